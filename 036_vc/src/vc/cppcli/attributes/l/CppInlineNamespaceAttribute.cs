@@ -1,0 +1,14 @@
+using System;
+
+namespace vc.cppcli.attributes.l
+{
+    /// <summary>
+    /// Marker attribute; the constructor argument is accepted and not stored.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    internal class CppInlineNamespaceAttribute : Attribute
+    {
+      public CppInlineNamespaceAttribute(string s) { }
+    }
+
+} // namespace vc.cppcli.attributes.l

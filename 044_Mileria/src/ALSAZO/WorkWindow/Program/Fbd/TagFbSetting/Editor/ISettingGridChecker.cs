@@ -1,0 +1,15 @@
+namespace Mileria.ALSAZO.WorkWindow.Program.Fbd.TagFbSetting.Editor
+{
+    /// <summary>
+    /// 設定一覧用のデータチェックを担うインターフェースクラス
+    /// </summary>
+    public interface ISettingGridChecker
+    {
+        /// <summary>
+        /// チェック
+        /// </summary>
+        /// <param name="gridControl">設定一覧用のグリッドコントロール</param>
+        /// <returns>判定結果</returns>
+        bool Check(SettingGridControl gridControl);
+    }
+}

@@ -1,0 +1,6 @@
+namespace Mileria.GXW3.WorkWindow.Parameter.Common
+{
+    partial class StringID
+    {
+    }
+}

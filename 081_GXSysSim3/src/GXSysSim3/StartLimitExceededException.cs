@@ -1,0 +1,33 @@
+using System;
+
+using Common;
+using GXSysSim3.Panels;
+using GXSysSim3.Systems;
+using GXSysSim3.Resources;
+using GXSysSim3.Activities.Schedules;
+using GXSysSim3.Activities;
+
+using GXSysSim3.Activities.StandardActivities;
+using GXSysSim3.Activities.Pooling;
+
+namespace GXSysSim3
+{
+	/// <summary>
+	/// Adds no fields of its own, so callers can tell it apart only by type and message.
+	/// </summary>
+	public class StartLimitExceededException : Exception
+	{
+		public StartLimitExceededException()
+		{
+		}
+		public StartLimitExceededException(string message) : base(message)
+		{
+		}
+		/// <summary>
+		/// Keeps the causing exception as InnerException so its stack trace is preserved.
+		/// </summary>
+		public StartLimitExceededException(string message, System.Exception inner) : base(message, inner)
+		{
+		}
+	}
+}

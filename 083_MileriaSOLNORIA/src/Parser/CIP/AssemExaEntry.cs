@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using Mileria.SOLNORIA.Parser.CIP.Field;
+
+namespace Mileria.SOLNORIA.Parser.CIP
+{
+    /// <summary>
+    /// An assembly entry that uses the shared AssemEntryBase parsing without AssemEntry's
+    /// literal-size check.
+    /// </summary>
+    public class AssemExaEntry : AssemEntryBase
+    {
+        internal AssemExaEntry(string keyword, List<string> stringValueList, int number)
+            : base(keyword, stringValueList, number)
+        {
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using Mileria.SOLNORIA.Parser.Common;
+
+
+using mml.data.objectdictionary;
+using Mileria.SOLNORIA.Parser.Common.ObjectDictionary;
+using Mileria.SOLNORIA.Parser.Common.ObjectDictionary.ValueType;
+
+using mml.data.objectdictionary.valuetype;
+
+
+
+
+namespace Mileria.SOLNORIA.Parser.CIP
+{
+    /// <summary>
+    /// Connection entry for a proxied device; the keyword, values and index pass straight to
+    /// ConnectionEntryBase.
+    /// </summary>
+    public class ProxiedConnectionEntry : ConnectionEntryBase
+    {
+        internal ProxiedConnectionEntry(string keyword, List<string> stringValueList, int number)
+            : base(keyword, stringValueList, number)
+        {
+
+        }
+    }
+
+
+    /// <summary>
+    /// Proxy-side connection entry; only its type separates it from the proxied variant.
+    /// </summary>
+    public class ProxyConnectionEntry : ConnectionEntryBase
+    {
+        internal ProxyConnectionEntry(string keyword, List<string> stringValueList, int number)
+            : base(keyword, stringValueList,number)
+        {
+
+        }
+    }
+
+}

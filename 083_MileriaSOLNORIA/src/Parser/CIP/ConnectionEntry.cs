@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using Mileria.SOLNORIA.Parser.CIP.Field;
+
+namespace Mileria.SOLNORIA.Parser.CIP
+{
+    /// <summary>
+    /// Connection Entry
+    /// </summary>
+    public class ConnectionEntry : ConnectionEntryBase
+    {
+        internal ConnectionEntry(string keyword, List<string> stringValueList, int number)
+                            : base(keyword, stringValueList, number)
+        {
+        }
+    }
+}

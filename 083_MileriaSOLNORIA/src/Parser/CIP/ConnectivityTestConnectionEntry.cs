@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace Mileria.SOLNORIA.Parser.CIP
+{
+    /// <summary>
+    /// パラメ－タ情報コネクションセクションのエントリー[コマンド/通信チェック]
+    /// </summary>
+    public class ConnectivityTestConnectionEntry : ConnectionEntryBase
+    {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="keyword">entry keyword string</param>
+        /// <param name="stringValueList">ケタ毎に区切られたfield文字列のリスト</param>
+        /// <param name="number">parameter number</param>
+        internal ConnectivityTestConnectionEntry(string keyword, List<string> stringValueList, int number)
+            : base(keyword, stringValueList, number)
+        { }
+    }
+}

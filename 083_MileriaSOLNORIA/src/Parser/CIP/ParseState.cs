@@ -1,0 +1,63 @@
+namespace Mileria.SOLNORIA.Parser.CIP
+{
+	/// <summary>
+	/// 定義ファイルの読込み結果を表します。
+	/// </summary>
+	public enum ParseState : uint
+	{
+		/// <summary>定義ファイルの読込みと解析が正常に行なわれました。</summary>
+		Normal = 0,
+		/// <summary>定義ファイルの読込みに失敗しました。</summary>
+		FileReadError,
+		/// <summary>定義ファイルの解析に失敗しました。</summary>
+		FileParseError,
+		/// <summary>機器登録IDが最大数を超えています。</summary>
+		EntryNumOutOfRangeError = 0x00010000,
+		/// <summary>Paramsエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorParamN,
+		/// <summary>ProxyParamsエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorProxyParamN,
+		/// <summary>ProxiedParamsエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorProxiedParamN,
+		/// <summary>Enumエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorEnumN,
+		/// <summary>ProxyEnumエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorProxyEnumN,
+		/// <summary>ProxiedEnumエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorProxiedEnumN,
+		/// <summary>Fixedエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorFixedN,
+		/// <summary>ConstructedParamエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorConstructedParamN,
+		/// <summary>ProxyConstructedParamエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorProxyConstructedParamN,
+		/// <summary>ProxiedConstructedParamエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorProxiedConstructedParamN,
+		/// <summary>Rangesエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorRangesN,
+		/// <summary>ProxyRangesエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorProxyRangesN,
+		/// <summary>ProxiedRangesエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorProxiedRangesN,
+		/// <summary>Groupエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorGroupN,
+		/// <summary>TSpecエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorTSpecN,
+		/// <summary>Connectionエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorConnectionN,
+		/// <summary>ProxyConnectエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorProxyConnectN,
+		/// <summary>ProxiedConnectエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorProxiedConnectN,
+		/// <summary>Rackエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorRackN,
+		/// <summary>Classエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorClassN,
+		/// <summary>Assemエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorAssemN,
+		/// <summary>AssemExaエントリ番号が最大数を超えています。</summary>
+		EntryNumOutOfRangeErrorAssemExaN,
+		/// <summary>システムエラー。不正なシーケンスが発生しました。</summary>
+		SystemError = 0xFFFFFFFF
+	}
+}

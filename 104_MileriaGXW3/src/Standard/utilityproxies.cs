@@ -1,0 +1,138 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+
+using Mileria.GXW3.Standard;
+
+using Version = Mileria.GXW3.AppEnvironment.Managed.Version;
+
+namespace Mileria.GXW3.Standard
+{
+	internal class NativeHandle : IDisposable
+	{
+		private unsafe Detail.NativeBlock* _ptr;
+
+
+		public unsafe NativeHandle()
+		{
+			this._ptr = (Detail.NativeBlock*)(0);
+		}
+
+
+		/// <summary>
+		/// Frees the native block and the handle stored in it. Clearing the pointer makes a second
+		/// call do nothing.
+		/// </summary>
+		private unsafe void Destruct()
+		{
+			Detail.NativeBlock* block = this._ptr;
+			if (block != null)
+			{
+				uint handle = (uint)(*(int*)((long)block + 4L));
+				// A zero handle is skipped, so sd only receives a nonzero value. The block is
+				// freed either way.
+				if (handle != 0u)
+				{
+					Mileria.GXW3.Standard.Module1.sd(handle);
+				}
+				Mileria.GXW3.Standard.Module1.delete((void*)block, 8u);
+			}
+			this._ptr = (Detail.NativeBlock*)(0);
+			// Keeps this instance reachable until the pointer has been cleared.
+			GC.KeepAlive((object)this);
+		}
+
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose( [MarshalAs( UnmanagedType.U1 )] Boolean A_0 )
+		{
+			// Both branches run Destruct, so native memory is released whether A_0 is true or
+			// false.
+			if (A_0)
+			{
+				this.Destruct();
+			}
+			else
+			{
+				this.Destruct();
+			}
+		}
+
+
+		public void Dispose()
+		{
+			this.Dispose( true );
+			GC.SuppressFinalize( (object)this );
+		}
+	}
+}
+
+namespace Mileria.GXW3.ServiceBus.Managed
+{
+	internal partial class ServiceBinding : IDisposable
+	{
+		readonly Mileria.GXW3.Standard.NativeHandle m_native;
+
+
+		Version _instVersion;
+
+
+		Version _minAppVersion;
+
+
+		Version _maxAppVersion;
+
+
+		public Version InstanceVersion
+		{
+			get
+			{
+				return _instVersion;
+			}
+		}
+		public Version MinAppVersion
+		{
+			get
+			{
+				return _minAppVersion;
+			}
+		}
+		public Version MaxAppVersion
+		{
+			get
+			{
+				return _maxAppVersion;
+			}
+		}
+
+
+		public void Reset()
+		{
+		}
+
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose( [MarshalAs( UnmanagedType.U1 )] Boolean A_0 )
+		{
+			if (A_0)
+			{
+				try
+				{
+				}
+				finally
+				{
+					((IDisposable)this.m_native).Dispose();
+				}
+			}
+		}
+
+
+		public void Dispose()
+		{
+			this.Dispose( true );
+			GC.SuppressFinalize( (object)this );
+		}
+	}
+
+
+}

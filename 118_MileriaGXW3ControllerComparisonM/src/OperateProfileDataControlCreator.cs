@@ -1,0 +1,14 @@
+using System;
+using Mileria.GXW3.Standard.Forms;
+
+
+namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterData
+{
+    internal class OperateProfileDataControlCreator : MotionParameterDataControlCreator
+    {
+        public override IBaseControl Create()
+        {
+            return new OperateProfileDataControl<ListPresentation, OperateProfileDataAbstraction>();
+        }
+    }
+}

@@ -1,0 +1,358 @@
+namespace Mileria.GXW3.Controller.ExternalData.Managed.SfcGraphConverter.Parser
+{
+    /// <summary>
+    /// Rule indices for the GOLD parser. Each value must equal the rule's position in the compiled
+    /// grammar table, since reductions are matched by number. Do not reorder, renumber or insert
+    /// entries without regenerating the table.
+    /// </summary>
+    internal enum RuleConstants : int
+    {
+        /// <summary>
+        /// Entry rules 0 to 3: a program is either a step list or a warning-suppression header.
+        /// Rule 1 reduces WarningToken to whitespace only.
+        /// </summary>
+        RULE_DeterrenceOfWarning_of_WarningStart_WarningToken = 0, //  <DeterrenceOfWarning> ::= WarningStart <WarningToken>
+        RULE_WarningToken_of_NIL = 1, //  <WarningToken> ::= <Whitespace>
+        RULE_Entry_of_SFCLISTProgram = 2, //  <Entry> ::= <SFCLISTProgram>
+        RULE_Entry_of_DeterrenceOfWarning = 3, //  <Entry> ::= <DeterrenceOfWarning>
+        RULE_SFCLISTProgram_of_STEPSPECLIST = 4, //  <SFCLISTProgram> ::= <STEPSPECLIST>
+        /// <summary>
+        /// Left recursive, as LALR grammars prefer. A program needs at least one STEPSPEC; an empty
+        /// list does not parse.
+        /// </summary>
+        RULE_STEPSPECLIST_of_STEPSPECLIST_STEPSPEC = 5, //  <STEPSPECLIST> ::= <STEPSPECLIST> <STEPSPEC>
+        RULE_STEPSPECLIST_of_STEPSPEC = 6, //  <STEPSPECLIST> ::= <STEPSPEC>
+        /// <summary>
+        /// Rule 7 is a step with no transition and rule 8 a step with one transition block. Both
+        /// must end with SEND, so a missing SEND is a parse error.
+        /// </summary>
+        RULE_STEPSPEC_of_STEPINST_ACTION_SENDINST = 7, //  <STEPSPEC> ::= <STEPINST> <ACTION> <SENDINST>
+        RULE_STEPSPEC_of_STEPINST_ACTION_TRANSITIONSPEC_SENDINST = 8, //  <STEPSPEC> ::= <STEPINST> <ACTION> <TRANSITIONSPEC> <SENDINST>
+        /// <summary>
+        /// Rules 9 to 14 pick the transition form: plain, jump, selection branch, selection join,
+        /// parallel branch or parallel join.
+        /// </summary>
+        RULE_TRANSITIONSPEC_of_NORMALTRANSITION = 9, //  <TRANSITIONSPEC> ::= <NORMALTRANSITION>
+        RULE_TRANSITIONSPEC_of_JUMPTRANSITION = 10, //  <TRANSITIONSPEC> ::= <JUMPTRANSITION>
+        RULE_TRANSITIONSPEC_of_SELECTIONTRANSITIONS = 11, //  <TRANSITIONSPEC> ::= <SELECTIONTRANSITIONS>
+        RULE_TRANSITIONSPEC_of_SELECTIONCOMBINETRANSITION = 12, //  <TRANSITIONSPEC> ::= <SELECTIONCOMBINETRANSITION>
+        RULE_TRANSITIONSPEC_of_PARALLELTRANSITION = 13, //  <TRANSITIONSPEC> ::= <PARALLELTRANSITION>
+        RULE_TRANSITIONSPEC_of_PARALLELCOMBINETRANSITION = 14, //  <TRANSITIONSPEC> ::= <PARALLELCOMBINETRANSITION>
+        /// <summary>
+        /// A selection divergence is one or more selection transitions, each a plain, parallel or
+        /// jump branch.
+        /// </summary>
+        RULE_SELECTIONTRANSITIONS_of_SELECTIONTRANSITIONS_SELECTIONTRANSITION = 15, //  <SELECTIONTRANSITIONS> ::= <SELECTIONTRANSITIONS> <SELECTIONTRANSITION>
+        RULE_SELECTIONTRANSITIONS_of_SELECTIONTRANSITION = 16, //  <SELECTIONTRANSITIONS> ::= <SELECTIONTRANSITION>
+        RULE_SELECTIONTRANSITION_of_SELECTIONNORMALTRANSITION = 17, //  <SELECTIONTRANSITION> ::= <SELECTIONNORMALTRANSITION>
+        RULE_SELECTIONTRANSITION_of_SELECTIONPARALLELTRANSITION = 18, //  <SELECTIONTRANSITION> ::= <SELECTIONPARALLELTRANSITION>
+        RULE_SELECTIONTRANSITION_of_SELECTIONJUMPTRANSITION = 19, //  <SELECTIONTRANSITION> ::= <SELECTIONJUMPTRANSITION>
+        /// <summary>
+        /// Selection join variants, by what follows the join: plain, parallel or jump.
+        /// </summary>
+        RULE_SELECTIONCOMBINETRANSITION_of_SELECTIONCOMBINENORMALTRANSITION = 20, //  <SELECTIONCOMBINETRANSITION> ::= <SELECTIONCOMBINENORMALTRANSITION>
+        RULE_SELECTIONCOMBINETRANSITION_of_SELECTIONCOMBINEPARALLELTRANSITION = 21, //  <SELECTIONCOMBINETRANSITION> ::= <SELECTIONCOMBINEPARALLELTRANSITION>
+        RULE_SELECTIONCOMBINETRANSITION_of_SELECTIONCOMBINEJUMPTRANSITION = 22, //  <SELECTIONCOMBINETRANSITION> ::= <SELECTIONCOMBINEJUMPTRANSITION>
+        /// <summary>
+        /// Parallel join variants. A parallel join may itself open a selection, so rules 25, 27 and
+        /// 28 cover a parallel join followed by selection forms.
+        /// </summary>
+        RULE_PARALLELCOMBINETRANSITION_of_PARALLELCOMBINENORMALTRANSITION = 23, //  <PARALLELCOMBINETRANSITION> ::= <PARALLELCOMBINENORMALTRANSITION>
+        RULE_PARALLELCOMBINETRANSITION_of_PARALLELCOMBINEJUMPTRANSITION = 24, //  <PARALLELCOMBINETRANSITION> ::= <PARALLELCOMBINEJUMPTRANSITION>
+        RULE_PARALLELCOMBINETRANSITION_of_PARALLELCOMBINESELECTIONTRANSITIONS = 25, //  <PARALLELCOMBINETRANSITION> ::= <PARALLELCOMBINESELECTIONTRANSITIONS>
+        RULE_PARALLELCOMBINETRANSITION_of_PARALLELCOMBINEPARALLELTRANSITION = 26, //  <PARALLELCOMBINETRANSITION> ::= <PARALLELCOMBINEPARALLELTRANSITION>
+        RULE_PARALLELCOMBINETRANSITION_of_PARALLELCOMBINESELECTIONCOMBINETRANSITION = 27, //  <PARALLELCOMBINETRANSITION> ::= <PARALLELCOMBINESELECTIONCOMBINETRANSITION>
+        RULE_PARALLELCOMBINETRANSITION_of_PARALLELCOMBINESELECTIONCOMBINEJUMPTRANSITION = 28, //  <PARALLELCOMBINETRANSITION> ::= <PARALLELCOMBINESELECTIONCOMBINEJUMPTRANSITION>
+        RULE_PARALLELCOMBINESELECTIONTRANSITIONS_of_PARALLELCOMBINESELECTIONTRANSITIONS_PARALLELCOMBINESELECTIONTRANSITION = 29, //  <PARALLELCOMBINESELECTIONTRANSITIONS> ::= <PARALLELCOMBINESELECTIONTRANSITIONS> <PARALLELCOMBINESELECTIONTRANSITION>
+        RULE_PARALLELCOMBINESELECTIONTRANSITIONS_of_PARALLELCOMBINESELECTIONTRANSITION = 30, //  <PARALLELCOMBINESELECTIONTRANSITIONS> ::= <PARALLELCOMBINESELECTIONTRANSITION>
+        RULE_PARALLELCOMBINESELECTIONTRANSITION_of_PARALLELCOMBINESELECTIONNORMALTRANSITION = 31, //  <PARALLELCOMBINESELECTIONTRANSITION> ::= <PARALLELCOMBINESELECTIONNORMALTRANSITION>
+        RULE_PARALLELCOMBINESELECTIONTRANSITION_of_PARALLELCOMBINESELECTIONJUMPTRANSITION = 32, //  <PARALLELCOMBINESELECTIONTRANSITION> ::= <PARALLELCOMBINESELECTIONJUMPTRANSITION>
+        /// <summary>
+        /// From here each transition form is its opening instruction, a TRANSITION (whitespace
+        /// only), and a target part. TSETACTION is one target, TSETLIST several (for parallel),
+        /// JUMPACTION one jump target.
+        /// </summary>
+        RULE_NORMALTRANSITION_of_TRANLINST_TRANSITION_TSETACTION = 33, //  <NORMALTRANSITION> ::= <TRANLINST> <TRANSITION> <TSETACTION>
+        RULE_JUMPTRANSITION_of_TRANJINST_TRANSITION_JUMPACTION = 34, //  <JUMPTRANSITION> ::= <TRANJINST> <TRANSITION> <JUMPACTION>
+        RULE_PARALLELTRANSITION_of_TRANAINST_TRANSITION_TSETLIST = 35, //  <PARALLELTRANSITION> ::= <TRANAINST> <TRANSITION> <TSETLIST>
+        RULE_SELECTIONNORMALTRANSITION_of_TRANOINST_TRANSITION_TSETACTION = 36, //  <SELECTIONNORMALTRANSITION> ::= <TRANOINST> <TRANSITION> <TSETACTION>
+        RULE_SELECTIONPARALLELTRANSITION_of_TRANOAINST_TRANSITION_TSETLIST = 37, //  <SELECTIONPARALLELTRANSITION> ::= <TRANOAINST> <TRANSITION> <TSETLIST>
+        RULE_SELECTIONJUMPTRANSITION_of_TRANOJINST_TRANSITION_JUMPACTION = 38, //  <SELECTIONJUMPTRANSITION> ::= <TRANOJINST> <TRANSITION> <JUMPACTION>
+        /// <summary>
+        /// Selection joins add OPTTANDO, an optional list of joined steps that may reduce to
+        /// whitespace (rule 57).
+        /// </summary>
+        RULE_SELECTIONCOMBINENORMALTRANSITION_of_TRANOCINST_TRANSITION_OPTTANDO_TSETACTION = 39, //  <SELECTIONCOMBINENORMALTRANSITION> ::= <TRANOCINST> <TRANSITION> <OPTTANDO> <TSETACTION>
+        RULE_SELECTIONCOMBINEPARALLELTRANSITION_of_TRANOCAINST_TRANSITION_OPTTANDO_TSETLIST = 40, //  <SELECTIONCOMBINEPARALLELTRANSITION> ::= <TRANOCAINST> <TRANSITION> <OPTTANDO> <TSETLIST>
+        RULE_SELECTIONCOMBINEJUMPTRANSITION_of_TRANOCJINST_TRANSITION_OPTTANDO_JUMPACTION = 41, //  <SELECTIONCOMBINEJUMPTRANSITION> ::= <TRANOCJINST> <TRANSITION> <OPTTANDO> <JUMPACTION>
+        /// <summary>
+        /// Parallel joins require TANDLIST, the steps being joined. The list cannot be empty.
+        /// </summary>
+        RULE_PARALLELCOMBINENORMALTRANSITION_of_TRANCINST_TRANSITION_TANDLIST_TSETACTION = 42, //  <PARALLELCOMBINENORMALTRANSITION> ::= <TRANCINST> <TRANSITION> <TANDLIST> <TSETACTION>
+        RULE_PARALLELCOMBINEPARALLELTRANSITION_of_TRANCAINST_TRANSITION_TANDLIST_TSETLIST = 43, //  <PARALLELCOMBINEPARALLELTRANSITION> ::= <TRANCAINST> <TRANSITION> <TANDLIST> <TSETLIST>
+        RULE_PARALLELCOMBINEJUMPTRANSITION_of_TRANCJINST_TRANSITION_TANDLIST_JUMPACTION = 44, //  <PARALLELCOMBINEJUMPTRANSITION> ::= <TRANCJINST> <TRANSITION> <TANDLIST> <JUMPACTION>
+        RULE_PARALLELCOMBINESELECTIONNORMALTRANSITION_of_TRANCOINST_TRANSITION_TANDLIST_TSETACTION = 45, //  <PARALLELCOMBINESELECTIONNORMALTRANSITION> ::= <TRANCOINST> <TRANSITION> <TANDLIST> <TSETACTION>
+        RULE_PARALLELCOMBINESELECTIONJUMPTRANSITION_of_TRANCOJINST_TRANSITION_TANDLIST_JUMPACTION = 46, //  <PARALLELCOMBINESELECTIONJUMPTRANSITION> ::= <TRANCOJINST> <TRANSITION> <TANDLIST> <JUMPACTION>
+        /// <summary>
+        /// Rules 47 and 48 combine a parallel join and a selection join, so they need both TANDLIST
+        /// and OPTTANDO, in that order.
+        /// </summary>
+        RULE_PARALLELCOMBINESELECTIONCOMBINETRANSITION_of_TRANCOCINST_TRANSITION_TANDLIST_OPTTANDO_TSETACTION = 47, //  <PARALLELCOMBINESELECTIONCOMBINETRANSITION> ::= <TRANCOCINST> <TRANSITION> <TANDLIST> <OPTTANDO> <TSETACTION>
+        RULE_PARALLELCOMBINESELECTIONCOMBINEJUMPTRANSITION_of_TRANCOCJINST_TRANSITION_TANDLIST_OPTTANDO_JUMPACTION = 48, //  <PARALLELCOMBINESELECTIONCOMBINEJUMPTRANSITION> ::= <TRANCOCJINST> <TRANSITION> <TANDLIST> <OPTTANDO> <JUMPACTION>
+        RULE_TSETLIST_of_TSETLIST_TSETINST = 49, //  <TSETLIST> ::= <TSETLIST> <TSETINST>
+        RULE_TSETLIST_of_TSETINST = 50, //  <TSETLIST> ::= <TSETINST>
+        /// <summary>
+        /// A TANDLIST is a TAND first, a TAND followed by ANDTANDs, or ANDTANDs alone. Rules 58 to
+        /// 60 give the same shape for TANDO and ANDTANDO.
+        /// </summary>
+        RULE_TANDLIST_of_TANDINST = 51, //  <TANDLIST> ::= <TANDINST>
+        RULE_TANDLIST_of_TANDINST_ANDTANDLIST = 52, //  <TANDLIST> ::= <TANDINST> <ANDTANDLIST>
+        RULE_TANDLIST_of_ANDTANDLIST = 53, //  <TANDLIST> ::= <ANDTANDLIST>
+        RULE_ANDTANDLIST_of_ANDTANDLIST_ANDTANDINST = 54, //  <ANDTANDLIST> ::= <ANDTANDLIST> <ANDTANDINST>
+        RULE_ANDTANDLIST_of_ANDTANDINST = 55, //  <ANDTANDLIST> ::= <ANDTANDINST>
+        RULE_OPTTANDO_of_TANDOANDTANDOLIST = 56, //  <OPTTANDO> ::= <TANDOANDTANDOLIST>
+        RULE_OPTTANDO_of_NIL = 57, //  <OPTTANDO> ::= <Whitespace>
+        RULE_TANDOANDTANDOLIST_of_TANDOINST = 58, //  <TANDOANDTANDOLIST> ::= <TANDOINST>
+        RULE_TANDOANDTANDOLIST_of_TANDOINST_ANDTANDOLIST = 59, //  <TANDOANDTANDOLIST> ::= <TANDOINST> <ANDTANDOLIST>
+        RULE_TANDOANDTANDOLIST_of_ANDTANDOLIST = 60, //  <TANDOANDTANDOLIST> ::= <ANDTANDOLIST>
+        RULE_ANDTANDOLIST_of_ANDTANDOLIST_ANDTANDOINST = 61, //  <ANDTANDOLIST> ::= <ANDTANDOLIST> <ANDTANDOINST>
+        RULE_ANDTANDOLIST_of_ANDTANDOINST = 62, //  <ANDTANDOLIST> ::= <ANDTANDOINST>
+        /// <summary>
+        /// Both forms reduce to one TSET, so a plain target and a jump target are told apart only
+        /// by the rule that contains them.
+        /// </summary>
+        RULE_TSETACTION_of_TSETINST = 63, //  <TSETACTION> ::= <TSETINST>
+        RULE_JUMPACTION_of_TSETINST = 64, //  <JUMPACTION> ::= <TSETINST>
+        /// <summary>
+        /// ACTION and TRANSITION only match whitespace, so the parser keeps no action or condition
+        /// text here.
+        /// </summary>
+        RULE_ACTION_of_NIL = 65, //  <ACTION> ::= <Whitespace>
+        RULE_TRANSITION_of_NIL = 66, //  <TRANSITION> ::= <Whitespace>
+        /// <summary>
+        /// Rules 67 to 82 split step instructions into initial steps (STEPI forms) and normal
+        /// steps.
+        /// </summary>
+        RULE_STEPINST_of_INITIALSTEPINST = 67, //  <STEPINST> ::= <INITIALSTEPINST>
+        RULE_STEPINST_of_NORMALSTEPINST = 68, //  <STEPINST> ::= <NORMALSTEPINST>
+        RULE_INITIALSTEPINST_of_STEPIINST = 69, //  <INITIALSTEPINST> ::= <STEPIINST>
+        RULE_INITIALSTEPINST_of_STEPIDINST = 70, //  <INITIALSTEPINST> ::= <STEPIDINST>
+        RULE_INITIALSTEPINST_of_STEPISCINST = 71, //  <INITIALSTEPINST> ::= <STEPISCINST>
+        RULE_INITIALSTEPINST_of_STEPISEINST = 72, //  <INITIALSTEPINST> ::= <STEPISEINST>
+        RULE_INITIALSTEPINST_of_STEPISTINST = 73, //  <INITIALSTEPINST> ::= <STEPISTINST>
+        RULE_INITIALSTEPINST_of_STEPIRINST = 74, //  <INITIALSTEPINST> ::= <STEPIRINST>
+        RULE_NORMALSTEPINST_of_STEPNINST = 75, //  <NORMALSTEPINST> ::= <STEPNINST>
+        RULE_NORMALSTEPINST_of_STEPDINST = 76, //  <NORMALSTEPINST> ::= <STEPDINST>
+        RULE_NORMALSTEPINST_of_STEPSCINST = 77, //  <NORMALSTEPINST> ::= <STEPSCINST>
+        RULE_NORMALSTEPINST_of_STEPSEINST = 78, //  <NORMALSTEPINST> ::= <STEPSEINST>
+        RULE_NORMALSTEPINST_of_STEPSTINST = 79, //  <NORMALSTEPINST> ::= <STEPSTINST>
+        RULE_NORMALSTEPINST_of_STEPRINST = 80, //  <NORMALSTEPINST> ::= <STEPRINST>
+        RULE_NORMALSTEPINST_of_STEPCINST = 81, //  <NORMALSTEPINST> ::= <STEPCINST>
+        RULE_NORMALSTEPINST_of_STEPGINST = 82, //  <NORMALSTEPINST> ::= <STEPGINST>
+        RULE_SENDINST_of_SEND = 83, //  <SENDINST> ::= 'SEND'
+        RULE_STEPIINST_of_STEPI_StepDevice = 84, //  <STEPIINST> ::= 'STEPI' <StepDevice>
+        RULE_STEPIDINST_of_STEPID_StepDevice = 85, //  <STEPIDINST> ::= 'STEPID' <StepDevice>
+        RULE_STEPISCINST_of_STEPISC_StepDevice = 86, //  <STEPISCINST> ::= 'STEPISC' <StepDevice>
+        RULE_STEPISEINST_of_STEPISE_StepDevice = 87, //  <STEPISEINST> ::= 'STEPISE' <StepDevice>
+        RULE_STEPISTINST_of_STEPIST_StepDevice = 88, //  <STEPISTINST> ::= 'STEPIST' <StepDevice>
+        /// <summary>
+        /// STEPIR and STEPR take two step devices. STEPC and STEPG take a step device and then a
+        /// block device.
+        /// </summary>
+        RULE_STEPIRINST_of_STEPIR_StepDevice_StepDevice = 89, //  <STEPIRINST> ::= 'STEPIR' <StepDevice> <StepDevice>
+        RULE_STEPNINST_of_STEPN_StepDevice = 90, //  <STEPNINST> ::= 'STEPN' <StepDevice>
+        RULE_STEPDINST_of_STEPD_StepDevice = 91, //  <STEPDINST> ::= 'STEPD' <StepDevice>
+        RULE_STEPSCINST_of_STEPSC_StepDevice = 92, //  <STEPSCINST> ::= 'STEPSC' <StepDevice>
+        RULE_STEPSEINST_of_STEPSE_StepDevice = 93, //  <STEPSEINST> ::= 'STEPSE' <StepDevice>
+        RULE_STEPSTINST_of_STEPST_StepDevice = 94, //  <STEPSTINST> ::= 'STEPST' <StepDevice>
+        RULE_STEPRINST_of_STEPR_StepDevice_StepDevice = 95, //  <STEPRINST> ::= 'STEPR' <StepDevice> <StepDevice>
+        RULE_STEPCINST_of_STEPC_StepDevice_BlockDevice = 96, //  <STEPCINST> ::= 'STEPC' <StepDevice> <BlockDevice>
+        RULE_STEPGINST_of_STEPG_StepDevice_BlockDevice = 97, //  <STEPGINST> ::= 'STEPG' <StepDevice> <BlockDevice>
+        /// <summary>
+        /// Rules 98 to 113 map each transition keyword to its instruction, each with exactly one
+        /// transition device.
+        /// </summary>
+        RULE_TRANAINST_of_TRANA_TranDevice = 98, //  <TRANAINST> ::= 'TRANA' <TranDevice>
+        RULE_TRANLINST_of_TRANL_TranDevice = 99, //  <TRANLINST> ::= 'TRANL' <TranDevice>
+        RULE_TRANJINST_of_TRANJ_TranDevice = 100, //  <TRANJINST> ::= 'TRANJ' <TranDevice>
+        RULE_TRANOINST_of_TRANO_TranDevice = 101, //  <TRANOINST> ::= 'TRANO' <TranDevice>
+        RULE_TRANOAINST_of_TRANOA_TranDevice = 102, //  <TRANOAINST> ::= 'TRANOA' <TranDevice>
+        RULE_TRANOCINST_of_TRANOC_TranDevice = 103, //  <TRANOCINST> ::= 'TRANOC' <TranDevice>
+        RULE_TRANOCAINST_of_TRANOCA_TranDevice = 104, //  <TRANOCAINST> ::= 'TRANOCA' <TranDevice>
+        RULE_TRANOCJINST_of_TRANOCJ_TranDevice = 105, //  <TRANOCJINST> ::= 'TRANOCJ' <TranDevice>
+        RULE_TRANOJINST_of_TRANOJ_TranDevice = 106, //  <TRANOJINST> ::= 'TRANOJ' <TranDevice>
+        RULE_TRANCINST_of_TRANC_TranDevice = 107, //  <TRANCINST> ::= 'TRANC' <TranDevice>
+        RULE_TRANCAINST_of_TRANCA_TranDevice = 108, //  <TRANCAINST> ::= 'TRANCA' <TranDevice>
+        RULE_TRANCJINST_of_TRANCJ_TranDevice = 109, //  <TRANCJINST> ::= 'TRANCJ' <TranDevice>
+        RULE_TRANCOINST_of_TRANCO_TranDevice = 110, //  <TRANCOINST> ::= 'TRANCO' <TranDevice>
+        RULE_TRANCOCINST_of_TRANCOC_TranDevice = 111, //  <TRANCOCINST> ::= 'TRANCOC' <TranDevice>
+        RULE_TRANCOJINST_of_TRANCOJ_TranDevice = 112, //  <TRANCOJINST> ::= 'TRANCOJ' <TranDevice>
+        RULE_TRANCOCJINST_of_TRANCOCJ_TranDevice = 113, //  <TRANCOCJINST> ::= 'TRANCOCJ' <TranDevice>
+        /// <summary>
+        /// TSET, TAND, TANDO, ANDTAND and ANDTANDO each take one step device.
+        /// </summary>
+        RULE_TSETINST_of_TSET_StepDevice = 114, //  <TSETINST> ::= 'TSET' <StepDevice>
+        RULE_TANDINST_of_TAND_StepDevice = 115, //  <TANDINST> ::= 'TAND' <StepDevice>
+        RULE_TANDOINST_of_TANDO_StepDevice = 116, //  <TANDOINST> ::= 'TANDO' <StepDevice>
+        RULE_ANDTANDINST_of_ANDTAND_StepDevice = 117, //  <ANDTANDINST> ::= 'ANDTAND' <StepDevice>
+        RULE_ANDTANDOINST_of_ANDTANDO_StepDevice = 118, //  <ANDTANDOINST> ::= 'ANDTANDO' <StepDevice>
+        /// <summary>
+        /// Rules 119 to 121 wrap the device-name terminals, so device text is reached through these
+        /// reductions.
+        /// </summary>
+        RULE_StepDevice_of_StepDeviceName = 119, //  <StepDevice> ::= StepDeviceName
+        RULE_TranDevice_of_TranDeviceName = 120, //  <TranDevice> ::= TranDeviceName
+        RULE_BlockDevice_of_BlockDeviceName = 121, //  <BlockDevice> ::= BlockDeviceName
+        /// <summary>
+        /// This marks the table length and is not a rule. It must stay one past the last rule
+        /// index.
+        /// </summary>
+        RULE__END_OF_TABLE = 122, // End of Parsing Table
+    }
+
+    /// <summary>
+    /// Symbol indices for the same compiled table. Terminals come first (0 to 42), then
+    /// nonterminals in alphabetical order. Values must match the table exactly.
+    /// </summary>
+    internal enum SymbolConstants : int
+    {
+        /// <summary>
+        /// EOF and Error are fixed engine symbols 0 and 1.
+        /// </summary>
+        SYMBOL_EOF = 0, // (EOF)
+        SYMBOL_ERROR = 1, // (Error)
+        /// <summary>
+        /// Whitespace is a real terminal here, because the empty ACTION, TRANSITION, OPTTANDO and
+        /// WarningToken rules reduce to it.
+        /// </summary>
+        SYMBOL_Whitespace = 2, // Whitespace
+        SYMBOL_ANDTAND = 3, // 'ANDTAND'
+        SYMBOL_ANDTANDO = 4, // 'ANDTANDO'
+        SYMBOL_BlockDeviceName = 5, // BlockDeviceName
+        SYMBOL_SEND = 6, // 'SEND'
+        SYMBOL_STEPC = 7, // 'STEPC'
+        SYMBOL_STEPD = 8, // 'STEPD'
+        SYMBOL_StepDeviceName = 9, // StepDeviceName
+        SYMBOL_STEPG = 10, // 'STEPG'
+        SYMBOL_STEPI = 11, // 'STEPI'
+        SYMBOL_STEPID = 12, // 'STEPID'
+        SYMBOL_STEPIR = 13, // 'STEPIR'
+        SYMBOL_STEPISC = 14, // 'STEPISC'
+        SYMBOL_STEPISE = 15, // 'STEPISE'
+        SYMBOL_STEPIST = 16, // 'STEPIST'
+        SYMBOL_STEPN = 17, // 'STEPN'
+        SYMBOL_STEPR = 18, // 'STEPR'
+        SYMBOL_STEPSC = 19, // 'STEPSC'
+        SYMBOL_STEPSE = 20, // 'STEPSE'
+        SYMBOL_STEPST = 21, // 'STEPST'
+        SYMBOL_TAND = 22, // 'TAND'
+        SYMBOL_TANDO = 23, // 'TANDO'
+        SYMBOL_TRANA = 24, // 'TRANA'
+        SYMBOL_TRANC = 25, // 'TRANC'
+        SYMBOL_TRANCA = 26, // 'TRANCA'
+        SYMBOL_TRANCJ = 27, // 'TRANCJ'
+        SYMBOL_TRANCO = 28, // 'TRANCO'
+        SYMBOL_TRANCOC = 29, // 'TRANCOC'
+        SYMBOL_TRANCOCJ = 30, // 'TRANCOCJ'
+        SYMBOL_TRANCOJ = 31, // 'TRANCOJ'
+        SYMBOL_TranDeviceName = 32, // TranDeviceName
+        SYMBOL_TRANJ = 33, // 'TRANJ'
+        SYMBOL_TRANL = 34, // 'TRANL'
+        SYMBOL_TRANO = 35, // 'TRANO'
+        SYMBOL_TRANOA = 36, // 'TRANOA'
+        SYMBOL_TRANOC = 37, // 'TRANOC'
+        SYMBOL_TRANOCA = 38, // 'TRANOCA'
+        SYMBOL_TRANOCJ = 39, // 'TRANOCJ'
+        SYMBOL_TRANOJ = 40, // 'TRANOJ'
+        SYMBOL_TSET = 41, // 'TSET'
+        /// <summary>
+        /// WarningStart is the last terminal. The nonterminals that follow are the bracketed names.
+        /// </summary>
+        SYMBOL_WarningStart = 42, // WarningStart
+        SYMBOL_ACTION_ = 43, // <ACTION>
+        SYMBOL_ANDTANDINST_ = 44, // <ANDTANDINST>
+        SYMBOL_ANDTANDLIST_ = 45, // <ANDTANDLIST>
+        SYMBOL_ANDTANDOINST_ = 46, // <ANDTANDOINST>
+        SYMBOL_ANDTANDOLIST_ = 47, // <ANDTANDOLIST>
+        SYMBOL_BlockDevice_ = 48, // <BlockDevice>
+        SYMBOL_DeterrenceOfWarning_ = 49, // <DeterrenceOfWarning>
+        SYMBOL_Entry_ = 50, // <Entry>
+        SYMBOL_INITIALSTEPINST_ = 51, // <INITIALSTEPINST>
+        SYMBOL_JUMPACTION_ = 52, // <JUMPACTION>
+        SYMBOL_JUMPTRANSITION_ = 53, // <JUMPTRANSITION>
+        SYMBOL_NORMALSTEPINST_ = 54, // <NORMALSTEPINST>
+        SYMBOL_NORMALTRANSITION_ = 55, // <NORMALTRANSITION>
+        SYMBOL_OPTTANDO_ = 56, // <OPTTANDO>
+        SYMBOL_PARALLELCOMBINEJUMPTRANSITION_ = 57, // <PARALLELCOMBINEJUMPTRANSITION>
+        SYMBOL_PARALLELCOMBINENORMALTRANSITION_ = 58, // <PARALLELCOMBINENORMALTRANSITION>
+        SYMBOL_PARALLELCOMBINEPARALLELTRANSITION_ = 59, // <PARALLELCOMBINEPARALLELTRANSITION>
+        SYMBOL_PARALLELCOMBINESELECTIONCOMBINEJUMPTRANSITION_ = 60, // <PARALLELCOMBINESELECTIONCOMBINEJUMPTRANSITION>
+        SYMBOL_PARALLELCOMBINESELECTIONCOMBINETRANSITION_ = 61, // <PARALLELCOMBINESELECTIONCOMBINETRANSITION>
+        SYMBOL_PARALLELCOMBINESELECTIONJUMPTRANSITION_ = 62, // <PARALLELCOMBINESELECTIONJUMPTRANSITION>
+        SYMBOL_PARALLELCOMBINESELECTIONNORMALTRANSITION_ = 63, // <PARALLELCOMBINESELECTIONNORMALTRANSITION>
+        SYMBOL_PARALLELCOMBINESELECTIONTRANSITION_ = 64, // <PARALLELCOMBINESELECTIONTRANSITION>
+        SYMBOL_PARALLELCOMBINESELECTIONTRANSITIONS_ = 65, // <PARALLELCOMBINESELECTIONTRANSITIONS>
+        SYMBOL_PARALLELCOMBINETRANSITION_ = 66, // <PARALLELCOMBINETRANSITION>
+        SYMBOL_PARALLELTRANSITION_ = 67, // <PARALLELTRANSITION>
+        SYMBOL_SELECTIONCOMBINEJUMPTRANSITION_ = 68, // <SELECTIONCOMBINEJUMPTRANSITION>
+        SYMBOL_SELECTIONCOMBINENORMALTRANSITION_ = 69, // <SELECTIONCOMBINENORMALTRANSITION>
+        SYMBOL_SELECTIONCOMBINEPARALLELTRANSITION_ = 70, // <SELECTIONCOMBINEPARALLELTRANSITION>
+        SYMBOL_SELECTIONCOMBINETRANSITION_ = 71, // <SELECTIONCOMBINETRANSITION>
+        SYMBOL_SELECTIONJUMPTRANSITION_ = 72, // <SELECTIONJUMPTRANSITION>
+        SYMBOL_SELECTIONNORMALTRANSITION_ = 73, // <SELECTIONNORMALTRANSITION>
+        SYMBOL_SELECTIONPARALLELTRANSITION_ = 74, // <SELECTIONPARALLELTRANSITION>
+        SYMBOL_SELECTIONTRANSITION_ = 75, // <SELECTIONTRANSITION>
+        SYMBOL_SELECTIONTRANSITIONS_ = 76, // <SELECTIONTRANSITIONS>
+        SYMBOL_SENDINST_ = 77, // <SENDINST>
+        SYMBOL_SFCLISTProgram_ = 78, // <SFCLISTProgram>
+        SYMBOL_StepDevice_ = 79, // <StepDevice>
+        SYMBOL_STEPINST_ = 80, // <STEPINST>
+        SYMBOL_STEPSPEC_ = 81, // <STEPSPEC>
+        SYMBOL_STEPSPECLIST_ = 82, // <STEPSPECLIST>
+        SYMBOL_STEPCINST_ = 83, // <STEPCINST>
+        SYMBOL_STEPDINST_ = 84, // <STEPDINST>
+        SYMBOL_STEPGINST_ = 85, // <STEPGINST>
+        SYMBOL_STEPIINST_ = 86, // <STEPIINST>
+        SYMBOL_STEPIDINST_ = 87, // <STEPIDINST>
+        SYMBOL_STEPIRINST_ = 88, // <STEPIRINST>
+        SYMBOL_STEPISCINST_ = 89, // <STEPISCINST>
+        SYMBOL_STEPISEINST_ = 90, // <STEPISEINST>
+        SYMBOL_STEPISTINST_ = 91, // <STEPISTINST>
+        SYMBOL_STEPNINST_ = 92, // <STEPNINST>
+        SYMBOL_STEPRINST_ = 93, // <STEPRINST>
+        SYMBOL_STEPSCINST_ = 94, // <STEPSCINST>
+        SYMBOL_STEPSEINST_ = 95, // <STEPSEINST>
+        SYMBOL_STEPSTINST_ = 96, // <STEPSTINST>
+        SYMBOL_TANDINST_ = 97, // <TANDINST>
+        SYMBOL_TANDLIST_ = 98, // <TANDLIST>
+        SYMBOL_TANDOANDTANDOLIST_ = 99, // <TANDOANDTANDOLIST>
+        SYMBOL_TANDOINST_ = 100, // <TANDOINST>
+        SYMBOL_TranDevice_ = 101, // <TranDevice>
+        SYMBOL_TRANAINST_ = 102, // <TRANAINST>
+        SYMBOL_TRANCINST_ = 103, // <TRANCINST>
+        SYMBOL_TRANCAINST_ = 104, // <TRANCAINST>
+        SYMBOL_TRANCJINST_ = 105, // <TRANCJINST>
+        SYMBOL_TRANCOINST_ = 106, // <TRANCOINST>
+        SYMBOL_TRANCOCINST_ = 107, // <TRANCOCINST>
+        SYMBOL_TRANCOCJINST_ = 108, // <TRANCOCJINST>
+        SYMBOL_TRANCOJINST_ = 109, // <TRANCOJINST>
+        SYMBOL_TRANJINST_ = 110, // <TRANJINST>
+        SYMBOL_TRANLINST_ = 111, // <TRANLINST>
+        SYMBOL_TRANOINST_ = 112, // <TRANOINST>
+        SYMBOL_TRANOAINST_ = 113, // <TRANOAINST>
+        SYMBOL_TRANOCINST_ = 114, // <TRANOCINST>
+        SYMBOL_TRANOCAINST_ = 115, // <TRANOCAINST>
+        SYMBOL_TRANOCJINST_ = 116, // <TRANOCJINST>
+        SYMBOL_TRANOJINST_ = 117, // <TRANOJINST>
+        SYMBOL_TRANSITION_ = 118, // <TRANSITION>
+        SYMBOL_TRANSITIONSPEC_ = 119, // <TRANSITIONSPEC>
+        SYMBOL_TSETACTION_ = 120, // <TSETACTION>
+        SYMBOL_TSETINST_ = 121, // <TSETINST>
+        SYMBOL_TSETLIST_ = 122, // <TSETLIST>
+        SYMBOL_WarningToken_ = 123, // <WarningToken>
+        /// <summary>
+        /// Must stay one past the last symbol index.
+        /// </summary>
+        SYMBOL__END_OF_TABLE = 124, // End of Parsing Table
+    }
+}

@@ -1,0 +1,18 @@
+namespace Mileria.GXW3.Controller.Print.Managed
+{
+    using Mileria.GXW3.Domain.Managed.Lang;
+
+    /// <summary>
+    /// ステートメントDATAの表示を管理する。
+    /// </summary>
+    public class IStatementDataControl : PIStatementDataControl
+    {
+        /// <summary>
+        /// Step is the device symbol this data control targets.
+        /// </summary>
+        protected override DeviceSymbol TargetPointer()
+        {
+            return DeviceSymbol.Step;
+        }
+    }
+}

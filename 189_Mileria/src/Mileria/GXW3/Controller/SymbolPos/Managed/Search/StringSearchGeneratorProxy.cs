@@ -1,0 +1,60 @@
+using Mileria.GXW3.AppEnvironment.Managed;
+using Mileria.GXW3.ServiceBus.Managed;
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using Version = Mileria.GXW3.AppEnvironment.Managed.Version;
+
+namespace Mileria.GXW3.Controller.SymbolPos.Managed.Search {
+  /// <summary>
+  /// Mirrors InstructionSearchGeneratorProxy but wraps a NativeServiceHandle; all members forward
+  /// to it.
+  /// </summary>
+  public class StringSearchGeneratorProxy : IStringSearchGenerator, IServiceProxy, IDisposable {
+    readonly NativeServiceHandle _native;
+
+    public virtual void SetNativeService(IntPtr impl) {
+      _native.Assign(impl);
+    }
+
+    /// <summary>
+    /// The bool crosses to native code as one byte.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    public virtual bool IsEmpty() {
+      return _native.IsEmpty();
+    }
+
+    public virtual Version InstanceVersion {
+      get {
+        return _native.InstanceVersion;
+      }
+    }
+
+    public virtual Version MinAppVersion {
+      get {
+        return _native.MinAppVersion;
+      }
+    }
+
+    public virtual Version MaxAppVersion {
+      get {
+        return _native.MaxAppVersion;
+      }
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+      // Released only on explicit Dispose; otherwise the search handle underneath frees itself
+      // when finalized.
+      if (disposing) {
+        ((IDisposable) _native).Dispose();
+      }
+    }
+
+    public void Dispose() {
+      Dispose(true);
+      GC.SuppressFinalize((object) this);
+    }
+  }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Runtime.InteropServices;
+
+using Mileria.GXW3.Standard;
+
+namespace Mileria.GXW3.ServiceBus.Managed
+{
+  /// <summary>
+  /// Holds the version range reported for the device-list service. It owns the native handle in
+  /// m_native, which Dispose releases.
+  /// </summary>
+  class DeviceListServiceInfo : IDisposable
+  {
+    private readonly NativeRecordHandle m_native;
+    private AppEnvironment.Managed.Version _instVersion;
+    private AppEnvironment.Managed.Version _minAppVersion;
+    private AppEnvironment.Managed.Version _maxAppVersion;
+    public AppEnvironment.Managed.Version InstanceVersion
+    {
+      get
+      {
+        return _instVersion;
+      }
+    }
+    public AppEnvironment.Managed.Version MinAppVersion
+    {
+      get
+      {
+        return _minAppVersion;
+      }
+    }
+    public AppEnvironment.Managed.Version MaxAppVersion
+    {
+      get
+      {
+        return _maxAppVersion;
+      }
+    }
+    public void Refresh()
+    {
+    }
+
+    [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      // Only the disposing path touches m_native. During finalization that handle may already be
+      // gone, and its own finalizer frees its block.
+      if (disposing) {
+        // Because the release sits in a finally block, a thread abort arriving here cannot skip
+        // it.
+        try {
+        } finally {
+          (m_native as IDisposable).Dispose();
+        }
+      }
+    }
+
+    public void Dispose()
+    {
+      Dispose(true);
+      System.GC.SuppressFinalize(this);
+    }
+  }
+}  // namespace Mileria.GXW3.ServiceBus.Managed

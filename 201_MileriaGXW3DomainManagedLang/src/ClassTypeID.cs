@@ -1,0 +1,37 @@
+namespace Mileria.GXW3.Domain.Managed.Lang
+{
+	/// <summary>
+	/// Class of variable type
+	/// </summary>
+	public enum ClassTypeID
+	{
+		/// <summary>Global</summary>
+		Var_Global = 1,
+		/// <summary>Global Constant</summary>
+		Var_Global_Constant,
+		/// <summary>Global Retain</summary>
+		Var_Global_Retain,
+		/// <summary>Local</summary>
+		Var= 4,
+		/// <summary>Local Constant</summary>
+		Var_Constant,
+		/// <summary>Local Retain</summary>
+		Var_Retain,
+		/// <summary>Local Input</summary>
+		Var_Input,
+		/// <summary>Local Input Retain(Safety only)</summary>
+		Var_Input_Retain,
+		/// <summary>Local Output</summary>
+		Var_Output,
+		/// <summary>Local Output Retain(Safety only)</summary>
+		Var_Output_Retain,
+		/// <summary>InOut</summary>
+		Var_In_Out,
+		/// <summary>Public</summary>
+		Var_Public,
+		/// <summary>Public Retain(Safety only)</summary>
+		Var_Public_Retain,
+		/// <summary>Unknown</summary>
+		Var_Unknown = 99,
+	}
+}

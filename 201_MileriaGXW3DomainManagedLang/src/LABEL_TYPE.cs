@@ -1,0 +1,21 @@
+namespace Mileria.GXW3.Domain.Managed.Lang
+{
+    /// <summary>
+    /// LABEL_TYPE
+    /// </summary>
+    public enum LABEL_TYPE
+    {
+#pragma warning disable 1591
+        /// <summary>
+        /// Values are consecutive from 0x1401; LABELTYPE_UNKNOWN follows the last known type.
+        /// </summary>
+        LOCAL = 0x1401,
+        GLOBAL = 0x1402,
+        STRUCT = 0x1403,
+        TASK = 0x1404,
+        FUNCTION = 0x1405,
+        FB = 0x1406,
+        LABELTYPE_UNKNOWN = 0x1407
+#pragma warning restore 1591
+    }
+}

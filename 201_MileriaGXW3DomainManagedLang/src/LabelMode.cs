@@ -1,0 +1,17 @@
+namespace Mileria.GXW3.Domain.Managed.Lang
+{
+    /// <summary>
+    /// LabelMode
+    /// </summary>
+    public enum LabelMode
+    {
+        /// <summary>ノーマルでもラベル通信でもない状態</summary>
+        None = 0x0000,
+        /// <summary>ノーマル</summary>
+        Normal = 0x0001,
+        /// <summary>セーフティー</summary>
+        Safety = 0x0002,
+        /// <summary>セーフティーコモン</summary>
+        SafetyCommon = 0x0003,
+    }
+}

@@ -1,0 +1,21 @@
+using Mileria.GXW3.Domain.Managed.IEC61131;
+
+namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid
+{
+	public class FunctionComposite : PouComposite
+	{
+		public Function Function
+		{
+			get
+			{
+				// Null when the wrapped POU is not a Function.
+				return (Pou as Function);
+			}
+		}
+
+        public FunctionComposite(Id id, Function fb, AbstractLabelDatabase db)
+            : base(id, fb, db)
+        {
+        }
+	}
+}

@@ -1,0 +1,16 @@
+namespace Mileria.GXW3.Domain.Managed.Mil
+{
+    /// <summary>
+    /// MILのLOA型
+    /// </summary>
+    public enum MilLoaType
+    {
+        /// <summary>
+        /// LD is 0 and the rest follow implicitly, with None last.
+        /// </summary>
+        LD          = 0, // 先頭接点
+        OR,              // ORa接点
+        AND,             // ANDa接点
+        None,            // 情報なし
+    }
+}

@@ -1,0 +1,25 @@
+namespace Mileria.GXW3.Domain.Managed.Lang
+{
+    /// <summary>
+    /// ModificationType
+    /// </summary>
+    public enum ModificationType
+    {
+        /// <summary>Insert</summary>
+        Insert,
+        /// <summary>Update</summary>
+        Update,
+        /// <summary>Delete</summary>
+        Delete,
+        /// <summary>Undo</summary>
+        Undo,
+        /// <summary>Redo</summary>
+        Redo,
+        /// <summary>UpdateっぽいがGXWコンパイラフラグを落としたくないもの。使い分けがわからんものは全部GXWコンパイラフラグ落とすようにしました</summary>
+        UpdateButNoChangeCompilerFlag,
+        /// <summary>ファイル単位でラベル入れ替え</summary>
+        ImportFile,
+        /// <summary>暗号化 or 復号化</summary>
+        UpdateByEncryptOrDecrypt,
+    }
+}

@@ -1,0 +1,40 @@
+namespace Mileria.GXW3.Domain.Managed.Lang
+{
+    /// <summary>
+    /// SystemLabelRegistStatus
+    /// </summary>
+    public enum SystemLabelRegistStatus
+    {
+#pragma warning disable 1591
+        /// <summary>
+        /// The two members after UNKNOWN take 0x10000001 and 0x10000002; the rest are separate bits
+        /// above 0x10000000.
+        /// </summary>
+        UNKNOWN = 0x10000000,
+        PREREGIST_BOTTOMUP,
+        PREREGIST_TOPDOWN,
+        PREREGIST_REFERENCE = 0x10000004,
+        REGISTED = 0x10000008,
+        PRERELEASE = 0x10000010,
+        RELEASE = 0x10000020,
+        MOD = 0x10000040,
+        MOD_STRUCT_COMMENT = 0x10000080,
+#pragma warning restore 1591
+    }
+
+
+    /// <summary>
+    /// SystemLabelRelationType
+    /// </summary>
+    public enum SystemLabelRelationType
+    {
+#pragma warning disable 1591
+        /// <summary>
+        /// Members after the first take 0x20000001 and 0x20000002 implicitly.
+        /// </summary>
+        SystemLabelRelationType_Unknown = 0x20000000,
+        SystemLabelRelationType_Public,
+        SystemLabelRelationType_Reference,
+#pragma warning restore 1591
+    }
+}

@@ -1,0 +1,17 @@
+namespace Mileria.GXW3.Entity.Managed
+{
+    /// <summary>
+    /// Updating and Deleting come before the change, Updated and Deleted after it.
+    /// </summary>
+    public enum Events
+    {
+        /// <summary>
+        /// Values start at 1, leaving 0 as no event.
+        /// </summary>
+        Created = 1,
+        Updating = 2,
+        Updated = 3,
+        Deleting = 4,
+        Deleted = 5,
+    }
+}

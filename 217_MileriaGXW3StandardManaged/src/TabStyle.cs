@@ -1,0 +1,7 @@
+namespace Mileria.GXW3.Standard.Managed
+{
+    public enum TabStyle
+    {
+        Default = 1,
+    }
+}

@@ -1,0 +1,70 @@
+using System;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.Utility.Managed;
+
+namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
+{
+	/// <summary>
+	/// デバイス情報
+	/// </summary>
+	public class DeviceInfo
+	{
+		/// <summary>
+		/// デバイス
+		/// </summary>
+		public DeviceSet Device { get; set; }
+
+		/// <summary>
+		/// 先頭ビットインデックス
+		/// </summary>
+		public Int32 StartNo { get; set; }
+
+		/// <summary>
+		/// デバイスレコード数
+		/// </summary>
+		public Int32 Count { get; set; }
+
+		/// <summary>
+		/// ビットインデックスフラグ
+		/// </summary>
+		public bool IsBitIndex { get; set; }
+
+		/// <summary>
+		/// デバイスの進数法
+		/// </summary>
+		public DeviceAnalyzer.RadixType RadixType { get; set; }
+
+		/// <summary>
+		/// デバイスの文字列表記
+		/// </summary>
+		public string DeviceString { get; set; }
+
+		/// <summary>
+		/// 読み取り専用
+		/// </summary>
+		public bool IsReadonly { get; set; }
+		/// <summary>
+		/// コンストラクタ
+		/// </summary>
+		public DeviceInfo()
+		{
+			// Other properties keep their defaults: 0, false, and null for the string.
+			this.Device = null;
+		}
+
+		/// <summary>
+		/// コンストラクタ
+		/// </summary>
+		/// <param name="device">デバイス情報</param>
+		/// <param name="startNo">先頭ビットインデックス</param>
+		/// <param name="count">デバイスレコード数</param>
+		/// <param name="isBitIndex">ビットインデックスフラグ</param>
+		public DeviceInfo(DeviceSet device, Int32 startNo, Int32 count, bool isBitIndex)
+		{
+			this.Device = device;
+			this.StartNo = startNo;
+			this.Count = count;
+			this.IsBitIndex = isBitIndex;
+		}
+	}
+}

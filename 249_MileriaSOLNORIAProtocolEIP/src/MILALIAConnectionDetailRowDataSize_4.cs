@@ -1,0 +1,18 @@
+using Mileria.SOLNORIA.Protocol.EIP.Properties;
+
+namespace Mileria.SOLNORIA.Protocol.EIP {
+    /// <summary>
+    /// 設定条件詳細データビュワーの行クラスのデータサイズ領域4用クラス
+    /// </summary>
+    internal class MILALIAConnectionDetailRowDataSize_4 : MILALIAConnectionDetailRowDataSizeWithoutEDSBase {
+        /// <summary>コンストラクタ</summary>
+        /// <param name="cTarget">ターゲット</param>
+        public MILALIAConnectionDetailRowDataSize_4(MILALIAConnectionDetailDataGridView cTarget)
+            : base(cTarget,
+                new MILALIARange((uint)MILALIAConnectionDetailRangeDefine.DATA_SIZE_4.MIN,
+                                (uint)MILALIAConnectionDetailRangeDefine.DATA_SIZE_4.MAX,
+                                DISPLAY_FORMAT),
+                Resources.CONNECTION_DETAIL_DESCRIPTION_DATA_SIZE_4) {
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Collections.Generic;
+
+namespace Mileria.GXW3.Entity.Managed.Base.Comparison
+{
+
+	/////////////////////////////////////////////////////////////////////////
+	//
+	//	Interface for the Managed IDiagramResult Class
+
+	/// <summary>
+	/// fbd diagram compare result iterface
+	/// </summary>
+	public interface IDiagramResult : IListResult
+	{
+		/// <span class="brief">Source project's compile status. </span>
+		/// <value>True: if source project's compile is in progress or done</value>
+		bool SrcCompiled {[return:MarshalAs(UnmanagedType.U1)] get;[param:MarshalAs(UnmanagedType.U1)] set;}
+		/// <span class="brief">Source project fbd dialog support jump(true: support false: not support)</span>
+		/// <value>.</value>
+		bool SrcJumpFlg { [return: MarshalAs(UnmanagedType.U1)]get; [param: MarshalAs(UnmanagedType.U1)]set; }
+		/// <span class="brief">message map </span>
+		/// <value>.</value>
+		Dictionary<string, string> ResultMessageMap { get; set; }
+	}
+}

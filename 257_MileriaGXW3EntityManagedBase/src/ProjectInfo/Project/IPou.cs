@@ -1,0 +1,31 @@
+using Mileria.GXW3.Domain.Managed.ProjectInfo.Project;
+
+namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
+{
+    /// <summary>
+    /// POU Interface.
+    /// </summary>
+    public interface IPou : ICompilableData
+    {
+        /// <summary>
+        /// Programming language type.
+        /// </summary>
+        POU_LANG_TYPE LangType { get; set; }
+
+        /// <summary>
+        /// Acquire the Block ID management class.
+        /// </summary>
+        /// <returns>Return block ID management component.</returns>
+        IIdDictionary GetBlockIdDictionary();
+
+        /// <summary>
+        /// Register a function definition with a dynamic return value ENO .
+        /// </summary>
+        void RegistEnEnoReturnType();
+
+        /// <summary>
+        /// Get the number of instance FBFUNs.
+        /// </summary>
+        int FbFunNumber { get; }
+    }
+}

@@ -1,0 +1,12 @@
+using Mileria.GXW3.Domain.Managed;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Print;
+
+namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
+{
+    /// <summary>
+    /// Print settings for unit information. All behavior comes from PrintData.
+    /// </summary>
+    public class PrintDataUnitInfo : PrintData, IPrintDataUnitInfo
+    {
+    }
+}

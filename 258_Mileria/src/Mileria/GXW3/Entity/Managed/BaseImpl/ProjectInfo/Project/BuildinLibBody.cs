@@ -1,0 +1,12 @@
+using Mileria.GXW3.Entity.Managed.Base.Domain;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+
+namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
+{
+    /// <summary>
+    /// Body of a built-in library. All behavior comes from Body.
+    /// </summary>
+    public class BuildinLibBody : Body, IBuildinLibBody
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+
+namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
+{
+    /// <summary>
+    /// ネットワークラベルをアクセスするためのクラス
+    /// </summary>
+    public class NetworkLabel : ProjectData, INetworkLabel
+    {
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public NetworkLabel() : base() { }
+    }
+}

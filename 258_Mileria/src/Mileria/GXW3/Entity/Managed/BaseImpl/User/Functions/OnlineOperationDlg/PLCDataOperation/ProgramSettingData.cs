@@ -1,0 +1,25 @@
+using Mileria.GXW3.Entity.Managed.Framework;
+using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PLCDataOperation;
+using Managed=Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg.PLCDataOperation;
+using Native=Mileria.GXW3.Entity.Native.Base.User.Functions.OnlineOperationDlg.PLCDataOperation;
+
+namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg.PLCDataOperation {
+	/// <summary>
+	/// 機能定義Executeクラスのラッパークラスです。
+	/// 状態を保持しないため、Iteratorとして機能します。
+	/// </summary>
+	internal partial class ProgramSettingData: Element,
+		IProgramSettingData {
+
+		#region Constructors
+
+		/// <summary>
+		/// デフォルトコンストラクタ
+		/// </summary>
+		public ProgramSettingData() {
+			
+		}
+
+		#endregion
+	}
+}

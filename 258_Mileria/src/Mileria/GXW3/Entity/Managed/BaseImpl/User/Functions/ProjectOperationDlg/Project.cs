@@ -1,0 +1,25 @@
+using Mileria.GXW3.Entity.Managed.Framework;
+using Mileria.GXW3.Entity.Managed.Base.User;
+using Mileria.GXW3.Entity.Managed.Base.User.Functions.ProjectOperationDlg;
+using Managed=Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.ProjectOperationDlg;
+using Native=Mileria.GXW3.Entity.Native.Base.User.Functions.ProjectOperationDlg;
+
+namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.ProjectOperationDlg {
+	/// <summary>
+	/// 機能定義Executeクラスのラッパークラスです。
+	/// 状態を保持しないため、Iteratorとして機能します。
+	/// </summary>
+	internal partial class Project: Element, IProject {
+		
+		#region Constructors
+
+		/// <summary>
+		/// デフォルトコンストラクタ
+		/// </summary>
+		public Project() {
+			
+		}
+
+		#endregion
+	}
+}

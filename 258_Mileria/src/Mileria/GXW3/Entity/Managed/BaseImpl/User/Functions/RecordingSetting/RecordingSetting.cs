@@ -1,0 +1,25 @@
+using Mileria.GXW3.Entity.Managed.Framework;
+using Mileria.GXW3.Entity.Managed.Base;
+using Mileria.GXW3.Entity.Managed.Base.User;
+using Mileria.GXW3.Entity.Managed.Base.User.Functions.RecordingSetting;
+using Managed=Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.RecordingSetting;
+using Native=Mileria.GXW3.Entity.Native.Base.User.Functions.RecordingSetting;
+
+namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.RecordingSetting {
+	/// <summary>
+	/// 機能定義Executeクラスのラッパークラスです。
+	/// 状態を保持しないため、Iteratorとして機能します。
+	/// </summary>
+	public partial class RecordingSetting: Element, IRecordingSetting {
+		#region Constructors
+
+		/// <summary>
+		/// デフォルトコンストラクタ
+		/// </summary>
+		public RecordingSetting() {
+			
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace vc.cppcli.attributes.ox
+{
+    /// <summary>
+    /// This can be applied many times to one assembly; the name argument is not stored.
+    /// </summary>
+    [AttributeUsage( AttributeTargets.Assembly, AllowMultiple=true )]
+    internal class CppInlineNamespaceAttribute: Attribute
+    {
+        public CppInlineNamespaceAttribute( string i_inlineNamespaceName )
+        {
+        }
+    }
+}

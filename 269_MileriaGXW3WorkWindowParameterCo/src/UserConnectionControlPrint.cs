@@ -1,0 +1,58 @@
+namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
+{
+    using System.Drawing.Printing;
+    using System.Windows.Forms;
+    using Mileria.GXW3.ServiceBus;
+    using Mileria.GXW3.WorkWindow.Metasequoia;
+    using Mileria.GXW3.Controller.Checker.Managed.PerformCheck;
+    using Mileria.GXW3.Controller.Parameter.Managed.PLC;
+    using Mileria.GXW3.EditorBridge;
+    using Mileria.GXW3.Controller.Parameter.Managed;
+    using Mileria.GXW3.Controller.Parameter.Managed.SDCL;
+    using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel;
+    using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
+    using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
+    using Mileria.GXW3.Domain.Managed;
+    using Mileria.GXW3.Exception.Managed;
+    using Mileria.GXW3.Globalization.Managed;
+    using Mileria.GXW3.HardwareInfo.Managed;
+    using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
+    using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
+    using Mileria.GXW3.Standard.Forms;
+    using Mileria.GXW3.Standard.Generic;
+    using Mileria.GXW3.Standard.Managed.ProgressReporterAPI;
+    using Mileria.GXW3.Utility.Managed.Parameter;
+    using Mileria.GXW3.WorkWindow.Entity.Managed;
+    using Mileria.GXW3.WorkWindow.Entity.Managed.Project;
+    using Mileria.GXW3.WorkWindow.Parameter.Common.PrintParameter;
+    using PlatformProvider = Mileria.GXW3.EditorBridge.PlatformProviderProxy;
+
+    /// <summary>
+    /// Print variant of the user connection control that builds its controller as the print
+    /// controller and returns its print document.
+    /// </summary>
+    public class UserConnectionControlPrint : UserConnectionControl
+    {
+        public UserConnectionControlPrint( EventTransfer EventTransferInstance )
+            : base( EventTransferInstance )
+        {
+        }
+
+        /// <summary>
+        /// Returns the print controller, so m_ItemController supports building a print document.
+        /// </summary>
+        public override UserConnectionContorller CreateItemContoller()
+        {
+            return new UserConnectionControllerPrint( m_EventTransferInstance );
+        }
+
+        /// <summary>
+        /// ParentControl is ignored; the document comes entirely from the item controller, and may
+        /// be null when no dialog could be created.
+        /// </summary>
+        public override PrintDocument GetSubEditorPrintDocument(ref ST_DISP_PATTERNINFO stDispPatternInfo, Control ParentControl)
+        {
+            return m_ItemController.GetUserConnectionDialogPrintDocument(ref stDispPatternInfo);
+        }
+    }
+}

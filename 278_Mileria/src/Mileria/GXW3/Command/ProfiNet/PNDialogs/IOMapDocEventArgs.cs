@@ -1,0 +1,24 @@
+using System;
+
+namespace Mileria.GXW3.Command.ProfiNet.PNDialogs
+{
+    /// <summary>
+    /// Options for generating the IO map document.
+    /// </summary>
+    public class IOMapDocEventArgs : EventArgs
+    {
+        /// <summary>
+        /// Both flags are stored as given and can be changed by handlers.
+        /// </summary>
+        public IOMapDocEventArgs(bool p_generate, bool p_useAR)
+        {
+            Generate = p_generate;
+            UseAR = p_useAR;
+        }
+
+        ///////////////////////////////////////////////////////////////////////////
+        // Public Property
+        public bool Generate { get; set; }
+        public bool UseAR { get; set; }
+    }
+}

@@ -1,0 +1,475 @@
+using System.Windows.Forms;
+using Mileria.GXW3.Resource.StringTable.Managed;
+
+
+namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.SensorCompTypeR// 修正MDIでSensorCompTypeRが別プロダクトに入ったのでnamespaceを修正
+{
+    class StringID
+	{
+		/// <summary>
+		/// LID_INTELLISENSORTYPE_R_DLG_BAR
+		/// </summary>
+		//IDを同じにするための措置
+		public const GXW3StringID IDS_INTELLISENSOR_DLG_BAR = (GXW3StringID)2000001;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_EXCUTE_SETTING
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_EXCUTE_SETTING = (GXW3StringID)2000002;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_TARGET_UNIT
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_TARGET_UNIT = (GXW3StringID)2000003;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_MONITOR_SETTING
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_SELECT_CHANNEL = (GXW3StringID)2000004;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_MONITOR_STATE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_MONITOR_STATE = (GXW3StringID)2000005;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_UNIT_STATE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_UNIT_STATE = (GXW3StringID)2000006;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_INPUT_RANGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_INPUT_RANGE = (GXW3StringID)2000007;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_TEMP_VALUE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_TEMP_VALUE = (GXW3StringID)2000008;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_ERROR_CODE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_ERROR_CODE = (GXW3StringID)2000009;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_ALARM_CODE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_ALARM_CODE = (GXW3StringID)2000010;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_ERROR_DETAIL
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_ERROR_DETAIL = (GXW3StringID)2000011;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_ERROR_CLEAR
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_ERROR_CLEAR = (GXW3StringID)2000012;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_SELECT_FUNCTION
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_SELECT_FUNCTION = (GXW3StringID)2000013;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_POINT1
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_POINT1 = (GXW3StringID)2000014;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_POINT2
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_POINT2 = (GXW3StringID)2000015;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_CHANNEL_TARGET
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_CHANNEL_TARGET = (GXW3StringID)2000016;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_POINT1_DESC
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_POINT1_DESC = (GXW3StringID)2000017;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_POINT2_DESC
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_POINT2_DESC = (GXW3StringID)2000018;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_OFFSET_SETTING1
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_OFFSET_SETTING1 = (GXW3StringID)2000019;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_OFFSET_VALUE1
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_OFFSET_VALUE1 = (GXW3StringID)2000020;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_OFFSET_EXECUTE1
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_OFFSET_EXECUTE1 = (GXW3StringID)2000021;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_OFFSET_DESC1
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_OFFSET_DESC1 = (GXW3StringID)2000022;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_OFFSET_SETTING2
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_OFFSET_SETTING2 = (GXW3StringID)2000023;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_OFFSET_VALUE2
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_OFFSET_VALUE2 = (GXW3StringID)2000024;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_OFFSET_EXECUTE2
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_OFFSET_EXECUTE2 = (GXW3StringID)2000025;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_GAIN_VALUE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_GAIN_VALUE = (GXW3StringID)2000026;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_GAIN_EXECUTE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_GAIN_EXECUTE = (GXW3StringID)2000027;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_GAIN_DESC
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_GAIN_DESC = (GXW3StringID)2000028;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_VALUE_FIX
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_VALUE_FIX = (GXW3StringID)2000029;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_VALUE_DESC
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_VALUE_DESC = (GXW3StringID)2000030;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_REGIST_VALUE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_REGIST_VALUE = (GXW3StringID)2000031;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_REGIST_STATE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_REGIST_STATE = (GXW3StringID)2000032;
+
+
+		/// <summary>
+		/// LID_INTELLISENSOR_CHANNEL1_LABEL
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_CHANNEL1_LABEL = (GXW3StringID)2000033;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_CHANNEL2_LABEL
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_CHANNEL2_LABEL = (GXW3StringID)2000034;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_CHANNEL3_LABEL
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_CHANNEL3_LABEL = (GXW3StringID)2000035;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_CHANNEL4_LABEL
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_CHANNEL4_LABEL = (GXW3StringID)2000036;
+
+		/// <summary>
+		/// LID_INTELLISENSORTYPE_R_DA_DLG_DESCRIPTION
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_DA_DLG_DESCRIPTION = (GXW3StringID)2000037;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_REGIST_EXECUTE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_REGIST_EXECUTE = (GXW3StringID)2000038;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_DIALOG_CLOSE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_DIALOG_CLOSE = (GXW3StringID)2000039;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_OFFSET_VALUE_TYPE_R
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_OFFSET_VALUE_TYPE_R = (GXW3StringID)2000040;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_OFFSET_DESC_TYPE_R
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_OFFSET_DESC_TYPE_R = (GXW3StringID)2000041;
+		
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_SETTING
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_SETTING = (GXW3StringID)2000101;
+
+		/// <summary>
+		/// LID_INTELI_SENSORCOMP_NOSET
+		/// </summary>
+		public const GXW3StringID IDS_INTELI_SENSORCOMP_NOSET = (GXW3StringID)2000102;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_ON_MONITOR_TEXT
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_ON_MONITOR_TEXT = (GXW3StringID)2000103;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_STOP_MONITOR_TEXT
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_STOP_MONITOR_TEXT = (GXW3StringID)2000104;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_ERRORCODE_NOSET
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_ERRORCODE_NOSET = (GXW3StringID)2000105;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_CH
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_CH = (GXW3StringID)2000106;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_UNIT_SELECT_DLG_BAR
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_UNIT_SELECT_DLG_BAR = (GXW3StringID)2000201;
+
+
+
+		/// <summary>
+		/// LID_INTELLISENSOR_ERROR_INFO_DETAIL
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_ERROR_INFO_DETAIL = (GXW3StringID)3000001;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_ERROR_INFO_DETAIL_CLOSE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_ERROR_INFO_DETAIL_CLOSE = (GXW3StringID)3000002;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_CODE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_CODE = (GXW3StringID)3000003;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_CONTENT
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_CONTENT = (GXW3StringID)3000004;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_DISPOSAL
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_DISPOSAL = (GXW3StringID)3000005;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_ERROR
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_ERROR = (GXW3StringID)3000006;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_ALARM
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_ALARM = (GXW3StringID)3000007;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_ERR_UNKNOWN_DESCRIPTION
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_ERR_UNKNOWN_DESCRIPTION = (GXW3StringID)3000008;
+
+		/// <summary>
+		/// LID_INTELLISENSOR_ERR_UNKNOWN_SOLUTION
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSOR_ERR_UNKNOWN_SOLUTION = (GXW3StringID)3000009;
+
+
+
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_CHANGESETTING
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_CHANGESETTING = (GXW3StringID)5000001;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_CHANGESETTING_MODE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_CHANGESETTING_MODE = (GXW3StringID)5000002;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_COMPENSATION_SETTING
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_COMPENSATION_SETTING = (GXW3StringID)5000003;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_COMPENSATION_COMP_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_COMPENSATION_COMP_MESSAGE = (GXW3StringID)5000004;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_OFFSET_SETTING
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_OFFSET_SETTING = (GXW3StringID)5000005;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_OFFSET_SETTING_COMP_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_OFFSET_SETTING_COMP_MESSAGE = (GXW3StringID)5000006;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_GAIN_SETTING
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_GAIN_SETTING = (GXW3StringID)5000007;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_GAIN_SETTING_COMP_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_GAIN_SETTING_COMP_MESSAGE = (GXW3StringID)5000008;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_ERROR_RESET_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_ERROR_RESET_MESSAGE = (GXW3StringID)5000009;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_CLEAR_ERROR_COMP_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_CLEAR_ERROR_COMP_MESSAGE = (GXW3StringID)5000010;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_DO_FIX_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_DO_FIX_MESSAGE = (GXW3StringID)5000011;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_FIX_COMP_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_FIX_COMP_MESSAGE = (GXW3StringID)5000012;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_DO_BACKUP_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_DO_BACKUP_MESSAGE = (GXW3StringID)5000013;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_REGIST_COMP_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_REGIST_COMP_MESSAGE = (GXW3StringID)5000014;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_TO_OPERATION_MODE_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_TO_OPE_MODE_MESSAGE = (GXW3StringID)5000015;
+
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_TO_OPERATION_MODE_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_TO_OPERATION_MODE_MESSAGE = (GXW3StringID)5000016;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_NOTCOMPENSATION
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_NOTCOMPENSATION = (GXW3StringID)5000017;
+
+		
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_ERR_UNITMISSMATCH
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_ERR_UNITMISSMATCH = (GXW3StringID)5000101;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_UNKNOWN_DZ_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_UNKNOWN_DZ_MESSAGE = (GXW3StringID)5000102;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_ERR_CHANGESETTING_MODE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_ERR_CHANGESETTING_MODE = (GXW3StringID)5000103;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_INVALID_INPUT_VALUE_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_INVALID_INPUT_VALUE_MESSAGE = (GXW3StringID)5000104;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_COMPESATION_ERR
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_COMPESATION_ERR = (GXW3StringID)5000105;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_COMPENSATION_NOT_COMP_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_COMPENSATION_NOT_COMP_MESSAGE = (GXW3StringID)5000106;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_OFFSET_ERR
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_OFFSET_ERR = (GXW3StringID)5000107;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_OFFSET_SETTING_NOT_COMP_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_OFFSET_SETTING_NOT_COMP_MESSAGE = (GXW3StringID)5000108;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_GAIN_ERR
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_GAIN_ERR = (GXW3StringID)5000109;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_GAIN_SETTING_NOT_COMP_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_GAIN_SETTING_NOT_COMP_MESSAGE = (GXW3StringID)5000110;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_FIX_NOT_COMP_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_FIX_NOT_COMP_MESSAGE = (GXW3StringID)5000111;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_REGIST_NOT_COMP_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_REGIST_NOT_COMP_MESSAGE = (GXW3StringID)5000112;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_TO_OPE_MODE_NOT_COMP_MESSAGE
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_TO_OPE_MODE_NOT_COMP_MESSAGE = (GXW3StringID)5000113;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_ERR_MEMORY_NEW
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_ERR_MEMORY_NEW = (GXW3StringID)5000114;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_PROFILE_INPUT_RANGE_SETTINGS
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_PROFILE_INPUT_RANGE_SETTINGS = (GXW3StringID)6000001;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_PROFILE_UPPER_LIMIT_SETTING_LIMITER
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_PROFILE_UPPER_LIMIT_SETTING_LIMITER = (GXW3StringID)6000002;
+
+		/// <summary>
+		/// LID_INTELLISENSORCOMP_PROFILE_LOWER_LIMIT_SETTING_LIMITER
+		/// </summary>
+		public const GXW3StringID IDS_INTELLISENSORCOMP_PROFILE_LOWER_LIMIT_SETTING_LIMITER = (GXW3StringID)6000003;
+	}
+
+}

@@ -1,0 +1,392 @@
+namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor
+{
+	using System;
+	using Mileria.GXW3.Resource.StringTable.Managed;
+
+	/// <summary>
+	/// Fixed identifiers for system-monitor text resources. Each value is a key into the string
+	/// table, so changing a number changes which text is shown, not just the symbol. Because these
+	/// are const, the value is compiled into every call site and takes effect only after those call
+	/// sites are rebuilt.
+	/// </summary>
+	internal class StringID
+	{
+		// default title: 2000001 - 2000999
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_DEFAULTTITLE									= (GXW3StringID)2000001;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_DISPLAYCONFIGTITLE							= (GXW3StringID)2000002;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_UNITINFOTITLE								= (GXW3StringID)2000003;
+		/// <summary>
+		/// The spelling SERCH is part of the symbol name only. Renaming it needs every reference
+		/// updated, but the looked-up text stays tied to 2000004.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_SERCHRESULTTITLE								= (GXW3StringID)2000004;
+		/// <summary>
+		/// This button text shares its spelling with SERCHRESULTTITLE above. The resource key is
+		/// the number, not the name.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_BTN_SERCH									= (GXW3StringID)2000005;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_BTN_MONITORSTOP								= (GXW3StringID)2000006;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_BTN_MONITORSTART								= (GXW3StringID)2000007;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_BTN_DISPLAYCONFIG							= (GXW3StringID)2000008;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_BTN_UNITINFO									= (GXW3StringID)2000009;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_BTN_EVENTHISTORY								= (GXW3StringID)2000010;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_BTN_CLOSE									= (GXW3StringID)2000011;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_UNEQUIP										= (GXW3StringID)2000012;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_FOUNDATIONSBASE								= (GXW3StringID)2000013;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_EXTENSIONBASE								= (GXW3StringID)2000014;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_ERRORSTATUS									= (GXW3StringID)2000015;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_UNITSEARCH									= (GXW3StringID)2000016;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CONTEXT_UNITDIAGNOSE							= (GXW3StringID)2000017;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CONTEXT_UNITINFO								= (GXW3StringID)2000018;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CONTEXT_CREATECSV							= (GXW3StringID)2000019;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_BTN_CREATECSV								= (GXW3StringID)2000020;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_LBL_MONITORSTOP								= (GXW3StringID)2000021;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_LBL_MONITORSTART								= (GXW3StringID)2000022;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_TOOLTIP_SEARCH								= (GXW3StringID)2000023;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CONTEXT_POWERINFO							= (GXW3StringID)2000024;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CONTEXT_DISPLAYCONFIG						= (GXW3StringID)2000025;
+		/// <summary>
+		/// The three error levels in this run, 2000026 to 2000028, are separate keys from the
+		/// POWERINFO_ERROR_* levels at 2010016 to 2010018. The two sets need to be changed
+		/// independently.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_ERRORSTATUS_HEAVY							= (GXW3StringID)2000026;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_ERRORSTATUS_MIDDLE							= (GXW3StringID)2000027;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_ERRORSTATUS_LIGHT							= (GXW3StringID)2000028;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_ERRORSTATUS_ACCESSERROR						= (GXW3StringID)2000029;
+		/// <summary>
+		/// The start and end texts are consecutive keys, 2000030 and 2000031. A new entry belongs
+		/// after 2000040, not between them.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CONTEXT_UNIT_POS_CHECK_START					= (GXW3StringID)2000030;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CONTEXT_UNIT_POS_CHECK_END					= (GXW3StringID)2000031;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_LABEL_TRACKING								= (GXW3StringID)2000032;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_LABEL_TRACKING_ERROR							= (GXW3StringID)2000033;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_LABEL_TRACKING_COPY_CONVERT					= (GXW3StringID)2000034;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_LABEL_TRACKING_COPY_COMPLETE					= (GXW3StringID)2000035;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_LABEL_TRACKING_COPY_FAIL						= (GXW3StringID)2000036;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_LABEL_TRACKING_COPY_DEFAULT					= (GXW3StringID)2000037;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_FOUNDATIONSBLOCK								= (GXW3StringID)2000038;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_EXTENSIONBLOCK								= (GXW3StringID)2000039;
+		/// <summary>
+		/// Last key used in the 2000001 - 2000999 block. The next free value here is 2000041.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_ERRORSTATUS_UNIT_ACCESSERROR					= (GXW3StringID)2000040;
+
+		// Grid Header: 2001001 - 2001999
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_POWERUNIT							= (GXW3StringID)2001001;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_CPUUNIT							= (GXW3StringID)2001002;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_IOUNIT							= (GXW3StringID)2001003;
+		/// <summary>
+		/// The grid header entries from 2001001 to 2001018 are contiguous.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_STARTIONO							= (GXW3StringID)2001004;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_TYPENAME							= (GXW3StringID)2001005;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_SERIES							= (GXW3StringID)2001006;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_ERRORSTATUS						= (GXW3StringID)2001007;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_UNITCOMPOSI						= (GXW3StringID)2001008;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_RUNTYPE							= (GXW3StringID)2001009;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_POINTCOUNT						= (GXW3StringID)2001010;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_MANAGEMENTCPU						= (GXW3StringID)2001011;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_NETSTATNO							= (GXW3StringID)2001012;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_NETSTATNO2						= (GXW3StringID)2001013;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_IPADDRESS_IPv4					= (GXW3StringID)2001014;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_IPADDRESS_IPv6					= (GXW3StringID)2001015;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_IPADDRESS2_IPv4					= (GXW3StringID)2001016;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_IPADDRESS2_IPv6					= (GXW3StringID)2001017;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_SYNC_UNIT							= (GXW3StringID)2001018;
+		/// <summary>
+		/// The numbering jumps from 2001018 to 2001022 here, so 2001019 to 2001021 are not used by
+		/// this class.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_FWVER								= (GXW3StringID)2001022;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_MANUFACTURERINFO					= (GXW3StringID)2001023;
+		/// <summary>
+		/// This entry and BATTERYLESS_UNITTYPE sit in the grid-header range even though their names
+		/// are not GRIDHEADER. Lookup depends only on the number, so moving either one to another
+		/// range means changing its key.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_EXTSRAM_UNITTYPE								= (GXW3StringID)2001024;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_SAFE_UNIT_STATUS					= (GXW3StringID)2001025;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_BATTERYLESS_UNITTYPE							= (GXW3StringID)2001026;
+
+		/// <summary>
+		/// The entries tagged FXV, 2001027 to 2001035, are alternative header texts for the same
+		/// columns as their untagged counterparts, for example POINTCOUNT at 2001010 and
+		/// POINTCOUNT_FXV at 2001029. They are distinct keys and are not derived from each other.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_STARTXY_FXV						= (GXW3StringID)2001027;			//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_UNITINFOLIST_STARTXY_FXV			= (GXW3StringID)2001028;			//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_POINTCOUNT_FXV					= (GXW3StringID)2001029;			//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_UNITINFOLIST_IOPOINTS_FXV			= (GXW3StringID)2001030;			//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_NETSTATNO_FXV						= (GXW3StringID)2001031;			//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_IPADDRESS_IPv4_FXV				= (GXW3StringID)2001032;			//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_IPADDRESS_IPv6_FXV				= (GXW3StringID)2001033;			//!FXV
+
+		/// <summary>
+		/// ADPUNIT carries the FXV tag but has no _FXV suffix. Its only link to the FXV entries is
+		/// the tag.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_ADPUNIT							= (GXW3StringID)2001034;			//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_MANUFACTURERNO_FXV				= (GXW3StringID)2001035;			//!FXV
+
+		/// <summary>
+		/// Entries tagged G2 continue the grid-header numbering at 2001036 to 2001039, right after
+		/// the FXV ones.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_ROUTENUMBER1						= (GXW3StringID)2001036;			//!G2
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_ROUTENUMBER2						= (GXW3StringID)2001037;			//!G2
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_NETSTATNO3						= (GXW3StringID)2001038;			//!G2
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_IPADDRESS3_IPv4					= (GXW3StringID)2001039;			//!G2
+
+		// CPU Status Message: 2002001 - 2002999
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_CAPTION							= (GXW3StringID)2002001;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_RUN								= (GXW3StringID)2002002;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_STOP								= (GXW3StringID)2002003;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_PAUSE								= (GXW3StringID)2002004;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_INITIAL							= (GXW3StringID)2002005;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_RESET								= (GXW3StringID)2002006;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_STEP_RUN							= (GXW3StringID)2002007;
+		/// <summary>
+		/// The duplex texts from 2002008 to 2002019 continue the CPU status numbering. The
+		/// single-letter kinds C, S, A and B at 2002013 to 2002016 are separate keys from the pairs
+		/// CS and AB at 2002010 and 2002011.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_DUPLEX_CAPTION						= (GXW3StringID)2002008;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_DUPLEX_CPUSTATUS					= (GXW3StringID)2002009;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_DUPLEX_CS_KIND						= (GXW3StringID)2002010;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_DUPLEX_AB_KIND						= (GXW3StringID)2002011;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_DUPLEX_RUNNING						= (GXW3StringID)2002012;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_DUPLEX_C_KIND						= (GXW3StringID)2002013;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_DUPLEX_S_KIND						= (GXW3StringID)2002014;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_DUPLEX_A_KIND						= (GXW3StringID)2002015;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_DUPLEX_B_KIND						= (GXW3StringID)2002016;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_DUPLEX_UNKNOWN						= (GXW3StringID)2002017;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_DUPLEX_BACKUP						= (GXW3StringID)2002018;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_DUPLEX_SEPARATE					= (GXW3StringID)2002019;
+
+		/// <summary>
+		/// This is a grid header that is numbered inside the CPU status range, 2002020, not the
+		/// 2001xxx header range.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_GRIDHEADER_CPUUNIT_HEAD						= (GXW3StringID)2002020;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_ACTIVE								= (GXW3StringID)2002021;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_PLC_NUMBER							= (GXW3StringID)2002022;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_PLC_NUMBER_UNKNOWN					= (GXW3StringID)2002023;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_CPUSTATUS_DUPLEX_NONSET						= (GXW3StringID)2002024;
+		/// <summary>
+		/// The network-change validity texts sit in the CPU status range. The _M2G variants at
+		/// 2002027 and 2002028 are separate keys for the G2-tagged case.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_NETWORK_CHANGE_IP_VALID						= (GXW3StringID)2002025;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_NETWORK_CHANGE_NET_VALID						= (GXW3StringID)2002026;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_NETWORK_CHANGE_IP_VALID_M2G					= (GXW3StringID)2002027;		//!G2
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_NETWORK_CHANGE_NET_VALID_M2G					= (GXW3StringID)2002028;		//!G2
+
+
+		// Display Config Title: 2010001 - 2010999
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_DISPCONFIG_BTN_UP							= (GXW3StringID)2010001;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_DISPCONFIG_BTN_DOWN							= (GXW3StringID)2010002;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_DISPCONFIG_BTN_SHOW							= (GXW3StringID)2010003;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_DISPCONFIG_BTN_HIDE							= (GXW3StringID)2010004;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_DISPCONFIG_BTN_DEFAULT						= (GXW3StringID)2010005;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_DISPCONFIG_BTN_OK							= (GXW3StringID)2010006;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_DISPCONFIG_BTN_CANCEL						= (GXW3StringID)2010007;
+
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_DISPCONFIG_LABELITEM							= (GXW3StringID)2010008;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_DISPCONFIG_SHOWITEM							= (GXW3StringID)2010009;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_DISPCONFIG_LABELDETAIL						= (GXW3StringID)2010010;
+
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_DISPCONFIG_LABELEXPLANATION					= (GXW3StringID)2010011;
+
+		/// <summary>
+		/// The power-info error levels are numbered inside the display-config range, at 2010016 to
+		/// 2010018. 2010012 to 2010015 are not used by this class.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_POWERINFO_ERROR_LIGHT						= (GXW3StringID)2010016;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_POWERINFO_ERROR_MODERATE						= (GXW3StringID)2010017;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_POWERINFO_ERROR_HEAVY						= (GXW3StringID)2010018;
+
+
+		/// <summary>
+		/// The display-format group and its two radio buttons start a sub-range at 2010100. This
+		/// keeps them clear of the button and label keys at 2010001 to 2010011.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_DISPCONFIG_GROUPBOX_DISPLAYFORMAT			= (GXW3StringID)2010100;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_DISPCONFIG_RADIOBTN_DEC						= (GXW3StringID)2010101;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_DISPCONFIG_RADIOBTN_HEX						= (GXW3StringID)2010102;
+
+		// SearchResult DialogBox:2020001 - 2020999
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_SEARCHRESULT_BTN_VIEW						= (GXW3StringID)2020001;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_SEARCHRESULT_SEARCHRESULT					= (GXW3StringID)2020002;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_SEARCHRESULT_VIEWUNITSELECT					= (GXW3StringID)2020003;
+		/// <summary>
+		/// MULTIUNIT and the two FOUNDATIONSBASE entries continue the search-result block at
+		/// 2020004 to 2020006.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_SEARCHRESULT_MULTIUNIT						= (GXW3StringID)2020004;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_SEARCHRESULT_FOUNDATIONSBASE_CONTROL			= (GXW3StringID)2020005;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_SEARCHRESULT_FOUNDATIONSBASE_STANDBY			= (GXW3StringID)2020006;
+
+		///UnitInfo DialogBox:2030001 - 2030999
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_UNITINFO_BTN_CREATECSV						= (GXW3StringID)2030001;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_UNITINFO_CSV_UNITINFOLIST					= (GXW3StringID)2030002;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_UNITINFO_CSV_CSVFILTER						= (GXW3StringID)2030003;
+		/// <summary>
+		/// The filter and default-extension texts are separate keys at 2030003 and 2030004. Callers
+		/// that build a file dialog need both of them.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_UNITINFO_CSV_DEFAULTEXT						= (GXW3StringID)2030004;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_UNITINFO_FOUNDATIONS							= (GXW3StringID)2030005;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_UNITINFO_EXTENSION							= (GXW3StringID)2030006;
+		/// <summary>
+		/// The extension-cable status texts run from 2030007 to 2030011, one key per state:
+		/// control, standby, active, disactive and disconnect.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_UNITINFO_EXTENSION_CABLE_STATUS_CONTROL		= (GXW3StringID)2030007;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_UNITINFO_EXTENSION_CABLE_STATUS_STANDBY		= (GXW3StringID)2030008;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_UNITINFO_EXTENSION_CABLE_STATUS_ACTIVE		= (GXW3StringID)2030009;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_UNITINFO_EXTENSION_CABLE_STATUS_DISACTIVE	= (GXW3StringID)2030010;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_UNITINFO_EXTENSION_CABLE_STATUS_DISCONNECT	= (GXW3StringID)2030011;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_UNITINFO_CONTROL_BASE						= (GXW3StringID)2030012;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_UNITINFO_STANDBY_BASE						= (GXW3StringID)2030013;
+		///PowerInfo DialogBox:2040001 - 2040999
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_POWERINFO_TITLE								= (GXW3StringID)2040001;
+		/// <summary>
+		/// Each power-info item has a caption key followed by an _OFF key and an _ON key, for
+		/// example STOP at 2040002, STOP_OFF at 2040003 and STOP_ON at 2040004. This pattern
+		/// repeats for ERROR, ONOFF and DISP.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_POWERINFO_STOP								= (GXW3StringID)2040002;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_POWERINFO_STOP_OFF							= (GXW3StringID)2040003;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_POWERINFO_STOP_ON							= (GXW3StringID)2040004;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_POWERINFO_ERROR								= (GXW3StringID)2040005;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_POWERINFO_ERROR_OFF							= (GXW3StringID)2040006;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_POWERINFO_ERROR_ON							= (GXW3StringID)2040007;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_POWERINFO_ONOFF								= (GXW3StringID)2040008;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_POWERINFO_ONOFF_OFF							= (GXW3StringID)2040009;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_POWERINFO_ONOFF_ON							= (GXW3StringID)2040010;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_POWERINFO_DISP								= (GXW3StringID)2040011;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_POWERINFO_DISP_OFF							= (GXW3StringID)2040012;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_POWERINFO_DISP_ON							= (GXW3StringID)2040013;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_POWERINFO_OFFCOUNT							= (GXW3StringID)2040014;
+		/// <summary>
+		/// This message box text is numbered in the power-info range, 2040015, not the 3000001
+		/// message-box range.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_UNSOPPORTED_POWER					= (GXW3StringID)2040015;
+		///Series:2050001 - 2050999
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_SERIES_IQR									= (GXW3StringID)2050001;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_SERIES_Q										= (GXW3StringID)2050002;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_SERIES_A										= (GXW3StringID)2050003;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_SERIES_QNA									= (GXW3StringID)2050004;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_SERIES_IQL									= (GXW3StringID)2050005;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_SERIES_L										= (GXW3StringID)2050006;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_SERIES_MX									= (GXW3StringID)2050007;
+		/// <summary>
+		/// The keys from here on use 2500xxx, which lies outside the 2050001 - 2050999 series range
+		/// stated above. They are grouped by hundreds: 25000xx for miscellaneous, 25001xx for run
+		/// settings and 25002xx for sync-unit states.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_ACTPOINT										= (GXW3StringID)2500001;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MANAGECPU_NUMBER								= (GXW3StringID)2500002;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_PORT											= (GXW3StringID)2500003;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_PORT_NETWORK_TOOLTIP							= (GXW3StringID)2500004;
+		/// <summary>
+		/// The run-setting keys are contiguous from 2500100 to 2500121. The untagged, FXV-tagged
+		/// and G2-tagged entries share this one sequence.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_INPUT								= (GXW3StringID)2500100;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_OUTPUT							= (GXW3StringID)2500101;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_INOUT								= (GXW3StringID)2500102;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_INTELI							= (GXW3StringID)2500103;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_NETWORK							= (GXW3StringID)2500104;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_CCLINK							= (GXW3StringID)2500105;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_ETHER								= (GXW3StringID)2500106;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_CPU								= (GXW3StringID)2500107;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_UNKNOWN							= (GXW3StringID)2500108;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_BASE								= (GXW3StringID)2500109;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_BUS_EX							= (GXW3StringID)2500110;	//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_OPEN								= (GXW3StringID)2500111;	//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_VALID								= (GXW3StringID)2500112;	//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_INVALID							= (GXW3StringID)2500113;	//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_POWER								= (GXW3StringID)2500114;	//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_SERIAL							= (GXW3StringID)2500115;	//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_ANALOG							= (GXW3StringID)2500116;	//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_END								= (GXW3StringID)2500117;	//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_EXTENSION							= (GXW3StringID)2500118;	//!G2
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_BRANCH							= (GXW3StringID)2500119;	//!G2
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_IO								= (GXW3StringID)2500120;	//!G2
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_RUNSETTING_CONTROLLER						= (GXW3StringID)2500121;	//!G2
+		/// <summary>
+		/// The sync-unit states start their own hundred at 2500201. This leaves room after the
+		/// run-setting keys.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_SYNCUNIT_READY								= (GXW3StringID)2500201;	//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_SYNCUNIT_SYNC								= (GXW3StringID)2500202;	//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_SYNCUNIT_ERROR								= (GXW3StringID)2500203;	//!FXV
+		///Q Power Name for Error Check
+		public const GXW3StringID IDS_Q_POWER_NAME														= (GXW3StringID)2500300;
+		///MessageBox System Monitor:3000001 - 3000999
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_UNINPUTTED_SEARCH					= (GXW3StringID)3000001;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_NOT_SEARCH						= (GXW3StringID)3000002;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_UNSELECTED_SEARCH					= (GXW3StringID)3000003;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_CANCEL_CHANG						= (GXW3StringID)3000004;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_NOT_PROFILE						= (GXW3StringID)3000005;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_CSV_EXPORT_FILEOPEN_ERR			= (GXW3StringID)3000006;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_CPU_CHECK_ERR						= (GXW3StringID)3000007;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_NO_DISP_SYSMON					= (GXW3StringID)3000008;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_ERR_POS_CHK						= (GXW3StringID)3000009;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_POS_CHK_EXIST						= (GXW3StringID)3000010;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_CHANG_TRAN_PATH					= (GXW3StringID)3000011;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_CPU_NOT_DUPLEX_ERR				= (GXW3StringID)3000012;
+		/// <summary>
+		/// The numbering jumps from 3000013 to 3000015, so 3000014 is not used by this class.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_CPU_DUPLEX_ERR					= (GXW3StringID)3000013;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_NOT_MONITOR_TRACKING_ERR			= (GXW3StringID)3000015;
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_CHANG_TRAN_PATH_OTHER				= (GXW3StringID)3000016;
+
+		///SystemMonitor FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_NOT_PROFILE_FXV					= (GXW3StringID)30000017;			//!FXV not supported profile
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_NOT_DIAGNOTICS_FXV				= (GXW3StringID)30000018;			//!FXV When the cynamic diagnosis function is disabled
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_NOT_CPUFW_FXV						= (GXW3StringID)30000019;			//!FXV FW Ver is old
+		///SystemMonitor Q
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_NOT_PROFILE_IQL					= (GXW3StringID)3000020;			//IQL Support
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_SAFTY_UNIT_FXV					= (GXW3StringID)30000021;			//Safty Unitなので情報を取得しない
+
+		/// <summary>
+		/// This key continues the eight-digit sequence at 30000022 to 30000024. A new entry in this
+		/// group follows the same width.
+		/// </summary>
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_EXTENSIONCABLE_ERROR_FOR_DUPLEX	= (GXW3StringID)30000022;			//!FXV For DCE diagnostics result display
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_EXTENSIONBASEINFO_ERROR_CAUSE_NOT_CONNECT_CONTROLCPU		= (GXW3StringID)30000023;			//!FXV
+		public const GXW3StringID IDS_ONLINE_SYSTEMMONITOR_MESSAGEBOX_PROGRESS_DIALOG												= (GXW3StringID)30000024;			//!FXV Message
+
+		/// Sensor Monitor Display Config Title: 5000001 -5000999
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_DISPCONFIG_TITLE								= (GXW3StringID)5000001;
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_DISPCONFIG_DESCRIPTION						= (GXW3StringID)5000002;
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_DISPCONFIG_START_IO							= (GXW3StringID)5000003;
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_DISPCONFIG_NETWORK_TYPE						= (GXW3StringID)5000004;
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_DISPCONFIG_MODULE_NAME						= (GXW3StringID)5000005;
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_DISPCONFIG_BTN_OK							= (GXW3StringID)5000006;
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_DISPCONFIG_BTN_CANCEL						= (GXW3StringID)5000007;
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_DISPCONFIG_POSITON_NO						= (GXW3StringID)5000008;
+
+		/// Sensor Monitor Display Config MessageBox: 5500001 -5500999
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_MESSAGEBOX_NOT_EXIST							= (GXW3StringID)5500001;
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_MESSAGEBOX_NOT_SELECTED						= (GXW3StringID)5500002;
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_MESSAGEBOX_NOT_SUPPORT_CPU					= (GXW3StringID)5500003;
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_MESSAGEBOX_ETHERNETUNITCONFIG_NOT_SUPPORT	= (GXW3StringID)5500004;
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_MESSAGEBOX_ETHERNETUNITCONFIG_NON_ETHERNET_DATA = (GXW3StringID)5500005;
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_MESSAGEBOX_NOT_EXIST_FXV						= (GXW3StringID)5500006;
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_MESSAGEBOX_EXTENSIONBASE_SUPPLEMENT			= (GXW3StringID)5500007;
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_MESSAGEBOX_NOT_SUPPORT_CONNECTION			= (GXW3StringID)5500008;
+
+		/// Sensor Monitor Display Config for Network Type: 5600001 -5600099
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_NETWORK_KIND_CCIEF							= (GXW3StringID)5600001;
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_NETWORK_KIND_ASLINK							= (GXW3StringID)5600002;
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_NETWORK_KIND_ETHERNET						= (GXW3StringID)5600003;
+		public const GXW3StringID IDS_ONLINE_SENSORMONITOR_NETWORK_KIND_CCLINK							= (GXW3StringID)5600004;
+	}
+}

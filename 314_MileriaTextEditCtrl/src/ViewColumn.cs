@@ -1,0 +1,21 @@
+using ActiproSoftware.UI.WinForms.Controls.SyntaxEditor;
+
+namespace Mileria.TextEditCtrl {
+  #region TextViewType
+
+  /// <summary>
+  /// Indicates the type of targeted text view.
+  /// </summary>
+  public enum ViewColumn {
+    /// <summary>
+    /// The main text view.
+    /// </summary>
+    MainView = 0,
+
+    /// <summary>
+    /// The sub text view.
+    /// </summary>
+    SubView,
+  }
+  #endregion
+}
