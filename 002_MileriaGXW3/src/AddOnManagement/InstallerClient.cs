@@ -37,7 +37,7 @@ namespace Mileria.GXW3.AddOnManagement
 
 		protected void OnMove(string[] args)
 		{
-			bool done = true;
+			bool done = false;
 			bool ow;
 			if ((ProxyMessageArgCount.Move == args.Length) &&
 				(ProxyMessage.Move == args[0]) &&
