@@ -65,6 +65,8 @@ namespace Mileria.GXW3.AddOnManagement
 			if (false == dstInfo.Exists)
 			{
 				dstInfo.Create();
+				// Mono keeps the "missing" state read above until the info is refreshed.
+				dstInfo.Refresh();
 				dstInfo.Attributes = srcInfo.Attributes;
 			}
 			foreach (FileInfo info in srcInfo.GetFiles())
