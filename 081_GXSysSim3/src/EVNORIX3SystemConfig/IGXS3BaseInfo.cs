@@ -7,7 +7,7 @@ namespace EVNORIX3SystemConfig
     [ComImport]
     [Guid("F0D1DC76-685A-4D53-AF1D-C001BF58D0EE")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeIdentifier]
+    // Not marked [TypeIdentifier]: this is the copy the stand-in library defines, not an embedded local type.
     public interface IGXS3BaseInfo
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace EVNORIX3SystemConfig
     [ComImport]
     [Guid("FBF65CAF-0A4C-460E-BC94-764D48932FCF")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeIdentifier]
+    // Not marked [TypeIdentifier]: this is the copy the stand-in library defines, not an embedded local type.
     public interface IGXS3SystemInfo
     {
         /// <summary>
@@ -19,5 +19,17 @@ namespace EVNORIX3SystemConfig
         /// </summary>
         [return: MarshalAs(UnmanagedType.BStr)]
         String Serialize();
+        /// <summary>
+        /// The unit at phs, or null when there is none (the one member of this interface that the
+        /// connection setting program reads).
+        /// </summary>
+        [System.Runtime.CompilerServices.IndexerName("Unit")]
+        EVNORIX3UnitInfo this[[In] byte phs]
+        {
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+            [param: In, MarshalAs(UnmanagedType.Interface)]
+            set;
+        }
     }
 }

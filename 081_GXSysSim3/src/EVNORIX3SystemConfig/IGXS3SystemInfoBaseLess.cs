@@ -7,7 +7,7 @@ namespace EVNORIX3SystemConfig
     [ComImport]
     [Guid("B6704F30-899A-4BAB-A511-2B99792F43BF")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeIdentifier]
+    // Not marked [TypeIdentifier]: this is the copy the stand-in library defines, not an embedded local type.
     public interface IGXS3SystemInfoBaseLess : IGXS3SystemInfo
     {
         /// <summary>

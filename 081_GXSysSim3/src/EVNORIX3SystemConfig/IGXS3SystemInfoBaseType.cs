@@ -7,7 +7,7 @@ namespace EVNORIX3SystemConfig
     [ComImport]
     [Guid("90E80040-B604-4F4D-AAE4-2D20F642BD2B")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeIdentifier]
+    // Not marked [TypeIdentifier]: this is the copy the stand-in library defines, not an embedded local type.
     public interface IGXS3SystemInfoBaseType : IGXS3SystemInfo
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace EVNORIX3SystemConfig
     [ComImport]
     [Guid("25EF8F44-AD51-4470-8F7C-3217B656D5DF")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeIdentifier]
+    // Not marked [TypeIdentifier]: this is the copy the stand-in library defines, not an embedded local type.
     public interface IGXS3UnitInfo
     {
         /// <summary>
