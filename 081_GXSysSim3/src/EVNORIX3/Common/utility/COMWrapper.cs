@@ -39,7 +39,10 @@ namespace EVNORIX3.Common.utility
         {
             if (_obj != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(_obj);
+                // Only a COM object has a reference to release; the stand-in objects of the
+                // simulator's library are plain managed ones, which ReleaseComObject refuses.
+                if (System.Runtime.InteropServices.Marshal.IsComObject(_obj))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(_obj);
                 // Clearing the field makes further Dispose calls do nothing, so the reference is
                 // never released twice.
                 _obj = null;
