@@ -126,7 +126,8 @@ namespace EVNORIX3ConnectionSetting
             }
             if (select >= 0)
             {
-                _grid.CurrentCell = _grid[0, select];
+                // Selected once shown: a grid not yet shown drops its current cell.
+                Shown += delegate { _grid.CurrentCell = _grid[0, select]; };
             }
             return true;
         }
