@@ -3,4 +3,3 @@ using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("EVNORIX3ConnectionSetting")]
 [assembly: InternalsVisibleTo("Sim3IOSystem")]
-[assembly: InternalsVisibleTo("Simulator.Tests")]
