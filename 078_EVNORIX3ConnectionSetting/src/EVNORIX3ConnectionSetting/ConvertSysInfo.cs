@@ -5,7 +5,6 @@ using System.Globalization;
 using EVNORIX3ConnectionSetting.Properties;
 using RegistryManager.CurrentUser;
 using EVNORIX3.Common.utility;
-using EVNORIX3.Common.file;
 namespace EVNORIX3ConnectionSetting
 {
     public class ConvertSysInfo

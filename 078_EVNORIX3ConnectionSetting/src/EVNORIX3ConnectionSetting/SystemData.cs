@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using EVNORIX3.Common.utility;
 using EVNORIX3SystemConfig;
 using RegistryManager.CurrentUser;
-using EVNORIX3.Common.file;
 
 namespace EVNORIX3ConnectionSetting
 {

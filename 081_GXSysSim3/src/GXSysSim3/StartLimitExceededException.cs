@@ -1,14 +1,6 @@
 using System;
 
-using Common;
-using GXSysSim3.Panels;
-using GXSysSim3.Systems;
-using GXSysSim3.Resources;
-using GXSysSim3.Activities.Schedules;
-using GXSysSim3.Activities;
 
-using GXSysSim3.Activities.StandardActivities;
-using GXSysSim3.Activities.Pooling;
 
 namespace GXSysSim3
 {

@@ -1,4 +1,3 @@
-using C1.Win.C1FlexGrid;
 
 namespace EVNORIX3.Common
 {

@@ -1,2 +1,0 @@
-// Named by using directives only (ConvertSysInfo.cs, SystemData.cs); nothing in it is used.
-namespace EVNORIX3.Common.file { }
