@@ -13,7 +13,7 @@ namespace FCMOCXFACEPLATELib
     /// parses.
     /// </summary>
     [ComImport, ClassInterface(ClassInterfaceType.None), Guid("2525e3d6-1dc6-11d5-98e1-0050bf0ad007"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl), ComSourceInterfaces("FCMOCXFACEPLATELib._DFCMOcxFacePlateEvents\0\0")]
-    public class FCMOcxFacePlateClass : _DFCMOcxFacePlate, FCMOcxFacePlate, _DFCMOcxFacePlateEvents_Event
+    public partial class FCMOcxFacePlateClass : _DFCMOcxFacePlate, FCMOcxFacePlate, _DFCMOcxFacePlateEvents_Event
     {
         [DispId(20), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         public virtual extern void SetFaceOpenClose([MarshalAs(UnmanagedType.BStr)] string pszOpenText, [MarshalAs(UnmanagedType.BStr)] string pszCloseText);
@@ -160,6 +160,10 @@ namespace FCMOCXFACEPLATELib
     [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FHidden), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("2525E3D4-1DC6-11D5-98E1-0050BF0AD007")]
     public interface _DFCMOcxFacePlate
     {
+        [DispId(-504)]
+        short BorderStyle { get; set; }
+        [DispId(-514)]
+        bool Enabled { get; set; }
         [DispId(20), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void SetFaceOpenClose([MarshalAs(UnmanagedType.BStr)] string pszOpenText, [MarshalAs(UnmanagedType.BStr)] string pszCloseText);
         [DispId(27), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
