@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using Mileria.Svn.Managed;
@@ -7,19 +8,50 @@ namespace Controls.Tests
 {
     public class SvnAdapterTests
     {
-        [Fact]
-        public void ChangeListOfAFolderThatIsNoWorkingCopyMapsToNotWorkingCopyError()
+        private const int Add = 1, Delete = 2, Modify = 3;
+
+        private static string NewFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        [Fact]
+        public void ChangeListOfAFolderThatIsNoWorkingCopyMapsToNotWorkingCopyError()
+        {
             var adapter = new SvnAdapter();
 
-            uint result = adapter.GetLocalFilesChangeList(folder, out Dictionary<int, List<string>> changes);
+            uint result = adapter.GetLocalFilesChangeList(NewFolder(), out Dictionary<int, List<string>> changes);
             adapter.GetLastException(out string errorCode, out string _);
 
             Assert.Equal(0x02000017u, result);
             Assert.Equal("S155007", errorCode);
             Assert.Empty(changes);
+        }
+
+        [Fact]
+        public void ChangeListSortsNewMissingAndEditedFilesByAction()
+        {
+            // The repository tool (svnadmin) is found on the search path, as on the user's machine.
+            string tools = Path.GetDirectoryName(typeof(SvnAdapterTests).Assembly.Location);
+            Environment.SetEnvironmentVariable("PATH", tools + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            string repository = NewFolder(), work = Path.Combine(NewFolder(), "work");
+            var adapter = new SvnAdapter();
+            Assert.Equal(1u, adapter.CreateRepository(repository));
+            Assert.Equal(1u, adapter.CheckOut(work, string.Empty, -1));
+            File.WriteAllText(Path.Combine(work, "kept.txt"), "1");
+            File.WriteAllText(Path.Combine(work, "gone.txt"), "1");
+            Assert.Equal(1u, adapter.Commit(work, work, "first", new Dictionary<string, List<byte>>(), out long revision));
+
+            File.WriteAllText(Path.Combine(work, "kept.txt"), "2");
+            File.Delete(Path.Combine(work, "gone.txt"));
+            File.WriteAllText(Path.Combine(work, "new.txt"), "1");
+            Assert.Equal(1u, adapter.GetLocalFilesChangeList(work, out Dictionary<int, List<string>> changes));
+
+            Assert.Equal(new[] { Path.Combine(work, "new.txt") }, changes[Add]);
+            Assert.Equal(new[] { Path.Combine(work, "gone.txt") }, changes[Delete]);
+            Assert.Equal(new[] { Path.Combine(work, "kept.txt") }, changes[Modify]);
         }
     }
 }
