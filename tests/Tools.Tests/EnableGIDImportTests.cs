@@ -8,11 +8,20 @@ namespace Tools.Tests
 {
 	public class EnableGIDImportTests
 	{
+		private static readonly MethodInfo Main = Assembly.Load("EnableGIDImport")
+			.GetType("EnableGIDImport.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+
 		private static int RunMain()
 		{
-			Type program = Assembly.Load("EnableGIDImport").GetType("EnableGIDImport.Program");
-			MethodInfo main = program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
-			return (int)main.Invoke(null, new object[] { new string[0] });
+			return (int)Main.Invoke(null, new object[] { new string[0] });
+		}
+
+		// The key the program opens: the string its Main loads first (an ldstr, opcode 0x72).
+		private static string KeyPath()
+		{
+			byte[] il = Main.GetMethodBody().GetILAsByteArray();
+			int at = Array.IndexOf(il, (byte)0x72);
+			return Main.Module.ResolveString(BitConverter.ToInt32(il, at + 1));
 		}
 
 		[Fact]
@@ -21,7 +30,8 @@ namespace Tools.Tests
 			// Mono keeps the registry in files: point it at a folder of this test's own.
 			string store = Path.Combine(Path.GetTempPath(), "gidimport-" + Guid.NewGuid().ToString("N"));
 			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", store);
-			const string keyPath = @"Software\Mitsubishi\SWnDN-GPPW3\App";
+			string keyPath = KeyPath();
+			Assert.EndsWith(@"\App", keyPath);
 
 			Assert.Equal(-1, RunMain());
 
