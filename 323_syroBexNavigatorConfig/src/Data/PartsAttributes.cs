@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Drawing;
 using Syncfusion.Windows.Forms.Diagram.Controls;
-using syroBex.Navigator.Config.Base;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
-using syroBex.Navigator.Config.Interface.API;
-using syroBex.Navigator.Config.SndInterface;
 using syroBex.Navigator.Config;
-using syroBex.Navigator.Config.Core;
-using syroBex.Navigator.Config.Data.Core.Diagram;
 
 namespace syroBex.Navigator.Config.Data
 {

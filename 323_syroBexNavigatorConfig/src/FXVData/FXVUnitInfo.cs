@@ -257,8 +257,8 @@ namespace syroBex.Navigator.Config.FXVData
                 throw new System.ArgumentNullException();
             }
 
-            ushort connectorType = profileInfo.ConnectorType;
-            ushort moduleType = profileInfo.ModuleType;
+            ushort connectorType = (ushort)profileInfo.ConnectorType;
+            ushort moduleType = (ushort)profileInfo.ModuleType;
             string subSeriesName = profileInfo.SubSeriesName;
             uint numOfIO = profileInfo.NumOfIO;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using syroBex.Navigator.CommonCode;
 
 /// @file
 /// @brief ベースユニットオブジェクトデータクラスのヘッダー

@@ -1,6 +1,5 @@
 using System;
 
-using syroBex.Navigator.CommonCode;
 
 /// @file
 /// @brief 拡張ベースユニットオブジェクトデータクラスのヘッダー

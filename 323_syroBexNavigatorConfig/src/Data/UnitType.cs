@@ -1,0 +1,80 @@
+using System;
+using syroBex.Navigator.Config.MSFData;
+
+namespace syroBex.Navigator.Config.Data
+{
+    /// <summary>
+    /// Unit kind key (series, class, class detail, type) under which the unit tables are kept.
+    /// A packed object type code holds the four values one byte each, series highest.
+    /// </summary>
+    [Serializable]
+    public struct UnitType
+    {
+        public int Series { get; set; }
+
+        public int Class { get; set; }
+
+        public int ClassDetail { get; set; }
+
+        public int Type { get; set; }
+
+        public UnitType(int series, int unitClass, int classDetail, int type)
+            : this()
+        {
+            Series = series;
+            Class = unitClass;
+            ClassDetail = classDetail;
+            Type = type;
+        }
+
+        public UnitType(uint objectTypeCode)
+            : this((int)((objectTypeCode >> 24) & 0xFF), (int)((objectTypeCode >> 16) & 0xFF),
+                   (int)((objectTypeCode >> 8) & 0xFF), (int)(objectTypeCode & 0xFF))
+        {
+        }
+
+        public UnitType(SCObject scObject)
+            : this(scObject.UnitSeries, scObject.UnitClass, scObject.UnitClassDetail, scObject.UnitType)
+        {
+        }
+
+        public UnitType(SharedUnitName unitName)
+            : this(unitName.Series, unitName.Class, unitName.ClassDetail, unitName.Type)
+        {
+        }
+
+        public override string ToString()
+        {
+            return string.Format("{0}-{1}-{2}-{3}", Series, Class, ClassDetail, Type);
+        }
+    }
+
+    /// <summary>Edit operation an undo/redo memento or an event records.</summary>
+    public enum FunctionType
+    {
+        None,
+        ADD,
+        DELETE,
+        MODIFY,
+        Paste,
+        Shift,
+    }
+
+    /// <summary>What a notification to the host reports.</summary>
+    public enum NotifyType
+    {
+        Change,
+        Delete,
+        AddConnection,
+        DeleteConnection,
+        UpdateInfo,
+    }
+
+    /// <summary>What a connection point stands for.</summary>
+    public enum PointType
+    {
+        Object,
+        Parameter,
+        Unit,
+    }
+}

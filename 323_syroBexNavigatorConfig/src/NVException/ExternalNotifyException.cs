@@ -1,0 +1,18 @@
+namespace syroBex.Navigator.Config.NVException
+{
+    /// <summary>
+    /// Error that the external (host) side reported back for a notification: its error code and the
+    /// message number to show.
+    /// </summary>
+    public class ExternalNotifyException : BaseNVException
+    {
+        public ExternalNotifyException()
+        {
+        }
+
+        public ExternalNotifyException(int iErrorCode, int iErrorNo)
+            : base(iErrorCode, iErrorNo)
+        {
+        }
+    }
+}

@@ -1,0 +1,29 @@
+// Stand-in for Syncfusion.Windows.Forms.Diagram (Essential Diagram for Windows Forms): the enums the
+// navigator's diagram parts use. Values are this stand-in's own.
+namespace Syncfusion.Windows.Forms.Diagram
+{
+    /// <summary>Unit in which a diagram model measures positions and sizes.</summary>
+    public enum MeasureUnits
+    {
+        Pixel,
+        Point,
+        Millimeter,
+        Display,
+        World,
+    }
+
+    /// <summary>Where a port stands on its node.</summary>
+    public enum Position
+    {
+        TopLeft,
+        TopCenter,
+        TopRight,
+        MiddleLeft,
+        Center,
+        MiddleRight,
+        BottomLeft,
+        BottomCenter,
+        BottomRight,
+        Custom,
+    }
+}
