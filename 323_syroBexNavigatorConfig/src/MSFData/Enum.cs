@@ -430,6 +430,8 @@ namespace syroBex.Navigator.Config.MSFData
 		Enable = 1,
 		/// <summary>隠蔽状態</summary>
 		Mask = 2,
+		/// <summary>チェック状態</summary>
+		Checked = 3,
 	}
 
 	/// <summary>方向定義</summary>

@@ -135,6 +135,13 @@ namespace syroBex.Navigator.Config.MSFData
     [Serializable]
     public class SCPropertyLine : SCPropertyInfo
     {
+        /// <summary>Native line style numbers.</summary>
+        public const uint PNV_PROPERTY_LINESTYLE_SOLID = 0;
+        public const uint PNV_PROPERTY_LINESTYLE_ROUNDDOT = 1;
+        public const uint PNV_PROPERTY_LINESTYLE_DASH = 2;
+        public const uint PNV_PROPERTY_LINESTYLE_DASHDOT = 3;
+        public const uint PNV_PROPERTY_LINESTYLE_DASHDOTDOT = 4;
+
         public Color LineColor { get; set; }
 
         public DashStyle LineStyle { get; set; }

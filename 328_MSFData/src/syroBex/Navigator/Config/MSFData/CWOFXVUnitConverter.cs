@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
-using ATL;
-using syroBex.Navigator.Config.AxUtilityDecl;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Utility;
 
@@ -19,7 +17,7 @@ namespace syroBex.Navigator.Config.MSFData
     /// Native-to-managed overloads fill the managed object passed in, or a new one when it is null,
     /// and return null when the native pointer is null.
     /// </summary>
-    internal class CWOFXVUnitConverter : IDisposable
+    internal partial class CWOFXVUnitConverter : IDisposable
     {
         public CWOFXVUnitConverter()
         {
