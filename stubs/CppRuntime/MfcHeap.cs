@@ -1,6 +1,6 @@
 // Stand-in for the C runtime heap (operator new/delete, malloc/free) of the 32-bit mixed-mode
 // assemblies. Their decompiled code keeps pointers in 4-byte fields, so every block is taken from
-// memory below 2 GB: on 64-bit Linux from mmap(MAP_32BIT) regions, elsewhere from the process heap.
+// memory below 2 GB: on 64-bit Linux from mmap regions placed there, elsewhere from the process heap.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -15,8 +15,13 @@ public static unsafe class MfcHeap
     private static byte* s_Next;
     private static byte* s_End;
 
+    private static long s_Hint = 0x10000000;
+
     [DllImport("libc", SetLastError = true)]
     private static extern IntPtr mmap(IntPtr addr, UIntPtr length, int prot, int flags, int fd, IntPtr offset);
+
+    [DllImport("libc", SetLastError = true)]
+    private static extern int munmap(IntPtr addr, UIntPtr length);
 
     /// <summary>Allocates a zeroed block of at least <paramref name="size"/> bytes.</summary>
     public static void* Alloc(uint size)
@@ -88,11 +93,24 @@ public static unsafe class MfcHeap
         IntPtr region = IntPtr.Zero;
         if (IntPtr.Size == 8 && Environment.OSVersion.Platform == PlatformID.Unix)
         {
-            // PROT_READ | PROT_WRITE, MAP_PRIVATE | MAP_ANONYMOUS | MAP_32BIT
-            region = mmap(IntPtr.Zero, (UIntPtr)(uint)size, 0x3, 0x02 | 0x20 | 0x40, -1, IntPtr.Zero);
-            if (region == new IntPtr(-1))
+            // PROT_READ | PROT_WRITE, MAP_PRIVATE | MAP_ANONYMOUS, placed at a free address below 2 GB
+            // (the address is a hint; a region the kernel puts elsewhere is given back).
+            while (true)
             {
-                throw new OutOfMemoryException("No memory below 2 GB is left.");
+                if (s_Hint + size > 0x7FFFFFFF)
+                {
+                    throw new OutOfMemoryException("No memory below 2 GB is left.");
+                }
+                region = mmap(new IntPtr(s_Hint), (UIntPtr)(uint)size, 0x3, 0x02 | 0x20, -1, IntPtr.Zero);
+                s_Hint += size;
+                if (region != new IntPtr(-1) && (long)region + size <= 0x7FFFFFFF)
+                {
+                    break;
+                }
+                if (region != new IntPtr(-1))
+                {
+                    munmap(region, (UIntPtr)(uint)size);
+                }
             }
         }
         else
