@@ -593,7 +593,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     }
     // The shape pointer at 234 comes back unchanged and carries the same lifetime rule as on the
     // way out.
-    IntPtr bitmapShape = (IntPtr) *(int*) ((nint) pCppSCBitmap + 234);
+    IntPtr bitmapShape = (IntPtr) (*(int*) ((nint) pCppSCBitmap + 234));
     scBitmap.BitmapShape = bitmapShape;
     return scBitmap;
   }
@@ -638,7 +638,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
       scNetworkCable = new SCNetworkCable();
     if (null == (object) CWOQnXUnitConverter.ConvertSCObject((CPNVSCObject*) pCppSCNetworkCable, (SCObject) scNetworkCable))
       return (SCNetworkCable) null;
-    scNetworkCable.NetworkType = CWOQnXUnitConverter.ConvertNetworkType((CPNVSCObject.ENETWORKTYPE) *(int*) ((nint) pCppSCNetworkCable + 230));
+    scNetworkCable.NetworkType = CWOQnXUnitConverter.ConvertNetworkType((CPNVSCObject.ENETWORKTYPE) (*(int*) ((nint) pCppSCNetworkCable + 230)));
     scNetworkCable.NetworkNumber = (uint) *(int*) ((nint) pCppSCNetworkCable + 234);
     scNetworkCable.ObjectID1 = (uint) *(int*) ((nint) pCppSCNetworkCable + 238);
     scNetworkCable.ObjectID2 = (uint) *(int*) ((nint) pCppSCNetworkCable + 242);
@@ -660,7 +660,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
       scNetworkCable.PassPointArray.Add(pointF3);
     }
     // LineMode is cast without a range check, so unknown native values pass through unchanged.
-    scNetworkCable.LineMode = (MSFData.LineMode) *(int*) ((nint) pCppSCNetworkCable + 286);
+    scNetworkCable.LineMode = (MSFData.LineMode) (*(int*) ((nint) pCppSCNetworkCable + 286));
     scNetworkCable.BasePointIndex = *(short*) ((nint) pCppSCNetworkCable + 290);
     scNetworkCable.ConnectUnitObjectID = (uint) *(int*) ((nint) pCppSCNetworkCable + 292);
     scNetworkCable.ConnectUnitObjectID2 = (uint) *(int*) ((nint) pCppSCNetworkCable + 296);
@@ -698,10 +698,10 @@ internal partial class CWOQnXUnitConverter : IDisposable
       scNetworkBase = new SCNetworkBase();
     if (null == (object) CWOQnXUnitConverter.ConvertSCObject((CPNVSCObject*) pCppSCNetworkBase, (SCObject) scNetworkBase))
       return (SCNetworkBase) null;
-    scNetworkBase.NetworkType = CWOQnXUnitConverter.ConvertNetworkType((CPNVSCObject.ENETWORKTYPE) *(int*) ((nint) pCppSCNetworkBase + 230));
+    scNetworkBase.NetworkType = CWOQnXUnitConverter.ConvertNetworkType((CPNVSCObject.ENETWORKTYPE) (*(int*) ((nint) pCppSCNetworkBase + 230)));
     scNetworkBase.NetworkNumber = (uint) *(int*) ((nint) pCppSCNetworkBase + 234);
     CWOQnXUnitConverter.ConvertPNVObjectIDArray((bx*) ((nint) pCppSCNetworkBase + 238), scNetworkBase.ObjectArray);
-    scNetworkBase.NetworkDirection = (MSFData.NetworkDirection) *(int*) ((nint) pCppSCNetworkBase + 258);
+    scNetworkBase.NetworkDirection = (MSFData.NetworkDirection) (*(int*) ((nint) pCppSCNetworkBase + 258));
     scNetworkBase.StartIndexNo = *(short*) ((nint) pCppSCNetworkBase + 262);
     scNetworkBase.ConnectionPointMargin = *(short*) ((nint) pCppSCNetworkBase + 264);
     return scNetworkBase;
@@ -834,9 +834,9 @@ internal partial class CWOQnXUnitConverter : IDisposable
     // ConvertObjectType, which turns unlisted types into 0. The same native value can therefore
     // produce different types depending on whether an object was supplied.
     if ((SCObject) null == pCsSCObject)
-      pCsSCObject = new SCObject((MSFData.ObjectType) *(int*) ((nint) pCppSCObject + 8));
+      pCsSCObject = new SCObject((MSFData.ObjectType) (*(int*) ((nint) pCppSCObject + 8)));
     else
-      pCsSCObject.ObjectType = CWOQnXUnitConverter.ConvertObjectType((CPNVSCObject.EOBJECTTYPE) *(int*) ((nint) pCppSCObject + 8));
+      pCsSCObject.ObjectType = CWOQnXUnitConverter.ConvertObjectType((CPNVSCObject.EOBJECTTYPE) (*(int*) ((nint) pCppSCObject + 8)));
     pCsSCObject.ObjectID = (uint) *(int*) ((nint) pCppSCObject + 4);
     PointF pointF1 = CWOQnXUnitConverter.ConvertPoint((tagPOINT*) ((nint) pCppSCObject + 12));
     pCsSCObject.ObjectPoint = pointF1;
@@ -912,7 +912,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     SCPropertyProfile scPropertyProfile = pCsSCPropertyProfile;
     if ((SCPropertyProfile) null == pCsSCPropertyProfile)
       scPropertyProfile = new SCPropertyProfile();
-    scPropertyProfile.ProfileCondition = (MSFData.ProfileCondition) *(int*) ((nint) pCppSCPropertyProfile + 8);
+    scPropertyProfile.ProfileCondition = (MSFData.ProfileCondition) (*(int*) ((nint) pCppSCPropertyProfile + 8));
     scPropertyProfile.FormName = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 12)));
     scPropertyProfile.LanguageInfo = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 16)));
     scPropertyProfile.VendorCodeType = (ulong) (uint) *(int*) ((nint) pCppSCPropertyProfile + 20);
@@ -921,8 +921,8 @@ internal partial class CWOQnXUnitConverter : IDisposable
     scPropertyProfile.UnitConfigurationComment = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 32)));
     scPropertyProfile.UnitVersion = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 36)));
     scPropertyProfile.UnitVersionValue = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 40)));
-    scPropertyProfile.UnitVersionPolicyType = (MSFData.UnitVersionPolicyType) *(int*) ((nint) pCppSCPropertyProfile + 44);
-    scPropertyProfile.UnitVersionDisplayFlag = (MSFData.UnitVersionDisplayFlag) *(int*) ((nint) pCppSCPropertyProfile + 48);
+    scPropertyProfile.UnitVersionPolicyType = (MSFData.UnitVersionPolicyType) (*(int*) ((nint) pCppSCPropertyProfile + 44));
+    scPropertyProfile.UnitVersionDisplayFlag = (MSFData.UnitVersionDisplayFlag) (*(int*) ((nint) pCppSCPropertyProfile + 48));
     scPropertyProfile.FileVersion = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 52)));
     scPropertyProfile.StationEigenmode = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 56)));
     scPropertyProfile.StationEigenmodeDisp = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 60)));
@@ -965,7 +965,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     if ((SCPropertyDisplayUnit) null == pCsSCPropertyDisplayUnit)
       scPropertyDisplayUnit = new SCPropertyDisplayUnit();
     scPropertyDisplayUnit.Mount = 0 != *(int*) ((nint) pCppSCPropertyDisplayUnit + 8);
-    scPropertyDisplayUnit.DisplayUnitType = (MSFData.DisplayUnitType) *(int*) ((nint) pCppSCPropertyDisplayUnit + 12);
+    scPropertyDisplayUnit.DisplayUnitType = (MSFData.DisplayUnitType) (*(int*) ((nint) pCppSCPropertyDisplayUnit + 12));
     return scPropertyDisplayUnit;
   }
 
@@ -1328,7 +1328,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     scParameterRouting.TransferNwNo = (uint) *(int*) ((nint) pCppSCParameterRouting + 8);
     scParameterRouting.BroadcastNwNo = (uint) *(int*) ((nint) pCppSCParameterRouting + 12);
     scParameterRouting.BroadcastStationNo = (uint) *(int*) ((nint) pCppSCParameterRouting + 16);
-    scParameterRouting.ParameterRoutingType = (MSFData.ParameterRoutingType) *(int*) ((nint) pCppSCParameterRouting + 20);
+    scParameterRouting.ParameterRoutingType = (MSFData.ParameterRoutingType) (*(int*) ((nint) pCppSCParameterRouting + 20));
     return scParameterRouting;
   }
 
@@ -1401,7 +1401,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     SCParameterUnit scParameterUnit = pCsSCParameterUnit;
     if ((SCParameterUnit) null == pCsSCParameterUnit)
       scParameterUnit = new SCParameterUnit();
-    scParameterUnit.UnitType = (MSFData.ParameterUnitType) *(int*) ((nint) pCppSCParameterUnit + 8);
+    scParameterUnit.UnitType = (MSFData.ParameterUnitType) (*(int*) ((nint) pCppSCParameterUnit + 8));
     scParameterUnit.StartIO = *(ushort*) ((nint) pCppSCParameterUnit + 12);
     scParameterUnit.IOPoint = *(int*) ((nint) pCppSCParameterUnit + 14);
     scParameterUnit.IOPointEmptySlotSide = *(int*) ((nint) pCppSCParameterUnit + 18);
@@ -1418,8 +1418,8 @@ internal partial class CWOQnXUnitConverter : IDisposable
     scParameterUnit.UnitSetStationNumber = (uint) *(int*) ((nint) pCppSCParameterUnit + 78);
     scParameterUnit.OccupiedStation = (uint) *(int*) ((nint) pCppSCParameterUnit + 86);
     scParameterUnit.ExtentCycle = (uint) *(int*) ((nint) pCppSCParameterUnit + 90);
-    scParameterUnit.CCLinkType = (MSFData.ECCLinkType) *(int*) ((nint) pCppSCParameterUnit + 94);
-    scParameterUnit.SelectParameter = (MSFData.ESelectParameter) *(int*) ((nint) pCppSCParameterUnit + 98);
+    scParameterUnit.CCLinkType = (MSFData.ECCLinkType) (*(int*) ((nint) pCppSCParameterUnit + 94));
+    scParameterUnit.SelectParameter = (MSFData.ESelectParameter) (*(int*) ((nint) pCppSCParameterUnit + 98));
     scParameterUnit.RelatioinObjectID = (uint) *(int*) ((nint) pCppSCParameterUnit + 114);
     scParameterUnit.RelationUnitConfigID = CWOQnXUnitConverter.ConvertObjectID((STOBJECTID*) ((nint) pCppSCParameterUnit + 118), scParameterUnit.RelationUnitConfigID);
     scParameterUnit.UnitNWTypeRedundant = *(int*) ((nint) pCppSCParameterUnit + 174);
@@ -1428,9 +1428,9 @@ internal partial class CWOQnXUnitConverter : IDisposable
     scParameterUnit.RelationUnitConfigID2 = CWOQnXUnitConverter.ConvertObjectID((STOBJECTID*) ((nint) pCppSCParameterUnit + 190), scParameterUnit.RelationUnitConfigID2);
     Module1.bwu((df*) ((nint) pCppSCParameterUnit + 238), scParameterUnit.SubnetMask);
     Module1.bwu((df*) ((nint) pCppSCParameterUnit + 258), scParameterUnit.DefaultGateway);
-    scParameterUnit.ELinkDirectDevice = (MSFData.ELinkDirectDevice) *(int*) ((nint) pCppSCParameterUnit + 102);
-    scParameterUnit.EDeviceLabelCollection = (MSFData.EDeviceLabelCollection) *(int*) ((nint) pCppSCParameterUnit + 106);
-    scParameterUnit.EDeviceLabelOperation = (MSFData.EDeviceLabelOperation) *(int*) ((nint) pCppSCParameterUnit + 110);
+    scParameterUnit.ELinkDirectDevice = (MSFData.ELinkDirectDevice) (*(int*) ((nint) pCppSCParameterUnit + 102));
+    scParameterUnit.EDeviceLabelCollection = (MSFData.EDeviceLabelCollection) (*(int*) ((nint) pCppSCParameterUnit + 106));
+    scParameterUnit.EDeviceLabelOperation = (MSFData.EDeviceLabelOperation) (*(int*) ((nint) pCppSCParameterUnit + 110));
     scParameterUnit.UnitNWType2nd = *(int*) ((nint) pCppSCParameterUnit + 34);
     scParameterUnit.NumOfMotion = (uint) *(int*) ((nint) pCppSCParameterUnit + 278);
     scParameterUnit.NumOfPort = (uint) *(int*) ((nint) pCppSCParameterUnit + 282);
@@ -1463,7 +1463,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     SCParameterHost scParameterHost = pCsSCParameterHost;
     if ((SCParameterHost) null == pCsSCParameterHost)
       scParameterHost = new SCParameterHost();
-    scParameterHost.ConnectType = (MSFData.ParameterConnecType) *(int*) ((nint) pCppSCParameterHost + 8);
+    scParameterHost.ConnectType = (MSFData.ParameterConnecType) (*(int*) ((nint) pCppSCParameterHost + 8));
     scParameterHost.ConnectionObjectID = (uint) *(int*) ((nint) pCppSCParameterHost + 12);
     scParameterHost.ConnectPointPos = (uint) *(int*) ((nint) pCppSCParameterHost + 16);
     return scParameterHost;
@@ -2146,7 +2146,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     MSFData.SharedUnitInfo sharedUnitInfo = pCsUnitInfo;
     if ((MSFData.SharedUnitInfo) null == pCsUnitInfo)
       sharedUnitInfo = new MSFData.SharedUnitInfo();
-    sharedUnitInfo.SharedInfoType = (MSFData.SharedUnitInfo.SharedUnitInfoType) *(int*) pCppUnitInfo;
+    sharedUnitInfo.SharedInfoType = (MSFData.SharedUnitInfo.SharedUnitInfoType) (*(int*) pCppUnitInfo);
     sharedUnitInfo.StringValue = new string(Module1.cha((ATL.y*) ((nint) pCppUnitInfo + 4)));
     sharedUnitInfo.NumericValue = (uint) *(int*) ((nint) pCppUnitInfo + 8);
     return sharedUnitInfo;

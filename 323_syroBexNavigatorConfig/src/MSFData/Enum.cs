@@ -432,6 +432,8 @@ namespace syroBex.Navigator.Config.MSFData
 		Mask = 2,
 		/// <summary>チェック状態</summary>
 		Checked = 3,
+		/// <summary>ユニット状態</summary>
+		Unit = 4,
 	}
 
 	/// <summary>方向定義</summary>

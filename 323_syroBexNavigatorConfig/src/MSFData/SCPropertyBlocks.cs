@@ -13,11 +13,15 @@ namespace syroBex.Navigator.Config.MSFData
 
         public List<ConnectPointType> ConnectionTypeArray { get; set; }
 
+        /// <summary>Second kind of each connection point (units whose points serve two networks).</summary>
+        public List<ConnectPointType> ConnectionType2ndArray { get; set; }
+
         public SCPropertyConnectionPoint()
             : base(PropertyType.EPROPERTYCONNECTIONPOINT)
         {
             ConnectionPointArray = new List<string>();
             ConnectionTypeArray = new List<ConnectPointType>();
+            ConnectionType2ndArray = new List<ConnectPointType>();
         }
 
         public SCPropertyConnectionPoint(SCPropertyConnectionPoint src)
@@ -25,6 +29,7 @@ namespace syroBex.Navigator.Config.MSFData
         {
             ConnectionPointArray = new List<string>(src.ConnectionPointArray);
             ConnectionTypeArray = new List<ConnectPointType>(src.ConnectionTypeArray);
+            ConnectionType2ndArray = new List<ConnectPointType>(src.ConnectionType2ndArray);
         }
 
         public override object Clone()

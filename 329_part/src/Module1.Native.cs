@@ -1,0 +1,309 @@
+// Native functions of the QnX MSF data mixed-mode assembly that its managed code calls: the C
+// runtime and MFC helpers, and the per-type "create the native object when none is given" and
+// collection copy helpers (names as the decompiler gave them). Memory comes from MfcHeap (below
+// 2 GB) since the 32-bit code keeps pointers in 4-byte fields.
+using System;
+using System.Collections.Generic;
+using syroBex.Navigator.Config.MSFData;
+
+internal static partial class Module1
+{
+	internal static unsafe void* @new(uint size)
+	{
+		return MfcHeap.Alloc(size);
+	}
+
+	internal static unsafe void delete(void* block, uint size)
+	{
+		MfcHeap.Free(block);
+	}
+
+	/// <summary>malloc.</summary>
+	internal static unsafe void* chc(uint size)
+	{
+		return MfcHeap.Alloc(size);
+	}
+
+	/// <summary>free.</summary>
+	internal static unsafe void cfv(void* block)
+	{
+		MfcHeap.Free(block);
+	}
+
+	/// <summary>wcsncpy_s: copies up to count characters (uint.MaxValue: truncate to fit), always terminated.</summary>
+	internal static unsafe int wcsncpy_s(char* dest, uint destSize, char* src, uint count)
+	{
+		if (dest == null || destSize == 0 || src == null)
+		{
+			return 22;
+		}
+		uint i = 0;
+		while (i < destSize - 1 && i < count && src[i] != '\0')
+		{
+			dest[i] = src[i];
+			i++;
+		}
+		dest[i] = '\0';
+		return 0;
+	}
+
+	internal static void AfxThrowInvalidArgException()
+	{
+		throw new CInvalidArgException();
+	}
+
+	/// <summary>CString::GetString.</summary>
+	internal static unsafe char* cha(ATL.y* text)
+	{
+		return MfcString.Get(text);
+	}
+
+	/// <summary>STOBJECTID assignment.</summary>
+	internal static unsafe STOBJECTID* aow(STOBJECTID* dest, stObjID* src)
+	{
+		if ((void*)dest != (void*)src)
+		{
+			*dest = *(STOBJECTID*)src;
+		}
+		return dest;
+	}
+
+	/// <summary>STOBJECTID constructor: all IDs zero.</summary>
+	internal static unsafe STOBJECTID* aov(STOBJECTID* memory)
+	{
+		*memory = default(STOBJECTID);
+		return memory;
+	}
+
+	/// <summary>CPNVSharedUnitName constructor.</summary>
+	internal static unsafe CPNVSharedUnitName* apk(CPNVSharedUnitName* memory)
+	{
+		*memory = default(CPNVSharedUnitName);
+		return memory;
+	}
+
+	/// <summary>_ST_PNV_UNIT_SPECIFIC_INFO constructor.</summary>
+	internal static unsafe _ST_PNV_UNIT_SPECIFIC_INFO* bul(_ST_PNV_UNIT_SPECIFIC_INFO* memory)
+	{
+		*memory = default(_ST_PNV_UNIT_SPECIFIC_INFO);
+		return memory;
+	}
+
+	private static unsafe T* Make<T>(T* native) where T : unmanaged
+	{
+		return native != null ? native : (T*)MfcHeap.Alloc((uint)sizeof(T));
+	}
+
+	internal static unsafe CPNVSCUnitConfigAbstract* bwd(SCUnitConfigAbstract managed, CPNVSCUnitConfigAbstract* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCBitmap* bvx(SCBitmap managed, CPNVSCBitmap* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCGOTUnit* bvw(SCGOTUnit managed, CPNVSCGOTUnit* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCNetworkBase* bvu(SCNetworkBase managed, CPNVSCNetworkBase* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCNetworkUnit* bvt(SCNetworkUnit managed, CPNVSCNetworkUnit* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCUnit* bvp(SCUnit managed, CPNVSCUnit* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCPropertyGeneralInfo* bwr(SCPropertyGeneralInfo managed, CPNVSCPropertyGeneralInfo* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCPropertyDisplayUnit* bwo(SCPropertyDisplayUnit managed, CPNVSCPropertyDisplayUnit* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCPropertyConnectionPoint* bwm(SCPropertyConnectionPoint managed, CPNVSCPropertyConnectionPoint* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCPropertyConnectInfo* bwk(SCPropertyConnectInfo managed, CPNVSCPropertyConnectInfo* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCPropertyUseFunction* bwj(SCPropertyUseFunction managed, CPNVSCPropertyUseFunction* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCPropertyColor* bwh(SCPropertyColor managed, CPNVSCPropertyColor* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCPropertyLine* bwg(SCPropertyLine managed, CPNVSCPropertyLine* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCParameterIF* bxc(SCParameterIF managed, CPNVSCParameterIF* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCParameterPersonalComputer* bxb(SCParameterPersonalComputer managed, CPNVSCParameterPersonalComputer* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCParameterRouting* bwz(SCParameterRouting managed, CPNVSCParameterRouting* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCParameterUnit* bwy(SCParameterUnit managed, CPNVSCParameterUnit* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCParameterHost* bwx(SCParameterHost managed, CPNVSCParameterHost* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCParameterCH* bww(SCParameterCH managed, CPNVSCParameterCH* native)
+	{
+		return Make(native);
+	}
+
+	internal static unsafe CPNVSCParameterGOT* bwv(SCParameterGOT managed, CPNVSCParameterGOT* native)
+	{
+		return Make(native);
+	}
+
+	private static unsafe void* WriteArray<T>(List<T> list, void* array, int elementSize, Action<T, IntPtr> write)
+	{
+		if (list == null)
+		{
+			return null;
+		}
+		if (array == null)
+		{
+			array = MfcHeap.Alloc(20u);
+		}
+		MfcArray.SetSize(array, list.Count, elementSize);
+		for (int i = 0; i < list.Count; i++)
+		{
+			write(list[i], (IntPtr)MfcArray.ElementAt(array, i, elementSize));
+		}
+		return array;
+	}
+
+	private static unsafe List<T> ReadArray<T>(void* array, List<T> list, int elementSize, Func<IntPtr, T> read)
+	{
+		if (array == null)
+		{
+			return null;
+		}
+		list = list ?? new List<T>();
+		list.Clear();
+		for (int i = 0; i < MfcArray.Count(array); i++)
+		{
+			list.Add(read((IntPtr)MfcArray.ElementAt(array, i, elementSize)));
+		}
+		return list;
+	}
+
+	internal static unsafe ej* bvj(List<int> list, ej* array)
+	{
+		return (ej*)WriteArray(list, array, 4, (x, p) => *(int*)p = x);
+	}
+
+	internal static unsafe List<int> bvj(ej* array, List<int> list)
+	{
+		return ReadArray(array, list, 4, p => *(int*)p);
+	}
+
+	internal static unsafe bx* bvl(List<uint> list, bx* array)
+	{
+		return (bx*)WriteArray(list, array, 4, (x, p) => *(uint*)p = x);
+	}
+
+	internal static unsafe List<uint> bvk(bx* array, List<uint> list)
+	{
+		return ReadArray(array, list, 4, p => *(uint*)p);
+	}
+
+	internal static unsafe df* bwu(List<byte> list, df* array)
+	{
+		return (df*)WriteArray(list, array, 1, (x, p) => *(byte*)p = x);
+	}
+
+	internal static unsafe List<byte> bwu(df* array, List<byte> list)
+	{
+		return ReadArray(array, list, 1, p => *(byte*)p);
+	}
+
+	internal static unsafe de* bwn(List<ConnectPointType> list, de* array)
+	{
+		return (de*)WriteArray(list, array, 4, (x, p) => *(int*)p = (int)x);
+	}
+
+	internal static unsafe List<ConnectPointType> bwl(de* array, List<ConnectPointType> list)
+	{
+		return ReadArray(array, list, 4, p => (ConnectPointType)(*(int*)p));
+	}
+
+	internal static unsafe cl* bxj(Dictionary<uint, int> dictionary, cl* map)
+	{
+		return Make(map);
+	}
+
+	internal static unsafe es* bxn(Dictionary<uint, uint> dictionary, es* map)
+	{
+		return Make(map);
+	}
+
+	internal static unsafe int* bsf(cl* map, uint key)
+	{
+		return MfcMap.SetAt(map, key);
+	}
+
+	internal static unsafe uint* buh(es* map, uint key)
+	{
+		return (uint*)MfcMap.SetAt(map, key);
+	}
+
+	internal static unsafe void brn(cl* map)
+	{
+		MfcMap.RemoveAll(map);
+	}
+
+	internal static unsafe void bug(es* map)
+	{
+		MfcMap.RemoveAll(map);
+	}
+
+	internal static unsafe cl.CPair* bvh(cl* map)
+	{
+		return (cl.CPair*)MfcMap.First(map);
+	}
+
+	internal static unsafe cl.CPair* bvi(cl* map, cl.CPair* pair)
+	{
+		return (cl.CPair*)MfcMap.Next(map, pair);
+	}
+}
