@@ -1,0 +1,295 @@
+// Stand-in for the change-notifying collections of Syncfusion.Windows.Forms.Diagram: a list that
+// validates what is added and raises changing/changed events with the affected elements.
+using System;
+using System.Collections;
+
+namespace Syncfusion.Windows.Forms.Diagram
+{
+    /// <summary>What a collection change did.</summary>
+    public enum CollectionExChangeType
+    {
+        Insert,
+        Remove,
+        Set,
+        Clear,
+        Add,
+        Cleared,
+        ItemInserted,
+        ItemsRemoved,
+        Replaced,
+        Restore,
+    }
+
+    /// <summary>A change to a collection: its kind, the elements involved and where.</summary>
+    public class CollectionExEventArgs : EventArgs
+    {
+        public CollectionExEventArgs(object sender, CollectionExChangeType changeType, object element, int index)
+            : this(sender, changeType, new ArrayList { element }, index)
+        {
+        }
+
+        public CollectionExEventArgs(object sender, CollectionExChangeType changeType, ICollection elements, int index)
+        {
+            Sender = sender;
+            ChangeType = changeType;
+            Elements = new ArrayList(elements);
+            Index = index;
+        }
+
+        public object Sender { get; private set; }
+
+        public CollectionExChangeType ChangeType { get; private set; }
+
+        public ArrayList Elements { get; private set; }
+
+        public int Index { get; private set; }
+
+        /// <summary>Set by a changing handler to refuse the change.</summary>
+        public bool Cancel { get; set; }
+    }
+
+    public delegate void CollectionExEventHandler(CollectionExEventArgs evtArgs);
+
+    /// <summary>A list that validates its members and reports every change before and after.</summary>
+    [Serializable]
+    public class CollectionEx : ICollection, ICloneable
+    {
+        public CollectionEx()
+        {
+            Members = new ArrayList();
+        }
+
+        protected CollectionEx(CollectionEx src)
+        {
+            Members = new ArrayList(src.Members);
+            Container = src.Container;
+        }
+
+        [field: NonSerialized]
+        public event CollectionExEventHandler Changing;
+
+        [field: NonSerialized]
+        public event CollectionExEventHandler ChangesComplete;
+
+        /// <summary>The elements, in order.</summary>
+        protected ArrayList Members { get; private set; }
+
+        /// <summary>The object owning the collection.</summary>
+        public object Container { get; set; }
+
+        public int Count
+        {
+            get { return Members.Count; }
+        }
+
+        public object SyncRoot
+        {
+            get { return Members.SyncRoot; }
+        }
+
+        public bool IsSynchronized
+        {
+            get { return false; }
+        }
+
+        public void CopyTo(Array array, int index)
+        {
+            Members.CopyTo(array, index);
+        }
+
+        public virtual IEnumerator GetEnumerator()
+        {
+            return Members.GetEnumerator();
+        }
+
+        public virtual object Clone()
+        {
+            return new CollectionEx(this);
+        }
+
+        protected virtual void OnValidate(object value)
+        {
+            if (value == null)
+            {
+                throw new ArgumentNullException("value");
+            }
+        }
+
+        protected virtual void OnValidate(ICollection values)
+        {
+            foreach (object value in values)
+            {
+                OnValidate(value);
+            }
+        }
+
+        protected int AddMember(object value)
+        {
+            OnValidate(value);
+            int index = Members.Count;
+            CollectionExEventArgs args = new CollectionExEventArgs(this, CollectionExChangeType.Insert, value, index);
+            if (!OnChanging(args))
+            {
+                return -1;
+            }
+            Members.Add(value);
+            OnChangesComplete(args);
+            return index;
+        }
+
+        protected void AddMembers(ICollection values)
+        {
+            OnValidate(values);
+            CollectionExEventArgs args = new CollectionExEventArgs(this, CollectionExChangeType.Insert, values, Members.Count);
+            if (OnChanging(args))
+            {
+                Members.AddRange(values);
+                OnChangesComplete(args);
+            }
+        }
+
+        protected void InsertMember(int index, object value)
+        {
+            OnValidate(value);
+            CollectionExEventArgs args = new CollectionExEventArgs(this, CollectionExChangeType.Insert, value, index);
+            if (OnChanging(args))
+            {
+                Members.Insert(index, value);
+                OnChangesComplete(args);
+            }
+        }
+
+        protected void RemoveMember(object value)
+        {
+            int index = Members.IndexOf(value);
+            if (index < 0)
+            {
+                return;
+            }
+            RemoveAt(index);
+        }
+
+        public void RemoveAt(int index)
+        {
+            CollectionExEventArgs args = new CollectionExEventArgs(this, CollectionExChangeType.Remove, Members[index], index);
+            if (OnChanging(args))
+            {
+                Members.RemoveAt(index);
+                OnChangesComplete(args);
+            }
+        }
+
+        public void Clear()
+        {
+            CollectionExEventArgs args = new CollectionExEventArgs(this, CollectionExChangeType.Clear, (ICollection)Members.Clone(), 0);
+            if (OnChanging(args))
+            {
+                Members.Clear();
+                OnChangesComplete(args);
+            }
+        }
+
+        /// <summary>Raises Changing; false when a handler cancelled.</summary>
+        protected virtual bool OnChanging(CollectionExEventArgs evtArgs)
+        {
+            CollectionExEventHandler handler = Changing;
+            if (handler != null)
+            {
+                handler(evtArgs);
+            }
+            return !evtArgs.Cancel;
+        }
+
+        protected virtual void OnChangesComplete(CollectionExEventArgs evtArgs)
+        {
+            RaiseChangesCompleteEvent(evtArgs);
+        }
+
+        protected virtual void RaiseChangesCompleteEvent(CollectionExEventArgs evtArgs)
+        {
+            CollectionExEventHandler handler = ChangesComplete;
+            if (handler != null)
+            {
+                handler(evtArgs);
+            }
+        }
+    }
+
+    /// <summary>An ordered list of nodes.</summary>
+    [Serializable]
+    public class NodeCollection : CollectionEx
+    {
+        public NodeCollection()
+        {
+        }
+
+        public NodeCollection(NodeCollection src)
+            : base(src)
+        {
+        }
+
+        public Node this[int index]
+        {
+            get { return (Node)Members[index]; }
+        }
+
+        public Node First
+        {
+            get { return Count > 0 ? this[0] : null; }
+        }
+
+        public Node Last
+        {
+            get { return Count > 0 ? this[Count - 1] : null; }
+        }
+
+        public virtual int Add(Node node)
+        {
+            return AddMember(node);
+        }
+
+        public virtual void AddRange(ICollection values)
+        {
+            AddMembers(values);
+        }
+
+        public void Insert(int index, Node node)
+        {
+            InsertMember(index, node);
+        }
+
+        public void Remove(Node node)
+        {
+            RemoveMember(node);
+        }
+
+        public bool Contains(Node node)
+        {
+            return Members.Contains(node);
+        }
+
+        public int IndexOf(Node node)
+        {
+            return Members.IndexOf(node);
+        }
+
+        public override object Clone()
+        {
+            return new NodeCollection(this);
+        }
+    }
+
+    /// <summary>Nodes put on the clipboard by a copy or cut.</summary>
+    [Serializable]
+    public class ClipboardNodeCollection : NodeCollection
+    {
+        public ClipboardNodeCollection()
+        {
+        }
+
+        public ClipboardNodeCollection(NodeCollection nodes)
+            : base(nodes)
+        {
+        }
+    }
+}

@@ -1,0 +1,690 @@
+// Stand-in for the node classes of Syncfusion.Windows.Forms.Diagram (Essential Diagram for Windows
+// Forms): nodes with a pin point, size and ports, connectors whose end points attach to ports, and
+// the collections that hold them. Plain data on System.Drawing; a node draws itself as a box.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Runtime.Serialization;
+
+namespace Syncfusion.Windows.Forms.Diagram
+{
+    /// <summary>Outline of a node.</summary>
+    [Serializable]
+    public class LineStyle
+    {
+        public Color LineColor { get; set; } = Color.Black;
+
+        public float LineWidth { get; set; } = 1f;
+
+        public System.Drawing.Drawing2D.DashStyle DashStyle { get; set; }
+    }
+
+    /// <summary>Fill of a node.</summary>
+    [Serializable]
+    public class FillStyle
+    {
+        public Color Color { get; set; } = Color.White;
+    }
+
+    /// <summary>A shape on the diagram.</summary>
+    [Serializable]
+    public class Node : ICloneable, ISerializable
+    {
+        private PointF m_PinPoint;
+        private SizeF m_Size;
+
+        public Node()
+        {
+            Ports = new ConnectionPointCollection(this);
+            LineStyle = new LineStyle();
+            FillStyle = new FillStyle();
+        }
+
+        protected Node(Node src)
+            : this()
+        {
+            Name = src.Name;
+            m_PinPoint = src.m_PinPoint;
+            m_Size = src.m_Size;
+            Tag = src.Tag;
+            foreach (ConnectionPoint port in src.Ports)
+            {
+                Ports.Add((ConnectionPoint)port.Clone());
+            }
+        }
+
+        protected Node(SerializationInfo info, StreamingContext context)
+            : this()
+        {
+            Name = info.GetString("Name");
+        }
+
+        public string Name { get; set; }
+
+        public object Tag { get; set; }
+
+        /// <summary>The group (or model) holding this node.</summary>
+        public Node Parent { get; set; }
+
+        /// <summary>The outermost container, the model for a node on a diagram.</summary>
+        public Node Root
+        {
+            get
+            {
+                Node node = this;
+                while (node.Parent != null)
+                {
+                    node = node.Parent;
+                }
+                return node;
+            }
+        }
+
+        public ConnectionPointCollection Ports { get; private set; }
+
+        public LineStyle LineStyle { get; set; }
+
+        public FillStyle FillStyle { get; set; }
+
+        public bool Visible { get; set; } = true;
+
+        /// <summary>Top-left corner of the node in model coordinates.</summary>
+        public PointF PinPoint
+        {
+            get { return m_PinPoint; }
+            set { SetPinPoint(value, MeasureUnits.Pixel); }
+        }
+
+        public SizeF Size
+        {
+            get { return m_Size; }
+            set { m_Size = value; }
+        }
+
+        public RectangleF BoundingRectangle
+        {
+            get { return new RectangleF(m_PinPoint, m_Size); }
+        }
+
+        protected virtual void SetPinPoint(PointF ptValue, MeasureUnits unit)
+        {
+            m_PinPoint = ptValue;
+        }
+
+        public virtual object Clone()
+        {
+            return new Node(this);
+        }
+
+        protected virtual void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            info.AddValue("Name", Name);
+        }
+
+        void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            GetObjectData(info, context);
+        }
+
+        /// <summary>Draws the node: interior, then border, then its ports.</summary>
+        protected virtual void Render(Graphics gfx)
+        {
+            DrawInterior(gfx);
+            DrawBorder(gfx);
+            foreach (ConnectionPoint port in Ports)
+            {
+                port.Draw(gfx);
+            }
+        }
+
+        protected virtual void DrawInterior(Graphics gfx)
+        {
+            using (Brush brush = new SolidBrush(FillStyle.Color))
+            {
+                gfx.FillRectangle(brush, BoundingRectangle);
+            }
+        }
+
+        protected virtual void DrawBorder(Graphics gfx)
+        {
+            using (Pen pen = new Pen(LineStyle.LineColor, LineStyle.LineWidth))
+            {
+                RectangleF r = BoundingRectangle;
+                gfx.DrawRectangle(pen, r.X, r.Y, r.Width, r.Height);
+            }
+        }
+
+        /// <summary>Draws the node (the diagram calls this for each visible node).</summary>
+        public void Draw(Graphics gfx)
+        {
+            if (Visible)
+            {
+                Render(gfx);
+            }
+        }
+    }
+
+    /// <summary>A node showing an image.</summary>
+    [Serializable]
+    public class BitmapNode : Node
+    {
+        public BitmapNode()
+        {
+        }
+
+        public BitmapNode(Image image)
+        {
+            Image = image;
+            if (image != null)
+            {
+                Size = image.Size;
+            }
+        }
+
+        protected BitmapNode(BitmapNode src)
+            : base(src)
+        {
+            Image = src.Image;
+        }
+
+        protected BitmapNode(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
+        public Image Image { get; set; }
+
+        public override object Clone()
+        {
+            return new BitmapNode(this);
+        }
+
+        protected override void DrawInterior(Graphics gfx)
+        {
+            if (Image != null)
+            {
+                gfx.DrawImage(Image, BoundingRectangle);
+            }
+            else
+            {
+                base.DrawInterior(gfx);
+            }
+        }
+    }
+
+    /// <summary>A node showing text.</summary>
+    [Serializable]
+    public class TextNode : Node
+    {
+        public TextNode()
+        {
+        }
+
+        public TextNode(string text)
+        {
+            Text = text;
+        }
+
+        protected TextNode(TextNode src)
+            : base(src)
+        {
+            Text = src.Text;
+        }
+
+        protected TextNode(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
+        public string Text { get; set; }
+
+        public override object Clone()
+        {
+            return new TextNode(this);
+        }
+
+        protected override void DrawInterior(Graphics gfx)
+        {
+            base.DrawInterior(gfx);
+            gfx.DrawString(Text ?? string.Empty, SystemFonts.DefaultFont, Brushes.Black, BoundingRectangle);
+        }
+    }
+
+    /// <summary>A node made of child nodes.</summary>
+    [Serializable]
+    public class Group : Node
+    {
+        public Group()
+        {
+            Nodes = new NodeCollection();
+        }
+
+        public Group(NodeCollection nodes)
+            : this()
+        {
+            foreach (Node node in nodes)
+            {
+                AppendChild(node);
+            }
+        }
+
+        protected Group(Group src)
+            : base(src)
+        {
+            Nodes = new NodeCollection();
+            foreach (Node node in src.Nodes)
+            {
+                AppendChild((Node)node.Clone());
+            }
+        }
+
+        protected Group(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            Nodes = new NodeCollection();
+        }
+
+        public NodeCollection Nodes { get; private set; }
+
+        public virtual int AppendChild(Node child)
+        {
+            child.Parent = this;
+            return Nodes.Add(child);
+        }
+
+        public virtual void RemoveChild(Node child)
+        {
+            Nodes.Remove(child);
+            child.Parent = null;
+        }
+
+        public override object Clone()
+        {
+            return new Group(this);
+        }
+
+        protected override void Render(Graphics gfx)
+        {
+            foreach (Node node in Nodes)
+            {
+                node.Draw(gfx);
+            }
+        }
+    }
+
+    /// <summary>A node drawn along a list of points.</summary>
+    [Serializable]
+    public class PathNode : Node
+    {
+        public PathNode()
+        {
+            Points = new List<PointF>();
+        }
+
+        public PathNode(PointF[] points)
+            : this()
+        {
+            Points.AddRange(points);
+        }
+
+        protected PathNode(PathNode src)
+            : base(src)
+        {
+            Points = new List<PointF>(src.Points);
+        }
+
+        protected PathNode(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            Points = new List<PointF>();
+        }
+
+        public List<PointF> Points { get; private set; }
+
+        public override object Clone()
+        {
+            return new PathNode(this);
+        }
+
+        protected override void Render(Graphics gfx)
+        {
+            if (Points.Count > 1)
+            {
+                using (Pen pen = new Pen(LineStyle.LineColor, LineStyle.LineWidth))
+                {
+                    gfx.DrawLines(pen, Points.ToArray());
+                }
+            }
+        }
+    }
+
+    /// <summary>A straight line node.</summary>
+    [Serializable]
+    public class Line : PathNode
+    {
+        public Line()
+        {
+        }
+
+        public Line(PointF ptStart, PointF ptEnd)
+            : base(new[] { ptStart, ptEnd })
+        {
+        }
+
+        protected Line(Line src)
+            : base(src)
+        {
+        }
+
+        protected Line(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
+        public override object Clone()
+        {
+            return new Line(this);
+        }
+    }
+
+    /// <summary>Arrow head or tail drawn at a connector end.</summary>
+    [Serializable]
+    public class Decorator
+    {
+        public SizeF Size { get; set; }
+    }
+
+    /// <summary>One end of a connector; attaches to at most one port.</summary>
+    [Serializable]
+    public class EndPoint
+    {
+        public EndPoint(ConnectorBase owner)
+        {
+            Owner = owner;
+        }
+
+        public ConnectorBase Owner { get; private set; }
+
+        /// <summary>The port this end is attached to, or null.</summary>
+        public ConnectionPoint Port { get; private set; }
+
+        /// <summary>When set, the end stays on its port and cannot be dragged off.</summary>
+        public bool LockConnect { get; set; }
+
+        public PointF Position { get; set; }
+
+        /// <summary>Attaches this end to <paramref name="port"/> (detaching it from any other first).</summary>
+        public void Connect(ConnectionPoint port)
+        {
+            Disconnect();
+            Port = port;
+            if (port != null)
+            {
+                port.Connections.Add(this);
+                Position = port.GetPosition();
+            }
+        }
+
+        public void Disconnect()
+        {
+            if (Port != null)
+            {
+                Port.Connections.Remove(this);
+                Port = null;
+            }
+        }
+    }
+
+    /// <summary>A line between two ports: the tail end is where it starts, the head where it ends.</summary>
+    [Serializable]
+    public class ConnectorBase : PathNode
+    {
+        public ConnectorBase()
+        {
+            HeadEndPoint = new EndPoint(this);
+            TailEndPoint = new EndPoint(this);
+            HeadDecorator = new Decorator();
+            TailDecorator = new Decorator();
+        }
+
+        public ConnectorBase(PointF ptStart, PointF ptEnd)
+            : this()
+        {
+            TailEndPoint.Position = ptStart;
+            HeadEndPoint.Position = ptEnd;
+        }
+
+        protected ConnectorBase(ConnectorBase src)
+            : base(src)
+        {
+            HeadEndPoint = new EndPoint(this) { Position = src.HeadEndPoint.Position, LockConnect = src.HeadEndPoint.LockConnect };
+            TailEndPoint = new EndPoint(this) { Position = src.TailEndPoint.Position, LockConnect = src.TailEndPoint.LockConnect };
+            HeadDecorator = new Decorator();
+            TailDecorator = new Decorator();
+        }
+
+        protected ConnectorBase(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            HeadEndPoint = new EndPoint(this);
+            TailEndPoint = new EndPoint(this);
+            HeadDecorator = new Decorator();
+            TailDecorator = new Decorator();
+        }
+
+        public EndPoint HeadEndPoint { get; private set; }
+
+        public EndPoint TailEndPoint { get; private set; }
+
+        public Decorator HeadDecorator { get; set; }
+
+        public Decorator TailDecorator { get; set; }
+
+        /// <summary>The node whose port the tail end is attached to.</summary>
+        public Node FromNode
+        {
+            get { return TailEndPoint.Port != null ? TailEndPoint.Port.Container : null; }
+        }
+
+        /// <summary>The node whose port the head end is attached to.</summary>
+        public Node ToNode
+        {
+            get { return HeadEndPoint.Port != null ? HeadEndPoint.Port.Container : null; }
+        }
+
+        public override object Clone()
+        {
+            return new ConnectorBase(this);
+        }
+
+        protected override void Render(Graphics gfx)
+        {
+            using (Pen pen = new Pen(LineStyle.LineColor, LineStyle.LineWidth))
+            {
+                gfx.DrawLine(pen, TailEndPoint.Position, HeadEndPoint.Position);
+            }
+        }
+    }
+
+    /// <summary>A connector drawn with horizontal and vertical segments.</summary>
+    [Serializable]
+    public class OrthogonalConnector : ConnectorBase
+    {
+        public OrthogonalConnector()
+        {
+        }
+
+        public OrthogonalConnector(PointF ptStart, PointF ptEnd)
+            : base(ptStart, ptEnd)
+        {
+        }
+
+        protected OrthogonalConnector(OrthogonalConnector src)
+            : base(src)
+        {
+        }
+
+        protected OrthogonalConnector(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
+        public override object Clone()
+        {
+            return new OrthogonalConnector(this);
+        }
+
+        protected override void Render(Graphics gfx)
+        {
+            PointF tail = TailEndPoint.Position;
+            PointF head = HeadEndPoint.Position;
+            PointF bend = new PointF(head.X, tail.Y);
+            using (Pen pen = new Pen(LineStyle.LineColor, LineStyle.LineWidth))
+            {
+                gfx.DrawLines(pen, new[] { tail, bend, head });
+            }
+        }
+    }
+
+    /// <summary>How a port is drawn.</summary>
+    public enum PortVisualType
+    {
+        CirclePort,
+        SquarePort,
+        XPort,
+        Custom,
+    }
+
+    /// <summary>A port on a node where connector ends attach; its offset is relative to the node.</summary>
+    [Serializable]
+    public class ConnectionPoint : ICloneable, ISerializable
+    {
+        public ConnectionPoint()
+        {
+            Connections = new List<EndPoint>();
+            VisualType = PortVisualType.XPort;
+            Size = 6f;
+        }
+
+        protected ConnectionPoint(ConnectionPoint src)
+            : this()
+        {
+            Offset = src.Offset;
+            Tag = src.Tag;
+            VisualType = src.VisualType;
+            Size = src.Size;
+            Color = src.Color;
+        }
+
+        protected ConnectionPoint(SerializationInfo info, StreamingContext context)
+            : this()
+        {
+        }
+
+        /// <summary>The node the port belongs to.</summary>
+        public Node Container { get; set; }
+
+        public PointF Offset { get; set; }
+
+        public object Tag { get; set; }
+
+        public PortVisualType VisualType { get; set; }
+
+        public float Size { get; set; }
+
+        public Color Color { get; set; } = Color.Blue;
+
+        public bool Visible { get; set; } = true;
+
+        /// <summary>Connector ends attached to this port.</summary>
+        public List<EndPoint> Connections { get; private set; }
+
+        /// <summary>Position in model coordinates: the node's pin point plus the offset.</summary>
+        public virtual PointF GetPosition()
+        {
+            PointF origin = Container != null ? Container.PinPoint : PointF.Empty;
+            return new PointF(origin.X + Offset.X, origin.Y + Offset.Y);
+        }
+
+        public virtual object Clone()
+        {
+            return new ConnectionPoint(this);
+        }
+
+        protected virtual void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+        }
+
+        void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            GetObjectData(info, context);
+        }
+
+        protected virtual void Render(Graphics gfx)
+        {
+            PointF p = GetPosition();
+            float h = Size / 2f;
+            using (Pen pen = new Pen(Color))
+            {
+                gfx.DrawLine(pen, p.X - h, p.Y - h, p.X + h, p.Y + h);
+                gfx.DrawLine(pen, p.X - h, p.Y + h, p.X + h, p.Y - h);
+            }
+        }
+
+        internal void Draw(Graphics gfx)
+        {
+            if (Visible)
+            {
+                Render(gfx);
+            }
+        }
+    }
+
+    /// <summary>The ports of one node, in order.</summary>
+    [Serializable]
+    public class ConnectionPointCollection : CollectionBase
+    {
+        private readonly Node m_Owner;
+
+        public ConnectionPointCollection(Node owner)
+        {
+            m_Owner = owner;
+        }
+
+        public ConnectionPoint this[int index]
+        {
+            get { return (ConnectionPoint)List[index]; }
+        }
+
+        public int Add(ConnectionPoint port)
+        {
+            return List.Add(port);
+        }
+
+        public void Remove(ConnectionPoint port)
+        {
+            List.Remove(port);
+        }
+
+        public int IndexOf(ConnectionPoint port)
+        {
+            return List.IndexOf(port);
+        }
+
+        public bool Contains(ConnectionPoint port)
+        {
+            return List.Contains(port);
+        }
+
+        protected override void OnInsertComplete(int index, object value)
+        {
+            ((ConnectionPoint)value).Container = m_Owner;
+        }
+
+        protected override void OnRemoveComplete(int index, object value)
+        {
+            ((ConnectionPoint)value).Container = null;
+        }
+    }
+}
