@@ -273,6 +273,27 @@ namespace Syncfusion.Windows.Forms.Diagram
             return Members.IndexOf(node);
         }
 
+        /// <summary>While set, changes raise no events.</summary>
+        public bool QuietMode { get; set; }
+
+        public void Sort(IComparer comparer)
+        {
+            Members.Sort(comparer);
+        }
+
+        protected override bool OnChanging(CollectionExEventArgs evtArgs)
+        {
+            return QuietMode || base.OnChanging(evtArgs);
+        }
+
+        protected override void RaiseChangesCompleteEvent(CollectionExEventArgs evtArgs)
+        {
+            if (!QuietMode)
+            {
+                base.RaiseChangesCompleteEvent(evtArgs);
+            }
+        }
+
         public override object Clone()
         {
             return new NodeCollection(this);

@@ -109,7 +109,13 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         protected virtual void SetPinPoint(PointF ptValue, MeasureUnits unit)
         {
+            PointF old = m_PinPoint;
             m_PinPoint = ptValue;
+            Model model = Root as Model;
+            if (model != null && model != this && old != ptValue)
+            {
+                model.OnNodePinPointChanged(this, old, ptValue);
+            }
         }
 
         public virtual object Clone()
@@ -257,13 +263,13 @@ namespace Syncfusion.Windows.Forms.Diagram
     {
         public Group()
         {
-            Nodes = new NodeCollection();
+            Children = new NodeCollection();
         }
 
-        public Group(NodeCollection nodes)
+        public Group(NodeCollection nodesChildren)
             : this()
         {
-            foreach (Node node in nodes)
+            foreach (Node node in nodesChildren)
             {
                 AppendChild(node);
             }
@@ -272,8 +278,8 @@ namespace Syncfusion.Windows.Forms.Diagram
         protected Group(Group src)
             : base(src)
         {
-            Nodes = new NodeCollection();
-            foreach (Node node in src.Nodes)
+            Children = new NodeCollection();
+            foreach (Node node in src.Children)
             {
                 AppendChild((Node)node.Clone());
             }
@@ -282,21 +288,58 @@ namespace Syncfusion.Windows.Forms.Diagram
         protected Group(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            Nodes = new NodeCollection();
+            Children = new NodeCollection();
         }
 
-        public NodeCollection Nodes { get; private set; }
+        /// <summary>The child nodes, bottom to top.</summary>
+        public NodeCollection Children { get; private set; }
+
+        public NodeCollection Nodes
+        {
+            get { return Children; }
+        }
+
+        public int ChildCount
+        {
+            get { return Children.Count; }
+        }
 
         public virtual int AppendChild(Node child)
         {
             child.Parent = this;
-            return Nodes.Add(child);
+            return Children.Add(child);
         }
 
-        public virtual void RemoveChild(Node child)
+        /// <summary>Appends each node; returns how many were appended and the index of the first.</summary>
+        public virtual int AppendChildren(NodeCollection children, out int startIdx)
         {
-            Nodes.Remove(child);
+            startIdx = Children.Count;
+            int count = 0;
+            foreach (Node child in new ArrayList(children))
+            {
+                if (AppendChild(child) >= 0)
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
+
+        public virtual void InsertChild(Node child, int childIndex)
+        {
+            child.Parent = this;
+            Children.Insert(childIndex, child);
+        }
+
+        public virtual bool RemoveChild(Node child)
+        {
+            if (!Children.Contains(child))
+            {
+                return false;
+            }
+            Children.Remove(child);
             child.Parent = null;
+            return true;
         }
 
         public override object Clone()
@@ -306,7 +349,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         protected override void Render(Graphics gfx)
         {
-            foreach (Node node in Nodes)
+            foreach (Node node in Children)
             {
                 node.Draw(gfx);
             }
@@ -423,6 +466,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             {
                 port.Connections.Add(this);
                 Position = port.GetPosition();
+                Report(port, CollectionExChangeType.Insert);
             }
         }
 
@@ -430,8 +474,19 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
             if (Port != null)
             {
-                Port.Connections.Remove(this);
+                ConnectionPoint port = Port;
+                Report(port, CollectionExChangeType.Remove);
+                port.Connections.Remove(this);
                 Port = null;
+            }
+        }
+
+        private void Report(ConnectionPoint port, CollectionExChangeType changeType)
+        {
+            Model model = port.Container != null ? port.Container.Root as Model : null;
+            if (model != null)
+            {
+                model.OnConnectionsChanged(port, this, changeType);
             }
         }
     }
