@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
-using syroBex.Navigator.Api;
 using syroBex.Navigator.Config;
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.Utilities;
-using syroBex.Navigator.Exceptions;
-using syroBex.Navigator.Logic;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.BizServices;
 

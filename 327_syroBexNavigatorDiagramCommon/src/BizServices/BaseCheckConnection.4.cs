@@ -1,7 +1,5 @@
 using Syncfusion.Windows.Forms.Diagram;
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.DiagramCommon.MainService;
-using syroBex.Navigator.Languages;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using System.Collections.Generic;
 

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Syncfusion.Windows.Forms.Diagram;
-using Syncfusion.Windows.Forms.Diagram.CollectionEditors;
-using Syncfusion.Windows.Forms.Diagram.CollectionEditors.UIStrategy;
-using syroBex.Navigator.ResourceAccess;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using Msg = syroBex.Navigator.ResourceAccess.Messages;
 using ErrMsg = syroBex.Navigator.ResourceAccess.ErrorMessages;

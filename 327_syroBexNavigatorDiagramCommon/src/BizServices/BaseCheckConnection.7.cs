@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.DiagramCommon.Item;
 using Syncfusion.Windows.Forms.Diagram;
 using syroBex.Navigator.Config.MSFData;
 

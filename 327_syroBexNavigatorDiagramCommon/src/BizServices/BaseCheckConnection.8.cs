@@ -1,15 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Syncfusion.Diagram;
 using Syncfusion.Windows.Forms.Diagram;
-using syroBex.Navigator.Common;
-using syroBex.Navigator.ComponentBase.SystemLog;
-using syroBex.Navigator.DiagramCommon.GraphicalStructs;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.Resources;
-using SCSystemInformationData;
-using syroBex.Navigator.ComponentBase.CommonGraphical;
 
 namespace syroBex.Navigator.DiagramCommon.BizServices
 {

@@ -1,7 +1,6 @@
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Utility;
-using syroBex.Navigator.DiagramCommon.Business;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using System;
 using System.Drawing;

@@ -9,7 +9,6 @@ using syroBex.Navigator.Config.MSFData;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.Serialization;
-using Syncfusion.Drawing;
 using syroBex.Navigator.Config;
 
 namespace syroBex.Navigator.DiagramCommon.BizServices

@@ -8,7 +8,6 @@ using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.MSFData;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Syncfusion.Drawing;
 using System.Runtime.Serialization;
 
 namespace syroBex.Navigator.DiagramCommon.BizServices

@@ -8,9 +8,6 @@ using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.CommonUtilities;
-using syroBex.Navigator.CommonUtilities.Resources;
-using syroBex.Navigator.ConfigDialog;
 
 using myDiagram = syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using myDiagramWOBaseObject = WODiagramTools.Syncfusion.WOBaseDiagramObject;

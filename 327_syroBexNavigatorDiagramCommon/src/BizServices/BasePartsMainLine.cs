@@ -5,7 +5,6 @@ using System.Drawing;
 
 using Syncfusion.Windows.Forms.Diagram;
 
-using syroBex.Navigator.CommonUtilities.Resources;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;

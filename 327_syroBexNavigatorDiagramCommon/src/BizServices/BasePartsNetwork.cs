@@ -8,7 +8,6 @@ using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.CommonUtilities.Resources;
 
 using myDiagram = syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 

@@ -1,9 +1,5 @@
 using System;
 using syroBex.Navigator.DiagramCommon;
-using syroBex.Navigator.DiagramCommon.Common;
-using BRILANIX.Utility;
-using BRILANIX.Utility.Diagram;
-using BRILANIX.Utility.Diagram.Syncfusion;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Utility;

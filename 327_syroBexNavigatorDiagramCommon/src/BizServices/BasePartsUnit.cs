@@ -2,7 +2,6 @@ using System;
 using System.Text;
 
 using Syncfusion.Windows.Forms.Diagram;
-using syroBex.Navigator.CommonUtilities.Resources;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Utility;

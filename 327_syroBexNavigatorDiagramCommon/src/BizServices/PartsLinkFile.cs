@@ -6,9 +6,7 @@ using System.Text;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Properties;
 using syroBex.Navigator.Config.Utility;
-using syroBex.Navigator.DiagramCommon.Properties;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using GalleRex.syroBex.Syncfusion.Diagram.Base;
 using Syncfusion.Windows.Forms.Diagram;
 
 namespace syroBex.Navigator.DiagramCommon.BizServices {

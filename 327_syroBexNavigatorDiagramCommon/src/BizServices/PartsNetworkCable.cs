@@ -7,7 +7,6 @@ using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.Config.Painter;
 #endregion
 
 namespace syroBex.Navigator.DiagramCommon.BizServices

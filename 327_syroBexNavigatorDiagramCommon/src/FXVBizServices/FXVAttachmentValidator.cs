@@ -3,13 +3,8 @@ using System.Collections.Generic;
 using Syncfusion.Windows.Forms.Diagram;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.Config;
-using syroBex.Navigator.Config.Database;
-using syroBex.Navigator.Config.ResourceAccessory.Image;
-using syroBex.Navigator.Config.ResourceAccessory.Strings;
-using syroBex.Navigator.Config.DefFilePath;
 using syroBex.Navigator.Config.FXVData;
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.Config.MSFData.Messages;
 
 namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 {

@@ -1,13 +1,8 @@
 #region using
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Utility;
-using syroBex.Navigator.Config.Value;
 using syroBex.Navigator.DiagramCommon.BizServices;
-using syroBex.Navigator.DiagramCommon.FXVStencilMainWidow;
-using syroBex.Navigator.DiagramCommon.PLCPropertieDlg;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.ExternalCommunication.IL;
-using syroBex.Navigator.ExternalCommunication.Modeler;
 using Syncfusion.Windows.Forms.Diagram;
 using System;
 using System.Text;

@@ -3,7 +3,6 @@ using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.Model.MSFData;
 using Syncfusion.Windows.Forms.Diagram;
 using System;
 using System.Drawing;

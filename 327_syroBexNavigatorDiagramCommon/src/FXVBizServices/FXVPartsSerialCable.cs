@@ -5,10 +5,7 @@ using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 
-using syroBex.Navigator.DiagramCommon.Common;
-using syroBex.Navigator.DiagramCommon.ExceptionMaker;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.DiagramCommon.Parameter;
 
 namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 {

@@ -12,7 +12,6 @@ using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.QnXData;
 using syroBex.Navigator.Config.Utility;
-using syroBex.Navigator.QnXCommon.Common.View;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;

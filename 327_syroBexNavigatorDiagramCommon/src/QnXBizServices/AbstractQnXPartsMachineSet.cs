@@ -3,12 +3,9 @@ using System.Drawing;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Utility;
-using syroBex.Navigator.Config.XBizServices;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Diagram;
-using syroBex.Navigator.ShapeSelectionPanel.Data;
 
 namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 {

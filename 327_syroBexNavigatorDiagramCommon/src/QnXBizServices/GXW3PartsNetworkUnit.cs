@@ -8,7 +8,6 @@ using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.ShapeSelectionPanel.Data;
 
 namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 {

@@ -5,11 +5,6 @@ using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
-using syroBex.Navigator.DiagramCommon.PartsFactory;
-using syroBex.Navigator.DiagramCommon.CloneService;
-using syroBex.Navigator.DiagramCommon.SyncfusionWrap.Nodes;
-using syroBex.Navigator.DiagramCommon.Properties;
-using syroBex.Commons.Constants;
 
 namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 {

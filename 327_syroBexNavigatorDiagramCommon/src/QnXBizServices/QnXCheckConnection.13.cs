@@ -5,7 +5,6 @@ using Syncfusion.Windows.Forms.Diagram;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.BizServices;
-using syroBex.Navigator.Utilities;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 
 namespace syroBex.Navigator.DiagramCommon.QnXBizServices

@@ -7,7 +7,6 @@ using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.DiagramCommon.Utility;
 using Syncfusion.Windows.Forms.Diagram;
 using System;
 using System.Collections.Generic;

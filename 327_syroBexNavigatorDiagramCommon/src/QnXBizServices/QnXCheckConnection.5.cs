@@ -2,7 +2,6 @@ using System;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.Shared.ConstantValue;
 using Syncfusion.Windows.Forms.Diagram;
 
 namespace syroBex.Navigator.DiagramCommon.QnXBizServices {

@@ -6,7 +6,6 @@ using syroBex.Navigator.DiagramCommon.QnXBizServices;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
-using syroBex.Navigator.DiagramCommon.Utilities;
 
 namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 {

@@ -6,7 +6,6 @@ using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.QnXData;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.DiagramCommon.BizServices;
-using syroBex.Navigator.DiagramCommon.PartsAttributes;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;

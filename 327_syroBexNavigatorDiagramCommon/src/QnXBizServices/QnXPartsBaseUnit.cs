@@ -12,8 +12,6 @@ using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.QnXData;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
-using syroBex.Navigator.DiagramCommon.Views;
-using Syncfusion.Collections;
 
 namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 {

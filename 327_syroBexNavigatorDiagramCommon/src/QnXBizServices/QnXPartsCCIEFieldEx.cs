@@ -8,7 +8,6 @@ using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.Resources;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using Syncfusion.Diagram;
 using Syncfusion.Windows.Forms.Diagram;
 
 namespace syroBex.Navigator.DiagramCommon.QnXBizServices

@@ -7,7 +7,6 @@ using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.Resources;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Data;
-using Syncfusion.Diagram;
 using Syncfusion.Windows.Forms.Diagram;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 

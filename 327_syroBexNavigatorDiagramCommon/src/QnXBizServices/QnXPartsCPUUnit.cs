@@ -3,7 +3,6 @@ using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.Config.DataNavi;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.Interface.Tool;
 using Syncfusion.Windows.Forms.Diagram;

@@ -6,7 +6,6 @@ using System.Drawing;
 
 using Syncfusion.Windows.Forms.Diagram;
 
-using syroBex.Navigator.Config.Application;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.MSFData;

@@ -11,7 +11,6 @@ using syroBex.Navigator.Config;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.QnXData;
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.DiagramCommon.DiagramControler;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.BizServices;

@@ -12,7 +12,6 @@ using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
-using syroBex.Navigator.DiagramCommon.DiagramControler;
 
 namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 {

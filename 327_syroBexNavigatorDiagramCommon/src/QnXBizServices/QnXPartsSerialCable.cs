@@ -10,8 +10,6 @@ using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.DiagramCommon.Connector;
-using syroBex.Navigator.DiagramCommon.Utility;
 using syroBex.Navigator.DiagramCommon;
 
 namespace syroBex.Navigator.DiagramCommon.QnXBizServices

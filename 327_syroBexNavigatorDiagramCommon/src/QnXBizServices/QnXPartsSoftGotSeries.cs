@@ -6,7 +6,6 @@ using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.DiagramCommon.Connector;
 
 namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 {

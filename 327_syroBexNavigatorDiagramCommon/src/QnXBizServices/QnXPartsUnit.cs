@@ -5,7 +5,6 @@ using syroBex.Navigator.Config.QnXData;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.Visualization;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
-using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;

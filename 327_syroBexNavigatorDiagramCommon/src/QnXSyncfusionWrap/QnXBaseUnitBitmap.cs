@@ -12,7 +12,6 @@ using syroBex.Navigator.Config;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.QnXData;
-using syroBex.Navigator.Util;
 
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 

@@ -16,7 +16,6 @@ using syroBex.Navigator.Config;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using Syncfusion.Windows.Forms.Diagram;
-using syroBex.Navigator.DiagramCommon.MSFApi;
 
 #endregion
 

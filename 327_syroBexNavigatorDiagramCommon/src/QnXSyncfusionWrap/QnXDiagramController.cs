@@ -1,6 +1,5 @@
 using System;
 using Syncfusion.Windows.Forms.Diagram;
-using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 

@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.Unitout.P;
-using syroBex.Navigator.Config.Help;
 
 using Syncfusion.Windows.Forms.Diagram;
 

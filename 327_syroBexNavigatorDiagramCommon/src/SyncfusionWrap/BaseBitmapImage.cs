@@ -9,7 +9,6 @@ using System.Drawing.Drawing2D;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.Config.Utility;
 using Syncfusion.Windows.Forms.Diagram;
-using O2Ser.UnitDiagram;
 
 namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Runtime.Serialization;
 using Syncfusion.Windows.Forms.Diagram;
 using syroBex.Navigator.DiagramCommon.BizServices;
-using O2Ser.UnitDiagram;
 using syroBex.Navigator.Config.Utility;
 
 namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap

@@ -2,13 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Boss.Property;
 using syroBex.Navigator;
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Config.Data.Constant.Graphic;
-using syroBex.Navigator.Config.Data.Entity.Graphic;
 using syroBex.Navigator.Config.Utility;
-using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
 

@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Runtime.Serialization;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.DiagramCommon.BizServices;
-using syroBex.Navigator.DiagramCommon.Logger;
 using Syncfusion.Windows.Forms.Diagram;
 
 namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap

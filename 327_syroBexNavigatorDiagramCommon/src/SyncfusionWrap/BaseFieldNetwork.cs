@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.DiagramCommon.BizServices;
-using syroBex.Navigator.DiagramCommon.Logger;
 using Syncfusion.Windows.Forms.Diagram;
 
 namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap

@@ -7,13 +7,11 @@ using System.IO;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Config.Enum;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Resources.Properties;
 using syroBex.Navigator.DiagramCommon;
 using syroBex.Navigator.DiagramCommon.BizServices;
-using syroBex.Navigator.DiagramCommon.DataModel;
 using syroBex.Navigator.DiagramCommon.FXVBizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 

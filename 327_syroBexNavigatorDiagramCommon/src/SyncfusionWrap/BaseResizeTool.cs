@@ -1,5 +1,3 @@
-using Config.Utility;
-using DrawToolTV;
 using syroBex.Navigator.Config.Utility;
 using Syncfusion.Windows.Forms.Diagram;
 using System;

@@ -1,4 +1,3 @@
-using syroBex.Navigator.Common;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using System;

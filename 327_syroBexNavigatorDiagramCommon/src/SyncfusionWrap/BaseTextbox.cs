@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using Syncfusion.Windows.Forms.Diagram;
 using syroBex.Navigator.DiagramCommon.BizServices;
-using syroBex.Navigator.DiagramCommon.Errors;
 using syroBex.Navigator.Config.Utility;
 
 namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap

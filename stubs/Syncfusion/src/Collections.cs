@@ -2,6 +2,7 @@
 // validates what is added and raises changing/changed events with the affected elements.
 using System;
 using System.Collections;
+using System.Runtime.Serialization;
 
 namespace Syncfusion.Windows.Forms.Diagram
 {
@@ -52,18 +53,38 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>A list that validates its members and reports every change before and after.</summary>
     [Serializable]
-    public class CollectionEx : ICollection, ICloneable
+    public class CollectionEx : ICollection, ICloneable, ISerializable
     {
         public CollectionEx()
         {
             Members = new ArrayList();
         }
 
+        public CollectionEx(object owner)
+            : this()
+        {
+            Owner = owner;
+        }
+
         protected CollectionEx(CollectionEx src)
         {
             Members = new ArrayList(src.Members);
             Container = src.Container;
+            Owner = src.Owner;
         }
+
+        protected CollectionEx(SerializationInfo info, StreamingContext context)
+        {
+            Members = (ArrayList)info.GetValue("Members", typeof(ArrayList));
+        }
+
+        public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            info.AddValue("Members", Members);
+        }
+
+        /// <summary>The object the collection belongs to.</summary>
+        public object Owner { get; set; }
 
         [field: NonSerialized]
         public event CollectionExEventHandler Changing;
@@ -192,17 +213,28 @@ namespace Syncfusion.Windows.Forms.Diagram
         /// <summary>Raises Changing; false when a handler cancelled.</summary>
         protected virtual bool OnChanging(CollectionExEventArgs evtArgs)
         {
+            RaiseChangingEvent(evtArgs);
+            return !evtArgs.Cancel;
+        }
+
+        protected virtual void RaiseChangingEvent(CollectionExEventArgs evtArgs)
+        {
             CollectionExEventHandler handler = Changing;
             if (handler != null)
             {
                 handler(evtArgs);
             }
-            return !evtArgs.Cancel;
         }
 
         protected virtual void OnChangesComplete(CollectionExEventArgs evtArgs)
         {
+            UpdateServiceReferences(evtArgs);
             RaiseChangesCompleteEvent(evtArgs);
+        }
+
+        /// <summary>Lets added elements find the services of the collection's owner.</summary>
+        protected virtual void UpdateServiceReferences(CollectionExEventArgs evtArgs)
+        {
         }
 
         protected virtual void RaiseChangesCompleteEvent(CollectionExEventArgs evtArgs)
@@ -223,8 +255,31 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
         }
 
+        public NodeCollection(object owner)
+            : base(owner)
+        {
+        }
+
         public NodeCollection(NodeCollection src)
             : base(src)
+        {
+        }
+
+        /// <summary>A copy of <paramref name="src"/>; with <paramref name="cloning"/> the nodes are cloned too.</summary>
+        public NodeCollection(NodeCollection src, bool cloning)
+            : base(src)
+        {
+            if (cloning)
+            {
+                for (int i = 0; i < Members.Count; i++)
+                {
+                    Members[i] = ((Node)Members[i]).Clone();
+                }
+            }
+        }
+
+        protected NodeCollection(SerializationInfo info, StreamingContext context)
+            : base(info, context)
         {
         }
 
@@ -311,6 +366,26 @@ namespace Syncfusion.Windows.Forms.Diagram
         public ClipboardNodeCollection(NodeCollection nodes)
             : base(nodes)
         {
+        }
+
+        /// <summary>An empty clipboard collection tagged with the source document's identity.</summary>
+        public ClipboardNodeCollection(Guid srcGuid)
+        {
+            SourceGuid = srcGuid;
+        }
+
+        protected ClipboardNodeCollection(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            SourceGuid = (Guid)info.GetValue("SourceGuid", typeof(Guid));
+        }
+
+        public Guid SourceGuid { get; private set; }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("SourceGuid", SourceGuid);
         }
     }
 }

@@ -214,6 +214,12 @@ namespace Syncfusion.Windows.Forms.Diagram
             Priority = priority;
         }
 
+        /// <summary>True marks a high-priority handler.</summary>
+        public EventHandlerPriorityAttribute(bool highPriority)
+            : this(highPriority ? EventHandlerPriority.High : EventHandlerPriority.Normal)
+        {
+        }
+
         public EventHandlerPriority Priority { get; private set; }
     }
 

@@ -29,7 +29,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>A shape on the diagram.</summary>
     [Serializable]
-    public class Node : ICloneable, ISerializable
+    public partial class Node : ICloneable, ISerializable
     {
         private PointF m_PinPoint;
         private SizeF m_Size;
@@ -64,8 +64,21 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public object Tag { get; set; }
 
+        private Node m_Parent;
+
         /// <summary>The group (or model) holding this node.</summary>
-        public Node Parent { get; set; }
+        public Node Parent
+        {
+            get { return m_Parent; }
+            set
+            {
+                if (m_Parent != value)
+                {
+                    m_Parent = value;
+                    OnParentChanged();
+                }
+            }
+        }
 
         /// <summary>The outermost container, the model for a node on a diagram.</summary>
         public Node Root
@@ -173,7 +186,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>A node showing an image.</summary>
     [Serializable]
-    public class BitmapNode : Node
+    public partial class BitmapNode : Node
     {
         public BitmapNode()
         {
@@ -221,7 +234,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>A node showing text.</summary>
     [Serializable]
-    public class TextNode : Node
+    public partial class TextNode : Node
     {
         public TextNode()
         {
@@ -259,7 +272,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>A node made of child nodes.</summary>
     [Serializable]
-    public class Group : Node
+    public partial class Group : Node
     {
         public Group()
         {
@@ -358,7 +371,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>A node drawn along a list of points.</summary>
     [Serializable]
-    public class PathNode : Node
+    public partial class PathNode : Node
     {
         public PathNode()
         {
@@ -404,7 +417,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>A straight line node.</summary>
     [Serializable]
-    public class Line : PathNode
+    public partial class Line : PathNode
     {
         public Line()
         {
@@ -493,7 +506,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>A line between two ports: the tail end is where it starts, the head where it ends.</summary>
     [Serializable]
-    public class ConnectorBase : PathNode
+    public partial class ConnectorBase : PathNode, IEndPointContainer
     {
         public ConnectorBase()
         {
@@ -564,7 +577,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>A connector drawn with horizontal and vertical segments.</summary>
     [Serializable]
-    public class OrthogonalConnector : ConnectorBase
+    public partial class OrthogonalConnector : ConnectorBase
     {
         public OrthogonalConnector()
         {
@@ -613,13 +626,20 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>A port on a node where connector ends attach; its offset is relative to the node.</summary>
     [Serializable]
-    public class ConnectionPoint : ICloneable, ISerializable
+    public partial class ConnectionPoint : AnchoringPrimitive
     {
         public ConnectionPoint()
         {
             Connections = new List<EndPoint>();
             VisualType = PortVisualType.XPort;
             Size = 6f;
+        }
+
+        public ConnectionPoint(Node container, System.Drawing.Drawing2D.GraphicsPath gpPortShape)
+            : this()
+        {
+            Container = container;
+            Shape = gpPortShape;
         }
 
         protected ConnectionPoint(ConnectionPoint src)
@@ -637,8 +657,10 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
         }
 
-        /// <summary>The node the port belongs to.</summary>
-        public Node Container { get; set; }
+        public System.Drawing.Drawing2D.GraphicsPath Shape { get; set; }
+
+        /// <summary>How many connector ends may attach; 0 means no limit.</summary>
+        public int ConnectionsLimit { get; set; }
 
         public PointF Offset { get; set; }
 
@@ -662,21 +684,12 @@ namespace Syncfusion.Windows.Forms.Diagram
             return new PointF(origin.X + Offset.X, origin.Y + Offset.Y);
         }
 
-        public virtual object Clone()
+        public override object Clone()
         {
             return new ConnectionPoint(this);
         }
 
-        protected virtual void GetObjectData(SerializationInfo info, StreamingContext context)
-        {
-        }
-
-        void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
-        {
-            GetObjectData(info, context);
-        }
-
-        protected virtual void Render(Graphics gfx)
+        protected override void Render(Graphics gfx)
         {
             PointF p = GetPosition();
             float h = Size / 2f;
@@ -687,13 +700,6 @@ namespace Syncfusion.Windows.Forms.Diagram
             }
         }
 
-        internal void Draw(Graphics gfx)
-        {
-            if (Visible)
-            {
-                Render(gfx);
-            }
-        }
     }
 
     /// <summary>The ports of one node, in order.</summary>
