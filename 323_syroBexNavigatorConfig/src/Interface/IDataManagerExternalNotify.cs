@@ -16,10 +16,112 @@ namespace syroBex.Navigator.Config.Interface.Tool
 
 namespace syroBex.Navigator.Config.Interface.Tool
 {
-    /// <summary>A unit configuration diagram control as the error handling and the host call it.</summary>
+    using System.Collections.Generic;
+    using System.Drawing;
+    using Syncfusion.Windows.Forms.Diagram;
+    using syroBex.Navigator.Config.Data;
+    using syroBex.Navigator.Config.MSFData;
+    using syroBex.Navigator.Config.QnXData;
+
+    /// <summary>
+    /// A unit configuration diagram control as the error handling, the diagram model and its parts
+    /// call it (the members are the control's own; see the config controls).
+    /// </summary>
     public interface IBaseUserControlDiagram
     {
         /// <summary>Reads every object of the configuration again and redraws the diagram.</summary>
-        void ReloadAllObjects();
+        int ReloadAllObjects();
+
+        void AfterDragDropUnitPaste(Dictionary<Node, Node> dictCloneNodes);
+
+        int CheckAllocation(ObjectType objectType, out LogicalCheckResult checkInfo);
+
+        int CheckJoinUnit(List<UnitSpecificInfo> targetUnitInfoList, List<UnitSpecificInfo> checkUnitInfoList, out List<LogicalCheckResult> checkResultList);
+
+        int CheckJoinUnitForFX(List<UnitSpecificInfo> sourceUnitInfoList, List<UnitSpecificInfo> destUnitInfoList, out bool bCheckResult, out int iMaxCount, out int iIOScore);
+
+        int CheckUnitConnect(int iCheckNumber, NetworkType networkType, uint uiCableID, UnitSpecificInfo rstSourceInfo, UnitSpecificInfo rstDestinationInfo, out LogicalCheckResult checkResult);
+
+        bool CompositionCCIEFBasicStatus(NodeCollection nodes, bool cableOnly, bool prevCable, ref List<ObjectID> CCIEFBasicUnitConfigList);
+
+        bool CompositionEthernetStatus(NodeCollection nodes, bool cableOnly, bool prevCable, ref List<ObjectID> ethernetUnitConfigList);
+
+        bool ConnectionObjectIDCompare(ConnectionPoint prevPoint, ConnectionPoint nextPoint);
+
+        int GetAddObjectData(NodeCollection nodes, bool bSetFont);
+
+        int GetConnectObject(uint uiObjectId, out SCObject scObject);
+
+        int GetDataMateProperty(ConfigInfoEventArgs configinfo);
+
+        int GetLocationASLINKUnit(NodeCollection addNodes);
+
+        int GetObjectForObjectID(uint uiObjectId, out SCObject scObject);
+
+        void GetRelationUnitConfigID(SCObject scObject, ParameterType lParameterType, Dictionary<uint, ObjectID> dicRelatioinEtherID, Dictionary<uint, ObjectID> dicRelatioinBasicID);
+
+        int GetSerialMainLineInfo(uint objectId, out uint netObjectId, out string netObjectName);
+
+        int GetSystemConfigType(SystemConfigTypeEventArgs SystemConfigID);
+
+        int ModObjects(NodeCollection nodeCollection);
+
+        int OnMateClose(ConfigInfoEventArgs configinfo);
+    }
+
+    /// <summary>The QnX unit configuration control as its diagram model and parts call it.</summary>
+    public interface IQnXUserControlDiagram
+    {
+        void AddUnitSpecificInfoEx(SCObject scobject, ref UnitSpecificInfoEx unitspecifcInfoEx);
+
+        void ChangeAllNodeZOrder();
+
+        int CheckUnitConnect(int iCheckNumber, NetworkType networkType, uint uiCableID, UnitSpecificInfo rstSourceInfo, UnitSpecificInfo rstDestinationInfo, out LogicalCheckResult checkResult);
+
+        int CheckUnitConnect(int iCheckNumber, NetworkType networkType, uint uiCableID, UnitSpecificInfoEx rstSourceInfo, UnitSpecificInfoEx rstDestinationInfo, out LogicalCheckResult checkResult);
+
+        int GetAddObjectData(NodeCollection nodes, bool bSetFont);
+
+        long GetAppType();
+
+        PointF GetLocalPoint(Node node);
+
+        PointF GetNearestGridPoint(PointF ptScene, bool bXNear, bool bYNear);
+
+        void GetNodePinpoint(Node node, ref PointF ptPosion);
+
+        QnXUnitInfo GetUnitInfo(UnitKey key);
+
+        SharedUnitListAllInfo GetUnitListAllInfo(UnitKey unitKey);
+
+        int ModObjects(NodeCollection nodeCollection);
+
+        void ModifyObjectsAPI(NodeCollection updataRequestCollection);
+
+        void SaveECADLabelInfo(ref Node node);
+
+        void SaveOtherPara(ref Node node);
+
+        void SetNetworkUpdateFlag();
+
+        void SetRedundantCopyInfo(NodeCollection pasteNodes);
+
+        void ShowErrMessageBox(int iErrCode);
+
+        void UpdateRedundantInfoToNode();
+
+        void UpdateSlotConnection(NodeCollection nodeCollection, bool pointCheck);
+    }
+
+    /// <summary>Creates the diagram nodes the drawing tools add.</summary>
+    public interface IBasePartsFactory
+    {
+        Node CreateLineNode(PointF ptStart, PointF ptEnd, string toolName);
+
+        NodeCollection CreateOrthogonalNode(PointF ptStart, PointF ptEnd, List<PointF> ptPathList, Node tempNode);
+
+        Node CreateTempConnectorNode(string toolName);
+
+        Node CreateTextOrEllipseNode(RectangleF rectBounding, string toolName);
     }
 }

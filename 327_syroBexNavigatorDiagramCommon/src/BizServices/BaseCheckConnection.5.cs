@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using Syncfusion.Windows.Forms.Diagram;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using Msg = syroBex.Navigator.ResourceAccess.Messages;
 using ErrMsg = syroBex.Navigator.ResourceAccess.ErrorMessages;
 using ErrMsgCSC = syroBex.Navigator.ResourceAccess.ErrorMessagesClientSideCheck;
-using Infomation = syroBex.Navigator.ResourceAccess.Information;
 using Syncfusion.Windows.Forms.Diagram.Controls;
 using MSFData = syroBex.Navigator.Config.MSFData;
 

@@ -10,8 +10,6 @@ using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 
 using myDiagram = syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using myDiagramWOBaseObject = WODiagramTools.Syncfusion.WOBaseDiagramObject;
-using myWORKS = syroBex.Navigator.DiagramCommon.Works;
 
 namespace syroBex.Navigator.DiagramCommon.BizServices
 {

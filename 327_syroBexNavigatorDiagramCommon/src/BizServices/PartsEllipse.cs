@@ -1,3 +1,4 @@
+using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using System;
 using System.Runtime.Serialization;
@@ -72,6 +73,13 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             // Attribute changes go through the shared text-figure handling; this ellipse adds
             // nothing of its own.
             this.ChangePropertyForText();
+        }
+
+        public override void UpdateNodeBySCObject()
+        {
+            // As for the rectangle: properties first, then the text of the SCText object.
+            ChangeProperty();
+            ((BaseEllipseText)ShapeNode).Text = ((SCText)PartsAttributes.GetObject()).Text;
         }
         #endregion
     }

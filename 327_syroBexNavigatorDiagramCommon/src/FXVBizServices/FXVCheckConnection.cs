@@ -4,7 +4,7 @@ using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.Config.MSFData;
 using Syncfusion.Windows.Forms.Diagram;
-using syroBex.Navigator.Config.Data.LogicalCheckErrorData;
+using static syroBex.Navigator.Config.Data.LogicalCheckErrorData;
 
 namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 {

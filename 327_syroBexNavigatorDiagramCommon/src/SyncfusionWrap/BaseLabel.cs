@@ -11,7 +11,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 	/// テキスト表示を独自にしたLabelクラス
 	/// </summary>
 	[Serializable()]
-	public class BaseLabel : Label
+	public class BaseLabel : Syncfusion.Windows.Forms.Diagram.Label
 	{
 		#region メンバ
 		private const string ENTRY_HASBOUNDS			= "Hasbounds";

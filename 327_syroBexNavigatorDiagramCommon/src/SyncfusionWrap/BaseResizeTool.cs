@@ -13,13 +13,13 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
     {
         #region メンバ変数
 
-        private DiagramTools.BaseUtilities m_UtilitiesManager;
+        private BaseUtilities m_UtilitiesManager;
 
         #endregion
         /// <summary>
         /// フロートペインタの親クラスのマネージャにアクセスする
         /// </summary>
-        public DiagramTools.BaseUtilities UtilitiesManager
+        public BaseUtilities UtilitiesManager
         {
             get
             {

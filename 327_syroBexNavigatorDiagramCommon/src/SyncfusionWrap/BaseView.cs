@@ -9,7 +9,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
     /// Diagram view that installs its own handle renderer and a smaller resize handle size when
     /// attached to a control.
     /// </summary>
-    public class BaseView : View
+    public class BaseView : Syncfusion.Windows.Forms.Diagram.View
     {
         /// <summary>
         /// BaseView コンストラクタ

@@ -640,6 +640,12 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
         }
 
+        /// <summary>The outline drawn in place of a node while it is being moved.</summary>
+        protected virtual Node CreateRenderNode(Node nodeOrg)
+        {
+            return (Node)nodeOrg.Clone();
+        }
+
         protected virtual void AlterStyle(Node node)
         {
         }
@@ -753,6 +759,21 @@ namespace Syncfusion.Windows.Forms.Diagram
             return m_ToolPrevious ?? Controller.DefaultTool;
         }
 
+        private Node m_RenderHelper;
+
+        /// <summary>The outline drawn in place of the node while it is being resized.</summary>
+        protected virtual Node RenderHelper
+        {
+            get
+            {
+                if (m_RenderHelper == null && NodeResizing != null)
+                {
+                    m_RenderHelper = (Node)NodeResizing.Clone();
+                }
+                return m_RenderHelper;
+            }
+        }
+
         protected virtual bool GetNodeAspectRatio(Node node)
         {
             return false;
@@ -788,7 +809,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             return m_ToolPreceding ?? Controller.DefaultTool;
         }
 
-        protected virtual bool CanMove(ref PathNode renderHelper)
+        public virtual bool CanMove(ref PathNode renderHelper)
         {
             return NodePath != null;
         }

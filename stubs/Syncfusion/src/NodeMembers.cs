@@ -66,7 +66,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     public partial class PathNode
     {
-        public virtual PointF[] GetPathPoints()
+        protected virtual PointF[] GetPathPoints()
         {
             return Points.ToArray();
         }
