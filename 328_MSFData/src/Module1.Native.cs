@@ -240,211 +240,173 @@ internal partial class Module1
 
 	// ---- native objects: the given one, or a new zeroed one ----
 
-	private static unsafe T* Make<T>(T* native) where T : unmanaged
-	{
-		return native != null ? native : (T*)MfcHeap.Alloc((uint)sizeof(T));
-	}
-
 	internal static unsafe CPNVSCUnitConfigAbstract* bsy(SCUnitConfigAbstract managed, CPNVSCUnitConfigAbstract* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCBaselessFXUnit* bss(SCBaselessFXUnit managed, CPNVSCBaselessFXUnit* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCBaseless* bsr(SCBaseless managed, CPNVSCBaseless* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCBitmap* bsn(SCBitmap managed, CPNVSCBitmap* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCGOTUnit* bsm(SCGOTUnit managed, CPNVSCGOTUnit* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCNetworkBase* bsk(SCNetworkBase managed, CPNVSCNetworkBase* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCNetworkUnit* bsj(SCNetworkUnit managed, CPNVSCNetworkUnit* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCFXCPUUnit* bsv(SCFXCPUUnit managed, CPNVSCFXCPUUnit* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCUnit* bsh(SCUnit managed, CPNVSCUnit* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCPropertyGeneralInfo* btm(SCPropertyGeneralInfo managed, CPNVSCPropertyGeneralInfo* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCPropertyDisplayUnit* btj(SCPropertyDisplayUnit managed, CPNVSCPropertyDisplayUnit* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCPropertyConnectionPoint* bth(SCPropertyConnectionPoint managed, CPNVSCPropertyConnectionPoint* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCPropertyConnectInfo* btf(SCPropertyConnectInfo managed, CPNVSCPropertyConnectInfo* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCPropertyUseFunction* bte(SCPropertyUseFunction managed, CPNVSCPropertyUseFunction* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCPropertyColor* btc(SCPropertyColor managed, CPNVSCPropertyColor* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCPropertyLine* btb(SCPropertyLine managed, CPNVSCPropertyLine* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCParameterIF* btx(SCParameterIF managed, CPNVSCParameterIF* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCParameterPersonalComputer* btw(SCParameterPersonalComputer managed, CPNVSCParameterPersonalComputer* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCParameterRouting* btu(SCParameterRouting managed, CPNVSCParameterRouting* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCParameterUnit* btt(SCParameterUnit managed, CPNVSCParameterUnit* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCParameterHost* bts(SCParameterHost managed, CPNVSCParameterHost* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCParameterCH* btr(SCParameterCH managed, CPNVSCParameterCH* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCParameterGOT* btq(SCParameterGOT managed, CPNVSCParameterGOT* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	// ---- arrays ----
 
-	private static unsafe void* WriteArray<T>(List<T> list, void* array, int elementSize, System.Action<T, System.IntPtr> write)
-	{
-		if (list == null)
-		{
-			return null;
-		}
-		if (array == null)
-		{
-			array = MfcHeap.Alloc(20u);
-		}
-		MfcArray.SetSize(array, list.Count, elementSize);
-		for (int i = 0; i < list.Count; i++)
-		{
-			write(list[i], (System.IntPtr)MfcArray.ElementAt(array, i, elementSize));
-		}
-		return array;
-	}
-
-	private static unsafe List<T> ReadArray<T>(void* array, List<T> list, int elementSize, System.Func<System.IntPtr, T> read)
-	{
-		if (array == null)
-		{
-			return null;
-		}
-		list = list ?? new List<T>();
-		list.Clear();
-		for (int i = 0; i < MfcArray.Count(array); i++)
-		{
-			list.Add(read((System.IntPtr)MfcArray.ElementAt(array, i, elementSize)));
-		}
-		return list;
-	}
-
 	internal static unsafe ek* bsb(List<int> list, ek* array)
 	{
-		return (ek*)WriteArray(list, array, 4, (x, p) => *(int*)p = x);
+		return (ek*)MfcArray.FromList(list, array, 4, (x, p) => *(int*)p = x);
 	}
 
 	internal static unsafe List<int> bsb(ek* array, List<int> list)
 	{
-		return ReadArray(array, list, 4, p => *(int*)p);
+		return MfcArray.ToList(array, list, 4, p => *(int*)p);
 	}
 
 	internal static unsafe bu* bsd(List<uint> list, bu* array)
 	{
-		return (bu*)WriteArray(list, array, 4, (x, p) => *(uint*)p = x);
+		return (bu*)MfcArray.FromList(list, array, 4, (x, p) => *(uint*)p = x);
 	}
 
 	internal static unsafe List<uint> bsc(bu* array, List<uint> list)
 	{
-		return ReadArray(array, list, 4, p => *(uint*)p);
+		return MfcArray.ToList(array, list, 4, p => *(uint*)p);
 	}
 
 	internal static unsafe de* btp(List<byte> list, de* array)
 	{
-		return (de*)WriteArray(list, array, 1, (x, p) => *(byte*)p = x);
+		return (de*)MfcArray.FromList(list, array, 1, (x, p) => *(byte*)p = x);
 	}
 
 	internal static unsafe List<byte> btp(de* array, List<byte> list)
 	{
-		return ReadArray(array, list, 1, p => *(byte*)p);
+		return MfcArray.ToList(array, list, 1, p => *(byte*)p);
 	}
 
 	internal static unsafe dd* bti(List<ConnectPointType> list, dd* array)
 	{
-		return (dd*)WriteArray(list, array, 4, (x, p) => *(int*)p = (int)x);
+		return (dd*)MfcArray.FromList(list, array, 4, (x, p) => *(int*)p = (int)x);
 	}
 
 	internal static unsafe List<ConnectPointType> btg(dd* array, List<ConnectPointType> list)
 	{
-		return ReadArray(array, list, 4, p => (ConnectPointType)(*(int*)p));
+		return MfcArray.ToList(array, list, 4, p => (ConnectPointType)(*(int*)p));
 	}
 
 	// ---- maps ----
 
 	internal static unsafe ck* bud(Dictionary<uint, int> dictionary, ck* map)
 	{
-		return Make(map);
+		return MfcHeap.Make(map);
 	}
 
 	internal static unsafe eq* buh(Dictionary<uint, uint> dictionary, eq* map)
 	{
-		return Make(map);
+		return MfcHeap.Make(map);
 	}
 
 	internal static unsafe int* bpd(ck* map, uint key)

@@ -121,53 +121,17 @@ internal partial class CWOQnXUnitConverter
 
     public static unsafe cd* ConvertSCParameterHostArray(List<SCParameterHost> pCsSCParameterHostArray, cd* pCppSCParameterHostArray)
     {
-        if (null == pCsSCParameterHostArray || null == pCppSCParameterHostArray)
-        {
-            return null;
-        }
-        MfcArray.SetSize(pCppSCParameterHostArray, pCsSCParameterHostArray.Count, 20);
-        for (int i = 0; i < pCsSCParameterHostArray.Count; i++)
-        {
-            if (null == ConvertSCParameterInfo(pCsSCParameterHostArray[i], (CPNVSCParameterHost*)MfcArray.ElementAt(pCppSCParameterHostArray, i, 20)))
-            {
-                return null;
-            }
-        }
-        return pCppSCParameterHostArray;
+        return (cd*)WriteElements(pCsSCParameterHostArray, pCppSCParameterHostArray, 20, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterHost*)p));
     }
 
     public static unsafe ce* ConvertSCParameterCHArray(List<SCParameterCH> pCsSCParameterCHArray, ce* pCppSCParameterCHArray)
     {
-        if (null == pCsSCParameterCHArray || null == pCppSCParameterCHArray)
-        {
-            return null;
-        }
-        MfcArray.SetSize(pCppSCParameterCHArray, pCsSCParameterCHArray.Count, 80);
-        for (int i = 0; i < pCsSCParameterCHArray.Count; i++)
-        {
-            if (null == ConvertSCParameterInfo(pCsSCParameterCHArray[i], (CPNVSCParameterCH*)MfcArray.ElementAt(pCppSCParameterCHArray, i, 80)))
-            {
-                return null;
-            }
-        }
-        return pCppSCParameterCHArray;
+        return (ce*)WriteElements(pCsSCParameterCHArray, pCppSCParameterCHArray, 80, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterCH*)p));
     }
 
     public static unsafe cf* ConvertSCParameterIFArray(List<SCParameterIF> pCsSCParameterIFArray, cf* pCppSCParameterIFArray)
     {
-        if (null == pCsSCParameterIFArray || null == pCppSCParameterIFArray)
-        {
-            return null;
-        }
-        MfcArray.SetSize(pCppSCParameterIFArray, pCsSCParameterIFArray.Count, 52);
-        for (int i = 0; i < pCsSCParameterIFArray.Count; i++)
-        {
-            if (null == ConvertSCParameterInfo(pCsSCParameterIFArray[i], (CPNVSCParameterIF*)MfcArray.ElementAt(pCppSCParameterIFArray, i, 52)))
-            {
-                return null;
-            }
-        }
-        return pCppSCParameterIFArray;
+        return (cf*)WriteElements(pCsSCParameterIFArray, pCppSCParameterIFArray, 52, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterIF*)p));
     }
 
     /// <summary>The object's parameter list: native objects of each kind, kept by pointer.</summary>
@@ -194,11 +158,7 @@ internal partial class CWOQnXUnitConverter
             }
             pointers.Add((int)native);
         }
-        MfcArray.SetSize(pCppArray, pointers.Count, 4);
-        for (int i = 0; i < pointers.Count; i++)
-        {
-            *(int*)MfcArray.ElementAt(pCppArray, i, 4) = pointers[i];
-        }
+        WritePointers(pointers, pCppArray);
         return pCppArray;
     }
 
@@ -263,11 +223,7 @@ internal partial class CWOQnXUnitConverter
             }
             pointers.Add((int)native);
         }
-        MfcArray.SetSize(pCppArray, pointers.Count, 4);
-        for (int i = 0; i < pointers.Count; i++)
-        {
-            *(int*)MfcArray.ElementAt(pCppArray, i, 4) = pointers[i];
-        }
+        WritePointers(pointers, pCppArray);
         return pCppArray;
     }
 
@@ -308,5 +264,29 @@ internal partial class CWOQnXUnitConverter
             return pCsArray;
         }
         return list;
+    }
+
+    /// <summary>Sizes the native array to the list and converts each item into its slot; null if one fails.</summary>
+    private static unsafe void* WriteElements<T>(List<T> list, void* array, int elementSize, Func<T, IntPtr, bool> convert)
+    {
+        if (null == list || null == array)
+        {
+            return null;
+        }
+        MfcArray.SetSize(array, list.Count, elementSize);
+        for (int i = 0; i < list.Count; i++)
+        {
+            if (!convert(list[i], (IntPtr)MfcArray.ElementAt(array, i, elementSize)))
+            {
+                return null;
+            }
+        }
+        return array;
+    }
+
+    /// <summary>Stores the native object pointers (4-byte fields) in the array.</summary>
+    private static unsafe void* WritePointers(List<int> pointers, void* array)
+    {
+        return MfcArray.FromList(pointers, array, 4, (x, p) => *(int*)p = x);
     }
 }

@@ -89,192 +89,155 @@ internal static partial class Module1
 		return memory;
 	}
 
-	private static unsafe T* Make<T>(T* native) where T : unmanaged
-	{
-		return native != null ? native : (T*)MfcHeap.Alloc((uint)sizeof(T));
-	}
 
 	internal static unsafe CPNVSCUnitConfigAbstract* bwd(SCUnitConfigAbstract managed, CPNVSCUnitConfigAbstract* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCBitmap* bvx(SCBitmap managed, CPNVSCBitmap* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCGOTUnit* bvw(SCGOTUnit managed, CPNVSCGOTUnit* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCNetworkBase* bvu(SCNetworkBase managed, CPNVSCNetworkBase* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCNetworkUnit* bvt(SCNetworkUnit managed, CPNVSCNetworkUnit* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCUnit* bvp(SCUnit managed, CPNVSCUnit* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCPropertyGeneralInfo* bwr(SCPropertyGeneralInfo managed, CPNVSCPropertyGeneralInfo* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCPropertyDisplayUnit* bwo(SCPropertyDisplayUnit managed, CPNVSCPropertyDisplayUnit* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCPropertyConnectionPoint* bwm(SCPropertyConnectionPoint managed, CPNVSCPropertyConnectionPoint* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCPropertyConnectInfo* bwk(SCPropertyConnectInfo managed, CPNVSCPropertyConnectInfo* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCPropertyUseFunction* bwj(SCPropertyUseFunction managed, CPNVSCPropertyUseFunction* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCPropertyColor* bwh(SCPropertyColor managed, CPNVSCPropertyColor* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCPropertyLine* bwg(SCPropertyLine managed, CPNVSCPropertyLine* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCParameterIF* bxc(SCParameterIF managed, CPNVSCParameterIF* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCParameterPersonalComputer* bxb(SCParameterPersonalComputer managed, CPNVSCParameterPersonalComputer* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCParameterRouting* bwz(SCParameterRouting managed, CPNVSCParameterRouting* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCParameterUnit* bwy(SCParameterUnit managed, CPNVSCParameterUnit* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCParameterHost* bwx(SCParameterHost managed, CPNVSCParameterHost* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCParameterCH* bww(SCParameterCH managed, CPNVSCParameterCH* native)
 	{
-		return Make(native);
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe CPNVSCParameterGOT* bwv(SCParameterGOT managed, CPNVSCParameterGOT* native)
 	{
-		return Make(native);
-	}
-
-	private static unsafe void* WriteArray<T>(List<T> list, void* array, int elementSize, Action<T, IntPtr> write)
-	{
-		if (list == null)
-		{
-			return null;
-		}
-		if (array == null)
-		{
-			array = MfcHeap.Alloc(20u);
-		}
-		MfcArray.SetSize(array, list.Count, elementSize);
-		for (int i = 0; i < list.Count; i++)
-		{
-			write(list[i], (IntPtr)MfcArray.ElementAt(array, i, elementSize));
-		}
-		return array;
-	}
-
-	private static unsafe List<T> ReadArray<T>(void* array, List<T> list, int elementSize, Func<IntPtr, T> read)
-	{
-		if (array == null)
-		{
-			return null;
-		}
-		list = list ?? new List<T>();
-		list.Clear();
-		for (int i = 0; i < MfcArray.Count(array); i++)
-		{
-			list.Add(read((IntPtr)MfcArray.ElementAt(array, i, elementSize)));
-		}
-		return list;
+		return MfcHeap.Make(native);
 	}
 
 	internal static unsafe ej* bvj(List<int> list, ej* array)
 	{
-		return (ej*)WriteArray(list, array, 4, (x, p) => *(int*)p = x);
+		return (ej*)MfcArray.FromList(list, array, 4, (x, p) => *(int*)p = x);
 	}
 
 	internal static unsafe List<int> bvj(ej* array, List<int> list)
 	{
-		return ReadArray(array, list, 4, p => *(int*)p);
+		return MfcArray.ToList(array, list, 4, p => *(int*)p);
 	}
 
 	internal static unsafe bx* bvl(List<uint> list, bx* array)
 	{
-		return (bx*)WriteArray(list, array, 4, (x, p) => *(uint*)p = x);
+		return (bx*)MfcArray.FromList(list, array, 4, (x, p) => *(uint*)p = x);
 	}
 
 	internal static unsafe List<uint> bvk(bx* array, List<uint> list)
 	{
-		return ReadArray(array, list, 4, p => *(uint*)p);
+		return MfcArray.ToList(array, list, 4, p => *(uint*)p);
 	}
 
 	internal static unsafe df* bwu(List<byte> list, df* array)
 	{
-		return (df*)WriteArray(list, array, 1, (x, p) => *(byte*)p = x);
+		return (df*)MfcArray.FromList(list, array, 1, (x, p) => *(byte*)p = x);
 	}
 
 	internal static unsafe List<byte> bwu(df* array, List<byte> list)
 	{
-		return ReadArray(array, list, 1, p => *(byte*)p);
+		return MfcArray.ToList(array, list, 1, p => *(byte*)p);
 	}
 
 	internal static unsafe de* bwn(List<ConnectPointType> list, de* array)
 	{
-		return (de*)WriteArray(list, array, 4, (x, p) => *(int*)p = (int)x);
+		return (de*)MfcArray.FromList(list, array, 4, (x, p) => *(int*)p = (int)x);
 	}
 
 	internal static unsafe List<ConnectPointType> bwl(de* array, List<ConnectPointType> list)
 	{
-		return ReadArray(array, list, 4, p => (ConnectPointType)(*(int*)p));
+		return MfcArray.ToList(array, list, 4, p => (ConnectPointType)(*(int*)p));
 	}
 
 	internal static unsafe cl* bxj(Dictionary<uint, int> dictionary, cl* map)
 	{
-		return Make(map);
+		return MfcHeap.Make(map);
 	}
 
 	internal static unsafe es* bxn(Dictionary<uint, uint> dictionary, es* map)
 	{
-		return Make(map);
+		return MfcHeap.Make(map);
 	}
 
 	internal static unsafe int* bsf(cl* map, uint key)

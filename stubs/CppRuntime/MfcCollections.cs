@@ -4,6 +4,8 @@
 //   CString: one 4-byte pointer to zero-terminated UTF-16 characters.
 //   CMap with 4-byte keys and values: +0 vtable, +4 first pair, +8 unused, +12 m_nCount (16 bytes);
 //   each pair is { key, value, next }.
+using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential, Size = 20)]
@@ -82,6 +84,41 @@ public static unsafe class MfcArray
         header[1] = 0;
         header[2] = 0;
         header[3] = 0;
+    }
+
+    /// <summary>Fills the array (a new one when null) from the list; returns it, or null for no list.</summary>
+    public static void* FromList<T>(List<T> list, void* array, int elementSize, Action<T, IntPtr> write)
+    {
+        if (list == null)
+        {
+            return null;
+        }
+        if (array == null)
+        {
+            array = MfcHeap.Alloc(20u);
+        }
+        SetSize(array, list.Count, elementSize);
+        for (int i = 0; i < list.Count; i++)
+        {
+            write(list[i], (IntPtr)ElementAt(array, i, elementSize));
+        }
+        return array;
+    }
+
+    /// <summary>Replaces the list's content (a new list when null) with the array's; null for no array.</summary>
+    public static List<T> ToList<T>(void* array, List<T> list, int elementSize, Func<IntPtr, T> read)
+    {
+        if (array == null)
+        {
+            return null;
+        }
+        list = list ?? new List<T>();
+        list.Clear();
+        for (int i = 0; i < Count(array); i++)
+        {
+            list.Add(read((IntPtr)ElementAt(array, i, elementSize)));
+        }
+        return list;
     }
 
     public static void* ElementAt(void* array, int index, int elementSize)

@@ -53,6 +53,12 @@ public static unsafe class MfcHeap
         }
     }
 
+    /// <summary>The given object, or a new zeroed one when it is null (native "create if missing").</summary>
+    public static T* Make<T>(T* native) where T : unmanaged
+    {
+        return native != null ? native : (T*)Alloc((uint)sizeof(T));
+    }
+
     /// <summary>Returns a block to the heap; null is ignored, like operator delete.</summary>
     public static void Free(void* block)
     {

@@ -127,53 +127,17 @@ namespace syroBex.Navigator.Config.MSFData
 
         public static unsafe cc* ConvertSCParameterHostArray(List<SCParameterHost> pCsSCParameterHostArray, cc* pCppSCParameterHostArray)
         {
-            if (null == pCsSCParameterHostArray || null == pCppSCParameterHostArray)
-            {
-                return null;
-            }
-            MfcArray.SetSize(pCppSCParameterHostArray, pCsSCParameterHostArray.Count, 20);
-            for (int i = 0; i < pCsSCParameterHostArray.Count; i++)
-            {
-                if (null == ConvertSCParameterInfo(pCsSCParameterHostArray[i], (CPNVSCParameterHost*)MfcArray.ElementAt(pCppSCParameterHostArray, i, 20)))
-                {
-                    return null;
-                }
-            }
-            return pCppSCParameterHostArray;
+            return (cc*)WriteElements(pCsSCParameterHostArray, pCppSCParameterHostArray, 20, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterHost*)p));
         }
 
         public static unsafe cd* ConvertSCParameterCHArray(List<SCParameterCH> pCsSCParameterCHArray, cd* pCppSCParameterCHArray)
         {
-            if (null == pCsSCParameterCHArray || null == pCppSCParameterCHArray)
-            {
-                return null;
-            }
-            MfcArray.SetSize(pCppSCParameterCHArray, pCsSCParameterCHArray.Count, 80);
-            for (int i = 0; i < pCsSCParameterCHArray.Count; i++)
-            {
-                if (null == ConvertSCParameterInfo(pCsSCParameterCHArray[i], (CPNVSCParameterCH*)MfcArray.ElementAt(pCppSCParameterCHArray, i, 80)))
-                {
-                    return null;
-                }
-            }
-            return pCppSCParameterCHArray;
+            return (cd*)WriteElements(pCsSCParameterCHArray, pCppSCParameterCHArray, 80, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterCH*)p));
         }
 
         public static unsafe ce* ConvertSCParameterIFArray(List<SCParameterIF> pCsSCParameterIFArray, ce* pCppSCParameterIFArray)
         {
-            if (null == pCsSCParameterIFArray || null == pCppSCParameterIFArray)
-            {
-                return null;
-            }
-            MfcArray.SetSize(pCppSCParameterIFArray, pCsSCParameterIFArray.Count, 52);
-            for (int i = 0; i < pCsSCParameterIFArray.Count; i++)
-            {
-                if (null == ConvertSCParameterInfo(pCsSCParameterIFArray[i], (CPNVSCParameterIF*)MfcArray.ElementAt(pCppSCParameterIFArray, i, 52)))
-                {
-                    return null;
-                }
-            }
-            return pCppSCParameterIFArray;
+            return (ce*)WriteElements(pCsSCParameterIFArray, pCppSCParameterIFArray, 52, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterIF*)p));
         }
 
         /// <summary>The object's parameter list: native objects of each kind, kept by pointer.</summary>
@@ -200,11 +164,7 @@ namespace syroBex.Navigator.Config.MSFData
                 }
                 pointers.Add((int)native);
             }
-            MfcArray.SetSize(pCppArray, pointers.Count, 4);
-            for (int i = 0; i < pointers.Count; i++)
-            {
-                *(int*)MfcArray.ElementAt(pCppArray, i, 4) = pointers[i];
-            }
+            WritePointers(pointers, pCppArray);
             return pCppArray;
         }
 
@@ -269,11 +229,7 @@ namespace syroBex.Navigator.Config.MSFData
                 }
                 pointers.Add((int)native);
             }
-            MfcArray.SetSize(pCppArray, pointers.Count, 4);
-            for (int i = 0; i < pointers.Count; i++)
-            {
-                *(int*)MfcArray.ElementAt(pCppArray, i, 4) = pointers[i];
-            }
+            WritePointers(pointers, pCppArray);
             return pCppArray;
         }
 
@@ -314,6 +270,30 @@ namespace syroBex.Navigator.Config.MSFData
                 return pCsArray;
             }
             return list;
+        }
+
+        /// <summary>Sizes the native array to the list and converts each item into its slot; null if one fails.</summary>
+        private static unsafe void* WriteElements<T>(List<T> list, void* array, int elementSize, Func<T, IntPtr, bool> convert)
+        {
+            if (null == list || null == array)
+            {
+                return null;
+            }
+            MfcArray.SetSize(array, list.Count, elementSize);
+            for (int i = 0; i < list.Count; i++)
+            {
+                if (!convert(list[i], (IntPtr)MfcArray.ElementAt(array, i, elementSize)))
+                {
+                    return null;
+                }
+            }
+            return array;
+        }
+
+        /// <summary>Stores the native object pointers (4-byte fields) in the array.</summary>
+        private static unsafe void* WritePointers(List<int> pointers, void* array)
+        {
+            return MfcArray.FromList(pointers, array, 4, (x, p) => *(int*)p = x);
         }
     }
 }
