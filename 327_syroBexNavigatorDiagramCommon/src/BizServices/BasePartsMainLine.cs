@@ -5,15 +5,12 @@ using System.Drawing;
 
 using Syncfusion.Windows.Forms.Diagram;
 
-using syroBex.Navigator.CommonUtilities.Resources;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 
 using myDiagram = syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using myDiagramWOBaseObject = WODiagramTools.Syncfusion.WOBaseDiagramObject;
-using myWORKS = syroBex.Navigator.DiagramCommon.Works;
 
 namespace syroBex.Navigator.DiagramCommon.BizServices
 {
