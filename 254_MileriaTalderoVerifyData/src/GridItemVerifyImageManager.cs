@@ -2,12 +2,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using TextEdit;
-using Mileria.Taldero.Dbms;
-using Mileria.Taldero.PrintManager;
-using Mileria.Taldero.VerifyPrintData;
-using Mileria.Taldero.Applib;
-using Mileria.Taldero.SkinParts;
 
 namespace Mileria.Taldero.VerifyData
 {

@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.ComponentModel;
 using Mileria.Taldero.VerifyData.Sfc;
-using Mileria.Taldero.VerifyData.GraphicsData;
 using Mileria.Taldero.VerifyData.PcsXml;
 using Mileria.Taldero.Exception;
 using Mileria.Taldero.Properties;

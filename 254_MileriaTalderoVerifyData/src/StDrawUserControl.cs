@@ -10,17 +10,10 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Globalization;
 using Mileria.Taldero;
-using Mileria.Taldero.Windows;
 using Mileria.Taldero.Utility;
-using Mileria.Taldero.Resources;
 using Mileria.Taldero.Exception;
-using Mileria.Taldero.StyleCommonUI.DiffDisplay;
-using Mileria.Taldero.Util;
 using Mileria.Taldero.VerifyData.St;
 
-using Mileria.Taldero.Patch.Util;
-using Mileria.Taldero.Patch.IO;
-using Mileria.Taldero.Patch.DataObject;
 using Mileria.GXW3.Standard.Managed.Globalization;
 
 namespace Mileria.Taldero.VerifyData

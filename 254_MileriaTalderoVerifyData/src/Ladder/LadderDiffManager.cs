@@ -18,7 +18,6 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.Taldero.Exception;
 using Mileria.Taldero.VerifyData.Ladder.IF;
 using Mileria.Taldero.VerifyData.LCS;
-using Mileria.Taldero.Entity.DataEntity;
 
 namespace Mileria.Taldero.VerifyData.Ladder {
 	/// <summary>

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Threading.Tasks;
 
-using Mileria.Taldero.VerifyData.Excel;
 using Mileria.Taldero.VerifyData.PcsXml.IF;
 using Mileria.Taldero.VerifyData.LCS;
 using System.Xml.Serialization;

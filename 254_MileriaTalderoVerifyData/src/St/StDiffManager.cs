@@ -10,7 +10,6 @@ using Mileria.Taldero.Utility;
 using Mileria.Taldero.VerifyData.Base.IF.Xml;
 using Mileria.Taldero.VerifyData.St.DiffAlgorithm.IF.Xml;
 using System.Text.RegularExpressions;
-using Mileria.Taldero.Common;
 using System.Reflection;
 using Mileria.Taldero.Properties;
 

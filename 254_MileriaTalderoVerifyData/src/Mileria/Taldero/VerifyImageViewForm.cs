@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using Mileria.Taldero.Entity;
+using Mileria.Taldero.Exception;
+using Mileria.Taldero.Properties;
+using Mileria.Taldero.Utility;
+
+using Mileria.Taldero.VerifyData;
+using Mileria.Taldero.VerifyData.DevCmnt;
+
+namespace Mileria.Taldero
+{
+    /// <summary>
+    /// 照合結果画面
+    /// Main window: takes the two files of the arguments, picks the diff manager of their data kind,
+    /// runs the diff and shows its result.
+    /// </summary>
+    public class VerifyImageViewForm : Form
+    {
+        /// <summary>照合画面情報: the two files compared and what the diff managers need to know of them.</summary>
+        public class VerifyInfo
+        {
+            public string SrcFilePath = string.Empty;
+            public string DstFilePath = string.Empty;
+            public string SrcDataName = string.Empty;
+            public string DstDataName = string.Empty;
+            public string SrcDataNameAddInfo = string.Empty;
+            public string DstDataNameAddInfo = string.Empty;
+            public string SrcModificationDate = string.Empty;
+            public string DstModificationDate = string.Empty;
+            public string SrcPrjPath = string.Empty;
+            public string DstPrjPath = string.Empty;
+            public string SrcPrjName = string.Empty;
+            public string DstPrjName = string.Empty;
+            public DataType DataType = DataType.Unknown;
+            /// <summary>Bit 0 set: merge allowed.</summary>
+            public int Function;
+            /// <summary>Comment number to its column title.</summary>
+            public Dictionary<int, string> DicCmntTitle = new Dictionary<int, string>();
+        }
+
+        /// <summary>XML namespace of the device comment block (DevCmntDiffManager).</summary>
+        private const string DevCmntDataName = "http://www.gallerex.com/xml/projectDeviceCommentLists";
+
+        private readonly VerifyInfo verifyInfo;
+        private readonly DiffManager diffManager;
+        private readonly StatusStrip statusStrip = new StatusStrip();
+        private readonly ToolStripStatusLabel toolStatus = new ToolStripStatusLabel();
+
+        public VerifyImageViewForm()
+        {
+            var args = ArugmentOptionEntity.Instance;
+            this.verifyInfo = new VerifyInfo
+            {
+                SrcFilePath = args.SrcFilePath,
+                DstFilePath = args.DstFilePath,
+                SrcPrjPath = args.SrcFilePath,
+                DstPrjPath = args.DstFilePath,
+                SrcPrjName = Path.GetFileName(args.SrcFilePath),
+                DstPrjName = Path.GetFileName(args.DstFilePath),
+                DataType = args.DataType == DataType.Unknown ? DetectDataType(args.SrcFilePath) : args.DataType,
+            };
+            for (int number = 1; number <= 10; number++)
+            {
+                this.verifyInfo.DicCmntTitle[number] = Resources.IDS_GRIDITEM_FLEXGRID_TITLE_COMMENTTITLE + number;
+            }
+
+            this.Text = Resources.MainScreen + " - " + this.verifyInfo.SrcPrjName + " / " + this.verifyInfo.DstPrjName;
+            this.Size = new Size(IniFileEntity.Instance.WindowWidth, IniFileEntity.Instance.WindowHeight);
+            this.statusStrip.Items.Add(this.toolStatus);
+            this.Controls.Add(this.statusStrip);
+            if (args.HiddenMode)
+            {
+                this.WindowState = FormWindowState.Minimized;
+                this.ShowInTaskbar = false;
+            }
+
+            this.diffManager = CreateDiffManager(this.verifyInfo.DataType);
+            this.diffManager.StartProc();
+            VerifyInfo info = this.verifyInfo;
+            this.diffManager.DoDiff(ref info);
+            this.toolStatus.Text = string.Format(Resources.Differences, this.diffManager.ResultTotalUnmatchNum);
+        }
+
+        /// <summary>The diff manager of the data kind; kinds whose manager is not in this build are refused.</summary>
+        internal static DiffManager CreateDiffManager(DataType dataType)
+        {
+            switch (dataType)
+            {
+                case DataType.DevComment:
+                    return new DevCmntDiffManager();
+                default:
+                    throw new VerifyUnsupportedDataKind();
+            }
+        }
+
+        /// <summary>Data kind of an exported project XML that the arguments did not name (/D: names FBD, ladder and SFC only).</summary>
+        internal static DataType DetectDataType(string filePath)
+        {
+            try
+            {
+                var document = new XmlDocument();
+                document.Load(filePath);
+                foreach (XmlElement data in document.SelectNodes("/project/addData/data"))
+                {
+                    if (data.GetAttribute("name") == DevCmntDataName)
+                    {
+                        return DataType.DevComment;
+                    }
+                }
+            }
+            catch (XmlException)
+            {
+            }
+            return DataType.Unknown;
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            this.diffManager.EndProc();
+            this.diffManager.Dispose();
+            base.OnFormClosed(e);
+        }
+    }
+}
