@@ -105,7 +105,7 @@ namespace Mileria.Taldero
             {
                 var document = new XmlDocument();
                 document.Load(filePath);
-                foreach (XmlElement data in document.SelectNodes("/project/addData/data"))
+                foreach (XmlElement data in document.SelectNodes("/*[local-name()='project']/*[local-name()='addData']/*[local-name()='data']"))
                 {
                     if (data.GetAttribute("name") == DevCmntDataName)
                     {
