@@ -8,7 +8,7 @@ namespace Mileria.Taldero.VerifyData
     /// Holds the diff manager of one data kind, the verify information and the drawing frame of the
     /// two views (source left, destination right); the kind's image manager draws into it.
     /// </summary>
-    public abstract class VerifyImageManager : IDisposable
+    public abstract partial class VerifyImageManager : IDisposable
     {
         /// <summary>照合結果（差分管理）</summary>
         public DiffManager DiffManager { get; protected set; }
@@ -81,6 +81,12 @@ namespace Mileria.Taldero.VerifyData
 
         /// <summary>印刷時の幅合わせ倍率</summary>
         protected abstract int GetAlignWidthScale(RectangleF srcView, RectangleF dstView);
+
+        /// <summary>幅合わせ倍率を min..max に収めて返す</summary>
+        public int GetAlignWidthScale(RectangleF srcView, RectangleF dstView, int minScale, int maxScale)
+        {
+            return Math.Max(minScale, Math.Min(maxScale, this.GetAlignWidthScale(srcView, dstView)));
+        }
 
         public virtual void Dispose()
         {

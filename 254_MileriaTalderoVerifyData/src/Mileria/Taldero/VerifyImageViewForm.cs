@@ -11,6 +11,7 @@ using Mileria.Taldero.Utility;
 
 using Mileria.Taldero.VerifyData;
 using Mileria.Taldero.VerifyData.DevCmnt;
+using Mileria.Taldero.VerifyData.Label;
 
 namespace Mileria.Taldero
 {
@@ -93,24 +94,53 @@ namespace Mileria.Taldero
             {
                 case DataType.DevComment:
                     return new DevCmntDiffManager();
+                case DataType.LabelGlobal:
+                case DataType.LabelProg:
+                case DataType.LabelFB:
+                case DataType.LabelFUN:
+                case DataType.LabelStruct:
+                    return new LabelDiffManager();
                 default:
                     throw new VerifyUnsupportedDataKind();
             }
         }
 
-        /// <summary>Data kind of an exported project XML that the arguments did not name (/D: names FBD, ladder and SFC only).</summary>
+        /// <summary>Data kind of an exported project XML (device comments or labels) that the arguments did not name (/D: names FBD, ladder and SFC only).</summary>
         internal static DataType DetectDataType(string filePath)
         {
             try
             {
                 var document = new XmlDocument();
                 document.Load(filePath);
-                foreach (XmlElement data in document.SelectNodes("/*[local-name()='project']/*[local-name()='addData']/*[local-name()='data']"))
+                const string Project = "/*[local-name()='project']";
+                foreach (XmlElement data in document.SelectNodes(Project + "/*[local-name()='addData']/*[local-name()='data']"))
                 {
                     if (data.GetAttribute("name") == DevCmntDataName)
                     {
                         return DataType.DevComment;
                     }
+                }
+                // Labels: global labels under instances, local labels by the kind of their POU, structures under dataTypes.
+                if (document.SelectSingleNode(Project + "/*[local-name()='instances']//*[local-name()='globalVars']") != null)
+                {
+                    return DataType.LabelGlobal;
+                }
+                var pou = document.SelectSingleNode(Project + "/*[local-name()='types']/*[local-name()='pous']/*[local-name()='pou']") as XmlElement;
+                if (pou != null)
+                {
+                    switch (pou.GetAttribute("pouType"))
+                    {
+                        case "program":
+                            return DataType.LabelProg;
+                        case "functionBlock":
+                            return DataType.LabelFB;
+                        case "function":
+                            return DataType.LabelFUN;
+                    }
+                }
+                if (document.SelectSingleNode(Project + "/*[local-name()='types']/*[local-name()='dataTypes']/*[local-name()='dataType']") != null)
+                {
+                    return DataType.LabelStruct;
                 }
             }
             catch (XmlException)

@@ -2,19 +2,34 @@ namespace Mileria.Taldero.Properties
 {
     /// <summary>
     /// Display strings of the viewer (English), one property per text the screens and messages use.
-    /// Texts with {0}, {1} are format strings filled by their callers.
+    /// Texts with {0}, {1} are format strings filled by their callers; the tool bar images are drawn glyphs.
     /// </summary>
     internal static class Resources
     {
-        internal static string AlignWidthPrint => "Align Width Print";
-        internal static string AlignWidthZoom => "Align Width Zoom";
+        /// <summary>Tool bar image: a 16x16 button face with a short glyph.</summary>
+        private static System.Drawing.Bitmap Glyph(string glyph)
+        {
+            var image = new System.Drawing.Bitmap(16, 16);
+            using (var graphics = System.Drawing.Graphics.FromImage(image))
+            using (var font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, glyph.Length > 1 ? 5.5f : 8f, System.Drawing.FontStyle.Bold))
+            using (var format = new System.Drawing.StringFormat { Alignment = System.Drawing.StringAlignment.Center, LineAlignment = System.Drawing.StringAlignment.Center })
+            {
+                graphics.Clear(System.Drawing.Color.Transparent);
+                graphics.DrawRectangle(System.Drawing.Pens.SteelBlue, 0, 0, 15, 15);
+                graphics.DrawString(glyph, font, System.Drawing.Brushes.Black, new System.Drawing.RectangleF(0, 0, 16, 16), format);
+            }
+            return image;
+        }
+
+        internal static System.Drawing.Bitmap AlignWidthPrint => Glyph("PW");
+        internal static System.Drawing.Bitmap AlignWidthZoom => Glyph("<>");
         internal static string Base => "Base";
         internal static string BaseProject => "Base Project";
         internal static string Compared => "Compared";
         internal static string ComparedProject => "Compared Project";
-        internal static string ComparisonDisplaySwitching => "Comparison Display Switching";
-        internal static string ComparisonNextDiff => "Comparison Next Diff";
-        internal static string ComparisonPrevDiff => "Comparison Prev Diff";
+        internal static System.Drawing.Bitmap ComparisonDisplaySwitching => Glyph("D");
+        internal static System.Drawing.Bitmap ComparisonNextDiff => Glyph("v");
+        internal static System.Drawing.Bitmap ComparisonPrevDiff => Glyph("^");
         internal static string ConfirmationMessageAllMerge => "Confirmation Message All Merge";
         internal static string Destination => "Destination";
         internal static string DestinationOnly => "Destination only";
@@ -137,12 +152,12 @@ namespace Mileria.Taldero.Properties
         internal static string InformationMessageEnterMergeMode => "Information Message Enter Merge Mode";
         internal static string InformationMessagePreviewHasNotCompleted => "Information Message Preview Has Not Completed";
         internal static string MainScreen => "Verify Data";
-        internal static string MargeAll => "Marge All";
-        internal static string MargeModeSwithching => "Marge Mode Swithching";
-        internal static string MargeSelectingPart => "Marge Selecting Part";
+        internal static System.Drawing.Bitmap MargeAll => Glyph("MA");
+        internal static System.Drawing.Bitmap MargeModeSwithching => Glyph("M");
+        internal static System.Drawing.Bitmap MargeSelectingPart => Glyph("MS");
         internal static string MergeModeSwitching => "Merge Mode Switching";
         internal static string MessageTitleCommon => "Verify Data";
-        internal static string Print => "Print";
+        internal static System.Drawing.Bitmap Print => Glyph("P");
         internal static string PrintPreviewCurrentPage => "Print Preview Current Page";
         internal static string PrintPreviewDialogCaption => "Print Preview Dialog Caption";
         internal static string PrintPreviewDisplaySwitchingAll => "Print Preview Display Switching All";
@@ -180,7 +195,7 @@ namespace Mileria.Taldero.Properties
         internal static string TooltipUnmatchDown => "Tooltip Unmatch Down";
         internal static string TooltipUnmatchUp => "Tooltip Unmatch Up";
         internal static string Unmatch => "Unmatch";
-        internal static string ZoomIn => "Zoom In";
-        internal static string ZoomOut => "Zoom Out";
+        internal static System.Drawing.Bitmap ZoomIn => Glyph("+");
+        internal static System.Drawing.Bitmap ZoomOut => Glyph("-");
     }
 }

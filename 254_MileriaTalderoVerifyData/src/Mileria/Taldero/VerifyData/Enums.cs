@@ -97,6 +97,34 @@ namespace Mileria.Taldero.VerifyData
         CONSISTENCY,
     }
 
+    /// <summary>
+    /// Bits of GridItemDiffManager.BitDiffSub: one per kind of difference found, in the order the
+    /// label view's filter list reads them (LabelDrawUserControl.SetDiffSubComboList).
+    /// </summary>
+    public enum SubTypeFlagID
+    {
+        FLAGID_NAME = 1,
+        FLAGID_DATATYPE = 2,
+        FLAGID_CLASS = 4,
+        FLAGID_ASSIGN = 8,
+        FLAGID_WORDADDRESS = 16,
+        FLAGID_WORDOFFSET = 32,
+        FLAGID_WORDUSEBIT = 64,
+        FLAGID_BITADDRESS = 128,
+        FLAGID_BITOFFSET = 256,
+        FLAGID_CONSTVALUE = 512,
+        FLAGID_INIVALUE = 1024,
+        FLAGID_COMMENT = 2048,
+        FLAGID_REMARK = 4096,
+        FLAGID_SYSTEMLABEL_RELATION = 8192,
+        FLAGID_SYSTEMLABEL_NAME = 16384,
+        FLAGID_ATTRIBUTE = 32768,
+        FLAGID_EXACCESS = 65536,
+        FLAGID_DTV = 131072,
+        FLAGID_HNE = 262144,
+        FLAGID_CONSISTENCY = 524288,
+    }
+
     /// <summary>Grid column of a difference.</summary>
     public enum ColumnID
     {
