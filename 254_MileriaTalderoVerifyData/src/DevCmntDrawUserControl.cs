@@ -81,7 +81,7 @@ namespace Mileria.Taldero.VerifyData
 
             // A comment number missing from DicCmntTitle throws instead of returning an empty
             // title, so callers may pass only numbers that have a title entry.
-            if (!(ImageManager.VerifyInfo.DicCmntTitle.TryGetValue(commentNum, out str))) { throw new Exception(); }
+            if (!(ImageManager.VerifyInfo.DicCmntTitle.TryGetValue(commentNum, out str))) { throw new System.Exception(); }
             return str;
         }
 

@@ -1280,7 +1280,7 @@ namespace Mileria.Taldero.VerifyData
                             }
 
                                 // スケーリングファクターが1以上(2K, 3K, 4K モニタでの使用時)は、描画済みの画像をリサイズして書き出す。
-                                if (this is StDrawUserControl && scalingFactor != 1)
+                                if (this.GetType().Name == "StDrawUserControl" && scalingFactor != 1)
                                 {
                                     // Example: BitmapWidth 1000 with factor 1.5 gives a
                                     // 1500-pixel-wide bitmap, of which only the top-left 1000 by

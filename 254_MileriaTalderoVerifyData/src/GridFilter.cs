@@ -208,7 +208,7 @@ namespace Mileria.Taldero.VerifyData
                 {
                     result = Regex.IsMatch(input.Replace("\r", "\u000B").Replace("\n", "\u000B"), RegexPattern, GXW3RegexOptions.IgnoreCase);
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     // A pattern the regex engine rejects, such as a reversed range "[z-a]", counts
                     // as no match instead of failing the filter.

@@ -201,7 +201,7 @@ namespace Mileria.Taldero.VerifyData
                 // missing from that table throws rather than showing a blank entry.
                 if (false == ImageManager.VerifyInfo.DicCmntTitle.TryGetValue(commentNum, out retString))
                 {
-                    throw new Exception();
+                    throw new System.Exception();
                 }
             }
             else

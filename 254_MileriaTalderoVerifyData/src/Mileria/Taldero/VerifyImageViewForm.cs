@@ -70,7 +70,7 @@ namespace Mileria.Taldero
                 this.verifyInfo.DicCmntTitle[number] = Resources.IDS_GRIDITEM_FLEXGRID_TITLE_COMMENTTITLE + number;
             }
 
-            this.Text = Resources.MainScreen + " - " + this.verifyInfo.SrcPrjName + " / " + this.verifyInfo.DstPrjName;
+            this.Text = Resources.MessageTitleCommon + " - " + this.verifyInfo.SrcPrjName + " / " + this.verifyInfo.DstPrjName;
             this.Size = new Size(IniFileEntity.Instance.WindowWidth, IniFileEntity.Instance.WindowHeight);
             this.statusStrip.Items.Add(this.toolStatus);
             this.Controls.Add(this.statusStrip);

@@ -112,6 +112,19 @@ namespace Mileria.Taldero.Utility
             return (int)ShowMessageBoxForeground(text, Properties.Resources.MessageTitleCommon, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.Yes);
         }
 
+        /// <summary>Stops a control's redrawing (WM_SETREDRAW off) until ResumeRedraw.</summary>
+        public static void SuspendRedraw(Control control)
+        {
+            control.SuspendLayout();
+        }
+
+        /// <summary>Restarts a control's redrawing and repaints it.</summary>
+        public static void ResumeRedraw(Control control)
+        {
+            control.ResumeLayout(true);
+            control.Invalidate(true);
+        }
+
         public static IntPtr GetForegroundWindow()
         {
             Form active = Form.ActiveForm;

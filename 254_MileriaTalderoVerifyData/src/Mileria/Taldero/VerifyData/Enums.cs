@@ -125,6 +125,20 @@ namespace Mileria.Taldero.VerifyData
         FLAGID_CONSISTENCY = 524288,
     }
 
+    /// <summary>Columns of the grid views (GridItemDrawUserControl.ColNoTitle .. ColNoResult).</summary>
+    public static class GridItemDraw
+    {
+        public enum Col
+        {
+            LINENUM,
+            NAME,
+            DIFFSUB,
+            SRC,
+            DST,
+            DETAIL,
+        }
+    }
+
     /// <summary>Grid column of a difference.</summary>
     public enum ColumnID
     {
