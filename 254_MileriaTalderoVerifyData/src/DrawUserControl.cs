@@ -1639,39 +1639,39 @@ namespace Mileria.Taldero.VerifyData
             options.Add("OptionKey_GetFontSize", 20); // 文字列幅を取得するために利用するフォントサイズ
 
             // customizedString用文言設定
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.FirstPageJumpButtonTooltipTextURL
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_Caption_PreviewJumpTargetItem
                   , string.Format(Resources.PrintPreviewJumpTargetItem, "(&R)"));
             // SetCustomizedString is called on the dialog type, so each call replaces the text for
             // every dialog. The first-page variants carry an access-key suffix and the
             // specified-page ones carry none.
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.FirstPageJumpButtonTooltipTextHREF
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_Caption_PreviewJumpTargetData
                 , string.Format(Resources.PrintPreviewJumpTargetData, "(&D)"));
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.FirstPageJumpButtonTooltipTextExplanatory
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_Caption_ShowPreviewJump
                 , string.Format(Resources.PrintPreviewShowPreviewJump, "(&S)"));
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.SpecifiedPageJumpButtonTooltipTextURL
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_ToolTip_PreviewJumpTargetItem
                 , string.Format(Resources.PrintPreviewJumpTargetItem, ""));
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.SpecifiedPageJumpButtonTooltipTextHREF
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_ToolTip_PreviewJumpTargetData
                 , string.Format(Resources.PrintPreviewJumpTargetData, ""));
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.SpecifiedPageJumpButtonTooltipTextExplanatory
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_ToolTip_ShowPreviewJump
                 , string.Format(Resources.PrintPreviewShowPreviewJump, ""));
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.ThePreviewDialogCaption, Resources.PrintPreviewDialogCaption);
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.ProgressBarStringForNormalPage, Resources.PrintPreviewCurrentPage);
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PagesThumbnailSizeChange, Resources.PrintPreviewEnlargePageThumbnails);
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.FirstPageDisplayButtonTooltipText, Resources.PrintPreviewFirstPage);
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.LastPageDisplayButtonTooltipText, Resources.PrintPreviewLastPage);
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.NextPageDisplayButtonTooltipText, Resources.PrintPreviewNextPage);
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PageWidthDisplayButtonImgBtnTooltipText, Resources.PrintPreviewPageWidth);
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PreviousPageDisplayButtonTooltipText, Resources.PrintPreviewPreviousPage);
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintADialogBoxPopUpButtonTooltipText, Resources.PrintPreviewPrint);
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PreviousPagesList, Resources.PrintPreviewPageThumbnails);
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.MoveToSpecifiedPage, Resources.PrintPreviewPageNumbers);
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.WholePageDisplayButtonToolTipText, Resources.PrintPreviewWholePage);
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.ZoomInDisplayButtonTooltipText, Resources.PrintPreviewZoomIn);
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.ZoomOutDisplayButtonTooltipText, Resources.PrintPreviewZoomOut);
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.ZoomDisplayMagnificationDropDownListBox, Resources.PrintPreviewZoom);
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PageWidthDisplayMagnificationDropDownListBoxItem, Resources.PrintPreviewPageWidth);
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.WholePageDisplayMagnificationDropDownListBoxItem, Resources.PrintPreviewWholePage);
-            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.ButtonPosition, Resources.PrintPreviewPageXOfX);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_DialogCaption, Resources.PrintPreviewDialogCaption);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_Current_Page, Resources.PrintPreviewCurrentPage);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_Enlarge_Page_Thumbnails, Resources.PrintPreviewEnlargePageThumbnails);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_First_Page, Resources.PrintPreviewFirstPage);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_Last_Page, Resources.PrintPreviewLastPage);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_Next_Page, Resources.PrintPreviewNextPage);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_Page_Width, Resources.PrintPreviewPageWidth);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_Previous_Page, Resources.PrintPreviewPreviousPage);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_Print, Resources.PrintPreviewPrint);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_Reduce_Page_Thumbnails, Resources.PrintPreviewPageThumbnails);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_Show_Page_Numbers, Resources.PrintPreviewPageNumbers);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_Whole_Page, Resources.PrintPreviewWholePage);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_Zoom_In, Resources.PrintPreviewZoomIn);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_Tool_Zoom_Out, Resources.PrintPreviewZoomOut);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_ToolTip_Zoom, Resources.PrintPreviewZoom);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_ZoomListItem_PageWidth, Resources.PrintPreviewPageWidth);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.PrintPreview_ZoomListItem_WholePage, Resources.PrintPreviewWholePage);
+            PrintPreviewDialog.SetCustomizedString(CustomizedStringType.StatusBar_Page_X_OF_X, Resources.PrintPreviewPageXOfX);
 
             return options;
         }

@@ -49,8 +49,8 @@ namespace Mileria.Taldero
 
         private readonly VerifyInfo verifyInfo;
         private readonly DiffManager diffManager;
-        private readonly StatusStrip statusStrip = new StatusStrip();
-        private readonly ToolStripStatusLabel toolStatus = new ToolStripStatusLabel();
+        private readonly VerifyImageManager imageManager;
+        private readonly DrawUserControl drawControl;
 
         public VerifyImageViewForm()
         {
@@ -67,13 +67,11 @@ namespace Mileria.Taldero
             };
             for (int number = 1; number <= 10; number++)
             {
-                this.verifyInfo.DicCmntTitle[number] = Resources.IDS_GRIDITEM_FLEXGRID_TITLE_COMMENTTITLE + number;
+                this.verifyInfo.DicCmntTitle[number] = Resources.IDS_GRIDITEM_FLEXGRID_TITLE_COMMENTTITLE + " " + number;
             }
 
             this.Text = Resources.MessageTitleCommon + " - " + this.verifyInfo.SrcPrjName + " / " + this.verifyInfo.DstPrjName;
             this.Size = new Size(IniFileEntity.Instance.WindowWidth, IniFileEntity.Instance.WindowHeight);
-            this.statusStrip.Items.Add(this.toolStatus);
-            this.Controls.Add(this.statusStrip);
             if (args.HiddenMode)
             {
                 this.WindowState = FormWindowState.Minimized;
@@ -84,7 +82,25 @@ namespace Mileria.Taldero
             this.diffManager.StartProc();
             VerifyInfo info = this.verifyInfo;
             this.diffManager.DoDiff(ref info);
-            this.toolStatus.Text = string.Format(Resources.Differences, this.diffManager.ResultTotalUnmatchNum);
+
+            // The kind's drawing control shows the result: the grid of differences for device comments and labels.
+            this.imageManager = new GridItemVerifyImageManager(this.diffManager)
+            {
+                VerifyInfo = this.verifyInfo,
+                DataName = string.IsNullOrEmpty(this.verifyInfo.SrcDataName) ? this.verifyInfo.SrcPrjName : this.verifyInfo.SrcDataName,
+            };
+            this.drawControl = this.verifyInfo.DataType == DataType.DevComment
+                ? (DrawUserControl)new DevCmntDrawUserControl(this.imageManager)
+                : new LabelDrawUserControl(this.imageManager);
+            this.drawControl.Dock = DockStyle.Fill;
+            this.Controls.Add(this.drawControl);
+            this.drawControl.Draw();
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            this.drawControl.ProcessCmdKeyFotToolStrip(keyData);
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         /// <summary>The diff manager of the data kind; kinds whose manager is not in this build are refused.</summary>
@@ -151,6 +167,8 @@ namespace Mileria.Taldero
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
+            this.drawControl.ClosePrintPreviewDlg();
+            IniFileEntity.Instance.SaveIniFile(this.Width, this.Height);
             this.diffManager.EndProc();
             this.diffManager.Dispose();
             base.OnFormClosed(e);
