@@ -6,6 +6,9 @@ using Mileria.Taldero.Exception;
 using Mileria.Taldero.Utility;
 using Xunit;
 
+// The argument options are one shared instance that the viewer screen test also sets.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Taldero.Tests
 {
     public class ArgumentTests
