@@ -65,7 +65,7 @@ namespace Mileria.Taldero
                 DstPrjName = Path.GetFileName(args.DstFilePath),
                 DataType = args.DataType == DataType.Unknown ? DetectDataType(args.SrcFilePath) : args.DataType,
             };
-            for (int number = 1; number <= 10; number++)
+            for (int number = 1; number <= 16; number++)
             {
                 this.verifyInfo.DicCmntTitle[number] = Resources.IDS_GRIDITEM_FLEXGRID_TITLE_COMMENTTITLE + " " + number;
             }
