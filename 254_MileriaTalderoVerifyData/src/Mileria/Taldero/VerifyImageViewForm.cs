@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using Mileria.Taldero.Entity;
+using Mileria.Taldero.Exception;
+using Mileria.Taldero.Properties;
+using Mileria.Taldero.Utility;
+
+using Mileria.Taldero.VerifyData;
+using Mileria.Taldero.VerifyData.DevCmnt;
+using Mileria.Taldero.VerifyData.Label;
+
+namespace Mileria.Taldero
+{
+    /// <summary>
+    /// 照合結果画面
+    /// Main window: takes the two files of the arguments, picks the diff manager of their data kind,
+    /// runs the diff and shows its result.
+    /// </summary>
+    public class VerifyImageViewForm : Form
+    {
+        /// <summary>照合画面情報: the two files compared and what the diff managers need to know of them.</summary>
+        public class VerifyInfo
+        {
+            public string SrcFilePath = string.Empty;
+            public string DstFilePath = string.Empty;
+            public string SrcDataName = string.Empty;
+            public string DstDataName = string.Empty;
+            public string SrcDataNameAddInfo = string.Empty;
+            public string DstDataNameAddInfo = string.Empty;
+            public string SrcModificationDate = string.Empty;
+            public string DstModificationDate = string.Empty;
+            public string SrcPrjPath = string.Empty;
+            public string DstPrjPath = string.Empty;
+            public string SrcPrjName = string.Empty;
+            public string DstPrjName = string.Empty;
+            public DataType DataType = DataType.Unknown;
+            /// <summary>Bit 0 set: merge allowed.</summary>
+            public int Function;
+            /// <summary>Comment number to its column title.</summary>
+            public Dictionary<int, string> DicCmntTitle = new Dictionary<int, string>();
+        }
+
+        /// <summary>XML namespace of the device comment block (DevCmntDiffManager).</summary>
+        private const string DevCmntDataName = "http://www.gallerex.com/xml/projectDeviceCommentLists";
+
+        private readonly VerifyInfo verifyInfo;
+        private readonly DiffManager diffManager;
+        private readonly VerifyImageManager imageManager;
+        private readonly DrawUserControl drawControl;
+
+        public VerifyImageViewForm()
+        {
+            var args = ArugmentOptionEntity.Instance;
+            this.verifyInfo = new VerifyInfo
+            {
+                SrcFilePath = args.SrcFilePath,
+                DstFilePath = args.DstFilePath,
+                SrcPrjPath = args.SrcFilePath,
+                DstPrjPath = args.DstFilePath,
+                SrcPrjName = Path.GetFileName(args.SrcFilePath),
+                DstPrjName = Path.GetFileName(args.DstFilePath),
+                DataType = args.DataType == DataType.Unknown ? DetectDataType(args.SrcFilePath) : args.DataType,
+            };
+            for (int number = 1; number <= 16; number++)
+            {
+                this.verifyInfo.DicCmntTitle[number] = Resources.IDS_GRIDITEM_FLEXGRID_TITLE_COMMENTTITLE + " " + number;
+            }
+
+            this.Text = Resources.MessageTitleCommon + " - " + this.verifyInfo.SrcPrjName + " / " + this.verifyInfo.DstPrjName;
+            this.Size = new Size(IniFileEntity.Instance.WindowWidth, IniFileEntity.Instance.WindowHeight);
+            if (args.HiddenMode)
+            {
+                this.WindowState = FormWindowState.Minimized;
+                this.ShowInTaskbar = false;
+            }
+
+            this.diffManager = CreateDiffManager(this.verifyInfo.DataType);
+            this.diffManager.StartProc();
+            VerifyInfo info = this.verifyInfo;
+            this.diffManager.DoDiff(ref info);
+
+            // The kind's drawing control shows the result: the grid of differences for device comments and labels.
+            this.imageManager = new GridItemVerifyImageManager(this.diffManager)
+            {
+                VerifyInfo = this.verifyInfo,
+                DataName = string.IsNullOrEmpty(this.verifyInfo.SrcDataName) ? this.verifyInfo.SrcPrjName : this.verifyInfo.SrcDataName,
+            };
+            this.drawControl = this.verifyInfo.DataType == DataType.DevComment
+                ? (DrawUserControl)new DevCmntDrawUserControl(this.imageManager)
+                : new LabelDrawUserControl(this.imageManager);
+            this.drawControl.Dock = DockStyle.Fill;
+            this.Controls.Add(this.drawControl);
+            this.drawControl.Draw();
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            this.drawControl.ProcessCmdKeyFotToolStrip(keyData);
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>The diff manager of the data kind; kinds whose manager is not in this build are refused.</summary>
+        internal static DiffManager CreateDiffManager(DataType dataType)
+        {
+            switch (dataType)
+            {
+                case DataType.DevComment:
+                    return new DevCmntDiffManager();
+                case DataType.LabelGlobal:
+                case DataType.LabelProg:
+                case DataType.LabelFB:
+                case DataType.LabelFUN:
+                case DataType.LabelStruct:
+                    return new LabelDiffManager();
+                default:
+                    throw new VerifyUnsupportedDataKind();
+            }
+        }
+
+        /// <summary>Data kind of an exported project XML (device comments or labels) that the arguments did not name (/D: names FBD, ladder and SFC only).</summary>
+        internal static DataType DetectDataType(string filePath)
+        {
+            try
+            {
+                var document = new XmlDocument();
+                document.Load(filePath);
+                const string Project = "/*[local-name()='project']";
+                foreach (XmlElement data in document.SelectNodes(Project + "/*[local-name()='addData']/*[local-name()='data']"))
+                {
+                    if (data.GetAttribute("name") == DevCmntDataName)
+                    {
+                        return DataType.DevComment;
+                    }
+                }
+                // Labels: global labels under instances, local labels by the kind of their POU, structures under dataTypes.
+                if (document.SelectSingleNode(Project + "/*[local-name()='instances']//*[local-name()='globalVars']") != null)
+                {
+                    return DataType.LabelGlobal;
+                }
+                var pou = document.SelectSingleNode(Project + "/*[local-name()='types']/*[local-name()='pous']/*[local-name()='pou']") as XmlElement;
+                if (pou != null)
+                {
+                    switch (pou.GetAttribute("pouType"))
+                    {
+                        case "program":
+                            return DataType.LabelProg;
+                        case "functionBlock":
+                            return DataType.LabelFB;
+                        case "function":
+                            return DataType.LabelFUN;
+                    }
+                }
+                if (document.SelectSingleNode(Project + "/*[local-name()='types']/*[local-name()='dataTypes']/*[local-name()='dataType']") != null)
+                {
+                    return DataType.LabelStruct;
+                }
+            }
+            catch (XmlException)
+            {
+            }
+            return DataType.Unknown;
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            this.drawControl.ClosePrintPreviewDlg();
+            IniFileEntity.Instance.SaveIniFile(this.Width, this.Height);
+            this.diffManager.EndProc();
+            this.diffManager.Dispose();
+            base.OnFormClosed(e);
+        }
+    }
+}
