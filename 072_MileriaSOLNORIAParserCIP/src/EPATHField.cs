@@ -202,7 +202,7 @@ namespace Mileria.SOLNORIA.Parser.CIP
                     }
 
                     // Segments that refer to no parameter need no lookup and stay unlinked.
-                    if (logicalSegment.Data.RefType != LogicalSegment.ReferenceType.UNDEF)
+                    if (logicalSegment.Data.RefType != LogicalData.RefParamType.NonRef)
                     {
                         // A reference with no section to resolve it against is a file error, not a
                         // system error.

@@ -1,5 +1,4 @@
 using System;
-using Mileria.SOLNORIA.Communication.Easysocket.Common;
 
 namespace Mileria.SOLNORIA.Communication.Easysocket
 {

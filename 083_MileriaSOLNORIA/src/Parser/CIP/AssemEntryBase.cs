@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Collections.Generic;
-using Mileria.SOLNORIA.Parser.CIP.Field;
 
 namespace Mileria.SOLNORIA.Parser.CIP
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mileria.SOLNORIA.Parser.CIP.Field;
 
 namespace Mileria.SOLNORIA.Parser.CIP
 {

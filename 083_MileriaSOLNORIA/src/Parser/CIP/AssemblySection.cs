@@ -1,4 +1,3 @@
-using Mileria.SOLNORIA.Parser.Entry;
 using System;
 using System.Collections.Generic;
 

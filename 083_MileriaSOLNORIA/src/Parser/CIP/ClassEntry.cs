@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Mileria.SOLNORIA.Parser.CIP.Field;
 
 namespace Mileria.SOLNORIA.Parser.CIP
 {

@@ -1,12 +1,7 @@
 using System.Collections.Generic;
-using Mileria.SOLNORIA.Parser.Common;
 
 
-using mml.data.objectdictionary;
-using Mileria.SOLNORIA.Parser.Common.ObjectDictionary;
-using Mileria.SOLNORIA.Parser.Common.ObjectDictionary.ValueType;
 
-using mml.data.objectdictionary.valuetype;
 
 
 

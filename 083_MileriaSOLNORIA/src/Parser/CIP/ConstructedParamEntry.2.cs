@@ -1,11 +1,6 @@
 using System.Collections.Generic;
-using Mileria.SOLNORIA.Parser.Common;
 
-using mml.data.objectdictionary;
-using Mileria.SOLNORIA.Parser.Common.ObjectDictionary;
-using Mileria.SOLNORIA.Parser.Common.ObjectDictionary.ValueType;
 
-using mml.data.objectdictionary.valuetype;
 
 
 

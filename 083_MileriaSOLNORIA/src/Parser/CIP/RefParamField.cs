@@ -19,7 +19,7 @@ namespace Mileria.SOLNORIA.Parser.CIP
         /// 値の解析を行うメソッドです。
         /// </summary>
         /// <returns>処理が成功したかどうかを示す値です。</returns>
-        internal override FieldBase.ParseState Parse()
+        internal override ParseState Parse()
         {
             // 解析はRefParamField作成後に行っているので、ここでは何も行わない
             return ParseState.Normal;

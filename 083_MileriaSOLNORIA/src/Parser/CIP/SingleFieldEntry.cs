@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Reflection;
 
-using Mileria.SOLNORIA.Parser.CIP.Field;
 
 namespace Mileria.SOLNORIA.Parser.CIP
 {

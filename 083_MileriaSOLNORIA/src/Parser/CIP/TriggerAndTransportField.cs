@@ -140,13 +140,13 @@ namespace Mileria.SOLNORIA.Parser.CIP
         /// 値の解析を行うメソッドです。
         /// </summary>
         /// <returns>処理が成功したかどうかを示す値です。</returns>
-        internal override FieldBase.ParseState Parse()
+        internal override ParseState Parse()
         {
             try
             {
                 // The DWORD must parse first; the application-type check below is only valid on a
                 // parsed Value.
-                FieldBase.ParseState resultState = base.Parse();
+                ParseState resultState = base.Parse();
                 if (ParseState.Normal != resultState)
                 {
                     return resultState;
