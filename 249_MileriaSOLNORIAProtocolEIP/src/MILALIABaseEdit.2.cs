@@ -9,7 +9,6 @@ namespace Mileria.SOLNORIA.Protocol.EIP
     using System.Drawing;
     using System.Windows.Forms;
     using Mileria.SOLNORIA.Common;
-    using Mileria.SOLNORIA.CommunicationProtocol.EIP.Adapter;
     using Mileria.SOLNORIA.Utility;
     using Mileria.SOLNORIA.Protocol.EIP.Properties;
 

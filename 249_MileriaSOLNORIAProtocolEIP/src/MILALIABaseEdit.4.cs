@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml.Serialization;
 using Mileria.SOLNORIA.Common;
-using EasysocketWrapper;
 using Mileria.SOLNORIA.Protocol.EIP;
 namespace Mileria.SOLNORIA.Protocol.EIP
 {

@@ -4,17 +4,9 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Forms;
 using Mileria.SOLNORIA.Common;
-using Mileria.SOLNORIA.Common.SOLNORIAOutWndMessageViewer;
 using Mileria.SOLNORIA.Utility;
-using Mileria.SOLNORIA.Common.SOLNORIAConfigurationSettingDataCtrl;
-using Mileria.SOLNORIA.Common.SOLNORIACommunicationProtocol;
-using Mileria.SOLNORIA.Common.SOLNORIAUnitCatalog;
-using Mileria.SOLNORIA.Common.SOLNORIACoreCtrl;
-using Mileria.SOLNORIA.Common.SOLNORIASettingfile;
 using Mileria.SOLNORIA.Protocol.EIP;
-using Mileria.SOLNORIA.Protocol.EIP.Catalog;
 using System.Security.AccessControl;
-using Mileria.SOLNORIA.Protocol.EIP.EIPScanner;
 
 namespace Mileria.SOLNORIA.Protocol.EIP
 {

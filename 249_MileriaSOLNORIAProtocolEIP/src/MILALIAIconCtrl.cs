@@ -1,10 +1,7 @@
 using Mileria.SOLNORIA.Common;
 using Mileria.SOLNORIA.Parser.CIP;
 namespace Mileria.SOLNORIA.Protocol.EIP {
-  using EDSFileParser;
   using System;
-  using Mileria.Common.Log;
-  using Mileria.SOLNORIA.Common.Binaryfile;
   using System.IO;
   using System.Drawing;
   using System.Drawing.Drawing2D;

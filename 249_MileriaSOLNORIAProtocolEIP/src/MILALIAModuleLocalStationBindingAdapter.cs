@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Net;
 using Mileria.SOLNORIA.Common;
-using Mileria.SOLNORIA.EDSFileParser.Model;
 using Mileria.SOLNORIA.Protocol.EIP.Properties;
 using Mileria.SOLNORIA.Utility;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Mileria.SOLNORIA.Common;
-using Mileria.SOLNORIA.Exception;
 
 namespace Mileria.SOLNORIA.Protocol.EIP
 {

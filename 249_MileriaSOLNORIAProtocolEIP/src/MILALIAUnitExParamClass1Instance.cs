@@ -1,7 +1,6 @@
 using System;
 using Mileria.SOLNORIA.Common;
 using Mileria.SOLNORIA.Protocol.EIP.ParamDefine;
-using Mileria.SOLNORIA.Protocol.EIP.Utility;
 namespace Mileria.SOLNORIA.Protocol.EIP
 {
     /********************************************************************/

@@ -1,6 +1,5 @@
 using Mileria.SOLNORIA.Common;
 using Mileria.SOLNORIA.Protocol.EIP.ParamDefine;
-using Mileria.SOLNORIA.Protocol.EIP.Utility;
 
 namespace Mileria.SOLNORIA.Protocol.EIP
 {

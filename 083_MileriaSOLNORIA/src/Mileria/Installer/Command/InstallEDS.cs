@@ -26,7 +26,7 @@ namespace Mileria.Installer.Command
             using (Mileria.SOLNORIA.Parser.CIP.EDSFileManager EDSManager = new Mileria.SOLNORIA.Parser.CIP.EDSFileManager(CmdLine.strEdsDirPath))
             {
                 // The existing device list must load before any Register call.
-                if (EDSManager.LoadDeviceInfoList() != Result.SUCCESS)
+                if (EDSManager.LoadDeviceInfoList() != Result.Success)
                 {
                     return CmdErr.EDS_ListReadError;
                 }
@@ -37,7 +37,7 @@ namespace Mileria.Installer.Command
                 foreach (FileInfo file in dir.GetFiles("*.eds"))
                 {
                     DeviceInfo deviceinfo = null;
-                    if (EDSManager.Register(file.FullName, out deviceinfo) != Mileria.SOLNORIA.Parser.CIP.Result.SUCCESS)
+                    if (EDSManager.Register(file.FullName, out deviceinfo) != Mileria.SOLNORIA.Parser.CIP.Result.Success)
                     {
                         // Stops at the first failure. Files handled earlier in the loop have
                         // already been passed to Register.

@@ -50,7 +50,7 @@ namespace Mileria.Installer.Command
                     {
                         // The device list must load before any Register call.
                         Result result = EDSManager.LoadDeviceInfoList();
-                        if (result != Result.SUCCESS)
+                        if (result != Result.Success)
                         {
                             return CmdErr.EDS_ListReadError;
                         }
@@ -60,7 +60,7 @@ namespace Mileria.Installer.Command
                             DeviceInfo deviceinfo = null;
                             // Stops at the first file that fails to register. Files selected
                             // earlier were already registered.
-                            if (EDSManager.Register(strEdsPath, out deviceinfo) != Mileria.SOLNORIA.Parser.CIP.Result.SUCCESS)
+                            if (EDSManager.Register(strEdsPath, out deviceinfo) != Mileria.SOLNORIA.Parser.CIP.Result.Success)
                             {
                                 return CmdErr.EDS_RegistError;
                             }
