@@ -19,7 +19,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
     /// MILALIABaseEditクラスに関する定義を行います。
     /// </summary>
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
-    internal class MILALIABaseEdit : Mileria.SOLNORIA.Common.SOLNORIABaseEdit
+    internal partial class MILALIABaseEdit : Mileria.SOLNORIA.Common.SOLNORIABaseEdit
     {
 		#region イベント処理
 
