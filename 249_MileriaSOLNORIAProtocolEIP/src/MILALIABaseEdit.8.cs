@@ -4,6 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Forms;
 using Mileria.SOLNORIA.Common;
+using static Mileria.SOLNORIA.Common.SOLNORIAOutWndMessageViewer;
 using Mileria.SOLNORIA.Utility;
 using Mileria.SOLNORIA.Protocol.EIP;
 using System.Security.AccessControl;
@@ -35,7 +36,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 uint uiRet = SOLNORIAReturnCode.SUCCESS;
                 string strMessage = String.Empty;
                 SOLNORIAOutputWindowMessageType enCategory
-                    = SOLNORIAOutputWindowMessageType.Information;
+                    = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION;
 
                 MILALIAConfigurationSettingDataCtrl cMILALIAConfigurationSettingDataCtrl = (MILALIAConfigurationSettingDataCtrl)cConfigrationSettingDataCtrl;
                 MILALIAUnitCatalogDataCtrl cUnitCatalogDataCtrl = ((MILALIACoreCtrl)cCoreCtrl).cProtocolUnitCatalogDataCtrl;
@@ -250,7 +251,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 //Added unit as GenericUnit
                 string strMessage = String.Empty;
                 SOLNORIAOutputWindowMessageType enCategory
-                    = SOLNORIAOutputWindowMessageType.Information;
+                    = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION;
                 uiRet = MILALIAOutWndMessageViewer.GetOutputWindowMessage(uiOutWndMessageID, out strMessage, out enCategory);
                 if (SOLNORIAReturnCode.SUCCESS != uiRet)
                 {

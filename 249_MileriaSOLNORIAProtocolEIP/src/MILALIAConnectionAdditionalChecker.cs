@@ -1058,7 +1058,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 
                 // Only numeric RPIs are judged here; parameter RPIs go to
                 // CheckOTRPIParamValueSupport.
-                if (RPIField.ValueType.NUMBER == cRPIField.eValueType)
+                if (RPIField.ValueType.NumberValue == cRPIField.eValueType)
                 {
                     bool bIsCheckSupport = false;
                     bool bIsRangeOK = false;
@@ -1146,7 +1146,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 
                 // Only parameter RPIs are judged here; numeric ones were handled by
                 // CheckOTRPIValueSupport.
-                if (cRPIField.eValueType != RPIField.ValueType.PARAM)
+                if (cRPIField.eValueType != RPIField.ValueType.ParamValue)
                 {
                     return SOLNORIAReturnCode.SUCCESS;
                 }
@@ -1248,7 +1248,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 
                 // A number is checked directly against DATA_SIZE_1. A parameter fails only when
                 // its whole range lies outside the limits.
-                if (SizeFiled.ValueType.NUMBER == cOSize.eValueType)
+                if (SizeFiled.ValueType.NumberValue == cOSize.eValueType)
                 {
                     if (MILALIAConnectionDetailRangeDefine.DATA_SIZE_1.MIN > cOSize.NumberValue ||
                          MILALIAConnectionDetailRangeDefine.DATA_SIZE_1.MAX < cOSize.NumberValue)
@@ -1270,7 +1270,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                                         string.Empty, cConnectionEntry.Keyword, Resources.CONNECTION_OUTPUT_O_T_SIZE);
                     }
                 }
-                else if (SizeFiled.ValueType.PARAM == cOSize.eValueType)
+                else if (SizeFiled.ValueType.ParamValue == cOSize.eValueType)
                 {
                     // Intersects the fixed limits with the parameter's own range. Partial overlap
                     // is accepted.
@@ -1359,7 +1359,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 }
 
                 // For a numeric Format, ParamValue is what gets intersected with the size limits.
-                if      (FormatFiled.ValueType.NUMBER == cTFormat.eValueType)
+                if      (FormatFiled.ValueType.ParamValue == cTFormat.eValueType)
                 {
                     List<MILALIARange> cRangeParam = new List<MILALIARange>()
                                                                                 {
@@ -1446,7 +1446,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 
                 // Exact type match, so a subclass of AssemEntry is not judged here. AssemExaEntry
                 // has its own rule below.
-                if ( (FormatFiled.ValueType.ASESSEMBLY == cOTFormat.eValueType) && (typeof(AssemEntry) == cOTFormat.AssemValue.GetType()))   // かつAssemEntryの場合
+                if ( (FormatFiled.ValueType.AssemValue == cOTFormat.eValueType) && (typeof(AssemEntry) == cOTFormat.AssemValue.GetType()))   // かつAssemEntryの場合
                 {
                     // An Assembly with no Size of its own is left to the member-size rules.
                     if (null == cOTFormat.AssemValue.Size)
@@ -1454,7 +1454,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                         // Size値はNot存在の場合
                         return SOLNORIAReturnCode.SUCCESS;
                     }
-                    else if (SizeFiled.ValueType.NUMBER == cOTFormat.AssemValue.Size.eValueType)
+                    else if (SizeFiled.ValueType.NumberValue == cOTFormat.AssemValue.Size.eValueType)
                     {
                         // Size値は数値の場合
                         if (MILALIAConnectionDetailRangeDefine.DATA_SIZE_1.MIN > cOTFormat.AssemValue.Size.NumberValue ||
@@ -1530,14 +1530,14 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 
                 // Unlike AssemEntry, an AssemExaEntry Size given as a parameter is also
                 // range-checked.
-                if ((FormatFiled.ValueType.ASESSEMBLY == cOTFormat.eValueType) && (typeof(AssemExaEntry) == cOTFormat.AssemValue.GetType()))   // かつ、AssemExaEntryの場合
+                if ((FormatFiled.ValueType.AssemValue == cOTFormat.eValueType) && (typeof(AssemExaEntry) == cOTFormat.AssemValue.GetType()))   // かつ、AssemExaEntryの場合
                 {
                     if (null == cOTFormat.AssemValue.Size)
                     {
                         // Size値はNot存在の場合
                         return SOLNORIAReturnCode.SUCCESS;
                     }
-                    else if (SizeFiled.ValueType.NUMBER == cOTFormat.AssemValue.Size.eValueType)
+                    else if (SizeFiled.ValueType.NumberValue == cOTFormat.AssemValue.Size.eValueType)
                     {
                         // Size値は数値の場合
                         if (MILALIAConnectionDetailRangeDefine.DATA_SIZE_1.MIN > cOTFormat.AssemValue.Size.NumberValue ||
@@ -1559,7 +1559,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                                             Resources.CONNECTION_OUTPUT_ASSEMBLY_SECTION, cOTFormat.AssemValue.Keyword, Resources.CONNECTION_OUTPUT_SIZE);
                         }
                     }
-                    else if (SizeFiled.ValueType.PARAM == cOTFormat.AssemValue.Size.eValueType)
+                    else if (SizeFiled.ValueType.ParamValue == cOTFormat.AssemValue.Size.eValueType)
                     {
                         // Size値はパラメータの場合
 
@@ -1646,7 +1646,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     return SOLNORIAReturnCode.SUCCESS;
                 }
 
-                if (FormatFiled.ValueType.ASESSEMBLY != cOTFormat.eValueType)
+                if (FormatFiled.ValueType.AssemValue != cOTFormat.eValueType)
                 {
                     // Format設定値はAssembleではない時
                     return SOLNORIAReturnCode.SUCCESS;
@@ -1743,7 +1743,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     return SOLNORIAReturnCode.SUCCESS;
                 }
 
-                if (FormatFiled.ValueType.ASESSEMBLY != cOTFormat.eValueType)
+                if (FormatFiled.ValueType.AssemValue != cOTFormat.eValueType)
                 {
                     // Format設定値はAssembleではない時
                     return SOLNORIAReturnCode.SUCCESS;
@@ -1991,7 +1991,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     return SOLNORIAReturnCode.SUCCESS;
                 }
 
-                if (RPIField.ValueType.NUMBER == cRPIField.eValueType)
+                if (RPIField.ValueType.NumberValue == cRPIField.eValueType)
                 {
                     bool bIsCheckSupport = false;
                     bool bIsRangeOK = false;
@@ -2076,7 +2076,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     return SOLNORIAReturnCode.SUCCESS;
                 }
 
-                if (cRPIField.eValueType != RPIField.ValueType.PARAM)
+                if (cRPIField.eValueType != RPIField.ValueType.ParamValue)
                 {
                     return SOLNORIAReturnCode.SUCCESS;
                 }
@@ -2165,7 +2165,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     return SOLNORIAReturnCode.SUCCESS;
                 }
 
-                if (SizeFiled.ValueType.NUMBER == cTSize.eValueType)
+                if (SizeFiled.ValueType.NumberValue == cTSize.eValueType)
                 {
                     if (MILALIAConnectionDetailRangeDefine.DATA_SIZE_1.MIN > cTSize.NumberValue ||
                          MILALIAConnectionDetailRangeDefine.DATA_SIZE_1.MAX < cTSize.NumberValue)
@@ -2185,7 +2185,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                                         string.Empty, cConnectionEntry.Keyword, Resources.CONNECTION_OUTPUT_T_O_SIZE);
                     }
                 }
-                else if (SizeFiled.ValueType.PARAM == cTSize.eValueType)
+                else if (SizeFiled.ValueType.ParamValue == cTSize.eValueType)
                 {
                     List<MILALIARange> cRangeParam = new List<MILALIARange>()
                                                                                 {
@@ -2265,7 +2265,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     return SOLNORIAReturnCode.SUCCESS;
                 }
 
-                if (FormatFiled.ValueType.NUMBER == cTFormat.eValueType)
+                if (FormatFiled.ValueType.ParamValue == cTFormat.eValueType)
                 {
                     List<MILALIARange> cRangeParam = new List<MILALIARange>()
                                                                                 {
@@ -2344,7 +2344,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     return SOLNORIAReturnCode.SUCCESS;
                 }
 
-                if ( (FormatFiled.ValueType.ASESSEMBLY == cTFormat.eValueType) && (typeof(AssemEntry) == cTFormat.AssemValue.GetType()))   // かつAssemEntryの場合
+                if ( (FormatFiled.ValueType.AssemValue == cTFormat.eValueType) && (typeof(AssemEntry) == cTFormat.AssemValue.GetType()))   // かつAssemEntryの場合
                 {
                     if (null == cTFormat.AssemValue.Size)
                     {
@@ -2354,7 +2354,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 
                     // Unlike O→T, a T→O AssemEntry Size that is not a number is reported as out of
                     // range.
-                    if (SizeFiled.ValueType.NUMBER != cTFormat.AssemValue.Size.eValueType ||
+                    if (SizeFiled.ValueType.NumberValue != cTFormat.AssemValue.Size.eValueType ||
                         MILALIAConnectionDetailRangeDefine.DATA_SIZE_1.MIN > cTFormat.AssemValue.Size.NumberValue ||
                         MILALIAConnectionDetailRangeDefine.DATA_SIZE_1.MAX < cTFormat.AssemValue.Size.NumberValue)
                     {
@@ -2420,14 +2420,14 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     return SOLNORIAReturnCode.SUCCESS;
                 }
 
-                if ( (FormatFiled.ValueType.ASESSEMBLY == cTFormat.eValueType) && (typeof(AssemExaEntry) == cTFormat.AssemValue.GetType()))   // かつ、AssemExaEntryの場合
+                if ( (FormatFiled.ValueType.AssemValue == cTFormat.eValueType) && (typeof(AssemExaEntry) == cTFormat.AssemValue.GetType()))   // かつ、AssemExaEntryの場合
                 {
                     if (null == cTFormat.AssemValue.Size)
                     {
                         // Size値はNot存在の場合
                         return SOLNORIAReturnCode.SUCCESS;
                     }
-                    else if (SizeFiled.ValueType.NUMBER == cTFormat.AssemValue.Size.eValueType)
+                    else if (SizeFiled.ValueType.NumberValue == cTFormat.AssemValue.Size.eValueType)
                     {
                         // Size値は数値の場合
                         if (MILALIAConnectionDetailRangeDefine.DATA_SIZE_1.MIN > cTFormat.AssemValue.Size.NumberValue ||
@@ -2449,7 +2449,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                                             Resources.CONNECTION_OUTPUT_ASSEMBLY_SECTION, cTFormat.AssemValue.Keyword, Resources.CONNECTION_OUTPUT_SIZE);
                         }
                     }
-                    else if (SizeFiled.ValueType.PARAM == cTFormat.AssemValue.Size.eValueType)
+                    else if (SizeFiled.ValueType.ParamValue == cTFormat.AssemValue.Size.eValueType)
                     {
                         // Size値はパラメータの場合
 
@@ -2533,7 +2533,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     return SOLNORIAReturnCode.SUCCESS;
                 }
 
-                if (FormatFiled.ValueType.ASESSEMBLY != cTFormat.eValueType)
+                if (FormatFiled.ValueType.AssemValue != cTFormat.eValueType)
                 {
                     // Format設定値はAssembleではない時
                     return SOLNORIAReturnCode.SUCCESS;
@@ -2615,7 +2615,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     return SOLNORIAReturnCode.SUCCESS;
                 }
 
-                if (FormatFiled.ValueType.ASESSEMBLY != cTFormat.eValueType)
+                if (FormatFiled.ValueType.AssemValue != cTFormat.eValueType)
                 {
                     // Format設定値はAssembleではない時
                     return SOLNORIAReturnCode.SUCCESS;
@@ -2802,8 +2802,8 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 }
 
                 // ①設定値が即値の場合
-                if (LogicalData.RefParamType.DEFINITE == cCfg.RefType &&
-                    LogicalData.LogicalFormats.INSTANCE == cCfg.LogicalFormat)
+                if (LogicalData.RefParamType.NonRef == cCfg.RefType &&
+                    LogicalData.LogicalTypes.Instance == cCfg.LogicalType)
                 {
                     if (MILALIAConnectionDetailRangeDefine.CONFIGURATION_INSTANCE_DEFAULT.MIN > cCfg.Value ||
                         MILALIAConnectionDetailRangeDefine.CONFIGURATION_INSTANCE_DEFAULT.MAX < cCfg.Value)
@@ -2824,8 +2824,8 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                                         cConnectionEntry.Keyword);
                     }
                 }
-                else if (LogicalData.RefParamType.INDEFINITE == cCfg.RefType ||
-                          LogicalData.RefParamType.PARAM == cCfg.RefType)
+                else if (LogicalData.RefParamType.PrivateRef == cCfg.RefType ||
+                          LogicalData.RefParamType.ShareRef == cCfg.RefType)
                 {
                     // ②設定値がパラメータの場合 or　パラメータ参照の場合
 
@@ -2912,8 +2912,8 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 }
 
                 // ①設定値が即値の場合
-                if (LogicalData.RefParamType.DEFINITE == cOt.RefType &&
-                    LogicalData.LogicalFormats.INSTANCE == cOt.LogicalFormat)
+                if (LogicalData.RefParamType.NonRef == cOt.RefType &&
+                    LogicalData.LogicalTypes.Instance == cOt.LogicalType)
                 {
                     // The O→T instance uses INSTANCE_ID_2_DEFAULT limits, while T→O uses
                     // INSTANCE_ID_1_DEFAULT.
@@ -2937,8 +2937,8 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                                         cConnectionEntry.Keyword);
                     }
                 }
-                else if (LogicalData.RefParamType.INDEFINITE == cOt.RefType || 
-                         LogicalData.RefParamType.PARAM == cOt.RefType)
+                else if (LogicalData.RefParamType.PrivateRef == cOt.RefType || 
+                         LogicalData.RefParamType.ShareRef == cOt.RefType)
                 {
                     // ②設定値がパラメータの場合 又は　パラメータ参照の場合
 
@@ -3027,8 +3027,8 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 }
 
                 // ①設定値が即値の場合
-                if (LogicalData.RefParamType.DEFINITE == cTo.RefType &&
-                    LogicalData.LogicalFormats.INSTANCE == cTo.LogicalFormat)
+                if (LogicalData.RefParamType.NonRef == cTo.RefType &&
+                    LogicalData.LogicalTypes.Instance == cTo.LogicalType)
                 {
                     // T→O limits differ from O→T. Both use the same message text, told apart by
                     // the direction.
@@ -3052,8 +3052,8 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                                         cConnectionEntry.Keyword);
                     }
                 }
-                else if (LogicalData.RefParamType.INDEFINITE == cTo.RefType ||
-                         LogicalData.RefParamType.PARAM == cTo.RefType)
+                else if (LogicalData.RefParamType.PrivateRef == cTo.RefType ||
+                         LogicalData.RefParamType.ShareRef == cTo.RefType)
                 {
                     // ②設定値がパラメータの場合 又は　パラメータ参照の場合
 
@@ -3199,7 +3199,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     bIsCheckSupport = false;
                     return SOLNORIAReturnCode.SUCCESS;
                 }
-                else if (RPIField.ValueType.NUMBER == cRPIField.eValueType)
+                else if (RPIField.ValueType.NumberValue == cRPIField.eValueType)
                 {
                     // ②数値判定
 
@@ -3214,7 +3214,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     }
                     bIsCheckSupport = true;
                 }
-                else if (RPIField.ValueType.PARAM == cRPIField.eValueType)
+                else if (RPIField.ValueType.ParamValue == cRPIField.eValueType)
                 {
                     // ②パラメータの場合
 

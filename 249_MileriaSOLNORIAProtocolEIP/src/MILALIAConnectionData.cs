@@ -114,7 +114,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 MILALIAConnectionEnableParamSettings.MILALIASettingBase cEnableParamSetting;
                 // For ADAPTER and TAG lists byteClass is fixed by its getter, so only CONNECTION
                 // lists branch on the stored class.
-                if (MILALIAScanListType.CONNECTION == eScanListType)
+                if (MILALIAScanListType.SCANNER == eScanListType)
                 {
                     // 既存（スキャナ通信専用）
                     if (MILALIATransportClassType.CLASS1 == byteClass && MILALIACommunicationMethod.INSTANCE == byteCommunicationMethod)
@@ -247,7 +247,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 decimal dBaseUnit = new decimal(10000000, 0, 0, false, 1);  // 1e6
                 // Only class 1 scanner connections have a rate; every other case reports zero, not
                 // an error.
-                if (MILALIAScanListType.CONNECTION == eScanListType && MILALIATransportClassType.CLASS1 == byteClass)
+                if (MILALIAScanListType.SCANNER == eScanListType && MILALIATransportClassType.CLASS1 == byteClass)
                 {
                     // Either RPI at zero throws DivideByZeroException explicitly, so callers must
                     // have set both RPIs before reading dPPS.
@@ -650,7 +650,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
         {
             // Only class 1 scanner connections with Check Mode on can be corrected; every other
             // entry returns false whatever its flags.
-            if (MILALIAScanListType.CONNECTION == eScanListType
+            if (MILALIAScanListType.SCANNER == eScanListType
              && MILALIATransportClassType.CLASS1 == byteClass
              && true == bCheckMode)
             {
@@ -699,7 +699,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             ushort usVendCode = cOwnerStation.usVendCode;
             ushort usProdCode = cOwnerStation.usProdCode;
             // 汎用デバイスで、カタログ情報を持たない場合に補正の対象とする
-            if (MILALIAScanListType.CONNECTION == eScanListType
+            if (MILALIAScanListType.SCANNER == eScanListType
              && MILALIATransportClassType.CLASS1 == byteClass
              && true == bCheckMode
              && false == MILALIAUnitCatalogDataCtrl.IsGenericNotEmpty(usVendCode, usProdCode)

@@ -472,7 +472,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
           throw new MILALIAConnectionDefaultValueException();
         }
 
-        if (LogicalData.RefParamType.VALUE == cConfigInstId.RefType)
+        if (LogicalData.RefParamType.NonRef == cConfigInstId.RefType)
         {
           usConfigurationInstance = (ushort)cConfigInstId.Value;
         }
@@ -488,15 +488,15 @@ namespace Mileria.SOLNORIA.Protocol.EIP
           // When a single parameter serves as both the config instance and an I/O instance, its
           // value must also satisfy that I/O instance's range. For that reason the ranges are
           // intersected instead of being checked separately.
-          if ((LogicalData.RefParamType.PARAM == cConfigInstId.RefType))
+          if ((LogicalData.RefParamType.ShareRef == cConfigInstId.RefType))
           { // it means cConfigInstId.ParamEntry can not be NULL
-            if ((LogicalData.RefParamType.PARAM == cO2TInstId.RefType) &&
+            if ((LogicalData.RefParamType.ShareRef == cO2TInstId.RefType) &&
                 (cO2TInstId.ParamEntry.EntryNumber == cConfigInstId.ParamEntry.EntryNumber))
             { // O->T == Configuration Instance
               cRangeGroup.Add(new MILALIARange((uint)MILALIAConnectionDetailRangeDefine.INSTANCE_ID_2_DEFAULT.MIN, (uint)MILALIAConnectionDetailRangeDefine.INSTANCE_ID_2_DEFAULT.MAX));
             }
 
-            if ((LogicalData.RefParamType.PARAM == cT2OInstId.RefType) &&
+            if ((LogicalData.RefParamType.ShareRef == cT2OInstId.RefType) &&
                 (cT2OInstId.ParamEntry.EntryNumber == cConfigInstId.ParamEntry.EntryNumber))
             { // T->O == Configuration Instance
               cRangeGroup.Add(new MILALIARange((uint)MILALIAConnectionDetailRangeDefine.INSTANCE_ID_1_DEFAULT.MIN, (uint)MILALIAConnectionDetailRangeDefine.INSTANCE_ID_1_DEFAULT.MAX));
@@ -701,11 +701,11 @@ namespace Mileria.SOLNORIA.Protocol.EIP
       {
         uiTORPI = MILALIAConnectionDetailRangeDefine.RPI_TO_DEFAULT;
       }
-      else if (RPIField.ValueType.VALUE == cConnectionEntry.TORPI.eValueType)
+      else if (RPIField.ValueType.NumberValue == cConnectionEntry.TORPI.eValueType)
       {
         uiTORPI = cConnectionEntry.TORPI.NumberValue;
       }
-      else if (RPIField.ValueType.PARAM == cConnectionEntry.TORPI.eValueType)
+      else if (RPIField.ValueType.ParamValue == cConnectionEntry.TORPI.eValueType)
       {
         MILALIARange[] cRangeGroup = { new MILALIARange(MILALIAConnectionDetailRangeDefine.RPI_1_DEFAULT.MIN, MILALIAConnectionDetailRangeDefine.RPI_1_DEFAULT.MAX), new MILALIARange(cConnectionEntry.TORPI.ParamValue) };
         SOLNORIARange cTmpRange = null;
@@ -761,7 +761,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
           throw new MILALIAConnectionDefaultValueException();
         }
 
-        if (LogicalData.RefParamType.VALUE == cT2OInstId.RefType)
+        if (LogicalData.RefParamType.NonRef == cT2OInstId.RefType)
         {
           usTOInstaiceID = (ushort)cT2OInstId.Value;
         }
@@ -774,16 +774,16 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                                           new MILALIARange(cT2OInstId.ParamEntry)
                                           };
 
-          if (LogicalData.RefParamType.PARAM == cT2OInstId.RefType)
+          if (LogicalData.RefParamType.ShareRef == cT2OInstId.RefType)
           { 
             // it means cT2OInstId.ParamEntry can not be NULL
-            if ((LogicalData.RefParamType.PARAM == cConfigInstId.RefType) &&
+            if ((LogicalData.RefParamType.ShareRef == cConfigInstId.RefType) &&
                 (cConfigInstId.ParamEntry.EntryNumber == cT2OInstId.ParamEntry.EntryNumber))
             { // Configuration Instance == T->O
               cRangeGroup.Add(new MILALIARange((uint)MILALIAConnectionDetailRangeDefine.CONFIGURATION_INSTANCE_DEFAULT.MIN, (uint)MILALIAConnectionDetailRangeDefine.CONFIGURATION_INSTANCE_DEFAULT.MAX));
             }
 
-            if ((LogicalData.RefParamType.PARAM == cO2TInstId.RefType) &&
+            if ((LogicalData.RefParamType.ShareRef == cO2TInstId.RefType) &&
                 (cO2TInstId.ParamEntry.EntryNumber == cT2OInstId.ParamEntry.EntryNumber))
             { // O->T == T->O
               cRangeGroup.Add(new MILALIARange((uint)MILALIAConnectionDetailRangeDefine.INSTANCE_ID_2_DEFAULT.MIN, (uint)MILALIAConnectionDetailRangeDefine.INSTANCE_ID_2_DEFAULT.MAX));
@@ -943,11 +943,11 @@ namespace Mileria.SOLNORIA.Protocol.EIP
       {
         uiOTRPI = MILALIAConnectionDetailRangeDefine.RPI_OT_DEFAULT;
       }
-      else if (RPIField.ValueType.VALUE == cConnectionEntry.OTRPI.eValueType)
+      else if (RPIField.ValueType.NumberValue == cConnectionEntry.OTRPI.eValueType)
       {
         uiOTRPI = cConnectionEntry.OTRPI.NumberValue;
       }
-      else if (RPIField.ValueType.PARAM == cConnectionEntry.OTRPI.eValueType)
+      else if (RPIField.ValueType.ParamValue == cConnectionEntry.OTRPI.eValueType)
       {
         MILALIARange[] cRangeGroup = { new MILALIARange(MILALIAConnectionDetailRangeDefine.RPI_3_DEFAULT.MIN, MILALIAConnectionDetailRangeDefine.RPI_3_DEFAULT.MAX), new MILALIARange(cConnectionEntry.OTRPI.ParamValue) };
         SOLNORIARange cTmpRange = null;
@@ -1003,7 +1003,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
           throw new MILALIAConnectionDefaultValueException();
         }
 
-        if (LogicalData.RefParamType.VALUE == cO2TInstId.RefType)
+        if (LogicalData.RefParamType.NonRef == cO2TInstId.RefType)
         {
           usOTInstaiceID = (ushort)cO2TInstId.Value;
         }
@@ -1016,15 +1016,15 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                                             new MILALIARange(cO2TInstId.ParamEntry)                               
                                           };
 
-          if (LogicalData.RefParamType.PARAM == cO2TInstId.RefType)
+          if (LogicalData.RefParamType.ShareRef == cO2TInstId.RefType)
           { // it means cO2TInstId.ParamEntry can not be NULL
-            if ((LogicalData.RefParamType.PARAM == cConfigInstId.RefType) &&
+            if ((LogicalData.RefParamType.ShareRef == cConfigInstId.RefType) &&
                 (cConfigInstId.ParamEntry.EntryNumber == cO2TInstId.ParamEntry.EntryNumber))
             { // Configuration Instance[Input Only] == O->T
               cRangeGroup.Add(new MILALIARange((uint)MILALIAConnectionDetailRangeDefine.CONFIGURATION_INSTANCE_DEFAULT.MIN, (uint)MILALIAConnectionDetailRangeDefine.CONFIGURATION_INSTANCE_DEFAULT.MAX));
             }
 
-            if ((LogicalData.RefParamType.PARAM == cT2OInstId.RefType) &&
+            if ((LogicalData.RefParamType.ShareRef == cT2OInstId.RefType) &&
                 (cT2OInstId.ParamEntry.EntryNumber == cO2TInstId.ParamEntry.EntryNumber))
             { // Input Instance[Exclusive-Owner] == O->T
               cRangeGroup.Add(new MILALIARange((uint)MILALIAConnectionDetailRangeDefine.INSTANCE_ID_1_DEFAULT.MIN, (uint)MILALIAConnectionDetailRangeDefine.INSTANCE_ID_1_DEFAULT.MAX));

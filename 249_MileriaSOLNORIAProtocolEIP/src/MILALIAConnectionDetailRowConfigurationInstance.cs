@@ -124,7 +124,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     #region コネクションが存在しない場合
                     strConvertedValue = String.Empty;
                     strDefaultValue = String.Empty;
-                    m_cRefParamType = RefParamType.OTHER;
+                    m_cRefParamType = RefParamType.NonRef;
                     m_cShareParam = null;
                     this.m_cRange = null;
                     #endregion
@@ -165,7 +165,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 
                     // Only a VARIABLE reference can be edited in this row. An INSTANCE value is
                     // owned by the share parameter row, and OTHER is fixed.
-                    if (RefParamType.VARIABLE == cConfigPath.RefType)
+                    if (RefParamType.PrivateRef == cConfigPath.RefType)
                     {
                         bNormalizedValueIsValid = true;
                     }
@@ -178,7 +178,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 
                     #region 構成インスタンスレンジを取得
 
-                    if (RefParamType.VARIABLE == cConfigPath.RefType)
+                    if (RefParamType.PrivateRef == cConfigPath.RefType)
                     {
                         // The allowed range is the intersection of the default range and the range
                         // from the EDS parameter entry. For example, a default of 1..65535 and a
@@ -201,13 +201,13 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                         }
 
                     }
-                    else if (RefParamType.INSTANCE == cConfigPath.RefType)
+                    else if (RefParamType.ShareRef == cConfigPath.RefType)
                     {
                         // Uses the default range alone, since the value is edited through the
                         // referenced share parameter.
                         this.m_cRange = CONFIGURATION_INSTANCE_DEFAULT_RANGE;
                     }
-                    else if (cConfigPath.RefType == RefParamType.OTHER)
+                    else if (cConfigPath.RefType == RefParamType.NonRef)
                     {
                         // A fixed value gets a range of exactly that value, so the normalisation
                         // check below accepts only the current data.
@@ -227,7 +227,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     // Registers this row with the share parameter it refers to and subscribes to
                     // its changes, so edits made there refresh this cell. An entry number with no
                     // matching row in the dictionary makes the whole Attach fail.
-                    if (RefParamType.INSTANCE == cConfigPath.RefType)
+                    if (RefParamType.ShareRef == cConfigPath.RefType)
                     {
                         // 引数が共有パラメータを参照している場合
                         MILALIAConnectionDetailRowShareParam cShareParamRow = null;
@@ -346,13 +346,13 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             {
                 // Each reference type has its own description text. VARIABLE shows the default and
                 // the range, and INSTANCE names the share parameter that holds the value.
-                if (this.m_cRefParamType == RefParamType.OTHER)
+                if (this.m_cRefParamType == RefParamType.NonRef)
                 {
                     strDescription =
                         String.Format(Utility.SOLNORIACultureInfo.CurrentCulture,
                                       Properties.Resources.CONNECTION_DETAIL_DESCRIPTION_CONFIGURATION_INSTANCE_1_1);
                 }
-                else if (RefParamType.VARIABLE == this.m_cRefParamType)
+                else if (RefParamType.PrivateRef == this.m_cRefParamType)
                 {
                     strDescription =
                         String.Format(Utility.SOLNORIACultureInfo.CurrentCulture,
@@ -361,7 +361,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                                       cRange.ToString());
 
                 }
-                else if (RefParamType.INSTANCE == this.m_cRefParamType)
+                else if (RefParamType.ShareRef == this.m_cRefParamType)
                 {
                     strDescription =
                         String.Format(Utility.SOLNORIACultureInfo.CurrentCulture,

@@ -150,7 +150,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     strDefaultValue = string.Empty;
                     // None makes GetDescription show the fixed text, which needs neither a range
                     // nor a shared-parameter row.
-                    m_cRefParamType = Melf.LogicalData.RefParamType.None; // 無し
+                    m_cRefParamType = Melf.LogicalData.RefParamType.NonRef; // 無し
                     m_cShareParam = null;
                     // A null range here means cRange is null until a later Attach with data sets
                     // it again.
@@ -185,7 +185,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 
                     /////////////////////////////////////////////
                     // 編集可否を決める
-                    if (Melf.LogicalData.RefParamType.Override == cGet_C.RefType)
+                    if (Melf.LogicalData.RefParamType.PrivateRef == cGet_C.RefType)
                     {
                         // Only Override lets the user type a value; ConnectionPoint and None rows
                         // are read-only.
@@ -199,7 +199,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     /////////////////////////////////////////////
                     // デフォルトの範囲
                     {
-                        if (Melf.LogicalData.RefParamType.Override == cGet_C.RefType)
+                        if (Melf.LogicalData.RefParamType.PrivateRef == cGet_C.RefType)
                         {
                             // The allowed range is the class default range combined with the range
                             // given by the entry's parameter.
@@ -219,13 +219,13 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                                 return SOLNORIAReturnCode.SYSTEM_ERROR;
                             }
                         }
-                        else if (Melf.LogicalData.RefParamType.ConnectionPoint == cGet_C.RefType)
+                        else if (Melf.LogicalData.RefParamType.ShareRef == cGet_C.RefType)
                         {
                             // The value follows a shared row, so only the class default range
                             // applies here.
                             m_cRange = INSTANCE_ID_DEFAULT_RANGE;
                         }
-                        else if (cGet_C.RefType == Melf.LogicalData.RefParamType.None)
+                        else if (cGet_C.RefType == Melf.LogicalData.RefParamType.NonRef)
                         {
                             // With no reference, the range holds only the current value, e.g. 101
                             // gives 101..101, so the check below always passes for the stored
@@ -242,7 +242,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 
                     /////////////////////////////////////////////
                     // 配置物を参照している場合
-                    if (Melf.LogicalData.RefParamType.ConnectionPoint == cGet_C.RefType)
+                    if (Melf.LogicalData.RefParamType.ShareRef == cGet_C.RefType)
                     {
                         MILALIAConnectionDetailRowShareParam cTarget = null;
                         // EntryNumber must be a key of the dictionary given to the constructor, or
@@ -341,13 +341,13 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             try
             {
                 // The text chosen here must match the reference type stored by the last Attach.
-                if (m_cRefParamType == Melf.LogicalData.RefParamType.None)
+                if (m_cRefParamType == Melf.LogicalData.RefParamType.NonRef)
                 {
                     strDescription = string.Format(
                         SOLNORIACultureInfo.CurrentCulture,
                         Properties.Resources.CONNECTION_DETAIL_DESCRIPTION_INSTANCE_ID_1_1);
                 }
-                else if (Melf.LogicalData.RefParamType.Override == m_cRefParamType)
+                else if (Melf.LogicalData.RefParamType.PrivateRef == m_cRefParamType)
                 {
                     // The Override text shows the default value and the allowed range, so both
                     // must have been set by Attach.
@@ -358,7 +358,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                         this.cRange.ToString()
                         );
                 }
-                else if (Melf.LogicalData.RefParamType.ConnectionPoint == m_cRefParamType)
+                else if (Melf.LogicalData.RefParamType.ShareRef == m_cRefParamType)
                 {
                     // ConnectionPoint names the shared row this value follows; m_cShareParam is
                     // set by Attach for this type.

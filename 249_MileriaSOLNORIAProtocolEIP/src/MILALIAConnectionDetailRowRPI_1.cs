@@ -131,7 +131,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                         bEditable = true;
                         m_cRange = RPI_RANGE;
                     }
-                    else if (RPIField.ValueType.NUMBER == cConnectionEntry.TORPI.eValueType)
+                    else if (RPIField.ValueType.NumberValue == cConnectionEntry.TORPI.eValueType)
                     {
                         bEditable = false;
                         m_cRange = new MILALIARange(
@@ -139,7 +139,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                             cConnectionEntry.TORPI.NumberValue,
                             DISPLAY_FORMAT);
                     }
-                    else if (RPIField.ValueType.PARAM == cConnectionEntry.TORPI.eValueType)
+                    else if (RPIField.ValueType.ParamValue == cConnectionEntry.TORPI.eValueType)
                     {
                         bEditable = true;
                         SOLNORIARange[] cTargetRange = new SOLNORIARange[2];

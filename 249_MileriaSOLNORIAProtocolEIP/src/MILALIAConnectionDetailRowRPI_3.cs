@@ -130,7 +130,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                         bEditable = true;
                         m_cRange = RPI_RANGE;
                     }
-                    else if (RPIField.ValueType.NUMBER == cConnectionEntry.OTRPI.eValueType)
+                    else if (RPIField.ValueType.NumberValue == cConnectionEntry.OTRPI.eValueType)
                     {
                         bEditable = false;
                         m_cRange = new MILALIARange(
@@ -138,7 +138,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                             cConnectionEntry.OTRPI.NumberValue,
                             DISPLAY_FORMAT);
                     }
-                    else if (RPIField.ValueType.PARAM == cConnectionEntry.OTRPI.eValueType)
+                    else if (RPIField.ValueType.ParamValue == cConnectionEntry.OTRPI.eValueType)
                     {
                         bEditable = true;
                         SOLNORIARange[] cTargetRange = new SOLNORIARange[2];

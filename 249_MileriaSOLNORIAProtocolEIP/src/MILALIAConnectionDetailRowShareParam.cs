@@ -99,7 +99,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 
                     Parser.CIP.ParamEntry cParamEntry = null;
                     Parser.CIP.ParseState eParseResult = cParser.ParamsSection.GetParamEntry(m_iParamEntryNo, out cParamEntry);
-                    if (eParseResult != Parser.CIP.ParseState.NoError)
+                    if (eParseResult != Parser.CIP.ParseState.Normal)
                     {
                         return Common.SOLNORIAReturnCode.SYSTEM_ERROR;
                     }

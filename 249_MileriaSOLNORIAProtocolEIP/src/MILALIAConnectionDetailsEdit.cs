@@ -123,16 +123,16 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 // ================
                 // Connection Name
                 // ================
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.ConnectionName] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_001_CONNECTION_NAME] =
                     new MILALIAConnectionDetailRowConnectionName
                         (this.m_cConnectionDetailsDataGridView);
                 // ================
                 // Application Type
                 // ================
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.ApplicationType] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_002_APPLICATION_TYPE] =
                     new MILALIAConnectionDetailRowApplicationType
                         (this.m_cConnectionDetailsDataGridView);
-                    this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.ApplicationType_V2] =
+                    this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_003_APPLICATION_TYPE] =
                         new MILALIAConnectionDetailRowFixedRow
                             (this.m_cConnectionDetailsDataGridView,
                             Resources.CONNECTION_DETAIL_NAME_APPLICATION_TYPE,
@@ -144,44 +144,44 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                         // them.
                         var cApplicationTypeToTarget = new MILALIAConnectionDetailRowApplicationTypeToTarget
                             (this.m_cConnectionDetailsDataGridView, this.m_cConnectionListDataCtrl, this.m_cCoreCtrl, this.m_cMessageOwner);
-                        this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.ApplicationType_OT] =
+                        this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_073_APPLICATION_TYPE] =
                             cApplicationTypeToTarget;
                         // This is shared with the T->O and Direct O->T instance ID rows below.
                         var cConnectionNo = new MILALIAConnectionDetailRowConnectionNo(m_cConnectionDetailsDataGridView);
-                        this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.ApplicationType_OT_ConnectionNo] =
+                        this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_004_CONNECTION_NO] =
                             cConnectionNo;
                         // This is handed to the LinkAddress row, so it must exist before that row
                         // is built.
                         var cPort = new MILALIAConnectionDetailRowPort(this.m_cConnectionDetailsDataGridView);
-                        this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.ApplicationType_OT_Port] = cPort;
+                        this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_066_PORT] = cPort;
 
                 // ================
                 // Link Address
                 // ================
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.LinkAddress] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_067_LINK_ADDRESS] =
                     new MILALIAConnectionDetailRowLinkAddress
                         (this.m_cConnectionDetailsDataGridView, cPort);
                 // ================
                 // Comm Method
                 // ================
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.CommMethod] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_008_COMMUNICATION_METHOD] =
                     new MILALIAConnectionDetailRowCommunicationMethod
                         (this.m_cConnectionDetailsDataGridView);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.CommMethod_Message] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_068_COMMUNICATION_METHOD] =
                     new MILALIAConnectionDetailRowFixedRow
                         (this.m_cConnectionDetailsDataGridView,
                             Resources.CONNECTION_DETAIL_NAME_COMM_METHOD,
                             Resources.CONNECTION_DETAIL_VALUE_COMM_METHOD_MESSAGE,
                             Resources.CONNECTION_DETAIL_UNIT_NONE,
                             Resources.CONNECTION_DETAIL_DESCRIPTION_COMM_METHOD_3);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.CommMethod_Instance] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_009_COMMUNICATION_METHOD] =
                     new MILALIAConnectionDetailRowFixedRow
                         (this.m_cConnectionDetailsDataGridView,
                             Resources.CONNECTION_DETAIL_NAME_COMM_METHOD,
                             Resources.CONNECTION_DETAIL_VALUE_COMM_METHOD_INSTANCE,
                             Resources.CONNECTION_DETAIL_UNIT_NONE,
                             Resources.CONNECTION_DETAIL_DESCRIPTION_COMM_METHOD_2);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.CommMethod_Tag] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_070_COMMUNICATION_METHOD] =
                     new MILALIAConnectionDetailRowFixedRow
                         (this.m_cConnectionDetailsDataGridView,
                             Resources.CONNECTION_DETAIL_NAME_COMM_METHOD,
@@ -191,177 +191,177 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 // ================
                 // Service
                 // ================
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.ServiceEnable] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_060_SERVICE] =
                     new MILALIAConnectionDetailRowService_1
                         (this.m_cConnectionDetailsDataGridView);
                 // This is passed to the Size_2 row together with the data type and tag rows.
                 var cService_2 = new MILALIAConnectionDetailRowService_2
                     (this.m_cConnectionDetailsDataGridView);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.ServiceCode] = cService_2;
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_010_SERVICE] = cService_2;
 
                 // ================
                 // Datatype
                 // ================
                 var cDataType = new MILALIAConnectionDetailRowDatatype
                     (this.m_cConnectionDetailsDataGridView);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Datatype] = cDataType;
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_013_DATATYPE] = cDataType;
 
                 // ================
                 // Tag
                 // ================
                 var cTag = new MILALIAConnectionDetailRowTag
                     (this.m_cConnectionDetailsDataGridView);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.TagName] = cTag;
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.TagSize] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_025_TAG] = cTag;
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_059_TAG_SIZE] =
                     new MILALIAConnectionDetailRowTagSize
                         (this.m_cConnectionDetailsDataGridView, cTag);
 
                 // ================
                 // Data Size
                 // ================
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.DataSize_V1] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_016_DATA_SIZE] =
                     new MILALIAConnectionDetailRowDataSize_1
                         (this.m_cConnectionDetailsDataGridView);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.DataSize_TOTx2_TORx2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_065_DATA_SIZE] =
                     new MILALIAConnectionDetailRowDataSize_4
                         (this.m_cConnectionDetailsDataGridView);
 
                 // ================
                 // Large Forward Open
                 // ================
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.LargeForwardOpen] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_072_LARGE_FOWARD_OPEN] =
                     new MILALIAConnectionDetailRowLargeForwardOpen(this.m_cConnectionDetailsDataGridView);
 
                 // The size rows take the data type row, and Size_2 also takes the service and tag
                 // rows. All of these are built above.
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Size_V1] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_017_SIZE] =
                     new MILALIAConnectionDetailRowSize_1(this.m_cConnectionDetailsDataGridView, cDataType);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Size_LargeForwardOpen_Enable] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_015_SIZE] =
                     new MILALIAConnectionDetailRowSize_2
                         (this.m_cConnectionDetailsDataGridView, cDataType, cService_2, cTag);
                 
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Comment] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_019_COMMENT] =
                     new MILALIAConnectionDetailRowComment(this.m_cConnectionDetailsDataGridView);
                 //--Triger
                 var cTriggerType_1 = new MILALIAConnectionDetailRowTriggerType_1
                     (this.m_cConnectionDetailsDataGridView);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.TriggerType_OT_TO] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_033_TRIGGER_TYPE] =
                     (cTriggerType_1);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.TriggerType_OT_TO_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_064_TRIGGER_TYPE] =
                     (new MILALIAConnectionDetailRowTriggerType_3
                         (this.m_cConnectionDetailsDataGridView));
 
                 // ================
                 // RPI
                 // ================
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.RPI_OT_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_047_RPI] =
                     new MILALIAConnectionDetailRowRPI_2
                         (this.m_cConnectionDetailsDataGridView, this.m_cCoreCtrl, this.m_cMessageOwner);
                 // This takes the first trigger type row and is itself passed to the InhibitTime
                 // row.
                 var cInhibitTimeMode = new MILALIAConnectionDetailRowInhibitTimeMode
                     (this.m_cConnectionDetailsDataGridView, cTriggerType_1);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.InhibitTimeMode_TO] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_021_INHIBIT_TIME_MODE] =
                     cInhibitTimeMode;
                 // This is created early because the InhibitTime row needs it. The same object is
                 // stored later in the Rack_OT_RPI_V2 slot, so it is one grid row, not two.
                 var cRPI_3 = new MILALIAConnectionDetailRowRPI_3
                     (this.m_cConnectionDetailsDataGridView, this.m_cCoreCtrl, this.m_cMessageOwner);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.InhibitTime_TO] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_022_INHIBIT_TIME] =
                     new MILALIAConnectionDetailRowInhibitTime
                         (this.m_cConnectionDetailsDataGridView, cInhibitTimeMode, cRPI_3);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.TimeOutMultiplier_TO] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_023_TIME_OUT_MULTIPLIER] =
                     new MILALIAConnectionDetailRowTimeOutMultiplier
                         (this.m_cConnectionDetailsDataGridView);
 
                 // ================
                 // Configuration
                 // ================
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.ConfigurationInstance] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_024_CONFIGURATION_INSTANCE] =
                     new MILALIAConnectionDetailRowConfigurationInstance
                         (this.m_cConnectionDetailsDataGridView, this.m_cShareParamRowDictionary);
                 // ================
                 // Target
                 // ================
                 // OT
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Target_OT_ClassID] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_061_CLASS_ID] =
                     new MILALIAConnectionDetailRowClassID(this.m_cConnectionDetailsDataGridView);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Target_OT_InstanceID_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_062_INSTANCE_ID] =
                     new MILALIAConnectionDetailRowInstanceID_3(this.m_cConnectionDetailsDataGridView);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Target_OT_AttributeID] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_063_ATTRIBUTE_ID] =
                     new MILALIAConnectionDetailRowAttributeID(this.m_cConnectionDetailsDataGridView);
                 // TO
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Target_TO_InstanceID_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_071_INSTANCE_ID] =
                     new MILALIAConnectionDetailRowInstanceID_4
                         (this.m_cConnectionDetailsDataGridView, cConnectionNo);
 
                 // ================
                 // Direct
                 // ================
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Direct_OT_Category] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_078_CATEGORY_OT_INPUT] =
                     new MILALIAConnectionDetailRowCategory
                         (this.m_cConnectionDetailsDataGridView, Resources.CONNECTION_DETAIL_NAME_CATEGORY_OT_INPUT);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Direct_OT_DataSize_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_074_OT_DATA_SIZE] =
                     new MILALIAConnectionDetailRowDataSize_5
                         (this.m_cConnectionDetailsDataGridView, cApplicationTypeToTarget);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Direct_OT_InstanceID_V2_OT] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_075_OT_INSTANCE_ID] =
                     new MILALIAConnectionDetailRowInstanceID_5
                         (this.m_cConnectionDetailsDataGridView, cConnectionNo, cApplicationTypeToTarget);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Direct_TO_Category] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_026_CATEGORY_TO] =
                     new MILALIAConnectionDetailRowCategory
                         (this.m_cConnectionDetailsDataGridView, Resources.CONNECTION_DETAIL_NAME_CATEGORY_TO);
                 // ================
                 // Rack
                 // ================
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Rack_TO_ConnectionType_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_029_TO_CONNECTION_TYPE] =
                     new MILALIAConnectionDetailRowTOConnectionType(this.m_cConnectionDetailsDataGridView);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Rack_TO_RealtimeFormat_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_031_TO_REALTIME_FORMAT] =
                     new MILALIAConnectionDetailRowTORealtimeFormat(this.m_cConnectionDetailsDataGridView);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Rack_TO_DataSize_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_027_TO_DATA_SIZE] =
                     new MILALIAConnectionDetailRowDataSize_2(this.m_cConnectionDetailsDataGridView);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Rack_TO_Priority_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_032_TO_PRIORITY] =
                     new MILALIAConnectionDetailRowPriority_1(this.m_cConnectionDetailsDataGridView);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Rack_TO_RPI_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_034_TO_RPI] =
                     new MILALIAConnectionDetailRowRPI_1
                         (this.m_cConnectionDetailsDataGridView, this.m_cCoreCtrl, this.m_cMessageOwner);
                 // This and the Rack O->T InstanceID row receive the share parameter dictionary,
                 // which must be created before them.
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Rack_TO_InstanceID_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_036_TO_INSTANCE_ID] =
                     new MILALIAConnectionDetailRowInstanceID_1
                         (this.m_cConnectionDetailsDataGridView, this.m_cShareParamRowDictionary);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Rack_OT_Category] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_037_CATEGORY_OT] =
                     new MILALIAConnectionDetailRowCategory
                         (this.m_cConnectionDetailsDataGridView, Resources.CONNECTION_DETAIL_NAME_CATEGORY_OT);
-                    this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Rack_OT_ConnectionType] =
+                    this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_040_OT_CONNECTION_TYPE] =
                         new MILALIAConnectionDetailRowFixedRow
                             (this.m_cConnectionDetailsDataGridView,
                             Resources.CONNECTION_DETAIL_NAME_OT_CONNECTION_TYPE,
                             Resources.CONNECTION_DETAIL_VALUE_CONNECTION_TYPE_P2P,
                             Resources.CONNECTION_DETAIL_UNIT_NONE,
                             Resources.CONNECTION_DETAIL_DESCRIPTION_OT_CONNECTION_TYPE_1);
-                    this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Rack_OT_RealtimeFormat] =
+                    this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_043_OT_REALTIME_FORMAT] =
                         new MILALIAConnectionDetailRowOTRealtimeFormat(this.m_cConnectionDetailsDataGridView);
-                    this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Rack_OT_RealtimeFormat_V2] =
+                    this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_069_OT_REALTIME_FORMAT] =
                         new MILALIAConnectionDetailRowFixedRow
                             (this.m_cConnectionDetailsDataGridView,
                             Resources.CONNECTION_DETAIL_NAME_REALTIMEFORMAT,
                             Resources.CONNECTION_DETAIL_VALUE_REALTIMEFORMAT_HEARTBEAT,
                             Resources.CONNECTION_DETAIL_UNIT_NONE,
                             Resources.CONNECTION_DETAIL_DESCRIPTION_REALTIMEFORMAT_4);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Rack_OT_DataSize_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_038_OT_DATA_SIZE] =
                     new MILALIAConnectionDetailRowDataSize_3(this.m_cConnectionDetailsDataGridView);
                     var cPriority_2 = new MILALIAConnectionDetailRowPriority_2(m_cConnectionDetailsDataGridView);
-                    this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Rack_OT_Priority_V2] =
+                    this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_044_OT_PRIORITY] =
                         cPriority_2;
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Rack_OT_RPI_V2] = cRPI_3;
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Rack_OT_InstanceID_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_046_OT_RPI] = cRPI_3;
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_048_OT_INSTANCE_ID] =
                     new MILALIAConnectionDetailRowInstanceID_2
                         (this.m_cConnectionDetailsDataGridView, this.m_cShareParamRowDictionary);
 
                 // ================
                 // Check
                 // ================
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Check_Category] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_049_CATEGORY_ID_CHECK] =
                     new MILALIAConnectionDetailRowCategory
                         (this.m_cConnectionDetailsDataGridView, Resources.CONNECTION_DETAIL_NAME_CATEGORY_ID_CHECK_RULE);
                 // The check mode row reads and writes bCheckMode through these accessors. The
@@ -373,8 +373,8 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     cData => cData.bCheckMode,
                     (cData, bValue) => cData.bCheckMode = bValue,
                     MILALIAConnectionDefaultValueManager.GetCheckModeDefault);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Check_CheckMode_V2] = cCheckMode;
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Check_VendorCode_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_050_CHECK_MODE] = cCheckMode;
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_052_CHECK_VENDOR_CODE] =
                     new MILALIAConnectionDetailRowCheckIdentity
                         (this.m_cConnectionDetailsDataGridView,
                         Resources.CONNECTION_DETAIL_NAME_CHECK_VENDOR_CODE,
@@ -384,9 +384,9 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                             cData.bCheckVendorCode = bValue,
                         MILALIAConnectionDefaultValueManager.GetCheckVendorCodeDefault,
                         cCheckMode);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Check_ProdType_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_053_CHECK_PROD_TYPE] =
                     new MILALIAConnectionDetailRowCheckModeCheckProdType(this.m_cConnectionDetailsDataGridView, cCheckMode);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Check_ProdCode_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_054_CHECK_PROD_CODE] =
                     new MILALIAConnectionDetailRowCheckIdentity
                         (this.m_cConnectionDetailsDataGridView,
                         Resources.CONNECTION_DETAIL_NAME_CHECK_PROD_CODE,
@@ -396,7 +396,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                             cData.bCheckProdCode = bValue,
                         MILALIAConnectionDefaultValueManager.GetCheckProdCodeDefault,
                         cCheckMode);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Check_MajorRevision_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_055_CHECK_MAJOR_REVISION] =
                     new MILALIAConnectionDetailRowCheckIdentity
                         (this.m_cConnectionDetailsDataGridView,
                         Resources.CONNECTION_DETAIL_NAME_CHECK_MAJOR_REVISION,
@@ -406,7 +406,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                             cData.bCheckMajorRevision = bValue,
                         MILALIAConnectionDefaultValueManager.GetCheckMajorRevisionDefault,
                         cCheckMode);
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.Check_MinorRevision_V2] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_056_CHECK_MINOR_REVISION] =
                     new MILALIAConnectionDetailRowCheckIdentity
                         (this.m_cConnectionDetailsDataGridView,
                         Resources.CONNECTION_DETAIL_NAME_CHECK_MINOR_REVISION,
@@ -418,7 +418,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                         cCheckMode);
                 // This heading's visibility is set in Update from the share parameter count, not
                 // only from the enable setting.
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.ConfigurationSetting] =
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_057_CATEGORY_SHARE_PARAM] =
                     new MILALIAConnectionDetailRowCategory
                         (this.m_cConnectionDetailsDataGridView, Resources.CONNECTION_DETAIL_NAME_CATEGORY_CONFIGURATION_SETTING);
             } catch {
@@ -511,7 +511,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 // This overrides whatever the enable setting gave this category row in the loop
                 // above, so it must come after the loop. The heading is shown only when at least
                 // one share parameter row exists.
-                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.ConfigurationSetting]
+                this.m_cRowList[(int) MILALIAConnectionEnableParamSettings.ParamType.PT_057_CATEGORY_SHARE_PARAM]
                     .cDataGridViewRow.Visible = this.m_cShareParamRowDictionary.Count != 0;
                 foreach (var cPair in this.m_cShareParamRowDictionary)
                 {
@@ -1456,7 +1456,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     }
                     ParseState eState = cParser.ConnectionManagerSection.GetConnectionEntry(cConnectionData.iConnectionEntryNo,
                         out cConnectionEntry);
-                    if (eState != ParseState.success)
+                    if (eState != ParseState.Normal)
                     {
                         return SOLNORIAReturnCode.SYSTEM_ERROR;
                     }
@@ -1562,7 +1562,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     // means that when the configuration, O->T and T->O paths name the same
                     // parameter, it is shown once. For example, if O->T and T->O both refer to
                     // entry 5, one row is added.
-                    if ((LogicalData.RefParamType.Param == cData.RefType)
+                    if ((LogicalData.RefParamType.ShareRef == cData.RefType)
                         && !this.m_cShareParamRowDictionary.ContainsKey(cData.ParamEntry.EntryNumber))
                     {
                         this.m_cShareParamRowDictionary.Add(cData.ParamEntry.EntryNumber,

@@ -201,7 +201,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     Mileria.SOLNORIA.Parser.CIP.ParseState ret;
                     ret = cCIPParser.ConnectionManagerSection.GetConnectionEntry(cConnectionItem.iConnectionEntryNo, out Entry);
 
-                    if (Mileria.SOLNORIA.Parser.CIP.ParseState.SUCCESS != ret)
+                    if (Mileria.SOLNORIA.Parser.CIP.ParseState.Normal != ret)
                     {
                         return SOLNORIAReturnCode.SYSTEM_ERROR;
                     }
@@ -1208,7 +1208,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     foreach (MILALIAConnectionData targetData in target)
                     {
                         outMessage = null;
-                        errorType = OutWndMessageType.ERROR;
+                        errorType = OutWndMessageType.MESSAGE_TYPE_ERROR;
 
                         MILALIAOutWndMessageViewer.GetOutputWindowMessage(MILALIAOutWndMessageID.OUTWNDMSGID_00030003, out outMessage, out errorType);
 
@@ -1274,7 +1274,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     foreach (MILALIAConnectionData targetData in target)
                     {
                         outMessage = null;
-                        errorType = OutWndMessageType.ERROR;
+                        errorType = OutWndMessageType.MESSAGE_TYPE_ERROR;
 
                         MILALIAOutWndMessageViewer.GetOutputWindowMessage(MILALIAOutWndMessageID.OUTWNDMSGID_00030003, out outMessage, out errorType);
 
@@ -1322,7 +1322,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 foreach (SegmentBase cSegmentData in cCnctEntry.Path.Value)
                 {
                     // Any segment that is not a logical segment rejects the whole path.
-                    if (SegmentBase.SegmentTypes.LOGICAL != cSegmentData.Type)
+                    if (SegmentBase.SegmentTypes.Logical != cSegmentData.Type)
                     {
                         return SOLNORIAReturnCode.INVALID_ARGS;
                     }
@@ -1336,12 +1336,12 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     // A class segment is always moved to the front, whatever its position in the
                     // path. Instance segments keep their order, and other logical types are
                     // dropped.
-                    if (LogicalData.LogicalTypes.CLASS == cLogicalSegment.Data.LogicalType)
+                    if (LogicalData.LogicalTypes.ClassID == cLogicalSegment.Data.LogicalType)
                     {
                         // Classは先頭に格納する
                         cLogicalDataList.Insert(0, cLogicalSegment.Data);
                     }
-                    else if (LogicalData.LogicalTypes.INSTANCE == cLogicalSegment.Data.LogicalType)
+                    else if (LogicalData.LogicalTypes.Instance == cLogicalSegment.Data.LogicalType)
                     {
                         // Instanceは出現順に格納する
                         cLogicalDataList.Add(cLogicalSegment.Data);
@@ -1392,13 +1392,13 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 
                     // When a size refers to a parameter, uiValue stays 0 and cParamEntry names the
                     // parameter. A fixed size instead sets uiValue and leaves cParamEntry null.
-                    if (FormatFiled.ValueType.PARAM == cFormatField.eValueType)
+                    if (FormatFiled.ValueType.ParamValue == cFormatField.eValueType)
                     {
                         // パラメータ参照
                         uiValue = 0;
                         cParamEntry = cFormatField.ParamValue;
                     }
-                    else if (FormatFiled.ValueType.ASSMEBLY == cFormatField.eValueType)
+                    else if (FormatFiled.ValueType.AssemValue == cFormatField.eValueType)
                     {
                         AssemEntryBase cAssemEntry = cFormatField.AssemValue;
                         if (null == cAssemEntry)
@@ -1434,12 +1434,12 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                                 return SOLNORIAReturnCode.SYSTEM_ERROR;
                             }
                         }
-                        else if (SizeFiled.ValueType.NUMBER == cAssemEntry.Size.eValueType)
+                        else if (SizeFiled.ValueType.NumberValue == cAssemEntry.Size.eValueType)
                         {
                             uiValue = cAssemEntry.Size.NumberValue;
                             cParamEntry = null;
                         }
-                        else if (SizeFiled.ValueType.PARAM == cAssemEntry.Size.eValueType)
+                        else if (SizeFiled.ValueType.ParamValue == cAssemEntry.Size.eValueType)
                         {
                             uiValue = 0;
                             cParamEntry = cAssemEntry.Size.ParamValue;
@@ -1453,12 +1453,12 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 }
                 else
                 {
-                    if (SizeFiled.ValueType.NUMBER == cSizeField.eValueType)
+                    if (SizeFiled.ValueType.NumberValue == cSizeField.eValueType)
                     {
                         uiValue = cSizeField.NumberValue;
                         cParamEntry = null;
                     }
-                    else if (SizeFiled.ValueType.PARAM == cSizeField.eValueType)
+                    else if (SizeFiled.ValueType.ParamValue == cSizeField.eValueType)
                     {
                         uiValue = 0;
                         cParamEntry = cSizeField.ParamValue;
@@ -1595,7 +1595,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             return
                 (from data in
                      (from data in cConnectionList
-                      where (MILALIAScanListType.STATION == data.eScanListType) && (MILALIATransportClassType.CLASS1 == data.byteClass)
+                      where (MILALIAScanListType.SCANNER == data.eScanListType) && (MILALIATransportClassType.CLASS1 == data.byteClass)
                       select data).ToList()
                  select data.dPPS
                 ).Sum();
@@ -1647,7 +1647,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                         // from earlier checks. Once 50 are present the loop stops and sets
                         // bShowOverMessage, so later checks are skipped.
                         int errorCount = outWndResultList.Count(
-                            (r) => (r.eErrorType == OutWndMessageType.ERROR)
+                            (r) => (r.eErrorType == OutWndMessageType.MESSAGE_TYPE_ERROR)
                         );
 
                         if (MAX_ERRORMESSAGE <= errorCount)
@@ -1657,7 +1657,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                         }
 
                         string outMessage = null;
-                        OutWndMessageType errorType = OutWndMessageType.ERROR;
+                        OutWndMessageType errorType = OutWndMessageType.MESSAGE_TYPE_ERROR;
 
                         uint retValue = MILALIAOutWndMessageViewer.GetOutputWindowMessage(MILALIAOutWndMessageID.OUTWNDMSGID_00070001, out outMessage, out errorType);
                         if (SOLNORIAReturnCode.SUCCESS != retValue)
@@ -1701,7 +1701,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 // Only tag-enabled class 1 STATION connections are checked here. Their tags must
                 // be unique within each owner station, compared without regard to case.
                 List<MILALIAConnectionData> targetConnectionList = (from stationData in m_cCopyConnectionList
-                                                                   where ((true == stationData.cEnableParamSetting.IsEnableTag()) && ((int)MILALIAScanListType.STATION == (int)stationData.eScanListType) && (MILALIATransportClassType.CLASS1 == stationData.byteClass))
+                                                                   where ((true == stationData.cEnableParamSetting.IsEnableTag()) && ((int)MILALIAScanListType.SCANNER == (int)stationData.eScanListType) && (MILALIATransportClassType.CLASS1 == stationData.byteClass))
                                                                    select stationData).ToList();
 
                 // スキャナ処理
@@ -1737,7 +1737,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     foreach (MILALIAConnectionData scanner in scannerConnectionList)
                     {
                         int errorCount = outWndResultList.Count(
-                            (r) => (r.eErrorType == OutWndMessageType.ERROR)
+                            (r) => (r.eErrorType == OutWndMessageType.MESSAGE_TYPE_ERROR)
                         );
 
                         if (MAX_ERRORMESSAGE <= errorCount)
@@ -1747,7 +1747,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                         }
 
                         string outMessage = null;
-                        OutWndMessageType errorType = OutWndMessageType.ERROR;
+                        OutWndMessageType errorType = OutWndMessageType.MESSAGE_TYPE_ERROR;
 
                         uint retValue = MILALIAOutWndMessageViewer.GetOutputWindowMessage(MILALIAOutWndMessageID.OUTWNDMSGID_00070002, out outMessage, out errorType);
                         if (SOLNORIAReturnCode.SUCCESS != retValue)
@@ -1813,7 +1813,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     foreach (MILALIAConnectionData adapterTag in adapterTagConnectionList)
                     {
                         int errorCount = outWndResultList.Count(
-                            (r) => (r.eErrorType == OutWndMessageType.ERROR)
+                            (r) => (r.eErrorType == OutWndMessageType.MESSAGE_TYPE_ERROR)
                         );
 
                         if (MAX_ERRORMESSAGE <= errorCount)
@@ -1824,7 +1824,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 
 
                         string outMessage = null;
-                        OutWndMessageType errorType = OutWndMessageType.ERROR;
+                        OutWndMessageType errorType = OutWndMessageType.MESSAGE_TYPE_ERROR;
 
                         uint retValue = MILALIAOutWndMessageViewer.GetOutputWindowMessage(MILALIAOutWndMessageID.OUTWNDMSGID_00070002, out outMessage, out errorType);
                         if (SOLNORIAReturnCode.SUCCESS != retValue)
@@ -1873,7 +1873,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     bIsError = true;
 
                     int errorCount = outWndResultList.Count(
-                        (r) => (r.eErrorType == OutWndMessageType.ERROR)
+                        (r) => (r.eErrorType == OutWndMessageType.MESSAGE_TYPE_ERROR)
                     );
 
                     // Reaching the cap here reports success without adding the PPS error. bIsError
@@ -1885,7 +1885,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     }
 
                     string outMessage = null;
-                    OutWndMessageType errorType = OutWndMessageType.ERROR;
+                    OutWndMessageType errorType = OutWndMessageType.MESSAGE_TYPE_ERROR;
 
                     uint retValue = MILALIAOutWndMessageViewer.GetOutputWindowMessage(MILALIAOutWndMessageID.OUTWNDMSGID_00070003, out outMessage, out errorType);
                     if (SOLNORIAReturnCode.SUCCESS != retValue)
@@ -1936,9 +1936,9 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 if (3 == cLogicalDataList.Count)
                 {
                     // パスが３つの場合 Configration:Class,O2T:Instance,T2O:Instance の意味になる
-                    if (LogicalData.LogicalTypes.CLASS == cLogicalDataList[0].LogicalType &&
-                        LogicalData.LogicalTypes.INSTANCE == cLogicalDataList[1].LogicalType &&
-                        LogicalData.LogicalTypes.INSTANCE == cLogicalDataList[2].LogicalType)
+                    if (LogicalData.LogicalTypes.ClassID == cLogicalDataList[0].LogicalType &&
+                        LogicalData.LogicalTypes.Instance == cLogicalDataList[1].LogicalType &&
+                        LogicalData.LogicalTypes.Instance == cLogicalDataList[2].LogicalType)
                     {
                         tmpConfigInstId = cLogicalDataList[0];
                         tmpO2TInstId = cLogicalDataList[1];
@@ -1953,8 +1953,8 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 else if (2 == cLogicalDataList.Count)
                 {
                     // パスが２つの場合 Configration:None,O2T:Instance,T2O:Instance の意味になる
-                    if (LogicalData.LogicalTypes.INSTANCE == cLogicalDataList[0].LogicalType &&
-                        LogicalData.LogicalTypes.INSTANCE == cLogicalDataList[1].LogicalType)
+                    if (LogicalData.LogicalTypes.Instance == cLogicalDataList[0].LogicalType &&
+                        LogicalData.LogicalTypes.Instance == cLogicalDataList[1].LogicalType)
                     {
                         tmpConfigInstId = null;
                         tmpO2TInstId = cLogicalDataList[0];
@@ -1969,7 +1969,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 else if (1 == cLogicalDataList.Count)
                 {
                     // パスが１つの場合 Configration:None,O2T:Instance,T2O:None の意味になる
-                    if (LogicalData.LogicalTypes.INSTANCE == cLogicalDataList[0].LogicalType)
+                    if (LogicalData.LogicalTypes.Instance == cLogicalDataList[0].LogicalType)
                     {
                         tmpConfigInstId = null;
                         tmpO2TInstId = cLogicalDataList[0];
@@ -1991,7 +1991,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 if (null == tmpConfigInstId)
                 {
                     // When the path has no class, configuration falls back to class value 0.
-                    tmpConfigInstId = new LogicalData(LogicalData.LogicalTypes.CLASS, default(LogicalData.LogicalFormats), 0);
+                    tmpConfigInstId = new LogicalData(LogicalData.LogicalTypes.ClassID, default(LogicalData.LogicalFormats), 0);
                 }
 
                 // For a single instance path, T->O is the same object as O->T. Its RefType is
@@ -1999,9 +1999,9 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 // from the entry's path.
                 if (null == tmpT2OInstId)
                 {
-                    if (LogicalData.RefParamType.O2T == tmpO2TInstId.RefType)
+                    if (LogicalData.RefParamType.ShareRef == tmpO2TInstId.RefType)
                     {
-                        tmpO2TInstId.RefType = LogicalData.RefParamType.RESPONSE;
+                        tmpO2TInstId.RefType = LogicalData.RefParamType.PrivateRef;
                     }
                     tmpT2OInstId = tmpO2TInstId;
                 }
@@ -2049,7 +2049,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 {
                     bIsWarning = true;
                     string outMessage = null;
-                    OutWndMessageType errorType = OutWndMessageType.WARNING;
+                    OutWndMessageType errorType = OutWndMessageType.MESSAGE_TYPE_WARNING;
 
                     uint retValue = MILALIAOutWndMessageViewer.GetOutputWindowMessage(MILALIAOutWndMessageID.OUTWNDMSGID_00060008, out outMessage, out errorType);
                     if (SOLNORIAReturnCode.SUCCESS != retValue)

@@ -2830,7 +2830,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     ConnectionEntry cConnectionEntry = null;
                     ParseState ioret = cEDSFileParser.ConnectionManagerSection.GetConnectionEntry(cAddConnectionItem.iConnectionEntryNo, out cConnectionEntry);
                     // The entry chosen in the dialog must still exist in the parsed EDS file.
-                    if (ParseState.NO_ERR != ioret
+                    if (ParseState.Normal != ioret
                         || null == cConnectionEntry)
                     {
                         MILALIAMessageViewer.Show(m_cCoreCtrl, this, SOLNORIAMessageID.MSGID_00010004);

@@ -629,15 +629,15 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 // whatever type the message viewer returned for it.
                 foreach (SOLNORIAOutputWindowData cOutputData in outputWindowDataList)
                 {
-                    if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.ERROR == cOutputData.eErrorType)
+                    if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR == cOutputData.eErrorType)
                     {
                         iErrorCount++;
                     }
-                    else if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.WARNING == cOutputData.eErrorType)
+                    else if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_WARNING == cOutputData.eErrorType)
                     {
                         iWarningCount++;
                     }
-                    else if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.INFORMATION == cOutputData.eErrorType)
+                    else if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION == cOutputData.eErrorType)
                     {
                         iInformationCount++;
                     }
@@ -679,11 +679,11 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 
                 foreach (SOLNORIAOutputWindowData cOutputData in outputWindowDataList)
                 {
-                    if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.WARNING == cOutputData.eErrorType)
+                    if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_WARNING == cOutputData.eErrorType)
                     {
                         iWarningCount++;
                     }
-                    else if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.INFORMATION == cOutputData.eErrorType)
+                    else if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION == cOutputData.eErrorType)
                     {
                         iInformationCount++;
                     }
@@ -749,11 +749,11 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 
                 foreach (SOLNORIAOutputWindowData cOutputData in outputWindowDataList)
                 {
-                    if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.ERROR == cOutputData.eErrorType)
+                    if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR == cOutputData.eErrorType)
                     {
                         iErrorCount++;
                     }
-                    else if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.INFORMATION == cOutputData.eErrorType)
+                    else if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION == cOutputData.eErrorType)
                     {
                         iInformationCount++;
                     }

@@ -2435,7 +2435,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 // With no changes, nothing is checked or saved, whichever exit type was used.
                 bool bIsDirty = this.cConfigrationSettingDataCtrl.bIsDirty;
 
-                if (SOLNORIAExitType.FromCloseButton == this.eExitType)
+                if (SOLNORIAExitType.DESTRUCTION == this.eExitType)
                 {
                     if (true == bIsDirty)
                     {
@@ -2465,7 +2465,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                         }
                     }
                 }
-                else if (SOLNORIAExitType.FromSaveExit == this.eExitType)
+                else if (SOLNORIAExitType.SAVE == this.eExitType)
                 {
                     if (true == bIsDirty)
                     {
@@ -2580,7 +2580,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             finally
             {
                 //フォームの閉じるを元にもどす。
-                this.eExitType = SOLNORIAExitType.FromCloseButton;
+                this.eExitType = SOLNORIAExitType.DESTRUCTION;
             }
         }
 

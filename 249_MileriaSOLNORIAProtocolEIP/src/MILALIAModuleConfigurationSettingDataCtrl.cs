@@ -855,15 +855,15 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 foreach (SOLNORIAOutputWindowData solnoriaOutputWindowData in outputWindowDataList)
                 {
                     // エラー数、警告数、情報数を取得
-                    if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.ERROR == solnoriaOutputWindowData.eErrorType)
+                    if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR == solnoriaOutputWindowData.eErrorType)
                     {
                        iErrorCount++;
                     }
-                    else if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.WARNING == solnoriaOutputWindowData.eErrorType)
+                    else if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_WARNING == solnoriaOutputWindowData.eErrorType)
                     {
                         iWarningCount++;
                     }
-                    else if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.INFORMATION == solnoriaOutputWindowData.eErrorType)
+                    else if (SOLNORIAOutWndMessageViewer.SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION == solnoriaOutputWindowData.eErrorType)
                     {
                         iInformationCount++;
                     }

@@ -32,7 +32,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Common.Properties.Resources.OUTWNDSTRING_00010001,                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
                 {
@@ -40,7 +40,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Common.Properties.Resources.OUTWNDSTRING_00010002,                         
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
                 {
@@ -48,7 +48,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Common.Properties.Resources.OUTWNDSTRING_00010004,                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
                 {
@@ -56,7 +56,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Common.Properties.Resources.OUTWNDSTRING_00010005,                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
                 {
@@ -64,7 +64,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Common.Properties.Resources.OUTWNDSTRING_00010006,                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
 
@@ -78,7 +78,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00020001,                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR
                     }
                 },
                 {
@@ -86,7 +86,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00020002,                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR
                     }
                 },
 
@@ -96,7 +96,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00020003,                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
                 {
@@ -104,7 +104,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00020004,                      
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
 
@@ -113,7 +113,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00020005,
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR
                     }
                 },
 
@@ -122,7 +122,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00020006,
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR
                     }
                 },
                 
@@ -132,7 +132,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00030002,                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
                 {
@@ -140,7 +140,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00030003,                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
                 {
@@ -148,7 +148,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00030004,                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
 
@@ -158,7 +158,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00040001,                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD 
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION 
                     }
                 },
 
@@ -167,7 +167,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00060002,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00060002
                     }
                 },
@@ -175,7 +175,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00060003,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00060003
                     }
                 },
@@ -183,7 +183,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00060004,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00060004
                     }
                 },
@@ -191,7 +191,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00060005,
                     new SOLNORIAOutputWndMessageInfo()
                     {                      
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00060005
                     }
                 },
@@ -199,7 +199,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00060006,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00060006
                     }
                 },
@@ -207,7 +207,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00060007,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00060007
                     }
                 },
@@ -215,7 +215,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00060008,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.WARNING,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_WARNING,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00060008
                     }
                 },
@@ -223,7 +223,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00060009,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.WARNING,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_WARNING,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00060009
                     }
                 },
@@ -233,7 +233,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00070001,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00070001
                     }
                 },    
@@ -241,7 +241,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00070002,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00070002
                     }
                 },
@@ -249,7 +249,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00070003,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00070003
                     }
                 },
@@ -259,7 +259,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080001,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080001
                     }
                 },
@@ -267,7 +267,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080002,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080002
                     }
                 },
@@ -275,7 +275,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080003,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080003
                     }
                 },
@@ -283,7 +283,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080004,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080004
                     }
                 },
@@ -291,7 +291,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080005,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080005
                     }
                 },
@@ -299,7 +299,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080006,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080006
                     }
                 },
@@ -307,7 +307,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080007,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080007
                     }
                 },
@@ -315,7 +315,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080009,
                     new SOLNORIAOutputWndMessageInfo()
                     {
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080009
                     }
                 },
@@ -323,7 +323,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080010,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080010
                     }
                 },
@@ -331,7 +331,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080011,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080011
                     }
                 },
@@ -339,7 +339,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080013,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080013
                     }
                 },
@@ -347,7 +347,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080015,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080015
                     }
                 },
@@ -355,7 +355,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080016,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080016
                     }
                 },
@@ -363,7 +363,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080017,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080017
                     }
                 },
@@ -371,7 +371,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080018,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080018
                     }
                 },
@@ -379,7 +379,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080019,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080019
                     }
                 },
@@ -387,7 +387,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080020,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080020
                     }
                 },
@@ -395,7 +395,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080021,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080021
                     }
                 },
@@ -403,7 +403,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080023,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080023
                     }
                 },
@@ -411,7 +411,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080024,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080024
                     }
                 },
@@ -419,7 +419,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080025,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080025
                     }
                 },
@@ -427,7 +427,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080026,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080026
                     }
                 },
@@ -437,7 +437,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00090001,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00090001
                     }
                 }, 
@@ -445,7 +445,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00090002,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00090002
                     }
                 },
@@ -453,7 +453,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00090003,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00090003
                     }
                 },
@@ -463,7 +463,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00090004,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00090004
                     }
                 },
@@ -471,7 +471,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00090005,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00090005
                     }
                 },
@@ -496,7 +496,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             // failed lookup the caller gets an empty string paired with ERROR, never a stale or
             // default STANDARD type. Callers that ignore the return code will see an empty error
             // message rather than nothing at all.
-            eMessageType = SOLNORIAOutputWindowMessageType.ERROR;
+            eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR;
             // The try covers the lookup and the copy of the two fields. If anything is thrown, the
             // caller gets SYSTEM_ERROR with the defaults set above, and no exception comes out of
             // this method. So the method has two outcomes for the caller: SUCCESS with the entry's

@@ -203,26 +203,26 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             //
             m_OutputWindowResultFromEntry = new Dictionary<Result, string>
             {
-                    {Result.ParseSectionParameter,                   Properties.Resources.ENTRY_NAME_PARAMETER},
-                    {Result.ParseSectionProxyParameter,              Properties.Resources.ENTRY_NAME_PROXY_PARAMETER},
-                    {Result.ParseSectionProxiedParameter,            Properties.Resources.ENTRY_NAME_PROXIED_PARAM},
-                    {Result.ParseSectionEnum,                        Properties.Resources.ENTRY_NAME_ENUMERATION},
-                    {Result.ParseSectionProxyEnum,                   Properties.Resources.ENTRY_NAME_PROXY_ENUMERATION},
-                    {Result.ParseSectionProxiedEnum,                 Properties.Resources.ENTRY_NAME_PROXIED_ENUMERATION},
-                    {Result.ParseSectionFixed,                       Properties.Resources.ENTRY_NAME_FIXED},
-                    {Result.ParseSectionConstructedParameter,        Properties.Resources.ENTRY_NAME_CONSTRUCTED_PARAMETER},
-                    {Result.ParseSectionProxyConstructedParameter,   Properties.Resources.ENTRY_NAME_PROXYCONSTRUCTED_PARAMETER},
-                    {Result.ParseSectionProxiedConstructedParameter, Properties.Resources.ENTRY_NAME_PROXIEDCONSTRUCTED_PARAMETER},
-                    {Result.ParseSectionRanges,                      Properties.Resources.ENTRY_NAME_RANGES},
-                    {Result.ParseSectionProxyRanges,                 Properties.Resources.ENTRY_NAME_PROXY_RANGES},
-                    {Result.ParseSectionProxiedRanges,               Properties.Resources.ENTRY_NAME_PROXIED_RANGES},
-                    {Result.ParseSectionParameterGroup,              Properties.Resources.ENTRY_NAME_GROUP},
-                    {Result.ParseSectionTrafficSpec,                 Properties.Resources.ENTRY_NAME_TRAFFIC_SPEC},
-                    {Result.ParseSectionConnectionManagerObject,     Properties.Resources.ENTRY_NAME_CONNECTION},
-                    {Result.ParseSectionProxyConnectionManagerObject,Properties.Resources.ENTRY_NAME_PROXY_CONNECTION},
-                    {Result.ParseSectionProxiedConnectionManagerObject,Properties.Resources.ENTRY_NAME_PROXIED_CONNECTION},
-                    {Result.ParseSectionModular,                     Properties.Resources.ENTRY_NAME_RACK},
-                    {Result.ParseSectionClassification,              Properties.Resources.ENTRY_NAME_CLASS},
+                    {Result.EntryNumOutOfRangeErrorParamN,                   Properties.Resources.ENTRY_NAME_PARAMETER},
+                    {Result.EntryNumOutOfRangeErrorProxyParamN,              Properties.Resources.ENTRY_NAME_PROXY_PARAMETER},
+                    {Result.EntryNumOutOfRangeErrorProxiedParamN,            Properties.Resources.ENTRY_NAME_PROXIED_PARAM},
+                    {Result.EntryNumOutOfRangeErrorEnumN,                        Properties.Resources.ENTRY_NAME_ENUMERATION},
+                    {Result.EntryNumOutOfRangeErrorProxyEnumN,                   Properties.Resources.ENTRY_NAME_PROXY_ENUMERATION},
+                    {Result.EntryNumOutOfRangeErrorProxiedEnumN,                 Properties.Resources.ENTRY_NAME_PROXIED_ENUMERATION},
+                    {Result.EntryNumOutOfRangeErrorFixedN,                       Properties.Resources.ENTRY_NAME_FIXED},
+                    {Result.EntryNumOutOfRangeErrorConstructedParamN,        Properties.Resources.ENTRY_NAME_CONSTRUCTED_PARAMETER},
+                    {Result.EntryNumOutOfRangeErrorProxyConstructedParamN,   Properties.Resources.ENTRY_NAME_PROXYCONSTRUCTED_PARAMETER},
+                    {Result.EntryNumOutOfRangeErrorProxiedConstructedParamN, Properties.Resources.ENTRY_NAME_PROXIEDCONSTRUCTED_PARAMETER},
+                    {Result.EntryNumOutOfRangeErrorRangesN,                      Properties.Resources.ENTRY_NAME_RANGES},
+                    {Result.EntryNumOutOfRangeErrorProxyRangesN,                 Properties.Resources.ENTRY_NAME_PROXY_RANGES},
+                    {Result.EntryNumOutOfRangeErrorProxiedRangesN,               Properties.Resources.ENTRY_NAME_PROXIED_RANGES},
+                    {Result.EntryNumOutOfRangeErrorGroupN,              Properties.Resources.ENTRY_NAME_GROUP},
+                    {Result.EntryNumOutOfRangeErrorTSpecN,                 Properties.Resources.ENTRY_NAME_TRAFFIC_SPEC},
+                    {Result.EntryNumOutOfRangeErrorConnectionN,     Properties.Resources.ENTRY_NAME_CONNECTION},
+                    {Result.EntryNumOutOfRangeErrorProxyConnectN,Properties.Resources.ENTRY_NAME_PROXY_CONNECTION},
+                    {Result.EntryNumOutOfRangeErrorProxiedConnectN,Properties.Resources.ENTRY_NAME_PROXIED_CONNECTION},
+                    {Result.EntryNumOutOfRangeErrorRackN,                     Properties.Resources.ENTRY_NAME_RACK},
+                    {Result.EntryNumOutOfRangeErrorClassN,              Properties.Resources.ENTRY_NAME_CLASS},
             };
 
             //
@@ -965,7 +965,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 }
 
                 Result result = m_cEDSFileManager.GetEDSFileParser(cDeviceInfo, out cEDSFileParser);
-                if (result == Result.ParseError)
+                if (result == Result.EDSFileParseError)
                 {
                     return SOLNORIAReturnCode.PARSE_ERROR;
                 }
@@ -1032,7 +1032,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             bool bRet = false;
 
             // 正常終了 または コンフィグファイルなし または 同一ファイル
-            if (result == Result.Success || Result.ConfigurationFileNotFoundError == result || Result.IdenticalFile == result)
+            if (result == Result.Success || Result.ManagedFileReadError == result || Result.EDSFileExistError == result)
             {
                 bRet = true;
             }
@@ -1125,18 +1125,18 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             cWindowData = null;
             uint outputWindowMessageId = 0;
             string strOutputWindowMessage = string.Empty;
-            SOLNORIAOutputWindowMessageType messageType = SOLNORIAOutputWindowMessageType.Warning;
+            SOLNORIAOutputWindowMessageType messageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_WARNING;
             List<object> cParam = new List<object>();
 
             try
             {
                 switch (result)
                 {
-                    case Result.OutWindowResultFileNotExist:
+                    case Result.EDSFileNotExistError:
                         outputWindowMessageId = MILALIAOutWndMessageID.OUTWNDMSGID_00020001;
                         cParam.Add(Path.GetFileName(strFilePath));
                         break;
-                    case Result.OutWindowResultVersionDismatch:
+                    case Result.EDSFileParseError:
                         outputWindowMessageId = MILALIAOutWndMessageID.OUTWNDMSGID_00020002;
                         cParam.Add(Path.GetFileName(strFilePath));
                         // Path.GetFileName on these edition strings returns them unchanged,
@@ -1148,30 +1148,30 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                         outputWindowMessageId = MILALIAOutWndMessageID.OUTWNDMSGID_00020003;
                         cParam.Add(Path.GetFileName(strFilePath));
                         break;
-                    case Result.IdenticalFile:
+                    case Result.EDSFileExistError:
                         break;
-                    case Result.ConfigurationFileNotFoundError:
+                    case Result.ManagedFileReadError:
                         break;
-                    case Result.ParseSectionParameter:
-                    case Result.ParseSectionProxyParameter:
-                    case Result.ParseSectionProxiedParameter:
-                    case Result.ParseSectionEnum:
-                    case Result.ParseSectionProxyEnum:
-                    case Result.ParseSectionProxiedEnum:
-                    case Result.ParseSectionFixed:
-                    case Result.ParseSectionConstructedParameter:
-                    case Result.ParseSectionProxyConstructedParameter:
-                    case Result.ParseSectionProxiedConstructedParameter:
-                    case Result.ParseSectionRanges:
-                    case Result.ParseSectionProxyRanges:
-                    case Result.ParseSectionProxiedRanges:
-                    case Result.ParseSectionParameterGroup:
-                    case Result.ParseSectionTrafficSpec:
-                    case Result.ParseSectionConnectionManagerObject:
-                    case Result.ParseSectionProxyConnectionManagerObject:
-                    case Result.ParseSectionProxiedConnectionManagerObject:
-                    case Result.ParseSectionModular:
-                    case Result.ParseSectionClassification:
+                    case Result.EntryNumOutOfRangeErrorParamN:
+                    case Result.EntryNumOutOfRangeErrorProxyParamN:
+                    case Result.EntryNumOutOfRangeErrorProxiedParamN:
+                    case Result.EntryNumOutOfRangeErrorEnumN:
+                    case Result.EntryNumOutOfRangeErrorProxyEnumN:
+                    case Result.EntryNumOutOfRangeErrorProxiedEnumN:
+                    case Result.EntryNumOutOfRangeErrorFixedN:
+                    case Result.EntryNumOutOfRangeErrorConstructedParamN:
+                    case Result.EntryNumOutOfRangeErrorProxyConstructedParamN:
+                    case Result.EntryNumOutOfRangeErrorProxiedConstructedParamN:
+                    case Result.EntryNumOutOfRangeErrorRangesN:
+                    case Result.EntryNumOutOfRangeErrorProxyRangesN:
+                    case Result.EntryNumOutOfRangeErrorProxiedRangesN:
+                    case Result.EntryNumOutOfRangeErrorGroupN:
+                    case Result.EntryNumOutOfRangeErrorTSpecN:
+                    case Result.EntryNumOutOfRangeErrorConnectionN:
+                    case Result.EntryNumOutOfRangeErrorProxyConnectN:
+                    case Result.EntryNumOutOfRangeErrorProxiedConnectN:
+                    case Result.EntryNumOutOfRangeErrorRackN:
+                    case Result.EntryNumOutOfRangeErrorClassN:
                         outputWindowMessageId = MILALIAOutWndMessageID.OUTWNDMSGID_00020005;
                         cParam.Add(Path.GetFileName(strFilePath));
 
@@ -1408,14 +1408,14 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                         uint messageId = 0;
                         switch (cWindowData.eErrorType)
                         {
-                            case SOLNORIAOutputWindowMessageType.Warning:
+                            case SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_WARNING:
                                 if (false == bSameVersion)
                                 {
                                     messageId = SOLNORIAOutWndMessageID.OUTWNDMSGID_00010002;
                                     bSameVersion = true;
                                 }
                                 break;
-                            case SOLNORIAOutputWindowMessageType.Error:
+                            case SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR:
                                 if (false == bHigherVersion)
                                 {
                                     messageId = SOLNORIAOutWndMessageID.OUTWNDMSGID_00010004;

@@ -42,7 +42,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             // Any unrecognised connection type gets the base class, whose conversions return
             // NOT_IMPLEMENTED.
             MILALIAUnitExParamCnctPathBase obj = null;
-            if (MILALIAUnitExParamScanerScanInfo.ClassCnctType.Class1Instance == cnctType)
+            if (MILALIAUnitExParamScanerScanInfo.ClassCnctType.Class1Ins == cnctType)
                 obj = new MILALIAUnitExParamClass1Instance(ref CnctPath);
             else if (MILALIAUnitExParamScanerScanInfo.ClassCnctType.Class1Tag == cnctType)
                 obj = new MILALIAUnitExParamClass1Tag(ref CnctPath);
