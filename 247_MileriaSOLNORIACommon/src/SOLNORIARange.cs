@@ -206,7 +206,7 @@ namespace Mileria.SOLNORIA.Common
         /// Intersects all given ranges. cResultRange is null unless SUCCESS is returned. A null
         /// array ends up as SYSTEM_ERROR through the inner catch.
         /// </summary>
-        public static UInt32 And( SOLNORIARange[] cTargetRangeList, out SOLNORIARange cResultRange, string strFormat )
+        public static UInt32 And( SOLNORIARange[] cTargetRangeList, out SOLNORIARange cResultRange, string strFormat = "" )
         {
             cResultRange = null;
             try

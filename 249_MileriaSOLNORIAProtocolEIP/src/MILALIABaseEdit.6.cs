@@ -603,7 +603,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 					// use the rounded total. For example, 99.2 existing plus 0.5 copied gives
 					// 99.7, which becomes 100.
 					dClipbordPps = Math.Ceiling(dClipbordPps);
-					if (MILALIAConnectionListDataCtrl.MAX_PPS < dClipbordPps)
+					if ((decimal)MILALIAConnectionListDataCtrl.MAX_PPS < dClipbordPps)
 					{
 						cMessageResult.SetMessage(MILALIAMessageID.MSGID_00040015,
 							dClipbordPps, MILALIAConnectionListDataCtrl.MAX_PPS);

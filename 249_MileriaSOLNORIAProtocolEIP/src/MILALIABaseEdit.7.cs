@@ -171,11 +171,11 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                         {
                             iMaxSlotCount = cRackEntry.LegalSlot[0];
                         }
-                        cModuleSetting = new MILALIAModuleSetting(cChassisData, iMaxSlotCount);
+                        cModuleSetting = new MILALIAModuleSetting(cChassisData, iMaxSlotCount, (IMNCDirtyRelay)null, true);
                         for (int iIndex = 0; iIndex < iMaxSlotCount; iIndex++)
                         {
                             MILALIAModuleLocalStationData cInitialUnit =
-                                new MILALIAModuleLocalStationData(MILALIAUnitCatalogDataCtrl.cEmptyUnitCatalogData, iIndex, string.Empty, cModuleSetting);
+                                new MILALIAModuleLocalStationData(MILALIAUnitCatalogDataCtrl.cEmptyUnitCatalogData, iIndex, string.Empty, cModuleSetting, true);
                             cModuleSetting.cModuleLocalStationDataList.Add(cInitialUnit);
                         }
                         break;

@@ -59,7 +59,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 uint uiRet = SOLNORIAReturnCode.SUCCESS;
 
                 string strValueCellData = string.Empty;
-                MILALIAConnectionEnableParamSettings cValueCellDataForEnableParamSetting = MILALIAConnectionEnableParamSettings.Empty;
+                MILALIAConnectionEnableParamSettings.MILALIASettingBase cValueCellDataForEnableParamSetting = MILALIAConnectionEnableParamSettings.Empty;
 
                 bool bResult = false;
                 string strConvertDataToDisplayCellData = string.Empty;

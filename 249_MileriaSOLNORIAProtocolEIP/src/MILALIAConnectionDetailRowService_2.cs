@@ -71,7 +71,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 
                 ushort usValueCellData = ParamDefine.MILALIAService.NONE;
                 string strValueCellData = string.Empty;
-                MILALIAConnectionEnableParamSettings cValueCellDataForEnableParamSetting = MILALIAConnectionEnableParamSettings.Empty;
+                MILALIAConnectionEnableParamSettings.MILALIASettingBase cValueCellDataForEnableParamSetting = MILALIAConnectionEnableParamSettings.Empty;
 
                 if ((null == cData) || !cDataGridViewRow.Visible)
                 {

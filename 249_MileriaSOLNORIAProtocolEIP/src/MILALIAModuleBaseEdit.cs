@@ -3349,7 +3349,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 // integer limit is rejected. Example: 1000.2 becomes 1001, which fails against a
                 // limit of 1000.
                 decCalcValue = Math.Ceiling(decCalcValue);
-                if (MILALIAConnectionListDataCtrl.MAX_PPS < decCalcValue)
+                if ((decimal)MILALIAConnectionListDataCtrl.MAX_PPS < decCalcValue)
                 {
                     cMessageResult.SetMessage(MILALIAMessageID.MSGID_00040015, decCalcValue, MILALIAConnectionListDataCtrl.MAX_PPS);
                     return SOLNORIAReturnCode.CANCEL;

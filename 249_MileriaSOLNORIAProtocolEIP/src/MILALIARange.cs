@@ -15,7 +15,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
         /// <param name="uiStart">範囲開始値</param>
         /// <param name="uiEnd">範囲終了値</param>
         /// <param name="strFormat">表示形式</param>
-        public MILALIARange(UInt32 uiStart, UInt32 uiEnd, String strFormat)
+        public MILALIARange(UInt32 uiStart, UInt32 uiEnd, String strFormat = "")
             : base(uiStart, uiEnd, strFormat)
         {
         }
@@ -24,7 +24,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
         /// </summary>
         /// <param name="cParamEntry">ParamEntryBase</param>
         /// <param name="strFormat">表示形式</param>
-        public MILALIARange(ParamEntryBase cParamEntry, String strFormat)
+        public MILALIARange(ParamEntryBase cParamEntry, String strFormat = "")
             : base(strFormat)
         {
             UInt32 uiStart = 0;

@@ -1613,7 +1613,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             {
                 // The connection is bound to the station, chassis base unit or slot module found
                 // from the target frame type, address and slot.
-                cConnection = new MILALIAConnectionData(MILALIAScanListType.SCANNER, SearchMyStation(AdditionalCnct, SettingCtrl), AdditionalCnct.ConnectionEntryNumber);
+                cConnection = new MILALIAConnectionData(MILALIAScanListType.SCANNER, SearchMyStation(AdditionalCnct, SettingCtrl), (int)AdditionalCnct.ConnectionEntryNumber);
                 if (cConnection == null) { uiResult = SOLNORIAReturnCode.SYSTEM_ERROR; }
             }
 
@@ -1712,7 +1712,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             // 前準備
             if (SOLNORIAReturnCode.SUCCESS == uiResult)
             {
-                cConnection = new MILALIAConnectionData(MILALIAScanListType.ADAPTER, SearchMyStation(AdditionalCnct, SettingCtrl), AdditionalCnct.ConnectionEntryNumber);
+                cConnection = new MILALIAConnectionData(MILALIAScanListType.ADAPTER, SearchMyStation(AdditionalCnct, SettingCtrl), (int)AdditionalCnct.ConnectionEntryNumber);
                 if (cConnection == null) { uiResult = SOLNORIAReturnCode.SYSTEM_ERROR; }
             }
 
@@ -1763,7 +1763,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             // 前準備
             if (SOLNORIAReturnCode.SUCCESS == uiResult)
             {
-                cConnection = new MILALIAConnectionData(MILALIAScanListType.TAG, SearchMyStation(AdditionalCnct, SettingCtrl), AdditionalCnct.ConnectionEntryNumber);
+                cConnection = new MILALIAConnectionData(MILALIAScanListType.TAG, SearchMyStation(AdditionalCnct, SettingCtrl), (int)AdditionalCnct.ConnectionEntryNumber);
                 if (cConnection == null) { uiResult = SOLNORIAReturnCode.SYSTEM_ERROR; }
             }
 
