@@ -121,6 +121,12 @@ namespace Mileria.SOLNORIA.Common
             }
             string strText = string.Format(cInfo.Message ?? string.Empty, args);
             string strCaption = cCoreCtrl != null ? cCoreCtrl.GetApplicationName() : Resources.MESSAGEBOX_CAPTION;
+            // The caller's window (a window of another process, given by handle) owns the box
+            // only where the platform can parent to such a window.
+            if (cOwner != null && Control.FromHandle(cOwner.Handle) == null && Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                cOwner = null;
+            }
             return MessageBox.Show(cOwner, strText, strCaption, cInfo.Buttons, cInfo.Icon, cInfo.DefaultButton);
         }
 

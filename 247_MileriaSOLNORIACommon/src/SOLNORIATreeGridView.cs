@@ -220,7 +220,7 @@ namespace Mileria.SOLNORIA.Common
             {
                 cNode.Cells[i].Value = values[i];
             }
-            Add(cNode);
+            base.Add(cNode);
             return cNode;
         }
 

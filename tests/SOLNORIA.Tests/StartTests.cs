@@ -1,0 +1,216 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Threading;
+using Mileria.SOLNORIA.Parser.CIP;
+using Xunit;
+
+namespace SOLNORIA.Tests
+{
+    /// <summary>
+    /// Starts the tool (SOLNORIAEIP.exe) as its caller does, on the example project of
+    /// 248_MileriaSOLNORIA/example, and reads the titles of the windows it opens on the X display.
+    /// </summary>
+    public class StartTests
+    {
+        private static readonly string BinDir = Path.GetDirectoryName(typeof(StartTests).Assembly.Location);
+
+        private static string ExampleDir
+        {
+            get
+            {
+                string dir = BinDir;
+                while (dir != null && !Directory.Exists(Path.Combine(dir, "248_MileriaSOLNORIA", "example")))
+                {
+                    dir = Path.GetDirectoryName(dir);
+                }
+                return Path.Combine(dir, "248_MileriaSOLNORIA", "example");
+            }
+        }
+
+        private static string CopyExample(out string projectDir)
+        {
+            string work = Path.Combine(Path.GetTempPath(), "solnoria_start_" + Guid.NewGuid().ToString("N"));
+            foreach (string file in Directory.GetFiles(ExampleDir, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(work, file.Substring(ExampleDir.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+            projectDir = Path.Combine(work, "project");
+            // The example device goes into the unit catalog the way the installer puts it there.
+            using (EDSFileManager manager = new EDSFileManager(Path.Combine(work, "ProgramData")))
+            {
+                DeviceInfo device;
+                Assert.Equal(Result.Success, manager.LoadDeviceInfoList());
+                Assert.Equal(Result.Success, manager.Register(Path.Combine(work, "eds", "ExampleIOUnit.eds"), out device));
+            }
+            return work;
+        }
+
+        private static Process Start(string workDir, string arguments)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.Combine(BinDir, "SOLNORIAEIP.exe") + "\" " + arguments);
+            info.UseShellExecute = false;
+            info.WorkingDirectory = workDir;
+            info.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(workDir, "registry");
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            return Process.Start(info);
+        }
+
+        private static bool WaitForWindow(Process process, string title, int seconds)
+        {
+            for (int i = 0; i < seconds * 4 && !process.HasExited; i++)
+            {
+                if (X11.TopLevelWindowNames().Contains(title))
+                {
+                    return true;
+                }
+                Thread.Sleep(250);
+            }
+            return false;
+        }
+
+        [Fact]
+        public void GoodCommandLineOpensTheEditorOnTheProject()
+        {
+            string projectDir;
+            string work = CopyExample(out projectDir);
+            using (Process process = Start(work, "\"" + projectDir + "\" en 0"))
+            {
+                try
+                {
+                    Assert.True(WaitForWindow(process, "ETHERNETIP_CONFIGURATION_WINDOW_TITLE", 90));
+                    // The start-up files of the calling suite are read (and removed) on the way.
+                    Assert.False(File.Exists(Path.Combine(projectDir, "MILALIAStartUp.xml")));
+                    Assert.False(File.Exists(Path.Combine(projectDir, "OpenStructureData.xml")));
+                }
+                finally
+                {
+                    if (!process.HasExited)
+                    {
+                        process.Kill();
+                        process.WaitForExit();
+                    }
+                    Directory.Delete(work, true);
+                }
+            }
+        }
+
+        [Fact]
+        public void InstallerRegistersTheDevicesOfAFolder()
+        {
+            string projectDir;
+            string work = CopyExample(out projectDir);
+            string managed = Path.Combine(work, "managed");
+            try
+            {
+                ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.Combine(BinDir, "Mileria.Installer.exe") + "\" EDSInstall \"" + managed + "\" \"" + Path.Combine(work, "eds") + "\"");
+                info.UseShellExecute = false;
+                using (Process process = Process.Start(info))
+                {
+                    Assert.True(process.WaitForExit(60000));
+                }
+                using (EDSFileManager manager = new EDSFileManager(managed))
+                {
+                    Assert.Equal(Result.Success, manager.LoadDeviceInfoList());
+                    List<DeviceInfo> devices;
+                    Assert.Equal(Result.Success, manager.GetDeviceInfoList(out devices));
+                    DeviceInfo device = devices.Single();
+                    Assert.Equal((ushort)0x1A2B, device.VendCode);
+                    Assert.True(File.Exists(Path.Combine(managed, device.FileName)));
+                }
+            }
+            finally
+            {
+                Directory.Delete(work, true);
+            }
+        }
+
+        [Fact]
+        public void BadCommandLineShowsTheSystemErrorOnly()
+        {
+            string projectDir;
+            string work = CopyExample(out projectDir);
+            // The window handle of the caller must be hexadecimal.
+            using (Process process = Start(work, "\"" + projectDir + "\" en nothex"))
+            {
+                try
+                {
+                    // Before a protocol exists the message (MSGID_00010005) has the tool's own caption.
+                    Assert.True(WaitForWindow(process, "MESSAGEBOX_CAPTION", 60));
+                    Assert.DoesNotContain("ETHERNETIP_CONFIGURATION_WINDOW_TITLE", X11.TopLevelWindowNames());
+                    Assert.True(File.Exists(Path.Combine(projectDir, "MILALIAStartUp.xml")));
+                }
+                finally
+                {
+                    if (!process.HasExited)
+                    {
+                        process.Kill();
+                        process.WaitForExit();
+                    }
+                    Directory.Delete(work, true);
+                }
+            }
+        }
+
+        private static class X11
+        {
+            [DllImport("libX11.so.6")]
+            private static extern IntPtr XOpenDisplay(string name);
+
+            [DllImport("libX11.so.6")]
+            private static extern int XCloseDisplay(IntPtr display);
+
+            [DllImport("libX11.so.6")]
+            private static extern IntPtr XDefaultRootWindow(IntPtr display);
+
+            [DllImport("libX11.so.6")]
+            private static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out uint count);
+
+            [DllImport("libX11.so.6")]
+            private static extern int XFetchName(IntPtr display, IntPtr window, out IntPtr name);
+
+            [DllImport("libX11.so.6")]
+            private static extern int XFree(IntPtr data);
+
+            public static List<string> TopLevelWindowNames()
+            {
+                List<string> names = new List<string>();
+                IntPtr display = XOpenDisplay(null);
+                if (display == IntPtr.Zero)
+                {
+                    return names;
+                }
+                try
+                {
+                    IntPtr root, parent, children;
+                    uint count;
+                    XQueryTree(display, XDefaultRootWindow(display), out root, out parent, out children, out count);
+                    for (int i = 0; i < count; i++)
+                    {
+                        IntPtr window = Marshal.ReadIntPtr(children, i * IntPtr.Size);
+                        IntPtr name;
+                        if (XFetchName(display, window, out name) != 0 && name != IntPtr.Zero)
+                        {
+                            names.Add(Marshal.PtrToStringAnsi(name));
+                            XFree(name);
+                        }
+                    }
+                    if (children != IntPtr.Zero)
+                    {
+                        XFree(children);
+                    }
+                }
+                finally
+                {
+                    XCloseDisplay(display);
+                }
+                return names;
+            }
+        }
+    }
+}
