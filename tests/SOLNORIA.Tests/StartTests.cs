@@ -8,6 +8,9 @@ using System.Threading;
 using Mileria.SOLNORIA.Parser.CIP;
 using Xunit;
 
+// The parser builds its static tables on first use without a lock, as the tool parses one file at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SOLNORIA.Tests
 {
     /// <summary>
@@ -84,6 +87,9 @@ namespace SOLNORIA.Tests
                 try
                 {
                     Assert.True(WaitForWindow(process, "ETHERNETIP_CONFIGURATION_WINDOW_TITLE", 90));
+                    // The editor stays open, with the device in its catalog.
+                    Thread.Sleep(3000);
+                    Assert.False(process.HasExited);
                     // The start-up files of the calling suite are read (and removed) on the way.
                     Assert.False(File.Exists(Path.Combine(projectDir, "MILALIAStartUp.xml")));
                     Assert.False(File.Exists(Path.Combine(projectDir, "OpenStructureData.xml")));
