@@ -9,7 +9,6 @@ namespace Mileria.SOLNORIA.Protocol.EIP
     using System.Drawing;
     using System.Windows.Forms;
     using Mileria.SOLNORIA.Common;
-    using Mileria.SOLNORIA.CommunicationProtocol.EIP.Adapter;
     using Mileria.SOLNORIA.Utility;
     using Mileria.SOLNORIA.Protocol.EIP.Properties;
 
@@ -20,7 +19,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
     /// MILALIABaseEditクラスに関する定義を行います。
     /// </summary>
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
-    internal class MILALIABaseEdit : Mileria.SOLNORIA.Common.SOLNORIABaseEdit
+    internal partial class MILALIABaseEdit : Mileria.SOLNORIA.Common.SOLNORIABaseEdit
     {
 		#region イベント処理
 

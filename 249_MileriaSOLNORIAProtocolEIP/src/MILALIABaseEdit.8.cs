@@ -4,17 +4,10 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Forms;
 using Mileria.SOLNORIA.Common;
-using Mileria.SOLNORIA.Common.SOLNORIAOutWndMessageViewer;
+using static Mileria.SOLNORIA.Common.SOLNORIAOutWndMessageViewer;
 using Mileria.SOLNORIA.Utility;
-using Mileria.SOLNORIA.Common.SOLNORIAConfigurationSettingDataCtrl;
-using Mileria.SOLNORIA.Common.SOLNORIACommunicationProtocol;
-using Mileria.SOLNORIA.Common.SOLNORIAUnitCatalog;
-using Mileria.SOLNORIA.Common.SOLNORIACoreCtrl;
-using Mileria.SOLNORIA.Common.SOLNORIASettingfile;
 using Mileria.SOLNORIA.Protocol.EIP;
-using Mileria.SOLNORIA.Protocol.EIP.Catalog;
 using System.Security.AccessControl;
-using Mileria.SOLNORIA.Protocol.EIP.EIPScanner;
 
 namespace Mileria.SOLNORIA.Protocol.EIP
 {
@@ -43,7 +36,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 uint uiRet = SOLNORIAReturnCode.SUCCESS;
                 string strMessage = String.Empty;
                 SOLNORIAOutputWindowMessageType enCategory
-                    = SOLNORIAOutputWindowMessageType.Information;
+                    = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION;
 
                 MILALIAConfigurationSettingDataCtrl cMILALIAConfigurationSettingDataCtrl = (MILALIAConfigurationSettingDataCtrl)cConfigrationSettingDataCtrl;
                 MILALIAUnitCatalogDataCtrl cUnitCatalogDataCtrl = ((MILALIACoreCtrl)cCoreCtrl).cProtocolUnitCatalogDataCtrl;
@@ -258,7 +251,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 //Added unit as GenericUnit
                 string strMessage = String.Empty;
                 SOLNORIAOutputWindowMessageType enCategory
-                    = SOLNORIAOutputWindowMessageType.Information;
+                    = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION;
                 uiRet = MILALIAOutWndMessageViewer.GetOutputWindowMessage(uiOutWndMessageID, out strMessage, out enCategory);
                 if (SOLNORIAReturnCode.SUCCESS != uiRet)
                 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Mileria.SOLNORIA.Common;
-using Mileria.SOLNORIA.Exception;
 
 namespace Mileria.SOLNORIA.Protocol.EIP
 {
@@ -33,7 +32,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Common.Properties.Resources.OUTWNDSTRING_00010001,                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
                 {
@@ -41,7 +40,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Common.Properties.Resources.OUTWNDSTRING_00010002,                         
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
                 {
@@ -49,7 +48,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Common.Properties.Resources.OUTWNDSTRING_00010004,                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
                 {
@@ -57,7 +56,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Common.Properties.Resources.OUTWNDSTRING_00010005,                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
                 {
@@ -65,7 +64,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Common.Properties.Resources.OUTWNDSTRING_00010006,                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
 
@@ -79,7 +78,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00020001,                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR
                     }
                 },
                 {
@@ -87,7 +86,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00020002,                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR
                     }
                 },
 
@@ -97,7 +96,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00020003,                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
                 {
@@ -105,7 +104,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00020004,                      
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
 
@@ -114,7 +113,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00020005,
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR
                     }
                 },
 
@@ -123,7 +122,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00020006,
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR
                     }
                 },
                 
@@ -133,7 +132,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00030002,                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
                 {
@@ -141,7 +140,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00030003,                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
                 {
@@ -149,7 +148,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00030004,                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION
                     }
                 },
 
@@ -159,7 +158,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     new SOLNORIAOutputWndMessageInfo()
                     {
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00040001,                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD 
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION 
                     }
                 },
 
@@ -168,7 +167,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00060002,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00060002
                     }
                 },
@@ -176,7 +175,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00060003,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00060003
                     }
                 },
@@ -184,7 +183,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00060004,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00060004
                     }
                 },
@@ -192,7 +191,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00060005,
                     new SOLNORIAOutputWndMessageInfo()
                     {                      
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00060005
                     }
                 },
@@ -200,7 +199,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00060006,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00060006
                     }
                 },
@@ -208,7 +207,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00060007,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00060007
                     }
                 },
@@ -216,7 +215,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00060008,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.WARNING,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_WARNING,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00060008
                     }
                 },
@@ -224,7 +223,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00060009,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.WARNING,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_WARNING,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00060009
                     }
                 },
@@ -234,7 +233,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00070001,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00070001
                     }
                 },    
@@ -242,7 +241,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00070002,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00070002
                     }
                 },
@@ -250,7 +249,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00070003,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00070003
                     }
                 },
@@ -260,7 +259,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080001,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080001
                     }
                 },
@@ -268,7 +267,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080002,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080002
                     }
                 },
@@ -276,7 +275,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080003,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080003
                     }
                 },
@@ -284,7 +283,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080004,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080004
                     }
                 },
@@ -292,7 +291,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080005,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080005
                     }
                 },
@@ -300,7 +299,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080006,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080006
                     }
                 },
@@ -308,7 +307,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080007,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080007
                     }
                 },
@@ -316,7 +315,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080009,
                     new SOLNORIAOutputWndMessageInfo()
                     {
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080009
                     }
                 },
@@ -324,7 +323,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080010,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080010
                     }
                 },
@@ -332,7 +331,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080011,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080011
                     }
                 },
@@ -340,7 +339,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080013,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080013
                     }
                 },
@@ -348,7 +347,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080015,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080015
                     }
                 },
@@ -356,7 +355,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080016,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080016
                     }
                 },
@@ -364,7 +363,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080017,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080017
                     }
                 },
@@ -372,7 +371,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080018,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080018
                     }
                 },
@@ -380,7 +379,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080019,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080019
                     }
                 },
@@ -388,7 +387,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080020,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080020
                     }
                 },
@@ -396,7 +395,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080021,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080021
                     }
                 },
@@ -404,7 +403,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080023,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080023
                     }
                 },
@@ -412,7 +411,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080024,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080024
                     }
                 },
@@ -420,7 +419,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080025,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080025
                     }
                 },
@@ -428,7 +427,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00080026,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00080026
                     }
                 },
@@ -438,7 +437,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00090001,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00090001
                     }
                 }, 
@@ -446,7 +445,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00090002,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00090002
                     }
                 },
@@ -454,7 +453,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00090003,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.ERROR,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00090003
                     }
                 },
@@ -464,7 +463,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00090004,
                     new SOLNORIAOutputWndMessageInfo()
                     {                       
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00090004
                     }
                 },
@@ -472,7 +471,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     MILALIAOutWndMessageID.OUTWNDMSGID_00090005,
                     new SOLNORIAOutputWndMessageInfo()
                     {                        
-                        eMessageType = SOLNORIAOutputWindowMessageType.STANDARD,
+                        eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_INFORMATION,
                         strMessage = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.OUTWNDSTRING_00090005
                     }
                 },
@@ -497,7 +496,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             // failed lookup the caller gets an empty string paired with ERROR, never a stale or
             // default STANDARD type. Callers that ignore the return code will see an empty error
             // message rather than nothing at all.
-            eMessageType = SOLNORIAOutputWindowMessageType.ERROR;
+            eMessageType = SOLNORIAOutputWindowMessageType.MESSAGE_TYPE_ERROR;
             // The try covers the lookup and the copy of the two fields. If anything is thrown, the
             // caller gets SYSTEM_ERROR with the defaults set above, and no exception comes out of
             // this method. So the method has two outcomes for the caller: SUCCESS with the entry's
