@@ -39,6 +39,8 @@ namespace Simulator.Tests
             Ui ui = Ui.Run(() => Main("--connect", "--ownplc", "1", "--project", "Line1", "--config", "04200,4000,,4804-CPU1,*4801-CPU2"));
             Form dlg = ui.WaitForm("EVNORIX3ConnectionSettingDlg");
             Assert.NotNull(dlg);
+            // The own CPU is selected in Shown, which runs from a message posted when the form is shown.
+            ui.Do(dlg, Application.DoEvents);
             ui.Do(dlg, () => dlg.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick());
             Assert.True(ui.Join());
             Assert.Equal(0x0202, ui.Result);
