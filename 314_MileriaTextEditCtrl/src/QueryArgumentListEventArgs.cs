@@ -3,6 +3,8 @@ using System.Collections.Generic;
 
 namespace Mileria.TextEditCtrl
 {
+    public delegate void QueryArgumentListEventHandler(object sender, QueryArgumentListEventArgs e);
+
     /// <summary>
     /// 引数リスト問合せイベント引数
     /// </summary>

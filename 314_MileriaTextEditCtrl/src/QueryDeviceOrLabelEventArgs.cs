@@ -3,6 +3,8 @@ using System.Collections.Generic;
 
 namespace Mileria.TextEditCtrl
 {
+    public delegate void QueryDeviceOrLabelEventHandler(object sender, QueryDeviceOrLabelEventArgs e);
+
     /// <summary>
     /// デバイスまたはラベルの問合せイベント引数
     /// </summary>

@@ -10,7 +10,6 @@ using ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Implementation;
 using ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Adornments;
 using ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Adornments.Implementation;
 using ActiproSoftware.Text.Utility;
-using Mileria.TextEditCtrl.FindMatchHighlight;
 
 namespace Mileria.TextEditCtrl.SpanHighlight
 {
