@@ -38,7 +38,6 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
     public interface IEditorDocument : ICodeDocument
     {
         OutliningManager OutliningManager { get; }
-        int TabSize { get; set; }
     }
 
     public interface IEditorViewSelection
@@ -46,6 +45,9 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
         int CaretOffset { get; set; }
         TextPosition CaretPosition { get; set; }
         int AnchorOffset { get; }
+        int StartOffset { get; }
+        int EndOffset { get; }
+        SelectionModes Mode { get; }
         int FirstOffset { get; }
         int LastOffset { get; }
         TextRange TextRange { get; }
@@ -112,6 +114,7 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
     public class EditorSnapshotChangedEventArgs : TextSnapshotChangedEventArgs
     {
         public EditorSnapshotChangedEventArgs(TextSnapshotChangedEventArgs e) : base(e.OldSnapshot, e.NewSnapshot, e.TextChange) { }
+        public bool Handled { get; set; }
         public TextSnapshotRange ChangedSnapshotRange => new TextSnapshotRange(NewSnapshot, ChangedTextRange);
     }
 
@@ -240,6 +243,9 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
         public int CaretOffset { get => Clamp(caret); set { caret = anchor = Clamp(value); view.OnSelectionChanged(); } }
         public TextPosition CaretPosition { get => view.CurrentSnapshot.OffsetToPosition(CaretOffset); set => CaretOffset = view.CurrentSnapshot.PositionToOffset(value); }
         public int AnchorOffset => Clamp(anchor);
+        public int StartOffset => AnchorOffset;
+        public int EndOffset => CaretOffset;
+        public SelectionModes Mode => SelectionModes.Continuous;
         public int FirstOffset => Math.Min(AnchorOffset, CaretOffset);
         public int LastOffset => Math.Max(AnchorOffset, CaretOffset);
         public TextRange TextRange => new TextRange(AnchorOffset, CaretOffset);

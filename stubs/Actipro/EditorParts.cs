@@ -23,7 +23,6 @@ namespace ActiproSoftware.Text.Implementation
         public EditorDocument() { OutliningManager = new OutliningManager(this); }
         public OutliningManager OutliningManager { get; }
         public OutliningMode OutliningMode { get; set; }
-        public int TabSize { get; set; } = 4;
     }
 }
 
@@ -211,7 +210,7 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Implementation
 
     public class EditorSearchOptions : ActiproSoftware.Text.Searching.Implementation.SearchOptions { }
 
-    public class DefaultTextViewLineNumberProvider
+    public class DefaultTextViewLineNumberProvider : ITextViewLineNumberProvider
     {
         public virtual string GetLargestLineNumberText(ITextView view) => view == null ? string.Empty : view.CurrentSnapshot.Lines.Count.ToString();
         public virtual string GetLineNumberText(ITextViewLine viewLine) => viewLine == null ? string.Empty : (viewLine.StartPosition.Line + 1).ToString();
@@ -312,12 +311,12 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Adornments.Implement
         }
     }
 
-    public abstract class AdornmentManagerProvider<TView, TManager> where TView : class, ITextView
+    /// <summary>Makes the adornment manager of type T for a view (constructed with the view).</summary>
+    public class AdornmentManagerProvider<T> where T : class
     {
-        protected AdornmentManagerProvider(AdornmentLayerDefinition definition) { Definition = definition; }
-        public AdornmentLayerDefinition Definition { get; }
-        protected abstract TManager CreateAdornmentManager(TView view);
-        public TManager GetAdornmentManager(TView view) => CreateAdornmentManager(view);
+        private readonly Type type;
+        public AdornmentManagerProvider(Type type) { this.type = type; }
+        public T GetAdornmentManager(ITextView view) => (T)Activator.CreateInstance(type, view);
     }
 }
 
@@ -326,19 +325,29 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.IntelliPrompt
     public interface IIntelliPromptSession
     {
         bool IsOpen { get; }
+        IntelliPromptSessionTypes SessionType { get; }
         IEditorView View { get; }
         void Close(bool cancelled);
+    }
+
+    public class IntelliPromptSessionCollection : IEnumerable<IIntelliPromptSession>
+    {
+        private readonly List<IIntelliPromptSession> sessions;
+        internal IntelliPromptSessionCollection(List<IIntelliPromptSession> sessions) { this.sessions = sessions; }
+        /// <summary>The open session of the type, or null.</summary>
+        public IIntelliPromptSession this[IntelliPromptSessionTypes type] => sessions.FirstOrDefault(s => s.SessionType == type);
+        public IEnumerator<IIntelliPromptSession> GetEnumerator() => sessions.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class IntelliPromptManager
     {
         private readonly List<IIntelliPromptSession> sessions = new List<IIntelliPromptSession>();
         internal IntelliPromptManager(SyntaxEditor editor) { }
-        public IEnumerable<IIntelliPromptSession> Sessions => sessions.Where(s => s.IsOpen).ToList();
+        public IntelliPromptSessionCollection Sessions => new IntelliPromptSessionCollection(sessions.Where(s => s.IsOpen).ToList());
         internal void Add(IIntelliPromptSession session) { if (!sessions.Contains(session)) sessions.Add(session); }
         internal void Remove(IIntelliPromptSession session) => sessions.Remove(session);
         public void CloseAllSessions() { foreach (var s in Sessions) s.Close(true); sessions.Clear(); }
     }
 }
 
-namespace ActiproSoftware.UI.WinForms.Input { }

@@ -67,10 +67,11 @@ namespace ActiproSoftware.Text.Parsing.Implementation
 {
     public class ParseError : IParseError
     {
+        public ParseError() { Level = ParseErrorLevel.Error; }
         public ParseError(ParseErrorLevel level, string description, TextPositionRange positionRange) { Level = level; Description = description; PositionRange = positionRange; }
-        public string Description { get; }
-        public ParseErrorLevel Level { get; }
-        public TextPositionRange PositionRange { get; }
+        public string Description { get; set; }
+        public ParseErrorLevel Level { get; set; }
+        public TextPositionRange PositionRange { get; set; }
         public override string ToString() => Level + " " + PositionRange.StartPosition + ": " + Description;
     }
 

@@ -26,7 +26,7 @@ namespace ActiproSoftware.Text.Tagging
 
     public interface ISquiggleTag : IClassificationTag
     {
-        object ContentProvider { get; }
+        ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.IntelliPrompt.IContentProvider ContentProvider { get; }
     }
 
     public interface IIndicatorTag : ITag
@@ -77,9 +77,9 @@ namespace ActiproSoftware.Text.Tagging.Implementation
 
     public class SquiggleTag : ISquiggleTag
     {
-        public SquiggleTag(IClassificationType classificationType, object contentProvider) { ClassificationType = classificationType; ContentProvider = contentProvider; }
+        public SquiggleTag(IClassificationType classificationType, ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.IntelliPrompt.IContentProvider contentProvider) { ClassificationType = classificationType; ContentProvider = contentProvider; }
         public IClassificationType ClassificationType { get; }
-        public object ContentProvider { get; }
+        public ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.IntelliPrompt.IContentProvider ContentProvider { get; }
     }
 
     /// <summary>A classification tag that also draws a glyph in the indicator margin.</summary>
@@ -193,7 +193,7 @@ namespace ActiproSoftware.Text.Tagging.Implementation
             if (provider == null) return;
             var snapshot = Document.CurrentSnapshot;
             foreach (var error in provider.Errors.Take(MaximumParseErrorCount))
-                Add(new TextSnapshotRange(snapshot, snapshot.PositionRangeToTextRange(error.PositionRange)), new SquiggleTag(SyntaxError, error));
+                Add(new TextSnapshotRange(snapshot, snapshot.PositionRangeToTextRange(error.PositionRange)), new SquiggleTag(SyntaxError, new ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.IntelliPrompt.Implementation.HtmlContentProvider(error.Description)));
         }
     }
 }

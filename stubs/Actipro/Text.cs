@@ -29,6 +29,7 @@ namespace ActiproSoftware.Text
         public bool IntersectsWith(int offset) => offset >= FirstOffset && offset <= LastOffset;
         public bool IntersectsWith(TextRange range) => range.FirstOffset <= LastOffset && range.LastOffset >= FirstOffset;
         public bool OverlapsWith(TextRange range) => range.FirstOffset < LastOffset && range.LastOffset > FirstOffset;
+        public static TextRange Union(TextRange a, TextRange b) => new TextRange(Math.Min(a.FirstOffset, b.FirstOffset), Math.Max(a.LastOffset, b.LastOffset));
         public int CompareTo(TextRange other) => StartOffset != other.StartOffset ? StartOffset.CompareTo(other.StartOffset) : EndOffset.CompareTo(other.EndOffset);
         public int CompareTo(object obj) => CompareTo((TextRange)obj);
         public bool Equals(TextRange other) => StartOffset == other.StartOffset && EndOffset == other.EndOffset;
@@ -82,7 +83,8 @@ namespace ActiproSoftware.Text
         ITextSnapshotLine NextLine { get; }
         TextPosition StartPosition { get; }
         TextPosition EndPosition { get; }
-        int IndentAmount { get; }
+        /// <summary>The width of the leading whitespace (tabs count as the tab size); setting it rewrites that whitespace.</summary>
+        int IndentAmount { get; set; }
     }
 
     public interface ITextSnapshotLineCollection : IEnumerable<ITextSnapshotLine>
@@ -203,6 +205,7 @@ namespace ActiproSoftware.Text
             if (doc != null) { start = doc.TranslateOffset(Snapshot, snapshot, TextRange.StartOffset, false); end = doc.TranslateOffset(Snapshot, snapshot, TextRange.EndOffset, true); }
             return new TextSnapshotRange(snapshot, start, Math.Max(start, end));
         }
+        public static implicit operator TextRange(TextSnapshotRange range) => range.TextRange;
         public bool Equals(TextSnapshotRange other) => Snapshot == other.Snapshot && TextRange == other.TextRange;
         public override bool Equals(object obj) => obj is TextSnapshotRange r && Equals(r);
         public override int GetHashCode() => TextRange.GetHashCode();
@@ -320,6 +323,9 @@ namespace ActiproSoftware.Text
         public static readonly ITextChangeType Undo = new ChangeType("Undo");
         public static readonly ITextChangeType Redo = new ChangeType("Redo");
         public static readonly ITextChangeType Enter = new ChangeType("Enter");
+        public static readonly ITextChangeType InsertCodeSnippetTemplate = new ChangeType("InsertCodeSnippetTemplate");
+        public static readonly ITextChangeType CommentLines = new ChangeType("CommentLines");
+        public static readonly ITextChangeType UncommentLines = new ChangeType("UncommentLines");
     }
 
     public enum TextChangeOffsetDelta { All, SequentialOnly, None }
@@ -346,6 +352,11 @@ namespace ActiproSoftware.Text
         TextRange InsertedTextRange { get; }
         bool IsDeletion { get; }
         bool IsInsertion { get; }
+        bool HasDeletion { get; }
+        bool HasInsertion { get; }
+        TextPosition StartPosition { get; }
+        int LinesInserted { get; }
+        int LinesDeleted { get; }
     }
 
     /// <summary>Replace operations against one snapshot, applied to its document together as one undo step.</summary>
@@ -420,6 +431,8 @@ namespace ActiproSoftware.Text
         event EventHandler<TextSnapshotChangedEventArgs> TextChanged;
         bool ReplaceText(ITextChangeType type, TextRange textRange, string text, TextChangeOptions options);
         bool ReplaceText(ITextChangeType type, TextRange textRange, string text);
+        bool ReplaceText(ITextChangeType type, int offset, int length, string text, TextChangeOptions options);
+        int TabSize { get; set; }
         bool InsertText(ITextChangeType type, int offset, string text);
         bool DeleteText(ITextChangeType type, TextRange textRange);
         void SetText(ITextChangeType type, string text);

@@ -41,6 +41,14 @@ namespace ActiproSoftware.Text.Implementation
         public TextRange InsertedTextRange => new TextRange(StartOffset, InsertionEndOffset);
         public bool IsDeletion => DeletionLength > 0;
         public bool IsInsertion => InsertionLength > 0;
+        public bool HasDeletion => DeletionLength > 0;
+        public bool HasInsertion => InsertionLength > 0;
+        internal ITextSnapshot Snapshot { get; set; }
+        /// <summary>The start's position in the text before the change.</summary>
+        public TextPosition StartPosition => Snapshot == null ? new TextPosition(0, StartOffset) : Snapshot.OffsetToPosition(StartOffset);
+        public int LinesInserted => CountLines(InsertedText);
+        public int LinesDeleted => CountLines(DeletedText);
+        private static int CountLines(string text) => new TextSnapshot(null, text, 0, null).Lines.Count - 1;
     }
 
     /// <summary>One version of a document's text, with its line starts and (when the language has a lexer) its tokens.</summary>
@@ -156,7 +164,17 @@ namespace ActiproSoftware.Text.Implementation
             public ITextSnapshotLine NextLine => Index + 1 < s.lineStarts.Length ? new Line(s, Index + 1) : null;
             public TextPosition StartPosition => new TextPosition(Index, 0);
             public TextPosition EndPosition => new TextPosition(Index, Length);
-            public int IndentAmount { get { int n = 0; foreach (var c in Text) { if (c == ' ') n++; else if (c == '\t') n += 4; else break; } return n; } }
+            private int TabSize => (s.Document as ITextDocument)?.TabSize ?? 4;
+            public int IndentAmount
+            {
+                get { int n = 0; foreach (var c in Text) { if (c == ' ') n++; else if (c == '\t') n += TabSize; else break; } return n; }
+                set
+                {
+                    int ws = 0;
+                    while (ws < Length && (Text[ws] == ' ' || Text[ws] == '\t')) ws++;
+                    s.Document?.ReplaceText(TextChangeTypes.Indent, new TextRange(StartOffset, StartOffset + ws), new string(' ', Math.Max(0, value)));
+                }
+            }
         }
     }
 
@@ -199,7 +217,7 @@ namespace ActiproSoftware.Text.Implementation
         public bool ReplaceText(int offset, int length, string text)
         {
             if (offset < 0 || offset + length > Snapshot.Length) return false;
-            operations.Add(new TextChangeOperation(offset, length, text, Snapshot.GetSubstring(offset, length)));
+            operations.Add(new TextChangeOperation(offset, length, text, Snapshot.GetSubstring(offset, length)) { Snapshot = Snapshot });
             return true;
         }
         public bool InsertText(int offset, string text) => ReplaceText(offset, 0, text);
@@ -253,7 +271,12 @@ namespace ActiproSoftware.Text.Implementation
     }
 
     /// <summary>A text document: the current snapshot, changes applied as new snapshots, undo history, language and parse data.</summary>
-    public class CodeDocument : ICodeDocument
+    public abstract class TextDocumentBase
+    {
+        public abstract ITextSnapshot CurrentSnapshot { get; }
+    }
+
+    public class CodeDocument : TextDocumentBase, ICodeDocument
     {
         private TextSnapshot current;
         private ISyntaxLanguage language;
@@ -267,7 +290,7 @@ namespace ActiproSoftware.Text.Implementation
             current = new TextSnapshot(this, "", 0, null);
             UndoHistory = new UndoHistory(this);
         }
-        public ITextSnapshot CurrentSnapshot => current;
+        public override ITextSnapshot CurrentSnapshot => current;
         public string Text { get => current.Text; set => SetText(value); }
         public bool IsReadOnly { get; set; }
         public bool IsModified { get; set; }
@@ -316,6 +339,8 @@ namespace ActiproSoftware.Text.Implementation
             return change.Apply();
         }
         public bool ReplaceText(ITextChangeType type, TextRange textRange, string text) => ReplaceText(type, textRange, text, null);
+        public bool ReplaceText(ITextChangeType type, int offset, int length, string text, TextChangeOptions options) => ReplaceText(type, new TextRange(offset, offset + length), text, options);
+        public int TabSize { get; set; } = 4;
         public bool InsertText(ITextChangeType type, int offset, string text) => ReplaceText(type, new TextRange(offset), text, null);
         public bool DeleteText(ITextChangeType type, TextRange textRange) => ReplaceText(type, textRange, "", null);
         public void SetText(ITextChangeType type, string text) => ReplaceText(type, new TextRange(0, current.Length), text ?? "", null);

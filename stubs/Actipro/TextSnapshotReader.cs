@@ -8,10 +8,12 @@ namespace ActiproSoftware.Text.Implementation
 {
     public class TextSnapshotReader : ITextSnapshotReader
     {
-        private readonly TextSnapshot snapshot;
+        private readonly ITextSnapshot snapshot;
         private readonly IList<IToken> tokens;
         private int offset;
-        public TextSnapshotReader(TextSnapshot snapshot, int offset) { this.snapshot = snapshot; tokens = snapshot.Tokens; Offset = offset; }
+        public TextSnapshotReader(TextSnapshot snapshot, int offset) : this(snapshot, snapshot.Tokens, offset) { }
+        /// <summary>A reader over tokens of the snapshot's text made by another lexer.</summary>
+        protected TextSnapshotReader(ITextSnapshot snapshot, IList<IToken> tokens, int offset) { this.snapshot = snapshot; this.tokens = tokens; Offset = offset; }
         public ITextSnapshot Snapshot => snapshot;
         public ISyntaxLanguage Language => (snapshot.Document as ICodeDocument)?.Language;
         public ITextBufferReader BufferReader => new StringBufferReader(snapshot.Text) { Offset = offset };
