@@ -184,6 +184,7 @@ namespace ActiproSoftware.Text.Tagging.Implementation
         public ParseErrorTagger(ICodeDocument document) : base("ParseError", null, document, true)
         {
             document.ParseDataChanged += (s, e) => Refresh(e.NewValue);
+            Refresh(document.ParseData);
         }
         public int MaximumParseErrorCount { get; set; } = 1000;
         private void Refresh(IParseData data)

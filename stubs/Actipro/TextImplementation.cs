@@ -330,7 +330,13 @@ namespace ActiproSoftware.Text.Implementation
                 ParseDataChanged?.Invoke(this, new ParseDataPropertyChangedEventArgs(old, value));
             }
         }
-        public bool SemanticParsingEnabled { get; set; } = true;
+        private bool semanticParsingEnabled = true;
+        /// <summary>Turning semantic parsing on queues a parse of the current text.</summary>
+        public bool SemanticParsingEnabled
+        {
+            get => semanticParsingEnabled;
+            set { if (semanticParsingEnabled == value) return; semanticParsingEnabled = value; if (value) QueueParseRequest(); }
+        }
 
         public bool ReplaceText(ITextChangeType type, TextRange textRange, string text, TextChangeOptions options)
         {
@@ -457,7 +463,8 @@ namespace ActiproSoftware.Text.Implementation
     public class SyntaxLanguage : ISyntaxLanguage
     {
         private readonly Dictionary<object, object> services = new Dictionary<object, object>();
-        public SyntaxLanguage(string key) { Key = key; }
+        /// <summary>A language starts with the default word break finder.</summary>
+        public SyntaxLanguage(string key) { Key = key; RegisterService<IWordBreakFinder>(new DefaultWordBreakFinder()); }
         public string Key { get; }
         public event EventHandler<SyntaxLanguageServiceEventArgs> ServiceChanged;
         public void RegisterService<T>(T service) where T : class => RegisterService(typeof(T), service);

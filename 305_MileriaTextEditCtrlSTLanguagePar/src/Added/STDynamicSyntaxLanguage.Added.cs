@@ -3,7 +3,8 @@ using ActiproSoftware.Text;
 
 namespace Mileria.TextEditCtrl.STLanguage.Parser
 {
-    public partial class STDynamicSyntaxLanguage
+    /// <summary>The text edit control reaches the language only through ILanguage, which this class implements member for member.</summary>
+    public partial class STDynamicSyntaxLanguage : ILanguage
     {
         /// <summary>
         /// Adds to ret, going backwards from its first entry, each name joined to it by a dot after a

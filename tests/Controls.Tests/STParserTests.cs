@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using ActiproSoftware.Text;
+using ActiproSoftware.UI.WinForms.Controls.SyntaxEditor;
+using Mileria.TextEditCtrl;
+using Mileria.TextEditCtrl.STLanguage.Parser;
+using Mileria.TextEditCtrl.SymbolPos;
+using Xunit;
+
+namespace Controls.Tests
+{
+    /// <summary>
+    /// The ST language joined to a document as the editor's host does it: DocumentHolder loads the
+    /// parser assembly by name, the host answers label queries, and the semantic parser service
+    /// parses the document.
+    /// </summary>
+    public class STParserTests
+    {
+        private const string Good =
+            "// counts up to ten\n" +
+            "count := count + 1;\n" +
+            "IF count > 10 THEN\n" +
+            "    done := TRUE;\n" +
+            "    count := 0;\n" +
+            "END_IF;\n";
+
+        private static readonly HashSet<string> Labels = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "count", "done" };
+
+        static STParserTests()
+        {
+            DocumentHolder.InitializeSymbolPos(new Dictionary<string, int>
+            {
+                { "SymbolTypes.Device", 1 }, { "SymbolTypes.Function", 2 }, { "SymbolTypes.GlobalLabel", 3 }, { "SymbolTypes.LocalLabel", 4 },
+                { "SymbolTypes.NumericConstant", 5 }, { "SymbolTypes.StringConstant", 6 }, { "SymbolTypes.Instruction", 7 },
+                { "UsedTypes.Inapplicable", 0 }, { "UsedTypes.Coil", 1 }, { "UsedTypes.Contact", 2 },
+                { "AccessTypes.Unkwoun", 0 }, { "AccessTypes.Read", 1 }, { "AccessTypes.Write", 2 }, { "AccessTypes.ReadWrite", 3 },
+            });
+            TextEditParserService.Start();
+        }
+
+        /// <summary>Parses the text and returns the indexing event of the parse.</summary>
+        private static IndexingDataChangedEventArgs Parse(DocumentHolder holder)
+        {
+            IndexingDataChangedEventArgs result = null;
+            holder.IndexingDataChanged += (s, e) => result = e;
+            TextEditParserService.ReparseNow(holder);
+            TextEditParserService.WaitForParse(null, 10000);
+            return result;
+        }
+
+        private static DocumentHolder Open(string text, ulong elementId)
+        {
+            var holder = new DocumentHolder(elementId, text, null);
+            // a label answers its type and its reference (label id, element count)
+            holder.QueryDeviceOrLabel += (s, e) =>
+            {
+                if (!Labels.Contains(e.Name)) return;
+                e.AnswerType = SymbolTypes.LocalLabel;
+                e.Relations = new List<Tuple<ulong, int>> { Tuple.Create(7UL, 1) };
+            };
+            holder.SetConfigFile("Mileria.TextEditCtrl.STLanguage.Parser", t => t.ToUpperInvariant(), (a, b, ignore) => string.Compare(a, b, ignore));
+            return holder;
+        }
+
+        [Fact]
+        public void GoodProgramParsesWithoutErrorsAndIndexesItsLabels()
+        {
+            var e = Parse(Open(Good, 1));
+
+            Assert.NotNull(e);
+            Assert.False(e.HasSyntaxErrors);
+            // "count" on line 1 (0-based), column 0: key = line << 32 | column
+            var names = e.IndexingData.Values.Cast<Tuple<string, int, int, int, int>>().Select(t => t.Item1).ToList();
+            Assert.Contains("count", names);
+            Assert.Contains("done", names);
+            Assert.True(e.IndexingData.Contains(1UL << 32 | 0UL));
+        }
+
+        [Fact]
+        public void MissingParenthesisIsReportedAtTheTokenWhereItWasExpected()
+        {
+            const string bad = "count := (count + 1;\ndone := TRUE;\n";
+            var holder = Open(bad, 2);
+            var e = Parse(holder);
+
+            Assert.NotNull(e);
+            Assert.True(e.HasSyntaxErrors);
+
+            var language = (STDynamicSyntaxLanguage)holder.GetAnalyzer();
+            var messages = new List<string>();
+            language.Owner = new Control();
+            language.QueryErrorMessage += (s, m) => { messages.Add(m.Key); m.Message = m.Key; };
+            var editor = new SyntaxEditor();
+            int semicolon = bad.IndexOf(';');
+            TextRange at = new TextRange(semicolon, semicolon + 1);
+            int target = semicolon;
+            string info = language.GetMouseHoverQuickInfo(editor, semicolon, ref target, ref at);
+            // the missing ")" is a syntax error at ";"; the expression and the statement around it fail there too
+            Assert.Equal(new[] { "Syntax", "Expression", "Statement" }, messages);
+            Assert.NotNull(info);
+
+            TextRange elsewhere = new TextRange(bad.IndexOf("done"), bad.IndexOf("done") + 4);
+            messages.Clear();
+            language.GetMouseHoverQuickInfo(editor, elsewhere.StartOffset, ref target, ref elsewhere);
+            Assert.Empty(messages);
+        }
+    }
+}
