@@ -355,9 +355,9 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
             {
                 if (document == value) return;
                 var old = document;
-                if (old != null) { old.TextChanged -= OnDocumentTextChanged; old.TextChanging -= OnDocumentTextChanging; old.LanguageChanged -= OnDocumentLanguageChangedCore; }
+                if (old != null) { old.TextChanged -= OnDocumentTextChanged; old.TextChanging -= OnDocumentTextChanging; old.LanguageChanged -= OnDocumentLanguageChangedCore; old.ParseDataChanged -= OnDocumentParseDataChanged; }
                 document = value;
-                if (document != null) { document.TextChanged += OnDocumentTextChanged; document.TextChanging += OnDocumentTextChanging; document.LanguageChanged += OnDocumentLanguageChangedCore; }
+                if (document != null) { document.TextChanged += OnDocumentTextChanged; document.TextChanging += OnDocumentTextChanging; document.LanguageChanged += OnDocumentLanguageChangedCore; document.ParseDataChanged += OnDocumentParseDataChanged; }
                 view.FirstVisibleLine = 0;
                 view.Selection.CaretOffset = 0;
                 OnDocumentChanged(new EditorDocumentChangedEventArgs(old, value));
@@ -418,6 +418,12 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
                 foreach (var sink in LanguageServices<IEditorDocumentTextChangeEventSink>()) sink.NotifyDocumentTextChanged(this, new EditorSnapshotChangedEventArgs(e));
             if (IsHandleCreated) BeginInvoke((Action)Invalidate); else Invalidate();
         }
+        /// <summary>A finished parse may colour tokens anew (it can arrive on a parser thread).</summary>
+        private void OnDocumentParseDataChanged(object sender, ActiproSoftware.Text.Parsing.ParseDataPropertyChangedEventArgs e)
+        {
+            if (IsHandleCreated) BeginInvoke((Action)Invalidate);
+        }
+
         internal IEnumerable<T> LanguageServices<T>() where T : class
         {
             var lang = document?.Language as SyntaxLanguage;
@@ -426,8 +432,9 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
 
         // ---- layout ----
         internal int LineHeight => Font.Height + 2;
-        internal int CharWidth => Math.Max(1, MeasureText("M"));
-        internal int MeasureText(string text) => string.IsNullOrEmpty(text) ? 0 : TextRenderer.MeasureText(text.Replace("\t", "    "), Font, Size.Empty, TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix).Width;
+        /// <summary>The text is laid out in columns of the font's average character width (tabs are four columns).</summary>
+        internal int CharWidth => Math.Max(1, TextRenderer.MeasureText("MMMMMMMMMM", Font, Size.Empty, TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix).Width / 10);
+        internal int MeasureText(string text) => string.IsNullOrEmpty(text) ? 0 : text.Replace("\t", "    ").Length * CharWidth;
         internal int LineNumberWidth => IsLineNumberMarginVisible ? Math.Max(LineNumberMarginMinWidth, MeasureText(((document?.CurrentSnapshot.Lines.Count ?? 1)).ToString()) + 8) : 0;
         internal int TextLeft => (IsIndicatorMarginVisible ? IndicatorMarginWidth : 0) + LineNumberWidth + (IsSelectionMarginVisible ? SelectionMarginWidth : 0) + 4;
 
@@ -462,6 +469,7 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
             if (document == null) return;
             var snapshot = document.CurrentSnapshot;
             var tokens = (snapshot as TextSnapshot)?.Tokens ?? new List<IToken>();
+            var classes = Classifications(snapshot);
             var plain = registry[new DisplayItemClassificationTypeProvider().PlainText];
             int numberWidth = LineNumberWidth, left = IsIndicatorMarginVisible ? IndicatorMarginWidth : 0;
             using (var marginBrush = new SolidBrush(Color.FromArgb(240, 240, 240)))
@@ -485,7 +493,8 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
                 {
                     if (token.StartOffset > offset) { x = DrawRun(g, snapshot.GetSubstring(offset, token.StartOffset - offset), x, y, plain); offset = token.StartOffset; }
                     int end = Math.Min(token.EndOffset, line.EndOffset);
-                    var ct = (token as IMergableToken)?.ClassificationType;
+                    IClassificationType ct;
+                    if (!classes.TryGetValue(token.StartOffset, out ct)) ct = (token as IMergableToken)?.ClassificationType;
                     var style = ct != null && registry.Contains(ct) ? registry[ct] : plain;
                     x = DrawRun(g, snapshot.GetSubstring(offset, end - offset), x, y, style);
                     offset = end;
@@ -496,13 +505,30 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
             g.FillRectangle(Brushes.Black, caret.X, caret.Y, UseInvertedCaret ? 2 : 1, LineHeight);
         }
 
+        /// <summary>The classification of each token start as the language's token taggers give it (their tags
+        /// carry what parsing found, such as labels and devices); empty without such a tagger.</summary>
+        private Dictionary<int, IClassificationType> Classifications(ITextSnapshot snapshot)
+        {
+            var result = new Dictionary<int, IClassificationType>();
+            var range = new NormalizedTextSnapshotRangeCollection(new TextSnapshotRange(snapshot, snapshot.TextRange));
+            foreach (var provider in LanguageServices<ICodeDocumentTaggerProvider>())
+            {
+                var tagger = provider.GetTagger<ITokenTag>(document);
+                if (tagger == null) continue;
+                foreach (var tag in tagger.GetTags(range, null))
+                    if (tag.Tag is IClassificationTag c && c.ClassificationType != null) result[tag.SnapshotRange.StartOffset] = c.ClassificationType;
+            }
+            return result;
+        }
+
         private int DrawRun(Graphics g, string text, int x, int y, IHighlightingStyle style)
         {
             if (string.IsNullOrEmpty(text)) return x;
             text = text.Replace("\t", "    ");
             var font = style != null && (style.Bold == true || style.Italic == true) ? new Font(Font, (style.Bold == true ? FontStyle.Bold : 0) | (style.Italic == true ? FontStyle.Italic : 0)) : Font;
             var color = style?.Foreground ?? ForeColor;
-            TextRenderer.DrawText(g, text, font, new Point(x, y), color, TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix);
+            for (int i = 0; i < text.Length; i++)
+                if (text[i] != ' ') TextRenderer.DrawText(g, text[i].ToString(), font, new Point(x + i * CharWidth, y), color, TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix);
             int w = MeasureText(text);
             if (font != Font) font.Dispose();
             return x + w;
@@ -571,4 +597,3 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
     }
 }
 
-namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Primitives { }

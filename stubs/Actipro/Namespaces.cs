@@ -1,31 +1,5 @@
-// Stand-in for Actipro SyntaxEditor: declares the namespaces the text edit control and the ST parser use.
+// Stands in for Actipro SyntaxEditor: two namespaces the ST parser imports without using any of their
+// types (ActiproSoftware.ComponentModel, ActiproSoftware.Properties.Shared) are declared here so that
+// its using directives resolve.
 namespace ActiproSoftware.ComponentModel { internal static class NamespaceMarker { } }
 namespace ActiproSoftware.Properties.Shared { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.Text { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.Text.Analysis { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.Text.Analysis.Implementation { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.Text.Implementation { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.Text.Lexing { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.Text.Lexing.Implementation { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.Text.Parsing { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.Text.Parsing.Implementation { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.Text.Parsing.LLParser { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.Text.Parsing.LLParser.Implementation { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.Text.RegularExpressions { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.Text.Searching { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.Text.Searching.Implementation { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.Text.Tagging { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.Text.Tagging.Implementation { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.Text.Utility { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.UI.WinForms.Controls.Rendering { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Adornments { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Adornments.Implementation { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Highlighting { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Implementation { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.IntelliPrompt { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.IntelliPrompt.Implementation { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Outlining { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Outlining.Implementation { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Primitives { internal static class NamespaceMarker { } }
-namespace ActiproSoftware.UI.WinForms.Input { internal static class NamespaceMarker { } }

@@ -152,8 +152,15 @@ namespace ActiproSoftware.Text.Tagging.Implementation
     }
 
     /// <summary>One token tag per token of the document language's lexer.</summary>
-    public class TokenTagger : TaggerBase<ITokenTag>
+    public class TokenTagger : TaggerBase<ITokenTag>, ITagger<IClassificationTag>
     {
+        /// <summary>The token tags as classification tags (a token tagger classifies the text too).</summary>
+        IEnumerable<TagSnapshotRange<IClassificationTag>> ITagger<IClassificationTag>.GetTags(NormalizedTextSnapshotRangeCollection snapshotRanges, object parameter)
+        {
+            foreach (var t in GetTags(snapshotRanges, parameter))
+                if (t.Tag is IClassificationTag c) yield return new TagSnapshotRange<IClassificationTag>(t.SnapshotRange, c);
+        }
+
         public TokenTagger(ICodeDocument document) : base("Token", null, document, true) { }
         /// <summary>Tokens of the range (all of the snapshot's tokens it touches); lexicalStateId takes the last token's state.</summary>
         protected IEnumerable<IToken> GetTokens(ILexer lexer, TextSnapshotRange snapshotRange, object parameter, bool all, ref int lexicalStateId)
