@@ -4,7 +4,8 @@
 // can-match callbacks, and a recursive-descent parser that runs it over a token reader with lookahead.
 // An alternative or repetition is entered when its first token can match (its FIRST set, or its
 // can-match callback). A term that fails calls its error callback: Ignore takes it as matched, any
-// other result (or none) fails the enclosing terms up to one whose error callback ignores it.
+// other result (or none) fails the enclosing terms up to one whose error callback ignores it. A
+// terminal's error callback of its own is not called where the grammar gives the terminal another.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -242,7 +243,9 @@ namespace ActiproSoftware.Text.Parsing.LLParser.Implementation
         internal override bool Match(IParserState state)
         {
             Initialize?.Invoke(state);
-            bool ok = inner.Match(state);
+            // A terminal given its own error callback here reports through that callback alone.
+            var terminal = inner as Terminal;
+            bool ok = terminal != null && Error != null ? terminal.MatchWithoutErrorCallback(state) : inner.Match(state);
             if (ok) Success?.Invoke(state); else ok = Recover(Error, state);
             Complete?.Invoke(state);
             return ok;
@@ -268,6 +271,13 @@ namespace ActiproSoftware.Text.Parsing.LLParser.Implementation
             }
             if (ErrorCallback == null) { state.ReportError(ParseErrorLevel.Error, "Expected " + Key); return false; }
             return Recover(ErrorCallback, state);
+        }
+        internal bool MatchWithoutErrorCallback(IParserState state)
+        {
+            if (state.TokenReader.LookAheadToken.Id != Id) return false;
+            state.TokenReader.Advance();
+            SuccessCallback?.Invoke(state);
+            return true;
         }
         internal override bool CanMatch(IParserState state, HashSet<object> visiting) => state.TokenReader.LookAheadToken.Id == Id;
         internal override bool IsNullable(HashSet<object> visiting) => false;

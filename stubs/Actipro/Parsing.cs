@@ -96,7 +96,8 @@ namespace ActiproSoftware.Text.Parsing.Implementation
             try { data = request.Language?.GetService<IParser>()?.Parse(request); }
             finally { request.State = ParseRequestState.Completed; }
             var doc = request.Target as CodeDocument;
-            if (doc != null && (request.Snapshot == null || request.Snapshot == doc.CurrentSnapshot || data != null)) doc.OnParseCompleted(request, data);
+            // a parse that gave nothing (stopped, or failed) leaves the document's last parse data
+            if (doc != null && data != null) doc.OnParseCompleted(request, data);
         }
     }
 

@@ -24,9 +24,12 @@ namespace Controls.Tests
             "IF count > 10 THEN\n" +
             "    done := TRUE;\n" +
             "    count := 0;\n" +
-            "END_IF;\n";
+            "END_IF;\n" +
+            "FOR i := 0 TO 9 BY 1 DO\n" +
+            "    count := count + i;\n" +
+            "END_FOR;\n";
 
-        private static readonly HashSet<string> Labels = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "count", "done" };
+        private static readonly HashSet<string> Labels = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "count", "done", "i" };
 
         static STParserTests()
         {
