@@ -474,11 +474,19 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
             int numberWidth = LineNumberWidth, left = IsIndicatorMarginVisible ? IndicatorMarginWidth : 0;
             using (var marginBrush = new SolidBrush(Color.FromArgb(240, 240, 240)))
                 g.FillRectangle(marginBrush, 0, 0, TextLeft - 4, ClientSize.Height);
+            var context = new ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Implementation.TextViewDrawContext(g, new Rectangle(TextLeft, 0, Math.Max(0, ClientSize.Width - TextLeft), ClientSize.Height));
+            EnsureDocumentServices();
+            foreach (var manager in adornmentManagers) { manager.Refresh(); manager.Draw(context); }
+            var visible = new NormalizedTextSnapshotRangeCollection(view.VisibleViewLines.Select(l => new TextSnapshotRange(snapshot, l.TextRange)).ToList());
             int sel1 = view.Selection.FirstOffset, sel2 = view.Selection.LastOffset;
             foreach (EditorViewLine vl in view.VisibleViewLines)
             {
                 var line = vl.Line;
                 int y = vl.Bounds.Y;
+                if (IsIndicatorMarginVisible)
+                    foreach (var tagger in document.Properties.Values.OfType<ITagger<IIndicatorTag>>().ToList())
+                        foreach (var tag in tagger.GetTags(new NormalizedTextSnapshotRangeCollection(new TextSnapshotRange(snapshot, line.TextRange)), null))
+                            tag.Tag.DrawGlyph(context, vl, tag, new Rectangle(0, y, IndicatorMarginWidth, LineHeight));
                 if (numberWidth > 0)
                     TextRenderer.DrawText(g, (line.Index + 1).ToString(), Font, new Rectangle(left, y, numberWidth - 4, LineHeight), Color.Teal, TextFormatFlags.Right | TextFormatFlags.NoPadding);
                 if (sel2 > sel1 && sel1 <= line.EndOffset && sel2 >= line.StartOffset)
@@ -501,8 +509,37 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
                 }
                 if (offset < line.EndOffset) DrawRun(g, snapshot.GetSubstring(offset, line.EndOffset - offset), x, y, plain);
             }
+            // squiggles under the ranges the squiggle taggers (parse errors) give
+            using (var pen = new Pen(Color.Red) { DashStyle = System.Drawing.Drawing2D.DashStyle.Dot })
+                foreach (var tagger in document.Properties.Values.OfType<ITagger<ISquiggleTag>>().ToList())
+                    foreach (var tag in tagger.GetTags(visible, null))
+                    {
+                        var range = tag.SnapshotRange.TextRange;
+                        var first = view.GetCharacterBounds(snapshot.OffsetToPosition(range.FirstOffset));
+                        var last = view.GetCharacterBounds(snapshot.OffsetToPosition(range.LastOffset));
+                        int right = last.Y == first.Y ? Math.Max(last.X, first.X + CharWidth) : ClientSize.Width;
+                        g.DrawLine(pen, first.X, first.Y + LineHeight - 2, right, first.Y + LineHeight - 2);
+                    }
             var caret = view.GetCharacterBounds(view.Selection.CaretPosition);
             g.FillRectangle(Brushes.Black, caret.X, caret.Y, UseInvertedCaret ? 2 : 1, LineHeight);
+        }
+
+        private readonly List<ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Adornments.Implementation.IAdornmentManager> adornmentManagers = new List<ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Adornments.Implementation.IAdornmentManager>();
+        private object servicesFor;
+
+        /// <summary>Once per document and language: the language's document taggers are made (they then
+        /// stand in the document's properties) and its adornment managers are made for this view.</summary>
+        private void EnsureDocumentServices()
+        {
+            var key = Tuple.Create(document, document?.Language);
+            if (Equals(servicesFor, key)) return;
+            servicesFor = key;
+            foreach (var m in adornmentManagers) m.Close();
+            adornmentManagers.Clear();
+            if (document == null) return;
+            foreach (var factory in LanguageServices<ActiproSoftware.Text.Tagging.Implementation.IDocumentTaggerFactory>()) factory.CreateTagger(document);
+            foreach (var factory in LanguageServices<ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Adornments.Implementation.IAdornmentManagerFactory>())
+                adornmentManagers.Add(factory.CreateManager(view));
         }
 
         /// <summary>The classification of each token start as the language's token taggers give it (their tags

@@ -279,7 +279,20 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Adornments
 namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Adornments.Implementation
 {
     /// <summary>Lays an adornment on each visible view line for every tag of type TTag the document's taggers give there.</summary>
-    public abstract class DecorationAdornmentManagerBase<TView, TTag> where TView : class, ITextView where TTag : ITag
+    /// <summary>An adornment manager as the editor drives it.</summary>
+    public interface IAdornmentManager
+    {
+        void Refresh();
+        void Draw(ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Implementation.TextViewDrawContext context);
+        void Close();
+    }
+
+    public interface IAdornmentManagerFactory
+    {
+        IAdornmentManager CreateManager(ITextView view);
+    }
+
+    public abstract class DecorationAdornmentManagerBase<TView, TTag> : IAdornmentManager where TView : class, ITextView where TTag : ITag
     {
         protected DecorationAdornmentManagerBase(TView view, AdornmentLayerDefinition layerDefinition) : this(view, layerDefinition, false) { }
         protected DecorationAdornmentManagerBase(TView view, AdornmentLayerDefinition layerDefinition, bool isForLanguage)
@@ -289,6 +302,7 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Adornments.Implement
         protected abstract void AddAdornment(AdornmentChangeReason reason, ITextViewLine viewLine, TagSnapshotRange<TTag> tagRange, TextBounds bounds);
         protected virtual void OnClosed() { }
         public void Close() => OnClosed();
+        public void Draw(ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Implementation.TextViewDrawContext context) => AdornmentLayer.Draw(context);
 
         /// <summary>Rebuilds the layer from the document's taggers of TTag over the visible lines.</summary>
         public void Refresh()
@@ -312,11 +326,12 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Adornments.Implement
     }
 
     /// <summary>Makes the adornment manager of type T for a view (constructed with the view).</summary>
-    public class AdornmentManagerProvider<T> where T : class
+    public class AdornmentManagerProvider<T> : IAdornmentManagerFactory where T : class
     {
         private readonly Type type;
         public AdornmentManagerProvider(Type type) { this.type = type; }
         public T GetAdornmentManager(ITextView view) => (T)Activator.CreateInstance(type, view);
+        IAdornmentManager IAdornmentManagerFactory.CreateManager(ITextView view) => GetAdornmentManager(view) as IAdornmentManager;
     }
 }
 

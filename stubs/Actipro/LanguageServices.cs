@@ -234,10 +234,17 @@ namespace ActiproSoftware.Text.Implementation
 namespace ActiproSoftware.Text.Tagging.Implementation
 {
     /// <summary>Makes the document's tagger of type T (constructed with the document) once and keeps it in the document's properties.</summary>
-    public class CodeDocumentTaggerProvider<T> : ICodeDocumentTaggerProvider where T : class
+    /// <summary>Makes a document's tagger (the editor has each language tagger made when it shows a document).</summary>
+    public interface IDocumentTaggerFactory
+    {
+        object CreateTagger(ICodeDocument document);
+    }
+
+    public class CodeDocumentTaggerProvider<T> : ICodeDocumentTaggerProvider, IDocumentTaggerFactory where T : class
     {
         private readonly Type type;
         public CodeDocumentTaggerProvider(Type type) { this.type = type; }
+        public object CreateTagger(ICodeDocument document) => document.Properties.GetOrCreateSingleton(type, () => Activator.CreateInstance(type, document));
         public ITagger<TTag> GetTagger<TTag>(ICodeDocument document) where TTag : ITag
         {
             if (!typeof(ITagger<TTag>).IsAssignableFrom(type)) return null;

@@ -146,9 +146,15 @@ namespace ActiproSoftware.Text.Tagging.Implementation
         }
     }
 
-    public class IndicatorClassificationTaggerBase<T> : CollectionTagger<T> where T : ITag
+    public class IndicatorClassificationTaggerBase<T> : CollectionTagger<T>, ITagger<IIndicatorTag> where T : ITag
     {
         public IndicatorClassificationTaggerBase(string key, IEnumerable<Ordering> orderings, ICodeDocument document, bool isForLanguage) : base(key, orderings, document, isForLanguage) { }
+        /// <summary>The tags as indicator tags (drawn in the indicator margin).</summary>
+        IEnumerable<TagSnapshotRange<IIndicatorTag>> ITagger<IIndicatorTag>.GetTags(NormalizedTextSnapshotRangeCollection snapshotRanges, object parameter)
+        {
+            foreach (var t in GetTags(snapshotRanges, parameter))
+                if (t.Tag is IIndicatorTag i) yield return new TagSnapshotRange<IIndicatorTag>(t.SnapshotRange, i);
+        }
     }
 
     /// <summary>One token tag per token of the document language's lexer.</summary>
