@@ -187,6 +187,8 @@ namespace Mileria.TextEditCtrl.STLanguage.Parser {
                 // The reference id comes from the last relation in the list.
                 varData.ReferenceId = relations[relations.Count() - 1].Item1;
             }
+            // Kept with the symbol: a callee's safety flag is read again for its arguments.
+            varData.IsSafety = safety;
 
             //APS token のclassificationダウン
             if (SymbolTypes.Device == varData.VariableType) {

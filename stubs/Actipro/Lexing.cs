@@ -97,6 +97,8 @@ namespace ActiproSoftware.Text.Lexing.Implementation
 
     public class LexicalStateTokenData : IMergableTokenLexerData
     {
+        /// <summary>For a token of an auto-correcting explicit pattern: the pattern's own spelling.</summary>
+        internal string AutoCaseCorrectText { get; set; }
         public LexicalStateTokenData(ILexicalState lexicalState, int tokenId) : this(lexicalState, tokenId, null, null) { }
         public LexicalStateTokenData(ILexicalState lexicalState, int tokenId, string tokenKey, IClassificationType classificationType)
         { LexicalState = lexicalState; TokenId = tokenId; TokenKey = tokenKey; ClassificationType = classificationType; }
@@ -119,7 +121,7 @@ namespace ActiproSoftware.Text.Lexing.Implementation
         public virtual int Id => lexerData?.TokenId ?? 0;
         public virtual string Key => lexerData?.TokenKey;
         public virtual IClassificationType ClassificationType => lexerData?.ClassificationType;
-        public virtual string AutoCaseCorrectText => null;
+        public virtual string AutoCaseCorrectText => (lexerData as LexicalStateTokenData)?.AutoCaseCorrectText;
         public int StartOffset { get; }
         public int EndOffset => StartOffset + Length;
         public int Length { get; }
@@ -341,7 +343,10 @@ namespace ActiproSoftware.Text.Lexing.Implementation
                     if ((len = Match(group, text, offset)) > 0)
                     {
                         flushDefault();
-                        Add(tokens, pos, offset, len, state, Data(state, group));
+                        var data = (LexicalStateTokenData)Data(state, group);
+                        if (group.CaseSensitivity == CaseSensitivity.AutoCorrect && group.Type == DynamicLexicalPatternType.Explicit)
+                            data.AutoCaseCorrectText = group.Patterns.Select(p => p.Pattern).FirstOrDefault(p => string.Equals(p, text.Substring(offset, len), StringComparison.OrdinalIgnoreCase));
+                        Add(tokens, pos, offset, len, state, data);
                         offset += len; matched = true; break;
                     }
                 }
