@@ -110,6 +110,8 @@ namespace ActiproSoftware.Text.Implementation
         public ISearchResultSet FindNext(ISearchOptions options, int startOffset, bool canWrap) => TextSearcher.FindNext(this, options, startOffset, canWrap);
         public ISearchResultSet FindNextForStringSearch(ISearchOptions options, int startOffset, bool canWrap) => TextSearcher.FindNext(this, options, startOffset, canWrap);
 
+        internal void ResetTokens() => tokens = null;
+
         /// <summary>The tokens of the whole text by the document language's lexer (one default token per run without one).</summary>
         internal IList<IToken> Tokens
         {
@@ -313,7 +315,7 @@ namespace ActiproSoftware.Text.Implementation
                 if (language == value) return;
                 var old = language;
                 language = value;
-                current = new TextSnapshot(this, current.Text, current.Version.Number, current.Change); // re-tokenize with the new lexer
+                current.ResetTokens(); // tokens come from the new language's lexer
                 OnLanguageChanged(new SyntaxLanguageChangedEventArgs(old, value));
                 QueueParseRequest();
             }
