@@ -8,7 +8,7 @@ namespace Mileria.GXW3.Standard
     /// Owns a native Detail.rv block. Release reads an int at byte offset 4 and, when it is
     /// nonzero, passes it to Module1.alo before the block itself is freed.
     /// </summary>
-    internal class NativeHolderRv : IDisposable
+    internal class NativeLabelDefine : IDisposable
     {
         private unsafe Detail.rv* _ptr;
         private void Destroy()
@@ -58,7 +58,7 @@ namespace Mileria.GXW3.Standard
             GC.SuppressFinalize(this);
         }
 
-        public unsafe NativeHolderRv()
+        public unsafe NativeLabelDefine()
         {
             _ptr = null;
         }
@@ -68,9 +68,9 @@ namespace Mileria.GXW3.Standard
 namespace Mileria.GXW3.Standard
 {
     /// <summary>
-    /// Same release pattern as NativeHolderRv, applied to Detail.rx.
+    /// Same release pattern as NativeLabelDefine, applied to Detail.rx.
     /// </summary>
-    internal class NativeHolderRx : IDisposable
+    internal class NativeDefineEnumerable : IDisposable
     {
         private unsafe Detail.rx* _ptr;
         private void Destroy()
@@ -110,7 +110,7 @@ namespace Mileria.GXW3.Standard
             GC.SuppressFinalize(this);
         }
 
-        public unsafe NativeHolderRx()
+        public unsafe NativeDefineEnumerable()
         {
             _ptr = null;
         }
@@ -120,9 +120,9 @@ namespace Mileria.GXW3.Standard
 namespace Mileria.GXW3.Standard
 {
     /// <summary>
-    /// Same release pattern as NativeHolderRv, applied to Detail.st.
+    /// Same release pattern as NativeLabelDefine, applied to Detail.st.
     /// </summary>
-    internal class NativeHolderSt : IDisposable
+    internal class NativeDefineEnumerator : IDisposable
     {
         private unsafe Detail.st* _ptr;
         private void Destroy()
@@ -162,7 +162,7 @@ namespace Mileria.GXW3.Standard
             GC.SuppressFinalize(this);
         }
 
-        public unsafe NativeHolderSt()
+        public unsafe NativeDefineEnumerator()
         {
             _ptr = null;
         }

@@ -9,7 +9,7 @@ namespace Mileria.GXW3.Labels.Managed
     /// </summary>
     public class LabelDefineBind : IDisposable
     {
-        private readonly global::Mileria.GXW3.Standard.NativeLabelDefine m_native;
+        private readonly global::Mileria.GXW3.Standard.NativeLabelDefine m_native = new global::Mileria.GXW3.Standard.NativeLabelDefine();
         #pragma warning disable 1591
         private void OnDisposing() {}
         #pragma warning restore 1591
@@ -58,7 +58,7 @@ namespace Mileria.GXW3.Labels.Managed
     /// </summary>
     public class DefineEnumerable : IDisposable
     {
-        private readonly global::Mileria.GXW3.Standard.NativeDefineEnumerable m_native;
+        private readonly global::Mileria.GXW3.Standard.NativeDefineEnumerable m_native = new global::Mileria.GXW3.Standard.NativeDefineEnumerable();
         #pragma warning disable 1591
         private void OnDisposing() {}
         #pragma warning restore 1591
@@ -98,7 +98,7 @@ namespace Mileria.GXW3.Labels.Managed
     /// </summary>
     public class DefineEnumerator : IDisposable
     {
-        private readonly global::Mileria.GXW3.Standard.NativeDefineEnumerator m_native;
+        private readonly global::Mileria.GXW3.Standard.NativeDefineEnumerator m_native = new global::Mileria.GXW3.Standard.NativeDefineEnumerator();
         #pragma warning disable 1591
         private void OnDisposing() {}
         #pragma warning restore 1591
