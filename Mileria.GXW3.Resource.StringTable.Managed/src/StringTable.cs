@@ -1,24 +1,36 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
+using System.Reflection;
 
 namespace Mileria.GXW3.Resource.StringTable.Managed
 {
     /// <summary>
     /// The suite's string table: turns a string ID into the text shown for the current UI culture.
-    /// No translated texts ship with the program, so the text of an ID is its own name (the number
-    /// for an ID that has no name).
+    /// Each part numbers its own IDs (constants such as StringID.IDS_X = (GXW3StringID)2000010), so a
+    /// table serves the assembly of the object it was created for. No translated texts ship with the
+    /// program: the text of an ID is its own name, as the owner's assembly or GXW3StringID names it,
+    /// and its number where neither does.
     /// </summary>
     public class StringTable : IDisposable
     {
-        private StringTable()
+        private static readonly Dictionary<Assembly, Dictionary<int, string>> s_names = new Dictionary<Assembly, Dictionary<int, string>>();
+
+        /// <summary>GXW3StringID's names by number; where names share a number, the first declared.</summary>
+        private static readonly Dictionary<int, string> s_suiteNames = SuiteNames();
+
+        private readonly Dictionary<int, string> m_ownerNames;
+
+        private StringTable(Dictionary<int, string> ownerNames)
         {
+            m_ownerNames = ownerNames;
         }
 
         /// <summary>Creates the table for the object whose texts it serves.</summary>
         public static StringTable CreateStringTable(object owner)
         {
-            return new StringTable();
+            return new StringTable(owner == null ? null : NamesOf(owner.GetType().Assembly));
         }
 
         public static StringTable CreateStringTable<T>(T owner)
@@ -28,7 +40,12 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
 
         public string GetString(GXW3StringID id)
         {
-            return id.ToString();
+            string name;
+            if (m_ownerNames != null && m_ownerNames.TryGetValue((int)id, out name))
+            {
+                return name;
+            }
+            return s_suiteNames.TryGetValue((int)id, out name) ? name : ((int)id).ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>Texts of the common IDs (Mileria.GXW3.Resource.Common.StringID) share the same numbers.</summary>
@@ -52,6 +69,63 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
         /// <summary>The table holds nothing that needs releasing.</summary>
         public void Dispose()
         {
+        }
+
+        private static Dictionary<int, string> SuiteNames()
+        {
+            Dictionary<int, string> names = new Dictionary<int, string>();
+            foreach (FieldInfo field in typeof(GXW3StringID).GetFields(BindingFlags.Static | BindingFlags.Public))
+            {
+                int id = Convert.ToInt32(field.GetRawConstantValue(), CultureInfo.InvariantCulture);
+                if (!names.ContainsKey(id))
+                {
+                    names.Add(id, field.Name);
+                }
+            }
+            return names;
+        }
+
+        /// <summary>The names of the GXW3StringID constants the assembly declares, by number (the first name wins).</summary>
+        private static Dictionary<int, string> NamesOf(Assembly assembly)
+        {
+            lock (s_names)
+            {
+                Dictionary<int, string> names;
+                if (s_names.TryGetValue(assembly, out names))
+                {
+                    return names;
+                }
+                names = new Dictionary<int, string>();
+                Type[] types;
+                try
+                {
+                    types = assembly.GetTypes();
+                }
+                catch (ReflectionTypeLoadException e)
+                {
+                    types = e.Types;
+                }
+                foreach (Type type in types)
+                {
+                    if (type == null)
+                    {
+                        continue;
+                    }
+                    foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        if (field.IsLiteral && field.FieldType == typeof(GXW3StringID))
+                        {
+                            int id = Convert.ToInt32(field.GetRawConstantValue(), CultureInfo.InvariantCulture);
+                            if (!names.ContainsKey(id))
+                            {
+                                names.Add(id, field.Name);
+                            }
+                        }
+                    }
+                }
+                s_names.Add(assembly, names);
+                return names;
+            }
         }
     }
 }
