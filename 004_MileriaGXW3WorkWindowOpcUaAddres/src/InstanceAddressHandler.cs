@@ -1,5 +1,4 @@
 using System;
-using Mileria.GXW3.Standard.Generic;
 using System.Collections.Specialized;
 using System.Collections.Generic;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;

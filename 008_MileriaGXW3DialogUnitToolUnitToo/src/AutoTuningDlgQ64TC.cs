@@ -6,7 +6,6 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.A
     using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.UnitToolCommonOperationController;
     using Mileria.GXW3.Resource.Common;
     using Mileria.GXW3.Resource.StringTable.Managed;
-    using Mileria.GXW3.Resource.StringTable.Managed.Accessor;
     using Mileria.GXW3.Standard.Managed.Globalization;
 
     /// <summary>

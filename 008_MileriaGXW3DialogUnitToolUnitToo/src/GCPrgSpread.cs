@@ -1,7 +1,3 @@
-using Mileria.GXW3.Standard.Managed.BitmapPackage;
-using Mileria.GXW3.Standard.Managed.InputPackage;
-using Mileria.GXW3.Resource.Menu.Managed;
-using Mileria.GXW3.Resource.WindowFrame.Managed;
 using System.Windows.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Dialog.UnitTool.CommandComponent.Managed;

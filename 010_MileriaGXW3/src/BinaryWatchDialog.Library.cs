@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Mileria.GXW3.Standard.Generic;
 
 namespace Mileria.GXW3
 {

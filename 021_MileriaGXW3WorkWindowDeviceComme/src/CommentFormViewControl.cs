@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.HardwareInfo.Managed;

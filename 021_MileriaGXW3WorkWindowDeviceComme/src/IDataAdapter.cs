@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Controller.Offline.ImportExport.Managed.DeviceComment;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat;
 using System.Windows.Forms;
@@ -12,7 +11,6 @@ using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Controller.Checker.Managed;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
 using Mileria.GXW3.Utility.Managed.Parameter;
 

@@ -9,7 +9,6 @@ using Mileria.GXW3.Entity.Managed.Framework.Gui;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using System.Collections.Generic;
-using Mileria.GXW3.Standard.Forms;
 namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
 {
     /// <summary>

@@ -16,7 +16,6 @@ using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Standard.Managed;
 using Syncfusion.Windows.Forms.Grid;
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;

@@ -15,7 +15,6 @@ using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using LocalStringTable = Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.Action.Managed;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.WindowControl;
 using Mileria.GXW3.Resource.StringTable.Managed;

@@ -11,7 +11,7 @@ using Mileria.GXW3.Mainframe;
 using Mileria.GXW3.Mainframe.Tools;
 using Mileria.GXW3.Resource.StringTable.Native;
 using Mileria.GXW3.ServiceBus.Native;
-using Mileria.GXW3.Standard.MonitorLock;
+using static Mileria.GXW3.Standard.MonitorLock;
 using Mileria.GXW3.Standard.Noncopyable_;
 using Mileria.GXW3.WorkWindow.Program.Diagram;
 using Version = Mileria.GXW3.AppEnvironment.Native.Version;

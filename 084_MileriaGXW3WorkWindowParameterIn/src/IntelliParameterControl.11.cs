@@ -7,7 +7,6 @@ using C1.Win.C1FlexGrid;
 
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Exception.Managed.Forms;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;

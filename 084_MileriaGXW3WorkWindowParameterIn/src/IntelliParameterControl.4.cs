@@ -19,7 +19,6 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
     using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
     using Mileria.GXW3.Resource.StringTable.Managed;
     using Mileria.GXW3.ServiceBus.Managed;
-    using Mileria.GXW3.Standard.Generic;
     #endregion
 
     public partial class IntelliParameterControl : EditorControl

@@ -10,7 +10,6 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.Standard.Globalization;
 using Mileria.GXW3.WorkWindow.Framework;
 using Mileria.GXW3.WorkWindow.Framework.Print;
 using Mileria.GXW3.WorkWindow.Parameter.Common;

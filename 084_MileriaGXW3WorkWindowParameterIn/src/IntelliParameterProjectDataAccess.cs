@@ -3,7 +3,6 @@ using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Exception.Managed;

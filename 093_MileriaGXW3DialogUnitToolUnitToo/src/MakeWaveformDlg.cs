@@ -14,7 +14,6 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.ProfileAnalyzer;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Standard.Forms;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.MakeWaveformTypeR
 {

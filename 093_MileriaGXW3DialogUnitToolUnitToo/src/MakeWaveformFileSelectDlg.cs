@@ -3,7 +3,6 @@ using System.Text;
 using System.IO;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Standard.Forms;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.MakeWaveformTypeR
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Standard.Managed.Forms;
 
 namespace Mileria.GXW3.Controller.Comparison.Managed.Creators
 {

@@ -13,10 +13,6 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Standard.Managed.Extension;
-using Mileria.GXW3.Standard.Managed.IO;
-using Mileria.GXW3.Standard.Managed.Utility;
-using Mileria.GXW3.Standard.Managed.Exception;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Controller.Comparison.Managed.Creators.ConvertData.Properties;
 

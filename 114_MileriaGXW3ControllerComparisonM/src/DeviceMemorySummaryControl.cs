@@ -12,7 +12,6 @@ using Mileria.GXW3.Entity.Managed.Base.User;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed.PAC;
-using Mileria.GXW3.Standard.Forms.Comparison.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Exception.Managed;
 

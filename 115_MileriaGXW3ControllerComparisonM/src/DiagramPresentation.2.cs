@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Mileria.GXW3.Standard.Managed.PAC;
-using Mileria.GXW3.Standard.Managed.PAC.Tools;
 using Mileria.GXW3.Controller.Comparison.Managed.Creators.Diagram;
 namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Diagram
 {

@@ -11,8 +11,6 @@ using Mileria.GXW3.Entity.Managed.Base.Comparison;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Standard.Forms;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Controller.Comparison.Managed.Creators.Properties;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers;

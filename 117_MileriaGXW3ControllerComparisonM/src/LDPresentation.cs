@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers.Ladder;
 using Mileria.GXW3.Controller.Print.Managed;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.PAC;
 using Syncfusion.Windows.Forms.Grid;

@@ -1,5 +1,4 @@
 using System;
-using Mileria.GXW3.Standard.Forms;
 
 using System.Drawing;
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Mileria.GXW3.Resource.Common;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Entity.Managed.Base.Comparison;
 
 namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterData

@@ -1,5 +1,4 @@
 using System;
-using Mileria.GXW3.Standard.Forms;
 
 
 namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterData

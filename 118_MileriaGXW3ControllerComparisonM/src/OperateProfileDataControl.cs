@@ -1,5 +1,4 @@
 using System;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;

@@ -3,7 +3,6 @@ using System;
 using Mileria.GXW3.Controller.Comparison.Managed.Presentation.Impl;
 using Mileria.GXW3.Controller.Comparison.Managed.Creators.Pou.Properties;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 
 namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Pou
 {

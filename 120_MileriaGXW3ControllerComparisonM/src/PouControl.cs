@@ -6,7 +6,6 @@ using Mileria.GXW3.Controller.Comparison.Managed.Presentation.Impl;
 using Mileria.GXW3.Entity.Managed.Base.Comparison;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Resource.Common;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 
 namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Pou
 {

@@ -2,7 +2,6 @@ using System;
 
 using Mileria.GXW3.Controller.Comparison.Managed.Creators.Impl;
 using Mileria.GXW3.AppEnvironment.Managed;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Controller.Comparison.Managed.Presentation.Impl;
 
 namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Pou

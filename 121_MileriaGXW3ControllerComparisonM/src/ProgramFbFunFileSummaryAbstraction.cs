@@ -1,7 +1,6 @@
 using System;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.Comparison;
-using Mileria.GXW3.Standard.Managed.Event;
 using Mileria.GXW3.Standard.Managed.PAC;
 using System.Drawing;
 

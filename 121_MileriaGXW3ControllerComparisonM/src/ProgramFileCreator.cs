@@ -1,7 +1,6 @@
 using Mileria.GXW3.AppEnvironment.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.Standard.Managed.CRSP;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers;
 
 namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.ProgramFbFunFile

@@ -1,6 +1,5 @@
 using Mileria.GXW3.Controller.Comparison.Managed.Creators.Properties;
 using Mileria.GXW3.Entity.Managed.Base.Comparison;
-using Mileria.GXW3.Standard.Managed.Properties;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -5,8 +5,6 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Standard.Managed.PAC;
-using Mileria.GXW3.Standard.Managed.Properties;
-using Mileria.GXW3.Standard.Forms.Managed.Utility;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;

@@ -10,7 +10,6 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 

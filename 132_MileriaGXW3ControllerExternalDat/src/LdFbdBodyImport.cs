@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.GIDProgramConverter;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base;

@@ -4,7 +4,6 @@ using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Utility.Managed.GIDProgramConverter;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;

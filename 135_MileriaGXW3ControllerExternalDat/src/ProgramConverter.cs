@@ -24,7 +24,6 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Standard.Managed.Collection;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCOpenXMLConverter.Gxw2LdFbdConverter;
 using Mileria.GXW3.Entity.Managed.GXW2AppData;

@@ -7,7 +7,6 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using ComAccessor = System.Runtime.InteropServices.ComTypes;
 using Mileria.GXW3.Domain.Managed.Lang;

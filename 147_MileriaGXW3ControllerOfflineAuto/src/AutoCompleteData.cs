@@ -8,7 +8,6 @@ using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Entities;
 using Mileria.GXW3.Domain.Managed;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed

@@ -3,7 +3,6 @@ using System;
 using AutoCompleteDialog;
 using Mileria.GXW3.Standard.Managed;
 using System.Security.Permissions;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using System.Windows.Forms;

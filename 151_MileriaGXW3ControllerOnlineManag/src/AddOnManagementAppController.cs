@@ -13,7 +13,6 @@ using Mileria.GXW3.AppEnvironment.Managed.Extensions;
 using Mileria.GXW3.Entity.Managed.Constant;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Resource.StringTable.Managed.IdConstants;
 using Mileria.GXW3.RealOperation.Managed.Common.Constant;
 
 using Mileria.GXW3.IPCProtocols.Managed;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Mileria.GXW3.Resource.BaseDir;
 using Mileria.GXW3.Services.FileSystem;
 using Mileria.GXW3.AddOnManagement;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.FileIO.AddOnManagement.Impl;

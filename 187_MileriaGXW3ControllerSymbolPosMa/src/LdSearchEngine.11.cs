@@ -18,8 +18,6 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.TextStatement;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Resource.StringTable.Managed.Common;
-using Mileria.GXW3.Resource.StringTable.Managed.Converter;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.Constant;
 using Mileria.GXW3.Utility.Managed.Exception;

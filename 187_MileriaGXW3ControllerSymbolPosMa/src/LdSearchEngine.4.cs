@@ -1,5 +1,4 @@
 using System;
-using Mileria.GXW3.Exception.Helpers;
 using Mileria.GXW3.Entity.Framework;
 using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Domain.Managed.Lang;

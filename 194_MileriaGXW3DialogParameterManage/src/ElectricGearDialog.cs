@@ -22,7 +22,6 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Dialog.Share.Managed.ShareDialog;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Utility.Managed.PVD;
-using Mileria.GXW3.Standard.Generic;
 using C1.Win.C1FlexGrid;
 using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 using ProductTypes = Mileria.GXW3.Entity.Managed.Base.Product.Types;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 using Mileria.GXW3.Domain.Managed.Parameter;
-using Mileria.GXW3.Standard.Managed.Globalization.Extensions;
 
 namespace Mileria.GXW3.Domain.Managed.Lang
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Linq;
 using System.Resources;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Domain.Managed.Grid;

@@ -9,7 +9,6 @@ using System.Runtime.InteropServices;
 
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
 using Mileria.GXW3.Utility.Managed.Storage.Text;

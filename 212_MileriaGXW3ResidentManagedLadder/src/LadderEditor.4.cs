@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Mileria.GXW3.Standard.Generic;
 using System.Linq;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Resident.Managed.Base;

@@ -24,7 +24,6 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Base.Projects;
 using Domain_Base = Mileria.GXW3.Domain.Managed.Base;
-using Mileria.GXW3.ExceptionEx.Managed;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.Dialog;
 using Mileria.GXW3.Utility.Managed.Label;

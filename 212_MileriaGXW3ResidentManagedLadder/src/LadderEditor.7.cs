@@ -26,11 +26,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
     using Mileria.GXW3.Exception.Managed;
     using Mileria.GXW3.Framework.Generic;
     using Mileria.GXW3.Resident.Managed.Base;
-    using Mileria.GXW3.Standard.Generic;
     using Mileria.GXW3.Standard.Managed.Globalization;
-    using Mileria.GXW3.Standard.Managed.Reactor;
-    using Mileria.GXW3.Standard.Managed.Resources;
-    using Mileria.GXW3.Standard.Managed.RuntimeResourceProxy;
     using Mileria.GXW3.Utility.Managed;
     using Mileria.GXW3.Utility.Managed.ErrorProcess;
     using Mileria.GXW3.Utility.Managed.FrameworkUtility;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Mileria.GXW3.AppEnvironment.Managed;
 using Mileria.Standard.Generic.Managed;
-using Mileria.GXW3.Standard.Generic.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Entity.Managed;

@@ -10,7 +10,6 @@ using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Standard.Managed.PAC;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.WindowControl;
 using Mileria.GXW3.Entity.Managed.Base.Comparison;
 using Mileria.GXW3.Entity.Managed.Framework;

@@ -4,10 +4,8 @@ using System.Drawing;
 using System.Data;
 using System.Runtime.InteropServices;
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.Standard.Managed.GraphLib;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Standard.Forms.Managed;
 
 namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
 {

@@ -4,11 +4,8 @@ using Mileria.GXW3.Controller.PrintCtrl;
 using C1.Win.C1FlexGrid;
 using System.ComponentModel;
 using Mileria.GXW3.Entity.ProfileData.ProfileData;
-using Mileria.GXW3.Resource.StringTableAccessor;
 using System.Windows.Forms;
 using Mileria.GXW3.Entity.Framework;
-using Mileria.GXW3.Standard.Generic;
-using Mileria.GXW3.Standard.Forms;
 
 namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
 {

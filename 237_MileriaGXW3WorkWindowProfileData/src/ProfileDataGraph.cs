@@ -10,7 +10,6 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Standard.Managed.Utility;
 
 namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
 {

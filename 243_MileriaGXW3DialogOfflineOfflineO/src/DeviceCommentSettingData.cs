@@ -11,7 +11,6 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Resource.CommentData;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Entity.Managed.Base.SystemDefinition;
 

@@ -4,8 +4,6 @@ using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Controller.Offline.MemoryCapacity.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
-using Mileria.GXW3.Standard.Generic.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Exception.Managed;

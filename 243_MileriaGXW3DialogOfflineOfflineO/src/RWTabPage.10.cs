@@ -14,9 +14,7 @@ using Mileria.GXW3.Entity.Managed.Base.User.Functions.OfflineOperationDlg;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Standard;
-using Mileria.GXW3.Standard.Globalization;
 using Mileria.GXW3.Utility.DeviceAnalyzer.Managed;
 
 namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed

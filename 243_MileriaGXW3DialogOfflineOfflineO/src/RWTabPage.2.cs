@@ -6,8 +6,6 @@ using Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.ExceptionManager.Managed;
-using Mileria.GXW3.Resource.StringTableManager.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using MemoryOperation.Impl;
 using System;

@@ -33,7 +33,6 @@ using Mileria.GXW3.Controller.Offline.MemoryCapacity.Managed;
 
 using Mileria.GXW3.Controller.Settings.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Standard.Generic;
 
 
 namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed

@@ -1,7 +1,6 @@
 namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 {
     using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
-    using Mileria.GXW3.ExceptionManagement;
     using Mileria.GXW3.HardwareInfo.Managed;
     using Mileria.GXW3.Resource.StringTable.Managed;
     using Mileria.GXW3.ServiceBus.Managed;

@@ -18,7 +18,6 @@ using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using MemoryOperation.Impl;
 

@@ -7,7 +7,6 @@ using System.ComponentModel;
 
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Standard.Forms;
 
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.ServiceBus;

@@ -1,5 +1,4 @@
 using System;
-using Mileria.GXW3.Standard.Generic;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
 {

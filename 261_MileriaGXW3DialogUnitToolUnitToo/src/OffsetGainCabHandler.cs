@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Globalization;
 
-using Mileria.GXW3.Standard.Generic.Exception;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;

@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using Mileria.GXW3.GPP.Standard.Managed;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Standard.Managed.Common;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitDiag;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;

@@ -1,7 +1,6 @@
 #region Using
 using System.Drawing;
 
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 #endregion
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common

@@ -4,7 +4,6 @@ using System.Linq;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Entity.Managed;

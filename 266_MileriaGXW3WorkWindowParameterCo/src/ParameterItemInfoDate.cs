@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Mileria.GXW3.WorkWindow.SDK.Interface.Parameter;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Standard.Managed.Globalization;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Mileria.GXW3.WorkWindow.SDK.Interface.Parameter;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Entity.Managed.Base;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common

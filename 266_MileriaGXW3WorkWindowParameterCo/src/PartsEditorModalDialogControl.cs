@@ -6,7 +6,6 @@ using System.Drawing.Printing;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Controller.Base.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 

@@ -1,5 +1,4 @@
 #region Using
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using System.Collections.Generic;
 #endregion
 namespace Mileria.GXW3.WorkWindow.Parameter.Common

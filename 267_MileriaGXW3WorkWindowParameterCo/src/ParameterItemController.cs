@@ -6,7 +6,6 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using System.Collections.Generic;
 using System.Text;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.Standard.Framework;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Entity.Managed;

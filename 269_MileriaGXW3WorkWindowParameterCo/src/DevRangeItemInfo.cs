@@ -25,7 +25,6 @@ using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Standard.Managed.Globalization;
 

@@ -33,11 +33,9 @@ using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
 
 using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel;
 
-using Mileria.GXW3.Standard.Forms;
 
 using WorkWindow.Parameter.PartsEditors.BaseParameter;
 
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 
 using PlatformProvider;
 

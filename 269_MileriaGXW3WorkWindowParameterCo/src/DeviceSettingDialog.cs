@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.WorkWindow.Parameter.Common.Function;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.SimpleDevComm;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor

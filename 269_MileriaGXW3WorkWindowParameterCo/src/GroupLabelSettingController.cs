@@ -5,7 +5,6 @@ using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
 using Mileria.GXW3.Controller.Checker.Managed;
-using Mileria.GXW3.Standard.Forms.Controls;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

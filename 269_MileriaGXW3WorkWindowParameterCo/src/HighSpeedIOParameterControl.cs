@@ -10,7 +10,6 @@ using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Standard.Progress;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using C1.Win.C1FlexGrid;
 

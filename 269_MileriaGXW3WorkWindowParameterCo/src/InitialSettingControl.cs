@@ -12,14 +12,12 @@ using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.EST.HardwareInfo.Managed;
 using System.Drawing.Printing;
-using Mileria.GXW3.Standard.Globalization;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Mainframe.Managed.MainScreen.ToolBars;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Controller.Settings.Managed;
 using Mileria.EST.HardwareInfo;
 using Mileria.GXW3.Controller.Checker.Managed;
-using Mileria.GXW3.Standard.Generic;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

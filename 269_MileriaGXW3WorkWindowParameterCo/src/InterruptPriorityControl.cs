@@ -20,9 +20,7 @@ using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter.Def;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Standard.Generic;
 using STL = Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.Domain.Managed ;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base ;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel;
 using Mileria.GXW3.Entity.Managed.Framework.Environment;

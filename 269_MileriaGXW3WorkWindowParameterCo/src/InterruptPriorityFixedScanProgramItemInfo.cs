@@ -9,10 +9,8 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.DeviceRuleInfo;
 using Mileria.GXW3.Entity.Managed.DeviceFunctionRule;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Standard.Generic;
 using System.Windows.Forms;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Standard.Forms;
 using ParameterSimpleEditor;
 using Mileria.GXW3.Standard.Managed.Globalization;
 

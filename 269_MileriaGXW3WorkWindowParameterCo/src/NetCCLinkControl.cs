@@ -9,7 +9,6 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
-using Mileria.GXW3.Standard.Forms.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;

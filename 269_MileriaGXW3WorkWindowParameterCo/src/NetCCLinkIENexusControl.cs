@@ -11,7 +11,6 @@ using Mileria.GXW3.Dialog.UnitConfig.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.Standard.Managed.Exception;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.WorkWindow.Parameter.Common.SimpleSetting.DeviceLabel;
 using GXW3Forms = Mileria.GXW3.Standard.Managed.Forms;

@@ -17,7 +17,6 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditorBridge;
-using Mileria.GXW3.Standard.Generic;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.Standard.Forms;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

@@ -13,7 +13,6 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Standard.Managed.Forms;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 

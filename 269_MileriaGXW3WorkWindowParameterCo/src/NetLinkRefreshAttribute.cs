@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

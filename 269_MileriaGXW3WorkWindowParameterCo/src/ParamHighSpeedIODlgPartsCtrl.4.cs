@@ -22,12 +22,8 @@ using Mileria.GXW3.Mainframe.Managed;
 using Mileria.GXW3.Mainframe.Managed.MessageDialog;
 using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 using Mileria.GXW3.ServiceBus;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Standard.Managed.TempFile;
-using Mileria.GXW3.Standard.Managed.TempFile.Projects.ParameterGlobalConst;
-using Mileria.GXW3.Standard.Progress;
 
 using Mileria.GXW3.Controller.Parameter.Managed.SDCL;
 using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.Standard.Forms;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

@@ -1,7 +1,6 @@
 using System;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using System.Text.RegularExpressions;
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor

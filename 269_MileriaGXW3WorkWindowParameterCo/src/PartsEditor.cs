@@ -4,7 +4,6 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
     using Mileria.GXW3.Controller.Checker.Managed;
     using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
-    using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
     using Mileria.GXW3.Utility.Managed.Parameter;
     using System.Collections.Generic;
     using System.Drawing;

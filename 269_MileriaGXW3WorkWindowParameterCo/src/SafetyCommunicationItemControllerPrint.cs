@@ -7,8 +7,6 @@ using Mileria.GXW3.WorkWindow.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Controller.Checker.Managed;
-using Mileria.GXW3.Standard.Forms;
-using Mileria.GXW3.Standard.Generic;
 
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor

@@ -2,7 +2,6 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

@@ -3,7 +3,6 @@ using System.Drawing.Printing;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Controller.Checker.Managed;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common.BaseParameterSettingParts;

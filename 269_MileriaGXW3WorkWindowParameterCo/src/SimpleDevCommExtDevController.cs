@@ -9,9 +9,7 @@ using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor

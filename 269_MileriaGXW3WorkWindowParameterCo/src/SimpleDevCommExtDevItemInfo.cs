@@ -6,7 +6,6 @@ using C1.Win.C1FlexGrid;
 using Mileria.EM.ProgressUtility;
 using Mileria.GXW3.EntityLibrary.Managed.Framework;
 using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 

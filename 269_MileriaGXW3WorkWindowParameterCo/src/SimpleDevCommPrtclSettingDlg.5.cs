@@ -11,7 +11,6 @@ using Mileria.GXW3.Controller.Parameter.Managed.SDCL;
 using Mileria.GXW3.Mainframe.Framework;
 using System.Data;
 using Mileria.GXW3.Controller.DataOperation.Forms;
-using Mileria.GXW3.Standard.Progress.Forms;
 using System.Linq.Expressions;
 using System.Runtime.Serialization.Formatters.Binary;
 using Mileria.GXW3.Utility.Managed;
@@ -27,12 +26,8 @@ using MessageBoxIcon = Mileria.GXW3.Standard.Managed.MessageBoxIcon;
 using MessageBoxDefaultButton = Mileria.GXW3.Standard.Managed.MessageBoxDefaultButton;
 using DialogResult = Mileria.GXW3.Standard.Managed.DialogResult;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Standard.Generic;
-using Mileria.GXW3.Standard.Controls;
-using Mileria.GXW3.Standard.Progress;
 using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Standard.Forms.Dialogs;
 
 using Mileria.GXW3.ServiceBus;
 

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using ParameterSimpleEditor;
-using Mileria.GXW3.Standard.Forms;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

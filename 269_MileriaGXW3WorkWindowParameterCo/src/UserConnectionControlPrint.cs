@@ -17,10 +17,6 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     using Mileria.GXW3.Globalization.Managed;
     using Mileria.GXW3.HardwareInfo.Managed;
     using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
-    using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
-    using Mileria.GXW3.Standard.Forms;
-    using Mileria.GXW3.Standard.Generic;
-    using Mileria.GXW3.Standard.Managed.ProgressReporterAPI;
     using Mileria.GXW3.Utility.Managed.Parameter;
     using Mileria.GXW3.WorkWindow.Entity.Managed;
     using Mileria.GXW3.WorkWindow.Entity.Managed.Project;

@@ -4,7 +4,6 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     using System.Drawing.Printing;
     using System.Windows.Forms;
     using Mileria.GXW3.ServiceBus;
-    using Mileria.GXW3.Standard.Globalization;
     using Mileria.GXW3.WorkWindow.Metasequoia;
     using Mileria.GXW3.Controller.Checker.Managed.PerformCheck;
     using Mileria.GXW3.Controller.Parameter.Managed;
@@ -16,10 +15,6 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     using Mileria.GXW3.Exception.Managed;
     using Mileria.GXW3.HardwareInfo.Managed;
     using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
-    using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
-    using Mileria.GXW3.Standard.Forms;
-    using Mileria.GXW3.Standard.Generic;
-    using Mileria.GXW3.Standard.Managed.ProgressReporterAPI;
     using Mileria.GXW3.Utility.Managed.Parameter;
     using Mileria.MsfService;
     using Mileria.GXW3.WorkWindow.Entity.Managed;

@@ -11,7 +11,6 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation;
 using Mileria.GXW3.Exception.Managed;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;

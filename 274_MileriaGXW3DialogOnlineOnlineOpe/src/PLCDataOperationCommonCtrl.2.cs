@@ -19,7 +19,6 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
     using Mileria.GXW3.Resource.StringTable.Managed;
     using Mileria.GXW3.ServiceBus.Managed;
     using Mileria.GXW3.ServiceBus.Managed.Dialog;
-    using Mileria.GXW3.Standard.Generic.Errors;
     using Mileria.GXW3.Standard.Managed.Globalization;
     using Mileria.GXW3.Utility.Managed;
     using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;

@@ -27,7 +27,6 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
 using Mileria.GXW3.Entity.Managed.Base.Global.Const.Functions;
 
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 

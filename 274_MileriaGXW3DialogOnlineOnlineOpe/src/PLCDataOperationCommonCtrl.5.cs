@@ -14,7 +14,6 @@ using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
-using Mileria.GXW3.Standard.Generic.Cats.Utility;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;

@@ -10,7 +10,6 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
     using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
     using Mileria.GXW3.Entity.Managed.Base.User.Functions.SecurityDlg;
     using Mileria.GXW3.Entity.Managed.Framework;
-    using Mileria.GXW3.ExceptionProvider.Managed;
     using Mileria.GXW3.HardwareInfo.Managed;
     using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
     using Mileria.GXW3.Platform.Managed;

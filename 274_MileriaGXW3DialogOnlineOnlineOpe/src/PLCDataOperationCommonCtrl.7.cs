@@ -47,7 +47,6 @@ using Mileria.GXW3.Entity.Managed.Base.User.Functions.Mulelement;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Required = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.Required;
 using DuplexOperation;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Controller.Memory.Managed.ReadOnly;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Controller.Global.Managed;

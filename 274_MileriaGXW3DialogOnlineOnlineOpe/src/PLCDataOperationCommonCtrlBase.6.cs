@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;

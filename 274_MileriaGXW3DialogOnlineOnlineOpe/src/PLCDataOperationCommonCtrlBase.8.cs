@@ -16,7 +16,6 @@ using Mileria.GXW3.Controller.Project.Managed.DataOperation;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Exception.Managed;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed

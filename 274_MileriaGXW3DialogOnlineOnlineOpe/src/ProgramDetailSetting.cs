@@ -12,7 +12,6 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using ProjectConst = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
-using Mileria.GXW3.Resource.DialogReport;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.FamilyInfo;

@@ -6,7 +6,6 @@ using System.Diagnostics;
 
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;

@@ -10,7 +10,6 @@ using AdvancedDataGridView;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Controller.Project.Managed;

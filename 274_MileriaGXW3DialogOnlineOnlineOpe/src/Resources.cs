@@ -1,5 +1,4 @@
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using System;
 using System.Windows.Forms;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.UnitToolCommonOperationController;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.PositioningMonitorTestTypeR

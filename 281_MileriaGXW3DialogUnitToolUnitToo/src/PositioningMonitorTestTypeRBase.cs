@@ -1,8 +1,6 @@
 using System;
-using Mileria.GXW3.Standard.Logger;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Standard.FatalErrorExit;
 using System.Runtime.CompilerServices;
 
 using Mileria.GXW3.Tool.UnitTool.ProfileManager.Managed;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using Mileria.GXW3.Platform.Managed;
-using Mileria.GXW3.Standard.Generic;
-using Mileria.GXW3.Standard.Progress;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using System.Linq;
 

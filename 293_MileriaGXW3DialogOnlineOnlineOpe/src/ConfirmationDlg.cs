@@ -11,7 +11,6 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Controller.Help.Managed.EManualController;
 using Mileria.GXW3.Entity.Managed.Base.HelpInfo.Help;
-using Mileria.GXW3.Exception.Managed.GXW3Exception;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using Mileria.GXW3.Resource.Properties;
-using Mileria.GXW3.Standard.Generic.Managed.Driver.MELSEC.MelsecA.PLC;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccess;
 using Mileria.GXW3.Dialog.UnitTool.Analyzer.Managed;

@@ -6,7 +6,6 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Intelli.SimpleCPUSerialConfig
     using System.Linq;
     using System.Text;
     using System.Resources;
-    using Mileria.GXW3.Standard.Forms;
     using Mileria.GXW3.Resource.StringTable.Managed;
 
     /// <summary>

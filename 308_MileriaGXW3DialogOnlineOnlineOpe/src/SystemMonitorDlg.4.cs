@@ -9,8 +9,6 @@ using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 using Mileria.GXW3.Entity.Managed.Framework.ToolLocalBuffer;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Standard.Data;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Syncfusion.Windows.Forms.Grid;
 

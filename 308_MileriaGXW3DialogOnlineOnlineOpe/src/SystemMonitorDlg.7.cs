@@ -15,7 +15,6 @@ using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.UnitDiagnostic.Impl.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
-using Mileria.GXW3.Standard.Forms.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed

@@ -1,6 +1,4 @@
 using System.Text;
-using Mileria.GXW3.Resource.StringTable.Code.CommonMessages;
-using Mileria.GXW3.Resource.StringTable.Code.ControllerMessage;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 

@@ -18,7 +18,6 @@ using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Properties;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using PreloadingDialogDisplayer = Mileria.GXW3.Utility.Managed.PreloadingDialogDisplayer;
-using Mileria.GXW3.Standard.Forms.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using ParameterLibrary.Managed;

@@ -13,7 +13,6 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Controller.Library.Managed.UnitFBController;
 

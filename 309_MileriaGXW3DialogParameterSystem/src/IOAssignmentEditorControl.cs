@@ -14,8 +14,6 @@ using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.WorkWindow.Parameter.Common.Control;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.Standard.Globalization;
-using Mileria.GXW3.Standard.Forms;
 
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Reflection;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Controller.Print.Managed;
-using Mileria.GXW3.Standard.Forms.Dialog.Parameter.SystemParameter;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {

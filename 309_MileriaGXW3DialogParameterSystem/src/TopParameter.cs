@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.ServiceBus;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Framework;
 using PlatformProvider.Managed;
@@ -26,7 +25,6 @@ using Mileria.GXW3.Controller.Library.Managed.UnitFBController;
 using Mileria.GXW3.ServiceBus.Managed.Background;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Standard.Forms;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {

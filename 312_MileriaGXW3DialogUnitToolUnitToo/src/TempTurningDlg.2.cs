@@ -1,9 +1,7 @@
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.WorkDataXFR;
 using Mileria.GXW3.Resource.Common;
-using Mileria.GXW3.Resource.DialogResource;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Standard.Managed.UnitTool;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

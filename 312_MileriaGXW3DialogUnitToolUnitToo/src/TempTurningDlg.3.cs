@@ -12,14 +12,10 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
     using Mileria.GXW3.Dialog.UnitTool.ControlLanguage.Managed.UTControl;
     using Mileria.GXW3.Dialog.UnitTool.ControlLanguage.Managed.UTControl.Proxy;
     using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.UTMicrogradeInternal;
-    using Mileria.GXW3.Resource.Common.Managed;
-    using Mileria.GXW3.Resource.Common.Proxy;
-    using Mileria.GXW3.Standard.Generic;
     using Mileria.GXW3.Standard.Managed.Globalization;
     using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurning.Proxy;
     using C1.Win.C1FlexGrid;
     using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UTMicrogradeInternal.Proxy;
-    using Mileria.GXW3.Resource.StringTable.Proxy;
     using Mileria.GXW3.Resource.StringTable.Managed;
 
     /// <summary>

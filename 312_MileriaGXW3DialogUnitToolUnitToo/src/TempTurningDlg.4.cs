@@ -13,7 +13,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms.DataVisualization.Charting;
 using Mileria.GXW3.ProfileAccessor.Mcd;
 using UnitToolCommonOperationController.Proxy;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Resource.Common;
 using UnitToolCommonOperationController;
 

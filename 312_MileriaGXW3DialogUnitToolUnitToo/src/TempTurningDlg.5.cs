@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Mileria.GXW3.Standard.Generic;
-using Mileria.GXW3.Standard.Generic.Managed.Exception;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Dialog.Common.Managed;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurning;
@@ -15,7 +13,6 @@ using Mileria.GXW3.UnitToolOperation.UnitToolCommon.UnitToolCommonOperationContr
 
 using Mileria.GXW3.UnitToolOperation.UnitToolCommon.ProfileAccessControlImp.Managed;
 using System.IO;
-using Mileria.GXW3.Standard.Managed.CommonFunction;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurning
 {

@@ -8,7 +8,6 @@ using ProfileAccessor;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using TempTurning.ChartControl;
 using TempTurningCommonLib;
 using System.Windows.Forms.DataVisualization.Charting;

@@ -4,15 +4,12 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using ProcMemoryProfileAccessor;
 using System.Linq;
 
 
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Standard.Managed.Globalization.LocalizationServices;
-using Mileria.GXW3.Resource.ResourceConverter;
 
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.IUnitToolCommonOperationController;

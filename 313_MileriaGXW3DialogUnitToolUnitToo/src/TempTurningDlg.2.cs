@@ -8,7 +8,6 @@ using C1.Win.C1FlexGrid;
 // StringTable参照
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Standard.Managed;
 using UnitToolCommonOperationControllerFXV;
 using ProfileAccessorTypeFXV;

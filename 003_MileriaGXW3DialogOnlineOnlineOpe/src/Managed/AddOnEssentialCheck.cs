@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.ApkInfoJsonModel;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Standard.Progress;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Standard.Progress;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement;
 
 

@@ -13,7 +13,6 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Standard.Generic;
 
 using Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Model;
 using Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex;

@@ -6,8 +6,6 @@ using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.Standard.Forms;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.Parameter;

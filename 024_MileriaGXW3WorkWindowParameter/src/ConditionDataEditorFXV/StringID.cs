@@ -1,4 +1,3 @@
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.ConditionDataEditorFXV

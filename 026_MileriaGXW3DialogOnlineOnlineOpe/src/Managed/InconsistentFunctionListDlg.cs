@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Mileria.GXW3.Resource.Common;
-using Mileria.GXW3.Resource.StringTable.BindExStringTable;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.ConsistencyCheck.Managed

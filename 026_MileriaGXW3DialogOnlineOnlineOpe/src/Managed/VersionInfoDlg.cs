@@ -12,8 +12,6 @@ using System.ComponentModel.Design;
 using Mileria.GXW3.Controller.Online.AddOnManagement.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
-using Mileria.GXW3.Resource.Online;
-using Mileria.GXW3.Resource.MotionSystem;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.ConsistencyCheck.Managed
 {

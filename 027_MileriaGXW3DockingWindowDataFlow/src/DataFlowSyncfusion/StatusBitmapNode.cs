@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using Syncfusion.Windows.Forms.Diagram;
-using Mileria.GXW3.Standard.Forms;
 
 namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.DataFlowSyncfusion
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;

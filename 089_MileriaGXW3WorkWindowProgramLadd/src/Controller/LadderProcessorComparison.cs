@@ -12,7 +12,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.MessageIF;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.WorkWindow.Program.Common.Editor.Exception;
-using Mileria.GXW3.Resource.String.Managed;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller

@@ -14,7 +14,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using Mileria.GXW3.Controller.Project.Managed.DataOperationController.Impl;
-using Mileria.GXW3.Standard.Generic.Dialog;
 using Mileria.GXW3.Controller.Library.Managed.UnitFBController;
 using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;

@@ -15,7 +15,6 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Exception;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Storage.Base;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Mil;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Utility.Managed.StaticConverter.Managed;

@@ -13,7 +13,6 @@ using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Controller.Library.Managed.LibraryController;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.Standard.Progress;
 using Mileria.GXW3.Controller.Help.Managed.EManualController;
 using Mileria.GXW3.Utility.Managed;
 using System.Diagnostics;

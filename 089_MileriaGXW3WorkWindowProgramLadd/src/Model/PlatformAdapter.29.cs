@@ -44,25 +44,8 @@ using Mileria.GXW3.Domain.Managed.FileAccessor;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
 
-using Mileria.GXW3.Standard.Generic.Const;
-using Mileria.GXW3.Standard.Generic.Func.Property;
-using Mileria.GXW3.Standard.Lib.StdError;
-using Mileria.GXW3.Standard.Lib.XML;
-using Mileria.GXW3.Standard.Lib.XML.Contract;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Standard.Managed.Geometry;
-using Mileria.GXW3.Standard.Managed.IniFile;
-using Mileria.GXW3.Standard.Managed.Registry;
-using Mileria.GXW3.Standard.Managed.Rms;
-using Mileria.GXW3.Standard.Managed.Selection;
-using Mileria.GXW3.Standard.Managed.Stack;
-using Mileria.GXW3.Standard.Managed.Transaction;
-using Mileria.GXW3.Standard.Managed.Unit;
-using Mileria.GXW3.Standard.Managed.UserPreference;
-using Mileria.GXW3.Standard.Forms.ApplicationLauncher;
-using Mileria.GXW3.Standard.Forms.Dialog;
-using Mileria.GXW3.Standard.Progress.Managed;
 
 using Mileria.GXW3.Controller.Action.Managed.Support;
 using Mileria.GXW3.Controller.Converter.Managed;

@@ -17,7 +17,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.NetInputCassette.Search
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.NetInputCassette.SearchForm.ModelInterface;
 using DialogResult = System.Windows.Forms.DialogResult;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.NetInputCassette.SearchForm.ResourceMacros;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Parts.Model.Table;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Parts.Model.Network;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Parts.Model.Node;
@@ -42,7 +41,6 @@ using CommentTarget = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.StyleSheet.ColorScheme;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor.Constants;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Parts.Model.Symbol;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.NetInputCassette.SearchForm.AppearanceForm.Core;

@@ -13,9 +13,7 @@ using StringTable = Mileria.GXW3.Resource.StringTable.Managed.StringTableAccesso
 using Mileria.GXW3.Entity.Managed.Framework;
 using EntityBase = Mileria.GXW3.Entity.Managed.Base;
 using EntityStore = Mileria.GXW3.Entity.Managed.Storage;
-using Mileria.GXW3.Standard.Controls;
 using Mileria.GXW3.Utility.Managed.Drawing.Ladder;
-using Mileria.GXW3.Standard.Generic.Database.Ado.Managed;
 using EntityId = Mileria.GXW3.Entity.Managed.Framework.Id;
 using LocalLabelInfo = Mileria.GXW3.Standard.Generic.LocalLabelInfo;
 using Mileria.GXW3.Utility.Managed.Drawing.Ladder.CommandLineParameter;

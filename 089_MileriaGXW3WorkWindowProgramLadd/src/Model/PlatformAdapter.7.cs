@@ -34,9 +34,6 @@ using GlobalsCommon = Mileria.GXW3.Utility.Managed.Globals.Ladder.Common;
 using GlobalsLadder = Mileria.GXW3.Utility.Managed.Globals.Ladder;
 using Mileria.GXW3.Utility.Managed.PrjUtl;
 using Mileria.GXW3.Utility.Managed.Converter.RtxProject;
-using Mileria.GXW3.Resource.WorkWindow.Program;
-using Mileria.GXW3.Resource.WorkWindow.Program.Dialog;
-using Mileria.GXW3.Resource.WorkWindow;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
 

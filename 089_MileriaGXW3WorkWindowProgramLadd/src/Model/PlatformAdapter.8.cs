@@ -8,8 +8,6 @@ using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.Converter;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 
-using Mileria.GXW3.Standard.Generic;
-using Mileria.GXW3.Standard.Forms.RuntimeView;
 
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;

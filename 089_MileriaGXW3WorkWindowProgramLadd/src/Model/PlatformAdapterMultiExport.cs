@@ -5,7 +5,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 
 using Mileria.GXW3.Domain.Managed.ProjectInfo;
-using Mileria.GXW3.Standard.Generic.Func.Property;
 using PlMam = global::Mileria.GXW3.WorkWindow.Program.Ladder.Editor.MamLib;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model

@@ -4,8 +4,6 @@ using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Exception.Base;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Resource.Common;
-using Mileria.GXW3.Resource.Common.SystemLabelList;
-using Mileria.GXW3.Standard.Managed.Protype;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Model;
 

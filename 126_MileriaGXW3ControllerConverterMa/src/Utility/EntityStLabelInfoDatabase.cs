@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.St;
-using Mileria.GXW3.Resource.Common.SystemLabelList;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Utility

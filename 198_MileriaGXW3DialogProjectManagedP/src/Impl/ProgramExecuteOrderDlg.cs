@@ -10,7 +10,6 @@ using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using System;

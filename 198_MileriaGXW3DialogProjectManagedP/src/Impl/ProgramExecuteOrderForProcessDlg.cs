@@ -18,7 +18,6 @@ using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Standard.Generic;
 
 using Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Properties;
 

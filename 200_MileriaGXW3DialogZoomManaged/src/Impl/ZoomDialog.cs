@@ -6,7 +6,6 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Standard.Forms;
 using System.Globalization;
 using Mileria.GXW3.Resource.Common;
 

@@ -4,7 +4,6 @@ using System.Xml;
 using System.Xml.Xsl;
 using System.Xml.XPath;
 using Mileria.GXW3.Exception.Managed;
-using Mileria.GXW3.Standard.Managed.Logging;
 using System.IO;
 
 namespace Mileria.GXW3.Utility.Managed.ProcessXml

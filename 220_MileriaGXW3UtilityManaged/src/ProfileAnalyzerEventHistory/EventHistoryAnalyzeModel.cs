@@ -5,7 +5,6 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Domain.Managed.Device;
 using Mileria.GXW3.Domain.Managed.Device.Offline.Xml;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Standard.Managed.Generic;
 
 
 

@@ -4,7 +4,6 @@ using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Standard.Managed.Logging;
 
 
 namespace Mileria.GXW3.Utility.Managed.ScrollableDialog

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using Mileria.GXW3.Standard;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor

@@ -29,7 +29,6 @@ using PlatformProvider;
 using Mileria.GXW3.Controller.Help.Managed.EManualController.Code;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.Program;
-using Mileria.GXW3.Standard.Managed.Exception;
 using Mileria.GXW3.Utility.Managed.Converter.UnitLabelVarName;
 using Mileria.GXW3.Utility.Managed.Converter.UnitLabelVarName.Impl;
 using System.ComponentModel.Design;

@@ -28,7 +28,6 @@ using System.Runtime.InteropServices;
 using System.Timers;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Utility.Managed.Predicate;
-using Mileria.GXW3.Resource.StringTable.Managed.Convert;
 using Mileria.GXW3.Controller.Print.Managed;
 using Mileria.GXW3.Controller.Print.Managed.Common;
 using Mileria.GXW3.Utility.Managed.TerminalCommunication;

@@ -3,7 +3,6 @@ using System.Text;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 using ProjectInfoEntity = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;

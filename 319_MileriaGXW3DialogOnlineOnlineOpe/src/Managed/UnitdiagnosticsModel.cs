@@ -12,7 +12,6 @@ using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.ReferenceData.Managed.PLCFormat;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation;
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.Exception.Managed.Exception;
 using Mileria.GXW3.Platform.Managed.Dialog;
 using Mileria.GXW3.Controller.Online.Managed.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.WorkWindow.Parameter.ISpecialToolDialog;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.WorkWindow.Parameter.UserRegistFrameEditor;

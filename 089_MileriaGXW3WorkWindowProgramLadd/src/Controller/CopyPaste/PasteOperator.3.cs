@@ -7,7 +7,6 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data;

@@ -13,7 +13,6 @@ using Mileria.GXW3.Domain.Managed.Lang.Common;
 using Mileria.GXW3.Domain.Managed.Compile;
 using Mileria.GXW3.Domain.Managed.Review;
 using Mileria.GXW3.Exception.Managed;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.Utility.Managed.Typer.Lang.Ladder;
 using Mileria.GXW3.Utility.Managed.Common.Lang;

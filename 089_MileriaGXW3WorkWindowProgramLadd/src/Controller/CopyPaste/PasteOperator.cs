@@ -20,7 +20,6 @@ using LanguageLibrary.Managed;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.Checker;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Common.Cell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms;

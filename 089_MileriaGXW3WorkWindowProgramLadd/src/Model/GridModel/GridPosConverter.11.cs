@@ -7,7 +7,6 @@ using Mileria.GXW3.Domain.Managed.Viewer;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Storage.Symbol;
 using Mileria.GXW3.SourcePositionConverter.Managed;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.StaticConverter.DataType.ViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.EventArgs;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;

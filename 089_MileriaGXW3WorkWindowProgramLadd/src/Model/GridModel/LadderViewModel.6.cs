@@ -14,7 +14,6 @@ using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using ViewGridConst = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Util.GridConstants;
 using ModelGridConst = Mileria.GXW3.Domain.Managed.Grid.GridConstValue;

@@ -6,7 +6,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
     using Mileria.GXW3.Domain.Managed.Grid;
     using Mileria.GXW3.Domain.Managed.Lang;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-    using Mileria.GXW3.Standard.Generic;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
     using SelfDataType = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;

@@ -19,7 +19,6 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Storage;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.Log;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
@@ -34,7 +33,6 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.Standard.Managed.Library;
 
 
 using Mileria.GXW3.Controller.Library.Managed.LibraryController;

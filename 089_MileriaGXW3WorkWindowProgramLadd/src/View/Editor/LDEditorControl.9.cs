@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using Mileria.GXW3.Exception.Managed.Exception;
-using Mileria.GXW3.Standard.Generic.CmdBase.Menu;
 using Mileria.Layer.PresentationObject;
 using Microsoft.VisualC.MFC;
 using Pair = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.LadderEditorDefine.Pair;

@@ -6,7 +6,6 @@ using System.Linq;
 
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Id;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Entity.Managed.Base.Common;
 
 using Mileria.GXW3.Domain.Managed.Grid;

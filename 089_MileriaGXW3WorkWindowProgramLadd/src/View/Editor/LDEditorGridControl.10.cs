@@ -35,7 +35,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param.CommFb;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param.Note;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using ClipboardFormat = Mileria.GXW3.Utility.Managed.ClipboardFormat;

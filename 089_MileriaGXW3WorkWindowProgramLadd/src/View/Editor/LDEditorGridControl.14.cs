@@ -29,7 +29,6 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Parameter;

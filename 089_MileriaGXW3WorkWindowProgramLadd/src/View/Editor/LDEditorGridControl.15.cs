@@ -9,8 +9,6 @@ using Bitmap = System.Drawing.Bitmap;
 using System.Drawing;
 using System.Timers;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Standard.Generic;
-using Mileria.GXW3.Standard.Managed.Singleton;
 using Timer = System.Timers.Timer;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Controller.Monitor.Managed;
@@ -23,7 +21,6 @@ using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.View.Model.LadderArea.Command.Undoable;
 using Mileria.GXW3.Controller.Library.Managed.UnitFBController;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Controller.Action.Managed.Data;
 
 

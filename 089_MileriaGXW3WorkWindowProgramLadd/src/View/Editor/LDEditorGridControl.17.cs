@@ -28,7 +28,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Factory;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.CommandCtrl;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Converter;
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Converter.Managed.SourcePositionInfo;
 using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.LadderEditorDefine;

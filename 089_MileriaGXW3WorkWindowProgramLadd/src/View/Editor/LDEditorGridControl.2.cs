@@ -42,7 +42,6 @@ using Mileria.GXW3.ST.FrontEnd;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Control;
 using DialogInstructionName;
-using Mileria.GXW3.Standard.Managed.StringTable;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common.CommonIdentClass;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
 using Mileria.GXW3.WorkWindow.Program.Common.Editor;

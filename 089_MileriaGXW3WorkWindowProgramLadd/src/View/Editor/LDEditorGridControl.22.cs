@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.Entity.Managed.Framework.Domain;
 using Mileria.GXW3.Standard;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Standard.Managed.Display;
-using Mileria.GXW3.Standard.Managed.Log;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts;

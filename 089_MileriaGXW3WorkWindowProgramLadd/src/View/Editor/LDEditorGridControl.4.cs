@@ -42,7 +42,6 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.Product;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LdCell.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Fb.FbControlInfo;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat.Ladder;

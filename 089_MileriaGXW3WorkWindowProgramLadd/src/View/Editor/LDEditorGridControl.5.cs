@@ -13,7 +13,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor {
 
    using Mileria.GXW3.Utility.Managed;
    using Mileria.GXW3.Standard.Managed;
-   using Mileria.GXW3.Standard.Windows.Forms;
    using Mileria.GXW3.Resource.StringTable.Managed;
    using Mileria.GXW3.Entity.Managed.Storage;
    using Mileria.GXW3.Domain.Managed;

@@ -7,7 +7,6 @@ using Syncfusion.Windows.Forms.Grid;
 using Mileria.TextEditCtrl;
 using Mileria.GXW3.Entity.Managed.Base.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using Mileria.GXW3.Standard.Managed.Exchange.Ladder.Editor.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.ProgramEditor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;

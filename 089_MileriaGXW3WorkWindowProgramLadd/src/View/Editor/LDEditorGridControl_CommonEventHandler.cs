@@ -11,7 +11,6 @@ using DevExpress.Utils.Menu;
 using System.Collections;
 using System.Collections.Generic;
 
-using Mileria.GXW3.Standard.Forms.Dialogs.Browsable;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View;

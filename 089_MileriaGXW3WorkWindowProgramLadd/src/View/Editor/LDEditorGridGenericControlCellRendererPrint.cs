@@ -23,7 +23,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.CommandModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ApplicationLog;
-using Mileria.GXW3.Standard.Managed.Display;
 using Mileria.GXW3.WorkWindow.Program.ST.Editor;
 using Mileria.GXW3.WorkWindow.Program.ST.Editor.Touch.Utility;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;

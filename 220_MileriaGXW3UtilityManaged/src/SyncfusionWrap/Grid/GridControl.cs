@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-using Mileria.GXW3.Standard.Generic;
 
 namespace Mileria.GXW3.Utility.Managed.SyncfusionWrap.Grid {
     /// <summary>

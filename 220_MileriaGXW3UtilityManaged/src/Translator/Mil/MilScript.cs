@@ -1,4 +1,3 @@
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Standard.Managed.Globalization;
 
 namespace Mileria.GXW3.Utility.Managed.Translator.Mil

@@ -6,7 +6,6 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.Standard.Managed.Consts;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.ConstTranslator.Impl;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;

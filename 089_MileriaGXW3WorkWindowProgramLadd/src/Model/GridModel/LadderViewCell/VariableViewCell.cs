@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
 using Mileria.GXW3.WorkWindow.Program.ST.StEditor;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;

@@ -22,7 +22,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.DeviceList
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.ShortFullChange;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Exception.Managed;
-using Mileria.GXW3.Exception.Managed.Diagnostics;
 using Mileria.GXW3.ServiceBus;
 
 using GC = System.GC;
@@ -33,10 +32,7 @@ using Mileria.GXW3.Domain.Managed.Service;
 using Mileria.GXW3.Extension;
 using Mileria.GXW3.Extension.Managed;
 using Mileria.GXW3.ServiceBus.RequestService.session;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Standard.Managed.Threading;
-using Mileria.GXW3.Standard.Windows.Forms;
 using Mileria.GXW3.WorkWindow.Program.Common.ProgramPareser;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.State;

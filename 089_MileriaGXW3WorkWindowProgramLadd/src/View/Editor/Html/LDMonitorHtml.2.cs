@@ -14,7 +14,6 @@ using Mileria.GXW3.Domain.Managed.Ladder.Value.Device;
 using Mileria.GXW3.Domain.Managed.Ladder.Value.Device.Address;
 using Mileria.GXW3.Domain.Managed.Ladder.Value.Device.Name;
 using Mileria.GXW3.Domain.Managed.StaticLib;
-using Mileria.GXW3.Standard.Managed.Logger;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Control;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;

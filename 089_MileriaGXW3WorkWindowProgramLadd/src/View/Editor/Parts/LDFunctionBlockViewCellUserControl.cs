@@ -18,7 +18,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts

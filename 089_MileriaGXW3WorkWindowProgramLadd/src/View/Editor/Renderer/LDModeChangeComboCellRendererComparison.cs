@@ -1,8 +1,6 @@
 using System.Drawing;
 using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Columns;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer

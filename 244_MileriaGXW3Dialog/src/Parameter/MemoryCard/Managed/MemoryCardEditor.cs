@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections.Generic;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 
 namespace Mileria.GXW3.Dialog.Parameter.MemoryCard.Managed
 {

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 
 using Mileria.GXW3.Command.Base;
-using Mileria.GXW3.ExceptionManager.Managed;
 using Mileria.GXW3.PlatformProviderManager.Proxy;
 
 

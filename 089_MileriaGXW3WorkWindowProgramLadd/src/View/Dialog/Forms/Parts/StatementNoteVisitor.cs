@@ -1,10 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 
-using Mileria.GXW3.Resource.StringTableAccessor.Managed;
-using Mileria.GXW3.Standard.Generic;
-using Mileria.GXW3.Standard.Generic.Collections;
-using Mileria.GXW3.Standard.Generic.Utility;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
 using Mileria.GXW3.Entity.Managed.Device;

@@ -7,7 +7,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.PlatformAdapter;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Controller.Monitor.Managed;
 

@@ -11,7 +11,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Event;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.LadderStepData;
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellCommand

@@ -1,5 +1,4 @@
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellCommand {
-    using Mileria.GXW3.Standard.Generic;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
     using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;

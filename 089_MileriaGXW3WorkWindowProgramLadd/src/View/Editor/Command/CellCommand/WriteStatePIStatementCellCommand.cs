@@ -3,8 +3,6 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.Statement;
 using Mileria.GXW3.Entity.Managed.Storage.Element;
-using Mileria.GXW3.Resource.StringTable.Managed.Lang;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;

@@ -1,5 +1,3 @@
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
-using Mileria.GXW3.Resource.StringTable.Managed.Lang;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;

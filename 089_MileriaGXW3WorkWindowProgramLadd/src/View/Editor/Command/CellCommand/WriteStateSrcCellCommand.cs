@@ -1,6 +1,4 @@
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
-using Mileria.GXW3.Resource.StringTable.Managed.Lang;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;

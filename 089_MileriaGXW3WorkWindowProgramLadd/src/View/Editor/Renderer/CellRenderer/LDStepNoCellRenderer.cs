@@ -4,7 +4,6 @@ using Syncfusion.Windows.Forms.Grid;
 using System.Drawing;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.Standard.Generic.ManagedHelper;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;

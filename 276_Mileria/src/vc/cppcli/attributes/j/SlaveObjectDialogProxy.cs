@@ -1,6 +1,5 @@
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
-using Mileria.GXW3.Standard.Forms;
 using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;

@@ -26,8 +26,6 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeOperation
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.BinaryWatch;
 using BinaryWatch;
 
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Utility.Managed;
 
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;

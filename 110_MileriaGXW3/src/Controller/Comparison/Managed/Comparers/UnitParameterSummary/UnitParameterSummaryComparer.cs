@@ -4,9 +4,7 @@ using System.Collections.Generic;
 #region Namespace to Use
 using Mileria.GXW3.AppEnvironment.Managed;
 using Mileria.GXW3.Resource.Common;
-using Mileria.GXW3.Resource.Message.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base;

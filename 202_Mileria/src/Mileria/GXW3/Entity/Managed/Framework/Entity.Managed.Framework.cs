@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 
-using Mileria.GXW3.Standard.Generic;
 
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.AppEnvironment.Managed;

@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using ParameterLibrary;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
-using Mileria.GXW3.Standard.Forms.Managed;
 using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Standard;
-using Mileria.GXW3.Standard.Forms;
 
 namespace Mileria.GXW3.Dialog.Label.Managed {
     public partial class DataTypeSelectionProxy : IDataTypeSelection, IDialogProviderProxy, IDisposable

@@ -3,7 +3,6 @@ using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using System.Runtime.InteropServices;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Domain.Managed;
-using Mileria.GXW3.Standard.Forms;
 
 
 namespace Mileria.GXW3.Dialog.Label.Managed

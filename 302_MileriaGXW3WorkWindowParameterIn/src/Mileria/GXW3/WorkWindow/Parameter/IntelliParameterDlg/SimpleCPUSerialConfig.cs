@@ -9,7 +9,6 @@ using System.Reflection;
 
 using C1.Win.C1FlexGrid;
 
-using Mileria.GXW3.Standard.Forms;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.WorkWindow.Parameter.Intelli.SimpleCPUSerialConfig;

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Function;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Standard.Managed.Forms;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Standard.Managed.Progress;
 
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {

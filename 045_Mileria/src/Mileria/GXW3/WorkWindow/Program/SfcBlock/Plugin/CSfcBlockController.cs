@@ -15,7 +15,6 @@ using XY = System.Drawing.Point;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Utility.Managed.Label.Proxy;
 using Mileria.GXW3.Exception.Managed;
-using Mileria.GXW3.Exception.Managed.CommonException;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.SfcBlock.Plugin

@@ -1,10 +1,9 @@
-using Mileria.ALSAZO.Standard.Managed;
+using Mileria.GXW3.Standard.Managed;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Mileria.ALSAZO.Resource.StringTable.Managed;
 using R = Mileria.ALSAZO.Resource.Common;
-using Mileria.ALSAZO.Standard.Managed.Globalization;
 
 namespace Mileria.ALSAZO.Dialog.Online.OnlineOperation.EventHistory.Managed
 {
