@@ -48,10 +48,15 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
             return s_suiteNames.TryGetValue((int)id, out name) ? name : ((int)id).ToString(CultureInfo.InvariantCulture);
         }
 
+        public string GetString(int id)
+        {
+            return GetString((GXW3StringID)id);
+        }
+
         /// <summary>Texts of the common IDs (Mileria.GXW3.Resource.Common.StringID) share the same numbers.</summary>
         public string GetCommonString(int id)
         {
-            return GetString((GXW3StringID)id);
+            return GetString(id);
         }
 
         /// <summary>Name of the current UI culture, e.g. "ja-JP" or "ko-KR".</summary>
