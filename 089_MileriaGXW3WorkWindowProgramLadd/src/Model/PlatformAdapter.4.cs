@@ -46,7 +46,6 @@ using ST = Mileria.GXW3.Standard.Standard.ResourceAccess;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
 using Condition = Mileria.GXW3.Entity.Managed.Framework.Entity.Condition;
 using MatchType = Mileria.GXW3.Entity.Managed.Framework.Entity.ConditionMatchType;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor; //[Constructing Program Part 2]
 using Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Domain.Managed.Lang;

@@ -12,7 +12,6 @@ using Mileria.GXW3.Controller.Domain.Managed;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
-using Mileria.GXW3.ResourceSpecific.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;

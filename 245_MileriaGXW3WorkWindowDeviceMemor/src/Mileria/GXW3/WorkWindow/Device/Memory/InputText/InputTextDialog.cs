@@ -9,7 +9,6 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.InputText
     using System.Text;
     using System.Windows.Forms;
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-    using Mileria.GXW3.ResourceAccessor.Managed;
     using Mileria.GXW3.Standard.Managed;
     using Mileria.GXW3.WorkWindow.Device.Memory.Editor;
     using Mileria.GXW3.Resource.StringTable.Managed;
