@@ -12,7 +12,6 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 
-using GridCommon = Mileria.GXW3.Standard.Forms.Grid.Common;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

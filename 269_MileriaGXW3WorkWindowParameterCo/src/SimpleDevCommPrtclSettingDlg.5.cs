@@ -23,8 +23,6 @@ using GXW3IDMD = Mileria.GXW3.StringResource.StringID.GXW3IDMD;
 using GXW3ID = Mileria.GXW3.StringResource.StringID.GXW3ID;
 using MessageBoxButtons = Mileria.GXW3.Standard.Managed.MessageBoxButtons;
 using MessageBoxIcon = Mileria.GXW3.Standard.Managed.MessageBoxIcon;
-using MessageBoxDefaultButton = Mileria.GXW3.Standard.Managed.MessageBoxDefaultButton;
-using DialogResult = Mileria.GXW3.Standard.Managed.DialogResult;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel;
 using Mileria.GXW3.Standard.Managed;

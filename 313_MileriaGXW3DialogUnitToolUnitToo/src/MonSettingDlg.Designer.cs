@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using stdns = Mileria.GXW3.Standard.Managed;
-using strids = Mileria.GXW3.Resource.StringTable.Managed.COMMON.StringID;
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurningTypeFXV
 {
     partial class MonSettingDlg

@@ -16,7 +16,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 using Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer;
 using Mileria.GXW3.Exception.Managed;
-using StringTable = Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor.StringTable;
 using MonitorValue = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.MonitorValue;
 using Mileria.GXW3.Controller.Monitor.Managed.StmAnalyzer;
 using Mileria.GXW3.Controller.Project.Managed.LanguageTranslator;

@@ -69,7 +69,6 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.Project.Managed.XmlImportExport;
 using Mileria.GXW3.Utility.Managed;
-using ProgressProgressParam = Mileria.GXW3.Standard.Progress;
 using MonitorTargetInfo = Mileria.GXW3.Controller.Monitor.Managed.MonitorTargetInfo;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;

@@ -6,8 +6,6 @@ using System.Collections;
 using System.Windows.Forms;
 using Exception = System.Exception;
 
-using _ReferenceData = Mileria.GXW3.Resource.StringTable.Managed.ReferenceData;
-using _PrintData = Mileria.GXW3.Resource.StringTable.Managed.PrintData;
 using Label = Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using DeviceComment = Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 

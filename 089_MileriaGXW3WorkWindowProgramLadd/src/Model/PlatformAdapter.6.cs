@@ -15,7 +15,6 @@ using EntityBase = Mileria.GXW3.Entity.Managed.Base;
 using EntityStore = Mileria.GXW3.Entity.Managed.Storage;
 using Mileria.GXW3.Utility.Managed.Drawing.Ladder;
 using EntityId = Mileria.GXW3.Entity.Managed.Framework.Id;
-using LocalLabelInfo = Mileria.GXW3.Standard.Generic.LocalLabelInfo;
 using Mileria.GXW3.Utility.Managed.Drawing.Ladder.CommandLineParameter;
 using Mileria.GXW3.Exception;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;

@@ -12,7 +12,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.EditArgment.Util
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 
-using ST = Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor.StringTableAccessor;
 
 using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;

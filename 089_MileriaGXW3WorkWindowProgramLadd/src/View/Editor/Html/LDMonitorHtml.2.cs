@@ -26,7 +26,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.HatchingStyles;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.RenderStyles;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
-using StrTbl = Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor.StrTbl;
 using ViewCell = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.ViewCell;
 using ViewCellKey = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.LadderViewCellCommon.ViewCellKey;
 using System.IO;
