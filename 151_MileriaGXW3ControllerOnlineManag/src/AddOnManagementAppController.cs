@@ -7,8 +7,6 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement;
 using Mileria.GXW3.Platform.Managed;
 
 using Mileria.GXW3.AppEnvironment.Managed;
-using Mileria.GXW3.AppEnvironment.Managed.Constant;
-using Mileria.GXW3.AppEnvironment.Managed.Extensions;
 
 using Mileria.GXW3.Entity.Managed.Constant;
 
