@@ -29,10 +29,6 @@ using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Standard.Progress;
-using Mileria.GXW3.Standard.Standard;
-using Mileria.GXW3.Standard.Forms;
-using Mileria.GXW3.Standard.Generic;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Parameter;
@@ -50,7 +46,6 @@ using ST = Mileria.GXW3.Standard.Standard.ResourceAccess;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
 using Condition = Mileria.GXW3.Entity.Managed.Framework.Entity.Condition;
 using MatchType = Mileria.GXW3.Entity.Managed.Framework.Entity.ConditionMatchType;
-using Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor; //[Constructing Program Part 2]
 using Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Domain.Managed.Lang;
