@@ -1,0 +1,37 @@
+// Stand-in for the C1 FlexGrid grid control (C1.Win.C1FlexGrid), which NuGet does not serve:
+// the enumerations the parts set on the grid.
+using System;
+
+namespace C1.Win.C1FlexGrid
+{
+    public enum AllowDraggingEnum { None, Columns, Rows, Both }
+    public enum AllowResizingEnum { None, Columns, Rows, Both, ColumnsUniform, RowsUniform, BothUniform }
+    public enum AllowSortingEnum { None, SingleColumn, MultiColumn, MoveColumn }
+    public enum AllowMergingEnum { None, Free, RestrictRows, RestrictCols, RestrictAll, Spill, Nodes, FixedOnly, Custom }
+    public enum DrawModeEnum { Normal, OwnerDraw }
+    public enum KeyActionEnum { None, MoveDown, MoveAcross, MoveAcrossOut, MoveDownOut }
+    public enum ShowSortPositionEnum { None, Auto, AllColumns }
+    public enum SelectionModeEnum { Default, Cell, CellRange, Row, RowRange, Column, ColumnRange, ListBox, MultiRange }
+    public enum HighLightEnum { Never, Always, WithFocus }
+    public enum FocusRectEnum { None, Light, Heavy, Solid, Inset, Raised }
+    public enum HitTestTypeEnum { None, Cell, ColumnHeader, RowHeader, TopLeft }
+    public enum TextAlignEnum
+    {
+        LeftTop, LeftCenter, LeftBottom, CenterTop, CenterCenter, CenterBottom,
+        RightTop, RightCenter, RightBottom, GeneralTop, GeneralCenter, GeneralBottom
+    }
+
+    [Flags]
+    public enum EditFlags { None = 0, AutoSearch = 2, MultiCheck = 4, CycleOnDoubleClick = 8, UseNumericEditor = 16, DelayedCommit = 32, ExitOnLeftRightKeys = 64, EnterOnKeyPress = 128, Default = 90 }
+
+    [Flags]
+    public enum ScrollFlags { None = 0, DelayedScroll = 1, ScrollByRowColumn = 2, AlwaysVisible = 4, ShowScrollTips = 8 }
+
+    [Flags]
+    public enum TreeStyleFlags { None = 0, Lines = 1, Symbols = 2, ButtonBar = 4, Leaf = 8, Opaque = 16, SimpleLeaf = Lines | Symbols | Leaf, Simple = Lines | Symbols, Complete = Lines | Symbols | ButtonBar | Leaf }
+}
+
+namespace C1.Win.C1FlexGrid.Util.BaseControls
+{
+    public enum BorderStyleEnum { None, FixedSingle, Fixed3D, Light3D, XpThemes }
+}

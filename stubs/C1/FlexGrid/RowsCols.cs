@@ -1,0 +1,232 @@
+// Stand-in for the C1 FlexGrid grid control (C1.Win.C1FlexGrid), which NuGet does not serve:
+// rows, columns, tree nodes, cell ranges and hit-test results. Cell values live in the rows.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace C1.Win.C1FlexGrid
+{
+    public abstract class RowCol
+    {
+        internal readonly C1FlexGrid Grid;
+        private CellStyle style;
+        private CellStyle styleFixed;
+
+        internal RowCol(C1FlexGrid grid) { Grid = grid; }
+
+        public abstract int Index { get; }
+        public bool Visible { get; set; } = true;
+        public bool AllowEditing { get; set; } = true;
+        public bool AllowResizing { get; set; } = true;
+        public object UserData { get; set; }
+        public string Name { get; set; }
+
+        public CellStyle Style { get { return style; } set { style = value; Grid.Invalidate(); } }
+        public CellStyle StyleNew => style ?? (style = new CellStyle(null, Grid.Styles.Normal));
+        public CellStyle StyleFixed { get { return styleFixed; } set { styleFixed = value; Grid.Invalidate(); } }
+        public CellStyle StyleFixedNew => styleFixed ?? (styleFixed = new CellStyle(null, Grid.Styles.Fixed));
+        public CellStyle StyleDisplay => style ?? Grid.Styles.Normal;
+        public CellStyle StyleFixedDisplay => styleFixed ?? Grid.Styles.Fixed;
+    }
+
+    public class Row : RowCol
+    {
+        internal readonly Dictionary<int, object> Data = new Dictionary<int, object>();
+        internal readonly Dictionary<int, object> CellUserData = new Dictionary<int, object>();
+        internal readonly Dictionary<int, CellStyle> CellStyles = new Dictionary<int, CellStyle>();
+        private Node node;
+
+        internal Row(C1FlexGrid grid) : base(grid) { }
+
+        public override int Index => Grid.Rows.IndexOf(this);
+        public int Height { get; set; } = -1;
+        public int HeightDisplay => Height < 0 ? Grid.Rows.DefaultSize : Math.Max(Height, Grid.Rows.MinSize);
+        public bool IsNode { get; set; }
+        public Node Node => IsNode ? (node ?? (node = new Node(this))) : null;
+
+        public object this[int col] { get { return Grid[Index, col]; } set { Grid[Index, col] = value; } }
+
+        /// <summary>The text in the first column.</summary>
+        public string Caption { get { return Convert.ToString(Grid[Index, 0]); } set { Grid[Index, 0] = value; } }
+    }
+
+    public class Column : RowCol
+    {
+        internal Column(C1FlexGrid grid) : base(grid) { }
+
+        public override int Index => Grid.Cols.IndexOf(this);
+        public int Width { get; set; } = -1;
+        public int WidthDisplay => Width < 0 ? Grid.Cols.DefaultSize : Width;
+        public TextAlignEnum TextAlign { get { return StyleNew.TextAlign; } set { StyleNew.TextAlign = value; } }
+        public TextAlignEnum TextAlignFixed { get { return StyleFixedNew.TextAlign; } set { StyleFixedNew.TextAlign = value; } }
+        public string Format { get { return StyleNew.Format; } set { StyleNew.Format = value; } }
+        public Type DataType { get { return StyleNew.DataType; } set { StyleNew.DataType = value; } }
+        public string ComboList { get { return StyleNew.ComboList; } set { StyleNew.ComboList = value; } }
+        public IDictionary DataMap { get { return StyleNew.DataMap; } set { StyleNew.DataMap = value; } }
+
+        public object this[int row] { get { return Grid[row, Index]; } set { Grid[row, Index] = value; } }
+
+        /// <summary>The text in the first row.</summary>
+        public string Caption { get { return Convert.ToString(Grid[0, Index]); } set { Grid[0, Index] = value; } }
+    }
+
+    public abstract class RowColCollection<T> : IEnumerable<T> where T : RowCol
+    {
+        internal readonly C1FlexGrid Grid;
+        internal readonly List<T> Items = new List<T>();
+        private int fixedCount;
+
+        internal RowColCollection(C1FlexGrid grid) { Grid = grid; }
+
+        internal abstract T Create();
+
+        public int Count
+        {
+            get { return Items.Count; }
+            set
+            {
+                while (Items.Count < value) Items.Add(Create());
+                if (Items.Count > value) Items.RemoveRange(value, Items.Count - value);
+                Grid.OnLayoutChanged();
+            }
+        }
+
+        public int Fixed { get { return fixedCount; } set { fixedCount = value; if (Count < value) Count = value; Grid.OnLayoutChanged(); } }
+        public int DefaultSize { get; set; }
+        public int MinSize { get; set; }
+        public T this[int index] => Items[index];
+        public int IndexOf(T item) => Items.IndexOf(item);
+
+        public T Add() { var item = Create(); Items.Add(item); Grid.OnLayoutChanged(); return item; }
+        public T Insert(int index) { var item = Create(); Items.Insert(index, item); Grid.OnLayoutChanged(); return item; }
+        public void Remove(int index) { Items.RemoveAt(index); Grid.OnLayoutChanged(); }
+
+        public IEnumerator<T> GetEnumerator() => Items.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public class RowCollection : RowColCollection<Row>
+    {
+        internal RowCollection(C1FlexGrid grid) : base(grid) { DefaultSize = 18; MinSize = 0; }
+        internal override Row Create() => new Row(Grid);
+    }
+
+    public class ColumnCollection : RowColCollection<Column>
+    {
+        internal ColumnCollection(C1FlexGrid grid) : base(grid) { DefaultSize = 75; }
+        internal override Column Create() => new Column(Grid);
+
+        public Column this[string name] => Items.Find(c => c.Name == name);
+    }
+
+    /// <summary>A row shown as a node of the grid's outline tree.</summary>
+    public class Node
+    {
+        private readonly Row row;
+        internal Node(Row row) { this.row = row; }
+
+        public int Level { get; set; }
+        public Row Row => row;
+
+        /// <summary>Number of rows directly below this one in the outline.</summary>
+        public int Children
+        {
+            get
+            {
+                var rows = row.Grid.Rows;
+                int count = 0;
+                for (int i = row.Index + 1; i < rows.Count; i++)
+                {
+                    var next = rows[i];
+                    if (!next.IsNode || next.Node.Level <= Level) break;
+                    if (next.Node.Level == Level + 1) count++;
+                }
+                return count;
+            }
+        }
+    }
+
+    public class GridTree
+    {
+        public int Column { get; set; } = -1;
+        public TreeStyleFlags Style { get; set; } = TreeStyleFlags.Complete;
+        public int Indent { get; set; } = 12;
+    }
+
+    public struct CellRange
+    {
+        internal C1FlexGrid Grid;
+        public int r1, c1, r2, c2;
+
+        internal CellRange(C1FlexGrid grid, int row1, int col1, int row2, int col2)
+        {
+            Grid = grid;
+            r1 = Math.Min(row1, row2); r2 = Math.Max(row1, row2);
+            c1 = Math.Min(col1, col2); c2 = Math.Max(col1, col2);
+        }
+
+        public int TopRow => r1;
+        public int BottomRow => r2;
+        public int LeftCol => c1;
+        public int RightCol => c2;
+        public bool IsSingleCell => r1 == r2 && c1 == c2;
+        public bool IsValid => Grid != null && r1 >= 0 && c1 >= 0 && r2 < Grid.Rows.Count && c2 < Grid.Cols.Count;
+        public bool Contains(int row, int col) => row >= r1 && row <= r2 && col >= c1 && col <= c2;
+
+        public object Data { get { return Grid[r1, c1]; } set { var g = Grid; var v = value; ForEach((r, c) => g[r, c] = v); } }
+        public string DataDisplay => Grid.GetDataDisplay(r1, c1);
+        public object UserData { get { return Grid.GetUserData(r1, c1); } set { var g = Grid; var v = value; ForEach((r, c) => g.SetUserData(r, c, v)); } }
+
+        /// <summary>The style of the top-left cell; setting it sets every cell of the range.</summary>
+        public CellStyle Style
+        {
+            get { return Grid.GetCellStyle(r1, c1); }
+            set { var g = Grid; var v = value; ForEach((r, c) => g.SetCellStyle(r, c, v)); }
+        }
+
+        /// <summary>The style of the top-left cell, created (for every cell of the range) when missing.</summary>
+        public CellStyle StyleNew
+        {
+            get
+            {
+                var style = Grid.GetCellStyle(r1, c1);
+                if (style == null) { style = new CellStyle(null, Grid.Styles.Normal); Style = style; }
+                return style;
+            }
+        }
+
+        private void ForEach(Action<int, int> action)
+        {
+            for (int r = r1; r <= r2; r++)
+                for (int c = c1; c <= c2; c++)
+                    action(r, c);
+        }
+    }
+
+    public class CellRangeCollection : IEnumerable<CellRange>
+    {
+        private readonly List<CellRange> ranges = new List<CellRange>();
+        public int Count => ranges.Count;
+        public CellRange this[int index] => ranges[index];
+        public int Add(CellRange range) { ranges.Add(range); return ranges.Count - 1; }
+        public void Clear() => ranges.Clear();
+        internal bool TryFind(int row, int col, out CellRange found)
+        {
+            foreach (var r in ranges) if (r.Contains(row, col)) { found = r; return true; }
+            found = default(CellRange);
+            return false;
+        }
+        public IEnumerator<CellRange> GetEnumerator() => ranges.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public class HitTestInfo
+    {
+        internal HitTestInfo(HitTestTypeEnum type, int row, int column, int x, int y) { Type = type; Row = row; Column = column; X = x; Y = y; }
+        public HitTestTypeEnum Type { get; }
+        public int Row { get; }
+        public int Column { get; }
+        public int X { get; }
+        public int Y { get; }
+    }
+}
