@@ -482,6 +482,28 @@ namespace Camera.CameraConfigurationSetting.Model.Logic
         #region 変更パラメータスナップショット取得
 
         /// <summary>
+        /// パラメータに値を設定し、変更されたパラメータを型ごとのリストに加えます(親クラスオーバーライド)
+        /// </summary>
+        public override void SetParam<T>(ParamBase<T> param, T targerValue,
+            List<ParamBase<int>> intergerParamList, List<ParamBase<string>> stringParamList)
+        {
+            if (param == null) throw new ArgumentNullException("param");
+            if (intergerParamList == null) throw new ArgumentNullException("intergerParamList");
+            if (stringParamList == null) throw new ArgumentNullException("stringParamList");
+
+            param.CurrentValue = targerValue;
+
+            if (typeof(T) == typeof(int))
+            {
+                intergerParamList.Add((ParamBase<int>)(object)param);
+            }
+            else if (typeof(T) == typeof(string))
+            {
+                stringParamList.Add((ParamBase<string>)(object)param);
+            }
+        }
+
+        /// <summary>
         /// このクラスで保持しているパラメータの変更通知処理(自身のパラメータ変更時に必ずコールして下さい)
         /// </summary>
         public override void OnDataChanged()

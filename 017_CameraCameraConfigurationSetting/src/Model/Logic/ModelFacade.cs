@@ -6,7 +6,6 @@ using Camera.CameraConfigurationSetting.Model.Entity.Data;
 using Camera.CameraConfigurationSetting.Model.ValueObjects;
 using Camera.CameraConfigurationSetting.Model.Entity.Parameter;
 using Camera.CameraConfigurationSetting.Common.Utility;
-using Camera.CameraConfigurationSetting.Model.Logic.Manager;
 using Recording.InterfaceData;
 
 namespace Camera.CameraConfigurationSetting.Model.Logic

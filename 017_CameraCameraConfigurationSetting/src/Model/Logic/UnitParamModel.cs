@@ -15,7 +15,7 @@ namespace Camera.CameraConfigurationSetting.Model.Logic
     /// <summary>
     /// I/OユニットパラメータのModel用クラス
     /// </summary>
-    public class UnitParamModel
+    public partial class UnitParamModel
     {
         /// <summary>
         /// I/OユニットパラメータのサポートファイルのPath

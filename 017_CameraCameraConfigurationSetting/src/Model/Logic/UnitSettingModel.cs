@@ -8,7 +8,6 @@ using Camera.CameraConfigurationSetting;
 using Camera.CameraConfigurationSetting.Common.Utility;
 using Camera.CameraConfigurationSetting.Repository;
 using Camera.CameraConfigurationSetting.Model.Entity.Data;
-using Camera.CameraConfigurationSetting.Model.Entity.Data.Persistent;
 using Camera.CameraConfigurationSetting.Model.Entity.Parameter;
 using Camera.CameraConfigurationSetting.ViewController.CustomControls;
 

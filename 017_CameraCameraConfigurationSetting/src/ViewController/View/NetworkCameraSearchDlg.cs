@@ -8,7 +8,6 @@ using System.Resources;
 using System.Windows.Forms;
 using Camera.CameraConfigurationSetting.Common;
 using Camera.CameraConfigurationSetting.Common.Utility;
-using Camera.CameraConfigurationSetting.ViewController.Presenter;
 using Camera.CameraConfigurationSetting.Model.Logic;
 using Camera.CameraConfigurationSetting.Model.ComDefine;
 using Camera.CameraConfigurationSetting.Model.Entity.Data;
