@@ -35,7 +35,7 @@ namespace Camera.CameraConfigurationSetting.Repository
         CommunicationResult DeviceReadOpen();
         CommunicationResult DeviceReadRun(ulong bitLength, ulong wordLength, ulong dWordLength, ulong qWordLength, string bitDevice, string wordDevice, string dWordDevice, string qWordDevice,
             out ushort[] bitValue, out ushort[] wordValue, out ulong[] dWordValue, out ulong[] qWordValue, int errorCheck);
-        CommunicationResult WordDeviceReadRun(ulong wordLength, string wordDevice, out ushort[] wordValue, int errorCheck);
+        CommunicationResult WordDeviceReadRun(ulong wordLength, string wordDevice, out ushort[] wordValue, int errorCheck = 0);
         CommunicationResult DeviceReadClose();
         CommunicationResult DeviceWriteOpen();
         CommunicationResult WordDeviceWriteRun(ulong wordLength, string wordDevice, ushort[] wordValue);

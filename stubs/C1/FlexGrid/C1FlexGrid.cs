@@ -58,6 +58,24 @@ namespace C1.Win.C1FlexGrid
         public SelectionModeEnum SelectionMode { get; set; }
         public HighLightEnum HighLight { get; set; } = HighLightEnum.Always;
         public FocusRectEnum FocusRect { get; set; } = FocusRectEnum.Light;
+        public bool UseCompatibleTextRendering { get; set; }
+
+        /// <summary>The designer's column layout: "count,fixed,..." (the count and the fixed count are applied).</summary>
+        public string ColumnInfo
+        {
+            get { return columnInfo; }
+            set
+            {
+                columnInfo = value;
+                var parts = (value ?? string.Empty).Split(',');
+                if (parts.Length > 1 && int.TryParse(parts[0], out var count) && int.TryParse(parts[1], out var fixedCount)) { Cols.Count = count; Cols.Fixed = fixedCount; }
+            }
+        }
+        private string columnInfo;
+
+        /// <summary>The designer's serialised styles (kept as given).</summary>
+        public string StyleInfo { get; set; }
+
         public new BorderStyleEnum BorderStyle { get { return borderStyle; } set { borderStyle = value; Invalidate(); } }
 
         /// <summary>The control editing the current cell, or null when no cell is being edited.</summary>
@@ -102,10 +120,10 @@ namespace C1.Win.C1FlexGrid
         public event KeyEditEventHandler KeyUpEdit;
         public event EventHandler ChangeEdit;
         public event OwnerDrawCellEventHandler OwnerDrawCell;
-        public event CancelEventHandler BeforeDoubleClick;
+        public event BeforeMouseDownEventHandler BeforeDoubleClick;
         public event RowColEventHandler CellButtonClick;
-        public event EventHandler MouseEnterCell;
-        public event EventHandler MouseLeaveCell;
+        public event RowColEventHandler MouseEnterCell;
+        public event RowColEventHandler MouseLeaveCell;
         #endregion
 
         public void BeginInit() { }
@@ -240,19 +258,23 @@ namespace C1.Win.C1FlexGrid
         public HitTestInfo HitTest() { var p = PointToClient(MousePosition); return HitTest(p.X, p.Y); }
 
         /// <summary>Sizes each column to its widest text.</summary>
-        public void AutoSizeCols()
+        public void AutoSizeCols() => AutoSizeCols(0, 0, Rows.Count - 1, Cols.Count - 1, 0, AutoSizeFlags.None);
+
+        /// <summary>Sizes columns c1..c2 to the widest text of rows r1..r2, plus extraSpace pixels.</summary>
+        public void AutoSizeCols(int r1, int c1, int r2, int c2, int extraSpace, AutoSizeFlags flags)
         {
             using (var g = CreateGraphics())
-                for (int c = 0; c < Cols.Count; c++)
+                for (int c = c1; c <= c2 && c < Cols.Count; c++)
                 {
                     int width = 0;
-                    for (int r = 0; r < Rows.Count; r++)
+                    for (int r = r1; r <= r2 && r < Rows.Count; r++)
                     {
+                        if (flags.HasFlag(AutoSizeFlags.IgnoreHidden) && !Rows[r].Visible) continue;
                         var text = GetDataDisplay(r, c);
                         int indent = Rows[r].IsNode && c == Tree.Column ? (Rows[r].Node.Level + 1) * Tree.Indent : 0;
                         width = Math.Max(width, (int)g.MeasureString(text, EffectiveStyle(r, c).Font ?? Font).Width + 6 + indent);
                     }
-                    Cols[c].Width = width;
+                    Cols[c].Width = width + extraSpace;
                 }
             OnLayoutChanged();
         }
@@ -367,7 +389,8 @@ namespace C1.Win.C1FlexGrid
 
         protected override void OnDoubleClick(EventArgs e)
         {
-            var args = new CancelEventArgs();
+            var p = PointToClient(MousePosition);
+            var args = new BeforeMouseDownEventArgs(MouseButtons.Left, 2, p.X, p.Y, 0);
             BeforeDoubleClick?.Invoke(this, args);
             base.OnDoubleClick(e);
             if (!args.Cancel && row >= Rows.Fixed && col >= Cols.Fixed) StartEditing(row, col);

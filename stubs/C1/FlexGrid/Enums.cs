@@ -25,6 +25,9 @@ namespace C1.Win.C1FlexGrid
     public enum EditFlags { None = 0, AutoSearch = 2, MultiCheck = 4, CycleOnDoubleClick = 8, UseNumericEditor = 16, DelayedCommit = 32, ExitOnLeftRightKeys = 64, EnterOnKeyPress = 128, Default = 90 }
 
     [Flags]
+    public enum AutoSizeFlags { None = 0, IgnoreHidden = 1, IgnoreMerged = 2, SameSize = 4 }
+
+    [Flags]
     public enum ScrollFlags { None = 0, DelayedScroll = 1, ScrollByRowColumn = 2, AlwaysVisible = 4, ShowScrollTips = 8 }
 
     [Flags]

@@ -31,7 +31,7 @@ namespace Camera.CameraConfigurationSetting.Model.ComDefine
     [Flags]
     internal enum RecordingRunningState
     {
-        Stopped = 0,
+        Stopping = 0,
         Running = 1
     }
 
@@ -40,6 +40,7 @@ namespace Camera.CameraConfigurationSetting.Model.ComDefine
     {
         NoRequest = 0,
         Tool = 1,
-        Unit = 2
+        GOT = 2,
+        LadderProgram = 3
     }
 }

@@ -1600,23 +1600,23 @@ namespace Camera.CameraConfigurationSetting.Model.Logic
 			// 検査項目
 			var validationParterns = new List<bool>
 			{
-				resolution.CurrentValue == (int) ParamDefine.ResolutionDefine.Wide720P
+				resolution.CurrentValue == (int) ParamDefine.ResolutionConvert.HD
 				&& !(frameRate.CurrentValue < 100)
 
-				, resolution.CurrentValue == (int) ParamDefine.ResolutionDefine.Wide1080P
+				, resolution.CurrentValue == (int) ParamDefine.ResolutionConvert.FHD
 				&& !(frameRate.CurrentValue < 200)
 
 				// スタンドアロンモード
-				, masterSlave == Recording.InterfaceData.MasterSlaveSetting.Off
-				&& resolution.CurrentValue == (int) ParamDefine.ResolutionDefine.VGA
+				, masterSlave == Recording.InterfaceData.MasterSlaveSetting.Master
+				&& resolution.CurrentValue == (int) ParamDefine.ResolutionConvert.VGA
 				&& !(frameRate.CurrentValue < 180)
 					
 				// スレーブ
-				, masterSlave == Recording.InterfaceData.MasterSlaveSetting.On
-				&& resolution.CurrentValue == (int) ParamDefine.ResolutionDefine.VGA
+				, masterSlave == Recording.InterfaceData.MasterSlaveSetting.Slave
+				&& resolution.CurrentValue == (int) ParamDefine.ResolutionConvert.VGA
 				&& !(frameRate.CurrentValue < 200)
 
-				, resolution.CurrentValue == (int) ParamDefine.ResolutionDefine.XGA
+				, resolution.CurrentValue == (int) ParamDefine.ResolutionConvert.XGA
 				&& !(frameRate.CurrentValue < 100)
 			};
 
@@ -1628,10 +1628,10 @@ namespace Camera.CameraConfigurationSetting.Model.Logic
 			}
 
 			// 高画質を選択できない条件は、強制的に書き換えない.
-			if (masterSlave == Recording.InterfaceData.MasterSlaveSetting.Off
-				&& resolution.CurrentValue == (int) ParamDefine.ResolutionDefine.SVGA
+			if (masterSlave == Recording.InterfaceData.MasterSlaveSetting.Master
+				&& resolution.CurrentValue == (int) ParamDefine.ResolutionConvert.SVGA
 				&& frameRate.CurrentValue >= 200
-				&& quality.CurrentValue == (int)ParamDefine.QualityDefine.Standard)
+				&& quality.CurrentValue == (int)ParamDefine.QualityType.Middle)
 			{
 				results.Add(new CheckResult(ErrorID.CameraConfigurationErrorForQuality, m_settingId, new List<string> { resolution.IDName, frameRate.IDName }));
 				return false;

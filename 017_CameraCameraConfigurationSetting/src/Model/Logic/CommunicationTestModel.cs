@@ -1032,7 +1032,8 @@ namespace Camera.CameraConfigurationSetting.Model.Logic
             ComError,   //通信失敗
             RetryError, //リトライ上限超過
             Running,    //他ユニットが実行中の為、実行できない
-            Executed    //ビジー状態の為、実行できない
+            Executed,   //ビジー状態の為、実行できない
+            Error       //例外発生
         }
 
         /// <summary>

@@ -279,11 +279,11 @@ namespace Camera.CameraConfigurationSetting.Model.Logic
             int maxCameraCount;
             // In master role, three or more enabled cameras fail with their own error before the
             // per-camera limits are checked.
-            if (targetValueMasterSlave == MasterSlaveSetting.MasterSlaveMaster && 3 <= cameraCount)
+            if (targetValueMasterSlave == MasterSlaveSetting.Master && 3 <= cameraCount)
             {
                 return ErrorID.CameraConfigurationErrorForMaster;
             }
-            else if (targetValueMasterSlave == MasterSlaveSetting.MasterSlaveMaster)
+            else if (targetValueMasterSlave == MasterSlaveSetting.Master)
             {
                 // The master cap starts at 2, so together with the check above, master never
                 // allows more than 2 cameras.
@@ -301,7 +301,7 @@ namespace Camera.CameraConfigurationSetting.Model.Logic
             }
             // スレーブの場合
             // 設置可能ｶﾒﾗ数チェック
-            else if (targetValueMasterSlave == MasterSlaveSetting.MasterSlaveSlave)
+            else if (targetValueMasterSlave == MasterSlaveSetting.Slave)
             {
                 // The slave cap starts at 4, the most cameras the unit holds.
                 maxCameraCount = 4;

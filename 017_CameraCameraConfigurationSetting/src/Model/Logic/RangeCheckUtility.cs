@@ -1,7 +1,5 @@
 using Camera.CameraConfigurationSetting.Model.ValueObjects;
 using Camera.CameraConfigurationSetting.ViewController.CustomControls;
-using Common;
-using Common.Utility;
 using System;
 using System.Collections.Generic;
 

@@ -1,7 +1,6 @@
 using Camera.CameraConfigurationSetting.Common.Utility;
 using Camera.CameraConfigurationSetting.Model.Entity.Parameter;
 using Camera.CameraConfigurationSetting.ViewController.CustomControls;
-using Common.Utility;
 using Camera.CameraConfigurationSetting.Model.ValueObjects;
 using System.Collections.ObjectModel;
 using System;

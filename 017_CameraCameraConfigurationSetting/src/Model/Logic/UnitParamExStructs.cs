@@ -45,6 +45,13 @@ namespace Camera.CameraConfigurationSetting.Model.Logic
         public ushort ExIDCode1;
     }
 
+    /// <summary>An extra unit ID code of the header block (read and skipped).</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    internal struct UnitIDExStruct
+    {
+        public ushort ExIDCode;
+    }
+
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal struct IPAddressStruct
     {

@@ -59,5 +59,17 @@ namespace Camera.CameraConfigurationSetting.Model.ValueObjects
         /// ファイルタイプ_対象BlocKNo
         /// </summary>
         FILE_TARGET_BLOCK,
+
+        /// <summary>読み込み・書き込みとも正常。</summary>
+        NoError,
+
+        /// <summary>読み込んだデータが使えず、既定値で作り直す。</summary>
+        CreateDefault,
+
+        /// <summary>読み込めたが、版数の異なるデータを含む。</summary>
+        VersionWarning,
+
+        /// <summary>ファイルの書き込み失敗。</summary>
+        FileWriteError,
     }
 }

@@ -167,6 +167,14 @@ namespace Camera.CameraConfigurationSetting.ViewController.CustomControls
         public const uint TypeNomal = 1;
 
         /// <summary>
+        /// IPアドレス種別
+        /// </summary>
+        public enum AddressType : uint
+        {
+            LogicalType = TypeNomal,
+        }
+
+        /// <summary>
         /// IPアドレス種別：NetWork
         /// </summary>
         public const uint TypeNetWork = 2;

@@ -137,7 +137,7 @@ namespace Camera.CameraConfigurationSetting.ViewController.View
                         dialogResult = DialogResult.Cancel;
                         return dialogResult;
                     }
-                    else if (ApplicationDataHolder.GetInstance().UnitParam.MasterSlave == 9999)
+                    else if (ApplicationDataHolder.GetInstance().UnitParam.MasterSlave == Recording.InterfaceData.MasterSlaveSetting.Unknown)
                     {
                         //エラーメッセージ
                         ViewUtil.ShowErrorMessage(parentWindow, Resources.MI_02013008);

@@ -7,6 +7,7 @@ using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Camera.CameraConfigurationSetting.Common.Utility;
+using Camera.CameraConfigurationSetting.Model.ValueObjects;
 using Camera.CameraConfigurationSetting.Model.Entity.Data;
 using Camera.CameraConfigurationSetting.Model.Entity.Parameter;
 using Camera.CameraConfigurationSetting.Model.Logic;
@@ -814,7 +815,7 @@ namespace Camera.CameraConfigurationSetting.ViewController.View
             // When an address is out of range, the model's last accepted address is put back and
             // focus stays on the control. Only an accepted address is written to the model.
             if (RangeCheckUtility.CheckRangeIpAddress(this.IpAddressControl.Text, true)
-                != RangeCheckState.OK)
+                != ErrorID.NoError)
             {
                 // IPアドレスの範囲外
                 ViewUtil.ShowErrorMessage(
@@ -1100,7 +1101,7 @@ namespace Camera.CameraConfigurationSetting.ViewController.View
 
                 // 範囲チェック
                 if (!int.TryParse(this.TcpPortTextBox.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out tcpPon) ||
-                    RangeCheckUtility.CheckRangeTCPPortNo(tcpPon) != RangeCheckState.OK)
+                    RangeCheckUtility.CheckRangeTCPPortNo(tcpPon) != ErrorID.NoError)
                 {
                     // TCPポート番号の下限/上限値を取得
                     Model.ParamDefine.ComplexParamDefine define =
@@ -1177,7 +1178,7 @@ namespace Camera.CameraConfigurationSetting.ViewController.View
                         case DialogResult.Yes:
 
                             // 解像度、FR、イベントの選択情報を保存
-                            FailReason fr = this.m_Model.SetAdvancedSettingModelData(
+                            ErrorID fr = this.m_Model.SetAdvancedSettingModelData(
                                 (int?)this.ResolutionComboBox.SelectedValue,
                                 (int?)this.FramerateComboBox.SelectedValue,
                                 (int?)this.EventNotificationComboBox.SelectedValue,
@@ -1185,7 +1186,7 @@ namespace Camera.CameraConfigurationSetting.ViewController.View
 
                             // If saving fails, the dialog stays open so the user can try again or
                             // choose No.
-                            if (fr != FailReason.None)
+                            if (fr != ErrorID.NoError)
                             {
                                 // 保存に失敗した場合は画面を閉じない
                                 e.Cancel = true;

@@ -8,6 +8,7 @@ using System.Resources;
 using System.Windows.Forms;
 using Camera.CameraConfigurationSetting.Common;
 using Camera.CameraConfigurationSetting.Common.Utility;
+using Camera.CameraConfigurationSetting.Model.ValueObjects;
 using Camera.CameraConfigurationSetting.Model.Logic;
 using Camera.CameraConfigurationSetting.Model.ComDefine;
 using Camera.CameraConfigurationSetting.Model.Entity.Data;
@@ -320,8 +321,8 @@ namespace Camera.CameraConfigurationSetting.ViewController.View {
 
       List<string> errorIdNameList;
       // The error ID list is read only when the result is not SUCCESS.
-      SettingResultConfirmData resultConfirm = m_model.EndSetting(row, grid.Rows.Fixed, out errorIdNameList);
-      if (resultConfirm != SettingResultConfirmData.SUCCESS) {
+      ErrorID resultConfirm = m_model.EndSetting(row, grid.Rows.Fixed, out errorIdNameList);
+      if (resultConfirm != ErrorID.NoError) {
         List<string> itemNameList = new List<string>();
         List<string> valueRangeList = new List<string>();
         foreach (string errIdName in errorIdNameList) {

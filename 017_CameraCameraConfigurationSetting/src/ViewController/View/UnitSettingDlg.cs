@@ -820,10 +820,10 @@ namespace Camera.CameraConfigurationSetting.ViewController.View
                     (address.Octet1 <= 0 && address.Octet2 <= 0 && 
                     address.Octet3 <= 0 && address.Octet4 <= 0))
                 {
-                    ErrorResult checkResult = m_facade.ParamChangedRequest(
+                    ErrorID checkResult = m_facade.ParamChangedRequest(
                         SettingID.GOT, param.IDName, ctmIpAddress.Text);
 
-                    if (checkResult == ErrorResult.Success)
+                    if (checkResult == ErrorID.NoError)
                     {
                         string newValue = m_facade.GetParam<string>(SettingID.GOT, param.IDName).CurrentValue;
                         if (!oldValue.Equals(newValue, StringComparison.Ordinal))
@@ -874,10 +874,10 @@ namespace Camera.CameraConfigurationSetting.ViewController.View
             {
                 string oldValue = param.CurrentValue;
 
-                ErrorResult checkResult = m_facade.ParamChangedRequest(
+                ErrorID checkResult = m_facade.ParamChangedRequest(
                     SettingID.GOT, param.IDName, txtGotUserId.Text);
 
-                if (checkResult == ErrorResult.Success)
+                if (checkResult == ErrorID.NoError)
                 {
                     string newValue = m_facade.GetParam<string>(SettingID.GOT, param.IDName).CurrentValue;
 
@@ -945,10 +945,10 @@ namespace Camera.CameraConfigurationSetting.ViewController.View
             {
                 string oldValue = param.CurrentValue;
 
-                ErrorResult checkResult = m_facade.ParamChangedRequest(
+                ErrorID checkResult = m_facade.ParamChangedRequest(
                                      SettingID.GOT, param.IDName, txtGotPassword.Text);
 
-                if (checkResult == ErrorResult.Success)
+                if (checkResult == ErrorID.NoError)
                 {
                     string newValue = m_facade.GetParam<string>(SettingID.GOT, param.IDName).CurrentValue;
 
