@@ -1,9 +1,15 @@
 // README example: opens the recording screens hosted by the suite on data made here
-// (a controller with one camera recorder unit and two network cameras).
-//   mono RecordingScreens.exe monitor   -> camera monitor dialog (018)
+// (a controller with one camera recorder unit at I/O 0040 and two network cameras).
+//   mono RecordingScreens.exe monitor          -> camera monitor dialog (018)
+//   mono RecordingScreens.exe camera [FILE]    -> camera configuration setting (017); FILE is the
+//                                                 unit's parameter extension file (default: a temp file)
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
+using Camera.CameraConfigurationSetting.ViewController.View;
 using Recording.BusinessLogicLayer.Controller.Online;
+using Recording.InterfaceData;
 using Recording.Platform;
 
 internal static class Program
@@ -20,13 +26,24 @@ internal static class Program
         unit.SetCameraStatus(0, 1, 2, 0, 0);
         unit.SetCameraStatus(1, 3, 1, 0, 0);
         var project = new ProjectStandIn();
+        project.CameraData[0x0040] = new EntityDataForCamera("Project", "en-US",
+            new CameraRecorderUnitParam { MasterSlave = MasterSlaveSetting.Master, RecordingBufferForCamera = new Dictionary<int, int>() });
 
         switch (args.Length > 0 ? args[0] : "monitor")
         {
             case "monitor":
                 return (int)new CameraMonitorController().ShowCameraMonitorForm(null, project, controller);
+            case "camera":
+                var file = args.Length > 1 ? args[1] : Path.Combine(Path.GetTempPath(), "camera-unit-0040.prm");
+                var result = DialogResult.None;
+                using (var host = new Form { Text = "Suite", Width = 1000, Height = 700, StartPosition = FormStartPosition.CenterScreen })
+                {
+                    host.Shown += (s, e) => { result = CameraSettingDlg.ShowCameraSettingForm(host, project, controller, file, true, 0x0040); host.Close(); };
+                    Application.Run(host);
+                }
+                return (int)result;
             default:
-                Console.Error.WriteLine("usage: RecordingScreens.exe monitor");
+                Console.Error.WriteLine("usage: RecordingScreens.exe monitor | camera [FILE]");
                 return 2;
         }
     }

@@ -308,6 +308,8 @@ namespace C1.Win.C1FlexGrid
                 ControlPaint.DrawBorder(g, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
         }
 
+        private static Rectangle CellButtonRect(Rectangle cell) => new Rectangle(cell.Right - 18, cell.Y + 1, 17, cell.Height - 2);
+
         private void DrawCell(Graphics g, int r, int c, Rectangle rect)
         {
             var style = EffectiveStyle(r, c);
@@ -326,6 +328,13 @@ namespace C1.Win.C1FlexGrid
             using (var brush = new SolidBrush(back)) g.FillRectangle(brush, rect);
             using (var pen = new Pen(style.Border.Color)) g.DrawRectangle(pen, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
             var textRect = Rectangle.Inflate(rect, -2, 0);
+            if (style.ComboList == "..." && !IsCellFixed(r, c))
+            {
+                var button = CellButtonRect(rect);
+                ControlPaint.DrawButton(g, button, ButtonState.Normal);
+                TextRenderer.DrawText(g, "...", Font, button, SystemColors.ControlText);
+                textRect.Width -= button.Width;
+            }
             if (c == Tree.Column && Rows[r].IsNode)
             {
                 int indent = (Rows[r].Node.Level + 1) * Tree.Indent;
@@ -373,7 +382,12 @@ namespace C1.Win.C1FlexGrid
             base.OnMouseDown(e);
             Focus();
             var hit = HitTest(e.X, e.Y);
-            if (hit.Type == HitTestTypeEnum.Cell) Select(hit.Row, hit.Column);
+            if (hit.Type == HitTestTypeEnum.Cell)
+            {
+                Select(hit.Row, hit.Column);
+                if (row == hit.Row && col == hit.Column && EffectiveStyle(row, col).ComboList == "..." && CellButtonRect(GetCellRect(row, col)).Contains(e.Location))
+                    OnCellButtonClick(row, col);
+            }
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
@@ -454,12 +468,17 @@ namespace C1.Win.C1FlexGrid
             if (before.Cancel) return false;
             var style = EffectiveStyle(r, c);
             var value = GetData(r, c);
+            if (style.ComboList == "...")
+            {
+                OnCellButtonClick(r, c);
+                return false;
+            }
             if (style.Editor is Control custom)
             {
                 editor = custom;
                 (custom as IC1EmbeddedEditor)?.C1EditorInitialize(value, null);
             }
-            else if (style.DataMap != null || !string.IsNullOrEmpty(style.ComboList))
+            else if (style.DataMap != null || !string.IsNullOrEmpty(style.ComboList) && !style.ComboList.StartsWith("|...", StringComparison.Ordinal))
             {
                 var combo = new ComboBox { DropDownStyle = style.ComboList != null && style.ComboList.StartsWith("|", StringComparison.Ordinal) ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList };
                 if (style.DataMap != null) foreach (DictionaryEntry item in style.DataMap) combo.Items.Add(Convert.ToString(item.Value, CultureInfo.CurrentCulture));
