@@ -1,5 +1,3 @@
-using Recording.BusinessLogicLayer.ModelData.Online.CPUMapping;
-using Recording.BusinessLogicLayer.ModelData.Online.FTPTransferSettings;
 using Recording.BusinessLogicLayer.ModelData.Online.SDMemoryCardData;
 using Recording.CallbackIF;
 using Recording.DataAccessLayer.ExternalCommunication;

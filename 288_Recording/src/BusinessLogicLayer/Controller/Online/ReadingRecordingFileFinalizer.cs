@@ -8,7 +8,7 @@ using Recording.DataAccessLayer.FileReadWriter.Online;
 using Recording.Properties;
 using Recording.UserInterfaceLayer.Helper.ProgressForms;
 using Recording.UserInterfaceLayer.Helper.ProgressForms.Engine;
-using Recording.UserInterfaceLayer.Helper.ProgressForms.Engine.Procedure;
+using static Recording.UserInterfaceLayer.Helper.ProgressForms.Engine.Procedure;
 
 namespace Recording.BusinessLogicLayer.Controller.Online
 {

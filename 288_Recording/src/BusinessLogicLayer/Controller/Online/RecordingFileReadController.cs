@@ -13,7 +13,6 @@ using Recording.BusinessLogicLayer.ModelData.Online.Monitor;
 using Recording.CallbackIF;
 using Recording.DataAccessLayer.ExternalCommunication;
 using Recording.DataAccessLayer.FileReadWriter.Online;
-using Recording.DataAccessLayer.FileSaver.Common;
 using Recording.InterfaceData;
 using Recording.Properties;
 using Recording.UserInterfaceLayer.Helper;

@@ -567,7 +567,7 @@ namespace Recording.BusinessLogicLayer.Controller.Setting
         /// <summary>機器ラベルリスト設定(リストの内容)を取得する。</summary>
         /// <param name="deviceLabelListDesignationSetting">機器ラベルリスト設定。</param>
         /// <returns>取得結果。</returns>
-        public bool GetDeviceLabelListDesignationSetting(out DeviceLabelListDesignationSetting deviceLabelListDesignationSetting)
+        public bool GetDeviceLabelListDesignationSetting(out InterfaceData.DeviceLabelListDesignationSetting deviceLabelListDesignationSetting)
         {
             // As above, this returns false with a null result when no designation info is held.
             DeviceLabelListDesignationInfo info = StaticInstanceHolder<DeviceLabelListDesignationInfo>.Instance;  // 設計情報を取得する

@@ -4,7 +4,6 @@ namespace Recording.BusinessLogicLayer.ModelData.Common
   using System.Collections.Generic;
   using Recording.CallbackIF;
   using Recording.InterfaceData;
-  using Recording.InterfaceData.BufferMemory;
   using Recording.Utility.Checker;
 
   public class EntityDataHolder : IDisposable

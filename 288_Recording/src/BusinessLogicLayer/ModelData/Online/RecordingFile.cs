@@ -8,7 +8,6 @@ using Recording.BusinessLogicLayer.DefinitionData;
 using Recording.BusinessLogicLayer.Function.Online;
 using Recording.DataAccessLayer.ExternalCommunication;
 using Recording.InterfaceData;
-using Recording.Utility.DebugFacility;
 
 #endregion AnalysisIgnore
 

@@ -11,7 +11,7 @@ using Recording.CallbackIF;
 using Recording.DataAccessLayer.ExternalCommunication;
 using Recording.Properties;
 using Recording.UserInterfaceLayer.Helper.ProgressForms.Engine;
-using Recording.UserInterfaceLayer.Helper.ProgressForms.Engine.Procedure;
+using static Recording.UserInterfaceLayer.Helper.ProgressForms.Engine.Procedure;
 using Recording.UserInterfaceLayer.Helper.ProgressForms;
 using Recording.UserInterfaceLayer.View.Helper;
 using Recording.UserInterfaceLayer.View.Online.SDMemoryCard;

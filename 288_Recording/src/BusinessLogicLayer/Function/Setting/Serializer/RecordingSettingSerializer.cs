@@ -152,7 +152,7 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
             switch (result)
             {
                 case RecordingSettingSerializerVer001.SerializerResult.OK:
-                case RecordingSettingSerializerVer001.SerializerResult.WarningOfVersionChange:
+                case RecordingSettingSerializerVer001.SerializerResult.BlockVersionWarning:
                     recordingSettingFileData = serializedData;
                     break;
 
@@ -203,7 +203,7 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
             switch (result)
             {
                 case RecordingSettingSerializerVer001.SerializerResult.OK:
-                case RecordingSettingSerializerVer001.SerializerResult.WarningOfVersionChange:
+                case RecordingSettingSerializerVer001.SerializerResult.BlockVersionWarning:
                     recordingSettingFileData = serializedData;
                     return true;
 

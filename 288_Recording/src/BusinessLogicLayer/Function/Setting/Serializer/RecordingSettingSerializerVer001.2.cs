@@ -1,4 +1,4 @@
-using Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData.DeviceSpecification;
+using static Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData.DeviceSpecification;
 using Recording.BusinessLogicLayer.ModelData.Common;
 using Recording.BusinessLogicLayer.ModelData.Setting;
 using Recording.BusinessLogicLayer.ModelData.Setting.DeviceIndividualDesignation;

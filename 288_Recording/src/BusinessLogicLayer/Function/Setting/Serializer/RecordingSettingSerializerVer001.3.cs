@@ -14,6 +14,7 @@ using Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping;
 using Recording.BusinessLogicLayer.ModelData.Setting.SFC;
 using Recording.BusinessLogicLayer.DefinitionData;
 using Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData;
+using DeviceDefinitionData = Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData;
 using Recording.InterfaceData;
 
 namespace Recording.BusinessLogicLayer.Function.Setting.Serializer

@@ -1,10 +1,9 @@
 using Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData;
-using Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData.DeviceSpecification;
+using static Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData.DeviceSpecification;
 using Recording.BusinessLogicLayer.ModelData.Setting;
 using Recording.BusinessLogicLayer.ModelData.Setting.MainPanel;
 using Recording.BusinessLogicLayer.ModelData.Setting.ProgramDesignation;
 using Recording.BusinessLogicLayer.ModelData.Setting.SavePath;
-using Recording.DataAccessLayer.FileData.FileList;
 using Recording.DataAccessLayer.FileData.Setting;
 using Recording.InterfaceData;
 using System;

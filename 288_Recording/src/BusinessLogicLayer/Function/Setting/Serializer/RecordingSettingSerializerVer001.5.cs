@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData;
-using Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData.DeviceSpecification;
+using static Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData.DeviceSpecification;
 using Recording.BusinessLogicLayer.ModelData.Setting;
 using Recording.BusinessLogicLayer.ModelData.Setting.DeviceIndividualDesignation;
 using Recording.BusinessLogicLayer.ModelData.Setting.DeviceLabelListDesignation;

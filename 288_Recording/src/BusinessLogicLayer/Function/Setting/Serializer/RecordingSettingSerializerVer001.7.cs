@@ -8,7 +8,7 @@ using Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping;
 using Recording.BusinessLogicLayer.ModelData.Setting.UnitDesignation;
 using Recording.BusinessLogicLayer.ModelData.Setting.DeviceLabelListDesignation;
 using DeviceKind = Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData.DeviceSpecification.DeviceKind;
-using DeviceSpecificationSBL = Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData.DeviceSpecification.DeviceSpecificationSBL;
+using static Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData.DeviceSpecification;
 
 namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
 {

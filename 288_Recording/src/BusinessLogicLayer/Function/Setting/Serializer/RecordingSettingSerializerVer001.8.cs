@@ -2,7 +2,7 @@ using System;
 
 namespace Recording.BusinessLogicLayer.Function.Setting.Serializer;
 
-internal class RecordingSettingSerializerVer001
+internal partial class RecordingSettingSerializerVer001
 {
 	public enum SerializerResult : int
 	{

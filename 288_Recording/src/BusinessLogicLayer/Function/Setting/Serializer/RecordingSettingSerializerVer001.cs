@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using Recording.BusinessLogicLayer.ModelData.Setting;
 using Recording.BusinessLogicLayer.ModelData.Common;
-using Recording.BusinessLogicLayer.ModelData.Common.MainPanel;
 using Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping;
 using Recording.BusinessLogicLayer.ModelData.Setting.MainPanel;
 using Recording.InterfaceData;

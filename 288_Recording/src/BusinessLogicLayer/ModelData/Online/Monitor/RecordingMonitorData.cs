@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
 using System.Linq;
-using Recording.BusinessLogicLayer.ModelData.StorageAgent;
 using Recording.BusinessLogicLayer.Function.Online;
 
 

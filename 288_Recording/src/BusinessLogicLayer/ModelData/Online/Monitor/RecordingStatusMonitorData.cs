@@ -1,4 +1,3 @@
-using Recording.BusinessLogicLayer.ModelData.Constant;
 
 namespace Recording.BusinessLogicLayer.ModelData.Online.Monitor
 {

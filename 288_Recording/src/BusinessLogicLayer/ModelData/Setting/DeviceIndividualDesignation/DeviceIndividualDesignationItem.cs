@@ -6,7 +6,6 @@ using static Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData.De
 using Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping;
 using Recording.BusinessLogicLayer.ModelData.Common;
 using Recording.BusinessLogicLayer.Function.Setting.DeviceValidation;
-using Recording.BusinessLogicLayer.ModelData.Project;
 using Recording.InterfaceData;
 
 namespace Recording.BusinessLogicLayer.ModelData.Setting.DeviceIndividualDesignation

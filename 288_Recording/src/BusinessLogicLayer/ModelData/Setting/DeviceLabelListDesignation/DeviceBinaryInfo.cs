@@ -1,4 +1,5 @@
 using Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData;
+using DeviceDefinitionData = Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData;
 using Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping;
 using Recording.InterfaceData;
 

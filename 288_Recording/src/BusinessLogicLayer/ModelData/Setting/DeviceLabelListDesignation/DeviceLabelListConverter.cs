@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData;
-using Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData.DeviceSpecification;
+using static Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData.DeviceSpecification;
 using Recording.BusinessLogicLayer.Function.Setting.DeviceValidation;
 using Recording.BusinessLogicLayer.ModelData.Common;
 using Recording.BusinessLogicLayer.ModelData.Setting.DeviceLabelListDesignation;

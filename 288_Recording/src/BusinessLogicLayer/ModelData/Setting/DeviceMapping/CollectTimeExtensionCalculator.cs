@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData.DeviceSpecification;
+using static Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData.DeviceSpecification;
 
 namespace Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping
 {

@@ -3,6 +3,7 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping
     using System;
     using System.Collections.Generic;
     using Recording.BusinessLogicLayer.DefinitionData;
+    using DeviceDefinitionData = Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData;
 
     /// <summary>
     /// Holds one bit per device block for a single device type. Bit i lives in byte i / 8 at bit

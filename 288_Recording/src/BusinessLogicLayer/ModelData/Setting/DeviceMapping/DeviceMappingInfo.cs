@@ -10,6 +10,7 @@ using Recording.BusinessLogicLayer.ModelData.Setting.UnitDesignation;
 using Recording.InterfaceData;
 using UnitInfo = Recording.BusinessLogicLayer.ModelData.Setting.UnitDesignation.UnitInfo;
 using UnitInfoList = Recording.BusinessLogicLayer.ModelData.Setting.UnitDesignation.UnitInfoList;
+using ProgramInfoList = Recording.BusinessLogicLayer.ModelData.Setting.ProgramDesignation.ProgramInfoList;
 
 namespace Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping
 {

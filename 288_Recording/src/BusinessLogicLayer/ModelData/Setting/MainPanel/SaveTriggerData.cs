@@ -6,7 +6,6 @@ using Recording.BusinessLogicLayer.Function.Setting.DeviceValidation;
 using Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData;
 using Recording.BusinessLogicLayer.ModelData.Common;
 using Recording;
-using Recording.BusinessLogicLayer.ModelData.FunctionControl;
 
 namespace Recording.BusinessLogicLayer.ModelData.Setting.MainPanel
 {

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using Recording.BusinessLogicLayer.ModelData.Common;
 using System.Linq;
-using Recording.BusinessLogicLayer.Function.Common;
 using System.Globalization;
-using Recording.BusinessLogicLayer.ModelData.FunctionControl;
 using Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData;
 using Recording.BusinessLogicLayer.ModelData.Setting.CameraEventTrigger;
 

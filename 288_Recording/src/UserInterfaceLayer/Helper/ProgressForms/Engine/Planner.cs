@@ -1,4 +1,3 @@
-using Recording.UserInterfaceLayer.Helper.ProgressForms.Extension;
 
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Recording.BusinessLogicLayer.Function.Online;
 using Recording.BusinessLogicLayer.ModelData.Online;
 using Recording.DataAccessLayer.ExternalCommunication;
-using Recording.DataAccessLayer.Resource;
 using Recording.Properties;
 using Recording.UserInterfaceLayer.View.Helper;
 

@@ -1,7 +1,7 @@
 using Recording.BusinessLogicLayer.Controller.Online.SDMemoryCard;
 using Recording.UserInterfaceLayer.Helper.ProgressForms;
 using Recording.UserInterfaceLayer.Helper.ProgressForms.Engine;
-using Recording.UserInterfaceLayer.Helper.ProgressForms.Engine.Procedure;
+using static Recording.UserInterfaceLayer.Helper.ProgressForms.Engine.Procedure;
 
 namespace Recording.UserInterfaceLayer.View.Online.SDMemoryCard
 {

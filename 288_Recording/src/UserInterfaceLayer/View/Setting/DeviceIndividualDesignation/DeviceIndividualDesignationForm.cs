@@ -12,7 +12,6 @@ using Recording.BusinessLogicLayer.ModelData.Setting.DeviceIndividualDesignation
 using Recording.UserInterfaceLayer.Helper.ProgressForms;
 using Recording.UserInterfaceLayer.Helper.ProgressForms.Engine;
 using Recording.UserInterfaceLayer.View.Helper;
-using Recording.UserInterfaceLayer.View.Helper.DeviceIndividualDesignation;
 using Recording.Utility;
 
 namespace Recording.UserInterfaceLayer.View.Setting.DeviceIndividualDesignation

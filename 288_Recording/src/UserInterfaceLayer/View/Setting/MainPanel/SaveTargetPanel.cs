@@ -13,7 +13,6 @@ using Recording.BusinessLogicLayer.ModelData.Setting.DeviceIndividualDesignation
 using Recording.BusinessLogicLayer.ModelData.Setting.DeviceLabelListDesignation;
 using Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping;
 using Recording.BusinessLogicLayer.ModelData.Setting.MainPanel;
-using Recording.BusinessLogicLayer.ModelData.Setting.MainPanel.ForSafety;
 using Recording.BusinessLogicLayer.ModelData.Setting.ProgramDesignation;
 using Recording.BusinessLogicLayer.ModelData.Setting.SFC;
 using Recording.BusinessLogicLayer.ModelData.Setting.UnitDesignation;
@@ -25,7 +24,6 @@ using Recording.UserInterfaceLayer.View.CustomControls;
 using Recording.UserInterfaceLayer.View.Helper;
 using Recording.UserInterfaceLayer.View.Setting.CollectionTargetList;
 using Recording.UserInterfaceLayer.View.Setting.DeviceIndividualDesignation;
-using Recording.UserInterfaceLayer.View.Setting.MainPanel.ChildPanel;
 using Recording.Utility.Holder;
 
 namespace Recording.UserInterfaceLayer.View.Setting.MainPanel

@@ -12,7 +12,6 @@ using Recording.BusinessLogicLayer.ModelData.Setting.MainPanel;
 using Recording.Properties;
 using Recording.UserInterfaceLayer.Common;
 using Recording.UserInterfaceLayer.View.CustomControls;
-using Recording.UserInterfaceLayer.View.Setting.CameraEventTrigger;
 
 namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
 {

@@ -6,6 +6,7 @@ using System.Globalization;
 
 using Recording.UserInterfaceLayer.View.Helper;
 using Recording.UserInterfaceLayer.Helper;
+using Recording.UserInterfaceLayer.Common;
 using Recording.BusinessLogicLayer.ModelData.Setting.SavePath;
 using Recording.Properties;
 
