@@ -570,7 +570,7 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
                     // <DATA3> and <DATA4> use StringData index 0 and index 1, so each of these
                     // arrays needs at least two entries.
                     if (savePathDetailData.NumericData[0].NumericDisplay ==
-                        NumericData.NumericDisplayType.Decimal)
+                        SavePathNumericData.NumericDisplayType.Decimal)
                     {
                         returnList.Add(new SavePathFormatInfo(SavePathItemID.NumericDecimal1,
                             savePathDetailData.NumericData[0].Degit));
@@ -588,7 +588,7 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
                 {
                     AddSavePathFormatInfo(SavePathItemID.FormatText, sbTemp, sbFormatText, returnList);
                     if (savePathDetailData.NumericData[1].NumericDisplay ==
-                        NumericData.NumericDisplayType.Decimal)
+                        SavePathNumericData.NumericDisplayType.Decimal)
                     {
                         returnList.Add(new SavePathFormatInfo(SavePathItemID.NumericDecimal2,
                             savePathDetailData.NumericData[1].Degit));

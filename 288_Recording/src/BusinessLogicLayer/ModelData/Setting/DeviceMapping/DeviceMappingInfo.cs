@@ -576,8 +576,8 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping
                     // ユニット監視情報のマッピング先のListは、インデックスの若い順にベース部、パラメータ1部、パラメータ2部
                     switch (info.UnitMonitorItemType)
                     {
-                        case Recording.InterfaceData.UnitMonitorItemType.BaseUnit:
-                        case Recording.InterfaceData.UnitMonitorItemType.OptionUnit:
+                        case Recording.InterfaceData.UnitMonitorItemType.Base:
+                        case Recording.InterfaceData.UnitMonitorItemType.Option:
                             // ベース部、パラメータ部を一つにまとめる場合は、与えられた予備リストに空きがあるかどうかは想定しない（常にパラメータ1部に格納）
                             mappingLists[1].AddMappingInfo(location, (uint)info.Points);
                             break;

@@ -190,6 +190,8 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.ProgramDesignation
             /// </summary>
             Auto = 0,
             Manual = 1,
+            /// <summary>一括指定(自動)のまま: the manual device label list is not used.</summary>
+            Disabled = Auto,
         }
         #endregion
     }
