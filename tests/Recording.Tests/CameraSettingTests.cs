@@ -1,6 +1,10 @@
+using System.Collections.Generic;
+using System.IO;
 using Camera.CameraConfigurationSetting.Common.Utility;
 using Camera.CameraConfigurationSetting.Model.Logic;
 using Camera.CameraConfigurationSetting.Model.ValueObjects;
+using Recording.InterfaceData;
+using Recording.Platform;
 using Xunit;
 
 namespace Recording.Tests
@@ -20,6 +24,45 @@ namespace Recording.Tests
 
 			Assert.Equal(ErrorID.NoError, facade.ParamChangedRequest(SettingID.Camera2, TcpPort, 8080));
 			Assert.Equal(8080, facade.GetParam<int>(SettingID.Camera2, TcpPort).CurrentValue);
+		}
+
+		/// <summary>OK writes the cameras into the unit's parameter extension file; opening it again reads them back.</summary>
+		[Fact]
+		public void CameraSettingsAreSavedToTheUnitParameterFileAndReadBack()
+		{
+			var file = Path.Combine(Path.GetTempPath(), "camera-" + System.Guid.NewGuid().ToString("N") + ".prm");
+			var project = new ProjectStandIn();
+			project.CameraData[0x40] = new EntityDataForCamera("Project", "en-US",
+				new CameraRecorderUnitParam { MasterSlave = MasterSlaveSetting.Master, RecordingBufferForCamera = new Dictionary<int, int>() });
+			var controller = new ControllerStandIn();
+			var ip = IdNameUtility.GetIDName(AdvancedSettingCategory.BasicSetting, AdvancedSettingParam.IPAddress);
+			var comment = IdNameUtility.GetIDName(AdvancedSettingCategory.BasicSetting, AdvancedSettingParam.Comment);
+			try
+			{
+				var facade = new ModelFacade();
+				using (var model = new CameraSettingModel(facade, project, controller, file, 0x40))
+				{
+					model.InitAllParam();
+					Assert.Equal(ErrorID.NoError, facade.ParamChangedRequest(SettingID.Camera3, ip, "192.168.3.30"));
+					Assert.Equal(ErrorID.NoError, facade.ParamChangedRequest(SettingID.Camera3, TcpPort, 8080));
+					Assert.Equal(ErrorID.NoError, facade.ParamChangedRequest(SettingID.Camera3, comment, "Press line"));
+					Assert.Equal(CameraSettingErrorID.NoError, model.UpdateAllParam().CameraSettingErrorID);
+				}
+
+				var reopened = new ModelFacade();
+				using (var model = new CameraSettingModel(reopened, project, controller, file, 0x40))
+				{
+					Assert.Equal(CameraSettingErrorID.NoError, model.InitAllParam().CameraSettingErrorID);
+				}
+				// the model keeps addresses in the address box's padded form ("192 . 168 .   3 .  30")
+				Assert.Equal("192.168.3.30", reopened.GetParam<string>(SettingID.Camera3, ip).CurrentValue.Replace(" ", ""));
+				Assert.Equal(8080, reopened.GetParam<int>(SettingID.Camera3, TcpPort).CurrentValue);
+				Assert.Equal("Press line", reopened.GetParam<string>(SettingID.Camera3, comment).CurrentValue);
+			}
+			finally
+			{
+				File.Delete(file);
+			}
 		}
 	}
 }
