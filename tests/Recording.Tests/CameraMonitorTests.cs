@@ -19,6 +19,7 @@ namespace Recording.Tests
 			unit.SetCamera(0, "192.168.3.10", "Maker A", "NC-100", "Entrance", 3, 30, 1, 1);
 			unit.SetCameraStatus(0, 1, 0, 0, 0);
 			string[] status = null, info = null;
+			int ticks = 0;
 
 			var timer = new Timer { Interval = 500 };
 			timer.Tick += (s, e) =>
@@ -26,7 +27,7 @@ namespace Recording.Tests
 				var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "CameraMonitorDlg");
 				if (form == null) return;
 				var grids = form.Controls.Find("monitorStatusGrid", true).Concat(form.Controls.Find("camInfoGrid", true)).Cast<C1FlexGrid>().ToArray();
-				if (grids[0].GetDataDisplay(1, 2) == "---") return; // the states come with the first poll
+				if (grids[0].GetDataDisplay(1, 2) == "---" && ++ticks < 20) return; // the states come with the first poll
 				timer.Stop();
 				status = Enumerable.Range(0, 3).Select(c => grids[0].GetDataDisplay(1, c)).ToArray();
 				info = Enumerable.Range(1, 4).Select(r => grids[1].GetDataDisplay(r, 1)).ToArray();
