@@ -142,7 +142,15 @@ namespace Recording.InterfaceData
         Success = 0,
         ConnectionFailure = 1,
         AuthenticationFailure = 2,
-        FileWritingFailure = 3
+        FileWritingFailure = 3,
+
+        /// <summary>Results of a unit's test write as the recording setting tool reads them.</summary>
+        OK = Success,
+        OK2 = 4,
+        SettingNoNG = 5,
+        AverageNG = 6,
+        WriteNG = FileWritingFailure,
+        Canceled = 7
     }
 
     /// <summary>
@@ -190,7 +198,14 @@ namespace Recording.InterfaceData
         /// 判別出来ないシリーズ
         /// </summary>
         [EnumMember]
-        UNKNOWN
+        UNKNOWN,
+        /// <summary>The CPU itself and its SFC / function block parts, which are not units.</summary>
+        [EnumMember]
+        CPU,
+        [EnumMember]
+        SfcBlock,
+        [EnumMember]
+        FunctionBlock
     }
 
     /// <summary>
@@ -214,6 +229,9 @@ namespace Recording.InterfaceData
         /// </summary>
         [EnumMember]
         Reserve = 0x00000002,
+        /// <summary>A unit left out of the debug download (not a collection target).</summary>
+        [EnumMember]
+        Enable = 0x00000003,
         /// <summary>
         /// 未接続(SmartBox未使用)
         /// </summary>
@@ -241,7 +259,15 @@ namespace Recording.InterfaceData
         /// 安全プログラム
         /// </summary>
         [EnumMember]
-        SafetyProgramFile = 1
+        SafetyProgramFile = 1,
+
+        /// <summary>Names the recording setting tool uses: a standard / safety program file.</summary>
+        Standard = ProgramFile,
+        STANDARD = ProgramFile,
+        Safety = SafetyProgramFile,
+
+        /// <summary>A program that needs no conversion (left out when the safety cycle time changes).</summary>
+        ProgramConversionNotRequired = 2
     }
 
     /// <summary>

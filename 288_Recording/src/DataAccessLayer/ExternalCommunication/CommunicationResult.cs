@@ -62,6 +62,21 @@ namespace Recording.DataAccessLayer.ExternalCommunication
         /// <summary>
         /// Target Folder does not exist.
         /// </summary>
-        FaildToFindTargetFolder               // Target Folder does not exist.
+        FaildToFindTargetFolder,              // Target Folder does not exist.
+
+        /// <summary>
+        /// The SD memory card is not ready (recording cannot start).
+        /// </summary>
+        CardSetIsNotCompleted,
+
+        /// <summary>
+        /// The recording setting exceeds what the unit accepts.
+        /// </summary>
+        ParameterOvered,
+
+        /// <summary>
+        /// The unit received a recording setting it cannot use.
+        /// </summary>
+        IncorrectParameterReceived
     }
 }

@@ -131,7 +131,7 @@ namespace Recording.BusinessLogicLayer.Controller.Setting
                     RecordingSettingFileData loadFileData;
                     // A null result from ReadFile means no usable file, so the whole version-info
                     // and deserialize block is skipped.
-                    RecordingSettingFileReadWriter.ReadFile(settingFilePath, out loadFileData, isOnline: false, calCRCFunc: callback.CalcCRC);
+                    RecordingSettingFileReadWriter.ReadFile(settingFilePath, out loadFileData, isOnlineData: false, calCRCFunc: callback.CalcCRC);
                     if (loadFileData != null)
                     {
                         // バージョン情報ファイルの情報を読み込む
@@ -226,7 +226,7 @@ namespace Recording.BusinessLogicLayer.Controller.Setting
                             case RecordingSettingSerializerVer001.SerializerResult.BlockVersionWarning:
                                 // The setting file is written before the version info file. If the
                                 // second write throws, the setting file is already replaced.
-                                RecordingSettingFileReadWriter.WriteFile(settingFilePath, recordingSettingFileData, isOnline: false);
+                                RecordingSettingFileReadWriter.WriteFile(settingFilePath, recordingSettingFileData, isOnlineData: false);
 
                                 // バージョン情報ファイルの更新
                                 bool existsResetBlock = false; // 基本は解除ブロックは書き込まない
@@ -351,7 +351,7 @@ namespace Recording.BusinessLogicLayer.Controller.Setting
                     }
 
                     // オンライン型式のファイルを作成
-                    RecordingSettingFileReadWriter.WriteFile(onlineSettingFilePath, onlineRecordingSettingFileDate, isOnline: true);
+                    RecordingSettingFileReadWriter.WriteFile(onlineSettingFilePath, onlineRecordingSettingFileDate, isOnlineData: true);
                 }
             }
 
@@ -376,7 +376,7 @@ namespace Recording.BusinessLogicLayer.Controller.Setting
 
                 // オンライン型式のファイルの読込み
                 RecordingSettingFileData readOnlineSettingFileDate;
-                RecordingSettingFileReadWriter.ReadFile(onlineSettingFilePath, out readOnlineSettingFileDate, isOnline: true, calCRCFunc: callback.CalcCRC);
+                RecordingSettingFileReadWriter.ReadFile(onlineSettingFilePath, out readOnlineSettingFileDate, isOnlineData: true, calCRCFunc: callback.CalcCRC);
                 // This path returns false when the online file cannot be read. It does not use
                 // TryReadRecordingSettingFile, which reads the editing type.
                 if (readOnlineSettingFileDate == null) return false;
@@ -407,7 +407,7 @@ namespace Recording.BusinessLogicLayer.Controller.Setting
                 }
 
                 // サンプリング設定ファイルの作成
-                RecordingSettingFileReadWriter.WriteFile(offlineSettingFilePath, offlineRecordingSettingFileData, isOnline: false);
+                RecordingSettingFileReadWriter.WriteFile(offlineSettingFilePath, offlineRecordingSettingFileData, isOnlineData: false);
 
                 // バージョン情報ファイルの更新
                 RecordingSettingVersionInfoFileData writeVersionInfoFileData;
@@ -438,8 +438,8 @@ namespace Recording.BusinessLogicLayer.Controller.Setting
             RecordingSettingFileData currentSettingFile;
             // The CRC function returns 0, so no CRC is recomputed while reading. The comparison
             // below uses the block CRCs stored in each file.
-            RecordingSettingFileReadWriter.ReadFile(sourceSettingFile, out maxOfCollectionTargetSettingFile, isOnline: isOnlineFile, calCRCFunc: _ => 0ul);
-            RecordingSettingFileReadWriter.ReadFile(destinationSettingFile, out currentSettingFile, isOnline: isOnlineFile, calCRCFunc: _ => 0ul);
+            RecordingSettingFileReadWriter.ReadFile(sourceSettingFile, out maxOfCollectionTargetSettingFile, isOnlineData: isOnlineFile, calCRCFunc: _ => 0ul);
+            RecordingSettingFileReadWriter.ReadFile(destinationSettingFile, out currentSettingFile, isOnlineData: isOnlineFile, calCRCFunc: _ => 0ul);
 
             // バージョン情報ファイルの読込
             RecordingSettingVersionInfoFileData sourceExntendFileDate;
@@ -670,7 +670,7 @@ namespace Recording.BusinessLogicLayer.Controller.Setting
         private static bool TryReadRecordingSettingFile(string offlineSettingFilePath, RecordingSettingSerializerCallback callback, out RecordingSettingFileData recordingSettingFileData)
         {
             // サンプリング設定ファイルの読込み
-            RecordingSettingFileReadWriter.ReadFile(offlineSettingFilePath, out recordingSettingFileData, isOnline: false, calCRCFunc: callback.CalcCRC);
+            RecordingSettingFileReadWriter.ReadFile(offlineSettingFilePath, out recordingSettingFileData, isOnlineData: false, calCRCFunc: callback.CalcCRC);
             return recordingSettingFileData != null;
         }
 
@@ -761,7 +761,7 @@ namespace Recording.BusinessLogicLayer.Controller.Setting
                 // caller.
                 try
                 {
-                    RecordingSettingFileReadWriter.ReadFile(settingFilePath, out recordingSettingFileData, isOnline: false, calCRCFunc: callback.CalcCRC);
+                    RecordingSettingFileReadWriter.ReadFile(settingFilePath, out recordingSettingFileData, isOnlineData: false, calCRCFunc: callback.CalcCRC);
                 }
                 catch (Exception)
                 {

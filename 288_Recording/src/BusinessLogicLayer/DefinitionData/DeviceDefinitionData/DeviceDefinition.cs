@@ -210,7 +210,7 @@ namespace Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData {
 			long size = CalculateSize(point, deviceSpecification);
 			
 			// コイルデバイス
-			if (coilDeviceKind != DeviceSpecification.DeviceKind.Free) {
+			if (coilDeviceKind != DeviceSpecification.DeviceKind.None) {
 				// The division happens before the multiplication, so 20 points add 2 * 2 = 4 bytes
 				// and 7 points add nothing. Free means no coil kind, and then nothing is added.
 				size += point / 8 * 2; // １６bit毎に２バイト加算

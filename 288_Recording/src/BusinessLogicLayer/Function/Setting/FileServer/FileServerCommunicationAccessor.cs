@@ -35,7 +35,7 @@ internal static class FileServerCommunicationAccessor
     {
         if (instance == null)
         {
-            if (target == ConnectTarget.Platform)
+            if (target == ConnectTarget.CPU)
             {
                 instance = CommunicationProvider.GetPlatformCommunication(callback);
             }

@@ -304,7 +304,7 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
             // カウンターのリスト
             List<DeviceDefinitionData.DeviceSpecification.DeviceKind> counterKindList = DeviceDefinitionData.DeviceSpecification.DeviceSpecificationList
                 .Select(specification => specification.CoilAreaOutside)
-                .Where(deviceKind => deviceKind != DeviceSpecification.DeviceKind.Untreated)
+                .Where(deviceKind => deviceKind != DeviceSpecification.DeviceKind.None)
                 .ToList();
             #endregion カウンターの特殊コードを取得
 
@@ -539,7 +539,7 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
 
                 // For trigger recording, only the first trigger entry is used. It is written ahead
                 // of the save triggers.
-                if (recordingSetting.SavePeriodSetting.RecordingType != SavePeriodSetting.RecordingTypeKey.Period)
+                if (recordingSetting.SavePeriodSetting.RecordingType != SavePeriodSetting.SavePeriodDataRecordingType.SaveTrigger)
                 {
                     // 0番目のみが設定として使われる
                     SavePeriodTriggerData data = recordingSetting.SavePeriodSetting.RecordingTriggerData.TriggerData[0];

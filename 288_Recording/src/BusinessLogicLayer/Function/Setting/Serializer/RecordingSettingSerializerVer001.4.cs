@@ -375,7 +375,7 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
             {
                 startSerializationForEachExtensionCallback(extension);
                 // Math.Sign turns the version difference into -1, 0 or 1 as the comparison result.
-                filesDictionary[extension].Sort((a, b) => Math.Sign(a.Version - b.Version)); // ファイルのソート。
+                filesDictionary[extension].Sort((a, b) => Math.Sign(a.IONumber - b.IONumber)); // ファイルのソート。
                 filesDictionary[extension].ForEach(file =>
                 {
                     writer.Write((ushort)2); // ファイル情報(N=2)。
@@ -384,7 +384,7 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
                     writer.Write((ushort)0); // ファイル名終端NULL。
                     // In type-2 entries the revision comes after the name, unlike type-1 entries,
                     // where the number and CRC come first.
-                    writer.Write(file.Version); // リビジョン。
+                    writer.Write(file.IONumber); // リビジョン。
 
                 });
             });
@@ -445,7 +445,7 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
 
                 // Trigger recording stores only the before and after times, and the block ends
                 // there; the rest of the layout applies only to the other recording type.
-                if (recordingSetting.SavePeriodSetting.RecordingType == SavePeriodSetting.SavePeriodDataRecordingType.Trigger)
+                if (recordingSetting.SavePeriodSetting.RecordingType == SavePeriodSetting.SavePeriodDataRecordingType.RecordingTrigger)
                 {
                     recordingSetting.SavePeriodSetting.SaveTriggerData.ChangeBeforeSaveTimeForSerializer(reader.ReadUInt32()); // 保存期間トリガ前時間。
                     recordingSetting.SavePeriodSetting.SaveTriggerData.ChangeBeforeSaveTimeUnitForSerializer(reader.ReadUInt16()); //  保存期間トリガ前時間単位。

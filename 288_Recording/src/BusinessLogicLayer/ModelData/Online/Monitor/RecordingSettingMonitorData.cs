@@ -194,7 +194,7 @@ namespace Recording.BusinessLogicLayer.ModelData.Online.Monitor
 		/// <returns>エラーの場合:true,　それ以外:false</returns>
 		internal	bool	IsError()
 		{
-			return (uint)RecordingStatusArea.RecordingError.None != (uint)statusArea.ErrorStatus;
+			return (uint)RecordingStatusArea.RecordingErrorStatus.None != (uint)statusArea.ErrorStatus;
 		}
 
 

@@ -202,7 +202,7 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.CameraEventTrigger
                             // The camera must still be enabled with some notification type.
                             // Otherwise the stored trigger can no longer be honoured, so it counts
                             // as a mismatch.
-                            if (forEditCameraData.Enabled && forEditCameraData.EventNotification != CameraEventTriggerData.EventNotificationType.None)
+                            if (forEditCameraData.Enabled && forEditCameraData.EventNotification != CameraEventTriggerData.EventNotificationType.Disable)
                             {
                                 // 一致している場合はイベント記録トリガ発生をONにして、送信先の情報と一致するかの確認をする
 

@@ -61,7 +61,7 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.CollectionTargetList
             {
                 // With automatic program designation, unconverted programs or an incorrect unit
                 // total size also count as an inconsistency.
-                if (setting.SaveTargetSetting.ProgramDesignationSetting.IsAutoEnabled == Setting.ProgramDesignation.ProgramDesignationSetting.Node.Enabled)
+                if (setting.SaveTargetSetting.ProgramDesignationSetting.IsAutoEnabled == Setting.ProgramDesignation.ProgramDesignationSetting.AutoEnabledType.Auto)
                 {
                     // The |= keeps a true result from the individual-designation check.
                     this.ContainsUnconvertedOrNoTargetProgram |= setting.SaveTargetSetting.ProgramDesignationSetting.Unconverted(setting.SaveTargetSetting.IsSafetyCycleTime) || setting.SaveTargetSetting.UnitDesignationSetting.HasIncorrectTotalSize;

@@ -624,7 +624,7 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.DeviceIndividualDesigna
             }
             // In user mode the CPU collection range is checked; in other modes only that the
             // device exists.
-            var tryOption = validateMode == ValidateMode.UserInput ? DeviceValidator.TryParseOption.UserInput : DeviceValidator.TryParseOption.Existence;
+            var tryOption = validateMode == ValidateMode.UserInput ? DeviceValidator.TryParseOption.CheckCollectionRange : DeviceValidator.TryParseOption.None;
             var supportDeviceList = DefinitionData.DeviceDefinitionData.DeviceDefinition.Instance.SupportDeviceListForIndividualDesignationInput;
             var isValid = DeviceValidator.TryParse(value, supportDeviceList, this.ProgramNo, out parseResult, targetDeviceCategory, out var deviceValidatorErrorId, tryOption, out var collectionRange);
 

@@ -388,8 +388,8 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping
             InterfaceData.ModelInfo.PCFlags pcFlag = (InterfaceData.ModelInfo.PCFlags)Common.EntityDataHolder.Instance.EntityData.ModelInfo.PCFlag;
             // Returns true only for these two PCFlags values. Any other model, including an
             // unrecognised flag, uses the standard rate of 64.
-            if (pcFlag == InterfaceData.ModelInfo.PCFlags.QnUDVCPUH_x08
-                || pcFlag == InterfaceData.ModelInfo.PCFlags.QnUDPVCPUH_x08)
+            if (pcFlag == InterfaceData.ModelInfo.PCFlags.R04
+                || pcFlag == InterfaceData.ModelInfo.PCFlags.R04EN)
             {
                 return true;
             }

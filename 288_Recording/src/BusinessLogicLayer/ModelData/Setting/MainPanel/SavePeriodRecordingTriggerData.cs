@@ -149,7 +149,7 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.MainPanel
 			uint inTime = (uint)afterStartTimeArg;
 			// The range is checked in the currently selected unit, before the value is converted
 			// to seconds. For example, 5 in Hour is checked against 1–24 and then stored as 18000.
-			if (!(MainPanelModelDataUtility.ValidateRangeResult.InRange == ValidateRangeAfterStartTime(inTime, this.AfterStartTimeUnit))) {
+			if (!(MainPanelModelDataUtility.ValidateRangeResult.EffectiveRange == ValidateRangeAfterStartTime(inTime, this.AfterStartTimeUnit))) {
 				errorId = MainPanelModelDataUtility.ModelDataErrorId.ErrorRange;
 				// The error arguments are the minimum and maximum for the current unit, in that
 				// order.
@@ -195,7 +195,7 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.MainPanel
 			uint inTime = (uint)waitTimeArg;
 			// The same rule as the after-start time applies: the range is checked in the current
 			// unit, and the lower bound is 0.
-			if (!(MainPanelModelDataUtility.ValidateRangeResult.InRange == ValidateRangeWaitTime(inTime, this.WaitTimeUnit))) {
+			if (!(MainPanelModelDataUtility.ValidateRangeResult.EffectiveRange == ValidateRangeWaitTime(inTime, this.WaitTimeUnit))) {
 				errorId = MainPanelModelDataUtility.ModelDataErrorId.ErrorRange;
 				outArgs = new string[2] {
 					WaitTimeRangeMap[this.WaitTimeUnit].Item1.ToString(this.culture),

@@ -101,7 +101,7 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.MainPanel
 			errorId = MainPanelModelDataUtility.ModelDataErrorId.None;
 			outArgs = null;
 			uint inTime = (uint)beforeSaveTimeArgs;
-			if (!(MainPanelModelDataUtility.ValidateRangeResult.InRange == ValidateRangeBeforeSaveTime(inTime, this.BeforeSaveTimeUnit))) {
+			if (!(MainPanelModelDataUtility.ValidateRangeResult.EffectiveRange == ValidateRangeBeforeSaveTime(inTime, this.BeforeSaveTimeUnit))) {
 				errorId = MainPanelModelDataUtility.ModelDataErrorId.ErrorRange;
 				outArgs = new string[2] {
 					SavePeriodSaveTriggerData.BeforeSaveTimeRangeMap[this.BeforeSaveTimeUnit].Item1.ToString(this.culture),
@@ -114,7 +114,7 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.MainPanel
 			// The total is checked using the new before-time in seconds and the current
 			// after-time.
 			MainPanelModelDataUtility.ValidateRangeResult validateTotalSaveTime = SavePeriodSaveTriggerData.ValidateIntegrityTotalSaveTime(afterBeforeSaveTime, this.AfterSaveTime);
-			if(MainPanelModelDataUtility.ValidateRangeResult.InRange != validateTotalSaveTime) {
+			if(MainPanelModelDataUtility.ValidateRangeResult.EffectiveRange != validateTotalSaveTime) {
 				if (MainPanelModelDataUtility.ValidateRangeResult.ExceedingMax == validateTotalSaveTime) {
 					// If the total is over the maximum, the after-time is cleared. For example, 24
 					// h gives 86400 + 5 > 86400, so AfterSaveTime becomes 0.
@@ -156,7 +156,7 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.MainPanel
 			errorId = MainPanelModelDataUtility.ModelDataErrorId.None;
 			outArgs = null;
 			uint inTime = (uint)afterSaveTimeArg;
-			if (!(MainPanelModelDataUtility.ValidateRangeResult.InRange == ValidateRangeAfterSaveTime(inTime))) {
+			if (!(MainPanelModelDataUtility.ValidateRangeResult.EffectiveRange == ValidateRangeAfterSaveTime(inTime))) {
 				errorId = MainPanelModelDataUtility.ModelDataErrorId.ErrorRange;
 				outArgs = new string[2] {
 					SavePeriodSaveTriggerData.AfterSaveTimeMin.ToString(this.culture),
@@ -167,7 +167,7 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.MainPanel
 			// トータル保存時間が許容範囲でないと保存をさせない
 			// とあるが、入力時に自動で修正されるようになっているので、保存ボタンを押さなくても正常値にしてよい
 			MainPanelModelDataUtility.ValidateRangeResult validateTotalSaveTime = SavePeriodSaveTriggerData.ValidateIntegrityTotalSaveTime(this.BeforeSaveTime, inTime);
-			if (MainPanelModelDataUtility.ValidateRangeResult.InRange != validateTotalSaveTime) {
+			if (MainPanelModelDataUtility.ValidateRangeResult.EffectiveRange != validateTotalSaveTime) {
 				// 限界値に戻す
 				this.BeforeSaveTime = (uint)MainPanelModelDataUtility.GetConvertTime(1, BeforeSaveTimeUnitConvertMap[this.BeforeSaveTimeUnit], BeforeSaveTimeUnitConvertMap[SavePeriodSaveTriggerData.SavePeriodBeforeSaveTimeUnit.Second]);
 				errorId = MainPanelModelDataUtility.ModelDataErrorId.ErrorIntegrity;

@@ -390,7 +390,7 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.MainPanel
                 ValidateRangeTimeInterval(valueTimeInterval, this.TimeIntervalUnit);
             // The range is checked in the unit currently selected, not in milliseconds. For Second
             // the allowed range is 1–86400. The limits are returned as text for the message.
-            if (enumRange != MainPanelModelDataUtility.ValidateRangeResult.Success)
+            if (enumRange != MainPanelModelDataUtility.ValidateRangeResult.EffectiveRange)
             {
                 errorId = MainPanelModelDataUtility.ModelDataErrorId.ErrorRange;
                 outArgs = new string[2];

@@ -136,7 +136,7 @@ namespace Recording.UserInterfaceLayer.View.Setting.FileServer
 			// Focus moves to the faulty box before the message appears, so the box is selected
 			// when the dialog is dismissed.
 			FileServerSetting.CheckSettingsResult checkSettingsResult = this.model.CheckSettings();
-			if (checkSettingsResult != FileServerSetting.CheckSettingsResult.None)
+			if (checkSettingsResult != FileServerSetting.CheckSettingsResult.IsSet)
 			{
 				// 入力チェックエラーのあるコントロールにフォーカスを移動する
 				this.ChangeFocusedControl(checkSettingsResult);

@@ -95,8 +95,8 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
         private static readonly List<Tuple<ushort, string>> CollectTypeComboBoxList =
             new List<Tuple<ushort, string>>
             {
-                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.StopReady , UIResources.UI_00080014),
-                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.Event , UIResources.UI_00080015),
+                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.Scan , UIResources.UI_00080014),
+                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.Trigger , UIResources.UI_00080015),
                 Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.Time , UIResources.UI_00080016),
             };
 
@@ -106,8 +106,8 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
         private static readonly List<Tuple<ushort, string>> CollectTypeComboBoxListForSafetyProject =
             new List<Tuple<ushort, string>>
             {
-                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.StopReady , UIResources.UI_00080014),
-                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.Event , UIResources.UI_00080015),
+                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.Scan , UIResources.UI_00080014),
+                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.Trigger , UIResources.UI_00080015),
                 Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.Time , UIResources.UI_00080016),
                 Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.SafetyCycleTime , UIResources.UI_00080028),
             };
@@ -118,10 +118,10 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
         private static readonly List<Tuple<ushort, string>> TimeIntervalUnitComboBoxList =
             new List<Tuple<ushort, string>>
             {
-                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetTimeIntervalUnit.Day , UIResources.UI_00000100),
-                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetTimeIntervalUnit.Hour , UIResources.UI_00000101),
-                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetTimeIntervalUnit.Min , UIResources.UI_00000102),
-                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetTimeIntervalUnit.Sec , UIResources.UI_00000103),
+                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetTimeIntervalUnit.Hour , UIResources.UI_00000100),
+                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetTimeIntervalUnit.Millisecond , UIResources.UI_00000101),
+                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetTimeIntervalUnit.Second , UIResources.UI_00000102),
+                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetTimeIntervalUnit.Minute , UIResources.UI_00000103),
             };
         #endregion
 

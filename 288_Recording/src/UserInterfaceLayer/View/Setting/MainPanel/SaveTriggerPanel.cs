@@ -58,9 +58,9 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
         /// </summary>
         private readonly List<Tuple<ushort, string>> TriggerTypeComboBoxList = new List<Tuple<ushort, string>>
         {
-            Tuple.Create((ushort)MainPanelModelDataUtility.SavePeriodTriggerType.InputSignalDownAndUp,
+            Tuple.Create((ushort)MainPanelModelDataUtility.SavePeriodTriggerType.Fall,
                 UIResources.UI_00070004),
-            Tuple.Create((ushort)MainPanelModelDataUtility.SavePeriodTriggerType.InputSignalUp,
+            Tuple.Create((ushort)MainPanelModelDataUtility.SavePeriodTriggerType.Raise,
                 UIResources.UI_00070005),
             Tuple.Create((ushort)MainPanelModelDataUtility.SavePeriodTriggerType.Timeout,
                 UIResources.UI_00070006)
@@ -71,9 +71,9 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
         /// </summary>
         private readonly List<Tuple<ushort, string>> UnitComboBoxList = new List<Tuple<ushort, string>>
         {
-            Tuple.Create((ushort)SaveTriggerData.TimeoutTimeUnit.Ms, UIResources.UI_00000101),
             Tuple.Create((ushort)SaveTriggerData.TimeoutTimeUnit.Second, UIResources.UI_00000102),
-            Tuple.Create((ushort)SaveTriggerData.TimeoutTimeUnit.Minute, UIResources.UI_00000103)
+            Tuple.Create((ushort)SaveTriggerData.TimeoutTimeUnit.Minute, UIResources.UI_00000103),
+            Tuple.Create((ushort)SaveTriggerData.TimeoutTimeUnit.Hour, UIResources.UI_00000100)
         };
 
         #endregion
