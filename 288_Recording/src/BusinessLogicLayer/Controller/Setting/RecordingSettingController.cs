@@ -131,7 +131,7 @@ namespace Recording.BusinessLogicLayer.Controller.Setting
                     RecordingSettingFileData loadFileData;
                     // A null result from ReadFile means no usable file, so the whole version-info
                     // and deserialize block is skipped.
-                    RecordingSettingFileReadWriter.ReadFile(settingFilePath, out loadFileData, isOnlineData: false, calCRCFunc: callback.CalcCRC);
+                    RecordingSettingFileReadWriter.ReadFile(settingFilePath, out loadFileData, isOnlineData: false, calcCRCDelegate: callback.CalcCRC);
                     if (loadFileData != null)
                     {
                         // バージョン情報ファイルの情報を読み込む
@@ -376,7 +376,7 @@ namespace Recording.BusinessLogicLayer.Controller.Setting
 
                 // オンライン型式のファイルの読込み
                 RecordingSettingFileData readOnlineSettingFileDate;
-                RecordingSettingFileReadWriter.ReadFile(onlineSettingFilePath, out readOnlineSettingFileDate, isOnlineData: true, calCRCFunc: callback.CalcCRC);
+                RecordingSettingFileReadWriter.ReadFile(onlineSettingFilePath, out readOnlineSettingFileDate, isOnlineData: true, calcCRCDelegate: callback.CalcCRC);
                 // This path returns false when the online file cannot be read. It does not use
                 // TryReadRecordingSettingFile, which reads the editing type.
                 if (readOnlineSettingFileDate == null) return false;
@@ -438,8 +438,8 @@ namespace Recording.BusinessLogicLayer.Controller.Setting
             RecordingSettingFileData currentSettingFile;
             // The CRC function returns 0, so no CRC is recomputed while reading. The comparison
             // below uses the block CRCs stored in each file.
-            RecordingSettingFileReadWriter.ReadFile(sourceSettingFile, out maxOfCollectionTargetSettingFile, isOnlineData: isOnlineFile, calCRCFunc: _ => 0ul);
-            RecordingSettingFileReadWriter.ReadFile(destinationSettingFile, out currentSettingFile, isOnlineData: isOnlineFile, calCRCFunc: _ => 0ul);
+            RecordingSettingFileReadWriter.ReadFile(sourceSettingFile, out maxOfCollectionTargetSettingFile, isOnlineData: isOnlineFile, calcCRCDelegate: _ => 0ul);
+            RecordingSettingFileReadWriter.ReadFile(destinationSettingFile, out currentSettingFile, isOnlineData: isOnlineFile, calcCRCDelegate: _ => 0ul);
 
             // バージョン情報ファイルの読込
             RecordingSettingVersionInfoFileData sourceExntendFileDate;
@@ -670,7 +670,7 @@ namespace Recording.BusinessLogicLayer.Controller.Setting
         private static bool TryReadRecordingSettingFile(string offlineSettingFilePath, RecordingSettingSerializerCallback callback, out RecordingSettingFileData recordingSettingFileData)
         {
             // サンプリング設定ファイルの読込み
-            RecordingSettingFileReadWriter.ReadFile(offlineSettingFilePath, out recordingSettingFileData, isOnlineData: false, calCRCFunc: callback.CalcCRC);
+            RecordingSettingFileReadWriter.ReadFile(offlineSettingFilePath, out recordingSettingFileData, isOnlineData: false, calcCRCDelegate: callback.CalcCRC);
             return recordingSettingFileData != null;
         }
 
@@ -761,7 +761,7 @@ namespace Recording.BusinessLogicLayer.Controller.Setting
                 // caller.
                 try
                 {
-                    RecordingSettingFileReadWriter.ReadFile(settingFilePath, out recordingSettingFileData, isOnlineData: false, calCRCFunc: callback.CalcCRC);
+                    RecordingSettingFileReadWriter.ReadFile(settingFilePath, out recordingSettingFileData, isOnlineData: false, calcCRCDelegate: callback.CalcCRC);
                 }
                 catch (Exception)
                 {

@@ -118,7 +118,7 @@ namespace Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData
 
             // The bit suffix is added only when a bit is designated and the device size is not
             // RadixType.None.
-            if (DeviceSpecification.RadixType.None == this.DeviceInfo.Specification.DeviceSize || !this.IsBitDesignated)
+            if (DeviceSpecification.DeviceSizeType.None == this.DeviceInfo.Specification.DeviceSize || !this.IsBitDesignated)
             {
                 // No format modifier specified in 16-bit device specification or no specified modifier
                 return deviceString;

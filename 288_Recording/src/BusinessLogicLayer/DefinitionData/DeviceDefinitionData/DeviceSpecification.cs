@@ -3987,6 +3987,8 @@ namespace Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData
         /// <summary>デバイスサイズ区分</summary>
         public enum DeviceSizeType : int
         {
+            /// <summary>サイズなし(-1): a device without a size of its own.</summary>
+            None = -1,
             /// <summary>ビット(0)</summary>
             Bit,
             /// <summary>ワード(1)</summary>

@@ -472,7 +472,7 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
                 if (specifyType != TriggerSpecifyType.Manual) // 間接指定
                 {
                     var bitDesignation = GetBitDesignationFromDeviceModificationInfo(deviceModificationInfo); // ビット/ワード指定情報を元にビット判定取得。
-                    designatedDevice = new DeviceLocationWithBitDesignation(deviceNumber, activeData, specifyType, useBit, bitDesignation); // 記録のトリガデバイス。
+                    designatedDevice = new DeviceLocationWithBitDesignation(deviceNumber, activeData, (byte)specifyType, (byte)useBit, bitDesignation); // 記録のトリガデバイス。
                 }
                 triggerData.ChangeDesignatedDevice(designatedDevice);
                 recordingSetting.SavePeriodSetting.RecordingTriggerData.ChangeAfterStartTimeForSerializer(reader.ReadUInt32());  // 記録タイマ。
@@ -528,7 +528,7 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
                     if (specifyType != TriggerSpecifyType.Manual) // 間接指定
                     {
                         var bitDesignation = GetBitDesignationFromDeviceModificationInfo(deviceModificationInfo); // ビット/ワード指定情報を元にビット判定取得。
-                        designatedDevice = new DeviceLocationWithBitDesignation(deviceNumber, activeData, specifyType, useBit, bitDesignation); // トリガデバイス。
+                        designatedDevice = new DeviceLocationWithBitDesignation(deviceNumber, activeData, (byte)specifyType, (byte)useBit, bitDesignation); // トリガデバイス。
                     }
                     triggerData.ChangeDesignatedDevice(designatedDevice);
                     var commentByteCount = reader.ReadUInt16(); // 保存データトリガ名文字数。

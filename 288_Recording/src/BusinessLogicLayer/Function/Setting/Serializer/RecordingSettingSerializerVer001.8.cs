@@ -73,6 +73,18 @@ internal partial class RecordingSettingSerializerVer001
 		RD = 0x400000000
 	}
 
+	/// <summary>トリガ起動指定デバイスの指定方法 (the device code byte; 0: no device, the trigger is started by hand)</summary>
+	protected enum TriggerSpecifyType : byte
+	{
+		Manual = 0
+	}
+
+	/// <summary>使用ビット数 (the extension code byte of the trigger device)</summary>
+	protected enum UseBitFlag : byte
+	{
+		None = 0
+	}
+
 	protected enum SettingDevice : uint
 	{
 		None = 0,

@@ -813,7 +813,7 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
 					// 記録期間設定
 					bw.Write((ushort)recordingSetting.SavePeriodSetting.RecordingType);
 
-					if (recordingSetting.SavePeriodSetting.RecordingType == RecordingPeriodSetting.RecordingPeriodType.Before)
+					if (recordingSetting.SavePeriodSetting.RecordingType == SavePeriodSetting.SavePeriodDataRecordingType.SaveTrigger)
 					{
 						// 保存トリガデータ
 						bw.Write(recordingSetting.SavePeriodSetting.SaveTriggerData.BeforeSaveTime);

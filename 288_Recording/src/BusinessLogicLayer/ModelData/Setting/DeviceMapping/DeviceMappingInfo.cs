@@ -1225,7 +1225,7 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping
         private List<Tuple<byte, byte>> GetD4hDeviceCode()
         {
             return DeviceDefinition.Instance.SupportDeviceListInTotal
-                    .Where(device => device.Specification.DeviceSize == DeviceSize.None // デバイスサイズを持たないデバイスかつ最小デバイス番号が常に0
+                    .Where(device => device.Specification.DeviceSize == DeviceSpecification.DeviceSizeType.None // デバイスサイズを持たないデバイスかつ最小デバイス番号が常に0
                         && device.Specification.SupportInfo.HasFlag(DeviceSpecification.SupportType.TrimEndDevice)) // 最大アドレス調整機能に対応
                     .Select(device => new Tuple<byte, byte>(device.Specification.DeviceCode, device.Specification.ExtensionCode))
                     .ToList();

@@ -492,9 +492,9 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.MainPanel
  targetData.CameraType = unitInfo.UnitParamEx.CameraInfos[cameraIndex].Type;
  // This camera type is mapped to another type and marked as simple setting mode. The buffer
  // calculation below then uses the mapped type.
- if (targetData.CameraType == (int)CameraType.SAVIC_NET_S02274)
+ if (targetData.CameraType == (int)DefinitionData.CameraDefinitionData.CameraBufferDefinition.CameraType.Onvif_SimpleMode)
  {
- targetData.CameraType = (int)CameraType.AXIS_Q1765;
+ targetData.CameraType = (int)DefinitionData.CameraDefinitionData.CameraBufferDefinition.CameraType.Onvif;
  targetData.SimpleSettingMode = true;
  }
  // IPアドレス

@@ -63,7 +63,9 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.SavePath
         /// <summary>保存フォルダ名の最大文字数</summary>
         public const int SavePathMaxLength = 64;
         /// <summary>トリガコメントの最大文字数</summary>
-        public const int TriggerCommentMaxLength = 32;
+        public const int TriggerCommentMaxLengthValue = 32;
+
+        public int TriggerCommentMaxLength => TriggerCommentMaxLengthValue;
 
         /// <summary>Characters a folder name may hold besides the reserved words.</summary>
         private static readonly Regex AllowedFormat = new Regex(@"^[0-9A-Za-z_\-\.\(\)\[\]<>]*$");
@@ -161,7 +163,7 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.SavePath
         {
             int length = format.Length;
             length += Count(format, ReservedDateTime) * (SavePathDateTimeData.GetExpandedLength(dateTimeFormat) - ReservedDateTime.Length);
-            length += Count(format, ReservedTriggerComment) * ((withTriggerComment ? TriggerCommentMaxLength : 0) - ReservedTriggerComment.Length);
+            length += Count(format, ReservedTriggerComment) * ((withTriggerComment ? TriggerCommentMaxLengthValue : 0) - ReservedTriggerComment.Length);
             foreach (var numeric in this.NumericData) length += Count(format, numeric.Name) * (numeric.Degit - numeric.Name.Length);
             foreach (var text in this.StringData) length += Count(format, text.Name) * (text.StringNum - text.Name.Length);
             return length;

@@ -36,7 +36,7 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.SavePath
             this.ActionData = new SavePathActionSetting();
             this.SimpleData = new SavePathSimpleData();
             this.DetailData = new SavePathDetailData();
-            this.FileServerSetting = new FileServerSetting();
+            this.FileServerSetting = new FileServerSetting(settingNo);
             this.RestoreDefault();
         }
 

@@ -646,25 +646,25 @@ namespace Recording.UserInterfaceLayer.View.Setting.DeviceIndividualDesignation
         private bool TryConvertStylePropertyNameToColumnIndex(string stylePropertyName, out int columnIndex)
         {
             switch (stylePropertyName) {
-            case nameof(DeviceIndividualDesignationItem.DeviceTypeStyle):
+            case nameof(DeviceIndividualDesignationItemViewModel.DeviceTypeStyle):
                 columnIndex = deviceTypeComboBoxColumn.Index;
                 return true;
 
-            case nameof(DeviceIndividualDesignationItem.StartDeviceStyle):
+            case nameof(DeviceIndividualDesignationItemViewModel.StartDeviceStyle):
                 columnIndex = startDeviceColumn.Index;
                 return true;
 
-            case nameof(DeviceIndividualDesignationItem.EndDeviceStyle):
+            case nameof(DeviceIndividualDesignationItemViewModel.EndDeviceStyle):
                 columnIndex = endDeviceColumn.Index;
                 return true;
 
-            case nameof(DeviceIndividualDesignationItem.PointTextStyle):
+            case nameof(DeviceIndividualDesignationItemViewModel.PointTextStyle):
                 columnIndex = pointTextColumn.Index;
                 return true;
 
             // CollectRange maps to its column directly, because that column has no separate style
             // property.
-            case nameof(DeviceIndividualDesignationItem.CollectRange):
+            case nameof(DeviceIndividualDesignationItemViewModel.CollectRange):
                 columnIndex = collectRangeColumn.Index;
                 return true;
 

@@ -805,7 +805,7 @@ namespace Recording.UserInterfaceLayer.View.Setting.DeviceIndividualDesignation
             // Exactly one of end device and point count is locked by input mode at a time. In
             // StartDevice mode the point count is locked; in any other mode the end device is
             // locked. The start device is never touched here.
-            if (inputModeContainer.InputMode == InputMode.StartDevice)
+            if (inputModeContainer.InputMode == InputModeKind.EndDevice)
             {
                 EndDeviceStyle &= ~ItemStatusFlags.ReadOnlyByInputMode;
                 PointTextStyle |= ItemStatusFlags.ReadOnlyByInputMode;

@@ -12,6 +12,7 @@ using Recording.BusinessLogicLayer.ModelData.Setting.MainPanel;
 using Recording.Properties;
 using Recording.UserInterfaceLayer.Common;
 using Recording.UserInterfaceLayer.View.CustomControls;
+using Recording.UserInterfaceLayer.View.Setting.CameraEventTrigger;
 
 namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
 {
