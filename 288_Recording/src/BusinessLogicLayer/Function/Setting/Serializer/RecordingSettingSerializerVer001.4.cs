@@ -443,9 +443,9 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
                     (SavePeriodSetting.SavePeriodDataRecordingType)reader.ReadUInt16(), // 保存期間データ種別。
                     out _, out _);
 
-                // Trigger recording stores only the before and after times, and the block ends
+                // Save trigger recording stores only the before and after times, and the block ends
                 // there; the rest of the layout applies only to the other recording type.
-                if (recordingSetting.SavePeriodSetting.RecordingType == SavePeriodSetting.SavePeriodDataRecordingType.RecordingTrigger)
+                if (recordingSetting.SavePeriodSetting.RecordingType == SavePeriodSetting.SavePeriodDataRecordingType.SaveTrigger)
                 {
                     recordingSetting.SavePeriodSetting.SaveTriggerData.ChangeBeforeSaveTimeForSerializer(reader.ReadUInt32()); // 保存期間トリガ前時間。
                     recordingSetting.SavePeriodSetting.SaveTriggerData.ChangeBeforeSaveTimeUnitForSerializer(reader.ReadUInt16()); //  保存期間トリガ前時間単位。

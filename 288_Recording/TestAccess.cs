@@ -1,0 +1,2 @@
+// The recording tests reach the setting model and its serializer directly.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Recording.Tests")]
