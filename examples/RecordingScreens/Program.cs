@@ -3,6 +3,8 @@
 //   mono RecordingScreens.exe monitor          -> camera monitor dialog (018)
 //   mono RecordingScreens.exe camera [FILE]    -> camera configuration setting (017); FILE is the
 //                                                 unit's parameter extension file (default: a temp file)
+//   mono RecordingScreens.exe setting [FILE]   -> recording setting dialog (288) of setting No. 1; FILE is the
+//                                                 recording setting file (default: a temp file)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,16 +37,31 @@ internal static class Program
                 return (int)new CameraMonitorController().ShowCameraMonitorForm(null, project, controller);
             case "camera":
                 var file = args.Length > 1 ? args[1] : Path.Combine(Path.GetTempPath(), "camera-unit-0040.prm");
-                var result = DialogResult.None;
-                using (var host = new Form { Text = "Suite", Width = 1000, Height = 700, StartPosition = FormStartPosition.CenterScreen })
-                {
-                    host.Shown += (s, e) => { result = CameraSettingDlg.ShowCameraSettingForm(host, project, controller, file, true, 0x0040); host.Close(); };
-                    Application.Run(host);
-                }
-                return (int)result;
+                return Hosted(host => CameraSettingDlg.ShowCameraSettingForm(host, project, controller, file, true, 0x0040));
+            case "setting":
+                project.EntityData.ModelInfo.CpuNumber = 1;
+                project.EntityData.UnitInfoList.UnitInfos.Add(new UnitInfo { SlotNumber = 0, IONumber = 0x3E00, IsCpuUnit = true, UnitName = "R04CPU(Host station)", ControlCpuNumber = 1 });
+                project.EntityData.UnitInfoList.UnitInfos.Add(new RecorderUnitInfo(
+                    new UnitInfo { SlotNumber = 1, IONumber = 0x40, InherentCode = UnitInfo.RecorderUnitInherentCode, UnitName = "RD81RC96", ControlCpuNumber = 1 },
+                    new RecorderUnitParam { RecordingBufferForLoging = new Dictionary<int, int> { { 1, 1024 } } }));
+                var settingFile = args.Length > 1 ? args[1] : Path.Combine(Path.GetTempPath(), "recording-setting-1.bin");
+                return Hosted(host => new Recording.BusinessLogicLayer.Controller.Setting.RecordingSettingController()
+                    .ShowRecordingSettingForm(host, project, controller, 1, settingFile));
             default:
-                Console.Error.WriteLine("usage: RecordingScreens.exe monitor | camera [FILE]");
+                Console.Error.WriteLine("usage: RecordingScreens.exe monitor | camera [FILE] | setting [FILE]");
                 return 2;
         }
+    }
+
+    /// <summary>Opens a screen from a host window standing for the suite's main window.</summary>
+    private static int Hosted(Func<IWin32Window, DialogResult> show)
+    {
+        var result = DialogResult.None;
+        using (var host = new Form { Text = "Suite", Width = 1000, Height = 700, StartPosition = FormStartPosition.CenterScreen })
+        {
+            host.Shown += (s, e) => { result = show(host); host.Close(); };
+            Application.Run(host);
+        }
+        return (int)result;
     }
 }

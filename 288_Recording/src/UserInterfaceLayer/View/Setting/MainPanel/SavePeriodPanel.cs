@@ -156,7 +156,7 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
             // The combo box shows the stored setting first, and the child panel visibility below
             // is derived from what it then holds, so exactly one detail page is shown for a known
             // type and none for any other value.
-            recordingTypeComboBox.SelectedValue = this.SavePeriodData.RecordingType;
+            recordingTypeComboBox.SelectedValue = (ushort)this.SavePeriodData.RecordingType;
 
             // Both detail panels sit at the same location, so these two flags must stay mutually
             // exclusive or one panel would draw over the other.

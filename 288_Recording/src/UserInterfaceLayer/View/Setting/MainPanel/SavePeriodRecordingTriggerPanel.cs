@@ -280,7 +280,7 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
             // The text box shows the converted value, formatted with the panel's culture, next to
             // its unit. The unit selection must match that conversion.
             afterStartTimeTextBox.Text = RecordingTriggerData.AfterStartTimeConverted.ToString(culture);
-            afterStartTimeComboBox.SelectedValue = RecordingTriggerData.AfterStartTimeUnit;
+            afterStartTimeComboBox.SelectedValue = (ushort)RecordingTriggerData.AfterStartTimeUnit;
             waitSaveCheckBox.Checked = RecordingTriggerData.WaitSaveFlag;
 
             // The wait-time controls are only disabled, not cleared, when wait-save is off. Their
@@ -291,7 +291,7 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
             waitTimeTextBox.Enabled = waitSaveEnabled;
             waitTimeTextBox.Text = RecordingTriggerData.WaitTimeConverted.ToString(culture);
             waitTimeComboBox.Enabled = waitSaveEnabled;
-            waitTimeComboBox.SelectedValue = RecordingTriggerData.WaitTimeUnit;
+            waitTimeComboBox.SelectedValue = (ushort)RecordingTriggerData.WaitTimeUnit;
 
             // The legend slots shift with the wait-save option. Without wait-save, slots 4, 5 and
             // 6 show the file-save trigger, save start and T1. With wait-save, save start moves to

@@ -167,7 +167,7 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
       beforeSaveTimeTextBox.Text = SaveTriggerData.BeforeSaveTimeConverted.ToString( culture );
 
       // 保存開始時刻（経過時間）（メモリ確保前）の単位
-      beforeSaveTimeUnitComboBox.SelectedValue = SaveTriggerData.BeforeSaveTimeUnit;
+      beforeSaveTimeUnitComboBox.SelectedValue = (ushort)SaveTriggerData.BeforeSaveTimeUnit;
 
       // 保存開始時刻（経過時間）（メモリ確保後）
       afterSaveTimeTextBox.Text = SaveTriggerData.AfterSaveTime.ToString( culture );

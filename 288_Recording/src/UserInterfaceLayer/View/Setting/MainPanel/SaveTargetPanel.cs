@@ -560,11 +560,11 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
             deviceIndividualWarningPictureBox.Visible = deviceSetting.ContainsUnconvertedOrNoTargetProgram(SaveTargetSetting.IsSafetyCycleTime);
 
             //収集タイプコンボボックス
-            collectTypeComboBox.SelectedValue = (int)SaveTargetSetting.CollectType;
+            collectTypeComboBox.SelectedValue = (ushort)SaveTargetSetting.CollectType;
 
             //収集間隔
             timeIntervalTextBox.Text = SaveTargetSetting.TimeIntervalConverted.ToString(culture);
-            timeIntervalUnitComboBox.SelectedValue = SaveTargetSetting.TimeIntervalUnit;
+            timeIntervalUnitComboBox.SelectedValue = (ushort)SaveTargetSetting.TimeIntervalUnit;
             //収集タイプが時間の場合のみ使用可
             bool isTimeCollectType = ((SaveTargetSetting.SaveTargetCollectType)collectTypeComboBox.SelectedValue == SaveTargetSetting.SaveTargetCollectType.Time);
             timeIntervalLabel.Enabled = isTimeCollectType;
