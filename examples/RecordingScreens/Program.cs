@@ -40,6 +40,7 @@ internal static class Program
                 return Hosted(host => CameraSettingDlg.ShowCameraSettingForm(host, project, controller, file, true, 0x0040));
             case "setting":
                 project.EntityData.ModelInfo.CpuNumber = 1;
+                project.EntityData.ModelInfo.DataCollectBufferAreaSize = new Dictionary<int, int> { { 1, 1024 } };
                 project.EntityData.UnitInfoList.UnitInfos.Add(new UnitInfo { SlotNumber = 0, IONumber = 0x3E00, IsCpuUnit = true, UnitName = "R04CPU(Host station)", ControlCpuNumber = 1 });
                 project.EntityData.UnitInfoList.UnitInfos.Add(new RecorderUnitInfo(
                     new UnitInfo { SlotNumber = 1, IONumber = 0x40, InherentCode = UnitInfo.RecorderUnitInherentCode, UnitName = "RD81RC96", ControlCpuNumber = 1 },
