@@ -1,10 +1,9 @@
 using Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData;
-using Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData.DeviceSpecification;
+using static Recording.BusinessLogicLayer.DefinitionData.DeviceDefinitionData.DeviceSpecification;
 using Recording.BusinessLogicLayer.ModelData.Setting;
 using Recording.BusinessLogicLayer.ModelData.Setting.MainPanel;
 using Recording.BusinessLogicLayer.ModelData.Setting.ProgramDesignation;
 using Recording.BusinessLogicLayer.ModelData.Setting.SavePath;
-using Recording.DataAccessLayer.FileData.FileList;
 using Recording.DataAccessLayer.FileData.Setting;
 using Recording.InterfaceData;
 using System;
@@ -376,7 +375,7 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
             {
                 startSerializationForEachExtensionCallback(extension);
                 // Math.Sign turns the version difference into -1, 0 or 1 as the comparison result.
-                filesDictionary[extension].Sort((a, b) => Math.Sign(a.Version - b.Version)); // ファイルのソート。
+                filesDictionary[extension].Sort((a, b) => Math.Sign(a.IONumber - b.IONumber)); // ファイルのソート。
                 filesDictionary[extension].ForEach(file =>
                 {
                     writer.Write((ushort)2); // ファイル情報(N=2)。
@@ -385,7 +384,7 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
                     writer.Write((ushort)0); // ファイル名終端NULL。
                     // In type-2 entries the revision comes after the name, unlike type-1 entries,
                     // where the number and CRC come first.
-                    writer.Write(file.Version); // リビジョン。
+                    writer.Write(file.IONumber); // リビジョン。
 
                 });
             });
@@ -444,9 +443,9 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
                     (SavePeriodSetting.SavePeriodDataRecordingType)reader.ReadUInt16(), // 保存期間データ種別。
                     out _, out _);
 
-                // Trigger recording stores only the before and after times, and the block ends
+                // Save trigger recording stores only the before and after times, and the block ends
                 // there; the rest of the layout applies only to the other recording type.
-                if (recordingSetting.SavePeriodSetting.RecordingType == SavePeriodSetting.SavePeriodDataRecordingType.Trigger)
+                if (recordingSetting.SavePeriodSetting.RecordingType == SavePeriodSetting.SavePeriodDataRecordingType.SaveTrigger)
                 {
                     recordingSetting.SavePeriodSetting.SaveTriggerData.ChangeBeforeSaveTimeForSerializer(reader.ReadUInt32()); // 保存期間トリガ前時間。
                     recordingSetting.SavePeriodSetting.SaveTriggerData.ChangeBeforeSaveTimeUnitForSerializer(reader.ReadUInt16()); //  保存期間トリガ前時間単位。
@@ -473,7 +472,7 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
                 if (specifyType != TriggerSpecifyType.Manual) // 間接指定
                 {
                     var bitDesignation = GetBitDesignationFromDeviceModificationInfo(deviceModificationInfo); // ビット/ワード指定情報を元にビット判定取得。
-                    designatedDevice = new DeviceLocationWithBitDesignation(deviceNumber, activeData, specifyType, useBit, bitDesignation); // 記録のトリガデバイス。
+                    designatedDevice = new DeviceLocationWithBitDesignation(deviceNumber, activeData, (byte)specifyType, (byte)useBit, bitDesignation); // 記録のトリガデバイス。
                 }
                 triggerData.ChangeDesignatedDevice(designatedDevice);
                 recordingSetting.SavePeriodSetting.RecordingTriggerData.ChangeAfterStartTimeForSerializer(reader.ReadUInt32());  // 記録タイマ。
@@ -529,7 +528,7 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
                     if (specifyType != TriggerSpecifyType.Manual) // 間接指定
                     {
                         var bitDesignation = GetBitDesignationFromDeviceModificationInfo(deviceModificationInfo); // ビット/ワード指定情報を元にビット判定取得。
-                        designatedDevice = new DeviceLocationWithBitDesignation(deviceNumber, activeData, specifyType, useBit, bitDesignation); // トリガデバイス。
+                        designatedDevice = new DeviceLocationWithBitDesignation(deviceNumber, activeData, (byte)specifyType, (byte)useBit, bitDesignation); // トリガデバイス。
                     }
                     triggerData.ChangeDesignatedDevice(designatedDevice);
                     var commentByteCount = reader.ReadUInt16(); // 保存データトリガ名文字数。

@@ -2,7 +2,7 @@ using System;
 
 namespace Recording.BusinessLogicLayer.Function.Setting.Serializer;
 
-internal class RecordingSettingSerializerVer001
+internal partial class RecordingSettingSerializerVer001
 {
 	public enum SerializerResult : int
 	{
@@ -71,6 +71,18 @@ internal class RecordingSettingSerializerVer001
 		R = 0x100000000,
 		ZR = 0x200000000,
 		RD = 0x400000000
+	}
+
+	/// <summary>トリガ起動指定デバイスの指定方法 (the device code byte; 0: no device, the trigger is started by hand)</summary>
+	protected enum TriggerSpecifyType : byte
+	{
+		Manual = 0
+	}
+
+	/// <summary>使用ビット数 (the extension code byte of the trigger device)</summary>
+	protected enum UseBitFlag : byte
+	{
+		None = 0
 	}
 
 	protected enum SettingDevice : uint

@@ -10,6 +10,7 @@ using Recording.BusinessLogicLayer.ModelData.Setting.UnitDesignation;
 using Recording.InterfaceData;
 using UnitInfo = Recording.BusinessLogicLayer.ModelData.Setting.UnitDesignation.UnitInfo;
 using UnitInfoList = Recording.BusinessLogicLayer.ModelData.Setting.UnitDesignation.UnitInfoList;
+using ProgramInfoList = Recording.BusinessLogicLayer.ModelData.Setting.ProgramDesignation.ProgramInfoList;
 
 namespace Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping
 {
@@ -575,8 +576,8 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping
                     // ユニット監視情報のマッピング先のListは、インデックスの若い順にベース部、パラメータ1部、パラメータ2部
                     switch (info.UnitMonitorItemType)
                     {
-                        case Recording.InterfaceData.UnitMonitorItemType.BaseUnit:
-                        case Recording.InterfaceData.UnitMonitorItemType.OptionUnit:
+                        case Recording.InterfaceData.UnitMonitorItemType.Base:
+                        case Recording.InterfaceData.UnitMonitorItemType.Option:
                             // ベース部、パラメータ部を一つにまとめる場合は、与えられた予備リストに空きがあるかどうかは想定しない（常にパラメータ1部に格納）
                             mappingLists[1].AddMappingInfo(location, (uint)info.Points);
                             break;
@@ -1224,7 +1225,7 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping
         private List<Tuple<byte, byte>> GetD4hDeviceCode()
         {
             return DeviceDefinition.Instance.SupportDeviceListInTotal
-                    .Where(device => device.Specification.DeviceSize == DeviceSize.None // デバイスサイズを持たないデバイスかつ最小デバイス番号が常に0
+                    .Where(device => device.Specification.DeviceSize == DeviceSpecification.DeviceSizeType.None // デバイスサイズを持たないデバイスかつ最小デバイス番号が常に0
                         && device.Specification.SupportInfo.HasFlag(DeviceSpecification.SupportType.TrimEndDevice)) // 最大アドレス調整機能に対応
                     .Select(device => new Tuple<byte, byte>(device.Specification.DeviceCode, device.Specification.ExtensionCode))
                     .ToList();

@@ -13,7 +13,6 @@ using Recording.BusinessLogicLayer.ModelData.Setting.DeviceIndividualDesignation
 using Recording.BusinessLogicLayer.ModelData.Setting.DeviceLabelListDesignation;
 using Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping;
 using Recording.BusinessLogicLayer.ModelData.Setting.MainPanel;
-using Recording.BusinessLogicLayer.ModelData.Setting.MainPanel.ForSafety;
 using Recording.BusinessLogicLayer.ModelData.Setting.ProgramDesignation;
 using Recording.BusinessLogicLayer.ModelData.Setting.SFC;
 using Recording.BusinessLogicLayer.ModelData.Setting.UnitDesignation;
@@ -25,7 +24,6 @@ using Recording.UserInterfaceLayer.View.CustomControls;
 using Recording.UserInterfaceLayer.View.Helper;
 using Recording.UserInterfaceLayer.View.Setting.CollectionTargetList;
 using Recording.UserInterfaceLayer.View.Setting.DeviceIndividualDesignation;
-using Recording.UserInterfaceLayer.View.Setting.MainPanel.ChildPanel;
 using Recording.Utility.Holder;
 
 namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
@@ -97,8 +95,8 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
         private static readonly List<Tuple<ushort, string>> CollectTypeComboBoxList =
             new List<Tuple<ushort, string>>
             {
-                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.StopReady , UIResources.UI_00080014),
-                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.Event , UIResources.UI_00080015),
+                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.Scan , UIResources.UI_00080014),
+                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.Trigger , UIResources.UI_00080015),
                 Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.Time , UIResources.UI_00080016),
             };
 
@@ -108,8 +106,8 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
         private static readonly List<Tuple<ushort, string>> CollectTypeComboBoxListForSafetyProject =
             new List<Tuple<ushort, string>>
             {
-                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.StopReady , UIResources.UI_00080014),
-                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.Event , UIResources.UI_00080015),
+                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.Scan , UIResources.UI_00080014),
+                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.Trigger , UIResources.UI_00080015),
                 Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.Time , UIResources.UI_00080016),
                 Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetCollectType.SafetyCycleTime , UIResources.UI_00080028),
             };
@@ -120,10 +118,10 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
         private static readonly List<Tuple<ushort, string>> TimeIntervalUnitComboBoxList =
             new List<Tuple<ushort, string>>
             {
-                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetTimeIntervalUnit.Day , UIResources.UI_00000100),
-                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetTimeIntervalUnit.Hour , UIResources.UI_00000101),
-                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetTimeIntervalUnit.Min , UIResources.UI_00000102),
-                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetTimeIntervalUnit.Sec , UIResources.UI_00000103),
+                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetTimeIntervalUnit.Hour , UIResources.UI_00000100),
+                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetTimeIntervalUnit.Millisecond , UIResources.UI_00000101),
+                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetTimeIntervalUnit.Second , UIResources.UI_00000102),
+                Tuple.Create<ushort, string>((ushort)SaveTargetSetting.SaveTargetTimeIntervalUnit.Minute , UIResources.UI_00000103),
             };
         #endregion
 
@@ -562,11 +560,11 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
             deviceIndividualWarningPictureBox.Visible = deviceSetting.ContainsUnconvertedOrNoTargetProgram(SaveTargetSetting.IsSafetyCycleTime);
 
             //収集タイプコンボボックス
-            collectTypeComboBox.SelectedValue = (int)SaveTargetSetting.CollectType;
+            collectTypeComboBox.SelectedValue = (ushort)SaveTargetSetting.CollectType;
 
             //収集間隔
             timeIntervalTextBox.Text = SaveTargetSetting.TimeIntervalConverted.ToString(culture);
-            timeIntervalUnitComboBox.SelectedValue = SaveTargetSetting.TimeIntervalUnit;
+            timeIntervalUnitComboBox.SelectedValue = (ushort)SaveTargetSetting.TimeIntervalUnit;
             //収集タイプが時間の場合のみ使用可
             bool isTimeCollectType = ((SaveTargetSetting.SaveTargetCollectType)collectTypeComboBox.SelectedValue == SaveTargetSetting.SaveTargetCollectType.Time);
             timeIntervalLabel.Enabled = isTimeCollectType;
