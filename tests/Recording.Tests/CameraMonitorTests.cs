@@ -38,7 +38,7 @@ namespace Recording.Tests
 			var result = new CameraMonitorController().ShowCameraMonitorForm(null, new ProjectStandIn(), controller);
 
 			Assert.Equal(DialogResult.OK, result);
-			Assert.Equal(new[] { "0040", "1", "Recording" }, status);
+			Assert.Equal(new[] { "0040", "1", "UI_01050025" }, status);
 			Assert.Equal(new[] { "192.168.3.10", "Maker A", "NC-100", "Entrance" }, info);
 		}
 
