@@ -113,7 +113,8 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         TIME_ARRAY,
         ANY_DT,
         ANY_TM,
-        NONE
+        NONE,
+        ANY_EMIF
 #pragma warning restore 1591
     }
 }

@@ -1,4 +1,3 @@
-using Mileria.GXW3.Domain.Managed.IEC61131;
 
 namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid
 {

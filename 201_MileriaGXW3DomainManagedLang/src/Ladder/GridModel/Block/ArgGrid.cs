@@ -98,7 +98,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block
 				{
 					ArgEdited(this);
 				}
-				catch (Exception)
+				catch (System.Exception)
 				{
 					// OK
 				}

@@ -317,7 +317,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block
                 {
                     this.CircuitBlockEdited(this);
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                 }
             }

@@ -130,7 +130,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block
 				{
 					EditHandlers(this);
 				}
-				catch (Exception)
+				catch (System.Exception)
 				{
 				}
 			}

@@ -153,7 +153,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block
 					int w = cond.ArgToColSize(CircuitElement.Args[0], new GridPos(0, 0));
 					Dimension = new GridDim(w, h);
 				}
-				catch (Exception)
+				catch (System.Exception)
 				{
 					// not defined
 				}
@@ -178,7 +178,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block
 
 					Dimension = new GridDim(w, h);
 				}
-				catch (Exception)
+				catch (System.Exception)
 				{
 					// not defined
 				}
@@ -319,7 +319,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block
 					flatGrid.SetCell(new GridPos(p.Col + hpos, p.Row), cc);
 					hpos += operatorColSize;
 				}
-				catch (Exception)
+				catch (System.Exception)
 				{
 					// not defined
 				}
@@ -337,7 +337,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block
 						hpos += colSize;
 					}
 				}
-				catch (Exception)
+				catch (System.Exception)
 				{
 					// not defined
 				}

@@ -48,5 +48,20 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block
 			// whole area.
 			return (new HiddenCell(Cell));
 		}
+
+		/// <summary>
+		/// Puts a <see cref="PouCell" /> at (0, 0); other cells and positions are ignored, as the
+		/// grid shows the one POU cell only.
+		/// </summary>
+		/// <param name="pos">The <see cref="GridPos" /> to put the cell.</param>
+		/// <param name="cell">The <see cref="PouCell" /> to put.</param>
+		public override void SetCell(GridPos pos, Cell cell)
+		{
+			if (pos.IsPos(0, 0) && cell is PouCell)
+			{
+				Cell = cell as PouCell;
+				OnGridChanged();
+			}
+		}
 	}
 }

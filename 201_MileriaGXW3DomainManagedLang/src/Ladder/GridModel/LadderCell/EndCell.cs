@@ -13,12 +13,12 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell
         }
 
         /// <summary>
-        /// Only a Ladder end gets the "end" key; other end types keep the default Key.
+        /// Only the End type gets the "end" key; other end types keep the default Key.
         /// </summary>
         public EndCell(EndCellType type)
         {
             Type = type;
-            if (type == EndCellType.Ladder)
+            if (type == EndCellType.End)
             {
                 Key = end;
             }

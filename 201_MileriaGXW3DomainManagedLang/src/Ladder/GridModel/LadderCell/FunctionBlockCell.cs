@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Def;
 
 namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell
 {

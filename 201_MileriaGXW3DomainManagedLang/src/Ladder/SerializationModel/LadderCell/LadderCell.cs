@@ -1,6 +1,7 @@
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 
 namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.SerializationModel.LadderCell
 {

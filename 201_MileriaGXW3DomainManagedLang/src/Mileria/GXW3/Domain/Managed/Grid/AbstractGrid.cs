@@ -51,7 +51,7 @@ namespace Mileria.GXW3.Domain.Managed.Grid
                     GridChanged();
                 }
                 // ReSharper disable once EmptyGeneralCatchClause
-                catch (Exception)
+                catch (System.Exception)
                 {
                     // ignore exceptions
                 }

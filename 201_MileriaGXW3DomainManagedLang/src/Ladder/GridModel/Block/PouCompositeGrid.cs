@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Mileria.ALSAZO.Domain.Managed.Mil;
-using Mileria.ALSAZO.Domain.Managed.Grid;
-using Mileria.ALSAZO.Domain.Managed.Xml;
-using Mileria.ALSAZO.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-using Mileria.ALSAZO.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.ALSAZO.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
-namespace Mileria.ALSAZO.Domain.Managed.Lang.Ladder.GridModel.Block
+using Mileria.GXW3.Domain.Managed.Mil;
+using Mileria.GXW3.Domain.Managed.Grid;
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
+namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block
 {
 	public class PouCompositeGrid : LadderBlockGrid
 	{
