@@ -1,4 +1,3 @@
-using Mileria.GXW3.Utility.Managed.Parameter;
 
 namespace Mileria.GXW3.HardwareInfo.Managed.ParameterData
 {

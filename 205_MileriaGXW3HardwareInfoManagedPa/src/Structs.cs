@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Mileria.GXW3.Utility.Managed.Parameter;
 
 namespace Mileria.GXW3.HardwareInfo.Managed.ParameterData
 {
