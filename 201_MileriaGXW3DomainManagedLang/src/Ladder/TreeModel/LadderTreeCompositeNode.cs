@@ -41,8 +41,8 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel
 
         /// <summary>
         /// Normalizes the children, then lifts the children of a child of the same kind (series in
-        /// series, parallel in parallel) into this node, and a composite with a single child into
-        /// its place.
+        /// series, parallel in parallel) into this node, and a bare series or parallel node with a
+        /// single child into its place.
         /// </summary>
         public override void Normalize()
         {
@@ -52,12 +52,12 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel
                 child.Normalize();
                 LadderTreeNode node = child;
                 LadderTreeCompositeNode cs = node as LadderTreeCompositeNode;
-                if (cs != null && cs.Children.Count == 1 && cs.Properties.Count == 0)
+                if (cs != null && IsPlain(cs) && cs.Children.Count == 1 && cs.Properties.Count == 0)
                 {
                     node = cs.Children[0];
                     cs = node as LadderTreeCompositeNode;
                 }
-                if (cs != null && cs.GetType() == SameKind(cs) && cs.Properties.Count == 0)
+                if (cs != null && IsSameKind(cs) && cs.Properties.Count == 0)
                 {
                     flat.AddRange(cs.Children);
                 }
@@ -70,17 +70,18 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel
             Children.AddRange(flat);
         }
 
-        private System.Type SameKind(LadderTreeCompositeNode cs)
+        /// <summary>
+        /// A bare series or parallel node: one that carries nothing beyond its children (a call or
+        /// a whole block does).
+        /// </summary>
+        private static bool IsPlain(LadderTreeCompositeNode cs)
         {
-            if (this is AndCircuitCompositeNode && cs.GetType() == typeof(AndCircuitCompositeNode))
-            {
-                return typeof(AndCircuitCompositeNode);
-            }
-            if (this is OrCircuitCompositeNode && cs.GetType() == typeof(OrCircuitCompositeNode))
-            {
-                return typeof(OrCircuitCompositeNode);
-            }
-            return null;
+            return cs.GetType() == typeof(AndCircuitCompositeNode) || cs.GetType() == typeof(OrCircuitCompositeNode);
+        }
+
+        private bool IsSameKind(LadderTreeCompositeNode cs)
+        {
+            return IsPlain(cs) && (this is AndCircuitCompositeNode) == (cs is AndCircuitCompositeNode);
         }
 
         public override bool HasElement(string op)
