@@ -32,6 +32,26 @@ namespace Taldero.Tests
             }
         }
 
+        [Fact]
+        public void TypingADeviceNameInItsFilterCellHidesTheOtherRows()
+        {
+            string dir = Path.Combine(AppContext.BaseDirectory, "examples");
+            ArugmentOptionEntity.Instance.ParseArguments(new List<string> { Path.Combine(dir, "devcmnt_src.xml"), Path.Combine(dir, "devcmnt_dst.xml") });
+            using (var form = new VerifyImageViewForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                C1FlexGrid grid = FindGrid(form);
+                // Row 1 holds the filters; column 1 filters the device names.
+                Assert.True(grid.StartEditing(1, 1));
+                Assert.Equal(string.Empty, grid.Editor.Text);
+                grid.Editor.Text = "X1";
+                Assert.True(grid.FinishEditing(false));
+                var shown = Enumerable.Range(2, grid.Rows.Count - 2).Where(row => grid.Rows[row].Visible).Select(row => grid[row, 1]).ToList();
+                Assert.Equal(new object[] { "X1" }, shown);
+            }
+        }
+
         private static C1FlexGrid FindGrid(Control parent)
         {
             foreach (Control child in parent.Controls)

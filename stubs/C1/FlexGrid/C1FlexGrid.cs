@@ -6,6 +6,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
@@ -13,7 +14,7 @@ using C1.Win.C1FlexGrid.Util.BaseControls;
 
 namespace C1.Win.C1FlexGrid
 {
-    public class C1FlexGrid : ScrollableControl, ISupportInitialize
+    public partial class C1FlexGrid : ScrollableControl, ISupportInitialize
     {
         private int row = -1, col = -1;
         private Control editor;
@@ -83,7 +84,7 @@ namespace C1.Win.C1FlexGrid
 
         public int Row { get { return row; } set { Select(value, col < 0 ? Cols.Fixed : col); } }
         public int Col { get { return col; } set { Select(row < 0 ? Rows.Fixed : row, value); } }
-        public CellRange Selection => GetCellRange(row, col);
+        public CellRange Selection => GetCellRange(row, col, rowSel, col);
 
         public int TopRow
         {
@@ -206,8 +207,9 @@ namespace C1.Win.C1FlexGrid
         #region layout
         internal void OnLayoutChanged()
         {
-            if (Rows == null || Cols == null) return;
+            if (Rows == null || Cols == null || updating > 0) return;
             if (row >= Rows.Count) row = Rows.Count - 1;
+            if (rowSel >= Rows.Count) rowSel = Rows.Count - 1;
             if (col >= Cols.Count) col = Cols.Count - 1;
             int w = Enumerable.Range(0, Cols.Count).Where(i => Cols[i].Visible).Sum(i => Cols[i].WidthDisplay);
             int h = Enumerable.Range(0, Rows.Count).Where(i => Rows[i].Visible).Sum(i => Rows[i].HeightDisplay);
@@ -313,7 +315,8 @@ namespace C1.Win.C1FlexGrid
         private void DrawCell(Graphics g, int r, int c, Rectangle rect)
         {
             var style = EffectiveStyle(r, c);
-            bool selected = !IsCellFixed(r, c) && (SelectionMode == SelectionModeEnum.Row || SelectionMode == SelectionModeEnum.ListBox ? r == row : r == row && c == col)
+            bool rows = SelectionMode == SelectionModeEnum.Row || SelectionMode == SelectionModeEnum.RowRange || SelectionMode == SelectionModeEnum.ListBox;
+            bool selected = !printing && !IsCellFixed(r, c) && (rows ? r >= Math.Min(row, rowSel) && r <= Math.Max(row, rowSel) : r == row && c == col)
                             && (HighLight == HighLightEnum.Always || (HighLight == HighLightEnum.WithFocus && ContainsFocus));
             var back = selected ? Styles.Highlight.BackColor : style.BackColor;
             var fore = selected ? Styles.Highlight.ForeColor : style.ForeColor;
@@ -325,10 +328,13 @@ namespace C1.Win.C1FlexGrid
                 if (args.Handled) return;
                 text = args.Text;
             }
-            using (var brush = new SolidBrush(back)) g.FillRectangle(brush, rect);
+            if (IsCellFixed(r, c) && ((int)ShowThemedHeaders & (r < Rows.Fixed ? 1 : 2)) != 0 && rect.Height > 0)
+                using (var brush = new LinearGradientBrush(rect, SystemColors.ControlLightLight, back, LinearGradientMode.Vertical)) g.FillRectangle(brush, rect);
+            else
+                using (var brush = new SolidBrush(back)) g.FillRectangle(brush, rect);
             using (var pen = new Pen(style.Border.Color)) g.DrawRectangle(pen, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
             var textRect = Rectangle.Inflate(rect, -2, 0);
-            if (style.ComboList == "..." && !IsCellFixed(r, c))
+            if (style.ComboList == "..." && !IsCellFixed(r, c) && ShowsButton(r, c))
             {
                 var button = CellButtonRect(rect);
                 ControlPaint.DrawButton(g, button, ButtonState.Normal);
@@ -357,18 +363,21 @@ namespace C1.Win.C1FlexGrid
         #endregion
 
         #region selection
-        /// <summary>Moves the current cell, raising BeforeRowColChange (cancelable), RowColChange and EnterCell.</summary>
+        /// <summary>Moves the current cell (and collapses a row range to it), raising BeforeRowColChange (cancelable),
+        /// RowColChange, AfterRowColChange and EnterCell.</summary>
         public void Select(int r, int c)
         {
-            if (r == row && c == col) return;
+            if (r == row && c == col && rowSel == r) return;
             if (editor != null && !FinishEditing(false)) return;
+            var old = Selection;
             var args = new RangeEventArgs(GetCellRange(row, col), GetCellRange(r, c));
             BeforeRowColChange?.Invoke(this, args);
             if (args.Cancel) return;
             LeaveCell?.Invoke(this, EventArgs.Empty);
-            row = r; col = c;
+            row = r; col = c; rowSel = r;
             Invalidate();
             RowColChange?.Invoke(this, EventArgs.Empty);
+            AfterRowColChange?.Invoke(this, new RangeEventArgs(old, Selection));
             EnterCell?.Invoke(this, EventArgs.Empty);
         }
 
@@ -379,12 +388,13 @@ namespace C1.Win.C1FlexGrid
             var args = new BeforeMouseDownEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
             BeforeMouseDown?.Invoke(this, args);
             if (args.Cancel) return;
+            var hit = mouseCell = HitTest(e.X, e.Y);
             base.OnMouseDown(e);
             Focus();
-            var hit = HitTest(e.X, e.Y);
             if (hit.Type == HitTestTypeEnum.Cell)
             {
-                Select(hit.Row, hit.Column);
+                if ((ModifierKeys & Keys.Shift) != 0 && row >= 0 && (SelectionMode == SelectionModeEnum.RowRange || SelectionMode == SelectionModeEnum.ListBox)) RowSel = hit.Row;
+                else Select(hit.Row, hit.Column);
                 if (row == hit.Row && col == hit.Column && EffectiveStyle(row, col).ComboList == "..." && CellButtonRect(GetCellRect(row, col)).Contains(e.Location))
                     OnCellButtonClick(row, col);
             }
@@ -468,6 +478,7 @@ namespace C1.Win.C1FlexGrid
             if (before.Cancel) return false;
             var style = EffectiveStyle(r, c);
             var value = GetData(r, c);
+            var shown = GetDataDisplay(r, c);
             if (style.ComboList == "...")
             {
                 OnCellButtonClick(r, c);
@@ -506,6 +517,8 @@ namespace C1.Win.C1FlexGrid
             editor.Visible = true;
             editor.Focus();
             StartEdit?.Invoke(this, new RowColEventArgs(r, c));
+            // a StartEdit handler that rewrote the cell gives the editor its new text
+            if (editor != null && !(editor is IC1EmbeddedEditor) && GetDataDisplay(r, c) != shown) editor.Text = GetDataDisplay(r, c);
             return true;
         }
 
