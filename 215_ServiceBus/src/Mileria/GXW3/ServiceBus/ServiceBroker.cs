@@ -44,7 +44,7 @@ namespace Mileria.GXW3.ServiceBus
             { }
         }
 
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose(true);
             GC.SuppressFinalize(this);
