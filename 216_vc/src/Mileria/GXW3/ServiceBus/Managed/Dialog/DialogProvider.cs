@@ -2,7 +2,7 @@ using System;
 
 namespace Mileria.GXW3.ServiceBus.Managed.Dialog
 {
-	public class DialogProvider : IDisposable
+	public partial class DialogProvider : IDisposable
 	{
 		//destruct/////////////////////////////////////////////////////////////////////////////////
 
