@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Mileria.GXW3.Platform.Core.ResourceAccess;
 
 namespace Mileria.GXW3.Platform.Managed
 {

@@ -1,5 +1,4 @@
 using System;
-using Mileria.GXW3.Platform.Core.ResourceAccess;
 
 namespace Mileria.GXW3.Platform.Managed
 {
