@@ -1,5 +1,8 @@
 using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.ServiceBus.Managed;
+using System.Collections.Generic;
+using System.Threading;
+using Mileria.GXW3.ServiceBus.Managed.Background;
 using Xunit;
 
 namespace ServiceBus.Tests
@@ -12,7 +15,19 @@ namespace ServiceBus.Tests
     public class OtherService : IOtherService { }
     public interface ISampleModule : IService { }
     public class SampleModule : ISampleModule, IModule { }
+    public interface ISampleWorker : IBackgroundService { }
+    public class SampleWorker : ISampleWorker
+    {
+        public static readonly List<string> Done = new List<string>();
+        public static readonly AutoResetEvent Ran = new AutoResetEvent(false);
+        public void Request(Dictionary<string, string> args)
+        {
+            lock (Done) { Done.Add(args["Name"]); }
+            Ran.Set();
+        }
+    }
 
+    [Collection("ServiceBroker")]
     public class ServiceBrokerTests
     {
         [Fact]
@@ -58,6 +73,20 @@ namespace ServiceBus.Tests
                 broker.LimitCache(1024);
                 broker.Clear();
             }
+        }
+
+        [Fact]
+        public void BackgroundRequestsWaitWhileTheirServiceIsSuspended()
+        {
+            const string key = "ServiceBus.Tests.ISampleWorker";
+            var scheduler = new BackgroundScheduler();
+            scheduler.SuspendRequest(key);
+            scheduler.ASyncSendRequest(key, new Dictionary<string, string> { { "Name", "first" } });
+            Assert.False(SampleWorker.Ran.WaitOne(300));
+
+            scheduler.ResumeRequest(key);
+            Assert.True(SampleWorker.Ran.WaitOne(5000));
+            lock (SampleWorker.Done) { Assert.Equal(new[] { "first" }, SampleWorker.Done); }
         }
     }
 }
