@@ -2,7 +2,7 @@ using System;
 
 namespace Mileria.GXW3.Standard.Managed
 {
-    public class Singleton<T> where T : class
+    public partial class Singleton<T> where T : class
     {
         /// <summary>
         /// Built once per T on first use; true allows a non-public parameterless constructor.
