@@ -366,8 +366,10 @@ namespace Mileria.GXW3.Entity.Managed
             var server = Mileria.GXW3.Standard.Managed.Singleton<ElementServer>.Instance;
             var elem = server.TryGet(n.Id);
             if (elem != null) return elem;
-            var key = n.ParentId == 0 && n.Type == 0 ? "Mileria:GXW3:Entity:Managed:Framework:Root" : server.KeyOf(n.Type);
-            return key == null ? null : server.Create(key, n.Id, Db.NativeOf(n));
+            // A type with no class of its own is kept as a plain element.
+            var key = n.ParentId == 0 && n.Type == 0 ? "Mileria:GXW3:Entity:Managed:Framework:Root"
+                : server.KeyOf(n.Type) ?? "Mileria:GXW3:Entity:Managed:Framework:Element";
+            return server.Create(key, n.Id, Db.NativeOf(n));
         }
 
         /// <summary>Creates a root named name; from names a file saved by SaveElement to load it from.</summary>
