@@ -5,12 +5,9 @@ using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PLCData
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineProgramChangeDlg;
 using Mileria.GXW3.Entity.Managed.Base.User;
 using Mileria.GXW3.Entity.Managed.Base.User.WorkWindow;
-using Mileria.GXW3.Entity.Managed.Framework.Infrastructure;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 		
-using Mileria.GXW3.Domain.Managed.Config;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.TlsCommon;
 
 namespace Mileria.GXW3.Entity.Managed.Base
 {

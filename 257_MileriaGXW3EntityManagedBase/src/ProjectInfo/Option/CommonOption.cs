@@ -1,9 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Gx.Entity;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Entity.Managed.Criteria;
 using Mileria.GXW3.Utility.Managed.Parameter;
 
 namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option

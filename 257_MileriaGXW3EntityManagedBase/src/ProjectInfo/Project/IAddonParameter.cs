@@ -1,8 +1,4 @@
 using System;
-using Mileria.GXW3.Entity.Managed.Criteria.Query;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Label;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Structure;
-using Mileria.GXW3.Entity.Managed.Criteria;
 
 namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
 {

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Symbols;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Label;
 using Mileria.GXW3.Entity.Managed.Framework; 
 
 

@@ -1,6 +1,3 @@
-using Mileria.GXW3.Entity.Managed.Criteria;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Label;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.RunMonitorRegistEvent;
 using System.Runtime.InteropServices;
 
 namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project

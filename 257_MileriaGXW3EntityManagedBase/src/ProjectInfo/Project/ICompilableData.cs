@@ -1,8 +1,4 @@
 using System.Collections.Generic;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Document;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Label;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Structure;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Structure.Field;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Symbols;
 using System.Runtime.InteropServices;
 

@@ -4,7 +4,6 @@ using System.Linq;
 
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.ProjectInfo.Project;
 
 namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
 {

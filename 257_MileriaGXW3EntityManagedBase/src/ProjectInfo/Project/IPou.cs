@@ -1,4 +1,3 @@
-using Mileria.GXW3.Domain.Managed.ProjectInfo.Project;
 
 namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
 {

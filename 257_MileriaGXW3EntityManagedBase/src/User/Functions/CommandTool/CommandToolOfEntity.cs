@@ -1,4 +1,3 @@
-using Mileria.GXW3.Domain.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Framework;
 using System.Runtime.InteropServices;
 

@@ -1,0 +1,323 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using Mileria.GXW3.Domain.Managed.Lang;
+using Mileria.GXW3.Entity.Managed.Framework;
+
+namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
+{
+    /// <summary>Called after the ladder storage of a body changed.</summary>
+    public delegate void LadderStorageChangeCallBack(ulong elementId);
+
+    /// <summary>Called when the ladder storage of a body commits its changes.</summary>
+    public delegate void LadderStorageCommitCallBack(ulong elementId);
+
+    /// <summary>The kind of master-control range a ladder storage keeps (MC, MCR and their inner MC).</summary>
+    public enum McMcrMngKind
+    {
+        Mc,
+        Mcr,
+        Mci,
+    }
+
+    /// <summary>The direction blocks are read from a ladder body.</summary>
+    public enum SearchDirection
+    {
+        Forward,
+        Backward,
+    }
+
+    /// <summary>The variable group of a label row.</summary>
+    public enum VARTYPE_GROUP
+    {
+        V_SIMPLE,
+        V_STRUCT,
+        V_FB,
+        V_ALIAS,
+    }
+
+    /// <summary>The state of a label row.</summary>
+    public enum ROW_STATE
+    {
+        NORMAL,
+        ADDED,
+        UPDATED,
+        DELETED,
+    }
+
+    /// <summary>The language of a program unit.</summary>
+    public enum POU_LANG_TYPE
+    {
+        LD,
+        ST,
+        SFC,
+        FBD,
+    }
+
+    /// <summary>The edit mode of a ladder body.</summary>
+    public enum LD_MODE_TYPE
+    {
+        READ,
+        WRITE,
+        MONITOR,
+    }
+
+    /// <summary>How label names are shown in a ladder body.</summary>
+    public enum LABEL_NAME_DISP_TYPE
+    {
+        LABEL,
+        DEVICE,
+    }
+
+    /// <summary>The key of one setting of an intelligent unit's data table.</summary>
+    public struct IntelliUnitDataKey
+    {
+        public int iCategoryID;
+        public string strPartLabel;
+        public string strLabel;
+        public int nDataArrayIndexX;
+        public int nDataArrayIndexY;
+        public int iRangeArrayIndexX;
+    }
+
+    /// <summary>One setting of an intelligent unit.</summary>
+    public struct IntelliUnitData
+    {
+        public IntelliUnitDataKey stDataKey;
+        public string strData;
+        public string strDataDefault;
+        public string strAssign;
+        public int nDataSize;
+        public int nParamGroup;
+        public int nUnsignedFlg;
+    }
+
+    /// <summary>The range allowed for one setting of an intelligent unit.</summary>
+    public struct IntelliRangeData
+    {
+        public IntelliUnitDataKey stDataKey;
+        public ulong ullMin;
+        public ulong ullMax;
+        public string strDataDefault;
+    }
+
+    /// <summary>A setting handed between an intelligent unit's database and its profile.</summary>
+    public struct STINTELLIUNITCOMMIFDATA
+    {
+        public string strPartLabel;
+        public string strLabel;
+        public string strData;
+    }
+
+    /// <summary>The auto-refresh dialog's settings of a unit.</summary>
+    public struct AUTO_REFRESH_DIALOG_DATA
+    {
+        public bool bEnblBuffPerDev;
+        public string strUserDevice;
+    }
+
+    public interface IParameterFolder : IProjectData
+    {
+    }
+
+    public interface IReferenceLabelParameter : IProjectData
+    {
+    }
+
+    public interface IPVDParameterBase : IProjectData
+    {
+    }
+
+    /// <summary>Keeps shared objects alive while it is not disposed.</summary>
+    public interface IRefCountObjectRetainScope : IDisposable
+    {
+    }
+
+    /// <summary>The storage of a function block diagram body.</summary>
+    public interface IFbdStorage : IDisposable
+    {
+    }
+
+    /// <summary>The storage of a structured-text body's program.</summary>
+    public interface IStStorage : IDisposable
+    {
+        ulong ElementId { get; set; }
+        object RelationData { get; }
+        object DataflowRelationData { get; }
+        void Open();
+        void Close();
+        void Commit();
+        [return: MarshalAs(UnmanagedType.U1)]
+        bool Save();
+        string GetProgramSource();
+        void SetProgramSource(string stProgram);
+        [return: MarshalAs(UnmanagedType.U1)]
+        bool ExistsDatabase();
+    }
+
+    /// <summary>A structured-text program body.</summary>
+    public interface IStBody : IBody
+    {
+        IStStorage GetStStorage();
+        string GetStFileName();
+        string GetPasswordForCrypt();
+        string GetPasswordSaltForCrypt();
+        int GetTopRow();
+        void SetTopRow(int topRow);
+        List<int> GetCollapses();
+        void SetCollapses(List<int> collapses);
+        List<int> GetBookmarks();
+        void SetBookmarks(List<int> bookmarks);
+    }
+}
+
+namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.WindowControl
+{
+    /// <summary>An item of the navigation tree that opens a work window.</summary>
+    public interface ITreeViewItem : IElement
+    {
+        string DispDataName { get; }
+        string GetPluginName();
+        [return: MarshalAs(UnmanagedType.U1)]
+        bool GetDockingFlag();
+    }
+}
+
+namespace Mileria.GXW3.Entity.Managed.Base.User.WorkWindow
+{
+    /// <summary>The work-window settings of a diagram editor.</summary>
+    public interface IDiagram : IElement
+    {
+    }
+}
+
+namespace Mileria.GXW3.Entity.Managed.Base.Comparison
+{
+    /// <summary>A result of a comparison.</summary>
+    public interface IBaseResult
+    {
+        string Id { get; }
+    }
+
+    /// <summary>A comparison result that sums up a list of results.</summary>
+    public interface ISummaryResult : IBaseResult
+    {
+        System.Collections.IList ResultList { get; }
+    }
+}
+
+namespace Mileria.GXW3.Entity.Managed.Base.SystemInfo
+{
+    /// <summary>The kind of plug-in a command belongs to.</summary>
+    public enum PluginType
+    {
+        WorkWindow,
+        DockingWindow,
+        Dialog,
+    }
+}
+
+namespace Mileria.GXW3.Entity.Managed.Base.User
+{
+    /// <summary>The colours and font of one function's display.</summary>
+    public class ColorFontData
+    {
+        public uint dwFunctionID;
+        public System.Drawing.Font font;
+        public bool useSystemFont;
+        public List<System.Drawing.Color> colorItemList = new List<System.Drawing.Color>();
+    }
+}
+
+namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.CommandTool
+{
+    /// <summary>The command tool dialog's settings of one unit.</summary>
+    public struct CommandToolDlgUnitData
+    {
+        public Dictionary<string, string> inputMap;
+        public Dictionary<string, string> outputMap;
+        public bool sEnblDevice;
+        public string strUserDevice;
+    }
+}
+
+namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg
+{
+    /// <summary>The device ranges read from or written to the controller.</summary>
+    public class PcReadWriteItemDataList : List<object>
+    {
+    }
+
+    /// <summary>The label values kept for the online operation dialog.</summary>
+    public class LabelValueInfoList : List<object>
+    {
+    }
+
+    /// <summary>The diagnostics monitor settings.</summary>
+    public class DiagnosticMonitorInfoList : List<object>
+    {
+    }
+
+    /// <summary>The binary watch entries.</summary>
+    public class BinaryWatchInfoList : List<object>
+    {
+    }
+
+    /// <summary>The label files the online operation dialog writes.</summary>
+    public struct LabelXmlInfo
+    {
+        public string strGlobelXmlPath;
+        public string strLocalXmlPath;
+        public string strSdtFbXmlPath;
+        public string strCreateCsvPath;
+        public ushort wLabelNum;
+        public ushort wErrCode;
+    }
+
+    /// <summary>The calculation profile files of one drive.</summary>
+    public class CalcProfileMgmtData
+    {
+        public int driveNo;
+        public bool forCpuFlag;
+        public List<string> fileDataList = new List<string>();
+    }
+}
+
+namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PLCDataOperation
+{
+    public class ProgramItemDataList : List<object>
+    {
+    }
+
+    public class DeviceMemoryItemDataList : List<object>
+    {
+    }
+
+    public class FileRegistorItemData
+    {
+    }
+
+    public class DeviceCommentSetting
+    {
+    }
+
+    public class OpcUaUnitSetting
+    {
+    }
+
+    public class ProfibusUnitSetting
+    {
+    }
+
+    public class ProfinetUnitSetting
+    {
+    }
+
+    public class SimpleMotionUnitSetting
+    {
+    }
+
+    public class MotionUnitSetting
+    {
+    }
+}
