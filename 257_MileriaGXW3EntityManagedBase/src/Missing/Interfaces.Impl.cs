@@ -4,6 +4,7 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.WindowControl;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 
 namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.MemoryDump
 {

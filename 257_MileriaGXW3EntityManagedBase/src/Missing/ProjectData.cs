@@ -11,7 +11,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         string Title { get; set; }
         uint FunctionMode { get; set; }
         bool UnsavedStateFlag { [return: MarshalAs(UnmanagedType.U1)] get; [param: MarshalAs(UnmanagedType.U1)] set; }
-        LibraryType LibraryType { get; }
+        int LibraryType { get; }
         bool CompareView { [return: MarshalAs(UnmanagedType.U1)] get; }
         string SearchEngineKey { get; }
         uint GetFunctionMode();

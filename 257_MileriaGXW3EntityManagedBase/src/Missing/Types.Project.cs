@@ -171,7 +171,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
     }
 }
 
-namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.WindowControl
+namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
 {
     /// <summary>An item of the navigation tree that opens a work window.</summary>
     public interface ITreeViewItem : IElement

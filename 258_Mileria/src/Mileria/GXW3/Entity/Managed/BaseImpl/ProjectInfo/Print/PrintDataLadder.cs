@@ -1,5 +1,4 @@
 using Mileria.GXW3.Domain.Managed;
-using Mileria.GXW3.Entity.Managed.Base.Domain;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Print;
 
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print

@@ -1,4 +1,3 @@
-using Mileria.GXW3.Entity.Managed.Base.Domain;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Native.Base.ProjectInfo.Project;
 

@@ -1,6 +1,5 @@
 using Mileria.GXW3.Entity.Native.Base.ProjectInfo.Project;
 using Mileria.GXW3.Domain.Managed;
-using Mileria.GXW3.Entity.Managed.Base.Domain;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project

@@ -1,4 +1,3 @@
-using Mileria.GXW3.Entity.Managed.Base.Domain;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project

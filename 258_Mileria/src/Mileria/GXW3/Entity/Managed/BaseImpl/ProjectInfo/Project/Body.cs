@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using Mileria.GXW3.Entity.Managed.Base.Domain;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Utility.Managed.Parameter;

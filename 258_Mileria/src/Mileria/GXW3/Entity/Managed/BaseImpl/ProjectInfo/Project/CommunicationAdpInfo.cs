@@ -1,5 +1,4 @@
 using System.Reflection;
-using Mileria.GXW3.Entity.Managed.Base.Domain;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project

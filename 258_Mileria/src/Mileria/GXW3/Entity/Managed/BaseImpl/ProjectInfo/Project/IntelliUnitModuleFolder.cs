@@ -1,5 +1,4 @@
 using Mileria.GXW3.Domain.Managed;
-using Mileria.GXW3.Entity.Managed.Base.Domain;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Native.Base.ProjectInfo.Project;
 

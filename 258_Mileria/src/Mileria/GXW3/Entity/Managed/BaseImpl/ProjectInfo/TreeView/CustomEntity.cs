@@ -3,6 +3,7 @@ using System.Diagnostics;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Entity.Managed.BaseImpl;
+using Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Native.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.TreeView
