@@ -1,7 +1,6 @@
 using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Print;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceProperty;
 using Mileria.GXW3.Utility.Managed;
 using std;
 using dt = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData;

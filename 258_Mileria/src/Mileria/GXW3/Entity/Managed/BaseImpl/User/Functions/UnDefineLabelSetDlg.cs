@@ -2,7 +2,6 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.User;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions;
 using Managed=Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions;
-using Native=Mileria.GXW3.Entity.Native.Base.User.Functions;
 
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions {
 	/// <summary>

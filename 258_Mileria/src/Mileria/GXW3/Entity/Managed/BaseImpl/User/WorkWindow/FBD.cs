@@ -2,7 +2,6 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.User;
 using Mileria.GXW3.Entity.Managed.Base.User.WorkWindow;
 using Managed=Mileria.GXW3.Entity.Managed.BaseImpl.User.WorkWindow;
-using Native=Mileria.GXW3.Entity.Native.Base.User.WorkWindow;
 
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.WorkWindow {
 	/// <summary>

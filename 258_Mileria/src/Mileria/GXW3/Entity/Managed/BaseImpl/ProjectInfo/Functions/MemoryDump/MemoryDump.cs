@@ -1,4 +1,3 @@
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceProperty;
 using Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.MemoryDump;
 

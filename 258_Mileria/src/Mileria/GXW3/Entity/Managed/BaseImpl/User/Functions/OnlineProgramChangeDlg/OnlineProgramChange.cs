@@ -2,7 +2,6 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.User;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineProgramChangeDlg;
 using Managed=Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineProgramChangeDlg;
-using Native=Mileria.GXW3.Entity.Native.Base.User.Functions.OnlineProgramChangeDlg;
 
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineProgramChangeDlg {
 	/// <summary>

@@ -2,7 +2,6 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.Print;
 using Managed=Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.Print;
-using Native=Mileria.GXW3.Entity.Native.Base.User.Functions.Print;
 
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.Print {
 	/// <summary>

@@ -2,7 +2,6 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.User;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.ProjectOperationDlg;
 using Managed=Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.ProjectOperationDlg;
-using Native=Mileria.GXW3.Entity.Native.Base.User.Functions.ProjectOperationDlg;
 
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.ProjectOperationDlg {
 	/// <summary>

@@ -3,7 +3,6 @@ using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.User;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.RecordingSetting;
 using Managed=Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.RecordingSetting;
-using Native=Mileria.GXW3.Entity.Native.Base.User.Functions.RecordingSetting;
 
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.RecordingSetting {
 	/// <summary>

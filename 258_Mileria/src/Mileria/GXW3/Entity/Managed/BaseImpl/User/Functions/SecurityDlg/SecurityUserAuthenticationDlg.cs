@@ -1,7 +1,6 @@
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.SecurityDlg;
 using Managed=Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.SecurityDlg;
-using Native=Mileria.GXW3.Entity.Native.Base.User.Functions.SecurityDlg;
 
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.SecurityDlg {
 	/// <summary>

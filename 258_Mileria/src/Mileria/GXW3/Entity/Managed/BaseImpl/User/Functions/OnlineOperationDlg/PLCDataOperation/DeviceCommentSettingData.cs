@@ -5,7 +5,7 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PLCDataOperation;
 using Managed=Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg.PLCDataOperation;
-using Native=Mileria.GXW3.Entity.Native.Base.User.Functions.OnlineOperationDlg.PLCDataOperation;
+using NativePlc=Mileria.GXW3.Entity.Native.Base.User.Functions.OnlineOperationDlg.PLCDataOperation;
 using NativeProject=Mileria.GXW3.Entity.Native.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg.PLCDataOperation {
@@ -35,7 +35,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
 		/// The comment length is copied after the range list, so the native struct is fully written
 		/// only once both steps are done.
 		/// </summary>
-		unsafe private void CnvToNative(DeviceCommentSetting inItem, Native.DeviceCommentSetting* outItem) {
+		unsafe private void CnvToNative(DeviceCommentSetting inItem, NativePlc.DeviceCommentSetting* outItem) {
 			chpx( inItem.DeviceRangeList, &outItem->m_stDeviceRangeList );
 			outItem->m_usCommentLen = inItem.CommentLength;
 		}
@@ -107,7 +107,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
 				indexIter += 32;
 			}
 		}
-		unsafe private void CnvToManaged(Native.DeviceCommentSetting* inItem, out DeviceCommentSetting outItem) {
+		unsafe private void CnvToManaged(NativePlc.DeviceCommentSetting* inItem, out DeviceCommentSetting outItem) {
 			List<DeviceRange> wkList = null;
 			
 			outItem = new DeviceCommentSetting();
