@@ -311,6 +311,15 @@ namespace Mileria.GXW3.Entity.Native
                 all = new List<Node> { root };
             }
             all.AddRange(Descendants(root));
+            // Values that cannot be written (screen state held as objects) stay in memory only.
+            all = all.Select(n => new Node
+            {
+                Id = n.Id, Name = n.Name, Type = n.Type, RootId = n.RootId, NodeId = n.NodeId,
+                ParentId = n.ParentId, Children = n.Children, ModifiedDate = n.ModifiedDate,
+                Version = n.Version, WorkAreaPath = n.WorkAreaPath, Compiled = n.Compiled,
+                Values = n.Values.Where(v => v.Value == null || v.Value.GetType().IsSerializable)
+                    .ToDictionary(v => v.Key, v => v.Value),
+            }).ToList();
             using (var fs = File.Create(path))
             {
                 new BinaryFormatter().Serialize(fs, all);
