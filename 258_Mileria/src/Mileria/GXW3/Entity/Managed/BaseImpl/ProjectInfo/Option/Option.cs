@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Option
     #region オプション要素
 
     /// <summary>オプション要素</summary>
-    public class Option : Framework.Element, IOption
+    public partial class Option : Framework.Element, IOption
     {
         #region コンストラクタ
         /// <summary>
