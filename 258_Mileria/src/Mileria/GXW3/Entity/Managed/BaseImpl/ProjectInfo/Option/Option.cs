@@ -48,7 +48,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Option
     #region ラダーオプション要素
 
     /// <summary>ラダーオプション要素</summary>
-    public class LadderOption : Option, ILadderOption
+    public partial class LadderOption : Option, ILadderOption
     {
         #region コンストラクタ
         /// <summary>

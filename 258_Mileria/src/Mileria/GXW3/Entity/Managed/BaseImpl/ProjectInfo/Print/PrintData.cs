@@ -4,7 +4,7 @@ using Mileria.GXW3.Entity.Managed.Framework;
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
 {
     /// <summary>個別印刷情報</summary>
-    public class PrintData : Framework.Element, IPrintData
+    public partial class PrintData : Framework.Element, IPrintData
     {
         #region コンストラクタ
         /// <summary>
