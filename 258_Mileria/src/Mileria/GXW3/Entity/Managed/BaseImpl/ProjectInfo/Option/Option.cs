@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Option
     #region オプション要素
 
     /// <summary>オプション要素</summary>
-    public class Option : Framework.Element, IOption
+    public partial class Option : Framework.Element, IOption
     {
         #region コンストラクタ
         /// <summary>
@@ -48,7 +48,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Option
     #region ラダーオプション要素
 
     /// <summary>ラダーオプション要素</summary>
-    public class LadderOption : Option, ILadderOption
+    public partial class LadderOption : Option, ILadderOption
     {
         #region コンストラクタ
         /// <summary>
