@@ -12,7 +12,7 @@ namespace Mileria.GXW3.Platform.Managed
     /// Holds a raw native communication-service pointer for the native side. It owns nothing, so
     /// disposal has no native resource to release.
     /// </summary>
-    public class CommunicationServiceProxy : ICommunicationServiceProxy, IDisposable
+    public partial class CommunicationServiceProxy : ICommunicationServiceProxy, IDisposable
     {
         /// <summary>
         /// コンストラクタ

@@ -12,7 +12,7 @@ namespace Mileria.GXW3.Platform.Managed
     /// Keeps a native data-navigator pointer together with the function ID, sub-function ID and
     /// communication-service pointer that go with it.
     /// </summary>
-    public class DNaviLiteProxy : IDNaviLiteProxy, IDisposable
+    public partial class DNaviLiteProxy : IDNaviLiteProxy, IDisposable
     {
         private unsafe IDataNavigatorLite* m_lpIDNavi;
         private int m_lFunctionID;

@@ -13,7 +13,7 @@ namespace Mileria.GXW3.Platform.Managed
     /// Keeps one data-navigator manager pointer. Managed code sets it as an IntPtr and native code
     /// as a typed pointer, and it can be read back.
     /// </summary>
-    public class DNaviServerLiteProxy : IDNaviServerLiteProxy, IDisposable
+    public partial class DNaviServerLiteProxy : IDNaviServerLiteProxy, IDisposable
     {
         private unsafe IDataNavigatorManagerLite* m_lpIDNaviServer;
 

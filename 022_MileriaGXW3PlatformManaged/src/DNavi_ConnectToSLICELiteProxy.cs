@@ -11,7 +11,7 @@ namespace Mileria.GXW3.Platform.Managed
     /// <summary>
     /// Holds the native IDataNavigator_ConnectToSLICELite pointer, which is null until set.
     /// </summary>
-    public class DNavi_ConnectToSLICELiteProxy : IDNavi_ConnectToSLICELiteProxy, IDisposable
+    public partial class DNavi_ConnectToSLICELiteProxy : IDNavi_ConnectToSLICELiteProxy, IDisposable
     {
         private unsafe IDataNavigator_ConnectToSLICELite* m_lpIDNavi_ConnectToSLICE;
 

@@ -11,7 +11,7 @@ namespace Mileria.GXW3.Platform.Managed
     /// <summary>
     /// Carries the native file-operation pointer, and ownership remains with the supplier.
     /// </summary>
-    public class DNavi_FileOperationLiteProxy : IDNavi_FileOperationLiteProxy, IDisposable
+    public partial class DNavi_FileOperationLiteProxy : IDNavi_FileOperationLiteProxy, IDisposable
     {
         private unsafe IDataNavigator_FileOperationLite* m_lpIDNavi_FileOperationLiteProxy;
 

@@ -12,7 +12,7 @@ namespace Mileria.GXW3.Platform.Managed
     /// Wraps one native FrgnInfo operation pointer, which stays null until SetFrgnInfoOperation
     /// runs.
     /// </summary>
-    public class DNavi_FrgnInfoOperationLiteProxy : IDNavi_FrgnInfoOperationLiteProxy, IDisposable
+    public partial class DNavi_FrgnInfoOperationLiteProxy : IDNavi_FrgnInfoOperationLiteProxy, IDisposable
     {
         private unsafe IDataNavigator_FrgnInfoOperationLite* m_lpIDNavi_FrgnInfoOperation;
 

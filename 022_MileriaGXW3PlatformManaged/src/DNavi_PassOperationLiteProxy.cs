@@ -12,7 +12,7 @@ namespace Mileria.GXW3.Platform.Managed
     /// Carries the native PassOperation pointer. This proxy never frees it, so the supplier keeps
     /// ownership.
     /// </summary>
-    public class DNavi_PassOperationLiteProxy : IDNavi_PassOperationLiteProxy, IDisposable
+    public partial class DNavi_PassOperationLiteProxy : IDNavi_PassOperationLiteProxy, IDisposable
     {
         private unsafe IDataNavigator_PassOperationLite* m_lpIDNavi_PassOperation;
 

@@ -11,7 +11,7 @@ namespace Mileria.GXW3.Platform.Managed
     /// <summary>
     /// Holds the native PcCommOperation pointer supplied by the caller. Disposal releases nothing.
     /// </summary>
-    public class DNavi_PcCommOperationLiteProxy : IDNavi_PcCommOperationLiteProxy, IDisposable
+    public partial class DNavi_PcCommOperationLiteProxy : IDNavi_PcCommOperationLiteProxy, IDisposable
     {
         private unsafe IDataNavigator_PcCommOperationLite* m_lpIDNavi_PcCommOperation;
 

@@ -12,7 +12,7 @@ namespace Mileria.GXW3.Platform.Managed
     /// Stores a native easy-function pointer. The proxy owns nothing, so the disposing path frees
     /// nothing.
     /// </summary>
-    public class DNavi_PcEasyFunctionOperationLiteProxy : IDNavi_PcEasyFunctionOperationLiteProxy, IDisposable
+    public partial class DNavi_PcEasyFunctionOperationLiteProxy : IDNavi_PcEasyFunctionOperationLiteProxy, IDisposable
     {
         private unsafe IDataNavigator_PcEasyFunctionOperationLite* m_lpIDNavi_PcEasyFunction;
 

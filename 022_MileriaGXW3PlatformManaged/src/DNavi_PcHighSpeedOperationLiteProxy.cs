@@ -11,7 +11,7 @@ namespace Mileria.GXW3.Platform.Managed
     /// <summary>
     /// Holds two separate native high-speed interfaces. Both start null and are set together.
     /// </summary>
-    public class DNavi_PcHighSpeedOperationLiteProxy : IDNavi_PcHighSpeedOperationLiteProxy, IDisposable
+    public partial class DNavi_PcHighSpeedOperationLiteProxy : IDNavi_PcHighSpeedOperationLiteProxy, IDisposable
     {
         private unsafe IDataNavigator_PcHighSpeedOperationLite* m_lpIDNavi_PcHighSpeed;
         private unsafe IDataNavigator_PcHighSpeedOperation_2Lite* m_lpIDNavi_PcHighSpeed_2;

@@ -11,7 +11,7 @@ namespace Mileria.GXW3.Platform.Managed
     /// <summary>
     /// Carries a native monitoring-operation pointer, and ownership stays with whoever supplied it.
     /// </summary>
-    public class DNavi_PcMonOperationLiteProxy : IDNavi_PcMonOperationLiteProxy, IDisposable
+    public partial class DNavi_PcMonOperationLiteProxy : IDNavi_PcMonOperationLiteProxy, IDisposable
     {
         private unsafe IDataNavigator_PcMonOperationLite* m_lpIDNavi_PcMonOperation;
 

@@ -11,7 +11,7 @@ namespace Mileria.GXW3.Platform.Managed
     /// <summary>
     /// Keeps the native offline-data pointer, which is null until SetPcOfflineData is called.
     /// </summary>
-    public class DNavi_PcOfflineDataLiteProxy : IDNavi_PcOfflineDataLiteProxy, IDisposable
+    public partial class DNavi_PcOfflineDataLiteProxy : IDNavi_PcOfflineDataLiteProxy, IDisposable
     {
         private unsafe IDataNavigator_PcOfflineDataLite* m_lpIDNavi_PcOfflineData;
 

@@ -11,7 +11,7 @@ namespace Mileria.GXW3.Platform.Managed
     /// <summary>
     /// Carries the native registry-operation pointer, which this proxy never frees.
     /// </summary>
-    public class DNavi_RegistryOperationLiteProxy : IDNavi_RegistryOperationLiteProxy, IDisposable
+    public partial class DNavi_RegistryOperationLiteProxy : IDNavi_RegistryOperationLiteProxy, IDisposable
     {
         private unsafe IDataNavigator_RegistryOperationLite* m_lpIDNavi_RegistryOperation;
 

@@ -11,7 +11,7 @@ namespace Mileria.GXW3.Platform.Managed
     /// <summary>
     /// Holds one native IDataNavigator_SPLite pointer, and ownership stays with the caller.
     /// </summary>
-    public class DNavi_SPLiteProxy : IDNavi_SPLiteProxy, IDisposable
+    public partial class DNavi_SPLiteProxy : IDNavi_SPLiteProxy, IDisposable
     {
         private unsafe IDataNavigator_SPLite* m_lpIDNavi_SPLite;
 

@@ -12,7 +12,7 @@ namespace Mileria.GXW3.Platform.Managed
     /// Holds the native comm-client pointer and also classifies error codes that count as remote
     /// password errors.
     /// </summary>
-    public class MotionCommClientProxy : IMotionCommClientProxy, IDisposable
+    public partial class MotionCommClientProxy : IMotionCommClientProxy, IDisposable
     {
         private unsafe Mileria.GXW3.Platform.Native.IMotionCommClient* m_lpICommClient;
 
