@@ -17,29 +17,5 @@ namespace Mileria.GXW3.Platform.Managed
             return CommunicationEngine.NotSupported;
         }
 
-        public virtual IDNaviLiteProxy CreateDNavi(int lGroupID, int lConnectID)
-        {
-            return null;
-        }
-
-        public virtual IDNaviLiteProxy GetDNavi(int lGroupID, int lConnectID)
-        {
-            return null;
-        }
-
-        public virtual bool IsExistDNavi(int lGroupID, int lConnectID)
-        {
-            return false;
-        }
-
-        public virtual int DeleteDNavi(int lGroupID, int lConnectID)
-        {
-            return Fail();
-        }
-
-        public virtual IDNaviServerLiteProxy GetDNaviServer()
-        {
-            return null;
-        }
     }
 }

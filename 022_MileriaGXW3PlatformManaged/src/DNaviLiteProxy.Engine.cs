@@ -39,16 +39,6 @@ namespace Mileria.GXW3.Platform.Managed
             return Fail();
         }
 
-        public virtual int GetConnectID(ref int lplConnectID)
-        {
-            return Fail();
-        }
-
-        public virtual int GetCorrESError(ref uint lpulErrorCode)
-        {
-            return Fail();
-        }
-
         public virtual int GetCorrFileErrorInfo(ref string FilePath, ref short sFileType)
         {
             return Fail();
@@ -69,97 +59,12 @@ namespace Mileria.GXW3.Platform.Managed
             return Fail();
         }
 
-        public virtual IDNavi_ConnectToSLICELiteProxy GetDNavi_ConnectToSLICEProxy()
-        {
-            return null;
-        }
-
-        public virtual IDNavi_FileOperationLiteProxy GetDNavi_FileOperationProxy()
-        {
-            return null;
-        }
-
-        public virtual IDNavi_FrgnInfoOperationLiteProxy GetDNavi_FrgnInfoOperationProxy()
-        {
-            return null;
-        }
-
-        public virtual IDNavi_PassOperationLiteProxy GetDNavi_PassOperationProxy()
-        {
-            return null;
-        }
-
-        public virtual IDNavi_PcCommOperationLiteProxy GetDNavi_PcCommOperationProxy()
-        {
-            return null;
-        }
-
-        public virtual IDNavi_PcEasyFunctionOperationLiteProxy GetDNavi_PcEasyFunctionProxy()
-        {
-            return null;
-        }
-
-        public virtual IDNavi_PcHighSpeedOperationLiteProxy GetDNavi_PcHighSpeedOperationProxy()
-        {
-            return null;
-        }
-
-        public virtual IDNavi_PcMonOperationLiteProxy GetDNavi_PcMonOperationProxy()
-        {
-            return null;
-        }
-
-        public virtual IDNavi_PcOfflineDataLiteProxy GetDNavi_PcOfflineDataProxy()
-        {
-            return null;
-        }
-
-        public virtual IDNavi_RegistryOperationLiteProxy GetDNavi_RegistryOperationProxy()
-        {
-            return null;
-        }
-
-        public virtual IDNavi_SPLiteProxy GetDNavi_SPLiteProxy()
-        {
-            return null;
-        }
-
-        public virtual int GetErrorMessage(uint dwErrorCode, ref string lpszMessage, ref uint lpdwRetVal)
-        {
-            return Fail();
-        }
-
-        public virtual int GetGroupID(ref int lplGroupID)
-        {
-            return Fail();
-        }
-
-        public virtual int GetLastCompositeErrorCode(ref uint lpulErrorCode)
-        {
-            return Fail();
-        }
-
-        public virtual int GetLastDNaviErrorCode(ref uint lpulErrorCode)
-        {
-            return Fail();
-        }
-
         public virtual int GetMfcErrorMessage(ref string szErrorMessage)
         {
             return Fail();
         }
 
-        public virtual int GetNaviErrorMessage(ref string lpszDNaviMessage, ref uint lpdwMessageBoxType)
-        {
-            return Fail();
-        }
-
         public virtual int GetProjectCodePage(ref int lplUICodePage, ref uint lpdwRetVal)
-        {
-            return Fail();
-        }
-
-        public virtual int Initialize(IDNaviServerLiteProxy cDNaviServerProxy, int lGroupID, int lConnectID)
         {
             return Fail();
         }
@@ -199,27 +104,7 @@ namespace Mileria.GXW3.Platform.Managed
             return Fail();
         }
 
-        public virtual int ResetError()
-        {
-            return Fail();
-        }
-
-        public virtual int SetErrorCode(uint ErrorCode, byte CategoryID)
-        {
-            return Fail();
-        }
-
         public virtual int SetSemaphoreTimer(uint uiTime, short sGroup)
-        {
-            return Fail();
-        }
-
-        public virtual int ShowMessage(ref uint lpdwRetVal, uint ErrCode, int lMin, int lMax, ref string[] String, short sdirection)
-        {
-            return Fail();
-        }
-
-        public virtual int ShowNaviErrorMessage(ref uint ulRetVal)
         {
             return Fail();
         }

@@ -22,11 +22,6 @@ namespace Mileria.GXW3.Platform.Managed
             return Fail();
         }
 
-        public virtual int AddConnection(short sGroupID, short sConnectID)
-        {
-            return Fail();
-        }
-
         public virtual int AddGroup(short sGropuID)
         {
             return Fail();
@@ -77,22 +72,7 @@ namespace Mileria.GXW3.Platform.Managed
             return Fail();
         }
 
-        public virtual int GetCorrESError(ref uint ulErrorCode)
-        {
-            return Fail();
-        }
-
         public virtual int GetCorrFileErrorInfo(ref string szFilePath, ref short sFileType)
-        {
-            return Fail();
-        }
-
-        public virtual int GetErrorMessage(uint ulErrorCode, ref string szMessage, ref uint ulRetVal)
-        {
-            return Fail();
-        }
-
-        public virtual int GetLastCompositeErrorCode(ref uint ulErrorCode)
         {
             return Fail();
         }
@@ -123,11 +103,6 @@ namespace Mileria.GXW3.Platform.Managed
         }
 
         public virtual int GetMfcErrorMessage(ref string szErrorMessage)
-        {
-            return Fail();
-        }
-
-        public virtual int GetNaviErrorMessage(ref string szDNaviMessage, ref uint ulMessageBoxType)
         {
             return Fail();
         }
@@ -182,21 +157,6 @@ namespace Mileria.GXW3.Platform.Managed
             return Fail();
         }
 
-        public virtual int Initialize()
-        {
-            return Fail();
-        }
-
-        public virtual int Initialize_HighSpeed()
-        {
-            return Fail();
-        }
-
-        public virtual int Initialize_LowSpeed()
-        {
-            return Fail();
-        }
-
         public virtual int Initialize_WithLicenseID(string szLicenseID)
         {
             return Fail();
@@ -233,11 +193,6 @@ namespace Mileria.GXW3.Platform.Managed
         }
 
         public virtual int RemoveCommonCustomMessage(uint usErrorCode)
-        {
-            return Fail();
-        }
-
-        public virtual int RemoveConnection(short sGroupID, short sConnectID)
         {
             return Fail();
         }
@@ -452,22 +407,7 @@ namespace Mileria.GXW3.Platform.Managed
             return Fail();
         }
 
-        public virtual int ShowMessage(ref uint uldwRetVal, uint ulErrCode, int lMin, int lMax, string szString, short sdirection)
-        {
-            return Fail();
-        }
-
-        public virtual int ShowNaviErrorMessage(ref uint ulRetVal)
-        {
-            return Fail();
-        }
-
         public virtual int StartLogging(string szFilePath)
-        {
-            return Fail();
-        }
-
-        public virtual int Terminate()
         {
             return Fail();
         }

@@ -339,16 +339,6 @@ namespace Mileria.GXW3.Platform.Managed
             return Fail();
         }
 
-        public virtual int DeviceRead(uint dwBitLength, uint dwWordLength, uint dwDWordLength, uint dwQWordLength, string szBitDevice, string szWordDevice, string szDDWordDevice, string szQWordDevice, ref ushort[] usBitValue, ref ushort[] usWordValue, ref uint[] ulDWordValue, ref ulong[] ui64QWordValueList, int lErrorCheck)
-        {
-            return Fail();
-        }
-
-        public virtual int DeviceWrite(uint dwBitLength, uint dwWordLength, uint dwDWordLength, uint dwQWordLength, string szBitDevice, string szWordDevice, string szDWordDevice, string szQWordDevice, ushort[] usBitValue, ushort[] usWordValue, uint[] ulDWordValue, ulong[] ui64QWordValueList)
-        {
-            return Fail();
-        }
-
         public virtual int DriveFormatUnit(int lIONumber, int lSystemSize, int lRunWriteAreaSize)
         {
             return Fail();

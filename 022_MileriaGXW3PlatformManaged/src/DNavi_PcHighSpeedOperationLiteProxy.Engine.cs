@@ -109,36 +109,6 @@ namespace Mileria.GXW3.Platform.Managed
             return Fail();
         }
 
-        public virtual int DeviceReadOpen()
-        {
-            return Fail();
-        }
-
-        public virtual int DeviceReadRun(uint dwBitLength, uint dwWordLength, uint dwDWordLength, uint dwQWordLength, string szBitDevice, string szWordDevice, string szDDWordDevice, string szQWordDevice, ref ushort[] usBitValue, ref ushort[] usWordValue, ref uint[] ulDWordValue, ref ulong[] ui64QWordValueList, int lErrorCheck)
-        {
-            return Fail();
-        }
-
-        public virtual int DeviceReadClose()
-        {
-            return Fail();
-        }
-
-        public virtual int DeviceWriteOpen()
-        {
-            return Fail();
-        }
-
-        public virtual int DeviceWriteRun(uint ulBitLength, uint ulWordLength, uint ulDWordLength, uint ulQWordLength, string szBitDevice, string szWordDevice, string szDWordDevice, string szQWordDevice, ushort[] ulBitValueList, ushort[] ulWordValueList, uint[] ulDWordValueList, ulong[] ulQWordValueList)
-        {
-            return Fail();
-        }
-
-        public virtual int DeviceWriteClose()
-        {
-            return Fail();
-        }
-
         public virtual int PCStatusOpen()
         {
             return Fail();

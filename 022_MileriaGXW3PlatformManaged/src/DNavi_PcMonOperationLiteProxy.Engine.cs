@@ -39,32 +39,12 @@ namespace Mileria.GXW3.Platform.Managed
             return Fail();
         }
 
-        public virtual int MMRandomDeviceStart(uint ulBitLength, uint ulWordLength, uint ulDWordLength, uint ulQWordLength, string szBitDevice, string szWordDevice, string szDWordDevice, string szQWordDevice)
-        {
-            return Fail();
-        }
-
         public virtual int MMRandomDeviceContinue()
         {
             return Fail();
         }
 
-        public virtual int MMRandomDeviceStop()
-        {
-            return Fail();
-        }
-
-        public virtual int MMRandomDeviceDeleteAll()
-        {
-            return Fail();
-        }
-
         public virtual int MMRandomDeviceDelete(uint ulBitLength, uint ulWordLength, uint ulDWordLength, uint ulQWordLength, string szBitDevice, string szWordDevice, string szDWordDevice, string szQWordDevice)
-        {
-            return Fail();
-        }
-
-        public virtual int MMRandomDeviceGetValue(ref uint ulBitLength, ref uint ulWordLength, ref uint ulDWordLength, ref uint ulQWordLength, ref ushort[] usBitValue, ref ushort[] usWordValue, ref uint[] ulDWordValue, ref ulong[] ullQWordValue)
         {
             return Fail();
         }
@@ -124,26 +104,6 @@ namespace Mileria.GXW3.Platform.Managed
             return Fail();
         }
 
-        public virtual int MMRandomDeviceCrtOpen(int lCycleTime)
-        {
-            return Fail();
-        }
-
-        public virtual int MMRandomDeviceCreate()
-        {
-            return Fail();
-        }
-
-        public virtual int MMRandomDeviceCreateClose()
-        {
-            return Fail();
-        }
-
-        public virtual int MMRandomDeviceCrtOpenClose()
-        {
-            return Fail();
-        }
-
         public virtual int AdvanceDllLoad(ST_CNCTDATA_MON stCnctData)
         {
             return Fail();
@@ -174,16 +134,6 @@ namespace Mileria.GXW3.Platform.Managed
             return Fail();
         }
 
-        public virtual int SetMMErrorFilteringMode(int lMMErrorFilteringMode)
-        {
-            return Fail();
-        }
-
-        public virtual int ResetMMErrorFilter()
-        {
-            return Fail();
-        }
-
         public virtual int ConditionedDeviceTestRegist(int lDeviceOperationSize,ST_DEVICE_OPERATION[] stDeviceOperation,ref int lplErrorIndex)
         {
             return Fail();
@@ -195,16 +145,6 @@ namespace Mileria.GXW3.Platform.Managed
         }
 
         public virtual int GetConditionedDeviceTest(ref int lDeviceOperationSize,ref uint llpdwCRC, ref ST_DEVICE_OPERATION[] lpstDeviceOperation)
-        {
-            return Fail();
-        }
-
-        public virtual int SetMMLastErrorCode(uint ulMMLastErrorCode)
-        {
-            return Fail();
-        }
-
-        public virtual int GetMMLastErrorCode(ref uint ulMMLastErrorCode)
         {
             return Fail();
         }

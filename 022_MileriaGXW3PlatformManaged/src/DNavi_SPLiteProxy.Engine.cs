@@ -29,11 +29,6 @@ namespace Mileria.GXW3.Platform.Managed
             return 0;
         }
 
-        public virtual int GetLastError(ref uint ulErrorCode)
-        {
-            return Fail();
-        }
-
         public virtual int CheckICKeywordQnA(string szKeyword, ref bool bCondition, short sGroup)
         {
             return Fail();

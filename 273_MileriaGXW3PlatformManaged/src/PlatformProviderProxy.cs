@@ -25,9 +25,9 @@ namespace Mileria.GXW3.Platform.Managed
 			String currentPath = Assembly.GetExecutingAssembly().Location;
 			String libName = "\\CommunicationServiceProxy.dll";
 
-			// The folder is everything before the last backslash of this assembly's path, so
+			// The library is looked for in this assembly's folder, so
 			// "C:\Tool\Bridge.dll" gives "C:\Tool\CommunicationServiceProxy.dll".
-			my_collectionsAssem = Assembly.LoadFrom(currentPath.Substring(0, currentPath.LastIndexOf("\\")) + libName);
+			my_collectionsAssem = Assembly.LoadFrom(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(currentPath), libName.TrimStart('\\')));
 			if (my_collectionsAssem == null) {
 				return null;
 			}
@@ -61,7 +61,7 @@ namespace Mileria.GXW3.Platform.Managed
 			String currentPath = Assembly.GetExecutingAssembly().Location;
 			String libName = "\\CodeGeneratorServiceProxy.dll";
 
-			my_collectionsAssem = Assembly.LoadFrom(currentPath.Substring(0, currentPath.LastIndexOf("\\")) + libName);
+			my_collectionsAssem = Assembly.LoadFrom(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(currentPath), libName.TrimStart('\\')));
 			if (my_collectionsAssem == null) {
 				return null;
 			}
@@ -108,7 +108,7 @@ namespace Mileria.GXW3.Platform.Managed
 			String currentPath = Assembly.GetExecutingAssembly().Location;
 			String libName = "\\CodeGeneratorServiceProxy.dll";
 
-			my_collectionsAssem = Assembly.LoadFrom(currentPath.Substring(0, currentPath.LastIndexOf("\\")) + libName);
+			my_collectionsAssem = Assembly.LoadFrom(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(currentPath), libName.TrimStart('\\')));
 			if (my_collectionsAssem == null) {
 				return null;
 			}
@@ -147,7 +147,7 @@ namespace Mileria.GXW3.Platform.Managed
 			String currentPath = Assembly.GetExecutingAssembly().Location;
 			String libName = "\\MsfServiceProxy.dll";
 
-			my_collectionsAssem = Assembly.LoadFrom(currentPath.Substring(0, currentPath.LastIndexOf("\\")) + libName);
+			my_collectionsAssem = Assembly.LoadFrom(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(currentPath), libName.TrimStart('\\')));
 			if (my_collectionsAssem == null) {
 				return null;
 			}
