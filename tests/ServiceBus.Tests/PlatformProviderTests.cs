@@ -57,5 +57,28 @@ namespace ServiceBus.Tests
                 Assert.Equal(42, words[0]);
             }
         }
+    
+        [Fact]
+        public void PlatformProviderLoadsTheCodeGeneratorAndMsfProxies()
+        {
+            using (PlatformProviderProxy platform = new PlatformProviderProxy())
+            {
+                Assert.IsType<ESProgramCodeProxy>(platform.GetCurrentESProgramCode());
+                Assert.IsType<ESSubFunctionProxy>(platform.GetCurrentESSubFunction());
+
+                IMsfServiceProxy msf = platform.GetMsfService();
+                int instance = 0, project = 0, rc = -1;
+                Assert.Equal(0u, msf.OpenMMS("ws", "prj", 0, null, ref instance, ref project, ref rc));
+                var cpu = new Mileria.GXW3.Domain.Managed.Lang.St_Msf_SystemLbl_Cp_Info_Wrap();
+                Assert.Equal(0u, msf.AddCPUsV2(instance, 1, new System.Collections.Generic.List<Mileria.GXW3.Domain.Managed.Lang.St_Msf_SystemLbl_Cp_Info_Wrap> { cpu }, ref rc));
+                int start = 0, count = 10;
+                var read = new System.Collections.Generic.List<Mileria.GXW3.Domain.Managed.Lang.St_Msf_SystemLbl_Cp_Info_Wrap>();
+                Assert.Equal(0u, msf.GetCPUsV2(instance, ref start, ref count, read, ref rc));
+                Assert.Equal(1, count);
+                Assert.Same(cpu, read[0]);
+                Assert.Equal(0u, msf.CloseMMS(instance, ref rc));
+                Assert.NotEqual(0u, msf.GetCPUsV2(instance, ref start, ref count, read, ref rc));
+            }
+        }
     }
 }

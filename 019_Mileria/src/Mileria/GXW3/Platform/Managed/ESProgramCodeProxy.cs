@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Platform.Managed
     using System.Runtime.InteropServices;
     using System.Security;
 
-    public class ESProgramCodeProxy : IESProgramCodeProxy, IDisposable
+    public partial class ESProgramCodeProxy : IESProgramCodeProxy, IDisposable
     {
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual unsafe bool SetCurrentESProgramCode(IntPtr lpcESProgramCode)

@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Platform.Managed
     using System.Runtime.InteropServices;
     using System.Security;
 
-    public class ESSubFunctionProxy : IESSubFunctionProxy, IDisposable
+    public partial class ESSubFunctionProxy : IESSubFunctionProxy, IDisposable
     {
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual unsafe bool SetCurrentESSubFunction(IntPtr lpcESSubFunction)
