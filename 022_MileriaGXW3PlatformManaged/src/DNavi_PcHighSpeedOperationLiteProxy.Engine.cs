@@ -79,36 +79,6 @@ namespace Mileria.GXW3.Platform.Managed
             return Fail();
         }
 
-        public virtual int DeviceAllReadOpen()
-        {
-            return Fail();
-        }
-
-        public virtual int DeviceAllReadRun(uint ulLength, string szDevice, ref ulong[] ui64ValueList)
-        {
-            return Fail();
-        }
-
-        public virtual int DeviceAllReadClose()
-        {
-            return Fail();
-        }
-
-        public virtual int DeviceAllWriteOpen()
-        {
-            return Fail();
-        }
-
-        public virtual int DeviceAllWriteRun(uint ulLength, string szDevice, ulong[] ui64ValueList)
-        {
-            return Fail();
-        }
-
-        public virtual int DeviceAllWriteClose()
-        {
-            return Fail();
-        }
-
         public virtual int PCStatusOpen()
         {
             return Fail();

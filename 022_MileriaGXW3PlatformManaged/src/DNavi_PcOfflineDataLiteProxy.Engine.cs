@@ -29,26 +29,6 @@ namespace Mileria.GXW3.Platform.Managed
             return 0;
         }
 
-        public virtual int GetDriveData(ref ushort usDriveNo)
-        {
-            return Fail();
-        }
-
-        public virtual int SetDriveData(ushort usDriveNo)
-        {
-            return Fail();
-        }
-
-        public virtual int GetConnectionData(ref ST_CNCTDATA stCnctData)
-        {
-            return Fail();
-        }
-
-        public virtual int SetConnectionData(ST_CNCTDATA stCnctData)
-        {
-            return Fail();
-        }
-
         public virtual int ChgLadderLogicTest()
         {
             return Fail();
@@ -230,16 +210,6 @@ namespace Mileria.GXW3.Platform.Managed
         }
 
         public virtual int GetWaitingCount(ref uint ulWait)
-        {
-            return Fail();
-        }
-
-        public virtual int SetConnectionDataForDuplexQCPU(ST_DUPLEX_CNCTDATA bDuplexCDList)
-        {
-            return Fail();
-        }
-
-        public virtual int GetConnectionDataForDuplexQCPU(ref ST_DUPLEX_CNCTDATA bDuplexCDlist)
         {
             return Fail();
         }

@@ -88,6 +88,8 @@ namespace Mileria.GXW3.Platform.Native
         /// <summary>The devices registered for monitoring (bit, word, dword, qword lists).</summary>
         public readonly List<string>[] Monitored = { new List<string>(), new List<string>(), new List<string>(), new List<string>() };
         public bool MonitorRunning;
+        /// <summary>The navigator's settings (connection, drive, ...), by name, as they were set.</summary>
+        public readonly Dictionary<string, object> Settings = new Dictionary<string, object>();
         public int LastError;
 
         public DataNavigator(int groupID, int connectID, IntPtr handle, DeviceMemory device)
