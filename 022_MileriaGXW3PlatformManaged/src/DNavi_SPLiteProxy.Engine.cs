@@ -139,16 +139,6 @@ namespace Mileria.GXW3.Platform.Managed
             return Fail();
         }
 
-        public virtual int GetTitle( ref string szTitle )
-        {
-            return Fail();
-        }
-
-        public virtual int SetTitle( string szTitle )
-        {
-            return Fail();
-        }
-
         public virtual int RangeSetforPrgWrite( ushort[] usDeviceSet )
         {
             return Fail();
