@@ -56,7 +56,7 @@ namespace syroBex.Navigator.ConfigBase
 			{
 				foreach (SCObject scObj in objList)
 				{
-					if (IsEqualObjectType(scObj, ObjectType.NetworkCable))
+					if (IsEqualObjectType(scObj, ObjectType.ENETWORKCABLE))
 					{
                         // ネットワークケーブルのオブジェクトIDをリストに追加
 						objectIDList.Add(scObj.ObjectID);
@@ -75,7 +75,7 @@ namespace syroBex.Navigator.ConfigBase
 					switch (scObj.ObjectType)
 					{
 						/* ネットワークベースの場合 */
-						case ObjectType.NetworkBase:
+						case ObjectType.ENETWORKBASE:
 
 							SCNetworkBase networkBase = scObj as SCNetworkBase;
 
@@ -157,7 +157,7 @@ namespace syroBex.Navigator.ConfigBase
 							break;
 
 						/* ネットワークケーブルの場合 */
-						case ObjectType.NetworkCable:
+						case ObjectType.ENETWORKCABLE:
 							SCNetworkCable networkCable = scObj as SCNetworkCable;
 
 							if (networkCable != null)
@@ -191,8 +191,8 @@ namespace syroBex.Navigator.ConfigBase
 							break;
 
 						/* GOTの場合 */
-						case ObjectType.GOT:
-							SCParameterGOT gotParam = (SCParameterGOT)scObj.GetParameterInfo(ParameterType.GOT);
+						case ObjectType.EGOTUNIT:
+							SCParameterGOT gotParam = (SCParameterGOT)scObj.GetParameterInfo(ParameterType.EPARAMETERGOT);
 							if (gotParam != null)
 							{
 								// A channel link is cleared to 0 when it points at an ID that is
@@ -464,7 +464,7 @@ namespace syroBex.Navigator.ConfigBase
 			if (scCable.ObjectID1 != 0)
 			{
 				checkObj = SCObjNodeCollection.SearchSCObject(scObjectList, scCable.ObjectID1);
-				if (checkObj != null && IsEqualObjectType(checkObj, ObjectType.NetworkBase))
+				if (checkObj != null && IsEqualObjectType(checkObj, ObjectType.ENETWORKBASE))
 				{
 					scObj = checkObj;
 				}
@@ -473,7 +473,7 @@ namespace syroBex.Navigator.ConfigBase
 			if (scObj == null && scCable.ObjectID2 != 0)
 			{
 				checkObj = SCObjNodeCollection.SearchSCObject(scObjectList, scCable.ObjectID2);
-				if (checkObj != null && IsEqualObjectType(checkObj, ObjectType.NetworkBase))
+				if (checkObj != null && IsEqualObjectType(checkObj, ObjectType.ENETWORKBASE))
 				{
 					scObj = checkObj;
 				}

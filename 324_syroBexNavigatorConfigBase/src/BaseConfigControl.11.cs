@@ -403,7 +403,7 @@ namespace syroBex.Navigator.ConfigBase
                 return;
             }
 
-            SCPropertyLinkFileInfo linkfileProperty = objectNode.GetPropertyInfo(PropertyType.LinkFileInfo) as SCPropertyLinkFileInfo;
+            SCPropertyLinkFileInfo linkfileProperty = objectNode.GetPropertyInfo(PropertyType.EPROPERTYLINKFILEINFO) as SCPropertyLinkFileInfo;
             if (linkfileProperty == null)
             {
                 return;
@@ -540,7 +540,7 @@ namespace syroBex.Navigator.ConfigBase
             if (
                 (IsEqualObjectType(node, ObjectType.UILINK) == true) ||
                 (IsEqualObjectType(node, ObjectType.ILINK) == true) ||
-                 IsEqualObjectType(node, ObjectType.ASLINK) == true
+                 IsEqualObjectType(node, ObjectType.EASLINKUNIT) == true
                )
             {
                 prevSCObject = (SCObject)scObject.Clone();
@@ -573,7 +573,7 @@ namespace syroBex.Navigator.ConfigBase
                     // USERUNITは連結できるユニットが変わる変わる可能性があるので
                     // 確認処理をする
                     SCObject currentScObject = (node as IBaseShapeIF).BizService.PartsAttributes.GetObject();
-                    if (IsEqualObjectType(node, ObjectType.ASLINK) == true)
+                    if (IsEqualObjectType(node, ObjectType.EASLINKUNIT) == true)
                     {
                         // A renamed ASLINK unit announces its new name to the connection listener.
                         // If that fails, the listener's error is shown and the dialog reopens.
@@ -608,7 +608,7 @@ namespace syroBex.Navigator.ConfigBase
 
                     if (IsEqualObjectType(node, ObjectType.ILINK) == true)
                     {
-                        SCPropertyLinkFileInfo linkfileProperty = scObject.GetPropertyInfo(PropertyType.LinkFileInfo) as SCPropertyLinkFileInfo;
+                        SCPropertyLinkFileInfo linkfileProperty = scObject.GetPropertyInfo(PropertyType.EPROPERTYLINKFILEINFO) as SCPropertyLinkFileInfo;
 
                         //追加：対象ファイルCheckを行わない場合、Previewを表示させるリンクファイルを「指定ファイルを表示する」起動時、
                         //      対象ファイルを指定せずAddNewを行うと Previewで左↓の半球状にキャンセルしても先へ進んでしまう
@@ -662,11 +662,11 @@ namespace syroBex.Navigator.ConfigBase
             // GOT, BASELESSCPU and FCPU objects carry a project name. FCPU is read through the
             // SCBaselessCPUUnit type. When a project name is found, its project is marked as
             // updated.
-            if (IsEqualObjectType(currentSCObject, ObjectType.GOT) == true)
+            if (IsEqualObjectType(currentSCObject, ObjectType.EGOTUNIT) == true)
             {
                 projectName = ((SCGOTUnit)currentSCObject).ProjectName.ToString();
             }
-            else if (IsEqualObjectType(currentSCObject, ObjectType.BASELESSCPU) == true)
+            else if (IsEqualObjectType(currentSCObject, ObjectType.EBASELESSCPUUNIT) == true)
             {
                 projectName = ((SCBaselessCPUUnit)currentSCObject).ProjectName.ToString();
             }
@@ -711,7 +711,7 @@ namespace syroBex.Navigator.ConfigBase
             }
 
             // Ethernetユニット ネットワーク関係設定ビューの更新
-            SCPropertyExtend propertyExtend = currentSCObject.GetPropertyInfo(PropertyType.PropertyExtend) as SCPropertyExtend;
+            SCPropertyExtend propertyExtend = currentSCObject.GetPropertyInfo(PropertyType.EPROPERTYEXTEND) as SCPropertyExtend;
             if (propertyExtend != null)
             {
                 // A unit ID of 0 means that network kind is absent. All present kinds are gathered
@@ -773,8 +773,8 @@ namespace syroBex.Navigator.ConfigBase
 
             #region ***** リンクファイルの取消 *****
 
-            SCPropertyLinkFileInfo linkFileProperty = setProperty.GetPropertyInfo(PropertyType.LinkFileInfo) as SCPropertyLinkFileInfo;
-            SCPropertyLinkFileInfo prevLinkFileProperty = prevSCObject.GetPropertyInfo(PropertyType.LinkFileInfo) as SCPropertyLinkFileInfo;
+            SCPropertyLinkFileInfo linkFileProperty = setProperty.GetPropertyInfo(PropertyType.EPROPERTYLINKFILEINFO) as SCPropertyLinkFileInfo;
+            SCPropertyLinkFileInfo prevLinkFileProperty = prevSCObject.GetPropertyInfo(PropertyType.EPROPERTYLINKFILEINFO) as SCPropertyLinkFileInfo;
             linkFileProperty.LinkFilePath = prevLinkFileProperty.LinkFilePath;
             linkFileProperty.ImportFlg = prevLinkFileProperty.ImportFlg;
             linkFileProperty.WsLinkFilePath = prevLinkFileProperty.WsLinkFilePath;

@@ -295,7 +295,7 @@ namespace syroBex.Navigator.ConfigBase
                         temp.Add(cableNode);
                     }
                 }
-                else if (ObjectType.NetworkCable == objType)
+                else if (ObjectType.ENETWORKCABLE == objType)
                 {
                     // Only MELSEC_IIO network cables bring their connected devices. checkNode is
                     // used here rather than node; for a cable, which is not text, the two are the

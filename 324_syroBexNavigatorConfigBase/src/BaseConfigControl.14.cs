@@ -405,7 +405,7 @@ namespace syroBex.Navigator.ConfigBase
                                 continue;
                             }
                         }
-                        else if (IsEqualObjectType(nd, ObjectType.NetworkCable)) {
+                        else if (IsEqualObjectType(nd, ObjectType.ENETWORKCABLE)) {
                             // Fiber Optical Cableの場合許可する。
                             var networkCable = ((IBaseShapeIF)(IBasePartsShapeIF)nd).BizService.PartsAttributes.GetObject() as SCNetworkCable;
                             NetworkType networkTypeInfo = networkCable.NetworkType;
@@ -638,7 +638,7 @@ namespace syroBex.Navigator.ConfigBase
 
                 // This cast throws if the property is present but of another type. When it is
                 // present, the import flag and linked file path are always reset.
-                SCPropertyLinkFileInfo prop = (SCPropertyLinkFileInfo)obj.GetPropertyInfo(PropertyType.LinkFileInfo);
+                SCPropertyLinkFileInfo prop = (SCPropertyLinkFileInfo)obj.GetPropertyInfo(PropertyType.EPROPERTYLINKFILEINFO);
                 if (prop != null) {
                         //--- ファイル情報リンク
                         prop.ImportFlg = false;

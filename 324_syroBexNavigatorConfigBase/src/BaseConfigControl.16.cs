@@ -71,7 +71,7 @@ namespace syroBex.Navigator.ConfigBase
                 baseText = node as BaseText;
                 // Network cable texts are left out of the measured set only when units are not
                 // displayed; every other node always takes part.
-                if (baseText == null || DataManager.CanUnitDispay || (!IsEqualObjectType(baseText.BizService.PartsAttributes.SCObject, ObjectType.NetworkCable)))
+                if (baseText == null || DataManager.CanUnitDispay || (!IsEqualObjectType(baseText.BizService.PartsAttributes.SCObject, ObjectType.ENETWORKCABLE)))
                 {
                     nodes.Add(node);
                 }
@@ -91,7 +91,7 @@ namespace syroBex.Navigator.ConfigBase
                     foreach (Node node in pasteNodes)
                     {
                         baseText = node as BaseText;
-                        if (baseText != null && IsEqualObjectType(baseText.BizService.PartsAttributes.SCObject, ObjectType.NetworkCable))
+                        if (baseText != null && IsEqualObjectType(baseText.BizService.PartsAttributes.SCObject, ObjectType.ENETWORKCABLE))
                         {
                             ((IBasePartsShapeIF)baseText.Pair).Offset = new SizeF(float.NegativeInfinity, float.NegativeInfinity);
                             // With units hidden, a network cable text's pin is set to half its
@@ -298,7 +298,7 @@ namespace syroBex.Navigator.ConfigBase
                         if (node is BaseText)
                         {
                             scObj = ((BaseText)node).BizService.PartsAttributes.SCObject;
-                            if (IsEqualObjectType(scObj, ObjectType.NetworkCable))
+                            if (IsEqualObjectType(scObj, ObjectType.ENETWORKCABLE))
                             {
                                 continue;
                             }
@@ -309,7 +309,7 @@ namespace syroBex.Navigator.ConfigBase
                     if (node is BaseText)
                     {
                         scObj = ((BaseText)node).BizService.PartsAttributes.SCObject;
-                        if (IsEqualObjectType(scObj, ObjectType.NetworkCable))
+                        if (IsEqualObjectType(scObj, ObjectType.ENETWORKCABLE))
                         {
                             SCNetworkCable objOfRisu = scObj as SCNetworkCable;
 

@@ -170,7 +170,7 @@ namespace syroBex.Navigator.ConfigBase {
                                 ObjectType objType = ( (IBaseShapeIF) tmpNode ).BizService.PartsAttributes.GetObject().ObjectType;
                                 if( ObjectType.SC_CARD == objType ) {
                                     confAfterNodeCollection.Add( ( tmpNode as IBasePartsShapeIF ).Pair );
-                                } else if( ObjectType.SC_NETWORK == objType ) {
+                                } else if( ObjectType.ENETWORKUNIT == objType ) {
                                     NetworkType nwType = ( (SCNetworkCable) ( tmpNode as IBaseShapeIF ).BizService.PartsAttributes.GetObject() ).NetworkType;
                                     if( NetworkType.NW_SERIAL_E == nwType ||
                                         NetworkType.NW_SERIAL_O == nwType ) {
@@ -212,7 +212,7 @@ namespace syroBex.Navigator.ConfigBase {
                                 IBaseShapeIF bShape = selectNodeCollection.First as IBaseShapeIF;
                                 if( bShape != null ) {
                                     ObjectType scType = bShape.BizService.PartsAttributes.GetObject().ObjectType;
-                                    if( ObjectType.SC_BASELESSUNIT == scType ) {
+                                    if( ObjectType.EBASELESSUNIT == scType ) {
                                         BaselessUnitType buType = ( bShape.BizService.PartsAttributes.GetObject() as SCBaselessUnit ).BaselessUnitType;
                                         if( BaselessUnitType.BUT_WIRE_CLIP == buType ) {
                                             Size nodeSize = bShape.BizService.PartsAttributes.GetObject().ObjectSize;
@@ -273,7 +273,7 @@ namespace syroBex.Navigator.ConfigBase {
                             // object updates, for example a plain connector action.
                             SCObject newObject = ((IBaseShapeIF)node).BizService.PartsAttributes.GetObject() as SCObject;
                             if ( newObject != null ){
-                                SCParameterUnit paramUnit = newObject.GetParameterInfo( ParameterType.UNIT ) as SCParameterUnit;
+                                SCParameterUnit paramUnit = newObject.GetParameterInfo( ParameterType.EPARAMETERUNIT ) as SCParameterUnit;
                                 if ( paramUnit != null ){
                                     int uNWType = paramUnit.UnitNWType;
                                     // Only units of network types NW1 to NW4 are handled. NW30 and
@@ -286,7 +286,7 @@ namespace syroBex.Navigator.ConfigBase {
 
                                     NodeCollection nodeConnLink = ((IBaseShapeIF)node).BizService.GetConnectionNodes();
                                     foreach ( Node link in nodeConnLink ){
-                                        if ( IsEqualObjectType( link,ObjectType.SC_NETWORK ) ){
+                                        if ( IsEqualObjectType( link,ObjectType.ENETWORKUNIT ) ){
                                             Node mainNode = GetConnectedMainLine(link);
                                             if ( mainNode != null ){
                                                 SCNetworkBase network = ((IBaseShapeIF)mainNode).BizService.PartsAttributes.SCObject as SCNetworkBase;
@@ -384,7 +384,7 @@ namespace syroBex.Navigator.ConfigBase {
             // GOT nodes and trinity collections keep their existing pin point, such as the centre
             // of a GOT, through SetEXEPinPoint. Other nodes move their pin point by the node's own
             // offset.
-            if (typeObjGOT != ObjectType.SC_GOT && !IsTrinityCollection(nodeCollection) ) {               //GOTの場合は、既存のピンポイント(GOTの中央)を使用する
+            if (typeObjGOT != ObjectType.EGOTUNIT && !IsTrinityCollection(nodeCollection) ) {               //GOTの場合は、既存のピンポイント(GOTの中央)を使用する
                 GetNodePinpoint(nodeCollection.First, ref ptPosition);
                 nodeCollection.First.SetPinPoint(ptPosition, MeasureUnits.World);
             } else {

@@ -53,11 +53,11 @@ namespace syroBex.Navigator.ConfigBase
 			}
 			// The FROM end is checked first, so if both ends are networks the FROM node is
 			// returned. When either end is unattached, null is returned.
-			if (this.IsEqualObjectType(fromNode, ObjectType.NETWORK))
+			if (this.IsEqualObjectType(fromNode, ObjectType.ENETWORKUNIT))
 			{
 				mainLine = fromNode;
 			}
-			else if (this.IsEqualObjectType(toNode, ObjectType.NETWORK))
+			else if (this.IsEqualObjectType(toNode, ObjectType.ENETWORKUNIT))
 			{
 				mainLine = toNode;
 			}
@@ -255,7 +255,7 @@ namespace syroBex.Navigator.ConfigBase
 				throw new ExternalNotifyException(evtArg.ErrorCode, 24847);
 			}
 			uint beforeIOPoint = evtArg.IOPoint;
-			SCParameterUnit objParam = objectData.GetParameterInfo(ParameterType.UNIT) as SCParameterUnit;
+			SCParameterUnit objParam = objectData.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
 			if (null == objParam)
 			{
 				return;
@@ -596,7 +596,7 @@ namespace syroBex.Navigator.ConfigBase
 			ObjectType first = ((IBaseShapeIF)nodesEXE.First).BizService.PartsAttributes.GetObject().ObjectType;
 			ObjectType second = ((IBaseShapeIF)nodesEXE[1]).BizService.PartsAttributes.GetObject().ObjectType;
 			SCNetworkCable cableObject = ((IBaseShapeIF)nodesEXE.Last).BizService.PartsAttributes.GetObject() as SCNetworkCable;
-			NetworkType lastNetWorkType = NetworkType.NONE;
+			NetworkType lastNetWorkType = NetworkType.ENONETWORKTYPE;
 			if (null != cableObject)
 			{
 				lastNetWorkType = cableObject.NetworkType;
@@ -661,7 +661,7 @@ namespace syroBex.Navigator.ConfigBase
 					{
 						if (listLine[0] == uiObjectIdList[i] || listLine[1] == uiObjectIdList[i])
 						{
-							SCPropertyExtend extProperty = objectData.GetPropertyInfo(PropertyType.EXTEND) as SCPropertyExtend;
+							SCPropertyExtend extProperty = objectData.GetPropertyInfo(PropertyType.EPROPERTYEXTEND) as SCPropertyExtend;
 							if (null == extProperty)
 							{
 								return errorcode;

@@ -968,7 +968,7 @@ namespace syroBex.Navigator.ConfigBase
                         // in its own finally so drawing is resumed even if a step throws.
                         configDiagram.BeginUpdate();
 
-                        // All steps up to End(FunctionType.Delete) are recorded as one Delete undo
+                        // All steps up to End(FunctionType.DELETE) are recorded as one Delete undo
                         // unit. If an exception is thrown before End, End is not reached.
                         m_UndoRedoManager.Begin();
 
@@ -1022,7 +1022,7 @@ namespace syroBex.Navigator.ConfigBase
 
                     baseUtil.DisposeNodes(addPartsCollection);
 
-                    m_UndoRedoManager.End(FunctionType.Delete);
+                    m_UndoRedoManager.End(FunctionType.DELETE);
                 }
                 finally
                 {

@@ -76,7 +76,7 @@ namespace syroBex.Navigator.ConfigBase
 					continue;
 				}
 				SCObject sCObject = ((IBaseShapeIF)(object)item).BizService.PartsAttributes.GetObject();
-				SCPropertyExtend sCPropertyExtend = sCObject.GetPropertyInfo(PropertyType.EXTEND) as SCPropertyExtend;
+				SCPropertyExtend sCPropertyExtend = sCObject.GetPropertyInfo(PropertyType.EPROPERTYEXTEND) as SCPropertyExtend;
 				if (sCPropertyExtend != null)
 				{
 					ObjectID aSLINKConfigID = sCPropertyExtend.GetASLINKConfigID();

@@ -1054,7 +1054,7 @@ namespace syroBex.Navigator.ConfigBase
                 }
 
                 //Ethenet
-                if (MSFDataCom.NetworkType.Ethernet == networkCable.NetworkType)
+                if (MSFDataCom.NetworkType.EETHERNET == networkCable.NetworkType)
                 {
                     ConfigCommon.SyncfusionWrap.IBaseShapeIF prevNodeIF = null;
                     ConfigCommon.SyncfusionWrap.IBaseShapeIF nextNodeIF = null;

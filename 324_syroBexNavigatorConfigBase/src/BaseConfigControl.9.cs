@@ -202,8 +202,8 @@ namespace syroBex.Navigator.ConfigBase
             if (m_ConfigObjectIDArray.ContainsKey(key))
                 return;
             SCObject temp = (SCObject)value.Clone();
-            SCParameterGOT gotValue = (SCParameterGOT)value.GetParameterInfo(ParameterType.GOT);
-            SCParameterGOT gotTemp = (SCParameterGOT)temp.GetParameterInfo(ParameterType.GOT);
+            SCParameterGOT gotValue = (SCParameterGOT)value.GetParameterInfo(ParameterType.EPARAMETERGOT);
+            SCParameterGOT gotTemp = (SCParameterGOT)temp.GetParameterInfo(ParameterType.EPARAMETERGOT);
             if (gotValue != null)
             {
                 // The GOT channel list and the PC interface list are rebuilt from per-item clones,
@@ -327,7 +327,7 @@ namespace syroBex.Navigator.ConfigBase
             {
                 return isFlag;
             }
-            SCPropertyExtend property = scObj.GetPropertyInfo(PropertyType.Extend) as SCPropertyExtend;
+            SCPropertyExtend property = scObj.GetPropertyInfo(PropertyType.EPROPERTYEXTEND) as SCPropertyExtend;
             if (scObj.ObjectType == ObjectType.NW)
             {
                 SCNetworkBase netWorkBase = scObj as SCNetworkBase;

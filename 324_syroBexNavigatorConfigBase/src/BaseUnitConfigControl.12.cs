@@ -94,7 +94,7 @@ namespace syroBex.Navigator.ConfigBase
                         if (!IsEqualObjectType(node, ObjectType.CB5ACPU))
                         {
 //Since it corresponds to network number
-                            if (IsEqualObjectType(node, ObjectType.GOTUnit))
+                            if (IsEqualObjectType(node, ObjectType.EGOTUNIT))
                             {
                                 AbstractUnitInfo unitInfo = ((IBaseShapeIF)node).BizService.PartsAttributes.SpecificUnitInfo;
 

@@ -191,7 +191,7 @@ namespace syroBex.Navigator.ConfigBase
             {
                 // エラーメッセージ（貼り付けエラー）
                 if ((pasteNodes.Count == 1) && // 選択数が単数
-                    (IsEqualObjectType(pasteNodes.First, ObjectType.UNIT)))
+                    (IsEqualObjectType(pasteNodes.First, ObjectType.EUNIT)))
                 {
                     // ユニットは貼り付け不可
                     string[] messageItems = new string[] { DataManager.GetConfigDiagramName() };
@@ -564,7 +564,7 @@ namespace syroBex.Navigator.ConfigBase
             {
                 baseText = node as BaseText;
                 // 除外条件は「TEXTかつ、BizService.PartsAttributes.SCObjectがTEXTで、UnitConfigdisplayフラグがOFF（ユニット設定画面の説明表示）」
-                if ((baseText == null) || (DataManager.CanUnitDispay == true) || (IsEqualObjectType(baseText.BizService.PartsAttributes.SCObject, ObjectType.TEXT) == false))
+                if ((baseText == null) || (DataManager.CanUnitDispay == true) || (IsEqualObjectType(baseText.BizService.PartsAttributes.SCObject, ObjectType.ETEXT) == false))
                 {
                     nodes.Add(node);
                 }
@@ -584,7 +584,7 @@ namespace syroBex.Navigator.ConfigBase
 
                     // テキストの貼り付け場所指定
                     // 対象は「TEXTかつ、BizService.PartsAttributes.SCObjectがTEXTで、UnitConfigdisplayフラグがOFF（ユニット設定画面の説明表示）」
-                    if ((baseText != null) && (DataManager.CanUnitDispay == false) && (IsEqualObjectType(baseText.BizService.PartsAttributes.SCObject, ObjectType.TEXT)))
+                    if ((baseText != null) && (DataManager.CanUnitDispay == false) && (IsEqualObjectType(baseText.BizService.PartsAttributes.SCObject, ObjectType.ETEXT)))
                     {
                         // テキストのAttachmentをオブジェクトから切断
                         ((IBasePartsShapeIF)baseText.Pair).Offset = new SizeF(float.NegativeInfinity, float.NegativeInfinity);
@@ -814,7 +814,7 @@ namespace syroBex.Navigator.ConfigBase
                 {
                     //当該オブジェクトの設定値確定以外のみ判断する
                     scObject = ((BaseText)node).BizService.PartsAttributes.SCObject;
-                    if (IsEqualObjectType(scObject, ObjectType.TEXT))
+                    if (IsEqualObjectType(scObject, ObjectType.ETEXT))
                     {
                         // TEXTの場合、UnitDisplayでなければ対象としない
                         if (isUnitDisplay == false)

@@ -87,7 +87,7 @@ namespace syroBex.Navigator.ConfigBase
                 IBaseShapeIF baseShapeNode = node as IBaseShapeIF;
                 SCObject cObject = baseShapeNode.BizService.PartsAttributes.GetObject();
                 // Only baseless units of type UNITPOSITION_NET take a config ID.
-                if ((ObjectType.BASELESS_UNIT == cObject.ObjectType) && (BaselessUnitType.UNITPOSITION_NET == ((SCBaselessUnit)cObject).BaselessUnitType))
+                if ((ObjectType.EBASELESSUNIT == cObject.ObjectType) && (BaselessUnitType.UNITPOSITION_NET == ((SCBaselessUnit)cObject).BaselessUnitType))
                 {
                     // 接続している拡張ASLINK2基板のシリアルODを取得
                     Dictionary<uint, List<uint>> connectedSerialOD = new Dictionary<uint, List<uint>>();
@@ -990,7 +990,7 @@ namespace syroBex.Navigator.ConfigBase
                 }
                 else
                 {
-                    retStatus = GetMenuItemStatus(MenuKind.CUT);
+                    retStatus = GetMenuItemStatus(MenuKind.Cut);
                 }
             }
             catch (Exception exp)
@@ -1020,7 +1020,7 @@ namespace syroBex.Navigator.ConfigBase
                 }
                 else
                 {
-                    retStatus = GetMenuItemStatus(MenuKind.COPY);
+                    retStatus = GetMenuItemStatus(MenuKind.Copy);
                 }
             }
             catch (Exception exp)

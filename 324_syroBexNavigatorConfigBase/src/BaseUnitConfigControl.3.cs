@@ -42,8 +42,8 @@ namespace syroBex.Navigator.ConfigBase
         /// クリップボード内にデータが存在しているか、貼り付けが可能かを判断する。<br />
         /// 判定方法、条件については「補足」を参照<br/>
         /// ・クリップボード内にデータが存在していない場合、判定を終了する。<br />
-        /// ・判定条件を満たしている場合、MenuStatus.ENABLE を返す。<br />
-        /// ・判定条件を満たしていない場合、MenuStatus.DISABLE を返す。</description>
+        /// ・判定条件を満たしている場合、MenuStatus.Enable を返す。<br />
+        /// ・判定条件を満たしていない場合、MenuStatus.Disable を返す。</description>
         /// </item>
         /// </list>
         /// <para>
@@ -59,7 +59,7 @@ namespace syroBex.Navigator.ConfigBase
         {
             // Starts as DISABLE so that any path that matches no paste rule, or that throws,
             // leaves the Paste menu disabled.
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 // 処理概要： １．クリップボード確認
@@ -73,7 +73,7 @@ namespace syroBex.Navigator.ConfigBase
                     // diagram itself reports that it cannot paste.
                     if (objData.GetDataPresent(DataFormats.Text) && configDiagram.CanPaste)
                     {
-                        canstate = MenuStatus.ENABLE;
+                        canstate = MenuStatus.Enable;
                     }
                 }
                 else
@@ -97,12 +97,12 @@ namespace syroBex.Navigator.ConfigBase
                         // Checked in priority order: diagram copy data first, then ASLink copy
                         // data, then a plain image. The first match enables the menu, and later
                         // checks are skipped.
-                        canstate = MenuStatus.ENABLE;
+                        canstate = MenuStatus.Enable;
                     }
                     // 表示可能なASlink設計書コピー情報が存在しているかチェック
                     else if (objData.GetDataPresent(strFormatASLink))
                     {
-                        canstate = MenuStatus.ENABLE;
+                        canstate = MenuStatus.Enable;
                     }
                     //クリップボードにナビゲータ形式以外の画像データがある
                     else if (objData.GetDataPresent(DataFormats.Dib) &&
@@ -111,7 +111,7 @@ namespace syroBex.Navigator.ConfigBase
                         // A bitmap is accepted only when the native Navigator format is absent.
                         // The editor's own copy carries that format, so it is not offered for
                         // paste as a plain picture.
-                        canstate = MenuStatus.ENABLE;
+                        canstate = MenuStatus.Enable;
                     }
                 }
             }
@@ -146,7 +146,7 @@ namespace syroBex.Navigator.ConfigBase
         {
             // Default DISABLE. The only way to stay disabled outside of text editing is an
             // exception.
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 if (configDiagram.Controller.TextEditor.IsEditing)
@@ -154,14 +154,14 @@ namespace syroBex.Navigator.ConfigBase
                     //編集中はselect.TextEdit.textを確認
                     if (configDiagram.Controller.TextEditor.EditBox.Text.Length > 0)
                     {
-                        canstate = MenuStatus.ENABLE;
+                        canstate = MenuStatus.Enable;
                     }
                 }
                 else
                 {
                     // Outside of text editing, Select All is always enabled, whatever is selected
                     // on the diagram.
-                    canstate = MenuStatus.ENABLE;
+                    canstate = MenuStatus.Enable;
                 }
             }
             catch (Exception exp)
@@ -182,7 +182,7 @@ namespace syroBex.Navigator.ConfigBase
         public virtual MenuStatus CanDelete()
         {
             // Default DISABLE, also returned when an exception is logged.
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 if (configDiagram.Controller.TextEditor.IsEditing)
@@ -192,7 +192,7 @@ namespace syroBex.Navigator.ConfigBase
                     // branch.
                     if (configDiagram.Controller.TextEditor.CurrentText.Length > 0)
                     {
-                        canstate = MenuStatus.ENABLE;
+                        canstate = MenuStatus.Enable;
                     }
                 }
                 else
@@ -218,7 +218,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanTopMost()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 // Front and back ordering is blocked while a label is being edited. Only outside
@@ -245,7 +245,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanBottom()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 // Same rule as CanTopMost: always disabled while text editing.
@@ -271,7 +271,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanAllocationOfEquipmentAndProject()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 // No text editing check here. The menu kind alone decides, so this item can be
@@ -296,7 +296,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanCreateProject()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 // Like the other project menus, this does not look at the text editor.
@@ -321,7 +321,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanExportProject()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.ProjectExport);
@@ -344,7 +344,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanExportOneFileProject()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.ProjectOneFileExport);
@@ -367,7 +367,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanOpenProject()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.ProjectOpen);
@@ -390,7 +390,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanOpenBuiltinIO()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.BuiltInIoConfig);
@@ -413,7 +413,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanOpenBuiltinCCLink()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.BuiltInCclinkConfig);
@@ -436,7 +436,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanOpenDisplayUnit()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.DisplayUnitConfig);
@@ -460,7 +460,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanReturnNetworkConfig()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 // Importing network parameters is disabled while a label is being edited, whatever
@@ -487,7 +487,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanReplaceUnit()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.ReplaceMainUnit);
@@ -510,7 +510,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanChangeUnit()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.ReplaceUnit);
@@ -533,7 +533,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanCheckSystemPower()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.CheckConsumedPower);
@@ -556,7 +556,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanSystemConfig()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
 
@@ -580,7 +580,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanOpenReadingWindow()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
 
@@ -604,7 +604,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanOpenWritingWindow()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.WriteWindow);
@@ -627,7 +627,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanOpenVerifyingWindow()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.VerifyWindow);
@@ -651,7 +651,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanDetectRConfigData()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.DataDiffDetect);
@@ -674,7 +674,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanSetParameter()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.SetParameterWindow);
@@ -697,7 +697,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanCheckParameter()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.CheckParameterWindow);
@@ -720,7 +720,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanSystemSettingDetailed()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.SystemParameterMenu);
@@ -743,7 +743,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanSystemParameterWindow()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.SystemParameterWindow);
@@ -766,7 +766,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanUnitTopXYInputAll()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.UnitCodeCollectionInput);
@@ -789,7 +789,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanUnitDefaultPointInputAll()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.UnitDefaultPointCollectionInput);
@@ -812,7 +812,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanUnitProperty()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 canstate = GetMenuItemStatus(MenuKind.UnitProperty);
@@ -836,14 +836,14 @@ namespace syroBex.Navigator.ConfigBase
         {
             // Default DISABLE. It also covers the case of text editing when the edit box has
             // nothing to undo.
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 // While editing, only the edit box's own undo history counts. If the edit box
                 // cannot undo, the result is DISABLE and the diagram undo history is not asked.
                 if (configDiagram.Controller.TextEditor.IsEditing && configDiagram.Controller.TextEditor.EditBox.CanUndo)
                 {
-                    canstate = MenuStatus.ENABLE;
+                    canstate = MenuStatus.Enable;
                 }
                 else if (!configDiagram.Controller.TextEditor.IsEditing)
                 {
@@ -863,7 +863,7 @@ namespace syroBex.Navigator.ConfigBase
 
                     if (args.CanUndoRedo)
                     {
-                        canstate = MenuStatus.ENABLE;
+                        canstate = MenuStatus.Enable;
                     }
                 }
             }
@@ -885,7 +885,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public MenuStatus CanRedo()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 // Redo has no text editor branch: during label editing it is always DISABLE, even
@@ -906,7 +906,7 @@ namespace syroBex.Navigator.ConfigBase
 
                     if (args.CanUndoRedo)
                     {
-                        canstate = MenuStatus.ENABLE;
+                        canstate = MenuStatus.Enable;
                     }
                 }
             }
@@ -928,13 +928,13 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public MenuStatus CanZoom()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 // Zoom depends only on text editing. Outside of editing it is always enabled.
                 if (!configDiagram.Controller.TextEditor.IsEditing)
                 {
-                    canstate = MenuStatus.ENABLE;
+                    canstate = MenuStatus.Enable;
                 }
             }
             catch (Exception exp)
@@ -956,7 +956,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public MenuStatus CanUnitInformation()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 // Unit information is disabled during label editing. Otherwise the menu kind
@@ -983,7 +983,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public MenuStatus CanOpenCCLink()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 if (!configDiagram.Controller.TextEditor.IsEditing)
@@ -1057,7 +1057,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public MenuStatus CanOpenASLINK()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 // The AnyWire ASLINK menu is disabled during label editing. Otherwise the menu
@@ -1105,8 +1105,8 @@ namespace syroBex.Navigator.ConfigBase
                 // ＡｎｙＷｉｒｅＡＳＬＩＮＫ構成画面
                 iReturn = this.OpenConfigWindow(
                     node,
-                    ConnectPointType.ASLINK,
-                    ObjectType.ASLINK);
+                    ConnectPointType.ECONNECTPOINTTYPE_AS_LINK,
+                    ObjectType.EASLINKUNIT);
             }
             catch (Exception exp)
             {
@@ -1126,7 +1126,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanOpenCCLinkIETSN()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 // The TSN smart device menu is disabled during label editing. Otherwise the menu
@@ -1191,7 +1191,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public MenuStatus CanOpenEther()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 // The Ethernet menu is disabled during label editing. Otherwise the menu kind
@@ -1257,7 +1257,7 @@ namespace syroBex.Navigator.ConfigBase
                     iReturn = this.OpenConfigWindow(
                         node,
                         ConnectPointType.NONE,
-                        ObjectType.ETHERNET);
+                        ObjectType.EETHERNETUNIT);
                 }
             }
             catch (Exception exp)
@@ -1280,7 +1280,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public virtual MenuStatus CanOpenCCIEFiled()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 // The CC-IE Field menu is disabled during label editing. Otherwise the menu kind
@@ -1330,7 +1330,7 @@ namespace syroBex.Navigator.ConfigBase
                 iReturn = this.OpenConfigWindow(
                     node,
                     ConnectPointType.CCIE_FIELD,
-                    ObjectType.CCIE_FIELD);
+                    ObjectType.ECCLINKIEFIELDUNIT);
             }
             catch (Exception exp)
             {
@@ -1350,7 +1350,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <returns><see cref="MenuStatus" /> ： メニューの状態</returns>
         public MenuStatus CanOpenCCIEFBasic()
         {
-            MenuStatus canstate = MenuStatus.DISABLE;
+            MenuStatus canstate = MenuStatus.Disable;
             try
             {
                 // The CC-IE Basic menu is disabled during label editing. Otherwise the menu kind

@@ -426,7 +426,7 @@ namespace syroBex.Navigator.ConfigBase
 
             //型番構成できない場合は、はなにもしない
             if (ObjectType.ModuleUnit == partsShape.BizService.PartsAttributes.SCObject.ObjectType
-                || ObjectType.BaseUnit == partsShape.BizService.PartsAttributes.SCObject.ObjectType)
+                || ObjectType.EBASEUNIT == partsShape.BizService.PartsAttributes.SCObject.ObjectType)
             {
                 IAffectedOtherConfig lbizService = partsShape.BizService as IAffectedOtherConfig;
                 if (lbizService == null)
@@ -736,7 +736,7 @@ namespace syroBex.Navigator.ConfigBase
                     // notification steps still read the nodes' business objects.
                     utils.DisposeNodes(tmpDeleteNodes);
 
-                    this.m_UndoRedoManager.End(FunctionType.Delete);
+                    this.m_UndoRedoManager.End(FunctionType.DELETE);
                 }
                 finally
                 {
@@ -781,7 +781,7 @@ namespace syroBex.Navigator.ConfigBase
             // ベースユニットを削除する場合はバッファのクリアを設定
             foreach (SCObject item in args.SCObjectList)
             {
-                if (item.ObjectType == ObjectType.BaseUnit)
+                if (item.ObjectType == ObjectType.EBASEUNIT)
                 {
                     args.IsClearBuffer = true;
                     break;

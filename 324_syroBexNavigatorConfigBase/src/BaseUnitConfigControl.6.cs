@@ -276,7 +276,7 @@ namespace syroBex.Navigator.ConfigBase
 					GetNodeForObjectID(key, out tempNode);
 					if (tempNode != null)
 						{
-						if (ObjectType.Base == ((IBaseShapeIF)tempNode).BizService.PartsAttributes.SCObject.ObjectType)
+						if (ObjectType.EBASEUNIT == ((IBaseShapeIF)tempNode).BizService.PartsAttributes.SCObject.ObjectType)
 							{
 							scNetworkBase = ((IBaseShapeIF)tempNode).BizService.PartsAttributes.GetObject() as SCNetworkBase;
 							if (scNetworkBase != null)
@@ -287,7 +287,7 @@ namespace syroBex.Navigator.ConfigBase
 								if (
 								    (NetworkType.LONWORKS == scNetworkBase.NetworkType)	||
 								    (NetworkType.EXEDIO == scNetworkBase.NetworkType)	||
-								    (NetworkType.CCLINK == scNetworkBase.NetworkType)	||
+								    (NetworkType.ECC_LINK == scNetworkBase.NetworkType)	||
 								    (NetworkType.SX == scNetworkBase.NetworkType)
 								    )
 									{
@@ -408,8 +408,8 @@ namespace syroBex.Navigator.ConfigBase
 					}
 				}
 				
-				SCParameterPersonalComputer bufferParameterPersonalComputer = (SCParameterPersonalComputer)value.GetParameterInfo(ParameterType.PersonalComputer);
-				SCParameterPersonalComputer scParameterPersonalComputer = (SCParameterPersonalComputer)tempSCObject.GetParameterInfo(ParameterType.PersonalComputer);
+				SCParameterPersonalComputer bufferParameterPersonalComputer = (SCParameterPersonalComputer)value.GetParameterInfo(ParameterType.EPARAMETERPERSONALCOMPUTER);
+				SCParameterPersonalComputer scParameterPersonalComputer = (SCParameterPersonalComputer)tempSCObject.GetParameterInfo(ParameterType.EPARAMETERPERSONALCOMPUTER);
 				if (null != bufferParameterPersonalComputer)
 				{
 					scParameterPersonalComputer.ParameterIFArray = new List<SCParameterIF>();
@@ -531,7 +531,7 @@ namespace syroBex.Navigator.ConfigBase
 				}
 			// Only LonWorks and EXEDIO network bases return true; other bases and non-base objects
 			// return false.
-			if (scObj.ObjectType == ObjectType.Base)
+			if (scObj.ObjectType == ObjectType.EBASEUNIT)
 				{
 				SCNetworkBase scNetwork = scObj as SCNetworkBase;
 				if ((scNetwork != null) && (scNetwork.NetworkType == NetworkType.LONWORKS))
@@ -583,7 +583,7 @@ namespace syroBex.Navigator.ConfigBase
 			Boolean ret = false;
 			connectType = ConnectPointType.None;
 			// 結線部位のポイントタイプをLeftかRightで取得する
-			foreach (ConnectPointType pointType in ((SCPropertyConnectionPoint)scObject.GetPropertyInfo(PropertyType.ConnectionPoint)).ConnectionTypeArray)
+			foreach (ConnectPointType pointType in ((SCPropertyConnectionPoint)scObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT)).ConnectionTypeArray)
 				{
 				if ((pointType == ConnectPointType.Left) || (pointType == ConnectPointType.Right))
 					{
@@ -632,7 +632,7 @@ namespace syroBex.Navigator.ConfigBase
 			// Port positions in the node map one-to-one to ConnectionTypeArray entries; an index
 			// outside that array is ignored and the node is still returned.
 			Int32 pointIndex = tmpConnectNode.Ports.IndexOf(port);
-			SCPropertyConnectionPoint scCP = ((IBaseShapeIF)tmpConnectNode).BizService.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+			SCPropertyConnectionPoint scCP = ((IBaseShapeIF)tmpConnectNode).BizService.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 			if (scCP != null)
 				{
 				if ((pointIndex >= 0) && (pointIndex < scCP.ConnectionTypeArray.Count))

@@ -276,11 +276,11 @@ namespace syroBex.Navigator.ConfigBase
                 switch (scObj.ObjectType)
                 {
                     // Network
-                    case ObjectType.Network: update = CreateNodeNetWork(ref copy); break;
+                    case ObjectType.ENETWORKUNIT: update = CreateNodeNetWork(ref copy); break;
                     // Cable
                     case ObjectType.Cable: update = CreateNodeCable(allObjectList, ref copy); break;
                     // GOT
-                    case ObjectType.GOT: update = CreateNodeGOT(scObjectList, ref copy); break;
+                    case ObjectType.EGOTUNIT: update = CreateNodeGOT(scObjectList, ref copy); break;
                 }
 
                 // Creates and add the node.
@@ -520,7 +520,7 @@ namespace syroBex.Navigator.ConfigBase
             if (scCable.ObjectID1 != 0)
             {
                 connectObj = SCObjNodeCollection.SearchSCObject(scObjectList, scCable.ObjectID1);
-                if (null != connectObj && IsEqualObjectType(connectObj, ObjectType.Network))
+                if (null != connectObj && IsEqualObjectType(connectObj, ObjectType.ENETWORKUNIT))
                 {
                     connectNetwork = connectObj;
                 }
@@ -528,7 +528,7 @@ namespace syroBex.Navigator.ConfigBase
             if (null == connectNetwork && scCable.ObjectID2 != 0)
             {
                 connectObj = SCObjNodeCollection.SearchSCObject(scObjectList, scCable.ObjectID2);
-                if (null != connectObj && IsEqualObjectType(connectObj, ObjectType.Network))
+                if (null != connectObj && IsEqualObjectType(connectObj, ObjectType.ENETWORKUNIT))
                 {
                     connectNetwork = connectObj;
                 }
@@ -762,7 +762,7 @@ namespace syroBex.Navigator.ConfigBase
             if (scCable.ObjectID1 != 0)
             {
                 connectObj = SCObjNodeCollection.SearchSCObject(scObjectList, scCable.ObjectID1);
-                if (null != connectObj && IsEqualObjectType(connectObj, ObjectType.Network))
+                if (null != connectObj && IsEqualObjectType(connectObj, ObjectType.ENETWORKUNIT))
                 {
                     connectNetwork = connectObj;
                 }
@@ -770,7 +770,7 @@ namespace syroBex.Navigator.ConfigBase
             if (null == connectNetwork && scCable.ObjectID2 != 0)
             {
                 connectObj = SCObjNodeCollection.SearchSCObject(scObjectList, scCable.ObjectID2);
-                if (null != connectObj && IsEqualObjectType(connectObj, ObjectType.Network))
+                if (null != connectObj && IsEqualObjectType(connectObj, ObjectType.ENETWORKUNIT))
                 {
                     connectNetwork = connectObj;
                 }

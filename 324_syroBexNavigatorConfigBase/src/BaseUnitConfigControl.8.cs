@@ -758,7 +758,7 @@ namespace syroBex.Navigator.ConfigBase
                     DeleteObjectNotify(deleteNodes);
                 }
 
-                SCPropertyConnectionPoint connectiveInfo = scObject.GetPropertyInfo(PropertyType.CONNECTION_POINT) as SCPropertyConnectionPoint;
+                SCPropertyConnectionPoint connectiveInfo = scObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
                 if (connectiveInfo != null)
                 {
                     // ネットワークポートに接続先があればネットワーク構成ウィンドウを更新

@@ -67,7 +67,7 @@ namespace syroBex.Navigator.ConfigBase
                     {
                         foreach (Node obj in outUnitResult.m_nInNodes)
                         {
-                            if ((obj as IBaseShapeIF).BizService.PartsAttributes.SCObject.ObjectType == ObjectType.CPUUnit)
+                            if ((obj as IBaseShapeIF).BizService.PartsAttributes.SCObject.ObjectType == ObjectType.ECPUUNIT)
                             {
                                 eArg.AddObject((obj as IBaseShapeIF).BizService.PartsAttributes.SCObject, OperationType.Read);
                                 // Only the first connected CPU unit is passed, even if several are
@@ -99,13 +99,13 @@ namespace syroBex.Navigator.ConfigBase
                     // loop reopens the dialog instead of leaving.
                     if (ChangeUnitInfo(prevSCObject, scObject, node))
                     {
-                        if (!IsEqualObjectType(node, ObjectType.SCPUUnit) && !IsEqualObjectType(node, ObjectType.GeneralUnit))
+                        if (!IsEqualObjectType(node, ObjectType.SCPUUnit) && !IsEqualObjectType(node, ObjectType.EGENERALUNIT))
                         {
                             break;
                         }
 
                         //伝送に共通パラメータ読込チェック
-                        if (IsEqualObjectType(node, ObjectType.GeneralUnit) && (scObject.GetPropertyInfo(PropertyType.LinkFile) is SCPropertyLinkFileInfo propertyInfo) && propertyInfo.ImportFlg == true && string.Empty.Equals(propertyInfo.LinkFilePath) == true)
+                        if (IsEqualObjectType(node, ObjectType.EGENERALUNIT) && (scObject.GetPropertyInfo(PropertyType.LinkFile) is SCPropertyLinkFileInfo propertyInfo) && propertyInfo.ImportFlg == true && string.Empty.Equals(propertyInfo.LinkFilePath) == true)
                         {
                             // An import flag with no link path is rejected, and the dialog reopens
                             // with the entered values kept.
@@ -160,11 +160,11 @@ namespace syroBex.Navigator.ConfigBase
 
             // Only GOT, baseless CPU and CPU units carry a project name, and only a non-empty one
             // triggers the rename event.
-            if (IsEqualObjectType(currentSCObject, ObjectType.GOTUnit))
+            if (IsEqualObjectType(currentSCObject, ObjectType.EGOTUNIT))
             {
                 projectName = ((SCGOTUnit)currentSCObject).ProjectName.ToString();
             }
-            else if (IsEqualObjectType(currentSCObject, ObjectType.BaseLessCPU))
+            else if (IsEqualObjectType(currentSCObject, ObjectType.EBASELESSCPUUNIT))
             {
                 projectName = ((SCBaselessCPUUnit)currentSCObject).ProjectName.ToString();
             }
@@ -172,7 +172,7 @@ namespace syroBex.Navigator.ConfigBase
             {
                 projectName = ((SCBaselessCPUUnit)currentSCObject).ProjectName.ToString();
             }
-            else if (IsEqualObjectType(currentSCObject, ObjectType.CPUUnit))
+            else if (IsEqualObjectType(currentSCObject, ObjectType.ECPUUNIT))
             {
                 projectName = ((SCCPUUnit)currentSCObject).ProjectName.ToString();
             }
@@ -262,8 +262,8 @@ namespace syroBex.Navigator.ConfigBase
             SCObject scObject = (node as IBaseShapeIF).BizService.PartsAttributes.SCObject;
             scObject.ObjectName = prevSCObject.ObjectName;
             scObject.Comment1 = prevSCObject.Comment1;
-            SCParameterGOT scObject_ParameterGot = scObject.GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
-            SCParameterGOT prevSCObject_ParameterGot = prevSCObject.GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
+            SCParameterGOT scObject_ParameterGot = scObject.GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
+            SCParameterGOT prevSCObject_ParameterGot = prevSCObject.GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
         }
 
         /// <summary>
@@ -281,7 +281,7 @@ namespace syroBex.Navigator.ConfigBase
             }
 
             SCObject selectedObject = (node as IBaseShapeIF).BizService.PartsAttributes.GetObject();
-            if (IsEqualObjectType(node, ObjectType.ASLINKUnit))
+            if (IsEqualObjectType(node, ObjectType.EASLINKUNIT))
             {
                 //Nameの変更があったら、周囲のユニットの接続を書き換える
                 if (selectedObject.ObjectName != backUpObject.ObjectName)
@@ -305,10 +305,10 @@ namespace syroBex.Navigator.ConfigBase
                     }
                 }
             }
-            else if (IsEqualObjectType(node, ObjectType.GOTUnit))
+            else if (IsEqualObjectType(node, ObjectType.EGOTUNIT))
             {
-                SCParameterGOT afterParameterGOT = scObject.GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
-                SCParameterGOT backUpParameterGOT = backUpObject.GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
+                SCParameterGOT afterParameterGOT = scObject.GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
+                SCParameterGOT backUpParameterGOT = backUpObject.GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
 
                 //しっきい値を超えたら, ConnectPointPosがNoneのとき, 本当に外していいか確認する
                 bool isOverThreshold = false;
@@ -351,7 +351,7 @@ namespace syroBex.Navigator.ConfigBase
                             afterParameterGOT.CHArray[i].Driver = 0;
                             afterParameterGOT.CHArray[i].ConnectionObjectID = 0;
                             afterParameterGOT.CHArray[i].ConnectPointPos = 0;
-                            SCPropertyConnectionPoint scPropertyConnectionPoint = scObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+                            SCPropertyConnectionPoint scPropertyConnectionPoint = scObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
                             // The connection-point arrays may be shorter than CHArray, so slots
                             // past their end are left alone.
                             if (i < scPropertyConnectionPoint.ConnectionPointArray.Count)
@@ -387,9 +387,9 @@ namespace syroBex.Navigator.ConfigBase
             }
             // Other object types are left unchanged; the base ChangeConnectPoint acts only on GOT
             // units.
-            if (IsEqualObjectType(currentSCObject, ObjectType.GOTUnit) ||
+            if (IsEqualObjectType(currentSCObject, ObjectType.EGOTUNIT) ||
                 IsEqualObjectType(currentSCObject, ObjectType.SFUnit) ||
-                IsEqualObjectType(currentSCObject, ObjectType.CPUUnit) ||
+                IsEqualObjectType(currentSCObject, ObjectType.ECPUUNIT) ||
                 IsEqualObjectType(currentSCObject, ObjectType.SDCard_MasterLocal) ||
                 IsEqualObjectType(currentSCObject, ObjectType.BaseLessCPU_WofSFUnit) ||
                 IsEqualObjectType(currentSCObject, ObjectType.BaseLessCPU_SFUnit) ||
@@ -415,10 +415,10 @@ namespace syroBex.Navigator.ConfigBase
                 throw new System.ArgumentNullException();
             }
 
-            if (IsEqualObjectType(currentSCObject, ObjectType.GOTUnit))          //GotのIFが変更されたら
+            if (IsEqualObjectType(currentSCObject, ObjectType.EGOTUNIT))          //GotのIFが変更されたら
             {
-                SCParameterGOT currentParameterGOT = currentSCObject.GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
-                SCParameterGOT beforeParameterGOT = beforeSCObject.GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
+                SCParameterGOT currentParameterGOT = currentSCObject.GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
+                SCParameterGOT beforeParameterGOT = beforeSCObject.GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
 
                 BaseNodeCollection getObjNodes = new BaseNodeCollection();     //処理対象ノードを取得する
                 BaseNodeCollection notifyLineNodes = new BaseNodeCollection(); //処理する本線を抽出する

@@ -356,7 +356,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 
 			ObjectIdListEventArgs objectIDListArgs = new ObjectIdListEventArgs();
 			SCPropertyConnectionPoint properConn_Point = partsShape.BizService.PartsAttributes.SCObject.GetPropertyInfo(
-											PropertyType.PROPERTY_CONNECTION_POINT)
+											PropertyType.EPROPERTYCONNECTIONPOINT)
 											as SCPropertyConnectionPoint;
 			if (properConn_Point != null)
 			{

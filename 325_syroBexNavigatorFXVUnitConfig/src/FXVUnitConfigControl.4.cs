@@ -232,7 +232,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                     continue;
                 }
 
-                SCPropertyProfile profileInfo = ((IBaseShapeIF)pasteNode).BizService.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+                SCPropertyProfile profileInfo = ((IBaseShapeIF)pasteNode).BizService.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
                 
                 if (profileInfo == null)
                 {
@@ -271,7 +271,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                 unitKey.Type = scObject.UnitType;
 
                 bool checkProfileInfo = false;
-                SCPropertyProfile profileInfo = scObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+                SCPropertyProfile profileInfo = scObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 
                 if (profileInfo != null)
                 {
@@ -309,7 +309,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                         if ((long)(ulong)item.GetSharedUnitInfo((SharedUnitInfo.SharedUnitInfoType)UNIT_SIMPLEMOTION_VENDORTYPE).NumericValue == unitKey.VendorCodeType
                             && (long)(ulong)item.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.VENDOR_CODE).NumericValue == unitKey.VendorCode
                             && item.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNIT_CONFIGURATIONID).StringValue.Equals(unitKey.UnitConfigurationID)
-                            && item.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNIT_VERSION).StringValue.Equals(unitKey.UnitVersion)
+                            && item.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITVERSION).StringValue.Equals(unitKey.UnitVersion)
                             && item.Text.Equals(unitKey.FormName))
                         {
                             info = item;
@@ -776,7 +776,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 			AfterPasteUnit(pasteNodes, copySrcIdList);
 
 			// 配置を終了する。
-			m_UndoRedoManager.End(FunctionType.NONE);
+			m_UndoRedoManager.End(FunctionType.None);
 		}
     }
 }

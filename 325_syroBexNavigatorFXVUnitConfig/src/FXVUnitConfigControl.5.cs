@@ -592,7 +592,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                     ModUpdateNodes();
                     DeleteObjectNotify(deleteAllNodes);
 
-                    m_UndoRedoManager.End(FunctionType.Delete);
+                    m_UndoRedoManager.End(FunctionType.DELETE);
                 }
                 finally
                 {

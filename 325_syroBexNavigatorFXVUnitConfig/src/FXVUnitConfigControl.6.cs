@@ -270,7 +270,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 
                                 SCObject scObjectLink = (linkNode as IBaseShapeIF).BizService.PartsAttributes.SCObject;
 
-                                if (scObjectLink.ObjectType != ObjectType.NetworkBase
+                                if (scObjectLink.ObjectType != ObjectType.ENETWORKBASE
                                     && scObjectLink.ObjectType != ObjectType.Parameter
                                     && scObjectLink.ObjectType != (ObjectType)UNIT_SIMPLEMOTION_VENDORCODE)
                                 {
@@ -292,7 +292,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 
                                 SCObject scObjectLink = (linkNode as IBaseShapeIF).BizService.PartsAttributes.SCObject;
 
-                                if (scObjectLink.ObjectType != ObjectType.NetworkBase
+                                if (scObjectLink.ObjectType != ObjectType.ENETWORKBASE
                                     && scObjectLink.ObjectType != ObjectType.Parameter
                                     && scObjectLink.ObjectType != (ObjectType)UNIT_SIMPLEMOTION_VENDORCODE)
                                 {
@@ -360,7 +360,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 												if (scObject2.ObjectID == scNetwork.ObjectID1)
 												{
 													//BASE？
-													if (scObject2.ObjectType == ObjectType.NetworkBase)
+													if (scObject2.ObjectType == ObjectType.ENETWORKBASE)
 													{
 														//ベースユニット
 														baseObject = scObject2;
@@ -369,7 +369,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 												else if (scObject2.ObjectID == scNetwork.ObjectID2)
 												{
 													//BASE？
-													if (scObject2.ObjectType == ObjectType.NetworkBase)
+													if (scObject2.ObjectType == ObjectType.ENETWORKBASE)
 													{
 														//ベースユニット
 														baseObject = scObject2;
@@ -393,7 +393,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 											if (scObject2.ObjectID == scNetwork.ObjectID1)
 											{
 												//BASE？
-												if (scObject2.ObjectType == ObjectType.NetworkBase)
+												if (scObject2.ObjectType == ObjectType.ENETWORKBASE)
 												{
 													//ベースユニット
 													baseObject = scObject2;
@@ -402,7 +402,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 											else if (scObject2.ObjectID == scNetwork.ObjectID2)
 											{
 												//BASE？
-												if (scObject2.ObjectType == ObjectType.NetworkBase)
+												if (scObject2.ObjectType == ObjectType.ENETWORKBASE)
 												{
 													//ベースユニット
 													baseObject = scObject2;
@@ -621,7 +621,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                         //	年式・ベンダーコード・バージョンは0
 						SharedUnitListAllInfo aInfo = GetUnitListAllInfo(unitKey, false);
 
-						if (ObjectType.NetworkBase == scObj.ObjectType)
+						if (ObjectType.ENETWORKBASE == scObj.ObjectType)
 						{
 							unitKey.FormName = aInfo.Text;
 						}
@@ -656,7 +656,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 			{
 				foreach (SCObject scObject in seloneObjectList)
 				{
-					if (IsEqualObjectType(scObject, ObjectType.NetworkCable))
+					if (IsEqualObjectType(scObject, ObjectType.ENETWORKCABLE))
 					{
 						networkObjectId.Add(scObject.ObjectID);
 					}
@@ -672,7 +672,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 					//	格納品の振り分けを行う
 					switch (scObject.ObjectType)
 					{
-						case ObjectType.NetworkBase:
+						case ObjectType.ENETWORKBASE:
 						{
 							SCNetworkBase scNetwork = scObject as SCNetworkBase;
 							if (null != scNetwork)
@@ -734,7 +734,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 							break;
 						}
 
-						case ObjectType.NetworkCable:
+						case ObjectType.ENETWORKCABLE:
 						{
 							//scObjectがSCNetworkCableのときだけ以下の処理を行う。
 							if ((scObject as SCNetworkCable) != null)

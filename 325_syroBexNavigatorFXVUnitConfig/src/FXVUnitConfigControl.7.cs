@@ -372,7 +372,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                 foreach (Node node in nodes)
                 {
                     SCUnit unit = (node as IBaseShapeIF).BizService.PartsAttributes.GetObject() as SCUnit;
-                    SCParameterUnit param = unit.GetParameterInfo(ParameterType.PARAMETER_UNIT) as SCParameterUnit;
+                    SCParameterUnit param = unit.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
                     if (param == null)
                     {
                         // A unit without a unit parameter stops the loop, so nodes before it stay
@@ -390,7 +390,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                 {
                     foreach (Node node in nodes)
                     {
-                        (((node as IBaseShapeIF).BizService.PartsAttributes.GetObject() as SCUnit).GetParameterInfo(ParameterType.PARAMETER_UNIT) as SCParameterUnit).ReservationSetting = beforeReserve;
+                        (((node as IBaseShapeIF).BizService.PartsAttributes.GetObject() as SCUnit).GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit).ReservationSetting = beforeReserve;
                     }
                 }
                 // The undo entry is closed whether or not the change event failed. The reselection
@@ -434,7 +434,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                     break;
                 }
 
-                SCParameterUnit param = unit.GetParameterInfo(ParameterType.PARAMETER_UNIT) as SCParameterUnit;
+                SCParameterUnit param = unit.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
                 if (param == null)
                 {
                     ret = false;

@@ -382,7 +382,7 @@ namespace syroBex.Navigator.FXVUnitConfig {
     /// <param name="scObj">SCObject</param>
     /// <remarks>外部入出力仕様「外部ツールからのユニット情報の変更通知」で使用する。</remarks>
     public override void SetProFileUnitInfo(SCObject scObj) {
-      SCPropertyProfile profPara = scObj.GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile;
+      SCPropertyProfile profPara = scObj.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
       if (profPara != null) {
         UnitKey key = new UnitKey();
         key.Series = scObj.UnitSeries;
@@ -451,7 +451,7 @@ namespace syroBex.Navigator.FXVUnitConfig {
       }
 
       if (this.IsEqualObjectType(currentSCObject, ObjectType.FXV_RemoteIO_OnOff_Follow) || this.IsEqualObjectType(currentSCObject, ObjectType.FXV_RemoteIO_OnOff_Master)) {
-        SCPropertyConnectionPoint beforeConPara = beforeSCObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+        SCPropertyConnectionPoint beforeConPara = beforeSCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
         int portCount = 0;
 
         // deleteNode is replaced before any early return, so for these unit types the caller
@@ -463,7 +463,7 @@ namespace syroBex.Navigator.FXVUnitConfig {
         }
 
         // ユニット情報を取得する。
-        SCPropertyProfile scObject = currentSCObject.GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile;
+        SCPropertyProfile scObject = currentSCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 
         ProfileFXVConfigUnitInfo profCfgInfo = null;
         var unitKey = new UnitKey(currentSCObject.UnitSeries, currentSCObject.UnitClass, currentSCObject.UnitClassDetail,
@@ -554,7 +554,7 @@ namespace syroBex.Navigator.FXVUnitConfig {
       if (backUpObject.ObjectType == ObjectType.FXV_RemoteIO_OnOff_Follow || backUpObject.ObjectType == ObjectType.FXV_RemoteIO_OnOff_Master) {
 
         // 接続点情報を取得する。
-        var beforeConPara = backUpObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+        var beforeConPara = backUpObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 
         int portCount = 0;
         bool checkChange = false;
@@ -567,7 +567,7 @@ namespace syroBex.Navigator.FXVUnitConfig {
         }
 
         // ユニット情報を取得する。
-        SCPropertyProfile profile = scObject.GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile;
+        SCPropertyProfile profile = scObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 
         ProfileFXVConfigUnitInfo profCfgInfo = null;
         var unitKey = new UnitKey(scObject.UnitSeries, scObject.UnitClass, scObject.UnitClassDetail,
@@ -648,12 +648,12 @@ namespace syroBex.Navigator.FXVUnitConfig {
             return false;
           } else {
             List<ObjectID> confirmMaterialIDList = new List<ObjectID>();
-            SCPropertyConnectionPoint beforePortConPara = beforeSCObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+            SCPropertyConnectionPoint beforePortConPara = beforeSCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
             for (int i = 0; i < disconnectPortIndexList.Count; i++) {
               // Only the ports whose link is dropped are cleared; for each, both relation IDs are
               // reset to the "no object" value so the unit no longer points at its former partner.
               int indexNo = disconnectPortIndexList[i];
-              SCParameterUnit unitParameter = beforeSCObject.GetParameterInfo(ParameterType.Unit, indexNo) as SCParameterUnit;
+              SCParameterUnit unitParameter = beforeSCObject.GetParameterInfo(ParameterType.EPARAMETERUNIT, indexNo) as SCParameterUnit;
               // Related unit config IDs are gathered only from normal connection points, and only
               // when a relation is set, so the close notice below lists real partners and never
               // the "no object" value.

@@ -345,7 +345,7 @@ namespace syroBex.Navigator.FXVUnitConfig
         public virtual MenuStatus CanZoom(bool bZoomIn)
         {
             // The result stays DISABLE if reading the magnification throws.
-            MenuStatus eRetFlag = MenuStatus.DISABLE;
+            MenuStatus eRetFlag = MenuStatus.Disable;
 
             try
             {
@@ -357,14 +357,14 @@ namespace syroBex.Navigator.FXVUnitConfig
                     // limit.
                     if (200 > fMag)
                     {
-                        eRetFlag = MenuStatus.ENABLE;
+                        eRetFlag = MenuStatus.Enable;
                     }
                 }
                 else
                 {   // ズームアウト
                     if (10 < fMag)
                     {
-                        eRetFlag = MenuStatus.ENABLE;
+                        eRetFlag = MenuStatus.Enable;
                     }
                 }
             }
@@ -576,7 +576,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                 return false;
             }
             ObjectType type = tempNode.BizService.PartsAttributes.SCObject.ObjectType;
-            if (ObjectType.OBJ_TY_CPU == type)
+            if (ObjectType.ECPUUNIT == type)
             {
                 return true;
             }
@@ -589,7 +589,7 @@ namespace syroBex.Navigator.FXVUnitConfig
         /// <returns>可否情報</returns>
         public override MenuStatus CanPaste()
         {
-            MenuStatus eRetFlag = MenuStatus.DISABLE;
+            MenuStatus eRetFlag = MenuStatus.Disable;
             try
             {
                 // The base result is kept unless the clipboard holds image data, which always
@@ -601,12 +601,12 @@ namespace syroBex.Navigator.FXVUnitConfig
                 {
                     // With no data object on the clipboard, paste is disabled regardless of the
                     // base result.
-                    return MenuStatus.DISABLE;
+                    return MenuStatus.Disable;
                 }
 
                 if (dataObj.GetDataPresent(DataFormats.Dib) || dataObj.GetDataPresent(DataFormats.Bitmap))
                 {
-                    eRetFlag = MenuStatus.DISABLE;
+                    eRetFlag = MenuStatus.Disable;
                 }
             }
             catch (Exception e)
@@ -976,7 +976,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                     key.ClassDetail = scObject.UnitClassDetail;
                     key.Type = scObject.UnitType;
                     bool existProfile = false;
-                    SCPropertyProfile prop = scObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+                    SCPropertyProfile prop = scObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 
                     if (null != prop)
                     {
@@ -1014,7 +1014,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                     }
 
                     // 電源を除く
-                    if (ObjectType.OBJ_TY_BASE != scObject.ObjectType &&
+                    if (ObjectType.EBASEUNIT != scObject.ObjectType &&
                         ObjectType.OBJ_TY_BASE_EXTEND_CABLE != scObject.ObjectType && 
                         ObjectType.OBJ_TY_PSG != scObject.ObjectType && 
                         ObjectType.OBJ_TY_EC_CPU != scObject.ObjectType)
@@ -1029,7 +1029,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                         }
                     }
 
-                    if (ObjectType.OBJ_TY_CPU == scObject.ObjectType)
+                    if (ObjectType.ECPUUNIT == scObject.ObjectType)
                     {
                         // 座標値再設定
                         if ((-1 == scObject.DrawOrder) || (1 == m_NoticeNum))
@@ -1295,7 +1295,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                     }
 
                     // 位置調整対象外のオブジェクトは座標を維持する
-                    if (ObjectType.OBJ_TY_BASE == scObject.ObjectType ||
+                    if (ObjectType.EBASEUNIT == scObject.ObjectType ||
                         ObjectType.OBJ_TY_BASE_EXTEND_CABLE == scObject.ObjectType ||
                         ObjectType.OBJ_TY_PSG == scObject.ObjectType ||
                         ObjectType.OBJ_TY_EC_CPU == scObject.ObjectType ||
@@ -1308,7 +1308,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                     else
                     {
                         // 親局の配置位置だけ特別な処理を行う
-                        if (ObjectType.OBJ_TY_CPU == scObject.ObjectType)
+                        if (ObjectType.ECPUUNIT == scObject.ObjectType)
                         {
                             if (-1 == scObject.DrawOrder)
                             {
@@ -1414,7 +1414,7 @@ namespace syroBex.Navigator.FXVUnitConfig
             unitKey.ClassDetail = scObject.UnitClassDetail;
             unitKey.Type = scObject.UnitType;
 
-            SCPropertyProfile prop = scObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+            SCPropertyProfile prop = scObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
             if (null != prop)
             {
                 unitKey.FormName = prop.FormName;

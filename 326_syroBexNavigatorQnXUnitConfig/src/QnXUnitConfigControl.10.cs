@@ -381,7 +381,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 			bool ret = false;
 
 			// Unit exclusion other than network and cables
-			if(scObject.ObjectType == ObjectType.Network)
+			if(scObject.ObjectType == ObjectType.ENETWORKUNIT)
 			{
 				SCNetworkBase scNetwork = scObject as SCNetworkBase;
 				if(scNetwork.NetworkType == NetworkType.CCIEFieldNetwork ||
@@ -403,12 +403,12 @@ namespace syroBex.Navigator.QnXUnitConfig
                     SCObject pointIndex2Object = null;
                     GetObjectForObjectID(scCableObject.ObjectID1, out pointIndex1Object);
                     GetObjectForObjectID(scCableObject.ObjectID2, out pointIndex2Object);
-                    if(pointIndex1Object.ObjectType != ObjectType.Network )
+                    if(pointIndex1Object.ObjectType != ObjectType.ENETWORKUNIT )
                     {
                         scObjectTyep = pointIndex1Object;
                         shPointIndex = scCableObject.PointIndex1;
                     }
-                    if (pointIndex2Object.ObjectType != ObjectType.Network)
+                    if (pointIndex2Object.ObjectType != ObjectType.ENETWORKUNIT)
                     {
                         scObjectTyep = pointIndex2Object;
                         shPointIndex = scCableObject.PointIndex2;
@@ -533,9 +533,9 @@ namespace syroBex.Navigator.QnXUnitConfig
                 enUnitKey.Class = (int)UnitClass.CCIEFieldCable;
 
                 SCPropertyProfile beforeQnXConfigProfile =
-                   fromObject.GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile;
+                   fromObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
                 SCPropertyProfile qnXConfigProfile =
-                   toObject.GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile;
+                   toObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 
                 if (beforeQnXConfigProfile != null)
                 {

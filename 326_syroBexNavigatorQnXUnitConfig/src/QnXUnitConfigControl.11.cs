@@ -81,8 +81,8 @@ namespace syroBex.Navigator.QnXUnitConfig {
             // connection IDs are assigned from the source after each element clone, so the copy
             // carries the source's values whatever Clone does with them.
             SCObject newClone = (SCObject)value.Clone();
-            SCParameterGOT parameterGOTInfo = (SCParameterGOT)value.GetParameterInfo(ParameterType.GOT);
-            SCParameterGOT cloneParameterGOTInfo = (SCParameterGOT)newClone.GetParameterInfo(ParameterType.GOT);
+            SCParameterGOT parameterGOTInfo = (SCParameterGOT)value.GetParameterInfo(ParameterType.EPARAMETERGOT);
+            SCParameterGOT cloneParameterGOTInfo = (SCParameterGOT)newClone.GetParameterInfo(ParameterType.EPARAMETERGOT);
             // When the source has GOT info, the clone is assumed to have it too, because
             // cloneParameterGOTInfo is used without its own null check.
             if(parameterGOTInfo != null){
@@ -95,8 +95,8 @@ namespace syroBex.Navigator.QnXUnitConfig {
                 }
             }
 
-            SCParameterPersonalComputer parameterPCInfo = (SCParameterPersonalComputer)value.GetParameterInfo(ParameterType.PersonalComputer);
-            SCParameterPersonalComputer cloneParameterPCInfo = (SCParameterPersonalComputer)newClone.GetParameterInfo(ParameterType.PersonalComputer);
+            SCParameterPersonalComputer parameterPCInfo = (SCParameterPersonalComputer)value.GetParameterInfo(ParameterType.EPARAMETERPERSONALCOMPUTER);
+            SCParameterPersonalComputer cloneParameterPCInfo = (SCParameterPersonalComputer)newClone.GetParameterInfo(ParameterType.EPARAMETERPERSONALCOMPUTER);
             // The same rule applies to the personal computer info: the clone's entry is used as
             // soon as the source's entry is non-null.
             if(parameterPCInfo != null){
@@ -342,7 +342,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
                 //NetworkTypeがSecurityだったらスルー
                 bool bCheck = false;
                 // Security network cables are skipped and register no unit info.
-                if (scObject.ObjectType == ObjectType.NETWORK_CABLE)
+                if (scObject.ObjectType == ObjectType.ENETWORKCABLE)
                 {
                     SCNetworkCable networkCable = (SCNetworkCable)scObject;
                     if (NetworkType.SECURITY == networkCable.NetworkType)
@@ -378,21 +378,21 @@ namespace syroBex.Navigator.QnXUnitConfig {
                         if (list == null)
                         {
                             //共有ユニットで自分が持っているデータじゃないのとき
-                            scPropertyProfile.ProfileCondition = ProfileCondition.NONE;
+                            scPropertyProfile.ProfileCondition = ProfileCondition.PROFILECONDITION_NONE;
                             this.SetCreateUnitInfo(unitKey, isSharedUnit, scObject);
                         }
                         else
                         {
                             // For conditions other than NONE and QNX_MULTI, a shared entry must
                             // match on all five fields. The first match is taken.
-                            if(scPropertyProfile.ProfileCondition != ProfileCondition.NONE && scPropertyProfile.ProfileCondition != ProfileCondition.QNX_MULTI)
+                            if(scPropertyProfile.ProfileCondition != ProfileCondition.PROFILECONDITION_NONE && scPropertyProfile.ProfileCondition != ProfileCondition.QNX_MULTI)
                             {
                                 foreach(SharedUnitListAllInfo localLocalList in list)
                                 {
                                     if((long)localLocalList.GetSharedUnitInfo(syroBex.Navigator.Config.MSFData.SharedUnitInfo.SharedUnitInfoType.VENDOR_CODE_TYPE).NumericValue == unitKey.VendorCodeType &&
                                         (long)localLocalList.GetSharedUnitInfo(syroBex.Navigator.Config.MSFData.SharedUnitInfo.SharedUnitInfoType.VENDOR_CODE).NumericValue == unitKey.VendorCode &&
                                         localLocalList.GetSharedUnitInfo(syroBex.Navigator.Config.MSFData.SharedUnitInfo.SharedUnitInfoType.UNIT_CONFIGURATION_COMMENT).StringValue.Equals(unitKey.UnitConfigurationID) &&
-                                        localLocalList.GetSharedUnitInfo(syroBex.Navigator.Config.MSFData.SharedUnitInfo.SharedUnitInfoType.UNIT_VERSION).StringValue.Equals(unitKey.UnitVersion) &&
+                                        localLocalList.GetSharedUnitInfo(syroBex.Navigator.Config.MSFData.SharedUnitInfo.SharedUnitInfoType.UNITVERSION).StringValue.Equals(unitKey.UnitVersion) &&
                                         localLocalList.Text.Equals(unitKey.FormName))
                                     {
                                         localList = localLocalList;
@@ -415,7 +415,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
                                         this.SetCreateUnitInfo(unitKey, isSharedUnit, null);
                                     }
                                     else{
-                                        scPropertyProfile.ProfileCondition = ProfileCondition.NONE;
+                                        scPropertyProfile.ProfileCondition = ProfileCondition.PROFILECONDITION_NONE;
                                         this.SetCreateUnitInfo(unitKey, isSharedUnit, scObject);
                                     }
                                 }

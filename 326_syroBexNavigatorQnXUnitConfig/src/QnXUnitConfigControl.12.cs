@@ -110,7 +110,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 					foreach (Node node in nodes)
 					{
 						IBaseShapeIF nodeShape = node as IBaseShapeIF;
-						if (ObjectType.Unit == nodeShape.BizService.PartsAttributes.GetObject().ObjectType)
+						if (ObjectType.EUNIT == nodeShape.BizService.PartsAttributes.GetObject().ObjectType)
 						{
 							uiObjectIDTmp = nodeShape.BizService.PartsAttributes.GetObject().ObjectID;
 							if (uiObjectID == 0)
@@ -133,7 +133,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 						foreach (Node node in result.m_nInNodes)
 						{
 							IBaseShapeIF nodeShape = node as IBaseShapeIF;
-							if (ObjectType.Unit == nodeShape.BizService.PartsAttributes.GetObject().ObjectType)
+							if (ObjectType.EUNIT == nodeShape.BizService.PartsAttributes.GetObject().ObjectType)
 							{
 								uiObjectIDTmp = nodeShape.BizService.PartsAttributes.GetObject().ObjectID;
 								if (uiObjectID == 0)
@@ -157,7 +157,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 						foreach (Node node in result.m_nInNodes)
 						{
 							IBaseShapeIF nodeShape = node as IBaseShapeIF;
-							if (ObjectType.Unit == nodeShape.BizService.PartsAttributes.GetObject().ObjectType)
+							if (ObjectType.EUNIT == nodeShape.BizService.PartsAttributes.GetObject().ObjectType)
 							{
 								args.AddObjects(GetSCObjects(node), OperationType.Select);
 								bQnnsErrorFlag = true;

@@ -378,7 +378,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 						{
 							case NetworkType.UserCCLink:		// CC-Linkユーザ
 							case NetworkType.G4:				// MELSECNET/G
-							case NetworkType.MELSECNETH:		// MELSECNET/H
+							case NetworkType.EMELSECNET_H:		// MELSECNET/H
 								// ネットワーク情報の場合
 								key.FormName = unitInfo.Text;
 								break;
@@ -428,13 +428,13 @@ namespace syroBex.Navigator.QnXUnitConfig
 				// resulting nodes are also returned in updateNodes.
 				switch (scObject.ObjectType)
 				{
-					case ObjectType.NetworkBase:
+					case ObjectType.ENETWORKBASE:
 						blnResult = this.CreateNodeNetWork(ref targetObject);
 						break;
 					case ObjectType.Cable:
 						blnResult = this.CreateNodeCable(allObjectList, ref targetObject);
 						break;
-					case ObjectType.GOT:
+					case ObjectType.EGOTUNIT:
 						blnResult = this.CreateNodeGOT(scObjectList, ref targetObject);
 						break;
 					default:

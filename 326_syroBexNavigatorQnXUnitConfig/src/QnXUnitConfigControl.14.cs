@@ -50,10 +50,10 @@ namespace syroBex.Navigator.QnXUnitConfig
         {
             // The sub unit's parameter is overwritten below and the main unit's parameter is only
             // read, so the main station number is the source of truth.
-            MSFData.SCParameterUnit subParam = subScUnit.GetParameterInfo(ParameterType.UNIT) as MSFData.SCParameterUnit;
-            MSFData.SCParameterUnit mainParam = mainScUnit.GetParameterInfo(ParameterType.UNIT) as MSFData.SCParameterUnit;
+            MSFData.SCParameterUnit subParam = subScUnit.GetParameterInfo(ParameterType.EPARAMETERUNIT) as MSFData.SCParameterUnit;
+            MSFData.SCParameterUnit mainParam = mainScUnit.GetParameterInfo(ParameterType.EPARAMETERUNIT) as MSFData.SCParameterUnit;
             uint stationNo = 0;
-            MSFData.SCPropertyProfile profile = subScUnit.GetPropertyInfo(PropertyType.PROFILE) as MSFData.SCPropertyProfile;
+            MSFData.SCPropertyProfile profile = subScUnit.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as MSFData.SCPropertyProfile;
 
             // A sub unit whose profile form name matches the SR head unit model gets an offset
             // station number, so main and sub do not collide. Any other sub unit shares the main
@@ -161,7 +161,7 @@ namespace syroBex.Navigator.QnXUnitConfig
             // Only these physical unit kinds can lack a base. Every other unit type keeps whatever
             // error it has.
             if (type != ObjectType.PRODUCT_UNIT
-                && type != ObjectType.UNIT
+                && type != ObjectType.EUNIT
                 && type != ObjectType.MAIN_UNIT
                 && type != ObjectType.SUB_UNIT
                 && type != ObjectType.OTHER_POWER_BASIC_UNIT
@@ -212,7 +212,7 @@ namespace syroBex.Navigator.QnXUnitConfig
             // cable. If it is, its draw order is pulled down to the opposite end's order.
             foreach (MSFData.SCObject scObj in scObjectList)
             {
-                if (base.IsEqualObjectType(scObj, ObjectType.NETWORK_CABLE))
+                if (base.IsEqualObjectType(scObj, ObjectType.ENETWORKCABLE))
                 {
                     MSFData.SCNetworkCable networkCable = scObj as MSFData.SCNetworkCable;
 
@@ -346,7 +346,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                         //基準ユニット
                         MSFData.SCUnit unit = ((DiagramSyncfusion.IBaseShapeIF)node).BizService.PartsAttributes.GetObject() as MSFData.SCUnit;
 
-                        MSFData.SCParameterUnit param = unit.GetParameterInfo(ParameterType.UNIT) as MSFData.SCParameterUnit;
+                        MSFData.SCParameterUnit param = unit.GetParameterInfo(ParameterType.EPARAMETERUNIT) as MSFData.SCParameterUnit;
 
                         if (param == null)
                         {
@@ -382,7 +382,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                             // and 1 power slot gives parameter 3.
                             int sortNumSc = selectedSlotIndex - baseUnitInfo.ExSlotSize - baseUnitInfo.PowerSlotSize;
 
-                            MSFData.SCParameterUnit param = baseUnitInfo.GetParameterInfo(ParameterType.UNIT, sortNumSc) as MSFData.SCParameterUnit;
+                            MSFData.SCParameterUnit param = baseUnitInfo.GetParameterInfo(ParameterType.EPARAMETERUNIT, sortNumSc) as MSFData.SCParameterUnit;
                             if (param == null)
                             {
                                 return;
@@ -422,7 +422,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                                 if (baseUnit.GetAllocatedSlotNumber(selectedSlotIndex) < slotNumber)
                                 {
                                     LogicalCheckResult result = null;
-                                    if (CheckAllocation(ObjectType.UNIT, out result) == 0)
+                                    if (CheckAllocation(ObjectType.EUNIT, out result) == 0)
                                     {
                                         /*割り当ての整合性チェックを行う*/
                                         if (result.CurrentValue >= 128)
@@ -474,7 +474,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                         {
                             //基準ユニット
                             MSFData.SCUnit unit = ((DiagramSyncfusion.IBaseShapeIF)node).BizService.PartsAttributes.GetObject() as MSFData.SCUnit;
-                            MSFData.SCParameterUnit param = unit.GetParameterInfo(ParameterType.UNIT) as MSFData.SCParameterUnit;
+                            MSFData.SCParameterUnit param = unit.GetParameterInfo(ParameterType.EPARAMETERUNIT) as MSFData.SCParameterUnit;
                             param.ReservationSetting = bSettingReserved;
                         }
                         else
@@ -492,7 +492,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 
                                 int sortNumSc = selectedSlotIndex - baseUnitInfo.ExSlotSize - baseUnitInfo.PowerSlotSize;
 
-                                MSFData.SCParameterUnit param = baseUnitInfo.GetParameterInfo(ParameterType.UNIT, sortNumSc) as MSFData.SCParameterUnit;
+                                MSFData.SCParameterUnit param = baseUnitInfo.GetParameterInfo(ParameterType.EPARAMETERUNIT, sortNumSc) as MSFData.SCParameterUnit;
                                 param.UnitType = oldUnitType;
                                 param.ReservationSetting = bSettingReserved;
                                 selectedSlot.Reserved = bSlotReserved;
@@ -564,7 +564,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                         rlt = false;
                         break;
                     }
-                    MSFData.SCParameterUnit param = unit.GetParameterInfo(ParameterType.UNIT) as MSFData.SCParameterUnit;
+                    MSFData.SCParameterUnit param = unit.GetParameterInfo(ParameterType.EPARAMETERUNIT) as MSFData.SCParameterUnit;
 
                     if (param == null)
                     {
@@ -602,7 +602,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                     // read the same parameter.
                     int sortNumSc = selectedSlotIndex - baseUnitInfo.ExSlotSize - baseUnitInfo.PowerSlotSize;
 
-                    MSFData.SCParameterUnit param = baseUnitInfo.GetParameterInfo(ParameterType.UNIT, sortNumSc) as MSFData.SCParameterUnit;
+                    MSFData.SCParameterUnit param = baseUnitInfo.GetParameterInfo(ParameterType.EPARAMETERUNIT, sortNumSc) as MSFData.SCParameterUnit;
 
                     if (param == null)
                     {

@@ -371,7 +371,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                 throw new ArgumentNullException();
             }
 
-            if (IsEqualObjectType(currentSCObject, ObjectType.BASE_UNIT) ||
+            if (IsEqualObjectType(currentSCObject, ObjectType.EBASEUNIT) ||
                 IsEqualObjectType(currentSCObject, ObjectType.EXTEND_BASE_UNIT) ||
                 IsEqualObjectType(currentSCObject, ObjectType.INTELLIGENT_UNIT) ||
                 IsEqualObjectType(currentSCObject, ObjectType.REDUNDANT_UNIT))
@@ -535,7 +535,7 @@ namespace syroBex.Navigator.QnXUnitConfig
             }
             bool bTrace = false;
 
-            if (backUpObject.ObjectType == ObjectType.BASE_UNIT ||
+            if (backUpObject.ObjectType == ObjectType.EBASEUNIT ||
                 backUpObject.ObjectType == ObjectType.EXTEND_BASE_UNIT  ||
                 backUpObject.ObjectType == ObjectType.INTELLIGENT_UNIT ||
                 backUpObject.ObjectType == ObjectType.REDUNDANT_UNIT)
@@ -583,7 +583,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                     sCount++;
                     if (aconnectedNodes.Count != 0)
                     {
-                        if (backUpObject.ObjectType == ObjectType.BASE_UNIT ||
+                        if (backUpObject.ObjectType == ObjectType.EBASEUNIT ||
                             backUpObject.ObjectType == ObjectType.EXTEND_BASE_UNIT  )
                         {
                             // A connection on a port index at or past the new connector count

@@ -643,10 +643,10 @@ namespace syroBex.Navigator.QnXUnitConfig
 			if ( connectionPoint != null )
 			{
 				IBaseShapeIF mainModelNode = connectionPoint.Container as IBaseShapeIF;
-				NetworkType netType = NetworkType.None;
+				NetworkType netType = NetworkType.ENONETWORKTYPE;
 
 				// A base unit container always gives a Subslot line. Subslot, MELSECNET/10 and H
-				// extension networks keep NetworkType.None. Ethernet stays Ethernet, and any other
+				// extension networks keep NetworkType.ENONETWORKTYPE. Ethernet stays Ethernet, and any other
 				// network becomes MELSECNET/H main.
 				if ( mainModelNode is QnXBaseUnitBitmap )
 				{
@@ -660,8 +660,8 @@ namespace syroBex.Navigator.QnXUnitConfig
 					case NetworkType.MELSECNET_10:
 					case NetworkType.MELSECNET_H_EXTENTION:
 						break;
-					case NetworkType.Ethernet:
-						netType = NetworkType.Ethernet;
+					case NetworkType.EETHERNET:
+						netType = NetworkType.EETHERNET;
 						break;
 					default:
 						netType = NetworkType.MELSECNET_H_Main;

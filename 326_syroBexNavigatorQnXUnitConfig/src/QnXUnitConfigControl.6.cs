@@ -238,8 +238,8 @@ namespace syroBex.Navigator.QnXUnitConfig
                             tmpKey.VendorCodeType = (int)relationSharedUnitListAllInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.VENDER_CODE_TYPE).NumericValue;
                             tmpKey.VendorCode = (int)relationSharedUnitListAllInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.VENDER_CODE).NumericValue;
                             tmpKey.FormName = relationSharedUnitListAllInfo.Text;
-                            tmpKey.UnitConfigurationID = relationSharedUnitListAllInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNIT_CONFIGURATION_ID).StringValue;
-                            tmpKey.UnitVersion = relationSharedUnitListAllInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNIT_VERSION).StringValue;
+                            tmpKey.UnitConfigurationID = relationSharedUnitListAllInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITCONFIGURATIONID).StringValue;
+                            tmpKey.UnitVersion = relationSharedUnitListAllInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITVERSION).StringValue;
                             tmpKey.Class = relationSharedUnitListAllInfo.Class;
                             tmpKey.ClassDetail = relationSharedUnitListAllInfo.ClassDetail;
                             tmpKey.Type = relationSharedUnitListAllInfo.Type;
@@ -485,8 +485,8 @@ namespace syroBex.Navigator.QnXUnitConfig
                     }
 
                     tmpKey.FormName = sharedUnitInfo.Text;
-                    tmpKey.UnitConfigurationID = sharedUnitInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNIT_CONFIGURATION_ID).StringValue;
-                    tmpKey.UnitVersion = sharedUnitInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNIT_VERSION).StringValue;
+                    tmpKey.UnitConfigurationID = sharedUnitInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITCONFIGURATIONID).StringValue;
+                    tmpKey.UnitVersion = sharedUnitInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITVERSION).StringValue;
                     tmpKey.Class = sharedUnitInfo.Class;
                     tmpKey.ClassDetail = sharedUnitInfo.ClassDetail;
                     tmpKey.Type = sharedUnitInfo.Type;
@@ -587,7 +587,7 @@ namespace syroBex.Navigator.QnXUnitConfig
             uint ioPoint = eventArgs.IOPoint;
 
             // 追加対象のパラメータ情報（デバイス点数取得のため）
-            SCParameterUnit parameterUnitTarget = objectData.GetParameterInfo(ParameterType.PARAMETER_UNIT) as SCParameterUnit;
+            SCParameterUnit parameterUnitTarget = objectData.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
             // With no unit parameter the point count is unknown, so StartIO is left unchanged.
             if (null == parameterUnitTarget)
             {

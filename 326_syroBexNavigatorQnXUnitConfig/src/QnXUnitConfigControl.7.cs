@@ -241,8 +241,8 @@ namespace syroBex.Navigator.QnXUnitConfig
             // Objects of this type are left with the after object's own parameters.
             if (beforeObject.ObjectType != ObjectType.OBJECT_TYPE_UNITT)
             {
-                SCParameterUnit beforeUnit = beforeObject.GetParameterInfo(ParameterType.Unit) as SCParameterUnit;
-                SCParameterUnit afterUnit = afterObject.GetParameterInfo(ParameterType.Unit) as SCParameterUnit;
+                SCParameterUnit beforeUnit = beforeObject.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
+                SCParameterUnit afterUnit = afterObject.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
 
                 //
                 // Jyp̂c[vboRs
@@ -278,7 +278,7 @@ namespace syroBex.Navigator.QnXUnitConfig
         /// </summary>
         protected void baseCopyObject(SCObject beforeObject, SCObject afterObject, Node beforeNode, Node afterNode)
         {
-            beforeObject.GetParameterInfo(ParameterType.Unit);
+            beforeObject.GetParameterInfo(ParameterType.EPARAMETERUNIT);
             SF.IBaseShapeIF beforeSF = beforeNode as SF.IBaseShapeIF;
             SF.IBaseShapeIF afterSF = afterNode as SF.IBaseShapeIF;
             QnXBiz.QnXPartsBaseUnit beforeBiz = (QnXBiz.QnXPartsBaseUnit)beforeSF.BizService;
@@ -730,7 +730,7 @@ namespace syroBex.Navigator.QnXUnitConfig
             ObjectType baseType = ((SF.IBaseShapeIF)baseNode).BizService.GetObjectType();
             // A main base always counts; an extension base counts only if its group contains a
             // main base.
-            if (ObjectType.OBJECT_TYPE_UNIT == baseType)
+            if (ObjectType.EUNIT == baseType)
             {
                 // uhȂc݊m[d\Ώ
                 QnXBiz.QnXPartsBaseUnit partsBase = ((SF.IBaseShapeIF)baseNode).BizService as QnXBiz.QnXPartsBaseUnit;
@@ -757,7 +757,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                     ObjectType objectType = bitmap.BizService.GetObjectType();
 
                     // QnX
-                    if (ObjectType.OBJECT_TYPE_UNIT == objectType)
+                    if (ObjectType.EUNIT == objectType)
                     {
                         isCreated = true;
                         break;
@@ -806,7 +806,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                         // IXbg춊WAPANͨ̂SɂĂ(2.90.16)銯́B
                         foreach (SCParameterInfo param in baseUnit.ParameterInfoArray)
                         {
-                            if (null != param && param.Parameter == ParameterType.Unit)
+                            if (null != param && param.Parameter == ParameterType.EPARAMETERUNIT)
                             {
                                 SCParameterUnit unit = param as SCParameterUnit;
                                 if (ParameterUnitType.MULTICPU_REFERENCE == unit.UnitType)

@@ -44,7 +44,7 @@ namespace syroBex.Navigator.QnXUnitConfig
             // Only two cases go on to open a configuration: an "other" CC-IE cable, or a
             // connection made through the other-connect point. Every other shape leaves cmInfo
             // null and returns 0.
-            if ((ObjectType.NETWORK == partsShape.BizService.PartsAttributes.SCObject.ObjectType && NetworkType.CCIECable_Other == networkObj.NetworkType) ||
+            if ((ObjectType.ENETWORKUNIT == partsShape.BizService.PartsAttributes.SCObject.ObjectType && NetworkType.CCIECable_Other == networkObj.NetworkType) ||
                 (ConnectPointType.OtherConnect == lConnectPointType))
             {
                 // CC-IEケーブルの場合
@@ -98,7 +98,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 
                 // Only network shapes can lead to a control unit. A selected unit or cable gives
                 // 0.
-                if (lpBaseShape.BizService.PartsAttributes.SCObject.ObjectType != ObjectType.NETWORK)
+                if (lpBaseShape.BizService.PartsAttributes.SCObject.ObjectType != ObjectType.ENETWORKUNIT)
                 {
                     return objectID;
                 }
@@ -141,7 +141,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 
                     // When the head end object is not a network it is the unit, so its ID is used.
                     // Otherwise the unit is taken to be on the tail end.
-                    if (obTailPoint.ObjectType != ObjectType.NETWORK)
+                    if (obTailPoint.ObjectType != ObjectType.ENETWORKUNIT)
                     {
                         objectID = obTailPoint.ObjectID;
                         break;
@@ -227,7 +227,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 
                 var scObj = lpBaseShape.BizService.PartsAttributes.SCObject;
 
-                if (ObjectType.NETWORK != scObj.ObjectType)
+                if (ObjectType.ENETWORKUNIT != scObj.ObjectType)
                 {
                     return objectID;
                 }
@@ -266,7 +266,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                     SCObject obTailPoint = ((IBaseShapeIF)((AnchoringPrimitive)con.HeadEndPoint.Port).Container).BizService.PartsAttributes.GetObject();
                     SCObject obHeadPoint = ((IBaseShapeIF)obTailPointNode).BizService.PartsAttributes.GetObject();
 
-                    if (obTailPoint.ObjectType != ObjectType.NETWORK)
+                    if (obTailPoint.ObjectType != ObjectType.ENETWORKUNIT)
                     {
                         objectID = obTailPoint.ObjectID;
                         break;
@@ -400,8 +400,8 @@ namespace syroBex.Navigator.QnXUnitConfig
                 bool bRedundantOriginal = IsRedundantUnit(node);
 
                 SCObject oldScObject = pBaseShapeIF.BizService.PartsAttributes.SCObject;
-                SCPropertyProfile scPropInfo = oldScObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
-                SCParameterUnit scParamInfo = oldScObject.GetParameterInfo(ParameterType.UNIT) as SCParameterUnit;
+                SCPropertyProfile scPropInfo = oldScObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
+                SCParameterUnit scParamInfo = oldScObject.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
                 SCUnit scUnitInfo = pBaseShapeIF.BizService.PartsAttributes.GetObject() as SCUnit;
 
                 // 冗長オブジェクトIDを初期化する。

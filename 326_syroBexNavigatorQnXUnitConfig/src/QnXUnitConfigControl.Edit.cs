@@ -381,7 +381,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                 // Undo用：待避した情報を格納して
                 // オペレーションログに登録して
                 // オペレーション生成、破棄が動くようにする
-                m_UndoRedoManager.End(FunctionType.SHIFT);
+                m_UndoRedoManager.End(FunctionType.Shift);
             }
             catch (Exception exception)
             {

@@ -188,7 +188,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
 				if (result.m_nInNodes.Count != 0)
 				{
 					// 選択したオブジェクトがベースレスユニットならば
-					if (((IBaseShapeIF)selNode).BizService.PartsAttributes.SCObject.ObjectType == ObjectType.BaselessUnit)
+					if (((IBaseShapeIF)selNode).BizService.PartsAttributes.SCObject.ObjectType == ObjectType.EBASELESSUNIT)
 					{
 						baseNode = selNode;
 					}
@@ -206,11 +206,11 @@ namespace syroBex.Navigator.QnXUnitConfig {
 					}
 					// 対象のオブジェクト種別からCPUのノードを求める
 					cpuTrinityNode = m_nSelectNodes.First;
-					if (((IBaseShapeIF)cpuTrinityNode).BizService.PartsAttributes.SCObject.ObjectType != ObjectType.CPUUnit)
+					if (((IBaseShapeIF)cpuTrinityNode).BizService.PartsAttributes.SCObject.ObjectType != ObjectType.ECPUUNIT)
 					{
 						foreach (Node n1 in result.m_nInNodes)
 						{
-							if (((IBaseShapeIF)n1).BizService.PartsAttributes.SCObject.ObjectType == ObjectType.CPUUnit)
+							if (((IBaseShapeIF)n1).BizService.PartsAttributes.SCObject.ObjectType == ObjectType.ECPUUNIT)
 							{   //CPUの取得
 								// There is no break, so if the group holds several CPU units, the
 								// last one found is used.
@@ -343,7 +343,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
 				}
 
 				// オブジェクトの確認
-				SCPropertyConnectionPoint scpcp = scBeforeObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+				SCPropertyConnectionPoint scpcp = scBeforeObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 				// RJ71EN71はＲJ71GF11-Ｔ２基本ユニットが２台接続された
 				// ネットワークに接続すると自動でIPアドレスが入ってしまうので
 				if (null != scpcp)
@@ -519,7 +519,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
 			ModUpdateNodes();
 
 			// オブジェクトの確認
-			SCPropertyConnectionPoint scpcp = scCurrentObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+			SCPropertyConnectionPoint scpcp = scCurrentObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 			// RJ71EN71はＲJ71GF11-Ｔ２基本ユニットが２台接続された
 			// ネットワークに接続すると自動でIPアドレスが入ってしまうので
 			if (null != scpcp)
@@ -569,7 +569,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
 
 			// プロジェクト名称取得
 			string strProjectName = string.Empty;
-			if (IsEqualObjectType(currentSCObject, ObjectType.GOTUnit))
+			if (IsEqualObjectType(currentSCObject, ObjectType.EGOTUNIT))
 			{
 				strProjectName = ((SCCPUUnit)(SCGOTUnit)currentSCObject).ProjectName.ToString();
 			}
@@ -581,7 +581,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
 			{
 				strProjectName = ((SCBaselessCPUUnit)currentSCObject).ProjectName.ToString();
 			}
-			else if (IsEqualObjectType(currentSCObject, ObjectType.CPUUnit))
+			else if (IsEqualObjectType(currentSCObject, ObjectType.ECPUUNIT))
 			{
 				strProjectName = ((SCCPUUnit)currentSCObject).ProjectName.ToString();
 			}
@@ -620,7 +620,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
 			}
 
 			// 通信ポート属性(他ユニット参照)があれば
-			SCPropertyConnectionPoint scpcp = partsShape.BizService.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+			SCPropertyConnectionPoint scpcp = partsShape.BizService.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 			if (null != scpcp)
 			{
 				ObjectIdListEventArgs openWindowEventArgs = new ObjectIdListEventArgs();

@@ -653,7 +653,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                 if (null != target)
                 {
                     // SCObject.GetPropertyInfo取得したSCPropertyProfileの取得
-                    SCPropertyProfile property = target.GetPropertyInfo(PropertyType.PROPERTY_PROFILE) as SCPropertyProfile;
+                    SCPropertyProfile property = target.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
                     if (null != property)
                     {
                         // SCObject.GetParameterInfo取得したSCParameterUnitの取得
@@ -1033,7 +1033,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                 // ユニットキーの作成
                 UnitKey key = new UnitKey(
                     scObject.UnitSeries, scObject.UnitClass, scObject.UnitClassDetail, scObject.UnitType, 0, 0, "", "", "");
-                SCPropertyProfile profile = scObject.GetPropertyInfo(PropertyType.PROPERTY_PROFILE) as SCPropertyProfile;
+                SCPropertyProfile profile = scObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
                 SCObject withOptionScObject = null;
                 if (null != profile)
                 {

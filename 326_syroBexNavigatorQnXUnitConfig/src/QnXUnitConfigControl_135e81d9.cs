@@ -423,7 +423,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 							// R_Series units with proper code 26693 are given mode setting 16
 							// after the update scope has ended.
 							uint num = 26693u;
-							if ("R_Series" == profileQnXConfigUnitInfo2.CommIFTypeID && num == profileQnXConfigUnitInfo2.ProperCode && ((IBaseShapeIF)item3).BizService.PartsAttributes.SCObject.GetParameterInfo(ParameterType.Unit) is SCParameterUnit sCParameterUnit2)
+							if ("R_Series" == profileQnXConfigUnitInfo2.CommIFTypeID && num == profileQnXConfigUnitInfo2.ProperCode && ((IBaseShapeIF)item3).BizService.PartsAttributes.SCObject.GetParameterInfo(ParameterType.EPARAMETERUNIT) is SCParameterUnit sCParameterUnit2)
 							{
 								sCParameterUnit2.ModeSettings = 16u;
 							}
@@ -434,7 +434,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 						foreach (Node item4 in tempNodeCollection)
 						{
 							SCObject sCObject2 = ((IBaseShapeIF)item4).BizService.PartsAttributes.GetObject();
-							if (null != sCObject2 && sCObject2.GetParameterInfo(ParameterType.Unit) is SCParameterUnit sCParameterUnit3)
+							if (null != sCObject2 && sCObject2.GetParameterInfo(ParameterType.EPARAMETERUNIT) is SCParameterUnit sCParameterUnit3)
 							{
 								int unitNWType = sCParameterUnit3.UnitNWType;
 								// The unsigned subtraction keeps UnitNWType values from 5122 to

@@ -37,8 +37,8 @@ namespace syroBex.Navigator.QnXUnitConfig
                 {
                     if (originSCObject.ObjectType != ObjectType.CPUPART)
                     {
-                        var originProperty = originSCObject.GetParameterInfo(ParameterType.UNIT) as SCParameterUnit;
-                        var cpuProperty = cpuPartSCObject.GetParameterInfo(ParameterType.UNIT) as SCParameterUnit;
+                        var originProperty = originSCObject.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
+                        var cpuProperty = cpuPartSCObject.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
                         cpuProperty.StartIO = originProperty.StartIO;
                         cpuProperty.ManagementCPUNo = originProperty.ManagementCPUNo;
                         List<SCObject> modifyObjs = new List<SCObject>();
@@ -70,7 +70,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                     case ObjectType.CPUPART:
                         cpuPart = node;
                         break;
-                    case ObjectType.ROBOT:
+                    case ObjectType.EROBOTUNIT:
                         robot = node;
                         break;
                     default:
@@ -220,7 +220,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                     case ObjectType.CPUPART:
                         cpuPart = node;
                         break;
-                    case ObjectType.ROBOT:
+                    case ObjectType.EROBOTUNIT:
                         robot = node;
                         break;
                     default:
@@ -270,7 +270,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 
             foreach (SCObject scObj in unitSCObjects)
             {
-                if (scObj.ObjectType == ObjectType.ROBOT)
+                if (scObj.ObjectType == ObjectType.EROBOTUNIT)
                 {
                     scObj.ObjectID = nCPUID;
                     continue;
@@ -371,8 +371,8 @@ namespace syroBex.Navigator.QnXUnitConfig
             unitKey.VendorCodeType = (int)sharedUnitInfo.GetSharedUnitInfo(SharedUnitInfoType.VENDER_ATTRIBUTE).NumericValue;
             unitKey.VendorCode = (int)sharedUnitInfo.GetSharedUnitInfo(SharedUnitInfoType.VENDOR_CODE).NumericValue;
             unitKey.FormName = sharedUnitInfo.Text;
-            unitKey.UnitConfigurationID = sharedUnitInfo.GetSharedUnitInfo(SharedUnitInfoType.UNIT_CONFIGURATION_ID).StringValue;
-            unitKey.UnitVersion = sharedUnitInfo.GetSharedUnitInfo(SharedUnitInfoType.UNIT_VERSION).StringValue;
+            unitKey.UnitConfigurationID = sharedUnitInfo.GetSharedUnitInfo(SharedUnitInfoType.UNITCONFIGURATIONID).StringValue;
+            unitKey.UnitVersion = sharedUnitInfo.GetSharedUnitInfo(SharedUnitInfoType.UNITVERSION).StringValue;
             unitKey.Class = sharedUnitInfo.Class;
             unitKey.ClassDetail = sharedUnitInfo.ClassDetail;
             unitKey.Type = sharedUnitInfo.Type;
@@ -398,7 +398,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                 robotPartKey.VendorCodeType = (int)robotSUI.GetSharedUnitInfo(SharedUnitInfoType.VENDER_ATTRIBUTE).NumericValue;
                 robotPartKey.VendorCode = (int)robotSUI.GetSharedUnitInfo(SharedUnitInfoType.VENDOR_CODE).NumericValue;
                 robotPartKey.FormName = robotSUI.Text;
-                robotPartKey.UnitConfigurationID = robotSUI.GetSharedUnitInfo(SharedUnitInfoType.UNIT_CONFIGURATION_ID).StringValue;
+                robotPartKey.UnitConfigurationID = robotSUI.GetSharedUnitInfo(SharedUnitInfoType.UNITCONFIGURATIONID).StringValue;
                 robotPartKey.UnitVersion = string.Empty;
             }
             string relatedObjectName = GetRobotRelatedObjectName(robotSUI);
@@ -521,7 +521,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                 this.CopyOriginStrucureInfoToRobotTrinity(replaceOriginObj, ref cpuScObj, true);
                 foreach (SCObject newScObj in trinityPartSCObjects)
                 {
-                    if (newScObj.ObjectType == ObjectType.ROBOT)
+                    if (newScObj.ObjectType == ObjectType.EROBOTUNIT)
                     {
                         newScObj.ObjectName = cpuScObj.ObjectName;
                         newScObj.Comment1 = cpuScObj.Comment1;
@@ -568,7 +568,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                         case ObjectType.CPUPART:
                             cpuObjPoint = node.PinPoint;
                             break;
-                        case ObjectType.ROBOT:
+                        case ObjectType.EROBOTUNIT:
                             robotObjPoint = node.PinPoint;
                             break;
                         default:
@@ -583,7 +583,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                         case ObjectType.CPUPART:
                             scObj.ObjectPoint = cpuObjPoint;
                             break;
-                        case ObjectType.ROBOT:
+                        case ObjectType.EROBOTUNIT:
                             scObj.ObjectPoint = robotObjPoint;
                             break;
                         default:

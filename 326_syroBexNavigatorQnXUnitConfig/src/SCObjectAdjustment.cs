@@ -48,7 +48,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                         // given, the last one wins.
                         continue;
                     }
-                    else if (ObjectType.ExBase == hiddenType) //exbase
+                    else if (ObjectType.EEXBASEUNIT == hiddenType) //exbase
                     {
                         this.exBaseUnitMap.Add(objectId, 0);
                         continue;

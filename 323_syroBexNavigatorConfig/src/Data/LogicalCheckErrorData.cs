@@ -15,7 +15,12 @@ namespace syroBex.Navigator.Config.Data
         {
             ObjectCountOver,            //接続点数が超えた
             Connection,                 //ネットワーク接続数が超えた
-            Attach,                     //装着情報数が超えた
+            Attach,                     //装着情報数が超えた,
+            Allocation = 3, // used by 324-327
+            CHECK_CONNECT, // used by 324-327
+            CheckListCreate, // used by 324-327
+            ConectionResult, // used by 324-327
+            LCK_Logical, // used by 324-327
         }
 
         //エラーメッセージ種別

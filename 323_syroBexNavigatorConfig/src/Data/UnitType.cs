@@ -58,6 +58,17 @@ namespace syroBex.Navigator.Config.Data
         MODIFY,
         Paste,
         Shift,
+        ADD_DRAW = 6, // used by 324-327
+        ALLOCATION, // used by 324-327
+        CONFIG_EDIT, // used by 324-327
+        DeleteNode, // used by 324-327
+        DeleteObject, // used by 324-327
+        Normal, // used by 324-327
+        Reserve, // used by 324-327
+        UNDEFINE, // used by 324-327
+        UPDATE, // used by 324-327
+        Unknown, // used by 324-327
+        Update, // used by 324-327
     }
 
     /// <summary>What a notification to the host reports.</summary>
@@ -76,5 +87,11 @@ namespace syroBex.Navigator.Config.Data
         Object,
         Parameter,
         Unit,
+        NETWORK = 3, // used by 324-327
+        OTHER_LINE, // used by 324-327
+        POINTTYPE_OUT, // used by 324-327
+        POINT_CH, // used by 324-327
+        Station, // used by 324-327
+        Upper, // used by 324-327
     }
 }

@@ -124,6 +124,18 @@ namespace syroBex.Navigator.Config.MSFData
       /// 関連オブジェクト名
       /// </summary>
       RELATEDOBJECTNAME = 27,
+      CC_LINK = 28, // used by 324-327
+      DISPLAY, // used by 324-327
+      GENERAL, // used by 324-327
+      IMAGE_FILE, // used by 324-327
+      IO, // used by 324-327
+      OFF_DISPLAY, // used by 324-327
+      PARTS_DISPLAY_UNIT_CLOCK, // used by 324-327
+      UnitConfigULID, // used by 324-327
+      VENDER_ATTRIBUTE, // used by 324-327
+      VENDOR_CODE, // used by 324-327
+      VendorCode, // used by 324-327
+      VendorID, // used by 324-327
     }
 
     /// <summary>

@@ -69,8 +69,8 @@ namespace syroBex.Navigator.ConfigBase.Factory {
             // bizService̍쐬
             ObjectType objectType = unitInfo.ObjectType;
             switch (objectType) {
-                case ObjectType.CPU:
-                case ObjectType.BaselessCPU:
+                case ObjectType.ECPUUNIT:
+                case ObjectType.EBASELESSCPUUNIT:
                     partsBizService = new PartsCPUUnit();
                     break;
                 case ObjectType.OPT:
@@ -92,7 +92,7 @@ namespace syroBex.Navigator.ConfigBase.Factory {
                 case ObjectType.RECordASLink:
                     partsBizService = new PartsASLink();
                     break;
-                case ObjectType.GOT:
+                case ObjectType.EGOTUNIT:
                     // Only units whose series and class both match the GOT2000 key get the
                     // GOT2000-specific services; other GOT units get the base GOT service.
                     if ((long)MSFDefServiceMgr.GetKeySeries(MSFDefServiceMgr.OBJ_CL_L_GOT2000_SERIES) == unitType.Series &&
@@ -107,28 +107,28 @@ namespace syroBex.Navigator.ConfigBase.Factory {
                         partsBizService = new BasePartsGOTSeries();
                     }
                     break;
-                case ObjectType.GeneralUnit:
+                case ObjectType.EGENERALUNIT:
                     partsBizService = new PartsGeneralUnit();
                     break;
-                case ObjectType.Text:
+                case ObjectType.ETEXT:
                     partsBizService = new PartsTextBox();
                     break;
-                case ObjectType.Bitmap:
+                case ObjectType.EBITMAP:
                     partsBizService = new PartsImage();
                     break;
                 case ObjectType.ImageFile:
                     partsBizService = new PartsLinkFile();
                     break;
-                case ObjectType.Ellipse:
+                case ObjectType.EELLIPSE:
                     partsBizService = new PartsEllipse();
                     break;
-                case ObjectType.Rectangle:
+                case ObjectType.ERECTANGLE:
                     partsBizService = new PartsRectangle();
                     break;
-                case ObjectType.StraightLine:
+                case ObjectType.ESTRAIGHTLINE:
                     partsBizService = new PartsLine();
                     break;
-                case ObjectType.NetworkCable:
+                case ObjectType.ENETWORKCABLE:
                     // For cables the sub-info is read as a network type; CCIE_CONTROL deliberately
                     // leaves the result null.
                     switch ((NetworkType)unitInfo.ObjectSubInfo) {
@@ -139,7 +139,7 @@ namespace syroBex.Navigator.ConfigBase.Factory {
                         case NetworkType.SERIALBUS:
                             partsBizService = new PartsSerialCable();
                             break;
-                        case NetworkType.CCIE_CONTROL:
+                        case NetworkType.ECC_IE_CONTROL:
                             break;
                         default:
                             partsBizService = new PartsNetworkCable();
@@ -177,15 +177,15 @@ namespace syroBex.Navigator.ConfigBase.Factory {
                     // lbgR[obizServicĩIuWFNg݂
                     switch (((SCNetworkBase)obj).NetworkType) {
                         // CCLink
-                        case NetworkType.CCLink:
+                        case NetworkType.ECC_LINK:
                             partsBizService = new PartsCCLink();
                             break;
                         // CCIE Field
-                        case NetworkType.CCIE_FIELD:
+                        case NetworkType.ECC_IE_FIELD:
                             partsBizService = new PartsCCIEField();
                             break;
                         // CCIE Field Ex
-                        case NetworkType.CCIE_FIELD_Ex:
+                        case NetworkType.ECC_IE_FIELD_EX:
                             partsBizService = new PartsCCIEFieldEx();
                             break;
                     }

@@ -112,9 +112,9 @@ namespace syroBex.Navigator.ConfigBase.Factory {
                 case ObjectType.OPT:
                 case ObjectType.IO:
                 case ObjectType.END:
-                case ObjectType.BaselessCPU:
-                case ObjectType.GeneralUnit:
-                case ObjectType.GOT:
+                case ObjectType.EBASELESSCPUUNIT:
+                case ObjectType.EGENERALUNIT:
+                case ObjectType.EGOTUNIT:
                 case ObjectType.BuiltInCCIEB:
                 case ObjectType.CCIEB:
                 case ObjectType.CCIEBLSlave:
@@ -122,7 +122,7 @@ namespace syroBex.Navigator.ConfigBase.Factory {
                     rect = new RectangleF(new PointF(0, 0), scObject.ObjectSize);
                     baseNode = new BaseBitmap(rect);
                     break;
-                case ObjectType.Text:
+                case ObjectType.ETEXT:
                     // ItZbgO͂̍W܂Ԃ̂ŁAŐؖĳZbg擾
                     point = new PointF(scObject.ObjectPoint.X, scObject.ObjectPoint.Y);
                     size = new SizeF(scObject.ObjectSize.Width, scObject.ObjectSize.Height);
@@ -135,13 +135,13 @@ namespace syroBex.Navigator.ConfigBase.Factory {
                         baseNode = new BaseTextbox(scText.Text, rect);
                     }
                     break;
-                case ObjectType.Bitmap:
+                case ObjectType.EBITMAP:
                 case ObjectType.ImageFile:
                     // ItZbgO͊֌WȂ̂Ől0ɃZbgA[L
                     rect = new RectangleF(new PointF(0, 0), scObject.ObjectSize);
                     baseNode = new BaseBitmapImage(rect);
                     break;
-                case ObjectType.Ellipse:
+                case ObjectType.EELLIPSE:
                     // ItZbgO͂̍W܂Ԃ̂ŁAŐؖĳZbgAgӂɋ󔒂͕\ĂȂ
                     point = new PointF(scObject.ObjectPoint.X, scObject.ObjectPoint.Y);
                     size = new SizeF(scObject.ObjectSize.Width, scObject.ObjectSize.Height);
@@ -152,7 +152,7 @@ namespace syroBex.Navigator.ConfigBase.Factory {
                         baseNode = new BaseEllipseText(scEllipse.Text, rect);
                     }
                     break;
-                case ObjectType.Rectangle:
+                case ObjectType.ERECTANGLE:
                     // ItZbgɒǉ͂̍W܂Ԃ̂ŁAŐؖĳZbgAgӂɋ󔒂͕\ĂȂ
                     rect = new RectangleF(scObject.ObjectPoint, scObject.ObjectSize);
                     // CX^X
@@ -161,11 +161,11 @@ namespace syroBex.Navigator.ConfigBase.Factory {
                         baseNode = new BaseRectangleText(scRect.Text, rect);
                     }
                     break;
-                case ObjectType.StraightLine:
+                case ObjectType.ESTRAIGHTLINE:
                     // ItZbgɒǉ͂̍W܂Ԃ̂ŁAŐؖĳZbgAgӂɋ󔒂͕\ĂȂ
                     baseNode = new BaseLine(((SCStraightLine)scObject).Point1, ((SCStraightLine)scObject).Point2);
                     break;
-                case ObjectType.NetworkCable:
+                case ObjectType.ENETWORKCABLE:
                     // IȂƂӓIɂPassPointArray̐擾
                     int passPointCount = ((SCNetworkCable)scObject).PassPointArray.Count;
                     PointF[] passPoints = new PointF[passPointCount];
@@ -176,8 +176,8 @@ namespace syroBex.Navigator.ConfigBase.Factory {
                     break;
                 case ObjectType.NetworkModule:
                     switch (((SCNetworkBase)scObject).NetworkType) {
-                        case NetworkType.CCLink:
-                        case NetworkType.CCIE_FIELD_Ex:
+                        case NetworkType.ECC_LINK:
+                        case NetworkType.ECC_IE_FIELD_EX:
                             // ItZbgO͊֌WȂ̂Ől0ɃZbgA[L
                             rect = new RectangleF(new PointF(0, 0), scObject.ObjectSize);
                             baseNode = new BaseFieldNetwork(rect);

@@ -68,15 +68,15 @@ namespace syroBex.Navigator.ConfigBase.Factory
            : base()
         {
             // ツールとパーツの対応リストを作成します
-            m_ToolDictionary.Add("_CustomToolLine_", new ObjectInfo(ObjectType.STRAIGHT_LINE, -1));
-            m_ToolDictionary.Add("_CustomToolTextBox_", new ObjectInfo(ObjectType.TEXT, -1));
-            m_ToolDictionary.Add("_CustomToolEllipse_", new ObjectInfo(ObjectType.ELLIPSE, -1));
-            m_ToolDictionary.Add("_CustomToolRectangle_", new ObjectInfo(ObjectType.RECTANGLE, -1));
+            m_ToolDictionary.Add("_CustomToolLine_", new ObjectInfo(ObjectType.ESTRAIGHTLINE, -1));
+            m_ToolDictionary.Add("_CustomToolTextBox_", new ObjectInfo(ObjectType.ETEXT, -1));
+            m_ToolDictionary.Add("_CustomToolEllipse_", new ObjectInfo(ObjectType.EELLIPSE, -1));
+            m_ToolDictionary.Add("_CustomToolRectangle_", new ObjectInfo(ObjectType.ERECTANGLE, -1));
             // The second value is the ObjectSubInfo passed to FindUnitType; the three cable tools
             // share NETWORK_CABLE and differ only by it, while -1 is used for the plain shapes.
-            m_ToolDictionary.Add("_CustomToolNetworkCableO_", new ObjectInfo(ObjectType.NETWORK_CABLE, 32));
-            m_ToolDictionary.Add("_CustomToolSerialCableO_", new ObjectInfo(ObjectType.NETWORK_CABLE, 80));
-            m_ToolDictionary.Add("_CustomToolBusCableO_", new ObjectInfo(ObjectType.NETWORK_CABLE, 64));
+            m_ToolDictionary.Add("_CustomToolNetworkCableO_", new ObjectInfo(ObjectType.ENETWORKCABLE, 32));
+            m_ToolDictionary.Add("_CustomToolSerialCableO_", new ObjectInfo(ObjectType.ENETWORKCABLE, 80));
+            m_ToolDictionary.Add("_CustomToolBusCableO_", new ObjectInfo(ObjectType.ENETWORKCABLE, 64));
 
             // Stays null until DataManager is set, and every CreateNodes or tool lookup
             // dereferences it, so the setter must run before the factory is used.
@@ -357,7 +357,7 @@ namespace syroBex.Navigator.ConfigBase.Factory
             NodeCollection childNodes = null;
 
             // The NetworkType value is used directly as the ObjectSubInfo for NETWORK_CABLE.
-            UnitType unitType = DataManager.DataSet.FindUnitType(ObjectType.NETWORK_CABLE, (int)type);
+            UnitType unitType = DataManager.DataSet.FindUnitType(ObjectType.ENETWORKCABLE, (int)type);
             SCNetworkCable networkCable = m_SCObjectFactory.CreateObject(unitType) as SCNetworkCable;
             if (networkCable == null)
             {

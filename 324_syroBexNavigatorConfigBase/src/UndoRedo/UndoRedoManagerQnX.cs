@@ -109,7 +109,7 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo
 			}
 
 			// なにも処理が行われなかった場合は、処理しない
-			if( functionType == FunctionType.NONE )
+			if( functionType == FunctionType.None )
 			{
 				return;
 			}

@@ -267,11 +267,11 @@ namespace syroBex.Navigator.FXVUnitConfig.Data {
                     } else {
                         List<NetworkType> networkList = new List<NetworkType>();
                         // Connection point types with no case map to an empty name and therefore
-                        // to NetworkType.None, which is still added so list positions stay aligned
+                        // to NetworkType.ENONETWORKTYPE, which is still added so list positions stay aligned
                         // with the points.
                         foreach( ConnectPointType type in conPoint.ConnectionTypeArray ) {
                             string strIFKind = string.Empty;
-                            NetworkType iNetworkType = NetworkType.None;
+                            NetworkType iNetworkType = NetworkType.ENONETWORKTYPE;
                             switch( type ) {
                                 case ConnectPointType.CONNECT_POINT_TYPE_ETHERNET:
                                     strIFKind = "Ethernet";
@@ -297,10 +297,10 @@ namespace syroBex.Navigator.FXVUnitConfig.Data {
                                 case ConnectPointType.CONNECT_POINT_TYPE_MNETH_TWIST:
                                     strIFKind = "NETHtwist";
                                     break;
-                                case ConnectPointType.CONNECT_POINT_TYPE_ASLINK:
+                                case ConnectPointType.ECONNECTPOINTTYPE_AS_LINK:
                                     strIFKind = "ASLINK";
                                     break;
-                                case ConnectPointType.CONNECT_POINT_TYPE_SERIAL:
+                                case ConnectPointType.ECONNECTPOINTTYPE_SERIAL:
                                     strIFKind = "Serial";
                                     break;
                                 default:
@@ -318,14 +318,14 @@ namespace syroBex.Navigator.FXVUnitConfig.Data {
                 }
             } else {
                 List<NetworkType> networkList = null;
-                NetworkType eNetWorkType = NetworkType.None;
+                NetworkType eNetWorkType = NetworkType.ENONETWORKTYPE;
                 // Each interface group in the profile becomes one inner list, keeping the same
                 // grouping as NetworkIFArray.
                 foreach( List<string> ifArray in info.NetworkIFArray ) {
                     networkList = new List<NetworkType>();
                     foreach (string ifKind in ifArray) {
                         eNetWorkType = GetNetworkType(ifKind);
-                        if (eNetWorkType == NetworkType.None) {
+                        if (eNetWorkType == NetworkType.ENONETWORKTYPE) {
 
                             // A name not known as a whole is treated as alternatives split on '/',
                             // e.g. "CCLink/Serial" adds CCLink and Serial; parts that still do not
@@ -355,17 +355,17 @@ namespace syroBex.Navigator.FXVUnitConfig.Data {
         /// <param name="strIFKind"></param>
         /// <returns></returns>
         public NetworkType GetNetworkType(string strIFKind) {
-            NetworkType eNetWorkType = NetworkType.None;
+            NetworkType eNetWorkType = NetworkType.ENONETWORKTYPE;
             // Matching is exact and case-sensitive; three Ethernet spellings all map to Ethernet,
             // and any other or null string gives None.
             if( "Ethernet".Equals( strIFKind ) || "Ethernet_CPU".Equals( strIFKind ) || "Ethernet_P".Equals( strIFKind ) ) {
-                eNetWorkType = NetworkType.Ethernet;
+                eNetWorkType = NetworkType.EETHERNET;
             } else if( "CCLinkIEControl".Equals( strIFKind ) ) {
-                eNetWorkType = NetworkType.CCLinkIEControl;
+                eNetWorkType = NetworkType.ECC_IE_CONTROL;
             } else if( "CCLinkIEField".Equals( strIFKind ) ) {
-                eNetWorkType = NetworkType.CCLinkIEField;
+                eNetWorkType = NetworkType.ECC_IE_FIELD;
             } else if( "CCLink".Equals( strIFKind ) ) {
-                eNetWorkType = NetworkType.CCLink;
+                eNetWorkType = NetworkType.ECC_LINK;
             } else if( "NETHoptic".Equals( strIFKind ) ) {
                 eNetWorkType = NetworkType.NETH_OPTIC;
             } else if( "NETHcoax".Equals( strIFKind ) ) {
@@ -373,11 +373,11 @@ namespace syroBex.Navigator.FXVUnitConfig.Data {
             } else if( "NETHtwist".Equals( strIFKind ) ) {
                 eNetWorkType = NetworkType.NETH_TWIST;
             } else if( "ASLINK".Equals( strIFKind ) ) {
-                eNetWorkType = NetworkType.ASLINK;
+                eNetWorkType = NetworkType.EAS_LINK;
             } else if( "Serial".Equals( strIFKind ) ) {
-                eNetWorkType = NetworkType.Serial;
+                eNetWorkType = NetworkType.ESERIAL;
             } else if( "CCLinkIETSN".Equals( strIFKind ) ) {
-                eNetWorkType = NetworkType.CCLinkIETSN;
+                eNetWorkType = NetworkType.ECC_IE_NEXUS;
 
             }
             return eNetWorkType;

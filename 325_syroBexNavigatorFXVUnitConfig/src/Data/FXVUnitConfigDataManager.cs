@@ -1060,8 +1060,8 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
                     if (unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.VendorCodeFlag).NumericValue == 1)
                     {
                         unitKey.VendorCode = (int)unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.VendorCode).NumericValue;
-                        unitKey.VendorCodeType = (int)unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.VendorCodeType).NumericValue;
-                        unitKey.UnitConfigurationID = unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UnitConfigurationID).StringValue;
+                        unitKey.VendorCodeType = (int)unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.VENDORCODETYPE).NumericValue;
+                        unitKey.UnitConfigurationID = unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITCONFIGURATIONID).StringValue;
                         unitKey.UnitVersion = unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UnitVersion).StringValue; ;
                     }
                     else

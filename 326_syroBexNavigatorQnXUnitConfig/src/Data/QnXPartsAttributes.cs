@@ -203,7 +203,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data {
         /// プロファイルを持っていない場合はnullを返す</returns>
         public override object GetProfileInfo() {
             // プロファイルの情報がない場合はnullを返す。
-            SCPropertyProfile scPropProf = base.SCObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+            SCPropertyProfile scPropProf = base.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
             if (scPropProf == null) {
                 return null;
             }
@@ -234,7 +234,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data {
             // port lists are used. Without it but with a profile property, the diagram's
             // connection points are used. With neither, the base class implementation is used.
             if (profileQnXConfigUnitInfo == null) {
-                SCPropertyProfile scPropProf = base.SCObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+                SCPropertyProfile scPropProf = base.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
                 if (scPropProf != null) {
                     SCPropertyConnectionPoint scPropConnPoint = base.SCObject.GetPropertyInfo(PropertyType.CONPOINT) as SCPropertyConnectionPoint;
                     // With no connection-point property, the result is an empty list, not a list
@@ -250,7 +250,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data {
                     // is kept.
                     foreach (ConnectPointType cpType in scPropConnPoint.ConnectionTypeArray) {
                         string ifKind = string.Empty;
-                        NetworkType netWorkType = NetworkType.NONE;
+                        NetworkType netWorkType = NetworkType.ENONETWORKTYPE;
                         switch (cpType) {
                             case ConnectPointType.LOWER_ETHERNET:
                                 ifKind = "Ethernet";
@@ -301,7 +301,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data {
             }
             else {
                 List<NetworkType> nwTypeList = null;
-                NetworkType nwType = NetworkType.NONE;
+                NetworkType nwType = NetworkType.ENONETWORKTYPE;
                 int i = 0;
                 // There is one inner list per entry of NetworkIFArray. Index i pairs the i-th
                 // entry with the i-th entry of NetworkIF2ndArray, if that entry exists.
@@ -315,7 +315,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data {
                         // "CCLinkIEField&Ethernet" gives CC_LINK_IE_FIELD and ETHERNET. A part
                         // that is still unknown is added as NONE. A string that is only '&' adds
                         // nothing.
-                        if (nwType == NetworkType.NONE) {
+                        if (nwType == NetworkType.ENONETWORKTYPE) {
                             // CC-Link IE Fieldのケース
                             char[] sepChars = { '&' };
                             string[] strList = itemPort.Split(sepChars, StringSplitOptions.RemoveEmptyEntries);
@@ -342,7 +342,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data {
                             }
                             // ポートごとのネットワーク種別文字列を反復して目的の列挙子を取得
                             nwType = GetNetworkType(itemPort);
-                            if (nwType == NetworkType.NONE) {
+                            if (nwType == NetworkType.ENONETWORKTYPE) {
                                 // CC-Link IE Fieldのケース
                                 char[] sepChars = { '&' };
                                 string[] strList = itemPort.Split(sepChars, StringSplitOptions.RemoveEmptyEntries);
@@ -376,18 +376,18 @@ namespace syroBex.Navigator.QnXUnitConfig.Data {
             // Matching is exact and case-sensitive. Several aliases map to one value: Ethernet,
             // Ethernet_CPU and Ethernet_P map to ETHERNET, and RBus and QBus map to R_BUS.
             // Anything else, including null, gives NONE.
-            NetworkType nwType = NetworkType.NONE;
-            if ("Ethernet".Equals(strIFKind) || "Ethernet_CPU".Equals(strIFKind) || "Ethernet_P".Equals(strIFKind)) nwType = NetworkType.ETHERNET;
-            else if ("CCLinkIEControl".Equals(strIFKind)) nwType = NetworkType.CC_LINK_IE_CONTROL;
-            else if ("CCLinkIEField".Equals(strIFKind)) nwType = NetworkType.CC_LINK_IE_FIELD;
-            else if ("CCLink".Equals(strIFKind)) nwType = NetworkType.CC_LINK;
+            NetworkType nwType = NetworkType.ENONETWORKTYPE;
+            if ("Ethernet".Equals(strIFKind) || "Ethernet_CPU".Equals(strIFKind) || "Ethernet_P".Equals(strIFKind)) nwType = NetworkType.EETHERNET;
+            else if ("CCLinkIEControl".Equals(strIFKind)) nwType = NetworkType.ECC_IE_CONTROL;
+            else if ("CCLinkIEField".Equals(strIFKind)) nwType = NetworkType.ECC_IE_FIELD;
+            else if ("CCLink".Equals(strIFKind)) nwType = NetworkType.ECC_LINK;
             else if ("NETHoptic".Equals(strIFKind)) nwType = NetworkType.H_OPTIC;
             else if ("NETHcoax".Equals(strIFKind)) nwType = NetworkType.H_COAXIAL;
             else if ("NETHtwist".Equals(strIFKind)) nwType = NetworkType.H_TWISTED;
-            else if ("ASLINK".Equals(strIFKind)) nwType = NetworkType.AS_LINK;
-            else if ("Serial".Equals(strIFKind)) nwType = NetworkType.SERIAL;
+            else if ("ASLINK".Equals(strIFKind)) nwType = NetworkType.EAS_LINK;
+            else if ("Serial".Equals(strIFKind)) nwType = NetworkType.ESERIAL;
             else if ("RBus".Equals(strIFKind) || ("QBus".Equals(strIFKind))) nwType = NetworkType.R_BUS;
-            else if ("CCLinkIEControlMetal".Equals(strIFKind)) nwType = NetworkType.CC_LINK_IE_CONTROL_METAL;
+            else if ("CCLinkIEControlMetal".Equals(strIFKind)) nwType = NetworkType.ECC_IE_CONTROL_METAL;
             else if ("Robot_CPU".Equals(strIFKind)) nwType = NetworkType.ROBOT_CPU;
             else if ("CCLinkIETSN".Equals(strIFKind)) nwType = NetworkType.CC_LINK_IE_TSN;
 

@@ -457,7 +457,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data
 
             if (obj != null)
             {
-                SCPropertyConnectionPoint prop = obj.GetPropertyInfo(PropertyType.CONNECTIONPOINT) as SCPropertyConnectionPoint;
+                SCPropertyConnectionPoint prop = obj.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
                 if (prop != null)
                 {
                     foreach (ConnectPointType type in prop.ConnectionTypeArray)

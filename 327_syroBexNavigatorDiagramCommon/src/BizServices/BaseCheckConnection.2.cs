@@ -699,7 +699,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             {
                 throw new System.ArgumentNullException();
             }
-            Navigator.Config.MSFData.SCPropertyConnectionPoint connPoint = (Navigator.Config.MSFData.SCPropertyConnectionPoint)bizUnit.PartsAttributes.GetObject().GetPropertyInfo(Navigator.Config.MSFData.PropertyType.ConnectionPoint);
+            Navigator.Config.MSFData.SCPropertyConnectionPoint connPoint = (Navigator.Config.MSFData.SCPropertyConnectionPoint)bizUnit.PartsAttributes.GetObject().GetPropertyInfo(Navigator.Config.MSFData.PropertyType.EPROPERTYCONNECTIONPOINT);
             if (null == connPoint)
             {
                 // A unit with no ConnectionPoint property is refused with this exception.

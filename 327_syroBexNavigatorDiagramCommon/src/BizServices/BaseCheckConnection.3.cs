@@ -36,7 +36,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                     case ObjectType.PROTOCOL_CONVERTER:
                         CheckConnectedByLUnit(eNetType, bizUnit);
                         break;
-                    case ObjectType.GOT:
+                    case ObjectType.EGOTUNIT:
                         // A GOT that is a SoftGOT reads its channel network kinds through a
                         // separate lookup, so the two cases are split here.
                         if (((BaseModel)Model).UtilitiesManager.IsSoftGOT(
@@ -52,7 +52,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                             CheckConnectedByGOT(eNetType, bizUnit);
                         }
                         break;
-                    case ObjectType.GENERAL_UNIT:
+                    case ObjectType.EGENERALUNIT:
                         CheckConnectedByGeneralUnit(eNetType, bizUnit);
                         break;
                 }
@@ -77,7 +77,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 CheckLUnitAvailability(eNetType, bizUnit);
             }
             // In the case of the connect check of Serial
-            else if (eNetType == NetworkType.SERIAL)
+            else if (eNetType == NetworkType.ESERIAL)
             {
                 // If there is a Serial connection point, execute the connect check.
                 if (HasSerialConnectionPoint(bizUnit))
@@ -122,7 +122,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
         private void SetNodeFromLUnitErrorInfo(IBaseSinglePartsBizService bizUnit, uint uiObjectID)
         {
             // Obtain the connection point of L unit.
-            SCPropertyConnectionPoint scPropertyConnectionPoint = (SCPropertyConnectionPoint)bizUnit.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.CONNECTION_POINT);
+            SCPropertyConnectionPoint scPropertyConnectionPoint = (SCPropertyConnectionPoint)bizUnit.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT);
 
             // A unit with no connection-point property has no ports to mark, so it is left
             // unchanged.
@@ -147,7 +147,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
         /// <param name="bizGot">BizService of GOT that has had connection kind which compared with the above network kinds.</param>
         private void CheckConnectedByGOT(NetworkType eNetType, IBaseSinglePartsBizService bizGot)
         {
-            SCParameterGOT scParameterGOT = (SCParameterGOT)bizGot.PartsAttributes.GetObject().GetParameterInfo(ParameterType.GOT);
+            SCParameterGOT scParameterGOT = (SCParameterGOT)bizGot.PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERGOT);
 
             // A GOT with no GOT parameters or no channel list leaves its ports as they are.
             if (scParameterGOT == null || scParameterGOT.CHArray == null)
@@ -168,8 +168,8 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                     // serial check, can be marked valid; every other channel is marked invalid.
                     if ((eNetType == NetworkType.MNET10_OPTICAL &&
                         GetNetworkTypeByCSCParameterCH(scParameterCH) == NetworkType.MNET10) ||
-                        (eNetType == NetworkType.SERIAL &&
-                        GetNetworkTypeByCSCParameterCH(scParameterCH) == NetworkType.SERIAL))
+                        (eNetType == NetworkType.ESERIAL &&
+                        GetNetworkTypeByCSCParameterCH(scParameterCH) == NetworkType.ESERIAL))
                     {
                         // Set a report in the connection point.
                         if (scParameterCH.ConnectionObjectID == 0)
@@ -199,7 +199,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
         /// <param name="bizSoftGOT">BizService of SoftGOT that has had connection kind which compared with the above network kinds.</param>
         private void CheckConnectedBySoftGOT(NetworkType eNetType, IBaseSinglePartsBizService bizSoftGOT)
         {
-            SCParameterGOT scParameterGOT = (SCParameterGOT)bizSoftGOT.PartsAttributes.GetObject().GetParameterInfo(ParameterType.GOT);
+            SCParameterGOT scParameterGOT = (SCParameterGOT)bizSoftGOT.PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERGOT);
 
             // A SoftGOT with no GOT parameters or no channel list leaves its ports as they are.
             if (scParameterGOT == null || scParameterGOT.CHArray == null)
@@ -219,8 +219,8 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                     // Check whether connection is allowed or not.
                     if ((eNetType == NetworkType.MNET10_OPTICAL &&
                         GetNetworkTypeByCSCParameterCHForSoftGOT(scParameterCH) == NetworkType.MNET10) ||
-                        (eNetType == NetworkType.SERIAL &&
-                        GetNetworkTypeByCSCParameterCHForSoftGOT(scParameterCH) == NetworkType.SERIAL))
+                        (eNetType == NetworkType.ESERIAL &&
+                        GetNetworkTypeByCSCParameterCHForSoftGOT(scParameterCH) == NetworkType.ESERIAL))
                     {
                         // Set a report in the connection point.
                         if (scParameterCH.ConnectionObjectID == 0)
@@ -265,7 +265,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 ((BaseConnectionPoint)nodeGeneralUnit.Ports[0]).IsValidatedByCustom = false;
             }
             // In the case of Serial connection, 
-            else if (eNetType == NetworkType.SERIAL)
+            else if (eNetType == NetworkType.ESERIAL)
             {
                 // check whether there is a connection point. 
                 List<short> serialConnectionPoints = new List<short>();
@@ -345,8 +345,8 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             switch (fromType)
             {
                 case ObjectType.MAINLINE:
-                case ObjectType.GOT:
-                case ObjectType.GENERAL_UNIT:
+                case ObjectType.EGOTUNIT:
+                case ObjectType.EGENERALUNIT:
                 case ObjectType.LUNIT:
                 case ObjectType.EXE_UNIT:
                 case ObjectType.PROTOCOL_CONVERTER:
@@ -356,7 +356,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                         case ObjectType.MAINLINE:
                             CheckConnectedToNetworkBase(nodeBranch, networkTypeBranch, bizPartsFrom, bizPartsTo, nodeTo, fromPort, toPort);
                             break;
-                        case ObjectType.GOT:
+                        case ObjectType.EGOTUNIT:
                             if (((BaseModel)Model).UtilitiesManager.IsSoftGOT(
                                 bizPartsTo.PartsAttributes.SCObject.UnitSeries,
                                 bizPartsTo.PartsAttributes.SCObject.UnitClass,
@@ -386,12 +386,12 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                                 CheckConnectedToUnit(nodeBranch, networkTypeBranch, bizPartsFrom, bizPartsTo, nodeTo, fromPort, toPort);
                             }
                             break;
-                        case ObjectType.GENERAL_UNIT:
+                        case ObjectType.EGENERALUNIT:
                             CheckConnectedToGeneralUnit(nodeBranch, networkTypeBranch, bizPartsFrom, bizPartsTo, nodeTo, fromPort, toPort);
                             break;
                         case ObjectType.ROBOT_CONTROLLER:
                         case ObjectType.ROBOT_ERROR_DISPLAY:
-                        case ObjectType.ROBOT:
+                        case ObjectType.EROBOTUNIT:
                             CheckConnectionToEXE(nodeTo);
                             break;
                     }

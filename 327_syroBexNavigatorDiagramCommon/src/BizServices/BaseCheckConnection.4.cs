@@ -39,7 +39,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
             //2012/11/15 IN010 Start 接続できないネットワーク・ユニットに対してNWケーブルを配線した場合、チェックNGとする。
             // GraphicViewのコネクトタブよりコネクトした場合は入らない
-            if (bizPartsFrom.PartsAttributes.GetObject().ObjectType != ObjectType.BASE_UNIT)
+            if (bizPartsFrom.PartsAttributes.GetObject().ObjectType != ObjectType.EBASEUNIT)
             {
                 // The network-type guard applies to every source except a base unit. When it
                 // fails, only the CC-Link Ver2 and CC-Link FA cases from a unit fall through to
@@ -51,7 +51,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                     if (IsNetworkCable(networkTypeBranch))
                     {
                         //2011.11.14 CCLink Ver2接続チェック対応
-                        if (SCPartsTo.NetworkType == NetworkType.CCLINK_VER2 && bizPartsFrom.PartsAttributes.SCObject.ObjectType == ObjectType.UNIT)
+                        if (SCPartsTo.NetworkType == NetworkType.CCLINK_VER2 && bizPartsFrom.PartsAttributes.SCObject.ObjectType == ObjectType.EUNIT)
                         {
                             iSetErrorCodes = (int)Const.CheckConnectionErrorCodes.UnitNoCCLink;
                             bCanConnection = false;
@@ -60,7 +60,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                         {
                             // A unit on FA/FA-TT gets its own code and still runs the switch; any
                             // other source on FA/FA-TT stops here.
-                            if (bizPartsFrom.PartsAttributes.SCObject.ObjectType == ObjectType.UNIT)
+                            if (bizPartsFrom.PartsAttributes.SCObject.ObjectType == ObjectType.EUNIT)
                             {
                                 iSetErrorCodes = (int)Const.CheckConnectionErrorCodes.UnitNoCCLinkFA;
                                 bCanConnection = false;
@@ -92,7 +92,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
             switch (bizPartsFrom.PartsAttributes.GetObject().ObjectType)
             {
-                case ObjectType.BASE_UNIT:
+                case ObjectType.EBASEUNIT:
 
                     // 自己ポートチェック
                     if (bizPartsFrom.PartsAttributes.GetObject().ObjectID == bizPartsTo.PartsAttributes.GetObject().ObjectID)
@@ -155,7 +155,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                     }
 
                     break;
-                case ObjectType.UNIT:
+                case ObjectType.EUNIT:
                     //ユニットから各ネットワークベースポート
                     NetworkType netType;
 
@@ -484,7 +484,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                     // A network type with no branch here (for example UNIT_CONFIG on only one
                     // side) keeps the initial code 1 and stays rejected.
                     break;
-                case ObjectType.NETWORK_CABLE:
+                case ObjectType.ENETWORKCABLE:
                     //ネットワークケーブルから各ネットワークベースポート
 
                     //2012/11/15 IN010 Start
@@ -522,7 +522,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             }
 
             // GOT2000パラメータを取得する
-            SCParameterGOT param = (SCParameterGOT)bizPartsTo.PartsAttributes.GetObject().GetParameterInfo(ParameterType.GOT);
+            SCParameterGOT param = (SCParameterGOT)bizPartsTo.PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERGOT);
 
             //パラメーターがNULLの場合は終了する
             //2012/02/15

@@ -117,8 +117,8 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                     {
                         //CC_LINK(ビット系)
                         //CC_LINK(ビット系) CC_LINK(ビット系)
-                        if (GetNetworkTypeByCSCParameterCH(parameterCH) == MSFData.NetworkType.CCLink &&
-                        networkTypeBranch == MSFData.NetworkType.CCLink)
+                        if (GetNetworkTypeByCSCParameterCH(parameterCH) == MSFData.NetworkType.ECC_LINK &&
+                        networkTypeBranch == MSFData.NetworkType.ECC_LINK)
                         {
                             iSetErrorCodes = (int)ErrMsgCSC.Normal;
                             bCanConnection = true;
@@ -183,10 +183,10 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                         //CC_LINK(ビット系) CC_LINK IE FIELD(簡易)
                         //CC_LINK IE FIELD(簡易) CC_LINK(ビット系)
                         else if (
-                           (GetNetworkTypeByCSCParameterCH(parameterCH) == MSFData.NetworkType.CCLink &&
+                           (GetNetworkTypeByCSCParameterCH(parameterCH) == MSFData.NetworkType.ECC_LINK &&
                             networkTypeBranch == MSFData.NetworkType.CCLinkIEFieldBasic) ||
                            (GetNetworkTypeByCSCParameterCH(parameterCH) == MSFData.NetworkType.CCLinkIEFieldBasic &&
-                            networkTypeBranch == MSFData.NetworkType.CCLink))
+                            networkTypeBranch == MSFData.NetworkType.ECC_LINK))
                         {
                             iSetErrorCodes = (int)ErrMsgCSC.CCLINKCC20IEF_CCLINKNetworkPortError;
                             bCanConnection = false;
@@ -197,7 +197,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
                         //Ethernet 
                         MSFData.SCNetworkBase branchUnit = (MSFData.SCNetworkBase)bizPartsFrom.PartsAttributes.SCObject;
-                        if (branchUnit.NetworkType == MSFData.NetworkType.Ethernet)
+                        if (branchUnit.NetworkType == MSFData.NetworkType.EETHERNET)
                         {
                             logResult = CallCheckConnectionForUnitConfig(16, networkTypeBranch, nodeBranch, bizPartsFrom, bizPartsTo, MSFData.ConnectPointType.Free, fromPort);
                             // A null result leaves the switch with the initial failure outputs
@@ -217,7 +217,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                             return;
                         }
                         else if (branchUnit.NetworkType == MSFData.NetworkType.CCLinkIEController ||
-                            branchUnit.NetworkType == MSFData.NetworkType.CCLinkIETSN)
+                            branchUnit.NetworkType == MSFData.NetworkType.ECC_IE_NEXUS)
                         {
                             logResult = CallCheckConnectionForUnitConfig(18, networkTypeBranch, nodeBranch, bizPartsFrom, bizPartsTo, MSFData.ConnectPointType.Free, fromPort);
                             if (logResult == null)
@@ -288,8 +288,8 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                         {
                             if (((BaseModel)Model).UtilitiesManager.IsSoftGOT(bizPartsTo.PartsAttributes.SCObject.UnitSeries, bizPartsTo.PartsAttributes.SCObject.UnitClass, bizPartsTo.PartsAttributes.SCObject.UnitClassDetail, bizPartsTo.PartsAttributes.SCObject.UnitType))
                             {
-                                if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == MSFData.NetworkType.CCLink &&
-                                    networkTypeBranch == MSFData.NetworkType.CCLink ||
+                                if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == MSFData.NetworkType.ECC_LINK &&
+                                    networkTypeBranch == MSFData.NetworkType.ECC_LINK ||
                                     GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == MSFData.NetworkType.CCLinkIEFieldBasic &&
                                     networkTypeBranch == MSFData.NetworkType.CCLinkIEFieldBasic)
                                 {
@@ -307,8 +307,8 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                         }
                         //CC_LINK(ビット系) CC_LINK(ビット系)
                         //CC_LINK IE FIELD(簡易) CC_LINK IE FIELD(簡易)
-                        if (GetNetworkTypeByCSCParameterCH(parameterCH) == MSFData.NetworkType.CCLink &&
-                            networkTypeBranch == MSFData.NetworkType.CCLink ||
+                        if (GetNetworkTypeByCSCParameterCH(parameterCH) == MSFData.NetworkType.ECC_LINK &&
+                            networkTypeBranch == MSFData.NetworkType.ECC_LINK ||
                             GetNetworkTypeByCSCParameterCH(parameterCH) == MSFData.NetworkType.CCLinkIEFieldBasic &&
                             networkTypeBranch == MSFData.NetworkType.CCLinkIEFieldBasic)
                         {
@@ -340,12 +340,12 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 case MSFData.ObjectType.IntellectualDevice:
                     {
                         //CC_LINK接続ポートに接続
-                        if (GetNetworkTypeByCSCParameterCH(parameterCH) == MSFData.NetworkType.CCLink &&
-                        networkTypeBranch == MSFData.NetworkType.CCLink)
+                        if (GetNetworkTypeByCSCParameterCH(parameterCH) == MSFData.NetworkType.ECC_LINK &&
+                        networkTypeBranch == MSFData.NetworkType.ECC_LINK)
                         {
-                            // NetworkType.None and a fixed CcLink port type are passed here,
+                            // NetworkType.ENONETWORKTYPE and a fixed CcLink port type are passed here,
                             // instead of the branch values used by the other checks.
-                            logResult = CallCheckConnectionForUnitConfig(12, MSFData.NetworkType.None, nodeBranch, bizPartsFrom, bizPartsTo, MSFData.ConnectPointType.CcLink, fromPort);
+                            logResult = CallCheckConnectionForUnitConfig(12, MSFData.NetworkType.ENONETWORKTYPE, nodeBranch, bizPartsFrom, bizPartsTo, MSFData.ConnectPointType.CcLink, fromPort);
                             if (logResult.ResultCode == (uint)ErrMsg.Normal)
                             {
                                 iSetErrorCodes = (int)ErrMsgCSC.Normal;
@@ -459,7 +459,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             //接続したつなぎ先の接続ポート情報を調査する
             MSFData.SCPropertyConnectionPoint toSCPropertyConnectionPoint =
                 ((MSFData.SCPropertyConnectionPoint)bizPartsTo.PartsAttributes.GetObject()
-                                            .GetPropertyInfo(MSFData.PropertyType.ConnectionPoint));
+                                            .GetPropertyInfo(MSFData.PropertyType.EPROPERTYCONNECTIONPOINT));
 
             // If the target part has no connection-point property, no port results are written or
             // changed.
@@ -522,7 +522,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 if (bSarchResult)
                 {
                     //CCLINKの時
-                    if (networkTypeBranch == MSFData.NetworkType.CCLink)
+                    if (networkTypeBranch == MSFData.NetworkType.ECC_LINK)
                     {
                         //CCLINKポートでない場合
                         if (MSFData.ConnectPointType.CcLink != toSCPropertyConnectionPoint.ConnectionTypeArray[i])
@@ -583,7 +583,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                         }
                     }
                     //Ethernetの時
-                    else if (networkTypeBranch == MSFData.NetworkType.Ethernet)
+                    else if (networkTypeBranch == MSFData.NetworkType.EETHERNET)
                     {
                         //Ethernetポートでない場合
                         if (MSFData.ConnectPointType.Ethernet != toSCPropertyConnectionPoint.ConnectionTypeArray[i])
@@ -611,7 +611,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                     }
                     //CCLINKIECT/TSNの時
                     else if (networkTypeBranch == MSFData.NetworkType.CCLinkIEController ||
-                            networkTypeBranch == MSFData.NetworkType.CCLinkIETSN)
+                            networkTypeBranch == MSFData.NetworkType.ECC_IE_NEXUS)
                     {
                         //CCLINKIECT/TSNポートでない場合
                         if (MSFData.ConnectPointType.CCLinkIEControllerTSN != toSCPropertyConnectionPoint.ConnectionTypeArray[i])

@@ -35,7 +35,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             switch (bizPartsFrom.PartsAttributes.GetObject().ObjectType)
             {
                 #region 1
-                case ObjectType.CPU:
+                case ObjectType.ECPUUNIT:
                 {
                     if (connectPointType == ConnectPointType.CPU_COMPUTER
                         && networkTypeBranch == NetworkType.MELSECNET_TO_COMPUTER
@@ -166,7 +166,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 #endregion
 
                 #region 2
-                case ObjectType.GOT:
+                case ObjectType.EGOTUNIT:
                 {
                     if (connectPointType == ConnectPointType.CPU_COMPUTER
                         && networkTypeBranch == NetworkType.MELSECNET_TO_COMPUTER)
@@ -293,7 +293,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 #endregion
 
                 #region 6
-                case ObjectType.NetworkUnit:
+                case ObjectType.ENETWORKUNIT:
                     // A network unit as the source only accepts a GOT-to-GOT connection point on a
                     // GOT_GOT cable.
                     if (connectPointType == ConnectPointType.GOT_GOT
@@ -343,7 +343,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
             // Continues only when the source is a CPU or the target is a network unit; every other
             // pair is left untouched.
-            if (objectTypeFrom != ObjectType.CPU && objectTypeTo != ObjectType.NetworkUnit)
+            if (objectTypeFrom != ObjectType.ECPUUNIT && objectTypeTo != ObjectType.ENETWORKUNIT)
             {
                 return;
             }
@@ -378,7 +378,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
             if (canConnection)
             {
-                SCPropertyConnectionPoint connectionTo = ((IBaseShapeIF)nodeTo).BizService.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+                SCPropertyConnectionPoint connectionTo = ((IBaseShapeIF)nodeTo).BizService.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
                 // Only the first connection type declared on the target node is used, even if the
                 // node declares several.
                 ConnectPointType connectPointTypeTo = connectionTo.ConnectionTypeArray[0]; // [0]の値を参照する
@@ -469,7 +469,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 switch (bizPartsFrom.PartsAttributes.GetObject().ObjectType)
                 {
                     #region CPU
-                    case ObjectType.CPU:
+                    case ObjectType.ECPUUNIT:
                         // A CPU on a GOT_GOT cable toward a general unit is always refused with
                         // this fixed code.
                         iSetErrorCodes = (int)CommErrCode.ErrorPowerUnitCableCombination;						//12295
@@ -478,7 +478,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                     #endregion
 
                     #region  GOT
-                    case ObjectType.GOT:
+                    case ObjectType.EGOTUNIT:
                         if (((BaseModel)this.Model).UtilitiesManager.IsSoftGOT(bizPartsFrom.PartsAttributes.SCObject.UnitSeries,
                                                           bizPartsFrom.PartsAttributes.SCObject.UnitClass,
                                                           bizPartsFrom.PartsAttributes.SCObject.UnitClassDetail,
@@ -516,7 +516,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                         bCanConnection = true;
                         return;
 
-                    case ObjectType.NetworkUnit:
+                    case ObjectType.ENETWORKUNIT:
 
                         // A network unit is accepted only toward itself, with the same port rules
                         // as the collection case in GetConnectedToUnitErrorCodes.
@@ -583,7 +583,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             // The start type derives from the source kind or cable type. It falls back to
             // CPU_COMPUTER for network types not listed here, and a GOT source may override it
             // below.
-            if (bizPartsFrom.GetObjectType() == ObjectType.NetworkUnit)
+            if (bizPartsFrom.GetObjectType() == ObjectType.ENETWORKUNIT)
             {
                 connectPointType = ConnectPointType.GeneralUnit;
             }
@@ -605,7 +605,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 connectPointType = ConnectPointType.GOT_GOT;
             }
 
-            if (bizPartsFrom.GetObjectType() == ObjectType.GOT)
+            if (bizPartsFrom.GetObjectType() == ObjectType.EGOTUNIT)
             {
                 // GOTの場合、バスコネクタのﾋﾟﾝ番号情報を参照して接続形態をﾁｪｯｸする
                 int pinNo = bizPartsFrom.ShapeNode.Ports.IndexOf(connectionPointFrom);
@@ -659,7 +659,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                         }
 
                         // 接続先が通信ユニットの場合は、一般ユニットとしてﾁｪｯｸする
-                        if (bizPartsTo.GetObjectType() == ObjectType.NetworkUnit)
+                        if (bizPartsTo.GetObjectType() == ObjectType.ENETWORKUNIT)
                         {
                             connectPointTypeTo = ConnectPointType.GeneralUnit;
                         }

@@ -328,7 +328,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
         {
             foreach (SCNetworkBase networkBase in networks)
             {
-                if (networkBase.NetworkType == NetworkType.N_ETHERNET)
+                if (networkBase.NetworkType == NetworkType.EETHERNET)
                 {
                     //どのような判定をするかは関数に任せる
                     CheckNetworkbaseConnectPoint(networkBase, networkBase.ObjectID);
@@ -347,7 +347,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                         CheckNetworkbaseConnectPoint(networkBase, networkBase.ObjectID);
                     }
                 }
-                else if (networkBase.NetworkType == NetworkType.N_CCLINK)
+                else if (networkBase.NetworkType == NetworkType.ECC_LINK)
                 {
                     SCObject originalTargetUnit = ((IBaseShapeIF)addNode).BizService.PartsAttributes.SCObject;
                     SCNetworkCable link = new SCNetworkCable();
@@ -413,10 +413,10 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             bHasEmptyConnectionPoint = false;
             // Returns false unless both Ethernet and CC-Link lists exist and are non-empty. In
             // that case the output flag stays false.
-            if (!networks.ContainsKey(NetworkType.N_ETHERNET)
-                || networks[NetworkType.N_ETHERNET].Count <= 0
-                || !networks.ContainsKey(NetworkType.N_CCLINK)
-                || networks[NetworkType.N_CCLINK].Count <= 0)
+            if (!networks.ContainsKey(NetworkType.EETHERNET)
+                || networks[NetworkType.EETHERNET].Count <= 0
+                || !networks.ContainsKey(NetworkType.ECC_LINK)
+                || networks[NetworkType.ECC_LINK].Count <= 0)
             {
                 return bExist;
             }
@@ -426,7 +426,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             // each comparison uses whatever that call leaves in the list.
             List<short> activePortIndex = new List<short>();
             Node tmpNode = null;
-            foreach (SCNetworkBase base2 in networks[NetworkType.N_ETHERNET])
+            foreach (SCNetworkBase base2 in networks[NetworkType.EETHERNET])
             {
                 //接続判定用のNode情報を取得する
                 tmpNode = GetNodeByObjectID(base2.ObjectID);
@@ -463,7 +463,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 {
                     // Only the first connectable type of each port is tested. Null or empty port
                     // lists are skipped.
-                    if (portNo[0] == NetworkType.N_ETHERNET)
+                    if (portNo[0] == NetworkType.EETHERNET)
                     {
                         existEthernetPoint = true;
                         break;
@@ -486,8 +486,8 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             switch (networkType)
             {
                 case NetworkType.N_LOCALNET:                                //LO02CPU
-                case NetworkType.N_ETHERNET:                                //On-Board-NW
-                case NetworkType.N_CCLINK:                                  //CC
+                case NetworkType.EETHERNET:                                //On-Board-NW
+                case NetworkType.ECC_LINK:                                  //CC
                 case NetworkType.N_CCIELINK:                                  //CC-IE
                 case NetworkType.N_CCIELINKONLY:                                  //CC-IE
                     isNetworkCable = true;
@@ -573,14 +573,14 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                         break;
                 }
             }
-            else if (cableType == NetworkType.N_ETHERNET)
+            else if (cableType == NetworkType.EETHERNET)
             {
                 if (connectPointType == ConnectPointType.CP_CUnitUP)
                 {
                     connectable = true;
                 }
             }
-            else if (cableType == NetworkType.N_CCLINK)
+            else if (cableType == NetworkType.ECC_LINK)
             {
                 if (connectPointType == ConnectPointType.CP_RemoteIO)
                 {
@@ -629,8 +629,8 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             {
                 switch (networkType)
                 {
-                    case NetworkType.N_ETHERNET:
-                    case NetworkType.N_CCLINK:
+                    case NetworkType.EETHERNET:
+                    case NetworkType.ECC_LINK:
                     case NetworkType.N_CCIELINK:
                     case NetworkType.N_CCIELINKONLY:
                         connectable = true;

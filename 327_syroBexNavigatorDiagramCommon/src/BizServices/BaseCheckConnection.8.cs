@@ -76,7 +76,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 throw new ArgumentNullException();
             }
 
-            SCParameterGOT parameterGOT = (SCParameterGOT)bizPartsTo.PartsAttributes.GetObject().GetParameterInfo(ParameterType.GOT);
+            SCParameterGOT parameterGOT = (SCParameterGOT)bizPartsTo.PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERGOT);
             if (parameterGOT == null || parameterGOT.CHArray==null)
             {
                 return;
@@ -338,7 +338,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                     }
                     break;
 
-                case ObjectType.GOT:
+                case ObjectType.EGOTUNIT:
                     // Source and destination are the same GOT. With both ports present the answer
                     // follows the port-level result from CheckConnectedToSoftGOT; when the port's
                     // container belongs to another part, the code is NORMAL but the link is still
@@ -438,7 +438,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                         // and the check's own code is passed through when it fails.
                         res = this.CallCheckConnectionForUnitConfig(
                             12,
-                            NetworkType.None,
+                            NetworkType.ENONETWORKTYPE,
                             nodeBranch,
                             bizPartsFrom,
                             bizPartsTo,
@@ -492,7 +492,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                         iSetErrorCodes = (int)CNDErr.C_SE_ERR_3009;                                            
                     }
                     break;
-                case ObjectType.CCLinkUnit:
+                case ObjectType.ECCLINKUNIT:
                     if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.IONetwork &&
                         networkTypeBranch == NetworkType.IONetwork)
                     {

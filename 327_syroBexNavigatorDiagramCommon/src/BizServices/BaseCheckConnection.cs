@@ -271,7 +271,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 {
                     if (bExistEtherNetworkAndCCLinkNetwork)
                     {
-                        foreach (SCNetworkBase timedata in dDevideNetwork[NetworkType.CCLink])
+                        foreach (SCNetworkBase timedata in dDevideNetwork[NetworkType.ECC_LINK])
                         {
                             foreach (BaseConnectionPoint cp in GetNodeByObjectID(timedata.ObjectID).Ports)
                             {
@@ -616,13 +616,13 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             }
             else if (tSObject is SCGOTUnit && hSObject is SCLCPUUnit || (tSObject is SCLCPUUnit && hSObject is SCGOTUnit))
             {
-                errorData.NetworkType = NetworkType.Ethernet;
+                errorData.NetworkType = NetworkType.EETHERNET;
             }
 
             // 設定消失エラーの場合
             if (13057u == errorData.ErrorCode)
             {
-                errorData.NetworkType = NetworkType.Ethernet;
+                errorData.NetworkType = NetworkType.EETHERNET;
             }
 
             // 対象・接続元・接続先の情報をセット
@@ -651,8 +651,8 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             // The CC-Link IE test runs after the Ethernet test and so overrides it when a channel
             // matches both, for example an Ethernet driver together with IF 128. A channel that
             // matches neither, or a null channel, gives Undefined.
-            if ((parameterCH.Driver == 17u) || (parameterCH.Driver == 18u) || (parameterCH.Driver == 2260u)) { ret = NetworkType.Ethernet; }
-            if ((parameterCH.Driver == 2069u) || (parameterCH.Driver == 2053u) || (parameterCH.IF == 128u) || (parameterCH.Driver == 2054u)) { ret = NetworkType.CCLinkIE; }
+            if ((parameterCH.Driver == 17u) || (parameterCH.Driver == 18u) || (parameterCH.Driver == 2260u)) { ret = NetworkType.EETHERNET; }
+            if ((parameterCH.Driver == 2069u) || (parameterCH.Driver == 2053u) || (parameterCH.IF == 128u) || (parameterCH.Driver == 2054u)) { ret = NetworkType.ECC_IE_CONTROL; }
 
             return ret;
         }
@@ -666,11 +666,11 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 return NetworkType.Undefined;
             }
 
-            if (parameterCH.IF == 4u) { ret = NetworkType.Ethernet; }
+            if (parameterCH.IF == 4u) { ret = NetworkType.EETHERNET; }
 
             // The CC-Link IE test on IF overrides the Ethernet test above; any other IF gives
             // Undefined.
-            if ((parameterCH.IF == 1u) || (parameterCH.IF == 128u)) { ret = NetworkType.CCLinkIE; }
+            if ((parameterCH.IF == 1u) || (parameterCH.IF == 128u)) { ret = NetworkType.ECC_IE_CONTROL; }
 
             return ret;
         }

@@ -99,7 +99,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                             if (node is BaseText == false)
                             {
                                 var objectType = ((BasePartsNetwork)nodeObj.BizService).GetObjectType();
-                                if (ObjectType.BUS_CABLE == objectType)
+                                if (ObjectType.EBUSCABLE == objectType)
                                 {
                                     resultMenuStatus = MenuStatus.active;
                                     break;
@@ -138,10 +138,10 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 case MenuKind.ONEPARTS_CHANGE: // 切替
                 case MenuKind.OVERALL_OPINION: // 総合意見
                 case MenuKind.UNIT_ADJUST: // ユニット並に編集
-                case MenuKind.COPY: // コピー
-                case MenuKind.CUT: // カット
-                case MenuKind.DELETE: // 削除
-                case MenuKind.PASTE: // 貼り付け
+                case MenuKind.Copy: // コピー
+                case MenuKind.Cut: // カット
+                case MenuKind.Delete: // 削除
+                case MenuKind.Paste: // 貼り付け
                     resultMenuStatus = MenuStatus.active;
                     break;
 
@@ -240,7 +240,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 SCObject scObject = selectedBizUnit.BizService.PartsAttributes.GetObject();
 
                 //CPU
-                if (scObject.ObjectType == ObjectType.CPU_UNIT)
+                if (scObject.ObjectType == ObjectType.ECPUUNIT)
                 {
                     ((SCLCPUUnit)scObject).ConnectArray.Clear();
                     var temp = new List<uint>();
@@ -399,7 +399,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
                     // A standalone CPU keeps itself as its only connection, while any other
                     // standalone unit loses its base CPU.
-                    if (scObject.ObjectType != ObjectType.CPU_UNIT)
+                    if (scObject.ObjectType != ObjectType.ECPUUNIT)
                     {
                         //単品ではWithユニットを非表示にするためベースIDをクリア
                         ((SCUnit)scObject).ObjectIDOfBaseUnit = 0;
@@ -610,7 +610,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             foreach (Node node in nodes)
             {
                 SCObject obj = ((IBaseShapeIF)node).BizService.PartsAttributes.GetObject();
-                if (obj.ObjectType == ObjectType.CPU_UNIT)
+                if (obj.ObjectType == ObjectType.ECPUUNIT)
                 {
                     uiCPUId = obj.ObjectID;
                     iCPUIndex = iIndex;
@@ -657,7 +657,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 }
 
                 ObjectType objType = ((IBaseShapeIF)node).BizService.PartsAttributes.GetObject().ObjectType;
-                if (objType == ObjectType.GOT_UNIT)
+                if (objType == ObjectType.EGOTUNIT)
                 {
 
                     if (string.IsNullOrEmpty(((SCGOTUnit)((IBaseShapeIF)node).BizService.PartsAttributes.GetObject() as SCGOTUnit).ProjectName))
@@ -670,7 +670,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                         break;
                     }
                 }
-                else if (objType == ObjectType.CPU_UNIT)
+                else if (objType == ObjectType.ECPUUNIT)
                 {
                     SCObject scObj = ((IBaseShapeIF)node).BizService.PartsAttributes.GetObject();
                     SCBaselessCPUUnit scBaseless = scObj as SCBaselessCPUUnit;
@@ -959,7 +959,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                     nodesTmp.Add(node);
                     SCObject scObject = ((IBaseShapeIF)node).BizService.PartsAttributes.GetObject();
 
-                    if (scObject.ObjectType == ObjectType.CPU_UNIT)
+                    if (scObject.ObjectType == ObjectType.ECPUUNIT)
                     {
                         cpuNode = node;
                         return;

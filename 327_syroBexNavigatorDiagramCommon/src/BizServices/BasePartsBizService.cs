@@ -696,15 +696,15 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
         {
             // The base part enables editing, property and registration menus and disables arrange
             // and resize menus. Any menu ID not listed here throws.
-            MenuStatus status = MenuStatus.DISABLE;
+            MenuStatus status = MenuStatus.Disable;
             switch (menuID)
             {
-                case MenuKind.NAV_MENU_CUT:
-                case MenuKind.NAV_MENU_COPY:
+                case MenuKind.Cut:
+                case MenuKind.Copy:
                 case MenuKind.NAV_MENU_UUENCODE:
                 case MenuKind.NAV_MENU_UUDECODE:
-                case MenuKind.NAV_MENU_DELETE:
-                case MenuKind.NAV_MENU_PROPERTY:
+                case MenuKind.Delete:
+                case MenuKind.Property:
                 case MenuKind.NAV_MENU_PROPERTY_PARAMSET:
                 case MenuKind.NAV_MENU_PROPERTY_LINKFILE:
                 case MenuKind.NAV_MENU_PROPERTY_CPSETTING:
@@ -715,7 +715,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 case MenuKind.NAV_MENU_REGISTER_UNIT:
                 case MenuKind.NAV_MENU_RUN_HELP:
                 case MenuKind.NAV_MENU_RUN_CRELINKER:
-                    status = MenuStatus.ENABLE;
+                    status = MenuStatus.Enable;
                     break;
                 case MenuKind.NAV_MENU_ARRANGE_ADJUST:
                 case MenuKind.NAV_MENU_ARRANGE_MOVE_FRONT:
@@ -738,7 +738,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 case MenuKind.NAV_MENU_MOVE_ORDINARY:
                 case MenuKind.NAV_MENU_RESIZE_FOR_BG:
                 case MenuKind.NAV_MENU_AJUST_TO_BG_SIZE:
-                    status = MenuStatus.DISABLE;
+                    status = MenuStatus.Disable;
                     break;
                 default:
                     throw new System.ComponentModel.InvalidEnumArgumentException();
@@ -1125,7 +1125,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             string objID = string.Empty;
             SCNetworkCable cable = PartsAttributes.GetObject() as SCNetworkCable;
             // Ethernet cables never show an ID suffix, whatever the option setting.
-            if (cable != null && NetworkType.NETWORKTYPE_ETHERNET ==
+            if (cable != null && NetworkType.EETHERNET ==
                 ((SCNetworkCable)PartsAttributes.GetObject()).NetworkType)
             {
                 return objID;
@@ -1519,7 +1519,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
             switch (networkType)
             {
-                case NetworkType.NETWORKTYPE_CCLINK:                // CC-LINK 
+                case NetworkType.ECC_LINK:                // CC-LINK 
                     connectPointType = ConnectPointType.CONNECTPOINT_CCLINK;
                     break;
                 case NetworkType.NETWORKTYPE_RTC:                   // ネットワーク定義
@@ -1557,7 +1557,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 case ConnectPointType.CONNECTPOINT_CCLINK:
                 case ConnectPointType.CONNECTPOINT_CCLINK_IE:
                     //CC-LINK
-                    networkType = NetworkType.NETWORKTYPE_CCLINK;
+                    networkType = NetworkType.ECC_LINK;
                     break;
                 case ConnectPointType.CONNECTPOINT_OTHER:
                 // Other, Ethernet and individual ports all map back to the individual-line network

@@ -224,7 +224,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 		public string CreateLabelstring()
 		{
 			var sbName = new System.Text.StringBuilder();
-			if(NetworkType.NONE == ((SCNetworkCable)this.PartsAttributes.GetObject()).NetworkType)
+			if(NetworkType.ENONETWORKTYPE == ((SCNetworkCable)this.PartsAttributes.GetObject()).NetworkType)
 			{
 				return sbName.ToString();
 			}
@@ -261,7 +261,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 			if(null != cb)
 			{
 				PartsMainType PartsMainType = PartsMainType.NONE;
-				NetworkType NetworkType = NetworkType.NONE;
+				NetworkType NetworkType = NetworkType.ENONETWORKTYPE;
 				// From is checked first. To is consulted only when From is not a network, so with
 				// two networks the From network's type wins. When neither end is a network, the
 				// unit type name is shown instead.
@@ -285,7 +285,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 				if(PartsMainType.NETWORK == PartsMainType)
 				{
 					// Network types other than these four add no line here.
-					if(NetworkType.ETHERNET == NetworkType)
+					if(NetworkType.EETHERNET == NetworkType)
 					{
 						sbToolTipHint.Append(MSGResources.IDS_MAINLINEKIND_ETHERNET);
 						sbToolTipHint.Append(MSGResources.IDS_ALL_PARAGRAPH);
@@ -496,32 +496,32 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 		/// <returns>メニューの状態</returns>
 		public override MenuStatus GetShortCutMenu(MenuKind menuID)
 		{
-			MenuStatus menuStatus = MenuStatus.DISABLE;
+			MenuStatus menuStatus = MenuStatus.Disable;
 
 			switch(menuID)
 			{
-				case MenuKind.CHANGE :
+				case MenuKind.ChangeUnit :
 				case MenuKind.CHANGE_SIZE :
 					// Changing or resizing is allowed only while neither end is connected.
 					if(this.GetConnectionNodes().Count == 0)
 					{
-						menuStatus	= MenuStatus.ENABLE;
+						menuStatus	= MenuStatus.Enable;
 					}
 					else
 					{
-						menuStatus	= MenuStatus.DISABLE;
+						menuStatus	= MenuStatus.Disable;
 					}
 					break;
 				case MenuKind.DISPLAY_SETTINGS:
 				case MenuKind.UP:
 					// Display settings and UP are disabled for a cable whose network type is NONE.
-					if(NetworkType.NONE == ((SCNetworkCable)PartsAttributes.GetObject()).NetworkType )
+					if(NetworkType.ENONETWORKTYPE == ((SCNetworkCable)PartsAttributes.GetObject()).NetworkType )
 					{
-						menuStatus	= MenuStatus.DISABLE;
+						menuStatus	= MenuStatus.Disable;
 					}
 					else
 					{
-						menuStatus	= MenuStatus.ENABLE;
+						menuStatus	= MenuStatus.Enable;
 					}
 					break;
 				default:
@@ -1254,7 +1254,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
 			// The display name is already set at this point. For a NONE network type the label's
 			// visibility is left as it was.
-			if(NetworkType.NONE == partsObj.NetworkType)
+			if(NetworkType.ENONETWORKTYPE == partsObj.NetworkType)
 			{
 				return;
 			}
@@ -1331,7 +1331,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 		{
 			// The cast throws if CONNECT_INFO holds another type. Without the property, nothing is
 			// set.
-			SCPropertyConnectInfo propertyObj = (SCPropertyConnectInfo)this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.CONNECT_INFO);
+			SCPropertyConnectInfo propertyObj = (SCPropertyConnectInfo)this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYCONNECTINFO);
 			if(propertyObj != null)
 			{
 				propertyObj.IFListPoint = iIFListPoint;
@@ -1344,7 +1344,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 		/// <param name="iCHListPoint">対象CHのポート位置</param>
 		protected void SetPropertyCHListPoint(int iCHListPoint)
 		{
-			SCPropertyConnectInfo propertyObj = (SCPropertyConnectInfo)this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.CONNECT_INFO);
+			SCPropertyConnectInfo propertyObj = (SCPropertyConnectInfo)this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYCONNECTINFO);
 			if(propertyObj != null)
 			{
 				propertyObj.CHListPoint = iCHListPoint;
@@ -1400,7 +1400,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 			}
 			iICHListPoint = -1;
 
-			SCParameterGOT parameterGOTObj = ((BasePartsGOTSeries)((IBaseShapeIF)nodeGOT).BizService).PartsAttributes.GetObject().GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
+			SCParameterGOT parameterGOTObj = ((BasePartsGOTSeries)((IBaseShapeIF)nodeGOT).BizService).PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
 			if(parameterGOTObj == null)
 			{
 				throw new ArgumentNullException();
@@ -1447,12 +1447,12 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 			// ObjectPoint, ObjectSize and LabelOffset are not copied here. CONNECT_INFO is copied
 			// only when both objects carry it; otherwise the method returns after the other fields
 			// are copied.
-			SCPropertyConnectInfo recoveryPropertyObj = recoveryObject.GetPropertyInfo(PropertyType.CONNECT_INFO) as SCPropertyConnectInfo;
+			SCPropertyConnectInfo recoveryPropertyObj = recoveryObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTINFO) as SCPropertyConnectInfo;
 			if(recoveryPropertyObj == null)
 			{
 				return;
 			}
-			SCPropertyConnectInfo propertyObj = scNetworkCable.GetPropertyInfo(PropertyType.CONNECT_INFO) as SCPropertyConnectInfo;
+			SCPropertyConnectInfo propertyObj = scNetworkCable.GetPropertyInfo(PropertyType.EPROPERTYCONNECTINFO) as SCPropertyConnectInfo;
 			if(propertyObj == null)
 			{
 				return;

@@ -154,11 +154,11 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             SCObject scObject = this.PartsAttributes.GetObject();
 
             //フォント属性.
-            SCPropertyFont scProperty1 = scObject.GetPropertyInfo(PropertyType.Font) as SCPropertyFont;
+            SCPropertyFont scProperty1 = scObject.GetPropertyInfo(PropertyType.EPROPERTYFONT) as SCPropertyFont;
             //ライン属性.
-            SCPropertyLine scProperty2 = scObject.GetPropertyInfo(PropertyType.Line) as SCPropertyLine;
+            SCPropertyLine scProperty2 = scObject.GetPropertyInfo(PropertyType.EPROPERTYLINE) as SCPropertyLine;
             //色属性.
-            SCPropertyColor scProperty3 = scObject.GetPropertyInfo(PropertyType.Color) as SCPropertyColor;
+            SCPropertyColor scProperty3 = scObject.GetPropertyInfo(PropertyType.EPROPERTYCOLOR) as SCPropertyColor;
 
             // ライン情報のnullの時はデフォルトを設定.
             if(null == scProperty2){

@@ -239,7 +239,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
         public override MenuStatus GetShortCutMenu(MenuKind menuID)
         {
             SCGOTUnit unit = this.PartsAttributes.GetObject() as SCGOTUnit;
-            MenuStatus ret = MenuStatus.DISABLE;
+            MenuStatus ret = MenuStatus.Disable;
 
             switch (menuID)
             {
@@ -256,7 +256,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                     }
                     else
                     {
-                        ret = MenuStatus.DISABLE;
+                        ret = MenuStatus.Disable;
                     }
                     break;
                 case MenuKind.MENU_PROJECT_NEWPROJECT:
@@ -268,7 +268,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                     // it has one.
                     if (string.IsNullOrEmpty(unit.ProjectName))
                     {
-                        ret = MenuStatus.DISABLE;
+                        ret = MenuStatus.Disable;
                     }
                     else
                     {

@@ -113,7 +113,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 			SCNetworkBase scNetworkBase = this.PartsAttributes.GetObject() as SCNetworkBase;
 			uint connectedSerialNetwork = 0;
 			string tailPointString = string.Empty;
-			if(scNetworkBase.NetworkType == NetworkType.Ethernet)
+			if(scNetworkBase.NetworkType == NetworkType.EETHERNET)
 			{
 				//ネットワーク名，NetworkNumber
 				createString.Append(scNetworkBase.ObjectName);
@@ -122,7 +122,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 					string.Format(MSGResources.IDS_LABELSTRING_NETWORKNO,
 					scNetworkBase.NetworkNumber));
 			}
-			else if(scNetworkBase.NetworkType == NetworkType.Serial && null != this.ShapeNode.Root)
+			else if(scNetworkBase.NetworkType == NetworkType.ESERIAL && null != this.ShapeNode.Root)
 			{
 				//メイン回線名としたから_ケーブル（
 				createString.Append(MSGResources.IDS_MAINLINEKIND_SERIAL_CABLE);
@@ -173,11 +173,11 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
 			// Only Ethernet and Serial put a kind name under the network type heading. Other types
 			// leave that line blank.
-			if(scNetworkBase.NetworkType == NetworkType.Ethernet)
+			if(scNetworkBase.NetworkType == NetworkType.EETHERNET)
 			{
 				createString.Append(MSGResources.IDS_MAINLINEKIND_ETHERNET);
 			}
-			else if(scNetworkBase.NetworkType == NetworkType.Serial)
+			else if(scNetworkBase.NetworkType == NetworkType.ESERIAL)
 			{
 				createString.Append(MSGResources.IDS_MAINLINEKIND_SERIAL_CABLE);
 			}

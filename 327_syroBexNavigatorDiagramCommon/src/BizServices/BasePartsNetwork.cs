@@ -67,7 +67,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
 			// AS link units are headed with their type label instead of the name label. Unlike the
 			// main line tooltip, the trailing paragraph is kept.
-			if(ObjectType.ASLinkUnit != this.PartsAttributes.GetObject().ObjectType)
+			if(ObjectType.EASLINKUNIT != this.PartsAttributes.GetObject().ObjectType)
 			{
 				//名称_パラグラフ
 				toolTipHint.Append(MSGResources.IDS_TOOLTIP_OBJECTNAME);
@@ -190,19 +190,19 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 			switch (mode)
 			{
 				#region NetworkBaseMode
-				case NetworkType.Ethernet:
+				case NetworkType.EETHERNET:
 					ret = ColorIndex.icEthernetLine;
 					break;
-				case NetworkType.Serial:
+				case NetworkType.ESERIAL:
 					ret = ColorIndex.icHardConfigLine;
 					break;
-				case NetworkType.CCLink:
+				case NetworkType.ECC_LINK:
 					ret = ColorIndex.icCCLinkLine;
 					break;
-				case NetworkType.CCLinkIE:
+				case NetworkType.ECC_IE_CONTROL:
 					ret = ColorIndex.icCCIEFieldLine;
 					break;
-				case NetworkType.CCIEField:
+				case NetworkType.ECC_IE_FIELD:
 					ret = ColorIndex.icCCIEFieldLine;
 					break;
 				case NetworkType.Other:

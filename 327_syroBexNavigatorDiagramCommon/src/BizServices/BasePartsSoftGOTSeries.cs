@@ -116,7 +116,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices {
 		public override void ChangeColor() {
 			int nc = 0;
 			int nc1 = 0;
-			NetworkType netType = NetworkType.None;
+			NetworkType netType = NetworkType.ENONETWORKTYPE;
 			ColorIndex colIndex = ColorIndex.BaseCol;
 
 			ColorInfo realColorInfo = new ColorInfo();
@@ -134,7 +134,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices {
 					if( scpCh.IF != CommIF_Type.No ){
 						BaseCheckConnection conChk = new BaseCheckConnection();
 						netType = conChk.GetNetworkTypeByCSCParameterCHForSoftGOT(scpCh);
-						if( netType == NetworkType.Ethernet){
+						if( netType == NetworkType.EETHERNET){
 							colIndex = ColorIndex.EtherCol;
 						}else if( netType == NetworkType.Link){
 							colIndex = ColorIndex.ExCol;

@@ -245,13 +245,13 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 				return configInfo;
 			}
 			
-			if (objectType == ObjectType.LinkUnit && networkType == (int)NetworkType.CCLink)
+			if (objectType == ObjectType.LinkUnit && networkType == (int)NetworkType.ECC_LINK)
 			{
 				configInfo = new ConfigInfo(
 								propertyExtend.GetCCLinkConfigID(), 
 								propertyExtend.GetCCLinkUnitID());
 			}
-			else if(objectType == ObjectType.LinkUnit && networkType == (int)NetworkType.CCIEField)
+			else if(objectType == ObjectType.LinkUnit && networkType == (int)NetworkType.ECC_IE_FIELD)
 			{
 				configInfo = new ConfigInfo(
 								propertyExtend.GetCCIEFieldConfigID(), 
@@ -330,16 +330,16 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 					{
 						switch (networkList[0])
 						{
-							case NetworkType.Ethernet:		//Ethernet
+							case NetworkType.EETHERNET:		//Ethernet
 								index = ColorIndex.icEthernetLine;
 								break;
-							case NetworkType.CCLink:		//CCLink
+							case NetworkType.ECC_LINK:		//CCLink
 								index = ColorIndex.icCCLinkLine;
 								break;
-							case NetworkType.CCLinkIE:		//CCLinkIE
+							case NetworkType.ECC_IE_CONTROL:		//CCLinkIE
 								index = ColorIndex.icCCIEFieldLine;
 								break;
-							case NetworkType.Serial:	//Serial
+							case NetworkType.ESERIAL:	//Serial
 								index = ColorIndex.icHardConfigLine;
 								break;
 							case NetworkType.MelsecNet: //MelsecNet
@@ -376,7 +376,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 						case ConnectPointType.MelsecNet:	
 							index = ColorIndex.icNetworkMelSecNet;
 							break;
-						case ConnectPointType.Serial:
+						case ConnectPointType.ECONNECTPOINTTYPE_SERIAL:
 							index = ColorIndex.icHardConfigLine;
 							break;
 						case ConnectPointType.Other:

@@ -185,7 +185,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             // The base result is discarded, so every port reports ASLink.
             base.GetConnectPointType( port );
 
-            return ConnectPointType.ASLink;
+            return ConnectPointType.ECONNECTPOINTTYPE_AS_LINK;
         }
 
         /// <summary>
@@ -206,9 +206,9 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             // Any object type other than SC_AS_LINK falls back to the SelectNetwork colour.
             ColorIndex colorIndex = ColorIndex.SelectNetwork;
 
-            if (scObj.ObjectType == ObjectType.SC_AS_LINK)
+            if (scObj.ObjectType == ObjectType.EASLINKUNIT)
             {
-                colorIndex = ColorIndex.ASLink;
+                colorIndex = ColorIndex.ASLINK;
             }
 
             ColorInfo colorInfo = this.PartsAttributes.DataManager.GetColorInfo(colorIndex);

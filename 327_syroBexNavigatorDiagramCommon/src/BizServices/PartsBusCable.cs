@@ -67,7 +67,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
             SCNetworkCable networkCable = (SCNetworkCable)(ShapeNode as IBasePartsShapeIF).BizService.PartsAttributes.GetObject();
 
-            if( NetworkType.ASLINK == networkCable.NetworkType )
+            if( NetworkType.EAS_LINK == networkCable.NetworkType )
             {
                 if ( !isReLoad )
                 {
@@ -195,7 +195,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             SCNetworkCable networkCableObj = (SCNetworkCable)PartsAttributes.SCObject;
 
             // AS-Link cables have an empty tooltip.
-            if( ( int )NetworkType.ASLINK == ( int )networkCableObj.NetworkType )
+            if( ( int )NetworkType.EAS_LINK == ( int )networkCableObj.NetworkType )
             {
                 return DeleteEndOfLineParagraph( toolTipHint.ToString() );
             }
@@ -219,9 +219,9 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             {
                 lineColorInfo = PartsAttributes.DataManager.GetColorInfo( ColorIndex.DeviceLink );
             }
-            else if ( NetworkType.ASLINK == netCable.NetworkType )
+            else if ( NetworkType.EAS_LINK == netCable.NetworkType )
             {
-                lineColorInfo = PartsAttributes.DataManager.GetColorInfo( ColorIndex.ASLink );
+                lineColorInfo = PartsAttributes.DataManager.GetColorInfo( ColorIndex.ASLINK );
             }
 
             return lineColorInfo;

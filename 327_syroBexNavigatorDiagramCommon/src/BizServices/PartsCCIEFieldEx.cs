@@ -122,11 +122,11 @@ namespace syroBex.Navigator.DiagramCommon.BizServices {
 		/// <param name="menuID">メニューID</param>
 		/// <returns>ショートカットメニューのステータス</returns>
 		public override MenuStatus GetShortCutMenu( MenuKind menuID ) {
-			MenuStatus status = MenuStatus.DISABLE;
+			MenuStatus status = MenuStatus.Disable;
 			// Delete is always enabled for this part; every other menu follows the base class.
-			if ( menuID == MenuKind.MENU_DELETE ) {
+			if ( menuID == MenuKind.Delete ) {
 				//削除
-				status = MenuStatus.ENABLE;
+				status = MenuStatus.Enable;
 			}
 			else {
 				status = base.GetShortCutMenu( menuID );

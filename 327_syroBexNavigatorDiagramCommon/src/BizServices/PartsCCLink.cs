@@ -93,10 +93,10 @@ namespace syroBex.Navigator.DiagramCommon.BizServices {
 		/// <param name="menuID">メニューID</param>
 		/// <returns>ショートカットメニューのステータス</returns>
 		public override MenuStatus GetShortCutMenu( MenuKind menuID ) {
-			MenuStatus status = MenuStatus.DISABLE;
+			MenuStatus status = MenuStatus.Disable;
 			// Only the CC-Link parts menu is enabled here; the rest is decided by the base class.
 			if ( menuID == MenuKind.MENU_PARTS_CCLINK ) {
-				status = MenuStatus.ENABLE;
+				status = MenuStatus.Enable;
 			}
 			else {
 				status = base.GetShortCutMenu( menuID );

@@ -115,7 +115,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
             string unitname = this.PartsAttributes.GetObject().ObjectName;
 
-            SCPropertyDisplayUnit tempDisplayUnit = this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.DISPLAYUNIT) as SCPropertyDisplayUnit;
+            SCPropertyDisplayUnit tempDisplayUnit = this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYDISPLAYUNIT) as SCPropertyDisplayUnit;
 
             StringBuilder sb = new StringBuilder();
 
@@ -175,7 +175,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             StringBuilder ret = new StringBuilder();
             SharedUnitListAllInfo tempSharedUnitListAllInfo = this.PartsAttributes.SharedUnitInfo as SharedUnitListAllInfo;
 
-            SCPropertyDisplayUnit tempDisplayUnit = this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.DISPLAYUNIT) as SCPropertyDisplayUnit;
+            SCPropertyDisplayUnit tempDisplayUnit = this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYDISPLAYUNIT) as SCPropertyDisplayUnit;
 
             // The hover summary needs shared unit info of type SharedUnitListAllInfo, and throws
             // when it is missing.
@@ -185,7 +185,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             }
 
             SCBaselessCPUUnit tempCPUUnit = this.PartsAttributes.GetObject() as SCBaselessCPUUnit;
-            SCPropertyExtend tempExtend = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EXTEND) as SCPropertyExtend;
+            SCPropertyExtend tempExtend = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYEXTEND) as SCPropertyExtend;
 
             ret.Append(MSGResources.IDS_TOOLTIP_TYPENAME);
             ret.Append(MSGResources.IDS_ALL_PARAGRAPH);
@@ -326,7 +326,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             // Menus not handled below default to disabled, and unlisted IDs fall through to the
             // base class.
             MenuStatus menuStatus = MenuStatus.DISABLE_AND_UNCHECK;
-            SCPropertyExtend tempExtend = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EXTEND) as SCPropertyExtend;
+            SCPropertyExtend tempExtend = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYEXTEND) as SCPropertyExtend;
             switch (menuID)
             {
                 case MenuKind.MENU_CPY:
@@ -545,7 +545,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             // display setting, or one set not to mount, the plain unit bitmaps are used unchanged.
             UnitInfo tempUnitInfo = this.PartsAttributes.SpecificUnitInfo as UnitInfo;
             AbstractDataManager dataManager = this.PartsAttributes.DataManager;
-            SCPropertyDisplayUnit tempDisplayUnit = this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.DISPLAYUNIT) as SCPropertyDisplayUnit;
+            SCPropertyDisplayUnit tempDisplayUnit = this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYDISPLAYUNIT) as SCPropertyDisplayUnit;
 
             // Both the unit info and the data manager are required; a missing one raises
             // NullReferenceException.
@@ -597,7 +597,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
                 // The first point reads UNIT parameter index 0. When that parameter is absent the
                 // station defaults to 1, giving the label prefix, a paragraph break, then "1".
-                SCParameterUnit tempParameterInfo = this.PartsAttributes.SCObject.GetParameterInfo(ParameterType.UNIT, 0) as SCParameterUnit;
+                SCParameterUnit tempParameterInfo = this.PartsAttributes.SCObject.GetParameterInfo(ParameterType.EPARAMETERUNIT, 0) as SCParameterUnit;
                 uint tempStationNo = 1;
 
                 if (tempParameterInfo != null)
@@ -632,7 +632,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
                     // If UNIT parameter index 2 is absent, the second point gets no station string
                     // and keeps the template's visibility instead of the option setting.
-                    tempParameterInfo = this.PartsAttributes.SCObject.GetParameterInfo(ParameterType.UNIT, 2) as SCParameterUnit;
+                    tempParameterInfo = this.PartsAttributes.SCObject.GetParameterInfo(ParameterType.EPARAMETERUNIT, 2) as SCParameterUnit;
                     tempStationNo = 1;
 
                     if (tempParameterInfo != null)

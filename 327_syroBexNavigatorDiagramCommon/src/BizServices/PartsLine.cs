@@ -124,7 +124,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 		public override void ChangeProperty()
 		{
 			Node line = (Node)(ShapeNode as BaseLine);
-			SCPropertyLine ipl = PartsAttributes.GetObject().GetPropertyInfo(PropertyType.Line) as SCPropertyLine;
+			SCPropertyLine ipl = PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYLINE) as SCPropertyLine;
 			// Stored properties must include a line entry; without it the line style cannot be
 			// set.
 			if( ipl == null)

@@ -171,7 +171,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 // it is.
                 if (NetworkType.RemoteIO == temp.NetworkType)
                 {
-                    temp.NetworkType = NetworkType.CCLink;
+                    temp.NetworkType = NetworkType.ECC_LINK;
                 }
             }
             else if (headFrom != null && (headFrom.BizService as BasePartsNetwork) != null)
@@ -180,7 +180,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 temp.NetworkType = netWk.NetworkType;
                 if (NetworkType.RemoteIO == temp.NetworkType)
                 {
-                    temp.NetworkType = NetworkType.CCLink;
+                    temp.NetworkType = NetworkType.ECC_LINK;
                 }
             }
             else
@@ -330,7 +330,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             {
                 colorInfo = this.PartsAttributes.DataManager.GetColorInfo(ColorIndex.NetworkOption);
             }
-            else if (SCCable.NetworkType == NetworkType.CCLink ||
+            else if (SCCable.NetworkType == NetworkType.ECC_LINK ||
                      SCCable.NetworkType == NetworkType.RemoteIO)
             {
                 colorInfo = this.PartsAttributes.DataManager.GetColorInfo(ColorIndex.NetworkCunstomer);

@@ -372,7 +372,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 if (propertyUnits != null)
                 {
                     ConnectionPointProperty prop = new ConnectionPointProperty();
-                    SCParameterUnit SCParaUnit = this.PartsAttributes.SCObject.GetParameterInfo(ParameterType.Unit, 0) as SCParameterUnit;
+                    SCParameterUnit SCParaUnit = this.PartsAttributes.SCObject.GetParameterInfo(ParameterType.EPARAMETERUNIT, 0) as SCParameterUnit;
                     // Station 1 is shown when the unit has no unit parameter.
                     uint stationNo = 1;
                     if (SCParaUnit != null)

@@ -627,10 +627,10 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 
                 // 不使用時に使用可となるメニュー
                 case MenuKind.MenuDiagram_ParameterSetValueChange:
-                case MenuKind.MenuCut:
-                case MenuKind.MenuCopy:
+                case MenuKind.Cut:
+                case MenuKind.Copy:
                 case MenuKind.MenuPasting:
-                case MenuKind.MenuDelete:
+                case MenuKind.Delete:
                 case MenuKind.MenuDiagram_LabelChange:
                 case MenuKind.MenuDiagram_NextAppointedGuide:
                 case MenuKind.MenuDiagram_AddFlyout:
@@ -1026,7 +1026,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             //ノードライブラリで指定しているフォント設定値取得
             Font font = DefaultSysFont.GetInstance().Font;
             //フォントプロパティ生成
-            SCPropertyFont defaultFontProp = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.Font) as SCPropertyFont;
+            SCPropertyFont defaultFontProp = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYFONT) as SCPropertyFont;
             if (null != defaultFontProp)
             {
                 defaultFontProp.FontTypeName = font.Name;
@@ -1241,7 +1241,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             // 変数生成・初期化
             int portIndex = 0;
 
-            SCPropertyConnectionPoint conPoint = PartsAttributes.SCObject.GetPropertyInfo(syroBex.Navigator.Config.MSFData.PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+            SCPropertyConnectionPoint conPoint = PartsAttributes.SCObject.GetPropertyInfo(syroBex.Navigator.Config.MSFData.PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
             if (null != conPoint)
             {
                 // なれべーゼファイルの接続ポイントの順番で
@@ -1534,7 +1534,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             }
 
             LinkFilePath type = LinkFilePath.None;
-            SCPropertyLinkFileInfo linkFileInfo = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.LinkFileInfo) as SCPropertyLinkFileInfo;
+            SCPropertyLinkFileInfo linkFileInfo = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYLINKFILEINFO) as SCPropertyLinkFileInfo;
             if (null == linkFileInfo)
             {
                 // リンクファイル情報が無い時
@@ -1774,7 +1774,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                     networkType = NetworkType.GT11;
                     break;
                 case ConnectPointType.LowerLayerWS:
-                    networkType = NetworkType.CC_IE;
+                    networkType = NetworkType.ECC_IE_CONTROL;
                     break;
             }
 
@@ -1809,7 +1809,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                 case NetworkType.GT10:
                     connectionType = ConnectPointType.GT10;
                     break;
-                case NetworkType.CC_IE:
+                case NetworkType.ECC_IE_CONTROL:
                     connectionType = ConnectPointType.LowerLayerWS;
                     break;
             }
@@ -1838,7 +1838,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                 throw new ArgumentException();
             }
 
-            SCPropertyConnectionPoint connectionPoint = (SCPropertyConnectionPoint)PartsAttributes.GetObject().GetPropertyInfo(Navigator.Config.MSFData.PropertyType.ConnectionPoint);
+            SCPropertyConnectionPoint connectionPoint = (SCPropertyConnectionPoint)PartsAttributes.GetObject().GetPropertyInfo(Navigator.Config.MSFData.PropertyType.EPROPERTYCONNECTIONPOINT);
             // A port index beyond the defined connection types throws instead of returning
             // Undefined.
             if (connectionPoint.ConnectionTypeArray.Count <= index)
@@ -1964,7 +1964,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                 case NetworkType.GT12:
                     result = Navigator.Config.Utility.ColorIndex.GT12;
                     break;
-                case NetworkType.CC_IE:
+                case NetworkType.ECC_IE_CONTROL:
                     result = Navigator.Config.Utility.ColorIndex.CC_IE;
                     break;
             }

@@ -217,7 +217,7 @@ protected abstract IData.ColorInfo GetLineColor();
 			
 			if (IInfo.ObjectType.Net == objConnType)
 			{
-				if (IInfo.NetworkType.Ethernet == networkType)
+				if (IInfo.NetworkType.EETHERNET == networkType)
 				{
 					sb.Append(IData.MSGResources.IDS_MAINLINEKIND_ETHERNET);
 					sb.Append(IData.MSGResources.IDS_ALL_PARAGRAPH);
@@ -227,12 +227,12 @@ protected abstract IData.ColorInfo GetLineColor();
 					sb.Append(IData.MSGResources.IDS_MAINLINEKIND_SERIAL_CABLE);
 					sb.Append(IData.MSGResources.IDS_ALL_PARAGRAPH);
 				}
-				else if (IInfo.NetworkType.CCLink == networkType)
+				else if (IInfo.NetworkType.ECC_LINK == networkType)
 				{
 					sb.Append(IData.MSGResources.IDS_MAINLINEKIND_CCLINK);
 					sb.Append(IData.MSGResources.IDS_ALL_PARAGRAPH);
 				}
-				else if (IInfo.NetworkType.CCIEField == networkType)
+				else if (IInfo.NetworkType.ECC_IE_FIELD == networkType)
 				{
 					sb.Append(IData.MSGResources.IDS_MAINLINEKIND_CCIEFIELD);
 					sb.Append(IData.MSGResources.IDS_ALL_PARAGRAPH);

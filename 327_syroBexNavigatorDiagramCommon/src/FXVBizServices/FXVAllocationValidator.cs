@@ -261,7 +261,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 
             IBaseShapeIF baseFigure = null;
             LogicalCheckResult checkResult = null;
-            ObjectType designateObjectType = ObjectType.Base;
+            ObjectType designateObjectType = ObjectType.EBASEUNIT;
 
             int checkCount = 0;
 
@@ -386,7 +386,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                 // and form name.
                 fromInfo.VendorCodeType =
                     unitinfo.GetSharedUnitInfo(
-                    SharedUnitInfo.SharedUnitInfoType.VendorCodeType).NumericValue;
+                    SharedUnitInfo.SharedUnitInfoType.VENDORCODETYPE).NumericValue;
                 fromInfo.VendorCode = 
                     unitinfo.GetSharedUnitInfo(
                     SharedUnitInfo.SharedUnitInfoType.VendorCode).NumericValue;

@@ -103,7 +103,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
       }
       else if (32 == conNector || 33 == conNector)
       {
-        attachKey.ObjType = ObjectType.CPU;
+        attachKey.ObjType = ObjectType.ECPUUNIT;
       }
       attachKey.Kind = Kind;
       attachKey.ConnectType = conNector;
@@ -526,7 +526,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
           {
             ++iUnitCount;
           }
-          SCParameterUnit pUnit = scObject.GetParameterInfo(ParameterType.UNIT) as SCParameterUnit;
+          SCParameterUnit pUnit = scObject.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
           if (pUnit != null)
           {
             ipoint += pUnit.IOPoint;
@@ -539,7 +539,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
           || ProfileCondition.TYPE_3 == profileData.ProfileCondition)
         {
           iUnitType = (int)profileData.ConnectorType;
-          SCParameterUnit pUnit = scObject.GetParameterInfo(ParameterType.UNIT) as SCParameterUnit;
+          SCParameterUnit pUnit = scObject.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
           if (pUnit != null)
           {
             iWeight = pUnit.IOPoint;
@@ -646,7 +646,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
         if(unitProfile == null)
         {
           //パラメータより取得
-          SCParameterUnit pUnit = scObject.GetParameterInfo(ParameterType.UNIT) as SCParameterUnit;
+          SCParameterUnit pUnit = scObject.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
           if(pUnit != null)
           {
             iKind = (int)pUnit.UnitType;
@@ -850,7 +850,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
       {
         SCObject scObject = ((IBaseShapeIF)node).BizService.PartsAttributes.SCObject;
         SCPropertyProfile profileData = scObject.GetPropertyInfo(PropertyType.PRO_PROFILE_INFO) as SCPropertyProfile;
-        SCParameterUnit unitParts = scObject.GetParameterInfo(ParameterType.UNIT) as SCParameterUnit;
+        SCParameterUnit unitParts = scObject.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
         int iModuleType = 0;
         int iConnectType = 0;
         if (profileData == null)
@@ -969,7 +969,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 
         SCObject scObject = ((IBaseShapeIF)node).BizService.PartsAttributes.SCObject;
         SCPropertyProfile profileData = scObject.GetPropertyInfo(PropertyType.PRO_PROFILE_INFO) as SCPropertyProfile;
-        SCParameterUnit unitParts = scObject.GetParameterInfo(ParameterType.UNIT) as SCParameterUnit;
+        SCParameterUnit unitParts = scObject.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
         List<List<string>> ethernetInfo = new List<List<string>>();
         if (profileData == null)
         {
@@ -1219,7 +1219,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
           || ProfileCondition.TYPE_3 == profileData.ProfileCondition)
         {
           iModuleType = (int)profileData.ConnectorType;
-          SCParameterUnit unitParts = scObject.GetParameterInfo(ParameterType.UNIT) as SCParameterUnit;
+          SCParameterUnit unitParts = scObject.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
           if (unitParts != null)
           {
             if (unitParts.UnitType == ParameterUnitType.FX_POWER)

@@ -311,18 +311,18 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             // The network type comes from whichever end is a base object, entry side first; if
             // neither is a base, it is taken from the recorded check result, and only for
             // unit-to-unit links.
-            if (tmpEntryObject.ObjectType == ObjectType.Base)
+            if (tmpEntryObject.ObjectType == ObjectType.EBASEUNIT)
             {
                 ConnectionErrorData.NetworkType = ((SCNetworkBase)tmpEntryObject).NetworkType;
             }
-            else if (tmpErrorObject.ObjectType == ObjectType.Base)
+            else if (tmpErrorObject.ObjectType == ObjectType.EBASEUNIT)
             {
                 ConnectionErrorData.NetworkType = ((SCNetworkBase)tmpErrorObject).NetworkType;
             }
             else if(tmpLogicalCheckResult != null)
             {
-                if (((tmpEntryObject.ObjectType == ObjectType.Unit) && (tmpErrorObject is SCUnit))
-                    || ((tmpEntryObject is SCUnit) && (tmpErrorObject.ObjectType == ObjectType.Unit)))
+                if (((tmpEntryObject.ObjectType == ObjectType.EUNIT) && (tmpErrorObject is SCUnit))
+                    || ((tmpEntryObject is SCUnit) && (tmpErrorObject.ObjectType == ObjectType.EUNIT)))
                 {
                     ConnectionErrorData.NetworkType = (NetworkType)tmpLogicalCheckResult.ObjectIFType;
 

@@ -102,7 +102,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 					// A CCLink-type main line is validated through the allocation validator
 					// instead of per-port availability. It also uses a throwaway cable whose
 					// ObjectID is 0, so no existing cable is referenced.
-					if(mainline.NetworkType == NetworkType.CCLink)
+					if(mainline.NetworkType == NetworkType.ECC_LINK)
 					{
 						PartsAttributes attrib = ((IBaseShapeIF)addNode).BizService.PartsAttributes;
 						SharedUnitListAllInfo sharedUnitInfo = attrib.SharedUnitInfo as SharedUnitListAllInfo;
@@ -333,7 +333,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 						bool isOtherPortType = false;
 						// Two different GOTs are still allowed to pair when the two ports carry
 						// different cable types. Other same-kind pairs are always rejected here.
-						if(fromObj.ObjectType == ObjectType.GOT)
+						if(fromObj.ObjectType == ObjectType.EGOTUNIT)
 						{
 							NetworkType fromPortCable = this.GetConnectionCableType(fromPort);
 							NetworkType toPortCable = this.GetConnectionCableType(port);
@@ -486,14 +486,14 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 				case ObjectType.Main:
 					ret = this.CanConnectGeneralUnit(cableObject, toNode, fromNode, toPortIndex, fromPortIndex, out result);
 					break;
-				case ObjectType.Unit:
+				case ObjectType.EUNIT:
 				case ObjectType.ConnectPointVariableUnit:
 					ret = this.CanConnectUnit(cableObject, toNode, fromNode, toPortIndex, fromPortIndex, out result);
 					break;
-				case ObjectType.CCLink:
+				case ObjectType.ECCLINKUNIT:
 					ret = this.CanConnectMainLine(cableObject, toNode, fromNode, toPortIndex, fromPortIndex, out result);
 					break;
-				case ObjectType.GOT:
+				case ObjectType.EGOTUNIT:
 					// Simple (soft) GOTs use a separate rule set from full GOTs.
 					if(m_Model.UtilitiesManager.IsSoftGOT(obj.UnitSeries, obj.UnitClass, obj.UnitClassDetail, obj.UnitType) == false)
 					{
@@ -536,7 +536,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 			SCObject obj = ((IBaseShapeIF)node).BizService.PartsAttributes.SCObject;
 			switch(obj.ObjectType)
 			{
-				case ObjectType.CCLink:
+				case ObjectType.ECCLINKUNIT:
 					SCNetworkBase netBase = (SCNetworkBase)obj;
 					// Ports beyond the bus line's slot count are never available and keep the
 					// default NG code.
@@ -558,10 +558,10 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 					break;
 				case ObjectType.Main:
 				case ObjectType.ConnectPointVariableUnit:
-				case ObjectType.Unit:
+				case ObjectType.EUNIT:
 					isAvail = this.CanAvailablePortUnit(node, portIndex, out iErrorCode);
 					break;
-				case ObjectType.GOT:
+				case ObjectType.EGOTUNIT:
 					isAvail = this.CanAvailablePortGOT(obj, portIndex, out iErrorCode);
 					break;
 			}
@@ -600,14 +600,14 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 			// destination type never counts as the same.
 			switch(toObj.ObjectType)
 			{
-				case ObjectType.CCLink:
-				case ObjectType.GOT:
+				case ObjectType.ECCLINKUNIT:
+				case ObjectType.EGOTUNIT:
 				case ObjectType.Main:
 					if(fromObj.ObjectType == toObj.ObjectType)
 					{
 						// Two different GOTs get a GOT-specific code. If either one is a soft GOT,
 						// the code is the variant that suppresses the dialog.
-						if(fromObj.ObjectType == ObjectType.GOT && fromObj.ObjectID != toObj.ObjectID)
+						if(fromObj.ObjectType == ObjectType.EGOTUNIT && fromObj.ObjectID != toObj.ObjectID)
 						{
 							//簡易GOTが接続されるならダイアログ表示をしない
 							if(
@@ -628,9 +628,9 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 						isSame = true;
 					}
 					break;
-				case ObjectType.Unit:
+				case ObjectType.EUNIT:
 				case ObjectType.ConnectPointVariableUnit:
-					if(fromObj.ObjectType == ObjectType.Unit || fromObj.ObjectType == ObjectType.ConnectPointVariableUnit)
+					if(fromObj.ObjectType == ObjectType.EUNIT || fromObj.ObjectType == ObjectType.ConnectPointVariableUnit)
 					{
 						iErrorCode = (int)PrjMessageID.ErrorType.ERRNO_CONNECT_OBJNOT_AVAIL;
 						isSame = true;
@@ -686,16 +686,16 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 			{
 				ObjectType toObjectType = toNodeObj.BizService.GetObjectType();
 				ObjectType fromObjectType = fromNodeObj.BizService.GetObjectType();
-				if(ObjectType.CCLink == toObjectType && NetworkType.DC_PowerDistributor == checkCableType)
+				if(ObjectType.ECCLINKUNIT == toObjectType && NetworkType.DC_PowerDistributor == checkCableType)
 				{
-					if(ObjectType.GOT == fromObjectType)
+					if(ObjectType.EGOTUNIT == fromObjectType)
 					{
 						iErrorCode = (int)PrjMessageID.ErrorType.ERRNO_GOT_CONNECT_NETWORK;
 					}
 				}
-				else if(ObjectType.GOT == toObjectType && NetworkType.DC_PowerDistributor == checkCableType)
+				else if(ObjectType.EGOTUNIT == toObjectType && NetworkType.DC_PowerDistributor == checkCableType)
 				{
-					if(ObjectType.CCLink == fromObjectType)
+					if(ObjectType.ECCLINKUNIT == fromObjectType)
 					{
 						iErrorCode = (int)PrjMessageID.ErrorType.ERRNO_GOT_CONNECT_NETWORK;
 					}
@@ -706,20 +706,20 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 			{
 				ObjectType toObjectType = toNodeObj.BizService.GetObjectType();
 				ObjectType fromObjectType = fromNodeObj.BizService.GetObjectType();
-				if(ObjectType.CCLink == toObjectType)
+				if(ObjectType.ECCLINKUNIT == toObjectType)
 				{
 					// The cast assumes every CCLink-type object is an SCNetworkBase, as elsewhere
 					// in this class.
 					SCNetworkBase busLine = toNodeObj.BizService.PartsAttributes.SCObject as SCNetworkBase;
-					if(NetworkType.CCLink == busLine.NetworkType && ObjectType.GOT == fromObjectType)
+					if(NetworkType.ECC_LINK == busLine.NetworkType && ObjectType.EGOTUNIT == fromObjectType)
 					{
 						iErrorCode = (int)PrjMessageID.ErrorType.ERRNO_CONNECT_NETWORK_TYPE;
 					}
 				}
-				else if(ObjectType.GOT == toObjectType && ObjectType.CCLink == fromObjectType)
+				else if(ObjectType.EGOTUNIT == toObjectType && ObjectType.ECCLINKUNIT == fromObjectType)
 				{
 					SCNetworkBase busLine = fromNodeObj.BizService.PartsAttributes.SCObject as SCNetworkBase;
-					if(NetworkType.CCLink == busLine.NetworkType)
+					if(NetworkType.ECC_LINK == busLine.NetworkType)
 					{
 						iErrorCode = (int)PrjMessageID.ErrorType.ERRNO_CONNECT_NETWORK_TYPE;
 					}
@@ -785,17 +785,17 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 			SCObject obj = ((IBaseShapeIF)node).BizService.PartsAttributes.SCObject;
 			switch(obj.ObjectType)
 			{
-				case ObjectType.CCLink:
+				case ObjectType.ECCLINKUNIT:
 					networkType = ((SCNetworkBase)obj).NetworkType;
 					break;
 				case ObjectType.Main:
 				case ObjectType.ConnectPointVariableUnit:
-				case ObjectType.Unit:
+				case ObjectType.EUNIT:
 					// bFlag false hides the extension port types: TypeA, TypeB and TypeC come back
 					// as UnKnown.
 					networkType = this.GetConnectionCableTypeUnit(node, portIndex, false);
 					break;
-				case ObjectType.GOT:
+				case ObjectType.EGOTUNIT:
 					if(m_Model.UtilitiesManager.IsSoftGOT(obj.UnitSeries, obj.UnitClass, obj.UnitClassDetail, obj.UnitType) == false)
 					{
 						networkType = this.GetConnectionCableTypeGOT(obj, portIndex);
@@ -850,7 +850,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 			// CH entries number connection points from 1, while port indexes start at 0. For
 			// example, port index 0 matches ConnectPointPos 1.
 			int iPortNum = iPortIndex + 1;
-			SCParameterCH paramCH = ((SCParameterGOT)obj.GetParameterInfo(ParameterType.CH)).CHArray.Find(
+			SCParameterCH paramCH = ((SCParameterGOT)obj.GetParameterInfo(ParameterType.EPARAMETERCH)).CHArray.Find(
 				delegate(SCParameterCH param)
 			{
 				return param.ConnectPointPos == iPortNum;
@@ -871,7 +871,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 						retType = NetworkType.FL_NetCompoBus;
 						break;
 					case InternalData.driverEthernet_EIR:
-						retType = NetworkType.USB;
+						retType = NetworkType.EUSB;
 						break;
 					//無しの場合はどちらの場合も存在する
 					case (uint)InternalData.DRIVER.NONE:
@@ -899,7 +899,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 		{
 			//GOTには接続ポートがあるので
 			NetworkType retType = NetworkType.UnKnown;
-			SCParameterCH paramCH = ((SCParameterGOT)obj.GetParameterInfo(ParameterType.CH)).CHArray.Find(
+			SCParameterCH paramCH = ((SCParameterGOT)obj.GetParameterInfo(ParameterType.EPARAMETERCH)).CHArray.Find(
 				delegate(SCParameterCH param)
 			{
 				return param.ConnectPointPos == iPortIndex + 1;
@@ -965,7 +965,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 					netType = NetworkType.DC_PowerDistributor;
 					break;
 				case ConnectPointType.CCLink:
-					netType = NetworkType.CCLink;
+					netType = NetworkType.ECC_LINK;
 					break;
 				case ConnectPointType.LinkExtend:
 					netType = NetworkType.CCLink_IEEE1394;
@@ -992,7 +992,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 					}
 					break;
 				case ConnectPointType.USB:
-					netType = NetworkType.USB;
+					netType = NetworkType.EUSB;
 					break;
 			}
 			return netType;
@@ -1013,7 +1013,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 		{
 			bool bRet = false;
 			iErrorCode = (int)PrjConstValue.OBJECT_NG.AVAIL;
-			SCParameterCH paramCH = ((SCParameterGOT)obj.GetParameterInfo(ParameterType.CH)).CHArray.Find(
+			SCParameterCH paramCH = ((SCParameterGOT)obj.GetParameterInfo(ParameterType.EPARAMETERCH)).CHArray.Find(
 				delegate(SCParameterCH param)
 			{
 				// Same 1-based position rule: index = ConnectPointPos - 1. A port with no CH entry
@@ -1126,11 +1126,11 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 			int iCheckNumber = -1;
 			// Only CCLink and full-GOT destinations need an external check. Other destinations,
 			// soft GOTs included, are accepted without calling CheckUnitConnect.
-			if(toObj.ObjectType == ObjectType.CCLink)
+			if(toObj.ObjectType == ObjectType.ECCLINKUNIT)
 			{
 				iCheckNumber = (int)PrjConstValue.ConnectDevice.CREQUIREDTYPE_CCLMSTATION.ID_CHK;
 			}
-			else if(toObj.ObjectType == ObjectType.GOT)
+			else if(toObj.ObjectType == ObjectType.EGOTUNIT)
 			{
 				if(this.m_Model.UtilitiesManager.IsSoftGOT(toObj.UnitSeries, toObj.UnitClass, toObj.UnitClassDetail, toObj.UnitType) == false)
 				{
@@ -1192,7 +1192,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 			UnitSpecificInfoEx toEx = ((AbstractFXVPartsBizService)((IBaseShapeIF)toNode).BizService).CopyUnitSpecificInfoEx(toPointType);
 			UnitSpecificInfoEx fromEx = ((AbstractFXVPartsBizService)((IBaseShapeIF)fromNode).BizService).CopyUnitSpecificInfoEx(fromPointType);
 			List<int> iCheckNumberList = new List<int>();
-			if(toObj.ObjectType == ObjectType.GOT)
+			if(toObj.ObjectType == ObjectType.EGOTUNIT)
 			{
 				if(this.m_Model.UtilitiesManager.IsSoftGOT(toObj.UnitSeries, toObj.UnitClass, toObj.UnitClassDetail, toObj.UnitType) == false)
 				{//GOTチェック情報
@@ -1228,7 +1228,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 					(int)PrjConstValue.ConnectDevice.CREQUIREDTYPE_GOT.CHK_SPECIAL_REQUIRE_CONNECTABLE_OBJECT_INFO
 				};
 			}
-			else if(toObj.ObjectType == ObjectType.Unit)
+			else if(toObj.ObjectType == ObjectType.EUNIT)
 			{
 				if(toPointType == ConnectPointType.CCLink)
 				{
@@ -1308,7 +1308,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 				toEx.ConnectPointType = ConnectPointType.CPU;
 				iCheckNumber = (int)PrjConstValue.ConnectDevice.CREQUIREDTYPE_MAIN_UNIT.ID_CHK;
 			}
-			else if (toObj.ObjectType == ObjectType.CCLink)
+			else if (toObj.ObjectType == ObjectType.ECCLINKUNIT)
 			{
 				SCNetworkBase busLine = toObj as SCNetworkBase;
 				BaseConnectionPoint addPoint = fromNode.Ports[fromPortIndex] as BaseConnectionPoint;
@@ -1318,7 +1318,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 					iCheckNumber = (int)PrjConstValue.ConnectDevice.CREQUIREDTYPE_GOT.ID_CHK;
 				}
 			}
-			else if(toObj.ObjectType == ObjectType.ConnectPointVariableUnit || toObj.ObjectType == ObjectType.Unit)
+			else if(toObj.ObjectType == ObjectType.ConnectPointVariableUnit || toObj.ObjectType == ObjectType.EUNIT)
 			{
 				BaseConnectionPoint addPoint = fromNode.Ports[fromPortIndex] as BaseConnectionPoint;
 				BaseConnectionPoint rootPoint = toNode.Ports[toPortIndex] as BaseConnectionPoint;
@@ -1336,7 +1336,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 							iCheckNumber = (int)PrjConstValue.ConnectDevice.CREQUIREDTYPE_GOT.ETHER_CHK;
 							break;
 						case NetworkType.UnKnown:
-						case NetworkType.USB:
+						case NetworkType.EUSB:
 							// A matching USB or UnKnown port pair is never accepted.
 							// CanConnectCheckUnit only records the reason code, with the TypeB
 							// extension port getting its own code. bFlag keeps the fallback below
@@ -1367,7 +1367,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 				}
 				// Destinations other than a bus line need just the one check. A bus line must also
 				// pass the GOT2000, wizard and special-connection checks, in that order.
-				if(toObj.ObjectType != ObjectType.CCLink)
+				if(toObj.ObjectType != ObjectType.ECCLINKUNIT)
 				{
 					return bRet = true;
 
@@ -1420,7 +1420,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 			result = null;
 			SCObject toObj = ((IBaseShapeIF)toNode).BizService.PartsAttributes.SCObject;
 			SCObject fromObj = ((IBaseShapeIF)fromNode).BizService.PartsAttributes.SCObject;
-			if(ObjectType.CCLink == toObj.ObjectType)
+			if(ObjectType.ECCLINKUNIT == toObj.ObjectType)
 			{//CCリンクの場合はCCリンク局
 				SCNetworkBase busLine = toObj as SCNetworkBase;
 				BaseConnectionPoint addPoint = fromNode.Ports[fromPortIndex] as BaseConnectionPoint;
@@ -1435,7 +1435,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 					};
 				}
 			}
-			else if(ObjectType.ConnectPointVariableUnit == toObj.ObjectType || ObjectType.Unit == toObj.ObjectType)
+			else if(ObjectType.ConnectPointVariableUnit == toObj.ObjectType || ObjectType.EUNIT == toObj.ObjectType)
 			{
 				BaseConnectionPoint addPoint = fromNode.Ports[fromPortIndex] as BaseConnectionPoint;
 				BaseConnectionPoint rootPoint = toNode.Ports[toPortIndex] as BaseConnectionPoint;
@@ -1529,7 +1529,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 			IFXVUserControlDiagram control = (IFXVUserControlDiagram)this.m_Model.UserControlDiagram;
 			int iCheckNumber = -1;
 			bool bFlag = false;//新仕様として、型格が持てないときのエラー
-			if(toObj.ObjectType == ObjectType.GOT)
+			if(toObj.ObjectType == ObjectType.EGOTUNIT)
 			{
 				BaseConnectionPoint addPoint = fromNode.Ports[fromPortIndex] as BaseConnectionPoint;
 				NetworkType cableType = this.GetConnectionCableType(addPoint);
@@ -1556,7 +1556,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 							iCheckNumber = (int)PrjConstValue.ConnectDevice.CREQUIREDTYPE_GOT.ETHER_CHK;
 							break;
 						case NetworkType.UnKnown:
-						case NetworkType.USB:
+						case NetworkType.EUSB:
 							if (portType == NetworkType.TypeB)
 							{
 								bRet = this.CanConnectCheckUnit((int)PrjMessageID.ErrorType.ERRNO_CC_GOT_TO_1394_GOT, portType, out result);
@@ -1572,14 +1572,14 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 					}
 				}
 			}
-			else if(toObj.ObjectType == ObjectType.CCLink)
+			else if(toObj.ObjectType == ObjectType.ECCLINKUNIT)
 			{
 				// Bus lines other than FL_NetCompoBus or CCLink need no check and are accepted.
 				if(NetworkType.FL_NetCompoBus == ((SCNetworkBase)toObj).NetworkType)
 				{
 					iCheckNumber = (int)PrjConstValue.ConnectDevice.CREQUIREDTYPE_GOT.CHK_SPECIAL_REQUIRE_CONNECTABLE_OBJECT_INFO;
 				}
-				else if(NetworkType.CCLink == ((SCNetworkBase)toObj).NetworkType)
+				else if(NetworkType.ECC_LINK == ((SCNetworkBase)toObj).NetworkType)
 				{
 					iCheckNumber = (int)PrjConstValue.ConnectDevice.CREQUIREDTYPE_CCLMSTATION.CC_CHK;
 				}
@@ -1662,8 +1662,8 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 				case NetworkType.TypeA:
 				case NetworkType.Parallel:
 				case NetworkType.DC_PowerDistributor:
-				case NetworkType.CCLink:
-				case NetworkType.USB:
+				case NetworkType.ECC_LINK:
+				case NetworkType.EUSB:
 				case NetworkType.EtherNetRJ71:
 					isNetworkCable = true;
 					break;

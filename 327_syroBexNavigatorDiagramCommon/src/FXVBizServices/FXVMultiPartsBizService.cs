@@ -46,8 +46,8 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             MenuStatus menuStatus = MenuStatus.UnAvailable;
             switch (menuID)
             {
-                case MenuKind.SR_CUT:
-                case MenuKind.SR_COPY:
+                case MenuKind.Cut:
+                case MenuKind.Copy:
                     // Cut and copy become available as soon as one selected node is neither a text
                     // node nor a network part; text nodes are skipped, and the cast result is only
                     // dereferenced for non-text nodes.
@@ -95,7 +95,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                         }
                         break;
                     }
-                case MenuKind.SR_RESERVE:
+                case MenuKind.Reserve:
                     {
                         if (!CanReserve())
                         {
@@ -186,7 +186,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             if (!(objListAfterChange[i] is NodeCollection))
             {
                 SCObject objCPUUnit = ((IBaseShapeIF)objListAfterChange[i]).BizService.PartsAttributes.GetObject();
-                if (objCPUUnit.ObjectType == ObjectType.NT_FXCPUUNIT)
+                if (objCPUUnit.ObjectType == ObjectType.EFXCPUUNIT)
                 {
                     ((SCFXCPUUnit)objCPUUnit).ConnectArray.Clear();
                     List<uint> ConnectLst = new List<uint>();
@@ -331,7 +331,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                     ((SCBaseless)objCPUUnit).PrevObjectID = 0;
                     // Among loose units, only non-CPU units carry a base-unit link; a CPU instead
                     // resets ConnectArray to hold only itself.
-                    if (objCPUUnit.ObjectType != ObjectType.NT_FXCPUUNIT)
+                    if (objCPUUnit.ObjectType != ObjectType.EFXCPUUNIT)
                     {
                         // Update base unit id for unit type if disconnected
                         ((SCUnit)objCPUUnit).ObjectIDOfBaseUnit = 0;
@@ -561,7 +561,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                 SCObject objCPUUnit = ((IBaseShapeIF)objNode).BizService.PartsAttributes.SCObject;
                 // If the group holds more than one CPU, the last one found wins, but iCPUIndex
                 // keeps the first CPU's position because counting stops at the first match.
-                if (objCPUUnit.ObjectType == ObjectType.NT_FXCPUUNIT)
+                if (objCPUUnit.ObjectType == ObjectType.EFXCPUUNIT)
                 {
                     uiCPUId = objCPUUnit.ObjectID;
                     iCPUIndex = no;
@@ -598,7 +598,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                 {
                     //select multi
                     ObjectType selectedObj = ((IBaseShapeIF)objNode).BizService.PartsAttributes.SCObject.ObjectType;
-                    if (selectedObj == ObjectType.NT_GOTUNIT)
+                    if (selectedObj == ObjectType.EGOTUNIT)
                     {
                         if (String.IsNullOrEmpty(((SCGOTUnit)((IBaseShapeIF)objNode).BizService.PartsAttributes.SCObject as SCGOTUnit).ProjectName))
                         {
@@ -610,7 +610,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                             break;
                         }
                     }
-                    else if (selectedObj == ObjectType.NT_FXCPUUNIT)
+                    else if (selectedObj == ObjectType.EFXCPUUNIT)
                     {
                         if (!String.IsNullOrEmpty(((SCBaselessCPUUnit)((IBaseShapeIF)objNode).BizService.PartsAttributes.SCObject as SCFXCPUUnit).ProjectName))
                         {

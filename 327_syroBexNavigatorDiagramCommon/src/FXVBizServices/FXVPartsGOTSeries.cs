@@ -131,7 +131,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
         /// </summary>
         public override void ChangeColor()
         {
-			NetworkType netWorkType = NetworkType.NONE;
+			NetworkType netWorkType = NetworkType.ENONETWORKTYPE;
             ColorIndex cblLineColIndex = ColorIndex.FILECH;
 
             // 通信データパラメータが存在するか
@@ -139,7 +139,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             {
                 // GOTデータの取得
 
-                SCParameterGOT paramGOT = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
+                SCParameterGOT paramGOT = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
 
                 // With parameters present but no GOT entry, no port colours are changed.
                 if (paramGOT == null)
@@ -172,7 +172,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                         ColorInfo clr;
                         // A cable with no detected network type is drawn in fixed green instead of
                         // a colour from the data manager.
-                        if (netWorkType == NetworkType.NONE)
+                        if (netWorkType == NetworkType.ENONETWORKTYPE)
                         {
                             clr = new ColorInfo();
                             clr.Color = Color.FromArgb(0, 255, 0);
@@ -224,7 +224,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
         /// </summary>
         public override void RecoverySCObject()
         {
-            SCParameterGOT paramGOT = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
+            SCParameterGOT paramGOT = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
             if (paramGOT == null)
             {
                 return;
@@ -456,13 +456,13 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
         /// <param name="recoveryObject">情報を引き継ぐ先のSCObject</param>
         protected override void Recovery(SCObject recoveryObject)
         {
-            SCParameterGOT paramGOT = recoveryObject.GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
+            SCParameterGOT paramGOT = recoveryObject.GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
             if (paramGOT == null)
             {
                 return;
             }
 
-            SCParameterGOT thisParamGOT = this.PartsAttributes.SCObject.GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
+            SCParameterGOT thisParamGOT = this.PartsAttributes.SCObject.GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
             if (thisParamGOT == null)
             {
                 return;
@@ -494,24 +494,24 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
         public override MenuStatus GetShortCutMenu(MenuKind menuID)
         {
             SCGOTUnit scGOTUnit = this.PartsAttributes.GetObject() as SCGOTUnit;
-            MenuStatus menuStatus = MenuStatus.ENABLE;
+            MenuStatus menuStatus = MenuStatus.Enable;
 
             switch (menuID)
             {
                 case MenuKind.KIND_POPUPMENUITEM_GOT:
                     // プロパティ
-                    menuStatus = MenuStatus.DISABLE;
+                    menuStatus = MenuStatus.Disable;
                     break;
 
                 case MenuKind.KIND_POPUPMENUITEM_GOT_PROJECTREFERENCE:
                     // プロジェクト参照
                     if (string.IsNullOrEmpty(scGOTUnit.ProjectName))
                     {
-                        menuStatus = MenuStatus.DISABLE;
+                        menuStatus = MenuStatus.Disable;
                     }
                     else
                     {
-                        menuStatus = MenuStatus.ENABLE;
+                        menuStatus = MenuStatus.Enable;
                     }
                     break;
 
@@ -525,11 +525,11 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                     // enabled only while no project name is set.
                     if (string.IsNullOrEmpty(scGOTUnit.ProjectName))
                     {
-                        menuStatus = MenuStatus.ENABLE;
+                        menuStatus = MenuStatus.Enable;
                     }
                     else
                     {
-                        menuStatus = MenuStatus.DISABLE;
+                        menuStatus = MenuStatus.Disable;
                     }
                     break;
 
@@ -564,7 +564,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             SCObject obj = this.PartsAttributes.SCObject;
 
             //ポート情報取得
-            SCParameterGOT paramGOT = this.PartsAttributes.SCObject.GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
+            SCParameterGOT paramGOT = this.PartsAttributes.SCObject.GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
             // Ports are 0-based and ConnectPointPos is 1-based, so Ports[0] matches position 1.
             int iPointPos = portIndex + 1;
             SCParameterCH paramCH = paramGOT.CHArray.Find(delegate(SCParameterCH paramCHMethod)
@@ -640,7 +640,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             int iCHListIndex = -1;
 
             //ポート情報取得
-            SCParameterGOT paramGOT = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
+            SCParameterGOT paramGOT = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
             if (paramGOT == null)
             {
                 return;
@@ -865,7 +865,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             uint uiEditPort = 1;
             bool lbSame = false;
 
-            SCParameterGOT paramGOT = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
+            SCParameterGOT paramGOT = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
             if (paramGOT == null)
             {
                 return;
@@ -933,7 +933,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             if (this.PartsAttributes.GetObject().ParameterInfoArray != null &&
                 this.PartsAttributes.GetObject().ParameterInfoArray.Count > 0)
             {
-                SCParameterGOT paramGOT = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
+                SCParameterGOT paramGOT = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
                 // Returning here leaves ConnectionPointPropertyArray as it was from the previous
                 // call.
                 if (paramGOT == null)

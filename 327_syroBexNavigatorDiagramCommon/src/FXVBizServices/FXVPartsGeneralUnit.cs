@@ -362,7 +362,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 			// ̎sԖڂ䎿J
 			Node cncNode = port.Container;
 			int iPortNo = cncNode.Ports.IndexOf( port );
-			SCPropertyConnectionPoint cps = ( cncNode as syroBex.Navigator.DiagramCommon.SyncfusionWrap.IBaseShapeIF ).BizService.PartsAttributes.SCObject.GetPropertyInfo( PropertyType.ConnectionPoint ) as SCPropertyConnectionPoint;
+			SCPropertyConnectionPoint cps = ( cncNode as syroBex.Navigator.DiagramCommon.SyncfusionWrap.IBaseShapeIF ).BizService.PartsAttributes.SCObject.GetPropertyInfo( PropertyType.EPROPERTYCONNECTIONPOINT ) as SCPropertyConnectionPoint;
 			// The port's stored connection type is used only when its index lies within the saved
 			// list; otherwise the base type is kept.
 			if ( cps != null && iPortNo >= 0 && iPortNo < cps.ConnectionTypeArray.Count )

@@ -121,7 +121,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
         {
             // 当該オブジェクトにプロパティ情報設定
             Node shapeLine = this.ShapeNode as BaseLine;
-            SCPropertyLine prop = this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.Line)
+            SCPropertyLine prop = this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYLINE)
                 as SCPropertyLine;
             // ChangeProperty needs a line property entry, and throws when it is missing.
             if (prop == null)

@@ -101,13 +101,13 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             string diagramName = string.Empty;
 
             // オブジェクト名(id,n)
-            if (scNetworkBase.NetworkType == NetworkType.Ethernet)
+            if (scNetworkBase.NetworkType == NetworkType.EETHERNET)
             {
                 labelstring.Append(scNetworkBase.ObjectName);
                 labelstring.Append(this.GetObjectID());
                 labelstring.Append(string.Format(MSGResources.IDS_LABELSTRING_NETWORKNO, scNetworkBase.NetworkNumber));
             }
-            else if (scNetworkBase.NetworkType == NetworkType.Serial && this.ShapeNode.Root != null)
+            else if (scNetworkBase.NetworkType == NetworkType.ESERIAL && this.ShapeNode.Root != null)
             {
                 // 幹線種別(シリアル)(id,局n 取ビュー名 到)
                 labelstring.Append(MSGResources.IDS_MAINLINEKIND_SERIAL_CABLE);       // シリアル(
@@ -149,11 +149,11 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                 hint.Append(MSGResources.IDS_TOOLTIP_NETWORKTYPE);                          /// "ネットワーク："
                 hint.Append(MSGResources.IDS_ALL_PARAGRAPH);
 
-                if (scNetworkBase.NetworkType == NetworkType.Ethernet)
+                if (scNetworkBase.NetworkType == NetworkType.EETHERNET)
                 {
                     hint.Append(MSGResources.IDS_MAINLINEKIND_ETHERNET);                        /// ｲｰｻﾞﾈｯﾄ
                 }
-                else if (scNetworkBase.NetworkType == NetworkType.Serial)
+                else if (scNetworkBase.NetworkType == NetworkType.ESERIAL)
                 {
                     hint.Append(MSGResources.IDS_MAINLINEKIND_SERIAL_CABLE);                    /// "シリアル（取 ビュー名 到）
                 }

@@ -62,7 +62,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                 SCNetworkCable nwCable = (SCNetworkCable)this.PartsAttributes.SCObject;
                 // For a cable connected at both ends, the colour depends on its type; any type not
                 // listed keeps the selected spec colour.
-                if ((NetworkType)NetworkType.Ethernet == nwCable.NetworkType)
+                if ((NetworkType)NetworkType.EETHERNET == nwCable.NetworkType)
                 {   //イーサネットケーブルの場合（青色）
                     retColorInfo = this.PartsAttributes.DataManager.GetColorInfo(ColorIndex.EthernetLineColor);
                 }

@@ -99,7 +99,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 
             // The 'as' cast gives null if the GOT parameter is not an SCParameterGOT, and the Find
             // below then throws NullReferenceException.
-            var paramGOT = this.PartsAttributes.SCObject.GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
+            var paramGOT = this.PartsAttributes.SCObject.GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
 
             // 該当ポートのチャンネル設定を取得し、インタフェース種別からコネクトポイント種類を決める
             SCParameterCH paramCH =

@@ -144,7 +144,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                 }
                 else
                 {
-                    SCPropertyProfileFXV tmpProp = scUnit.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfileFXV;
+                    SCPropertyProfileFXV tmpProp = scUnit.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfileFXV;
                     if (tmpProp != null)
                     {
                         tmpBitmap.uiNumOfInput = tmpProp.NumOfInput;
@@ -233,7 +233,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             }
 
             // プロファイル未取得時
-            SCPropertyProfile sCPropertyProfile = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+            SCPropertyProfile sCPropertyProfile = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
             // A profile that is unread or only applied puts a status block at the top of the
             // tooltip. The message differs by condition.
             if (sCPropertyProfile != null)
@@ -372,7 +372,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
         {
             List<ColorInfo> colorIndexes = new List<ColorInfo>();
 
-            SCPropertyConnectionPoint sCPropertyConnectionPoint = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.CONNECTION_POINT) as SCPropertyConnectionPoint;
+            SCPropertyConnectionPoint sCPropertyConnectionPoint = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
             ColorIndex index = ColorIndex.BLACK;
             // Without a connection-point property, the colours come from the connectable network
             // types. Only the first type of each list decides the colour.
@@ -387,11 +387,11 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                     {
                         switch (list[0])
                         {
-                            case NetworkType.ASLINK:
-                                index = ColorIndex.CCLINKIE_FIELD;
+                            case NetworkType.EAS_LINK:
+                                index = ColorIndex.CCIEField;
                                 break;
 
-                            case NetworkType.CCLINKIE_FIELD:
+                            case NetworkType.ECC_IE_FIELD:
                                 index = ColorIndex.RED;
                                 break;
 
@@ -403,7 +403,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                                 index = ColorIndex.WINDOW_GLAY_1;
                                 break;
 
-                            case NetworkType.USB:
+                            case NetworkType.EUSB:
                                 index = ColorIndex.MISSION_NETWORK;
                                 break;
 
@@ -437,8 +437,8 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             {
                 switch (type)
                 {
-                    case ConnectPointType.ASLINK:
-                        index = ColorIndex.CCLINKIE_FIELD;
+                    case ConnectPointType.ECONNECTPOINTTYPE_AS_LINK:
+                        index = ColorIndex.CCIEField;
                         break;
 
                     case ConnectPointType.NETWORK_CCLINK:
@@ -540,7 +540,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             {
                 throw new ArgumentOutOfRangeException();
             }
-            MenuStatus ret = MenuStatus.DISABLE; // 初期値は全メニューが操作不可
+            MenuStatus ret = MenuStatus.Disable; // 初期値は全メニューが操作不可
             SCUnit sCUnit = this.PartsAttributes.GetObject() as SCUnit;
             Dictionary<uint, ObjectID> remoteBaseIDList;
             Dictionary<uint, ObjectID> remoteBasicIDList;
@@ -553,27 +553,27 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                     // base unit, meaning the ID is not 0.
                     if (0 == sCUnit.ObjectIDOfBaseUnit)
                     {
-                        ret = MenuStatus.DISABLE;
+                        ret = MenuStatus.Disable;
                     }
                     else
                     {
-                        ret = MenuStatus.ENABLE;
+                        ret = MenuStatus.Enable;
                     }
                     break;
 
                 case MenuKind.BUILD_PROFILE:
-                    ret = MenuStatus.ENABLE;
+                    ret = MenuStatus.Enable;
                     break;
 
                 case MenuKind.COPY_IMM_NEXT_UNIT:
                     // The integrated Ethernet basic unit cannot be copied as the next unit.
                     if (sCUnit.ObjectType == ObjectType.BASIC_FXV_ETH)
                     {
-                        ret = MenuStatus.DISABLE;
+                        ret = MenuStatus.Disable;
                     }
                     else
                     {
-                        ret = MenuStatus.ENABLE;
+                        ret = MenuStatus.Enable;
                     }
                     break;
 
@@ -583,7 +583,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                     this.GetRelationUnitConfigID(ParameterType.FXV_PROFILE, out remoteBaseIDList, out remoteBasicIDList);
                     if (0 < remoteBaseIDList.Count )
                     {
-                        ret = MenuStatus.ENABLE;
+                        ret = MenuStatus.Enable;
                     }
                     break;
 
@@ -592,7 +592,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                     // unit with a non-zero related object ID.
                     if (this.CheckOpenUnitConfig(ConnectPointType.NETWORK_CCLINK))
                     {
-                        ret = MenuStatus.ENABLE;
+                        ret = MenuStatus.Enable;
                     }
                     break;
 
@@ -602,7 +602,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                     this.GetRelationUnitConfigID(ParameterType.FXV_PROFILE, out remoteBaseIDList, out remoteBasicIDList);
                     if (0 < remoteBasicIDList.Count)
                     {
-                        ret = MenuStatus.ENABLE;
+                        ret = MenuStatus.Enable;
                     }
                     break;
 
@@ -627,7 +627,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 
             Node tmpNode = port.Container;
             int index = tmpNode.Ports.IndexOf(port);
-            SCPropertyConnectionPoint sCPropertyConnectionPoint = ((IBaseShapeIF)tmpNode).BizService.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.CONNECTION_POINT) as SCPropertyConnectionPoint;
+            SCPropertyConnectionPoint sCPropertyConnectionPoint = ((IBaseShapeIF)tmpNode).BizService.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
             if (null != sCPropertyConnectionPoint)
             {
                 if(index >= 0 && index < sCPropertyConnectionPoint.ConnectionTypeArray.Count)
@@ -646,7 +646,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 
             ProfileFXVConfigUnitInfo profileInfo = this.PartsAttributes.GetProfileInfo() as ProfileFXVConfigUnitInfo;
 
-            SCPropertyProfile prop = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+            SCPropertyProfile prop = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
             UInt32 power = 0;
             String ioString = String.Empty;
             if (prop != null)
@@ -712,14 +712,14 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                 ProfileFXVConfigUnitInfo profileInfo = this.PartsAttributes.GetProfileInfo() as ProfileFXVConfigUnitInfo;
 
                 // 接続点登録情報
-                SCPropertyProfile prop = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+                SCPropertyProfile prop = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
                 int held = 0;
                 // The profile property must exist here, because its condition is read without a
                 // null check. For unread or applied profiles, one port is made per stored
                 // connection point.
                 if (ProfileCondition.PROFILE_NOT_READ == prop.ProfileCondition || ProfileCondition.PROFILE_APPLY == prop.ProfileCondition)
                 {
-                    SCPropertyConnectionPoint sCPropertyConnectionPoint = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.CONNECTION_POINT) as SCPropertyConnectionPoint;
+                    SCPropertyConnectionPoint sCPropertyConnectionPoint = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
                     if (sCPropertyConnectionPoint != null)
                     {
                         held = sCPropertyConnectionPoint.ConnectionPointArray.Count;
@@ -857,7 +857,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             // position.
             int index = -1;
 
-            SCPropertyConnectionPoint sCPropertyConnectionPoint = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.CONNECTION_POINT) as SCPropertyConnectionPoint;
+            SCPropertyConnectionPoint sCPropertyConnectionPoint = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
             if (null == sCPropertyConnectionPoint)
             {
                 foreach (List<NetworkType> list in this.PartsAttributes.GetConnectableNetworkTypes())
@@ -873,7 +873,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                     if (list.Count > 0)
                     {
                         // CCリンクパラメータ情報を登録するCC-LINK接続ポイントの場合
-                        if (list[0] == NetworkType.CCLINKIE_FIELD)
+                        if (list[0] == NetworkType.ECC_IE_FIELD)
                         {
                             // A CC-Link point counts only when a CC-Link unit is related.
                             // Otherwise the scan moves on to the next entry.
@@ -947,7 +947,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
         /// <returns>true：起動可/false：起動不可</returns>
         private bool CheckOpenUnitConfig(ConnectPointType connectPointType)
         {
-            SCPropertyConnectionPoint sCPropertyConnectionPoint = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.CONNECTION_POINT) as SCPropertyConnectionPoint;
+            SCPropertyConnectionPoint sCPropertyConnectionPoint = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
             if (null != sCPropertyConnectionPoint)
             {
                 for (int i = 0; i < sCPropertyConnectionPoint.ConnectionTypeArray.Count; i++)
@@ -971,7 +971,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
         /// <returns>true：存在/false：非存在</returns>
         protected bool HasCCLinkUnit()
         {
-            SCPropertyConnectionPoint sCPropertyConnectionPoint = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.CONNECTION_POINT) as SCPropertyConnectionPoint;
+            SCPropertyConnectionPoint sCPropertyConnectionPoint = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
             if (null != sCPropertyConnectionPoint)
             {
                 for (int i = 0; i < sCPropertyConnectionPoint.ConnectionTypeArray.Count; i++)

@@ -76,7 +76,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                 return bRet;
             }
 
-            SCPropertyConnectionPoint objConnectPoint = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.CONNECTION_POINT) as SCPropertyConnectionPoint;
+            SCPropertyConnectionPoint objConnectPoint = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 
             // Without connection-point properties the connectable network types decide: any NQ06
             // entry blocks parameter display.
@@ -184,7 +184,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             StationNoString.Append(MSGResources.IDS_ALL_PARAGRAPH);
             StationNoString.Append(dStationNo.ToString());
             ConnectionPointProperty objConnectionPointProperty = new ConnectionPointProperty();
-            objConnectionPointProperty.PointType = PointType.PARAMETER;
+            objConnectionPointProperty.PointType = PointType.Parameter;
             objConnectionPointProperty.PointIndex = 1;
             // Label placement is a fixed offset from the shape, 154 down, at point index 1.
             objConnectionPointProperty.LabelOffset = new SizeF(0, 154);

@@ -606,7 +606,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
 				case MenuKind.GroupingUnit:
 				case MenuKind.UnGroupingUnit:
-				case MenuKind.SelectAll:
+				case MenuKind.AllSelect:
 
 				case MenuKind.AllSame:
 				case MenuKind.ForGroupSame:
@@ -623,8 +623,8 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 				case MenuKind.ParameterSetting:
 				case MenuKind.ReadProfile:
 				case MenuKind.ChangeUnit:
-				case MenuKind.BringToFront:
-				case MenuKind.SendToBack:
+				case MenuKind.TopMost:
+				case MenuKind.Bottom:
 				case MenuKind.BringForward:
 				case MenuKind.SendBackward:
 				case MenuKind.AlignLeft:
@@ -679,7 +679,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
 			// A network base unit returns an empty collection, so none of its nodes are deleted
 			// through this method.
-			if (this.PartsAttributes.SCObject.ObjectType != ObjectType.NETWORK_BASE)
+			if (this.PartsAttributes.SCObject.ObjectType != ObjectType.ENETWORKBASE)
 			{
 				// ユニット形図と対となる文字列Nodeを追加する
 				wDeleteNodes.Add(this.ShapeNode);
@@ -1198,7 +1198,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
 			int iIndex = 0;
 			SCPropertyConnectionPoint wConnectionPoint
-				= this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+				= this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 			if (wConnectionPoint != null)
 			{
 				foreach (ConnectPointType connectionType in wConnectionPoint.ConnectionTypeArray)
@@ -1238,9 +1238,9 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 							
 							// A request for CC-Link IE Field is matched against CC-Link IE entries
 							// in this fallback path only.
-							if (NetworkType.CCLINK_IE_FIELD == checkVirtualNetwork)
+							if (NetworkType.ECC_IE_FIELD == checkVirtualNetwork)
 							{
-								checkVirtualNetwork = NetworkType.CCLINK_IE;	//ただし、CC-Link IE Fieldの場合はCC-Link IEに対してオートコネクトを実施する
+								checkVirtualNetwork = NetworkType.ECC_IE_CONTROL;	//ただし、CC-Link IE Fieldの場合はCC-Link IEに対してオートコネクトを実施する
 							}
 							for (int i = 0; i < connectableNetworkTypes.Count; ++i)
 							{
@@ -1306,7 +1306,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
 			ConnectPointType retType = ConnectPointType.UNCONNECTABLE;
 
-			SCPropertyConnectionPoint connectPoints = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+			SCPropertyConnectionPoint connectPoints = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 			if (connectPoints == null)
 			{
 				throw new NullReferenceException();
@@ -1356,7 +1356,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			{
 				throw new NullReferenceException();
 			}
-			SCPropertyProfile scProfile = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile;
+			SCPropertyProfile scProfile = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 			if (null != scProfile)
 			{
 				if ((ProfileCondition.ProfileExistWOTypenameSLOT == scProfile.ProfileCondition)
@@ -1589,7 +1589,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			string objectName = scObject.ObjectName;
 			bool isRobotProfile = false;
 
-			SCPropertyProfile sci = scObject.GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile;
+			SCPropertyProfile sci = scObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 
 			//Profile名存在無しの場合はFormName表示
 			if (null != sci)
@@ -1661,7 +1661,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			SCNetworkCable wSCNetworkCable = this.PartsAttributes.GetObject() as SCNetworkCable;
 			if (wSCNetworkCable != null)
 			{
-				if (NetworkType.ASLINK == ((SCNetworkCable)this.PartsAttributes.GetObject()).NetworkType
+				if (NetworkType.EAS_LINK == ((SCNetworkCable)this.PartsAttributes.GetObject()).NetworkType
 					|| NetworkType.ROBOT_CPU == ((SCNetworkCable)this.PartsAttributes.GetObject()).NetworkType)
 				{
 					return ret;
@@ -1708,25 +1708,25 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 		public NetworkType ConvertToNetworkType(ConnectPointType connectionType)
 		{
 			// Connector types not listed in the switch map to NONE.
-			NetworkType retType = NetworkType.NONE;
+			NetworkType retType = NetworkType.ENONETWORKTYPE;
 
 			switch (connectionType)
 			{
 				case ConnectPointType.ETHERNET:
-					retType = NetworkType.ETHERNET;
+					retType = NetworkType.EETHERNET;
 					break;
 				case ConnectPointType.CCLINK:
-					retType = NetworkType.CCLINK;
+					retType = NetworkType.ECC_LINK;
 					break;
 				case ConnectPointType.CCLINK_IE_FIELD:
-					retType = NetworkType.CCLINK_IE_FIELD;
+					retType = NetworkType.ECC_IE_FIELD;
 					break;
 				case ConnectPointType.CCLINK_IE_CONTROL_METAL:
-					retType = NetworkType.CCLINK_IE_CONTROL_METAL;
+					retType = NetworkType.ECC_IE_CONTROL_METAL;
 					break;
 				case ConnectPointType.RS_232:
 				case ConnectPointType.RS_485:
-					retType = NetworkType.SERIAL;
+					retType = NetworkType.ESERIAL;
 					break;
 				case ConnectPointType.MELSECNET_10:
 					retType = NetworkType.MELSECNET;
@@ -1735,8 +1735,8 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 				case ConnectPointType.RBUS:
 					retType = NetworkType.QBUS;
 					break;
-				case ConnectPointType.ASLINK:
-					retType = NetworkType.ASLINK;
+				case ConnectPointType.ECONNECTPOINTTYPE_AS_LINK:
+					retType = NetworkType.EAS_LINK;
 					break;
 				case ConnectPointType.NETH_COAX:
 					retType = NetworkType.NETH_COAX;
@@ -1751,16 +1751,16 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 					retType = NetworkType.SOCKET;
 					break;
 				case ConnectPointType.CCLINK_IE_CONTROL:
-					retType = NetworkType.CCLINK_IE_CONTROL;
+					retType = NetworkType.ECC_IE_CONTROL;
 					break;
 				case ConnectPointType.NONE:
-					retType = NetworkType.NONE;
+					retType = NetworkType.ENONETWORKTYPE;
 					break;
 				case ConnectPointType.ROBOT_CPU:
 					retType = NetworkType.ROBOT_CPU;
 					break;
 				case ConnectPointType.CCLINK_IE_TSN:
-					retType = NetworkType.CCLINK_IE_TSN;
+					retType = NetworkType.ECC_IE_NEXUS;
 					break;
 			}
 
@@ -1778,19 +1778,19 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
 			switch (networkType)
 			{
-				case NetworkType.ETHERNET:
+				case NetworkType.EETHERNET:
 					retType = ConnectPointType.ETHERNET;
 					break;
-				case NetworkType.CCLINK:
+				case NetworkType.ECC_LINK:
 					retType = ConnectPointType.CCLINK;
 					break;
 				// Both CC-Link IE and CC-Link IE Field map to the Field connector type. Kinds not
 				// listed here become UNCONNECTABLE.
-				case NetworkType.CCLINK_IE:
-				case NetworkType.CCLINK_IE_FIELD:
+				case NetworkType.ECC_IE_CONTROL:
+				case NetworkType.ECC_IE_FIELD:
 					retType = ConnectPointType.CCLINK_IE_FIELD;
 					break;
-				case NetworkType.SERIAL:
+				case NetworkType.ESERIAL:
 					// SERIAL maps to RS-485, so this mapping does not exactly reverse
 					// ConvertToNetworkType. RS-232 and RS-485 both map to SERIAL, and QBUS and
 					// RBUS both map to QBUS.
@@ -1805,13 +1805,13 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 				case NetworkType.NETH_TWIST:
 					retType = ConnectPointType.NETH_TWIST;
 					break;
-				case NetworkType.CCLINK_IE_CONTROL:
+				case NetworkType.ECC_IE_CONTROL:
 					retType = ConnectPointType.CCLINK_IE_CONTROL;
 					break;
-				case NetworkType.CCLINK_IE_CONTROL_METAL:
+				case NetworkType.ECC_IE_CONTROL_METAL:
 					retType = ConnectPointType.CCLINK_IE_CONTROL_METAL;
 					break;
-				case NetworkType.CCLINK_IE_TSN:
+				case NetworkType.ECC_IE_NEXUS:
 					retType = ConnectPointType.CCLINK_IE_TSN;
 					break;
 			}
@@ -1838,7 +1838,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 				throw new ArgumentException();
 			}
 			SCPropertyConnectionPoint wSCPropertyConnectionPoint
-				= (SCPropertyConnectionPoint)this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.ConnectionPoint);
+				= (SCPropertyConnectionPoint)this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT);
 			// An index beyond the connection type array is reported as an invalid argument. A
 			// missing connection point property fails on the cast or the lookup instead.
 			if (wSCPropertyConnectionPoint.ConnectionTypeArray.Count <= iIndex)
@@ -1886,16 +1886,16 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 				{
 					sourceObject = (sourceShape as IBaseShapeIF).BizService.PartsAttributes.GetObject();
 					destObject = (destShape as IBaseShapeIF).BizService.PartsAttributes.GetObject();
-					if ((sourceObject.ObjectType == ObjectType.NETWORK_BASE)
-						|| (destObject.ObjectType == ObjectType.NETWORK_BASE))
+					if ((sourceObject.ObjectType == ObjectType.ENETWORKBASE)
+						|| (destObject.ObjectType == ObjectType.ENETWORKBASE))
 					{
 						// The network base may be at either end of the connector. Only CC-Link,
 						// CC-Link IE TSN and CC-Link IE Field count as a match, and the search
 						// stops at the first one.
-						SCNetworkBase networkBase = (sourceObject.ObjectType == ObjectType.NETWORK_BASE ? sourceObject as SCNetworkBase : destObject as SCNetworkBase);
-						if ((networkBase.NetworkType == NetworkType.CCLINK)
-							|| (networkBase.NetworkType == NetworkType.CCLINK_IE_TSN)
-							|| (networkBase.NetworkType == NetworkType.CCLINK_IE_FIELD))
+						SCNetworkBase networkBase = (sourceObject.ObjectType == ObjectType.ENETWORKBASE ? sourceObject as SCNetworkBase : destObject as SCNetworkBase);
+						if ((networkBase.NetworkType == NetworkType.ECC_LINK)
+							|| (networkBase.NetworkType == NetworkType.ECC_IE_NEXUS)
+							|| (networkBase.NetworkType == NetworkType.ECC_IE_FIELD))
 						{
 							objectType = networkBase.ObjectType;
 							iSubType = (Int32)networkBase.NetworkType;
@@ -1925,23 +1925,23 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
 			switch (networkType)
 			{
-				case NetworkType.CCLINK_IE_CONTROL:
+				case NetworkType.ECC_IE_CONTROL:
 					wColorIndex = ColorIndex.CCLinkIEControlProfileInfo;
 					break;
-				case NetworkType.CCLINK_IE:
-				case NetworkType.CCLINK_IE_FIELD:
+				case NetworkType.ECC_IE_CONTROL:
+				case NetworkType.ECC_IE_FIELD:
 					wColorIndex = ColorIndex.CCLinkIEFieldProfileInfo;
 					break;
-				case NetworkType.CCLINK:
+				case NetworkType.ECC_LINK:
 					wColorIndex = ColorIndex.CCLinkProfileInfo;
 					break;
-				case NetworkType.ASLINK:
+				case NetworkType.EAS_LINK:
 					wColorIndex = ColorIndex.ASLINKProfileInfo;
 					break;
-				case NetworkType.ETHERNET:
+				case NetworkType.EETHERNET:
 					wColorIndex = ColorIndex.EthernetProfileInfo;
 					break;
-				case NetworkType.SERIAL:
+				case NetworkType.ESERIAL:
 					wColorIndex = ColorIndex.ContactProfileInfo;
 					break;
 				case NetworkType.QBUS:
@@ -1965,7 +1965,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 				case NetworkType.ROBOT_CPU:
 					wColorIndex = ColorIndex.RobotCPUProfileInfo;
 					break;
-				case NetworkType.CCLINK_IE_TSN:
+				case NetworkType.ECC_IE_NEXUS:
 					wColorIndex = ColorIndex.CCLinkIETSNProfileInfo;
 					break;
 			}
@@ -1981,23 +1981,23 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 		protected NetworkType GetNetworkType(string strIFKind)
 		{
 			// Matching is exact and case-sensitive. Unknown strings, and null, give NONE.
-			NetworkType retType = NetworkType.NONE;
+			NetworkType retType = NetworkType.ENONETWORKTYPE;
 			if ("Ethernet".Equals(strIFKind) || "Ethernet_CPU".Equals(strIFKind)
 				|| "Ethernet_P".Equals(strIFKind))
 			{
-				retType = NetworkType.ETHERNET;
+				retType = NetworkType.EETHERNET;
 			}
 			else if ("CCLinkIEControl".Equals(strIFKind))
 			{
-				retType = NetworkType.CCLINK_IE_CONTROL;
+				retType = NetworkType.ECC_IE_CONTROL;
 			}
 			else if ("CCLinkIEField".Equals(strIFKind))
 			{
-				retType = NetworkType.CCLINK_IE_FIELD;
+				retType = NetworkType.ECC_IE_FIELD;
 			}
 			else if ("CCLink".Equals(strIFKind))
 			{
-				retType = NetworkType.CCLINK;
+				retType = NetworkType.ECC_LINK;
 			}
 			else if ("NETHoptic".Equals(strIFKind))
 			{
@@ -2013,11 +2013,11 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			}
 			else if ("ASLINK".Equals(strIFKind))
 			{
-				retType = NetworkType.ASLINK;
+				retType = NetworkType.EAS_LINK;
 			}
 			else if ("Serial".Equals(strIFKind))
 			{
-				retType = NetworkType.SERIAL;
+				retType = NetworkType.ESERIAL;
 			}
 			else if ("RBus".Equals(strIFKind) || "QBus".Equals(strIFKind))
 			{
@@ -2025,7 +2025,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			}
 			else if ("CCLinkIEControlMetal".Equals(strIFKind))
 			{
-				retType = NetworkType.CCLINK_IE_CONTROL_METAL;
+				retType = NetworkType.ECC_IE_CONTROL_METAL;
 			}
 			else if ("Robot_CPU".Equals(strIFKind))
 			{
@@ -2033,7 +2033,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			}
 			else if ("CCLinkIETSN".Equals(strIFKind))
 			{
-				retType = NetworkType.CCLINK_IE_TSN;
+				retType = NetworkType.ECC_IE_NEXUS;
 			}
 
 			return retType;

@@ -282,7 +282,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			if(null != node)
 			{
 				PartsMainType mainType = PartsMainType.NONE;
-				NetworkType nwType = NetworkType.NONE;
+				NetworkType nwType = NetworkType.ENONETWORKTYPE;
 				String unitTypeName = String.Empty;
 
 				if(null != node.FromNode)
@@ -311,22 +311,22 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
 				if(PartsMainType.MOTION == mainType)
 				{
-					if(NetworkType.ETHERNET == nwType)
+					if(NetworkType.EETHERNET == nwType)
 					{
 						name.Append(MSGResources.IDS_MAINLINEKIND_ETHERNET);
 						name.Append(MSGResources.IDS_ALL_PARAGRAPH);
 					}
-					else if(NetworkType.SERIAL == nwType)
+					else if(NetworkType.ESERIAL == nwType)
 					{
 						name.Append(MSGResources.IDS_MAINLINEKIND_SERIAL_CABLE);
 						name.Append(MSGResources.IDS_ALL_PARAGRAPH);
 					}
-					else if(NetworkType.CC_LINK == nwType)
+					else if(NetworkType.ECC_LINK == nwType)
 					{
 						name.Append(MSGResources.IDS_MAINLINEKIND_CCLINK);
 						name.Append(MSGResources.IDS_ALL_PARAGRAPH);
 					}
-					else if(NetworkType.CCIE_FIELD == nwType || NetworkType.CCIE_OPEN == nwType)
+					else if(NetworkType.ECC_IE_FIELD == nwType || NetworkType.CCIE_OPEN == nwType)
 					{
 						name.Append(MSGResources.IDS_MAINLINEKIND_CCIEFIELD);
 						name.Append(MSGResources.IDS_ALL_PARAGRAPH);
@@ -528,9 +528,9 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 					// otherwise.
 					int count = this.GetConnectionNodes().Count;
 					if (count == 0) {
-						status = MenuStatus.DISABLE;
+						status = MenuStatus.Disable;
 					} else {
-						status = MenuStatus.ENABLE;
+						status = MenuStatus.Enable;
 					}
 					break;
 				}
@@ -541,11 +541,11 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 					NetworkType nwType = ((SCNetworkCable)this.PartsAttributes.GetObject()).NetworkType;
 					if(NetworkType.MR_J2_CABLE == nwType)
 					{
-						status = MenuStatus.ENABLE;
+						status = MenuStatus.Enable;
 					}
 					else
 					{
-						status = MenuStatus.DISABLE;
+						status = MenuStatus.Disable;
 					}
 					break;
 				}
@@ -554,11 +554,11 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 					NetworkType nwType = ((SCNetworkCable)this.PartsAttributes.GetObject()).NetworkType;
 					if(NetworkType.MR_J2_CABLE == nwType)
 					{
-						status = MenuStatus.ENABLE;
+						status = MenuStatus.Enable;
 					}
 					else
 					{
-						status = MenuStatus.DISABLE;
+						status = MenuStatus.Disable;
 					}
 					break;
 				}
@@ -1414,7 +1414,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
 			iICHListPoint = -1;
 
-			SCParameterGOT parameterGOT = ((QnXPartsCommonGOT)((IBaseShapeIF)nodeGOT).BizService).PartsAttributes.GetObject().GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
+			SCParameterGOT parameterGOT = ((QnXPartsCommonGOT)((IBaseShapeIF)nodeGOT).BizService).PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
 			if(null == parameterGOT)
 			{
 				return;

@@ -160,9 +160,9 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			TextNode node = this.ShapeNode as TextNode;
 
 			SCObject obj = PartsAttributes.GetObject();
-			SCPropertyFont fontInfo = obj.GetPropertyInfo( PropertyType.FONT ) as SCPropertyFont;
-			SCPropertyLine lineInfo = obj.GetPropertyInfo( PropertyType.LINE ) as SCPropertyLine;
-			SCPropertyColor  colorInfo = obj.GetPropertyInfo( PropertyType.COLOR ) as SCPropertyColor;
+			SCPropertyFont fontInfo = obj.GetPropertyInfo( PropertyType.EPROPERTYFONT ) as SCPropertyFont;
+			SCPropertyLine lineInfo = obj.GetPropertyInfo( PropertyType.EPROPERTYLINE ) as SCPropertyLine;
+			SCPropertyColor  colorInfo = obj.GetPropertyInfo( PropertyType.EPROPERTYCOLOR ) as SCPropertyColor;
 
 			if (lineInfo == null)
 			{

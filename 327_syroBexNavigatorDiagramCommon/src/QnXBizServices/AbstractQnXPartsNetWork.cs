@@ -127,9 +127,9 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
 			switch( mode )
 			{
-				case NetworkType.NONE:
+				case NetworkType.ENONETWORKTYPE:
 				{
-					colorIndex = syroBex.Navigator.Config.Utility.ColorIndex.NONE;
+					colorIndex = syroBex.Navigator.Config.Utility.ColorIndex.None;
 					break;
 				}
 				case NetworkType.OPTICAL:
@@ -170,7 +170,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 					colorIndex = syroBex.Navigator.Config.Utility.ColorIndex.DEVICENET;
 					break;
 				}
-				case NetworkType.CCLINK:
+				case NetworkType.ECC_LINK:
 				{
 					colorIndex = syroBex.Navigator.Config.Utility.ColorIndex.CCLINK;
 					break;
@@ -244,7 +244,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			StringBuilder buf = new StringBuilder();
 
 			//回線は、表示名称が異なる
-			if( ObjectType.ASLINK != this.PartsAttributes.GetObject().ObjectType )
+			if( ObjectType.EASLINKUNIT != this.PartsAttributes.GetObject().ObjectType )
 			{
 				buf.Append( MSGResources.IDS_TOOLTIP_OBJECTNAME );
 				buf.Append( MSGResources.IDS_ALL_PARAGRAPH );

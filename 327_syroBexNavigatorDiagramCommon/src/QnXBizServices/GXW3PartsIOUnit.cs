@@ -64,7 +64,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     ref uint uiPackageType
         )
         {
-            SCPropertyProfile pro = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+            SCPropertyProfile pro = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
             if (pro != null)
             {
                 if (ProfileCondition.MachineType == pro.ProfileCondition ||

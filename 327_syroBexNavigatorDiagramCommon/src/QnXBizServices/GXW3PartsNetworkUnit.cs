@@ -113,7 +113,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
         {
             // Units whose profile condition is MachineType or QSeriesB never open settings, even
             // when they are their own.
-            SCPropertyProfile pro = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+            SCPropertyProfile pro = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
             if (pro != null)
             {
                 if (ProfileCondition.MachineType == pro.ProfileCondition ||
@@ -173,7 +173,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
                     for (int i = 0; ShapeNode.Ports.Count > i; i++)
                     {
-                        SCPropertyProfile scpropertyprofile = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+                        SCPropertyProfile scpropertyprofile = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
                         // The second connector of this form is skipped and gets no station label.
                         if ((scpropertyprofile != null) && (1 == i) && "RJ71GN11-EIP(T+E)" == scpropertyprofile.FormName)
                         {
@@ -233,7 +233,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
                             newcpp = new ConnectionPointProperty();
 
-                            newcpp.PointType = PointType.PARAMETER;
+                            newcpp.PointType = PointType.Parameter;
 
                             // Every label gets point index 1, and the label offset comes from
                             // cpp[j], where j counts only the connectors that are labelled, so the

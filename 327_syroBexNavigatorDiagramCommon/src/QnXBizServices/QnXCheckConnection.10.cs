@@ -307,7 +307,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     }
                     break;
 
-                case ObjectType.GOT:
+                case ObjectType.EGOTUNIT:
                     // 同一部品同士の場合
                     if (bizPartsFrom.PartsAttributes.GetObject().ObjectID == bizPartsTo.PartsAttributes.GetObject().ObjectID)
                     {

@@ -43,23 +43,23 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             // to the default case and is refused with 12297.
             switch (networkTypeBranch)
             {
-                case syroBex.Navigator.Config.MSFData.NetworkType.Ethernet://イーサネット・CC-LinkIEコントロールの場合
-                case syroBex.Navigator.Config.MSFData.NetworkType.CCLINKIEControl:
+                case syroBex.Navigator.Config.MSFData.NetworkType.EETHERNET://イーサネット・CC-LinkIEコントロールの場合
+                case syroBex.Navigator.Config.MSFData.NetworkType.ECC_IE_CONTROL:
                     switch (bizPartsFrom.PartsAttributes.GetObject().ObjectType)
                     {
                         // A connection drawn from a base is always refused with 12297, whatever
                         // the network type.
-                        case ObjectType.Base:
+                        case ObjectType.EBASEUNIT:
                             // ベースからの接続をエラーにする
                             iSetErrorCodes = 12297;
                             bCanConnection = false;
                             break;
 
                         case ObjectType.Module://ユニット//基板
-                        case ObjectType.Unit:
+                        case ObjectType.EUNIT:
                             // On CC-Link IE Control, a module or unit is accepted without any
                             // further check; only Ethernet goes through the unit checks.
-                            if (networkTypeBranch == syroBex.Navigator.Config.MSFData.NetworkType.Ethernet)
+                            if (networkTypeBranch == syroBex.Navigator.Config.MSFData.NetworkType.EETHERNET)
                             {
                                 // The bus in/out direction check runs before CheckUnitConnect, so
                                 // a direction mismatch reports 14082 and the unit check is
@@ -120,7 +120,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                             bCanConnection = true;
                             break;
 
-                        case ObjectType.General:
+                        case ObjectType.EGENERALUNIT:
                             //一般機器とネットワークベースの基板以外の場合
                             if (bizPartsFrom.PartsAttributes.GetObject().ObjectID == bizPartsTo.PartsAttributes.GetObject().ObjectID)
                             {
@@ -178,7 +178,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                             // 一般GOTの接続チェック
                             if (this.IsGeneralGot(bizPartsFrom.PartsAttributes.GetObject()) == true)
                             {
-                                if (networkTypeBranch == syroBex.Navigator.Config.MSFData.NetworkType.Ethernet)
+                                if (networkTypeBranch == syroBex.Navigator.Config.MSFData.NetworkType.EETHERNET)
                                 {
                                     //CheckUnitConnect(CanAllocateInterconnectionBoards)
                                     ((QnXModel)this.Model).QnXControlDiagram.CheckUnitConnect(
@@ -247,7 +247,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                             }
 
                             // 一般機器の接続チェック
-                            if (networkTypeBranch == syroBex.Navigator.Config.MSFData.NetworkType.Ethernet)
+                            if (networkTypeBranch == syroBex.Navigator.Config.MSFData.NetworkType.EETHERNET)
                             {
                                 //CheckUnitConnect(CanAllocateInterconnectionBoards)
                                 ((QnXModel)this.Model).QnXControlDiagram.CheckUnitConnect(
@@ -293,14 +293,14 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                                 bCanConnection = false;
                             }
 
-                            break;// case Config.MSFData.ObjectType.General:
+                            break;// case Config.MSFData.ObjectType.EGENERALUNIT:
 
-                        case ObjectType.NetworkBase:
+                        case ObjectType.ENETWORKBASE:
                         case ObjectType.ReadSingle:
                         case ObjectType.VariableODL:
                         case ObjectType.MELNETH_CoreUnit:
                             //ネットワークベースの基板
-                            if (networkTypeBranch == syroBex.Navigator.Config.MSFData.NetworkType.CCLINKIEControl)
+                            if (networkTypeBranch == syroBex.Navigator.Config.MSFData.NetworkType.ECC_IE_CONTROL)
                             {
                                 iSetErrorCodes = 0;
                                 bCanConnection = true;
@@ -463,8 +463,8 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
         {
             // This applies only when both the board and the selected network are CC-Link IE
             // Control. Otherwise the ref values come back exactly as the caller passed them.
-            if (((SCNetworkBase)bizPartsTo.PartsAttributes.GetObject()).NetworkType != NetworkType.CCLINKIEControl
-                || networkTypeBranch != NetworkType.CCLINKIEControl)
+            if (((SCNetworkBase)bizPartsTo.PartsAttributes.GetObject()).NetworkType != NetworkType.ECC_IE_CONTROL
+                || networkTypeBranch != NetworkType.ECC_IE_CONTROL)
             {
                 // Ver.N にならない場合は 処理対象外なので return
                 return;
@@ -559,7 +559,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             {
                 // With no shared unit info, extra details are added to the non-base side: unit1
                 // normally, unit2 when the source is a base.
-                if (fromObject.ObjectType != Config.MSFData.ObjectType.Base)
+                if (fromObject.ObjectType != Config.MSFData.ObjectType.EBASEUNIT)
                 {
                     ((QnXModel)this.Model).QnXControlDiagram.AddUnitSpecificInfoEx(fromObject, ref unit1Info);
                 }
@@ -581,11 +581,11 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 // Shared unit info supplies vendor code type, vendor ID, configuration ID and form
                 // name, but only for the source unit; unit2 keeps just the object fields.
                 unit1Info.VendorCodeType = unitinfo.GetSharedUnitInfo(
-                    SharedUnitInfo.SharedUnitInfoType.VendorCodeType).NumericValue;
+                    SharedUnitInfo.SharedUnitInfoType.VENDORCODETYPE).NumericValue;
                 unit1Info.VendorCode = unitinfo.GetSharedUnitInfo(
                     SharedUnitInfo.SharedUnitInfoType.VendorID).NumericValue;
                 unit1Info.UnitConfigurationID = unitinfo.GetSharedUnitInfo(
-                    SharedUnitInfo.SharedUnitInfoType.UnitConfigurationID).StringValue;
+                    SharedUnitInfo.SharedUnitInfoType.UNITCONFIGURATIONID).StringValue;
                 unit1Info.FormName = unitinfo.Text;
 
                 errorCode = ((QnXModel)this.Model).QnXControlDiagram.CheckUnitConnect(
@@ -653,7 +653,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             //ここで具体的な二局間接続処理
             if (unitinfo == null)
             {
-                if (fromObject.ObjectType != Config.MSFData.ObjectType.Base)
+                if (fromObject.ObjectType != Config.MSFData.ObjectType.EBASEUNIT)
                 {
                     ((QnXModel)this.Model).QnXControlDiagram.AddUnitSpecificInfoEx(fromObject, ref unit1Info);
                 }
@@ -671,11 +671,11 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             else
             {
                 unit1Info.VendorCodeType = unitinfo.GetSharedUnitInfo(
-                    SharedUnitInfo.SharedUnitInfoType.VendorCodeType).NumericValue;
+                    SharedUnitInfo.SharedUnitInfoType.VENDORCODETYPE).NumericValue;
                 unit1Info.VendorCode = unitinfo.GetSharedUnitInfo(
                     SharedUnitInfo.SharedUnitInfoType.VendorID).NumericValue;
                 unit1Info.UnitConfigurationID = unitinfo.GetSharedUnitInfo(
-                    SharedUnitInfo.SharedUnitInfoType.UnitConfigurationID).StringValue;
+                    SharedUnitInfo.SharedUnitInfoType.UNITCONFIGURATIONID).StringValue;
                 unit1Info.FormName = unitinfo.Text;
 
                 errorCode = ((QnXModel)this.Model).QnXControlDiagram.CheckUnitConnect(
@@ -736,7 +736,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             {
                 // When the source is a base, the destination side gets the extra unit details
                 // instead.
-                if (fromObject.ObjectType != syroBex.Navigator.Config.MSFData.ObjectType.Base)
+                if (fromObject.ObjectType != syroBex.Navigator.Config.MSFData.ObjectType.EBASEUNIT)
                 {
                     ((QnXModel)this.Model).QnXControlDiagram.AddUnitSpecificInfoEx(fromObject, ref unit1Info);
                 }
@@ -752,11 +752,11 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             else
             {
                 unit1Info.VendorCodeType = unitinfo.GetSharedUnitInfo(
-                    SharedUnitInfo.SharedUnitInfoType.VendorCodeType).NumericValue;
+                    SharedUnitInfo.SharedUnitInfoType.VENDORCODETYPE).NumericValue;
                 unit1Info.VendorCode = unitinfo.GetSharedUnitInfo(
                     SharedUnitInfo.SharedUnitInfoType.VendorID).NumericValue;
                 unit1Info.UnitConfigurationID = unitinfo.GetSharedUnitInfo(
-                    SharedUnitInfo.SharedUnitInfoType.UnitConfigurationID).StringValue;
+                    SharedUnitInfo.SharedUnitInfoType.UNITCONFIGURATIONID).StringValue;
                 unit1Info.FormName = unitinfo.Text;
 
                 errorCode = ((QnXModel)this.Model).QnXControlDiagram.CheckUnitConnect(

@@ -65,11 +65,11 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             #region 接続するユニット
 
             //GOTのとき
-            if (bizPartsFrom.GetObjectType() == ObjectType.SC_GOT_UNIT)
+            if (bizPartsFrom.GetObjectType() == ObjectType.EGOTUNIT)
             {
                 //使用するポートを検出して、ポートを判断する
                 int iPortindex = bizPartsFrom.ShapeNode.Ports.IndexOf(connectionPointFrom);
-                foreach (SCParameterCH ch in (bizPartsFrom.PartsAttributes.GetObject().GetParameterInfo(ParameterType.TP_GOT) as SCParameterGOT).CHArray)
+                foreach (SCParameterCH ch in (bizPartsFrom.PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT).CHArray)
                 {
                     if ((Int32)ch.ConnectPointPos == (iPortindex + 1))
                     {
@@ -150,7 +150,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             unitSpecificInfo.ObjectType = scObject.ObjectType;
             unitSpecificInfo.ConnectPointType = connectPointType;
 
-            SCPropertyProfile scProfile = scObject.GetPropertyInfo(PropertyType.TP_PROFILE) as SCPropertyProfile;
+            SCPropertyProfile scProfile = scObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
             if (scProfile != null)
             {
                 ((QnXModel)Model).QnXControlDiagram.AddUnitSpecificInfoEx(scObject, ref unitSpecificInfo);
@@ -212,7 +212,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
         /// <returns>TRUE:シリアルのポートがある FALSE:シリアルのポートがない</returns>
         protected virtual bool HasSerialConnectionPoint(IBaseSinglePartsBizService bizUnit)
         {
-            SCPropertyConnectionPoint scConnection = bizUnit.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.TP_CONNECTION_POINT) as SCPropertyConnectionPoint;
+            SCPropertyConnectionPoint scConnection = bizUnit.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 
             //シリアルポートの有無を判定
             if (scConnection == null)
@@ -436,12 +436,12 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             ConnectPointType connectPointType;
             if (IsGeneralGot(bizPartsTo.PartsAttributes.GetObject()))
             {
-                scSCPropertyConnectionPoint = (SCPropertyConnectionPoint)bizPartsTo.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.TP_CONNECTION_POINT);
+                scSCPropertyConnectionPoint = (SCPropertyConnectionPoint)bizPartsTo.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT);
                 connectPointType = fromConnectType;
             }
             else if (IsGeneralGot(bizPartsFrom.PartsAttributes.GetObject()))
             {
-                scSCPropertyConnectionPoint = (SCPropertyConnectionPoint)bizPartsFrom.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.TP_CONNECTION_POINT);
+                scSCPropertyConnectionPoint = (SCPropertyConnectionPoint)bizPartsFrom.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT);
                 connectPointType = toConnectType;
             }
             else
@@ -509,7 +509,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             switch (ObjectTypeFrom)
             {
                 #region 4次元QnXコンフィグ ユニット
-                case ObjectType.SC_BASE_UNIT:
+                case ObjectType.EBASEUNIT:
                     #region バス接続の場合
                     switch (bizPartsTo.PartsAttributes.GetObject().ObjectType)
                     {
@@ -519,7 +519,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                                 bTableJudge = false;
                             }
                             break;
-                        case ObjectType.SC_GOT_UNIT:
+                        case ObjectType.EGOTUNIT:
                             if (fromConnectType == toConnectType)
                             {
                                 bTableJudge = false;
@@ -534,7 +534,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 case ObjectType.SC_POWER:
                     switch (bizPartsTo.PartsAttributes.GetObject().ObjectType)
                     {
-                        case ObjectType.SC_BASE_UNIT:
+                        case ObjectType.EBASEUNIT:
                             if (ConnectPointType.TP_SERIAL_2 == fromConnectType)
                             {
                                 bTableJudge = false;
@@ -546,7 +546,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                                 bTableJudge = false;
                             }
                             break;
-                        case ObjectType.SC_GOT_UNIT:
+                        case ObjectType.EGOTUNIT:
                             //入出力判定を行うのは基本ユニットなので電源ユニットは入出力判定を行わない
                             if ((UInt32)QnXPartsBaseUnit.TP_BASEUNIT_TYPE.TP_BASE_BEHIND
                                 == basicFrom.BaseType)
@@ -564,10 +564,10 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     break;
                 #endregion
                 #region 4次元QnXコンフィグ GOT
-                case ObjectType.SC_GOT_UNIT:
+                case ObjectType.EGOTUNIT:
                     switch (bizPartsTo.PartsAttributes.GetObject().ObjectType)
                     {
-                        case ObjectType.SC_BASE_UNIT:
+                        case ObjectType.EBASEUNIT:
                             if (fromConnectType == toConnectType)
                             {
                                 bTableJudge = false;
@@ -586,7 +586,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                                 bTableJudge = false;
                             }
                             break;
-                        case ObjectType.SC_GOT_UNIT:
+                        case ObjectType.EGOTUNIT:
                         {
                             // GOT→GOT
                             if (fromConnectType == toConnectType)
@@ -797,7 +797,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
         {
             bool bRet = false;
             Int32 iCount = 0;
-            SCPropertyConnectionPoint scProperty = bizParts.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.TP_CONNECTION_POINT) as SCPropertyConnectionPoint;
+            SCPropertyConnectionPoint scProperty = bizParts.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
             if (scProperty == null)
             {
                 return false;
@@ -902,7 +902,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 return false;
             }
 
-            SCPropertyProfile profile = ((SCObject)scUnit).GetPropertyInfo(PropertyType.TP_PROFILE) as SCPropertyProfile;
+            SCPropertyProfile profile = ((SCObject)scUnit).GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
             if (profile == null)
             {
                 return false;

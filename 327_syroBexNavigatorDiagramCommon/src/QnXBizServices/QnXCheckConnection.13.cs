@@ -36,7 +36,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             bool bSetCanConnection = true;  // 接続判定.
 
             // 接続先がSoftGOTの場合
-            SCParameterGOT srcGotParam = (SCParameterGOT)bizPartsTo.PartsAttributes.GetObject().GetParameterInfo(ParameterType.GOT);
+            SCParameterGOT srcGotParam = (SCParameterGOT)bizPartsTo.PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERGOT);
             // A target with no GOT parameter or no channel array has nothing to judge, so no port
             // result is written and m_CanToCheck keeps its previous value.
             if (srcGotParam == null || srcGotParam.CHArray == null)
@@ -166,17 +166,17 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
             switch (bizPartsFrom.PartsAttributes.GetObject().ObjectType)
             {
-                case ObjectType.GOT:
+                case ObjectType.EGOTUNIT:
                     // 接続先がUSBの場合
-                    if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.USB
-                        && networkTypeBranch == NetworkType.USB)
+                    if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.EUSB
+                        && networkTypeBranch == NetworkType.EUSB)
                     {
                         iSetErrorCodes = 0;
                         bCanConnection = true;
                     }
                     // 接続先がEthernetの場合
-                    else if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.Ethernet
-                            && networkTypeBranch == NetworkType.Ethernet)
+                    else if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.EETHERNET
+                            && networkTypeBranch == NetworkType.EETHERNET)
                     {
                         // -----判定1-----
                         ((QnXModel)Model).QnXControlDiagram.CheckUnitConnect(1,
@@ -253,15 +253,15 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         }
                     }
                     // CC-Link、CC-Link IE TSN
-                    else if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.None
-                        && (networkTypeBranch == NetworkType.CCLink || networkTypeBranch == NetworkType.CCLinkIETSN))
+                    else if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.ENONETWORKTYPE
+                        && (networkTypeBranch == NetworkType.ECC_LINK || networkTypeBranch == NetworkType.ECC_IE_NEXUS))
                     {
                         iSetErrorCodes = 0;
                         bCanConnection = true;
                     }
                     // 接続先がCC-Link IE Controllerの場合
-                    else if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.CCLinkIE
-                        && networkTypeBranch == NetworkType.CCLinkIE)
+                    else if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.ECC_IE_CONTROL
+                        && networkTypeBranch == NetworkType.ECC_IE_CONTROL)
                     {
                         iSetErrorCodes = 0;
                         bCanConnection = true;
@@ -349,7 +349,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         bCanConnection = false;
                     }
                     break;
-                case ObjectType.EthernetUnit:
+                case ObjectType.EETHERNETUNIT:
                 case ObjectType.SerialUnit:
                     // Ethernet and serial units are rejected only on an RS232C branch. Any other
                     // branch keeps the default code 1 and not connectable.
@@ -411,10 +411,10 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                                         bizPartsFrom.PartsAttributes.SCObject.UnitType))
                         {
                             // 接続先がEthernet/USBの場合
-                            if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.USB
-                                && networkTypeBranch == NetworkType.USB ||
-                                GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.Ethernet
-                                && networkTypeBranch == NetworkType.Ethernet)
+                            if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.EUSB
+                                && networkTypeBranch == NetworkType.EUSB ||
+                                GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.EETHERNET
+                                && networkTypeBranch == NetworkType.EETHERNET)
                             {
                                 // A SoftGOT source on a matching USB or Ethernet channel gets
                                 // 0x3701. Every other SoftGOT combination gets 0x3009, and both
@@ -435,14 +435,14 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                             // The range check depends on the enum order of NetworkType. It
                             // includes every value declared from MELSECNET10 through Sequencer, so
                             // reordering the enum changes which branches fall in here.
-                            if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.USB
-                                && networkTypeBranch == NetworkType.USB ||
-                                GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.Ethernet
-                                && networkTypeBranch == NetworkType.Ethernet ||
-                                GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.None
+                            if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.EUSB
+                                && networkTypeBranch == NetworkType.EUSB ||
+                                GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.EETHERNET
+                                && networkTypeBranch == NetworkType.EETHERNET ||
+                                GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.ENONETWORKTYPE
                                     && NetworkType.MELSECNET10 <= networkTypeBranch && networkTypeBranch <= NetworkType.Sequencer ||
-                                GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.CCLinkIE
-                                    && networkTypeBranch == NetworkType.CCLinkIE
+                                GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.ECC_IE_CONTROL
+                                    && networkTypeBranch == NetworkType.ECC_IE_CONTROL
                               )
                             {
                                 iSetErrorCodes = 0x3701;
@@ -464,13 +464,13 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     // The CCLinkIE channel is matched against both a CCLinkIE branch and a VBus
                     // branch. The None range holds only when the enum values stay in their
                     // declared order.
-                    if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.USB
-                        && networkTypeBranch == NetworkType.USB ||
-                        GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.CCLinkIE
-                        && networkTypeBranch == NetworkType.CCLinkIE ||
-                        GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.CCLinkIE
+                    if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.EUSB
+                        && networkTypeBranch == NetworkType.EUSB ||
+                        GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.ECC_IE_CONTROL
+                        && networkTypeBranch == NetworkType.ECC_IE_CONTROL ||
+                        GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.ECC_IE_CONTROL
                         && networkTypeBranch == NetworkType.VBus ||
-                        GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.None
+                        GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.ENONETWORKTYPE
                             && NetworkType.MELSECNET10 <= networkTypeBranch && networkTypeBranch <= NetworkType.Sequencer
                         )
                     {
@@ -493,8 +493,8 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         bizPartsTo.ConnectionErrors.Add(isToPort, IFTypeNetName);
                     }
                     // 接続先がEthernetの場合
-                    else if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.Ethernet
-                        && networkTypeBranch == NetworkType.Ethernet)
+                    else if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.EETHERNET
+                        && networkTypeBranch == NetworkType.EETHERNET)
                     {
                         // SoftGOTかどうか
                         if (((BaseModel)Model).UtilitiesManager.IsSoftGOT(
@@ -549,8 +549,8 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 // else gets 0x3009.
                 case ObjectType.CCLINKIE:
                     // 接続先がEthernetの場合
-                    if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.Ethernet
-                        && networkTypeBranch == NetworkType.Ethernet)
+                    if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.EETHERNET
+                        && networkTypeBranch == NetworkType.EETHERNET)
                     {
                         iSetErrorCodes = 0;
                         bCanConnection = true;
@@ -609,7 +609,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 }
 
                 // 接続したケーブルタイプ数
-                if (cableType == ((SCNetworkCable)scCable).NetworkType && (cableType != NetworkType.None))
+                if (cableType == ((SCNetworkCable)scCable).NetworkType && (cableType != NetworkType.ENONETWORKTYPE))
                 {
                     // 指定なしの場合
                     if (objId == 0)

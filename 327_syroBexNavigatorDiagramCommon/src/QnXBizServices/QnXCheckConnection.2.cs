@@ -59,7 +59,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			// If the type name is empty, the profile form name is used in messages instead.
 			if (inputUnitName.Equals(string.Empty))
 			{
-				SCPropertyProfile pro = bizUnit.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile;
+				SCPropertyProfile pro = bizUnit.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 				if (pro != null)
 				{
 					inputUnitName = pro.FormName;
@@ -265,7 +265,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 						generalName = generalNode.BizService.PartsAttributes.UnitTypeName;
 						if (generalName.Equals(string.Empty))
 						{
-							SCPropertyProfile pro = generalNode.BizService.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile;
+							SCPropertyProfile pro = generalNode.BizService.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 							if (pro != null)
 							{
 								generalName = pro.FormName;
@@ -466,7 +466,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 						else
 						{
 							ProfileQnXConfigUnitInfo profile = bizUnit.PartsAttributes.GetProfileInfo() as ProfileQnXConfigUnitInfo;
-							SCPropertyProfile pro = scUnitInput.GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile;
+							SCPropertyProfile pro = scUnitInput.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 							if (pro != null)
 							{
 								// An error is set when the profile is missing or the device

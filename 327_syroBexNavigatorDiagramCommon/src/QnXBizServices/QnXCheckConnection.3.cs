@@ -341,13 +341,13 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 ObjectType objtype = nodeBiz.PartsAttributes.GetObject().ObjectType;
                 switch ( objtype )
                 {
-                    case ObjectType.OBJ_TY_BASE_UNIT:			// ベースユニット
+                    case ObjectType.EBASEUNIT:			// ベースユニット
                     case ObjectType.OBJ_TY_EXTENDED_BASE_UNIT:	// 増設ベースユニット
                         {
                             this.CheckConnectedByBaseUnit( eNetType, nodeBiz );
                         }
                         break;
-                    case ObjectType.OBJ_TY_GOT:				// GOT
+                    case ObjectType.EGOTUNIT:				// GOT
                         {
                         	// A general GOT is tested before a soft GOT, so a GOT matching both
                         	// rules goes through the general-GOT check.
@@ -369,7 +369,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                             }
                         }
                         break;
-                    case ObjectType.OBJ_TY_GENERAL_UNIT:	// 汎用ユニット
+                    case ObjectType.EGENERALUNIT:	// 汎用ユニット
                         {
                             this.CheckConnectedByGeneralUnit( eNetType, nodeBiz );			// 汎用ユニット
                         }
@@ -379,13 +379,13 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                             this.CheckConnectedByMainLine( eNetType, nodeBiz );				// 幹線
                         }
                         break;
-                    case ObjectType.OBJ_TY_UNIT:			// ユニット
+                    case ObjectType.EUNIT:			// ユニット
                     case ObjectType.OBJ_TY_BRANCH_LINE:		// 分岐
                         {
                             this.CheckConnectedByUnit( eNetType, nodeBiz );					// ユニット
                         }
                         break;
-                    case ObjectType.OBJ_TY_NETWORK_UNIT:		// ネットワークユニット
+                    case ObjectType.ENETWORKUNIT:		// ネットワークユニット
                         {
                             string strForm = (nodeBiz.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.PRPR_FORM) as SCPropertyProfile).FormName;
 
@@ -525,7 +525,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
         private void CheckUnitAvailability(NetworkType cableType, IBaseSinglePartsBizService biz)
         {
             SCObject cObj = biz.PartsAttributes.SCObject;
-            SCPropertyConnectionPoint connInfo = cObj.GetPropertyInfo(PropertyType.CONNECTION_POINT) as SCPropertyConnectionPoint;
+            SCPropertyConnectionPoint connInfo = cObj.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
             // A unit without connection-point data is reported as an error, and its ports keep
             // their previous flags.
             if (connInfo == null)
@@ -614,7 +614,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
         private void CheckNetWorkUnitAvailability(NetworkType cableType, IBaseSinglePartsBizService biz, uint uiCableObjectID)
         {
             SCObject cObj = biz.PartsAttributes.SCObject;
-            SCPropertyConnectionPoint connInfo = cObj.GetPropertyInfo(PropertyType.CONNECTION_POINT) as SCPropertyConnectionPoint;
+            SCPropertyConnectionPoint connInfo = cObj.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
             if (connInfo == null)
             {
                 this.SetNodeFromUnitErrorInfo(biz, biz.PartsAttributes.ObjectID);
@@ -875,7 +875,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             }
             // A missing connection-point property throws instead of being reported as a unit
             // error.
-            SCPropertyConnectionPoint connInfo = (SCPropertyConnectionPoint)((SCObject)bizUnit.PartsAttributes.GetObject()).GetPropertyInfo(PropertyType.CONNECTION_POINT);
+            SCPropertyConnectionPoint connInfo = (SCPropertyConnectionPoint)((SCObject)bizUnit.PartsAttributes.GetObject()).GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT);
             if (connInfo == null)
             {
                 throw new ArgumentNullException();

@@ -199,28 +199,28 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices {
             ObjectType toObjType = bizPartsTo.PartsAttributes.GetObject().ObjectType;
 
             // Only these eight source kinds are checked; the target kind picks which check runs.
-            if (fromObjType == ObjectType.Base ||
+            if (fromObjType == ObjectType.EBASEUNIT ||
                 fromObjType == ObjectType.MainBase ||
                 fromObjType == ObjectType.APModel ||
                 fromObjType == ObjectType.IntelliAPU ||
                 fromObjType == ObjectType.APUnitInput ||
-                fromObjType == ObjectType.NetworkUnit ||
-                fromObjType == ObjectType.GeneralUnit ||
+                fromObjType == ObjectType.ENETWORKUNIT ||
+                fromObjType == ObjectType.EGENERALUNIT ||
                 fromObjType == ObjectType.CC_LINK_IE_Field_Network_General_Unit) {
 
 
                 //基地を持つパーツへの接続チェック
-                if (toObjType == ObjectType.Base || toObjType == ObjectType.MainBase) {
+                if (toObjType == ObjectType.EBASEUNIT || toObjType == ObjectType.MainBase) {
 
                     //つなげようとしている相手が単体（基本基）だった場合
                     CheckConnectedToBaseUnit(nodeBranch, networkTypeBranch, bizPartsFrom, bizPartsTo, nodeTo, fromPort, toPort);
 
-                } else if (toObjType == ObjectType.NetworkUnit) {
+                } else if (toObjType == ObjectType.ENETWORKUNIT) {
 
                     //ＣＣマスタ局への接続チェック
                     CheckConnectedToNetworkBase(nodeBranch, networkTypeBranch, bizPartsFrom, bizPartsTo, nodeTo, fromPort, toPort);
 
-                } else if (toObjType == ObjectType.GeneralUnit) {
+                } else if (toObjType == ObjectType.EGENERALUNIT) {
 
                     //汎用相手への接続なので汎用の中にあるMB端子情報をﾁｪｯｸする
                     if (IsGeneralGot(bizPartsTo.PartsAttributes.GetObject())) {

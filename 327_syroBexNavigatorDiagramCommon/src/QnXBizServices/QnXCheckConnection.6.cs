@@ -46,7 +46,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             if (string.Empty == connProfilename)
             {
                 // MS-Navigator-Master : Direct 오류 체크
-                var cp = bizPartsTo.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.ConnectionPoint) as
+                var cp = bizPartsTo.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as
                     SCPropertyConnectionPoint;
 
                 if (null != cp)
@@ -71,7 +71,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             // here, while a missing one yields null and is handled next.
             var cpInfo =
                 (SCPropertyConnectionPoint)
-                    bizPartsTo.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.ConnectionPoint);
+                    bizPartsTo.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT);
             // Without connection-point information there are no ports to evaluate, so nothing on
             // either part is updated.
             if (null == cpInfo)
@@ -212,7 +212,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     #region CcLinkCheck / MNetH
 
                     // CcLinkCheck
-                    else if (networkTypeBranch == NetworkType.CcLink)
+                    else if (networkTypeBranch == NetworkType.ECC_LINK)
                     {
                         // On CcLink every port that passed the count check is always marked as a
                         // slave-unit mismatch, whatever the source role. The common write-back is
@@ -318,7 +318,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     }
 
                     // EnetCheck
-                    else if (networkTypeBranch == NetworkType.Ethernet || networkTypeBranch == NetworkType.EtherNetIP)
+                    else if (networkTypeBranch == NetworkType.EETHERNET || networkTypeBranch == NetworkType.EtherNetIP)
                     {
                         // EtherNetIP is checked against the Ethernet connection type, the same as
                         // plain Ethernet.
@@ -702,7 +702,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 // carry connection-point information with at least one entry.
                 var targetNodeCPType =
                     (((IBaseShapeIF) nodeTo).BizService.PartsAttributes.GetObject().GetPropertyInfo(
-                        PropertyType.ConnectionPoint) as SCPropertyConnectionPoint).ConnectionTypeArray[0];
+                        PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint).ConnectionTypeArray[0];
 
                 GetConnectedToGeneralUnitErrorCodes(
 

@@ -43,7 +43,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             {
                 // Every network type listed here is refused outright with the same code, and the
                 // rules engine is never asked.
-                case NetworkType.CCLink:
+                case NetworkType.ECC_LINK:
                 case NetworkType.CCLinkIE_Control_Device:
                 case NetworkType.CCLinkIE_Control_Station:
                 case NetworkType.CCLinkIE_Field_Device:
@@ -52,7 +52,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 case NetworkType.MelsecNet_B_Master:
                 case NetworkType.MELSECNET:
                 case NetworkType.RS_232C:
-                case NetworkType.USB:
+                case NetworkType.EUSB:
                 case NetworkType.USB_Commu_I_F_Only:
                 case NetworkType.USB_ID_I_F_Unit_Only:
                     // these network type could not connect with the left node type
@@ -72,7 +72,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
                         // A general GOT and a soft GOT are accepted without asking the rules
                         // engine; only other GOT kinds go to CheckUnitConnect.
-                        case ObjectType.GOT:
+                        case ObjectType.EGOTUNIT:
                             if (this.IsGeneralGot(bizPartsFrom.PartsAttributes.GetObject()))
                             {
                                 iSetErrorCodes = 0;
@@ -199,7 +199,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             }
             ObjectType ObjectType = bizPartsFrom.PartsAttributes.GetObject().ObjectType;
             ObjectType ObjectTypeTo = bizPartsTo.PartsAttributes.GetObject().ObjectType;
-            SCPropertyConnectionPoint pcp = (SCPropertyConnectionPoint)bizPartsTo.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.ConnectionPoint);
+            SCPropertyConnectionPoint pcp = (SCPropertyConnectionPoint)bizPartsTo.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT);
             if (pcp == null)
             {
                 return;
@@ -267,7 +267,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         continue;
                     }
                     // Any target that is not a Base is treated as an extension base.
-                    if (ObjectType.Base == bizPartsTo.PartsAttributes.GetObject().ObjectType)
+                    if (ObjectType.EBASEUNIT == bizPartsTo.PartsAttributes.GetObject().ObjectType)
                     {
                         this.GetConnectedToBaseUnitErrorCodes(nodeBranch, networkTypeBranch,
                             bizPartsFrom, bizPartsTo,
@@ -408,7 +408,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 // A base may only link back to itself. The rules follow those of the Package case
                 // in GetConnectedToGeneralUnitErrorCodes, and a link to another base falls through
                 // to 12545.
-                case ObjectType.Base:
+                case ObjectType.EBASEUNIT:
                     // base unit, base unit
                     if (bizPartsFrom.PartsAttributes.GetObject().ObjectID == bizPartsTo.PartsAttributes.GetObject().ObjectID)
                     {
@@ -446,7 +446,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
                 // A GOT skips the base combination check. After the rules engine passes, only a
                 // general GOT has its in/out ports checked.
-                case ObjectType.GOT:
+                case ObjectType.EGOTUNIT:
                     // Base unit, general GOT
                     if (!HasBusConnectInOutCheck(fromConnectPointType, toConnectPointType, bizPartsFrom, bizPartsTo))
                     {
@@ -514,7 +514,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             ConnectPointType toConnectPointType = ((AbstractQnXPartsBizService)((IBaseShapeIF)toPort.Container).BizService).GetConnectPointType(toPort);
             switch (bizPartsFrom.PartsAttributes.GetObject().ObjectType)
             {
-                case ObjectType.Base:
+                case ObjectType.EBASEUNIT:
                     // extend base unit, base unit
                     if (!HasBusConnectInOutCheck(fromConnectPointType, toConnectPointType, bizPartsFrom, bizPartsTo))
                     {
@@ -628,7 +628,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
                 // Same as the GOT case for a base target: no combination check, and the in/out
                 // check runs only for a general GOT.
-                case ObjectType.GOT:
+                case ObjectType.EGOTUNIT:
                     // extend base unit, genaral got
                     if (!(HasBusConnectInOutCheck(fromConnectPointType, toConnectPointType, bizPartsFrom, bizPartsTo)))
                     {

@@ -37,17 +37,17 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
             switch (bizPartsFrom.PartsAttributes.GetObject().ObjectType)
             {
-                case ObjectType.Unit:
+                case ObjectType.EUNIT:
                     // These port and network pairs need no further check: each listed port type is
                     // accepted only on its own network type.
                     if ((connectPointType == ConnectPointType.Output &&
                             (networkTypeBranch == NetworkType.MELSECNET_10)) ||
                         (connectPointType == ConnectPointType.LAN &&
-                            networkTypeBranch == NetworkType.Ethernet) ||
+                            networkTypeBranch == NetworkType.EETHERNET) ||
                         (connectPointType == ConnectPointType.CCClinkNet &&
-                            networkTypeBranch == NetworkType.CcIeField) ||
+                            networkTypeBranch == NetworkType.ECC_IE_FIELD) ||
                         (connectPointType == ConnectPointType.CCClinkRE &&
-                            networkTypeBranch == NetworkType.CCLink) ||
+                            networkTypeBranch == NetworkType.ECC_LINK) ||
                         (connectPointType == ConnectPointType.CCIeRE &&
                             networkTypeBranch == NetworkType.CCIeBuiltin))
                     {
@@ -55,7 +55,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         bCanConnection = true;
                     }
                     else if (connectPointType == ConnectPointType.CCIeControl &&
-                        networkTypeBranch == NetworkType.CCIeControl)
+                        networkTypeBranch == NetworkType.ECC_IE_CONTROL)
                     {
                         QnXModel mdl;
                         mdl = (QnXModel)this.Model;
@@ -112,7 +112,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     }
                     else if (connectPointType == ConnectPointType.CCIeField)
                     {
-                        if (networkTypeBranch == NetworkType.CCIeField ||
+                        if (networkTypeBranch == NetworkType.ECC_IE_FIELD ||
                             networkTypeBranch == NetworkType.CcIeFieldNonEb)
                         {
                             iSetErrorCodes = 0x0000;
@@ -125,7 +125,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
                             // The base error code follows the from-part's own network type, not
                             // the branch type. If it is neither field type, 0 is passed.
-                            if (scNetworkBase1.NetworkType == NetworkType.CCIeField)
+                            if (scNetworkBase1.NetworkType == NetworkType.ECC_IE_FIELD)
                             {
                                 baseErrorCd = 19;
                             }
@@ -282,7 +282,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         bCanConnection = false;
                     }
                     break;
-                case ObjectType.GOT:
+                case ObjectType.EGOTUNIT:
                     // A general GOT accepts any port and network combination, so this test must
                     // stay ahead of the port-specific rules below.
                     if (IsGeneralGot(bizPartsFrom.PartsAttributes.GetObject()))
@@ -293,14 +293,14 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     else if ((connectPointType == ConnectPointType.Output &&
                             networkTypeBranch == NetworkType.MELSECNET_10) ||
                         (connectPointType == ConnectPointType.LAN &&
-                            networkTypeBranch == NetworkType.Ethernet) ||
+                            networkTypeBranch == NetworkType.EETHERNET) ||
                         ((connectPointType == ConnectPointType.Input ||
                             connectPointType == ConnectPointType.CCClinkNet ||
                             connectPointType == ConnectPointType.CCClinkNode ||
                             connectPointType == ConnectPointType.CCClinkRE ||
                             connectPointType == ConnectPointType.CCIeNode ||
                             connectPointType == ConnectPointType.CCIeRE) &&
-                            networkTypeBranch == NetworkType.None))
+                            networkTypeBranch == NetworkType.ENONETWORKTYPE))
                     {
                         NetworkType portNetworkType = ((AbstractQnXPartsBizService)bizPartsFrom).ConvertToNetworkType(connectPointType);
                         if (NetworkType.CCIeBuiltin == portNetworkType)
@@ -321,7 +321,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         bizPartsTo.ConnectionErrors.Add(errorKey, chk);
                     }
                     else if (connectPointType == ConnectPointType.CCIeControl &&
-                        networkTypeBranch == NetworkType.CCIeControl)
+                        networkTypeBranch == NetworkType.ECC_IE_CONTROL)
                     {
                         QnXModel mdl;
                         mdl = (QnXModel)this.Model;
@@ -451,7 +451,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 case ObjectType.Accessory:
                     // An accessory accepts only CCIeControl on a CCIeControl branch.
                     if (connectPointType == ConnectPointType.CCIeControl &&
-                        networkTypeBranch == NetworkType.CCIeControl)
+                        networkTypeBranch == NetworkType.ECC_IE_CONTROL)
                     {
                         iSetErrorCodes = 0x0000;
                         bCanConnection = true;

@@ -61,7 +61,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     if (IsNetworkCable(networkTypeBranch))
                     {
                         // CC-LINKが付加可能
-                        if (sNetA.NetworkType == NetworkType.CCLINK
+                        if (sNetA.NetworkType == NetworkType.ECC_LINK
                             && (bizPartsFrom.PartsAttributes.SCObject.ObjectType == ObjectType.ControllerCPU))
                         {
                             // Here the branch is a cable and CPU to CC-Link is refused, but
@@ -78,7 +78,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                             bCanConnection = false;
                         }
                         // CC-LINK IE TSNが付加可能
-                        else if (sNetA.NetworkType == NetworkType.CCLINKIETSN && (bizPartsFrom.PartsAttributes.SCObject.ObjectType == ObjectType.ControllerCPU))
+                        else if (sNetA.NetworkType == NetworkType.ECC_IE_NEXUS && (bizPartsFrom.PartsAttributes.SCObject.ObjectType == ObjectType.ControllerCPU))
                         {
                             setErrorCodes = 12323;
                             bCanConnection = false;
@@ -155,7 +155,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     else if (NetworkType.ETHERDIRECT == networkTypeBranch)
                     {
                         // CC-LINKが付加可能
-                        if (sNetA.NetworkType == NetworkType.CCLINK
+                        if (sNetA.NetworkType == NetworkType.ECC_LINK
                             && (bizPartsFrom.PartsAttributes.SCObject.ObjectType == ObjectType.ControllerCPU))
                         {
                             setErrorCodes = 12305;
@@ -169,7 +169,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                             bCanConnection = false;
                         }
                         // CC-LINK IE TSNが付加可能
-                        else if (sNetA.NetworkType == NetworkType.CCLINKIETSN && (bizPartsFrom.PartsAttributes.SCObject.ObjectType == ObjectType.ControllerCPU))
+                        else if (sNetA.NetworkType == NetworkType.ECC_IE_NEXUS && (bizPartsFrom.PartsAttributes.SCObject.ObjectType == ObjectType.ControllerCPU))
                         {
                             setErrorCodes = 12323;
                             bCanConnection = false;
@@ -202,14 +202,14 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         // 付加不可の場合
                         switch (sNetA.NetworkType)
                         {
-                            case NetworkType.MELSECNETH:
+                            case NetworkType.EMELSECNET_H:
                             case NetworkType.MELSECNET:
                             case NetworkType.CCLINKIEC:
                                 setErrorCodes = 12297;
                                 bCanConnection = false;
                                 isTityuu = true;
                                 break;
-                            case NetworkType.CCLINK:
+                            case NetworkType.ECC_LINK:
                                 setErrorCodes = 12305;
                                 bCanConnection = false;
                                 isTityuu = true;
@@ -220,7 +220,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                                 bCanConnection = false;
                                 isTityuu = true;
                                 break;
-                            case NetworkType.CCLINKIETSN:
+                            case NetworkType.ECC_IE_NEXUS:
                                 setErrorCodes = 12323;
                                 bCanConnection = false;
                                 isTityuu = true;
@@ -522,7 +522,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         || sNetA.NetworkType == NetworkType.CCLINKIEC
                         || sNetA.NetworkType == NetworkType.MELIPC
                         || sNetA.NetworkType == NetworkType.IQ_R_MELIPC
-                        || sNetA.NetworkType == NetworkType.MELSECNETH)
+                        || sNetA.NetworkType == NetworkType.EMELSECNET_H)
                     {
                         // 複数接続可能なポートの場合
                         if (fromPort.ConnectionsLimit != 1)
@@ -544,7 +544,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         }
                     }
                     // CC-LINKの場合
-                    else if (sNetA.NetworkType == NetworkType.CCLINK)
+                    else if (sNetA.NetworkType == NetworkType.ECC_LINK)
                     {
                         setErrorCodes = 0;
                         bCanConnection = true;
@@ -603,7 +603,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         }
                     }
                     // CC-LINK IE TSNの場合
-                    else if (sNetA.NetworkType == NetworkType.CCLINKIETSN)
+                    else if (sNetA.NetworkType == NetworkType.ECC_IE_NEXUS)
                     {
                         // 複数接続可能なポートの場合
                         if (fromPort.ConnectionsLimit != 1)
@@ -627,7 +627,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     // IQ階層用 CCIE CONTROLの場合
                     else if (sNetA.NetworkType == NetworkType.IQ_R_CCIEC)
                     {
-                        string formName = (sOB.GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile).FormName;
+                        string formName = (sOB.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile).FormName;
                         // Only these two unit forms run the CC-Link IE Control allocation check;
                         // every other form is accepted without it.
                         if (formName == UNIT_IQR_RJ71EN71_E_CCIEC || formName == UNIT_IQR__RJ71EN71_E_IEC)
@@ -673,7 +673,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     break;
 
                 // GOTの場合の接続性判定
-                case ObjectType.GOT:
+                case ObjectType.EGOTUNIT:
                     // イーサネット直結同士の場合はエラー
                     if (((SCNetworkBase)bizPartsTo.PartsAttributes.GetObject()).NetworkType == NetworkType.ETHERDIRECT && networkTypeBranch == NetworkType.ETHERDIRECT)
                     {

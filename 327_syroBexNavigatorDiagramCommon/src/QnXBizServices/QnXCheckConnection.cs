@@ -433,7 +433,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             IBaseSinglePartsBizService bizService = ((IBaseShapeIF)nodeBranch).BizService;
             ObjectType objectType = bizService.PartsAttributes.GetObject().ObjectType;
 
-            if (objectType != ObjectType.NetworkCable)
+            if (objectType != ObjectType.ENETWORKCABLE)
             {
                 return;
             }
@@ -523,7 +523,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
             IBaseSinglePartsBizService branchBizService = ((IBaseShapeIF)nodeBranch).BizService;
             ObjectType branchObjectType = branchBizService.PartsAttributes.GetObject().ObjectType;
-            if (branchObjectType != ObjectType.NetworkCable)
+            if (branchObjectType != ObjectType.ENETWORKCABLE)
             {
                 return;
             }
@@ -617,7 +617,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         case ObjectType.RJ71Q71:
                         case ObjectType.RJ72Q71:
                         case ObjectType.RJ72GF11T2:
-                        case ObjectType.BaseUnit:
+                        case ObjectType.EBASEUNIT:
                         case ObjectType.XQBaseUnit:
                         case ObjectType.ExtentionBase:
                         case ObjectType.RemoteBase:

@@ -55,11 +55,11 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 				throw new System.NullReferenceException();
 			}
 
-			MenuStatus result = MenuStatus.DISABLE;
+			MenuStatus result = MenuStatus.Disable;
 
 			switch(menuID)
 			{
-				case MenuKind.CUT:
+				case MenuKind.Cut:
 					foreach (Node node in this.SelectNodes)
 					{
 						List< UInt32 > uiList = new List< UInt32 >();
@@ -74,16 +74,16 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 							if ( node is BaseText && ishape.BizService is BasePartsNetwork && node is BaseText
 								&& ishape.BizService is AbstractQnXPartsNetWork && uiList != null )
 							{
-								result = MenuStatus.DISABLE;
+								result = MenuStatus.Disable;
 								break;
 							}
 							// CUT is enabled as soon as one selected node is an IBaseShapeIF. With
 							// an empty selection or no shapes, it stays DISABLE.
-							result = MenuStatus.ENABLE;
+							result = MenuStatus.Enable;
 						}
 					}
 					break;
-				case MenuKind.DELETE:
+				case MenuKind.Delete:
 					IBaseShapeIF shape = null;
 					foreach (Node node in this.SelectNodes)
 					{
@@ -94,7 +94,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 						// BizService.
 						if ( !(node is BaseText) && !(shape.BizService is AbstractQnXPartsNetWork) )
 						{
-							result = MenuStatus.ENABLE;
+							result = MenuStatus.Enable;
 							break;
 						}
 						if ( !(node is BaseText) )
@@ -102,7 +102,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 							ObjectType ot = ((AbstractQnXPartsNetWork)shape.BizService).GetObjectType();
 							if ( ObjectType.ENGLOGIC == ot )
 							{
-								result = MenuStatus.ENABLE;
+								result = MenuStatus.Enable;
 								break;
 							}
 						}
@@ -112,35 +112,35 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 				case MenuKind.BRING_FORWARD:
 					if(this.CanChangeOrder())
 					{
-						result = MenuStatus.ENABLE;
+						result = MenuStatus.Enable;
 					}
 					else
 					{
-						result = MenuStatus.DISABLE;
+						result = MenuStatus.Disable;
 					}
 					break;
 				case MenuKind.PROJECT_EXPORT:
 					if(this.CanExportProject())
 					{
-						result = MenuStatus.ENABLE;
+						result = MenuStatus.Enable;
 					}
 					else
 					{
-						result = MenuStatus.DISABLE;
+						result = MenuStatus.Disable;
 					}
 					break;
 				case MenuKind.UNIT_RESERVE:
 					if(this.CanReserve())
 					{
-						result = MenuStatus.ENABLE;
+						result = MenuStatus.Enable;
 					}
 					else
 					{
-						result = MenuStatus.DISABLE;
+						result = MenuStatus.Disable;
 					}
 					break;
-				case MenuKind.COPY: 
-					result = MenuStatus.ENABLE;
+				case MenuKind.Copy: 
+					result = MenuStatus.Enable;
 					break;
 				case MenuKind.CUSTOM:
 					foreach(Node node in this.SelectNodes)
@@ -149,7 +149,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 						// at the first ENABLE, so the last node's status is kept when none
 						// enables.
 						result = (node as IBaseShapeIF).BizService.GetShortCutMenu(menuID);
-						if(MenuStatus.ENABLE == result)
+						if(MenuStatus.Enable == result)
 						{
 							break;
 						}
@@ -304,7 +304,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 				// overwrites uiCPUId and iCPUIndex, but index has stopped growing by then, so
 				// iCPUIndex ends up as the first CPU's position. With no CPU_UNIT, both stay 0.
 				SCObject objectTarget = (node as IBaseShapeIF).BizService.PartsAttributes.SCObject;
-				if ( ObjectType.CPU_UNIT == objectTarget.ObjectType )
+				if ( ObjectType.ECPUUNIT == objectTarget.ObjectType )
 				{
 					uiCPUId = objectTarget.ObjectID;
 					iCPUIndex = index;
@@ -353,7 +353,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 						break;
 					}
 				}
-				else if(objType == ObjectType.CPU)
+				else if(objType == ObjectType.ECPUUNIT)
 				{
 					if(!string.IsNullOrEmpty(((node as IBaseShapeIF).BizService.PartsAttributes.SCObject as SCCPUUnit).ProjectName))
 					{
@@ -387,7 +387,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 					foreach (Node item in nodeList)
 					{
 						IBaseShapeIF shape = item as IBaseShapeIF;
-						if(ObjectType.CPU == shape.BizService.PartsAttributes.GetObject().ObjectType)
+						if(ObjectType.ECPUUNIT == shape.BizService.PartsAttributes.GetObject().ObjectType)
 						{
 							if(!string.IsNullOrEmpty((shape.BizService.PartsAttributes.SCObject as SCCPUUnit).ProjectName))
 							{
@@ -429,7 +429,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 						result = false;
 						break;
 					}
-					SCParameterUnit unitParam = unit.GetParameterInfo(ParameterType.UNIT) as SCParameterUnit;
+					SCParameterUnit unitParam = unit.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
 					if(unitParam == null)
 					{
 						result = false;
@@ -572,7 +572,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 		/// <returns>Current MenuStatus</returns>
 		private MenuStatus GetDefaultMenuStatus(MenuKind menuId)
 		{
-			MenuStatus result = MenuStatus.DISABLE;
+			MenuStatus result = MenuStatus.Disable;
 			if(this.SelectNodes != null
 			   && this.SelectNodes.Count > 0)
 			{

@@ -204,7 +204,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             // AS_LINK.
             base.GetConnectPointType( port );
 
-            return ConnectPointType.AS_LINK;
+            return ConnectPointType.ECONNECTPOINTTYPE_AS_LINK;
         }
 
         #endregion オーバーライド

@@ -800,7 +800,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             {
                 //①QnXで追加されたユニットの場合（入出力(XY)ユニットはQnxProfDevice.mdbにないため除く。）
                 //  入出力点数を参照
-                SCPropertyProfile scPropertyProfile = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+                SCPropertyProfile scPropertyProfile = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
                 if (scPropertyProfile == null)
                 {
                     iSlotOccupation = ((SharedUnitListAllInfo)qnxUnitBiz.PartsAttributes.SharedUnitInfo).OccupationSlotCount;
@@ -894,7 +894,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             }
             else
             {
-                SCPropertyProfile scPropertyProfile = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+                SCPropertyProfile scPropertyProfile = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
                 if (scPropertyProfile == null)
                 {
                     iSlotOccupation = ((SharedUnitListAllInfo)qnxUnitBiz.PartsAttributes.SharedUnitInfo).OccupationSlotCount;

@@ -253,7 +253,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     {
                         conNode = SetCon.TailEndPoint.Port.Container;
                     }
-                    SCPropertyConnectionPoint tmp = ((IBaseShapeIF)conNode).BizService.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+                    SCPropertyConnectionPoint tmp = ((IBaseShapeIF)conNode).BizService.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
                     if (tmp == null)
                     {
                         return returnValue;

@@ -106,7 +106,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             ConfigInfo config = null;
             SCObject spSCObject = this.PartsAttributes.SCObject;
             ObjectID UnitConfigID = spSCObject.UnitConfigID;
-            SCParameterUnit spParamUnit = spSCObject.GetParameterInfo(ParameterType.UNIT) as SCParameterUnit;
+            SCParameterUnit spParamUnit = spSCObject.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
             if (spParamUnit != null)
             {
                 // A unit parameter's related unit config ID takes the place of the object's own
@@ -149,7 +149,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     {
                         node = spConnectorBase.TailEndPoint.Port.Container;
                     }
-                    SCPropertyConnectionPoint spSCPropertyConnectionPoint = (((IBaseShapeIF)node).BizService.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.CONNECTION_POINT) as SCPropertyConnectionPoint);
+                    SCPropertyConnectionPoint spSCPropertyConnectionPoint = (((IBaseShapeIF)node).BizService.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint);
 
                     if (spSCPropertyConnectionPoint == null)
                     {
@@ -161,7 +161,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         // parameter at the same index; a later match replaces an earlier one.
                         if (ConnectPointType.CCLINK == spSCPropertyConnectionPoint.ConnectionTypeArray[i])
                         {
-                            SCParameterUnit spUnit = ((IBaseShapeIF)node).BizService.PartsAttributes.GetObject().GetParameterInfo(ParameterType.UNIT, i) as SCParameterUnit;
+                            SCParameterUnit spUnit = ((IBaseShapeIF)node).BizService.PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERUNIT, i) as SCParameterUnit;
                             if (UnitConfigID.Equals(spUnit.RelationUnitConfigID))
                             {
                                 config = new ConfigInfo(UnitConfigID, spUnit.RelatioinObjectID);

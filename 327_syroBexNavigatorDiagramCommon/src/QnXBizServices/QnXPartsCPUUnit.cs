@@ -762,7 +762,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 // 型名登録
                 case MenuKind.EditType:
                 //デバイスタイプ確認処理.
-                SCPropertyProfile proInfo = this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.PROPERTY_PROFILE) as SCPropertyProfile;
+                SCPropertyProfile proInfo = this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
                 if (null != proInfo)
                 {
                     // Device categories 0x3000 to 0x3FFF never get the type-name entry; others get
@@ -883,7 +883,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             Node node = port.Container;
             //ポートをもつインデックスの作成.
             int idx = node.Ports.IndexOf(port);
-            SCPropertyConnectionPoint connectionPointInfo = ((IBaseShapeIF)node).BizService.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.PROPERTY_CONNECTION_POINT) as SCPropertyConnectionPoint;
+            SCPropertyConnectionPoint connectionPointInfo = ((IBaseShapeIF)node).BizService.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
             if(null != connectionPointInfo)
             {
                 if (idx >= 0 && idx < connectionPointInfo.ConnectionTypeArray.Count)
@@ -907,7 +907,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
         {
             bool isOpenItem = false;
             int connectPointCount = 0;
-            SCPropertyConnectionPoint connectionPointInfo = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.PROPERTY_CONNECTION_POINT) as SCPropertyConnectionPoint;
+            SCPropertyConnectionPoint connectionPointInfo = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 
             if (null == connectionPointInfo)
             {
@@ -968,7 +968,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             listUnitConfigID2 = new List<ObjectID>();
             listObjectID2 = new List<uint>();
 
-            SCPropertyConnectionPoint connectionPointInfo = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.PROPERTY_CONNECTION_POINT) as SCPropertyConnectionPoint;
+            SCPropertyConnectionPoint connectionPointInfo = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
             if (null != connectionPointInfo)
             {
                 //要素数ごと.
@@ -1013,7 +1013,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
         public bool IsCLanguageController(SCObject scObject)
         {
             bool isCLanguageController = false;
-            SCPropertyProfile proInfo = scObject.GetPropertyInfo(PropertyType.PROPERTY_PROFILE) as SCPropertyProfile;
+            SCPropertyProfile proInfo = scObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
             // All three profile fields must match; vendor code is compared against a field that
             // stays at its default because it is never assigned.
             if ((null != proInfo) && (CLANG_CTRL_VENDOR == proInfo.VendorCode) && (CLANG_CTRL_TYPE == proInfo.VendorCodeType) && (CLANG_CTRL_NAME == proInfo.FormName))
@@ -1082,7 +1082,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             bool isWinCpu = false;
             // Same three-field profile match as the C-language check, against fixed constants; a
             // missing profile gives false.
-            SCPropertyProfile proInfo = ((SCObject)(this.PartsAttributes.GetObject() as SCUnit)).GetPropertyInfo(PropertyType.PROPERTY_PROFILE) as SCPropertyProfile;
+            SCPropertyProfile proInfo = ((SCObject)(this.PartsAttributes.GetObject() as SCUnit)).GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
             if ((null != proInfo) && (WINCPU_VENDOR == proInfo.VendorCode) && (WINCPU_TYPE == proInfo.VendorCodeType) && (WINCPU_NAME == proInfo.FormName))
             {
                 //ウインドウズＣＰＵに関する判定を行う。

@@ -230,7 +230,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             }
             else
             {
-                colorIndex = GetColorIndexFromUnitNetworkType(NetworkType.NONE);
+                colorIndex = GetColorIndexFromUnitNetworkType(NetworkType.ENONETWORKTYPE);
             }
             // The colour comes from the network type; a non-network object uses the NONE type.
             ColorInfo cInfo = this.PartsAttributes.DataManager.GetColorInfo(colorIndex);

@@ -103,7 +103,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			NetworkType networkType = NetworkType.PPNUnknown;
 			ColorIndex index = ColorIndex.NO_CONNECTION;
 			if (PartsAttributes.GetObject().ParameterInfoArray.Count > 0) {
-				SCParameterGOT sCParameterGOT = PartsAttributes.GetObject().GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
+				SCParameterGOT sCParameterGOT = PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
 				if (sCParameterGOT == null) {
 					return;
 				}
@@ -150,10 +150,10 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 								((IBaseUserControlDiagram)Model.QnXControlDiagram).GetNodeForObjectID(sCNetworkCable.ObjectID2, out nodeForID2);
 								SCObject sCObject = ((IBaseShapeIF)nodeForID).BizService.PartsAttributes.SCObject;
 								SCObject sCObject2 = ((IBaseShapeIF)nodeForID2).BizService.PartsAttributes.SCObject;
-								if (sCObject.ObjectType == ObjectType.CPU_UNIT) {
+								if (sCObject.ObjectType == ObjectType.ECPUUNIT) {
 									SCNetworkBase sCNetworkBase = sCObject as SCNetworkBase;
 									index = GetColorIndexByNetworkType(sCNetworkBase.NetworkType);
-								} else if (sCObject2.ObjectType == ObjectType.CPU_UNIT) {
+								} else if (sCObject2.ObjectType == ObjectType.ECPUUNIT) {
 									SCNetworkBase sCNetworkBase2 = sCObject2 as SCNetworkBase;
 									index = GetColorIndexByNetworkType(sCNetworkBase2.NetworkType);
 								}
@@ -187,7 +187,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 		{
 			int num = 0;
 			uint connectionObjectID = 0u;
-			SCParameterGOT sCParameterGOT = PartsAttributes.GetObject().GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
+			SCParameterGOT sCParameterGOT = PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
 			if (sCParameterGOT == null) {
 				return;
 			}
@@ -276,7 +276,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			}
 			ConnectPointType result = ConnectPointType.UNKNOWN_TYPE;
 			SCObject sCObject = PartsAttributes.SCObject;
-			SCParameterGOT sCParameterGOT = sCObject.GetParameterInfo(ParameterType.GOT) as SCParameterGOT;
+			SCParameterGOT sCParameterGOT = sCObject.GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT;
 			int iPointPos = num + 1;
 			SCParameterCH sCParameterCH = sCParameterGOT.CHArray.Find(delegate(SCParameterCH paramCH)
 			{

@@ -95,13 +95,13 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices {
 		public override void ChangeColor() {
 			int index = 0;
 			int iPort = 0;
-			NetworkType eType = NetworkType.None;
+			NetworkType eType = NetworkType.ENONETWORKTYPE;
 			ColorIndex eColorIndex = ColorIndex.GOT;
 			ColorInfo colorInfo;
 
 			//分岐線接続部分の色変更
 			if( 0 < PartsAttributes.GetObject().ParameterInfoArray.Count ) {
-				SCParameterGOT objPara = PartsAttributes.GetObject().GetParameterInfo( ( int ) ParameterType.GOT ) as SCParameterGOT;
+				SCParameterGOT objPara = PartsAttributes.GetObject().GetParameterInfo( ( int ) ParameterType.EPARAMETERGOT ) as SCParameterGOT;
 				if( null == objPara ) {
 					return;
 				}

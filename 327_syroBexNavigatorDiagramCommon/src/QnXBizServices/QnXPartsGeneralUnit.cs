@@ -152,7 +152,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     IBaseShapeIF sc = node as IBaseShapeIF;
                     // Every related node is assumed to implement IBaseShapeIF; a node that does
                     // not fails here.
-                    if (ObjectType.CPUUnit == sc.BizService.PartsAttributes.GetObject().ObjectType)
+                    if (ObjectType.ECPUUNIT == sc.BizService.PartsAttributes.GetObject().ObjectType)
                     {
                         string programName = ((SCCPUUnit)sc.BizService.PartsAttributes.GetObject()).ProjectName;
                         if (!string.IsNullOrEmpty(programName))
@@ -212,7 +212,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 foreach (Node node in mUnitRes.m_nInNodes)
                 {
                     IBaseShapeIF sc = node as IBaseShapeIF;
-                    if (ObjectType.CPUUnit == sc.BizService.PartsAttributes.GetObject().ObjectType)
+                    if (ObjectType.ECPUUNIT == sc.BizService.PartsAttributes.GetObject().ObjectType)
                     {
                         string errorMessage = sc.BizService.PartsAttributes.GetObject().ErrMessage;
                         if (!string.IsNullOrEmpty(errorMessage))
@@ -251,7 +251,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 foreach (Node node in mUnitRes.m_nInNodes)
                 {
                     IBaseShapeIF sc = node as IBaseShapeIF;
-                    if (ObjectType.CPUUnit == sc.BizService.PartsAttributes.GetObject().ObjectType)
+                    if (ObjectType.ECPUUNIT == sc.BizService.PartsAttributes.GetObject().ObjectType)
                     {
                         string programName = ((SCCPUUnit)sc.BizService.PartsAttributes.GetObject()).ProjectName;
                         if (!string.IsNullOrEmpty(programName))
@@ -420,7 +420,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 foreach (Node node in mUnitRes.m_nInNodes)
                 {
                     IBaseShapeIF sc = (IBaseShapeIF)node;
-                    if (sc.BizService.PartsAttributes.GetObject().ObjectType == ObjectType.CPUUnit)
+                    if (sc.BizService.PartsAttributes.GetObject().ObjectType == ObjectType.ECPUUNIT)
                     {
                         programID = sc.BizService.PartsAttributes.SCObject.ObjectID;
                         // Only the first related CPU supplies the ID. The tooltip uses the last
@@ -585,7 +585,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     foreach (Node node in mUnitRes.m_nInNodes)
                     {
                         IBaseShapeIF sc = node as IBaseShapeIF;
-                        if (ObjectType.CPUUnit == sc.BizService.PartsAttributes.GetObject().ObjectType)
+                        if (ObjectType.ECPUUNIT == sc.BizService.PartsAttributes.GetObject().ObjectType)
                         {
                             // Renaming the program is possible once any related CPU has a project
                             // name.
@@ -673,7 +673,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             int connectionPoint = connectNode.Ports.IndexOf(port);
 
             SCPropertyConnectionPoint prop = ((IBaseShapeIF)connectNode).BizService.PartsAttributes.SCObject.GetPropertyInfo(
-                PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+                PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 
             // The port index must fall inside the configured array; otherwise the base class type
             // is kept. IndexOf returns -1 for a port that is not in the list, and that case also

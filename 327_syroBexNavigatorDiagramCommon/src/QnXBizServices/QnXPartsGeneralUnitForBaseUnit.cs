@@ -61,7 +61,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
             // A missing general-info property or SCUnit is treated as a broken object and throws
             // instead of returning a partial tooltip.
-            SCPropertyGeneralInfo scPropertyInfo = (SCPropertyGeneralInfo)this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.GeneralInfo);
+            SCPropertyGeneralInfo scPropertyInfo = (SCPropertyGeneralInfo)this.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYGENERALINFO);
             if (scPropertyInfo == null)
             {
                 throw new NullReferenceException();

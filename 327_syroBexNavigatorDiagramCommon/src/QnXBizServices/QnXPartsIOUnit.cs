@@ -54,7 +54,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 		{
 			ActionType result = ActionType.UNDEFINE;
 			SCObject sCObject = PartsAttributes.GetObject();
-			SCPropertyProfile sCPropertyProfile = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+			SCPropertyProfile sCPropertyProfile = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 			// Standalone I/O profiles return UNDEFINE, the same value every other path returns.
 			if (sCPropertyProfile != null && (ProfileCondition.IO_ALONE == sCPropertyProfile.ProfileCondition || ProfileCondition.SP_UNIT_IO_ALONE == sCPropertyProfile.ProfileCondition)) {
 				return ActionType.UNDEFINE;
@@ -69,7 +69,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			uint num = 0u;
 			uint num2 = 0u;
 			stringBuilder.Append(base.GetToolTipHint());
-			SCPropertyProfile sCPropertyProfile = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+			SCPropertyProfile sCPropertyProfile = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 			// Assumes a profile property is present; a null value throws here.
 			if (ProfileCondition.IO_ALONE == sCPropertyProfile.ProfileCondition || ProfileCondition.SP_UNIT_IO_ALONE == sCPropertyProfile.ProfileCondition) {
 				num = sCPropertyProfile.CurrentConsumption;

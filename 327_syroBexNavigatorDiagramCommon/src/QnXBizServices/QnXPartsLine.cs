@@ -159,7 +159,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
             // The LINE property must exist here; InitializeNode calls this method only when
             // property entries are present.
-            SCPropertyLine propertyLine = (PartsAttributes.GetObject().GetPropertyInfo(PropertyType.LINE)) as SCPropertyLine;
+            SCPropertyLine propertyLine = (PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYLINE)) as SCPropertyLine;
             if (propertyLine == null)
             {
                 throw new System.NullReferenceException();

@@ -186,7 +186,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
             // The profile state decides whether the profile's port list is used; the two break
             // states leave iCounter at 0 and so create no ports.
-            SCPropertyProfile sc = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+            SCPropertyProfile sc = PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 
             int iCounter = 0;
 	        bool m_bConnectBack = false;

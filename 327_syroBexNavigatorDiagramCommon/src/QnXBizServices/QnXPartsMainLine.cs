@@ -121,8 +121,8 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             // Only these network types get the "name + object ID + network number" label; serial
             // cables get their own form, and every other type yields an empty label.
             if (oobj.NetworkType == NetworkType.MelvirixEthernet
-             || oobj.NetworkType == NetworkType.CcIeControl
-             || oobj.NetworkType == NetworkType.CcIeField
+             || oobj.NetworkType == NetworkType.ECC_IE_CONTROL
+             || oobj.NetworkType == NetworkType.ECC_IE_FIELD
              || oobj.NetworkType == NetworkType.MelsecPcBus
              || oobj.NetworkType == NetworkType.MelsecPcLoopProtocol
              || oobj.NetworkType == NetworkType.MelsecPpcTwistProtocol
@@ -197,7 +197,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             {
                 sbLabel.Append(MSGResources.IDS_MAINLINEKIND_SERIAL_CABLE);                     // シリアルケーブル
             }
-            else if (oobj.NetworkType == Parts.NetworkType.CcIeControl)
+            else if (oobj.NetworkType == Parts.NetworkType.ECC_IE_CONTROL)
             {
                 sbLabel.Append(MSGResources.IDS_MAINLINEKIND_CCIE);                             // CCIE
             }
@@ -214,7 +214,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 sbLabel.Append(MSGResources.IDS_MAINLINEKIND_MELSEC_PPCTWIST);                  // MELSEC PPC TWIST
             }
 
-            else if (oobj.NetworkType == Parts.NetworkType.CcIeField)
+            else if (oobj.NetworkType == Parts.NetworkType.ECC_IE_FIELD)
             {
                 // For CC-Link IE Field the text depends on the definition key of the SCObject
                 // rather than the network type alone; both line/star variants (H and V) map to the
@@ -334,7 +334,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     {
                         Parts.SCNetworkBase oobj = this.PartsAttributes.GetObject() as Parts.SCNetworkBase;
                         // Link scan settings apply only to CC-Link IE Control and Field.
-                        if (oobj.NetworkType == NetworkType.CcIeControl || oobj.NetworkType == NetworkType.CcIeField)
+                        if (oobj.NetworkType == NetworkType.ECC_IE_CONTROL || oobj.NetworkType == NetworkType.ECC_IE_FIELD)
                         {
                             result = MenuStatus.Enable;
                         }

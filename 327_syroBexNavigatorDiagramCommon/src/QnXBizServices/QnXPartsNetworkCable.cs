@@ -294,12 +294,12 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 // 水色
                 color = this.PartsAttributes.DataManager.GetColorInfo(Utility.ColorIndex.Aqua);
             }
-            else if (Parts.NetworkType.CcIeControl == oSCObj.NetworkType || Parts.NetworkType.CcIeField == oSCObj.NetworkType)
+            else if (Parts.NetworkType.ECC_IE_CONTROL == oSCObj.NetworkType || Parts.NetworkType.ECC_IE_FIELD == oSCObj.NetworkType)
             {
                 // 黄緑
                 color = this.PartsAttributes.DataManager.GetColorInfo(Utility.ColorIndex.YellowGreen);
             }
-            else if (Parts.NetworkType.CcLink == oSCObj.NetworkType || Parts.NetworkType.CcLinkIeFieldBasic == oSCObj.NetworkType)
+            else if (Parts.NetworkType.ECC_LINK == oSCObj.NetworkType || Parts.NetworkType.CcLinkIeFieldBasic == oSCObj.NetworkType)
             {
                 // CC-Linkケーブル線(ピンク)
                 color = this.PartsAttributes.DataManager.GetColorInfo(Utility.ColorIndex.Pink);

@@ -291,7 +291,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             ProfileQnXConfigUnitInfo Profile = this.PartsAttributes.GetProfileInfo() as ProfileQnXConfigUnitInfo;
             UInt32 current = 0;
             UInt32 io = 0;
-            SCPropertyProfile scProf = (this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile);
+            SCPropertyProfile scProf = (this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile);
             description.Append(base.GetToolTipHint());
 
             // 所属ユニット構成
@@ -392,7 +392,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             ActionType actype = ActionType.DoNONE;
             // 図形データの取得
             SCObject scobj = this.PartsAttributes.GetObject();
-            SCPropertyProfile scProf = (this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile);
+            SCPropertyProfile scProf = (this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile);
             if (scProf != null)
             {
                 //センタースイッチ等以外も入力で追加したデバイスではダブルクリックはしない

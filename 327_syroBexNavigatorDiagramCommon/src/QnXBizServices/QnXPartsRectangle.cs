@@ -52,7 +52,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
         public override void InitializeNode(bool isReLoad)
         {
             // Only Rectangle SC objects may be bound to this service.
-            if (this.PartsAttributes.SCObject.ObjectType != ObjectType.Rectangle)
+            if (this.PartsAttributes.SCObject.ObjectType != ObjectType.ERECTANGLE)
             {
                 //図形型が正しくない
                 throw new InvalidOperationException();

@@ -88,7 +88,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             ConnectPointType connectPointType = ConnectPointType.MaxType;
             SCObject scObject = PartsAttributes.SCObject;
 
-            SCParameterGOT scParameterGOT = (scObject.GetParameterInfo(ParameterType.GOT) as SCParameterGOT);
+            SCParameterGOT scParameterGOT = (scObject.GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT);
             // CHInfo
             int icpPos = iPort + 1;
             // If no channel matches, or its interface type is not one listed below, MaxType is
@@ -128,13 +128,13 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
         public override void ChangeColor()
         {
 
-            NetworkType networkType = NetworkType.NONE;
+            NetworkType networkType = NetworkType.ENONETWORKTYPE;
             ColorIndex lineColor1 = ColorIndex.Serial;
             ColorInfo colorInfo;
 
             if (PartsAttributes.GetObject().ParameterInfoArray.Count > 0)
             {
-                SCParameterGOT scParameterGOT = (PartsAttributes.GetObject().GetParameterInfo(ParameterType.GOT) as SCParameterGOT);
+                SCParameterGOT scParameterGOT = (PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT);
                 if (scParameterGOT == null)
                 {
                     return;
@@ -148,7 +148,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     {
                         QnXCheckConnection qnXCheckConnection = new QnXCheckConnection();
                         networkType = qnXCheckConnection.GetNetworkTypeByCSCParameterCHForSoftGOT(scParameterCH);
-                        if (networkType == NetworkType.NONE)
+                        if (networkType == NetworkType.ENONETWORKTYPE)
                         {
                             colorInfo = new ColorInfo();
                             // A channel with no resolvable network type is drawn in pure green

@@ -72,7 +72,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
 			SCUnit scUnit = (SCUnit)this.PartsAttributes.SCObject;
 
-			SCPropertyProfile profile = scUnit.GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile;
+			SCPropertyProfile profile = scUnit.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 			if (profile != null)
 			{
 				// The slot count is written back only for profiled, published units, or when there
@@ -137,7 +137,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 				throw new NullReferenceException();
 			}
 
-			SCPropertyProfile profile = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile;
+			SCPropertyProfile profile = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 			if (profile != null)
 			{
 				if (ProfileCondition.NOT_PROFILE == profile.ProfileCondition)
@@ -310,7 +310,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 		protected bool HasCCLinkUnit()
 		{
 			bool isCCUnit = false;
-			SCPropertyConnectionPoint conInfoProp = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+			SCPropertyConnectionPoint conInfoProp = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 			if (conInfoProp == null)
 			{
 				return false;
@@ -326,7 +326,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 					|| ConnectPointType.CCLinkIEField == conInfoProp.ConnectionTypeArray[conIndex]
 					)
 				{
-					SCParameterUnit paramUnit = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.Unit, conIndex) as SCParameterUnit;
+					SCParameterUnit paramUnit = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERUNIT, conIndex) as SCParameterUnit;
 					if (paramUnit != null)
 					{
 						ccObjectID = paramUnit.RelatioinObjectID;
@@ -349,7 +349,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 		protected List<ColorInfo> GetColorIndexes()
 		{
 			List<ColorInfo> colIndexes = new List<ColorInfo>();
-			SCPropertyConnectionPoint conInfoProp = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+			SCPropertyConnectionPoint conInfoProp = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 			ColorIndex colIndex = ColorIndex.SYSTEM;
 
 			if (conInfoProp == null)
@@ -363,21 +363,21 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 					{
 						switch (networkType[0])
 						{
-							case NetworkType.ETHERNET:
-								colIndex = ColorIndex.ETHERNET;
+							case NetworkType.EETHERNET:
+								colIndex = ColorIndex.Ethernet;
 								break;
 							case NetworkType.CCLINK_FIELD:
 								colIndex = ColorIndex.CCLINK;
 								break;
 							case NetworkType.CCIEB_FIELD:
-							case NetworkType.CCIE_FIELD:
-								colIndex = ColorIndex.CCLINK_IE_FIELD;
+							case NetworkType.ECC_IE_FIELD:
+								colIndex = ColorIndex.CCIEField;
 								break;
-							case NetworkType.MELSECNET_H:
-								colIndex = ColorIndex.MELSECNET_H;
+							case NetworkType.EMELSECNET_H:
+								colIndex = ColorIndex.MelsecnetH;
 								break;
 							case NetworkType.RS232C:
-								colIndex = ColorIndex.SERIAL;
+								colIndex = ColorIndex.Serial;
 								break;
 							case NetworkType.CCIEB_FIELD_NMETAL:
 								colIndex = ColorIndex.CCLINK_IE_FIELD_NMETAL;
@@ -392,14 +392,14 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 								colIndex = ColorIndex.MELSECNET_H_TWIST;
 								break;
 							case NetworkType.CCIEB_CONTROL:
-							case NetworkType.CCIE_CONTROL:
-								colIndex = ColorIndex.CCLINK_IE_CONTROL;
+							case NetworkType.ECC_IE_CONTROL:
+								colIndex = ColorIndex.CCIEControl;
 								break;
 							case NetworkType.CCLINK_IETSN_NMETAL:
 								colIndex = ColorIndex.CCLINK_IE_TSN_NMETAL;
 								break;
-							case NetworkType.CCLINK_IETSN:
-								colIndex = ColorIndex.CCLINK_IE_TSN;
+							case NetworkType.ECC_IE_NEXUS:
+								colIndex = ColorIndex.CCLinkIETSN;
 								break;
 							default:
 								colIndex = ColorIndex.SYSTEM;
@@ -419,19 +419,19 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 					switch (conType)
 					{
 						case ConnectPointType.Ethernet:
-							colIndex = ColorIndex.ETHERNET;
+							colIndex = ColorIndex.Ethernet;
 							break;
 						case ConnectPointType.CCLink:
 							colIndex = ColorIndex.CCLINK;
 							break;
 						case ConnectPointType.CCLinkIEField:
-							colIndex = ColorIndex.CCLINK_IE_FIELD;
+							colIndex = ColorIndex.CCIEField;
 							break;
 						case ConnectPointType.MELSECNET_H:
-							colIndex = ColorIndex.MELSECNET_H;
+							colIndex = ColorIndex.MelsecnetH;
 							break;
 						case ConnectPointType.SerialPort:
-							colIndex = ColorIndex.SERIAL;
+							colIndex = ColorIndex.Serial;
 							break;
 						case ConnectPointType.CCLinkIEFieldNMetal:
 							colIndex = ColorIndex.CCLINK_IE_FIELD_NMETAL;
@@ -453,13 +453,13 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 							break;
 						case ConnectPointType.CCLinkIEControl:
 						case ConnectPointType.CCLinkIEControlMetal:
-							colIndex = ColorIndex.CCLINK_IE_CONTROL;
+							colIndex = ColorIndex.CCIEControl;
 							break;
 						case ConnectPointType.CCLinkIETSNNMetal:
 							colIndex = ColorIndex.CCLINK_IE_TSN_NMETAL;
 							break;
 						case ConnectPointType.CCLinkIETSN:
-							colIndex = ColorIndex.CCLINK_IE_TSN;
+							colIndex = ColorIndex.CCLinkIETSN;
 							break;
 						default:
 							colIndex = ColorIndex.SYSTEM;
@@ -511,7 +511,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
 				List<ConnectionPointLayout> pointsList = new List<ConnectionPointLayout>();
 				/// Profile情報を取得
-				SCPropertyProfile profileCon = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile;
+				SCPropertyProfile profileCon = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 				int connectPointCount = 0;
 
 				// This branch reads profileCon without a null check, so the unit must carry a
@@ -519,7 +519,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 				if (ProfileCondition.NOT_PROFILE == profileCon.ProfileCondition || ProfileCondition.PROFILE_NOT_PUBLISH == profileCon.ProfileCondition)
 				{
 					// 未登録・非公開の場合は、接続ポイント情報の数をコネクションポイント数とする
-					SCPropertyConnectionPoint conInfoProp = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+					SCPropertyConnectionPoint conInfoProp = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 					if (conInfoProp != null)
 					{
 						connectPointCount = conInfoProp.ConnectionPointArray.Count;
@@ -535,7 +535,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 				// MELSECNET/H media. The first connection type decides this when the object has
 				// connection points; otherwise the profile's first interface string decides it.
 				bool showableBranch = true;
-				SCPropertyConnectionPoint connectionPointProp = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+				SCPropertyConnectionPoint connectionPointProp = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 				if (null != connectionPointProp)
 				{
 					if (0 < connectionPointProp.ConnectionPointArray.Count)
@@ -576,7 +576,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 				// Any other mix sets the count to 0, so no ports are created at all.
 				if (2 == connectPointCount)
 				{
-					SCPropertyConnectionPoint conInfoProp = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+					SCPropertyConnectionPoint conInfoProp = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 					if (conInfoProp != null)
 					{
 						// The connection-point property overrides the profile count here, so a
@@ -770,15 +770,15 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			}
 
 			// 配線先の回線がCCLink、CCLinkIEField、CCLinkIETSNの場合にConfig情報を作成する
-			if (ObjectType.Network == getObjectType && (int)NetworkType.CCLINK_FIELD == getNtwType)
+			if (ObjectType.ENETWORKUNIT == getObjectType && (int)NetworkType.CCLINK_FIELD == getNtwType)
 			{
 				configInfo = new ConfigInfo(scObject.UnitConfigID, (uint)scObject.ObjectReferenceID);
 			}
-			if (ObjectType.Network == getObjectType && (int)NetworkType.CCIE_FIELD == getNtwType)
+			if (ObjectType.ENETWORKUNIT == getObjectType && (int)NetworkType.ECC_IE_FIELD == getNtwType)
 			{
 				configInfo = new ConfigInfo(scObject.UnitConfigID, (uint)scObject.ObjectReferenceID);
 			}
-			if (ObjectType.Network == getObjectType && (int)NetworkType.CCLINK_IETSN == getNtwType)
+			if (ObjectType.ENETWORKUNIT == getObjectType && (int)NetworkType.ECC_IE_NEXUS == getNtwType)
 			{
 				configInfo = new ConfigInfo(scObject.UnitConfigID, (uint)scObject.ObjectReferenceID);
 			}
@@ -845,11 +845,11 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 					if (this.IsOpenConfigUnit(menuID))
 					{
 						int portIndex = 0;
-						SCPropertyConnectionPoint conInfoProp = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+						SCPropertyConnectionPoint conInfoProp = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 						if (conInfoProp != null && conInfoProp.ConnectionPointArray.Count > 1)
 						{
 							// 1つ目のポートが未接続の場合は2つ目のポートを対象とする
-							SCParameterUnit firstParam = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.Unit, portIndex) as SCParameterUnit;
+							SCParameterUnit firstParam = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERUNIT, portIndex) as SCParameterUnit;
 							// When the unit has more than one point and the first port has neither
 							// related ID set, the second port is used instead.
 							if (firstParam != null && firstParam.RelatioinObjectID == 0 && firstParam.RelatioinObjectID2 == 0)
@@ -858,7 +858,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 							}
 						}
 
-						SCParameterUnit paramUnit = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.Unit, portIndex) as SCParameterUnit;
+						SCParameterUnit paramUnit = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERUNIT, portIndex) as SCParameterUnit;
 						if (paramUnit == null)
 						{
 							res = MenuStatus.Disable;
@@ -909,7 +909,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 					if (this.IsOpenConfigUnit(menuID))
 					{
 						int portIndex = 0;
-						SCParameterUnit paramUnit = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.Unit, portIndex) as SCParameterUnit;
+						SCParameterUnit paramUnit = this.PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERUNIT, portIndex) as SCParameterUnit;
 						if (paramUnit == null)
 						{
 							res = MenuStatus.Disable;
@@ -963,7 +963,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 		/// </summary>
 		public bool IsReserved()
 		{
-			SCParameterUnit param = ((SCUnit)this.PartsAttributes.SCObject).GetParameterInfo(ParameterType.Unit) as SCParameterUnit;
+			SCParameterUnit param = ((SCUnit)this.PartsAttributes.SCObject).GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
 			return param != null && param.ReservationSetting;
 		}
 
@@ -984,7 +984,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			}
 			// Only units whose profile reports config unit type 1 count as power units; a unit
 			// without a profile never does.
-			return scUnit.ObjectType == ObjectType.Unit && profileInfo.QnXConfigUnitType == 1;
+			return scUnit.ObjectType == ObjectType.EUNIT && profileInfo.QnXConfigUnitType == 1;
 		}
 
 		/// <summary>
@@ -1004,7 +1004,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 
 			switch (scUnit.ObjectType)
 			{
-				case ObjectType.Cpu_Unit:
+				case ObjectType.ECPUUNIT:
 				case ObjectType.Redundant_Cpu:
 					res = true;
 					break;
@@ -1040,7 +1040,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			switch (cloneResult)
 			{
 				case ObjectType.UnknownUnit:
-				case ObjectType.Base:
+				case ObjectType.EBASEUNIT:
 					res = true;
 					break;
 			}
@@ -1068,8 +1068,8 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			}
 			else
 			{
-				SCParameterUnit qnxSCParamUnit = this.PartsAttributes.SCObject.GetParameterInfo(ParameterType.Unit) as SCParameterUnit;
-				if (qnxSCParamUnit != null && qnxSCParamUnit.UnitType == ParameterUnitType.EMPTY)
+				SCParameterUnit qnxSCParamUnit = this.PartsAttributes.SCObject.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
+				if (qnxSCParamUnit != null && qnxSCParamUnit.UnitType == ParameterUnitType.EPARAMETER_UNIT_TYPE_EMPTY)
 				{
 					result = true;
 				}
@@ -1083,7 +1083,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			ProfileQnXConfigUnitInfo profileInfo = this.PartsAttributes.GetProfileInfo() as ProfileQnXConfigUnitInfo;
 			string result = string.Empty;
 
-			SCPropertyProfile profileCon = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile;
+			SCPropertyProfile profileCon = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 			// profileCon is dereferenced without a null check, so the unit must carry a profile
 			// property. A profiled unit also needs profile info, or this throws.
 			if (ProfileCondition.NOT_PROFILE == profileCon.ProfileCondition || ProfileCondition.PROFILE_NOT_PUBLISH == profileCon.ProfileCondition)
@@ -1177,7 +1177,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 						}
 
 						ConnectionPointProperty conProp = new ConnectionPointProperty();
-						SCParameterUnit param = this.PartsAttributes.SCObject.GetParameterInfo(ParameterType.Unit, i) as SCParameterUnit;
+						SCParameterUnit param = this.PartsAttributes.SCObject.GetParameterInfo(ParameterType.EPARAMETERUNIT, i) as SCParameterUnit;
 						uint stationNo = 1;
 
 						if (param != null)
@@ -1216,7 +1216,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 		public virtual bool IsParameterDisplayUnit(bool bPointCheck, int iIndex)
 		{
 			bool bSave = false;
-			SCPropertyConnectionPoint conInfoProp = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+			SCPropertyConnectionPoint conInfoProp = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 
 			int index = 0;
 			if (conInfoProp == null)
@@ -1260,7 +1260,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 							bSave = true;
 							break;
 						}
-						else if (NetworkType.MELSECNET_H != networkType[0] && NetworkType.CCIEB_FIELD_NMETAL != networkType[0] && NetworkType.CCLINK_IETSN_NMETAL != networkType[0])
+						else if (NetworkType.EMELSECNET_H != networkType[0] && NetworkType.CCIEB_FIELD_NMETAL != networkType[0] && NetworkType.CCLINK_IETSN_NMETAL != networkType[0])
 						{
 							bSave = true;
 							break;

@@ -320,7 +320,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap
 
                 if (model.EmphasisSlot != null && Slots.IndexOf(model.EmphasisSlot) >= 0)
                 {
-                    if (model.MoveUnitNodes != null && model.MoveUnitNodes.Count > 1 && (model.MoveUnitNodes[0] as QnXBitmap).UserObjectType == ObjectType.Unit)
+                    if (model.MoveUnitNodes != null && model.MoveUnitNodes.Count > 1 && (model.MoveUnitNodes[0] as QnXBitmap).UserObjectType == ObjectType.EUNIT)
                     {
                         System.Collections.IComparer comp = new SCObjectCompareUnit();
                         model.MoveUnitNodes.Sort(comp);
@@ -409,7 +409,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap
 				}
 				else
 				{
-					SCParameterUnit unitParam = scBaseUnit.GetParameterInfo(ParameterType.Unit, reserveIndex) as SCParameterUnit;
+					SCParameterUnit unitParam = scBaseUnit.GetParameterInfo(ParameterType.EPARAMETERUNIT, reserveIndex) as SCParameterUnit;
 					if(unitParam == null)
 					{
 						newSlot.Reserved = false;

@@ -1347,7 +1347,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap
                     }
                 }
                 // drag and drop mode, remove object
-                else if ((eachNode as IBaseShapeIF).BizService.PartsAttributes.GetObject().ObjectType != ObjectType.BASE_UNIT && !UtilitiesManager.CheckGroupUnit(eachNode, targetNodes))
+                else if ((eachNode as IBaseShapeIF).BizService.PartsAttributes.GetObject().ObjectType != ObjectType.EBASEUNIT && !UtilitiesManager.CheckGroupUnit(eachNode, targetNodes))
                 {
                     continue;
                 }
@@ -1497,7 +1497,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap
                     QnXControlDiagram.GetUnitInfo(unitListData.m_unitKey).ConnectedUnitList.Add(MSFDefServiceMgr.OBJ_SR_X_QNX);
                     QnXControlDiagram.GetUnitInfo(unitListData.m_unitKey).ConnectedUnitList.Add(MSFDefServiceMgr.OBJ_TY_X_ROBOT_CABLE_B);
                     break;
-                case ObjectType.BASE_UNIT:
+                case ObjectType.EBASEUNIT:
                     unitKey = MSFDefServiceMgr.ConvObjectKey((uint)unitListData.m_unitRobotKey.Series, (uint)unitListData.m_unitRobotKey.Class,
                         (uint)unitListData.m_unitRobotKey.ClassDetail, (uint)unitListData.m_unitRobotKey.Type);
                     QnXControlDiagram.GetUnitInfo(unitListData.m_unitKey).ConnectedUnitList.Add(MSFDefServiceMgr.OBJ_SR_X_QNX);

@@ -426,19 +426,19 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
                "Ethernet_CPU".Equals(strIFKind) ||
                "Ethernet_P".Equals(strIFKind) )
             {
-                type = MSFData.NetworkType.Ethernet;
+                type = MSFData.NetworkType.EETHERNET;
             }
             else if("CCLinkIEControl".Equals(strIFKind))
             {
-                type = MSFData.NetworkType.CCLinkIEControl;
+                type = MSFData.NetworkType.ECC_IE_CONTROL;
             }
             else if("CCLinkIEField".Equals(strIFKind))
             {
-                type = MSFData.NetworkType.CCLinkIEField;
+                type = MSFData.NetworkType.ECC_IE_FIELD;
             }
             else if("CCLink".Equals(strIFKind))
             {
-                type = MSFData.NetworkType.CCLink;
+                type = MSFData.NetworkType.ECC_LINK;
             }
             else if("NETHoptic".Equals(strIFKind))
             {
@@ -454,11 +454,11 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
             }
             else if("ASLINK".Equals(strIFKind))
             {
-                type = MSFData.NetworkType.ASLINK;
+                type = MSFData.NetworkType.EAS_LINK;
             }
             else if("Serial".Equals(strIFKind))
             {
-                type = MSFData.NetworkType.Serial;
+                type = MSFData.NetworkType.ESERIAL;
             }
             else if("RBus".Equals(strIFKind) ||
                     "QBus".Equals(strIFKind))
@@ -467,7 +467,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
             }
             else if("CCLinkIEControlMetal".Equals(strIFKind) )
             {
-                type = MSFData.NetworkType.CCLinkIEControlMetal;
+                type = MSFData.NetworkType.ECC_IE_CONTROL_METAL;
             }
             else if("Robot_CPU".Equals(strIFKind) )
             {
@@ -475,7 +475,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
             }
             else if( "CCLinkIETSN".Equals( strIFKind ) )
             {
-                type = MSFData.NetworkType.CCLinkIETSN;
+                type = MSFData.NetworkType.ECC_IE_NEXUS;
             }
             return type;
         }

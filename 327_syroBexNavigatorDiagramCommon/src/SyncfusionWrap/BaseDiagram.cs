@@ -823,7 +823,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
         /// <returns>FunctionType.</returns>
         public FunctionType GetOperationType()
         {
-            FunctionType eOperationType = FunctionType.NONE;
+            FunctionType eOperationType = FunctionType.None;
 
             int iNodesCount = this.ModelBase.GetAllNodesCount();
             // NodesCountAtMouseUp is taken just before base.OnMouseUp and reset to 0 afterwards,

@@ -4142,7 +4142,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 						if (null != cable)
 						{
 							NetworkType type = cable.NetworkType;
-							if (NetworkType.ETHERNET == type)
+							if (NetworkType.EETHERNET == type)
 							{
 								trinityNodes = new NodeCollection();
 							}
@@ -4181,7 +4181,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 						if (null != cable)
 						{
 							NetworkType type = cable.NetworkType;
-							if (NetworkType.ETHERNET == type)
+							if (NetworkType.EETHERNET == type)
 							{
 								trinityNodes = new NodeCollection();
 							}
@@ -4476,7 +4476,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 							if (null != cable)
 							{
 								NetworkType type = cable.NetworkType;
-								if (NetworkType.ETHERNET == type)
+								if (NetworkType.EETHERNET == type)
 								{
 									trinityNodes = new NodeCollection();
 								}
@@ -4515,7 +4515,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 							if (null != cable)
 							{
 								NetworkType type = cable.NetworkType;
-								if (NetworkType.ETHERNET == type)
+								if (NetworkType.EETHERNET == type)
 								{
 									trinityNodes = new NodeCollection();
 								}

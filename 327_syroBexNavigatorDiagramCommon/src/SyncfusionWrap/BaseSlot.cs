@@ -532,7 +532,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
                 // empty.
                 Selected = false;
                 SCObject obj = node.BizService.PartsAttributes.GetObject();
-                if (obj.ObjectType == ObjectType.Unit)
+                if (obj.ObjectType == ObjectType.EUNIT)
                 {
                     SCUnit unit = obj as SCUnit;
                     if (unit != null)
@@ -556,7 +556,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
             {
                 node.Slot = null;
                 SCObject obj = node.BizService.PartsAttributes.GetObject();
-                if (obj.ObjectType == ObjectType.Unit)
+                if (obj.ObjectType == ObjectType.EUNIT)
                 {
                     SCUnit unit = obj as SCUnit;
                     if (unit != null)

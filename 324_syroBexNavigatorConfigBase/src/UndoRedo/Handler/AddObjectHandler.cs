@@ -72,7 +72,7 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
 					{
 						if (null != this.m_ConfigControl)
 						{
-							if (!this.m_ConfigControl.IsEqualObjectType(obj, ObjectType.GOT))
+							if (!this.m_ConfigControl.IsEqualObjectType(obj, ObjectType.EGOTUNIT))
 							{
 								continue;
 							}
@@ -81,7 +81,7 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
 						}
 						else
 						{
-							if (!this.m_UnitConfigControl.IsEqualObjectType(obj, ObjectType.GOT))
+							if (!this.m_UnitConfigControl.IsEqualObjectType(obj, ObjectType.EGOTUNIT))
 							{
 								continue;
 							}
@@ -213,14 +213,14 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
 			{
 				if (null != this.m_ConfigControl)
 				{
-					if (this.m_ConfigControl.IsEqualObjectType(obj, ObjectType.GOT))
+					if (this.m_ConfigControl.IsEqualObjectType(obj, ObjectType.EGOTUNIT))
 					{
 						haveGOT = true;
 					}
 				}
 				else
 				{
-					if (this.m_UnitConfigControl.IsEqualObjectType(obj, ObjectType.GOT))
+					if (this.m_UnitConfigControl.IsEqualObjectType(obj, ObjectType.EGOTUNIT))
 					{
 						haveGOT = true;
 					}
@@ -296,13 +296,13 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
 				{
 					if (null != this.m_ConfigControl)
 					{
-						if (this.m_ConfigControl.IsEqualObjectType(scObject, ObjectType.BaselessCPU) ||
+						if (this.m_ConfigControl.IsEqualObjectType(scObject, ObjectType.EBASELESSCPUUNIT) ||
 							this.m_ConfigControl.IsEqualObjectType(scObject, ObjectType.BaselessCPUForMnet))
 						{
 							SCBaselessCPUUnit scBaselessCPUUnit = (SCBaselessCPUUnit)scObject;
 							this.ProjectInfo.Add(scBaselessCPUUnit.ObjectID, new ProjectInfo(scBaselessCPUUnit.ProjectName, scBaselessCPUUnit.PackageType));
 						}
-						else if (this.m_ConfigControl.IsEqualObjectType(scObject, ObjectType.GOT))
+						else if (this.m_ConfigControl.IsEqualObjectType(scObject, ObjectType.EGOTUNIT))
 						{
 							SCGOTUnit scGOTUnit = (SCGOTUnit)scObject;
 							this.ProjectInfo.Add(scGOTUnit.ObjectID, new ProjectInfo(scGOTUnit.ProjectName, scGOTUnit.PackageType));
@@ -315,13 +315,13 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
 					}
 					else
 					{
-						if (this.m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.CPU) ||
+						if (this.m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.ECPUUNIT) ||
 							this.m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.CPUforMultipleCPU))
 						{
 							SCCPUUnit scCPUUnit = (SCCPUUnit)scObject;
 							this.ProjectInfo.Add(scCPUUnit.ObjectID, new ProjectInfo(scCPUUnit.ProjectName, scCPUUnit.PackageType));
 						}
-						else if (this.m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.GOT))
+						else if (this.m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.EGOTUNIT))
 						{
 							SCGOTUnit scGOTUnit = (SCGOTUnit)scObject;
 							this.ProjectInfo.Add(scGOTUnit.ObjectID, new ProjectInfo(scGOTUnit.ProjectName, scGOTUnit.PackageType));

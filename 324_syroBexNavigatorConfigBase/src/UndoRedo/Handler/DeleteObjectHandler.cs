@@ -72,12 +72,12 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
                 bool isCPUUnit = false;
                 foreach (SCObject smartObject in bufscList) {
                     if (m_ConfigControl != null) {
-                        if (m_ConfigControl.IsEqualObjectType(smartObject, ObjectType.msfObjGOTUnit)) {
+                        if (m_ConfigControl.IsEqualObjectType(smartObject, ObjectType.EGOTUNIT)) {
                             isCPUUnit = true;
                         }
                     }
                     else {
-                        if (m_UnitConfigControl.IsEqualObjectType(smartObject, ObjectType.msfObjGOTUnit)) {
+                        if (m_UnitConfigControl.IsEqualObjectType(smartObject, ObjectType.EGOTUNIT)) {
                             isCPUUnit = true;
                         }
                     }
@@ -191,13 +191,13 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
                     // ChangeGotCount runs at most once, because the loop stops at the first GOT
                     // unit.
                     if (m_ConfigControl != null) {
-                        if (m_ConfigControl.IsEqualObjectType(smartObject, ObjectType.msfObjGOTUnit)) {
+                        if (m_ConfigControl.IsEqualObjectType(smartObject, ObjectType.EGOTUNIT)) {
                             ChangeGotCount();
                             break;
                         }
                     }
                     else {
-                        if (m_UnitConfigControl.IsEqualObjectType(smartObject, ObjectType.msfObjGOTUnit)) {
+                        if (m_UnitConfigControl.IsEqualObjectType(smartObject, ObjectType.EGOTUNIT)) {
                             ChangeGotCount();
                             break;
                         }

@@ -217,7 +217,7 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
                             scObject.ProjectName = bufProject.ProjectName;
                             scObject.PackageType = bufProject.PackageType;
                     }
-                    else if (m_ConfigControl.IsEqualObjectType(scObj, ObjectType.msfObjGOTUnit)) {
+                    else if (m_ConfigControl.IsEqualObjectType(scObj, ObjectType.EGOTUNIT)) {
                             SCCPUUnit scObject = (SCGOTUnit)scObj;
                             scObject.ProjectName = bufProject.ProjectName;
                             scObject.PackageType = bufProject.PackageType;
@@ -229,13 +229,13 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
                     }
                 }
                 else {
-                    if (m_UnitConfigControl.IsEqualObjectType(scObj, ObjectType.msfObjCPUUnit) ||
+                    if (m_UnitConfigControl.IsEqualObjectType(scObj, ObjectType.ECPUUNIT) ||
                         m_UnitConfigControl.IsEqualObjectType(scObj, ObjectType.msfObjSimpleCPUUnit)) {
                             SCCPUUnit scObject = (SCCPUUnit)scObj;
                             scObject.ProjectName = bufProject.ProjectName;
                             scObject.PackageType = bufProject.PackageType;
                     }
-                    else if (m_UnitConfigControl.IsEqualObjectType(scObj, ObjectType.msfObjGOTUnit)) {
+                    else if (m_UnitConfigControl.IsEqualObjectType(scObj, ObjectType.EGOTUNIT)) {
                             SCCPUUnit scObject = (SCGOTUnit)scObj;
                             scObject.ProjectName = bufProject.ProjectName;
                             scObject.PackageType = bufProject.PackageType;

@@ -136,13 +136,13 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
             string projectName = string.Empty;
             if ( m_ConfigControl != null)
             {
-                if ( m_ConfigControl.IsEqualObjectType(scObject, ObjectType.eBaselessCPU)
+                if ( m_ConfigControl.IsEqualObjectType(scObject, ObjectType.EBASELESSCPUUNIT)
                    || m_ConfigControl.IsEqualObjectType(scObject, ObjectType.eBaselessCPUbuilding) )
                 {
                     SCBaselessCPUUnit baselessCPUUnit = (SCBaselessCPUUnit)scObject;
                     projectName = baselessCPUUnit.ProjectName;
                 }
-                else if ( m_ConfigControl.IsEqualObjectType(scObject, ObjectType.eGOT) )
+                else if ( m_ConfigControl.IsEqualObjectType(scObject, ObjectType.EGOTUNIT) )
                 {
                     SCGOTUnit gotUnit = (SCGOTUnit)scObject;
                     projectName = gotUnit.ProjectName;
@@ -157,12 +157,12 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
             }
             else
             {
-                if ( m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.eGOT) )
+                if ( m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.EGOTUNIT) )
                 {
                     SCGOTUnit gotUnit = (SCGOTUnit)scObject;
                     projectName = gotUnit.ProjectName;
                 }
-                else if ( m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.eCPU)
+                else if ( m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.ECPUUNIT)
                         || m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.eCPUbuilding) )
                 {
                     SCCPUUnit scCPUUnit = (SCCPUUnit)scObject;
@@ -476,7 +476,7 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
             {
                 if (m_ConfigControl != null)
                 {
-                    if (m_ConfigControl.IsEqualObjectType(scObject, ObjectType.eBaselessCPU)
+                    if (m_ConfigControl.IsEqualObjectType(scObject, ObjectType.EBASELESSCPUUNIT)
                         || m_ConfigControl.IsEqualObjectType(scObject, ObjectType.eBaselessCPUbuilding))
                     {
                         SCBaselessCPUUnit baselessCPUUnit = (SCBaselessCPUUnit)scObject;
@@ -488,7 +488,7 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
                         baselessCPUUnit.ProjectName = string.Empty;
                         baselessCPUUnit.PackageType = 0xFFFF;
                     }
-                    else if (m_ConfigControl.IsEqualObjectType(scObject, ObjectType.eGOT))
+                    else if (m_ConfigControl.IsEqualObjectType(scObject, ObjectType.EGOTUNIT))
                     {
                         SCGOTUnit gotUnit = (SCGOTUnit)scObject;
                         info = new ProjectInfo();
@@ -513,7 +513,7 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
                 }
                 else
                 {
-                    if (m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.eGOT))
+                    if (m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.EGOTUNIT))
                     {
                         SCGOTUnit gotUnit = (SCGOTUnit)scObject;
                         info = new ProjectInfo();
@@ -524,7 +524,7 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
                         gotUnit.ProjectName = string.Empty;
                         gotUnit.PackageType = 0xFFFF;
                     }
-                    else if (m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.eCPU)
+                    else if (m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.ECPUUNIT)
                             || m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.eCPUbuilding))
                     {
                         SCCPUUnit cpuUnit = (SCCPUUnit)scObject;
@@ -569,14 +569,14 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
                     info = projectInfoDictionary[scObject.ObjectID];
                     if (m_ConfigControl != null)
                     {
-                        if (m_ConfigControl.IsEqualObjectType(scObject, ObjectType.eBaselessCPU)
+                        if (m_ConfigControl.IsEqualObjectType(scObject, ObjectType.EBASELESSCPUUNIT)
                             || m_ConfigControl.IsEqualObjectType(scObject, ObjectType.eBaselessCPUbuilding))
                         {
                             SCBaselessCPUUnit baselessCPUUnit = (SCBaselessCPUUnit)scObject;
                             baselessCPUUnit.ProjectName = info.ProjectName;
                             baselessCPUUnit.PackageType = info.PackageType;
                         }
-                        else if (m_ConfigControl.IsEqualObjectType(scObject, ObjectType.eGOT))
+                        else if (m_ConfigControl.IsEqualObjectType(scObject, ObjectType.EGOTUNIT))
                         {
                             SCGOTUnit gotUnit = (SCGOTUnit)scObject;
                             gotUnit.ProjectName = info.ProjectName;
@@ -591,13 +591,13 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
                     }
                     else
                     {
-                        if (m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.eGOT))
+                        if (m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.EGOTUNIT))
                         {
                             SCGOTUnit gotUnit = (SCGOTUnit)scObject;
                             gotUnit.ProjectName = info.ProjectName;
                             gotUnit.PackageType = info.PackageType;
                         }
-                        else if (m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.eCPU)
+                        else if (m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.ECPUUNIT)
                                 || m_UnitConfigControl.IsEqualObjectType(scObject, ObjectType.eCPUbuilding))
                         {
                             SCCPUUnit cpuUnit = (SCCPUUnit)scObject;

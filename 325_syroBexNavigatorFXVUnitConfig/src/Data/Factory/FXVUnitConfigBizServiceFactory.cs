@@ -63,7 +63,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                     createdBizObj = new FXVPartsGeneralUnit();
                     break;
                 //Text box
-                case ObjectType.Text:
+                case ObjectType.ETEXT:
                     createdBizObj = new FXVPartsTextBox();
                     break;
                 //Image
@@ -71,19 +71,19 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                     createdBizObj = new FXVPartsImage();
                     break;
                 //File Path
-                case ObjectType.LinkFile:
+                case ObjectType.ELINKFILE:
                     createdBizObj = new FXVPartsLinkFile();
                     break;
-                case ObjectType.Ellipse:
+                case ObjectType.EELLIPSE:
                     createdBizObj = new FXVPartsEllipse();
                     break;
                 case ObjectType.Box:
                     createdBizObj = new FXVPartsRectangle();
                     break;
-                case ObjectType.StraightLine:
+                case ObjectType.ESTRAIGHTLINE:
                     createdBizObj = new FXVPartsLine();
                     break;
-                case ObjectType.NetworkCable:
+                case ObjectType.ENETWORKCABLE:
 
                     // The stored sub info is compared as an int against the cable type, and any
                     // other value is treated as a network cable.
@@ -101,15 +101,15 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                     // Sub info values other than MelsecNetH and CCLink leave the result null.
                     switch (unitInfo.ObjectSubInfo)
                     {
-                        case (int)NetworkType.MelsecNetH:
+                        case (int)NetworkType.EMELSECNET_H:
                             createdBizObj = new FXVPartsMainLine();
                             break;
-                        case (int)NetworkType.CCLink:
+                        case (int)NetworkType.ECC_LINK:
                             createdBizObj = new FXVPartsCCLink();
                             break;
                     }
                     break;
-                case ObjectType.CPU:
+                case ObjectType.ECPUUNIT:
                     createdBizObj = new FXVPartsCPUUnit();
                     break;
                 case ObjectType.PowerUnit:
@@ -194,7 +194,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
             IBaseSinglePartsBizService createdBizObj = null;
             // The profile property is read for every object but used only by the power unit and
             // module cases.
-            SCPropertyProfile profProp = obj.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+            SCPropertyProfile profProp = obj.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 
             switch (obj.ObjectType)
             {
@@ -217,7 +217,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                     createdBizObj = new FXVPartsGeneralUnit();
                     break;
                 //Text box
-                case ObjectType.Text:
+                case ObjectType.ETEXT:
                     createdBizObj = new FXVPartsTextBox();
                     break;
                 //Image
@@ -225,19 +225,19 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                     createdBizObj = new FXVPartsImage();
                     break;
                 //File Path
-                case ObjectType.LinkFile:
+                case ObjectType.ELINKFILE:
                     createdBizObj = new FXVPartsLinkFile();
                     break;
-                case ObjectType.Ellipse:
+                case ObjectType.EELLIPSE:
                     createdBizObj = new FXVPartsEllipse();
                     break;
                 case ObjectType.Box:
                     createdBizObj = new FXVPartsRectangle();
                     break;
-                case ObjectType.StraightLine:
+                case ObjectType.ESTRAIGHTLINE:
                     createdBizObj = new FXVPartsLine();
                     break;
-                case ObjectType.NetworkCable:
+                case ObjectType.ENETWORKCABLE:
                     // The cable type is cast to NetworkType for this comparison, so both enums
                     // must share the serial cable value.
                     if (((SCNetworkCable)obj).NetworkType == (NetworkType)ConfigDef.CableType.SerialCable)
@@ -254,7 +254,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                     // unlike the unit key overload, which checks the sub info.
                     createdBizObj = new FXVPartsMainLine();
                     break;
-                case ObjectType.CPU:
+                case ObjectType.ECPUUNIT:
                     createdBizObj = new FXVPartsCPUUnit();
                     break;
                 case ObjectType.PowerUnit:
@@ -308,7 +308,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                             {
                                 // Here a network unit is chosen when a connection point property
                                 // is present, not by counting network interfaces.
-                                SCPropertyConnectionPoint conPoint = obj.GetPropertyInfo(PropertyType.CONNECTIONPOINT) as SCPropertyConnectionPoint;
+                                SCPropertyConnectionPoint conPoint = obj.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
                                 if (null != conPoint)
                                 {
                                     createdBizObj = new FXVPartsNetworkUnit();
@@ -357,7 +357,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
             ObjectType objType = obj.ObjectType;
 
             //Profile property Get
-            SCPropertyProfile profProp = obj.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+            SCPropertyProfile profProp = obj.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 
             //Return if it is module & power 
             if (null == profProp)
@@ -423,7 +423,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                         {
                             // A connection point property marks the module as a network unit;
                             // without one it is an IO unit.
-                            SCPropertyConnectionPoint conPoint = obj.GetPropertyInfo(PropertyType.CONNECTIONPOINT) as SCPropertyConnectionPoint;
+                            SCPropertyConnectionPoint conPoint = obj.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
                             if (null != conPoint)
                             {
                                 createdBizObj = new FXVPartsNetworkUnit();

@@ -53,12 +53,12 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                 case ObjectType.FXVGeneralUnit:
                 case ObjectType.PowerUnit:
                 case ObjectType.WithoutProfileUnit:
-                case ObjectType.CPU:
+                case ObjectType.ECPUUNIT:
                     //Create the node object using the values
                     rect = new RectangleF(new PointF(0.0F, 0.0F), scObject.ObjectSize);
                     node = new BaseBitmap(rect);
                     break;
-                case ObjectType.Text:
+                case ObjectType.ETEXT:
                     //Get the values for creating the object.
                     location = new PointF(scObject.ObjectPoint.X, scObject.ObjectPoint.Y);
                     size = new SizeF(scObject.ObjectSize.Width, scObject.ObjectSize.Height);
@@ -72,12 +72,12 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                     }
                     break;
                 case ObjectType.Image:
-                case ObjectType.LinkFile:
+                case ObjectType.ELINKFILE:
                     //Create the node object using the values
                     rect = new RectangleF(new PointF(0.0F, 0.0F), scObject.ObjectSize);
                     node = new BaseBitmapImage(rect);
                     break;
-                case ObjectType.Ellipse:
+                case ObjectType.EELLIPSE:
                     //Get the values for creating the object.
                     location = new PointF(scObject.ObjectPoint.X, scObject.ObjectPoint.Y);
                     size = new SizeF(scObject.ObjectSize.Width, scObject.ObjectSize.Height);
@@ -102,13 +102,13 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                     }
                     
                     break;
-                case ObjectType.StraightLine:
+                case ObjectType.ESTRAIGHTLINE:
                     //Create the node object using the values.
                     node = new BaseLine(((SCStraightLine)scObject).Point1, ((SCStraightLine)scObject).Point2);
                     break;
                 // Cable nodes are built from the two end points and the pass points, so the cast
                 // assumes an SCNetworkCable.
-                case ObjectType.NetworkCable:
+                case ObjectType.ENETWORKCABLE:
                     //Get the Number of Vertices from the object.
                     int verCount = ((SCNetworkCable)scObject).PassPointArray.Count;
 
@@ -130,7 +130,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                         NetworkType eNetworkType = ((SCNetworkBase)scObject).NetworkType;
                         // A CC-Link network is drawn as a field network box, and any other network
                         // type as a bus line.
-                        if (NetworkType.CCLink == eNetworkType)
+                        if (NetworkType.ECC_LINK == eNetworkType)
                         {
                             rect = new RectangleF(new PointF(0.0F, 0.0F), scObject.ObjectSize);
                             node = new BaseFieldNetwork(rect);

@@ -144,7 +144,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                 NetworkType nType = packetInfo.NetworkType;
 
                 //生成情報を取得
-                UnitKey unitKey = (DataManager.DataSet as FXVUnitConfigDataSet).FindUnitKey(ObjectType.NetworkCable, (int)nType);
+                UnitKey unitKey = (DataManager.DataSet as FXVUnitConfigDataSet).FindUnitKey(ObjectType.ENETWORKCABLE, (int)nType);
                 packetInfo = (m_SCObjectFactory as FXVUnitConfigSCObjectFactory).CreateObject(unitKey, false) as SCNetworkCable;
                 if (packetInfo == null)
                     return nodes;
@@ -179,7 +179,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
             NodeCollection nodes = null;
 
             //生成情報を取得
-            UnitKey unitKey = (DataManager.DataSet as FXVUnitConfigDataSet).FindUnitKey(ObjectType.NetworkCable, (int)type);
+            UnitKey unitKey = (DataManager.DataSet as FXVUnitConfigDataSet).FindUnitKey(ObjectType.ENETWORKCABLE, (int)type);
             SCNetworkCable packetInfo = (m_SCObjectFactory as FXVUnitConfigSCObjectFactory).CreateObject(unitKey, false) as SCNetworkCable;
             if (packetInfo == null)
                 return nodes;
@@ -344,7 +344,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
             NodeCollection ret = null;
 
             // Pictures are looked up with sub-information -1 instead of a tool entry.
-            UnitKey unitKey = (DataManager.DataSet as FXVUnitConfigDataSet).FindUnitKey(ObjectType.Bitmap, -1);
+            UnitKey unitKey = (DataManager.DataSet as FXVUnitConfigDataSet).FindUnitKey(ObjectType.EBITMAP, -1);
             SCObject scObject = (m_SCObjectFactory as FXVUnitConfigSCObjectFactory).CreateObject(unitKey, false);
             if (scObject != null)
             {

@@ -45,31 +45,31 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
             // object is made for them.
             switch (type)
             {
-                case ObjectType.FXCPUUnit:
+                case ObjectType.EFXCPUUNIT:
                     ret = new SCFXCPUUnit();
                     break;
                 case ObjectType.BaselessPowerSupplyUnit:
                     ret = new SCBaselessPowerUnit();
                     break;
-                case ObjectType.BaselessFXUnit:
+                case ObjectType.EBASELESSFXUNIT:
                     ret = new SCBaselessFXUnit();
                     break;
                 case ObjectType.TextBoard:
                     ret = new SCText();
                     break;
-                case ObjectType.Bitmap:
+                case ObjectType.EBITMAP:
                     ret = new SCBitmap();
                     break;
-                case ObjectType.LinkFile:
+                case ObjectType.ELINKFILE:
                     ret = new SCLinkFile();
                     break;
-                case ObjectType.Ellipse:
+                case ObjectType.EELLIPSE:
                     ret = new SCEllipse();
                     break;
                 case ObjectType.FreeText:
                     ret = new SCText(ObjectType.FreeText);
                     break;
-                case ObjectType.StraightLine:
+                case ObjectType.ESTRAIGHTLINE:
                     SCStraightLine layerInfoLine = new SCStraightLine();
                     layerInfoLine.Point1 = new System.Drawing.PointF(0, 0);
                     // A line starts at the origin and ends at the initial size, e.g. a 100 by 0
@@ -77,7 +77,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                     layerInfoLine.Point2 = new System.Drawing.PointF(unitInfo.InitSize.Width, unitInfo.InitSize.Height);
                     ret = layerInfoLine;
                     break;
-                case ObjectType.NetworkCable:
+                case ObjectType.ENETWORKCABLE:
                     SCNetworkCable networkInfo = new SCNetworkCable();
                     // The sub-information of a cable unit holds its network type.
                     networkInfo.NetworkType = (NetworkType)unitInfo.ObjectSubInfo;
@@ -89,10 +89,10 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                 case ObjectType.GOTSeries:
                     ret = new SCGOTUnit();
                     break;
-                case ObjectType.GeneralUnit:
+                case ObjectType.EGENERALUNIT:
                     ret = new SCGeneralUnit();
                     break;
-                case ObjectType.Base:
+                case ObjectType.EBASEUNIT:
                   break;
                 case ObjectType.EmbeddedPLC:
                   break;

@@ -42,7 +42,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
             IBaseSinglePartsBizService createdBizObj = null;
 
             //Base unit & unit & Fan unit are created from these units.
-            if (ObjectType.CPU == obj.ObjectType)
+            if (ObjectType.ECPUUNIT == obj.ObjectType)
             {
                 // CPU and power unit always get the GXW3 services here, with no check for profile
                 // info, unlike the unit key overload below.
@@ -153,7 +153,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                     }
                 }
             }
-            else if (ObjectType.CPU == objType)
+            else if (ObjectType.ECPUUNIT == objType)
             {
                 // CPU is checked after the module cases, but the order does not matter because
                 // every branch tests a different object type.

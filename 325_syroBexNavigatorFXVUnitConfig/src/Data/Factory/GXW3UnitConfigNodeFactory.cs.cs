@@ -55,14 +55,14 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                 case ObjectType.WithoutProfileUnit:
                 // This override has no NetworkCable or MTNetwork case, so those types produce a
                 // null node here.
-                case ObjectType.CPU:
+                case ObjectType.ECPUUNIT:
                     //Create the node object using the values
                     rect = new RectangleF(new PointF(0.0F, 0.0F), scObject.ObjectSize);
                     node = new BaseBitmap(rect);
                     break;
                 // Text, ellipse and box nodes take their position from the object point in the
                 // rectangle itself, unlike the unit bitmaps.
-                case ObjectType.Text:
+                case ObjectType.ETEXT:
                     //Get the values for creating the object.
                     location = new PointF(scObject.ObjectPoint.X, scObject.ObjectPoint.Y);
                     size = new SizeF(scObject.ObjectSize.Width, scObject.ObjectSize.Height);
@@ -80,12 +80,12 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                 case ObjectType.Image:
                 // Image and link file objects share one bitmap node type and differ only in the
                 // biz service given to them.
-                case ObjectType.LinkFile:
+                case ObjectType.ELINKFILE:
                     //Create the node object using the values
                     rect = new RectangleF(new PointF(0.0F, 0.0F), scObject.ObjectSize);
                     node = new BaseBitmapImage(rect);
                     break;
-                case ObjectType.Ellipse:
+                case ObjectType.EELLIPSE:
                     //Get the values for creating the object.
                     location = new PointF(scObject.ObjectPoint.X, scObject.ObjectPoint.Y);
                     size = new SizeF(scObject.ObjectSize.Width, scObject.ObjectSize.Height);
@@ -112,7 +112,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                     }
                     
                     break;
-                case ObjectType.StraightLine:
+                case ObjectType.ESTRAIGHTLINE:
                     //Create the node object using the values.
                     node = new BaseLine(((SCStraightLine)scObject).Point1, ((SCStraightLine)scObject).Point2);
                     break;

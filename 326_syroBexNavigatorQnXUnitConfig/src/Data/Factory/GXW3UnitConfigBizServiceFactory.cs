@@ -19,7 +19,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
         {
             IBaseSinglePartsBizService bizService = null;
             SCPropertyProfile propertyProfile = obj.GetPropertyInfo(PropertyType.OP_PROFILE_SC) as SCPropertyProfile;
-            if (ObjectType.OT_CPUUNIT == obj.ObjectType)
+            if (ObjectType.ECPUUNIT == obj.ObjectType)
             {
                 if (propertyProfile != null && "M2G_Series" == propertyProfile.CommIFTypeID)
                 {
@@ -46,7 +46,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
             ProfileQnXConfigUnitInfo qnxConfigUnitInfo = qnxUnitConfigDataManager.GetQnXConfigUnitInfo(unitKey);
             switch (info.ObjectType)
             {
-                case ObjectType.OT_CPUUNIT:
+                case ObjectType.ECPUUNIT:
                     if (qnxConfigUnitInfo != null && "M2G_Series" == qnxConfigUnitInfo.CommIFTypeID)
                     {
                         bizService = new QnXPartsM2GCPUUnit();
@@ -60,7 +60,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
                 case ObjectType.OT_POWERUNIT:
                     bizService = new GXW3PartsGeneralUnitForBaseUnit();
                     break;
-                case ObjectType.OT_NETWORK:
+                case ObjectType.ENETWORKUNIT:
                     bizService = new GXW3PartsNetworkUnit();
                     break;
                 case ObjectType.OT_IOUNIT:

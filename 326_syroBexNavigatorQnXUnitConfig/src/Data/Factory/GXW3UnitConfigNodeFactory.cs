@@ -51,7 +51,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 
             switch (enObjectType)
             {                                                                                   //オブジェクトタイプでノード作成処理変更
-                case ObjectType.UNIT:                                      //ユニット
+                case ObjectType.EUNIT:                                      //ユニット
                     // Only a unit whose profile is present and carries device category 0x00004000
                     // gets the base factory's shape; a missing profile falls through to the
                     // bitmap.

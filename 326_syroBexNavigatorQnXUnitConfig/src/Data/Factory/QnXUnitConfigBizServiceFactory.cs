@@ -51,7 +51,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 
 			switch (unitInfo.ObjectType)
 			{
-				case ObjectType.GOT:
+				case ObjectType.EGOTUNIT:
 					// This exact series/class/detail/type combination is tested before the soft
 					// GOT check, so it takes the general GOT service even if IsSoftGOT would also
 					// accept it.
@@ -68,10 +68,10 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 						obj = new QnXPartsGOTSeries();
 					}
 					break;
-				case ObjectType.GENERAL_UNIT:
+				case ObjectType.EGENERALUNIT:
 					obj = new QnXPartsGeneralUnit();
 					break;
-				case ObjectType.TEXT:
+				case ObjectType.ETEXT:
 					obj = new QnXPartsTextBox();
 					break;
 				case ObjectType.IMAGE:
@@ -80,16 +80,16 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 				case ObjectType.FILE_LINK:
 					obj = new QnXPartsLinkFile();
 					break;
-				case ObjectType.ELLIPSE:
+				case ObjectType.EELLIPSE:
 					obj = new QnXPartsEllipse();
 					break;
-				case ObjectType.RECTANGLE:
+				case ObjectType.ERECTANGLE:
 					obj = new QnXPartsRectangle();
 					break;
-				case ObjectType.STRAIGHT_LINE:
+				case ObjectType.ESTRAIGHTLINE:
 					obj = new QnXPartsLine();
 					break;
-				case ObjectType.NETWORK_CABLE:
+				case ObjectType.ENETWORKCABLE:
 
 					// ObjectSubInfo is read as a NetworkType here; the SCObject overload reads the
 					// same value from SCNetworkCable.NetworkType instead.
@@ -98,13 +98,13 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 						// EXTENSION cables get no service, so the method returns null for them.
 						case NetworkType.EXTENSION:
 							break;
-						case NetworkType.BUS:
+						case NetworkType.EBUS:
 						// GRAPHIGOTORNETWORK shares the bus cable service only in this overload;
 						// the SCObject overload sends it to the default network cable service.
 						case NetworkType.GRAPHIGOTORNETWORK:
 							obj = new QnXPartsBusCable();
 							break;
-						case NetworkType.SERIAL:
+						case NetworkType.ESERIAL:
 							obj = new QnXPartsSerialCable();
 							break;
 						default:
@@ -112,21 +112,21 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 							break;
 					}
 					break;
-				case ObjectType.NETWORK_BASE:
+				case ObjectType.ENETWORKBASE:
 					// The four listed field networks have their own services; every other network
 					// base falls back to the main line service.
 					switch ((NetworkType)unitInfo.ObjectSubInfo)
 					{
-						case NetworkType.CCIE_FIELD:
+						case NetworkType.ECC_IE_FIELD:
 							obj = new QnXPartsCCIEField();
 							break;
-						case NetworkType.CCLINK:
+						case NetworkType.ECC_LINK:
 							obj = new QnXPartsCCLink();
 							break;
-						case NetworkType.CCIE_FIELD_EX:
+						case NetworkType.ECC_IE_FIELD_EX:
 							obj = new QnXPartsCCIEFieldEx();
 							break;
-						case NetworkType.CCLINKIETSN:
+						case NetworkType.ECC_IE_NEXUS:
 							obj = new QnXPartsCCLinkIETSN();
 							break;
 						default:
@@ -150,7 +150,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 				case ObjectType.NETWORK_MODULE:
 					obj = new QnXPartsNetworkUnit();
 					break;
-				case ObjectType.CPU_UNIT:
+				case ObjectType.ECPUUNIT:
 					obj = new QnXPartsCPUUnit();
 					break;
 				case ObjectType.BUS_CPU_UNIT:
@@ -199,7 +199,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 
 			switch (obj.ObjectType)
 			{
-				case ObjectType.GOT:
+				case ObjectType.EGOTUNIT:
 					// Same GOT rule as the UnitKey overload, read from the object's own unit
 					// fields.
 					if (obj.UnitSeries == 124 && obj.UnitClass == 2 && obj.UnitClassDetail == 1 && obj.UnitType == 1)
@@ -215,10 +215,10 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 						retObj = new QnXPartsGOTSeries();
 					}
 					break;
-				case ObjectType.GENERAL_UNIT:
+				case ObjectType.EGENERALUNIT:
 					retObj = new QnXPartsGeneralUnit();
 					break;
-				case ObjectType.TEXT:
+				case ObjectType.ETEXT:
 					retObj = new QnXPartsTextBox();
 					break;
 				case ObjectType.IMAGE:
@@ -227,26 +227,26 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 				case ObjectType.FILE_LINK:
 					retObj = new QnXPartsLinkFile();
 					break;
-				case ObjectType.ELLIPSE:
+				case ObjectType.EELLIPSE:
 					retObj = new QnXPartsEllipse();
 					break;
-				case ObjectType.RECTANGLE:
+				case ObjectType.ERECTANGLE:
 					retObj = new QnXPartsRectangle();
 					break;
-				case ObjectType.STRAIGHT_LINE:
+				case ObjectType.ESTRAIGHTLINE:
 					retObj = new QnXPartsLine();
 					break;
-				case ObjectType.NETWORK_CABLE:
+				case ObjectType.ENETWORKCABLE:
 					// The cast assumes every NETWORK_CABLE object is an SCNetworkCable; any other
 					// type throws InvalidCastException.
 					switch (((SCNetworkCable)obj).NetworkType)
 					{
 						case NetworkType.EXTENSION:
 							break;
-						case NetworkType.BUS:
+						case NetworkType.EBUS:
 							retObj = new QnXPartsBusCable();
 							break;
-						case NetworkType.SERIAL:
+						case NetworkType.ESERIAL:
 							retObj = new QnXPartsSerialCable();
 							break;
 						default:
@@ -254,7 +254,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 							break;
 					}
 					break;
-				case ObjectType.NETWORK_BASE:
+				case ObjectType.ENETWORKBASE:
 					// Unlike the UnitKey overload, all network bases get the main line service
 					// here, whatever their network type.
 					retObj = new QnXPartsMainLine();
@@ -270,7 +270,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 					// category is looked at.
 					retObj = new QnXPartsUnit();
 					break;
-				case ObjectType.CPU_UNIT:
+				case ObjectType.ECPUUNIT:
 					retObj = new QnXPartsCPUUnit();
 					break;
 				case ObjectType.BUS_CPU_UNIT:
@@ -315,7 +315,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 			IBaseSinglePartsBizService objRet = null;
 
 			ObjectType objType = obj.ObjectType;
-			SCPropertyProfile profInfo = obj.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+			SCPropertyProfile profInfo = obj.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 			// Without a PROFILE property there is nothing to choose by, so null is returned.
 			if (null == profInfo)
 				return objRet;

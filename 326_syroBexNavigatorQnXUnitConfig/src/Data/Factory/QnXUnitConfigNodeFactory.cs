@@ -56,11 +56,11 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 
 			switch (objType)
 			{
-				case ObjectType.GOT:
-				case ObjectType.CPU_UNIT:
+				case ObjectType.EGOTUNIT:
+				case ObjectType.ECPUUNIT:
 				case ObjectType.NETWORK_MODULE:
 				case ObjectType.BUS_CPU_UNIT:
-				case ObjectType.GENERAL_UNIT:
+				case ObjectType.EGENERALUNIT:
 				case ObjectType.MOTION_UNIT:
 				case ObjectType.MULTICPU_MOTION_UNIT:
 				case ObjectType.IO_MODULE:
@@ -72,7 +72,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 					break;
 				//文字列機能
 
-				case ObjectType.TEXT:
+				case ObjectType.ETEXT:
 					pt = new PointF(scObject.ObjectPoint.X, scObject.ObjectPoint.Y);
 					size = new SizeF(scObject.ObjectSize.Width, scObject.ObjectSize.Height);
 					rectangle = new RectangleF(pt, size);
@@ -91,7 +91,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 					obj = new BaseBitmapImage(rectangle);
 					break;
 				//罫線機能
-				case ObjectType.ELLIPSE:
+				case ObjectType.EELLIPSE:
 					//円
 					pt = new PointF(scObject.ObjectPoint.X, scObject.ObjectPoint.Y);
 					size = new SizeF(scObject.ObjectSize.Width, scObject.ObjectSize.Height);
@@ -102,7 +102,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 						obj = new BaseEllipseText(objShapeWithText.Text, rectangle);
 					}
 					break;
-				case ObjectType.RECTANGLE:
+				case ObjectType.ERECTANGLE:
 					//矩形
 					rectangle = new RectangleF(scObject.ObjectPoint, scObject.ObjectSize);
 					SCText objShapeWithText2 = scObject as SCText;
@@ -111,11 +111,11 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 						obj = new BaseRectangleText(objShapeWithText2.Text, rectangle);
 					}
 					break;
-				case ObjectType.STRAIGHT_LINE:
+				case ObjectType.ESTRAIGHTLINE:
 					//直線
 					obj = new BaseLine(((SCStraightLine)scObject).Point1, ((SCStraightLine)scObject).Point2);
 					break;
-				case ObjectType.NETWORK_CABLE:
+				case ObjectType.ENETWORKCABLE:
 					//接続線を追加する
 					int passpoint = ((SCNetworkCable)scObject).PassPointArray.Count;
 					PointF[] polyArray = new PointF[passpoint];
@@ -124,19 +124,19 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 					obj = new BaseOrthogonalConnector(((SCNetworkCable)scObject).Point1, ((SCNetworkCable)scObject).Point2, polyArray);
 
 					break;
-				case ObjectType.NETWORK_BASE:
+				case ObjectType.ENETWORKBASE:
 					//メインベースは別コントロールで端子の描き分けをおこなう
 					NetworkType rType = ((SCNetworkBase)scObject).NetworkType;
 					switch (rType)
 					{
-						case NetworkType.CCIE_FIELD_EX:
-						case NetworkType.CCLINKIETSN:
+						case NetworkType.ECC_IE_FIELD_EX:
+						case NetworkType.ECC_IE_NEXUS:
 							// These field networks are drawn as a box of the object's size at the
 							// local origin.
 							rectangle = new RectangleF(new PointF(0, 0), scObject.ObjectSize);
 							obj = new BaseFieldNetwork(rectangle);
 							break;
-						case NetworkType.CCLINK:
+						case NetworkType.ECC_LINK:
 							//現行のCCLinkはアイコン表示のみ
 							rectangle = new RectangleF(new PointF(0, 0), scObject.ObjectSize);
 							obj = new BaseFieldNetwork(rectangle);
@@ -156,7 +156,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 					break;
 				// The factory builds ASLINK nodes, while the service factory maps SERVO_AMPLIFIER,
 				// so the two factories key this part on different types.
-				case ObjectType.ASLINK:
+				case ObjectType.EASLINKUNIT:
 					//サーボアンプZnWI/F
 					rectangle = new RectangleF(new PointF(0, 0), scObject.ObjectSize);
 					obj = new BaseFieldNetwork(rectangle);

@@ -133,7 +133,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
                 // 新たにイーサネットのケーブルを生成
                 SCNetworkCable objectInfo = (SCNetworkCable)(tempNode as IBaseShapeIF).BizService.PartsAttributes.GetObject();
                 NetworkType type = objectInfo.NetworkType;
-                UnitKey key = ((QnXUnitConfigDataSet)m_DataManager.DataSet).FindUnitKey(ObjectType.OT_NETWORK_CABLE, (int)type);
+                UnitKey key = ((QnXUnitConfigDataSet)m_DataManager.DataSet).FindUnitKey(ObjectType.ENETWORKCABLE, (int)type);
                 UnitType mosType = new UnitType(key.Series, key.Class, key.ClassDetail, key.Type);
 
                 // A bus cable key is swapped for the XC06B Ethernet cable key so that base units
@@ -180,7 +180,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
         {
             NodeCollection nodes = null;
 
-            UnitKey key = ((QnXUnitConfigDataSet)m_DataManager.DataSet).FindUnitKey(ObjectType.OT_NETWORK_CABLE, (int)type);
+            UnitKey key = ((QnXUnitConfigDataSet)m_DataManager.DataSet).FindUnitKey(ObjectType.ENETWORKCABLE, (int)type);
             SCNetworkCable objectInfo = ((QnXUnitConfigSCObjectFactory)(m_SCObjectFactory)).CreateObject(key, false) as SCNetworkCable;
             if (objectInfo == null)
             {
@@ -366,7 +366,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
             NodeCollection nodes = null;
 
             // Bitmapオブジェクトを作成する
-            UnitKey key = ((QnXUnitConfigDataSet)m_DataManager.DataSet).FindUnitKey(ObjectType.OT_BITMAP, -1);
+            UnitKey key = ((QnXUnitConfigDataSet)m_DataManager.DataSet).FindUnitKey(ObjectType.EBITMAP, -1);
             SCObject factoryObject = ((QnXUnitConfigSCObjectFactory)m_SCObjectFactory).CreateObject(key, false);
 
             if (factoryObject != null)

@@ -35,13 +35,13 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
             ProfileQnXConfigUnitInfo qnxConfigUnitInfo = ((QnXUnitConfigDataManager)m_DataManager).GetQnXConfigUnitInfo(unitKey);
             switch (objectType)
             {
-                case ObjectType.OT_BASEUNIT: // ベースユニット
+                case ObjectType.EBASEUNIT: // ベースユニット
                     scObject = new SCBaseUnit();
                     break;
-                case ObjectType.OT_EXBASEUNIT: // 拡張ベースユニット
+                case ObjectType.EEXBASEUNIT: // 拡張ベースユニット
                     scObject = new SCExBaseUnit();
                     break;
-                case ObjectType.OT_CPUUNIT: // CPUユニット
+                case ObjectType.ECPUUNIT: // CPUユニット
                     scObject = new SCCPUUnit();
                     break;
                 case ObjectType.OT_IOUNIT:
@@ -49,7 +49,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
                 case ObjectType.OT_SPUNIT:
                     scObject = new SCUnit(objectType);
                     break;
-                case ObjectType.OT_NETWORK: // ネットワーク情報付
+                case ObjectType.ENETWORKUNIT: // ネットワーク情報付
                     {
                         SCNetworkUnit objectInfo = new SCNetworkUnit();
                         if (qnxConfigUnitInfo != null)
@@ -60,7 +60,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
                         scObject = objectInfo;
                         break;
                     }
-                case ObjectType.OT_CPU_NETWORK: // CPU＋ネットワーク情報付
+                case ObjectType.ECPUNETWORKUNIT: // CPU＋ネットワーク情報付
                     {
                         SCCPUNetworkUnit objectInfo = new SCCPUNetworkUnit();
                         if (qnxConfigUnitInfo != null)
@@ -71,28 +71,28 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
                         scObject = objectInfo;
                         break;
                     }
-                case ObjectType.OT_ASLINKUNIT:
+                case ObjectType.EASLINKUNIT:
                     scObject = new SCASLINKUnitConfig();
                     break;
                 case ObjectType.OT_SYNS_GENERALUNIT:    // 入出力専有ユニットのみ
                     scObject = new SCGeneralUnit();
                     break;
-                case ObjectType.OT_TEXT:
+                case ObjectType.ETEXT:
                     scObject = new SCText();
                     break;
-                case ObjectType.OT_BITMAP:
+                case ObjectType.EBITMAP:
                     scObject = new SCBitmap();
                     break;
-                case ObjectType.OT_LINK_FILE:
+                case ObjectType.ELINKFILE:
                     scObject = new SCLinkFile();
                     break;
-                case ObjectType.OT_ELLIPSE:
+                case ObjectType.EELLIPSE:
                     scObject = new SCEllipse();
                     break;
                 case ObjectType.OT_TEXT_OL:
                     scObject = new SCText(ObjectType.OT_TEXT_OL);
                     break;
-                case ObjectType.OT_STRAIGHTLINE:
+                case ObjectType.ESTRAIGHTLINE:
                     {
                         SCStraightLine objectInfo = new SCStraightLine()
                         {
@@ -102,7 +102,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
                         scObject = objectInfo;
                         break;
                     }
-                case ObjectType.OT_NETWORK_CABLE:       // ネットワークケーブル
+                case ObjectType.ENETWORKCABLE:       // ネットワークケーブル
                     {
                         SCNetworkCable objectInfo = new SCNetworkCable();
 
@@ -116,10 +116,10 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
                         scObject = objectInfo;
                         break;
                     }
-                case ObjectType.OT_GOT_UNIT:
+                case ObjectType.EGOTUNIT:
                     scObject = new SCGOTUnit();
                     break;
-                case ObjectType.OT_CP_U:                    // CPユニット（GXW3上書き用）
+                case ObjectType.ECPUUNIT:                    // CPユニット（GXW3上書き用）
                     scObject = new SCGeneralUnit(objectType);
                     break;
             }
@@ -194,7 +194,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
             if (initObject is SCUnit)
             {
                 // 汎用ユニットのタイプここじゃないから！
-                if (initObject.ObjectType != ObjectType.OT_BASEUNIT && initObject.ObjectType != ObjectType.OT_EXBASEUNIT)
+                if (initObject.ObjectType != ObjectType.EBASEUNIT && initObject.ObjectType != ObjectType.EEXBASEUNIT)
                 {
                     initObject.ErrCode = (uint)ErrorID.ERR_ALLOCATED_UNIT_UNALLOCATED;
                     initObject.ErrMessage = MSGResources.IDS_ERR_ALLOCATION_UNIT_UNALLOCATED;
@@ -212,7 +212,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
             SCNetworkCable networkObject = initObject as SCNetworkCable;
             // A bus cable is re-keyed as the XC06B Ethernet cable. unitKey is changed in place, so
             // the caller's key is affected only if UnitKey is a reference type.
-            if (networkObject != null && NetworkType.NT_BUS == networkObject.NetworkType)
+            if (networkObject != null && NetworkType.EBUS == networkObject.NetworkType)
             {
                 var unitType = new UnitType(MSFDefServiceMgr.OBJ_TY_X_XC06B);
 

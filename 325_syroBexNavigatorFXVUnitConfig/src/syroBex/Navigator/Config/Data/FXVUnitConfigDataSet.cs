@@ -95,7 +95,7 @@ namespace syroBex.Navigator.Config.Data {
             //   行削除
             MenuList.Add(Utility.MenuKind.DeleteLine, MSFData.MenuStatus.Disable);
             //   全選択
-            MenuList.Add(Utility.MenuKind.SelectAll, MSFData.MenuStatus.Disable);
+            MenuList.Add(Utility.MenuKind.AllSelect, MSFData.MenuStatus.Disable);
             //   ユーザー設定
             MenuList.Add(Utility.MenuKind.UserSetting, MSFData.MenuStatus.Enable);
             //   接続
@@ -103,7 +103,7 @@ namespace syroBex.Navigator.Config.Data {
             //   切離し
             MenuList.Add(Utility.MenuKind.Disconnect, MSFData.MenuStatus.Disable);
             //   I/Oアサイン
-            MenuList.Add(Utility.MenuKind.IoAssign, MSFData.MenuStatus.Enable);
+            MenuList.Add(Utility.MenuKind.IOAssign, MSFData.MenuStatus.Enable);
             //   I/Oアサイン一括設定
             MenuList.Add(Utility.MenuKind.IoAssignBatch, MSFData.MenuStatus.Enable);
             //   I/Oアサイン個別設定
