@@ -22,7 +22,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>A change to a collection: its kind, the elements involved and where.</summary>
-    public class CollectionExEventArgs : EventArgs
+    public partial class CollectionExEventArgs : EventArgs
     {
         public CollectionExEventArgs(object sender, CollectionExChangeType changeType, object element, int index)
             : this(sender, changeType, new ArrayList { element }, index)
@@ -53,7 +53,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>A list that validates its members and reports every change before and after.</summary>
     [Serializable]
-    public class CollectionEx : ICollection, ICloneable, ISerializable
+    public partial class CollectionEx : ICollection, ICloneable, ISerializable
     {
         public CollectionEx()
         {
@@ -249,7 +249,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>An ordered list of nodes.</summary>
     [Serializable]
-    public class NodeCollection : CollectionEx
+    public partial class NodeCollection : CollectionEx
     {
         public NodeCollection()
         {
@@ -357,7 +357,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>Nodes put on the clipboard by a copy or cut.</summary>
     [Serializable]
-    public class ClipboardNodeCollection : NodeCollection
+    public partial class ClipboardNodeCollection : NodeCollection
     {
         public ClipboardNodeCollection()
         {

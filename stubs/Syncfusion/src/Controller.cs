@@ -11,7 +11,7 @@ using System.Windows.Forms;
 namespace Syncfusion.Windows.Forms.Diagram
 {
     /// <summary>Area of the control to repaint after a change.</summary>
-    public class UpdateInfo
+    public partial class UpdateInfo
     {
         public RectangleF RefreshRect { get; private set; }
 
@@ -27,7 +27,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Routes input to tools and keeps the selection.</summary>
-    public class DiagramController
+    public partial class DiagramController
     {
         private readonly Dictionary<string, Tool> m_Tools = new Dictionary<string, Tool>();
         private Tool m_ActiveTool;
@@ -261,18 +261,30 @@ namespace Syncfusion.Windows.Forms.Diagram
         public virtual void OnMouseDown(MouseEventArgs evtArgs)
         {
             MouseLocation = ConvertToModelCoordinates(evtArgs.Location);
+            if (ActiveTool != null)
+            {
+                ActiveTool.StartPoint = ActiveTool.CurrentPoint = evtArgs.Location;
+            }
             Route(ActiveTool != null ? ActiveTool.ProcessMouseDown(evtArgs) : null);
         }
 
         public virtual void OnMouseMove(MouseEventArgs evtArgs)
         {
             MouseLocation = ConvertToModelCoordinates(evtArgs.Location);
+            if (ActiveTool != null)
+            {
+                ActiveTool.CurrentPoint = evtArgs.Location;
+            }
             Route(ActiveTool != null ? ActiveTool.ProcessMouseMove(evtArgs) : null);
         }
 
         public virtual void OnMouseUp(MouseEventArgs evtArgs)
         {
             MouseLocation = ConvertToModelCoordinates(evtArgs.Location);
+            if (ActiveTool != null)
+            {
+                ActiveTool.CurrentPoint = evtArgs.Location;
+            }
             Route(ActiveTool != null ? ActiveTool.ProcessMouseUp(evtArgs) : null);
         }
 
@@ -311,7 +323,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Base of the tools: each input call returns the tool that handles the next input.</summary>
-    public class Tool
+    public partial class Tool
     {
         public Tool(DiagramController controller, string toolName)
         {
@@ -409,7 +421,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Selects nodes; a press on a selected node starts a move.</summary>
-    public class SelectTool : Tool
+    public partial class SelectTool : Tool
     {
         private PointF m_ptStart;
 
@@ -508,7 +520,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Moves the selected nodes with the mouse; connector ends follow their ports.</summary>
-    public class MoveTool : Tool
+    public partial class MoveTool : Tool
     {
         private readonly Tool m_ToolPrevious;
 
@@ -666,7 +678,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Drags one handle (a connector end) of a path node.</summary>
-    public class HandleMoveTool : Tool
+    public partial class HandleMoveTool : Tool
     {
         private readonly Tool m_ToolPrevious;
 
@@ -719,7 +731,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Resizes one node by a handle of its box.</summary>
-    public class ResizeTool : Tool
+    public partial class ResizeTool : Tool
     {
         private readonly Tool m_ToolPrevious;
 
@@ -790,7 +802,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Drags one segment of a path node.</summary>
-    public class LineSegmentTool : Tool
+    public partial class LineSegmentTool : Tool
     {
         private readonly Tool m_ToolPreceding;
 
@@ -816,7 +828,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Base of the tools that create a node by dragging a rectangle.</summary>
-    public class RectangleToolBase : Tool
+    public partial class RectangleToolBase : Tool
     {
         private PointF m_ptStart;
 
@@ -859,7 +871,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         }
     }
 
-    public class EllipseTool : RectangleToolBase
+    public partial class EllipseTool : RectangleToolBase
     {
         public EllipseTool(DiagramController controller, string toolName)
             : base(controller, toolName)
@@ -867,7 +879,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         }
     }
 
-    public class TextTool : RectangleToolBase
+    public partial class TextTool : RectangleToolBase
     {
         public TextTool(DiagramController controller, string toolName)
             : base(controller, toolName)
@@ -884,7 +896,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Draws a line between two points; ends over ports attach to them.</summary>
-    public class LineTool : Tool
+    public partial class LineTool : Tool
     {
         private PointF m_ptStart;
 
@@ -937,7 +949,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Draws an orthogonal connector between two ports.</summary>
-    public class OrthogonalConnectorTool : Tool
+    public partial class OrthogonalConnectorTool : Tool
     {
         private PointF m_ptStart;
 

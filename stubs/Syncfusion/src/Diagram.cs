@@ -8,7 +8,7 @@ using Syncfusion.Windows.Forms.Diagram;
 
 namespace Syncfusion.Windows.Forms.Diagram.Controls
 {
-    public class Diagram : Control
+    public partial class Diagram : Control
     {
         private Model m_Model;
 

@@ -8,7 +8,7 @@ using System.Drawing;
 namespace Syncfusion.Windows.Forms.Diagram
 {
     /// <summary>A change to one node.</summary>
-    public class NodeEventArgs : EventArgs
+    public partial class NodeEventArgs : EventArgs
     {
         public NodeEventArgs(Node node)
         {
@@ -21,7 +21,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public bool Cancel { get; set; }
     }
 
-    public class PinPointChangedEventArgs : NodeEventArgs
+    public partial class PinPointChangedEventArgs : NodeEventArgs
     {
         public PinPointChangedEventArgs(Node node, PointF oldPinPoint, PointF newPinPoint)
             : base(node)
@@ -40,7 +40,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         }
     }
 
-    public class SizeChangedEventArgs : NodeEventArgs
+    public partial class SizeChangedEventArgs : NodeEventArgs
     {
         public SizeChangedEventArgs(Node node, SizeF oldSize, SizeF newSize)
             : base(node)
@@ -54,7 +54,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public SizeF NewSize { get; private set; }
     }
 
-    public class PropertyChangedEventArgs : NodeEventArgs
+    public partial class PropertyChangedEventArgs : NodeEventArgs
     {
         public PropertyChangedEventArgs(Node node, string propertyName)
             : base(node)
@@ -65,7 +65,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public string PropertyName { get; private set; }
     }
 
-    public class VertexChangingEventArgs : NodeEventArgs
+    public partial class VertexChangingEventArgs : NodeEventArgs
     {
         public VertexChangingEventArgs(Node node, PointF[] points)
             : base(node)
@@ -76,7 +76,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public PointF[] Points { get; private set; }
     }
 
-    public class VertexChangedEventArgs : NodeEventArgs
+    public partial class VertexChangedEventArgs : NodeEventArgs
     {
         public VertexChangedEventArgs(Node node, PointF[] points)
             : base(node)
@@ -96,7 +96,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         Backward,
     }
 
-    public class ZOrderChangingEventArgs : NodeEventArgs
+    public partial class ZOrderChangingEventArgs : NodeEventArgs
     {
         public ZOrderChangingEventArgs(Node node, ZOrderUpdate zOrder)
             : base(node)
@@ -107,7 +107,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public ZOrderUpdate ZOrder { get; private set; }
     }
 
-    public class ZOrderChangedEventArgs : NodeEventArgs
+    public partial class ZOrderChangedEventArgs : NodeEventArgs
     {
         public ZOrderChangedEventArgs(Node node, ZOrderUpdate zOrder)
             : base(node)
@@ -118,7 +118,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public ZOrderUpdate ZOrder { get; private set; }
     }
 
-    public class ViewMagnificationEventArgs : EventArgs
+    public partial class ViewMagnificationEventArgs : EventArgs
     {
         public ViewMagnificationEventArgs(float oldMagnification, float newMagnification)
         {
@@ -131,7 +131,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public float NewMagnification { get; private set; }
     }
 
-    public class MouseWheelZoomEventArgs : EventArgs
+    public partial class MouseWheelZoomEventArgs : EventArgs
     {
         public MouseWheelZoomEventArgs(int delta, Point location)
         {
@@ -166,7 +166,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     public delegate void MouseWheelZoomEventHandler(object sender, MouseWheelZoomEventArgs e);
 
     /// <summary>Identity of one event in an event sink.</summary>
-    public sealed class EventKey
+    public sealed partial class EventKey
     {
     }
 
@@ -179,7 +179,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Handlers registered for events, by key.</summary>
-    public class EventHandlerTable
+    public partial class EventHandlerTable
     {
         private readonly Hashtable m_Handlers = new Hashtable();
 
@@ -207,7 +207,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     [AttributeUsage(AttributeTargets.Method)]
-    public sealed class EventHandlerPriorityAttribute : Attribute
+    public sealed partial class EventHandlerPriorityAttribute : Attribute
     {
         public EventHandlerPriorityAttribute(EventHandlerPriority priority)
         {
@@ -224,7 +224,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Collects a model's change events and hands them to the registered handlers.</summary>
-    public class DocumentEventSink
+    public partial class DocumentEventSink
     {
         private static readonly EventKey s_NodeCollectionChanging = new EventKey();
         private static readonly EventKey s_NodeCollectionChanged = new EventKey();

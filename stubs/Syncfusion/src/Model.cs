@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 namespace Syncfusion.Windows.Forms.Diagram
 {
     /// <summary>The nodes of one diagram document.</summary>
-    public class Model : Group
+    public partial class Model : Group
     {
         private static readonly Regex s_NameNumber = new Regex(@"\d+$");
         private readonly HashSet<string> m_Names = new HashSet<string>();
@@ -173,7 +173,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>A temporary group around the selected nodes.</summary>
-    public class PseudoGroup : Group
+    public partial class PseudoGroup : Group
     {
         public PseudoGroup()
         {

@@ -11,8 +11,20 @@ namespace Syncfusion.Windows.Forms.Diagram
 {
     /// <summary>Outline of a node.</summary>
     [Serializable]
-    public class LineStyle
+    public partial class LineStyle
     {
+        public MeasureUnits MeasureUnit { get; set; } = MeasureUnits.Pixel;
+
+        public Pen CreatePen()
+        {
+            return new Pen(LineColor, MeasureUnitsConverter.ToPixels(LineWidth, MeasureUnit)) { DashStyle = DashStyle };
+        }
+
+        public LineStyle Clone()
+        {
+            return (LineStyle)MemberwiseClone();
+        }
+
         public Color LineColor { get; set; } = Color.Black;
 
         public float LineWidth { get; set; } = 1f;
@@ -22,8 +34,10 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>Fill of a node.</summary>
     [Serializable]
-    public class FillStyle
+    public partial class FillStyle
     {
+        public float ColorAlphaFactor { get; set; } = 1f;
+
         public Color Color { get; set; } = Color.White;
     }
 
@@ -312,10 +326,54 @@ namespace Syncfusion.Windows.Forms.Diagram
             get { return Children; }
         }
 
-        public int ChildCount
+        public override int ChildCount
         {
             get { return Children.Count; }
         }
+
+        public override Node GetChild(int childIndex)
+        {
+            return childIndex >= 0 && childIndex < Children.Count ? Children[childIndex] : null;
+        }
+
+        public int GetChildIndex(Node child)
+        {
+            return Children.IndexOf(child);
+        }
+
+        /// <summary>Adds to <paramref name="nodes"/> the children under <paramref name="pt"/>; returns the topmost one's index or -1.</summary>
+        public int GetChildrenAtPoint(NodeCollection nodes, PointF pt)
+        {
+            int found = -1;
+            for (int i = 0; i < Children.Count; i++)
+            {
+                if (Children[i].ContainsPoint(pt))
+                {
+                    nodes.Add(Children[i]);
+                    found = i;
+                }
+            }
+            return found;
+        }
+
+        public void RemoveAllChildren()
+        {
+            foreach (Node node in new ArrayList(Children))
+            {
+                RemoveChild(node);
+            }
+        }
+
+        protected void UpdateChildrenParents()
+        {
+            foreach (Node node in Children)
+            {
+                node.Parent = this;
+            }
+        }
+
+        /// <summary>While set, changes to the children are not repainted.</summary>
+        public bool LockUpdate { get; set; }
 
         public virtual int AppendChild(Node child)
         {
@@ -446,15 +504,33 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>Arrow head or tail drawn at a connector end.</summary>
     [Serializable]
-    public class Decorator
+    public partial class Decorator
     {
         public SizeF Size { get; set; }
+
+        public LineStyle LineStyle { get; set; } = new LineStyle();
+
+        public FillStyle FillStyle { get; set; } = new FillStyle();
+
+        public DecoratorShape DecoratorShape { get; set; }
     }
 
     /// <summary>One end of a connector; attaches to at most one port.</summary>
     [Serializable]
-    public class EndPoint
+    public partial class EndPoint : IHandle
     {
+        /// <summary>The connector this end belongs to.</summary>
+        public Node Container
+        {
+            get { return Owner; }
+        }
+
+        public PointF Location
+        {
+            get { return Position; }
+            set { Position = value; }
+        }
+
         public EndPoint(ConnectorBase owner)
         {
             Owner = owner;
@@ -662,7 +738,11 @@ namespace Syncfusion.Windows.Forms.Diagram
         /// <summary>How many connector ends may attach; 0 means no limit.</summary>
         public int ConnectionsLimit { get; set; }
 
-        public PointF Offset { get; set; }
+        public PointF Offset
+        {
+            get { return new PointF(OffsetX, OffsetY); }
+            set { OffsetX = value.X; OffsetY = value.Y; }
+        }
 
         public object Tag { get; set; }
 
@@ -678,7 +758,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public List<EndPoint> Connections { get; private set; }
 
         /// <summary>Position in model coordinates: the node's pin point plus the offset.</summary>
-        public virtual PointF GetPosition()
+        public override PointF GetPosition()
         {
             PointF origin = Container != null ? Container.PinPoint : PointF.Empty;
             return new PointF(origin.X + Offset.X, origin.Y + Offset.Y);
@@ -704,7 +784,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>The ports of one node, in order.</summary>
     [Serializable]
-    public class ConnectionPointCollection : CollectionBase
+    public partial class ConnectionPointCollection : CollectionBase
     {
         private readonly Node m_Owner;
 

@@ -37,7 +37,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>An item fixed to a node at an offset (a port, a slot).</summary>
     [Serializable]
-    public class AnchoringPrimitive : ICloneable, ISerializable
+    public partial class AnchoringPrimitive : ICloneable, ISerializable
     {
         public AnchoringPrimitive()
         {
@@ -61,6 +61,35 @@ namespace Syncfusion.Windows.Forms.Diagram
         public Node Container { get; set; }
 
         public bool Visible { get; set; } = true;
+
+        public int ID { get; set; }
+
+        /// <summary>Offset from the container's pin point.</summary>
+        public float OffsetX { get; set; }
+
+        public float OffsetY { get; set; }
+
+        /// <summary>Position in model coordinates: the container's pin point plus the offset.</summary>
+        public virtual PointF GetPosition()
+        {
+            PointF origin = Container != null ? Container.PinPoint : PointF.Empty;
+            return new PointF(origin.X + OffsetX, origin.Y + OffsetY);
+        }
+
+        /// <summary>Asks whether a property may change; false vetoes it.</summary>
+        protected virtual bool OnPropertyChanging(string propertyName, object value)
+        {
+            return true;
+        }
+
+        protected virtual void OnPropertyChanged(string propertyName)
+        {
+        }
+
+        protected virtual void RecordPropertyChanged(string propertyName)
+        {
+            OnPropertyChanged(propertyName);
+        }
 
         /// <summary>Called when the node moves by the given offset.</summary>
         protected virtual void PositionChange(float fOffsetX, float fOffsetY)
@@ -94,7 +123,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
         }
 
-        internal void Draw(Graphics gfx)
+        public void Draw(Graphics gfx)
         {
             if (Visible)
             {
@@ -110,7 +139,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>A text shown at an offset from its node's pin point.</summary>
     [Serializable]
-    public class Label : ICloneable, ISerializable
+    public partial class Label : ICloneable, ISerializable
     {
         public Label()
         {
@@ -188,7 +217,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>The labels of one node.</summary>
     [Serializable]
-    public class LabelCollection : CollectionEx
+    public partial class LabelCollection : CollectionEx
     {
         public LabelCollection()
         {

@@ -16,7 +16,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>The edit box shown over a text node.</summary>
-    public class TextEdit : TextBox
+    public partial class TextEdit : TextBox
     {
         public TextEdit()
         {
@@ -37,7 +37,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Edits the text of text nodes in place.</summary>
-    public class TextEditor : ITextEditor
+    public partial class TextEditor : ITextEditor
     {
         private Node m_NodeEditing;
 

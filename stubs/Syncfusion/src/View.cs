@@ -14,7 +14,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>The snap grid of a view.</summary>
-    public class Grid
+    public partial class Grid
     {
         public bool Visible { get; set; } = true;
 
@@ -68,7 +68,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Draws the selection handles of the selected nodes.</summary>
-    public class UserHandleRenderer
+    public partial class UserHandleRenderer
     {
         public UserHandleRenderer(View view)
         {
@@ -134,7 +134,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Draws a model on a control: origin and magnification map model to client points.</summary>
-    public class View
+    public partial class View
     {
         private float m_Magnification = 100f;
 

@@ -1,0 +1,1041 @@
+// Stand-in for Syncfusion.Windows.Forms.Diagram (Essential Diagram for Windows Forms): the styles,
+// helpers and protected tool/node members that the navigator's diagram wrappers (327) use. Plain data
+// on System.Drawing; helpers compute from the nodes' own positions and sizes.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+
+namespace Syncfusion.Windows.Forms.Diagram
+{
+    /// <summary>Font of a text node or label.</summary>
+    [Serializable]
+    public class FontStyle
+    {
+        public string Family { get; set; } = "Arial";
+
+        public float Size { get; set; } = 9f;
+
+        public bool Bold { get; set; }
+
+        public bool Italic { get; set; }
+
+        public bool Underline { get; set; }
+
+        public bool Strikeout { get; set; }
+
+        public GraphicsUnit Unit { get; set; } = GraphicsUnit.Point;
+
+        public Font CreateFont()
+        {
+            System.Drawing.FontStyle style = (Bold ? System.Drawing.FontStyle.Bold : 0) | (Italic ? System.Drawing.FontStyle.Italic : 0)
+                | (Underline ? System.Drawing.FontStyle.Underline : 0) | (Strikeout ? System.Drawing.FontStyle.Strikeout : 0);
+            return new Font(Family, Size, style, Unit);
+        }
+    }
+
+    /// <summary>Which edits a node allows.</summary>
+    [Serializable]
+    public class EditStyle
+    {
+        public bool AllowChangeHeight { get; set; } = true;
+
+        public bool AllowChangeWidth { get; set; } = true;
+
+        public bool AllowMoveX { get; set; } = true;
+
+        public bool AllowMoveY { get; set; } = true;
+
+        public bool AllowRotate { get; set; } = true;
+
+        public bool AllowSelect { get; set; } = true;
+
+        public bool AllowDelete { get; set; } = true;
+
+        public bool AllowVertexEdit { get; set; } = true;
+
+        public bool AllowResize { get; set; } = true;
+
+        public bool AspectRatio { get; set; }
+
+        public bool DefaultHandleEditMode { get; set; }
+    }
+
+    /// <summary>Shape drawn at a connector end.</summary>
+    public enum DecoratorShape
+    {
+        None,
+        Filled45Arrow,
+        OpenArrow,
+        Circle,
+        Diamond,
+        Square,
+    }
+
+    [Flags]
+    public enum ConnectorState
+    {
+        None = 0,
+        ControlPointsInitialized = 1,
+        Reconnecting = 2,
+    }
+
+    public enum VertexChangeType
+    {
+        Insert,
+        Remove,
+        Move,
+        OffsetChanged,
+    }
+
+    public enum SingleActionTools
+    {
+        None,
+        Move,
+        Resize,
+        HandleMove,
+        LineSegment,
+        ControlPointMove,
+    }
+
+    /// <summary>Property names reported in property-changed events.</summary>
+    public static class DPN
+    {
+        public const string Name = "Name";
+        public const string Text = "Text";
+        public const string PinPoint = "PinPoint";
+        public const string Size = "Size";
+        public const string Visible = "Visible";
+        public const string LineStyle = "LineStyle";
+        public const string FillStyle = "FillStyle";
+        public const string FontStyle = "FontStyle";
+        public const string ZOrder = "ZOrder";
+    }
+
+    /// <summary>Port outline shapes.</summary>
+    public static class PortVisuals
+    {
+        public static readonly GraphicsPath CirclePort = MakeCircle();
+        public static readonly GraphicsPath SquarePort = MakeSquare();
+
+        private static GraphicsPath MakeCircle()
+        {
+            GraphicsPath gp = new GraphicsPath();
+            gp.AddEllipse(-3f, -3f, 6f, 6f);
+            return gp;
+        }
+
+        private static GraphicsPath MakeSquare()
+        {
+            GraphicsPath gp = new GraphicsPath();
+            gp.AddRectangle(new RectangleF(-3f, -3f, 6f, 6f));
+            return gp;
+        }
+    }
+
+    /// <summary>Point and rectangle arithmetic.</summary>
+    public static class Geometry
+    {
+        public static double PointDistance(PointF pt1, PointF pt2)
+        {
+            double dx = pt2.X - pt1.X;
+            double dy = pt2.Y - pt1.Y;
+            return Math.Sqrt(dx * dx + dy * dy);
+        }
+
+        /// <summary>Union of two rectangles, an empty one counting as absent.</summary>
+        public static RectangleF UpdateRectWith(RectangleF rect, RectangleF rectWith)
+        {
+            if (rect.IsEmpty)
+            {
+                return rectWith;
+            }
+            if (rectWith.IsEmpty)
+            {
+                return rect;
+            }
+            return RectangleF.Union(rect, rectWith);
+        }
+
+        public static RectangleF CreateRect(PointF pt1, PointF pt2)
+        {
+            return RectangleF.FromLTRB(Math.Min(pt1.X, pt2.X), Math.Min(pt1.Y, pt2.Y), Math.Max(pt1.X, pt2.X), Math.Max(pt1.Y, pt2.Y));
+        }
+
+        public static RectangleF InflateRect(RectangleF rect, float size)
+        {
+            rect.Inflate(size, size);
+            return rect;
+        }
+
+        public static PointF CenterPoint(RectangleF rect)
+        {
+            return new PointF(rect.X + rect.Width / 2f, rect.Y + rect.Height / 2f);
+        }
+    }
+
+    /// <summary>Conversion between measure units (this stand-in measures in pixels at 96 dpi).</summary>
+    public static class MeasureUnitsConverter
+    {
+        private static float Factor(MeasureUnits unit)
+        {
+            switch (unit)
+            {
+                case MeasureUnits.Point:
+                    return 96f / 72f;
+                case MeasureUnits.Millimeter:
+                    return 96f / 25.4f;
+                default:
+                    return 1f;
+            }
+        }
+
+        public static float ToPixels(float value, MeasureUnits unit)
+        {
+            return value * Factor(unit);
+        }
+
+        public static SizeF ToPixels(SizeF size, MeasureUnits unit)
+        {
+            return new SizeF(ToPixels(size.Width, unit), ToPixels(size.Height, unit));
+        }
+
+        public static PointF ToPixels(PointF pt, MeasureUnits unit)
+        {
+            return new PointF(ToPixels(pt.X, unit), ToPixels(pt.Y, unit));
+        }
+
+        public static RectangleF ToPixels(RectangleF rect, MeasureUnits unit)
+        {
+            return new RectangleF(ToPixels(rect.Location, unit), ToPixels(rect.Size, unit));
+        }
+
+        public static float FromPixels(float value, MeasureUnits unit)
+        {
+            return value / Factor(unit);
+        }
+
+        public static SizeF FromPixels(SizeF size, MeasureUnits unit)
+        {
+            return new SizeF(FromPixels(size.Width, unit), FromPixels(size.Height, unit));
+        }
+
+        public static PointF FromPixels(PointF pt, MeasureUnits unit)
+        {
+            return new PointF(FromPixels(pt.X, unit), FromPixels(pt.Y, unit));
+        }
+
+        public static RectangleF FromPixels(RectangleF rect, MeasureUnits unit)
+        {
+            return new RectangleF(FromPixels(rect.Location, unit), FromPixels(rect.Size, unit));
+        }
+
+        public static float Convert(float value, MeasureUnits from, MeasureUnits to)
+        {
+            return FromPixels(ToPixels(value, from), to);
+        }
+
+        public static PointF Convert(PointF pt, MeasureUnits from, MeasureUnits to)
+        {
+            return FromPixels(ToPixels(pt, from), to);
+        }
+
+        public static SizeF Convert(SizeF size, MeasureUnits from, MeasureUnits to)
+        {
+            return FromPixels(ToPixels(size, from), to);
+        }
+    }
+
+    /// <summary>Transformations of a node's parents (groups translate their children by nothing here).</summary>
+    public static class HandlesHitTesting
+    {
+        public static Matrix GetParentsTransformations(Node node)
+        {
+            return GetParentsTransformations(node, true);
+        }
+
+        public static Matrix GetParentsTransformations(Node node, bool bIncludeSelf)
+        {
+            Matrix matrix = new Matrix();
+            for (Node n = bIncludeSelf ? node : (node != null ? node.Parent : null); n != null; n = n.Parent)
+            {
+                if (n.RotationAngle != 0f)
+                {
+                    RectangleF r = n.BoundingRectangle;
+                    matrix.RotateAt(n.RotationAngle, new PointF(r.X + r.Width / 2f, r.Y + r.Height / 2f), MatrixOrder.Append);
+                }
+            }
+            return matrix;
+        }
+
+        public static bool GetParentsFlipX(Node node)
+        {
+            bool flip = false;
+            for (Node n = node != null ? node.Parent : null; n != null; n = n.Parent)
+            {
+                flip ^= n.FlipX;
+            }
+            return flip;
+        }
+
+        public static bool GetParentsFlipY(Node node)
+        {
+            bool flip = false;
+            for (Node n = node != null ? node.Parent : null; n != null; n = n.Parent)
+            {
+                flip ^= n.FlipY;
+            }
+            return flip;
+        }
+
+        public static float GetParentsRotation(Node node)
+        {
+            float angle = 0f;
+            for (Node n = node != null ? node.Parent : null; n != null; n = n.Parent)
+            {
+                angle += n.RotationAngle;
+            }
+            return angle;
+        }
+    }
+
+    /// <summary>Builds the outlines of shapes.</summary>
+    public static class PathFactory
+    {
+        public static GraphicsPath CreateEllipse(PointF location, SizeF size)
+        {
+            GraphicsPath gp = new GraphicsPath();
+            gp.AddEllipse(new RectangleF(location, size));
+            return gp;
+        }
+
+        public static GraphicsPath CreateRectangle(PointF location, SizeF size)
+        {
+            GraphicsPath gp = new GraphicsPath();
+            gp.AddRectangle(new RectangleF(location, size));
+            return gp;
+        }
+
+        public static GraphicsPath CreateOrthogonalLine(PointF[] pts)
+        {
+            GraphicsPath gp = new GraphicsPath();
+            if (pts != null && pts.Length > 1)
+            {
+                gp.AddLines(pts);
+            }
+            return gp;
+        }
+
+        public static GraphicsPath CreatePolyLine(PointF[] pts)
+        {
+            return CreateOrthogonalLine(pts);
+        }
+    }
+
+    /// <summary>Bounds of node sets.</summary>
+    public static class RenderingHelper
+    {
+        public static RectangleF GetBoundingRectangle(ICollection nodes, MeasureUnits unit, bool bIncludeRotation)
+        {
+            RectangleF rect = RectangleF.Empty;
+            foreach (Node node in nodes)
+            {
+                rect = Geometry.UpdateRectWith(rect, node.GetBoundingRectangle(unit, bIncludeRotation));
+            }
+            return rect;
+        }
+    }
+
+    /// <summary>A bend point of a connector.</summary>
+    public class ControlPoint : IHandle
+    {
+        public ControlPoint(PointF location)
+        {
+            Location = location;
+        }
+
+        public PointF Location { get; set; }
+    }
+
+    public enum Orientation
+    {
+        Horizontal,
+        Vertical,
+    }
+
+    /// <summary>One straight piece of an orthogonal connector.</summary>
+    public class OrthogonalLineSegment
+    {
+        public OrthogonalLineSegment(PointF ptStart, PointF ptEnd, Orientation orientation)
+        {
+            StartPoint = ptStart;
+            EndPoint = ptEnd;
+            Orientation = orientation;
+        }
+
+        public PointF StartPoint { get; set; }
+
+        public PointF EndPoint { get; set; }
+
+        public Orientation Orientation { get; set; }
+    }
+
+    /// <summary>Start and end of a connector (the tail is where it was drawn from).</summary>
+    public partial class TailEndPoint : EndPoint
+    {
+        public TailEndPoint(ConnectorBase owner) : base(owner)
+        {
+        }
+    }
+
+    public partial class HeadEndPoint : EndPoint
+    {
+        public HeadEndPoint(ConnectorBase owner) : base(owner)
+        {
+        }
+    }
+
+    /// <summary>Node position and size kept in one measure unit.</summary>
+    public class BoundsInfo
+    {
+        private readonly Node m_node;
+
+        public BoundsInfo(Node node)
+        {
+            m_node = node;
+        }
+
+        public MeasureUnits Unit { get; set; } = MeasureUnits.Pixel;
+
+        public PointF GetPinPoint(MeasureUnits unit)
+        {
+            return MeasureUnitsConverter.FromPixels(m_node.PinPoint, unit);
+        }
+
+        public SizeF GetSize(MeasureUnits unit)
+        {
+            return MeasureUnitsConverter.FromPixels(m_node.Size, unit);
+        }
+
+        public RectangleF GetBounds(MeasureUnits unit)
+        {
+            return new RectangleF(GetPinPoint(unit), GetSize(unit));
+        }
+    }
+}
+
+namespace Syncfusion.Windows.Forms.Diagram
+{
+    public partial class Node
+    {
+        private int m_zOrder = -1;
+
+        /// <summary>Stacking position among the parent's children (bottom is 0).</summary>
+        public virtual int ZOrder
+        {
+            get
+            {
+                Group group = Parent as Group;
+                return group != null ? group.Children.IndexOf(this) : m_zOrder;
+            }
+            set
+            {
+                Group group = Parent as Group;
+                if (group != null && group.Children.Contains(this))
+                {
+                    group.Children.Remove(this);
+                    group.Children.Insert(Math.Max(0, Math.Min(value, group.Children.Count)), this);
+                }
+                else
+                {
+                    m_zOrder = value;
+                }
+            }
+        }
+
+        public virtual int ChildCount
+        {
+            get { return 0; }
+        }
+
+        public virtual Node GetChild(int childIndex)
+        {
+            return null;
+        }
+
+        public bool DrawPorts { get; set; } = true;
+
+        public EditStyle EditStyle { get; set; } = new EditStyle();
+
+        /// <summary>Offset of the pin point from the node's top-left corner.</summary>
+        public SizeF PinPointOffset { get; set; }
+
+        public float RotationAngle { get; set; }
+
+        public bool FlipX { get; set; }
+
+        public bool FlipY { get; set; }
+
+        public MeasureUnits MeasurementUnit { get; set; } = MeasureUnits.Pixel;
+
+        public bool IsSnapToGrid { get; set; }
+
+        public bool EnableCentralPort { get; set; }
+
+        private ConnectionPoint m_centralPort;
+
+        /// <summary>The port in the middle of the node.</summary>
+        public ConnectionPoint CentralPort
+        {
+            get
+            {
+                if (m_centralPort == null)
+                {
+                    m_centralPort = new ConnectionPoint(this, null);
+                }
+                m_centralPort.Offset = new PointF(Size.Width / 2f, Size.Height / 2f);
+                return m_centralPort;
+            }
+        }
+
+        private GraphicsPath m_graphicsPath;
+
+        /// <summary>Outline of the node.</summary>
+        public virtual GraphicsPath GraphicsPath
+        {
+            get { return m_graphicsPath ?? LogicalGraphicsPath; }
+            set { m_graphicsPath = value; }
+        }
+
+        public RectangleF BoundingRect
+        {
+            get { return BoundingRectangle; }
+        }
+
+        private BoundsInfo m_boundsInfo;
+
+        public BoundsInfo BoundsInfo
+        {
+            get { return m_boundsInfo ?? (m_boundsInfo = new BoundsInfo(this)); }
+        }
+
+        public virtual RectangleF GetBoundingRectangle(MeasureUnits unit, bool bIncludeRotation)
+        {
+            return MeasureUnitsConverter.FromPixels(BoundingRectangle, unit);
+        }
+
+        public PointF ConvertToModelCoordinates(PointF ptNode)
+        {
+            Node parent = Parent;
+            return parent != null && !(parent is Model) ? ptNode : ptNode;
+        }
+
+        public PointF ConvertToNodeCoordinates(PointF ptModel)
+        {
+            return ptModel;
+        }
+
+        public virtual void Translate(float dx, float dy)
+        {
+            PinPoint = new PointF(PinPoint.X + dx, PinPoint.Y + dy);
+        }
+
+        public virtual bool ContainsPoint(PointF pt)
+        {
+            return Visible && BoundingRectangle.Contains(pt);
+        }
+
+        protected virtual void AppendFlipTransforms(Matrix matrix)
+        {
+            RectangleF r = BoundingRectangle;
+            PointF c = new PointF(r.X + r.Width / 2f, r.Y + r.Height / 2f);
+            if (FlipX)
+            {
+                matrix.Translate(c.X, 0, MatrixOrder.Append);
+                matrix.Scale(-1, 1, MatrixOrder.Append);
+                matrix.Translate(-c.X, 0, MatrixOrder.Append);
+            }
+            if (FlipY)
+            {
+                matrix.Translate(0, c.Y, MatrixOrder.Append);
+                matrix.Scale(1, -1, MatrixOrder.Append);
+                matrix.Translate(0, -c.Y, MatrixOrder.Append);
+            }
+        }
+
+        protected Matrix GetScaleTransformation()
+        {
+            return new Matrix();
+        }
+
+        protected virtual void CreateBoundsInfo(PointF ptPinPoint, SizeF szPinOffset, SizeF szSize)
+        {
+            PinPointOffset = szPinOffset;
+            Size = szSize;
+            PinPoint = ptPinPoint;
+        }
+
+        protected virtual void UpdateBoundsInfo(RectangleF bounds)
+        {
+            Size = bounds.Size;
+            PinPoint = bounds.Location;
+        }
+    }
+
+    public partial class TextNode
+    {
+        public FontStyle FontStyle { get; set; } = new FontStyle();
+
+        public FillStyle FontColorStyle { get; set; } = new FillStyle { Color = Color.Black };
+
+        public FillStyle BackgroundStyle { get; set; } = new FillStyle { Color = Color.Transparent };
+
+        public StringAlignment HorizontalAlignment { get; set; }
+
+        public StringAlignment VerticalAlignment { get; set; }
+
+        public StringFormatFlags FormatFlags { get; set; }
+
+        public bool ReadOnly { get; set; }
+
+        /// <summary>The text field (Text reads and writes it).</summary>
+        protected string m_strText
+        {
+            get { return Text; }
+            set { Text = value; }
+        }
+    }
+
+    public partial class BitmapNode
+    {
+        /// <summary>The image drawn.</summary>
+        protected Bitmap m_bitmap
+        {
+            get { return Image as Bitmap; }
+            set { Image = value; }
+        }
+    }
+
+    public partial class Label
+    {
+        public FontStyle FontStyle { get; set; } = new FontStyle();
+
+        public FillStyle FontColorStyle { get; set; } = new FillStyle { Color = Color.Black };
+
+        public FillStyle BackgroundStyle { get; set; } = new FillStyle { Color = Color.Transparent };
+
+        public Position Position { get; set; } = Position.Center;
+
+        public SizeF Size { get; set; }
+
+        /// <summary>When set, the label takes its container's size.</summary>
+        public bool SizeToNode { get; set; }
+
+        public virtual PointF GetPosition()
+        {
+            PointF origin = Container != null ? Container.PinPoint : PointF.Empty;
+            return new PointF(origin.X + OffsetX, origin.Y + OffsetY);
+        }
+    }
+
+    public partial class ConnectionPoint
+    {
+        public LineStyle LineStyle { get; set; } = new LineStyle();
+
+        public FillStyle FillStyle { get; set; } = new FillStyle();
+
+        public Position Position { get; set; } = Position.Custom;
+
+        /// <summary>The outline style field (LineStyle reads and writes it).</summary>
+        protected LineStyle m_styleLine
+        {
+            get { return LineStyle; }
+            set { LineStyle = value; }
+        }
+
+        /// <summary>True when <paramref name="endPoint"/> may attach here (room left, not attached already).</summary>
+        public virtual bool CanConnect(EndPoint endPoint)
+        {
+            if (endPoint == null || Connections.Contains(endPoint))
+            {
+                return false;
+            }
+            return ConnectionsLimit == 0 || Connections.Count < ConnectionsLimit;
+        }
+
+        /// <summary>Attaches <paramref name="endPoint"/> when allowed; returns whether it is attached.</summary>
+        public virtual bool TryConnect(EndPoint endPoint)
+        {
+            if (!CanConnect(endPoint))
+            {
+                return endPoint != null && Connections.Contains(endPoint);
+            }
+            endPoint.Connect(this);
+            return true;
+        }
+
+        public virtual void Disconnect(EndPoint endPoint)
+        {
+            if (endPoint != null && endPoint.Port == this)
+            {
+                endPoint.Disconnect();
+            }
+        }
+
+        public GraphicsPath GraphicsPath
+        {
+            get { return Shape; }
+            set { Shape = value; }
+        }
+    }
+
+    public partial class ConnectorBase
+    {
+        public ConnectorState ConnectorState { get; set; }
+
+        public virtual ControlPoint[] GetControlPoints()
+        {
+            List<ControlPoint> list = new List<ControlPoint>();
+            foreach (PointF pt in Points)
+            {
+                list.Add(new ControlPoint(pt));
+            }
+            return list.ToArray();
+        }
+    }
+
+    public partial class Line
+    {
+        private EndPoint m_tail;
+        private EndPoint m_head;
+
+        /// <summary>The line's first point as a handle.</summary>
+        public EndPoint TailEndPoint
+        {
+            get { return m_tail ?? (m_tail = new TailEndPoint(null) { Location = Points.Count > 0 ? Points[0] : PointF.Empty }); }
+        }
+
+        /// <summary>The line's last point as a handle.</summary>
+        public EndPoint HeadEndPoint
+        {
+            get { return m_head ?? (m_head = new HeadEndPoint(null) { Location = Points.Count > 0 ? Points[Points.Count - 1] : PointF.Empty }); }
+        }
+    }
+}
+
+namespace Syncfusion.Windows.Forms.Diagram
+{
+    public partial class Tool
+    {
+        /// <summary>Client point of the last mouse event.</summary>
+        protected internal Point CurrentPoint { get; set; }
+
+        /// <summary>Client point where the mouse was pressed.</summary>
+        protected internal Point StartPoint { get; set; }
+
+        /// <summary>Area the tool drew into (repainted on the next step).</summary>
+        protected RectangleF WorkRect { get; set; }
+
+        protected RectangleF WorkRectPrev { get; set; }
+
+        /// <summary>Whether the tool draws its feedback.</summary>
+        protected bool CanRender { get; set; } = true;
+
+        protected Cursor CurrentCursor { get; set; }
+
+        protected Cursor ToolCursor { get; set; }
+
+        /// <summary>The tool to go back to when this one finishes.</summary>
+        protected Tool m_toolPreceding;
+
+        protected bool m_bAfterMouseDown;
+
+        public bool AfterMouseDown
+        {
+            get { return m_bAfterMouseDown; }
+        }
+
+        /// <summary>The press point, on the grid when <paramref name="bSnapToGrid"/> is set.</summary>
+        protected Point GetStartPoint(bool bSnapToGrid)
+        {
+            if (bSnapToGrid && Controller.View != null && Controller.View.Grid != null)
+            {
+                return Point.Round(Controller.View.Grid.GetNearestGridPoint(StartPoint));
+            }
+            return StartPoint;
+        }
+
+        /// <summary>Widens <paramref name="rect"/> by the frame drawn around <paramref name="port"/>.</summary>
+        protected void UpdatePortRefreshRect(ConnectionPoint port, ref RectangleF rect)
+        {
+            if (port != null)
+            {
+                PointF p = port.GetPosition();
+                RectangleF frame = new RectangleF(p.X - 6f, p.Y - 6f, 12f, 12f);
+                Controller.UpdateInfo.UpdateRefreshRect(rect);
+                rect = frame;
+            }
+            else if (!rect.IsEmpty)
+            {
+                Controller.UpdateInfo.UpdateRefreshRect(rect);
+                rect = RectangleF.Empty;
+            }
+        }
+
+        /// <summary>The point on the port where a connector end goes, else <paramref name="ptDefault"/> in model coordinates.</summary>
+        protected PointF GetEndPointLocation(ConnectionPoint port, Point ptDefault)
+        {
+            return port != null ? port.GetPosition() : Controller.ConvertToModelCoordinates(ptDefault);
+        }
+
+        protected void OutlineConnectionPoint(Graphics gfx, ConnectionPoint port)
+        {
+            if (port != null)
+            {
+                PointF p = port.GetPosition();
+                gfx.DrawRectangle(Pens.Red, p.X - 4, p.Y - 4, 8, 8);
+            }
+        }
+
+        protected virtual bool CanInsert(Node node)
+        {
+            return Controller.Model != null;
+        }
+
+        /// <summary>Ends the tool's action after <paramref name="node"/> was added.</summary>
+        protected virtual void ActionComplete(Node node)
+        {
+            InAction = false;
+        }
+    }
+
+    public partial class MoveTool
+    {
+        protected ConnectionPoint m_portTailEndPointPossibleConnection;
+        protected ConnectionPoint m_portHeadEndPointPossibleConnection;
+        protected RectangleF m_rectTailPC;
+        protected RectangleF m_rectHeadPC;
+        protected NodeCollection m_RenderingHelpers;
+        protected Bitmap m_bmpHelper;
+        protected Node m_nodeAdded;
+        protected SizeF m_szMouseOffset;
+        protected SizeF m_currentOffset;
+
+        /// <summary>Smallest move (pixels) that counts as a drag copy.</summary>
+        protected float DragCopyOffset { get; set; } = 3f;
+
+        protected bool Moved { get; set; }
+
+        /// <summary>Mouse travel since the press, in client pixels.</summary>
+        protected Size GetCurrentOffset()
+        {
+            return new Size(CurrentPoint.X - StartPoint.X, CurrentPoint.Y - StartPoint.Y);
+        }
+
+        protected SizeF GetOriginOffset()
+        {
+            return SizeF.Empty;
+        }
+
+        /// <summary>Drops from <paramref name="nodes"/> the nodes that may not move.</summary>
+        protected virtual NodeCollection GetAllowedNodes(NodeCollection nodes)
+        {
+            foreach (Node node in new ArrayList(nodes))
+            {
+                if (!node.EditStyle.AllowMoveX && !node.EditStyle.AllowMoveY)
+                {
+                    nodes.Remove(node);
+                }
+            }
+            return nodes;
+        }
+
+        /// <summary>The offset <paramref name="node"/> may move by, keeping its allowed directions.</summary>
+        protected virtual SizeF CalcMoveOffset(Matrix mtxParent, Node node, SizeF szOffset)
+        {
+            return new SizeF(node.EditStyle.AllowMoveX ? szOffset.Width : 0f, node.EditStyle.AllowMoveY ? szOffset.Height : 0f);
+        }
+
+        /// <summary>Moves <paramref name="ptFrom"/> by the offset and onto the grid when the grid snaps.</summary>
+        protected virtual PointF SmartSnap(PointF ptFrom, SizeF szOffset)
+        {
+            PointF pt = new PointF(ptFrom.X + szOffset.Width, ptFrom.Y + szOffset.Height);
+            if (Controller.View != null && Controller.View.Grid != null && Controller.View.Grid.SnapToGrid)
+            {
+                pt = Controller.View.Grid.GetNearestGridPoint(pt);
+            }
+            return pt;
+        }
+
+        protected NodeCollection GetGroupChildren(PseudoGroup group)
+        {
+            NodeCollection nodes = new NodeCollection();
+            if (group != null)
+            {
+                nodes.AddRange(group.Children);
+            }
+            return nodes;
+        }
+
+        protected virtual void AlterLineStyle(LineStyle lineStyle)
+        {
+            lineStyle.DashStyle = DashStyle.Dash;
+        }
+    }
+
+    public partial class HandleMoveTool
+    {
+        protected PathNode m_nodeHandleOwner
+        {
+            get { return NodeHandleOwner; }
+        }
+
+        protected IHandle m_handleMoving
+        {
+            get { return HandleMoving; }
+        }
+
+        protected ConnectionPoint m_portPosCon;
+        protected RectangleF m_rectPort;
+
+        /// <summary>The copy of the handle drawn while it moves.</summary>
+        protected IHandle RenderingHelperHandle { get; set; }
+
+        /// <summary>Moves the handle to <paramref name="ptEnd"/>.</summary>
+        protected virtual void UpdateHandleContainer(IHandle handle, PathNode owner, PointF ptEnd)
+        {
+            EndPoint end = handle as EndPoint;
+            if (end != null)
+            {
+                end.Location = ptEnd;
+            }
+            ControlPoint ctrl = handle as ControlPoint;
+            if (ctrl != null)
+            {
+                ctrl.Location = ptEnd;
+            }
+        }
+
+        /// <summary>Attaches the moved end to the port found under it.</summary>
+        protected virtual void ReconnectEndPoint()
+        {
+            EndPoint end = HandleMoving as EndPoint;
+            if (end != null && m_portPosCon != null)
+            {
+                m_portPosCon.TryConnect(end);
+            }
+        }
+
+        protected virtual void DisconectEndPoints()
+        {
+            EndPoint end = HandleMoving as EndPoint;
+            if (end != null)
+            {
+                end.Disconnect();
+            }
+        }
+    }
+
+    public partial class OrthogonalConnectorTool
+    {
+        protected ConnectionPoint TailPossibleConnection
+        {
+            get { return Controller.PortTailConnection; }
+            set { Controller.PortTailConnection = value; }
+        }
+
+        protected ConnectionPoint HeadPossibleConnection
+        {
+            get { return Controller.PortHeadConnection; }
+            set { Controller.PortHeadConnection = value; }
+        }
+
+        protected ConnectionPoint MouseOverPossibleConnection { get; set; }
+
+        protected RectangleF m_rectTailPC;
+        protected RectangleF m_rectHeadPC;
+        protected RectangleF m_rectMouseOverPC;
+    }
+
+    public partial class LineTool
+    {
+        protected ConnectionPoint TailPossibleConnection
+        {
+            get { return Controller.PortTailConnection; }
+            set { Controller.PortTailConnection = value; }
+        }
+
+        protected ConnectionPoint HeadPossibleConnection
+        {
+            get { return Controller.PortHeadConnection; }
+            set { Controller.PortHeadConnection = value; }
+        }
+
+        /// <summary>The line drawn while the mouse moves.</summary>
+        protected Node RenderringHelper { get; set; }
+    }
+
+    public partial class LineSegmentTool
+    {
+        protected PathNode m_nodePath
+        {
+            get { return NodePath; }
+        }
+
+        protected PathNode RenderHelper { get; set; }
+
+        protected virtual bool CheckBoundaryConstraints(Node node, Matrix mtxParentTransformations)
+        {
+            return true;
+        }
+    }
+
+    public partial class RectangleToolBase
+    {
+        protected PointF m_ptStartOrigin;
+
+        /// <summary>Box between the press point and the current point, in model coordinates.</summary>
+        protected RectangleF CreateNodeBoundingRect()
+        {
+            return Geometry.CreateRect(Controller.ConvertToModelCoordinates(StartPoint), Controller.ConvertToModelCoordinates(CurrentPoint));
+        }
+    }
+
+    public partial class EllipseTool
+    {
+    }
+
+    public partial class ResizeTool
+    {
+        protected Node m_nodeResizing
+        {
+            get { return NodeResizing; }
+        }
+
+        protected BoxPosition m_handleHit
+        {
+            get { return HandleHit; }
+        }
+
+        protected Node m_nodeRenderingHelper;
+        protected PointF m_ptPrevious;
+        protected SizeF m_szMouseOffset;
+    }
+
+    public partial class SelectTool
+    {
+        protected SingleActionTools ToolToActivate { get; set; }
+
+        protected virtual bool CanActivateMoveTool(PointF ptModel)
+        {
+            return Controller.GetNodesAtPoint(ptModel).Count > 0;
+        }
+
+        protected virtual bool CanActivateControlPointMoveTools(PointF ptCurrent)
+        {
+            return false;
+        }
+    }
+}
