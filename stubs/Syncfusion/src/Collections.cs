@@ -39,6 +39,12 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public object Sender { get; private set; }
 
+        /// <summary>The owner of the collection that changed.</summary>
+        public object Owner
+        {
+            get { CollectionEx col = Sender as CollectionEx; return col != null ? col.Owner : null; }
+        }
+
         public CollectionExChangeType ChangeType { get; private set; }
 
         public ArrayList Elements { get; private set; }
@@ -141,6 +147,57 @@ namespace Syncfusion.Windows.Forms.Diagram
             foreach (object value in values)
             {
                 OnValidate(value);
+            }
+        }
+
+        /// <summary>While set, changes raise no events.</summary>
+        public bool QuietMode { get; set; }
+
+        /// <summary>The document's event sink, when the owner is a model.</summary>
+        public DocumentEventSink EventSink
+        {
+            get
+            {
+                Node owner = Owner as Node;
+                Model model = owner != null ? owner.Root as Model : null;
+                return model != null ? model.EventSink : null;
+            }
+        }
+
+        public void Sort(IComparer comparer)
+        {
+            Members.Sort(comparer);
+        }
+
+        public virtual void AddRange(ICollection values)
+        {
+            AddMembers(values);
+        }
+
+        protected int AddValue(object value)
+        {
+            return AddMember(value);
+        }
+
+        protected void InsertValue(int index, object value)
+        {
+            InsertMember(index, value);
+        }
+
+        protected void RemoveValue(object value)
+        {
+            RemoveMember(value);
+        }
+
+        /// <summary>Replaces the element at <paramref name="index"/>.</summary>
+        protected void Set(int index, object value)
+        {
+            OnValidate(value);
+            CollectionExEventArgs args = new CollectionExEventArgs(this, CollectionExChangeType.Set, value, index);
+            if (OnChanging(args))
+            {
+                Members[index] = value;
+                OnChangesComplete(args);
             }
         }
 
@@ -303,9 +360,14 @@ namespace Syncfusion.Windows.Forms.Diagram
             return AddMember(node);
         }
 
-        public virtual void AddRange(ICollection values)
+        public override void AddRange(ICollection values)
         {
             AddMembers(values);
+        }
+
+        public Node[] ToArray()
+        {
+            return (Node[])Members.ToArray(typeof(Node));
         }
 
         public void Insert(int index, Node node)
@@ -326,14 +388,6 @@ namespace Syncfusion.Windows.Forms.Diagram
         public int IndexOf(Node node)
         {
             return Members.IndexOf(node);
-        }
-
-        /// <summary>While set, changes raise no events.</summary>
-        public bool QuietMode { get; set; }
-
-        public void Sort(IComparer comparer)
-        {
-            Members.Sort(comparer);
         }
 
         protected override bool OnChanging(CollectionExEventArgs evtArgs)

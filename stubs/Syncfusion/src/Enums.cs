@@ -10,6 +10,8 @@ namespace Syncfusion.Windows.Forms.Diagram
         Millimeter,
         Display,
         World,
+        Model,
+        Px,
     }
 
     /// <summary>Where a port stands on its node.</summary>
@@ -25,5 +27,12 @@ namespace Syncfusion.Windows.Forms.Diagram
         BottomCenter,
         BottomRight,
         Custom,
+        Absolute,
+        Free,
+        Right,
+        RIGHT_TOP,
+        RIGHT_BOTTOM,
+        OuterBottom,
+        LowerMiddle,
     }
 }

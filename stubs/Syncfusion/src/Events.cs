@@ -52,6 +52,11 @@ namespace Syncfusion.Windows.Forms.Diagram
         public SizeF OldSize { get; private set; }
 
         public SizeF NewSize { get; private set; }
+
+        public SizeF Offset
+        {
+            get { return new SizeF(NewSize.Width - OldSize.Width, NewSize.Height - OldSize.Height); }
+        }
     }
 
     public partial class PropertyChangedEventArgs : NodeEventArgs
@@ -85,6 +90,8 @@ namespace Syncfusion.Windows.Forms.Diagram
         }
 
         public PointF[] Points { get; private set; }
+
+        public VertexChangeType ChangeType { get; set; } = VertexChangeType.Move;
     }
 
     /// <summary>How a node's z-order changes.</summary>
@@ -94,10 +101,26 @@ namespace Syncfusion.Windows.Forms.Diagram
         Back,
         Forward,
         Backward,
+        BringToFront,
+        SendToBack,
+        ToFront,
+        ToBack,
+        Top,
+        Up,
+        Changed,
+        During,
+        Removed,
+        Unmodified,
+        Unknown,
     }
 
     public partial class ZOrderChangingEventArgs : NodeEventArgs
     {
+        public ZOrderUpdate ChangeType
+        {
+            get { return ZOrder; }
+        }
+
         public ZOrderChangingEventArgs(Node node, ZOrderUpdate zOrder)
             : base(node)
         {
@@ -109,6 +132,11 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     public partial class ZOrderChangedEventArgs : NodeEventArgs
     {
+        public ZOrderUpdate ChangeType
+        {
+            get { return ZOrder; }
+        }
+
         public ZOrderChangedEventArgs(Node node, ZOrderUpdate zOrder)
             : base(node)
         {

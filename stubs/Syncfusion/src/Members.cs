@@ -26,13 +26,27 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public bool Strikeout { get; set; }
 
-        public GraphicsUnit Unit { get; set; } = GraphicsUnit.Point;
+        public MeasureUnits Unit { get; set; } = MeasureUnits.Point;
+
+        public System.Drawing.FontStyle Style
+        {
+            get
+            {
+                return (Bold ? System.Drawing.FontStyle.Bold : 0) | (Italic ? System.Drawing.FontStyle.Italic : 0)
+                    | (Underline ? System.Drawing.FontStyle.Underline : 0) | (Strikeout ? System.Drawing.FontStyle.Strikeout : 0);
+            }
+            set
+            {
+                Bold = (value & System.Drawing.FontStyle.Bold) != 0;
+                Italic = (value & System.Drawing.FontStyle.Italic) != 0;
+                Underline = (value & System.Drawing.FontStyle.Underline) != 0;
+                Strikeout = (value & System.Drawing.FontStyle.Strikeout) != 0;
+            }
+        }
 
         public Font CreateFont()
         {
-            System.Drawing.FontStyle style = (Bold ? System.Drawing.FontStyle.Bold : 0) | (Italic ? System.Drawing.FontStyle.Italic : 0)
-                | (Underline ? System.Drawing.FontStyle.Underline : 0) | (Strikeout ? System.Drawing.FontStyle.Strikeout : 0);
-            return new Font(Family, Size, style, Unit);
+            return new Font(Family, MeasureUnitsConverter.ToPixelX(Size, Unit), Style, GraphicsUnit.Pixel);
         }
     }
 
@@ -61,6 +75,10 @@ namespace Syncfusion.Windows.Forms.Diagram
         public bool AspectRatio { get; set; }
 
         public bool DefaultHandleEditMode { get; set; }
+
+        public bool HidePinPoint { get; set; }
+
+        public bool HideRotationHandle { get; set; }
     }
 
     /// <summary>Shape drawn at a connector end.</summary>
@@ -72,6 +90,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         Circle,
         Diamond,
         Square,
+        CircleFilled,
     }
 
     [Flags]
@@ -87,6 +106,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         Insert,
         Remove,
         Move,
+        Moving,
         OffsetChanged,
     }
 
@@ -112,6 +132,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public const string FillStyle = "FillStyle";
         public const string FontStyle = "FontStyle";
         public const string ZOrder = "ZOrder";
+        public const string PathPoints = "PathPoints";
     }
 
     /// <summary>Port outline shapes.</summary>
@@ -119,6 +140,16 @@ namespace Syncfusion.Windows.Forms.Diagram
     {
         public static readonly GraphicsPath CirclePort = MakeCircle();
         public static readonly GraphicsPath SquarePort = MakeSquare();
+        public static readonly GraphicsPath XPort = MakePolygon(new PointF(-3f, -3f), new PointF(3f, 3f), new PointF(0f, 0f), new PointF(3f, -3f), new PointF(-3f, 3f), new PointF(0f, 0f));
+        public static readonly GraphicsPath TrianglePort = MakePolygon(new PointF(0f, -3f), new PointF(3f, 3f), new PointF(-3f, 3f));
+        public static readonly GraphicsPath RhombPort = MakePolygon(new PointF(0f, -3f), new PointF(3f, 0f), new PointF(0f, 3f), new PointF(-3f, 0f));
+
+        private static GraphicsPath MakePolygon(params PointF[] pts)
+        {
+            GraphicsPath gp = new GraphicsPath();
+            gp.AddPolygon(pts);
+            return gp;
+        }
 
         private static GraphicsPath MakeCircle()
         {
@@ -170,6 +201,22 @@ namespace Syncfusion.Windows.Forms.Diagram
             return rect;
         }
 
+        public static Point ConvertPoint(PointF pt)
+        {
+            return Point.Round(pt);
+        }
+
+        public static Rectangle ConvertRectangle(RectangleF rect)
+        {
+            return Rectangle.Round(rect);
+        }
+
+        /// <summary>Box around all the nodes.</summary>
+        public static RectangleF GetAggregateBounds(ICollection nodes)
+        {
+            return RenderingHelper.GetBoundingRectangle(nodes, MeasureUnits.Pixel, false);
+        }
+
         public static PointF CenterPoint(RectangleF rect)
         {
             return new PointF(rect.X + rect.Width / 2f, rect.Y + rect.Height / 2f);
@@ -195,6 +242,16 @@ namespace Syncfusion.Windows.Forms.Diagram
         public static float ToPixels(float value, MeasureUnits unit)
         {
             return value * Factor(unit);
+        }
+
+        public static float ToPixelX(float value, MeasureUnits unit)
+        {
+            return ToPixels(value, unit);
+        }
+
+        public static float ToPixelY(float value, MeasureUnits unit)
+        {
+            return ToPixels(value, unit);
         }
 
         public static SizeF ToPixels(SizeF size, MeasureUnits unit)
@@ -349,7 +406,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>A bend point of a connector.</summary>
-    public class ControlPoint : IHandle
+    public partial class ControlPoint : IHandle
     {
         public ControlPoint(PointF location)
         {
@@ -359,16 +416,10 @@ namespace Syncfusion.Windows.Forms.Diagram
         public PointF Location { get; set; }
     }
 
-    public enum Orientation
-    {
-        Horizontal,
-        Vertical,
-    }
-
     /// <summary>One straight piece of an orthogonal connector.</summary>
     public class OrthogonalLineSegment
     {
-        public OrthogonalLineSegment(PointF ptStart, PointF ptEnd, Orientation orientation)
+        public OrthogonalLineSegment(PointF ptStart, PointF ptEnd, System.Windows.Forms.Orientation orientation)
         {
             StartPoint = ptStart;
             EndPoint = ptEnd;
@@ -379,7 +430,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public PointF EndPoint { get; set; }
 
-        public Orientation Orientation { get; set; }
+        public System.Windows.Forms.Orientation Orientation { get; set; }
     }
 
     /// <summary>Start and end of a connector (the tail is where it was drawn from).</summary>
@@ -408,6 +459,11 @@ namespace Syncfusion.Windows.Forms.Diagram
         }
 
         public MeasureUnits Unit { get; set; } = MeasureUnits.Pixel;
+
+        public SizeF GetPinOffset(MeasureUnits unit)
+        {
+            return MeasureUnitsConverter.FromPixels(m_node.PinPointOffset, unit);
+        }
 
         public PointF GetPinPoint(MeasureUnits unit)
         {
@@ -1036,6 +1092,325 @@ namespace Syncfusion.Windows.Forms.Diagram
         protected virtual bool CanActivateControlPointMoveTools(PointF ptCurrent)
         {
             return false;
+        }
+    }
+}
+
+namespace Syncfusion.Windows.Forms.Diagram
+{
+    public partial class FillStyle
+    {
+        /// <summary>Second colour of a pattern fill (the port's inner colour).</summary>
+        public Color ForeColor { get; set; } = Color.Black;
+
+        public Brush CreateBrush(Graphics gfx, RectangleF bounds)
+        {
+            int alpha = (int)Math.Max(0, Math.Min(255, Color.A * ColorAlphaFactor));
+            return new SolidBrush(Color.FromArgb(alpha, Color));
+        }
+    }
+
+    public partial class EndPoint
+    {
+        public bool AllowMoveX { get; set; } = true;
+
+        public bool AllowMoveY { get; set; } = true;
+    }
+
+    public partial class ConnectionPoint
+    {
+        /// <summary>Set when the application's own connection check accepted this port.</summary>
+        public bool IsValidatedByCustom { get; set; }
+    }
+
+    public partial class ConnectionPointCollection
+    {
+        public void AddRange(ICollection ports)
+        {
+            foreach (ConnectionPoint port in ports)
+            {
+                Add(port);
+            }
+        }
+    }
+
+    public partial class ControlPoint
+    {
+        public void UpdateServiceReferences(IServiceReferenceProvider provider)
+        {
+        }
+    }
+
+    public partial class TextNode
+    {
+        /// <summary>Sets the text and the box it is drawn in.</summary>
+        protected virtual void Initialize(string text, RectangleF bounds)
+        {
+            Text = text;
+            PinPoint = bounds.Location;
+            Size = bounds.Size;
+        }
+    }
+
+    /// <summary>Styles the handles are drawn with.</summary>
+    public static class HandleRenderer
+    {
+        public static DashStyle OutlineDashStyle = DashStyle.Dot;
+    }
+
+    public partial class UserHandleRenderer
+    {
+        protected Color m_handleColor = Color.White;
+        protected Color m_handleDisabledColor = Color.Gray;
+
+        /// <summary>Draws the end points of <paramref name="node"/> when it is a connector.</summary>
+        protected virtual void DrawEndPoints(Graphics gfx, Node node)
+        {
+            ConnectorBase connector = node as ConnectorBase;
+            if (connector != null)
+            {
+                DrawEndPoint(gfx, connector.TailEndPoint, connector.TailEndPoint.Location);
+                DrawEndPoint(gfx, connector.HeadEndPoint, connector.HeadEndPoint.Location);
+            }
+        }
+
+        protected virtual void OnDrawEndPointOutline(Graphics gfx, RectangleF rcBounding, EndPoint endPoint)
+        {
+            using (Pen pen = new Pen(Color.Black) { DashStyle = HandleRenderer.OutlineDashStyle })
+            {
+                gfx.DrawRectangle(pen, rcBounding.X, rcBounding.Y, rcBounding.Width, rcBounding.Height);
+            }
+        }
+    }
+
+    public partial class View
+    {
+        /// <summary>Visible size of the view in model units.</summary>
+        public SizeF Size
+        {
+            get
+            {
+                Control ctl = ParentControl;
+                float mag = Magnification > 0 ? Magnification / 100f : 1f;
+                return ctl != null ? new SizeF(ctl.ClientSize.Width / mag, ctl.ClientSize.Height / mag) : SizeF.Empty;
+            }
+        }
+    }
+
+    public partial class SelectTool
+    {
+        /// <summary>Removes the nodes that may not be selected.</summary>
+        public static void ExcludeNonSelectableNodes(NodeCollection nodes)
+        {
+            foreach (Node node in new ArrayList(nodes))
+            {
+                if (!node.EditStyle.AllowSelect || !node.Visible)
+                {
+                    nodes.Remove(node);
+                }
+            }
+        }
+
+        /// <summary>Picks the single action tool for a press at <paramref name="pt"/>.</summary>
+        protected virtual void Check(PointF pt)
+        {
+            ToolToActivate = CanActivateMoveTool(pt) ? SingleActionTools.Move : SingleActionTools.None;
+        }
+    }
+
+    public partial class ResizeTool
+    {
+        protected virtual bool AllowResize()
+        {
+            return m_nodeResizing != null && (m_nodeResizing.EditStyle.AllowChangeWidth || m_nodeResizing.EditStyle.AllowChangeHeight);
+        }
+
+        protected virtual void UpdateWorkRect()
+        {
+            Node node = m_nodeRenderingHelper ?? m_nodeResizing;
+            if (node != null)
+            {
+                WorkRectPrev = WorkRect;
+                WorkRect = node.BoundingRectangle;
+            }
+        }
+
+        protected PointF TransformMousePoint(PointF ptClient)
+        {
+            return Controller.ConvertToModelCoordinates(Point.Round(ptClient));
+        }
+
+        /// <summary>How far the dragged handle moved the node's edges.</summary>
+        protected virtual SizeF CalculateSizeOffset(PointF ptModel)
+        {
+            SizeF offset = new SizeF(ptModel.X - m_ptPrevious.X, ptModel.Y - m_ptPrevious.Y);
+            m_ptPrevious = ptModel;
+            return offset;
+        }
+
+        /// <summary>Keeps only the directions the node allows and the handle moves.</summary>
+        protected virtual SizeF ClipResize(SizeF sizOffset)
+        {
+            if (m_handleHit == BoxPosition.TopCenter || m_handleHit == BoxPosition.BottomCenter || !m_nodeResizing.EditStyle.AllowChangeWidth)
+            {
+                sizOffset.Width = 0f;
+            }
+            if (m_handleHit == BoxPosition.MiddleLeft || m_handleHit == BoxPosition.MiddleRight || !m_nodeResizing.EditStyle.AllowChangeHeight)
+            {
+                sizOffset.Height = 0f;
+            }
+            return sizOffset;
+        }
+
+        protected virtual void AssignAspectRatio(ref SizeF sizOffset)
+        {
+            SizeF size = m_nodeResizing.Size;
+            if (size.Width > 0f && size.Height > 0f)
+            {
+                float ratio = size.Height / size.Width;
+                sizOffset.Height = sizOffset.Width * ratio;
+            }
+        }
+
+        /// <summary>Grows <paramref name="node"/> on the side of <paramref name="handle"/>; left/top handles move the pin point.</summary>
+        protected virtual void UpdateSizeAndPinPosition(Node node, BoxPosition handle, SizeF sizOffset)
+        {
+            if (node == null)
+            {
+                return;
+            }
+            PointF pin = node.PinPoint;
+            SizeF size = node.Size;
+            bool left = handle == BoxPosition.TopLeft || handle == BoxPosition.MiddleLeft || handle == BoxPosition.BottomLeft;
+            bool top = handle == BoxPosition.TopLeft || handle == BoxPosition.TopCenter || handle == BoxPosition.TopRight;
+            if (left)
+            {
+                pin.X += sizOffset.Width;
+                size.Width -= sizOffset.Width;
+            }
+            else
+            {
+                size.Width += sizOffset.Width;
+            }
+            if (top)
+            {
+                pin.Y += sizOffset.Height;
+                size.Height -= sizOffset.Height;
+            }
+            else
+            {
+                size.Height += sizOffset.Height;
+            }
+            node.Size = new SizeF(Math.Max(1f, size.Width), Math.Max(1f, size.Height));
+            node.PinPoint = pin;
+        }
+
+        protected PointF SmartSnap(PointF ptFrom, SizeF szOffset)
+        {
+            PointF pt = new PointF(ptFrom.X + szOffset.Width, ptFrom.Y + szOffset.Height);
+            if (Controller.View != null && Controller.View.Grid != null && Controller.View.Grid.SnapToGrid)
+            {
+                pt = Controller.View.Grid.GetNearestGridPoint(pt);
+            }
+            return pt;
+        }
+
+        protected virtual void AlterStyle(Node node)
+        {
+            if (node != null)
+            {
+                node.LineStyle.DashStyle = DashStyle.Dash;
+            }
+        }
+    }
+
+    public partial class DiagramController
+    {
+        /// <summary>The control the diagram is drawn on.</summary>
+        public Control ParentControl
+        {
+            get { return Viewer; }
+        }
+
+        public bool MouseTrackingEnabled { get; set; } = true;
+
+        protected bool m_bUndoOrRedo;
+
+        public Cursor Cursor
+        {
+            get { return Viewer != null ? Viewer.Cursor : Cursors.Default; }
+            set
+            {
+                if (Viewer != null)
+                {
+                    Viewer.Cursor = value;
+                }
+            }
+        }
+
+        /// <summary>All nodes under <paramref name="ptModel"/> in <paramref name="group"/>, children of groups included when <paramref name="bRecursive"/>.</summary>
+        public NodeCollection GetAllNodesAtPoint(Group group, PointF ptModel, bool bRecursive)
+        {
+            NodeCollection nodes = new NodeCollection();
+            if (group != null)
+            {
+                Collect(group, ptModel, bRecursive, nodes);
+            }
+            return nodes;
+        }
+
+        private static void Collect(Group group, PointF pt, bool bRecursive, NodeCollection nodes)
+        {
+            foreach (Node node in group.Children)
+            {
+                if (node.ContainsPoint(pt))
+                {
+                    nodes.Add(node);
+                }
+                Group child = node as Group;
+                if (bRecursive && child != null)
+                {
+                    Collect(child, pt, true, nodes);
+                }
+            }
+        }
+
+        /// <summary>Attaches the copies' connector ends to the copies' ports where the originals were connected.</summary>
+        public void PreserveNodeConnections(NodeCollection nodesOrg, NodeCollection nodesCopy)
+        {
+            for (int i = 0; i < nodesOrg.Count && i < nodesCopy.Count; i++)
+            {
+                PreserveNodeConnections(nodesOrg[i], nodesCopy[i]);
+            }
+        }
+
+        public void PreserveNodeConnections(Node nodeOrg, Node nodeCopy)
+        {
+            ConnectorBase org = nodeOrg as ConnectorBase;
+            ConnectorBase copy = nodeCopy as ConnectorBase;
+            if (org != null && copy != null)
+            {
+                if (org.TailEndPoint.Port != null)
+                {
+                    copy.TailEndPoint.Connect(org.TailEndPoint.Port);
+                }
+                if (org.HeadEndPoint.Port != null)
+                {
+                    copy.HeadEndPoint.Connect(org.HeadEndPoint.Port);
+                }
+            }
+        }
+
+        /// <summary>Ends in-place editing of a hosted control.</summary>
+        public virtual void DeactivateControlNode()
+        {
+        }
+    }
+
+    public partial class Label
+    {
+        public virtual void UpdateServiceReferences(IServiceReferenceProvider provider)
+        {
         }
     }
 }

@@ -586,8 +586,8 @@ namespace Syncfusion.Windows.Forms.Diagram
     {
         public ConnectorBase()
         {
-            HeadEndPoint = new EndPoint(this);
-            TailEndPoint = new EndPoint(this);
+            HeadEndPoint = new HeadEndPoint(this);
+            TailEndPoint = new TailEndPoint(this);
             HeadDecorator = new Decorator();
             TailDecorator = new Decorator();
         }
@@ -602,8 +602,8 @@ namespace Syncfusion.Windows.Forms.Diagram
         protected ConnectorBase(ConnectorBase src)
             : base(src)
         {
-            HeadEndPoint = new EndPoint(this) { Position = src.HeadEndPoint.Position, LockConnect = src.HeadEndPoint.LockConnect };
-            TailEndPoint = new EndPoint(this) { Position = src.TailEndPoint.Position, LockConnect = src.TailEndPoint.LockConnect };
+            HeadEndPoint = new HeadEndPoint(this) { Position = src.HeadEndPoint.Position, LockConnect = src.HeadEndPoint.LockConnect };
+            TailEndPoint = new TailEndPoint(this) { Position = src.TailEndPoint.Position, LockConnect = src.TailEndPoint.LockConnect };
             HeadDecorator = new Decorator();
             TailDecorator = new Decorator();
         }
@@ -611,8 +611,8 @@ namespace Syncfusion.Windows.Forms.Diagram
         protected ConnectorBase(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            HeadEndPoint = new EndPoint(this);
-            TailEndPoint = new EndPoint(this);
+            HeadEndPoint = new HeadEndPoint(this);
+            TailEndPoint = new TailEndPoint(this);
             HeadDecorator = new Decorator();
             TailDecorator = new Decorator();
         }
@@ -698,6 +698,11 @@ namespace Syncfusion.Windows.Forms.Diagram
         SquarePort,
         XPort,
         Custom,
+        X,
+        Circle,
+        Square,
+        Triangle,
+        Rhombus,
     }
 
     /// <summary>A port on a node where connector ends attach; its offset is relative to the node.</summary>

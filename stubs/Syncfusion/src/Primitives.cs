@@ -176,7 +176,11 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public Font Font { get; set; } = SystemFonts.DefaultFont;
 
-        public Color FontColor { get; set; } = Color.Black;
+        public Color FontColor
+        {
+            get { return FontColorStyle.Color; }
+            set { FontColorStyle.Color = value; }
+        }
 
         public bool Visible { get; set; } = true;
 
@@ -206,7 +210,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             }
         }
 
-        internal void Draw(Graphics gfx)
+        public void Draw(Graphics gfx)
         {
             if (Visible)
             {

@@ -34,6 +34,19 @@ namespace Syncfusion.Windows.Forms.Diagram
         public View View { get; private set; }
 
         public bool AutoResize { get; private set; }
+
+        /// <summary>The node being edited.</summary>
+        public Node Node { get; private set; }
+
+        /// <summary>Shows the editor over <paramref name="node"/> with its text.</summary>
+        public virtual void BeginEdit(Node node)
+        {
+            Node = node;
+            TextNode text = node as TextNode;
+            Text = text != null ? text.Text : string.Empty;
+            Visible = true;
+            Focus();
+        }
     }
 
     /// <summary>Edits the text of text nodes in place.</summary>
