@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Diagram
@@ -417,7 +418,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>One straight piece of an orthogonal connector.</summary>
-    public class OrthogonalLineSegment
+    public partial class OrthogonalLineSegment
     {
         public OrthogonalLineSegment(PointF ptStart, PointF ptEnd, System.Windows.Forms.Orientation orientation)
         {
@@ -1411,6 +1412,298 @@ namespace Syncfusion.Windows.Forms.Diagram
     {
         public virtual void UpdateServiceReferences(IServiceReferenceProvider provider)
         {
+        }
+    }
+}
+
+namespace Syncfusion.Windows.Forms.Diagram
+{
+    /// <summary>One straight piece of a path.</summary>
+    public partial class LineSegment
+    {
+    }
+
+    public partial class OrthogonalLineSegment : LineSegment
+    {
+    }
+
+    public partial class PathNode
+    {
+        /// <summary>The path's points (same list as Points).</summary>
+        public PointF[] PathPoints
+        {
+            get { return Points.ToArray(); }
+            set
+            {
+                Points.Clear();
+                if (value != null)
+                {
+                    Points.AddRange(value);
+                }
+            }
+        }
+
+        protected GraphicsPath m_gpPath;
+        protected Region m_rgnCache;
+        protected bool m_bIsVertexEditable = true;
+
+        private readonly ArrayList m_controlPoints = new ArrayList();
+        private readonly ArrayList m_lineSegments = new ArrayList();
+
+        /// <summary>The bend points a user may drag (ControlPoint items).</summary>
+        protected ArrayList ControlPoints
+        {
+            get { return m_controlPoints; }
+        }
+
+        protected ArrayList LineSegments
+        {
+            get { return m_lineSegments; }
+        }
+
+        /// <summary>Point <paramref name="index"/> of the path.</summary>
+        protected PointF GetHandleAt(int index)
+        {
+            return index >= 0 && index < Points.Count ? Points[index] : PointF.Empty;
+        }
+
+        protected RectangleF GetPathBounds()
+        {
+            return GetNewBounds(Points.ToArray());
+        }
+
+        protected void UpdateGraphicsPath(PointF[] pts)
+        {
+            m_gpPath = PathFactory.CreateOrthogonalLine(pts);
+            GraphicsPath = m_gpPath;
+        }
+
+        protected void UpdateRefreshRect(RectangleF bounds, Matrix matrix)
+        {
+            PointF[] corners = { bounds.Location, new PointF(bounds.Right, bounds.Bottom) };
+            if (matrix != null)
+            {
+                matrix.TransformPoints(corners);
+            }
+            RefreshRect = Geometry.CreateRect(corners[0], corners[1]);
+        }
+
+        /// <summary>Area last reported for repainting.</summary>
+        public RectangleF RefreshRect { get; private set; }
+
+        public void SetPoints(PointF[] pts)
+        {
+            SetPointsInternal(pts);
+        }
+
+        /// <summary>Points after moving segment i (points i and i + 1) by the offset, the path itself unchanged.</summary>
+        protected PointF[] MoveSegment(int lineSegmentIndex, SizeF szOffset)
+        {
+            PointF[] pts = Points.ToArray();
+            for (int i = lineSegmentIndex; i <= lineSegmentIndex + 1 && i >= 0 && i < pts.Length; i++)
+            {
+                pts[i] = new PointF(pts[i].X + szOffset.Width, pts[i].Y + szOffset.Height);
+            }
+            return pts;
+        }
+
+        /// <summary>Keeps an orthogonal segment moving across its direction only.</summary>
+        protected virtual void ValidateOffset(int lineSegmentIndex, ref SizeF szOffset)
+        {
+            if (lineSegmentIndex < 0 || lineSegmentIndex + 1 >= Points.Count)
+            {
+                szOffset = SizeF.Empty;
+                return;
+            }
+            PointF a = Points[lineSegmentIndex];
+            PointF b = Points[lineSegmentIndex + 1];
+            if (a.Y == b.Y)
+            {
+                szOffset.Width = 0f;
+            }
+            else if (a.X == b.X)
+            {
+                szOffset.Height = 0f;
+            }
+        }
+
+        protected virtual void BeforeMoveSegment(ref PointF[] ptsPaths)
+        {
+        }
+
+        /// <summary>Drops the points that repeat their predecessor.</summary>
+        protected virtual void FilterControlPoints(ref PointF[] ptsPath)
+        {
+            MergeControlPoints(ref ptsPath);
+        }
+
+        /// <summary>Indexes of the inner points (all but the two ends).</summary>
+        protected int[] GetValidCtrlPtsID(int nPoints)
+        {
+            int[] ids = new int[Math.Max(0, nPoints - 2)];
+            for (int i = 0; i < ids.Length; i++)
+            {
+                ids[i] = i + 1;
+            }
+            return ids;
+        }
+
+        /// <summary>True when point i lies on the straight line through its neighbours.</summary>
+        protected virtual bool CanMergeControlPoints(int i, int nLength, PointF[] ptsPath)
+        {
+            if (i <= 0 || i >= nLength - 1)
+            {
+                return false;
+            }
+            PointF a = ptsPath[i - 1], b = ptsPath[i], c = ptsPath[i + 1];
+            return (a.X == b.X && b.X == c.X) || (a.Y == b.Y && b.Y == c.Y);
+        }
+    }
+
+    public partial class ConnectorBase
+    {
+        protected virtual bool CanDrawHeadDecorator()
+        {
+            return HeadDecorator != null && HeadDecorator.DecoratorShape != DecoratorShape.None && Points.Count > 1;
+        }
+
+        protected virtual bool CanDrawTailDecorator()
+        {
+            return TailDecorator != null && TailDecorator.DecoratorShape != DecoratorShape.None && Points.Count > 1;
+        }
+
+        /// <summary>Places a decorator at <paramref name="ptEnd"/>, turned along the segment from <paramref name="ptNext"/> and pulled back by <paramref name="fOffset"/>.</summary>
+        protected Matrix GetDecoratorTransfrom(PointF ptEnd, PointF ptNext, float fOffset)
+        {
+            double angle = Math.Atan2(ptEnd.Y - ptNext.Y, ptEnd.X - ptNext.X) * 180.0 / Math.PI;
+            Matrix matrix = new Matrix();
+            matrix.Translate(ptEnd.X, ptEnd.Y);
+            matrix.Rotate((float)angle);
+            matrix.Translate(-fOffset, 0f);
+            return matrix;
+        }
+
+        /// <summary>Puts the ends at the path's first and last points.</summary>
+        protected void SyncEndPointSegments()
+        {
+            if (Points.Count > 1)
+            {
+                TailEndPoint.Position = Points[0];
+                HeadEndPoint.Position = Points[Points.Count - 1];
+            }
+        }
+    }
+
+    public partial class Model
+    {
+        protected DocumentEventSink m_eventSink;
+
+        /// <summary>Box around all the nodes.</summary>
+        public RectangleF Bounds
+        {
+            get { return Geometry.GetAggregateBounds(Children); }
+        }
+
+        public IContainer Container { get; private set; }
+
+        private LinkManager m_linkManager;
+
+        public LinkManager LinkManager
+        {
+            get { return m_linkManager ?? (m_linkManager = new LinkManager(this)); }
+        }
+
+        /// <summary>Hooks the model's own handlers to its event sink.</summary>
+        protected virtual void AddDocumentSinkEvents()
+        {
+        }
+    }
+
+    /// <summary>Keeps connector ends on the ports they are attached to.</summary>
+    public class LinkManager
+    {
+        private readonly Model m_model;
+
+        public LinkManager(Model model)
+        {
+            m_model = model;
+        }
+
+        /// <summary>Moves the ends attached to <paramref name="node"/>'s ports onto those ports, and a connector's own ends onto theirs.</summary>
+        public void SynchronizeNodeConnections(Node node)
+        {
+            if (node == null)
+            {
+                return;
+            }
+            foreach (ConnectionPoint port in node.Ports)
+            {
+                foreach (EndPoint end in port.Connections)
+                {
+                    end.Position = port.GetPosition();
+                }
+            }
+            ConnectorBase connector = node as ConnectorBase;
+            if (connector != null)
+            {
+                if (connector.TailEndPoint.Port != null)
+                {
+                    connector.TailEndPoint.Position = connector.TailEndPoint.Port.GetPosition();
+                }
+                if (connector.HeadEndPoint.Port != null)
+                {
+                    connector.HeadEndPoint.Position = connector.HeadEndPoint.Port.GetPosition();
+                }
+            }
+        }
+    }
+
+    public partial class Diagram
+    {
+        public HScrollBar HScrollBar { get; } = new HScrollBar { Dock = DockStyle.Bottom, Visible = false };
+
+        public VScrollBar VScrollBar { get; } = new VScrollBar { Dock = DockStyle.Right, Visible = false };
+
+        /// <summary>Margin kept when auto-scrolling.</summary>
+        public SizeF AutoScrollBounds { get; set; } = new SizeF(20f, 20f);
+
+        public float Magnification
+        {
+            get { return View != null ? View.Magnification : 100f; }
+            set
+            {
+                if (View != null)
+                {
+                    View.Magnification = value;
+                }
+            }
+        }
+
+        public RectangleF ScrollVirtualBounds
+        {
+            get { return View != null ? View.ScrollVirtualBounds : RectangleF.Empty; }
+            set
+            {
+                if (View != null)
+                {
+                    View.ScrollVirtualBounds = value;
+                }
+            }
+        }
+
+        /// <summary>Scroll steps per model unit.</summary>
+        public float ScrollGranularity { get; set; } = 1f;
+
+        protected bool m_bLockScrollUpdate;
+
+        public void UpdateView()
+        {
+            Invalidate();
+        }
+
+        protected virtual void UpdateScrollBars()
+        {
+            UpdateScrollRange();
         }
     }
 }

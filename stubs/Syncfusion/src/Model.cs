@@ -27,6 +27,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public Model(IContainer container)
             : this()
         {
+            Container = container;
             if (container != null)
             {
                 container.Add(new ModelComponent(this));
