@@ -1657,7 +1657,10 @@ namespace Syncfusion.Windows.Forms.Diagram
             }
         }
     }
+}
 
+namespace Syncfusion.Windows.Forms.Diagram.Controls
+{
     public partial class Diagram
     {
         public HScrollBar HScrollBar { get; } = new HScrollBar { Dock = DockStyle.Bottom, Visible = false };
