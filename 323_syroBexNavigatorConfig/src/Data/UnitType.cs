@@ -43,6 +43,12 @@ namespace syroBex.Navigator.Config.Data
         {
         }
 
+        /// <summary>The four parts packed as one object type code (the inverse of the code constructor).</summary>
+        public uint GetUnitKey()
+        {
+            return ((uint)(Series & 0xFF) << 24) | ((uint)(Class & 0xFF) << 16) | ((uint)(ClassDetail & 0xFF) << 8) | (uint)(Type & 0xFF);
+        }
+
         public override string ToString()
         {
             return string.Format("{0}-{1}-{2}-{3}", Series, Class, ClassDetail, Type);

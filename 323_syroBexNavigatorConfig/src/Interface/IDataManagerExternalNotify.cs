@@ -11,6 +11,8 @@ namespace syroBex.Navigator.Config.Interface.Tool
     /// <summary>Error message manager as the diagram tools use it.</summary>
     public interface IBaseErrorMessageManager
     {
+        /// <summary>Shows the message for an exception; returns the user's answer.</summary>
+        int ShowExceptionMessage(System.Exception ex, int iErrorNo, int iShow);
     }
 }
 
@@ -57,6 +59,8 @@ namespace syroBex.Navigator.Config.Interface.Tool
         int GetLocationASLINKUnit(NodeCollection addNodes);
 
         int GetObjectForObjectID(uint uiObjectId, out SCObject scObject);
+
+        int GetNodeForObjectID(uint uiObjectId, out Node node);
 
         void GetRelationUnitConfigID(SCObject scObject, ParameterType lParameterType, Dictionary<uint, ObjectID> dicRelatioinEtherID, Dictionary<uint, ObjectID> dicRelatioinBasicID);
 

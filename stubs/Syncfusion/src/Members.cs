@@ -427,9 +427,17 @@ namespace Syncfusion.Windows.Forms.Diagram
             Orientation = orientation;
         }
 
-        public PointF StartPoint { get; set; }
+        public PointF StartPoint
+        {
+            get { return Point1; }
+            set { Point1 = value; }
+        }
 
-        public PointF EndPoint { get; set; }
+        public PointF EndPoint
+        {
+            get { return Point2; }
+            set { Point2 = value; }
+        }
 
         public System.Windows.Forms.Orientation Orientation { get; set; }
     }
@@ -1142,6 +1150,20 @@ namespace Syncfusion.Windows.Forms.Diagram
         }
     }
 
+    public partial class TextEditor
+    {
+        /// <summary>The node being edited.</summary>
+        protected Node m_nodeEditing
+        {
+            get { return m_NodeEditing; }
+        }
+
+        /// <summary>Hooks the editor's handlers to <paramref name="edit"/>.</summary>
+        protected virtual void SubscribeForEvents(TextEdit edit)
+        {
+        }
+    }
+
     public partial class TextNode
     {
         /// <summary>Sets the text and the box it is drawn in.</summary>
@@ -1421,6 +1443,9 @@ namespace Syncfusion.Windows.Forms.Diagram
     /// <summary>One straight piece of a path.</summary>
     public partial class LineSegment
     {
+        public PointF Point1 { get; set; }
+
+        public PointF Point2 { get; set; }
     }
 
     public partial class OrthogonalLineSegment : LineSegment
@@ -1663,9 +1688,9 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
 {
     public partial class Diagram
     {
-        public HScrollBar HScrollBar { get; } = new HScrollBar { Dock = DockStyle.Bottom, Visible = false };
+        public DiagramHScrollBar HScrollBar { get; } = new DiagramHScrollBar { Dock = DockStyle.Bottom, Visible = false };
 
-        public VScrollBar VScrollBar { get; } = new VScrollBar { Dock = DockStyle.Right, Visible = false };
+        public DiagramVScrollBar VScrollBar { get; } = new DiagramVScrollBar { Dock = DockStyle.Right, Visible = false };
 
         /// <summary>Margin kept when auto-scrolling.</summary>
         public SizeF AutoScrollBounds { get; set; } = new SizeF(20f, 20f);
@@ -1707,6 +1732,27 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
         protected virtual void UpdateScrollBars()
         {
             UpdateScrollRange();
+        }
+    }
+}
+
+namespace Syncfusion.Windows.Forms.Diagram.Controls
+{
+    /// <summary>The diagram's horizontal scroll bar; takes the scroll messages the diagram passes on.</summary>
+    public class DiagramHScrollBar : HScrollBar
+    {
+        public void ReflectScrollMessage(ref Message msg)
+        {
+            WndProc(ref msg);
+        }
+    }
+
+    /// <summary>The diagram's vertical scroll bar; takes the scroll messages the diagram passes on.</summary>
+    public class DiagramVScrollBar : VScrollBar
+    {
+        public void ReflectScrollMessage(ref Message msg)
+        {
+            WndProc(ref msg);
         }
     }
 }
