@@ -117,6 +117,16 @@ namespace syroBex.Navigator.Config.Interface.Tool
         void UpdateSlotConnection(NodeCollection nodeCollection, bool pointCheck);
     }
 
+    /// <summary>The FXV unit configuration control as its diagram model and checks call it.</summary>
+    public interface IFXVUserControlDiagram
+    {
+        void AddUnitSpecificInfoEx(SCObject scobject, ref UnitSpecificInfoEx unitspecifcInfoEx);
+
+        int CheckUnitConnect(int iCheckNumber, NetworkType networkType, uint uiCableID, UnitSpecificInfo rstSourceInfo, UnitSpecificInfo rstDestinationInfo, out LogicalCheckResult checkResult);
+
+        int CheckUnitConnect(int iCheckNumber, NetworkType networkType, uint uiCableID, UnitSpecificInfoEx rstSourceInfo, UnitSpecificInfoEx rstDestinationInfo, out LogicalCheckResult checkResult);
+    }
+
     /// <summary>Creates the diagram nodes the drawing tools add.</summary>
     public interface IBasePartsFactory
     {

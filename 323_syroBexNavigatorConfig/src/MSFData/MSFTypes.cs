@@ -552,3 +552,14 @@ namespace syroBex.Navigator.Config.MSFData
         EM_PACKAGE_NONE = 0,
     }
 }
+
+namespace syroBex.Navigator.Config.MSFData
+{
+    /// <summary>Interface kind of a parameter channel (its IF value).</summary>
+    public enum IFType : uint
+    {
+        NONE = 0,
+        /// <summary>Serial interface through a relay.</summary>
+        SIO_WITH_RELAY,
+    }
+}

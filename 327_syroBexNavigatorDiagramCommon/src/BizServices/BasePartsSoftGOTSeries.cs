@@ -86,7 +86,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices {
 
 			ConnectPointType connectPointType = ConnectPointType.Unknown;
 
-			BizBaseShape ctrlObject = PartsAttributes.SCObject;
+			SCObject ctrlObject = PartsAttributes.SCObject;
 			SCParameterGOT scParameterGOT = ctrlObject.GetParameterInfo( ParameterType.Normal ) as SCParameterGOT;
 
 			// 接続点位置情報は１オリジンで保管する。

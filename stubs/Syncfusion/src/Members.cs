@@ -1756,3 +1756,138 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
         }
     }
 }
+
+namespace Syncfusion.Windows.Forms.Diagram
+{
+    /// <summary>A diagram element.</summary>
+    public interface INode
+    {
+        string Name { get; set; }
+
+        Node Parent { get; }
+    }
+
+    /// <summary>A node holding child nodes.</summary>
+    public interface ICompositeNode : INode
+    {
+        int ChildCount { get; }
+
+        Node GetChild(int childIndex);
+    }
+
+    /// <summary>Position and size read and written in a given measure unit.</summary>
+    public interface IUnitIndependent
+    {
+        PointF GetPinPoint(MeasureUnits unit);
+
+        void SetPinPoint(PointF ptPinPoint, MeasureUnits unit);
+
+        SizeF GetPinPointOffset(MeasureUnits unit);
+
+        void SetPinPointOffset(SizeF szOffset, MeasureUnits unit);
+
+        SizeF GetSize(MeasureUnits unit);
+
+        void SetSize(SizeF size, MeasureUnits unit);
+
+        RectangleF GetBoundingRectangle(MeasureUnits unit, bool bIncludeRotation);
+    }
+
+    /// <summary>An object whose properties can be copied as a whole.</summary>
+    [Serializable]
+    public class PropertyContainer : ICloneable
+    {
+        public virtual object Clone()
+        {
+            return MemberwiseClone();
+        }
+    }
+
+    /// <summary>The connector ends attached to a port.</summary>
+    public class EndPointCollection : List<EndPoint>
+    {
+    }
+
+    /// <summary>A line with decorators at its ends.</summary>
+    [Serializable]
+    public partial class LineBase : PathNode
+    {
+        public LineBase()
+        {
+        }
+
+        protected LineBase(LineBase src)
+            : base(src)
+        {
+        }
+
+        protected LineBase(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
+        public Decorator HeadDecorator { get; set; }
+
+        public Decorator TailDecorator { get; set; }
+    }
+
+    /// <summary>Draws straight connectors between ports.</summary>
+    public partial class LineConnectorTool : LineTool
+    {
+        public LineConnectorTool(DiagramController controller, string toolName)
+            : base(controller, toolName)
+        {
+        }
+    }
+
+    /// <summary>Orders nodes bottom to top.</summary>
+    public class ZOrderComparer : IComparer
+    {
+        public int Compare(object x, object y)
+        {
+            return ((Node)x).ZOrder.CompareTo(((Node)y).ZOrder);
+        }
+    }
+
+    /// <summary>Orders nodes top to bottom.</summary>
+    public class ReverseZOrderComparer : IComparer
+    {
+        public int Compare(object x, object y)
+        {
+            return ((Node)y).ZOrder.CompareTo(((Node)x).ZOrder);
+        }
+    }
+
+    public partial class Node
+    {
+        PointF IUnitIndependent.GetPinPoint(MeasureUnits unit)
+        {
+            return MeasureUnitsConverter.FromPixels(PinPoint, unit);
+        }
+
+        void IUnitIndependent.SetPinPoint(PointF ptPinPoint, MeasureUnits unit)
+        {
+            SetPinPoint(MeasureUnitsConverter.ToPixels(ptPinPoint, unit), MeasureUnits.Pixel);
+        }
+
+        SizeF IUnitIndependent.GetPinPointOffset(MeasureUnits unit)
+        {
+            return MeasureUnitsConverter.FromPixels(PinPointOffset, unit);
+        }
+
+        void IUnitIndependent.SetPinPointOffset(SizeF szOffset, MeasureUnits unit)
+        {
+            PinPointOffset = MeasureUnitsConverter.ToPixels(szOffset, unit);
+        }
+
+        SizeF IUnitIndependent.GetSize(MeasureUnits unit)
+        {
+            return MeasureUnitsConverter.FromPixels(Size, unit);
+        }
+
+        void IUnitIndependent.SetSize(SizeF size, MeasureUnits unit)
+        {
+            Size = MeasureUnitsConverter.ToPixels(size, unit);
+        }
+    }
+}

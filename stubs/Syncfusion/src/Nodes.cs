@@ -43,7 +43,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>A shape on the diagram.</summary>
     [Serializable]
-    public partial class Node : ICloneable, ISerializable
+    public partial class Node : ICloneable, ISerializable, INode, IUnitIndependent
     {
         private PointF m_PinPoint;
         private SizeF m_Size;
@@ -286,7 +286,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>A node made of child nodes.</summary>
     [Serializable]
-    public partial class Group : Node
+    public partial class Group : Node, ICompositeNode
     {
         public Group()
         {
@@ -517,7 +517,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>One end of a connector; attaches to at most one port.</summary>
     [Serializable]
-    public partial class EndPoint : IHandle
+    public partial class EndPoint : PropertyContainer, IHandle
     {
         /// <summary>The connector this end belongs to.</summary>
         public Node Container
@@ -582,7 +582,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>A line between two ports: the tail end is where it starts, the head where it ends.</summary>
     [Serializable]
-    public partial class ConnectorBase : PathNode, IEndPointContainer
+    public partial class ConnectorBase : LineBase, IEndPointContainer
     {
         public ConnectorBase()
         {
@@ -620,10 +620,6 @@ namespace Syncfusion.Windows.Forms.Diagram
         public EndPoint HeadEndPoint { get; private set; }
 
         public EndPoint TailEndPoint { get; private set; }
-
-        public Decorator HeadDecorator { get; set; }
-
-        public Decorator TailDecorator { get; set; }
 
         /// <summary>The node whose port the tail end is attached to.</summary>
         public Node FromNode
@@ -711,7 +707,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     {
         public ConnectionPoint()
         {
-            Connections = new List<EndPoint>();
+            Connections = new EndPointCollection();
             VisualType = PortVisualType.XPort;
             Size = 6f;
         }
@@ -760,7 +756,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public bool Visible { get; set; } = true;
 
         /// <summary>Connector ends attached to this port.</summary>
-        public List<EndPoint> Connections { get; private set; }
+        public EndPointCollection Connections { get; private set; }
 
         /// <summary>Position in model coordinates: the node's pin point plus the offset.</summary>
         public override PointF GetPosition()
