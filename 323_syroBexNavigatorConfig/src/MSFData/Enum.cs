@@ -879,7 +879,10 @@ namespace syroBex.Navigator.Config.MSFData
 		Undefined, // used by 324-327
 		UserCCLink, // used by 324-327
 		VBus, // used by 324-327
-		WIRING_SPECIFIC, // used by 324-327
+		WIRING_SPECIFIC, // used by 324-327,
+		CCLINK_IE = 408, // used by 324-327
+		CCLinkIE, // used by 324-327
+		CC_IE, // used by 324-327
 	}
 
 	/// <summary>オブジェクト種別</summary>

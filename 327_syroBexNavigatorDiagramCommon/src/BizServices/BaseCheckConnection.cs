@@ -652,7 +652,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             // matches both, for example an Ethernet driver together with IF 128. A channel that
             // matches neither, or a null channel, gives Undefined.
             if ((parameterCH.Driver == 17u) || (parameterCH.Driver == 18u) || (parameterCH.Driver == 2260u)) { ret = NetworkType.EETHERNET; }
-            if ((parameterCH.Driver == 2069u) || (parameterCH.Driver == 2053u) || (parameterCH.IF == 128u) || (parameterCH.Driver == 2054u)) { ret = NetworkType.ECC_IE_CONTROL; }
+            if ((parameterCH.Driver == 2069u) || (parameterCH.Driver == 2053u) || (parameterCH.IF == 128u) || (parameterCH.Driver == 2054u)) { ret = NetworkType.CCLinkIE; }
 
             return ret;
         }
@@ -670,7 +670,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
             // The CC-Link IE test on IF overrides the Ethernet test above; any other IF gives
             // Undefined.
-            if ((parameterCH.IF == 1u) || (parameterCH.IF == 128u)) { ret = NetworkType.ECC_IE_CONTROL; }
+            if ((parameterCH.IF == 1u) || (parameterCH.IF == 128u)) { ret = NetworkType.CCLinkIE; }
 
             return ret;
         }

@@ -199,7 +199,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 				case NetworkType.ECC_LINK:
 					ret = ColorIndex.icCCLinkLine;
 					break;
-				case NetworkType.ECC_IE_CONTROL:
+				case NetworkType.CCLinkIE:
 					ret = ColorIndex.icCCIEFieldLine;
 					break;
 				case NetworkType.ECC_IE_FIELD:

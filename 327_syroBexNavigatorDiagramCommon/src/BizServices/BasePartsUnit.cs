@@ -336,7 +336,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 							case NetworkType.ECC_LINK:		//CCLink
 								index = ColorIndex.icCCLinkLine;
 								break;
-							case NetworkType.ECC_IE_CONTROL:		//CCLinkIE
+							case NetworkType.CCLinkIE:		//CCLinkIE
 								index = ColorIndex.icCCIEFieldLine;
 								break;
 							case NetworkType.ESERIAL:	//Serial

@@ -1774,7 +1774,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                     networkType = NetworkType.GT11;
                     break;
                 case ConnectPointType.LowerLayerWS:
-                    networkType = NetworkType.ECC_IE_CONTROL;
+                    networkType = NetworkType.CC_IE;
                     break;
             }
 
@@ -1809,7 +1809,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                 case NetworkType.GT10:
                     connectionType = ConnectPointType.GT10;
                     break;
-                case NetworkType.ECC_IE_CONTROL:
+                case NetworkType.CC_IE:
                     connectionType = ConnectPointType.LowerLayerWS;
                     break;
             }
@@ -1964,7 +1964,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                 case NetworkType.GT12:
                     result = Navigator.Config.Utility.ColorIndex.GT12;
                     break;
-                case NetworkType.ECC_IE_CONTROL:
+                case NetworkType.CC_IE:
                     result = Navigator.Config.Utility.ColorIndex.CC_IE;
                     break;
             }

@@ -1240,7 +1240,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 							// in this fallback path only.
 							if (NetworkType.ECC_IE_FIELD == checkVirtualNetwork)
 							{
-								checkVirtualNetwork = NetworkType.ECC_IE_CONTROL;	//ただし、CC-Link IE Fieldの場合はCC-Link IEに対してオートコネクトを実施する
+								checkVirtualNetwork = NetworkType.CCLINK_IE;	//ただし、CC-Link IE Fieldの場合はCC-Link IEに対してオートコネクトを実施する
 							}
 							for (int i = 0; i < connectableNetworkTypes.Count; ++i)
 							{
@@ -1786,7 +1786,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 					break;
 				// Both CC-Link IE and CC-Link IE Field map to the Field connector type. Kinds not
 				// listed here become UNCONNECTABLE.
-				case NetworkType.ECC_IE_CONTROL:
+				case NetworkType.CCLINK_IE:
 				case NetworkType.ECC_IE_FIELD:
 					retType = ConnectPointType.CCLINK_IE_FIELD;
 					break;
@@ -1928,7 +1928,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 				case NetworkType.ECC_IE_CONTROL:
 					wColorIndex = ColorIndex.CCLinkIEControlProfileInfo;
 					break;
-				case NetworkType.ECC_IE_CONTROL:
+				case NetworkType.CCLINK_IE:
 				case NetworkType.ECC_IE_FIELD:
 					wColorIndex = ColorIndex.CCLinkIEFieldProfileInfo;
 					break;

@@ -260,8 +260,8 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         bCanConnection = true;
                     }
                     // 接続先がCC-Link IE Controllerの場合
-                    else if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.ECC_IE_CONTROL
-                        && networkTypeBranch == NetworkType.ECC_IE_CONTROL)
+                    else if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.CCLinkIE
+                        && networkTypeBranch == NetworkType.CCLinkIE)
                     {
                         iSetErrorCodes = 0;
                         bCanConnection = true;
@@ -441,8 +441,8 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                                 && networkTypeBranch == NetworkType.EETHERNET ||
                                 GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.ENONETWORKTYPE
                                     && NetworkType.MELSECNET10 <= networkTypeBranch && networkTypeBranch <= NetworkType.Sequencer ||
-                                GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.ECC_IE_CONTROL
-                                    && networkTypeBranch == NetworkType.ECC_IE_CONTROL
+                                GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.CCLinkIE
+                                    && networkTypeBranch == NetworkType.CCLinkIE
                               )
                             {
                                 iSetErrorCodes = 0x3701;
@@ -466,9 +466,9 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     // declared order.
                     if (GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.EUSB
                         && networkTypeBranch == NetworkType.EUSB ||
-                        GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.ECC_IE_CONTROL
-                        && networkTypeBranch == NetworkType.ECC_IE_CONTROL ||
-                        GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.ECC_IE_CONTROL
+                        GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.CCLinkIE
+                        && networkTypeBranch == NetworkType.CCLinkIE ||
+                        GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.CCLinkIE
                         && networkTypeBranch == NetworkType.VBus ||
                         GetNetworkTypeByCSCParameterCHForSoftGOT(parameterCH) == NetworkType.ENONETWORKTYPE
                             && NetworkType.MELSECNET10 <= networkTypeBranch && networkTypeBranch <= NetworkType.Sequencer
