@@ -879,7 +879,7 @@ namespace syroBex.Navigator.Config.MSFData
 		Undefined, // used by 324-327
 		UserCCLink, // used by 324-327
 		VBus, // used by 324-327
-		WIRING_SPECIFIC, // used by 324-327,
+		WIRING_SPECIFIC, // used by 324-327
 		CCLINK_IE = 408, // used by 324-327
 		CCLinkIE, // used by 324-327
 		CC_IE, // used by 324-327
@@ -1680,6 +1680,10 @@ namespace syroBex.Navigator.Config.MSFData
 		CCIEMasterType3Extend1, // used by 324-327
 		FX_POWER, // used by 324-327
 		MULTICPU_REFERENCE, // used by 324-327
+		GX_W3WD, // used by 324-327
+		TAIKI_UNIT_O, // used by 324-327
+		TAIKI_UNIT_F, // used by 324-327
+		TAIKI_UNIT_C, // used by 324-327
 	}
 
 	/// <summary>プロファイル条件</summary>

@@ -322,6 +322,10 @@ namespace syroBex.Navigator.Config.MSFData
     [Serializable]
     public abstract class SCPropertyInfo : ICloneable
     {
+        /// <summary>Native font style bits.</summary>
+        public const int PNV_PROPERTY_FONTSTYLE_BOLD = 1;
+        public const int PNV_PROPERTY_FONTSTYLE_ITALIC = 2;
+
         private PropertyType m_ePropertyType;
 
         public PropertyType PropertyType

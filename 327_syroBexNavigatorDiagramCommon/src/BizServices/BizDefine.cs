@@ -108,6 +108,21 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
         /// </summary>
         public const int CONNECTION_POINT_MAX_COUNT = 1;
 
+        /// <summary>Most basic bases one system holds.</summary>
+        public const int ALLOCATION_BASI_BASE_UNIT_TOTAL = 1;
+
+        /// <summary>Most XQ extension bases one system holds.</summary>
+        public const int ALLOCATION_BASE_XQ_UNIT_TOTAL = 1;
+
+        /// <summary>Most units one system holds (the limit itself is allowed).</summary>
+        public const int ALLOCATION_ALLUNIT_TOTAL = 64;
+
+        /// <summary>Station number of the CC-Link IE Field master (control) station.</summary>
+        public const uint CCIEF_CTRL_MASTER_NO = 0;
+
+        /// <summary>Station number of the coaxial extension's control station.</summary>
+        public const uint COAXIALEXT_CTRL_STATIONNO = 1;
+
         /// <summary>
         /// ツイストの大きさ
         /// </summary>

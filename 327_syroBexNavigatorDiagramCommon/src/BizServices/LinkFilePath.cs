@@ -7,6 +7,8 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 		/// </summary>
 		None		= 0,
 		Reference	= 1,
-		Import		= 2
+		Import		= 2,
+		Invalid, // used by 324-327
+		CLASSLIBRARY, // used by 324-327
 	}
 }

@@ -121,7 +121,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 			// Both Import and Reference results open the link. Only NoReference leaves the action
 			// as none.
 			LinkFilePath retVal = GetPropertyLinkFilePath(out stmPath);	// リンクファイルパス取得
-			if (retVal != LinkFilePath.NoReference)
+			if (retVal != LinkFilePath.None)
 			{
 				// リンクファイルが存在する場合は、
 				// リンクデータを開く
@@ -144,7 +144,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
 			// リンクファイル情報
 			LinkFilePath result = GetPropertyLinkFilePath(out stmPath);
-			if (result != LinkFilePath.NoReference)
+			if (result != LinkFilePath.None)
 			{
 				if (result == LinkFilePath.Import)
 				{

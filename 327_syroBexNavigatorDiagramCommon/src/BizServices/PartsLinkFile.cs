@@ -106,7 +106,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices {
       LinkFilePath linkFilePath = GetPropertyLinkFilePath(out strLinkFileName);
 
       // With no link path the tooltip is empty, even though the name text was already built.
-      if (LinkFilePath.Null == linkFilePath) {
+      if (LinkFilePath.None == linkFilePath) {
         return string.Empty;
       }
       else if (LinkFilePath.Import == linkFilePath) {
@@ -162,7 +162,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices {
       uiPackageType = 0;
 
       // パラメータからリンクファイル名とフラグを取得
-      if (LinkFilePath.Null == GetPropertyLinkFilePath(out strLinkFileName)) {
+      if (LinkFilePath.None == GetPropertyLinkFilePath(out strLinkFileName)) {
         throw new NullReferenceException();
       }
       // The caller receives the link file path through the project name argument.
@@ -178,7 +178,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices {
       LinkFilePath linkFilePath = GetPropertyLinkFilePath(out strLinkFileName);
 
       // 挿入した図形初期値用処理
-      if (LinkFilePath.Null == linkFilePath) {
+      if (LinkFilePath.None == linkFilePath) {
         // A freshly inserted shape has no file yet, so a blank bitmap of the object's size is
         // drawn.
         Size newSize = PartsAttributes.GetObject().ObjectSize.ToSize();

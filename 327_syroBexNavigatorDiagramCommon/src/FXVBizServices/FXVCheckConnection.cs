@@ -114,7 +114,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             }
             // TYPE_NONE is a defined member but gives no side to attach on, so it is refused as an
             // argument error.
-            if (unitSide == UnitSide.TYPE_NONE)
+            if (unitSide == UnitSide.UnKnown)
             {
                 throw new System.ArgumentException();
             }

@@ -117,7 +117,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 			string strLinkFilePath = null;
 
 			// ȉ݂ĂĂp X݂IuWFNgJ(}XJORCϊƂԂɊJĂ܂)
-			if ( this.GetPropertyLinkFilePath( out strLinkFilePath ) != LinkFilePath.NoneLink )
+			if ( this.GetPropertyLinkFilePath( out strLinkFilePath ) != LinkFilePath.None )
 			{
 
 				action = ActionType.UtilityDialog;
@@ -150,7 +150,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 			// ŕ\̃N[hml[U{āS
 			string strLinkFilePath = null;
 			LinkFilePath linkType = this.GetPropertyLinkFilePath( out strLinkFilePath );
-			if ( linkType != LinkFilePath.NoneLink )
+			if ( linkType != LinkFilePath.None )
 			{
 				// ۑAA{ŕĺmé
 				// }tʑΎ̏ꍇ

@@ -21,6 +21,23 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
     [Serializable]
     public class QnXPartsBaseUnit : QnXPartsUnit
     {
+        /// <summary>Kinds of base unit GetBaseUnitType returns (0 is the main base).</summary>
+        public enum TP_BASEUNIT_TYPE
+        {
+            TP_BASE_NORMAL = 0,
+            TP_BASE_NEXT = 1,
+            TP_BASE_BACKUP = 3,
+            TP_BASE_BEHIND = 4,
+        }
+
+        public const int iCBaseUnitTypeBasic = 0;
+        public const int iCBaseUnitTypeXQ = 2;
+        public const int iCBaseUnitTypeSlim = 5;
+        public const int iCBaseUnitTypeXQEx = 6;
+
+        /// <summary>No connection point kind (a cable adds no line).</summary>
+        public const ConnectPointType CONNECT_TYPE_NA = ConnectPointType.ECONNECTPOINTTYPE_NON;
+
         #region Fields
 
         /// <summary>

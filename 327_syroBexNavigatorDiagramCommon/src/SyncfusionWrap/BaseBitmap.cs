@@ -645,7 +645,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
         /// <returns>ノード情報</returns>
         public virtual Node GetAttachedNode(UnitSide side)
         {
-            if (side == UnitSide.NONE)
+            if (side == UnitSide.UnKnown)
             {
                 throw new ArgumentOutOfRangeException();
             }

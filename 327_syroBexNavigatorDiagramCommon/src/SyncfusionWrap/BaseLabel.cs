@@ -261,7 +261,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 
 			// Labelのバウンド情報と文字表示向きと表示位置の基準が未設定の場合は基底クラスの文字列描画を行う
 			// Labelが自分の枠以上に文字を描画する場合基底クラスの文字列描画を行う
-			if (Hasbounds == false && TextOrientation == Orientation.Horizontal && OffsetBase == OffsetBaseType.LeftUpper ||
+			if (Hasbounds == false && TextOrientation == Orientation.Horizontal && OffsetBase == OffsetBaseType.LeftTop ||
 				SizeToNode == true || this.Text == string.Empty)
 			{
 				base.Render(gfx);
@@ -310,7 +310,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 			SizeF	sizeLabelSize = Size;			// Objectの表示領域のサイズ
 
 			// ラベルの表示領域の基準が新規作成時は、左上を基準に表示する
-			if(OffsetBase == OffsetBaseType.LeftUpper)
+			if(OffsetBase == OffsetBaseType.LeftTop)
 			{
 				// 表示領域のサイズを半分引分て、左上から表示開始ポイントを求める
 				ptPrimitivePosition = new PointF(ptPrimitivePosition.X - sizeLabelSize.Width / 2,

@@ -1677,7 +1677,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
                 {
                     SCParameterUnit paramUnit = (hlNode.BizService.PartsAttributes.GetObject() as SCUnit).GetParameterInfo(ParameterType.UnitType1) as SCParameterUnit;
                     if (paramUnit != null
-                        && (int)UnitType.GX_W3WD == (int)paramUnit.UnitType)
+                        && (int)ParameterUnitType.GX_W3WD == (int)paramUnit.UnitType)
                     {
                         UInt32 uiEIOInput = 0;
 
@@ -1743,9 +1743,9 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
                     eIOOutputText = sIOOutputText + System.Environment.NewLine + eIOOutputText;
 
                     // paramUnit is dereferenced here without the null check used above.
-                    if (((int)UnitType.TAIKI_UNIT_O != (int)paramUnit.UnitType)
-                    && (int)UnitType.TAIKI_UNIT_F != (int)paramUnit.UnitType
-                    && (int)UnitType.TAIKI_UNIT_C != (int)paramUnit.UnitType)
+                    if (((int)ParameterUnitType.TAIKI_UNIT_O != (int)paramUnit.UnitType)
+                    && (int)ParameterUnitType.TAIKI_UNIT_F != (int)paramUnit.UnitType
+                    && (int)ParameterUnitType.TAIKI_UNIT_C != (int)paramUnit.UnitType)
                     {
                         hlNode.SetParameterByOffset(displayXY, eIOInputText, eIOOutputText);
                     }
@@ -1882,9 +1882,9 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
                                         eIOOutputText = sIOOutputText + System.Environment.NewLine + eIOOutputText;
 
                                         SCParameterUnit paramUnit = (tmpHlNode.BizService.PartsAttributes.GetObject() as SCUnit).GetParameterInfo(ParameterType.UnitType1) as SCParameterUnit;
-                                        if (((int)UnitType.TAIKI_UNIT_O != (int)paramUnit.UnitType)
-                                        && (int)UnitType.TAIKI_UNIT_F != (int)paramUnit.UnitType
-                                        && (int)UnitType.TAIKI_UNIT_C != (int)paramUnit.UnitType)
+                                        if (((int)ParameterUnitType.TAIKI_UNIT_O != (int)paramUnit.UnitType)
+                                        && (int)ParameterUnitType.TAIKI_UNIT_F != (int)paramUnit.UnitType
+                                        && (int)ParameterUnitType.TAIKI_UNIT_C != (int)paramUnit.UnitType)
                                         {
                                             tmpHlNode.SetParameterByOffset(displayXY, eIOInputText, eIOOutputText);
                                         }

@@ -372,7 +372,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
                 // Each handle keeps the opposite edges fixed and puts the pin at the centre of the
                 // enlarged size. With right 100, bottom 80 and offset 20x10, TopLeft gives pin
                 // (80, 70), so the bottom-right corner stays put.
-                case BoxPosition.TopMiddle:
+                case BoxPosition.TopCenter:
                 case BoxPosition.TopLeft:
                     ptAdjust.X = rcBound.Right - szPointOffset.Width;
                     ptAdjust.Y = rcBound.Bottom - szPointOffset.Height;
@@ -383,7 +383,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
                     ptAdjust.Y = rcBound.Top + szPointOffset.Height;
                     break;
                 case BoxPosition.BottomRight:
-                case BoxPosition.BottomMiddle:
+                case BoxPosition.BottomCenter:
                     ptAdjust.X = rcBound.Left + szPointOffset.Width;
                     ptAdjust.Y = rcBound.Top + szPointOffset.Height;
                     break;

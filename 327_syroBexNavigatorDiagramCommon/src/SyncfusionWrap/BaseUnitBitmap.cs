@@ -356,7 +356,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
         /// <returns></returns>
         public virtual Node GetAttachedNode(UnitSide side)
         {
-            if (side == UnitSide.None)
+            if (side == UnitSide.UnKnown)
             {
                 throw new ArgumentOutOfRangeException();
             }

@@ -12,6 +12,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         World,
         Model,
         Px,
+        Default,
     }
 
     /// <summary>Where a port stands on its node.</summary>

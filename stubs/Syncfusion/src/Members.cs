@@ -202,6 +202,17 @@ namespace Syncfusion.Windows.Forms.Diagram
             return rect;
         }
 
+        /// <summary>Box around all the rectangles.</summary>
+        public static RectangleF Union(RectangleF[] rects)
+        {
+            RectangleF result = RectangleF.Empty;
+            foreach (RectangleF rect in rects)
+            {
+                result = UpdateRectWith(result, rect);
+            }
+            return result;
+        }
+
         public static Point ConvertPoint(PointF pt)
         {
             return Point.Round(pt);
