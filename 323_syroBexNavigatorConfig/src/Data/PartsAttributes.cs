@@ -297,6 +297,12 @@ namespace syroBex.Navigator.Config.Data
             return this.m_SCObject;
         }
 
+        /// <summary>The SCObject as <typeparamref name="T"/>, or null when it is another kind.</summary>
+        public T GetObject<T>() where T : SCObject
+        {
+            return this.m_SCObject as T;
+        }
+
         /// <summary>
         /// コンフィグ部品の図形情報を取得する
         /// </summary>

@@ -36,6 +36,8 @@ namespace syroBex.Navigator.Config.Interface.Tool
 
         void AfterDragDropUnitPaste(Dictionary<Node, Node> dictCloneNodes);
 
+        void AfterDragDropUnitPaste(NodeCollection sourceNodeCollention, NodeCollection targetNodeCollention);
+
         int CheckAllocation(ObjectType objectType, out LogicalCheckResult checkInfo);
 
         int CheckJoinUnit(List<UnitSpecificInfo> targetUnitInfoList, List<UnitSpecificInfo> checkUnitInfoList, out List<LogicalCheckResult> checkResultList);
@@ -86,6 +88,8 @@ namespace syroBex.Navigator.Config.Interface.Tool
 
         int GetAddObjectData(NodeCollection nodes, bool bSetFont);
 
+        int GetAddObjectData(NodeCollection nodes, bool bSetFont, Dictionary<uint, uint> dictAllcationInfo);
+
         long GetAppType();
 
         PointF GetLocalPoint(Node node);
@@ -97,6 +101,8 @@ namespace syroBex.Navigator.Config.Interface.Tool
         QnXUnitInfo GetUnitInfo(UnitKey key);
 
         SharedUnitListAllInfo GetUnitListAllInfo(UnitKey unitKey);
+
+        SharedUnitListAllInfo GetUnitListAllInfo(UnitKey unitKey, bool bProfileUnit);
 
         int ModObjects(NodeCollection nodeCollection);
 
@@ -125,6 +131,10 @@ namespace syroBex.Navigator.Config.Interface.Tool
         int CheckUnitConnect(int iCheckNumber, NetworkType networkType, uint uiCableID, UnitSpecificInfo rstSourceInfo, UnitSpecificInfo rstDestinationInfo, out LogicalCheckResult checkResult);
 
         int CheckUnitConnect(int iCheckNumber, NetworkType networkType, uint uiCableID, UnitSpecificInfoEx rstSourceInfo, UnitSpecificInfoEx rstDestinationInfo, out LogicalCheckResult checkResult);
+
+        void SaveECADLabelInfo(ref Node node);
+
+        void SaveOtherPara(ref Node node);
     }
 
     /// <summary>Creates the diagram nodes the drawing tools add.</summary>

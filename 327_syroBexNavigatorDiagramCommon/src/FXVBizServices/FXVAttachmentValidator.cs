@@ -77,7 +77,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
       Dictionary<FXVAttachKey, List<bool>> attachUnitDic = toPartsUnit.PartsAttributes.GetAttachUnitInfo() as Dictionary<FXVAttachKey, List<bool>>;
       if (attachUnitDic == null) { return iReturn; }
       FXVAttachKey attachKey = new FXVAttachKey();
-      attachKey.Eside = unitSide;
+      attachKey.Eside = (FXVAttachKey.UnitSide)unitSide;
       attachKey.ObjType = toPartsUnit.PartsAttributes.GetObject().ObjectType;
 
       // 添付情報Keyを求める

@@ -20,9 +20,9 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 	{
         #region プロファイル情報
         /// <summary>Ｃ言語コントローラのベンダコード(R12CCPU-V)</summary>
-        private int CLANG_CTRL_VENDOR;
+        private ulong CLANG_CTRL_VENDOR;
         /// <summary>Ｃ言語コントローラのベンダ種別(R12CCPU-V)</summary>
-        private int CLANG_CTRL_TYPE = 16;
+        private ulong CLANG_CTRL_TYPE = 16;
         /// <summary>Ｃ言語コントローラの形名(R12CCPU-V)</summary>
         private string CLANG_CTRL_NAME = "R12CCPU-V";
         /// <summary>ウインドウズＣＰＵのベンダコード</summary>

@@ -62,7 +62,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices {
 			// IndexOf returns -1 when the port is not in the node's own port list; the range check
 			// below then keeps the base result.
 			int nIndex = pNode.Ports.IndexOf( port );
-			SCPropertyConnectionPoint portObj = ((IBaseShapeIF)pNode).BizService.PartsAttributes.SCObject.GetPropertyInfo( (int)PropertyType.EPROPERTYCONNECTIONPOINT ) as SCPropertyConnectionPoint;
+			SCPropertyConnectionPoint portObj = ((IBaseShapeIF)pNode).BizService.PartsAttributes.SCObject.GetPropertyInfo( PropertyType.EPROPERTYCONNECTIONPOINT ) as SCPropertyConnectionPoint;
 			// The per-port type from the property list overrides the base type only when an entry
 			// exists for this port index; otherwise the base type is returned unchanged.
 			if( null != portObj &&

@@ -101,7 +101,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices {
 
 			//分岐線接続部分の色変更
 			if( 0 < PartsAttributes.GetObject().ParameterInfoArray.Count ) {
-				SCParameterGOT objPara = PartsAttributes.GetObject().GetParameterInfo( ( int ) ParameterType.EPARAMETERGOT ) as SCParameterGOT;
+				SCParameterGOT objPara = PartsAttributes.GetObject().GetParameterInfo( ParameterType.EPARAMETERGOT ) as SCParameterGOT;
 				if( null == objPara ) {
 					return;
 				}

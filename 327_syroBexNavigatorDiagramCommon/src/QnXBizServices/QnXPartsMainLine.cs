@@ -82,7 +82,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             if (this.PartsAttributes.GetObject().LabelOffset != defaultoffset)
             {
                 // カスタマイズ用オフセット値
-                shape.SetDisplayName(label, size);
+                shape.SetDisplayName(label, size, 0);
             }
             else
             {

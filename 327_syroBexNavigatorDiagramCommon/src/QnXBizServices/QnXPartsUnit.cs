@@ -1213,7 +1213,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 		/// 戻り値、判定内容
 		/// </summary>
 		/// <returns></returns>
-		public virtual bool IsParameterDisplayUnit(bool bPointCheck, int iIndex)
+		public virtual bool IsParameterDisplayUnit(bool bPointCheck, int iIndex = 0)
 		{
 			bool bSave = false;
 			SCPropertyConnectionPoint conInfoProp = this.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;

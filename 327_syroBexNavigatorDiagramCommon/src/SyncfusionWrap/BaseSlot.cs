@@ -935,7 +935,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
             bool ret = false;
 
             //冗長設定ラベル
-            ret = (((QnXBitmap)Container as QnXBaseUnitBitmap).BizService as QnXPartsBaseUnit).CreateRedundantLabel();
+            ret = ((Container as QnXBaseUnitBitmap).BizService as QnXPartsBaseUnit).CreateRedundantLabel();
 
             if (Container == null)
             {
@@ -975,7 +975,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
             bool ret = false;
 
             //冗長設定ラベル
-            ret = (((QnXBitmap)Container as QnXBaseUnitBitmap).BizService as QnXPartsBaseUnit).CreateRedundantLabel();
+            ret = ((Container as QnXBaseUnitBitmap).BizService as QnXPartsBaseUnit).CreateRedundantLabel();
 
             if (Container == null)
             {

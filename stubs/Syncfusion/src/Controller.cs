@@ -334,7 +334,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public DiagramController Controller { get; private set; }
 
-        public string Name { get; private set; }
+        public string Name { get; protected set; }
 
         /// <summary>True between the press that starts an action and the release that ends it.</summary>
         public bool InAction { get; protected set; }
@@ -540,7 +540,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             ActionCursor = Cursors.SizeAll;
         }
 
-        public NodeCollection NodesToMove { get; private set; }
+        public NodeCollection NodesToMove { get; protected set; }
 
         /// <summary>Model point of the previous mouse position.</summary>
         protected PointF PtPrevious { get; set; }

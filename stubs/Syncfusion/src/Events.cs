@@ -118,32 +118,38 @@ namespace Syncfusion.Windows.Forms.Diagram
     {
         public ZOrderUpdate ChangeType
         {
-            get { return ZOrder; }
+            get { return m_changeType; }
         }
 
         public ZOrderChangingEventArgs(Node node, ZOrderUpdate zOrder)
+            : this(node, zOrder, node != null ? node.ZOrder : -1)
+        {
+        }
+
+        public ZOrderChangingEventArgs(Node node, ZOrderUpdate changeType, int zOrder)
             : base(node)
         {
+            m_changeType = changeType;
             ZOrder = zOrder;
         }
 
-        public ZOrderUpdate ZOrder { get; private set; }
+        private readonly ZOrderUpdate m_changeType;
+
+        /// <summary>The node's position among its siblings.</summary>
+        public int ZOrder { get; private set; }
     }
 
-    public partial class ZOrderChangedEventArgs : NodeEventArgs
+    public partial class ZOrderChangedEventArgs : ZOrderChangingEventArgs
     {
-        public ZOrderUpdate ChangeType
-        {
-            get { return ZOrder; }
-        }
-
         public ZOrderChangedEventArgs(Node node, ZOrderUpdate zOrder)
-            : base(node)
+            : base(node, zOrder)
         {
-            ZOrder = zOrder;
         }
 
-        public ZOrderUpdate ZOrder { get; private set; }
+        public ZOrderChangedEventArgs(Node node, ZOrderUpdate changeType, int zOrder)
+            : base(node, changeType, zOrder)
+        {
+        }
     }
 
     public partial class ViewMagnificationEventArgs : EventArgs

@@ -191,6 +191,30 @@ namespace Syncfusion.Windows.Forms.Diagram
             return RectangleF.Union(rect, rectWith);
         }
 
+        public static Rectangle UpdateRectWith(Rectangle rect, Rectangle rectWith)
+        {
+            if (rect.IsEmpty)
+            {
+                return rectWith;
+            }
+            if (rectWith.IsEmpty)
+            {
+                return rect;
+            }
+            return Rectangle.Union(rect, rectWith);
+        }
+
+        /// <summary>Box around the points.</summary>
+        public static RectangleF CreateRect(PointF[] pts)
+        {
+            RectangleF rect = RectangleF.Empty;
+            for (int i = 0; i < pts.Length; i++)
+            {
+                rect = i == 0 ? new RectangleF(pts[0], SizeF.Empty) : RectangleF.Union(rect, CreateRect(pts[i], pts[i]));
+            }
+            return rect;
+        }
+
         public static RectangleF CreateRect(PointF pt1, PointF pt2)
         {
             return RectangleF.FromLTRB(Math.Min(pt1.X, pt2.X), Math.Min(pt1.Y, pt2.Y), Math.Max(pt1.X, pt2.X), Math.Max(pt1.Y, pt2.Y));
@@ -425,6 +449,18 @@ namespace Syncfusion.Windows.Forms.Diagram
             Location = location;
         }
 
+        public ControlPoint(PathNode owner, PointF location, int index)
+            : this(location)
+        {
+            Owner = owner;
+            Index = index;
+        }
+
+        public PathNode Owner { get; private set; }
+
+        /// <summary>Index of the point in the owner's path.</summary>
+        public int Index { get; set; }
+
         public PointF Location { get; set; }
     }
 
@@ -459,12 +495,22 @@ namespace Syncfusion.Windows.Forms.Diagram
         public TailEndPoint(ConnectorBase owner) : base(owner)
         {
         }
+
+        public TailEndPoint(ConnectorBase owner, PointF location) : base(owner)
+        {
+            Position = location;
+        }
     }
 
     public partial class HeadEndPoint : EndPoint
     {
         public HeadEndPoint(ConnectorBase owner) : base(owner)
         {
+        }
+
+        public HeadEndPoint(ConnectorBase owner, PointF location) : base(owner)
+        {
+            Position = location;
         }
     }
 
@@ -588,6 +634,11 @@ namespace Syncfusion.Windows.Forms.Diagram
         public RectangleF BoundingRect
         {
             get { return BoundingRectangle; }
+            protected set
+            {
+                Size = value.Size;
+                SetPinPoint(value.Location, MeasureUnits.Pixel);
+            }
         }
 
         private BoundsInfo m_boundsInfo;
@@ -623,7 +674,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             return Visible && BoundingRectangle.Contains(pt);
         }
 
-        protected virtual void AppendFlipTransforms(Matrix matrix)
+        public virtual void AppendFlipTransforms(Matrix matrix)
         {
             RectangleF r = BoundingRectangle;
             PointF c = new PointF(r.X + r.Width / 2f, r.Y + r.Height / 2f);
@@ -806,15 +857,15 @@ namespace Syncfusion.Windows.Forms.Diagram
     public partial class Tool
     {
         /// <summary>Client point of the last mouse event.</summary>
-        protected internal Point CurrentPoint { get; set; }
+        public Point CurrentPoint { get; set; }
 
         /// <summary>Client point where the mouse was pressed.</summary>
-        protected internal Point StartPoint { get; set; }
+        public Point StartPoint { get; set; }
 
         /// <summary>Area the tool drew into (repainted on the next step).</summary>
-        protected RectangleF WorkRect { get; set; }
+        protected Rectangle WorkRect { get; set; }
 
-        protected RectangleF WorkRectPrev { get; set; }
+        protected Rectangle WorkRectPrev { get; set; }
 
         /// <summary>Whether the tool draws its feedback.</summary>
         protected bool CanRender { get; set; } = true;
@@ -844,19 +895,19 @@ namespace Syncfusion.Windows.Forms.Diagram
         }
 
         /// <summary>Widens <paramref name="rect"/> by the frame drawn around <paramref name="port"/>.</summary>
-        protected void UpdatePortRefreshRect(ConnectionPoint port, ref RectangleF rect)
+        protected void UpdatePortRefreshRect(ConnectionPoint port, ref Rectangle rect)
         {
             if (port != null)
             {
                 PointF p = port.GetPosition();
-                RectangleF frame = new RectangleF(p.X - 6f, p.Y - 6f, 12f, 12f);
+                Rectangle frame = Rectangle.Round(new RectangleF(p.X - 6f, p.Y - 6f, 12f, 12f));
                 Controller.UpdateInfo.UpdateRefreshRect(rect);
                 rect = frame;
             }
             else if (!rect.IsEmpty)
             {
                 Controller.UpdateInfo.UpdateRefreshRect(rect);
-                rect = RectangleF.Empty;
+                rect = Rectangle.Empty;
             }
         }
 
@@ -864,6 +915,18 @@ namespace Syncfusion.Windows.Forms.Diagram
         protected PointF GetEndPointLocation(ConnectionPoint port, Point ptDefault)
         {
             return port != null ? port.GetPosition() : Controller.ConvertToModelCoordinates(ptDefault);
+        }
+
+        /// <summary>The point on the port where a connector end goes, else <paramref name="ptDefault"/> (a model point).</summary>
+        protected PointF GetEndPointLocation(ConnectionPoint port, PointF ptDefault)
+        {
+            return port != null ? port.GetPosition() : ptDefault;
+        }
+
+        /// <summary><paramref name="ptModel"/> in the coordinates of <paramref name="node"/>'s parent chain (groups do not transform here).</summary>
+        protected PointF GetLocalPoint(Node node, PointF ptModel)
+        {
+            return node != null ? node.ConvertToNodeCoordinates(ptModel) : ptModel;
         }
 
         protected void OutlineConnectionPoint(Graphics gfx, ConnectionPoint port)
@@ -891,10 +954,10 @@ namespace Syncfusion.Windows.Forms.Diagram
     {
         protected ConnectionPoint m_portTailEndPointPossibleConnection;
         protected ConnectionPoint m_portHeadEndPointPossibleConnection;
-        protected RectangleF m_rectTailPC;
-        protected RectangleF m_rectHeadPC;
+        protected Rectangle m_rectTailPC;
+        protected Rectangle m_rectHeadPC;
         protected NodeCollection m_RenderingHelpers;
-        protected Bitmap m_bmpHelper;
+        protected Image m_bmpHelper;
         protected Node m_nodeAdded;
         protected SizeF m_szMouseOffset;
         protected SizeF m_currentOffset;
@@ -974,7 +1037,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         }
 
         protected ConnectionPoint m_portPosCon;
-        protected RectangleF m_rectPort;
+        protected Rectangle m_rectPort;
 
         /// <summary>The copy of the handle drawn while it moves.</summary>
         protected IHandle RenderingHelperHandle { get; set; }
@@ -1030,9 +1093,9 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         protected ConnectionPoint MouseOverPossibleConnection { get; set; }
 
-        protected RectangleF m_rectTailPC;
-        protected RectangleF m_rectHeadPC;
-        protected RectangleF m_rectMouseOverPC;
+        protected Rectangle m_rectTailPC;
+        protected Rectangle m_rectHeadPC;
+        protected Rectangle m_rectMouseOverPC;
     }
 
     public partial class LineTool
@@ -1125,7 +1188,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public Brush CreateBrush(Graphics gfx, RectangleF bounds)
         {
-            int alpha = (int)Math.Max(0, Math.Min(255, Color.A * ColorAlphaFactor));
+            int alpha = Math.Max(0, Math.Min(255, Color.A * ColorAlphaFactor / 255));
             return new SolidBrush(Color.FromArgb(alpha, Color));
         }
     }
@@ -1177,12 +1240,18 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     public partial class TextNode
     {
-        /// <summary>Sets the text and the box it is drawn in.</summary>
-        protected virtual void Initialize(string text, RectangleF bounds)
+        public TextNode(string text, RectangleF bounds)
+            : this(text)
         {
-            Text = text;
-            PinPoint = bounds.Location;
-            Size = bounds.Size;
+            Initialize(bounds, MeasureUnits.Pixel);
+        }
+
+        /// <summary>Sets the box the text is drawn in.</summary>
+        protected virtual void Initialize(RectangleF bounds, MeasureUnits unit)
+        {
+            RectangleF px = MeasureUnitsConverter.ToPixels(bounds, unit);
+            Size = px.Size;
+            PinPoint = px.Location;
         }
     }
 
@@ -1265,7 +1334,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             if (node != null)
             {
                 WorkRectPrev = WorkRect;
-                WorkRect = node.BoundingRectangle;
+                WorkRect = Rectangle.Round(node.BoundingRectangle);
             }
         }
 
@@ -1492,7 +1561,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             get { return m_controlPoints; }
         }
 
-        protected ArrayList LineSegments
+        public ArrayList LineSegments
         {
             get { return m_lineSegments; }
         }
@@ -1704,7 +1773,7 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
         public DiagramVScrollBar VScrollBar { get; } = new DiagramVScrollBar { Dock = DockStyle.Right, Visible = false };
 
         /// <summary>Margin kept when auto-scrolling.</summary>
-        public SizeF AutoScrollBounds { get; set; } = new SizeF(20f, 20f);
+        public RectangleF AutoScrollBounds { get; set; } = new RectangleF(0f, 0f, 20f, 20f);
 
         public float Magnification
         {
@@ -1900,5 +1969,176 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
             Size = MeasureUnitsConverter.ToPixels(size, unit);
         }
+    }
+}
+
+namespace Syncfusion.Windows.Forms.Diagram
+{
+    public partial class CollectionEx
+    {
+        /// <summary>Lets the elements find the services of <paramref name="provider"/>.</summary>
+        public virtual void UpdateServiceReferences(IServiceReferenceProvider provider)
+        {
+            foreach (object item in Members)
+            {
+                AnchoringPrimitive prim = item as AnchoringPrimitive;
+                if (prim != null)
+                {
+                    prim.UpdateServiceReferences(provider);
+                }
+                Label label = item as Label;
+                if (label != null)
+                {
+                    label.UpdateServiceReferences(provider);
+                }
+            }
+        }
+    }
+
+    public partial class NodeCollection
+    {
+        public void Remove(ICollection nodes)
+        {
+            foreach (Node node in new ArrayList(nodes))
+            {
+                Remove(node);
+            }
+        }
+    }
+
+    public partial class ConnectionPointCollection
+    {
+        public ConnectionPointCollection()
+            : this(null)
+        {
+        }
+    }
+
+    public partial class DiagramController
+    {
+        public PointF ConvertToModelCoordinates(PointF ptClient)
+        {
+            float scale = View.Magnification / 100f;
+            return new PointF(ptClient.X / scale + View.Origin.X, ptClient.Y / scale + View.Origin.Y);
+        }
+
+        /// <summary>A client-pixel distance in model units.</summary>
+        public SizeF ConvertToModelCoordinates(Size szClient)
+        {
+            float scale = View.Magnification / 100f;
+            return new SizeF(szClient.Width / scale, szClient.Height / scale);
+        }
+
+        /// <summary>A model distance in client pixels.</summary>
+        public SizeF ConvertFromModelToClientCoordinates(SizeF szModel)
+        {
+            float scale = View.Magnification / 100f;
+            return new SizeF(szModel.Width * scale, szModel.Height * scale);
+        }
+    }
+
+    public partial class UserHandleRenderer
+    {
+        public UserHandleRenderer()
+        {
+        }
+
+        public virtual void DrawSelectionHandles(Graphics gfx, Node node, bool bDisabled)
+        {
+            Color color = HandleColor;
+            if (bDisabled)
+            {
+                HandleColor = m_handleDisabledColor;
+            }
+            DrawSelectionHandles(gfx, node);
+            HandleColor = color;
+        }
+
+        /// <summary>Draws the handles of <paramref name="bounds"/> transformed by <paramref name="matrix"/>.</summary>
+        public virtual void DrawSelectionHandles(Graphics gfx, Node node, RectangleF bounds, Matrix matrix, bool bDisabled)
+        {
+            PointF[] corners = { bounds.Location, new PointF(bounds.Right, bounds.Top), new PointF(bounds.Left, bounds.Bottom), new PointF(bounds.Right, bounds.Bottom) };
+            if (matrix != null)
+            {
+                matrix.TransformPoints(corners);
+            }
+            float h = CommonUsedValues.RESIZE_HANDLE_SIZE;
+            using (Brush brush = new SolidBrush(bDisabled ? m_handleDisabledColor : HandleColor))
+            {
+                foreach (PointF p in corners)
+                {
+                    gfx.FillRectangle(brush, p.X - h, p.Y - h, 2 * h, 2 * h);
+                    gfx.DrawRectangle(Pens.Black, p.X - h, p.Y - h, 2 * h, 2 * h);
+                }
+            }
+        }
+    }
+
+    public partial class ConnectorBase
+    {
+        /// <summary>Places the ends at the first and last points and the path through all of them.</summary>
+        public void SetEndPoints(PointF[] pts)
+        {
+            if (pts == null || pts.Length < 2)
+            {
+                return;
+            }
+            TailEndPoint.Position = pts[0];
+            HeadEndPoint.Position = pts[pts.Length - 1];
+            SetPointsInternal(pts);
+        }
+    }
+
+    public partial class Node : IServiceReferenceProvider
+    {
+        /// <summary>The model (or this node's group) when it is of the asked type.</summary>
+        public virtual object GetServiceReference(Type type)
+        {
+            for (Node n = this; n != null; n = n.Parent)
+            {
+                if (type.IsInstanceOfType(n))
+                {
+                    return n;
+                }
+            }
+            return null;
+        }
+    }
+
+    public partial class TextEdit : ITextEditor
+    {
+        public TextEdit(IViewer viewer, bool autoResize)
+            : this(viewer != null && viewer.Controller != null ? viewer.Controller.View : null, autoResize)
+        {
+        }
+
+        public bool IsEditing
+        {
+            get { return Node != null; }
+        }
+
+        public virtual void BeginEdit(Node nodeToEdit, bool bAutoResize)
+        {
+            BeginEdit(nodeToEdit);
+        }
+
+        /// <summary>Writes the text back into the node when <paramref name="bSaveChanges"/> is set, and hides the box.</summary>
+        public virtual void EndEdit(bool bSaveChanges)
+        {
+            TextNode text = Node as TextNode;
+            if (text != null && bSaveChanges)
+            {
+                text.Text = Text;
+            }
+            Node = null;
+            Visible = false;
+        }
+    }
+}
+
+namespace Syncfusion.Windows.Forms.Diagram.Controls
+{
+    public partial class Diagram : IViewer
+    {
     }
 }

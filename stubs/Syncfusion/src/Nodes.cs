@@ -36,7 +36,8 @@ namespace Syncfusion.Windows.Forms.Diagram
     [Serializable]
     public partial class FillStyle
     {
-        public float ColorAlphaFactor { get; set; } = 1f;
+        /// <summary>Alpha (0 to 255) the colour is drawn with.</summary>
+        public int ColorAlphaFactor { get; set; } = 255;
 
         public Color Color { get; set; } = Color.White;
     }
@@ -520,7 +521,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     public partial class EndPoint : PropertyContainer, IHandle
     {
         /// <summary>The connector this end belongs to.</summary>
-        public Node Container
+        public PathNode Container
         {
             get { return Owner; }
         }
@@ -617,9 +618,9 @@ namespace Syncfusion.Windows.Forms.Diagram
             TailDecorator = new Decorator();
         }
 
-        public EndPoint HeadEndPoint { get; private set; }
+        public EndPoint HeadEndPoint { get; protected set; }
 
-        public EndPoint TailEndPoint { get; private set; }
+        public EndPoint TailEndPoint { get; protected set; }
 
         /// <summary>The node whose port the tail end is attached to.</summary>
         public Node FromNode
@@ -821,12 +822,18 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         protected override void OnInsertComplete(int index, object value)
         {
-            ((ConnectionPoint)value).Container = m_Owner;
+            if (m_Owner != null)
+            {
+                ((ConnectionPoint)value).Container = m_Owner;
+            }
         }
 
         protected override void OnRemoveComplete(int index, object value)
         {
-            ((ConnectionPoint)value).Container = null;
+            if (m_Owner != null)
+            {
+                ((ConnectionPoint)value).Container = null;
+            }
         }
     }
 }

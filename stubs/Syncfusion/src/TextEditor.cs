@@ -36,7 +36,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public bool AutoResize { get; private set; }
 
         /// <summary>The node being edited.</summary>
-        public Node Node { get; private set; }
+        public Node Node { get; protected set; }
 
         /// <summary>Shows the editor over <paramref name="node"/> with its text.</summary>
         public virtual void BeginEdit(Node node)
