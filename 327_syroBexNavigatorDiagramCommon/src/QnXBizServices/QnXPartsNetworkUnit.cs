@@ -168,7 +168,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         isPaintFlag = false;
                         ColorInfo colorInfo;
                         // ケーブルの形名を取得
-                        NetworkType networkType = GetNetworkType((ConnectPointType)Enum.Parse(typeof(ConnectPointType), pp.ConnectTypeInfo[item_index]));
+                        NetworkType networkType = GetNetworkType(pp.ConnectTypeInfo[item_index]);
                         // 形名に関連付いた表示色を取得
                         index = GetColorIndexByNetworkType(networkType);
                         colorInfo = PartsAttributes.DataManager.GetColorInfo(index);

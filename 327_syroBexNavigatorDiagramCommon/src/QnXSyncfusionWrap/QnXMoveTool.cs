@@ -1194,7 +1194,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap
 
             Node node = base.NodesToMove[0];
             IBaseShapeIF goShape = node as IBaseShapeIF;
-            IBaseSinglePartsBizService goArrtibutes = ((IBaseShapeIF)node).BizService;
+            syroBex.Navigator.DiagramCommon.BizServices.IBaseSinglePartsBizService goArrtibutes = ((IBaseShapeIF)node).BizService;
 
             // SM（分岐線）の場合
             if ((1 == m_RenderingHelpers.Count) || boTrueMove || ((NodesToMove != null) && (2 == NodesToMove.Count) && (NodesToMove.First is IBasePartsShapeIF) && (null != ((IBasePartsShapeIF)NodesToMove.First).Pair) && (((IBasePartsShapeIF)NodesToMove.First).Pair.Equals(NodesToMove.Last))))

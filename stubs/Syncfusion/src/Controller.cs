@@ -216,9 +216,9 @@ namespace Syncfusion.Windows.Forms.Diagram
             return bounds;
         }
 
-        public PointF ConvertToModelCoordinates(Point ptClient)
+        public Point ConvertToModelCoordinates(Point ptClient)
         {
-            return View.ToModel(ptClient);
+            return Point.Round(View.ToModel(ptClient));
         }
 
         public RectangleF ConvertToModelCoordinates(Rectangle rectClient)

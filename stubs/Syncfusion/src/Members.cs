@@ -204,6 +204,12 @@ namespace Syncfusion.Windows.Forms.Diagram
             return Rectangle.Union(rect, rectWith);
         }
 
+        /// <summary>Box of <paramref name="size"/> centred on <paramref name="ptCenter"/>.</summary>
+        public static RectangleF CreateRect(PointF ptCenter, SizeF size)
+        {
+            return new RectangleF(ptCenter.X - size.Width / 2f, ptCenter.Y - size.Height / 2f, size.Width, size.Height);
+        }
+
         /// <summary>Box around the points.</summary>
         public static RectangleF CreateRect(PointF[] pts)
         {
@@ -1484,6 +1490,14 @@ namespace Syncfusion.Windows.Forms.Diagram
             for (int i = 0; i < nodesOrg.Count && i < nodesCopy.Count; i++)
             {
                 PreserveNodeConnections(nodesOrg[i], nodesCopy[i]);
+            }
+        }
+
+        public void PreserveNodeConnections(Node nodeOrg, NodeCollection nodesCopy)
+        {
+            foreach (Node copy in nodesCopy)
+            {
+                PreserveNodeConnections(nodeOrg, copy);
             }
         }
 

@@ -95,8 +95,8 @@ namespace Syncfusion.Windows.Forms.Diagram
             }
         }
 
-        /// <summary>The outermost container, the model for a node on a diagram.</summary>
-        public Node Root
+        /// <summary>The model holding this node (null while it is on no model).</summary>
+        public Model Root
         {
             get
             {
@@ -105,7 +105,7 @@ namespace Syncfusion.Windows.Forms.Diagram
                 {
                     node = node.Parent;
                 }
-                return node;
+                return node as Model;
             }
         }
 
