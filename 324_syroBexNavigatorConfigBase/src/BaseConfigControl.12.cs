@@ -3,10 +3,8 @@ using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
-using syroBex.Navigator.Config.Setting;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase.Interface;
-using syroBex.Navigator.ConfigBase.Parts;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using System;
@@ -14,7 +12,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
-using Controller = Syncfusion.Windows.Forms.Diagram.Controller;
+using Controller = Syncfusion.Windows.Forms.Diagram.DiagramController;
 
 namespace syroBex.Navigator.ConfigBase
 {

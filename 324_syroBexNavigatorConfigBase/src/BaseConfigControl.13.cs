@@ -14,13 +14,9 @@ using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config.Utility;
-using syroBex.Navigator.ConfigBase.BizServices;
-using syroBex.Navigator.ConfigBase.Common;
-using syroBex.Navigator.ConfigBase.ConfigSupporter;
 using syroBex.Navigator.ConfigBase.Factory;
 using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.ConfigBase.UndoRedo;
-using syroBex.Navigator.ConfigBase.Utility;
 
 namespace syroBex.Navigator.ConfigBase
 {

@@ -7,19 +7,15 @@ using System.Windows.Forms;
 
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
-using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms;
 
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.BizServices;
-using syroBex.Navigator.ModelConversion.SyncfusionWrap;                
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.ConfigBase.Factory;   
-using syroBex.Navigator.ConfigBase.Data;
-using syroBex.Navigator.ConfigBase.ErrorHandler;
 using syroBex.Navigator.ConfigBase.UndoRedo;
 using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.ConfigBase.Properties;

@@ -4,26 +4,13 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
 using System.Drawing;
 
-using syroBex.Navigator.Common;
-using syroBex.Navigator.Common.Util;
-using syroBex.Navigator.UMS.ServiceDto;
-using syroBex.Navigator.Enum;
 using syroBex.Navigator.Config.Interface;
 using syroBex.Navigator.Config.Interface.Tool;
-using syroBex.Navigator.Config.Service;
 
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.Config.MSFData.Attributes;
-using syroBex.Navigator.Config.MSFData.Utility;
-using syroBex.Navigator.Config.Business.Tool;
-using syroBex.Navigator.Config.Business.Util;
-using syroBex.Navigator.Config.Util;
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Shape;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.ConfigBase.Interface;
-using syroBex.Navigator.ConfigBase.Interface.Data;
-using syroBex.Navigator.ConfigBase.Data.Service;
 
 namespace syroBex.Navigator.ConfigBase
 {

@@ -6,20 +6,16 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Windows.Forms;
 
-using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Diagram;
 
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Config.Factory;
 using syroBex.Navigator.Config.Interface;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
-using syroBex.Navigator.Config.Util;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase.Factory;
 using syroBex.Navigator.ConfigBase.Interface;
-using syroBex.Navigator.ConfigBase.LogFile;
 using syroBex.Navigator.ConfigBase.UndoRedo;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 

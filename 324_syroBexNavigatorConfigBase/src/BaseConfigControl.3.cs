@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Syncfusion.Windows.Forms.Diagram;
 
-using syroBex.Navigator.Config.Command;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;

@@ -13,7 +13,6 @@ using syroBex.Navigator.ConfigBase.UndoRedo;
 using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using Syncfusion.Windows.Forms.Diagram;
-using syroBex.Navigator.Config.Diagram;
 using syroBex.Navigator.Config.NVException;
 
 namespace syroBex.Navigator.ConfigBase

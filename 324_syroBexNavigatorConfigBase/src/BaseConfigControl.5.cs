@@ -6,7 +6,6 @@ using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
-using syroBex.Navigator.Config.NVProcess;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.ConfigBase.UndoRedo;

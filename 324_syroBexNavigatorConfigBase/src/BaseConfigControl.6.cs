@@ -1,5 +1,4 @@
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Config.DrawData;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;

@@ -26,102 +26,28 @@ namespace syroBex.Navigator.ConfigBase
     {
 
         #region メンバー変数(private)
-        /// <summary>
-        /// コンテキストメニュー表示可否フラグ
-        /// ※ 本フラグが false:FALSE の場合、ShowMenu は何もしない処理とする。
-        /// </summary>
-        private bool m_bShowMenu = false;
 
-        /// <summary>
-        /// ショートカットメニューからのコンテキストメニュー表示フラグ
-        /// ※ 本フラグが true：TRUE の場合、マウス座標が原点となり、第一引数がマウス座標になる。
-        /// </summary>
-        private bool m_bShortCutMenu = false;
 
-        /// <summary>
-        /// 登録されているプロジェクト情報
-        /// </summary>
-        private List<ConfigBase.AssignProjectInfo> m_ProjectList;
 
-        /// <summary>
-        /// MouseDown時のマウス座標
-        /// </summary>
-        private Point m_MousePoint;
 
-        /// <summary>
-        /// ToolTip表示ノード
-        /// </summary>
-        private Syncfusion.Windows.Forms.Diagram.Node m_ToolTipNode = null;
 
-        /// <summary>
-        /// ConfigManager.Main.DiagramViewForm
-        /// </summary>
-        private IntPtr m_DiagramViewHandle = IntPtr.Zero;
         #endregion
 
         #region アンドゥ・リドゥ操作用
-        /// <summary>
-        /// アンドゥ・リドゥ対応
-        /// </summary>
-        protected ConfigBase.UndoRedo.UndoRedoManager m_UndoRedoManager;
         #endregion
-        /// <summary>
-        /// ToolTip
-        /// </summary>
-        protected System.Windows.Forms.ToolTip toolTip;
 
         /// <summary>
         /// Diagram
         /// </summary>
         #region Diagram
-        protected ConfigCommon.SyncfusionWrap.BaseDiagram configDiagram;
         #endregion
 
         /// <summary>
         /// DataModel
         /// </summary>
         #region DataModel
-        protected ConfigCommon.SyncfusionWrap.BaseModel configModel;
         #endregion
 
-        #region データマネージャー
-        /// <summary>
-        /// DataManager
-        /// </summary>
-        protected ConfigData.AbstractDataManager DataManager
-        {
-            get
-            {
-                return this.configDiagram.DataManager;
-            }
-        }
-        #endregion
-
-        #region モデルの取得
-        /// <summary>
-        /// このコントロールのモデルを取得する。
-        /// </summary>
-        internal ConfigCommon.SyncfusionWrap.BaseModel Model
-        {
-            get
-            {
-                return (ConfigCommon.SyncfusionWrap.BaseModel)this.configDiagram.Model;
-            }
-        }
-        #endregion
-
-        #region エラーマネージャー
-        /// <summary>
-        /// ErrorManager
-        /// </summary>
-        internal ConfigUtil.ErrorMessageManager ErrorManager
-        {
-            get
-            {
-                return this.DataManager.ErrorMessageManager;
-            }
-        }
-        #endregion
 
         #region ##### ユーザー需要変更カスタマイズ (Protected) #####
 

@@ -8,19 +8,15 @@ using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
 
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Config.Constants;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.ConfigBase.Properties;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase.UndoRedo;
 using syroBex.Navigator.DiagramCommon;
-using syroBex.Navigator.DiagramCommon.Data;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.Config.Interface.Language;
 using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.NVException;
-using syroBex.Navigator.DiagramCommon.Toolbox;
 
 
 namespace syroBex.Navigator.ConfigBase

@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using Syncfusion.Windows.Forms.Diagram.Controls;
 using Syncfusion.Windows.Forms.Diagram;
-using Syncfusion.Windows.Forms.Tools;
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.Config.Parts;
 using syroBex.Navigator.Config.Utility;
 using DistillNVException = syroBex.Navigator.Config.NVException;
 

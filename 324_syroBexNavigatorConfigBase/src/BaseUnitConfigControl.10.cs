@@ -16,7 +16,7 @@ namespace syroBex.Navigator.ConfigBase {
     #region Class
     /// <summary>ユニットコンフィグ画面for ELVIVIA iQ Edit
     /// </summary>
-    public abstract partial class BaseUnitConfigControl : UserControl, IBaseUserControlDiagram, IBaseExternalNotify,
+    public abstract partial class BaseUnitConfigControl : BaseConfigControl, IBaseUserControlDiagram, IBaseExternalNotify,
         IBaseMenuExternalNotify, IBaseEventExternalNotify {
         #region Copy&Paste
         /// <summary>クリップボードにコピーする

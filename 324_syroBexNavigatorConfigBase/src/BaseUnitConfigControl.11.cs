@@ -18,7 +18,7 @@ using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 
 namespace syroBex.Navigator.ConfigBase
 {
-    public abstract partial class BaseUnitConfigControl : UserControl,
+    public abstract partial class BaseUnitConfigControl : BaseConfigControl,
         IBaseUserControlDiagram,
         IBaseExternalNotify,
         IBaseMenuExternalNotify,
@@ -117,22 +117,10 @@ namespace syroBex.Navigator.ConfigBase
         }
 
         //データマネージャ
-        protected AbstractDataManager DataManager
-        {
-            get { return m_DataManager; }
-        }
 
         // 同一ユニットIDを結合のために紐づける方法で使用するデータ
-        protected ShowProjectAssignDataSet ShowProjectAssign
-        {
-            get { return m_ShowProjectAssign; }
-        }
 
         //モデル
-        internal BaseModel Model
-        {
-            get { return (BaseModel)this.configModel; }
-        }
 
         //ビュー
         internal BaseView View
@@ -141,19 +129,7 @@ namespace syroBex.Navigator.ConfigBase
         }
 
         //エラーメッセージマネージャ
-        internal ErrorMessageManager ErrorManager
-        {
-            get { return DataManager.ErrorMessageManager; }
-        }
 
-        // クリップボードへコピー・切り取りする際のクリップボードフォーマット
-        public string ClipboardFormat
-        {
-            get
-            {
-                return m_strClipboardFormat;
-            }
-        }
 
         //グループ、構成品編集を判断するためのフラグ
         public long AppType

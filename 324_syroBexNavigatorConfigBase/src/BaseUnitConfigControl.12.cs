@@ -6,37 +6,21 @@ using Syncfusion.Windows.Forms.Diagram.Controls;
 using syroBex.Navigator;
 using syroBex.Navigator.Config;
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Config.Interface.Common;
-using syroBex.Navigator.Config.Interface.Logical;
-using syroBex.Navigator.Config.Interface.MSF;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config.Utility;
-using syroBex.Navigator.Config.GOTUnitConfig;
-using syroBex.Navigator.Config.RNRConfig;
-using syroBex.Navigator.Config.EnetConfig.BizServices;
-using syroBex.Navigator.Config.QnXConfig.DataModels;
-using syroBex.Navigator.Config.QnXConfig.SUMode;
 using syroBex.Navigator.Config.QnXData;
-using syroBex.Navigator.Config.QnXConfig;
-using syroBex.Navigator.Config.NetworkConfigBase;
 using Config = syroBex.Navigator.Config;
-using MELIB = syroBex.Navigator.Config.ME;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.Config.QnXConfig.BizServices;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.DiagramCommon;
-using syroBex.Navigator.DiagramCommon.C168SyncfusionWrap;
-using syroBex.Navigator.Config.C167Data;
-using syroBex.Navigator.ConfigBase.Bizservices.IBizservices;
 using syroBex.Navigator.ConfigBase.Factory;
-using syroBex.Navigator.ConfigBase.Bitmap;
 using syroBex.Navigator.ConfigBase.Interface;
 
 namespace syroBex.Navigator.ConfigBase
 {
-    public abstract partial class BaseUnitConfigControl : UserControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
+    public abstract partial class BaseUnitConfigControl : BaseConfigControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
     {
         #region	プロテクテト関数
         /// <summary> Function to remove the additional unit from the collection</summary>

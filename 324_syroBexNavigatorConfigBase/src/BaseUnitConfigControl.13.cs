@@ -22,7 +22,7 @@ namespace syroBex.Navigator.ConfigBase
     /// <summary>
     /// ユニット設定画面基本クラス
     /// </summary>
-    public abstract partial class BaseUnitConfigControl : UserControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
+    public abstract partial class BaseUnitConfigControl : BaseConfigControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
     {
         #region 固有定数
 

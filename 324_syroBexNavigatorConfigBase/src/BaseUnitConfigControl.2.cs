@@ -11,9 +11,6 @@ using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.Config.iQSECURESetting;
-using syroBex.Navigator.ConfigBase.PrintTool;
-using syroBex.Navigator.ConfigBase.Setting;
 using syroBex.Navigator.ConfigBase.UndoRedo;
 using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.Config.Interface.Tool;
@@ -23,40 +20,20 @@ namespace syroBex.Navigator.ConfigBase
     /// <summary>
     /// ユニットコンフィグのコンポーネントクラスです
     /// </summary>
-    public abstract partial class BaseUnitConfigControl : UserControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
+    public abstract partial class BaseUnitConfigControl : BaseConfigControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
     {
         #region フィールド
 
-        protected UndoRedoManagerQnX m_UndoRedoManager; // 元に戻す/やり直し
 
-        protected BaseDiagram configDiagram = null;
         
-        /// <summary>
-        /// 機器構成図で使用する Model クラスのインスタンスを保持します
-        /// </summary>
-        protected BaseModel configModel = null;
 
         #endregion
 
 
         #region プロパティ
 
-        /// <summary>
-        /// DataManager をかえします
-        /// </summary>
-        protected AbstractDataManager DataManager
-        {
-            get { return FormManager.Instance.DataManager; }
-        }
 
      
-        internal BaseModel Model
-        {
-            get
-            {
-                return configModel;
-            }
-        }
 
         #endregion
 

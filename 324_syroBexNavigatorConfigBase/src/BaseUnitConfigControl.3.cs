@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram.Controls;
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Config.Manager;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
-using syroBex.Navigator.Config.ObjectProvider;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.Config.Interface.Tool;
@@ -19,7 +17,7 @@ namespace syroBex.Navigator.ConfigBase
     /// <see cref="System.Windows.Forms.UserControl" />, <see cref="syroBex.Navigator.Config.Interface.Tool.IBaseUserControlDiagram" />, <see cref="syroBex.Navigator.ConfigBase.Interface.IBaseExternalNotify" />, <see cref="syroBex.Navigator.ConfigBase.Interface.IBaseMenuExternalNotify" />, <see cref="syroBex.Navigator.ConfigBase.Interface.IBaseEventExternalNotify" />
     /// </summary>
     public abstract partial class BaseUnitConfigControl
-        : UserControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
+        : BaseConfigControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
     {
 
         #region メニュー用メソッド

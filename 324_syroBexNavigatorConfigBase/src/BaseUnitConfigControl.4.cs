@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
 using syroBex.Navigator.Config.Interface.Tool;
-using syroBex.Navigator.Component;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
@@ -15,7 +14,6 @@ using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.DiagramCommon;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.ConfigBase.Components;
 using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.ConfigBase.UndoRedo;
 
@@ -26,7 +24,7 @@ namespace syroBex.Navigator.ConfigBase
     /// 型番構成共通画面
     /// </summary>
     public abstract partial class BaseUnitConfigControl
-        : UserControl
+        : BaseConfigControl
         , IBaseUserControlDiagram 
         , IBaseExternalNotify
         , IBaseMenuExternalNotify

@@ -12,13 +12,8 @@ using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.ConfigBase.UndoRedo;
-using syroBex.Navigator.ConfigBase.BaseMenu;
-using syroBex.Navigator.ConfigBase.Data.Configration;
-using syroBex.Navigator.ConfigBase.Data.EventArgs;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
-using syroBex.Navigator.Config.Service;
 using syroBex.Navigator.Config.NVException;
-using syroBex.Navigator.Config.Definition;
 
 
 namespace syroBex.Navigator.ConfigBase
@@ -26,21 +21,12 @@ namespace syroBex.Navigator.ConfigBase
 	/// <summary>
 	/// Summary description for BaseUnitConfigControl.
 	/// </summary>
-	public abstract partial class BaseUnitConfigControl : UserControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
+	public abstract partial class BaseUnitConfigControl : BaseConfigControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
     {
         #region メンバ変数
-            private AbstractDataManager m_DataManager;
-		    protected UndoRedoManagerQnX m_UndoRedoManager;
-            protected BaseDiagram configDiagram;
-            protected BaseModel configModel;
-            protected Dictionary<uint, SCObject> m_ConfigObjectIDArray;
         #endregion 
 
         #region プロパティ
-        protected AbstractDataManager DataManager
-        {
-            get { return m_DataManager; }
-        }
 
 		internal BaseModel Model
 		{

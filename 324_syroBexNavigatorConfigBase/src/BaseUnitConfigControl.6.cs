@@ -1,15 +1,11 @@
-using syroBex.Navigator.Common;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase.Interface;
-using syroBex.Navigator.ConfigCommon.Config;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.DiagramCommon.Utility;
-using syroBex.Navigator.DiagramCommon.View.Dialog;
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
 using System;
@@ -23,36 +19,17 @@ namespace syroBex.Navigator.ConfigBase
 	/// <summary>
 	/// システム構成設計及び仮システム構成設計の機能用基底ユーザーコントロールクラス
 	/// </summary>
-	public abstract partial class BaseUnitConfigControl : UserControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
+	public abstract partial class BaseUnitConfigControl : BaseConfigControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
 		{
 		#region メンバ
 
-		/// <summary>
-		/// 機能２画面のダイアグラムのインスタンスを参照するメンバ変数
-		/// </summary>
-		protected BaseDiagram configDiagram;
 
-		/// <summary>
-		/// 機能２画面のモデルのインスタンスを参照するメンバ変数
-		/// </summary>
-		protected BaseModel configModel;
 
-		/// <summary>
-		/// 配線編集時に変更のあったSCObjectのIDとその配線編集開始時の情報を保存する配列
-		/// </summary>
-		protected Dictionary<UInt32, SCObject> m_ConfigObjectIDArray;
 
 		#endregion
 
 		#region プロパティ
 
-		/// <summary>
-		/// ダイアグラム上に配置されているオブジェクトを管理するExCollectionクラスのインスタンスを取得するプロパティ
-		/// </summary>
-		protected AbstractDataManager DataManager
-			{
-			get{ return (AbstractDataManager)configModel.DataManager; }
-			}
 
 		/// <summary>
 		/// プロジェクトに紐付ける機能の情報を取得するプロパティ
@@ -65,7 +42,6 @@ namespace syroBex.Navigator.ConfigBase
 				}
 			}
 
-		internal BaseModel Model { get => configModel; }
 		#endregion
 
 		#region メソッド

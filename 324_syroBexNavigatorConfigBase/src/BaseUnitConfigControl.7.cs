@@ -1,19 +1,14 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using WeifenLuo.WinFormsUI.Docking;
 using System.Collections.Generic;
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
-using Syncfusion.Windows.Forms.Tools.XPMenus;
 using syroBex.Navigator.Config.NVException;
-using syroBex.Navigator.Config.SettingList;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Interface.Tool;
-using syroBex.Navigator.Config.Interface.Menu;
-using syroBex.Navigator.Config.Interface.Event;
 using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
@@ -25,7 +20,7 @@ namespace syroBex.Navigator.ConfigBase
     /// <summary>
     /// Control suitable for unit setting
     /// </summary>
-    public abstract partial class BaseUnitConfigControl : System.Windows.Forms.UserControl, IBaseUserControlDiagram, IBaseExternalNotify,
+    public abstract partial class BaseUnitConfigControl : BaseConfigControl, IBaseUserControlDiagram, IBaseExternalNotify,
         IBaseMenuExternalNotify, IBaseEventExternalNotify
     {
         #region IBaseExternalNotify member

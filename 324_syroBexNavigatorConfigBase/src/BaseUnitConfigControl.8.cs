@@ -14,17 +14,15 @@ using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
-using syroBex.Navigator.BizLogic;
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
-using Syncfusion.Diagram;
 
 namespace syroBex.Navigator.ConfigBase
 {
     /// <summary>
     /// －クラス(=制御系MXTユニット構成図コントロールクラス)
     /// </summary>
-    public abstract partial class BaseUnitConfigControl : System.Windows.Forms.UserControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
+    public abstract partial class BaseUnitConfigControl : BaseConfigControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
     {
         #region Public Method
 

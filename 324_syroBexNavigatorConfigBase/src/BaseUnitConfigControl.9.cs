@@ -18,7 +18,7 @@ namespace syroBex.Navigator.ConfigBase
     using syroBex.Navigator.DiagramCommon.BizServices;
     using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 
-    public abstract partial class BaseUnitConfigControl : UserControl, IBaseUserControlDiagram,
+    public abstract partial class BaseUnitConfigControl : BaseConfigControl, IBaseUserControlDiagram,
         IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
     {
         #region 保護メンバ関数

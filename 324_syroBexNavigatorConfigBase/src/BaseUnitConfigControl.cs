@@ -15,7 +15,6 @@ using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.MSFData ;
 using syroBex.Navigator.Config.NVException;
-using syroBex.Navigator.Config.DrawingObject;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
@@ -27,7 +26,7 @@ namespace syroBex.Navigator.ConfigBase
     /// <summary>
     /// 業務依存のあるユーザーコントロールに対するベースクラス
     /// </summary>
-    public abstract class BaseUnitConfigControl : UserControl, IBaseUserControlDiagram, 
+    public abstract partial class BaseUnitConfigControl : BaseConfigControl, IBaseUserControlDiagram, 
                                   IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
     {
         #region 定数
@@ -1110,8 +1109,6 @@ namespace syroBex.Navigator.ConfigBase
 
         #endregion
 
-        /// <summary>クリップボードで配置された時の処理</summary>
-        protected abstract void MetafileOnClipboard(BaseNodeCollection copyNodes);
 
         /// <summary>クリップボードで配置された時の処理</summary>
         protected abstract void UpdateClipboardNodes(BaseNodeCollection copyNodes, Node copyNode,

@@ -1,7 +1,5 @@
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.Config.MSFData.ObjectInfo;
-using syroBex.Navigator.Config.MSFData.OutputData;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.ConfigBase.Interface;
@@ -11,7 +9,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;
 using syroBex.Navigator.DiagramCommon;
-using WODiagramTools.DataExchange;
 
 namespace syroBex.Navigator.ConfigBase
 {
@@ -19,7 +16,7 @@ namespace syroBex.Navigator.ConfigBase
     /// BaseUnitConfigControlクラス
     /// <para>子ユニットコンフィグで使用する機能を提供する親クラスです。</para>
     /// </summary>
-    public abstract partial class BaseUnitConfigControl : UserControl, IBaseUserControlDiagram, 
+    public abstract partial class BaseUnitConfigControl : BaseConfigControl, IBaseUserControlDiagram, 
         IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
     {
         #region IExternalNotifyイベントメソッド

@@ -13,18 +13,11 @@ using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.FXVData;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config.Interface.Tool;
-using syroBex.Navigator.Config.SharedInterface.RCFxVProgram;
 using syroBex.Navigator.ConfigBase;
-using syroBex.Navigator.ConfigBase.Data;
-using syroBex.Navigator.ConfigBase.Util;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.FXVUnitConfig.Data;
 using syroBex.Navigator.FXVUnitConfig.Interface;
 
-using UniProducts;
-using UniProducts.UserControls;
-using UniProducts.UserControls.Common;
-using UniProducts.UserControls.Diagram.Parts;
 
 namespace syroBex.Navigator.FXVUnitConfig
 {

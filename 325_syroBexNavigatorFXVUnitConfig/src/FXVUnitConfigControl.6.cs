@@ -8,30 +8,17 @@ using System.Drawing.Drawing2D;
 using System.Resources;
 using System.Windows.Forms;
 
-using syroBex.Navigator.Common.Common;
-using syroBex.Navigator.Common.Exceptions;
-using syroBex.Navigator.Common.MSFSystemIF;
-using syroBex.Navigator.Common.PartsConfigMSFAdapter;
-using syroBex.Navigator.Common.SystemConfig;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Interface;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Resources.Properties;
 using syroBex.Navigator.ConfigBase;
-using syroBex.Navigator.ConfigBase.Attributes;
 using syroBex.Navigator.ConfigBase.Interface;
-using syroBex.Navigator.ConfigBase.SystemConfigIF;
-using syroBex.Navigator.DiagramCommon.Attributes;
-using syroBex.Navigator.DiagramCommon.Common;
-using syroBex.Navigator.DiagramCommon.MenuControl;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.FXVUnitConfig.Common;
 using syroBex.Navigator.FXVUnitConfig.Data;
 using syroBex.Navigator.FXVUnitConfig.Data.Factory;
 using syroBex.Navigator.FXVUnitConfig.Interface;
-using syroBex.Navigator.FXVUnitConfig.Menu;
-using syroBex.Navigator.FXVUnitConfig.SyncfusionWrap.TemporaryDrawingObjects;
 
 #endregion Using
 

@@ -3,17 +3,12 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using Syncfusion.Windows.Forms.Diagram;
-using Syncfusion.Windows.Forms.Diagram.Controllers;
 
 using syroBex.Navigator.Config;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.FXVUnitConfig.Setting;
-using syroBex.Navigator.DiagramCommon.Tools.Diagram;
-using syroBex.Navigator.DiagramCommon.Tools.Diagram.Rendering;
-using syroBex.Navigator.DiagramCommon.Tools.Utility;
 using syroBex.Navigator.Config.Interface;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.FXVUnitConfig.Utility;

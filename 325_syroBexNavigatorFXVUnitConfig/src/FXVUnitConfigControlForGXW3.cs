@@ -6,7 +6,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
@@ -15,7 +14,6 @@ using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Config.Tool;
 using syroBex.Navigator.Config.FXVData;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.ConfigBase;

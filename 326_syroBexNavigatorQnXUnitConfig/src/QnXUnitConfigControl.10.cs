@@ -12,25 +12,18 @@ using System.Reflection;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
-using Syncfusion.Diagram;
-using Syncfusion.Collections;
-using Syncfusion.Windows.Forms.Tools;
-using Syncfusion.Drawing;
 
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.BizServices;
-using syroBex.Navigator.DiagramCommon.SyncfusionViewModel;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;
 
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Utility;
-using syroBex.Navigator.Config.Logic.Data.Project;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config;
 
-using GalleRex.syroBex.Common.Data;
 
 using syroBex.Navigator.Config.Interface.Tool;
 

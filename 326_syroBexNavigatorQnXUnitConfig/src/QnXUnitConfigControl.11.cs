@@ -1,7 +1,6 @@
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase;
-using syroBex.Navigator.ConfigBase.Data;
 using syroBex.Navigator.ConfigBase.Factory;
 using syroBex.Navigator.DiagramCommon;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;

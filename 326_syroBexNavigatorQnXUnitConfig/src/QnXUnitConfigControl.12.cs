@@ -15,13 +15,9 @@ using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.QnXUnitConfig.Interface;
 using syroBex.Navigator.Config;
-using syroBex.Navigator.QnXUnitConfig.Resource.BaseData;
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Config.File;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.NVException;
-using syroBex.Navigator.QnXUnitConfig.Resource.dReport;
-using syroBex.Navigator.DiagramCommon.QnXControl;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;
 
 namespace syroBex.Navigator.QnXUnitConfig

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Syncfusion.Windows.Forms.Diagram;
 using System.Windows.Forms;
-using Syncfusion.Windows.Forms.Tools;
 
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;

@@ -16,14 +16,10 @@ using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.Config.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.QnXUnitConfig.Properties; 
-using syroBex.Navigator.Config.Serializer;
-using syroBex.Navigator.Config.DataFormat;
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Config.PLCSoftLink;
 namespace syroBex.Navigator.QnXUnitConfig
 {
     public partial class QnXUnitConfigControl : BaseUnitConfigControl, IQnXUserControlDiagram, IBaseUserControlDiagram, IQnXMenuExternalNotify, IBaseMenuExternalNotify, IQnXEventExternalNotify, IBaseExternalNotify

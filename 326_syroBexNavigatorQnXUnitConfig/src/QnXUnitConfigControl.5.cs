@@ -5,13 +5,11 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
 
 using syroBex.Navigator.Config.QnXData;
-using syroBex.Navigator.Config.IniData;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.MSFData;
 
 using syroBex.Navigator.ConfigBase;
-using syroBex.Navigator.ConfigBase.CatalogBrowserSpace;
 
 using syroBex.Navigator.Config.Interface.Tool;
 
@@ -19,7 +17,6 @@ using syroBex.Navigator.DiagramCommon;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
-using syroBex.Navigator.DiagramCommon.QnXDataServices;
 
 using syroBex.Navigator.QnXUnitConfig.Data;
 using syroBex.Navigator.QnXUnitConfig.Interface;

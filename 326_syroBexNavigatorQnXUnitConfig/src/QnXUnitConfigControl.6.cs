@@ -12,14 +12,11 @@ using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.QnXData;
 using syroBex.Navigator.QnXUnitConfig.Data;
-using syroBex.Navigator.QnXUnitConfig.Inspection;
-using syroBex.Navigator.QnXUnitConfig.Data.Oft;
 using syroBex.Navigator.QnXUnitConfig.Interface;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;
-using syroBex.Navigator.UnitRackConfig.Data;
 using syroBex.Navigator.QnXUnitConfig.Data.Factory;
 
 

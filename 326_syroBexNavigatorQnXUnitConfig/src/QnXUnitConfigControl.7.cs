@@ -7,7 +7,6 @@ using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.Config.MSFFile;
 using syroBex.Navigator.Config.QnXData;
 using syroBex.Navigator.Config.NVException;
 using Msg = syroBex.Navigator.Config.MSFData.MessageManager;
@@ -19,13 +18,8 @@ using Svc = syroBex.Navigator.DiagramCommon;
 using SF = syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using QnXUnitConfigMSG = syroBex.Navigator.QnXUnitConfig.Data.Message.QnXUnitConfigMessageManager;
 using syroBex.Navigator.ConfigBase;
-using syroBex.Navigator.ConfigBase.BaseUnitConfig.Data;
 using QnXUnitDataProxy = syroBex.Navigator.ConfigBase.InterfaceClasses.QnXUnitDataProxy;
-using syroBex.Navigator.Config.Data.AccessProvide;
-using syroBex.Navigator.Config.Interface.VariousSettings;
 using syroBex.Navigator.QnXUnitConfig.Data.Factory;
-using syroBex.Navigator.Config.MSFFile.Modify.CheckLogic;
-using syroBex.Navigator.QnXUnitConfig.Data.Message;
 using syroBex.Navigator.QnXUnitConfig.Interface;
 namespace syroBex.Navigator.QnXUnitConfig
 {

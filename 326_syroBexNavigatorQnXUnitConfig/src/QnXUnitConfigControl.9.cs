@@ -3,23 +3,19 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
 
 using syroBex.Navigator.Config;
-using syroBex.Navigator.Config.Constants;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config.Utility;
-using syroBex.Navigator.Config.Windows.Forms;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.ConfigBase;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.QnXUnitConfig.QnXBizServices;
 
 namespace syroBex.Navigator.QnXUnitConfig {
     public partial class QnXUnitConfigControl {

@@ -15,7 +15,6 @@ using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using Syncfusion.Windows.Forms.Diagram;
-using Syncfusion.Drawing;
 
 namespace syroBex.Navigator.QnXUnitConfig
 {

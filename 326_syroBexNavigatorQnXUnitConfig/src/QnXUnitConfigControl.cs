@@ -15,24 +15,13 @@ using syroBex.Navigator.Config.Resources;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Config.GlobalException;
-using syroBex.Navigator.Config.DialogLib;
 using syroBex.Navigator.ConfigBase.Factory;
 using syroBex.Navigator.QnXUnitConfig.Data.Factory;
 using syroBex.Navigator.Config.Interface.Tool;
-using syroBex.Navigator.Config.Exception;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.ConfigBase;
 using syroBex.Navigator.QnXUnitConfig.Interface;
-using syroBex.Navigator.QnXUnitConfig.Dialog;
-using syroBex.Navigator.Config.Interface.Command;
-using syroBex.Navigator.Config.Command;
-using syroBex.Navigator.DiagramCommon.Command;
 using syroBex.Navigator.ConfigBase.Interface;
-using syroBex.Navigator.ConfigBase.Command;
-using syroBex.Navigator.ConfigBase.Function;
-using syroBex.Navigator.ConfigBase.Dialog;
-using syroBex.Navigator.QnXUnitConfig.MSFFunction;
 
 namespace syroBex.Navigator.QnXUnitConfig {
 	/// <summary>

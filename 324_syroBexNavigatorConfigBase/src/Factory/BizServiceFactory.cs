@@ -1,6 +1,5 @@
 using System;
 
-using syroBex.Navigator.Config.Constant;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.DiagramCommon.BizServices;

@@ -9,7 +9,6 @@ using Point = System.Drawing.Point;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.Config.Data.Factory;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Utility;

@@ -1,10 +1,7 @@
-using syroBex.Navigator.Config.Common;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.FXVData;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Utility;
-using syroBex.Navigator.NumberingSystem.Data;
-using syroBex.Navigator.NumberingSystem.Utility;
 using System;
 using System.Collections.Generic;
 

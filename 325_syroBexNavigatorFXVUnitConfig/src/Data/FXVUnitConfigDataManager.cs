@@ -11,7 +11,6 @@ using System.IO.Compression;
 using syroBex.Navigator.Config.Resources.Properties;
 using syroBex.Navigator.FXVUnitConfig.Utility;
 using syroBex.Navigator.Config.Utility;
-using syroBex.Navigator.Config.TraceLog.Utility;
 using syroBex.Navigator.Config.NVException;
 
 namespace syroBex.Navigator.FXVUnitConfig.Data

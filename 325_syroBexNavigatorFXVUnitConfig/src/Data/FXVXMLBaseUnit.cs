@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Utility;
-using syroBex.Navigator.Config.XMLData;
 using syroBex.Navigator.FXVUnitConfig;
-using syroBex.Navigator.DiagramCommon.Data;
 
 namespace syroBex.Navigator.FXVUnitConfig.Data {
     /// <summary>

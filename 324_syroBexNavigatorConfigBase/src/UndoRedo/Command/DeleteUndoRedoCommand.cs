@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Syncfusion.Windows.Forms.Diagram;
 
-using syroBex.Navigator.Config.Constant;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.ConfigBase.UndoRedo.Handler;

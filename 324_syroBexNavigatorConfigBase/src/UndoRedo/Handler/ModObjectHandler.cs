@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using iQSuite.Base.BasicDataDao;
-using iQSuite.Base.BasicDataDao.DataTypes;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;

@@ -1,6 +1,4 @@
 using System;
-using iQSuite.Base.BasicDataDao;
-using iQSuite.Base.BasicDataDao.DataTypes;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.Config.Data.Factory;
 using syroBex.Navigator.ConfigBase.Factory;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using Syncfusion.Windows.Forms.Diagram;

@@ -3,7 +3,6 @@ using System.Drawing;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.FXVData;
-using syroBex.Navigator.Config.Data.Factory;
 
 namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
 {

@@ -1,12 +1,10 @@
 using System;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.ConfigBase.DataAccess;
 using syroBex.Navigator.ConfigBase.Factory;
 using Syncfusion.Windows.Forms.Diagram;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.BizServices;
-using Syncfusion.Drawing;
 using System.Drawing;
 
 namespace syroBex.Navigator.FXVUnitConfig.Data.Factory

@@ -1,5 +1,4 @@
 using System;
-using syroBex.Navigator.Config.Data.Factory;
 using syroBex.Navigator.Config.MSFData;
 using System.Drawing;
 using syroBex.Navigator.Config.Data;

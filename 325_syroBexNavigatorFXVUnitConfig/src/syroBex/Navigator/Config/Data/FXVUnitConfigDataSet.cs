@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using syroBex.Navigator.Config;
-using ConfigBase;
-using syroBex.Navigator.Config.Drawing;
 using syroBex.Navigator.Config.FXVData;
 
 namespace syroBex.Navigator.Config.Data {
