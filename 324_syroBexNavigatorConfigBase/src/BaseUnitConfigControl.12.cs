@@ -87,7 +87,7 @@ namespace syroBex.Navigator.ConfigBase
                                     continue;
                                 }
                             }
-                            else if (IsEqualObjectType(node, ObjectType.SCNetworkCable))
+                            else if (IsEqualObjectType(node, ObjectType.ENETWORKCABLE))
                             {
                                 NetworkType networkType = ((SCNetworkCable)((IBaseShapeIF)(IBasePartsShapeIF)node).BizService.PartsAttributes.GetObject()).NetworkType;
 

@@ -664,7 +664,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 				}
 
                 UnitKey unitKey = ( base.DataManager.DataSet as QnXUnitConfigDataSet ).FindUnitKey(
-                    ObjectType.SCNetwork, ( int )netType );
+                    ObjectType.ENETWORKUNIT, ( int )netType );
 
 				// The unit info for the network line must be set before the parts factory creates
 				// the orthogonal node.

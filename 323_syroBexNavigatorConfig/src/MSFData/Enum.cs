@@ -1304,16 +1304,10 @@ namespace syroBex.Navigator.Config.MSFData
 		RemoteIOStation, // used by 324-327
 		RobotHMI, // used by 324-327
 		SAFETY_0PU, // used by 324-327
-		SCBaselessUnit, // used by 324-327
 		SCBlockIOUnit, // used by 324-327
 		SCConversionUnit, // used by 324-327
-		SCGOT, // used by 324-327
-		SCGOTUnit, // used by 324-327
-		SCLCPUUnit, // used by 324-327
 		SCLUnit, // used by 324-327
 		SCMESInterfaceUnit, // used by 324-327
-		SCNetwork, // used by 324-327
-		SCNetworkCable, // used by 324-327
 		SCNetworkModuleUnit, // used by 324-327
 		SCOperationPanelUnit, // used by 324-327
 		SCPUUnit, // used by 324-327
@@ -1820,8 +1814,6 @@ namespace syroBex.Navigator.Config.MSFData
 		Proper, // used by 324-327
 		S, // used by 324-327
 		SCPROP_EXT, // used by 324-327
-		SCPropertyConnectionPoint, // used by 324-327
-		SCPropertyProfile, // used by 324-327
 		TYPE_PROPERTY_CONNECTION_POINT, // used by 324-327
 		TYPE_PROPERTY_PROFILE, // used by 324-327
 		T_CONNECTIONPOINT, // used by 324-327

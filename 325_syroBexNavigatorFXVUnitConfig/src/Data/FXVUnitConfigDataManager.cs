@@ -153,7 +153,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
             }
             // Without a profile property there is no key to look up, so the base bitmap comes back
             // at its stored size.
-            SCPropertyProfile scProfile = scObject.GetPropertyInfo(PropertyType.SCPropertyProfile) as SCPropertyProfile;
+            SCPropertyProfile scProfile = scObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
             if (scProfile == null)
             {
                 return bitmap;
@@ -454,7 +454,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
             FXVProfileUnitInfoKey profileKey = new FXVProfileUnitInfoKey();
 
             // プロファイル情報を持たない場合（空きエリアと拡張ユニット）
-            SCPropertyProfile tempProfile = obj.GetPropertyInfo(PropertyType.SCPropertyProfile) as SCPropertyProfile;
+            SCPropertyProfile tempProfile = obj.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
             // With no profile property, nothing is registered.
             if (tempProfile == null)
             {
@@ -466,7 +466,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
             profileKey.CategoryID = ChangeCategory(unitParameter.UnitType);
 
             bool isNet = false;
-            SCPropertyConnectionPoint netPort = obj.GetPropertyInfo(PropertyType.SCPropertyConnectionPoint) as SCPropertyConnectionPoint;
+            SCPropertyConnectionPoint netPort = obj.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
             ////NetworkInterface TagGroup
             if (netPort != null)
             {

@@ -293,7 +293,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             IBaseSinglePartsBizService bizSrv = ((IBaseShapeIF)nodeBranch).BizService;
 
             // ケーブルの場合
-            if (bizSrv.PartsAttributes.GetObject().ObjectType != ObjectType.SCNetworkCable)
+            if (bizSrv.PartsAttributes.GetObject().ObjectType != ObjectType.ENETWORKCABLE)
             {
                 return;
             }
@@ -353,7 +353,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             m_MessageDictionary = new Dictionary<uint, string>();
 
             // ケーブルの場合
-            if (((IBaseShapeIF)nodeBranch).BizService.PartsAttributes.GetObject().ObjectType != ObjectType.SCNetworkCable)
+            if (((IBaseShapeIF)nodeBranch).BizService.PartsAttributes.GetObject().ObjectType != ObjectType.ENETWORKCABLE)
             {
                 return;
             }
@@ -439,10 +439,10 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                     switch (tType)
                     {
                         case ObjectType.SCLUnit:
-                        case ObjectType.SCLCPUUnit:
+                        case ObjectType.ELCPUUNIT:
                         case ObjectType.SCNetworkModuleUnit:
                         case ObjectType.SCOperationPanelUnit:
-                        case ObjectType.SCGOTUnit:
+                        case ObjectType.EGOTUNIT:
                         case ObjectType.SCConversionUnit:
                         case ObjectType.SCMESInterfaceUnit:
                         case ObjectType.SCBlockIOUnit:
@@ -451,7 +451,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                                 CheckCanUnitConnection(nodeBranch, networkType, fbizSrv, tbizSrv, node, fromPort, toPort);
                             }
                             break;
-                        case ObjectType.SCBaselessUnit:
+                        case ObjectType.EBASELESSUNIT:
                             {
                                 // Baseless units are checked only when they are SI, SO or power
                                 // distribution units; all other baseless types are skipped.

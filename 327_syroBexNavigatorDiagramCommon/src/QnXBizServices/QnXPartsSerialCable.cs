@@ -373,14 +373,14 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             // update connection object id gorMSFData.
             if (PrevFromConnectionPoint != null
                 && ((IBaseShapeIF)PrevFromConnectionPoint.Container)
-                    .BizService.PartsAttributes.GetObject().ObjectType == ObjectType.SCGOT)
+                    .BizService.PartsAttributes.GetObject().ObjectType == ObjectType.EGOTUNIT)
             {
                 gotObject = (QnXPartsCommonGOT)((IBaseShapeIF)PrevFromConnectionPoint.Container)
                     .BizService;
             }
             else if (PrevToConnectionPoint != null
                 && ((IBaseShapeIF)PrevToConnectionPoint.Container)
-                    .BizService.PartsAttributes.GetObject().ObjectType == ObjectType.SCGOT)
+                    .BizService.PartsAttributes.GetObject().ObjectType == ObjectType.EGOTUNIT)
             {
                 gotObject = (QnXPartsCommonGOT)((IBaseShapeIF)PrevToConnectionPoint.Container)
                     .BizService;

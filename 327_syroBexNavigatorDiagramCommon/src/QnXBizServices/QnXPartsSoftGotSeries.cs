@@ -183,12 +183,12 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                                     ((IBaseUserControlDiagram)Model.QnXControlDiagram).GetNodeForObjectID(cable.ObjectID2, out endCH2);
                                     SCObject obj = ((IBaseShapeIF)endCH1).BizService.PartsAttributes.SCObject;
                                     SCObject obj2 = ((IBaseShapeIF)endCH2).BizService.PartsAttributes.SCObject;
-                                    if (obj.ObjectType == ObjectType.SCNetwork)
+                                    if (obj.ObjectType == ObjectType.ENETWORKUNIT)
                                     {
                                         SCNetworkBase snet = obj as SCNetworkBase;
                                         lineColor1 = GetColorIndexByNetworkType(snet.NetworkType);
                                     }
-                                    else if (obj2.ObjectType == ObjectType.SCNetwork)
+                                    else if (obj2.ObjectType == ObjectType.ENETWORKUNIT)
                                     {
                                         SCNetworkBase snet = obj2 as SCNetworkBase;
                                         lineColor1 = GetColorIndexByNetworkType(snet.NetworkType);
