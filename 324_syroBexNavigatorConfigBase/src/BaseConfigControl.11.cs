@@ -550,7 +550,7 @@ namespace syroBex.Navigator.ConfigBase
             try
             {
                 dialogEventArgs.RequestType = DialogEventArgs.DialogType.PropertyDialog;
-                dialogEventArgs.AddObject(scObject, OperationType.Delete);
+                dialogEventArgs.AddObject(scObject, OperationType.EDELETE);
                 // The dialog is raised again until it is cancelled, a non-link object passes, or a
                 // link object's file settings need no retry. Each continue reopens it.
                 while (true)
@@ -830,7 +830,7 @@ namespace syroBex.Navigator.ConfigBase
             {
                 SCObjectEventArgs eve = new SCObjectEventArgs();
 
-                eve.AddObjects(GetSCObjects(nodeCollection), OperationType.Delete);
+                eve.AddObjects(GetSCObjects(nodeCollection), OperationType.EDELETE);
                 // Listeners are asked to clear their buffer, so the renamed object is reloaded
                 // rather than merged.
                 eve.IsClearBuffer = true;

@@ -48,7 +48,7 @@ namespace syroBex.Navigator.ConfigBase
             SCObjectEventArgs args = new SCObjectEventArgs();
             // The host fills in the SCObjects through the event. A nonzero error code throws
             // before any node is updated.
-            args.AddObjects( GetSCObjects( nodes ), OperationType.Get );
+            args.AddObjects( GetSCObjects( nodes ), OperationType.EGET );
             OnGetObjectsEvent( args );
 
             iRet = args.ErrorCode;

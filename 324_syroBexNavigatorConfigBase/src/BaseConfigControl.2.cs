@@ -114,7 +114,7 @@ namespace syroBex.Navigator.ConfigBase {
                         if (configModel.MainLinePoint != null) {
                             auto = CreateAutoConnectsNode(selectNodeCollection.First);
                             if (auto == null) {
-                                TraceLog.LogOutput((int)ErrCd.ERR_INTERNAL, TraceType.Debug);
+                                TraceLog.LogOutput((int)ErrCd.ERR_INTERNAL, TraceType.DebugLog);
                                 // The message argument is the error manager's code in hex followed
                                 // by this code in hex. For example, ErrorCd 0x12 gives "12" +
                                 // "6404" = "126404".
@@ -228,7 +228,7 @@ namespace syroBex.Navigator.ConfigBase {
                                     }
                                 }
                                 if( !retFlg ) {
-                                    TraceLog.LogOutput( 0x6301, TraceType.Debug );
+                                    TraceLog.LogOutput( 0x6301, TraceType.DebugLog );
                                     string hErrorCd = string.Format( "{0:X}", 0x6301 );
                                     string sErrorCd = string.Format( "{0:X}", DataManager.ErrorMessageManager.ErrorCd );
                                     DataManager.ErrorMessageManager.ShowErrorMessageBox( (int)ErrCd.ERR_INTERNAL, new string[] { sErrorCd + hErrorCd } );
@@ -480,7 +480,7 @@ namespace syroBex.Navigator.ConfigBase {
             AssignProjectList.Clear();
             OnGetObjectIDEvent(obj);
             if (obj.ErrorCode != 0) {
-                TraceLog.LogOutput(obj.ErrorCode, TraceType.Debug);
+                TraceLog.LogOutput(obj.ErrorCode, TraceType.DebugLog);
                 // A non-zero error from the ID handler stops the drop with code 0x610C, before any
                 // ID has been assigned.
                 throw new ExternalNotifyException((int)obj.ErrorCode, 0x610C);

@@ -679,7 +679,7 @@ namespace syroBex.Navigator.ConfigBase
 			errorcode = ModObjects(nodeCollection);
 			if (errorcode != (int)ResultType.SUCCESS)
 			{
-				TraceLog.LogOutput(errorcode, TraceType.Debug);
+				TraceLog.LogOutput(errorcode, TraceType.DebugLog);
 			}
 			return errorcode;
 		}

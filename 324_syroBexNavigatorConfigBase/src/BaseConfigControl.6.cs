@@ -23,7 +23,7 @@ namespace syroBex.Navigator.ConfigBase
 		protected void DeleteObjectNotify(NodeCollection deleteNodes)
 		{
 			SCObjectEventArgs sCObjectEventArgs = new SCObjectEventArgs();
-			sCObjectEventArgs.AddObjects(GetSCObjects(deleteNodes), OperationType.DELETE);
+			sCObjectEventArgs.AddObjects(GetSCObjects(deleteNodes), OperationType.EDELETE);
 			foreach (SCObject sCObject in sCObjectEventArgs.SCObjectList)
 			{
 				// One folder object among the deleted ones is enough to ask tools to clear their
@@ -49,7 +49,7 @@ namespace syroBex.Navigator.ConfigBase
 		protected void DeleteObjectInfinity(NodeCollection deleteNodes)
 		{
 			SCObjectEventArgs sCObjectEventArgs = new SCObjectEventArgs();
-			sCObjectEventArgs.AddObjects(GetSCObjects(deleteNodes), OperationType.DELETE);
+			sCObjectEventArgs.AddObjects(GetSCObjects(deleteNodes), OperationType.EDELETE);
 			OnDeleteObjectsEvent(sCObjectEventArgs);
 			if (sCObjectEventArgs.ErrorCode != 0)
 			{
@@ -66,7 +66,7 @@ namespace syroBex.Navigator.ConfigBase
 		protected void DeleteUnitConfigNotify(NodeCollection deleteNodes)
 		{
 			ChangeUnitConfigEventArgs changeUnitConfigEventArgs = new ChangeUnitConfigEventArgs();
-			changeUnitConfigEventArgs.Mode = ChangeUnitConfigEventArgs.UnitConfigChangeMode.DELETE;
+			changeUnitConfigEventArgs.Mode = ChangeUnitConfigEventArgs.UnitConfigChangeMode.Delete;
 			foreach (Node item in (CollectionEx)deleteNodes)
 			{
 				// Null entries in the delete set are skipped without being reported.
@@ -207,14 +207,14 @@ namespace syroBex.Navigator.ConfigBase
 			// dropped.
 			m_ConfigObjectIDArray.Clear();
 			GetExternalNotifyObject(effectNodes, status, out notifyLineNodes, out getObjNodes, out notifyNetworkObjects);
-			ChangeConnectionEventArgs.ChangeMode eMode = ChangeConnectionEventArgs.ChangeMode.CONNECT;
+			ChangeConnectionEventArgs.ChangeMode eMode = ChangeConnectionEventArgs.ChangeMode.Connect;
 			switch (status)
 			{
 			case ConnectType.DisConnect:
-				eMode = ChangeConnectionEventArgs.ChangeMode.DISCONNECT;
+				eMode = ChangeConnectionEventArgs.ChangeMode.Disconnect;
 				break;
 			case ConnectType.Connect:
-				eMode = ChangeConnectionEventArgs.ChangeMode.CONNECT;
+				eMode = ChangeConnectionEventArgs.ChangeMode.Connect;
 				break;
 			}
 			for (int i = 0; i < notifyLineNodes.Count; i++)
@@ -314,7 +314,7 @@ namespace syroBex.Navigator.ConfigBase
 			changeConnectionEventArgs.ObjectID = GetSCObject(node).ObjectID;
 			// Option is set to 1 only on disconnect, when the Ethernet or CC-Link IE Field Basic
 			// composition check reports true.
-			if (eMode == ChangeConnectionEventArgs.ChangeMode.DISCONNECT && ConnectionObjectIDCompare(node))
+			if (eMode == ChangeConnectionEventArgs.ChangeMode.Disconnect && ConnectionObjectIDCompare(node))
 			{
 				NodeCollection nodeCollection = new NodeCollection();
 				nodeCollection.Add(node);

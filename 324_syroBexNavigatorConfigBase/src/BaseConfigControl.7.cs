@@ -622,7 +622,7 @@ namespace syroBex.Navigator.ConfigBase
                     if (toolName.CompareTo("_CustomToolTextBox_") == 0)
                     {
                         // Textボタン
-                        activeToolStatus = ConfigUtil.ActiveToolStatus.Text;
+                        activeToolStatus = ConfigUtil.ActiveToolStatus.TextBox;
                     }
                     else if (toolName.CompareTo("_CustomToolLine_") == 0)
                     {
@@ -647,7 +647,7 @@ namespace syroBex.Navigator.ConfigBase
                     else if (toolName.CompareTo("_CustomToolSerialCableO_") == 0)
                     {
                         // シリアルケーブルOボタン：
-                        activeToolStatus = ConfigUtil.ActiveToolStatus.SerialCableO;
+                        activeToolStatus = ConfigUtil.ActiveToolStatus.SerialO;
                     }
                 }
             }

@@ -352,7 +352,7 @@ namespace syroBex.Navigator.ConfigBase
                         // The tool status is read before EscKey because EscKey resets the tool and
                         // would hide whether a cancel is needed.
                         configDiagram.EscKey();
-                        if (toolStatus != ActiveToolStatus.FREE)
+                        if (toolStatus != ActiveToolStatus.Nothing)
                         {
                             OnCancelActiveTool();
                         }
@@ -466,7 +466,7 @@ namespace syroBex.Navigator.ConfigBase
                         // A right-click during an active tool action cancels the action the same
                         // way Esc does, and no menu is shown.
                         configDiagram.EscKey();
-                        if (toolStatus != ActiveToolStatus.FREE)
+                        if (toolStatus != ActiveToolStatus.Nothing)
                         {
                             OnCancelActiveTool();
                         }

@@ -417,7 +417,7 @@ namespace syroBex.Navigator.ConfigBase
             // CopyObjects so the copies are registered with their final references.
             if (!this.configModel.CopyMode)
             { //配置の場合
-                AddObjects(nodes, OperationType.Add);
+                AddObjects(nodes, OperationType.EADD);
 
                 // フォント情報を設定
                 SetDefaultFont(nodes, bSetFont);
@@ -434,7 +434,7 @@ namespace syroBex.Navigator.ConfigBase
                 {
                     SetConfigID(nodes, changedUnitID, changedOldID);
                 }
-                CopyObjects(nodes, OperationType.Add);
+                CopyObjects(nodes, OperationType.EADD);
             }
 
             //当初nodesになかったので追加する。

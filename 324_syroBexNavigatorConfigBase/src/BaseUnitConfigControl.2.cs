@@ -272,7 +272,7 @@ namespace syroBex.Navigator.ConfigBase
             {
                 // データ設定
                 SCObjectEventArgs args = new SCObjectEventArgs();
-                args.AddObjects(scObjectList, OperationType.CHANGE);
+                args.AddObjects(scObjectList, OperationType.ECHANGE);
                 // データ送信
                 OnModObjectsEvent(args);
                 // 結果チェック
@@ -712,7 +712,7 @@ namespace syroBex.Navigator.ConfigBase
                 nodes = new NodeCollection();
             }
             SCObjectEventArgs args = new SCObjectEventArgs();
-            args.AddObjects(this.GetSCObjects(nodes), OperationType.SELECT);
+            args.AddObjects(this.GetSCObjects(nodes), OperationType.ESELECT);
             this.OnSelectsObjectEvent(args);
             if (args.ErrorCode != 0)
             {

@@ -327,7 +327,7 @@ namespace syroBex.Navigator.ConfigBase
 					if (node != null)
 						{
 						SCObjectEventArgs args = new SCObjectEventArgs();
-						args.AddObjects(GetSCObjects(node), OperationType.Change);
+						args.AddObjects(GetSCObjects(node), OperationType.ECHANGE);
 
 						// ここに外部通知
 						OnGetObjectsEvent(args);

@@ -318,7 +318,7 @@ namespace syroBex.Navigator.ConfigBase
 
                 m_UndoRedoManager.Begin();
 
-                if (eMode == OrderMode.FRONT)
+                if (eMode == OrderMode.TopMost)
                 {
                     for (int i = 0; i < selectNodes.Count; i++)
                     {
@@ -733,7 +733,7 @@ namespace syroBex.Navigator.ConfigBase
 
                 /* 取得・変更時の通知連携 */
                 SCObjectEventArgs getEventArgs = new SCObjectEventArgs();
-                getEventArgs.AddObjects(GetSCObjects(modNodes), OperationType.Get);
+                getEventArgs.AddObjects(GetSCObjects(modNodes), OperationType.EGET);
                 OnGetObjectsEvent(getEventArgs);
                 if (getEventArgs.ErrorCode != ErrorCodeManager.IMC_SUCCESS)
                 {

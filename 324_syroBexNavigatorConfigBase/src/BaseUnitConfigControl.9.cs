@@ -47,7 +47,7 @@ namespace syroBex.Navigator.ConfigBase
                 // The snapshot taken before the dialog is what every cancel path restores from.
                 prevSCObject = (SCObject)scObject.Clone();
 
-                eArg.RequestType = DialogEventArgs.DialogType.Property;
+                eArg.RequestType = DialogEventArgs.DialogType.PROPERTY;
                 eArg.AddObject(scObject, OperationType.Update);
 
                 // A safety CPU dialog also receives, read-only, the CPU unit directly connected to

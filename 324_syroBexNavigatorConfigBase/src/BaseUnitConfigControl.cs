@@ -490,7 +490,7 @@ namespace syroBex.Navigator.ConfigBase
             if(configModel.CopyMode == false)
             {
                 // ユニットの追加処理
-                this.AddObjects(nodes, OperationType.Add);
+                this.AddObjects(nodes, OperationType.EADD);
                 // Font設定
                 this.SetDefaultFont(nodes, bSetFont);
             }
@@ -505,7 +505,7 @@ namespace syroBex.Navigator.ConfigBase
                 }
                 
                 // ユニットの追加処理
-                this.CopyObjects(nodes, OperationType.Add);
+                this.CopyObjects(nodes, OperationType.EADD);
             }
 
             // This is the second half of the drop path. It must run after AddObjects, which is why

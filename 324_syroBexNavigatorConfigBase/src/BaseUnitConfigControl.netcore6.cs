@@ -224,7 +224,7 @@ namespace syroBex.Navigator.ConfigBase
             }
             else if (status == ConnectType.DisConnect)
             {
-                UpdateNetworkConfigForConnect(segObj.ObjectArray[rackCablePointIndex], ChangeConnectionEventArgs.ChangeMode.DisConnect);
+                UpdateNetworkConfigForConnect(segObj.ObjectArray[rackCablePointIndex], ChangeConnectionEventArgs.ChangeMode.Disconnect);
             }
             return;
         }
@@ -338,7 +338,7 @@ namespace syroBex.Navigator.ConfigBase
             if (type == ConnectType.Connect)
                 ChangeConnectionOfMainline(connector as Node, ChangeConnectionEventArgs.ChangeMode.Connect, eUnitStates);
             else if (type == ConnectType.DisConnect)
-                ChangeConnectionOfMainline(connector as Node, ChangeConnectionEventArgs.ChangeMode.DisConnect, eUnitStates);
+                ChangeConnectionOfMainline(connector as Node, ChangeConnectionEventArgs.ChangeMode.Disconnect, eUnitStates);
             return;
         }
 

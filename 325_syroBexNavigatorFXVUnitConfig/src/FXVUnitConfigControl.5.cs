@@ -621,7 +621,7 @@ namespace syroBex.Navigator.FXVUnitConfig
             if (deleteNodes.Count <= 0) return;
 
             SCObjectEventArgs SCObjArgs = new SCObjectEventArgs();
-            SCObjArgs.AddObjects(GetSCObjects(deleteNodes), OperationType.Delete);
+            SCObjArgs.AddObjects(GetSCObjects(deleteNodes), OperationType.EDELETE);
             OnDeleteObjectsEvent(SCObjArgs);
             if (SCObjArgs.ErrorCode != Constants.NORMALEND)
                 throw new ExternalNotifyException(SCObjArgs.ErrorCode, 24834);

@@ -155,7 +155,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 							IBaseShapeIF nodeShape = node as IBaseShapeIF;
 							if (ObjectType.EUNIT == nodeShape.BizService.PartsAttributes.GetObject().ObjectType)
 							{
-								args.AddObjects(GetSCObjects(node), OperationType.Select);
+								args.AddObjects(GetSCObjects(node), OperationType.ESELECT);
 								bQnnsErrorFlag = true;
 								break;
 							}
@@ -167,7 +167,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 
 			if (!bQnnsErrorFlag)
 			{
-				args.AddObjects(GetSCObjects(nodes), OperationType.Select);
+				args.AddObjects(GetSCObjects(nodes), OperationType.ESELECT);
 			}
 			OnSelectsObjectEvent(args);
 
@@ -423,7 +423,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 			}
 
 			SCObjectEventArgs eArg = new SCObjectEventArgs();
-			eArg.AddObjects(GetSCObjects(deleteNodes), OperationType.Delete);
+			eArg.AddObjects(GetSCObjects(deleteNodes), OperationType.EDELETE);
 
 			// コンフィグ情報を削除するための条件判定
 			foreach (SCObject sco in eArg.SCObjectList)

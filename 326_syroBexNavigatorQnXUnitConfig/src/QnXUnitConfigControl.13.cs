@@ -124,7 +124,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 			if (0 < lstModify.Count)
 			{
 				SCObjectEventArgs scObjectEventArgs = new SCObjectEventArgs();
-				scObjectEventArgs.AddObjects(lstModify, OperationType.None);
+				scObjectEventArgs.AddObjects(lstModify, OperationType.ENONE);
 				this.OnModObjectsEvent(scObjectEventArgs);
 			}
 		}

@@ -100,7 +100,7 @@ namespace syroBex.Navigator.QnXUnitConfig
             // nodes.
             if ( !configModel.CopyMode )
             {
-			    AddObjects( nodes, OperationType.Add );
+			    AddObjects( nodes, OperationType.EADD );
 
                 SetDefaultFont(nodes, bSetFont);
             }
@@ -117,7 +117,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                 {
                     SetConfigID( nodes, tempID, tempOldID );
                 }
-                CopyObjectsQnX( nodes, OperationType.Add );
+                CopyObjectsQnX( nodes, OperationType.EADD );
             }
 			
             // This block runs only in add mode and repeats the joint setup that the copy branch
@@ -209,7 +209,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 
             if ( !configModel.CopyMode )
             {
-			    AddObjects( nodes, OperationType.Add );
+			    AddObjects( nodes, OperationType.EADD );
 
                 SetDefaultFont(nodes, bSetFont);
             }
@@ -226,7 +226,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                 {
                     SetConfigID( nodes, tempID, tempOldID );
                 }
-                CopyObjectsQnX( nodes, OperationType.Add );
+                CopyObjectsQnX( nodes, OperationType.EADD );
             }
 
             if ( !configModel.CopyMode )

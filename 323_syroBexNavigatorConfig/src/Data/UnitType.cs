@@ -85,6 +85,9 @@ namespace syroBex.Navigator.Config.Data
         AddConnection,
         DeleteConnection,
         UpdateInfo,
+        NetworkConnection = 5, // used by 324-327
+        Undo, // used by 324-327
+        UpdateHardware, // used by 324-327
     }
 
     /// <summary>What a connection point stands for.</summary>

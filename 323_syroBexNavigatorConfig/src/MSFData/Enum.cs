@@ -418,6 +418,10 @@ namespace syroBex.Navigator.Config.MSFData
 		ELINE_RIGHTANGLE = 1,
 		/// <summary>直線</summary>
 		ELINE_STRAIGHT = 2,
+		HorizontalVerticalLine = 3, // used by 324-327
+		LM_ORTHOGONAL, // used by 324-327
+		O, // used by 324-327
+		SolidLine, // used by 324-327
 	}
 
 	/// <summary>出力制御
@@ -1374,7 +1378,8 @@ namespace syroBex.Navigator.Config.MSFData
 		msfObjBaselessCpuIntelligentUnit, // used by 324-327
 		msfObjMotionCPUUnit, // used by 324-327
 		msfObjPCCPUUnit, // used by 324-327
-		msfObjSimpleCPUUnit, // used by 324-327
+		msfObjSimpleCPUUnit, // used by 324-327,
+		MelsecConnector = 437, // used by 324-327
 	}
 
 	/// <summary>操作モード</summary>
@@ -1392,6 +1397,33 @@ namespace syroBex.Navigator.Config.MSFData
 		ESELECT,
 		/// <summary>部品取得</summary>
 		EGET,
+		AddObjects = 6, // used by 324-327
+		All, // used by 324-327
+		Branch, // used by 324-327
+		Default, // used by 324-327
+		DeleteObjects, // used by 324-327
+		Edit, // used by 324-327
+		GROUP, // used by 324-327
+		MOD, // used by 324-327
+		MODIFIER, // used by 324-327
+		MODIFY, // used by 324-327
+		Mod, // used by 324-327
+		Modified, // used by 324-327
+		Modify, // used by 324-327
+		Move, // used by 324-327
+		OPE_ADD, // used by 324-327
+		PRE_OFFILE_INFO_GET_OPERATION, // used by 324-327
+		PartsUpdate, // used by 324-327
+		Read, // used by 324-327
+		ReadObject, // used by 324-327
+		Replace, // used by 324-327
+		SET_COPYOBJECTS, // used by 324-327
+		SelectObjects, // used by 324-327
+		UPDATE, // used by 324-327
+		Undo, // used by 324-327
+		UnregisterObject, // used by 324-327
+		Update, // used by 324-327
+		UpdateObjectRequestion, // used by 324-327
 	}
 
 	/// <summary>
@@ -1405,6 +1437,10 @@ namespace syroBex.Navigator.Config.MSFData
 		TopMost,
 		/// <summary>最後</summary>
 		Bottom,
+		Down = 2, // used by 324-327
+		DrawOrderHighest, // used by 324-327
+		FrontMove, // used by 324-327
+		Up, // used by 324-327
 	}
 
 	/// <summary>プロトコル設定ダイアログに積むCPU種別</summary>
@@ -1819,7 +1855,8 @@ namespace syroBex.Navigator.Config.MSFData
 		T_CONNECTIONPOINT, // used by 324-327
 		UnitConfigID, // used by 324-327
 		UnitExtendType, // used by 324-327
-		Unit_Profile, // used by 324-327
+		Unit_Profile, // used by 324-327,
+		ethernetInfo = 58, // used by 324-327
 	}
 
 	/// <summary>ユニット情報表示フラグ</summary>

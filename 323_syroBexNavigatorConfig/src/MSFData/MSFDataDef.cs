@@ -154,6 +154,11 @@ namespace syroBex.Navigator.Config.MSFData
             Rename = 0,
             Delete = 1,
             Add = 2,
+            AddUnitConfig = 3, // used by 324-327
+            Added, // used by 324-327
+            ConfigCopy, // used by 324-327
+            Disconnect, // used by 324-327
+            Rename_OtherUnit, // used by 324-327
         }
 
         /// <summary>

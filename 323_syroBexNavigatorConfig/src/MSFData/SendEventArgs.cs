@@ -38,7 +38,8 @@ namespace syroBex.Navigator.Config.MSFData
             /// the field.
             /// </summary>
             None,
-            Property = 1
+            Property = 1,
+            MODIFY = 2, // used by 324-327
         }
 
         private ModifyType m_ModifyKind = ModifyType.None;
@@ -359,6 +360,11 @@ namespace syroBex.Navigator.Config.MSFData
             PROPERTY = 7,
 			GENERALUNIT = 8,
             RnENCPU = 9,
+            DialogTypeCommonDiag = 10, // used by 324-327
+            DialogTypeGeneralUnitDiag, // used by 324-327
+            OPEN_FILE, // used by 324-327
+            PropertyDialog, // used by 324-327
+            SHOW_NEW_RNENCPU_MESSAGE, // used by 324-327
         }
 
         private DialogType m_RequestType;
@@ -435,6 +441,8 @@ namespace syroBex.Navigator.Config.MSFData
             LinkFilePath = 3,
             DetailProjectRun = 4,
             ShowSelectProcess = 5,
+            GetLinkFileProc = 6, // used by 324-327
+            PCPU, // used by 324-327
         }
 
         private int m_iErrorCode;
@@ -546,7 +554,14 @@ namespace syroBex.Navigator.Config.MSFData
         public enum ChangeMode
         {
             Disconnect = 0,
-            Connect = 1
+            Connect = 1,
+            Add = 2, // used by 324-327
+            CPU_CONFIG_INFO, // used by 324-327
+            ChangeConnect, // used by 324-327
+            DISABLE, // used by 324-327
+            Delete, // used by 324-327
+            DispModeChange, // used by 324-327
+            ENABLE, // used by 324-327
         }
 
         private int m_iErrorCode;

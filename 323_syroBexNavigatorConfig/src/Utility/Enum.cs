@@ -182,6 +182,8 @@ namespace syroBex.Navigator.Config.Utility
     BUSO,
     /// <summary>BUS</summary>
     BUS,
+    NetworkCableO = 13, // used by 324-327
+    _NONE_, // used by 324-327
   }
 
   /// <summary>リンクファイル貼付け時のリサイズ方法</summary>
@@ -1320,6 +1322,16 @@ namespace syroBex.Navigator.Config.Utility
   /// stored or compared value would no longer match.
   /// </summary>
   public enum TraceType {
-    TraceLog, DebugLog
+    TraceLog, DebugLog,
+    BLOCK = 2, // used by 324-327
+    ERROR, // used by 324-327
+    EXTERNALEXCEPTION, // used by 324-327
+    EXTERNALNOTIFYERROR, // used by 324-327
+    Error, // used by 324-327
+    ErrorInformation, // used by 324-327
+    ErrorMessage, // used by 324-327
+    TEMP, // used by 324-327
+    TRACE_ALL, // used by 324-327
+    TRACE_ERROR, // used by 324-327
   };
 }

@@ -148,7 +148,7 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
 
                 //delete object event
                 SCObjectEventArgs Objargs = new SCObjectEventArgs();
-                Objargs.AddObjects(bufscList, OperationType.msfObjDelete);
+                Objargs.AddObjects(bufscList, OperationType.EDELETE);
 
                 if (m_ConfigControl != null) {
                     m_ConfigControl.OnDeleteObjectsEvent(Objargs);
@@ -170,7 +170,7 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
                     // In the unit window the unit list is refreshed after the deletion. The same
                     // objects are passed with msfObjAdd.
                     SCObjectEventArgs objUpdateUnitListEventArgs = new SCObjectEventArgs();
-                    objUpdateUnitListEventArgs.AddObjects(bufscList, OperationType.msfObjAdd);
+                    objUpdateUnitListEventArgs.AddObjects(bufscList, OperationType.EADD);
 
                     m_UnitConfigControl.OnUpdateUnitListEvent(objUpdateUnitListEventArgs);
 

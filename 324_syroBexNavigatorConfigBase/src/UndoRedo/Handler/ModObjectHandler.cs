@@ -163,7 +163,7 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
 
             //change module event
             SCObjectEventArgs args = new SCObjectEventArgs();
-            args.AddObjects(updateObject, OperationType.msfObjChange);
+            args.AddObjects(updateObject, OperationType.ECHANGE);
 
             if (m_ConfigControl != null) {
                 m_ConfigControl.OnModObjectsEvent(args);
