@@ -92,16 +92,16 @@ namespace syroBex.Navigator.ConfigBase
                                     switch (networkBase.ObjectArray.Count)
                                     {
                                         case 1:
-                                            botmap = Resources.ID_61002;
+                                            botmap = syroBex.Navigator.Config.Resources.Properties.Resources.ID_61002;
                                             break;
                                         case 2:
-                                            botmap = Resources.ID_61003;
+                                            botmap = syroBex.Navigator.Config.Resources.Properties.Resources.ID_61003;
                                             break;
                                         case 3:
-                                            botmap = Resources.ID_61004;
+                                            botmap = syroBex.Navigator.Config.Resources.Properties.Resources.ID_61004;
                                             break;
                                         case 4:
-                                            botmap = Resources.ID_61005;
+                                            botmap = syroBex.Navigator.Config.Resources.Properties.Resources.ID_61005;
                                             break;
                                     }
                                     if (botmap.Size.Width != networkBase.ObjectSize.Width ||
@@ -116,16 +116,16 @@ namespace syroBex.Navigator.ConfigBase
                                     switch (networkBase.ObjectArray.Count)
                                     {
                                         case 1:
-                                            botmap = Resources.ID_62002;
+                                            botmap = syroBex.Navigator.Config.Resources.Properties.Resources.ID_62002;
                                             break;
                                         case 2:
-                                            botmap = Resources.ID_62003;
+                                            botmap = syroBex.Navigator.Config.Resources.Properties.Resources.ID_62003;
                                             break;
                                         case 3:
-                                            botmap = Resources.ID_62004;
+                                            botmap = syroBex.Navigator.Config.Resources.Properties.Resources.ID_62004;
                                             break;
                                         case 4:
-                                            botmap = Resources.ID_62005;
+                                            botmap = syroBex.Navigator.Config.Resources.Properties.Resources.ID_62005;
                                             break;
                                     }
                                     if (botmap.Size.Width != networkBase.ObjectSize.Width ||

@@ -289,6 +289,16 @@ namespace syroBex.Navigator.ConfigBase
             ToolTipNode = null;
         }
 
+        /// <summary>Puts back the object a cancelled property dialog may have changed (only link parts keep a snapshot).</summary>
+        protected void CancelProperty(Node node, SCObject prevSCObject)
+        {
+            IBaseShapeIF shape = node as IBaseShapeIF;
+            if (shape != null && prevSCObject != null)
+            {
+                shape.BizService.PartsAttributes.SCObject = prevSCObject;
+            }
+        }
+
         /// <summary>
         /// ユニットプロパティ表示
         /// </summary>

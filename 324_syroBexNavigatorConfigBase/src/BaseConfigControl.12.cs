@@ -186,10 +186,10 @@ namespace syroBex.Navigator.ConfigBase
             BaseNodeCollection rtnCol = new BaseNodeCollection { node };
 
             BaseNodeCollection leftCol = new BaseNodeCollection();
-            SetAttachNodeSide(node, UnitSide.MELSECLeft, selectNodes, leftCol);
+            SetAttachNodeSide(node, UnitSide.Left, selectNodes, leftCol);
 
             BaseNodeCollection rightCol = new BaseNodeCollection();
-            SetAttachNodeSide(node, UnitSide.MELSECRight, selectNodes, rightCol);
+            SetAttachNodeSide(node, UnitSide.Right, selectNodes, rightCol);
 
             rtnCol.AddRange(leftCol);
             rtnCol.AddRange(rightCol);

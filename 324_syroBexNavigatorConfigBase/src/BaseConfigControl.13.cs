@@ -449,7 +449,7 @@ namespace syroBex.Navigator.ConfigBase
             if (nodeShape == null)
                 return result;
 
-            ActionType actionType = nodeShape.BizService.GetDoubleClickAction(out projectName, out pacageType);
+            ActionType actionType = nodeShape.BizService.GetDoubleClickAction(ref projectName, ref pacageType);
             // A double-click action of NONE keeps result 1 even when the out values were filled
             // in.
             if (actionType != ActionType.NONE)

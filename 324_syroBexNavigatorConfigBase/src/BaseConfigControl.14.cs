@@ -762,7 +762,7 @@ namespace syroBex.Navigator.ConfigBase
         private void GetNodePosion(Node node, ref PointF ptPosion) {
             // The pin offset is subtracted from the pin point to get the top-left corner. For
             // example, pin (50,40) with offset (10,5) gives (40,35).
-            SizeF shapeSize = node.GetPinPointOffset(0);
+            SizeF shapeSize = ((IUnitIndependent)node).GetPinPointOffset(0);
             ptPosion.X = node.PinPoint.X - shapeSize.Width;
             ptPosion.Y = node.PinPoint.Y - shapeSize.Height;
         }

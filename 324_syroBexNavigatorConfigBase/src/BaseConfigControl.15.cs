@@ -370,7 +370,7 @@ namespace syroBex.Navigator.ConfigBase
             this.configModel.ErrorCode = null;
             this.configModel.ErrorManager = null;
             this.configModel.HighlightNode = null;
-            this.configModel.HighlightNodeUnitSide = syroBex.Navigator.DiagramCommon.SyncfusionWrap.UnitSide.Unknown;
+            this.configModel.HighlightNodeUnitSide = syroBex.Navigator.DiagramCommon.SyncfusionWrap.UnitSide.UnKnown;
             this.configModel.HighLightPorts = null;
             this.configModel.IsTextMode = false;
             this.configModel.LineRoutingEnabled = true;
@@ -544,7 +544,7 @@ namespace syroBex.Navigator.ConfigBase
                     node.PinPoint.X + offset.Width,
                     node.PinPoint.Y + offset.Height
                     );
-                node.SetPinPoint( point, MeasureUnits.Default );
+                ((IUnitIndependent)node).SetPinPoint( point, MeasureUnits.Default );
             }
             // E_2006-02-03 貼付け場所を((０，０)+オフセット)に修正
 

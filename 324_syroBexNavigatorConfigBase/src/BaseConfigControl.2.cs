@@ -211,7 +211,7 @@ namespace syroBex.Navigator.ConfigBase {
                                     if( ObjectType.EBASELESSUNIT == scType ) {
                                         BaselessUnitType buType = ( bShape.BizService.PartsAttributes.GetObject() as SCBaselessUnit ).BaselessUnitType;
                                         if( BaselessUnitType.BUT_WIRE_CLIP == buType ) {
-                                            Size nodeSize = bShape.BizService.PartsAttributes.GetObject().ObjectSize;
+                                            Size nodeSize = Size.Round(bShape.BizService.PartsAttributes.GetObject().ObjectSize);
                                             // A wire clip whose drop point is within 48 px of the
                                             // left edge (for example X = 30, and 30 - 48 < 0) is
                                             // reported as a connection error instead of an
@@ -382,7 +382,7 @@ namespace syroBex.Navigator.ConfigBase {
             // offset.
             if (typeObjGOT != ObjectType.EGOTUNIT && !IsTrinityCollection(nodeCollection) ) {               //GOTの場合は、既存のピンポイント(GOTの中央)を使用する
                 GetNodePinpoint(nodeCollection.First, ref ptPosition);
-                nodeCollection.First.SetPinPoint(ptPosition, MeasureUnits.World);
+                ((IUnitIndependent)nodeCollection.First).SetPinPoint(ptPosition, MeasureUnits.World);
             } else {
                 SetEXEPinPoint(nodeCollection, ptPosition, true);
             }
@@ -469,7 +469,7 @@ namespace syroBex.Navigator.ConfigBase {
         /// AssignProjectListにはアサイン情報が残るので、使用後はAssignProjectList.Clear()を行うこと。
         /// </summary>
         /// <param name="nodeCollection">オブジェクトID取得するNodeCollection</param>
-        private void GetObjectID(NodeCollection nodeCollection) {
+        protected void GetObjectID(NodeCollection nodeCollection) {
             //オブジェクトID取得メソッド呼び出し
             SCIDEventArgs obj = new SCIDEventArgs();
             // One ID is requested for each counted node. The loop below must use the IDs in the
@@ -577,7 +577,7 @@ namespace syroBex.Navigator.ConfigBase {
         /// </summary>
         /// <param name="node">対象のノード</param>
         /// <param name="ptPosion">対象のピンポイント</param> 
-        private void GetNodePinpoint(Node node, ref PointF ptPosion) {
+        protected void GetNodePinpoint(Node node, ref PointF ptPosion) {
             // This adds the node's pin point offset in world units. For example, a point (100, 50)
             // with offset (20, 10) becomes (120, 60).
             SizeF size = node.GetPinPointOffset(MeasureUnits.World);
@@ -605,6 +605,31 @@ namespace syroBex.Navigator.ConfigBase {
         /// </summary>
         /// <param name="node">ドロップしたノード</param>
         /// <returns>true:配置を続ける,false:配置を中止する</returns>
+        /// <summary>Asks for the file a dropped link file part points at and records it in the part's link file property; false when cancelled.</summary>
+        protected bool DropLinkFileAction(Node node, out SCPropertyLinkFileInfo propertyLinkFileInfo) {
+            propertyLinkFileInfo = null;
+            IBaseShapeIF nodeShape = node as IBaseShapeIF;
+            if (nodeShape == null) {
+                return true;
+            }
+            DialogEventArgs e = new DialogEventArgs();
+            e.RequestType = DialogEventArgs.DialogType.OPEN_FILE;
+            OnOpenDialogRequestEvent(e);
+            if (e.ErrorCode == (int)ErrCd.USER_CANCEL) {
+                return false;
+            }
+            if (e.ErrorCode != (int)ErrCd.RETURN_OK) {
+                throw new ExternalNotifyException((int)e.ErrorCode, 0x6106);
+            }
+            SCObject scObject = nodeShape.BizService.PartsAttributes.GetObject();
+            propertyLinkFileInfo = scObject.GetPropertyInfo(PropertyType.EPROPERTYLINKFILEINFO) as SCPropertyLinkFileInfo;
+            if (propertyLinkFileInfo == null) {
+                propertyLinkFileInfo = new SCPropertyLinkFileInfo();
+            }
+            propertyLinkFileInfo.LinkFilePath = e.FileName;
+            return true;
+        }
+
         protected bool DropImageFileAction(Node node) {
             bool bConfigSuccess = false;
             bool bRetry = false;

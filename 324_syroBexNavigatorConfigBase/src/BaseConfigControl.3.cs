@@ -66,7 +66,7 @@ namespace syroBex.Navigator.ConfigBase
 
 		/// <summary>訪問数影響オブジェクトの変更を通知します。</summary>
 		/// <param name="nodes">画面ノードコレクション。</param>
-		private void ChangeEffectsObjectCount(NodeCollection nodes)
+		protected void ChangeEffectsObjectCount(NodeCollection nodes)
 		{
 			bool flag = false;
 			ExternalEventArgs evtArg;
@@ -140,7 +140,7 @@ namespace syroBex.Navigator.ConfigBase
 		/// <summary>グリッド座標を取得します。</summary>
 		/// <param name="node">画面ノード。</param>
 		/// <returns>ローカル座標。</returns>
-		private PointF GetLocalPoint(Node node)
+		protected PointF GetLocalPoint(Node node)
 		{
 			//グリッド座標を生成
 			PointF msPos = new PointF(this.configDiagram.Controller.MouseLocation.X, this.configDiagram.Controller.MouseLocation.Y);
@@ -154,7 +154,7 @@ namespace syroBex.Navigator.ConfigBase
 		/// <param name="fX">X座標の誤差。</param>
 		/// <param name="fY">Y座標の誤差。</param>
 		/// <returns>ローカル座標。</returns>
-		private PointF GetLocalPoint(Node node, PointF ptPosition, float fX, float fY)
+		protected PointF GetLocalPoint(Node node, PointF ptPosition, float fX, float fY)
 		{
 			PointF msPos = ptPosition;
 			// Snapping to the grid happens only for units that request grid movement. The X and Y
@@ -259,7 +259,7 @@ namespace syroBex.Navigator.ConfigBase
 			{
 				return;
 			}
-			uint uiSetIoPoint = objParam.IOPoint;
+			uint uiSetIoPoint = (uint)objParam.IOPoint;
 			// uint.MaxValue is taken as "nothing placed before". Casting it to ushort stores
 			// 0xFFFF as StartIO and still marks the object for update.
 			if (uint.MaxValue == beforeIOPoint)  //前に設置に何もない場合

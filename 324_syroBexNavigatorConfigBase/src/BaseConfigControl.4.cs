@@ -32,7 +32,7 @@ namespace syroBex.Navigator.ConfigBase
 			// Returns true without moving anything when the input is empty, the base unit is null
 			// or no side is given; callers cannot tell "nothing to do" from "moved".
 			bool ret = true;
-			if (nodeMove.Count <= 0 || noudeUnit == null || side == UnitSide.UnitSideNone)
+			if (nodeMove.Count <= 0 || noudeUnit == null || side == UnitSide.UnKnown)
 			{
 				return ret;
 			}
@@ -102,7 +102,7 @@ namespace syroBex.Navigator.ConfigBase
 				// The vertical offset lines up top edges: with the unit top at 120 and the node
 				// top at 40, the group moves down by 80.
 				translate.Height = unitTopPoint - nodeTopPoint;
-				if (side == UnitSide.UnitSideLeft)
+				if (side == UnitSide.Left)
 				{
 					// On the left side the node's right edge meets the unit's left edge; on any
 					// other side its left edge meets the unit's right edge.

@@ -173,7 +173,7 @@ namespace syroBex.Navigator.ConfigBase
 					// nodes out of their groups. ReCreateGroups then rebuilds the groups.
 					SetParentGroupList(nodeCollection);
 					DeleteNodes(nodeCollection);
-					configModel.ReCreateGroups(isAnytime: true);
+					configModel.ReCreateGroups(true);
 					configDiagram.Controller.SelectionList.Clear();
 				}
 				finally
@@ -251,7 +251,7 @@ namespace syroBex.Navigator.ConfigBase
 						if (IsTrinity(item2))
 						{
 							nodeCollection.Add(item2);
-							nodeCollection.AddRange((CollectionEx)GetTrinityNodes(item2, isSingle: true));
+							nodeCollection.AddRange((CollectionEx)GetTrinityNodes(item2, true));
 						}
 						else
 						{
@@ -277,7 +277,7 @@ namespace syroBex.Navigator.ConfigBase
 						{
 							nodeCollection.Add(basePartsShapeIF.Pair);
 						}
-						nodeCollection.AddRange((CollectionEx)GetTrinityNodes(item, isSingle: true));
+						nodeCollection.AddRange((CollectionEx)GetTrinityNodes(item, true));
 					}
 					else
 					{
@@ -319,12 +319,12 @@ namespace syroBex.Navigator.ConfigBase
 				NodeCollection nodeCollection = new NodeCollection();
 				nodeCollection.Add(node);
 				List<ObjectID> unitObjectIDList = new List<ObjectID>();
-				if (CompositionEthernetStatus(nodeCollection, isAll: true, isConnect: true, ref unitObjectIDList))
+				if (CompositionEthernetStatus(nodeCollection, true, true, ref unitObjectIDList))
 				{
 					changeConnectionEventArgs.Option = 1u;
 				}
 				List<ObjectID> unitObjectIDList2 = new List<ObjectID>();
-				if (CompositionCCIEFBasicStatus(nodeCollection, isAll: true, isConnect: true, ref unitObjectIDList2))
+				if (CompositionCCIEFBasicStatus(nodeCollection, true, true, ref unitObjectIDList2))
 				{
 					changeConnectionEventArgs.Option = 1u;
 				}

@@ -84,6 +84,14 @@ namespace syroBex.Navigator.ConfigBase
             Property
         }
 
+        /// <summary>
+        /// After a property change, true when the cable still joins the same two objects; with no change nothing is compared.
+        /// </summary>
+        public bool ConnectionObjectIDCompare(Node cableNode, ConnectPointChange eStatus)
+        {
+            return eStatus == ConnectPointChange.Property && ConnectionObjectIDCompare(cableNode);
+        }
+
         #endregion //固有定数
 
         #region ペースト処理
@@ -213,7 +221,7 @@ namespace syroBex.Navigator.ConfigBase
                 // The offset moves every node by the same amount, so the copied layout keeps its
                 // relative positions.
                 PointF offsetPoint = new PointF(node.PinPoint.X + offset.Width, node.PinPoint.Y + offset.Height);
-                node.SetPinPoint(offsetPoint, MeasureUnits.World);
+                ((IUnitIndependent)node).SetPinPoint(offsetPoint, MeasureUnits.World);
             }
 
             // グリッド配置可能かをチェック(グリッド接続可能)
@@ -593,7 +601,7 @@ namespace syroBex.Navigator.ConfigBase
                         PointF pasteTextPoint = new PointF((baseText.Size.Width / 2.0f - offset.Width), (baseText.Size.Height / 2.0f - offset.Height));
 
                         // テキストの中心がペースト位置になるように調整
-                        baseText.SetPinPoint(pasteTextPoint, MeasureUnits.World);
+                        ((IUnitIndependent)baseText).SetPinPoint(pasteTextPoint, MeasureUnits.World);
                     }
                 }
             }
@@ -730,7 +738,7 @@ namespace syroBex.Navigator.ConfigBase
                 // ユニットのみ
                 if (!(node is BaseText))
                 {
-                    BaseBizParts bizParts = ((IBaseShapeIF)node).BizService;
+                    IBaseSinglePartsBizService bizParts = ((IBaseShapeIF)node).BizService;
 
                     // グリッド配置ユニットの場合
                     if (bizParts.PartsAttributes.SpecificUnitInfo.MoveGridgUnit == true)

@@ -845,7 +845,7 @@ namespace syroBex.Navigator.ConfigBase
 				NodeCollection copyNodes = new NodeCollection();
 				// The selection is copied first because adding nodes changes it; afterwards each
 				// old node is mapped to its reloaded node through GetNode.
-				copyNodes.AddRange(((Controller)((Diagram)configDiagram).Controller).SelectionList);
+				copyNodes.AddRange(((DiagramController)((Diagram)configDiagram).Controller).SelectionList);
 
 				// ノードを生成する
 
@@ -885,7 +885,7 @@ namespace syroBex.Navigator.ConfigBase
 				// 対象が存在する場合はSelectionListに移動したノードを追加する
 				if (0 < reuseNode.Count)
 					{
-					((Controller)((Diagram)configDiagram).Controller).SelectionList.AddRange(reuseNode);
+					((DiagramController)((Diagram)configDiagram).Controller).SelectionList.AddRange(reuseNode);
 					}
 
 				ret = 0;

@@ -131,7 +131,7 @@ namespace syroBex.Navigator.ConfigBase
         {
             get
             {
-                return ((BaseDiagramModel)this.configDiagram.Model).ErrorManager;
+                return (ErrorMessageManager)((BaseModel)this.configDiagram.Model).ErrorManager;
             }
         }
 
@@ -1008,7 +1008,7 @@ namespace syroBex.Navigator.ConfigBase
             PointF modelPoint = ((Diagram)this.configDiagram).Controller.ConvertToModelCoordinates(new PointF((float)(point.X), (float)(point.Y)));
 
 
-            MSFObjectType bizType =((IBaseShapeIF)nodes.First).BizService.PartsAttributes.GetObject().ObjectType;
+            ObjectType bizType =((IBaseShapeIF)nodes.First).BizService.PartsAttributes.GetObject().ObjectType;
 
             if(this.IsTrinityCollection(nodes) == false)
             {

@@ -17,6 +17,9 @@ namespace syroBex.Navigator.Config.Data
     /// </summary>
     public abstract class AbstractDataManager : IDataManagerExternalNotify
     {
+        /// <summary>Which projects are assigned to which units, as the project-assign marks show it.</summary>
+        public ShowProjectAssignDataSet ShowProjectAssignDs { get; } = new ShowProjectAssignDataSet();
+
         /// <summary>
         /// 部品詳細表示情報
         /// </summary>

@@ -12,7 +12,7 @@ namespace syroBex.Navigator.Config.Interface.Tool
     public interface IBaseErrorMessageManager
     {
         /// <summary>Shows the message for an exception; returns the user's answer.</summary>
-        int ShowExceptionMessage(System.Exception ex, int iErrorNo, int iShow);
+        int ShowExceptionMessage(System.Exception ex, int iErrorNo, int iShow = 0);
     }
 }
 
@@ -63,6 +63,8 @@ namespace syroBex.Navigator.Config.Interface.Tool
         int GetObjectForObjectID(uint uiObjectId, out SCObject scObject);
 
         int GetNodeForObjectID(uint uiObjectId, out Node node);
+
+        SharedUnitListAllInfo GetUnitListAllInfo(UnitKey unitKey, bool bProfileUnit);
 
         void GetRelationUnitConfigID(SCObject scObject, ParameterType lParameterType, Dictionary<uint, ObjectID> dicRelatioinEtherID, Dictionary<uint, ObjectID> dicRelatioinBasicID);
 
@@ -147,5 +149,16 @@ namespace syroBex.Navigator.Config.Interface.Tool
         Node CreateTempConnectorNode(string toolName);
 
         Node CreateTextOrEllipseNode(RectangleF rectBounding, string toolName);
+    }
+}
+
+namespace syroBex.Navigator.Config.Interface.Resources
+{
+    /// <summary>Error codes the navigator host returns to the config controls.</summary>
+    public enum NavigatorErrorCode
+    {
+        ENAVIGATOR_SUCCESS = 0,
+        /// <summary>The selected project is not registered with the navigator.</summary>
+        ENAVIGATOR_UNREGISTERED_PROJECT_SELECTED,
     }
 }

@@ -164,6 +164,12 @@ namespace syroBex.Navigator.Config.MSFData
     [Serializable]
     public class SCNetworkCable : SCObject
     {
+        /// <summary>Index a cable end holds when it is on no connection point.</summary>
+        public enum Point : short
+        {
+            Error = -1,
+        }
+
         /// <summary>
         /// コンストラクタ
         /// </summary>
@@ -347,6 +353,13 @@ namespace syroBex.Navigator.Config.MSFData
     [Serializable]
     public class SCGOTUnit : SCCPUUnit
     {
+        /// <summary>Kinds of GOT-side unit (the unit table's sub info).</summary>
+        public enum UnitKind
+        {
+            GOT = 0,
+            EXTNL485_CONVERTER = 1,
+        }
+
         /// <summary>
         /// コンストラクタ
         /// </summary>

@@ -10,6 +10,11 @@ namespace syroBex.Navigator.Config.NVException
         {
         }
 
+        public ExternalNotifyException(int iErrorCode, uint uiErrorNo)
+            : this(iErrorCode, (int)uiErrorNo)
+        {
+        }
+
         public ExternalNotifyException(int iErrorCode, int iErrorNo)
             : base(iErrorCode, iErrorNo)
         {

@@ -145,7 +145,7 @@ namespace syroBex.Navigator.Config.Utility
         /// <param name="iErrorNo">エラーコード下２桁</param>
         /// <param name="iShow">表示フラグ</param>
         /// <returns>エラーコード</returns>
-        public int ShowExceptionMessage(Exception ex, int iErrorNo, int iShow)
+        public int ShowExceptionMessage(Exception ex, int iErrorNo, int iShow = 0)
         {
             bool bReload = false;
             if (ex == null) { throw new ArgumentNullException(); }
@@ -631,7 +631,7 @@ namespace syroBex.Navigator.Config.Utility
         /// <param name="ex"></param>
         /// <param name="iShow"></param>
         /// <returns></returns>
-        public int ShowErrorMessage(Exception ex, int iShow)
+        public int ShowErrorMessage(Exception ex, int iShow = 0)
         {
             bool bReload = false;
             if (ex == null) { throw new ArgumentNullException(); }

@@ -36,6 +36,12 @@ namespace syroBex.Navigator.Config.Utility
         {
             Logger.Write("TRACE", ex);
         }
+
+        /// <summary>Writes an error code to the log file under the given trace kind.</summary>
+        public static void LogOutput(int code, TraceType type)
+        {
+            Logger.Write(type.ToString(), string.Format("code {0}", code));
+        }
     }
 
     /// <summary>Log file of the unit configuration, in the temporary folder.</summary>
@@ -53,11 +59,11 @@ namespace syroBex.Navigator.Config.Utility
             return File.Exists(LogFilePath);
         }
 
-        internal static void Write(string level, Exception ex)
+        internal static void Write(string level, object entry)
         {
             try
             {
-                File.AppendAllText(LogFilePath, string.Format("{0:s} {1} {2}{3}", DateTime.Now, level, ex, Environment.NewLine));
+                File.AppendAllText(LogFilePath, string.Format("{0:s} {1} {2}{3}", DateTime.Now, level, entry, Environment.NewLine));
             }
             catch (IOException)
             {

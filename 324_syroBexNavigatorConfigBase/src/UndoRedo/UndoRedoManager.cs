@@ -77,6 +77,12 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo
 
 		/// <exception cref="ExternalNotifyException">イベント外部リスナーでエラーが発生した場合に呼び出される例外。</exception>
 		/// <exception cref="System.ArgumentOutOfRangeException">functionTypeが未定義な値だった場合に呼び出される例外。</exception>
+		/// <summary>Ends the recording as a modification.</summary>
+		public void End()
+		{
+			End(FunctionType.MODIFY);
+		}
+
 		public void End(FunctionType functionType)
 		{
 			// Undefined values are rejected even when buffering is disabled, so a bad argument

@@ -100,6 +100,12 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo
 		/// EndBufferingイベントを発生させるメソッドです。
 		/// </summary>
 		/// <param name="functionType">処理種類</param>
+		/// <summary>Ends the recording as a modification.</summary>
+		public void End()
+		{
+			End(FunctionType.MODIFY);
+		}
+
 		public void End( FunctionType functionType )
 		{
 			// An undefined enum value is rejected even when buffering is off.

@@ -42,7 +42,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
         ///
         ///<created>2017/SEP/21</created>
         ///<changed>2017/SEP/21</changed>
-        public virtual void OnDragEnter(DragEventArgs evtArgs)
+        public override void OnDragEnter(DragEventArgs evtArgs)
         {
             if (evtArgs == null)
             {
@@ -65,7 +65,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
         ///
         ///<created>2017/SEP/21</created>
         ///<changed>2017/SEP/21</changed>
-        public virtual void OnDragDrop(DragEventArgs evtArgs)
+        public override void OnDragDrop(DragEventArgs evtArgs)
         {
             if (evtArgs == null)
             {

@@ -34,6 +34,12 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public PointF NewPinPoint { get; private set; }
 
+        /// <summary>The node's current pin point and the move that led to it.</summary>
+        public PinPointChangedEventArgs(Node node, SizeF offset)
+            : this(node, new PointF(node.PinPoint.X - offset.Width, node.PinPoint.Y - offset.Height), node.PinPoint)
+        {
+        }
+
         public SizeF Offset
         {
             get { return new SizeF(NewPinPoint.X - OldPinPoint.X, NewPinPoint.Y - OldPinPoint.Y); }

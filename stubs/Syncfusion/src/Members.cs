@@ -350,6 +350,33 @@ namespace Syncfusion.Windows.Forms.Diagram
     /// <summary>Transformations of a node's parents (groups translate their children by nothing here).</summary>
     public static class HandlesHitTesting
     {
+        /// <summary>Takes <paramref name="node"/> out of <paramref name="parent"/>'s coordinates (groups do not transform here, so the points stay).</summary>
+        public static void ConvertToModelCoordinates(Node node, Node parent)
+        {
+        }
+
+        /// <summary>The nodes of <paramref name="group"/> under <paramref name="pt"/>, children of groups included when <paramref name="bRecursive"/>.</summary>
+        public static NodeCollection GetAllNodesAtPoint(Group group, PointF pt, bool bRecursive, bool bIncludeInvisible)
+        {
+            NodeCollection nodes = new NodeCollection();
+            if (group != null)
+            {
+                foreach (Node node in group.Children)
+                {
+                    if ((bIncludeInvisible || node.Visible) && node.BoundingRectangle.Contains(pt))
+                    {
+                        nodes.Add(node);
+                    }
+                    Group child = node as Group;
+                    if (bRecursive && child != null)
+                    {
+                        nodes.AddRange(GetAllNodesAtPoint(child, pt, true, bIncludeInvisible));
+                    }
+                }
+            }
+            return nodes;
+        }
+
         public static Matrix GetParentsTransformations(Node node)
         {
             return GetParentsTransformations(node, true);
@@ -1964,7 +1991,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             SetPinPoint(MeasureUnitsConverter.ToPixels(ptPinPoint, unit), MeasureUnits.Pixel);
         }
 
-        SizeF IUnitIndependent.GetPinPointOffset(MeasureUnits unit)
+        public SizeF GetPinPointOffset(MeasureUnits unit)
         {
             return MeasureUnitsConverter.FromPixels(PinPointOffset, unit);
         }
@@ -2011,6 +2038,11 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     public partial class NodeCollection
     {
+        public void RemoveRange(ICollection nodes)
+        {
+            Remove(nodes);
+        }
+
         public void Remove(ICollection nodes)
         {
             foreach (Node node in new ArrayList(nodes))
@@ -2154,5 +2186,240 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
 {
     public partial class Diagram : IViewer
     {
+    }
+}
+
+namespace Syncfusion.Windows.Forms.Diagram
+{
+    /// <summary>How a path gradient spreads from its centre.</summary>
+    public enum PathGradientBrushStyle
+    {
+        Rectangle,
+        RectangleCenter,
+        Ellipse,
+        EllipseCenter,
+    }
+
+    /// <summary>Scale of a model's printed page (model units per page unit).</summary>
+    [Serializable]
+    public class PageScale
+    {
+        public float ScaleFactor { get; set; } = 1f;
+    }
+
+    /// <summary>Size of a model's printed page.</summary>
+    [Serializable]
+    public class PageSize
+    {
+        public SizeF Size { get; set; } = new SizeF(827f, 1169f);
+    }
+
+    /// <summary>Records the model's changes for undo while started.</summary>
+    public class HistoryManager
+    {
+        public bool Recording { get; private set; } = true;
+
+        public void Start()
+        {
+            Recording = true;
+        }
+
+        public void Stop()
+        {
+            Recording = false;
+        }
+    }
+
+    public partial class FillStyle
+    {
+        public PathGradientBrushStyle PathBrushStyle { get; set; }
+    }
+
+    public partial class LineStyle
+    {
+        public float[] DashPattern { get; set; }
+    }
+
+    public partial class Model
+    {
+        public FillStyle BackgroundStyle { get; set; } = new FillStyle();
+
+        public FillStyle ShadowStyle { get; set; } = new FillStyle { Color = Color.Gray };
+
+        public HistoryManager HistoryManager { get; } = new HistoryManager();
+
+        public bool CanUngroup { get; set; } = true;
+
+        public PageScale DocumentScale { get; set; } = new PageScale();
+
+        public PageSize DocumentSize { get; set; } = new PageSize();
+
+        public bool LineRoutingEnabled { get; set; }
+
+        public bool OptimizeLineBridging { get; set; }
+
+        /// <summary>Puts <paramref name="node"/> on top of its siblings.</summary>
+        public void BringToFront(Node node)
+        {
+            Group group = node != null ? node.Parent as Group : null;
+            if (group != null)
+            {
+                node.ZOrder = group.ChildCount - 1;
+            }
+        }
+
+        /// <summary>Puts <paramref name="node"/> below its siblings.</summary>
+        public void SendToBack(Node node)
+        {
+            if (node != null && node.Parent is Group)
+            {
+                node.ZOrder = 0;
+            }
+        }
+    }
+
+    public partial class View
+    {
+        public bool MouseTrackingEnabled { get; set; } = true;
+
+        /// <summary>Offset of pasted nodes from their originals.</summary>
+        public float PasteOffsetX { get; set; } = 8f;
+
+        public float PasteOffsetY { get; set; } = 8f;
+    }
+
+    public partial class DiagramController
+    {
+        public SizeF PasteOffset { get; set; } = new SizeF(8f, 8f);
+
+        public Size ConvertFromModelToClientCoordinates(Size szModel)
+        {
+            return Size.Round(ConvertFromModelToClientCoordinates((SizeF)szModel));
+        }
+
+        public RectangleF ConvertToModelCoordinates(RectangleF rectClient)
+        {
+            return ConvertToModelCoordinates(Rectangle.Round(rectClient));
+        }
+
+        /// <summary>Selects every node of the model.</summary>
+        public void SelectAll()
+        {
+            SelectionList.Clear();
+            if (Model != null)
+            {
+                SelectionList.AddRange(Model.Children);
+            }
+        }
+
+        /// <summary>A copy of <paramref name="node"/> (not added to the model).</summary>
+        public Node CloneNode(Node node)
+        {
+            return node != null ? (Node)node.Clone() : null;
+        }
+
+        /// <summary>Puts copies of the selected nodes on the clipboard list.</summary>
+        public void Copy()
+        {
+            ClipboardNodes = new NodeCollection();
+            foreach (Node node in SelectionList)
+            {
+                ClipboardNodes.Add(CloneNode(node));
+            }
+        }
+
+        /// <summary>The nodes the last Copy took.</summary>
+        public NodeCollection ClipboardNodes { get; private set; }
+
+        public virtual void OnDragEnter(DragEventArgs evtArgs)
+        {
+            if (ActiveTool != null)
+            {
+                ActiveTool.ProcessDragEnter(evtArgs);
+            }
+        }
+
+        public virtual void OnDragDrop(DragEventArgs evtArgs)
+        {
+            if (ActiveTool != null)
+            {
+                ActiveTool.ProcessDragDrop(evtArgs);
+            }
+        }
+    }
+}
+
+namespace Syncfusion.Windows.Forms.Diagram.Controls
+{
+    public partial class Diagram
+    {
+        /// <summary>Model point shown at the client's top-left corner.</summary>
+        public PointF Origin
+        {
+            get { return View != null ? View.Origin : PointF.Empty; }
+            set
+            {
+                if (View != null)
+                {
+                    View.Origin = value;
+                }
+            }
+        }
+
+        public bool HScroll
+        {
+            get { return HScrollBar.Visible; }
+            set { HScrollBar.Visible = value; }
+        }
+
+        public bool VScroll
+        {
+            get { return VScrollBar.Visible; }
+            set { VScrollBar.Visible = value; }
+        }
+
+        private int m_updateLevel;
+
+        /// <summary>Stops repainting until EndUpdate.</summary>
+        public void BeginUpdate()
+        {
+            m_updateLevel++;
+        }
+
+        public void EndUpdate()
+        {
+            if (m_updateLevel > 0 && --m_updateLevel == 0)
+            {
+                Invalidate();
+            }
+        }
+
+        /// <summary>Margin inside which dragging near the edge scrolls.</summary>
+        public Size InsideScrollMargins { get; set; }
+
+        public ScrollBars AutoScrolling { get; set; } = ScrollBars.Both;
+
+        public object LayoutManager { get; set; }
+
+        public int MouseWheelScrollLines { get; set; } = 3;
+
+        public bool ShowRulers { get; set; }
+
+        public bool SmartSizeBox { get; set; }
+
+        public bool CanCut
+        {
+            get { return Controller != null && Controller.SelectionList.Count > 0; }
+        }
+
+        public bool CanCopy
+        {
+            get { return Controller != null && Controller.SelectionList.Count > 0; }
+        }
+
+        public bool CanPaste
+        {
+            get { return Controller != null && Controller.ClipboardNodes != null && Controller.ClipboardNodes.Count > 0; }
+        }
     }
 }

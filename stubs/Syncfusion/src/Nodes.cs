@@ -539,8 +539,24 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public ConnectorBase Owner { get; private set; }
 
-        /// <summary>The port this end is attached to, or null.</summary>
-        public ConnectionPoint Port { get; private set; }
+        private ConnectionPoint m_port;
+
+        /// <summary>The port this end is attached to, or null; setting null detaches it, setting a port attaches it there.</summary>
+        public ConnectionPoint Port
+        {
+            get { return m_port; }
+            set
+            {
+                if (value == null)
+                {
+                    Disconnect();
+                }
+                else if (value != m_port)
+                {
+                    Connect(value);
+                }
+            }
+        }
 
         /// <summary>When set, the end stays on its port and cannot be dragged off.</summary>
         public bool LockConnect { get; set; }
@@ -551,7 +567,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public void Connect(ConnectionPoint port)
         {
             Disconnect();
-            Port = port;
+            m_port = port;
             if (port != null)
             {
                 port.Connections.Add(this);
@@ -567,7 +583,7 @@ namespace Syncfusion.Windows.Forms.Diagram
                 ConnectionPoint port = Port;
                 Report(port, CollectionExChangeType.Remove);
                 port.Connections.Remove(this);
-                Port = null;
+                m_port = null;
             }
         }
 
