@@ -110,7 +110,7 @@ namespace syroBex.Navigator.ConfigBase
 
 		/// <summary>ピンポイントを設定します。</summary>
 		/// <param name="nodes">画面ノードコレクション。</param>
-		protected void SetPinPoint(NodeCollection nodes)
+		protected virtual void SetPinPoint(NodeCollection nodes)
 		{
 			ObjectType objType = ((IBaseShapeIF)nodes.First).BizService.PartsAttributes.GetObject().ObjectType;
 			// EXE bases and trinity collections are positioned as a linked set around the pointer.
@@ -216,7 +216,7 @@ namespace syroBex.Navigator.ConfigBase
 
 		/// <summary>IO先頭点を自動設定を行います</summary>
 		/// <param name="node">画面ノード。</param>
-		protected void AutoSettingIOPoint(Node node)
+		protected virtual void AutoSettingIOPoint(Node node)
 		{
 			SCBaseless objectData = GetSCObject(node) as SCBaseless;
 			if (null == objectData)

@@ -823,7 +823,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <param name="sourceUnitInfoList">結合時にソースになるオブジェクト情報</param>
         /// <param name="destUnitInfoList">結合時にターゲットになるオブジェクト情報</param>
         /// <returns>処理結果</returns>
-        public int CheckJoinUnitForFX(
+        public virtual int CheckJoinUnitForFX(
             List<MSFDataCom.UnitSpecificInfo> sourceUnitInfoList,
             List<MSFDataCom.UnitSpecificInfo> destUnitInfoList,
             out System.Boolean bCheckResult, out int iMaxCount,

@@ -309,6 +309,26 @@ namespace syroBex.Navigator.ConfigBase
             return result;
         }
 
+        /// <summary>Double click on a part: the single selected shape's own double-click action runs.</summary>
+        protected override void DoubleClickObject()
+        {
+            NodeCollection nodes = GetSelectNodesCount(this.configDiagram.Controller.SelectionList);
+            if (nodes.Count != 1)
+            {
+                return;
+            }
+            IBaseShapeIF shapeIF = nodes.First as IBaseShapeIF;
+            if (shapeIF != null)
+            {
+                DoubleClickAction(shapeIF);
+            }
+        }
+
+        /// <summary>Runs the double-click action of <paramref name="partsShape"/>; the unit config controls give it.</summary>
+        public virtual void DoubleClickAction(IBaseShapeIF partsShape)
+        {
+        }
+
         public bool ImageStates()
         {
             bool result = false;

@@ -5,6 +5,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Syncfusion.Windows.Forms.Diagram;
 
 using syroBex.Navigator.Config;
 using syroBex.Navigator.Config.Data;
@@ -476,7 +477,7 @@ namespace syroBex.Navigator.FXVUnitConfig
         /// Event processing when property is changed
         /// </summary>
         /// <param name="evtArgs">Event data</param>
-        private void EventSink_PropertyChanged(PropertyChangedEventArgs evtArgs)
+        private void EventSink_PropertyChanged(Syncfusion.Windows.Forms.Diagram.PropertyChangedEventArgs evtArgs)
         {
             OnPropertyChanged(evtArgs);
         }
@@ -485,7 +486,7 @@ namespace syroBex.Navigator.FXVUnitConfig
         /// Perform event handling when property is changed
         /// </summary>
         /// <param name="evtArgs">Event data</param>
-        protected override void OnPropertyChanged(PropertyChangedEventArgs evtArgs)
+        protected override void OnPropertyChanged(Syncfusion.Windows.Forms.Diagram.PropertyChangedEventArgs evtArgs)
         {
             IBaseShapeIF targetNode = null;
             if (!(evtArgs.NodeAffected is BaseGroup))
@@ -684,7 +685,7 @@ namespace syroBex.Navigator.FXVUnitConfig
             string aplicationIndex = string.Empty;
             // The shape's service decides the action; the index string and code it returns are
             // reused as the app data, package type or message argument below.
-            ActionType aplicationStartStatus = partsShape.BizService.GetDoubleClickAction(out aplicationIndex, out actionErrorCode);
+            ActionType aplicationStartStatus = partsShape.BizService.GetDoubleClickAction(ref aplicationIndex, ref actionErrorCode);
 
             //------------------------------------------------------
             // Launching of corresponding application or reporting 

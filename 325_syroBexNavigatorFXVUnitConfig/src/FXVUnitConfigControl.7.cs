@@ -22,12 +22,24 @@ namespace syroBex.Navigator.FXVUnitConfig
     /// Diagram control for the unit configuration. Every public entry point returns MsfData.MSF_OK
     /// on success or the code from the error message manager, and never lets an exception escape.
     /// </summary>
-    public class FXVUnitConfigControl
+    public partial class FXVUnitConfigControl
         : BaseUnitConfigControl
         , IFXVUserControlDiagram
         , IFXVMenuExternalNotify
         , IFXVEventExternalNotify
     {
+        /// <summary>Whether the reserve menu item is offered (the menu table decides).</summary>
+        public MenuStatus CanSetReserve()
+        {
+            return GetMenuItemStatus(MenuKind.Reserve);
+        }
+
+        /// <summary>Whether setting the display start coordinates is offered (the menu table decides).</summary>
+        public MenuStatus CanUnitStartXY()
+        {
+            return GetMenuItemStatus(MenuKind.DisplayStartXY);
+        }
+
         #region IBaseUserControlDiagram
         /// <summary>
         /// 外部変更通知

@@ -15,7 +15,6 @@ using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.QnXUnitConfig.Data;
 using syroBex.Navigator.QnXUnitConfig.Data.Factory;
 using syroBex.Navigator.QnXUnitConfig.Interface;
-using Resources = syroBex.Navigator.QnXUnitConfig.Resources;
 using ConfigResources = syroBex.Navigator.Config.Resources.Properties.Resources;
 using Syncfusion.Windows.Forms.Diagram.Controls;
 

@@ -8,6 +8,7 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
+using syroBex.Navigator.ConfigBase;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.NVException;

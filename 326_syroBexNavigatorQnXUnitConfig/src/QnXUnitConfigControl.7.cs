@@ -13,12 +13,10 @@ using Msg = syroBex.Navigator.Config.MSFData.MessageManager;
 using QnXSF = syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using MSFData = syroBex.Navigator.Config.MSFData;
 using QnXBiz = syroBex.Navigator.DiagramCommon.QnXBizServices;
-using ServiceItem = syroBex.Navigator.DiagramCommon.ServiceItem;
 using Svc = syroBex.Navigator.DiagramCommon;
 using SF = syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using QnXUnitConfigMSG = syroBex.Navigator.QnXUnitConfig.Data.Message.QnXUnitConfigMessageManager;
+using QnXUnitConfigMSG = syroBex.Navigator.Config.MSFData.MessageManager;
 using syroBex.Navigator.ConfigBase;
-using QnXUnitDataProxy = syroBex.Navigator.ConfigBase.InterfaceClasses.QnXUnitDataProxy;
 using syroBex.Navigator.QnXUnitConfig.Data.Factory;
 using syroBex.Navigator.QnXUnitConfig.Interface;
 namespace syroBex.Navigator.QnXUnitConfig

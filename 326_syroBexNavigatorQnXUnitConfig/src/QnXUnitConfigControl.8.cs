@@ -17,8 +17,6 @@ using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.ConfigBase;
 using syroBex.Navigator.DiagramCommon;
 using syroBex.Navigator.Config.Data;
-using EnumSharedUnitProfileUpdateMode = syroBex.Navigator.Config.MSFData.EnumSharedUnitProfileUpdateMode;
-using NetworkCableKey = syroBex.Navigator.Config.Data.NetworkCableKey;
 using NetworkType = syroBex.Navigator.Config.MSFData.NetworkType;
 
 namespace syroBex.Navigator.QnXUnitConfig

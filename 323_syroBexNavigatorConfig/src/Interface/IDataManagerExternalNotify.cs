@@ -102,8 +102,6 @@ namespace syroBex.Navigator.Config.Interface.Tool
 
         QnXUnitInfo GetUnitInfo(UnitKey key);
 
-        SharedUnitListAllInfo GetUnitListAllInfo(UnitKey unitKey);
-
         SharedUnitListAllInfo GetUnitListAllInfo(UnitKey unitKey, bool bProfileUnit);
 
         int ModObjects(NodeCollection nodeCollection);

@@ -567,3 +567,17 @@ namespace syroBex.Navigator.Config.MSFData
         SIO_WITH_RELAY,
     }
 }
+
+namespace syroBex.Navigator.Config.MSFData
+{
+    /// <summary>Message kinds the config controls return from their operations.</summary>
+    public static class MessageManager
+    {
+        public enum NV_MESSAGE_KIND
+        {
+            /// <summary>Normal end.</summary>
+            NORMAL = 0,
+            ERROR,
+        }
+    }
+}

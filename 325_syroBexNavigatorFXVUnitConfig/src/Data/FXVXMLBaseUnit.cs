@@ -11,7 +11,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data {
     /// FXV関連ユニットのプロパティ用機能定義クラス
     /// </summary>
     [Serializable]
-    public class FXVXMLBaseUnit : syroBex.Navigator.Config.XMLData.FXVXMLObjectInfo {
+    public class FXVXMLBaseUnit : syroBex.Navigator.FXVUnitConfig.Data.FXVXMLObjectInfo {
 
         #region フィールド
 

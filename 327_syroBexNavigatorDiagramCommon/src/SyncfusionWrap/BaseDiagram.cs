@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using syroBex.Navigator;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Utility;
+using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
 

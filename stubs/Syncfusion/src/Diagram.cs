@@ -4,6 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
 
 namespace Syncfusion.Windows.Forms.Diagram.Controls
@@ -112,8 +113,16 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
             Invalidate();
         }
 
+        /// <summary>Raised when Ctrl and the mouse wheel ask for another zoom.</summary>
+        public event MouseWheelZoomEventHandler MouseWheelZoom;
+
         protected virtual void OnMouseWheelZoom(MouseWheelZoomEventArgs e)
         {
+            MouseWheelZoomEventHandler handler = MouseWheelZoom;
+            if (handler != null)
+            {
+                handler(this, e);
+            }
             if (!e.Handled && View != null)
             {
                 View.Magnification = Math.Max(10f, View.Magnification + (e.Delta > 0 ? 10f : -10f));

@@ -171,21 +171,6 @@ namespace Syncfusion.Windows.Forms.Diagram
         public float NewMagnification { get; private set; }
     }
 
-    public partial class MouseWheelZoomEventArgs : EventArgs
-    {
-        public MouseWheelZoomEventArgs(int delta, Point location)
-        {
-            Delta = delta;
-            Location = location;
-        }
-
-        public int Delta { get; private set; }
-
-        public Point Location { get; private set; }
-
-        /// <summary>Set by a handler that did the zoom itself.</summary>
-        public bool Handled { get; set; }
-    }
 
     public delegate void PinPointChangedEventHandler(PinPointChangedEventArgs evtArgs);
 
@@ -202,8 +187,6 @@ namespace Syncfusion.Windows.Forms.Diagram
     public delegate void ZOrderChangedEventHandler(ZOrderChangedEventArgs evtArgs);
 
     public delegate void ViewMagnificationEventHandler(ViewMagnificationEventArgs evtArgs);
-
-    public delegate void MouseWheelZoomEventHandler(object sender, MouseWheelZoomEventArgs e);
 
     /// <summary>Identity of one event in an event sink.</summary>
     public sealed partial class EventKey
@@ -389,4 +372,26 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public void RaiseMagnificationChanged(ViewMagnificationEventArgs evtArgs) { Raise(s_MagnificationChanged, evtArgs); }
     }
+}
+
+namespace Syncfusion.Windows.Forms
+{
+    public partial class MouseWheelZoomEventArgs : EventArgs
+    {
+        public MouseWheelZoomEventArgs(int delta, Point location)
+        {
+            Delta = delta;
+            Location = location;
+        }
+
+        public int Delta { get; private set; }
+
+        public Point Location { get; private set; }
+
+        /// <summary>Set by a handler that did the zoom itself.</summary>
+        public bool Handled { get; set; }
+    }
+
+
+    public delegate void MouseWheelZoomEventHandler(object sender, MouseWheelZoomEventArgs e);
 }
