@@ -306,7 +306,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                         // keeps its bit pattern when compared with the int fields of the key.
                         if ((long)(ulong)item.GetSharedUnitInfo((SharedUnitInfo.SharedUnitInfoType)UNIT_SIMPLEMOTION_VENDORTYPE).NumericValue == unitKey.VendorCodeType
                             && (long)(ulong)item.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.VENDOR_CODE).NumericValue == unitKey.VendorCode
-                            && item.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNIT_CONFIGURATIONID).StringValue.Equals(unitKey.UnitConfigurationID)
+                            && item.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITCONFIGURATIONID).StringValue.Equals(unitKey.UnitConfigurationID)
                             && item.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITVERSION).StringValue.Equals(unitKey.UnitVersion)
                             && item.Text.Equals(unitKey.FormName))
                         {

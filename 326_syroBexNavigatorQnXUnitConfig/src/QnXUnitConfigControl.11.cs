@@ -388,9 +388,9 @@ namespace syroBex.Navigator.QnXUnitConfig {
                             {
                                 foreach(SharedUnitListAllInfo localLocalList in list)
                                 {
-                                    if((long)localLocalList.GetSharedUnitInfo(syroBex.Navigator.Config.MSFData.SharedUnitInfo.SharedUnitInfoType.VENDOR_CODE_TYPE).NumericValue == unitKey.VendorCodeType &&
+                                    if((long)localLocalList.GetSharedUnitInfo(syroBex.Navigator.Config.MSFData.SharedUnitInfo.SharedUnitInfoType.VENDORCODETYPE).NumericValue == unitKey.VendorCodeType &&
                                         (long)localLocalList.GetSharedUnitInfo(syroBex.Navigator.Config.MSFData.SharedUnitInfo.SharedUnitInfoType.VENDOR_CODE).NumericValue == unitKey.VendorCode &&
-                                        localLocalList.GetSharedUnitInfo(syroBex.Navigator.Config.MSFData.SharedUnitInfo.SharedUnitInfoType.UNIT_CONFIGURATION_COMMENT).StringValue.Equals(unitKey.UnitConfigurationID) &&
+                                        localLocalList.GetSharedUnitInfo(syroBex.Navigator.Config.MSFData.SharedUnitInfo.SharedUnitInfoType.UNITCONFIGURATIONCOMMENT).StringValue.Equals(unitKey.UnitConfigurationID) &&
                                         localLocalList.GetSharedUnitInfo(syroBex.Navigator.Config.MSFData.SharedUnitInfo.SharedUnitInfoType.UNITVERSION).StringValue.Equals(unitKey.UnitVersion) &&
                                         localLocalList.Text.Equals(unitKey.FormName))
                                     {

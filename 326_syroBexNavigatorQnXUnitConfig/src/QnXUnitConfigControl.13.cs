@@ -59,14 +59,14 @@ namespace syroBex.Navigator.QnXUnitConfig
 							SCObject scObjectCurrent = ((IBaseShapeIF)objCurrent as Node).BizService.PartsAttributes.SCObject;
 							if (scObjectCurrent.ObjectID == networkCable.ObjectID1)
 							{
-								if ((ObjectType)OLE.ObjTyp.NETWORK == scObjectCurrent.ObjectType)
+								if (ObjectType.ENETWORKUNIT == scObjectCurrent.ObjectType)
 								{
 									lowerNode = scObjectCurrent;
 								}
 							}
 							else if (scObjectCurrent.ObjectID == networkCable.ObjectID2)
 							{
-								if ((ObjectType)OLE.ObjTyp.NETWORK == scObjectCurrent.ObjectType)
+								if (ObjectType.ENETWORKUNIT == scObjectCurrent.ObjectType)
 								{
 									lowerNode = scObjectCurrent;
 								}
@@ -214,11 +214,11 @@ namespace syroBex.Navigator.QnXUnitConfig
 			SCNetworkBase scNetBase = scObject as SCNetworkBase;
 			if (scNetBase != null)
 			{
-				if ((NetworkType)LAD.NetType.UserCCLink == scNetBase.NetworkType ||
-					(NetworkType)LAD.NetType.MELSECNETH == scNetBase.NetworkType || (NetworkType)LAD.NetType.KL == scNetBase.NetworkType)
+				if (NetworkType.UserCCLink == scNetBase.NetworkType ||
+					NetworkType.EMELSECNET_H == scNetBase.NetworkType || NetworkType.KL == scNetBase.NetworkType)
 				{
 					Bitmap bitmap = null;
-					if ((NetworkType)LAD.NetType.UserCCLink == scNetBase.NetworkType)
+					if (NetworkType.UserCCLink == scNetBase.NetworkType)
 					{
 						// The image is chosen by the number of stations on the bus, from 1 to 4.
 						// KL and MELSECNETH use the same set of images.
@@ -240,7 +240,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 								break;
 						}
 					}
-					else if ((NetworkType)LAD.NetType.KL == scNetBase.NetworkType)
+					else if (NetworkType.KL == scNetBase.NetworkType)
 					{
 						switch (scNetBase.ObjectArray.Count)
 						{
@@ -260,7 +260,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 								break;
 						}
 					}
-					else if ((NetworkType)LAD.NetType.MELSECNETH == scNetBase.NetworkType)
+					else if (NetworkType.EMELSECNET_H == scNetBase.NetworkType)
 					{
 						switch (scNetBase.ObjectArray.Count)
 						{
@@ -358,7 +358,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 				else
 				{
 					SharedUnitListAllInfo unitInfo = this.GetUnitListAllInfo(key, false);
-					if ((ObjectType)OLE.ObjTyp.NETWORK == scObject.ObjectType)
+					if (ObjectType.ENETWORKUNIT == scObject.ObjectType)
 					{
 						switch (((SCNetworkBase)scObject).NetworkType)
 						{
@@ -397,10 +397,10 @@ namespace syroBex.Navigator.QnXUnitConfig
 			{
 				// KL cables are collected first so that the station pass below can tell which
 				// stations sit on a Field Link.
-				if (true == this.IsEqualObjectType(scObject, (ObjectType)OLE.ObjTyp.CABLE))
+				if (true == this.IsEqualObjectType(scObject, ObjectType.CABLE))
 				{
 					lstLayerID.Add(scObject.ObjectID);
-					if (((SCNetworkCable)scObject).NetworkType == (NetworkType)LAD.NetType.KL)
+					if (((SCNetworkCable)scObject).NetworkType == NetworkType.KL)
 					{
 						lstFL.Add(scObject);
 					}
@@ -439,11 +439,11 @@ namespace syroBex.Navigator.QnXUnitConfig
 					// A separate key is built so that setting Robot does not change the key passed
 					// as the first argument.
 					UnitKey factoryKey = new UnitKey(key.Series, key.Class, key.ClassDetail, key.Type, key.VendorCodeType, key.VendorCode, key.FormName, key.UnitConfigurationID, key.UnitVersion);
-					if (targetObject.ObjectType == (ObjectType)OLE.ObjTyp.STATION)
+					if (targetObject.ObjectType == ObjectType.STATION)
 					{
 						foreach (ConnectPointType ctype in connect.ConnectionTypeArray)
 						{
-							if ((ConnectPointType)CNC.ConnectPointType.FieldLink == ctype)
+							if (ConnectPointType.FieldLink == ctype)
 							{
 								// With no KL cables, no station can qualify, so the scan stops.
 								if (0 == lstFL.Count)

@@ -206,13 +206,13 @@ namespace syroBex.Navigator.QnXUnitConfig
                         bool isRobotPart = false;
 
                         // The generic series value stands for any robot unit: class, detail and
-                        // type are widened to Filter.ALL, and the match is made by profile name
+                        // type are widened to Filter.EGETALL, and the match is made by profile name
                         // against the list text.
                         if (MSFDefServiceMgr.OBJ_SR_X_QNX == uiValue)
                         {
-                            tmpKey.Class = (int)Filter.ALL;
-                            tmpKey.ClassDetail = (int)Filter.ALL;
-                            tmpKey.Type = (int)Filter.ALL;
+                            tmpKey.Class = (int)Filter.EGETALL;
+                            tmpKey.ClassDetail = (int)Filter.EGETALL;
+                            tmpKey.Type = (int)Filter.EGETALL;
                             List<SharedUnitListAllInfo> sharedRelationInfos = base.GetUnitListAllInfo(tmpKey);
                             foreach (SharedUnitListAllInfo sharedUnitInfo in sharedRelationInfos)
                             {
@@ -453,9 +453,9 @@ namespace syroBex.Navigator.QnXUnitConfig
 
                     if (MSFDefServiceMgr.OBJ_SR_X_QNX == uiValue)
                     {
-                        tmpKey.Class = (int)Filter.ALL;
-                        tmpKey.ClassDetail = (int)Filter.ALL;
-                        tmpKey.Type = (int)Filter.ALL;
+                        tmpKey.Class = (int)Filter.EGETALL;
+                        tmpKey.ClassDetail = (int)Filter.EGETALL;
+                        tmpKey.Type = (int)Filter.EGETALL;
                     }
 
 

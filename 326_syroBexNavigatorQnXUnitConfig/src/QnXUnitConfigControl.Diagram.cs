@@ -391,8 +391,8 @@ namespace syroBex.Navigator.QnXUnitConfig
 			syroBex.Navigator.Config.MSFData.SCUnit mainObject = (pSubNode.nodeLinkNode as syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap.QnXBitmap).BizService.PartsAttributes.GetObject() as syroBex.Navigator.Config.MSFData.SCUnit;
 			syroBex.Navigator.Config.MSFData.SCUnit subObject = (pSubNode.BizService.PartsAttributes.GetObject() as syroBex.Navigator.Config.MSFData.SCUnit);
 
-			syroBex.Navigator.Config.MSFData.SCParameterUnit mainUnitParam = mainObject.GetParameterInfo( syroBex.Navigator.Config.MSFData.ParameterType.PARAMETERUNIT ) as syroBex.Navigator.Config.MSFData.SCParameterUnit;
-			syroBex.Navigator.Config.MSFData.SCParameterUnit subUnitParam = subObject.GetParameterInfo( syroBex.Navigator.Config.MSFData.ParameterType.PARAMETERUNIT ) as syroBex.Navigator.Config.MSFData.SCParameterUnit;
+			syroBex.Navigator.Config.MSFData.SCParameterUnit mainUnitParam = mainObject.GetParameterInfo( syroBex.Navigator.Config.MSFData.ParameterType.EPARAMETERUNIT ) as syroBex.Navigator.Config.MSFData.SCParameterUnit;
+			syroBex.Navigator.Config.MSFData.SCParameterUnit subUnitParam = subObject.GetParameterInfo( syroBex.Navigator.Config.MSFData.ParameterType.EPARAMETERUNIT ) as syroBex.Navigator.Config.MSFData.SCParameterUnit;
 
 			subUnitParam.RelatioinObjectID = mainUnitParam.RelatioinObjectID;
 			subUnitParam.RelationUnitConfigID = mainUnitParam.RelationUnitConfigID;

@@ -75,6 +75,8 @@ namespace syroBex.Navigator.Config.Data
         UPDATE, // used by 324-327
         Unknown, // used by 324-327
         Update, // used by 324-327
+        ConfigurationChanged = 17, // used by 324-327
+        UnitEditing, // used by 324-327
     }
 
     /// <summary>What a notification to the host reports.</summary>

@@ -398,6 +398,11 @@ namespace syroBex.Navigator.Config.MSFData
 		EPARAMETER_UNIT_TYPE_FXV_INTERNAL_FUNCTION = 213,
 		/// <summary>拡張ボード/アダプタ</summary>
 		EPARAMETER_UNIT_TYPE_FXV_EX_BDADP = 214,
+		eType_FXVCCPU = 215, // used by 324-327
+		eType_FXVExtensionBase, // used by 324-327
+		eType_FXVPOWER, // used by 324-327
+		eType_FXVSFC, // used by 324-327
+		eType_FXVSFCEX, // used by 324-327
 	}
 
 	/// <summary>取得フィルタ</summary>
@@ -473,6 +478,7 @@ namespace syroBex.Navigator.Config.MSFData
 		active, // used by 324-327
 		invisible, // used by 324-327
 		unavailable, // used by 324-327
+		ErrorFromStart = 40, // used by 324-327
 	}
 
 	/// <summary>方向定義</summary>
@@ -1378,8 +1384,10 @@ namespace syroBex.Navigator.Config.MSFData
 		msfObjBaselessCpuIntelligentUnit, // used by 324-327
 		msfObjMotionCPUUnit, // used by 324-327
 		msfObjPCCPUUnit, // used by 324-327
-		msfObjSimpleCPUUnit, // used by 324-327,
+		msfObjSimpleCPUUnit, // used by 324-327
 		MelsecConnector = 437, // used by 324-327
+		UNITPRESET = 438, // used by 324-327
+		STATION = 439, // used by 324-327
 	}
 
 	/// <summary>操作モード</summary>
@@ -1780,6 +1788,7 @@ namespace syroBex.Navigator.Config.MSFData
 		PROPERTYPROFILE,
 		/// <summary>FXV用</summary>
 		PROPERTYPROFILEFXV,
+		SingleUnitProfile = 2, // used by 324-327
 	}
 
 
@@ -1855,7 +1864,7 @@ namespace syroBex.Navigator.Config.MSFData
 		T_CONNECTIONPOINT, // used by 324-327
 		UnitConfigID, // used by 324-327
 		UnitExtendType, // used by 324-327
-		Unit_Profile, // used by 324-327,
+		Unit_Profile, // used by 324-327
 		ethernetInfo = 58, // used by 324-327
 	}
 

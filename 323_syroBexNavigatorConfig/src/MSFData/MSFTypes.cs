@@ -251,6 +251,7 @@ namespace syroBex.Navigator.Config.MSFData
         Unknown, // used by 324-327
         UpperLayerWS, // used by 324-327
         Y2PLines, // used by 324-327
+        FieldLink = 245, // used by 324-327
     }
 
     /// <summary>Kind of a base-less unit.</summary>

@@ -40,6 +40,7 @@ namespace syroBex.Navigator.Config.MSFData
             None,
             Property = 1,
             MODIFY = 2, // used by 324-327
+            Normal = 3, // used by 324-327
         }
 
         private ModifyType m_ModifyKind = ModifyType.None;
@@ -443,6 +444,10 @@ namespace syroBex.Navigator.Config.MSFData
             ShowSelectProcess = 5,
             GetLinkFileProc = 6, // used by 324-327
             PCPU, // used by 324-327
+            Config = 8, // used by 324-327
+            Package, // used by 324-327
+            START_APP, // used by 324-327
+            START_URL, // used by 324-327
         }
 
         private int m_iErrorCode;
@@ -562,6 +567,8 @@ namespace syroBex.Navigator.Config.MSFData
             Delete, // used by 324-327
             DispModeChange, // used by 324-327
             ENABLE, // used by 324-327
+            NETWORK_INFO = 9, // used by 324-327
+            RemoveObject, // used by 324-327
         }
 
         private int m_iErrorCode;

@@ -136,6 +136,22 @@ namespace syroBex.Navigator.Config.MSFData
       VENDOR_CODE, // used by 324-327
       VendorCode, // used by 324-327
       VendorID, // used by 324-327
+      BASIC_IMAGE_DISPLAY = 40, // used by 324-327
+      FIRMVERSION, // used by 324-327
+      KeyCode, // used by 324-327
+      PROFILEKIND, // used by 324-327
+      UNITFORMULA, // used by 324-327
+      UNIT_IMAGE_MSF, // used by 324-327
+      UNIT_SPECIFIC_RELATED_OBJECT, // used by 324-327
+      VENDERCODE, // used by 324-327
+      VENDERCODECATEGORY, // used by 324-327
+      VENDERCODETYPE, // used by 324-327
+      VENDER_CODE, // used by 324-327
+      VENDER_CODE_TYPE, // used by 324-327
+      VendorCodeFlag, // used by 324-327
+      VendorIDType, // used by 324-327
+      Version, // used by 324-327
+      WithoutIcon, // used by 324-327
     }
 
     /// <summary>

@@ -1203,6 +1203,7 @@ namespace syroBex.Navigator.Config.Utility
     ベースユニットの一覧, // used by 324-327
     リンクファイル参照, // used by 324-327
     置換, // used by 324-327
+    LabelInfoEdit = 508, // used by 324-327
   }
 
   /// <summary>ノードの変更種別</summary>

@@ -1061,7 +1061,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
                         unitKey.VendorCode = (int)unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.VendorCode).NumericValue;
                         unitKey.VendorCodeType = (int)unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.VENDORCODETYPE).NumericValue;
                         unitKey.UnitConfigurationID = unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITCONFIGURATIONID).StringValue;
-                        unitKey.UnitVersion = unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UnitVersion).StringValue; ;
+                        unitKey.UnitVersion = unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITVERSION).StringValue; ;
                     }
                     else
                     {

@@ -240,7 +240,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                 case ObjectType.ENETWORKCABLE:
                     // The cable type is cast to NetworkType for this comparison, so both enums
                     // must share the serial cable value.
-                    if (((SCNetworkCable)obj).NetworkType == (NetworkType)ConfigDef.CableType.SerialCable)
+                    if (((SCNetworkCable)obj).NetworkType == NetworkType.SerialCable)
                     {
                         createdBizObj = new FXVPartsSerialCable();
                     }
