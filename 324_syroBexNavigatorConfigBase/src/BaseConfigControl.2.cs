@@ -512,7 +512,7 @@ namespace syroBex.Navigator.ConfigBase {
         /// </summary>
         /// <param name="node">オブジェクトIDを設定するNode</param>
         /// <param name="newObjectID">新しく設定したいオブジェクトID</param>
-        private void SetObjectID(Node node, uint newObjectID) {
+        protected void SetObjectID(Node node, uint newObjectID) {
             SCObject scObj = (node as IBaseShapeIF).BizService.PartsAttributes.GetObject();
             // The assign info is built before the new ID is set, because it records the object's
             // current ID as the old ID.

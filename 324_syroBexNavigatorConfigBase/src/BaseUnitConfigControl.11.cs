@@ -309,6 +309,13 @@ namespace syroBex.Navigator.ConfigBase
             return result;
         }
 
+        /// <summary>The shared units for <paramref name="unitKey"/> as a list (empty look-ups give null).</summary>
+        protected System.Collections.Generic.List<SharedUnitListAllInfo> GetUnitListAllInfo(UnitKey unitKey)
+        {
+            SharedUnitListAllInfo info = GetUnitListAllInfo(unitKey, false);
+            return info != null ? new System.Collections.Generic.List<SharedUnitListAllInfo> { info } : null;
+        }
+
         /// <summary>Double click on a part: the single selected shape's own double-click action runs.</summary>
         protected override void DoubleClickObject()
         {

@@ -65,7 +65,8 @@ namespace syroBex.Navigator.ConfigBase
             /// <summary>
             /// 接続
             /// </summary>
-            Connect
+            Connect,
+            BU, // used by 324-327
         }
 
         /// <summary>
@@ -81,7 +82,8 @@ namespace syroBex.Navigator.ConfigBase
             /// <summary>
             /// プロパティ
             /// </summary>
-            Property
+            Property,
+            DELETE, // used by 324-327
         }
 
         /// <summary>

@@ -56,6 +56,23 @@ namespace syroBex.Navigator.ConfigBase
             return dataObject.GetData(strFormatName) as NodeCollection;
         }
 
+        /// <summary>The nodes serialized into global memory (the handle goes on the clipboard with the drawing).</summary>
+        public static IntPtr SerializeNodeCollection(NodeCollection nodes)
+        {
+            if (nodes == null)
+            {
+                return IntPtr.Zero;
+            }
+            using (MemoryStream stream = new MemoryStream())
+            {
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, nodes);
+                byte[] bytes = stream.ToArray();
+                IntPtr handle = System.Runtime.InteropServices.Marshal.AllocHGlobal(bytes.Length);
+                System.Runtime.InteropServices.Marshal.Copy(bytes, 0, handle, bytes.Length);
+                return handle;
+            }
+        }
+
         /// <summary>Puts the drawing <paramref name="metafile"/> on the clipboard next to the nodes' format.</summary>
         public static bool PutEnhMetafileOnClipboard(IntPtr hWnd, Metafile metafile, IntPtr hMetafile, string strFormatName)
         {

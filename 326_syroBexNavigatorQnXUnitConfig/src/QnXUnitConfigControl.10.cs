@@ -624,7 +624,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 					NetworkType networkType = (((IBaseShapeIF)(connector)).BizService.PartsAttributes.GetObject() as SCNetworkCable).NetworkType;
 					
 					//Flow  ->Drawing frame New Drawing Addition ->Type changed unit confirmation
-					if(NetworkType.Cable != networkType && GetNotChangeNetworksCable(networkType) && IsConnection(connector, ConnectType.New))
+					if(NetworkType.Cable != networkType && GetNotChangeNetworksCable(networkType) && IsConnection(connector, ConnectType.Connect))
 					{
                         BaseNodeCollection prevNodes = new BaseNodeCollection();
                         prevNodes.Add(connector.PrevFromNode);
@@ -641,10 +641,10 @@ namespace syroBex.Navigator.QnXUnitConfig
                             }
                         }
 
-                        SetConnectObjectID(connector, ConnectType.New);
-						ChangeConnectionOfMainline(connector, ConnectType.New, ConnectPointChange.NotChange);
-                        connectAddNodes.AddRange(GetObjectData(connector, ConnectType.New));
-						UpadateNetworkConfigNotify(connector, ConnectType.New);
+                        SetConnectObjectID(connector, ConnectType.Connect);
+						ChangeConnectionOfMainline(connector, ConnectType.Connect, ConnectPointChange.Nochange);
+                        connectAddNodes.AddRange(GetObjectData(connector, ConnectType.Connect));
+						UpadateNetworkConfigNotify(connector, ConnectType.Connect);
                     }
 				}
 			}
@@ -673,11 +673,11 @@ namespace syroBex.Navigator.QnXUnitConfig
 					NetworkType networkType = (((IBaseShapeIF)(connector)).BizService.PartsAttributes.GetObject() as SCNetworkCable).NetworkType;
 					if(NetworkType.Cable != networkType)
 					{
-                        if (GetNotChangeNetworksCable(networkType) && IsConnection(connector, ConnectType.Old))
+                        if (GetNotChangeNetworksCable(networkType) && IsConnection(connector, ConnectType.DisConnect))
 						{
-							SetConnectObjectID(connector, ConnectType.Old);
-							ChangeConnectionOfMainline(connector, ConnectType.Old, ConnectPointChange.NotChange);
-							GetObjectData(connector, ConnectType.Old);
+							SetConnectObjectID(connector, ConnectType.DisConnect);
+							ChangeConnectionOfMainline(connector, ConnectType.DisConnect, ConnectPointChange.Nochange);
+							GetObjectData(connector, ConnectType.DisConnect);
 
 							if(NetworkType.CCIEFieldNetwork == networkType ||
                                 NetworkType.SlicePowerUnit == networkType ||
@@ -689,10 +689,10 @@ namespace syroBex.Navigator.QnXUnitConfig
 								SetObjectOrderByNode();
 							}
 
-							UpadateNetworkConfigNotify(connector, ConnectType.Old);
+							UpadateNetworkConfigNotify(connector, ConnectType.DisConnect);
 						}
                         else if( networkType == NetworkType.NormalCable &&
-                            true == IsConnectionChange( connector, ConnectType.Old ) )
+                            true == IsConnectionChange( connector, ConnectType.DisConnect ) )
                         {
                             //Flow  ->->Type changed unit's type update processing frame
                             Node nodeData = node;
@@ -703,7 +703,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                                 isCableNameChanged = true;
                             }
                         }
-                        else if (GetNotChangeNetworksCable(networkType) && IsConnection(connector, ConnectType.New))
+                        else if (GetNotChangeNetworksCable(networkType) && IsConnection(connector, ConnectType.Connect))
                         {
                             // The update number of connecting configurations
                             if (!(connector.PrevFromNode is BaseFieldNetwork))
@@ -762,11 +762,11 @@ namespace syroBex.Navigator.QnXUnitConfig
                 throw new ArgumentOutOfRangeException();
             }
 
-            if (ConnectType.Old == type)
+            if (ConnectType.DisConnect == type)
             {
                 ChangeConnectionOfMainline((connector as Node), ChangeConnectionEventArgs.ChangeMode.Delete, eUnitStates);
             }
-            else if (ConnectType.New == type)
+            else if (ConnectType.Connect == type)
             {
                 ChangeConnectionOfMainline((connector as Node), ChangeConnectionEventArgs.ChangeMode.Add, eUnitStates);
             }

@@ -173,7 +173,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 
 			// Any error from a listener is logged and rethrown, so the caller sees a failed
 			// selection and not a partial one.
-			if (args.ErrorCode != (uint)ErrorCode.ERROR_NONE)
+			if (args.ErrorCode != (uint)ConfigBase.ErrorCode.ERROR_NONE)
 			{
 				TraceLog.LogOutput(args.ErrorCode, TraceType.ERROR);
 				throw new ExternalNotifyException(args.ErrorCode, (uint)QnXMessageID.UNITCONFIG_GETOBJECT_FAILED);
@@ -323,7 +323,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 						// ends left on removed units do not keep other nodes fixed in place.
 						delNodes = GetDeleteAllNodes(deleteNodes);
 						// ユニット削除では、削除後にケーブルの端が宙に浮くので、他ノードの移動を可能とする
-						ChangeConnectionMainLine(delNodes, ConnectType.None);
+						ChangeConnectionMainLine(delNodes, ConnectType.Nochange);
 
 						// 連結解除
 						UnAllocateBeforeDelete(delNodes);
@@ -441,13 +441,13 @@ namespace syroBex.Navigator.QnXUnitConfig
 			// The delete event is raised before the unit list update, and either error stops the
 			// method before effect counts change.
 			OnDeleteObjectsEvent(eArg);
-			if (eArg.ErrorCode != (uint)ErrorCode.ERROR_NONE)
+			if (eArg.ErrorCode != (uint)ConfigBase.ErrorCode.ERROR_NONE)
 			{
 				throw new ExternalNotifyException(eArg.ErrorCode, (uint)QnXMessageID.MAKECONFIG_DELETEINFO_FAILED);
 			}
 
 			OnUpdateUnitListEvent(eArg);
-			if (eArg.ErrorCode != (uint)ErrorCode.ERROR_NONE)
+			if (eArg.ErrorCode != (uint)ConfigBase.ErrorCode.ERROR_NONE)
 			{
 				TraceLog.LogOutput(eArg.ErrorCode, TraceType.ERROR);
 				throw new ExternalNotifyException(eArg.ErrorCode, (uint)QnXMessageID.MAKECONFIG_DELETEINFO_FAILED);
@@ -667,7 +667,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 				}
 
 				// ユニット削除では、削除後にケーブルの端が宙に浮くので、他ノードの移動を可能とする
-				ChangeConnectionMainLine(delAllNodes, ConnectType.None);
+				ChangeConnectionMainLine(delAllNodes, ConnectType.Nochange);
 
 				//ケーブル情報の設定の処理
 				ChangeConnectionInfoNetworkCable(delAllNodes, deleteNodes);

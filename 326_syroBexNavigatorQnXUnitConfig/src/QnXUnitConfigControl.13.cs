@@ -56,7 +56,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 						// match network nodes, the later match in the scan wins.
 						foreach(object objCurrent in configModel.Nodes)
 						{
-							SCObject scObjectCurrent = ((IBaseShapeIF)objCurrent as Node).BizService.PartsAttributes.SCObject;
+							SCObject scObjectCurrent = ((IBaseShapeIF)objCurrent).BizService.PartsAttributes.SCObject;
 							if (scObjectCurrent.ObjectID == networkCable.ObjectID1)
 							{
 								if (ObjectType.ENETWORKUNIT == scObjectCurrent.ObjectType)
@@ -166,7 +166,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 			}
 			for (int i = 0; i < networkNodes.Count; ++i)
 			{
-				this.ChangeConnectionOfMainline(networkNodes[i], eMode, BaseUnitConfigControl.ConnectPointChange.None);
+				this.ChangeConnectionOfMainline(networkNodes[i], eMode, BaseUnitConfigControl.ConnectPointChange.Nochange);
 				// Station IDs are paired with networks by index. Networks beyond the end of the
 				// list get no network config update.
 				if (i < connectChangeStationIDs.Count)

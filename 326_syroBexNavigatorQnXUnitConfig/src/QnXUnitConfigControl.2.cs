@@ -411,8 +411,8 @@ namespace syroBex.Navigator.QnXUnitConfig
                             aconnectedNodes.Add(connector);
 
                             // Get the connected port
-                            ConnectionPoint connectorTail = connector.TailEndPoint.Port;
-                            ConnectionPoint connectorHead = connector.HeadEndPoint.Port;
+                            ConnectionPoint connectorTail = ((ConnectorBase)connector).TailEndPoint.Port;
+                            ConnectionPoint connectorHead = ((ConnectorBase)connector).HeadEndPoint.Port;
                             // The far end of a connector is the end opposite the endpoint that
                             // sits on this port.
                             ConnectionPoint connectorPort = endPoint is TailEndPoint ? connectorHead : connectorTail;

@@ -512,14 +512,14 @@ namespace syroBex.Navigator.QnXUnitConfig
                 // Off horizontal nets, the first node is pinned at the cursor. A linked bitmap's
                 // partner, taken as nodes.Last, is placed one bitmap width to the right.
                 GetNodePinpoint( nodes.First, ref modelPoint );
-                nodes.First.SetPinPoint( modelPoint, MeasureUnits.Pixel );
+                ((IUnitIndependent)nodes.First).SetPinPoint( modelPoint, MeasureUnits.Pixel );
                 QnXBitmap qnxBitmap = nodes.First as QnXBitmap;
                 if ( qnxBitmap != null )
                 {
                     if ( qnxBitmap.nodeLinkNode != null )
                     {
                         modelPoint.X = modelPoint.X + qnxBitmap.BoundingRectangle.Width;
-                        nodes.Last.SetPinPoint( modelPoint, MeasureUnits.Pixel );
+                        ((IUnitIndependent)nodes.Last).SetPinPoint( modelPoint, MeasureUnits.Pixel );
                     }
                 }
 			}
@@ -591,7 +591,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 							}
 						}
 					}
-					aNode.SetPinPoint( pt, MeasureUnits.Pixel );
+					((IUnitIndependent)aNode).SetPinPoint( pt, MeasureUnits.Pixel );
 				}
 			}
 			else

@@ -41,7 +41,7 @@ namespace syroBex.Navigator.QnXUnitConfig
             {
                 ConnectionPoint mainLinePoint = null;
 
-                uint objectType = ((IBaseShapeIF)connectNode).BizService.GetObjectType();
+                uint objectType = (uint)((IBaseShapeIF)connectNode).BizService.GetObjectType();
                 // Base unit bitmaps attach to the model's base unit point; every other node
                 // attaches to the main network line.
                 if (connectNode is QnXBaseUnitBitmap)

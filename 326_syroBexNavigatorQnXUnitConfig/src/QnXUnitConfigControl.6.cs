@@ -95,7 +95,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                     res.m_eMode = KindMode.QNX_SERIES_UPDATE_OBJECTNAME;
                     res.m_strObjectName = strObjectName;
                     res.m_unitKey = unitKey;
-                    var unitStatus = curmodel.UtilitiesManager.TrinityCommon(ref res);
+                    curmodel.UtilitiesManager.TrinityCommon(ref res);
                 }
             }
 
@@ -313,7 +313,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                             }
                             res.m_strObjectName = unitInfo.ConnectedProfileName;
                             res.m_unitRobotKey = unitKey;
-                            var unitStatus = curmodel.UtilitiesManager.TrinityCommon(ref res);
+                            curmodel.UtilitiesManager.TrinityCommon(ref res);
                         }
                     }
                 }

@@ -407,7 +407,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 
                 if (bRedundantOriginal)
                 {
-                    uiRedundantObjectId = scUnitInfo.RedundantObjectID;
+                    uiRedundantObjectId = (uint)scUnitInfo.RedundantObjectID;
                 }
                 // Model updates are batched from here until EndUpdate further down. The delete and
                 // the re-add happen inside this batch.

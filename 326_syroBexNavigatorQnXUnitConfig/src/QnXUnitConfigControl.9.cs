@@ -609,7 +609,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
                 unitKey.FormName = scPropertyProfile.FormName;
                 // Any profile state other than UNREGIST counts as a profile unit. With no profile
                 // property, the vendor fields of the key keep their incoming values.
-                bProfileUnit = (scPropertyProfile.ProfileCondition != Constant.ProfileCondition.UNREGIST) ? true : false;
+                bProfileUnit = (scPropertyProfile.ProfileCondition != ProfileCondition.PROFILECONDITION_NOEXIST) ? true : false;
             }
             else
             {

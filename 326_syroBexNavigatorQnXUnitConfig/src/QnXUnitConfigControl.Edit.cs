@@ -1,3 +1,4 @@
+using syroBex.Navigator.ConfigBase;
 using System;
 using System.Collections;
 using System.Collections.Generic;

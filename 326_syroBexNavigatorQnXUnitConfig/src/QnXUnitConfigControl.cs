@@ -218,7 +218,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
 				// アンドゥリドゥ初期化
 				m_UndoRedoManager.Begin();
 				// 編集ダイアログ表示
-				if (OpenDialog(selNode) == DialogResult.Cancel)
+				if ((DialogResult)OpenDialog(selNode) == DialogResult.Cancel)
 				{
 					return 0;
 				}

@@ -263,7 +263,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 						{
 							return;
 						}
-						ApplyObjectData(tempNodeCollection, appendMode: true);
+						ApplyObjectData(tempNodeCollection, true);
 						if (ActionType.InsertUnitOnDropLink == actionType && !string.IsNullOrEmpty(info.LinkFilePath))
 						{
 							try
@@ -467,7 +467,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 						ModifyObjects(configModel.UpdateNodeCollection);
 					}
 					ObjectType objectType3 = ((IBaseShapeIF)tempNodeCollection.First).BizService.GetObjectType();
-					ChangeConnectionMainLine(tempNodeCollection);
+					ChangeConnectionMainLine(tempNodeCollection, ConnectType.Connect);
 					if (actionType == ActionType.InsertUnitOnDropWork)
 					{
 						DropGOTAction(tempNodeCollection.First);

@@ -102,11 +102,11 @@ namespace syroBex.Navigator.QnXUnitConfig
                 newRelatedPinPoint.Y = robotRelatedNodeOutOfBoundRect.Y + robotHaftSize.Height;
                 this.CalculateRobotTrinityRelatePinPoint(cpuHaftSize, robotHaftSize, false, newRelatedPinPoint, ref newCPUPos);
             }
-            cpuPart.SetPinPoint(newCPUPos, MeasureUnits.Pixels);
+            ((IUnitIndependent)cpuPart).SetPinPoint(newCPUPos, MeasureUnits.Pixels);
             // The robot is recomputed from the CPU's actual pin point, so both parts end up in the
             // same relation whichever branch ran above.
             this.CalculateRobotTrinityRelatePinPoint(cpuHaftSize, robotHaftSize, true, cpuPart.PinPoint, ref newRelatedPinPoint);
-            robot.SetPinPoint(newRelatedPinPoint, MeasureUnits.Pixels);
+            ((IUnitIndependent)robot).SetPinPoint(newRelatedPinPoint, MeasureUnits.Pixels);
             BaseConnectionPoint cpuConnectionPoint = cpuPart.Ports[0] as BaseConnectionPoint;
             BaseConnectionPoint robotConnectionPoint = robot.Ports[0] as BaseConnectionPoint;
             PointF cpuPoint = cpuConnectionPoint.Container.ConvertToModelCoordinates(cpuConnectionPoint.GetPosition());
@@ -116,7 +116,7 @@ namespace syroBex.Navigator.QnXUnitConfig
             decimal yPosition = (decimal)cpuPoint.Y + ((decimal)robotPoint.Y - (decimal)cpuPoint.Y) * (decimal)0.5;
             decimal xPosition = (decimal)((decimal)cpuPoint.X + (decimal)robotPoint.X) * (decimal)0.5;
             PointF networkCablePos = new PointF((float)xPosition, (float)yPosition);
-            network.SetPinPoint(networkCablePos, MeasureUnits.Pixels);
+            ((IUnitIndependent)network).SetPinPoint(networkCablePos, MeasureUnits.Pixels);
         }
 
         /// <summary>

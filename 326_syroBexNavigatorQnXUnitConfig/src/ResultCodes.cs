@@ -64,14 +64,6 @@ namespace syroBex.Navigator.QnXUnitConfig
         public const int Others = 1;
     }
 
-    /// <summary>Codes the unit configuration controls use (Constant).</summary>
-    public static class Constant
-    {
-        public enum ProfileCondition
-        {
-            UNREGIST = 1,
-        }
-    }
 }
 
 namespace syroBex.Navigator.QnXUnitConfig.Data.Factory

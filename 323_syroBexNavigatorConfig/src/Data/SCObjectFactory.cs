@@ -9,7 +9,13 @@ namespace syroBex.Navigator.Config.Data
     public class SCObjectFactory
     {
         /// <summary>The data manager whose unit table is read.</summary>
-        public AbstractDataManager DataManager { get; set; }
+        protected AbstractDataManager m_DataManager;
+
+        public AbstractDataManager DataManager
+        {
+            get { return m_DataManager; }
+            set { m_DataManager = value; }
+        }
 
         /// <summary>A new SC object for <paramref name="unitType"/>, or null when the table has no such unit.</summary>
         public virtual SCObject CreateObject(UnitType unitType)

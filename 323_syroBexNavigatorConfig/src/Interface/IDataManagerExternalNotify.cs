@@ -64,6 +64,8 @@ namespace syroBex.Navigator.Config.Interface.Tool
 
         int GetNodeForObjectID(uint uiObjectId, out Node node);
 
+        int UpdateNetworkConfigWindow();
+
         SharedUnitListAllInfo GetUnitListAllInfo(UnitKey unitKey, bool bProfileUnit);
 
         void GetRelationUnitConfigID(SCObject scObject, ParameterType lParameterType, Dictionary<uint, ObjectID> dicRelatioinEtherID, Dictionary<uint, ObjectID> dicRelatioinBasicID);
@@ -121,6 +123,8 @@ namespace syroBex.Navigator.Config.Interface.Tool
         void UpdateRedundantInfoToNode();
 
         void UpdateSlotConnection(NodeCollection nodeCollection, bool pointCheck);
+
+        int UpdateNetworkConfigWindow();
     }
 
     /// <summary>The FXV unit configuration control as its diagram model and checks call it.</summary>

@@ -1388,6 +1388,7 @@ namespace syroBex.Navigator.Config.MSFData
 		MelsecConnector = 437, // used by 324-327
 		UNITPRESET = 438, // used by 324-327
 		STATION = 439, // used by 324-327
+		OT_CPUUNIT = 440, // used by 324-327
 	}
 
 	/// <summary>操作モード</summary>

@@ -584,5 +584,10 @@ namespace syroBex.Navigator.Config.MSFData
 			return true;
 		}
 
+		/// <summary>Message numbers of the double-click and unit version errors.</summary>
+		public const uint IDS_ERR_DOUBLECLICK_PJ_NOT_FOUND = 0x5D01;
+		public const uint IDS_ERR_DOUBLECLICK_CPU_NOT_FOUND = 0x5D02;
+		public const uint IDS_ERR_QNX_UNIT_VERSION_CHANGE = 0x5D03;
+
 	}// end of class MSFDefServiceMgr
 } // namespace syroBex.Navigator.Config.MSFData

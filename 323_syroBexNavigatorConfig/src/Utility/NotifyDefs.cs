@@ -71,3 +71,14 @@ namespace syroBex.Navigator.Config.Utility
         }
     }
 }
+
+namespace syroBex.Navigator.Config.Utility
+{
+    /// <summary>Results the unit configuration's work operations return (WO_OK is success).</summary>
+    public static class ErrorCode
+    {
+        public const int WO_OK = 0;
+        public const int WO_ERR_MODIFY = 1;
+        public const int WO_ERR_RELOAD = 2;
+    }
+}

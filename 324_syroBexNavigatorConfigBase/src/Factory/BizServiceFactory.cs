@@ -30,7 +30,7 @@ namespace syroBex.Navigator.ConfigBase.Factory {
         /// <summary>
         /// vpefBꊇǖiXwj
         /// </summary>
-        private AbstractDataManager m_DataManager;
+        protected AbstractDataManager m_DataManager;
         #endregion
 
         #region  Constructor 

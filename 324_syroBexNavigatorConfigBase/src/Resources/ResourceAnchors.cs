@@ -6,7 +6,7 @@ namespace syroBex.Navigator.ConfigBase.Resources
     }
 
     /// <summary>Names the designer resources (layout values) of BaseUnitConfigControl.</summary>
-    internal class BaseUnitConfigControl_RC
+    public class BaseUnitConfigControl_RC
     {
     }
 }

@@ -11,5 +11,6 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 		NormalType	= 0,
 		UType		= 1,
 		DoubleType	= 2,
+		BLOCK_INTERUNIT, // used by 324-327
 	}
 }

@@ -13,6 +13,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         Model,
         Px,
         Default,
+        Pixels,
     }
 
     /// <summary>Where a port stands on its node.</summary>

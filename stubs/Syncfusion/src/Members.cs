@@ -2292,6 +2292,18 @@ namespace Syncfusion.Windows.Forms.Diagram
     {
         public SizeF PasteOffset { get; set; } = new SizeF(8f, 8f);
 
+        /// <summary>Identifies this controller's diagram (clipboard contents name their source with it).</summary>
+        public Guid GuidController { get; } = Guid.NewGuid();
+
+        /// <summary>How many times the clipboard nodes were pasted (each paste moves by one more offset).</summary>
+        public int PasteIndex { get; set; }
+
+        /// <summary>Box around <paramref name="nodes"/> in <paramref name="unit"/>.</summary>
+        public RectangleF GetBoundingRect(ICollection nodes, MeasureUnits unit)
+        {
+            return RenderingHelper.GetBoundingRectangle(nodes, unit, false);
+        }
+
         public Size ConvertFromModelToClientCoordinates(Size szModel)
         {
             return Size.Round(ConvertFromModelToClientCoordinates((SizeF)szModel));

@@ -12,6 +12,13 @@ namespace syroBex.Navigator.Config.Resources.Properties
     {
         private static readonly Dictionary<int, Bitmap> s_Images = new Dictionary<int, Bitmap>();
 
+        /// <summary>Culture the texts are read in.</summary>
+        public static System.Globalization.CultureInfo Culture { get; set; }
+
+        /// <summary>The navigator's text resources; this assembly ships none, so every look-up finds nothing.</summary>
+        public static System.Resources.ResourceManager ResourceManager { get; } =
+            new System.Resources.ResourceManager("syroBex.Navigator.Config.Resources.Properties.Resources", typeof(Resources).Assembly);
+
         public static Bitmap ID_0001 { get { return GetImage(1); } }
         public static Bitmap ID_0002 { get { return GetImage(2); } }
         public static Bitmap ID_0003 { get { return GetImage(3); } }

@@ -1,3 +1,4 @@
+using syroBex.Navigator.Config.QnXData;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;

@@ -40,7 +40,7 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
                 case ObjectType.EEXBASEUNIT: // 拡張ベースユニット
                     scObject = new SCExBaseUnit();
                     break;
-                case ObjectType.ECPUUNIT: // CPUユニット
+                case ObjectType.OT_CPUUNIT: // CPUユニット
                     scObject = new SCCPUUnit();
                     break;
                 case ObjectType.OT_IOUNIT:
@@ -147,8 +147,8 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
         {
             // プロファイル情報
             SCPropertyProfile propProfile = new SCPropertyProfile();
-            propProfile.VendorCodeType = unitKey.VendorCodeType;
-            propProfile.VendorCode = unitKey.VendorCode;
+            propProfile.VendorCodeType = (ulong)unitKey.VendorCodeType;
+            propProfile.VendorCode = (ulong)unitKey.VendorCode;
             propProfile.FormName = unitKey.FormName;
             propProfile.UnitConfigurationID = unitKey.UnitConfigurationID;
             propProfile.UnitVersion = unitKey.UnitVersion;
