@@ -34,9 +34,28 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
         /// <summary>Milliseconds before auto-scroll starts.</summary>
         public int StartInterval { get; set; } = 300;
 
-        public Syncfusion.Windows.Forms.Diagram.View View { get; private set; }
+        private Syncfusion.Windows.Forms.Diagram.View m_View;
+        private DiagramController m_Controller;
+        private bool m_ViewEventsHooked;
 
-        public DiagramController Controller { get; private set; }
+        /// <summary>The view, made on first use.</summary>
+        public Syncfusion.Windows.Forms.Diagram.View View
+        {
+            get
+            {
+                if (m_View == null)
+                {
+                    m_View = CreateView();
+                }
+                return m_View;
+            }
+        }
+
+        /// <summary>The controller, made on first use.</summary>
+        public DiagramController Controller
+        {
+            get { return m_Controller ?? (m_Controller = CreateController()); }
+        }
 
         /// <summary>The model shown; setting it creates the view and controller on first use.</summary>
         public Model Model
@@ -45,14 +64,11 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
             set
             {
                 m_Model = value;
-                if (View == null)
+                if (m_Model != null && !m_ViewEventsHooked)
                 {
-                    View = CreateView();
+                    // The view's events go to the model's event sink, so they are hooked once a model is set.
+                    m_ViewEventsHooked = true;
                     HookViewEvents();
-                }
-                if (Controller == null)
-                {
-                    Controller = CreateController();
                 }
                 if (m_Model != null)
                 {

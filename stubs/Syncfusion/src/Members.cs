@@ -2435,3 +2435,36 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
         }
     }
 }
+
+namespace Syncfusion.Windows.Forms.Diagram
+{
+    public partial class Model : System.ComponentModel.ISupportInitialize
+    {
+        /// <summary>Designer initialization: changes are batched until EndInit.</summary>
+        public void BeginInit()
+        {
+            BeginUpdate();
+        }
+
+        public void EndInit()
+        {
+            EndUpdate();
+        }
+    }
+}
+
+namespace Syncfusion.Windows.Forms.Diagram.Controls
+{
+    public partial class Diagram : System.ComponentModel.ISupportInitialize
+    {
+        public void BeginInit()
+        {
+            BeginUpdate();
+        }
+
+        public void EndInit()
+        {
+            EndUpdate();
+        }
+    }
+}
