@@ -91,9 +91,8 @@ namespace syroBex.Navigator.Config.Data
 
             // Message files are looked up beside this assembly, not beside the process executable.
             String dllPath = Assembly.GetExecutingAssembly().Location;
-            // This keeps everything before the last backslash, so it relies on Windows-style
-            // separators in Location. "C:\App\x.dll" becomes "C:\App".
-            dllPath = dllPath.Substring(0, dllPath.LastIndexOf("\\"));
+            // The folder of the assembly: "C:\App\x.dll" becomes "C:\App" (and "/app/x.dll" "/app").
+            dllPath = Path.GetDirectoryName(dllPath);
             // The "/" separators are mixed with the backslashes of dllPath, which Windows path
             // APIs accept. An example result is "C:\App/ja-JP/WOCommonComponents_RC.msg".
             String path = dllPath + "/" + str + "/" + "WOCommonComponents_RC.msg";
