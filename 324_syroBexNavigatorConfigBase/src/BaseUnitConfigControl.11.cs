@@ -309,11 +309,34 @@ namespace syroBex.Navigator.ConfigBase
             return result;
         }
 
-        /// <summary>The shared units for <paramref name="unitKey"/> as a list (empty look-ups give null).</summary>
+        /// <summary>The host's shared unit list entries of <paramref name="unitKey"/>'s unit type (asked through GetUnitListAllInfoEvent), or null.</summary>
         protected System.Collections.Generic.List<SharedUnitListAllInfo> GetUnitListAllInfo(UnitKey unitKey)
         {
-            SharedUnitListAllInfo info = GetUnitListAllInfo(unitKey, false);
-            return info != null ? new System.Collections.Generic.List<SharedUnitListAllInfo> { info } : null;
+            GetUnitListAllInfoEventArgs args = new GetUnitListAllInfoEventArgs();
+            args.UnitType = new syroBex.Navigator.Config.Data.UnitType(unitKey.Series, unitKey.Class, unitKey.ClassDetail, unitKey.Type);
+            OnGetUnitListAllInfoEvent(args);
+            return args.ErrorCode == 0 ? args.SharedUnitListAllInfoArray : null;
+        }
+
+        /// <summary>
+        /// The host's shared unit list entry of <paramref name="unitKey"/>: the one with the key's
+        /// form name, else the first of its unit type; null when the host has none.
+        /// </summary>
+        public new SharedUnitListAllInfo GetUnitListAllInfo(UnitKey unitKey, bool bProfileUnit)
+        {
+            System.Collections.Generic.List<SharedUnitListAllInfo> list = GetUnitListAllInfo(unitKey);
+            if (list == null || list.Count == 0)
+            {
+                return null;
+            }
+            foreach (SharedUnitListAllInfo info in list)
+            {
+                if (!string.IsNullOrEmpty(unitKey.FormName) && info.Text == unitKey.FormName)
+                {
+                    return info;
+                }
+            }
+            return list[0];
         }
 
         /// <summary>Double click on a part: the single selected shape's own double-click action runs.</summary>
