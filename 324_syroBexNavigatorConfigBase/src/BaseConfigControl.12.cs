@@ -3,10 +3,8 @@ using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
-using syroBex.Navigator.Config.Setting;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase.Interface;
-using syroBex.Navigator.ConfigBase.Parts;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using System;
@@ -14,7 +12,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
-using Controller = Syncfusion.Windows.Forms.Diagram.Controller;
+using Controller = Syncfusion.Windows.Forms.Diagram.DiagramController;
 
 namespace syroBex.Navigator.ConfigBase
 {
@@ -188,10 +186,10 @@ namespace syroBex.Navigator.ConfigBase
             BaseNodeCollection rtnCol = new BaseNodeCollection { node };
 
             BaseNodeCollection leftCol = new BaseNodeCollection();
-            SetAttachNodeSide(node, UnitSide.MELSECLeft, selectNodes, leftCol);
+            SetAttachNodeSide(node, UnitSide.Left, selectNodes, leftCol);
 
             BaseNodeCollection rightCol = new BaseNodeCollection();
-            SetAttachNodeSide(node, UnitSide.MELSECRight, selectNodes, rightCol);
+            SetAttachNodeSide(node, UnitSide.Right, selectNodes, rightCol);
 
             rtnCol.AddRange(leftCol);
             rtnCol.AddRange(rightCol);
@@ -295,7 +293,7 @@ namespace syroBex.Navigator.ConfigBase
                         temp.Add(cableNode);
                     }
                 }
-                else if (ObjectType.NetworkCable == objType)
+                else if (ObjectType.ENETWORKCABLE == objType)
                 {
                     // Only MELSEC_IIO network cables bring their connected devices. checkNode is
                     // used here rather than node; for a cable, which is not text, the two are the

@@ -14,13 +14,9 @@ using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config.Utility;
-using syroBex.Navigator.ConfigBase.BizServices;
-using syroBex.Navigator.ConfigBase.Common;
-using syroBex.Navigator.ConfigBase.ConfigSupporter;
 using syroBex.Navigator.ConfigBase.Factory;
 using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.ConfigBase.UndoRedo;
-using syroBex.Navigator.ConfigBase.Utility;
 
 namespace syroBex.Navigator.ConfigBase
 {
@@ -453,7 +449,7 @@ namespace syroBex.Navigator.ConfigBase
             if (nodeShape == null)
                 return result;
 
-            ActionType actionType = nodeShape.BizService.GetDoubleClickAction(out projectName, out pacageType);
+            ActionType actionType = nodeShape.BizService.GetDoubleClickAction(ref projectName, ref pacageType);
             // A double-click action of NONE keeps result 1 even when the out values were filled
             // in.
             if (actionType != ActionType.NONE)

@@ -7,19 +7,15 @@ using System.Windows.Forms;
 
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
-using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms;
 
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.BizServices;
-using syroBex.Navigator.ModelConversion.SyncfusionWrap;                
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.ConfigBase.Factory;   
-using syroBex.Navigator.ConfigBase.Data;
-using syroBex.Navigator.ConfigBase.ErrorHandler;
 using syroBex.Navigator.ConfigBase.UndoRedo;
 using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.ConfigBase.Properties;
@@ -52,7 +48,7 @@ namespace syroBex.Navigator.ConfigBase
             SCObjectEventArgs args = new SCObjectEventArgs();
             // The host fills in the SCObjects through the event. A nonzero error code throws
             // before any node is updated.
-            args.AddObjects( GetSCObjects( nodes ), OperationType.Get );
+            args.AddObjects( GetSCObjects( nodes ), OperationType.EGET );
             OnGetObjectsEvent( args );
 
             iRet = args.ErrorCode;
@@ -374,7 +370,7 @@ namespace syroBex.Navigator.ConfigBase
             this.configModel.ErrorCode = null;
             this.configModel.ErrorManager = null;
             this.configModel.HighlightNode = null;
-            this.configModel.HighlightNodeUnitSide = syroBex.Navigator.DiagramCommon.SyncfusionWrap.UnitSide.Unknown;
+            this.configModel.HighlightNodeUnitSide = syroBex.Navigator.DiagramCommon.SyncfusionWrap.UnitSide.UnKnown;
             this.configModel.HighLightPorts = null;
             this.configModel.IsTextMode = false;
             this.configModel.LineRoutingEnabled = true;
@@ -548,7 +544,7 @@ namespace syroBex.Navigator.ConfigBase
                     node.PinPoint.X + offset.Width,
                     node.PinPoint.Y + offset.Height
                     );
-                node.SetPinPoint( point, MeasureUnits.Default );
+                ((IUnitIndependent)node).SetPinPoint( point, MeasureUnits.Default );
             }
             // E_2006-02-03 貼付け場所を((０，０)+オフセット)に修正
 

@@ -4,26 +4,13 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
 using System.Drawing;
 
-using syroBex.Navigator.Common;
-using syroBex.Navigator.Common.Util;
-using syroBex.Navigator.UMS.ServiceDto;
-using syroBex.Navigator.Enum;
 using syroBex.Navigator.Config.Interface;
 using syroBex.Navigator.Config.Interface.Tool;
-using syroBex.Navigator.Config.Service;
 
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.Config.MSFData.Attributes;
-using syroBex.Navigator.Config.MSFData.Utility;
-using syroBex.Navigator.Config.Business.Tool;
-using syroBex.Navigator.Config.Business.Util;
-using syroBex.Navigator.Config.Util;
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Shape;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.ConfigBase.Interface;
-using syroBex.Navigator.ConfigBase.Interface.Data;
-using syroBex.Navigator.ConfigBase.Data.Service;
 
 namespace syroBex.Navigator.ConfigBase
 {
@@ -71,7 +58,7 @@ namespace syroBex.Navigator.ConfigBase
                 baseText = node as BaseText;
                 // Network cable texts are left out of the measured set only when units are not
                 // displayed; every other node always takes part.
-                if (baseText == null || DataManager.CanUnitDispay || (!IsEqualObjectType(baseText.BizService.PartsAttributes.SCObject, ObjectType.NetworkCable)))
+                if (baseText == null || DataManager.CanUnitDispay || (!IsEqualObjectType(baseText.BizService.PartsAttributes.SCObject, ObjectType.ENETWORKCABLE)))
                 {
                     nodes.Add(node);
                 }
@@ -91,7 +78,7 @@ namespace syroBex.Navigator.ConfigBase
                     foreach (Node node in pasteNodes)
                     {
                         baseText = node as BaseText;
-                        if (baseText != null && IsEqualObjectType(baseText.BizService.PartsAttributes.SCObject, ObjectType.NetworkCable))
+                        if (baseText != null && IsEqualObjectType(baseText.BizService.PartsAttributes.SCObject, ObjectType.ENETWORKCABLE))
                         {
                             ((IBasePartsShapeIF)baseText.Pair).Offset = new SizeF(float.NegativeInfinity, float.NegativeInfinity);
                             // With units hidden, a network cable text's pin is set to half its
@@ -298,7 +285,7 @@ namespace syroBex.Navigator.ConfigBase
                         if (node is BaseText)
                         {
                             scObj = ((BaseText)node).BizService.PartsAttributes.SCObject;
-                            if (IsEqualObjectType(scObj, ObjectType.NetworkCable))
+                            if (IsEqualObjectType(scObj, ObjectType.ENETWORKCABLE))
                             {
                                 continue;
                             }
@@ -309,7 +296,7 @@ namespace syroBex.Navigator.ConfigBase
                     if (node is BaseText)
                     {
                         scObj = ((BaseText)node).BizService.PartsAttributes.SCObject;
-                        if (IsEqualObjectType(scObj, ObjectType.NetworkCable))
+                        if (IsEqualObjectType(scObj, ObjectType.ENETWORKCABLE))
                         {
                             SCNetworkCable objOfRisu = scObj as SCNetworkCable;
 

@@ -6,20 +6,16 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Windows.Forms;
 
-using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Diagram;
 
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Config.Factory;
 using syroBex.Navigator.Config.Interface;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
-using syroBex.Navigator.Config.Util;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase.Factory;
 using syroBex.Navigator.ConfigBase.Interface;
-using syroBex.Navigator.ConfigBase.LogFile;
 using syroBex.Navigator.ConfigBase.UndoRedo;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 
@@ -118,7 +114,7 @@ namespace syroBex.Navigator.ConfigBase {
                         if (configModel.MainLinePoint != null) {
                             auto = CreateAutoConnectsNode(selectNodeCollection.First);
                             if (auto == null) {
-                                TraceLog.LogOutput((int)ErrCd.ERR_INTERNAL, TraceType.Debug);
+                                TraceLog.LogOutput((int)ErrCd.ERR_INTERNAL, TraceType.DebugLog);
                                 // The message argument is the error manager's code in hex followed
                                 // by this code in hex. For example, ErrorCd 0x12 gives "12" +
                                 // "6404" = "126404".
@@ -170,7 +166,7 @@ namespace syroBex.Navigator.ConfigBase {
                                 ObjectType objType = ( (IBaseShapeIF) tmpNode ).BizService.PartsAttributes.GetObject().ObjectType;
                                 if( ObjectType.SC_CARD == objType ) {
                                     confAfterNodeCollection.Add( ( tmpNode as IBasePartsShapeIF ).Pair );
-                                } else if( ObjectType.SC_NETWORK == objType ) {
+                                } else if( ObjectType.ENETWORKUNIT == objType ) {
                                     NetworkType nwType = ( (SCNetworkCable) ( tmpNode as IBaseShapeIF ).BizService.PartsAttributes.GetObject() ).NetworkType;
                                     if( NetworkType.NW_SERIAL_E == nwType ||
                                         NetworkType.NW_SERIAL_O == nwType ) {
@@ -212,10 +208,10 @@ namespace syroBex.Navigator.ConfigBase {
                                 IBaseShapeIF bShape = selectNodeCollection.First as IBaseShapeIF;
                                 if( bShape != null ) {
                                     ObjectType scType = bShape.BizService.PartsAttributes.GetObject().ObjectType;
-                                    if( ObjectType.SC_BASELESSUNIT == scType ) {
+                                    if( ObjectType.EBASELESSUNIT == scType ) {
                                         BaselessUnitType buType = ( bShape.BizService.PartsAttributes.GetObject() as SCBaselessUnit ).BaselessUnitType;
                                         if( BaselessUnitType.BUT_WIRE_CLIP == buType ) {
-                                            Size nodeSize = bShape.BizService.PartsAttributes.GetObject().ObjectSize;
+                                            Size nodeSize = Size.Round(bShape.BizService.PartsAttributes.GetObject().ObjectSize);
                                             // A wire clip whose drop point is within 48 px of the
                                             // left edge (for example X = 30, and 30 - 48 < 0) is
                                             // reported as a connection error instead of an
@@ -232,7 +228,7 @@ namespace syroBex.Navigator.ConfigBase {
                                     }
                                 }
                                 if( !retFlg ) {
-                                    TraceLog.LogOutput( 0x6301, TraceType.Debug );
+                                    TraceLog.LogOutput( 0x6301, TraceType.DebugLog );
                                     string hErrorCd = string.Format( "{0:X}", 0x6301 );
                                     string sErrorCd = string.Format( "{0:X}", DataManager.ErrorMessageManager.ErrorCd );
                                     DataManager.ErrorMessageManager.ShowErrorMessageBox( (int)ErrCd.ERR_INTERNAL, new string[] { sErrorCd + hErrorCd } );
@@ -273,7 +269,7 @@ namespace syroBex.Navigator.ConfigBase {
                             // object updates, for example a plain connector action.
                             SCObject newObject = ((IBaseShapeIF)node).BizService.PartsAttributes.GetObject() as SCObject;
                             if ( newObject != null ){
-                                SCParameterUnit paramUnit = newObject.GetParameterInfo( ParameterType.UNIT ) as SCParameterUnit;
+                                SCParameterUnit paramUnit = newObject.GetParameterInfo( ParameterType.EPARAMETERUNIT ) as SCParameterUnit;
                                 if ( paramUnit != null ){
                                     int uNWType = paramUnit.UnitNWType;
                                     // Only units of network types NW1 to NW4 are handled. NW30 and
@@ -286,7 +282,7 @@ namespace syroBex.Navigator.ConfigBase {
 
                                     NodeCollection nodeConnLink = ((IBaseShapeIF)node).BizService.GetConnectionNodes();
                                     foreach ( Node link in nodeConnLink ){
-                                        if ( IsEqualObjectType( link,ObjectType.SC_NETWORK ) ){
+                                        if ( IsEqualObjectType( link,ObjectType.ENETWORKUNIT ) ){
                                             Node mainNode = GetConnectedMainLine(link);
                                             if ( mainNode != null ){
                                                 SCNetworkBase network = ((IBaseShapeIF)mainNode).BizService.PartsAttributes.SCObject as SCNetworkBase;
@@ -384,9 +380,9 @@ namespace syroBex.Navigator.ConfigBase {
             // GOT nodes and trinity collections keep their existing pin point, such as the centre
             // of a GOT, through SetEXEPinPoint. Other nodes move their pin point by the node's own
             // offset.
-            if (typeObjGOT != ObjectType.SC_GOT && !IsTrinityCollection(nodeCollection) ) {               //GOTの場合は、既存のピンポイント(GOTの中央)を使用する
+            if (typeObjGOT != ObjectType.EGOTUNIT && !IsTrinityCollection(nodeCollection) ) {               //GOTの場合は、既存のピンポイント(GOTの中央)を使用する
                 GetNodePinpoint(nodeCollection.First, ref ptPosition);
-                nodeCollection.First.SetPinPoint(ptPosition, MeasureUnits.World);
+                ((IUnitIndependent)nodeCollection.First).SetPinPoint(ptPosition, MeasureUnits.World);
             } else {
                 SetEXEPinPoint(nodeCollection, ptPosition, true);
             }
@@ -473,7 +469,7 @@ namespace syroBex.Navigator.ConfigBase {
         /// AssignProjectListにはアサイン情報が残るので、使用後はAssignProjectList.Clear()を行うこと。
         /// </summary>
         /// <param name="nodeCollection">オブジェクトID取得するNodeCollection</param>
-        private void GetObjectID(NodeCollection nodeCollection) {
+        protected void GetObjectID(NodeCollection nodeCollection) {
             //オブジェクトID取得メソッド呼び出し
             SCIDEventArgs obj = new SCIDEventArgs();
             // One ID is requested for each counted node. The loop below must use the IDs in the
@@ -484,7 +480,7 @@ namespace syroBex.Navigator.ConfigBase {
             AssignProjectList.Clear();
             OnGetObjectIDEvent(obj);
             if (obj.ErrorCode != 0) {
-                TraceLog.LogOutput(obj.ErrorCode, TraceType.Debug);
+                TraceLog.LogOutput(obj.ErrorCode, TraceType.DebugLog);
                 // A non-zero error from the ID handler stops the drop with code 0x610C, before any
                 // ID has been assigned.
                 throw new ExternalNotifyException((int)obj.ErrorCode, 0x610C);
@@ -516,7 +512,7 @@ namespace syroBex.Navigator.ConfigBase {
         /// </summary>
         /// <param name="node">オブジェクトIDを設定するNode</param>
         /// <param name="newObjectID">新しく設定したいオブジェクトID</param>
-        private void SetObjectID(Node node, uint newObjectID) {
+        protected void SetObjectID(Node node, uint newObjectID) {
             SCObject scObj = (node as IBaseShapeIF).BizService.PartsAttributes.GetObject();
             // The assign info is built before the new ID is set, because it records the object's
             // current ID as the old ID.
@@ -581,7 +577,7 @@ namespace syroBex.Navigator.ConfigBase {
         /// </summary>
         /// <param name="node">対象のノード</param>
         /// <param name="ptPosion">対象のピンポイント</param> 
-        private void GetNodePinpoint(Node node, ref PointF ptPosion) {
+        protected void GetNodePinpoint(Node node, ref PointF ptPosion) {
             // This adds the node's pin point offset in world units. For example, a point (100, 50)
             // with offset (20, 10) becomes (120, 60).
             SizeF size = node.GetPinPointOffset(MeasureUnits.World);
@@ -609,6 +605,31 @@ namespace syroBex.Navigator.ConfigBase {
         /// </summary>
         /// <param name="node">ドロップしたノード</param>
         /// <returns>true:配置を続ける,false:配置を中止する</returns>
+        /// <summary>Asks for the file a dropped link file part points at and records it in the part's link file property; false when cancelled.</summary>
+        protected bool DropLinkFileAction(Node node, out SCPropertyLinkFileInfo propertyLinkFileInfo) {
+            propertyLinkFileInfo = null;
+            IBaseShapeIF nodeShape = node as IBaseShapeIF;
+            if (nodeShape == null) {
+                return true;
+            }
+            DialogEventArgs e = new DialogEventArgs();
+            e.RequestType = DialogEventArgs.DialogType.OPEN_FILE;
+            OnOpenDialogRequestEvent(e);
+            if (e.ErrorCode == (int)ErrCd.USER_CANCEL) {
+                return false;
+            }
+            if (e.ErrorCode != (int)ErrCd.RETURN_OK) {
+                throw new ExternalNotifyException((int)e.ErrorCode, 0x6106);
+            }
+            SCObject scObject = nodeShape.BizService.PartsAttributes.GetObject();
+            propertyLinkFileInfo = scObject.GetPropertyInfo(PropertyType.EPROPERTYLINKFILEINFO) as SCPropertyLinkFileInfo;
+            if (propertyLinkFileInfo == null) {
+                propertyLinkFileInfo = new SCPropertyLinkFileInfo();
+            }
+            propertyLinkFileInfo.LinkFilePath = e.FileName;
+            return true;
+        }
+
         protected bool DropImageFileAction(Node node) {
             bool bConfigSuccess = false;
             bool bRetry = false;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Syncfusion.Windows.Forms.Diagram;
 
-using syroBex.Navigator.Config.Command;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
@@ -53,11 +52,11 @@ namespace syroBex.Navigator.ConfigBase
 			}
 			// The FROM end is checked first, so if both ends are networks the FROM node is
 			// returned. When either end is unattached, null is returned.
-			if (this.IsEqualObjectType(fromNode, ObjectType.NETWORK))
+			if (this.IsEqualObjectType(fromNode, ObjectType.ENETWORKUNIT))
 			{
 				mainLine = fromNode;
 			}
-			else if (this.IsEqualObjectType(toNode, ObjectType.NETWORK))
+			else if (this.IsEqualObjectType(toNode, ObjectType.ENETWORKUNIT))
 			{
 				mainLine = toNode;
 			}
@@ -67,7 +66,7 @@ namespace syroBex.Navigator.ConfigBase
 
 		/// <summary>訪問数影響オブジェクトの変更を通知します。</summary>
 		/// <param name="nodes">画面ノードコレクション。</param>
-		private void ChangeEffectsObjectCount(NodeCollection nodes)
+		protected void ChangeEffectsObjectCount(NodeCollection nodes)
 		{
 			bool flag = false;
 			ExternalEventArgs evtArg;
@@ -111,7 +110,7 @@ namespace syroBex.Navigator.ConfigBase
 
 		/// <summary>ピンポイントを設定します。</summary>
 		/// <param name="nodes">画面ノードコレクション。</param>
-		protected void SetPinPoint(NodeCollection nodes)
+		protected virtual void SetPinPoint(NodeCollection nodes)
 		{
 			ObjectType objType = ((IBaseShapeIF)nodes.First).BizService.PartsAttributes.GetObject().ObjectType;
 			// EXE bases and trinity collections are positioned as a linked set around the pointer.
@@ -141,7 +140,7 @@ namespace syroBex.Navigator.ConfigBase
 		/// <summary>グリッド座標を取得します。</summary>
 		/// <param name="node">画面ノード。</param>
 		/// <returns>ローカル座標。</returns>
-		private PointF GetLocalPoint(Node node)
+		protected PointF GetLocalPoint(Node node)
 		{
 			//グリッド座標を生成
 			PointF msPos = new PointF(this.configDiagram.Controller.MouseLocation.X, this.configDiagram.Controller.MouseLocation.Y);
@@ -155,7 +154,7 @@ namespace syroBex.Navigator.ConfigBase
 		/// <param name="fX">X座標の誤差。</param>
 		/// <param name="fY">Y座標の誤差。</param>
 		/// <returns>ローカル座標。</returns>
-		private PointF GetLocalPoint(Node node, PointF ptPosition, float fX, float fY)
+		protected PointF GetLocalPoint(Node node, PointF ptPosition, float fX, float fY)
 		{
 			PointF msPos = ptPosition;
 			// Snapping to the grid happens only for units that request grid movement. The X and Y
@@ -217,7 +216,7 @@ namespace syroBex.Navigator.ConfigBase
 
 		/// <summary>IO先頭点を自動設定を行います</summary>
 		/// <param name="node">画面ノード。</param>
-		protected void AutoSettingIOPoint(Node node)
+		protected virtual void AutoSettingIOPoint(Node node)
 		{
 			SCBaseless objectData = GetSCObject(node) as SCBaseless;
 			if (null == objectData)
@@ -255,12 +254,12 @@ namespace syroBex.Navigator.ConfigBase
 				throw new ExternalNotifyException(evtArg.ErrorCode, 24847);
 			}
 			uint beforeIOPoint = evtArg.IOPoint;
-			SCParameterUnit objParam = objectData.GetParameterInfo(ParameterType.UNIT) as SCParameterUnit;
+			SCParameterUnit objParam = objectData.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
 			if (null == objParam)
 			{
 				return;
 			}
-			uint uiSetIoPoint = objParam.IOPoint;
+			uint uiSetIoPoint = (uint)objParam.IOPoint;
 			// uint.MaxValue is taken as "nothing placed before". Casting it to ushort stores
 			// 0xFFFF as StartIO and still marks the object for update.
 			if (uint.MaxValue == beforeIOPoint)  //前に設置に何もない場合
@@ -596,7 +595,7 @@ namespace syroBex.Navigator.ConfigBase
 			ObjectType first = ((IBaseShapeIF)nodesEXE.First).BizService.PartsAttributes.GetObject().ObjectType;
 			ObjectType second = ((IBaseShapeIF)nodesEXE[1]).BizService.PartsAttributes.GetObject().ObjectType;
 			SCNetworkCable cableObject = ((IBaseShapeIF)nodesEXE.Last).BizService.PartsAttributes.GetObject() as SCNetworkCable;
-			NetworkType lastNetWorkType = NetworkType.NONE;
+			NetworkType lastNetWorkType = NetworkType.ENONETWORKTYPE;
 			if (null != cableObject)
 			{
 				lastNetWorkType = cableObject.NetworkType;
@@ -661,7 +660,7 @@ namespace syroBex.Navigator.ConfigBase
 					{
 						if (listLine[0] == uiObjectIdList[i] || listLine[1] == uiObjectIdList[i])
 						{
-							SCPropertyExtend extProperty = objectData.GetPropertyInfo(PropertyType.EXTEND) as SCPropertyExtend;
+							SCPropertyExtend extProperty = objectData.GetPropertyInfo(PropertyType.EPROPERTYEXTEND) as SCPropertyExtend;
 							if (null == extProperty)
 							{
 								return errorcode;
@@ -680,7 +679,7 @@ namespace syroBex.Navigator.ConfigBase
 			errorcode = ModObjects(nodeCollection);
 			if (errorcode != (int)ResultType.SUCCESS)
 			{
-				TraceLog.LogOutput(errorcode, TraceType.Debug);
+				TraceLog.LogOutput(errorcode, TraceType.DebugLog);
 			}
 			return errorcode;
 		}

@@ -6,7 +6,6 @@ using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
-using syroBex.Navigator.Config.NVProcess;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.ConfigBase.UndoRedo;
@@ -968,7 +967,7 @@ namespace syroBex.Navigator.ConfigBase
                         // in its own finally so drawing is resumed even if a step throws.
                         configDiagram.BeginUpdate();
 
-                        // All steps up to End(FunctionType.Delete) are recorded as one Delete undo
+                        // All steps up to End(FunctionType.DELETE) are recorded as one Delete undo
                         // unit. If an exception is thrown before End, End is not reached.
                         m_UndoRedoManager.Begin();
 
@@ -1022,7 +1021,7 @@ namespace syroBex.Navigator.ConfigBase
 
                     baseUtil.DisposeNodes(addPartsCollection);
 
-                    m_UndoRedoManager.End(FunctionType.Delete);
+                    m_UndoRedoManager.End(FunctionType.DELETE);
                 }
                 finally
                 {

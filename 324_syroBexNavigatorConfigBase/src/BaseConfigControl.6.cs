@@ -1,5 +1,4 @@
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Config.DrawData;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
@@ -24,7 +23,7 @@ namespace syroBex.Navigator.ConfigBase
 		protected void DeleteObjectNotify(NodeCollection deleteNodes)
 		{
 			SCObjectEventArgs sCObjectEventArgs = new SCObjectEventArgs();
-			sCObjectEventArgs.AddObjects(GetSCObjects(deleteNodes), OperationType.DELETE);
+			sCObjectEventArgs.AddObjects(GetSCObjects(deleteNodes), OperationType.EDELETE);
 			foreach (SCObject sCObject in sCObjectEventArgs.SCObjectList)
 			{
 				// One folder object among the deleted ones is enough to ask tools to clear their
@@ -50,7 +49,7 @@ namespace syroBex.Navigator.ConfigBase
 		protected void DeleteObjectInfinity(NodeCollection deleteNodes)
 		{
 			SCObjectEventArgs sCObjectEventArgs = new SCObjectEventArgs();
-			sCObjectEventArgs.AddObjects(GetSCObjects(deleteNodes), OperationType.DELETE);
+			sCObjectEventArgs.AddObjects(GetSCObjects(deleteNodes), OperationType.EDELETE);
 			OnDeleteObjectsEvent(sCObjectEventArgs);
 			if (sCObjectEventArgs.ErrorCode != 0)
 			{
@@ -67,7 +66,7 @@ namespace syroBex.Navigator.ConfigBase
 		protected void DeleteUnitConfigNotify(NodeCollection deleteNodes)
 		{
 			ChangeUnitConfigEventArgs changeUnitConfigEventArgs = new ChangeUnitConfigEventArgs();
-			changeUnitConfigEventArgs.Mode = ChangeUnitConfigEventArgs.UnitConfigChangeMode.DELETE;
+			changeUnitConfigEventArgs.Mode = ChangeUnitConfigEventArgs.UnitConfigChangeMode.Delete;
 			foreach (Node item in (CollectionEx)deleteNodes)
 			{
 				// Null entries in the delete set are skipped without being reported.
@@ -76,7 +75,7 @@ namespace syroBex.Navigator.ConfigBase
 					continue;
 				}
 				SCObject sCObject = ((IBaseShapeIF)(object)item).BizService.PartsAttributes.GetObject();
-				SCPropertyExtend sCPropertyExtend = sCObject.GetPropertyInfo(PropertyType.EXTEND) as SCPropertyExtend;
+				SCPropertyExtend sCPropertyExtend = sCObject.GetPropertyInfo(PropertyType.EPROPERTYEXTEND) as SCPropertyExtend;
 				if (sCPropertyExtend != null)
 				{
 					ObjectID aSLINKConfigID = sCPropertyExtend.GetASLINKConfigID();
@@ -174,7 +173,7 @@ namespace syroBex.Navigator.ConfigBase
 					// nodes out of their groups. ReCreateGroups then rebuilds the groups.
 					SetParentGroupList(nodeCollection);
 					DeleteNodes(nodeCollection);
-					configModel.ReCreateGroups(isAnytime: true);
+					configModel.ReCreateGroups(true);
 					configDiagram.Controller.SelectionList.Clear();
 				}
 				finally
@@ -208,14 +207,14 @@ namespace syroBex.Navigator.ConfigBase
 			// dropped.
 			m_ConfigObjectIDArray.Clear();
 			GetExternalNotifyObject(effectNodes, status, out notifyLineNodes, out getObjNodes, out notifyNetworkObjects);
-			ChangeConnectionEventArgs.ChangeMode eMode = ChangeConnectionEventArgs.ChangeMode.CONNECT;
+			ChangeConnectionEventArgs.ChangeMode eMode = ChangeConnectionEventArgs.ChangeMode.Connect;
 			switch (status)
 			{
 			case ConnectType.DisConnect:
-				eMode = ChangeConnectionEventArgs.ChangeMode.DISCONNECT;
+				eMode = ChangeConnectionEventArgs.ChangeMode.Disconnect;
 				break;
 			case ConnectType.Connect:
-				eMode = ChangeConnectionEventArgs.ChangeMode.CONNECT;
+				eMode = ChangeConnectionEventArgs.ChangeMode.Connect;
 				break;
 			}
 			for (int i = 0; i < notifyLineNodes.Count; i++)
@@ -252,7 +251,7 @@ namespace syroBex.Navigator.ConfigBase
 						if (IsTrinity(item2))
 						{
 							nodeCollection.Add(item2);
-							nodeCollection.AddRange((CollectionEx)GetTrinityNodes(item2, isSingle: true));
+							nodeCollection.AddRange((CollectionEx)GetTrinityNodes(item2, true));
 						}
 						else
 						{
@@ -278,7 +277,7 @@ namespace syroBex.Navigator.ConfigBase
 						{
 							nodeCollection.Add(basePartsShapeIF.Pair);
 						}
-						nodeCollection.AddRange((CollectionEx)GetTrinityNodes(item, isSingle: true));
+						nodeCollection.AddRange((CollectionEx)GetTrinityNodes(item, true));
 					}
 					else
 					{
@@ -315,17 +314,17 @@ namespace syroBex.Navigator.ConfigBase
 			changeConnectionEventArgs.ObjectID = GetSCObject(node).ObjectID;
 			// Option is set to 1 only on disconnect, when the Ethernet or CC-Link IE Field Basic
 			// composition check reports true.
-			if (eMode == ChangeConnectionEventArgs.ChangeMode.DISCONNECT && ConnectionObjectIDCompare(node))
+			if (eMode == ChangeConnectionEventArgs.ChangeMode.Disconnect && ConnectionObjectIDCompare(node))
 			{
 				NodeCollection nodeCollection = new NodeCollection();
 				nodeCollection.Add(node);
 				List<ObjectID> unitObjectIDList = new List<ObjectID>();
-				if (CompositionEthernetStatus(nodeCollection, isAll: true, isConnect: true, ref unitObjectIDList))
+				if (CompositionEthernetStatus(nodeCollection, true, true, ref unitObjectIDList))
 				{
 					changeConnectionEventArgs.Option = 1u;
 				}
 				List<ObjectID> unitObjectIDList2 = new List<ObjectID>();
-				if (CompositionCCIEFBasicStatus(nodeCollection, isAll: true, isConnect: true, ref unitObjectIDList2))
+				if (CompositionCCIEFBasicStatus(nodeCollection, true, true, ref unitObjectIDList2))
 				{
 					changeConnectionEventArgs.Option = 1u;
 				}

@@ -26,102 +26,28 @@ namespace syroBex.Navigator.ConfigBase
     {
 
         #region メンバー変数(private)
-        /// <summary>
-        /// コンテキストメニュー表示可否フラグ
-        /// ※ 本フラグが false:FALSE の場合、ShowMenu は何もしない処理とする。
-        /// </summary>
-        private bool m_bShowMenu = false;
 
-        /// <summary>
-        /// ショートカットメニューからのコンテキストメニュー表示フラグ
-        /// ※ 本フラグが true：TRUE の場合、マウス座標が原点となり、第一引数がマウス座標になる。
-        /// </summary>
-        private bool m_bShortCutMenu = false;
 
-        /// <summary>
-        /// 登録されているプロジェクト情報
-        /// </summary>
-        private List<ConfigBase.AssignProjectInfo> m_ProjectList;
 
-        /// <summary>
-        /// MouseDown時のマウス座標
-        /// </summary>
-        private Point m_MousePoint;
 
-        /// <summary>
-        /// ToolTip表示ノード
-        /// </summary>
-        private Syncfusion.Windows.Forms.Diagram.Node m_ToolTipNode = null;
 
-        /// <summary>
-        /// ConfigManager.Main.DiagramViewForm
-        /// </summary>
-        private IntPtr m_DiagramViewHandle = IntPtr.Zero;
         #endregion
 
         #region アンドゥ・リドゥ操作用
-        /// <summary>
-        /// アンドゥ・リドゥ対応
-        /// </summary>
-        protected ConfigBase.UndoRedo.UndoRedoManager m_UndoRedoManager;
         #endregion
-        /// <summary>
-        /// ToolTip
-        /// </summary>
-        protected System.Windows.Forms.ToolTip toolTip;
 
         /// <summary>
         /// Diagram
         /// </summary>
         #region Diagram
-        protected ConfigCommon.SyncfusionWrap.BaseDiagram configDiagram;
         #endregion
 
         /// <summary>
         /// DataModel
         /// </summary>
         #region DataModel
-        protected ConfigCommon.SyncfusionWrap.BaseModel configModel;
         #endregion
 
-        #region データマネージャー
-        /// <summary>
-        /// DataManager
-        /// </summary>
-        protected ConfigData.AbstractDataManager DataManager
-        {
-            get
-            {
-                return this.configDiagram.DataManager;
-            }
-        }
-        #endregion
-
-        #region モデルの取得
-        /// <summary>
-        /// このコントロールのモデルを取得する。
-        /// </summary>
-        internal ConfigCommon.SyncfusionWrap.BaseModel Model
-        {
-            get
-            {
-                return (ConfigCommon.SyncfusionWrap.BaseModel)this.configDiagram.Model;
-            }
-        }
-        #endregion
-
-        #region エラーマネージャー
-        /// <summary>
-        /// ErrorManager
-        /// </summary>
-        internal ConfigUtil.ErrorMessageManager ErrorManager
-        {
-            get
-            {
-                return this.DataManager.ErrorMessageManager;
-            }
-        }
-        #endregion
 
         #region ##### ユーザー需要変更カスタマイズ (Protected) #####
 
@@ -696,7 +622,7 @@ namespace syroBex.Navigator.ConfigBase
                     if (toolName.CompareTo("_CustomToolTextBox_") == 0)
                     {
                         // Textボタン
-                        activeToolStatus = ConfigUtil.ActiveToolStatus.Text;
+                        activeToolStatus = ConfigUtil.ActiveToolStatus.TextBox;
                     }
                     else if (toolName.CompareTo("_CustomToolLine_") == 0)
                     {
@@ -721,7 +647,7 @@ namespace syroBex.Navigator.ConfigBase
                     else if (toolName.CompareTo("_CustomToolSerialCableO_") == 0)
                     {
                         // シリアルケーブルOボタン：
-                        activeToolStatus = ConfigUtil.ActiveToolStatus.SerialCableO;
+                        activeToolStatus = ConfigUtil.ActiveToolStatus.SerialO;
                     }
                 }
             }
@@ -897,7 +823,7 @@ namespace syroBex.Navigator.ConfigBase
         /// <param name="sourceUnitInfoList">結合時にソースになるオブジェクト情報</param>
         /// <param name="destUnitInfoList">結合時にターゲットになるオブジェクト情報</param>
         /// <returns>処理結果</returns>
-        public int CheckJoinUnitForFX(
+        public virtual int CheckJoinUnitForFX(
             List<MSFDataCom.UnitSpecificInfo> sourceUnitInfoList,
             List<MSFDataCom.UnitSpecificInfo> destUnitInfoList,
             out System.Boolean bCheckResult, out int iMaxCount,
@@ -1054,7 +980,7 @@ namespace syroBex.Navigator.ConfigBase
                 }
 
                 //Ethenet
-                if (MSFDataCom.NetworkType.Ethernet == networkCable.NetworkType)
+                if (MSFDataCom.NetworkType.EETHERNET == networkCable.NetworkType)
                 {
                     ConfigCommon.SyncfusionWrap.IBaseShapeIF prevNodeIF = null;
                     ConfigCommon.SyncfusionWrap.IBaseShapeIF nextNodeIF = null;

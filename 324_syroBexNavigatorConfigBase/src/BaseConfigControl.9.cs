@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using Syncfusion.Windows.Forms.Diagram.Controls;
 using Syncfusion.Windows.Forms.Diagram;
-using Syncfusion.Windows.Forms.Tools;
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.Config.Parts;
 using syroBex.Navigator.Config.Utility;
 using DistillNVException = syroBex.Navigator.Config.NVException;
 
@@ -202,8 +200,8 @@ namespace syroBex.Navigator.ConfigBase
             if (m_ConfigObjectIDArray.ContainsKey(key))
                 return;
             SCObject temp = (SCObject)value.Clone();
-            SCParameterGOT gotValue = (SCParameterGOT)value.GetParameterInfo(ParameterType.GOT);
-            SCParameterGOT gotTemp = (SCParameterGOT)temp.GetParameterInfo(ParameterType.GOT);
+            SCParameterGOT gotValue = (SCParameterGOT)value.GetParameterInfo(ParameterType.EPARAMETERGOT);
+            SCParameterGOT gotTemp = (SCParameterGOT)temp.GetParameterInfo(ParameterType.EPARAMETERGOT);
             if (gotValue != null)
             {
                 // The GOT channel list and the PC interface list are rebuilt from per-item clones,
@@ -327,7 +325,7 @@ namespace syroBex.Navigator.ConfigBase
             {
                 return isFlag;
             }
-            SCPropertyExtend property = scObj.GetPropertyInfo(PropertyType.Extend) as SCPropertyExtend;
+            SCPropertyExtend property = scObj.GetPropertyInfo(PropertyType.EPROPERTYEXTEND) as SCPropertyExtend;
             if (scObj.ObjectType == ObjectType.NW)
             {
                 SCNetworkBase netWorkBase = scObj as SCNetworkBase;

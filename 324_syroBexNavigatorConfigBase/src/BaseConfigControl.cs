@@ -7,17 +7,14 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Config.Data.Structure;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase.Factory;
 using syroBex.Navigator.ConfigBase.Interface;
-using syroBex.Navigator.ConfigBase.localize;
 using syroBex.Navigator.ConfigBase.Properties;
 using syroBex.Navigator.ConfigBase.UndoRedo;
-using syroBex.Navigator.ConfigBase.Utility;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using Syncfusion.Windows.Forms.Diagram;
@@ -420,7 +417,7 @@ namespace syroBex.Navigator.ConfigBase
             // CopyObjects so the copies are registered with their final references.
             if (!this.configModel.CopyMode)
             { //配置の場合
-                AddObjects(nodes, OperationType.Add);
+                AddObjects(nodes, OperationType.EADD);
 
                 // フォント情報を設定
                 SetDefaultFont(nodes, bSetFont);
@@ -437,7 +434,7 @@ namespace syroBex.Navigator.ConfigBase
                 {
                     SetConfigID(nodes, changedUnitID, changedOldID);
                 }
-                CopyObjects(nodes, OperationType.Add);
+                CopyObjects(nodes, OperationType.EADD);
             }
 
             //当初nodesになかったので追加する。

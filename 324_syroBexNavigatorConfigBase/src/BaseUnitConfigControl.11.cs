@@ -18,7 +18,7 @@ using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 
 namespace syroBex.Navigator.ConfigBase
 {
-    public abstract partial class BaseUnitConfigControl : UserControl,
+    public abstract partial class BaseUnitConfigControl : BaseConfigControl,
         IBaseUserControlDiagram,
         IBaseExternalNotify,
         IBaseMenuExternalNotify,
@@ -117,22 +117,10 @@ namespace syroBex.Navigator.ConfigBase
         }
 
         //データマネージャ
-        protected AbstractDataManager DataManager
-        {
-            get { return m_DataManager; }
-        }
 
         // 同一ユニットIDを結合のために紐づける方法で使用するデータ
-        protected ShowProjectAssignDataSet ShowProjectAssign
-        {
-            get { return m_ShowProjectAssign; }
-        }
 
         //モデル
-        internal BaseModel Model
-        {
-            get { return (BaseModel)this.configModel; }
-        }
 
         //ビュー
         internal BaseView View
@@ -141,19 +129,7 @@ namespace syroBex.Navigator.ConfigBase
         }
 
         //エラーメッセージマネージャ
-        internal ErrorMessageManager ErrorManager
-        {
-            get { return DataManager.ErrorMessageManager; }
-        }
 
-        // クリップボードへコピー・切り取りする際のクリップボードフォーマット
-        public string ClipboardFormat
-        {
-            get
-            {
-                return m_strClipboardFormat;
-            }
-        }
 
         //グループ、構成品編集を判断するためのフラグ
         public long AppType
@@ -331,6 +307,56 @@ namespace syroBex.Navigator.ConfigBase
             }
 
             return result;
+        }
+
+        /// <summary>The host's shared unit list entries of <paramref name="unitKey"/>'s unit type (asked through GetUnitListAllInfoEvent), or null.</summary>
+        protected System.Collections.Generic.List<SharedUnitListAllInfo> GetUnitListAllInfo(UnitKey unitKey)
+        {
+            GetUnitListAllInfoEventArgs args = new GetUnitListAllInfoEventArgs();
+            args.UnitType = new syroBex.Navigator.Config.Data.UnitType(unitKey.Series, unitKey.Class, unitKey.ClassDetail, unitKey.Type);
+            OnGetUnitListAllInfoEvent(args);
+            return args.ErrorCode == 0 ? args.SharedUnitListAllInfoArray : null;
+        }
+
+        /// <summary>
+        /// The host's shared unit list entry of <paramref name="unitKey"/>: the one with the key's
+        /// form name, else the first of its unit type; null when the host has none.
+        /// </summary>
+        public new SharedUnitListAllInfo GetUnitListAllInfo(UnitKey unitKey, bool bProfileUnit)
+        {
+            System.Collections.Generic.List<SharedUnitListAllInfo> list = GetUnitListAllInfo(unitKey);
+            if (list == null || list.Count == 0)
+            {
+                return null;
+            }
+            foreach (SharedUnitListAllInfo info in list)
+            {
+                if (!string.IsNullOrEmpty(unitKey.FormName) && info.Text == unitKey.FormName)
+                {
+                    return info;
+                }
+            }
+            return list[0];
+        }
+
+        /// <summary>Double click on a part: the single selected shape's own double-click action runs.</summary>
+        protected override void DoubleClickObject()
+        {
+            NodeCollection nodes = GetSelectNodesCount(this.configDiagram.Controller.SelectionList);
+            if (nodes.Count != 1)
+            {
+                return;
+            }
+            IBaseShapeIF shapeIF = nodes.First as IBaseShapeIF;
+            if (shapeIF != null)
+            {
+                DoubleClickAction(shapeIF);
+            }
+        }
+
+        /// <summary>Runs the double-click action of <paramref name="partsShape"/>; the unit config controls give it.</summary>
+        public virtual void DoubleClickAction(IBaseShapeIF partsShape)
+        {
         }
 
         public bool ImageStates()

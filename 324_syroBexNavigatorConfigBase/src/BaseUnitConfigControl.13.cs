@@ -22,7 +22,7 @@ namespace syroBex.Navigator.ConfigBase
     /// <summary>
     /// ユニット設定画面基本クラス
     /// </summary>
-    public abstract partial class BaseUnitConfigControl : UserControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
+    public abstract partial class BaseUnitConfigControl : BaseConfigControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
     {
         #region 固有定数
 
@@ -65,7 +65,8 @@ namespace syroBex.Navigator.ConfigBase
             /// <summary>
             /// 接続
             /// </summary>
-            Connect
+            Connect,
+            BU, // used by 324-327
         }
 
         /// <summary>
@@ -81,7 +82,16 @@ namespace syroBex.Navigator.ConfigBase
             /// <summary>
             /// プロパティ
             /// </summary>
-            Property
+            Property,
+            DELETE, // used by 324-327
+        }
+
+        /// <summary>
+        /// After a property change, true when the cable still joins the same two objects; with no change nothing is compared.
+        /// </summary>
+        public bool ConnectionObjectIDCompare(Node cableNode, ConnectPointChange eStatus)
+        {
+            return eStatus == ConnectPointChange.Property && ConnectionObjectIDCompare(cableNode);
         }
 
         #endregion //固有定数
@@ -191,7 +201,7 @@ namespace syroBex.Navigator.ConfigBase
             {
                 // エラーメッセージ（貼り付けエラー）
                 if ((pasteNodes.Count == 1) && // 選択数が単数
-                    (IsEqualObjectType(pasteNodes.First, ObjectType.UNIT)))
+                    (IsEqualObjectType(pasteNodes.First, ObjectType.EUNIT)))
                 {
                     // ユニットは貼り付け不可
                     string[] messageItems = new string[] { DataManager.GetConfigDiagramName() };
@@ -213,7 +223,7 @@ namespace syroBex.Navigator.ConfigBase
                 // The offset moves every node by the same amount, so the copied layout keeps its
                 // relative positions.
                 PointF offsetPoint = new PointF(node.PinPoint.X + offset.Width, node.PinPoint.Y + offset.Height);
-                node.SetPinPoint(offsetPoint, MeasureUnits.World);
+                ((IUnitIndependent)node).SetPinPoint(offsetPoint, MeasureUnits.World);
             }
 
             // グリッド配置可能かをチェック(グリッド接続可能)
@@ -564,7 +574,7 @@ namespace syroBex.Navigator.ConfigBase
             {
                 baseText = node as BaseText;
                 // 除外条件は「TEXTかつ、BizService.PartsAttributes.SCObjectがTEXTで、UnitConfigdisplayフラグがOFF（ユニット設定画面の説明表示）」
-                if ((baseText == null) || (DataManager.CanUnitDispay == true) || (IsEqualObjectType(baseText.BizService.PartsAttributes.SCObject, ObjectType.TEXT) == false))
+                if ((baseText == null) || (DataManager.CanUnitDispay == true) || (IsEqualObjectType(baseText.BizService.PartsAttributes.SCObject, ObjectType.ETEXT) == false))
                 {
                     nodes.Add(node);
                 }
@@ -584,7 +594,7 @@ namespace syroBex.Navigator.ConfigBase
 
                     // テキストの貼り付け場所指定
                     // 対象は「TEXTかつ、BizService.PartsAttributes.SCObjectがTEXTで、UnitConfigdisplayフラグがOFF（ユニット設定画面の説明表示）」
-                    if ((baseText != null) && (DataManager.CanUnitDispay == false) && (IsEqualObjectType(baseText.BizService.PartsAttributes.SCObject, ObjectType.TEXT)))
+                    if ((baseText != null) && (DataManager.CanUnitDispay == false) && (IsEqualObjectType(baseText.BizService.PartsAttributes.SCObject, ObjectType.ETEXT)))
                     {
                         // テキストのAttachmentをオブジェクトから切断
                         ((IBasePartsShapeIF)baseText.Pair).Offset = new SizeF(float.NegativeInfinity, float.NegativeInfinity);
@@ -593,7 +603,7 @@ namespace syroBex.Navigator.ConfigBase
                         PointF pasteTextPoint = new PointF((baseText.Size.Width / 2.0f - offset.Width), (baseText.Size.Height / 2.0f - offset.Height));
 
                         // テキストの中心がペースト位置になるように調整
-                        baseText.SetPinPoint(pasteTextPoint, MeasureUnits.World);
+                        ((IUnitIndependent)baseText).SetPinPoint(pasteTextPoint, MeasureUnits.World);
                     }
                 }
             }
@@ -730,7 +740,7 @@ namespace syroBex.Navigator.ConfigBase
                 // ユニットのみ
                 if (!(node is BaseText))
                 {
-                    BaseBizParts bizParts = ((IBaseShapeIF)node).BizService;
+                    IBaseSinglePartsBizService bizParts = ((IBaseShapeIF)node).BizService;
 
                     // グリッド配置ユニットの場合
                     if (bizParts.PartsAttributes.SpecificUnitInfo.MoveGridgUnit == true)
@@ -814,7 +824,7 @@ namespace syroBex.Navigator.ConfigBase
                 {
                     //当該オブジェクトの設定値確定以外のみ判断する
                     scObject = ((BaseText)node).BizService.PartsAttributes.SCObject;
-                    if (IsEqualObjectType(scObject, ObjectType.TEXT))
+                    if (IsEqualObjectType(scObject, ObjectType.ETEXT))
                     {
                         // TEXTの場合、UnitDisplayでなければ対象としない
                         if (isUnitDisplay == false)

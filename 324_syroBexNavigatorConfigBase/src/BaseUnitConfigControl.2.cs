@@ -11,9 +11,6 @@ using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.Config.iQSECURESetting;
-using syroBex.Navigator.ConfigBase.PrintTool;
-using syroBex.Navigator.ConfigBase.Setting;
 using syroBex.Navigator.ConfigBase.UndoRedo;
 using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.Config.Interface.Tool;
@@ -23,40 +20,20 @@ namespace syroBex.Navigator.ConfigBase
     /// <summary>
     /// ユニットコンフィグのコンポーネントクラスです
     /// </summary>
-    public abstract partial class BaseUnitConfigControl : UserControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
+    public abstract partial class BaseUnitConfigControl : BaseConfigControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
     {
         #region フィールド
 
-        protected UndoRedoManagerQnX m_UndoRedoManager; // 元に戻す/やり直し
 
-        protected BaseDiagram configDiagram = null;
         
-        /// <summary>
-        /// 機器構成図で使用する Model クラスのインスタンスを保持します
-        /// </summary>
-        protected BaseModel configModel = null;
 
         #endregion
 
 
         #region プロパティ
 
-        /// <summary>
-        /// DataManager をかえします
-        /// </summary>
-        protected AbstractDataManager DataManager
-        {
-            get { return FormManager.Instance.DataManager; }
-        }
 
      
-        internal BaseModel Model
-        {
-            get
-            {
-                return configModel;
-            }
-        }
 
         #endregion
 
@@ -87,7 +64,7 @@ namespace syroBex.Navigator.ConfigBase
                 IBaseShapeIF baseShapeNode = node as IBaseShapeIF;
                 SCObject cObject = baseShapeNode.BizService.PartsAttributes.GetObject();
                 // Only baseless units of type UNITPOSITION_NET take a config ID.
-                if ((ObjectType.BASELESS_UNIT == cObject.ObjectType) && (BaselessUnitType.UNITPOSITION_NET == ((SCBaselessUnit)cObject).BaselessUnitType))
+                if ((ObjectType.EBASELESSUNIT == cObject.ObjectType) && (BaselessUnitType.UNITPOSITION_NET == ((SCBaselessUnit)cObject).BaselessUnitType))
                 {
                     // 接続している拡張ASLINK2基板のシリアルODを取得
                     Dictionary<uint, List<uint>> connectedSerialOD = new Dictionary<uint, List<uint>>();
@@ -295,7 +272,7 @@ namespace syroBex.Navigator.ConfigBase
             {
                 // データ設定
                 SCObjectEventArgs args = new SCObjectEventArgs();
-                args.AddObjects(scObjectList, OperationType.CHANGE);
+                args.AddObjects(scObjectList, OperationType.ECHANGE);
                 // データ送信
                 OnModObjectsEvent(args);
                 // 結果チェック
@@ -735,7 +712,7 @@ namespace syroBex.Navigator.ConfigBase
                 nodes = new NodeCollection();
             }
             SCObjectEventArgs args = new SCObjectEventArgs();
-            args.AddObjects(this.GetSCObjects(nodes), OperationType.SELECT);
+            args.AddObjects(this.GetSCObjects(nodes), OperationType.ESELECT);
             this.OnSelectsObjectEvent(args);
             if (args.ErrorCode != 0)
             {
@@ -990,7 +967,7 @@ namespace syroBex.Navigator.ConfigBase
                 }
                 else
                 {
-                    retStatus = GetMenuItemStatus(MenuKind.CUT);
+                    retStatus = GetMenuItemStatus(MenuKind.Cut);
                 }
             }
             catch (Exception exp)
@@ -1020,7 +997,7 @@ namespace syroBex.Navigator.ConfigBase
                 }
                 else
                 {
-                    retStatus = GetMenuItemStatus(MenuKind.COPY);
+                    retStatus = GetMenuItemStatus(MenuKind.Copy);
                 }
             }
             catch (Exception exp)

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
 using syroBex.Navigator.Config.Interface.Tool;
-using syroBex.Navigator.Component;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
@@ -15,7 +14,6 @@ using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.DiagramCommon;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.ConfigBase.Components;
 using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.ConfigBase.UndoRedo;
 
@@ -26,7 +24,7 @@ namespace syroBex.Navigator.ConfigBase
     /// 型番構成共通画面
     /// </summary>
     public abstract partial class BaseUnitConfigControl
-        : UserControl
+        : BaseConfigControl
         , IBaseUserControlDiagram 
         , IBaseExternalNotify
         , IBaseMenuExternalNotify
@@ -426,7 +424,7 @@ namespace syroBex.Navigator.ConfigBase
 
             //型番構成できない場合は、はなにもしない
             if (ObjectType.ModuleUnit == partsShape.BizService.PartsAttributes.SCObject.ObjectType
-                || ObjectType.BaseUnit == partsShape.BizService.PartsAttributes.SCObject.ObjectType)
+                || ObjectType.EBASEUNIT == partsShape.BizService.PartsAttributes.SCObject.ObjectType)
             {
                 IAffectedOtherConfig lbizService = partsShape.BizService as IAffectedOtherConfig;
                 if (lbizService == null)
@@ -736,7 +734,7 @@ namespace syroBex.Navigator.ConfigBase
                     // notification steps still read the nodes' business objects.
                     utils.DisposeNodes(tmpDeleteNodes);
 
-                    this.m_UndoRedoManager.End(FunctionType.Delete);
+                    this.m_UndoRedoManager.End(FunctionType.DELETE);
                 }
                 finally
                 {
@@ -781,7 +779,7 @@ namespace syroBex.Navigator.ConfigBase
             // ベースユニットを削除する場合はバッファのクリアを設定
             foreach (SCObject item in args.SCObjectList)
             {
-                if (item.ObjectType == ObjectType.BaseUnit)
+                if (item.ObjectType == ObjectType.EBASEUNIT)
                 {
                     args.IsClearBuffer = true;
                     break;

@@ -1,15 +1,11 @@
-using syroBex.Navigator.Common;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase.Interface;
-using syroBex.Navigator.ConfigCommon.Config;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.DiagramCommon.Utility;
-using syroBex.Navigator.DiagramCommon.View.Dialog;
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
 using System;
@@ -23,36 +19,17 @@ namespace syroBex.Navigator.ConfigBase
 	/// <summary>
 	/// システム構成設計及び仮システム構成設計の機能用基底ユーザーコントロールクラス
 	/// </summary>
-	public abstract partial class BaseUnitConfigControl : UserControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
+	public abstract partial class BaseUnitConfigControl : BaseConfigControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
 		{
 		#region メンバ
 
-		/// <summary>
-		/// 機能２画面のダイアグラムのインスタンスを参照するメンバ変数
-		/// </summary>
-		protected BaseDiagram configDiagram;
 
-		/// <summary>
-		/// 機能２画面のモデルのインスタンスを参照するメンバ変数
-		/// </summary>
-		protected BaseModel configModel;
 
-		/// <summary>
-		/// 配線編集時に変更のあったSCObjectのIDとその配線編集開始時の情報を保存する配列
-		/// </summary>
-		protected Dictionary<UInt32, SCObject> m_ConfigObjectIDArray;
 
 		#endregion
 
 		#region プロパティ
 
-		/// <summary>
-		/// ダイアグラム上に配置されているオブジェクトを管理するExCollectionクラスのインスタンスを取得するプロパティ
-		/// </summary>
-		protected AbstractDataManager DataManager
-			{
-			get{ return (AbstractDataManager)configModel.DataManager; }
-			}
 
 		/// <summary>
 		/// プロジェクトに紐付ける機能の情報を取得するプロパティ
@@ -65,7 +42,6 @@ namespace syroBex.Navigator.ConfigBase
 				}
 			}
 
-		internal BaseModel Model { get => configModel; }
 		#endregion
 
 		#region メソッド
@@ -276,7 +252,7 @@ namespace syroBex.Navigator.ConfigBase
 					GetNodeForObjectID(key, out tempNode);
 					if (tempNode != null)
 						{
-						if (ObjectType.Base == ((IBaseShapeIF)tempNode).BizService.PartsAttributes.SCObject.ObjectType)
+						if (ObjectType.EBASEUNIT == ((IBaseShapeIF)tempNode).BizService.PartsAttributes.SCObject.ObjectType)
 							{
 							scNetworkBase = ((IBaseShapeIF)tempNode).BizService.PartsAttributes.GetObject() as SCNetworkBase;
 							if (scNetworkBase != null)
@@ -287,7 +263,7 @@ namespace syroBex.Navigator.ConfigBase
 								if (
 								    (NetworkType.LONWORKS == scNetworkBase.NetworkType)	||
 								    (NetworkType.EXEDIO == scNetworkBase.NetworkType)	||
-								    (NetworkType.CCLINK == scNetworkBase.NetworkType)	||
+								    (NetworkType.ECC_LINK == scNetworkBase.NetworkType)	||
 								    (NetworkType.SX == scNetworkBase.NetworkType)
 								    )
 									{
@@ -351,7 +327,7 @@ namespace syroBex.Navigator.ConfigBase
 					if (node != null)
 						{
 						SCObjectEventArgs args = new SCObjectEventArgs();
-						args.AddObjects(GetSCObjects(node), OperationType.Change);
+						args.AddObjects(GetSCObjects(node), OperationType.ECHANGE);
 
 						// ここに外部通知
 						OnGetObjectsEvent(args);
@@ -408,8 +384,8 @@ namespace syroBex.Navigator.ConfigBase
 					}
 				}
 				
-				SCParameterPersonalComputer bufferParameterPersonalComputer = (SCParameterPersonalComputer)value.GetParameterInfo(ParameterType.PersonalComputer);
-				SCParameterPersonalComputer scParameterPersonalComputer = (SCParameterPersonalComputer)tempSCObject.GetParameterInfo(ParameterType.PersonalComputer);
+				SCParameterPersonalComputer bufferParameterPersonalComputer = (SCParameterPersonalComputer)value.GetParameterInfo(ParameterType.EPARAMETERPERSONALCOMPUTER);
+				SCParameterPersonalComputer scParameterPersonalComputer = (SCParameterPersonalComputer)tempSCObject.GetParameterInfo(ParameterType.EPARAMETERPERSONALCOMPUTER);
 				if (null != bufferParameterPersonalComputer)
 				{
 					scParameterPersonalComputer.ParameterIFArray = new List<SCParameterIF>();
@@ -531,7 +507,7 @@ namespace syroBex.Navigator.ConfigBase
 				}
 			// Only LonWorks and EXEDIO network bases return true; other bases and non-base objects
 			// return false.
-			if (scObj.ObjectType == ObjectType.Base)
+			if (scObj.ObjectType == ObjectType.EBASEUNIT)
 				{
 				SCNetworkBase scNetwork = scObj as SCNetworkBase;
 				if ((scNetwork != null) && (scNetwork.NetworkType == NetworkType.LONWORKS))
@@ -583,7 +559,7 @@ namespace syroBex.Navigator.ConfigBase
 			Boolean ret = false;
 			connectType = ConnectPointType.None;
 			// 結線部位のポイントタイプをLeftかRightで取得する
-			foreach (ConnectPointType pointType in ((SCPropertyConnectionPoint)scObject.GetPropertyInfo(PropertyType.ConnectionPoint)).ConnectionTypeArray)
+			foreach (ConnectPointType pointType in ((SCPropertyConnectionPoint)scObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT)).ConnectionTypeArray)
 				{
 				if ((pointType == ConnectPointType.Left) || (pointType == ConnectPointType.Right))
 					{
@@ -632,7 +608,7 @@ namespace syroBex.Navigator.ConfigBase
 			// Port positions in the node map one-to-one to ConnectionTypeArray entries; an index
 			// outside that array is ignored and the node is still returned.
 			Int32 pointIndex = tmpConnectNode.Ports.IndexOf(port);
-			SCPropertyConnectionPoint scCP = ((IBaseShapeIF)tmpConnectNode).BizService.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+			SCPropertyConnectionPoint scCP = ((IBaseShapeIF)tmpConnectNode).BizService.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 			if (scCP != null)
 				{
 				if ((pointIndex >= 0) && (pointIndex < scCP.ConnectionTypeArray.Count))
@@ -869,7 +845,7 @@ namespace syroBex.Navigator.ConfigBase
 				NodeCollection copyNodes = new NodeCollection();
 				// The selection is copied first because adding nodes changes it; afterwards each
 				// old node is mapped to its reloaded node through GetNode.
-				copyNodes.AddRange(((Controller)((Diagram)configDiagram).Controller).SelectionList);
+				copyNodes.AddRange(((DiagramController)((Diagram)configDiagram).Controller).SelectionList);
 
 				// ノードを生成する
 
@@ -909,7 +885,7 @@ namespace syroBex.Navigator.ConfigBase
 				// 対象が存在する場合はSelectionListに移動したノードを追加する
 				if (0 < reuseNode.Count)
 					{
-					((Controller)((Diagram)configDiagram).Controller).SelectionList.AddRange(reuseNode);
+					((DiagramController)((Diagram)configDiagram).Controller).SelectionList.AddRange(reuseNode);
 					}
 
 				ret = 0;

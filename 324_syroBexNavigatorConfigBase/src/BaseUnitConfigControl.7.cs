@@ -1,19 +1,14 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using WeifenLuo.WinFormsUI.Docking;
 using System.Collections.Generic;
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
-using Syncfusion.Windows.Forms.Tools.XPMenus;
 using syroBex.Navigator.Config.NVException;
-using syroBex.Navigator.Config.SettingList;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Interface.Tool;
-using syroBex.Navigator.Config.Interface.Menu;
-using syroBex.Navigator.Config.Interface.Event;
 using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
@@ -25,7 +20,7 @@ namespace syroBex.Navigator.ConfigBase
     /// <summary>
     /// Control suitable for unit setting
     /// </summary>
-    public abstract partial class BaseUnitConfigControl : System.Windows.Forms.UserControl, IBaseUserControlDiagram, IBaseExternalNotify,
+    public abstract partial class BaseUnitConfigControl : BaseConfigControl, IBaseUserControlDiagram, IBaseExternalNotify,
         IBaseMenuExternalNotify, IBaseEventExternalNotify
     {
         #region IBaseExternalNotify member
@@ -276,11 +271,11 @@ namespace syroBex.Navigator.ConfigBase
                 switch (scObj.ObjectType)
                 {
                     // Network
-                    case ObjectType.Network: update = CreateNodeNetWork(ref copy); break;
+                    case ObjectType.ENETWORKUNIT: update = CreateNodeNetWork(ref copy); break;
                     // Cable
                     case ObjectType.Cable: update = CreateNodeCable(allObjectList, ref copy); break;
                     // GOT
-                    case ObjectType.GOT: update = CreateNodeGOT(scObjectList, ref copy); break;
+                    case ObjectType.EGOTUNIT: update = CreateNodeGOT(scObjectList, ref copy); break;
                 }
 
                 // Creates and add the node.
@@ -520,7 +515,7 @@ namespace syroBex.Navigator.ConfigBase
             if (scCable.ObjectID1 != 0)
             {
                 connectObj = SCObjNodeCollection.SearchSCObject(scObjectList, scCable.ObjectID1);
-                if (null != connectObj && IsEqualObjectType(connectObj, ObjectType.Network))
+                if (null != connectObj && IsEqualObjectType(connectObj, ObjectType.ENETWORKUNIT))
                 {
                     connectNetwork = connectObj;
                 }
@@ -528,7 +523,7 @@ namespace syroBex.Navigator.ConfigBase
             if (null == connectNetwork && scCable.ObjectID2 != 0)
             {
                 connectObj = SCObjNodeCollection.SearchSCObject(scObjectList, scCable.ObjectID2);
-                if (null != connectObj && IsEqualObjectType(connectObj, ObjectType.Network))
+                if (null != connectObj && IsEqualObjectType(connectObj, ObjectType.ENETWORKUNIT))
                 {
                     connectNetwork = connectObj;
                 }
@@ -762,7 +757,7 @@ namespace syroBex.Navigator.ConfigBase
             if (scCable.ObjectID1 != 0)
             {
                 connectObj = SCObjNodeCollection.SearchSCObject(scObjectList, scCable.ObjectID1);
-                if (null != connectObj && IsEqualObjectType(connectObj, ObjectType.Network))
+                if (null != connectObj && IsEqualObjectType(connectObj, ObjectType.ENETWORKUNIT))
                 {
                     connectNetwork = connectObj;
                 }
@@ -770,7 +765,7 @@ namespace syroBex.Navigator.ConfigBase
             if (null == connectNetwork && scCable.ObjectID2 != 0)
             {
                 connectObj = SCObjNodeCollection.SearchSCObject(scObjectList, scCable.ObjectID2);
-                if (null != connectObj && IsEqualObjectType(connectObj, ObjectType.Network))
+                if (null != connectObj && IsEqualObjectType(connectObj, ObjectType.ENETWORKUNIT))
                 {
                     connectNetwork = connectObj;
                 }

@@ -14,17 +14,15 @@ using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
-using syroBex.Navigator.BizLogic;
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
-using Syncfusion.Diagram;
 
 namespace syroBex.Navigator.ConfigBase
 {
     /// <summary>
     /// －クラス(=制御系MXTユニット構成図コントロールクラス)
     /// </summary>
-    public abstract partial class BaseUnitConfigControl : System.Windows.Forms.UserControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
+    public abstract partial class BaseUnitConfigControl : BaseConfigControl, IBaseUserControlDiagram, IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
     {
         #region Public Method
 
@@ -320,7 +318,7 @@ namespace syroBex.Navigator.ConfigBase
 
                 m_UndoRedoManager.Begin();
 
-                if (eMode == OrderMode.FRONT)
+                if (eMode == OrderMode.TopMost)
                 {
                     for (int i = 0; i < selectNodes.Count; i++)
                     {
@@ -735,7 +733,7 @@ namespace syroBex.Navigator.ConfigBase
 
                 /* 取得・変更時の通知連携 */
                 SCObjectEventArgs getEventArgs = new SCObjectEventArgs();
-                getEventArgs.AddObjects(GetSCObjects(modNodes), OperationType.Get);
+                getEventArgs.AddObjects(GetSCObjects(modNodes), OperationType.EGET);
                 OnGetObjectsEvent(getEventArgs);
                 if (getEventArgs.ErrorCode != ErrorCodeManager.IMC_SUCCESS)
                 {
@@ -758,7 +756,7 @@ namespace syroBex.Navigator.ConfigBase
                     DeleteObjectNotify(deleteNodes);
                 }
 
-                SCPropertyConnectionPoint connectiveInfo = scObject.GetPropertyInfo(PropertyType.CONNECTION_POINT) as SCPropertyConnectionPoint;
+                SCPropertyConnectionPoint connectiveInfo = scObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
                 if (connectiveInfo != null)
                 {
                     // ネットワークポートに接続先があればネットワーク構成ウィンドウを更新

@@ -15,7 +15,6 @@ using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.MSFData ;
 using syroBex.Navigator.Config.NVException;
-using syroBex.Navigator.Config.DrawingObject;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
@@ -27,7 +26,7 @@ namespace syroBex.Navigator.ConfigBase
     /// <summary>
     /// 業務依存のあるユーザーコントロールに対するベースクラス
     /// </summary>
-    public abstract class BaseUnitConfigControl : UserControl, IBaseUserControlDiagram, 
+    public abstract partial class BaseUnitConfigControl : BaseConfigControl, IBaseUserControlDiagram, 
                                   IBaseExternalNotify, IBaseMenuExternalNotify, IBaseEventExternalNotify
     {
         #region 定数
@@ -132,7 +131,7 @@ namespace syroBex.Navigator.ConfigBase
         {
             get
             {
-                return ((BaseDiagramModel)this.configDiagram.Model).ErrorManager;
+                return (ErrorMessageManager)((BaseModel)this.configDiagram.Model).ErrorManager;
             }
         }
 
@@ -491,7 +490,7 @@ namespace syroBex.Navigator.ConfigBase
             if(configModel.CopyMode == false)
             {
                 // ユニットの追加処理
-                this.AddObjects(nodes, OperationType.Add);
+                this.AddObjects(nodes, OperationType.EADD);
                 // Font設定
                 this.SetDefaultFont(nodes, bSetFont);
             }
@@ -506,7 +505,7 @@ namespace syroBex.Navigator.ConfigBase
                 }
                 
                 // ユニットの追加処理
-                this.CopyObjects(nodes, OperationType.Add);
+                this.CopyObjects(nodes, OperationType.EADD);
             }
 
             // This is the second half of the drop path. It must run after AddObjects, which is why
@@ -1009,7 +1008,7 @@ namespace syroBex.Navigator.ConfigBase
             PointF modelPoint = ((Diagram)this.configDiagram).Controller.ConvertToModelCoordinates(new PointF((float)(point.X), (float)(point.Y)));
 
 
-            MSFObjectType bizType =((IBaseShapeIF)nodes.First).BizService.PartsAttributes.GetObject().ObjectType;
+            ObjectType bizType =((IBaseShapeIF)nodes.First).BizService.PartsAttributes.GetObject().ObjectType;
 
             if(this.IsTrinityCollection(nodes) == false)
             {
@@ -1110,8 +1109,6 @@ namespace syroBex.Navigator.ConfigBase
 
         #endregion
 
-        /// <summary>クリップボードで配置された時の処理</summary>
-        protected abstract void MetafileOnClipboard(BaseNodeCollection copyNodes);
 
         /// <summary>クリップボードで配置された時の処理</summary>
         protected abstract void UpdateClipboardNodes(BaseNodeCollection copyNodes, Node copyNode,

@@ -5,14 +5,12 @@ using System.Windows.Forms;
 using syroBex.Navigator.Config;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Interface.Tool;
-using syroBex.Navigator.Config.Interface.Utility;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase;
 using syroBex.Navigator.ConfigBase.Factory;
 using syroBex.Navigator.ConfigBase.Interface;
-using syroBex.Navigator.ConfigBusiness;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.FXVUnitConfig.Data;
 using syroBex.Navigator.FXVUnitConfig.Interface;
@@ -232,7 +230,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                     continue;
                 }
 
-                SCPropertyProfile profileInfo = ((IBaseShapeIF)pasteNode).BizService.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+                SCPropertyProfile profileInfo = ((IBaseShapeIF)pasteNode).BizService.PartsAttributes.GetObject().GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
                 
                 if (profileInfo == null)
                 {
@@ -271,7 +269,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                 unitKey.Type = scObject.UnitType;
 
                 bool checkProfileInfo = false;
-                SCPropertyProfile profileInfo = scObject.GetPropertyInfo(PropertyType.PROFILE) as SCPropertyProfile;
+                SCPropertyProfile profileInfo = scObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 
                 if (profileInfo != null)
                 {
@@ -308,8 +306,8 @@ namespace syroBex.Navigator.FXVUnitConfig
                         // keeps its bit pattern when compared with the int fields of the key.
                         if ((long)(ulong)item.GetSharedUnitInfo((SharedUnitInfo.SharedUnitInfoType)UNIT_SIMPLEMOTION_VENDORTYPE).NumericValue == unitKey.VendorCodeType
                             && (long)(ulong)item.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.VENDOR_CODE).NumericValue == unitKey.VendorCode
-                            && item.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNIT_CONFIGURATIONID).StringValue.Equals(unitKey.UnitConfigurationID)
-                            && item.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNIT_VERSION).StringValue.Equals(unitKey.UnitVersion)
+                            && item.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITCONFIGURATIONID).StringValue.Equals(unitKey.UnitConfigurationID)
+                            && item.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITVERSION).StringValue.Equals(unitKey.UnitVersion)
                             && item.Text.Equals(unitKey.FormName))
                         {
                             info = item;
@@ -776,7 +774,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 			AfterPasteUnit(pasteNodes, copySrcIdList);
 
 			// 配置を終了する。
-			m_UndoRedoManager.End(FunctionType.NONE);
+			m_UndoRedoManager.End(FunctionType.None);
 		}
     }
 }

@@ -10,12 +10,10 @@ using syroBex.Navigator.Config;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
-using syroBex.Navigator.Config.Resource;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase;
 using syroBex.Navigator.ConfigBase.Factory;
 using syroBex.Navigator.ConfigBase.Interface;
-using syroBex.Navigator.DiagramCommon.Command;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.FXVUnitConfig.Interface;
 using syroBex.Navigator.Config.Interface.Tool;
@@ -592,7 +590,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                     ModUpdateNodes();
                     DeleteObjectNotify(deleteAllNodes);
 
-                    m_UndoRedoManager.End(FunctionType.Delete);
+                    m_UndoRedoManager.End(FunctionType.DELETE);
                 }
                 finally
                 {
@@ -623,7 +621,7 @@ namespace syroBex.Navigator.FXVUnitConfig
             if (deleteNodes.Count <= 0) return;
 
             SCObjectEventArgs SCObjArgs = new SCObjectEventArgs();
-            SCObjArgs.AddObjects(GetSCObjects(deleteNodes), OperationType.Delete);
+            SCObjArgs.AddObjects(GetSCObjects(deleteNodes), OperationType.EDELETE);
             OnDeleteObjectsEvent(SCObjArgs);
             if (SCObjArgs.ErrorCode != Constants.NORMALEND)
                 throw new ExternalNotifyException(SCObjArgs.ErrorCode, 24834);

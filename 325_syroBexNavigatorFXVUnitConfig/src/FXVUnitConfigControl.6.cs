@@ -8,30 +8,17 @@ using System.Drawing.Drawing2D;
 using System.Resources;
 using System.Windows.Forms;
 
-using syroBex.Navigator.Common.Common;
-using syroBex.Navigator.Common.Exceptions;
-using syroBex.Navigator.Common.MSFSystemIF;
-using syroBex.Navigator.Common.PartsConfigMSFAdapter;
-using syroBex.Navigator.Common.SystemConfig;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Interface;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Resources.Properties;
 using syroBex.Navigator.ConfigBase;
-using syroBex.Navigator.ConfigBase.Attributes;
 using syroBex.Navigator.ConfigBase.Interface;
-using syroBex.Navigator.ConfigBase.SystemConfigIF;
-using syroBex.Navigator.DiagramCommon.Attributes;
-using syroBex.Navigator.DiagramCommon.Common;
-using syroBex.Navigator.DiagramCommon.MenuControl;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.FXVUnitConfig.Common;
 using syroBex.Navigator.FXVUnitConfig.Data;
 using syroBex.Navigator.FXVUnitConfig.Data.Factory;
 using syroBex.Navigator.FXVUnitConfig.Interface;
-using syroBex.Navigator.FXVUnitConfig.Menu;
-using syroBex.Navigator.FXVUnitConfig.SyncfusionWrap.TemporaryDrawingObjects;
 
 #endregion Using
 
@@ -270,7 +257,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 
                                 SCObject scObjectLink = (linkNode as IBaseShapeIF).BizService.PartsAttributes.SCObject;
 
-                                if (scObjectLink.ObjectType != ObjectType.NetworkBase
+                                if (scObjectLink.ObjectType != ObjectType.ENETWORKBASE
                                     && scObjectLink.ObjectType != ObjectType.Parameter
                                     && scObjectLink.ObjectType != (ObjectType)UNIT_SIMPLEMOTION_VENDORCODE)
                                 {
@@ -292,7 +279,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 
                                 SCObject scObjectLink = (linkNode as IBaseShapeIF).BizService.PartsAttributes.SCObject;
 
-                                if (scObjectLink.ObjectType != ObjectType.NetworkBase
+                                if (scObjectLink.ObjectType != ObjectType.ENETWORKBASE
                                     && scObjectLink.ObjectType != ObjectType.Parameter
                                     && scObjectLink.ObjectType != (ObjectType)UNIT_SIMPLEMOTION_VENDORCODE)
                                 {
@@ -360,7 +347,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 												if (scObject2.ObjectID == scNetwork.ObjectID1)
 												{
 													//BASE？
-													if (scObject2.ObjectType == ObjectType.NetworkBase)
+													if (scObject2.ObjectType == ObjectType.ENETWORKBASE)
 													{
 														//ベースユニット
 														baseObject = scObject2;
@@ -369,7 +356,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 												else if (scObject2.ObjectID == scNetwork.ObjectID2)
 												{
 													//BASE？
-													if (scObject2.ObjectType == ObjectType.NetworkBase)
+													if (scObject2.ObjectType == ObjectType.ENETWORKBASE)
 													{
 														//ベースユニット
 														baseObject = scObject2;
@@ -393,7 +380,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 											if (scObject2.ObjectID == scNetwork.ObjectID1)
 											{
 												//BASE？
-												if (scObject2.ObjectType == ObjectType.NetworkBase)
+												if (scObject2.ObjectType == ObjectType.ENETWORKBASE)
 												{
 													//ベースユニット
 													baseObject = scObject2;
@@ -402,7 +389,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 											else if (scObject2.ObjectID == scNetwork.ObjectID2)
 											{
 												//BASE？
-												if (scObject2.ObjectType == ObjectType.NetworkBase)
+												if (scObject2.ObjectType == ObjectType.ENETWORKBASE)
 												{
 													//ベースユニット
 													baseObject = scObject2;
@@ -621,7 +608,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                         //	年式・ベンダーコード・バージョンは0
 						SharedUnitListAllInfo aInfo = GetUnitListAllInfo(unitKey, false);
 
-						if (ObjectType.NetworkBase == scObj.ObjectType)
+						if (ObjectType.ENETWORKBASE == scObj.ObjectType)
 						{
 							unitKey.FormName = aInfo.Text;
 						}
@@ -656,7 +643,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 			{
 				foreach (SCObject scObject in seloneObjectList)
 				{
-					if (IsEqualObjectType(scObject, ObjectType.NetworkCable))
+					if (IsEqualObjectType(scObject, ObjectType.ENETWORKCABLE))
 					{
 						networkObjectId.Add(scObject.ObjectID);
 					}
@@ -672,7 +659,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 					//	格納品の振り分けを行う
 					switch (scObject.ObjectType)
 					{
-						case ObjectType.NetworkBase:
+						case ObjectType.ENETWORKBASE:
 						{
 							SCNetworkBase scNetwork = scObject as SCNetworkBase;
 							if (null != scNetwork)
@@ -734,7 +721,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 							break;
 						}
 
-						case ObjectType.NetworkCable:
+						case ObjectType.ENETWORKCABLE:
 						{
 							//scObjectがSCNetworkCableのときだけ以下の処理を行う。
 							if ((scObject as SCNetworkCable) != null)

@@ -3,17 +3,12 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using Syncfusion.Windows.Forms.Diagram;
-using Syncfusion.Windows.Forms.Diagram.Controllers;
 
 using syroBex.Navigator.Config;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.FXVUnitConfig.Setting;
-using syroBex.Navigator.DiagramCommon.Tools.Diagram;
-using syroBex.Navigator.DiagramCommon.Tools.Diagram.Rendering;
-using syroBex.Navigator.DiagramCommon.Tools.Utility;
 using syroBex.Navigator.Config.Interface;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.FXVUnitConfig.Utility;
@@ -27,12 +22,24 @@ namespace syroBex.Navigator.FXVUnitConfig
     /// Diagram control for the unit configuration. Every public entry point returns MsfData.MSF_OK
     /// on success or the code from the error message manager, and never lets an exception escape.
     /// </summary>
-    public class FXVUnitConfigControl
+    public partial class FXVUnitConfigControl
         : BaseUnitConfigControl
         , IFXVUserControlDiagram
         , IFXVMenuExternalNotify
         , IFXVEventExternalNotify
     {
+        /// <summary>Whether the reserve menu item is offered (the menu table decides).</summary>
+        public MenuStatus CanSetReserve()
+        {
+            return GetMenuItemStatus(MenuKind.Reserve);
+        }
+
+        /// <summary>Whether setting the display start coordinates is offered (the menu table decides).</summary>
+        public MenuStatus CanUnitStartXY()
+        {
+            return GetMenuItemStatus(MenuKind.DisplayStartXY);
+        }
+
         #region IBaseUserControlDiagram
         /// <summary>
         /// 外部変更通知
@@ -372,7 +379,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                 foreach (Node node in nodes)
                 {
                     SCUnit unit = (node as IBaseShapeIF).BizService.PartsAttributes.GetObject() as SCUnit;
-                    SCParameterUnit param = unit.GetParameterInfo(ParameterType.PARAMETER_UNIT) as SCParameterUnit;
+                    SCParameterUnit param = unit.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
                     if (param == null)
                     {
                         // A unit without a unit parameter stops the loop, so nodes before it stay
@@ -390,7 +397,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                 {
                     foreach (Node node in nodes)
                     {
-                        (((node as IBaseShapeIF).BizService.PartsAttributes.GetObject() as SCUnit).GetParameterInfo(ParameterType.PARAMETER_UNIT) as SCParameterUnit).ReservationSetting = beforeReserve;
+                        (((node as IBaseShapeIF).BizService.PartsAttributes.GetObject() as SCUnit).GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit).ReservationSetting = beforeReserve;
                     }
                 }
                 // The undo entry is closed whether or not the change event failed. The reselection
@@ -434,7 +441,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                     break;
                 }
 
-                SCParameterUnit param = unit.GetParameterInfo(ParameterType.PARAMETER_UNIT) as SCParameterUnit;
+                SCParameterUnit param = unit.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
                 if (param == null)
                 {
                     ret = false;

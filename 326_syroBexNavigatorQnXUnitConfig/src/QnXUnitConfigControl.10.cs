@@ -12,25 +12,18 @@ using System.Reflection;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
-using Syncfusion.Diagram;
-using Syncfusion.Collections;
-using Syncfusion.Windows.Forms.Tools;
-using Syncfusion.Drawing;
 
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.BizServices;
-using syroBex.Navigator.DiagramCommon.SyncfusionViewModel;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;
 
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Utility;
-using syroBex.Navigator.Config.Logic.Data.Project;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config;
 
-using GalleRex.syroBex.Common.Data;
 
 using syroBex.Navigator.Config.Interface.Tool;
 
@@ -381,7 +374,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 			bool ret = false;
 
 			// Unit exclusion other than network and cables
-			if(scObject.ObjectType == ObjectType.Network)
+			if(scObject.ObjectType == ObjectType.ENETWORKUNIT)
 			{
 				SCNetworkBase scNetwork = scObject as SCNetworkBase;
 				if(scNetwork.NetworkType == NetworkType.CCIEFieldNetwork ||
@@ -403,12 +396,12 @@ namespace syroBex.Navigator.QnXUnitConfig
                     SCObject pointIndex2Object = null;
                     GetObjectForObjectID(scCableObject.ObjectID1, out pointIndex1Object);
                     GetObjectForObjectID(scCableObject.ObjectID2, out pointIndex2Object);
-                    if(pointIndex1Object.ObjectType != ObjectType.Network )
+                    if(pointIndex1Object.ObjectType != ObjectType.ENETWORKUNIT )
                     {
                         scObjectTyep = pointIndex1Object;
                         shPointIndex = scCableObject.PointIndex1;
                     }
-                    if (pointIndex2Object.ObjectType != ObjectType.Network)
+                    if (pointIndex2Object.ObjectType != ObjectType.ENETWORKUNIT)
                     {
                         scObjectTyep = pointIndex2Object;
                         shPointIndex = scCableObject.PointIndex2;
@@ -533,9 +526,9 @@ namespace syroBex.Navigator.QnXUnitConfig
                 enUnitKey.Class = (int)UnitClass.CCIEFieldCable;
 
                 SCPropertyProfile beforeQnXConfigProfile =
-                   fromObject.GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile;
+                   fromObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
                 SCPropertyProfile qnXConfigProfile =
-                   toObject.GetPropertyInfo(PropertyType.Profile) as SCPropertyProfile;
+                   toObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 
                 if (beforeQnXConfigProfile != null)
                 {
@@ -631,7 +624,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 					NetworkType networkType = (((IBaseShapeIF)(connector)).BizService.PartsAttributes.GetObject() as SCNetworkCable).NetworkType;
 					
 					//Flow  ->Drawing frame New Drawing Addition ->Type changed unit confirmation
-					if(NetworkType.Cable != networkType && GetNotChangeNetworksCable(networkType) && IsConnection(connector, ConnectType.New))
+					if(NetworkType.Cable != networkType && GetNotChangeNetworksCable(networkType) && IsConnection(connector, ConnectType.Connect))
 					{
                         BaseNodeCollection prevNodes = new BaseNodeCollection();
                         prevNodes.Add(connector.PrevFromNode);
@@ -648,10 +641,10 @@ namespace syroBex.Navigator.QnXUnitConfig
                             }
                         }
 
-                        SetConnectObjectID(connector, ConnectType.New);
-						ChangeConnectionOfMainline(connector, ConnectType.New, ConnectPointChange.NotChange);
-                        connectAddNodes.AddRange(GetObjectData(connector, ConnectType.New));
-						UpadateNetworkConfigNotify(connector, ConnectType.New);
+                        SetConnectObjectID(connector, ConnectType.Connect);
+						ChangeConnectionOfMainline(connector, ConnectType.Connect, ConnectPointChange.Nochange);
+                        connectAddNodes.AddRange(GetObjectData(connector, ConnectType.Connect));
+						UpadateNetworkConfigNotify(connector, ConnectType.Connect);
                     }
 				}
 			}
@@ -680,11 +673,11 @@ namespace syroBex.Navigator.QnXUnitConfig
 					NetworkType networkType = (((IBaseShapeIF)(connector)).BizService.PartsAttributes.GetObject() as SCNetworkCable).NetworkType;
 					if(NetworkType.Cable != networkType)
 					{
-                        if (GetNotChangeNetworksCable(networkType) && IsConnection(connector, ConnectType.Old))
+                        if (GetNotChangeNetworksCable(networkType) && IsConnection(connector, ConnectType.DisConnect))
 						{
-							SetConnectObjectID(connector, ConnectType.Old);
-							ChangeConnectionOfMainline(connector, ConnectType.Old, ConnectPointChange.NotChange);
-							GetObjectData(connector, ConnectType.Old);
+							SetConnectObjectID(connector, ConnectType.DisConnect);
+							ChangeConnectionOfMainline(connector, ConnectType.DisConnect, ConnectPointChange.Nochange);
+							GetObjectData(connector, ConnectType.DisConnect);
 
 							if(NetworkType.CCIEFieldNetwork == networkType ||
                                 NetworkType.SlicePowerUnit == networkType ||
@@ -696,10 +689,10 @@ namespace syroBex.Navigator.QnXUnitConfig
 								SetObjectOrderByNode();
 							}
 
-							UpadateNetworkConfigNotify(connector, ConnectType.Old);
+							UpadateNetworkConfigNotify(connector, ConnectType.DisConnect);
 						}
                         else if( networkType == NetworkType.NormalCable &&
-                            true == IsConnectionChange( connector, ConnectType.Old ) )
+                            true == IsConnectionChange( connector, ConnectType.DisConnect ) )
                         {
                             //Flow  ->->Type changed unit's type update processing frame
                             Node nodeData = node;
@@ -710,7 +703,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                                 isCableNameChanged = true;
                             }
                         }
-                        else if (GetNotChangeNetworksCable(networkType) && IsConnection(connector, ConnectType.New))
+                        else if (GetNotChangeNetworksCable(networkType) && IsConnection(connector, ConnectType.Connect))
                         {
                             // The update number of connecting configurations
                             if (!(connector.PrevFromNode is BaseFieldNetwork))
@@ -769,11 +762,11 @@ namespace syroBex.Navigator.QnXUnitConfig
                 throw new ArgumentOutOfRangeException();
             }
 
-            if (ConnectType.Old == type)
+            if (ConnectType.DisConnect == type)
             {
                 ChangeConnectionOfMainline((connector as Node), ChangeConnectionEventArgs.ChangeMode.Delete, eUnitStates);
             }
-            else if (ConnectType.New == type)
+            else if (ConnectType.Connect == type)
             {
                 ChangeConnectionOfMainline((connector as Node), ChangeConnectionEventArgs.ChangeMode.Add, eUnitStates);
             }

@@ -15,13 +15,9 @@ using syroBex.Navigator.ConfigBase.Interface;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.QnXUnitConfig.Interface;
 using syroBex.Navigator.Config;
-using syroBex.Navigator.QnXUnitConfig.Resource.BaseData;
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Config.File;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.NVException;
-using syroBex.Navigator.QnXUnitConfig.Resource.dReport;
-using syroBex.Navigator.DiagramCommon.QnXControl;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;
 
 namespace syroBex.Navigator.QnXUnitConfig
@@ -110,7 +106,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 					foreach (Node node in nodes)
 					{
 						IBaseShapeIF nodeShape = node as IBaseShapeIF;
-						if (ObjectType.Unit == nodeShape.BizService.PartsAttributes.GetObject().ObjectType)
+						if (ObjectType.EUNIT == nodeShape.BizService.PartsAttributes.GetObject().ObjectType)
 						{
 							uiObjectIDTmp = nodeShape.BizService.PartsAttributes.GetObject().ObjectID;
 							if (uiObjectID == 0)
@@ -133,7 +129,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 						foreach (Node node in result.m_nInNodes)
 						{
 							IBaseShapeIF nodeShape = node as IBaseShapeIF;
-							if (ObjectType.Unit == nodeShape.BizService.PartsAttributes.GetObject().ObjectType)
+							if (ObjectType.EUNIT == nodeShape.BizService.PartsAttributes.GetObject().ObjectType)
 							{
 								uiObjectIDTmp = nodeShape.BizService.PartsAttributes.GetObject().ObjectID;
 								if (uiObjectID == 0)
@@ -157,9 +153,9 @@ namespace syroBex.Navigator.QnXUnitConfig
 						foreach (Node node in result.m_nInNodes)
 						{
 							IBaseShapeIF nodeShape = node as IBaseShapeIF;
-							if (ObjectType.Unit == nodeShape.BizService.PartsAttributes.GetObject().ObjectType)
+							if (ObjectType.EUNIT == nodeShape.BizService.PartsAttributes.GetObject().ObjectType)
 							{
-								args.AddObjects(GetSCObjects(node), OperationType.Select);
+								args.AddObjects(GetSCObjects(node), OperationType.ESELECT);
 								bQnnsErrorFlag = true;
 								break;
 							}
@@ -171,13 +167,13 @@ namespace syroBex.Navigator.QnXUnitConfig
 
 			if (!bQnnsErrorFlag)
 			{
-				args.AddObjects(GetSCObjects(nodes), OperationType.Select);
+				args.AddObjects(GetSCObjects(nodes), OperationType.ESELECT);
 			}
 			OnSelectsObjectEvent(args);
 
 			// Any error from a listener is logged and rethrown, so the caller sees a failed
 			// selection and not a partial one.
-			if (args.ErrorCode != (uint)ErrorCode.ERROR_NONE)
+			if (args.ErrorCode != (uint)ConfigBase.ErrorCode.ERROR_NONE)
 			{
 				TraceLog.LogOutput(args.ErrorCode, TraceType.ERROR);
 				throw new ExternalNotifyException(args.ErrorCode, (uint)QnXMessageID.UNITCONFIG_GETOBJECT_FAILED);
@@ -327,7 +323,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 						// ends left on removed units do not keep other nodes fixed in place.
 						delNodes = GetDeleteAllNodes(deleteNodes);
 						// ユニット削除では、削除後にケーブルの端が宙に浮くので、他ノードの移動を可能とする
-						ChangeConnectionMainLine(delNodes, ConnectType.None);
+						ChangeConnectionMainLine(delNodes, ConnectType.Nochange);
 
 						// 連結解除
 						UnAllocateBeforeDelete(delNodes);
@@ -427,7 +423,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 			}
 
 			SCObjectEventArgs eArg = new SCObjectEventArgs();
-			eArg.AddObjects(GetSCObjects(deleteNodes), OperationType.Delete);
+			eArg.AddObjects(GetSCObjects(deleteNodes), OperationType.EDELETE);
 
 			// コンフィグ情報を削除するための条件判定
 			foreach (SCObject sco in eArg.SCObjectList)
@@ -445,13 +441,13 @@ namespace syroBex.Navigator.QnXUnitConfig
 			// The delete event is raised before the unit list update, and either error stops the
 			// method before effect counts change.
 			OnDeleteObjectsEvent(eArg);
-			if (eArg.ErrorCode != (uint)ErrorCode.ERROR_NONE)
+			if (eArg.ErrorCode != (uint)ConfigBase.ErrorCode.ERROR_NONE)
 			{
 				throw new ExternalNotifyException(eArg.ErrorCode, (uint)QnXMessageID.MAKECONFIG_DELETEINFO_FAILED);
 			}
 
 			OnUpdateUnitListEvent(eArg);
-			if (eArg.ErrorCode != (uint)ErrorCode.ERROR_NONE)
+			if (eArg.ErrorCode != (uint)ConfigBase.ErrorCode.ERROR_NONE)
 			{
 				TraceLog.LogOutput(eArg.ErrorCode, TraceType.ERROR);
 				throw new ExternalNotifyException(eArg.ErrorCode, (uint)QnXMessageID.MAKECONFIG_DELETEINFO_FAILED);
@@ -671,7 +667,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 				}
 
 				// ユニット削除では、削除後にケーブルの端が宙に浮くので、他ノードの移動を可能とする
-				ChangeConnectionMainLine(delAllNodes, ConnectType.None);
+				ChangeConnectionMainLine(delAllNodes, ConnectType.Nochange);
 
 				//ケーブル情報の設定の処理
 				ChangeConnectionInfoNetworkCable(delAllNodes, deleteNodes);

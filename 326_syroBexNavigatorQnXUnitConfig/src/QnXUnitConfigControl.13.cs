@@ -3,32 +3,18 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using Syncfusion.Windows.Diagram.Tools;
 using Syncfusion.Windows.Forms.Diagram;
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Config.Factory;
-using syroBex.Navigator.Config.Interface.Data;
-using syroBex.Navigator.Config.Interface.Edit;
-using syroBex.Navigator.Config.Interface.Factory;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.Config.ResourceUtility;
 using syroBex.Navigator.Config.Resources;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase;
-using syroBex.Navigator.DiagramCommon.Dialog;
-using syroBex.Navigator.DiagramCommon.MSFVisual;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using syroBex.Navigator.DiagramCommon.Utility;
-using syroBex.Navigator.QnXMEasyRedundant;
 using syroBex.Navigator.QnXUnitConfig.Data;
 using syroBex.Navigator.QnXUnitConfig.Data.Factory;
-using syroBex.Navigator.QnXUnitConfig.Data.Factory.Parts;
-using syroBex.Navigator.QnXUnitConfig.Data.Utility;
 using syroBex.Navigator.QnXUnitConfig.Interface;
-using syroBex.Navigator.QnXUnitConfig.Resources.Properties;
-using Resources = syroBex.Navigator.QnXUnitConfig.Resources;
 using ConfigResources = syroBex.Navigator.Config.Resources.Properties.Resources;
 using Syncfusion.Windows.Forms.Diagram.Controls;
 
@@ -70,17 +56,17 @@ namespace syroBex.Navigator.QnXUnitConfig
 						// match network nodes, the later match in the scan wins.
 						foreach(object objCurrent in configModel.Nodes)
 						{
-							SCObject scObjectCurrent = ((IBaseShapeIF)objCurrent as Node).BizService.PartsAttributes.SCObject;
+							SCObject scObjectCurrent = ((IBaseShapeIF)objCurrent).BizService.PartsAttributes.SCObject;
 							if (scObjectCurrent.ObjectID == networkCable.ObjectID1)
 							{
-								if ((ObjectType)OLE.ObjTyp.NETWORK == scObjectCurrent.ObjectType)
+								if (ObjectType.ENETWORKUNIT == scObjectCurrent.ObjectType)
 								{
 									lowerNode = scObjectCurrent;
 								}
 							}
 							else if (scObjectCurrent.ObjectID == networkCable.ObjectID2)
 							{
-								if ((ObjectType)OLE.ObjTyp.NETWORK == scObjectCurrent.ObjectType)
+								if (ObjectType.ENETWORKUNIT == scObjectCurrent.ObjectType)
 								{
 									lowerNode = scObjectCurrent;
 								}
@@ -137,7 +123,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 			if (0 < lstModify.Count)
 			{
 				SCObjectEventArgs scObjectEventArgs = new SCObjectEventArgs();
-				scObjectEventArgs.AddObjects(lstModify, OperationType.None);
+				scObjectEventArgs.AddObjects(lstModify, OperationType.ENONE);
 				this.OnModObjectsEvent(scObjectEventArgs);
 			}
 		}
@@ -180,7 +166,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 			}
 			for (int i = 0; i < networkNodes.Count; ++i)
 			{
-				this.ChangeConnectionOfMainline(networkNodes[i], eMode, BaseUnitConfigControl.ConnectPointChange.None);
+				this.ChangeConnectionOfMainline(networkNodes[i], eMode, BaseUnitConfigControl.ConnectPointChange.Nochange);
 				// Station IDs are paired with networks by index. Networks beyond the end of the
 				// list get no network config update.
 				if (i < connectChangeStationIDs.Count)
@@ -228,11 +214,11 @@ namespace syroBex.Navigator.QnXUnitConfig
 			SCNetworkBase scNetBase = scObject as SCNetworkBase;
 			if (scNetBase != null)
 			{
-				if ((NetworkType)LAD.NetType.UserCCLink == scNetBase.NetworkType ||
-					(NetworkType)LAD.NetType.MELSECNETH == scNetBase.NetworkType || (NetworkType)LAD.NetType.KL == scNetBase.NetworkType)
+				if (NetworkType.UserCCLink == scNetBase.NetworkType ||
+					NetworkType.EMELSECNET_H == scNetBase.NetworkType || NetworkType.KL == scNetBase.NetworkType)
 				{
 					Bitmap bitmap = null;
-					if ((NetworkType)LAD.NetType.UserCCLink == scNetBase.NetworkType)
+					if (NetworkType.UserCCLink == scNetBase.NetworkType)
 					{
 						// The image is chosen by the number of stations on the bus, from 1 to 4.
 						// KL and MELSECNETH use the same set of images.
@@ -254,7 +240,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 								break;
 						}
 					}
-					else if ((NetworkType)LAD.NetType.KL == scNetBase.NetworkType)
+					else if (NetworkType.KL == scNetBase.NetworkType)
 					{
 						switch (scNetBase.ObjectArray.Count)
 						{
@@ -274,7 +260,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 								break;
 						}
 					}
-					else if ((NetworkType)LAD.NetType.MELSECNETH == scNetBase.NetworkType)
+					else if (NetworkType.EMELSECNET_H == scNetBase.NetworkType)
 					{
 						switch (scNetBase.ObjectArray.Count)
 						{
@@ -372,13 +358,13 @@ namespace syroBex.Navigator.QnXUnitConfig
 				else
 				{
 					SharedUnitListAllInfo unitInfo = this.GetUnitListAllInfo(key, false);
-					if ((ObjectType)OLE.ObjTyp.NETWORK == scObject.ObjectType)
+					if (ObjectType.ENETWORKUNIT == scObject.ObjectType)
 					{
 						switch (((SCNetworkBase)scObject).NetworkType)
 						{
 							case NetworkType.UserCCLink:		// CC-Linkユーザ
 							case NetworkType.G4:				// MELSECNET/G
-							case NetworkType.MELSECNETH:		// MELSECNET/H
+							case NetworkType.EMELSECNET_H:		// MELSECNET/H
 								// ネットワーク情報の場合
 								key.FormName = unitInfo.Text;
 								break;
@@ -411,10 +397,10 @@ namespace syroBex.Navigator.QnXUnitConfig
 			{
 				// KL cables are collected first so that the station pass below can tell which
 				// stations sit on a Field Link.
-				if (true == this.IsEqualObjectType(scObject, (ObjectType)OLE.ObjTyp.CABLE))
+				if (true == this.IsEqualObjectType(scObject, ObjectType.CABLE))
 				{
 					lstLayerID.Add(scObject.ObjectID);
-					if (((SCNetworkCable)scObject).NetworkType == (NetworkType)LAD.NetType.KL)
+					if (((SCNetworkCable)scObject).NetworkType == NetworkType.KL)
 					{
 						lstFL.Add(scObject);
 					}
@@ -428,13 +414,13 @@ namespace syroBex.Navigator.QnXUnitConfig
 				// resulting nodes are also returned in updateNodes.
 				switch (scObject.ObjectType)
 				{
-					case ObjectType.NetworkBase:
+					case ObjectType.ENETWORKBASE:
 						blnResult = this.CreateNodeNetWork(ref targetObject);
 						break;
 					case ObjectType.Cable:
 						blnResult = this.CreateNodeCable(allObjectList, ref targetObject);
 						break;
-					case ObjectType.GOT:
+					case ObjectType.EGOTUNIT:
 						blnResult = this.CreateNodeGOT(scObjectList, ref targetObject);
 						break;
 					default:
@@ -453,11 +439,11 @@ namespace syroBex.Navigator.QnXUnitConfig
 					// A separate key is built so that setting Robot does not change the key passed
 					// as the first argument.
 					UnitKey factoryKey = new UnitKey(key.Series, key.Class, key.ClassDetail, key.Type, key.VendorCodeType, key.VendorCode, key.FormName, key.UnitConfigurationID, key.UnitVersion);
-					if (targetObject.ObjectType == (ObjectType)OLE.ObjTyp.STATION)
+					if (targetObject.ObjectType == ObjectType.STATION)
 					{
 						foreach (ConnectPointType ctype in connect.ConnectionTypeArray)
 						{
-							if ((ConnectPointType)CNC.ConnectPointType.FieldLink == ctype)
+							if (ConnectPointType.FieldLink == ctype)
 							{
 								// With no KL cables, no station can qualify, so the scan stops.
 								if (0 == lstFL.Count)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Syncfusion.Windows.Forms.Diagram;
 using System.Windows.Forms;
-using Syncfusion.Windows.Forms.Tools;
 
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
@@ -371,7 +370,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                 throw new ArgumentNullException();
             }
 
-            if (IsEqualObjectType(currentSCObject, ObjectType.BASE_UNIT) ||
+            if (IsEqualObjectType(currentSCObject, ObjectType.EBASEUNIT) ||
                 IsEqualObjectType(currentSCObject, ObjectType.EXTEND_BASE_UNIT) ||
                 IsEqualObjectType(currentSCObject, ObjectType.INTELLIGENT_UNIT) ||
                 IsEqualObjectType(currentSCObject, ObjectType.REDUNDANT_UNIT))
@@ -412,8 +411,8 @@ namespace syroBex.Navigator.QnXUnitConfig
                             aconnectedNodes.Add(connector);
 
                             // Get the connected port
-                            ConnectionPoint connectorTail = connector.TailEndPoint.Port;
-                            ConnectionPoint connectorHead = connector.HeadEndPoint.Port;
+                            ConnectionPoint connectorTail = ((ConnectorBase)connector).TailEndPoint.Port;
+                            ConnectionPoint connectorHead = ((ConnectorBase)connector).HeadEndPoint.Port;
                             // The far end of a connector is the end opposite the endpoint that
                             // sits on this port.
                             ConnectionPoint connectorPort = endPoint is TailEndPoint ? connectorHead : connectorTail;
@@ -535,7 +534,7 @@ namespace syroBex.Navigator.QnXUnitConfig
             }
             bool bTrace = false;
 
-            if (backUpObject.ObjectType == ObjectType.BASE_UNIT ||
+            if (backUpObject.ObjectType == ObjectType.EBASEUNIT ||
                 backUpObject.ObjectType == ObjectType.EXTEND_BASE_UNIT  ||
                 backUpObject.ObjectType == ObjectType.INTELLIGENT_UNIT ||
                 backUpObject.ObjectType == ObjectType.REDUNDANT_UNIT)
@@ -583,7 +582,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                     sCount++;
                     if (aconnectedNodes.Count != 0)
                     {
-                        if (backUpObject.ObjectType == ObjectType.BASE_UNIT ||
+                        if (backUpObject.ObjectType == ObjectType.EBASEUNIT ||
                             backUpObject.ObjectType == ObjectType.EXTEND_BASE_UNIT  )
                         {
                             // A connection on a port index at or past the new connector count

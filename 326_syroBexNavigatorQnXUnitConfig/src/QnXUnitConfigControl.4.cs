@@ -8,20 +8,15 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
+using syroBex.Navigator.ConfigBase;
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.DiagramCommon.NVException;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.ConfigBase.Data;
-using syroBex.Navigator.Config.Data.Factory;
 using syroBex.Navigator.Config;
-using syroBex.Navigator.Config.Data.Receive;
-using syroBex.Navigator.ConfigBase.Data.Receive;
 using syroBex.Navigator.QnXUnitConfig.Interface;
 using syroBex.Navigator.ConfigBase.Interface;
-using syroBex.Navigator.QnXUnitConfig.View;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.QnXUnitConfig.Data.Factory;
@@ -106,7 +101,7 @@ namespace syroBex.Navigator.QnXUnitConfig
             // nodes.
             if ( !configModel.CopyMode )
             {
-			    AddObjects( nodes, OperationType.Add );
+			    AddObjects( nodes, OperationType.EADD );
 
                 SetDefaultFont(nodes, bSetFont);
             }
@@ -123,7 +118,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                 {
                     SetConfigID( nodes, tempID, tempOldID );
                 }
-                CopyObjectsQnX( nodes, OperationType.Add );
+                CopyObjectsQnX( nodes, OperationType.EADD );
             }
 			
             // This block runs only in add mode and repeats the joint setup that the copy branch
@@ -215,7 +210,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 
             if ( !configModel.CopyMode )
             {
-			    AddObjects( nodes, OperationType.Add );
+			    AddObjects( nodes, OperationType.EADD );
 
                 SetDefaultFont(nodes, bSetFont);
             }
@@ -232,7 +227,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                 {
                     SetConfigID( nodes, tempID, tempOldID );
                 }
-                CopyObjectsQnX( nodes, OperationType.Add );
+                CopyObjectsQnX( nodes, OperationType.EADD );
             }
 
             if ( !configModel.CopyMode )
@@ -517,14 +512,14 @@ namespace syroBex.Navigator.QnXUnitConfig
                 // Off horizontal nets, the first node is pinned at the cursor. A linked bitmap's
                 // partner, taken as nodes.Last, is placed one bitmap width to the right.
                 GetNodePinpoint( nodes.First, ref modelPoint );
-                nodes.First.SetPinPoint( modelPoint, MeasureUnits.Pixel );
+                ((IUnitIndependent)nodes.First).SetPinPoint( modelPoint, MeasureUnits.Pixel );
                 QnXBitmap qnxBitmap = nodes.First as QnXBitmap;
                 if ( qnxBitmap != null )
                 {
                     if ( qnxBitmap.nodeLinkNode != null )
                     {
                         modelPoint.X = modelPoint.X + qnxBitmap.BoundingRectangle.Width;
-                        nodes.Last.SetPinPoint( modelPoint, MeasureUnits.Pixel );
+                        ((IUnitIndependent)nodes.Last).SetPinPoint( modelPoint, MeasureUnits.Pixel );
                     }
                 }
 			}
@@ -596,7 +591,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 							}
 						}
 					}
-					aNode.SetPinPoint( pt, MeasureUnits.Pixel );
+					((IUnitIndependent)aNode).SetPinPoint( pt, MeasureUnits.Pixel );
 				}
 			}
 			else
@@ -643,10 +638,10 @@ namespace syroBex.Navigator.QnXUnitConfig
 			if ( connectionPoint != null )
 			{
 				IBaseShapeIF mainModelNode = connectionPoint.Container as IBaseShapeIF;
-				NetworkType netType = NetworkType.None;
+				NetworkType netType = NetworkType.ENONETWORKTYPE;
 
 				// A base unit container always gives a Subslot line. Subslot, MELSECNET/10 and H
-				// extension networks keep NetworkType.None. Ethernet stays Ethernet, and any other
+				// extension networks keep NetworkType.ENONETWORKTYPE. Ethernet stays Ethernet, and any other
 				// network becomes MELSECNET/H main.
 				if ( mainModelNode is QnXBaseUnitBitmap )
 				{
@@ -660,8 +655,8 @@ namespace syroBex.Navigator.QnXUnitConfig
 					case NetworkType.MELSECNET_10:
 					case NetworkType.MELSECNET_H_EXTENTION:
 						break;
-					case NetworkType.Ethernet:
-						netType = NetworkType.Ethernet;
+					case NetworkType.EETHERNET:
+						netType = NetworkType.EETHERNET;
 						break;
 					default:
 						netType = NetworkType.MELSECNET_H_Main;
@@ -670,7 +665,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 				}
 
                 UnitKey unitKey = ( base.DataManager.DataSet as QnXUnitConfigDataSet ).FindUnitKey(
-                    ObjectType.SCNetwork, ( int )netType );
+                    ObjectType.ENETWORKUNIT, ( int )netType );
 
 				// The unit info for the network line must be set before the parts factory creates
 				// the orthogonal node.

@@ -12,14 +12,11 @@ using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.QnXData;
 using syroBex.Navigator.QnXUnitConfig.Data;
-using syroBex.Navigator.QnXUnitConfig.Inspection;
-using syroBex.Navigator.QnXUnitConfig.Data.Oft;
 using syroBex.Navigator.QnXUnitConfig.Interface;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;
-using syroBex.Navigator.UnitRackConfig.Data;
 using syroBex.Navigator.QnXUnitConfig.Data.Factory;
 
 
@@ -98,7 +95,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                     res.m_eMode = KindMode.QNX_SERIES_UPDATE_OBJECTNAME;
                     res.m_strObjectName = strObjectName;
                     res.m_unitKey = unitKey;
-                    var unitStatus = curmodel.UtilitiesManager.TrinityCommon(ref res);
+                    curmodel.UtilitiesManager.TrinityCommon(ref res);
                 }
             }
 
@@ -209,13 +206,13 @@ namespace syroBex.Navigator.QnXUnitConfig
                         bool isRobotPart = false;
 
                         // The generic series value stands for any robot unit: class, detail and
-                        // type are widened to Filter.ALL, and the match is made by profile name
+                        // type are widened to Filter.EGETALL, and the match is made by profile name
                         // against the list text.
                         if (MSFDefServiceMgr.OBJ_SR_X_QNX == uiValue)
                         {
-                            tmpKey.Class = (int)Filter.ALL;
-                            tmpKey.ClassDetail = (int)Filter.ALL;
-                            tmpKey.Type = (int)Filter.ALL;
+                            tmpKey.Class = (int)Filter.EGETALL;
+                            tmpKey.ClassDetail = (int)Filter.EGETALL;
+                            tmpKey.Type = (int)Filter.EGETALL;
                             List<SharedUnitListAllInfo> sharedRelationInfos = base.GetUnitListAllInfo(tmpKey);
                             foreach (SharedUnitListAllInfo sharedUnitInfo in sharedRelationInfos)
                             {
@@ -238,8 +235,8 @@ namespace syroBex.Navigator.QnXUnitConfig
                             tmpKey.VendorCodeType = (int)relationSharedUnitListAllInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.VENDER_CODE_TYPE).NumericValue;
                             tmpKey.VendorCode = (int)relationSharedUnitListAllInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.VENDER_CODE).NumericValue;
                             tmpKey.FormName = relationSharedUnitListAllInfo.Text;
-                            tmpKey.UnitConfigurationID = relationSharedUnitListAllInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNIT_CONFIGURATION_ID).StringValue;
-                            tmpKey.UnitVersion = relationSharedUnitListAllInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNIT_VERSION).StringValue;
+                            tmpKey.UnitConfigurationID = relationSharedUnitListAllInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITCONFIGURATIONID).StringValue;
+                            tmpKey.UnitVersion = relationSharedUnitListAllInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITVERSION).StringValue;
                             tmpKey.Class = relationSharedUnitListAllInfo.Class;
                             tmpKey.ClassDetail = relationSharedUnitListAllInfo.ClassDetail;
                             tmpKey.Type = relationSharedUnitListAllInfo.Type;
@@ -316,7 +313,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                             }
                             res.m_strObjectName = unitInfo.ConnectedProfileName;
                             res.m_unitRobotKey = unitKey;
-                            var unitStatus = curmodel.UtilitiesManager.TrinityCommon(ref res);
+                            curmodel.UtilitiesManager.TrinityCommon(ref res);
                         }
                     }
                 }
@@ -456,9 +453,9 @@ namespace syroBex.Navigator.QnXUnitConfig
 
                     if (MSFDefServiceMgr.OBJ_SR_X_QNX == uiValue)
                     {
-                        tmpKey.Class = (int)Filter.ALL;
-                        tmpKey.ClassDetail = (int)Filter.ALL;
-                        tmpKey.Type = (int)Filter.ALL;
+                        tmpKey.Class = (int)Filter.EGETALL;
+                        tmpKey.ClassDetail = (int)Filter.EGETALL;
+                        tmpKey.Type = (int)Filter.EGETALL;
                     }
 
 
@@ -485,8 +482,8 @@ namespace syroBex.Navigator.QnXUnitConfig
                     }
 
                     tmpKey.FormName = sharedUnitInfo.Text;
-                    tmpKey.UnitConfigurationID = sharedUnitInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNIT_CONFIGURATION_ID).StringValue;
-                    tmpKey.UnitVersion = sharedUnitInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNIT_VERSION).StringValue;
+                    tmpKey.UnitConfigurationID = sharedUnitInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITCONFIGURATIONID).StringValue;
+                    tmpKey.UnitVersion = sharedUnitInfo.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITVERSION).StringValue;
                     tmpKey.Class = sharedUnitInfo.Class;
                     tmpKey.ClassDetail = sharedUnitInfo.ClassDetail;
                     tmpKey.Type = sharedUnitInfo.Type;
@@ -587,7 +584,7 @@ namespace syroBex.Navigator.QnXUnitConfig
             uint ioPoint = eventArgs.IOPoint;
 
             // 追加対象のパラメータ情報（デバイス点数取得のため）
-            SCParameterUnit parameterUnitTarget = objectData.GetParameterInfo(ParameterType.PARAMETER_UNIT) as SCParameterUnit;
+            SCParameterUnit parameterUnitTarget = objectData.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
             // With no unit parameter the point count is unknown, so StartIO is left unchanged.
             if (null == parameterUnitTarget)
             {

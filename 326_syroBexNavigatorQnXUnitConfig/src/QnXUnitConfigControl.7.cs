@@ -7,25 +7,17 @@ using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Interface.Tool;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.MSFData;
-using syroBex.Navigator.Config.MSFFile;
 using syroBex.Navigator.Config.QnXData;
 using syroBex.Navigator.Config.NVException;
 using Msg = syroBex.Navigator.Config.MSFData.MessageManager;
 using QnXSF = syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using MSFData = syroBex.Navigator.Config.MSFData;
 using QnXBiz = syroBex.Navigator.DiagramCommon.QnXBizServices;
-using ServiceItem = syroBex.Navigator.DiagramCommon.ServiceItem;
 using Svc = syroBex.Navigator.DiagramCommon;
 using SF = syroBex.Navigator.DiagramCommon.SyncfusionWrap;
-using QnXUnitConfigMSG = syroBex.Navigator.QnXUnitConfig.Data.Message.QnXUnitConfigMessageManager;
+using QnXUnitConfigMSG = syroBex.Navigator.Config.MSFData.MessageManager;
 using syroBex.Navigator.ConfigBase;
-using syroBex.Navigator.ConfigBase.BaseUnitConfig.Data;
-using QnXUnitDataProxy = syroBex.Navigator.ConfigBase.InterfaceClasses.QnXUnitDataProxy;
-using syroBex.Navigator.Config.Data.AccessProvide;
-using syroBex.Navigator.Config.Interface.VariousSettings;
 using syroBex.Navigator.QnXUnitConfig.Data.Factory;
-using syroBex.Navigator.Config.MSFFile.Modify.CheckLogic;
-using syroBex.Navigator.QnXUnitConfig.Data.Message;
 using syroBex.Navigator.QnXUnitConfig.Interface;
 namespace syroBex.Navigator.QnXUnitConfig
 {
@@ -241,8 +233,8 @@ namespace syroBex.Navigator.QnXUnitConfig
             // Objects of this type are left with the after object's own parameters.
             if (beforeObject.ObjectType != ObjectType.OBJECT_TYPE_UNITT)
             {
-                SCParameterUnit beforeUnit = beforeObject.GetParameterInfo(ParameterType.Unit) as SCParameterUnit;
-                SCParameterUnit afterUnit = afterObject.GetParameterInfo(ParameterType.Unit) as SCParameterUnit;
+                SCParameterUnit beforeUnit = beforeObject.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
+                SCParameterUnit afterUnit = afterObject.GetParameterInfo(ParameterType.EPARAMETERUNIT) as SCParameterUnit;
 
                 //
                 // Jyp̂c[vboRs
@@ -278,7 +270,7 @@ namespace syroBex.Navigator.QnXUnitConfig
         /// </summary>
         protected void baseCopyObject(SCObject beforeObject, SCObject afterObject, Node beforeNode, Node afterNode)
         {
-            beforeObject.GetParameterInfo(ParameterType.Unit);
+            beforeObject.GetParameterInfo(ParameterType.EPARAMETERUNIT);
             SF.IBaseShapeIF beforeSF = beforeNode as SF.IBaseShapeIF;
             SF.IBaseShapeIF afterSF = afterNode as SF.IBaseShapeIF;
             QnXBiz.QnXPartsBaseUnit beforeBiz = (QnXBiz.QnXPartsBaseUnit)beforeSF.BizService;
@@ -730,7 +722,7 @@ namespace syroBex.Navigator.QnXUnitConfig
             ObjectType baseType = ((SF.IBaseShapeIF)baseNode).BizService.GetObjectType();
             // A main base always counts; an extension base counts only if its group contains a
             // main base.
-            if (ObjectType.OBJECT_TYPE_UNIT == baseType)
+            if (ObjectType.EUNIT == baseType)
             {
                 // uhȂc݊m[d\Ώ
                 QnXBiz.QnXPartsBaseUnit partsBase = ((SF.IBaseShapeIF)baseNode).BizService as QnXBiz.QnXPartsBaseUnit;
@@ -757,7 +749,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                     ObjectType objectType = bitmap.BizService.GetObjectType();
 
                     // QnX
-                    if (ObjectType.OBJECT_TYPE_UNIT == objectType)
+                    if (ObjectType.EUNIT == objectType)
                     {
                         isCreated = true;
                         break;
@@ -806,7 +798,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                         // IXbg춊WAPANͨ̂SɂĂ(2.90.16)銯́B
                         foreach (SCParameterInfo param in baseUnit.ParameterInfoArray)
                         {
-                            if (null != param && param.Parameter == ParameterType.Unit)
+                            if (null != param && param.Parameter == ParameterType.EPARAMETERUNIT)
                             {
                                 SCParameterUnit unit = param as SCParameterUnit;
                                 if (ParameterUnitType.MULTICPU_REFERENCE == unit.UnitType)

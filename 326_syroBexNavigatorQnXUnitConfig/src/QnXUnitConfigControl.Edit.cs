@@ -1,3 +1,4 @@
+using syroBex.Navigator.ConfigBase;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,7 +16,6 @@ using syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;
 using syroBex.Navigator.DiagramCommon.BizServices;
 using Syncfusion.Windows.Forms.Diagram;
-using Syncfusion.Drawing;
 
 namespace syroBex.Navigator.QnXUnitConfig
 {
@@ -381,7 +381,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                 // Undo用：待避した情報を格納して
                 // オペレーションログに登録して
                 // オペレーション生成、破棄が動くようにする
-                m_UndoRedoManager.End(FunctionType.SHIFT);
+                m_UndoRedoManager.End(FunctionType.Shift);
             }
             catch (Exception exception)
             {

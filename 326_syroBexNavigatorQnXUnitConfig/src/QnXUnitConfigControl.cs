@@ -15,24 +15,13 @@ using syroBex.Navigator.Config.Resources;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.Config.NVException;
 using syroBex.Navigator.Config.Data;
-using syroBex.Navigator.Config.GlobalException;
-using syroBex.Navigator.Config.DialogLib;
 using syroBex.Navigator.ConfigBase.Factory;
 using syroBex.Navigator.QnXUnitConfig.Data.Factory;
 using syroBex.Navigator.Config.Interface.Tool;
-using syroBex.Navigator.Config.Exception;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using syroBex.Navigator.ConfigBase;
 using syroBex.Navigator.QnXUnitConfig.Interface;
-using syroBex.Navigator.QnXUnitConfig.Dialog;
-using syroBex.Navigator.Config.Interface.Command;
-using syroBex.Navigator.Config.Command;
-using syroBex.Navigator.DiagramCommon.Command;
 using syroBex.Navigator.ConfigBase.Interface;
-using syroBex.Navigator.ConfigBase.Command;
-using syroBex.Navigator.ConfigBase.Function;
-using syroBex.Navigator.ConfigBase.Dialog;
-using syroBex.Navigator.QnXUnitConfig.MSFFunction;
 
 namespace syroBex.Navigator.QnXUnitConfig {
 	/// <summary>
@@ -188,7 +177,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
 				if (result.m_nInNodes.Count != 0)
 				{
 					// 選択したオブジェクトがベースレスユニットならば
-					if (((IBaseShapeIF)selNode).BizService.PartsAttributes.SCObject.ObjectType == ObjectType.BaselessUnit)
+					if (((IBaseShapeIF)selNode).BizService.PartsAttributes.SCObject.ObjectType == ObjectType.EBASELESSUNIT)
 					{
 						baseNode = selNode;
 					}
@@ -206,11 +195,11 @@ namespace syroBex.Navigator.QnXUnitConfig {
 					}
 					// 対象のオブジェクト種別からCPUのノードを求める
 					cpuTrinityNode = m_nSelectNodes.First;
-					if (((IBaseShapeIF)cpuTrinityNode).BizService.PartsAttributes.SCObject.ObjectType != ObjectType.CPUUnit)
+					if (((IBaseShapeIF)cpuTrinityNode).BizService.PartsAttributes.SCObject.ObjectType != ObjectType.ECPUUNIT)
 					{
 						foreach (Node n1 in result.m_nInNodes)
 						{
-							if (((IBaseShapeIF)n1).BizService.PartsAttributes.SCObject.ObjectType == ObjectType.CPUUnit)
+							if (((IBaseShapeIF)n1).BizService.PartsAttributes.SCObject.ObjectType == ObjectType.ECPUUNIT)
 							{   //CPUの取得
 								// There is no break, so if the group holds several CPU units, the
 								// last one found is used.
@@ -229,7 +218,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
 				// アンドゥリドゥ初期化
 				m_UndoRedoManager.Begin();
 				// 編集ダイアログ表示
-				if (OpenDialog(selNode) == DialogResult.Cancel)
+				if ((DialogResult)OpenDialog(selNode) == DialogResult.Cancel)
 				{
 					return 0;
 				}
@@ -343,7 +332,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
 				}
 
 				// オブジェクトの確認
-				SCPropertyConnectionPoint scpcp = scBeforeObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+				SCPropertyConnectionPoint scpcp = scBeforeObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 				// RJ71EN71はＲJ71GF11-Ｔ２基本ユニットが２台接続された
 				// ネットワークに接続すると自動でIPアドレスが入ってしまうので
 				if (null != scpcp)
@@ -519,7 +508,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
 			ModUpdateNodes();
 
 			// オブジェクトの確認
-			SCPropertyConnectionPoint scpcp = scCurrentObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+			SCPropertyConnectionPoint scpcp = scCurrentObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 			// RJ71EN71はＲJ71GF11-Ｔ２基本ユニットが２台接続された
 			// ネットワークに接続すると自動でIPアドレスが入ってしまうので
 			if (null != scpcp)
@@ -569,7 +558,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
 
 			// プロジェクト名称取得
 			string strProjectName = string.Empty;
-			if (IsEqualObjectType(currentSCObject, ObjectType.GOTUnit))
+			if (IsEqualObjectType(currentSCObject, ObjectType.EGOTUNIT))
 			{
 				strProjectName = ((SCCPUUnit)(SCGOTUnit)currentSCObject).ProjectName.ToString();
 			}
@@ -581,7 +570,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
 			{
 				strProjectName = ((SCBaselessCPUUnit)currentSCObject).ProjectName.ToString();
 			}
-			else if (IsEqualObjectType(currentSCObject, ObjectType.CPUUnit))
+			else if (IsEqualObjectType(currentSCObject, ObjectType.ECPUUNIT))
 			{
 				strProjectName = ((SCCPUUnit)currentSCObject).ProjectName.ToString();
 			}
@@ -620,7 +609,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
 			}
 
 			// 通信ポート属性(他ユニット参照)があれば
-			SCPropertyConnectionPoint scpcp = partsShape.BizService.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.ConnectionPoint) as SCPropertyConnectionPoint;
+			SCPropertyConnectionPoint scpcp = partsShape.BizService.PartsAttributes.SCObject.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
 			if (null != scpcp)
 			{
 				ObjectIdListEventArgs openWindowEventArgs = new ObjectIdListEventArgs();

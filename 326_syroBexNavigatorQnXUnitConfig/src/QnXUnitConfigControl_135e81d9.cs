@@ -263,7 +263,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 						{
 							return;
 						}
-						ApplyObjectData(tempNodeCollection, appendMode: true);
+						ApplyObjectData(tempNodeCollection, true);
 						if (ActionType.InsertUnitOnDropLink == actionType && !string.IsNullOrEmpty(info.LinkFilePath))
 						{
 							try
@@ -423,7 +423,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 							// R_Series units with proper code 26693 are given mode setting 16
 							// after the update scope has ended.
 							uint num = 26693u;
-							if ("R_Series" == profileQnXConfigUnitInfo2.CommIFTypeID && num == profileQnXConfigUnitInfo2.ProperCode && ((IBaseShapeIF)item3).BizService.PartsAttributes.SCObject.GetParameterInfo(ParameterType.Unit) is SCParameterUnit sCParameterUnit2)
+							if ("R_Series" == profileQnXConfigUnitInfo2.CommIFTypeID && num == profileQnXConfigUnitInfo2.ProperCode && ((IBaseShapeIF)item3).BizService.PartsAttributes.SCObject.GetParameterInfo(ParameterType.EPARAMETERUNIT) is SCParameterUnit sCParameterUnit2)
 							{
 								sCParameterUnit2.ModeSettings = 16u;
 							}
@@ -434,7 +434,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 						foreach (Node item4 in tempNodeCollection)
 						{
 							SCObject sCObject2 = ((IBaseShapeIF)item4).BizService.PartsAttributes.GetObject();
-							if (null != sCObject2 && sCObject2.GetParameterInfo(ParameterType.Unit) is SCParameterUnit sCParameterUnit3)
+							if (null != sCObject2 && sCObject2.GetParameterInfo(ParameterType.EPARAMETERUNIT) is SCParameterUnit sCParameterUnit3)
 							{
 								int unitNWType = sCParameterUnit3.UnitNWType;
 								// The unsigned subtraction keeps UnitNWType values from 5122 to
@@ -467,7 +467,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 						ModifyObjects(configModel.UpdateNodeCollection);
 					}
 					ObjectType objectType3 = ((IBaseShapeIF)tempNodeCollection.First).BizService.GetObjectType();
-					ChangeConnectionMainLine(tempNodeCollection);
+					ChangeConnectionMainLine(tempNodeCollection, ConnectType.Connect);
 					if (actionType == ActionType.InsertUnitOnDropWork)
 					{
 						DropGOTAction(tempNodeCollection.First);

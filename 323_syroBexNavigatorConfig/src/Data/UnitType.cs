@@ -43,6 +43,12 @@ namespace syroBex.Navigator.Config.Data
         {
         }
 
+        /// <summary>The four parts packed as one object type code (the inverse of the code constructor).</summary>
+        public uint GetUnitKey()
+        {
+            return ((uint)(Series & 0xFF) << 24) | ((uint)(Class & 0xFF) << 16) | ((uint)(ClassDetail & 0xFF) << 8) | (uint)(Type & 0xFF);
+        }
+
         public override string ToString()
         {
             return string.Format("{0}-{1}-{2}-{3}", Series, Class, ClassDetail, Type);
@@ -58,6 +64,19 @@ namespace syroBex.Navigator.Config.Data
         MODIFY,
         Paste,
         Shift,
+        ADD_DRAW = 6, // used by 324-327
+        ALLOCATION, // used by 324-327
+        CONFIG_EDIT, // used by 324-327
+        DeleteNode, // used by 324-327
+        DeleteObject, // used by 324-327
+        Normal, // used by 324-327
+        Reserve, // used by 324-327
+        UNDEFINE, // used by 324-327
+        UPDATE, // used by 324-327
+        Unknown, // used by 324-327
+        Update, // used by 324-327
+        ConfigurationChanged = 17, // used by 324-327
+        UnitEditing, // used by 324-327
     }
 
     /// <summary>What a notification to the host reports.</summary>
@@ -68,6 +87,9 @@ namespace syroBex.Navigator.Config.Data
         AddConnection,
         DeleteConnection,
         UpdateInfo,
+        NetworkConnection = 5, // used by 324-327
+        Undo, // used by 324-327
+        UpdateHardware, // used by 324-327
     }
 
     /// <summary>What a connection point stands for.</summary>
@@ -76,5 +98,11 @@ namespace syroBex.Navigator.Config.Data
         Object,
         Parameter,
         Unit,
+        NETWORK = 3, // used by 324-327
+        OTHER_LINE, // used by 324-327
+        POINTTYPE_OUT, // used by 324-327
+        POINT_CH, // used by 324-327
+        Station, // used by 324-327
+        Upper, // used by 324-327
     }
 }

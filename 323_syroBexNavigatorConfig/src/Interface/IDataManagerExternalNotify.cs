@@ -11,6 +11,8 @@ namespace syroBex.Navigator.Config.Interface.Tool
     /// <summary>Error message manager as the diagram tools use it.</summary>
     public interface IBaseErrorMessageManager
     {
+        /// <summary>Shows the message for an exception; returns the user's answer.</summary>
+        int ShowExceptionMessage(System.Exception ex, int iErrorNo, int iShow = 0);
     }
 }
 
@@ -33,6 +35,8 @@ namespace syroBex.Navigator.Config.Interface.Tool
         int ReloadAllObjects();
 
         void AfterDragDropUnitPaste(Dictionary<Node, Node> dictCloneNodes);
+
+        void AfterDragDropUnitPaste(NodeCollection sourceNodeCollention, NodeCollection targetNodeCollention);
 
         int CheckAllocation(ObjectType objectType, out LogicalCheckResult checkInfo);
 
@@ -58,6 +62,12 @@ namespace syroBex.Navigator.Config.Interface.Tool
 
         int GetObjectForObjectID(uint uiObjectId, out SCObject scObject);
 
+        int GetNodeForObjectID(uint uiObjectId, out Node node);
+
+        int UpdateNetworkConfigWindow();
+
+        SharedUnitListAllInfo GetUnitListAllInfo(UnitKey unitKey, bool bProfileUnit);
+
         void GetRelationUnitConfigID(SCObject scObject, ParameterType lParameterType, Dictionary<uint, ObjectID> dicRelatioinEtherID, Dictionary<uint, ObjectID> dicRelatioinBasicID);
 
         int GetSerialMainLineInfo(uint objectId, out uint netObjectId, out string netObjectName);
@@ -82,6 +92,8 @@ namespace syroBex.Navigator.Config.Interface.Tool
 
         int GetAddObjectData(NodeCollection nodes, bool bSetFont);
 
+        int GetAddObjectData(NodeCollection nodes, bool bSetFont, Dictionary<uint, uint> dictAllcationInfo);
+
         long GetAppType();
 
         PointF GetLocalPoint(Node node);
@@ -92,7 +104,7 @@ namespace syroBex.Navigator.Config.Interface.Tool
 
         QnXUnitInfo GetUnitInfo(UnitKey key);
 
-        SharedUnitListAllInfo GetUnitListAllInfo(UnitKey unitKey);
+        SharedUnitListAllInfo GetUnitListAllInfo(UnitKey unitKey, bool bProfileUnit);
 
         int ModObjects(NodeCollection nodeCollection);
 
@@ -111,6 +123,22 @@ namespace syroBex.Navigator.Config.Interface.Tool
         void UpdateRedundantInfoToNode();
 
         void UpdateSlotConnection(NodeCollection nodeCollection, bool pointCheck);
+
+        int UpdateNetworkConfigWindow();
+    }
+
+    /// <summary>The FXV unit configuration control as its diagram model and checks call it.</summary>
+    public interface IFXVUserControlDiagram
+    {
+        void AddUnitSpecificInfoEx(SCObject scobject, ref UnitSpecificInfoEx unitspecifcInfoEx);
+
+        int CheckUnitConnect(int iCheckNumber, NetworkType networkType, uint uiCableID, UnitSpecificInfo rstSourceInfo, UnitSpecificInfo rstDestinationInfo, out LogicalCheckResult checkResult);
+
+        int CheckUnitConnect(int iCheckNumber, NetworkType networkType, uint uiCableID, UnitSpecificInfoEx rstSourceInfo, UnitSpecificInfoEx rstDestinationInfo, out LogicalCheckResult checkResult);
+
+        void SaveECADLabelInfo(ref Node node);
+
+        void SaveOtherPara(ref Node node);
     }
 
     /// <summary>Creates the diagram nodes the drawing tools add.</summary>
@@ -123,5 +151,16 @@ namespace syroBex.Navigator.Config.Interface.Tool
         Node CreateTempConnectorNode(string toolName);
 
         Node CreateTextOrEllipseNode(RectangleF rectBounding, string toolName);
+    }
+}
+
+namespace syroBex.Navigator.Config.Interface.Resources
+{
+    /// <summary>Error codes the navigator host returns to the config controls.</summary>
+    public enum NavigatorErrorCode
+    {
+        ENAVIGATOR_SUCCESS = 0,
+        /// <summary>The selected project is not registered with the navigator.</summary>
+        ENAVIGATOR_UNREGISTERED_PROJECT_SELECTED,
     }
 }

@@ -11,7 +11,6 @@ using System.IO.Compression;
 using syroBex.Navigator.Config.Resources.Properties;
 using syroBex.Navigator.FXVUnitConfig.Utility;
 using syroBex.Navigator.Config.Utility;
-using syroBex.Navigator.Config.TraceLog.Utility;
 using syroBex.Navigator.Config.NVException;
 
 namespace syroBex.Navigator.FXVUnitConfig.Data
@@ -154,7 +153,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
             }
             // Without a profile property there is no key to look up, so the base bitmap comes back
             // at its stored size.
-            SCPropertyProfile scProfile = scObject.GetPropertyInfo(PropertyType.SCPropertyProfile) as SCPropertyProfile;
+            SCPropertyProfile scProfile = scObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
             if (scProfile == null)
             {
                 return bitmap;
@@ -455,7 +454,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
             FXVProfileUnitInfoKey profileKey = new FXVProfileUnitInfoKey();
 
             // プロファイル情報を持たない場合（空きエリアと拡張ユニット）
-            SCPropertyProfile tempProfile = obj.GetPropertyInfo(PropertyType.SCPropertyProfile) as SCPropertyProfile;
+            SCPropertyProfile tempProfile = obj.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
             // With no profile property, nothing is registered.
             if (tempProfile == null)
             {
@@ -467,7 +466,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
             profileKey.CategoryID = ChangeCategory(unitParameter.UnitType);
 
             bool isNet = false;
-            SCPropertyConnectionPoint netPort = obj.GetPropertyInfo(PropertyType.SCPropertyConnectionPoint) as SCPropertyConnectionPoint;
+            SCPropertyConnectionPoint netPort = obj.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
             ////NetworkInterface TagGroup
             if (netPort != null)
             {
@@ -1060,9 +1059,9 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
                     if (unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.VendorCodeFlag).NumericValue == 1)
                     {
                         unitKey.VendorCode = (int)unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.VendorCode).NumericValue;
-                        unitKey.VendorCodeType = (int)unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.VendorCodeType).NumericValue;
-                        unitKey.UnitConfigurationID = unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UnitConfigurationID).StringValue;
-                        unitKey.UnitVersion = unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UnitVersion).StringValue; ;
+                        unitKey.VendorCodeType = (int)unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.VENDORCODETYPE).NumericValue;
+                        unitKey.UnitConfigurationID = unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITCONFIGURATIONID).StringValue;
+                        unitKey.UnitVersion = unitListAll.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNITVERSION).StringValue; ;
                     }
                     else
                     {

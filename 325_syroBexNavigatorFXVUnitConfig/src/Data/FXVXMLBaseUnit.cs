@@ -4,16 +4,14 @@ using System.Windows.Forms;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.Utility;
-using syroBex.Navigator.Config.XMLData;
 using syroBex.Navigator.FXVUnitConfig;
-using syroBex.Navigator.DiagramCommon.Data;
 
 namespace syroBex.Navigator.FXVUnitConfig.Data {
     /// <summary>
     /// FXV関連ユニットのプロパティ用機能定義クラス
     /// </summary>
     [Serializable]
-    public class FXVXMLBaseUnit : syroBex.Navigator.Config.XMLData.FXVXMLObjectInfo {
+    public class FXVXMLBaseUnit : syroBex.Navigator.FXVUnitConfig.Data.FXVXMLObjectInfo {
 
         #region フィールド
 

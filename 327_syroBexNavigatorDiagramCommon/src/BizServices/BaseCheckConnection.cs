@@ -271,7 +271,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 {
                     if (bExistEtherNetworkAndCCLinkNetwork)
                     {
-                        foreach (SCNetworkBase timedata in dDevideNetwork[NetworkType.CCLink])
+                        foreach (SCNetworkBase timedata in dDevideNetwork[NetworkType.ECC_LINK])
                         {
                             foreach (BaseConnectionPoint cp in GetNodeByObjectID(timedata.ObjectID).Ports)
                             {
@@ -293,7 +293,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             IBaseSinglePartsBizService bizSrv = ((IBaseShapeIF)nodeBranch).BizService;
 
             // ケーブルの場合
-            if (bizSrv.PartsAttributes.GetObject().ObjectType != ObjectType.SCNetworkCable)
+            if (bizSrv.PartsAttributes.GetObject().ObjectType != ObjectType.ENETWORKCABLE)
             {
                 return;
             }
@@ -353,7 +353,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             m_MessageDictionary = new Dictionary<uint, string>();
 
             // ケーブルの場合
-            if (((IBaseShapeIF)nodeBranch).BizService.PartsAttributes.GetObject().ObjectType != ObjectType.SCNetworkCable)
+            if (((IBaseShapeIF)nodeBranch).BizService.PartsAttributes.GetObject().ObjectType != ObjectType.ENETWORKCABLE)
             {
                 return;
             }
@@ -439,10 +439,10 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                     switch (tType)
                     {
                         case ObjectType.SCLUnit:
-                        case ObjectType.SCLCPUUnit:
+                        case ObjectType.ELCPUUNIT:
                         case ObjectType.SCNetworkModuleUnit:
                         case ObjectType.SCOperationPanelUnit:
-                        case ObjectType.SCGOTUnit:
+                        case ObjectType.EGOTUNIT:
                         case ObjectType.SCConversionUnit:
                         case ObjectType.SCMESInterfaceUnit:
                         case ObjectType.SCBlockIOUnit:
@@ -451,7 +451,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                                 CheckCanUnitConnection(nodeBranch, networkType, fbizSrv, tbizSrv, node, fromPort, toPort);
                             }
                             break;
-                        case ObjectType.SCBaselessUnit:
+                        case ObjectType.EBASELESSUNIT:
                             {
                                 // Baseless units are checked only when they are SI, SO or power
                                 // distribution units; all other baseless types are skipped.
@@ -616,13 +616,13 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             }
             else if (tSObject is SCGOTUnit && hSObject is SCLCPUUnit || (tSObject is SCLCPUUnit && hSObject is SCGOTUnit))
             {
-                errorData.NetworkType = NetworkType.Ethernet;
+                errorData.NetworkType = NetworkType.EETHERNET;
             }
 
             // 設定消失エラーの場合
             if (13057u == errorData.ErrorCode)
             {
-                errorData.NetworkType = NetworkType.Ethernet;
+                errorData.NetworkType = NetworkType.EETHERNET;
             }
 
             // 対象・接続元・接続先の情報をセット
@@ -651,7 +651,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             // The CC-Link IE test runs after the Ethernet test and so overrides it when a channel
             // matches both, for example an Ethernet driver together with IF 128. A channel that
             // matches neither, or a null channel, gives Undefined.
-            if ((parameterCH.Driver == 17u) || (parameterCH.Driver == 18u) || (parameterCH.Driver == 2260u)) { ret = NetworkType.Ethernet; }
+            if ((parameterCH.Driver == 17u) || (parameterCH.Driver == 18u) || (parameterCH.Driver == 2260u)) { ret = NetworkType.EETHERNET; }
             if ((parameterCH.Driver == 2069u) || (parameterCH.Driver == 2053u) || (parameterCH.IF == 128u) || (parameterCH.Driver == 2054u)) { ret = NetworkType.CCLinkIE; }
 
             return ret;
@@ -666,7 +666,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 return NetworkType.Undefined;
             }
 
-            if (parameterCH.IF == 4u) { ret = NetworkType.Ethernet; }
+            if (parameterCH.IF == 4u) { ret = NetworkType.EETHERNET; }
 
             // The CC-Link IE test on IF overrides the Ethernet test above; any other IF gives
             // Undefined.

@@ -88,7 +88,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             ConnectPointType connectPointType = ConnectPointType.MaxType;
             SCObject scObject = PartsAttributes.SCObject;
 
-            SCParameterGOT scParameterGOT = (scObject.GetParameterInfo(ParameterType.GOT) as SCParameterGOT);
+            SCParameterGOT scParameterGOT = (scObject.GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT);
             // CHInfo
             int icpPos = iPort + 1;
             // If no channel matches, or its interface type is not one listed below, MaxType is
@@ -128,13 +128,13 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
         public override void ChangeColor()
         {
 
-            NetworkType networkType = NetworkType.NONE;
+            NetworkType networkType = NetworkType.ENONETWORKTYPE;
             ColorIndex lineColor1 = ColorIndex.Serial;
             ColorInfo colorInfo;
 
             if (PartsAttributes.GetObject().ParameterInfoArray.Count > 0)
             {
-                SCParameterGOT scParameterGOT = (PartsAttributes.GetObject().GetParameterInfo(ParameterType.GOT) as SCParameterGOT);
+                SCParameterGOT scParameterGOT = (PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERGOT) as SCParameterGOT);
                 if (scParameterGOT == null)
                 {
                     return;
@@ -148,7 +148,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     {
                         QnXCheckConnection qnXCheckConnection = new QnXCheckConnection();
                         networkType = qnXCheckConnection.GetNetworkTypeByCSCParameterCHForSoftGOT(scParameterCH);
-                        if (networkType == NetworkType.NONE)
+                        if (networkType == NetworkType.ENONETWORKTYPE)
                         {
                             colorInfo = new ColorInfo();
                             // A channel with no resolvable network type is drawn in pure green
@@ -183,12 +183,12 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                                     ((IBaseUserControlDiagram)Model.QnXControlDiagram).GetNodeForObjectID(cable.ObjectID2, out endCH2);
                                     SCObject obj = ((IBaseShapeIF)endCH1).BizService.PartsAttributes.SCObject;
                                     SCObject obj2 = ((IBaseShapeIF)endCH2).BizService.PartsAttributes.SCObject;
-                                    if (obj.ObjectType == ObjectType.SCNetwork)
+                                    if (obj.ObjectType == ObjectType.ENETWORKUNIT)
                                     {
                                         SCNetworkBase snet = obj as SCNetworkBase;
                                         lineColor1 = GetColorIndexByNetworkType(snet.NetworkType);
                                     }
-                                    else if (obj2.ObjectType == ObjectType.SCNetwork)
+                                    else if (obj2.ObjectType == ObjectType.ENETWORKUNIT)
                                     {
                                         SCNetworkBase snet = obj2 as SCNetworkBase;
                                         lineColor1 = GetColorIndexByNetworkType(snet.NetworkType);

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using syroBex.Navigator;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.Utility;
+using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
 using Syncfusion.Windows.Forms.Diagram.Controls;
 
@@ -823,7 +824,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
         /// <returns>FunctionType.</returns>
         public FunctionType GetOperationType()
         {
-            FunctionType eOperationType = FunctionType.NONE;
+            FunctionType eOperationType = FunctionType.None;
 
             int iNodesCount = this.ModelBase.GetAllNodesCount();
             // NodesCountAtMouseUp is taken just before base.OnMouseUp and reset to 0 afterwards,

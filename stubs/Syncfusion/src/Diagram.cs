@@ -4,11 +4,12 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
 
 namespace Syncfusion.Windows.Forms.Diagram.Controls
 {
-    public class Diagram : Control
+    public partial class Diagram : Control
     {
         private Model m_Model;
 
@@ -33,9 +34,28 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
         /// <summary>Milliseconds before auto-scroll starts.</summary>
         public int StartInterval { get; set; } = 300;
 
-        public Syncfusion.Windows.Forms.Diagram.View View { get; private set; }
+        private Syncfusion.Windows.Forms.Diagram.View m_View;
+        private DiagramController m_Controller;
+        private bool m_ViewEventsHooked;
 
-        public DiagramController Controller { get; private set; }
+        /// <summary>The view, made on first use.</summary>
+        public Syncfusion.Windows.Forms.Diagram.View View
+        {
+            get
+            {
+                if (m_View == null)
+                {
+                    m_View = CreateView();
+                }
+                return m_View;
+            }
+        }
+
+        /// <summary>The controller, made on first use.</summary>
+        public DiagramController Controller
+        {
+            get { return m_Controller ?? (m_Controller = CreateController()); }
+        }
 
         /// <summary>The model shown; setting it creates the view and controller on first use.</summary>
         public Model Model
@@ -44,14 +64,11 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
             set
             {
                 m_Model = value;
-                if (View == null)
+                if (m_Model != null && !m_ViewEventsHooked)
                 {
-                    View = CreateView();
+                    // The view's events go to the model's event sink, so they are hooked once a model is set.
+                    m_ViewEventsHooked = true;
                     HookViewEvents();
-                }
-                if (Controller == null)
-                {
-                    Controller = CreateController();
                 }
                 if (m_Model != null)
                 {
@@ -112,8 +129,16 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
             Invalidate();
         }
 
+        /// <summary>Raised when Ctrl and the mouse wheel ask for another zoom.</summary>
+        public event MouseWheelZoomEventHandler MouseWheelZoom;
+
         protected virtual void OnMouseWheelZoom(MouseWheelZoomEventArgs e)
         {
+            MouseWheelZoomEventHandler handler = MouseWheelZoom;
+            if (handler != null)
+            {
+                handler(this, e);
+            }
             if (!e.Handled && View != null)
             {
                 View.Magnification = Math.Max(10f, View.Magnification + (e.Delta > 0 ? 10f : -10f));

@@ -8,7 +8,7 @@ using System.Drawing;
 namespace Syncfusion.Windows.Forms.Diagram
 {
     /// <summary>A change to one node.</summary>
-    public class NodeEventArgs : EventArgs
+    public partial class NodeEventArgs : EventArgs
     {
         public NodeEventArgs(Node node)
         {
@@ -21,7 +21,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public bool Cancel { get; set; }
     }
 
-    public class PinPointChangedEventArgs : NodeEventArgs
+    public partial class PinPointChangedEventArgs : NodeEventArgs
     {
         public PinPointChangedEventArgs(Node node, PointF oldPinPoint, PointF newPinPoint)
             : base(node)
@@ -34,13 +34,19 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public PointF NewPinPoint { get; private set; }
 
+        /// <summary>The node's current pin point and the move that led to it.</summary>
+        public PinPointChangedEventArgs(Node node, SizeF offset)
+            : this(node, new PointF(node.PinPoint.X - offset.Width, node.PinPoint.Y - offset.Height), node.PinPoint)
+        {
+        }
+
         public SizeF Offset
         {
             get { return new SizeF(NewPinPoint.X - OldPinPoint.X, NewPinPoint.Y - OldPinPoint.Y); }
         }
     }
 
-    public class SizeChangedEventArgs : NodeEventArgs
+    public partial class SizeChangedEventArgs : NodeEventArgs
     {
         public SizeChangedEventArgs(Node node, SizeF oldSize, SizeF newSize)
             : base(node)
@@ -52,9 +58,14 @@ namespace Syncfusion.Windows.Forms.Diagram
         public SizeF OldSize { get; private set; }
 
         public SizeF NewSize { get; private set; }
+
+        public SizeF Offset
+        {
+            get { return new SizeF(NewSize.Width - OldSize.Width, NewSize.Height - OldSize.Height); }
+        }
     }
 
-    public class PropertyChangedEventArgs : NodeEventArgs
+    public partial class PropertyChangedEventArgs : NodeEventArgs
     {
         public PropertyChangedEventArgs(Node node, string propertyName)
             : base(node)
@@ -65,7 +76,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public string PropertyName { get; private set; }
     }
 
-    public class VertexChangingEventArgs : NodeEventArgs
+    public partial class VertexChangingEventArgs : NodeEventArgs
     {
         public VertexChangingEventArgs(Node node, PointF[] points)
             : base(node)
@@ -76,7 +87,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public PointF[] Points { get; private set; }
     }
 
-    public class VertexChangedEventArgs : NodeEventArgs
+    public partial class VertexChangedEventArgs : NodeEventArgs
     {
         public VertexChangedEventArgs(Node node, PointF[] points)
             : base(node)
@@ -85,6 +96,8 @@ namespace Syncfusion.Windows.Forms.Diagram
         }
 
         public PointF[] Points { get; private set; }
+
+        public VertexChangeType ChangeType { get; set; } = VertexChangeType.Move;
     }
 
     /// <summary>How a node's z-order changes.</summary>
@@ -94,31 +107,58 @@ namespace Syncfusion.Windows.Forms.Diagram
         Back,
         Forward,
         Backward,
+        BringToFront,
+        SendToBack,
+        ToFront,
+        ToBack,
+        Top,
+        Up,
+        Changed,
+        During,
+        Removed,
+        Unmodified,
+        Unknown,
     }
 
-    public class ZOrderChangingEventArgs : NodeEventArgs
+    public partial class ZOrderChangingEventArgs : NodeEventArgs
     {
+        public ZOrderUpdate ChangeType
+        {
+            get { return m_changeType; }
+        }
+
         public ZOrderChangingEventArgs(Node node, ZOrderUpdate zOrder)
+            : this(node, zOrder, node != null ? node.ZOrder : -1)
+        {
+        }
+
+        public ZOrderChangingEventArgs(Node node, ZOrderUpdate changeType, int zOrder)
             : base(node)
         {
+            m_changeType = changeType;
             ZOrder = zOrder;
         }
 
-        public ZOrderUpdate ZOrder { get; private set; }
+        private readonly ZOrderUpdate m_changeType;
+
+        /// <summary>The node's position among its siblings.</summary>
+        public int ZOrder { get; private set; }
     }
 
-    public class ZOrderChangedEventArgs : NodeEventArgs
+    public partial class ZOrderChangedEventArgs : ZOrderChangingEventArgs
     {
         public ZOrderChangedEventArgs(Node node, ZOrderUpdate zOrder)
-            : base(node)
+            : base(node, zOrder)
         {
-            ZOrder = zOrder;
         }
 
-        public ZOrderUpdate ZOrder { get; private set; }
+        public ZOrderChangedEventArgs(Node node, ZOrderUpdate changeType, int zOrder)
+            : base(node, changeType, zOrder)
+        {
+        }
     }
 
-    public class ViewMagnificationEventArgs : EventArgs
+    public partial class ViewMagnificationEventArgs : EventArgs
     {
         public ViewMagnificationEventArgs(float oldMagnification, float newMagnification)
         {
@@ -131,21 +171,6 @@ namespace Syncfusion.Windows.Forms.Diagram
         public float NewMagnification { get; private set; }
     }
 
-    public class MouseWheelZoomEventArgs : EventArgs
-    {
-        public MouseWheelZoomEventArgs(int delta, Point location)
-        {
-            Delta = delta;
-            Location = location;
-        }
-
-        public int Delta { get; private set; }
-
-        public Point Location { get; private set; }
-
-        /// <summary>Set by a handler that did the zoom itself.</summary>
-        public bool Handled { get; set; }
-    }
 
     public delegate void PinPointChangedEventHandler(PinPointChangedEventArgs evtArgs);
 
@@ -163,10 +188,8 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     public delegate void ViewMagnificationEventHandler(ViewMagnificationEventArgs evtArgs);
 
-    public delegate void MouseWheelZoomEventHandler(object sender, MouseWheelZoomEventArgs e);
-
     /// <summary>Identity of one event in an event sink.</summary>
-    public sealed class EventKey
+    public sealed partial class EventKey
     {
     }
 
@@ -179,7 +202,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Handlers registered for events, by key.</summary>
-    public class EventHandlerTable
+    public partial class EventHandlerTable
     {
         private readonly Hashtable m_Handlers = new Hashtable();
 
@@ -207,7 +230,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     [AttributeUsage(AttributeTargets.Method)]
-    public sealed class EventHandlerPriorityAttribute : Attribute
+    public sealed partial class EventHandlerPriorityAttribute : Attribute
     {
         public EventHandlerPriorityAttribute(EventHandlerPriority priority)
         {
@@ -224,7 +247,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Collects a model's change events and hands them to the registered handlers.</summary>
-    public class DocumentEventSink
+    public partial class DocumentEventSink
     {
         private static readonly EventKey s_NodeCollectionChanging = new EventKey();
         private static readonly EventKey s_NodeCollectionChanged = new EventKey();
@@ -349,4 +372,26 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public void RaiseMagnificationChanged(ViewMagnificationEventArgs evtArgs) { Raise(s_MagnificationChanged, evtArgs); }
     }
+}
+
+namespace Syncfusion.Windows.Forms
+{
+    public partial class MouseWheelZoomEventArgs : EventArgs
+    {
+        public MouseWheelZoomEventArgs(int delta, Point location)
+        {
+            Delta = delta;
+            Location = location;
+        }
+
+        public int Delta { get; private set; }
+
+        public Point Location { get; private set; }
+
+        /// <summary>Set by a handler that did the zoom itself.</summary>
+        public bool Handled { get; set; }
+    }
+
+
+    public delegate void MouseWheelZoomEventHandler(object sender, MouseWheelZoomEventArgs e);
 }

@@ -11,8 +11,20 @@ namespace Syncfusion.Windows.Forms.Diagram
 {
     /// <summary>Outline of a node.</summary>
     [Serializable]
-    public class LineStyle
+    public partial class LineStyle
     {
+        public MeasureUnits MeasureUnit { get; set; } = MeasureUnits.Pixel;
+
+        public Pen CreatePen()
+        {
+            return new Pen(LineColor, MeasureUnitsConverter.ToPixels(LineWidth, MeasureUnit)) { DashStyle = DashStyle };
+        }
+
+        public LineStyle Clone()
+        {
+            return (LineStyle)MemberwiseClone();
+        }
+
         public Color LineColor { get; set; } = Color.Black;
 
         public float LineWidth { get; set; } = 1f;
@@ -22,14 +34,17 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>Fill of a node.</summary>
     [Serializable]
-    public class FillStyle
+    public partial class FillStyle
     {
+        /// <summary>Alpha (0 to 255) the colour is drawn with.</summary>
+        public int ColorAlphaFactor { get; set; } = 255;
+
         public Color Color { get; set; } = Color.White;
     }
 
     /// <summary>A shape on the diagram.</summary>
     [Serializable]
-    public partial class Node : ICloneable, ISerializable
+    public partial class Node : ICloneable, ISerializable, INode, IUnitIndependent
     {
         private PointF m_PinPoint;
         private SizeF m_Size;
@@ -80,8 +95,8 @@ namespace Syncfusion.Windows.Forms.Diagram
             }
         }
 
-        /// <summary>The outermost container, the model for a node on a diagram.</summary>
-        public Node Root
+        /// <summary>The model holding this node (null while it is on no model).</summary>
+        public Model Root
         {
             get
             {
@@ -90,7 +105,7 @@ namespace Syncfusion.Windows.Forms.Diagram
                 {
                     node = node.Parent;
                 }
-                return node;
+                return node as Model;
             }
         }
 
@@ -272,7 +287,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>A node made of child nodes.</summary>
     [Serializable]
-    public partial class Group : Node
+    public partial class Group : Node, ICompositeNode
     {
         public Group()
         {
@@ -312,10 +327,54 @@ namespace Syncfusion.Windows.Forms.Diagram
             get { return Children; }
         }
 
-        public int ChildCount
+        public override int ChildCount
         {
             get { return Children.Count; }
         }
+
+        public override Node GetChild(int childIndex)
+        {
+            return childIndex >= 0 && childIndex < Children.Count ? Children[childIndex] : null;
+        }
+
+        public int GetChildIndex(Node child)
+        {
+            return Children.IndexOf(child);
+        }
+
+        /// <summary>Adds to <paramref name="nodes"/> the children under <paramref name="pt"/>; returns the topmost one's index or -1.</summary>
+        public int GetChildrenAtPoint(NodeCollection nodes, PointF pt)
+        {
+            int found = -1;
+            for (int i = 0; i < Children.Count; i++)
+            {
+                if (Children[i].ContainsPoint(pt))
+                {
+                    nodes.Add(Children[i]);
+                    found = i;
+                }
+            }
+            return found;
+        }
+
+        public void RemoveAllChildren()
+        {
+            foreach (Node node in new ArrayList(Children))
+            {
+                RemoveChild(node);
+            }
+        }
+
+        protected void UpdateChildrenParents()
+        {
+            foreach (Node node in Children)
+            {
+                node.Parent = this;
+            }
+        }
+
+        /// <summary>While set, changes to the children are not repainted.</summary>
+        public bool LockUpdate { get; set; }
 
         public virtual int AppendChild(Node child)
         {
@@ -446,15 +505,33 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>Arrow head or tail drawn at a connector end.</summary>
     [Serializable]
-    public class Decorator
+    public partial class Decorator
     {
         public SizeF Size { get; set; }
+
+        public LineStyle LineStyle { get; set; } = new LineStyle();
+
+        public FillStyle FillStyle { get; set; } = new FillStyle();
+
+        public DecoratorShape DecoratorShape { get; set; }
     }
 
     /// <summary>One end of a connector; attaches to at most one port.</summary>
     [Serializable]
-    public class EndPoint
+    public partial class EndPoint : PropertyContainer, IHandle
     {
+        /// <summary>The connector this end belongs to.</summary>
+        public PathNode Container
+        {
+            get { return Owner; }
+        }
+
+        public PointF Location
+        {
+            get { return Position; }
+            set { Position = value; }
+        }
+
         public EndPoint(ConnectorBase owner)
         {
             Owner = owner;
@@ -462,8 +539,24 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public ConnectorBase Owner { get; private set; }
 
-        /// <summary>The port this end is attached to, or null.</summary>
-        public ConnectionPoint Port { get; private set; }
+        private ConnectionPoint m_port;
+
+        /// <summary>The port this end is attached to, or null; setting null detaches it, setting a port attaches it there.</summary>
+        public ConnectionPoint Port
+        {
+            get { return m_port; }
+            set
+            {
+                if (value == null)
+                {
+                    Disconnect();
+                }
+                else if (value != m_port)
+                {
+                    Connect(value);
+                }
+            }
+        }
 
         /// <summary>When set, the end stays on its port and cannot be dragged off.</summary>
         public bool LockConnect { get; set; }
@@ -474,7 +567,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public void Connect(ConnectionPoint port)
         {
             Disconnect();
-            Port = port;
+            m_port = port;
             if (port != null)
             {
                 port.Connections.Add(this);
@@ -490,7 +583,7 @@ namespace Syncfusion.Windows.Forms.Diagram
                 ConnectionPoint port = Port;
                 Report(port, CollectionExChangeType.Remove);
                 port.Connections.Remove(this);
-                Port = null;
+                m_port = null;
             }
         }
 
@@ -506,12 +599,12 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>A line between two ports: the tail end is where it starts, the head where it ends.</summary>
     [Serializable]
-    public partial class ConnectorBase : PathNode, IEndPointContainer
+    public partial class ConnectorBase : LineBase, IEndPointContainer
     {
         public ConnectorBase()
         {
-            HeadEndPoint = new EndPoint(this);
-            TailEndPoint = new EndPoint(this);
+            HeadEndPoint = new HeadEndPoint(this);
+            TailEndPoint = new TailEndPoint(this);
             HeadDecorator = new Decorator();
             TailDecorator = new Decorator();
         }
@@ -526,8 +619,8 @@ namespace Syncfusion.Windows.Forms.Diagram
         protected ConnectorBase(ConnectorBase src)
             : base(src)
         {
-            HeadEndPoint = new EndPoint(this) { Position = src.HeadEndPoint.Position, LockConnect = src.HeadEndPoint.LockConnect };
-            TailEndPoint = new EndPoint(this) { Position = src.TailEndPoint.Position, LockConnect = src.TailEndPoint.LockConnect };
+            HeadEndPoint = new HeadEndPoint(this) { Position = src.HeadEndPoint.Position, LockConnect = src.HeadEndPoint.LockConnect };
+            TailEndPoint = new TailEndPoint(this) { Position = src.TailEndPoint.Position, LockConnect = src.TailEndPoint.LockConnect };
             HeadDecorator = new Decorator();
             TailDecorator = new Decorator();
         }
@@ -535,19 +628,15 @@ namespace Syncfusion.Windows.Forms.Diagram
         protected ConnectorBase(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            HeadEndPoint = new EndPoint(this);
-            TailEndPoint = new EndPoint(this);
+            HeadEndPoint = new HeadEndPoint(this);
+            TailEndPoint = new TailEndPoint(this);
             HeadDecorator = new Decorator();
             TailDecorator = new Decorator();
         }
 
-        public EndPoint HeadEndPoint { get; private set; }
+        public EndPoint HeadEndPoint { get; protected set; }
 
-        public EndPoint TailEndPoint { get; private set; }
-
-        public Decorator HeadDecorator { get; set; }
-
-        public Decorator TailDecorator { get; set; }
+        public EndPoint TailEndPoint { get; protected set; }
 
         /// <summary>The node whose port the tail end is attached to.</summary>
         public Node FromNode
@@ -622,6 +711,11 @@ namespace Syncfusion.Windows.Forms.Diagram
         SquarePort,
         XPort,
         Custom,
+        X,
+        Circle,
+        Square,
+        Triangle,
+        Rhombus,
     }
 
     /// <summary>A port on a node where connector ends attach; its offset is relative to the node.</summary>
@@ -630,7 +724,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     {
         public ConnectionPoint()
         {
-            Connections = new List<EndPoint>();
+            Connections = new EndPointCollection();
             VisualType = PortVisualType.XPort;
             Size = 6f;
         }
@@ -662,7 +756,11 @@ namespace Syncfusion.Windows.Forms.Diagram
         /// <summary>How many connector ends may attach; 0 means no limit.</summary>
         public int ConnectionsLimit { get; set; }
 
-        public PointF Offset { get; set; }
+        public PointF Offset
+        {
+            get { return new PointF(OffsetX, OffsetY); }
+            set { OffsetX = value.X; OffsetY = value.Y; }
+        }
 
         public object Tag { get; set; }
 
@@ -675,10 +773,10 @@ namespace Syncfusion.Windows.Forms.Diagram
         public bool Visible { get; set; } = true;
 
         /// <summary>Connector ends attached to this port.</summary>
-        public List<EndPoint> Connections { get; private set; }
+        public EndPointCollection Connections { get; private set; }
 
         /// <summary>Position in model coordinates: the node's pin point plus the offset.</summary>
-        public virtual PointF GetPosition()
+        public override PointF GetPosition()
         {
             PointF origin = Container != null ? Container.PinPoint : PointF.Empty;
             return new PointF(origin.X + Offset.X, origin.Y + Offset.Y);
@@ -704,7 +802,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
     /// <summary>The ports of one node, in order.</summary>
     [Serializable]
-    public class ConnectionPointCollection : CollectionBase
+    public partial class ConnectionPointCollection : CollectionBase
     {
         private readonly Node m_Owner;
 
@@ -740,12 +838,18 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         protected override void OnInsertComplete(int index, object value)
         {
-            ((ConnectionPoint)value).Container = m_Owner;
+            if (m_Owner != null)
+            {
+                ((ConnectionPoint)value).Container = m_Owner;
+            }
         }
 
         protected override void OnRemoveComplete(int index, object value)
         {
-            ((ConnectionPoint)value).Container = null;
+            if (m_Owner != null)
+            {
+                ((ConnectionPoint)value).Container = null;
+            }
         }
     }
 }

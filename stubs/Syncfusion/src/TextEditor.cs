@@ -16,7 +16,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>The edit box shown over a text node.</summary>
-    public class TextEdit : TextBox
+    public partial class TextEdit : TextBox
     {
         public TextEdit()
         {
@@ -34,10 +34,23 @@ namespace Syncfusion.Windows.Forms.Diagram
         public View View { get; private set; }
 
         public bool AutoResize { get; private set; }
+
+        /// <summary>The node being edited.</summary>
+        public Node Node { get; protected set; }
+
+        /// <summary>Shows the editor over <paramref name="node"/> with its text.</summary>
+        public virtual void BeginEdit(Node node)
+        {
+            Node = node;
+            TextNode text = node as TextNode;
+            Text = text != null ? text.Text : string.Empty;
+            Visible = true;
+            Focus();
+        }
     }
 
     /// <summary>Edits the text of text nodes in place.</summary>
-    public class TextEditor : ITextEditor
+    public partial class TextEditor : ITextEditor
     {
         private Node m_NodeEditing;
 

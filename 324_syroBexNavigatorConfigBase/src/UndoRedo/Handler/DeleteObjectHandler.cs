@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using iQSuite.Base.BasicDataDao;
-using iQSuite.Base.BasicDataDao.DataTypes;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
@@ -72,12 +70,12 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
                 bool isCPUUnit = false;
                 foreach (SCObject smartObject in bufscList) {
                     if (m_ConfigControl != null) {
-                        if (m_ConfigControl.IsEqualObjectType(smartObject, ObjectType.msfObjGOTUnit)) {
+                        if (m_ConfigControl.IsEqualObjectType(smartObject, ObjectType.EGOTUNIT)) {
                             isCPUUnit = true;
                         }
                     }
                     else {
-                        if (m_UnitConfigControl.IsEqualObjectType(smartObject, ObjectType.msfObjGOTUnit)) {
+                        if (m_UnitConfigControl.IsEqualObjectType(smartObject, ObjectType.EGOTUNIT)) {
                             isCPUUnit = true;
                         }
                     }
@@ -150,7 +148,7 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
 
                 //delete object event
                 SCObjectEventArgs Objargs = new SCObjectEventArgs();
-                Objargs.AddObjects(bufscList, OperationType.msfObjDelete);
+                Objargs.AddObjects(bufscList, OperationType.EDELETE);
 
                 if (m_ConfigControl != null) {
                     m_ConfigControl.OnDeleteObjectsEvent(Objargs);
@@ -172,7 +170,7 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
                     // In the unit window the unit list is refreshed after the deletion. The same
                     // objects are passed with msfObjAdd.
                     SCObjectEventArgs objUpdateUnitListEventArgs = new SCObjectEventArgs();
-                    objUpdateUnitListEventArgs.AddObjects(bufscList, OperationType.msfObjAdd);
+                    objUpdateUnitListEventArgs.AddObjects(bufscList, OperationType.EADD);
 
                     m_UnitConfigControl.OnUpdateUnitListEvent(objUpdateUnitListEventArgs);
 
@@ -191,13 +189,13 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
                     // ChangeGotCount runs at most once, because the loop stops at the first GOT
                     // unit.
                     if (m_ConfigControl != null) {
-                        if (m_ConfigControl.IsEqualObjectType(smartObject, ObjectType.msfObjGOTUnit)) {
+                        if (m_ConfigControl.IsEqualObjectType(smartObject, ObjectType.EGOTUNIT)) {
                             ChangeGotCount();
                             break;
                         }
                     }
                     else {
-                        if (m_UnitConfigControl.IsEqualObjectType(smartObject, ObjectType.msfObjGOTUnit)) {
+                        if (m_UnitConfigControl.IsEqualObjectType(smartObject, ObjectType.EGOTUNIT)) {
                             ChangeGotCount();
                             break;
                         }

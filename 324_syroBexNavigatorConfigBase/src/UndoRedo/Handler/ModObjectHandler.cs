@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using iQSuite.Base.BasicDataDao;
-using iQSuite.Base.BasicDataDao.DataTypes;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.NVException;
@@ -165,7 +163,7 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
 
             //change module event
             SCObjectEventArgs args = new SCObjectEventArgs();
-            args.AddObjects(updateObject, OperationType.msfObjChange);
+            args.AddObjects(updateObject, OperationType.ECHANGE);
 
             if (m_ConfigControl != null) {
                 m_ConfigControl.OnModObjectsEvent(args);
@@ -217,7 +215,7 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
                             scObject.ProjectName = bufProject.ProjectName;
                             scObject.PackageType = bufProject.PackageType;
                     }
-                    else if (m_ConfigControl.IsEqualObjectType(scObj, ObjectType.msfObjGOTUnit)) {
+                    else if (m_ConfigControl.IsEqualObjectType(scObj, ObjectType.EGOTUNIT)) {
                             SCCPUUnit scObject = (SCGOTUnit)scObj;
                             scObject.ProjectName = bufProject.ProjectName;
                             scObject.PackageType = bufProject.PackageType;
@@ -229,13 +227,13 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
                     }
                 }
                 else {
-                    if (m_UnitConfigControl.IsEqualObjectType(scObj, ObjectType.msfObjCPUUnit) ||
+                    if (m_UnitConfigControl.IsEqualObjectType(scObj, ObjectType.ECPUUNIT) ||
                         m_UnitConfigControl.IsEqualObjectType(scObj, ObjectType.msfObjSimpleCPUUnit)) {
                             SCCPUUnit scObject = (SCCPUUnit)scObj;
                             scObject.ProjectName = bufProject.ProjectName;
                             scObject.PackageType = bufProject.PackageType;
                     }
-                    else if (m_UnitConfigControl.IsEqualObjectType(scObj, ObjectType.msfObjGOTUnit)) {
+                    else if (m_UnitConfigControl.IsEqualObjectType(scObj, ObjectType.EGOTUNIT)) {
                             SCCPUUnit scObject = (SCGOTUnit)scObj;
                             scObject.ProjectName = bufProject.ProjectName;
                             scObject.PackageType = bufProject.PackageType;
