@@ -19,6 +19,38 @@ namespace Mileria.GXW3.Standard
         }
 
     /// <summary>
+    /// Takes over a native service object: any block held before is released, and a new header
+    /// keeps the object's handle in its field at offset 4. A null object leaves the buffer empty.
+    /// </summary>
+    public unsafe void Assign(IntPtr impl)
+    {
+        ReleaseNativeObject();
+        if (impl == IntPtr.Zero)
+        {
+            return;
+        }
+        _ptr = (Mileria.GXW3.Standard.Detail.NativeBlockHeader*)Module1.@new(8);
+        _ptr->_count = Module1.AttachNativeService(impl);
+    }
+
+    /// <summary>
+    /// True when no native object is held.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe bool IsEmpty()
+    {
+        return _ptr == null || _ptr->_count == 0;
+    }
+
+    /// <summary>
+    /// The handle of the native object held; 0 when empty.
+    /// </summary>
+    public unsafe uint Handle
+    {
+        get { return _ptr == null ? 0u : _ptr->_count; }
+    }
+
+    /// <summary>
     /// Method to release the native object
     /// </summary>
     private void Release()

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 using Mileria.GXW3.ServiceBus.Managed;
@@ -7,6 +8,7 @@ namespace Mileria.GXW3.HardwareInfo.Managed
 {
     using Mileria.GXW3.Standard;
     using Mileria.GXW3.AppEnvironment.Managed;
+    using Mileria.GXW3.HardwareInfo.Native;
 
     /// <summary>
     /// Proxy for the hardware information service
@@ -61,6 +63,149 @@ namespace Mileria.GXW3.HardwareInfo.Managed
     public virtual bool IsEmpty()
     {
             return _native.IsEmpty();
+        }
+
+        #endregion
+
+        #region IHWInfoProvider members
+
+        public virtual int GetSupportInfo(ulong docId, ulong funcId)
+        {
+            return ProjectCpu().GetSupportInfo(docId, funcId);
+        }
+
+        public virtual int GetCpuID(out List<DbIdTable> table)
+        {
+            CpuModel cpu;
+            int result = HWInfoCatalogue.GetProjectCpu(_native.Handle, out cpu);
+            table = IdTable(cpu);
+            return CheckConnected(result);
+        }
+
+        public virtual int GetCpuID(string cpuType, int seriesId, int typeId, string cultureName, out List<DbIdTable> table)
+        {
+            CpuModel cpu;
+            int result = HWInfoCatalogue.FindCpu(_native.Handle, cpuType, out cpu);
+            table = IdTable(cpu);
+            return CheckConnected(result);
+        }
+
+        public virtual int GetCpuRecord(int cpuId, out List<DbCpuRecord> records)
+        {
+            CpuModel cpu;
+            int result = HWInfoCatalogue.GetCpu(_native.Handle, cpuId, out cpu);
+            records = new List<DbCpuRecord>();
+            if (cpu != null)
+            {
+                DbCpuRecord record;
+                record.lProgramCapacity = cpu.ProgramCapacity;
+                records.Add(record);
+            }
+            return CheckConnected(result);
+        }
+
+        public virtual List<DeviceRecord> GetDeviceRecord()
+        {
+            return DeviceRecords(ProjectCpu());
+        }
+
+        public virtual List<DeviceRecord> GetDeviceRecord(int cpuId)
+        {
+            CpuModel cpu;
+            int result = HWInfoCatalogue.GetCpu(_native.Handle, cpuId, out cpu);
+            if (result != 0)
+            {
+                throw TransferException(result);
+            }
+            return DeviceRecords(cpu);
+        }
+
+        public virtual byte GetBitCount(byte devCode, byte extCode, uint extNo)
+        {
+            DeviceModel device = ProjectCpu().FindDevice(devCode, extCode);
+            return device == null ? (byte)0 : (byte)device.BitWidth;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool IsBitMode(byte devCode, byte extCode)
+        {
+            DeviceModel device = ProjectCpu().FindDevice(devCode, extCode);
+            return device != null && device.BitWidth == 1;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool CanSetDeviceComment(byte devCode, byte extCode, uint extNo)
+        {
+            DeviceModel device = ProjectCpu().FindDevice(devCode, extCode);
+            return device != null && device.Comment;
+        }
+
+        public virtual uint GetFirstDeviceNo(byte devCode, byte extCode)
+        {
+            DeviceModel device = ProjectCpu().FindDevice(devCode, extCode);
+            return device == null ? 0u : device.FirstNo;
+        }
+
+        public virtual int GetLabelMaxLength(out uint length)
+        {
+            length = ProjectCpu().LabelMaxLength;
+            return 0;
+        }
+
+        /// <summary>
+        /// The project's model; a catalogue that cannot be reached or lists no model is an error.
+        /// </summary>
+        private CpuModel ProjectCpu()
+        {
+            CpuModel cpu;
+            int result = HWInfoCatalogue.GetProjectCpu(_native.Handle, out cpu);
+            if (result != 0)
+            {
+                throw TransferException(result);
+            }
+            return cpu;
+        }
+
+        /// <summary>
+        /// A lookup's result code is returned as is, except that of an unreachable catalogue.
+        /// </summary>
+        private int CheckConnected(int result)
+        {
+            if (LocalIsSystemError(result))
+            {
+                throw TransferException(result);
+            }
+            return result;
+        }
+
+        private static List<DbIdTable> IdTable(CpuModel cpu)
+        {
+            var table = new List<DbIdTable>();
+            if (cpu != null)
+            {
+                DbIdTable id;
+                id.iID = cpu.Id;
+                table.Add(id);
+            }
+            return table;
+        }
+
+        private static List<DeviceRecord> DeviceRecords(CpuModel cpu)
+        {
+            var records = new List<DeviceRecord>();
+            foreach (DeviceModel device in cpu.Devices)
+            {
+                records.Add(new DeviceRecord
+                {
+                    szName = device.Name,
+                    ucCode = device.Code,
+                    ucExtCode = device.ExtCode,
+                    lBitWidth = device.BitWidth,
+                    ulMaxPoints = device.MaxPoints,
+                    bCommentAddition = device.Comment,
+                });
+            }
+            return records;
         }
 
         #endregion

@@ -49,6 +49,28 @@ namespace Mileria.GXW3.ServiceBus.Managed
         {
         }
 
+        /// <summary>
+        /// Takes over the native service object the broker loaded.
+        /// </summary>
+        public void Assign(IntPtr impl)
+        {
+            m_native.Assign(impl);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool IsEmpty()
+        {
+            return m_native.IsEmpty();
+        }
+
+        /// <summary>
+        /// The handle the native catalogue knows the service object by.
+        /// </summary>
+        public uint Handle
+        {
+            get { return m_native.Handle; }
+        }
+
         #endregion
 
         #region IDisposable Members

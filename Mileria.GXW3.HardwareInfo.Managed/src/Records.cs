@@ -1,0 +1,60 @@
+namespace Mileria.GXW3.HardwareInfo.Managed
+{
+    /// <summary>A model's ID in the catalogue.</summary>
+    public struct DbIdTable
+    {
+        public int iID;
+    }
+
+    /// <summary>A model's capacities.</summary>
+    public struct DbCpuRecord
+    {
+        /// <summary>Program capacity in K steps.</summary>
+        public int lProgramCapacity;
+    }
+
+    /// <summary>A device of a model and its limits.</summary>
+    public class DeviceRecord
+    {
+        public string szName;
+        public byte ucCode;
+        public byte ucExtCode;
+        public uint lBitWidth;
+        public uint ulMaxPoints;
+        public bool bCommentAddition;
+    }
+
+    /// <summary>The model families (values as the catalogue numbers them).</summary>
+    public enum CPUKinds
+    {
+        iQLbEntityDriver = 1,
+        FXv = 2,
+    }
+
+    /// <summary>Result values of GetSupportInfo.</summary>
+    public enum HWINFO_RETURN
+    {
+        HW_RET_TRUE = 1,
+    }
+
+    /// <summary>Program language IDs as the catalogue's instruction tables take them.</summary>
+    public static class ProgramLanguageType
+    {
+        public const int Ladder = 0;
+        public const int ST = 1;
+        public const int FBD = 2;
+        public const int SFC = 3;
+        public const int SFC_Step_ST = 4;
+        public const int SFC_Tran_ST = 5;
+        public const int SFC_Step_FBD = 6;
+        public const int SFC_Tran_FBD = 7;
+    }
+
+    /// <summary>Instruction kinds as the catalogue's instruction tables take them.</summary>
+    public static class InstructionKind
+    {
+        public const int NoType = 0;
+        public const int SLib = 1;
+        public const int MLib = 2;
+    }
+}

@@ -1,0 +1,197 @@
+// Stand-in for the maker's native hardware catalogue engine: the controller models, their
+// devices and supported functions, read from the HardwareInfo.xml that ships beside the suite's
+// assemblies. A native service object handed to a proxy is registered here under a handle; the
+// project's model is the first one the file lists.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Xml;
+
+namespace Mileria.GXW3.HardwareInfo.Native
+{
+    public class CpuModel
+    {
+        public int Id;
+        public string Name;
+        public int ProgramCapacity;
+        public uint LabelMaxLength;
+        public readonly List<DeviceModel> Devices = new List<DeviceModel>();
+        internal readonly Dictionary<ulong, int> Support = new Dictionary<ulong, int>();
+
+        /// <summary>The support value of a function; 0 (not supported) for one the file does not list.</summary>
+        public int GetSupportInfo(ulong docId, ulong funcId)
+        {
+            int value;
+            return Support.TryGetValue(HWInfoCatalogue.SupportKey(docId, funcId), out value) ? value : 0;
+        }
+
+        public DeviceModel FindDevice(byte code, byte extCode)
+        {
+            return Devices.Find(d => d.Code == code && d.ExtCode == extCode);
+        }
+    }
+
+    public class DeviceModel
+    {
+        public string Name;
+        public byte Code;
+        public byte ExtCode;
+        public uint BitWidth;
+        public uint MaxPoints;
+        public uint FirstNo;
+        public bool Comment;
+    }
+
+    public static class HWInfoCatalogue
+    {
+        public const string FileName = "HardwareInfo.xml";
+
+        private static readonly Dictionary<uint, IntPtr> s_services = new Dictionary<uint, IntPtr>();
+        private static uint s_nextHandle;
+        private static List<CpuModel> s_models;
+
+        /// <summary>Registers a native service object; the handle is nonzero.</summary>
+        public static uint Attach(IntPtr service)
+        {
+            lock (s_services)
+            {
+                uint handle = ++s_nextHandle;
+                s_services.Add(handle, service);
+                return handle;
+            }
+        }
+
+        public static void Release(uint handle)
+        {
+            lock (s_services)
+            {
+                s_services.Remove(handle);
+            }
+        }
+
+        /// <summary>Result of a call through a handle that no service object stands under.</summary>
+        public const int NotConnected = 0x03040001;
+
+        /// <summary>Result of a lookup of a model the catalogue has not.</summary>
+        public const int NotFound = 0x03040004;
+
+        /// <summary>The project's model (the first listed).</summary>
+        public static int GetProjectCpu(uint handle, out CpuModel cpu)
+        {
+            cpu = null;
+            List<CpuModel> models = Models(handle);
+            if (models == null)
+            {
+                return NotConnected;
+            }
+            if (models.Count == 0)
+            {
+                return NotFound;
+            }
+            cpu = models[0];
+            return 0;
+        }
+
+        /// <summary>The model with the given ID.</summary>
+        public static int GetCpu(uint handle, int id, out CpuModel cpu)
+        {
+            return Find(handle, m => m.Id == id, out cpu);
+        }
+
+        /// <summary>The model of the given name, in any case.</summary>
+        public static int FindCpu(uint handle, string name, out CpuModel cpu)
+        {
+            return Find(handle, m => string.Equals(m.Name, name, StringComparison.OrdinalIgnoreCase), out cpu);
+        }
+
+        private static int Find(uint handle, Predicate<CpuModel> match, out CpuModel cpu)
+        {
+            cpu = null;
+            List<CpuModel> models = Models(handle);
+            if (models == null)
+            {
+                return NotConnected;
+            }
+            cpu = models.Find(match);
+            return cpu == null ? NotFound : 0;
+        }
+
+        /// <summary>The catalogue's models, for a registered handle; null for an unknown one.</summary>
+        private static List<CpuModel> Models(uint handle)
+        {
+            lock (s_services)
+            {
+                if (!s_services.ContainsKey(handle))
+                {
+                    return null;
+                }
+                if (s_models == null)
+                {
+                    s_models = Load(Path.Combine(Path.GetDirectoryName(typeof(HWInfoCatalogue).Assembly.Location), FileName));
+                }
+                return s_models;
+            }
+        }
+
+        internal static ulong SupportKey(ulong docId, ulong funcId)
+        {
+            return (docId << 32) | (funcId & 0xFFFFFFFFUL);
+        }
+
+        private static List<CpuModel> Load(string path)
+        {
+            var models = new List<CpuModel>();
+            if (!File.Exists(path))
+            {
+                return models;
+            }
+            var doc = new XmlDocument();
+            doc.Load(path);
+            foreach (XmlElement c in doc.SelectNodes("/HardwareInfo/Cpu"))
+            {
+                var cpu = new CpuModel
+                {
+                    Id = (int)Number(c, "ID"),
+                    Name = c.GetAttribute("Name"),
+                    ProgramCapacity = (int)Number(c, "ProgramCapacity"),
+                    LabelMaxLength = Number(c, "LabelMaxLength"),
+                };
+                foreach (XmlElement d in c.SelectNodes("Device"))
+                {
+                    cpu.Devices.Add(new DeviceModel
+                    {
+                        Name = d.GetAttribute("Name"),
+                        Code = (byte)Number(d, "Code"),
+                        ExtCode = (byte)Number(d, "ExtCode"),
+                        BitWidth = Number(d, "BitWidth"),
+                        MaxPoints = Number(d, "MaxPoints"),
+                        FirstNo = Number(d, "FirstNo"),
+                        Comment = d.GetAttribute("Comment") == "true",
+                    });
+                }
+                foreach (XmlElement s in c.SelectNodes("Support"))
+                {
+                    cpu.Support[SupportKey(Number(s, "Doc"), Number(s, "Func"))] = (int)Number(s, "Value");
+                }
+                models.Add(cpu);
+            }
+            return models;
+        }
+
+        /// <summary>A decimal or 0x-prefixed hexadecimal attribute; 0 when absent.</summary>
+        private static uint Number(XmlElement e, string name)
+        {
+            string text = e.GetAttribute(name);
+            if (text.Length == 0)
+            {
+                return 0;
+            }
+            if (text.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
+            {
+                return uint.Parse(text.Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+            }
+            return uint.Parse(text, CultureInfo.InvariantCulture);
+        }
+    }
+}

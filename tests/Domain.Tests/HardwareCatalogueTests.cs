@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using Mileria.GXW3.HardwareInfo.Managed;
+using Mileria.GXW3.ServiceBus.Managed;
+using Xunit;
+
+namespace Domain.Tests
+{
+    public class HardwareCatalogueTests
+    {
+        [Fact]
+        public void ControllerModelIsLookedUpWithItsLimitsThroughTheServiceBus()
+        {
+            // As the import converters do: the model's ID by its name, then its devices' limits.
+            IHWInfoProvider hwInfo;
+            Assert.True(new ServiceProvider().ProvideService<IHWInfoProvider>(out hwInfo));
+            Assert.IsType<HWInfoProviderProxy>(hwInfo);
+
+            List<DbIdTable> ids;
+            Assert.Equal(0, hwInfo.GetCpuID("FX5S", 0, 0, "en-US", out ids));
+            List<DeviceRecord> devices = hwInfo.GetDeviceRecord(ids[0].iID);
+            DeviceRecord d = devices.Find(r => r.ucCode == 0xA8 && r.ucExtCode == 0);
+            Assert.Equal(8000u, d.ulMaxPoints);
+            Assert.Equal(16u, d.lBitWidth);
+
+            List<DbCpuRecord> cpu;
+            Assert.Equal(0, hwInfo.GetCpuRecord(ids[0].iID, out cpu));
+            Assert.Equal(32, cpu[0].lProgramCapacity);
+
+            // The project's model (the catalogue's first) answers the device and support queries.
+            Assert.Equal(0, hwInfo.GetCpuID(out ids));
+            Assert.NotEqual(2, ids[0].iID);
+            Assert.True(hwInfo.IsBitMode(0x9C, 0));
+            Assert.Equal(16, hwInfo.GetBitCount(0xA8, 0, 0));
+            Assert.Equal((int)HWINFO_RETURN.HW_RET_TRUE, hwInfo.GetSupportInfo(1, 23300));
+            Assert.Equal(0, hwInfo.GetSupportInfo(1, 1));
+
+            // A model the catalogue lacks is a failed lookup with no ID, not an exception.
+            Assert.NotEqual(0, hwInfo.GetCpuID("NOSUCHCPU", 0, 0, "en-US", out ids));
+            Assert.Empty(ids);
+        }
+    }
+}
