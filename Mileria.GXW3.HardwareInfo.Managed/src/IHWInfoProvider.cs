@@ -38,5 +38,70 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         uint GetFirstDeviceNo(byte devCode, byte extCode);
 
         int GetLabelMaxLength(out uint length);
+
+        int GetCommentMaxLength(out uint length);
+
+        /// <summary>The device's first number and number of points.</summary>
+        int GetDeviceRange(byte devCode, byte extCode, out ulong startNo, out ulong count);
+
+        /// <summary>One of the DeviceEditableFlag values.</summary>
+        int CanSetDeviceMemory(byte devCode, byte extCode, uint extNo);
+
+        /// <summary>True when the device is monitorable in any of the given ways.</summary>
+        bool IsMonitorableDevice(byte devCode, byte extCode, MonitorableFlag flags);
+
+        /// <summary>The file register size (points) a project gets when it sets none.</summary>
+        uint GetFileRegisterDefaultSize();
+
+        // Functions of a model, by the project's PC type.
+        bool IsStepVisible(int pcType);
+
+        bool CanOpenDetailedListVerification(int pcType);
+
+        bool IsSupportPlusCommandCPU(int pcType);
+
+        bool IsDynamicArrayMonitoringSupported(int pcType);
+
+        bool IsFbArrayAllowed(int pcType);
+
+        bool CanSetParamMultiCpuSettings(int pcType);
+
+        // Properties of a unit model, by its name.
+        bool CanSetParamIORedundantGroupSetting(string unitName);
+
+        bool IsExtUnitOfMultiSlotCpu(string unitName);
+
+        bool IsChildMustMountNextToParentUnit_Parent(string unitName);
+
+        bool IsChildMustMountNextToParentUnit_Child(string unitName);
+
+        bool IsOnlySingleCpuSystem(string unitName);
+
+        bool IsOnlySingleCpuSystemCPU(string unitName);
+
+        bool IsHideOtherTypeRow(string unitName);
+
+        bool IsCCLinkIEControl(string unitName);
+
+        /// <summary>True when the unit may be imported into a project of the CPU unit.</summary>
+        bool IsSIL2UnitImportTargetCPU(string cpuUnitName, string unitName);
+
+        // Properties of a unit model, by its code.
+        ushort GetVendorCode(ushort unitCode);
+
+        uint GetVendorUnitNameCode(ushort unitCode);
+
+        ushort GetUnitTechnicalVersion(ushort unitCode);
+
+        bool IsDiagnosticFunctionsInputUnit(ushort unitCode);
+
+        bool IsDiagnosticFunctionsOutputUnit(ushort unitCode);
+
+        bool IsNotSynchroOnlyMasterCpu(uint unitCode);
+
+        bool IsChangeUnitReadMountingSystem(uint unitCode);
+
+        /// <summary>The position of the unit's built-in function; 0 when it has none.</summary>
+        uint GetBuiltInFunctionPosition(uint unitCode);
     }
 }

@@ -37,6 +37,22 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         HW_RET_TRUE = 1,
     }
 
+    /// <summary>The ways a device can be monitored (a mask).</summary>
+    [System.Flags]
+    public enum MonitorableFlag
+    {
+        DEVICE_MONITORABLE_PRG = 0x01,
+        Device = 0x02,
+    }
+
+    /// <summary>Results of CanSetDeviceMemory.</summary>
+    public static class DeviceEditableFlag
+    {
+        public const int Unavailable = 0;
+        public const int ReadOnly = 1;
+        public const int ReadWrite = 2;
+    }
+
     /// <summary>Program language IDs as the catalogue's instruction tables take them.</summary>
     public static class ProgramLanguageType
     {

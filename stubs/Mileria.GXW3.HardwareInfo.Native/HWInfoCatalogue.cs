@@ -1,6 +1,6 @@
 // Stand-in for the maker's native hardware catalogue engine: the controller models, their
 // devices and supported functions, read from the HardwareInfo.xml that ships beside the suite's
-// assemblies. A native service object handed to a proxy is registered here under a handle; the
+// assemblies, and the unit models. A native service object handed to a proxy is registered here under a handle; the
 // project's model is the first one the file lists.
 using System;
 using System.Collections.Generic;
@@ -15,7 +15,12 @@ namespace Mileria.GXW3.HardwareInfo.Native
         public int Id;
         public string Name;
         public int ProgramCapacity;
+        public int PcType;
         public uint LabelMaxLength;
+        public uint CommentMaxLength;
+        public uint FileRegisterDefaultSize;
+        /// <summary>The functions the model has, by name.</summary>
+        public readonly HashSet<string> Flags = new HashSet<string>();
         public readonly List<DeviceModel> Devices = new List<DeviceModel>();
         internal readonly Dictionary<ulong, int> Support = new Dictionary<ulong, int>();
 
@@ -41,6 +46,24 @@ namespace Mileria.GXW3.HardwareInfo.Native
         public uint MaxPoints;
         public uint FirstNo;
         public bool Comment;
+        /// <summary>The ways the device can be monitored (a mask).</summary>
+        public uint Monitorable;
+        /// <summary>0 unavailable, 1 read only, 2 read/write.</summary>
+        public int Editable;
+    }
+
+    public class UnitModel
+    {
+        public ushort Code;
+        public string Name;
+        public ushort VendorCode;
+        public uint VendorUnitNameCode;
+        public ushort TechnicalVersion;
+        public uint BuiltInFunctionPosition;
+        /// <summary>The properties the unit has, by name.</summary>
+        public readonly HashSet<string> Flags = new HashSet<string>();
+        /// <summary>The CPU units whose projects may import this unit.</summary>
+        public readonly HashSet<string> ImportTargets = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
     }
 
     public static class HWInfoCatalogue
@@ -50,6 +73,7 @@ namespace Mileria.GXW3.HardwareInfo.Native
         private static readonly Dictionary<uint, IntPtr> s_services = new Dictionary<uint, IntPtr>();
         private static uint s_nextHandle;
         private static List<CpuModel> s_models;
+        private static List<UnitModel> s_units;
 
         /// <summary>Registers a native service object; the handle is nonzero.</summary>
         public static uint Attach(IntPtr service)
@@ -105,6 +129,35 @@ namespace Mileria.GXW3.HardwareInfo.Native
             return Find(handle, m => string.Equals(m.Name, name, StringComparison.OrdinalIgnoreCase), out cpu);
         }
 
+        /// <summary>The model of the given PC type.</summary>
+        public static int GetCpuByPcType(uint handle, int pcType, out CpuModel cpu)
+        {
+            return Find(handle, m => m.PcType == pcType, out cpu);
+        }
+
+        /// <summary>The unit model of the given name, in any case.</summary>
+        public static int FindUnit(uint handle, string name, out UnitModel unit)
+        {
+            return FindUnit(handle, u => string.Equals(u.Name, name, StringComparison.OrdinalIgnoreCase), out unit);
+        }
+
+        /// <summary>The unit model of the given code.</summary>
+        public static int GetUnit(uint handle, uint code, out UnitModel unit)
+        {
+            return FindUnit(handle, u => u.Code == code, out unit);
+        }
+
+        private static int FindUnit(uint handle, Predicate<UnitModel> match, out UnitModel unit)
+        {
+            unit = null;
+            if (Models(handle) == null)
+            {
+                return NotConnected;
+            }
+            unit = s_units.Find(match);
+            return unit == null ? NotFound : 0;
+        }
+
         private static int Find(uint handle, Predicate<CpuModel> match, out CpuModel cpu)
         {
             cpu = null;
@@ -128,7 +181,8 @@ namespace Mileria.GXW3.HardwareInfo.Native
                 }
                 if (s_models == null)
                 {
-                    s_models = Load(Path.Combine(Path.GetDirectoryName(typeof(HWInfoCatalogue).Assembly.Location), FileName));
+                    s_units = new List<UnitModel>();
+                    s_models = Load(Path.Combine(Path.GetDirectoryName(typeof(HWInfoCatalogue).Assembly.Location), FileName), s_units);
                 }
                 return s_models;
             }
@@ -139,7 +193,7 @@ namespace Mileria.GXW3.HardwareInfo.Native
             return (docId << 32) | (funcId & 0xFFFFFFFFUL);
         }
 
-        private static List<CpuModel> Load(string path)
+        private static List<CpuModel> Load(string path, List<UnitModel> units)
         {
             var models = new List<CpuModel>();
             if (!File.Exists(path))
@@ -154,9 +208,13 @@ namespace Mileria.GXW3.HardwareInfo.Native
                 {
                     Id = (int)Number(c, "ID"),
                     Name = c.GetAttribute("Name"),
+                    PcType = (int)Number(c, "PcType"),
                     ProgramCapacity = (int)Number(c, "ProgramCapacity"),
                     LabelMaxLength = Number(c, "LabelMaxLength"),
+                    CommentMaxLength = Number(c, "CommentMaxLength"),
+                    FileRegisterDefaultSize = Number(c, "FileRegisterDefaultSize"),
                 };
+                cpu.Flags.UnionWith(Names(c, "Flags"));
                 foreach (XmlElement d in c.SelectNodes("Device"))
                 {
                     cpu.Devices.Add(new DeviceModel
@@ -168,6 +226,8 @@ namespace Mileria.GXW3.HardwareInfo.Native
                         MaxPoints = Number(d, "MaxPoints"),
                         FirstNo = Number(d, "FirstNo"),
                         Comment = d.GetAttribute("Comment") == "true",
+                        Monitorable = Number(d, "Monitorable"),
+                        Editable = (int)Number(d, "Editable"),
                     });
                 }
                 foreach (XmlElement s in c.SelectNodes("Support"))
@@ -176,7 +236,28 @@ namespace Mileria.GXW3.HardwareInfo.Native
                 }
                 models.Add(cpu);
             }
+            foreach (XmlElement u in doc.SelectNodes("/HardwareInfo/Unit"))
+            {
+                var unit = new UnitModel
+                {
+                    Code = (ushort)Number(u, "Code"),
+                    Name = u.GetAttribute("Name"),
+                    VendorCode = (ushort)Number(u, "VendorCode"),
+                    VendorUnitNameCode = Number(u, "VendorUnitNameCode"),
+                    TechnicalVersion = (ushort)Number(u, "TechnicalVersion"),
+                    BuiltInFunctionPosition = Number(u, "BuiltInFunctionPosition"),
+                };
+                unit.Flags.UnionWith(Names(u, "Flags"));
+                unit.ImportTargets.UnionWith(Names(u, "ImportTargets"));
+                units.Add(unit);
+            }
             return models;
+        }
+
+        /// <summary>A space-separated list attribute.</summary>
+        private static string[] Names(XmlElement e, string name)
+        {
+            return e.GetAttribute(name).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         /// <summary>A decimal or 0x-prefixed hexadecimal attribute; 0 when absent.</summary>

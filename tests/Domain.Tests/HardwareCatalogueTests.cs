@@ -38,5 +38,30 @@ namespace Domain.Tests
             Assert.NotEqual(0, hwInfo.GetCpuID("NOSUCHCPU", 0, 0, "en-US", out ids));
             Assert.Empty(ids);
         }
+    
+        [Fact]
+        public void UnitAndModelFunctionsAnswerFromTheCatalogue()
+        {
+            // As the system parameter screens ask: unit properties by name or code, model
+            // functions by PC type; a unit or PC type the catalogue lacks has none.
+            IHWInfoProvider hwInfo;
+            Assert.True(new ServiceProvider().ProvideService<IHWInfoProvider>(out hwInfo));
+            Assert.True(hwInfo.IsCCLinkIEControl("rj71gf11"));
+            Assert.False(hwInfo.IsCCLinkIEControl("RJ71EN71"));
+            Assert.False(hwInfo.IsCCLinkIEControl(null));
+            Assert.True(hwInfo.IsDiagnosticFunctionsInputUnit(0x4890));
+            Assert.False(hwInfo.IsDiagnosticFunctionsOutputUnit(0x4890));
+            Assert.Equal(1u, hwInfo.GetBuiltInFunctionPosition(0x4870));
+            Assert.True(hwInfo.IsSIL2UnitImportTargetCPU("R08SFCPU", "R6SFM"));
+            Assert.False(hwInfo.IsSIL2UnitImportTargetCPU("FX5S", "R6SFM"));
+            Assert.True(hwInfo.IsFbArrayAllowed(0x4A21));
+            Assert.False(hwInfo.CanSetParamMultiCpuSettings(0x4A21));
+            Assert.False(hwInfo.IsStepVisible(0x7FFF));
+
+            Assert.Equal(DeviceEditableFlag.ReadOnly, hwInfo.CanSetDeviceMemory(0xCC, 0, 0));
+            Assert.Equal(DeviceEditableFlag.Unavailable, hwInfo.CanSetDeviceMemory(0x01, 0, 0));
+            Assert.False(hwInfo.IsMonitorableDevice(0xCC, 0, MonitorableFlag.Device));
+            Assert.True(hwInfo.IsMonitorableDevice(0xCC, 0, MonitorableFlag.DEVICE_MONITORABLE_PRG));
+        }
     }
 }

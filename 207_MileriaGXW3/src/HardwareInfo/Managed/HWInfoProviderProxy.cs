@@ -152,6 +152,143 @@ namespace Mileria.GXW3.HardwareInfo.Managed
             return 0;
         }
 
+        public virtual int GetCommentMaxLength(out uint length)
+        {
+            length = ProjectCpu().CommentMaxLength;
+            return 0;
+        }
+
+        /// <summary>
+        /// A device the project's model lacks is an error.
+        /// </summary>
+        public virtual int GetDeviceRange(byte devCode, byte extCode, out ulong startNo, out ulong count)
+        {
+            DeviceModel device = ProjectCpu().FindDevice(devCode, extCode);
+            if (device == null)
+            {
+                throw TransferException(HWInfoCatalogue.NotFound);
+            }
+            startNo = device.FirstNo;
+            count = device.MaxPoints;
+            return 0;
+        }
+
+        public virtual int CanSetDeviceMemory(byte devCode, byte extCode, uint extNo)
+        {
+            DeviceModel device = ProjectCpu().FindDevice(devCode, extCode);
+            return device == null ? DeviceEditableFlag.Unavailable : device.Editable;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool IsMonitorableDevice(byte devCode, byte extCode, MonitorableFlag flags)
+        {
+            DeviceModel device = ProjectCpu().FindDevice(devCode, extCode);
+            return device != null && (device.Monitorable & (uint)flags) != 0;
+        }
+
+        public virtual uint GetFileRegisterDefaultSize()
+        {
+            return ProjectCpu().FileRegisterDefaultSize;
+        }
+
+        public virtual bool IsStepVisible(int pcType) { return CpuFlag(pcType, "IsStepVisible"); }
+
+        public virtual bool CanOpenDetailedListVerification(int pcType) { return CpuFlag(pcType, "CanOpenDetailedListVerification"); }
+
+        public virtual bool IsSupportPlusCommandCPU(int pcType) { return CpuFlag(pcType, "IsSupportPlusCommandCPU"); }
+
+        public virtual bool IsDynamicArrayMonitoringSupported(int pcType) { return CpuFlag(pcType, "IsDynamicArrayMonitoringSupported"); }
+
+        public virtual bool IsFbArrayAllowed(int pcType) { return CpuFlag(pcType, "IsFbArrayAllowed"); }
+
+        public virtual bool CanSetParamMultiCpuSettings(int pcType) { return CpuFlag(pcType, "CanSetParamMultiCpuSettings"); }
+
+        public virtual bool CanSetParamIORedundantGroupSetting(string unitName) { return UnitFlag(FindUnit(unitName), "CanSetParamIORedundantGroupSetting"); }
+
+        public virtual bool IsExtUnitOfMultiSlotCpu(string unitName) { return UnitFlag(FindUnit(unitName), "IsExtUnitOfMultiSlotCpu"); }
+
+        public virtual bool IsChildMustMountNextToParentUnit_Parent(string unitName) { return UnitFlag(FindUnit(unitName), "IsChildMustMountNextToParentUnit_Parent"); }
+
+        public virtual bool IsChildMustMountNextToParentUnit_Child(string unitName) { return UnitFlag(FindUnit(unitName), "IsChildMustMountNextToParentUnit_Child"); }
+
+        public virtual bool IsOnlySingleCpuSystem(string unitName) { return UnitFlag(FindUnit(unitName), "IsOnlySingleCpuSystem"); }
+
+        public virtual bool IsOnlySingleCpuSystemCPU(string unitName) { return UnitFlag(FindUnit(unitName), "IsOnlySingleCpuSystemCPU"); }
+
+        public virtual bool IsHideOtherTypeRow(string unitName) { return UnitFlag(FindUnit(unitName), "IsHideOtherTypeRow"); }
+
+        public virtual bool IsCCLinkIEControl(string unitName) { return UnitFlag(FindUnit(unitName), "IsCCLinkIEControl"); }
+
+        public virtual bool IsSIL2UnitImportTargetCPU(string cpuUnitName, string unitName)
+        {
+            UnitModel unit = FindUnit(unitName);
+            return unit != null && cpuUnitName != null && unit.ImportTargets.Contains(cpuUnitName);
+        }
+
+        public virtual ushort GetVendorCode(ushort unitCode)
+        {
+            UnitModel unit = GetUnit(unitCode);
+            return unit == null ? (ushort)0 : unit.VendorCode;
+        }
+
+        public virtual uint GetVendorUnitNameCode(ushort unitCode)
+        {
+            UnitModel unit = GetUnit(unitCode);
+            return unit == null ? 0u : unit.VendorUnitNameCode;
+        }
+
+        public virtual ushort GetUnitTechnicalVersion(ushort unitCode)
+        {
+            UnitModel unit = GetUnit(unitCode);
+            return unit == null ? (ushort)0 : unit.TechnicalVersion;
+        }
+
+        public virtual bool IsDiagnosticFunctionsInputUnit(ushort unitCode) { return UnitFlag(GetUnit(unitCode), "IsDiagnosticFunctionsInputUnit"); }
+
+        public virtual bool IsDiagnosticFunctionsOutputUnit(ushort unitCode) { return UnitFlag(GetUnit(unitCode), "IsDiagnosticFunctionsOutputUnit"); }
+
+        public virtual bool IsNotSynchroOnlyMasterCpu(uint unitCode) { return UnitFlag(GetUnit(unitCode), "IsNotSynchroOnlyMasterCpu"); }
+
+        public virtual bool IsChangeUnitReadMountingSystem(uint unitCode) { return UnitFlag(GetUnit(unitCode), "IsChangeUnitReadMountingSystem"); }
+
+        public virtual uint GetBuiltInFunctionPosition(uint unitCode)
+        {
+            UnitModel unit = GetUnit(unitCode);
+            return unit == null ? 0u : unit.BuiltInFunctionPosition;
+        }
+
+        /// <summary>
+        /// A function of the model of the PC type; a PC type the catalogue lacks has none.
+        /// </summary>
+        private bool CpuFlag(int pcType, string function)
+        {
+            CpuModel cpu;
+            int result = CheckConnected(HWInfoCatalogue.GetCpuByPcType(_native.Handle, pcType, out cpu));
+            return result == 0 && cpu.Flags.Contains(function);
+        }
+
+        /// <summary>
+        /// A unit model the catalogue lacks (null) has no properties.
+        /// </summary>
+        private static bool UnitFlag(UnitModel unit, string property)
+        {
+            return unit != null && unit.Flags.Contains(property);
+        }
+
+        private UnitModel FindUnit(string unitName)
+        {
+            UnitModel unit;
+            CheckConnected(HWInfoCatalogue.FindUnit(_native.Handle, unitName, out unit));
+            return unit;
+        }
+
+        private UnitModel GetUnit(uint unitCode)
+        {
+            UnitModel unit;
+            CheckConnected(HWInfoCatalogue.GetUnit(_native.Handle, unitCode, out unit));
+            return unit;
+        }
+
         /// <summary>
         /// The project's model; a catalogue that cannot be reached or lists no model is an error.
         /// </summary>
