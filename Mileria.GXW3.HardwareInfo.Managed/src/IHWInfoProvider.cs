@@ -103,5 +103,37 @@ namespace Mileria.GXW3.HardwareInfo.Managed
 
         /// <summary>The position of the unit's built-in function; 0 when it has none.</summary>
         uint GetBuiltInFunctionPosition(uint unitCode);
+
+        bool IsEnableUnitLabel(string unitName);
+
+        bool IsNoRedundantSetting(ushort cpuType, string unitName, string unitKind);
+
+        /// <summary>The most units of each name one system may mount.</summary>
+        Dictionary<string, int> GetListOfMountableCpuCount();
+
+        /// <summary>The capacity (bytes) of a drive of the model of the PC type; false when it has no such drive.</summary>
+        bool GetDriveCapacity(int pcType, int driveNo, out ulong capacity);
+
+        /// <summary>The capacity (bytes) of an SD card type; false for an unknown type.</summary>
+        bool GetSDCardCapacity(int cardType, out ulong capacity);
+
+        /// <summary>The number of I/O points an I/O points code stands for.</summary>
+        ulong ConvertIONumForDisp(ulong ioCode);
+
+        /// <summary>The I/O points code of a number of points as the screens show it ("16" or "16 points").</summary>
+        ulong ConvertIONumForSetting(string ioPoint);
+
+        /// <summary>The profile series name of an intelligent unit series ID; empty for an unknown one.</summary>
+        string ConverterSeriesIdToProfileSeriesNameForIntelliUnit(int seriesId);
+
+        bool IsMustInterruptSetting(string profileSeries, ushort deviceCategory);
+
+        bool IsSequentialInterruptSetting(string profileSeries, ushort deviceCategory);
+
+        /// <summary>The PC flag of the model named cpuType; 0 for an unknown one.</summary>
+        uint GetPCFlag(string cpuType, string cultureName);
+
+        /// <summary>The largest array size of a data type on the project's model.</summary>
+        int GetArrayRange(int dataType, out ulong size);
     }
 }

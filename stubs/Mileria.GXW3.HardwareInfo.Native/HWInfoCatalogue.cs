@@ -19,6 +19,11 @@ namespace Mileria.GXW3.HardwareInfo.Native
         public uint LabelMaxLength;
         public uint CommentMaxLength;
         public uint FileRegisterDefaultSize;
+        public uint PCFlag;
+        /// <summary>Drive capacities (bytes) by drive number.</summary>
+        public readonly Dictionary<int, ulong> Drives = new Dictionary<int, ulong>();
+        /// <summary>Largest array sizes by data type.</summary>
+        public readonly Dictionary<int, ulong> ArrayRanges = new Dictionary<int, ulong>();
         /// <summary>The functions the model has, by name.</summary>
         public readonly HashSet<string> Flags = new HashSet<string>();
         public readonly List<DeviceModel> Devices = new List<DeviceModel>();
@@ -60,10 +65,21 @@ namespace Mileria.GXW3.HardwareInfo.Native
         public uint VendorUnitNameCode;
         public ushort TechnicalVersion;
         public uint BuiltInFunctionPosition;
+        /// <summary>The most units of this name one system may mount; 0 when unlimited.</summary>
+        public int MaxMountCount;
         /// <summary>The properties the unit has, by name.</summary>
         public readonly HashSet<string> Flags = new HashSet<string>();
         /// <summary>The CPU units whose projects may import this unit.</summary>
         public readonly HashSet<string> ImportTargets = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+    }
+
+    /// <summary>An intelligent unit series and the device categories that need interrupt settings.</summary>
+    public class SeriesModel
+    {
+        public int Id;
+        public string ProfileName;
+        public readonly HashSet<string> MustInterrupt = new HashSet<string>();
+        public readonly HashSet<string> SequentialInterrupt = new HashSet<string>();
     }
 
     public static class HWInfoCatalogue
@@ -74,6 +90,9 @@ namespace Mileria.GXW3.HardwareInfo.Native
         private static uint s_nextHandle;
         private static List<CpuModel> s_models;
         private static List<UnitModel> s_units;
+        private static List<SeriesModel> s_series;
+        private static Dictionary<int, ulong> s_sdCards;
+        private static Dictionary<ulong, ulong> s_ioPoints;
 
         /// <summary>Registers a native service object; the handle is nonzero.</summary>
         public static uint Attach(IntPtr service)
@@ -147,6 +166,77 @@ namespace Mileria.GXW3.HardwareInfo.Native
             return FindUnit(handle, u => u.Code == code, out unit);
         }
 
+        /// <summary>Every unit model.</summary>
+        public static int GetUnits(uint handle, out List<UnitModel> units)
+        {
+            units = Models(handle) == null ? null : s_units;
+            return units == null ? NotConnected : 0;
+        }
+
+        /// <summary>The intelligent unit series of the given ID.</summary>
+        public static int GetSeries(uint handle, int id, out SeriesModel series)
+        {
+            return FindSeries(handle, x => x.Id == id, out series);
+        }
+
+        /// <summary>The intelligent unit series of the given profile name.</summary>
+        public static int FindSeries(uint handle, string profileName, out SeriesModel series)
+        {
+            return FindSeries(handle, x => x.ProfileName == profileName, out series);
+        }
+
+        private static int FindSeries(uint handle, Predicate<SeriesModel> match, out SeriesModel series)
+        {
+            series = null;
+            if (Models(handle) == null)
+            {
+                return NotConnected;
+            }
+            series = s_series.Find(match);
+            return series == null ? NotFound : 0;
+        }
+
+        /// <summary>The capacity (bytes) of an SD card type.</summary>
+        public static int GetSDCardCapacity(uint handle, int cardType, out ulong capacity)
+        {
+            capacity = 0;
+            if (Models(handle) == null)
+            {
+                return NotConnected;
+            }
+            return s_sdCards.TryGetValue(cardType, out capacity) ? 0 : NotFound;
+        }
+
+        /// <summary>The number of I/O points of an I/O points code.</summary>
+        public static int GetIOPoints(uint handle, ulong code, out ulong points)
+        {
+            points = 0;
+            if (Models(handle) == null)
+            {
+                return NotConnected;
+            }
+            return s_ioPoints.TryGetValue(code, out points) ? 0 : NotFound;
+        }
+
+        /// <summary>The I/O points code of a number of points.</summary>
+        public static int GetIOPointsCode(uint handle, ulong points, out ulong code)
+        {
+            code = 0;
+            if (Models(handle) == null)
+            {
+                return NotConnected;
+            }
+            foreach (KeyValuePair<ulong, ulong> entry in s_ioPoints)
+            {
+                if (entry.Value == points)
+                {
+                    code = entry.Key;
+                    return 0;
+                }
+            }
+            return NotFound;
+        }
+
         private static int FindUnit(uint handle, Predicate<UnitModel> match, out UnitModel unit)
         {
             unit = null;
@@ -182,7 +272,10 @@ namespace Mileria.GXW3.HardwareInfo.Native
                 if (s_models == null)
                 {
                     s_units = new List<UnitModel>();
-                    s_models = Load(Path.Combine(Path.GetDirectoryName(typeof(HWInfoCatalogue).Assembly.Location), FileName), s_units);
+                    s_series = new List<SeriesModel>();
+                    s_sdCards = new Dictionary<int, ulong>();
+                    s_ioPoints = new Dictionary<ulong, ulong>();
+                    s_models = Load(Path.Combine(Path.GetDirectoryName(typeof(HWInfoCatalogue).Assembly.Location), FileName));
                 }
                 return s_models;
             }
@@ -193,7 +286,7 @@ namespace Mileria.GXW3.HardwareInfo.Native
             return (docId << 32) | (funcId & 0xFFFFFFFFUL);
         }
 
-        private static List<CpuModel> Load(string path, List<UnitModel> units)
+        private static List<CpuModel> Load(string path)
         {
             var models = new List<CpuModel>();
             if (!File.Exists(path))
@@ -213,7 +306,16 @@ namespace Mileria.GXW3.HardwareInfo.Native
                     LabelMaxLength = Number(c, "LabelMaxLength"),
                     CommentMaxLength = Number(c, "CommentMaxLength"),
                     FileRegisterDefaultSize = Number(c, "FileRegisterDefaultSize"),
+                    PCFlag = Number(c, "PCFlag"),
                 };
+                foreach (XmlElement d in c.SelectNodes("Drive"))
+                {
+                    cpu.Drives[(int)Number(d, "No")] = Big(d, "Capacity");
+                }
+                foreach (XmlElement a in c.SelectNodes("ArrayRange"))
+                {
+                    cpu.ArrayRanges[(int)Number(a, "Type")] = Big(a, "Size");
+                }
                 cpu.Flags.UnionWith(Names(c, "Flags"));
                 foreach (XmlElement d in c.SelectNodes("Device"))
                 {
@@ -246,10 +348,26 @@ namespace Mileria.GXW3.HardwareInfo.Native
                     VendorUnitNameCode = Number(u, "VendorUnitNameCode"),
                     TechnicalVersion = (ushort)Number(u, "TechnicalVersion"),
                     BuiltInFunctionPosition = Number(u, "BuiltInFunctionPosition"),
+                    MaxMountCount = (int)Number(u, "MaxMountCount"),
                 };
                 unit.Flags.UnionWith(Names(u, "Flags"));
                 unit.ImportTargets.UnionWith(Names(u, "ImportTargets"));
-                units.Add(unit);
+                s_units.Add(unit);
+            }
+            foreach (XmlElement x in doc.SelectNodes("/HardwareInfo/Series"))
+            {
+                var series = new SeriesModel { Id = (int)Number(x, "ID"), ProfileName = x.GetAttribute("ProfileName") };
+                series.MustInterrupt.UnionWith(Names(x, "MustInterrupt"));
+                series.SequentialInterrupt.UnionWith(Names(x, "SequentialInterrupt"));
+                s_series.Add(series);
+            }
+            foreach (XmlElement x in doc.SelectNodes("/HardwareInfo/SDCard"))
+            {
+                s_sdCards[(int)Number(x, "Type")] = Big(x, "Capacity");
+            }
+            foreach (XmlElement x in doc.SelectNodes("/HardwareInfo/IOPoints"))
+            {
+                s_ioPoints[Number(x, "Code")] = Number(x, "Points");
             }
             return models;
         }
@@ -263,6 +381,11 @@ namespace Mileria.GXW3.HardwareInfo.Native
         /// <summary>A decimal or 0x-prefixed hexadecimal attribute; 0 when absent.</summary>
         private static uint Number(XmlElement e, string name)
         {
+            return checked((uint)Big(e, name));
+        }
+
+        private static ulong Big(XmlElement e, string name)
+        {
             string text = e.GetAttribute(name);
             if (text.Length == 0)
             {
@@ -270,9 +393,9 @@ namespace Mileria.GXW3.HardwareInfo.Native
             }
             if (text.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
             {
-                return uint.Parse(text.Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                return ulong.Parse(text.Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
             }
-            return uint.Parse(text, CultureInfo.InvariantCulture);
+            return ulong.Parse(text, CultureInfo.InvariantCulture);
         }
     }
 }

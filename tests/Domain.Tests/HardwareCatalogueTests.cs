@@ -62,6 +62,11 @@ namespace Domain.Tests
             Assert.Equal(DeviceEditableFlag.Unavailable, hwInfo.CanSetDeviceMemory(0x01, 0, 0));
             Assert.False(hwInfo.IsMonitorableDevice(0xCC, 0, MonitorableFlag.Device));
             Assert.True(hwInfo.IsMonitorableDevice(0xCC, 0, MonitorableFlag.DEVICE_MONITORABLE_PRG));
+
+            // The I/O assignment shows a points code as points and reads points text back.
+            Assert.Equal(32ul, hwInfo.ConvertIONumForDisp(2));
+            Assert.Equal(2ul, hwInfo.ConvertIONumForSetting("32 points"));
+            Assert.Equal(0ul, hwInfo.ConvertIONumForSetting("points"));
         }
     }
 }

@@ -257,6 +257,115 @@ namespace Mileria.GXW3.HardwareInfo.Managed
             return unit == null ? 0u : unit.BuiltInFunctionPosition;
         }
 
+        public virtual bool IsEnableUnitLabel(string unitName) { return UnitFlag(FindUnit(unitName), "IsEnableUnitLabel"); }
+
+        public virtual bool IsNoRedundantSetting(ushort cpuType, string unitName, string unitKind) { return UnitFlag(FindUnit(unitName), "IsNoRedundantSetting"); }
+
+        /// <summary>
+        /// Units without a mounting limit are left out.
+        /// </summary>
+        public virtual Dictionary<string, int> GetListOfMountableCpuCount()
+        {
+            List<UnitModel> units;
+            int result = HWInfoCatalogue.GetUnits(_native.Handle, out units);
+            if (result != 0)
+            {
+                throw TransferException(result);
+            }
+            var counts = new Dictionary<string, int>();
+            foreach (UnitModel unit in units)
+            {
+                if (unit.MaxMountCount > 0)
+                {
+                    counts[unit.Name] = unit.MaxMountCount;
+                }
+            }
+            return counts;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool GetDriveCapacity(int pcType, int driveNo, out ulong capacity)
+        {
+            CpuModel cpu;
+            capacity = 0;
+            return CheckConnected(HWInfoCatalogue.GetCpuByPcType(_native.Handle, pcType, out cpu)) == 0
+                && cpu.Drives.TryGetValue(driveNo, out capacity);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool GetSDCardCapacity(int cardType, out ulong capacity)
+        {
+            return CheckConnected(HWInfoCatalogue.GetSDCardCapacity(_native.Handle, cardType, out capacity)) == 0;
+        }
+
+        public virtual ulong ConvertIONumForDisp(ulong ioCode)
+        {
+            ulong points;
+            CheckConnected(HWInfoCatalogue.GetIOPoints(_native.Handle, ioCode, out points));
+            return points;
+        }
+
+        /// <summary>
+        /// The number is the text's leading digits; a text without one, or a number with no code,
+        /// gives 0.
+        /// </summary>
+        public virtual ulong ConvertIONumForSetting(string ioPoint)
+        {
+            int digits = 0;
+            while (ioPoint != null && digits < ioPoint.Length && char.IsDigit(ioPoint[digits]))
+            {
+                digits++;
+            }
+            ulong points, code;
+            if (digits == 0 || !ulong.TryParse(ioPoint.Substring(0, digits), out points))
+            {
+                return 0;
+            }
+            CheckConnected(HWInfoCatalogue.GetIOPointsCode(_native.Handle, points, out code));
+            return code;
+        }
+
+        public virtual string ConverterSeriesIdToProfileSeriesNameForIntelliUnit(int seriesId)
+        {
+            SeriesModel series;
+            CheckConnected(HWInfoCatalogue.GetSeries(_native.Handle, seriesId, out series));
+            return series == null ? string.Empty : series.ProfileName;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool IsMustInterruptSetting(string profileSeries, ushort deviceCategory)
+        {
+            SeriesModel series;
+            CheckConnected(HWInfoCatalogue.FindSeries(_native.Handle, profileSeries, out series));
+            return series != null && series.MustInterrupt.Contains(deviceCategory.ToString());
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool IsSequentialInterruptSetting(string profileSeries, ushort deviceCategory)
+        {
+            SeriesModel series;
+            CheckConnected(HWInfoCatalogue.FindSeries(_native.Handle, profileSeries, out series));
+            return series != null && series.SequentialInterrupt.Contains(deviceCategory.ToString());
+        }
+
+        public virtual uint GetPCFlag(string cpuType, string cultureName)
+        {
+            CpuModel cpu;
+            return CheckConnected(HWInfoCatalogue.FindCpu(_native.Handle, cpuType, out cpu)) == 0 ? cpu.PCFlag : 0u;
+        }
+
+        /// <summary>
+        /// A data type the model gives no range is an error.
+        /// </summary>
+        public virtual int GetArrayRange(int dataType, out ulong size)
+        {
+            if (!ProjectCpu().ArrayRanges.TryGetValue(dataType, out size))
+            {
+                throw TransferException(HWInfoCatalogue.NotFound);
+            }
+            return 0;
+        }
+
         /// <summary>
         /// A function of the model of the PC type; a PC type the catalogue lacks has none.
         /// </summary>
