@@ -133,6 +133,20 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         /// <summary>The PC flag of the model named cpuType; 0 for an unknown one.</summary>
         uint GetPCFlag(string cpuType, string cultureName);
 
+        /// <summary>The built-in instructions of the project's model.</summary>
+        int GetBuildinInstructionData(out List<stBuildinInstructionData> list);
+
+        /// <summary>
+        /// The ID of the built-in instruction of that name, kind (InstructionKind, NoType for any)
+        /// and language (ProgramLanguageType); -1 when there is none.
+        /// </summary>
+        int CheckBuildinInstructionName(int instructionKind, int languageType, string name);
+
+        int GetInstructionInformation(long cpuId, long instructionId, out stInstructionInfo info);
+
+        /// <summary>The arguments of an instruction, with its EN/ENO arguments when withENENO is true.</summary>
+        int GetInstructionArgList(long cpuId, long instructionId, bool withENENO, out List<DbInstructionArgList> list);
+
         /// <summary>The largest array size of a data type on the project's model.</summary>
         int GetArrayRange(int dataType, out ulong size);
     }

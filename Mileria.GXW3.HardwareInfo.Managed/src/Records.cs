@@ -24,6 +24,47 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         public bool bCommentAddition;
     }
 
+    /// <summary>A built-in instruction of a model.</summary>
+    public class stBuildinInstructionData
+    {
+        public int iInstructionID;
+        public string szInstructionName;
+        public string szTitle;
+        /// <summary>The instruction's POU type (function, function block).</summary>
+        public int iInstructionType;
+        public int iPouKind;
+        public int iReturnValueTypeId;
+        /// <summary>The kinds of program the instruction may be used in (a mask).</summary>
+        public int iProgramEnableFlg;
+        public bool bPulse;
+    }
+
+    /// <summary>A built-in instruction's basic information.</summary>
+    public struct stInstructionInfo
+    {
+        public string szInstructionName;
+        public string szTitle;
+        public int iPouKind;
+        public int iReturnValueTypeId;
+        /// <summary>1 when the instruction has EN/ENO.</summary>
+        public int lIsENENO;
+        /// <summary>The most variable-length arguments; -1 when not limited.</summary>
+        public int iCircuitSign;
+    }
+
+    /// <summary>An argument of a built-in instruction.</summary>
+    public class DbInstructionArgList
+    {
+        public int iArgNumber;
+        public int iClassID;
+        public string szClassName;
+        public int iDataKindID;
+        public string szDataKind;
+        public int iDataTypeID;
+        public string szDataType;
+        public string szComment;
+    }
+
     /// <summary>The model families (values as the catalogue numbers them).</summary>
     public enum CPUKinds
     {

@@ -73,6 +73,40 @@ namespace Mileria.GXW3.HardwareInfo.Native
         public readonly HashSet<string> ImportTargets = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
     }
 
+    public class InstructionModel
+    {
+        public int Id;
+        public string Name;
+        public string Title;
+        public int Kind;
+        public int Type;
+        public int PouKind;
+        public int ReturnType;
+        public int ProgramEnable;
+        public bool Pulse;
+        public bool ENENO;
+        public int CircuitSign;
+        /// <summary>The program languages that may call it; empty for all.</summary>
+        public readonly HashSet<int> Languages = new HashSet<int>();
+        /// <summary>The models that have it; empty for all.</summary>
+        public readonly HashSet<int> Cpus = new HashSet<int>();
+        public readonly List<ArgumentModel> Args = new List<ArgumentModel>();
+    }
+
+    public class ArgumentModel
+    {
+        public int Number;
+        public int ClassId;
+        public string ClassName;
+        public int DataKindId;
+        public string DataKind;
+        public int DataTypeId;
+        public string DataType;
+        public string Comment;
+        /// <summary>True for the EN and ENO arguments.</summary>
+        public bool ENENO;
+    }
+
     /// <summary>An intelligent unit series and the device categories that need interrupt settings.</summary>
     public class SeriesModel
     {
@@ -91,6 +125,7 @@ namespace Mileria.GXW3.HardwareInfo.Native
         private static List<CpuModel> s_models;
         private static List<UnitModel> s_units;
         private static List<SeriesModel> s_series;
+        private static List<InstructionModel> s_instructions;
         private static Dictionary<int, ulong> s_sdCards;
         private static Dictionary<ulong, ulong> s_ioPoints;
 
@@ -171,6 +206,18 @@ namespace Mileria.GXW3.HardwareInfo.Native
         {
             units = Models(handle) == null ? null : s_units;
             return units == null ? NotConnected : 0;
+        }
+
+        /// <summary>The built-in instructions of the model with the given ID.</summary>
+        public static int GetInstructions(uint handle, int cpuId, out List<InstructionModel> instructions)
+        {
+            instructions = null;
+            if (Models(handle) == null)
+            {
+                return NotConnected;
+            }
+            instructions = s_instructions.FindAll(i => i.Cpus.Count == 0 || i.Cpus.Contains(cpuId));
+            return 0;
         }
 
         /// <summary>The intelligent unit series of the given ID.</summary>
@@ -273,6 +320,7 @@ namespace Mileria.GXW3.HardwareInfo.Native
                 {
                     s_units = new List<UnitModel>();
                     s_series = new List<SeriesModel>();
+                    s_instructions = new List<InstructionModel>();
                     s_sdCards = new Dictionary<int, ulong>();
                     s_ioPoints = new Dictionary<ulong, ulong>();
                     s_models = Load(Path.Combine(Path.GetDirectoryName(typeof(HWInfoCatalogue).Assembly.Location), FileName));
@@ -353,6 +401,47 @@ namespace Mileria.GXW3.HardwareInfo.Native
                 unit.Flags.UnionWith(Names(u, "Flags"));
                 unit.ImportTargets.UnionWith(Names(u, "ImportTargets"));
                 s_units.Add(unit);
+            }
+            foreach (XmlElement x in doc.SelectNodes("/HardwareInfo/Instruction"))
+            {
+                var inst = new InstructionModel
+                {
+                    Id = (int)Number(x, "ID"),
+                    Name = x.GetAttribute("Name"),
+                    Title = x.GetAttribute("Title"),
+                    Kind = (int)Number(x, "Kind"),
+                    Type = (int)Number(x, "Type"),
+                    PouKind = (int)Number(x, "PouKind"),
+                    ReturnType = (int)Number(x, "ReturnType"),
+                    ProgramEnable = (int)Number(x, "ProgramEnable"),
+                    Pulse = x.GetAttribute("Pulse") == "true",
+                    ENENO = x.GetAttribute("ENENO") == "true",
+                    CircuitSign = x.HasAttribute("CircuitSign") ? int.Parse(x.GetAttribute("CircuitSign"), CultureInfo.InvariantCulture) : -1,
+                };
+                foreach (string n in Names(x, "Languages"))
+                {
+                    inst.Languages.Add(int.Parse(n, CultureInfo.InvariantCulture));
+                }
+                foreach (string n in Names(x, "Cpus"))
+                {
+                    inst.Cpus.Add(int.Parse(n, CultureInfo.InvariantCulture));
+                }
+                foreach (XmlElement a in x.SelectNodes("Arg"))
+                {
+                    inst.Args.Add(new ArgumentModel
+                    {
+                        Number = (int)Number(a, "No"),
+                        ClassId = (int)Number(a, "ClassID"),
+                        ClassName = a.GetAttribute("Class"),
+                        DataKindId = (int)Number(a, "DataKindID"),
+                        DataKind = a.GetAttribute("DataKind"),
+                        DataTypeId = (int)Number(a, "DataTypeID"),
+                        DataType = a.GetAttribute("DataType"),
+                        Comment = a.GetAttribute("Comment"),
+                        ENENO = a.GetAttribute("Class") == "EN" || a.GetAttribute("Class") == "ENO",
+                    });
+                }
+                s_instructions.Add(inst);
             }
             foreach (XmlElement x in doc.SelectNodes("/HardwareInfo/Series"))
             {

@@ -68,5 +68,32 @@ namespace Domain.Tests
             Assert.Equal(2ul, hwInfo.ConvertIONumForSetting("32 points"));
             Assert.Equal(0ul, hwInfo.ConvertIONumForSetting("points"));
         }
+    
+        [Fact]
+        public void BuiltInInstructionIsFoundByNameAndLanguageWithItsArguments()
+        {
+            // As the ST and FBD converters do: the name's ID, then its information and arguments.
+            IHWInfoProvider hwInfo;
+            Assert.True(new ServiceProvider().ProvideService<IHWInfoProvider>(out hwInfo));
+            List<DbIdTable> ids;
+            hwInfo.GetCpuID(out ids);
+            int id = hwInfo.CheckBuildinInstructionName(InstructionKind.NoType, ProgramLanguageType.ST, "add");
+            Assert.Equal(1001, id);
+            Assert.Equal(-1, hwInfo.CheckBuildinInstructionName(InstructionKind.NoType, ProgramLanguageType.ST, "MOV"));
+            Assert.Equal(1003, hwInfo.CheckBuildinInstructionName(InstructionKind.MLib, ProgramLanguageType.FBD, "MOV"));
+            Assert.Equal(-1, hwInfo.CheckBuildinInstructionName(InstructionKind.SLib, ProgramLanguageType.FBD, "MOV"));
+
+            stInstructionInfo info;
+            Assert.Equal(0, hwInfo.GetInstructionInformation(ids[0].iID, id, out info));
+            Assert.Equal(1, info.lIsENENO);
+            List<DbInstructionArgList> args;
+            Assert.Equal(0, hwInfo.GetInstructionArgList(ids[0].iID, id, true, out args));
+            Assert.Equal(4, args.Count);
+            Assert.Equal(0, hwInfo.GetInstructionArgList(ids[0].iID, id, false, out args));
+            Assert.Equal(new[] { 1, 2 }, args.ConvertAll(a => a.iArgNumber));
+
+            // An instruction of another model is not found on this one.
+            Assert.NotEqual(0, hwInfo.GetInstructionInformation(2, 1004, out info));
+        }
     }
 }

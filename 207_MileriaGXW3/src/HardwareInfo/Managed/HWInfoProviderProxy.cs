@@ -366,6 +366,95 @@ namespace Mileria.GXW3.HardwareInfo.Managed
             return 0;
         }
 
+        public virtual int GetBuildinInstructionData(out List<stBuildinInstructionData> list)
+        {
+            list = new List<stBuildinInstructionData>();
+            foreach (InstructionModel inst in Instructions(ProjectCpu().Id))
+            {
+                list.Add(new stBuildinInstructionData
+                {
+                    iInstructionID = inst.Id,
+                    szInstructionName = inst.Name,
+                    szTitle = inst.Title,
+                    iInstructionType = inst.Type,
+                    iPouKind = inst.PouKind,
+                    iReturnValueTypeId = inst.ReturnType,
+                    iProgramEnableFlg = inst.ProgramEnable,
+                    bPulse = inst.Pulse,
+                });
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Names are matched in any case, among the project model's instructions.
+        /// </summary>
+        public virtual int CheckBuildinInstructionName(int instructionKind, int languageType, string name)
+        {
+            InstructionModel inst = Instructions(ProjectCpu().Id).Find(i =>
+                string.Equals(i.Name, name, StringComparison.OrdinalIgnoreCase)
+                && (instructionKind == InstructionKind.NoType || i.Kind == instructionKind)
+                && (i.Languages.Count == 0 || i.Languages.Contains(languageType)));
+            return inst == null ? -1 : inst.Id;
+        }
+
+        public virtual int GetInstructionInformation(long cpuId, long instructionId, out stInstructionInfo info)
+        {
+            info = new stInstructionInfo();
+            InstructionModel inst = Instructions((int)cpuId).Find(i => i.Id == instructionId);
+            if (inst == null)
+            {
+                return HWInfoCatalogue.NotFound;
+            }
+            info.szInstructionName = inst.Name;
+            info.szTitle = inst.Title;
+            info.iPouKind = inst.PouKind;
+            info.iReturnValueTypeId = inst.ReturnType;
+            info.lIsENENO = inst.ENENO ? 1 : 0;
+            info.iCircuitSign = inst.CircuitSign;
+            return 0;
+        }
+
+        public virtual int GetInstructionArgList(long cpuId, long instructionId, bool withENENO, out List<DbInstructionArgList> list)
+        {
+            list = new List<DbInstructionArgList>();
+            InstructionModel inst = Instructions((int)cpuId).Find(i => i.Id == instructionId);
+            if (inst == null)
+            {
+                return HWInfoCatalogue.NotFound;
+            }
+            foreach (ArgumentModel arg in inst.Args)
+            {
+                if (arg.ENENO && !withENENO)
+                {
+                    continue;
+                }
+                list.Add(new DbInstructionArgList
+                {
+                    iArgNumber = arg.Number,
+                    iClassID = arg.ClassId,
+                    szClassName = arg.ClassName,
+                    iDataKindID = arg.DataKindId,
+                    szDataKind = arg.DataKind,
+                    iDataTypeID = arg.DataTypeId,
+                    szDataType = arg.DataType,
+                    szComment = arg.Comment,
+                });
+            }
+            return 0;
+        }
+
+        private List<InstructionModel> Instructions(int cpuId)
+        {
+            List<InstructionModel> instructions;
+            int result = HWInfoCatalogue.GetInstructions(_native.Handle, cpuId, out instructions);
+            if (result != 0)
+            {
+                throw TransferException(result);
+            }
+            return instructions;
+        }
+
         /// <summary>
         /// A function of the model of the PC type; a PC type the catalogue lacks has none.
         /// </summary>
