@@ -147,6 +147,18 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         /// <summary>The arguments of an instruction, with its EN/ENO arguments when withENENO is true.</summary>
         int GetInstructionArgList(long cpuId, long instructionId, bool withENENO, out List<DbInstructionArgList> list);
 
+        /// <summary>The arguments (with EN/ENO) of each built-in function block of the project's model.</summary>
+        int GetBuildinFbArgList(out List<stBuildinFbArgData> list);
+
+        /// <summary>The arguments (with EN/ENO) of each built-in function of the project's model.</summary>
+        int GetBuildinFunArgList(out List<stBuildinFunArgData> list);
+
+        /// <summary>True when op is a sequence instruction of the project's model taking argLength arguments.</summary>
+        bool IsSequenceOperator(string op, int argLength);
+
+        /// <summary>True when op is a built-in instruction of the project's model taking argLength arguments.</summary>
+        bool IsExecutableOperator(string op, int argLength);
+
         /// <summary>The largest array size of a data type on the project's model.</summary>
         int GetArrayRange(int dataType, out ulong size);
     }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Mileria.GXW3.HardwareInfo.Managed
 {
     /// <summary>A model's ID in the catalogue.</summary>
@@ -63,6 +65,20 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         public int iDataTypeID;
         public string szDataType;
         public string szComment;
+    }
+
+    /// <summary>The arguments of a built-in function block.</summary>
+    public class stBuildinFbArgData
+    {
+        public int iInstructionId;
+        public List<DbInstructionArgList> stInstructionArgList;
+    }
+
+    /// <summary>The arguments of a built-in function.</summary>
+    public class stBuildinFunArgData
+    {
+        public int iInstructionId;
+        public List<DbInstructionArgList> stInstructionArgList;
     }
 
     /// <summary>The model families (values as the catalogue numbers them).</summary>

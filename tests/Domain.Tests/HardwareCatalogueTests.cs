@@ -92,6 +92,12 @@ namespace Domain.Tests
             Assert.Equal(0, hwInfo.GetInstructionArgList(ids[0].iID, id, false, out args));
             Assert.Equal(new[] { 1, 2 }, args.ConvertAll(a => a.iArgNumber));
 
+            // Sequence instructions are told by name and operand count (EN/ENO not counted).
+            Assert.True(hwInfo.IsSequenceOperator("mov", 2));
+            Assert.False(hwInfo.IsSequenceOperator("MOV", 1));
+            Assert.False(hwInfo.IsSequenceOperator("ADD", 2));
+            Assert.True(hwInfo.IsExecutableOperator("ADD", 2));
+
             // An instruction of another model is not found on this one.
             Assert.NotEqual(0, hwInfo.GetInstructionInformation(2, 1004, out info));
         }

@@ -444,6 +444,61 @@ namespace Mileria.GXW3.HardwareInfo.Managed
             return 0;
         }
 
+        public virtual int GetBuildinFbArgList(out List<stBuildinFbArgData> list)
+        {
+            list = new List<stBuildinFbArgData>();
+            int cpuId = ProjectCpu().Id;
+            foreach (InstructionModel inst in Instructions(cpuId).FindAll(i => i.Type == PouTypeFb))
+            {
+                List<DbInstructionArgList> args;
+                GetInstructionArgList(cpuId, inst.Id, true, out args);
+                list.Add(new stBuildinFbArgData { iInstructionId = inst.Id, stInstructionArgList = args });
+            }
+            return 0;
+        }
+
+        public virtual int GetBuildinFunArgList(out List<stBuildinFunArgData> list)
+        {
+            list = new List<stBuildinFunArgData>();
+            int cpuId = ProjectCpu().Id;
+            foreach (InstructionModel inst in Instructions(cpuId).FindAll(i => i.Type == PouTypeFun))
+            {
+                List<DbInstructionArgList> args;
+                GetInstructionArgList(cpuId, inst.Id, true, out args);
+                list.Add(new stBuildinFunArgData { iInstructionId = inst.Id, stInstructionArgList = args });
+            }
+            return 0;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool IsSequenceOperator(string op, int argLength)
+        {
+            return FindOperator(op, argLength, i => i.Type == PouTypeInstruction);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool IsExecutableOperator(string op, int argLength)
+        {
+            return FindOperator(op, argLength, i => true);
+        }
+
+        /// <summary>
+        /// The POU types of the catalogue's instructions.
+        /// </summary>
+        private const int PouTypeInstruction = 0;
+        private const int PouTypeFb = 1;
+        private const int PouTypeFun = 2;
+
+        /// <summary>
+        /// An instruction of that name (in any case) whose arguments other than EN/ENO number argLength.
+        /// </summary>
+        private bool FindOperator(string op, int argLength, Predicate<InstructionModel> match)
+        {
+            return Instructions(ProjectCpu().Id).Exists(i =>
+                string.Equals(i.Name, op, StringComparison.OrdinalIgnoreCase) && match(i)
+                && i.Args.FindAll(a => !a.ENENO).Count == argLength);
+        }
+
         private List<InstructionModel> Instructions(int cpuId)
         {
             List<InstructionModel> instructions;
