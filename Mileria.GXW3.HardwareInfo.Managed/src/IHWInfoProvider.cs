@@ -159,6 +159,12 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         /// <summary>True when op is a built-in instruction of the project's model taking argLength arguments.</summary>
         bool IsExecutableOperator(string op, int argLength);
 
+        /// <summary>The classes (VAR_INPUT, ...) a label of the label type may have, by class ID.</summary>
+        int GetClassTypeList(Mileria.GXW3.Domain.Managed.Lang.LABEL_TYPE labelType, out Dictionary<int, string> classTypes);
+
+        /// <summary>The simple data types by ID, and by ID whether each is one a user may choose.</summary>
+        int GetSimpleDataTypeList(out Dictionary<ulong, string> dataTypes, out Dictionary<ulong, bool> isUser);
+
         /// <summary>The largest array size of a data type on the project's model.</summary>
         int GetArrayRange(int dataType, out ulong size);
     }

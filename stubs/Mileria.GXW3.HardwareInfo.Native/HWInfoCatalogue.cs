@@ -126,6 +126,9 @@ namespace Mileria.GXW3.HardwareInfo.Native
         private static List<UnitModel> s_units;
         private static List<SeriesModel> s_series;
         private static List<InstructionModel> s_instructions;
+        private static Dictionary<uint, Dictionary<int, string>> s_classTypes;
+        private static List<KeyValuePair<ulong, string>> s_dataTypes;
+        private static HashSet<ulong> s_userDataTypes;
         private static Dictionary<int, ulong> s_sdCards;
         private static Dictionary<ulong, ulong> s_ioPoints;
 
@@ -217,6 +220,36 @@ namespace Mileria.GXW3.HardwareInfo.Native
                 return NotConnected;
             }
             instructions = s_instructions.FindAll(i => i.Cpus.Count == 0 || i.Cpus.Contains(cpuId));
+            return 0;
+        }
+
+        /// <summary>The label classes of a label type, by class ID; empty for a type the file does not list.</summary>
+        public static int GetClassTypes(uint handle, uint labelType, out Dictionary<int, string> classTypes)
+        {
+            classTypes = new Dictionary<int, string>();
+            if (Models(handle) == null)
+            {
+                return NotConnected;
+            }
+            Dictionary<int, string> listed;
+            if (s_classTypes.TryGetValue(labelType, out listed))
+            {
+                classTypes = new Dictionary<int, string>(listed);
+            }
+            return 0;
+        }
+
+        /// <summary>The simple data types, and whether each is one a user may choose.</summary>
+        public static int GetDataTypes(uint handle, out List<KeyValuePair<ulong, string>> dataTypes, out HashSet<ulong> userTypes)
+        {
+            dataTypes = null;
+            userTypes = null;
+            if (Models(handle) == null)
+            {
+                return NotConnected;
+            }
+            dataTypes = s_dataTypes;
+            userTypes = s_userDataTypes;
             return 0;
         }
 
@@ -321,6 +354,9 @@ namespace Mileria.GXW3.HardwareInfo.Native
                     s_units = new List<UnitModel>();
                     s_series = new List<SeriesModel>();
                     s_instructions = new List<InstructionModel>();
+                    s_classTypes = new Dictionary<uint, Dictionary<int, string>>();
+                    s_dataTypes = new List<KeyValuePair<ulong, string>>();
+                    s_userDataTypes = new HashSet<ulong>();
                     s_sdCards = new Dictionary<int, ulong>();
                     s_ioPoints = new Dictionary<ulong, ulong>();
                     s_models = Load(Path.Combine(Path.GetDirectoryName(typeof(HWInfoCatalogue).Assembly.Location), FileName));
@@ -442,6 +478,23 @@ namespace Mileria.GXW3.HardwareInfo.Native
                     });
                 }
                 s_instructions.Add(inst);
+            }
+            foreach (XmlElement x in doc.SelectNodes("/HardwareInfo/ClassTypes"))
+            {
+                var classes = new Dictionary<int, string>();
+                foreach (XmlElement c in x.SelectNodes("Class"))
+                {
+                    classes[(int)Number(c, "ID")] = c.GetAttribute("Name");
+                }
+                s_classTypes[Number(x, "LabelType")] = classes;
+            }
+            foreach (XmlElement x in doc.SelectNodes("/HardwareInfo/DataType"))
+            {
+                s_dataTypes.Add(new KeyValuePair<ulong, string>(Big(x, "ID"), x.GetAttribute("Name")));
+                if (x.GetAttribute("User") == "true")
+                {
+                    s_userDataTypes.Add(Big(x, "ID"));
+                }
             }
             foreach (XmlElement x in doc.SelectNodes("/HardwareInfo/Series"))
             {

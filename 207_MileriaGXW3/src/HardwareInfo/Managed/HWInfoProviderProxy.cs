@@ -499,6 +499,26 @@ namespace Mileria.GXW3.HardwareInfo.Managed
                 && i.Args.FindAll(a => !a.ENENO).Count == argLength);
         }
 
+        public virtual int GetClassTypeList(Mileria.GXW3.Domain.Managed.Lang.LABEL_TYPE labelType, out Dictionary<int, string> classTypes)
+        {
+            return CheckConnected(HWInfoCatalogue.GetClassTypes(_native.Handle, (uint)labelType, out classTypes));
+        }
+
+        public virtual int GetSimpleDataTypeList(out Dictionary<ulong, string> dataTypes, out Dictionary<ulong, bool> isUser)
+        {
+            List<KeyValuePair<ulong, string>> listed;
+            HashSet<ulong> userTypes;
+            int result = CheckConnected(HWInfoCatalogue.GetDataTypes(_native.Handle, out listed, out userTypes));
+            dataTypes = new Dictionary<ulong, string>();
+            isUser = new Dictionary<ulong, bool>();
+            foreach (KeyValuePair<ulong, string> type in listed)
+            {
+                dataTypes[type.Key] = type.Value;
+                isUser[type.Key] = userTypes.Contains(type.Key);
+            }
+            return result;
+        }
+
         private List<InstructionModel> Instructions(int cpuId)
         {
             List<InstructionModel> instructions;
