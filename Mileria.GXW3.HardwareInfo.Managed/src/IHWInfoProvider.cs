@@ -147,6 +147,12 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         /// <summary>The arguments of an instruction, with its EN/ENO arguments when withENENO is true.</summary>
         int GetInstructionArgList(long cpuId, long instructionId, bool withENENO, out List<DbInstructionArgList> list);
 
+        /// <summary>The instructions of a model that a circuit of the mode (1 normal, 3 SFC action, 4 SFC transition, 6 safety) may use.</summary>
+        int GetInstructionListWithCircuit(long cpuId, long mode, out List<DbInstructionListWithCircuit> list);
+
+        /// <summary>The name of an instruction detail class.</summary>
+        int GetDetailClassName(long cpuId, int detailClass, out string name);
+
         /// <summary>The arguments (with EN/ENO) of each built-in function block of the project's model.</summary>
         int GetBuildinFbArgList(out List<stBuildinFbArgData> list);
 

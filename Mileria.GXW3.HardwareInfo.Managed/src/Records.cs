@@ -67,6 +67,19 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         public string szComment;
     }
 
+    /// <summary>A built-in instruction as the ladder editor's instruction list shows it.</summary>
+    public class DbInstructionListWithCircuit
+    {
+        public int iInstructionID;
+        public string szInstructionName;
+        public string szInstructionTitle;
+        public int iOperandCount;
+        public bool bPulse;
+        public int iInstructionClassID;
+        public int iDetailClassID;
+        public string szComment;
+    }
+
     /// <summary>The arguments of a built-in function block.</summary>
     public class stBuildinFbArgData
     {

@@ -86,6 +86,11 @@ namespace Mileria.GXW3.HardwareInfo.Native
         public bool Pulse;
         public bool ENENO;
         public int CircuitSign;
+        public int ClassId;
+        public int DetailClassId;
+        public string Comment;
+        /// <summary>The circuit modes it may be used in; empty for all.</summary>
+        public readonly HashSet<int> Modes = new HashSet<int>();
         /// <summary>The program languages that may call it; empty for all.</summary>
         public readonly HashSet<int> Languages = new HashSet<int>();
         /// <summary>The models that have it; empty for all.</summary>
@@ -127,6 +132,7 @@ namespace Mileria.GXW3.HardwareInfo.Native
         private static List<SeriesModel> s_series;
         private static List<InstructionModel> s_instructions;
         private static Dictionary<uint, Dictionary<int, string>> s_classTypes;
+        private static Dictionary<int, string> s_detailClasses;
         private static List<KeyValuePair<ulong, string>> s_dataTypes;
         private static HashSet<ulong> s_userDataTypes;
         private static Dictionary<int, ulong> s_sdCards;
@@ -221,6 +227,17 @@ namespace Mileria.GXW3.HardwareInfo.Native
             }
             instructions = s_instructions.FindAll(i => i.Cpus.Count == 0 || i.Cpus.Contains(cpuId));
             return 0;
+        }
+
+        /// <summary>The name of an instruction detail class.</summary>
+        public static int GetDetailClassName(uint handle, int detailClass, out string name)
+        {
+            name = string.Empty;
+            if (Models(handle) == null)
+            {
+                return NotConnected;
+            }
+            return s_detailClasses.TryGetValue(detailClass, out name) ? 0 : NotFound;
         }
 
         /// <summary>The label classes of a label type, by class ID; empty for a type the file does not list.</summary>
@@ -355,6 +372,7 @@ namespace Mileria.GXW3.HardwareInfo.Native
                     s_series = new List<SeriesModel>();
                     s_instructions = new List<InstructionModel>();
                     s_classTypes = new Dictionary<uint, Dictionary<int, string>>();
+                    s_detailClasses = new Dictionary<int, string>();
                     s_dataTypes = new List<KeyValuePair<ulong, string>>();
                     s_userDataTypes = new HashSet<ulong>();
                     s_sdCards = new Dictionary<int, ulong>();
@@ -453,7 +471,14 @@ namespace Mileria.GXW3.HardwareInfo.Native
                     Pulse = x.GetAttribute("Pulse") == "true",
                     ENENO = x.GetAttribute("ENENO") == "true",
                     CircuitSign = x.HasAttribute("CircuitSign") ? int.Parse(x.GetAttribute("CircuitSign"), CultureInfo.InvariantCulture) : -1,
+                    ClassId = (int)Number(x, "Class"),
+                    DetailClassId = (int)Number(x, "DetailClass"),
+                    Comment = x.GetAttribute("Comment"),
                 };
+                foreach (string n in Names(x, "Modes"))
+                {
+                    inst.Modes.Add(int.Parse(n, CultureInfo.InvariantCulture));
+                }
                 foreach (string n in Names(x, "Languages"))
                 {
                     inst.Languages.Add(int.Parse(n, CultureInfo.InvariantCulture));
@@ -478,6 +503,10 @@ namespace Mileria.GXW3.HardwareInfo.Native
                     });
                 }
                 s_instructions.Add(inst);
+            }
+            foreach (XmlElement x in doc.SelectNodes("/HardwareInfo/DetailClass"))
+            {
+                s_detailClasses[(int)Number(x, "ID")] = x.GetAttribute("Name");
             }
             foreach (XmlElement x in doc.SelectNodes("/HardwareInfo/ClassTypes"))
             {

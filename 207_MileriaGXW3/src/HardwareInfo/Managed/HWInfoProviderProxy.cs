@@ -444,6 +444,35 @@ namespace Mileria.GXW3.HardwareInfo.Managed
             return 0;
         }
 
+        public virtual int GetInstructionListWithCircuit(long cpuId, long mode, out List<DbInstructionListWithCircuit> list)
+        {
+            list = new List<DbInstructionListWithCircuit>();
+            foreach (InstructionModel inst in Instructions((int)cpuId))
+            {
+                if (inst.Modes.Count != 0 && !inst.Modes.Contains((int)mode))
+                {
+                    continue;
+                }
+                list.Add(new DbInstructionListWithCircuit
+                {
+                    iInstructionID = inst.Id,
+                    szInstructionName = inst.Name,
+                    szInstructionTitle = inst.Title,
+                    iOperandCount = inst.Args.FindAll(a => !a.ENENO).Count,
+                    bPulse = inst.Pulse,
+                    iInstructionClassID = inst.ClassId,
+                    iDetailClassID = inst.DetailClassId,
+                    szComment = inst.Comment,
+                });
+            }
+            return 0;
+        }
+
+        public virtual int GetDetailClassName(long cpuId, int detailClass, out string name)
+        {
+            return CheckConnected(HWInfoCatalogue.GetDetailClassName(_native.Handle, detailClass, out name));
+        }
+
         public virtual int GetBuildinFbArgList(out List<stBuildinFbArgData> list)
         {
             list = new List<stBuildinFbArgData>();
