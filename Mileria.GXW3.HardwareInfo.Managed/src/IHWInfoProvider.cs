@@ -22,6 +22,12 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         /// <summary>The record (capacities) of the model with the given ID.</summary>
         int GetCpuRecord(int cpuId, out List<DbCpuRecord> records);
 
+        /// <summary>The classes of the model with the given ID; false for an unknown one.</summary>
+        bool GetPcClass(int cpuId, string cultureName, ref PcClass pcClass);
+
+        /// <summary>The device code of a device (such as "D100") that an intelligent unit parameter names; false when the project's model has no such device.</summary>
+        bool GetInteilliDeviceCode(string labelName, string device, out byte devCode, out byte extCode);
+
         /// <summary>The devices of the project's model.</summary>
         List<DeviceRecord> GetDeviceRecord();
 

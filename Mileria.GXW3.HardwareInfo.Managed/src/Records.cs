@@ -15,6 +15,18 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         public int lProgramCapacity;
     }
 
+    /// <summary>The classes a model belongs to, and its series.</summary>
+    public struct PcClass
+    {
+        public byte ucPcSeries;
+        public bool R;
+        public bool FX;
+        public bool LH;
+        public bool MX;
+        public bool Process;
+        public bool Safe;
+    }
+
     /// <summary>A device of a model and its limits.</summary>
     public class DeviceRecord
     {

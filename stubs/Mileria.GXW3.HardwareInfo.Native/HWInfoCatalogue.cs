@@ -20,6 +20,9 @@ namespace Mileria.GXW3.HardwareInfo.Native
         public uint CommentMaxLength;
         public uint FileRegisterDefaultSize;
         public uint PCFlag;
+        public byte PcSeries;
+        /// <summary>The classes (R, FX, LH, MX, Process, Safe) the model belongs to.</summary>
+        public readonly HashSet<string> PcClasses = new HashSet<string>();
         /// <summary>Drive capacities (bytes) by drive number.</summary>
         public readonly Dictionary<int, ulong> Drives = new Dictionary<int, ulong>();
         /// <summary>Largest array sizes by data type.</summary>
@@ -409,7 +412,9 @@ namespace Mileria.GXW3.HardwareInfo.Native
                     CommentMaxLength = Number(c, "CommentMaxLength"),
                     FileRegisterDefaultSize = Number(c, "FileRegisterDefaultSize"),
                     PCFlag = Number(c, "PCFlag"),
+                    PcSeries = (byte)Number(c, "PcSeries"),
                 };
+                cpu.PcClasses.UnionWith(Names(c, "PcClass"));
                 foreach (XmlElement d in c.SelectNodes("Drive"))
                 {
                     cpu.Drives[(int)Number(d, "No")] = Big(d, "Capacity");

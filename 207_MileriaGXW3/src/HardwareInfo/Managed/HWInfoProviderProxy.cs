@@ -104,6 +104,43 @@ namespace Mileria.GXW3.HardwareInfo.Managed
             return CheckConnected(result);
         }
 
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool GetPcClass(int cpuId, string cultureName, ref PcClass pcClass)
+        {
+            CpuModel cpu;
+            if (CheckConnected(HWInfoCatalogue.GetCpu(_native.Handle, cpuId, out cpu)) != 0)
+            {
+                return false;
+            }
+            pcClass.ucPcSeries = cpu.PcSeries;
+            pcClass.R = cpu.PcClasses.Contains("R");
+            pcClass.FX = cpu.PcClasses.Contains("FX");
+            pcClass.LH = cpu.PcClasses.Contains("LH");
+            pcClass.MX = cpu.PcClasses.Contains("MX");
+            pcClass.Process = cpu.PcClasses.Contains("Process");
+            pcClass.Safe = cpu.PcClasses.Contains("Safe");
+            return true;
+        }
+
+        /// <summary>
+        /// The device is named by its letters; the number after them is not looked at.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool GetInteilliDeviceCode(string labelName, string device, out byte devCode, out byte extCode)
+        {
+            devCode = 0;
+            extCode = 0;
+            string name = (device ?? string.Empty).TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
+            DeviceModel model = ProjectCpu().Devices.Find(d => string.Equals(d.Name, name, StringComparison.OrdinalIgnoreCase));
+            if (model == null)
+            {
+                return false;
+            }
+            devCode = model.Code;
+            extCode = model.ExtCode;
+            return true;
+        }
+
         public virtual List<DeviceRecord> GetDeviceRecord()
         {
             return DeviceRecords(ProjectCpu());
