@@ -1,0 +1,158 @@
+using System.Collections.Generic;
+
+namespace Mileria.GXW3.HardwareInfo.Managed
+{
+    /// <summary>A model's ID in the catalogue.</summary>
+    public struct DbIdTable
+    {
+        public int iID;
+    }
+
+    /// <summary>A model's capacities.</summary>
+    public struct DbCpuRecord
+    {
+        /// <summary>Program capacity in K steps.</summary>
+        public int lProgramCapacity;
+    }
+
+    /// <summary>The classes a model belongs to, and its series.</summary>
+    public struct PcClass
+    {
+        public byte ucPcSeries;
+        public bool R;
+        public bool FX;
+        public bool LH;
+        public bool MX;
+        public bool Process;
+        public bool Safe;
+    }
+
+    /// <summary>A device of a model and its limits.</summary>
+    public class DeviceRecord
+    {
+        public string szName;
+        public byte ucCode;
+        public byte ucExtCode;
+        public uint lBitWidth;
+        public uint ulMaxPoints;
+        public bool bCommentAddition;
+    }
+
+    /// <summary>A built-in instruction of a model.</summary>
+    public class stBuildinInstructionData
+    {
+        public int iInstructionID;
+        public string szInstructionName;
+        public string szTitle;
+        /// <summary>The instruction's POU type (function, function block).</summary>
+        public int iInstructionType;
+        public int iPouKind;
+        public int iReturnValueTypeId;
+        /// <summary>The kinds of program the instruction may be used in (a mask).</summary>
+        public int iProgramEnableFlg;
+        public bool bPulse;
+    }
+
+    /// <summary>A built-in instruction's basic information.</summary>
+    public struct stInstructionInfo
+    {
+        public string szInstructionName;
+        public string szTitle;
+        public int iPouKind;
+        public int iReturnValueTypeId;
+        /// <summary>1 when the instruction has EN/ENO.</summary>
+        public int lIsENENO;
+        /// <summary>The most variable-length arguments; -1 when not limited.</summary>
+        public int iCircuitSign;
+    }
+
+    /// <summary>An argument of a built-in instruction.</summary>
+    public class DbInstructionArgList
+    {
+        public int iArgNumber;
+        public int iClassID;
+        public string szClassName;
+        public int iDataKindID;
+        public string szDataKind;
+        public int iDataTypeID;
+        public string szDataType;
+        public string szComment;
+    }
+
+    /// <summary>A built-in instruction as the ladder editor's instruction list shows it.</summary>
+    public class DbInstructionListWithCircuit
+    {
+        public int iInstructionID;
+        public string szInstructionName;
+        public string szInstructionTitle;
+        public int iOperandCount;
+        public bool bPulse;
+        public int iInstructionClassID;
+        public int iDetailClassID;
+        public string szComment;
+    }
+
+    /// <summary>The arguments of a built-in function block.</summary>
+    public class stBuildinFbArgData
+    {
+        public int iInstructionId;
+        public List<DbInstructionArgList> stInstructionArgList;
+    }
+
+    /// <summary>The arguments of a built-in function.</summary>
+    public class stBuildinFunArgData
+    {
+        public int iInstructionId;
+        public List<DbInstructionArgList> stInstructionArgList;
+    }
+
+    /// <summary>The model families (values as the catalogue numbers them).</summary>
+    public enum CPUKinds
+    {
+        iQLbEntityDriver = 1,
+        FXv = 2,
+    }
+
+    /// <summary>Result values of GetSupportInfo.</summary>
+    public enum HWINFO_RETURN
+    {
+        HW_RET_TRUE = 1,
+    }
+
+    /// <summary>The ways a device can be monitored (a mask).</summary>
+    [System.Flags]
+    public enum MonitorableFlag
+    {
+        DEVICE_MONITORABLE_PRG = 0x01,
+        Device = 0x02,
+    }
+
+    /// <summary>Results of CanSetDeviceMemory.</summary>
+    public static class DeviceEditableFlag
+    {
+        public const int Unavailable = 0;
+        public const int ReadOnly = 1;
+        public const int ReadWrite = 2;
+    }
+
+    /// <summary>Program language IDs as the catalogue's instruction tables take them.</summary>
+    public static class ProgramLanguageType
+    {
+        public const int Ladder = 0;
+        public const int ST = 1;
+        public const int FBD = 2;
+        public const int SFC = 3;
+        public const int SFC_Step_ST = 4;
+        public const int SFC_Tran_ST = 5;
+        public const int SFC_Step_FBD = 6;
+        public const int SFC_Tran_FBD = 7;
+    }
+
+    /// <summary>Instruction kinds as the catalogue's instruction tables take them.</summary>
+    public static class InstructionKind
+    {
+        public const int NoType = 0;
+        public const int SLib = 1;
+        public const int MLib = 2;
+    }
+}
