@@ -53,7 +53,7 @@ namespace Mileria.GXW3.Mainframe.GXWorks3Loader
 
 			path = System.Reflection.Assembly.GetExecutingAssembly().Location;
 			_appPath = path;
-			_appPath = path.Substring(0, path.LastIndexOf('\\')) + "\\";
+			_appPath = path.Substring(0, path.LastIndexOf(System.IO.Path.DirectorySeparatorChar)) + "\\";
 
 			// Stages run in this order and stop at the first failure or cancel; _result becomes
 			// true only when all four succeed.

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+
+using Mileria.GXW3.ServiceBus.Managed;
+using Mileria.GXW3.ServiceBus.Managed.Dialog;
+
+namespace Mileria.GXW3.Mainframe
+{
+    /// <summary>
+    /// The main window: an MDI frame whose menus offer the screens the component lists name, the
+    /// child frames (dialog plug-ins) and the services, each opened through its provider.
+    /// </summary>
+    class MainFrame : Form
+    {
+        readonly ServiceProvider _services = new ServiceProvider();
+        readonly DialogProvider _dialogs = new DialogProvider();
+
+        public MainFrame()
+        {
+            Text = "Mileria GXW3";
+            IsMdiContainer = true;
+            Width = 1024;
+            Height = 768;
+
+            var window = new ToolStripMenuItem("&Window");
+            foreach (string line in File.ReadAllLines(ListPath("ChildFrame", "ChildFrame.config")))
+            {
+                string[] parts = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length >= 2)
+                {
+                    window.DropDownItems.Add(parts[1], null, (s, e) => Open(_dialogs.ProvideDialog<Form>(parts[0], parts[1]), line));
+                }
+            }
+
+            var service = new ToolStripMenuItem("&Service");
+            var doc = new XmlDocument();
+            doc.Load(ListPath("Service", "Service.config"));
+            foreach (XmlElement e in doc.SelectNodes("/Services/Service"))
+            {
+                string key = e.GetAttribute("Key");
+                service.DropDownItems.Add(key, null, (s, a) =>
+                {
+                    IService provided;
+                    _services.ProvideService(out provided, key);
+                    Open(provided as Form, key);
+                });
+            }
+
+            var menu = new MenuStrip();
+            menu.Items.Add(window);
+            menu.Items.Add(service);
+            MainMenuStrip = menu;
+            Controls.Add(menu);
+        }
+
+        /// <summary>The list as the preloader reads it: the saved one first, else the installed one.</summary>
+        static string ListPath(string folder, string name)
+        {
+            string saved = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\MELVIRIX\\SWnDN-GPPW3\\" + name;
+            return File.Exists(saved) ? saved : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder, name);
+        }
+
+        void Open(Form screen, string name)
+        {
+            if (screen == null)
+            {
+                MessageBox.Show(this, name, Text);
+                return;
+            }
+            screen.MdiParent = this;
+            screen.Show();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _dialogs.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

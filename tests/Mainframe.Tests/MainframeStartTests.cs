@@ -1,0 +1,80 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Mileria.GXW3.ServiceBus.Managed;
+using Xunit;
+
+namespace Mainframe.Tests
+{
+    // A screen service the bus creates from this assembly (Mainframe.Tests.dll) when the list
+    // names it. Run inside the started program, it picks itself from the main window's Service
+    // menu, notes what the main window offers once it is open, and closes the main window.
+    public interface ISampleScreen : IService { }
+    public class SampleScreen : Form, ISampleScreen
+    {
+        public SampleScreen()
+        {
+            new Thread(() =>
+            {
+                while (Application.OpenForms.Count == 0) Thread.Sleep(100);
+                Form main = Application.OpenForms[0];
+                main.BeginInvoke((Action)(() =>
+                {
+                    var items = main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>());
+                    items.First(i => i.Text == typeof(ISampleScreen).FullName).PerformClick();
+                }));
+            }) { IsBackground = true }.Start();
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            var offered = MdiParent.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Select(m => m.Text + ": " + string.Join(",", m.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)));
+            File.WriteAllLines(Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "shown.txt"), offered);
+            MdiParent.Close();
+        }
+    }
+
+    public class MainframeStartTests
+    {
+        [Fact]
+        public void StartOpensListedServiceScreenAndSavesTheLoadedLists()
+        {
+            string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string lists = Path.Combine(data, "MELVIRIX", "SWnDN-GPPW3");
+            Directory.CreateDirectory(lists);
+            try
+            {
+                // The saved list wins over the installed one; a key with no service behind it is
+                // dropped when the list is saved back.
+                File.WriteAllText(Path.Combine(lists, "Service.config"),
+                    "<Services><Service Key=\"Mainframe.Tests.ISampleScreen\" /><Service Key=\"Mainframe.Tests.IMissing\" /></Services>");
+                string dir = Path.GetDirectoryName(typeof(MainframeStartTests).Assembly.Location);
+                var start = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "Mileria.GXW3.Mainframe.exe") + "\"") { UseShellExecute = false };
+                start.EnvironmentVariables["MONO_IOMAP"] = "all";
+                start.EnvironmentVariables["XDG_DATA_HOME"] = data;
+                using (Process process = Process.Start(start))
+                {
+                    bool exited = process.WaitForExit(60000);
+                    if (!exited) process.Kill();
+                    Assert.True(exited);
+                    Assert.Equal(0, process.ExitCode);
+                }
+
+                Assert.Equal(new[] { "&Window: ", "&Service: Mainframe.Tests.ISampleScreen,Mainframe.Tests.IMissing" }, File.ReadAllLines(Path.Combine(data, "shown.txt")));
+                string services = File.ReadAllText(Path.Combine(lists, "Service.config"));
+                Assert.Contains("Mainframe.Tests.ISampleScreen", services);
+                Assert.DoesNotContain("IMissing", services);
+                Assert.Contains("Mileria:GXW3:Entity:Managed:Framework:Root", File.ReadAllText(Path.Combine(lists, "Element.config")));
+                Assert.True(File.Exists(Path.Combine(lists, "ChildFrame.config")));
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+    }
+}
