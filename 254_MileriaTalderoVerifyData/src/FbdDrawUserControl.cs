@@ -183,7 +183,7 @@ namespace Mileria.Taldero.VerifyData
             SelectNetwork = FbdDiff.SourceNetworks[0];
             // A first network that already differs is shown as it is; otherwise the first later
             // difference is selected, and if there is none the selection is cleared.
-            if (SelectNetwork.DiffType != DiffTypeKind.Match)
+            if (SelectNetwork.DiffType != (int)DiffTypeKind.Match)
             {
                 UpdateImage();
             }
@@ -580,8 +580,8 @@ namespace Mileria.Taldero.VerifyData
             {
                 // With no rows left after filtering, no position can be kept, and the unset point
                 // is passed on instead.
-                srcPoint = DrawUserControl.UnsetPoint;
-                dstPoint = DrawUserControl.UnsetPoint;
+                srcPoint = this.UnsetPoint;
+                dstPoint = this.UnsetPoint;
             }
             else
             {
@@ -723,7 +723,7 @@ namespace Mileria.Taldero.VerifyData
             }
 
             // 移動先のフォーカスを変更
-            if (this.SelectNetwork.CompSide == CompairSide.SideSrc)
+            if (this.SelectNetwork.CompSide == (int)VerifyDataGroup.CompareSide.Source)
             {
                 this.SrcImage.Select();
             }

@@ -188,7 +188,7 @@ namespace Mileria.Taldero.VerifyData
                             oldD = oldS.Pair != null ? oldS.Pair as LadderElement : null;
 
                             var count = (ulong)lines.Count;//マージ行数の総和 0 ~ 
-                            var rows = oldS.CompSide == CompareTableSide.Src ? ladderDiff.AlignedSrcRows : ladderDiff.AlignedDestRows;
+                            var rows = oldS.CompSide == CompSideKind.Source ? ladderDiff.AlignedSrcRows : ladderDiff.AlignedDestRows;
                             var firstAlignedS = rows.Count > oldS.TableLineNo ? rows[oldS.TableLineNo] as LadderElement : null;
                             var firstAlignedD = firstAlignedS.Pair != null ? firstAlignedS.Pair as LadderElement : null;
 
@@ -1079,7 +1079,7 @@ namespace Mileria.Taldero.VerifyData
             }
 
             // 選択したセルに合わせた(上手くスクロールされないため.(縦スクロールはされる))
-            if ((CompareTableSide)0 == this.SelectElement.CompSide)
+            if (CompSideKind.Source == this.SelectElement.CompSide)
             {
                 this.SrcImage.Select();
             }

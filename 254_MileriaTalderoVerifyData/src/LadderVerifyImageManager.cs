@@ -17,7 +17,7 @@ namespace Mileria.Taldero.VerifyData
     /// <summary>
     /// ラダー比較画像描画クラス
     /// </summary>
-    public class LadderVerifyImageManager : VerifyImageManager
+    public partial class LadderVerifyImageManager : VerifyImageManager
     {
         // 行番号の幅を計算する際に使用する1文字の幅とマージン
         private const int RowHeaderCharWidth = 6;

@@ -123,7 +123,7 @@ namespace Mileria.Taldero.VerifyData
             // if there is none the selection is cleared.
             this.SelectNetwork = SfcDiff.SourceNetworks[0];
 
-            if (SelectNetwork.DiffType != DiffTypeKind.Match)
+            if (SelectNetwork.DiffType != (int)DiffTypeKind.Match)
             {
                 UpdateImage();
             }
@@ -163,7 +163,7 @@ namespace Mileria.Taldero.VerifyData
             if (0 != ret)
             {
                 Win32Wrapper.ShowMessageBoxForeground(
-                    String.Format(DrawUserControl.ErrorMessageCommonJumpFailed, ErrorCodes.CommonJumpError),
+                    String.Format(this.ErrorMessageCommonJumpFailed, ErrorCodes.CommonJumpError),
                     Mileria.Taldero.Properties.Resources.MessageTitleCommon,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Asterisk,
@@ -214,7 +214,7 @@ namespace Mileria.Taldero.VerifyData
             if (0 != ret)
             {
                 Win32Wrapper.ShowMessageBoxForeground(
-                    String.Format(DrawUserControl.ErrorMessageCommonJumpFailed, ErrorCodes.CommonJumpError),
+                    String.Format(this.ErrorMessageCommonJumpFailed, ErrorCodes.CommonJumpError),
                     Mileria.Taldero.Properties.Resources.MessageTitleCommon,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Asterisk,
@@ -363,7 +363,7 @@ namespace Mileria.Taldero.VerifyData
             if (0 != ret)
             {
                 Win32Wrapper.ShowMessageBoxForeground(
-                    String.Format(DrawUserControl.ErrorMessageCommonJumpFailed, ErrorCodes.CommonJumpError),
+                    String.Format(this.ErrorMessageCommonJumpFailed, ErrorCodes.CommonJumpError),
                     Mileria.Taldero.Properties.Resources.MessageTitleCommon,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Asterisk,

@@ -88,6 +88,16 @@ namespace Mileria.Taldero.VerifyData
             return Math.Max(minScale, Math.Min(maxScale, this.GetAlignWidthScale(srcView, dstView)));
         }
 
+        /// <summary>
+        /// マージ用の引数を作り、マージする差分の数を返す（-1：異常）。マージできる種類（ラダー、ST）が
+        /// 上書きする。それ以外の種類にはマージする差分がない。
+        /// </summary>
+        public virtual int GetMergeArg(MergeType type, DisplayFilterType filter, out string mergeInfo, object selectedObject = null)
+        {
+            mergeInfo = string.Empty;
+            return -1;
+        }
+
         public virtual void Dispose()
         {
             if (this.SrcBitmap != null)

@@ -136,7 +136,7 @@ namespace Mileria.Taldero.VerifyData.Ladder
                             DebugLog.LogWrite(ErrorMessage);
                         }
                     }
-                    catch (Exception ex)
+                    catch (System.Exception ex)
                     {
                         returnCode = ReturnCodes.SystemError;
                         ErrorMessage = Resources.ErrorMessageLadder06;
@@ -148,7 +148,7 @@ namespace Mileria.Taldero.VerifyData.Ladder
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 returnCode = ReturnCodes.FileCanNotRead;
                 ErrorMessage = Resources.ErrorMessageLadder02;

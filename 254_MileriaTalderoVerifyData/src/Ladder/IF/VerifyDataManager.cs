@@ -11,7 +11,7 @@ namespace Mileria.Taldero.VerifyData.Ladder.IF
     public static class ElementCreator
     {
         // Elementの生成
-        public static IHtmlElement CreateLadderElement(IHtmlElement parent, string tag, int htmlLineNo)
+        public static IHtmlElement CreateLadderElement(IHtmlElement parent, string tag, int htmlLineNo = 0)
         {
             return new Mileria.Taldero.VerifyData.Ladder.IF.LadderElement(parent, tag, htmlLineNo);
         }

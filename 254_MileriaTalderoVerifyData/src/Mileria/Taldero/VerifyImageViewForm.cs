@@ -12,6 +12,8 @@ using Mileria.Taldero.Utility;
 using Mileria.Taldero.VerifyData;
 using Mileria.Taldero.VerifyData.DevCmnt;
 using Mileria.Taldero.VerifyData.Label;
+using Mileria.Taldero.VerifyData.Ladder;
+using Mileria.Taldero.VerifyData.Sfc;
 
 namespace Mileria.Taldero
 {
@@ -48,9 +50,9 @@ namespace Mileria.Taldero
         private const string DevCmntDataName = "http://www.gallerex.com/xml/projectDeviceCommentLists";
 
         private readonly VerifyInfo verifyInfo;
-        private readonly DiffManager diffManager;
-        private readonly VerifyImageManager imageManager;
-        private readonly DrawUserControl drawControl;
+        private DiffManager diffManager;
+        private VerifyImageManager imageManager;
+        private DrawUserControl drawControl;
 
         public VerifyImageViewForm()
         {
@@ -77,21 +79,34 @@ namespace Mileria.Taldero
                 this.WindowState = FormWindowState.Minimized;
                 this.ShowInTaskbar = false;
             }
+            this.ShowVerify(this.verifyInfo);
+        }
 
-            this.diffManager = CreateDiffManager(this.verifyInfo.DataType);
+        /// <summary>
+        /// Compares the two files of info again and shows the new result (after a merge has rewritten
+        /// them, LadderDrawUserControl.OnMerge).
+        /// </summary>
+        public void RefreshTabPage(VerifyInfo info)
+        {
+            this.Controls.Remove(this.drawControl);
+            this.drawControl.ClosePrintPreviewDlg();
+            this.drawControl.Dispose();
+            this.diffManager.EndProc();
+            this.diffManager.Dispose();
+            this.ShowVerify(info);
+        }
+
+        /// <summary>Runs the diff of the data kind and puts the kind's drawing control in the window.</summary>
+        private void ShowVerify(VerifyInfo info)
+        {
+            this.diffManager = CreateDiffManager(info.DataType);
             this.diffManager.StartProc();
-            VerifyInfo info = this.verifyInfo;
             this.diffManager.DoDiff(ref info);
 
-            // The kind's drawing control shows the result: the grid of differences for device comments and labels.
-            this.imageManager = new GridItemVerifyImageManager(this.diffManager)
-            {
-                VerifyInfo = this.verifyInfo,
-                DataName = string.IsNullOrEmpty(this.verifyInfo.SrcDataName) ? this.verifyInfo.SrcPrjName : this.verifyInfo.SrcDataName,
-            };
-            this.drawControl = this.verifyInfo.DataType == DataType.DevComment
-                ? (DrawUserControl)new DevCmntDrawUserControl(this.imageManager)
-                : new LabelDrawUserControl(this.imageManager);
+            this.imageManager = CreateImageManager(info.DataType, this.diffManager);
+            this.imageManager.VerifyInfo = info;
+            this.imageManager.DataName = string.IsNullOrEmpty(info.SrcDataName) ? info.SrcPrjName : info.SrcDataName;
+            this.drawControl = CreateDrawControl(info.DataType, this.imageManager);
             this.drawControl.Dock = DockStyle.Fill;
             this.Controls.Add(this.drawControl);
             this.drawControl.Draw();
@@ -116,8 +131,43 @@ namespace Mileria.Taldero
                 case DataType.LabelFUN:
                 case DataType.LabelStruct:
                     return new LabelDiffManager();
+                case DataType.Ladder:
+                    return new LadderDiffManager();
+                case DataType.Sfc:
+                    return new SfcDiffManager();
                 default:
+                    // FBD: its view is built (FbdDrawUserControl) but the first commit holds no FBD diff manager.
                     throw new VerifyUnsupportedDataKind();
+            }
+        }
+
+        /// <summary>The image manager of the data kind: images for ladder and SFC, the grid for comments and labels.</summary>
+        internal static VerifyImageManager CreateImageManager(DataType dataType, DiffManager diffManager)
+        {
+            switch (dataType)
+            {
+                case DataType.Ladder:
+                    return new LadderVerifyImageManager(diffManager);
+                case DataType.Sfc:
+                    return new SfcVerifyImageManager(diffManager);
+                default:
+                    return new GridItemVerifyImageManager(diffManager);
+            }
+        }
+
+        /// <summary>The drawing control of the data kind.</summary>
+        internal static DrawUserControl CreateDrawControl(DataType dataType, VerifyImageManager imageManager)
+        {
+            switch (dataType)
+            {
+                case DataType.DevComment:
+                    return new DevCmntDrawUserControl(imageManager);
+                case DataType.Ladder:
+                    return new LadderDrawUserControl(imageManager);
+                case DataType.Sfc:
+                    return new SfcDrawUserControl(imageManager);
+                default:
+                    return new LabelDrawUserControl(imageManager);
             }
         }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using Mileria.Taldero.VerifyData.LCS;
-using PrintPreviewDialogCtrl;
 
 namespace Mileria.Taldero.VerifyData.PcsXml.IF
 {
@@ -299,9 +298,9 @@ namespace Mileria.Taldero.VerifyData.PcsXml.IF
 				case DisplayFilterType.All:
 					return true;
 				case DisplayFilterType.UnMatch:
-					// UnMatch shows every network whose DiffType is anything other than None,
+					// UnMatch shows every network whose DiffType is anything other than Match,
 					// which covers added, changed and deleted networks.
-					return DiffType != DiffType.None;
+					return DiffType != (int)DiffTypeKind.Match;
 				default:
 					// Any filter value added later must get a case here, or drawing throws.
 					throw new System.NotSupportedException();

@@ -39,13 +39,34 @@ namespace Mileria.Taldero.VerifyData
         DstImage = Dst,
     }
 
-    /// <summary>Side of the comparison an element belongs to.</summary>
+    /// <summary>
+    /// Side of the comparison a ladder element belongs to (0 source, 1 destination). Normal and
+    /// CompSide are the same two sides as ElementCreator.CreateBlankLineElement flips them: a
+    /// filler row takes the side opposite to the row it mirrors.
+    /// </summary>
     public enum CompSideKind
     {
-        Normal,
-        Source,
-        Destination,
-        CompSide,
+        Source = 0,
+        Destination = 1,
+        Normal = Source,
+        CompSide = Destination,
+    }
+
+    /// <summary>Side of the comparison of the PLCopen XML kinds, kept as a number in BaseIF.CompSide (2: not set).</summary>
+    public static class VerifyDataGroup
+    {
+        public enum CompareSide
+        {
+            Source = 0,
+            Destination = 1,
+        }
+    }
+
+    /// <summary>Difference of a ladder element compared with "no difference".</summary>
+    public static class DiffType
+    {
+        /// <summary>No difference (DrawNoteCell keeps room for the *CHG / *ADD / *DEL symbol otherwise).</summary>
+        public const DiffTypeKind None = DiffTypeKind.Match;
     }
 
     /// <summary>Viewer mode: plain compare or merge editing.</summary>
@@ -166,5 +187,30 @@ namespace Mileria.Taldero.VerifyData.GridItem
     {
         Source,
         Destination,
+    }
+}
+
+namespace Mileria.Taldero.VerifyData.PcsXml
+{
+    /// <summary>
+    /// Difference of a network or part of the PLCopen XML kinds (SFC, FBD), kept as a number in
+    /// BaseIF.DiffType: 0 no change, 1 changed, 3 blank filler, 4 deleted (source only),
+    /// 8 added (destination only), as SfcDiffManager.SetDiffResultNetwork writes them.
+    /// </summary>
+    public enum DiffTypeKind
+    {
+        Match = 0,
+        UnMatch = 1,
+        Blank = 3,
+        SourceOnly = 4,
+        DestinationOnly = 8,
+    }
+
+    /// <summary>The same numbers under the names PcsXmlDataDiffManager compares with.</summary>
+    public enum VerifyDiffTypeResults
+    {
+        Match = DiffTypeKind.Match,
+        Delete = DiffTypeKind.SourceOnly,
+        Append = DiffTypeKind.DestinationOnly,
     }
 }
