@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Linq;
+using Mileria.Taldero;
+using Mileria.Taldero.Utility;
+using Mileria.Taldero.VerifyData;
+using Mileria.Taldero.VerifyData.Ladder;
+using Mileria.Taldero.VerifyData.Ladder.IF;
+using Xunit;
+
+namespace Taldero.Tests
+{
+    public class LadderDiffTests
+    {
+        /// <summary>The diff deletes its input files when the settings say so: it works on copies.</summary>
+        internal static string CopyExample(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "taldero-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, name);
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "examples", name), path);
+            return path;
+        }
+
+        private static string Describe(IHtmlElement tr)
+        {
+            return string.Join(" ", tr.SearchTagAll(Tags.Td)
+                .Where(td => td.DiffType != DiffTypeKind.Match)
+                .Select(td => ElementCreator.ConvertToClassString(td.PartName) + ":" + td.DeviceName + ":" + td.DiffType));
+        }
+
+        [Fact]
+        public void LadderDiffReportsTheChangedContactAndTheAddedCircuit()
+        {
+            var info = new VerifyImageViewForm.VerifyInfo
+            {
+                SrcFilePath = CopyExample("ladder_src.html"),
+                DstFilePath = CopyExample("ladder_dst.html"),
+                DataType = DataType.Ladder,
+            };
+            var manager = (LadderDiffManager)VerifyImageViewForm.CreateDiffManager(info.DataType);
+            Assert.Equal(ReturnCodes.Success, manager.DoDiff(ref info));
+
+            var src = manager.AlignedSrcRows.Select(Describe).ToList();
+            var dst = manager.AlignedDestRows.Select(Describe).ToList();
+            // Rows line up: the changed contact face to face, the added circuit against a blank row.
+            Assert.Equal(src.Count, dst.Count);
+            int changed = src.IndexOf("LD:X1:UnMatch");
+            Assert.True(changed > 0);
+            Assert.Equal("LD:X2:UnMatch", dst[changed]);
+            int added = dst.FindIndex(r => r.Contains("LD:X3:DestinationOnly") && r.Contains("COIL:Y2:DestinationOnly"));
+            Assert.True(added > changed);
+            Assert.True(manager.AlignedSrcRows[added].BlankLine);
+            Assert.Equal(2, src.Count(r => r.Length > 0));
+            Assert.Equal(2, dst.Count(r => r.Length > 0));
+        }
+    }
+}
