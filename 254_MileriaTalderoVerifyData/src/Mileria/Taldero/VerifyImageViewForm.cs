@@ -107,9 +107,11 @@ namespace Mileria.Taldero
             this.imageManager.VerifyInfo = info;
             this.imageManager.DataName = string.IsNullOrEmpty(info.SrcDataName) ? info.SrcPrjName : info.SrcDataName;
             this.drawControl = CreateDrawControl(info.DataType, this.imageManager);
+            // The display lists are made (Draw) before the control is placed, whose size changes
+            // redraw the images from them.
+            this.drawControl.Draw();
             this.drawControl.Dock = DockStyle.Fill;
             this.Controls.Add(this.drawControl);
-            this.drawControl.Draw();
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
