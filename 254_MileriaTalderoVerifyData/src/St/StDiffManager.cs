@@ -18,7 +18,7 @@ namespace Mileria.Taldero.VerifyData.St
     /// <summary>
     /// ST更新差分管理
     /// </summary>
-    public class StDiffManager : DiffManager
+    public partial class StDiffManager : DiffManager
     {
         /// <summary> Xmlファイルシリアラザイザー </summary>
         protected static readonly XmlSerializer serializer = new XmlSerializer(typeof(project));

@@ -5,7 +5,7 @@ using Mileria.Taldero.CLI.Progress;
 
 namespace Mileria.Taldero.CLI.Comparers.ST
 {
-    public class StDataComparer : IDisposable
+    public partial class StDataComparer : IDisposable
     {
         public StDataComparer()
         {

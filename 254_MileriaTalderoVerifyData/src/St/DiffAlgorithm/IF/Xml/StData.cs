@@ -249,6 +249,17 @@ namespace Mileria.Taldero.VerifyData.St.DiffAlgorithm.IF.Xml
     }
 
     /// <summary>
+    /// addData > data handleUnknown: what a reader that does not know the data does with it
+    /// </summary>
+    [XmlType(AnonymousType = true)]
+    public enum addDataDataHandleUnknown
+    {
+        preserve,
+        discard,
+        implementation,
+    }
+
+    /// <summary>
     /// ST
     /// </summary>
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.plcopen.org/xml/tc6_0201")]
