@@ -54,5 +54,21 @@ namespace Taldero.Tests
             Assert.Equal(2, src.Count(r => r.Length > 0));
             Assert.Equal(2, dst.Count(r => r.Length > 0));
         }
+
+        [Fact]
+        public void LadderXmlExportIsComparedLikeTheHtmlOne()
+        {
+            var info = new VerifyImageViewForm.VerifyInfo
+            {
+                SrcFilePath = CopyExample("ladder_src.xml"),
+                DstFilePath = CopyExample("ladder_dst.xml"),
+                DataType = DataType.Ladder,
+            };
+            var manager = (LadderDiffManager)VerifyImageViewForm.CreateDiffManager(info.DataType);
+            Assert.Equal(ReturnCodes.Success, manager.DoDiff(ref info));
+
+            Assert.Equal(new[] { "LD:X0:UnMatch" }, manager.AlignedSrcRows.Select(Describe).Where(r => r.Length > 0).ToArray());
+            Assert.Equal(new[] { "LD:X1:UnMatch" }, manager.AlignedDestRows.Select(Describe).Where(r => r.Length > 0).ToArray());
+        }
     }
 }
