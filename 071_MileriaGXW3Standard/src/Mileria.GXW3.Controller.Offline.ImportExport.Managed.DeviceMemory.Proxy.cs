@@ -8,7 +8,7 @@ namespace Mileria.GXW3.Standard
     /// NativeBuffer is a smart pointer which is used to manage pointer 
     /// type value which is declared in native code (MI* lib).
     /// </summary>
-    internal class NativeBuffer : global::System.IDisposable
+    internal partial class NativeBuffer : global::System.IDisposable
     {
         private unsafe global::Mileria.GXW3.Standard.Detail.NativeHeader* _ptr;
         
@@ -75,7 +75,7 @@ namespace Mileria.GXW3.Controller.Offline.ImportExport.Managed.DeviceMemory
     /// Forwards the service handle, emptiness check and version range to the owned LpcChannel, and
     /// disposes it with itself.
     /// </summary>
-    public class DeviceMemoryImportExportControllerProxy : IDeviceMemoryImportExportController, IServiceProxy, IDisposable
+    public partial class DeviceMemoryImportExportControllerProxy : IDeviceMemoryImportExportController, IServiceProxy, IDisposable
     {
         private readonly LpcChannel m_lpcNative;
 
