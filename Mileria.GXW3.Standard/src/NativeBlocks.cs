@@ -22,9 +22,10 @@ namespace Mileria.GXW3.Standard.Detail
     {
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [StructLayout(LayoutKind.Explicit, Size = 8)]
     public struct BufferDetail
     {
+        [FieldOffset(4)] public uint refcnt;
     }
 
     [StructLayout(LayoutKind.Explicit, Size = 8)]
@@ -33,9 +34,10 @@ namespace Mileria.GXW3.Standard.Detail
         [FieldOffset(4)] public int nbuffers;
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [StructLayout(LayoutKind.Explicit, Size = 8)]
     public struct CacheDetail
     {
+        [FieldOffset(4)] public uint refcnt;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -53,9 +55,10 @@ namespace Mileria.GXW3.Standard.Detail
     {
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [StructLayout(LayoutKind.Explicit, Size = 8)]
     public struct HandleDetail
     {
+        [FieldOffset(4)] public uint refcnt;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -180,9 +183,10 @@ namespace Mileria.GXW3.Standard.Detail
     {
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [StructLayout(LayoutKind.Explicit, Size = 8)]
     public struct StoreDetail
     {
+        [FieldOffset(4)] public uint refcnt;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -200,9 +204,10 @@ namespace Mileria.GXW3.Standard.Detail
     {
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [StructLayout(LayoutKind.Explicit, Size = 8)]
     public struct TableDetail
     {
+        [FieldOffset(4)] public uint refcnt;
     }
 
     [StructLayout(LayoutKind.Explicit, Size = 8)]

@@ -13,7 +13,7 @@ namespace Mileria.GXW3.Standard
     /// Owns at most one native block pointer and frees it on Dispose. However often Dispose is
     /// called, the block is freed only once.
     /// </summary>
-    internal class NativeBlock : IDisposable
+    internal partial class NativeBlock : IDisposable
     {
         private unsafe Mileria.GXW3.Standard.Detail.BlockDetail* _ptr;
         public unsafe NativeBlock()
@@ -127,7 +127,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation
     /// Every member forwards to the holder. The version properties read the holder's fields on each
     /// call, and the proxy keeps no copy.
     /// </summary>
-    public class AutoDetectControllerProxy : IAutoDetectController, IServiceProxy, IDisposable
+    public partial class AutoDetectControllerProxy : IAutoDetectController, IServiceProxy, IDisposable
     {
         private readonly InstanceInfoHolder m_lpcNative;
         public virtual void SetNativeService(IntPtr impl)
@@ -193,7 +193,7 @@ namespace Mileria.GXW3.Standard
     /// Same ownership rule as NativeBlock: at most one native buffer, freed only once however often
     /// Dispose runs.
     /// </summary>
-    internal class NativeBuffer : IDisposable
+    internal partial class NativeBuffer : IDisposable
     {
         private unsafe Mileria.GXW3.Standard.Detail.BufferDetail* _ptr;
         public unsafe NativeBuffer()
@@ -292,7 +292,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation
     /// Forwards every member to its holder. Disposal cascades from proxy to holder to native
     /// buffer.
     /// </summary>
-    public class CommonOperationControllerProxy : ICommonOperationController, IServiceProxy, IDisposable
+    public partial class CommonOperationControllerProxy : ICommonOperationController, IServiceProxy, IDisposable
     {
         private readonly OperationInfoHolder m_lpcNative;
         public virtual void SetNativeService(IntPtr impl)
@@ -351,7 +351,7 @@ namespace Mileria.GXW3.Standard
     /// <summary>
     /// Same ownership rule as NativeBlock, applied to a native cache.
     /// </summary>
-    internal class NativeCache : IDisposable
+    internal partial class NativeCache : IDisposable
     {
         private unsafe Mileria.GXW3.Standard.Detail.CacheDetail* _ptr;
         public unsafe NativeCache()
@@ -448,7 +448,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation
     /// <summary>
     /// Forwards every member to its holder. Disposing it releases the holder and its native cache.
     /// </summary>
-    public class CondDeviceTestControllerProxy : ICondDeviceTestController, IServiceProxy, IDisposable
+    public partial class CondDeviceTestControllerProxy : ICondDeviceTestController, IServiceProxy, IDisposable
     {
         private readonly CondTestInfoHolder m_lpcNative;
         public virtual void SetNativeService(IntPtr impl)
@@ -504,7 +504,7 @@ namespace Mileria.GXW3.Standard
     /// <summary>
     /// Same ownership rule as NativeBlock, applied to a native handle.
     /// </summary>
-    internal class NativeHandle : IDisposable
+    internal partial class NativeHandle : IDisposable
     {
         private unsafe Mileria.GXW3.Standard.Detail.HandleDetail* _ptr;
         public unsafe NativeHandle()
@@ -601,7 +601,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation
     /// <summary>
     /// Forwards every member to its holder. Disposing it releases the holder and its native handle.
     /// </summary>
-    public class DataNavigatorControllerProxy : IDataNavigatorController, IServiceProxy, IDisposable
+    public partial class DataNavigatorControllerProxy : IDataNavigatorController, IServiceProxy, IDisposable
     {
         private readonly NavigatorInfoHolder m_lpcNative;
         public virtual void SetNativeService(IntPtr impl)
@@ -657,7 +657,7 @@ namespace Mileria.GXW3.Standard
     /// <summary>
     /// Same ownership rule as NativeBlock, applied to a native store.
     /// </summary>
-    internal class NativeStore : IDisposable
+    internal partial class NativeStore : IDisposable
     {
         private unsafe Mileria.GXW3.Standard.Detail.StoreDetail* _ptr;
         public unsafe NativeStore()
@@ -754,7 +754,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation
     /// <summary>
     /// Forwards every member to its holder. Disposing it releases the holder and its native store.
     /// </summary>
-    public class OffMonControllerProxy : IOffMonController, IServiceProxy, IDisposable
+    public partial class OffMonControllerProxy : IOffMonController, IServiceProxy, IDisposable
     {
         private readonly OffMonInfoHolder m_lpcNative;
         public virtual void SetNativeService(IntPtr impl)
