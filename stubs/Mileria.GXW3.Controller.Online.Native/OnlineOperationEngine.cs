@@ -119,11 +119,9 @@ namespace Mileria.GXW3.Controller.Online.Native.OnlineOperation.CommonOperation
     {
         private static readonly object s_lock = new object();
         private static readonly Dictionary<uint, OnlineSession> s_sessions = new Dictionary<uint, OnlineSession>();
-        private static readonly Dictionary<IntPtr, uint> s_handles = new Dictionary<IntPtr, uint>();
         private static uint s_next = 1;
 
-        /// <summary>Opens the session of the service object at <paramref name="service"/> (the same
-        /// object always gets the same session); 0 for a null address.</summary>
+        /// <summary>Opens a session on the service object at <paramref name="service"/>; 0 for a null address.</summary>
         public static uint Open(IntPtr service)
         {
             if (service == IntPtr.Zero)
@@ -132,13 +130,8 @@ namespace Mileria.GXW3.Controller.Online.Native.OnlineOperation.CommonOperation
             }
             lock (s_lock)
             {
-                uint handle;
-                if (!s_handles.TryGetValue(service, out handle) || !s_sessions.ContainsKey(handle))
-                {
-                    handle = s_next++;
-                    s_handles[service] = handle;
-                    s_sessions.Add(handle, new OnlineSession());
-                }
+                uint handle = s_next++;
+                s_sessions.Add(handle, new OnlineSession());
                 return handle;
             }
         }

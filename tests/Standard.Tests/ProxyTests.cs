@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using Mileria.GXW3.Controller.Offline.ImportExport.Managed.DeviceMemory;
+using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
+using Mileria.GXW3.Exception.Managed;
+using Xunit;
+
+namespace Standard.Tests
+{
+    /// <summary>The service proxies of 071 and 153, attached as the service broker attaches them.</summary>
+    public class ProxyTests
+    {
+        private static readonly IntPtr NativeService = new IntPtr(0x1000);
+
+        [Fact]
+        public void DeviceMemoryCsvExportRunsOnlyWhileANativeServiceIsAttached()
+        {
+            var proxy = new DeviceMemoryImportExportControllerProxy();
+            proxy.SetNativeService(NativeService);
+            Assert.False(proxy.IsEmpty());
+            proxy.CsvExport(1, 42ul);
+
+            proxy.Dispose();
+            Assert.True(proxy.IsEmpty());
+            var error = Assert.Throws<DeviceMemoryApplicationException>(() => proxy.CsvExport(1, 42ul));
+            Assert.Equal(ErrorCode.SystemError, error.Code);
+        }
+
+        [Fact]
+        public void ConditionedDeviceTestFreeStopsAtTheFirstUnregisteredEntry()
+        {
+            var proxy = new CondDeviceTestControllerProxy();
+            proxy.SetNativeService(new IntPtr(0x2000));
+            var m0 = new ST_CONDDEVICETEST_INFO_MNG { szFileName = "MAIN", dwStepNo = 10, szDeviceName = "M0" };
+            var d0 = new ST_CONDDEVICETEST_INFO_MNG { szFileName = "MAIN", dwStepNo = 20, szDeviceName = "D0" };
+            var y0 = new ST_CONDDEVICETEST_INFO_MNG { szFileName = "MAIN", dwStepNo = 30, szDeviceName = "Y0" };
+            int errorIndex;
+            uint errCode = 0u;
+            Assert.True(proxy.ConditionedDeviceTestRegist2(new List<ST_CONDDEVICETEST_INFO_MNG> { m0, d0 }, out errorIndex, ref errCode));
+
+            Assert.False(proxy.ConditionedDeviceTestFree2(new List<ST_CONDDEVICETEST_INFO_MNG> { m0, y0, d0 }, out errorIndex, ref errCode));
+            Assert.Equal(1, errorIndex);
+            Assert.NotEqual(0u, errCode);
+
+            List<ST_CONDDEVICETEST_INFO_MNG> left;
+            Assert.True(proxy.GetConditionedDeviceTest2(out left, ref errCode));
+            Assert.Same(d0, Assert.Single(left));
+            proxy.Dispose();
+        }
+
+        [Fact]
+        public void LabelDataIsWrittenToTheDriveOnlyOnExecute()
+        {
+            var proxy = new CommonOperationControllerProxy();
+            proxy.SetNativeService(new IntPtr(0x3000));
+            int rc;
+            string label;
+            Assert.NotEqual(0, proxy.ExecuteWriteLabelData(0, 0, out rc));
+
+            proxy.SetWriteLabelDataParameter(0, 0, "LABELS", 2, out rc);
+            Assert.NotEqual(0, proxy.GetLabelData(0, 0, 2, out label, out rc));
+            Assert.Equal(0, proxy.ExecuteWriteLabelData(0, 0, out rc));
+            Assert.Equal(0, proxy.GetLabelData(0, 0, 2, out label, out rc));
+            Assert.Equal("LABELS", label);
+            proxy.Dispose();
+        }
+
+        [Fact]
+        public void ProxyWithoutNativeServiceAnswersWithTheSystemError()
+        {
+            var proxy = new CommonOperationControllerProxy();
+            Assert.True(proxy.IsEmpty());
+            int rc;
+            Assert.Equal(-1, proxy.SetInitialParameter(1, 2, out rc));
+            Assert.Equal(-1, rc);
+        }
+    }
+}
