@@ -6,7 +6,7 @@ using Mileria.GXW3.Standard;
 using Mileria.GXW3.ServiceBus.Managed;
 namespace Mileria.GXW3.Standard
 {
-    internal class NativeHandle : IDisposable
+    internal partial class NativeHandle : IDisposable
     {
         private unsafe Detail.NativeBlockHeader* _ptr;
         public unsafe NativeHandle()
@@ -105,10 +105,10 @@ namespace Mileria.GXW3.Controller.Converter.Managed.SourcePositionInfo
         public virtual Version MinAppVersion { get { return m_nativeSrcPosInfo.MinAppVersion; } }
         public virtual Version MaxAppVersion { get { return m_nativeSrcPosInfo.MaxAppVersion; } }
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual Boolean GetMilOffset(UInt64 pouId, UInt64 bodyId, GuidId blockId, LadderBlockGrid blockGrid, LadderGridLocation gridLocation, ref UInt32 milOffset)
+        public virtual Boolean GetMilOffset(UInt64 pouId, UInt64 bodyId, GuidId blockId, LadderBlockGrid blockGrid, LadderGridLocation gridLocation, out UInt32 milOffset)
         {
             // Forwards to the fuller overload with its flag set to false.
-            return GetMilOffset(pouId, bodyId, blockId, blockGrid, gridLocation, false, ref milOffset);
+            return GetMilOffset(pouId, bodyId, blockId, blockGrid, gridLocation, false, out milOffset);
         }
         private unsafe GuidId _ToManagedGUID(global::_GUID* nativeGuid)
         {

@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using Mileria.GXW3.Controller.Offline.ImportExport.Managed.DeviceMemory;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
+using Mileria.GXW3.Controller.Converter.Managed.SourcePositionInfo;
+using Mileria.GXW3.Controller.Converter.Native.SourcePositionInfo;
+using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Exception.Managed;
 using Xunit;
 
@@ -73,6 +76,32 @@ namespace Standard.Tests
             int rc;
             Assert.Equal(-1, proxy.SetInitialParameter(1, 2, out rc));
             Assert.Equal(-1, rc);
+        }
+    
+        [Fact]
+        public void SourcePositionOffsetMapsBackToItsBlockAndARollBackRestoresTheDeletedFile()
+        {
+            var proxy = new SourcePositionInfoControllerProxy();
+            proxy.SetNativeService(new IntPtr(0x4000));
+            var block = new GuidId("{0A1B2C3D-4E5F-6071-8293-A4B5C6D7E8F9}");
+            SourcePositionEngine.Record(77ul, new PositionRecord { BodyId = 5ul, BlockId = block.Value, MilId = 3u, MilOffset = 120u, ByteSize = 4u, EditorPos = "0,1" });
+
+            ulong bodyId;
+            GuidId blockId;
+            uint milId;
+            Assert.True(proxy.GetIDs(77ul, 120u, out bodyId, out blockId, out milId));
+            Assert.Equal(block, blockId);
+            Assert.Equal(5ul, bodyId);
+            Assert.Equal(3u, milId);
+
+            Assert.True(proxy.BackUpSourcePositionInfoFile(77ul));
+            Assert.True(proxy.DeleteSourcePositionFile(77ul));
+            Assert.False(proxy.GetIDs(77ul, 120u, out bodyId, out blockId, out milId));
+            Assert.True(proxy.RollBackSourcePositionInfoFile(77ul));
+            uint offset;
+            Assert.True(proxy.GetBlockMilOffset(77ul, 5ul, block, out offset));
+            Assert.Equal(120u, offset);
+            proxy.Dispose();
         }
     }
 }

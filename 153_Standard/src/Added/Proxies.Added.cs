@@ -284,7 +284,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation
 
         public virtual bool OpenCondDeviceTestRegister(bool bExistInitInfo, ST_COND_DEVICE_TEST_REGISTER_DATA_MNG stInitInfo)
         {
-            return Run(s => { s.OpenDialogs.Add(RegisterDialog); s.StepDeviceList.Remove(stInitInfo); return OnlineSession.Ok; });
+            return Run(s => { s.OpenDialogs.Add(RegisterDialog); return OnlineSession.Ok; });
         }
 
         public virtual bool OpenCondDeviceTestConfirm(bool bExistInitInfo, ST_COND_DEVICE_TEST_CONFIRM_DATA_MNG stInitInfo)
