@@ -38,7 +38,8 @@ namespace Mileria.GXW3.Controller.Converter.Native.SourcePositionInfo
         private static readonly object s_lock = new object();
         private static readonly Dictionary<ulong, List<PositionRecord>> s_pous = new Dictionary<ulong, List<PositionRecord>>();
         private static readonly Dictionary<ulong, List<PositionRecord>> s_backups = new Dictionary<ulong, List<PositionRecord>>();
-        private static readonly HashSet<IntPtr> s_services = new HashSet<IntPtr>();
+        private static readonly HashSet<uint> s_services = new HashSet<uint>();
+        private static uint s_next = 1;
 
         public static unsafe Guid ToGuid(_GUID g)
         {
@@ -50,16 +51,18 @@ namespace Mileria.GXW3.Controller.Converter.Native.SourcePositionInfo
             return *(_GUID*)&g;
         }
 
-        /// <summary>Opens a service object; the handle is its address, 0 for none.</summary>
+        /// <summary>Opens the service object at <paramref name="service"/> as a numbered handle; 0 for a null address.</summary>
         public static uint Open(IntPtr service)
         {
             lock (s_lock)
             {
-                if (service != IntPtr.Zero)
+                if (service == IntPtr.Zero)
                 {
-                    s_services.Add(service);
+                    return 0u;
                 }
-                return (uint)service.ToInt64();
+                uint handle = s_next++;
+                s_services.Add(handle);
+                return handle;
             }
         }
 
@@ -67,7 +70,7 @@ namespace Mileria.GXW3.Controller.Converter.Native.SourcePositionInfo
         {
             lock (s_lock)
             {
-                s_services.Remove(new IntPtr(handle));
+                s_services.Remove(handle);
             }
         }
 
@@ -75,7 +78,7 @@ namespace Mileria.GXW3.Controller.Converter.Native.SourcePositionInfo
         {
             lock (s_lock)
             {
-                return handle != 0u && s_services.Contains(new IntPtr(handle));
+                return s_services.Contains(handle);
             }
         }
 

@@ -6,6 +6,7 @@ using Mileria.GXW3.Controller.Converter.Managed.SourcePositionInfo;
 using Mileria.GXW3.Controller.Converter.Native.SourcePositionInfo;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Exception.Managed;
+using Mileria.GXW3.ServiceBus.Managed;
 using Xunit;
 
 namespace Standard.Tests
@@ -13,13 +14,20 @@ namespace Standard.Tests
     /// <summary>The service proxies of 071 and 153, attached as the service broker attaches them.</summary>
     public class ProxyTests
     {
-        private static readonly IntPtr NativeService = new IntPtr(0x1000);
+        // The service bus reads the app version on first use: the registry the AppEnvironment tests
+        // check is set up before that.
+        static ProxyTests()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(AppEnvironmentTests).TypeHandle);
+        }
 
         [Fact]
         public void DeviceMemoryCsvExportRunsOnlyWhileANativeServiceIsAttached()
         {
-            var proxy = new DeviceMemoryImportExportControllerProxy();
-            proxy.SetNativeService(NativeService);
+            // As the device memory window asks for it: by interface, from the service bus.
+            IDeviceMemoryImportExportController service;
+            Assert.True(new ServiceProvider().ProvideService(out service));
+            var proxy = Assert.IsType<DeviceMemoryImportExportControllerProxy>(service);
             Assert.False(proxy.IsEmpty());
             proxy.CsvExport(1, 42ul);
 
@@ -32,8 +40,8 @@ namespace Standard.Tests
         [Fact]
         public void ConditionedDeviceTestFreeStopsAtTheFirstUnregisteredEntry()
         {
-            var proxy = new CondDeviceTestControllerProxy();
-            proxy.SetNativeService(new IntPtr(0x2000));
+            ICondDeviceTestController proxy;
+            Assert.True(new ServiceProvider().ProvideService(out proxy));
             var m0 = new ST_CONDDEVICETEST_INFO_MNG { szFileName = "MAIN", dwStepNo = 10, szDeviceName = "M0" };
             var d0 = new ST_CONDDEVICETEST_INFO_MNG { szFileName = "MAIN", dwStepNo = 20, szDeviceName = "D0" };
             var y0 = new ST_CONDDEVICETEST_INFO_MNG { szFileName = "MAIN", dwStepNo = 30, szDeviceName = "Y0" };
@@ -48,14 +56,13 @@ namespace Standard.Tests
             List<ST_CONDDEVICETEST_INFO_MNG> left;
             Assert.True(proxy.GetConditionedDeviceTest2(out left, ref errCode));
             Assert.Same(d0, Assert.Single(left));
-            proxy.Dispose();
         }
 
         [Fact]
         public void LabelDataIsWrittenToTheDriveOnlyOnExecute()
         {
-            var proxy = new CommonOperationControllerProxy();
-            proxy.SetNativeService(new IntPtr(0x3000));
+            ICommonOperationController proxy;
+            Assert.True(new ServiceProvider().ProvideService(out proxy));
             int rc;
             string label;
             Assert.NotEqual(0, proxy.ExecuteWriteLabelData(0, 0, out rc));
@@ -65,7 +72,6 @@ namespace Standard.Tests
             Assert.Equal(0, proxy.ExecuteWriteLabelData(0, 0, out rc));
             Assert.Equal(0, proxy.GetLabelData(0, 0, 2, out label, out rc));
             Assert.Equal("LABELS", label);
-            proxy.Dispose();
         }
 
         [Fact]
@@ -81,8 +87,8 @@ namespace Standard.Tests
         [Fact]
         public void SourcePositionOffsetMapsBackToItsBlockAndARollBackRestoresTheDeletedFile()
         {
-            var proxy = new SourcePositionInfoControllerProxy();
-            proxy.SetNativeService(new IntPtr(0x4000));
+            ISourcePositionInfoController proxy;
+            Assert.True(new ServiceProvider().ProvideService(out proxy));
             var block = new GuidId("{0A1B2C3D-4E5F-6071-8293-A4B5C6D7E8F9}");
             SourcePositionEngine.Record(77ul, new PositionRecord { BodyId = 5ul, BlockId = block.Value, MilId = 3u, MilOffset = 120u, ByteSize = 4u, EditorPos = "0,1" });
 
@@ -101,7 +107,6 @@ namespace Standard.Tests
             uint offset;
             Assert.True(proxy.GetBlockMilOffset(77ul, 5ul, block, out offset));
             Assert.Equal(120u, offset);
-            proxy.Dispose();
         }
     }
 }
