@@ -90,7 +90,7 @@ namespace Standard.Tests
             ISourcePositionInfoController proxy;
             Assert.True(new ServiceProvider().ProvideService(out proxy));
             var block = new GuidId("{0A1B2C3D-4E5F-6071-8293-A4B5C6D7E8F9}");
-            SourcePositionEngine.Record(77ul, new PositionRecord { BodyId = 5ul, BlockId = block.Value, MilId = 3u, MilOffset = 120u, ByteSize = 4u, EditorPos = "0,1" });
+            SourcePositionEngine.Record(77ul, new PositionRecord { BodyId = 5ul, BlockId = block.Guid, MilId = 3u, MilOffset = 120u, ByteSize = 4u, EditorPos = "0,1" });
 
             ulong bodyId;
             GuidId blockId;

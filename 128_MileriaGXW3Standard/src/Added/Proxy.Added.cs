@@ -101,7 +101,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.SourcePositionInfo
 
         private static Guid Native(GuidId id)
         {
-            return id.Value;
+            return id.Guid;
         }
 
         private unsafe GuidId Managed(Guid id)
