@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Utility.Managed.Parameter
     /// <summary>
     /// パラメータアクセスクラスにおいて、ネイティブアクセス用データ→マネージドアクセス用データに型変換を行うための変換クラスです。
     /// </summary>
-    public class ParameterMarshaller : IParameterMarshaller
+    public partial class ParameterMarshaller : IParameterMarshaller
     {
         #region コンストラクタ
         public ParameterMarshaller()
