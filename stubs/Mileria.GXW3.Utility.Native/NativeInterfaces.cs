@@ -8,6 +8,15 @@ namespace Mileria.GXW3.Utility.Native.Label
     {
         public int unused;
     }
+
+    public static unsafe class ParameterAnalyzerNative
+    {
+        /// <summary>Deletes an analyzer the engine created.</summary>
+        public static void Release(IParameterAnalyzer* analyzer)
+        {
+            CppRuntime.CppHeap.Free(analyzer);
+        }
+    }
 }
 
 namespace Mileria.GXW3.Utility.Native.AxisParameter
