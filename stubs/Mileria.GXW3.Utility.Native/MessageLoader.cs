@@ -16,7 +16,8 @@ namespace Mileria.GXW3.Utility.Native.Message
     {
         public MessageType type;
         public int lastErrorCode;
-        public int reserved0;
+        /// <summary>Locale (LCID) the messages are given in; 0 for the user's culture.</summary>
+        public int locale;
         public int reserved1;
         public int reserved2;
     }
@@ -37,10 +38,20 @@ namespace Mileria.GXW3.Utility.Native.Message
             loader->lastErrorCode = 0;
         }
 
-        /// <summary>Message text of an error code for the loader's kind.</summary>
+        /// <summary>Sets the locale the loader gives its messages in.</summary>
+        public static void SetLocale(MessageLoader* loader, string cultureName)
+        {
+            loader->locale = string.IsNullOrEmpty(cultureName) ? 0 : new System.Globalization.CultureInfo(cultureName).LCID;
+        }
+
+        /// <summary>Message text of an error code for the loader's kind, in the loader's locale.</summary>
         public static string GetMessageText(MessageLoader* loader, int errorCode)
         {
-            string kind = loader->type == MessageType.CommunicationError ? "Communication error" : "Error";
+            var culture = loader->locale == 0 ? System.Globalization.CultureInfo.CurrentUICulture : new System.Globalization.CultureInfo(loader->locale);
+            bool japanese = culture.TwoLetterISOLanguageName == "ja";
+            string kind = loader->type == MessageType.CommunicationError
+                ? (japanese ? "通信エラー" : "Communication error")
+                : (japanese ? "エラー" : "Error");
             return kind + " (0x" + errorCode.ToString("X8") + ")";
         }
 

@@ -6,6 +6,8 @@ namespace Mileria.GXW3.Utility.Managed.Message
     public enum MessageType
     {
         CommunicationError = 1,
+        /// <summary>The communication kind under the name the PVD communication controller uses.</summary>
+        Communication = CommunicationError,
         Unknown = 0
     }
 }

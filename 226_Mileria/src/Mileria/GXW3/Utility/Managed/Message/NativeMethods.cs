@@ -1,5 +1,7 @@
 namespace Mileria.GXW3.Utility.Managed.Message
 {
+    using System;
+    using System.Windows.Forms;
     using CppRuntime;
     using NativeMessage = Mileria.GXW3.Utility.Native.Message;
 
@@ -21,6 +23,22 @@ namespace Mileria.GXW3.Utility.Managed.Message
 
     public partial class MessageLoader
     {
+        /// <summary>Sets the culture (e.g. "ja-JP") the messages are given in.</summary>
+        public unsafe void SetLocale(string cultureName)
+        {
+            NativeMessage.MessageLoaderNative.SetLocale(this.m_loader, cultureName);
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>The message of an error code and the icon and buttons it is shown with.</summary>
+        public unsafe void GetErrorMessageString(int lErrorCode, ref string szErrorMessage, ref MessageBoxIcon icon, ref MessageBoxButtons buttons)
+        {
+            szErrorMessage = NativeMessage.MessageLoaderNative.GetMessageText(this.m_loader, lErrorCode);
+            icon = MessageBoxIcon.Error;
+            buttons = MessageBoxButtons.OK;
+            GC.KeepAlive(this);
+        }
+
         /// <summary>Destructs and frees the native loader once; later calls find it null.</summary>
         private unsafe void ReleaseNativeLoader()
         {
