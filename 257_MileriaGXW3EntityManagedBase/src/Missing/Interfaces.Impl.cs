@@ -198,10 +198,6 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
     {
     }
 
-    public interface IMotionSettingConfigData : IProjectData
-    {
-    }
-
     public interface INetworkParameterFolder : IProjectData
     {
     }
