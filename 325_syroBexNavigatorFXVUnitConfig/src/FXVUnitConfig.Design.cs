@@ -7,7 +7,7 @@ namespace syroBex.Navigator.FXVUnitConfig {
 	using System.Windows.Forms;
 	using Syncfusion.Windows.Forms.Diagram;
 	using MSFData = syroBex.Navigator.Config.MSFData;
-	using Utility = syroBex.Navigator.Config.Utility;
+	using ConfigUtility = syroBex.Navigator.Config.Utility;
 	using NVException = syroBex.Navigator.Config.NVException;
 	using SyncfusionWrap = syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 	using UnitKey = syroBex.Navigator.Config.Data.UnitKey;
@@ -81,7 +81,7 @@ namespace syroBex.Navigator.FXVUnitConfig {
 			configModel.ErrorCode = null;
 			configModel.ErrorManager = null;
 			configModel.HighlightNode = null;
-			configModel.HighlightNodeUnitSide = SyncfusionWrap.UnitSide.Front;
+			configModel.HighlightNodeUnitSide = SyncfusionWrap.UnitSide.UnKnown;
 			configModel.HighLightPorts = null;
 			configModel.IsTextMode = false;
 			configModel.LineRoutingEnabled = true;
@@ -151,7 +151,7 @@ namespace syroBex.Navigator.FXVUnitConfig {
 			try {
 				this.OnCancelActiveTool();
 			} catch (Exception ex) {
-				Utility.TraceLog.LogPrint(ex);
+				ConfigUtility.TraceLog.LogPrint(ex);
 			}
 
 			// The effect starts as None, so a return before the Copy assignment leaves the drop
@@ -227,14 +227,14 @@ namespace syroBex.Navigator.FXVUnitConfig {
 				NodeCollection nodes = configModel.TempNodeCollection;
 				// The action type is taken only from the first node, because that is the dragged
 				// unit; nodes added later on are connection parts.
-				Utility.ActionType actionType = InsertUnitEvent(nodes.First);
+				ConfigUtility.ActionType actionType = InsertUnitEvent(nodes.First);
 				MSFData.SCPropertyLinkFileInfo linkInfo = null;
 
-				if (actionType == Utility.ActionType.AddLink) {
+				if (actionType == ConfigUtility.ActionType.AddLink) {
 					if (DropLinkFileAction(nodes.First, out linkInfo) == false) {
 						return;
 					}
-				} else if (actionType == Utility.ActionType.ImageView) {
+				} else if (actionType == ConfigUtility.ActionType.ImageView) {
 					if (DropImageFileAction(nodes.First) == false) {
 						return;
 					}
@@ -265,7 +265,7 @@ namespace syroBex.Navigator.FXVUnitConfig {
 						if (this.configModel.MainLinePoint != null) {
 							orgNodeCol = this.CreateAutoConnectsNode(nodes.First);
 							if (orgNodeCol == null) {
-								Utility.TraceLog.LogOutput(65535, Utility.TraceType.Error);
+								ConfigUtility.TraceLog.LogOutput(65535, ConfigUtility.TraceType.Error);
 								string strErrorCode = string.Format("{0:X}", 25604);
 								string strMsfError = string.Format("{0:X}", this.DataManager.ErrorMessageManager.ErrorCd);
 								this.DataManager.ErrorMessageManager.ShowErrorMessageBox(65535, new string[] { strMsfError + strErrorCode });
@@ -286,7 +286,7 @@ namespace syroBex.Navigator.FXVUnitConfig {
 
 						// LinkInfo is assigned only on the AddLink path, so the action type test
 						// has to come before the property access.
-						if (actionType == Utility.ActionType.AddLink && !string.IsNullOrEmpty(linkInfo.LinkFilePath)) {
+						if (actionType == ConfigUtility.ActionType.AddLink && !string.IsNullOrEmpty(linkInfo.LinkFilePath)) {
 							try {
 								SetLinkFileProperty(nodes.First, linkInfo);
 							} catch (NVException.ExternalNotifyException ex) {
@@ -303,11 +303,11 @@ namespace syroBex.Navigator.FXVUnitConfig {
 						// A return of zero means nothing was appended. The host already knows
 						// about the objects from ApplyObjectData, so they are deleted again
 						// through DeleteObjectNotify.
-						if (this.configModel.AppendChildren(nodes) == 0) {
+						if (this.configModel.AppendChildren(nodes, false) == 0) {
 							if (this.configModel.ErrorCode != null) {
 								this.DataManager.ErrorMessageManager.ShowMessageBoxForCheckConnectionError(this.configModel.ErrorCode);
 							} else {
-								Utility.TraceLog.LogOutput(25345, Utility.TraceType.Error);
+								ConfigUtility.TraceLog.LogOutput(25345, ConfigUtility.TraceType.Error);
 								string strErrorCode = string.Format("{0:X}", 25345);
 								string strMsfError = string.Format("{0:X}", this.DataManager.ErrorMessageManager.ErrorCd);
 								this.DataManager.ErrorMessageManager.ShowErrorMessageBox(65535, new string[] { strMsfError + strErrorCode });
@@ -341,10 +341,10 @@ namespace syroBex.Navigator.FXVUnitConfig {
 					}
 
 					((SyncfusionWrap.IBaseShapeIF)nodes.First).BizService.GetObjectType();
-					ChangeConnectionMainLine(nodes, ConnectType.Subcontroller);
-					if (actionType == Utility.ActionType.AddGOT) {
+					ChangeConnectionMainLine(nodes, ConnectType.Connect);
+					if (actionType == ConfigUtility.ActionType.AddGOT) {
 						this.DropGOTAction(nodes.First);
-					} else if (actionType == Utility.ActionType.AddGU) {
+					} else if (actionType == ConfigUtility.ActionType.AddGU) {
 						this.DropGeneralUnitAction();
 					}
 					this.DropTextAction(nodes.First);
@@ -352,7 +352,7 @@ namespace syroBex.Navigator.FXVUnitConfig {
 					this.m_UndoRedoManager.End();
 
 				} catch (NVException.ExternalNotifyException ex) {
-					Utility.TraceLog.LogPrint(ex);
+					ConfigUtility.TraceLog.LogPrint(ex);
 					this.DataManager.ErrorMessageManager.ShowExceptionMessage(ex, 25604);
 				}
 				this.Refresh();
@@ -486,7 +486,7 @@ namespace syroBex.Navigator.FXVUnitConfig {
 			OnCopyObjectsEvent(ch);
 
 			if (ch.ErrorCode != 0) {
-				Utility.TraceLog.LogOutput(ch.ErrorCode, Utility.TraceType.Error);
+				ConfigUtility.TraceLog.LogOutput(ch.ErrorCode, ConfigUtility.TraceType.Error);
 				throw new NVException.ExternalNotifyException(ch.ErrorCode, 24845);
 			}
 		}
@@ -531,8 +531,8 @@ namespace syroBex.Navigator.FXVUnitConfig {
 
 			// The drag coordinates come in screen space. They are turned into client and then
 			// model coordinates, and the controller is given an event carrying client coordinates.
-			Utility.POINTNATIVE screenPos = new Utility.POINTNATIVE(e.X, e.Y);
-			Utility.NativeMethods.ScreenToClient(this.configDiagram.Handle, ref screenPos);
+			ConfigUtility.POINTNATIVE screenPos = new ConfigUtility.POINTNATIVE(e.X, e.Y);
+			ConfigUtility.NativeMethods.ScreenToClient(this.configDiagram.Handle, ref screenPos);
 
 			PointF DefaultPoint = this.configDiagram.Controller.ConvertToModelCoordinates(new PointF(screenPos.X, screenPos.Y));
 			GetNodePinpoint(nodeCollection.First, ref DefaultPoint);

@@ -502,7 +502,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                 foreach (Node childNode in (evtArgs.NodeAffected as BaseGroup).Nodes)
                 {
                     targetNode = childNode as IBaseShapeIF;
-                    PropertyChangedEventArgs eventArgs = new PropertyChangedEventArgs(childNode, evtArgs.PropertyName);
+                    Syncfusion.Windows.Forms.Diagram.PropertyChangedEventArgs eventArgs = new Syncfusion.Windows.Forms.Diagram.PropertyChangedEventArgs(childNode, evtArgs.PropertyName);
                     targetNode.BizService.EventSink_PropertyChanged(eventArgs);
                 }
             }

@@ -426,7 +426,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 					pasteRectPoint.X += nearTopLeft.X - topLeft.X;
 					pasteRectPoint.Y += nearTopLeft.Y - topLeft.Y;
 					// 貼り付け位置が図面内になるように調整する。
-					if (pasteType == PasteType.INPUT)
+					if (pasteType == PasteType.Top)
 					{
 						bool snapX = true;
 						bool snapY = true;
@@ -680,7 +680,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 				PointF ptPasteUps = pasteNode.PinPoint;
 				ptPasteUps = new PointF(ptPasteUps.X + offset.Width, ptPasteUps.Y + offset.Height);
 
-                pasteNode.SetPinPoint(ptPasteUps, MeasureUnits.Millimeter);
+                ((IUnitIndependent)pasteNode).SetPinPoint(ptPasteUps, MeasureUnits.Millimeter);
 			}
 
 			//接続

@@ -228,7 +228,7 @@ namespace syroBex.Navigator.FXVUnitConfig
         /// <returns>0：正常終了、その他：異常</returns>
         public override int SetOrder(OrderMode eMode)
         {
-            int iRet = Constants.NORMALEND;
+            int iRet = NVConstants.NAVINET_SUCCESS;
             try
             {
                 // Undefined enum values are rejected before the selection is touched.
@@ -240,7 +240,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 
                 // Returning here happens before m_UndoRedoManager.Begin, so an empty selection
                 // opens no undo step.
-                if (0 == configDiagram.Controller.SelectionList.Count) return Constants.NORMALEND;
+                if (0 == configDiagram.Controller.SelectionList.Count) return NVConstants.NAVINET_SUCCESS;
 
                 m_UndoRedoManager.Begin();
                 BaseNodeCollection targetNodes = new BaseNodeCollection();
@@ -284,14 +284,14 @@ namespace syroBex.Navigator.FXVUnitConfig
 
                 SCObjectEventArgs SCObjArgs = new SCObjectEventArgs();
                 OnSetUpdateFlgEvent(SCObjArgs);
-                if (SCObjArgs.ErrorCode != Constants.NORMALEND)
+                if (SCObjArgs.ErrorCode != NVConstants.NAVINET_SUCCESS)
                 {
                     throw new ExternalNotifyException(SCObjArgs.ErrorCode, 24848);
                 }
 
                 m_UndoRedoManager.End(FunctionType.Update);
 
-                iRet = Constants.NORMALEND;
+                iRet = NVConstants.NAVINET_SUCCESS;
             }
             catch (Exception excep)
             {
@@ -341,7 +341,7 @@ namespace syroBex.Navigator.FXVUnitConfig
             SCObjArgs.AddObjects(GetSCObjects(configModel.Nodes), OperationType.Update);
             SCObjArgs.IsUpdate = bIsUpdate;
             OnModObjectsEvent(SCObjArgs);
-            if (SCObjArgs.ErrorCode != Constants.NORMALEND)
+            if (SCObjArgs.ErrorCode != NVConstants.NAVINET_SUCCESS)
                 throw new ExternalNotifyException(SCObjArgs.ErrorCode, 24835);
         }
 
@@ -353,7 +353,7 @@ namespace syroBex.Navigator.FXVUnitConfig
         public virtual int MoveWindowObject(List<SCObject> scObjectList)
         {
 
-            int iRet = Constants.NORMALEND;
+            int iRet = NVConstants.NAVINET_SUCCESS;
             Node selectedNode = null;
             try
             {
@@ -378,7 +378,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                 {
                     configModel.EndUpdate();
                 }
-                iRet = Constants.NORMALEND;
+                iRet = NVConstants.NAVINET_SUCCESS;
             }
             catch (ExternalNotifyParameterException excep)
             {
@@ -402,7 +402,7 @@ namespace syroBex.Navigator.FXVUnitConfig
         public override int SelectObjects(List<SCObject> scObjectList, bool moveFlg)
         {
 
-            int iRet = Constants.NORMALEND;
+            int iRet = NVConstants.NAVINET_SUCCESS;
             Node selectedNode = null;
             try
             {
@@ -432,7 +432,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                     configModel.EndUpdate();
                 }
 
-                iRet = Constants.NORMALEND;
+                iRet = NVConstants.NAVINET_SUCCESS;
             }
             catch (ExternalNotifyParameterException excep)
             {
@@ -571,7 +571,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                         deleteAllNodes = this.GetDeleteAllNodes(deleteNodes);
                         // Connections are cut and parent groups recorded before the nodes are
                         // removed. ReCreateGroups then rebuilds groups from what remains.
-                        this.ChangeConnectionMainLine(deleteAllNodes, ConnectType.Cut);
+                        this.ChangeConnectionMainLine(deleteAllNodes, ConnectType.DisConnect);
 
                         SetParentGroupList(deleteAllNodes);
 
@@ -623,7 +623,7 @@ namespace syroBex.Navigator.FXVUnitConfig
             SCObjectEventArgs SCObjArgs = new SCObjectEventArgs();
             SCObjArgs.AddObjects(GetSCObjects(deleteNodes), OperationType.EDELETE);
             OnDeleteObjectsEvent(SCObjArgs);
-            if (SCObjArgs.ErrorCode != Constants.NORMALEND)
+            if (SCObjArgs.ErrorCode != NVConstants.NAVINET_SUCCESS)
                 throw new ExternalNotifyException(SCObjArgs.ErrorCode, 24834);
 
             // Reached only when the delete event reports NORMALEND.

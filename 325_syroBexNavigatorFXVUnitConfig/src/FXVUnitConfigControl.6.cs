@@ -156,7 +156,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 						configDiagram.BeginUpdate();
 
 						//	主ケーブルの色を変更（選択変更）
-						ChangeConnectionMainLine((NodeCollection)delAllNodes, ConnectType.Unselect);
+						ChangeConnectionMainLine((NodeCollection)delAllNodes, ConnectType.Nochange);
 
 						ChangeConnectionInfoNetworkCable(delAllNodes);
 

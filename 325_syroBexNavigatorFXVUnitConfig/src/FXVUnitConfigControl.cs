@@ -528,7 +528,7 @@ namespace syroBex.Navigator.FXVUnitConfig {
               deleteNode.Add(containerPath);
               if (containerNode != null) {
                 //２次メイン用の設定値をもとに戻す
-                this.ChangeConnectionOfMainline(containerPath as IBaseConnectorIF, ConnectType.ConnectMainline, ConnectPointChange.Delete);
+                this.ChangeConnectionOfMainline(containerPath as IBaseConnectorIF, ConnectType.DisConnect, ConnectPointChange.DELETE);
 
                 this.UpdateNetworkConfigForConnect(this.GetExternalNotifyObject(selectNode)[0],
                   Config.MSFData.ChangeConnectionEventArgs.ChangeMode.Delete);

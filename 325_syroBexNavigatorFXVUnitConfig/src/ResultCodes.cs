@@ -81,27 +81,28 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
         public const int BitmpaNoSmSercosModuleCE = 13;
     }
 
-    /// <summary>Codes the unit configuration controls use (PowerAloneType).</summary>
+    /// <summary>Codes the unit configuration controls use (PowerAloneType). The CPU, power, option slot
+    /// and I/O connector kinds share the profile's one ConnectorType field, so their values differ.</summary>
     public static class PowerAloneType
     {
-        public const int connectorTypeFixed = 1;
-        public const int terminalBlockFixed = 2;
-        public const int terminalBlockTemova = 3;
+        public const int connectorTypeFixed = 3;
+        public const int terminalBlockFixed = 4;
+        public const int terminalBlockTemova = 5;
     }
 
     /// <summary>Codes the unit configuration controls use (IOTerminalConnectionType).</summary>
     public static class IOTerminalConnectionType
     {
-        public const int Connector = 1;
-        public const int TerminalBlock = 2;
-        public const int TerminalBlockCE = 3;
+        public const int Connector = 6;
+        public const int TerminalBlock = 7;
+        public const int TerminalBlockCE = 8;
     }
 
     /// <summary>Codes the unit configuration controls use (OptionSlotConnectType).</summary>
     public static class OptionSlotConnectType
     {
-        public const int FrontSlot = 1;
-        public const int Slot = 2;
+        public const int FrontSlot = 9;
+        public const int Slot = 10;
     }
 
     /// <summary>Codes the unit configuration controls use (DeviceCategoryNo).</summary>

@@ -42,6 +42,7 @@ namespace syroBex.Navigator.Config.FXVData
             /// ユニット
             /// </summary>
             Unit = 7,
+            Others = 8, // used by 325
         }
 
         /// <summary>

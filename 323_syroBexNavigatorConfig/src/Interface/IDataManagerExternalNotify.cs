@@ -144,6 +144,8 @@ namespace syroBex.Navigator.Config.Interface.Tool
     /// <summary>Creates the diagram nodes the drawing tools add.</summary>
     public interface IBasePartsFactory
     {
+        syroBex.Navigator.Config.Data.AbstractDataManager DataManager { get; set; } // used by 325
+
         Node CreateLineNode(PointF ptStart, PointF ptEnd, string toolName);
 
         NodeCollection CreateOrthogonalNode(PointF ptStart, PointF ptEnd, List<PointF> ptPathList, Node tempNode);

@@ -14,7 +14,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data {
         #region メンバ変数
 
         /// <summary>ユニット管理キー</summary>
-        private UnitKey m_UnitKey = null;
+        private UnitKey m_UnitKey;
 
         /// <summary>
         /// PLC用パラメータ

@@ -370,35 +370,35 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
                 case (uint)CPUConnectorType.alone:
                     if (isNet == true)
                     {
-                        profileKey.UnitKind = (int)ConnectType.NetWorkMaster;
+                        profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Cpu_Connect;
                     }
                     else
                     {
-                        profileKey.UnitKind = (int)ConnectType.CPUModule;
+                        profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Cpu;
                     }
                     break;
                 //Instruction model of Power & General main unit
                 case (uint)PowerAloneType.terminalBlockFixed:
                 case (uint)PowerAloneType.terminalBlockTemova:
                 case (uint)PowerAloneType.connectorTypeFixed:
-                    profileKey.UnitKind = (int)ConnectType.PowerMainUnit;
+                    profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Power;
                     break;
                 //Instruction model of Option Slot.
                 case (uint)OptionSlotConnectType.Slot:
                 case (uint)OptionSlotConnectType.FrontSlot:
                     if (((uint)OptionSlotModuleType.sf == profileUnitInfo.ModuleType) || ((uint)OptionSlotModuleType.sf_pro == profileUnitInfo.ModuleType))
                     {
-                        profileKey.UnitKind = (int)ConnectType.Others;
+                        profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Others;
                     }
                     else
                     {
-                        profileKey.UnitKind = (int)ConnectType.Adapter;
+                        profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Adapter;
                     }
                     break;
                 //Instruction model of IO model
                 case (uint)IOTerminalConnectionType.TerminalBlock:
                 case (uint)IOTerminalConnectionType.TerminalBlockCE:
-                    profileKey.UnitKind = (int)ConnectType.IOModule;
+                    profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Unit;
                     break;
                 case (uint)IOTerminalConnectionType.Connector:
                 // Connector types 17, 64 and 65 are classified like Connector; a network unit
@@ -408,15 +408,15 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
                 case 65:
                     if (isNet == true)
                     {
-                        profileKey.UnitKind = (int)ConnectType.NetWorkConnect;
+                        profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Unit_Connect;
                     }
                     else
                     {
-                        profileKey.UnitKind = (int)ConnectType.Others;
+                        profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Others;
                     }
                     break;
                 default:
-                    profileKey.UnitKind = (int)ConnectType.Others;
+                    profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Others;
                     break;
             }
             // A category and kind pair with no template in the profile XML is rejected with an
@@ -463,7 +463,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
             SCParameterUnit unitParameter = obj.GetParameterInfo(ParameterType.UNITPARAMETER) as SCParameterUnit;
             // This assumes the object always carries a unit parameter; if it is missing, this line
             // throws before the try block below.
-            profileKey.CategoryID = ChangeCategory(unitParameter.UnitType);
+            profileKey.CategoryID = ChangeCategory((EUnitTypeFXV)unitParameter.UnitType);
 
             bool isNet = false;
             SCPropertyConnectionPoint netPort = obj.GetPropertyInfo(PropertyType.EPROPERTYCONNECTIONPOINT) as SCPropertyConnectionPoint;
@@ -481,19 +481,19 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
                     //CCLink
                     if (isNet == true)
                     {
-                        profileKey.UnitKind = (int)ConnectType.NetWorkMaster;
+                        profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Cpu_Connect;
                     }
                     //Program controller
                     else
                     {
-                        profileKey.UnitKind = (int)ConnectType.CPUModule;
+                        profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Cpu;
                     }
                     break;
                 //Instruction model of Power & General main unit
                 case (uint)PowerAloneType.terminalBlockFixed:
                 case (uint)PowerAloneType.terminalBlockTemova:
                 case (uint)PowerAloneType.connectorTypeFixed:
-                    profileKey.UnitKind = (int)ConnectType.PowerMainUnit;
+                    profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Power;
                     break;
                 //Empty area or an extension unit will be either one.
                 case (uint)OptionSlotConnectType.Slot:
@@ -502,17 +502,17 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
                     // and sf_pro play in AddUnitInfo.
                     if (ObjectType.FXVSFC == obj.ObjectType)
                     {
-                        profileKey.UnitKind = (int)ConnectType.Others;
+                        profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Others;
                     }
                     else
                     {
-                        profileKey.UnitKind = (int)ConnectType.Adapter;
+                        profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Adapter;
                     }
                     break;
                 //Instruction model of I-O model.
                 case (uint)IOTerminalConnectionType.TerminalBlock:
                 case (uint)IOTerminalConnectionType.TerminalBlockCE:
-                    profileKey.UnitKind = (int)ConnectType.IOModule;
+                    profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Unit;
                     break;
                 case (uint)IOTerminalConnectionType.Connector:
                 case 17:
@@ -520,15 +520,15 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
                 case 65:
                     if (isNet == true)
                     {
-                        profileKey.UnitKind = (int)ConnectType.NetWorkConnect;
+                        profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Unit_Connect;
                     }
                     else
                     {
-                        profileKey.UnitKind = (int)ConnectType.Others;
+                        profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Others;
                     }
                     break;
                 default:
-                    profileKey.UnitKind = (int)ConnectType.Others;
+                    profileKey.UnitKind = (int)FXVProfileUnitInfoKey.FXVProfKeyUnitKind.Others;
                     break;
             }
 

@@ -26,8 +26,16 @@ namespace Syncfusion.Windows.Forms.Diagram
         }
     }
 
+    /// <summary>Base of the diagram's controllers: the selection and the model it works on.</summary>
+    public abstract class Controller
+    {
+        public abstract Model Model { get; }
+
+        public NodeCollection SelectionList { get; protected set; }
+    }
+
     /// <summary>Routes input to tools and keeps the selection.</summary>
-    public partial class DiagramController
+    public partial class DiagramController : Controller
     {
         private readonly Dictionary<string, Tool> m_Tools = new Dictionary<string, Tool>();
         private Tool m_ActiveTool;
@@ -40,7 +48,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public Controls.Diagram Viewer { get; private set; }
 
-        public Model Model
+        public override Model Model
         {
             get { return Viewer != null ? Viewer.Model : null; }
         }
@@ -49,8 +57,6 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
             get { return Viewer != null ? Viewer.View : null; }
         }
-
-        public NodeCollection SelectionList { get; private set; }
 
         public UpdateInfo UpdateInfo { get; private set; }
 

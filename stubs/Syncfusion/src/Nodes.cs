@@ -135,6 +135,12 @@ namespace Syncfusion.Windows.Forms.Diagram
             get { return new RectangleF(m_PinPoint, m_Size); }
         }
 
+        /// <summary>Moves the node's pin point, given in model (pixel) coordinates.</summary>
+        public void SetPinPoint(PointF ptValue)
+        {
+            SetPinPoint(ptValue, MeasureUnits.Pixel);
+        }
+
         protected virtual void SetPinPoint(PointF ptValue, MeasureUnits unit)
         {
             PointF old = m_PinPoint;

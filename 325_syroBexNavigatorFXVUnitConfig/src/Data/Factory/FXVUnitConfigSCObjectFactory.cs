@@ -39,7 +39,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
 
             ObjectType type = unitInfo.ObjectType;
 
-            FXVConfigUnitInfo unitConfigInfo = (DataManager as FXVUnitConfigDataManager).GetFXVConfigUnitInfo(unitKey);
+            ProfileFXVConfigUnitInfo unitConfigInfo = (DataManager as FXVUnitConfigDataManager).GetFXVConfigUnitInfo(unitKey);
             // Types without a case, and the listed cases that only break, leave ret null, so no
             // object is made for them.
             switch (type)

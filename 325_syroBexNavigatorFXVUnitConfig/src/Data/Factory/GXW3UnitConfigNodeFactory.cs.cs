@@ -37,7 +37,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                 return node;
             }
             ObjectType objType = scObject.ObjectType;
-            ProfileInfo pInfo = partsAttributes.GetProfileInfo();
+            ProfileFXVConfigUnitInfo pInfo = partsAttributes.GetProfileInfo() as ProfileFXVConfigUnitInfo;
 
             //1. Prepare the parameters for creating the node
             RectangleF rect = RectangleF.Empty;

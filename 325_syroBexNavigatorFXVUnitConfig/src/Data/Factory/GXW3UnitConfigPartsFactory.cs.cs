@@ -119,7 +119,7 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                     {
                         //Set the Pin Point for an object.
                         if (point.X != 0 || point.Y != 0)
-                            (nodeObject as IUnitIndependent).SetPinPoint(point);
+                            (nodeObject as IUnitIndependent).SetPinPoint(point, MeasureUnits.Default);
                     }
 
                     // The collection is returned only after binding, so callers never receive an
