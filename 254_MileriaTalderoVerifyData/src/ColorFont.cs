@@ -277,7 +277,7 @@ namespace Mileria.Taldero.VerifyData
         {
             // Font.FromLogFont関数で初期に設定されるフォントサイズのフォントオブジェクト取得
             // フォントのGDI文字セットとピッチファミリを取得するために、Font.FromLogFont関数の戻り値を使用する
-            using (var defaultFont = Font.FromLogFont(defaultLogFont))
+            using (var defaultFont = defaultLogFont.ToFont())
             {
                 // FontSize is virtual, so an override changes the size while the face still comes
                 // from the default LOGFONT.

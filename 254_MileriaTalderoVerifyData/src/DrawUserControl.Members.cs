@@ -36,11 +36,17 @@ namespace Mileria.Taldero.VerifyData
         /// <summary>Enables the tool bar buttons that depend on the data kind.</summary>
         protected abstract void ChangeModifyButton();
 
-        /// <summary>Draws the body of a printed page; returns whether more pages follow.</summary>
-        protected abstract bool CreatePageBody(PrintPageEventArgs ev, Graphics graphics, bool hasMorePages);
+        /// <summary>Draws the body of a printed page; returns whether more pages follow (a view drawing none: none).</summary>
+        protected virtual bool CreatePageBody(PrintPageEventArgs ev, Graphics graphics, bool hasMorePages)
+        {
+            return false;
+        }
 
         /// <summary>Draws the body of a report page; returns whether more pages follow.</summary>
-        protected abstract bool CreateExportPageBody(PrintPageEventArgs ev, Graphics graphics, bool hasMorePages);
+        protected virtual bool CreateExportPageBody(PrintPageEventArgs ev, Graphics graphics, bool hasMorePages)
+        {
+            return false;
+        }
 
         protected virtual void OnImageMouseClick(object sender, MouseEventArgs e)
         {

@@ -1118,7 +1118,7 @@ namespace Mileria.Taldero.VerifyData
         {
             // Font and label are updated only when the manager reports that the default zoom was
             // applied.
-            if (DefaultZoomResult.OK == this.ImageManager.DiffManager.ZoomDefault(null))
+            if (ReturnCodes.Success == this.ImageManager.DiffManager.ZoomDefault(null))
             {
                 int size = (this.m_ColorFont.FontSize * this.ImageManager.DiffManager.Scale) / 100;
                 this.EditCtrl.ResizeFont(0 < size ? size : this.m_ColorFont.FontSize);

@@ -16,6 +16,16 @@ namespace Mileria.TextEditCtrl {
     /// The sub text view.
     /// </summary>
     SubView,
+
+    /// <summary>
+    /// The left column of the dual view (the main text view).
+    /// </summary>
+    Left = MainView,
+
+    /// <summary>
+    /// The right column of the dual view (the sub text view).
+    /// </summary>
+    Right = SubView,
   }
   #endregion
 }

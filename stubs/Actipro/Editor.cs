@@ -84,6 +84,13 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
         TextPosition OffsetToPosition(int offset);
         int PositionToOffset(TextPosition position);
         void ReplaceSelectedText(ITextChangeType type, string text);
+        IEditorViewScroller Scroller { get; }
+    }
+
+    public interface IEditorViewScroller
+    {
+        /// <summary>Scrolls so that the line (0-based, kept inside the text) is the first one shown.</summary>
+        void ScrollToLine(int line);
     }
 
     public interface ITextViewLine
@@ -257,7 +264,7 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
         internal void Extend(int offset) { caret = Clamp(offset); view.OnSelectionChanged(); }
     }
 
-    internal class EditorView : IEditorView, IVisualElement, IScrollState
+    internal class EditorView : IEditorView, IVisualElement, IScrollState, IEditorViewScroller
     {
         private readonly SyntaxEditor editor;
         public EditorView(SyntaxEditor editor) { this.editor = editor; Selection = new EditorViewSelection(this); }
@@ -267,6 +274,8 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
         public IScrollState ScrollState => this;
         public int HorizontalAmount => 0;
         public int FirstVisibleLine { get; set; }
+        public IEditorViewScroller Scroller => this;
+        public void ScrollToLine(int line) { FirstVisibleLine = Math.Max(0, Math.Min(line, CurrentSnapshot.Lines.Count - 1)); editor.Invalidate(); }
         public IEditorViewSelection Selection { get; }
         public IVisualElement VisualElement => this;
         public Rectangle Bounds => editor.ClientRectangle;
@@ -314,6 +323,7 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
             foreach (var sink in editor.LanguageServices<IEditorViewSelectionChangeEventSink>()) sink.NotifySelectionChanged(this, new EditorViewSelectionEventArgs(this));
             editor.EnsureCaretVisible();
             editor.Invalidate();
+            editor.RaiseViewSelectionChanged(this);
         }
     }
 
@@ -401,6 +411,9 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
         protected virtual void OnActiveViewChanged(EditorViewChangedEventArgs e) { }
         protected virtual void OnPasteDragDrop(PasteDragDropEventArgs e) { }
         public void HideDropCaret(bool force) { }
+        /// <summary>Raised when a view's caret or selection moves.</summary>
+        public event EventHandler<EditorViewSelectionEventArgs> ViewSelectionChanged;
+        internal void RaiseViewSelectionChanged(IEditorView view) => ViewSelectionChanged?.Invoke(this, new EditorViewSelectionEventArgs(view));
 
         private void OnDocumentLanguageChangedCore(object sender, SyntaxLanguageChangedEventArgs e)
         {
@@ -422,6 +435,13 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
         private void OnDocumentParseDataChanged(object sender, ActiproSoftware.Text.Parsing.ParseDataPropertyChangedEventArgs e)
         {
             if (IsHandleCreated) BeginInvoke((Action)Invalidate);
+        }
+
+        /// <summary>The services of the document's language, then those the document holds in its properties.</summary>
+        internal IEnumerable<T> DocumentServices<T>() where T : class
+        {
+            var own = document == null ? Enumerable.Empty<T>() : document.Properties.Values.OfType<T>().ToList();
+            return LanguageServices<T>().Concat(own);
         }
 
         internal IEnumerable<T> LanguageServices<T>() where T : class
@@ -479,6 +499,10 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
             foreach (var manager in adornmentManagers) { manager.Refresh(); manager.Draw(context); }
             var visible = new NormalizedTextSnapshotRangeCollection(view.VisibleViewLines.Select(l => new TextSnapshotRange(snapshot, l.TextRange)).ToList());
             int sel1 = view.Selection.FirstOffset, sel2 = view.Selection.LastOffset;
+            // line numbers as the language's provider gives them, in the line number style's colour
+            var numbers = DocumentServices<ITextViewLineNumberProvider>().FirstOrDefault();
+            var numberType = new DisplayItemClassificationTypeProvider().LineNumbers;
+            Color numberColor = registry.Contains(numberType) ? registry[numberType].Foreground ?? Color.Teal : Color.Teal;
             foreach (EditorViewLine vl in view.VisibleViewLines)
             {
                 var line = vl.Line;
@@ -488,7 +512,7 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
                         foreach (var tag in tagger.GetTags(new NormalizedTextSnapshotRangeCollection(new TextSnapshotRange(snapshot, line.TextRange)), null))
                             tag.Tag.DrawGlyph(context, vl, tag, new Rectangle(0, y, IndicatorMarginWidth, LineHeight));
                 if (numberWidth > 0)
-                    TextRenderer.DrawText(g, (line.Index + 1).ToString(), Font, new Rectangle(left, y, numberWidth - 4, LineHeight), Color.Teal, TextFormatFlags.Right | TextFormatFlags.NoPadding);
+                    TextRenderer.DrawText(g, numbers != null ? numbers.GetLineNumberText(vl) : (line.Index + 1).ToString(), Font, new Rectangle(left, y, numberWidth - 4, LineHeight), numberColor, TextFormatFlags.Right | TextFormatFlags.NoPadding);
                 if (sel2 > sel1 && sel1 <= line.EndOffset && sel2 >= line.StartOffset)
                 {
                     int a = Math.Max(sel1, line.StartOffset) - line.StartOffset, b = Math.Min(sel2, line.EndOffset) - line.StartOffset;
@@ -538,7 +562,7 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
             adornmentManagers.Clear();
             if (document == null) return;
             foreach (var factory in LanguageServices<ActiproSoftware.Text.Tagging.Implementation.IDocumentTaggerFactory>()) factory.CreateTagger(document);
-            foreach (var factory in LanguageServices<ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Adornments.Implementation.IAdornmentManagerFactory>())
+            foreach (var factory in DocumentServices<ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Adornments.Implementation.IAdornmentManagerFactory>())
                 adornmentManagers.Add(factory.CreateManager(view));
         }
 

@@ -42,7 +42,7 @@ namespace Taldero.Tests
         }
 
         [Theory]
-        [InlineData("/D:4")]
+        [InlineData("/D:5")]
         [InlineData("/W:abc")]
         [InlineData("/D:")]
         public void WrongOptionValueIsAnArgumentError(string option)

@@ -14,6 +14,7 @@ using Mileria.Taldero.VerifyData.DevCmnt;
 using Mileria.Taldero.VerifyData.Label;
 using Mileria.Taldero.VerifyData.Ladder;
 using Mileria.Taldero.VerifyData.Sfc;
+using Mileria.Taldero.VerifyData.St;
 
 namespace Mileria.Taldero
 {
@@ -137,13 +138,15 @@ namespace Mileria.Taldero
                     return new LadderDiffManager();
                 case DataType.Sfc:
                     return new SfcDiffManager();
+                case DataType.St:
+                    return new StDiffManager();
                 default:
                     // FBD: its view is built (FbdDrawUserControl) but the first commit holds no FBD diff manager.
                     throw new VerifyUnsupportedDataKind();
             }
         }
 
-        /// <summary>The image manager of the data kind: images for ladder and SFC, the grid for comments and labels.</summary>
+        /// <summary>The image manager of the data kind: images for ladder and SFC, the text rows for ST, the grid for comments and labels.</summary>
         internal static VerifyImageManager CreateImageManager(DataType dataType, DiffManager diffManager)
         {
             switch (dataType)
@@ -152,6 +155,8 @@ namespace Mileria.Taldero
                     return new LadderVerifyImageManager(diffManager);
                 case DataType.Sfc:
                     return new SfcVerifyImageManager(diffManager);
+                case DataType.St:
+                    return new StVerifyImageManager(diffManager);
                 default:
                     return new GridItemVerifyImageManager(diffManager);
             }
@@ -168,12 +173,14 @@ namespace Mileria.Taldero
                     return new LadderDrawUserControl(imageManager);
                 case DataType.Sfc:
                     return new SfcDrawUserControl(imageManager);
+                case DataType.St:
+                    return new StDrawUserControl(imageManager);
                 default:
                     return new LabelDrawUserControl(imageManager);
             }
         }
 
-        /// <summary>Data kind of an exported project XML (device comments or labels) that the arguments did not name (/D: names FBD, ladder and SFC only).</summary>
+        /// <summary>Data kind of an exported project XML (device comments or labels) that the arguments did not name (/D: names FBD, ladder, SFC and ST only).</summary>
         internal static DataType DetectDataType(string filePath)
         {
             try

@@ -321,8 +321,6 @@ namespace Mileria.Taldero.Entity
                             }
                             break;
                         case DataTypeOption:
-                            // DataTypeSt ("4") has no case here, so "/D:4" throws
-                            // ArgumentException just as any other unknown value does.
                             switch (argRecognized[1])
                             {
                                 case DataTypeFbd:
@@ -333,6 +331,9 @@ namespace Mileria.Taldero.Entity
                                     break;
                                 case DataTypeSfc:
                                     DataType = DataType.Sfc;
+                                    break;
+                                case DataTypeSt:
+                                    DataType = DataType.St;
                                     break;
                                 default:
                                     throw new ArgumentException();

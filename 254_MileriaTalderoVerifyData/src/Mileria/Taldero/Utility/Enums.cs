@@ -22,6 +22,7 @@ namespace Mileria.Taldero.Utility
         LabelFB,
         LabelFUN,
         LabelStruct,
+        St,
     }
 
     /// <summary>A control whose layout is suspended while a LayoutSuspenderToken lives.</summary>
