@@ -11,7 +11,7 @@ namespace Taldero.Tests
     public class StScreenTests
     {
         [Fact]
-        public void MainWindowShowsTheStLinesSideBySideWithTheDifferencesMarked()
+        public void MainWindowShowsTheTwoStTextsRowByRow()
         {
             ArugmentOptionEntity.Instance.ParseArguments(new List<string> { LadderDiffTests.CopyExample("st_src.xml"), LadderDiffTests.CopyExample("st_dst.xml"), "/D:4" });
             using (var form = new VerifyImageViewForm())
