@@ -63,7 +63,7 @@ namespace Controls.Tests
                 e.AnswerType = SymbolTypes.LocalLabel;
                 e.Relations = new List<Tuple<ulong, int>> { Tuple.Create(7UL, 1) };
             };
-            holder.SetConfigFile("Mileria.TextEditCtrl.STLanguage.Parser", t => t.ToUpperInvariant(), (a, b, ignore) => string.Compare(a, b, ignore));
+            holder.SetConfigFile("STLanguage", t => t.ToUpperInvariant(), (a, b, ignore) => string.Compare(a, b, ignore));
             return holder;
         }
 
