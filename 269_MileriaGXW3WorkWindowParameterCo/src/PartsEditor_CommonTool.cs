@@ -7,7 +7,6 @@ using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
 
 using Mileria.Standard.Forms;
-using Mileria.GXW3.StringTable.Managed;
 
 using Mileria.GXW3.WorkWindow.Parameter.Interface;
 using Mileria.GXW3.WorkWindow.Parameter.Common.SimpleSetting.DeviceLabel;

@@ -21,8 +21,6 @@ using ObjectStateType = Mileria.GXW3.Controller.DataOperation.Forms.DataOperatio
 using ProcessType = Mileria.GXW3.Controller.DataOperation.Forms.DataOperationController.ProcessType;
 using GXW3IDMD = Mileria.GXW3.StringResource.StringID.GXW3IDMD;
 using GXW3ID = Mileria.GXW3.StringResource.StringID.GXW3ID;
-using MessageBoxButtons = Mileria.GXW3.Standard.Managed.MessageBoxButtons;
-using MessageBoxIcon = Mileria.GXW3.Standard.Managed.MessageBoxIcon;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel;
 using Mileria.GXW3.Standard.Managed;

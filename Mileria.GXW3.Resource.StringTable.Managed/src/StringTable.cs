@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 
 namespace Mileria.GXW3.Resource.StringTable.Managed
@@ -17,7 +18,7 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
     {
         private static readonly Dictionary<Assembly, Dictionary<int, string>> s_names = new Dictionary<Assembly, Dictionary<int, string>>();
 
-        /// <summary>GXW3StringID's names by number; where names share a number, the first declared.</summary>
+        /// <summary>GXW3StringID's and GXW3StringIDForDialog's names by number; where names share a number, the first declared.</summary>
         private static readonly Dictionary<int, string> s_suiteNames = SuiteNames();
 
         private readonly Dictionary<int, string> m_ownerNames;
@@ -79,7 +80,8 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
         private static Dictionary<int, string> SuiteNames()
         {
             Dictionary<int, string> names = new Dictionary<int, string>();
-            foreach (FieldInfo field in typeof(GXW3StringID).GetFields(BindingFlags.Static | BindingFlags.Public))
+            foreach (FieldInfo field in typeof(GXW3StringID).GetFields(BindingFlags.Static | BindingFlags.Public)
+                .Concat(typeof(GXW3StringIDForDialog).GetFields(BindingFlags.Static | BindingFlags.Public)))
             {
                 int id = Convert.ToInt32(field.GetRawConstantValue(), CultureInfo.InvariantCulture);
                 if (!names.ContainsKey(id))

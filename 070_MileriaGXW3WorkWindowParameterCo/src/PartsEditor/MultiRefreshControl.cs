@@ -16,7 +16,6 @@ using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Forms = Mileria.GXW3.Standard.Managed.Forms;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

@@ -92,7 +92,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewProperty.Fb.Misc.ST;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewProperty.LabelDev.Dev;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewProperty.LabelDev.Label;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using ST = Mileria.GXW3.Resource.StringTable.Managed.GXW3WorkWindowLadderEditorStringID;
 using LineType = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.EditorCommon.LineType;
 using DesigeSheetSymbol = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.CircuitSymbol;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Storage;

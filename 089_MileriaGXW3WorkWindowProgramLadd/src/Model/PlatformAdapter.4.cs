@@ -42,7 +42,6 @@ using Mileria.GXW3.Controller.Checker.Managed.Loader;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat; //[CK013]
 using LadderDebugObjectDeviceInfo = Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor.DeviceAccessInfo;
-using ST = Mileria.GXW3.Standard.Standard.ResourceAccess;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
 using Condition = Mileria.GXW3.Entity.Managed.Framework.Entity.Condition;
 using MatchType = Mileria.GXW3.Entity.Managed.Framework.Entity.ConditionMatchType;

@@ -8,8 +8,6 @@ using Mileria.GXW3.Domain.Managed.Common.Document.Sfc;
 using LangDomain = Mileria.GXW3.Domain.Managed.Lang;
 using LocalLabelsDomain = Mileria.GXW3.Domain.Managed.Lang.LocalLabels;
 using CircuitModelDomain = Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Standard = Mileria.GXW3.Standard.Generic;
-using StringTable = Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Entity.Managed.Framework;
 using EntityBase = Mileria.GXW3.Entity.Managed.Base;
 using EntityStore = Mileria.GXW3.Entity.Managed.Storage;

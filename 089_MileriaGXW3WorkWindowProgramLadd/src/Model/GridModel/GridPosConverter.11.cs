@@ -15,7 +15,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using StringTableAccessor = Mileria.StringTableAccessor;
 using LadderCell = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using SerializationLadderCell = Mileria.GXW3.Domain.Managed.Lang.Ladder.SerializationModel.LadderCell;
 

@@ -6,7 +6,6 @@ using System.Diagnostics;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 
-using Mileria.GXW3.StringTable;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.Property.DeviceAnalyzer;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.Property.Controller;

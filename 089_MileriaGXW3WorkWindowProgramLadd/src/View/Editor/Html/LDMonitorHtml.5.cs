@@ -9,7 +9,6 @@ using Mileria.GXW3.Domain.Managed.Lang;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.Enums;
 using Mileria.GXW3.Standard.Managed;
-using ResourceControllerFactory = Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor.ResourceControllerFactory;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using FLAG = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.ViewCell.Flag;
 using System.Drawing.Drawing2D;
