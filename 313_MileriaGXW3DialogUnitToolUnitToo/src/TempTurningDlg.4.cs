@@ -96,7 +96,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                     c1Grid.Rows[RowIndex].Style = c1Grid.Styles["Combo" + RowIndex.ToString()];
                 }
                 // セルのマスク
-                if (GridDataList[i].ParamData.Data_Access == Mileria.GXW3.Standard.Generic.DA.DA_READ)
+                if (GridDataList[i].ParamData.Data_Access == ACCESS.READ)
                 {
                     // Read-only rows are locked and drawn dark from the mask start column to the
                     // last column.
