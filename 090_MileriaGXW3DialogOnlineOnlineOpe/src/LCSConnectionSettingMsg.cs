@@ -148,7 +148,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.LCSConnectionSetting
         /// この方法で表示するメッセージはメインウインドウがアクティブにならない。
         /// </summary>
         /// <param name="ex">例外</param>
-        public void ShowMessage(Exception ex)
+        public void ShowMessage(System.Exception ex)
         {
             MessageBoxButtons msgButtons = MessageBoxButtons.OK;
             MessageBoxIcon msgIcon = MessageBoxIcon.Error;
