@@ -149,7 +149,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PCSeriesSelect.Managed
 				List<stPCSeries> pcSeriesList = new List<stPCSeries>();
 				// On any failure Initialize returns false after the message, and the dialog should
 				// not be shown.
-				if (iPCSeries.GetAllPCSeriesList(ref pcSeriesList) != Results.Success)
+				if (iPCSeries.GetAllPCSeriesList(out pcSeriesList) != Results.Success)
 				{
 					ShowSystemErrorMessage();
 					return false;
