@@ -179,7 +179,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.OffMonLogDlg.Managed
             provider.ProvideService(out offmon);
 
             // Any nonzero result from the controller counts as failure.
-            if (0 != offmon.GetGLVWndInfoList(ref culture, ref count, ref titlelist, ref wndidlist))
+            if (0 != offmon.GetGLVWndInfoList(out culture, out count, out titlelist, out wndidlist))
             {
                 //  カルチャ,行数を初期化
                 culture = "";

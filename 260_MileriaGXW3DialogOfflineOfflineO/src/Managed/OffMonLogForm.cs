@@ -378,7 +378,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.OffMonLogDlg.Managed
             else
             {
                 // On failure the dialog stays open and _selectwndid keeps its previous value.
-                ShowMessageBox((GXW3StringID)StringID.IDS_COMMON_CONNECTION_OFFLINE_MONITOR_LG_GLV_ERR, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+                ShowMessageBox((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_CONNECTION_OFFLINE_MONITOR_LG_GLV_ERR, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
             }
         }
 
@@ -389,7 +389,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.OffMonLogDlg.Managed
         {
             string message = _st.GetString( stringId );
             // Every message box uses the application name as its caption.
-            string caption = _st.GetString( (GXW3StringID)StringID.IDS_COMMON_APPNAME );
+            string caption = _st.GetString( (GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME );
             return MessageBox.Show( message, caption, btn, icon, defaultButton );
         }
 
