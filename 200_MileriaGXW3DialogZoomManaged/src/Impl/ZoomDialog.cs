@@ -11,6 +11,7 @@ using Mileria.GXW3.Resource.Common;
 
 namespace Mileria.GXW3.Dialog.Zoom.Managed.Impl
 {
+    using StringID = Mileria.GXW3.Resource.Common.StringID;
     // 倍率ダイアログ画面
     public class ZoomDialog : Form, IZoomDialog
     {
