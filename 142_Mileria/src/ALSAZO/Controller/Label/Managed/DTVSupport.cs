@@ -1,5 +1,5 @@
-using Mileria.ALSAZO.Entity.Managed;
-using Mileria.ALSAZO.Entity.Managed.Base.Product;
+using Mileria.GXW3.Entity.Managed;
+using Mileria.GXW3.Entity.Managed.Base.Product;
 
 namespace Mileria.ALSAZO.Controller.Label.Managed
 {
