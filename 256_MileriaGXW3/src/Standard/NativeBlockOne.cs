@@ -13,7 +13,7 @@ namespace Mileria.GXW3.Standard
     /// Owns one native block through _ptr and frees it on Dispose. The pointer starts null, so
     /// disposing a block that was never filled does nothing.
     /// </summary>
-    internal class NativeBlockOne : IDisposable
+    internal partial class NativeBlockOne : IDisposable
     {
         // 字段
         private unsafe Detail.NativeBlockOneData* _ptr;

@@ -12,7 +12,7 @@ namespace Mileria.GXW3.Standard
     /// <summary>
     /// Owns one native block. Its handle sits at byte offset 4, and the block is freed with size 8.
     /// </summary>
-    internal class NativeBlockThree : IDisposable
+    internal partial class NativeBlockThree : IDisposable
     {
         // 字段
         private unsafe Detail.NativeBlockThreeData* _ptr;

@@ -13,7 +13,7 @@ namespace Mileria.GXW3.Standard
     /// Same ownership rule as the other native blocks. The pointer starts null, and Dispose frees
     /// the block together with its handle.
     /// </summary>
-    internal class NativeBlockTwo : IDisposable
+    internal partial class NativeBlockTwo : IDisposable
     {
         // 字段
         private unsafe Detail.NativeBlockTwoData* _ptr;

@@ -15,10 +15,10 @@ namespace Mileria.GXW3.ServiceBus.Managed
     /// Holds the version triple reported by a service and owns the native block behind it. Callers
     /// only read the versions through the properties.
     /// </summary>
-    internal class ServiceVersionRecord : IDisposable
+    internal partial class ServiceVersionRecord : IDisposable
     {
         // 字段
-        private readonly NativeBlockOne m_native;
+        private readonly NativeBlockOne m_native = new NativeBlockOne();
         /// <summary>
         /// The three version fields are returned as they are. Nothing in this class sets them, so
         /// they keep whatever value they were last given.

@@ -15,10 +15,10 @@ namespace Mileria.GXW3.ServiceBus.Managed
     /// Version record for the CIP safety unit service. It reports the instance version and the
     /// minimum and maximum application versions, and it owns the native block.
     /// </summary>
-    internal class ServiceVersionRecordThree : IDisposable
+    internal partial class ServiceVersionRecordThree : IDisposable
     {
         // 字段
-        private readonly NativeBlockThree m_native;
+        private readonly NativeBlockThree m_native = new NativeBlockThree();
         /// <summary>
         /// These fields are only read here. Whatever was last stored in them is what the properties
         /// return.

@@ -15,10 +15,10 @@ namespace Mileria.GXW3.ServiceBus.Managed
     /// Version record for the label value backup service. It exposes the instance version and the
     /// range of application versions, and it owns the native block.
     /// </summary>
-    internal class ServiceVersionRecordTwo : IDisposable
+    internal partial class ServiceVersionRecordTwo : IDisposable
     {
         // 字段
-        private readonly NativeBlockTwo m_native;
+        private readonly NativeBlockTwo m_native = new NativeBlockTwo();
         /// <summary>
         /// Read-only through the properties. No code in this class assigns these fields.
         /// </summary>

@@ -18,7 +18,7 @@ namespace Mileria.GXW3.Controller.Settings.Managed
     public class CipSafetyUnitControllerProxy : ICipSafetyUnitController, IServiceProxy, IDisposable
     {
         // 字段
-        private readonly ServiceVersionRecordThree m_native;
+        private readonly ServiceVersionRecordThree m_native = new ServiceVersionRecordThree();
 
         // 属性
         public virtual Mileria.GXW3.AppEnvironment.Managed.Version InstanceVersion

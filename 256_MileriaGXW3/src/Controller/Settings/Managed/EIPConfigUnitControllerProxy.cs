@@ -18,7 +18,7 @@ namespace Mileria.GXW3.Controller.Settings.Managed
     public class EIPConfigUnitControllerProxy : IEIPConfigUnitController, IServiceProxy, IDisposable
     {
         // 字段
-        private readonly ServiceVersionRecord m_native;
+        private readonly ServiceVersionRecord m_native = new ServiceVersionRecord();
 
         // 属性
         public virtual Mileria.GXW3.AppEnvironment.Managed.Version InstanceVersion

@@ -18,7 +18,7 @@ namespace Mileria.GXW3.Controller.Settings.Managed
     public class LabelValueBackupControllerProxy : ILabelValueBackupController, IServiceProxy, IDisposable
     {
         // 字段
-        private readonly ServiceVersionRecordTwo m_native;
+        private readonly ServiceVersionRecordTwo m_native = new ServiceVersionRecordTwo();
 
         // 属性
         public virtual Mileria.GXW3.AppEnvironment.Managed.Version InstanceVersion
