@@ -13,7 +13,7 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.DeviceMonitor;
 
 namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.DeviceMonitor
 {
-    public class
+    public partial class
     DeviceMonitorControllerProxy
     :
     Mileria.GXW3.Controller.Online.Managed.OnlineOperation.DeviceMonitor.IDeviceMonitorController
