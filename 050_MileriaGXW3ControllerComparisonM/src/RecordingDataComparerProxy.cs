@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Recording
 {
 	public class RecordingDataComparerProxy : IComparer, IServiceProxy, System.IDisposable
 	{
-		private readonly aa _native;
+		private readonly aa _native = new aa();
 		#region Method SetNativeService
 	
 	public virtual void SetNativeService( System.IntPtr impl )
@@ -63,6 +63,18 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Recording
 		
 	}
 	#endregion
+	public virtual int CompareSimple( ulong lhs, ulong rhs, object info )
+	{
+		return _native.CompareSimple(lhs, rhs);
+	}
+	public virtual int CompareDetail( ulong id )
+	{
+		return _native.CompareDetail(id);
+	}
+	public virtual bool HasChildPage( )
+	{
+		return false;
+	}
 	public void wt( ) { }
 	#region Dispose(bool)
  

@@ -2,7 +2,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.ConvertData
 {
   public class ConvertDataComparerProxy : IComparer, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable
   {
-    private readonly Mileria.GXW3.ServiceBus.Managed.aa _native;
+    private readonly Mileria.GXW3.ServiceBus.Managed.aa _native = new Mileria.GXW3.ServiceBus.Managed.aa();
 
     public virtual void SetNativeService(System.IntPtr impl)
     {
@@ -52,6 +52,16 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.ConvertData
     public virtual bool HasChildPage()
     {
       return false;
+    }
+
+    public virtual int CompareSimple(ulong lhs, ulong rhs, object info)
+    {
+      return _native.CompareSimple(lhs, rhs);
+    }
+
+    public virtual int CompareDetail(ulong id)
+    {
+      return _native.CompareDetail(id);
     }
 
     public void wt()

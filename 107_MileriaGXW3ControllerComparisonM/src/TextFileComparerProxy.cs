@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers
 {
     public class TextFileComparerProxy : IComparer, IServiceProxy, IDisposable
     {
-        private readonly aa _native;
+        private readonly aa _native = new aa();
 
         public virtual void SetNativeService(IntPtr impl)
         {
@@ -55,6 +55,16 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers
         public virtual bool HasChildPage()
         {
             return false;
+        }
+
+        public virtual int CompareSimple(ulong lhs, ulong rhs, object info)
+        {
+            return _native.CompareSimple(lhs, rhs);
+        }
+
+        public virtual int CompareDetail(ulong id)
+        {
+            return _native.CompareDetail(id);
         }
 
         public void wt()

@@ -13,6 +13,32 @@ namespace Mileria.GXW3.Standard
             _ptr = null;
         }
 
+        /// <summary>
+        /// Takes over a native service object: the block held before is released, and a new block
+        /// keeps the object's handle at offset 4. A null object leaves nothing held.
+        /// </summary>
+        public unsafe void Assign(global::System.IntPtr impl)
+        {
+            Release();
+            if (impl == global::System.IntPtr.Zero)
+            {
+                return;
+            }
+            _ptr = (global::Mileria.GXW3.Standard.Detail.NativeSlotData*)Module1.@new(8u);
+            *(uint*)((byte*)_ptr + 4) = Module1.AttachNativeService(impl);
+        }
+
+        public unsafe bool IsEmpty()
+        {
+            return Handle == 0u;
+        }
+
+        /// <summary>The handle of the native object held; 0 when empty.</summary>
+        public unsafe uint Handle
+        {
+            get { return _ptr == null ? 0u : *(uint*)((byte*)_ptr + 4); }
+        }
+
         private unsafe void Release()
         {
             var t = _ptr;

@@ -23,6 +23,37 @@ namespace Mileria.GXW3.Standard
 		/// Frees the native block and the handle stored in it. Clearing the pointer makes a second
 		/// call do nothing.
 		/// </summary>
+		/// <summary>
+		/// Takes over a native service object: the block held before is released, and a new block
+		/// keeps the object's handle at offset 4. A null object leaves nothing held.
+		/// </summary>
+		public unsafe void Assign( IntPtr impl )
+		{
+			this.Destruct();
+			if (impl == IntPtr.Zero)
+			{
+				return;
+			}
+			this._ptr = (Detail.NativeBlock*)Mileria.GXW3.Standard.Module1.@new( 8u );
+			*(uint*)((long)this._ptr + 4L) = Mileria.GXW3.Standard.Module1.AttachNativeService( impl );
+		}
+
+
+		public unsafe Boolean IsEmpty()
+		{
+			return this.Handle == 0u;
+		}
+
+
+		/// <summary>
+		/// The handle of the native object held; 0 when empty.
+		/// </summary>
+		public unsafe uint Handle
+		{
+			get { return this._ptr == null ? 0u : *(uint*)((long)this._ptr + 4L); }
+		}
+
+
 		private unsafe void Destruct()
 		{
 			Detail.NativeBlock* block = this._ptr;
@@ -71,7 +102,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
 {
 	internal partial class ServiceBinding : IDisposable
 	{
-		readonly Mileria.GXW3.Standard.NativeHandle m_native;
+		readonly Mileria.GXW3.Standard.NativeHandle m_native = new Mileria.GXW3.Standard.NativeHandle();
 
 
 		Version _instVersion;
@@ -103,6 +134,30 @@ namespace Mileria.GXW3.ServiceBus.Managed
 			{
 				return _maxAppVersion;
 			}
+		}
+
+
+		/// <summary>
+		/// Takes over the native service object the broker loaded.
+		/// </summary>
+		public void Assign( IntPtr impl )
+		{
+			this.m_native.Assign( impl );
+		}
+
+
+		public Boolean IsEmpty()
+		{
+			return this.m_native.IsEmpty();
+		}
+
+
+		/// <summary>
+		/// The handle the native comparison engine knows the comparer by.
+		/// </summary>
+		public uint Handle
+		{
+			get { return this.m_native.Handle; }
 		}
 
 

@@ -21,13 +21,30 @@ namespace Mileria.GXW3.ServiceBus.Managed
             get { return _maxAppVersion; }
         }
 
-        private readonly global::Mileria.GXW3.Standard.NativeBlock m_native;
+        private readonly global::Mileria.GXW3.Standard.NativeBlock m_native = new global::Mileria.GXW3.Standard.NativeBlock();
 
         private global::Mileria.GXW3.AppEnvironment.Managed.Version _instVersion;
 
         private global::Mileria.GXW3.AppEnvironment.Managed.Version _minAppVersion;
 
         private global::Mileria.GXW3.AppEnvironment.Managed.Version _maxAppVersion;
+
+        /// <summary>Takes over the native service object the broker loaded.</summary>
+        public void Assign(global::System.IntPtr impl)
+        {
+            m_native.Assign(impl);
+        }
+
+        public bool IsEmpty()
+        {
+            return m_native.IsEmpty();
+        }
+
+        /// <summary>The handle the native comparison engine knows the comparer by.</summary>
+        public uint Handle
+        {
+            get { return m_native.Handle; }
+        }
 
         public void Reset()
         {

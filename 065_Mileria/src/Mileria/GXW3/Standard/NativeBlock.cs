@@ -12,6 +12,24 @@ namespace Mileria.GXW3.Standard {
 			_ptr = null;
 		}
 		void Cleanup() => Release();
+		/// <summary>
+		/// Takes over a native service object: the block held before is released, and a new block
+		/// keeps the object's handle. A null object leaves nothing held.
+		/// </summary>
+		public unsafe void Assign(IntPtr impl) {
+			Release();
+			if (impl == IntPtr.Zero)
+				return;
+			_ptr = (Detail.NativeBlockData*)NativeModule.@new(8u);
+			_ptr->Handle = NativeModule.AttachNativeService(impl);
+		}
+		public unsafe bool IsEmpty() {
+			return Handle == 0u;
+		}
+		/// <summary>The handle of the native object held; 0 when empty.</summary>
+		public unsafe UInt32 Handle {
+			get { return _ptr == null ? 0u : _ptr->Handle; }
+		}
 		unsafe void Release() {
 			var ptr = _ptr;
 			if (ptr != null) {

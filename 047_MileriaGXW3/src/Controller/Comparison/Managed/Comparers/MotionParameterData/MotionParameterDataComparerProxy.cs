@@ -55,6 +55,21 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterDa
             return false;
         }
 
+        public virtual int CompareSimple(ulong lhs, ulong rhs, object info)
+        {
+            return Module1.CompareSimple(_native.Handle, lhs, rhs);
+        }
+
+        public virtual int CompareDetail(ulong id)
+        {
+            return Module1.CompareDetail(_native.Handle, id);
+        }
+
+        /// <summary>Nothing is cached here.</summary>
+        public virtual void ClearCache()
+        {
+        }
+
         public void Refresh()
         {
         }
@@ -79,7 +94,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterDa
             global::System.GC.SuppressFinalize(this);
         }
 
-        private readonly global::Mileria.GXW3.ServiceBus.Managed.ServiceState _native;
+        private readonly global::Mileria.GXW3.ServiceBus.Managed.ServiceState _native = new global::Mileria.GXW3.ServiceBus.Managed.ServiceState();
     }
 
     /// <summary>

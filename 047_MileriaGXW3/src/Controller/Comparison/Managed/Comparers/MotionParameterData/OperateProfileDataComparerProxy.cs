@@ -9,7 +9,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterDa
     public class OperateProfileDataComparerProxy : global::Mileria.GXW3.Controller.Comparison.Managed.Comparers
                                                            .MotionParameterData.MotionParameterDataComparerProxy
     {
-        private readonly ServiceHandle _native;
+        private readonly ServiceHandle _native = new ServiceHandle();
 
         /// <summary>
         /// Sends the pointer to the ServiceHandle and never to the base ServiceState.
@@ -35,6 +35,16 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterDa
         public override bool HasChildPage()
         {
             return false;
+        }
+
+        public override int CompareSimple(ulong lhs, ulong rhs, object info)
+        {
+            return Module1.CompareSimple(_native.Handle, lhs, rhs);
+        }
+
+        public override int CompareDetail(ulong id)
+        {
+            return Module1.CompareDetail(_native.Handle, id);
         }
 
         public override void ClearCache()

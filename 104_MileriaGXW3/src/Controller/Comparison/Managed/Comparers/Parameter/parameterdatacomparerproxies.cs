@@ -17,7 +17,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter
 	/// </summary>
 	public class ParameterDataComparerCommonProxy : IComparer, IServiceProxy, IDisposable
 	{
-		readonly ServiceBinding _native;
+		readonly ServiceBinding _native = new ServiceBinding();
 
 
 		public virtual void SetNativeService( IntPtr impl )
@@ -78,6 +78,18 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter
 		public virtual Boolean HasChildPage()
 		{
 			return false;
+		}
+
+
+		public virtual int CompareSimple( ulong lhs, ulong rhs, Object info )
+		{
+			return Mileria.GXW3.Standard.Module1.CompareSimple( _native.Handle, lhs, rhs );
+		}
+
+
+		public virtual int CompareDetail( ulong id )
+		{
+			return Mileria.GXW3.Standard.Module1.CompareDetail( _native.Handle, id );
 		}
 
 
@@ -179,7 +191,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter
 	/// </summary>
 	public class MotionUnitDataComparerProxy : IComparer, IServiceProxy, IDisposable
 	{
-		readonly ServiceBinding _native;
+		readonly ServiceBinding _native = new ServiceBinding();
 
 
 		public virtual void SetNativeService( IntPtr impl )
@@ -231,6 +243,18 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter
 		public virtual Boolean HasChildPage()
 		{
 			return false;
+		}
+
+
+		public virtual int CompareSimple( ulong lhs, ulong rhs, Object info )
+		{
+			return Mileria.GXW3.Standard.Module1.CompareSimple( _native.Handle, lhs, rhs );
+		}
+
+
+		public virtual int CompareDetail( ulong id )
+		{
+			return Mileria.GXW3.Standard.Module1.CompareDetail( _native.Handle, id );
 		}
 
 
@@ -270,7 +294,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter
 	/// </summary>
 	public class SimpleMotionUnitDataComparerProxy : IComparer, IServiceProxy, IDisposable
 	{
-		readonly ServiceBinding _native;
+		readonly ServiceBinding _native = new ServiceBinding();
 
 
 		public virtual void SetNativeService( IntPtr impl )
@@ -322,6 +346,18 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter
 		public virtual Boolean HasChildPage()
 		{
 			return false;
+		}
+
+
+		public virtual int CompareSimple( ulong lhs, ulong rhs, Object info )
+		{
+			return Mileria.GXW3.Standard.Module1.CompareSimple( _native.Handle, lhs, rhs );
+		}
+
+
+		public virtual int CompareDetail( ulong id )
+		{
+			return Mileria.GXW3.Standard.Module1.CompareDetail( _native.Handle, id );
 		}
 
 

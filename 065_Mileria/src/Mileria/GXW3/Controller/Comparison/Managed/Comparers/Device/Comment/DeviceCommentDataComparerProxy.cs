@@ -11,7 +11,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Device.Comment {
 	/// デバイスコメントデータの比較機能を行うクラス
 	/// </summary>
 	public class DeviceCommentDataComparerProxy : IComparer, IServiceProxy, IDisposable {
-		readonly NativeServiceHandle _native;
+		readonly NativeServiceHandle _native = new NativeServiceHandle();
 		public virtual void SetNativeService(System.IntPtr impl)
 		{
 			// The raw pointer is passed to the handle unchanged.
@@ -48,6 +48,25 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Device.Comment {
 			{
 				return _native.MaxAppVersion;
 			}
+		}
+		public virtual int CompareSimple(ulong lhs, ulong rhs, object info)
+		{
+			return Mileria.GXW3.Standard.NativeModule.CompareSimple(_native.Handle, lhs, rhs);
+		}
+		public virtual int CompareDetail(ulong id)
+		{
+			return Mileria.GXW3.Standard.NativeModule.CompareDetail(_native.Handle, id);
+		}
+		/// <summary>
+		/// No preparation is needed, and both arguments are ignored.
+		/// </summary>
+		public virtual void PrepareForCompare(ulong id, object info)
+		{
+		}
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool HasChildPage()
+		{
+			return false;
 		}
 		public void Reset() {
 		}
