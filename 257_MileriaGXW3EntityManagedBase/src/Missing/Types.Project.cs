@@ -223,9 +223,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.User
     public class ColorFontData
     {
         public uint dwFunctionID;
-        public System.Drawing.Font font;
+        public LOGFONT font;
         public bool useSystemFont;
-        public List<System.Drawing.Color> colorItemList = new List<System.Drawing.Color>();
+        public List<ColorItem> colorItemList = new List<ColorItem>();
     }
 }
 

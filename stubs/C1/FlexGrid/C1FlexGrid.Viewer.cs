@@ -54,6 +54,12 @@ namespace C1.Win.C1FlexGrid
 
         public void AutoSizeCol(int c) => AutoSizeCols(0, c, Rows.Count - 1, c, 0, AutoSizeFlags.None);
 
+        /// <summary>Sizes every row to its tallest text.</summary>
+        public void AutoSizeRows()
+        {
+            for (int r = 0; r < Rows.Count; r++) AutoSizeRow(r);
+        }
+
         /// <summary>Sizes a row to the tallest (multi-line) text of its cells.</summary>
         public void AutoSizeRow(int r)
         {

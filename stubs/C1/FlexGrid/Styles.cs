@@ -34,6 +34,8 @@ namespace C1.Win.C1FlexGrid
         public string ComboList { get; set; } = "";
         public object Editor { get; set; }
         public CellBorder Border { get; } = new CellBorder();
+        public ImageAlignEnum ImageAlign { get; set; } = ImageAlignEnum.LeftCenter;
+        public bool WordWrap { get; set; }
     }
 
     public class CellStyleCollection : IEnumerable<CellStyle>

@@ -1,0 +1,35 @@
+using System.Runtime.InteropServices;
+
+namespace Mileria.GXW3.Entity.Managed.Base.User
+{
+    /// <summary>
+    /// The font of a colour/font setting in the Windows LOGFONT layout, as Font.FromLogFont and
+    /// Font.ToLogFont read and fill it.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+    public class LOGFONT
+    {
+        public int lfHeight;
+        public int lfWidth;
+        public int lfEscapement;
+        public int lfOrientation;
+        public int lfWeight;
+        public byte lfItalic;
+        public byte lfUnderline;
+        public byte lfStrikeOut;
+        public byte lfCharSet;
+        public byte lfOutPrecision;
+        public byte lfClipPrecision;
+        public byte lfQuality;
+        public byte lfPitchAndFamily;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
+        public string lfFaceName;
+    }
+
+    /// <summary>One named colour of a colour/font setting (a Win32 COLORREF).</summary>
+    public class ColorItem
+    {
+        public string szKey;
+        public uint color;
+    }
+}
