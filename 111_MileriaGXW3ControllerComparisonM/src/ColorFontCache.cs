@@ -105,10 +105,10 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators
                     Font = null;
                 }
 
-                Font = Font.FromLogFont(_colorFontData.font);
-                // Only the family of the loaded font is kept; the size is always 9 points, so a
-                // height change still rebuilds the font but shows at the same size.
-                Font = new Font(Font.FontFamily, 9f);
+                // Only the family of the setting's font is kept; the size is always 9 points, so a
+                // height change still rebuilds the font but shows at the same size. The family is
+                // taken by face name: Mono's Font.FromLogFont accepts only its own LOGFONT type.
+                Font = new Font(_colorFontData.font.lfFaceName, 9f);
             }
 
             if (bUpdateColor)

@@ -9,13 +9,16 @@ using Mileria.GXW3.Entity.Native;
 
 namespace Mileria.GXW3.Controller.Comparison.Native
 {
-    /// <summary>The codes a native comparer answers with.</summary>
+    /// <summary>
+    /// The codes a native comparer answers with, numbered as the managed comparers' callers read
+    /// them: 3 a match (their Success), 4 no comparison (their Failure), 0 a difference.
+    /// </summary>
     public static class ComparisonCode
     {
-        public const int Same = 0;
-        public const int Different = 1;
-        public const int OnlyFirst = 2;
-        public const int OnlySecond = 3;
+        public const int Different = 0;
+        public const int OnlyFirst = 1;
+        public const int OnlySecond = 2;
+        public const int Same = 3;
         public const int Unknown = 4;
     }
 

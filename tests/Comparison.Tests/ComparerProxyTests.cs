@@ -23,15 +23,16 @@ namespace Comparison.Tests
                 NativeDb.SetValue(NativeDb.Get(src.Id), "Comment", "Start switch");
                 NativeDb.SetValue(NativeDb.Get(dst.Id), "Comment", "Start switch");
 
+                // 3 is a match, 0 a difference, 1 and 2 the source or destination alone.
                 IComparer comparer;
                 Assert.True(new ServiceProvider().ProvideService(out comparer, Key));
-                Assert.Equal(0, comparer.CompareSimple(src.Id, dst.Id, null));
+                Assert.Equal(3, comparer.CompareSimple(src.Id, dst.Id, null));
 
                 NativeDb.SetValue(NativeDb.Get(dst.Id), "Comment", "Stop switch");
-                Assert.Equal(1, comparer.CompareSimple(src.Id, dst.Id, null));
+                Assert.Equal(0, comparer.CompareSimple(src.Id, dst.Id, null));
                 // An element missing on one side is reported for the side that has it.
-                Assert.Equal(2, comparer.CompareSimple(src.Id, 0xFFFFFFFFFFUL, null));
-                Assert.Equal(3, comparer.CompareSimple(0xFFFFFFFFFFUL, dst.Id, null));
+                Assert.Equal(1, comparer.CompareSimple(src.Id, 0xFFFFFFFFFFUL, null));
+                Assert.Equal(2, comparer.CompareSimple(0xFFFFFFFFFFUL, dst.Id, null));
             }
         }
     }
