@@ -35,5 +35,28 @@ namespace Comparison.Tests
                 Assert.Equal(2, comparer.CompareSimple(0xFFFFFFFFFFUL, dst.Id, null));
             }
         }
+
+        [Theory]
+        [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterData.IAxisDataComparer")]
+        [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterData.IOperateProfileDataComparer")]
+        [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Comparers.Recording.IRecordingDataComparer")]
+        [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Comparers.ConvertData.IConvertDataComparer")]
+        [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter.ICpuParameterDataComparer")]
+        [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter.IMotionUnitDataComparer")]
+        [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Comparers.ITextFileComparer")]
+        public void EachProxyAssemblyHoldsItsNativeComparer(string key)
+        {
+            using (var provider = new EntityProvider())
+            {
+                IElement src = provider.CreateElement(CommentType, "Axis1", provider.CreateRoot("", Path.GetTempPath(), "PxSrc" + key));
+                IElement dst = provider.CreateElement(CommentType, "Axis1", provider.CreateRoot("", Path.GetTempPath(), "PxDst" + key));
+                IComparer comparer;
+                Assert.True(new ServiceProvider().ProvideService(out comparer, key));
+                Assert.False(((IServiceProxy)comparer).IsEmpty());
+                Assert.Equal(3, comparer.CompareSimple(src.Id, dst.Id, null));
+                NativeDb.SetValue(NativeDb.Get(dst.Id), "Speed", 100);
+                Assert.Equal(0, comparer.CompareSimple(src.Id, dst.Id, null));
+            }
+        }
     }
 }

@@ -15,7 +15,5 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.ExternalDiff
         bool SetForegroundTaldero();
 
         int GetFunctionBit(ulong srcBodyId);
-
-        bool GetModificationIsoTime(ulong bodyId, out string isoTime);
     }
 }
