@@ -1,11 +1,8 @@
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-using Mileria.GXW3.Domain.Managed.ProjectModel.Ladder;
-using Mileria.GXW3.Domain.Managed.ProjectModel.Ladder.Grid;
 using System;
 using System.Collections.Generic;
-using Mileria.GXW3.Domain.Managed.ProjectModel;
 using Mileria.GXW3.ServiceBus.Managed;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.StepInfo

@@ -2,12 +2,8 @@ using System;
 using System.Xml.Serialization;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-using Mileria.GXW3.Domain.Managed.Lang.Edit.History.Context.Ladder;
-using Mileria.GXW3.Domain.Managed.ProjectModel.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.ProjectModel;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.ServiceBus.Managed.MasterData;
 
 
 namespace Mileria.GXW3.Controller.Converter.Managed.StepInfo
