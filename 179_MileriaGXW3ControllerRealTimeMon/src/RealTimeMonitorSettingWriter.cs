@@ -97,7 +97,7 @@ namespace Mileria.GXW3.Controller.RealTimeMonitor.Managed
             {
                 return WriteResult.ToLongPath_Error;
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 return WriteResult.Unknown_Error;
             }
@@ -140,7 +140,7 @@ namespace Mileria.GXW3.Controller.RealTimeMonitor.Managed
                     }
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 return WriteResult.Unknown_Error;
             }
@@ -173,7 +173,7 @@ namespace Mileria.GXW3.Controller.RealTimeMonitor.Managed
                 // from IOException, so it ends up here too.
                 return WriteResult.DiskFull_Error;
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 return WriteResult.Unknown_Error;
             }
