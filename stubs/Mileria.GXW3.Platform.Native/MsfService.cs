@@ -49,9 +49,14 @@ namespace Mileria.GXW3.Platform.Native
             lock (m_instances) { return m_instances.Remove(id); }
         }
 
-        /// <summary>Copies up to count records from start into target; returns how many.</summary>
+        /// <summary>Copies up to count records from start into target (all of them when count is 0,
+        /// as the system label adapter asks); returns how many.</summary>
         public static int Read<T>(List<object> source, int start, int count, List<T> target)
         {
+            if (count <= 0)
+            {
+                count = int.MaxValue;
+            }
             int n = 0;
             for (int i = start; i < source.Count && n < count; i++, n++)
             {
