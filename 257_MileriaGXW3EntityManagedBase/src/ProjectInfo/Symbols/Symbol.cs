@@ -21,7 +21,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Symbols
     /// <summary>
     /// Constants of parameters of symbol functions.
     /// </summary>
-    public class Symbol
+    public partial class Symbol
     {
     }
 
