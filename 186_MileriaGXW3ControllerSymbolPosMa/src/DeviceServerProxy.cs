@@ -11,7 +11,7 @@ using Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer;
 namespace Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer
 {
 	
-public class DeviceServerProxy : IDeviceServer, IServiceProxy, IDisposable
+public partial class DeviceServerProxy : IDeviceServer, IServiceProxy, IDisposable
 {
   	
 	#region Member

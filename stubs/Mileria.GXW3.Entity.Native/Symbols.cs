@@ -4,6 +4,7 @@
 // until it is deleted.
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using System.Threading;
 
 namespace Mileria.GXW3.Entity.Native
@@ -67,5 +68,19 @@ namespace Mileria.GXW3.Entity.Native
                 return s_records.Remove(handle.ToInt64());
             }
         }
+    }
+}
+
+namespace Mileria.GXW3.Entity.Native.Base.ProjectInfo.Symbols
+{
+    /// <summary>
+    /// A native device record as the device server proxy reads it (byte offsets packed to 1): a
+    /// flag byte, the name string at 1, the symbol string at 25, the number at 49, the IEEE value
+    /// at 57.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 65)]
+    public struct Device
+    {
+        public byte Flags;
     }
 }

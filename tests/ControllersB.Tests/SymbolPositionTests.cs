@@ -58,3 +58,35 @@ namespace ControllersB.Tests
         }
     }
 }
+
+namespace ControllersB.Tests
+{
+    using Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer;
+    using Mileria.GXW3.ServiceBus.Managed;
+
+    public class DeviceServerTests
+    {
+        [Fact]
+        public void DeviceServerSplitsADeviceNameIntoItsParts()
+        {
+            IDeviceServer server;
+            Assert.True(new ServiceProvider().ProvideService(out server));
+
+            DeviceData d = server.GetDeviceData("D10.AZ2");
+            Assert.Equal(DeviceKinds.Word, d.Kind);
+            Assert.Equal("D", d.Base.Symbol);
+            Assert.Equal(10L, d.Base.Number);
+            Assert.Equal(10, d.BitIndex);
+            Assert.Equal(2L, d.BaseIndex.Number);
+
+            DeviceData x = server.GetDeviceData("x1f");
+            Assert.Equal(DeviceKinds.Bit, x.Kind);
+            Assert.Equal(31L, x.Base.Number);
+            Assert.Equal(1, x.Digit);
+
+            Assert.Null(server.GetDeviceData("D1F"));
+            Assert.Null(server.GetDeviceData("Speed"));
+            Assert.Null(new DeviceServerProxy().GetDeviceData("D0"));
+        }
+    }
+}
