@@ -79,7 +79,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.StepInfo
         /// <summary>The record whose steps hold <paramref name="stepNum"/>, or null.</summary>
         private StepRecord AtStep(ulong pouId, Func<StepRecord, bool> match, int stepNum)
         {
-            return Steps(pouId).Where(p => match(p.Value) && p.Key <= stepNum && stepNum < p.Key + Math.Max(1, p.Value.StepSize))
+            return Steps(pouId).Where(p => match(p.Value) && p.Key <= stepNum && stepNum < p.Key + p.Value.StepSize)
                 .Select(p => p.Value).FirstOrDefault();
         }
 
