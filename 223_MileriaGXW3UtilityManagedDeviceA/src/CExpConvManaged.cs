@@ -38,7 +38,11 @@ namespace Mileria.GXW3.Utility.Managed.DeviceAnalyzer
 		DECIMAL_NUMBER,             // 十進数
 		HEXADECIMAL_NUMBER,         // 十六進数
 		DECIMAL_FLOAT_NOMAL_NUMBER,     // 小数点表現(通常)
-		DECIMAL_FLOAT_EXPONENT_NUMBER    // 小数点表現(指数)
+		DECIMAL_FLOAT_EXPONENT_NUMBER,    // 小数点表現(指数)
+		// The names the device radix callers (GetRadixType) use for the same numbers.
+		OCT = OCTAL_NUMBER,
+		DEC = DECIMAL_NUMBER,
+		HEX = HEXADECIMAL_NUMBER
 	};
 
 }

@@ -31,6 +31,8 @@ namespace Mileria.GXW3.Controller.Online.Native.OnlineOperation.CommonOperation
         public bool LoggingMode;
         public bool OfflineMonitoring;
         public string CpuName = string.Empty;
+        /// <summary>The X/Y devices forced ON (true) or OFF (false), in the order registered.</summary>
+        public readonly List<KeyValuePair<string, bool>> ForcedDevices = new List<KeyValuePair<string, bool>>();
 
         /// <summary>Remembers a connection's group and id; 0 on success.</summary>
         public int Connect(int groupId, int cnctId)
