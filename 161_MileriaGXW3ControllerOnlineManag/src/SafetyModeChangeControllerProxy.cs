@@ -12,7 +12,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeChg
 	/// <summary>
 	///  This class implements the ISafetyModeChangeController interface.
 	/// </summary>
-	public class SafetyModeChangeControllerProxy : ISafetyModeChangeController, IServiceProxy, IDisposable {
+	public partial class SafetyModeChangeControllerProxy : ISafetyModeChangeController, IServiceProxy, IDisposable {
 		private readonly ad m_lpcNative;
 
 		public virtual void SetNativeService(IntPtr impl) {

@@ -10,11 +10,9 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Controller.Help.Managed.EManualController;
-using Mileria.GXW3.Entity.Managed.Base.HelpInfo.Help;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Interfaces;
 using Mileria.GXW3.Standard.Managed;
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SafetyModeChange.Managed
 {
