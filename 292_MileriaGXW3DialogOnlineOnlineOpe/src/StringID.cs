@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SafetyDataCheck
     /// <summary>
     /// A class which just holds the StringID
     /// </summary>
-    class StringID
+    partial class StringID
     {
         /// <summary>
         /// Each value is a fixed key into the shared string table, so changing a number changes

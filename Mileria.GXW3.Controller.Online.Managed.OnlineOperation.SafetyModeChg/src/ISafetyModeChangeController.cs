@@ -1,7 +1,9 @@
 // The safety mode change controller's interface (not in the first commit): written from the calls
-// of the safety mode change dialog (293) and the binary watch's online adapter (010); part 161
+// of the safety mode change dialog (293), the safety data check (292) and the binary watch's online
+// adapter (010); part 161
 // holds its proxy.
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Mileria.GXW3.ServiceBus.Managed;
 
@@ -30,6 +32,27 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeChg
 
         /// <summary>Test mode for whichever CPU is connected; bDuplex tells the caller to go the redundant pair's way instead.</summary>
         uint TryToTestModeDuplexEither(uint uiUserAuthenticated, [MarshalAs(UnmanagedType.U1)] out bool bDuplex, [MarshalAs(UnmanagedType.U1)] out bool bRet, [MarshalAs(UnmanagedType.U1)] out bool bJumpToBr);
+
+        /// <summary>The connection route's name (for the check's heading); false when not connected.</summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        bool GetConnectType(ref string szConType);
+
+        /// <summary>The personal computer's date and time as the check's file records it.</summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        bool GetSystemDate(ref string szDateTime);
+
+        /// <summary>The safety files with their CPU and project sides. 0 on success.</summary>
+        uint GetMainDataInfo(ref List<ST_SAFETYCHK_MAINDATA_INFO> mainDataList);
+
+        /// <summary>Up to iMaxNum writes of one file (getType 1, named szItem) or of all files (getType 0). 0 on success.</summary>
+        uint GetDetailHistoryInfo(int getType, string szItem, int iMaxNum, ref List<ST_DETAILHISTORY_INFO> historyList);
+
+        /// <summary>Up to iMaxNum changes to safety mode, as GetDetailHistoryInfo. 0 on success.</summary>
+        uint GetSafetyModeHistoryInfo(int getType, string szItem, int iMaxNum, ref List<ST_SAFETYMODEHISTORY_INFO> historyList);
+
+        /// <summary>Whether the logged-on user may change the safety data.</summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        bool IsUserAuthority();
 
         /// <summary>Shows the logon to the CPU's user authentication. 0 when logged on.</summary>
         uint ShowUserAuthLogonDlgToPLC([MarshalAs(UnmanagedType.U1)] bool bSafety);

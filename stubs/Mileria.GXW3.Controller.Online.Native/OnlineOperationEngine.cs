@@ -32,6 +32,8 @@ namespace Mileria.GXW3.Controller.Online.Native.OnlineOperation.CommonOperation
         public bool OfflineMonitoring;
         public string CpuName = string.Empty;
         /// <summary>The X/Y devices forced ON (true) or OFF (false), in the order registered.</summary>
+        /// <summary>Records kept under a name (the safety CPU's file records and histories, the connection route).</summary>
+        public readonly Dictionary<string, object> Records = new Dictionary<string, object>();
         public readonly List<KeyValuePair<string, bool>> ForcedDevices = new List<KeyValuePair<string, bool>>();
 
         /// <summary>Remembers a connection's group and id; 0 on success.</summary>

@@ -83,3 +83,82 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeChg
         }
     }
 }
+
+namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeChg
+{
+    // The safety data check's calls: the CPU's safety file records and histories are the session's
+    // records "SafetyMainData", "SafetyDetailHistory" and "SafetyModeHistory" (empty lists when
+    // none are kept), the connection route its record "ConnectType".
+    public partial class SafetyModeChangeControllerProxy
+    {
+        private const int GetTypeTargetFile = 1;
+
+        private static System.Collections.Generic.List<T> Records<T>(OnlineSession s, string name)
+        {
+            object kept;
+            return s.Records.TryGetValue(name, out kept) && kept is System.Collections.Generic.List<T> list
+                ? new System.Collections.Generic.List<T>(list) : new System.Collections.Generic.List<T>();
+        }
+
+        public virtual bool GetConnectType(ref string szConType)
+        {
+            OnlineSession s = m_lpcNative.Session;
+            object route;
+            if (s == null || !s.Records.TryGetValue("ConnectType", out route))
+            {
+                return false;
+            }
+            szConType = (string)route;
+            return true;
+        }
+
+        public virtual bool GetSystemDate(ref string szDateTime)
+        {
+            szDateTime = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            return true;
+        }
+
+        public virtual uint GetMainDataInfo(ref System.Collections.Generic.List<ST_SAFETYCHK_MAINDATA_INFO> mainDataList)
+        {
+            var list = mainDataList;
+            uint rc = Run(s => { list.AddRange(Records<ST_SAFETYCHK_MAINDATA_INFO>(s, "SafetyMainData")); return 0; });
+            return rc;
+        }
+
+        public virtual uint GetDetailHistoryInfo(int getType, string szItem, int iMaxNum, ref System.Collections.Generic.List<ST_DETAILHISTORY_INFO> historyList)
+        {
+            var list = historyList;
+            return Run(s =>
+            {
+                list.AddRange(Records<ST_DETAILHISTORY_INFO>(s, "SafetyDetailHistory").FindAll(h => getType != GetTypeTargetFile || h.szItemName == szItem)
+                    .ConvertAll(h => new ST_DETAILHISTORY_INFO { szItemName = h.szItemName, stCPUHistoryList = Latest(h.stCPUHistoryList, iMaxNum), stPRJHistoryList = Latest(h.stPRJHistoryList, iMaxNum) }));
+                return 0;
+            });
+        }
+
+        public virtual uint GetSafetyModeHistoryInfo(int getType, string szItem, int iMaxNum, ref System.Collections.Generic.List<ST_SAFETYMODEHISTORY_INFO> historyList)
+        {
+            var list = historyList;
+            return Run(s =>
+            {
+                list.AddRange(Records<ST_SAFETYMODEHISTORY_INFO>(s, "SafetyModeHistory").FindAll(h => getType != GetTypeTargetFile || h.szItemName == szItem)
+                    .ConvertAll(h => new ST_SAFETYMODEHISTORY_INFO { szItemName = h.szItemName, stCPUHistoryList = Latest(h.stCPUHistoryList, iMaxNum), stPRJHistoryList = Latest(h.stPRJHistoryList, iMaxNum) }));
+                return 0;
+            });
+        }
+
+        /// <summary>The first iMaxNum entries (the latest first, as kept).</summary>
+        private static System.Collections.Generic.List<T> Latest<T>(System.Collections.Generic.List<T> entries, int iMaxNum)
+        {
+            var all = entries ?? new System.Collections.Generic.List<T>();
+            return all.GetRange(0, Math.Min(Math.Max(iMaxNum, 0), all.Count));
+        }
+
+        /// <summary>True unless the CPU's user authentication refuses the logged-on user.</summary>
+        public virtual bool IsUserAuthority()
+        {
+            OnlineSession s = m_lpcNative.Session;
+            return s != null && s.GetMode("UserAuthorityDenied") == 0;
+        }
+    }
+}

@@ -388,15 +388,15 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SafetyDataCheck.Managed
             bool bRet = true;
             switch (id)
             {
-                case DisplayID.MainDisp:
+                case DisplayID.DISPID_SafetyDataCheckDialog:
                     m_SafetyDataCheckDlg.Dispose();
                     m_SafetyDataCheckDlg = null;
                     break;
-                case DisplayID.SecondDisp:
+                case DisplayID.DISPID_SafetyDataCheckDetailDialog:
                     m_SafetyDataCheckDetailDlg.Dispose();
                     m_SafetyDataCheckDetailDlg = null;
                     break;
-                case DisplayID.ThirdDisp:
+                case DisplayID.DISPID_SafetyProjectHistoryDetailDialog:
                     m_projectHistoryDetailDlg.Dispose();
                     m_projectHistoryDetailDlg = null;
                     break;

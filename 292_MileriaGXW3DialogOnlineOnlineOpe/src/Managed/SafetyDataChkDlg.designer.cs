@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
 using AdvancedDataGridView;
-using Mileria.GXW3.Controller.Help.Managed.EManual;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeChg;
 using Mileria.GXW3.Resource.StringTable.Managed;

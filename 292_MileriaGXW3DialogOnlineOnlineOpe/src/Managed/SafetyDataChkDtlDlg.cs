@@ -18,7 +18,6 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 
-using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeChg;
 
 
@@ -484,7 +483,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SafetyDataCheck.Managed
             // The mode is found by matching the displayed mode string against the localized
             // safety-mode text. Any other string, including one in another language, counts as
             // test mode. A null szCpuMode throws.
-            SAFETYMODE_TYPE isSafetyMode = (szCpuMode.Equals(m_cSafetyDataCheckCtl.GetString(GXW3StringID.STRID_SafetyData_CheckDialog_SafetyMode))) ? SAFETYMODE_TYPE.SAFETYMODE_TYPE_SAFETY : SAFETYMODE_TYPE.SAFETYMODE_TYPE_TEST;
+            SAFETYMODE_TYPE isSafetyMode = (szCpuMode.Equals(m_cSafetyDataCheckCtl.GetString(GXW3StringID.STRID_SafetyData_CheckDialog_SafetyMode))) ? SAFETYMODE_TYPE.SAFETYMODE_TYPE_SAFETYMODE : SAFETYMODE_TYPE.SAFETYMODE_TYPE_TESTMODE;
 
             bool CPU_NOW_CheckResult = DisplayDataList.stNowPrjInfo.bResultChk;
 
@@ -573,7 +572,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SafetyDataCheck.Managed
 
             {
 
-                if (isSafetyMode == SAFETYMODE_TYPE.SAFETYMODE_TYPE_SAFETY)
+                if (isSafetyMode == SAFETYMODE_TYPE.SAFETYMODE_TYPE_SAFETYMODE)
 
                 {
 

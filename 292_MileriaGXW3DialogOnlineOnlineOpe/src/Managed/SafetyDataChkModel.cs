@@ -618,7 +618,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SafetyDataCheck.Managed
                 WriteCsvSafetyModeHistoryInfo(strmWriter, SafetyModeHistoryList);
 
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 ret = ReturnType.SysErr;
             }
@@ -663,7 +663,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SafetyDataCheck.Managed
                 WriteCsvSafetyInfo(strmWriter, m_MainDataList);
 
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 ret = ReturnType.SysErr;
             }

@@ -131,7 +131,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SafetyDataCheck.Managed
         /// 検索不可能な場合は例外メッセージを表示
         /// </summary>
         /// <param name="ex">Exception。</param>
-        public void ShowMessage( Exception ex )
+        public void ShowMessage( System.Exception ex )
         {
             MessageBoxButtons btn = MessageBoxButtons.OK;
             MessageBoxIcon icon = MessageBoxIcon.Error;

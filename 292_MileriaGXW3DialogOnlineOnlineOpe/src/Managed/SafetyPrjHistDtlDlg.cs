@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeChg;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
-using ExpandableGridView;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SafetyDataCheck.Managed
 {
