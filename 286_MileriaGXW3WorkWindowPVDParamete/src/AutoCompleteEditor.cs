@@ -551,6 +551,14 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
         }
 
         /// <summary>
+        /// The list never adds comment references here: this editor has no comment reference option.
+        /// </summary>
+        public bool QueryOption()
+        {
+            return false;
+        }
+
+        /// <summary>
         /// 自分自身のハンドル。
         /// 自分自身のハンドルを返す。
         /// </summary>

@@ -9,7 +9,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
 using Mileria.GXW3.Controller.GridData.Managed.PVDController;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
-using Mileria.GXW3.Labels.Managed.Repository;
+using static Mileria.GXW3.Labels.Managed.Repository;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.ServiceBus;

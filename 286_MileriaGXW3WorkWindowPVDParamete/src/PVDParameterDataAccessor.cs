@@ -4,7 +4,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Labels.Managed;
-using Mileria.GXW3.Labels.Managed.Repository;
+using static Mileria.GXW3.Labels.Managed.Repository;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -122,6 +122,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
 
     public interface IReferenceLabelParameter : IProjectData
     {
+        /// <summary>Gives the label this parameter refers to the comment given.</summary>
+        void UpdateLabelComment(string comment);
     }
 
     public interface IPVDParameterBase : IProjectData

@@ -282,7 +282,13 @@ namespace C1.Win.C1FlexGrid
         }
 
         protected override void OnResize(EventArgs e) { base.OnResize(e); Invalidate(); }
-        protected override void OnScroll(ScrollEventArgs se) { base.OnScroll(se); Invalidate(); }
+        protected override void OnScroll(ScrollEventArgs se)
+        {
+            var before = AutoScrollPosition;
+            base.OnScroll(se);
+            Invalidate();
+            RaiseAfterScroll(new Point(-before.X, -before.Y));
+        }
         #endregion
 
         #region painting
@@ -332,7 +338,7 @@ namespace C1.Win.C1FlexGrid
                 using (var brush = new LinearGradientBrush(rect, SystemColors.ControlLightLight, back, LinearGradientMode.Vertical)) g.FillRectangle(brush, rect);
             else
                 using (var brush = new SolidBrush(back)) g.FillRectangle(brush, rect);
-            using (var pen = new Pen(style.Border.Color)) g.DrawRectangle(pen, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
+            DrawCellImageAndBorder(g, r, c, rect, style);
             var textRect = Rectangle.Inflate(rect, -2, 0);
             if (style.ComboList == "..." && !IsCellFixed(r, c) && ShowsButton(r, c))
             {
@@ -346,7 +352,7 @@ namespace C1.Win.C1FlexGrid
                 int indent = (Rows[r].Node.Level + 1) * Tree.Indent;
                 textRect.X += indent; textRect.Width -= indent;
             }
-            using (var format = new StringFormat { Trimming = style.Trimming, FormatFlags = StringFormatFlags.NoWrap })
+            using (var format = new StringFormat { Trimming = style.Trimming, FormatFlags = style.WordWrap ? 0 : StringFormatFlags.NoWrap })
             {
                 var align = style.TextAlign;
                 var value = GetData(r, c);
@@ -570,7 +576,7 @@ namespace C1.Win.C1FlexGrid
         private void Editor_KeyDown(object sender, KeyEventArgs e)
         {
             var args = new KeyEditEventArgs(editRow, editCol, e.KeyData);
-            KeyDownEdit?.Invoke(this, args);
+            OnKeyDownEdit(args);
             e.Handled = args.Handled;
             if (args.Handled) { e.SuppressKeyPress = true; return; }
             bool finish = editor is IC1EmbeddedEditor embedded ? embedded.C1EditorKeyDownFinishEdit(e) : e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape;
@@ -581,7 +587,11 @@ namespace C1.Win.C1FlexGrid
             }
         }
 
-        private void Editor_KeyUp(object sender, KeyEventArgs e) => KeyUpEdit?.Invoke(this, new KeyEditEventArgs(editRow, editCol, e.KeyData));
+        private void Editor_KeyUp(object sender, KeyEventArgs e) => OnKeyUpEdit(new KeyEditEventArgs(editRow, editCol, e.KeyData));
+
+        protected virtual void OnKeyDownEdit(KeyEditEventArgs e) => KeyDownEdit?.Invoke(this, e);
+
+        protected virtual void OnKeyUpEdit(KeyEditEventArgs e) => KeyUpEdit?.Invoke(this, e);
 
         /// <summary>Raises CellButtonClick for the current cell.</summary>
         protected void OnCellButtonClick(int r, int c) => CellButtonClick?.Invoke(this, new RowColEventArgs(r, c));

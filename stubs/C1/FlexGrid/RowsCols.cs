@@ -34,6 +34,7 @@ namespace C1.Win.C1FlexGrid
         internal readonly Dictionary<int, object> Data = new Dictionary<int, object>();
         internal readonly Dictionary<int, object> CellUserData = new Dictionary<int, object>();
         internal readonly Dictionary<int, CellStyle> CellStyles = new Dictionary<int, CellStyle>();
+        internal readonly Dictionary<int, System.Drawing.Image> CellImages = new Dictionary<int, System.Drawing.Image>();
         private Node node;
 
         internal Row(C1FlexGrid grid) : base(grid) { }
@@ -127,6 +128,21 @@ namespace C1.Win.C1FlexGrid
 
         public int Level { get; set; }
         public Row Row => row;
+
+        /// <summary>False hides the rows below this node down to the next node of its level or higher.</summary>
+        public bool Expanded
+        {
+            get { return !collapsed; }
+            set
+            {
+                collapsed = !value;
+                var rows = row.Grid.Rows;
+                for (int i = row.Index + 1; i < rows.Count && !(rows[i].IsNode && rows[i].Node.Level <= Level); i++)
+                    rows[i].Visible = value;
+                row.Grid.Invalidate();
+            }
+        }
+        private bool collapsed;
 
         /// <summary>Number of rows directly below this one in the outline.</summary>
         public int Children

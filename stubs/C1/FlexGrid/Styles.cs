@@ -11,6 +11,7 @@ namespace C1.Win.C1FlexGrid
     {
         public Color Color { get; set; } = SystemColors.ControlDark;
         public int Width { get; set; } = 1;
+        public BorderDirEnum Direction { get; set; }
     }
 
     public class CellStyle
@@ -34,6 +35,9 @@ namespace C1.Win.C1FlexGrid
         public string ComboList { get; set; } = "";
         public object Editor { get; set; }
         public CellBorder Border { get; } = new CellBorder();
+        private bool? wordWrap;
+        public bool WordWrap { get { return wordWrap ?? Parent?.WordWrap ?? false; } set { wordWrap = value; } }
+        public ImageAlignEnum ImageAlign { get; set; }
     }
 
     public class CellStyleCollection : IEnumerable<CellStyle>

@@ -6,10 +6,8 @@ using System.ComponentModel;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using System.Drawing;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Entity.Managed.Base.ObjectInfo;
 
 #region using
-using Mileria.GXW3.Controller.OperateProfileData.Managed.OperateProfileDataCalculator.Proxy;
 #endregion
 
 namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor

@@ -232,7 +232,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                     }
                 };
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 // On any failure the caller gets null instead of a half-wired document.
                 pdNew.Dispose();
@@ -269,9 +269,9 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                         m_bPrintList = objPrintDataProfileData.PrintList;
                         m_bPrintDetail = objPrintDataProfileData.PrintDetail;
                         m_bPrintGraph = objPrintDataProfileData.PrintGraph;
-                        // The selected item IDs are written into ul_ElementsID through the ref
+                        // The selected item IDs are written into ul_ElementsID through the out
                         // argument.
-                        objPrintDataProfileData.GetPrintProfileDataItemInfo(ref ul_ElementsID);
+                        objPrintDataProfileData.GetPrintProfileDataItemInfo(out ul_ElementsID);
                     }
                 }
             }
@@ -279,7 +279,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
             {
                 throw;
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 throw;
             }

@@ -26,7 +26,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
     /// offset) are shared state. Each graph build resets them before drawing, so graphs must be
     /// drawn one at a time.
     /// </summary>
-    public class ProfileDataListDataAdapter
+    public partial class ProfileDataListDataAdapter
     {
         /// <summary>
         /// 横線の太さ.
@@ -656,7 +656,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                     bRet = true;
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }
@@ -776,7 +776,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                     szTrackNo = m_StringTable.GetString((GXW3StringID)84023);
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw (ex);
             }
@@ -924,7 +924,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                     szComment = EntityIF.Title;
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }
@@ -1048,7 +1048,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                 }
                 bRet = true;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw (ex);
             }
@@ -1081,7 +1081,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                 }
                 bRet = true;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw (ex);
             }
@@ -1124,7 +1124,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                 }
                 bRet = true;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw (ex);
             }
@@ -1216,7 +1216,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                 lstElementInfo = lstEntityInfo;
                 bRet = true;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }
@@ -1305,7 +1305,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                 bmpGraphData = null;
                 bRet = true;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw (ex);
             }
@@ -1459,7 +1459,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                     bRet = true;
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw (ex);
             }
@@ -1805,7 +1805,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
 
                 bRet = true;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }

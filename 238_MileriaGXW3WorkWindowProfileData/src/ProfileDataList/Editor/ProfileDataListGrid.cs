@@ -10,13 +10,11 @@ using System.ComponentModel;
 
 using Mileria.GXW3.Resource.StringTable.Managed;//StringTable
 
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using System.Text;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.WorkWindow.ProfileData.Common;
 
-using Mileria.GXW3.Controller.OperateProfileData.Managed.OperateProfileDataCalculator.Proxy;
 
 namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
 {
@@ -190,7 +188,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
 
                 bResult = true;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }
@@ -341,7 +339,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                     this.m_FlexGrid.MergedRanges.Add(merge3);
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }
@@ -373,7 +371,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }
@@ -638,7 +636,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
 
                 this.m_FlexGrid.AutoSizeCol(0);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }
@@ -680,7 +678,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                 //Out Offset
                 SetOneCellInfo(GroupNo * (int)ConstDefProfileList.RowNo.RowNumPerItem + (int)ConstDefProfileList.RowNo.OutAbsCoord, ColNo, ListItem.szOutAbsCoord);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }
@@ -699,7 +697,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                     this.m_FlexGrid.SetCellStyle(iRow, iCol, "DummyStyle");
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }
@@ -711,7 +709,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
             {
                 this.m_FlexGrid.SetCellImage(iRow, iCol, bmpGraph);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }
@@ -767,7 +765,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // On failure both the clipboard and the cached text are emptied before rethrowing,
                 // so a later paste does not reuse stale text.
@@ -844,7 +842,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }
@@ -900,7 +898,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }
@@ -949,7 +947,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }
@@ -982,7 +980,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                 }
                 this.m_FlexGrid.Redraw = true; //2012/09/28 Error When Changed Rows  
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }
@@ -1054,7 +1052,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
 
                 this.m_FlexGrid.Redraw = true;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }
@@ -1133,7 +1131,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
 
                 this.m_FlexGrid.Redraw = true;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }

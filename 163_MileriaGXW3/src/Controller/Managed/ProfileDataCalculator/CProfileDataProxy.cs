@@ -29,6 +29,8 @@ namespace Mileria.GXW3.Controller.Managed.ProfileDataCalculator
 	{
 		/// <summary>Result_Error_Success</summary>
 		Result_Error_Success = 0,
+		/// <summary>WC_OK: the name the work windows test for success</summary>
+		WC_OK = Result_Error_Success,
 		/// <summary>Result_Error_Exception</summary>
 		Result_Error_Exception  ,
 		/// <summary>Result_Error_Memory</summary>
