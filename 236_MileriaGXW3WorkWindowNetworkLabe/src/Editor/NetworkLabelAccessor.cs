@@ -11,7 +11,6 @@ using Mileria.GXW3.Controller.GridData.Managed.IDA;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
-using Mileria.GXW3.Dialog.Comment.SettingDialog.Managed;
 
 namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
 {

@@ -76,6 +76,7 @@ namespace C1.Win.C1FlexGrid
                 }
                 else g.DrawRectangle(pen, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
             }
+            DrawCellCheck(g, r, c, rect);
             var image = GetCellImage(r, c);
             if (image != null)
                 g.DrawImage(image, rect.X + (rect.Width - image.Width) / 2, rect.Y + (rect.Height - image.Height) / 2, image.Width, image.Height);

@@ -288,6 +288,7 @@ namespace C1.Win.C1FlexGrid
             base.OnScroll(se);
             Invalidate();
             RaiseAfterScroll(new Point(-before.X, -before.Y));
+            RaiseShowScrollTip();
         }
         #endregion
 
@@ -403,6 +404,7 @@ namespace C1.Win.C1FlexGrid
                 else Select(hit.Row, hit.Column);
                 if (row == hit.Row && col == hit.Column && EffectiveStyle(row, col).ComboList == "..." && CellButtonRect(GetCellRect(row, col)).Contains(e.Location))
                     OnCellButtonClick(row, col);
+                if (row == hit.Row && col == hit.Column) ToggleCellCheck(row, col);
             }
         }
 

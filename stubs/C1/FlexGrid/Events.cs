@@ -34,7 +34,7 @@ namespace C1.Win.C1FlexGrid
         public bool Cancel { get; set; }
     }
 
-    public class ValidateEditEventArgs : RowColEventArgs
+    public partial class ValidateEditEventArgs : RowColEventArgs
     {
         public ValidateEditEventArgs(int row, int col) : base(row, col) { }
     }
