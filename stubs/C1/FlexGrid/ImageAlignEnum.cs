@@ -3,7 +3,6 @@ namespace C1.Win.C1FlexGrid
 {
     public enum ImageAlignEnum
     {
-        LeftTop, LeftCenter, LeftBottom, CenterTop, CenterCenter, CenterBottom,
-        RightTop, RightCenter, RightBottom, Scale, Stretch, Tile, Hide, TileStretch
+        LeftTop, LeftCenter, CenterCenter, CenterBottom
     }
 }
