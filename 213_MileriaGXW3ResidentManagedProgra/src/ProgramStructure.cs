@@ -87,7 +87,7 @@ namespace Mileria.GXW3.Resident.Managed.ProgramStructure
                 user_root.Connect(m_signalHandler.CreateSlot(new CallBack(OnUpdatedPLCReadingFlg), Events.Updated, Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.Types.OnlineOperationPLCDataOperation));
 
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 // Memory shortage is
                 MessageBox.Show(
@@ -471,7 +471,7 @@ namespace Mileria.GXW3.Resident.Managed.ProgramStructure
                 }
                 // Only when holding part positions is switched off is automatic layout generation
                 // requested; switching it on requests nothing.
-                if (opt.BoolValue["ProgramStructureHoldPartsPosition"] == false)
+                if (opt["ProgramStructureHoldPartsPosition"] == false)
                 {
                     //Notify the AutoGeneration is needed
                     NotifyNeedAutoCreate();

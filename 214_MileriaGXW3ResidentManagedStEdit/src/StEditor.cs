@@ -14,6 +14,7 @@ namespace Mileria.GXW3.Resident.Managed.StEditor
     using System.Globalization;
     using System.Linq;
     using System.Windows.Threading;
+    using Mileria.GXW3.Resident.Managed.Base;
 
     public partial class StEditor : IResident, Mileria.GXW3.ServiceBus.Managed.IService, Mileria.GXW3.AppEnvironment.Managed.IVersionable
     {

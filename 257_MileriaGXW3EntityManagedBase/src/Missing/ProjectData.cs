@@ -9,6 +9,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
     public interface IProjectData : IElement
     {
         string Title { get; set; }
+        string Comment { get; set; }
         uint FunctionMode { get; set; }
         bool UnsavedStateFlag { [return: MarshalAs(UnmanagedType.U1)] get; [param: MarshalAs(UnmanagedType.U1)] set; }
         int LibraryType { get; }

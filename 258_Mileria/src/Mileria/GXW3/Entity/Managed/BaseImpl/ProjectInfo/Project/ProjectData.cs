@@ -18,6 +18,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             set { SetValue("Title", value); }
         }
 
+        /// <summary>The comment of the element; empty until one is set.</summary>
+        public virtual string Comment
+        {
+            get { return GetValue("Comment", string.Empty); }
+            set { SetValue("Comment", value); }
+        }
+
         public virtual uint FunctionMode
         {
             get { return GetValue("FunctionMode", 0u); }
