@@ -161,6 +161,13 @@ namespace Mileria.GXW3.Resident.Managed.StEditor
             public const int Function = 5125;
             public const int FunctionBlock = 5126;
         }
+
+        private struct PouKind
+        {
+            internal const int Instruction = 0;
+            internal const int Fb = 1;
+            internal const int Function = 2;
+        }
         #endregion
 
         #region 変数
@@ -261,7 +268,7 @@ namespace Mileria.GXW3.Resident.Managed.StEditor
         public static string GetLabelName(Entity_6.IRowData rowData)
         {
             Entity_6.IColumnData colData = GetColumnData(
-                rowData, Entity_6.COLUMNID_LIST.COLUMNID_LIST_LABEL_NAME);
+                rowData, Entity_6.COLUMNID_LIST.COLUMNID_LABELNAME);
             if (null != colData)
             {
                 return colData.ColumnStringValue;
@@ -275,7 +282,7 @@ namespace Mileria.GXW3.Resident.Managed.StEditor
         public string GetClassString(Entity_6.IRowData rowData)
         {
             Entity_6.IColumnData colData = GetColumnData(
-                rowData, Entity_6.COLUMNID_LIST.COLUMNID_LIST_CLASS);
+                rowData, Entity_6.COLUMNID_LIST.COLUMNID_CLASS);
             if (null == colData)
             {
                 return null;
@@ -568,7 +575,7 @@ namespace Mileria.GXW3.Resident.Managed.StEditor
         private bool DetermineLabelTypeInLocalScope(Entity_6.IRowData rowData, ref LabelType labelType)
         {
             bool retval = false;
-            Domain.LABEL_TYPE type = (Domain.LABEL_TYPE)rowData.LabelType;
+            Mileria.GXW3.Domain.Managed.Lang.LABEL_TYPE type = (Mileria.GXW3.Domain.Managed.Lang.LABEL_TYPE)rowData.LabelType;
             // Local and FunctionBlock rows both map to Local, and Function rows map to
             // FunctionOrLocal. Any other label type ends the search as Undefine.
             if ((int)type == LabelTypeID.Local ||
@@ -602,7 +609,7 @@ namespace Mileria.GXW3.Resident.Managed.StEditor
         private bool DetermineLabelTypeOutLocalScope(Entity_6.IRowData rowData, ulong scopeLabelId, ref LabelType labelType)
         {
             bool retval = false;
-            Domain.LABEL_TYPE type = (Domain.LABEL_TYPE)rowData.LabelType;
+            Mileria.GXW3.Domain.Managed.Lang.LABEL_TYPE type = (Mileria.GXW3.Domain.Managed.Lang.LABEL_TYPE)rowData.LabelType;
             // Function and FunctionBlock rows change labelType only inside the recorded FB scope.
             // Otherwise the type found for the earlier segment is kept. A Struct row clears the
             // recorded FB scope for every later lookup, not just this one.
@@ -736,7 +743,7 @@ namespace Mileria.GXW3.Resident.Managed.StEditor
         private static UInt64 GetLabelDataType(Entity_6.IRowData rowData, ref bool isArray)
         {
             List<Entity_6.COLUMNID_LIST> idList =
-                new List<Entity_6.COLUMNID_LIST>() { Entity_6.COLUMNID_LIST.COLUMNID_LIST_DATA_TYPE };
+                new List<Entity_6.COLUMNID_LIST>() { Entity_6.COLUMNID_LIST.COLUMNID_DATATYPE };
             List<Entity_6.IColumnData> columnDataList = new List<Entity_6.IColumnData>();
 
             rowData.GetColumnDataByColumnID(idList, columnDataList);
@@ -817,7 +824,7 @@ namespace Mileria.GXW3.Resident.Managed.StEditor
                 {
                     return 0;
                 }
-                uint FindBody = (Entity_6.POU_LANG_TYPE.POU_LANG_FBD == pou.LangType) ? Entity_6.Types.FbdBody : Entity_6.Types.Body;
+                uint FindBody = (Entity_6.POU_LANG_TYPE.FBD == pou.LangType) ? Entity_6.Types.FbdBody : Entity_6.Types.Body;
                 IElement[] bodyList = ((IElement)pou).FindChildren(FindBody);
                 retval = (null == bodyList[0]) ? 0 : bodyList[0].Id;
             }
@@ -867,7 +874,7 @@ namespace Mileria.GXW3.Resident.Managed.StEditor
                         {
                             uint FindBody = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.Body;
                             Entity_6.IPou pou = libFunElement as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPou;
-                            if (null != pou && Entity_6.POU_LANG_TYPE.POU_LANG_FBD == pou.LangType)
+                            if (null != pou && Entity_6.POU_LANG_TYPE.FBD == pou.LangType)
                             {
                                 FindBody = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FbdBody;
                             }
@@ -960,7 +967,7 @@ namespace Mileria.GXW3.Resident.Managed.StEditor
                                 type = element.Parent.Type;
                                 uint FindBody = Entity_6.Types.Body;
                                 Entity_6.IPou pou = element.Parent as Entity_6.IPou;
-                                if (null != pou && Entity_6.POU_LANG_TYPE.POU_LANG_FBD == pou.LangType)
+                                if (null != pou && Entity_6.POU_LANG_TYPE.FBD == pou.LangType)
                                 {
                                     FindBody = Entity_6.Types.FbdBody;
                                 }
@@ -1022,7 +1029,7 @@ namespace Mileria.GXW3.Resident.Managed.StEditor
                         }
                         uint FindBody = Entity_6.Types.Body;
                         Entity_6.IPou pou = element as Entity_6.IPou;
-                        if (null != pou && Entity_6.POU_LANG_TYPE.POU_LANG_FBD == pou.LangType)
+                        if (null != pou && Entity_6.POU_LANG_TYPE.FBD == pou.LangType)
                         {
                             FindBody = Entity_6.Types.FbdBody;
                         }

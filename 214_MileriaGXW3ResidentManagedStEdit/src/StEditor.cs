@@ -277,7 +277,7 @@ namespace Mileria.GXW3.Resident.Managed.StEditor
                     // relations is filled by GetLabelType. The label counts as used (UsedType 0)
                     // when the list is empty or its last entry is not null.
                     typeData = analyzer.GetLabelType(e.Name, ref safeData, relations);
-                    if (typeData == LabelType.None)
+                    if (typeData == LabelType.Undefine)
                     {
                         // Built-in library labels are looked up only after the project's own
                         // labels return None.
@@ -792,13 +792,11 @@ namespace Mileria.GXW3.Resident.Managed.StEditor
         {
             switch (id)
             {
-                case ClassTypeID.InputClass:
-                case ClassTypeID.OutputClass:
-                case ClassTypeID.InOutClass:
-                case ClassTypeID.InternalInputClass:
-                case ClassTypeID.InternalOutputClass:
-                case ClassTypeID.InternalInOutClass:
-                case ClassTypeID.InternalDoubleWordInputClass:
+                case ClassTypeID.Var_Input:
+                case ClassTypeID.Var_Input_Retain:
+                case ClassTypeID.Var_Output:
+                case ClassTypeID.Var_Output_Retain:
+                case ClassTypeID.Var_In_Out:
                     return true;
 
                 default: 
@@ -949,7 +947,7 @@ namespace Mileria.GXW3.Resident.Managed.StEditor
 
                 if (null != optionRoot)
                 {
-                    this.m_autoSyncWithLabel = labelOption.get_BoolValue("LabelAutoSynchro");
+                    this.m_autoSyncWithLabel = labelOption["LabelAutoSynchro"];
                 }
 
                 prjRoot.Connect(this.m_signalHandler.CreateSlot(
@@ -1604,7 +1602,7 @@ namespace Mileria.GXW3.Resident.Managed.StEditor
         {
             if (null != labelOption)
             {
-                this.m_autoSyncWithLabel = labelOption.get_BoolValue("LabelAutoSynchro");
+                this.m_autoSyncWithLabel = labelOption["LabelAutoSynchro"];
 
                 using (Mileria.GXW3.Entity.Managed.EntityProvider provider = new Mileria.GXW3.Entity.Managed.EntityProvider())
                 {

@@ -385,6 +385,15 @@ namespace Mileria.GXW3.Utility.Managed.DeviceAnalyzer
 		{
 		}
 
+		/// <summary>
+		/// 文字列がデバイスかを判断する
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe Boolean IsDeviceString(String szDevice)
+		{
+			return CDeviceAnalyzerNative.IsDeviceString(m_cDeviceAnalyzer, szDevice);
+		}
+
 		#endregion
 
 		#region プライベートメソッド

@@ -27,5 +27,20 @@ namespace Mileria.GXW3.Utility.Native.DeviceAnalyzer
                 return s_instance;
             }
         }
+
+        private static readonly System.Text.RegularExpressions.Regex s_hexDevice = new System.Text.RegularExpressions.Regex(
+            "^(X|Y|B|W|SB|SW|DX|DY)[0-9A-F]+$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        private static readonly System.Text.RegularExpressions.Regex s_decDevice = new System.Text.RegularExpressions.Regex(
+            "^(SM|SD|M|L|F|V|D|R|ZR|Z|LZ|T|ST|C|LT|LST|LC|TN|TS|TC|STN|STS|STC|CN|CS|CC|LTN|LTS|LTC|LSTN|LSTS|LSTC|LCN|LCS|LCC|FX|FY|FD)[0-9]+$",
+            System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+
+        /// <summary>
+        /// True when str names a device: a device letter followed by its number, hexadecimal for
+        /// the X, Y, B, W, SB, SW, DX and DY devices and decimal for the others.
+        /// </summary>
+        public static bool IsDeviceString(IDeviceAnalyzer* analyzer, string str)
+        {
+            return !string.IsNullOrEmpty(str) && (s_hexDevice.IsMatch(str) || s_decDevice.IsMatch(str));
+        }
     }
 }

@@ -153,12 +153,23 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         void SetProgramSource(string stProgram);
         [return: MarshalAs(UnmanagedType.U1)]
         bool ExistsDatabase();
+        /// <summary>The document the storage holds the program in.</summary>
+        object DataSource { get; }
+        /// <summary>Whether names follow label changes (label auto-sync).</summary>
+        bool AutoSyncWithLabel { set; }
+        event EventHandler IndexingDataChanged;
+        event QueryDeviceOrLabelEventHandler QueryDeviceOrLabel;
+        event QueryArgumentListEventHandler QueryArgumentList;
+        void RemoveLineIndicators(HashSet<string> names);
     }
 
     /// <summary>A structured-text program body.</summary>
     public interface IStBody : IBody
     {
         IStStorage GetStStorage();
+        /// <summary>The body's program text.</summary>
+        string ProgramSource { get; }
+        void ChangeSecurityInfo();
         string GetStFileName();
         string GetPasswordForCrypt();
         string GetPasswordSaltForCrypt();
