@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
     /// The project element as the dialogs and controllers read it (not in the first commit; the
     /// members are the ones they call): the CPU type its programs are checked against.
     /// </summary>
-    public interface IProject : IElement
+    public partial interface IProject : IElement
     {
         /// <summary>The project's CPU type (the number the checker and the catalogue take).</summary>
         int PCType { get; }
