@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using Mileria.GXW3.Utility.Native.ProfileAnalyzer;
 
 namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzer
 {

@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using Mileria.GXW3.Utility.Native.ProfileAnalyzer;
 
 namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzer
 {
