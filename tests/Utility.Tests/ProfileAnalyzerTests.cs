@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Mileria.GXW3.Utility.Managed.ProfileAnalyzer;
 using Mileria.GXW3.Utility.Native.ProfileAnalyzer;
 using Xunit;
@@ -65,6 +66,46 @@ namespace Utility.Tests
             lastItem.SetNative(last);
             Assert.Null(lastItem.GetTargetRefItem(elemInfo));
             Assert.Null(lastItem.GetRefPart());
+        }
+
+        [Fact]
+        public void ProfileOpenedByPathGivesItsSectionsPartsAndItems()
+        {
+            CMSF_Profile_ProfileData* profile = ProfileDatabase.Open("/profiles/unit_a.xml");
+            ProfileDatabase.SetFileVersion(profile, "1.02");
+            ProfileDatabase.AddSection(profile, 2, "Common_Sec", null);
+            CMSF_Profile_SectionInfo* device = ProfileDatabase.AddSection(profile, 2, "DeviceSec", "device");
+            CMSF_Profile_PartInfo* info = ProfileDatabase.AddPart(device, 2, "DeviceInfo", "info part");
+            ProfileDatabase.AddPart(device, 4, "Other", null);
+            CMSF_Profile_ElemInfo* range = ProfileDatabase.AddElem(info, 4, "Range");
+            CMSF_Profile_ElemInfo* name = ProfileDatabase.AddElem(info, 4, "Name");
+            ProfileDatabase.SetText(ProfileAnalyzerNative.AddItem(range, 6, 8, 0), "[ -10, 200 ]");
+            CMSF_Profile_ItemInfo* nameItem = ProfileAnalyzerNative.AddItem(name, 6, 10, 0);
+            CMSF_Profile_ItemInfo* nameTarget = ProfileAnalyzerNative.AddItem(name, 7, 1, 1);
+            ProfileDatabase.SetText(nameItem, "REF(Title)");
+            ProfileDatabase.SetText(nameTarget, "Unit A");
+            ProfileAnalyzerNative.SetRef(nameItem, info, name, nameTarget);
+
+            var data = new ClrMSF_Profile_ProfileData("/profiles/unit_a.xml");
+            Assert.Equal("1.02", data.GetFileVersion());
+            var sections = new List<ClrMSF_Profile_SectionInfo>();
+            data.Get(2, sections);
+            Assert.Equal(new[] { "Common_Sec", "DeviceSec" }, sections.ConvertAll(x => x.GetSectionLabel()));
+            ClrMSF_Profile_SectionInfo section = data.Get("DeviceSec");
+            Assert.Equal("device", section.GetSectionComment());
+            Assert.Null(data.Get("NoSec"));
+            var parts = new List<ClrMSF_Profile_PartInfo>();
+            section.Get(2, parts);
+            Assert.Equal("info part", Assert.Single(parts).GetPartComment());
+
+            ClrMsfProfileRangeData bounds = data.GetUniItemInfo(2, 2, "Range", 6).GetRangeData();
+            Assert.Equal("-10", bounds.GetMinData());
+            Assert.Equal("200", bounds.GetMaxData());
+            ClrMSF_Profile_ItemInfo nameInfo = data.GetUniItemInfo(2, 2, "Name", 6);
+            Assert.Equal("Unit A", nameInfo.GetStringData());
+            Assert.Equal("REF(Title)", nameInfo.GetRawData());
+            Assert.Null(data.GetUniItemInfo(2, 4, "Name", 6));
+            data.Delete();
         }
     }
 }

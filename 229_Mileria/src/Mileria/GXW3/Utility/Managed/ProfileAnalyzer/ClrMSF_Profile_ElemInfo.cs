@@ -4,7 +4,7 @@ using Mileria.GXW3.Utility.Native.ProfileAnalyzer;
 
 namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzer
 {
-	public class ClrMSF_Profile_ElemInfo
+	public partial class ClrMSF_Profile_ElemInfo
 	{
 		private unsafe CMSF_Profile_ElemInfo* m_Native;
 

@@ -9,7 +9,7 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzer
 	/// <summary>
 	/// Non-owning view of a native part record; the record must outlive this wrapper.
 	/// </summary>
-	public class ClrMSF_Profile_PartInfo
+	public partial class ClrMSF_Profile_PartInfo
 	{
 		private unsafe CMSF_Profile_PartInfo* m_Native;
 		public unsafe ClrMSF_Profile_PartInfo()

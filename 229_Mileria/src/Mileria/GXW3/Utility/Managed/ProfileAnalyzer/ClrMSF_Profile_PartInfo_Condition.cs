@@ -10,7 +10,7 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzer
 	/// Owns its native condition record: the finalizer destroys and frees it, so SetNative must get
 	/// a record nobody else frees.
 	/// </summary>
-	public class ClrMSF_Profile_PartInfo_Condition : IDisposable
+	public partial class ClrMSF_Profile_PartInfo_Condition : IDisposable
 	{
 		private unsafe CMSF_Profile_PartInfo_Condition* m_Native;
 		public unsafe ClrMSF_Profile_PartInfo_Condition()

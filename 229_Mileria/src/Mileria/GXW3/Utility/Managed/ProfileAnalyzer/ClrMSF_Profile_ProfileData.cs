@@ -5,7 +5,7 @@ using Mileria.GXW3.Utility.Native.Common;
 using Mileria.GXW3.Utility.Native.ProfileAnalyzer;
 namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzer
 {
-	public class ClrMSF_Profile_ProfileData
+	public partial class ClrMSF_Profile_ProfileData
 	{
 		private unsafe IntelliUnitProfileAnalysis* m_Native;
 		private unsafe IntPtr m_hDll;

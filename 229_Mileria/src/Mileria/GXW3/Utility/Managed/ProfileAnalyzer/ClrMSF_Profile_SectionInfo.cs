@@ -3,7 +3,7 @@ using Mileria.GXW3.Utility.Native.ProfileAnalyzer;
 
 namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzer
 {
-	public class ClrMSF_Profile_SectionInfo
+	public partial class ClrMSF_Profile_SectionInfo
 	{
 		private unsafe CMSF_Profile_SectionInfo* m_Native;
 
