@@ -32,6 +32,21 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzer
         /// <summary>Adds the part's elements to the list, in profile order.</summary>
         public unsafe void Get(List<ClrMSF_Profile_ElemInfo> vecElemInfo) => ClrMSF_Profile_ElemInfo.AddElems(m_Native, vecElemInfo);
 
+        /// <summary>Adds each element's item of the type to the list, in element order.</summary>
+        public void GetItemList(uint dwItemType, List<ClrMSF_Profile_ItemInfo> vecItemInfo)
+        {
+            List<ClrMSF_Profile_ElemInfo> elems = new List<ClrMSF_Profile_ElemInfo>();
+            Get(elems);
+            foreach (ClrMSF_Profile_ElemInfo elem in elems)
+            {
+                ClrMSF_Profile_ItemInfo item = elem.Get(dwItemType);
+                if (item != null)
+                {
+                    vecItemInfo.Add(item);
+                }
+            }
+        }
+
         public unsafe string GetPartLabel() => ProfileDatabase.GetLabel(m_Native);
 
         public unsafe string GetPartComment() => ProfileDatabase.GetComment(m_Native);
