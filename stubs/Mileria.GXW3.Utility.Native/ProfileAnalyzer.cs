@@ -94,7 +94,8 @@ namespace Mileria.GXW3.Utility.Native.ProfileAnalyzer
 
         public static CMSF_Profile_PartInfo* NewPart(CMSF_Profile_SectionInfo* section, uint type)
         {
-            CMSF_Profile_PartInfo* part = (CMSF_Profile_PartInfo*)CppHeap.New((uint)sizeof(CMSF_Profile_PartInfo));
+            // Room for a condition's fields, so that any part reads as a condition with no numbers.
+            CMSF_Profile_PartInfo* part = (CMSF_Profile_PartInfo*)CppHeap.New((uint)sizeof(CMSF_Profile_PartInfo_Condition));
             part->m_ItemType = type;
             part->m_pParent = section;
             return part;
@@ -178,9 +179,10 @@ namespace Mileria.GXW3.Utility.Native.ProfileAnalyzer
             elem->m_nItems = 0;
         }
 
-        /// <summary>A part's destructor: a part owns no other record.</summary>
+        /// <summary>A part's destructor: it owns no other record; the database forgets its label and elements.</summary>
         public static void DestructPart(CMSF_Profile_PartInfo* part)
         {
+            ProfileDatabase.Forget(part);
             part->m_pParent = null;
         }
 

@@ -62,6 +62,34 @@ namespace Mileria.GXW3.Utility.Native.ProfileAnalyzer
             return elem;
         }
 
+        /// <summary>A condition record of its own, copied from the part, with the part's label and elements.</summary>
+        public static CMSF_Profile_PartInfo_Condition* CopyCondition(CMSF_Profile_PartInfo* part)
+        {
+            CMSF_Profile_PartInfo_Condition* copy = (CMSF_Profile_PartInfo_Condition*)CppHeap.New((uint)sizeof(CMSF_Profile_PartInfo_Condition));
+            *copy = *(CMSF_Profile_PartInfo_Condition*)part;
+            lock (s_Profiles)
+            {
+                foreach (IntPtr elem in GetChildren(part))
+                {
+                    Add(copy, (void*)elem, null, null);
+                }
+                s_Labels[(IntPtr)copy] = GetLabel(part);
+            }
+            return copy;
+        }
+
+        /// <summary>Forgets a record's label, comment, text and children, as the record is destroyed.</summary>
+        public static void Forget(void* record)
+        {
+            lock (s_Profiles)
+            {
+                s_Children.Remove((IntPtr)record);
+                s_Labels.Remove((IntPtr)record);
+                s_Comments.Remove((IntPtr)record);
+                s_Texts.Remove((IntPtr)record);
+            }
+        }
+
         /// <summary>Adds one of the values of a multiple-value item.</summary>
         public static void AddMultipleValue(CMSF_Profile_ItemInfo* item, CMSF_Profile_ItemInfo* value) => Add(item, value, null, null);
 

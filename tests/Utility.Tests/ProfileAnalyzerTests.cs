@@ -105,6 +105,20 @@ namespace Utility.Tests
             Assert.Equal("Unit A", nameInfo.GetStringData());
             Assert.Equal("REF(Title)", nameInfo.GetRawData());
             Assert.Null(data.GetUniItemInfo(2, 4, "Name", 6));
+
+            CMSF_Profile_PartInfo_Condition* mode = ProfileDatabase.AddCondition(device, 9, "ModeCond", 1, 3);
+            ProfileDatabase.AddElem((CMSF_Profile_PartInfo*)mode, 4, "Mode");
+            ProfileAnalyzerNative.SetRef(nameTarget, (CMSF_Profile_PartInfo*)mode, null, null);
+            int result = 0;
+            using (ClrMSF_Profile_PartInfo_Condition condition = nameInfo.GetRefItem().GetConditionRefInfo(ref result))
+            {
+                Assert.Equal(3, result);
+                Assert.Equal("ModeCond", condition.GetPartLabel());
+                var elems = new List<ClrMSF_Profile_ElemInfo>();
+                condition.Get(elems);
+                Assert.Equal("Mode", Assert.Single(elems).GetLabel());
+            }
+            Assert.Null(data.GetUniItemInfo(2, 2, "Range", 6).GetConditionRefInfo(ref result));
             data.Delete();
         }
     }

@@ -24,6 +24,24 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzer
             return new ClrMsfProfileRangeData(bounds[0].Trim(), (bounds.Length > 1) ? bounds[1].Trim() : string.Empty);
         }
 
+        /// <summary>
+        /// The condition part the item refers to, as a record the returned wrapper owns, with its result
+        /// number; null when the item refers to no part.
+        /// </summary>
+        public unsafe ClrMSF_Profile_PartInfo_Condition GetConditionRefInfo(ref int iResultNo)
+        {
+            CMSF_Profile_PartInfo* part = Module1.ddj(m_Native);
+            if (part == null)
+            {
+                return null;
+            }
+            CMSF_Profile_PartInfo_Condition* condition = ProfileDatabase.CopyCondition(part);
+            iResultNo = (int)condition->m_SpecifiedResultNumber;
+            ClrMSF_Profile_PartInfo_Condition conditionInfo = new ClrMSF_Profile_PartInfo_Condition();
+            conditionInfo.SetNative(condition);
+            return conditionInfo;
+        }
+
         /// <summary>Adds the values of a multiple-value item to the list.</summary>
         public unsafe void GetMultipleData(List<ClrMSF_Profile_ItemInfo> vecItemInfo)
         {
