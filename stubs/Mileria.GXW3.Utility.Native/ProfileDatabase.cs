@@ -78,6 +78,32 @@ namespace Mileria.GXW3.Utility.Native.ProfileAnalyzer
             return copy;
         }
 
+        /// <summary>An item record of its own, copied from the item with its text and values; ReleaseItem frees it.</summary>
+        public static CMSF_Profile_ItemInfo* CopyItem(CMSF_Profile_ItemInfo* item)
+        {
+            CMSF_Profile_ItemInfo* copy = (CMSF_Profile_ItemInfo*)CppHeap.New((uint)sizeof(CMSF_Profile_ItemInfo));
+            *copy = *item;
+            lock (s_Profiles)
+            {
+                foreach (IntPtr value in GetChildren(item))
+                {
+                    Add(copy, (void*)value, null, null);
+                }
+                if (s_Texts.TryGetValue((IntPtr)item, out string text))
+                {
+                    s_Texts[(IntPtr)copy] = text;
+                }
+            }
+            return copy;
+        }
+
+        /// <summary>Frees an item made by CopyItem (the data list stays with the item it was copied from).</summary>
+        public static void ReleaseItem(CMSF_Profile_ItemInfo* copy)
+        {
+            Forget(copy);
+            CppHeap.Free(copy);
+        }
+
         /// <summary>Forgets a record's label, comment, text and children, as the record is destroyed.</summary>
         public static void Forget(void* record)
         {

@@ -106,6 +106,22 @@ namespace Utility.Tests
             Assert.Equal("REF(Title)", nameInfo.GetRawData());
             Assert.Null(data.GetUniItemInfo(2, 4, "Name", 6));
 
+            CMSF_Profile_ItemInfo* modes = ProfileAnalyzerNative.AddItem(name, 8, 3, 2);
+            foreach (string text in new[] { "Auto", "Manual" })
+            {
+                CMSF_Profile_ItemInfo* value = ProfileAnalyzerNative.AddItem(range, 9, 1, 0);
+                ProfileDatabase.SetText(value, text);
+                ProfileDatabase.AddMultipleValue(modes, value);
+            }
+            var values = new List<ClrMSF_Profile_ItemInfo>();
+            data.GetUniItemInfo(2, 2, "Name", 8).GetMultipleData(values);
+            Assert.Equal(new[] { "Auto", "Manual" }, values.ConvertAll(v => v.GetStringData()));
+            ClrMSF_Profile_ElemInfo.ReleaseItemArray(values);
+            Assert.True(values[0].IsNull());
+            values.Clear();
+            data.GetUniItemInfo(2, 2, "Name", 8).GetMultipleData(values);
+            Assert.Equal("Auto", values[0].GetRawData());
+
             CMSF_Profile_PartInfo_Condition* mode = ProfileDatabase.AddCondition(device, 9, "ModeCond", 1, 3);
             ProfileDatabase.AddElem((CMSF_Profile_PartInfo*)mode, 4, "Mode");
             ProfileAnalyzerNative.SetRef(nameTarget, (CMSF_Profile_PartInfo*)mode, null, null);

@@ -42,15 +42,24 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzer
             return conditionInfo;
         }
 
-        /// <summary>Adds the values of a multiple-value item to the list.</summary>
+        /// <summary>
+        /// Adds the values of a multiple-value item to the list as items of their own, which the caller
+        /// hands back through ClrMSF_Profile_ElemInfo.ReleaseItemArray.
+        /// </summary>
         public unsafe void GetMultipleData(List<ClrMSF_Profile_ItemInfo> vecItemInfo)
         {
             foreach (IntPtr value in ProfileDatabase.GetChildren(m_Native))
             {
                 ClrMSF_Profile_ItemInfo itemInfo = new ClrMSF_Profile_ItemInfo();
-                itemInfo.SetNative((CMSF_Profile_ItemInfo*)value);
+                itemInfo.SetNative(ProfileDatabase.CopyItem((CMSF_Profile_ItemInfo*)value));
                 vecItemInfo.Add(itemInfo);
             }
+        }
+
+        /// <summary>The values of a bracketed item, as GetMultipleData gives those of a multiple-value item.</summary>
+        public void GetBracketsData(List<ClrMSF_Profile_ItemInfo> vecItemInfo)
+        {
+            GetMultipleData(vecItemInfo);
         }
     }
 }

@@ -65,6 +65,16 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzer
     {
         public unsafe string GetLabel() => ProfileDatabase.GetLabel(m_Native);
 
+        /// <summary>Frees the items GetMultipleData or GetBracketsData made; the wrappers read nothing afterwards.</summary>
+        public static unsafe void ReleaseItemArray(List<ClrMSF_Profile_ItemInfo> vecItemInfo)
+        {
+            foreach (ClrMSF_Profile_ItemInfo itemInfo in vecItemInfo)
+            {
+                ProfileDatabase.ReleaseItem(itemInfo.GetNative());
+                itemInfo.SetNative(null);
+            }
+        }
+
         internal static unsafe void AddElems(void* part, List<ClrMSF_Profile_ElemInfo> vecElemInfo)
         {
             foreach (IntPtr elem in ProfileDatabase.GetChildren(part))
