@@ -208,6 +208,9 @@ namespace syroBex.Navigator.ConfigBase
                     throw new ExternalNotifyParameterException();
                 }
                 m_DataManager = dataManager;
+                // The members this control takes from BaseConfigControl (ClearMemory, ...) read
+                // that class's data manager: it is the same one.
+                base.SetDataManager(dataManager);
                 result = 0;
             }
             catch (Exception ex)

@@ -45,7 +45,7 @@ namespace syroBex.Navigator.ConfigBase
     public static class ErrorCode
     {
         public const int NORMAL = 0;
-        public const int ERROR_NONE = 1;
+        public const int ERROR_NONE = 0;
         public const int SYSA_ERROR_LINK_FILE_INVALID = 3;
         public const int SYSC_ERROR_ID_ENT = 4;
         public const int SYSC_ERROR_LOAD_LINK = 5;

@@ -102,12 +102,13 @@ namespace syroBex.Navigator.QnXUnitConfig.Utility
         public const int IDS_ERR_MOVE_SELECTED_SLOT_IN_BASE_UNIT = 13;
     }
 
-    /// <summary>Codes the unit configuration controls use (MSFDefUnitMgr).</summary>
+    /// <summary>Codes the unit configuration controls use (MSFDefUnitMgr); they share the error
+    /// message table's keys with MSFDefConnection's, so they follow on from those.</summary>
     public static class MSFDefUnitMgr
     {
-        public const int IDS_ERR_NOT_DELETED = 1;
-        public const int IDS_ERR_NOT_DELETED_CWC = 2;
-        public const int IDS_ERR_NOT_RESERVED = 3;
-        public const int IDS_ERR_OPEN_PARAMETER = 4;
+        public const int IDS_ERR_NOT_DELETED = 14;
+        public const int IDS_ERR_NOT_DELETED_CWC = 15;
+        public const int IDS_ERR_NOT_RESERVED = 16;
+        public const int IDS_ERR_OPEN_PARAMETER = 17;
     }
 }

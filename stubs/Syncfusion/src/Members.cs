@@ -1850,9 +1850,11 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
             Invalidate();
         }
 
+        /// <summary>The scroll bars have taken their new ranges (set by UpdateScrollRange, which calls
+        /// this): the diagram is redrawn.</summary>
         protected virtual void UpdateScrollBars()
         {
-            UpdateScrollRange();
+            Invalidate();
         }
     }
 }

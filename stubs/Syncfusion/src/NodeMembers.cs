@@ -88,6 +88,12 @@ namespace Syncfusion.Windows.Forms.Diagram
             return pts != null && pts.Length >= 2;
         }
 
+        /// <summary>A path node's outline is its line: the path built from its points.</summary>
+        protected override GraphicsPath LogicalGraphicsPath
+        {
+            get { return m_gpPath ?? PathFactory.CreateOrthogonalLine(GetPathPoints()); }
+        }
+
         protected override void UpdateBoundingRectangle()
         {
             RectangleF bounds = GetNewBounds(Points.ToArray());

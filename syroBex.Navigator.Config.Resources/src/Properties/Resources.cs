@@ -15,7 +15,7 @@ namespace syroBex.Navigator.Config.Resources.Properties
         /// <summary>Culture the texts are read in.</summary>
         public static System.Globalization.CultureInfo Culture { get; set; }
 
-        /// <summary>The navigator's text resources; this assembly ships none, so every look-up finds nothing.</summary>
+        /// <summary>The navigator's text resources (Resources.resx): the unit catalogue tables.</summary>
         public static System.Resources.ResourceManager ResourceManager { get; } =
             new System.Resources.ResourceManager("syroBex.Navigator.Config.Resources.Properties.Resources", typeof(Resources).Assembly);
 
