@@ -148,6 +148,9 @@ namespace syroBex.Navigator.ConfigBase
         public BaseUnitConfigControl()
         {
             this.InitializeComponent();
+            // This control shows its own diagram: the one BaseConfigControl's constructor made
+            // would cover it.
+            this.Controls.Remove(base.configDiagram);
 
             // コンテキストメニューを空っぽにする
             this.configDiagram.ContextMenu = new ContextMenu();

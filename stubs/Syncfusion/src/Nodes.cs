@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Runtime.Serialization;
 
 namespace Syncfusion.Windows.Forms.Diagram
@@ -182,7 +183,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
             using (Brush brush = new SolidBrush(FillStyle.Color))
             {
-                gfx.FillRectangle(brush, BoundingRectangle);
+                gfx.FillRectangle(brush, LocalBounds);
             }
         }
 
@@ -190,17 +191,32 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
             using (Pen pen = new Pen(LineStyle.LineColor, LineStyle.LineWidth))
             {
-                RectangleF r = BoundingRectangle;
+                RectangleF r = LocalBounds;
                 gfx.DrawRectangle(pen, r.X, r.Y, r.Width, r.Height);
             }
         }
 
-        /// <summary>Draws the node (the diagram calls this for each visible node).</summary>
+        /// <summary>The node's box in its own coordinates, where a shape draws itself.</summary>
+        protected RectangleF LocalBounds
+        {
+            get { return new RectangleF(PointF.Empty, Size); }
+        }
+
+        /// <summary>Draws the node (the diagram calls this for each visible node). A shape draws
+        /// in its own coordinates (moved to its place); lines and groups draw in the model's.</summary>
         public void Draw(Graphics gfx)
         {
             if (Visible)
             {
+                if (this is PathNode || this is Group)
+                {
+                    Render(gfx);
+                    return;
+                }
+                GraphicsState state = gfx.Save();
+                gfx.TranslateTransform(PinPoint.X, PinPoint.Y);
                 Render(gfx);
+                gfx.Restore(state);
             }
         }
     }
@@ -244,7 +260,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
             if (Image != null)
             {
-                gfx.DrawImage(Image, BoundingRectangle);
+                gfx.DrawImage(Image, LocalBounds);
             }
             else
             {
@@ -287,7 +303,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         protected override void DrawInterior(Graphics gfx)
         {
             base.DrawInterior(gfx);
-            gfx.DrawString(Text ?? string.Empty, SystemFonts.DefaultFont, Brushes.Black, BoundingRectangle);
+            gfx.DrawString(Text ?? string.Empty, SystemFonts.DefaultFont, Brushes.Black, LocalBounds);
         }
     }
 
@@ -795,7 +811,8 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         protected override void Render(Graphics gfx)
         {
-            PointF p = GetPosition();
+            // Drawn within its node: a shape's own coordinates, a line's model ones.
+            PointF p = Container is PathNode ? GetPosition() : Offset;
             float h = Size / 2f;
             using (Pen pen = new Pen(Color))
             {

@@ -203,7 +203,8 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         protected virtual void Render(Graphics gfx)
         {
-            PointF origin = Container != null ? Container.PinPoint : PointF.Empty;
+            // Drawn within its node: a shape's own coordinates, a line's model ones.
+            PointF origin = Container is PathNode ? Container.PinPoint : PointF.Empty;
             using (Brush brush = new SolidBrush(FontColor))
             {
                 gfx.DrawString(Text ?? string.Empty, Font, brush, origin.X + OffsetX, origin.Y + OffsetY);
