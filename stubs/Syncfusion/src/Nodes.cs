@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Drawing.Drawing2D;
 using System.Runtime.Serialization;
 
@@ -721,6 +722,13 @@ namespace Syncfusion.Windows.Forms.Diagram
             PointF bend = new PointF(head.X, tail.Y);
             using (Pen pen = new Pen(LineStyle.LineColor, LineStyle.LineWidth))
             {
+                if (Points.Count > 1)
+                {
+                    // A routed connector keeps its path in its own coordinates, from its box's corner.
+                    PointF[] path = Points.Select(p => new PointF(PinPoint.X + p.X, PinPoint.Y + p.Y)).ToArray();
+                    gfx.DrawLines(pen, path);
+                    return;
+                }
                 gfx.DrawLines(pen, new[] { tail, bend, head });
             }
         }
