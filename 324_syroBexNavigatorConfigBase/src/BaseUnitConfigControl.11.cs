@@ -148,6 +148,9 @@ namespace syroBex.Navigator.ConfigBase
         public BaseUnitConfigControl()
         {
             this.InitializeComponent();
+            // This control shows its own diagram: the one BaseConfigControl's constructor made
+            // would cover it.
+            this.Controls.Remove(base.configDiagram);
 
             // コンテキストメニューを空っぽにする
             this.configDiagram.ContextMenu = new ContextMenu();
@@ -208,6 +211,9 @@ namespace syroBex.Navigator.ConfigBase
                     throw new ExternalNotifyParameterException();
                 }
                 m_DataManager = dataManager;
+                // The members this control takes from BaseConfigControl (ClearMemory, ...) read
+                // that class's data manager: it is the same one.
+                base.SetDataManager(dataManager);
                 result = 0;
             }
             catch (Exception ex)

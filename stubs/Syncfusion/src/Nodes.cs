@@ -5,6 +5,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
+using System.Drawing.Drawing2D;
 using System.Runtime.Serialization;
 
 namespace Syncfusion.Windows.Forms.Diagram
@@ -182,7 +184,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
             using (Brush brush = new SolidBrush(FillStyle.Color))
             {
-                gfx.FillRectangle(brush, BoundingRectangle);
+                gfx.FillRectangle(brush, LocalBounds);
             }
         }
 
@@ -190,17 +192,32 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
             using (Pen pen = new Pen(LineStyle.LineColor, LineStyle.LineWidth))
             {
-                RectangleF r = BoundingRectangle;
+                RectangleF r = LocalBounds;
                 gfx.DrawRectangle(pen, r.X, r.Y, r.Width, r.Height);
             }
         }
 
-        /// <summary>Draws the node (the diagram calls this for each visible node).</summary>
+        /// <summary>The node's box in its own coordinates, where a shape draws itself.</summary>
+        protected RectangleF LocalBounds
+        {
+            get { return new RectangleF(PointF.Empty, Size); }
+        }
+
+        /// <summary>Draws the node (the diagram calls this for each visible node). A shape draws
+        /// in its own coordinates (moved to its place); lines and groups draw in the model's.</summary>
         public void Draw(Graphics gfx)
         {
             if (Visible)
             {
+                if (this is PathNode || this is Group)
+                {
+                    Render(gfx);
+                    return;
+                }
+                GraphicsState state = gfx.Save();
+                gfx.TranslateTransform(PinPoint.X, PinPoint.Y);
                 Render(gfx);
+                gfx.Restore(state);
             }
         }
     }
@@ -244,7 +261,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
             if (Image != null)
             {
-                gfx.DrawImage(Image, BoundingRectangle);
+                gfx.DrawImage(Image, LocalBounds);
             }
             else
             {
@@ -287,7 +304,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         protected override void DrawInterior(Graphics gfx)
         {
             base.DrawInterior(gfx);
-            gfx.DrawString(Text ?? string.Empty, SystemFonts.DefaultFont, Brushes.Black, BoundingRectangle);
+            gfx.DrawString(Text ?? string.Empty, SystemFonts.DefaultFont, Brushes.Black, LocalBounds);
         }
     }
 
@@ -705,6 +722,13 @@ namespace Syncfusion.Windows.Forms.Diagram
             PointF bend = new PointF(head.X, tail.Y);
             using (Pen pen = new Pen(LineStyle.LineColor, LineStyle.LineWidth))
             {
+                if (Points.Count > 1)
+                {
+                    // A routed connector keeps its path in its own coordinates, from its box's corner.
+                    PointF[] path = Points.Select(p => new PointF(PinPoint.X + p.X, PinPoint.Y + p.Y)).ToArray();
+                    gfx.DrawLines(pen, path);
+                    return;
+                }
                 gfx.DrawLines(pen, new[] { tail, bend, head });
             }
         }
@@ -795,7 +819,8 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         protected override void Render(Graphics gfx)
         {
-            PointF p = GetPosition();
+            // Drawn within its node: a shape's own coordinates, a line's model ones.
+            PointF p = Container is PathNode ? GetPosition() : Offset;
             float h = Size / 2f;
             using (Pen pen = new Pen(Color))
             {
