@@ -10,7 +10,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
-using Mileria.GXW3.Utility.Managed.PVD.ParameterDialogBridge;
+using Mileria.GXW3.Utility.Managed.PVD;
 
 
 namespace Mileria.GXW3.Dialog.Share.Managed.ShareDialog
