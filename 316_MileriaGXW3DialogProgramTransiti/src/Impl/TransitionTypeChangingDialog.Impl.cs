@@ -103,12 +103,12 @@ namespace Mileria.GXW3.Dialog.Program.TransitionTypeChanging.Managed.Impl
             using (StringTable stringTable = StringTable.CreateStringTable(this))
             {
                 FontSizeAdjustment.ChangeFontInControl(this, stringTable.GetFontName());
-                this.Text = stringTable.GetString(StringTable.DialogTitle);
+                this.Text = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_DEFAULTTITLE);
 
-                string descriptionString = stringTable.GetString(StringTable.DescriptionString);
+                string descriptionString = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_DESCRIPTION);
                 linkLabelDescription.Text = descriptionString;
                 // to use string.IndexOf(), System namespace is used. if GXW3.Standard is used, there is ambiguous with Mileria.GXW3.Standard.Managed.StringUtil.IndexOf().
-                string keyWord = stringTable.GetString(StringTable.KeyWord);
+                string keyWord = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_OPENHELP);
                 // IndexOf returns -1 when the keyword is absent from the description, so the
                 // keyword text must appear in the description text.
                 int iIndex = descriptionString.IndexOf(keyWord);
@@ -117,41 +117,41 @@ namespace Mileria.GXW3.Dialog.Program.TransitionTypeChanging.Managed.Impl
 
                 linkLabelDescription.Font = this.Font;
 
-                labelTargetBlock.Text = stringTable.GetString(StringTable.LabelTargetBlock);
-                radioButtonAllBlock.Text = stringTable.GetString(StringTable.AllBlocks);
-                radioButtonSelectedBlock.Text = stringTable.GetString(StringTable.SelectedBlocks);
+                labelTargetBlock.Text = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_TARGETBlOCK);
+                radioButtonAllBlock.Text = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_ALLBlOCK);
+                radioButtonSelectedBlock.Text = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_SELECTEDBlOCK);
                 // The parameter is reused to hold the display text, for example "Block(Main)" when
                 // the block label reads "Block" and the name is "Main".
-                szBlockName = stringTable.GetString(StringTable.BlockName) + "(" + szBlockName + ")";
+                szBlockName = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_BlOCKNAME) + "(" + szBlockName + ")";
                 labelBlockName.Text = szBlockName;
 
-                labelTargetContact.Text = stringTable.GetString(StringTable.LabelTargetContact);
+                labelTargetContact.Text = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_TARGETCONTACT);
 
                 szComboListTargetContact = new List<string>();
                 szComboListWhenNoContact = new List<string>();
 
                 // Stock according to the order of TargetContact
-                string targetContact_AAndBContact = stringTable.GetString(StringTable.TargetContact_AAndBContact);
+                string targetContact_AAndBContact = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_ALLCONTACT);
                 szComboListTargetContact.Add(targetContact_AAndBContact);
-                string targetContact_AContact = stringTable.GetString(StringTable.TargetContact_AContact);
+                string targetContact_AContact = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_ACONTACT);
                 szComboListTargetContact.Add(targetContact_AContact);
-                string targetContact_BContact = stringTable.GetString(StringTable.TargetContact_BContact);
+                string targetContact_BContact = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_BCONTACT);
                 szComboListTargetContact.Add(targetContact_BContact);
-                string targetContact_NoContact = stringTable.GetString(StringTable.TargetContact_NoContact);
+                string targetContact_NoContact = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_NOCONTACT);
                 szComboListTargetContact.Add(targetContact_NoContact);
 
-                string labelWhenNoContactString = stringTable.GetString(StringTable.LabelWhenNoContact);
+                string labelWhenNoContactString = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_WHENNOCONTACT);
                 labelWhenNoContact.Text = labelWhenNoContactString;
 
                 // Stock according to the order of WhenNoContact
-                string whenNoContact_exeSMTrue = stringTable.GetString(StringTable.WhenNoContact_exeSMTrue);
+                string whenNoContact_exeSMTrue = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_USETRUE);
                 szComboListWhenNoContact.Add(whenNoContact_exeSMTrue);
-                string whenNoContact_TrueSM = stringTable.GetString(StringTable.WhenNoContact_TrueSM);
+                string whenNoContact_TrueSM = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_USESMTRUE);
                 szComboListWhenNoContact.Add(whenNoContact_TrueSM);
 
-                labelCaution.Text = stringTable.GetString(StringTable.Caution);
-                buttonOK.Text = stringTable.GetString(StringTable.BUTTON_OK);
-                buttonCancel.Text = stringTable.GetString(StringTable.BUTTON_CANCEL);
+                labelCaution.Text = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_CAUTION);
+                buttonOK.Text = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_BUTTONOK);
+                buttonCancel.Text = stringTable.GetString(StringID.IDS_TRANSITIOINTYPECHANGING_BUTTONCANCEL);
             }
             // Add the value in combobox according to the order of TargetContact
             Array targetContactValues = Enum.GetValues(typeof(TargetContact));
@@ -245,6 +245,15 @@ namespace Mileria.GXW3.Dialog.Program.TransitionTypeChanging.Managed.Impl
                 transitionTypeChangingData.SetTargetContactValue((int)targetContact);
                 transitionTypeChangingData.SetWhenNoContactValue((int)whenNoContact);
             }
+        }
+
+        /// <summary>
+        /// The keyword in the description links to the manual. The e-manual controller that shows
+        /// a help topic is not in the first commit, so the link is only marked as followed.
+        /// </summary>
+        private void OpenHelp_Click(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            linkLabelDescription.LinkVisited = true;
         }
 
         /// <summary>
