@@ -198,7 +198,7 @@ namespace Mileria.GXW3.Dialog.Settings.PmsxSystem.PmsxSystemDlg.Managed
 
             using (EntityProvider entityProvider = new EntityProvider())
             {
-                IProject project = entityProvider.FindFirstElement(Types.Project, "Project", true) as IProject;
+                IProject project = entityProvider.FindFirstElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.Project, "Project", true) as IProject;
                 if (project != null)
                 {
                     // The options file sits directly in the project work folder.

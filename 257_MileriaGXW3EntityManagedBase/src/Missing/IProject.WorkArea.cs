@@ -1,0 +1,10 @@
+using Mileria.GXW3.Entity.Managed.Framework;
+
+namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
+{
+    /// <summary>The project element: the folder its work files are kept in.</summary>
+    public partial interface IProject : IElement
+    {
+        string GetWorkAreaPath();
+    }
+}
