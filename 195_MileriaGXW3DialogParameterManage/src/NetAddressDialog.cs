@@ -271,7 +271,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.NetAddressDialog
                 string cultureName = userCultureInfo.GetCultureName();
 
                 // PVDの初期化とプラグイン情報更新（必ず最後にRelease実行）
-                Entity.Managed.Base.Product.PVD.Result result = pvdHelper.PrepareParserMustRelease(szPlugInName, pcType, Entity.Managed.Base.Product.PVD.Window_Type.TREE_WINDOW, cultureName, ref pvdAccessor, rootProj.RootName);
+                Entity.Managed.Base.Product.PVD.Result result = pvdHelper.PrepareParserMustRelease(szPlugInName, pcType, Entity.Managed.Base.Product.PVD.Window_Type.TREE_WINDOW, cultureName, out pvdAccessor, rootProj.RootName);
                 if (result != Entity.Managed.Base.Product.PVD.Result.NORMAL)
                 {
                     return false;
@@ -305,7 +305,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.NetAddressDialog
                 if (bRet && (null != pvdAccessor))
                 {
                     Entity.Managed.Base.Product.PVD.ST_TREE_PATH_INFO[] treePathList = new Entity.Managed.Base.Product.PVD.ST_TREE_PATH_INFO[0];
-                    Entity.Managed.Base.Product.PVD.Result result = pvdAccessor.GetTreePathList(0, 0, Entity.Managed.Base.Product.PVD.Path_Type.ITEM_PATH, true, false, ref treePathList);
+                    Entity.Managed.Base.Product.PVD.Result result = pvdAccessor.GetTreePathList(0, 0, Entity.Managed.Base.Product.PVD.Path_Type.ITEM_PATH, true, false, out treePathList);
                     if (result != Entity.Managed.Base.Product.PVD.Result.NORMAL)
                     {
                         bRet = false;
@@ -374,7 +374,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.NetAddressDialog
             switch (errCode)
             {
                 case ErrorCodeDefine.CommonException:
-                    message = m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_MSG_EXCEPTION);
+                    message = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_MSG_EXCEPTION);
                     icon = MessageBoxIcon.Hand;
                     break;
 
@@ -389,8 +389,32 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.NetAddressDialog
             }
             if (!string.IsNullOrEmpty(message))
             {
-                MessageBox.Show(message, m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME), MessageBoxButtons.OK, icon);
+                MessageBox.Show(message, m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME), MessageBoxButtons.OK, icon);
             }
+        }
+
+        /// <summary>
+        /// Reads the slave list of the project's network configuration (its motion setting
+        /// configuration data) into m_SlaveInfoArray. False when the project or the
+        /// configuration data is missing.
+        /// </summary>
+        private bool GetNetWorkConfigData()
+        {
+            using (Entity.Managed.EntityProvider entityProvider = new Entity.Managed.EntityProvider())
+            {
+                Entity.Managed.Framework.IRoot rootProj = entityProvider.FindRoot(Entity.Managed.Base.ProjectInfo.Project.RootName.Project);
+                if (rootProj == null)
+                {
+                    return false;
+                }
+                IMotionSettingConfigData configData = rootProj.FindFirstDescendant(Entity.Managed.Base.ProjectInfo.Project.Types.MotionSettingConfigData) as IMotionSettingConfigData;
+                if (configData == null)
+                {
+                    return false;
+                }
+                configData.GetSlaveInfo(out m_SlaveInfoArray);
+            }
+            return (null != m_SlaveInfoArray);
         }
 
         /// <summary>
@@ -473,14 +497,14 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.NetAddressDialog
             this.Text = m_stringTable.GetString(GXW3StringID.IDS_SELECT_IP_ADDRESS);
             if ((SlaveListColType.UnitName < SlaveListFlexGrid.Cols.Count) && (0 < SlaveListFlexGrid.Rows.Count))
             {
-                SlaveListFlexGrid[SlaveListRowType.Title, SlaveListColType.IpAddress] = m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_PROP_IP_ADDRESS);
-                SlaveListFlexGrid[SlaveListRowType.Title, SlaveListColType.FormName] = m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_TITLE_FORM_NAME);
-                SlaveListFlexGrid[SlaveListRowType.Title, SlaveListColType.UnitName] = m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_TITLE_UNIT_NAME);
+                SlaveListFlexGrid[SlaveListRowType.Title, SlaveListColType.IpAddress] = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_PROP_IP_ADDRESS);
+                SlaveListFlexGrid[SlaveListRowType.Title, SlaveListColType.FormName] = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_TITLE_FORM_NAME);
+                SlaveListFlexGrid[SlaveListRowType.Title, SlaveListColType.UnitName] = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_TITLE_UNIT_NAME);
 
             }
 
-            OK.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_BUTTON_OK);
-            Cancel.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_BUTTON_CANCEL);
+            OK.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_BUTTON_OK);
+            Cancel.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_BUTTON_CANCEL);
         }
 
         /// <summary>

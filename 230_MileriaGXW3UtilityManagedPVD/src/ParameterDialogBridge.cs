@@ -58,6 +58,19 @@ namespace Mileria.GXW3.Utility.Managed.PVD
         }
 
         /// <summary>
+        /// Reads the values of the cells given as row to column through the function that
+        /// SetFuncGetValue set; false when none is set or it fails.
+        /// </summary>
+        public bool GetValue(Dictionary<int, int> DicRowColMap, ref Dictionary<int, string> DicValueMap)
+        {
+            if (null == m_FuncGetValue)
+            {
+                return false;
+            }
+            return m_FuncGetValue(DicRowColMap, ref DicValueMap);
+        }
+
+        /// <summary>
         /// ネイティブのポインタを設定します。
         /// </summary>
         unsafe public void SetNative(IParameterDialogBridgeNative* lpNative)

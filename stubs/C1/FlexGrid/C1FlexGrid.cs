@@ -318,8 +318,10 @@ namespace C1.Win.C1FlexGrid
             bool rows = SelectionMode == SelectionModeEnum.Row || SelectionMode == SelectionModeEnum.RowRange || SelectionMode == SelectionModeEnum.ListBox;
             bool selected = !printing && !IsCellFixed(r, c) && (rows ? r >= Math.Min(row, rowSel) && r <= Math.Max(row, rowSel) : r == row && c == col)
                             && (HighLight == HighLightEnum.Always || (HighLight == HighLightEnum.WithFocus && ContainsFocus));
-            var back = selected ? Styles.Highlight.BackColor : style.BackColor;
-            var fore = selected ? Styles.Highlight.ForeColor : style.ForeColor;
+            var mark = selected && r == row && c == col ? Styles.Focus : Styles.Highlight;
+            bool alternate = !IsCellFixed(r, c) && (r - Rows.Fixed) % 2 == 1 && style.BackColor == Styles.Normal.BackColor;
+            var back = selected ? mark.BackColor : alternate ? Styles.Alternate.BackColor : style.BackColor;
+            var fore = selected ? mark.ForeColor : style.ForeColor;
             string text = GetDataDisplay(r, c);
             if (DrawMode == DrawModeEnum.OwnerDraw && OwnerDrawCell != null)
             {

@@ -42,6 +42,8 @@ namespace C1.Win.C1FlexGrid
         public int Height { get; set; } = -1;
         public int HeightDisplay => Height < 0 ? Grid.Rows.DefaultSize : Math.Max(Height, Grid.Rows.MinSize);
         public bool IsNode { get; set; }
+        public Type DataType { get { return StyleNew.DataType; } set { StyleNew.DataType = value; } }
+        public TextAlignEnum TextAlign { get { return StyleNew.TextAlign; } set { StyleNew.TextAlign = value; } }
         public Node Node => IsNode ? (node ?? (node = new Node(this))) : null;
 
         public object this[int col] { get { return Grid[Index, col]; } set { Grid[Index, col] = value; } }

@@ -51,11 +51,17 @@ namespace C1.Win.C1FlexGrid
             Highlight = Add("Highlight", Normal);
             Highlight.BackColor = SystemColors.Highlight;
             Highlight.ForeColor = SystemColors.HighlightText;
+            Alternate = Add("Alternate", Normal);
+            Focus = Add("Focus", Highlight);
         }
 
         public CellStyle Normal { get; }
         public CellStyle Fixed { get; }
         public CellStyle Highlight { get; }
+        /// <summary>Every other scrollable row (where the cell keeps the normal back colour).</summary>
+        public CellStyle Alternate { get; }
+        /// <summary>The cursor cell of a selection.</summary>
+        public CellStyle Focus { get; }
         public int Count => styles.Count;
 
         public CellStyle this[string name] => styles.TryGetValue(name, out var s) ? s : null;

@@ -17,6 +17,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.Product.PVD
 		/// Child only of Xref expanded link destination
 		/// </summary>
 		Path_Type_Child = 2,
+		/// <summary>Item paths of all entries, as the parameter dialogs ask for them.</summary>
+		ITEM_PATH = Path_Type_All,
 	};
 
 	/// <summary>
@@ -44,6 +46,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.Product.PVD
 		/// It has been used when specify display string from profile in Monitor window
 		/// </summary>
 		Window_Type_Monitor = 3,
+		/// <summary>The parameter tree of the work window, as the parameter dialogs name it.</summary>
+		TREE_WINDOW = Window_Type_WorkWindow,
 	};
 
 	/// <summary>
@@ -126,6 +130,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.Product.PVD
 		/// No error
 		/// </summary>
 		Result_Error_Success = 0,
+		/// <summary>No error, as the parameter dialogs name it.</summary>
+		NORMAL = Result_Error_Success,
 		/// <summary>
 		/// Internal exception error
 		/// </summary>
