@@ -443,6 +443,76 @@ namespace Mileria.GXW3.Dialog.Label.DataTypeSelection
             m_LibrariesListBox.SelectedIndex = 0;
         }
 
+        /// <summary>
+        /// Fills the data type list for the chosen class and library (0 = all, the project ID =
+        /// the project, 10 = application functions): simple types from the hardware catalogue
+        /// (those a user may choose), structures and function blocks from the project. The names,
+        /// IDs and the array flags are kept index for index with the list box items.
+        /// </summary>
+        private CheckResult SetDataTypesList(ulong libraryID)
+        {
+            m_DataTypesList = new List<string>();
+            m_DataTypesIDList = new List<ulong>();
+            m_DataTypesPropertyList = new Dictionary<string, bool>();
+            if (TypeClass.SimpleTypes == m_TypeClass)
+            {
+                Dictionary<ulong, string> dataTypes;
+                Dictionary<ulong, bool> isUser;
+                if (0 != m_HardwareInfoService.GetSimpleDataTypeList(out dataTypes, out isUser))
+                {
+                    return CheckResult.SystemDataGetError;
+                }
+                foreach (KeyValuePair<ulong, string> dataType in dataTypes.OrderBy(pair => pair.Key))
+                {
+                    bool user;
+                    if (isUser.TryGetValue(dataType.Key, out user) && user)
+                    {
+                        m_DataTypesList.Add(dataType.Value);
+                        m_DataTypesIDList.Add(dataType.Key);
+                    }
+                }
+            }
+            else if (IDAPPLICATIONFUNCTIONS != libraryID && null != rootElem)
+            {
+                uint type = (TypeClass.StructuredDataTypes == m_TypeClass) ? Project.Types.StructureData : Project.Types.FbPou;
+                foreach (IElement element in ((IElement)rootElem).FindDescendants(type))
+                {
+                    m_DataTypesList.Add(element.Name);
+                    m_DataTypesIDList.Add(element.Id);
+                    m_DataTypesPropertyList[element.Name] = true;
+                }
+            }
+            m_DataTypesListBox.Items.Clear();
+            m_DataTypesListBox.Items.AddRange(m_DataTypesList.ToArray());
+            if (0 < m_DataTypesListBox.Items.Count)
+            {
+                m_DataTypesListBox.SelectedIndex = 0;
+            }
+            return CheckResult.SUCCESS;
+        }
+
+        /// <summary>
+        /// The element count of the array (all dimensions together) must be 1 up to the largest
+        /// array size the project's model allows for the type; maxElementCount returns that size.
+        /// </summary>
+        private CheckResult CheckErrorArrayElementsTextBox(ref decimal maxElementCount)
+        {
+            int dataType = (TypeClass.SimpleTypes == m_TypeClass) ? (int)GetDataTypeID
+                         : (TypeClass.StructuredDataTypes == m_TypeClass) ? (int)DataType.VarType_Struct : (int)DataType.VarType_Fb;
+            ulong size;
+            if (0 != m_HardwareInfoService.GetArrayRange(dataType, out size))
+            {
+                return CheckResult.SystemDataGetError;
+            }
+            maxElementCount = size;
+            long count = GetArrayCount;
+            if (count < 1 || (ulong)count > size)
+            {
+                return CheckResult.TextBoxElementCountOutside;
+            }
+            return CheckResult.SUCCESS;
+        }
+
         private void DataTypesListBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             CheckResult checkResult = CheckResult.SUCCESS;

@@ -250,5 +250,12 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         VarType_Any_Tm, 
         /// <summary>ANY_BOOL_OR_POINTER</summary>
         VarType_Any_Bool_or_Pointer, 
+        /// <summary>The alarm system structures (ALARM, its analog/digital kinds and classes, the message).</summary>
+        ALARM = 400,
+        ALARM_ANALOG,
+        ALARM_DIGITAL,
+        ALARM_ANALOG_CLASS,
+        ALARM_DIGITAL_CLASS,
+        ALARM_MESSAGE,
 	}
 }

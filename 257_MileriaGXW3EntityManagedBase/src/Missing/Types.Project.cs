@@ -34,6 +34,10 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         V_STRUCT,
         V_FB,
         V_ALIAS,
+        /// <summary>The names the data type selection dialog gives the groups.</summary>
+        Basic = V_SIMPLE,
+        Structure = V_STRUCT,
+        FunType = V_FB,
     }
 
     /// <summary>The state of a label row.</summary>
