@@ -1,0 +1,133 @@
+// Stand-in for the controller that the maker's native unit tool layer (the DZ client behind the
+// unit tool common operation controllers, parts 320 and 321) talks to. It reaches no device: the
+// connected controller is kept in memory (its devices, the buffer memory of its intelligent units,
+// the units it carries, its CPU state and system information), and every call reads or changes it.
+using System;
+using System.Collections.Generic;
+
+namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup
+{
+    /// <summary>One intelligent unit mounted on the simulated controller.</summary>
+    public sealed class UnitToolUnit
+    {
+        public string UnitName = string.Empty;
+        public string DeviceModel = string.Empty;
+        public uint ProperCode;
+        public uint CorrProperCode;
+        public uint AdpNo;
+        public uint ChCnt;
+        public int StartIO;
+        public int SlotNo;
+        public int UnitNo;
+        public bool Writable = true;
+    }
+
+    /// <summary>The connected controller, as the native layer sees it.</summary>
+    public sealed class UnitToolController
+    {
+        /// <summary>The controller the unit tools are connected to.</summary>
+        public static UnitToolController Current = new UnitToolController();
+
+        /// <summary>Return code of a call that succeeded.</summary>
+        public const int Ok = 0;
+        /// <summary>Error code of a device name the controller does not hold.</summary>
+        public const int ErrDevice = 0x4030;
+        /// <summary>Error code of a call made out of order (run without open, read without area).</summary>
+        public const int ErrSequence = 0x4031;
+        /// <summary>Error code of a unit or information block the controller does not hold.</summary>
+        public const int ErrNoUnit = 0x4032;
+
+        public readonly Dictionary<string, ulong> Devices = new Dictionary<string, ulong>(StringComparer.OrdinalIgnoreCase);
+        public readonly Dictionary<int, byte[]> BufferMemory = new Dictionary<int, byte[]>();
+        public readonly List<UnitToolUnit> Units = new List<UnitToolUnit>();
+        public readonly Dictionary<long, byte[]> SystemInformation = new Dictionary<long, byte[]>();
+        public int CpuStatus;
+        public int CpuCount = 1;
+        public int CpuNo = 1;
+        public uint CpuSystem;
+        public uint ExtCpuCode;
+        public bool Connected = true;
+
+        /// <summary>Reads a device; "U2\G69.A" is bit A of the word U2\G69.</summary>
+        public bool TryRead(string device, out ulong value)
+        {
+            value = 0;
+            string word;
+            int bit;
+            if (!Split(device, out word, out bit))
+            {
+                return false;
+            }
+            ulong w;
+            Devices.TryGetValue(word, out w);
+            value = bit < 0 ? w : (w >> bit) & 1UL;
+            return true;
+        }
+
+        public bool TryWrite(string device, ulong value)
+        {
+            string word;
+            int bit;
+            if (!Split(device, out word, out bit))
+            {
+                return false;
+            }
+            if (bit < 0)
+            {
+                Devices[word] = value;
+            }
+            else
+            {
+                ulong w;
+                Devices.TryGetValue(word, out w);
+                Devices[word] = (value & 1UL) != 0 ? w | (1UL << bit) : w & ~(1UL << bit);
+            }
+            return true;
+        }
+
+        private static bool Split(string device, out string word, out int bit)
+        {
+            word = (device ?? string.Empty).Trim();
+            bit = -1;
+            if (word.Length < 2 || !char.IsLetter(word[0]))
+            {
+                return false;
+            }
+            int dot = word.LastIndexOf('.');
+            if (dot > 0)
+            {
+                try
+                {
+                    bit = Convert.ToInt32(word.Substring(dot + 1), 16);
+                }
+                catch (FormatException)
+                {
+                    return false;
+                }
+                word = word.Substring(0, dot);
+            }
+            return bit < 64;
+        }
+
+        /// <summary>The buffer memory of the unit at startIO, grown to hold byteEnd bytes.</summary>
+        public byte[] Buffer(int startIO, int byteEnd)
+        {
+            byte[] memory;
+            if (!BufferMemory.TryGetValue(startIO, out memory))
+            {
+                memory = new byte[0];
+            }
+            if (memory.Length < byteEnd)
+            {
+                Array.Resize(ref memory, byteEnd);
+            }
+            BufferMemory[startIO] = memory;
+            return memory;
+        }
+
+        public static long SystemKey(ushort systemNo, int unitNo)
+        {
+            return ((long)systemNo << 32) | (uint)unitNo;
+        }
+    }
+}
