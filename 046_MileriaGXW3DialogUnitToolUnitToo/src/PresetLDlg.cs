@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Standard.Managed;
-using IUnitToolCommonOperationController;
 
 /// <summary>
 /// プリセットモニタ ダイアログ クラス

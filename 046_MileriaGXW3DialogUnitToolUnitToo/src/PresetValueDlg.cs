@@ -93,16 +93,16 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
 			//	テキストレンダリング変更処理
 			IntelliTextRenderCtrl.ChgTextRender(this.Controls);
 
-			Text = m_PresetMgr.GetString( (GXW3StringID)GXW3DLPRESET_ID.IDS_PRESETPLS_CHANGE );
-			m_label_PresetChange.Text    = m_szCH + m_PresetMgr.GetString( (GXW3StringID)GXW3DLPRESET_ID.IDS_PRESETPLS_PRECHANGE );
-			m_label_NewPresetValue.Text  = m_PresetMgr.GetString( (GXW3StringID)GXW3DLPRESET_ID.IDS_PRESETPLS_NEWVAL );
-			m_label_Explanation.Text     = m_PresetMgr.GetString( (GXW3StringID)GXW3DLPRESET_ID.IDS_PRESETPLS_ATTENTION );
-			m_btn_PresetChange.Text      = m_PresetMgr.GetString( (GXW3StringID)GXW3DLPRESET_ID.IDS_PRESETPLS_MENU_CHANGE );
-			m_btn_Cancel.Text            = m_PresetMgr.GetString( (GXW3StringID)GXW3DLPRESET_ID.IDS_PRESETPLS_MENU_CANCEL );
+			Text = m_PresetMgr.GetString( StringID.IDS_PRESETVALUE_DLG_TITLE );
+			m_label_PresetChange.Text    = m_szCH + m_PresetMgr.GetString( StringID.IDS_PRESET_PRESET_CHANGE );
+			m_label_NewPresetValue.Text  = m_PresetMgr.GetString( StringID.IDS_PRESETVALUE_NEWVALUE );
+			m_label_Explanation.Text     = m_PresetMgr.GetString( StringID.IDS_PRESETVALUE_ATTENTION );
+			m_btn_PresetChange.Text      = m_PresetMgr.GetString( StringID.IDS_PRESETVALUE_CHANGE );
+			m_btn_Cancel.Text            = m_PresetMgr.GetString( StringID.IDS_PRESETVALUE_CANCEL );
 			m_textBox_PresetValue.Text   = m_szPresetValue;
 			// Eleven characters fit the longest accepted text, "-2147483648".
 			m_textBox_PresetValue.MaxLength	= 11;
-			m_label_InputRange.Text		 = string.Format("(" + m_PresetMgr.GetString( (GXW3StringID)GXW3DLPRESET_ID.IDS_PRESETPLS_INPUT ) + ":" + INPUT_RANGE_MIN + "～" + INPUT_RANGE_MAX + ")");
+			m_label_InputRange.Text		 = string.Format("(" + m_PresetMgr.GetString( StringID.IDS_PRESETVALUE_INPUT_RANGE ) + ":" + INPUT_RANGE_MIN + "～" + INPUT_RANGE_MAX + ")");
 		}
 		
 		/// <summary>
@@ -146,7 +146,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
 			// The flag is reset on every attempt so an earlier unit loss does not carry over.
 			m_bParentDlgCloseFlg = false;
 			szCaption = m_PresetMgr.GetString( (GXW3StringID)StringID.IDS_COMMON_APPNAME );
-			szMessage = m_PresetMgr.GetString( (GXW3StringID)GXW3DLPRESET_ID.IDS_PRESETPLS_DLG_RANGE_CHECK );
+			szMessage = m_PresetMgr.GetString( StringID.IDS_PRESET_MESSAGE_INPUTRANGE_ERROR );
 			
 			//ファンクション呼び出し前にユニットチェックを行う
 			if ( true == m_PresetMgr.UnitEquipCheck() )

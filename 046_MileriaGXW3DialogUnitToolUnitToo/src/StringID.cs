@@ -59,5 +59,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
         public const GXW3StringID IDS_PRESET_PRESET                     = (GXW3StringID)0x1312D1B; /* 20000027 */
 
         public const GXW3StringID IDS_PRESET_PRESET_CHANGE_DLG_TITLE    = (GXW3StringID)0x1312D1C; /* 20000028 */
+
+        public const GXW3StringID IDS_COMMON_APPNAME                    = GXW3StringID.IDS_COMMON_APPNAME;
     }
 }

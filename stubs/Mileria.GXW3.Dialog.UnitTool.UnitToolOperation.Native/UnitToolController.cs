@@ -19,7 +19,15 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup
         public int StartIO;
         public int SlotNo;
         public int UnitNo;
+        public uint[] CorrProperCodes = new uint[0];
+        public bool VersionFlag;
         public bool Writable = true;
+
+        /// <summary>The start I/O as the selection dialog shows it (hex, four digits).</summary>
+        public string StartIOString
+        {
+            get { return string.Format("{0:X4}", StartIO); }
+        }
     }
 
     /// <summary>The connected controller, as the native layer sees it.</summary>
@@ -41,6 +49,10 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup
         public readonly Dictionary<int, byte[]> BufferMemory = new Dictionary<int, byte[]>();
         public readonly List<UnitToolUnit> Units = new List<UnitToolUnit>();
         public readonly Dictionary<long, byte[]> SystemInformation = new Dictionary<long, byte[]>();
+        /// <summary>System monitor data by (information number, slot).</summary>
+        public readonly Dictionary<long, byte[]> SystemMonitorData = new Dictionary<long, byte[]>();
+        /// <summary>Files of the controller's drives by (drive, name); a transfer reads and writes them.</summary>
+        public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
         public int CpuStatus;
         public int CpuCount = 1;
         public int CpuNo = 1;

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup
 {
-    public sealed class UnitToolSession
+    public sealed partial class UnitToolSession
     {
         public const int IDOK = 1;
         public const int IDCANCEL = 2;
