@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.DataOperationControllerTypeL
 {
-	public class DataOperationProxy : IDataOperationController, IDisposable
+	public partial class DataOperationProxy : IDataOperationController, IDisposable
 	{
 		private IntPtr m_lpcNative;
 		private IntPtr m_hModule;
