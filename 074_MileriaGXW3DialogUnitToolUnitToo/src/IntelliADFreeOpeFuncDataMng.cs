@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Threading;
-using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Proxy;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
