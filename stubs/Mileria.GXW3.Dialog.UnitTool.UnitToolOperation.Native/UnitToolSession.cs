@@ -236,25 +236,33 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup
             return false;
         }
 
+        /// <summary>Sets the special unit read area (byte address, size in bytes, byte offset) and
+        /// starts its transfer: the next Reads return it.</summary>
         public bool SetReadArea(int startIO, int address, int size, int offset)
         {
             ReadStartIO = startIO;
             ReadAddress = address;
             ReadSize = size;
             ReadOffset = offset;
+            TransferOpen = true;
+            TransferPosition = 0;
             return true;
         }
 
+        /// <summary>Sets the special unit write area (byte address, byte offset) and starts its
+        /// transfer: the next Writes fill it.</summary>
         public bool SetWriteArea(int startIO, int address, int offset)
         {
             WriteStartIO = startIO;
             WriteAddress = address;
             WriteOffset = offset;
+            TransferOpen = true;
+            TransferPosition = 0;
             return true;
         }
 
-        /// <summary>Opens a buffer memory transfer on the areas set before; the size read is the
-        /// read area's.</summary>
+        /// <summary>Opens a buffer memory transfer on the area set before; the size is the read
+        /// area's.</summary>
         public bool OpenTransfer(ref int fileSize)
         {
             if (ReadOffset < 0 && WriteOffset < 0)
@@ -268,7 +276,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup
             return true;
         }
 
-        /// <summary>Reads the next bytes of the read area (word address * 2 + byte offset).</summary>
+        /// <summary>Reads the next bytes of the read area.</summary>
         public bool ReadTransfer(byte[] data, int size, ref int readSize)
         {
             if (!TransferOpen || ReadOffset < 0 || data == null)
@@ -276,8 +284,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup
                 LastError = UnitToolController.ErrSequence;
                 return false;
             }
-            int count = Math.Min(Math.Min(size, data.Length), ReadSize - TransferPosition);
-            int start = ReadAddress * 2 + ReadOffset + TransferPosition;
+            int count = Math.Max(0, Math.Min(Math.Min(size, data.Length), ReadSize - TransferPosition));
+            int start = ReadAddress + ReadOffset + TransferPosition;
             byte[] memory = Controller.Buffer(ReadStartIO, start + count);
             Array.Copy(memory, start, data, 0, count);
             TransferPosition += count;
@@ -292,7 +300,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup
                 LastError = UnitToolController.ErrSequence;
                 return false;
             }
-            int start = WriteAddress * 2 + WriteOffset + TransferPosition;
+            int start = WriteAddress + WriteOffset + TransferPosition;
             byte[] memory = Controller.Buffer(WriteStartIO, start + size);
             Array.Copy(data, 0, memory, start, size);
             TransferPosition += size;
