@@ -1781,7 +1781,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.F
                 m_stFreeOpeData1.StructDataCopy(stWork1);
                 m_stFreeOpeData2.StructDataCopy(stWork2);
             }
-            catch(Exception e)
+            catch(System.Exception e)
             {
                 System.Windows.Forms.MessageBox.Show(e.StackTrace);
             }
@@ -1829,7 +1829,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.F
                 szWork1 = mfcFile.ReadLine();
                 stWorkData.szExpression = szWork1;
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 
                 System.Windows.Forms.MessageBox.Show(e.StackTrace);

@@ -576,7 +576,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.F
                             objOpenFile.FileName,
                             FileMode.Open);
                     }
-                    catch(Exception)
+                    catch(System.Exception)
                     {
                         // 表示文字列
                         MessageBox.Show(
@@ -615,7 +615,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.F
                                 return;
                             }
                         }
-                        catch(Exception)
+                        catch(System.Exception)
                         {
                             // 表示文字列
                             MessageBox.Show(
@@ -705,7 +705,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.F
                                 //フリー演算機能更新フラグ=無効
                                 m_bChange = false;
                             }
-                            catch(Exception)
+                            catch(System.Exception)
                             {
                                 // 表示文字列
                                 MessageBox.Show(
@@ -716,7 +716,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.F
                             }
                         }
                     }
-                    catch(Exception)
+                    catch(System.Exception)
                     {
                         // 表示文字列
                         MessageBox.Show(

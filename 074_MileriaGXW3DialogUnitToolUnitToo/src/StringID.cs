@@ -7,6 +7,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.F
     /// </summary>
     class StringID
     {
+        public const int IDS_COMMON_APPNAME = (int)GXW3StringID.IDS_COMMON_APPNAME;
+
         #region [自由演算ADType IK,IL 文字列ID]
         /// <summary>ダイアログタイトル</summary>
         public const GXW3StringID IDS_INTELI_FREE_OPE_TITLE = (GXW3StringID)1000000;

@@ -124,6 +124,11 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup
 			result = string.Format(format, arg);
 		}
 
+		public static void Format(this string s, string format, object arg0, object arg1, ref string result)
+		{
+			result = string.Format(format, arg0, arg1);
+		}
+
 		/// <summary>Whether s is a decimal number (sign, digits, one point, no exponent).</summary>
 		public static bool IsNumericFormat(this string s)
 		{

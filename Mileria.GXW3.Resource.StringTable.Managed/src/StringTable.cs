@@ -14,7 +14,7 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
     /// program: the text of an ID is its own name, as the owner's assembly or GXW3StringID names it,
     /// and its number where neither does.
     /// </summary>
-    public class StringTable : IDisposable
+    public partial class StringTable : IDisposable
     {
         private static readonly Dictionary<Assembly, Dictionary<int, string>> s_names = new Dictionary<Assembly, Dictionary<int, string>>();
 
