@@ -9,12 +9,7 @@ using System.Reflection; //追加
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
 using System.Runtime.InteropServices; //追加
-using Mileria.GXW3.IFController.Common;
-using Mileria.GXW3.TableController;
 
-using Mileria.GXW3.Controller.Managed.UnitToolCommonOperationController;
-using Mileria.GXW3.Controller.Managed.UnitToolCommonOperationController.Proxy;
-using Mileria.GXW3.TableConverter;
 using System.IO;
 
 

@@ -7,6 +7,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
     /// </summary>
     class StringID
     {
+        public const int IDS_COMMON_APPNAME = (int)GXW3StringID.IDS_COMMON_APPNAME;
+
         #region ＰＡＳＳＷＯＲＤ認証ダイアログ
 
         /// <summary>

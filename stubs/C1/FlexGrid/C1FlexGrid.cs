@@ -26,6 +26,7 @@ namespace C1.Win.C1FlexGrid
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.Selectable, true);
             BackColor = SystemColors.Window;
+            Tree = new GridTree(this);
             Styles = new CellStyleCollection();
             Rows = new RowCollection(this);
             Cols = new ColumnCollection(this);
@@ -39,7 +40,7 @@ namespace C1.Win.C1FlexGrid
         public ColumnCollection Cols { get; }
         public CellStyleCollection Styles { get; }
         public CellRangeCollection MergedRanges { get; } = new CellRangeCollection();
-        public GridTree Tree { get; } = new GridTree();
+        public GridTree Tree { get; }
         public bool AllowEditing { get; set; } = true;
         public AllowDraggingEnum AllowDragging { get; set; }
         public AllowResizingEnum AllowResizing { get; set; }
@@ -321,12 +322,17 @@ namespace C1.Win.C1FlexGrid
             var back = selected ? Styles.Highlight.BackColor : style.BackColor;
             var fore = selected ? Styles.Highlight.ForeColor : style.ForeColor;
             string text = GetDataDisplay(r, c);
-            if (DrawMode == DrawModeEnum.OwnerDraw && OwnerDrawCell != null)
+            if (DrawMode == DrawModeEnum.OwnerDraw && OwnerDrawCell != null && ownerDrawText == null)
             {
                 var args = new OwnerDrawCellEventArgs(g, r, c, rect, style, text);
+                args.Draw = a => { ownerDrawText = a.Text; try { DrawCell(g, r, c, rect); } finally { ownerDrawText = null; } };
                 OwnerDrawCell(this, args);
                 if (args.Handled) return;
                 text = args.Text;
+            }
+            else if (ownerDrawText != null)
+            {
+                text = ownerDrawText;
             }
             if (IsCellFixed(r, c) && ((int)ShowThemedHeaders & (r < Rows.Fixed ? 1 : 2)) != 0 && rect.Height > 0)
                 using (var brush = new LinearGradientBrush(rect, SystemColors.ControlLightLight, back, LinearGradientMode.Vertical)) g.FillRectangle(brush, rect);
@@ -378,6 +384,7 @@ namespace C1.Win.C1FlexGrid
             Invalidate();
             RowColChange?.Invoke(this, EventArgs.Empty);
             AfterRowColChange?.Invoke(this, new RangeEventArgs(old, Selection));
+            SelChange?.Invoke(this, EventArgs.Empty);
             EnterCell?.Invoke(this, EventArgs.Empty);
         }
 

@@ -64,6 +64,15 @@ namespace C1.Win.C1FlexGrid
         public CellStyle Style { get; set; }
         public string Text { get; set; }
         public bool Handled { get; set; }
+
+        internal Action<OwnerDrawCellEventArgs> Draw;
+
+        /// <summary>Draws the cell as the grid would, with the Text and Style set here; the grid then draws no more.</summary>
+        public void DrawCell()
+        {
+            Handled = true;
+            Draw?.Invoke(this);
+        }
     }
 
     public delegate void RowColEventHandler(object sender, RowColEventArgs e);

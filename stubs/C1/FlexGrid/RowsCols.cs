@@ -117,6 +117,9 @@ namespace C1.Win.C1FlexGrid
         internal override Column Create() => new Column(Grid);
 
         public Column this[string name] => Items.Find(c => c.Name == name);
+
+        /// <summary>Number of scrollable columns kept in view at the left (after the fixed ones).</summary>
+        public int Frozen { get; set; }
     }
 
     /// <summary>A row shown as a node of the grid's outline tree.</summary>
@@ -148,6 +151,31 @@ namespace C1.Win.C1FlexGrid
 
     public class GridTree
     {
+        private readonly C1FlexGrid grid;
+        internal GridTree(C1FlexGrid grid) { this.grid = grid; }
+
+        /// <summary>Shows the outline down to a level: nodes above it are expanded, nodes at or below it
+        /// collapsed (their rows hidden).</summary>
+        public void Show(int level)
+        {
+            int hiddenBelow = int.MaxValue;
+            foreach (var row in grid.Rows)
+            {
+                if (row.Index < grid.Rows.Fixed) continue;
+                if (row.IsNode)
+                {
+                    if (row.Node.Level <= hiddenBelow) hiddenBelow = int.MaxValue;
+                    row.Visible = row.Node.Level <= level;
+                    if (row.Node.Level >= level && hiddenBelow == int.MaxValue) hiddenBelow = row.Node.Level;
+                }
+                else
+                {
+                    row.Visible = hiddenBelow == int.MaxValue;
+                }
+            }
+            grid.OnLayoutChanged();
+        }
+
         public int Column { get; set; } = -1;
         public TreeStyleFlags Style { get; set; } = TreeStyleFlags.Complete;
         public int Indent { get; set; } = 12;
