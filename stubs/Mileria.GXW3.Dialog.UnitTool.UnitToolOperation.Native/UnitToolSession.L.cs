@@ -147,8 +147,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup
             return Done(ref returnCode);
         }
 
-        /// <summary>Opens a transfer: with a file name, that file of the current drive (read
-        /// (openFlag 1) needs it to exist, write starts it empty); without, the buffer memory areas.</summary>
+        /// <summary>Opens a transfer: with a file name, that file of the current drive (openFlag 0
+        /// reads it and needs it to exist, 1 writes it anew, 2 reads and writes it); without, the
+        /// buffer memory areas.</summary>
         public bool OpenFile(short openFlag, string fileName, ref int fileSize)
         {
             if (string.IsNullOrEmpty(fileName))
@@ -158,9 +159,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup
             }
             string key = Drive + ":" + fileName;
             byte[] data;
-            if (!Controller.Files.TryGetValue(key, out data))
+            if (!Controller.Files.TryGetValue(key, out data) || openFlag == 1)
             {
-                if (openFlag == 1)
+                if (data == null && openFlag == 0)
                 {
                     LastError = UnitToolController.ErrNoUnit;
                     return false;
