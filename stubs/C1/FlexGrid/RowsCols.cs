@@ -42,7 +42,8 @@ namespace C1.Win.C1FlexGrid
         public int Height { get; set; } = -1;
         public int HeightDisplay => Height < 0 ? Grid.Rows.DefaultSize : Math.Max(Height, Grid.Rows.MinSize);
         public bool IsNode { get; set; }
-        public Node Node => IsNode ? (node ?? (node = new Node(this))) : null;
+        /// <summary>The row as an outline node (for a row that is no node, one at level 0).</summary>
+        public Node Node => node ?? (node = new Node(this));
 
         public object this[int col] { get { return Grid[Index, col]; } set { Grid[Index, col] = value; } }
 
