@@ -33,8 +33,42 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup
     /// <summary>The connected controller, as the native layer sees it.</summary>
     public sealed class UnitToolController
     {
-        /// <summary>The controller the unit tools are connected to.</summary>
-        public static UnitToolController Current = new UnitToolController();
+        /// <summary>The controller the unit tools are connected to; its units and devices are read
+        /// from the file UNITTOOL_CONTROLLER_STATE names, when set.</summary>
+        public static UnitToolController Current = Load(Environment.GetEnvironmentVariable("UNITTOOL_CONTROLLER_STATE"));
+
+        /// <summary>Reads a controller from lines "unit PROPERCODE STARTIO SLOT NAME" (codes and I/O
+        /// in hex) and "device NAME VALUE"; '#' starts a comment. No file: an empty controller.</summary>
+        public static UnitToolController Load(string path)
+        {
+            UnitToolController controller = new UnitToolController();
+            if (string.IsNullOrEmpty(path) || !System.IO.File.Exists(path))
+            {
+                return controller;
+            }
+            foreach (string line in System.IO.File.ReadAllLines(path))
+            {
+                string[] f = line.Split(new[] { '#' }, 2)[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                if (f.Length >= 5 && f[0] == "unit")
+                {
+                    controller.Units.Add(new UnitToolUnit
+                    {
+                        ProperCode = Convert.ToUInt32(f[1], 16),
+                        StartIO = Convert.ToInt32(f[2], 16),
+                        SlotNo = int.Parse(f[3]),
+                        UnitNo = Convert.ToInt32(f[2], 16) >> 4,
+                        ChCnt = (uint)(Convert.ToInt32(f[2], 16) >> 4),
+                        UnitName = f[4],
+                        DeviceModel = f[4],
+                    });
+                }
+                else if (f.Length >= 3 && f[0] == "device")
+                {
+                    controller.TryWrite(f[1], ulong.Parse(f[2]));
+                }
+            }
+            return controller;
+        }
 
         /// <summary>Return code of a call that succeeded.</summary>
         public const int Ok = 0;

@@ -307,17 +307,13 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup
             return true;
         }
 
+        /// <summary>Ends the transfer and forgets its areas; with none open there is nothing to do.</summary>
         public bool CloseTransfer()
         {
-            bool wasOpen = TransferOpen;
             TransferOpen = false;
             ReadOffset = -1;
             WriteOffset = -1;
-            if (!wasOpen)
-            {
-                LastError = UnitToolController.ErrSequence;
-            }
-            return wasOpen;
+            return true;
         }
 
         /// <summary>The transfer runs at once: an open transfer is complete (100).</summary>

@@ -1,0 +1,46 @@
+using System;
+using System.Windows.Forms;
+using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.PresetL;
+using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ServiceAccountSetting;
+using Mileria.GXW3.ServiceBus.Managed.Dialog;
+
+namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Proxy
+{
+	/// <summary>
+	/// The service account setting screen as the main window opens it (ChildFrame
+	/// "UnitToolOperation IServiceAccountSettingDialog"): the unit and the security password are asked
+	/// for first; without them the screen closes.
+	/// </summary>
+	public class ServiceAccountSettingDialogProxy : ServiceAccountSettingDialog, IDialogProviderProxy
+	{
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (!Initialize())
+			{
+				BeginInvoke(new Action(Close));
+			}
+		}
+	}
+
+	/// <summary>
+	/// The preset monitor as the main window opens it (ChildFrame "UnitToolOperation IPresetLDlg"):
+	/// its manager asks for the unit and shows the monitor dialog.
+	/// </summary>
+	public class PresetLDlgProxy : Form, IDialogProviderProxy
+	{
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			BeginInvoke(new Action(() =>
+			{
+				PresetLMgr manager = new PresetLMgr();
+				if (manager.Initialize())
+				{
+					manager.ShowDialog();
+				}
+				Close();
+			}));
+		}
+	}
+}
