@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Threading;
-using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Proxy;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
@@ -1782,7 +1781,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.F
                 m_stFreeOpeData1.StructDataCopy(stWork1);
                 m_stFreeOpeData2.StructDataCopy(stWork2);
             }
-            catch(Exception e)
+            catch(System.Exception e)
             {
                 System.Windows.Forms.MessageBox.Show(e.StackTrace);
             }
@@ -1830,7 +1829,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.F
                 szWork1 = mfcFile.ReadLine();
                 stWorkData.szExpression = szWork1;
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 
                 System.Windows.Forms.MessageBox.Show(e.StackTrace);
