@@ -368,7 +368,7 @@ namespace Mileria.GXW3.Utility.Managed.DeviceAnalyzer
 	/// <summary>
 	/// デバイスアナライザー プロクシクラス
 	/// </summary>
-	public class CDeviceAnalyzerProxy : IDisposable
+	public partial class CDeviceAnalyzerProxy : IDisposable
 	{
 		/// <summary>
 		/// This initializer runs before the constructor body on every instance, so each proxy takes

@@ -21,6 +21,12 @@ namespace Mileria.GXW3.Entity.Managed.Base
     /// フォルダーのルールIdに対する分類ID
     /// </summary>
     public static uint GXW3Folder = 0x800001;
+
+    /// <summary>
+    /// Type filter of a slot that reacts to the element it is connected to (and that element's
+    /// own children) whatever their type: no filter.
+    /// </summary>
+    public static uint NoBubbling = 0;
   };
 };
 

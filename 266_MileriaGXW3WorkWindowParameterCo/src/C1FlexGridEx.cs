@@ -264,7 +264,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 
                 return obj.ToString();
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }

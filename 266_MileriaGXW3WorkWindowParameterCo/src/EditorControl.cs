@@ -10,20 +10,15 @@ using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.UtilityPartsEditor.Managed;
-using ParseFunction = Mileria.GXW3.UtilityPartsEditor.Managed.ParseFunction;
+
 using Mileria.GXW3.Controller.Checker.Managed;
 
 using Mileria.GXW3.Controller.Project.Managed;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 
 using Mileria.GXW3.Utility.Managed.Parameter;
 using StringResource = Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 
-using Mileria.GXW3.Controller.DeviceInfo.Managed;
 
-using Mileria.GXW3.Controller.Project.Managed.IntendedSetting;
-using Mileria.GXW3.Controller.Project.Managed.UseSetting;
 
 using Mileria.GXW3.Standard.Managed;
 
@@ -2301,7 +2296,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 			this.splitContainer3 = new System.Windows.Forms.SplitContainer();
 			this.TabControl_List = new System.Windows.Forms.TabControl();
 			this.TabPage_Patameter = new System.Windows.Forms.TabPage();
-			this.toolStrip = new Mileria.GXW3.Standard.Managed.ToolStripEx();
+			this.toolStrip = new ToolStripEx();
 			this.toolStripExpand = new System.Windows.Forms.ToolStripButton();
 			this.toolStripCollapse = new System.Windows.Forms.ToolStripButton();
 			this.TabPage_Search = new System.Windows.Forms.TabPage();

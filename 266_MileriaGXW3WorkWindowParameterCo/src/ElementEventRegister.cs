@@ -42,7 +42,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         /// </summary>
         public void RegistEventColorFontElement(CallBack func) {
             var root = (IElement)new EntityProvider().FindRoot(ProjectUserName);
-            var elements = root.FindDescendants(User.Types.ColorFontInfo);
+            var elements = root.FindDescendants(Mileria.GXW3.Entity.Managed.Base.User.Types.ColorFontInfo);
             // With no ColorFontInfo element under the root, nothing is connected or recorded.
             if (elements.Length == 0) {
                 return;

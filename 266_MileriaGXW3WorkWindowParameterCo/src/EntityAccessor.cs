@@ -10,13 +10,12 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-using Mileria.GXW3.WW.Parameter;
 using System.IO;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common
 {
 	#region EntityAccessor
-	public class EntityAccessor
+	public partial class EntityAccessor
 	{
 		ulong m_llElementID = 0;
 		String m_szChildElementName;
@@ -375,7 +374,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 			root.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.Product.Types.SystemEnvironment) as Mileria.GXW3.Entity.Managed.Base.Product.ISystemEnvironment;
 			if (productSE == null) return unitSupport;
 
-			productSE.GetUnitSupport(ref unitSupport);
+			productSE.GetUnitSupport(out unitSupport);
 
 			return unitSupport;
 		}
@@ -753,7 +752,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 			Mileria.GXW3.Entity.Managed.Base.Product.IUnitConfig unitConfig = productRoot.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.Product.Types.UnitConfig) as Mileria.GXW3.Entity.Managed.Base.Product.IUnitConfig;
 			if (unitConfig == null) return false;
 
-			return unitConfig.GetProfileUnitInfo(ref stProfUnitList);
+			return unitConfig.GetProfileUnitInfo(out stProfUnitList);
 		}
 
 		/// <summary>

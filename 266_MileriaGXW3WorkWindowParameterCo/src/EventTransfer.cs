@@ -834,7 +834,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
                     Func(Arg);
                 }
             }
-            catch(Exception)
+            catch(System.Exception)
             {
                 //クリアし忘れの場合、配列外のため、例外を上げてしまう。
                 //何かしてもだめなため、黙って何もしないことにした。

@@ -150,7 +150,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
                     IOption opt = folder.FindChild("Common") as IOption;
                     if (opt != null)
                     {
-                        bSimpleDisplayDeviceLabelArea = opt.get_BoolValue("SimpleDisplayDeviceLabelArea");
+                        bSimpleDisplayDeviceLabelArea = opt["SimpleDisplayDeviceLabelArea"];
                     }
                 }
             }

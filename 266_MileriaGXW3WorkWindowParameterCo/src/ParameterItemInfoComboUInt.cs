@@ -8,7 +8,6 @@ using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 
@@ -133,7 +132,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             || NID.ENET_SystemB_UnitActionMode == this.NodeID)
             {
                 // ユニットサポート有無
-                if (1 != this.EntityAccessor.GetUnitSupport())
+                if (1 != EntityAccessor.GetUnitSupport())
                 {
                     //無効値リストを取得
                     List<uint> listDisableUnitActionMode;
@@ -168,7 +167,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             else if (7004 == this.NodeID)
             {
                 // ユニットサポート有無
-                if (1 != this.EntityAccessor.GetUnitSupport())
+                if (1 != EntityAccessor.GetUnitSupport())
                 {
                     // Only the first match is removed, and the loop then breaks, which keeps the
                     // forward iteration valid.
@@ -208,7 +207,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             }
             else if (4203 == this.NodeID)
             {
-                if (1 != this.EntityAccessor.GetUnitSupport())
+                if (1 != EntityAccessor.GetUnitSupport())
                 {
                     for (int iIndex = 0; iIndex < this.m_stWndStructInfo.stItemComboInfo.Count; iIndex++)
                     {
@@ -237,7 +236,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             //モジュール名の取得
             string szModuleName = "";
             string szErrName = "";
-            if (this.EntityAccessor.GetModuleKindStr(this.m_EntityAccessor.ConnectElementID, ref szModuleName, ref szErrName))
+            if (EntityAccessor.GetModuleKindStr(this.m_EntityAccessor.ConnectElementID, ref szModuleName, ref szErrName))
             {
                 //RJ71GN11　CC-Link IEフィールドネットワーク マスタ・ローカルユニット
                 if (szModuleName.StartsWith("RJ71GN11") && "RJ71GN11Optical" != szModuleName)
@@ -709,7 +708,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 					string szErrName = "";
 
                     //モジュール情報を取得
-					if (this.EntityAccessor.GetModuleKindStr(this.m_EntityAccessor.ConnectElementID, ref szModuleName, ref szErrName))
+					if (EntityAccessor.GetModuleKindStr(this.m_EntityAccessor.ConnectElementID, ref szModuleName, ref szErrName))
 					{
 
 						//RJ71GN11　CC-Link IEフィールドネットワーク マスタ・ローカルユニット
@@ -1274,7 +1273,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             //モジュール名の取得
             string szModuleName = "";
             string szErrName = "";
-            if (!this.EntityAccessor.GetModuleKindStr(this.m_EntityAccessor.ConnectElementID, ref szModuleName, ref szErrName))
+            if (!EntityAccessor.GetModuleKindStr(this.m_EntityAccessor.ConnectElementID, ref szModuleName, ref szErrName))
             {
                 return;
             }
@@ -1446,14 +1445,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 				this.m_EntityAccessor.RegistEventHandler(
 					OnLinkDirectDeviceChanged,
 					Mileria.GXW3.Entity.Managed.Events.DataChanged,
-					Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling);
+					Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
 			}
 			if (NID.PCDev_DeviceLabel_DataCollect == NodeID)
 			{
 				this.m_EntityAccessor.RegistEventHandler(
 					OnDeviceLabelDataCollectChanged,
 					Mileria.GXW3.Entity.Managed.Events.DataChanged,
-					Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling);
+					Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
 			}
             // Both nodes share the same handler.
             if (NID.PCRas_EventHistory_Save_DevLabel_Ops == NodeID)
@@ -1461,7 +1460,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
                 this.m_EntityAccessor.RegistEventHandler(
                     OnDeviceLabelDataCollectChanged,
                     Mileria.GXW3.Entity.Managed.Events.DataChanged,
-                    Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling);
+                    Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
             }
 		}
 		private bool OnLinkDirectDeviceChanged(Mileria.GXW3.Entity.Managed.Framework.IElement e,

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Mileria.GXW3.WorkWindow.SDK.Interface.Parameter;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 

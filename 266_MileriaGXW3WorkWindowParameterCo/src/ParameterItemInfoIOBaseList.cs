@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Mileria.GXW3.WorkWindow.SDK.Interface.Parameter;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Entity.Managed.Base;
 

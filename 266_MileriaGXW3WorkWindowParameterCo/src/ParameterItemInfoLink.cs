@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Standard.Managed.Globalization;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Standard.Managed.Globalization;

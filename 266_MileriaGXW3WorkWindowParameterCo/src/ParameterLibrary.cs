@@ -8,11 +8,10 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel;
 using System.Linq;
-using QualifiedRefreshLevel = Mileria.GXW3.Utility.Managed.Parameter.RefreshLevel;
+
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common
 {

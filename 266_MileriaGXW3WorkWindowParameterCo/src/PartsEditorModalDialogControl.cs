@@ -4,12 +4,10 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.Controller.Base.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 
-using Mileria.GXW3.WorkWindow.Parameter.ParameterLibrary;
 
 
 

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditorBridge;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Entity.Managed.Framework;
+using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditorBridge;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common
 {

@@ -5,7 +5,6 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
     using Mileria.GXW3.Utility.Managed.Parameter;
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
     using Mileria.GXW3.Controller.Checker.Managed;
-    using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 
     public class RemortHeadProject : ReferenceProject
     {

@@ -45,9 +45,9 @@ namespace C1.Win.C1FlexGrid
         public GridPrinter PrintParameters => printer ?? (printer = new GridPrinter(this));
 
         /// <summary>Holds the layout until the matching EndUpdate.</summary>
-        public void BeginUpdate() => updating++;
+        public virtual void BeginUpdate() => updating++;
 
-        public void EndUpdate()
+        public virtual void EndUpdate()
         {
             if (updating > 0 && --updating == 0) OnLayoutChanged();
         }

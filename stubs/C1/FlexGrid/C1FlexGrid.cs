@@ -570,7 +570,7 @@ namespace C1.Win.C1FlexGrid
         private void Editor_KeyDown(object sender, KeyEventArgs e)
         {
             var args = new KeyEditEventArgs(editRow, editCol, e.KeyData);
-            KeyDownEdit?.Invoke(this, args);
+            OnKeyDownEdit(args);
             e.Handled = args.Handled;
             if (args.Handled) { e.SuppressKeyPress = true; return; }
             bool finish = editor is IC1EmbeddedEditor embedded ? embedded.C1EditorKeyDownFinishEdit(e) : e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape;
@@ -581,7 +581,11 @@ namespace C1.Win.C1FlexGrid
             }
         }
 
-        private void Editor_KeyUp(object sender, KeyEventArgs e) => KeyUpEdit?.Invoke(this, new KeyEditEventArgs(editRow, editCol, e.KeyData));
+        private void Editor_KeyUp(object sender, KeyEventArgs e) => OnKeyUpEdit(new KeyEditEventArgs(editRow, editCol, e.KeyData));
+
+        protected virtual void OnKeyDownEdit(KeyEditEventArgs e) => KeyDownEdit?.Invoke(this, e);
+
+        protected virtual void OnKeyUpEdit(KeyEditEventArgs e) => KeyUpEdit?.Invoke(this, e);
 
         /// <summary>Raises CellButtonClick for the current cell.</summary>
         protected void OnCellButtonClick(int r, int c) => CellButtonClick?.Invoke(this, new RowColEventArgs(r, c));

@@ -13,5 +13,10 @@ namespace Mileria.GXW3.Entity.Managed
         Updated = 3,
         Deleting = 4,
         Deleted = 5,
+        /// <summary>
+        /// The element's change was confirmed (the parameter windows' name for Updated).
+        /// </summary>
+        Changed = Updated,
+        DataChanged = Updated,
     }
 }

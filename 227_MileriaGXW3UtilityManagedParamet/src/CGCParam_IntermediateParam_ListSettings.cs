@@ -1,0 +1,112 @@
+// Intermediate parameter holders the common parameter window (266, EntityAccessor) exchanges with
+// the parameter engine and no part declared, in the form of CGCParam_IntermediateParam_IPFilterSetting.
+using System;
+using System.Collections.Generic;
+
+namespace Mileria.GXW3.Utility.Managed.Parameter
+{
+    /// <summary>One event history filter setting.</summary>
+    public class ST_PARAM_EVENTHISTORYFILTER_SETTING
+    {
+    }
+
+    /// <summary>Intermediate holder of the event history filter setting list passed to and from the parameter engine.</summary>
+    public class CGCParam_IntermediateParam_EventHistoryFilterSetting : CGCParam_IntermediateParam
+    {
+        private List<ST_PARAM_EVENTHISTORYFILTER_SETTING> m_List;
+
+        public CGCParam_IntermediateParam_EventHistoryFilterSetting()
+        {
+            SetIntermediateType((uint)35);
+            this.m_List = new List<ST_PARAM_EVENTHISTORYFILTER_SETTING>();
+        }
+
+        public virtual uint AddData(ST_PARAM_EVENTHISTORYFILTER_SETTING stData)
+        {
+            this.m_List.Add(stData);
+            return (uint)0;
+        }
+
+        public virtual uint GetListSize(ref uint lpdwListSize)
+        {
+            lpdwListSize = (uint)this.m_List.Count;
+            return (uint)0;
+        }
+
+        public virtual uint GetAtData(uint dwIndex, ref ST_PARAM_EVENTHISTORYFILTER_SETTING lpstData)
+        {
+            lpstData = this.m_List[(int)dwIndex];
+            return (uint)0;
+        }
+    }
+
+    /// <summary>One BACnet object setting.</summary>
+    public class ST_PARAM_BACNET_OBJECT_SETTING
+    {
+    }
+
+    /// <summary>Intermediate holder of the BACnet object setting list passed to and from the parameter engine.</summary>
+    public class CGCParam_IntermediateParam_BACnetObjectSetting : CGCParam_IntermediateParam
+    {
+        private List<ST_PARAM_BACNET_OBJECT_SETTING> m_List;
+
+        public CGCParam_IntermediateParam_BACnetObjectSetting()
+        {
+            SetIntermediateType((uint)36);
+            this.m_List = new List<ST_PARAM_BACNET_OBJECT_SETTING>();
+        }
+
+        public virtual uint AddBACnetObjectSetting(ST_PARAM_BACNET_OBJECT_SETTING stData)
+        {
+            this.m_List.Add(stData);
+            return (uint)0;
+        }
+
+        public virtual uint GetBACnetObjectSettingListSize(ref uint lpdwListSize)
+        {
+            lpdwListSize = (uint)this.m_List.Count;
+            return (uint)0;
+        }
+
+        public virtual uint GetBACnetObjectSettingListAt(uint dwIndex, ref ST_PARAM_BACNET_OBJECT_SETTING lpstData)
+        {
+            lpstData = this.m_List[(int)dwIndex];
+            return (uint)0;
+        }
+    }
+
+    /// <summary>One MQTT connection setting.</summary>
+    public class ST_PARAM_MQTT_CONNECTION_SETTING
+    {
+    }
+
+    /// <summary>Intermediate holder of the MQTT connection setting list passed to and from the parameter engine.</summary>
+    public class CGCParam_IntermediateParam_MQTTConnectionSetting : CGCParam_IntermediateParam
+    {
+        private List<ST_PARAM_MQTT_CONNECTION_SETTING> m_List;
+
+        public CGCParam_IntermediateParam_MQTTConnectionSetting()
+        {
+            SetIntermediateType((uint)37);
+            this.m_List = new List<ST_PARAM_MQTT_CONNECTION_SETTING>();
+        }
+
+        public virtual uint AddMQTTConnectionSetting(ST_PARAM_MQTT_CONNECTION_SETTING stData)
+        {
+            this.m_List.Add(stData);
+            return (uint)0;
+        }
+
+        public virtual uint GetMQTTConnectionSettingListSize(ref uint lpdwListSize)
+        {
+            lpdwListSize = (uint)this.m_List.Count;
+            return (uint)0;
+        }
+
+        public virtual uint GetMQTTConnectionSettingListAt(uint dwIndex, ref ST_PARAM_MQTT_CONNECTION_SETTING lpstData)
+        {
+            lpstData = this.m_List[(int)dwIndex];
+            return (uint)0;
+        }
+    }
+}
