@@ -28,6 +28,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         void UpdateWindow(ParamEventArgs args);
         bool GetParameterInfo(out List<ParameterItemInfo> ItemInfoList);
         bool GetItemInfo_NodeID(uint dwNodeID, out ParameterItemInfo itemInfo);
+        void SwitchingShowGroup(ushort wGroupID, bool bShowBaseEditor = true);
+        bool SwitchingCheckParameter(ushort wGroupID);
+        int OnUpdateMenu(MenuType type);
+        void ItemChanged(ItemChangeEventArgs ItemChangeArgs);
+        PrintDocument PrintDocument(bool bGetBasePrintDocument, ref int iSearchDetailStartIndex, ref ST_DISP_PATTERNINFO stDispPatternInfo);
     }
 
     /// <summary>An editor opened from a link item of the parameter grid.</summary>

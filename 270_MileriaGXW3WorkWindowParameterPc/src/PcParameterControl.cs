@@ -8,9 +8,9 @@ using System.Collections.Generic;
 
 // PARAMETER
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Controller.Print.Managed;
