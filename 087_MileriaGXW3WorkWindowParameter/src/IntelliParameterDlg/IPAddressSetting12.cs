@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using C1.Win.C1FlexGrid;
-using ParameterLibrary;
 
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 

@@ -1,0 +1,18 @@
+// Missing from this assembly's files: the cell kinds the IP address setting dialogs (043, 060,
+// 085, 087) colour their grid cells by. The dialogs came from different versions and spell some
+// kinds differently (Nomal/Normal, Masked/Mask); those names point at the same kind.
+namespace Mileria.GXW3.WorkWindow.Parameter.Common
+{
+    public enum CellType
+    {
+        Normal = 0,
+        Default = 1,
+        Mask = 2,
+        Error = 3,
+        Total = 4,
+        Readonly = 5,
+        MaxVariable = 6,
+        Nomal = Normal,
+        Masked = Mask,
+    }
+}
