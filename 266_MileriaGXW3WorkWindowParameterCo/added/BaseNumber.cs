@@ -13,6 +13,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         /// existing grids and plug-ins.
         /// </summary>
         Decimal = 0,        // 10進数   
-        Hex     = 1         // 16進数
+        Hex     = 1,        // 16進数
+        /// <summary>The IP address dialogs' name for Decimal.</summary>
+        Dec     = Decimal,
     }
 }

@@ -29,7 +29,7 @@ namespace C1.Win.C1FlexGrid
         public CellStyle StyleFixedDisplay => styleFixed ?? Grid.Styles.Fixed;
     }
 
-    public class Row : RowCol
+    public partial class Row : RowCol
     {
         internal readonly Dictionary<int, object> Data = new Dictionary<int, object>();
         internal readonly Dictionary<int, object> CellUserData = new Dictionary<int, object>();

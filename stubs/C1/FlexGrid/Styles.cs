@@ -7,7 +7,7 @@ using System.Drawing;
 
 namespace C1.Win.C1FlexGrid
 {
-    public class CellBorder
+    public partial class CellBorder
     {
         public Color Color { get; set; } = SystemColors.ControlDark;
         public int Width { get; set; } = 1;
