@@ -859,7 +859,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
             List<PasteData> pasteDataList = new List<PasteData>();
             Point rangeStart = new Point(FlexGrid.Selection.c1, FlexGrid.Selection.r1);
             Point rangeEnd = new Point(FlexGrid.Selection.c2, FlexGrid.Selection.r2);
-            CommonFunction.CalcPasteRange(bufClipboardText, rangeStart, rangeEnd, out pasteDataList);
+            CommonFunction.CalcPasteRange(bufClipboardText, rangeStart, rangeEnd, ref pasteDataList);
             //  選択範囲に貼り付ける
             PasteSelectRange(ref pasteDataList);
         }
