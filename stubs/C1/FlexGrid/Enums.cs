@@ -25,7 +25,7 @@ namespace C1.Win.C1FlexGrid
     }
 
     [Flags]
-    public enum EditFlags { None = 0, AutoEdit = 1, AutoSearch = 2, MultiCheck = 4, CycleOnDoubleClick = 8, UseNumericEditor = 16, DelayedCommit = 32, ExitOnLeftRightKeys = 64, EnterOnKeyPress = 128, Default = 90, UseMnemonic = 256, EditOnRequest = 512 }
+    public enum EditFlags { None = 0, AutoEdit = 1, AutoSearch = 2, MultiCheck = 4, CycleOnDoubleClick = 8, UseNumericEditor = 16, DelayedCommit = 32, ExitOnLeftRightKeys = 64, EnterOnKeyPress = 128, Default = 90, UseMnemonic = 256, EditOnRequest = 512, ClearSelectedRange = 1024 }
 
     [Flags]
     public enum AutoSizeFlags { None = 0, IgnoreHidden = 1, IgnoreMerged = 2, SameSize = 4 }
