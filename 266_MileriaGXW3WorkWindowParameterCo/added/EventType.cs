@@ -51,5 +51,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         RegistOperationData = 29,
         RestoreDefaultLinkPointExtendValue = 30,
         UpdateLinkConnection = 31,
+        /// <summary>
+        /// Names the memory card editor (244, another version) registers the same handlers under.
+        /// </summary>
+        ChangeTreeSelection = ChgTreeSelection,
+        ReinitializeParamEditor = Reinitialize,
+        UpdateParamTreeStatus = UpdateTreeStatus,
+        DisplayContextMenu = ShowContextMenu,
+        UpdateParamTree = UpdateParameterTree,
+        LoadMemoryCard = ActiveParameter,
     };
 }

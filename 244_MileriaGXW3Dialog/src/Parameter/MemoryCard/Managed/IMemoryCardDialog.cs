@@ -1,10 +1,8 @@
-using Mileria.GXW3.Common;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using System.Windows.Forms;
 
 using Mileria.GXW3.WorkWindow.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
 
 namespace Mileria.GXW3.Dialog.Parameter.MemoryCard.Managed
 {

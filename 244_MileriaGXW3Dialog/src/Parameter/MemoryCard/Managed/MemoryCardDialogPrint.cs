@@ -1,12 +1,10 @@
 using System;
-using Mileria.GXW3.Common;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 
 using Mileria.GXW3.WorkWindow.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
 using Mileria.GXW3.Controller.Print.Managed;
 
 namespace Mileria.GXW3.Dialog.Parameter.MemoryCard.Managed

@@ -7,10 +7,7 @@ using System.Collections.Generic;
 
 using Mileria.GXW3.WorkWindow.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
-using Mileria.GXW3.Common;
 using Mileria.GXW3.Controller.Print.Managed;
-using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.DetailItem;
 
 
 namespace Mileria.GXW3.Dialog.Parameter.MemoryCard.Managed

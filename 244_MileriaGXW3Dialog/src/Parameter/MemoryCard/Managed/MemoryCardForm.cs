@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Mileria.GXW3.WorkWindow.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
 
 namespace Mileria.GXW3.Dialog.Parameter.MemoryCard.Managed
