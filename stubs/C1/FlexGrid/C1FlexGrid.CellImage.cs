@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1FlexGrid
 {
-    public enum BorderDirEnum { Both, Vertical }
+    public enum BorderDirEnum { Both, Horizontal, Vertical }
 
     public partial class C1FlexGrid
     {
