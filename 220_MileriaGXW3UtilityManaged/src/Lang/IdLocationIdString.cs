@@ -1,4 +1,4 @@
-using Mileria.GXW3.Utility.Managed.Translator.HierarchyScript;
+using static Mileria.GXW3.Utility.Managed.Translator.HierarchyScript;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 
 namespace Mileria.GXW3.Utility.Managed.Lang

@@ -1,6 +1,6 @@
 using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Utility.Managed.Translator.HierarchyScript;
+using static Mileria.GXW3.Utility.Managed.Translator.HierarchyScript;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 
 namespace Mileria.GXW3.Utility.Managed.Lang

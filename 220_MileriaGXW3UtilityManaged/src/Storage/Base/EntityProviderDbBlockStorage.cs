@@ -1,3 +1,4 @@
+using static Mileria.GXW3.Utility.Managed.Storage.Base.BlockStorage;
 using System;
 using System.Collections.Generic;
 using System.IO;

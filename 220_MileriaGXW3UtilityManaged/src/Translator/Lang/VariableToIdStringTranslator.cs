@@ -1,5 +1,5 @@
 using Mileria.GXW3.Domain.Managed.Lang;
-using HierarchyScript;
+using static Mileria.GXW3.Utility.Managed.Translator.HierarchyScript;
 using System.Linq;
 
 namespace Mileria.GXW3.Utility.Managed.Translator.Lang

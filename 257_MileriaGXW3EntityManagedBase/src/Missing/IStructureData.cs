@@ -1,0 +1,10 @@
+namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
+{
+    /// <summary>
+    /// A structure definition element (Types.StructureData): a label table whose rows are the
+    /// members, read like the global and local label tables.
+    /// </summary>
+    public interface IStructureData : ILabelBase
+    {
+    }
+}
