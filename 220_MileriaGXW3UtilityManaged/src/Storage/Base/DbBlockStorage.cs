@@ -7,6 +7,7 @@ using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.Storage.ProjectStorage;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
+using static Mileria.GXW3.Standard.Managed.SharedMemory;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -670,7 +671,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         /// <summary>
         /// Updates a row with the block information supplied
         /// </summary>
-        public void Update(TableDef def, Block block, ModificationType type = ModificationType.Edit)
+        public void Update(TableDef def, Block block, ModificationType type = ModificationType.Update)
         {
             this.Update(def, block, true, type);
         }
@@ -678,7 +679,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         /// <summary>
         /// Updates a row with the block information supplied
         /// </summary>
-        public void Update(TableDef def, Block block, bool bWithAfterChange, ModificationType type = ModificationType.Edit)
+        public void Update(TableDef def, Block block, bool bWithAfterChange, ModificationType type = ModificationType.Update)
         {
             List<string> colUpdateSets = new List<string>();  // リスト : colName = colValue のリスト
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Domain.Managed.Lang;
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 using Mileria.GXW3.Entity.Managed.Framework;
 
 namespace Mileria.GXW3.Utility.Managed.Storage.Base

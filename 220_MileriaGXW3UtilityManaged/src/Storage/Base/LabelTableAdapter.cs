@@ -391,5 +391,16 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             // Wraps the single id in a one-element list, because the table deletes rows by list.
             LabelBase.DeleteRow(new List<int>() { iRowId });
         }
+
+        /// <summary>
+        /// Drops what the table has cached, so the next reads come from the label element again.
+        /// </summary>
+        public void Reset()
+        {
+            if (LabelBase != null)
+            {
+                LabelBase.UpdateRowDataCache();
+            }
+        }
     }
 }

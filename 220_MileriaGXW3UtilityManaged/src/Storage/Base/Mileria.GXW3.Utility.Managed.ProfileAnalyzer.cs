@@ -136,7 +136,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base {
         /// Each AddDef returns the Id given to the new definition, while RemoveDef finds a
         /// definition by name only.
         /// </summary>
-        Mileria.GXW3.Domain.Managed.Lang.Id AddDef(Mileria.GXW3.Domain.Managed.Lang.PouDef pouDef);
+        Mileria.GXW3.Domain.Managed.Lang.Id AddDef(Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid.PouDef pouDef);
 
         Mileria.GXW3.Domain.Managed.Lang.Id AddDef(Mileria.GXW3.Domain.Managed.Lang.StructDef structDef);
 

@@ -298,12 +298,12 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             ((DbBlockStorage)m_BlockStorage).Insert(def, items);
         }
 
-        public void Update(BlockStorage.TableDef def, BlockStorage.Block block, Mileria.GXW3.Domain.Managed.Lang.ModificationType type = Mileria.GXW3.Domain.Managed.Lang.ModificationType.UPDATE)
+        public void Update(BlockStorage.TableDef def, BlockStorage.Block block, Mileria.GXW3.Domain.Managed.Lang.ModificationType type = Mileria.GXW3.Domain.Managed.Lang.ModificationType.Update)
         {
             Update(def, block, true, type);
         }
 
-        public void Update(BlockStorage.TableDef def, BlockStorage.Block block, bool bWithAfterChange, Mileria.GXW3.Domain.Managed.Lang.ModificationType type = Mileria.GXW3.Domain.Managed.Lang.ModificationType.UPDATE)
+        public void Update(BlockStorage.TableDef def, BlockStorage.Block block, bool bWithAfterChange, Mileria.GXW3.Domain.Managed.Lang.ModificationType type = Mileria.GXW3.Domain.Managed.Lang.ModificationType.Update)
         {
             m_BlockStorage.Update(def, block, bWithAfterChange, type);
         }

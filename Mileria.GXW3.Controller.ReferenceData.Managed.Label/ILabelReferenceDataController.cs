@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+
+namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
+{
+    /// <summary>
+    /// The label reference-data service (reached through the ServiceBus's ServiceProvider): looks
+    /// up label rows by name and the alias of a structure member, in the project tree named by the
+    /// root name.
+    /// </summary>
+    public interface ILabelReferenceDataController
+    {
+        void SeeLabelInfoByLabelName(ulong LabelID, string szLabelName, ref IRowData lpRowData, string szRootName);
+
+        void SeeAliasLabelIDWithStructMember(ulong LabelID, ulong RowID, ref ulong AliasLabelID, ref ulong AliasRowID, string szRootName);
+
+        void GetRowDataAllGlobalAndLocal(ulong LabelID, List<IRowData> lpRowData);
+    }
+}
