@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Mileria.TextEditCtrl;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.Utility.Managed.Storage.Text
 {
