@@ -5,7 +5,6 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Utility.Managed.Storage.ProjectStorage;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using static Mileria.GXW3.Standard.Managed.SharedMemory;
 using System;

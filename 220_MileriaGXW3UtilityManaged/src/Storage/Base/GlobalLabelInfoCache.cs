@@ -1,6 +1,5 @@
 namespace Mileria.GXW3.Utility.Managed.Storage.Base
 {
-    using Mileria.GXW3.Controller.Project.Managed;
     using Mileria.GXW3.Domain.Managed.Lang;
     using Mileria.GXW3.Standard.Managed.Globalization;
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;

@@ -1,6 +1,4 @@
 using System;
-using Mileria.GXW3.Controller.Converter.Managed;
-using Mileria.GXW3.Utility.Managed.Translator.Parser;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 

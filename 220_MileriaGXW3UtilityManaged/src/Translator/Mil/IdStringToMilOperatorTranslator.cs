@@ -1,6 +1,5 @@
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Utility.Managed.Parser.Lang;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using System.Linq;
 using System;

@@ -3,7 +3,6 @@ using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Utility.Managed.Lang;
-using Mileria.GXW3.Utility.Managed.Parser.Lang;
 using System.Linq;
 using System;
 

@@ -1,15 +1,12 @@
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Lang.Function;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Utility.Managed.ConstTranslator.Impl;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-using Mileria.GXW3.Utility.Managed.ReferenceData;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using MnemonicSvrLib;
 using System;

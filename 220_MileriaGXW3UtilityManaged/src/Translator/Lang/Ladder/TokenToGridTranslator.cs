@@ -12,8 +12,6 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder {
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
     using Mileria.GXW3.Domain.Managed.Lang;
-    using Mileria.GXW3.Domain.Managed.Lang.Token;
-    using Mileria.GXW3.Utility.Managed.Translator.Lang.Mil;
     using Mileria.GXW3.Domain.Managed.Mil;
 
     public class TokenToGridTranslator {
