@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 
 namespace Mileria.GXW3.Utility.Managed.Storage.Base

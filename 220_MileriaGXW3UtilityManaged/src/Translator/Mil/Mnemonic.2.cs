@@ -8,7 +8,6 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
-using MnemonicSvrLib;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
