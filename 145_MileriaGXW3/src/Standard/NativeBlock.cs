@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 
 namespace Mileria.GXW3.Standard {
-    internal unsafe class NativeBlock : IDisposable
+    internal unsafe partial class NativeBlock : IDisposable
     {
         private unsafe Detail.NativeBlockHeader* _ptr;
         public unsafe NativeBlock()

@@ -64,7 +64,7 @@ namespace Mileria.GXW3.Controller.Monitor.Managed {
         /// <summary>
         /// Like ModifyValue, but label details also come back through stBitDeviceLabel.
         /// </summary>
-        public virtual bool ModifyValueEX(Mileria.GXW3.Controller.Action.Managed.ST_AUTO_REGIST_INFO stInfo, ref Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation.STDYNAMIC_LABEL_INFOEX stBitDeviceLabel)
+        public virtual bool ModifyValueEX(Mileria.GXW3.Controller.Action.Managed.ST_AUTO_REGIST_INFO stInfo, ref STDYNAMIC_LABEL_INFOEX stBitDeviceLabel)
         {
             return ModifyValueEX(stInfo, (int)(0), ref stBitDeviceLabel);
         }

@@ -6,7 +6,7 @@ namespace Mileria.GXW3.ServiceBus.Managed {
     /// <summary>
     /// Holds the native block and the three version values reported to proxies.
     /// </summary>
-    internal class ServiceInfo : IDisposable
+    internal partial class NativeServiceInfo : IDisposable
     {
         private readonly NativeBlock m_native = new NativeBlock();
         private Mileria.GXW3.AppEnvironment.Managed.Version _instVersion;
