@@ -43,7 +43,7 @@ namespace Syncfusion.Windows.Forms.Grid
     }
 
     /// <summary>The look and contents of one cell.</summary>
-    public class GridStyleInfo
+    public partial class GridStyleInfo
     {
         private GridFontInfo m_font = new GridFontInfo();
         public string Text { get; set; } = string.Empty;
@@ -140,8 +140,8 @@ namespace Syncfusion.Windows.Forms.Grid
 
     public class GridSelections
     {
-        private readonly List<GridRangeInfo> m_ranges = new List<GridRangeInfo>();
-        public IList<GridRangeInfo> Ranges => m_ranges;
+        private readonly GridRangeInfoList m_ranges = new GridRangeInfoList();
+        public GridRangeInfoList Ranges => m_ranges;
         public event EventHandler Changed;
         public void Clear() { m_ranges.Clear(); Changed?.Invoke(this, EventArgs.Empty); }
         public void SelectRange(GridRangeInfo range, bool select)
@@ -152,7 +152,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public bool Contains(int row, int col) => m_ranges.Any(r => r.Contains(row, col));
     }
 
-    public class GridModel
+    public partial class GridModel
     {
         public GridSelections Selections { get; } = new GridSelections();
     }
@@ -180,7 +180,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public void Clear() => m_cells.Clear();
     }
 
-    public class GridCurrentCell
+    public partial class GridCurrentCell
     {
         private readonly GridControl m_grid;
         internal GridCurrentCell(GridControl grid) { m_grid = grid; }
@@ -193,10 +193,12 @@ namespace Syncfusion.Windows.Forms.Grid
             {
                 return false;
             }
+            if (!m_grid.RaiseCurrentCellMoving(rowIndex, colIndex)) return false;
             RowIndex = rowIndex;
             ColIndex = colIndex;
             m_grid.ScrollInView(rowIndex);
             m_grid.Invalidate();
+            m_grid.RaiseCurrentCellMoved(rowIndex, colIndex);
             return true;
         }
     }
@@ -255,7 +257,7 @@ namespace Syncfusion.Windows.Forms.Grid
     public delegate void GridActivateToolTipEventHandler(object sender, GridActivateToolTipEventArgs e);
 
     /// <summary>The grid: rows 1..RowCount and columns 1..ColCount, row 0 and column 0 the headers.</summary>
-    public class GridControl : ScrollControl, ISupportInitialize
+    public partial class GridControl : GridControlBase, ISupportInitialize
     {
         private int m_topRow = 1;
         private int m_lastTipRow = -1, m_lastTipCol = -1;
@@ -269,6 +271,7 @@ namespace Syncfusion.Windows.Forms.Grid
             {
                 BaseStylesMap.Add(new GridBaseStyle(name));
             }
+            Model.Grid = this;
             Model.Selections.Changed += (s, e) => Invalidate();
         }
 
@@ -315,6 +318,8 @@ namespace Syncfusion.Windows.Forms.Grid
 
         /// <summary>Drops what was drawn from earlier QueryCellInfo answers so they are asked again.</summary>
         public void ResetVolatileData() { Invalidate(); }
+
+        public override GridStyleInfo GetViewStyleInfo(int rowIndex, int colIndex) => this[rowIndex, colIndex];
 
         /// <summary>The cell as drawn: its stored contents, then what QueryCellInfo says.</summary>
         public GridStyleInfo this[int rowIndex, int colIndex]
@@ -388,6 +393,7 @@ namespace Syncfusion.Windows.Forms.Grid
                     var flags = TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis |
                         (style.HorizontalAlignment == GridHorizontalAlignment.Right ? TextFormatFlags.Right : style.HorizontalAlignment == GridHorizontalAlignment.Center ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left);
                     TextRenderer.DrawText(g, style.Text, Font, rect, SystemColors.ControlText, flags);
+                    RaiseDrawClientRowCol(r, c, g, rect);
                     if (r == CurrentCell.RowIndex && c == CurrentCell.ColIndex && ShowCurrentCellBorderBehavior != GridShowCurrentCellBorder.HideAlways)
                     {
                         g.DrawRectangle(Pens.Black, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
@@ -413,7 +419,9 @@ namespace Syncfusion.Windows.Forms.Grid
             base.OnMouseDoubleClick(e);
             if (PointToRowCol(e.Location, out int row, out int col))
             {
-                CellDoubleClick?.Invoke(this, new GridCellClickEventArgs(row, col, e));
+                var args = new GridCellClickEventArgs(row, col, e);
+                RaiseCellDoubleClick(args);
+                CellDoubleClick?.Invoke(this, args);
             }
         }
 
@@ -444,6 +452,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            RaiseCurrentCellKeyDown(e);
             CurrentCellKeyDown?.Invoke(this, e);
             if (!e.Handled)
             {
