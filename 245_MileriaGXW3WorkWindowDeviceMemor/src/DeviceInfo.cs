@@ -32,7 +32,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 		/// <summary>
 		/// デバイスの進数法
 		/// </summary>
-		public DeviceAnalyzer.RadixType RadixType { get; set; }
+		public Mileria.GXW3.Utility.Managed.DeviceAnalyzer.RadixType RadixType { get; set; }
 
 		/// <summary>
 		/// デバイスの文字列表記

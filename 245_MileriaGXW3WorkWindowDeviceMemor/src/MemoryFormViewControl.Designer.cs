@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.Controller.Offline.ImportExport.DeviceMemory.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 
 namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor

@@ -14,8 +14,6 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
     using Mileria.GXW3.Resource.Common;
     using Mileria.GXW3.Resource.StringTable.Managed;
     using Mileria.GXW3.Exception.Managed;
-    using Mileria.GXW3.Controller.Offline.ImportExport.DeviceMemory;
-    using DevMemRangeRWDialog.Impl;
 
     public abstract class MemoryGridControl : BaseGridControl
     {

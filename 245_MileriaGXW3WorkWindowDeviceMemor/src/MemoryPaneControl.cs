@@ -2,7 +2,6 @@ using Mileria.GXW3.Controller.Offline.ImportExport.Managed.DeviceMemory;
 using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.WorkWindow.Device.Memory.Editor.DisplayOption;
 using System.Drawing;
 using Mileria.GXW3.Resource.Common;
 using System.Windows.Forms;

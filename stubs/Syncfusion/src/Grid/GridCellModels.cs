@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace Syncfusion.Windows.Forms.Grid
 {
     [Serializable]
-    public class GridCellModelBase
+    public partial class GridCellModelBase
     {
         public GridCellModelBase(GridModel grid) { Model = grid; }
         protected GridCellModelBase(SerializationInfo info, StreamingContext context) { }

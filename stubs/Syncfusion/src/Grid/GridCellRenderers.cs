@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Grid
 {
-    public class GridCellRendererBase
+    public partial class GridCellRendererBase
     {
         private readonly List<GridCellButton> m_buttons = new List<GridCellButton>();
 
@@ -101,18 +101,18 @@ namespace Syncfusion.Windows.Forms.Grid
     /// <summary>A text cell edited in place through a TextBox laid over the current cell.</summary>
     public class GridTextBoxCellRenderer : GridCellRendererBase
     {
-        private TextBox m_textBox;
+        private GridOriginalTextBoxControl m_textBox;
 
         public GridTextBoxCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel) { }
 
         /// <summary>The editing TextBox, made on first use.</summary>
-        public TextBox TextBox
+        public GridOriginalTextBoxControl TextBox
         {
             get
             {
                 if (m_textBox == null)
                 {
-                    m_textBox = new TextBox { BorderStyle = BorderStyle.None, Visible = false };
+                    m_textBox = new GridOriginalTextBoxControl { BorderStyle = BorderStyle.None, Visible = false };
                     m_textBox.LostFocus += TextBoxLostFocus;
                     Grid.Controls.Add(m_textBox);
                 }

@@ -25,18 +25,18 @@ namespace Syncfusion.Windows.Forms
 namespace Syncfusion.Windows.Forms.Grid
 {
     [Flags] public enum GridSelectionFlags { None = 0, Row = 1, Column = 2, Table = 4, Cell = 8, Multiple = 16, Shift = 32, Keyboard = 64, MixRangeType = 128, AlphaBlend = 256, Any = Row | Column | Table | Cell | Multiple | Shift | Keyboard }
-    [Flags] public enum GridControllerOptions { None = 0, ClickCells = 1, DragColumnHeader = 2, ResizeCells = 4, SelectCells = 8, OleDataSource = 16, OleDropTarget = 32, All = 63 }
-    public enum GridBorderStyle { None, Solid, Dotted, Dashed, FixedDottedSkipFirstRowColumn }
+    [Flags] public enum GridControllerOptions { None = 0, ClickCells = 1, DragColumnHeader = 2, ResizeCells = 4, SelectCells = 8, OleDataSource = 16, OleDropTarget = 32, All = 63, DragSelectRowOrColumn = 64 }
+    public enum GridBorderStyle { None, Solid, Dotted, Dashed, FixedDottedSkipFirstRowColumn, SolidTriple, GrayDash }
     public enum GridDirectionType { None, Right, Left, Up, Down }
     public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SerializeIntoCode, SerializeIntoResource, Disabled }
-    public enum GridShowCurrentCellBorder { AlwaysVisible, HideAlways, GrayWhenLostFocus, WindowsDefault }
+    public enum GridShowCurrentCellBorder { AlwaysVisible, HideAlways, GrayWhenLostFocus, WindowsDefault, WhenGridActive }
     public enum GridResizeCellsBehavior { None, ResizeSingle, OutlineHeaders, InsideGrid }
     public enum GridScrollbarMode { Disabled, Enabled, Automatic, Shared }
     public enum GridHorizontalAlignment { Left, Center, Right }
     public enum GridVerticalAlignment { Top, Middle, Bottom }
     [Flags] public enum GridFindTextOptions { None = 0, MatchCase = 1, MatchWholeCell = 2, SearchUp = 4, ColumnOnly = 8, SelectionOnly = 16, WholeTable = 32 }
 
-    public class GridFontInfo
+    public partial class GridFontInfo
     {
         public string Facename { get; set; }
         public bool Bold { get; set; }
@@ -62,8 +62,9 @@ namespace Syncfusion.Windows.Forms.Grid
 
     public class GridBaseStyle
     {
+        public GridBaseStyle() { }
         public GridBaseStyle(string name) { Name = name; }
-        public string Name { get; }
+        public string Name { get; set; }
         public GridStyleInfo StyleInfo { get; } = new GridStyleInfo();
     }
 
@@ -117,7 +118,7 @@ namespace Syncfusion.Windows.Forms.Grid
     }
 
     /// <summary>A block of cells; 0 in Left/Right means whole rows, 0 in Top/Bottom whole columns.</summary>
-    public class GridRangeInfo
+    public partial class GridRangeInfo
     {
         public int Top { get; private set; }
         public int Left { get; private set; }
@@ -134,11 +135,12 @@ namespace Syncfusion.Windows.Forms.Grid
         {
             if (IsTable) return true;
             if (IsRows) return row >= Top && row <= Bottom;
+            if (IsCols) return col >= Left && col <= Right;
             return row >= Top && row <= Bottom && col >= Left && col <= Right;
         }
     }
 
-    public class GridSelections
+    public partial class GridSelections
     {
         private readonly GridRangeInfoList m_ranges = new GridRangeInfoList();
         public GridRangeInfoList Ranges => m_ranges;
@@ -272,6 +274,7 @@ namespace Syncfusion.Windows.Forms.Grid
                 BaseStylesMap.Add(new GridBaseStyle(name));
             }
             Model.Grid = this;
+            Model.Selections.Owner = this;
             Model.Selections.Changed += (s, e) => Invalidate();
         }
 
@@ -328,7 +331,9 @@ namespace Syncfusion.Windows.Forms.Grid
             {
                 GridStyleInfo style = Data.Get(rowIndex, colIndex);
                 if (style.Font.Facename == null) style.Font.Facename = BaseStylesMap.Standard.StyleInfo.Font.Facename;
-                QueryCellInfo?.Invoke(this, new GridQueryCellInfoEventArgs(rowIndex, colIndex, style));
+                var args = new GridQueryCellInfoEventArgs(rowIndex, colIndex, style);
+                RaiseQueryCellInfo(args);
+                QueryCellInfo?.Invoke(this, args);
                 return style;
             }
         }
@@ -439,7 +444,14 @@ namespace Syncfusion.Windows.Forms.Grid
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             base.OnMouseWheel(e);
+            if ((ModifierKeys & Keys.Control) != 0 && RaiseMouseWheelZoom(new MouseWheelZoomEventArgs(e.Delta, e.Location))) return;
+            int oldTop = m_topRow;
             m_topRow = Math.Max(1, Math.Min(Math.Max(1, RowCount), m_topRow - Math.Sign(e.Delta) * 3));
+            if (m_topRow != oldTop)
+            {
+                RaiseScroll(new ScrollEventArgs(ScrollEventType.ThumbPosition, oldTop, m_topRow, ScrollOrientation.VerticalScroll));
+                RaiseTopRowChanged(oldTop, m_topRow);
+            }
             Invalidate();
         }
 

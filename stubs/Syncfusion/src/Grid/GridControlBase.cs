@@ -3,6 +3,7 @@
 // grids hook (count and size queries, current-cell moves, selection changes, drawing of a cell,
 // update batching) and raises them from GridControl. Only the members the callers use.
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -22,6 +23,8 @@ namespace Syncfusion.Windows.Forms.Grid
 
         /// <summary>Holds back drawing until the matching EndUpdate.</summary>
         public void BeginUpdate() { m_updateDepth++; }
+
+        public void BeginUpdate(BeginUpdateOptions options) { BeginUpdate(); }
 
         public void EndUpdate() { EndUpdate(true); }
 
@@ -51,10 +54,21 @@ namespace Syncfusion.Windows.Forms.Grid
         protected virtual void OnCurrentCellMoved(GridCurrentCellMovedEventArgs e) { }
         protected virtual void OnCurrentCellControlKeyMessage(GridCurrentCellControlKeyMessageEventArgs e) { }
         protected virtual void OnCellDoubleClick(GridCellClickEventArgs e) { }
-        protected virtual void OnCurrentCellKeyDown(KeyEventArgs e) { }
+        public virtual void OnCurrentCellKeyDown(KeyEventArgs e) { }
+        protected virtual void OnQueryCellInfo(GridQueryCellInfoEventArgs e) { }
+        protected virtual void OnCurrentCellAcceptedChanges(CancelEventArgs e) { }
+        protected virtual void OnCurrentCellConfirmChangesFailed(EventArgs e) { }
+        protected virtual void OnVerticalScroll(ScrollEventArgs e) { }
+        protected virtual void OnHorizontalScroll(ScrollEventArgs e) { }
+
+        /// <summary>Ctrl+wheel; a handler that zooms itself sets Handled.</summary>
+        protected virtual void OnMouseWheelZoom(MouseWheelZoomEventArgs e) { }
+
+        /// <summary>Sets the grid up once its owner has hooked its events.</summary>
+        public virtual void Initialize() { }
 
         /// <summary>Draws the cell at (rowIndex, colIndex) into bounds; left/top/right/bottom span the drawn block.</summary>
-        protected virtual void OnDrawClientRowCol(int left, int top, int right, int bottom, Graphics g, Rectangle bounds) { }
+        public virtual void OnDrawClientRowCol(int left, int top, int right, int bottom, Graphics g, Rectangle bounds) { }
 
         internal int QueryRowCount(int count) { var e = new GridRowColCountEventArgs(count); OnQueryRowCount(e); return e.Count; }
         internal int QueryColWidth(int col, int width) { var e = new GridRowColSizeEventArgs(col, width); OnQueryColWidth(e); return e.Size; }
@@ -62,6 +76,10 @@ namespace Syncfusion.Windows.Forms.Grid
         internal bool RaiseCurrentCellMoving(int row, int col) { var e = new GridCurrentCellMovingEventArgs(row, col); OnCurrentCellMoving(e); return !e.Cancel; }
         internal void RaiseCurrentCellMoved(int row, int col) { OnCurrentCellMoved(new GridCurrentCellMovedEventArgs(row, col)); }
         internal void RaiseTopRowChanged(int oldRow, int newRow) { OnTopRowChanged(new GridRowColIndexChangedEventArgs(oldRow, newRow)); }
+        internal void RaiseQueryCellInfo(GridQueryCellInfoEventArgs e) { OnQueryCellInfo(e); }
+        internal bool RaiseAcceptedChanges() { var e = new CancelEventArgs(); OnCurrentCellAcceptedChanges(e); if (e.Cancel) OnCurrentCellConfirmChangesFailed(EventArgs.Empty); return !e.Cancel; }
+        internal void RaiseScroll(ScrollEventArgs e) { if (e.ScrollOrientation == ScrollOrientation.VerticalScroll) OnVerticalScroll(e); else OnHorizontalScroll(e); }
+        internal bool RaiseMouseWheelZoom(MouseWheelZoomEventArgs e) { OnMouseWheelZoom(e); return e.Handled; }
         internal void RaiseCellDoubleClick(GridCellClickEventArgs e) { OnCellDoubleClick(e); }
         internal void RaiseCurrentCellKeyDown(KeyEventArgs e) { OnCurrentCellKeyDown(e); }
         internal void RaiseDrawClientRowCol(int row, int col, Graphics g, Rectangle bounds) { OnDrawClientRowCol(row, col, row, col, g, bounds); }

@@ -11,7 +11,7 @@ namespace Syncfusion.Windows.Forms.Grid
     public enum GridQueryBounds { Width, Height }
 
     /// <summary>A list of cell ranges (the selection, a copied block).</summary>
-    public class GridRangeInfoList : List<GridRangeInfo>
+    public partial class GridRangeInfoList : List<GridRangeInfo>
     {
         public GridRangeInfoList() { }
         public GridRangeInfoList(IEnumerable<GridRangeInfo> ranges) : base(ranges) { }
@@ -67,7 +67,7 @@ namespace Syncfusion.Windows.Forms.Grid
     }
 
     /// <summary>A key message reached the current cell's editing control.</summary>
-    public class GridCurrentCellControlKeyMessageEventArgs : EventArgs
+    public partial class GridCurrentCellControlKeyMessageEventArgs : EventArgs
     {
         public GridCurrentCellControlKeyMessageEventArgs(Message msg, Keys keyData) { Msg = msg; KeyData = keyData; }
         public Message Msg { get; }
