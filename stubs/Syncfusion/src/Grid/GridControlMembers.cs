@@ -16,8 +16,11 @@ namespace Syncfusion.Windows.Forms
 
     public static class WinFormsUtils
     {
-        /// <summary>The size of a "W" in the font: the width a character cell is sized by.</summary>
-        public static SizeF MeasureSampleWString(Graphics g, Font font) => g.MeasureString("W", font);
+        /// <summary>The sample a cell's content size is measured by (a run of "W"s).</summary>
+        public static string MeasureEmptyCellString { get; set; } = "W";
+
+        /// <summary>The size the sample string takes in the font, rounded up.</summary>
+        public static Size MeasureSampleWString(Graphics g, Font font) => Size.Ceiling(g.MeasureString(MeasureEmptyCellString, font));
     }
 }
 
@@ -104,8 +107,9 @@ namespace Syncfusion.Windows.Forms.Grid
 
     public partial class GridMargins
     {
-        public static GridMargins AddMargins(GridMargins a, GridMargins b) =>
-            new GridMargins(a.Left + b.Left, a.Top + b.Top, a.Right + b.Right, a.Bottom + b.Bottom);
+        /// <summary>The size grown by the margins on each side.</summary>
+        public static Size AddMargins(Size size, GridMargins margins) =>
+            new Size(size.Width + margins.Left + margins.Right, size.Height + margins.Top + margins.Bottom);
     }
 
     public partial class GridStyleInfo
@@ -196,6 +200,13 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         public int RowIndex => CurrentCell?.RowIndex ?? -1;
         public int ColIndex => CurrentCell?.ColIndex ?? -1;
+
+        /// <summary>The selected part of the text being edited, or the whole cell text when not editing.</summary>
+        public virtual void GetSelectedText(out string text)
+        {
+            var box = this is GridTextBoxCellRenderer r && IsEditing ? r.TextBox : null;
+            text = box != null ? box.SelectedText : (RowIndex > 0 ? Grid.GetViewStyleInfo(RowIndex, ColIndex).Text : string.Empty);
+        }
     }
 
     /// <summary>The TextBox the current cell is edited in.</summary>
@@ -284,7 +295,7 @@ namespace Syncfusion.Windows.Forms.Grid
         private readonly Dictionary<GridCellModelBase, GridCellRendererBase> m_renderers = new Dictionary<GridCellModelBase, GridCellRendererBase>();
         private GridViewLayout m_viewLayout;
 
-        public int TopRowIndex => m_topRow;
+        public int TopRowIndex { get => m_topRow; set => SetTopRow(value); }
         public GridViewLayout ViewLayout => m_viewLayout ?? (m_viewLayout = new GridViewLayout(this));
         public GridCellModelCollection CellModels { get; } = new GridCellModelCollection();
         public GridRowHeightCollection RowHeightEntries { get; } = new GridRowHeightCollection();
@@ -297,6 +308,8 @@ namespace Syncfusion.Windows.Forms.Grid
         public bool SmoothMouseWheelScrolling { get; set; }
 
         public GridCurrentCell GetCurrentCell() => CurrentCell;
+        public void SuspendChangeEvents() => Model.SuspendChangeEvents();
+        public void ResumeChangeEvents() => Model.ResumeChangeEvents();
         public bool EndEdit() => CurrentCell.EndEdit();
 
         internal GridCellRendererBase RendererFor(GridCellModelBase model)
