@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Grid
 {
-    public class GridControlBase : ScrollControl
+    public partial class GridControlBase : ScrollControl
     {
         private int m_updateDepth;
 
@@ -73,7 +73,15 @@ namespace Syncfusion.Windows.Forms.Grid
         internal int QueryRowCount(int count) { var e = new GridRowColCountEventArgs(count); OnQueryRowCount(e); return e.Count; }
         internal int QueryColWidth(int col, int width) { var e = new GridRowColSizeEventArgs(col, width); OnQueryColWidth(e); return e.Size; }
         internal bool RaiseSelectionChanging(GridRangeInfo range) { var e = new GridSelectionChangingEventArgs(range, true); OnSelectionChanging(e); return !e.Cancel; }
-        internal bool RaiseCurrentCellMoving(int row, int col) { var e = new GridCurrentCellMovingEventArgs(row, col); OnCurrentCellMoving(e); return !e.Cancel; }
+        internal bool RaiseCurrentCellMoving(int row, int col)
+        {
+            var e = new GridCurrentCellMovingEventArgs(row, col);
+            OnCurrentCellMoving(e);
+            if (e.Cancel) return false;
+            var a = new GridCurrentCellActivatingEventArgs(row, col);
+            OnCurrentCellActivating(a);
+            return !a.Cancel;
+        }
         internal void RaiseCurrentCellMoved(int row, int col) { OnCurrentCellMoved(new GridCurrentCellMovedEventArgs(row, col)); }
         internal void RaiseTopRowChanged(int oldRow, int newRow) { OnTopRowChanged(new GridRowColIndexChangedEventArgs(oldRow, newRow)); }
         internal void RaiseQueryCellInfo(GridQueryCellInfoEventArgs e) { OnQueryCellInfo(e); }
