@@ -395,6 +395,12 @@ namespace Syncfusion.Windows.Forms.Grid
                     Color back = (r == 0 || c == 0) ? SystemColors.Control : (Selections.Contains(r, c) ? SystemColors.Highlight : (style.BackColor.IsEmpty ? SystemColors.Window : style.BackColor));
                     using (var b = new SolidBrush(back)) g.FillRectangle(b, rect);
                     g.DrawRectangle(SystemPens.ControlDark, rect);
+                    if (DrawWithRenderer(g, rect, r, c, style))
+                    {
+                        g.DrawRectangle(SystemPens.ControlDark, rect);
+                        RaiseDrawClientRowCol(r, c, g, rect);
+                        continue;
+                    }
                     var flags = TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis |
                         (style.HorizontalAlignment == GridHorizontalAlignment.Right ? TextFormatFlags.Right : style.HorizontalAlignment == GridHorizontalAlignment.Center ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left);
                     TextRenderer.DrawText(g, style.Text, Font, rect, SystemColors.ControlText, flags);
@@ -414,6 +420,7 @@ namespace Syncfusion.Windows.Forms.Grid
             Focus();
             if ((e.Button & SelectCellsMouseButtonsMask) != 0 && PointToRowCol(e.Location, out int row, out int col) && row > 0)
             {
+                if (ClickCellButton(e.Location, row, col)) return;
                 Selections.Clear();
                 CurrentCell.Activate(row, Math.Max(1, col));
             }
@@ -449,7 +456,7 @@ namespace Syncfusion.Windows.Forms.Grid
             m_topRow = Math.Max(1, Math.Min(Math.Max(1, RowCount), m_topRow - Math.Sign(e.Delta) * 3));
             if (m_topRow != oldTop)
             {
-                RaiseScroll(new ScrollEventArgs(ScrollEventType.ThumbPosition, oldTop, m_topRow, ScrollOrientation.VerticalScroll));
+                RaiseScroll(new ScrollEventArgs(ScrollEventType.ThumbPosition, oldTop, m_topRow, ScrollOrientation.VerticalScroll), DefaultRowHeight);
                 RaiseTopRowChanged(oldTop, m_topRow);
             }
             Invalidate();

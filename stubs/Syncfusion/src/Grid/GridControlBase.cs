@@ -77,7 +77,7 @@ namespace Syncfusion.Windows.Forms.Grid
         {
             var e = new GridCurrentCellMovingEventArgs(row, col);
             OnCurrentCellMoving(e);
-            if (e.Cancel) return false;
+            if (e.Cancel || !RaiseCurrentCellDeactivating()) return false;
             var a = new GridCurrentCellActivatingEventArgs(row, col);
             OnCurrentCellActivating(a);
             return !a.Cancel;
@@ -86,7 +86,13 @@ namespace Syncfusion.Windows.Forms.Grid
         internal void RaiseTopRowChanged(int oldRow, int newRow) { OnTopRowChanged(new GridRowColIndexChangedEventArgs(oldRow, newRow)); }
         internal void RaiseQueryCellInfo(GridQueryCellInfoEventArgs e) { OnQueryCellInfo(e); }
         internal bool RaiseAcceptedChanges() { var e = new CancelEventArgs(); OnCurrentCellAcceptedChanges(e); if (e.Cancel) OnCurrentCellConfirmChangesFailed(EventArgs.Empty); return !e.Cancel; }
-        internal void RaiseScroll(ScrollEventArgs e) { if (e.ScrollOrientation == ScrollOrientation.VerticalScroll) OnVerticalScroll(e); else OnHorizontalScroll(e); }
+        internal void RaiseScroll(ScrollEventArgs e, int rowHeight)
+        {
+            bool vertical = e.ScrollOrientation == ScrollOrientation.VerticalScroll;
+            if (vertical) { OnVScroll(this, e); OnVerticalScroll(e); } else { OnHScroll(this, e); OnHorizontalScroll(e); }
+            int amount = (e.OldValue - e.NewValue) * rowHeight;
+            OnWindowScrolled(new ScrollWindowEventArgs(vertical ? 0 : amount, vertical ? amount : 0, ClientRectangle));
+        }
         internal bool RaiseMouseWheelZoom(MouseWheelZoomEventArgs e) { OnMouseWheelZoom(e); return e.Handled; }
         internal void RaiseCellDoubleClick(GridCellClickEventArgs e) { OnCellDoubleClick(e); }
         internal void RaiseCurrentCellKeyDown(KeyEventArgs e) { OnCurrentCellKeyDown(e); }
