@@ -25,25 +25,25 @@ namespace Syncfusion.Windows.Forms
 namespace Syncfusion.Windows.Forms.Grid
 {
     [Flags] public enum GridSelectionFlags { None = 0, Row = 1, Column = 2, Table = 4, Cell = 8, Multiple = 16, Shift = 32, Keyboard = 64, MixRangeType = 128, AlphaBlend = 256, Any = Row | Column | Table | Cell | Multiple | Shift | Keyboard }
-    [Flags] public enum GridControllerOptions { None = 0, ClickCells = 1, DragColumnHeader = 2, ResizeCells = 4, SelectCells = 8, OleDataSource = 16, OleDropTarget = 32, All = 63 }
-    public enum GridBorderStyle { None, Solid, Dotted, Dashed, FixedDottedSkipFirstRowColumn }
+    [Flags] public enum GridControllerOptions { None = 0, ClickCells = 1, DragColumnHeader = 2, ResizeCells = 4, SelectCells = 8, OleDataSource = 16, OleDropTarget = 32, All = 63, DragSelectRowOrColumn = 64 }
+    public enum GridBorderStyle { None, Solid, Dotted, Dashed, FixedDottedSkipFirstRowColumn, SolidTriple, GrayDash }
     public enum GridDirectionType { None, Right, Left, Up, Down }
     public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SerializeIntoCode, SerializeIntoResource, Disabled }
-    public enum GridShowCurrentCellBorder { AlwaysVisible, HideAlways, GrayWhenLostFocus, WindowsDefault }
+    public enum GridShowCurrentCellBorder { AlwaysVisible, HideAlways, GrayWhenLostFocus, WindowsDefault, WhenGridActive }
     public enum GridResizeCellsBehavior { None, ResizeSingle, OutlineHeaders, InsideGrid }
     public enum GridScrollbarMode { Disabled, Enabled, Automatic, Shared }
     public enum GridHorizontalAlignment { Left, Center, Right }
     public enum GridVerticalAlignment { Top, Middle, Bottom }
     [Flags] public enum GridFindTextOptions { None = 0, MatchCase = 1, MatchWholeCell = 2, SearchUp = 4, ColumnOnly = 8, SelectionOnly = 16, WholeTable = 32 }
 
-    public class GridFontInfo
+    public partial class GridFontInfo
     {
         public string Facename { get; set; }
         public bool Bold { get; set; }
     }
 
     /// <summary>The look and contents of one cell.</summary>
-    public class GridStyleInfo
+    public partial class GridStyleInfo
     {
         private GridFontInfo m_font = new GridFontInfo();
         public string Text { get; set; } = string.Empty;
@@ -62,8 +62,9 @@ namespace Syncfusion.Windows.Forms.Grid
 
     public class GridBaseStyle
     {
+        public GridBaseStyle() { }
         public GridBaseStyle(string name) { Name = name; }
-        public string Name { get; }
+        public string Name { get; set; }
         public GridStyleInfo StyleInfo { get; } = new GridStyleInfo();
     }
 
@@ -117,7 +118,7 @@ namespace Syncfusion.Windows.Forms.Grid
     }
 
     /// <summary>A block of cells; 0 in Left/Right means whole rows, 0 in Top/Bottom whole columns.</summary>
-    public class GridRangeInfo
+    public partial class GridRangeInfo
     {
         public int Top { get; private set; }
         public int Left { get; private set; }
@@ -134,14 +135,15 @@ namespace Syncfusion.Windows.Forms.Grid
         {
             if (IsTable) return true;
             if (IsRows) return row >= Top && row <= Bottom;
+            if (IsCols) return col >= Left && col <= Right;
             return row >= Top && row <= Bottom && col >= Left && col <= Right;
         }
     }
 
-    public class GridSelections
+    public partial class GridSelections
     {
-        private readonly List<GridRangeInfo> m_ranges = new List<GridRangeInfo>();
-        public IList<GridRangeInfo> Ranges => m_ranges;
+        private readonly GridRangeInfoList m_ranges = new GridRangeInfoList();
+        public GridRangeInfoList Ranges => m_ranges;
         public event EventHandler Changed;
         public void Clear() { m_ranges.Clear(); Changed?.Invoke(this, EventArgs.Empty); }
         public void SelectRange(GridRangeInfo range, bool select)
@@ -152,7 +154,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public bool Contains(int row, int col) => m_ranges.Any(r => r.Contains(row, col));
     }
 
-    public class GridModel
+    public partial class GridModel
     {
         public GridSelections Selections { get; } = new GridSelections();
     }
@@ -180,7 +182,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public void Clear() => m_cells.Clear();
     }
 
-    public class GridCurrentCell
+    public partial class GridCurrentCell
     {
         private readonly GridControl m_grid;
         internal GridCurrentCell(GridControl grid) { m_grid = grid; }
@@ -193,10 +195,12 @@ namespace Syncfusion.Windows.Forms.Grid
             {
                 return false;
             }
+            if (!m_grid.RaiseCurrentCellMoving(rowIndex, colIndex)) return false;
             RowIndex = rowIndex;
             ColIndex = colIndex;
             m_grid.ScrollInView(rowIndex);
             m_grid.Invalidate();
+            m_grid.RaiseCurrentCellMoved(rowIndex, colIndex);
             return true;
         }
     }
@@ -255,7 +259,7 @@ namespace Syncfusion.Windows.Forms.Grid
     public delegate void GridActivateToolTipEventHandler(object sender, GridActivateToolTipEventArgs e);
 
     /// <summary>The grid: rows 1..RowCount and columns 1..ColCount, row 0 and column 0 the headers.</summary>
-    public class GridControl : ScrollControl, ISupportInitialize
+    public partial class GridControl : GridControlBase, ISupportInitialize
     {
         private int m_topRow = 1;
         private int m_lastTipRow = -1, m_lastTipCol = -1;
@@ -269,6 +273,8 @@ namespace Syncfusion.Windows.Forms.Grid
             {
                 BaseStylesMap.Add(new GridBaseStyle(name));
             }
+            Model.Grid = this;
+            Model.Selections.Owner = this;
             Model.Selections.Changed += (s, e) => Invalidate();
         }
 
@@ -316,6 +322,8 @@ namespace Syncfusion.Windows.Forms.Grid
         /// <summary>Drops what was drawn from earlier QueryCellInfo answers so they are asked again.</summary>
         public void ResetVolatileData() { Invalidate(); }
 
+        public override GridStyleInfo GetViewStyleInfo(int rowIndex, int colIndex) => this[rowIndex, colIndex];
+
         /// <summary>The cell as drawn: its stored contents, then what QueryCellInfo says.</summary>
         public GridStyleInfo this[int rowIndex, int colIndex]
         {
@@ -323,7 +331,9 @@ namespace Syncfusion.Windows.Forms.Grid
             {
                 GridStyleInfo style = Data.Get(rowIndex, colIndex);
                 if (style.Font.Facename == null) style.Font.Facename = BaseStylesMap.Standard.StyleInfo.Font.Facename;
-                QueryCellInfo?.Invoke(this, new GridQueryCellInfoEventArgs(rowIndex, colIndex, style));
+                var args = new GridQueryCellInfoEventArgs(rowIndex, colIndex, style);
+                RaiseQueryCellInfo(args);
+                QueryCellInfo?.Invoke(this, args);
                 return style;
             }
         }
@@ -385,9 +395,16 @@ namespace Syncfusion.Windows.Forms.Grid
                     Color back = (r == 0 || c == 0) ? SystemColors.Control : (Selections.Contains(r, c) ? SystemColors.Highlight : (style.BackColor.IsEmpty ? SystemColors.Window : style.BackColor));
                     using (var b = new SolidBrush(back)) g.FillRectangle(b, rect);
                     g.DrawRectangle(SystemPens.ControlDark, rect);
+                    if (DrawWithRenderer(g, rect, r, c, style))
+                    {
+                        g.DrawRectangle(SystemPens.ControlDark, rect);
+                        RaiseDrawClientRowCol(r, c, g, rect);
+                        continue;
+                    }
                     var flags = TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis |
                         (style.HorizontalAlignment == GridHorizontalAlignment.Right ? TextFormatFlags.Right : style.HorizontalAlignment == GridHorizontalAlignment.Center ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left);
                     TextRenderer.DrawText(g, style.Text, Font, rect, SystemColors.ControlText, flags);
+                    RaiseDrawClientRowCol(r, c, g, rect);
                     if (r == CurrentCell.RowIndex && c == CurrentCell.ColIndex && ShowCurrentCellBorderBehavior != GridShowCurrentCellBorder.HideAlways)
                     {
                         g.DrawRectangle(Pens.Black, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
@@ -403,6 +420,7 @@ namespace Syncfusion.Windows.Forms.Grid
             Focus();
             if ((e.Button & SelectCellsMouseButtonsMask) != 0 && PointToRowCol(e.Location, out int row, out int col) && row > 0)
             {
+                if (ClickCellButton(e.Location, row, col)) return;
                 Selections.Clear();
                 CurrentCell.Activate(row, Math.Max(1, col));
             }
@@ -413,7 +431,9 @@ namespace Syncfusion.Windows.Forms.Grid
             base.OnMouseDoubleClick(e);
             if (PointToRowCol(e.Location, out int row, out int col))
             {
-                CellDoubleClick?.Invoke(this, new GridCellClickEventArgs(row, col, e));
+                var args = new GridCellClickEventArgs(row, col, e);
+                RaiseCellDoubleClick(args);
+                CellDoubleClick?.Invoke(this, args);
             }
         }
 
@@ -431,7 +451,14 @@ namespace Syncfusion.Windows.Forms.Grid
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             base.OnMouseWheel(e);
+            if ((ModifierKeys & Keys.Control) != 0 && RaiseMouseWheelZoom(new MouseWheelZoomEventArgs(e.Delta, e.Location))) return;
+            int oldTop = m_topRow;
             m_topRow = Math.Max(1, Math.Min(Math.Max(1, RowCount), m_topRow - Math.Sign(e.Delta) * 3));
+            if (m_topRow != oldTop)
+            {
+                RaiseScroll(new ScrollEventArgs(ScrollEventType.ThumbPosition, oldTop, m_topRow, ScrollOrientation.VerticalScroll), DefaultRowHeight);
+                RaiseTopRowChanged(oldTop, m_topRow);
+            }
             Invalidate();
         }
 
@@ -444,6 +471,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            RaiseCurrentCellKeyDown(e);
             CurrentCellKeyDown?.Invoke(this, e);
             if (!e.Handled)
             {
