@@ -214,6 +214,12 @@ namespace Mileria.GXW3.Entity.Managed.Base.Comparison
     public interface IBaseResult
     {
         string Id { get; }
+
+        /// <summary>The element id of the compared source (left) data.</summary>
+        ulong SrcId { get; set; }
+
+        /// <summary>The element id of the compared destination (right) data.</summary>
+        ulong DestId { get; set; }
     }
 
     /// <summary>A comparison result that sums up a list of results.</summary>
