@@ -640,7 +640,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.ProgramFbFunFile
 							// The first result that is not in the Information category is kept,
 							// and the next check returns it at once. Information results that
 							// carry a remark are only kept as a fallback in validResult.
-							if ((int)Category.Information != Status.ToCategory(Status.Summalize(nResult)))
+							if ((int)Status.Category.Information != Status.ToCategory(Status.Summalize(nResult)))
 							{
 								if (null == compareResult)
 								{
@@ -692,7 +692,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.ProgramFbFunFile
 								nResult = (int)Status.Failure;
 							}
 
-							if ((int)Category.Information != Status.ToCategory(Status.Summalize(nResult)))
+							if ((int)Status.Category.Information != Status.ToCategory(Status.Summalize(nResult)))
 							{
 								if (null == compareResult)
 								{
@@ -862,7 +862,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.ProgramFbFunFile
 			{
 				IOption option = this.GetCommonOption();
 				// With no common option, the comparison is skipped by default.
-				return (null == option) ? (true) : option.BoolValue["OnlineSkipProgramFbFunComparison"];
+				return (null == option) ? (true) : option["OnlineSkipProgramFbFunComparison"];
 			}
 		}
 

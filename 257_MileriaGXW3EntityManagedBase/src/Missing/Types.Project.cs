@@ -220,6 +220,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.Comparison
 
         /// <summary>The element id of the compared destination (right) data.</summary>
         ulong DestId { get; set; }
+
+        /// <summary>What was compared: a VerifyType value (project, sequencer, no source info).</summary>
+        uint VerifyType { get; set; }
     }
 
     /// <summary>A comparison result that sums up a list of results.</summary>
