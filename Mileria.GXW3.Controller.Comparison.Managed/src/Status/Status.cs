@@ -1,14 +1,15 @@
 namespace Mileria.GXW3.Controller.Comparison.Managed
 {
     /// <summary>
-    /// The result codes of a comparison, as the comparers return them and as the result lists keep
-    /// them under "ResultStatus". A code is its category (bits 8 to 11, see <see cref="Category"/>)
-    /// plus a detail number (bits 0 to 7); a detail number other than 0 carries a remark.
+    /// The result codes of a comparison. A comparer returns a plain code (below 0x100: 0 differs,
+    /// 1 source only, 2 destination only, 3 same, the higher ones a same/different/failed result
+    /// with a remark); Summalize adds the code's category (bits 8 to 11, see <see cref="Category"/>)
+    /// so that one number carries both, and ToCategory reads the category of either form.
     /// </summary>
     public static class Status
     {
         private const int CategoryMask = 0xF00;
-        private const int DetailMask = 0x0FF;
+        private const int CodeMask = 0x0FF;
 
         /// <summary>The categories a result falls into; the summary's result column shows one text each.</summary>
         public static class Category
@@ -21,55 +22,64 @@ namespace Mileria.GXW3.Controller.Comparison.Managed
             public const int MorI = 0x200;
             /// <summary>Both sides hold the data and no difference was found.</summary>
             public const int Comon = 0x300;
-            /// <summary>A result that decides nothing by itself: look at the level below.</summary>
+            /// <summary>A result that decides nothing by itself: the comparison goes on.</summary>
             public const int Information = Comon;
             /// <summary>The comparison could not be done.</summary>
             public const int Unknown = 0x400;
-            /// <summary>The comparison was left out (stopped or skipped).</summary>
+            /// <summary>The comparison was left out (stopped or not supported).</summary>
             public const int Skipped = 0x500;
         }
 
         /// <summary>Compared, no difference.</summary>
-        public const int Success = Category.Comon;
-        /// <summary>Not compared to the end at this level; the result lies with the level below.</summary>
-        public const int Information = Category.Comon | 0x01;
+        public const int Success = 3;
+        /// <summary>The comparison failed (no comparer, no data).</summary>
+        public const int Failure = 4;
+        /// <summary>Not compared at this level; nothing against the two sides.</summary>
+        public const int Information = 5;
         /// <summary>The target is absent while connected.</summary>
-        public const int InformationTargetIsAbsentInConnect = Category.Comon | 0x02;
+        public const int InformationTargetIsAbsentInConnect = 6;
         /// <summary>The target is absent while disconnected.</summary>
-        public const int InformationTargetIsAbsentInDisconnect = Category.Comon | 0x03;
-        /// <summary>Only the comment differs.</summary>
-        public const int Comment = Category.Misc | 0x04;
-        /// <summary>The comparison failed.</summary>
-        public const int Failure = Category.Unknown | 0x01;
-        /// <summary>The function is not supported for this data.</summary>
-        public const int UnsupportedFunction = Category.Unknown | 0x02;
-        /// <summary>The comparison was cancelled from the progress window.</summary>
-        public const int Canceled = Category.Skipped;
+        public const int InformationTargetIsAbsentInDisconnect = 7;
+        /// <summary>A comment row.</summary>
+        public const int Comment = 8;
+        /// <summary>The function is not supported for this data (the comparison is skipped).</summary>
+        public const int UnsupportedFunction = 9;
+        /// <summary>The comparison was stopped from the progress window.</summary>
+        public const int Canceled = 12;
 
-        /// <summary>The category of a result code.</summary>
+        /// <summary>The category of each plain code, by code.</summary>
+        private static readonly int[] s_categories =
+        {
+            Category.Misc, Category.Recv, Category.MorI, Category.Comon,           // 0-3
+            Category.Unknown, Category.Comon, Category.Comon, Category.Comon,      // 4-7
+            Category.Comon, Category.Skipped, Category.Unknown, Category.Misc,     // 8-11 (11: other element types)
+            Category.Skipped, Category.Unknown, Category.Unknown, Category.Misc,   // 12-15
+        };
+
+        /// <summary>The category of a plain or a summarized code.</summary>
         public static int ToCategory(int result)
         {
-            return result & CategoryMask;
+            if (result >= 0x100)
+            {
+                return result & CategoryMask;
+            }
+            return (result >= 0 && result < s_categories.Length) ? s_categories[result] : Category.Unknown;
         }
 
-        /// <summary>
-        /// The result as the summary shows it: a code whose category is none of the known ones
-        /// counts as Unknown, keeping its detail.
-        /// </summary>
+        /// <summary>The code with its category: a summarized code stays as it is.</summary>
         public static int Summalize(int result)
         {
-            int category = ToCategory(result);
-            if (result < 0 || category > Category.Skipped)
+            if (result >= 0x100)
             {
-                return Category.Unknown | (result & DetailMask);
+                return result;
             }
-            return result & (CategoryMask | DetailMask);
+            return ToCategory(result) | (result & CodeMask);
         }
 
-        /// <summary>Whether the result carries a remark (a detail number).</summary>
+        /// <summary>Whether the code carries a remark: every code but the four plain results (0 to 3).</summary>
         public static bool HasRemark(int result)
         {
-            return 0 != (result & DetailMask);
+            return (result & CodeMask) > Success;
         }
     }
 }
