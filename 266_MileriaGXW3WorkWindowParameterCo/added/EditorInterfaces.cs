@@ -33,6 +33,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         int OnUpdateMenu(MenuType type);
         void ItemChanged(ItemChangeEventArgs ItemChangeArgs);
         PrintDocument PrintDocument(bool bGetBasePrintDocument, ref int iSearchDetailStartIndex, ref ST_DISP_PATTERNINFO stDispPatternInfo);
+        bool CheckCanOpenNetCompositionDlg();
+        bool OpenNetCompositionDlg();
     }
 
     /// <summary>An editor opened from a link item of the parameter grid.</summary>

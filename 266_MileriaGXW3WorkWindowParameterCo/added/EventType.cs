@@ -60,5 +60,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         DisplayContextMenu = ShowContextMenu,
         UpdateParamTree = UpdateParameterTree,
         LoadMemoryCard = ActiveParameter,
+        /// <summary>The name the network editor (259, another version) registers its discard check under.</summary>
+        ApplyEditingParameterState = CheckCanDiscardParameterState,
     };
 }

@@ -528,7 +528,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             /// <summary>
             /// 想定外のエラーが発生
             /// </summary>
-            Unexpected
+            Unexpected,
+            /// <summary>
+            /// The network editor's (259, another version) name for refusing, read where Cancel is
+            /// </summary>
+            NotAllowed = Cancel
         }
         private ApplyEventArgs.Results m_result;
 

@@ -13,6 +13,7 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Network.Editor
 {
@@ -113,7 +114,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Network.Editor
         protected override bool DisplayParameterData(ushort wGroupID)
         {
 
-            IBaseEditorControl ctrl = m_BaseEditorCtrl;
+            IBaseEditorControl ctrl = BaseEditorCtrl;
 
   
 
@@ -129,7 +130,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Network.Editor
         /// </summary>
         protected override void JumpCursor(uint dwColumn, uint dwHorizontal)
         {
-            IBaseEditorControl ctrl = m_BaseEditorCtrl;
+            IBaseEditorControl ctrl = BaseEditorCtrl;
             ctrl.JumpCursor(dwHorizontal);
         }
 
@@ -146,7 +147,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Network.Editor
                 m_stActiveGroup = m_stGroupArray[0];
             }
             //コントロール初期化
-            m_BaseEditorCtrl.InitializeControl(0);
+            BaseEditorCtrl.InitializeControl(0);
 
             DisplayParameterData(m_stActiveGroup.wGroupID);
             UpdateData();
@@ -159,12 +160,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Network.Editor
 
         protected override void ItemChanged(Mileria.GXW3.WorkWindow.Parameter.Common.ItemChangeEventArgs ItemChangeArgs)
         {
-            m_BaseEditorCtrl.ItemChanged(ItemChangeArgs);
+            BaseEditorCtrl.ItemChanged(ItemChangeArgs);
         }
 
         protected override bool SwitchingCheckParameter(UInt16 wGroupID)
         {
-            return m_BaseEditorCtrl.SwitchingCheckParameter(wGroupID);
+            return BaseEditorCtrl.SwitchingCheckParameter(wGroupID);
         }
 
         protected override void ClearEvent()
@@ -288,7 +289,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Network.Editor
             }
 
             List<ParameterItemInfo> ParamInfoList;
-            if (m_BaseEditorCtrl.GetParameterInfo(out ParamInfoList))
+            if (BaseEditorCtrl.GetParameterInfo(out ParamInfoList))
             {
                 foreach (ParameterItemInfo ParamInfo in ParamInfoList)
                 {
@@ -387,7 +388,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Network.Editor
         //Edit menu
         public int OnUpdateDevAssignMethodLast()
         {
-            IBaseEditorControl ctrl = m_BaseEditorCtrl;
+            IBaseEditorControl ctrl = BaseEditorCtrl;
             int Ret = ctrl.OnUpdateMenu(MenuType.NetOpsiteStationRamAddressMode);
             Ret |= ctrl.OnUpdateMenu(MenuType.MNetStationAddressAssigmentMethod);
             Ret |= ctrl.OnUpdateMenu(MenuType.RemoteRamAssigmentMethod);
@@ -407,7 +408,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Network.Editor
 
         public int OnUpdateDevAssignMethodPoint()
         {
-            IBaseEditorControl ctrl = m_BaseEditorCtrl;
+            IBaseEditorControl ctrl = BaseEditorCtrl;
             int Ret = ctrl.OnUpdateMenu(MenuType.NetOpsitePointRamAddressMode);
             Ret |= ctrl.OnUpdateMenu(MenuType.MNetPointAddressAssigmentMethod);
             Ret |= ctrl.OnUpdateMenu(MenuType.RemotePointAssigmentMethod);
@@ -425,7 +426,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Network.Editor
 
         public int OnUpdateWordDevInputFormatDec()
         {
-            IBaseEditorControl ctrl = m_BaseEditorCtrl;
+            IBaseEditorControl ctrl = BaseEditorCtrl;
             return ctrl.OnUpdateMenu(MenuType.MNetLocalDeviceFinFormatDec);
         }
 
@@ -436,7 +437,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Network.Editor
 
         public int OnUpdateWordDevInputFormatHex()
         {
-            IBaseEditorControl ctrl = m_BaseEditorCtrl;
+            IBaseEditorControl ctrl = BaseEditorCtrl;
             return ctrl.OnUpdateMenu(MenuType.MNetLocalDeviceFinFormatHex);
         }
 
@@ -448,7 +449,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Network.Editor
         //Edit Menu共通
         public int OnUpdateMenu(MenuType type)
         {
-            return m_BaseEditorCtrl.OnUpdateMenu(type);
+            return BaseEditorCtrl.OnUpdateMenu(type);
         }
 
         public void OnCommandMenu(MenuType type)
@@ -701,7 +702,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Network.Editor
                                 ST_PARAMETER_GROUP stItem = (ST_PARAMETER_GROUP)this.enumerator.Current;
                                 if (this.wGroupID == stItem.wGroupID)
                                 {
-                                    IBaseEditorControl ctrl = owner.m_BaseEditorCtrl;
+                                    IBaseEditorControl ctrl = owner.BaseEditorCtrl;
                                     stDispPatternInfo.wGroupID = stItem.wGroupID;
                                     // Passing false continues from m_iDetailItemIndex within the
                                     // group rather than starting over.
@@ -789,7 +790,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Network.Editor
                                             // PrintDocument(true, ...) builds from its data with
                                             // the detail index starting at 0.
                                             owner.DisplayParameterData(this.wGroupID);
-                                            ctrl = owner.m_BaseEditorCtrl;
+                                            ctrl = owner.BaseEditorCtrl;
                                             int iDetailItemIndex = 0;
                                             pdActive = ctrl.PrintDocument(true, ref iDetailItemIndex, ref stDispPatternInfo);
 
