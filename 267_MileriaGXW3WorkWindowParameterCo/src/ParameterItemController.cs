@@ -12,7 +12,6 @@ using System.Text;
 using System.Windows.Forms;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Controller.Checker.Managed;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditorBridge;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor

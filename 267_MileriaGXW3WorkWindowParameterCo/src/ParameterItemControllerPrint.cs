@@ -1,4 +1,5 @@
 using Mileria.GXW3.HardwareInfo.Managed;
+using ParameterData = Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

@@ -10,7 +10,6 @@ using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Checker.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Standard.Managed;

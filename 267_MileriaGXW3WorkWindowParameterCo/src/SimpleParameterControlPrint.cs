@@ -5,11 +5,6 @@ using System.Windows.Forms;
 
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.ServiceBus.Common.Constant;
-using Mileria.GXW3.ServiceBus.Common.Parameter;
-using Mileria.GXW3.ServiceBus.Common.Project;
-using Mileria.GXW3.ServiceBus.View.Framework;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
