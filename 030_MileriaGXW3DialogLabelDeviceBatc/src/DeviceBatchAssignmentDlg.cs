@@ -7,6 +7,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Entity.Managed.Base;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 
@@ -853,7 +854,7 @@ namespace Mileria.GXW3.Dialog.Label.DeviceBatchAssignment
             this.buttonExecute.Size = new System.Drawing.Size(75, 26);
             this.buttonExecute.TabIndex = 3;
             this.buttonExecute.UseVisualStyleBackColor = true;
-            this.buttonExecute.Click += new System.EventHandler(this.buttonExecute_Click);
+            // The Execute button's click handler is not in the first commit: the button is left unwired.
             // 
             // buttonCancel
             // 

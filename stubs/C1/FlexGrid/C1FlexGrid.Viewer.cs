@@ -71,7 +71,8 @@ namespace C1.Win.C1FlexGrid
             OnLayoutChanged();
         }
 
-        private bool ShowsButton(int r, int c) => ShowButtons == ShowButtonsEnum.Always || ShowButtons == ShowButtonsEnum.WithFocus && r == row && c == col;
+        private bool ShowsButton(int r, int c) => ShowButtons == ShowButtonsEnum.Always || ShowButtons == ShowButtonsEnum.WithFocus && r == row && c == col
+            || ShowButtons == ShowButtonsEnum.Editable && !IsCellFixed(r, c) && AllowEditing && Rows[r].AllowEditing && Cols[c].AllowEditing;
 
         /// <summary>Draws the visible rows from <paramref name="first"/> that fit in <paramref name="area"/> (only measures
         /// when <paramref name="g"/> is null) and returns the row the next page starts with.</summary>

@@ -14,7 +14,7 @@ namespace C1.Win.C1FlexGrid
     public enum SelectionModeEnum { Default, Cell, CellRange, Row, RowRange, Column, ColumnRange, ListBox, MultiRange }
     public enum HighLightEnum { Never, Always, WithFocus }
     public enum FocusRectEnum { None, Light, Heavy, Solid, Inset, Raised }
-    public enum ShowButtonsEnum { WithFocus, Always, Never }
+    public enum ShowButtonsEnum { WithFocus, Always, Never, Editable }
     public enum ShowThemedHeadersEnum { None = 0, Columns = 1, Rows = 2, Both = 3 }
     public enum PrintGridFlags { ActualSize = 0, FitToPageWidth = 2 }
     public enum HitTestTypeEnum { None, Cell, ColumnHeader, RowHeader, TopLeft }
@@ -25,7 +25,7 @@ namespace C1.Win.C1FlexGrid
     }
 
     [Flags]
-    public enum EditFlags { None = 0, AutoEdit = 1, AutoSearch = 2, MultiCheck = 4, CycleOnDoubleClick = 8, UseNumericEditor = 16, DelayedCommit = 32, ExitOnLeftRightKeys = 64, EnterOnKeyPress = 128, Default = 90, CycleOnTab = 256, UseMnemonic = 512, EditOnRequest = 1024, ClearSelectedRange = 2048 }
+    public enum EditFlags { None = 0, AutoEdit = 1, AutoSearch = 2, MultiCheck = 4, CycleOnDoubleClick = 8, UseNumericEditor = 16, DelayedCommit = 32, ExitOnLeftRightKeys = 64, EnterOnKeyPress = 128, Default = 90, CycleOnTab = 256, UseMnemonic = 512, EditOnRequest = 1024, ClearSelectedRange = 2048, Standard = Default }
 
     [Flags]
     public enum AutoSizeFlags { None = 0, IgnoreHidden = 1, IgnoreMerged = 2, SameSize = 4 }
