@@ -10,6 +10,8 @@ namespace Mileria.GXW3.Dialog.Parameter.RemotePassword
 	/// </summary>
 	internal class StringID
 	{
+        public const GXW3StringID IDS_COMMON_APPNAME = GXW3StringID.IDS_COMMON_APPNAME;
+
         // MAIN
         public const GXW3StringID IDS_REMOTEPASSWORD_FORM_MAIN_TITLE = (GXW3StringID)0x1E8481;
 
