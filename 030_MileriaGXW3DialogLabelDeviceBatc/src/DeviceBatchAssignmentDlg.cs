@@ -172,9 +172,6 @@ namespace Mileria.GXW3.Dialog.Label.DeviceBatchAssignment
 		/// </summary>
 		private void InitializeMainGrid()
 		{
-            // This must run first, because the combo lists, the initial selections and the range
-            // map are all built from the strings it loads.
-            DeviceBatchAssignmentDlgResourceManagerInit();
             //画面デザイン初期化
             this.FormBorderStyle = FormBorderStyle.FixedSingle;//境界線を太くする
             this.StartPosition = FormStartPosition.CenterParent;
@@ -183,6 +180,10 @@ namespace Mileria.GXW3.Dialog.Label.DeviceBatchAssignment
             this.mainGrid.AllowResizing = AllowResizingEnum.None;//リサイズ不可にする。
             this.mainGrid.Cols.Count = GridColsCount;
             this.mainGrid.Rows.Count = GridRowsCount;
+            // This runs once the grid has its columns and rows (it writes their captions and
+            // fixed cells), and before the combo lists, the initial selections and the range map,
+            // which are all built from the strings it loads.
+            DeviceBatchAssignmentDlgResourceManagerInit();
             
             //タイトルセルスタイル
             this.mainGrid.Styles.Add(HeaderStyle);

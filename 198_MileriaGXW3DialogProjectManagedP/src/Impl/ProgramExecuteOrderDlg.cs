@@ -20,6 +20,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Message = Mileria.GXW3.Resource.StringTable.Managed.StringTable;
 
+using IPrgPou = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPrgPou;
+
 namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Impl
 {
     /// <summary>

@@ -21,6 +21,8 @@ using Mileria.GXW3.Standard.Managed;
 
 using Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Properties;
 
+using IPrgPou = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPrgPou;
+
 namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Impl
 {
     public class ProgramExecuteOrderForProcessDlg : ProgramExecuteOrderDlg, IProgramExecuteOrderForProcessDlg

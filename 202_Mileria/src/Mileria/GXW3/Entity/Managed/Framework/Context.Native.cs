@@ -278,7 +278,9 @@ namespace Mileria.GXW3.Entity.Managed.Framework
             catch (IOException)
             {
                 var file = Path.Combine(_app, name + ".dll");
-                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+                // Without the module's assembly its classes are looked up in the framework's
+                // own, which has none of them: the element is kept as a plain element (Wrap).
+                return File.Exists(file) ? Assembly.LoadFrom(file) : typeof(ElementServer).Assembly;
             }
         }
 
@@ -369,7 +371,9 @@ namespace Mileria.GXW3.Entity.Managed
             // A type with no class of its own is kept as a plain element.
             var key = n.ParentId == 0 && n.Type == 0 ? "Mileria:GXW3:Entity:Managed:Framework:Root"
                 : server.KeyOf(n.Type) ?? "Mileria:GXW3:Entity:Managed:Framework:Element";
-            return server.Create(key, n.Id, Db.NativeOf(n));
+            // So is a type whose class's assembly is not there.
+            return server.Create(key, n.Id, Db.NativeOf(n))
+                ?? server.Create("Mileria:GXW3:Entity:Managed:Framework:Element", n.Id, Db.NativeOf(n));
         }
 
         /// <summary>Creates a root named name; from names a file saved by SaveElement to load it from.</summary>

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using Mileria.GXW3.ServiceBus.Managed;
+
+// The code-convert controller's service interface, with the members the parts in the build call;
+// the controller itself is the converter engine's service, handed in through the ServiceProvider.
+namespace Mileria.GXW3.Controller.Converter.Managed
+{
+    /// <summary>Code-convert (compile) controller service.</summary>
+    public interface ICodeConvertController : IService
+    {
+        /// <summary>Fills <paramref name="pouIdList"/> with the IDs of the program file's POUs in link
+        /// (execution) order; false when the program file has no such list.</summary>
+        bool GetLinkOrderPouArray(ulong programFileId, ref List<ulong> pouIdList);
+    }
+}
