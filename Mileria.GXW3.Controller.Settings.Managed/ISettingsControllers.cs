@@ -7,6 +7,29 @@ namespace Mileria.GXW3.Controller.Settings.Managed
     /// <summary>CIP safety unit controller service.</summary>
     public interface ICipSafetyUnitController : IService
     {
+        /// <summary>Selects the unit (by its ID) the calls below act on.</summary>
+        void SetUnitId(ulong unitId);
+
+        /// <summary>Handle of the main window the unit's dialogs belong to (zero without one).</summary>
+        System.IntPtr GetWindowHandle();
+
+        /// <summary>Lays the unit's buffers out from the user device; false when it can't be.</summary>
+        bool UpdateAutoRefreshBuffers(string userDevice);
+
+        /// <summary>Sets one buffer's device (kind coded as AUTO_REFRESH_BUFFER_KIND and PORT_NUMBER).</summary>
+        void OnBufferDeviceChanged(uint bufferItemKind, ref string userDevice);
+
+        /// <summary>Switches between one device for all buffers and a device per buffer.</summary>
+        void EnblBuffPerDevCheckedChanged(bool perBuffer);
+
+        /// <summary>False when a buffer's range runs past its device's range.</summary>
+        bool HasRangeErrors();
+
+        /// <summary>Checks the whole auto-refresh setting; the result and the device it names.</summary>
+        void OnValidateAutoRefr(ref Mileria.GXW3.Entity.Managed.Base.User.Functions.CommandTool.AUTO_REFRESH_CHECK_RESULT result, ref string deviceName);
+
+        /// <summary>Whether the device can take the unit's buffers.</summary>
+        bool CheckAutoRefConfigurableDev(string userDevice);
     }
 
     /// <summary>EtherNet/IP configuration unit controller service.</summary>

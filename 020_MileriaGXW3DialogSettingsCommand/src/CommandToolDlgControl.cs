@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.CommandTool;
-using Mileria.GXW3.Entity.Managed.Framework.Action;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.ServiceBus.Managed;

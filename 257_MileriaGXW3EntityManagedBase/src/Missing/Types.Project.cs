@@ -251,10 +251,27 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.CommandTool
     /// <summary>The command tool dialog's settings of one unit.</summary>
     public struct CommandToolDlgUnitData
     {
-        public Dictionary<string, string> inputMap;
-        public Dictionary<string, string> outputMap;
-        public bool sEnblDevice;
+        public Dictionary<AutoRefMapKey, AutoRefDeviceInfo> inputMap;
+        public Dictionary<AutoRefMapKey, AutoRefDeviceInfo> outputMap;
+        /// <summary>-1 when the unit has no device to refresh.</summary>
+        public short sEnblDevice;
         public string strUserDevice;
+    }
+
+    /// <summary>One auto-refresh buffer of a unit: its kind, key name and display name.</summary>
+    public class AutoRefMapKey
+    {
+        public AUTO_REFRESH_BUFFER_KIND_ADJUST refKind;
+        public string strBufferName;
+        public string strDispName;
+    }
+
+    /// <summary>The devices a buffer is refreshed to: first and last device and the point count.</summary>
+    public class AutoRefDeviceInfo
+    {
+        public string strStartDevName;
+        public string strEndDevName;
+        public ulong ulDevicePoint;
     }
 }
 

@@ -15,7 +15,7 @@ namespace Mileria.GXW3.Controller.Settings.Managed
     /// Proxy for the CIP safety unit service. It keeps no state apart from the version record it
     /// forwards to.
     /// </summary>
-    public class CipSafetyUnitControllerProxy : ICipSafetyUnitController, IServiceProxy, IDisposable
+    public partial class CipSafetyUnitControllerProxy : ICipSafetyUnitController, IServiceProxy, IDisposable
     {
         // 字段
         private readonly ServiceVersionRecordThree m_native = new ServiceVersionRecordThree();

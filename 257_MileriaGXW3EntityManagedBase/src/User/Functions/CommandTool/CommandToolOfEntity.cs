@@ -22,7 +22,15 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.CommandTool
         /// REFRESH_BUFFER_KIND_MAX is 6, the number of kinds before it, not a buffer kind. A new
         /// kind goes above it and this value must rise with it.
         /// </summary>
-        REFRESH_BUFFER_KIND_MAX = 6
+        REFRESH_BUFFER_KIND_MAX = 6,
+
+        // The safety CPU's buffers (the command tool dialog's names).
+        OUT_SCPU = 7,
+        IN_SCPU = 8,
+        OUT_SCPU_BUS = 9,
+        IN_SCPU_BUS = 10,
+        OUT_CC_LINK_IE_FIELD = 11,
+        IN_CC_LINK_IE_FIELD = 12,
     }
 
     /// <summary>
@@ -40,7 +48,12 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.CommandTool
         /// RESULT_FAILED is 0xFFFF (65535), far above the other results, so new results can take 3
         /// and up without colliding with it.
         /// </summary>
-        RESULT_FAILED = 0xFFFF
+        RESULT_FAILED = 0xFFFF,
+
+        // The command tool dialog's names of the validation results.
+        VALIDATE_OK = RESULT_OK,
+        NO_DEVICE = 3,
+        O_OVER = 4,
     }
 
     /// <summary>
