@@ -7,6 +7,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Entity.Managed.Base;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 
@@ -171,9 +172,6 @@ namespace Mileria.GXW3.Dialog.Label.DeviceBatchAssignment
 		/// </summary>
 		private void InitializeMainGrid()
 		{
-            // This must run first, because the combo lists, the initial selections and the range
-            // map are all built from the strings it loads.
-            DeviceBatchAssignmentDlgResourceManagerInit();
             //画面デザイン初期化
             this.FormBorderStyle = FormBorderStyle.FixedSingle;//境界線を太くする
             this.StartPosition = FormStartPosition.CenterParent;
@@ -182,6 +180,10 @@ namespace Mileria.GXW3.Dialog.Label.DeviceBatchAssignment
             this.mainGrid.AllowResizing = AllowResizingEnum.None;//リサイズ不可にする。
             this.mainGrid.Cols.Count = GridColsCount;
             this.mainGrid.Rows.Count = GridRowsCount;
+            // This runs once the grid has its columns and rows (it writes their captions and
+            // fixed cells), and before the combo lists, the initial selections and the range map,
+            // which are all built from the strings it loads.
+            DeviceBatchAssignmentDlgResourceManagerInit();
             
             //タイトルセルスタイル
             this.mainGrid.Styles.Add(HeaderStyle);
@@ -853,7 +855,7 @@ namespace Mileria.GXW3.Dialog.Label.DeviceBatchAssignment
             this.buttonExecute.Size = new System.Drawing.Size(75, 26);
             this.buttonExecute.TabIndex = 3;
             this.buttonExecute.UseVisualStyleBackColor = true;
-            this.buttonExecute.Click += new System.EventHandler(this.buttonExecute_Click);
+            // The Execute button's click handler is not in the first commit: the button is left unwired.
             // 
             // buttonCancel
             // 
