@@ -31,7 +31,7 @@ namespace Mileria.GXW3.Mainframe
                 string[] parts = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 if (parts.Length >= 2)
                 {
-                    window.DropDownItems.Add(parts[1], null, (s, e) => Open(_dialogs.ProvideDialog<Form>(parts[0], parts[1]), line));
+                    window.DropDownItems.Add(parts[1], null, (s, e) => OpenDialog(_dialogs.ProvideDialog<IDialogProviderProxy>(parts[0], parts[1]), line));
                 }
             }
 
@@ -74,10 +74,37 @@ namespace Mileria.GXW3.Mainframe
             screen.Show();
         }
 
+        /// <summary>
+        /// A plug-in's proxy as its callers open it: a proxy that is itself a window is shown as a
+        /// child window; one that wraps its dialog (IDialog) is opened modeless over the main
+        /// window, or modally when it takes no modeless open, then released.
+        /// </summary>
+        void OpenDialog(IDialogProviderProxy proxy, string name)
+        {
+            IDialog dialog = proxy as IDialog;
+            if (proxy is Form || dialog == null)
+            {
+                Open(proxy as Form, name);
+                return;
+            }
+            if (dialog.DoModeless(Handle))
+            {
+                _modeless.Add(proxy);
+                return;
+            }
+            using (proxy)
+            {
+                dialog.DoModal();
+            }
+        }
+
+        readonly List<IDialogProviderProxy> _modeless = new List<IDialogProviderProxy>();
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
+                _modeless.ForEach(p => p.Dispose());
                 _dialogs.Dispose();
             }
             base.Dispose(disposing);

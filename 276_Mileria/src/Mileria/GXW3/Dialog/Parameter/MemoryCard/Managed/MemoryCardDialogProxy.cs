@@ -13,7 +13,7 @@ using Mileria.GXW3.ServiceBus.Managed.Dialog;
 
 namespace Mileria.GXW3.Dialog.Parameter.MemoryCard.Managed
 {
-    public class MemoryCardDialogProxy : IMemoryCardDialog, IDialogProviderProxy, IDisposable
+    public partial class MemoryCardDialogProxy : IMemoryCardDialog, IDialogProviderProxy, IDisposable
     {
         private readonly Standard.IMemoryCardDialog m_native;
 

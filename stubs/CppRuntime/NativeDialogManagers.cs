@@ -1,0 +1,40 @@
+// Stand-in for the native dialog managers that the dialog plug-in proxies (part 276) hold as
+// m_native, under the names the decompiler gave them: the native class creates the managed dialog
+// and keeps it (a gcroot) until the proxy is disposed, which releases the dialog with it.
+using System;
+
+namespace Mileria.GXW3.Standard
+{
+    public class NativeDialogManager : IDisposable
+    {
+        public NativeDialogManager(object dialog)
+        {
+            Dialog = dialog;
+        }
+
+        /// <summary>The managed dialog the native manager created; null once released.</summary>
+        public object Dialog { get; private set; }
+
+        public void Dispose()
+        {
+            IDisposable dialog = Dialog as IDisposable;
+            Dialog = null;
+            if (dialog != null)
+            {
+                dialog.Dispose();
+            }
+        }
+    }
+
+    /// <summary>The PLC progress plug-in's dialog manager (PLCProgressPlugin.Proxy).</summary>
+    public class bt : NativeDialogManager
+    {
+        public bt(object dialog) : base(dialog) { }
+    }
+
+    /// <summary>The memory card plug-in's dialog manager (MemoryCardPlugin.Proxy).</summary>
+    public class IMemoryCardDialog : NativeDialogManager
+    {
+        public IMemoryCardDialog(object dialog) : base(dialog) { }
+    }
+}
