@@ -37,4 +37,10 @@ namespace Mileria.GXW3.Standard
     {
         public IMemoryCardDialog(object dialog) : base(dialog) { }
     }
+
+    /// <summary>The label dialogs plug-in's dialog manager (LabelPlugin.Proxy).</summary>
+    public class co : NativeDialogManager
+    {
+        public co(object dialog) : base(dialog) { }
+    }
 }
