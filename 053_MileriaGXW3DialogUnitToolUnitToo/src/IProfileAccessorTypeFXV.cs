@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Mileria.GXW3.Entity.Managed.Base.Framework;
+
 using Mileria.GXW3.Entity.Managed.Base.Product;
-using Mileria.GXW3.Entity.Managed.Base.Framework.Base;
+
 using Mileria.GXW3.Utility.Managed.ProfileAnalyzer;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccessTypeFXV

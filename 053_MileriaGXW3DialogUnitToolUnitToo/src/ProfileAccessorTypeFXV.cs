@@ -5,7 +5,7 @@ using System.Linq;
 using Mileria.GXW3.Utility.Managed.ProfileAnalyzer;
 
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.Entity.Managed.Base.UnitSetting;
+
 using Mileria.GXW3.Entity.Managed.Base.Product;
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccessTypeFXV
 {
@@ -821,7 +821,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
             // 分岐参照項目情報
             List<ClrMSF_Profile_ElemInfo> conditionRefElemInfoList = new List<ClrMSF_Profile_ElemInfo>();
             int nKeyItemType = 0;
-            ClrMSF_Profile_PartInfo conditionRefPartInfo = itemInfo.GetConditionRefInfo(ref nKeyItemType);
+            ClrMSF_Profile_PartInfo_Condition conditionRefPartInfo = itemInfo.GetConditionRefInfo(ref nKeyItemType);
             conditionRefPartInfo.Get(conditionRefElemInfoList);
             // 分岐参照項目データ
             Dictionary<int, Dictionary<int, string>> conditionRefData = new Dictionary<int, Dictionary<int, string>>();
@@ -906,7 +906,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
             // 分岐参照項目情報
             List<ClrMSF_Profile_ElemInfo> conditionRefElemInfoList = new List<ClrMSF_Profile_ElemInfo>();
             int nKeyItemType = 0;
-            ClrMSF_Profile_PartInfo conditionRefPartInfo = itemInfo.GetConditionRefInfo(ref nKeyItemType);
+            ClrMSF_Profile_PartInfo_Condition conditionRefPartInfo = itemInfo.GetConditionRefInfo(ref nKeyItemType);
             conditionRefPartInfo.Get(conditionRefElemInfoList);
 
             // 先頭は分岐参照項目名が登録してあるためスキップ
@@ -1620,7 +1620,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
             // 分岐参照項目情報
             List<ClrMSF_Profile_ElemInfo> conditionRefElemInfoList = new List<ClrMSF_Profile_ElemInfo>();
             int nKeyItemType = 0;
-            ClrMSF_Profile_PartInfo conditionRefPartInfo = itemInfo.GetConditionRefInfo(ref nKeyItemType);
+            ClrMSF_Profile_PartInfo_Condition conditionRefPartInfo = itemInfo.GetConditionRefInfo(ref nKeyItemType);
             // The first element names the branch item and is skipped, as in
             // GetMultipleConditionRefData.
             conditionRefPartInfo.Get(conditionRefElemInfoList);

@@ -252,11 +252,4 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
         public string szCause;
         public string szSolution;
     }
-
-    // 値に文字と数値が混在していてもソートできるようにする
-    public struct ST_RANGE_INFO
-    {
-        public string valueMin;
-        public string valueMax;
-    }
 }
