@@ -255,7 +255,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.F
             //デバイスタイプとデバイスコードを取得する
             try
             {
-                this.m_deviceAnalyzer.GetDeviceCode(BASE_DEVICE_NAME, ref deviceType, ref deviceCode);
+                this.m_deviceAnalyzer.GetDeviceCode(BASE_DEVICE_NAME, out deviceType, out deviceCode);
             }
             catch (Gxw3Exception)
             {
