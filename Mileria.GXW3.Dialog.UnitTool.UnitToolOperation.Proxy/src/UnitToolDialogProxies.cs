@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.FreeOpeFuncADTypeL;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.PresetL;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ServiceAccountSetting;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
@@ -41,6 +42,24 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Proxy
 				}
 				Close();
 			}));
+		}
+	}
+
+	/// <summary>
+	/// The free operation (AD) screen as the main window opens it (ChildFrame
+	/// "UnitToolOperation IIntelliADFreeOpeFuncDlg"): its data manager is set up first; without it
+	/// the screen closes.
+	/// </summary>
+	public class IntelliADFreeOpeFuncDlgProxy : IntelliADFreeOpeFuncDlg, IDialogProviderProxy
+	{
+		protected override void OnLoad(EventArgs e)
+		{
+			if (!Initialize())
+			{
+				BeginInvoke(new Action(Close));
+				return;
+			}
+			base.OnLoad(e);
 		}
 	}
 }
