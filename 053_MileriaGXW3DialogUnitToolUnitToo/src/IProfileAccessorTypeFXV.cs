@@ -103,7 +103,11 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
      /**
       * @brief	Reference to validation target converted value
       */
-     EMSFDEF_PROFILE_DATATYPE_REF_VALUE		            // V.2.0.0.3Ver
+     EMSFDEF_PROFILE_DATATYPE_REF_VALUE,		            // V.2.0.0.3Ver
+     /**
+      * @brief	Reference to another part (read by the diagnostic/event code lookups)
+      */
+     EMSFDEF_PROFILE_DATATYPE_REF
     }
 
  /**
@@ -196,8 +200,15 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
 
      EMSFDEF_PROFILE_ITEMTYPE_COMMENT,		         /**< @brief	Comment statement */
      EMSFDEF_PROFILE_ITEMTYPE_REMARK,			         /**< @brief	Implementation remarks	  */
+     EMSFDEF_PROFILE_ITEMTYPE_COMMAND_BLOCK_ARGUMENT, /**< @brief	Command argument block (error code part reference) */
+     EMSFDEF_PROFILE_ITEMTYPE_SEND_PART,           /**< @brief	Send part reference */
+     EMSFDEF_PROFILE_ITEMTYPE_COMM_IF,             /**< @brief	Comm-IF reference */
+     EMSFDEF_PROFILE_ITEMTYPE_VAL,                 /**< @brief	Item value */
+     EMSFDEF_PROFILE_ITEMTYPE_STRING,              /**< @brief	Item string (cause/solution) */
+     EMSFDEF_PROFILE_ITEMTYPE_CONDITIONREF_VALUE,  /**< @brief	Branch reference value */
+     EMSFDEF_PROFILE_ITEMTYPE_CONDITIONREF_ENG_UNIT, /**< @brief	Branch reference replacement unit */
      /// <summary>
-     /// MAX equals the number of members before it, 57, because values run from 0 to 56 with no
+     /// MAX equals the number of members before it, 64, because values run from 0 to 63 with no
      /// gaps. It serves as a count or upper bound, not a real item type, and it stays correct only
      /// while it is last and no member has an explicit value.
      /// </summary>
@@ -244,10 +255,12 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
         EMSFDEF_PROFILE_PARTTYPE_SELECT,          /**< @brief	<SELECT>要素 */
         EMSFDEF_PROFILE_PARTTYPE_COMMAND_ARGUMENT,/**< @brief	<COMMAND_ARGUMENT>要素 */
         EMSFDEF_PROFILE_PARTTYPE_CONDITION,		  /**< @brief	<CONDITION>要素 */
+        EMSFDEF_PROFILE_PARTTYPE_COMM_IF,         /**< @brief	<COMM_IF>要素 */
+        EMSFDEF_PROFILE_PARTTYPE_DEVICE,          /**< @brief	<DEVICE>要素 */
 
         /// <summary>
-        /// MAX is 20, the count of the members before it. It must stay last so that values below it
-        /// cover every part type from 0 to 19.
+        /// MAX is 22, the count of the members before it. It must stay last so that values below it
+        /// cover every part type from 0 to 21.
         /// </summary>
         EMSFDEF_PROFILE_PARTTYPE_MAX              /**< @brief	プロパティ数 */
     }

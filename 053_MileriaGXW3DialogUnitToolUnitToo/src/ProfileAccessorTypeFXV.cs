@@ -461,7 +461,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                     iData = Convert.ToInt32(szTargetString, 10);
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 // On any parse failure, including null, empty or non-numeric text, iData keeps the
                 // value it had on entry and only the return value signals the failure.
