@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccessTypeL;
+using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccess;
 using Mileria.GXW3.Standard.Managed.Globalization;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.AutoTuningTypeL
@@ -2334,7 +2334,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.A
             {
                 // The profile is loaded only while the list is empty, so a profile with no entries
                 // is read again on every call. The reader is disposed on every return path.
-                using (IProfileAccessorTypeL clProfileReader = new ProfileAccessorTypeL())
+                using (IProfileAccessor clProfileReader = new ProfileAccessor())
                 {
                     if (!clProfileReader.Initialize(m_szUnitName))
                     {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using C1FlexGrid = C1.Win.C1FlexGrid;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccessTypeL;
+using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccess;
 using FontSizeChanger = Mileria.GXW3.Standard.Managed.FontSizeAdjustment;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.BuiltInMonitorTypeL
@@ -2822,7 +2822,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
 
             try
             {
-                using (IProfileAccessorTypeL dao = new ProfileAccessorTypeL())
+                using (IProfileAccessor dao = new ProfileAccessor())
                 {
                     string name = m_DataCtrl.UnitName;
 

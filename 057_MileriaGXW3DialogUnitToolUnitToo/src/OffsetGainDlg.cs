@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
-using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccessTypeL;
+using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccess;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainTypeL
 {
@@ -649,7 +649,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 		{
 			// Disposing the accessor releases the profile on every return path. A failed error
 			// read returns before the alarm list is requested.
-			using ( IProfileAccessorTypeL profileAccessor = new ProfileAccessorTypeL() )
+			using ( IProfileAccessor profileAccessor = new ProfileAccessor() )
 			{
 				string unitName = m_handler.GetUnitName();
 

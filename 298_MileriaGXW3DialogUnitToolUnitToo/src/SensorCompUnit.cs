@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccessTypeL;
+using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccess;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.SensorCompTypeL
@@ -1664,7 +1664,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
             // The accessor is disposed when this block ends, even on an early false return.
             // m_chCount and the two info lists may therefore be only partly filled after a
             // failure.
-            using (IProfileAccessorTypeL profileAccessor = new ProfileAccessorTypeL())
+            using (IProfileAccessor profileAccessor = new ProfileAccessor())
             {
                 string unitName = m_handler.GetUnitName();
 
