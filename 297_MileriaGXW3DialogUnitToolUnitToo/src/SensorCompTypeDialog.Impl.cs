@@ -23,8 +23,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
             {
                 // The checks are separate ifs, not else-ifs, so a control that is more than one of
                 // these types is still set.
-                if (aa is Label)
-                    (aa as Label).UseCompatibleTextRendering = false;
+                if (aa is System.Windows.Forms.Label)
+                    (aa as System.Windows.Forms.Label).UseCompatibleTextRendering = false;
                 if (aa is Button)
                     (aa as Button).UseCompatibleTextRendering = false;
                 if (aa is CheckBox)
