@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Dialog.UnitTool.CommandComponent.Managed;
 using System.Drawing;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.AutoTuningTypeL

@@ -5,9 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
-using ExternalAPIResource.Managed;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Dialog.Error.Managed;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainTypeL
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using Mileria.GXW3.GPP.Standard.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitDiag;
 using Mileria.GXW3.Resource.StringTable.Managed;

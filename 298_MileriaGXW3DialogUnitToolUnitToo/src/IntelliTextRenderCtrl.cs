@@ -14,7 +14,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
 
             foreach (Control ctrl in ctrls)
             {
-                if (ctrl is Label) (ctrl as Label).UseCompatibleTextRendering = false;
+                if (ctrl is System.Windows.Forms.Label) (ctrl as System.Windows.Forms.Label).UseCompatibleTextRendering = false;
                 if (ctrl is Button) (ctrl as Button).UseCompatibleTextRendering = false;
                 if (ctrl is CheckBox) (ctrl as CheckBox).UseCompatibleTextRendering = false;
                 if (ctrl is RadioButton) (ctrl as RadioButton).UseCompatibleTextRendering = false;

@@ -120,11 +120,11 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
         {
             m_errorSolutionTextBox = new TextBox();
             m_errorDescriptionTextBox = new TextBox();
-            m_errorSolutionLabel = new Label();
+            m_errorSolutionLabel = new System.Windows.Forms.Label();
             CloseButton = new Button();
             m_errorCodeTextBox = new TextBox();
-            m_errorDescriptionLabel = new Label();
-            m_errorCodeLabel = new Label();
+            m_errorDescriptionLabel = new System.Windows.Forms.Label();
+            m_errorCodeLabel = new System.Windows.Forms.Label();
             this.SuspendLayout();
             //
             // m_errorSolutionTextBox

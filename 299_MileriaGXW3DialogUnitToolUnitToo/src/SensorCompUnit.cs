@@ -5,7 +5,6 @@ using System.Text;
 using System.Threading;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccess;
-using Mileria.GXW3.Dialog.UnitTool.Analyzer.Managed;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.SensorCompTypeR
 {
