@@ -739,7 +739,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.A
                         m_astBufferMemoryDataAry.Add(m_lpBufferMemoryData[ch]);
                     }
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     // An allocation failure aborts the dialog. OnCancel sees Abort and skips its
                     // closing message.
@@ -1109,7 +1109,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.A
                         StopMonitor();
                     }
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     ret = false;
                 }

@@ -7,6 +7,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.A
     /// </summary>
     class StringID
     {
+        public const int IDS_COMMON_APPNAME = (int)GXW3StringID.IDS_COMMON_APPNAME;
 
         #region 画面系（1000000～、2000000～）
         /// <summary>オートチューニング</summary>

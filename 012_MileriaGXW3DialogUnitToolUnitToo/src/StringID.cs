@@ -9,6 +9,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
     /// </summary>
     class StringID
     {
+        public const int IDS_COMMON_APPNAME = (int)GXW3StringID.IDS_COMMON_APPNAME;
         #region DialogTitle
 
         /// <summary>

@@ -11,6 +11,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
     /// </summary>
     class StringID
     {
+        public const int IDS_COMMON_APPNAME = (int)GXW3StringID.IDS_COMMON_APPNAME;
         /// <summary>
         /// Offset value is out of degree. (Dialog name OffsetGainDlg)
         /// </summary>

@@ -10,6 +10,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
     /// </summary>
     internal class StringID
     {
+        public const int IDS_COMMON_APPNAME = (int)GXW3StringID.IDS_COMMON_APPNAME;
         /// <summary>
         /// Each value is cast from an integer into GXW3StringID. The cast compiles even when the
         /// enum declares no member with that value, so a mistyped number fails only when the text

@@ -10,6 +10,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
     /// </summary>
     internal class StringID
     {
+        public const int IDS_COMMON_APPNAME = (int)GXW3StringID.IDS_COMMON_APPNAME;
         /// <summary>Character string ID : Axis </summary>
         public const GXW3StringID IDS_PMCOMMON_AXIS = (GXW3StringID)1;
 
