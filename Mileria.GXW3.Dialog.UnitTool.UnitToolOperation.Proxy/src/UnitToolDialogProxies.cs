@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.AutoTuningTypeL;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.FreeOpeFuncADTypeL;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.PresetL;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ServiceAccountSetting;
@@ -51,6 +52,24 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Proxy
 	/// the screen closes.
 	/// </summary>
 	public class IntelliADFreeOpeFuncDlgProxy : IntelliADFreeOpeFuncDlg, IDialogProviderProxy
+	{
+		protected override void OnLoad(EventArgs e)
+		{
+			if (!Initialize())
+			{
+				BeginInvoke(new Action(Close));
+				return;
+			}
+			base.OnLoad(e);
+		}
+	}
+
+	/// <summary>
+	/// The auto tuning monitor as the main window opens it (ChildFrame
+	/// "UnitToolOperation IAutoTuningDlgQ64TC"): the target unit is selected first; without one the
+	/// screen closes.
+	/// </summary>
+	public class AutoTuningDlgQ64TCProxy : AutoTuningDlgQ64TC, IDialogProviderProxy
 	{
 		protected override void OnLoad(EventArgs e)
 		{
