@@ -4,6 +4,7 @@ using System.Text;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
+using Mileria.GXW3.Dialog.UnitTool.Common.Managed;
 using System.Drawing;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainTypeFXV
