@@ -7,6 +7,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
 
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccessTypeFXV;
+using Mileria.GXW3.Dialog.UnitTool.Common.Managed;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainTypeFXV
 {
@@ -460,7 +461,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
                 // エラー詳細ダイアログを表示します。
                 OffsetGainUnitErrDetailDlg dlg = new OffsetGainUnitErrDetailDlg();
                 // 取得したエラー情報をダイアログにセットします。
-                dlg.SetShowErrorDetail(m_errCode, description, solution);
+                dlg.SetShowErrorDetail((int)m_errCode, description, solution);
                 dlg.ShowDialog();
                 dlg.Dispose();
             }

@@ -1,4 +1,4 @@
-namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainTypeR
+namespace Mileria.GXW3.Dialog.UnitTool.Common.Managed
 {
     partial class OffsetGainUnitErrDetailDlg
     {

@@ -7,7 +7,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
 
 
-namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainTypeR
+namespace Mileria.GXW3.Dialog.UnitTool.Common.Managed
 {
     class StringID
     {
