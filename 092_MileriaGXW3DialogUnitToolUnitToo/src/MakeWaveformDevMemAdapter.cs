@@ -107,7 +107,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
    byte minorCode = 0;
    try
    {
-    this.m_deviceAnalyzer.GetDeviceCode(this.BASE_DEVICE_NAME, ref code, ref minorCode);
+    this.m_deviceAnalyzer.GetDeviceCode(this.BASE_DEVICE_NAME, out code, out minorCode);
    }
    catch (Gxw3Exception)
    {

@@ -195,7 +195,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
                 //波形座標データCH設定から出力波形データの配列計算
                 if (0 < dMData[fromIndex + 1].MemData[0])
                 {
-                    wfDataCount = dMData[fromIndex].MemData[0] + 1 + (uint)(dMData[fromIndex + 1].MemData[0] * MAX_MEM_DATA_SIZE);
+                    wfDataCount = dMData[fromIndex].MemData[0] + 1u + (uint)(dMData[fromIndex + 1].MemData[0] * MAX_MEM_DATA_SIZE);
                 }
                 else
                 {
