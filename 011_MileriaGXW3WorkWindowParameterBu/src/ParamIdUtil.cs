@@ -196,6 +196,16 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL
 
         public const string ChFormat = "CH{0:0}";
 
+        // The names ParamModel and the views give the function and category formats above.
+        public const string MainFunc = Main;
+        public const string FormatMainXn = XnFormat;
+        public const string FormatMainYn = YnFormat;
+        public const string FormatAxis = AxisFormat;
+        public const string FormatAxisNo = NoFormat;
+        public const string FormatCounter = ChFormat;
+        public const string FormatCounterBasic = BasicSetting;
+        public const string FormatCounterApp = ApplicationSetting;
+
 
         public static string GetIdName(string func,string category, string param)
         {

@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Control
 {
@@ -23,12 +24,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Control
 		/// </summary>
 		/// <param name="targetIDName">対象パラメータ名</param>
 		/// <param name="value">変更後アイテム名称</param>
-		/// <returns>Parameter.Error.ErrorID</returns>
+		/// <returns>ErrorID</returns>
 		/// <remarks>
 		/// <para>指定されたパラメータに指定した値を書き込む</para>
-		/// <para>戻り値はParameter.Error.ErrorIDを参照</para>
+		/// <para>戻り値はErrorIDを参照</para>
 		/// </remarks>
-		Parameter.Error.ErrorID ParamChangeRequest(string targetIDName, int value);
+		ErrorID ParamChangeRequest(string targetIDName, int value);
 
 		/// <summary>
 		/// 設定値を変更する

@@ -1918,7 +1918,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 					inst = (T)ser.ReadObject(ms);
 				}
 			}
-			catch(Exception)
+			catch(System.Exception)
 			{
 				// Any serialization failure is swallowed, and the caller sees null.
 				return default(T);
@@ -1937,22 +1937,22 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 		/// </summary>
 		/// <param name="targetIDName">対象パラメータ名</param>
 		/// <param name="value">変更後アイテム名称</param>
-		/// <returns>Parameter.Error.ErrorID</returns>
+		/// <returns>ErrorID</returns>
 		/// <remarks>
 		/// <para>指定されたパラメータに指定した値を書き込む</para>
-		/// <para>戻り値はParameter.Error.ErrorIDを参照</para>
+		/// <para>戻り値はErrorIDを参照</para>
 		/// </remarks>
-		public Parameter.Error.ErrorID ParamChangeRequest(string targetIDName, int value)
+		public ErrorID ParamChangeRequest(string targetIDName, int value)
 		{
-			Parameter.Error.ErrorID result = Parameter.Error.ErrorID.NoError;
+			ErrorID result = ErrorID.NoError;
 
 			// A parameter that implements neither interface skips validation and is always
 			// written.
-			Control.INumericRange numericRange = this.GetParam(targetIDName)
-				as Control.INumericRange;
+			INumericRange numericRange = this.GetParam(targetIDName)
+				as INumericRange;
 
-			Control.ISelectableRange selectableRange = this.GetParam(targetIDName)
-				as Control.ISelectableRange;
+			ISelectableRange selectableRange = this.GetParam(targetIDName)
+				as ISelectableRange;
 
 			if (null != numericRange)
 			{
@@ -1965,7 +1965,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 				result = this.ParamSelectableRangeCheck(targetIDName, value);
 			}
 
-			if (Parameter.Error.ErrorID.NoError == result)
+			if (ErrorID.NoError == result)
 			{
 				// パラメータ値の変更
 				this.SetParam(targetIDName, value);
@@ -2019,11 +2019,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 			{
 				// Both checks run on every queued parameter; a parameter that has only one kind of
 				// range simply gets NoError from the other check.
-				Parameter.Error.ErrorID errorID = this.ParamNumericRangeCheck(tmpParam.IDName, tmpParam.CurrentValue);
-				Parameter.Error.ErrorID errorIDSelect = this.ParamSelectableRangeCheck(tmpParam.IDName, tmpParam.CurrentValue);
+				ErrorID errorID = this.ParamNumericRangeCheck(tmpParam.IDName, tmpParam.CurrentValue);
+				ErrorID errorIDSelect = this.ParamSelectableRangeCheck(tmpParam.IDName, tmpParam.CurrentValue);
 
-				if (Parameter.Error.ErrorID.OutOfRangeError == errorID
-					|| Parameter.Error.ErrorID.OutOfSelectableError == errorIDSelect)
+				if (ErrorID.OutOfRangeError == errorID
+					|| ErrorID.OutOfSelectableError == errorIDSelect)
 				{
 					// IsError is recomputed from scratch here, so an earlier cross-parameter error
 					// flag on a queued parameter is cleared unless the speed or counter checks
@@ -2441,7 +2441,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 
 			ParamBase sourceParam = this.GetParam(sourceIdName);
 
-			Control.ISelectableRange sourceSelectableRange = sourceParam as Control.ISelectableRange;
+			ISelectableRange sourceSelectableRange = sourceParam as ISelectableRange;
 			if (null == sourceSelectableRange)
 			{
 				return;
@@ -2489,7 +2489,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 
 			ParamBase sourceParam = this.GetParam(sourceIdName);
 
-			Control.ISelectableRange sourceSelectableRange = sourceParam as Control.ISelectableRange;
+			ISelectableRange sourceSelectableRange = sourceParam as ISelectableRange;
 			if (null == sourceSelectableRange)
 			{
 				return;
@@ -2535,7 +2535,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 			// 連携先のパラメータを取得
 			paramName = ParamIDUtil.GetIdName(func, cat, ParamIDUtil.SWStrokeLowerLimit);
 			ParamBase destParam = this.GetParam(paramName);
-			(destParam as Control.INumericRange).UpperLimit = sourceParam.CurrentValue;
+			(destParam as INumericRange).UpperLimit = sourceParam.CurrentValue;
 			this.m_parameterChangedList.Add(destParam);
 		}
 
@@ -2555,7 +2555,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 			// 連携先のパラメータを取得
 			paramName = ParamIDUtil.GetIdName(func, cat, ParamIDUtil.SWStrokeUpperLimt);
 			ParamBase destParam = this.GetParam(paramName);
-			(destParam as Control.INumericRange).LowerLimit = sourceParam.CurrentValue;
+			(destParam as INumericRange).LowerLimit = sourceParam.CurrentValue;
 			this.m_parameterChangedList.Add(destParam);
 		}
 
@@ -2574,7 +2574,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 			// 連携先のパラメータを取得
 			paramName = ParamIDUtil.GetIdName(func, ParamIDUtil.PosiParam, ParamIDUtil.BiasSpeed);
 			ParamBase destParam = this.GetParam(paramName);
-			(destParam as Control.INumericRange).UpperLimit = sourceParam.CurrentValue;
+			(destParam as INumericRange).UpperLimit = sourceParam.CurrentValue;
 			this.m_parameterChangedList.Add(destParam);
 		}
 		/// <summary>
@@ -2594,7 +2594,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 			ParamBase destParam = this.GetParam(paramName);
 
 			// 速度切替速度が1未満の場合は1で固定
-			Control.INumericRange numericRange = destParam as Control.INumericRange;
+			INumericRange numericRange = destParam as INumericRange;
 			// The speed limit's minimum follows the bias speed but is never below 1. For example,
 			// a bias of 0 gives a minimum of 1, and a bias of 300 gives 300.
 			if (sourceParam.CurrentValue < 1)
@@ -2621,7 +2621,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 			string func = ParamIDUtil.GetFunc(sourceIDName);
 			string cat = ParamIDUtil.ReturnToOrigineParam;
 			ParamBase sourceParam = this.GetParam(sourceIDName);
-			Control.ISelectableRange srcSelectableRange = sourceParam as Control.ISelectableRange;
+			ISelectableRange srcSelectableRange = sourceParam as ISelectableRange;
 			if (null == srcSelectableRange)
 			{
 				return;
@@ -2691,7 +2691,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 			// 連携先のパラメータを取得
 			paramName = ParamIDUtil.GetIdName(func, ParamIDUtil.ReturnToOrigineParam, ParamIDUtil.CreepSpeed);
 			ParamBase destParam = this.GetParam(paramName);
-			(destParam as Control.INumericRange).UpperLimit = sourceParam.CurrentValue;
+			(destParam as INumericRange).UpperLimit = sourceParam.CurrentValue;
 			this.m_parameterChangedList.Add(destParam);
 		}
 		/// <summary>
@@ -2709,7 +2709,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 			// 連携先のパラメータを取得
 			paramName = ParamIDUtil.GetIdName(func, ParamIDUtil.ReturnToOrigineParam, ParamIDUtil.ReturnSpeed);
 			ParamBase destParam = this.GetParam(paramName);
-			(destParam as Control.INumericRange).LowerLimit = sourceParam.CurrentValue;
+			(destParam as INumericRange).LowerLimit = sourceParam.CurrentValue;
 			this.m_parameterChangedList.Add(destParam);
 		}
 
@@ -2725,7 +2725,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 			string func = ParamIDUtil.GetFunc(sourceIDName);
 			string cat = ParamIDUtil.GetCategory(sourceIDName);
 			ParamBase sourceParam = this.GetParam(sourceIDName);
-			Control.ISelectableRange srcSelectableRange = sourceParam as Control.ISelectableRange;
+			ISelectableRange srcSelectableRange = sourceParam as ISelectableRange;
 			if (null == srcSelectableRange)
 			{
 				return;
@@ -2748,8 +2748,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 
 			// First throws if PosiAddress is not in the list, but the list above always builds it
 			// from the same name table.
-			Control.INumericRange posiAddress = destParamList.First( p => ParamIDUtil.GetParamName(p.IDName) == ParamIDUtil.PosiAddress)
-				as Control.INumericRange;
+			INumericRange posiAddress = destParamList.First( p => ParamIDUtil.GetParamName(p.IDName) == ParamIDUtil.PosiAddress)
+				as INumericRange;
 
 			// 選択肢チェック
 			if (!srcSelectableRange.SelectableTable.Contains(sourceParam.CurrentValue))
@@ -3111,7 +3111,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 			// 連携先のパラメータを取得
 			paramName = ParamIDUtil.GetIdName(func, ParamIDUtil.FormatCounterBasic, ParamIDUtil.CounterLowerLimit);
 			ParamBase destParam = this.GetParam(paramName);
-			(destParam as Control.INumericRange).UpperLimit = sourceParam.CurrentValue;
+			(destParam as INumericRange).UpperLimit = sourceParam.CurrentValue;
 			this.m_parameterChangedList.Add(destParam);
 		}
 
@@ -3129,7 +3129,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 			// 連携先のパラメータを取得
 			paramName = ParamIDUtil.GetIdName(func, ParamIDUtil.FormatCounterBasic, ParamIDUtil.CounterUpperLimit);
 			ParamBase destParam = this.GetParam(paramName);
-			(destParam as Control.INumericRange).LowerLimit = sourceParam.CurrentValue;
+			(destParam as INumericRange).LowerLimit = sourceParam.CurrentValue;
 			this.m_parameterChangedList.Add(destParam);
 		}
 		#endregion
@@ -3440,14 +3440,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 
 			// Main系のパラメータで選択式のパラメータは個々でチェック
 			List<ParamBase> mainParamList = this.m_paramDataDic[ParamIDUtil.MainFunc].ParamList
-				.Where(p => p is Control.ISelectableRange).ToList();
+				.Where(p => p is ISelectableRange).ToList();
 
-			Error.ErrorID errorTmp = Error.ErrorID.NoError;
+			ErrorID errorTmp = ErrorID.NoError;
 			foreach (var param in mainParamList)
 			{
 				errorTmp = this.ParamSelectableRangeCheck(param.IDName, param.CurrentValue);
 
-				if (Error.ErrorID.OutOfSelectableError == errorTmp)
+				if (ErrorID.OutOfSelectableError == errorTmp)
 				{
 					checkResult = new CheckResultData(param.IDName, errorTmp);
 					return checkResult;
@@ -3484,14 +3484,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 
 			string funcHead = ParamIDUtil.GetFunc(ParamIDUtil.FormatAxis, axis);
 			ReadOnlyCollection<ParamBase> paramDataList = this.m_paramDataDic[funcHead].ParamList;
-			List<ParamBase> posiParamList = paramDataList.Where( p => p is Control.ISelectableRange).ToList();
+			List<ParamBase> posiParamList = paramDataList.Where( p => p is ISelectableRange).ToList();
 
-			Error.ErrorID errorTmp = Error.ErrorID.NoError;
+			ErrorID errorTmp = ErrorID.NoError;
 			foreach (var param in posiParamList)
 			{
 				errorTmp = this.ParamSelectableRangeCheck(param.IDName, param.CurrentValue);
 
-				if (Error.ErrorID.OutOfSelectableError == errorTmp)
+				if (ErrorID.OutOfSelectableError == errorTmp)
 				{
 					checkResult = new CheckResultData(param.IDName, errorTmp);
 					return checkResult;
@@ -3499,14 +3499,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 			}
 
 			//数値範囲のチェック
-			List<ParamBase> rangedList = paramDataList.Where( p => p is Control.INumericRange).ToList();
+			List<ParamBase> rangedList = paramDataList.Where( p => p is INumericRange).ToList();
 
-			errorTmp = Error.ErrorID.NoError;
+			errorTmp = ErrorID.NoError;
 			foreach (var param in rangedList)
 			{
 				errorTmp = this.ParamNumericRangeCheck(param.IDName, param.CurrentValue);
 
-				if (Error.ErrorID.OutOfRangeError == errorTmp)
+				if (ErrorID.OutOfRangeError == errorTmp)
 				{
 					checkResult = new CheckResultData(param.IDName, errorTmp);
 					return checkResult;
@@ -3580,14 +3580,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 
 			string funcHead = ParamIDUtil.GetFunc(ParamIDUtil.FormatCounter, ch);
 			ReadOnlyCollection<ParamBase> paramDataList = this.m_paramDataDic[funcHead].ParamList;
-			List<ParamBase> posiParamList = paramDataList.Where( p => p is Control.ISelectableRange).ToList();
+			List<ParamBase> posiParamList = paramDataList.Where( p => p is ISelectableRange).ToList();
 
-			Error.ErrorID errorTmp = Error.ErrorID.NoError;
+			ErrorID errorTmp = ErrorID.NoError;
 			foreach (var param in posiParamList)
 			{
 				errorTmp = this.ParamSelectableRangeCheck(param.IDName, param.CurrentValue);
 
-				if (Error.ErrorID.OutOfSelectableError == errorTmp)
+				if (ErrorID.OutOfSelectableError == errorTmp)
 				{
 					checkResult = new CheckResultData(param.IDName, errorTmp);
 					return checkResult;
@@ -3612,14 +3612,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 			}
 
 			// 数値範囲のチェック
-			List<ParamBase> rangedList = paramDataList.Where( p => p is Control.INumericRange).ToList();
+			List<ParamBase> rangedList = paramDataList.Where( p => p is INumericRange).ToList();
 
-			errorTmp = Error.ErrorID.NoError;
+			errorTmp = ErrorID.NoError;
 			foreach (var param in rangedList)
 			{
 				errorTmp = this.ParamNumericRangeCheck(param.IDName, param.CurrentValue);
 
-				if (Error.ErrorID.OutOfRangeError == errorTmp)
+				if (ErrorID.OutOfRangeError == errorTmp)
 				{
 					checkResult = new CheckResultData(param.IDName, errorTmp);
 					return checkResult;
@@ -3902,15 +3902,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 		private ErrorID ParamNumericRangeCheck(string targetIdName, int value)
 		{
 			ErrorID retID = ErrorID.NoError;
-			Control.INumericRange numericRange = this.GetParam(targetIdName)
-				as Control.INumericRange;
+			INumericRange numericRange = this.GetParam(targetIdName)
+				as INumericRange;
 			if (null != numericRange)
 			{
 				// Both limits are inclusive: with limits 0 to 100, the values 0 and 100 pass and
 				// 101 fails.
 				if (value > numericRange.UpperLimit || value < numericRange.LowerLimit)
 				{
-					retID = Error.ErrorID.OutOfRangeError;
+					retID = ErrorID.OutOfRangeError;
 				}
 			}
 
@@ -3926,13 +3926,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 		private ErrorID ParamSelectableRangeCheck(string targetIdName, int value)
 		{
 			ErrorID retID = ErrorID.NoError;
-			Control.ISelectableRange selectableRange = this.GetParam(targetIdName)
-				as Control.ISelectableRange;
+			ISelectableRange selectableRange = this.GetParam(targetIdName)
+				as ISelectableRange;
 			if (null != selectableRange)
 			{
 				if (!selectableRange.SelectableTable.Contains(value))
 				{
-					retID = Error.ErrorID.OutOfSelectableError;
+					retID = ErrorID.OutOfSelectableError;
 				}
 			}
 
@@ -3948,7 +3948,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Model
 		/// </summary>
 		private void OnParameterChanged()
 		{
-			Control.ParamChangedArgs arg = new ParamChangedArgs(
+			ParamChangedArgs arg = new ParamChangedArgs(
 				this.m_parameterChangedList
 					.Distinct()
 					.ToList());

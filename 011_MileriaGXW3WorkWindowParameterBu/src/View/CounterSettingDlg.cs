@@ -123,7 +123,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.View
                     cr.Style.TextAlign = TextAlignEnum.LeftCenter;
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 //なにもしない
             }

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.Common.BuiltInFuncSettingInfo;
 namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.View
 {
     /// <summary>
@@ -737,7 +736,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.View
         /// 階層内テキストレンダラ修正
         /// </summary>
         /// <param name="ctrls">変更対象フォーム配下のコントロールを格納した、コントロールコレクション</param>
-        public static void ChgTextRender(Control.ControlCollection ctrls)
+        public static void ChgTextRender(System.Windows.Forms.Control.ControlCollection ctrls)
         {
             // The recursion reaches leaf controls whose Controls collection is empty, so this
             // check applies only to a null passed in by a caller.
@@ -747,7 +746,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.View
             }
 
             // 配下に存在するコントロールを取得
-            foreach (Control ctrl in ctrls)
+            foreach (System.Windows.Forms.Control ctrl in ctrls)
             {
                 // 各コントロールについて互換性を false に設定
 

@@ -143,7 +143,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.View
                     tempRange.Style.TextAlign = TextAlignEnum.LeftCenter;
                 }            
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
         }
@@ -996,7 +996,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.View
 
                 ViewUtil.ShowErrorMessage(title, tempM001);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
         }

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup;
-using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccessTypeL;
+using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccess;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.ProfileAnalyzer;
 
@@ -72,7 +72,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.View
 
         #region フィールド
 
-        private IProfileAccessorTypeL m_accessor;
+        private IProfileAccessor m_accessor;
         private StringTable m_stringTable;
 
         #endregion
@@ -84,7 +84,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.View
         /// </summary>
         public ProfileAccessOperation(StringTable stringTable)
         {
-            m_accessor = new ProfileAccessorTypeL();
+            m_accessor = new ProfileAccessor();
             // The accessor must be initialized for the unit before the first element read.
             m_accessor.Initialize(UnitName);
             m_stringTable = stringTable;
@@ -446,7 +446,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.View
                     }
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
 

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using AccessorTypeLib;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
