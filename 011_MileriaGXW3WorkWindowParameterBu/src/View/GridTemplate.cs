@@ -337,7 +337,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.View
         public static void KeyCheck(C1FlexGrid grid, KeyPressEditEventArgs e, int maxLength, bool canInputMinus)
         {
             //設定値エディットを取得
-            TextBox tmp = ((C1FlexGridBase)grid).Editor as TextBox;
+            TextBox tmp = grid.Editor as TextBox;
             // Only TextBox editors are checked; other editors (combo or check) leave the key event
             // untouched.
             if (tmp == null)

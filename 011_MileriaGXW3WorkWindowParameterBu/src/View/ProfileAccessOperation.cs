@@ -495,7 +495,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.View
             // DeviceSec/P_SpecialToolInfo.
             m_accessor.GetElemInfo(DeviceSec,
                                     P_SpecialToolInfo,
-                                    EMSFDEF_PROFILE_PARTTYPE.MSFDEF_PROFILE_PARTTYPE_ELEMVALICD
+                                    EMSFDEF_PROFILE_PARTTYPE.EMSFDEF_PROFILE_PARTTYPE_DEVICE_INFO
                                     , ref elemsOfSpecialTool);
             IList<P_SpectioalToolInfoTable> refPartInfos = new List<P_SpectioalToolInfoTable>();
             foreach (ClrMSF_Profile_ElemInfo elemsInfo in elemsOfSpecialTool)
@@ -594,12 +594,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.View
             EMSFDEF_PROFILE_DATATYPE dataType = (EMSFDEF_PROFILE_DATATYPE)((int)valiInfo.CheckDataType());
             switch (dataType)
             {
-                case EMSFDEF_PROFILE_DATATYPE.MSFDEF_PROFILE_ENUM:
+                case EMSFDEF_PROFILE_DATATYPE.EMSFDEF_PROFILE_DATATYPE_ENUM:
                     //Enum形の場合は、PartInfoから構成される
                     ClrMSF_Profile_PartInfo valiInfoEnum = valiInfo.GetEnumData();
                     displayValues = GetEnum(valiInfoEnum);
                     break;
-                case EMSFDEF_PROFILE_DATATYPE.MSFDEF_PROFILE_PART_REFED:
+                case EMSFDEF_PROFILE_DATATYPE.EMSFDEF_PROFILE_DATATYPE_CONDITION_REF:
                     //Part形の場合は、条件式を使って構成される
                     int resultNum = 0;
                     ClrMSF_Profile_PartInfo_Condition valiInfoPart = valiInfo.GetConditionRefInfo(ref resultNum);
@@ -687,7 +687,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.View
                 EMSFDEF_PROFILE_DATATYPE dataType = (EMSFDEF_PROFILE_DATATYPE)((int)item.CheckDataType());
 
                 // A row whose selected item is not an Enum adds nothing to the list.
-                if (EMSFDEF_PROFILE_DATATYPE.MSFDEF_PROFILE_ENUM == dataType)
+                if (EMSFDEF_PROFILE_DATATYPE.EMSFDEF_PROFILE_DATATYPE_ENUM == dataType)
                 {
                     ClrMSF_Profile_PartInfo enumPart = item.GetEnumData();
                     Dictionary<int, string> enumDic = GetEnum(enumPart);

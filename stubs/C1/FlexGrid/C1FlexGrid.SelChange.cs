@@ -47,5 +47,11 @@ namespace C1.Win.C1FlexGrid
         {
             Select(range);
         }
+
+        /// <summary>Scrolls the row into view (the top row when it lies above the view).</summary>
+        public void ShowCell(int r, int c)
+        {
+            if (r >= Rows.Fixed && r < TopRow) { TopRow = r; }
+        }
     }
 }

@@ -142,6 +142,8 @@ namespace C1.Win.C1FlexGrid
 
         public bool SetData(int r, int c, object value) => SetData(r, c, value, true);
 
+        public bool SetData(CellRange range, object value) => SetData(range, value, true);
+
         public bool SetData(int r, int c, object value, bool coerce)
         {
             var type = GetCellStyle(r, c)?.DataType ?? Cols[c].StyleDisplay.DataType;

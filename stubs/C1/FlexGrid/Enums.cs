@@ -34,7 +34,7 @@ namespace C1.Win.C1FlexGrid
     public enum ScrollFlags { None = 0, DelayedScroll = 1, ScrollByRowColumn = 2, AlwaysVisible = 4, ShowScrollTips = 8 }
 
     [Flags]
-    public enum TreeStyleFlags { None = 0, Lines = 1, Symbols = 2, ButtonBar = 4, Leaf = 8, Opaque = 16, SimpleLeaf = Lines | Symbols | Leaf, Simple = Lines | Symbols, Complete = Lines | Symbols | ButtonBar | Leaf }
+    public enum TreeStyleFlags { None = 0, Lines = 1, Symbols = 2, ButtonBar = 4, Leaf = 8, Opaque = 16, SimpleLeaf = Lines | Symbols | Leaf, Simple = Lines | Symbols, Complete = Lines | Symbols | ButtonBar | Leaf, CompleteLeaf = Complete }
 }
 
 namespace C1.Win.C1FlexGrid.Util.BaseControls

@@ -98,6 +98,7 @@ namespace C1.Win.C1FlexGrid
         public int Fixed { get { return fixedCount; } set { fixedCount = value; if (Count < value) Count = value; Grid.OnLayoutChanged(); } }
         public int DefaultSize { get; set; }
         public int MinSize { get; set; }
+        public int MaxSize { get; set; }
         public T this[int index] => Items[index];
         public int IndexOf(T item) => Items.IndexOf(item);
 
@@ -134,6 +135,17 @@ namespace C1.Win.C1FlexGrid
 
         public int Level { get; set; }
         public Row Row => row;
+
+        /// <summary>The nearest node above this one at a lower level; null at the top level.</summary>
+        public Node Parent
+        {
+            get
+            {
+                var rows = row.Grid.Rows;
+                for (int i = row.Index - 1; i >= 0; i--) { if (rows[i].IsNode && rows[i].Node.Level < Level) return rows[i].Node; }
+                return null;
+            }
+        }
 
         /// <summary>False hides the rows below this node down to the next node of its level or higher.</summary>
         public bool Expanded

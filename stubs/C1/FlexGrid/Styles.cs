@@ -57,6 +57,7 @@ namespace C1.Win.C1FlexGrid
             Highlight.ForeColor = SystemColors.HighlightText;
             Alternate = Add("Alternate", Normal);
             Focus = Add("Focus", Highlight);
+            EmptyArea = Add("EmptyArea", Normal);
         }
 
         public CellStyle Normal { get; }
@@ -66,6 +67,8 @@ namespace C1.Win.C1FlexGrid
         public CellStyle Alternate { get; }
         /// <summary>The cursor cell of a selection.</summary>
         public CellStyle Focus { get; }
+        /// <summary>The grid's area past the last row and column.</summary>
+        public CellStyle EmptyArea { get; }
         public int Count => styles.Count;
 
         public CellStyle this[string name] => styles.TryGetValue(name, out var s) ? s : null;
