@@ -104,12 +104,12 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup
             return Done(ref returnCode);
         }
 
-        /// <summary>Lists the device names of one width: names separated by line breaks, or one name
+        /// <summary>Lists the device names of one width: names separated by line breaks or NUL characters, or one name
         /// followed by the next (count - 1) devices of the same kind.</summary>
         public static List<string> Names(string devices, ulong count)
         {
             List<string> names = new List<string>();
-            foreach (string name in (devices ?? string.Empty).Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (string name in (devices ?? string.Empty).Split(new[] { '\n', '\r', '\0' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 names.Add(name.Trim());
             }
