@@ -114,7 +114,8 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         ANY_DT,
         ANY_TM,
         NONE,
-        ANY_EMIF
+        ANY_EMIF,
+        INVALID
 #pragma warning restore 1591
     }
 }

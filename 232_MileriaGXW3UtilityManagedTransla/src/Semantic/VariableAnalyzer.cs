@@ -1,6 +1,5 @@
 using System;
 
-using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Literal;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Model;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model;
@@ -11,6 +10,7 @@ using Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTranslato
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checker;
 using SemanticError = Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTranslatorImpl.Checker.SemanticError;
+using DataType = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.DataType;
 
 namespace Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTranslatorImpl.Semantic
 {
