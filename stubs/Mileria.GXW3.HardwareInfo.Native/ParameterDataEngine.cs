@@ -2,7 +2,8 @@
 // (206): the window-layout and unit tables the parameter screens ask for, kept in memory per CPU
 // type. A native service object handed to a proxy is registered under a handle; the CPU type its
 // queries answer for is set by Initialize. A table is whatever was put under its query name and
-// arguments for that CPU type; a query nobody filled fails.
+// arguments for that CPU type, or for every CPU type (asked for before Initialize too); a query
+// nobody filled fails.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -62,8 +63,11 @@ namespace Mileria.GXW3.HardwareInfo.Native
             }
         }
 
-        /// <summary>Puts a table: what the query with these arguments answers for the CPU type.</summary>
-        public static void Put(int cpuType, string query, object value, params object[] args)
+        /// <summary>
+        /// Puts a table: what the query with these arguments answers for the CPU type (null: for
+        /// every CPU type that has no table of its own).
+        /// </summary>
+        public static void Put(int? cpuType, string query, object value, params object[] args)
         {
             lock (s_lock)
             {
@@ -73,7 +77,8 @@ namespace Mileria.GXW3.HardwareInfo.Native
 
         /// <summary>
         /// Reads the table the query with these arguments answers for the service object's CPU
-        /// type; false when the object is not registered or initialized or nothing was put there.
+        /// type, else the one for every CPU type; false when the object is not registered or
+        /// nothing was put there.
         /// </summary>
         public static bool TryGet(uint handle, string query, out object value, params object[] args)
         {
@@ -81,17 +86,18 @@ namespace Mileria.GXW3.HardwareInfo.Native
             lock (s_lock)
             {
                 int? cpuType;
-                if (!s_sessions.TryGetValue(handle, out cpuType) || cpuType == null)
+                if (!s_sessions.TryGetValue(handle, out cpuType))
                 {
                     return false;
                 }
-                return s_tables.TryGetValue(Key(cpuType.Value, query, args), out value);
+                return (cpuType != null && s_tables.TryGetValue(Key(cpuType, query, args), out value))
+                    || s_tables.TryGetValue(Key(null, query, args), out value);
             }
         }
 
-        private static string Key(int cpuType, string query, object[] args)
+        private static string Key(int? cpuType, string query, object[] args)
         {
-            return cpuType + "/" + query + "/" + string.Join("/", args.Select(a => a == null ? "" : a.ToString()));
+            return (cpuType == null ? "*" : cpuType.ToString()) + "/" + query + "/" + string.Join("/", args.Select(a => a == null ? "" : a.ToString()));
         }
     }
 }
