@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace GOLD
 {
-    public enum SymbolType
+    internal enum SymbolType
     {
         Nonterminal = 0,
         Content = 1,
@@ -16,7 +16,7 @@ namespace GOLD
         Error = 7
     }
 
-    public class Symbol
+    internal class Symbol
     {
         private readonly int index;
 
@@ -50,7 +50,7 @@ namespace GOLD
             Handle = handle;
         }
 
-        public Symbol Head { get; }
+        internal Symbol Head { get; }
 
         internal Symbol[] Handle { get; }
 

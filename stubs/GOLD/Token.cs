@@ -27,7 +27,7 @@ namespace GOLD
 
         public object Data { get; set; }
 
-        public Symbol Parent { get; internal set; }
+        internal Symbol Parent { get; set; }
 
         /// <summary>Zero-based line and column where the token starts.</summary>
         public Position Position()
