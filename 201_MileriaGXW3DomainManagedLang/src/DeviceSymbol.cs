@@ -103,6 +103,8 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         LZs,            // 85
 
         /// <summary>None</summary>
-        None
+        None,
+        // Named by the ST translator's device dictionary (233); kept after None so the values above stay.
+        SC, SCS, SCC, SCN, V2, K4, K8, LK, Dollar, RefIn, RefOut, VM, SN, M_N, SM_N, LX, LY, LM, LB, LW, LD, LIndex
     }
 }

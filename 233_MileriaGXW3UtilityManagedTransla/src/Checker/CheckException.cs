@@ -1,4 +1,5 @@
 using System;
+using Mileria.GXW3.Domain.Managed.Lang.Checker;
 
 namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checker
 {
@@ -6,7 +7,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checke
     /// チェッカ関連の例外
     /// </summary>
     [global::System.Serializable]
-    public class CheckException : Exception
+    public class CheckException : System.Exception
     {
         /// <summary>
         /// This holds the results gathered before the throw. It stays null when the parameterless

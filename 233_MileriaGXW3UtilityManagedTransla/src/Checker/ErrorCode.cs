@@ -69,8 +69,8 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checke
         /// <param name="ErrorSet">結果集合</param>
         public ErrorCode(ResultSet ErrorSet)
             : base(ErrorSet,
-                   Mileria.GXW3.Domain.Managed.Lang.Checker.ErrorCode.ModuleDef.CommonTranslator,
-                   Mileria.GXW3.Domain.Managed.Lang.Checker.ErrorCode.SubCategoryDef.Translator)
+                   Mileria.GXW3.Domain.Managed.Lang.Checker.ErrorCode.ModuleDef.Common,
+                   Mileria.GXW3.Domain.Managed.Lang.Checker.ErrorCode.SubCategoryDef.CommonParser)
         {
         }
 

@@ -35,9 +35,9 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checke
         /// <returns>San-E-CSA-D-NN</returns>
         public uint Encode(Mileria.GXW3.Domain.Managed.Lang.Checker.ErrorCode.ErrorTypeDef errorType, uint errorNumber)
         {
-            // The function (ProgWriting) and timing (Build) parts are fixed, so only the error
+            // The function (Trans) and timing (LangDepend) parts are fixed, so only the error
             // type and the number vary between calls on one instance.
-            return Mileria.GXW3.Domain.Managed.Lang.Checker.ErrorCode.Encode(Mileria.GXW3.Domain.Managed.Lang.Checker.ErrorCode.FuncDef.ProgWriting, Mileria.GXW3.Domain.Managed.Lang.Checker.ErrorCode.TimingDef.Build, Editor, errorType, Category,
+            return Mileria.GXW3.Domain.Managed.Lang.Checker.ErrorCode.Encode(Mileria.GXW3.Domain.Managed.Lang.Checker.ErrorCode.FuncDef.Trans, Mileria.GXW3.Domain.Managed.Lang.Checker.ErrorCode.TimingDef.LangDepend, Editor, errorType, Category,
                                     errorNumber);
         }
 

@@ -35,13 +35,12 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checke
 
 
         /// <summary>
-        /// Returns the text covered by location, which must be a StringLocation or the cast throws
-        /// InvalidCastException. Substring throws ArgumentOutOfRangeException when From or Length
+        /// Returns the text covered by location (its From and Length). Substring throws ArgumentOutOfRangeException when From or Length
         /// is negative or From plus Length runs past the end of source.
         /// </summary>
         public string Get(Location location)
         {
-            StringLocation stringLocation = (StringLocation)location;
+            Mileria.GXW3.Domain.Managed.Lang.St.StLocation stringLocation = location;
             return this.source.Substring(stringLocation.From, stringLocation.Length);
         }
 

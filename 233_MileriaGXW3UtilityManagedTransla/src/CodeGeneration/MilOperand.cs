@@ -46,7 +46,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.CodeGe
         /// </summary>
         public Dictionary.Model.DataType OperandType { set { VariableType = DataTypeManager.ToVariableType(value); } }
 
-        Domain.Managed.Lang.VariableType variableType = Domain.Managed.Lang.VariableType.dmyDataType_ANY;
+        Domain.Managed.Lang.VariableType variableType = Domain.Managed.Lang.VariableType.ANY;
     }
 
     public class MilOperandList : List<MilOperand> {

@@ -117,9 +117,9 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.CodeGe
 		public bool Typed;
 		public override Domain.Managed.Lang.Variable GenOperand()
 		{
-			// An untyped device reference gets VariableType._ even when the operand carries a
+			// An untyped device reference gets VariableType.NONE even when the operand carries a
 			// type, so only references marked Typed pass their type on.
-			Domain.Managed.Lang.VariableType type = this.Typed ? this.VariableType : Domain.Managed.Lang.VariableType._;
+			Domain.Managed.Lang.VariableType type = this.Typed ? this.VariableType : Domain.Managed.Lang.VariableType.NONE;
 
 			// Safety devices and ordinary devices get the same Local and type settings; only the
 			// operand class differs.

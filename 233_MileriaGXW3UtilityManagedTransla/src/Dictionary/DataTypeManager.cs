@@ -1,5 +1,6 @@
 using System;
 using Mileria.GXW3.Domain.Managed.Lang;
+using DataType = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.DataType;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model;
 
 namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary
@@ -230,14 +231,14 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
 					retType = VariableType.POINTER;
 					break;
 				case DataType.TypeID.BDEVICE:
-					retType = VariableType.BIT_DEVICE;
+					retType = VariableType.BDEVICE;
 					break;
 				// Word and double-word devices both map to WORD_DEVICE, so the width is not kept.
 				case DataType.TypeID.WDEVICE:
-					retType = VariableType.WORD_DEVICE;
+					retType = VariableType.WDEVICE;
 					break;
 				case DataType.TypeID.DWDEVICE:
-					retType = VariableType.WORD_DEVICE;
+					retType = VariableType.WDEVICE;
 					break;
 				default:
 					retType = VariableType.NONE;
@@ -270,13 +271,13 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
 				// Real element types map to the ANYREAL_32 and ANYREAL_64 array kinds, not to REAL
 				// or LREAL array kinds.
 				case DataType.TypeID.REAL:
-					retType = VariableType.ANYREAL_32_ARRAY;
+					retType = VariableType.ANY_REAL_32_ARRAY;
 					break;
 				case DataType.TypeID.LREAL:
-					retType = VariableType.ANYREAL_64_ARRAY;
+					retType = VariableType.ANY_REAL_64_ARRAY;
 					break;
 				case DataType.TypeID.BOOL:
-					retType = VariableType.BOOL_ARRAY;
+					retType = VariableType.BIT_ARRAY;
 					break;
 				case DataType.TypeID.UINT:
 				case DataType.TypeID.WORD:
@@ -451,7 +452,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
 							ret = new DataTypeSTRUCT() {Struct = struc1};
 						}
 						break;
-					case Mileria.GXW3.Domain.Managed.Lang.VariableType.FUNCTION_BLOCK:
+					case Mileria.GXW3.Domain.Managed.Lang.VariableType.FB:
 						Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.Function func1 = 
 							this.FunctionManager.Lookup((type as FunctionBlockTypeInfo).PouId);
 						if (func1 != null)

@@ -2,6 +2,8 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using System.Collections.Generic;
+using DataType = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.DataType;
+using Device = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.Device;
 
 namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary
 {
@@ -48,7 +50,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
             CreateDeviceWord(DeviceSymbol.V2);
 
 
-            CreateDeviceBit(DeviceSymbol.S);
+            CreateDeviceBit(DeviceSymbol.SfcS);
             CreateDeviceBit(DeviceSymbol.DX);
             CreateDeviceBit(DeviceSymbol.DY);
 
@@ -58,10 +60,10 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
             CreateDeviceWord(DeviceSymbol.RD);
 
             //10進数
-            CreateDeviceModifierWord(DeviceSymbol.K4, DeviceSymbol.K, true);
+            CreateDeviceModifierWord(DeviceSymbol.K4, DeviceSymbol.K_1, true);
             CreateDeviceModifierDINT(DeviceSymbol.K8, DeviceSymbol.LK, true);
             //ASCII16進数
-            CreateDeviceModifierDINT(DeviceSymbol.H, DeviceSymbol.H, true);
+            CreateDeviceModifierDINT(DeviceSymbol.H_1, DeviceSymbol.H_1, true);
 
             CreateDeviceWord(DeviceSymbol.Z);
             CreateDeviceWord(DeviceSymbol.R);
@@ -78,7 +80,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
             CreateDeviceModifierWord(DeviceSymbol.N, DeviceSymbol.SN);
             CreateDeviceModifierWord(DeviceSymbol.M_N, DeviceSymbol.SM_N);
 
-            CreateDeviceWord(DeviceSymbol.E);
+            CreateDeviceWord(DeviceSymbol.E_2n);
 
             //ローカルデバイス     
             CreateDeviceBit(DeviceSymbol.LX, ReadOnly: true);

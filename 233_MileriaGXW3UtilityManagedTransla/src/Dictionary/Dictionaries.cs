@@ -110,17 +110,17 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
 
         public bool IsConvertProgram()
         {
-            return IsDomainType(DomainType.PROGRAM);
+            return IsDomainType(DomainType.Program);
         }
 
         public bool IsConvertFunction()
         {
-            return IsDomainType(DomainType.FUNCTION);
+            return IsDomainType(DomainType.Function);
         }
 
         public bool IsConvertFunctionBlock()
         {
-            return IsDomainType(DomainType.FUNCTION_BLOCK);
+            return IsDomainType(DomainType.FunctionBlock);
         }
 
         #endregion

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using DataType = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.DataType;
+using Label = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.Label;
 
 using Mileria.GXW3.Domain.Managed.Lang;
+using FunctionDef = Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid.FunctionDef;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model;
 
 namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary
@@ -114,7 +117,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
 
                 // A return label adds no parameter. It only sets the function's type and
                 // ReturnLabel, and a return of type NONE is dropped.
-                if (argLabelInfo.IoMode == IoMode.RETURN)
+                if (argLabelInfo.IoMode == IoMode.Return)
                 {
                     if (paramater.Type != DataType.NONE)
                     {
@@ -264,11 +267,11 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
 
             Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.Function function = null;
 
-            if (domainInfo.Type == DomainType.FUNCTION)
+            if (domainInfo.Type == DomainType.Function)
             {
                 function = new Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.Function(Option);
             }
-            if (domainInfo.Type == DomainType.FUNCTION_BLOCK)
+            if (domainInfo.Type == DomainType.FunctionBlock)
             {
                 function = new Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.FunctionBlock(Option);
             }
@@ -292,7 +295,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
                 function.PouId              = funcDef.PouId;
                 function.IsInherited        = funcDef.IsAnyInherited;
                 function.UseTemporary       = funcDef.UseTemporary;
-                function.OperatorType       = funcDef.OperatorType;
+                function.OperatorType       = (OperatorType)funcDef.OperatorType;
                 function.SkipDataTypeCheck  = !funcDef.IsCheckArguments;
                 function.IsDataTypeCheckOption = funcDef.IsUsableCheckArguments;
                 function.isMlibFun          = (funcDef.FileName == "MlibFunFile");

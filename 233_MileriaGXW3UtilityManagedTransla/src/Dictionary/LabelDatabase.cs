@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Mileria.GXW3.Domain.Managed.Lang;
+using FunctionDef = Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid.FunctionDef;
 
 namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary
 {
@@ -106,7 +107,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
                 return null;
             }
 
-            if (domain.Type != DomainType.FUNCTION)
+            if (domain.Type != DomainType.Function)
             {
                 return null;
             }

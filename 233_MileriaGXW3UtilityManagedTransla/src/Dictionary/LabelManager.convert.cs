@@ -15,14 +15,14 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
         /// </summary>
         public static IoMode ConvertClassToIoMode(LabelClass lc)
         {
-            IoMode im = IoMode.INPUT;
+            IoMode im = IoMode.In;
 
             switch (lc)
             {
-                case LabelClass.VAR_INPUT  : im = IoMode.INPUT; break;
-                case LabelClass.VAR_IN_OUT : im = IoMode.IN_OUT; break;
-                case LabelClass.VAR_OUTPUT : im = IoMode.OUTPUT; break;
-                case LabelClass.VAR_RETURN : im = IoMode.RETURN; break;
+                case LabelClass.VAR_INPUT  : im = IoMode.In; break;
+                case LabelClass.VAR_IN_OUT : im = IoMode.InOut; break;
+                case LabelClass.VAR_OUTPUT : im = IoMode.Out; break;
+                case LabelClass.VAR_RETURN : im = IoMode.Return; break;
             }
 
             return im;
@@ -34,13 +34,13 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
         /// </summary>
         public static AccessModifier ConvertClassToAccessModifier(LabelClass lc)
         {
-            AccessModifier am = AccessModifier.PRIVATE;
+            AccessModifier am = AccessModifier.Private;
 
             switch(lc)
             {
-                case LabelClass.VAR         : am = AccessModifier.PRIVATE; break;
-                case LabelClass.VAR_PUBLIC  : am = AccessModifier.GLOBAL; break;
-                case LabelClass.VAR_GLOBAL  : am = AccessModifier.GLOBAL; break;
+                case LabelClass.VAR         : am = AccessModifier.Private; break;
+                case LabelClass.VAR_PUBLIC  : am = AccessModifier.Public; break;
+                case LabelClass.VAR_GLOBAL  : am = AccessModifier.Public; break;
             }
 
             return am;
@@ -55,10 +55,10 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
 
             switch( im )
             {
-                case IoMode.INPUT   : lc = LabelClass.VAR_INPUT; break;
-                case IoMode.IN_OUT  : lc = LabelClass.VAR_IN_OUT; break;
-                case IoMode.OUTPUT  : lc = LabelClass.VAR_OUTPUT; break;
-                case IoMode.RETURN  : lc = LabelClass.VAR_RETURN; break;
+                case IoMode.In   : lc = LabelClass.VAR_INPUT; break;
+                case IoMode.InOut  : lc = LabelClass.VAR_IN_OUT; break;
+                case IoMode.Out  : lc = LabelClass.VAR_OUTPUT; break;
+                case IoMode.Return  : lc = LabelClass.VAR_RETURN; break;
 			}
 
             return lc;
@@ -73,11 +73,11 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
 
             switch (info.AccessModifier)
             {
-                case AccessModifier.GLOBAL  : lc = LabelClass.VAR_PUBLIC; break;
-                case AccessModifier.PRIVATE : lc = LabelClass.VAR; break;
+                case AccessModifier.Public  : lc = LabelClass.VAR_PUBLIC; break;
+                case AccessModifier.Private : lc = LabelClass.VAR; break;
             }
 
-            if (info.DomainInfo.GetScope() == LabelScope.GLOBAL)
+            if (info.DomainInfo.GetScope() == LabelScope.Global)
             {
                 lc = LabelClass.VAR_GLOBAL;
             }
@@ -95,22 +95,22 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
 
             switch (la)
             {
-                case Persistence.CONST   : attr = LabelAttribute.CONSTANT; break;
-                case Persistence.RETAIN  : attr = LabelAttribute.RETAIN; break;
-                case Persistence.NON     : attr = LabelAttribute.NON; break;
+                case Persistence.Constant   : attr = LabelAttribute.CONSTANT; break;
+                case Persistence.Retain  : attr = LabelAttribute.RETAIN; break;
+                case Persistence.Non     : attr = LabelAttribute.NON; break;
             }
 
             return attr;
         }
         public static Persistence ConvertAttribute(LabelAttribute la)
         {
-            Persistence attr = Persistence.NON;
+            Persistence attr = Persistence.Non;
 
             switch(la)
             {
-                case LabelAttribute.CONSTANT	: attr = Persistence.CONST; break;
-                case LabelAttribute.RETAIN		: attr = Persistence.RETAIN; break;
-                case LabelAttribute.NON			: attr = Persistence.NON; break;
+                case LabelAttribute.CONSTANT	: attr = Persistence.Constant; break;
+                case LabelAttribute.RETAIN		: attr = Persistence.Retain; break;
+                case LabelAttribute.NON			: attr = Persistence.Non; break;
             }
 
             return attr;

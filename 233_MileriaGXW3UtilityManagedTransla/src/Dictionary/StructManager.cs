@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Label = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.Label;
 using Mileria.GXW3.Domain.Managed.Lang;
+using DataType = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.DataType;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model;
 
 namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary
@@ -81,7 +83,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
         return null;
       }
 
-      if (domainInfo.Type != Mileria.GXW3.Domain.Managed.Lang.DomainType.TYPE_STRUCT) {
+      if (domainInfo.Type != Mileria.GXW3.Domain.Managed.Lang.DomainType.Struct) {
         return null;
       }
 

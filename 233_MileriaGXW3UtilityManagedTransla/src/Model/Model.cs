@@ -3,6 +3,10 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Model
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using DataType = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.DataType;
+    using Device = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.Device;
+    using Label = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.Label;
+    using Location = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checker.Location;
 
     using Mileria.GXW3.Domain;
     using Mileria.GXW3.Domain.Managed.Lang;

@@ -7,6 +7,11 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Semant
     using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Model;
     using System;
     using System.Linq;
+    using DataType = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.DataType;
+    using Device = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.Device;
+    using Label = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.Label;
+    using Location = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checker.Location;
+    using UndefinedLabel = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.UndefinedLabel;
 
 	public class VariableAnalyzer : IModifierProcessor, IOperandProcessor, ILiteralProcessor, ISyntaxProcessor {
         private SemanticError SemanticError;

@@ -333,7 +333,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
 
         public int TypeIdMap { get { return typeIdMap; } }
 
-        public TypeClassID TypeClass { get { return (TypeClassID)typeClass; } }
+        public DataType.TypeClassID TypeClass { get { return (DataType.TypeClassID)typeClass; } }
 
         public DataTypeSet(IEnumerable<DataType> types) {
             Init(types);

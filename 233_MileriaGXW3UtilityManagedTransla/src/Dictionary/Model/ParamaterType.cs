@@ -22,5 +22,6 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
         , DetermineInheritType = DetermineType | InheritType
         , DetermineOptType = DetermineType | Option
         , InheritOptType = InheritType | Option
+        , InheritableType = 0x20            // set on parameters whose type others inherit (FunctionManager)
     }
 }

@@ -24,6 +24,8 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Parser
             this.Init(StaticReader<GXW3STDevice_StaticReader>.Reader);
         }
 
+        private PreStringTokenizer pre_tokenizer;
+
         protected override void Init(CGTReader reader, IStringTokenizer tokenizer)
         {
             pre_tokenizer = new PreStringTokenizer(tokenizer, reader.Symbols);
@@ -84,19 +86,19 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Parser
                     this.pre_tokenizer.SeparateToken(token, 1, 23, (int)SymbolConstants.SYMBOL_IntLiteral);
                     return null;
                 case SymbolConstants.SYMBOL_KetaSpec_IntLiteral:
-                    this.pre_tokenizer.SeparateToken(token, 1, 27, (int)SymbolConstants.SYMBOL_NatNum);
+                    this.pre_tokenizer.SeparateToken(token, 1, 27, (int)SymbolConstants.SYMBOL_IntLiteral);
                     return null;
                 case SymbolConstants.SYMBOL_IntDevice_IntLiteral:
-                    this.pre_tokenizer.SeparateToken(token, 1, 21, (int)SymbolConstants.SYMBOL_NatNum);
+                    this.pre_tokenizer.SeparateToken(token, 1, 21, (int)SymbolConstants.SYMBOL_IntLiteral);
                     return null;
                 case SymbolConstants.SYMBOL_HexDevice_HexDigit:
                     this.pre_tokenizer.SeparateToken(token, 1, 13, (int)SymbolConstants.SYMBOL_IntLiteral);
                     return null;
                 case SymbolConstants.SYMBOL_RealDevice_RealNumber:
-                    this.pre_tokenizer.SeparateToken(token, 1, 31, (int)SymbolConstants.SYMBOL_RealLiteral);
+                    this.pre_tokenizer.SeparateToken(token, 1, 31, (int)SymbolConstants.SYMBOL_RealNumber);
                     return null;
                 case SymbolConstants.SYMBOL_RealDevice_RealNumberE:
-                    this.pre_tokenizer.SeparateToken(token, 1, 31, (int)SymbolConstants.SYMBOL_RealLiteralE);
+                    this.pre_tokenizer.SeparateToken(token, 1, 31, (int)SymbolConstants.SYMBOL_RealNumberE);
                     return null;
                 case SymbolConstants.SYMBOL_IndexRegisterEx1_IntLiteral_YEN:
                     this.pre_tokenizer.SeparateToken(token, 1, 17, (int)SymbolConstants.SYMBOL_YEN);
@@ -110,7 +112,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Parser
                     this.pre_tokenizer.SeparateTokenSuffix(token, 1, 25, (int)SymbolConstants.SYMBOL_EOF);
                     return null;
                 case SymbolConstants.SYMBOL_COLON_DeviceType:
-                    this.pre_tokenizer.SeparateToken(token, 1, 5, (int)SymbolConstants.SYMBOL_RQ);
+                    this.pre_tokenizer.SeparateToken(token, 1, 5, (int)SymbolConstants.SYMBOL_DeviceType);
                     return null;
 
                 // With upper-case device names required, a lower-case keta spec is retyped as

@@ -41,5 +41,10 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Parser
 		/// Equals the number of symbols (19), not a symbol.
 		/// </summary>
 		SYMBOL__END_OF_TABLE                         =    18,
+
+		// Named by Parser but absent from this table version (its .cgt is not shipped): ids past
+		// the end, so no symbol of this table is taken for them.
+		SYMBOL_IntLiteral2                           =    19,
+		SYMBOL_RQ                                    =    20,
 	}
 }

@@ -394,5 +394,12 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Parser
         /// it one more than the highest real symbol whenever the grammar is regenerated.
         /// </summary>
         SYMBOL__END_OF_TABLE = 324,
+
+        // Named by MainParser and LookAheadParser but absent from this table version (its .cgt is
+        // not shipped): ids past the end, so no symbol of this table is taken for them.
+        SYMBOL_Comment = 325,
+        SYMBOL_CaseListVirtual = 326,
+        SYMBOL_CaseStatmentVirtual = 327,
+        SYMBOL_CaseListStatmentHead = 328,
     };
 }
