@@ -114,7 +114,8 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         ANY_DT,
         ANY_TM,
         NONE,
-        ANY_EMIF
+        ANY_EMIF,
+        INVALID     // no type given (the variable string translator's default, 232)
 #pragma warning restore 1591
     }
 }

@@ -8,6 +8,7 @@ using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Variable = Mileria.GXW3.Domain.Managed.Lang.Variable;
+using Label = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.Label;
 
 namespace Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTranslatorImpl
 {

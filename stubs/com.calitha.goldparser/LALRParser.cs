@@ -85,7 +85,7 @@ namespace com.calitha.goldparser
                     {
                         lookahead = held.Pop();
                     }
-                    else if (!Read(toRead.Count > 0 ? toRead.Pop() : tokenizer.RetrieveToken(), out lookahead))
+                    else if (toRead.Count > 0 ? !Read(toRead.Pop(), false, out lookahead) : !Read(tokenizer.RetrieveToken(), true, out lookahead))
                     {
                         return null;
                     }
@@ -142,12 +142,18 @@ namespace com.calitha.goldparser
         /// <summary>
         /// Passes whitespace, comments and error tokens by; gives any other token to the read
         /// handlers as the next lookahead (null when the token was passed by). False ends the parse.
+        /// A comment token an error handler hands in holds the whole comment already.
         /// </summary>
-        private bool Read(TerminalToken token, out TerminalToken lookahead)
+        private bool Read(TerminalToken token, bool fromTokenizer, out TerminalToken lookahead)
         {
             lookahead = null;
             if (token.Symbol is SymbolWhiteSpace)
             {
+                return true;
+            }
+            if (!fromTokenizer && (token.Symbol is SymbolCommentLine || token.Symbol is SymbolCommentStart))
+            {
+                OnCommentRead?.Invoke(this, new CommentReadEventArgs(token.Text, token.Text, token.Symbol is SymbolCommentLine));
                 return true;
             }
             if (token.Symbol is SymbolCommentLine)

@@ -1,6 +1,5 @@
 using System;
 
-using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Literal;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Model;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model;
