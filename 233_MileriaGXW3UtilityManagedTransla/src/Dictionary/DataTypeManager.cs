@@ -20,7 +20,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
 
 		/// <summary>
 		/// Returns null for any value not listed, including STRING, WSTRING, STRUCT and
-		/// FUNCTION_BLOCK, because those need length or lookup data that only ConvertType has.
+		/// FB, because those need length or lookup data that only ConvertType has.
 		/// Callers must handle null.
 		/// </summary>
 		public static Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.DataType ConvertSimpleType(VariableType type)
@@ -233,7 +233,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
 				case DataType.TypeID.BDEVICE:
 					retType = VariableType.BDEVICE;
 					break;
-				// Word and double-word devices both map to WORD_DEVICE, so the width is not kept.
+				// Word and double-word devices both map to WDEVICE, so the width is not kept.
 				case DataType.TypeID.WDEVICE:
 					retType = VariableType.WDEVICE;
 					break;
@@ -268,7 +268,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
 				case DataType.TypeID.LINT:
 					retType = VariableType.LINT_ARRAY;
 					break;
-				// Real element types map to the ANYREAL_32 and ANYREAL_64 array kinds, not to REAL
+				// Real element types map to the ANY_REAL_32 and ANY_REAL_64 array kinds, not to REAL
 				// or LREAL array kinds.
 				case DataType.TypeID.REAL:
 					retType = VariableType.ANY_REAL_32_ARRAY;

@@ -11,7 +11,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
     public partial class LabelManager
 	{
         /// <summary>
-        /// Any class not listed, such as VAR or VAR_GLOBAL, maps to INPUT.
+        /// Any class not listed, such as VAR or VAR_GLOBAL, maps to In.
         /// </summary>
         public static IoMode ConvertClassToIoMode(LabelClass lc)
         {
@@ -29,8 +29,8 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
         }
 
         /// <summary>
-        /// VAR_PUBLIC and VAR_GLOBAL both map to GLOBAL, so the two cannot be told apart when
-        /// converting back. All other classes become PRIVATE.
+        /// VAR_PUBLIC and VAR_GLOBAL both map to Public, so the two cannot be told apart when
+        /// converting back. All other classes become Private.
         /// </summary>
         public static AccessModifier ConvertClassToAccessModifier(LabelClass lc)
         {
