@@ -112,14 +112,14 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTrans
                 {
                     // An undefined label alone does not reject the input: the first matching error
                     // builds a variable from the operand anyway.
-                    if ((uint)Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checker.ErrorCode.code.E_Ctrl_UndefinedLabel == r.ErrorCode.ErrorNumber)
+                    if ((uint)Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checker.ErrorCode.code.WarningUndefinedLabel == r.ErrorCode.ErrorNumber)
                     {
                         // 適当な変数がないと仮定し、生成する
                         return Translate(collection);
                     }
                     // An unknown member is tolerated only when IgnoredErrorMemberAccess is set;
                     // otherwise it falls through to the null return.
-                    if ((uint)Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checker.ErrorCode.code.E_Ctrl_UnknownMember == r.ErrorCode.ErrorNumber && option.IgnoredErrorMemberAccess)
+                    if ((uint)Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checker.ErrorCode.code.WarningNotFoundMember == r.ErrorCode.ErrorNumber && option.IgnoredErrorMemberAccess)
                     {
                         // 適当な変数がないと仮定し、生成する
                         return Translate(collection);

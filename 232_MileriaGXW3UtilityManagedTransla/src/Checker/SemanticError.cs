@@ -36,7 +36,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTrans
         public override Operand ErrorUndefinedLabel(Operand operand){
             // This code is the one UserStringToVariableTranslator checks to build a variable
             // despite the error.
-            return RecordWarningAndSetError(operand, ErrorCode.code.E_Ctrl_UndefinedLabel);
+            return RecordWarningAndSetError(operand, ErrorCode.code.WarningUndefinedLabel);
         }
 
 
@@ -46,7 +46,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTrans
         /// <param name="operand">参照</param>
         /// <returns>構文木に埋め込むエラーノード(オペランド)</returns>
         public override Operand ErrorUnknownClassLabel(Operand operand) {
-            return RecordWarningAndSetError(operand, ErrorCode.code.E_Ctrl_UnknownClassMember);
+            return RecordWarningAndSetError(operand, ErrorCode.code.WarningUnknownClassLabel);
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTrans
         /// <param name="operand">参照</param>
         /// <returns>構文木に埋め込むエラーノード(オペランド)</returns>
         public override Operand ErrorUnknownTypeLabel(Operand operand) {
-            return RecordWarningAndSetError(operand, ErrorCode.code.E_Ctrl_UnknownTypeMember);
+            return RecordWarningAndSetError(operand, ErrorCode.code.WarningUnknownTypeLabel);
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTrans
         public override Operand ErrorNotFoundMember(Operand operand)
         {
             // Translate accepts this code only when IgnoredErrorMemberAccess is set.
-            return RecordWarningAndSetError(operand, ErrorCode.code.E_Ctrl_UnknownMember);
+            return RecordWarningAndSetError(operand, ErrorCode.code.WarningNotFoundMember);
         }
     }
 }
