@@ -75,7 +75,8 @@ namespace com.calitha.goldparser
                 throw new InvalidDataException("Not a compiled grammar table: header '" + header + "'.");
             }
 
-            List<HashSet<char>> charSets = new List<HashSet<char>>();
+            Dictionary<int, HashSet<char>> charSets = new Dictionary<int, HashSet<char>>();
+            List<object[]> symbolRecords = new List<object[]>();
             List<object[]> ruleRecords = new List<object[]>();
             List<object[]> dfaRecords = new List<object[]>();
             List<object[]> lalrRecords = new List<object[]>();
@@ -89,10 +90,10 @@ namespace com.calitha.goldparser
                         lalrStart = Int(record, 2);
                         break;
                     case 'S':
-                        symbols.Add(NewSymbol(Int(record, 1), (string)record[2], Int(record, 3)));
+                        symbolRecords.Add(record);
                         break;
                     case 'C':
-                        charSets.Add(new HashSet<char>((string)record[2]));
+                        charSets[Int(record, 1)] = new HashSet<char>((string)record[2]);
                         break;
                     case 'R':
                         ruleRecords.Add(record);
@@ -104,6 +105,13 @@ namespace com.calitha.goldparser
                         lalrRecords.Add(record);
                         break;
                 }
+            }
+
+            // Symbol: index, name, kind. The collection is kept in index order, so index = Id.
+            symbolRecords.Sort((a, b) => Int(a, 1).CompareTo(Int(b, 1)));
+            foreach (object[] record in symbolRecords)
+            {
+                symbols.Add(NewSymbol(Int(record, 1), (string)record[2], Int(record, 3)));
             }
 
             // Rule: index, head nonterminal, (empty), the symbols of its body.
