@@ -115,7 +115,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         ANY_TM,
         NONE,
         ANY_EMIF,
-        INVALID     // no type given (the variable string translator's default, 232)
+        INVALID
 #pragma warning restore 1591
     }
 }

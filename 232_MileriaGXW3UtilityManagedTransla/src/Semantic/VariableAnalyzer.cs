@@ -9,8 +9,8 @@ using Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTranslato
 using Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTranslatorImpl.Checker;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checker;
-using DataType = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.DataType;
 using SemanticError = Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTranslatorImpl.Checker.SemanticError;
+using DataType = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.DataType;
 
 namespace Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTranslatorImpl.Semantic
 {
