@@ -53,7 +53,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 4)] public struct hm { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] public struct hn { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] public struct ho { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct hp { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct hp { public struct _Bxty { } }
     [StructLayout(LayoutKind.Sequential, Size = 4)] public struct ht { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] public struct hu { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] public struct hv { }
