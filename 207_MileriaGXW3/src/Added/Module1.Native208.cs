@@ -433,15 +433,16 @@ internal static unsafe partial class Module1
         HWInfoCatalogue.Release(handle);
     }
 
-    /// <summary>The detacher hands the service (its handle) back.</summary>
-    internal static void coq(Mileria.GXW3.ServiceBus.Native.am.__l2.gx* detacher, int service)
+    /// <summary>The detacher hands the service back: its catalogue handle is released, the object freed.</summary>
+    internal static void coq(Mileria.GXW3.ServiceBus.Native.am.__l2.gx* detacher, int impl)
     {
-        HWInfoCatalogue.Release((uint)service);
+        coq((int)detacher, impl);
     }
 
-    internal static void coq(int detacher, int service)
+    internal static void coq(int detacher, int impl)
     {
-        HWInfoCatalogue.Release((uint)service);
+        HWInfoCatalogue.Release(*(uint*)impl);
+        CppHeap.Free((void*)impl);
     }
 
     /// <summary>Whether the model is one the catalogue knows.</summary>
