@@ -20,7 +20,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Option
     #region 共通オプション要素
 
     /// <summary>共通オプション要素</summary>
-    public class CommonOption : Option, ICommonOption
+    public partial class CommonOption : Option, ICommonOption
     {
         #region コンストラクタ
         /// <summary>
@@ -34,7 +34,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Option
     #region デバイスコメントオプション要素
 
     /// <summary>デバイスコメントオプション要素</summary>
-    public class DeviceCommentOption : Option, IDeviceCommentOption
+    public partial class DeviceCommentOption : Option, IDeviceCommentOption
     {
         #region コンストラクタ
         /// <summary>
@@ -90,7 +90,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Option
     #region ラベルオプション要素
 
     /// <summary>ラベルオプション要素</summary>
-    public class LabelOption : Option, ILabelOption
+    public partial class LabelOption : Option, ILabelOption
     {
         #region コンストラクタ
         /// <summary>

@@ -3,7 +3,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Print;
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
 {
     /// <summary>共通印刷情報</summary>
-    public class PrintDataCommon : PrintData , IPrintDataCommon
+    public partial class PrintDataCommon : PrintData , IPrintDataCommon
     {
     }
 }

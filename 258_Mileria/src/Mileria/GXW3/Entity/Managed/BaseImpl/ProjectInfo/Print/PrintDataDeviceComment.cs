@@ -8,7 +8,7 @@ using dt = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
 {
     /// <summary>デバイスコメント印刷情報</summary>
-    public class PrintDataDeviceComment : PrintData, IPrintDataDeviceComment
+    public partial class PrintDataDeviceComment : PrintData, IPrintDataDeviceComment
     {
     }
 }

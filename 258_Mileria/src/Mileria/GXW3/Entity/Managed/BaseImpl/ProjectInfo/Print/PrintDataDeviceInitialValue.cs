@@ -4,7 +4,7 @@ using Mileria.GXW3.Entity.Native.Base.ProjectInfo.Print;
 
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
 {
-    public class PrintDataDeviceInitialValue : PrintData, IPrintDataDeviceInitialValue
+    public partial class PrintDataDeviceInitialValue : PrintData, IPrintDataDeviceInitialValue
     {
         /// <summary>
         /// The initial-value layout starts with the device-memory layout. The shared fields are

@@ -4,7 +4,7 @@ using Mileria.GXW3.Entity.Native.Base.ProjectInfo.Print;
 
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
 {
-    public class PrintDataDeviceMemory : PrintData, IPrintDataDeviceMemory
+    public partial class PrintDataDeviceMemory : PrintData, IPrintDataDeviceMemory
     {
         /// <summary>
         /// Copies the print options for device memory from the native layout into the managed

@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
     /// <summary>
     /// Print settings for function blocks and functions. All behavior comes from PrintData.
     /// </summary>
-    public class PrintDataFbFun : PrintData, IPrintDataFbFun
+    public partial class PrintDataFbFun : PrintData, IPrintDataFbFun
     {
     }
 }

@@ -3,7 +3,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Print;
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
 {
     /// <summary>ファンクションブロックダイアグラム印刷情報</summary>
-    public class PrintDataFbd : PrintData , IPrintDataFbd
+    public partial class PrintDataFbd : PrintData , IPrintDataFbd
     {
     }
 }

@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
     /// <summary>
     /// Print settings for ladder programs. All behavior comes from PrintData.
     /// </summary>
-    public class PrintDataLadder : PrintData, IPrintDataLadder
+    public partial class PrintDataLadder : PrintData, IPrintDataLadder
     {
     }
 }

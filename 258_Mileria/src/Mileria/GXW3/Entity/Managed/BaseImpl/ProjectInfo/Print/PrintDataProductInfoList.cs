@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
     /// <summary>
     /// Print settings for the product info list. All behavior comes from PrintData.
     /// </summary>
-    public class PrintDataProductInfoList : PrintData, IPrintDataProductInfoList
+    public partial class PrintDataProductInfoList : PrintData, IPrintDataProductInfoList
     {
     }
 }

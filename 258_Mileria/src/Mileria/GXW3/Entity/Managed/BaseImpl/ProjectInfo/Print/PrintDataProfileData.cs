@@ -3,7 +3,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Print;
 
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
 {
-    public class PrintDataProfileData : PrintData, IPrintDataProfileData
+    public partial class PrintDataProfileData : PrintData, IPrintDataProfileData
     {
         /// <summary>
         /// Identity conversion: the value passes through unchanged in both representations.

@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
     /// <summary>
     /// Print settings for ST programs. All behavior comes from PrintData.
     /// </summary>
-    public class PrintDataST : PrintData, IPrintDataST
+    public partial class PrintDataST : PrintData, IPrintDataST
     {
     }
 }

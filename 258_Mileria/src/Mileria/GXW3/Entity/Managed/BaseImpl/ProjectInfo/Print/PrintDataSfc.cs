@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
     /// <summary>
     /// Print settings for SFC programs. All behavior comes from PrintData.
     /// </summary>
-    public class PrintDataSfc : PrintData, IPrintDataSfc
+    public partial class PrintDataSfc : PrintData, IPrintDataSfc
     {
     }
 }

@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
     /// <summary>
     /// Print settings for statements and notes. All behavior comes from PrintData.
     /// </summary>
-    public class PrintDataStatementNote : PrintData, IPrintDataStatementNote
+    public partial class PrintDataStatementNote : PrintData, IPrintDataStatementNote
     {
     }
 }

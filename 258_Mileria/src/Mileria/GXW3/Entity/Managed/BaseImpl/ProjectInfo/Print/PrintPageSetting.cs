@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
     /// <summary>
     /// Page setup for printing. All behavior comes from PrintData.
     /// </summary>
-    public class PrintPageSetting : PrintData, IPrintPageSetting
+    public partial class PrintPageSetting : PrintData, IPrintPageSetting
     {
     }
 }

@@ -5,7 +5,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     /// <summary>
     /// An add-on parameter. All behavior comes from ReferenceLabelParameter.
     /// </summary>
-    public class AddonParameter : ReferenceLabelParameter, IAddonParameter
+    public partial class AddonParameter : ReferenceLabelParameter, IAddonParameter
     {
     }
 }

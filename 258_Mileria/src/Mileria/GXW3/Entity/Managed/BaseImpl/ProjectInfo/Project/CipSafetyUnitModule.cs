@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     /// <summary>
     /// CIP Safety unit module. All behavior comes from IntelliUnitModule.
     /// </summary>
-    public class CipSafetyUnitModule : IntelliUnitModule, ICipSafetyUnitModule
+    public partial class CipSafetyUnitModule : IntelliUnitModule, ICipSafetyUnitModule
     {
     }
 }

@@ -17,6 +17,12 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         private string _strValue;
         private bool _valueType;
 
+        /// <summary>An empty cell (the label table fills its fields).</summary>
+        public ColumnData()
+        {
+            _strValue = "";
+        }
+
         /// <summary>
         /// Private copy constructor used only by Clone. The string gets a copy of its own, so the
         /// clone shares no string instance with the source.

@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     /// <summary>
     /// Indexable data that takes part in compilation. It is the base of Body.
     /// </summary>
-    public class CompilableData : Indexable, ICompilableData
+    public partial class CompilableData : Indexable, ICompilableData
     {
     }
 }

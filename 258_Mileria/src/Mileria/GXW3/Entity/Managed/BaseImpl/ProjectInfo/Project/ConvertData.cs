@@ -5,7 +5,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     /// <summary>
     /// Project data used for conversion.
     /// </summary>
-    public class ConvertData : ProjectData, IConvertData
+    public partial class ConvertData : ProjectData, IConvertData
     {
     }
 }

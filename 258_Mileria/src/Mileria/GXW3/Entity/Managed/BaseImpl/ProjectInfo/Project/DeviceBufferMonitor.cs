@@ -10,7 +10,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
   /// <summary>
   /// Every setter here discards its input and every getter returns a fixed value.
   /// </summary>
-  public class DeviceBufferMonitor : ProjectData, IDeviceBufferMonitor
+  public partial class DeviceBufferMonitor : ProjectData, IDeviceBufferMonitor
   {
     #region コンストラクタ
     /// <summary>

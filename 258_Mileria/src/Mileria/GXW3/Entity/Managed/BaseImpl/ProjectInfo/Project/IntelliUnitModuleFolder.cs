@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     /// <summary>
     /// Folder of intelligent unit modules. It has its own copies of the plain converters.
     /// </summary>
-    public class IntelliUnitModuleFolder : ParameterFolder, IIntelliUnitModuleFolder
+    public partial class IntelliUnitModuleFolder : ParameterFolder, IIntelliUnitModuleFolder
     {
         protected unsafe void CnvToNative(long inItem, long* outItem)
         {

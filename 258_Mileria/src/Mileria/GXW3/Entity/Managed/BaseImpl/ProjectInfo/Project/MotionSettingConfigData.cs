@@ -5,7 +5,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     /// <summary>
     /// 運動制御設定データ
     /// </summary>
-    public class MotionSettingConfigData : ProjectData, IMotionSettingConfigData
+    public partial class MotionSettingConfigData : ProjectData, IMotionSettingConfigData
     {
         /// <summary>
         /// コンストラクタ

@@ -5,7 +5,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     /// <summary>
     /// Window manager for items with several elements.
     /// </summary>
-    public class MultiElementWndMng : ProjectData, IMultiElementWndMng
+    public partial class MultiElementWndMng : ProjectData, IMultiElementWndMng
     {
     }
 }

@@ -5,7 +5,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     /// <summary>
     /// ネットワークラベルをアクセスするためのクラス
     /// </summary>
-    public class NetworkLabel : ProjectData, INetworkLabel
+    public partial class NetworkLabel : ProjectData, INetworkLabel
     {
         /// <summary>
         /// コンストラクタ

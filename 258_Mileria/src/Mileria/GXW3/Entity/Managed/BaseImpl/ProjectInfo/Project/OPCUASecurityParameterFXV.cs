@@ -5,7 +5,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     /// <summary>
     /// OPCUAセキュリティ設定パラメータ
     /// </summary>
-    public class OPCUASecurityParameterFXV : ProjectData, IOPCUASecurityParameterFXV
+    public partial class OPCUASecurityParameterFXV : ProjectData, IOPCUASecurityParameterFXV
     {
         /// <summary>
         /// コンストラクタ

@@ -5,7 +5,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     /// <summary>
     /// Operation profile data that can refer to labels. It is the base of CamData.
     /// </summary>
-    public class OperateProfileData : ReferenceLabelParameter, IOperateProfileData
+    public partial class OperateProfileData : ReferenceLabelParameter, IOperateProfileData
     {
     }
 }

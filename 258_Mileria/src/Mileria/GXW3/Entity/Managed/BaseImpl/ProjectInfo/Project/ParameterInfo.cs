@@ -9,7 +9,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     /// Common base of the parameter items, such as the analog and communication adapters and the
     /// unit modules.
     /// </summary>
-    public class ParameterInfo : Indexable, IParameterInfo
+    public partial class ParameterInfo : Indexable, IParameterInfo
     {
     }
 }

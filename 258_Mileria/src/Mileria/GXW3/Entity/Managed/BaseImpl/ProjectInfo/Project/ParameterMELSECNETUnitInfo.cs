@@ -3,7 +3,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     /// <summary>
     /// MELSECNETユニットパラメータ
     /// </summary>
-    public class ParameterMELSECNETUnitInfo : ParameterInfo, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IParameterMELSECNETUnitInfo
+    public partial class ParameterMELSECNETUnitInfo : ParameterInfo, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IParameterMELSECNETUnitInfo
     {
         /// <summary>
         /// コンストラクタ

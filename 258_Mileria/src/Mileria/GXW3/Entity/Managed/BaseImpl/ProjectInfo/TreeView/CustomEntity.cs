@@ -592,7 +592,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
     /// <summary>
     /// チャンネル
     /// </summary>
-    internal class Channel
+    internal partial class Channel
         : Mileria.GXW3.Entity.Managed.Framework.Element, Mileria.GXW3.Entity.Managed.Base.SystemInfo.IChannel
     {
 
@@ -616,7 +616,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
     /// <summary>
     /// モニタ ステータス。
     /// </summary>
-    internal class MonitorStatus
+    internal partial class MonitorStatus
         : Mileria.GXW3.Entity.Managed.Framework.Element, Mileria.GXW3.Entity.Managed.Base.SystemInfo.IMonitorStatus
     {
     }
@@ -624,7 +624,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
     /// <summary>
     /// モニタ ステータスキュー
     /// </summary>
-    internal class MonitorStatusQueue
+    internal partial class MonitorStatusQueue
         : Mileria.GXW3.Entity.Managed.Framework.Element, Mileria.GXW3.Entity.Managed.Base.SystemInfo.IMonitorStatusQueue
     {
     }
@@ -635,7 +635,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
     /// <summary>
     /// ステータスバー情報
     /// </summary>
-    internal class StatusBarInfo
+    internal partial class StatusBarInfo
         : Mileria.GXW3.Entity.Managed.Framework.Element, Mileria.GXW3.Entity.Managed.Base.SystemInfo.IStatusBarInfo
     {
 
@@ -659,7 +659,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
     /// <summary>
     /// システム／システム要素の ステータスエンティティクラス
     /// </summary>
-    internal class SystemStatus
+    internal partial class SystemStatus
         : Mileria.GXW3.Entity.Managed.Framework.Element, Mileria.GXW3.Entity.Managed.Base.SystemInfo.ISystemStatus
     {
 
@@ -683,7 +683,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
     /// <summary>
     /// ウィンドウ制御情報
     /// </summary>
-    internal class WindowControl
+    internal partial class WindowControl
         : Mileria.GXW3.Entity.Managed.Framework.Element, Mileria.GXW3.Entity.Managed.Base.SystemInfo.IWindowControl
     {
 
@@ -753,7 +753,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User
     /// <summary>
     /// ユーザ.カラーフォントクラス
     /// </summary>
-    internal class ColorFontInfo
+    internal partial class ColorFontInfo
         : Mileria.GXW3.Entity.Managed.Framework.Element, Mileria.GXW3.Entity.Managed.Base.User.IColorFontInfo
     {
 
@@ -776,7 +776,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User
     /// <summary>
     /// カルチャ情報。
     /// </summary>
-    public class CultureInfo
+    public partial class CultureInfo
         : Mileria.GXW3.Entity.Managed.Framework.Element, Mileria.GXW3.Entity.Managed.Base.User.ICultureInfo
     {
     }
@@ -788,7 +788,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions
     /// <summary>
     /// ユーザ.application
     /// </summary>
-    internal class Application
+    internal partial class Application
         : Mileria.GXW3.Entity.Managed.Framework.Element, Mileria.GXW3.Entity.Managed.Base.User.Functions.IApplication
     {
 
@@ -811,7 +811,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.CommandTool
     /// <summary>
     /// コマンドツールClass。
     /// </summary>
-    internal class CommandTool
+    internal partial class CommandTool
         : Mileria.GXW3.Entity.Managed.Framework.Element,
           Mileria.GXW3.Entity.Managed.Base.User.Functions.CommandTool.ICommandTool
     {
@@ -879,7 +879,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions
     /// <summary>
     /// ユーザ.Mainframe
     /// </summary>
-    internal class Mainframe
+    internal partial class Mainframe
         : Mileria.GXW3.Entity.Managed.Framework.Element, Mileria.GXW3.Entity.Managed.Base.User.Functions.IMainframe
     {
 
@@ -902,7 +902,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
     /// <summary>
     /// ユーザ.Functions.OnlineOperationDlg.DevMemRangeRWのクラス
     /// </summary>
-    internal class OnlineOperationDevMemRangeRW
+    internal partial class OnlineOperationDevMemRangeRW
         : Mileria.GXW3.Entity.Managed.Framework.Element,
         Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.IOnlineOperationDevMemRangeRW
     {
@@ -1286,7 +1286,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
     /// <summary>
     /// ユーザ.Functions.OnlineOperationDlg.SystemMonitor
     /// </summary>
-    internal class OnlineOperationSystemMonitor
+    internal partial class OnlineOperationSystemMonitor
         : Mileria.GXW3.Entity.Managed.Framework.Element,
         Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.IOnlineOperationSystemMonitor
     {
@@ -1311,7 +1311,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
     /// <summary>
     /// [特殊機能ユーティリティ/二重化オペレーション]ダイアログの内容
     /// </summary>
-    internal class OnlineOperationDuplexOperation
+    internal partial class OnlineOperationDuplexOperation
         : Mileria.GXW3.Entity.Managed.Framework.Element,
         Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.IOnlineOperationDuplexOperation
     {
@@ -1336,7 +1336,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
     /// <summary>
     /// ユーザ.Functions.OnlineOperationDlg.ModValForcedONOFF
     /// </summary>
-    internal class OnlineOperationModValForcedONOFF
+    internal partial class OnlineOperationModValForcedONOFF
         : Mileria.GXW3.Entity.Managed.Framework.Element,
         Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.IOnlineOperationModValForcedONOFF
     {
@@ -1361,7 +1361,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
     /// <summary>
     /// [特殊機能ユーティリティ/メモリ一括操作]ダイアログ
     /// </summary>
-    internal class OnlineOperationMemoryOperation
+    internal partial class OnlineOperationMemoryOperation
         : Mileria.GXW3.Entity.Managed.Framework.Element,
         Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.IOnlineOperationMemoryOperation
     {
@@ -1386,7 +1386,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
     /// <summary>
     /// ユーザ.Functions.OnlineOperationDlg.PLCDataOperation
     /// </summary>
-    internal class OnlineOperationPLCDataOperation
+    internal partial class OnlineOperationPLCDataOperation
         : Mileria.GXW3.Entity.Managed.Framework.Element,
         Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.IOnlineOperationPLCDataOperation
     {
@@ -1410,7 +1410,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
     /// <summary>
     /// ユーザ.Functions.OnlineOperationDlg.BinaryWatch
     /// </summary>
-    internal class BinaryWatch
+    internal partial class BinaryWatch
         : Mileria.GXW3.Entity.Managed.Framework.Element,
         Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.IBinaryWatch
     {

@@ -4,7 +4,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.MemoryDump;
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.MemoryDump
 {
     /// <summary>メモリダンプ要素</summary>
-	public class MemoryDump : DeviceMemory, IMemoryDump
+	public partial class MemoryDump : DeviceMemory, IMemoryDump
 	{
 		#region コンストラクタ
 		/// <summary>

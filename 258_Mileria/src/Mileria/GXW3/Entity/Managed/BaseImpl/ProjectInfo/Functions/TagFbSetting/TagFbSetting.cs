@@ -5,7 +5,7 @@ using Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project;
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.TagFbSetting
 {
 	/// <summary>タグ・ファンクションブロック設定要素</summary>
-	public class TagFbSetting : ProjectData, ITagFbSetting
+	public partial class TagFbSetting : ProjectData, ITagFbSetting
 	{
 		#region コンストラクタ
 		/// <summary>

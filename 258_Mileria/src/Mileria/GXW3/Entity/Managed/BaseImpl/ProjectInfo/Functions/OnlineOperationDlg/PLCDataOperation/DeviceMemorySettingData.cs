@@ -3,7 +3,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation
 {
 	/// <summary>デバイスメモリ設定データ要素</summary>
-	internal class DeviceMemorySettingData : Framework.Element, IDeviceMemorySettingData
+	internal partial class DeviceMemorySettingData : Framework.Element, IDeviceMemorySettingData
 	{
 		#region コンストラクタ
 		/// <summary>

@@ -3,7 +3,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation
 {
 	/// <summary>ファイルレジスタ設定データ要素</summary>
-	internal class FileRegistorSettingData : Framework.Element, IFileRegistorSettingData
+	internal partial class FileRegistorSettingData : Framework.Element, IFileRegistorSettingData
 	{
 		#region コンストラクタ
 		/// <summary>

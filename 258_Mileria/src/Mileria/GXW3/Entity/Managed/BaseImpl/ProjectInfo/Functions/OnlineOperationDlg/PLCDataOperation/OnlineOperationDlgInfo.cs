@@ -6,7 +6,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation
 {
 	/// <summary>オンライン操作ダイアログ情報保持データ要素</summary>
-	public class OnlineOperationDlgInfo : Framework.Element, IOnlineOperationDlgInfo
+	public partial class OnlineOperationDlgInfo : Framework.Element, IOnlineOperationDlgInfo
 	{
 		#region コンストラクタ
 		/// <summary>

@@ -3,7 +3,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation
 {
 	/// <summary>詳細設定(位置決め)設定データ要素</summary>
-	internal class PositioningDetailSettingData : Framework.Element, IPositioningDetailSettingData
+	internal partial class PositioningDetailSettingData : Framework.Element, IPositioningDetailSettingData
 	{
 		#region コンストラクタ
 		/// <summary>

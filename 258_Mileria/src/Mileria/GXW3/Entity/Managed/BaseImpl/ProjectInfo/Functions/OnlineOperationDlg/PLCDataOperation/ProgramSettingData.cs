@@ -3,7 +3,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation
 {
 	/// <summary>プログラム設定データ要素</summary>
-	internal class ProgramSettingData : Framework.Element, IProgramSettingData
+	internal partial class ProgramSettingData : Framework.Element, IProgramSettingData
 	{
 		#region コンストラクタ
 		/// <summary>

@@ -3,7 +3,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation
 {
 	/// <summary>詳細設定(シリアル通信)設定データ要素</summary>
-	internal class SerialDetailSettingData : Framework.Element, ISerialDetailSettingData
+	internal partial class SerialDetailSettingData : Framework.Element, ISerialDetailSettingData
 	{
 		#region コンストラクタ
 		/// <summary>

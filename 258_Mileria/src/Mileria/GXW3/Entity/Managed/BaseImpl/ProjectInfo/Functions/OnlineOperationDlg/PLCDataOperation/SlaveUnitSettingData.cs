@@ -4,7 +4,7 @@ using Mileria.GXW3.Entity.Managed.Framework;
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation
 {
 	/// <summary>対象局情報設定データ要素</summary>
-	internal class SlaveUnitSettingData : Framework.Element, ISlaveUnitSettingData
+	internal partial class SlaveUnitSettingData : Framework.Element, ISlaveUnitSettingData
 	{
 		#region コンストラクタ
 		/// <summary>

@@ -1,0 +1,84 @@
+// The members of DeviceMemorySettingData whose bodies were native code: each keeps its value on the element in
+// the project database (Entity.Native stand-in), under the name its Get/Set pair shares.
+namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation
+{
+    partial class DeviceMemorySettingData
+    {
+        public virtual void ClearRangeRWSettingData()
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual void GetDestDevMemName(out string DevMemName)
+        {
+            string key = "DestDevMemName";
+            DevMemName = GetValue(key, "");
+        }
+
+        public virtual void GetDeviceMemoryData(string szDevMemName, out global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.DeviceMemoryItemDataList DeviceMemoryInfo)
+        {
+            string key = "DeviceMemoryData|" + szDevMemName;
+            DeviceMemoryInfo = GetValue(key, default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.DeviceMemoryItemDataList));
+        }
+
+        public virtual void GetPCDevMemName(out string DevMemName)
+        {
+            string key = "PCDevMemName";
+            DevMemName = GetValue(key, "");
+        }
+
+        public virtual void GetReadDeviceMemoryName(out string DevMemName)
+        {
+            string key = "ReadDeviceMemoryName";
+            DevMemName = GetValue(key, "");
+        }
+
+        public virtual void GetReadModeString(string ModeStr)
+        {
+            string key = "ReadModeString|" + ModeStr;
+        }
+
+        public virtual bool GetUnsavedStateFlag()
+        {
+            string key = "UnsavedStateFlag";
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual void GetWriteModeString(out string ModeStr)
+        {
+            string key = "WriteModeString";
+            ModeStr = GetValue(key, "");
+        }
+
+        public virtual void SetDestDevMemName(string DevMemName)
+        {
+            string key = "DestDevMemName";
+            bool ok0 = SetValue(key, DevMemName);
+        }
+
+        public virtual void SetDeviceMemoryData(string szDevMemName, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.DeviceMemoryItemDataList DeviceMemoryInfo)
+        {
+            string key = "DeviceMemoryData|" + szDevMemName;
+            bool ok0 = SetValue(key, DeviceMemoryInfo);
+        }
+
+        public virtual void SetPCDevMemName(string DevMemName)
+        {
+            string key = "PCDevMemName";
+            bool ok0 = SetValue(key, DevMemName);
+        }
+
+        public virtual void SetReadDeviceMemoryName(string DevMemName)
+        {
+            string key = "ReadDeviceMemoryName";
+            bool ok0 = SetValue(key, DevMemName);
+        }
+
+        public virtual void SetUnsavedStateFlag(bool bUnsavedStateFlag)
+        {
+            string key = "UnsavedStateFlag";
+            bool ok0 = SetValue(key, bUnsavedStateFlag);
+        }
+    }
+}

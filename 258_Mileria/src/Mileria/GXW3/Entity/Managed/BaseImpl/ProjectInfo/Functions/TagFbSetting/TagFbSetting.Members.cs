@@ -1,0 +1,197 @@
+// The members of TagFbSetting whose bodies were native code: each keeps its value on the element in
+// the project database (Entity.Native stand-in), under the name its Get/Set pair shares.
+namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.TagFbSetting
+{
+    partial class TagFbSetting
+    {
+        public virtual bool CheckDuplicateLabelName(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel tagFbSettingInfo)
+        {
+            //TODO-NATIVE
+            return default(bool);
+        }
+
+        public virtual string GetBuildID()
+        {
+            string key = "BuildID";
+            var result = GetValue(key, "");
+            return result;
+        }
+
+        public virtual int GetDefaultTagCommTransactionsPerScan()
+        {
+            string key = "DefaultTagCommTransactionsPerScan";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual bool GetForceCloseTagFbSettingWindow()
+        {
+            string key = "ForceCloseTagFbSettingWindow";
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual int GetHeadPointFileRegisterZR()
+        {
+            string key = "HeadPointFileRegisterZR";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual bool GetLimitToNumberOfCharacters()
+        {
+            string key = "LimitToNumberOfCharacters";
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual int GetMaxTagFB()
+        {
+            string key = "MaxTagFB";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual bool GetRemoveUnderscoreOfTagName()
+        {
+            string key = "RemoveUnderscoreOfTagName";
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual int GetTagCommTransactionsPerScan()
+        {
+            string key = "TagCommTransactionsPerScan";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbGridPropertyModel GetTagFbGridProperty()
+        {
+            string key = "TagFbGridProperty";
+            var result = GetValue(key, default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbGridPropertyModel));
+            return result;
+        }
+
+        public virtual bool GetTagFbSettingAllRows(bool bFillBlank, out global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)
+        {
+            string key = "TagFbSettingAllRows|" + bFillBlank;
+            listTagFbSettingInfo = GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>());
+            return GetValue<object>(key, null) != null;
+        }
+
+        public virtual bool GetTagFbSettingApplyAllRows(out global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)
+        {
+            string key = "TagFbSettingApplyAllRows";
+            listTagFbSettingInfo = GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>());
+            return GetValue<object>(key, null) != null;
+        }
+
+        public virtual bool GetTagFbSettingApplyRows(global::System.Collections.Generic.List<uint> managedRowNoList, out global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)
+        {
+            string key = "TagFbSettingApplyRows";
+            listTagFbSettingInfo = GetValue(key + "#0", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>());
+            foreach (var v in GetValue(key + "#1", new global::System.Collections.Generic.List<uint>())) managedRowNoList.Add(v);
+            return GetValue<object>(key + "#0", null) != null;
+        }
+
+        public virtual bool GetTagFbSettingChange()
+        {
+            string key = "TagFbSettingChange";
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual bool GetTagFbSettingRows(global::System.Collections.Generic.List<uint> lstTagFbNoList, out global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)
+        {
+            string key = "TagFbSettingRows";
+            listTagFbSettingInfo = GetValue(key + "#0", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>());
+            foreach (var v in GetValue(key + "#1", new global::System.Collections.Generic.List<uint>())) lstTagFbNoList.Add(v);
+            return GetValue<object>(key + "#0", null) != null;
+        }
+
+        public virtual string GetWorkAreaPath()
+        {
+            string key = "WorkAreaPath";
+            var result = GetValue(key, "");
+            return result;
+        }
+
+        public virtual void RequestToSetAllUnCompileFlgReassignment()
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual void SetBuildID(string szBuildId)
+        {
+            string key = "BuildID";
+            bool ok0 = SetValue(key, szBuildId);
+        }
+
+        public virtual void SetForceCloseTagFbSettingWindow(bool bForceCloseWindow)
+        {
+            string key = "ForceCloseTagFbSettingWindow";
+            bool ok0 = SetValue(key, bForceCloseWindow);
+        }
+
+        public virtual void SetHeadPointFileRegisterZR(int iHeadPointFileRegisterZR)
+        {
+            string key = "HeadPointFileRegisterZR";
+            bool ok0 = SetValue(key, iHeadPointFileRegisterZR);
+        }
+
+        public virtual void SetLimitToNumberOfCharacters(bool bLimitToNumberOfCharacters)
+        {
+            string key = "LimitToNumberOfCharacters";
+            bool ok0 = SetValue(key, bLimitToNumberOfCharacters);
+        }
+
+        public virtual void SetMaxTagFB(int iMaxTagFB)
+        {
+            string key = "MaxTagFB";
+            bool ok0 = SetValue(key, iMaxTagFB);
+        }
+
+        public virtual void SetRemoveUnderscoreOfTagName(bool bRemoveUnderscoreOfTagName)
+        {
+            string key = "RemoveUnderscoreOfTagName";
+            bool ok0 = SetValue(key, bRemoveUnderscoreOfTagName);
+        }
+
+        public virtual void SetTagCommTransactionsPerScan(int iTagCommTransactionsPerScan)
+        {
+            string key = "TagCommTransactionsPerScan";
+            bool ok0 = SetValue(key, iTagCommTransactionsPerScan);
+        }
+
+        public virtual void SetTagFbGridProperty(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbGridPropertyModel tagFbGridProperty)
+        {
+            string key = "TagFbGridProperty";
+            bool ok0 = SetValue(key, tagFbGridProperty);
+        }
+
+        public virtual void SetTagFbMinAppVersion()
+        {
+            string key = "TagFbMinAppVersion";
+        }
+
+        public virtual void SetTagFbSettingApplyRows(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)
+        {
+            string key = "TagFbSettingApplyRows";
+            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(listTagFbSettingInfo));
+        }
+
+        public virtual void SetTagFbSettingChange(bool bTagFbSettingChange)
+        {
+            string key = "TagFbSettingChange";
+            bool ok0 = SetValue(key, bTagFbSettingChange);
+        }
+
+        public virtual bool SetTagFbSettingRows(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)
+        {
+            string key = "TagFbSettingRows";
+            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(listTagFbSettingInfo));
+            return ok0;
+        }
+    }
+}

@@ -1,0 +1,213 @@
+// The members of DeviceMemory whose bodies were native code: each keeps its value on the element in
+// the project database (Entity.Native stand-in), under the name its Get/Set pair shares.
+namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
+{
+    partial class DeviceMemory
+    {
+        public virtual void ClearAllValue(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceSet> deviceList)
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual void GetDeviceRangesWithinDb(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceInitRange> stDeviceRangeList, int iLineWords)
+        {
+            string key = "DeviceRangesWithinDb|" + iLineWords;
+            foreach (var v in GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceInitRange>())) stDeviceRangeList.Add(v);
+        }
+
+        public virtual void GetDevicesWithinDb(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceCodeSet> deviceList)
+        {
+            string key = "DevicesWithinDb";
+            foreach (var v in GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceCodeSet>())) deviceList.Add(v);
+        }
+
+        public virtual void GetValue(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData memoryData)
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual void GetValue(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData> memoryDataList)
+        {
+            string key = "Value";
+            foreach (var v in GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData>())) memoryDataList.Add(v);
+        }
+
+        public virtual ushort GetZoomScale()
+        {
+            string key = "ZoomScale";
+            var result = GetValue(key, default(ushort));
+            return result;
+        }
+
+        public virtual void SetValue(global::System.Collections.Generic.Dictionary<ulong, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData> memoryDataMap, int setValueType, bool bUndoRedoEnabled)
+        {
+            string key = "Value";
+            bool ok0 = SetValue(key + "#0", new global::System.Collections.Generic.Dictionary<ulong, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData>(memoryDataMap));
+            bool ok1 = SetValue(key + "#1", setValueType);
+            bool ok2 = SetValue(key + "#2", bUndoRedoEnabled);
+        }
+
+        public virtual void SetValue(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData> memoryDataList, int setValueType, bool bUndoRedoEnabled)
+        {
+            string key = "Value";
+            bool ok0 = SetValue(key + "#0", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData>(memoryDataList));
+            bool ok1 = SetValue(key + "#1", setValueType);
+            bool ok2 = SetValue(key + "#2", bUndoRedoEnabled);
+        }
+
+        public virtual bool SetZoomScale(ushort usZoomScale)
+        {
+            string key = "ZoomScale";
+            bool ok0 = SetValue(key, usZoomScale);
+            return ok0;
+        }
+
+        public virtual bool GetDevMemRangeRWHistory()
+        {
+            string key = "DevMemRangeRWHistory";
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual string GetDeviceCommentName(int paneNo)
+        {
+            string key = "DeviceCommentName|" + paneNo;
+            var result = GetValue(key, "");
+            return result;
+        }
+
+        public virtual string GetDeviceInitialValueName(int paneNo)
+        {
+            string key = "DeviceInitialValueName|" + paneNo;
+            var result = GetValue(key, "");
+            return result;
+        }
+
+        public virtual global::System.Collections.Generic.List<string> GetDeviceNameHistory(int paneNo)
+        {
+            string key = "DeviceNameHistory|" + paneNo;
+            var result = GetValue(key, new global::System.Collections.Generic.List<string>());
+            return result;
+        }
+
+        public virtual global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DisplayTypeData GetDisplayType(int paneNo)
+        {
+            string key = "DisplayType|" + paneNo;
+            var result = GetValue(key, default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DisplayTypeData));
+            return result;
+        }
+
+        public virtual bool GetFilterVisible(int iPaneNo)
+        {
+            string key = "FilterVisible|" + iPaneNo;
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual string GetProgramFileName()
+        {
+            string key = "ProgramFileName";
+            var result = GetValue(key, "");
+            return result;
+        }
+
+        public virtual bool GetSelectedGlobal()
+        {
+            string key = "SelectedGlobal";
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual void SetDevMemRangeRWHistory(bool bDevMemRangeRWHistory)
+        {
+            string key = "DevMemRangeRWHistory";
+            bool ok0 = SetValue(key, bDevMemRangeRWHistory);
+        }
+
+        public virtual void SetDeviceCommentName(int paneNo, string deviceCommentName)
+        {
+            string key = "DeviceCommentName|" + paneNo;
+            bool ok0 = SetValue(key, deviceCommentName);
+        }
+
+        public virtual void SetDeviceInitialValueName(int paneNo, string deviceInitialValueName)
+        {
+            string key = "DeviceInitialValueName|" + paneNo;
+            bool ok0 = SetValue(key, deviceInitialValueName);
+        }
+
+        public virtual void SetDeviceNameHistory(int paneNo, global::System.Collections.Generic.List<string> deviceNameHistory)
+        {
+            string key = "DeviceNameHistory|" + paneNo;
+            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<string>(deviceNameHistory));
+        }
+
+        public virtual void SetDisplayType(int paneNo, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DisplayTypeData displayType)
+        {
+            string key = "DisplayType|" + paneNo;
+            bool ok0 = SetValue(key, displayType);
+        }
+
+        public virtual void SetExpDeviceSet(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceSet firstDeviceSet, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceSet lastDeviceSet)
+        {
+            string key = "ExpDeviceSet";
+            bool ok0 = SetValue(key + "#0", firstDeviceSet);
+            bool ok1 = SetValue(key + "#1", lastDeviceSet);
+        }
+
+        public virtual void SetExportSettingDeviceOnly(bool exportSettingDeviceOnly)
+        {
+            string key = "ExportSettingDeviceOnly";
+            bool ok0 = SetValue(key, exportSettingDeviceOnly);
+        }
+
+        public virtual void SetFilterVisible(int iPaneNo, bool bIsVisible)
+        {
+            string key = "FilterVisible|" + iPaneNo;
+            bool ok0 = SetValue(key, bIsVisible);
+        }
+
+        public virtual void SetProgramFileName(string ProgramFileName)
+        {
+            string key = "ProgramFileName";
+            bool ok0 = SetValue(key, ProgramFileName);
+        }
+
+        public virtual void SetSelectedGlobal(bool bSelectedGlobal)
+        {
+            string key = "SelectedGlobal";
+            bool ok0 = SetValue(key, bSelectedGlobal);
+        }
+
+        public virtual void ClearAllUndoRedoPoints()
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual int GetRedoCount()
+        {
+            string key = "RedoCount";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual int GetUndoCount()
+        {
+            string key = "UndoCount";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual bool Redo()
+        {
+            //TODO-NATIVE
+            return default(bool);
+        }
+
+        public virtual bool Undo()
+        {
+            //TODO-NATIVE
+            return default(bool);
+        }
+    }
+}

@@ -1,0 +1,465 @@
+// The members of LabelBase whose bodies were native code: each keeps its value on the element in
+// the project database (Entity.Native stand-in), under the name its Get/Set pair shares.
+namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
+{
+    partial class LabelBase
+    {
+        public virtual void AddArguments(string szKey, string szValue)
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual void ChangeAutoSpaceLineNo(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRowData> lplstRowData)
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual void CheckRowCount(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ROW_STATE> lstsState, ref int lpRowCount)
+        {
+            string key = "RowCount";
+            lpRowCount = GetValue(key + "#0", default(int));
+            foreach (var v in GetValue(key + "#1", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ROW_STATE>())) lstsState.Add(v);
+        }
+
+        public virtual bool ConsistencyCheck(int rowId)
+        {
+            //TODO-NATIVE
+            return default(bool);
+        }
+
+        public virtual global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRelationData CreateRelationData()
+        {
+            //TODO-NATIVE
+            return default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRelationData);
+        }
+
+        public virtual void CreateTable()
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual void Delete()
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual void DeleteAdditionalData()
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual void DeleteAdditionalData(global::System.Collections.Generic.List<int> lstRowID)
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual void DeleteFbInstance(ulong HeaderId)
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual void DeleteRelatedData(int lRowID)
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual void DeleteUnitLabel(global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string> szMapAdditionalData)
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual void EventAutoFire()
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual void EventHold()
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual bool ExtendViewPinState
+        {
+            [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] get { return GetValue("ExtendViewPinState", default(bool)); }
+            set { SetValue("ExtendViewPinState", value); }
+        }
+
+        public virtual global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string> GetAdditionalData(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID> lstAdditionalId)
+        {
+            string key = "AdditionalData";
+            var result = GetValue(key + "#0", new global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string>());
+            foreach (var v in GetValue(key + "#1", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID>())) lstAdditionalId.Add(v);
+            return result;
+        }
+
+        public virtual bool GetAllAliasLabelIds(out global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int>> aliases)
+        {
+            string key = "AllAliasLabelIds";
+            aliases = GetValue(key, new global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int>>());
+            return GetValue<object>(key, null) != null;
+        }
+
+        public virtual bool GetArrayInfo(out global::System.Collections.Generic.Dictionary<int, global::System.Collections.Generic.List<global::System.Tuple<int, long, long>>> arrayInfoMap)
+        {
+            string key = "ArrayInfo";
+            arrayInfoMap = GetValue(key, new global::System.Collections.Generic.Dictionary<int, global::System.Collections.Generic.List<global::System.Tuple<int, long, long>>>());
+            return GetValue<object>(key, null) != null;
+        }
+
+        public virtual void GetColumnDefine(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnDefine> lplstColumn)
+        {
+            string key = "ColumnDefine";
+            foreach (var v in GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnDefine>())) lplstColumn.Add(v);
+        }
+
+        public virtual void GetColumnProperty(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnDefine> lplstColumn)
+        {
+            string key = "ColumnProperty";
+            foreach (var v in GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnDefine>())) lplstColumn.Add(v);
+        }
+
+        public virtual void GetElementwiseComment(int lRowID, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST columnId, string szArrayOffset, int bitPosition, global::System.Collections.Generic.Dictionary<global::System.Tuple<string, int>, string> dictComment)
+        {
+            string key = "ElementwiseComment|" + lRowID + "|" + columnId + "|" + szArrayOffset + "|" + bitPosition;
+            foreach (var v in GetValue(key, new global::System.Collections.Generic.Dictionary<global::System.Tuple<string, int>, string>())) dictComment.Add(v.Key, v.Value);
+        }
+
+        public virtual void GetElementwiseComment(int lRowID, global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int, int, string, string>> lstComment)
+        {
+            string key = "ElementwiseComment|" + lRowID;
+            foreach (var v in GetValue(key, new global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int, int, string, string>>())) lstComment.Add(v);
+        }
+
+        public virtual void GetFirstRowNoForContinuousEmpty(global::System.Collections.Generic.List<int> lstRowNo)
+        {
+            string key = "FirstRowNoForContinuousEmpty";
+            foreach (var v in GetValue(key, new global::System.Collections.Generic.List<int>())) lstRowNo.Add(v);
+        }
+
+        public virtual bool GetGlobalIDsWithSelectedNames(global::System.Collections.Generic.HashSet<string> LabelNames, out global::System.Collections.Generic.Dictionary<string, global::System.Collections.Generic.List<global::System.Tuple<ulong, int>>> GlobalSameNameIds)
+        {
+            string key = "GlobalIDsWithSelectedNames";
+            GlobalSameNameIds = GetValue(key + "#0", new global::System.Collections.Generic.Dictionary<string, global::System.Collections.Generic.List<global::System.Tuple<ulong, int>>>());
+            foreach (var v in GetValue(key + "#1", new global::System.Collections.Generic.HashSet<string>())) LabelNames.Add(v);
+            return GetValue<object>(key + "#0", null) != null;
+        }
+
+        public virtual bool GetGlobalLabelRecords(ref global::System.Collections.Generic.List<global::System.Tuple<string, ulong, int>> records)
+        {
+            string key = "GlobalLabelRecords";
+            records = GetValue(key, new global::System.Collections.Generic.List<global::System.Tuple<string, ulong, int>>());
+            return GetValue<object>(key, null) != null;
+        }
+
+        public virtual global::System.Collections.Generic.Dictionary<int, global::System.Collections.Generic.List<ulong>> GetLabelIDUsedFb(string fbAfName, string fbBfName)
+        {
+            string key = "LabelIDUsedFb|" + fbAfName + "|" + fbBfName;
+            var result = GetValue(key, new global::System.Collections.Generic.Dictionary<int, global::System.Collections.Generic.List<ulong>>());
+            return result;
+        }
+
+        public virtual bool GetLabelRecords(global::System.Collections.Generic.List<ulong> targets, ref global::System.Collections.Generic.List<global::System.Tuple<string, ulong, int>> records)
+        {
+            string key = "LabelRecords";
+            records = GetValue(key + "#0", new global::System.Collections.Generic.List<global::System.Tuple<string, ulong, int>>());
+            foreach (var v in GetValue(key + "#1", new global::System.Collections.Generic.List<ulong>())) targets.Add(v);
+            return GetValue<object>(key + "#0", null) != null;
+        }
+
+        public virtual bool GetLabelRecords(int iCmtNo, out global::System.Collections.Generic.List<global::System.Tuple<int, int, string, int>> records)
+        {
+            string key = "LabelRecords|" + iCmtNo;
+            records = GetValue(key, new global::System.Collections.Generic.List<global::System.Tuple<int, int, string, int>>());
+            return GetValue<object>(key, null) != null;
+        }
+
+        public virtual void GetMaxBROffset(int lBRNumber, ref long iMaxBROffset, ref long iAllocCapacity)
+        {
+            string key = "MaxBROffset|" + lBRNumber;
+            iMaxBROffset = GetValue(key + "#0", default(long));
+            iAllocCapacity = GetValue(key + "#1", default(long));
+        }
+
+        public virtual int GetMaximumRowSize()
+        {
+            string key = "MaximumRowSize";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual int GetMinimumRowSize()
+        {
+            string key = "MinimumRowSize";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual bool GetRelatedSources(out global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int>> sourceLabelRows)
+        {
+            string key = "RelatedSources";
+            sourceLabelRows = GetValue(key, new global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int>>());
+            return GetValue<object>(key, null) != null;
+        }
+
+        public virtual void GetRowByState(global::System.Collections.Generic.List<int> lstState, global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRowData> lplstRowData)
+        {
+            string key = "RowByState";
+            foreach (var v in GetValue(key + "#0", new global::System.Collections.Generic.List<int>())) lstState.Add(v);
+            foreach (var v in GetValue(key + "#1", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRowData>())) lplstRowData.Add(v);
+        }
+
+        public virtual void GetRowDataByGroupStructureDataAndFunctionBlock(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRowData> lplstRowData)
+        {
+            string key = "RowDataByGroupStructureDataAndFunctionBlock";
+            foreach (var v in GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRowData>())) lplstRowData.Add(v);
+        }
+
+        public virtual int GetSortColumnID()
+        {
+            string key = "SortColumnID";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual int GetSortDirection()
+        {
+            string key = "SortDirection";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual void GetStructTypeRows(ulong StructID, bool IsGlobal, global::System.Collections.Generic.List<global::System.Tuple<ulong, int>> lstValues)
+        {
+            string key = "StructTypeRows|" + StructID + "|" + IsGlobal;
+            foreach (var v in GetValue(key, new global::System.Collections.Generic.List<global::System.Tuple<ulong, int>>())) lstValues.Add(v);
+        }
+
+        public virtual void GetUncompiledRows(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRowData> lplstRowData)
+        {
+            string key = "UncompiledRows";
+            foreach (var v in GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRowData>())) lplstRowData.Add(v);
+        }
+
+        public virtual int GetViewFontPercentage()
+        {
+            string key = "ViewFontPercentage";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual bool HasAlias()
+        {
+            string key = "Alias";
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual bool HasElementwiseData()
+        {
+            string key = "ElementwiseData";
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual bool HasElementwiseData(int lRowID)
+        {
+            string key = "ElementwiseData|" + lRowID;
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual void HoldingEventFire()
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual void HoldingEventFire(bool isSkip)
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual void HoldingEventFireForImportLabel(bool bImportCreate)
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual bool IsAssigned(int lRowId)
+        {
+            string key = "Assigned|" + lRowId;
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual bool IsCheckWriteProtection()
+        {
+            string key = "CheckWriteProtection";
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual bool IsPublishableClass(sbyte ClassId)
+        {
+            string key = "PublishableClass|" + ClassId;
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual bool IsPublishableDataType(short TypeId, bool bIsArray)
+        {
+            string key = "PublishableDataType|" + TypeId + "|" + bIsArray;
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual bool IsUnit()
+        {
+            string key = "Unit";
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual bool MakeSavePoint(string savePtName)
+        {
+            //TODO-NATIVE
+            return default(bool);
+        }
+
+        public virtual int QuickDiff(ulong dstId)
+        {
+            //TODO-NATIVE
+            return default(int);
+        }
+
+        public virtual void ReleaseMemory()
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual bool ReleaseSavePoint(string savePtName)
+        {
+            //TODO-NATIVE
+            return default(bool);
+        }
+
+        public virtual void RemoveRowCacheForConvert()
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual void RemoveSeeRowIDByLabelNameCache()
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual bool RollbackSavePoint(string savePtName)
+        {
+            //TODO-NATIVE
+            return default(bool);
+        }
+
+        public virtual void SetArgsElementNameTypeToUndefineLabel()
+        {
+            string key = "ArgsElementNameTypeToUndefineLabel";
+        }
+
+        public virtual void SetColumnProperty(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnDefine> lplstColumn)
+        {
+            string key = "ColumnProperty";
+            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnDefine>(lplstColumn));
+        }
+
+        public virtual void SetSortColumnID(int newVal)
+        {
+            string key = "SortColumnID";
+            bool ok0 = SetValue(key, newVal);
+        }
+
+        public virtual void SetSortDirection(int newVal)
+        {
+            string key = "SortDirection";
+            bool ok0 = SetValue(key, newVal);
+        }
+
+        public virtual void SetViewFontPercentage(int newVal)
+        {
+            string key = "ViewFontPercentage";
+            bool ok0 = SetValue(key, newVal);
+        }
+
+        public virtual bool SystemLabelVerUp1to2(global::System.Collections.Generic.List<int> lstRowId)
+        {
+            //TODO-NATIVE
+            return default(bool);
+        }
+
+        public virtual void UpdateAdditionalData(global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string> szMapAdditionalData)
+        {
+            string key = "AdditionalData";
+            bool ok0 = SetValue(key, new global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string>(szMapAdditionalData));
+        }
+
+        public virtual void UpdateAdditionalData(global::System.Collections.Generic.Dictionary<int, global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string>> lpmapAdditionalData)
+        {
+            string key = "AdditionalData";
+            bool ok0 = SetValue(key, new global::System.Collections.Generic.Dictionary<int, global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string>>(lpmapAdditionalData));
+        }
+
+        public virtual void UpdateDeviceAssignData(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IDeviceAssign> lplstDeviceAssignData)
+        {
+            string key = "DeviceAssignData";
+            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IDeviceAssign>(lplstDeviceAssignData));
+        }
+
+        public virtual void UpdateElementwiseCommentList(global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int, int, string, string>> lstComment)
+        {
+            string key = "ElementwiseCommentList";
+            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int, int, string, string>>(lstComment));
+        }
+
+        public virtual bool UpdateElementwiseCommentList(ulong labelId, int lRowID, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST columnId, string szArrayOffSet, int szBitPos, string szComment)
+        {
+            string key = "ElementwiseCommentList";
+            bool ok0 = SetValue(key + "#0", labelId);
+            bool ok1 = SetValue(key + "#1", lRowID);
+            bool ok2 = SetValue(key + "#2", columnId);
+            bool ok3 = SetValue(key + "#3", szArrayOffSet);
+            bool ok4 = SetValue(key + "#4", szBitPos);
+            bool ok5 = SetValue(key + "#5", szComment);
+            return ok0 && ok1 && ok2 && ok3 && ok4 && ok5;
+        }
+
+        public virtual void UpdateRelationData(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRelationData> lplstRelationData)
+        {
+            string key = "RelationData";
+            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRelationData>(lplstRelationData));
+        }
+
+        public virtual void UpdateRelationDataTables(global::System.Collections.Generic.Dictionary<string, ulong> fbMap, global::System.Collections.Generic.Dictionary<string, ulong> sdtMap)
+        {
+            string key = "RelationDataTables";
+            bool ok0 = SetValue(key + "#0", new global::System.Collections.Generic.Dictionary<string, ulong>(fbMap));
+            bool ok1 = SetValue(key + "#1", new global::System.Collections.Generic.Dictionary<string, ulong>(sdtMap));
+        }
+
+        public virtual bool UpdateRowDataCache()
+        {
+            string key = "RowDataCache";
+            return true;
+        }
+
+        public virtual void UpdateSystemLabelColumnData(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnData> lplstColumnData)
+        {
+            string key = "SystemLabelColumnData";
+            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnData>(lplstColumnData));
+        }
+
+        public virtual void UpdateUnitElementID(string szUnitName, ulong eOldUnitElementId, ulong eNewUnitElementId, string szVersion)
+        {
+            string key = "UnitElementID";
+            bool ok0 = SetValue(key + "#0", szUnitName);
+            bool ok1 = SetValue(key + "#1", eOldUnitElementId);
+            bool ok2 = SetValue(key + "#2", eNewUnitElementId);
+            bool ok3 = SetValue(key + "#3", szVersion);
+        }
+    }
+}

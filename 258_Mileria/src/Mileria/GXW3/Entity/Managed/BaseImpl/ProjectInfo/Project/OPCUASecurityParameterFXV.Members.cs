@@ -1,0 +1,13 @@
+// The members of OPCUASecurityParameterFXV whose bodies were native code: each keeps its value on the element in
+// the project database (Entity.Native stand-in), under the name its Get/Set pair shares.
+namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
+{
+    partial class OPCUASecurityParameterFXV
+    {
+        public virtual bool CloseTool()
+        {
+            //TODO-NATIVE
+            return default(bool);
+        }
+    }
+}

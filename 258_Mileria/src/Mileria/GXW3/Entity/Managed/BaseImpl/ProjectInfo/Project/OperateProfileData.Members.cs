@@ -1,0 +1,164 @@
+// The members of OperateProfileData whose bodies were native code: each keeps its value on the element in
+// the project database (Entity.Native stand-in), under the name its Get/Set pair shares.
+namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
+{
+    partial class OperateProfileData
+    {
+        public virtual void CreateProfileDataID()
+        {
+            //TODO-NATIVE
+        }
+
+        public virtual int GetCalcProfileType()
+        {
+            string key = "CalcProfileType";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual bool GetCsvFile(string szGetPath)
+        {
+            string key = "CsvFile|" + szGetPath;
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual string GetCsvProfileName()
+        {
+            string key = "CsvProfileName";
+            var result = GetValue(key, "");
+            return result;
+        }
+
+        public virtual int GetExportData(ref global::System.Collections.Generic.Dictionary<uint, global::System.Collections.Generic.List<string>> strDataDic)
+        {
+            string key = "ExportData";
+            var result = GetValue(key + "#0", default(int));
+            strDataDic = GetValue(key + "#1", new global::System.Collections.Generic.Dictionary<uint, global::System.Collections.Generic.List<string>>());
+            return result;
+        }
+
+        public virtual int GetInputAbsolute()
+        {
+            string key = "InputAbsolute";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual int GetInterpolationMethod()
+        {
+            string key = "InterpolationMethod";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual int GetInterpolationMethodAssign()
+        {
+            string key = "InterpolationMethodAssign";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual bool GetIsChanged()
+        {
+            string key = "IsChanged";
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual string GetOneCycleLenth()
+        {
+            string key = "OneCycleLenth";
+            var result = GetValue(key, "");
+            return result;
+        }
+
+        public virtual int GetOutputAbsolute()
+        {
+            string key = "OutputAbsolute";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual ulong GetParenttElementID()
+        {
+            string key = "ParenttElementID";
+            var result = GetValue(key, default(ulong));
+            return result;
+        }
+
+        public virtual int GetPeriodic()
+        {
+            string key = "Periodic";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual int GetProfileDataStyle()
+        {
+            string key = "ProfileDataStyle";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual int GetProfileID()
+        {
+            string key = "ProfileID";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual string GetProfileStartPosition()
+        {
+            string key = "ProfileStartPosition";
+            var result = GetValue(key, "");
+            return result;
+        }
+
+        public virtual int GetProfileType()
+        {
+            string key = "ProfileType";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRefCountObjectRetainScope GetRefCountObjectRetainScope()
+        {
+            string key = "RefCountObjectRetainScope";
+            var result = GetValue(key, default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRefCountObjectRetainScope));
+            return result;
+        }
+
+        public virtual int GetResolve()
+        {
+            string key = "Resolve";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual int GetSectionsNumber()
+        {
+            string key = "SectionsNumber";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual string GetStroke()
+        {
+            string key = "Stroke";
+            var result = GetValue(key, "");
+            return result;
+        }
+
+        public virtual void SetIsChanged(bool bIsChanged)
+        {
+            string key = "IsChanged";
+            bool ok0 = SetValue(key, bIsChanged);
+        }
+
+        public virtual void SuspendUnsavedStateFlag(bool bSuspend)
+        {
+            //TODO-NATIVE
+        }
+    }
+}

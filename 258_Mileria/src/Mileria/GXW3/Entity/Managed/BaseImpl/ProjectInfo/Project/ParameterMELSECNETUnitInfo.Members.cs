@@ -1,0 +1,85 @@
+// The members of ParameterMELSECNETUnitInfo whose bodies were native code: each keeps its value on the element in
+// the project database (Entity.Native stand-in), under the name its Get/Set pair shares.
+namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
+{
+    partial class ParameterMELSECNETUnitInfo
+    {
+        public virtual int ChangeDefaultEditingDir()
+        {
+            //TODO-NATIVE
+            return default(int);
+        }
+
+        public virtual int ClearProjDir()
+        {
+            //TODO-NATIVE
+            return default(int);
+        }
+
+        public virtual int CreateBackupEditingDir()
+        {
+            //TODO-NATIVE
+            return default(int);
+        }
+
+        public virtual int DeleteBackupEditingDir()
+        {
+            //TODO-NATIVE
+            return default(int);
+        }
+
+        public virtual int DiscardChangeDir()
+        {
+            //TODO-NATIVE
+            return default(int);
+        }
+
+        public virtual byte GetPortNo()
+        {
+            string key = "PortNo";
+            var result = GetValue(key, default(byte));
+            return result;
+        }
+
+        public virtual bool GetUsingAutoRefresh()
+        {
+            string key = "UsingAutoRefresh";
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual int IsDefaultEditingDir(ref bool isDefault)
+        {
+            string key = "DefaultEditingDir";
+            var result = GetValue(key + "#0", default(int));
+            isDefault = GetValue(key + "#1", default(bool));
+            return result;
+        }
+
+        public virtual int IsEditedDir(ref bool isEdited)
+        {
+            string key = "EditedDir";
+            var result = GetValue(key + "#0", default(int));
+            isEdited = GetValue(key + "#1", default(bool));
+            return result;
+        }
+
+        public virtual int OpenSlaveDir()
+        {
+            //TODO-NATIVE
+            return default(int);
+        }
+
+        public virtual int SaveSlaveDir()
+        {
+            //TODO-NATIVE
+            return default(int);
+        }
+
+        public virtual void SetUsingAutoRefresh(bool useAutoRefresh)
+        {
+            string key = "UsingAutoRefresh";
+            bool ok0 = SetValue(key, useAutoRefresh);
+        }
+    }
+}
