@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Entity.Native.Base.ProjectInfo.Project
 {
     /// <summary>Device code: device and extension codes, extension number, local flag (7 bytes).</summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct _STDEVICECODESET
+    public partial struct _STDEVICECODESET
     {
         public byte m_bDev;
         public byte m_bExt;
@@ -17,15 +17,15 @@ namespace Mileria.GXW3.Entity.Native.Base.ProjectInfo.Project
 
     /// <summary>Device number: high and low words, then the bit number (9 bytes).</summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public unsafe struct _STDEVICENOSET
+    public unsafe partial struct _STDEVICENOSET
     {
-        public fixed int m_Dev[2];
+        public fixed uint m_Dev[2];
         public byte m_bBitNo;
     }
 
     /// <summary>A device: its code at 0, its number at 7 and its bit width at 16.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 20)]
-    public struct _STDEVICE
+    public partial struct _STDEVICE
     {
         [FieldOffset(0)] public _STDEVICECODESET m_stCode;
         [FieldOffset(7)] public _STDEVICENOSET m_stNo;
@@ -37,7 +37,7 @@ namespace Mileria.GXW3.Entity.Native.Base.ProjectInfo.Project
     public struct _DeviceRange
     {
         [FieldOffset(0)] public _STDEVICE m_stDevice;
-        [FieldOffset(20)] public uint m_ulSize;
+        [FieldOffset(20)] public ulong m_ulSize;
     }
 
     /// <summary>How a device's value is shown: six 16-bit settings.</summary>
@@ -54,7 +54,7 @@ namespace Mileria.GXW3.Entity.Native.Base.ProjectInfo.Project
 
     /// <summary>A device's memory: device at 0, sizes at 20 and 24, the bytes' vector at 28.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 40)]
-    public struct _DeviceMemoryData
+    public partial struct _DeviceMemoryData
     {
         [FieldOffset(0)] public _STDEVICE Device;
         [FieldOffset(20)] public uint MemSize;
@@ -63,7 +63,7 @@ namespace Mileria.GXW3.Entity.Native.Base.ProjectInfo.Project
 
     /// <summary>An intelligent unit's setting key: two strings, then the category and indexes at 48.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 64)]
-    public struct _STDATAKEY
+    public partial struct _STDATAKEY
     {
         [FieldOffset(48)] public int iCategoryID;
         [FieldOffset(52)] public int nDataArrayIndexX;
@@ -145,7 +145,7 @@ namespace Mileria.GXW3.Entity.Native.Base.ProjectInfo.Print
 
     /// <summary>Device memory print options; the range list's begin and end addresses at 32 and 36.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 48)]
-    public struct _STPRINTDEVICEMEMORY_OPTIONS
+    public partial struct _STPRINTDEVICEMEMORY_OPTIONS
     {
         [FieldOffset(0)] public int bOptionCondEmpty;
         [FieldOffset(4)] public int bOptionCondTitle;

@@ -340,7 +340,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PLC
     {
     }
 
-    public class DeviceCommentSetting
+    /// <summary>The device comment file setting of the user's dialog: the project's setting class.</summary>
+    public class DeviceCommentSetting : Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.DeviceCommentSetting
     {
     }
 

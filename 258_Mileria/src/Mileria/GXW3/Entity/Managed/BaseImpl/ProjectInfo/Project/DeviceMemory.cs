@@ -207,7 +207,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         }
         private unsafe void CnvToManaged(Native.Base.ProjectInfo.Project._STDEVICECODESET* inItem, out DeviceCodeSet outItem)
         {
-            outItem = new DeviceCodeSet(*(byte*)inItem, *((byte*)inItem + 1), (UInt32)*(int*)((byte*)inItem + 2));
+            outItem = new DeviceCodeSet(*(byte*)inItem, *((byte*)inItem + 1), (UInt32)(*(int*)((byte*)inItem + 2)));
         }
         /// <summary>
         /// Reads a string container in which the int at offset 20 decides where the characters are.

@@ -11,8 +11,8 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         /// </summary>
         protected unsafe void CnvToNative(IntelliRangeData inItem, _STRANGEDATA* outItem)
         {
-            CnvToNative(inItem.ullMin, (long*) outItem);
-            CnvToNative(inItem.ullMax, (long*) (((byte*) outItem) + 8));
+            CnvToNative((long)inItem.ullMin, (long*) outItem);
+            CnvToNative((long)inItem.ullMax, (long*) (((byte*) outItem) + 8));
 
             CnvToNative(inItem.stDataKey, (_STDATAKEY*)(((byte*)outItem) + 0x10));
         }
@@ -64,8 +64,8 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         protected unsafe void CnvToManaged(_STRANGEDATA* inItem, out IntelliRangeData outItem)
         {
             outItem = new IntelliRangeData();
-            outItem.ullMin = (*((long*)inItem));
-            outItem.ullMax = (*((long*)(((byte*)inItem) + 8)));
+            outItem.ullMin = (ulong)(*((long*)inItem));
+            outItem.ullMax = (ulong)(*((long*)(((byte*)inItem) + 8)));
             outItem.stDataKey.nDataArrayIndexX = *((int*) (((byte*)inItem) + 0x44));
             outItem.stDataKey.nDataArrayIndexY = *((int*)(((byte*)inItem) + 0x48));
             outItem.stDataKey.iRangeArrayIndexX = *((int*)(((byte*)inItem) + 0x4c));

@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     /// <summary>
     /// 参照カウンタ型オブジェクトの保持スコープオブジェクト実装クラス
     /// </summary>
-    public unsafe class RefCountObjectRetainScope : IRefCountObjectRetainScope
+    public unsafe partial class RefCountObjectRetainScope : IRefCountObjectRetainScope
     {
         /// <summary>
         /// インスタンスへのポインタ

@@ -141,7 +141,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
 		/// </summary>
 		private unsafe void CnvToManaged(Native.Base.ProjectInfo.Project._STDEVICECODESET* inItem, out DeviceCodeSet outItem)
 		{
-			outItem = new DeviceCodeSet(*(byte*)inItem, *((byte*)inItem + 1), (UInt32)*(Int32*)((byte*)inItem + 2), *((byte*)inItem + 6) != 0);
+			outItem = new DeviceCodeSet(*(byte*)inItem, *((byte*)inItem + 1), (UInt32)(*(Int32*)((byte*)inItem + 2)), *((byte*)inItem + 6) != 0);
 		}
 		/// <summary>
 		/// Uses the same rule as DeviceMemory: when the value at offset 20 is 8 or more, the
