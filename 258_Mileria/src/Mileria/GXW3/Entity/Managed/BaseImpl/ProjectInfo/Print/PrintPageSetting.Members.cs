@@ -58,68 +58,79 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
 
         public virtual bool get_HeaderFooterFontBold(bool bHeader)
         {
-            //TODO-NATIVE
-            return default(bool);
+            string key = "HeaderFooterFontBold|" + bHeader;
+            var result = GetValue(key, default(bool));
+            return result;
         }
 
         public virtual bool get_HeaderFooterFontItalic(bool bHeader)
         {
-            //TODO-NATIVE
-            return default(bool);
+            string key = "HeaderFooterFontItalic|" + bHeader;
+            var result = GetValue(key, default(bool));
+            return result;
         }
 
         public virtual string get_HeaderFooterFontName(bool bHeader)
         {
-            //TODO-NATIVE
-            return "";
+            string key = "HeaderFooterFontName|" + bHeader;
+            var result = GetValue(key, "");
+            return result;
         }
 
         public virtual int get_HeaderFooterFontSize(bool bHeader)
         {
-            //TODO-NATIVE
-            return default(int);
+            string key = "HeaderFooterFontSize|" + bHeader;
+            var result = GetValue(key, default(int));
+            return result;
         }
 
         public virtual bool get_HeaderFooterFontUnderLine(bool bHeader)
         {
-            //TODO-NATIVE
-            return default(bool);
+            string key = "HeaderFooterFontUnderLine|" + bHeader;
+            var result = GetValue(key, default(bool));
+            return result;
         }
 
         public virtual string get_HeaderFooterImageFilePath(bool bHeader)
         {
-            //TODO-NATIVE
-            return "";
+            string key = "HeaderFooterImageFilePath|" + bHeader;
+            var result = GetValue(key, "");
+            return result;
         }
 
         public virtual int get_HeaderFooterImageHeightMag(bool bHeader)
         {
-            //TODO-NATIVE
-            return default(int);
+            string key = "HeaderFooterImageHeightMag|" + bHeader;
+            var result = GetValue(key, default(int));
+            return result;
         }
 
         public virtual int get_HeaderFooterImagePosLeft(bool bHeader)
         {
-            //TODO-NATIVE
-            return default(int);
+            string key = "HeaderFooterImagePosLeft|" + bHeader;
+            var result = GetValue(key, default(int));
+            return result;
         }
 
         public virtual int get_HeaderFooterImagePosTop(bool bHeader)
         {
-            //TODO-NATIVE
-            return default(int);
+            string key = "HeaderFooterImagePosTop|" + bHeader;
+            var result = GetValue(key, default(int));
+            return result;
         }
 
         public virtual int get_HeaderFooterImageWidthMag(bool bHeader)
         {
-            //TODO-NATIVE
-            return default(int);
+            string key = "HeaderFooterImageWidthMag|" + bHeader;
+            var result = GetValue(key, default(int));
+            return result;
         }
 
         public virtual bool get_IsUseHeaderFooterImage(bool bHeader)
         {
-            //TODO-NATIVE
-            return default(bool);
+            string key = "IsUseHeaderFooterImage|" + bHeader;
+            var result = GetValue(key, default(bool));
+            return result;
         }
     }
 }

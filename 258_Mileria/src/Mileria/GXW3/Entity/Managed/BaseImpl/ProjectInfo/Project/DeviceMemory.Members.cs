@@ -181,7 +181,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void ClearAllUndoRedoPoints()
         {
-            //TODO-NATIVE
+            string key = "AllUndoRedoPoints";
+            bool had = GetValue<object>(key, null) != null;
+            SetValue(key, null);
         }
 
         public virtual int GetRedoCount()

@@ -12,7 +12,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual int DeleteBlankData(string szTableName)
         {
-            //TODO-NATIVE
+            string key = "BlankData|" + szTableName;
+            bool had = GetValue<object>(key, null) != null;
+            SetValue(key, null);
             return default(int);
         }
 

@@ -45,7 +45,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void DeleteAdditionalData()
         {
-            //TODO-NATIVE
+            string key = "AdditionalData";
+            bool had = GetValue<object>(key, null) != null;
+            SetValue(key, null);
         }
 
         public virtual void DeleteAdditionalData(global::System.Collections.Generic.List<int> lstRowID)
@@ -55,12 +57,16 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void DeleteFbInstance(ulong HeaderId)
         {
-            //TODO-NATIVE
+            string key = "FbInstance|" + HeaderId;
+            bool had = GetValue<object>(key, null) != null;
+            SetValue(key, null);
         }
 
         public virtual void DeleteRelatedData(int lRowID)
         {
-            //TODO-NATIVE
+            string key = "RelatedData|" + lRowID;
+            bool had = GetValue<object>(key, null) != null;
+            SetValue(key, null);
         }
 
         public virtual void DeleteUnitLabel(global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string> szMapAdditionalData)
@@ -343,12 +349,16 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void RemoveRowCacheForConvert()
         {
-            //TODO-NATIVE
+            string key = "RowCacheForConvert";
+            bool had = GetValue<object>(key, null) != null;
+            SetValue(key, null);
         }
 
         public virtual void RemoveSeeRowIDByLabelNameCache()
         {
-            //TODO-NATIVE
+            string key = "SeeRowIDByLabelNameCache";
+            bool had = GetValue<object>(key, null) != null;
+            SetValue(key, null);
         }
 
         public virtual bool RollbackSavePoint(string savePtName)

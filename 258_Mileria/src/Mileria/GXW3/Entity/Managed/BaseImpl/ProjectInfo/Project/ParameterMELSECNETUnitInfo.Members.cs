@@ -12,7 +12,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual int ClearProjDir()
         {
-            //TODO-NATIVE
+            string key = "ProjDir";
+            bool had = GetValue<object>(key, null) != null;
+            SetValue(key, null);
             return default(int);
         }
 
@@ -24,7 +26,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual int DeleteBackupEditingDir()
         {
-            //TODO-NATIVE
+            string key = "BackupEditingDir";
+            bool had = GetValue<object>(key, null) != null;
+            SetValue(key, null);
             return default(int);
         }
 

@@ -6,7 +6,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
     {
         public virtual void DeleteBinaryWatchData(string strDataName)
         {
-            //TODO-NATIVE
+            string key = "BinaryWatchData|" + strDataName;
+            bool had = GetValue<object>(key, null) != null;
+            SetValue(key, null);
         }
 
         public virtual int GetAllBinaryWatchData(ref global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.BinaryWatchInfoList stBinaryWatchEx)

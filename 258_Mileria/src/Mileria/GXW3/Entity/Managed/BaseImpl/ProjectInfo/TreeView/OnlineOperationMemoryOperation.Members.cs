@@ -6,12 +6,16 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
     {
         public virtual void ClearLabelValueInfoTable(bool bForCpuFlag)
         {
-            //TODO-NATIVE
+            string key = "LabelValueInfoTable|" + bForCpuFlag;
+            bool had = GetValue<object>(key, null) != null;
+            SetValue(key, null);
         }
 
         public virtual void ClearLabelXmlInfoData()
         {
-            //TODO-NATIVE
+            string key = "LabelXmlInfoData";
+            bool had = GetValue<object>(key, null) != null;
+            SetValue(key, null);
         }
 
         public virtual void GetGlobelLabelValueInfo(bool bForCpuFlag, out global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.LabelValueInfoList vecGlobelLabelValueInfo)

@@ -6,7 +6,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
     {
         public virtual void ClearCalcProfileData()
         {
-            //TODO-NATIVE
+            string key = "CalcProfileData";
+            bool had = GetValue<object>(key, null) != null;
+            SetValue(key, null);
         }
 
         public virtual bool GetCalcProfileData(int iDriveNo, bool bForCpuFlag, out global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.CalcProfileMgmtData calcProfileMgmtData)

@@ -6,7 +6,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.MemoryDump
     {
         public virtual void ClearMemoryDumpFileInfo()
         {
-            //TODO-NATIVE
+            string key = "MemoryDumpFileInfo";
+            bool had = GetValue<object>(key, null) != null;
+            SetValue(key, null);
         }
 
         public virtual bool GetDeviceRange(byte ucDeviceCode, byte ucExtCode, uint uiExtNo, ref ulong ulStart, ref uint ulCount)

@@ -6,7 +6,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
     {
         public virtual void ClearRangeRWSettingData()
         {
-            //TODO-NATIVE
+            string key = "RangeRWSettingData";
+            bool had = GetValue<object>(key, null) != null;
+            SetValue(key, null);
         }
 
         public virtual void GetDestDevMemName(out string DevMemName)

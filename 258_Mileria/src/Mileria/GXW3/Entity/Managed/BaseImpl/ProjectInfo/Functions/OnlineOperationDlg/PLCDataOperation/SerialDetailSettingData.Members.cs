@@ -6,8 +6,10 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
     {
         public virtual bool DeleteSerialDetailInfo(ulong elemID)
         {
-            //TODO-NATIVE
-            return default(bool);
+            string key = "SerialDetailInfo|" + elemID;
+            bool had = GetValue<object>(key, null) != null;
+            SetValue(key, null);
+            return had;
         }
 
         public virtual void GetSerialDetailData(ulong elemID, out global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.SerialDetailData SerialDetailInfo)
