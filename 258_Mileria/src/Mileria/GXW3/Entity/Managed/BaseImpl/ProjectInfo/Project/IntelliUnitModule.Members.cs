@@ -6,8 +6,8 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     {
         public virtual int CloseDatabase()
         {
-            //TODO-NATIVE
-            return default(int);
+            SetValue("DatabaseOpen", false);
+            return 0;
         }
 
         public virtual int DeleteBlankData(string szTableName)
@@ -20,19 +20,24 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual int DeleteSelectData(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IntelliUnitDataKey stIntelliDataKey)
         {
-            //TODO-NATIVE
-            return default(int);
+            var rows = Data();
+            rows.RemoveAll(d => Same(d.stDataKey, stIntelliDataKey));
+            SetValue("SelectData", rows);
+            return 0;
         }
 
         public virtual int DeleteSelectRangeData(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IntelliUnitDataKey stIntelliDataKey)
         {
-            //TODO-NATIVE
-            return default(int);
+            var rows = RangeData();
+            rows.RemoveAll(d => Same(d.stDataKey, stIntelliDataKey));
+            SetValue("SelectRangeData", rows);
+            return 0;
         }
 
         public virtual void FireEvent_UpdateOtherParameterView(bool bRedraw)
         {
-            //TODO-NATIVE
+            // A changed value raises the element's Updated signal for the other parameter views.
+            SetValue("UpdateOtherParameterView", GetValue("UpdateOtherParameterView", 0) + 1);
         }
 
         public virtual int GetAutoRefParamBlockCount(ref uint ulToCpuParamBlockCount, ref uint ulFromCpuParamBlockCount)
@@ -127,32 +132,34 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual int GetSelectData(ref global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IntelliUnitData> stIntelliUnitDataList, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IntelliUnitDataKey stIntelliDataKey)
         {
-            //TODO-NATIVE
-            return default(int);
+            stIntelliUnitDataList = Data().FindAll(d => Same(d.stDataKey, stIntelliDataKey));
+            return 0;
         }
 
         public virtual int GetSelectDataByMethodType(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IntelliUnitDataKey stIntelliDataKey, string szMethodType, ref global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IntelliUnitData> stIntelliUnitDataList)
         {
-            //TODO-NATIVE
-            return default(int);
+            stIntelliUnitDataList = Data().FindAll(d => Same(d.stDataKey, stIntelliDataKey));
+            return 0;
         }
 
         public virtual int GetSelectOutOfRangeData(ref global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IntelliUnitData> stIntelliRangeDataList, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IntelliUnitDataKey stIntelliDataKey)
         {
-            //TODO-NATIVE
-            return default(int);
+            // A value outside its key's range: its number read as the range's minimum and maximum are.
+            var ranges = RangeData();
+            stIntelliRangeDataList = Data().FindAll(d => Same(d.stDataKey, stIntelliDataKey) && ranges.Exists(r => Same(r.stDataKey, d.stDataKey) && OutOf(d.strData, r)));
+            return 0;
         }
 
         public virtual int GetSelectRangeData(ref global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IntelliRangeData> stIntelliRangeDataList, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IntelliUnitDataKey stIntelliDataKey)
         {
-            //TODO-NATIVE
-            return default(int);
+            stIntelliRangeDataList = RangeData().FindAll(d => Same(d.stDataKey, stIntelliDataKey));
+            return 0;
         }
 
         public virtual int GetSelectUnDefaultData(ref global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IntelliUnitData> stIntelliRangeDataList, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IntelliUnitDataKey stIntelliDataKey)
         {
-            //TODO-NATIVE
-            return default(int);
+            stIntelliRangeDataList = Data().FindAll(d => Same(d.stDataKey, stIntelliDataKey) && d.strData != d.strDataDefault);
+            return 0;
         }
 
         public virtual bool GetSynchroSettingStatus()
@@ -179,8 +186,10 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual int InitUnitDataTable(string szProfileXMLPath)
         {
-            //TODO-NATIVE
-            return default(int);
+            SetValue("ProfileXMLPath", szProfileXMLPath);
+            SetValue("SelectData", null);
+            SetValue("SelectRangeData", null);
+            return 0;
         }
 
         public virtual bool IsExistTable(string szTableName)
@@ -199,8 +208,8 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual int OpenDatabase()
         {
-            //TODO-NATIVE
-            return default(int);
+            SetValue("DatabaseOpen", true);
+            return 0;
         }
 
         public virtual int SetDbName(string szSetDbName)
@@ -246,18 +255,28 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual int SetSelectData(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IntelliUnitData> stIntelliUnitDataList, byte ucMode)
         {
-            string key = "SelectData";
-            bool ok0 = SetValue(key + "#0", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IntelliUnitData>(stIntelliUnitDataList));
-            bool ok1 = SetValue(key + "#1", ucMode);
-            return default(int);
+            var rows = Data();
+            foreach (var d in stIntelliUnitDataList)
+            {
+                rows.RemoveAll(x => Same(x.stDataKey, d.stDataKey) && x.stDataKey.strLabel == d.stDataKey.strLabel);
+                rows.Add(d);
+            }
+            SetValue("SelectData", rows);
+            SetValue("SelectDataMode", ucMode);
+            return 0;
         }
 
         public virtual int SetSelectRangeData(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IntelliRangeData> stIntelliRangeDataList, byte ucMode)
         {
-            string key = "SelectRangeData";
-            bool ok0 = SetValue(key + "#0", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IntelliRangeData>(stIntelliRangeDataList));
-            bool ok1 = SetValue(key + "#1", ucMode);
-            return default(int);
+            var rows = RangeData();
+            foreach (var d in stIntelliRangeDataList)
+            {
+                rows.RemoveAll(x => Same(x.stDataKey, d.stDataKey) && x.stDataKey.strLabel == d.stDataKey.strLabel);
+                rows.Add(d);
+            }
+            SetValue("SelectRangeData", rows);
+            SetValue("SelectRangeDataMode", ucMode);
+            return 0;
         }
 
         public virtual void SetSynchroSettingStatus(bool bEnable)

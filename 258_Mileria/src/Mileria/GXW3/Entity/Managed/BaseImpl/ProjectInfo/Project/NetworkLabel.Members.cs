@@ -6,8 +6,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     {
         public virtual bool ExecuteCommit()
         {
-            //TODO-NATIVE
-            return default(bool);
+            bool open = GetValue("Transaction", false);
+            SetValue("Transaction", false);
+            return open;
         }
 
         public virtual uint GetSlaveChannelNum()
@@ -19,14 +20,14 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual bool Rollback()
         {
-            //TODO-NATIVE
-            return default(bool);
+            bool open = GetValue("Transaction", false);
+            SetValue("Transaction", false);
+            return open;
         }
 
         public virtual bool SetTransaction()
         {
-            string key = "Transaction";
-            return true;
+            return SetValue("Transaction", true);
         }
     }
 }

@@ -6,18 +6,22 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
     {
         public virtual void Add(string key, string value)
         {
-            //TODO-NATIVE
+            var table = new global::System.Collections.Generic.Dictionary<string, string>(GetValue("Channel", new global::System.Collections.Generic.Dictionary<string, string>()));
+            table[key] = value;
+            SetValue("Channel", table);
         }
 
         public virtual global::System.Tuple<string, bool> Find(string key)
         {
-            //TODO-NATIVE
-            return default(global::System.Tuple<string, bool>);
+            string value;
+            bool found = GetValue("Channel", new global::System.Collections.Generic.Dictionary<string, string>()).TryGetValue(key, out value);
+            return global::System.Tuple.Create(value, found);
         }
 
         public virtual void Remove(string key)
         {
-            //TODO-NATIVE
+            var table = new global::System.Collections.Generic.Dictionary<string, string>(GetValue("Channel", new global::System.Collections.Generic.Dictionary<string, string>()));
+            if (table.Remove(key)) SetValue("Channel", table);
         }
     }
 }

@@ -20,7 +20,8 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User
 
         public virtual void RequestUpdatedNotification()
         {
-            //TODO-NATIVE
+            // A changed value raises the element's Updated signal for the screens that listen.
+            SetValue("UpdatedNotification", GetValue("UpdatedNotification", 0) + 1);
         }
 
         public virtual bool SetColorFontData(global::Mileria.GXW3.Entity.Managed.Base.User.ColorFontData cfData)

@@ -13,7 +13,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.CommandTool
 
         public virtual void SetCommandToolDlgUnitData(ulong stProjectID, ulong uiTraceabilityId, ref global::Mileria.GXW3.Entity.Managed.Base.User.Functions.CommandTool.CommandToolDlgUnitData DlgUnitData)
         {
-            //TODO-NATIVE
+            SetValue("CommandToolDlgUnitData|" + stProjectID + "|" + uiTraceabilityId, DlgUnitData);
         }
     }
 }

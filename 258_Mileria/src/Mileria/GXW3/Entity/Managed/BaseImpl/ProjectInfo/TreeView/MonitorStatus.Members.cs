@@ -6,7 +6,8 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
     {
         public virtual void EraseModifyValueLog(global::Mileria.GXW3.Entity.Managed.Base.SystemInfo.MODIFYVALUELOG stLog)
         {
-            //TODO-NATIVE
+            var log = new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.SystemInfo.MODIFYVALUELOG>(GetValue("ModifyValueLog", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.SystemInfo.MODIFYVALUELOG>()));
+            if (log.Remove(stLog)) SetValue("ModifyValueLog", log);
         }
 
         public virtual bool GetFbInstance(ulong elementId, ref string szFbInstance, ref ulong fbElementId)

@@ -21,22 +21,34 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
 
         public virtual void Start(string szMonitorType)
         {
-            //TODO-NATIVE
+            var run = new global::System.Collections.Generic.HashSet<string>(GetValue("Running", new global::System.Collections.Generic.HashSet<string>()));
+            run.Add(szMonitorType);
+            SetValue("Running", run);
+            SetValue("Update", true);
         }
 
         public virtual void StartWorkWindow(global::System.Collections.Generic.HashSet<ulong> elementIdList)
         {
-            //TODO-NATIVE
+            var windows = new global::System.Collections.Generic.HashSet<ulong>(GetValue("WorkWindows", new global::System.Collections.Generic.HashSet<ulong>()));
+            windows.UnionWith(elementIdList);
+            SetValue("WorkWindows", windows);
+            SetValue("Update", true);
         }
 
         public virtual void Stop(string szMonitorType)
         {
-            //TODO-NATIVE
+            var run = new global::System.Collections.Generic.HashSet<string>(GetValue("Running", new global::System.Collections.Generic.HashSet<string>()));
+            run.Remove(szMonitorType);
+            SetValue("Running", run);
+            SetValue("Update", true);
         }
 
         public virtual void StopWorkWindow(global::System.Collections.Generic.HashSet<ulong> elementIdList)
         {
-            //TODO-NATIVE
+            var windows = new global::System.Collections.Generic.HashSet<ulong>(GetValue("WorkWindows", new global::System.Collections.Generic.HashSet<ulong>()));
+            windows.ExceptWith(elementIdList);
+            SetValue("WorkWindows", windows);
+            SetValue("Update", true);
         }
     }
 }

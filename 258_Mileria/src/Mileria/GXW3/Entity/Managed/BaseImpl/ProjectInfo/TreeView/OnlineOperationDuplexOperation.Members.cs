@@ -6,8 +6,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
     {
         public virtual void GeDriveCopyFlag(ulong stProjectID, out bool bDriveCopyFlag)
         {
-            //TODO-NATIVE
-            bDriveCopyFlag = default(bool);
+            bDriveCopyFlag = GetValue("DriveCopyFlag|" + stProjectID, false);
         }
 
         public virtual void GetLastDisplayDuplexOperation(ulong stProjectID, out int lControl, out int lControlCombo)
@@ -19,9 +18,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
 
         public virtual void SetDriveCopyFlag(ulong stProjectID, bool bDriveCopyFlag)
         {
-            string key = "DriveCopyFlag";
-            bool ok0 = SetValue(key + "#0", stProjectID);
-            bool ok1 = SetValue(key + "#1", bDriveCopyFlag);
+            SetValue("DriveCopyFlag|" + stProjectID, bDriveCopyFlag);
         }
 
         public virtual void SetLastDisplayDuplexOperation(ulong stProjectID, int lControl, int lControlCombo)

@@ -68,7 +68,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
 
         public virtual void SetLabelXmlInfoData(ref global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.LabelXmlInfo LabelXmlData)
         {
-            //TODO-NATIVE
+            SetValue("LabelXmlInfoData", LabelXmlData);
         }
 
         public virtual void SetLocalLabelValueInfo(bool bForCpuFlag, global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.LabelValueInfoList vecLocalLabelValueInfo)

@@ -6,13 +6,12 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
     {
         public virtual void LoadHistoryListForcedONOFF(ulong stProjectID, out global::System.Collections.Generic.List<string> lstHistoryList)
         {
-            //TODO-NATIVE
-            lstHistoryList = new global::System.Collections.Generic.List<string>();
+            lstHistoryList = new global::System.Collections.Generic.List<string>(GetValue("HistoryListForcedONOFF|" + stProjectID, new global::System.Collections.Generic.List<string>()));
         }
 
         public virtual void SaveHistoryListForcedONOFF(ulong stProjectID, global::System.Collections.Generic.List<string> lstHistoryList)
         {
-            //TODO-NATIVE
+            SetValue("HistoryListForcedONOFF|" + stProjectID, new global::System.Collections.Generic.List<string>(lstHistoryList));
         }
     }
 }

@@ -54,17 +54,20 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
 
         public virtual void GetPcReadWriteDispItemData(bool[] p)
         {
-            //TODO-NATIVE
+            var stored = GetValue<bool[]>("PcReadWriteDispItemData", null);
+            if (stored != null) global::System.Array.Copy(stored, p, global::System.Math.Min(stored.Length, p.Length));
         }
 
         public virtual void GetPcReadWriteDispSetData(bool[] p)
         {
-            //TODO-NATIVE
+            var stored = GetValue<bool[]>("PcReadWriteDispSetData", null);
+            if (stored != null) global::System.Array.Copy(stored, p, global::System.Math.Min(stored.Length, p.Length));
         }
 
         public virtual void GetPcReadWriteFavoriteSetData(bool[] p)
         {
-            //TODO-NATIVE
+            var stored = GetValue<bool[]>("PcReadWriteFavoriteSetData", null);
+            if (stored != null) global::System.Array.Copy(stored, p, global::System.Math.Min(stored.Length, p.Length));
         }
 
         public virtual void GetPlcReadInformation(out global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PcReadWriteItemDataList ReadWriteInfo)
@@ -174,20 +177,17 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
 
         public virtual void SetPcReadWriteDispItemData(bool[] p)
         {
-            string key = "PcReadWriteDispItemData";
-            bool ok0 = SetValue(key, p);
+            SetValue("PcReadWriteDispItemData", (bool[])p.Clone());
         }
 
         public virtual void SetPcReadWriteDispSetData(bool[] p)
         {
-            string key = "PcReadWriteDispSetData";
-            bool ok0 = SetValue(key, p);
+            SetValue("PcReadWriteDispSetData", (bool[])p.Clone());
         }
 
         public virtual void SetPcReadWriteFavoriteSetData(bool[] p)
         {
-            string key = "PcReadWriteFavoriteSetData";
-            bool ok0 = SetValue(key, p);
+            SetValue("PcReadWriteFavoriteSetData", (bool[])p.Clone());
         }
 
         public virtual void SetPlcReadInformation(global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PcReadWriteItemDataList ReadWriteInfo)

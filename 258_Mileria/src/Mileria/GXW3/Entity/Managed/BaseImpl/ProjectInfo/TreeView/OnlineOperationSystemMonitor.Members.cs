@@ -32,7 +32,8 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
 
         public virtual void MakeSysMonStatus(bool IsWillStop)
         {
-            //TODO-NATIVE
+            // The system monitor runs until it is told it will stop.
+            SetSysMonStatus(!IsWillStop);
         }
 
         public virtual void SetCpuNo(global::System.ValueType iSlotNo, string szUnitname, string szIONo)

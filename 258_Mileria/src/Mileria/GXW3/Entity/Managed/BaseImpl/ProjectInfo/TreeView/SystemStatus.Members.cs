@@ -13,12 +13,12 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
 
         public virtual void RequestToResumeParseProcess()
         {
-            //TODO-NATIVE
+            SetValue("ParseProcessSuspended", false);
         }
 
         public virtual void RequestToSuspendParseProcess()
         {
-            //TODO-NATIVE
+            SetValue("ParseProcessSuspended", true);
         }
 
         public virtual void SetUISilentMode(bool bSilent)

@@ -13,8 +13,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
 
         public virtual bool CloseAllZoom()
         {
-            //TODO-NATIVE
-            return default(bool);
+            // Window layout is the main frame's work: with no native frame behind this element
+            // nothing is shown, and the caller is told so.
+            return false;
         }
 
         public virtual ulong[] GetElementIdList()
@@ -47,26 +48,30 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
 
         public virtual bool ShowArranged(ulong upper, ulong lower, int arrange, int ratio)
         {
-            //TODO-NATIVE
-            return default(bool);
+            // Window layout is the main frame's work: with no native frame behind this element
+            // nothing is shown, and the caller is told so.
+            return false;
         }
 
         public virtual bool ShowInlineSt(ulong treeViewElementId, bool active)
         {
-            //TODO-NATIVE
-            return default(bool);
+            // Window layout is the main frame's work: with no native frame behind this element
+            // nothing is shown, and the caller is told so.
+            return false;
         }
 
         public virtual bool ShowTiled(ulong upper, ulong lower, bool activeFrame)
         {
-            //TODO-NATIVE
-            return default(bool);
+            // Window layout is the main frame's work: with no native frame behind this element
+            // nothing is shown, and the caller is told so.
+            return false;
         }
 
         public virtual bool ShowZoom(ulong zoomId, bool bIsTreeId, ulong callerId, bool bIsCallerTreeId, bool bActiveFrame)
         {
-            //TODO-NATIVE
-            return default(bool);
+            // Window layout is the main frame's work: with no native frame behind this element
+            // nothing is shown, and the caller is told so.
+            return false;
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
 
         public virtual void Clear()
         {
-            //TODO-NATIVE
+            SetValue("ZoomRate", null);
         }
 
         public virtual ushort DispScaleMax
@@ -31,12 +31,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
 
         public virtual void ZoomIn(int iRates)
         {
-            //TODO-NATIVE
+            int max = DispScaleMax == 0 ? ushort.MaxValue : DispScaleMax;
+            SetValue("ZoomRate", (ushort)global::System.Math.Min(max, ZoomRate + iRates));
         }
 
         public virtual void ZoomOut(int iRates)
         {
-            //TODO-NATIVE
+            SetValue("ZoomRate", (ushort)global::System.Math.Max(DispScaleMin, ZoomRate - iRates));
         }
 
         public virtual ushort ZoomRate

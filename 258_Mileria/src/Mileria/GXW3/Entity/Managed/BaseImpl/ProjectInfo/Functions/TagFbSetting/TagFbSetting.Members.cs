@@ -119,7 +119,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.TagFbSettin
 
         public virtual void RequestToSetAllUnCompileFlgReassignment()
         {
-            //TODO-NATIVE
+            SetValue("AllUnCompileFlgReassignment", true);
         }
 
         public virtual void SetBuildID(string szBuildId)
