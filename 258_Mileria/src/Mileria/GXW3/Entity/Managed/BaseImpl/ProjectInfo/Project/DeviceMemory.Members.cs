@@ -4,11 +4,6 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 {
     partial class DeviceMemory
     {
-        public virtual void ClearAllValue(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceSet> deviceList)
-        {
-            //TODO-NATIVE
-        }
-
         public virtual void GetDeviceRangesWithinDb(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceInitRange> stDeviceRangeList, int iLineWords)
         {
             string key = "DeviceRangesWithinDb|" + iLineWords;
@@ -21,38 +16,11 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             foreach (var v in GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceCodeSet>())) deviceList.Add(v);
         }
 
-        public virtual void GetValue(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData memoryData)
-        {
-            //TODO-NATIVE
-        }
-
-        public virtual void GetValue(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData> memoryDataList)
-        {
-            string key = "Value";
-            foreach (var v in GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData>())) memoryDataList.Add(v);
-        }
-
         public virtual ushort GetZoomScale()
         {
             string key = "ZoomScale";
             var result = GetValue(key, default(ushort));
             return result;
-        }
-
-        public virtual void SetValue(global::System.Collections.Generic.Dictionary<ulong, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData> memoryDataMap, int setValueType, bool bUndoRedoEnabled)
-        {
-            string key = "Value";
-            bool ok0 = SetValue(key + "#0", new global::System.Collections.Generic.Dictionary<ulong, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData>(memoryDataMap));
-            bool ok1 = SetValue(key + "#1", setValueType);
-            bool ok2 = SetValue(key + "#2", bUndoRedoEnabled);
-        }
-
-        public virtual void SetValue(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData> memoryDataList, int setValueType, bool bUndoRedoEnabled)
-        {
-            string key = "Value";
-            bool ok0 = SetValue(key + "#0", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData>(memoryDataList));
-            bool ok1 = SetValue(key + "#1", setValueType);
-            bool ok2 = SetValue(key + "#2", bUndoRedoEnabled);
         }
 
         public virtual bool SetZoomScale(ushort usZoomScale)
@@ -179,37 +147,5 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             bool ok0 = SetValue(key, bSelectedGlobal);
         }
 
-        public virtual void ClearAllUndoRedoPoints()
-        {
-            string key = "AllUndoRedoPoints";
-            bool had = GetValue<object>(key, null) != null;
-            SetValue(key, null);
-        }
-
-        public virtual int GetRedoCount()
-        {
-            string key = "RedoCount";
-            var result = GetValue(key, default(int));
-            return result;
-        }
-
-        public virtual int GetUndoCount()
-        {
-            string key = "UndoCount";
-            var result = GetValue(key, default(int));
-            return result;
-        }
-
-        public virtual bool Redo()
-        {
-            //TODO-NATIVE
-            return default(bool);
-        }
-
-        public virtual bool Undo()
-        {
-            //TODO-NATIVE
-            return default(bool);
-        }
     }
 }

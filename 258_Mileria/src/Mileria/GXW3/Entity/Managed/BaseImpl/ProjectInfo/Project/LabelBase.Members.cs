@@ -6,12 +6,21 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     {
         public virtual void AddArguments(string szKey, string szValue)
         {
-            //TODO-NATIVE
+            var args = new global::System.Collections.Generic.Dictionary<string, string>(GetValue("Arguments", new global::System.Collections.Generic.Dictionary<string, string>()));
+            args[szKey] = szValue;
+            SetValue("Arguments", args);
         }
 
         public virtual void ChangeAutoSpaceLineNo(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRowData> lplstRowData)
         {
-            //TODO-NATIVE
+            // The rows keep the row numbers the editor gave them.
+            var rows = Rows;
+            foreach (var given in lplstRowData)
+            {
+                var row = rows.Find(r => r.RowID == given.RowID);
+                if (row != null) row.RowNo = given.RowNo;
+            }
+            Store(rows);
         }
 
         public virtual void CheckRowCount(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ROW_STATE> lstsState, ref int lpRowCount)
@@ -23,36 +32,34 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual bool ConsistencyCheck(int rowId)
         {
-            //TODO-NATIVE
-            return default(bool);
+            return GetRow(rowId) != null;
         }
 
         public virtual global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRelationData CreateRelationData()
         {
-            //TODO-NATIVE
-            return default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRelationData);
+            return new RelationData { LabelID = Id };
         }
 
         public virtual void CreateTable()
         {
-            //TODO-NATIVE
+            if (GetValue<object>(RowsKey, null) == null) Store(new global::System.Collections.Generic.List<RowData>());
         }
 
         public virtual void Delete()
         {
-            //TODO-NATIVE
+            DeleteAllRows();
         }
 
         public virtual void DeleteAdditionalData()
         {
-            string key = "AdditionalData";
-            bool had = GetValue<object>(key, null) != null;
-            SetValue(key, null);
+            SetValue("AdditionalData", null);
         }
 
         public virtual void DeleteAdditionalData(global::System.Collections.Generic.List<int> lstRowID)
         {
-            //TODO-NATIVE
+            var data = Additional();
+            foreach (var id in lstRowID) data.Remove(id);
+            SetValue("AdditionalData", data);
         }
 
         public virtual void DeleteFbInstance(ulong HeaderId)
@@ -71,17 +78,24 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void DeleteUnitLabel(global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string> szMapAdditionalData)
         {
-            //TODO-NATIVE
+            // The unit's label data is the table's own additional data when it is that unit's.
+            var data = Additional();
+            global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string> own;
+            if (data.TryGetValue(0, out own) && global::System.Linq.Enumerable.All(szMapAdditionalData, kv => { string v; return own.TryGetValue(kv.Key, out v) && v == kv.Value; }))
+            {
+                data.Remove(0);
+                SetValue("AdditionalData", data);
+            }
         }
 
         public virtual void EventAutoFire()
         {
-            //TODO-NATIVE
+            // The stand-in raises each change's signal as it is stored: no events are held.
         }
 
         public virtual void EventHold()
         {
-            //TODO-NATIVE
+            // The stand-in raises each change's signal as it is stored: no events are held.
         }
 
         public virtual bool ExtendViewPinState
@@ -92,9 +106,14 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string> GetAdditionalData(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID> lstAdditionalId)
         {
-            string key = "AdditionalData";
-            var result = GetValue(key + "#0", new global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string>());
-            foreach (var v in GetValue(key + "#1", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID>())) lstAdditionalId.Add(v);
+            global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string> own;
+            var result = new global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string>();
+            if (!Additional().TryGetValue(0, out own)) return result;
+            foreach (var id in lstAdditionalId)
+            {
+                string v;
+                if (own.TryGetValue(id, out v)) result[id] = v;
+            }
             return result;
         }
 
@@ -107,9 +126,15 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual bool GetArrayInfo(out global::System.Collections.Generic.Dictionary<int, global::System.Collections.Generic.List<global::System.Tuple<int, long, long>>> arrayInfoMap)
         {
-            string key = "ArrayInfo";
-            arrayInfoMap = GetValue(key, new global::System.Collections.Generic.Dictionary<int, global::System.Collections.Generic.List<global::System.Tuple<int, long, long>>>());
-            return GetValue<object>(key, null) != null;
+            arrayInfoMap = new global::System.Collections.Generic.Dictionary<int, global::System.Collections.Generic.List<global::System.Tuple<int, long, long>>>();
+            foreach (var r in Rows)
+            {
+                if (!r.IsArray()) continue;
+                var arrays = new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IArrayData>();
+                r.GetArrayInfo(arrays);
+                arrayInfoMap[r.RowID] = arrays.ConvertAll(a => global::System.Tuple.Create((int)a.ArrayNo, a.ArrayStartNo, a.ArrayCount));
+            }
+            return arrayInfoMap.Count > 0;
         }
 
         public virtual void GetColumnDefine(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnDefine> lplstColumn)
@@ -242,8 +267,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void GetUncompiledRows(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRowData> lplstRowData)
         {
-            string key = "UncompiledRows";
-            foreach (var v in GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRowData>())) lplstRowData.Add(v);
+            if (!CompiledFlag) GetRowData(lplstRowData);
         }
 
         public virtual int GetViewFontPercentage()
@@ -276,24 +300,23 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void HoldingEventFire()
         {
-            //TODO-NATIVE
+            // No events were held (see EventHold): nothing to fire.
         }
 
         public virtual void HoldingEventFire(bool isSkip)
         {
-            //TODO-NATIVE
+            // No events were held (see EventHold): nothing to fire.
         }
 
         public virtual void HoldingEventFireForImportLabel(bool bImportCreate)
         {
-            //TODO-NATIVE
+            // No events were held (see EventHold): nothing to fire.
         }
 
         public virtual bool IsAssigned(int lRowId)
         {
-            string key = "Assigned|" + lRowId;
-            var result = GetValue(key, default(bool));
-            return result;
+            var r = GetRow(lRowId);
+            return r != null && r.GetStringValue(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_MELSEC_DEVICE).Length > 0;
         }
 
         public virtual bool IsCheckWriteProtection()
@@ -319,52 +342,58 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual bool IsUnit()
         {
-            string key = "Unit";
-            var result = GetValue(key, default(bool));
-            return result;
+            return Additional().ContainsKey(0);
         }
 
         public virtual bool MakeSavePoint(string savePtName)
         {
-            //TODO-NATIVE
-            return default(bool);
+            _savePoints[savePtName] = Rows;
+            return true;
         }
 
         public virtual int QuickDiff(ulong dstId)
         {
-            //TODO-NATIVE
-            return default(int);
+            // The number of rows that differ from the other label table's (by row id and columns).
+            var node = global::Mileria.GXW3.Entity.Native.Database.Get(dstId);
+            var other = node == null ? null : global::Mileria.GXW3.Entity.Native.Database.GetValue(node, RowsKey) as global::System.Collections.Generic.List<RowData>;
+            var mine = Rows;
+            if (other == null) return mine.Count;
+            int diff = 0;
+            foreach (var r in mine)
+            {
+                var o = other.Find(x => x.RowID == r.RowID);
+                if (o == null || !SameColumns(r, o)) diff++;
+            }
+            foreach (var o in other) if (!mine.Exists(r => r.RowID == o.RowID)) diff++;
+            return diff;
         }
 
         public virtual void ReleaseMemory()
         {
-            //TODO-NATIVE
+            // The rows are read from the element each time: there is no cache to drop.
         }
 
         public virtual bool ReleaseSavePoint(string savePtName)
         {
-            //TODO-NATIVE
-            return default(bool);
+            return _savePoints.Remove(savePtName);
         }
 
         public virtual void RemoveRowCacheForConvert()
         {
-            string key = "RowCacheForConvert";
-            bool had = GetValue<object>(key, null) != null;
-            SetValue(key, null);
+            // The rows are read from the element each time: there is no cache to drop.
         }
 
         public virtual void RemoveSeeRowIDByLabelNameCache()
         {
-            string key = "SeeRowIDByLabelNameCache";
-            bool had = GetValue<object>(key, null) != null;
-            SetValue(key, null);
+            // The rows are read from the element each time: there is no cache to drop.
         }
 
         public virtual bool RollbackSavePoint(string savePtName)
         {
-            //TODO-NATIVE
-            return default(bool);
+            global::System.Collections.Generic.List<RowData> rows;
+            if (!_savePoints.TryGetValue(savePtName, out rows)) return false;
+            _savePoints.Remove(savePtName);
+            return Store(rows);
         }
 
         public virtual void SetArgsElementNameTypeToUndefineLabel()
@@ -398,20 +427,23 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual bool SystemLabelVerUp1to2(global::System.Collections.Generic.List<int> lstRowId)
         {
-            //TODO-NATIVE
-            return default(bool);
+            // The rows already have the one layout this table keeps; the ones named must exist.
+            var rows = Rows;
+            return lstRowId.TrueForAll(id => rows.Exists(r => r.RowID == id));
         }
 
         public virtual void UpdateAdditionalData(global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string> szMapAdditionalData)
         {
-            string key = "AdditionalData";
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string>(szMapAdditionalData));
+            var data = Additional();
+            data[0] = new global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string>(szMapAdditionalData);
+            SetValue("AdditionalData", data);
         }
 
         public virtual void UpdateAdditionalData(global::System.Collections.Generic.Dictionary<int, global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string>> lpmapAdditionalData)
         {
-            string key = "AdditionalData";
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.Dictionary<int, global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string>>(lpmapAdditionalData));
+            var data = Additional();
+            foreach (var row in lpmapAdditionalData) data[row.Key] = new global::System.Collections.Generic.Dictionary<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AddtionalID, string>(row.Value);
+            SetValue("AdditionalData", data);
         }
 
         public virtual void UpdateDeviceAssignData(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IDeviceAssign> lplstDeviceAssignData)
