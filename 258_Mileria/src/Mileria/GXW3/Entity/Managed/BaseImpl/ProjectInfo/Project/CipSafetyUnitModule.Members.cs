@@ -6,8 +6,8 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     {
         public virtual bool CloseTool()
         {
-            //TODO-NATIVE
-            return default(bool);
+            // No tool window is opened from this element: there is nothing left open.
+            return true;
         }
 
         public virtual bool GetAutoRefreshDialogData(out global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AUTO_REFRESH_DIALOG_DATA autoRefreshData)
@@ -19,8 +19,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual bool SetAutoRefreshDialogData(ref global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.AUTO_REFRESH_DIALOG_DATA autoRefreshData)
         {
-            //TODO-NATIVE
-            return default(bool);
+            return SetValue("AutoRefreshDialogData", autoRefreshData);
         }
     }
 }

@@ -11,8 +11,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual bool FindBinary(ulong ulId, string szFileName)
         {
-            //TODO-NATIVE
-            return default(bool);
+            // A converted binary of the element in the project's work area.
+            var root = global::Mileria.GXW3.Entity.Native.Database.Root(global::Mileria.GXW3.Entity.Native.Database.Get(ulId));
+            return root != null && !string.IsNullOrEmpty(szFileName) && global::System.IO.File.Exists(global::System.IO.Path.Combine(root.WorkAreaPath, szFileName));
         }
 
         public virtual void SetOnlyRebuildAll(bool bIsOnlyRebuildAll)

@@ -55,7 +55,8 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void InitializeOwnEntity()
         {
-            //TODO-NATIVE
+            // A new window starts from no remembered window number.
+            SetValue("DeviceBufferMonitorWinNo", null);
         }
 
         public virtual void SetAddressHistory(int iPaneNo, global::System.Collections.Generic.List<string> addressHistory)

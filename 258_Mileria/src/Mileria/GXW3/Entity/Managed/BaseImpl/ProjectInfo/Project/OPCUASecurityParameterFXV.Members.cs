@@ -6,8 +6,8 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     {
         public virtual bool CloseTool()
         {
-            //TODO-NATIVE
-            return default(bool);
+            // No tool window is opened from this element: there is nothing left open.
+            return true;
         }
     }
 }

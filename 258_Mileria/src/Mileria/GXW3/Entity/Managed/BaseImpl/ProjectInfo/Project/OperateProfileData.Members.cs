@@ -6,7 +6,18 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     {
         public virtual void CreateProfileDataID()
         {
-            //TODO-NATIVE
+            // The next number after the highest one among the profiles beside this one.
+            int max = 0;
+            var parent = Parent;
+            if (parent != null)
+            {
+                foreach (var e in parent.FindChildren(Type, false))
+                {
+                    var p = e as OperateProfileData;
+                    if (p != null && p.Id != Id) max = global::System.Math.Max(max, p.GetProfileID());
+                }
+            }
+            SetValue("ProfileID", max + 1);
         }
 
         public virtual int GetCalcProfileType()
@@ -158,7 +169,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void SuspendUnsavedStateFlag(bool bSuspend)
         {
-            //TODO-NATIVE
+            SetValue("UnsavedStateFlagSuspended", bSuspend);
         }
     }
 }

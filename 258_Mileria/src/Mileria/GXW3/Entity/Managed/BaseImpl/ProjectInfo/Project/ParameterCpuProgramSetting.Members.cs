@@ -6,8 +6,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     {
         public virtual bool ChangeProgramType(string name, int executeType)
         {
-            //TODO-NATIVE
-            return default(bool);
+            return SetValue("ProgramType|" + name, executeType);
         }
 
         public virtual bool GetExeType(out int executeType, string name)

@@ -6,8 +6,10 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     {
         public virtual uint EndSetupParameterData(uint DataFixationMod)
         {
-            //TODO-NATIVE
-            return default(uint);
+            bool open = GetValue("SetupParameterData", false);
+            SetValue("SetupParameterData", false);
+            SetValue("DataFixationMod", DataFixationMod);
+            return open ? 0u : 1u;
         }
 
         public virtual uint GetBaseNo()
@@ -82,16 +84,16 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual uint GetParameterData(uint dwNodeID, global::Mileria.GXW3.Utility.Managed.Parameter.IGCParam_IntermediateParam lpManagedIntParamIF)
         {
-            //TODO-NATIVE
-            return default(uint);
+            // A node's data is the intermediate object last set for it; the engine that would copy
+            // it into another object is not rebuilt, so only that object itself is answered.
+            var stored = GetValue<global::Mileria.GXW3.Utility.Managed.Parameter.IGCParam_IntermediateParam>("ParameterData|" + dwNodeID, null);
+            return stored != null && ReferenceEquals(stored, lpManagedIntParamIF) ? 0u : 1u;
         }
 
         public virtual uint GetParameterData(uint dwNodeID, out global::Mileria.GXW3.Utility.Managed.Parameter.IGCParam_IntermediateParam lpManagedIntParamIF)
         {
-            string key = "ParameterData|" + dwNodeID;
-            var result = GetValue(key + "#0", default(uint));
-            lpManagedIntParamIF = GetValue(key + "#1", default(global::Mileria.GXW3.Utility.Managed.Parameter.IGCParam_IntermediateParam));
-            return result;
+            lpManagedIntParamIF = GetValue<global::Mileria.GXW3.Utility.Managed.Parameter.IGCParam_IntermediateParam>("ParameterData|" + dwNodeID, null);
+            return lpManagedIntParamIF != null ? 0u : 1u;
         }
 
         public virtual uint GetSlotNo()
@@ -138,20 +140,23 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual uint ReDeserialize(string szFunckindStr)
         {
-            //TODO-NATIVE
-            return default(uint);
+            // The parameter engine (the native intermediate parameter objects of each node) is not
+            // rebuilt: the call fails (non-zero), which callers take as their error path.
+            return 1;
         }
 
         public virtual uint ReloadAttribute(global::Mileria.GXW3.Utility.Managed.Parameter.ST_PARAM_CPU_INFO stCpuInfo, string szUnitkindStr, uint dwNodeID)
         {
-            //TODO-NATIVE
-            return default(uint);
+            // The parameter engine (the native intermediate parameter objects of each node) is not
+            // rebuilt: the call fails (non-zero), which callers take as their error path.
+            return 1;
         }
 
         public virtual uint RestoreDefaultNode(uint dwNodeID, bool bSingleNode)
         {
-            //TODO-NATIVE
-            return default(uint);
+            // A node back at its default holds no data of its own.
+            SetValue("ParameterData|" + dwNodeID, null);
+            return 0;
         }
 
         public virtual void SetIndispConfirmed(uint dwConfirmed)
@@ -168,15 +173,12 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual uint SetParameterData(uint dwNodeID, global::Mileria.GXW3.Utility.Managed.Parameter.IGCParam_IntermediateParam lpManagedIntParamIF)
         {
-            string key = "ParameterData|" + dwNodeID;
-            bool ok0 = SetValue(key, lpManagedIntParamIF);
-            return default(uint);
+            return SetValue("ParameterData|" + dwNodeID, lpManagedIntParamIF) ? 0u : 1u;
         }
 
         public virtual uint SetParameterData(uint dwNodeID, ref global::Mileria.GXW3.Utility.Managed.Parameter.IGCParam_IntermediateParam lpManagedIntParamIF)
         {
-            //TODO-NATIVE
-            return default(uint);
+            return SetValue("ParameterData|" + dwNodeID, lpManagedIntParamIF) ? 0u : 1u;
         }
 
         public virtual void SetSystemMounting(bool bMount)
@@ -187,8 +189,8 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual uint StartSetupParameterData()
         {
-            //TODO-NATIVE
-            return default(uint);
+            SetValue("SetupParameterData", true);
+            return 0;
         }
     }
 }

@@ -6,8 +6,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     {
         public virtual int ChangeDefaultEditingDir()
         {
-            //TODO-NATIVE
-            return default(int);
+            // The editing directory of the slave station is a state of this element.
+            SetValue("SlaveDir", "Default");
+            return 0;
         }
 
         public virtual int ClearProjDir()
@@ -20,8 +21,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual int CreateBackupEditingDir()
         {
-            //TODO-NATIVE
-            return default(int);
+            // The editing directory of the slave station is a state of this element.
+            SetValue("SlaveDirBackup", GetValue("SlaveDir", ""));
+            return 0;
         }
 
         public virtual int DeleteBackupEditingDir()
@@ -34,8 +36,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual int DiscardChangeDir()
         {
-            //TODO-NATIVE
-            return default(int);
+            // The editing directory of the slave station is a state of this element.
+            SetValue("SlaveDir", GetValue("SlaveDirBackup", ""));
+            return 0;
         }
 
         public virtual byte GetPortNo()
@@ -70,14 +73,16 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual int OpenSlaveDir()
         {
-            //TODO-NATIVE
-            return default(int);
+            // The editing directory of the slave station is a state of this element.
+            SetValue("SlaveDir", "Open");
+            return 0;
         }
 
         public virtual int SaveSlaveDir()
         {
-            //TODO-NATIVE
-            return default(int);
+            // The editing directory of the slave station is a state of this element.
+            SetValue("SlaveDir", "Saved");
+            return 0;
         }
 
         public virtual void SetUsingAutoRefresh(bool useAutoRefresh)

@@ -6,8 +6,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.TagFbSettin
     {
         public virtual bool CheckDuplicateLabelName(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel tagFbSettingInfo)
         {
-            //TODO-NATIVE
-            return default(bool);
+            // Another row of the setting with the same tag name.
+            var rows = GetValue("TagFbSettingRows", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>());
+            return rows.Exists(r => r.RowNo != tagFbSettingInfo.RowNo && !string.IsNullOrEmpty(r.TagName) && r.TagName == tagFbSettingInfo.TagName);
         }
 
         public virtual string GetBuildID()

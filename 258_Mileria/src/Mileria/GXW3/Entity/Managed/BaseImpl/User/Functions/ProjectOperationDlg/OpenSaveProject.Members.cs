@@ -6,7 +6,10 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.ProjectOperationDl
     {
         public virtual void Clear()
         {
-            //TODO-NATIVE
+            foreach (var key in new[] { "AutoOpen", "AutoOpenProjectPath", "FilePathName", "Keywords", "ProjectFilePath", "ProjectType", "Title", "WorkSpacePath" })
+            {
+                SetValue(key, null);
+            }
         }
 
         public virtual bool GetAutoOpen()
