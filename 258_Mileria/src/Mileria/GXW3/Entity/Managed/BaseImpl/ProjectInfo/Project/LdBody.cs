@@ -13,7 +13,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     /// <summary>
     /// ラダーボディの実装クラス
     /// </summary>
-    public class LdBody : Body, ILdBody, IIstBlockHolder
+    public partial class LdBody : Body, ILdBody, IIstBlockHolder
     {
         /// <summary>
         /// ラダー用ストレージ

@@ -1,0 +1,295 @@
+// The members of LdBody whose bodies were native code: each keeps its value on the element in
+// the project database (Entity.Native stand-in), under the name its Get/Set pair shares.
+namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
+{
+    partial class LdBody
+    {
+        public virtual void AddIndexing(string strIndexScript)
+        {
+            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+        }
+
+        public virtual bool AutoScaling
+        {
+            [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] get { return GetValue("AutoScaling", default(bool)); }
+            set { SetValue("AutoScaling", value); }
+        }
+
+        public virtual void CallDeleteSectionStatementsEvent(global::System.Collections.Generic.List<global::Mileria.GXW3.Domain.Managed.Lang.Id> blockIds)
+        {
+            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+        }
+
+        public virtual bool ChangeSecurityInfo()
+        {
+            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+            return default(bool);
+        }
+
+        public virtual void CreateMement()
+        {
+            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+        }
+
+        public virtual void DeleteBlock(global::Mileria.GXW3.Domain.Managed.Lang.Id blockId)
+        {
+            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+        }
+
+        public virtual void DeleteIndexing()
+        {
+            string key = "Indexing";
+            bool had = GetValue<object>(key, null) != null;
+            SetValue(key, null);
+        }
+
+        public virtual global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DEV_LBL_DISP_TYPE DevLblDispType
+        {
+            get { return GetValue("DevLblDispType", default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DEV_LBL_DISP_TYPE)); }
+            set { SetValue("DevLblDispType", value); }
+        }
+
+        public virtual bool DisplayComment
+        {
+            [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] get { return GetValue("DisplayComment", default(bool)); }
+            set { SetValue("DisplayComment", value); }
+        }
+
+        public virtual bool DisplayDevice
+        {
+            [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] get { return GetValue("DisplayDevice", default(bool)); }
+            set { SetValue("DisplayDevice", value); }
+        }
+
+        public virtual bool DisplayNote
+        {
+            [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] get { return GetValue("DisplayNote", default(bool)); }
+            set { SetValue("DisplayNote", value); }
+        }
+
+        public virtual bool DisplayStatement
+        {
+            [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] get { return GetValue("DisplayStatement", default(bool)); }
+            set { SetValue("DisplayStatement", value); }
+        }
+
+        public virtual bool ExistsDb()
+        {
+            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+            return default(bool);
+        }
+
+        public virtual bool GetBitMonitorMode()
+        {
+            string key = "BitMonitorMode";
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual void GetColWidth(out global::System.Collections.Generic.List<int> lColWidthList)
+        {
+            string key = "ColWidth";
+            lColWidthList = GetValue(key, new global::System.Collections.Generic.List<int>());
+        }
+
+        public virtual int GetCursorCol()
+        {
+            string key = "CursorCol";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual int GetCursorRow()
+        {
+            string key = "CursorRow";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual global::System.Collections.Generic.List<string> GetIndexing()
+        {
+            string key = "Indexing";
+            var result = GetValue(key, new global::System.Collections.Generic.List<string>());
+            return result;
+        }
+
+        public virtual global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILadderStorage GetLadderStorage()
+        {
+            string key = "LadderStorage";
+            var result = GetValue(key, default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILadderStorage));
+            return result;
+        }
+
+        public virtual string GetLdDBFileName()
+        {
+            string key = "LdDBFileName";
+            var result = GetValue(key, "");
+            return result;
+        }
+
+        public virtual int GetTopRow()
+        {
+            string key = "TopRow";
+            var result = GetValue(key, default(int));
+            return result;
+        }
+
+        public virtual void InitializeIndexer()
+        {
+            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+        }
+
+        public virtual global::System.Tuple<bool, double> InsertBlock(global::Mileria.GXW3.Domain.Managed.Lang.Id blockId, global::Mileria.GXW3.Domain.Managed.Lang.Id prevBlockId, int blockCount, bool monitorMode, bool simulationMode, int rowCount, int remainingRowCount, bool writing)
+        {
+            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+            return default(global::System.Tuple<bool, double>);
+        }
+
+        public virtual bool IsUpdateWrapCircuit()
+        {
+            string key = "UpdateWrapCircuit";
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual bool IsUsedUndefinedLabel()
+        {
+            string key = "UsedUndefinedLabel";
+            var result = GetValue(key, default(bool));
+            return result;
+        }
+
+        public virtual global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LABEL_NAME_DISP_TYPE LabelNameDispType
+        {
+            get { return GetValue("LabelNameDispType", default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LABEL_NAME_DISP_TYPE)); }
+            set { SetValue("LabelNameDispType", value); }
+        }
+
+        public virtual global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE Mode
+        {
+            get { return GetValue("Mode", default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE)); }
+            set { SetValue("Mode", value); }
+        }
+
+        public virtual void NotifyReplace()
+        {
+            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+        }
+
+        public virtual void Open(bool startTransaction)
+        {
+            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+        }
+
+        public virtual bool OverwriteMode
+        {
+            [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] get { return GetValue("OverwriteMode", default(bool)); }
+            set { SetValue("OverwriteMode", value); }
+        }
+
+        public virtual void RebuildSectionStatementInNavigation()
+        {
+            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+        }
+
+        public virtual void Redo(int selectMode)
+        {
+            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+        }
+
+        public virtual void SaveSelectionBlock()
+        {
+            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+        }
+
+        public virtual string ScopeBlockId
+        {
+            get { return GetValue("ScopeBlockId", ""); }
+            set { SetValue("ScopeBlockId", value); }
+        }
+
+        public virtual void SetBitMonitorMode(bool bBitMonitorMode)
+        {
+            string key = "BitMonitorMode";
+            bool ok0 = SetValue(key, bBitMonitorMode);
+        }
+
+        public virtual void SetColWidth(global::System.Collections.Generic.List<int> lColWidthList)
+        {
+            string key = "ColWidth";
+            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<int>(lColWidthList));
+        }
+
+        public virtual void SetCursorCol(int iCursorCol)
+        {
+            string key = "CursorCol";
+            bool ok0 = SetValue(key, iCursorCol);
+        }
+
+        public virtual void SetCursorRow(int iCursorRow)
+        {
+            string key = "CursorRow";
+            bool ok0 = SetValue(key, iCursorRow);
+        }
+
+        public virtual void SetSkipCRCCheck(bool bSkipCRCCheck)
+        {
+            string key = "SkipCRCCheck";
+            bool ok0 = SetValue(key, bSkipCRCCheck);
+        }
+
+        public virtual void SetTopRow(int iTopRow)
+        {
+            string key = "TopRow";
+            bool ok0 = SetValue(key, iTopRow);
+        }
+
+        public virtual void SetUpdateWrapCircuit(bool bUpdateWrapCircuit)
+        {
+            string key = "UpdateWrapCircuit";
+            bool ok0 = SetValue(key, bUpdateWrapCircuit);
+        }
+
+        public virtual void Undo(int selectMode)
+        {
+            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+        }
+
+        public virtual void UpdateBlock(global::Mileria.GXW3.Domain.Managed.Lang.Id blockId, string milCodeString, int noProcessingCount, int remainingRowCount, bool monitorMode, bool simulationMode)
+        {
+            string key = "Block";
+            bool ok0 = SetValue(key + "#0", blockId);
+            bool ok1 = SetValue(key + "#1", milCodeString);
+            bool ok2 = SetValue(key + "#2", noProcessingCount);
+            bool ok3 = SetValue(key + "#3", remainingRowCount);
+            bool ok4 = SetValue(key + "#4", monitorMode);
+            bool ok5 = SetValue(key + "#5", simulationMode);
+        }
+
+        public virtual void UpdateContactCountIndexer()
+        {
+            string key = "ContactCountIndexer";
+        }
+
+        public virtual void UpdateModifiedDate()
+        {
+            string key = "ModifiedDate";
+        }
+
+        public virtual void UpdateProgramDbCrc(bool bCheckSecurityVersion)
+        {
+            string key = "ProgramDbCrc";
+            bool ok0 = SetValue(key, bCheckSecurityVersion);
+        }
+
+        public virtual void UpdateUndoRedoIndexer()
+        {
+            string key = "UndoRedoIndexer";
+        }
+
+        public virtual string WorkAreaPath
+        {
+            get { return GetValue("WorkAreaPath", ""); }
+        }
+    }
+}
