@@ -7,13 +7,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
         public virtual void GetPrintRangeNo(out global::System.Collections.Generic.List<ulong> RangeNo)
         {
             string key = "PrintRangeNo";
-            RangeNo = GetValue(key, new global::System.Collections.Generic.List<ulong>());
+            RangeNo = new global::System.Collections.Generic.List<ulong>(GetValue(key, new global::System.Collections.Generic.List<ulong>()));
         }
 
         public virtual void GetPrintUsedNo(string szName, out global::System.Collections.Generic.List<ulong> UsedNo)
         {
             string key = "PrintUsedNo|" + szName;
-            UsedNo = GetValue(key, new global::System.Collections.Generic.List<ulong>());
+            UsedNo = new global::System.Collections.Generic.List<ulong>(GetValue(key, new global::System.Collections.Generic.List<ulong>()));
         }
 
         public virtual int PrintRange

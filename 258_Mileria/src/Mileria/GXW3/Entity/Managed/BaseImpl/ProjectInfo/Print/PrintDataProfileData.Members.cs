@@ -7,13 +7,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
         public virtual void GetPrintProfileDataItemInfo(out global::System.Collections.Generic.List<ulong> v)
         {
             string key = "PrintProfileDataItemInfo";
-            v = GetValue(key, new global::System.Collections.Generic.List<ulong>());
+            v = new global::System.Collections.Generic.List<ulong>(GetValue(key, new global::System.Collections.Generic.List<ulong>()));
         }
 
         public virtual void GetPrintTrackItemInfo(ulong elmentId, out global::System.Collections.Generic.List<ulong> v)
         {
             string key = "PrintTrackItemInfo|" + elmentId;
-            v = GetValue(key, new global::System.Collections.Generic.List<ulong>());
+            v = new global::System.Collections.Generic.List<ulong>(GetValue(key, new global::System.Collections.Generic.List<ulong>()));
         }
 
         public virtual bool PrintDetail

@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual global::System.Collections.Generic.List<string> GetAddressHistory(int iPaneNo)
         {
             string key = "AddressHistory|" + iPaneNo;
-            var result = GetValue(key, new global::System.Collections.Generic.List<string>());
+            var result = new global::System.Collections.Generic.List<string>(GetValue(key, new global::System.Collections.Generic.List<string>()));
             return result;
         }
 
@@ -42,7 +42,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual global::System.Collections.Generic.List<string> GetUnitIOHistory(int iPaneNo)
         {
             string key = "UnitIOHistory|" + iPaneNo;
-            var result = GetValue(key, new global::System.Collections.Generic.List<string>());
+            var result = new global::System.Collections.Generic.List<string>(GetValue(key, new global::System.Collections.Generic.List<string>()));
             return result;
         }
 
@@ -62,7 +62,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetAddressHistory(int iPaneNo, global::System.Collections.Generic.List<string> addressHistory)
         {
             string key = "AddressHistory|" + iPaneNo;
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<string>(addressHistory));
+            bool ok0 = SetValue(key, addressHistory == null ? null : new global::System.Collections.Generic.List<string>(addressHistory));
         }
 
         public virtual void SetDeviceBufferMonitorWinNo(int iWinNo)
@@ -92,7 +92,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetUnitIOHistory(int iPaneNo, global::System.Collections.Generic.List<string> unitIOHistory)
         {
             string key = "UnitIOHistory|" + iPaneNo;
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<string>(unitIOHistory));
+            bool ok0 = SetValue(key, unitIOHistory == null ? null : new global::System.Collections.Generic.List<string>(unitIOHistory));
         }
 
         public virtual void SetUpdateModifiedDateOFF()
@@ -128,7 +128,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual global::System.Collections.Generic.List<string> GetDeviceNameHistory(int paneNo)
         {
             string key = "DeviceNameHistory|" + paneNo;
-            var result = GetValue(key, new global::System.Collections.Generic.List<string>());
+            var result = new global::System.Collections.Generic.List<string>(GetValue(key, new global::System.Collections.Generic.List<string>()));
             return result;
         }
 
@@ -161,7 +161,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetDeviceNameHistory(int paneNo, global::System.Collections.Generic.List<string> deviceNameHistory)
         {
             string key = "DeviceNameHistory|" + paneNo;
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<string>(deviceNameHistory));
+            bool ok0 = SetValue(key, deviceNameHistory == null ? null : new global::System.Collections.Generic.List<string>(deviceNameHistory));
         }
 
         public virtual void SetDisplayType(int paneNo, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DisplayTypeData displayType)

@@ -54,7 +54,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual global::System.Collections.Generic.List<string> GetDeviceNameHistory(int paneNo)
         {
             string key = "DeviceNameHistory|" + paneNo;
-            var result = GetValue(key, new global::System.Collections.Generic.List<string>());
+            var result = new global::System.Collections.Generic.List<string>(GetValue(key, new global::System.Collections.Generic.List<string>()));
             return result;
         }
 
@@ -107,7 +107,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetDeviceNameHistory(int paneNo, global::System.Collections.Generic.List<string> deviceNameHistory)
         {
             string key = "DeviceNameHistory|" + paneNo;
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<string>(deviceNameHistory));
+            bool ok0 = SetValue(key, deviceNameHistory == null ? null : new global::System.Collections.Generic.List<string>(deviceNameHistory));
         }
 
         public virtual void SetDisplayType(int paneNo, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DisplayTypeData displayType)

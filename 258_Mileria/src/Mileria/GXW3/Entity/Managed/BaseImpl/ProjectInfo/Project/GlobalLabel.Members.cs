@@ -13,21 +13,21 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.STDeviceBatchAssignment> GetDeviceBatchAssignment()
         {
             string key = "DeviceBatchAssignment";
-            var result = GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.STDeviceBatchAssignment>());
+            var result = new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.STDeviceBatchAssignment>(GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.STDeviceBatchAssignment>()));
             return result;
         }
 
         public virtual global::System.Collections.Generic.Dictionary<string, string> GetTimerDeviceLabelTable()
         {
             string key = "TimerDeviceLabelTable";
-            var result = GetValue(key, new global::System.Collections.Generic.Dictionary<string, string>());
+            var result = new global::System.Collections.Generic.Dictionary<string, string>(GetValue(key, new global::System.Collections.Generic.Dictionary<string, string>()));
             return result;
         }
 
         public virtual void SetDeviceBatchAssignment(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.STDeviceBatchAssignment> lplstBatchAssignmentList, int nSize)
         {
             string key = "DeviceBatchAssignment";
-            bool ok0 = SetValue(key + "#0", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.STDeviceBatchAssignment>(lplstBatchAssignmentList));
+            bool ok0 = SetValue(key + "#0", lplstBatchAssignmentList == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.STDeviceBatchAssignment>(lplstBatchAssignmentList));
             bool ok1 = SetValue(key + "#1", nSize);
         }
     }

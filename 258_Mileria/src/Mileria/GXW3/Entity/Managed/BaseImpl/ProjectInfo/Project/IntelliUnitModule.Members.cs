@@ -73,14 +73,14 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual global::System.Collections.Generic.List<string> GetMethodTypeListForBasicParamter()
         {
             string key = "MethodTypeListForBasicParamter";
-            var result = GetValue(key, new global::System.Collections.Generic.List<string>());
+            var result = new global::System.Collections.Generic.List<string>(GetValue(key, new global::System.Collections.Generic.List<string>()));
             return result;
         }
 
         public virtual global::System.Collections.Generic.List<string> GetMethodTypeListForExtendParamter()
         {
             string key = "MethodTypeListForExtendParamter";
-            var result = GetValue(key, new global::System.Collections.Generic.List<string>());
+            var result = new global::System.Collections.Generic.List<string>(GetValue(key, new global::System.Collections.Generic.List<string>()));
             return result;
         }
 
@@ -288,8 +288,8 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual bool UpdateDatabaseToProfile(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.STINTELLIUNITCOMMIFDATA> stIntelliUnitVector, global::System.Collections.Generic.Dictionary<string, string> strPartLabelVector)
         {
             string key = "DatabaseToProfile";
-            bool ok0 = SetValue(key + "#0", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.STINTELLIUNITCOMMIFDATA>(stIntelliUnitVector));
-            bool ok1 = SetValue(key + "#1", new global::System.Collections.Generic.Dictionary<string, string>(strPartLabelVector));
+            bool ok0 = SetValue(key + "#0", stIntelliUnitVector == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.STINTELLIUNITCOMMIFDATA>(stIntelliUnitVector));
+            bool ok1 = SetValue(key + "#1", strPartLabelVector == null ? null : new global::System.Collections.Generic.Dictionary<string, string>(strPartLabelVector));
             return ok0 && ok1;
         }
 

@@ -120,7 +120,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual bool GetAllAliasLabelIds(out global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int>> aliases)
         {
             string key = "AllAliasLabelIds";
-            aliases = GetValue(key, new global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int>>());
+            aliases = new global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int>>(GetValue(key, new global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int>>()));
             return GetValue<object>(key, null) != null;
         }
 
@@ -170,7 +170,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual bool GetGlobalIDsWithSelectedNames(global::System.Collections.Generic.HashSet<string> LabelNames, out global::System.Collections.Generic.Dictionary<string, global::System.Collections.Generic.List<global::System.Tuple<ulong, int>>> GlobalSameNameIds)
         {
             string key = "GlobalIDsWithSelectedNames";
-            GlobalSameNameIds = GetValue(key + "#0", new global::System.Collections.Generic.Dictionary<string, global::System.Collections.Generic.List<global::System.Tuple<ulong, int>>>());
+            GlobalSameNameIds = new global::System.Collections.Generic.Dictionary<string, global::System.Collections.Generic.List<global::System.Tuple<ulong, int>>>(GetValue(key + "#0", new global::System.Collections.Generic.Dictionary<string, global::System.Collections.Generic.List<global::System.Tuple<ulong, int>>>()));
             foreach (var v in GetValue(key + "#1", new global::System.Collections.Generic.HashSet<string>())) LabelNames.Add(v);
             return GetValue<object>(key + "#0", null) != null;
         }
@@ -178,21 +178,21 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual bool GetGlobalLabelRecords(ref global::System.Collections.Generic.List<global::System.Tuple<string, ulong, int>> records)
         {
             string key = "GlobalLabelRecords";
-            records = GetValue(key, new global::System.Collections.Generic.List<global::System.Tuple<string, ulong, int>>());
+            records = new global::System.Collections.Generic.List<global::System.Tuple<string, ulong, int>>(GetValue(key, new global::System.Collections.Generic.List<global::System.Tuple<string, ulong, int>>()));
             return GetValue<object>(key, null) != null;
         }
 
         public virtual global::System.Collections.Generic.Dictionary<int, global::System.Collections.Generic.List<ulong>> GetLabelIDUsedFb(string fbAfName, string fbBfName)
         {
             string key = "LabelIDUsedFb|" + fbAfName + "|" + fbBfName;
-            var result = GetValue(key, new global::System.Collections.Generic.Dictionary<int, global::System.Collections.Generic.List<ulong>>());
+            var result = new global::System.Collections.Generic.Dictionary<int, global::System.Collections.Generic.List<ulong>>(GetValue(key, new global::System.Collections.Generic.Dictionary<int, global::System.Collections.Generic.List<ulong>>()));
             return result;
         }
 
         public virtual bool GetLabelRecords(global::System.Collections.Generic.List<ulong> targets, ref global::System.Collections.Generic.List<global::System.Tuple<string, ulong, int>> records)
         {
             string key = "LabelRecords";
-            records = GetValue(key + "#0", new global::System.Collections.Generic.List<global::System.Tuple<string, ulong, int>>());
+            records = new global::System.Collections.Generic.List<global::System.Tuple<string, ulong, int>>(GetValue(key + "#0", new global::System.Collections.Generic.List<global::System.Tuple<string, ulong, int>>()));
             foreach (var v in GetValue(key + "#1", new global::System.Collections.Generic.List<ulong>())) targets.Add(v);
             return GetValue<object>(key + "#0", null) != null;
         }
@@ -200,7 +200,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual bool GetLabelRecords(int iCmtNo, out global::System.Collections.Generic.List<global::System.Tuple<int, int, string, int>> records)
         {
             string key = "LabelRecords|" + iCmtNo;
-            records = GetValue(key, new global::System.Collections.Generic.List<global::System.Tuple<int, int, string, int>>());
+            records = new global::System.Collections.Generic.List<global::System.Tuple<int, int, string, int>>(GetValue(key, new global::System.Collections.Generic.List<global::System.Tuple<int, int, string, int>>()));
             return GetValue<object>(key, null) != null;
         }
 
@@ -228,7 +228,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual bool GetRelatedSources(out global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int>> sourceLabelRows)
         {
             string key = "RelatedSources";
-            sourceLabelRows = GetValue(key, new global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int>>());
+            sourceLabelRows = new global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int>>(GetValue(key, new global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int>>()));
             return GetValue<object>(key, null) != null;
         }
 
@@ -404,7 +404,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetColumnProperty(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnDefine> lplstColumn)
         {
             string key = "ColumnProperty";
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnDefine>(lplstColumn));
+            bool ok0 = SetValue(key, lplstColumn == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnDefine>(lplstColumn));
         }
 
         public virtual void SetSortColumnID(int newVal)
@@ -449,13 +449,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void UpdateDeviceAssignData(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IDeviceAssign> lplstDeviceAssignData)
         {
             string key = "DeviceAssignData";
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IDeviceAssign>(lplstDeviceAssignData));
+            bool ok0 = SetValue(key, lplstDeviceAssignData == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IDeviceAssign>(lplstDeviceAssignData));
         }
 
         public virtual void UpdateElementwiseCommentList(global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int, int, string, string>> lstComment)
         {
             string key = "ElementwiseCommentList";
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int, int, string, string>>(lstComment));
+            bool ok0 = SetValue(key, lstComment == null ? null : new global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int, int, string, string>>(lstComment));
         }
 
         public virtual bool UpdateElementwiseCommentList(ulong labelId, int lRowID, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST columnId, string szArrayOffSet, int szBitPos, string szComment)
@@ -473,14 +473,14 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void UpdateRelationData(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRelationData> lplstRelationData)
         {
             string key = "RelationData";
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRelationData>(lplstRelationData));
+            bool ok0 = SetValue(key, lplstRelationData == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRelationData>(lplstRelationData));
         }
 
         public virtual void UpdateRelationDataTables(global::System.Collections.Generic.Dictionary<string, ulong> fbMap, global::System.Collections.Generic.Dictionary<string, ulong> sdtMap)
         {
             string key = "RelationDataTables";
-            bool ok0 = SetValue(key + "#0", new global::System.Collections.Generic.Dictionary<string, ulong>(fbMap));
-            bool ok1 = SetValue(key + "#1", new global::System.Collections.Generic.Dictionary<string, ulong>(sdtMap));
+            bool ok0 = SetValue(key + "#0", fbMap == null ? null : new global::System.Collections.Generic.Dictionary<string, ulong>(fbMap));
+            bool ok1 = SetValue(key + "#1", sdtMap == null ? null : new global::System.Collections.Generic.Dictionary<string, ulong>(sdtMap));
         }
 
         public virtual bool UpdateRowDataCache()
@@ -492,7 +492,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void UpdateSystemLabelColumnData(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnData> lplstColumnData)
         {
             string key = "SystemLabelColumnData";
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnData>(lplstColumnData));
+            bool ok0 = SetValue(key, lplstColumnData == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnData>(lplstColumnData));
         }
 
         public virtual void UpdateUnitElementID(string szUnitName, ulong eOldUnitElementId, ulong eNewUnitElementId, string szVersion)

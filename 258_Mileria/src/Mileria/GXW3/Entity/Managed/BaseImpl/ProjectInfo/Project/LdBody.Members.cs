@@ -89,7 +89,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void GetColWidth(out global::System.Collections.Generic.List<int> lColWidthList)
         {
             string key = "ColWidth";
-            lColWidthList = GetValue(key, new global::System.Collections.Generic.List<int>());
+            lColWidthList = new global::System.Collections.Generic.List<int>(GetValue(key, new global::System.Collections.Generic.List<int>()));
         }
 
         public virtual int GetCursorCol()
@@ -109,7 +109,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual global::System.Collections.Generic.List<string> GetIndexing()
         {
             string key = "Indexing";
-            var result = GetValue(key, new global::System.Collections.Generic.List<string>());
+            var result = new global::System.Collections.Generic.List<string>(GetValue(key, new global::System.Collections.Generic.List<string>()));
             return result;
         }
 
@@ -217,7 +217,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetColWidth(global::System.Collections.Generic.List<int> lColWidthList)
         {
             string key = "ColWidth";
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<int>(lColWidthList));
+            bool ok0 = SetValue(key, lColWidthList == null ? null : new global::System.Collections.Generic.List<int>(lColWidthList));
         }
 
         public virtual void SetCursorCol(int iCursorCol)

@@ -45,7 +45,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         {
             string key = "ExportData";
             var result = GetValue(key + "#0", default(int));
-            strDataDic = GetValue(key + "#1", new global::System.Collections.Generic.Dictionary<uint, global::System.Collections.Generic.List<string>>());
+            strDataDic = new global::System.Collections.Generic.Dictionary<uint, global::System.Collections.Generic.List<string>>(GetValue(key + "#1", new global::System.Collections.Generic.Dictionary<uint, global::System.Collections.Generic.List<string>>()));
             return result;
         }
 

@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User
         public virtual bool GetAllColorFontData(out global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.User.ColorFontData> cfDataList)
         {
             string key = "AllColorFontData";
-            cfDataList = GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.User.ColorFontData>());
+            cfDataList = new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.User.ColorFontData>(GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.User.ColorFontData>()));
             return GetValue<object>(key, null) != null;
         }
 

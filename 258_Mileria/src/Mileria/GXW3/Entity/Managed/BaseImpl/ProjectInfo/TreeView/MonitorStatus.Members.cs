@@ -21,13 +21,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
         public virtual void GetModifyValueLog(ref global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.SystemInfo.MODIFYVALUELOG> listLog)
         {
             string key = "ModifyValueLog";
-            listLog = GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.SystemInfo.MODIFYVALUELOG>());
+            listLog = new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.SystemInfo.MODIFYVALUELOG>(GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.SystemInfo.MODIFYVALUELOG>()));
         }
 
         public virtual void GetMonitorWindow(ref global::System.Collections.Generic.HashSet<ulong> elementIdList)
         {
             string key = "MonitorWindow";
-            elementIdList = GetValue(key, new global::System.Collections.Generic.HashSet<ulong>());
+            elementIdList = new global::System.Collections.Generic.HashSet<ulong>(GetValue(key, new global::System.Collections.Generic.HashSet<ulong>()));
         }
 
         public virtual void GetPrgFileForSpecifiedPrgMon(ref string szPrgFile)

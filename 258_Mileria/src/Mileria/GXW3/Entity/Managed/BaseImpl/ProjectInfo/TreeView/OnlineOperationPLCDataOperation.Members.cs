@@ -91,7 +91,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
         public virtual void GetSafetyProgramSettingList(ref global::System.Collections.Generic.List<string> list)
         {
             string key = "SafetyProgramSettingList";
-            list = GetValue(key, new global::System.Collections.Generic.List<string>());
+            list = new global::System.Collections.Generic.List<string>(GetValue(key, new global::System.Collections.Generic.List<string>()));
         }
 
         public virtual int GetSecurityVersionFromSourceInfo()
@@ -211,7 +211,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
         public virtual void SetSafetyProgramSettingList(global::System.Collections.Generic.List<string> list)
         {
             string key = "SafetyProgramSettingList";
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<string>(list));
+            bool ok0 = SetValue(key, list == null ? null : new global::System.Collections.Generic.List<string>(list));
         }
 
         public virtual void SetSecurityVersionFromSourceInfo(int iSecurityVersion)

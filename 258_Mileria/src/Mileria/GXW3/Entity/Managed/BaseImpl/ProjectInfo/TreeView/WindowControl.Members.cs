@@ -21,7 +21,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
         public virtual ulong[] GetElementIdList()
         {
             string key = "ElementIdList";
-            var result = GetValue(key, default(ulong[]));
+            var result = (ulong[])GetValue(key, default(ulong[]))?.Clone();
             return result;
         }
 
@@ -35,7 +35,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
         public virtual bool SetToActiveElementIdList(ulong[] elementIdList)
         {
             string key = "ToActiveElementIdList";
-            bool ok0 = SetValue(key, elementIdList);
+            bool ok0 = SetValue(key, (ulong[])elementIdList?.Clone());
             return ok0;
         }
 

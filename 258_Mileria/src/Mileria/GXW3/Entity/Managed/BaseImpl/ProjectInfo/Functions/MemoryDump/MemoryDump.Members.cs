@@ -83,7 +83,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.MemoryDump
         public virtual void SetFileRegisterNames(global::System.Collections.Generic.List<string> managedValues)
         {
             string key = "FileRegisterNames";
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<string>(managedValues));
+            bool ok0 = SetValue(key, managedValues == null ? null : new global::System.Collections.Generic.List<string>(managedValues));
         }
 
         public virtual void SetOpeningMemoryDumpFile(string szPath)
@@ -95,7 +95,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.MemoryDump
         public virtual void SetProgramFileNames(global::System.Collections.Generic.List<string> managedValues)
         {
             string key = "ProgramFileNames";
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<string>(managedValues));
+            bool ok0 = SetValue(key, managedValues == null ? null : new global::System.Collections.Generic.List<string>(managedValues));
         }
 
         public virtual void SetSelectedFileRegisterName(string managedValue)

@@ -77,21 +77,21 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.TagFbSettin
         public virtual bool GetTagFbSettingAllRows(bool bFillBlank, out global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)
         {
             string key = "TagFbSettingAllRows|" + bFillBlank;
-            listTagFbSettingInfo = GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>());
+            listTagFbSettingInfo = new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>()));
             return GetValue<object>(key, null) != null;
         }
 
         public virtual bool GetTagFbSettingApplyAllRows(out global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)
         {
             string key = "TagFbSettingApplyAllRows";
-            listTagFbSettingInfo = GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>());
+            listTagFbSettingInfo = new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>()));
             return GetValue<object>(key, null) != null;
         }
 
         public virtual bool GetTagFbSettingApplyRows(global::System.Collections.Generic.List<uint> managedRowNoList, out global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)
         {
             string key = "TagFbSettingApplyRows";
-            listTagFbSettingInfo = GetValue(key + "#0", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>());
+            listTagFbSettingInfo = new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(GetValue(key + "#0", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>()));
             foreach (var v in GetValue(key + "#1", new global::System.Collections.Generic.List<uint>())) managedRowNoList.Add(v);
             return GetValue<object>(key + "#0", null) != null;
         }
@@ -106,7 +106,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.TagFbSettin
         public virtual bool GetTagFbSettingRows(global::System.Collections.Generic.List<uint> lstTagFbNoList, out global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)
         {
             string key = "TagFbSettingRows";
-            listTagFbSettingInfo = GetValue(key + "#0", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>());
+            listTagFbSettingInfo = new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(GetValue(key + "#0", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>()));
             foreach (var v in GetValue(key + "#1", new global::System.Collections.Generic.List<uint>())) lstTagFbNoList.Add(v);
             return GetValue<object>(key + "#0", null) != null;
         }
@@ -179,7 +179,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.TagFbSettin
         public virtual void SetTagFbSettingApplyRows(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)
         {
             string key = "TagFbSettingApplyRows";
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(listTagFbSettingInfo));
+            bool ok0 = SetValue(key, listTagFbSettingInfo == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(listTagFbSettingInfo));
         }
 
         public virtual void SetTagFbSettingChange(bool bTagFbSettingChange)
@@ -191,7 +191,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.TagFbSettin
         public virtual bool SetTagFbSettingRows(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)
         {
             string key = "TagFbSettingRows";
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(listTagFbSettingInfo));
+            bool ok0 = SetValue(key, listTagFbSettingInfo == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(listTagFbSettingInfo));
             return ok0;
         }
     }

@@ -34,14 +34,14 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
         public virtual bool GetPLCVerifyDataList(out global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.PLCDataOpeCheckData> selectDataList)
         {
             string key = "PLCVerifyDataList";
-            selectDataList = GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.PLCDataOpeCheckData>());
+            selectDataList = new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.PLCDataOpeCheckData>(GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.PLCDataOpeCheckData>()));
             return GetValue<object>(key, null) != null;
         }
 
         public virtual bool GetPLCWriteCollapseList(out global::System.Collections.Generic.List<int> CollapseList)
         {
             string key = "PLCWriteCollapseList";
-            CollapseList = GetValue(key, new global::System.Collections.Generic.List<int>());
+            CollapseList = new global::System.Collections.Generic.List<int>(GetValue(key, new global::System.Collections.Generic.List<int>()));
             return GetValue<object>(key, null) != null;
         }
 
@@ -62,7 +62,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
         public virtual bool GetPLCWriteDataList(out global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.PLCDataOpeCheckData> selectDataList)
         {
             string key = "PLCWriteDataList";
-            selectDataList = GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.PLCDataOpeCheckData>());
+            selectDataList = new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.PLCDataOpeCheckData>(GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.PLCDataOpeCheckData>()));
             return GetValue<object>(key, null) != null;
         }
 
@@ -107,14 +107,14 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
         public virtual bool SetPLCVerifyDataList(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.PLCDataOpeCheckData> selectDataList)
         {
             string key = "PLCVerifyDataList";
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.PLCDataOpeCheckData>(selectDataList));
+            bool ok0 = SetValue(key, selectDataList == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.PLCDataOpeCheckData>(selectDataList));
             return ok0;
         }
 
         public virtual bool SetPLCWriteCollapseList(global::System.Collections.Generic.List<int> CollapseList)
         {
             string key = "PLCWriteCollapseList";
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<int>(CollapseList));
+            bool ok0 = SetValue(key, CollapseList == null ? null : new global::System.Collections.Generic.List<int>(CollapseList));
             return ok0;
         }
 
@@ -133,7 +133,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
         public virtual bool SetPLCWriteDataList(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.PLCDataOpeCheckData> selectDataList)
         {
             string key = "PLCWriteDataList";
-            bool ok0 = SetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.PLCDataOpeCheckData>(selectDataList));
+            bool ok0 = SetValue(key, selectDataList == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.PLCDataOpeCheckData>(selectDataList));
             return ok0;
         }
 
