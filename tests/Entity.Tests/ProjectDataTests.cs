@@ -68,5 +68,40 @@ namespace Entity.Tests
                 Directory.Delete(dir, true);
             }
         }
+        // The label editor's rules: a row inserted at a row number moves the rows from there down;
+        // one history step (StartHistory..EndHistory) is undone and redone as a whole.
+        [Fact]
+        public void LabelRowInsertMovesRowsAndHistoryStepUndoesAndRedoes()
+        {
+            using (var provider = new EntityProvider())
+            {
+                var project = provider.CreateRoot("", Path.GetTempPath(), "LabelRules");
+                var labels = (ILabelBase)provider.CreateElement(Types.GlobalLabel, "GlobalLabel", project);
+                int a = labels.AddNewRow(VARTYPE_GROUP.V_SIMPLE, ClassTypeID.Var_Global, 1, "A", "", "");
+                int b = labels.AddNewRow(VARTYPE_GROUP.V_SIMPLE, ClassTypeID.Var_Global, 1, "B", "", "");
+
+                labels.StartHistory(0, "insert");
+                labels.AddNewRow(0, (int)VARTYPE_GROUP.V_SIMPLE);
+                labels.EndHistory(0, 0);
+                Assert.Equal(2, labels.GetRow(b).RowNo);
+                Assert.Equal(3, labels.GetLastEmptyRowNo());
+
+                int row = 0, col = 0;
+                labels.Undo(ref row, ref col);
+                Assert.Equal(new[] { a, b }, Ids(labels));
+                Assert.Equal(1, labels.GetRow(b).RowNo);
+                Assert.True(labels.CheckRedo());
+                labels.Redo(ref row, ref col);
+                Assert.Equal(3, Ids(labels).Length);
+                Assert.False(labels.CheckRedo());
+            }
+        }
+
+        static int[] Ids(ILabelBase labels)
+        {
+            var rows = new List<IRowData>();
+            labels.GetRowData(rows);
+            return rows.Select(r => r.RowID).ToArray();
+        }
     }
 }
