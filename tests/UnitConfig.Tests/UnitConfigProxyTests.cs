@@ -1,3 +1,4 @@
+extern alias CppRuntimeAll;
 using CppRuntime;
 using Mileria.GXW3.Dialog.UnitConfig.Managed;
 using Xunit;
@@ -12,7 +13,7 @@ namespace UnitConfig.Tests
         public void StringMarshallerReadsInlineAndAllocatedNames()
         {
             var proxy = new ASLINKUnitConfigProxy();
-            std.dj* name = (std.dj*)MfcHeap.Alloc((uint)sizeof(std.dj));
+            std.dj* name = (std.dj*)CppRuntimeAll::MfcHeap.Alloc((uint)sizeof(std.dj));
             string managed = "old";
 
             Std32.AssignWString(name, "AS-1");

@@ -1,6 +1,6 @@
 // Stand-in for MFC's CByteArray as 32-bit native code lays it out (see MfcCollections.cs:
 // +0 vtable, +4 m_pData, +8 m_nSize, +12 m_nMaxSize, +16 m_nGrowBy), as the unit configuration
-// dialog assembly (211) fills and reads it.
+// dialog assembly (211) fills and reads it (211 alone uses it, so it sits beside 211's std types).
 using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential, Size = 20)]
