@@ -36,5 +36,20 @@ namespace Mileria.GXW3.Domain.Managed.Mil
 		/// </summary>
 		SetValue = 13,			// set値, Kn/Hの符号付き値 
 		None = 14,		    // 情報なし
+		// Members below were added at the end so that no earlier value moves.
+		/// <summary>Argument given by the user as written in the ladder (ladder translators).</summary>
+		Constant = 15,
+		/// <summary>Argument typed by the user (comparison and contact operators).</summary>
+		USER = 16,
+		/// <summary>Abstract variable argument of a generic (ANY) operator form.</summary>
+		AbstVar = 17,
+		// Other spellings of the members above (same value):
+		Source = S,
+		Destination = D,
+		MIL_ARG_TYPE_SOURCE = S,
+		MIL_ARG_TYPE_DESTINATION = D,
+		N = n,
+		Other = n,
+		Device = DEVICE,
 	}
 }
