@@ -97,10 +97,12 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         HG,             // 83
         LZ,             // 84
         /// <summary>
-        /// Values run contiguously to 85, so None takes 86; append new symbols before None to keep
+        /// Values run contiguously to 87, so None takes 88; append new symbols before None to keep
         /// earlier numbers fixed.
         /// </summary>
         LZs,            // 85
+        RFSS,           // 86 modifier of a structure member (ladder text as block.modifier+member)
+        RFSR,           // 87 modifier of a structure member (ladder text as block.modifier+member)
 
         /// <summary>None</summary>
         None

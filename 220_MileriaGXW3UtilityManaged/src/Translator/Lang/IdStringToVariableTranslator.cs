@@ -112,7 +112,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang {
             var t = top.AsObj("t");
             var si = top.AsObj("si");
             switch (symbol) {
-                case Domain.Lang.DeviceSymbol.K: {
+                case Domain.Lang.DeviceSymbol.K_1: {
                         if (si != null && si.Name.Equals("u")) {
                             ushort value;
                             if (!ushort.TryParse(top.AsObj("v").Name, out value))
@@ -146,7 +146,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang {
                             return kconst32s;
                         }
                     }
-                case Domain.Lang.DeviceSymbol.H: {
+                case Domain.Lang.DeviceSymbol.H_1: {
                         if (si != null && si.Name.Equals("s")) {
                             short value;
                             if (!short.TryParse(top.AsObj("v").Name, out value))
@@ -201,7 +201,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang {
                         econst64.Text = (t != null ? t.Name : null);
                         return econst64;
                     }
-                case Domain.Lang.DeviceSymbol.E: {
+                case Domain.Lang.DeviceSymbol.E_2n: {
                         int value;
                         if (!int.TryParse(top.AsObj("v").Name, System.Globalization.NumberStyles.HexNumber, System.Globalization.NumberFormatInfo.InvariantInfo, out value))
                             throw new MiscSerializerInvalidFormatException();
@@ -224,7 +224,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang {
                         stringConst.Text = (t != null ? t.Name : null);
                         return stringConst;
                     }
-                case Domain.Lang.DeviceSymbol.KS: {
+                case Domain.Lang.DeviceSymbol.Ks: {
                         short value;
                         if (!short.TryParse(top.AsObj("v").Name, out value))
                             throw new MiscSerializerInvalidFormatException();
@@ -233,10 +233,10 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang {
                         return ksConst;
                     }
                 // ATS carries no value and no text. Any "v" or "t" on the node is ignored.
-                case Domain.Lang.DeviceSymbol.ATS: {
+                case Domain.Lang.DeviceSymbol.Ats: {
                         return new Domain.Lang.AtsConst();
                     }
-                case Domain.Lang.DeviceSymbol.DOTS: {
+                case Domain.Lang.DeviceSymbol.Dots: {
                         short value;
                         if (!short.TryParse(top.AsObj("v").Name, out value))
                             throw new MiscSerializerInvalidFormatException();
@@ -258,7 +258,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang {
             var bottom = Translate(top.AsObj("b"));
             var modifier = Translate(top.AsObj("m"));
 
-            if (modifier is Domain.Lang.Device && ((modifier as Domain.Lang.Device).Symbol ==  Domain.Lang.DeviceSymbol.ATS )) {
+            if (modifier is Domain.Lang.Device && ((modifier as Domain.Lang.Device).Symbol ==  Domain.Lang.DeviceSymbol.Ats )) {
                 modifier = new Domain.Lang.AtsConst();
             }
 
@@ -324,7 +324,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang {
 
         private Domain.Lang.VariableType ToVariableType(HierarchyScript.ObjNode obj) {
             if (obj == null)
-                return Domain.Lang.VariableType.UNDEFINED;
+                return Domain.Lang.VariableType.NONE;
             return is2vt.TranslateVariableType(obj.Name);
         }
 
@@ -391,7 +391,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang {
             var bottom = TraceabilityIdTranslate(top.AsObj("b"));
             var modifier = TraceabilityIdTranslate(top.AsObj("m"));
 
-            if (modifier is Domain.Lang.Device && ((modifier as Domain.Lang.Device).Symbol == Domain.Lang.DeviceSymbol.ATS)) {
+            if (modifier is Domain.Lang.Device && ((modifier as Domain.Lang.Device).Symbol == Domain.Lang.DeviceSymbol.Ats)) {
                 modifier = new Domain.Lang.AtsConst();
             }
 

@@ -29,281 +29,281 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
             switch (s)
             {
                 case VariableTypeIdString.PropValue.BOOL:
-                    return VariableType.Bool;
+                    return VariableType.BOOL;
 
                 case VariableTypeIdString.PropValue.INT:
-                    return VariableType.Int;
+                    return VariableType.INT;
 
                 // The lowercase code UINT_WORD is read as Uint. The uppercase UINT further down is
                 // read as the separate UnsignedInt type.
                 case VariableTypeIdString.PropValue.UINT_WORD:
-                    return VariableType.Uint;
+                    return VariableType.UINT_WORD;
 
                 case VariableTypeIdString.PropValue.DINT:
-                    return VariableType.Dint;
+                    return VariableType.DINT;
 
                 case VariableTypeIdString.PropValue.LINT:
-                    return VariableType.Lint;
+                    return VariableType.LINT;
 
                 // The lowercase codes "ud" and "ul" belong to Udint and Ulint. Their uppercase
                 // forms belong to UnsignedDint and UnsignedLint.
                 case VariableTypeIdString.PropValue.UDINT_DWORD:
-                    return VariableType.Udint;
+                    return VariableType.UDINT_DWORD;
 
                 case VariableTypeIdString.PropValue.ULINT_LWORD:
-                    return VariableType.Ulint;
+                    return VariableType.ULINT_LWORD;
 
                 case VariableTypeIdString.PropValue.REAL:
-                    return VariableType.Real;
+                    return VariableType.REAL;
 
                 case VariableTypeIdString.PropValue.LREAL:
-                    return VariableType.Lreal;
+                    return VariableType.LREAL;
 
                 // This is the uppercase "U" code, which is distinct from the lowercase "u" handled
                 // above.
                 case VariableTypeIdString.PropValue.UINT:
-                    return VariableType.UnsignedInt;
+                    return VariableType.UINT;
 
                 case VariableTypeIdString.PropValue.UDINT:
-                    return VariableType.UnsignedDint;
+                    return VariableType.UDINT;
 
                 case VariableTypeIdString.PropValue.ULINT:
-                    return VariableType.UnsignedLint;
+                    return VariableType.ULINT;
 
                 case VariableTypeIdString.PropValue.WORD:
-                    return VariableType.Word;
+                    return VariableType.WORD;
 
                 case VariableTypeIdString.PropValue.DWORD:
-                    return VariableType.Dword;
+                    return VariableType.DWORD;
 
                 case VariableTypeIdString.PropValue.LWORD:
-                    return VariableType.Lword;
+                    return VariableType.LWORD;
 
                 case VariableTypeIdString.PropValue.STRING:
-                    return VariableType.String;
+                    return VariableType.STRING;
 
                 case VariableTypeIdString.PropValue.WSTRING:
-                    return VariableType.Wstring;
+                    return VariableType.WSTRING;
 
                 case VariableTypeIdString.PropValue.POINTER:
-                    return VariableType.Pointer;
+                    return VariableType.POINTER;
 
                 case VariableTypeIdString.PropValue.DATE:
-                    return VariableType.Date;
+                    return VariableType.DATE;
 
                 case VariableTypeIdString.PropValue.TIME:
-                    return VariableType.Time;
+                    return VariableType.TIME;
 
                 case VariableTypeIdString.PropValue.TIME2:
-                    return VariableType.Time2;
+                    return VariableType.TIME2;
 
                 case VariableTypeIdString.PropValue.KBIT64:
-                    return VariableType.Bit64Const;
+                    return VariableType.KBIT64;
 
                 case VariableTypeIdString.PropValue.KBIT32:
-                    return VariableType.Bit32Const;
+                    return VariableType.KBIT32;
 
                 case VariableTypeIdString.PropValue.KBIT16:
-                    return VariableType.Bit16Const;
+                    return VariableType.KBIT16;
 
                 case VariableTypeIdString.PropValue.WDEVICE:
-                    return VariableType.Wdevice;
+                    return VariableType.WDEVICE;
 
                 case VariableTypeIdString.PropValue.BDEVICE:
-                    return VariableType.Bdevice;
+                    return VariableType.BDEVICE;
 
                 case VariableTypeIdString.PropValue.DUMMYDEVICE:
-                    return VariableType.DummyDevice;
+                    return VariableType.DUMMYDEVICE;
 
                 case VariableTypeIdString.PropValue.TIMER:
-                    return VariableType.Timer;
+                    return VariableType.TIMER;
 
                 case VariableTypeIdString.PropValue.COUNTER:
-                    return VariableType.Counter;
+                    return VariableType.COUNTER;
 
                 case VariableTypeIdString.PropValue.RETENTIVETIMER:
-                    return VariableType.RetentiveTimer;
+                    return VariableType.RETENTIVETIMER;
 
                 case VariableTypeIdString.PropValue.LONGTIMER:
-                    return VariableType.Ltimer;
+                    return VariableType.LONGTIMER;
 
                 case VariableTypeIdString.PropValue.LONGCOUNTER:
-                    return VariableType.Lcounter;
+                    return VariableType.LONGCOUNTER;
 
                 case VariableTypeIdString.PropValue.LONGRETENTIVETIMER:
-                    return VariableType.LretentiveTimer;
+                    return VariableType.LONGRETENTIVETIMER;
 
                 // The short codes "fb" and "fun" come back as Function_block and Function.
                 case VariableTypeIdString.PropValue.FB:
-                    return VariableType.Function_block;
+                    return VariableType.FB;
 
                 case VariableTypeIdString.PropValue.FUN:
-                    return VariableType.Function;
+                    return VariableType.FUN;
 
                 case VariableTypeIdString.PropValue.STRUCT:
-                    return VariableType.Struct;
+                    return VariableType.STRUCT;
 
                 case VariableTypeIdString.PropValue.STRUCT_MEMBER:
-                    return VariableType.StructMember;
+                    return VariableType.STRUCT_MEMBER;
 
-                // NONE is an ordinary code that is read back as VariableType.None. It is not the
+                // NONE is an ordinary code that is read back as VariableType.NONE. It is not the
                 // same as the invalid code that the reverse translator writes for unknown types.
                 case VariableTypeIdString.PropValue.NONE:
-                    return VariableType.None;
+                    return VariableType.NONE;
 
                 // The generic family codes all begin with uppercase "A". The lowercase elementary
                 // codes therefore can never match any of these cases.
                 case VariableTypeIdString.PropValue.ANY:
-                    return VariableType.Any;
+                    return VariableType.ANY;
 
                 case VariableTypeIdString.PropValue.ANY_BITADDR:
-                    return VariableType.AnyBitAddr;
+                    return VariableType.ANY_BITADDR;
 
                 case VariableTypeIdString.PropValue.ANY_WORDADDR:
-                    return VariableType.AnyWordAddr;
+                    return VariableType.ANY_WORDADDR;
 
                 case VariableTypeIdString.PropValue.ANY_STRING:
-                    return VariableType.AnyString;
+                    return VariableType.ANY_STRING;
 
                 case VariableTypeIdString.PropValue.ANYSTRING_SINGLE:
-                    return VariableType.AnyStringSg;
+                    return VariableType.ANYSTRING_SINGLE;
 
                 case VariableTypeIdString.PropValue.ANYSTRING_DOUBLE:
-                    return VariableType.AnyStringDb;
+                    return VariableType.ANYSTRING_DOUBLE;
 
                 case VariableTypeIdString.PropValue.ANY_ELEMENTARY:
-                    return VariableType.AnyElementary;
+                    return VariableType.ANY_ELEMENTARY;
 
                 // The code ANY_ELEMENTARY_IEC is read as AnyElementaryExIecRestrict, so the names
                 // on the two sides differ here.
                 case VariableTypeIdString.PropValue.ANY_ELEMENTARY_IEC:
-                    return VariableType.AnyElementaryExIecRestrict;
+                    return VariableType.ANY_ELEMENTARY_IEC;
 
                 case VariableTypeIdString.PropValue.ANY_MAGNITUDE:
-                    return VariableType.AnyMagnitude;
+                    return VariableType.ANY_MAGNITUDE;
 
                 case VariableTypeIdString.PropValue.ANY_NUM:
-                    return VariableType.AnyNum;
+                    return VariableType.ANY_NUM;
 
                 case VariableTypeIdString.PropValue.ANY_BOOL:
-                    return VariableType.AnyBool;
+                    return VariableType.ANY_BOOL;
 
                 case VariableTypeIdString.PropValue.ANY_INT:
-                    return VariableType.AnyInt;
+                    return VariableType.ANY_INT;
 
                 case VariableTypeIdString.PropValue.ANY_SIGNED:
-                    return VariableType.AnySigned;
+                    return VariableType.ANY_SIGNED;
 
                 case VariableTypeIdString.PropValue.ANY_UNSIGNED:
-                    return VariableType.AnyUnsigned;
+                    return VariableType.ANY_UNSIGNED;
 
                 case VariableTypeIdString.PropValue.ANY_REAL:
-                    return VariableType.AnyReal;
+                    return VariableType.ANY_REAL;
 
                 case VariableTypeIdString.PropValue.ANYREAL_64:
-                    return VariableType.AnyReal64;
+                    return VariableType.ANYREAL_64;
 
                 case VariableTypeIdString.PropValue.ANYREAL_32:
-                    return VariableType.AnyReal32;
+                    return VariableType.ANYREAL_32;
 
                 case VariableTypeIdString.PropValue.ANY_BIT:
-                    return VariableType.AnyBit;
+                    return VariableType.ANY_BIT;
 
                 case VariableTypeIdString.PropValue.ANY_DERIVED:
-                    return VariableType.AnyDerived;
+                    return VariableType.ANY_DERIVED;
 
                 case VariableTypeIdString.PropValue.ANY16:
-                    return VariableType.Any16;
+                    return VariableType.ANY16;
 
                 case VariableTypeIdString.PropValue.ANY16_S:
-                    return VariableType.Any16s;
+                    return VariableType.ANY16_S;
 
                 case VariableTypeIdString.PropValue.ANY16_U:
-                    return VariableType.Any16u;
+                    return VariableType.ANY16_U;
 
                 case VariableTypeIdString.PropValue.ANY32:
-                    return VariableType.Any32;
+                    return VariableType.ANY32;
 
                 case VariableTypeIdString.PropValue.ANY32_S:
-                    return VariableType.Any32s;
+                    return VariableType.ANY32_S;
 
                 case VariableTypeIdString.PropValue.ANY32_U:
-                    return VariableType.Any32u;
+                    return VariableType.ANY32_U;
 
                 case VariableTypeIdString.PropValue.ANY64:
-                    return VariableType.Any64;
+                    return VariableType.ANY64;
 
                 case VariableTypeIdString.PropValue.ANY64_S:
-                    return VariableType.Any64s;
+                    return VariableType.ANY64_S;
 
                 case VariableTypeIdString.PropValue.ANY64_U:
-                    return VariableType.Any64u;
+                    return VariableType.ANY64_U;
 
                 case VariableTypeIdString.PropValue.ANY_STRUCT:
-                    return VariableType.AnyStruct;
+                    return VariableType.ANY_STRUCT;
 
                 case VariableTypeIdString.PropValue.ANYWORD_ARRAY:
-                    return VariableType.AnyWordArray;
+                    return VariableType.ANYWORD_ARRAY;
 
                 case VariableTypeIdString.PropValue.ANY16_ARRAY:
-                    return VariableType.Any16Array;
+                    return VariableType.ANY16_ARRAY;
 
                 case VariableTypeIdString.PropValue.ANY16_S_ARRAY:
-                    return VariableType.Any16sArray;
+                    return VariableType.ANY16_S_ARRAY;
 
                 case VariableTypeIdString.PropValue.ANY16_U_ARRAY:
-                    return VariableType.Any16uArray;
+                    return VariableType.ANY16_U_ARRAY;
 
                 case VariableTypeIdString.PropValue.ANY32_ARRAY:
-                    return VariableType.Any32Array;
+                    return VariableType.ANY32_ARRAY;
 
                 case VariableTypeIdString.PropValue.ANY32_S_ARRAY:
-                    return VariableType.Any32sArray;
+                    return VariableType.ANY32_S_ARRAY;
 
                 case VariableTypeIdString.PropValue.ANY32_U_ARRAY:
-                    return VariableType.Any32uArray;
+                    return VariableType.ANY32_U_ARRAY;
 
                 case VariableTypeIdString.PropValue.ANY64_ARRAY:
-                    return VariableType.Any64Array;
+                    return VariableType.ANY64_ARRAY;
 
                 case VariableTypeIdString.PropValue.ANY64_S_ARRAY:
-                    return VariableType.Any64sArray;
+                    return VariableType.ANY64_S_ARRAY;
 
                 case VariableTypeIdString.PropValue.ANY64_U_ARRAY:
-                    return VariableType.Any64uArray;
+                    return VariableType.ANY64_U_ARRAY;
 
                 case VariableTypeIdString.PropValue.ANY_REAL_ARRAY:
-                    return VariableType.AnyRealArray;
+                    return VariableType.ANY_REAL_ARRAY;
 
                 case VariableTypeIdString.PropValue.ANY_REAL_32_ARRAY:
-                    return VariableType.AnyReal32Array;
+                    return VariableType.ANY_REAL_32_ARRAY;
 
                 case VariableTypeIdString.PropValue.ANY_REAL_64_ARRAY:
-                    return VariableType.AnyReal64Array;
+                    return VariableType.ANY_REAL_64_ARRAY;
 
                 case VariableTypeIdString.PropValue.ANY_STRING_ARRAY:
-                    return VariableType.AnyStringArray;
+                    return VariableType.ANY_STRING_ARRAY;
 
                 case VariableTypeIdString.PropValue.ANYSTRING_SINGLE_ARRAY:
-                    return VariableType.AnyStringSgArray;
+                    return VariableType.ANYSTRING_SINGLE_ARRAY;
 
                 case VariableTypeIdString.PropValue.ANYSTRING_DOUBLE_ARRAY:
-                    return VariableType.AnyStringDbArray;
+                    return VariableType.ANYSTRING_DOUBLE_ARRAY;
 
                 case VariableTypeIdString.PropValue.ANYBIT_ARRAY:
-                    return VariableType.AnyBitArray;
+                    return VariableType.ANYBIT_ARRAY;
 
                 case VariableTypeIdString.PropValue.ANY_DT:
-                    return VariableType.AnyDt;
+                    return VariableType.ANY_DT;
 
                 case VariableTypeIdString.PropValue.ANY_TM:
-                    return VariableType.AnyTm;
+                    return VariableType.ANY_TM;
 
                 case VariableTypeIdString.PropValue.ANY16_OR_STRING_SINGLE:
-                    return VariableType.Any16OrStringSg;
+                    return VariableType.ANY16_OR_STRING_SINGLE;
 
                 case VariableTypeIdString.PropValue.ANY_BOOL_OR_POINTER:
-                    return VariableType.AnyBoolOrPointer;
+                    return VariableType.ANY_BOOL_OR_POINTER;
 
                 // 旧型仕様にも対応
                 default:

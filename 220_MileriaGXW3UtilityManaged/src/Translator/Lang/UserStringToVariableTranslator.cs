@@ -124,34 +124,34 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
             switch (s)
             {
                 case "BOOL":
-                    return VariableType.BOOLEAN;
+                    return VariableType.BOOL;
 
                 case "INT":
-                    return VariableType.SIGNED_WORD_LE;
+                    return VariableType.INT;
 
                 case "DINT":
-                    return VariableType.SIGNED_DWORD_LE;
+                    return VariableType.DINT;
 
                 case "REAL":
-                    return VariableType.FLOAT_LE;
+                    return VariableType.REAL;
 
                 case "String":
                     return VariableType.STRING;
 
                 case "UnicodeString":
-                    return VariableType.W_STRING;
+                    return VariableType.WSTRING;
 
                 case "Pointer":
                     return VariableType.POINTER;
 
                 case "DT":
-                    return VariableType.DT;
+                    return VariableType.DATE;
 
                 case "TM":
-                    return VariableType.TM;
+                    return VariableType.TIME;
 
                 case "FB":
-                    return VariableType.FB_VARIABLE;
+                    return VariableType.FB;
 
                 default:
                     throw new TranslatorException();

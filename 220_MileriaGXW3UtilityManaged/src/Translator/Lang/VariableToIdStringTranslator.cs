@@ -117,7 +117,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
       return
         new ObjNode("c"
           , new PropNode("s"
-              , new TextNode(bag.Add(DeviceSymbol.K.ToString())))
+              , new TextNode(bag.Add(DeviceSymbol.K_1.ToString())))
           , new PropNode("v"
               , new TextNode(kConst16S.Value.ToString()))
           , new PropNode("t"
@@ -130,7 +130,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
       return
         new ObjNode("c"
           , new PropNode("s"
-              , new TextNode(bag.Add(DeviceSymbol.K.ToString())))
+              , new TextNode(bag.Add(DeviceSymbol.K_1.ToString())))
           , new PropNode("v"
               , new TextNode(kConst16U.Value.ToString()))
           , new PropNode("t"
@@ -143,7 +143,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
       return
         new ObjNode("c"
           , new PropNode("s"
-              , new TextNode(bag.Add(DeviceSymbol.KL.ToString())))
+              , new TextNode(bag.Add(DeviceSymbol.K_2.ToString())))
           , new PropNode("v"
               , new TextNode(kConst32S.Value.ToString()))
           , new PropNode("t"
@@ -156,7 +156,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
       return
         new ObjNode("c"
           , new PropNode("s"
-              , new TextNode(bag.Add(DeviceSymbol.KL.ToString())))
+              , new TextNode(bag.Add(DeviceSymbol.K_2.ToString())))
           , new PropNode("v"
               , new TextNode(kConst32U.Value.ToString()))
           , new PropNode("t"
@@ -169,7 +169,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
       return
         new ObjNode("c"
           , new PropNode("s"
-              , new TextNode(bag.Add(DeviceSymbol.H.ToString())))
+              , new TextNode(bag.Add(DeviceSymbol.H_1.ToString())))
           , new PropNode("v"
               , new TextNode(hConst16S.Value.ToString()))
           , new PropNode("t"
@@ -182,7 +182,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
       return
         new ObjNode("c"
           , new PropNode("s"
-              , new TextNode(bag.Add(DeviceSymbol.H.ToString())))
+              , new TextNode(bag.Add(DeviceSymbol.H_1.ToString())))
           , new PropNode("v"
               , new TextNode(hConst16U.Value.ToString()))
           , new PropNode("t"
@@ -195,7 +195,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
       return
         new ObjNode("c"
           , new PropNode("s"
-              , new TextNode(bag.Add(DeviceSymbol.HL.ToString())))
+              , new TextNode(bag.Add(DeviceSymbol.H_2.ToString())))
           , new PropNode("v"
               , new TextNode(hConst32S.Value.ToString()))
           , new PropNode("t"
@@ -208,7 +208,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
       return
         new ObjNode("c"
           , new PropNode("s"
-              , new TextNode(bag.Add(DeviceSymbol.HL.ToString())))
+              , new TextNode(bag.Add(DeviceSymbol.H_2.ToString())))
           , new PropNode("v"
               , new TextNode(hConst32U.Value.ToString()))
           , new PropNode("t"
@@ -226,7 +226,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
       return
         new ObjNode("c"
           , new PropNode("s"
-              , new TextNode(bag.Add(DeviceSymbol.E.ToString())))
+              , new TextNode(bag.Add(DeviceSymbol.E_2n.ToString())))
           , new PropNode("v"
               , new TextNode(
                   System.BitConverter.ToInt32(
@@ -244,7 +244,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
       return
         new ObjNode("c"
           , new PropNode("s"
-              , new TextNode(bag.Add(DeviceSymbol.EL.ToString())))
+              , new TextNode(bag.Add(DeviceSymbol.E_4n.ToString())))
           , new PropNode("v"
               , new TextNode(
                   System.BitConverter.ToInt64(
@@ -261,7 +261,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
       return
         new ObjNode("c"
           , new PropNode("s"
-              , new TextNode(bag.Add(DeviceSymbol.ER.ToString())))
+              , new TextNode(bag.Add(DeviceSymbol.E_2e.ToString())))
           , new PropNode("v"
               , new TextNode(
                   System.BitConverter.ToInt32(
@@ -278,7 +278,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
       return
         new ObjNode("c"
           , new PropNode("s"
-              , new TextNode(bag.Add(DeviceSymbol.ERL.ToString())))
+              , new TextNode(bag.Add(DeviceSymbol.E_4e.ToString())))
           , new PropNode("v"
               , new TextNode(
                   System.BitConverter.ToInt64(
@@ -354,13 +354,13 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
     }
 
     /// <summary>
-    /// "vt" is written only when the block variable has a defined type. With VariableType.Undefined
+    /// "vt" is written only when the block variable has a defined type. With VariableType.NONE
     /// the property stays empty.
     /// </summary>
     private ObjNode TranslateBlock(BlockVariable blockVariable, StringBag bag)
     {
       var vtstring = string.Empty;
-      if (blockVariable.VariableType != VariableType.Undefined)
+      if (blockVariable.VariableType != VariableType.NONE)
       {
         var vtt = new VariableTypeToIdStringTranslator();
         vtstring = vtt.TranslateVariableType(blockVariable.VariableType);

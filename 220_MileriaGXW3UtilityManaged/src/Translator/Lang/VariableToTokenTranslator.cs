@@ -133,7 +133,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
     public System.Collections.Generic.IEnumerable<string> Translate(Device d)
     {
       if (!d.Local) {
-        if (d.VariableType == VariableType.Bit) {
+        if (d.VariableType == VariableType.BOOL) {
           if (d.Text == null)
             return new string[] { "dev", d.Symbol.ToString(), d.Address.ToString() };
           return new string[] { "dev.ds", d.Symbol.ToString(), d.Address.ToString(), d.Text };
@@ -143,7 +143,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
           return new string[] { "dev.vt.ds", d.Symbol.ToString(), d.Address.ToString(), d.VariableType.ToString(), d.Text };
         }
       } else {
-        if (d.VariableType == VariableType.Bit) {
+        if (d.VariableType == VariableType.BOOL) {
           if (d.Text == null)
             return new string[] { "dev.l", d.Symbol.ToString(), d.Address.ToString() };
           return new string[] { "dev.l.ds", d.Symbol.ToString(), d.Address.ToString(), d.Text };

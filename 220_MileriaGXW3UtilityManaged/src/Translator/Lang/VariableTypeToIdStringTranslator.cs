@@ -26,278 +26,278 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
             // translator.
             switch (variableType)
             {
-                case VariableType.Bool:
+                case VariableType.BOOL:
                     return VariableTypeIdString.PropValue.BOOL;
 
-                case VariableType.Int:
+                case VariableType.INT:
                     return VariableTypeIdString.PropValue.INT;
 
                 // Uint is written with the lowercase code "u". UnsignedInt below is written with
                 // the uppercase "U". The two must not be swapped, or values saved earlier will
                 // reload as the other type.
-                case VariableType.Uint:
+                case VariableType.UINT_WORD:
                     return VariableTypeIdString.PropValue.UINT_WORD;
 
-                case VariableType.Dint:
+                case VariableType.DINT:
                     return VariableTypeIdString.PropValue.DINT;
 
-                case VariableType.Lint:
+                case VariableType.LINT:
                     return VariableTypeIdString.PropValue.LINT;
 
                 // Udint and Ulint take the lowercase "ud" and "ul". UnsignedDint and UnsignedLint
                 // take the uppercase "UD" and "UL".
-                case VariableType.Udint:
+                case VariableType.UDINT_DWORD:
                     return VariableTypeIdString.PropValue.UDINT_DWORD;
 
-                case VariableType.Ulint:
+                case VariableType.ULINT_LWORD:
                     return VariableTypeIdString.PropValue.ULINT_LWORD;
 
-                case VariableType.Real:
+                case VariableType.REAL:
                     return VariableTypeIdString.PropValue.REAL;
 
-                case VariableType.Lreal:
+                case VariableType.LREAL:
                     return VariableTypeIdString.PropValue.LREAL;
 
-                case VariableType.UnsignedInt:
+                case VariableType.UINT:
                     return VariableTypeIdString.PropValue.UINT;
 
-                case VariableType.UnsignedDint:
+                case VariableType.UDINT:
                     return VariableTypeIdString.PropValue.UDINT;
 
-                case VariableType.UnsignedLint:
+                case VariableType.ULINT:
                     return VariableTypeIdString.PropValue.ULINT;
 
-                case VariableType.Word:
+                case VariableType.WORD:
                     return VariableTypeIdString.PropValue.WORD;
 
-                case VariableType.Dword:
+                case VariableType.DWORD:
                     return VariableTypeIdString.PropValue.DWORD;
 
-                case VariableType.Lword:
+                case VariableType.LWORD:
                     return VariableTypeIdString.PropValue.LWORD;
 
-                case VariableType.String:
+                case VariableType.STRING:
                     return VariableTypeIdString.PropValue.STRING;
 
-                case VariableType.Wstring:
+                case VariableType.WSTRING:
                     return VariableTypeIdString.PropValue.WSTRING;
 
-                case VariableType.Pointer:
+                case VariableType.POINTER:
                     return VariableTypeIdString.PropValue.POINTER;
 
-                case VariableType.Date:
+                case VariableType.DATE:
                     return VariableTypeIdString.PropValue.DATE;
 
-                case VariableType.Time:
+                case VariableType.TIME:
                     return VariableTypeIdString.PropValue.TIME;
 
-                case VariableType.Time2:
+                case VariableType.TIME2:
                     return VariableTypeIdString.PropValue.TIME2;
 
-                case VariableType.Bit64Const:
+                case VariableType.KBIT64:
                     return VariableTypeIdString.PropValue.KBIT64;
 
-                case VariableType.Bit32Const:
+                case VariableType.KBIT32:
                     return VariableTypeIdString.PropValue.KBIT32;
 
-                case VariableType.Bit16Const:
+                case VariableType.KBIT16:
                     return VariableTypeIdString.PropValue.KBIT16;
 
-                case VariableType.Wdevice:
+                case VariableType.WDEVICE:
                     return VariableTypeIdString.PropValue.WDEVICE;
 
-                case VariableType.Bdevice:
+                case VariableType.BDEVICE:
                     return VariableTypeIdString.PropValue.BDEVICE;
 
-                case VariableType.DummyDevice:
+                case VariableType.DUMMYDEVICE:
                     return VariableTypeIdString.PropValue.DUMMYDEVICE;
 
-                case VariableType.Timer:
+                case VariableType.TIMER:
                     return VariableTypeIdString.PropValue.TIMER;
 
-                case VariableType.Counter:
+                case VariableType.COUNTER:
                     return VariableTypeIdString.PropValue.COUNTER;
 
-                case VariableType.RetentiveTimer:
+                case VariableType.RETENTIVETIMER:
                     return VariableTypeIdString.PropValue.RETENTIVETIMER;
 
-                case VariableType.Ltimer:
+                case VariableType.LONGTIMER:
                     return VariableTypeIdString.PropValue.LONGTIMER;
 
-                case VariableType.Lcounter:
+                case VariableType.LONGCOUNTER:
                     return VariableTypeIdString.PropValue.LONGCOUNTER;
 
-                case VariableType.LretentiveTimer:
+                case VariableType.LONGRETENTIVETIMER:
                     return VariableTypeIdString.PropValue.LONGRETENTIVETIMER;
 
                 // Function_block is stored as "fb" and Function as "fun".
-                case VariableType.Function_block:
+                case VariableType.FB:
                     return VariableTypeIdString.PropValue.FB;
 
-                case VariableType.Function:
+                case VariableType.FUN:
                     return VariableTypeIdString.PropValue.FUN;
 
-                case VariableType.Struct:
+                case VariableType.STRUCT:
                     return VariableTypeIdString.PropValue.STRUCT;
 
-                case VariableType.StructMember:
+                case VariableType.STRUCT_MEMBER:
                     return VariableTypeIdString.PropValue.STRUCT_MEMBER;
 
                 // None is given its own code, "nn", so it is not confused with the invalid code
                 // used in the default branch.
-                case VariableType.None:
+                case VariableType.NONE:
                     return VariableTypeIdString.PropValue.NONE;
 
-                case VariableType.Any:
+                case VariableType.ANY:
                     return VariableTypeIdString.PropValue.ANY;
 
-                case VariableType.AnyBitAddr:
+                case VariableType.ANY_BITADDR:
                     return VariableTypeIdString.PropValue.ANY_BITADDR;
 
-                case VariableType.AnyWordAddr:
+                case VariableType.ANY_WORDADDR:
                     return VariableTypeIdString.PropValue.ANY_WORDADDR;
 
-                case VariableType.AnyString:
+                case VariableType.ANY_STRING:
                     return VariableTypeIdString.PropValue.ANY_STRING;
 
-                case VariableType.AnyStringSg:
+                case VariableType.ANYSTRING_SINGLE:
                     return VariableTypeIdString.PropValue.ANYSTRING_SINGLE;
 
-                case VariableType.AnyStringDb:
+                case VariableType.ANYSTRING_DOUBLE:
                     return VariableTypeIdString.PropValue.ANYSTRING_DOUBLE;
 
-                case VariableType.AnyElementary:
+                case VariableType.ANY_ELEMENTARY:
                     return VariableTypeIdString.PropValue.ANY_ELEMENTARY;
 
                 // The enum member AnyElementaryExIecRestrict is written with the code
                 // ANY_ELEMENTARY_IEC.
-                case VariableType.AnyElementaryExIecRestrict:
+                case VariableType.ANY_ELEMENTARY_IEC:
                     return VariableTypeIdString.PropValue.ANY_ELEMENTARY_IEC;
 
-                case VariableType.AnyMagnitude:
+                case VariableType.ANY_MAGNITUDE:
                     return VariableTypeIdString.PropValue.ANY_MAGNITUDE;
 
-                case VariableType.AnyNum:
+                case VariableType.ANY_NUM:
                     return VariableTypeIdString.PropValue.ANY_NUM;
 
-                case VariableType.AnyBool:
+                case VariableType.ANY_BOOL:
                     return VariableTypeIdString.PropValue.ANY_BOOL;
 
-                case VariableType.AnyInt:
+                case VariableType.ANY_INT:
                     return VariableTypeIdString.PropValue.ANY_INT;
 
-                case VariableType.AnySigned:
+                case VariableType.ANY_SIGNED:
                     return VariableTypeIdString.PropValue.ANY_SIGNED;
 
-                case VariableType.AnyUnsigned:
+                case VariableType.ANY_UNSIGNED:
                     return VariableTypeIdString.PropValue.ANY_UNSIGNED;
 
-                case VariableType.AnyReal:
+                case VariableType.ANY_REAL:
                     return VariableTypeIdString.PropValue.ANY_REAL;
 
-                case VariableType.AnyReal64:
+                case VariableType.ANYREAL_64:
                     return VariableTypeIdString.PropValue.ANYREAL_64;
 
-                case VariableType.AnyReal32:
+                case VariableType.ANYREAL_32:
                     return VariableTypeIdString.PropValue.ANYREAL_32;
 
-                case VariableType.AnyBit:
+                case VariableType.ANY_BIT:
                     return VariableTypeIdString.PropValue.ANY_BIT;
 
-                case VariableType.AnyDerived:
+                case VariableType.ANY_DERIVED:
                     return VariableTypeIdString.PropValue.ANY_DERIVED;
 
-                case VariableType.Any16:
+                case VariableType.ANY16:
                     return VariableTypeIdString.PropValue.ANY16;
 
-                case VariableType.Any16s:
+                case VariableType.ANY16_S:
                     return VariableTypeIdString.PropValue.ANY16_S;
 
-                case VariableType.Any16u:
+                case VariableType.ANY16_U:
                     return VariableTypeIdString.PropValue.ANY16_U;
 
-                case VariableType.Any32:
+                case VariableType.ANY32:
                     return VariableTypeIdString.PropValue.ANY32;
 
-                case VariableType.Any32s:
+                case VariableType.ANY32_S:
                     return VariableTypeIdString.PropValue.ANY32_S;
 
-                case VariableType.Any32u:
+                case VariableType.ANY32_U:
                     return VariableTypeIdString.PropValue.ANY32_U;
 
-                case VariableType.Any64:
+                case VariableType.ANY64:
                     return VariableTypeIdString.PropValue.ANY64;
 
-                case VariableType.Any64s:
+                case VariableType.ANY64_S:
                     return VariableTypeIdString.PropValue.ANY64_S;
 
-                case VariableType.Any64u:
+                case VariableType.ANY64_U:
                     return VariableTypeIdString.PropValue.ANY64_U;
 
-                case VariableType.AnyStruct:
+                case VariableType.ANY_STRUCT:
                     return VariableTypeIdString.PropValue.ANY_STRUCT;
 
-                case VariableType.AnyWordArray:
+                case VariableType.ANYWORD_ARRAY:
                     return VariableTypeIdString.PropValue.ANYWORD_ARRAY;
 
-                case VariableType.Any16Array:
+                case VariableType.ANY16_ARRAY:
                     return VariableTypeIdString.PropValue.ANY16_ARRAY;
 
-                case VariableType.Any16sArray:
+                case VariableType.ANY16_S_ARRAY:
                     return VariableTypeIdString.PropValue.ANY16_S_ARRAY;
 
-                case VariableType.Any16uArray:
+                case VariableType.ANY16_U_ARRAY:
                     return VariableTypeIdString.PropValue.ANY16_U_ARRAY;
 
-                case VariableType.Any32Array:
+                case VariableType.ANY32_ARRAY:
                     return VariableTypeIdString.PropValue.ANY32_ARRAY;
 
-                case VariableType.Any32sArray:
+                case VariableType.ANY32_S_ARRAY:
                     return VariableTypeIdString.PropValue.ANY32_S_ARRAY;
 
-                case VariableType.Any32uArray:
+                case VariableType.ANY32_U_ARRAY:
                     return VariableTypeIdString.PropValue.ANY32_U_ARRAY;
 
-                case VariableType.Any64Array:
+                case VariableType.ANY64_ARRAY:
                     return VariableTypeIdString.PropValue.ANY64_ARRAY;
 
-                case VariableType.Any64sArray:
+                case VariableType.ANY64_S_ARRAY:
                     return VariableTypeIdString.PropValue.ANY64_S_ARRAY;
 
-                case VariableType.Any64uArray:
+                case VariableType.ANY64_U_ARRAY:
                     return VariableTypeIdString.PropValue.ANY64_U_ARRAY;
 
-                case VariableType.AnyRealArray:
+                case VariableType.ANY_REAL_ARRAY:
                     return VariableTypeIdString.PropValue.ANY_REAL_ARRAY;
 
-                case VariableType.AnyReal32Array:
+                case VariableType.ANY_REAL_32_ARRAY:
                     return VariableTypeIdString.PropValue.ANY_REAL_32_ARRAY;
 
-                case VariableType.AnyReal64Array:
+                case VariableType.ANY_REAL_64_ARRAY:
                     return VariableTypeIdString.PropValue.ANY_REAL_64_ARRAY;
 
-                case VariableType.AnyStringArray:
+                case VariableType.ANY_STRING_ARRAY:
                     return VariableTypeIdString.PropValue.ANY_STRING_ARRAY;
 
-                case VariableType.AnyStringSgArray:
+                case VariableType.ANYSTRING_SINGLE_ARRAY:
                     return VariableTypeIdString.PropValue.ANYSTRING_SINGLE_ARRAY;
 
-                case VariableType.AnyStringDbArray:
+                case VariableType.ANYSTRING_DOUBLE_ARRAY:
                     return VariableTypeIdString.PropValue.ANYSTRING_DOUBLE_ARRAY;
 
-                case VariableType.AnyBitArray:
+                case VariableType.ANYBIT_ARRAY:
                     return VariableTypeIdString.PropValue.ANYBIT_ARRAY;
 
-                case VariableType.AnyDt:
+                case VariableType.ANY_DT:
                     return VariableTypeIdString.PropValue.ANY_DT;
 
-                case VariableType.AnyTm:
+                case VariableType.ANY_TM:
                     return VariableTypeIdString.PropValue.ANY_TM;
 
-                case VariableType.Any16OrStringSg:
+                case VariableType.ANY16_OR_STRING_SINGLE:
                     return VariableTypeIdString.PropValue.ANY16_OR_STRING_SINGLE;
 
-                case VariableType.AnyBoolOrPointer:
+                case VariableType.ANY_BOOL_OR_POINTER:
                     return VariableTypeIdString.PropValue.ANY_BOOL_OR_POINTER;
 
 

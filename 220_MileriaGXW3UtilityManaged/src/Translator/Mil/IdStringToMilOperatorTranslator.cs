@@ -147,9 +147,9 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                 HierarchyScript.ObjNode node = spec as HierarchyScript.ObjNode;
                 if (node.Name == "as")
                 {
-                    // Only the variable type is stored. Index -1 and MilArgType.Other are fixed
+                    // Only the variable type is stored. Index -1 and MilArgType.n are fixed
                     // placeholders, so these fields never round-trip.
-                    return new MilArgSpec(is2vt.TranslateVariableType(node.AsObj("vt").Name), -1, MilArgType.Other);
+                    return new MilArgSpec(is2vt.TranslateVariableType(node.AsObj("vt").Name), -1, MilArgType.n);
                 }
                 // Each list element must be an object named "as". Anything else rejects the whole
                 // operator.

@@ -21,13 +21,13 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
         {
             switch (tempArg.Type)
             {
-                case VariableType.FixedBitArea1: return VariableType.AnyBit1;
-                case VariableType.FixedBitArea16: return VariableType.AnySigned16;
-                case VariableType.FixedBitAreaUnsigned16: return VariableType.AnyUnsigned16;
-                case VariableType.FixedBitArea32: return VariableType.AnySigned32;
-                case VariableType.FixedBitAreaUnsigned32: return VariableType.AnyUnsigned32;
-                case VariableType.FixedBitArea64: return VariableType.AnySigned64;
-                case VariableType.FixedBitAreaUnsigned64: return VariableType.AnyUnsigned64;
+                case VariableType.FixedBitArea1: return VariableType.ANY_BOOL;
+                case VariableType.FixedBitArea16: return VariableType.ANY16_S;
+                case VariableType.FixedBitAreaUnsigned16: return VariableType.ANY16_U;
+                case VariableType.FixedBitArea32: return VariableType.ANY32_S;
+                case VariableType.FixedBitAreaUnsigned32: return VariableType.ANY32_U;
+                case VariableType.FixedBitArea64: return VariableType.ANY64_S;
+                case VariableType.FixedBitAreaUnsigned64: return VariableType.ANY64_U;
                 default: return tempArg.Type;
             }
         }
@@ -41,13 +41,13 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
         {
             switch (tempArg.Type)
             {
-                case VariableType.FixedBitArea1: return VariableType.AnyBit1;
+                case VariableType.FixedBitArea1: return VariableType.ANY_BOOL;
                 case VariableType.FixedBitArea16:
-                case VariableType.FixedBitAreaUnsigned16: return VariableType.Any16;
+                case VariableType.FixedBitAreaUnsigned16: return VariableType.ANY16;
                 case VariableType.FixedBitArea32:
-                case VariableType.FixedBitAreaUnsigned32: return VariableType.Any32;
+                case VariableType.FixedBitAreaUnsigned32: return VariableType.ANY32;
                 case VariableType.FixedBitArea64:
-                case VariableType.FixedBitAreaUnsigned64: return VariableType.Any64;
+                case VariableType.FixedBitAreaUnsigned64: return VariableType.ANY64;
                 default: return tempArg.Type;
             }
         }

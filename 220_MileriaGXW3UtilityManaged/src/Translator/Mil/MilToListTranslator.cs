@@ -165,8 +165,8 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
         /// </summary>
         protected System.Collections.Generic.Dictionary<string, string> m_functionReturnTypeConvertDictionary = new System.Collections.Generic.Dictionary<string, string>
         {
-            {"WORD",VariableType.Int16.ToString ()},
-            {"DWORD",VariableType.Int32.ToString ()}
+            {"WORD",VariableType.ANY16.ToString ()},
+            {"DWORD",VariableType.ANY32.ToString ()}
         };
 
         /// <summary>
@@ -285,7 +285,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                                     // For MELSAP-L conversion, any ST or Note annotation aborts
                                     // the whole conversion, and listText is never returned.
                                     // Callers must treat the exception as "not convertible".
-                                    throw new Exception();
+                                    throw new System.Exception();
                                 }
                                 //エラー表現は、エラー情報が発生した場合、エラー内容を返す
                                 //エラー情報はリスト表現と対応していない。
@@ -311,7 +311,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                                             continue;
                                         }
                                     }
-                                    throw new Exception();
+                                    throw new System.Exception();
                                 }
                             }
                         }
@@ -620,14 +620,14 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                         string labelStr = v2s.Translate(varArg.Variable, null);
                         if (string.IsNullOrEmpty(labelStr))
                         {
-                            throw new Exception();
+                            throw new System.Exception();
                         }
                         //undefinedlabelが判定方法
                         //XY0.abcは#DEVICE#INFORMATION.XY0で表記になる
                         //(#DEVICE#INFORMATION.XY0がUndefinedLabel)
                         if (!IsNotUndefinedLabel(varArg.Variable))
                         {
-                            throw new Exception();
+                            throw new System.Exception();
                         }
                         if (varArg.Variable is Label ||
                            varArg.Variable is Mileria.GXW3.Domain.Managed.Lang.PseudoLabel ||
@@ -640,7 +640,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                             // step-sequence format.
                             if (null == s2v.Translate(labelStr, varArg.Variable.VariableType))
                             {
-                                throw new Exception();
+                                throw new System.Exception();
                             }
 
                             if (bLabelForEasysocketMode)
@@ -758,7 +758,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
             {
                 // Any variable kind not listed here throws. In the MELSAP-L path this aborts
                 // conversion rather than returning false.
-                throw new Exception();
+                throw new System.Exception();
             }
             return true;
         }
@@ -1204,14 +1204,14 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                         string labelStr = v2s.Translate(varArg.Variable, null);
                         if (string.IsNullOrEmpty(labelStr))
                         {
-                            throw new Exception();
+                            throw new System.Exception();
                         }
                         //undefinedlabelが判定方法
                         //XY0.abcは#DEVICE#INFORMATION.XY0で表記になる
                         //(#DEVICE#INFORMATION.XY0がUndefinedLabel)
                         if (!IsNotUndefinedLabel(varArg.Variable))
                         {
-                            throw new Exception();
+                            throw new System.Exception();
                         }
                         if (varArg.Variable is Label ||
                            varArg.Variable is Mileria.GXW3.Domain.Managed.Lang.PseudoLabel ||
@@ -1221,7 +1221,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                         {
                             if (null == s2v.Translate(labelStr, varArg.Variable.VariableType))
                             {
-                                throw new Exception();
+                                throw new System.Exception();
                             }
                             if (bLabelForEasysocketMode)
                             {
@@ -1445,11 +1445,11 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                         {
                             stData.Instruction = "D" + command;
                         }
-                        else if ((VariableType.Bool == mil.Operator.ArgSpecs[0].Type) &&
-                                 (VariableType.Bool == mil.Operator.ArgSpecs[1].Type))
+                        else if ((VariableType.BOOL == mil.Operator.ArgSpecs[0].Type) &&
+                                 (VariableType.BOOL == mil.Operator.ArgSpecs[1].Type))
                         {
                             TypeInfo typeInfo = new TypeInfoUtil().GetTypeInfo(arg.Variable, null);
-                            if (VariableType.Int32 == typeInfo.Type || VariableType.Real32 == typeInfo.Type)
+                            if (VariableType.ANY32 == typeInfo.Type || VariableType.REAL == typeInfo.Type)
                             {
                                 stData.Instruction = "D" + command;
                             }

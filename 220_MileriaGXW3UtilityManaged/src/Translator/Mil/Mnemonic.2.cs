@@ -275,7 +275,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                         {
                             return 16 - num5 + (num6 - 1) * 16;
                         }
-                        if (DeviceSymbol.Device_T == valiableDevice5.Symbol || DeviceSymbol.Device_ST == valiableDevice5.Symbol || DeviceSymbol.Device_LT == valiableDevice5.Symbol || DeviceSymbol.Device_LST == valiableDevice5.Symbol)
+                        if (DeviceSymbol.T == valiableDevice5.Symbol || DeviceSymbol.ST == valiableDevice5.Symbol || DeviceSymbol.LT == valiableDevice5.Symbol || DeviceSymbol.LST == valiableDevice5.Symbol)
                         {
                             // Timer-type devices are counted at two points per device here. The
                             // distance from T0 to T5 (5) therefore gives a range of 10.
@@ -413,7 +413,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                 if (argElement is CircuitElementVariableArg)
                 {
                     Device valiableDevice = GetValiableDevice(((CircuitElementVariableArg)argElement).Variable);
-                    if (null != valiableDevice && (DeviceSymbol.Device_X == valiableDevice.Symbol || DeviceSymbol.Device_Y == valiableDevice.Symbol))
+                    if (null != valiableDevice && (DeviceSymbol.X == valiableDevice.Symbol || DeviceSymbol.Y == valiableDevice.Symbol))
                     {
                         return true;
                     }

@@ -14,6 +14,7 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
+using DeviceKind = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind;
 
 namespace Mileria.GXW3.Utility.Managed.Translator.Mil
 {
@@ -574,13 +575,13 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                     milArg.ArgSpecs.Select((val, index) => new { val, index });
                 // Non-device arguments come first and device arguments after, each group kept in
                 // declaration order.
-                foreach (var argPair in argPairs.Where(p => MilArgType.Device != p.val.ArgType))
+                foreach (var argPair in argPairs.Where(p => MilArgType.DEVICE != p.val.ArgType))
                 {
                     argOrder.Add(argPair.index);
                 }
 
                 // Set argument
-                foreach (var argPair in argPairs.Where(p => MilArgType.Device == p.val.ArgType))
+                foreach (var argPair in argPairs.Where(p => MilArgType.DEVICE == p.val.ArgType))
                 {
                     argOrder.Add(argPair.index);
                 }
@@ -608,13 +609,13 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                 // Set except argument
                 var argPairs =
                     milArg.ArgSpecs.Select((val, index) => new { val, index });
-                foreach (var argPair in argPairs.Where(p => MilArgType.Device != p.val.ArgType))
+                foreach (var argPair in argPairs.Where(p => MilArgType.DEVICE != p.val.ArgType))
                 {
                     argOrder.Add(argPair.index);
                 }
 
                 // Set argument
-                foreach (var argPair in argPairs.Where(p => MilArgType.Device == p.val.ArgType))
+                foreach (var argPair in argPairs.Where(p => MilArgType.DEVICE == p.val.ArgType))
                 {
                     argOrder.Add(argPair.index);
                 }
@@ -639,14 +640,14 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
             {
                 // Sixteen bit instuction
                 case VariableType.Bit16:
-                case VariableType.BitArray:
+                case VariableType.BIT_ARRAY:
                 case VariableType.DataRegister:
-                case VariableType.Device:
+                case VariableType.WDEVICE:
                 case VariableType.FloatVariable:
-                case VariableType.SignedInt16:
+                case VariableType.ANY16_S:
                 case VariableType.SignedInt16Var:
                 case VariableType.UInt16BitArrayVariable:
-                case VariableType.UnsignedInt16:
+                case VariableType.ANY16_U:
                 case VariableType.UnsignedInt16Operand:
                 case VariableType.UnsignedInt16Var:
                 case VariableType.Variable:
@@ -678,11 +679,11 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                 case VariableType.DoubleWordVariable:
                 case VariableType.FloatVariableString:
                 case VariableType.OrderDouble:
-                case VariableType.SignedInt32:
+                case VariableType.ANY32_S:
                 case VariableType.SignedInt32Var:
                 case VariableType.SignedInt32VariableString:
                 case VariableType.UInt32Variable:
-                case VariableType.UnsignedInt32:
+                case VariableType.ANY32_U:
                 case VariableType.UnsignedInt32Operand:
                 case VariableType.UnsignedInt32Var:
                 case VariableType.UnsignedInt32VariableString:
@@ -738,7 +739,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                 if (var is Device)
                 {
                     VariableType varType = DeviceType.GetType((Device)var);
-                    if (VariableType.LongCounter == varType || VariableType.LongRetentiveTimer == varType)
+                    if (VariableType.LONGCOUNTER == varType || VariableType.LONGRETENTIVETIMER == varType)
                     {
                         // Long counters and long retentive timers set the third tuple flag, which
                         // is passed down as the zero or octal flag.
@@ -779,10 +780,10 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                 return;
             }
 
-            VariableType type = VariableType.Unknown;
+            VariableType type = VariableType.NONE;
             type = DeviceType.GetDoubleWordDeviceType(device);
 
-            if (VariableType.Unknown == type)
+            if (VariableType.NONE == type)
             {
                 return;
             }
@@ -791,7 +792,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
 
             if (m_blockCommandDictionary.ContainsKey(mwAN) || m_blockCommandDictionaryspcial.ContainsKey(mwAN))
             {
-                if (VariableType.LongTimer == type)
+                if (VariableType.LONGTIMER == type)
                 {
                     baseRange = 4;
                 }

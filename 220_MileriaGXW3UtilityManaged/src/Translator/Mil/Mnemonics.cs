@@ -231,25 +231,25 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
 
         static class SS
         {
-            public static MilArgSpec ANY_BOOL__S = new MilArgSpec(VariableType.Boolean, -1, MilArgType.Source);
-            public static MilArgSpec ANY_BOOL__D = new MilArgSpec(VariableType.Boolean, -1, MilArgType.Destination);
-            public static MilArgSpec ANY16__S = new MilArgSpec(VariableType.Int16, -1, MilArgType.Source);
-            public static MilArgSpec ANY16__D = new MilArgSpec(VariableType.Int16, -1, MilArgType.Destination);
-            public static MilArgSpec ANY16__n = new MilArgSpec(VariableType.Int16, -1, MilArgType.Other);
-            public static MilArgSpec ANY32__S = new MilArgSpec(VariableType.Int32, -1, MilArgType.Source);
-            public static MilArgSpec ANY32__D = new MilArgSpec(VariableType.Int32, -1, MilArgType.Destination);
-            public static MilArgSpec ANY16_S__S = new MilArgSpec(VariableType.SignedInt16, -1, MilArgType.Source);
-            public static MilArgSpec ANY16_U__S = new MilArgSpec(VariableType.UInt16, -1, MilArgType.Source);
-            public static MilArgSpec ANY32_S__S = new MilArgSpec(VariableType.SignedInt32, -1, MilArgType.Source);
-            public static MilArgSpec ANY32_U__S = new MilArgSpec(VariableType.UInt32, -1, MilArgType.Source);
-            public static MilArgSpec ANY32_U__D = new MilArgSpec(VariableType.UInt32, -1, MilArgType.Destination);
-            public static MilArgSpec ANYREAL_32__S = new MilArgSpec(VariableType.Float, -1, MilArgType.Source);
-            public static MilArgSpec ANYREAL_32__D = new MilArgSpec(VariableType.Float, -1, MilArgType.Destination);
-            public static MilArgSpec ANYREAL_64__S = new MilArgSpec(VariableType.Double, -1, MilArgType.Source);
-            public static MilArgSpec ANYREAL_64__D = new MilArgSpec(VariableType.Double, -1, MilArgType.Destination);
-            public static MilArgSpec ANYSTRING_SINGLE__S = new MilArgSpec(VariableType.String, -1, MilArgType.Source);
-            public static MilArgSpec ANY_DT__S = new MilArgSpec(VariableType.DateTimeArray, -1, MilArgType.Source);
-            public static MilArgSpec ANY_TM__S = new MilArgSpec(VariableType.TimerStruct, -1, MilArgType.Source);
+            public static MilArgSpec ANY_BOOL__S = new MilArgSpec(VariableType.ANY_BOOL, -1, MilArgType.S);
+            public static MilArgSpec ANY_BOOL__D = new MilArgSpec(VariableType.ANY_BOOL, -1, MilArgType.D);
+            public static MilArgSpec ANY16__S = new MilArgSpec(VariableType.ANY16, -1, MilArgType.S);
+            public static MilArgSpec ANY16__D = new MilArgSpec(VariableType.ANY16, -1, MilArgType.D);
+            public static MilArgSpec ANY16__n = new MilArgSpec(VariableType.ANY16, -1, MilArgType.n);
+            public static MilArgSpec ANY32__S = new MilArgSpec(VariableType.ANY32, -1, MilArgType.S);
+            public static MilArgSpec ANY32__D = new MilArgSpec(VariableType.ANY32, -1, MilArgType.D);
+            public static MilArgSpec ANY16_S__S = new MilArgSpec(VariableType.ANY16_S, -1, MilArgType.S);
+            public static MilArgSpec ANY16_U__S = new MilArgSpec(VariableType.ANY16_U, -1, MilArgType.S);
+            public static MilArgSpec ANY32_S__S = new MilArgSpec(VariableType.ANY32_S, -1, MilArgType.S);
+            public static MilArgSpec ANY32_U__S = new MilArgSpec(VariableType.ANY32_U, -1, MilArgType.S);
+            public static MilArgSpec ANY32_U__D = new MilArgSpec(VariableType.ANY32_U, -1, MilArgType.D);
+            public static MilArgSpec ANYREAL_32__S = new MilArgSpec(VariableType.ANYREAL_32, -1, MilArgType.S);
+            public static MilArgSpec ANYREAL_32__D = new MilArgSpec(VariableType.ANYREAL_32, -1, MilArgType.D);
+            public static MilArgSpec ANYREAL_64__S = new MilArgSpec(VariableType.ANYREAL_64, -1, MilArgType.S);
+            public static MilArgSpec ANYREAL_64__D = new MilArgSpec(VariableType.ANYREAL_64, -1, MilArgType.D);
+            public static MilArgSpec ANYSTRING_SINGLE__S = new MilArgSpec(VariableType.STRING, -1, MilArgType.S);
+            public static MilArgSpec ANY_DT__S = new MilArgSpec(VariableType.ANY_DT, -1, MilArgType.S);
+            public static MilArgSpec ANY_TM__S = new MilArgSpec(VariableType.ANY_TM, -1, MilArgType.S);
         }
     }
 }

@@ -327,7 +327,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
             // These names keep any "__" suffix, and every variant that has an N argument is listed
             // separately.
             return (from item in Mnemonic.MilOperatorToMnemonic.AsParallel()
-                    where item.Key.ArgSpecs.Any(s => s.ArgType == MilArgType.N)
+                    where item.Key.ArgSpecs.Any(s => s.ArgType == MilArgType.n)
                     select item.Value.Name).ToList();
         }
     }

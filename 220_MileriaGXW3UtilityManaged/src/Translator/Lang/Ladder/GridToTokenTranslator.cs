@@ -381,15 +381,15 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
             if (milArgSpec.Count() == 0) return null;
             switch (milArgSpec[0].Type)
             {
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.I: return "";
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.DI: return "";
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.L: return "D";
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.DL: return "D";
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.R: return "E";
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.ER: return "ED";
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.S: return "$";
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.TM: return "TM";
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.DT: return "DT";
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.INT: return "";
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.UINT: return "";
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.DINT: return "D";
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.UDINT: return "D";
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.REAL: return "E";
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.LREAL: return "ED";
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.STRING: return "$";
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.TIME: return "TM";
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.DATE: return "DT";
                 default: throw new LadderSerializerUnsupportedItemException();
             }
         }
@@ -402,17 +402,17 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
             {
                 // Only DI and DL get a suffix. Every other supported type returns an empty string,
                 // and unsupported types throw.
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.I:
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.INT:
                     return "";
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.R:
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.S:
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.L:
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.ER:
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.TM:
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.DT:
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.REAL:
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.STRING:
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.DINT:
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.LREAL:
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.TIME:
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.DATE:
                     return "";
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.DI:
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.DL:
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.UINT:
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.UDINT:
                     return "_U";
                 default:
                     throw new LadderSerializerUnsupportedItemException();

@@ -198,7 +198,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
                         {
                             v = is2v.Translate(so);
                         }
-                        catch (Exception)
+                        catch (System.Exception)
                         {
                             throw new LadderSerializerInvalidFormatException();
                         }
@@ -1417,7 +1417,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
                             // failure is still reported as a format error.
                             v = is2v.TraceabilityIdTranslate(so);
                         }
-                        catch (Exception)
+                        catch (System.Exception)
                         {
                             throw new LadderSerializerInvalidFormatException();
                         }

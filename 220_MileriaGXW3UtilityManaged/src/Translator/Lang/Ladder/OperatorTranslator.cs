@@ -10,7 +10,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 {
     public class OperatorTranslator
     {
-        private static MilArgSpec[] sBitArgSpec = { new MilArgSpec(VariableType.BIT, -1, MilArgType.USER) };
+        private static MilArgSpec[] sBitArgSpec = { new MilArgSpec(VariableType.BOOL, -1, MilArgType.USER) };
 
         /// <summary>
         /// User表現の文字列をCircuitElementOperatorArgに変換する
@@ -158,9 +158,9 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
             if (r.StartsWith("ED"))
                 return new Tuple<string, MilArgSpec[]>(r.Substring("ED".Length), new MilArgSpec[2] { new MilArgSpec(VariableType.LREAL, -1, MilArgType.USER), new MilArgSpec(VariableType.LREAL, -1, MilArgType.USER) });
             if (r.StartsWith("DT"))
-                return new Tuple<string, MilArgSpec[]>(r.Substring("DT".Length), new MilArgSpec[3] { new MilArgSpec(VariableType.DATE_DATA, -1, MilArgType.USER), new MilArgSpec(VariableType.DATE_DATA, -1, MilArgType.USER), new MilArgSpec(VariableType.WORD, -1, MilArgType.USER) });
+                return new Tuple<string, MilArgSpec[]>(r.Substring("DT".Length), new MilArgSpec[3] { new MilArgSpec(VariableType.DATE, -1, MilArgType.USER), new MilArgSpec(VariableType.DATE, -1, MilArgType.USER), new MilArgSpec(VariableType.WORD, -1, MilArgType.USER) });
             if (r.StartsWith("TM"))
-                return new Tuple<string, MilArgSpec[]>(r.Substring("TM".Length), new MilArgSpec[3] { new MilArgSpec(VariableType.TIME_DATA, -1, MilArgType.USER), new MilArgSpec(VariableType.TIME_DATA, -1, MilArgType.USER), new MilArgSpec(VariableType.WORD, -1, MilArgType.USER) });
+                return new Tuple<string, MilArgSpec[]>(r.Substring("TM".Length), new MilArgSpec[3] { new MilArgSpec(VariableType.TIME, -1, MilArgType.USER), new MilArgSpec(VariableType.TIME, -1, MilArgType.USER), new MilArgSpec(VariableType.WORD, -1, MilArgType.USER) });
             if (r.StartsWith("D"))
             {
                 if (s == "U")
@@ -365,21 +365,21 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
                 case VariableType.ANY32_U:
                     return "D";
                 case VariableType.REAL:
-                case VariableType.ANY_REAL_32:
+                case VariableType.ANYREAL_32:
                     return "E";
                 case VariableType.LREAL:
-                case VariableType.ANY_REAL_64:
+                case VariableType.ANYREAL_64:
                     return "ED";
                 case VariableType.STRING:
                 case VariableType.WSTRING:
-                case VariableType.ANY_STRING_SINGLE:
-                case VariableType.ANY_STRING_DOUBLE:
+                case VariableType.ANYSTRING_SINGLE:
+                case VariableType.ANYSTRING_DOUBLE:
                     return "$";
-                case VariableType.ANY_TIME:
-                case VariableType.TIME_DATA:
+                case VariableType.ANY_TM:
+                case VariableType.TIME:
                     return "TM";
-                case VariableType.ANY_DATE:
-                case VariableType.DATE_DATA:
+                case VariableType.ANY_DT:
+                case VariableType.DATE:
                     return "DT";
                 default:
                     throw new LadderSerializerUnsupportedItemException();
@@ -406,19 +406,19 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
                     return "_U";
                 case VariableType.LREAL:
                 case VariableType.REAL:
-                case VariableType.ANY_REAL_32:
-                case VariableType.ANY_REAL_64:
+                case VariableType.ANYREAL_32:
+                case VariableType.ANYREAL_64:
                     return "";
-                case VariableType.ANY_DATE:
-                case VariableType.ANY_TIME:
-                case VariableType.DATE_DATA:
-                case VariableType.TIME_DATA:
+                case VariableType.ANY_DT:
+                case VariableType.ANY_TM:
+                case VariableType.DATE:
+                case VariableType.TIME:
                     return "";
                 case VariableType.STRING:
-                case VariableType.ANY_STRING_SINGLE:
+                case VariableType.ANYSTRING_SINGLE:
                     return "";
                 case VariableType.WSTRING:
-                case VariableType.ANY_STRING_DOUBLE:
+                case VariableType.ANYSTRING_DOUBLE:
                     return "_WS";
                 default:
                     throw new LadderSerializerUnsupportedItemException();

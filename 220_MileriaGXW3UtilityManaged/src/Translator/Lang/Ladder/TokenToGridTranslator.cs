@@ -17,16 +17,16 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder {
     public class TokenToGridTranslator {
         private static HLineCell hLineCell = new HLineCell();
 
-        private static MilArgSpec abool  = new MilArgSpec(VariableType.Bool,       -1, MilArgType.Constant) ;
-        private static MilArgSpec asint  = new MilArgSpec(VariableType.Int,        -1, MilArgType.Constant) ;
-        private static MilArgSpec asdint = new MilArgSpec(VariableType.DInt,       -1, MilArgType.Constant);
-        private static MilArgSpec asuint  = new MilArgSpec(VariableType.UInt,       -1, MilArgType.Constant);
-        private static MilArgSpec asudint = new MilArgSpec(VariableType.UDInt,       -1, MilArgType.Constant);
-        private static MilArgSpec asreal = new MilArgSpec(VariableType.Real,       -1, MilArgType.Constant) ;
-        private static MilArgSpec aslreal = new MilArgSpec(VariableType.LReal,       -1, MilArgType.Constant) ;
-        private static MilArgSpec asstring = new MilArgSpec(VariableType.String,     -1, MilArgType.Constant) ;
-        private static MilArgSpec astm   = new MilArgSpec(VariableType.Time,       -1, MilArgType.Constant) ;
-        private static MilArgSpec asdt   = new MilArgSpec(VariableType.DateAndTime,   -1, MilArgType.Constant) ;
+        private static MilArgSpec abool  = new MilArgSpec(VariableType.BOOL,       -1, MilArgType.Constant) ;
+        private static MilArgSpec asint  = new MilArgSpec(VariableType.INT,        -1, MilArgType.Constant) ;
+        private static MilArgSpec asdint = new MilArgSpec(VariableType.DINT,       -1, MilArgType.Constant);
+        private static MilArgSpec asuint  = new MilArgSpec(VariableType.UINT,       -1, MilArgType.Constant);
+        private static MilArgSpec asudint = new MilArgSpec(VariableType.UDINT,       -1, MilArgType.Constant);
+        private static MilArgSpec asreal = new MilArgSpec(VariableType.REAL,       -1, MilArgType.Constant) ;
+        private static MilArgSpec aslreal = new MilArgSpec(VariableType.LREAL,       -1, MilArgType.Constant) ;
+        private static MilArgSpec asstring = new MilArgSpec(VariableType.STRING,     -1, MilArgType.Constant) ;
+        private static MilArgSpec astm   = new MilArgSpec(VariableType.TIME,       -1, MilArgType.Constant) ;
+        private static MilArgSpec asdt   = new MilArgSpec(VariableType.DATE,   -1, MilArgType.Constant) ;
 
         private static MilArgSpec[] asint2 = new MilArgSpec[]{asint, asint};
         private static MilArgSpec[] asdint2 = new MilArgSpec[]{asdint, asdint};

@@ -65,9 +65,9 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 				Variable arg = us2v.Translate(result.Args[i]);
 				TypeInfoUtil tiu = new TypeInfoUtil();
 				TypeInfo ti = tiu.GetTypeInfo(arg, LabelDatabase);
-				if ((ti.Type == VariableType.Bit)
-					|| (ti.Type == VariableType.Int)
-					|| (ti.Type == VariableType.DInt))
+				if ((ti.Type == VariableType.BOOL)
+					|| (ti.Type == VariableType.INT)
+					|| (ti.Type == VariableType.DINT))
 				{
 					string upperArg = result.Args[i];
 					// The upper-cased copy is only for the suffix test. The text stored back keeps
@@ -185,7 +185,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 					bIsOk = true;
 				}
 			}
-			catch (Exception)
+			catch (System.Exception)
 			{
 				bIsOk = false;
 			}
@@ -264,7 +264,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 
 				if (IsTStC16(v1, this.LabelDatabase))
 				{
-					Variable v2 = us2v.Translate(result.Args[1], VariableType.Any16);
+					Variable v2 = us2v.Translate(result.Args[1], VariableType.ANY16);
 					if (v2 == null)
 					{
 						return null;
@@ -284,7 +284,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 				// treated as 16-bit.
 				if (IsTStC32(v1,this.LabelDatabase))
 				{
-					Variable v2 = us2v.Translate(result.Args[1], VariableType.Any32);
+					Variable v2 = us2v.Translate(result.Args[1], VariableType.ANY32);
 					if (v2 == null)
 					{
 						return null;
@@ -303,7 +303,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 				else
 				{
 					// 不確定なものは、16bitと仮定する。
-					Variable v2 = us2v.Translate(result.Args[1], VariableType.Any16);
+					Variable v2 = us2v.Translate(result.Args[1], VariableType.ANY16);
 					if (v2 == null)
 					{
 						return null;
@@ -337,7 +337,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 				// the result.
 				if (IsTSt16(v1,this.LabelDatabase))
 				{
-					Variable v2 = us2v.Translate(result.Args[1], VariableType.Any16);
+					Variable v2 = us2v.Translate(result.Args[1], VariableType.ANY16);
 					if (v2 == null)
 					{
 						return null;
@@ -356,7 +356,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 				else
 				{
 					// OUT X0 SD0--->OUT Y0 SD0 OUTH ... OUTHS
-					Variable v2 = us2v.Translate(result.Args[1], VariableType.Any16);
+					Variable v2 = us2v.Translate(result.Args[1], VariableType.ANY16);
 					if (v2 == null)
 					{
 						return null;
@@ -381,7 +381,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 
 				if (IsTSt16(v1,this.LabelDatabase))
 				{
-					Variable v2 = us2v.Translate(result.Args[1], VariableType.Any16);
+					Variable v2 = us2v.Translate(result.Args[1], VariableType.ANY16);
 					if (v2 == null)
 					{
 						return null;
@@ -400,7 +400,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 				else
 				{
 					// OUT X0 SD0--->OUT Y0 SD0 OUTH ... OUTHS
-					Variable v2 = us2v.Translate(result.Args[1], VariableType.Any16);
+					Variable v2 = us2v.Translate(result.Args[1], VariableType.ANY16);
 					if (v2 == null)
 					{
 						return null;
@@ -449,7 +449,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 						LabelInfo li = ldb.Lookup(im.Member as PseudoLabel);
 						if (accept(ti.Type) && ("C".Equals(li.Name)))
 						{
-							return li.VariableType.Equals(VariableType.Bit);
+							return li.VariableType.Equals(VariableType.BOOL);
 						}
 						else
 						{
@@ -521,7 +521,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 		{
 			// The C16 and C32 sets differ from the St16 and St32 sets: Class forms count here,
 			// while NonCoilStruct counts only for IsTSt16.
-			return IsAcceptable(v, ldb, vt => { return (VariableType.Structure.Equals(vt)) || (VariableType.Union.Equals(vt)) || (VariableType.Class.Equals(vt)); });
+			return IsAcceptable(v, ldb, vt => { return (VariableType.STRUCT.Equals(vt)) || (VariableType.Union.Equals(vt)) || (VariableType.Class.Equals(vt)); });
 		}
 
 		public static bool IsTStC32(Variable v, AbstractLabelDatabase ldb)
@@ -531,7 +531,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 
 		public static bool IsTSt16(Variable v, AbstractLabelDatabase ldb)
 		{
-			return IsAcceptable(v, ldb, vt => { return (VariableType.Structure.Equals(vt)) || (VariableType.Union.Equals(vt)) || (VariableType.NonCoilStruct.Equals(vt)); });
+			return IsAcceptable(v, ldb, vt => { return (VariableType.STRUCT.Equals(vt)) || (VariableType.Union.Equals(vt)) || (VariableType.NonCoilStruct.Equals(vt)); });
 		}
 
 		public static bool IsTSt32(Variable v, AbstractLabelDatabase ldb)
@@ -557,10 +557,10 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 			// 8-bit types are left out on purpose, because OUT rejects them.
 			switch (vt)
 			{
-				case VariableType.Word:
-				case VariableType.Int:
+				case VariableType.WORD:
+				case VariableType.INT:
 				case VariableType.BCD:
-				case VariableType.AnyNumeric:
+				case VariableType.ANY_NUM:
 				case VariableType.NonCoilStruct:
 					return true;
 				default:
@@ -584,10 +584,10 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 			// decide which test to run first.
 			switch (vt)
 			{
-				case VariableType.DWord:
-				case VariableType.DInt:
+				case VariableType.DWORD:
+				case VariableType.DINT:
 				case VariableType.DBCD:
-				case VariableType.AnyNumeric:
+				case VariableType.ANY_NUM:
 				case VariableType.NonCoilStruct:
 					return true;
 				default:
@@ -609,19 +609,19 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 				case "OR":
 				case "AND":
 					{
-						return new CircuitElementContactOperatorArg("a", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.Bit, -1, MilArgType.Constant) });
+						return new CircuitElementContactOperatorArg("a", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.BOOL, -1, MilArgType.Constant) });
 					}
 				case "LDP":
 				case "ORP":
 				case "ANDP":
 					{
-						return new CircuitElementContactOperatorArg("a", MilCondType.Pulse, new MilArgSpec[] { new MilArgSpec(VariableType.Bit, -1, MilArgType.Constant) });
+						return new CircuitElementContactOperatorArg("a", MilCondType.Pulse, new MilArgSpec[] { new MilArgSpec(VariableType.BOOL, -1, MilArgType.Constant) });
 					}
 				case "LDF":
 				case "ORF":
 				case "ANDF":
 					{
-						return new CircuitElementContactOperatorArg("a", MilCondType.Fall, new MilArgSpec[] { new MilArgSpec(VariableType.Bit, -1, MilArgType.Constant) });
+						return new CircuitElementContactOperatorArg("a", MilCondType.Fall, new MilArgSpec[] { new MilArgSpec(VariableType.BOOL, -1, MilArgType.Constant) });
 					}
 
 				// result contact NOT
@@ -630,19 +630,19 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 				case "ORI":
 				case "ANI":
 					{
-						return new CircuitElementContactOperatorArg("b", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.Bit, -1, MilArgType.Constant) });
+						return new CircuitElementContactOperatorArg("b", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.BOOL, -1, MilArgType.Constant) });
 					}
 				case "LDPI":
 				case "ORPI":
 				case "ANDPI":
 					{
-						return new CircuitElementContactOperatorArg("b", MilCondType.Pulse, new MilArgSpec[] { new MilArgSpec(VariableType.Bit, -1, MilArgType.Constant) });
+						return new CircuitElementContactOperatorArg("b", MilCondType.Pulse, new MilArgSpec[] { new MilArgSpec(VariableType.BOOL, -1, MilArgType.Constant) });
 					}
 				case "LDFI":
 				case "ORFI":
 				case "ANDFI":
 					{
-						return new CircuitElementContactOperatorArg("b", MilCondType.Fall, new MilArgSpec[] { new MilArgSpec(VariableType.Bit, -1, MilArgType.Constant) });
+						return new CircuitElementContactOperatorArg("b", MilCondType.Fall, new MilArgSpec[] { new MilArgSpec(VariableType.BOOL, -1, MilArgType.Constant) });
 					}
 
 				// result contact compare
@@ -651,47 +651,47 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 				case "OR=":
 				case "AND=":
 					{
-						return new CircuitElementContactOperatorArg("=", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.Word, -1, MilArgType.Constant), new MilArgSpec(VariableType.Word, -1, MilArgType.Constant) });
+						return new CircuitElementContactOperatorArg("=", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.WORD, -1, MilArgType.Constant), new MilArgSpec(VariableType.WORD, -1, MilArgType.Constant) });
 					}
 				case "<>":
 				case "LD<>":
 				case "OR<>":
 				case "AND<>":
 					{
-						return new CircuitElementContactOperatorArg("<>", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.Word, -1, MilArgType.Constant), new MilArgSpec(VariableType.Word, -1, MilArgType.Constant) });
+						return new CircuitElementContactOperatorArg("<>", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.WORD, -1, MilArgType.Constant), new MilArgSpec(VariableType.WORD, -1, MilArgType.Constant) });
 					}
 				case ">":
 				case "LD>":
 				case "OR>":
 				case "AND>":
 					{
-						return new CircuitElementContactOperatorArg(">", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.Word, -1, MilArgType.Constant), new MilArgSpec(VariableType.Word, -1, MilArgType.Constant) });
+						return new CircuitElementContactOperatorArg(">", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.WORD, -1, MilArgType.Constant), new MilArgSpec(VariableType.WORD, -1, MilArgType.Constant) });
 					}
 				case "<":
 				case "LD<":
 				case "OR<":
 				case "AND<":
 					{
-						return new CircuitElementContactOperatorArg("<", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.Word, -1, MilArgType.Constant), new MilArgSpec(VariableType.Word, -1, MilArgType.Constant) });
+						return new CircuitElementContactOperatorArg("<", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.WORD, -1, MilArgType.Constant), new MilArgSpec(VariableType.WORD, -1, MilArgType.Constant) });
 					}
 				case ">=":
 				case "LD>=":
 				case "OR>=":
 				case "AND>=":
 					{
-						return new CircuitElementContactOperatorArg(">=", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.Word, -1, MilArgType.Constant), new MilArgSpec(VariableType.Word, -1, MilArgType.Constant) });
+						return new CircuitElementContactOperatorArg(">=", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.WORD, -1, MilArgType.Constant), new MilArgSpec(VariableType.WORD, -1, MilArgType.Constant) });
 					}
 				case "<=":
 				case "LD<=":
 				case "OR<=":
 				case "AND<=":
 					{
-						return new CircuitElementContactOperatorArg("<=", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.Word, -1, MilArgType.Constant), new MilArgSpec(VariableType.Word, -1, MilArgType.Constant) });
+						return new CircuitElementContactOperatorArg("<=", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.WORD, -1, MilArgType.Constant), new MilArgSpec(VariableType.WORD, -1, MilArgType.Constant) });
 					}
 				case "C":
 				case "OUT":
 					{
-						return new CircuitElementCoilOperatorArg("c", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.Bit, -1, MilArgType.Constant) });
+						return new CircuitElementCoilOperatorArg("c", MilCondType.Always, new MilArgSpec[] { new MilArgSpec(VariableType.BOOL, -1, MilArgType.Constant) });
 					}
 				case "IST":
 					{

@@ -43,13 +43,5 @@ namespace Mileria.GXW3.Domain.Managed.Mil
 		USER = 16,
 		/// <summary>Abstract variable argument of a generic (ANY) operator form.</summary>
 		AbstVar = 17,
-		// Other spellings of the members above (same value):
-		Source = S,
-		Destination = D,
-		MIL_ARG_TYPE_SOURCE = S,
-		MIL_ARG_TYPE_DESTINATION = D,
-		N = n,
-		Other = n,
-		Device = DEVICE,
 	}
 }
