@@ -277,6 +277,10 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Checker
             /// 警告を特定する値です。
             /// </summary>
             Warning = 2,
+            /// <summary>
+            /// Notice: no error for the list conversion (added; 220's MIL-to-list translator skips it).
+            /// </summary>
+            Notice = 3,
         }
 
         /// <summary>

@@ -134,11 +134,11 @@ namespace Mileria.GXW3.Utility.Managed.Translator
             switch (p)
             {
                 case IttaiStorageType:
-                    return CommentStorageType.I;
+                    return CommentStorageType.Ittai;
                 case ShuhenStorageType:
-                    return CommentStorageType.S;
+                    return CommentStorageType.Shuhen;
                 default:
-                    return CommentStorageType.Text;
+                    return CommentStorageType.None;
             }
         }
 
@@ -149,9 +149,9 @@ namespace Mileria.GXW3.Utility.Managed.Translator
         {
             switch (type)
             {
-                case CommentStorageType.I:
+                case CommentStorageType.Ittai:
                     return IttaiStorageType;
-                case CommentStorageType.S:
+                case CommentStorageType.Shuhen:
                     return ShuhenStorageType;
                 default:
                     return null;

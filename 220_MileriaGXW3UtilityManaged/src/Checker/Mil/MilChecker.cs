@@ -77,7 +77,7 @@ namespace Mileria.GXW3.Utility.Managed.Checker.Mil
                 }
                 // 回路開始時の初回のJ22
                 else if ((mil as MilCommand) != null
-                    && (mil as MilCommand).Operator.Operator == MilOperator.Call)
+                    && (mil as MilCommand).Operator.Operator == MilOperator.CALL)
                 {
                     // Only the first Call after the start tag moves the state on; a later Call
                     // while already in Call is an error.

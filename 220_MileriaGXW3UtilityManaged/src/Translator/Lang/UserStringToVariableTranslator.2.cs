@@ -58,7 +58,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang {
             // HIMO 44 103934 ナビゲートで #パス名 がおかしい
             DomainInfo dom = LabelDatabase.LookupDomainById(LabelDatabase.DomainId);
             if (dom != null &&
-                dom.Type == DomainType.Dut &&
+                dom.Type == DomainType.Struct &&
                 dom.Name.ToUpper(GXW3CultureInfo.CurrentCulture).Equals(us.ToUpper(GXW3CultureInfo.CurrentCulture)) )
                 return new Label(new LabelId((dom.DomainId as PouId).ElementId, -1 /* block=-1 means Dut */));
             // The third argument is true unless domain dictionaries are reused.
@@ -72,7 +72,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang {
             // HIMO 44 103934 ナビゲートで #パス名 がおかしい
             DomainInfo dom = LabelDatabase.LookupDomainById(LabelDatabase.DomainId);
             if (dom != null &&
-                dom.Type == DomainType.Dut &&
+                dom.Type == DomainType.Struct &&
                 dom.Name.ToUpper(GXW3CultureInfo.CurrentCulture).Equals(us.ToUpper(GXW3CultureInfo.CurrentCulture)) )
                 return new Label(new LabelId((dom.DomainId as PouId).ElementId, -1 /* block=-1 means Dut */));
             return us2v.Translate(us, VariableType.NONE, !Option.ReuseDomainDictonarys, false);

@@ -105,11 +105,11 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
             switch (objNode.Name)
             {
                 case "l":
-                    return MilLoaType.Load;
+                    return MilLoaType.LD;
                 case "a":
-                    return MilLoaType.AndLoad;
+                    return MilLoaType.AND;
                 case "o":
-                    return MilLoaType.OrLoad;
+                    return MilLoaType.OR;
                 case "n":
                     return MilLoaType.None;
                 default:

@@ -5,6 +5,7 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
@@ -289,7 +290,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                     }
                     else
                     {
-                        if (MilOperator.Out == command.Operator.Operator)
+                        if (MilOperator.OUT == command.Operator.Operator)
                         {
                             // Convert OUT FunName
                             Variable funName2 = (command.Args[0] as MilVariableArg).Variable;

@@ -111,11 +111,11 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
         {
             switch (milLoaType)
             {
-                case MilLoaType.Ld:
+                case MilLoaType.LD:
                     return new HierarchyScript.TextNode(MilOperatorIdString.PropValue.LD);
-                case MilLoaType.And:
+                case MilLoaType.AND:
                     return new HierarchyScript.TextNode(MilOperatorIdString.PropValue.AND);
-                case MilLoaType.Or:
+                case MilLoaType.OR:
                     return new HierarchyScript.TextNode(MilOperatorIdString.PropValue.OR);
                 case MilLoaType.None:
                     return new HierarchyScript.TextNode(MilOperatorIdString.PropValue.None);

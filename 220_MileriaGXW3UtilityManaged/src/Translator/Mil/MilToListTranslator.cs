@@ -440,7 +440,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
             // Function calls take the POU id from Args[0]. Any other arguments are ignored, and
             // the text becomes the operator, the function name, then input and output signatures
             // from MakeArgTextList.
-            if (MilOperator.Fun == mil.Operator.Operator)
+            if (MilOperator.FUNCALL == mil.Operator.Operator)
             {
                 MilVariableArg arg = mil.Args[0] as MilVariableArg;
                 DefinedElementId defid = arg.Variable as DefinedElementId;
@@ -458,7 +458,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                     MakeArgTextList(funPou, argTextList);
                 }
             }
-            else if (MilOperator.Fbi == mil.Operator.Operator)
+            else if (MilOperator.FBCALL == mil.Operator.Operator)
             {
                 MilVariableArg arg = mil.Args[0] as MilVariableArg;
 
@@ -807,7 +807,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                     {
                         if ((info as ArgLabelInfo).IoMode == IoMode.Out ||
                             (info as ArgLabelInfo).IoMode == IoMode.InOut ||
-                            (info as ArgLabelInfo).IoMode == IoMode.Ret)
+                            (info as ArgLabelInfo).IoMode == IoMode.Return)
                         {
                             return true;
                         }
@@ -1038,7 +1038,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                 opNameList.Add(opName);
             }
 
-            if (MilOperator.Fun == mil.Operator.Operator)
+            if (MilOperator.FUNCALL == mil.Operator.Operator)
             {
                 // For function and FB calls, the plain operator added above is discarded. The list
                 // then holds one combined entry such as "FUNCALL name", or only "?".
@@ -1058,7 +1058,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                 }
 
             }
-            else if (MilOperator.Fbi == mil.Operator.Operator)
+            else if (MilOperator.FBCALL == mil.Operator.Operator)
             {
                 opNameList.Clear();
                 MilVariableArg arg = mil.Args[0] as MilVariableArg;
@@ -1320,7 +1320,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
         {
             // Only an OUT with exactly one argument, which is a temporary label, counts as an
             // EN-only connection.
-            if ((MilOperator.Out != mil.Operator.Operator)
+            if ((MilOperator.OUT != mil.Operator.Operator)
                 || (1 != mil.Args.Count))
             {
                 return false;

@@ -12,6 +12,7 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using DeviceKind = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind;

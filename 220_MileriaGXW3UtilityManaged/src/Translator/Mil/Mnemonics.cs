@@ -176,7 +176,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                 MwAN mnemonic = new MwAN(mn, argNum);
                 if (!MnemonicToMilOperator.TryGetValue(mnemonic, out stdOp))
                 {
-                    return MilSfcOperatorType.None;
+                    return MilSfcOperatorType.Undefined;
                 }
             }
 

@@ -605,9 +605,9 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
         {
             switch (type)
             {
-                case Mileria.GXW3.Domain.Managed.Lang.CommentStorageType.Inner:
+                case Mileria.GXW3.Domain.Managed.Lang.CommentStorageType.Ittai:
                     return "i";
-                case Mileria.GXW3.Domain.Managed.Lang.CommentStorageType.Shared:
+                case Mileria.GXW3.Domain.Managed.Lang.CommentStorageType.Shuhen:
                     return "s";
                 default:
                     throw new LadderSerializerUnsupportedItemException();

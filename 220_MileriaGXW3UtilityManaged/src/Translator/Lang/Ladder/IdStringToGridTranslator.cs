@@ -16,6 +16,7 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 using Mileria.GXW3.Utility.Managed.Storage.Base;
 

@@ -777,11 +777,11 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder {
         private static CommentStorageType ToCommentStorageType(string type) {
             switch(type) {
             case "i" :
-                return CommentStorageType.Inline;
+                return CommentStorageType.Ittai;
             case "s" :
-                return CommentStorageType.Normal;
+                return CommentStorageType.Shuhen;
             default :
-                return CommentStorageType.Large;
+                return CommentStorageType.None;
             }
         }
 

@@ -12,5 +12,6 @@ namespace Mileria.GXW3.Domain.Managed.Mil
         OR,              // ORa接点
         AND,             // ANDa接点
         None,            // 情報なし
+        NCCoilOf,        // NC coil output (EN/ENO output circuits); added at the end
     }
 }

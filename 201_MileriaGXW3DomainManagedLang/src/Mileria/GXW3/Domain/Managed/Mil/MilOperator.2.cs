@@ -1454,5 +1454,12 @@ namespace Mileria.GXW3.Domain.Managed.Mil
 		/// C#, so a new member can be appended after it without shifting any existing value.
 		/// </summary>
 		G_FTPCPUT,				/* G_FTPCPUT */
+		// Members below were added at the end so that no earlier value moves; the ladder list
+		// translators (220) name them.
+		UnspecifiedAssist,		// PROGRAM command that names the function of an assist block
+		Loa,					// LDA: load of a device handed to the assist function
+		LdFall,					// LDFALL: falling-edge load inside an assist block
+		PiNop,					// PINOP: no operation inside a PROCESS block
+		MovB,					// MOVB: bit move
 	}
 }
