@@ -105,11 +105,11 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
                 case "dev.l.ds"   : return new Device( TranslateDeviceSymbol( symbol ), address, true ) { Text = positionedToken.Get() };
                 case "dev.vt"     : return new Device( TranslateDeviceSymbol( symbol ), address ) { VariableType = TranslateVariableType( positionedToken.Get() ) };
                 case "dev.l.vt"   : return new Device( TranslateDeviceSymbol( symbol ), address, true ) { VariableType = TranslateVariableType( positionedToken.Get() ) };
-                // When a device has both a display string and a variable type, the display string
-                // comes first in the stream. Object initializers evaluate in written order, so
-                // Text must stay ahead of VariableType or the two fields get swapped.
-                case "dev.vt.ds"  : return new Device( TranslateDeviceSymbol( symbol ), address ) { Text = positionedToken.Get(), VariableType = TranslateVariableType( positionedToken.Get() ) };
-                case "dev.l.vt.ds": return new Device( TranslateDeviceSymbol( symbol ), address, true ) { Text = positionedToken.Get(), VariableType = TranslateVariableType( positionedToken.Get() ) };
+                // When a device has both a variable type and a display string, the type comes first
+                // in the stream, as VariableToTokenTranslator writes it; object initializers
+                // evaluate in written order, so VariableType must stay ahead of Text.
+                case "dev.vt.ds"  : return new Device( TranslateDeviceSymbol( symbol ), address ) { VariableType = TranslateVariableType( positionedToken.Get() ), Text = positionedToken.Get() };
+                case "dev.l.vt.ds": return new Device( TranslateDeviceSymbol( symbol ), address, true ) { VariableType = TranslateVariableType( positionedToken.Get() ), Text = positionedToken.Get() };
                 default: throw new MiscSerializerUnsupportedItemException();
             }
         }

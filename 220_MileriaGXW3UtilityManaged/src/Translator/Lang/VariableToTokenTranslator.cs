@@ -126,14 +126,14 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
     }
 
     /// <summary>
-    /// The tag encodes the options: ".l" for a local device, ".vt" when the type is not Bit (the
+    /// The tag encodes the options: ".l" for a local device, ".vt" when the type is not NONE (the
     /// type name is then added), and ".ds" when Text is present (appended last). For example, a
-    /// non-local Bit device without text gives "dev", symbol, address.
+    /// non-local device of no set type without text gives "dev", symbol, address (read back as NONE).
     /// </summary>
     public System.Collections.Generic.IEnumerable<string> Translate(Device d)
     {
       if (!d.Local) {
-        if (d.VariableType == VariableType.BOOL) {
+        if (d.VariableType == VariableType.NONE) {
           if (d.Text == null)
             return new string[] { "dev", d.Symbol.ToString(), d.Address.ToString() };
           return new string[] { "dev.ds", d.Symbol.ToString(), d.Address.ToString(), d.Text };
@@ -143,7 +143,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
           return new string[] { "dev.vt.ds", d.Symbol.ToString(), d.Address.ToString(), d.VariableType.ToString(), d.Text };
         }
       } else {
-        if (d.VariableType == VariableType.BOOL) {
+        if (d.VariableType == VariableType.NONE) {
           if (d.Text == null)
             return new string[] { "dev.l", d.Symbol.ToString(), d.Address.ToString() };
           return new string[] { "dev.l.ds", d.Symbol.ToString(), d.Address.ToString(), d.Text };

@@ -165,8 +165,8 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
         /// </summary>
         protected System.Collections.Generic.Dictionary<string, string> m_functionReturnTypeConvertDictionary = new System.Collections.Generic.Dictionary<string, string>
         {
-            {"WORD",VariableType.ANY16.ToString ()},
-            {"DWORD",VariableType.ANY32.ToString ()}
+            {"WORD",VariableType.INT.ToString ()},
+            {"DWORD",VariableType.DINT.ToString ()}
         };
 
         /// <summary>
@@ -1449,7 +1449,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                                  (VariableType.BOOL == mil.Operator.ArgSpecs[1].Type))
                         {
                             TypeInfo typeInfo = new TypeInfoUtil().GetTypeInfo(arg.Variable, null);
-                            if (VariableType.ANY32 == typeInfo.Type || VariableType.REAL == typeInfo.Type)
+                            if (VariableType.DINT == typeInfo.Type || VariableType.REAL == typeInfo.Type)
                             {
                                 stData.Instruction = "D" + command;
                             }

@@ -247,7 +247,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
             public static MilArgSpec ANYREAL_32__D = new MilArgSpec(VariableType.ANYREAL_32, -1, MilArgType.D);
             public static MilArgSpec ANYREAL_64__S = new MilArgSpec(VariableType.ANYREAL_64, -1, MilArgType.S);
             public static MilArgSpec ANYREAL_64__D = new MilArgSpec(VariableType.ANYREAL_64, -1, MilArgType.D);
-            public static MilArgSpec ANYSTRING_SINGLE__S = new MilArgSpec(VariableType.STRING, -1, MilArgType.S);
+            public static MilArgSpec ANYSTRING_SINGLE__S = new MilArgSpec(VariableType.ANYSTRING_SINGLE, -1, MilArgType.S);
             public static MilArgSpec ANY_DT__S = new MilArgSpec(VariableType.ANY_DT, -1, MilArgType.S);
             public static MilArgSpec ANY_TM__S = new MilArgSpec(VariableType.ANY_TM, -1, MilArgType.S);
         }
