@@ -4,6 +4,7 @@ using Mileria.GXW3.Domain.Managed.Lang.Checker;
 using usv = Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTranslatorImpl;
 using stv = Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Utility.Managed.Translator.Parser;
+using CommonTranslator = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator;
 using Mileria.GXW3.Standard.Managed.Globalization;
 
 namespace Mileria.GXW3.Utility.Managed.Translator.Lang {
