@@ -4,6 +4,7 @@ using Mileria.GXW3.Domain.Managed.Lang.Checker;
 using usv = Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTranslatorImpl;
 using stv = Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Utility.Managed.Translator.Parser;
+using CommonTranslator = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator;
 using Mileria.GXW3.Standard.Managed.Globalization;
 
 namespace Mileria.GXW3.Utility.Managed.Translator.Lang {
@@ -58,7 +59,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang {
             // HIMO 44 103934 ナビゲートで #パス名 がおかしい
             DomainInfo dom = LabelDatabase.LookupDomainById(LabelDatabase.DomainId);
             if (dom != null &&
-                dom.Type == DomainType.Dut &&
+                dom.Type == DomainType.Struct &&
                 dom.Name.ToUpper(GXW3CultureInfo.CurrentCulture).Equals(us.ToUpper(GXW3CultureInfo.CurrentCulture)) )
                 return new Label(new LabelId((dom.DomainId as PouId).ElementId, -1 /* block=-1 means Dut */));
             // The third argument is true unless domain dictionaries are reused.
@@ -72,7 +73,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang {
             // HIMO 44 103934 ナビゲートで #パス名 がおかしい
             DomainInfo dom = LabelDatabase.LookupDomainById(LabelDatabase.DomainId);
             if (dom != null &&
-                dom.Type == DomainType.Dut &&
+                dom.Type == DomainType.Struct &&
                 dom.Name.ToUpper(GXW3CultureInfo.CurrentCulture).Equals(us.ToUpper(GXW3CultureInfo.CurrentCulture)) )
                 return new Label(new LabelId((dom.DomainId as PouId).ElementId, -1 /* block=-1 means Dut */));
             return us2v.Translate(us, VariableType.NONE, !Option.ReuseDomainDictonarys, false);

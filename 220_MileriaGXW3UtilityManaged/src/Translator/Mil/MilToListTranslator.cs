@@ -165,8 +165,8 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
         /// </summary>
         protected System.Collections.Generic.Dictionary<string, string> m_functionReturnTypeConvertDictionary = new System.Collections.Generic.Dictionary<string, string>
         {
-            {"WORD",VariableType.Int16.ToString ()},
-            {"DWORD",VariableType.Int32.ToString ()}
+            {"WORD",VariableType.INT.ToString ()},
+            {"DWORD",VariableType.DINT.ToString ()}
         };
 
         /// <summary>
@@ -285,7 +285,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                                     // For MELSAP-L conversion, any ST or Note annotation aborts
                                     // the whole conversion, and listText is never returned.
                                     // Callers must treat the exception as "not convertible".
-                                    throw new Exception();
+                                    throw new System.Exception();
                                 }
                                 //エラー表現は、エラー情報が発生した場合、エラー内容を返す
                                 //エラー情報はリスト表現と対応していない。
@@ -311,7 +311,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                                             continue;
                                         }
                                     }
-                                    throw new Exception();
+                                    throw new System.Exception();
                                 }
                             }
                         }
@@ -440,7 +440,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
             // Function calls take the POU id from Args[0]. Any other arguments are ignored, and
             // the text becomes the operator, the function name, then input and output signatures
             // from MakeArgTextList.
-            if (MilOperator.Fun == mil.Operator.Operator)
+            if (MilOperator.FUNCALL == mil.Operator.Operator)
             {
                 MilVariableArg arg = mil.Args[0] as MilVariableArg;
                 DefinedElementId defid = arg.Variable as DefinedElementId;
@@ -458,7 +458,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                     MakeArgTextList(funPou, argTextList);
                 }
             }
-            else if (MilOperator.Fbi == mil.Operator.Operator)
+            else if (MilOperator.FBCALL == mil.Operator.Operator)
             {
                 MilVariableArg arg = mil.Args[0] as MilVariableArg;
 
@@ -620,14 +620,14 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                         string labelStr = v2s.Translate(varArg.Variable, null);
                         if (string.IsNullOrEmpty(labelStr))
                         {
-                            throw new Exception();
+                            throw new System.Exception();
                         }
                         //undefinedlabelが判定方法
                         //XY0.abcは#DEVICE#INFORMATION.XY0で表記になる
                         //(#DEVICE#INFORMATION.XY0がUndefinedLabel)
                         if (!IsNotUndefinedLabel(varArg.Variable))
                         {
-                            throw new Exception();
+                            throw new System.Exception();
                         }
                         if (varArg.Variable is Label ||
                            varArg.Variable is Mileria.GXW3.Domain.Managed.Lang.PseudoLabel ||
@@ -640,7 +640,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                             // step-sequence format.
                             if (null == s2v.Translate(labelStr, varArg.Variable.VariableType))
                             {
-                                throw new Exception();
+                                throw new System.Exception();
                             }
 
                             if (bLabelForEasysocketMode)
@@ -758,7 +758,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
             {
                 // Any variable kind not listed here throws. In the MELSAP-L path this aborts
                 // conversion rather than returning false.
-                throw new Exception();
+                throw new System.Exception();
             }
             return true;
         }
@@ -807,7 +807,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                     {
                         if ((info as ArgLabelInfo).IoMode == IoMode.Out ||
                             (info as ArgLabelInfo).IoMode == IoMode.InOut ||
-                            (info as ArgLabelInfo).IoMode == IoMode.Ret)
+                            (info as ArgLabelInfo).IoMode == IoMode.Return)
                         {
                             return true;
                         }
@@ -1038,7 +1038,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                 opNameList.Add(opName);
             }
 
-            if (MilOperator.Fun == mil.Operator.Operator)
+            if (MilOperator.FUNCALL == mil.Operator.Operator)
             {
                 // For function and FB calls, the plain operator added above is discarded. The list
                 // then holds one combined entry such as "FUNCALL name", or only "?".
@@ -1058,7 +1058,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                 }
 
             }
-            else if (MilOperator.Fbi == mil.Operator.Operator)
+            else if (MilOperator.FBCALL == mil.Operator.Operator)
             {
                 opNameList.Clear();
                 MilVariableArg arg = mil.Args[0] as MilVariableArg;
@@ -1204,14 +1204,14 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                         string labelStr = v2s.Translate(varArg.Variable, null);
                         if (string.IsNullOrEmpty(labelStr))
                         {
-                            throw new Exception();
+                            throw new System.Exception();
                         }
                         //undefinedlabelが判定方法
                         //XY0.abcは#DEVICE#INFORMATION.XY0で表記になる
                         //(#DEVICE#INFORMATION.XY0がUndefinedLabel)
                         if (!IsNotUndefinedLabel(varArg.Variable))
                         {
-                            throw new Exception();
+                            throw new System.Exception();
                         }
                         if (varArg.Variable is Label ||
                            varArg.Variable is Mileria.GXW3.Domain.Managed.Lang.PseudoLabel ||
@@ -1221,7 +1221,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                         {
                             if (null == s2v.Translate(labelStr, varArg.Variable.VariableType))
                             {
-                                throw new Exception();
+                                throw new System.Exception();
                             }
                             if (bLabelForEasysocketMode)
                             {
@@ -1320,7 +1320,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
         {
             // Only an OUT with exactly one argument, which is a temporary label, counts as an
             // EN-only connection.
-            if ((MilOperator.Out != mil.Operator.Operator)
+            if ((MilOperator.OUT != mil.Operator.Operator)
                 || (1 != mil.Args.Count))
             {
                 return false;
@@ -1445,11 +1445,11 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                         {
                             stData.Instruction = "D" + command;
                         }
-                        else if ((VariableType.Bool == mil.Operator.ArgSpecs[0].Type) &&
-                                 (VariableType.Bool == mil.Operator.ArgSpecs[1].Type))
+                        else if ((VariableType.BOOL == mil.Operator.ArgSpecs[0].Type) &&
+                                 (VariableType.BOOL == mil.Operator.ArgSpecs[1].Type))
                         {
                             TypeInfo typeInfo = new TypeInfoUtil().GetTypeInfo(arg.Variable, null);
-                            if (VariableType.Int32 == typeInfo.Type || VariableType.Real32 == typeInfo.Type)
+                            if (VariableType.DINT == typeInfo.Type || VariableType.REAL == typeInfo.Type)
                             {
                                 stData.Instruction = "D" + command;
                             }

@@ -16,6 +16,7 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 using Mileria.GXW3.Utility.Managed.Storage.Base;
 
@@ -198,7 +199,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
                         {
                             v = is2v.Translate(so);
                         }
-                        catch (Exception)
+                        catch (System.Exception)
                         {
                             throw new LadderSerializerInvalidFormatException();
                         }
@@ -1417,7 +1418,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
                             // failure is still reported as a format error.
                             v = is2v.TraceabilityIdTranslate(so);
                         }
-                        catch (Exception)
+                        catch (System.Exception)
                         {
                             throw new LadderSerializerInvalidFormatException();
                         }

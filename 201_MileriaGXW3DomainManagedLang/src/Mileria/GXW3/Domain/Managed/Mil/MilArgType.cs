@@ -36,5 +36,12 @@ namespace Mileria.GXW3.Domain.Managed.Mil
 		/// </summary>
 		SetValue = 13,			// set値, Kn/Hの符号付き値 
 		None = 14,		    // 情報なし
+		// Members below were added at the end so that no earlier value moves.
+		/// <summary>Argument given by the user as written in the ladder (ladder translators).</summary>
+		Constant = 15,
+		/// <summary>Argument typed by the user (comparison and contact operators).</summary>
+		USER = 16,
+		/// <summary>Abstract variable argument of a generic (ANY) operator form.</summary>
+		AbstVar = 17,
 	}
 }
