@@ -33,5 +33,19 @@ namespace Mileria.GXW3.Domain.Managed.Lang
 		Var_Public_Retain,
 		/// <summary>Unknown</summary>
 		Var_Unknown = 99,
+		/// <summary>Names another version of the label storage (220) uses: aliases of the members above, then the new ones.</summary>
+		None = 0,
+		UDT_GV_GE = 100,
+		UDT_GvR_GE,
+		UDT_V_LE,
+		UDT_R_LE,
+		UDT_T_LE,
+		BIT_GV_GE,
+		BIT_V_LE,
+		BIT_T_LE,
+		ARGTBL_I_LE,
+		ARGTBL_O_LE,
+		ARGTBL_O_GE,
+		ARGTBL_IO_LE,
 	}
 }

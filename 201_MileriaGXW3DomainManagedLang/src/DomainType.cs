@@ -17,5 +17,19 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         Struct,
         None,
 #pragma warning restore 1591
+        /// <summary>Names another version of the label storage (220) uses: aliases of the members above, then the new ones.</summary>
+        NONE = None,
+        DUT = Struct,
+        UserDefinedFunctionBlock = FunctionBlock,
+        POU = Program,
+        Global = Project,
+        GLOBAL = Project,
+        GVL = Project,
+        INSTANCE = 7,
+        BOOL,
+        BOOL_ARRAY,
+        WSTRING,
+        WSTRING_ARRAY,
+        UNKNOWN,
     }
 }

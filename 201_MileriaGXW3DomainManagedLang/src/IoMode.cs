@@ -12,7 +12,12 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         In,
         Out,
         InOut,
-        Return
+        Return,
 #pragma warning restore 1591
+        /// <summary>Names another version of the label storage (220) uses: aliases of the members above, then the new ones.</summary>
+        INPUT = In,
+        OUTPUT = Out,
+        INOUT = InOut,
+        RETURN = Return,
     }
 }

@@ -15,7 +15,13 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         TASK = 0x1404,
         FUNCTION = 0x1405,
         FB = 0x1406,
-        LABELTYPE_UNKNOWN = 0x1407
+        LABELTYPE_UNKNOWN = 0x1407,
 #pragma warning restore 1591
+        /// <summary>Names another version of the label storage (220) uses: aliases of the members above, then the new ones.</summary>
+        LABEL_NONE = 0x1408,
+        LABEL_BIT,
+        LABEL_STRING,
+        LABEL_STRING_ARRAY,
+        LABEL_STRING_POINTER,
     }
 }

@@ -21,5 +21,8 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         ImportFile,
         /// <summary>暗号化 or 復号化</summary>
         UpdateByEncryptOrDecrypt,
+        /// <summary>Names another version of the label storage (220) uses: aliases of the members above, then the new ones.</summary>
+        Create = Insert,
+        Import = ImportFile,
     }
 }

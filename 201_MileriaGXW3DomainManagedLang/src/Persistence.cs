@@ -10,6 +10,12 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         /// <summary>Retain</summary>
         Retain,
         /// <summary>Non retain</summary>
-        Non
+        Non,
+        /// <summary>Names another version of the label storage (220) uses: aliases of the members above, then the new ones.</summary>
+        NotPersistent = Non,
+        GLOBAL = 3,
+        LOCAL,
+        TEMPORARY,
+        ReadWrite,
     }
 }

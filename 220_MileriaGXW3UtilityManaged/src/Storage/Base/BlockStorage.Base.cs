@@ -54,6 +54,19 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 return null;
             }
 
+            /// <summary>
+            /// Adds a command to the version's list; a version never created (or already dropped)
+            /// keeps none.
+            /// </summary>
+            internal void AppendRedo(int version, string command)
+            {
+                List<string> commands = GetRedoCommand(version);
+                if (commands != null)
+                {
+                    commands.Add(command);
+                }
+            }
+
             internal void ClearRedoCommand()
             {
                 Commands.Clear();

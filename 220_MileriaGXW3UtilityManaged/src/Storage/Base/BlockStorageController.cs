@@ -5,6 +5,7 @@ using Mileria.GXW3.Utility.Managed.Translator.Lang;
 
 namespace Mileria.GXW3.Utility.Managed.Storage.Base
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Picks a database or text-file block store and forwards every IBlockStorage member to it. It
     /// raises the store's change events again as its own events.

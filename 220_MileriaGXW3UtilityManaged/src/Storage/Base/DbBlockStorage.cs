@@ -417,6 +417,16 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         }
 
         /// <summary>
+        /// Records a command for the data copy: GetCommand(0) to GetCommand(GetCommandCounts() - 1)
+        /// give them back in the order they ran.
+        /// </summary>
+        protected void SetCommandsForDateCpy(string com)
+        {
+            this.CommandsForDateCpy[this.CommdandCountsForDateCpy] = com;
+            this.CommdandCountsForDateCpy++;
+        }
+
+        /// <summary>
         /// Doの回数を取得する
         /// </summary>
         /// <returns>Doの回数</returns>
@@ -1055,7 +1065,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                                 string strIdData = strTokenLine[pair.Item1];
                                 string strGuid = "'{" + strIdData.Substring("'_guid/".Length, 36).ToUpper(GXW3CultureInfo.CurrentCulture) + "}'";
                                 string strToken = string.Empty;
-                                if (m_blockIdDictionary.TryGetKey(strGuid, ref strToken))
+                                if (m_blockIdDictionary.TryGetKey(strGuid, out strToken))
                                 {
                                     // 変更可能なので変更している
                                     strTokenLine[pair.Item1] = strToken;
@@ -1097,11 +1107,11 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                                         string strLabelName = "'" + strId + "'";
 
                                         string strLabelId = "";
-                                        if (m_globalLabelIdDictionary?.TryGetKey(strLabelName, ref strLabelId) ?? false)
+                                        if (m_globalLabelIdDictionary?.TryGetKey(strLabelName, out strLabelId) ?? false)
                                         {
                                             strConvertedScript += "_lid/" + strLabelId + "/";
                                         }
-                                        else if (m_localLabelIdDictionary?.TryGetKey(strLabelName, ref strLabelId) ?? false)
+                                        else if (m_localLabelIdDictionary?.TryGetKey(strLabelName, out strLabelId) ?? false)
                                         {
                                             strConvertedScript += "_lid/" + strLabelId + "/";
                                         }
@@ -1203,7 +1213,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
 
                             // IDをトークンに変換する
                             string strToken = "";
-                            if (m_blockIdDictionary.TryGetKey(strGuid, ref strToken))
+                            if (m_blockIdDictionary.TryGetKey(strGuid, out strToken))
                             {
                                 Wrote.Add(strToken);
                             }
@@ -1259,6 +1269,36 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         public void ReleaseBlockIdDictionary()
         {
             m_blockIdDictionary = null;
+        }
+
+        /// <summary>
+        /// ラベルIDの辞書を読み込む: the global labels' of the element's project and the local
+        /// labels' of the FB or function file that holds the element (none for a program).
+        /// </summary>
+        public void LoadLabelIdDictionary(ulong elementId)
+        {
+            using (EntityProvider ep = new EntityProvider())
+            {
+                m_globalLabelIdDictionary = null;
+                m_localLabelIdDictionary = null;
+
+                IElement root = null;
+                for (IElement elm = ep.FindElement(elementId); elm != null; elm = elm.Parent)
+                {
+                    if (m_localLabelIdDictionary == null && elm is IFbFile)
+                    {
+                        m_localLabelIdDictionary = ((IFbFile)elm).GetLabelIdDictionary();
+                    }
+                    else if (m_localLabelIdDictionary == null && elm is IFunFile)
+                    {
+                        m_localLabelIdDictionary = ((IFunFile)elm).GetLabelIdDictionary();
+                    }
+                    root = elm;
+                }
+
+                IGlobalLabelFolder folder = root?.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.GlobalLabelFolder) as IGlobalLabelFolder;
+                m_globalLabelIdDictionary = folder?.GetLabelIdDictionary();
+            }
         }
 
         /// <summary>
@@ -1549,7 +1589,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                     foreach (var cols in cond.BlockIdPairs)
                     {
                         string strToken = value[cols.Item1];
-                        if (m_blockIdDictionary.TryGetValue(strToken, ref strGuidID))
+                        if (m_blockIdDictionary.TryGetValue(strToken, out strGuidID))
                         {
                             // Blockの参照があるので、変換をする。
                             strGuidID = strGuidID.Substring(2, strGuidID.Length - 4);
@@ -1719,11 +1759,11 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                         {
                             convertRungStep = LidPrefix + newLabelId + "/" + StepParts[2];
                         }
-                        else if (m_globalLabelIdDictionary?.TryGetValue(StepParts[1], ref newLabelId) ?? false)
+                        else if (m_globalLabelIdDictionary?.TryGetValue(StepParts[1], out newLabelId) ?? false)
                         {
                             convertRungStep = LidPrefix + newLabelId.Trim('\'') + "/" + StepParts[2];
                         }
-                        else if (m_localLabelIdDictionary?.TryGetValue(StepParts[1], ref newLabelId) ?? false)
+                        else if (m_localLabelIdDictionary?.TryGetValue(StepParts[1], out newLabelId) ?? false)
                         {
                             convertRungStep = LidPrefix + newLabelId.Trim('\'') + "/" + StepParts[2];
                         }
@@ -1833,7 +1873,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                         foreach (var word in value)
                         {
                             string strGuidID = "";
-                            if (!m_blockIdDictionary.TryGetValue(word, ref strGuidID))
+                            if (!m_blockIdDictionary.TryGetValue(word, out strGuidID))
                             {
                                 // 置き換えられなかった...
                                 GuidReplacedList.Add(word);
@@ -1916,11 +1956,11 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 }
 
                 // ローカル、グローバルラベル
-                else if (m_globalLabelIdDictionary?.TryGetValue(strName, ref strNewId) ?? false)
+                else if (m_globalLabelIdDictionary?.TryGetValue(strName, out strNewId) ?? false)
                 {
                     strConvert = LidPrefix + strNewId.Trim('\'') + "/";
                 }
-                else if (m_localLabelIdDictionary?.TryGetValue(strName, ref strNewId) ?? false)
+                else if (m_localLabelIdDictionary?.TryGetValue(strName, out strNewId) ?? false)
                 {
                     strConvert = LidPrefix + strNewId.Trim('\'') + "/";
                 }

@@ -9,6 +9,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base {
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
     using Mileria.GXW3.Entity.Managed.Framework;
     using Mileria.GXW3.Standard.Managed.Globalization;
+    using Types = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 
     internal partial class ElementTree: ITree, IDisposable {
         private bool _disposed;

@@ -119,7 +119,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             funBlockDef.FileName = (fb as IElement).Parent.Name;
             funBlockDef.UseTagFb = fb.UseTagFB;
             funBlockDef.TagType = fb.TagType;
-            funBlockDef.LibraryType = fb.LibraryType;
+            funBlockDef.LibraryType = (short)fb.LibraryType;
 
             return funBlockDef;
         }
@@ -166,7 +166,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             funBlockDef.FileName = (fb as IElement).Parent.Name;
             funBlockDef.UseTagFb = fb.UseTagFB;
             funBlockDef.TagType = fb.TagType;
-            funBlockDef.LibraryType = fb.LibraryType;
+            funBlockDef.LibraryType = (short)fb.LibraryType;
 
             return funBlockDef;
         }

@@ -97,7 +97,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             funDef.FileName = (fun as IElement).Parent.Name;
             // This is a numeric cast between the tree's operator type and the domain enum, so both
             // enums must keep matching values.
-            funDef.OperatorType = (OperatorType)fun.OperatorType;
+            funDef.OperatorType = (Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid.OperatorType)fun.OperatorType;
             funDef.IsAnyInherited = fun.IsInheritedReturnAnyType();
             funDef.IsCheckArguments = fun.GetCheckArguments();
             funDef.IsUsableCheckArguments = fun.GetUsableCheckArguments();

@@ -72,7 +72,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 }
             }
             seeRowData = null;
-            Info.SeeLabelInfoByLabelName(elementId, name, out seeRowData);
+            Info.SeeLabelInfoByLabelName(elementId, name, ref seeRowData);
             // A null result means no label of that name in this block.
             return seeRowData == null ? null : new LabelId(seeRowData.LabelID, seeRowData.RowID);
         }
@@ -95,7 +95,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 }
             }
             rowData = null;
-            Info.SeeLabelInfoByLabelName((DomainId as PouId).ElementId, name0, out rowData);
+            Info.SeeLabelInfoByLabelName((DomainId as PouId).ElementId, name0, ref rowData);
             if( rowData == null )
             {
                 return LabelScope.NONE;
@@ -127,7 +127,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 }
             }
             seeRowData = null;
-            Info.SeeLabelInfoByLabelName(elementId, name0, out seeRowData);
+            Info.SeeLabelInfoByLabelName(elementId, name0, ref seeRowData);
             if( seeRowData == null )
             {
                 return null;
@@ -162,7 +162,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         public override void SetComment(string name, string comment, int visibleNo)
         {
             IRowData pRowData = null;
-            Info.SeeLabelInfoByLabelName((DomainId as PouId).ElementId, name, out pRowData);
+            Info.SeeLabelInfoByLabelName((DomainId as PouId).ElementId, name, ref pRowData);
             if( pRowData == null )
             {
                 return;

@@ -40,7 +40,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             // lookup.
             if( element is ILocalLabel )
             {
-                exists = (element as ILocalLabel).GetSeeRowIDByLabelNameCache(name, out localVarRowId, out oteherType);
+                exists = (element as ILocalLabel).GetSeeRowIDByLabelNameCache(name, ref localVarRowId, ref oteherType);
                 if( !exists )
                 {
                     EntityProvider.SetCurrentRoot("Project");
@@ -48,7 +48,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                     // the block's.
                     foreach( IElement item in EntityProvider.FindElements(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.GlobalLabel, "Project", true) )
                     {
-                        exists = (item as IGlobalLabel).GetSeeRowIDByLabelNameCache(name, out localVarRowId, out oteherType);
+                        exists = (item as IGlobalLabel).GetSeeRowIDByLabelNameCache(name, ref localVarRowId, ref oteherType);
                         if( exists )
                         {
                             labelId = item.ElemId;

@@ -79,7 +79,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
 
         public EntityLabelDatabaseUtil(AdapterFactory factory, string szRootName)
         {
-            Mileria.GXW3.Entity.Managed.Framework.IKey key = this.EntityProvider.FindRoot(szRootName);
+            Mileria.GXW3.Entity.Managed.Framework.IRoot key = this.EntityProvider.FindRoot(szRootName);
             ulong rootid = ((Mileria.GXW3.Entity.Managed.Framework.IElement)key).TraceabilityId;
 
             // The struct ids live in static fields, so every instance shares them. The lookups run

@@ -9,6 +9,7 @@ using Mileria.GXW3.Utility.Managed.Translator.Lang;
 
 namespace Mileria.GXW3.Utility.Managed.Storage.Base
 {
+    using Exception = System.Exception;
     public class EntityProviderTxtBlockStorage : IBlockStorage, IDisposable
     {
         /// <summary>

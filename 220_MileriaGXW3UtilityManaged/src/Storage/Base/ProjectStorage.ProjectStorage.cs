@@ -132,7 +132,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 string value = "";
 
                 key = m_cStartBlock.m_szBlockId;       
-                if (blockIdDictionary.TryGetValue(key, ref value))
+                if (blockIdDictionary.TryGetValue(key, out value))
                 {
                     // Drops the first two and last two characters of the looked-up value, such as
                     // the quote and brace pair in '{AB-CD}', which leaves AB-CD; a value shorter
@@ -150,7 +150,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
 
                 // An end block that is not found keeps its original id and position.
                 key = m_cEndBlock.m_szBlockId;             
-                if (blockIdDictionary.TryGetValue(key, ref value))
+                if (blockIdDictionary.TryGetValue(key, out value))
                 {
                     string temp = value.Substring(2, value.Length - 4).ToLower(GXW3CultureInfo.CurrentCulture);
                     temp = "'_guid/" + temp + "'";

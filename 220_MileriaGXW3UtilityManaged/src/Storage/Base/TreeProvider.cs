@@ -188,7 +188,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             ulong slot = 0;
             // The root delete hook fires before the delete (DELETE_PRE), while the root's name and
             // id can still be read.
-            slot = r.Connect(this._handler.CreateSlot(this.OnRootDeleting, Events.DELETE_PRE, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling));
+            slot = r.Connect(this._handler.CreateSlot(this.OnRootDeleting, Events.DELETE_PRE, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling));
             result.SlotIds.Add(slot);
             slot = r.Connect(this._handler.CreateSlot(this.OnPouCreated, Events.CREATE_POST, Project.Types.Pou));
             result.SlotIds.Add(slot);

@@ -352,6 +352,11 @@ namespace Mileria.GXW3.Entity.Managed
             _provider = (Mileria.GXW3.Entity.Native.EntityProvider*)global::Module1.@new(4u);
         }
 
+        /// <summary>A provider for the named root; each query still names the root it reads.</summary>
+        public EntityProvider(string rootName) : this()
+        {
+        }
+
         unsafe void Release()
         {
             if (_provider != null)
