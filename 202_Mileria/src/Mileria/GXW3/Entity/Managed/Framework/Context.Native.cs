@@ -21,24 +21,8 @@ namespace Mileria.GXW3.Entity.Managed.Framework
 
         unsafe void Release()
         {
+            Close();
             _provider = null;
-        }
-
-        /// <summary>Reads a file into the blob of the given cell.</summary>
-        public unsafe bool ImportBlob(string table, string column, long rowId, string path, uint bufferSize)
-        {
-            if (_holder.Get() == null || !File.Exists(path)) return false;
-            Db.PutBlob(_holder.Get()->Handle, table, column, rowId, File.ReadAllBytes(path));
-            return true;
-        }
-
-        /// <summary>Writes the blob of the given cell to a file.</summary>
-        public unsafe bool ExportBlob(string table, string column, long rowId, string path, uint bufferSize)
-        {
-            byte[] data = _holder.Get() == null ? null : Db.GetBlob(_holder.Get()->Handle, table, column, rowId);
-            if (data == null) return false;
-            File.WriteAllBytes(path, data);
-            return true;
         }
     }
 
@@ -499,6 +483,7 @@ namespace Mileria.GXW3.Entity.Managed
             var p = (global::std.lv*)global::Module1.@new((uint)sizeof(global::std.lv));
             p->Handle = StringComparer.OrdinalIgnoreCase.GetHashCode(Path.GetFullPath(name));
             c.SetNativeDataConnection(p);
+            c.SetFile(name);
             return c;
         }
 

@@ -6,7 +6,7 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 namespace Mileria.GXW3.Entity.Managed.Framework
 {
-    public class Context : System.IDisposable
+    public partial class Context : System.IDisposable
     {
         //*** PROPERTY ***
 
