@@ -24,5 +24,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         /// <summary>Names another version of the label storage (220) uses: aliases of the members above, then the new ones.</summary>
         Create = Insert,
         Import = ImportFile,
+        /// <summary>Names the entity storage (203) uses that have no member above.</summary>
+        Restore = UpdateByEncryptOrDecrypt + 1,
     }
 }

@@ -19,6 +19,7 @@ using TableDef = Mileria.GXW3.Utility.Managed.Storage.Base.BlockStorage.TableDef
 
 namespace Mileria.GXW3.Entity.Managed.Storage
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Class in charge of the basic functions 
     /// and the operations of ST POU and ST file

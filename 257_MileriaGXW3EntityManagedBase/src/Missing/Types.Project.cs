@@ -147,6 +147,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
     {
     }
 
+    /// <summary>Handler for the events of an ST program's storage (changed, syntax errors, CRC update).</summary>
+    public delegate void StStorageEventHandler(object sender, Dictionary<string, string> args);
+
     /// <summary>The storage of a structured-text body's program.</summary>
     public interface IStStorage : IDisposable
     {
