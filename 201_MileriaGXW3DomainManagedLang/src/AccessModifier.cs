@@ -9,8 +9,8 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         Public = 0,
         /// <summary>プライベート</summary>
         Private,
-        /// <summary>Names another version of the label storage (220) uses: aliases of the members above, then the new ones.</summary>
-        VALUE = 2,
+        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+        VALUE,
         REFERENCE,
     }
 }

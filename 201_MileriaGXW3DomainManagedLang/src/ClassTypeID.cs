@@ -33,9 +33,8 @@ namespace Mileria.GXW3.Domain.Managed.Lang
 		Var_Public_Retain,
 		/// <summary>Unknown</summary>
 		Var_Unknown = 99,
-		/// <summary>Names another version of the label storage (220) uses: aliases of the members above, then the new ones.</summary>
-		None = 0,
-		UDT_GV_GE = 100,
+		// Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+		UDT_GV_GE,
 		UDT_GvR_GE,
 		UDT_V_LE,
 		UDT_R_LE,
@@ -47,5 +46,6 @@ namespace Mileria.GXW3.Domain.Managed.Lang
 		ARGTBL_O_LE,
 		ARGTBL_O_GE,
 		ARGTBL_IO_LE,
+		None = 0,
 	}
 }

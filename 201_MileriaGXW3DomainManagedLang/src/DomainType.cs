@@ -17,7 +17,13 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         Struct,
         None,
 #pragma warning restore 1591
-        /// <summary>Names another version of the label storage (220) uses: aliases of the members above, then the new ones.</summary>
+        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+        INSTANCE,
+        BOOL,
+        BOOL_ARRAY,
+        WSTRING,
+        WSTRING_ARRAY,
+        UNKNOWN,
         NONE = None,
         DUT = Struct,
         UserDefinedFunctionBlock = FunctionBlock,
@@ -25,11 +31,5 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         Global = Project,
         GLOBAL = Project,
         GVL = Project,
-        INSTANCE = 7,
-        BOOL,
-        BOOL_ARRAY,
-        WSTRING,
-        WSTRING_ARRAY,
-        UNKNOWN,
     }
 }

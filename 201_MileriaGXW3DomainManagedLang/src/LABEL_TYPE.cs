@@ -17,8 +17,8 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         FB = 0x1406,
         LABELTYPE_UNKNOWN = 0x1407,
 #pragma warning restore 1591
-        /// <summary>Names another version of the label storage (220) uses: aliases of the members above, then the new ones.</summary>
-        LABEL_NONE = 0x1408,
+        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+        LABEL_NONE,
         LABEL_BIT,
         LABEL_STRING,
         LABEL_STRING_ARRAY,

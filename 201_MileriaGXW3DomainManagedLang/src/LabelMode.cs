@@ -13,9 +13,9 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         Safety = 0x0002,
         /// <summary>セーフティーコモン</summary>
         SafetyCommon = 0x0003,
-        /// <summary>Names another version of the label storage (220) uses: aliases of the members above, then the new ones.</summary>
+        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+        Common,
         Standard = Normal,
         NormalSafety = SafetyCommon,
-        Common = 0x0004,
     }
 }

@@ -11,8 +11,8 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         /// </summary>
         System, Global, Local, Undef,
 #pragma warning restore 1591
-        /// <summary>Names another version of the label storage (220) uses: aliases of the members above, then the new ones.</summary>
+        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+        AUTO,
         NONE = Undef,
-        AUTO = 4,
     }
 }

@@ -21,10 +21,9 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         ImportFile,
         /// <summary>暗号化 or 復号化</summary>
         UpdateByEncryptOrDecrypt,
-        /// <summary>Names another version of the label storage (220) uses: aliases of the members above, then the new ones.</summary>
+        // Names another version of the label storage (220) and the entity storage (203) use, appended so that no earlier value moves: new members first, then aliases of members above.
+        Restore,
         Create = Insert,
         Import = ImportFile,
-        /// <summary>Names the entity storage (203) uses that have no member above.</summary>
-        Restore = UpdateByEncryptOrDecrypt + 1,
     }
 }

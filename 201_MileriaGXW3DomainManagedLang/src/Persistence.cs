@@ -11,11 +11,11 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         Retain,
         /// <summary>Non retain</summary>
         Non,
-        /// <summary>Names another version of the label storage (220) uses: aliases of the members above, then the new ones.</summary>
-        NotPersistent = Non,
-        GLOBAL = 3,
+        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+        GLOBAL,
         LOCAL,
         TEMPORARY,
         ReadWrite,
+        NotPersistent = Non,
     }
 }
