@@ -12,6 +12,7 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
+using Mileria.GXW3.Domain.Managed.Result;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
 using System.Runtime.InteropServices;
