@@ -179,6 +179,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
     public interface IStBody : IBody
     {
         IStStorage GetStStorage();
+        /// <summary>The project's work folder, where the body's ST file lies.</summary>
+        string GetWorkAreaPath();
         /// <summary>The body's program text.</summary>
         string ProgramSource { get; }
         void ChangeSecurityInfo();
