@@ -14,7 +14,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         InOut,
         Return,
 #pragma warning restore 1591
-        /// <summary>Names another version of the label storage (220) uses: aliases of the members above, then the new ones.</summary>
+        /// <summary>Names another version of the label storage (220) uses: aliases of the members above.</summary>
         INPUT = In,
         OUTPUT = Out,
         INOUT = InOut,

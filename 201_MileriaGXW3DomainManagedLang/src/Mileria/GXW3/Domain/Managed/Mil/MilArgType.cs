@@ -36,7 +36,7 @@ namespace Mileria.GXW3.Domain.Managed.Mil
 		/// </summary>
 		SetValue = 13,			// set値, Kn/Hの符号付き値 
 		None = 14,		    // 情報なし
-		/// <summary>Names another version of the label storage (220) uses: aliases of the members above, then the new ones.</summary>
+		/// <summary>Names another version of the label storage (220) uses: aliases of the members above.</summary>
 		MIL_ARG_TYPE_SOURCE = S,
 		MIL_ARG_TYPE_DESTINATION = D,
 	}
