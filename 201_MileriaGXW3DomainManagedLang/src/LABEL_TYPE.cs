@@ -15,7 +15,13 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         TASK = 0x1404,
         FUNCTION = 0x1405,
         FB = 0x1406,
-        LABELTYPE_UNKNOWN = 0x1407
+        LABELTYPE_UNKNOWN = 0x1407,
 #pragma warning restore 1591
+        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+        LABEL_NONE,
+        LABEL_BIT,
+        LABEL_STRING,
+        LABEL_STRING_ARRAY,
+        LABEL_STRING_POINTER,
     }
 }

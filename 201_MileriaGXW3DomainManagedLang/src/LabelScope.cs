@@ -9,7 +9,10 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         /// <summary>
         /// Implicit values 0 to 3, with Undef last.
         /// </summary>
-        System, Global, Local, Undef
+        System, Global, Local, Undef,
 #pragma warning restore 1591
+        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+        AUTO,
+        NONE = Undef,
     }
 }

@@ -10,6 +10,12 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         /// <summary>Retain</summary>
         Retain,
         /// <summary>Non retain</summary>
-        Non
+        Non,
+        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+        GLOBAL,
+        LOCAL,
+        TEMPORARY,
+        ReadWrite,
+        NotPersistent = Non,
     }
 }

@@ -9,7 +9,6 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Entity.Managed.Framework.ProjectInfo.Project;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;

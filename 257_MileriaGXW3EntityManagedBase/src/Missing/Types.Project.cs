@@ -38,6 +38,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         Basic = V_SIMPLE,
         Structure = V_STRUCT,
         FunType = V_FB,
+        /// <summary>The names the label storage (220) gives the groups.</summary>
+        DUT = V_STRUCT,
+        FB = V_FB,
     }
 
     /// <summary>The state of a label row.</summary>
@@ -144,6 +147,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
     {
     }
 
+    /// <summary>Handler for the events of an ST program's storage (changed, syntax errors, CRC update).</summary>
+    public delegate void StStorageEventHandler(object sender, Dictionary<string, string> args);
+
     /// <summary>The storage of a structured-text body's program.</summary>
     public interface IStStorage : IDisposable
     {
@@ -173,6 +179,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
     public interface IStBody : IBody
     {
         IStStorage GetStStorage();
+        /// <summary>The project's work folder, where the body's ST file lies.</summary>
+        string GetWorkAreaPath();
         /// <summary>The body's program text.</summary>
         string ProgramSource { get; }
         void ChangeSecurityInfo();
