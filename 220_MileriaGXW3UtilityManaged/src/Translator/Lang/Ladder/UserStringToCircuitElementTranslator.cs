@@ -131,11 +131,11 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
 						}
 						if (accessResult != null)
 						{
-							if (checkError(accessResult, ErrorCode.code.InvalidInputLabel))
+							if (checkError(accessResult, ErrorCode.code.ErrorGlobalLabelReference))
 							{
 								throw new LadderSerializerGlobalLabelReferenceException();
 							}
-							else if(checkError(accessResult, ErrorCode.code.MilInstructionIsUnSupported))
+							else if(checkError(accessResult, ErrorCode.code.ErrorNoSupportSpec))
 							{
 								throw new LadderSerializerUnsupportedItemException();
 							}
