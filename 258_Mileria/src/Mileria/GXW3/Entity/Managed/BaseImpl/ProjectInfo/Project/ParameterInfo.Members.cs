@@ -84,10 +84,14 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual uint GetParameterData(uint dwNodeID, global::Mileria.GXW3.Utility.Managed.Parameter.IGCParam_IntermediateParam lpManagedIntParamIF)
         {
-            // A node's data is the intermediate object last set for it; the engine that would copy
-            // it into another object is not rebuilt, so only that object itself is answered.
+            // A node's data is the intermediate object last set for it, copied field by field into
+            // the caller's object of the same kind (as the engine fills the caller's object).
             var stored = GetValue<global::Mileria.GXW3.Utility.Managed.Parameter.IGCParam_IntermediateParam>("ParameterData|" + dwNodeID, null);
-            return stored != null && ReferenceEquals(stored, lpManagedIntParamIF) ? 0u : 1u;
+            if (stored == null || lpManagedIntParamIF == null || stored.GetType() != lpManagedIntParamIF.GetType()) return 1u;
+            for (var t = stored.GetType(); t != null; t = t.BaseType)
+                foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    f.SetValue(lpManagedIntParamIF, f.GetValue(stored));
+            return 0u;
         }
 
         public virtual uint GetParameterData(uint dwNodeID, out global::Mileria.GXW3.Utility.Managed.Parameter.IGCParam_IntermediateParam lpManagedIntParamIF)
