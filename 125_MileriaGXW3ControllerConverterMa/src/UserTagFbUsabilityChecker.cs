@@ -22,7 +22,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Process
         
         private IBody m_body;                                           // ソース：ラダーボディ
         private ProgramFileType m_programFileType;                      // ソース：ラダーボディが所属するプログラムファイルタイプ
-        private IProgramFile m_programFile;                             // ソース：ラダーボディが所属するプログラムファイル
+        private Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProgramFile m_programFile;                             // ソース：ラダーボディが所属するプログラムファイル
         private IFbPou m_fbPou;                                         // ソース：ラダーボディが所属するファンクションブロック
 
         /// <summary>
@@ -346,7 +346,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Process
                     {
                         // ProgramFile用編集
                         m_programFileType = ProgramFileType.PROGRAM;
-                        m_programFile = (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IProgramFile)element;
+                        m_programFile = (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProgramFile)element;
                     }
                     else if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FbPou == element.Type)
                     {
@@ -365,7 +365,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Process
                     }
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 // 何も行なわない
             }

@@ -84,6 +84,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
 
     public interface IProgramFile : Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ITreeViewItem
     {
+        bool UseProcessEx { get; set; }
     }
 
     public interface IProgramFolder : Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ITreeViewItem

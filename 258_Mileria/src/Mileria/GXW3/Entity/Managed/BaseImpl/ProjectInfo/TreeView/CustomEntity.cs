@@ -46,6 +46,11 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.TreeView
     public class ProgramFile
         : TreeViewCategory, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProgramFile
     {
+        public bool UseProcessEx
+        {
+            get { return GetValue("UseProcessEx", false); }
+            set { SetValue("UseProcessEx", value); }
+        }
     }
 
     /// <summary>
