@@ -107,6 +107,8 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         /// <summary>None</summary>
         None,
         // Named by the ST translator's device dictionary (233); kept after None so the values above stay.
-        SC, SCS, SCC, SCN, V2, K4, K8, LK, Dollar, RefIn, RefOut, VM, SN, M_N, SM_N, LX, LY, LM, LB, LW, LD, LIndex
+        SC, SCS, SCC, SCN, V2, K4, K8, LK, Dollar, RefIn, RefOut, VM, SN, M_N, SM_N, LX, LY, LM, LB, LW, LD, LIndex,
+        // Named by the ST translator's assignment optimizer (126).
+        RefA, RefB
     }
 }

@@ -10,7 +10,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator {
         /// <summary>
         /// Select defaults to 0, so callers that pass only a location get the first choice.
         /// </summary>
-        String TranslateJumpSpec(Checker.Location location, Int32 select = 0);
-        Domain.Managed.Lang.AbsoluteLocation TranslateSourceLocation(Checker.Location location);
+        String TranslateJumpSpec(Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checker.Location location, Int32 select = 0);
+        Domain.Managed.Lang.AbsoluteLocation TranslateSourceLocation(Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checker.Location location);
     }
 }

@@ -5,7 +5,7 @@ using Mileria.GXW3.Domain.Managed.Lang.Checker;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.CodeGeneration;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary;
-using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.TempManager;
+using static Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.TempManager;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator
 {

@@ -8,6 +8,8 @@ using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary
 using Mileria.GXW3.Domain.Managed.Lang.Checker;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checker;
 using Mileria.GXW3.Domain.Managed.Lang;
+using ResultSet = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checker.ResultSet;
+using DataType = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.DataType;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.Checker
 {
@@ -26,7 +28,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.Check
         /// subcategory, so equal numeric values from other languages stay distinct.
         /// </summary>
         public ErrorCode(ResultSet ErrorSet)
-            : base(ErrorSet, Mileria.GXW3.Domain.Managed.Lang.Checker.ErrorCode.ModuleDef.ST, Mileria.GXW3.Domain.Managed.Lang.Checker.ErrorCode.SubCategoryDef.CheckerST)
+            : base(ErrorSet, Mileria.GXW3.Domain.Managed.Lang.Checker.ErrorCode.ModuleDef.StEditor, Mileria.GXW3.Domain.Managed.Lang.Checker.ErrorCode.SubCategoryDef.StEditorFrontEnd)
         {
         }
 

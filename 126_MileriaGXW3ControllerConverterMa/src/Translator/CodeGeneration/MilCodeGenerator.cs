@@ -2,7 +2,6 @@ using System;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.CodeGeneration;
-using Mileria.GXW3.Domain.Managed.Exception;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.CodeGeneration {
 
@@ -141,7 +140,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.CodeG
         /// A minRequired value of -1 and an argtype of NONE are the defaults when an operand does
         /// not supply them.
         /// </summary>
-        private MilArgSpec CreateMilArgSpec(ToMilArgType TypeConverter, VariableType type, int minRequired = -1, MilArgType argtype = MilArgType.NONE) {
+        private MilArgSpec CreateMilArgSpec(ToMilArgType TypeConverter, VariableType type, int minRequired = -1, MilArgType argtype = MilArgType.None) {
             return new MilArgSpec(TypeConverter(type), minRequired, argtype);
         }
 

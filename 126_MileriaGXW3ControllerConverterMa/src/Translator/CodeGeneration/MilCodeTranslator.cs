@@ -8,10 +8,14 @@ using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.CodeGenera
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checker;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model;
-using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.TempManager;
+using static Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.TempManager;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Model;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Semantic;
 using Function = Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.Model.Function;
+using FunctionBlock = Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.Model.FunctionBlock;
+using Label = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.Label;
+using DataType = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.DataType;
+using Location = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Checker.Location;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.CodeGeneration
 {

@@ -4,7 +4,6 @@ using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Model;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Model.Comparator;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model;
 
-using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.Lang.SemanticChecker;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.Model
 {

@@ -50,7 +50,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.Optim
 
                 // The reused node now covers different operands, so its location has to be
                 // recomputed.
-                Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.Model.ExprTools.ResetLocation(_expr);
+                Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.Optimizer.ExprTools.ResetLocation(_expr);
             }
 
             // Recursion runs after the loop, so the new left chain is normalized too.
