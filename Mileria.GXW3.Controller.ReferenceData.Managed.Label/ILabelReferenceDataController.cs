@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.ServiceBus.Managed;
 
 namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
 {
@@ -8,7 +9,7 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
     /// up label rows by name and the alias of a structure member, in the project tree named by the
     /// root name.
     /// </summary>
-    public interface ILabelReferenceDataController
+    public interface ILabelReferenceDataController : IService
     {
         void SeeLabelInfoByLabelName(ulong LabelID, string szLabelName, ref IRowData lpRowData, string szRootName);
 

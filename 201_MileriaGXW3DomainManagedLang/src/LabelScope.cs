@@ -9,7 +9,9 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         /// <summary>
         /// Implicit values 0 to 3, with Undef last.
         /// </summary>
-        System, Global, Local, Undef
+        System, Global, Local, Undef,
+        /// <summary>A zone label (the other version's scope; appended after Undef).</summary>
+        ZONE
 #pragma warning restore 1591
     }
 }

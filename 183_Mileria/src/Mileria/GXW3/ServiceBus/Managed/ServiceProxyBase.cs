@@ -9,7 +9,7 @@ namespace Mileria.GXW3.ServiceBus.Managed;
 /// Holds the native handle and the version range reported to callers. Disposing it releases the
 /// handle.
 /// </summary>
-internal class ServiceProxyBase : IDisposable
+internal partial class ServiceProxyBase : IDisposable
 {
 	private readonly NativeHandle m_native;
 

@@ -98,10 +98,10 @@ public partial class LabelReferenceDataControllerProxy : ILabelReferenceDataCont
 		return ((int)type - 5121) switch
 		{
 			0 => LabelScope.ZONE, 
-			1 => LabelScope.GLOBAL, 
+			1 => LabelScope.Global, 
 			4 => LabelScope.ZONE, 
 			5 => LabelScope.ZONE, 
-			_ => LabelScope.LOCAL, 
+			_ => LabelScope.Local, 
 		};
 	}
 
