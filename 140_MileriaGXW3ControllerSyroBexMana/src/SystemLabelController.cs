@@ -102,11 +102,11 @@ public partial class SystemLabelController : ISystemLabelController, IService, I
     new RegStatUpdateMap() { before = SystemLabelRegistStatus.None, setting = SystemLabelRegistStatus.VirtualOnly, after = SystemLabelRegistStatus.VirtualOnly, bSetRelation = true },
     new RegStatUpdateMap() { before = SystemLabelRegistStatus.Subscribe, setting = SystemLabelRegistStatus.Update, after = SystemLabelRegistStatus.Update, bSetRelation = false },
     new RegStatUpdateMap() { before = SystemLabelRegistStatus.Subscribe, setting = SystemLabelRegistStatus.Unsubscibe, after = SystemLabelRegistStatus.None, bSetRelation = false },
-    new RegStatUpdateMap() { before = SystemLabelRegistStatus.Subscribe, setting = SystemLabelRegistStatus.Release, after = SystemLabelRegistStatus.None, bSetRelation = false },
+    new RegStatUpdateMap() { before = SystemLabelRegistStatus.Subscribe, setting = SystemLabelRegistStatus.RELEASE, after = SystemLabelRegistStatus.None, bSetRelation = false },
 
     new RegStatUpdateMap() { before = SystemLabelRegistStatus.ReadOnly, setting = SystemLabelRegistStatus.Update, after = SystemLabelRegistStatus.Update, bSetRelation = false },
     new RegStatUpdateMap() { before = SystemLabelRegistStatus.ReadOnly, setting = SystemLabelRegistStatus.Unsubscibe, after = SystemLabelRegistStatus.None, bSetRelation = false },
-    new RegStatUpdateMap() { before = SystemLabelRegistStatus.ReadOnly, setting = SystemLabelRegistStatus.Release, after = SystemLabelRegistStatus.None, bSetRelation = false },
+    new RegStatUpdateMap() { before = SystemLabelRegistStatus.ReadOnly, setting = SystemLabelRegistStatus.RELEASE, after = SystemLabelRegistStatus.None, bSetRelation = false },
 
     new RegStatUpdateMap() { before = SystemLabelRegistStatus.VirtualOnly, setting = SystemLabelRegistStatus.Update, after = SystemLabelRegistStatus.Update, bSetRelation = false },
     new RegStatUpdateMap() { before = SystemLabelRegistStatus.VirtualOnly, setting = SystemLabelRegistStatus.Unsubscibe, after = SystemLabelRegistStatus.None, bSetRelation = false },
@@ -114,18 +114,18 @@ public partial class SystemLabelController : ISystemLabelController, IService, I
     new RegStatUpdateMap() { before = SystemLabelRegistStatus.Update, setting = SystemLabelRegistStatus.Unsubscibe, after = SystemLabelRegistStatus.Unsubscibe, bSetRelation = false },
     new RegStatUpdateMap() { before = SystemLabelRegistStatus.Update, setting = SystemLabelRegistStatus.Unlieked, after = SystemLabelRegistStatus.Unlieked, bSetRelation = false },
     new RegStatUpdateMap() { before = SystemLabelRegistStatus.Update, setting = SystemLabelRegistStatus.Unlinked, after = SystemLabelRegistStatus.Unlinked, bSetRelation = false },
-    new RegStatUpdateMap() { before = SystemLabelRegistStatus.Update, setting = SystemLabelRegistStatus.Release, after = SystemLabelRegistStatus.Release, bSetRelation = false },
+    new RegStatUpdateMap() { before = SystemLabelRegistStatus.Update, setting = SystemLabelRegistStatus.RELEASE, after = SystemLabelRegistStatus.RELEASE, bSetRelation = false },
 
     new RegStatUpdateMap() { before = SystemLabelRegistStatus.Unsubscibe, setting = SystemLabelRegistStatus.Subscribe, after = SystemLabelRegistStatus.Update, bSetRelation = false },
-    new RegStatUpdateMap() { before = SystemLabelRegistStatus.Unsubscibe, setting = SystemLabelRegistStatus.Release, after = SystemLabelRegistStatus.Release, bSetRelation = false },
+    new RegStatUpdateMap() { before = SystemLabelRegistStatus.Unsubscibe, setting = SystemLabelRegistStatus.RELEASE, after = SystemLabelRegistStatus.RELEASE, bSetRelation = false },
 
     new RegStatUpdateMap() { before = SystemLabelRegistStatus.Unlieked, setting = SystemLabelRegistStatus.Update, after = SystemLabelRegistStatus.Update, bSetRelation = false },
-    new RegStatUpdateMap() { before = SystemLabelRegistStatus.Unlieked, setting = SystemLabelRegistStatus.Release, after = SystemLabelRegistStatus.Release, bSetRelation = false },
+    new RegStatUpdateMap() { before = SystemLabelRegistStatus.Unlieked, setting = SystemLabelRegistStatus.RELEASE, after = SystemLabelRegistStatus.RELEASE, bSetRelation = false },
 
     new RegStatUpdateMap() { before = SystemLabelRegistStatus.Unlinked, setting = SystemLabelRegistStatus.Update, after = SystemLabelRegistStatus.Update, bSetRelation = false },
     new RegStatUpdateMap() { before = SystemLabelRegistStatus.Unlinked, setting = SystemLabelRegistStatus.Unsubscibe, after = SystemLabelRegistStatus.Unsubscibe, bSetRelation = false },
     new RegStatUpdateMap() { before = SystemLabelRegistStatus.Unlinked, setting = SystemLabelRegistStatus.Unlieked, after = SystemLabelRegistStatus.Unlieked, bSetRelation = false },
-    new RegStatUpdateMap() { before = SystemLabelRegistStatus.Unlinked, setting = SystemLabelRegistStatus.Release, after = SystemLabelRegistStatus.Release, bSetRelation = false },
+    new RegStatUpdateMap() { before = SystemLabelRegistStatus.Unlinked, setting = SystemLabelRegistStatus.RELEASE, after = SystemLabelRegistStatus.RELEASE, bSetRelation = false },
     };
 
     /// <summary>

@@ -19,6 +19,16 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         RELEASE = 0x10000020,
         MOD = 0x10000040,
         MOD_STRUCT_COMMENT = 0x10000080,
+        // The other version's states (the system label controller, 140), appended: a row not
+        // registered is 0; the others take the next bits.
+        None = 0,
+        Subscribe = 0x10000100,
+        ReadOnly = 0x10000200,
+        VirtualOnly = 0x10000400,
+        Update = 0x10000800,
+        Unsubscibe = 0x10001000,
+        Unlieked = 0x10002000,
+        Unlinked = 0x10004000,
 #pragma warning restore 1591
     }
 
