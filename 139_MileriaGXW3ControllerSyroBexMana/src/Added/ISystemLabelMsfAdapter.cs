@@ -40,5 +40,11 @@ namespace Mileria.GXW3.Controller.SyroBex.Managed.MsfAdapter
         long SetApplicationStatus(long lInstanceID, bool StatusFlag, ref long lReturnCode);
 
         long SetMMSStatus(long lInstanceID, ulong StatusType, ulong Status, ref string ProjectName, ref long lReturnCode);
+
+        long OpenWorkspaceEX3(string WorkSpaceHome, string WorkSpaceName, uint wOpenType, int lWorkspaceLabelID, ref uint pdwSecurityMode, ref bool pbResultFlg);
+
+        long CloseWorkspaceEX3();
+
+        long GetDirectSystemLabelsV2(long lInstanceID, long lProjID, ref long lSystemLabelStartNo, ref long lSystemLabelCount, List<St_Msf_SystemLbl_SL_Info_V2_Wrap> lstSystemLabelArray, ref long lpReturnCode);
     }
 }
