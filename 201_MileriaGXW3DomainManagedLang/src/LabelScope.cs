@@ -13,6 +13,8 @@ namespace Mileria.GXW3.Domain.Managed.Lang
 #pragma warning restore 1591
         // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
         AUTO,
+        /// <summary>A zone label (the other version's scope).</summary>
+        ZONE,
         NONE = Undef,
     }
 }
