@@ -17,19 +17,12 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         Struct,
         None,
 #pragma warning restore 1591
-        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+        // Names another version of the label storage (220) uses, appended so that no earlier value moves, numbered on from the last one above.
         INSTANCE,
         BOOL,
         BOOL_ARRAY,
         WSTRING,
         WSTRING_ARRAY,
         UNKNOWN,
-        NONE = None,
-        DUT = Struct,
-        UserDefinedFunctionBlock = FunctionBlock,
-        POU = Program,
-        Global = Project,
-        GLOBAL = Project,
-        GVL = Project,
     }
 }

@@ -14,10 +14,5 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         InOut,
         Return,
 #pragma warning restore 1591
-        /// <summary>Names another version of the label storage (220) uses: aliases of the members above.</summary>
-        INPUT = In,
-        OUTPUT = Out,
-        INOUT = InOut,
-        RETURN = Return,
     }
 }

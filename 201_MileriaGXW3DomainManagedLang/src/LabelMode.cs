@@ -13,9 +13,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         Safety = 0x0002,
         /// <summary>セーフティーコモン</summary>
         SafetyCommon = 0x0003,
-        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+        // Names another version of the label storage (220) uses, appended so that no earlier value moves, numbered on from the last one above.
         Common,
-        Standard = Normal,
-        NormalSafety = SafetyCommon,
     }
 }

@@ -11,8 +11,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         /// </summary>
         System, Global, Local, Undef,
 #pragma warning restore 1591
-        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+        // Names another version of the label storage (220) uses, appended so that no earlier value moves, numbered on from the last one above.
         AUTO,
-        NONE = Undef,
     }
 }

@@ -21,9 +21,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         ImportFile,
         /// <summary>暗号化 or 復号化</summary>
         UpdateByEncryptOrDecrypt,
-        // Names another version of the label storage (220) and the entity storage (203) use, appended so that no earlier value moves: new members first, then aliases of members above.
+        // Names another version of the label storage (220) and the entity storage (203) use, appended so that no earlier value moves.
         Restore,
-        Create = Insert,
-        Import = ImportFile,
     }
 }

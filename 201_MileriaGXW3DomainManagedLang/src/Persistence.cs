@@ -11,11 +11,10 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         Retain,
         /// <summary>Non retain</summary>
         Non,
-        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+        // Names another version of the label storage (220) uses, appended so that no earlier value moves, numbered on from the last one above.
         GLOBAL,
         LOCAL,
         TEMPORARY,
         ReadWrite,
-        NotPersistent = Non,
     }
 }

@@ -170,7 +170,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         VariableSignedInt32,
         VariableUnsignedInt32,
         Float64BitVariable,
-        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+        // Names another version of the label storage (220) uses, appended so that no earlier value moves, numbered on from the last one above.
         ANYTYPE,
         ANY_SIMPLE,
         ANY_POINTER,
@@ -205,32 +205,6 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         FB_E_J_K_FF,
         FB_E_T_FF,
         Heap,
-        ANY_REAL_32 = ANYREAL_32,
-        ANY_REAL_64 = ANYREAL_64,
-        ANY_STRING_SINGLE = ANYSTRING_SINGLE,
-        ANY_STRING_DOUBLE = ANYSTRING_DOUBLE,
-        ANY_STRING_SINGLE_ARRAY = ANYSTRING_SINGLE_ARRAY,
-        ANY_STRING_DOUBLE_ARRAY = ANYSTRING_DOUBLE_ARRAY,
-        ANY_BOOL_ARRAY = ANYBIT_ARRAY,
-        ANY_DATE = ANY_DT,
-        LTIMER = LONGTIMER,
-        LCOUNTER = LONGCOUNTER,
-        LRETENTIVETIMER = LONGRETENTIVETIMER,
-        TOD = TIME2,
-        FB_USER = FB,
-        FUNCTION = FUN,
-        VARIABLE_TYPE_BOOL = BOOL,
-        VARIABLE_TYPE_ANY16 = ANY16,
-        VARIABLE_TYPE_ANY16_S = ANY16_S,
-        VARIABLE_TYPE_ANY16_U = ANY16_U,
-        VARIABLE_TYPE_ANY32 = ANY32,
-        VARIABLE_TYPE_ANY32_S = ANY32_S,
-        VARIABLE_TYPE_ANY32_U = ANY32_U,
-        VARIABLE_TYPE_ANYREAL32 = ANYREAL_32,
-        VARIABLE_TYPE_ANYREAL64 = ANYREAL_64,
-        VARIABLE_TYPE_ANY_STRING_SINGLE = ANYSTRING_SINGLE,
-        VARIABLE_TYPE_ANY_TIME = ANY_TM,
-        VARIABLE_TYPE_ANY_DATE = ANY_DT
 #pragma warning restore 1591
     }
 }

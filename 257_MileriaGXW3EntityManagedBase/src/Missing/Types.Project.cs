@@ -38,9 +38,6 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         Basic = V_SIMPLE,
         Structure = V_STRUCT,
         FunType = V_FB,
-        /// <summary>The names the label storage (220) gives the groups.</summary>
-        DUT = V_STRUCT,
-        FB = V_FB,
     }
 
     /// <summary>The state of a label row.</summary>

@@ -34,7 +34,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         /// </summary>
         public override Id Add(Id domainId, string name, TypeInfo vt, AccessModifier am)
         {
-            return Target.Add(domainId, name, vt, am, Persistence.NotPersistent);
+            return Target.Add(domainId, name, vt, am, Persistence.Non);
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         /// </summary>
         public override Id Add(Id domainId, string name, TypeInfo vt)
         {
-            return Add(domainId, name, vt, AccessModifier.Private, Persistence.NotPersistent);
+            return Add(domainId, name, vt, AccessModifier.Private, Persistence.Non);
         }
 
         public override Id Add(Id domainId, string name, TypeInfo vt, IoMode im, Persistence pt)
@@ -53,7 +53,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
 
         public override Id Add(Id domainId, string name, TypeInfo vt, IoMode im)
         {
-            return Target.Add(domainId, name, vt, im, Persistence.NotPersistent);
+            return Target.Add(domainId, name, vt, im, Persistence.Non);
         }
 
         public override Id AddMember(Id domainId, string name, TypeInfo ti)

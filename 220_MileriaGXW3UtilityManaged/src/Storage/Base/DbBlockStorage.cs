@@ -625,7 +625,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 colValues.Add(item.GetValueString(Encode));
             }
 
-            this.BeforeChange(block.Id, ModificationType.Create);
+            this.BeforeChange(block.Id, ModificationType.Insert);
 
             string strInsert = BuildString("insert into ", def.TableName, "(",
                                            String.Join(",", colNames), ") values (",
@@ -637,7 +637,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
 
             if (bWithAfterChange)
             {
-                this.AfterChange(block.Id, ModificationType.Create);
+                this.AfterChange(block.Id, ModificationType.Insert);
             }
         }
 
@@ -1687,7 +1687,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                     this.ExecuteNonQuery(strCommand);
                     if ("IstBlocks" == szTableName)
                     {
-                        this.AfterChange(new GuidId(value[0].Replace("'", "").Replace("_guid/", "")), ModificationType.Import); // IdString の例 → '_guid/1345425e4d325c4c1857fb2c770774f4' で書いているので消しています
+                        this.AfterChange(new GuidId(value[0].Replace("'", "").Replace("_guid/", "")), ModificationType.ImportFile); // IdString の例 → '_guid/1345425e4d325c4c1857fb2c770774f4' で書いているので消しています
                     }
                 }
 

@@ -70,7 +70,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             if (label.Parent is IFunPou) return new DomainInfo(label.Parent.Name, DomainType.Function) { DomainId = domainId };
 
             if (label is IStructureData) return new DomainInfo(label.Name, DomainType.Struct) { DomainId = domainId };
-            if (label is IGlobalLabel) return new DomainInfo(label.Name, DomainType.Global) { DomainId = domainId };
+            if (label is IGlobalLabel) return new DomainInfo(label.Name, DomainType.Project) { DomainId = domainId };
 
             return null;
         }

@@ -31,7 +31,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 if( _DInfo == null )
                 {
                     _DInfo = DomainDatabase.LookupById(DomainId);
-                    if( _DInfo.Type == DomainType.DUT && _DInfo.Name != null )
+                    if( _DInfo.Type == DomainType.Struct && _DInfo.Name != null )
                     {
                         _DInfo.Name = _DInfo.Name.ToUpper(GXW3CultureInfo.CurrentCulture);
                     }
@@ -62,7 +62,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             ulong elementId = (DomainId as PouId).ElementId;
             IRowData seeRowData;
             //添加条件是为了解决FB下面的局部变量和形参名字相同时代码错误的问题
-            if( DInfo.Type == DomainType.DUT && DInfo.Name != null )
+            if( DInfo.Type == DomainType.Struct && DInfo.Name != null )
             {
                 string strUpperCaseName = name.ToUpper(GXW3CultureInfo.CurrentCulture);
                 if( DInfo.Name.Equals(strUpperCaseName) )
@@ -86,7 +86,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             IRowData rowData;
             List<IColumnData> parameters;
             //添加条件是为了解决FB下面的局部变量和形参名字相同时代码错误的问题
-            if( DInfo.Type == DomainType.DUT && DInfo.Name != null )
+            if( DInfo.Type == DomainType.Struct && DInfo.Name != null )
             {
                 string strUpperCaseName = name0.ToUpper(GXW3CultureInfo.CurrentCulture);
                 if( DInfo.Name.Equals(strUpperCaseName) )
@@ -98,7 +98,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             Info.SeeLabelInfoByLabelName((DomainId as PouId).ElementId, name0, ref rowData);
             if( rowData == null )
             {
-                return LabelScope.NONE;
+                return LabelScope.Undef;
             }
             parameters = new List<IColumnData>();
             rowData.GetColumnDataByColumnID(new List<COLUMNID_LIST>()
@@ -118,7 +118,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             ulong elementId = (DomainId as PouId).ElementId;
             IRowData seeRowData;
             //添加条件是为了解决FB下面的局部变量和形参名字相同时代码错误的问题
-            if( DInfo.Type == DomainType.DUT && DInfo.Name != null )
+            if( DInfo.Type == DomainType.Struct && DInfo.Name != null )
             {
                 string strUpperCaseName = name0.ToUpper(GXW3CultureInfo.CurrentCulture);
                 if( DInfo.Name.Equals(strUpperCaseName) )
@@ -171,7 +171,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             (pRowData as IRowData).GetColumnDataByColumnID(
                 new List<COLUMNID_LIST>(){
                 
-                (COLUMNID_LIST)((int)COLUMNID_LIST.REMARK_1 + visibleNo)
+                (COLUMNID_LIST)((int)COLUMNID_LIST.COLUMNID_COMMENT1 + visibleNo)
                 }, pDetailData);
             if( pDetailData.Count == 0 )
             {

@@ -72,13 +72,13 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                     {
                         // The domain is GLOBAL or POU depending on where the name was found, and
                         // both cases use GLOBAL persistence.
-                        info = new UnknownLabelInfo("", new DomainInfo("", DomainType.GLOBAL), Mileria.GXW3.Domain.Managed.Lang.TypeInfo.None, Persistence.GLOBAL);
+                        info = new UnknownLabelInfo("", new DomainInfo("", DomainType.Project), Mileria.GXW3.Domain.Managed.Lang.TypeInfo.None, Persistence.GLOBAL);
                         info.LabelId = new LabelId(labelId, localVarRowId);
                         info.Name = name0;
                     }
                     else
                     {
-                        info = new UnknownLabelInfo("", new DomainInfo("", DomainType.POU), Mileria.GXW3.Domain.Managed.Lang.TypeInfo.None, Persistence.GLOBAL);
+                        info = new UnknownLabelInfo("", new DomainInfo("", DomainType.Program), Mileria.GXW3.Domain.Managed.Lang.TypeInfo.None, Persistence.GLOBAL);
                         info.LabelId = new LabelId(labelId, localVarRowId);
                         info.Name = name0;
                     }

@@ -128,88 +128,88 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         {
             switch (vt)
             {
-                case VariableType.BOOL: return (int)DataType.BOOL;
-                case VariableType.INT: return (int)DataType.INT;
-                case VariableType.DINT: return (int)DataType.DINT;
-                case VariableType.WORD: return (int)DataType.WORD;
-                case VariableType.DWORD: return (int)DataType.DWORD;
-                case VariableType.REAL: return (int)DataType.REAL;
-                case VariableType.LREAL: return (int)DataType.LREAL;
-                case VariableType.POINTER: return (int)DataType.POINTER;
-                case VariableType.STRING: return (int)DataType.STRING;
-                case VariableType.WSTRING: return (int)DataType.WSTRING;
-                case VariableType.TIME: return (int)DataType.TIME;
-                case VariableType.TIMER: return (int)DataType.TIMER;
-                case VariableType.COUNTER: return (int)DataType.COUNTER;
-                case VariableType.LCOUNTER: return (int)DataType.LCOUNTER;
-                case VariableType.RETENTIVETIMER: return (int)DataType.RETENTIVETIMER;
-                case VariableType.LRETENTIVETIMER: return (int)DataType.LRETENTIVETIMER;
-                case VariableType.LTIMER: return (int)DataType.LTIMER;
-                case VariableType.ANYTYPE: return (int)DataType.ANYTYPE;
-                case VariableType.ANY_DERIVED: return (int)DataType.ANY_DERIVED;
-                case VariableType.ANY_ELEMENTARY: return (int)DataType.ANY_ELEMENTARY;
-                case VariableType.ANY_MAGNITUDE: return (int)DataType.ANY_MAGNITUDE;
-                case VariableType.ANY_NUM: return (int)DataType.ANY_NUM;
-                case VariableType.ANY_REAL: return (int)DataType.ANY_REAL;
-                case VariableType.ANY_INT: return (int)DataType.ANY_INT;
-                case VariableType.ANY_BIT: return (int)DataType.ANY_BIT;
-                case VariableType.ANY_STRING: return (int)DataType.ANY_STRING;
-                case VariableType.ANY_DATE: return (int)DataType.ANY_DATE;
-                case VariableType.ANY_BOOL: return (int)DataType.ANY_BOOL;
-                case VariableType.ANY16: return (int)DataType.ANY16;
-                case VariableType.ANY32: return (int)DataType.ANY32;
-                case VariableType.ANY64: return (int)DataType.ANY64;
-                case VariableType.ANY16_S: return (int)DataType.ANY16_S;
-                case VariableType.ANY16_U: return (int)DataType.ANY16_U;
-                case VariableType.ANY32_S: return (int)DataType.ANY32_S;
-                case VariableType.ANY32_U: return (int)DataType.ANY32_U;
-                case VariableType.ANY64_S: return (int)DataType.ANY64_S;
-                case VariableType.ANY64_U: return (int)DataType.ANY64_U;
-                case VariableType.ANY_REAL_32: return (int)DataType.ANY_REAL_32;
-                case VariableType.ANY_REAL_64: return (int)DataType.ANY_REAL_64;
-                case VariableType.ANY_STRING_SINGLE: return (int)DataType.ANY_STRING_SINGLE;
-                case VariableType.ANY_STRING_DOUBLE: return (int)DataType.ANY_STRING_DOUBLE;
-                case VariableType.ANY_SIMPLE: return (int)DataType.ANY_SIMPLE;
-                case VariableType.ANY_STRUCT: return (int)DataType.ANY_STRUCT;
+                case VariableType.BOOL: return (int)DataType.VarType_Bool;
+                case VariableType.INT: return (int)DataType.VarType_Int;
+                case VariableType.DINT: return (int)DataType.VarType_Dint;
+                case VariableType.WORD: return (int)DataType.VarType_Word;
+                case VariableType.DWORD: return (int)DataType.VarType_Dword;
+                case VariableType.REAL: return (int)DataType.VarType_Real;
+                case VariableType.LREAL: return (int)DataType.VarType_Lreal;
+                case VariableType.POINTER: return (int)DataType.VarType_Pointer;
+                case VariableType.STRING: return (int)DataType.VarType_String;
+                case VariableType.WSTRING: return (int)DataType.VarType_WString;
+                case VariableType.TIME: return (int)DataType.VarType_Time;
+                case VariableType.TIMER: return (int)DataType.VarType_Timer;
+                case VariableType.COUNTER: return (int)DataType.VarType_Counter;
+                case VariableType.LONGCOUNTER: return (int)DataType.VarType_Lcounter;
+                case VariableType.RETENTIVETIMER: return (int)DataType.VarType_RetentiveTimer;
+                case VariableType.LONGRETENTIVETIMER: return (int)DataType.VarType_LretentiveTimer;
+                case VariableType.LONGTIMER: return (int)DataType.VarType_Ltimer;
+                case VariableType.ANYTYPE: return (int)DataType.VarType_Any;
+                case VariableType.ANY_DERIVED: return (int)DataType.VarType_Any_Derived;
+                case VariableType.ANY_ELEMENTARY: return (int)DataType.VarType_Any_Elementary;
+                case VariableType.ANY_MAGNITUDE: return (int)DataType.VarType_Any_Magnitude;
+                case VariableType.ANY_NUM: return (int)DataType.VarType_Any_Num;
+                case VariableType.ANY_REAL: return (int)DataType.VarType_Any_Real;
+                case VariableType.ANY_INT: return (int)DataType.VarType_Any_Int;
+                case VariableType.ANY_BIT: return (int)DataType.VarType_Any_Bit;
+                case VariableType.ANY_STRING: return (int)DataType.VarType_Any_String;
+                case VariableType.ANY_DT: return (int)DataType.VarType_Any_Dt;
+                case VariableType.ANY_BOOL: return (int)DataType.VarType_Any_Bool;
+                case VariableType.ANY16: return (int)DataType.VarType_Any16;
+                case VariableType.ANY32: return (int)DataType.VarType_Any32;
+                case VariableType.ANY64: return (int)DataType.VarType_Any64;
+                case VariableType.ANY16_S: return (int)DataType.VarType_Any16_S;
+                case VariableType.ANY16_U: return (int)DataType.VarType_Any16_U;
+                case VariableType.ANY32_S: return (int)DataType.VarType_Any32_S;
+                case VariableType.ANY32_U: return (int)DataType.VarType_Any32_U;
+                case VariableType.ANY64_S: return (int)DataType.VarType_Any64_S;
+                case VariableType.ANY64_U: return (int)DataType.VarType_Any64_U;
+                case VariableType.ANYREAL_32: return (int)DataType.VarType_Anyreal_32;
+                case VariableType.ANYREAL_64: return (int)DataType.VarType_Anyreal_64;
+                case VariableType.ANYSTRING_SINGLE: return (int)DataType.VarType_Anystring_Single;
+                case VariableType.ANYSTRING_DOUBLE: return (int)DataType.VarType_Anystring_Double;
+                case VariableType.ANY_SIMPLE: return (int)DataType.VarType_Any_Simple;
+                case VariableType.ANY_STRUCT: return (int)DataType.VarType_Any_Struct;
                 case VariableType.ANY_POINTER: return (int)DataType.ANY_POINTER;
-                case VariableType.ANY_BOOL_ARRAY: return (int)DataType.ANY_BOOL_ARRAY;
-                case VariableType.ANY16_ARRAY: return (int)DataType.ANY16_ARRAY;
-                case VariableType.ANY32_ARRAY: return (int)DataType.ANY32_ARRAY;
-                case VariableType.ANY64_ARRAY: return (int)DataType.ANY64_ARRAY;
-                case VariableType.ANY16_S_ARRAY: return (int)DataType.ANY16_S_ARRAY;
-                case VariableType.ANY16_U_ARRAY: return (int)DataType.ANY16_U_ARRAY;
-                case VariableType.ANY32_S_ARRAY: return (int)DataType.ANY32_S_ARRAY;
-                case VariableType.ANY32_U_ARRAY: return (int)DataType.ANY32_U_ARRAY;
-                case VariableType.ANY64_S_ARRAY: return (int)DataType.ANY64_S_ARRAY;
-                case VariableType.ANY64_U_ARRAY: return (int)DataType.ANY64_U_ARRAY;
-                case VariableType.ANY_REAL_ARRAY: return (int)DataType.ANY_REAL_ARRAY;
-                case VariableType.ANY_REAL_32_ARRAY: return (int)DataType.ANY_REAL_32_ARRAY;
-                case VariableType.ANY_REAL_64_ARRAY: return (int)DataType.ANY_REAL_64_ARRAY;
-                case VariableType.ANY_STRING_ARRAY: return (int)DataType.ANY_STRING_ARRAY;
-                case VariableType.ANY_STRING_SINGLE_ARRAY: return (int)DataType.ANY_STRING_SINGLE_ARRAY;
-                case VariableType.ANY_STRING_DOUBLE_ARRAY: return (int)DataType.ANY_STRING_DOUBLE_ARRAY;
+                case VariableType.ANYBIT_ARRAY: return (int)DataType.VarType_Anybit_Array;
+                case VariableType.ANY16_ARRAY: return (int)DataType.VarType_Any16_Array;
+                case VariableType.ANY32_ARRAY: return (int)DataType.VarType_Any32_Array;
+                case VariableType.ANY64_ARRAY: return (int)DataType.VarType_Any64_Array;
+                case VariableType.ANY16_S_ARRAY: return (int)DataType.VarType_Any16_S_Array;
+                case VariableType.ANY16_U_ARRAY: return (int)DataType.VarType_Any16_U_Array;
+                case VariableType.ANY32_S_ARRAY: return (int)DataType.VarType_Any32_S_Array;
+                case VariableType.ANY32_U_ARRAY: return (int)DataType.VarType_Any32_U_Array;
+                case VariableType.ANY64_S_ARRAY: return (int)DataType.VarType_Any64_S_Array;
+                case VariableType.ANY64_U_ARRAY: return (int)DataType.VarType_Any64_U_Array;
+                case VariableType.ANY_REAL_ARRAY: return (int)DataType.VarType_Any_Real_Array;
+                case VariableType.ANY_REAL_32_ARRAY: return (int)DataType.VarType_Any_Real_32_Array;
+                case VariableType.ANY_REAL_64_ARRAY: return (int)DataType.VarType_Any_Real_64_Array;
+                case VariableType.ANY_STRING_ARRAY: return (int)DataType.VarType_Any_String_Array;
+                case VariableType.ANYSTRING_SINGLE_ARRAY: return (int)DataType.VarType_Anystring_Single_Array;
+                case VariableType.ANYSTRING_DOUBLE_ARRAY: return (int)DataType.VarType_Anystring_Double_Array;
                 case VariableType.ANY_DATE_ARRAY: return (int)DataType.ANY_DATE_ARRAY;
                 case VariableType.ANY_STRUCT_ARRAY: return (int)DataType.ANY_STRUCT_ARRAY;
                 case VariableType.ANY_ARRAY: return (int)DataType.ANY_ARRAY;
                 case VariableType.BYTE: return (int)DataType.BYTE;
-                case VariableType.LWORD: return (int)DataType.LWORD;
+                case VariableType.LWORD: return (int)DataType.VarType_Lword;
                 case VariableType.SINT: return (int)DataType.SINT;
-                case VariableType.LINT: return (int)DataType.LINT;
+                case VariableType.LINT: return (int)DataType.VarType_Lint;
                 case VariableType.USINT: return (int)DataType.USINT;
-                case VariableType.ULINT: return (int)DataType.ULINT;
+                case VariableType.ULINT: return (int)DataType.VarType_Ulint;
                 case VariableType.LTIME: return (int)DataType.LTIME;
-                case VariableType.DATE: return (int)DataType.DATE;
+                case VariableType.DATE: return (int)DataType.VarType_Date;
                 case VariableType.LDATE: return (int)DataType.LDATE;
-                case VariableType.TOD: return (int)DataType.TOD;
+                case VariableType.TIME2: return (int)DataType.VarType_Time2;
                 case VariableType.LTOD: return (int)DataType.LTOD;
                 case VariableType.DT: return (int)DataType.DT;
                 case VariableType.LDT: return (int)DataType.LDT;
                 case VariableType.LPOINTER: return (int)DataType.LPOINTER;
-                case VariableType.FB_USER: return (int)DataType.FB_USER;
+                case VariableType.FB: return (int)DataType.VarType_Fb;
                 case VariableType.FB_PROGRAM: return (int)DataType.FB_PROGRAM;
-                case VariableType.STRUCT: return (int)DataType.STRUCT;
+                case VariableType.STRUCT: return (int)DataType.VarType_Struct;
                 case VariableType.ENUM: return (int)DataType.ENUM;
-                case VariableType.FUNCTION: return (int)DataType.FUNCTION;
+                case VariableType.FUN: return (int)DataType.VarType_Fun;
                 case VariableType.FB_E_COUNTER: return (int)DataType.FB_E_COUNTER;
                 case VariableType.FB_E_R_TRIG: return (int)DataType.FB_E_R_TRIG;
                 case VariableType.FB_E_F_TRIG: return (int)DataType.FB_E_F_TRIG;
@@ -236,95 +236,95 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         {
             switch ((DataType)dt)
             {
-                case DataType.BOOL: return VariableType.BOOL;
-                case DataType.INT: return VariableType.INT;
-                case DataType.DINT: return VariableType.DINT;
-                case DataType.WORD: return VariableType.WORD;
-                case DataType.DWORD: return VariableType.DWORD;
-                case DataType.REAL: return VariableType.REAL;
-                case DataType.LREAL: return VariableType.LREAL;
-                case DataType.POINTER: return VariableType.POINTER;
-                case DataType.STRING: return VariableType.STRING;
-                case DataType.WSTRING: return VariableType.WSTRING;
-                case DataType.TIME: return VariableType.TIME;
-                case DataType.TIMER: return VariableType.TIMER;
-                case DataType.COUNTER: return VariableType.COUNTER;
-                case DataType.LCOUNTER: return VariableType.LCOUNTER;
-                case DataType.RETENTIVETIMER: return VariableType.RETENTIVETIMER;
-                case DataType.LRETENTIVETIMER: return VariableType.LRETENTIVETIMER;
-                case DataType.LTIMER: return VariableType.LTIMER;
+                case DataType.VarType_Bool: return VariableType.BOOL;
+                case DataType.VarType_Int: return VariableType.INT;
+                case DataType.VarType_Dint: return VariableType.DINT;
+                case DataType.VarType_Word: return VariableType.WORD;
+                case DataType.VarType_Dword: return VariableType.DWORD;
+                case DataType.VarType_Real: return VariableType.REAL;
+                case DataType.VarType_Lreal: return VariableType.LREAL;
+                case DataType.VarType_Pointer: return VariableType.POINTER;
+                case DataType.VarType_String: return VariableType.STRING;
+                case DataType.VarType_WString: return VariableType.WSTRING;
+                case DataType.VarType_Time: return VariableType.TIME;
+                case DataType.VarType_Timer: return VariableType.TIMER;
+                case DataType.VarType_Counter: return VariableType.COUNTER;
+                case DataType.VarType_Lcounter: return VariableType.LONGCOUNTER;
+                case DataType.VarType_RetentiveTimer: return VariableType.RETENTIVETIMER;
+                case DataType.VarType_LretentiveTimer: return VariableType.LONGRETENTIVETIMER;
+                case DataType.VarType_Ltimer: return VariableType.LONGTIMER;
                 // FREE and ANYTYPE both decode to ANYTYPE. Encoding ANYTYPE gives ANYTYPE, not
                 // FREE.
                 case DataType.FREE:
-                case DataType.ANYTYPE: return VariableType.ANYTYPE;
-                case DataType.ANY_DERIVED: return VariableType.ANY_DERIVED;
-                case DataType.ANY_ELEMENTARY: return VariableType.ANY_ELEMENTARY;
-                case DataType.ANY_MAGNITUDE: return VariableType.ANY_MAGNITUDE;
-                case DataType.ANY_NUM: return VariableType.ANY_NUM;
-                case DataType.ANY_REAL: return VariableType.ANY_REAL;
-                case DataType.ANY_INT: return VariableType.ANY_INT;
-                case DataType.ANY_BIT: return VariableType.ANY_BIT;
-                case DataType.ANY_STRING: return VariableType.ANY_STRING;
-                case DataType.ANY_DATE: return VariableType.ANY_DATE;
-                case DataType.ANY_BOOL: return VariableType.ANY_BOOL;
-                case DataType.ANY16: return VariableType.ANY16;
-                case DataType.ANY32: return VariableType.ANY32;
-                case DataType.ANY64: return VariableType.ANY64;
-                case DataType.ANY16_S: return VariableType.ANY16_S;
-                case DataType.ANY16_U: return VariableType.ANY16_U;
-                case DataType.ANY32_S: return VariableType.ANY32_S;
-                case DataType.ANY32_U: return VariableType.ANY32_U;
-                case DataType.ANY64_S: return VariableType.ANY64_S;
-                case DataType.ANY64_U: return VariableType.ANY64_U;
-                case DataType.ANY_REAL_32: return VariableType.ANY_REAL_32;
-                case DataType.ANY_REAL_64: return VariableType.ANY_REAL_64;
-                case DataType.ANY_STRING_SINGLE: return VariableType.ANY_STRING_SINGLE;
-                case DataType.ANY_STRING_DOUBLE: return VariableType.ANY_STRING_DOUBLE;
-                case DataType.ANY_SIMPLE: return VariableType.ANY_SIMPLE;
-                case DataType.ANY_STRUCT: return VariableType.ANY_STRUCT;
+                case DataType.VarType_Any: return VariableType.ANYTYPE;
+                case DataType.VarType_Any_Derived: return VariableType.ANY_DERIVED;
+                case DataType.VarType_Any_Elementary: return VariableType.ANY_ELEMENTARY;
+                case DataType.VarType_Any_Magnitude: return VariableType.ANY_MAGNITUDE;
+                case DataType.VarType_Any_Num: return VariableType.ANY_NUM;
+                case DataType.VarType_Any_Real: return VariableType.ANY_REAL;
+                case DataType.VarType_Any_Int: return VariableType.ANY_INT;
+                case DataType.VarType_Any_Bit: return VariableType.ANY_BIT;
+                case DataType.VarType_Any_String: return VariableType.ANY_STRING;
+                case DataType.VarType_Any_Dt: return VariableType.ANY_DT;
+                case DataType.VarType_Any_Bool: return VariableType.ANY_BOOL;
+                case DataType.VarType_Any16: return VariableType.ANY16;
+                case DataType.VarType_Any32: return VariableType.ANY32;
+                case DataType.VarType_Any64: return VariableType.ANY64;
+                case DataType.VarType_Any16_S: return VariableType.ANY16_S;
+                case DataType.VarType_Any16_U: return VariableType.ANY16_U;
+                case DataType.VarType_Any32_S: return VariableType.ANY32_S;
+                case DataType.VarType_Any32_U: return VariableType.ANY32_U;
+                case DataType.VarType_Any64_S: return VariableType.ANY64_S;
+                case DataType.VarType_Any64_U: return VariableType.ANY64_U;
+                case DataType.VarType_Anyreal_32: return VariableType.ANYREAL_32;
+                case DataType.VarType_Anyreal_64: return VariableType.ANYREAL_64;
+                case DataType.VarType_Anystring_Single: return VariableType.ANYSTRING_SINGLE;
+                case DataType.VarType_Anystring_Double: return VariableType.ANYSTRING_DOUBLE;
+                case DataType.VarType_Any_Simple: return VariableType.ANY_SIMPLE;
+                case DataType.VarType_Any_Struct: return VariableType.ANY_STRUCT;
                 case DataType.ANY_POINTER: return VariableType.ANY_POINTER;
-                case DataType.ANY_BOOL_ARRAY: return VariableType.ANY_BOOL_ARRAY;
-                case DataType.ANY16_ARRAY: return VariableType.ANY16_ARRAY;
-                case DataType.ANY32_ARRAY: return VariableType.ANY32_ARRAY;
-                case DataType.ANY64_ARRAY: return VariableType.ANY64_ARRAY;
-                case DataType.ANY16_S_ARRAY: return VariableType.ANY16_S_ARRAY;
-                case DataType.ANY16_U_ARRAY: return VariableType.ANY16_U_ARRAY;
-                case DataType.ANY32_S_ARRAY: return VariableType.ANY32_S_ARRAY;
-                case DataType.ANY32_U_ARRAY: return VariableType.ANY32_U_ARRAY;
-                case DataType.ANY64_S_ARRAY: return VariableType.ANY64_S_ARRAY;
-                case DataType.ANY64_U_ARRAY: return VariableType.ANY64_U_ARRAY;
-                case DataType.ANY_REAL_ARRAY: return VariableType.ANY_REAL_ARRAY;
-                case DataType.ANY_REAL_32_ARRAY: return VariableType.ANY_REAL_32_ARRAY;
-                case DataType.ANY_REAL_64_ARRAY: return VariableType.ANY_REAL_64_ARRAY;
-                case DataType.ANY_STRING_ARRAY: return VariableType.ANY_STRING_ARRAY;
-                case DataType.ANY_STRING_SINGLE_ARRAY: return VariableType.ANY_STRING_SINGLE_ARRAY;
-                case DataType.ANY_STRING_DOUBLE_ARRAY: return VariableType.ANY_STRING_DOUBLE_ARRAY;
+                case DataType.VarType_Anybit_Array: return VariableType.ANYBIT_ARRAY;
+                case DataType.VarType_Any16_Array: return VariableType.ANY16_ARRAY;
+                case DataType.VarType_Any32_Array: return VariableType.ANY32_ARRAY;
+                case DataType.VarType_Any64_Array: return VariableType.ANY64_ARRAY;
+                case DataType.VarType_Any16_S_Array: return VariableType.ANY16_S_ARRAY;
+                case DataType.VarType_Any16_U_Array: return VariableType.ANY16_U_ARRAY;
+                case DataType.VarType_Any32_S_Array: return VariableType.ANY32_S_ARRAY;
+                case DataType.VarType_Any32_U_Array: return VariableType.ANY32_U_ARRAY;
+                case DataType.VarType_Any64_S_Array: return VariableType.ANY64_S_ARRAY;
+                case DataType.VarType_Any64_U_Array: return VariableType.ANY64_U_ARRAY;
+                case DataType.VarType_Any_Real_Array: return VariableType.ANY_REAL_ARRAY;
+                case DataType.VarType_Any_Real_32_Array: return VariableType.ANY_REAL_32_ARRAY;
+                case DataType.VarType_Any_Real_64_Array: return VariableType.ANY_REAL_64_ARRAY;
+                case DataType.VarType_Any_String_Array: return VariableType.ANY_STRING_ARRAY;
+                case DataType.VarType_Anystring_Single_Array: return VariableType.ANYSTRING_SINGLE_ARRAY;
+                case DataType.VarType_Anystring_Double_Array: return VariableType.ANYSTRING_DOUBLE_ARRAY;
                 case DataType.ANY_DATE_ARRAY: return VariableType.ANY_DATE_ARRAY;
                 case DataType.ANY_STRUCT_ARRAY: return VariableType.ANY_STRUCT_ARRAY;
                 case DataType.ANY_ARRAY: return VariableType.ANY_ARRAY;
                 case DataType.BYTE: return VariableType.BYTE;
                 // Unsigned codes decode to their signed types, so the mapping is lossy. For
                 // example, a stored UINT reads back as INT and is written back as INT.
-                case DataType.UINT: return VariableType.INT;
-                case DataType.UDINT: return VariableType.DINT;
-                case DataType.LWORD: return VariableType.LWORD;
+                case DataType.VarType_Uint: return VariableType.INT;
+                case DataType.VarType_Udint: return VariableType.DINT;
+                case DataType.VarType_Lword: return VariableType.LWORD;
                 case DataType.SINT: return VariableType.SINT;
-                case DataType.LINT: return VariableType.LINT;
+                case DataType.VarType_Lint: return VariableType.LINT;
                 case DataType.USINT: return VariableType.USINT;
-                case DataType.ULINT: return VariableType.ULINT;
+                case DataType.VarType_Ulint: return VariableType.ULINT;
                 case DataType.LTIME: return VariableType.LTIME;
-                case DataType.DATE: return VariableType.DATE;
+                case DataType.VarType_Date: return VariableType.DATE;
                 case DataType.LDATE: return VariableType.LDATE;
-                case DataType.TOD: return VariableType.TOD;
+                case DataType.VarType_Time2: return VariableType.TIME2;
                 case DataType.LTOD: return VariableType.LTOD;
                 case DataType.DT: return VariableType.DT;
                 case DataType.LDT: return VariableType.LDT;
                 case DataType.LPOINTER: return VariableType.LPOINTER;
-                case DataType.FB_USER: return VariableType.FB_USER;
+                case DataType.VarType_Fb: return VariableType.FB;
                 case DataType.FB_PROGRAM: return VariableType.FB_PROGRAM;
-                case DataType.STRUCT: return VariableType.STRUCT;
+                case DataType.VarType_Struct: return VariableType.STRUCT;
                 case DataType.ENUM: return VariableType.ENUM;
-                case DataType.FUNCTION: return VariableType.FUNCTION;
+                case DataType.VarType_Fun: return VariableType.FUN;
                 case DataType.FB_E_COUNTER: return VariableType.FB_E_COUNTER;
                 case DataType.FB_E_R_TRIG: return VariableType.FB_E_R_TRIG;
                 case DataType.FB_E_F_TRIG: return VariableType.FB_E_F_TRIG;
@@ -502,16 +502,16 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                         if (nothrow) return unchecked((ClassTypeID)0xffffffff);
                         throw new LabelDatabaseInvalidInfoException();
                     case Persistence.LOCAL:
-                        // IoMode.RETURN is not among these cases, so it falls to the default
+                        // IoMode.Return is not among these cases, so it falls to the default
                         // branch. On read, a return value is told apart only by rowId -1 on an
                         // output class.
                         switch (mlinfo.IoMode)
                         {
-                            case IoMode.INPUT:
+                            case IoMode.In:
                                 return ClassTypeID.ARGTBL_I_LE;
-                            case IoMode.INOUT:
+                            case IoMode.InOut:
                                 return ClassTypeID.ARGTBL_IO_LE;
-                            case IoMode.OUTPUT:
+                            case IoMode.Out:
                                 return ClassTypeID.ARGTBL_O_LE;
                             default:
                                 if (nothrow) return unchecked((ClassTypeID)0xffffffff);
@@ -522,7 +522,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                         // Global persistence accepts only OUTPUT arguments.
                         switch (mlinfo.IoMode)
                         {
-                            case IoMode.OUTPUT:
+                            case IoMode.Out:
                                 return ClassTypeID.ARGTBL_O_GE;
                             default:
                                 if (nothrow) return unchecked((ClassTypeID)0xffffffff);
@@ -551,7 +551,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             switch (lt)
             {
                 case LABEL_TYPE.LABEL_BIT: return DomainType.BOOL;
-                case LABEL_TYPE.LABEL_NONE: return DomainType.NONE;
+                case LABEL_TYPE.LABEL_NONE: return DomainType.None;
                 case LABEL_TYPE.LABEL_STRING_POINTER: return DomainType.INSTANCE;
                 case LABEL_TYPE.LABEL_STRING: return DomainType.WSTRING;
                 case LABEL_TYPE.LABEL_STRING_ARRAY: return DomainType.WSTRING_ARRAY;
@@ -578,16 +578,16 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 case ClassTypeID.UDT_GvR_GE: return new MemberLabelInfo("", new DomainInfo("", DomainType.INSTANCE), TypeInfo.None, AccessModifier.REFERENCE, Persistence.GLOBAL);
                 case ClassTypeID.UDT_R_LE: return new MemberLabelInfo("", new DomainInfo("", DomainType.INSTANCE), TypeInfo.None, AccessModifier.REFERENCE, Persistence.LOCAL);
 
-                case ClassTypeID.ARGTBL_I_LE: return new ArgLabelInfo("", new DomainInfo("", DomainType.INSTANCE), TypeInfo.None, IoMode.INPUT, Persistence.LOCAL);
-                case ClassTypeID.ARGTBL_IO_LE: return new ArgLabelInfo("", new DomainInfo("", DomainType.INSTANCE), TypeInfo.None, IoMode.INOUT, Persistence.LOCAL);
+                case ClassTypeID.ARGTBL_I_LE: return new ArgLabelInfo("", new DomainInfo("", DomainType.INSTANCE), TypeInfo.None, IoMode.In, Persistence.LOCAL);
+                case ClassTypeID.ARGTBL_IO_LE: return new ArgLabelInfo("", new DomainInfo("", DomainType.INSTANCE), TypeInfo.None, IoMode.InOut, Persistence.LOCAL);
                 // A rowId of -1 marks the function return value rather than an ordinary output.
-                case ClassTypeID.ARGTBL_O_LE: return (rowId == -1 ? new ArgLabelInfo("", new DomainInfo("", DomainType.INSTANCE), TypeInfo.None, IoMode.RETURN, Persistence.LOCAL) : new ArgLabelInfo("", new DomainInfo("", DomainType.INSTANCE), TypeInfo.None, IoMode.OUTPUT, Persistence.LOCAL));
-                case ClassTypeID.ARGTBL_O_GE: return (rowId == -1 ? new ArgLabelInfo("", new DomainInfo("", DomainType.INSTANCE), TypeInfo.None, IoMode.RETURN, Persistence.GLOBAL) : new ArgLabelInfo("", new DomainInfo("", DomainType.INSTANCE), TypeInfo.None, IoMode.OUTPUT, Persistence.GLOBAL));
+                case ClassTypeID.ARGTBL_O_LE: return (rowId == -1 ? new ArgLabelInfo("", new DomainInfo("", DomainType.INSTANCE), TypeInfo.None, IoMode.Return, Persistence.LOCAL) : new ArgLabelInfo("", new DomainInfo("", DomainType.INSTANCE), TypeInfo.None, IoMode.Out, Persistence.LOCAL));
+                case ClassTypeID.ARGTBL_O_GE: return (rowId == -1 ? new ArgLabelInfo("", new DomainInfo("", DomainType.INSTANCE), TypeInfo.None, IoMode.Return, Persistence.GLOBAL) : new ArgLabelInfo("", new DomainInfo("", DomainType.INSTANCE), TypeInfo.None, IoMode.Out, Persistence.GLOBAL));
 
                 // Class id None gives a local value member with a NONE domain. EncodeClassType
                 // rejects that domain, so such a label cannot be written back.
                 case ClassTypeID.None:
-                    return new MemberLabelInfo("", new DomainInfo("", DomainType.NONE), TypeInfo.None, AccessModifier.VALUE, Persistence.LOCAL);
+                    return new MemberLabelInfo("", new DomainInfo("", DomainType.None), TypeInfo.None, AccessModifier.VALUE, Persistence.LOCAL);
                 default:
                     // For unknown class ids, the domain comes from the label type instead, and it
                     // is UNKNOWN when the label type is not listed.
@@ -602,7 +602,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         {
             foreach (IColumnData cdata in cds)
             {
-                if (cdata.ColumnID == (int)COLUMNID_LIST.CLASSTYPE)
+                if (cdata.ColumnID == (int)COLUMNID_LIST.COLUMNID_CLASS)
                     return this.DecodeClassType((ClassTypeID)cdata.ColumnLongValue, lt, cdata.RowID);
             }
             return null;
@@ -621,24 +621,24 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             {
                 switch (cdata.ColumnID)
                 {
-                    case (int)COLUMNID_LIST.LABEL_NAME:
+                    case (int)COLUMNID_LIST.COLUMNID_LABELNAME:
                         // For a return value, the name comes from the name argument rather than
                         // the stored column.
                         if (info is Mileria.GXW3.Domain.Managed.Lang.ArgLabelInfo &&
-                             (info as Mileria.GXW3.Domain.Managed.Lang.ArgLabelInfo).IoMode.Equals(Mileria.GXW3.Domain.Managed.Lang.IoMode.RETURN))
+                             (info as Mileria.GXW3.Domain.Managed.Lang.ArgLabelInfo).IoMode.Equals(Mileria.GXW3.Domain.Managed.Lang.IoMode.Return))
                             info.Name = name;
                         else
                             info.Name = cdata.ColumnStringValue;
                         break;
-                    case (int)COLUMNID_LIST.DATATYPE:
+                    case (int)COLUMNID_LIST.COLUMNID_DATATYPE:
                         // DUT rows are always typed as STRUCT and FB rows as FB_USER, whatever the
                         // stored code says. The decoded code is still passed as the original type,
                         // so system structures can be recognised.
-                        VariableType vt1 = varType == VARTYPE_GROUP.DUT ? VariableType.STRUCT : varType == VARTYPE_GROUP.FB ? VariableType.FB_USER : DecodeVariableType((int)cdata.ColumnLongValue);
+                        VariableType vt1 = varType == VARTYPE_GROUP.V_STRUCT ? VariableType.STRUCT : varType == VARTYPE_GROUP.V_FB ? VariableType.FB : DecodeVariableType((int)cdata.ColumnLongValue);
                         info.LabelType = this.CreateTypeInfo(vt1, cdata.ColumnStringValue, DecodeVariableType((int)cdata.ColumnLongValue));
                         info.LabelTypeString = this.GetLabelTypeString(cdata, varType);
                         break;
-                    case (int)COLUMNID_LIST.DEVICETYPE:
+                    case (int)COLUMNID_LIST.COLUMNID_MELSEC_DEVICE:
                         info.DeviceName = cdata.ColumnStringValue;
                         break;
                     // All typed comment columns write the same Comment property. When a row holds
@@ -661,10 +661,10 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                     case (int)COLUMNID_LIST.STRING_COMMENT:
                         info.Comment = cdata.ColumnStringValue;
                         break;
-                    case (int)COLUMNID_LIST.INIVALUE:
+                    case (int)COLUMNID_LIST.COLUMNID_INIT_VALUE:
                         info.InitValue = cdata.ColumnStringValue;
                         break;
-                    case (int)COLUMNID_LIST.COMMENT:
+                    case (int)COLUMNID_LIST.COLUMNID_MEMO:
                         info.Remark = cdata.ColumnStringValue;
                         break;
                     case (int)COLUMNID_LIST.CONSTANT:
@@ -684,11 +684,11 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         internal TypeInfo GetTypeInfo(IRowData row)
         {
             VARTYPE_GROUP varType = (VARTYPE_GROUP)row.VarType;
-            long longData = row.GetLongValue(COLUMNID_LIST.DATATYPE);
-            string cdata = row.GetStringValue(COLUMNID_LIST.DATATYPE);
+            long longData = row.GetLongValue(COLUMNID_LIST.COLUMNID_DATATYPE);
+            string cdata = row.GetStringValue(COLUMNID_LIST.COLUMNID_DATATYPE);
 
             VariableType vt = this.DecodeVariableType((int)longData);
-            VariableType vt1 = varType == VARTYPE_GROUP.DUT ? VariableType.STRUCT : varType == VARTYPE_GROUP.FB ? VariableType.FB_USER : vt;
+            VariableType vt1 = varType == VARTYPE_GROUP.V_STRUCT ? VariableType.STRUCT : varType == VARTYPE_GROUP.V_FB ? VariableType.FB : vt;
 
             TypeInfo info = this.CreateTypeInfo(vt1, cdata, vt);
 
@@ -700,10 +700,10 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         /// </summary>
         internal string GetLabelTypeString(IRowData row)
         {
-            long colID = row.GetLongValue(COLUMNID_LIST.DATATYPE);
+            long colID = row.GetLongValue(COLUMNID_LIST.COLUMNID_DATATYPE);
             if ((int)colID == (int)DataType.FREE) return string.Empty;
 
-            string colStr = row.GetStringValue(COLUMNID_LIST.DATATYPE);
+            string colStr = row.GetStringValue(COLUMNID_LIST.COLUMNID_DATATYPE);
 
             return this.GetLabelTypeString(colID, colStr, (VARTYPE_GROUP)row.VarType);
         }
@@ -722,7 +722,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         /// </summary>
         private string GetLabelTypeString(long colid, string colstr, VARTYPE_GROUP vg)
         {
-            if (VARTYPE_GROUP.DUT == vg || VARTYPE_GROUP.FB == vg) return colstr;
+            if (VARTYPE_GROUP.V_STRUCT == vg || VARTYPE_GROUP.V_FB == vg) return colstr;
 
             try
             {
@@ -760,11 +760,11 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                     return new SystemStructTypeInfo(RetentiveTimerStructId, orgvt, null);
                 case VariableType.COUNTER:
                     return new SystemStructTypeInfo(CounterStructId, orgvt, null);
-                case VariableType.LTIMER:
+                case VariableType.LONGTIMER:
                     return new SystemStructTypeInfo(LongTimerStructId, orgvt, null);
-                case VariableType.LRETENTIVETIMER:
+                case VariableType.LONGRETENTIVETIMER:
                     return new SystemStructTypeInfo(LongRetentiveTimerStructId, orgvt, null);
-                case VariableType.LCOUNTER:
+                case VariableType.LONGCOUNTER:
                     return new SystemStructTypeInfo(LongCounterStructId, orgvt, null);
 
                 // A STRUCT whose original type is a system structure becomes a
@@ -775,7 +775,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                         return new SystemStructTypeInfo(null, orgvt, null);
                     }
                     return new StructTypeInfo(null);
-                case VariableType.FB_USER:
+                case VariableType.FB:
                     return new FunctionBlockTypeInfo(null);
                 // Every other type, including ANY and ANYTYPE, becomes a SimpleTypeInfo of vt, and
                 // the original type is dropped.

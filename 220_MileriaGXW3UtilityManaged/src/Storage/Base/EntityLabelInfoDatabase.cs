@@ -129,9 +129,9 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                     List<IColumnData> columnList = new List<IColumnData>();
                     rd.GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST>
                                                {
-                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_LABELNAME,
-                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_VARIABLETYPE,
-                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS
+                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_LABELNAME,
+                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_DATATYPE,
+                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS
                                                },
                                                columnList);
                     string name = GetTable(new PouId(rd.LabelID)).Name;
@@ -172,8 +172,8 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                     // an ENO label type inside a user-defined function block, or the same element
                     // id elsewhere. In that case no row is added and the existing LabelId is
                     // returned.
-                    if ((orgFB != null) && (((DomainType.UserDefinedFunctionBlock == domainInfo.Type) && (EnoRowNo == orgFB.LabelType)) ||
-                        ((DomainType.UserDefinedFunctionBlock != domainInfo.Type) && (((PouId)domainInfo.DomainId).ElementId == orgFB.LabelID))))
+                    if ((orgFB != null) && (((DomainType.FunctionBlock == domainInfo.Type) && (EnoRowNo == orgFB.LabelType)) ||
+                        ((DomainType.FunctionBlock != domainInfo.Type) && (((PouId)domainInfo.DomainId).ElementId == orgFB.LabelID))))
                     {
                         List<IRelationData> rds1 = new List<IRelationData>();
                         orgFB.GetRelatedLabelData(rds1);
@@ -232,14 +232,14 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 try
                 {
                     var columnList = new List<IColumnData>();
-                    rowData[0].GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST> { Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_FB_INSTANCENAME, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS }, columnList);	//20200825 ins
+                    rowData[0].GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST> { Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_FB_INSTANCENAME, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS }, columnList);	//20200825 ins
                     var cni = Util.DecodeInfo(columnList, (VARTYPE_GROUP)rowData[0].VarType, (LABEL_TYPE)rowData[0].LabelType, name);
                     foreach (IColumnData columnData in columnList)									//20200825 ins
                     {
                         Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST id = (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST)columnData.ColumnID;
                         switch (id)
                         {
-                            case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS:
+                            case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS:
                                 columnData.ColumnStringValue = cni.GetLabelClassExpression();
                                 break;
                             case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_FB_INSTANCENAME:
@@ -290,10 +290,10 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 var columnList    = new List<IColumnData>();						//20200825 ins
                 rowData[0].GetColumnDataByColumnID(new List<COLUMNID_LIST>
                                                {
-                                                   COLUMNID_LIST.T_LABELNAME,
-                                                   COLUMNID_LIST.T_VARIABLETYPE,
-                                                   COLUMNID_LIST.T_CLASS,
-                                                   COLUMNID_LIST.T_COMMENT0 + GetVisibleCommentNo()
+                                                   COLUMNID_LIST.COLUMNID_LABELNAME,
+                                                   COLUMNID_LIST.COLUMNID_DATATYPE,
+                                                   COLUMNID_LIST.COLUMNID_CLASS,
+                                                   COLUMNID_LIST.COLUMNID_COMMENT1 + GetVisibleCommentNo()
                                                },
                                                columnList);				    //20200825 ins
                 var info = new MemberLabelInfo(name, domainInfo, type, am, pt);
@@ -302,10 +302,10 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                     Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST id = (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST)columnData.ColumnID;
                     switch (id)
                     {
-                        case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_LABELNAME:
+                        case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_LABELNAME:
                             columnData.ColumnStringValue = name;
                             break;
-                        case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_VARIABLETYPE:
+                        case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_DATATYPE:
                             // The encoded base type is written first; the branches below may
                             // overwrite it.
                             columnData.ColumnLongValue = Util.EncodeVariableType(type.Type);
@@ -331,7 +331,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                             }
 
                             break;
-                        case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS:
+                        case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS:
                             columnData.ColumnLongValue = (int)Util.EncodeClassType(info, false);	//20200825 ins
                             columnData.ColumnStringValue = info.GetLabelClassExpression();		    //20200825 ins
                             break;
@@ -376,8 +376,8 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 {
                     IRowData orgFB = null;
                     Info.SeeLabelInfoByLabelName(((PouId)domainInfo.DomainId).ElementId, name, ref orgFB);
-                    if ((orgFB != null) && (((DomainType.UserDefinedFunctionBlock == domainInfo.Type) && (EnoRowNo == orgFB.LabelType)) ||
-                        ((DomainType.UserDefinedFunctionBlock != domainInfo.Type) && (((PouId)domainInfo.DomainId).ElementId == orgFB.LabelID))))
+                    if ((orgFB != null) && (((DomainType.FunctionBlock == domainInfo.Type) && (EnoRowNo == orgFB.LabelType)) ||
+                        ((DomainType.FunctionBlock != domainInfo.Type) && (((PouId)domainInfo.DomainId).ElementId == orgFB.LabelID))))
                     {
                         List<IRelationData> rds1 = new List<IRelationData>();
                         orgFB.GetRelatedLabelData(rds1);
@@ -448,14 +448,14 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 try
                 {
                     var columnList = new List<IColumnData>();
-                    rowData[0].GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST> { Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_FB_INSTANCENAME, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS }, columnList);	//20200825 ins
+                    rowData[0].GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST> { Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_FB_INSTANCENAME, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS }, columnList);	//20200825 ins
                     var cni = Util.DecodeInfo(columnList, (VARTYPE_GROUP)rowData[0].VarType, (LABEL_TYPE)rowData[0].LabelType, name);
                     foreach (IColumnData columnData in columnList)
                     {
                         Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST id = (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST)columnData.ColumnID;
                         switch (id)
                         {
-                            case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS:
+                            case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS:
                                 columnData.ColumnStringValue = cni.GetLabelClassExpression();
                                 break;
                             case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_FB_INSTANCENAME:
@@ -527,8 +527,8 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 {
                     IRowData orgFB = null;
                     Info.SeeLabelInfoByLabelName(((PouId)domainInfo.DomainId).ElementId, name, ref orgFB);
-                    if ((orgFB != null) && (((DomainType.UserDefinedFunctionBlock == domainInfo.Type) && (EnoRowNo == orgFB.LabelType)) ||
-                        ((DomainType.UserDefinedFunctionBlock != domainInfo.Type) && (((PouId)domainInfo.DomainId).ElementId == orgFB.LabelID))))
+                    if ((orgFB != null) && (((DomainType.FunctionBlock == domainInfo.Type) && (EnoRowNo == orgFB.LabelType)) ||
+                        ((DomainType.FunctionBlock != domainInfo.Type) && (((PouId)domainInfo.DomainId).ElementId == orgFB.LabelID))))
                     {
                         List<IRelationData> rds1 = new List<IRelationData>();
                         orgFB.GetRelatedLabelData(rds1);
@@ -579,14 +579,14 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 try
                 {
                     var columnList = new List<IColumnData>();
-                    rowData[0].GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST> { Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_FB_INSTANCENAME, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS }, columnList);	//20200825 ins
+                    rowData[0].GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST> { Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_FB_INSTANCENAME, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS }, columnList);	//20200825 ins
                     var cni = Util.DecodeInfo(columnList, (VARTYPE_GROUP)rowData[0].VarType, (LABEL_TYPE)rowData[0].LabelType, name);
                     foreach (IColumnData columnData in columnList)									//20200825 ins
                     {
                         Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST id = (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST)columnData.ColumnID;
                         switch (id)
                         {
-                            case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS:
+                            case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS:
                                 columnData.ColumnStringValue = cni.GetLabelClassExpression();
                                 break;
                             case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_FB_INSTANCENAME:
@@ -637,21 +637,21 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 {
                     columnIds = new List<COLUMNID_LIST>
                                 {
-                                    COLUMNID_LIST.T_LABELNAME,
-                                    COLUMNID_LIST.T_VARIABLETYPE,
-                                    COLUMNID_LIST.T_CLASS,
+                                    COLUMNID_LIST.COLUMNID_LABELNAME,
+                                    COLUMNID_LIST.COLUMNID_DATATYPE,
+                                    COLUMNID_LIST.COLUMNID_CLASS,
                                     COLUMNID_LIST.T_TYPE_VALUE,
-                                    COLUMNID_LIST.T_COMMENT0 + GetVisibleCommentNo()
+                                    COLUMNID_LIST.COLUMNID_COMMENT1 + GetVisibleCommentNo()
                                 };
                 }
                 else
                 {
                     columnIds = new List<COLUMNID_LIST>
                                 {
-                                    COLUMNID_LIST.T_LABELNAME,
-                                    COLUMNID_LIST.T_VARIABLETYPE,
-                                    COLUMNID_LIST.T_CLASS,
-                                    COLUMNID_LIST.T_COMMENT0 + GetVisibleCommentNo()
+                                    COLUMNID_LIST.COLUMNID_LABELNAME,
+                                    COLUMNID_LIST.COLUMNID_DATATYPE,
+                                    COLUMNID_LIST.COLUMNID_CLASS,
+                                    COLUMNID_LIST.COLUMNID_COMMENT1 + GetVisibleCommentNo()
                                 };
                 }
                 rowData[0].GetColumnDataByColumnID(columnIds, columnList);
@@ -661,10 +661,10 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                     Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST id = (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST)columnData.ColumnID;
                     switch (id)
                     {
-                        case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_LABELNAME:
+                        case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_LABELNAME:
                             columnData.ColumnStringValue = name;
                             break;
-                        case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_VARIABLETYPE:
+                        case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_DATATYPE:
                             columnData.ColumnLongValue = Util.EncodeVariableType(type.Type);
 
                             if (type is SystemStructTypeInfo) {
@@ -683,7 +683,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                             }
 
                             break;
-                        case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS:
+                        case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS:
                             columnData.ColumnLongValue = (int)Util.EncodeClassType(info, false);	//20200825 ins
                             columnData.ColumnStringValue = info.GetLabelClassExpression();		    //20200825 ins
                             break;
@@ -731,10 +731,10 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             var columnList    		 = new List<IColumnData>();						//20200825 ins
             rowData[0].GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST>
                                                {
-                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_LABELNAME,
-                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_VARIABLETYPE,
-                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS,
-                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_COMMENT0 + GetVisibleCommentNo()
+                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_LABELNAME,
+                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_DATATYPE,
+                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS,
+                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_COMMENT1 + GetVisibleCommentNo()
                                                },
                                                columnList);
             var info          		 = new ArgLabelInfo(name, null, type, im, pt);
@@ -743,23 +743,23 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST id = (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST)columnData.ColumnID;
                 switch (id)
                 {
-                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_LABELNAME:
+                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_LABELNAME:
                         columnData.ColumnStringValue = name;
                         break;
-                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_VARIABLETYPE:
+                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_DATATYPE:
                         columnData.ColumnLongValue = Util.EncodeVariableType(type.Type);
                         break;
-                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS:
+                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS:
                         columnData.ColumnLongValue = (int)Util.EncodeClassType(info, false);	//20200825 ins
                         columnData.ColumnStringValue = info.GetLabelClassExpression();		//20200825 ins
                         break;
-                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_DEVICE:
+                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_MELSEC_DEVICE:
                         info.DeviceName = columnData.ColumnStringValue;
                         break;
-                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_COMMENT0:
+                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_COMMENT1:
                         info.Comment = columnData.ColumnStringValue;
                         break;
-                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CONSTANT:
+                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.CONSTANT:
                         info.Constant = columnData.ColumnStringValue;
                         break;
                 }
@@ -804,10 +804,10 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             var columnList    		= new List<IColumnData>();						//20200825 ins
             rowData[0].GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST>
                                                {
-                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_LABELNAME,
-                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_VARIABLETYPE,
-                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS,
-                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_COMMENT0 + GetVisibleCommentNo()
+                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_LABELNAME,
+                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_DATATYPE,
+                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS,
+                                                   Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_COMMENT1 + GetVisibleCommentNo()
                                                },
                                                columnList);
             var info = new MemberLabelInfo(name, domainInfo, type, AccessModifier.Public, Persistence.ReadWrite);
@@ -816,13 +816,13 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST id = (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST)columnData.ColumnID;
                 switch (id)
                 {
-                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_LABELNAME:
+                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_LABELNAME:
                         columnData.ColumnStringValue = name;
                         break;
-                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_VARIABLETYPE:
+                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_DATATYPE:
                         columnData.ColumnLongValue = Util.EncodeVariableType(type.Type);
                         break;
-                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS:
+                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS:
                         columnData.ColumnStringValue = info.GetLabelClassExpression();		//20200825 ins
                         break;
                 }
@@ -922,11 +922,11 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 var columnList = new List<IColumnData>();
                 rd.GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST>
                                            {
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS,
                                                Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_FB_INSTANCENAME,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_LABELNAME,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_COMMENT0 + GetVisibleCommentNo()
-                                               , Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_REMARK
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_LABELNAME,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_COMMENT1 + GetVisibleCommentNo()
+                                               , Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_MEMO
                 }, columnList);			//20200825 ins
                 info = Util.DecodeInfo(columnList, (VARTYPE_GROUP)rd.VarType, (LABEL_TYPE)rd.LabelType, name);
                 info.DomainInfo.DomainId = new PouId(rd.LabelID);
@@ -938,18 +938,18 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 var columnList = new List<IColumnData>();
                 rd.GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST>
                                            {
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_LABELNAME,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_DEVICE,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_COMMENT0 + GetVisibleCommentNo(),
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_INITIALVALUE_C,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_REMARK,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CONSTANT
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_LABELNAME,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_MELSEC_DEVICE,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_COMMENT1 + GetVisibleCommentNo(),
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_INIT_VALUE,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_MEMO,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.CONSTANT
                                            },
                                            columnList);				//20200825 ins
                 aliasmem.GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST>
                                                  {
-                                                     Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_VARIABLETYPE
+                                                     Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_DATATYPE
                                                  },
                                                  columnList);
                 info = Util.DecodeInfo(columnList, (VARTYPE_GROUP)aliasmem.VarType, (LABEL_TYPE)rd.LabelType, name);
@@ -966,14 +966,14 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 var columnList = new List<IColumnData>();
                 rd.GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST>
                                            {
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_LABELNAME,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_VARIABLETYPE,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_DEVICE,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_COMMENT0 + GetVisibleCommentNo(),
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_INITIALVALUE_C,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_REMARK,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CONSTANT
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_LABELNAME,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_DATATYPE,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_MELSEC_DEVICE,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_COMMENT1 + GetVisibleCommentNo(),
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_INIT_VALUE,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_MEMO,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.CONSTANT
                                            },
                                            columnList);					    //20200825 ins
                 info = Util.DecodeInfo(columnList, (VARTYPE_GROUP)rd.VarType, (LABEL_TYPE)rd.LabelType, name);
@@ -987,14 +987,14 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 var columnList = new List<IColumnData>();
                 rd.GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST>
                                            {
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_LABELNAME,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_VARIABLETYPE,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_DEVICE,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_COMMENT0 + GetVisibleCommentNo(),
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_INITIALVALUE_C,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_REMARK,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CONSTANT
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_LABELNAME,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_DATATYPE,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_MELSEC_DEVICE,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_COMMENT1 + GetVisibleCommentNo(),
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_INIT_VALUE,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_MEMO,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.CONSTANT
                                            },
                                            columnList);					    //20200825 ins
                 info = Util.DecodeInfo(columnList, (VARTYPE_GROUP)rd.VarType, (LABEL_TYPE)rd.LabelType, name);
@@ -1037,10 +1037,10 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 List<IColumnData> coldt = new List<IColumnData>();
                 orgst.GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST>
                                               {
-                                                  Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_LABELNAME,
-                                                  Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS,
-                                                  Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_COMMENT0 + GetVisibleCommentNo(),
-                                                  Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_REMARK
+                                                  Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_LABELNAME,
+                                                  Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS,
+                                                  Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_COMMENT1 + GetVisibleCommentNo(),
+                                                  Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_MEMO
                                               },coldt);				//20200825 ins
                 Mileria.GXW3.Domain.Managed.Lang.LabelInfo orgst_info = Util.DecodeInfo(coldt, (VARTYPE_GROUP)rd.VarType, (LABEL_TYPE)rd.LabelType, name);
                 info.DomainInfo.DomainId = new PouId(orgst.LabelID);
@@ -1069,7 +1069,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             {
                 if (lblb == null)
                 {
-                    return Mileria.GXW3.Domain.Managed.Lang.LabelMode.Standard;
+                    return Mileria.GXW3.Domain.Managed.Lang.LabelMode.Normal;
                 }
                 return ConvertFunctionMode(((IProjectData)lblb).FunctionMode);
             }
@@ -1080,12 +1080,12 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 //自身のパーツの場合も確認する
                 if (lblb == null)
                 {
-                    return Mileria.GXW3.Domain.Managed.Lang.LabelMode.Standard;
+                    return Mileria.GXW3.Domain.Managed.Lang.LabelMode.Normal;
                 }
                 IProjectData parent = ((IElement)lblb).Parent as IProjectData;
                 if (parent == null)
                 {
-                    return Mileria.GXW3.Domain.Managed.Lang.LabelMode.Standard;
+                    return Mileria.GXW3.Domain.Managed.Lang.LabelMode.Normal;
                 }
                 return ConvertFunctionMode(parent.FunctionMode);
             }
@@ -1103,14 +1103,14 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             {
                 if (0 != (elementmode & Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.FunctionMode.Normal))
                 {
-                    return Mileria.GXW3.Domain.Managed.Lang.LabelMode.NormalSafety;
+                    return Mileria.GXW3.Domain.Managed.Lang.LabelMode.SafetyCommon;
                 }
                 else
                 {
                     return Mileria.GXW3.Domain.Managed.Lang.LabelMode.Safety;
                 }
             }
-            return Mileria.GXW3.Domain.Managed.Lang.LabelMode.Standard;
+            return Mileria.GXW3.Domain.Managed.Lang.LabelMode.Normal;
         }
 
         /// <summary>
@@ -1150,7 +1150,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             List<IColumnData> cldt  = new List<IColumnData>();
             rd.GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST>
                                        {
-                                           Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_LABELNAME
+                                           Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_LABELNAME
                                        },
                                        cldt);				//20200825 ins
             // Only the name column is requested, so a null first entry means no name is stored.
@@ -1200,7 +1200,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             }
 
             List<IColumnData> columnList = new List<IColumnData>();
-            rd.GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST> { Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_VARIABLETYPE }, columnList);				//20200825 ins
+            rd.GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST> { Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_DATATYPE }, columnList);				//20200825 ins
             Mileria.GXW3.Domain.Managed.Lang.LabelInfo info = null;
             // The table name of the alias row is passed as the element name even when rd was
             // replaced by the related row.
@@ -1365,12 +1365,12 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 List<IColumnData> cldt = new List<IColumnData>();
                 rd.GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST>
                                            {
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_LABELNAME,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_VARIABLETYPE,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_COMMENT0 + GetVisibleCommentNo(),
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_INITIALVALUE_C,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_REMARK
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_LABELNAME,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_DATATYPE,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_COMMENT1 + GetVisibleCommentNo(),
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_INIT_VALUE,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_MEMO
                                            },
                                            cldt);				//20200825 ins
                 Mileria.GXW3.Domain.Managed.Lang.LabelInfo info = Util.DecodeInfo(cldt, (VARTYPE_GROUP)rd.VarType, (LABEL_TYPE)rd.LabelType, Table.Name);
@@ -1428,12 +1428,12 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 List<IColumnData> cldt  = new List<IColumnData>();
                 rd.GetColumnDataByColumnID(new List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST>
                                            {
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_LABELNAME,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_VARIABLETYPE,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_CLASS,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_COMMENT0 + GetVisibleCommentNo(),
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_INITIALVALUE_C,
-                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_REMARK
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_LABELNAME,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_DATATYPE,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_CLASS,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_COMMENT1 + GetVisibleCommentNo(),
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_INIT_VALUE,
+                                               Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_MEMO
                                            },
                                            cldt);				//20200825 ins
                 var info = Util.DecodeInfo(cldt, (VARTYPE_GROUP)rd.VarType, (LABEL_TYPE)rd.LabelType, Table.Name);
@@ -1526,7 +1526,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         public LabelInfo[] LookupAllLocalRows()
         {
             List<LabelInfo> result = new List<LabelInfo>();
-            COLUMNID_LIST commentNo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_COMMENT0 + GetVisibleCommentNo();
+            COLUMNID_LIST commentNo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_COMMENT1 + GetVisibleCommentNo();
             List<IRowData> allRowList = new List<IRowData>();
             Table.GetAllRows(ref allRowList);
             foreach (IRowData rd in allRowList)
@@ -1542,7 +1542,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             var result = new List<LabelInfo>();
             // A new tree is created on every call to enumerate the global label tables.
             var labels = AdapterFactory.CreateTree(szRootName).GetGlobalLabels();
-            COLUMNID_LIST commentNo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.T_COMMENT0 + GetVisibleCommentNo();
+            COLUMNID_LIST commentNo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST.COLUMNID_COMMENT1 + GetVisibleCommentNo();
             foreach (var label in labels)
             {
                 List<IRowData> allRowList = new List<IRowData>();
@@ -1561,7 +1561,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         /// </summary>
         private LabelInfo Row2Info(IRowData row, string elementName, COLUMNID_LIST commentNo)
         {
-            row.GetStringValue(COLUMNID_LIST.T_LABELNAME);
+            row.GetStringValue(COLUMNID_LIST.COLUMNID_LABELNAME);
             LabelInfo info = null;
             VARTYPE_GROUP vtg = (VARTYPE_GROUP)row.VarType;
             IRowData orgst = null;
@@ -1614,10 +1614,10 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
 
         private LabelInfo Fb2Info(IRowData row, string elementName, COLUMNID_LIST commentNo)
         {
-            ClassTypeID ctid = (ClassTypeID)row.GetLongValue(COLUMNID_LIST.T_CLASS);
+            ClassTypeID ctid = (ClassTypeID)row.GetLongValue(COLUMNID_LIST.COLUMNID_CLASS);
             LABEL_TYPE type = (LABEL_TYPE)row.LabelType;
             LabelInfo info = Util.DecodeClassType(ctid, type, row.RowID);
-            info.Name = row.GetStringValue(COLUMNID_LIST.T_LABELNAME);
+            info.Name = row.GetStringValue(COLUMNID_LIST.COLUMNID_LABELNAME);
             info.LabelType = Util.GetTypeInfo(row);
             info.LabelTypeString = Util.GetLabelTypeString(row);
             info.Comment = row.GetStringValue(commentNo);
@@ -1628,19 +1628,19 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         }
         private LabelInfo AliasMember2Info(IRowData row, IRowData aliasmember, string elementName, COLUMNID_LIST commentNo)
         {
-            ClassTypeID ctid = (ClassTypeID)row.GetLongValue(COLUMNID_LIST.T_CLASS);
+            ClassTypeID ctid = (ClassTypeID)row.GetLongValue(COLUMNID_LIST.COLUMNID_CLASS);
             LABEL_TYPE type = (LABEL_TYPE)row.LabelType;
             LabelInfo info = Util.DecodeClassType(ctid, type, row.RowID);
-            info.Name = row.GetStringValue(COLUMNID_LIST.T_LABELNAME);
+            info.Name = row.GetStringValue(COLUMNID_LIST.COLUMNID_LABELNAME);
             // Type and type text come from the member row; everything else comes from the struct
             // row.
             info.LabelType = Util.GetTypeInfo(aliasmember);
             info.LabelTypeString = Util.GetLabelTypeString(aliasmember);
-            info.DeviceName = row.GetStringValue(COLUMNID_LIST.T_DEVICE);
-            info.InitValue = row.GetStringValue(COLUMNID_LIST.T_INITIALVALUE_C);
-            info.Constant = row.GetStringValue(COLUMNID_LIST.T_CONSTANT);
+            info.DeviceName = row.GetStringValue(COLUMNID_LIST.COLUMNID_MELSEC_DEVICE);
+            info.InitValue = row.GetStringValue(COLUMNID_LIST.COLUMNID_INIT_VALUE);
+            info.Constant = row.GetStringValue(COLUMNID_LIST.CONSTANT);
             info.Comment = row.GetStringValue(commentNo);
-            info.Remark = row.GetStringValue(COLUMNID_LIST.T_REMARK);
+            info.Remark = row.GetStringValue(COLUMNID_LIST.COLUMNID_MEMO);
             info.DomainInfo.DomainId = new PouId(row.LabelID);
             if (aliasmember.VarType == (int)VARTYPE_GROUP.V_STRUCT)
             {
@@ -1656,17 +1656,17 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         }
         private LabelInfo SimpleVar2Info(IRowData row, string elementName, COLUMNID_LIST commentNo)
         {
-            ClassTypeID ctid = (ClassTypeID)row.GetLongValue(COLUMNID_LIST.T_CLASS);
+            ClassTypeID ctid = (ClassTypeID)row.GetLongValue(COLUMNID_LIST.COLUMNID_CLASS);
             LABEL_TYPE type = (LABEL_TYPE)row.LabelType;
             var   info = Util.DecodeClassType(ctid, type, row.RowID);
-            info.Name = row.GetStringValue(COLUMNID_LIST.T_LABELNAME);
+            info.Name = row.GetStringValue(COLUMNID_LIST.COLUMNID_LABELNAME);
             info.LabelType = Util.GetTypeInfo(row);
             info.LabelTypeString = Util.GetLabelTypeString(row);
-            info.DeviceName = row.GetStringValue(COLUMNID_LIST.T_DEVICE);
-            info.InitValue = row.GetStringValue(COLUMNID_LIST.T_INITIALVALUE_C);
-            info.Constant = row.GetStringValue(COLUMNID_LIST.T_CONSTANT);
+            info.DeviceName = row.GetStringValue(COLUMNID_LIST.COLUMNID_MELSEC_DEVICE);
+            info.InitValue = row.GetStringValue(COLUMNID_LIST.COLUMNID_INIT_VALUE);
+            info.Constant = row.GetStringValue(COLUMNID_LIST.CONSTANT);
             info.Comment = row.GetStringValue(commentNo);
-            info.Remark = row.GetStringValue(COLUMNID_LIST.T_REMARK);
+            info.Remark = row.GetStringValue(COLUMNID_LIST.COLUMNID_MEMO);
             info.DomainInfo.DomainId = new PouId(row.LabelID);
             return info;
         }
@@ -1675,9 +1675,9 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
         {
             info.DomainInfo.DomainId = new PouId(aliasrow.LabelID);
             info.LabelId = new LabelId(aliasrow.LabelID, aliasrow.RowID);
-            info.Name = aliasrow.GetStringValue(COLUMNID_LIST.T_LABELNAME);
+            info.Name = aliasrow.GetStringValue(COLUMNID_LIST.COLUMNID_LABELNAME);
             info.Comment = aliasrow.GetStringValue(commentNo);
-            info.Remark = aliasrow.GetStringValue(COLUMNID_LIST.T_REMARK);
+            info.Remark = aliasrow.GetStringValue(COLUMNID_LIST.COLUMNID_MEMO);
         }
         private void SetStructId(IRowData row, ref LabelInfo info)
         {

@@ -217,7 +217,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
 
         public void Insert(BlockStorage.TableDef def, BlockStorage.Block block, bool bWithAfterChange)
         {
-            BeforeChange(block.Id, ModificationType.Create);
+            BeforeChange(block.Id, ModificationType.Insert);
 
             try
             {
@@ -233,7 +233,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
 
             if (bWithAfterChange)
             {
-                AfterChange(block.Id, ModificationType.Create);
+                AfterChange(block.Id, ModificationType.Insert);
             }
         }
 

@@ -95,7 +95,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
 
             // A GVL label is stored by name without a domain id, and every other label is stored
             // under its domain id.
-            if(info.DomainInfo.Type == DomainType.GVL)
+            if(info.DomainInfo.Type == DomainType.Project)
             {
                 PutGvlNameToLabelInfo(info.Name, info);
             }

@@ -188,29 +188,29 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             ulong slot = 0;
             // The root delete hook fires before the delete (DELETE_PRE), while the root's name and
             // id can still be read.
-            slot = r.Connect(this._handler.CreateSlot(this.OnRootDeleting, Events.DELETE_PRE, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling));
+            slot = r.Connect(this._handler.CreateSlot(this.OnRootDeleting, Events.Deleting, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling));
             result.SlotIds.Add(slot);
-            slot = r.Connect(this._handler.CreateSlot(this.OnPouCreated, Events.CREATE_POST, Project.Types.Pou));
+            slot = r.Connect(this._handler.CreateSlot(this.OnPouCreated, Events.Created, Project.Types.Pou));
             result.SlotIds.Add(slot);
-            slot = r.Connect(this._handler.CreateSlot(this.OnPouDeleting, Events.DELETE_PRE, Project.Types.Pou));
+            slot = r.Connect(this._handler.CreateSlot(this.OnPouDeleting, Events.Deleting, Project.Types.Pou));
             result.SlotIds.Add(slot);
-            slot = r.Connect(this._handler.CreateSlot(this.OnPouUpdating, Events.UPDATE_PRE, Project.Types.Pou));
+            slot = r.Connect(this._handler.CreateSlot(this.OnPouUpdating, Events.Updating, Project.Types.Pou));
             result.SlotIds.Add(slot);
-            slot = r.Connect(this._handler.CreateSlot(this.OnPouUpdated, Events.UPDATE_POST, Project.Types.Pou));
-            result.SlotIds.Add(slot);
-
-            slot = r.Connect(this._handler.CreateSlot(this.OnLabelBaseCreated, Events.CREATE_POST, Project.Types.LabelBase));
-            result.SlotIds.Add(slot);
-            slot = r.Connect(this._handler.CreateSlot(this.OnLabelBaseDeleting, Events.DELETE_PRE, Project.Types.LabelBase));
-            result.SlotIds.Add(slot);
-            slot = r.Connect(this._handler.CreateSlot(this.OnLabelBaseUpdating, Events.UPDATE_PRE, Project.Types.LabelBase));
-            result.SlotIds.Add(slot);
-            slot = r.Connect(this._handler.CreateSlot(this.OnLabelBaseUpdated, Events.UPDATE_POST, Project.Types.LabelBase));
+            slot = r.Connect(this._handler.CreateSlot(this.OnPouUpdated, Events.Updated, Project.Types.Pou));
             result.SlotIds.Add(slot);
 
-            slot = r.Connect(this._handler.CreateSlot(this.OnMultiCommentSettingCreated, Events.CREATE_POST, Project.Types.MultiCommentSetting));
+            slot = r.Connect(this._handler.CreateSlot(this.OnLabelBaseCreated, Events.Created, Project.Types.LabelBase));
             result.SlotIds.Add(slot);
-            slot = r.Connect(this._handler.CreateSlot(this.OnMultiCommentSettingDeleting, Events.DELETE_PRE, Project.Types.MultiCommentSetting));
+            slot = r.Connect(this._handler.CreateSlot(this.OnLabelBaseDeleting, Events.Deleting, Project.Types.LabelBase));
+            result.SlotIds.Add(slot);
+            slot = r.Connect(this._handler.CreateSlot(this.OnLabelBaseUpdating, Events.Updating, Project.Types.LabelBase));
+            result.SlotIds.Add(slot);
+            slot = r.Connect(this._handler.CreateSlot(this.OnLabelBaseUpdated, Events.Updated, Project.Types.LabelBase));
+            result.SlotIds.Add(slot);
+
+            slot = r.Connect(this._handler.CreateSlot(this.OnMultiCommentSettingCreated, Events.Created, Project.Types.MultiCommentSetting));
+            result.SlotIds.Add(slot);
+            slot = r.Connect(this._handler.CreateSlot(this.OnMultiCommentSettingDeleting, Events.Deleting, Project.Types.MultiCommentSetting));
             result.SlotIds.Add(slot);
 
             return result;

@@ -363,7 +363,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
 		/// Adding 62 more counted members before it would make one of them equal 99.
 		/// </summary>
 		COLUMNID_UNKNOWN = 99,
-		// The column names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+		// The column names another version of the label storage (220) uses, appended so that no earlier value moves, numbered on from the last one above.
 		ADR,
 		CONSTANT,
 		T_TYPE_VALUE,
@@ -384,21 +384,6 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
 		LREAL_COMMENT,
 		TIME_COMMENT,
 		STRING_COMMENT,
-		T_CONSTANT = CONSTANT,
-		LABEL_NAME = COLUMNID_LABELNAME,
-		T_LABELNAME = COLUMNID_LABELNAME,
-		DATATYPE = COLUMNID_DATATYPE,
-		T_VARIABLETYPE = COLUMNID_DATATYPE,
-		CLASSTYPE = COLUMNID_CLASS,
-		T_CLASS = COLUMNID_CLASS,
-		INIVALUE = COLUMNID_INIT_VALUE,
-		T_INITIALVALUE_C = COLUMNID_INIT_VALUE,
-		DEVICETYPE = COLUMNID_MELSEC_DEVICE,
-		T_DEVICE = COLUMNID_MELSEC_DEVICE,
-		COMMENT = COLUMNID_MEMO,
-		T_REMARK = COLUMNID_MEMO,
-		T_COMMENT0 = COLUMNID_COMMENT1,
-		REMARK_1 = COLUMNID_COMMENT1,
     }
 
 	/// <summary>

@@ -18,10 +18,5 @@ namespace Mileria.GXW3.Entity.Managed
         /// </summary>
         Changed = Updated,
         DataChanged = Updated,
-        /// <summary>Names another version of the label storage (220) uses.</summary>
-        CREATE_POST = Created,
-        UPDATE_PRE = Updating,
-        UPDATE_POST = Updated,
-        DELETE_PRE = Deleting,
     }
 }

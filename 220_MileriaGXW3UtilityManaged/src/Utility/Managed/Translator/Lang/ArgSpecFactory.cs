@@ -12,67 +12,67 @@ namespace Utility.Managed.Translator.Lang
         /// <summary>
         /// Argument Spec of Bool Source.
         /// </summary>
-        public static readonly MilArgSpec ANY_BOOL_SRC = new MilArgSpec(VariableType.VARIABLE_TYPE_BOOL, -1, MilArgType.MIL_ARG_TYPE_SOURCE);
+        public static readonly MilArgSpec ANY_BOOL_SRC = new MilArgSpec(VariableType.BOOL, -1, MilArgType.S);
         
         /// <summary>
         /// Argument Spec of Bool Destination.
         /// </summary>
-        public static readonly MilArgSpec ANY_BOOL_DST = new MilArgSpec(VariableType.VARIABLE_TYPE_BOOL, -1, MilArgType.MIL_ARG_TYPE_DESTINATION);
+        public static readonly MilArgSpec ANY_BOOL_DST = new MilArgSpec(VariableType.BOOL, -1, MilArgType.D);
         
         /// <summary>
         /// Argument Spec of Any word data type source.
         /// </summary>
-        public static readonly MilArgSpec ANY16_SRC = new MilArgSpec(VariableType.VARIABLE_TYPE_ANY16, -1, MilArgType.MIL_ARG_TYPE_SOURCE);
+        public static readonly MilArgSpec ANY16_SRC = new MilArgSpec(VariableType.ANY16, -1, MilArgType.S);
         
         /// <summary>
         /// Argument Spec of Any double word data type source.
         /// </summary>
-        public static readonly MilArgSpec ANY32_SRC = new MilArgSpec(VariableType.VARIABLE_TYPE_ANY32, -1, MilArgType.MIL_ARG_TYPE_SOURCE);
+        public static readonly MilArgSpec ANY32_SRC = new MilArgSpec(VariableType.ANY32, -1, MilArgType.S);
 
         /// <summary>
         /// Argument Spec of Any Single Integer data type source.
         /// </summary>
-        public static readonly MilArgSpec ANY16_S_SRC = new MilArgSpec(VariableType.VARIABLE_TYPE_ANY16_S, -1, MilArgType.MIL_ARG_TYPE_SOURCE);
+        public static readonly MilArgSpec ANY16_S_SRC = new MilArgSpec(VariableType.ANY16_S, -1, MilArgType.S);
         
         /// <summary>
         /// Argument Spec of Any double word Integer data type source.
         /// </summary>
-        public static readonly MilArgSpec ANY32_S_SRC = new MilArgSpec(VariableType.VARIABLE_TYPE_ANY32_S, -1, MilArgType.MIL_ARG_TYPE_SOURCE);
+        public static readonly MilArgSpec ANY32_S_SRC = new MilArgSpec(VariableType.ANY32_S, -1, MilArgType.S);
 
         /// <summary>
         /// Argument Spec of Any Single Unsigned Data type source.
         /// </summary>
-        public static readonly MilArgSpec ANY16_U_SRC = new MilArgSpec(VariableType.VARIABLE_TYPE_ANY16_U, -1, MilArgType.MIL_ARG_TYPE_SOURCE);
+        public static readonly MilArgSpec ANY16_U_SRC = new MilArgSpec(VariableType.ANY16_U, -1, MilArgType.S);
         
         /// <summary>
         /// Argument Spec of Any double word Unsigned Data type source.
         /// </summary>
-        public static readonly MilArgSpec ANY32_U_SRC = new MilArgSpec(VariableType.VARIABLE_TYPE_ANY32_U, -1, MilArgType.MIL_ARG_TYPE_SOURCE);
+        public static readonly MilArgSpec ANY32_U_SRC = new MilArgSpec(VariableType.ANY32_U, -1, MilArgType.S);
 
         /// <summary>
         /// Argument Spec of Any Single Real Data type source.
         /// </summary>
-        public static readonly MilArgSpec ANYREAL_32_SRC = new MilArgSpec(VariableType.VARIABLE_TYPE_ANYREAL32, -1, MilArgType.MIL_ARG_TYPE_SOURCE);
+        public static readonly MilArgSpec ANYREAL_32_SRC = new MilArgSpec(VariableType.ANYREAL_32, -1, MilArgType.S);
         
         /// <summary>
         /// Argument Spec of Any double word Real Data type source.
         /// </summary>
-        public static readonly MilArgSpec ANYREAL_64_SRC = new MilArgSpec(VariableType.VARIABLE_TYPE_ANYREAL64, -1, MilArgType.MIL_ARG_TYPE_SOURCE);
+        public static readonly MilArgSpec ANYREAL_64_SRC = new MilArgSpec(VariableType.ANYREAL_64, -1, MilArgType.S);
         
         /// <summary>
         /// Argument Spec of Any Single String Data type source.
         /// </summary>
-        public static readonly MilArgSpec ANYSTRING_SINGLE_SRC = new MilArgSpec(VariableType.VARIABLE_TYPE_ANY_STRING_SINGLE, -1, MilArgType.MIL_ARG_TYPE_SOURCE);
+        public static readonly MilArgSpec ANYSTRING_SINGLE_SRC = new MilArgSpec(VariableType.ANYSTRING_SINGLE, -1, MilArgType.S);
         
         /// <summary>
         /// Argument Spec of Any time source.
         /// </summary>
-        public static readonly MilArgSpec ANY_TM_SRC = new MilArgSpec(VariableType.VARIABLE_TYPE_ANY_TIME, -1, MilArgType.MIL_ARG_TYPE_SOURCE);
+        public static readonly MilArgSpec ANY_TM_SRC = new MilArgSpec(VariableType.ANY_TM, -1, MilArgType.S);
         
         /// <summary>
         /// Argument Spec of Any date source.
         /// </summary>
-        public static readonly MilArgSpec ANY_DT_SRC = new MilArgSpec(VariableType.VARIABLE_TYPE_ANY_DATE, -1, MilArgType.MIL_ARG_TYPE_SOURCE);
+        public static readonly MilArgSpec ANY_DT_SRC = new MilArgSpec(VariableType.ANY_DT, -1, MilArgType.S);
 
         /// <summary>
         /// Arguments of Void.

@@ -43,8 +43,5 @@ namespace Mileria.GXW3.Domain.Managed.Mil
 		USER = 16,
 		/// <summary>Abstract variable argument of a generic (ANY) operator form.</summary>
 		AbstVar = 17,
-		/// <summary>Names another version of the label storage (220) uses: aliases of the members above.</summary>
-		MIL_ARG_TYPE_SOURCE = S,
-		MIL_ARG_TYPE_DESTINATION = D,
 	}
 }
