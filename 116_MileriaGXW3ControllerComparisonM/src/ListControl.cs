@@ -12,7 +12,6 @@ using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers;
 using Mileria.GXW3.Controller.Print.Managed;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.Controller.Comparison.Managed.Creators;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.User;
