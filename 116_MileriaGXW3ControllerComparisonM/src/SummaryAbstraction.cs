@@ -7,6 +7,7 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 using Mileria.GXW3.Entity.Managed.Base.Comparison;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Resource.Common;
@@ -156,14 +157,14 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators
                 // GetTableName, so subclasses can switch the table.
                 if (0 != resultType)
                 {
-                    (Control as IBaseControl).FindResultRelation(resultType, GetTableName(), out stringId, out comparerKey, out creatorKey);
+                    (Control as IBaseControl).FindResultRelation(resultType, GetTableName(), ref stringId, ref comparerKey, ref creatorKey);
 
                     // Pouの場合は MainSubType も合わせて作成する
                     if (null != srcPou)
                     {
-                        // The creator key gets a language suffix: "ST" only for STL, "Fbd" for
+                        // The creator key gets a language suffix: "ST" only for ST, "Fbd" for
                         // every other language. srcPou is non-null only when the source was a POU.
-                        creatorKey += (POU_LANG_TYPE.STL == srcPou.LangType ? "ST" : "Fbd");
+                        creatorKey += (POU_LANG_TYPE.ST == srcPou.LangType ? "ST" : "Fbd");
                     }
                 }
 
@@ -759,6 +760,24 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators
                     {
                         return true;
                     }
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Whether the row holds process-control system data (its source or destination element
+        /// is instrumentation system data), which opens no detail page.
+        /// </summary>
+        public virtual bool IsProcessSystemData(int no)
+        {
+            uint flags = FunctionMode.Instrumentation | FunctionMode.SystemData;
+            foreach (string key in new string[] { "SrcElementId", "DestElementId" })
+            {
+                IProjectData data = _eProvider.FindElement(ResultList.At(no)[key].ToULong()) as IProjectData;
+                if (null != data && flags == (flags & data.GetFunctionMode()))
+                {
+                    return true;
                 }
             }
             return false;

@@ -783,7 +783,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators
                                 IOption common = options[0].FindChild("Common") as IOption;
                                 if (null != common)
                                 {
-                                    blockPasswordMessageVisible = (bool)common.get_BoolValue("MessagePasswordProtectedVisible");
+                                    blockPasswordMessageVisible = (bool)common["MessagePasswordProtectedVisible"];
                                 }
                             }
                         }
@@ -1078,5 +1078,15 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators
         }
 
         #endregion
+
+        /// <summary>
+        /// The CPU type of the open project (0 when no project is open).
+        /// </summary>
+        protected int GetPcType()
+        {
+            IElement[] projects = ((IElement)new EntityProvider().FindRoot("Project")).FindDescendants(Entity.Managed.Base.ProjectInfo.Project.Types.Project);
+            Entity.Managed.Base.ProjectInfo.Project.IProject project = (null != projects && 0 != projects.Length) ? projects[0] as Entity.Managed.Base.ProjectInfo.Project.IProject : null;
+            return (null != project) ? project.PCType : 0;
+        }
     }
 }

@@ -210,10 +210,38 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.WorkWindow
 
 namespace Mileria.GXW3.Entity.Managed.Base.Comparison
 {
-    /// <summary>A result of a comparison.</summary>
-    public interface IBaseResult
+    /// <summary>A result of a comparison: an element of the result tree.</summary>
+    public interface IBaseResult : IElement
     {
-        string Id { get; }
+        /// <summary>The name the result is shown and exported under.</summary>
+        string Title { get; set; }
+
+        /// <summary>The labels of the two sides: the compared item, its project and its data.</summary>
+        string SrcLabel { get; set; }
+        string SrcPrjLabel { get; set; }
+        string SrcDataLabel { get; set; }
+        string DestLabel { get; set; }
+        string DestPrjLabel { get; set; }
+        string DestDataLabel { get; set; }
+
+        /// <summary>The detail setting element of the comparison (its id as hex text).</summary>
+        string DetailSettingId { get; set; }
+
+        /// <summary>The service keys of the comparer and of the control creator that shows the result.</summary>
+        string ComparerKey { get; set; }
+        string ControlCreatorKey { get; set; }
+
+        /// <summary>The text of the status bar while the result is shown.</summary>
+        string StatusLabel { get; set; }
+
+        /// <summary>The comparison's result code.</summary>
+        int CompareResult { get; set; }
+
+        /// <summary>Whether the result has a page of its own in the report.</summary>
+        bool Visible { get; set; }
+
+        /// <summary>The file of the external report of the result.</summary>
+        string ReportFolderPath { get; set; }
 
         /// <summary>The element id of the compared source (left) data.</summary>
         ulong SrcId { get; set; }

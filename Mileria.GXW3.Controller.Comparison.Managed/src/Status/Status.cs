@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed
     /// with a remark); Summalize adds the code's category (bits 8 to 11, see <see cref="Category"/>)
     /// so that one number carries both, and ToCategory reads the category of either form.
     /// </summary>
-    public static class Status
+    public static partial class Status
     {
         private const int CategoryMask = 0xF00;
         private const int CodeMask = 0x0FF;
@@ -63,7 +63,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed
             {
                 return result & CategoryMask;
             }
-            return (result >= 0 && result < s_categories.Length) ? s_categories[result] : Category.Unknown;
+            return (result >= 0 && result < s_categories.Length) ? s_categories[result] : SummaryCategory(result);
         }
 
         /// <summary>The code with its category: a summarized code stays as it is.</summary>
