@@ -1,5 +1,4 @@
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers;
-using Mileria.GXW3.Controller.Comparison.Managed.Creators.Impl;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;

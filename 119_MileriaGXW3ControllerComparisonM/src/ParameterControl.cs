@@ -1,5 +1,4 @@
 using Mileria.GXW3.Controller.Action.Managed;
-using Mileria.GXW3.Controller.Comparison.Managed.Creators.Impl;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers;
 using Mileria.GXW3.Entity.Managed.Base.Comparison;
 using Mileria.GXW3.Entity.Managed.Base.User;

@@ -1,6 +1,5 @@
 using System;
 
-using Mileria.GXW3.Controller.Comparison.Managed.Presentation.Impl;
 using Mileria.GXW3.Controller.Comparison.Managed.Creators.Pou.Properties;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 
@@ -29,9 +28,9 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Pou
 
                 if(m_icon == null)
                 {
-                    // Only STL gets the structured-text icon; every other language type, FBD
+                    // Only ST gets the structured-text icon; every other language type, FBD
                     // included, falls back to the function-block icon.
-                    System.Drawing.Icon iconObj = (Entity.Managed.Base.ProjectInfo.Project.POU_LANG_TYPE.STL == m_LanguageType) ?
+                    System.Drawing.Icon iconObj = (Entity.Managed.Base.ProjectInfo.Project.POU_LANG_TYPE.ST == m_LanguageType) ?
                         Properties.Resources.StEditor :
                         Properties.Resources.FbdEditor;
 

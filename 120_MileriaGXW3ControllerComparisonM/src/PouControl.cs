@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 
-using Mileria.GXW3.Controller.Comparison.Managed.Creators.Impl;
-using Mileria.GXW3.Controller.Comparison.Managed.Presentation.Impl;
 using Mileria.GXW3.Entity.Managed.Base.Comparison;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Resource.Common;

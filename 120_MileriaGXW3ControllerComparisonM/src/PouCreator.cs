@@ -1,15 +1,13 @@
 using System;
 
-using Mileria.GXW3.Controller.Comparison.Managed.Creators.Impl;
 using Mileria.GXW3.AppEnvironment.Managed;
-using Mileria.GXW3.Controller.Comparison.Managed.Presentation.Impl;
 
 namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Pou
 {
     /// <summary>
     /// Factory for the function-block-diagram summary control, registered as a versioned service.
     /// </summary>
-    internal class PouCreatorFbd : Mileria.GXW3.Controller.Comparison.Managed.Creators.Impl.IControlCreator, ServiceBus.Managed.IService, AppEnvironment.Managed.IVersionable
+    internal class PouCreatorFbd : Mileria.GXW3.Controller.Comparison.Managed.Creators.IControlCreator, ServiceBus.Managed.IService, AppEnvironment.Managed.IVersionable
     {
         /// <summary>
         /// Instance version of this creator, reported through InstanceVersion.
@@ -49,7 +47,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Pou
     /// Factory for the structured-text summary control; identical to PouCreatorFbd except for the
     /// language type.
     /// </summary>
-    internal class PouCreatorST : Mileria.GXW3.Controller.Comparison.Managed.Creators.Impl.IControlCreator, ServiceBus.Managed.IService, AppEnvironment.Managed.IVersionable
+    internal class PouCreatorST : Mileria.GXW3.Controller.Comparison.Managed.Creators.IControlCreator, ServiceBus.Managed.IService, AppEnvironment.Managed.IVersionable
     {
         protected AppEnvironment.Managed.Version _instVersion = new AppEnvironment.Managed.Version(1, 0, 100, 0);
         protected AppEnvironment.Managed.Version _minAppVersion = new AppEnvironment.Managed.Version(-1, -1, -1, -1);
@@ -72,7 +70,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Pou
         public virtual IBaseControl Create()
         {
             // STL is the only language type that selects the structured-text icon.
-            return new PouControl<PouAbstraction>(Entity.Managed.Base.ProjectInfo.Project.POU_LANG_TYPE.STL);
+            return new PouControl<PouAbstraction>(Entity.Managed.Base.ProjectInfo.Project.POU_LANG_TYPE.ST);
         }
     }
 }

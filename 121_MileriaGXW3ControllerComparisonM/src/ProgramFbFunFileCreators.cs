@@ -1,6 +1,7 @@
 using Mileria.GXW3.AppEnvironment.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers;
 using Mileria.GXW3.Controller.Comparison.Managed.Creators;
 

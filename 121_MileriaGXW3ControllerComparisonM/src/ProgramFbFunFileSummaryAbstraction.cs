@@ -1,5 +1,6 @@
 using System;
 using Mileria.GXW3.Entity.Managed.Base;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.Comparison;
 using Mileria.GXW3.Standard.Managed.PAC;
 using System.Drawing;

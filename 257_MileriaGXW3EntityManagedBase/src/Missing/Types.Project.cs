@@ -56,6 +56,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         ST,
         SFC,
         FBD,
+        /// <summary>No one language: a page that shows POUs of every language.</summary>
+        ALL,
     }
 
     /// <summary>The edit mode of a ladder body.</summary>
