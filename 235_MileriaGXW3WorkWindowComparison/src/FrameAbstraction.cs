@@ -13,7 +13,6 @@ using Mileria.GXW3.Entity.Managed.Base.User;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers;
 using Mileria.GXW3.Controller.Comparison.Managed.Creators;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.ServiceBus.Client.Messaging.Method.Comparison;
 
 namespace Mileria.GXW3.WorkWindow.Comparison
 {
