@@ -19,39 +19,12 @@ using Mileria.GXW3.Entity.Managed.Base.Comparison;
 using Mileria.GXW3.Entity.Managed.Base.User;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.HWConfig;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.DeviceComment;
-using Mileria.GXW3.Entity.Managed.Base.Common;
-using Mileria.GXW3.Entity.Managed.Module.ProjectInfo;
-using Mileria.GXW3.Entity.Managed.Module.ProjectInfo.HWConfig;
-using Mileria.GXW3.Entity.Managed.Module.Comparison;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers;
 using Mileria.GXW3.Controller.Action.Managed;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.Ladder;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.Diagram;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.SFC;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.FBD;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.Label;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.Device;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.Device.Comment;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.Device.SettingRegister;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.Positioning;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.Profile;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.MvMode;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.TuningOption;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers.Pou;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers.SfcSummary;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Controller.Comparison.Managed.Creators;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionData;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionData.SimpleMotionUnit;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionData.SimpleMotionSummary;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionData.MotionUnit;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionData.MotionDeviceSummary;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionData.MotionAxisListSummary;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionData.MotionRobotListSummary;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionData.RobotTransformationSummary;
 
 namespace Mileria.GXW3.Controller.Comparison.Managed.Creators
 {
@@ -810,7 +783,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators
                                 IOption common = options[0].FindChild("Common") as IOption;
                                 if (null != common)
                                 {
-                                    blockPasswordMessageVisible = (bool)common.get_BoolValue("MessagePasswordProtectedVisible");
+                                    blockPasswordMessageVisible = (bool)common["MessagePasswordProtectedVisible"];
                                 }
                             }
                         }
@@ -1105,5 +1078,15 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators
         }
 
         #endregion
+
+        /// <summary>
+        /// The CPU type of the open project (0 when no project is open).
+        /// </summary>
+        protected int GetPcType()
+        {
+            IElement[] projects = ((IElement)new EntityProvider().FindRoot("Project")).FindDescendants(Entity.Managed.Base.ProjectInfo.Project.Types.Project);
+            Entity.Managed.Base.ProjectInfo.Project.IProject project = (null != projects && 0 != projects.Length) ? projects[0] as Entity.Managed.Base.ProjectInfo.Project.IProject : null;
+            return (null != project) ? project.PCType : 0;
+        }
     }
 }
