@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Mileria.GXW3.Entity.Managed.Framework.ProjectInfo.Device;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Domain.Managed.Device;
-using Mileria.GXW3.Domain.Managed.Device.Offline.Xml;
 using Mileria.GXW3.Utility.Managed.Parameter;
 
 

@@ -3540,14 +3540,14 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerOnline
             int ret = 0;
 
             //システムモニタ初期化処理
-            ret = systemMonitorController.Initialize(ref iErrorCode);
+            ret = systemMonitorController.Initialize(out iErrorCode);
             if ((iErrorCode != 0) || (ret != 0))
             {
                 return false;
             }
 
             //システムモニタダイアログを開く
-            ret = systemMonitorController.OpenSystemMonitorDialog(ref iErrorCode);
+            ret = systemMonitorController.OpenSystemMonitorDialog(out iErrorCode);
             if ((iErrorCode != 0) || (ret != 0))
             {
                 return false;
@@ -3568,7 +3568,7 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerOnline
             }
 
             //データ取得
-            systemMonitorController.GetSystemMonitorData(stSysMonitorData, ref iErrorCode);
+            systemMonitorController.GetSystemMonitorData(stSysMonitorData, out iErrorCode);
             if (iErrorCode != 0)
             {
                 return false;

@@ -1866,7 +1866,7 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerOnline
                 {
                     iBitRange = Convert.ToInt32(strNum);
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     iBitRange = 0;
                 }
@@ -1890,7 +1890,7 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerOnline
                 {
                     iBitRange = Convert.ToInt32(strNum);
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     iBitRange = 0;
                 }
@@ -1911,7 +1911,7 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerOnline
                 {
                     iBitRange = Convert.ToInt32(strNum);
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     iBitRange = 0;
                 }
@@ -2803,7 +2803,7 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerOnline
                     iData = System.Convert.ToInt32( szTargetString, 10 );
                 }
             }
-            catch ( Exception )
+            catch ( System.Exception )
             {
                 // On failure iData keeps the value it had on entry, so callers pre-set their
                 // fallback value (usually 0) before calling.
