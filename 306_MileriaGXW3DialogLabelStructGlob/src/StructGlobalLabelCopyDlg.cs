@@ -496,9 +496,9 @@ namespace Mileria.GXW3.Dialog.Label.StructGlobalLabelCopy
                 
                 // The row is first created as a plain VAR. Its VarType becomes STRUCT only once
                 // relation data has been copied at the step below.
-                var vartype = VARTYPE_GROUP.VAR;// 領域[配置する行の領域種別　根拠　C16β深Global不具合報告.docx]
-                var classId = ClassTypeID.ClassID_VAR; //新規でラベルを挿入するときは変数で新規作成をするのでＶＡＲ
-                var classtype = DataType.DataType_UNint;
+                var vartype = VARTYPE_GROUP.V_SIMPLE;// 領域[配置する行の領域種別　根拠　C16β深Global不具合報告.docx]
+                var classId = ClassTypeID.Var; //新規でラベルを挿入するときは変数で新規作成をするのでＶＡＲ
+                var classtype = DataType.VarType_None;
                 string Comment = string.Empty;
                 string Device = string.Empty;
                 string szNewGblLabelName = string.Empty; // オートネーム実行結果を入れるのに使います。
@@ -570,7 +570,7 @@ namespace Mileria.GXW3.Dialog.Label.StructGlobalLabelCopy
                                     // When the names are to differ, the Name column is not copied.
                                     // The name given to DetailPasteRow is kept instead: the
                                     // auto-name result, which may be empty.
-                                    if (!m_bIsSameGlobalName && (int)View_Global_Column.Name == columnData.ColumnID)
+                                    if (!m_bIsSameGlobalName && (int)COLUMNID_LIST.COLUMNID_LABELNAME == columnData.ColumnID)
                                     {
                                         continue;
                                     }
@@ -601,7 +601,7 @@ namespace Mileria.GXW3.Dialog.Label.StructGlobalLabelCopy
                             lblGlobal.UpdateRelationData(InsertRelationData);
 
                             //次元情報設定
-                            vartype = VARTYPE_GROUP.STRUCT;
+                            vartype = VARTYPE_GROUP.V_STRUCT;
                             InsertGblRowData[0].VarType = (int)vartype;
                             lblGlobal.UpdateRowData(InsertGblRowData);
 
@@ -900,7 +900,7 @@ namespace Mileria.GXW3.Dialog.Label.StructGlobalLabelCopy
                     if (null != opfroot)
                     {
                         opt = opfroot.FindChild("Label") as IOption;
-                        if ((null != opt) && opt.get_BoolValue("ActiveAutoNamingConvertion"))
+                        if ((null != opt) && opt["ActiveAutoNamingConvertion"])
                         {
                             AutoNameLabelOption = opt.get_Value("NamingConvertion");
                         }
@@ -1009,7 +1009,7 @@ namespace Mileria.GXW3.Dialog.Label.StructGlobalLabelCopy
                         }
                     case CheckResult.SystemDataGetError:
                         {
-                            szMessage = m_szMultiLangResource.GetString((GXW3StringID)StringID.IDS_COMMON_MSG_EXCEPTION);
+                            szMessage = m_szMultiLangResource.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_MSG_EXCEPTION);
                             break;
                         }
                 }

@@ -3,6 +3,8 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using System.Collections.Generic;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
+using TreeView = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.Utility.Managed.Program
 {

@@ -14,11 +14,22 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
         /// ProjectAndTreeViewBridgeのルールIdに対する分類ID
         /// </summary>
         public static uint ProjectAndTreeViewBridge = 0x02104001;
+        /// <summary>The navigation tree's global label folder (the project's is 0x02102035).</summary>
+        public static uint GlobalLabelFolder = 0x02104035;
     }
 
     public interface IProjectAndTreeViewBridge : IElement
     {
         /// <summary>The navigation tree element showing the project element, 0 when none does.</summary>
         UInt64 GetTreeViewElementId(UInt64 projectElementId);
+        /// <summary>The project element a navigation tree element shows, 0 when none.</summary>
+        UInt64 GetProjectElementId(UInt64 treeViewElementId);
+    }
+
+    /// <summary>A folder of the navigation tree, its items in the order the tree shows them.</summary>
+    public interface ITreeViewCategory : IElement
+    {
+        /// <summary>The tree element ids of the folder's items in display order (null when unsorted).</summary>
+        System.Collections.Generic.List<UInt64> GetSortIdList();
     }
 }

@@ -44,6 +44,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         int ArrayCount { get; }
         [return: MarshalAs(UnmanagedType.U1)]
         bool IsArray();
+        /// <summary>True when the row belongs to a unit (module) label.</summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        bool IsUnit();
         long GetLongValue(COLUMNID_LIST columnId);
         string GetStringValue(COLUMNID_LIST columnId);
         void GetColumnData(List<IColumnData> columnDataList);
@@ -60,6 +63,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         int RowID { get; set; }
         ulong RelatedLabelID { get; set; }
         void GetDeviceAssign(List<IDeviceAssign> deviceAssignList);
+        /// <summary>The assignments a detail paste copies (the whole tree, top entry first).</summary>
+        void GetDeviceAssignForDetailPaste(List<IDeviceAssign> deviceAssignList);
     }
 
     /// <summary>An element that keeps its program body in a storage of its own.</summary>

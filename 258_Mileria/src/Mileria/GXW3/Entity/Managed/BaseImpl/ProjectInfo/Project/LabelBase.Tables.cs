@@ -38,5 +38,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public ulong RelatedLabelID { get; set; }
 
         public void GetDeviceAssign(List<IDeviceAssign> deviceAssignList) { deviceAssignList.AddRange(_assigns); }
+
+        public void GetDeviceAssignForDetailPaste(List<IDeviceAssign> deviceAssignList) { GetDeviceAssign(deviceAssignList); }
     }
 }

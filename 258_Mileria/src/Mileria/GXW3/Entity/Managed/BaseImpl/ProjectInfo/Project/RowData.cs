@@ -28,6 +28,12 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         [return: MarshalAs(UnmanagedType.U1)]
         public bool IsArray() { return _arrays.Count > 0; }
 
+        /// <summary>Set on the rows of a unit (module) label.</summary>
+        public bool Unit { get; set; }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool IsUnit() { return Unit; }
+
         public long GetLongValue(COLUMNID_LIST columnId)
         {
             long v;
@@ -91,7 +97,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         /// <summary>A copy sharing no column table with this row.</summary>
         public RowData Copy()
         {
-            var r = new RowData { RowID = RowID, LabelID = LabelID, VarType = VarType, LabelType = LabelType, RowNo = RowNo };
+            var r = new RowData { RowID = RowID, LabelID = LabelID, VarType = VarType, LabelType = LabelType, RowNo = RowNo, Unit = Unit };
             foreach (var kv in _strings) r._strings[kv.Key] = kv.Value;
             foreach (var kv in _longs) r._longs[kv.Key] = kv.Value;
             r._arrays.AddRange(_arrays.Select(a => (long[])a.Clone()));
@@ -103,7 +109,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         {
             var own = src as RowData;
             if (own != null) return own.Copy();
-            var r = new RowData { RowID = src.RowID, LabelID = src.LabelID, VarType = src.VarType, LabelType = src.LabelType, RowNo = src.RowNo };
+            var r = new RowData { RowID = src.RowID, LabelID = src.LabelID, VarType = src.VarType, LabelType = src.LabelType, RowNo = src.RowNo, Unit = src.IsUnit() };
             var cols = new List<IColumnData>();
             src.GetColumnData(cols);
             foreach (var c in cols) r.SetColumn(c);

@@ -25,9 +25,15 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.TreeView
     }
 
     /// <summary>A tree item that groups others.</summary>
-    public class TreeViewCategory : TreeViewItem
+    public class TreeViewCategory : TreeViewItem, ITreeViewCategory
     {
         public TreeViewCategory() : base() { }
+
+        public virtual System.Collections.Generic.List<ulong> GetSortIdList()
+        {
+            var list = GetValue("SortIdList", default(System.Collections.Generic.List<ulong>));
+            return list == null ? null : new System.Collections.Generic.List<ulong>(list);
+        }
     }
 
     /// <summary>A tree item that groups others of a single kind.</summary>
