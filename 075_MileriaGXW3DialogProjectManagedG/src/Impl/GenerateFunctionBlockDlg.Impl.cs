@@ -8,6 +8,7 @@ namespace Mileria.GXW3.Dialog.Project.Managed.GenerateFunctionBlockDlg.Impl
   using System.Linq;
   using System.Text;
   using System.Windows.Forms;
+  using Label = System.Windows.Forms.Label;
   using System.IO;
   using System.Runtime.InteropServices;
   using C1.Win.C1FlexGrid;
@@ -15,7 +16,7 @@ namespace Mileria.GXW3.Dialog.Project.Managed.GenerateFunctionBlockDlg.Impl
   using Mileria.GXW3.Controller.Checker.Managed;
   using Mileria.GXW3.Controller.Help.Managed.EManualController;
   using Mileria.GXW3.Domain.Managed.Lang;
-  using Mileria.GXW3.Domain.Managed.Lang.Member;
+  //using Mileria.GXW3.Domain.Managed.Lang.Member;
   using Mileria.GXW3.Entity.Managed;
   using Mileria.GXW3.Entity.Managed.Base;
   using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
@@ -286,7 +287,7 @@ namespace Mileria.GXW3.Dialog.Project.Managed.GenerateFunctionBlockDlg.Impl
       // Get class's list from HW information provider and set it on grid's combo list.
       var strComboList = string.Empty;
       var allClassIDmap = new Dictionary<int, string>();
-      hwInfoProvider.GetClassTypeList(LABEL_TYPE.LTK_VARIABLE, out allClassIDmap);
+      hwInfoProvider.GetClassTypeList(LABEL_TYPE.FB, out allClassIDmap);
       foreach (var classInfo in allClassIDmap)
       {
         // Class names map to their ids, and Add throws on a duplicate name. The combo list joins
@@ -1787,7 +1788,7 @@ namespace Mileria.GXW3.Dialog.Project.Managed.GenerateFunctionBlockDlg.Impl
           IRowData iRowData = null;
           m_entityLabelDatabase.Info.SeeLabelInfoByLabelName((labelInfo.DomainInfo.DomainId as PouId).ElementId, labelInfo.Name, ref iRowData);
           List<IColumnData> datalist = new List<IColumnData>();
-          iRowData.GetColumnDataByColumnID(new List<Project.COLUMNID_LIST> { Project.COLUMNID_LIST.ENTRY_DATATYPE }, datalist);
+          iRowData.GetColumnDataByColumnID(new List<Project.COLUMNID_LIST> { Project.COLUMNID_LIST.COLUMNID_DATATYPE }, datalist);
 
           // Only true user structure.
           long structDataType = datalist[0].ColumnLongValue;

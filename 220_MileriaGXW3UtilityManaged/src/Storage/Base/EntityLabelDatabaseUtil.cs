@@ -9,6 +9,29 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
 {
     public class EntityLabelDatabaseUtil
     {
+        /// <summary>The data type codes a label row's data type column holds (201's DataType), by name.</summary>
+        public enum VariableTypeEncode : long
+        {
+            NONE = 0,
+            BOOL = DataType.BOOL,
+            UINT = DataType.UINT,
+            UDINT = DataType.UDINT,
+            WORD = DataType.WORD,
+            DWORD = DataType.DWORD,
+            REAL = DataType.REAL,
+            LREAL = DataType.LREAL,
+            TIME = DataType.TIME,
+            STRING = DataType.STRING,
+            WSTRING = DataType.WSTRING,
+            STRUCTURE_PD = DataType.POINTER,
+            STRUCTURE_TD = DataType.TIMER,
+            STRUCTURE_CD = DataType.COUNTER,
+            STRUCTURE_LCD = DataType.LCOUNTER,
+            STRUCTURE_STD = DataType.RETENTIVETIMER,
+            STRUCTURE_LSTD = DataType.LRETENTIVETIMER,
+            STRUCTURE_LTD = DataType.LTIMER,
+        }
+
         private Mileria.GXW3.Entity.Managed.EntityProvider EntityProvider = new Mileria.GXW3.Entity.Managed.EntityProvider();
 
         /// <summary>
