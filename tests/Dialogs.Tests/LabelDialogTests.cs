@@ -1,4 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using System.Reflection;
 using Mileria.GXW3.Dialog.Label.StructGlobalLabelCopy;
 using Mileria.GXW3.Dialog.Project.Managed.GenerateFunctionBlockDlg.Impl;
@@ -6,8 +9,10 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project;
+using Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.TreeView;
 using Mileria.GXW3.Entity.Managed.Framework;
 using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
+using TreeViewTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.Types;
 using Xunit;
 
 namespace Dialogs.Tests
@@ -16,31 +21,38 @@ namespace Dialogs.Tests
     {
         private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
-        // 306: the struct global label copy dialog offers a global label only when it has the
-        // program's function mode (normal or safety) and is none of the reserved system labels.
+        // 306: on opening, the struct global label copy dialog lists the global labels in the
+        // navigation tree's order, only those with the program's function mode (normal or safety)
+        // and none of the reserved system labels.
         [Fact]
-        public void StructGlobalLabelCopyOffersOnlyEditableGlobalLabels()
+        public void StructGlobalLabelCopyListsEditableGlobalLabelsInTreeOrder()
         {
             using (var provider = new EntityProvider())
             {
                 var project = provider.FindRoot("Project") ?? provider.CreateRoot("", Path.GetTempPath(), "Project");
                 IElement local = provider.CreateElement(ProjectTypes.LocalLabel, "MAIN_LOCAL", project);
-                IElement global = provider.CreateElement(ProjectTypes.GlobalLabel, "GlobalA", project);
-                IElement axis = provider.CreateElement(ProjectTypes.GlobalLabel, "Ax+Global", project);
-                IElement safety = provider.CreateElement(ProjectTypes.GlobalLabel, "GlobalS", project);
-                foreach (var e in new[] { local, global, axis })
+                var bridge = (ProjectAndTreeViewBridge)provider.CreateElement(TreeViewTypes.ProjectAndTreeViewBridge, "Bridge", project);
+                var folder = (GlobalLabelFolder)provider.CreateElement(TreeViewTypes.GlobalLabelFolder, "Global Label", project);
+                var order = new List<ulong>();
+                foreach (var name in new[] { "GlobalB", "Ax+Global", "GlobalS", "GlobalA" })
                 {
-                    ((ProjectData)e).FunctionMode = FunctionMode.Normal;
+                    IElement global = provider.CreateElement(ProjectTypes.GlobalLabel, name, project);
+                    IElement item = provider.CreateElement(TreeViewTypes.GlobalLabelFolder, name, folder);
+                    bridge.SetElementIds(global.ElemId, item.ElemId);
+                    order.Add(item.ElemId);
+                    ((ProjectData)global).FunctionMode = name == "GlobalS" ? FunctionMode.Safety : FunctionMode.Normal;
                 }
-                ((ProjectData)safety).FunctionMode = FunctionMode.Safety;
+                folder.SetSortIdList(order);
+                ((ProjectData)local).FunctionMode = FunctionMode.Normal;
 
                 using (var dialog = new StructGlobalLabelCopyDlg())
                 {
-                    dialog.InitializeElementInfo(local.ElemId, 1, "", "", "", "", false, false);
-                    MethodInfo isEdit = typeof(StructGlobalLabelCopyDlg).GetMethod("IsEditGlobalLabel", Private);
-                    Assert.True((bool)isEdit.Invoke(dialog, new object[] { global }));
-                    Assert.False((bool)isEdit.Invoke(dialog, new object[] { axis }));
-                    Assert.False((bool)isEdit.Invoke(dialog, new object[] { safety }));
+                    dialog.InitializeElementInfo(local.ElemId, 1, "GlobalA", "", "", "", false, false);
+                    dialog.Show();
+                    var combo = (ComboBox)dialog.Controls.Find("m_comboBoxGlobalNames", true)[0];
+                    Assert.Equal(new[] { "GlobalB", "GlobalA" }, combo.Items.Cast<string>().ToArray());
+                    Assert.Equal("GlobalA", combo.SelectedItem);
+                    dialog.Close();
                 }
             }
         }

@@ -34,6 +34,12 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.TreeView
             var list = GetValue("SortIdList", default(System.Collections.Generic.List<ulong>));
             return list == null ? null : new System.Collections.Generic.List<ulong>(list);
         }
+
+        /// <summary>Keeps the display order of the folder's items (the tree's builder calls it).</summary>
+        public virtual void SetSortIdList(System.Collections.Generic.List<ulong> sortIdList)
+        {
+            SetValue("SortIdList", sortIdList == null ? null : new System.Collections.Generic.List<ulong>(sortIdList));
+        }
     }
 
     /// <summary>A tree item that groups others of a single kind.</summary>
