@@ -18,6 +18,7 @@ namespace Resident.Tests
             public long RowNo { get; set; }
             public int ArrayCount => 0;
             public bool IsArray() => false;
+            public bool IsUnit() => false;
             public long GetLongValue(COLUMNID_LIST columnId) => 0;
             public string GetStringValue(COLUMNID_LIST columnId) => Columns[columnId];
             public void GetColumnData(List<IColumnData> columnDataList) => GetColumnDataByColumnID(new List<COLUMNID_LIST>(Columns.Keys), columnDataList);
