@@ -9,6 +9,29 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
 {
     public class EntityLabelDatabaseUtil
     {
+        /// <summary>The data type codes a label row's data type column holds (201's DataType), by name.</summary>
+        public enum VariableTypeEncode : long
+        {
+            NONE = 0,
+            BOOL = DataType.VarType_Bool,
+            UINT = DataType.VarType_Uint,
+            UDINT = DataType.VarType_Udint,
+            WORD = DataType.VarType_Word,
+            DWORD = DataType.VarType_Dword,
+            REAL = DataType.VarType_Real,
+            LREAL = DataType.VarType_Lreal,
+            TIME = DataType.VarType_Time,
+            STRING = DataType.VarType_String,
+            WSTRING = DataType.VarType_WString,
+            STRUCTURE_PD = DataType.VarType_Pointer,
+            STRUCTURE_TD = DataType.VarType_Timer,
+            STRUCTURE_CD = DataType.VarType_Counter,
+            STRUCTURE_LCD = DataType.VarType_Lcounter,
+            STRUCTURE_STD = DataType.VarType_RetentiveTimer,
+            STRUCTURE_LSTD = DataType.VarType_LretentiveTimer,
+            STRUCTURE_LTD = DataType.VarType_Ltimer,
+        }
+
         private Mileria.GXW3.Entity.Managed.EntityProvider EntityProvider = new Mileria.GXW3.Entity.Managed.EntityProvider();
 
         /// <summary>
