@@ -11,6 +11,7 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd
 {
@@ -58,17 +59,17 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd
             new Dictionary<LANG.VariableType, Tuple<LANG.DeviceSymbol, LANG.DeviceSymbol, LANG.DeviceSymbol>>
             {
                 //SYS_TIMER
-                { LANG.VariableType.SYS_TIMER   , new Tuple<LANG.DeviceSymbol, LANG.DeviceSymbol, LANG.DeviceSymbol>( LANG.DeviceSymbol.TS , LANG.DeviceSymbol.TC , LANG.DeviceSymbol.TN )},
+                { LANG.VariableType.TIMER   , new Tuple<LANG.DeviceSymbol, LANG.DeviceSymbol, LANG.DeviceSymbol>( LANG.DeviceSymbol.TS , LANG.DeviceSymbol.TC , LANG.DeviceSymbol.TN )},
                 //SYS_RETENTIVE_TIMER
-                { LANG.VariableType.SYS_RETENTIVE_TIMER, new Tuple<LANG.DeviceSymbol, LANG.DeviceSymbol, LANG.DeviceSymbol>( LANG.DeviceSymbol.STS , LANG.DeviceSymbol.STC , LANG.DeviceSymbol.STN )},
+                { LANG.VariableType.RETENTIVETIMER, new Tuple<LANG.DeviceSymbol, LANG.DeviceSymbol, LANG.DeviceSymbol>( LANG.DeviceSymbol.STS , LANG.DeviceSymbol.STC , LANG.DeviceSymbol.STN )},
                 //SYS_COUNTER
-                { LANG.VariableType.SYS_COUNTER , new Tuple<LANG.DeviceSymbol, LANG.DeviceSymbol, LANG.DeviceSymbol>( LANG.DeviceSymbol.CS , LANG.DeviceSymbol.CC , LANG.DeviceSymbol.CN )},
+                { LANG.VariableType.COUNTER , new Tuple<LANG.DeviceSymbol, LANG.DeviceSymbol, LANG.DeviceSymbol>( LANG.DeviceSymbol.CS , LANG.DeviceSymbol.CC , LANG.DeviceSymbol.CN )},
                 //SYS_LONG_COUNTER
-                { LANG.VariableType.SYS_LONG_COUNTER , new Tuple<LANG.DeviceSymbol, LANG.DeviceSymbol, LANG.DeviceSymbol>( LANG.DeviceSymbol.LCS , LANG.DeviceSymbol.LCC , LANG.DeviceSymbol.LCN )},
+                { LANG.VariableType.LONGCOUNTER , new Tuple<LANG.DeviceSymbol, LANG.DeviceSymbol, LANG.DeviceSymbol>( LANG.DeviceSymbol.LCS , LANG.DeviceSymbol.LCC , LANG.DeviceSymbol.LCN )},
                 //SYS_LONG_TIMER
-                { LANG.VariableType.SYS_LONG_TIMER , new Tuple<LANG.DeviceSymbol, LANG.DeviceSymbol, LANG.DeviceSymbol>( LANG.DeviceSymbol.LTS , LANG.DeviceSymbol.LTC , LANG.DeviceSymbol.LTN )},
+                { LANG.VariableType.LONGTIMER , new Tuple<LANG.DeviceSymbol, LANG.DeviceSymbol, LANG.DeviceSymbol>( LANG.DeviceSymbol.LTS , LANG.DeviceSymbol.LTC , LANG.DeviceSymbol.LTN )},
                 //SYS_LONG_RETENTIVE_TIMER
-                { LANG.VariableType.SYS_LONG_RETENTIVE_TIMER , new Tuple<LANG.DeviceSymbol, LANG.DeviceSymbol, LANG.DeviceSymbol>( LANG.DeviceSymbol.LSTS , LANG.DeviceSymbol.LSTC , LANG.DeviceSymbol.LSTN )},
+                { LANG.VariableType.LONGRETENTIVETIMER , new Tuple<LANG.DeviceSymbol, LANG.DeviceSymbol, LANG.DeviceSymbol>( LANG.DeviceSymbol.LSTS , LANG.DeviceSymbol.LSTC , LANG.DeviceSymbol.LSTN )},
             };
 
         /// <summary>
@@ -262,7 +263,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd
         /// <param name="results"></param>
         private void Check_PointerLabel(MIL.MilCommand checkMC, ref List<MIL.MilCommandArg> argInputs, ref LANG.AbsoluteLocation sourceLoc, ref CHK.ResultSet results)
         {
-            if (MIL.MilOperator.POINTER != checkMC.Operator.Operator)
+            if (MIL.MilOperator.Pointer != checkMC.Operator.Operator)
             {
                 return;
             }
@@ -307,7 +308,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd
 
             // Only global pointer labels are checked; the error applies when the referring POU's
             // parent is derived from the FB POU type.
-            if(LANG.DomainType.GLOBAL == info.DomainInfo.Type)
+            if(LANG.DomainType.Project == info.DomainInfo.Type)
             {
                 LANG.PouId pid = sourceLoc.PouLocation.PouId as LANG.PouId;
 
@@ -376,7 +377,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd
                 //引数を名前として認識し、その型情報を得る
                 LANG.TypeInfo tiInput = m_tiUtil.GetTypeInfo(inVarInfo.Variable, m_labelDB);
 
-                if (LANG.VariableType.DUMMY_DEVICE == tiInput.Type)
+                if (LANG.VariableType.DUMMYDEVICE == tiInput.Type)
                 {
                     //ダミーデバイスはM2Gシリーズのプロジェクトではエラー、それ以外は警告とする
                     if (IsM2GProject())
@@ -471,11 +472,11 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd
                             if (lOptionAllowedIntAryInput == (m_lCheckerOption & lOptionAllowedIntAryInput))
                             {
                                 if (((inVarInfo.Variable is LANG.ArrayMember) && (tiInput.Type == LANG.VariableType.WORD))
-                                    || (inType == LANG.VariableType.INT_POINTER))
+                                    || (inType == LANG.VariableType.INT_ARRAY))
                                 {
-                                    if (LANG.VariableTypeHelper.Accepts(argSpecs[i].Type, LANG.VariableType.D) ||
-                                        LANG.VariableTypeHelper.Accepts(argSpecs[i].Type, LANG.VariableType.W) ||
-                                        LANG.VariableTypeHelper.Accepts(argSpecs[i].Type, LANG.VariableType.R) ||
+                                    if (LANG.VariableTypeHelper.Accepts(argSpecs[i].Type, LANG.VariableType.WDEVICE) ||
+                                        LANG.VariableTypeHelper.Accepts(argSpecs[i].Type, LANG.VariableType.WDEVICE) ||
+                                        LANG.VariableTypeHelper.Accepts(argSpecs[i].Type, LANG.VariableType.WDEVICE) ||
                                         LANG.VariableTypeHelper.Accepts(argSpecs[i].Type, LANG.VariableType.STRING))
                                     {
                                         continue;
@@ -780,7 +781,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd
 
             // The access modifier is only checked when the block is an FB instance; members of
             // plain structures are not restricted here.
-            if (LANG.VariableType.FB_STRUCT != info.VariableType)
+            if (LANG.VariableType.FB != info.VariableType)
             {
                 return;
             }
@@ -790,7 +791,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd
 
             // Any member with an access modifier other than NONE cannot be reached from outside
             // the FB.
-            if ((null != memberInfo) && memberInfo.AccessModifier != LANG.AccessModifier.NONE)
+            if ((null != memberInfo) && memberInfo.AccessModifier != LANG.AccessModifier.Public)
             {
                 results.Reset();
                 results.RecordError(new CHK.Result(CHK.CheckerErrorCode.MemberAccessErr, null, true, false, sourceLoc));
@@ -915,7 +916,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd
             }
 
             //ローカルドメインのラベルはチェック対象外
-            if (LANG.DomainType.LOCAL == info.DomainInfo.Type)
+            if (LANG.DomainType.Program == info.DomainInfo.Type)
             {
                 return true;
             }
@@ -923,7 +924,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd
             // among the mode bits, even if other bits are also set.
             uint func = m_functionMode & ProjectInfo.Project.FunctionMode.Normal;
             
-            if (ProjectInfo.Project.FunctionMode.Normal == func && LANG.LabelMode.M == info.Mode)
+            if (ProjectInfo.Project.FunctionMode.Normal == func && LANG.LabelMode.Normal == info.Mode)
             {
                 return false;
             }
@@ -948,7 +949,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd
             }
 
             //ローカルドメインのラベルはチェック対象外
-            if (LANG.DomainType.LOCAL == info.DomainInfo.Type)
+            if (LANG.DomainType.Program == info.DomainInfo.Type)
             {
                 return true;
             }
@@ -958,7 +959,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd
             {
                 // Only labels in mode S or Unknown go on to the ancestry test; any other mode is
                 // accepted.
-                if ((LANG.LabelMode.S == info.Mode || LANG.LabelMode.Unknown == info.Mode))
+                if ((LANG.LabelMode.Safety == info.Mode || LANG.LabelMode.None == info.Mode))
                 {
                     LANG.LabelId labelId = info.LabelId as LANG.LabelId;
                     // A label with no element identifier, or whose element cannot be found, is
