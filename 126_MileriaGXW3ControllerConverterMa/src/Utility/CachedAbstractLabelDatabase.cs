@@ -1,5 +1,6 @@
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Utility
 {

@@ -20,7 +20,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.Model
     /// <summary>
     /// Structural equality for ST expressions; every Perform takes the second operand in arg[0].
     /// </summary>
-    class OperandComparator : Utility.Managed.Translator.Parser.CommonTranslator.Model.Comparator.OperandComparator, IExprProcessor
+    class OperandComparator : global::Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Model.Comparator.OperandComparator, IExprProcessor
     {
         public bool Compare(Operand op1, Operand op2)
         {
