@@ -789,7 +789,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd
             info = GetLabelInfo(member);
             LANG.MemberLabelInfo memberInfo = info as LANG.MemberLabelInfo;
 
-            // Any member with an access modifier other than NONE cannot be reached from outside
+            // Any member with an access modifier other than Public cannot be reached from outside
             // the FB.
             if ((null != memberInfo) && memberInfo.AccessModifier != LANG.AccessModifier.Public)
             {
