@@ -1461,5 +1461,6 @@ namespace Mileria.GXW3.Domain.Managed.Mil
 		LdFall,					// LDFALL: falling-edge load inside an assist block
 		PiNop,					// PINOP: no operation inside a PROCESS block
 		MovB,					// MOVB: bit move
+		mlTransCopy,			// row assignment (MIL) that 258's LdBody seeds a new ladder program's END row with
 	}
 }

@@ -1,12 +1,17 @@
 // The members of LdBody whose bodies were native code: each keeps its value on the element in
-// the project database (Entity.Native stand-in), under the name its Get/Set pair shares.
+// the project database (Entity.Native stand-in), under the name its Get/Set pair shares; those
+// that ILadderStorage declares (Open, DeleteBlock, Undo, Redo) go to the ladder storage as the
+// members of LdBody.cs do.
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 {
     partial class LdBody
     {
         public virtual void AddIndexing(string strIndexScript)
         {
-            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+            string key = "Indexing";
+            var list = GetIndexing();
+            list.Add(strIndexScript);
+            SetValue(key, list);
         }
 
         public virtual bool AutoScaling
@@ -17,23 +22,26 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void CallDeleteSectionStatementsEvent(global::System.Collections.Generic.List<global::Mileria.GXW3.Domain.Managed.Lang.Id> blockIds)
         {
-            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+            // Left plain: the ladder storage work it stands for is no ILadderStorage member, and
+            // 203's LadderStorage class is left out of its project (its pieces lack 47 members).
         }
 
         public virtual bool ChangeSecurityInfo()
         {
-            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+            // Left plain: the ladder storage work it stands for is no ILadderStorage member, and
+            // 203's LadderStorage class is left out of its project (its pieces lack 47 members).
             return default(bool);
         }
 
         public virtual void CreateMement()
         {
-            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+            // Left plain: the ladder storage work it stands for is no ILadderStorage member, and
+            // 203's LadderStorage class is left out of its project (its pieces lack 47 members).
         }
 
         public virtual void DeleteBlock(global::Mileria.GXW3.Domain.Managed.Lang.Id blockId)
         {
-            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+            GetLadderStorage().DeleteBlock(blockId);
         }
 
         public virtual void DeleteIndexing()
@@ -75,8 +83,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual bool ExistsDb()
         {
-            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
-            return default(bool);
+            return global::System.IO.File.Exists(GetLdDBFileName());
         }
 
         public virtual bool GetBitMonitorMode()
@@ -104,6 +111,11 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             string key = "CursorRow";
             var result = GetValue(key, default(int));
             return result;
+        }
+
+        public virtual global::Mileria.GXW3.Utility.Managed.Storage.Base.DbBlockStorage GetBlockStorage()
+        {
+            return m_blockStorage;
         }
 
         public virtual global::System.Collections.Generic.List<string> GetIndexing()
@@ -136,12 +148,14 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void InitializeIndexer()
         {
-            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+            // Left plain: the ladder storage work it stands for is no ILadderStorage member, and
+            // 203's LadderStorage class is left out of its project (its pieces lack 47 members).
         }
 
         public virtual global::System.Tuple<bool, double> InsertBlock(global::Mileria.GXW3.Domain.Managed.Lang.Id blockId, global::Mileria.GXW3.Domain.Managed.Lang.Id prevBlockId, int blockCount, bool monitorMode, bool simulationMode, int rowCount, int remainingRowCount, bool writing)
         {
-            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+            // Left plain: the ladder storage work it stands for is no ILadderStorage member, and
+            // 203's LadderStorage class is left out of its project (its pieces lack 47 members).
             return default(global::System.Tuple<bool, double>);
         }
 
@@ -173,12 +187,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void NotifyReplace()
         {
-            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+            // Left plain: the ladder storage work it stands for is no ILadderStorage member, and
+            // 203's LadderStorage class is left out of its project (its pieces lack 47 members).
         }
 
         public virtual void Open(bool startTransaction)
         {
-            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+            GetLadderStorage().Open(GetLdDBFileName(), startTransaction);
         }
 
         public virtual bool OverwriteMode
@@ -189,17 +204,19 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void RebuildSectionStatementInNavigation()
         {
-            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+            // Left plain: the ladder storage work it stands for is no ILadderStorage member, and
+            // 203's LadderStorage class is left out of its project (its pieces lack 47 members).
         }
 
         public virtual void Redo(int selectMode)
         {
-            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+            GetLadderStorage().Redo(selectMode);
         }
 
         public virtual void SaveSelectionBlock()
         {
-            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+            // Left plain: the ladder storage work it stands for is no ILadderStorage member, and
+            // 203's LadderStorage class is left out of its project (its pieces lack 47 members).
         }
 
         public virtual string ScopeBlockId
@@ -252,7 +269,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void Undo(int selectMode)
         {
-            // TO WRITE once 203/220 build: works on the ladder storage (LadderStorage, DbBlockStorage).
+            GetLadderStorage().Undo(selectMode);
         }
 
         public virtual void UpdateBlock(global::Mileria.GXW3.Domain.Managed.Lang.Id blockId, string milCodeString, int noProcessingCount, int remainingRowCount, bool monitorMode, bool simulationMode)

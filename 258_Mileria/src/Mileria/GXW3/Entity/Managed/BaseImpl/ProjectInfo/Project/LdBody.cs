@@ -802,7 +802,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             // Only PRG or safety-PRG POUs written in LD also get a MIL store and an END block;
             // every other POU, including non-LD program POUs, takes the FUN/FB path.
             if ((Types.PrgPou == Parent.Type || Types.SafetyPrgPou == Parent.Type) &&
-                POU_LANG_TYPE.POU_LANG_LD == port.LangType)
+                POU_LANG_TYPE.LD == port.LangType)
             {
                 InitializeStorageForPrgPou();
             }
@@ -840,9 +840,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
                     var id = IdGenerator.Instance.Generate();
                     // The two flags are the reverse of the FUN/FB insert (true,false here,
                     // false,true there), which separates the END row from the circuit row.
-                    GetLadderStorage().InsertBlock(null, id, BlockType.LdCircuit, true, false, -1, -1, false);
+                    GetLadderStorage().InsertBlock(null, id, BlockType.CIRCUIT, true, false, -1, -1, false);
                     var gridDim = new Mileria.GXW3.Domain.Managed.Grid.GridDim(1, 1);
-                    var endBlockGrid = new Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block.EndBlockGrid(id, Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.EndCellType.Normal, gridDim);
+                    var endBlockGrid = new Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block.EndBlockGrid(id, Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.EndCellType.End, gridDim);
                     var text = new GridToScriptTranslator(new EntityTranslatorContext()).Translate(endBlockGrid);
                     // This UpdateBlock overload takes six arguments, unlike the public
                     // four-argument one; 1 and 255 are passed as given.
@@ -892,7 +892,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
                     var id = IdGenerator.Instance.Generate();
                     // FUN/FB programs get a circuit block with one pointer cell at (0,0) holding a
                     // null variable, instead of an END block.
-                    GetLadderStorage().InsertBlock(null, id, BlockType.LdCircuit, false, true, -1, -1, false);
+                    GetLadderStorage().InsertBlock(null, id, BlockType.CIRCUIT, false, true, -1, -1, false);
                     var circuitBlockGrid = new Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block.CircuitBlockGrid(id, 0);
                     var gridPos = new Mileria.GXW3.Domain.Managed.Grid.GridPos(0, 0);
                     circuitBlockGrid.SetCell(gridPos, new Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.PointerCell(new Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Pointer((Mileria.GXW3.Domain.Managed.Lang.Variable)null)));
