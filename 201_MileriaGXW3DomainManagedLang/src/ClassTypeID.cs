@@ -46,6 +46,9 @@ namespace Mileria.GXW3.Domain.Managed.Lang
 		ARGTBL_O_LE,
 		ARGTBL_O_GE,
 		ARGTBL_IO_LE,
+		// Names another version of the IL converter (224) uses with no counterpart above.
+		VarInputExtensible,
+		VarExternalOutput,
 		None = 0,
 	}
 }

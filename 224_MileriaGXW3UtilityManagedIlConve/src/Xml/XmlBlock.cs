@@ -5,6 +5,7 @@ namespace Mileria.GXW3.Utility.Managed.IlConverter.GidMLibSlib.Xml
     using System.Linq;
     using System.Xml.Serialization;
     using Mileria.GXW3.Domain.Managed.Lang;
+    using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
     using Mileria.GXW3.Utility.Managed.Storage.Base;
 
     [XmlRoot("block")]
@@ -293,7 +294,7 @@ namespace Mileria.GXW3.Utility.Managed.IlConverter.GidMLibSlib.Xml
 
             switch (classType)
             {
-                case ClassTypeID.VarInput:
+                case ClassTypeID.Var_Input:
                 case ClassTypeID.VarInputExtensible:
                     if (this.InputVariables == null)
                     {
@@ -303,7 +304,7 @@ namespace Mileria.GXW3.Utility.Managed.IlConverter.GidMLibSlib.Xml
                     this.InputVariables.Add(inputVariable);
                     break;
 
-                case ClassTypeID.VarOutput:
+                case ClassTypeID.Var_Output:
                 case ClassTypeID.VarExternalOutput:
                     if (this.OutputVariables == null)
                     {
@@ -313,7 +314,7 @@ namespace Mileria.GXW3.Utility.Managed.IlConverter.GidMLibSlib.Xml
                     this.OutputVariables.Add(inputVariable);
                     break;
 
-                case ClassTypeID.VarInOut:
+                case ClassTypeID.Var_In_Out:
                     if (this.InOutVariables == null)
                     {
                         this.InOutVariables = new List<XmlBlockVariable>();
@@ -354,16 +355,16 @@ namespace Mileria.GXW3.Utility.Managed.IlConverter.GidMLibSlib.Xml
 
                 // VarInput
                 var inputVariables =
-                    new List<Label>(functionBlockDefinition.Ins.Where(item => !functionBlockDefinition.InOuts.Contains(item)));
-                this.AddVariables(labelDatabase, inputVariables, ClassTypeID.VarInput, attributeExtendableFrom);
+                    new List<Label>(functionBlockDefinition.Ins.OfType<Label>().Where(item => !functionBlockDefinition.InOuts.Contains(item)));
+                this.AddVariables(labelDatabase, inputVariables, ClassTypeID.Var_Input, attributeExtendableFrom);
 
                 // VarOutput
                 var outputVariables =
-                    new List<Label>(functionBlockDefinition.Outs.Where(item => !functionBlockDefinition.InOuts.Contains(item)));
-                this.AddVariables(labelDatabase, outputVariables, ClassTypeID.VarOutput, attributeExtendableFrom);
+                    new List<Label>(functionBlockDefinition.Outs.OfType<Label>().Where(item => !functionBlockDefinition.InOuts.Contains(item)));
+                this.AddVariables(labelDatabase, outputVariables, ClassTypeID.Var_Output, attributeExtendableFrom);
 
                 // VarInput/Out
-                this.AddVariables(labelDatabase, functionBlockDefinition.InOuts, ClassTypeID.VarInOut, attributeExtendableFrom);
+                this.AddVariables(labelDatabase, functionBlockDefinition.InOuts, ClassTypeID.Var_In_Out, attributeExtendableFrom);
             }
             else
             {
@@ -375,10 +376,10 @@ namespace Mileria.GXW3.Utility.Managed.IlConverter.GidMLibSlib.Xml
                 attributeExtendableFrom = def.ExtendableInArgStartNo + (this.IsExtensible ? 2 : 0);
 
                 // VarInput
-                this.AddVariables(labelDatabase, def.Ins, ClassTypeID.VarInput, attributeExtendableFrom);
+                this.AddVariables(labelDatabase, def.Ins, ClassTypeID.Var_Input, attributeExtendableFrom);
 
                 // VarOutput
-                this.AddVariables(labelDatabase, def.Outs, ClassTypeID.VarOutput, -1);
+                this.AddVariables(labelDatabase, def.Outs, ClassTypeID.Var_Output, -1);
             }
 
             // IsExtensible was written through the setter above, so the blockInformation entry
