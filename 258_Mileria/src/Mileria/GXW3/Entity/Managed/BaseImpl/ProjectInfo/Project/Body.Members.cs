@@ -10,11 +10,34 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             set { SetValue("CallerElementId", value); }
         }
 
+        /// <summary>
+        /// Whether the program database still has the CRC UpdateProgramDbCrc/SetProgramDbCrc stored
+        /// (true while none is stored).
+        /// </summary>
         public virtual bool CheckProgramDbCrc()
         {
-            string key = "ProgramDbCrc";
-            var result = GetValue(key, default(bool));
-            return result;
+            uint stored = GetProgramDbCrc();
+            return 0 == stored || ComputeProgramDbCrc() == stored;
+        }
+
+        /// <summary>The program database the CRC is taken over.</summary>
+        protected virtual string GetProgramDbFullPath()
+        {
+            return GetMilDBFullPath();
+        }
+
+        /// <summary>CRC-32 of the program database file; 0 when there is none.</summary>
+        protected uint ComputeProgramDbCrc()
+        {
+            string path = GetProgramDbFullPath();
+            if (string.IsNullOrEmpty(path) || !global::System.IO.File.Exists(path)) return 0;
+            uint crc = 0xFFFFFFFF;
+            foreach (byte b in global::System.IO.File.ReadAllBytes(path))
+            {
+                crc ^= b;
+                for (int i = 0; i < 8; i++) crc = (crc >> 1) ^ (0xEDB88320 & (uint)-(int)(crc & 1));
+            }
+            return ~crc;
         }
 
         public virtual global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DEV_COMMENT_DISP_TYPE DevCommentDispType
@@ -82,7 +105,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void UpdateProgramDbCrc()
         {
-            string key = "ProgramDbCrc";
+            SetProgramDbCrc(ComputeProgramDbCrc());
         }
     }
 }

@@ -295,8 +295,8 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void UpdateProgramDbCrc(bool bCheckSecurityVersion)
         {
-            string key = "ProgramDbCrc";
-            bool ok0 = SetValue(key, bCheckSecurityVersion);
+            // The security version the flag asks to check is not kept by this body.
+            UpdateProgramDbCrc();
         }
 
         public virtual void UpdateUndoRedoIndexer()
