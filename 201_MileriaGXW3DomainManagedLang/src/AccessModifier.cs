@@ -9,7 +9,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         Public = 0,
         /// <summary>プライベート</summary>
         Private,
-        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members, numbered on from the last one above.
         VALUE,
         REFERENCE,
     }

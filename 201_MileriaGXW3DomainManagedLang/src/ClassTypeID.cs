@@ -33,7 +33,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang
 		Var_Public_Retain,
 		/// <summary>Unknown</summary>
 		Var_Unknown = 99,
-		// Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+		// Names another version of the label storage (220) uses, appended so that no earlier value moves: new members, numbered on from the last one above.
 		UDT_GV_GE,
 		UDT_GvR_GE,
 		UDT_V_LE,

@@ -17,7 +17,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         FB = 0x1406,
         LABELTYPE_UNKNOWN = 0x1407,
 #pragma warning restore 1591
-        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members first (numbered on from the last one above), then aliases of members above.
+        // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members, numbered on from the last one above.
         LABEL_NONE,
         LABEL_BIT,
         LABEL_STRING,

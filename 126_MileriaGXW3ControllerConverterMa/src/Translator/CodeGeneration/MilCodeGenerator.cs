@@ -137,7 +137,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.CodeG
 
 
         /// <summary>
-        /// A minRequired value of -1 and an argtype of NONE are the defaults when an operand does
+        /// A minRequired value of -1 and an argtype of None are the defaults when an operand does
         /// not supply them.
         /// </summary>
         private MilArgSpec CreateMilArgSpec(ToMilArgType TypeConverter, VariableType type, int minRequired = -1, MilArgType argtype = MilArgType.None) {

@@ -17,7 +17,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
         }
 
         /// <summary>
-        /// Matching is ordinal and case-sensitive, so "u" gives Uint while "U" gives UnsignedInt,
+        /// Matching is ordinal and case-sensitive, so "u" gives UINT_WORD while "U" gives UINT,
         /// and "ud" and "UD" are likewise different types. A null or unmatched string reaches the
         /// default branch, because a string switch matches no case for null.
         /// </summary>
@@ -34,8 +34,8 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
                 case VariableTypeIdString.PropValue.INT:
                     return VariableType.INT;
 
-                // The lowercase code UINT_WORD is read as Uint. The uppercase UINT further down is
-                // read as the separate UnsignedInt type.
+                // The lowercase code UINT_WORD is read as UINT_WORD. The uppercase UINT further down is
+                // read as the separate UINT type.
                 case VariableTypeIdString.PropValue.UINT_WORD:
                     return VariableType.UINT_WORD;
 
@@ -45,8 +45,8 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
                 case VariableTypeIdString.PropValue.LINT:
                     return VariableType.LINT;
 
-                // The lowercase codes "ud" and "ul" belong to Udint and Ulint. Their uppercase
-                // forms belong to UnsignedDint and UnsignedLint.
+                // The lowercase codes "ud" and "ul" belong to UDINT_DWORD and ULINT_LWORD. Their uppercase
+                // forms belong to UDINT and ULINT.
                 case VariableTypeIdString.PropValue.UDINT_DWORD:
                     return VariableType.UDINT_DWORD;
 
@@ -133,7 +133,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
                 case VariableTypeIdString.PropValue.LONGRETENTIVETIMER:
                     return VariableType.LONGRETENTIVETIMER;
 
-                // The short codes "fb" and "fun" come back as Function_block and Function.
+                // The short codes "fb" and "fun" come back as FB and FUN.
                 case VariableTypeIdString.PropValue.FB:
                     return VariableType.FB;
 
@@ -174,8 +174,6 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
                 case VariableTypeIdString.PropValue.ANY_ELEMENTARY:
                     return VariableType.ANY_ELEMENTARY;
 
-                // The code ANY_ELEMENTARY_IEC is read as AnyElementaryExIecRestrict, so the names
-                // on the two sides differ here.
                 case VariableTypeIdString.PropValue.ANY_ELEMENTARY_IEC:
                     return VariableType.ANY_ELEMENTARY_IEC;
 

@@ -32,7 +32,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
                 case VariableType.INT:
                     return VariableTypeIdString.PropValue.INT;
 
-                // Uint is written with the lowercase code "u". UnsignedInt below is written with
+                // UINT_WORD is written with the lowercase code "u". UINT below is written with
                 // the uppercase "U". The two must not be swapped, or values saved earlier will
                 // reload as the other type.
                 case VariableType.UINT_WORD:
@@ -44,7 +44,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
                 case VariableType.LINT:
                     return VariableTypeIdString.PropValue.LINT;
 
-                // Udint and Ulint take the lowercase "ud" and "ul". UnsignedDint and UnsignedLint
+                // UDINT_DWORD and ULINT_LWORD take the lowercase "ud" and "ul". UDINT and ULINT
                 // take the uppercase "UD" and "UL".
                 case VariableType.UDINT_DWORD:
                     return VariableTypeIdString.PropValue.UDINT_DWORD;
@@ -130,7 +130,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
                 case VariableType.LONGRETENTIVETIMER:
                     return VariableTypeIdString.PropValue.LONGRETENTIVETIMER;
 
-                // Function_block is stored as "fb" and Function as "fun".
+                // FB is stored as "fb" and FUN as "fun".
                 case VariableType.FB:
                     return VariableTypeIdString.PropValue.FB;
 
@@ -169,8 +169,6 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
                 case VariableType.ANY_ELEMENTARY:
                     return VariableTypeIdString.PropValue.ANY_ELEMENTARY;
 
-                // The enum member AnyElementaryExIecRestrict is written with the code
-                // ANY_ELEMENTARY_IEC.
                 case VariableType.ANY_ELEMENTARY_IEC:
                     return VariableTypeIdString.PropValue.ANY_ELEMENTARY_IEC;
 

@@ -839,7 +839,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                         }
                         txt += funPou.Name;
                         string functionRetuenType = funPou.FunctionReturnType;
-                        // Only "WORD" and "DWORD" are renamed, to the Int16 and Int32 enum names.
+                        // Only "WORD" and "DWORD" are renamed, to the INT and DINT enum names.
                         // Every other return type string is written as it is stored.
                         if (m_functionReturnTypeConvertDictionary.ContainsKey(functionRetuenType))
                         {
