@@ -31,6 +31,11 @@ namespace Mileria.GXW3.Controller.Print.Managed
         /// 印刷コメント範囲指定エラー
         /// </summary>
         ERROR_RANGE = 0x0004,
+
+        /// <summary>
+        /// 印刷データ無し(タイトルのみ1ページ)
+        /// </summary>
+        EVT_1PAGE_ONLY_TITLE = 0x0005,
     }
 
     /// <summary>

@@ -185,7 +185,7 @@ namespace Mileria.GXW3.Controller.Print.Managed
         /// </summary>
         /// <param name="type">格納形式</param>
         /// <returns>引数typeに対応する空の注釈アイテムオブジェクト</returns>
-        protected override Item CreateEmptyItem(CommentStorageType type = CommentStorageType.DEFAULT)
+        protected override Item CreateEmptyItem(CommentStorageType type = default(CommentStorageType))
         {
             return CreateLineStatementItem(null, string.Empty, type);
         }
@@ -449,7 +449,7 @@ namespace Mileria.GXW3.Controller.Print.Managed
         /// </summary>
         /// <param name="type">格納形式</param>
         /// <returns>引数typeに対応する空の注釈アイテムオブジェクト</returns>
-        protected override Item CreateEmptyItem(CommentStorageType type = CommentStorageType.DEFAULT)
+        protected override Item CreateEmptyItem(CommentStorageType type = default(CommentStorageType))
         {
             return CreateNoteItem(null, string.Empty, type, null);
         }
@@ -559,13 +559,13 @@ namespace Mileria.GXW3.Controller.Print.Managed
 
                 var label = new EntityLabelDatabase(adapterFac.GetHeaderId(bodyId),
                                                     adapterFac,
-                                                    this.Project);
-                var fb = new EntityFunctionBlockDatabase(adapterFac, this.Project);
-                var func = new EntityFunctionDatabase(adapterFac, this.Project);
+                                                    Project);
+                var fb = new EntityFunctionBlockDatabase(adapterFac, Project);
+                var func = new EntityFunctionDatabase(adapterFac, Project);
 
                 var translator = new ScriptToGridTranslator(label, fb, func, new EntityTranslatorContext());
 
-                var trGrid = translator.Translate(blockId, ldBlock.Data, this.Project);
+                var trGrid = translator.Translate(blockId, ldBlock.Data, Project);
 
                 if (grid is CircuitBlockGrid)
                 {
@@ -784,7 +784,7 @@ namespace Mileria.GXW3.Controller.Print.Managed
                 bool isEmpty = false;
                 // Storage type NULL means no comment exists, so the item is not flagged and will
                 // not be printed; an empty text with any other type is flagged and printed.
-                if (CommentStorageType.NULL != pointerCell.StatementStorageType)
+                if (CommentStorageType.None != pointerCell.StatementStorageType)
                 {
                     //NULLの時は行注釈なし。
                     statement = pointerCell.StatementText;
@@ -872,7 +872,7 @@ namespace Mileria.GXW3.Controller.Print.Managed
         /// </summary>
         /// <param name="type">格納形式</param>
         /// <returns>引数typeに対応する空の注釈アイテムオブジェクト</returns>
-        protected override Item CreateEmptyItem(CommentStorageType type = CommentStorageType.DEFAULT)
+        protected override Item CreateEmptyItem(CommentStorageType type = default(CommentStorageType))
         {
             // Address 0 is only used for placeholder items and is never grouped, since
             // BuildRootItem only groups extracted items.

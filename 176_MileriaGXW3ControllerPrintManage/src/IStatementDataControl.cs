@@ -12,7 +12,7 @@ namespace Mileria.GXW3.Controller.Print.Managed
         /// </summary>
         protected override DeviceSymbol TargetPointer()
         {
-            return DeviceSymbol.Step;
+            return DeviceSymbol.SfcS;
         }
     }
 }

@@ -18,7 +18,7 @@ namespace Mileria.GXW3.Controller.Print.Managed
     /// <summary>
     /// 注釈印刷情報データ管理クラス
     /// </summary>
-    public abstract class StatementNoteDataControl
+    public abstract partial class StatementNoteDataControl
     {
         #region インナークラス
 
@@ -81,7 +81,7 @@ namespace Mileria.GXW3.Controller.Print.Managed
             /// </summary>
             public virtual CommentStorageType Type 
             { 
-                get{ return CommentStorageType.ContentDirectDescription;} 
+                get{ return CommentStorageType.Ittai;} 
                 protected set{ } 
             }
 
@@ -281,7 +281,7 @@ namespace Mileria.GXW3.Controller.Print.Managed
                         return m_items.First().Type;
                     }
 
-                    return CommentStorageType.ContentDirectDescription;
+                    return CommentStorageType.Ittai;
                 }
             }
 

@@ -235,6 +235,7 @@ namespace C1.Win.C1FlexGrid
         public object Data { get { return Grid[r1, c1]; } set { var g = Grid; var v = value; ForEach((r, c) => g[r, c] = v); } }
         public string DataDisplay => Grid.GetDataDisplay(r1, c1);
         public object UserData { get { return Grid.GetUserData(r1, c1); } set { var g = Grid; var v = value; ForEach((r, c) => g.SetUserData(r, c, v)); } }
+        public System.Drawing.Image Image { get { return Grid.GetCellImage(r1, c1); } set { var g = Grid; var v = value; ForEach((r, c) => g.SetCellImage(r, c, v)); } }
 
         /// <summary>The style of the top-left cell; setting it sets every cell of the range.</summary>
         public CellStyle Style
