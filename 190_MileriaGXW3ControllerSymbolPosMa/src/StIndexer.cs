@@ -12,7 +12,7 @@ using Mileria.TextEditCtrl;
 
 namespace Mileria.GXW3.Controller.SymbolPos.Managed.St
 {
-    public class StIndexer : ProgramIndexer
+    public partial class StIndexer : ProgramIndexer
     {
         private CDeviceAnalyzerProxy _devAnalyzer = new CDeviceAnalyzerProxy();
 
@@ -191,7 +191,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.St
                         request.InstructionRelations.AddRange(CreateRelations(keyAddList[data.Key], keyAddList[fbKey]));
                     }
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     //ST程序在编辑中可能会出现语法错误
                 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Exception.Managed;
@@ -332,7 +331,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.St
 
                             List<string> deviceNames = GetDeviceNameList(argInfoList);
 
-                            var deviceRanges = Translator.Mil.Mnemonic.QueryArgumentRange(funName, deviceNames);
+                            var deviceRanges = Mileria.GXW3.Utility.Managed.Translator.Mil.Mnemonic.QueryArgumentRange(funName, deviceNames);
 
                             int item = 0;
                             // EN and ENO get no device range; every other argument consumes the

@@ -21,6 +21,12 @@ namespace Mileria.GXW3.Utility.Managed.DeviceAnalyzer
 		/// which matches no member.
 		/// </summary>
 		TYPE_TIME,
+		/// <summary>Device data-type suffixes (GetSuffixDataType): single float, double word,
+		/// unsigned double word, long.</summary>
+		Float = 20,
+		Double,
+		UnsignedInt,
+		SignedLong,
 	};
 
 	/// <summary>

@@ -153,6 +153,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
     /// <summary>The storage of a structured-text body's program.</summary>
     public interface IStStorage : IDisposable
     {
+        /// <summary>Symbols by text position (row &lt;&lt; 32 | column): name, kind, used type, access type, length.</summary>
+        object IndexingData { get; set; }
         ulong ElementId { get; set; }
         object RelationData { get; }
         object DataflowRelationData { get; }
@@ -179,6 +181,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
     public interface IStBody : IBody
     {
         IStStorage GetStStorage();
+        /// <summary>The ST parser's symbol table of the body's text (null until parsed).</summary>
+        object IndexingData { get; }
         /// <summary>The project's work folder, where the body's ST file lies.</summary>
         string GetWorkAreaPath();
         /// <summary>The body's program text.</summary>
