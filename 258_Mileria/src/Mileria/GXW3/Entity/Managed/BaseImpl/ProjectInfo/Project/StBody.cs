@@ -38,6 +38,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             get { return GetStStorage().GetProgramSource(); }
         }
 
+        /// <summary>The indexing data of the body's text, as its ST storage keeps it.</summary>
+        public virtual object IndexingData
+        {
+            get { return GetStStorage().IndexingData; }
+            set { GetStStorage().IndexingData = value; }
+        }
+
         /// <summary>The body's database file: named after the element when first asked for.</summary>
         public virtual string GetStFileName()
         {
