@@ -310,8 +310,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg
     }
 
     /// <summary>The binary watch entries.</summary>
-    public class BinaryWatchInfoList : List<object>
+    public class BinaryWatchInfoList
     {
+        public List<BinaryWatchInfo> stBinaryWatchInfoList;
     }
 
     /// <summary>The label files the online operation dialog writes.</summary>

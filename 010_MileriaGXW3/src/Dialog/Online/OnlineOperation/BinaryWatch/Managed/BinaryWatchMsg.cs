@@ -110,7 +110,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
             return System.Windows.Forms.MessageBox.Show(messageStr, GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME), buttons, icon, button);
         }
 
-        public void ShowMessage(Exception ex)
+        public void ShowMessage(System.Exception ex)
         {
             MessageBoxButtons buttons = MessageBoxButtons.OK;
             MessageBoxIcon icon = MessageBoxIcon.Hand;

@@ -4,25 +4,20 @@ using System.Text.RegularExpressions;
 using System.Runtime.InteropServices;
 
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.Entity.Managed.Base.General;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.User;
 
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.ServiceBus.Managed.General;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 
 using Mileria.GXW3.Controller.ReferenceData.Managed;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
-using Mileria.GXW3.Controller.ReferenceData.Managed.Common;
-using Mileria.GXW3.Controller.ReferenceData.Managed.DataType;
 
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
-using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.BinaryWatch;
 using BinaryWatch;
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.Dialog.Standard.Forms.Info.Impl;
 using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using Syncfusion.Windows.Forms;

@@ -4,7 +4,6 @@ using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
-using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeOperation.Extent;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using System.Collections.Generic;
