@@ -15,5 +15,11 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
         void SeeAliasLabelIDWithStructMember(ulong LabelID, ulong RowID, ref ulong AliasLabelID, ref ulong AliasRowID, string szRootName);
 
         void GetRowDataAllGlobalAndLocal(ulong LabelID, List<IRowData> lpRowData);
+
+        /// <summary>The comment of the label instanceName in the POU LabelID; empty when it has none.</summary>
+        string SeeAssignedComment(ulong LabelID, string instanceName);
+
+        /// <summary>The comment of one element (array offset, bit position) of the label row RowID; empty when it has none.</summary>
+        string GetElementwiseComment(ulong LabelID, ulong RowID, string arrayOffset, int bitPosition);
     }
 }

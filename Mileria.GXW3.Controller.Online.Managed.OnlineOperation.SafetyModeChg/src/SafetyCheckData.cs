@@ -92,5 +92,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeChg
     {
         SUCCESS = 0,
         USER_AUTHENTICATION_CANCELED = 7,
+        /// <summary>The connected CPU is no safety CPU, so it has no safety mode to change (the binary watch passes it over silently).</summary>
+        CTRL_ERROR_ID_NOT_SAF = 8,
     }
 }

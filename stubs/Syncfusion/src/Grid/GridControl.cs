@@ -13,7 +13,7 @@ using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms
 {
-    public enum GridVisualStyles { SystemTheme, Office2007Blue, Office2007Silver, Office2007Black, Office2010Blue, Metro }
+    public enum GridVisualStyles { SystemTheme, Office2007Blue, Office2007Silver, Office2007Black, Office2010Blue, Metro, Office2003 }
 
     /// <summary>Scrollable control base; the static flag is a process-wide setting.</summary>
     public class ScrollControl : Control
@@ -25,8 +25,8 @@ namespace Syncfusion.Windows.Forms
 namespace Syncfusion.Windows.Forms.Grid
 {
     [Flags] public enum GridSelectionFlags { None = 0, Row = 1, Column = 2, Table = 4, Cell = 8, Multiple = 16, Shift = 32, Keyboard = 64, MixRangeType = 128, AlphaBlend = 256, Any = Row | Column | Table | Cell | Multiple | Shift | Keyboard }
-    [Flags] public enum GridControllerOptions { None = 0, ClickCells = 1, DragColumnHeader = 2, ResizeCells = 4, SelectCells = 8, OleDataSource = 16, OleDropTarget = 32, All = 63, DragSelectRowOrColumn = 64 }
-    public enum GridBorderStyle { None, Solid, Dotted, Dashed, FixedDottedSkipFirstRowColumn, SolidTriple, GrayDash }
+    [Flags] public enum GridControllerOptions { None = 0, ClickCells = 1, DragColumnHeader = 2, ResizeCells = 4, SelectCells = 8, OleDataSource = 16, OleDropTarget = 32, All = 63, DragSelectRowOrColumn = 64, ExcelLikeSelection = 128 }
+    public enum GridBorderStyle { None, Solid, Dotted, Dashed, FixedDottedSkipFirstRowColumn, SolidTriple, GrayDash, ThickInset, DoubleSolid }
     public enum GridDirectionType { None, Right, Left, Up, Down }
     public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SerializeIntoCode, SerializeIntoResource, Disabled }
     public enum GridShowCurrentCellBorder { AlwaysVisible, HideAlways, GrayWhenLostFocus, WindowsDefault, WhenGridActive }
@@ -232,6 +232,7 @@ namespace Syncfusion.Windows.Forms.Grid
     public class GridCellClickEventArgs : EventArgs
     {
         public GridCellClickEventArgs(int row, int col, MouseEventArgs mouse) { RowIndex = row; ColIndex = col; MouseEventArgs = mouse; }
+        public GridCellClickEventArgs(int row, int col, MouseEventArgs mouse, bool cancel) : this(row, col, mouse) { Cancel = cancel; }
         public int RowIndex { get; }
         public int ColIndex { get; }
         public MouseEventArgs MouseEventArgs { get; }

@@ -27,7 +27,7 @@ namespace Syncfusion.Windows.Forms
 namespace Syncfusion.Windows.Forms.Grid
 {
     public enum GridRangeInfoType { Empty, Cells, Rows, Cols, Table }
-    [Flags] public enum GridSetCurrentCellOptions { None = 0, SetFocus = 1, ScrollInView = 2, SetMultipleSelection = 4 }
+    [Flags] public enum GridSetCurrentCellOptions { None = 0, SetFocus = 1, ScrollInView = 2, SetMultipleSelection = 4, MoveSelection = 8 }
     public enum GridCellActivateAction { None, SetCurrent, SelectAll, ClickOnCell, DblClickOnCell, PositionCaret }
     public enum GridCellAppearance { Flat, Raised, Sunken }
 

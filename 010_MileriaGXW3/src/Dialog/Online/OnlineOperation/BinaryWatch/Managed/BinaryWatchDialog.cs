@@ -130,8 +130,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
                     return;
                 case 6024:
                     {
-                        string Msg = BinaryWatchMsg.Instance.GetString((GXW3StringID)StringID.IDS_COMMON_WIN_LOGOFF);
-                        string Caption = BinaryWatchMsg.Instance.GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME);
+                        string Msg = BinaryWatchMsg.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_WIN_LOGOFF);
+                        string Caption = BinaryWatchMsg.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME);
                         MessageBox.Show(Msg, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                     return;

@@ -74,5 +74,26 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
         /// Points
         /// </summary>
         public UInt16 Points { get; set; }
+
+        // The values the fields above take, as the display type enums (DisplayTypeBinary) number
+        // them.
+        public const UInt16 BIT = (UInt16)DisplayTypeBinary.DispType.DispTypeSingleBit;
+        public const UInt16 SBIT = (UInt16)DisplayTypeBinary.DispType.DispTypeBitWord;
+        public const UInt16 BIT4 = (UInt16)DisplayTypeBinary.DispType.DispTypeBits;
+        public const UInt16 DATATYPE = (UInt16)DisplayTypeBinary.DispType.DispTypeWord;
+        public const UInt16 INT16 = (UInt16)DisplayTypeBinary.DataType.DataType16Bit;
+        public const UInt16 UINT16 = (UInt16)DisplayTypeBinary.DataType.DataTypeU16Bit;
+        public const UInt16 INT32 = (UInt16)DisplayTypeBinary.DataType.DataType32Bit;
+        public const UInt16 UINT32 = (UInt16)DisplayTypeBinary.DataType.DataTypeU32Bit;
+        public const UInt16 FLOAT = (UInt16)DisplayTypeBinary.DataType.DataType32Real;
+        public const UInt16 DOUBLE = (UInt16)DisplayTypeBinary.DataType.DataType64Real;
+        public const UInt16 INT64 = (UInt16)DisplayTypeBinary.DataType.DataType64Bit;
+        public const UInt16 UINT64 = (UInt16)DisplayTypeBinary.DataType.DataTypeU64Bit;
+        public const UInt16 LSB = (UInt16)DisplayTypeBinary.BitOrderType.BitOrderType0F;
+        public const UInt16 MSB = (UInt16)DisplayTypeBinary.BitOrderType.BitOrderTypeF0;
+        public const UInt16 DECIMAL = (UInt16)DisplayTypeBinary.HexType.HexType10;
+        public const UInt16 HEXADECIMAL = (UInt16)DisplayTypeBinary.HexType.HexType16;
+        public const UInt16 ASCII = (UInt16)DisplayTypeBinary.TextType.TextTypeString;
+        public const UInt16 UNICODE = (UInt16)DisplayTypeBinary.TextType.TextTypeUnicode;
     }
 }

@@ -25,6 +25,8 @@ using Mileria.GXW3.Utility.Managed;
 
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using User = Mileria.GXW3.Entity.Managed.Base.User;
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
 {
     /// <summary>
@@ -494,7 +496,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
                 }
             }
 
-            ctlReferenceData.SeeLabelInfoByLabelName(labelElementID, szCmpLabelName, out Row, "Project");
+            ctlReferenceData.SeeLabelInfoByLabelName(labelElementID, szCmpLabelName, ref Row, "Project");
             // Search for a label name with a label name that matches the row data stored in the 1st row data
             if (null != Row)
             {
@@ -513,7 +515,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
                     GetCurrentLabelColumList(ref columnIDList);
 
                     // Acquisition of column information within a specific row
-                    targetRowData.GetColumnDataByColumnID(columnIDList, out columnDataList);
+                    targetRowData.GetColumnDataByColumnID(columnIDList, columnDataList);
 
                     // Get column data.
                     foreach (IColumnData tmpColumn in columnDataList)
@@ -610,67 +612,67 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
             COLUMNID_LIST nCmtColumnID = (COLUMNID_LIST)99;
             if (CmtSettingNo == (int)MultiCommentSettingNo.SETTING_COMMENT_01)
             {
-                nCmtColumnID = COLUMNID_LIST.ComID_STR_COMMENT_Range01;
+                nCmtColumnID = COLUMNID_LIST.COLUMNID_COMMENT1;
             }
             else if (MultiCommentSettingNo.SETTING_COMMENT_02 == (MultiCommentSettingNo)CmtSettingNo)
             {
-                nCmtColumnID = COLUMNID_LIST.ComID_STR_COMMENT_Range02;
+                nCmtColumnID = COLUMNID_LIST.COLUMNID_COMMENT2;
             }
             else if (MultiCommentSettingNo.SETTING_COMMENT_03 == (MultiCommentSettingNo)CmtSettingNo)
             {
-                nCmtColumnID = COLUMNID_LIST.ComID_STR_COMMENT_Range03;
+                nCmtColumnID = COLUMNID_LIST.COLUMNID_COMMENT3;
             }
             else if (MultiCommentSettingNo.SETTING_COMMENT_04 == (MultiCommentSettingNo)CmtSettingNo)
             {
-                nCmtColumnID = COLUMNID_LIST.ComID_STR_COMMENT_Range04;
+                nCmtColumnID = COLUMNID_LIST.COLUMNID_COMMENT4;
             }
             else if (MultiCommentSettingNo.SETTING_COMMENT_05 == (MultiCommentSettingNo)CmtSettingNo)
             {
-                nCmtColumnID = COLUMNID_LIST.ComID_STR_COMMENT_Range05;
+                nCmtColumnID = COLUMNID_LIST.COLUMNID_COMMENT5;
             }
             else if (MultiCommentSettingNo.SETTING_COMMENT_06 == (MultiCommentSettingNo)CmtSettingNo)
             {
-                nCmtColumnID = COLUMNID_LIST.ComID_STR_COMMENT_Range06;
+                nCmtColumnID = COLUMNID_LIST.COLUMNID_COMMENT6;
             }
             else if (MultiCommentSettingNo.SETTING_COMMENT_07 == (MultiCommentSettingNo)CmtSettingNo)
             {
-                nCmtColumnID = COLUMNID_LIST.ComID_STR_COMMENT_Range07;
+                nCmtColumnID = COLUMNID_LIST.COLUMNID_COMMENT7;
             }
             else if (MultiCommentSettingNo.SETTING_COMMENT_08 == (MultiCommentSettingNo)CmtSettingNo)
             {
-                nCmtColumnID = COLUMNID_LIST.ComID_STR_COMMENT_Range08;
+                nCmtColumnID = COLUMNID_LIST.COLUMNID_COMMENT8;
             }
             else if (MultiCommentSettingNo.SETTING_COMMENT_09 == (MultiCommentSettingNo)CmtSettingNo)
             {
-                nCmtColumnID = COLUMNID_LIST.ComID_STR_COMMENT_Range09;
+                nCmtColumnID = COLUMNID_LIST.COLUMNID_COMMENT9;
             }
             else if (MultiCommentSettingNo.SETTING_COMMENT_10 == (MultiCommentSettingNo)CmtSettingNo)
             {
-                nCmtColumnID = COLUMNID_LIST.ComID_STR_COMMENT_Range10;
+                nCmtColumnID = COLUMNID_LIST.COLUMNID_COMMENT10;
             }
             else if (MultiCommentSettingNo.SETTING_COMMENT_11 == (MultiCommentSettingNo)CmtSettingNo)
             {
-                nCmtColumnID = COLUMNID_LIST.ComID_STR_COMMENT_Range11;
+                nCmtColumnID = COLUMNID_LIST.COLUMNID_COMMENT11;
             }
             else if (MultiCommentSettingNo.SETTING_COMMENT_12 == (MultiCommentSettingNo)CmtSettingNo)
             {
-                nCmtColumnID = COLUMNID_LIST.ComID_STR_COMMENT_Range12;
+                nCmtColumnID = COLUMNID_LIST.COLUMNID_COMMENT12;
             }
             else if (MultiCommentSettingNo.SETTING_COMMENT_13 == (MultiCommentSettingNo)CmtSettingNo)
             {
-                nCmtColumnID = COLUMNID_LIST.ComID_STR_COMMENT_Range13;
+                nCmtColumnID = COLUMNID_LIST.COLUMNID_COMMENT13;
             }
             else if (MultiCommentSettingNo.SETTING_COMMENT_14 == (MultiCommentSettingNo)CmtSettingNo)
             {
-                nCmtColumnID = COLUMNID_LIST.ComID_STR_COMMENT_Range14;
+                nCmtColumnID = COLUMNID_LIST.COLUMNID_COMMENT14;
             }
             else if (MultiCommentSettingNo.SETTING_COMMENT_15 == (MultiCommentSettingNo)CmtSettingNo)
             {
-                nCmtColumnID = COLUMNID_LIST.ComID_STR_COMMENT_Range15;
+                nCmtColumnID = COLUMNID_LIST.COLUMNID_COMMENT15;
             }
             else if (MultiCommentSettingNo.SETTING_COMMENT_16 == (MultiCommentSettingNo)CmtSettingNo)
             {
-                nCmtColumnID = COLUMNID_LIST.ComID_STR_COMMENT_Range16;
+                nCmtColumnID = COLUMNID_LIST.COLUMNID_COMMENT16;
             }
             return nCmtColumnID;
         }
@@ -683,13 +685,13 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
         {
             COLUMNID_LIST nCmtColumnID = GetLabelCmtColumNo(GetCmtSetNo());
 
-            columnIDList.Add(COLUMNID_LIST.ComID_STR_INSTANCE_NAME);
+            columnIDList.Add(COLUMNID_LIST.T_FB_INSTANCENAME);
 
-            columnIDList.Add(COLUMNID_LIST.ComID_STR_LABEL_NAME);
+            columnIDList.Add(COLUMNID_LIST.COLUMNID_LABELNAME);
 
-            columnIDList.Add(COLUMNID_LIST.ComID_STR_ASSIGNED_NAME);
+            columnIDList.Add(COLUMNID_LIST.COLUMNID_MELSEC_DEVICE);
 
-            columnIDList.Add(COLUMNID_LIST.ComID_STR_DATA_TYPE_NAME);
+            columnIDList.Add(COLUMNID_LIST.COLUMNID_DATATYPE);
 
             // The comment column is placed after the four fixed columns. The list is appended to,
             // not cleared, so calling this twice on one list duplicates entries.

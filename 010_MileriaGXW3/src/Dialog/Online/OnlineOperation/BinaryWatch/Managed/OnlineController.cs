@@ -9,6 +9,7 @@ using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using System.Collections.Generic;
 using System.Diagnostics;
 
+using SystemInfo = Mileria.GXW3.Entity.Managed.Base.SystemInfo;
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
 {
 
@@ -58,7 +59,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
 
                 // The slot is created with NoBubbling and connected to the MonitorStatus element,
                 // so OnUpdateMonitorStatus runs only for changes on that element.
-                slot = m_signalHandler.CreateSlot(OnUpdateMonitorStatus, Events.Changed, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling);
+                slot = m_signalHandler.CreateSlot(OnUpdateMonitorStatus, Events.Changed, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
                 // The returned id is kept so Dispose can disconnect this exact slot.
                 m_monitorUpdatedSlot.SlotId = m_monitorUpdatedSlot.Element.Connect(slot);
             }
@@ -351,7 +352,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
                         Changed(this, new EventArgs());
                     }
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     Debug.WriteLine(ex.Message);
                 }

@@ -10,6 +10,7 @@ using Mileria.GXW3.Platform.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
 {
     /// <summary>
@@ -113,7 +114,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
             /* 二重化ユニットを検証対象外の場合 */
             if(bDuplex)
             {
-                if(retCode != (uint)ControllerErrorCode.RET_CODE_SUCCESS)
+                if(retCode != (uint)SafetyModeChangeResult.SUCCESS)
                 {
                     return false;
                 }
@@ -138,13 +139,13 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
             int iSafetyMode = 0;
             // A failed read of the current mode counts as "cannot move", so the caller never
             // proceeds on an unknown mode.
-            if(m_ISafetyModeCtrl.GetSafetyMode(out iSafetyMode) != (uint)ControllerErrorCode.RET_CODE_SUCCESS)
+            if(m_ISafetyModeCtrl.GetSafetyMode(out iSafetyMode) != (uint)SafetyModeChangeResult.SUCCESS)
             {
                 return false;
             }
             // Already in execute mode on this side, so no transition check or confirmation message
             // is needed.
-            if(iSafetyMode == (int)Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation.SafetyMode.SAFETY_MODE_EXECUTE)
+            if(iSafetyMode == (int)ONLINE_SAFETY_MODE.ONLINE_SAFE_MODE)
             {
                 return true;
             }
@@ -154,10 +155,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
             retCode = this.m_ISafetyModeCtrl.TryToTestMode(dispDialog, out bCorser);
             // On failure, CTRL_ERROR_ID_NOT_SAF is passed over silently; every other code is
             // turned into a message and shown before returning false.
-            if(retCode != (uint)ControllerErrorCode.RET_CODE_SUCCESS)
+            if(retCode != (uint)SafetyModeChangeResult.SUCCESS)
             {
                 //コントローラーからのエラーコードではない場合はエラーメッセージを表示する.
-                if( (uint)ControllerErrorCode.CTRL_ERROR_ID_NOT_SAF != retCode )
+                if( (uint)SafetyModeChangeResult.CTRL_ERROR_ID_NOT_SAF != retCode )
                 {
                     string ErrorMessage = "";
                     this.m_ISafetyModeCtrl.GetErrorMessage(retCode, out ErrorMessage);
@@ -251,7 +252,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
                         // programNo is narrowed to ushort here, so numbers above 65535 would wrap.
                         ret = this.m_IWriteDeviceController.WriteDevice(
                                     FunctionGroupID, ValueChgCnctID,
-                                    deviceName, deviceType, valueArray, withLabelName, setLabelName_work, ref errorCode, programId, (ushort)programNo);
+                                    deviceName, deviceType, valueArray, withLabelName, setLabelName_work, out errorCode, programId, (ushort)programNo);
                         // Only a failed write shows a message, built from the error code the write
                         // controller filled in.
                         if (!ret)
@@ -296,7 +297,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
                         int errorCode = 0;
                         // The controller is kept even when SetInitialParameter fails, so the next
                         // call finds it non-null and returns true without initialising it again.
-                        ret = this.m_IWriteDeviceController.SetInitialParameter(groupId, subId, ref errorCode);
+                        ret = this.m_IWriteDeviceController.SetInitialParameter(groupId, subId, out errorCode);
                     }
                 }
             }
@@ -350,10 +351,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
             programNo = 0;
 
             EntityProvider provider = new EntityProvider();
-            IParameterCpuProgramSetting cpupara = (IParameterCpuProgramSetting)provider.FindFirstElement(Types.ParameterCpuProgramSetting, "Project");
+            IParameterCpuProgramSetting cpupara = (IParameterCpuProgramSetting)provider.FindFirstElement(Project.Types.ParameterCpuProgramSetting, "Project");
             if (cpupara != null)
             {
-                result = cpupara.GetProgramNo(programName, ref programNo);
+                result = cpupara.GetProgramNo(programName, out programNo);
             }
             // The entity provider is disposed on every path, including when no parameter setting
             // is found.

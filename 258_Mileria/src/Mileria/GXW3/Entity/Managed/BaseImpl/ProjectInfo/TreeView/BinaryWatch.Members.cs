@@ -15,7 +15,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
         {
             string key = "AllBinaryWatchData";
             var result = GetValue(key + "#0", default(int));
-            stBinaryWatchEx = GetValue(key + "#1", default(global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.BinaryWatchInfoList));
+            stBinaryWatchEx = GetValue(key + "#1", stBinaryWatchEx);
             return result;
         }
     }
