@@ -92,6 +92,14 @@ namespace Mileria.GXW3.Mainframe
                 _modeless.Add(proxy);
                 return;
             }
+            // A dialog that finds its owner window itself (the binary watch) opens through its
+            // own parameterless DoModeless.
+            var own = proxy.GetType().GetMethod("DoModeless", Type.EmptyTypes);
+            if (own != null && (bool)own.Invoke(proxy, null))
+            {
+                _modeless.Add(proxy);
+                return;
+            }
             using (proxy)
             {
                 dialog.DoModal();

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
 {
-	public class BinaryWatchProxy:
+	public partial class BinaryWatchProxy:
 	IBinaryWatch,
 	IDialogProviderProxy,
 	IDisposable
