@@ -19,9 +19,14 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
             get { return m_font; }
         }
 
+        /// <summary>The font the LOGFONT describes: its face, its height in pixels (a negative height is the character height), bold from weight 700, italic and underline.</summary>
         public FontInfo(LOGFONT lf)
         {
-            m_font = Font.FromLogFont(lf);
+            FontStyle style = (lf.lfWeight >= 700 ? FontStyle.Bold : FontStyle.Regular)
+                | (lf.lfItalic != 0 ? FontStyle.Italic : FontStyle.Regular)
+                | (lf.lfUnderline != 0 ? FontStyle.Underline : FontStyle.Regular);
+            m_font = new Font(string.IsNullOrEmpty(lf.lfFaceName) ? System.Windows.Forms.Control.DefaultFont.Name : lf.lfFaceName,
+                lf.lfHeight == 0 ? System.Windows.Forms.Control.DefaultFont.Size : Math.Abs(lf.lfHeight), style, GraphicsUnit.Pixel);
         }
 
         ~FontInfo()

@@ -26,7 +26,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User
 
         public virtual bool SetColorFontData(global::Mileria.GXW3.Entity.Managed.Base.User.ColorFontData cfData)
         {
-            string key = "ColorFontData";
+            string key = "ColorFontData|" + cfData.dwFunctionID;
             bool ok0 = SetValue(key, cfData);
             return ok0;
         }
