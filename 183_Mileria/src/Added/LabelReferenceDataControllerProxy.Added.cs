@@ -92,6 +92,24 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
             AliasRowID = (ulong)relations[0].RowID;
         }
 
+        /// <summary>The comment of the label instanceName in the label list LabelID; empty when it has none.</summary>
+        public virtual string SeeAssignedComment(ulong LabelID, string instanceName)
+        {
+            IRowData row = Rows(GetManagedLabelBase(LabelID)).Find(r => r.GetStringValue(COLUMNID_LIST.COLUMNID_LABELNAME) == instanceName);
+            return row?.GetStringValue(COLUMNID_LIST.COLUMNID_COMMENT1) ?? "";
+        }
+
+        /// <summary>
+        /// The comment of one element of the row: the label list keeps comments per row only, so
+        /// the row's own comment for the whole label (no array offset, no bit), else empty.
+        /// </summary>
+        public virtual string GetElementwiseComment(ulong LabelID, ulong RowID, string arrayOffset, int bitPosition)
+        {
+            IRowData row = FindRow(LabelID, RowID);
+            if (row == null || !string.IsNullOrEmpty(arrayOffset) || bitPosition >= 0) return "";
+            return row.GetStringValue(COLUMNID_LIST.COLUMNID_COMMENT1) ?? "";
+        }
+
         /// <summary>The rows of the project's global label lists, then those of the label list itself.</summary>
         public virtual void GetRowDataAllGlobalAndLocal(ulong LabelID, List<IRowData> lpRowData)
         {
