@@ -522,8 +522,8 @@ namespace Mileria.GXW3.WorkWindow.Comparison
                 // Comparison.dbは，当該dllと同じフォルダ<=Entity.Managed共通で開いているので...
                 string filePath = System.Reflection.Assembly.GetExecutingAssembly().Location;
                 // The database is expected in the folder of the executing assembly. For an
-                // assembly at X\bin\A.dll this opens X\bin\Comparison.db.
-                filePath = filePath.Substring(0, filePath.LastIndexOf("\\")) + "\\Comparison.db";
+                // assembly at X\bin\A.dll this opens X\bin\Comparison.db (separator of this system).
+                filePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(filePath), "Comparison.db");
 
                 this._connection = this._eProvider.GetDataConnection(filePath);
             }
