@@ -399,14 +399,14 @@ namespace Mileria.GXW3.WorkWindow.Comparison
             {
                 // Each set wraps the callback in a non-bubbling change slot and connects it. There
                 // is no getter, so connecting is the only use.
-                ColorFontInfo.Connect(_handler.CreateSlot(value, Events.Change, Entity.Managed.Framework.Types.NoBubbling));
+                ColorFontInfo.Connect(_handler.CreateSlot(value, Events.Updated, Entity.Managed.Base.Types.NoBubbling));
             }
         }
         internal CallBack CultureChanged
         {
             set
             {
-                CultureInfo.Connect(_handler.CreateSlot(value, Events.Change, Entity.Managed.Framework.Types.NoBubbling));
+                CultureInfo.Connect(_handler.CreateSlot(value, Events.Updated, Entity.Managed.Base.Types.NoBubbling));
             }
         }
 
@@ -852,7 +852,7 @@ namespace Mileria.GXW3.WorkWindow.Comparison
                 System.Collections.Generic.Dictionary<string, string> row = list.At(i);
                 // isCommon is true only when every row's status category equals 768. An empty
                 // result list leaves it true. A row without a ResultStatus key throws.
-                isCommonData &= 768 == Status.ToCategory(row["ResultStatus"].ToInt());
+                isCommonData &= 768 == Mileria.GXW3.Controller.Comparison.Managed.Status.ToCategory(row["ResultStatus"].ToInt());
             }
             isCommon = isCommonData;
 

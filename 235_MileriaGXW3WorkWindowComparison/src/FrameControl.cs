@@ -1037,7 +1037,7 @@ namespace Mileria.GXW3.WorkWindow.Comparison
 				do {
 					result = (IBaseResult)current;
 					BreadCrumbSplitButton button = this._presentation.Navigator.Add(result.Title, images[result.ControlCreatorKey], result);
-					IElement[] list = ((IElement)result).FindChildren(Types.BaseResult);
+					IElement[] list = ((IElement)result).FindChildren(Mileria.GXW3.Entity.Managed.Base.Comparison.Types.BaseResult);
 					foreach (IElement item in list)
 					{
 						IBaseResult block = (IBaseResult)item;
@@ -1397,7 +1397,7 @@ namespace Mileria.GXW3.WorkWindow.Comparison
 						{
 							IColorFontInfo colorFontInfo = colorFontArray[0] as IColorFontInfo;
 							Mileria.GXW3.Entity.Managed.Base.User.ColorFontData currentColorFontData = new Mileria.GXW3.Entity.Managed.Base.User.ColorFontData();
-							if (colorFontInfo.GetColorFontData(COLOR_DATA_ID, ref currentColorFontData))
+							if (colorFontInfo.GetColorFontData(COLOR_DATA_ID, out currentColorFontData))
 							{
 								Mileria.GXW3.Entity.Managed.Base.User.ColorFontData defaultColorFontData = null;
 								Boolean getDefaultData = false;
@@ -1410,7 +1410,7 @@ namespace Mileria.GXW3.WorkWindow.Comparison
 									{
 										IColorFontInfo defaultColorFontInfo = defaultArray[0] as IColorFontInfo;
 										defaultColorFontData = new Mileria.GXW3.Entity.Managed.Base.User.ColorFontData();
-										getDefaultData = defaultColorFontInfo.GetColorFontData(COLOR_DATA_ID, ref defaultColorFontData);
+										getDefaultData = defaultColorFontInfo.GetColorFontData(COLOR_DATA_ID, out defaultColorFontData);
 									}
 								}
 								// Swap Color
@@ -1481,7 +1481,7 @@ namespace Mileria.GXW3.WorkWindow.Comparison
 								if (2 == lColorFontType)
 								{
 									Mileria.GXW3.Entity.Managed.Base.User.ColorFontData currentColorFontData = new Mileria.GXW3.Entity.Managed.Base.User.ColorFontData();
-									if (colorFontInfo.GetColorFontData(COLOR_DATA_ID, ref currentColorFontData))
+									if (colorFontInfo.GetColorFontData(COLOR_DATA_ID, out currentColorFontData))
 									{
 										foreach (Mileria.GXW3.Entity.Managed.Base.User.ColorItem change in currentColorFontData.colorItemList){
 			                                if ( currentBackColorDataList.ContainsKey(change.dwResourceID))
@@ -1620,9 +1620,9 @@ namespace Mileria.GXW3.WorkWindow.Comparison
 		private void SetForegroundTaldero(int index)
 		{
 			UInt32 type = ((IBaseResult)this._presentation.TabControl.TabPages[index].Tag).Type;
-			if (Types.DiagramResult == type ||
-				Types.LdResult == type ||
-				Types.StResult == type)
+			if (Mileria.GXW3.Entity.Managed.Base.Comparison.Types.DiagramResult == type ||
+				Mileria.GXW3.Entity.Managed.Base.Comparison.Types.LdResult == type ||
+				Mileria.GXW3.Entity.Managed.Base.Comparison.Types.StResult == type)
 			{
 				TalderoManager.SetForegroundTaldero();
 			}

@@ -76,6 +76,10 @@ namespace Mileria.GXW3.Entity.Managed.Base.Comparison
 		/// <value>return the header defines.The first of tuple element is ResultColumnEnum code string, the second of tuple element is Result header name</value>
 		System.Collections.Generic.List<Tuple<string, string>> HeaderList { get; set; }
 
+		/// <summary>The headers the user gave the two sides; empty for the project paths.</summary>
+		string SrcCustomHeader { get; set; }
+		string DstCustomHeader { get; set; }
+
 		/// <summary>
 		/// Replaces every row of ResultList with the given list; each dictionary should use the
 		/// column keys listed in HeaderList.

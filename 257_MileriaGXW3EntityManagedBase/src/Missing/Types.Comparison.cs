@@ -12,5 +12,11 @@ namespace Mileria.GXW3.Entity.Managed.Base.Comparison
         public static uint ConvertDataResult = 0x09000004;
 
         public static uint ProgramFbFunFileSummaryResult = 0x09000006;
+
+        public static uint DiagramResult = 0x09000008;
+
+        public static uint LdResult = 0x0900000a;
+
+        public static uint StResult = 0x0900000c;
     }
 }

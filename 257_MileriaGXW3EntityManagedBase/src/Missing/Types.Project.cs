@@ -258,12 +258,23 @@ namespace Mileria.GXW3.Entity.Managed.Base.Comparison
 
         /// <summary>What was compared: a VerifyType value (project, sequencer, no source info).</summary>
         uint VerifyType { get; set; }
+
+        /// <summary>The hierarchy of the result and the column headers its CSV export writes.</summary>
+        string HierarchyLabel { get; set; }
+        string SrcHeader { get; set; }
+        string SrcPrjHeader { get; set; }
+        string SrcDataHeader { get; set; }
+        string DestHeader { get; set; }
+        string DestPrjHeader { get; set; }
+        string DestDataHeader { get; set; }
+        string StatusHeader { get; set; }
+        string HierarchyHeader { get; set; }
     }
 
     /// <summary>A comparison result that sums up a list of results.</summary>
     public interface ISummaryResult : IBaseResult
     {
-        System.Collections.IList ResultList { get; }
+        IListType ResultList { get; }
     }
 }
 

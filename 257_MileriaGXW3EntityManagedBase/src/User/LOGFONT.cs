@@ -31,5 +31,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.User
     {
         public string szKey;
         public uint color;
+        /// <summary>The string ID that names the colour on the colour/font screen.</summary>
+        public uint dwResourceID;
     }
 }
