@@ -1,0 +1,2 @@
+// The comparison tests reach the frame's comparer-table lookup (FrameAbstraction.FindResultRelation).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Comparison.Tests")]
