@@ -7,12 +7,27 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.WorkWindow.Comparison;
 using Xunit;
 using NativeDb = Mileria.GXW3.Entity.Native.Database;
+using UserTypes = Mileria.GXW3.Entity.Managed.Base.User.Types;
 using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 
 namespace Comparison.Tests
 {
     public class ComparisonWindowTests
     {
+        // The frame reads its colours and culture from the user settings root.
+        public ComparisonWindowTests()
+        {
+            using (var provider = new EntityProvider())
+            {
+                if (provider.FindRoot("User") == null)
+                {
+                    IRoot user = provider.CreateRoot("", Path.GetTempPath(), "User");
+                    provider.CreateElement(UserTypes.ColorFontInfo, "ColorFont", user);
+                    provider.CreateElement(UserTypes.CultureInfo, "Culture", user);
+                }
+            }
+        }
+
         // The frame finds the comparer of a global device comment in Comparison.db's comparer
         // table beside its dll, and that comparer compares the two projects' comments.
         [Fact]
