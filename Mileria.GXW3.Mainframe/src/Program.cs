@@ -1,5 +1,10 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
+
+using Mileria.GXW3.Entity.Managed;
+using Mileria.GXW3.Entity.Managed.Framework;
+using UserTypes = Mileria.GXW3.Entity.Managed.Base.User.Types;
 
 using Mileria.GXW3.Mainframe.GXWorks3Loader;
 
@@ -17,6 +22,17 @@ namespace Mileria.GXW3.Mainframe
             Application.EnableVisualStyles();
             InnerPreloader preloader = InnerPreloader.Instance;
             preloader.Start();
+            // The user settings root the work windows read their colours, fonts and culture from.
+            using (EntityProvider provider = new EntityProvider())
+            {
+                if (provider.FindRoot("User") == null)
+                {
+                    string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MELVIRIX", "SWnDN-GPPW3");
+                    IRoot user = provider.CreateRoot("", dir, "User");
+                    provider.CreateElement(UserTypes.ColorFontInfo, "ColorFontInfo", user);
+                    provider.CreateElement(UserTypes.CultureInfo, "CultureInfo", user);
+                }
+            }
             Application.Run(new MainFrame());
             preloader.CancelWait();
             preloader.SavePreloadList();
