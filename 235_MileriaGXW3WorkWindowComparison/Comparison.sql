@@ -29,4 +29,6 @@ INSERT INTO comparison VALUES
     -- units, adapters and the high-speed I/O addition under a unit folder (104; 110 collects them by these comparers)
     (34611391, 1501002153, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter.IUnitParameterDataComparer', ''),
     (34611409, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter.IAdapterDataComparer', ''),
-    (34611421, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter.IHighSpeedIOAdditionDataComparer', '');
+    (34611421, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter.IHighSpeedIOAdditionDataComparer', ''),
+    -- the unit parameter folder: its units side by side (110)
+    (34611371, 1501002153, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.UnitParameterSummary.IUnitParameterSummaryComparer', '');

@@ -411,3 +411,16 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PLC
     {
     }
 }
+
+namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
+{
+    /// <summary>The navigation tree's item of a PC unit's module parameter.</summary>
+    public interface IPcUnitModuleParameter : ITreeViewItem
+    {
+    }
+
+    /// <summary>The navigation tree's folder of a PC unit's module parameters.</summary>
+    public interface IPcUnitModuleFolder : ITreeViewItem
+    {
+    }
+}

@@ -16,6 +16,7 @@ using Mileria.GXW3.Controller.Comparison.Managed.Comparers;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers.UnitParameter;
 using Mileria.GXW3.Controller.Comparison.Managed.Creators;
 using Version = Mileria.GXW3.AppEnvironment.Managed.Version;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 #endregion
 
 namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.UnitParameterSummary
