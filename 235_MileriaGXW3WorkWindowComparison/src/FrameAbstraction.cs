@@ -399,14 +399,14 @@ namespace Mileria.GXW3.WorkWindow.Comparison
             {
                 // Each set wraps the callback in a non-bubbling change slot and connects it. There
                 // is no getter, so connecting is the only use.
-                ColorFontInfo.Connect(_handler.CreateSlot(value, Events.Change, Entity.Managed.Framework.Types.NoBubbling));
+                ColorFontInfo.Connect(_handler.CreateSlot(value, Events.Updated, Entity.Managed.Base.Types.NoBubbling));
             }
         }
         internal CallBack CultureChanged
         {
             set
             {
-                CultureInfo.Connect(_handler.CreateSlot(value, Events.Change, Entity.Managed.Framework.Types.NoBubbling));
+                CultureInfo.Connect(_handler.CreateSlot(value, Events.Updated, Entity.Managed.Base.Types.NoBubbling));
             }
         }
 
@@ -522,8 +522,8 @@ namespace Mileria.GXW3.WorkWindow.Comparison
                 // Comparison.dbは，当該dllと同じフォルダ<=Entity.Managed共通で開いているので...
                 string filePath = System.Reflection.Assembly.GetExecutingAssembly().Location;
                 // The database is expected in the folder of the executing assembly. For an
-                // assembly at X\bin\A.dll this opens X\bin\Comparison.db.
-                filePath = filePath.Substring(0, filePath.LastIndexOf("\\")) + "\\Comparison.db";
+                // assembly at X\bin\A.dll this opens X\bin\Comparison.db (separator of this system).
+                filePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(filePath), "Comparison.db");
 
                 this._connection = this._eProvider.GetDataConnection(filePath);
             }
@@ -852,7 +852,7 @@ namespace Mileria.GXW3.WorkWindow.Comparison
                 System.Collections.Generic.Dictionary<string, string> row = list.At(i);
                 // isCommon is true only when every row's status category equals 768. An empty
                 // result list leaves it true. A row without a ResultStatus key throws.
-                isCommonData &= 768 == Status.ToCategory(row["ResultStatus"].ToInt());
+                isCommonData &= 768 == Mileria.GXW3.Controller.Comparison.Managed.Status.ToCategory(row["ResultStatus"].ToInt());
             }
             isCommon = isCommonData;
 

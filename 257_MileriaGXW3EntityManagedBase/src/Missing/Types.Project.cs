@@ -262,12 +262,23 @@ namespace Mileria.GXW3.Entity.Managed.Base.Comparison
 
         /// <summary>What was compared: a VerifyType value (project, sequencer, no source info).</summary>
         uint VerifyType { get; set; }
+
+        /// <summary>The hierarchy of the result and the column headers its CSV export writes.</summary>
+        string HierarchyLabel { get; set; }
+        string SrcHeader { get; set; }
+        string SrcPrjHeader { get; set; }
+        string SrcDataHeader { get; set; }
+        string DestHeader { get; set; }
+        string DestPrjHeader { get; set; }
+        string DestDataHeader { get; set; }
+        string StatusHeader { get; set; }
+        string HierarchyHeader { get; set; }
     }
 
     /// <summary>A comparison result that sums up a list of results.</summary>
     public interface ISummaryResult : IBaseResult
     {
-        System.Collections.IList ResultList { get; }
+        IListType ResultList { get; }
     }
 }
 
@@ -402,6 +413,19 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PLC
     }
 
     public class MotionUnitSetting
+    {
+    }
+}
+
+namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
+{
+    /// <summary>The navigation tree's item of a PC unit's module parameter.</summary>
+    public interface IPcUnitModuleParameter : ITreeViewItem
+    {
+    }
+
+    /// <summary>The navigation tree's folder of a PC unit's module parameters.</summary>
+    public interface IPcUnitModuleFolder : ITreeViewItem
     {
     }
 }
