@@ -31,7 +31,6 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
 
         public virtual void UpdatePrintScope()
         {
-            string key = "PrintScope";
         }
     }
 }

@@ -11,7 +11,6 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Print
 
         public virtual void UpdateOptions()
         {
-            string key = "Options";
         }
     }
 }

@@ -13,13 +13,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetColWidth(string szDeclName, int iColNo, int iColWidth)
         {
             string key = "ColWidth|" + szDeclName + "|" + iColNo;
-            bool ok0 = SetValue(key, iColWidth);
+            SetValue(key, iColWidth);
         }
 
         public virtual void SetDefaultColWidth(int iDefaultWidth)
         {
             string key = "DefaultColWidth";
-            bool ok0 = SetValue(key, iDefaultWidth);
+            SetValue(key, iDefaultWidth);
         }
     }
 }

@@ -100,7 +100,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetProgramDbCrc(uint crc)
         {
             string key = "ProgramDbCrc";
-            bool ok0 = SetValue(key, crc);
+            SetValue(key, crc);
         }
 
         public virtual void UpdateProgramDbCrc()

@@ -19,12 +19,11 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetOnlyRebuildAll(bool bIsOnlyRebuildAll)
         {
             string key = "OnlyRebuildAll";
-            bool ok0 = SetValue(key, bIsOnlyRebuildAll);
+            SetValue(key, bIsOnlyRebuildAll);
         }
 
         public virtual void UpdateRootCompiledFlag()
         {
-            string key = "RootCompiledFlag";
         }
     }
 }

@@ -62,53 +62,51 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetAddressHistory(int iPaneNo, global::System.Collections.Generic.List<string> addressHistory)
         {
             string key = "AddressHistory|" + iPaneNo;
-            bool ok0 = SetValue(key, addressHistory == null ? null : new global::System.Collections.Generic.List<string>(addressHistory));
+            SetValue(key, addressHistory == null ? null : new global::System.Collections.Generic.List<string>(addressHistory));
         }
 
         public virtual void SetDeviceBufferMonitorWinNo(int iWinNo)
         {
             string key = "DeviceBufferMonitorWinNo";
-            bool ok0 = SetValue(key, iWinNo);
+            SetValue(key, iWinNo);
         }
 
         public virtual void SetRadix(int iPaneNo, uint uiRadix)
         {
             string key = "Radix|" + iPaneNo;
-            bool ok0 = SetValue(key, uiRadix);
+            SetValue(key, uiRadix);
         }
 
         public virtual void SetReferPrg(int iPaneNo, string referPrg)
         {
             string key = "ReferPrg|" + iPaneNo;
-            bool ok0 = SetValue(key, referPrg);
+            SetValue(key, referPrg);
         }
 
         public virtual void SetSelectDeviceOrBuffer(int iPaneNo, uint uiSelectDeviceOrBuffer)
         {
             string key = "SelectDeviceOrBuffer|" + iPaneNo;
-            bool ok0 = SetValue(key, uiSelectDeviceOrBuffer);
+            SetValue(key, uiSelectDeviceOrBuffer);
         }
 
         public virtual void SetUnitIOHistory(int iPaneNo, global::System.Collections.Generic.List<string> unitIOHistory)
         {
             string key = "UnitIOHistory|" + iPaneNo;
-            bool ok0 = SetValue(key, unitIOHistory == null ? null : new global::System.Collections.Generic.List<string>(unitIOHistory));
+            SetValue(key, unitIOHistory == null ? null : new global::System.Collections.Generic.List<string>(unitIOHistory));
         }
 
         public virtual void SetUpdateModifiedDateOFF()
         {
-            string key = "UpdateModifiedDateOFF";
         }
 
         public virtual void SetUpdateModifiedDateON()
         {
-            string key = "UpdateModifiedDateON";
         }
 
         public virtual void SetZoomScale(ushort usZoomScale)
         {
             string key = "ZoomScale";
-            bool ok0 = SetValue(key, usZoomScale);
+            SetValue(key, usZoomScale);
         }
 
         public virtual string GetDeviceCommentName(int paneNo)
@@ -149,31 +147,31 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetDeviceCommentName(int paneNo, string deviceCommentName)
         {
             string key = "DeviceCommentName|" + paneNo;
-            bool ok0 = SetValue(key, deviceCommentName);
+            SetValue(key, deviceCommentName);
         }
 
         public virtual void SetDeviceInitialValueName(int paneNo, string deviceInitialValueName)
         {
             string key = "DeviceInitialValueName|" + paneNo;
-            bool ok0 = SetValue(key, deviceInitialValueName);
+            SetValue(key, deviceInitialValueName);
         }
 
         public virtual void SetDeviceNameHistory(int paneNo, global::System.Collections.Generic.List<string> deviceNameHistory)
         {
             string key = "DeviceNameHistory|" + paneNo;
-            bool ok0 = SetValue(key, deviceNameHistory == null ? null : new global::System.Collections.Generic.List<string>(deviceNameHistory));
+            SetValue(key, deviceNameHistory == null ? null : new global::System.Collections.Generic.List<string>(deviceNameHistory));
         }
 
         public virtual void SetDisplayType(int paneNo, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DisplayTypeData displayType)
         {
             string key = "DisplayType|" + paneNo;
-            bool ok0 = SetValue(key, displayType);
+            SetValue(key, displayType);
         }
 
         public virtual void SetFilterVisible(int iPaneNo, bool bIsVisible)
         {
             string key = "FilterVisible|" + iPaneNo;
-            bool ok0 = SetValue(key, bIsVisible);
+            SetValue(key, bIsVisible);
         }
     }
 }

@@ -89,31 +89,31 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetDevMemRangeRWHistory(bool bDevMemRangeRWHistory)
         {
             string key = "DevMemRangeRWHistory";
-            bool ok0 = SetValue(key, bDevMemRangeRWHistory);
+            SetValue(key, bDevMemRangeRWHistory);
         }
 
         public virtual void SetDeviceCommentName(int paneNo, string deviceCommentName)
         {
             string key = "DeviceCommentName|" + paneNo;
-            bool ok0 = SetValue(key, deviceCommentName);
+            SetValue(key, deviceCommentName);
         }
 
         public virtual void SetDeviceInitialValueName(int paneNo, string deviceInitialValueName)
         {
             string key = "DeviceInitialValueName|" + paneNo;
-            bool ok0 = SetValue(key, deviceInitialValueName);
+            SetValue(key, deviceInitialValueName);
         }
 
         public virtual void SetDeviceNameHistory(int paneNo, global::System.Collections.Generic.List<string> deviceNameHistory)
         {
             string key = "DeviceNameHistory|" + paneNo;
-            bool ok0 = SetValue(key, deviceNameHistory == null ? null : new global::System.Collections.Generic.List<string>(deviceNameHistory));
+            SetValue(key, deviceNameHistory == null ? null : new global::System.Collections.Generic.List<string>(deviceNameHistory));
         }
 
         public virtual void SetDisplayType(int paneNo, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DisplayTypeData displayType)
         {
             string key = "DisplayType|" + paneNo;
-            bool ok0 = SetValue(key, displayType);
+            SetValue(key, displayType);
         }
 
         public virtual void SetExpDeviceSet(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceSet firstDeviceSet, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceSet lastDeviceSet)
@@ -126,25 +126,25 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetExportSettingDeviceOnly(bool exportSettingDeviceOnly)
         {
             string key = "ExportSettingDeviceOnly";
-            bool ok0 = SetValue(key, exportSettingDeviceOnly);
+            SetValue(key, exportSettingDeviceOnly);
         }
 
         public virtual void SetFilterVisible(int iPaneNo, bool bIsVisible)
         {
             string key = "FilterVisible|" + iPaneNo;
-            bool ok0 = SetValue(key, bIsVisible);
+            SetValue(key, bIsVisible);
         }
 
         public virtual void SetProgramFileName(string ProgramFileName)
         {
             string key = "ProgramFileName";
-            bool ok0 = SetValue(key, ProgramFileName);
+            SetValue(key, ProgramFileName);
         }
 
         public virtual void SetSelectedGlobal(bool bSelectedGlobal)
         {
             string key = "SelectedGlobal";
-            bool ok0 = SetValue(key, bSelectedGlobal);
+            SetValue(key, bSelectedGlobal);
         }
 
     }

@@ -282,7 +282,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetSynchroSettingStatus(bool bEnable)
         {
             string key = "SynchroSettingStatus";
-            bool ok0 = SetValue(key, bEnable);
+            SetValue(key, bEnable);
         }
 
         public virtual bool UpdateDatabaseToProfile(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.STINTELLIUNITCOMMIFDATA> stIntelliUnitVector, global::System.Collections.Generic.Dictionary<string, string> strPartLabelVector)
@@ -295,7 +295,6 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void UpdateModifiedDate()
         {
-            string key = "ModifiedDate";
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetSynchroSettingStatus(bool bEnable)
         {
             string key = "SynchroSettingStatus";
-            bool ok0 = SetValue(key, bEnable);
+            SetValue(key, bEnable);
         }
     }
 }

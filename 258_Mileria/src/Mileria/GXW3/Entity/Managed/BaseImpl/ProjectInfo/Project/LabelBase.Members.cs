@@ -398,31 +398,30 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void SetArgsElementNameTypeToUndefineLabel()
         {
-            string key = "ArgsElementNameTypeToUndefineLabel";
         }
 
         public virtual void SetColumnProperty(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnDefine> lplstColumn)
         {
             string key = "ColumnProperty";
-            bool ok0 = SetValue(key, lplstColumn == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnDefine>(lplstColumn));
+            SetValue(key, lplstColumn == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnDefine>(lplstColumn));
         }
 
         public virtual void SetSortColumnID(int newVal)
         {
             string key = "SortColumnID";
-            bool ok0 = SetValue(key, newVal);
+            SetValue(key, newVal);
         }
 
         public virtual void SetSortDirection(int newVal)
         {
             string key = "SortDirection";
-            bool ok0 = SetValue(key, newVal);
+            SetValue(key, newVal);
         }
 
         public virtual void SetViewFontPercentage(int newVal)
         {
             string key = "ViewFontPercentage";
-            bool ok0 = SetValue(key, newVal);
+            SetValue(key, newVal);
         }
 
         public virtual bool SystemLabelVerUp1to2(global::System.Collections.Generic.List<int> lstRowId)
@@ -449,13 +448,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void UpdateDeviceAssignData(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IDeviceAssign> lplstDeviceAssignData)
         {
             string key = "DeviceAssignData";
-            bool ok0 = SetValue(key, lplstDeviceAssignData == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IDeviceAssign>(lplstDeviceAssignData));
+            SetValue(key, lplstDeviceAssignData == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IDeviceAssign>(lplstDeviceAssignData));
         }
 
         public virtual void UpdateElementwiseCommentList(global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int, int, string, string>> lstComment)
         {
             string key = "ElementwiseCommentList";
-            bool ok0 = SetValue(key, lstComment == null ? null : new global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int, int, string, string>>(lstComment));
+            SetValue(key, lstComment == null ? null : new global::System.Collections.Generic.List<global::System.Tuple<ulong, int, int, int, string, string>>(lstComment));
         }
 
         public virtual bool UpdateElementwiseCommentList(ulong labelId, int lRowID, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.COLUMNID_LIST columnId, string szArrayOffSet, int szBitPos, string szComment)
@@ -473,7 +472,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void UpdateRelationData(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRelationData> lplstRelationData)
         {
             string key = "RelationData";
-            bool ok0 = SetValue(key, lplstRelationData == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRelationData>(lplstRelationData));
+            SetValue(key, lplstRelationData == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRelationData>(lplstRelationData));
         }
 
         public virtual void UpdateRelationDataTables(global::System.Collections.Generic.Dictionary<string, ulong> fbMap, global::System.Collections.Generic.Dictionary<string, ulong> sdtMap)
@@ -492,7 +491,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void UpdateSystemLabelColumnData(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnData> lplstColumnData)
         {
             string key = "SystemLabelColumnData";
-            bool ok0 = SetValue(key, lplstColumnData == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnData>(lplstColumnData));
+            SetValue(key, lplstColumnData == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IColumnData>(lplstColumnData));
         }
 
         public virtual void UpdateUnitElementID(string szUnitName, ulong eOldUnitElementId, ulong eNewUnitElementId, string szVersion)

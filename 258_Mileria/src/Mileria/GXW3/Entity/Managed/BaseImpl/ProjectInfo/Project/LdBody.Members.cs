@@ -228,43 +228,43 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetBitMonitorMode(bool bBitMonitorMode)
         {
             string key = "BitMonitorMode";
-            bool ok0 = SetValue(key, bBitMonitorMode);
+            SetValue(key, bBitMonitorMode);
         }
 
         public virtual void SetColWidth(global::System.Collections.Generic.List<int> lColWidthList)
         {
             string key = "ColWidth";
-            bool ok0 = SetValue(key, lColWidthList == null ? null : new global::System.Collections.Generic.List<int>(lColWidthList));
+            SetValue(key, lColWidthList == null ? null : new global::System.Collections.Generic.List<int>(lColWidthList));
         }
 
         public virtual void SetCursorCol(int iCursorCol)
         {
             string key = "CursorCol";
-            bool ok0 = SetValue(key, iCursorCol);
+            SetValue(key, iCursorCol);
         }
 
         public virtual void SetCursorRow(int iCursorRow)
         {
             string key = "CursorRow";
-            bool ok0 = SetValue(key, iCursorRow);
+            SetValue(key, iCursorRow);
         }
 
         public virtual void SetSkipCRCCheck(bool bSkipCRCCheck)
         {
             string key = "SkipCRCCheck";
-            bool ok0 = SetValue(key, bSkipCRCCheck);
+            SetValue(key, bSkipCRCCheck);
         }
 
         public virtual void SetTopRow(int iTopRow)
         {
             string key = "TopRow";
-            bool ok0 = SetValue(key, iTopRow);
+            SetValue(key, iTopRow);
         }
 
         public virtual void SetUpdateWrapCircuit(bool bUpdateWrapCircuit)
         {
             string key = "UpdateWrapCircuit";
-            bool ok0 = SetValue(key, bUpdateWrapCircuit);
+            SetValue(key, bUpdateWrapCircuit);
         }
 
         public virtual void Undo(int selectMode)
@@ -285,12 +285,10 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void UpdateContactCountIndexer()
         {
-            string key = "ContactCountIndexer";
         }
 
         public virtual void UpdateModifiedDate()
         {
-            string key = "ModifiedDate";
         }
 
         public virtual void UpdateProgramDbCrc(bool bCheckSecurityVersion)
@@ -301,7 +299,6 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void UpdateUndoRedoIndexer()
         {
-            string key = "UndoRedoIndexer";
         }
 
         public virtual string WorkAreaPath

@@ -164,7 +164,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetIsChanged(bool bIsChanged)
         {
             string key = "IsChanged";
-            bool ok0 = SetValue(key, bIsChanged);
+            SetValue(key, bIsChanged);
         }
 
         public virtual void SuspendUnsavedStateFlag(bool bSuspend)

@@ -166,13 +166,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetIndispConfirmed(uint dwConfirmed)
         {
             string key = "IndispConfirmed";
-            bool ok0 = SetValue(key, dwConfirmed);
+            SetValue(key, dwConfirmed);
         }
 
         public virtual void SetModifiedWorkWindow(bool bModified)
         {
             string key = "ModifiedWorkWindow";
-            bool ok0 = SetValue(key, bModified);
+            SetValue(key, bModified);
         }
 
         public virtual uint SetParameterData(uint dwNodeID, global::Mileria.GXW3.Utility.Managed.Parameter.IGCParam_IntermediateParam lpManagedIntParamIF)
@@ -188,7 +188,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetSystemMounting(bool bMount)
         {
             string key = "SystemMounting";
-            bool ok0 = SetValue(key, bMount);
+            SetValue(key, bMount);
         }
 
         public virtual uint StartSetupParameterData()

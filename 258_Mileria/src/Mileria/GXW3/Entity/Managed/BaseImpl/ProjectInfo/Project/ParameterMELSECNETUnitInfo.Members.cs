@@ -88,7 +88,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void SetUsingAutoRefresh(bool useAutoRefresh)
         {
             string key = "UsingAutoRefresh";
-            bool ok0 = SetValue(key, useAutoRefresh);
+            SetValue(key, useAutoRefresh);
         }
     }
 }

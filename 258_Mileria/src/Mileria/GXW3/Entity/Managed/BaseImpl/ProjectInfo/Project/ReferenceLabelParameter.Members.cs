@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void UpdateLabelComment(string comment)
         {
             string key = "LabelComment";
-            bool ok0 = SetValue(key, comment);
+            SetValue(key, comment);
         }
     }
 }

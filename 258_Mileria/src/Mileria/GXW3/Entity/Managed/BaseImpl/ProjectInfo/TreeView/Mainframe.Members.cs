@@ -77,7 +77,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions
         public virtual void SetContinueErrorCodeOpenIF(uint uiErrorCodeOpenIF)
         {
             string key = "ContinueErrorCodeOpenIF";
-            bool ok0 = SetValue(key, uiErrorCodeOpenIF);
+            SetValue(key, uiErrorCodeOpenIF);
         }
 
         public virtual bool SetErrorCodeOpenIF(uint iErrorCodeOpenIF)
@@ -90,13 +90,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions
         public virtual void SetOpenIF(global::Mileria.GXW3.Entity.Managed.Base.User.Functions.StartupMode enumStartupMode)
         {
             string key = "OpenIF";
-            bool ok0 = SetValue(key, enumStartupMode);
+            SetValue(key, enumStartupMode);
         }
 
         public virtual void SetReadOnly(bool bReadOnly)
         {
             string key = "ReadOnly";
-            bool ok0 = SetValue(key, bReadOnly);
+            SetValue(key, bReadOnly);
         }
 
         public virtual bool SetViewStatus(global::Mileria.GXW3.Entity.Managed.Base.User.Functions.ViewStatusValues enumViewStatus)

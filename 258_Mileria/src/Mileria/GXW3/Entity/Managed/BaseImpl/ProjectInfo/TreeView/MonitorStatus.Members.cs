@@ -53,13 +53,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
         public virtual void SetPrgFileForSpecifiedPrgMon(string szPrgFile)
         {
             string key = "PrgFileForSpecifiedPrgMon";
-            bool ok0 = SetValue(key, szPrgFile);
+            SetValue(key, szPrgFile);
         }
 
         public virtual void SetProgramIdForPrgMonitor(int iPrgId)
         {
             string key = "ProgramIdForPrgMonitor";
-            bool ok0 = SetValue(key, iPrgId);
+            SetValue(key, iPrgId);
         }
     }
 }

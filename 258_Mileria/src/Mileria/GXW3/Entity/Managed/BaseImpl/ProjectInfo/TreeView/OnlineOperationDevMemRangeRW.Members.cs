@@ -19,13 +19,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
         public virtual void SetPlcReadInformation(global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PcReadWriteItemDataList ReadWriteInfo)
         {
             string key = "PlcReadInformation";
-            bool ok0 = SetValue(key, ReadWriteInfo);
+            SetValue(key, ReadWriteInfo);
         }
 
         public virtual void SetPlcWriteInformation(global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PcReadWriteItemDataList ReadWriteInfo)
         {
             string key = "PlcWriteInformation";
-            bool ok0 = SetValue(key, ReadWriteInfo);
+            SetValue(key, ReadWriteInfo);
         }
     }
 }

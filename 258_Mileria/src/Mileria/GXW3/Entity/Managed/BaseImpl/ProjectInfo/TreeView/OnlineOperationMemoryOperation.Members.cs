@@ -51,19 +51,19 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
         public virtual void SetGlobelLabelValueInfo(bool bForCpuFlag, global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.LabelValueInfoList vecGlobelLabelValueInfo)
         {
             string key = "GlobelLabelValueInfo|" + bForCpuFlag;
-            bool ok0 = SetValue(key, vecGlobelLabelValueInfo);
+            SetValue(key, vecGlobelLabelValueInfo);
         }
 
         public virtual void SetLabelValueInfoStatus(bool bForCpuFlag, uint wReturnStatus)
         {
             string key = "LabelValueInfoStatus|" + bForCpuFlag;
-            bool ok0 = SetValue(key, wReturnStatus);
+            SetValue(key, wReturnStatus);
         }
 
         public virtual void SetLabelValueInfoXmlPath(bool bForCpuFlag, string strLabelValueXmlPath)
         {
             string key = "LabelValueInfoXmlPath|" + bForCpuFlag;
-            bool ok0 = SetValue(key, strLabelValueXmlPath);
+            SetValue(key, strLabelValueXmlPath);
         }
 
         public virtual void SetLabelXmlInfoData(ref global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.LabelXmlInfo LabelXmlData)
@@ -74,7 +74,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
         public virtual void SetLocalLabelValueInfo(bool bForCpuFlag, global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.LabelValueInfoList vecLocalLabelValueInfo)
         {
             string key = "LocalLabelValueInfo|" + bForCpuFlag;
-            bool ok0 = SetValue(key, vecLocalLabelValueInfo);
+            SetValue(key, vecLocalLabelValueInfo);
         }
     }
 }

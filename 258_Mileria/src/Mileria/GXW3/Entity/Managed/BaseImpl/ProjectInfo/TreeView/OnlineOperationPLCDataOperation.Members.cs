@@ -139,13 +139,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
         public virtual void SetCalcProfileData(global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.CalcProfileMgmtData calcProfileMgmtData)
         {
             string key = "CalcProfileData";
-            bool ok0 = SetValue(key, calcProfileMgmtData);
+            SetValue(key, calcProfileMgmtData);
         }
 
         public virtual void SetMemCardPath(ulong stProjectID, string szPath)
         {
             string key = "MemCardPath|" + stProjectID;
-            bool ok0 = SetValue(key, szPath);
+            SetValue(key, szPath);
         }
 
         public virtual void SetMemoryCapacityCalcResultDlgData(int iDispOption, ulong ulOfflineSDCardSize)
@@ -158,13 +158,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
         public virtual void SetPLCProgressAutoClose(bool bPLCProgressAutoClose)
         {
             string key = "PLCProgressAutoClose";
-            bool ok0 = SetValue(key, bPLCProgressAutoClose);
+            SetValue(key, bPLCProgressAutoClose);
         }
 
         public virtual void SetPLCReadNewRead(bool bNewRead)
         {
             string key = "PLCReadNewRead";
-            bool ok0 = SetValue(key, bNewRead);
+            SetValue(key, bNewRead);
         }
 
         public virtual void SetPLCReadingFlg(bool bPLCReadingFlg, bool bExecutePLCRead, uint ulLastError)
@@ -193,61 +193,61 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
         public virtual void SetPlcReadInformation(global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PcReadWriteItemDataList ReadWriteInfo)
         {
             string key = "PlcReadInformation";
-            bool ok0 = SetValue(key, ReadWriteInfo);
+            SetValue(key, ReadWriteInfo);
         }
 
         public virtual void SetPlcWriteInformation(global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PcReadWriteItemDataList ReadWriteInfo)
         {
             string key = "PlcWriteInformation";
-            bool ok0 = SetValue(key, ReadWriteInfo);
+            SetValue(key, ReadWriteInfo);
         }
 
         public virtual void SetReadingLeftCapacitySetData(bool bReadLeftCapacity)
         {
             string key = "ReadingLeftCapacitySetData";
-            bool ok0 = SetValue(key, bReadLeftCapacity);
+            SetValue(key, bReadLeftCapacity);
         }
 
         public virtual void SetSafetyProgramSettingList(global::System.Collections.Generic.List<string> list)
         {
             string key = "SafetyProgramSettingList";
-            bool ok0 = SetValue(key, list == null ? null : new global::System.Collections.Generic.List<string>(list));
+            SetValue(key, list == null ? null : new global::System.Collections.Generic.List<string>(list));
         }
 
         public virtual void SetSecurityVersionFromSourceInfo(int iSecurityVersion)
         {
             string key = "SecurityVersionFromSourceInfo";
-            bool ok0 = SetValue(key, iSecurityVersion);
+            SetValue(key, iSecurityVersion);
         }
 
         public virtual void SetSimAllConvertLabelFlag(bool bSimAllConvertLabelFlag)
         {
             string key = "SimAllConvertLabelFlag";
-            bool ok0 = SetValue(key, bSimAllConvertLabelFlag);
+            SetValue(key, bSimAllConvertLabelFlag);
         }
 
         public virtual void SetSimAutoWriteFlag(bool bSimAutoWriteFlag)
         {
             string key = "SimAutoWriteFlag";
-            bool ok0 = SetValue(key, bSimAutoWriteFlag);
+            SetValue(key, bSimAutoWriteFlag);
         }
 
         public virtual void SetSimPLCWriteConvertAllFlag(bool bSimPLCWriteConvertAllFlag)
         {
             string key = "SimPLCWriteConvertAllFlag";
-            bool ok0 = SetValue(key, bSimPLCWriteConvertAllFlag);
+            SetValue(key, bSimPLCWriteConvertAllFlag);
         }
 
         public virtual void SetSimPLCWriteConvertAllHoldFlag(bool bSimPLCWriteConvertAllHoldFlag)
         {
             string key = "SimPLCWriteConvertAllHoldFlag";
-            bool ok0 = SetValue(key, bSimPLCWriteConvertAllHoldFlag);
+            SetValue(key, bSimPLCWriteConvertAllHoldFlag);
         }
 
         public virtual void SetSimStartUpFlag(bool bSimStartUpFlag)
         {
             string key = "SimStartUpFlag";
-            bool ok0 = SetValue(key, bSimStartUpFlag);
+            SetValue(key, bSimStartUpFlag);
         }
     }
 }

@@ -47,19 +47,19 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
         public virtual void SetDiagnosticMonitorInformation(global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DiagnosticMonitorInfoList DiagnosticMonitorInfo)
         {
             string key = "DiagnosticMonitorInformation";
-            bool ok0 = SetValue(key, DiagnosticMonitorInfo);
+            SetValue(key, DiagnosticMonitorInfo);
         }
 
         public virtual void SetErrCodeDispFormat(global::System.ValueType iCardinalNum)
         {
             string key = "ErrCodeDispFormat";
-            bool ok0 = SetValue(key, iCardinalNum);
+            SetValue(key, iCardinalNum);
         }
 
         public virtual void SetSysMonStatus(bool bStatus)
         {
             string key = "SysMonStatus";
-            bool ok0 = SetValue(key, bStatus);
+            SetValue(key, bStatus);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.SystemInfo
         public virtual void SetUISilentMode(bool bSilent)
         {
             string key = "UISilentMode";
-            bool ok0 = SetValue(key, bSilent);
+            SetValue(key, bSilent);
         }
     }
 }

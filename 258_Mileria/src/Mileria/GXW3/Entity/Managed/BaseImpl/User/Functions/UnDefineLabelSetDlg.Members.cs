@@ -21,13 +21,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions
         public virtual void SetIsAddedToLastRow(bool newVal)
         {
             string key = "IsAddedToLastRow";
-            bool ok0 = SetValue(key, newVal);
+            SetValue(key, newVal);
         }
 
         public virtual void SetLabelEditorShowFlag(bool newVal)
         {
             string key = "LabelEditorShowFlag";
-            bool ok0 = SetValue(key, newVal);
+            SetValue(key, newVal);
         }
     }
 }

@@ -83,49 +83,49 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.MemoryDump
         public virtual void SetFileRegisterNames(global::System.Collections.Generic.List<string> managedValues)
         {
             string key = "FileRegisterNames";
-            bool ok0 = SetValue(key, managedValues == null ? null : new global::System.Collections.Generic.List<string>(managedValues));
+            SetValue(key, managedValues == null ? null : new global::System.Collections.Generic.List<string>(managedValues));
         }
 
         public virtual void SetOpeningMemoryDumpFile(string szPath)
         {
             string key = "OpeningMemoryDumpFile";
-            bool ok0 = SetValue(key, szPath);
+            SetValue(key, szPath);
         }
 
         public virtual void SetProgramFileNames(global::System.Collections.Generic.List<string> managedValues)
         {
             string key = "ProgramFileNames";
-            bool ok0 = SetValue(key, managedValues == null ? null : new global::System.Collections.Generic.List<string>(managedValues));
+            SetValue(key, managedValues == null ? null : new global::System.Collections.Generic.List<string>(managedValues));
         }
 
         public virtual void SetSelectedFileRegisterName(string managedValue)
         {
             string key = "SelectedFileRegisterName";
-            bool ok0 = SetValue(key, managedValue);
+            SetValue(key, managedValue);
         }
 
         public virtual void SetSelectedProgramFileName(string managedValue)
         {
             string key = "SelectedProgramFileName";
-            bool ok0 = SetValue(key, managedValue);
+            SetValue(key, managedValue);
         }
 
         public virtual void SetTriggerDeviceName(string managedValue)
         {
             string key = "TriggerDeviceName";
-            bool ok0 = SetValue(key, managedValue);
+            SetValue(key, managedValue);
         }
 
         public virtual void SetTriggerErrorCode(ushort wTriggerErrorCode)
         {
             string key = "TriggerErrorCode";
-            bool ok0 = SetValue(key, wTriggerErrorCode);
+            SetValue(key, wTriggerErrorCode);
         }
 
         public virtual void SetTriggerReason(ushort wTriggerReason)
         {
             string key = "TriggerReason";
-            bool ok0 = SetValue(key, wTriggerReason);
+            SetValue(key, wTriggerReason);
         }
     }
 }

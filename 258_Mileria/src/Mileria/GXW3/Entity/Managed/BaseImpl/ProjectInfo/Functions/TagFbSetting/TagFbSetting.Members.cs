@@ -126,66 +126,65 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.TagFbSettin
         public virtual void SetBuildID(string szBuildId)
         {
             string key = "BuildID";
-            bool ok0 = SetValue(key, szBuildId);
+            SetValue(key, szBuildId);
         }
 
         public virtual void SetForceCloseTagFbSettingWindow(bool bForceCloseWindow)
         {
             string key = "ForceCloseTagFbSettingWindow";
-            bool ok0 = SetValue(key, bForceCloseWindow);
+            SetValue(key, bForceCloseWindow);
         }
 
         public virtual void SetHeadPointFileRegisterZR(int iHeadPointFileRegisterZR)
         {
             string key = "HeadPointFileRegisterZR";
-            bool ok0 = SetValue(key, iHeadPointFileRegisterZR);
+            SetValue(key, iHeadPointFileRegisterZR);
         }
 
         public virtual void SetLimitToNumberOfCharacters(bool bLimitToNumberOfCharacters)
         {
             string key = "LimitToNumberOfCharacters";
-            bool ok0 = SetValue(key, bLimitToNumberOfCharacters);
+            SetValue(key, bLimitToNumberOfCharacters);
         }
 
         public virtual void SetMaxTagFB(int iMaxTagFB)
         {
             string key = "MaxTagFB";
-            bool ok0 = SetValue(key, iMaxTagFB);
+            SetValue(key, iMaxTagFB);
         }
 
         public virtual void SetRemoveUnderscoreOfTagName(bool bRemoveUnderscoreOfTagName)
         {
             string key = "RemoveUnderscoreOfTagName";
-            bool ok0 = SetValue(key, bRemoveUnderscoreOfTagName);
+            SetValue(key, bRemoveUnderscoreOfTagName);
         }
 
         public virtual void SetTagCommTransactionsPerScan(int iTagCommTransactionsPerScan)
         {
             string key = "TagCommTransactionsPerScan";
-            bool ok0 = SetValue(key, iTagCommTransactionsPerScan);
+            SetValue(key, iTagCommTransactionsPerScan);
         }
 
         public virtual void SetTagFbGridProperty(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbGridPropertyModel tagFbGridProperty)
         {
             string key = "TagFbGridProperty";
-            bool ok0 = SetValue(key, tagFbGridProperty);
+            SetValue(key, tagFbGridProperty);
         }
 
         public virtual void SetTagFbMinAppVersion()
         {
-            string key = "TagFbMinAppVersion";
         }
 
         public virtual void SetTagFbSettingApplyRows(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)
         {
             string key = "TagFbSettingApplyRows";
-            bool ok0 = SetValue(key, listTagFbSettingInfo == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(listTagFbSettingInfo));
+            SetValue(key, listTagFbSettingInfo == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(listTagFbSettingInfo));
         }
 
         public virtual void SetTagFbSettingChange(bool bTagFbSettingChange)
         {
             string key = "TagFbSettingChange";
-            bool ok0 = SetValue(key, bTagFbSettingChange);
+            SetValue(key, bTagFbSettingChange);
         }
 
         public virtual bool SetTagFbSettingRows(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)

@@ -14,7 +14,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineProgramChang
         public virtual void SetReflectChangeFlag(bool bReflectChangeFlag)
         {
             string key = "ReflectChangeFlag";
-            bool ok0 = SetValue(key, bReflectChangeFlag);
+            SetValue(key, bReflectChangeFlag);
         }
     }
 }

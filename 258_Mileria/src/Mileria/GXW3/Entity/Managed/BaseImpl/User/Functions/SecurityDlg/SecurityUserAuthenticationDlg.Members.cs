@@ -13,7 +13,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.SecurityDlg
         public virtual void SetUserAuthDestination(ulong stProjectID, bool bDestination)
         {
             string key = "UserAuthDestination|" + stProjectID;
-            bool ok0 = SetValue(key, bDestination);
+            SetValue(key, bDestination);
         }
     }
 }

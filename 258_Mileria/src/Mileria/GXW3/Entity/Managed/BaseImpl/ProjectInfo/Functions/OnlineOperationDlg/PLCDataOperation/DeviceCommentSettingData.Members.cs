@@ -14,7 +14,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
         public virtual void SetUnsavedStateFlag(bool bUnsavedStateFlag)
         {
             string key = "UnsavedStateFlag";
-            bool ok0 = SetValue(key, bUnsavedStateFlag);
+            SetValue(key, bUnsavedStateFlag);
         }
     }
 }

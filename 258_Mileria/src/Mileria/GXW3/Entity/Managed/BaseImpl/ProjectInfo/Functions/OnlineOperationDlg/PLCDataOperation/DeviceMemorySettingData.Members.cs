@@ -56,31 +56,31 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
         public virtual void SetDestDevMemName(string DevMemName)
         {
             string key = "DestDevMemName";
-            bool ok0 = SetValue(key, DevMemName);
+            SetValue(key, DevMemName);
         }
 
         public virtual void SetDeviceMemoryData(string szDevMemName, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.DeviceMemoryItemDataList DeviceMemoryInfo)
         {
             string key = "DeviceMemoryData|" + szDevMemName;
-            bool ok0 = SetValue(key, DeviceMemoryInfo);
+            SetValue(key, DeviceMemoryInfo);
         }
 
         public virtual void SetPCDevMemName(string DevMemName)
         {
             string key = "PCDevMemName";
-            bool ok0 = SetValue(key, DevMemName);
+            SetValue(key, DevMemName);
         }
 
         public virtual void SetReadDeviceMemoryName(string DevMemName)
         {
             string key = "ReadDeviceMemoryName";
-            bool ok0 = SetValue(key, DevMemName);
+            SetValue(key, DevMemName);
         }
 
         public virtual void SetUnsavedStateFlag(bool bUnsavedStateFlag)
         {
             string key = "UnsavedStateFlag";
-            bool ok0 = SetValue(key, bUnsavedStateFlag);
+            SetValue(key, bUnsavedStateFlag);
         }
     }
 }

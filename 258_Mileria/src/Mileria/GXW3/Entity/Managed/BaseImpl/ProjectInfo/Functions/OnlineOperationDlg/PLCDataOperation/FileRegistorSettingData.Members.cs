@@ -50,25 +50,25 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
         public virtual void SetDestDevMemName(string DevMemName)
         {
             string key = "DestDevMemName";
-            bool ok0 = SetValue(key, DevMemName);
+            SetValue(key, DevMemName);
         }
 
         public virtual void SetFileRegistorData(string szDataName, int iMode, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.FileRegistorItemData FileRegistorInfo)
         {
             string key = "FileRegistorData|" + szDataName + "|" + iMode;
-            bool ok0 = SetValue(key, FileRegistorInfo);
+            SetValue(key, FileRegistorInfo);
         }
 
         public virtual void SetPCDevMemName(string DevMemName)
         {
             string key = "PCDevMemName";
-            bool ok0 = SetValue(key, DevMemName);
+            SetValue(key, DevMemName);
         }
 
         public virtual void SetUnsavedStateFlag(bool bUnsavedStateFlag)
         {
             string key = "UnsavedStateFlag";
-            bool ok0 = SetValue(key, bUnsavedStateFlag);
+            SetValue(key, bUnsavedStateFlag);
         }
     }
 }

@@ -83,25 +83,25 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
         public virtual void SetAllConvertLabelFlag(bool bAllConvertLabelFlag)
         {
             string key = "AllConvertLabelFlag";
-            bool ok0 = SetValue(key, bAllConvertLabelFlag);
+            SetValue(key, bAllConvertLabelFlag);
         }
 
         public virtual void SetConnectionURL(string connUrl)
         {
             string key = "ConnectionURL";
-            bool ok0 = SetValue(key, connUrl);
+            SetValue(key, connUrl);
         }
 
         public virtual void SetDirtyFlag(bool bDirtyFlag)
         {
             string key = "DirtyFlag";
-            bool ok0 = SetValue(key, bDirtyFlag);
+            SetValue(key, bDirtyFlag);
         }
 
         public virtual void SetFbReservedAreaExceed(bool bFbReservedAreaExceed)
         {
             string key = "FbReservedAreaExceed";
-            bool ok0 = SetValue(key, bFbReservedAreaExceed);
+            SetValue(key, bFbReservedAreaExceed);
         }
 
         public virtual bool SetPLCVerifyDataList(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.PLCDataOpeCheckData> selectDataList)
@@ -121,13 +121,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
         public virtual void SetPLCWriteConvertAllFlag(bool bPLCWriteConvertAllFlag)
         {
             string key = "PLCWriteConvertAllFlag";
-            bool ok0 = SetValue(key, bPLCWriteConvertAllFlag);
+            SetValue(key, bPLCWriteConvertAllFlag);
         }
 
         public virtual void SetPLCWriteConvertAllHoldFlag(bool bPLCWriteConvertAllHoldFlag)
         {
             string key = "PLCWriteConvertAllHoldFlag";
-            bool ok0 = SetValue(key, bPLCWriteConvertAllHoldFlag);
+            SetValue(key, bPLCWriteConvertAllHoldFlag);
         }
 
         public virtual bool SetPLCWriteDataList(global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.PLCDataOpeCheckData> selectDataList)
@@ -140,13 +140,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
         public virtual void SetSymbolicInfoWriteMode(int dwSymbolicInfoWriteMode)
         {
             string key = "SymbolicInfoWriteMode";
-            bool ok0 = SetValue(key, dwSymbolicInfoWriteMode);
+            SetValue(key, dwSymbolicInfoWriteMode);
         }
 
         public virtual void SetUnsavedStateFlag(bool bUnsavedStateFlag)
         {
             string key = "UnsavedStateFlag";
-            bool ok0 = SetValue(key, bUnsavedStateFlag);
+            SetValue(key, bUnsavedStateFlag);
         }
     }
 }

@@ -28,13 +28,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
         public virtual void SetPositioningDetailData(ulong elemID, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.PositioningDetailDataList PositioningDetailInfo)
         {
             string key = "PositioningDetailData|" + elemID;
-            bool ok0 = SetValue(key, PositioningDetailInfo);
+            SetValue(key, PositioningDetailInfo);
         }
 
         public virtual void SetUnsavedStateFlag(bool bUnsavedStateFlag)
         {
             string key = "UnsavedStateFlag";
-            bool ok0 = SetValue(key, bUnsavedStateFlag);
+            SetValue(key, bUnsavedStateFlag);
         }
     }
 }

@@ -20,13 +20,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
         public virtual void SetProgramData(int iKind, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.ProgramItemDataList ProgramInfo)
         {
             string key = "ProgramData|" + iKind;
-            bool ok0 = SetValue(key, ProgramInfo);
+            SetValue(key, ProgramInfo);
         }
 
         public virtual void SetUnsavedStateFlag(bool bUnsavedStateFlag)
         {
             string key = "UnsavedStateFlag";
-            bool ok0 = SetValue(key, bUnsavedStateFlag);
+            SetValue(key, bUnsavedStateFlag);
         }
     }
 }

@@ -28,13 +28,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
         public virtual void SetSerialDetailData(ulong elemID, global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.SerialDetailData SerialDetailInfo)
         {
             string key = "SerialDetailData|" + elemID;
-            bool ok0 = SetValue(key, SerialDetailInfo);
+            SetValue(key, SerialDetailInfo);
         }
 
         public virtual void SetUnsavedStateFlag(bool bUnsavedStateFlag)
         {
             string key = "UnsavedStateFlag";
-            bool ok0 = SetValue(key, bUnsavedStateFlag);
+            SetValue(key, bUnsavedStateFlag);
         }
     }
 }

@@ -20,13 +20,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
         public virtual void SetSlaveUnitSettingData(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.SlaveUnitSettingDataList SlaveUnitSettingInfo, bool bSafety)
         {
             string key = "SlaveUnitSettingData|" + SlaveUnitSettingInfo;
-            bool ok0 = SetValue(key, bSafety);
+            SetValue(key, bSafety);
         }
 
         public virtual void SetUnsavedStateFlag(bool bUnsavedStateFlag)
         {
             string key = "UnsavedStateFlag";
-            bool ok0 = SetValue(key, bUnsavedStateFlag);
+            SetValue(key, bUnsavedStateFlag);
         }
     }
 }

@@ -19,13 +19,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
         public virtual void SetDeviceMemoryData(string szDevMemName, global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PLCDataOperation.DeviceMemoryItemDataList DeviceMemoryInfo)
         {
             string key = "DeviceMemoryData|" + szDevMemName;
-            bool ok0 = SetValue(key, DeviceMemoryInfo);
+            SetValue(key, DeviceMemoryInfo);
         }
 
         public virtual void SetReadDeviceMemoryName(string DevMemName)
         {
             string key = "ReadDeviceMemoryName";
-            bool ok0 = SetValue(key, DevMemName);
+            SetValue(key, DevMemName);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
         public virtual void SetFileRegistorData(int iMode, global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PLCDataOperation.FileRegistorItemData FileRegistorInfo)
         {
             string key = "FileRegistorData|" + iMode;
-            bool ok0 = SetValue(key, FileRegistorInfo);
+            SetValue(key, FileRegistorInfo);
         }
     }
 }

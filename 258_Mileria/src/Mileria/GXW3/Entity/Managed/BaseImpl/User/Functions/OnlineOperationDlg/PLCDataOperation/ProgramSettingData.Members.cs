@@ -13,7 +13,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
         public virtual void SetProgramData(int iKind, global::Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PLCDataOperation.ProgramItemDataList ProgramInfo)
         {
             string key = "ProgramData|" + iKind;
-            bool ok0 = SetValue(key, ProgramInfo);
+            SetValue(key, ProgramInfo);
         }
     }
 }
