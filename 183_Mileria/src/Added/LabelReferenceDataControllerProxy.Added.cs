@@ -95,7 +95,8 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
         /// <summary>The comment of the label instanceName in the label list LabelID; empty when it has none.</summary>
         public virtual string SeeAssignedComment(ulong LabelID, string instanceName)
         {
-            IRowData row = Rows(GetManagedLabelBase(LabelID)).Find(r => r.GetStringValue(COLUMNID_LIST.COLUMNID_LABELNAME) == instanceName);
+            IRowData row = null;
+            SeeLabelInfoByLabelName(LabelID, instanceName, ref row, null);
             return row?.GetStringValue(COLUMNID_LIST.COLUMNID_COMMENT1) ?? "";
         }
 
