@@ -31,7 +31,8 @@ namespace Dialogs.Tests
             {
                 var project = provider.FindRoot("Project") ?? provider.CreateRoot("", Path.GetTempPath(), "Project");
                 IElement local = provider.CreateElement(ProjectTypes.LocalLabel, "MAIN_LOCAL", project);
-                var bridge = (ProjectAndTreeViewBridge)provider.CreateElement(TreeViewTypes.ProjectAndTreeViewBridge, "Bridge", project);
+                var bridge = (ProjectAndTreeViewBridge)(project.FindFirstDescendant(TreeViewTypes.ProjectAndTreeViewBridge)
+                    ?? provider.CreateElement(TreeViewTypes.ProjectAndTreeViewBridge, "Bridge", project));
                 var folder = (GlobalLabelFolder)provider.CreateElement(TreeViewTypes.GlobalLabelFolder, "Global Label", project);
                 var order = new List<ulong>();
                 foreach (var name in new[] { "GlobalB", "Ax+Global", "GlobalS", "GlobalA" })

@@ -815,19 +815,19 @@ namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Impl
             Icon setIcon = null;
             // All bodies share one POU, so the first body's parent language picks one icon for
             // every row. Other languages get the not-supported icon.
-            if (POU_LANG_TYPE.POU_LANG_LD == langType)
+            if (POU_LANG_TYPE.LD == langType)
             {
                 setIcon = Properties.Resources.IconLdBody;
             }
-            else if (POU_LANG_TYPE.POU_LANG_ST == langType)
+            else if (POU_LANG_TYPE.ST == langType)
             {
                 setIcon = Properties.Resources.IconStBody;
             }
-            else if (POU_LANG_TYPE.POU_LANG_SFC == langType)
+            else if (POU_LANG_TYPE.SFC == langType)
             {
                 setIcon = Properties.Resources.IconSfcBody;
             }
-            else if (POU_LANG_TYPE.POU_LANG_FBD == langType)
+            else if (POU_LANG_TYPE.FBD == langType)
             {
                 setIcon = Properties.Resources.IconFbdBody;
             }
@@ -1170,6 +1170,36 @@ namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Impl
             catch (System.OutOfMemoryException)
             {
                 throw new Gxw3SystemException();
+            }
+        }
+
+        /// <summary>
+        /// Adds the POUs under a navigation tree folder to the list in the order the tree shows
+        /// them: each item's project element through the bridge, a POU added, a folder or file
+        /// walked in turn.
+        /// </summary>
+        private void GetPouProjectElementTreeViewOrder(ITreeViewCategory parent, EntityProvider provider, IProjectAndTreeViewBridge bridge, ref List<IElement> pouList)
+        {
+            if ((null == parent) || (null == bridge))
+            {
+                return;
+            }
+            List<ulong> sortIdList = parent.GetSortIdList();
+            if (null == sortIdList)
+            {
+                return;
+            }
+            foreach (ulong treeViewElementId in sortIdList)
+            {
+                IElement element = provider.FindElement(bridge.GetProjectElementId(treeViewElementId));
+                if (element is IPou)
+                {
+                    pouList.Add(element);
+                }
+                else
+                {
+                    GetPouProjectElementTreeViewOrder(provider.FindElement(treeViewElementId) as ITreeViewCategory, provider, bridge, ref pouList);
+                }
             }
         }
 

@@ -846,7 +846,7 @@ namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Impl
 
                 switch (prgPou.LangType)
                 {
-                    case POU_LANG_TYPE.POU_LANG_TYPE_LADDER:
+                    case POU_LANG_TYPE.LD:
                         if (isSafetyPrgPou)
                         {
                             icon = Resources.IconSafetyLadder;
@@ -856,7 +856,7 @@ namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Impl
                             icon = Resources.IconLadder;
                         }
                         break;
-                    case POU_LANG_TYPE.POU_LANG_TYPE_ST:
+                    case POU_LANG_TYPE.ST:
                         if (isSafetyPrgPou)
                         {
                             icon = Resources.IconSafetyST;
@@ -866,7 +866,7 @@ namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Impl
                             icon = Resources.IconST;
                         }
                         break;
-                    case POU_LANG_TYPE.POU_LANG_TYPE_FBD:
+                    case POU_LANG_TYPE.FBD:
                         if (isSafetyPrgPou)
                         {
                             icon = Resources.IconSafetyFBD;
@@ -1382,7 +1382,7 @@ namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Impl
                     if (programFile.UseProcessEx)
                     {
                         int execType = 0;
-                        programSetting.GetExeType(ref execType, programFile.Name);
+                        programSetting.GetExeType(out execType, programFile.Name);
                         if (ExecuteType.Scan == execType)
                         {
                             continue;

@@ -188,8 +188,8 @@ namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Impl
                 int processOutputHeight = 0;
 
                 GetUserProgramExecuteOrderDlgElement().GetProgramExecuteOrderForProcessDlgSize(
-                    ref processOutputWidth,
-                    ref processOutputHeight);
+                    out processOutputWidth,
+                    out processOutputHeight);
                 // A width or height of 0 means no size has been saved yet, so the designer size is
                 // kept.
                 if (0 != (processOutputWidth * processOutputHeight))
@@ -281,17 +281,17 @@ namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Impl
 
             switch (option.CycleHighSpeed)
             {
-                case Cycle_High_Speed._5:
+                case Cycle_High_Speed.Cycle_High_Speed_Value_50MS:
                     {
                         settingValue = 50;
                         break;
                     }
-                case Cycle_High_Speed._10:
+                case Cycle_High_Speed.Cycle_High_Speed_Value_100MS:
                     {
                         settingValue = 100;
                         break;
                     }
-                case Cycle_High_Speed._20:
+                case Cycle_High_Speed.Cycle_High_Speed_Value_200MS:
                     {
                         // The _20 setting maps to 200 through this constant, which is also the row
                         // count above which the progress bar is shown.
@@ -310,22 +310,22 @@ namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Impl
             string settingString = string.Empty;
             switch (option.CycleMiddleSpeed)
             {
-                case Cycle_Middle_Speed._2:
+                case Cycle_Middle_Speed.Cycle_Middle_Speed_Value_2:
                     {
                         settingString = StringTable.GetString((GXW3StringID)StringID.IDS_OPT_CHILD_NUMBER2);
                         break;
                     }
-                case Cycle_Middle_Speed._3:
+                case Cycle_Middle_Speed.Cycle_Middle_Speed_Value_3:
                     {
                         settingString = StringTable.GetString((GXW3StringID)StringID.IDS_OPT_CHILD_NUMBER3);
                         break;
                     }
-                case Cycle_Middle_Speed._4:
+                case Cycle_Middle_Speed.Cycle_Middle_Speed_Value_4:
                     {
                         settingString = StringTable.GetString((GXW3StringID)StringID.IDS_OPT_CHILD_NUMBER4);
                         break;
                     }
-                case Cycle_Middle_Speed._5:
+                case Cycle_Middle_Speed.Cycle_Middle_Speed_Value_5:
                     {
                         settingString = StringTable.GetString((GXW3StringID)StringID.IDS_OPT_CHILD_NUMBER5);
                         break;
@@ -345,27 +345,27 @@ namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Impl
             string settingString = string.Empty;
             switch (option.CycleLowSpeed)
             {
-                case Cycle_Low_Speed._5:
+                case Cycle_Low_Speed.Cycle_Low_Speed_Value_5:
                     {
                         settingString = StringTable.GetString((GXW3StringID)StringID.IDS_OPT_CHILD_NUMBER5);
                         break;
                     }
-                case Cycle_Low_Speed._10:
+                case Cycle_Low_Speed.Cycle_Low_Speed_Value_10:
                     {
                         settingString = StringTable.GetString((GXW3StringID)StringID.IDS_OPT_CHILD_NUMBER10);
                         break;
                     }
-                case Cycle_Low_Speed._20:
+                case Cycle_Low_Speed.Cycle_Low_Speed_Value_20:
                     {
                         settingString = StringTable.GetString((GXW3StringID)StringID.IDS_OPT_CHILD_NUMBER20);
                         break;
                     }
-                case Cycle_Low_Speed._25:
+                case Cycle_Low_Speed.Cycle_Low_Speed_Value_25:
                     {
                         settingString = StringTable.GetString((GXW3StringID)StringID.IDS_OPT_CHILD_NUMBER25);
                         break;
                     }
-                case Cycle_Low_Speed._50:
+                case Cycle_Low_Speed.Cycle_Low_Speed_Value_50:
                     {
                         settingString = StringTable.GetString((GXW3StringID)StringID.IDS_OPT_CHILD_NUMBER50);
                         break;
@@ -539,17 +539,17 @@ namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Impl
             {
                 switch (prgPou.GetExecutionInterval())
                 {
-                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ExecutionIntervalType.HIGH_SPEED:
+                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ExecutionIntervalType.High:
                         {
                             newRow[DATATABLE_COLUMN_EXECUTIONINTERVAL] = HIGH_SPEED;
                             break;
                         }
-                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ExecutionIntervalType.NORMAL_SPEED:
+                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ExecutionIntervalType.Normal:
                         {
                             newRow[DATATABLE_COLUMN_EXECUTIONINTERVAL] = NORMAL_SPEED;
                             break;
                         }
-                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ExecutionIntervalType.LOW_SPEED:
+                    case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ExecutionIntervalType.Low:
                         {
                             newRow[DATATABLE_COLUMN_EXECUTIONINTERVAL] = LOW_SPEED;
                             break;
@@ -1157,15 +1157,15 @@ namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Impl
                     int executionInterval = 0;
                     if (strExecutionInterval == this.HIGH_SPEED)
                     {
-                        executionInterval = (int)(ExecutionIntervalType.HIGH_SPEED);
+                        executionInterval = (int)(ExecutionIntervalType.High);
                     }
                     else if (strExecutionInterval == this.NORMAL_SPEED)
                     {
-                        executionInterval = (int)(ExecutionIntervalType.NORMAL_SPEED);
+                        executionInterval = (int)(ExecutionIntervalType.Normal);
                     }
                     else if (strExecutionInterval == this.LOW_SPEED)
                     {
-                        executionInterval = (int)(ExecutionIntervalType.LOW_SPEED);
+                        executionInterval = (int)(ExecutionIntervalType.Low);
                     }
                     else
                     {

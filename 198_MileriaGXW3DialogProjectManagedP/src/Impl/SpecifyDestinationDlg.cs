@@ -141,6 +141,35 @@ namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Impl
         }
 
         /// <summary>
+        /// Fills the three combo boxes: the programs in order, and before them in the destination
+        /// box the front position; the source boxes start at the given program, the destination at
+        /// the front. With no program the boxes are disabled.
+        /// </summary>
+        private void LocalSetComboBoxItems()
+        {
+            cmbMoveFromFront.Items.Clear();
+            cmbMoveFromEnd.Items.Clear();
+            cmbMoveTo.Items.Clear();
+            cmbMoveTo.Items.Add(m_comboboxItemFrontPosition);
+            foreach (ICompilableData prgPou in m_prgPouList)
+            {
+                string name = (null == prgPou) ? string.Empty : prgPou.Name;
+                cmbMoveFromFront.Items.Add(name);
+                cmbMoveFromEnd.Items.Add(name);
+                cmbMoveTo.Items.Add(name);
+            }
+            LocalSetEnableControls(0 < m_prgPouList.Count);
+            if (0 == m_prgPouList.Count)
+            {
+                return;
+            }
+            int index = ((0 <= m_selectedIndex) && (m_selectedIndex < m_prgPouList.Count)) ? m_selectedIndex : 0;
+            cmbMoveFromFront.SelectedIndex = index;
+            cmbMoveFromEnd.SelectedIndex = index;
+            cmbMoveTo.SelectedIndex = 0;
+        }
+
+        /// <summary>
         /// ユーザエレメント選択コンボボックス設定
         /// </summary>
         /// <param name="isEnable">活性</param>

@@ -31,7 +31,7 @@ namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Properties
         internal static Icon IconNotSupported => Draw("?", Color.LightGray);
 
         /// <summary>The mark of the row an execute order move goes to.</summary>
-        internal static Icon IconArrow => Draw("\u2192", Color.White);
+        internal static Bitmap IconArrow => Draw("\u2192", Color.White).ToBitmap();
 
         private static Icon Draw(string text, Color ground)
         {

@@ -16,6 +16,16 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
         public static uint ProjectAndTreeViewBridge = 0x02104001;
         /// <summary>The navigation tree's global label folder (the project's is 0x02102035).</summary>
         public static uint GlobalLabelFolder = 0x02104035;
+        /// <summary>The navigation tree's program and FB/function folders (the project's are 0x0210203b, 0x02102031).</summary>
+        public static uint ProgramFolder = 0x0210403b;
+        public static uint FbAndFunFolder = 0x02104031;
+        /// <summary>The navigation tree's execution type folders of the program files, which the project has no element for.</summary>
+        public static uint InitialProgram = 0x021040a7;
+        public static uint ScanProgram = 0x021040a9;
+        public static uint FixedScanProgram = 0x021040ab;
+        public static uint EventProgram = 0x021040ad;
+        public static uint StandbyProgram = 0x021040af;
+        public static uint NoExecutionType = 0x021040b1;
     }
 
     public interface IProjectAndTreeViewBridge : IElement

@@ -85,6 +85,10 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
     public interface IProgramFile : Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ITreeViewItem
     {
         bool UseProcessEx { get; set; }
+        /// <summary>True when a program of the file has an SFC body.</summary>
+        bool HasSfcBlock();
+        bool UnsavedStateFlag { get; set; }
+        bool CompiledFlag { get; set; }
     }
 
     public interface IProgramFolder : Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ITreeViewItem

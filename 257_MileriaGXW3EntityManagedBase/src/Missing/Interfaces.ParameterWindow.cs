@@ -35,5 +35,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
     {
         /// <summary>Re-evaluates the conditions (state, icon) the tree item shows.</summary>
         void UpdateItemCondition();
+        /// <summary>Sets one property of the shown data, named by its string ID, from its text.</summary>
+        void SetProperty(int propertyId, string value);
+        /// <summary>Marks the shown data as modified now.</summary>
+        void UpdateModifyDate();
     }
 }

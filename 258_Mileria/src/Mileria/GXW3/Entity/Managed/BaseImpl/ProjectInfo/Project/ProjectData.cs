@@ -31,6 +31,18 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             set { SetValue("FunctionMode", value); }
         }
 
+        /// <summary>Sets one property of the element, named by its string ID, from its text.</summary>
+        public virtual void SetProperty(int propertyId, string value)
+        {
+            SetValue("Property|" + propertyId, value);
+        }
+
+        /// <summary>The text of one property of the element, named by its string ID; empty when not set.</summary>
+        public virtual string GetProperty(int propertyId)
+        {
+            return GetValue("Property|" + propertyId, string.Empty);
+        }
+
         public virtual bool UnsavedStateFlag
         {
             [return: MarshalAs(UnmanagedType.U1)]

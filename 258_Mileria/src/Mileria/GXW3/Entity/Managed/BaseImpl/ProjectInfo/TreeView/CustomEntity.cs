@@ -51,6 +51,19 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.TreeView
             get { return GetValue("UseProcessEx", false); }
             set { SetValue("UseProcessEx", value); }
         }
+
+        public virtual bool CompiledFlag
+        {
+            get { return GetValue("CompiledFlag", false); }
+            set { SetValue("CompiledFlag", value); }
+        }
+
+        /// <summary>True when a program of the file has an SFC body.</summary>
+        public virtual bool HasSfcBlock()
+        {
+            var bodies = FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.SfcBody, true);
+            return bodies != null && bodies.Length > 0;
+        }
     }
 
     /// <summary>

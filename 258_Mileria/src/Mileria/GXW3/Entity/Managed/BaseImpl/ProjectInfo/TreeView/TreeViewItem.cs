@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.WindowControl;
 using Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project;
@@ -6,9 +7,38 @@ using Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project;
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.TreeView
 {
     /// <summary>An item of the project's navigation tree: its shown name and the plug-in that opens it.</summary>
-    public class TreeViewItem : ProjectData, ITreeViewItem
+    public class TreeViewItem : ProjectData, ITreeViewItem, ITreeViewData
     {
         public TreeViewItem() : base() { }
+
+        /// <summary>The project element the item shows (through the root's bridge), else the item itself.</summary>
+        protected ProjectData ShownData()
+        {
+            IElement root = this;
+            while (root.Parent != null) root = root.Parent;
+            var bridge = root.FindFirstDescendant(Base.ProjectInfo.TreeView.Types.ProjectAndTreeViewBridge) as IProjectAndTreeViewBridge;
+            var id = bridge == null ? 0ul : bridge.GetProjectElementId(Id);
+            if (id == 0) return this;
+            using (var provider = new EntityProvider())
+            {
+                return provider.FindElement(id) as ProjectData ?? this;
+            }
+        }
+
+        public virtual void SetProperty(int propertyId, string value)
+        {
+            ShownData().SetProperty(propertyId, value);
+        }
+
+        public virtual void UpdateModifyDate()
+        {
+            ShownData().SelfModifiedDate = System.DateTime.UtcNow;
+        }
+
+        /// <summary>The items keep no drawn state: what they show is read from the data when shown.</summary>
+        public virtual void UpdateItemCondition()
+        {
+        }
 
         public virtual string DispDataName => GetValue("DispDataName", Title);
 
