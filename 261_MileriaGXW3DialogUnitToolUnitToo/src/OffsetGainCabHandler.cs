@@ -100,6 +100,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 			OFFSETGAIN_OPERATION_MODE                   =  5,                   // オフセット・ゲイン調整モード
 			OFFSETGAIN_OPERATION_MODE_TRIG_CONVERSION   =  6,                   // トリガ変換モード
 			OFFSETGAIN_OPERATION_MODE_NORMAL_WAVEFORM   = 11,                   // 通常波形変換モード
+			OFFSETGAIN_OPERATION_MODE_UNCHECK,                                  // the DA dialog refuses it with the modes it can't adjust in
 		};
 
 		///<summary>

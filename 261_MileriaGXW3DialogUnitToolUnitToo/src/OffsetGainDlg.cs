@@ -8,9 +8,7 @@ using SCID = Mileria.GXW3.Resource.IDS_SCID;
 using CommonSCID = Mileria.GXW3.Resource.Common.StringID;
 
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccess;
-using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.Standard.Constant;
-using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.Standard.UnitErrorDetails;
-using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.Standard;
+using Mileria.GXW3.Dialog.UnitTool.Common.Managed;
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainTypeR
 {
     /// <summary>

@@ -4,12 +4,13 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.UnitToolCommonOperationController.Proxy;
+using Mileria.GXW3.Dialog.UnitTool.Common.Managed;
 using GXW3StringID = Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID;
-using Common = Mileria.GXW3.Resource.Common;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainTypeR
 {
+    using Common = Mileria.GXW3.Resource.Common;
+
     /// <summary>
     ///  温度入力ユニット用ダイアログ
     /// </summary>
