@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Standard.Managed;
+using Mileria.GXW3.Dialog.UnitTool.Common.Managed;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainTypeL
 {

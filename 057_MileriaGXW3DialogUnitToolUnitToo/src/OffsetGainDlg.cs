@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccess;
+using Mileria.GXW3.Dialog.UnitTool.Common.Managed;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainTypeL
 {
@@ -324,7 +325,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 				else
 				{
 					str = m_stringTable.GetString( (GXW3StringID)GXW3StringTable_E.ID_UnitTool_OffsetGain_Info_Message_0018 );
-					if ( (long)UnitGroupType_E.UnitGroupType_OffsetGainAD == unitGroupType )
+					if ( (long)OffsetGainCabHandler.OFFSETGAIN_GROUP_TYPE.OFFSETGAIN_GROUP_AD == unitGroupType )
 					{
 						str += "\n" + m_stringTable.GetString( (GXW3StringID)GXW3StringTable_E.ID_UnitTool_OffsetGain_Info_Message_0019 );
 					}
