@@ -585,7 +585,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
             int errCode = 0;
             bool retResult = true;
             int addr = address;
-            ushort[] getData = new ushort[size];
+            byte[] getData = new byte[size];
             // startIo is divided by 16 before being passed on. For example, 0x0030 becomes 3.
             retResult = m_dzClient.GetLSBuiltInUnitDataRun(startIo / 16, addr, size, ref getData, ref errCode);
             if (!retResult)
@@ -613,7 +613,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
             int addr = address;
             int size = DATA_COUNT;
             ushort status = (ushort)(1 << requestBitPos);
-            ushort[] getStatus = new ushort[DATA_COUNT];
+            byte[] getStatus = new byte[DATA_COUNT];
             byte[] writeBuffer = new byte[DATA_COUNT]; 
             // The counter runs from REQUEST_WAITING_RETRY_COUNT down to 0, giving 11 polls. Each
             // poll sleeps first, so the wait lasts about 11 × 500 ms = 5.5 s, and even a prompt
@@ -657,7 +657,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
         {
             int errCode = 0;
             int addr = address;
-            ushort[] sendData = new ushort[size];
+            byte[] sendData = new byte[size];
             for (int index = 0; index < size; index++)
             {
                 // Each byte is widened to one element. For example, the 2-byte request becomes two

@@ -9,6 +9,7 @@ using C1.Win.C1FlexGrid;
 using C1FlexGrid = C1.Win.C1FlexGrid;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccess;
+using Mileria.GXW3.Dialog.UnitTool.Common.Managed;
 using FontSizeChanger = Mileria.GXW3.Standard.Managed.FontSizeAdjustment;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.BuiltInMonitorTypeL
@@ -1120,7 +1121,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
             }
 
             BuiltInMonitorCabIF.ERROR_RESULT Retval = m_DataCtrl.RequestPositionDataErrorReset(Axis);
-            if (BuiltInMonitorCabIF.ERROR_RESULT.NORMAL != Retval)
+            if (BuiltInMonitorCabIF.ERROR_RESULT.SUCCESS != Retval)
             {
                 DispErrorMessage(Retval);
 
@@ -1176,7 +1177,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
             }
 
             BuiltInMonitorCabIF.ERROR_RESULT Retval = m_DataCtrl.RequestPositionDataReturnOrigin(Axis);
-            if (BuiltInMonitorCabIF.ERROR_RESULT.NORMAL != Retval)
+            if (BuiltInMonitorCabIF.ERROR_RESULT.SUCCESS != Retval)
             {
                 DispErrorMessage(Retval);
 
@@ -1257,7 +1258,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
             }
 
             BuiltInMonitorCabIF.ERROR_RESULT Retval = m_DataCtrl.RequestHSCounterErrorReset((int)(m_comboCounterTarget.SelectedValue));
-            if (BuiltInMonitorCabIF.ERROR_RESULT.NORMAL != Retval)
+            if (BuiltInMonitorCabIF.ERROR_RESULT.SUCCESS != Retval)
             {
                 DispErrorMessage(Retval);
 
@@ -1314,7 +1315,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
 
             // ivalue is used only after PresetValueCheck has succeeded.
             BuiltInMonitorCabIF.ERROR_RESULT Retval = m_DataCtrl.RequestHSCounterPreset((int)(m_comboCounterTarget.SelectedValue), ivalue);
-            if (BuiltInMonitorCabIF.ERROR_RESULT.NORMAL != Retval)
+            if (BuiltInMonitorCabIF.ERROR_RESULT.SUCCESS != Retval)
             {
                 DispErrorMessage(Retval);
 
@@ -2735,7 +2736,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
             // Error codes are looked up in the profile's error list and warning codes in the alarm
             // list. A code with no entry, or lists left empty by a failed profile read, gets
             // generic cause and solution texts.
-            using (BuiltInMonitorUnitErrDetailDlg dlg = new BuiltInMonitorUnitErrDetailDlg())
+            using (OffsetGainUnitErrDetailDlg dlg = new OffsetGainUnitErrDetailDlg())
             {
                 ST_ERROR_INFO eo = new ST_ERROR_INFO();
                 ST_ALARM_INFO al = new ST_ALARM_INFO();

@@ -723,8 +723,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
 			lock (lockobj)
 			{
 				return m_CabIF.SetRequest(this.m_StartIO,
-										  m_AddressMap.OperationPosTbl[(int)AddressMap.OperationPosID.PEND_RESET].address[axisNo],
-										  m_AddressMap.OperationPosTbl[(int)AddressMap.OperationPosID.PEND_RESET].bitPosition);
+										  m_AddressMap.OperationPosTbl[(int)AddressMap.OperationPosType.ERROR_RESET].address[axisNo],
+										  m_AddressMap.OperationPosTbl[(int)AddressMap.OperationPosType.ERROR_RESET].bitPosition);
 			}
 		}
 
@@ -740,8 +740,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
 			lock (lockobj)
 			{
 				return m_CabIF.SetRequest(this.m_StartIO,
-										  m_AddressMap.OperationPosTbl[(int)AddressMap.OperationPosID.RETURN_OPERATION].address[axisNo],
-										  m_AddressMap.OperationPosTbl[(int)AddressMap.OperationPosID.RETURN_OPERATION].bitPosition);
+										  m_AddressMap.OperationPosTbl[(int)AddressMap.OperationPosType.ORIGIN_OFF].address[axisNo],
+										  m_AddressMap.OperationPosTbl[(int)AddressMap.OperationPosType.ORIGIN_OFF].bitPosition);
 			}
 		}
 
@@ -757,8 +757,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
 			lock (lockobj)
 			{
 				return m_CabIF.SetRequest(this.m_StartIO,
-										  m_AddressMap.OperationHSCounterTbl[(int)AddressMap.OperationHSCounterID.RESET_ERROR_FLG].address[lChNo],
-										  m_AddressMap.OperationHSCounterTbl[(int)AddressMap.OperationHSCounterID.RESET_ERROR_FLG].bitPosition);
+										  m_AddressMap.OperationHSCounterTbl[(int)AddressMap.OperationHSCounterType.ERROR_RESET].address[lChNo],
+										  m_AddressMap.OperationHSCounterTbl[(int)AddressMap.OperationHSCounterType.ERROR_RESET].bitPosition);
 			}
 		}
 
@@ -776,9 +776,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
 			{
 				return m_CabIF.SetPresetRequest(this.m_StartIO,
 											    presetValue,
-											    m_AddressMap.OperationHSCounterTbl[(int)AddressMap.OperationHSCounterID.PESETDATA0_SETTING].address[lChNo],
-											    m_AddressMap.OperationHSCounterTbl[(int)AddressMap.OperationHSCounterID.PESETDATA1_SETTING].address[lChNo],
-											    m_AddressMap.OperationHSCounterTbl[(int)AddressMap.OperationHSCounterID.PESETDATA1_SETTING].bitPosition);
+											    m_AddressMap.OperationHSCounterTbl[(int)AddressMap.OperationHSCounterType.PRESET_INPUT].address[lChNo],
+											    m_AddressMap.OperationHSCounterTbl[(int)AddressMap.OperationHSCounterType.PRESET].address[lChNo],
+											    m_AddressMap.OperationHSCounterTbl[(int)AddressMap.OperationHSCounterType.PRESET].bitPosition);
 			}
 		}
 
