@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccess;
+using Mileria.GXW3.Dialog.UnitTool.Common.Managed;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainDGTypeR
 {
@@ -383,7 +384,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
             result = offsetGainCabHandler.GetMode(ref mode);
             // Any result other than success, a timeout included, counts as a communication error.
             // The watch then stays stopped.
-            if (result != OffsetGainCabHandler.OFFSETGAIN_RESULT.OFFSETGAIN_RESULT_SUCCEEDED)
+            if (result != OffsetGainCabHandler.OFFSETGAIN_RESULT.OFFSETGAIN_RESULT_SUCCESS)
             {
                 m_commErr = true;
                 // This is an overridable hook and does nothing in this class.
@@ -410,7 +411,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 
             // Get error information
             result = offsetGainCabHandler.GetErrorCode(ref errorCode);
-            if (result != OffsetGainCabHandler.OFFSETGAIN_RESULT.OFFSETGAIN_RESULT_SUCCEEDED)
+            if (result != OffsetGainCabHandler.OFFSETGAIN_RESULT.OFFSETGAIN_RESULT_SUCCESS)
             {
                 m_commErr = true;
                 KillButtonEnable();

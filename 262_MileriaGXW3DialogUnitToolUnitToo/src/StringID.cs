@@ -12,6 +12,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
     class StringID
     {
         public const int IDS_COMMON_APPNAME = (int)GXW3StringID.IDS_COMMON_APPNAME;
+        public const int IDS_ERR_WRITE_INVALID = (int)GXW3StringID.IDS_ERR_WRITE_INVALID;
+        public const int IDS_ERR_DUPLICATION_STARTIO = (int)GXW3StringID.IDS_ERR_DUPLICATION_STARTIO;
+        public const int IDS_ST_OFFSET_GAIN = (int)GXW3StringID.IDS_ST_OFFSET_GAIN;
         /// <summary>
         /// Offset value is out of degree. (Dialog name OffsetGainDlg)
         /// </summary>

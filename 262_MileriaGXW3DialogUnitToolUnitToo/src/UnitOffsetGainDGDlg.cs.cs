@@ -4,6 +4,7 @@ using System.Text;
 using System.Drawing;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
+using Mileria.GXW3.Dialog.UnitTool.Common.Managed;
 using UnitOffSetGain = Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainDGTypeR.OffsetGainCabHandler;
 using Mileria.GXW3.Resource.Common;
 
