@@ -89,17 +89,18 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup
             return Done(ref returnCode);
         }
 
-        /// <summary>Reads or writes size bytes of the buffer memory of the unit at io * 16 from the word address on.</summary>
+        /// <summary>Reads or writes size bytes of the buffer memory of the unit at io * 16 from the byte
+        /// address on (its caller, the built-in monitor 012, doubles its word addresses).</summary>
         public bool BuiltIn(bool write, int io, int address, int size, ref byte[] data, ref int returnCode)
         {
             if (!BuiltInOpen || size < 0 || (write && (data == null || data.Length < size)))
             {
                 return Fail(UnitToolController.ErrSequence, ref returnCode);
             }
-            byte[] memory = Controller.Buffer(io * 16, address * 2 + size);
+            byte[] memory = Controller.Buffer(io * 16, address + size);
             if (write)
             {
-                Array.Copy(data, 0, memory, address * 2, size);
+                Array.Copy(data, 0, memory, address, size);
             }
             else
             {
@@ -107,7 +108,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup
                 {
                     data = new byte[size];
                 }
-                Array.Copy(memory, address * 2, data, 0, size);
+                Array.Copy(memory, address, data, 0, size);
             }
             return Done(ref returnCode);
         }
