@@ -31,7 +31,30 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
         /// <summary>Creates the table for the object whose texts it serves.</summary>
         public static StringTable CreateStringTable(object owner)
         {
-            return new StringTable(owner == null ? null : NamesOf(owner.GetType().Assembly));
+            return new StringTable(owner == null ? null : NamesOf(owner.GetType()));
+        }
+
+        /// <summary>The names of the type's assembly, then those of its base classes' assemblies (a plug-in's
+        /// proxy derives from the part's dialog, whose IDs its own assembly names); framework classes add none.</summary>
+        private static Dictionary<int, string> NamesOf(Type type)
+        {
+            Dictionary<int, string> names = NamesOf(type.Assembly);
+            for (Type b = type.BaseType; b != null && !b.Assembly.GlobalAssemblyCache; b = b.BaseType)
+            {
+                Dictionary<int, string> more = NamesOf(b.Assembly);
+                if (more != names && more.Count > 0)
+                {
+                    names = new Dictionary<int, string>(names);
+                    foreach (KeyValuePair<int, string> name in more)
+                    {
+                        if (!names.ContainsKey(name.Key))
+                        {
+                            names.Add(name.Key, name.Value);
+                        }
+                    }
+                }
+            }
+            return names;
         }
 
         public static StringTable CreateStringTable<T>(T owner)

@@ -55,6 +55,21 @@ namespace UnitTool.Tests
             handler.DisposeDzClient();
         }
 
+        /// <summary>Derives from the temperature input dialog from another assembly, as the unit tool
+        /// plug-in's proxy does.</summary>
+        private class TIDlgProxy : Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainTypeR.OffsetGainTIDlg
+        {
+        }
+
+        [Fact]
+        public void ADialogOpenedThroughAProxyShowsTheTextsItsOwnAssemblyNames()
+        {
+            using (TIDlgProxy dialog = new TIDlgProxy())
+            {
+                Assert.Equal("IDS_OSGN_DLG", dialog.Text);
+            }
+        }
+
         [Fact]
         public void NoUnitIsSelectedWhenTheControllerCarriesNoAdUnitOfTheFilter()
         {
