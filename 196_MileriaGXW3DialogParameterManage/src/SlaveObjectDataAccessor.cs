@@ -348,7 +348,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.SlaveObjectDialog
                     {
                         bTypeReal = true;
                     }
-                    motionSettingConfigDataAccessor.GetSlaveInfoForAddress(uiIpAddress, uiMultiDropNo, false, bTypeReal, ref slaveInfo);
+                    motionSettingConfigDataAccessor.GetSlaveInfoForAddress(uiIpAddress, uiMultiDropNo, false, bTypeReal, out slaveInfo);
                     // With no matching slave, nothing is stored and the result is false.
                     if (slaveInfo.Any())
                     {
@@ -539,7 +539,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.SlaveObjectDialog
                         }
                     }
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     // Any read or parse error, such as a row shorter than the NAME column or an
                     // index overflow, ends the read with false. Rows read before the error stay in
@@ -642,13 +642,13 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.SlaveObjectDialog
                     if (szLabelTypeName == m_szRealDriveAxisDataType)
                     {
                         m_uiAxisType = AXIS_TYPE_REAL;
-                        dicItemPATH[LABEL_PATH_ADDRESS] = PVDConstant.LabelPath.ItemPath_AddressOfStation;
+                        dicItemPATH[LABEL_PATH_ADDRESS] = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PVDConstant.LabelPath.ItemPath_AddressOfStation;
                     }
                     else if (szLabelTypeName == m_szRealEncorderDataType)
                     {
                         m_uiAxisType = AXIS_TYPE_ENCORDER;
-                        dicItemPATH[LABEL_PATH_ADDRESS] = PVDConstant.LabelPath.ItemPath_AddressOfStation;
-                        dicItemPATH[LABEL_PATH_ENCODER_AXISTYPE] = PVDConstant.LabelPath.ItemPath_EncoderAxisType;
+                        dicItemPATH[LABEL_PATH_ADDRESS] = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PVDConstant.LabelPath.ItemPath_AddressOfStation;
+                        dicItemPATH[LABEL_PATH_ENCODER_AXISTYPE] = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PVDConstant.LabelPath.ItemPath_EncoderAxisType;
                     }
                     else
                     {
@@ -669,8 +669,8 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.SlaveObjectDialog
                         foreach (ST_TREE_INFO stInfo in PvdTreeList)
                         {
                             string szPath = "";
-                            Result eRet = m_pvdAccessor.GetTreePathFromRowNo(stInfo.dwRowNo, ref szPath);
-                            if (Result.Result_OK != eRet)
+                            Result eRet = m_pvdAccessor.GetTreePathFromRowNo(stInfo.dwRowNo, out szPath);
+                            if (Result.Result_Error_Success != eRet)
                             {
                                 break;
                             }
@@ -741,8 +741,8 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.SlaveObjectDialog
                     stItem.szItemName = stInfo.szItemName;
 
                     // パスを含む製品初期値
-                    Result eRet = m_pvdAccessor.GetTreePathFromRowNo(stInfo.dwRowNo, ref szPath);
-                    if (Result.Result_OK != eRet)
+                    Result eRet = m_pvdAccessor.GetTreePathFromRowNo(stInfo.dwRowNo, out szPath);
+                    if (Result.Result_Error_Success != eRet)
                     {
                         bRet = false;
                         return bRet;
@@ -750,10 +750,10 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.SlaveObjectDialog
                     // The wildcard in the tree path is replaced by the slave object path, so the
                     // stored path is the full label path used for init-value lookup, import
                     // matching and checking.
-                    szPath = szPath.Replace("*", PVDConstant.LabelPath.ItemPath_SlaveObject);
+                    szPath = szPath.Replace("*", Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PVDConstant.LabelPath.ItemPath_SlaveObject);
                     stItem.szLabelPath = szPath;
                     string szValue = "";
-                    if (!slaveObjectDataAccessor.GetInitValue(m_usModelCode, szPath, ref szValue))
+                    if (!slaveObjectDataAccessor.GetInitValue(m_usModelCode, szPath, out szValue))
                     {
                         // Rows added before a failing item stay in both maps.
                         bRet = false;
@@ -801,12 +801,12 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.SlaveObjectDialog
             foreach (ST_TREE_INFO stInfo in PvdTreeList)
             {
                 string szPath = "";
-                Result eRet = m_pvdAccessor.GetTreePathFromRowNo(stInfo.dwRowNo, ref szPath);
-                if (Result.Result_OK != eRet)
+                Result eRet = m_pvdAccessor.GetTreePathFromRowNo(stInfo.dwRowNo, out szPath);
+                if (Result.Result_Error_Success != eRet)
                 {
                     break;
                 }
-                if (PVDConstant.LabelPath.ItemPath_SlaveObject == szPath)
+                if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PVDConstant.LabelPath.ItemPath_SlaveObject == szPath)
                 {
                     uiRowNo = stInfo.dwRowNo;
                     break;
@@ -839,14 +839,14 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.SlaveObjectDialog
                 // The accessor keeps the analysed tree. GetTreeList and later GetTreePathFromRowNo
                 // calls refer to whichever data type was analysed most recently.
                 Result eRet = m_pvdAccessor.AnalyzeTree(szDatatype, PKind.PKind_DEF);
-                if (Result.Result_OK != eRet)
+                if (Result.Result_Error_Success != eRet)
                 {
                     bRet = false;
                 }
                 else
                 {
-                    eRet = m_pvdAccessor.GetTreeList(ref PvdTreeList);
-                    if (Result.Result_OK != eRet)
+                    eRet = m_pvdAccessor.GetTreeList(out PvdTreeList);
+                    if (Result.Result_Error_Success != eRet)
                     {
                         bRet = false;
                     }
@@ -1052,7 +1052,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.SlaveObjectDialog
                                 if (slaveObjectDataAccessor == null) break;
                             }
 
-                            if (!slaveObjectDataAccessor.GetEnableNullItemPath(m_usModelCode, ref NullItemList))
+                            if (!slaveObjectDataAccessor.GetEnableNullItemPath(m_usModelCode, out NullItemList))
                             {
                                 break;
                             }
@@ -1107,10 +1107,10 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.SlaveObjectDialog
                     }
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 // Any exception is reported with the common message at row 1.
-                szErrMsg = m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_MSG_EXCEPTION);
+                szErrMsg = m_stringTable.GetString((GXW3StringID)Resource.Common.StringID.IDS_COMMON_MSG_EXCEPTION);
                 iErrorRowNo = 1;
                 bRet = false;
             }

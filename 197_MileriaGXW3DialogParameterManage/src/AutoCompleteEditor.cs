@@ -581,7 +581,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.TargetRefDialog
             // If the element is not an ICommonOption, the cast gives null and the next line
             // throws.
             Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.ICommonOption optionInf = (framOption as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.ICommonOption);
-            bRes = optionInf.get_BoolValue("AutoCompleteSettingEnabled");
+            bRes = optionInf["AutoCompleteSettingEnabled"];
             return (bRes);
         }
 

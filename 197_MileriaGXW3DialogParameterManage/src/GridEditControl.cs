@@ -754,7 +754,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.TargetRefDialog
             {
                 if (0 < szErrorMessage.Length)
                 {
-                    String caption = m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME);
+                    String caption = m_stringTable.GetString((GXW3StringID)Resource.Common.StringID.IDS_COMMON_APPNAME);
                     MessageBox.Show(szErrorMessage, caption,
                                         MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -807,8 +807,8 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.TargetRefDialog
             if (bShowMessage)
             {
                 // 確認メッセージを表示
-                string message = m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_ACTIVATE_INTEARNAL_ADDR);
-                String caption = m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME);
+                string message = m_stringTable.GetString((GXW3StringID)Resource.Common.StringID.IDS_COMMON_ACTIVATE_INTEARNAL_ADDR);
+                String caption = m_stringTable.GetString((GXW3StringID)Resource.Common.StringID.IDS_COMMON_APPNAME);
                 MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 

@@ -17,7 +17,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.TargetRefDialog
     /// <summary>
     /// TargetRef設定ダイアログ
     /// </summary>
-    public class TargetRefDialog : Form, IParameterDlgBase
+    public class TargetRefDialog : Form, IParameterDlgBase, ITargetRefDialog
     {
 
         #region メンバ変数

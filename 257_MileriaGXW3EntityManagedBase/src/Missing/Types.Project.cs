@@ -130,6 +130,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
     {
         /// <summary>Gives the label this parameter refers to the comment given.</summary>
         void UpdateLabelComment(string comment);
+        /// <summary>The data type name of the label this parameter refers to.</summary>
+        string GetLabelTypeName();
     }
 
     public interface IPVDParameterBase : IProjectData

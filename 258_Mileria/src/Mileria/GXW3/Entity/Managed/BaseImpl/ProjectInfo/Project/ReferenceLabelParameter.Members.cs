@@ -9,5 +9,11 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             string key = "LabelComment";
             SetValue(key, comment);
         }
+
+        /// <summary>The data type name of the label this parameter refers to (e.g. AXIS_REAL).</summary>
+        public virtual string GetLabelTypeName()
+        {
+            return GetValue("LabelTypeName", "");
+        }
     }
 }
