@@ -4,7 +4,7 @@ using Mileria.GXW3.Standard.Detail;
 
 namespace Mileria.GXW3.Standard
 {
-    internal class NativeBuffer : IDisposable
+    internal partial class NativeBuffer : IDisposable
     {
         private unsafe NativeHeader* _ptr = null;
 

@@ -8,7 +8,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
     /// <summary>
     /// Holds the instance version and the min/max application versions, and owns the native buffer.
     /// </summary>
-    internal class ServiceInfo : IDisposable
+    internal partial class ServiceInfo : IDisposable
     {
         private readonly NativeBuffer m_native;
         private Version _instVersion;

@@ -10,7 +10,7 @@ namespace Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed
     /// Managed front for the native call-graph service; all state and version data sit in _native,
     /// which this proxy owns and disposes.
     /// </summary>
-    public class CallGraphOperatorProxy : ICallGraphOperator, IServiceProxy, IDisposable
+    public partial class CallGraphOperatorProxy : ICallGraphOperator, IServiceProxy, IDisposable
     {
         private readonly ServiceInfo _native = null;
 
