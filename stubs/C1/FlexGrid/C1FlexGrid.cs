@@ -388,7 +388,9 @@ namespace C1.Win.C1FlexGrid
             if (r == row && c == col && rowSel == r) return;
             if (editor != null && !FinishEditing(false)) return;
             var old = Selection;
-            var args = new RangeEventArgs(GetCellRange(row, col), GetCellRange(r, c));
+            // with no cursor cell yet (a grid's cursor starts on a cell once it has rows), the
+            // old range is the new one
+            var args = new RangeEventArgs(row < 0 || col < 0 ? GetCellRange(r, c) : GetCellRange(row, col), GetCellRange(r, c));
             BeforeRowColChange?.Invoke(this, args);
             if (args.Cancel) return;
             LeaveCell?.Invoke(this, EventArgs.Empty);
