@@ -339,7 +339,7 @@ public partial class SystemLabelController : ISystemLabelController, IService, I
                 {
 
                     // 対象の列の登録状態をセットする
-                    IColumnData colRegist = CreateOneColumn(lbElem, (int)rowId, (int)COLUMNID_LIST.SYSTEMLABEL_REGIST_FLAG, "", (int)settingStatus);
+                    IColumnData colRegist = CreateOneColumn(lbElem, (int)rowId, (int)COLUMNID_LIST.COLUMNID_REGISTSTATUS, "", (int)settingStatus);
                     // The registration column always goes first in the batch. Later columns are
                     // appended behind it, and the whole list is applied in the single
                     // UpdateSystemLabelColumnData call below.
@@ -357,7 +357,7 @@ public partial class SystemLabelController : ISystemLabelController, IService, I
                         iRet = GetRelationFromSettingStatus(registStatus, ref setRel);
                         if (SystemLabelResult.Success == iRet)
                         {
-                            colRegist = CreateOneColumn(lbElem, (int)rowId, (int)COLUMNID_LIST.SYSTEMLABEL_RELATION_FLAG, "", (int)setRel);
+                            colRegist = CreateOneColumn(lbElem, (int)rowId, (int)COLUMNID_LIST.COLUMNID_SYSTEMLABEL_RELATION, "", (int)setRel);
                             lplstCol.Add(colRegist);
                         }
                     }
@@ -371,11 +371,11 @@ public partial class SystemLabelController : ISystemLabelController, IService, I
                         // Subscribe starts from an emptied row.
                         if (SystemLabelRegistStatus.None == settingStatus)
                         {
-                            colRegist = CreateOneColumn(lbElem, (int)rowId, (int)COLUMNID_LIST.SYSTEMLABEL_RELATION_FLAG, "", (int)SystemLabelRelationType.DirectAssing);
+                            colRegist = CreateOneColumn(lbElem, (int)rowId, (int)COLUMNID_LIST.COLUMNID_SYSTEMLABEL_RELATION, "", (int)SystemLabelRelationType.DirectAssing);
                             lplstCol.Add(colRegist);
-                            colRegist = CreateOneColumn(lbElem, (int)rowId, (int)COLUMNID_LIST.SYSTEMLABEL_NAME, "", 0);
+                            colRegist = CreateOneColumn(lbElem, (int)rowId, (int)COLUMNID_LIST.COLUMNID_SYSTEMLABELNAME, "", 0);
                             lplstCol.Add(colRegist);
-                            colRegist = CreateOneColumn(lbElem, (int)rowId, (int)COLUMNID_LIST.SYSTEMLABEL_CPU_ID, "", 0);
+                            colRegist = CreateOneColumn(lbElem, (int)rowId, (int)COLUMNID_LIST.COLUMNID_SYSTEMLABEL_CPUID, "", 0);
                             lplstCol.Add(colRegist);
                             colRegist = CreateOneColumn(lbElem, (int)rowId, (int)COLUMNID_LIST.SYSTEMLABEL_OBJECT_NO, "", 0);
                             lplstCol.Add(colRegist);
@@ -2532,7 +2532,7 @@ public partial class SystemLabelController : ISystemLabelController, IService, I
 
                     ProjectDataref.lProjectID = 0;
                     ProjectDataref.strProjectName = szProjectName;
-                    ProjectDataref.lAppType = APP_TYPE_SYSTEMLABEL;
+                    ProjectDataref.lAppType = (int)APP_TYPE_SYSTEMLABEL;
 
                     lErrorAPI = AddProjectV2(InstanceID, ref ProjectDataref, ref lErrorCodeCDMS);
 
@@ -2852,7 +2852,7 @@ public partial class SystemLabelController : ISystemLabelController, IService, I
             {
                 string strValue = string.Empty;
                 int iIntValue = 0;
-                if (GetSpecifiedColumnData((COLUMNID_LIST)COLUMNID_LIST.SYSTEMLABEL_RELATION_FLAG, lplstCol, ref iIntValue, ref strValue))
+                if (GetSpecifiedColumnData((COLUMNID_LIST)COLUMNID_LIST.COLUMNID_SYSTEMLABEL_RELATION, lplstCol, ref iIntValue, ref strValue))
                 {
                     // true only when the relation column holds NotRelatedRemain. A missing
                     // element, a non-global label, a missing row or a missing column all give
