@@ -22,5 +22,8 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
 
         /// <summary>The comment of one element (array offset, bit position) of the label row RowID; empty when it has none.</summary>
         string GetElementwiseComment(ulong LabelID, ulong RowID, string arrayOffset, int bitPosition);
+
+        /// <summary>The default name of a new instance of the FB fbDefName in the POU's label list LabelID.</summary>
+        string GetFBInstanceName(ulong LabelID, string fbDefName);
     }
 }

@@ -307,5 +307,13 @@ namespace Mileria.GXW3.Domain.Managed.Lang
 		ARRAY_B0_L4,
 		ARRAY_B0_B2,
 		DRUMTIMER,
+		// The system structures of the string forms of numbers and times, as the undefined-label
+		// dialog (318) names them: new members, numbered on from the last one above.
+		SINT_STR,
+		INT_STR,
+		DINT_STR,
+		LINT_STR,
+		LREAL_STR,
+		TIME_STR,
 	}
 }

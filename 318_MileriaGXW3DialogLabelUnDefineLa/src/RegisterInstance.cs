@@ -20,7 +20,7 @@ using Mileria.GXW3.Controller.PartsSelection.Managed;
 
 namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
 {
-    public class RegisterInstance : UnDefinedLabelSetDlg
+    public partial class RegisterInstance : UnDefinedLabelSetDlg
     {
 	/// <summary>
 	/// Name shown after loading, restored on Cancel; null until the Load handler runs.
@@ -44,7 +44,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
         /// <param name="labelName">宣言済みグラフィック内で一時定義ラベル名だった文字列</param>
         /// <param name="labelTypeName">一時定義ラベルのデータタイプ</param>
         public RegisterInstance(ulong pouID, string labelTypeName, string labelName=null, AddPartsTypeEnum addPartsType = AddPartsTypeEnum.Normal, string libraryPath="")
-            : base(pouID, labelName == null ? string.Empty : labelName, DataType.DataTypeFB, 0)
+            : base(pouID, labelName == null ? string.Empty : labelName, DataType.VarType_Fb, 0)
         {
             //一時定義名テキストボックス,データタイプテキストボックスのReadOnly属性を変更
             m_UnDefinedLabelNameTextBox.ReadOnly = false;//一時定義名テキストボックス
@@ -215,7 +215,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
                 // ベース参照グリッドに定義ラベルを登録する場合で
                 // 定義名と同じLabelの宣言があった場合メッセージを表示しない
                 bool isLocalIsLabel = m_EntityProvidor.FindElement(m_LabelDataID) is ILocalLabel;
-                bool isLocalLabel = rowData.LabelType == (ulong)Labels.LocalLabel;
+                bool isLocalLabel = rowData.LabelType == (ulong)LABEL_TYPE.LOCAL;
                 if (isLocalIsLabel && isLocalLabel)
                 {
                     base.OKButton_Click(sender, e);
@@ -230,7 +230,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
 
                 //表示しているラベルデータIDが指しているラベルデータの列IDリスト
                 List<COLUMNID_LIST> columnList = new List<COLUMNID_LIST>();
-                columnList.Add(COLUMNID_LIST.DataType);
+                columnList.Add(COLUMNID_LIST.COLUMNID_DATATYPE);
 
                 // ローカルラベルのデータタイプを取得する
                 List<IColumnData> tmpColumnDataList = new List<IColumnData>();
@@ -243,7 +243,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
                 // ローカルラベルのデータタイプは文字列保存したが、FB選択時はFB独自の列挙値を保存する
                 // データタイプ情報の再取得を行い、比較できるように文字列取得を行う
                 if (string.IsNullOrEmpty(dataType)
-                    && DataType.DataTypeFB != (DataType)enumid)
+                    && DataType.VarType_Fb != (DataType)enumid)
                 {
                     try
                     {
@@ -283,7 +283,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
                         // is, so parts registration still runs with the original text.
                         m_DataTypeTextBox.Text = converter.ConvertIECNameToName(m_DataTypeTextBox.Text);
                     }
-                    catch (Exception)
+                    catch (System.Exception)
                     {
                     }
 

@@ -26,13 +26,14 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.Program;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
+using Types = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 
 namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
 {
     // 169: The field '---' is never used, so this warning is always raised.
 #pragma warning disable 169
 
-    public class UnDefinedLabelSetDlg : Form
+    public partial class UnDefinedLabelSetDlg : Form
     {
         #region フィールド
         protected StringTable m_UnDefinedLabelSetDlgResourceManager;
@@ -469,11 +470,11 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
                 {
                     if (Types.FbPou == ((IElement)labelData).Parent.Type)
                     {
-                        labelType = LABEL_TYPE.RSLIB_POU_FB_INTERNAL_LABEL;
+                        labelType = LABEL_TYPE.FB;
                     }
                     else if (Types.FunPou == ((IElement)labelData).Parent.Type)
                     {
-                        labelType = LABEL_TYPE.RSLIB_POU_FUNC_INTERNAL_LABEL;
+                        labelType = LABEL_TYPE.FUNCTION;
                     }
                 }
                 m_HardwareInfoService.GetClassTypeList(labelType, out classTypeIDList);
@@ -732,7 +733,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
                         // Id取得
                         lDataTypeID = (long)Converter.ConvertNameToId(m_DataTypeTextBox.Text);
 
-                        m_VarTypeGroup = VARTYPE_GROUP.STANDARD_TYPE;
+                        m_VarTypeGroup = VARTYPE_GROUP.V_SIMPLE;
 
                         // Every ID from 99 upward is stored as 99 and handled as structured data.
                         // A name the converter cannot resolve takes the same path in the catch
@@ -740,13 +741,13 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
                         if (99 <= lDataTypeID)
                         {
                             lDataTypeID = 99;
-                            m_VarTypeGroup = VARTYPE_GROUP.STRUCTUREDATA;
+                            m_VarTypeGroup = VARTYPE_GROUP.V_STRUCT;
                         }
                     }
                     catch (Gxw3Exception)
                     {
                         lDataTypeID = 99;
-                        m_VarTypeGroup = VARTYPE_GROUP.STRUCTUREDATA;
+                        m_VarTypeGroup = VARTYPE_GROUP.V_STRUCT;
                     }
                     // Events are held and a history step is opened before the row is added. Every
                     // exit below releases them with EventAutoFire, and the handled add-failure
@@ -757,7 +758,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
 
                     if (IsSystemStructure(m_DataTypeTextBox.Text))
                     {
-                        m_VarTypeGroup = VARTYPE_GROUP.SYSTEMDATA;
+                        m_VarTypeGroup = VARTYPE_GROUP.V_STRUCT;
                     }
 
                     int MultiCommentNo = 0;
@@ -869,7 +870,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
                     string szStringLengthNum;
 
                     // STRING および WSTRING の文字数の処理
-                    if ((int)DataType.STRING == lDataTypeID || (int)DataType.WSTRING == lDataTypeID)
+                    if ((int)DataType.VarType_String == lDataTypeID || (int)DataType.VarType_WString == lDataTypeID)
                     {
                         try
                         {
@@ -934,7 +935,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
                                     elemLabel.UpdateColumnData(listSetColumnData);
 
                                     ulRelatedLabelId = stElem.Id;
-                                    m_VarTypeGroup = VARTYPE_GROUP.SYSTEMDATA;
+                                    m_VarTypeGroup = VARTYPE_GROUP.V_STRUCT;
                                     bHitLabelKind = true;
                                     break;
                                 }
@@ -957,7 +958,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
                                     elemLabel.UpdateColumnData(listSetColumnData);
 
                                     ulRelatedLabelId = elemLocalLabel.Id;
-                                    m_VarTypeGroup = VARTYPE_GROUP.LOCALLABEL;
+                                    m_VarTypeGroup = VARTYPE_GROUP.V_FB;
                                     bHitLabelKind = true;
                                     break;
                                 }
@@ -982,7 +983,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
                                     elemLabel.UpdateColumnData(listSetColumnData);
 
                                     ulRelatedLabelId = ulNewBuildInInstructionDataID;
-                                    m_VarTypeGroup = VARTYPE_GROUP.LOCALLABEL;
+                                    m_VarTypeGroup = VARTYPE_GROUP.V_FB;
                                     bHitLabelKind = true;
                                 }
                             }
@@ -1003,7 +1004,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
                             rowIDs.Add(m_RegisterdNewLabelID);
                             elemLabel.GetRowData(rowIDs, rows);
 
-                            iRowNo = rows[0].RowNo;
+                            iRowNo = (int)rows[0].RowNo;
 
                             List<IRelationData> relationDatas = new List<IRelationData>();
                             rows[0].GetRelatedLabelData(relationDatas);
@@ -1017,9 +1018,9 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
                     // Only these groups need a link to a type element. The name passed on comes
                     // from the text as typed (szInfo), before IEC conversion and normalisation,
                     // with any bracket part cut off.
-                    if (m_VarTypeGroup == VARTYPE_GROUP.SYSTEMDATA
-                     || m_VarTypeGroup == VARTYPE_GROUP.LOCALLABEL
-                     || m_VarTypeGroup == VARTYPE_GROUP.STRUCTUREDATA)
+                    if (m_VarTypeGroup == VARTYPE_GROUP.V_STRUCT
+                     || m_VarTypeGroup == VARTYPE_GROUP.V_FB
+                     || m_VarTypeGroup == VARTYPE_GROUP.V_STRUCT)
                     {
                         if (IsSystemStructure(szDataTypeNameInfo))
                         {
@@ -1049,7 +1050,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
 
                     // For structured data, the data-type column also carries the full type text,
                     // including any bracket part.
-                    if (VARTYPE_GROUP.STRUCTUREDATA == m_VarTypeGroup)
+                    if (VARTYPE_GROUP.V_STRUCT == m_VarTypeGroup)
                     {
                         OneColumn.ColumnStringValue = m_DataTypeTextBox.Text;
                     }
@@ -1078,7 +1079,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
                     // count 10, and depth 2 with offset 1 and count 3. A reversed range such as
                     // "5..2" gives -2, which is clamped to 0.
                     bool isArraySetted = false;
-                    if (VARTYPE_GROUP.STRUCTUREDATA != m_VarTypeGroup && 0 < iArrayClassFlag && llArrayInfoStart.Count > 0 && llArrayInfoEnd.Count > 0)
+                    if (VARTYPE_GROUP.V_STRUCT != m_VarTypeGroup && 0 < iArrayClassFlag && llArrayInfoStart.Count > 0 && llArrayInfoEnd.Count > 0)
                     {
                         for (int iIdx = 0; iIdx < iArrayClassFlag; iIdx++)
                         {
@@ -1098,7 +1099,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
                         elemLabel.UpdateArrayData(m_RegisterdNewLabelID, 1, 0, m_i64ArrayCount);
                     }
                     // A structure type with no parsed array is linked by its full text.
-                    if (0 == iArrayClassFlag && m_VarTypeGroup == VARTYPE_GROUP.STRUCTUREDATA)
+                    if (0 == iArrayClassFlag && m_VarTypeGroup == VARTYPE_GROUP.V_STRUCT)
                     {
                         RegistRefToDataTypeDel(m_DataTypeTextBox.Text);
                     }
@@ -1136,7 +1137,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
                     List<IRowData> Rows = new List<IRowData>();
                     Ids.Add(m_RegisterdNewLabelID);
                     elemLabel.GetRowData(Ids, Rows);
-                    iRowNo = m_RowNo = Rows[0].RowNo;
+                    iRowNo = m_RowNo = (int)Rows[0].RowNo;
                     m_RowID = Rows[0].RowID;
 
                     // The history is closed at the new row's number, so an undo points there.

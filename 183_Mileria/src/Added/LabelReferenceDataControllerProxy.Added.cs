@@ -111,6 +111,21 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
             return row.GetStringValue(COLUMNID_LIST.COLUMNID_COMMENT1) ?? "";
         }
 
+        /// <summary>
+        /// The default name of a new instance of the FB fbDefName in the label list LabelID:
+        /// fbDefName_1, or the first fbDefName_n that names no label of the list.
+        /// </summary>
+        public virtual string GetFBInstanceName(ulong LabelID, string fbDefName)
+        {
+            List<IRowData> rows = Rows(GetManagedLabelBase(LabelID));
+            int no = 1;
+            while (rows.Exists(r => string.Equals(r.GetStringValue(COLUMNID_LIST.COLUMNID_LABELNAME), fbDefName + "_" + no, StringComparison.OrdinalIgnoreCase)))
+            {
+                no++;
+            }
+            return fbDefName + "_" + no;
+        }
+
         /// <summary>The rows of the project's global label lists, then those of the label list itself.</summary>
         public virtual void GetRowDataAllGlobalAndLocal(ulong LabelID, List<IRowData> lpRowData)
         {
