@@ -10,6 +10,9 @@ using Database = Mileria.GXW3.Entity.Native.Database;
 using Mileria.GXW3.ServiceBus.Managed;
 using Xunit;
 
+// Both classes build their project in the one in-memory project database: one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Library.Tests
 {
     /// <summary>A project with a program MAIN and an FB folder, and a user library holding the FBs Valve and Pump.</summary>

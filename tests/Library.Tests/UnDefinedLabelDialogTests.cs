@@ -40,7 +40,7 @@ namespace Library.Tests
                 foreach (var name in new[] { "GlobalB", "UnitLabels", "SystemLabels", "GlobalA" })
                 {
                     IElement global = provider.CreateElement(Types.GlobalLabel, name, project);
-                    IElement item = provider.CreateElement(TreeViewTypes.GlobalLabelFolder, name, folder);
+                    IElement item = provider.CreateElement(Types.UserFolder, name, folder);
                     bridge.SetElementIds(global.ElemId, item.ElemId);
                     order.Add(item.ElemId);
                     ((ProjectData)global).FunctionMode = name == "SystemLabels" ? FunctionMode.Normal | FunctionMode.SystemData : FunctionMode.Normal;
