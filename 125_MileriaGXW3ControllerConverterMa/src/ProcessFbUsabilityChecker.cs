@@ -3,6 +3,7 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.ServiceBus.Managed;
+using IProgramFile = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProgramFile;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Process
 {
