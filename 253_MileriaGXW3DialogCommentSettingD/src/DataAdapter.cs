@@ -5,7 +5,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
+//using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Controller.Library.Managed.UnitFBController;
@@ -18,7 +18,7 @@ namespace Mileria.GXW3.Dialog.Comment.SettingDialog.Managed
 	/// DataAdapter
 	/// </summary>
 	/// *************************************************************************
-	public class DataAdapter : IDataAdapter, IDisposable
+	public partial class DataAdapter : IDataAdapter, IDisposable
 	{
 		#region Private Members and methods
 
