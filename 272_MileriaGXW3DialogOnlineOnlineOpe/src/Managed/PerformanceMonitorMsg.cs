@@ -7,6 +7,9 @@ using Mileria.GXW3.Exception.Managed;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PerformanceMonitor.Managed
 {
+    // The common IDs of the string table; this dialog's own StringID (one namespace up) would hide them.
+    using StringID = Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID;
+
     internal class PerformanceMonitorMsg
     {
         private static PerformanceMonitorMsg m_me;

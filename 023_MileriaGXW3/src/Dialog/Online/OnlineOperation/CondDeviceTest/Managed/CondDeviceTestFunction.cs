@@ -23,6 +23,8 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Sfc;
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using TreeView = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
+using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
+using IProgramFile = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProgramFile;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
 {
@@ -3320,34 +3322,34 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
         public bool ChangeSystemStructVariableTypeToDataType(VariableType eVarType, out DataType eDataType)
         {
             bool bRiu = false;
-            eDataType = DataType.UNKNOWN;
+            eDataType = DataType.VarType_Unknown;
 
             // T maps to BOOLEAN, C to WORD, LC to ULINT, Z to DWORD, L to UDINT and G to LWORD.
             // Any other type returns false with UNKNOWN.
             switch (eVarType)
             {
                 case VariableType.T:
-                    eDataType = DataType.BOOLEAN;
+                    eDataType = DataType.VarType_Bool;
                     bRiu = true;
                     break;
                 case VariableType.C:
-                    eDataType = DataType.WORD;
+                    eDataType = DataType.VarType_Word;
                     bRiu = true;
                     break;
                 case VariableType.LC:
-                    eDataType = DataType.ULINT;
+                    eDataType = DataType.VarType_Ulint;
                     bRiu = true;
                     break;
                 case VariableType.Z:
-                    eDataType = DataType.DWORD;
+                    eDataType = DataType.VarType_Dword;
                     bRiu = true;
                     break;
                 case VariableType.L:
-                    eDataType = DataType.UDINT;
+                    eDataType = DataType.VarType_Udint;
                     bRiu = true;
                     break;
                 case VariableType.G:
-                    eDataType = DataType.LWORD;
+                    eDataType = DataType.VarType_Lword;
                     bRiu = true;
                     break;
                 default:

@@ -6,12 +6,10 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using Mileria.GXW3.Domain.Managed.Base;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
+using CommonOperation = Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 

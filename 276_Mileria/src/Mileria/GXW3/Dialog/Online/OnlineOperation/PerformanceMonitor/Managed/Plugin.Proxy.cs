@@ -4,7 +4,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PerformanceMonitor.Managed
   using System;
   using System.Runtime.InteropServices;
   
-  public class PerformanceMonitorProxy :
+  public partial class PerformanceMonitorProxy :
     IPerformanceMonitor,
     IDialogProviderProxy,
     IDisposable

@@ -1,0 +1,21 @@
+using Mileria.GXW3.ServiceBus.Managed.Dialog;
+
+namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
+{
+    /// <summary>
+    /// The conditional device test dialogs (register, confirm, scan time measurement) as the
+    /// DialogProvider hands them out: each opens through IDialog with its own init data.
+    /// </summary>
+    public interface ICondDeviceTest : IDialog
+    {
+    }
+
+    /// <summary>
+    /// Function types of the confirm dialog's release of all registrations (0: initialization,
+    /// 1: the dialog, 2: before the conditional device test list opens).
+    /// </summary>
+    public static class COND_DEVICE_TEST_CONFIRM
+    {
+        public const int FUNCTION_TYPE_BEFORE_CONDDEVICE_LIST_OPEN = 2;
+    }
+}
