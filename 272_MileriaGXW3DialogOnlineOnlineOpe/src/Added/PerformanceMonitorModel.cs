@@ -18,7 +18,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PerformanceMonitor.Managed
     /// </summary>
     public class PerformanceMonitorModel : IDisposable
     {
-        // DNavi communication main and sub numbers of this dialog.
+        // The DNavi channel this dialog creates for itself (function and sub ID), deleted in Terminate.
         private const int DNaviMainNum = 8;
         private const int DNaviSubNum = 4;
         private const uint InfoVersion = 1;
@@ -41,7 +41,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PerformanceMonitor.Managed
             m_Control = control;
             using (PlatformProviderProxy provider = new PlatformProviderProxy())
             {
-                m_IDNavi = provider.GetCommunicationService().GetDNavi(DNaviMainNum, DNaviSubNum);
+                m_IDNavi = provider.GetCommunicationService().CreateDNavi(DNaviMainNum, DNaviSubNum);
             }
             return m_IDNavi != null;
         }
