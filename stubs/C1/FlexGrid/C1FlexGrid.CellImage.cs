@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1FlexGrid
 {
-    public enum BorderDirEnum { Both, Horizontal, Vertical }
+    public enum BorderDirEnum { Both, Horizontal, Vertical, None }
 
     public partial class C1FlexGrid
     {
@@ -67,7 +67,8 @@ namespace C1.Win.C1FlexGrid
         {
             using (var pen = new Pen(style.Border.Color))
             {
-                if (style.Border.Direction == BorderDirEnum.Vertical)
+                if (style.Border.Direction == BorderDirEnum.None) { }
+                else if (style.Border.Direction == BorderDirEnum.Vertical)
                 {
                     g.DrawLine(pen, rect.X, rect.Y, rect.X, rect.Bottom - 1);
                     g.DrawLine(pen, rect.Right - 1, rect.Y, rect.Right - 1, rect.Bottom - 1);
