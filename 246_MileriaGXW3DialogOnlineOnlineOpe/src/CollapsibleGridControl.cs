@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using DetailDlg;
+using static Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed.DetailDlg;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
 {

@@ -1,6 +1,5 @@
 using System;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.SafetyModeOperation.Managed;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Utility.Parameter.Managed;
 using System.Windows.Forms.DataVisualization.Charting;
 using Syncfusion.Windows.Forms;
 using Mileria.GXW3.HardwareInfo.Managed;

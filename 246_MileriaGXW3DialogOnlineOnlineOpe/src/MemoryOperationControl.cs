@@ -12,7 +12,6 @@ using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
-using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeOperation;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 using Mileria.GXW3.Controller.Settings.Managed;
 using Mileria.GXW3.Entity.Managed;

@@ -106,7 +106,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
         }
 
 
-        public void ShowMessage(Exception ex)
+        public void ShowMessage(System.Exception ex)
         {
             MessageBoxButtons messageButton = MessageBoxButtons.OK;
             MessageBoxIcon messageIcon = MessageBoxIcon.Error;

@@ -422,6 +422,7 @@ namespace Syncfusion.Windows.Forms.Grid
             if ((e.Button & SelectCellsMouseButtonsMask) != 0 && PointToRowCol(e.Location, out int row, out int col) && row > 0)
             {
                 if (ClickCellButton(e.Location, row, col)) return;
+                MouseDownInCell(e, row, col);
                 Selections.Clear();
                 CurrentCell.Activate(row, Math.Max(1, col));
             }
