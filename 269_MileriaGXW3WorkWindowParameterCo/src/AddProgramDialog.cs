@@ -7,7 +7,6 @@ using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.Entity.Managed.Settings;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;

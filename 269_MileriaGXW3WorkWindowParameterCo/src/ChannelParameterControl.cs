@@ -8,13 +8,11 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
 using System.ComponentModel;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.ServiceBus.Managed;
-using PartsEditorBridge.MsfServiceProxy;
 using Mileria.GXW3.Exception.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor

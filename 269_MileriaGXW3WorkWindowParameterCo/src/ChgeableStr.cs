@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 
 using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
-using Mileria.GXW3.WorkWindow.Parameter.Common.Resource;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

@@ -10,19 +10,13 @@ using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Utility.Managed.LogAndFailSafe;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 
 using Mileria.GXW3.Controller.Parameter.Managed.SDCL;
-using Mileria.GXW3.Controller.Parameter.Managed.SDCL.Instruction;
-using Mileria.GXW3.Controller.Parameter.Managed.SDCL.Instruction.Command;
-using Mileria.GXW3.Controller.Parameter.Managed.SDCL.Instruction.ANY;
 using Mileria.GXW3.Controller.Settings.Managed;
 using Mileria.GXW3.Controller.Checker.Managed;
 
-using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Entity.Managed.Framework;

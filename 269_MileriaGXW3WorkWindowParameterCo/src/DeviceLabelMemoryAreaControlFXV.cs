@@ -3,11 +3,8 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.Generic;
 using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel;
 using Mileria.GXW3.ServiceBus;
-using Mileria.GXW3.String;
-using Mileria.GXW3.Managed.String;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

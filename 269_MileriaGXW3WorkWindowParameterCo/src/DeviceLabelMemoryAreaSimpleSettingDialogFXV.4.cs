@@ -6,10 +6,8 @@ using System.Drawing.Drawing2D;
 using System.Text;
 using System.Windows.Forms;
 
-using ParameterLibrary;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.WorkWindow.Parameter.Common.SimpleSetting.DeviceLabel;
-using Mileria.GXW3.WorkWindow.Parameter.Common.DataConsistencyChecker.DataContainer;
 using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor

@@ -1,5 +1,4 @@
 using System;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Utility.Managed.Parameter;

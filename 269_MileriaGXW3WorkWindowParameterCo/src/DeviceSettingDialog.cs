@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Mileria.GXW3.WorkWindow.Parameter.Common.Function;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.SimpleDevComm;
 using Mileria.GXW3.Resource.StringTable.Managed;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
-using Mileria.GXW3.WorkWindow.Parameter.Common.SubWindow;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
 	/// <summary>

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Mileria.GXW3.WorkWindow.Parameter.CommonResource.Resources;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.ModelInfo.Model;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.WorkWindow.Parameter.Common.Page;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

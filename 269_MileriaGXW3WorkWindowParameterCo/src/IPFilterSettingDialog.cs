@@ -11,7 +11,6 @@ using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using ParameterLibrary;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

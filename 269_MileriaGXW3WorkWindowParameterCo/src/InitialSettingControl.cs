@@ -2,21 +2,15 @@ using System;
 using System.Windows.Forms;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Utility.Managed.Parameter.HardwareParameter;
-using Mileria.GXW3.Mainframe.Managed;
-using Mileria.GXW3.Mainframe.Managed.UndoRedo;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.EST.HardwareInfo.Managed;
 using System.Drawing.Printing;
 using Mileria.GXW3.Exception.Managed;
-using Mileria.GXW3.Mainframe.Managed.MainScreen.ToolBars;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Controller.Settings.Managed;
-using Mileria.EST.HardwareInfo;
 using Mileria.GXW3.Controller.Checker.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor

@@ -4,8 +4,6 @@ using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.EST.HardwareInfo.Managed;
-using Mileria.EST.HardwareInfo;
 using System.IO.Compression;
 using System.Drawing.Printing;
 

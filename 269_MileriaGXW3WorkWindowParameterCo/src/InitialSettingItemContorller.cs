@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Domain.Managed.Common;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
@@ -13,11 +12,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 	using System.Drawing;
 	using System.Drawing.Printing;
 	using Mileria.GXW3.Controller.Checker.Managed;
-	using Mileria.GXW3.Entity.Managed.Base.Comment;
 	using Mileria.GXW3.HardwareInfo.Managed;
 	using Mileria.GXW3.Utility.Managed;
 	using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-	using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditorUpdater;
 
 	/// <summary>
 	/// 初期設定項目コントローラクラス

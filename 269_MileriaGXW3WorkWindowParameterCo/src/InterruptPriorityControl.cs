@@ -17,7 +17,6 @@ using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Controller.Parameter.Managed.SDCL;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Utility.Managed.Parameter.Def;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Standard.Managed;

@@ -1,15 +1,11 @@
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.WorkWindow.Parameter.Common.StructureAdapter;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.Entity.Managed.Base.DeviceRuleInfo;
-using Mileria.GXW3.Entity.Managed.DeviceFunctionRule;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using System.Windows.Forms;
 using Mileria.GXW3.Standard.Managed;
-using ParameterSimpleEditor;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Resource.StringTable.Managed;
 

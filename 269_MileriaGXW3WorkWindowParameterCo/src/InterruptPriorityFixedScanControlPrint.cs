@@ -4,13 +4,9 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base ;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel;
-using Mileria.GXW3.Entity.Managed.Framework.Environment;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 using Mileria.GXW3.Controller.Settings.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.Entity.Managed.Base.Mainframe;
 using Mileria.GXW3.Utility.Managed.Parameter;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Mileria.GXW3.Entity.Managed.Framework.Base;
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.Entity.Managed.File;
 
 using Mileria.GXW3.Exception.Managed;
 

@@ -14,7 +14,6 @@ using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.PartsEditorBridge;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

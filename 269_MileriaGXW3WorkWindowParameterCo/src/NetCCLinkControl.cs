@@ -8,14 +8,12 @@ using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
 using Mileria.GXW3.Utility.Managed.Parameter;
 
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Utility.Managed.Parameter.Common;
 using Mileria.GXW3.Dialog.UnitConfig.Managed;
 
 

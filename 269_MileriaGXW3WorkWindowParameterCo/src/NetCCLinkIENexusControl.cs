@@ -13,7 +13,6 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.WorkWindow.Parameter.Common.SimpleSetting.DeviceLabel;
-using ParameterLibrary;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

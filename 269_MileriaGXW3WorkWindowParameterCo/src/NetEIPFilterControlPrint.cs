@@ -7,7 +7,6 @@ using System.Drawing.Printing;
 
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {
     public class NetEIPFilterControlPrint : NetEIPFilterControl

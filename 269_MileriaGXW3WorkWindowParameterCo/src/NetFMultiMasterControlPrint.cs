@@ -9,7 +9,6 @@ using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using ParameterSimpleEditor;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
-using PartsEditorBridge;
 using Mileria.GXW3.ServiceBus.Managed;
 
 using Mileria.GXW3.Exception.Managed;

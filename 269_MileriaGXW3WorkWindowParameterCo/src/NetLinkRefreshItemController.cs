@@ -4,7 +4,6 @@ using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WorkWindow.Parameter.Common.Operation;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
 
-using Mileria.GXW3.Controller.Parameter.Managed.DataAccess;
-using Mileria.GXW3.Controller.Parameter.Managed.DataAccess.ParameterData;
 using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Standard.Managed.Globalization;

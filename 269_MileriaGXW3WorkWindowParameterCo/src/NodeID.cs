@@ -1,5 +1,4 @@
 using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
-using Mileria.GXW3.WorkWindow.Common;
 using Mileria.GXW3.Resource;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {

@@ -1,6 +1,4 @@
 using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
-using Mileria.GXW3.WorkWindow.Common;
-using Mileria.GXW3.WorkWindow.UnitConfigDialog;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor

@@ -7,10 +7,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
 using Mileria.GXW3.Controller.Checker.Managed;
-using Mileria.GXW3.WorkWindow.Parameter.ParamSimpleEditor;
 using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
-using Mileria.GXW3.WorkWindow.Platform.ProviderProxy;
-using Mileria.GXW3.Controller.Parameter.Managed.DeviceLabel;
 using Mileria.GXW3.Controller.Parameter.Managed.SDCL;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor

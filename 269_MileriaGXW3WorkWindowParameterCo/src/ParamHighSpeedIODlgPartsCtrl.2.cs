@@ -5,7 +5,6 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     using System.Drawing;
     using System.Windows.Forms;
     using C1.Win.C1FlexGrid;
-    using Mileria.GXW3.Controller.ParameterEditor;
     using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 
     /// <summary>

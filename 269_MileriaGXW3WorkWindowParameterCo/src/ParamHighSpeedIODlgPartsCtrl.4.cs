@@ -3,31 +3,21 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Mileria.GXW3.MfcControl;
-using Mileria.GXW3.MfcControl.CommonType;
 
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WorkWindow.Parameter.Logic;
-using Mileria.GXW3.WorkWindow.Parameter.Common.ParameterGridDef;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 
 using C1.Win.C1FlexGrid;
 
-using Mileria.GXW3.Controller.Resource.Managed;
-using Mileria.GXW3.Controller.Resource.Managed.ProjectModule;
 using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.Mainframe.Managed;
-using Mileria.GXW3.Mainframe.Managed.MessageDialog;
-using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 
 using Mileria.GXW3.Controller.Parameter.Managed.SDCL;
 using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel;
-using Mileria.GXW3.WorkWindow.Parameter.Common.MenuItemController;
 using Mileria.GXW3.Controller.Parameter.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 

@@ -21,15 +21,12 @@ using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 
 using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting;
 
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 
 using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
 
-using Mileria.GXW3.Mainframe.Managed;
 
 
 
-using PartsEditorBridge;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WorkWindow.Parameter.Common.SpecialUnitCheck;
-using Mileria.GXW3.HardwareInfo.Parameter;
 using TARGET = Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
 using System.Drawing.Printing;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;

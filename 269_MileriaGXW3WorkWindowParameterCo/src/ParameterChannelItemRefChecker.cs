@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Struct.Standard;
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {
     /// <summary>

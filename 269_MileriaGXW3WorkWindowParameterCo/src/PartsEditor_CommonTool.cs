@@ -6,9 +6,7 @@ using System.Drawing;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
 
-using Mileria.Standard.Forms;
 
-using Mileria.GXW3.WorkWindow.Parameter.Interface;
 using Mileria.GXW3.WorkWindow.Parameter.Common.SimpleSetting.DeviceLabel;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using CommonDefine;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.ServiceBus.Managed;

@@ -8,9 +8,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
     using Mileria.GXW3.Resource.StringTable.Managed;
     using Mileria.GXW3.Utility.Managed.Parameter;
-    using MsfServiceProxy;
     using Mileria.GXW3.Domain.Managed.Parameter;
-    using Mileria.GXW3.Domain.Managed.Base;
     using Mileria.GXW3.HardwareInfo.Managed;
 
     /// <summary>

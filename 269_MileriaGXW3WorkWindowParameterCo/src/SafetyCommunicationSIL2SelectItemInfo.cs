@@ -1,4 +1,3 @@
-using Mileria.GXW3.Settings.Parameter.PartsEditor;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using System;
 using System.Collections.Generic;

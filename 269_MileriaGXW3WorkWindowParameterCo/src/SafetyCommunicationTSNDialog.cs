@@ -3,20 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.Controller.Checker.Managed.LinkData;
 using Mileria.GXW3.Controller.Settings.Managed;
-using Mileria.GXW3.Domain.Managed.Frame;
 using Mileria.GXW3.Domain.Managed.Parameter;
 using Mileria.GXW3.Exception.Managed;
-using Mileria.GXW3.Progress.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WorkWindow.Parameter.View;
-using PlatformProviderManaged;
-using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
-using MileriaGlobal;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

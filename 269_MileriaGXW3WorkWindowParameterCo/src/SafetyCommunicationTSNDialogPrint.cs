@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.WorkWindow.Parameter.Common.BaseParameterSettingParts;
-using Mileria.GXW3.WorkWindow.Parameter.Common.PrintDoc;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.WorkWindow.Parameter.Common.BaseParameterSettingParts;
-using PlatformProviderProxy;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Collections.Generic;
 using System.Globalization;
-using Mileria.GXW3.WorkWindow.Common;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Domain.Managed.Parameter;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;

@@ -4,7 +4,6 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.ParameterSimpleCPUCommunicationEditor;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

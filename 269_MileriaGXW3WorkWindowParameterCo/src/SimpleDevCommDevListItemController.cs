@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Entity.Managed.CommonInfo.Project.Parameter;
-using Mileria.GXW3.Entity.Managed.EntityReference;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;

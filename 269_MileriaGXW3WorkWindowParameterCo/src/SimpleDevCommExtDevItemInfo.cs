@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using C1.Win.C1FlexGrid;
-using Mileria.EM.ProgressUtility;
-using Mileria.GXW3.EntityLibrary.Managed.Framework;
-using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 

@@ -7,21 +7,10 @@ using System.Text;
 using System.Windows.Forms;
 
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WorkWindow.Parameter.UI.Control;
-using Mileria.GXW3.BridgeToUnmanagedCommon;
-using Mileria.GXW3.ControllerCommon.Checker;
-using Mileria.GXW3.ControllerCommon;
-using Mileria.GXW3.ControllerCommon.Settings;
 using Mileria.GXW3.HardwareInfo;
-using Mileria.GXW3.HardwareInfo.ParameterData;
-using Mileria.GXW3.HardwareInfo.Gw3hc;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.UtilityCommon;
-using Mileria.GXW3.UtilityCommon.DeviceAnalyzer;
-using Mileria.GXW3.UtilityCommon.Parameter;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.SimpleDevComm;
-using Mileria.GXW3.WorkWindow.Parameter.Common.Control;
 using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
 using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator;
 

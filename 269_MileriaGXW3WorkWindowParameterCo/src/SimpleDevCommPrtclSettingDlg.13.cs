@@ -6,15 +6,8 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Linq;
 using System.Windows.Forms;
-using Mileria.GXW3.Domain.Managed.DomainLib.ExternalDevice.ExternalDeviceCommPacket;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Domain.Managed.DomainLib.FacilityDevice;
-using Mileria.GXW3.Domain.Managed.DomainLib.FacilityDevice.Device;
-using Mileria.GXW3.Domain.Managed.DomainLib.FacilityDevice.I1Device;
-using Mileria.GXW3.Domain.Managed.DomainLib.FacilityDevice.DeviceType;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.Settings.Managed;
-using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

@@ -13,7 +13,6 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Dbg = System.Diagnostics.Debug;
 using Sr = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 using Mileria.GXW3.ServiceBus;
-using Mileria.GXW3.WorkWindow.Parameter.Common.ParameterServiceAdapter;
 using Mileria.GXW3.Utility.Managed.Parameter;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor

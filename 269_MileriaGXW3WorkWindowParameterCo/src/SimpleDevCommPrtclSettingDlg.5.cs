@@ -4,13 +4,10 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using Mileria.GXW3.Globalization;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Controller.Parameter.Managed.SDCL;
-using Mileria.GXW3.Mainframe.Framework;
 using System.Data;
-using Mileria.GXW3.Controller.DataOperation.Forms;
 using System.Linq.Expressions;
 using System.Runtime.Serialization.Formatters.Binary;
 using Mileria.GXW3.Utility.Managed;
@@ -27,7 +24,6 @@ using Mileria.GXW3.Standard.Managed;
 
 using Mileria.GXW3.ServiceBus;
 
-using Mileria.GXW3.PartsEditorBridge;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using ParameterSimpleEditor;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

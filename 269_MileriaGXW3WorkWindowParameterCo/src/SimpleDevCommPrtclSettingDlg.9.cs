@@ -9,7 +9,6 @@ using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.WorkWindow.Parameter.Common.Controls;
 using Mileria.GXW3.Utility.Managed.SimpleDevComm;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor

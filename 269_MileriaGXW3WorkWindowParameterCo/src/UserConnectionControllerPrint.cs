@@ -4,22 +4,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     using System.Drawing.Printing;
     using System.Windows.Forms;
     using Mileria.GXW3.ServiceBus;
-    using Mileria.GXW3.WorkWindow.Metasequoia;
-    using Mileria.GXW3.Controller.Checker.Managed.PerformCheck;
     using Mileria.GXW3.Controller.Parameter.Managed;
     using Mileria.GXW3.Controller.Parameter.Managed.SDCL;
     using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel;
     using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
-    using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
     using Mileria.GXW3.Domain.Managed;
     using Mileria.GXW3.Exception.Managed;
     using Mileria.GXW3.HardwareInfo.Managed;
     using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
     using Mileria.GXW3.Utility.Managed.Parameter;
-    using Mileria.MsfService;
-    using Mileria.GXW3.WorkWindow.Entity.Managed;
-    using Mileria.GXW3.WorkWindow.Entity.Managed.Project;
-    using Mileria.GXW3.Controller.Parameter.Managed.PLC;
     using VirtualCASMessageDEL=Mileria.GXW3.VirtualCASMessageDEL;
     using Mileria.GXW3.Utility.Managed;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Mileria.GXW3.WorkWindow.Parameter.Common.ParameterAnalyzerWpf;
-using ParameterLibrary;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using System.Windows.Forms;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;

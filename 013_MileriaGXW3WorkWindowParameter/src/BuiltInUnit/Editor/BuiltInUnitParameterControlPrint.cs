@@ -7,10 +7,8 @@ using System.Reflection;
 using Hashtable = System.Collections.Hashtable;
 
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WorkWindow.Parameter.BuiltInUnit.Writer;
 using Mileria.GXW3.Controller.Print.Managed;
 
-using Mileria.GXW3.General;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInUnit.Editor
 {

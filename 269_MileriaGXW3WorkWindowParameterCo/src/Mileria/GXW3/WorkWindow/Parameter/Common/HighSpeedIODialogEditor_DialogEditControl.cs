@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using PlatformProviderProxy;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common
 {

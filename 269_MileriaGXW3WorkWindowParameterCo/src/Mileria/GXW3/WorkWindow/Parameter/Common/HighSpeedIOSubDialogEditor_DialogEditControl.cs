@@ -9,19 +9,12 @@ using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Utility.Managed.Parameter.ParameterAnalyzer;
-using Mileria.GXW3.Utility.Managed.Parameter.ComplierAnalyzer;
-using Mileria.GXW3.Utility.Managed.Parameter.ParameterManager;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Controller.Checker.Managed;
-using Mileria.GXW3.Controller.Parameter.Managed.SDCL.IODesignation;
 using Mileria.GXW3.Controller.Parameter.Managed.SDCL;
-using Mileria.GXW3.Controller.Parameter.Managed.SDCL.DeviceLabel;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common
 {
