@@ -56,6 +56,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         void RestoreEditOperation(OperationData OperationData);
         void SetBinaryData(ref byte[] binary, uint dwBinarySize);
         void UpdateWindow(ParamEventArgs args);
+        void Copy();
+        void Cut();
+        void Paste();
     }
 
     /// <summary>A link editor shown in a sub window that is ended explicitly.</summary>

@@ -272,6 +272,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             /// 参照
             /// </summary>
             Reference,
+            // 267's simple parameter editor's kinds:
+            ClickFromAbroad,
+            InitializeFromError,
         }
     }
 
@@ -364,6 +367,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             /// シュミレーション自動・手動設定
             /// </summary>
             CCIEF_Basic_NetBSetting,
+            // 267's simple parameter editor's kinds:
+            ClearHighCapacity,
+            ClearHighCapacity2,
+            ClearHighCapacity3,
+            HighCapacityItemInfo,
+            CautionTooltip,
+            InitializePartsEditor,
+            SyncUnitInfo,
+            ChangeIpAddress,
 
         }
         /// <summary>

@@ -326,13 +326,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
                 if (RootElement != null && !m_bPrintState)
                 {
-                    IOptionFolder myFolder = (IOptionFolder)RootElement.FindFirstDescendant(Types.OptionFolder);
+                    IOptionFolder myFolder = (IOptionFolder)RootElement.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.OptionFolder);
                     if (myFolder != null)
                     {
                         IOption newTypeOption = (IOption)myFolder.FindChild("Common");
                         if (newTypeOption != null)
                         {
-                            m_bOption = newTypeOption.get_BoolValue("SimpleDisplayDeviceLabelArea");
+                            m_bOption = newTypeOption["SimpleDisplayDeviceLabelArea"];
                         }
                     }
                 }

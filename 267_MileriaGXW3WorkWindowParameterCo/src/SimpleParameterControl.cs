@@ -2903,7 +2903,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary> 
         private void InitializeComponent()
         {
-            this.FlexGrid = new Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.C1FlexGridEx();
+            this.FlexGrid = new Mileria.GXW3.WorkWindow.Parameter.Common.C1FlexGridEx();
             ((System.ComponentModel.ISupportInitialize)(this.FlexGrid)).BeginInit();
             this.SuspendLayout();
             // 

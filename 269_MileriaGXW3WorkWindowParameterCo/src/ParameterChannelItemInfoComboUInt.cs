@@ -10,7 +10,6 @@ using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Controller.Settings.Managed;
 using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
-using PlatformProvider = Mileria.GXW3.WorkWindow.Parameter.Common.PlatformProviderClass;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

@@ -7,7 +7,7 @@ using Mileria.GXW3.Entity.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditorBridge
 {
-    public class MainframeBridge
+    public partial class MainframeBridge
     {
         private static readonly HashSet<string> s_OpenRoots = new HashSet<string>();
 

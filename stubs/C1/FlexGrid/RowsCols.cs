@@ -110,7 +110,7 @@ namespace C1.Win.C1FlexGrid
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class RowCollection : RowColCollection<Row>
+    public partial class RowCollection : RowColCollection<Row>
     {
         internal RowCollection(C1FlexGrid grid) : base(grid) { DefaultSize = 18; MinSize = 0; }
         internal override Row Create() => new Row(Grid);
@@ -128,7 +128,7 @@ namespace C1.Win.C1FlexGrid
     }
 
     /// <summary>A row shown as a node of the grid's outline tree.</summary>
-    public class Node
+    public partial class Node
     {
         private readonly Row row;
         internal Node(Row row) { this.row = row; }

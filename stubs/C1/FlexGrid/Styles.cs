@@ -14,7 +14,7 @@ namespace C1.Win.C1FlexGrid
         public BorderDirEnum Direction { get; set; }
     }
 
-    public class CellStyle
+    public partial class CellStyle
     {
         internal CellStyle(string name, CellStyle parent) { Name = name; Parent = parent; }
 
@@ -33,14 +33,14 @@ namespace C1.Win.C1FlexGrid
         public Type DataType { get; set; }
         public IDictionary DataMap { get; set; }
         public string ComboList { get; set; } = "";
-        public object Editor { get; set; }
+        public System.Windows.Forms.Control Editor { get; set; }
         public CellBorder Border { get; } = new CellBorder();
         private bool? wordWrap;
         public bool WordWrap { get { return wordWrap ?? Parent?.WordWrap ?? false; } set { wordWrap = value; } }
         public ImageAlignEnum ImageAlign { get; set; } = ImageAlignEnum.LeftCenter;
     }
 
-    public class CellStyleCollection : IEnumerable<CellStyle>
+    public partial class CellStyleCollection : IEnumerable<CellStyle>
     {
         private readonly Dictionary<string, CellStyle> styles = new Dictionary<string, CellStyle>();
 
