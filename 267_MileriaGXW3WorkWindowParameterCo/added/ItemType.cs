@@ -54,13 +54,16 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         public const ulong PmCpuSetting = 30200;
     }
 
-    /// <summary>Cell colour kinds of the simple parameter editor's grid (SetCellStyle).</summary>
-    public static class CellType
+    public partial class SimpleParameterControl
     {
-        public const ushort Black = 0;
-        public const ushort Default = 1;
-        public const ushort Invalid = 2;
-        public const ushort Error = 3;
-        public const ushort TotalArea = 4;
+        /// <summary>Cell colour kinds of the simple parameter editor's grid (SetCellStyle).</summary>
+        public static class CellType
+        {
+            public const ushort Black = 0;
+            public const ushort Default = 1;
+            public const ushort Invalid = 2;
+            public const ushort Error = 3;
+            public const ushort TotalArea = 4;
+        }
     }
 }

@@ -1204,7 +1204,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>
         /// <param name="checker">Checkerアクセス用クラス</param>
         /// <returns>True:エラー無し False:エラーあり</returns>
-        public bool CheckInputNone(ref Checker.CheckerAccessor checker)
+        public bool CheckInputNone(ref CheckerAccessor checker)
         {
             this.SetError(false);
             this.RegistIndex.Clear();
