@@ -84,19 +84,6 @@ namespace C1.Win.C1FlexGrid
 
         public bool Contains(string name) => styles.ContainsKey(name);
 
-        /// <summary>Removes the styles added by name; the built-in ones stay.</summary>
-        public void Clear()
-        {
-            foreach (string name in new List<string>(styles.Keys))
-            {
-                CellStyle style = styles[name];
-                if (style != Normal && style != Fixed && style != Highlight && style != Alternate && style != Focus && style != EmptyArea)
-                {
-                    styles.Remove(name);
-                }
-            }
-        }
-
         public IEnumerator<CellStyle> GetEnumerator() => styles.Values.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
