@@ -36,6 +36,11 @@ namespace Mileria.GXW3.Platform.Managed
             return server;
         }
 
+        public virtual IMotionCommClientProxy GetMotionCommClient(int lGroupID, int lConnectID, int lKind)
+        {
+            return new MotionCommClientProxy();
+        }
+
         private unsafe IDNaviLiteProxy Wrap(DataNavigator navi)
         {
             if (navi == null)

@@ -15,6 +15,8 @@ namespace Mileria.GXW3.Platform.Managed
         bool IsExistDNavi(int lGroupID, int lConnectID);
         int DeleteDNavi(int lGroupID, int lConnectID);
         IDNaviServerLiteProxy GetDNaviServer();
+        /// <summary>The motion communication client of this function group and connection (lKind: the client kind).</summary>
+        IMotionCommClientProxy GetMotionCommClient(int lGroupID, int lConnectID, int lKind);
     }
 
     /// <summary>

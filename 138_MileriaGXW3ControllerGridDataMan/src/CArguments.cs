@@ -122,6 +122,8 @@ namespace Mileria.GXW3.Controller.GridData.Managed.PVD
 			Arg_IntArray_DataType,
 
 			Arg_IntArray_End,
+			// The ids the PVD work windows pass (added after End).
+			Argument_ID, ColNo, DataType, DefualtFlag, EditFlag, ElementItem, ErrorFlag, HiddenFlag, InvalityFlag, ParentFlag, RowNo, TreeIndex,
 		}
 		#endregion
 
@@ -215,6 +217,8 @@ namespace Mileria.GXW3.Controller.GridData.Managed.PVD
 			Arg_Int_Mode,
 
 			Arg_Int_End,
+			// The ids the PVD work windows pass (added after End).
+			ClipboardType, ColNo, ColNo_End, EditFlag, ExtMode, FolderID, HistoryOrderFlag, IPAddress_Type, InputLength, ModifyNo, ProjectID, RowNo, RowNo_End, SelectFlag, SetRawValueFlag, State_Label, State_ManualFlag,
 		}
 		#endregion
 
@@ -277,7 +281,9 @@ namespace Mileria.GXW3.Controller.GridData.Managed.PVD
 
 			Arg_String_FunctionValue,
 
-			Arg_String_End
+			Arg_String_End,
+			// The ids the PVD work windows pass (added after End).
+			ChangeValueCombinedString, DeclarationName, DetailKey, DialogOption, EnumValue, ExternalData, FunctionKey, Help, HelpKey, InputValue, OptionName, ParameterFolderName, PluginTagName, SearchString, Value,
 		}
 		#endregion
 
@@ -326,7 +332,9 @@ namespace Mileria.GXW3.Controller.GridData.Managed.PVD
 
 			Arg_StringArray_FunctionValue,
 
-			Arg_StringArray_End
+			Arg_StringArray_End,
+			// The ids the PVD work windows pass (added after End).
+			CellData, ColumnTitle, DataInstanceArray, DataTypeName, DeclarationName, DialogOption_Value, DispValue, IconPath, ItemPath, SearchResult, Title, UnitName, Value,
 		}
 		#endregion
 

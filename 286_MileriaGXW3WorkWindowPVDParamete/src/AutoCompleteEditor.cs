@@ -1,3 +1,4 @@
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
@@ -417,7 +418,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
 
             //まずLabelEntityを判定する
             int pos = TempText.LastIndexOf(".");
-            DataType = (int)AutoCompleteSubType.AutoCompleteSubTypeLabel;
+            DataType = AutoCompleteDataType.GlobalLabelInProjectForDataOperationDlg;
 
             // pos is 0 or more only when the token holds a '.'. A '.' at position 0 has no owner
             // name, so it is refused further down.
@@ -444,7 +445,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
                         List<ulong> typeIdList = GetFbStructElementId(fbName);
                         if (0 < typeIdList.Count)
                         {
-                            DataType = (int)AutoCompleteSubType.AutoCompleteSubType8RG100S;
+                            DataType = AutoCompleteDataType.FBStructMember;
                             Context = typeIdList[0];
                             // When AllData is set, an empty filter lists every member of the type,
                             // not just those starting with the typed part.
@@ -495,7 +496,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
             // apart from a label request.
             if (!Ret)
             {
-                DataType = (int)AutoCompleteSubType.AutoCompleteSubTypeNone;
+                DataType = 0;
             }
             return Ret;
         }

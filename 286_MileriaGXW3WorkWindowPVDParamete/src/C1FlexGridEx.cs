@@ -217,7 +217,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
 
                 return obj.ToString();
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 throw e;
             }

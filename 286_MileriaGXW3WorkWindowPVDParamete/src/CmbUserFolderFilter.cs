@@ -1,3 +1,5 @@
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base;
 
 namespace Mileria.GXW3.WorkWindow.PVDParameter.Common

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Drawing.Printing;
 using System;
 using Mileria.GXW3.Entity;
-using Mileria.GXW3.WorkWindow.PVDParameter.Controller;
-using Mileria.GXW3.Utility.Parameter;
-using Mileria.GXW3.Entity.Util;
 using C1.Win.C1FlexGrid;
 
 namespace Mileria.GXW3.WorkWindow.PVDParameter.Common

@@ -7,7 +7,6 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
-using Mileria.GXW3.Controller.GridData.Managed.PVDController;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
 using static Mileria.GXW3.Labels.Managed.Repository;
 using Mileria.GXW3.Resource.StringTable.Managed;
@@ -15,7 +14,6 @@ using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.UtilityManaged.Parameter;
 
 namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
 {
@@ -856,9 +854,9 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
                     }
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
-                MessageBox.Show(PVDStringResource.Instance.GetString(GXW3StringID.IDS_PVD_EDITOR_MSG_NODATA), PVDStringResource.Instance.GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(PVDStringResource.Instance.GetString(GXW3StringID.IDS_PVD_EDITOR_MSG_NODATA), PVDStringResource.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
             }
         }
 
@@ -1087,7 +1085,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
                 // check or a missing parameter element still close it.
                 try
                 {
-                    GXW3StringID stringKey = (GXW3StringID)StringID.IDS_COMMON_SETVALUE_PROGRESS_WAITE_MESSAGE;
+                    GXW3StringID stringKey = (GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_SETVALUE_PROGRESS_WAITE_MESSAGE;
                     progIns.BeginProcess(EPROGRESSTYPE.EPROGRESSTYPE_SYSTEM, PVDStringResource.Instance.GetString(stringKey));
 
                     IPVDBaseEditorControl iParamCtrl = ((IPVDBaseEditorControl)m_BaseEditorCtrl);
@@ -1149,8 +1147,8 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
             // always reported here.
             if (ReturnCode.Succeed != emRet && false == commCont.AlreadyShowErr)
             {
-                string strTitle = PVDStringResource.Instance.GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME);
-                MessageBox.Show(PVDStringResource.Instance.GetString((GXW3StringID)StringID.IDS_COMMON_MSG_EXCEPTION), strTitle,
+                string strTitle = PVDStringResource.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME);
+                MessageBox.Show(PVDStringResource.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_MSG_EXCEPTION), strTitle,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }

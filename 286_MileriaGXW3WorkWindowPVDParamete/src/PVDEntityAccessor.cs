@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Controller.GridData.Managed.PVDController;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Card;
 
 namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
 {

@@ -1,3 +1,4 @@
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Controller.GridData.Managed.PVD;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
@@ -379,7 +380,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
                     ++iColNo;
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 ret = ReturnCode.InternalError;
             }
@@ -518,7 +519,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
                     stTreeInfoList.Add(stParamData);
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 ret = ReturnCode.InternalError;
             }
@@ -2237,10 +2238,10 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
                     if (tem.Name == syztArg3)
                     {
                         IStructureData structureData = tem as IStructureData;
-                        LabelTypeEnum LType = Mileria.GXW3.Labels.Managed.LabelTypeEnum.GXW3_LABEL_INTERNAL;
+                        LabelTypeEnum LType = Mileria.GXW3.Labels.Managed.LabelTypeEnum.Unknown;
                         // The member is looked up by name in that structure's local scope; LType
                         // receives the label type but is not read.
-                        GraphRecord gr = Repository.FindGraphRecord(structureData.RootId, structureData.TraceabilityId, Mileria.GXW3.Labels.Managed.ScopeTypeEnum.GXW3_SCOPE_LOCAL, szMember, out LType);
+                        GraphRecord gr = Repository.FindGraphRecord(structureData.RootId, structureData.TraceabilityId, Mileria.GXW3.Labels.Managed.ScopeTypeEnum.Local, szMember, out LType);
                         if (null == gr)
                         {
                             break;

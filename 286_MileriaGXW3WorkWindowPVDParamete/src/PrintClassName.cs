@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using Mileria.GXW3.WorkWindow.PVDParameter.Common.PVDPartsEditor;
 using System.Drawing.Imaging;
 
 namespace Mileria.GXW3.WorkWindow.PVDParameter.Common

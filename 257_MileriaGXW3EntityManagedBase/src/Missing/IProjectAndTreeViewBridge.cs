@@ -16,6 +16,10 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
         public static uint ProjectAndTreeViewBridge = 0x02104001;
         /// <summary>The navigation tree's global label folder (the project's is 0x02102035).</summary>
         public static uint GlobalLabelFolder = 0x02104035;
+        /// <summary>The navigation tree's user folder (the project's is 0x0210204b).</summary>
+        public static uint UserFolder = 0x0210404b;
+        /// <summary>The navigation tree's axis item (the project's axis data is 0x021020bb).</summary>
+        public static uint Axis = 0x021040bb;
     }
 
     public interface IProjectAndTreeViewBridge : IElement

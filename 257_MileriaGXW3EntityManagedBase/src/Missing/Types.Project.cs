@@ -130,6 +130,12 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
     {
         /// <summary>Gives the label this parameter refers to the comment given.</summary>
         void UpdateLabelComment(string comment);
+        /// <summary>The type (definition) name of the label this parameter refers to.</summary>
+        string GetLabelTypeName();
+        /// <summary>Confirms the compile status of the referred label before its edits are applied.</summary>
+        void ConfirmLabelCompileStatus();
+        /// <summary>Drops the label update data kept since ConfirmLabelCompileStatus (the edits were not saved).</summary>
+        void ReleaseLabelUpdateData();
     }
 
     public interface IPVDParameterBase : IProjectData

@@ -9,5 +9,22 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             string key = "LabelComment";
             SetValue(key, comment);
         }
+
+        public virtual string GetLabelTypeName()
+        {
+            return GetValue("LabelTypeName", string.Empty);
+        }
+
+        /// <summary>Marks the referred label's compile status confirmed for the edits being applied.</summary>
+        public virtual void ConfirmLabelCompileStatus()
+        {
+            SetValue("LabelCompileConfirmed", true);
+        }
+
+        /// <summary>The edits were not saved: the confirmation kept for them is dropped.</summary>
+        public virtual void ReleaseLabelUpdateData()
+        {
+            SetValue("LabelCompileConfirmed", false);
+        }
     }
 }
