@@ -2,7 +2,6 @@ using System.Text;
 
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.ServiceBus;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 using ProjectInfoEntity = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
@@ -32,7 +31,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
         public override ReturnCode Initialize(ulong llDataElementID)
         {
             //base.Initalizeとは異なる初期化を行うのでクラス内に初期化定義を明示する。
-            ReturnCode ret = ReturnCode.Ok;
+            ReturnCode ret = ReturnCode.Succeed;
             ret = base.Initialize(llDataElementID);
 
             // The as cast yields null when m_IProjectData does not implement

@@ -7,13 +7,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Mileria.GXW3.WorkWindow.PVDParameter.Common;
-using Mileria.GXW3.WorkWindow.PVDParameter.PVD;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using IServiceProvider = Mileria.GXW3.ServiceBus.Managed.IServiceProvider;
 
 #endregion
 

@@ -218,7 +218,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.MotionSystemParameter.Editor
                 if (Tmp.bError == true)
                 {
                     ParamEventArgs eventArgs = new ParamEventArgs();
-                    eventArgs.JumpType = ParamEventArgs.JumpTypes.SETCURSOR;
+                    eventArgs.JumpType = ParamEventArgs.JumpTypes.Error;
                     IPVDBaseEditorControl IF = m_BaseEditorCtrl as IPVDBaseEditorControl;
                     // If the base control does not implement the interface, the cursor jump is
                     // skipped but the message box is still shown.
