@@ -1,10 +1,6 @@
 using System.Text;
-using Mileria.GXW3.Controller.Eom.Managed.EOMInterface;
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.Entity.Managed.Base.DataElement;
-using Mileria.GXW3.Entity.Managed.Base.GlobalVariables;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.IF.IConstant;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
@@ -35,7 +31,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
         /// </summary>
         public override ReturnCode Initialize(ulong llDataElementID)
         {
-            ReturnCode rcCode = ReturnCode.OK;
+            ReturnCode rcCode = ReturnCode.Succeed;
 
             // The base result is returned unchanged, and the default width below is set whatever
             // that result is.

@@ -1,5 +1,4 @@
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.IF.IConstant;
 
 namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
 {

@@ -10,6 +10,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.AddonParameter.Editor
 {
     using Mileria.GXW3.Controller.Print.Managed;
     using Mileria.GXW3.WorkWindow.PVDParameter.Common;
+    using Mileria.GXW3.Resource.StringTable.Managed;
 
     /// <summary>
     /// Print variant of the add-on parameter control. It chains the editor's per-group and per-item
