@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace Mileria.GXW3.Utility.Managed.AxisParameter
 {
-    public unsafe class CInstanceJsonParserProxy : IDisposable
+    public unsafe partial class CInstanceJsonParserProxy : IDisposable
     {
         private IInstanceJsonParser* m_JsonParser;
         private HINSTANCE__* m_hDll;

@@ -1,3 +1,4 @@
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using System;
 using System.Text;
 using System.Collections.Generic;
@@ -22,7 +23,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Axis.Editor
         /// <returns>処理コード</returns>
         protected override ReturnCode _collectLabelInstance()
         {
-            ReturnCode objRet = ReturnCode.REV_OK;
+            ReturnCode objRet = ReturnCode.Succeed;
 
             // インスタンス情報検出に使用している「CCommMelDeviceMng」クラスにJSONファイルから情報
             // を取得するためのフラグを設定しておく
@@ -31,13 +32,13 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Axis.Editor
             // Validation is skipped if reading fails, since the detection manager would then hold
             // no instances to check against.
             objRet = _readInstanceInfo();
-            if (objRet != ReturnCode.REV_OK)
+            if (objRet != ReturnCode.Succeed)
             {
                 return objRet;
             }
 
             objRet = _validateInstance();
-            if (objRet != ReturnCode.REV_OK)
+            if (objRet != ReturnCode.Succeed)
             {
                 return objRet;
             }
@@ -51,13 +52,13 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Axis.Editor
         /// <returns>処理コード</returns>
         private ReturnCode _readInstanceInfo()
         {
-            ReturnCode objRet = ReturnCode.REV_OK;
+            ReturnCode objRet = ReturnCode.Succeed;
             bool bIsCommDetectionOk = false;
 
             try
             {
                 objRet = CommOpen();
-                if (objRet != ReturnCode.REV_OK)
+                if (objRet != ReturnCode.Succeed)
                 {
                     return objRet;
                 }
@@ -67,19 +68,19 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Axis.Editor
                 string strFilePath = "";
                 if (!CommunicationDefine.GetJsonFilePath((UInt64)m_nTargetElementType, ref strFilePath))
                 {
-                    objRet = ReturnCode.REV_NG_CLM_INST_DATA_INVALID;
+                    objRet = ReturnCode.CommReadJsonFailure;
                     return objRet;
                 }
 
                 // JSONファイルを読み取る
                 byte[] abyData = null;
                 objRet = ReadFileData(10, (ushort)10, strFilePath, out abyData);
-                if (objRet != ReturnCode.REV_OK)
+                if (objRet != ReturnCode.Succeed)
                 {   // PVD通信エラー発生時
                     // A transfer failure whose last PVD error is 0x1000001A is reported as a
                     // missing instance file; any other failure passes its own return code through.
                     objRet = (0x1000001A == base.LastErrorCode) ?
-                                ReturnCode.REV_NG_CLM_INST_FILE_NOT_EXIST : objRet;
+                                ReturnCode.CommReadJsonFailure : objRet;
                     return objRet;
                 }
 
@@ -103,11 +104,11 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Axis.Editor
                         {   // コンバート対象外のオブジェクトファイルの場合
                             // A file that parses but is not a convertible object file gets its own
                             // code, separate from a generic parse error.
-                            objRet = ReturnCode.REV_NG_CLM_INST_TARGET_OBJECT_NOT_CAPTION;
+                            objRet = ReturnCode.CommUnSupportJson;
                         }
                         else
                         {   // パースエラー
-                            objRet = ReturnCode.REV_NG_CLM_INST_DATA_INVALID;
+                            objRet = ReturnCode.CommReadJsonFailure;
                         }
                         return objRet;
                     }
@@ -144,7 +145,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Axis.Editor
             }
             catch
             {
-                objRet = ReturnCode.REV_NG_CLM_INST_DATA_INVALID;
+                objRet = ReturnCode.CommReadJsonFailure;
             }
             finally
             {
@@ -165,7 +166,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Axis.Editor
         /// <returns>処理コード</returns>
         private ReturnCode _validateInstance()
         {
-            ReturnCode objRet = ReturnCode.REV_OK;
+            ReturnCode objRet = ReturnCode.Succeed;
 
             // 選択インスタンスの情報を取得する
             Dictionary<int, SELECTED_INSTANCE> aSelInstance = new Dictionary<int, SELECTED_INSTANCE>();
@@ -178,7 +179,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Axis.Editor
             foreach (KeyValuePair<int, SELECTED_INSTANCE> objInstance in aSelInstance)
             {
                 objRet = m_cCommDeviceMng.ValidateInstance(m_iDeclType, objInstance.Key, objInstance.Value);
-                if (ReturnCode.REV_NG_CLM_INST_SELECTION_INVALID == objRet)
+                if (ReturnCode.CommInstanceUnMatch == objRet)
                 {	// インスタンスが表示画面と検出結果がマッチしない場合
                     ++nInstanceNumCount;
                     // Only ShowInvalidInstanceNum names are listed; the next mismatch appends one
@@ -210,7 +211,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Axis.Editor
                 }
                 // Any result other than OK or a selection mismatch stops the whole check; the
                 // names collected so far are dropped and no box is shown.
-                if (objRet != ReturnCode.REV_OK)
+                if (objRet != ReturnCode.Succeed)
                 {   // システムエラーの場合
                     bIsSystemErr = true;
                     break;
@@ -224,7 +225,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Axis.Editor
             // 発生したエラー情報を表示する
             if (strBuilder.Length != 0)
             {
-                objRet = ReturnCode.REV_NG_CLM_INST_SELECTION_INVALID;
+                objRet = ReturnCode.CommInstanceUnMatch;
                 String strMessege = PVDStringResource.Instance.GetString(GXW3StringID.CAPT_INVALID_INSTANCE_1);
                 String message1 = "";
                 // The middle of the heading depends on the element type; for any type other than

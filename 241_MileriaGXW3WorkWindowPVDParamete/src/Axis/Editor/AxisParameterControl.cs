@@ -421,7 +421,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
                 // kept from the element jump to the output jump.
                 base.m_gcParamDataAccessor.ClearDisplay();
                 ParamEventArgs e = new ParamEventArgs();
-                e.JumpType = ParamEventArgs.JumpTypes.RefJump;
+                e.JumpType = ParamEventArgs.JumpTypes.Reference;
                 // The checker's unsigned row and column are narrowed to int for the grid.
                 gcControl.JumpCursorFromOutput((int)cheResult.dwRowNo, (int)cheResult.dwColNo, szLabelName, e);
 

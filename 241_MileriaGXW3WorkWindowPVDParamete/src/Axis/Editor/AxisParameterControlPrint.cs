@@ -42,13 +42,13 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Axis.Editor
             m_gcParamDataAccessor = new PVDParameterDataAccessor();
             m_gcParamDataAccessor.LabelPrefix = m_szLabelPrefix;
             ReturnCode retcode = m_gcParamDataAccessor.Initialize(llTopElementID, llTreeViewID, m_stSimpleParamCreateData, m_ulPVDAutoSave);
-            if (ReturnCode.OK != retcode)
+            if (ReturnCode.Succeed != retcode)
             {
                 return flag;
             }
 
-            retcode = CreateGroupInfoForPrint();
-            if (ReturnCode.OK != retcode)
+            retcode = (ReturnCode)CreateGroupInfoForPrint();
+            if (ReturnCode.Succeed != retcode)
             {
                 return flag;
             }
