@@ -9,6 +9,7 @@ using Mileria.GXW3.Dialog.Parameter.Managed.TargetRefDialog;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
+using Mileria.GXW3.Labels.Managed;
 using Mileria.GXW3.Labels.Native;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.PVD;
@@ -69,11 +70,11 @@ namespace ParameterDialogs.Tests
                 IRoot project = provider.FindRoot("Project") ?? provider.CreateRoot("", Path.GetTempPath(), "Project");
                 IElement label = provider.CreateElement(ProjectTypes.GlobalLabel, "AxisLabels", project);
                 IElement type = provider.CreateElement(ProjectTypes.GlobalLabel, "AxisType", project);
-                LabelGraph.Define(label.RootId, label.TraceabilityId, new[]
-                {
-                    new LabelGraphRecord { Name = "Axis1", Row = 0, TypeRootId = type.RootId, TypeTraceId = type.TraceabilityId },
-                    new LabelGraphRecord { Name = "Axis2", Row = -1, TypeRootId = type.RootId, TypeTraceId = type.TraceabilityId },
-                });
+                var typeGraph = new GraphElement(type.RootId, type.TraceabilityId);
+                var graph = new GraphElement(label.RootId, label.TraceabilityId);
+                graph.AddRecord(new GraphRecord { Name = "Axis1", Row = 0, TypeElement = typeGraph });
+                graph.AddRecord(new GraphRecord { Name = "Axis2", Row = -1, TypeElement = typeGraph });
+                LabelGraphs.Put(label.RootId, label.TraceabilityId, graph);
                 // The editor's constructor registers with the completion service (147, not in the
                 // build); the lookup itself needs none of that state.
                 var editor = (AutoCompleteEditor)FormatterServices.GetUninitializedObject(typeof(AutoCompleteEditor));

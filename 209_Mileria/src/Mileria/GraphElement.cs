@@ -1,70 +1,81 @@
-using System;
+using System.Collections.Generic;
 using Mileria.GXW3.Labels.Native;
 
 namespace Mileria.GXW3.Labels.Managed
 {
     /// <summary>
-    /// A label container in the label graph (a structure, FB or program label table), known by its
-    /// root id and traceability id.
+    /// The label definition graph of one structure or FB definition (root rid, trace tid): its
+    /// records by name.
     /// </summary>
     public class GraphElement
     {
-        internal GraphElement(uint rootId, ulong traceId)
+        private readonly Dictionary<string, GraphRecord> m_records = new Dictionary<string, GraphRecord>(System.StringComparer.OrdinalIgnoreCase);
+
+        public GraphElement(uint rid, ulong tid)
         {
-            RootId = rootId;
-            TraceId = traceId;
+            RootId = rid;
+            TraceId = tid;
         }
 
         public uint RootId { get; }
 
         public ulong TraceId { get; }
 
-        /// <summary>The member record of that name (names compare without case, as labels do), or null.</summary>
+        public void AddRecord(GraphRecord record)
+        {
+            m_records[record.Name] = record;
+        }
+
+        /// <summary>The record (member) of this name (names compare without case, as labels do), or null.</summary>
         public GraphRecord GetRecordByName(string name)
         {
-            var records = LabelGraph.Find(RootId, TraceId);
-            if (records == null || name == null)
-            {
-                return null;
-            }
-            foreach (var record in records)
-            {
-                if (string.Equals(record.Name, name, StringComparison.OrdinalIgnoreCase))
-                {
-                    return new GraphRecord(record);
-                }
-            }
-            return null;
+            GraphRecord record;
+            return m_records.TryGetValue(name, out record) ? record : null;
         }
     }
 
-    /// <summary>One member of a label container.</summary>
+    /// <summary>
+    /// One record of a label definition graph: a member with its row, its data type id, its label
+    /// type and scope, and the definition graph of its type (null for a plain type).
+    /// </summary>
     public class GraphRecord
     {
-        private readonly LabelGraphRecord m_record;
+        public string Name { get; set; }
 
-        internal GraphRecord(LabelGraphRecord record)
-        {
-            m_record = record;
-        }
+        public int Row { get; set; }
 
-        public string Name => m_record.Name;
+        public uint TypeId { get; set; }
 
-        /// <summary>The member's row in its table (negative when it has no row).</summary>
-        public int Row => m_record.Row;
+        public LabelTypeEnum LabelType { get; set; }
 
-        public int TypeId => m_record.TypeId;
+        public ScopeTypeEnum Scope { get; set; }
 
-        /// <summary>The container of the member's type; null for a basic type.</summary>
-        public GraphElement TypeElement => m_record.TypeTraceId == 0 ? null : new GraphElement(m_record.TypeRootId, m_record.TypeTraceId);
+        public GraphElement TypeElement { get; set; }
     }
 
     public partial class Repository
     {
-        /// <summary>The graph element of a label container, or null when the graph holds none.</summary>
+        /// <summary>The label definition graph of this root and trace, or null.</summary>
         public static GraphElement FindGraphElement(uint rid, ulong tid)
         {
-            return LabelGraph.Find(rid, tid) == null ? null : new GraphElement(rid, tid);
+            return LabelGraphs.Find(rid, tid) as GraphElement;
+        }
+
+        /// <summary>
+        /// The record named name in the graph of rid/tid, when its scope is scope; labelType gets
+        /// its label type (Unknown when no record).
+        /// </summary>
+        public static GraphRecord FindGraphRecord(uint rid, ulong tid, ScopeTypeEnum scope, string name, out LabelTypeEnum labelType)
+        {
+            labelType = LabelTypeEnum.Unknown;
+            GraphElement element = FindGraphElement(rid, tid);
+            GraphRecord record = element == null ? null : element.GetRecordByName(name);
+            if (record == null || record.Scope != scope)
+            {
+                return null;
+            }
+            labelType = record.LabelType;
+            return record;
         }
     }
 }

@@ -26,6 +26,10 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
         public static uint EventProgram = 0x021040ad;
         public static uint StandbyProgram = 0x021040af;
         public static uint NoExecutionType = 0x021040b1;
+        /// <summary>The navigation tree's user folder (the project's is 0x0210204b).</summary>
+        public static uint UserFolder = 0x0210404b;
+        /// <summary>The navigation tree's axis item (the project's axis data is 0x021020bb).</summary>
+        public static uint Axis = 0x021040bb;
     }
 
     public interface IProjectAndTreeViewBridge : IElement

@@ -7,13 +7,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Mileria.GXW3.WorkWindow.PVDParameter.Common;
-using Mileria.GXW3.WorkWindow.PVDParameter.PVD;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using IServiceProvider = Mileria.GXW3.ServiceBus.Managed.IServiceProvider;
 
 #endregion
 
@@ -423,7 +421,7 @@ using IServiceProvider = Mileria.GXW3.ServiceBus.Managed.IServiceProvider;
                 // kept from the element jump to the output jump.
                 base.m_gcParamDataAccessor.ClearDisplay();
                 ParamEventArgs e = new ParamEventArgs();
-                e.JumpType = ParamEventArgs.JumpTypes.RefJump;
+                e.JumpType = ParamEventArgs.JumpTypes.Reference;
                 // The checker's unsigned row and column are narrowed to int for the grid.
                 gcControl.JumpCursorFromOutput((int)cheResult.dwRowNo, (int)cheResult.dwColNo, szLabelName, e);
 

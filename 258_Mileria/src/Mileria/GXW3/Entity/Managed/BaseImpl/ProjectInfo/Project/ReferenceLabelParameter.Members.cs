@@ -10,10 +10,21 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             SetValue(key, comment);
         }
 
-        /// <summary>The data type name of the label this parameter refers to (e.g. AXIS_REAL).</summary>
         public virtual string GetLabelTypeName()
         {
-            return GetValue("LabelTypeName", "");
+            return GetValue("LabelTypeName", string.Empty);
+        }
+
+        /// <summary>Marks the referred label's compile status confirmed for the edits being applied.</summary>
+        public virtual void ConfirmLabelCompileStatus()
+        {
+            SetValue("LabelCompileConfirmed", true);
+        }
+
+        /// <summary>The edits were not saved: the confirmation kept for them is dropped.</summary>
+        public virtual void ReleaseLabelUpdateData()
+        {
+            SetValue("LabelCompileConfirmed", false);
         }
     }
 }
