@@ -31,4 +31,19 @@ INSERT INTO comparison VALUES
     (34611409, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter.IAdapterDataComparer', ''),
     (34611421, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter.IHighSpeedIOAdditionDataComparer', ''),
     -- the unit parameter folder: its units side by side (110)
-    (34611371, 1501002153, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.UnitParameterSummary.IUnitParameterSummaryComparer', '');
+    (34611371, 1501002153, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.UnitParameterSummary.IUnitParameterSummaryComparer', ''),
+    -- FBD body, as the POU comparer (105) compares a POU's bodies (102)
+    (34611267, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.FBD.IFBDDataComparer', '');
+-- second_comparison: the comparers the SFC summary comparer (109) compares an SFC POU's bodies
+-- with (its SFC body, then its action and transition bodies).
+CREATE TABLE second_comparison (
+    target_type INTEGER NOT NULL PRIMARY KEY,
+    result_type INTEGER NOT NULL,
+    comparer_key TEXT NOT NULL,
+    control_creator_key TEXT NOT NULL
+);
+INSERT INTO second_comparison VALUES
+    -- SFC body (108)
+    (34611269, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.SFC.ISFCDataComparer', ''),
+    -- FBD body (102)
+    (34611267, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.FBD.IFBDDataComparer', '');

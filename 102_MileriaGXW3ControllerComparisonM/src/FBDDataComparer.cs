@@ -14,6 +14,7 @@ using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers.Diagram;
 using Version = Mileria.GXW3.AppEnvironment.Managed.Version;
+using IProgramFile = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProgramFile;
 
 namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.FBD
 {
@@ -184,7 +185,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.FBD
                     //---------------------------------
                     // システムコード非表示設定
                     //---------------------------------
-                    m_optionHideSystemCode = option.get_BoolValue("DiagramComparisonHideSystemCode");
+                    m_optionHideSystemCode = option["DiagramComparisonHideSystemCode"];
                 }
             }
             catch

@@ -125,8 +125,8 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.SFC
 
             using (Mileria.GXW3.Entity.Managed.EntityProvider eProvider = new Mileria.GXW3.Entity.Managed.EntityProvider())
             {
-                Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ISfcBody sfcBody =
-                    eProvider.FindElement(elementID) as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ISfcBody;
+                Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ISfcBody sfcBody =
+                    eProvider.FindElement(elementID) as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ISfcBody;
                 // Only an SFC body can be exported here. Any other element, or an unknown ID, ends
                 // in an application exception.
                 if (null == sfcBody)
