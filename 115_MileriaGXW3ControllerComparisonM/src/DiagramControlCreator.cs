@@ -1,6 +1,5 @@
 using System;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.AppEnvironment.Managed;
 
 namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Diagram

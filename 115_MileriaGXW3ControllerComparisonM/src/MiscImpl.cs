@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers;
-using Mileria.GXW3.Controller.Comparison.Managed.Comparers.Diagram.Impl;
 using Mileria.GXW3.Controller.Comparison.Managed.Creators.Diagram;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.Controller.Action.Managed;
 
 namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Diagram
