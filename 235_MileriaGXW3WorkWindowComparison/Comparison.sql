@@ -26,8 +26,9 @@ INSERT INTO comparison VALUES
     (34611213, 1501002063, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Device.Comment.IDeviceCommentDataComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.Device.Comment.IDeviceCommentControlCreator'),
     -- recording setting (050, 069)
     (34611397, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Recording.IRecordingDataComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.Recording.IRecordingControlCreator'),
-    -- units, adapters and the high-speed I/O addition under a unit folder (104; 110 collects them by these comparers)
-    (34611391, 1501002153, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter.IUnitParameterDataComparer', ''),
+    -- units, adapters and the high-speed I/O addition under a unit folder (104; 110 collects them by these comparers;
+    -- a unit's result page is the parameter list, 119)
+    (34611391, 1501002153, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter.IUnitParameterDataComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.Parameter.IParameterControlCreator'),
     (34611409, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter.IAdapterDataComparer', ''),
     (34611421, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter.IHighSpeedIOAdditionDataComparer', ''),
     -- the unit parameter folder: its units side by side (110)

@@ -24,6 +24,7 @@ namespace Comparison.Tests
         [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Creators.ProgramFbFunFile.IFunFileCreator")]
         [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Creators.Pou.IPouCreatorST")]
         [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Creators.SfcSummary.ISfcSummaryCreator")]
+        [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Creators.Parameter.IParameterControlCreator")]
         public void CreatorUnderItsKeyCreatesASummaryPageWithItsIcon(string key)
         {
             IControlCreator creator;
