@@ -7,20 +7,15 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Device.Memory {
     using Mileria.GXW3.Entity.Managed.Base.User; 
     using Mileria.GXW3.Entity.Managed.Base.Comparison; 
     using Mileria.GXW3.Entity.Managed.Framework; 
-    using Mileria.GXW3.Common.Managed.Extensions; 
-    using Mileria.GXW3.Controller.Comparison.Managed.Impl.Action; 
     using Mileria.GXW3.Controller.Comparison.Managed.Comparers; 
-    using ActionException = Mileria.GXW3.Controller.Action.Managed.ActionException; 
     using IJumpAction = Mileria.GXW3.Controller.Action.Managed.IJumpAction; 
     using ActionApplicationException = Mileria.GXW3.Controller.Action.Managed.ActionApplicationException; 
     using ActionSystemException = Mileria.GXW3.Controller.Action.Managed.ActionSystemException; 
 
     using Mileria.GXW3.Standard.Managed.PAC; 
     using Mileria.GXW3.Resource.StringTable.Managed; 
-    using Mileria.GXW3.Controller.Comparison.Managed.Creators.Impl; 
     using Mileria.GXW3.Resource.Common; 
     using Mileria.GXW3.ServiceBus.Managed; 
-    using Mileria.GXW3.Common.Managed; 
 
     /// <summary>デバイスメモリ比較結果一覧のコントロールクラス</summary> 
     public class DeviceMemoryControl

@@ -2,7 +2,6 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Device.Memory {
     using System.Windows.Forms; 
     using Mileria.GXW3.ServiceBus.Managed; 
     using Mileria.GXW3.AppEnvironment.Managed; 
-    using Mileria.GXW3.Controller.Comparison.Managed.Creators.Impl; 
  
     /// <summary>デバイスメモリ比較結果一覧のコントロール生成クラス</summary> 
     class DeviceMemoryControlCreator : IControlCreator { 

@@ -21,5 +21,8 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Device.Memory
         public const GXW3StringID IDS_MSG_CANTJUMP = (GXW3StringID)50001;    // ユーザーアラートメッセージ
         public const GXW3StringID IDS_MSG_ONLYSINGLEROW = (GXW3StringID)50002;    // ユーザーアラートメッセージ
         public const GXW3StringID IDS_MSG_CANTJUMP_NODATA = (GXW3StringID)50003;    // ユーザーアラートメッセージ
+
+        // The common ID this assembly names through its own StringID: the string table's ID of the same name.
+        public const int IDS_COMMON_APPNAME = (int)GXW3StringID.IDS_COMMON_APPNAME;
     }
 }

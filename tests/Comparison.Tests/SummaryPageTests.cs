@@ -25,6 +25,8 @@ namespace Comparison.Tests
         [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Creators.Pou.IPouCreatorST")]
         [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Creators.SfcSummary.ISfcSummaryCreator")]
         [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Creators.Parameter.IParameterControlCreator")]
+        [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Creators.Device.Memory.IDeviceMemorySummaryControlCreator")]
+        [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Creators.Device.Memory.IDeviceMemoryControlCreator")]
         public void CreatorUnderItsKeyCreatesASummaryPageWithItsIcon(string key)
         {
             IControlCreator creator;

@@ -33,5 +33,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.Comparison
 		/// <span class="brief">message map </span>
 		/// <value>.</value>
 		Dictionary<string, string> ResultMessageMap { get; set; }
+		/// <summary>The list's column keys and header texts, as the summary page sets them.</summary>
+		List<Tuple<string, string>> HeaderList { get; set; }
 	}
 }
