@@ -33,6 +33,12 @@ INSERT INTO comparison VALUES
     (34611421, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter.IHighSpeedIOAdditionDataComparer', ''),
     -- the unit parameter folder: its units side by side (110)
     (34611371, 1501002153, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.UnitParameterSummary.IUnitParameterSummaryComparer', ''),
+    -- motion setting: axes, axis groups, cam profiles, motion system and add-on parameters (047, 118)
+    (34611387, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterData.IAxisDataComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterData.IAxisDataControlCreator'),
+    (34611383, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterData.IAxisGroupDataComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterData.IAxisGroupDataControlCreator'),
+    (34611377, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterData.IOperateProfileDataComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterData.IOperateProfileDataControlCreator'),
+    (34611369, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterData.IMotionSystemParameterComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterData.IMotionSystemParameterControlCreator'),
+    (34611361, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterData.IAddonParameterComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterData.IAddonParameterControlCreator'),
     -- FBD body, as the POU comparer (105) compares a POU's bodies (102)
     (34611267, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.FBD.IFBDDataComparer', '');
 -- second_comparison: the comparers the SFC summary comparer (109) compares an SFC POU's bodies

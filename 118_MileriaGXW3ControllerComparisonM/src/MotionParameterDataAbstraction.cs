@@ -168,12 +168,12 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterDat
             // Keys are the enum's integer value as text, for example "0" for a member whose value
             // is 0, so lookups must use the same decimal string form that ParameterResult values
             // are stored in.
-            responseMessageMap[((int)ParameterResult.Diff).ToString()] = GetString(StringID.IDS_COMPARISON_LIST_RESULT_DIFF);
-            responseMessageMap[((int)ParameterResult.Left).ToString()] = GetString(StringID.IDS_COMPARISON_LIST_RESULT_ONLY_SRC);
-            responseMessageMap[((int)ParameterResult.Right).ToString()] = GetString(StringID.IDS_COMPARISON_LIST_RESULT_ONLY_DEST);
-            responseMessageMap[((int)ParameterResult.Common).ToString()] = GetString(StringID.IDS_COMPARISON_LIST_RESULT_COMMON);
-            responseMessageMap[((int)ParameterResult.Unknown).ToString()] = GetString(StringID.IDS_COMPARISON_LIST_RESULT_UNKNOWN);
-            responseMessageMap[((int)ParameterResult.AllCommon).ToString()] = GetString(StringID.IDS_COMPARISON_LIST_RESULT_ALL_COMMON);
+            responseMessageMap[((int)ParameterResult.DIFF).ToString()] = GetString(StringID.IDS_COMPARISON_LIST_RESULT_DIFF);
+            responseMessageMap[((int)ParameterResult.ONLY_SRC).ToString()] = GetString(StringID.IDS_COMPARISON_LIST_RESULT_ONLY_SRC);
+            responseMessageMap[((int)ParameterResult.ONLY_DEST).ToString()] = GetString(StringID.IDS_COMPARISON_LIST_RESULT_ONLY_DEST);
+            responseMessageMap[((int)ParameterResult.COMMON).ToString()] = GetString(StringID.IDS_COMPARISON_LIST_RESULT_COMMON);
+            responseMessageMap[((int)ParameterResult.UNKNOWN).ToString()] = GetString(StringID.IDS_COMPARISON_LIST_RESULT_UNKNOWN);
+            responseMessageMap[((int)ParameterResult.ALL_COMMON).ToString()] = GetString(StringID.IDS_COMPARISON_LIST_RESULT_ALL_COMMON);
             _ResultElement.ResultMessageMap = responseMessageMap;
 
             // Each tuple pairs a record key (Item1) with its display caption (Item2). The order
@@ -213,7 +213,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterDat
             {
                 // The field name "ParameterResult" is hard-coded here, while CanJump and
                 // GetJumpString read the key from ResultStatus.
-                if ((ParameterResult)ResultList.At(i)["ParameterResult"].ToInt() != ParameterResult.Common && (ParameterResult)ResultList.At(i)["ParameterResult"].ToInt() != ParameterResult.AllCommon)
+                if ((ParameterResult)ResultList.At(i)["ParameterResult"].ToInt() != ParameterResult.COMMON && (ParameterResult)ResultList.At(i)["ParameterResult"].ToInt() != ParameterResult.ALL_COMMON)
                 {
                     DiffCount++;
                 }

@@ -170,7 +170,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterDat
 
                 // Right-only rows have nothing on the source side to jump to, and AllCommon rows
                 // have no target.
-                if (resultValue == (int)ParameterResult.Right || resultValue == (int)ParameterResult.AllCommon)
+                if (resultValue == (int)ParameterResult.ONLY_DEST || resultValue == (int)ParameterResult.ALL_COMMON)
                 {
                     return false;
                 }
@@ -198,7 +198,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterDat
             int diffIndex = _presentation.ListView.SelectedIndices[0];
             // Relies on the Tag set in DrawListView being a boxed int.
             int resultValue = (int)_presentation.ListView.ListViewItemCache[diffIndex].Tag;
-            if (resultValue == (int)ParameterResult.AllCommon)
+            if (resultValue == (int)ParameterResult.ALL_COMMON)
             {
                 return;
             }
@@ -238,9 +238,9 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterDat
                 int ItemResult = record[_abstraction.ResultStatus].ToInt();
                 switch ((ParameterResult)ItemResult)
                 {
-                    case ParameterResult.Diff:
-                    case ParameterResult.Common:
-                    case ParameterResult.Left:
+                    case ParameterResult.DIFF:
+                    case ParameterResult.COMMON:
+                    case ParameterResult.ONLY_SRC:
                         UInt64 ElementID = 0;
                         UInt64 TreeElementID = 0;
                         // A failed parse leaves the ID 0, and MakeJumpInfo then returns empty if
@@ -255,8 +255,8 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterDat
                             JumpInfo = null;
                         }
                         break;
-                    case ParameterResult.Right:
-                    case ParameterResult.AllCommon:
+                    case ParameterResult.ONLY_DEST:
+                    case ParameterResult.ALL_COMMON:
                         // An empty string, as distinct from null, makes JumpByIndex show the
                         // no-data message.
                         JumpInfo = string.Empty;
@@ -265,7 +265,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterDat
                         break;
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 JumpInfo = null;
             }

@@ -27,6 +27,8 @@ namespace Comparison.Tests
         [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Creators.Parameter.IParameterControlCreator")]
         [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Creators.Device.Memory.IDeviceMemorySummaryControlCreator")]
         [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Creators.Device.Memory.IDeviceMemoryControlCreator")]
+        [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterData.IAxisDataControlCreator")]
+        [InlineData("Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterData.IOperateProfileDataControlCreator")]
         public void CreatorUnderItsKeyCreatesASummaryPageWithItsIcon(string key)
         {
             IControlCreator creator;

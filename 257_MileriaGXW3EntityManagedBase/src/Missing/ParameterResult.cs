@@ -15,3 +15,23 @@ namespace Mileria.GXW3.Entity.Managed.Base.Comparison
     }
 
 }
+
+namespace Mileria.GXW3.Entity.Managed.Base.Comparison
+{
+    /// <summary>
+    /// The result of one row of a cam-profile (operate profile) comparison, in the same
+    /// "ParameterResult" column (118): the profile's point kept, deleted, changed or added, the
+    /// point-number row, a group whose rows are all the same, and the row that says the list was
+    /// cut at its limit. The numbers are chosen (AllCommon as ParameterResult.ALL_COMMON).
+    /// </summary>
+    public enum eResultMessage
+    {
+        Retention = 0,
+        Deletion = 1,
+        Different = 2,
+        Addition = 3,
+        Number = 4,
+        AllCommon = ParameterResult.ALL_COMMON,
+        CountOver = 6,
+    }
+}
