@@ -12,6 +12,7 @@ using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
+using IResultList = Mileria.GXW3.Entity.Managed.Base.Comparison.IListType;
 
 namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Diagram
 {
@@ -19,7 +20,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Diagram
     /// Base for diagram comparison result views. It owns a colour/font cache and a string table,
     /// and Dispose releases the cache.
     /// </summary>
-    public abstract class DiagramAbstraction : Abstraction, IBaseAbstraction, IDisposable
+    public abstract partial class DiagramAbstraction : Abstraction, IBaseAbstraction, IDisposable
     {
         #region declear
 
@@ -205,7 +206,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Diagram
                     return false;
                 }
 
-                IProject project = root.FindFirstDescendant(Types.Project) as IProject;
+                IProject project = root.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.Project) as IProject;
                 if (project == null)
                 {
                     return false;

@@ -162,7 +162,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Diagram
 			// KeyData includes modifiers, so Shift+Enter or Ctrl+Enter does not jump.
 			if (e.KeyData == Keys.Enter)
 			{
-				(this.Control as Mileria.GXW3.Standard.Managed.PAC.IBaseControl).Jump();
+				(this.Control as Mileria.GXW3.Controller.Comparison.Managed.Creators.IBaseControl).Jump();
 			}
 		}
 		/// <summary>

@@ -44,5 +44,19 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Diagram
         internal const GXW3StringID IDS_MSG_CANTJUMP_NODATA                        = (GXW3StringID)50002;
         internal const GXW3StringID IDS_MSG_CANTCOMPOSE                            = (GXW3StringID)50003;
         internal const GXW3StringID IDS_MSG_CANTJUMP_NO_STEPNO                     = (GXW3StringID)50004;
+
+        // The common IDs this assembly names through its own StringID: the string table's IDs of the same name.
+        internal const int IDS_COMMON_APPNAME = (int)GXW3StringID.IDS_COMMON_APPNAME;
+        internal const int IDS_COMMON_COMPARISON_DEST_NOT_CONVERT = (int)GXW3StringID.IDS_COMMON_COMPARISON_DEST_NOT_CONVERT;
+        internal const int IDS_COMMON_COMPARISON_DISP_RESULT = (int)GXW3StringID.IDS_COMMON_COMPARISON_DISP_RESULT;
+        internal const int IDS_COMMON_COMPARISON_EXECUTION_RESULT = (int)GXW3StringID.IDS_COMMON_COMPARISON_EXECUTION_RESULT;
+        internal const int IDS_COMMON_COMPARISON_LIST_COLUMN_LIST_RESULT = (int)GXW3StringID.IDS_COMMON_COMPARISON_LIST_COLUMN_LIST_RESULT;
+        internal const int IDS_COMMON_COMPARISON_PROGRAM_UNMATCH = (int)GXW3StringID.IDS_COMMON_COMPARISON_PROGRAM_UNMATCH;
+        internal const int IDS_COMMON_COMPARISON_SRC_NOT_CONVERT = (int)GXW3StringID.IDS_COMMON_COMPARISON_SRC_NOT_CONVERT;
+        internal const int IDS_COMMON_COMPARISON_SRC_PROGRAM_NOT_FOUND = (int)GXW3StringID.IDS_COMMON_COMPARISON_SRC_PROGRAM_NOT_FOUND;
+        internal const int IDS_COMMON_COMPARISON_STATUS_MESSAGE = (int)GXW3StringID.IDS_COMMON_COMPARISON_STATUS_MESSAGE;
+        internal const int IDS_COMMON_MSG_EXCEPTION = (int)GXW3StringID.IDS_COMMON_MSG_EXCEPTION;
+        internal const int IDS_COMMON_MSG_TALDERO_SHOWING_DIALOG = (int)GXW3StringID.IDS_COMMON_MSG_TALDERO_SHOWING_DIALOG;
+        internal const int IDS_COMMON_MSG_TALDERO_START_ERROR = (int)GXW3StringID.IDS_COMMON_MSG_TALDERO_START_ERROR;
     }
 }

@@ -91,6 +91,44 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers
         }
 
         /// <summary>
+        /// Writes an HTML report of two exported programs (each side's project, unit and sheet
+        /// labels and its text) to reportFilePath: 1 when the two files hold the same data, 0 when
+        /// they differ, -1 when a file can't be read or the report can't be written.
+        /// </summary>
+        public static int ExportReport(int caller, string srcProject, string srcKdl, string srcUnit, string srcSheet,
+                                       string srcFilePath, string dstProject, string dstKdl, string dstUnit,
+                                       string dstSheet, string dstFilePath, string reportFilePath, int dataType)
+        {
+            try
+            {
+                byte[] src = File.ReadAllBytes(srcFilePath);
+                byte[] dst = File.ReadAllBytes(dstFilePath);
+                var html = new System.Text.StringBuilder("<html><body><table border=\"1\"><tr>");
+                foreach (var side in new[] { new[] { srcProject, srcKdl, srcUnit, srcSheet, srcFilePath },
+                                             new[] { dstProject, dstKdl, dstUnit, dstSheet, dstFilePath } })
+                {
+                    html.Append("<td valign=\"top\"><p>")
+                        .Append(System.Net.WebUtility.HtmlEncode(string.Join(" / ", side, 0, 4)))
+                        .Append("</p><pre>")
+                        .Append(System.Net.WebUtility.HtmlEncode(File.ReadAllText(side[4])))
+                        .Append("</pre></td>");
+                }
+                html.Append("</tr></table></body></html>");
+                string dir = Path.GetDirectoryName(reportFilePath);
+                if (!string.IsNullOrEmpty(dir))
+                {
+                    Directory.CreateDirectory(dir);
+                }
+                File.WriteAllText(reportFilePath, html.ToString());
+                return src.BytesEqual(dst) ? ResultSame : ResultOpened;
+            }
+            catch (System.Exception)
+            {
+                return ResultFailed;
+            }
+        }
+
+        /// <summary>
         /// The generation-control bit registry of a body: -1 not registered, 1 registered, 0
         /// otherwise. No registry is kept here, so every body answers 0.
         /// </summary>
