@@ -1,11 +1,15 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers.Diagram;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers.FBD;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers.SFC;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Entity.Managed;
+using Mileria.GXW3.Entity.Managed.Base.Comparison;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
@@ -31,6 +35,90 @@ namespace Comparison.Tests
             {
                 MakeComapreItemListForAnnotation(src, srcRoot, items);
             }
+        }
+
+        /// <summary>A result element's list kept in memory: rows of column values.</summary>
+        class ListResult : RealProxy, System.Runtime.Remoting.IRemotingTypeInfo
+        {
+            public readonly List<Dictionary<string, string>> Rows = new List<Dictionary<string, string>>();
+
+            public ListResult() : base(typeof(IListResult)) { }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                object ret = null;
+                switch (call.MethodName)
+                {
+                    case "get_ResultList": ret = GetTransparentProxy(); break;
+                    case "ItemClear": Rows.Clear(); break;
+                    case "GetCount": ret = Rows.Count; break;
+                    case "SetItem":
+                        while (Rows.Count <= (int)call.Args[0]) Rows.Add(new Dictionary<string, string>());
+                        Rows[(int)call.Args[0]][(string)call.Args[1]] = (string)call.Args[2];
+                        break;
+                    default: throw new NotSupportedException(call.MethodName);
+                }
+                return new ReturnMessage(ret, null, 0, call.LogicalCallContext, call);
+            }
+
+            public string TypeName { get; set; }
+
+            public bool CanCastTo(Type fromType, object o) { return fromType == typeof(IListType) || fromType == typeof(IListResult); }
+        }
+
+        class FbdLister : FBDDataComparer
+        {
+            public List<Dictionary<string, string>> List(List<Tuple<string, string, int>> compared, List<CompareItem> src, List<CompareItem> dest)
+            {
+                var store = new ListResult();
+                IListResult list = (IListResult)store.GetTransparentProxy();
+                bool over = false;
+                Assert.False(MakeResultList(compared, src, dest, ref list, ref over, true, true));
+                return store.Rows;
+            }
+        }
+
+        class SfcLister : SFCDataComparer
+        {
+            public List<Dictionary<string, string>> List(List<Tuple<string, string, int>> compared, List<CompareItem> src, List<CompareItem> dest)
+            {
+                var store = new ListResult();
+                IListResult list = (IListResult)store.GetTransparentProxy();
+                bool over = false;
+                Assert.False(MakeResultList(compared, src, dest, ref list, ref over, true, true));
+                return store.Rows;
+            }
+        }
+
+        static List<DiagramDataComparer.CompareItem> Items(params string[] lines)
+        {
+            var items = new List<DiagramDataComparer.CompareItem>();
+            foreach (string line in lines)
+            {
+                items.Add(new DiagramDataComparer.CompareItem { Text = line, Step = items.Count });
+            }
+            return items;
+        }
+
+        // Each lined-up row uses the lines of its sides in order; an SFC list shows no step numbers.
+        [Fact]
+        public void ResultRowsCarryEachSidesLineAndStatus()
+        {
+            var compared = new List<Tuple<string, string, int>>
+            {
+                Tuple.Create("LD X0", "LD X0", 3),
+                Tuple.Create("OUT Y0", "", 1),
+                Tuple.Create("MOV D0 D1", "MOV D0 D2", 0),
+            };
+            List<Dictionary<string, string>> fbd = new FbdLister().List(compared, Items("LD X0", "OUT Y0", "MOV D0 D1"), Items("LD X0", "MOV D0 D2"));
+            Assert.Equal(new[] { "3", "1", "0" }, fbd.ConvertAll(r => r[DiagramResultKey.DRResultStatus]));
+            Assert.Equal(new[] { "0", "1", "2" }, fbd.ConvertAll(r => r[DiagramResultKey.DRSrcStep]));
+            Assert.Equal(new[] { "0", "", "1" }, fbd.ConvertAll(r => r[DiagramResultKey.DRDestStep]));
+            Assert.Equal("MOV D0 D2", fbd[2][DiagramResultKey.DRDestText]);
+
+            List<Dictionary<string, string>> sfc = new SfcLister().List(compared, Items("LD X0", "OUT Y0", "MOV D0 D1"), Items("LD X0", "MOV D0 D2"));
+            Assert.All(sfc, r => Assert.Equal("", r[DiagramResultKey.DRSrcStep] + r[DiagramResultKey.DRDestStep]));
         }
 
         class FbdProbe : FBDDataComparer
