@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators
     public static class ScreenPosition
     {
         /// <summary>The point moved left and up by as much as the menu would stand out of the screen's working area.</summary>
-        public static Point Relocate(Point screenPoint, ToolStripDropDown menu)
+        public static Point Relocate(Point screenPoint, Control menu)
         {
             Rectangle area = Screen.FromPoint(screenPoint).WorkingArea;
             Size size = menu == null ? Size.Empty : menu.Size;
