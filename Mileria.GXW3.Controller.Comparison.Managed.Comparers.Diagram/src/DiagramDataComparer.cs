@@ -194,8 +194,9 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Diagram
         #region Comparison
 
         /// <summary>
-        /// True when both bodies hold the same program: their MIL block for block and line for
-        /// line, or, where a side holds no MIL, the same program source (verify viewer).
+        /// True when both bodies hold the same program: the lines of their MIL in order (system
+        /// code left out with HideSystemCode), or, where a side holds no MIL, the same program
+        /// source (verify viewer).
         /// </summary>
         protected virtual bool CompareDiagramData(IDiagramData srcDiagramData, IDiagramData destDiagramData)
         {
@@ -203,22 +204,9 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Diagram
             {
                 return CompareProgramSource(srcDiagramData, destDiagramData);
             }
-            List<CompareItem> srcItems;
-            List<CompareItem> destItems;
-            bool srcData = false;
-            bool destData = false;
-            MakeCompareItemList(srcDiagramData, out srcItems, ref srcData);
-            MakeCompareItemList(destDiagramData, out destItems, ref destData);
-            if (srcItems.Count != destItems.Count)
+            if (!MilTexts(srcDiagramData).SequenceEqual(MilTexts(destDiagramData)))
             {
                 return false;
-            }
-            for (int i = 0; i < srcItems.Count; i++)
-            {
-                if (srcItems[i].Text != destItems[i].Text || srcItems[i].Type != destItems[i].Type)
-                {
-                    return false;
-                }
             }
             return CompareAnnotations(srcDiagramData, destDiagramData);
         }
@@ -245,6 +233,36 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Diagram
                 }
             }
             return true;
+        }
+
+        /// <summary>
+        /// The compared lines of a body's MIL, block by block; with HideSystemCode the generated
+        /// system code is left out first (RemoveFromComparisonMil).
+        /// </summary>
+        private List<string> MilTexts(IDiagramData diagramData)
+        {
+            var texts = new List<string>();
+            ReadMil(diagramData, (block, seq, labelDB, v2s) =>
+            {
+                if (HideSystemCode)
+                {
+                    RemoveFromComparisonMil(labelDB, v2s, diagramData, ref seq);
+                }
+                foreach (MilElement element in seq.Elements)
+                {
+                    if (element is MilCommand)
+                    {
+                        var args = new List<string>();
+                        texts.Add(TextFromMilCommand((MilCommand)element, v2s, labelDB, args, diagramData.RootName));
+                        texts.AddRange(args);
+                    }
+                    else if (element is MilAnnotation && CheckAnnotation((MilAnnotation)element))
+                    {
+                        texts.Add(ItemType((MilAnnotation)element) + ":" + TextFromMilAnnotation((MilAnnotation)element));
+                    }
+                }
+            });
+            return texts;
         }
 
         private List<MilAnnotation> ComparedAnnotations(IBody body)
@@ -308,11 +326,9 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Diagram
         {
             var items = new List<CompareItem>();
             bool hasData = false;
-            IDiagramData diagramData = iBodyData as IDiagramData;
             ReadMil(iBodyData, (block, seq, labelDB, v2s) =>
             {
                 hasData = true;
-                RemoveFromComparisonMil(labelDB, v2s, diagramData, ref seq);
                 string pos = createJumpInfoFlg && block.BlockId != null ? block.BlockId.ToString() : string.Empty;
                 foreach (MilElement element in seq.Elements)
                 {
