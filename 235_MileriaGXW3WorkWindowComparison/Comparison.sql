@@ -26,9 +26,31 @@ INSERT INTO comparison VALUES
     (34611213, 1501002063, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Device.Comment.IDeviceCommentDataComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.Device.Comment.IDeviceCommentControlCreator'),
     -- recording setting (050, 069)
     (34611397, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Recording.IRecordingDataComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.Recording.IRecordingControlCreator'),
-    -- units, adapters and the high-speed I/O addition under a unit folder (104; 110 collects them by these comparers)
-    (34611391, 1501002153, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter.IUnitParameterDataComparer', ''),
+    -- units, adapters and the high-speed I/O addition under a unit folder (104; 110 collects them by these comparers;
+    -- a unit's result page is the parameter list, 119)
+    (34611391, 1501002153, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter.IUnitParameterDataComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.Parameter.IParameterControlCreator'),
     (34611409, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter.IAdapterDataComparer', ''),
     (34611421, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Parameter.IHighSpeedIOAdditionDataComparer', ''),
     -- the unit parameter folder: its units side by side (110)
-    (34611371, 1501002153, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.UnitParameterSummary.IUnitParameterSummaryComparer', '');
+    (34611371, 1501002153, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.UnitParameterSummary.IUnitParameterSummaryComparer', ''),
+    -- motion setting: axes, axis groups, cam profiles, motion system and add-on parameters (047, 118)
+    (34611387, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterData.IAxisDataComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterData.IAxisDataControlCreator'),
+    (34611383, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterData.IAxisGroupDataComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterData.IAxisGroupDataControlCreator'),
+    (34611377, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterData.IOperateProfileDataComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterData.IOperateProfileDataControlCreator'),
+    (34611369, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterData.IMotionSystemParameterComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterData.IMotionSystemParameterControlCreator'),
+    (34611361, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterData.IAddonParameterComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterData.IAddonParameterControlCreator'),
+    -- FBD body, as the POU comparer (105) compares a POU's bodies (102)
+    (34611267, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.FBD.IFBDDataComparer', '');
+-- second_comparison: the comparers the SFC summary comparer (109) compares an SFC POU's bodies
+-- with (its SFC body, then its action and transition bodies).
+CREATE TABLE second_comparison (
+    target_type INTEGER NOT NULL PRIMARY KEY,
+    result_type INTEGER NOT NULL,
+    comparer_key TEXT NOT NULL,
+    control_creator_key TEXT NOT NULL
+);
+INSERT INTO second_comparison VALUES
+    -- SFC body (108)
+    (34611269, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.SFC.ISFCDataComparer', ''),
+    -- FBD body (102)
+    (34611267, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.FBD.IFBDDataComparer', '');
