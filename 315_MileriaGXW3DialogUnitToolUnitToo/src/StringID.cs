@@ -16,6 +16,16 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
     /// </summary>
     internal class StringID
     {
+        public const int IDS_COMMON_APPNAME = (int)GXW3StringID.IDS_COMMON_APPNAME;
+        public const int IDS_COMMEND_ERROR = (int)GXW3StringID.IDS_COMMEND_ERROR;
+        public const int IDS_UNTRACEABLE_UNIT_TYPE = (int)GXW3StringID.IDS_UNTRACEABLE_UNIT_TYPE;
+        public const int IDS_SIMULATION_ERROR = (int)GXW3StringID.IDS_SIMULATION_ERROR;
+        public const int IDS_VERSION_ERROR = (int)GXW3StringID.IDS_VERSION_ERROR;
+        public const int IDS_SCANNING_DYNAMIC_CHECK_FORBID = (int)GXW3StringID.IDS_SCANNING_DYNAMIC_CHECK_FORBID;
+        public const int IDS_OPEN_MODE_NEED_CUSTOM_MODE = (int)GXW3StringID.IDS_OPEN_MODE_NEED_CUSTOM_MODE;
+        public const int IDS_OPEN_ERROR = (int)GXW3StringID.IDS_OPEN_ERROR;
+        public const int IDS_CPU_STATUS_RUN = (int)GXW3StringID.IDS_CPU_STATUS_RUN;
+        public const int IDS_CONFIRM_OUTPUTDO = (int)GXW3StringID.IDS_CONFIRM_OUTPUTDO;
         #region UnitTraceDataManager_Controller.Proxy
 
         // トレース中にトレース開始しようとした場合の問い合わせメッセージ

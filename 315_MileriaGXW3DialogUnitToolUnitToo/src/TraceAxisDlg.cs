@@ -9,6 +9,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
     using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.UnitToolCommonOperationController;
     using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.Properties;
     using Mileria.GXW3.Resource.StringTable.Managed;
+    using Mileria.GXW3.Dialog.UnitTool.Common.Managed;
 	using Mileria.GXW3.Standard.Managed;
     using C1.Win.C1FlexGrid;
     using Mileria.GXW3.Standard.Managed.Globalization;

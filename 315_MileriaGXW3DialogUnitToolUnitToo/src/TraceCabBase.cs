@@ -3,7 +3,6 @@ using System.Threading;
 using System.Windows.Forms;
 
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.UnitToolCommonOperationController;
-using TraceAxisTypeL.Impl.Messaging;
 
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TraceAxisTypeL

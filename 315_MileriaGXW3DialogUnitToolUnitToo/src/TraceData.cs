@@ -16,7 +16,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 	///  ファイル名	TraceData.cs \n
 	/// </remarks>
 	// ==========================================================================
-	public class TraceData
+	public partial class TraceData
 	{
         private const UInt32 SUCCESS = 0;
 		#region private helper def for TraceData
@@ -159,7 +159,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         m_lpstAxisHeadData.stAxisHeader.wStopCond = (UInt16)TraceStr.ST_TRACESTOPCOND._ST_CLR.ST_TS_NOTHING;
                     }
 				}
-				catch (Exception)
+				catch (System.Exception)
 				{
 					ret = ERR_MEMORY_NEW;
 				}
@@ -1321,7 +1321,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 						// or day 31 in a 30-day month. That exception is the date check.
 						dt = new DateTime(year, month, day, hour, minute, second);
 					}
-					catch (Exception)
+					catch (System.Exception)
 					{
 						bValidDate = false;
 					}

@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
+using static Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TraceAxisTypeL.TraceDef;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
-using TraceStr;
-using TraceDef;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TraceAxisTypeL
 {
@@ -1553,7 +1552,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                     {
                         p = new TraceStr.ST_INTELLITRACE_GRAPH_LINE();
                     }
-                    catch (Exception)
+                    catch (System.Exception)
                     {
                         unRet = (uint)TRACE_ERROR.TRACEERR_INVALID;
                     }

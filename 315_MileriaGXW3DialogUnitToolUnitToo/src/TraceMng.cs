@@ -5,7 +5,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
     using System;
     using System.Windows.Forms;
 
-    public class TraceMng
+    public partial class TraceMng
     {
         private StringTable m_stringTable;
         private TraceDlg m_lstlpIntelliTraceDlg;

@@ -2,6 +2,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 {
     using C1.Win.C1FlexGrid;
     using Mileria.GXW3.Resource.StringTable.Managed;
+    using Mileria.GXW3.Dialog.UnitTool.Common.Managed;
     using Mileria.GXW3.Standard.Managed.Globalization;
     using System;
     using System.ComponentModel;

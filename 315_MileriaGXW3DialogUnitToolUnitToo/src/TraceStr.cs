@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
 
-    public class TraceStr
+    public partial class TraceStr
     {
         private const bool FALSE = false;
         private const bool TRUE = true;

@@ -321,7 +321,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                     StartProc(cls);
                     tcs.SetResult(null);
                 }
-                catch (Exception e)
+                catch (System.Exception e)
                 {
                     // An exception thrown in StartProc faults the task, and Task.Wait then
                     // rethrows it as an AggregateException, which the wait wrapper below turns
@@ -356,7 +356,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 // スレッド状態不正の場合は終了扱いとする
                 return SUCCESS;
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 return WAIT_FAILED;
             }

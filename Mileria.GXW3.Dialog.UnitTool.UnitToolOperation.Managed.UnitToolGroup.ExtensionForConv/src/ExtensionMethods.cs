@@ -9,7 +9,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup
 	/// The unit tools' conversion helpers: the string, array, control and message box calls their
 	/// code was written with (CString, CArray, CComboBox, AfxMessageBox), on .NET types.
 	/// </summary>
-	public static class ExtensionMethods
+	public static partial class ExtensionMethods
 	{
 		public const int IDOK = 1;
 		public const int IDCANCEL = 2;
@@ -21,7 +21,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup
 
 		/// <summary>Shows a message box; nType holds the MB_ button set (low 4 bits) and icon (next 4)
 		/// flags; returns the ID of the button pressed.</summary>
-		public static int AfxMessageBox(string lpszText, string lpszCaption, uint nType)
+		public static int AfxMessageBox(this string lpszText, string lpszCaption, uint nType)
 		{
 			MessageBoxButtons buttons;
 			switch (nType & 0x0F)

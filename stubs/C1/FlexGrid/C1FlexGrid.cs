@@ -154,6 +154,7 @@ namespace C1.Win.C1FlexGrid
             }
             Rows[r].Data[c] = value;
             Invalidate();
+            RaiseCellChanged(r, c);
             return true;
         }
 
