@@ -145,6 +145,14 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         protected bool m_bDrawFlag;
 
         /// <summary>
+        /// The graph images' pixel format: 16-bit RGB555, except under Mono, whose libgdiplus
+        /// cannot draw on 16-bit images (Graphics.FromImage fails), where 32-bit RGB is used.
+        /// </summary>
+        private static readonly System.Drawing.Imaging.PixelFormat GraphPixelFormat = Type.GetType("Mono.Runtime") == null
+            ? System.Drawing.Imaging.PixelFormat.Format16bppRgb555
+            : System.Drawing.Imaging.PixelFormat.Format32bppRgb;
+
+        /// <summary>
         /// Each label's image is cleared before the reference to it is dropped. The label controls
         /// themselves belong to the caller and are not disposed here.
         /// </summary>
@@ -488,7 +496,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 }
 
                 // Create internal image 
-                m_lpmfcImageInside = new Bitmap(cxInSize, cyInSize, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                m_lpmfcImageInside = new Bitmap(cxInSize, cyInSize, GraphPixelFormat);
                 if (m_lpmfcImageInside == null)
                 {
                     unRes = 4096u;
@@ -496,7 +504,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 else
                 {
                     // Create external image 
-                    m_mfcImageOutside = new Bitmap(nXOutSize, nYOutSize, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    m_mfcImageOutside = new Bitmap(nXOutSize, nYOutSize, GraphPixelFormat);
                     if (m_mfcImageOutside == null)
                     {
                         unRes = 4096u;

@@ -14,9 +14,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         public const uint INTELLITRACE_INDEX_MAX = INTELLITRACE_WAVE_DATA_MAX - 1;
         public const uint INTELLITRACE_INDEX_MAX_L = INTELLITRACE_WAVE_DATA_MAX_L - 1;
 
-        /// <summary>The highest sampling interval (the condition grid takes 1 to 0x100).</summary>
+        /// <summary>The highest sampling interval: 256, 512 for the L series (as TraceData.IsTraceInterval).</summary>
         public const ushort INTELLITRACE_TRACE_VALUE_MAX = 0x100;
-        public const ushort INTELLITRACE_TRACE_VALUE_MAX_L = 0x100;
+        public const ushort INTELLITRACE_TRACE_VALUE_MAX_L = 0x200;
 
         /// <summary>The series number of the L-series layouts (TraceData.GetPlcSeries).</summary>
         public const int INTELLITRACE_PLC_SERIES_L = 1;

@@ -42,6 +42,10 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
         public string GetString(GXW3StringID id)
         {
             string name;
+            if (s_layoutTexts.TryGetValue((int)id, out name))
+            {
+                return name;
+            }
             if (m_ownerNames != null && m_ownerNames.TryGetValue((int)id, out name))
             {
                 return name;

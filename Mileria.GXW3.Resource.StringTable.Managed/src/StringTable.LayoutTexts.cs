@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace Mileria.GXW3.Resource.StringTable.Managed
+{
+    public partial class StringTable
+    {
+        /// <summary>
+        /// The texts that are layout numbers, which the screens parse (Convert.ToInt32) rather than
+        /// show: the axis trace's (315) title column width, in sixteenths of a pixel, and its axis
+        /// label text slot length (Mileria.GXW3.Resource.String.IDS_STRING_LABELLENGTH), in pixels.
+        /// </summary>
+        private static readonly Dictionary<int, string> s_layoutTexts = new Dictionary<int, string>
+        {
+            { (int)GXW3StringID.ID_UnitTool_TOOL_191, "1600" },
+            { 3150001, "60" },
+        };
+    }
+}
