@@ -1,5 +1,4 @@
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.ICS.UnitTool.Proxy;// UnitToolCommonOperationController.Proxyクラスを使用するため
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.PositioningMonitorTestTypeR
 {

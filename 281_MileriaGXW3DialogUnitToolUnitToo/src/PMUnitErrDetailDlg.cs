@@ -6,8 +6,6 @@ using System.Windows.Forms;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Tool.UnitTool.ProfileManager.Managed;
-using Mileria.GXW3.Tool.UnitTool.UnitToolCommonOperationController.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.PositioningMonitorTestTypeR

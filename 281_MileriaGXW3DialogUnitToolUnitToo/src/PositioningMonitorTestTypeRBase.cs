@@ -3,8 +3,6 @@ using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using System.Runtime.CompilerServices;
 
-using Mileria.GXW3.Tool.UnitTool.ProfileManager.Managed;
-using Mileria.GXW3.Tool.UnitTool.UnitToolCommonOperationController.Managed;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.PositioningMonitorTestTypeR
 {

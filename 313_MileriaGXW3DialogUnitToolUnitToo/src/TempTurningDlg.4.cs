@@ -8,10 +8,7 @@ using System.Linq;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 
-using ProfileAccessor;
 
-using IUnitToolCommonOperationControllerFXV;
-using IUnitToolCommonOperationControllerFXV.Proxy;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurningTypeFXV
 {

@@ -8,10 +8,7 @@ using System.Text;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Media;
 
-using Mileria.GXW3.Dialog.Tolgy.HandleWrap.Managed;
-using Mileria.GXW3.Dialog.UnitTool.ControlTableAccess.Cpp.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using GW_COMMON_API2;
 
 using ProfileAccessType = Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccessTypeFXV;
 using UnitToolCommonOperation = Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Cpp.Managed.UnitToolGroup.UnitToolCommonOperationFXV;
