@@ -5,6 +5,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 {
 	class StringID
 	{
+		public const int IDS_COMMON_APPNAME = (int)GXW3StringID.IDS_COMMON_APPNAME;
 		///
 		/// <summary>
 		/// 共通ダイアログ：ウインドウタイトル

@@ -9,12 +9,13 @@ using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TranslationTableTypeL
 {
     /// <summary>
     /// 計測ユニット共通の定義を記述するクラスです
     /// </summary>
-    public class TranslationTableCommon
+    public partial class TranslationTableCommon
     {
 
         // 入力値の検査

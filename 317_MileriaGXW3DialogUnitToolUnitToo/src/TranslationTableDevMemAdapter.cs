@@ -258,7 +258,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             {
                 // Only Gxw3Exception is turned into a false result; any other exception propagates
                 // out of the constructor.
-                m_deviceAnalyzer.GetDeviceCode(BASE_DEVICE_NAME, ref unitCode, ref deviceCode);
+                m_deviceAnalyzer.GetDeviceCode(BASE_DEVICE_NAME, out unitCode, out deviceCode);
             }
             catch (Gxw3Exception)
             {

@@ -45,6 +45,7 @@ namespace C1.Win.C1FlexGrid
         public bool IsNode { get; set; }
         public Type DataType { get { return StyleNew.DataType; } set { StyleNew.DataType = value; } }
         public TextAlignEnum TextAlign { get { return StyleNew.TextAlign; } set { StyleNew.TextAlign = value; } }
+        public string ComboList { get { return StyleNew.ComboList; } set { StyleNew.ComboList = value; } }
         /// <summary>The row as an outline node (for a row that is no node, one at level 0).</summary>
         public Node Node => node ?? (node = new Node(this));
 
@@ -66,6 +67,7 @@ namespace C1.Win.C1FlexGrid
         public string Format { get { return StyleNew.Format; } set { StyleNew.Format = value; } }
         public Type DataType { get { return StyleNew.DataType; } set { StyleNew.DataType = value; } }
         public string ComboList { get { return StyleNew.ComboList; } set { StyleNew.ComboList = value; } }
+        public ImageAlignEnum ImageAlign { get { return StyleNew.ImageAlign; } set { StyleNew.ImageAlign = value; } }
         public IDictionary DataMap { get { return StyleNew.DataMap; } set { StyleNew.DataMap = value; } }
 
         public object this[int row] { get { return Grid[row, Index]; } set { Grid[row, Index] = value; } }
