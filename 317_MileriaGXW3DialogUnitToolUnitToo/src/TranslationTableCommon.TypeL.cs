@@ -46,9 +46,10 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         /// <summary>The x of a path point slot that holds no point.</summary>
         public const int ENDOFPOINT = int.MaxValue;
 
-        /// <summary>Last reserved word of a table's device memory header; the table's point count
-        /// is kept in that word (DEV_MEM_ADDRESS_ALL_POINTS).</summary>
-        public const int REAL_OUTPUT_DATA_COUNT_OFFSET = 98;
+        /// <summary>Where a table's point count stands in its header (device memory words and CSV
+        /// lines): after the table and range numbers and 97 reserved entries, right before the
+        /// points, which start at TRANSLATION_TABLE_HEADER_SIZE.</summary>
+        public const int REAL_OUTPUT_DATA_COUNT_OFFSET = TRANSLATION_TABLE_HEADER_SIZE - 1;
         public const int DEV_MEM_ADDRESS_ALL_POINTS = REAL_OUTPUT_DATA_COUNT_OFFSET;
 
         /// <summary>Analog values are kept as integers in thousandths.</summary>
