@@ -19,5 +19,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
         /// タイトル。
         /// </summary>
         TITLE,
+
+        /// <summary>A lamp: one address whose bit shows ON or OFF.</summary>
+        BIOND,
     }
 }

@@ -24,5 +24,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
         /// 機能単位の詳細情報監視表示エリアにおける、一列あたりの最大 PANE 数。
         /// </summary>
         MONITOR_PANE_NUM,
+
+        /// <summary>All three panes in one monitor request.</summary>
+        ALL,
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.PositioningMonitorTestTypeR.Converter;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
@@ -199,7 +198,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
 			/*ステータス情報*/
 			CreateCabRegistDataforConvertUnit(PMMonitorConvertMap.TestMonitorAddressMap, PMTestAddressMap.OperationMonitorGridData);
 			/*mode切替え時の修正（左部の修正）*/
-			CreateCabRegistDataForLeftPane(PMTestAddressMap.OperationMonitorAxisAddressMap, PMTestAddressMap.OperationMonitorGridData, ref m_partsAddress[(int)PANE_TYPE.UPDATE_DATA_TYPE_TEST], ref m_partsComData[(int)PANE_TYPE.UPDATE_DATA_TYPE_TEST]); //mcode 포함
+			CreateCabRegistDataForLeftPane(PMTestAddressMap.OperationMonitorAxisAddressMap, PMTestAddressMap.OperationMonitorGridData, ref m_partsAddress[(int)PANE_TYPE.UPDATE_DATA_TYPE_LEFT_PANE], ref m_partsComData[(int)PANE_TYPE.UPDATE_DATA_TYPE_LEFT_PANE]); //mcode 포함
 			
 			/*-------------------------------------------------------------------*/
 			/*Test時の修正*/
@@ -288,11 +287,11 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
 			// TEST first, ORG second. The address list and the data list must keep the same pane
 			// order for ConvertDataSplit.
 			List<List<ST_DEVICE_ADDRESS>> partsAddress = new List<List<ST_DEVICE_ADDRESS>>() 
-																{m_partsAddress[(int)PANE_TYPE.UPDATE_DATA_TYPE_TEST],
-																 m_partsAddress[(int)PANE_TYPE.UPDATE_DATA_TYPE_ORG]};
+																{m_partsAddress[(int)PANE_TYPE.UPDATE_DATA_TYPE_LEFT_PANE],
+																 m_partsAddress[(int)PANE_TYPE.UPDATE_DATA_TYPE_HIDDEN_PANE]};
 			List<ST_MONITOR_COM_DATA> parrsComData = new List<ST_MONITOR_COM_DATA>() 
-																{m_partsComData[(int)PANE_TYPE.UPDATE_DATA_TYPE_TEST],
-																 m_partsComData[(int)PANE_TYPE.UPDATE_DATA_TYPE_ORG]};
+																{m_partsComData[(int)PANE_TYPE.UPDATE_DATA_TYPE_LEFT_PANE],
+																 m_partsComData[(int)PANE_TYPE.UPDATE_DATA_TYPE_HIDDEN_PANE]};
 
 			m_Convert.ConvertDataSplit(partsAddress, m_monitorComData, ref parrsComData);
 			SetMonitorDataGridRowCol(PMTestAddressMap.OperationMonitorAxisAddressMap, PMTestAddressMap.OperationMonitorGridData, PMMonitorConvertMap.TestMonitorAddressMap, PMMonitorConvertMap.TestMonitorConvertMap, ref grid);
@@ -397,7 +396,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
 			{
 				// The screen numbers are 1-based and the check takes 0-based ones. A dataNo of 0
 				// wraps to 65535 in the ushort cast.
-				bRetval = m_TestIF.ChkPosiInf(m_IOAddressForTest, axis, (ushort)(dataNo - 1), out usingFlg);
+				bRetval = m_TestIF.ChkPosiInf(m_IOAddressForTest, axis, (ushort)(dataNo - 1), ref usingFlg);
 				// The message appears only when the check succeeds and reports the data as unused.
 				// If the check call itself fails, the start is dropped with no message.
 				if (bRetval && !usingFlg)
@@ -437,7 +436,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
 			if (m_TestOffLine)
 			{
 				// Only the point is made 0-based, and the block number is passed as given.
-				bRetval = m_TestIF.ChkPosiInfBlock(m_IOAddressForTest, axis, block, (ushort)(point - 1), out usingFlg);
+				bRetval = m_TestIF.ChkPosiInfBlock(m_IOAddressForTest, axis, block, (ushort)(point - 1), ref usingFlg);
 				if (bRetval && !usingFlg)
 				{
 					MessageBox.Show(m_stringTable.GetString((SID.IDS_UTS_FAILURE_1)), m_stringTable.GetCommonString(StringID.IDS_COMMON_APPNAME), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -481,7 +480,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
 				bool chkFlg4 = false;
 				if (dataList[(int)PR1_TYPE.MM] != 0)	//mm
 				{
-					chkFlg1 = m_TestIF.ChkPosiInf(m_IOAddressForTest, axis, (ushort)(dataList[(int)PR1_TYPE.MM] - 1), out usingFlg);
+					chkFlg1 = m_TestIF.ChkPosiInf(m_IOAddressForTest, axis, (ushort)(dataList[(int)PR1_TYPE.MM] - 1), ref usingFlg);
 					if (chkFlg1 && !usingFlg)
 					{
 						chkFlg1 = false;
@@ -493,7 +492,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
 				}
 				if (dataList[(int)PR1_TYPE.INCH] != 0)	//inch
 				{
-					chkFlg2 = m_TestIF.ChkPosiInf(m_IOAddressForTest, axis, (ushort)(dataList[(int)PR1_TYPE.INCH] - 1), out usingFlg);
+					chkFlg2 = m_TestIF.ChkPosiInf(m_IOAddressForTest, axis, (ushort)(dataList[(int)PR1_TYPE.INCH] - 1), ref usingFlg);
 					if (chkFlg2 && !usingFlg)
 					{
 						chkFlg2 = false;
@@ -505,7 +504,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
 				}
 				if (dataList[(int)PR1_TYPE.DEGREE] != 0)	//degree
 				{
-					chkFlg3 = m_TestIF.ChkPosiInf(m_IOAddressForTest, axis, (ushort)(dataList[(int)PR1_TYPE.DEGREE] - 1), out usingFlg);
+					chkFlg3 = m_TestIF.ChkPosiInf(m_IOAddressForTest, axis, (ushort)(dataList[(int)PR1_TYPE.DEGREE] - 1), ref usingFlg);
 					if (chkFlg3 && !usingFlg)
 					{
 						chkFlg3 = false;
@@ -517,7 +516,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
 				}
 				if (dataList[(int)PR1_TYPE.PULSE] != 0)	//pls
 				{
-					chkFlg4 = m_TestIF.ChkPosiInf(m_IOAddressForTest, axis, (ushort)(dataList[(int)PR1_TYPE.PULSE] - 1), out usingFlg);
+					chkFlg4 = m_TestIF.ChkPosiInf(m_IOAddressForTest, axis, (ushort)(dataList[(int)PR1_TYPE.PULSE] - 1), ref usingFlg);
 					if (chkFlg4 && !usingFlg)
 					{
 						chkFlg4 = false;
@@ -768,9 +767,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
 			// The result is 0, which casts to MM, for an axis above shortData.length.
 			int ret = 0;
 
-			if(axis <= m_partsComData[(int)PANE_TYPE.UPDATE_DATA_TYPE_ORG].shortData.length)
+			if((ulong)axis <= m_partsComData[(int)PANE_TYPE.UPDATE_DATA_TYPE_HIDDEN_PANE].shortData.length)
 			{
-				ret = m_partsComData[(int)PANE_TYPE.UPDATE_DATA_TYPE_ORG].shortData.dataArr[axis];
+				ret = m_partsComData[(int)PANE_TYPE.UPDATE_DATA_TYPE_HIDDEN_PANE].shortData.dataArr[axis];
 			}
 			return (PR1_TYPE)ret;
 		}

@@ -139,7 +139,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                 return false;
             }
 
-            if (!ShowUnitSelectDlg(m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Name)))
+            if (!ShowUnitSelectDlg(m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Name)))
             {
                 // 戻る場合、初期化失敗の処理。前のダイアログが閉じない状態があるから。
                 return false;
@@ -348,7 +348,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
             ushort retrycount = 3;
 
             // マスクレスワイアリングを使うか
-            DialogResult MessageBoxResult = ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_MaskLessWiring, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+            DialogResult MessageBoxResult = ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_MaskLessWiring, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
             // The interval is the same either way; only the retry count differs, with 3 when
             // offline and 2 with mask-less wiring.
             if (DialogResult.Yes != MessageBoxResult)
@@ -449,28 +449,28 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                 switch (m_AxisPr1Type)
                 {
                     case PMTestData.PR1_TYPE.MM:
-                        lbl_mmmin.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_mm_min);
-                        lbl_Micrometer.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_Micrometer);
-                        lbl_mmminFromZero.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_mm_minFromZero);
-                        lbl_mm.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_mmFromZero);
+                        lbl_mmmin.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_mm_min);
+                        lbl_Micrometer.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_Micrometer);
+                        lbl_mmminFromZero.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_mm_minFromZero);
+                        lbl_mm.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_mmFromZero);
                         break;
                     case PMTestData.PR1_TYPE.INCH:
-                        lbl_mmmin.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_inch_min);
-                        lbl_Micrometer.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_ThousandthInch);
-                        lbl_mmminFromZero.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_inch_minFromZero);
-                        lbl_mm.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_inchFromZero);
+                        lbl_mmmin.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_inch_min);
+                        lbl_Micrometer.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_ThousandthInch);
+                        lbl_mmminFromZero.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_inch_minFromZero);
+                        lbl_mm.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_inchFromZero);
                         break;
                     case PMTestData.PR1_TYPE.DEGREE:
-                        lbl_mmmin.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_degree_min);
-                        lbl_Micrometer.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_ThousandthDegree);
-                        lbl_mmminFromZero.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_degree_minFromZero);
-                        lbl_mm.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_degreeFromZero);
+                        lbl_mmmin.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_degree_min);
+                        lbl_Micrometer.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_ThousandthDegree);
+                        lbl_mmminFromZero.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_degree_minFromZero);
+                        lbl_mm.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_degreeFromZero);
                         break;
                     case PMTestData.PR1_TYPE.PULSE:
-                        lbl_mmmin.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_pulse_s);
-                        lbl_Micrometer.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_pulse);
-                        lbl_mmminFromZero.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_pulse_sFromZero);
-                        lbl_mm.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_pulseFromZero);
+                        lbl_mmmin.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_pulse_s);
+                        lbl_Micrometer.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_pulse);
+                        lbl_mmminFromZero.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_pulse_sFromZero);
+                        lbl_mm.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_pulseFromZero);
                         break;
                 }
             }
@@ -504,7 +504,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                 m_MonitorTimer.Enabled = false;
                 m_TestData.StopMonitor();
 
-                ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_ErrOccurred);
+                ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_ErrOccurred);
                 Dispose();
 
                 return;
@@ -519,96 +519,96 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
         private void InitView()
         {
             // テキストの設定
-            Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Name);
-            btn_StartUp.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_Start);
-            btn_Skip.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_Skip);
-            btn_Stop.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_SelectStop);
-            btn_AxisStop.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_AllAxisStop);
-            btn_AxisRestart.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_ReStart);
-            btn_PositioningEnd.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_PositioningEnd);
-            btn_ErrWar_Confirmation.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_ErrorConfirmation);
-            btn_ErrWar_Reset.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_ErrorReset);
-            btn_OFF_Request.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_MCodeOFF);
-            lbl_TargetAxis.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_TargetAxis);
-            lbl_FunctionSelect.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_FunctionSelect);
-            radio_pos.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Radiobutton_Positioning);
-            radio_Block.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Radiobutton_Block);
-            radio_Sync.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Radiobutton_Multiple);
-            lbl_PositioningData.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_StartDataNo);
-            StepStart.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Checkbox_StepRun);
-            lbl_StepMode.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_StepMode);
-            btn_Setting.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_Setting);
-            lbl_Block.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_Block);
-            lbl_Point.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_Point);
-            lbl_1Axis.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_1Axis);
-            lbl_2Axis.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_2Axis);
-            lbl_3Axis.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_3Axis);
-            lbl_4Axis.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_4Axis);
-            lbl_JOGSpeed.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_JOGSpeed);
-            lbl_InchingAmount.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_InchingAmount);
-            MPGEnableFlag.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_MPGEnableFlag);
-            lbl_MPGInputMagnification.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_MPGInputMagnification);
-            lbl_HomingMethod.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_HomingMethod);
-            btn_Homing.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_Homing);
-            lbl_SpeedChangeValue.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_SpeedChangeValue);
-            btn_SpeedChange.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_SpeedChange);
-            lbl_SpeedOverride.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_SpeedOverride);
-            lbl_Percent.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_Percent);
-            btn_SpeedOverride.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_SpeedOverride);
-            ChangeTime.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Checkbox_ChangeTime);
-            lbl_AccelerationTime.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_AccelerationTime);
-            lbl_DecelerationTime.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_DecelerationTime);
-            lbl_CurrentValueChange.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_CurrentValueChange);
-            btn_CurrentValueChange.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_CurrentValueChange);
-            ExternalCommandEnable.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Checkbox_ExternalCommand);
-            Speed_PositionSwitchingAllow.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Checkbox_Speed_Position);
-            Position_SpeedSwitchingAllow.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Checkbox_Position_Speed);
-            monitorFlexGrid[0, 0] = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Grid_Monitor);
-            lbl_TargetUnit.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_TargetUnit);
-            lbl_Address.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_TopAddress);
+            Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Name);
+            btn_StartUp.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_Start);
+            btn_Skip.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_Skip);
+            btn_Stop.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_SelectStop);
+            btn_AxisStop.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_AllAxisStop);
+            btn_AxisRestart.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_ReStart);
+            btn_PositioningEnd.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_PositioningEnd);
+            btn_ErrWar_Confirmation.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_ErrorConfirmation);
+            btn_ErrWar_Reset.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_ErrorReset);
+            btn_OFF_Request.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_MCodeOFF);
+            lbl_TargetAxis.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_TargetAxis);
+            lbl_FunctionSelect.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_FunctionSelect);
+            radio_pos.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Radiobutton_Positioning);
+            radio_Block.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Radiobutton_Block);
+            radio_Sync.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Radiobutton_Multiple);
+            lbl_PositioningData.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_StartDataNo);
+            StepStart.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Checkbox_StepRun);
+            lbl_StepMode.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_StepMode);
+            btn_Setting.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_Setting);
+            lbl_Block.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_Block);
+            lbl_Point.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_Point);
+            lbl_1Axis.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_1Axis);
+            lbl_2Axis.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_2Axis);
+            lbl_3Axis.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_3Axis);
+            lbl_4Axis.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_4Axis);
+            lbl_JOGSpeed.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_JOGSpeed);
+            lbl_InchingAmount.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_InchingAmount);
+            MPGEnableFlag.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_MPGEnableFlag);
+            lbl_MPGInputMagnification.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_MPGInputMagnification);
+            lbl_HomingMethod.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_HomingMethod);
+            btn_Homing.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_Homing);
+            lbl_SpeedChangeValue.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_SpeedChangeValue);
+            btn_SpeedChange.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_SpeedChange);
+            lbl_SpeedOverride.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_SpeedOverride);
+            lbl_Percent.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_Percent);
+            btn_SpeedOverride.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_SpeedOverride);
+            ChangeTime.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Checkbox_ChangeTime);
+            lbl_AccelerationTime.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_AccelerationTime);
+            lbl_DecelerationTime.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_DecelerationTime);
+            lbl_CurrentValueChange.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_CurrentValueChange);
+            btn_CurrentValueChange.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_CurrentValueChange);
+            ExternalCommandEnable.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Checkbox_ExternalCommand);
+            Speed_PositionSwitchingAllow.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Checkbox_Speed_Position);
+            Position_SpeedSwitchingAllow.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Checkbox_Position_Speed);
+            monitorFlexGrid[0, 0] = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Grid_Monitor);
+            lbl_TargetUnit.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_TargetUnit);
+            lbl_Address.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_TopAddress);
 
             // コンボボックス
-            cmb_Guidance.Items.Add(m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_ComboItem_Positioning));
-            cmb_Guidance.Items.Add(m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_ComboItem_Homing));
-            cmb_Guidance.Items.Add(m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_ComboItem_SpeedChange));
-            cmb_Guidance.Items.Add(m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_ComboItem_Other));
+            cmb_Guidance.Items.Add(m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_ComboItem_Positioning));
+            cmb_Guidance.Items.Add(m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_ComboItem_Homing));
+            cmb_Guidance.Items.Add(m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_ComboItem_SpeedChange));
+            cmb_Guidance.Items.Add(m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_ComboItem_Other));
 
             // Index 0 maps to Opr in HomingButton_Click; any other index maps to Hi_Opr.
-            cmb_Homing.Items.Add(m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_ComboItem_OPR));
-            cmb_Homing.Items.Add(m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_ComboItem_Hi_OPR));
+            cmb_Homing.Items.Add(m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_ComboItem_OPR));
+            cmb_Homing.Items.Add(m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_ComboItem_Hi_OPR));
 
             // The step-mode index is passed to the unit as-is, so this order is part of what gets
             // sent.
-            cmb_StepMode.Items.Add(m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_ComboItem_NextStep));
-            cmb_StepMode.Items.Add(m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_ComboItem_BlockEnd));
+            cmb_StepMode.Items.Add(m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_ComboItem_NextStep));
+            cmb_StepMode.Items.Add(m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_ComboItem_BlockEnd));
 
             // グループボックス
-            StartKind.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Groupbox_StartKind);
-            lbl_Title_ParameterMonitor.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_TitlePMTest);
-            lbl_Test.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_TestItem);
-            lbl_StartData.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_StartData);
-            lbl_StartDataNo.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_StartDataSub);
-            Step.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Groupbox_Step);
-            ExternalCommand.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Groupbox_ExternalCommand);
-            JOGBehavior.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Groupbox_JOGBehavior);
-            MPG.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Groupbox_MPG);
-            ZeroReturn.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Groupbox_ZeroReturn);
-            SpeedChange.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_ComboItem_SpeedChange);
-            OverRide.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Groupbox_OverRide);
-            TimeChange.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Groupbox_TimeChange);
-            btn_NormalRotation.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_NormalRotation);
-            btn_Reversal.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_Reversal);
-            btn_Continue.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_Continue);
+            StartKind.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Groupbox_StartKind);
+            lbl_Title_ParameterMonitor.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_TitlePMTest);
+            lbl_Test.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_TestItem);
+            lbl_StartData.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_StartData);
+            lbl_StartDataNo.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_StartDataSub);
+            Step.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Groupbox_Step);
+            ExternalCommand.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Groupbox_ExternalCommand);
+            JOGBehavior.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Groupbox_JOGBehavior);
+            MPG.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Groupbox_MPG);
+            ZeroReturn.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Groupbox_ZeroReturn);
+            SpeedChange.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_ComboItem_SpeedChange);
+            OverRide.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Groupbox_OverRide);
+            TimeChange.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Groupbox_TimeChange);
+            btn_NormalRotation.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_NormalRotation);
+            btn_Reversal.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_Reversal);
+            btn_Continue.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_Continue);
             // The labels start in mm to match the initial m_AxisPr1Type.
-            lbl_mmmin.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_mm_min);
-            lbl_Micrometer.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_Micrometer);
-            lbl_Double.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_Double);
-            lbl_mmminFromZero.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_mm_minFromZero);
-            btn_Close.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Button_Close);
-            lbl_Caution.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_Caution);
-            lbl_msAcceleration.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_msAcceleration);
-            lbl_msDeceleration.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_msDeceleration);
-            lbl_mm.Text = m_stringTable.GetString((GXW3StringID)StringID.IDS_UNITTOOL_PM_Label_mmFromZero);
+            lbl_mmmin.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_mm_min);
+            lbl_Micrometer.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_Micrometer);
+            lbl_Double.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_Double);
+            lbl_mmminFromZero.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_mm_minFromZero);
+            btn_Close.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Button_Close);
+            lbl_Caution.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_Caution);
+            lbl_msAcceleration.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_msAcceleration);
+            lbl_msDeceleration.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_msDeceleration);
+            lbl_mm.Text = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Label_mmFromZero);
 
             // 設定画面の初期化
             InitPositioningControlView();
@@ -822,7 +822,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                             uiStartData < 1 ||
                             uiStartData > 600)
                         {
-                            ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_Valid);
+                            ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_Valid);
                             txt_Positioning.Focus();
                             return;
                         }
@@ -842,7 +842,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                             uiBlockNumber < 0 ||
                             uiBlockNumber > 4)
                         {
-                            ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_Valid);
+                            ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_Valid);
                             txt_Block.Focus();
                             return;
                         }
@@ -851,7 +851,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                             uiStartPoint < 1 ||
                             uiStartPoint > 50)
                         {
-                            ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_Valid);
+                            ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_Valid);
                             txt_Point.Focus();
                             return;
                         }
@@ -887,7 +887,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                             uiStartData < overAxisFlag ||
                             uiStartData > 600)
                         {
-                            ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_Valid);
+                            ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_Valid);
                             txt_Axis1.Focus();
                             return;
                         }
@@ -905,7 +905,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                             uiStartData2 < overAxisFlag ||
                             uiStartData2 > 600)
                         {
-                            ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_Valid);
+                            ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_Valid);
                             txt_Axis2.Focus();
                             return;
                         }
@@ -923,7 +923,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                             uiStartData3 < overAxisFlag ||
                             uiStartData3 > 600)
                         {
-                            ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_Valid);
+                            ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_Valid);
                             txt_Axis3.Focus();
                             return;
                         }
@@ -941,7 +941,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                             uiStartData4 < overAxisFlag ||
                             uiStartData4 > 600)
                         {
-                            ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_Valid);
+                            ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_Valid);
                             txt_Axis4.Focus();
                             return;
                         }
@@ -1032,7 +1032,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                 InchingAmount < inchingAmountValueForLowest ||
                 InchingAmount > inchingAmountValueForLimit)
             {
-                ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_Valid);
+                ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_Valid);
                 txt_InchingAmount.Focus();
                 return;
             }
@@ -1041,7 +1041,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                 JOGSpeed < jogspeedForLowest ||
                 JOGSpeed > jogspeedForLimit)
             {
-                ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_Valid);
+                ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_Valid);
                 txt_JOGSpeed.Focus();
                 return;
             }
@@ -1114,7 +1114,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                 SpeedChangeValue < SpeedChangeValueFromZeroforlow ||
                 SpeedChangeValue > SpeedChangeValueFromZeroforlimit)
             {
-                ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_Valid);
+                ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_Valid);
                 txt_SpeedChangeValue.Focus();
                 return false;
             }
@@ -1124,7 +1124,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                 SpeedOverRide < 0 ||
                 SpeedOverRide > 300)
             {
-                ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_Valid);
+                ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_Valid);
                 txt_SpeedOverride.Focus();
                 return false;
             }
@@ -1135,7 +1135,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                 AccelerationTime < 0 ||
                 AccelerationTime > 8388608)
             {
-                ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_Valid);
+                ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_Valid);
                 txt_AccelerationTime.Focus();
                 return false;
             }
@@ -1147,7 +1147,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                 DecelerationTime < 0 ||
                 DecelerationTime > 8388608)
             {
-                ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_Valid);
+                ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_Valid);
                 txt_DecelerationTime.Focus();
                 return false;
             }
@@ -1202,7 +1202,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                 CurrentValueChange < CurrentValueChangelimit ||
                 CurrentValueChange > CurrentValueChangelow)
             {
-                ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_Valid);
+                ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_Valid);
                 txt_CurrentValueChange.Focus();
                 return false;
             }
@@ -1297,7 +1297,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
         /// </summary>
         private void ResetErrWrnButton_Click(object sender, EventArgs e)
         {
-            DialogResult MessageBoxResult = ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_ErrWarReset, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+            DialogResult MessageBoxResult = ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_ErrWarReset, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
             if (DialogResult.Yes != MessageBoxResult)
             {
                 return;
@@ -1570,7 +1570,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
             {
                 if (MPGEnableFlag.Checked)
                 {
-                    ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_Valid);
+                    ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_Valid);
                     // Unchecking raises CheckedChanged again, and that nested call sends a request
                     // with IsRequest 0. The return stops this outer call from sending a second
                     // request.
@@ -1639,7 +1639,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
             // This only warns; the drop-down still opens and the selection can still change.
             if (MPGEnableFlag.Checked)
             {
-                ShowMessage((GXW3StringID)StringID.IDS_UNITTOOL_PM_Question_MPGError);
+                ShowMessage((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UNITTOOL_PM_Question_MPGError);
             }
         }
 

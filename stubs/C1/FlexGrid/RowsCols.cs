@@ -78,7 +78,8 @@ namespace C1.Win.C1FlexGrid
 
     public abstract class RowColCollection<T> : IEnumerable<T> where T : RowCol
     {
-        internal readonly C1FlexGrid Grid;
+        /// <summary>The grid the rows or columns belong to.</summary>
+        public C1FlexGrid Grid { get; }
         internal readonly List<T> Items = new List<T>();
         private int fixedCount;
 
