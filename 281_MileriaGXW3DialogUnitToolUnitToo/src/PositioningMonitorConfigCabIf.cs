@@ -59,8 +59,11 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
             byte[] support = new byte[42];
             int slotCount = -1;
             int codeCount = -1;
-            if (client.GetSystemMonitorDataRunForX(SYSMON_XY_INFO, (int)client.GetSlotNoIO(), 1, ref slotCount, ref slots, ref support, ref openInfo)
-                && client.GetSystemMonitorDataRunForX(SYSMON_UNIT_ONLYCODE, (int)client.GetSlotNoIO(), 1, ref codeCount, ref codes, ref support, ref openInfo))
+            // The unit was selected on the screen's own client, so the slot is taken from the
+            // start I/O (16 I/O points a slot).
+            int slot = startIO >> 4;
+            if (client.GetSystemMonitorDataRunForX(SYSMON_XY_INFO, slot, 1, ref slotCount, ref slots, ref support, ref openInfo)
+                && client.GetSystemMonitorDataRunForX(SYSMON_UNIT_ONLYCODE, slot, 1, ref codeCount, ref codes, ref support, ref openInfo))
             {
                 for (int i = 0; i < slotCount && i < SYSMON_MAXSLOT * 2; i += 2)
                 {
