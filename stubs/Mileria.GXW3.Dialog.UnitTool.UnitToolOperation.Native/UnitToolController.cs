@@ -66,6 +66,16 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup
                 {
                     controller.TryWrite(f[1], ulong.Parse(f[2]));
                 }
+                else if (f.Length >= 4 && f[0] == "sysmon")
+                {
+                    // sysmon INFONO SLOT BYTES(hex, two digits a byte): a system monitor block.
+                    byte[] block = new byte[f[3].Length / 2];
+                    for (int i = 0; i < block.Length; i++)
+                    {
+                        block[i] = Convert.ToByte(f[3].Substring(i * 2, 2), 16);
+                    }
+                    controller.SystemMonitorData[SystemKey(ushort.Parse(f[1]), int.Parse(f[2]))] = block;
+                }
             }
             return controller;
         }

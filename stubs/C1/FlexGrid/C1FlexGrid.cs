@@ -28,6 +28,7 @@ namespace C1.Win.C1FlexGrid
             BackColor = SystemColors.Window;
             Tree = new GridTree(this);
             Styles = new CellStyleCollection();
+            Styles.Normal.Owner = this;
             Rows = new RowCollection(this);
             Cols = new ColumnCollection(this);
             Rows.Count = 50; Rows.Fixed = 1;

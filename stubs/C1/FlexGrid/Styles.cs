@@ -26,7 +26,9 @@ namespace C1.Win.C1FlexGrid
         public string Name { get; set; }
         public Color BackColor { get { return backColor ?? Parent?.BackColor ?? SystemColors.Window; } set { backColor = value; } }
         public Color ForeColor { get { return foreColor ?? Parent?.ForeColor ?? SystemColors.WindowText; } set { foreColor = value; } }
-        public Font Font { get { return font ?? Parent?.Font; } set { font = value; } }
+        /// <summary>The grid whose font a style with no font of its own (and no parent's) takes: set on Normal.</summary>
+        internal System.Windows.Forms.Control Owner { get; set; }
+        public Font Font { get { return font ?? Parent?.Font ?? Owner?.Font; } set { font = value; } }
         public TextAlignEnum TextAlign { get { return textAlign ?? Parent?.TextAlign ?? TextAlignEnum.GeneralCenter; } set { textAlign = value; } }
         public StringTrimming Trimming { get; set; } = StringTrimming.None;
         public string Format { get; set; } = "";
