@@ -247,7 +247,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         /// </summary>
         /// <param name="gr"></param>
         /// <param name="defaultDataList"></param>
-        public override void GetDefaultParamList(Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurningTypeFXV.State.ENUM_GR gr, ref List<Dictionary<int, State.Data>> defaultDataList)
+        public override void GetDefaultParamList(ENUM_GR gr, ref List<Dictionary<int, State.Data>> defaultDataList)
         {
             int[] ch;
             int[] grCh = State.GetGRList(gr);

@@ -17,25 +17,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
     /// </summary>
     public partial class TempTurningDlg : Form
     {
-        enum PROTKIND
-        {
-            NOMAL,
-            UPPER_Mon,
-            BAND_Mon,
-            UPPER_SetVal,
-            BAND_SetVal,
-            BAND_AdjustSens,
-            BAND_SetValPercent,
-            _NotSupport
-        }
 
-        enum SPANTYPE
-        {
-            InRange,
-            LowVolt,
-            EI,
-            _NotSupport
-        }
 
         /// <summary>
         /// 警報種別よりプロット種別を取得する

@@ -14,46 +14,6 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
     public partial class TempTurningDlg : Form
     {
         #region 構造体
-        // ベーシック設定ファイル用
-        public class ST_BASIC_INFO
-	    {
-		    public string UnitName ;                    // ユニット名
-		    public List<ST_TRACE_INFO> traceInfoList ;
-	    }
-
-        // ベーシック設定ファイル用
-        public class ST_TRACE_INFO
-	    {
-            public ST_TRACE_INFO(string szParamName, List<double> values)
-            {
-                ParamName = szParamName;
-                Values = values;
-            }
-
-            public string ParamName ;                   // パラメータ
-		    public List<double> Values ;
-	    }
-
-        // 列情報ファイル用
-        public class ST_COLUMN_INFO
-        {
-            public ST_COLUMN_INFO(int iCH, string szParamName, CONTORL_PARAM_CATEGORY category, CHART_TYPE chartType, bool bAppendInfo)
-            {
-                this.iCH = iCH;
-                this.ParamName = szParamName;
-                this.category = category;
-                this.chartType = chartType;
-                this.bAppendInfo = bAppendInfo;
-            }
-
-            public int iCH;
-            public string ParamName;
-            public CONTORL_PARAM_CATEGORY category;
-            public CHART_TYPE chartType;
-            public int iColorArgb;
-            public bool bVisible;
-            public bool bAppendInfo;
-        }
         #endregion
         #region 読み込み・書き出し
         /// <summary>

@@ -11,7 +11,6 @@ using System.Media;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 using ProfileAccessType = Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.ProfileAccessTypeFXV;
-using UnitToolCommonOperation = Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Cpp.Managed.UnitToolGroup.UnitToolCommonOperationFXV;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurningTypeFXV
 {
