@@ -9,8 +9,6 @@ using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Standard.Managed;
-using UnitToolCommonOperationControllerFXV;
-using ProfileAccessorTypeFXV;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurningTypeFXV
 {
@@ -19,25 +17,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
     /// </summary>
     public partial class TempTurningDlg : Form
     {
-        enum PROTKIND
-        {
-            NOMAL,
-            UPPER_Mon,
-            BAND_Mon,
-            UPPER_SetVal,
-            BAND_SetVal,
-            BAND_AdjustSens,
-            BAND_SetValPercent,
-            _NotSupport
-        }
 
-        enum SPANTYPE
-        {
-            InRange,
-            LowVolt,
-            EI,
-            _NotSupport
-        }
 
         /// <summary>
         /// 警報種別よりプロット種別を取得する
