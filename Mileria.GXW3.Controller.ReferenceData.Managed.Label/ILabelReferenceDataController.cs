@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.ServiceBus.Managed;
 
@@ -25,5 +26,11 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
 
         /// <summary>The default name of a new instance of the FB fbDefName in the POU's label list LabelID.</summary>
         string GetFBInstanceName(ulong LabelID, string fbDefName);
+
+        /// <summary>The device assigned to the label instanceName of the label list LabelID; null when the list holds no such label.</summary>
+        string SeeAssignedDevice(string instanceName, ulong LabelID);
+
+        /// <summary>The instance node tree of the label row RowID, keyed by row ID; false when the row is missing.</summary>
+        bool GetInstanceNodes(ulong labelID, ulong rowID, bool autoAssignment, ref OrderedDictionary instanceNodeTree);
     }
 }

@@ -35,10 +35,10 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor {
     private const int _maxVarCacheSizeKb = 256;
     private IContainer components;
     private AddressSpaceListView AddressSpaceDataListView;
-    private ColumnHeader columnHeaderItem;
-    private ColumnHeader columnHeaderAccessRights;
-    private ColumnHeader columnHeaderMaxAge;
-    private ColumnHeader columnHeaderCheck;
+    private System.Windows.Forms.ColumnHeader columnHeaderItem;
+    private System.Windows.Forms.ColumnHeader columnHeaderAccessRights;
+    private System.Windows.Forms.ColumnHeader columnHeaderMaxAge;
+    private System.Windows.Forms.ColumnHeader columnHeaderCheck;
     private ComboBox comboBoxAccessRights;
     private AddressSpaceProgressBar ParamFileSizeProgressBar;
     private Label ParamFileSizeLabel;
@@ -851,7 +851,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor {
     }
 
     private void ColumnWidthChanged(object sender, ColumnWidthChangedEventArgs e) {
-      ColumnHeader currentHeader = AddressSpaceDataListView.Columns[e.ColumnIndex];
+      System.Windows.Forms.ColumnHeader currentHeader = AddressSpaceDataListView.Columns[e.ColumnIndex];
       int colWidth = currentHeader.Width;
 
       // IsAutoResize is a one-shot flag. The finally block clears it even if measuring throws, so

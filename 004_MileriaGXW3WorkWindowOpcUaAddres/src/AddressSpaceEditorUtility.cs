@@ -11,6 +11,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
+using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
 using Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex;
 using Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex.UexActualDataBlocks;
 
@@ -39,7 +40,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor
         /// </summary>
         public static void ShowMessageBox(GXW3StringID stringId, IWin32Window owner, ulong moduleTraceId)
         {
-            MessageBox.Show(owner, string.Format(Singleton<StringResource>.Instance.GetString(stringId), GetModuleDisplayName(moduleTraceId)), Singleton<StringResource>.Instance.GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(owner, string.Format(Singleton<StringResource>.Instance.GetString(stringId), GetModuleDisplayName(moduleTraceId)), Singleton<StringResource>.Instance.GetString((GXW3StringID)Resource.Common.StringID.IDS_COMMON_APPNAME), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
         /// <summary>
@@ -124,7 +125,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor
             long size = 0;
             // A Bool array with more than one dimension in label memory is bit-addressed, so its
             // width is measured up to the bit address of its last element.
-            if (address.dataType == DataType.Bool && arrayData != null && arrayData.Count > 1 && (address.devCode == UexDefines.LocalLabelDevCode || address.devCode == UexDefines.LocalLatchDevCode || address.devCode == UexDefines.GlobalLabelDevCode))
+            if (address.dataType == DataType.VarType_Bool && arrayData != null && arrayData.Count > 1 && (address.devCode == UexDefines.LocalLabelDevCode || address.devCode == UexDefines.LocalLatchDevCode || address.devCode == UexDefines.GlobalLabelDevCode))
             {
                 // CPU内蔵ビットアレイ変数はビット操作されるためビットアレイの最終要素のビットアドレスをビット幅（ワード幅）として使用する
                 UexAddress lastElement = new UexAddress { instanceName = address.instanceName + arrayData.GetArrayStringForMaxDimension(), labelListElementId = address.labelListElementId, resourceName = address.resourceName };
@@ -156,19 +157,19 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor
 
             switch (type)
             {
-                case DataType.Bool:
-                case DataType.Sint:
-                case DataType.Bool5:
+                case DataType.VarType_Bool:
+                case DataType.VarType_Int:
+                case DataType.VarType_Word:
                     size = 1;                           // size = 1 word
                     break;
 
-                case DataType.Dint:
-                case DataType.Real:
-                case DataType.Udint:
+                case DataType.VarType_Dint:
+                case DataType.VarType_Real:
+                case DataType.VarType_Dword:
                     size = 2;                           // size = 2 words
                     break;
 
-                case DataType.Identifier:
+                case DataType.VarType_String:
                     // Rounds the string length up to whole words plus a terminator. Example:
                     // length 5 gives 3 words, length 6 gives 4 words.
                     size = (uint)((stringLength % 2 == 0 ? stringLength + 2 : stringLength + 1) >> 1);      // size = stringSize/2 + termination

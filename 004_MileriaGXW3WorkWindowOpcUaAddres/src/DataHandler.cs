@@ -118,7 +118,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor
         public IAddressSpaceData AddChildObject(IAddressSpaceData parent, string name, AddressSpaceObjectType objectType,
             ulong traceId, ulong elementId, string resourceName,
             Func<IAddressSpaceData, InstanceAddressHandler, bool> loadChildFunc, Action checkStateChanged,
-            DataType dataType = DataType.TYPE_UNDEF)
+            DataType dataType = DataType.VarType_Unknown)
         {
             return parent.AddChildObject(name, objectType, traceId, elementId, resourceName,
                 loadChildFunc, checkStateChanged, dataType, ClassTypeID.LABEL);
@@ -154,7 +154,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor
 
                     var isAssigned = false;
                     // Only VAR2 rows are checked for manual assignment.
-                    if (rowData.VarType == (uint)VARTYPE_GROUP.VAR2)
+                    if (rowData.VarType == (uint)VARTYPE_GROUP.V_SIMPLE)
                     {
                         isAssigned = labelListElement.IsAssigned(rowData.RowID);
                     }
@@ -223,7 +223,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor
                         ItemName = itemName,
                         ObjectType = labelType,
                         RowId = rowData.RowID,
-                        RowNo = rowData.RowNo,
+                        RowNo = (int)rowData.RowNo,
                         RecalculateDataSize = OnRecalculateDataSize,
                         DataType = dataType,
                         ClassTypeID = classType,
@@ -235,7 +235,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor
                         Constant = constant
                     };
 
-                    if (dataType == DataType.TYPE_STRING || dataType == DataType.TYPE_USER_SDT)
+                    if (dataType == DataType.VarType_String || dataType == DataType.VarType_Struct)
                     {
                         childAddressSpaceData.DataTypeString = columnDataList[(int)LabelCombinedColumnIndex.DataType].ColumnStringValue;
                     }
@@ -247,9 +247,9 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor
 
                     // For a structure or function block, supported is replaced by the result of
                     // loading its members. A type with no servable member is therefore rejected.
-                    if (dataType == DataType.TYPE_USER_SDT)
+                    if (dataType == DataType.VarType_Struct)
                     {
-                        if (rowData.VarType == (uint)VARTYPE_GROUP.VAR2)
+                        if (rowData.VarType == (uint)VARTYPE_GROUP.V_SIMPLE)
                         {
                             BuildSdtInstanceName(parentObject, childAddressSpaceData);
                         }
@@ -357,17 +357,17 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor
             var elemId = (idData == null) ? 0 : GetTracebilityId(idData.RelatedLabelID);
             addressSpaceData.RelatedLabelListId = elemId;
 
-            if (rowData.VarType == (uint)VARTYPE_GROUP.FB)
+            if (rowData.VarType == (uint)VARTYPE_GROUP.V_FB)
             {
                 // Function blocks also keep a loader, so their members can be loaded again later.
                 addressSpaceData.LoadChildObjects = GetFbSdtLabelListData;
                 addressSpaceData.ObjectType = (AddressSpaceObjectType)(isGlobal ?
-                    AddressSpaceObjectType.GlobalLabelStructLabelList : AddressSpaceObjectType.LocalLabelStructLabelList);
+                    AddressSpaceObjectType.GlobalLabelFb : AddressSpaceObjectType.LocalLabelFb);
             }
             else
             {
                 addressSpaceData.ObjectType = (AddressSpaceObjectType)(isGlobal ?
-                    AddressSpaceObjectType.GlobalLabelStruct : AddressSpaceObjectType.LocalLabelStruct);
+                    AddressSpaceObjectType.GlobalLabelSdt : AddressSpaceObjectType.LocalLabelSdt);
             }
 
             //Create an instance of InstanceAddressHandler if not created already.
@@ -484,25 +484,25 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor
         {
             var isSupport = false;
 
-            if (varTypeGroup == VARTYPE_GROUP.FB)
+            if (varTypeGroup == VARTYPE_GROUP.V_FB)
             {
                 isSupport = true;
             }
 
             switch (dataType)
             {
-                case DataType.TYPE_BOOL:
-                case DataType.TYPE_WORD:
-                case DataType.TYPE_HALF_WORD:
-                case DataType.TYPE_DOUBLE_WORD:
-                case DataType.TYPE_LARGE:
-                case DataType.TYPE_FLOAT:
-                case DataType.TYPE_STRING:
+                case DataType.VarType_Bool:
+                case DataType.VarType_Word:
+                case DataType.VarType_Int:
+                case DataType.VarType_Dword:
+                case DataType.VarType_Dint:
+                case DataType.VarType_Real:
+                case DataType.VarType_String:
                     isSupport = true;
                     break;
 
-                case DataType.TYPE_USER_SDT:
-                    if (varTypeGroup == VARTYPE_GROUP.FB || varTypeGroup == VARTYPE_GROUP.VAR2)
+                case DataType.VarType_Struct:
+                    if (varTypeGroup == VARTYPE_GROUP.V_FB || varTypeGroup == VARTYPE_GROUP.V_SIMPLE)
                     {
                         isSupport = !isArray;
                     }
@@ -541,24 +541,24 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor
                 {
                     // User string and structure types are never served when a concrete device is
                     // assigned.
-                    case DataType.TYPE_USER_STRING:
-                    case DataType.TYPE_USER_SDT:
-                    case DataType.TYPE_USER_SDT_CONST:
+                    case DataType.VarType_WString:
+                    case DataType.VarType_Struct:
+                    case DataType.VarType_Struct_Member:
                         break;
 
-                    case DataType.TYPE_BOOL:
+                    case DataType.VarType_Bool:
                         isSupport = IsValidBoolDevice(var, isArray);
                         break;
 
-                    case DataType.TYPE_WORD:
-                    case DataType.TYPE_HALF_WORD:
-                    case DataType.TYPE_DOUBLE_WORD:
-                    case DataType.TYPE_LARGE:
-                    case DataType.TYPE_FLOAT:
+                    case DataType.VarType_Word:
+                    case DataType.VarType_Int:
+                    case DataType.VarType_Dword:
+                    case DataType.VarType_Dint:
+                    case DataType.VarType_Real:
                         isSupport = IsValidWordOrStringDevice(var, false);
                         break;
 
-                    case DataType.TYPE_STRING:
+                    case DataType.VarType_String:
                         isSupport = IsValidWordOrStringDevice(var, true);
                         break;
                 }
@@ -592,7 +592,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor
         /// </summary>
         public void SetProjectModified()
         {
-            IRootElement rootElement = EntityProvider.FindRoot("Project");
+            IRoot rootElement = EntityProvider.FindRoot("Project");
             rootElement.RootUnsavedFlag = true;
         }
 

@@ -103,7 +103,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor
                 labelListElementId,
                 rowID,
                 true,
-                out _instanceNodeTree );
+                ref _instanceNodeTree );
 
             // ディクショナリ初期化
             if (0 < _instanceNodeTree.Count)

@@ -49,6 +49,13 @@ namespace Mileria.GXW3.Domain.Managed.Lang
 		// Names another version of the IL converter (224) uses with no counterpart above.
 		VarInputExtensible,
 		VarExternalOutput,
+		// Names the OPC UA address space editor (004) uses with no counterpart above.
+		CT_GLOBAL_FB,
+		CT_GLOBAL_SDT,
+		CT_GLOBAL_FB_INSTANCE,
+		CT_GLOBAL_ARRAY_RETAIN,
+		CT_GLOBAL_ARRAY_STATIC,
+		LABEL,
 		None = 0,
 	}
 }

@@ -16,7 +16,6 @@ using Mileria.GXW3.Utility.Managed;
 
 using Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Model;
 using Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex;
-using Label = Mileria.GXW3.Domain.Managed.Label;
 using ColumnHeader = Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Model.ColumnHeader;
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
@@ -149,7 +148,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Controll
 		
 		public void InitializeData(string addressSpaceDataPath)
 		{
-			System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
+			Cursor.Current = Cursors.WaitCursor;
 
 			// Suspended while the lists are rebuilt, so RecalculateDataSize events from
 			// DataHandler do not size a half-filled list.
@@ -174,7 +173,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Controll
 			Deserialize();
 			DeserializeDisplayData();
 			
-			System.Windows.Input.Mouse.OverrideCursor = null;
+			Cursor.Current = Cursors.Default;
 		}
 		
 		public void AttachGxw3Events()
@@ -186,21 +185,21 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Controll
 			}
 
 			CallBack label_data_modified = new CallBack(OnLabelDataModified);
-			_gxw3EventHandler.Connect(label_data_modified, Events.AFTER_REFRESH, Project.Types.GlobalLabel, null);
-			_gxw3EventHandler.Connect(label_data_modified, Events.AFTER_UPDATE, Project.Types.GlobalLabel, null);
-			_gxw3EventHandler.Connect(label_data_modified, Events.BEFORE_REFRESH, Project.Types.GlobalLabel, null);
-			_gxw3EventHandler.Connect(label_data_modified, Events.AFTER_REFRESH, Project.Types.LocalLabel, null);
-			_gxw3EventHandler.Connect(label_data_modified, Events.AFTER_UPDATE, Project.Types.LocalLabel, null);
-			_gxw3EventHandler.Connect(label_data_modified, Events.BEFORE_REFRESH, Project.Types.LocalLabel, null);
+			_gxw3EventHandler.Connect(label_data_modified, Events.Updated, Project.Types.GlobalLabel, null);
+			_gxw3EventHandler.Connect(label_data_modified, Events.Updated, Project.Types.GlobalLabel, null);
+			_gxw3EventHandler.Connect(label_data_modified, Events.Updating, Project.Types.GlobalLabel, null);
+			_gxw3EventHandler.Connect(label_data_modified, Events.Updated, Project.Types.LocalLabel, null);
+			_gxw3EventHandler.Connect(label_data_modified, Events.Updated, Project.Types.LocalLabel, null);
+			_gxw3EventHandler.Connect(label_data_modified, Events.Updating, Project.Types.LocalLabel, null);
 			CallBack fb_file_data_modified = new CallBack(OnFbFileDataModified);
-			_gxw3EventHandler.Connect(fb_file_data_modified, Events.AFTER_REFRESH, Project.Types.FbFile, null);
-			_gxw3EventHandler.Connect(label_data_modified, Events.AFTER_REFRESH, Project.Types.FbPou, null);
-			_gxw3EventHandler.Connect(label_data_modified, Events.AFTER_UPDATE, Project.Types.StructureData, null);
-			_gxw3EventHandler.Connect(label_data_modified, Events.AFTER_REFRESH, Project.Types.StructureData, null);
-			_gxw3EventHandler.Connect(label_data_modified, Events.AFTER_UPDATE, Project.Types.PrgPou, null);
-			_gxw3EventHandler.Connect(label_data_modified, Events.AFTER_REFRESH, Project.Types.PrgPou, null);
+			_gxw3EventHandler.Connect(fb_file_data_modified, Events.Updated, Project.Types.FbFile, null);
+			_gxw3EventHandler.Connect(label_data_modified, Events.Updated, Project.Types.FbPou, null);
+			_gxw3EventHandler.Connect(label_data_modified, Events.Updated, Project.Types.StructureData, null);
+			_gxw3EventHandler.Connect(label_data_modified, Events.Updated, Project.Types.StructureData, null);
+			_gxw3EventHandler.Connect(label_data_modified, Events.Updated, Project.Types.PrgPou, null);
+			_gxw3EventHandler.Connect(label_data_modified, Events.Updated, Project.Types.PrgPou, null);
 			CallBack option_modified = OnOptionModified;
-			_gxw3EventHandler.Connect(option_modified, Events.AFTER_REFRESH, Types.Element, null);
+			_gxw3EventHandler.Connect(option_modified, Events.Updated, Types.NoBubbling, null);
 		}
 
 		public bool OnLabelDataModified(IElement e, SignalArgs args)
@@ -376,7 +375,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Controll
 					ParseSerializationData(serialzationData);
 				}
 			}
-			catch (Exception)
+			catch (System.Exception)
 			{
 				
 			}
@@ -441,7 +440,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Controll
 						ParseSerializationData(serialzationData);
 					}
 				}
-				catch (Exception)
+				catch (System.Exception)
 				{
 				}
 			}

@@ -23,7 +23,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Controll
         /// <summary>
         /// Raise Data Changed
         /// </summary>
-        public void RaiseDataChanged(DataChangedType dataChangedType, IAddressSpaceData data)
+        public void RaiseDataChanged(DataChangedType dataChangedType, IAddressSpaceData data = null)
         {
             
             // With no subscriber the event is null and nothing is raised; the null check and the

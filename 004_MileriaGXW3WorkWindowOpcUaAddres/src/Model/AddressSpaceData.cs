@@ -434,7 +434,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Model
             }
         }
 
-        public IAddressSpaceData AddChildObject(string name, AddressSpaceObjectType objectType, ulong traceId, ulong elemId, string resourceName, Func<IAddressSpaceData, InstanceAddressHandler, bool> loadChildFunc, Action checkStateChanged, DataType dataType = DataType.DATA_TYPE_UNKNOWN, ClassTypeID classTypeID = ClassTypeID.CLS_UNKNOWN )
+        public IAddressSpaceData AddChildObject(string name, AddressSpaceObjectType objectType, ulong traceId, ulong elemId, string resourceName, Func<IAddressSpaceData, InstanceAddressHandler, bool> loadChildFunc, Action checkStateChanged, DataType dataType = DataType.VarType_Unknown, ClassTypeID classTypeID = ClassTypeID.Var_Unknown )
         {
             if (_childObjects == null)
             {

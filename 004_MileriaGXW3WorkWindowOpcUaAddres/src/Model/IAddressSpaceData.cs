@@ -73,7 +73,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Model
         /// <param name="value">New read/write and change change notifier attributes.</param>
         /// <param name="notifyChildren">True to also update all child items.</param>
         /// <param name="notifyParent">True to also update all parent items.</param>
-        void SetAccessRights(bool? value, bool notifyChildren, bool notifyParent);
+        void SetAccessRights(bool? value, bool notifyChildren = true, bool notifyParent = true);
 
         /// <summary>
         /// Gets or sets the parameter that specifies the maximum age of the value in the cache.
@@ -86,7 +86,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Model
         /// <param name="value">New value.</param>
         /// <param name="notifyChildren">True to also update all child items</param>
         /// <param name="notifyParent">True to also update all parent items.</param>
-        void SetMaxAge(int value, bool notifyChildren, bool notifyParent);
+        void SetMaxAge(int value, bool notifyChildren = true, bool notifyParent = true);
 
         /// <summary>
         /// Gets a string representation of tmax age value.
@@ -134,7 +134,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Model
         /// <param name="dataType">Data type of the A.R. item node.</param>
         /// <param name="classTypeID">Node class ID of the A.R. item node.</param>
         /// <returns>New child object.</returns>
-        IAddressSpaceData AddChildObject(string name, AddressSpaceObjectType objectType, ulong traceId, ulong elemId, string resourceName, Func<IAddressSpaceData, InstanceAddressHandler, bool> loadChildFunc, Action checkStateChanged, DataType dataType = DataType.Byte, ClassTypeID classTypeID = ClassTypeID.Variable);
+        IAddressSpaceData AddChildObject(string name, AddressSpaceObjectType objectType, ulong traceId, ulong elemId, string resourceName, Func<IAddressSpaceData, InstanceAddressHandler, bool> loadChildFunc, Action checkStateChanged, DataType dataType = DataType.VarType_Unknown, ClassTypeID classTypeID = ClassTypeID.Var_Unknown);
 
         /// <summary>
         /// Adds a new child item to the item.

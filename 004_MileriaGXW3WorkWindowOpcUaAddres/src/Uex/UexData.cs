@@ -16,6 +16,7 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
+using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
 using Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Model;
 using Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex.UexActualDataBlocks;
 using Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex.UexCommonBlocks;
@@ -436,12 +437,12 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex
 
             // Type definitions and undefined data types get no address; -1 then serializes as
             // UInt32.MaxValue.
-            if (!isTypeDefinition && addressSpaceData.DataType != DataType.Undefined)
+            if (!isTypeDefinition && addressSpaceData.DataType != DataType.VarType_Unknown)
             {
                 // Non-string types carry 255 as string length; only strings take the parsed
                 // length, truncated to a byte.
                 byte StringLength = 255;
-                if (addressSpaceData.DataType == DataType.String)
+                if (addressSpaceData.DataType == DataType.VarType_String)
                 {
                     StringLength = (byte)GetStringLength(addressSpaceData.DataTypeString);
                 }
@@ -466,7 +467,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex
                     isParentVariableGlobal = isGlobalVar
                 };
 
-                if (addressSpaceData.DataType == DataType.String && addressSpaceData.Constant != null)
+                if (addressSpaceData.DataType == DataType.VarType_String && addressSpaceData.Constant != null)
                 {
                     // The constant string includes its enclosing quote characters, which are
                     // stripped; a constant shorter than 2 characters would throw here.
@@ -523,7 +524,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex
             bool isBitDevice = AddressSpaceEditorUtility.IsBitDevice(address.devCode);
 
             // bits
-            if (address.dataType == DataType.Bit && !isBitDevice)
+            if (address.dataType == DataType.VarType_Bool && !isBitDevice)
             {
                 if (arrayData != null && arrayData.Any())
                 {                    
@@ -912,13 +913,13 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex
 
                 switch (addressSpaceData.DataType)
                 {
-                    case DataType.Bit: { dataSize = 1; break; }
-                    case DataType.Word:
-                    case DataType.Int: { dataSize = 2; break; }
-                    case DataType.DWord:
-                    case DataType.DInt:
-                    case DataType.Float: { dataSize = 4; break; }
-                    case DataType.String:
+                    case DataType.VarType_Bool: { dataSize = 1; break; }
+                    case DataType.VarType_Word:
+                    case DataType.VarType_Int: { dataSize = 2; break; }
+                    case DataType.VarType_Dword:
+                    case DataType.VarType_Dint:
+                    case DataType.VarType_Real: { dataSize = 4; break; }
+                    case DataType.VarType_String:
                         {
                             dataSize = GetStringLength(addressSpaceData.DataTypeString);
                             dataSize++;

@@ -111,6 +111,14 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
             return row.GetStringValue(COLUMNID_LIST.COLUMNID_COMMENT1) ?? "";
         }
 
+        /// <summary>The device assigned to the label instanceName of the label list LabelID; null when the list holds no such label.</summary>
+        public virtual string SeeAssignedDevice(string instanceName, ulong LabelID)
+        {
+            IRowData row = null;
+            SeeLabelInfoByLabelName(LabelID, instanceName, ref row, null);
+            return row?.GetStringValue(COLUMNID_LIST.COLUMNID_MELSEC_DEVICE);
+        }
+
         /// <summary>
         /// The default name of a new instance of the FB fbDefName in the label list LabelID:
         /// fbDefName_1, or the first fbDefName_n that names no label of the list.

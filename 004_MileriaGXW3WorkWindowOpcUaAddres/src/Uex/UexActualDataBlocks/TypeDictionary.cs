@@ -57,31 +57,31 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex.UexA
         {
             switch (addressSpaceData.DataType)
             {
-                case DataType.BOOL:
+                case DataType.VarType_Bool:
                     TypeName = "opc:Boolean";
                     break;
-                case DataType.UINT:
+                case DataType.VarType_Word:
                     TypeName = "opc:UInt16";
                     break;
-                case DataType.UDINT:
+                case DataType.VarType_Dword:
                     TypeName = "opc:UInt32";
                     break;
-                case DataType.INT:
+                case DataType.VarType_Int:
                     TypeName = "opc:Int16";
                     break;
-                case DataType.DINT:
+                case DataType.VarType_Dint:
                     TypeName = "opc:Int32";
                     break;
-                case DataType.REAL:
+                case DataType.VarType_Real:
                     TypeName = "opc:Float";
                     break;
-                case DataType.STRING:
+                case DataType.VarType_String:
                     TypeName = "opc:String";
                     break;
-                case DataType.FB_DEFINITION:
-                case DataType.STRUCT_DEFINITION:
+                case DataType.VarType_Fb:
+                case DataType.VarType_Struct:
                     break;
-                case DataType.ANY_STRUCT:
+                case DataType.VarType_Any_Struct:
                     if (addressSpaceData.ObjectType == AddressSpaceObjectType.GlobalLabelSdt || addressSpaceData.ObjectType == AddressSpaceObjectType.LocalLabelSdt)
                     {
                         // underlying SDT is referenced as *{namespaceID}:{SdtName} -> {namespaceID} is declared as the OPC UA Namespace Tag.

@@ -4,6 +4,7 @@ using System.Linq;
 using System.IO;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
+using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Domain.Managed.Lang;
@@ -96,7 +97,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex.UexA
 
                     // Constants set to bitwise variables send Kn/Hn values.
                     // Those constant values need to be exchanged to SM400/SM401.
-                    if(DataType.BOOL == dataType)
+                    if(DataType.VarType_Bool == dataType)
                     {
                         // Throws if SeeAssignedDevice returns null for a BOOL label.
                         if(device.StartsWith("K")||device.StartsWith("H"))
@@ -119,7 +120,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex.UexA
         // get address settings for strings which are constants
         public void GetAddressSettingsForConstantStrings(uint offsetNames)
         {
-            if(DataType.STRING==dataType && constant!=null)
+            if(DataType.VarType_String==dataType && constant!=null)
             {
                 // constant strings are always mapped to naming block
                 this.devCode = 174;
@@ -181,7 +182,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex.UexA
                 // LabelのReference Data Editorに設定されているPGM No.とProject設定のProgramNameおよびManagementPGM No.を用いて置き換える
                 if (this.resourceName != null)
                 {
-                    cpuProgramSetting.GetProgramNo(this.resourceName, ref extNo);
+                    cpuProgramSetting.GetProgramNo(this.resourceName, out extNo);
 
                     //ExDevに書き換え
                     this.extCode = 216;
@@ -198,7 +199,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex.UexA
             try
             {
                 // Constant bools  set to SM400/401.
-                if(DataType.BOOL==dataType)
+                if(DataType.VarType_Bool==dataType)
                 {
                     device = ConvertBoolConstantDeviceToSM(constant);
                 }else if (constant.StartsWith("K")||constant.StartsWith("H")||constant.StartsWith("E"))
@@ -222,7 +223,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex.UexA
                     long decimalNumber = Convert.ToInt64(hex, 16);
                     device = "K" + decimalNumber.ToString();
                 }
-                else if (DataType.REAL == dataType)
+                else if (DataType.VarType_Real == dataType)
                 {
                     // For REAL, only the first 'E' of "E+" or "E-" is removed, for example
                     // "1.5E+3" gives "E1.5+3". An "E+" match takes precedence.
@@ -354,7 +355,7 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex.UexA
             {
                 try
                 {
-                    bitNo = deviceAnalyzer.GetSpecifiedNo(deviceString);
+                    bitNo = (byte)deviceAnalyzer.GetSpecifiedNo(deviceString);
                 }
                 catch (Gxw3Exception ex)
                 {

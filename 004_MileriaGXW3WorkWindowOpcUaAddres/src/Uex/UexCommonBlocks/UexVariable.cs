@@ -110,19 +110,19 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex.UexC
                     var_info_byte = (byte)(var_info_byte | 0x02);
                 switch (classTypeId)
                 {
-                    case ClassTypeID.CT_GLOBAL_TEMPORARY_VARIABLE:
+                    case ClassTypeID.Var_Global:
                         break;
-                    case ClassTypeID.CT_GLOBAL_INTERSECTION_VARIABLE:
+                    case ClassTypeID.Var_Public:
                         break;
-                    case ClassTypeID.CT_GLOBAL_OUTPUT_VARIABLE:
+                    case ClassTypeID.Var_Output:
                         break;
-                    case ClassTypeID.CT_GLOBAL_INPUT_VARIABLE:
+                    case ClassTypeID.Var_Input:
                         break;
-                    case ClassTypeID.CT_GLOBAL_IN_OUT_VARIABLE:
+                    case ClassTypeID.Var_In_Out:
                         break;
-                    case ClassTypeID.CT_GLOBAL_STATIC_VARIABLE:
+                    case ClassTypeID.Var:
                         break;
-                    case ClassTypeID.CT_GLOBAL_RETAIN_VARIABLE:
+                    case ClassTypeID.Var_Retain:
                         var_info_byte = (byte)(var_info_byte | 0x04);
                         break;
                     case ClassTypeID.CT_GLOBAL_FB:
@@ -150,28 +150,28 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex.UexC
             // namespace 1, and their id is filled in later.
             switch (addressSpaceData.DataType)
             {
-                case DataType.BOOL: //BOOL
+                case DataType.VarType_Bool: //BOOL
                     this.datatype_node_id = 1;
                     break;
-                case DataType.UINT: //UINT
+                case DataType.VarType_Word: //UINT
                     this.datatype_node_id = 5;
                     break;
-                case DataType.UDINT: //UDINT
+                case DataType.VarType_Dword: //UDINT
                     this.datatype_node_id = 7;
                     break;
-                case DataType.INT: //INT
+                case DataType.VarType_Int: //INT
                     this.datatype_node_id = 4;
                     break;
-                case DataType.DINT: //DINT
+                case DataType.VarType_Dint: //DINT
                     this.datatype_node_id = 6;
                     break;
-                case DataType.REAL: //REAL
+                case DataType.VarType_Real: //REAL
                     this.datatype_node_id = 10;
                     break;
-                case DataType.STRING: //STRING
+                case DataType.VarType_String: //STRING
                     this.datatype_node_id = 12;
                     break;
-                case DataType.ANY_STRUCT:
+                case DataType.VarType_Any_Struct:
                     if (addressSpaceData.IsSdt)
                     {
                         datatype_ns_idx = 1;
@@ -180,8 +180,8 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.Uex.UexC
                     }
                     break;
 
-                case DataType.STRUCT_DEFINITION:         //SDT Data Type
-                case DataType.FB_DEFINITION:         //FB Data Type
+                case DataType.VarType_Struct:         //SDT Data Type
+                case DataType.VarType_Fb:         //FB Data Type
                 default:
                     break;
             }

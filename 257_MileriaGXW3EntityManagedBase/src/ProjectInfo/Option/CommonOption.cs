@@ -416,6 +416,11 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option
         /// </summary>
         LabelDisplayHierarchicalViewForm_Value LabelDisplayHierarchicalViewFormValue { get; }
 
+        /// <summary>
+        ///  Default data length of a STRING label (characters).
+        /// </summary>
+        int DataLengthOfString { get; }
+
 
         #endregion
     }
