@@ -895,8 +895,10 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor {
       }
 
       // The width is stored in the controller so it can be written out by SerializeDisplayData and
-      // restored through the Display event.
-      _addressSpaceDataController.ColumnHeadersDisplay[e.ColumnIndex].Width = currentHeader.Width;
+      // restored through the Display event. Mono raises this event while InitializeComponent sets
+      // the column widths, before the controller exists (as with comboBoxCheckedFilter).
+      if (_addressSpaceDataController != null)
+        _addressSpaceDataController.ColumnHeadersDisplay[e.ColumnIndex].Width = currentHeader.Width;
     }
 
     public void Copy() {

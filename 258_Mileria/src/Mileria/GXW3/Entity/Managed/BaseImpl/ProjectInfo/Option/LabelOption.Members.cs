@@ -13,5 +13,10 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Option
         {
             get { return GetValue("LabelDisplayHierarchicalViewFormValue", default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.LabelDisplayHierarchicalViewForm_Value)); }
         }
+
+        public virtual int DataLengthOfString
+        {
+            get { return GetValue("DataLengthOfString", default(int)); }
+        }
     }
 }
