@@ -17,7 +17,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Print;
 
 namespace Mileria.GXW3.Controller.Print.Managed {
 
-    internal class MultiPrintDocument : System.Drawing.Printing.PrintDocument {
+    internal partial class MultiPrintDocument : System.Drawing.Printing.PrintDocument {
 
         // MyPrintDocument_OnEvent Delegate
         private MethodInfo miOnBeginPrint;
@@ -435,7 +435,7 @@ namespace Mileria.GXW3.Controller.Print.Managed {
                                 if (e.Cancel) return;
 
                                 // Print Data Empty = Skip Print
-                                if (PRINT_EVENT_TYPE.PRINT_EVENT_TYPE_SKIP_PRINT_AREA_OVER == m_currentPrintDoc.SkipPrintMessageInfo.enumEventType) {
+                                if (PRINT_EVENT_TYPE.EMPTY_AREA == m_currentPrintDoc.SkipPrintMessageInfo.enumEventType) {
                                     bIsEnableArea = false;
                                 }
                             }
@@ -536,7 +536,7 @@ namespace Mileria.GXW3.Controller.Print.Managed {
                                 // メッセージ生成
                                 SkipPrintMessageInfo skipInfo = new SkipPrintMessageInfo();
 
-                                skipInfo.enumEventType = PRINT_EVENT_TYPE.PRINT_EVENT_TYPE_ERROR_RANGE;
+                                skipInfo.enumEventType = PRINT_EVENT_TYPE.ERROR_RANGE;
                                 // The range-error message always names the first item and its
                                 // first data set, not the data set where the walk ended.
                                 AddSkipPrintMessage(skipInfo, m_itemList[0].itemName, m_itemList[0].dataInfoList[0].dataName);
@@ -696,7 +696,7 @@ namespace Mileria.GXW3.Controller.Print.Managed {
             // The minimum drawable size is 50 mm on each side, about 196.85 hundredths of an inch.
             // An empty rectDraw always falls under this limit.
             if((PRINT_MIN_SIZE_Y_MM * MM_TO_INCH_DIV_100 > rectDraw.Height) || (PRINT_MIN_SIZE_X_MM * MM_TO_INCH_DIV_100 > rectDraw.Width)) {
-                m_currentPrintDoc.SkipPrintMessageInfo.enumEventType = PRINT_EVENT_TYPE.PRINT_EVENT_TYPE_SKIP_PRINT_AREA_OVER;
+                m_currentPrintDoc.SkipPrintMessageInfo.enumEventType = PRINT_EVENT_TYPE.EMPTY_AREA;
 
                 // Draw Enable = false
                 bIsEnableArea = false;
@@ -777,9 +777,9 @@ namespace Mileria.GXW3.Controller.Print.Managed {
                 GetHeaderFooterRect(e);
 
                 // Create Editor Doc
-                PrintDocument targetDoc = null;
+                IPrintDocument targetDoc = null;
                 using (PrintDocumentCreator tmpPrintDocCreator = new PrintDocumentCreator()) {
-                    targetDoc = new PrintDocument();
+                    targetDoc = new IPrintDocument();
                     targetDoc.DefaultPageSettings = m_pdBackupPrinterSetting.DefaultPageSettings;
                     targetDoc.DocumentName = m_pdBackupPrinterSetting.DocumentName;
                     targetDoc.OriginAtMargins = m_pdBackupPrinterSetting.OriginAtMargins;
@@ -888,10 +888,10 @@ namespace Mileria.GXW3.Controller.Print.Managed {
 
             // Orientation Landcape
             switch (printData.Orientation) {
-                case (ushort)PRINT_DATA_ORIENTATION.PRINT_DATA_ORIENTATION_PORTRAIT:
+                case (ushort)Orientation.PORTRAIT:
                     landscape = false;
                     break;
-                case (ushort)PRINT_DATA_ORIENTATION.PRINT_DATA_ORIENTATION_LANDSCAPE:
+                case (ushort)Orientation.LANDSCAPE:
                     landscape = true;
                     break;
             }
@@ -934,7 +934,7 @@ namespace Mileria.GXW3.Controller.Print.Managed {
 
             // Create Editor Doc
             PrintDocumentCreator tmpPrintDocCreator = new PrintDocumentCreator();
-            PrintDocument targetDoc = new PrintDocument();
+            IPrintDocument targetDoc = new IPrintDocument();
             targetDoc.DefaultPageSettings = m_pdBackupPrinterSetting.DefaultPageSettings;
             targetDoc.DocumentName = m_pdBackupPrinterSetting.DocumentName;
             targetDoc.OriginAtMargins = m_pdBackupPrinterSetting.OriginAtMargins;
@@ -1254,7 +1254,7 @@ namespace Mileria.GXW3.Controller.Print.Managed {
             // ページユニットを保存
             GraphicsUnit unitTmp = e.Graphics.PageUnit;
 
-            ushort nMaxRows = m_elePageSetting.get_HeadFootMaxRows(true);
+            ushort nMaxRows = m_elePageSetting[true];
 
             // Margin Unit Millimeter
             e.Graphics.PageUnit = GraphicsUnit.Millimeter;
@@ -1273,7 +1273,7 @@ namespace Mileria.GXW3.Controller.Print.Managed {
             this.m_fHeadRightMM = fPrintWidthMM - fMarginRightMM;
             this.m_fHeadBottomMM = this.m_fHeadTopMM + this.m_fHeadHeightMM;
 
-            nMaxRows = m_elePageSetting.get_HeadFootMaxRows(false);
+            nMaxRows = m_elePageSetting[false];
 
             // FontHeight Unit Millimeter
             this.m_fFootFontHeightMM = m_fontFooter.GetHeight(e.Graphics);
@@ -1341,7 +1341,7 @@ namespace Mileria.GXW3.Controller.Print.Managed {
             Brush brush = new SolidBrush(Color.Black);
 
             // ヘッダ行数
-            ushort nMaxRows = m_elePageSetting.get_HeadFootMaxRows(bIsHeader);
+            ushort nMaxRows = m_elePageSetting[bIsHeader];
 
             // ヘッダフォント
             Font fontHF = null;
@@ -1474,7 +1474,7 @@ namespace Mileria.GXW3.Controller.Print.Managed {
         private bool PrintPageHeaderFooterImage(PrintPageEventArgs e, bool bIsHeader, float fHeadFootLeftMM, float fHeadFootTopMM) {
             // Useとnull確認
             if (!m_elePageSetting.get_IsUseHeaderFooterImage(bIsHeader)) return true;
-            if (m_elePageSetting.get_HeadFootMaxRows(bIsHeader) <= 0) return true;
+            if (m_elePageSetting[bIsHeader] <= 0) return true;
 
             Image imageHeadFoot = null;
             if (bIsHeader) {
@@ -1529,13 +1529,13 @@ namespace Mileria.GXW3.Controller.Print.Managed {
             switch (skipPrintMessageInfo.enumEventType) {
                 default:
                     break;
-                case PRINT_EVENT_TYPE.PRINT_EVENT_TYPE_SKIP_PRINT_NONE:
+                case PRINT_EVENT_TYPE.NONE_PRINTING:
                     szEventText = SKIP_MSG_EVENT_NONE;
 
                     szTemp = string.Format(SKIP_MSG_FORMAT, szItemName, szDataName, szEventText);
                     this.m_szSkipPrintMessage.Add(szTemp);
                     break;
-                case PRINT_EVENT_TYPE.PRINT_EVENT_TYPE_SKIP_PRINT_OVER:
+                case PRINT_EVENT_TYPE.OVER_PRINTING:
                     // A limit of 0 selects the generic message. Any other limit is inserted into
                     // the custom message.
                     if (0 == skipPrintMessageInfo.ui64EventPrintLimitNo) {
@@ -1547,13 +1547,13 @@ namespace Mileria.GXW3.Controller.Print.Managed {
                     szTemp = string.Format(SKIP_MSG_FORMAT, szItemName, szDataName, szEventText);
                     this.m_szSkipPrintMessage.Add(szTemp);
                     break;
-                case PRINT_EVENT_TYPE.PRINT_EVENT_TYPE_SKIP_PRINT_AREA_OVER:
+                case PRINT_EVENT_TYPE.EMPTY_AREA:
                     szEventText = SKIP_MSG_EMPTY_AREA;
 
                     szTemp = string.Format(SKIP_MSG_FORMAT, szItemName, szDataName, szEventText);
                     this.m_szSkipPrintMessage.Add(szTemp);
                     break;
-                case PRINT_EVENT_TYPE.PRINT_EVENT_TYPE_ERROR_RANGE:
+                case PRINT_EVENT_TYPE.ERROR_RANGE:
                     szEventText = SKIP_MSG_ERROR_RANGE;
 
                     szTemp = string.Format(SKIP_MSG_FORMAT, szItemName, szDataName, szEventText);
@@ -1574,7 +1574,7 @@ namespace Mileria.GXW3.Controller.Print.Managed {
         /// page settings.
         /// </summary>
         private static readonly Dictionary<uint, uint> dicPrintDataElementType = new Dictionary<uint, uint>() {
-            { (uint)PRINT_DATA_TYPEFlags.PRINT_DATA_TYPE_FbdWorksheet, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Print.Types.PrintDataFbd        },
+            { stPrintDataDetailInfo.DataType_Fbd, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Print.Types.PrintDataFbd        },
         };
         #region Member
         private bool m_bIsPrinting = false;

@@ -521,7 +521,7 @@ namespace Mileria.GXW3.Controller.Print.Managed
                 UpdatePrinterSetting(hDevNames, hDevMode, ref pMultiPrintDocument);
                 pPageSetting = pMultiPrintDocument.GetPrintPageSettings(ref headerRowHeight, ref headerOffset);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
             finally
@@ -1129,8 +1129,8 @@ namespace Mileria.GXW3.Controller.Print.Managed
                 int lPrintableAreaY = (int)((pPrintDocument.PrinterSettings.DefaultPageSettings.PrintableArea.Height * INCH_DIV_100_TO_MM
                             - topMargin - bottomMargin) * 100);
 
-                int iHaderFooterSize = (int)(pPrintPageSetting.get_HeaderFooterFontSize(true) * MM_PER_INCH / PT_PER_INCH) * pPrintPageSetting.get_HeadFootMaxRows(true);
-                int iFootFooterSize = (int)(pPrintPageSetting.get_HeaderFooterFontSize(false) * MM_PER_INCH / PT_PER_INCH) * pPrintPageSetting.get_HeadFootMaxRows(false);
+                int iHaderFooterSize = (int)(pPrintPageSetting.get_HeaderFooterFontSize(true) * MM_PER_INCH / PT_PER_INCH) * pPrintPageSetting[true];
+                int iFootFooterSize = (int)(pPrintPageSetting.get_HeaderFooterFontSize(false) * MM_PER_INCH / PT_PER_INCH) * pPrintPageSetting[false];
 
                 // 横サイズチェック
                 if (PRINT_MIN_SIZE_X_MM_100 > lPrintableAreaX || PRINT_MIN_SIZE_Y_MM_100 > lPrintableAreaY)
@@ -1265,30 +1265,30 @@ namespace Mileria.GXW3.Controller.Print.Managed
             = new ReadOnlyCollection<PrintPreviewDialogResource>(
                 new PrintPreviewDialogResource[]
             {
-                new PrintPreviewDialogResource(CustomizedStringType.ZoomToWholePageTip, GXW3StringID.ID_1900001),
-                new PrintPreviewDialogResource(CustomizedStringType.ZoomToColumnTip, GXW3StringID.ID_1900002),
-                new PrintPreviewDialogResource(CustomizedStringType.ZoomToPredefinedFactorTip, GXW3StringID.ID_1900003),
-                new PrintPreviewDialogResource(CustomizedStringType.PredefinedFactorSelectionTip, GXW3StringID.ID_1900004),
-                new PrintPreviewDialogResource(CustomizedStringType.MakeFacingPageDisplayedTip, GXW3StringID.ID_1900005),
-                new PrintPreviewDialogResource(CustomizedStringType.MakeSinglePageDisplayedTip, GXW3StringID.ID_1900006),
-                new PrintPreviewDialogResource(CustomizedStringType.ToolBarPrintIconText, GXW3StringID.ID_2000001),
-                new PrintPreviewDialogResource(CustomizedStringType.ToolBarWholePageIconText, GXW3StringID.ID_2000002),
-                new PrintPreviewDialogResource(CustomizedStringType.ToolBarRowWidthIconText, GXW3StringID.ID_2000003),
-                new PrintPreviewDialogResource(CustomizedStringType.ToolBarFixedIconText, GXW3StringID.ID_2000004),
-                new PrintPreviewDialogResource(CustomizedStringType.ToolBarMagnifyingPowerCbText, GXW3StringID.ID_2000005),
-                new PrintPreviewDialogResource(CustomizedStringType.ToolBarMagnifyingMinusIconText, GXW3StringID.ID_2000006),
-                new PrintPreviewDialogResource(CustomizedStringType.ToolBarMagnifyingPlusIconText, GXW3StringID.ID_2000007),
-                new PrintPreviewDialogResource(CustomizedStringType.ToolBarRewindIconText, GXW3StringID.ID_2000008),
-                new PrintPreviewDialogResource(CustomizedStringType.ToolBarBackIconText, GXW3StringID.ID_2000009),
-                new PrintPreviewDialogResource(CustomizedStringType.InputPageNoToolBarTBText1, GXW3StringID.ID_2000010),
-                new PrintPreviewDialogResource(CustomizedStringType.ToolBarPageNoToolBarTBText2, GXW3StringID.ID_2000011),
-                new PrintPreviewDialogResource(CustomizedStringType.ToolBarForwardIconText, GXW3StringID.ID_2000012),
-                new PrintPreviewDialogResource(CustomizedStringType.ToolBarFastForwardIconText, GXW3StringID.ID_2000013),
-                new PrintPreviewDialogResource(CustomizedStringType.ToolBarItemBackLinkText, GXW3StringID.ID_2000014),
-                new PrintPreviewDialogResource(CustomizedStringType.ToolBarItemNextLinkText, GXW3StringID.ID_2000015),
-                new PrintPreviewDialogResource(CustomizedStringType.ToolBarJobBackLinkText, GXW3StringID.ID_2000016),
-                new PrintPreviewDialogResource(CustomizedStringType.ToolBarJobNextLinkText, GXW3StringID.ID_2000017),
-                new PrintPreviewDialogResource(CustomizedStringType.JumpDropDownButtonToolTiptext, GXW3StringID.ID_2000018),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_ZoomListItem_WholePage, GXW3StringID.ID_1900001),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_ZoomListItem_PageWidth, GXW3StringID.ID_1900002),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_ToolTip_Zoom, GXW3StringID.ID_1900003),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_ToolTip_Zoom, GXW3StringID.ID_1900004),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_Enlarge_Page_Thumbnails, GXW3StringID.ID_1900005),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_Reduce_Page_Thumbnails, GXW3StringID.ID_1900006),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_Print, GXW3StringID.ID_2000001),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_Whole_Page, GXW3StringID.ID_2000002),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_Page_Width, GXW3StringID.ID_2000003),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_Show_Page_Numbers, GXW3StringID.ID_2000004),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_ToolTip_Zoom, GXW3StringID.ID_2000005),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_Zoom_Out, GXW3StringID.ID_2000006),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_Zoom_In, GXW3StringID.ID_2000007),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_First_Page, GXW3StringID.ID_2000008),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_Previous_Page, GXW3StringID.ID_2000009),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_Current_Page, GXW3StringID.ID_2000010),
+                new PrintPreviewDialogResource(CustomizedStringType.StatusBar_Page_X_OF_X, GXW3StringID.ID_2000011),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_Next_Page, GXW3StringID.ID_2000012),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_Last_Page, GXW3StringID.ID_2000013),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_Caption_PreviewJumpTargetItem, GXW3StringID.ID_2000014),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_ToolTip_PreviewJumpTargetItem, GXW3StringID.ID_2000015),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_Caption_PreviewJumpTargetData, GXW3StringID.ID_2000016),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_ToolTip_PreviewJumpTargetData, GXW3StringID.ID_2000017),
+                new PrintPreviewDialogResource(CustomizedStringType.PrintPreview_Tool_ToolTip_ShowPreviewJump, GXW3StringID.ID_2000018),
             });
 
         internal struct PrintPreviewDialogResource

@@ -5,7 +5,7 @@ namespace Mileria.GXW3.Controller.Print.Managed
     /// <summary>
     /// Holds no state, so disposing has no effect beyond suppressing finalization.
     /// </summary>
-    public class PrintDocumentCreator : IDisposable
+    public partial class PrintDocumentCreator : IDisposable
     {
         public PrintDocumentCreator()
         {
