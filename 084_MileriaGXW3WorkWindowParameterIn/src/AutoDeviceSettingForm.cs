@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Mileria.GXW3.Entity.Managed.Base.Device;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;

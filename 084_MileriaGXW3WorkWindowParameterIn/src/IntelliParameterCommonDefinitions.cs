@@ -2,22 +2,14 @@ using System;
 using System.Collections.Generic;
 
 // プロパティサービスをインポート
-using Mileria.Db.PropertyService;
-using Mileria.Db.PropertyAccess;
-using Mileria.Db.PropertyService.Generic;
-using Mileria.Db.PropertyAccess.Generic;
 
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using ParameterServiceInterfaceLibrary;
 
-using Mileria.Standard.Delegate;
 
-using Mileria.GXW3.WorkWindow.General;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 
-using Mileria.GXW3.WorkWindow.Parameter.IntelliParameter.CheckerProxy;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 {

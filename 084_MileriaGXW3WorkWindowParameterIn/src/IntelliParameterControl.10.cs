@@ -3,22 +3,16 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Mileria.Common.Utility;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
-using Mileria.GXW3.HardwareInfo.Managed.ParameterData.InternalBase;
-using Mileria.GXW3.HardwareInfo.Managed.ParameterData.Intelli;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.ProfileAnalyzer;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WorkWindow.Parameter.IntelliParameter.Dialog;
-using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-using Mileria.GXW3.Utility.Managed.ProfileAnalyzer.IntelliParameter;
 using System.Globalization;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter

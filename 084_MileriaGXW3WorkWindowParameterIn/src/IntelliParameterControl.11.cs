@@ -9,14 +9,12 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Utility.Managed.ProfileAnalyzer;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Controller.Checker.Managed;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 {

@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.WorkWindow.Assistant;
-using Mileria.GXW3.WorkWindow.Input;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 
 

@@ -3,19 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Common.Utils;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.WorkWindow.Framework;
-using Mileria.GXW3.WorkWindow.Framework.Print;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WorkWindow.Parameter.IntelliParameter.BasicSetting;
-using Mileria.GXW3.WorkWindow.Parameter.IntelliParameter.ControlSetting;
-using Mileria.GXW3.TickTrace;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 {

@@ -5,8 +5,6 @@ using System.Text;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WorkWindow.Parameter.ParameterTreeView;
-using Mileria.GXW3.Mainframe.WorkWindow;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;

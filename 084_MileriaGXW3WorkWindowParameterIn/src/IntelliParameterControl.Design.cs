@@ -17,11 +17,10 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Boxable;
 
 using Mileria.GXW3.Entity.Managed.Framework;
+using Mileria.ALSAZO.WorkWindow.Parameter.IntelliParameter;
 
-using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 {

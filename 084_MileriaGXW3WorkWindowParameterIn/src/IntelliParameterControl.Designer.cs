@@ -4,8 +4,6 @@ using System.Windows.Forms;
 
 using C1.Win.C1FlexGrid;
 
-using Mileria.GXW3.WorkWindow.Common.Generic;
-using Mileria.GXW3.WorkWindow.Common.Menu;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 
 

@@ -4,7 +4,6 @@ using Mileria.GXW3.WorkWindow.Parameter.Common;
 using System.Drawing.Printing;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Controller.Print.Managed;
-using ParameterLib.IntelliParameterCustom;
 using Mileria.GXW3.HardwareInfo.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter

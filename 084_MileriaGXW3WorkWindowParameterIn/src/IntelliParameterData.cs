@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.ProfileAnalyzer;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
@@ -11,6 +10,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.WorkWindow.Parameter.IntelliParameter;
-using Mileria.GXW3.WorkWindow.Parameter.UI;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 {

@@ -5,8 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.Parameter.Communication;
-using Mileria.GXW3.Parameter.ProfileAccess;
 
 
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter

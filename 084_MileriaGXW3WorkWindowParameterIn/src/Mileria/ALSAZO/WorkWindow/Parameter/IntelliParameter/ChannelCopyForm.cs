@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Mileria.ALSAZO.Resource;
 using Mileria.ALSAZO.Resource.Common;
 using Mileria.ALSAZO.Resource.StringTable.Managed;
-using Mileria.ALSAZO.WorkWindow.Parameter.Common;
 
 namespace Mileria.ALSAZO.WorkWindow.Parameter.IntelliParameter
 {
