@@ -1,5 +1,6 @@
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 {
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 	using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -119,7 +119,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                                     ulong RealData = Convert.ToUInt64(CreateString);
                                     CreateString = RealData.ToString("X");
                                 }
-                                catch (Exception)
+                                catch (System.Exception)
                                 {
 
                                 }                                                               
@@ -204,7 +204,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                     ulong RealData = Convert.ToUInt64(szCreateItem);
                     szCreateItem = RealData.ToString("X");
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     
                 }                
@@ -561,7 +561,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 {
                     ComboBox pCombobox = (ComboBox)ParameterGrid.Editor;
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     ParameterGrid.FinishEditing(true);                    
                 }

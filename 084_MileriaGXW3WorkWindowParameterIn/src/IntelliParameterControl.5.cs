@@ -148,7 +148,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 // swallowed with no message.
                 m_ProjectDataAccessIF.FireEvent_UpdateOtherParameterView(true);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
         }
@@ -164,7 +164,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             {
                 CheckAll();
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
         }

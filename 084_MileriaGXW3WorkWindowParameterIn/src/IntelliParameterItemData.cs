@@ -1,3 +1,4 @@
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 using System;
 using System.Collections.Generic;
 using Mileria.GXW3.Resource.StringTable.Managed;

@@ -280,7 +280,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 //DBに登録するための情報を取得
                 CollectProfileDataForDB(intelliParameterData);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 brc = false;
             }
@@ -1699,7 +1699,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             {
                 conditionPartInfo = blockItem.GetConditionRefInfo(ref iResultNo);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 return;
             }
@@ -1723,7 +1723,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                     szKeyPartLabel += szConditionPartLabelSuffix_Common;
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 return;
             }
@@ -1741,7 +1741,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                     condition.SetLabelName(szKeyPartLabel);
                     condition.m_szSectionLabelList.Add(conditionPartInfo.GetParent().GetSectionLabel());
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     return;
                 }
@@ -1760,7 +1760,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                                                     blockItem.GetParent().GetParent().GetParent().GetSectionLabel(),
                                                     parentItemData.GetLabelName().StartsWith(szProfile_ElemType_Common));
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     return;
                 }
@@ -1796,7 +1796,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 {
                     parentItemData.AddConditionData(dataType, condition);
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                 }
             }
@@ -1821,7 +1821,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             {
                 conditionPartInfo.Get(elemInfoList);
             }
-            catch (Exception) { }
+            catch (System.Exception) { }
             IntelliParameterConditionData cndData = new IntelliParameterConditionData();
             cndData.SetLabelName(conditionPartInfo.GetPartLabel());
             cndData.ConditionNumber = tmpConditionNo;

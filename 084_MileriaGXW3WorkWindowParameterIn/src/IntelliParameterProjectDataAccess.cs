@@ -1596,7 +1596,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                     }
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 // 読み込めた分で共有判定を行う
             }

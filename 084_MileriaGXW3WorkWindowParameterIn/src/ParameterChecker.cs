@@ -594,7 +594,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
       provider.ProvideService<ICheckerController>(out icheckerController);
       if (icheckerController == null)
       {
-        throw new Exception();
+        throw new System.Exception();
       }
 
       // パラメータのチェック
@@ -653,7 +653,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
       provider.ProvideService<ICheckerController>(out icheckerController);
       if (icheckerController == null)
       {
-        throw new Exception();
+        throw new System.Exception();
       }
 
       // パラメータのチェック
@@ -1141,7 +1141,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
         provider.ProvideService<ICheckerController>(out icheckerController);
         if (icheckerController == null)
         {
-          throw new Exception();
+          throw new System.Exception();
         }
 
         // チェック用データ作成
@@ -1190,7 +1190,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
       provider.ProvideService<ICheckerController>(out icheckerController);
       if (icheckerController == null)
       {
-        throw new Exception();
+        throw new System.Exception();
       }
 
       List<IntelliParameterItemData> ItemDataList = new List<IntelliParameterItemData>();
