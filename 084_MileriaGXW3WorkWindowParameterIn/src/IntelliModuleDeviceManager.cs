@@ -1,3 +1,4 @@
+using DeviceKind = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind;
 using System;
 using System.Collections.Generic;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;

@@ -1,3 +1,4 @@
+using StringID = Mileria.GXW3.Resource.Common.StringID;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
