@@ -54,7 +54,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             //サブ項目だった場合は、なにもしない
             InputFormat format = InputFormat.Format_NA;
             itemData.GetInputFormat(channel, ref format);
-            if (format != InputFormat.Format_Normal)
+            if (format != InputFormat.Format_Edit)
             {
                 return false;
             }

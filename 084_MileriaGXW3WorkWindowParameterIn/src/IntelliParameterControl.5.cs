@@ -653,7 +653,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             {
                 if (setReadOnlyRefreshNo)
                 {
-                    itemData.SetAccessAuthority((int)(ushort)channel, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.AccessAuthority.Access_Read);
+                    itemData.SetAccessAuthority((int)(ushort)channel, AccessAuthority.Access_Read);
                 }
             }
             // 値が空の場合

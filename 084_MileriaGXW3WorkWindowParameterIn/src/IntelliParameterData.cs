@@ -802,7 +802,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 										szDefine_Profile_Dialog + stDialogData.strDllName,
 										ST_RANGE.CheckType.MaxAndMin);
 									resultItemData.SetInputFormat(i,
-										HardwareInfo.Managed.ParameterData.InputFormat.Format_Tool);
+										InputFormat.Format_Tool);
 									resultItemData.AddRangeValue(i, inputRange);		//範囲指定を追加する.
 								}
 							}
@@ -1567,7 +1567,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 					// 全チャンネルのコンボボックス情報を初期化する
 					for (ushort channelCounter = 0; channelCounter < itemData.GetChannelDataCount(); ++channelCounter)
 					{
-						HardwareInfo.Managed.ParameterData.AccessAuthority accessAuthority = HardwareInfo.Managed.ParameterData.AccessAuthority.Access_NA;
+						AccessAuthority accessAuthority = AccessAuthority.Access_NA;
 						if (IsSendToUnitDirection(itemData))
 						{
 							itemData.SetComboBox(channelCounter, comboSendArray);
@@ -1577,18 +1577,18 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 							itemData.SetComboBox(channelCounter, comboRecvArray);
 						}
 
-						HardwareInfo.Managed.ParameterData.InputFormat inputFormat = InputFormat.Format_NA;
+						InputFormat inputFormat = InputFormat.Format_NA;
 						itemData.GetInputFormat(channelCounter, ref inputFormat);
 						if (InputFormat.Format_NA != inputFormat)
 						{
-							itemData.SetInputFormat(channelCounter, HardwareInfo.Managed.ParameterData.InputFormat.Format_ComboBox);
+							itemData.SetInputFormat(channelCounter, InputFormat.Format_ComboBox);
 
 							// ユニットラベルを送り用にセットしますチェックボックス.
 							itemData.GetAccessAuthority(channelCounter, ref accessAuthority);
 							// The unit-label default applies only to Access_UL channels that can
 							// be edited under the current sync state. All others get the disable
 							// value.
-							if ((HardwareInfo.Managed.ParameterData.AccessAuthority.Access_UL == accessAuthority) && IsEdittableItemOnSynchoSetting(itemData, channelCounter))
+							if ((AccessAuthority.Access_UL == accessAuthority) && IsEdittableItemOnSynchoSetting(itemData, channelCounter))
 							{
 								// チェックボックスをONにしたことを示す値を設定する
 								if (profileLoader.GetDefaultValueForIntelliUnitRefreshUnitLabelMode(m_szUnitName))
@@ -1609,7 +1609,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 							if (bResetOldData)
 							{
 
-								if ( (HardwareInfo.Managed.ParameterData.AccessAuthority.Access_UL == accessAuthority) && IsEdittableItemOnSynchoSetting(itemData, channelCounter))
+								if ( (AccessAuthority.Access_UL == accessAuthority) && IsEdittableItemOnSynchoSetting(itemData, channelCounter))
 								{
 									if (profileLoader.GetDefaultValueForIntelliUnitRefreshUnitLabelMode(m_szUnitName))
 									{
@@ -1687,12 +1687,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 					// 全チャンネルのコンボボックス情報を初期化する
 					for (ushort channelCounter = 0; channelCounter < itemData.GetChannelDataCount(); ++channelCounter)
 					{
-						HardwareInfo.Managed.ParameterData.InputFormat inputFormat = InputFormat.Format_NA;
+						InputFormat inputFormat = InputFormat.Format_NA;
 						itemData.GetInputFormat(channelCounter, ref inputFormat);
 						if (InputFormat.Format_NA != inputFormat)
 						{
 							itemData.SetComboBox(channelCounter, new List<ST_COMBOBOX>());
-							itemData.SetInputFormat(channelCounter, HardwareInfo.Managed.ParameterData.InputFormat.Format_Edit);
+							itemData.SetInputFormat(channelCounter, InputFormat.Format_Edit);
 							itemData.SetDefaultValue(channelCounter, new UVALUE(""));
 							if (bResetOldData)
 							{
@@ -1744,7 +1744,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 						// 全チャンネルのコンボボックス情報を初期化する
 						for (ushort channelCounter = 0; channelCounter < itemData.GetChannelDataCount(); ++channelCounter)
 						{
-							HardwareInfo.Managed.ParameterData.InputFormat inputFormat = InputFormat.Format_NA;
+							InputFormat inputFormat = InputFormat.Format_NA;
 							// Every channel is marked as updated by another item before its format
 							// is checked.
 							itemData.SetUpdateByOtherItem(channelCounter, true);
@@ -1756,7 +1756,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 								if (testbool)
 								{
 									itemData.SetComboBox(channelCounter, new List<ST_COMBOBOX>());
-									itemData.SetInputFormat(channelCounter, HardwareInfo.Managed.ParameterData.InputFormat.Format_Edit);
+									itemData.SetInputFormat(channelCounter, InputFormat.Format_Edit);
 									itemData.SetDefaultValue(channelCounter, new UVALUE(""));
 								}
 								if (bResetOldData)
@@ -1807,11 +1807,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 			// makes it read-only.
 			if (AValue == 1.ToString())
 			{
-				itemDataA.SetAccessAuthority(itemDataA.GetChannelDataCount() - 1, HardwareInfo.Managed.ParameterData.AccessAuthority.Access_ReadWrite);       // Wait (Bit1)
+				itemDataA.SetAccessAuthority(itemDataA.GetChannelDataCount() - 1, AccessAuthority.Access_ReadWrite);       // Wait (Bit1)
 			}
 			else
 			{
-				itemDataA.SetAccessAuthority(itemDataA.GetChannelDataCount() - 1, HardwareInfo.Managed.ParameterData.AccessAuthority.Access_Read);       // Do not wait (N0 Wait)
+				itemDataA.SetAccessAuthority(itemDataA.GetChannelDataCount() - 1, AccessAuthority.Access_Read);       // Do not wait (N0 Wait)
 			}
 		}
 

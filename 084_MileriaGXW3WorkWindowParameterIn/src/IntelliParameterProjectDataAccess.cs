@@ -467,7 +467,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 // Each single quote is doubled in the caller's list objects themselves, so the
                 // caller sees the escaped text afterwards. For example, A'B becomes A''B. Passing
                 // the same list through this method twice doubles the quotes twice.
-                pInteliUnitDataList[index].strData = pInteliUnitDataList[index].strData.Replace("'", "''");
+                { var item = pInteliUnitDataList[index]; item.strData = pInteliUnitDataList[index].strData.Replace("'", "''"); pInteliUnitDataList[index] = item; }
             }
 
             // ユニットモジュールの該当データ取得
@@ -961,7 +961,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                             }
 
                             // PF値をDBに登録
-                            stIntelliUnitDataList[i].strData = sVal;
+                            { var item = stIntelliUnitDataList[i]; item.strData = sVal; stIntelliUnitDataList[i] = item; }
 
                             // Returning here leaves the whole batch unwritten, although earlier
                             // rows already hold profile values in memory.
@@ -969,9 +969,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                             {
                                 return false;
                             }
-                            stIntelliUnitDataList[i].strDataDefault = val.Getstring();
+                            { var item = stIntelliUnitDataList[i]; item.strDataDefault = val.Getstring(); stIntelliUnitDataList[i] = item; }
                             //書き込むデータにカテゴリIDも入れる。
-                            stIntelliUnitDataList[i].stDataKey.iCategoryID = (int)itemData.m_dwCategoryID;
+                            { var item = stIntelliUnitDataList[i]; item.stDataKey.iCategoryID = (int)itemData.m_dwCategoryID; stIntelliUnitDataList[i] = item; }
                         }
                     }
                 }
@@ -1739,7 +1739,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                     {
                         if (targetDataList[iTargetCnt].stDataKey.strLabel == baseDataList[iBaseCnt].stDataKey.strLabel)
                         {
-                            targetDataList[iTargetCnt].strData = baseDataList[iBaseCnt].strData;
+                            { var item = targetDataList[iTargetCnt]; item.strData = baseDataList[iBaseCnt].strData; targetDataList[iTargetCnt] = item; }
                             break;
                         }
                     }
@@ -1816,8 +1816,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 
                 for (int i = 0; i < copyDataList.Count; i++)
                 {
-                    copyDataList[i].stDataKey.strPartLabel = strTargetPartName;
-                    copyDataList[i].stDataKey.iCategoryID = iCategoryID;
+                    { var item = copyDataList[i]; item.stDataKey.strPartLabel = strTargetPartName; copyDataList[i] = item; }
+                    { var item = copyDataList[i]; item.stDataKey.iCategoryID = iCategoryID; copyDataList[i] = item; }
                 }
 
                 bResult = CallSetSelectDataInEntity(ref copyDataList);
@@ -1868,7 +1868,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 
                 for (int i = 0; i < copyDataList.Count; i++)
                 {
-                    copyDataList[i].stDataKey.strPartLabel = strTargetPartName;
+                    { var item = copyDataList[i]; item.stDataKey.strPartLabel = strTargetPartName; copyDataList[i] = item; }
                 }
 
                 bResult = CallSetSelectDataInEntity(ref copyDataList);

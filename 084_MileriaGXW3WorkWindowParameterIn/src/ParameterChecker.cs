@@ -747,10 +747,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
           ItemData.GetAccessAuthority(iLoop1, ref eOutAccessAuthority);
           // Read-only and no-access items are not checked. The one exception is no-access items in
           // the AutoRefresh part.
-          if (AccessAuthority.Access_Read == eOutAccessAuthority || AccessAuthority.Access_Non == eOutAccessAuthority)
+          if (AccessAuthority.Access_Read == eOutAccessAuthority || AccessAuthority.Access_NA == eOutAccessAuthority)
           {
             // Attributeが0でかつパートが"AutoRefresh"の場合はチェック対象
-            if ((AccessAuthority.Access_Non != eOutAccessAuthority) || (szDefine_PartName_AutoRefresh != ItemData.GetPartLabel()))
+            if ((AccessAuthority.Access_NA != eOutAccessAuthority) || (szDefine_PartName_AutoRefresh != ItemData.GetPartLabel()))
             {
               continue; // チェック不要
             }
@@ -896,10 +896,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
         stTemp.szMinValueList = new List<string>();
         //アクセス権取得
         ItemData.GetAccessAuthority(iChannelAxis, ref eOutAccessAuthority);
-        if (AccessAuthority.Access_Read == eOutAccessAuthority || AccessAuthority.Access_Non == eOutAccessAuthority)
+        if (AccessAuthority.Access_Read == eOutAccessAuthority || AccessAuthority.Access_NA == eOutAccessAuthority)
         {
           // Attributeが0でかつパートが"AutoRefresh"の場合はチェック対象
-          if ((AccessAuthority.Access_Non != eOutAccessAuthority) || (szDefine_PartName_AutoRefresh != ItemData.GetPartLabel()))
+          if ((AccessAuthority.Access_NA != eOutAccessAuthority) || (szDefine_PartName_AutoRefresh != ItemData.GetPartLabel()))
           {
             continue; // チェック不要
           }

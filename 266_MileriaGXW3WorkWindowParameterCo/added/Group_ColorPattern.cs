@@ -12,5 +12,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         /// UnKnown colours an empty area instead of a group state.
         /// </summary>
         UnKnown = 3,        // 空き領域
+        /// <summary>Patterns of the intelligent parameter window's tree (selected while expanded, error at default, disabled).</summary>
+        AlwaysSelect = 4,
+        DefaultError = 5,
+        Disable = 6,
     }
 }

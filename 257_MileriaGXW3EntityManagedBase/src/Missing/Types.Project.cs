@@ -84,6 +84,16 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         public int nDataArrayIndexX;
         public int nDataArrayIndexY;
         public int iRangeArrayIndexX;
+
+        public IntelliUnitDataKey(string strPartLabel, string strLabel, int nDataArrayIndexX, int nDataArrayIndexY, int iRangeArrayIndexX, int iCategoryID)
+        {
+            this.strPartLabel = strPartLabel;
+            this.strLabel = strLabel;
+            this.nDataArrayIndexX = nDataArrayIndexX;
+            this.nDataArrayIndexY = nDataArrayIndexY;
+            this.iRangeArrayIndexX = iRangeArrayIndexX;
+            this.iCategoryID = iCategoryID;
+        }
     }
 
     /// <summary>One setting of an intelligent unit.</summary>
@@ -96,6 +106,22 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         public int nDataSize;
         public int nParamGroup;
         public int nUnsignedFlg;
+        public int nDataType;
+        public int nby_Access;
+
+        public IntelliUnitData(string strData, string strDataDefault, string strAssign, string strPartLabel, string strLabel,
+            int nDataArrayIndexX, int nDataArrayIndexY, int nDataSize, int nParamGroup, int nDataType, int nby_Access, int iCategoryID)
+        {
+            this.stDataKey = new IntelliUnitDataKey(strPartLabel, strLabel, nDataArrayIndexX, nDataArrayIndexY, 0, iCategoryID);
+            this.strData = strData;
+            this.strDataDefault = strDataDefault;
+            this.strAssign = strAssign;
+            this.nDataSize = nDataSize;
+            this.nParamGroup = nParamGroup;
+            this.nUnsignedFlg = 0;
+            this.nDataType = nDataType;
+            this.nby_Access = nby_Access;
+        }
     }
 
     /// <summary>The range allowed for one setting of an intelligent unit.</summary>
@@ -113,6 +139,11 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         public string strPartLabel;
         public string strLabel;
         public string strData;
+        /// <summary>The same setting as the profile image names it (part label, label, array index, data size).</summary>
+        public string czPartLabel;
+        public string czLabel;
+        public int nDataArrayIndexX;
+        public int iDataSize;
     }
 
     /// <summary>The auto-refresh dialog's settings of a unit.</summary>

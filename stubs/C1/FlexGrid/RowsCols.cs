@@ -18,6 +18,7 @@ namespace C1.Win.C1FlexGrid
         public bool Visible { get; set; } = true;
         public bool AllowEditing { get; set; } = true;
         public bool AllowResizing { get; set; } = true;
+        public bool AllowMerging { get; set; }
         public object UserData { get; set; }
         public string Name { get; set; }
 
@@ -108,6 +109,7 @@ namespace C1.Win.C1FlexGrid
         public T Add() { var item = Create(); Items.Add(item); Grid.OnLayoutChanged(); return item; }
         public T Insert(int index) { var item = Create(); Items.Insert(index, item); Grid.OnLayoutChanged(); return item; }
         public void Remove(int index) { Items.RemoveAt(index); Grid.OnLayoutChanged(); }
+        public void RemoveRange(int index, int count) { Items.RemoveRange(index, count); Grid.OnLayoutChanged(); }
 
         public IEnumerator<T> GetEnumerator() => Items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

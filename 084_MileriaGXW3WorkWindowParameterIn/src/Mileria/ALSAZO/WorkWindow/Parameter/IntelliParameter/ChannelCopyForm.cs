@@ -1,4 +1,3 @@
-using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -7,6 +6,7 @@ using System.Windows.Forms;
 using Mileria.ALSAZO.Resource;
 using Mileria.ALSAZO.Resource.Common;
 using Mileria.ALSAZO.Resource.StringTable.Managed;
+using Mileria.ALSAZO.WorkWindow.Parameter.Common;
 
 namespace Mileria.ALSAZO.WorkWindow.Parameter.IntelliParameter
 {
