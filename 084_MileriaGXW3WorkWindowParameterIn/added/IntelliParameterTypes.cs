@@ -3,25 +3,17 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
     /// <summary>Editor type IDs of an intelligent parameter group or item (dwEditorType).</summary>
     public static class IntelliParameterEditorType
     {
-        public const uint EDIT_TYPE_POSITION_DATA = 1;
-        public const uint EDIT_TYPE_UNIT_SETTING = 2;
-        public const uint EDIT_TYPE_CYCLIC_DATA = 3;
+        public const uint EDIT_TYPE_POSITION_DATA = 4;
+        public const uint EDIT_TYPE_UNIT_SETTING = 5;
+        public const uint EDIT_TYPE_CYCLIC_DATA = 6;
     }
 
     /// <summary>Group editors with their own handling in the intelligent parameter window.</summary>
     public enum GroupEditorType : uint
     {
-        IntelliPositionProfileEditor = 4,
-        IntelliInformationEditor = 5,
-        IntelliHomingEditor = 6,
-    }
-
-    /// <summary>Editors of the interrupt-pointer and slot-status groups.</summary>
-    public enum EditorType : uint
-    {
-        EditorType_InterruptModuleFst = 7,
-        EditorType_InterruptModuleSnd = 8,
-        EditorType_SlotStatus = 9,
+        IntelliPositionProfileEditor = 7,
+        IntelliInformationEditor = 8,
+        IntelliHomingEditor = 9,
     }
 
     /// <summary>What a condition row of an item sets (its condition data type).</summary>
@@ -32,6 +24,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
         TYPE_SET_MIN_INC = 2,
         TYPE_SET_ENGUNIT = 3,
         TYPE_SET_ACCESS = 4,
+        TYPE_SET_INPUTFORMAT = 5,
     }
 
     /// <summary>The kind of a condition's result item.</summary>
@@ -46,10 +39,52 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
     /// <summary>Condition rows the parameter check walks through, in check order.</summary>
     public enum ConditionRowIndicator : uint
     {
-        Ref_AlarmSensitivity = 5,
-        Ref_Range = 6,
-        Ref_GrossWeightCondition = 7,
-        Ref_RefRange = 8,
-        Other_Condition = 9,
+        Ref_AlarmSensitivity = 6,
+        Ref_Range = 7,
+        Ref_GrossWeightCondition = 8,
+        Ref_RefRange = 9,
+        Other_Condition = 10,
+    }
+
+    public partial class IntelliParameterControl
+    {
+        /// <summary>Editor types of a parameter group (dwEditorType): the grid layouts, then the special editors.</summary>
+        public enum EditorType : uint
+        {
+            EDITOR_TYPE_LIST = 1,
+            EDITOR_TYPE_TABLE = 2,
+            EDITOR_TYPE_CHANNEL = 3,
+            EditorType_InterruptModuleFst = 10,
+            EditorType_InterruptModuleSnd = 11,
+            EditorType_SlotStatus = 12,
+        }
+    }
+
+    /// <summary>Item numbers of a positioning axis' settings (within the axis' item IDs).</summary>
+    public enum AXIS_ITEM_NO
+    {
+        Magni = 1,
+        MovementAmountUnit = 2,
+        ImmationsPerRotation = 3,
+        MovementAmountPerRotation = 4,
+        PulsesPerMovementAmount = 5,
+        MovementAmountPerMovementAmount = 6,
+    }
+
+    /// <summary>Refresh patterns of a material-synchro unit's auto refresh (its refresh type).</summary>
+    public static class MaterialSynchroRefreshUIInfo
+    {
+        public static class RefreshPatternInfo
+        {
+            public const int JustUnit = 1;
+            public const int ShortCircuitingWork = 2;
+            public const int IncorrectWiring = 3;
+        }
+    }
+
+    /// <summary>Tool part-label groups of the special tools (the category a tool list is taken from).</summary>
+    public enum PARTLABEL_TYPTE : ushort
+    {
+        EXT_INPUT = 1,
     }
 }

@@ -101,7 +101,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 ShowErrorMessage(GXW3StringID.IDS_GXW3_PRM_BIT_DEVTYPEERROR);
                 return;
             }
-            else if (IntelliModuleDeviceManager.ErrorCodeAtDeviceCheckForAutoRef.Succeeded != intErrorResult)
+            else if (IntelliModuleDeviceManager.ErrorCodeAtDeviceCheckForAutoRef.NoError != intErrorResult)
             {
                 ShowErrorMessage(GXW3StringID.IDS_GXW3_PRM_PARAMERROR);
                 return;
@@ -128,7 +128,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             string szUsedDevice = ""; 
             // Runs on every edit, including when Load sets the default name. Any failed check
             // shows the delimiter.
-            if (IntelliModuleDeviceManager.ErrorCodeAtDeviceCheckForAutoRef.Succeeded != m_CommandHandler.ExecDeviceCheck(str, ref szUsedDevice))
+            if (IntelliModuleDeviceManager.ErrorCodeAtDeviceCheckForAutoRef.NoError != m_CommandHandler.ExecDeviceCheck(str, ref szUsedDevice))
             {
                 labelDeviceRangeValue.Text = SzDeviceRangeDelimiter;
                 return;

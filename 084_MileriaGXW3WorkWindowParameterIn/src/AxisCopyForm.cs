@@ -140,7 +140,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             InitCheckBoxStatus();
                        
             // コピー対象データを設定
-            if (Parameter_Type.Module == m_OwnParameterType)
+            if (Parameter_Type.UnitParameter == m_OwnParameterType)
             {
                 // Only the data kind matching the dialog's own parameter type can be chosen. The
                 // other is unchecked and disabled, so GetParameter reports exactly one true entry.

@@ -1252,7 +1252,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
         }
         public List<string> ExexGetRefreshModeComboList(string unitName)
         {
-            int ulModeUnitCount = m_ProjectDataAccessIF.CheckUseUnitLabel();
+            bool ulModeUnitCount = m_ProjectDataAccessIF.CheckUseUnitLabel();
             return m_ParameterData.GetAutoRefreshUIData().GetRefreshModeComboList(ulModeUnitCount, unitName);
         }
         /// <summary>
@@ -1556,9 +1556,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             // whole grid. No undo data is recorded for that pass.
             if (string.IsNullOrEmpty(szInputedDeviceName))
             {
-                ST_SELECTED_CELL_INFO stAllCellRange = ExecSubGetAllCellRange();
+                ST_SELECTED_CELL_INFO stAllCellRangeEmpty = ExecSubGetAllCellRange();
                 bool bSettingCancel = false;
-                ExecSubAutoDeviceSetting(null, null, szInputedDeviceName, stAllCellRange, ref bSettingCancel);
+                ExecSubAutoDeviceSetting(null, null, szInputedDeviceName, stAllCellRangeEmpty, ref bSettingCancel);
                 return IntelliModuleDeviceManager.ErrorCodeAtDeviceCheckForAutoRef.NoError;
             }
 

@@ -553,7 +553,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             }
             catch (Mileria.GXW3.Exception.Managed.Gxw3Exception)					// 通常
             {
-                throw new IntelliModuleSystemException(SystemException.SystemError);
+                throw new IntelliModuleSystemException(ErrorCode.SystemError);
             }
             returnValue = ErrorCodeAtDeviceCheckForAutoRef.NoError;
             return returnValue;
@@ -655,7 +655,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             }
             catch
             {
-                throw new IntelliModuleSystemException(SystemException.SystemError);
+                throw new IntelliModuleSystemException(ErrorCode.SystemError);
             }
         }
         #endregion

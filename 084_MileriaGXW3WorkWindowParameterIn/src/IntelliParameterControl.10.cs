@@ -640,7 +640,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             {
                 return;
             }
-            m_channelCopy.SetParameter(iChOnly, GetDialogTitle(), m_ProjectDataAccessIF.GetParameterType());
+            m_channelCopy.SetParameter(iChOnly, GetDialogTitle(), (Mileria.ALSAZO.WorkWindow.Parameter.IntelliParameter.Parameter_Type)m_ProjectDataAccessIF.GetParameterType());
 
             // ダイアログでの入力されたパラメータ等を取得してから
             // コピー処理発行
@@ -841,7 +841,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 GetGroupInfo(ref groupList);
 
                 // 外部入力パートのデータをコピー
-                List<string> partLabelInExtInputsComment = m_ToolControl.GetAllToolsPartLabelList((uint)PARTLABEL_TYPTE.EXT_INPUT);
+                List<string> partLabelInExtInputsComment = m_ToolControl.GetAllToolsPartLabelList((ushort)PARTLABEL_TYPTE.EXT_INPUT);
                 foreach (string partLabel in partLabelInExtInputsComment)
                 {
                     m_ProjectDataAccessIF.CopyEnhanceParameterDataExt(groupList, partLabel, iBase, iTargetList);

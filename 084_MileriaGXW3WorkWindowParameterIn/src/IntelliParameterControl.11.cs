@@ -33,7 +33,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 			List<IntelliParameterItemData> removeItemDataList = new List<IntelliParameterItemData>();
 
 			// Get refresh category of grouping items with the set of duplicate
-			IntelliParameterItemData[] items = m_ParameterData.GetIntelliParameterItemDataArray();
+			List<IntelliParameterItemData> items = m_ParameterData.GetIntelliParameterItemDataArray();
 			// Only the first AutoRefresh item per label name is kept; every later item with the
 			// same label is a duplicate and is queued for removal.
 			foreach (IntelliParameterItemData item in items)
@@ -78,7 +78,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 		{
 			// The notice is shown only for current parameters, when other-version data exists, and
 			// when the database version is VERSION_UPWARD.
-			if ( (uint)PARAMETER_TYPE.CURRENT != (uint)m_ProjectDataAccessIF.GetParameterType() )
+			if ( (uint)Parameter_Type.UnitParameter != (uint)m_ProjectDataAccessIF.GetParameterType() )
 			{
 				return;
 			}
@@ -573,7 +573,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 					deviceAnalyzer.GetRadixType(strDevice);
 
 				// radix is Hex
-				if ( RadixType.RADIX_HEX == radixType )
+				if ( RadixType.HEXADECIMAL_NUMBER == radixType )
 				{
 					hex = true;
 				}

@@ -717,7 +717,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                             stItemData.GetParameterData(iChannelAxis, ref strValue);
                             if (String.Empty != strValue &&
                                 !InteliModuleAutoRefreshUIData.IsItemForKindOfRefreshGroup(stItemData) &&
-                                m_CommandHandlerForAutoRef.ExecDeviceCheck(strValue, ref szModifiedValue) != DeviceName.stReturn.RET_OK)
+                                m_CommandHandlerForAutoRef.ExecDeviceCheck(strValue, ref szModifiedValue) != IntelliModuleDeviceManager.ErrorCodeAtDeviceCheckForAutoRef.NoError)
                             {
                                 return 2;
                             }

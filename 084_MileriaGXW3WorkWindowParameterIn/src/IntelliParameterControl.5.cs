@@ -49,7 +49,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 ResetGridState();
 
                 // 範囲情報の更新(デフォルト値へのクリア)
-	            IntelliParameterItemData[] itemDataArray = m_ParameterData.GetIntelliParameterItemDataArray();
+	            List<IntelliParameterItemData> itemDataArray = m_ParameterData.GetIntelliParameterItemDataArray();
                 // Range data is cleared only after the grid has been restyled, so the range
                 // information goes back to its defaults together with the items.
                 m_ProjectDataAccessIF.ResetRangeData(itemDataArray);
@@ -359,7 +359,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             {
                 // Any result other than NoError counts as an error; the message placed in outWord
                 // is not shown.
-                if (AUTOREF_ERROR_RT.NoError != m_CommandHandlerForAutoRef.ExecDeviceCheck(value, ref outWord))
+                if (IntelliModuleDeviceManager.ErrorCodeAtDeviceCheckForAutoRef.NoError != m_CommandHandlerForAutoRef.ExecDeviceCheck(value, ref outWord))
                 {
                     ParameterGrid.SetCellStyle(row, col, ColRedRegular);
                     return;

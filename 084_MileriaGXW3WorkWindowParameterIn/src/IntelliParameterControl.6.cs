@@ -945,7 +945,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 UVALUE resultUValue = resultItem.GetValue();
 
                 // 条件アイテムがDEFAULTだったら問答無用に決定
-                if (resultUValue.GetValueType() == (uint)Mileria.GXW3.Entity.Base.UVALUE.UVALUE_TYPE.ITEM_VALUE_STRING && resultUValue.Getstring() == "DEFAULT")
+                if (resultUValue.GetValueType() == (uint)UVALUE.Type.STRING && resultUValue.Getstring() == "DEFAULT")
                 {
                     retBool = true;
                 }

@@ -1067,7 +1067,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 // a system error. Otherwise the result is ignored.
                 if (false == m_ProjectDataAccessIF.WriteItemDataForAutoRef())
                 {
-                    throw new IntelliModuleSystemException((int)SystemErrorCode.SystemUnknownError);
+                    throw new IntelliModuleSystemException(ErrorCode.Unknown);
                 }
             }
             else

@@ -766,7 +766,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
         /// </summary>
         private void UpdateParameterView()
         {
-            ((EditorControl)this).DisplayParameterData(m_stActiveGroup.wGroupID);
+            base.DisplayParameterData(m_stActiveGroup.wGroupID);
         }
 
         #endregion メニュー制御
@@ -894,7 +894,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             // On a successful check the normalized device string from the check replaces the typed
             // text, so both the stored item and the undo record hold that form and not the raw
             // input.
-            if (IntelliModuleDeviceManager.ErrorCodeAtDeviceCheckForAutoRef.OK == result) {
+            if (IntelliModuleDeviceManager.ErrorCodeAtDeviceCheckForAutoRef.NoError == result) {
 
                 // デバイスブロック、アイテムの情報をエンティティに書き込むための文字列を要求
                 afterTextForItem = retOtherData;
@@ -907,7 +907,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 // The text box, occupied points, undo record and modified date change only when
                 // every block update succeeds; otherwise the text box goes back to the old value
                 // and nothing is recorded.
-                if (IntelliModuleDeviceManager.ErrorCodeAtDeviceCheckForAutoRef.OK == result2) {
+                if (IntelliModuleDeviceManager.ErrorCodeAtDeviceCheckForAutoRef.NoError == result2) {
 
                     // デバイス確認の結果を画面にフィードバックする
                     this.m_ExtendMenuForAutoRef.SetTxtRdValue(retOtherData);
@@ -1046,7 +1046,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             m_ProjectDataAccessIF.ReadAllItemData();
 
             // Elementシグナル受信設定
-            ISlot OnElemetChangedFromIntelli = m_SignalHandler.CreateSlot(OnEffectedElementChanged, Events.Change, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.IntelliUnitModule);
+            ISlot OnElemetChangedFromIntelli = m_SignalHandler.CreateSlot(OnEffectedElementChanged, Mileria.GXW3.Entity.Managed.Events.Changed, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.IntelliUnitModule);
             // The connection id is kept so Terminate can disconnect this slot; without it the slot
             // keeps receiving element changes after the editor is closed.
             this.m_ulConnectedId = m_ProjectDataAccessIF.GetRootElementIF().Connect(OnElemetChangedFromIntelli);

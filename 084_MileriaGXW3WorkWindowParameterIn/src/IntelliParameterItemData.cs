@@ -265,7 +265,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
         public bool SetSpecialCheckPattern(int iCheckPattern)
         {
             if ((int)SpecialCheckPatternKind.Normal != iCheckPattern &&
-                (int)SpecialCheckPatternKind.Patin != iCheckPattern)
+                (int)SpecialCheckPatternKind.InterruptDeviceCheck != iCheckPattern)
             {
                 return false;
             }
@@ -362,14 +362,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             List<IntelliParameterConditionData> conditionData = new List<IntelliParameterConditionData>();
 
             //Default value
-            conditionData = this.GetConditionData((uint)IntelliParameterConditionData.ExportCondition.ExportCondition_DefaultVal);
+            conditionData = this.GetConditionData((uint)IntelliParameterConditionDataType.TYPE_SET_DEFAULT);
             if (null != conditionData)
             {
                 m_IntelliChannelData[iPasteNum].SetDefaultValue(this.m_IntelliChannelData[iCopyNum].GetDefaultValue());
             }
 
             //Authority
-            conditionData = this.GetConditionData((uint)IntelliParameterConditionData.ExportCondition.ExportCondition_AccessAuthority);
+            conditionData = this.GetConditionData((uint)IntelliParameterConditionDataType.TYPE_SET_ACCESS);
             if (null != conditionData)
             {
                 m_IntelliChannelData[iPasteNum].
@@ -377,21 +377,21 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             }
 
             //Engunit 
-            conditionData = this.GetConditionData((uint)IntelliParameterConditionData.ExportCondition.ExportCondition_EngUnit);
+            conditionData = this.GetConditionData((uint)IntelliParameterConditionDataType.TYPE_SET_ENGUNIT);
             if (null != conditionData)
             {
                 m_IntelliChannelData[iPasteNum].SetEngUnit(this.m_IntelliChannelData[iCopyNum].GetEngUnit());
             }
 
             //min inc 
-            conditionData = this.GetConditionData((uint)IntelliParameterConditionData.ExportCondition.ExportCondition_MinInc);
+            conditionData = this.GetConditionData((uint)IntelliParameterConditionDataType.TYPE_SET_MIN_INC);
             if (null != conditionData)
             {
                 m_IntelliChannelData[iPasteNum].SetMinInc(this.m_IntelliChannelData[iCopyNum].GetMinInc());
             }
 
             //input format and range and combobox 
-            conditionData = this.GetConditionData((uint)IntelliParameterConditionData.ExportCondition.ExportCondition_InputFormat);
+            conditionData = this.GetConditionData((uint)IntelliParameterConditionDataType.TYPE_SET_INPUTFORMAT);
             // Input format, combo box and ranges travel together: the destination's ranges are
             // cleared first so the copy replaces them rather than appending to them.
             if (null != conditionData)
@@ -686,7 +686,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 
             // String-typed values are compared as text; all other types compare the results of
             // Get().
-            if (stCheckValue.m_Type == (uint)UVALUE.DataType.STR)
+            if (stCheckValue.m_Type == (uint)UVALUE.Type.STRING)
             {
                 if (stCheckValue.Getstring() == stDefaultValue.Getstring())
                 {

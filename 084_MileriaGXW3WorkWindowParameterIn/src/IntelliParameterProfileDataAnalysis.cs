@@ -911,14 +911,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                         Dictionary<IntelliParameterItemData.UIAttributeIndex, string> szRangeResult = new Dictionary<IntelliParameterItemData.UIAttributeIndex, string>();
                         for (int i = 0; i < szRange.Length; i++)
                         {
-                            if (i >= (int)IntelliParameterItemData.UIAttributeIndex.MAX)
+                            if (i >= (int)IntelliParameterItemData.UIAttributeIndex.End)
                             {
                                 break;
                             }
                             string sz = szRange[i];
                             if (!string.IsNullOrEmpty(sz))
                             {
-                                if (i == (int)IntelliParameterItemData.UIAttributeIndex.DisplayColor)
+                                if (i == (int)IntelliParameterItemData.UIAttributeIndex.AttributeInfo)
                                 {
                                     // The display colour carries a "0x" prefix, which is cut off.
                                     // The value must therefore be at least two characters long.

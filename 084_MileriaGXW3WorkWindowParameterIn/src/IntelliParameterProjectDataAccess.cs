@@ -595,7 +595,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             string strParameterData = null;
 
             // パラメータータイプの取得
-            if (m_EntityIF.GetParameterType() == (UInt32)Parameter_Type.Basic)
+            if (m_EntityIF.GetParameterType() == (UInt32)Parameter_Type.UnitParameter)
             {
                 strParameterData = m_ResourceManager.GetString((GXW3StringID)StringID.IDS_COMMON_UNIT_PARAMETER);
             }
@@ -1467,8 +1467,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                     long llMin = 0;
                     if (m_ParameterChecker.GetReferenceRangeData(itemData.GetPartLabel(), iCntItem, includeRangeList[iRange], ref llMax, ref llMin))
                     {
-                        stRangeData.ullMin = llMin;
-                        stRangeData.ullMax = llMax;
+                        stRangeData.ullMin = (ulong)llMin;
+                        stRangeData.ullMax = (ulong)llMax;
                         // Each range occupies Y=1..n at the same X, and iRangeArrayIndexX holds n.
                         // For example, three ranges give Y=1,2,3, each with count 3.
                         stRangeData.stDataKey.nDataArrayIndexY = iRange + 1;
@@ -1494,8 +1494,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                         // Each combo value is stored as a one-point range with min equal to max.
                         // Text that is not a number becomes 0.
                         long.TryParse(comboList[iCombo].strValue, out llValue);
-                        stComboData.ullMin = llValue;
-                        stComboData.ullMax = llValue;
+                        stComboData.ullMin = (ulong)llValue;
+                        stComboData.ullMax = (ulong)llValue;
                         stComboData.stDataKey.nDataArrayIndexY = iCombo + 1;
                         // Combo rows reuse Y=1..n, so rows from the same item share Y numbering
                         // with its range rows.
@@ -2348,7 +2348,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 
             // Parameter types other than Basic never merge. They drop the surplus lists and mark
             // the step done.
-            if (GetParameterType() != Parameter_Type.Basic)
+            if (GetParameterType() != Parameter_Type.UnitParameter)
             {
                 m_bComplementEntityDB = true;
                 m_SurplusItemListPF.Clear();

@@ -97,6 +97,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         public uint dwEditorType;
 
         /// <summary>
+        /// Whether the group's first item is shown (intelligent parameter window)
+        /// </summary>
+        public bool bDisplayFlag;
+
+        /// <summary>
         /// パラメータ設定名
         /// </summary>
         public string strCategoryLabel;

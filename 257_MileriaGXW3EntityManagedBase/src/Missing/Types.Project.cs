@@ -122,6 +122,12 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
             this.nDataType = nDataType;
             this.nby_Access = nby_Access;
         }
+
+        /// <summary>A copy of another setting.</summary>
+        public IntelliUnitData(IntelliUnitData other)
+        {
+            this = other;
+        }
     }
 
     /// <summary>The range allowed for one setting of an intelligent unit.</summary>

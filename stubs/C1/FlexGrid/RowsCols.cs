@@ -19,6 +19,7 @@ namespace C1.Win.C1FlexGrid
         public bool AllowEditing { get; set; } = true;
         public bool AllowResizing { get; set; } = true;
         public bool AllowMerging { get; set; }
+        public string ComboList { get { return StyleNew.ComboList; } set { StyleNew.ComboList = value; } }
         public object UserData { get; set; }
         public string Name { get; set; }
 
@@ -46,7 +47,6 @@ namespace C1.Win.C1FlexGrid
         public bool IsNode { get; set; }
         public Type DataType { get { return StyleNew.DataType; } set { StyleNew.DataType = value; } }
         public TextAlignEnum TextAlign { get { return StyleNew.TextAlign; } set { StyleNew.TextAlign = value; } }
-        public string ComboList { get { return StyleNew.ComboList; } set { StyleNew.ComboList = value; } }
         /// <summary>The row as an outline node (for a row that is no node, one at level 0).</summary>
         public Node Node => node ?? (node = new Node(this));
 
@@ -67,7 +67,6 @@ namespace C1.Win.C1FlexGrid
         public TextAlignEnum TextAlignFixed { get { return StyleFixedNew.TextAlign; } set { StyleFixedNew.TextAlign = value; } }
         public string Format { get { return StyleNew.Format; } set { StyleNew.Format = value; } }
         public Type DataType { get { return StyleNew.DataType; } set { StyleNew.DataType = value; } }
-        public string ComboList { get { return StyleNew.ComboList; } set { StyleNew.ComboList = value; } }
         public ImageAlignEnum ImageAlign { get { return StyleNew.ImageAlign; } set { StyleNew.ImageAlign = value; } }
         public IDictionary DataMap { get { return StyleNew.DataMap; } set { StyleNew.DataMap = value; } }
 
