@@ -1,19 +1,19 @@
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 {
-    /// <summary>Editor type IDs of an intelligent parameter group or item (dwEditorType).</summary>
+    /// <summary>Editor type IDs of an intelligent parameter group or item (dwEditorType), beside IntelliEditor_Type and IntelliParameterData.EditorType_AutoRefresh.</summary>
     public static class IntelliParameterEditorType
     {
-        public const uint EDIT_TYPE_POSITION_DATA = 4;
-        public const uint EDIT_TYPE_UNIT_SETTING = 5;
-        public const uint EDIT_TYPE_CYCLIC_DATA = 6;
+        public const uint EDIT_TYPE_POSITION_DATA = (uint)IntelliEditor_Type.Type_PositionData;
+        public const uint EDIT_TYPE_UNIT_SETTING = 6;
+        public const uint EDIT_TYPE_CYCLIC_DATA = 7;
     }
 
     /// <summary>Group editors with their own handling in the intelligent parameter window.</summary>
     public enum GroupEditorType : uint
     {
-        IntelliPositionProfileEditor = 7,
-        IntelliInformationEditor = 8,
-        IntelliHomingEditor = 9,
+        IntelliPositionProfileEditor = 8,
+        IntelliInformationEditor = 9,
+        IntelliHomingEditor = 10,
     }
 
     /// <summary>What a condition row of an item sets (its condition data type).</summary>
@@ -51,12 +51,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
         /// <summary>Editor types of a parameter group (dwEditorType): the grid layouts, then the special editors.</summary>
         public enum EditorType : uint
         {
-            EDITOR_TYPE_LIST = 1,
-            EDITOR_TYPE_TABLE = 2,
-            EDITOR_TYPE_CHANNEL = 3,
-            EditorType_InterruptModuleFst = 10,
-            EditorType_InterruptModuleSnd = 11,
-            EditorType_SlotStatus = 12,
+            EDITOR_TYPE_LIST = IntelliParameterData.EditorTypeDefaultId,
+            EDITOR_TYPE_TABLE = 11,
+            EDITOR_TYPE_CHANNEL = 12,
+            EditorType_InterruptModuleFst = 13,
+            EditorType_InterruptModuleSnd = 14,
+            EditorType_SlotStatus = 15,
         }
     }
 

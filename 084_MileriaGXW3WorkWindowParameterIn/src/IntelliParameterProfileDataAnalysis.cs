@@ -744,15 +744,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                         {
                             if (szMenthodType.StartsWith(Intelli_ParamType_PositionData))
                             {
-                                intelliParameterData.m_stEditorType.Add(stPartGroupInfo.szPartLabel, (int)Parameter_Editor.Editor_Position);
+                                intelliParameterData.m_stEditorType.Add(stPartGroupInfo.szPartLabel, (int)IntelliEditor_Type.Type_PositionData);
                             }
                             else if (szMenthodType.StartsWith(Intelli_ParamType_BlockStartData))
                             {
-                                intelliParameterData.m_stEditorType.Add(stPartGroupInfo.szPartLabel, (int)Parameter_Editor.Editor_BlockStart);
+                                intelliParameterData.m_stEditorType.Add(stPartGroupInfo.szPartLabel, (int)IntelliEditor_Type.Type_BlockData);
                             }
                             else
                             {
-                                intelliParameterData.m_stEditorType.Add(stPartGroupInfo.szPartLabel, (int)Parameter_Editor.Editor_Normal);
+                                intelliParameterData.m_stEditorType.Add(stPartGroupInfo.szPartLabel, (int)IntelliEditor_Type.Type_Common);
                             }
                         }
                         continue;

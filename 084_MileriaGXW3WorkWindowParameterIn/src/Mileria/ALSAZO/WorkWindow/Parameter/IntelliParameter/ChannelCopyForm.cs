@@ -63,7 +63,7 @@ namespace Mileria.ALSAZO.WorkWindow.Parameter.IntelliParameter
             InitialString();
             m_resourceManager = StringTable.CreateStringTable(this);
             m_channelCheckBoxList.Clear();
-            Mileria.ALSAZO.Standard.Managed.FontSizeAdjustment.ChangeFontInControl(this,m_resourceManager.GetFontName());
+            Mileria.GXW3.Standard.Managed.FontSizeAdjustment.ChangeFontInControl(this,m_resourceManager.GetFontName());
         }
 
         /// <summary>
