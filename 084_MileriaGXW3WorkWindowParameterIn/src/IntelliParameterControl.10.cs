@@ -3,22 +3,16 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Mileria.Common.Utility;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
-using Mileria.GXW3.HardwareInfo.Managed.ParameterData.InternalBase;
-using Mileria.GXW3.HardwareInfo.Managed.ParameterData.Intelli;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.ProfileAnalyzer;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WorkWindow.Parameter.IntelliParameter.Dialog;
-using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-using Mileria.GXW3.Utility.Managed.ProfileAnalyzer.IntelliParameter;
 using System.Globalization;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
@@ -60,7 +54,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             //サブ項目だった場合は、なにもしない
             InputFormat format = InputFormat.Format_NA;
             itemData.GetInputFormat(channel, ref format);
-            if (format != InputFormat.Format_Normal)
+            if (format != InputFormat.Format_Edit)
             {
                 return false;
             }
@@ -646,7 +640,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             {
                 return;
             }
-            m_channelCopy.SetParameter(iChOnly, GetDialogTitle(), m_ProjectDataAccessIF.GetParameterType());
+            m_channelCopy.SetParameter(iChOnly, GetDialogTitle(), (Mileria.ALSAZO.WorkWindow.Parameter.IntelliParameter.Parameter_Type)m_ProjectDataAccessIF.GetParameterType());
 
             // ダイアログでの入力されたパラメータ等を取得してから
             // コピー処理発行
@@ -847,7 +841,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 GetGroupInfo(ref groupList);
 
                 // 外部入力パートのデータをコピー
-                List<string> partLabelInExtInputsComment = m_ToolControl.GetAllToolsPartLabelList((uint)PARTLABEL_TYPTE.EXT_INPUT);
+                List<string> partLabelInExtInputsComment = m_ToolControl.GetAllToolsPartLabelList((ushort)PARTLABEL_TYPTE.EXT_INPUT);
                 foreach (string partLabel in partLabelInExtInputsComment)
                 {
                     m_ProjectDataAccessIF.CopyEnhanceParameterDataExt(groupList, partLabel, iBase, iTargetList);

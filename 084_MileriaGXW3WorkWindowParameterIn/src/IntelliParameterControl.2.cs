@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.WorkWindow.Assistant;
-using Mileria.GXW3.WorkWindow.Input;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 
 
@@ -121,7 +119,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                                     ulong RealData = Convert.ToUInt64(CreateString);
                                     CreateString = RealData.ToString("X");
                                 }
-                                catch (Exception)
+                                catch (System.Exception)
                                 {
 
                                 }                                                               
@@ -206,7 +204,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                     ulong RealData = Convert.ToUInt64(szCreateItem);
                     szCreateItem = RealData.ToString("X");
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     
                 }                
@@ -563,7 +561,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 {
                     ComboBox pCombobox = (ComboBox)ParameterGrid.Editor;
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     ParameterGrid.FinishEditing(true);                    
                 }

@@ -280,7 +280,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 //DBに登録するための情報を取得
                 CollectProfileDataForDB(intelliParameterData);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 brc = false;
             }
@@ -744,15 +744,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                         {
                             if (szMenthodType.StartsWith(Intelli_ParamType_PositionData))
                             {
-                                intelliParameterData.m_stEditorType.Add(stPartGroupInfo.szPartLabel, (int)Parameter_Editor.Editor_Position);
+                                intelliParameterData.m_stEditorType.Add(stPartGroupInfo.szPartLabel, (int)IntelliEditor_Type.Type_PositionData);
                             }
                             else if (szMenthodType.StartsWith(Intelli_ParamType_BlockStartData))
                             {
-                                intelliParameterData.m_stEditorType.Add(stPartGroupInfo.szPartLabel, (int)Parameter_Editor.Editor_BlockStart);
+                                intelliParameterData.m_stEditorType.Add(stPartGroupInfo.szPartLabel, (int)IntelliEditor_Type.Type_BlockData);
                             }
                             else
                             {
-                                intelliParameterData.m_stEditorType.Add(stPartGroupInfo.szPartLabel, (int)Parameter_Editor.Editor_Normal);
+                                intelliParameterData.m_stEditorType.Add(stPartGroupInfo.szPartLabel, (int)IntelliEditor_Type.Type_Common);
                             }
                         }
                         continue;
@@ -911,14 +911,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                         Dictionary<IntelliParameterItemData.UIAttributeIndex, string> szRangeResult = new Dictionary<IntelliParameterItemData.UIAttributeIndex, string>();
                         for (int i = 0; i < szRange.Length; i++)
                         {
-                            if (i >= (int)IntelliParameterItemData.UIAttributeIndex.MAX)
+                            if (i >= (int)IntelliParameterItemData.UIAttributeIndex.End)
                             {
                                 break;
                             }
                             string sz = szRange[i];
                             if (!string.IsNullOrEmpty(sz))
                             {
-                                if (i == (int)IntelliParameterItemData.UIAttributeIndex.DisplayColor)
+                                if (i == (int)IntelliParameterItemData.UIAttributeIndex.AttributeInfo)
                                 {
                                     // The display colour carries a "0x" prefix, which is cut off.
                                     // The value must therefore be at least two characters long.
@@ -1699,7 +1699,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             {
                 conditionPartInfo = blockItem.GetConditionRefInfo(ref iResultNo);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 return;
             }
@@ -1723,7 +1723,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                     szKeyPartLabel += szConditionPartLabelSuffix_Common;
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 return;
             }
@@ -1741,7 +1741,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                     condition.SetLabelName(szKeyPartLabel);
                     condition.m_szSectionLabelList.Add(conditionPartInfo.GetParent().GetSectionLabel());
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     return;
                 }
@@ -1760,7 +1760,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                                                     blockItem.GetParent().GetParent().GetParent().GetSectionLabel(),
                                                     parentItemData.GetLabelName().StartsWith(szProfile_ElemType_Common));
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     return;
                 }
@@ -1796,7 +1796,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 {
                     parentItemData.AddConditionData(dataType, condition);
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                 }
             }
@@ -1821,7 +1821,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             {
                 conditionPartInfo.Get(elemInfoList);
             }
-            catch (Exception) { }
+            catch (System.Exception) { }
             IntelliParameterConditionData cndData = new IntelliParameterConditionData();
             cndData.SetLabelName(conditionPartInfo.GetPartLabel());
             cndData.ConditionNumber = tmpConditionNo;

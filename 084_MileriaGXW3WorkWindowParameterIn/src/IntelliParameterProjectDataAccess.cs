@@ -1,3 +1,4 @@
+using StringID = Mileria.GXW3.Resource.Common.StringID;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
@@ -466,7 +467,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 // Each single quote is doubled in the caller's list objects themselves, so the
                 // caller sees the escaped text afterwards. For example, A'B becomes A''B. Passing
                 // the same list through this method twice doubles the quotes twice.
-                pInteliUnitDataList[index].strData = pInteliUnitDataList[index].strData.Replace("'", "''");
+                { var item = pInteliUnitDataList[index]; item.strData = pInteliUnitDataList[index].strData.Replace("'", "''"); pInteliUnitDataList[index] = item; }
             }
 
             // ユニットモジュールの該当データ取得
@@ -594,7 +595,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             string strParameterData = null;
 
             // パラメータータイプの取得
-            if (m_EntityIF.GetParameterType() == (UInt32)Parameter_Type.Basic)
+            if (m_EntityIF.GetParameterType() == (UInt32)Parameter_Type.UnitParameter)
             {
                 strParameterData = m_ResourceManager.GetString((GXW3StringID)StringID.IDS_COMMON_UNIT_PARAMETER);
             }
@@ -960,7 +961,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                             }
 
                             // PF値をDBに登録
-                            stIntelliUnitDataList[i].strData = sVal;
+                            { var item = stIntelliUnitDataList[i]; item.strData = sVal; stIntelliUnitDataList[i] = item; }
 
                             // Returning here leaves the whole batch unwritten, although earlier
                             // rows already hold profile values in memory.
@@ -968,9 +969,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                             {
                                 return false;
                             }
-                            stIntelliUnitDataList[i].strDataDefault = val.Getstring();
+                            { var item = stIntelliUnitDataList[i]; item.strDataDefault = val.Getstring(); stIntelliUnitDataList[i] = item; }
                             //書き込むデータにカテゴリIDも入れる。
-                            stIntelliUnitDataList[i].stDataKey.iCategoryID = (int)itemData.m_dwCategoryID;
+                            { var item = stIntelliUnitDataList[i]; item.stDataKey.iCategoryID = (int)itemData.m_dwCategoryID; stIntelliUnitDataList[i] = item; }
                         }
                     }
                 }
@@ -1466,8 +1467,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                     long llMin = 0;
                     if (m_ParameterChecker.GetReferenceRangeData(itemData.GetPartLabel(), iCntItem, includeRangeList[iRange], ref llMax, ref llMin))
                     {
-                        stRangeData.ullMin = llMin;
-                        stRangeData.ullMax = llMax;
+                        stRangeData.ullMin = (ulong)llMin;
+                        stRangeData.ullMax = (ulong)llMax;
                         // Each range occupies Y=1..n at the same X, and iRangeArrayIndexX holds n.
                         // For example, three ranges give Y=1,2,3, each with count 3.
                         stRangeData.stDataKey.nDataArrayIndexY = iRange + 1;
@@ -1493,8 +1494,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                         // Each combo value is stored as a one-point range with min equal to max.
                         // Text that is not a number becomes 0.
                         long.TryParse(comboList[iCombo].strValue, out llValue);
-                        stComboData.ullMin = llValue;
-                        stComboData.ullMax = llValue;
+                        stComboData.ullMin = (ulong)llValue;
+                        stComboData.ullMax = (ulong)llValue;
                         stComboData.stDataKey.nDataArrayIndexY = iCombo + 1;
                         // Combo rows reuse Y=1..n, so rows from the same item share Y numbering
                         // with its range rows.
@@ -1596,7 +1597,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                     }
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 // 読み込めた分で共有判定を行う
             }
@@ -1738,7 +1739,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                     {
                         if (targetDataList[iTargetCnt].stDataKey.strLabel == baseDataList[iBaseCnt].stDataKey.strLabel)
                         {
-                            targetDataList[iTargetCnt].strData = baseDataList[iBaseCnt].strData;
+                            { var item = targetDataList[iTargetCnt]; item.strData = baseDataList[iBaseCnt].strData; targetDataList[iTargetCnt] = item; }
                             break;
                         }
                     }
@@ -1815,8 +1816,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 
                 for (int i = 0; i < copyDataList.Count; i++)
                 {
-                    copyDataList[i].stDataKey.strPartLabel = strTargetPartName;
-                    copyDataList[i].stDataKey.iCategoryID = iCategoryID;
+                    { var item = copyDataList[i]; item.stDataKey.strPartLabel = strTargetPartName; copyDataList[i] = item; }
+                    { var item = copyDataList[i]; item.stDataKey.iCategoryID = iCategoryID; copyDataList[i] = item; }
                 }
 
                 bResult = CallSetSelectDataInEntity(ref copyDataList);
@@ -1867,7 +1868,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 
                 for (int i = 0; i < copyDataList.Count; i++)
                 {
-                    copyDataList[i].stDataKey.strPartLabel = strTargetPartName;
+                    { var item = copyDataList[i]; item.stDataKey.strPartLabel = strTargetPartName; copyDataList[i] = item; }
                 }
 
                 bResult = CallSetSelectDataInEntity(ref copyDataList);
@@ -2347,7 +2348,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 
             // Parameter types other than Basic never merge. They drop the surplus lists and mark
             // the step done.
-            if (GetParameterType() != Parameter_Type.Basic)
+            if (GetParameterType() != Parameter_Type.UnitParameter)
             {
                 m_bComplementEntityDB = true;
                 m_SurplusItemListPF.Clear();

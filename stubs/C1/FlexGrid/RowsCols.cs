@@ -18,6 +18,8 @@ namespace C1.Win.C1FlexGrid
         public bool Visible { get; set; } = true;
         public bool AllowEditing { get; set; } = true;
         public bool AllowResizing { get; set; } = true;
+        public bool AllowMerging { get; set; }
+        public string ComboList { get { return StyleNew.ComboList; } set { StyleNew.ComboList = value; } }
         public object UserData { get; set; }
         public string Name { get; set; }
 
@@ -45,7 +47,6 @@ namespace C1.Win.C1FlexGrid
         public bool IsNode { get; set; }
         public Type DataType { get { return StyleNew.DataType; } set { StyleNew.DataType = value; } }
         public TextAlignEnum TextAlign { get { return StyleNew.TextAlign; } set { StyleNew.TextAlign = value; } }
-        public string ComboList { get { return StyleNew.ComboList; } set { StyleNew.ComboList = value; } }
         /// <summary>The row as an outline node (for a row that is no node, one at level 0).</summary>
         public Node Node => node ?? (node = new Node(this));
 
@@ -66,7 +67,6 @@ namespace C1.Win.C1FlexGrid
         public TextAlignEnum TextAlignFixed { get { return StyleFixedNew.TextAlign; } set { StyleFixedNew.TextAlign = value; } }
         public string Format { get { return StyleNew.Format; } set { StyleNew.Format = value; } }
         public Type DataType { get { return StyleNew.DataType; } set { StyleNew.DataType = value; } }
-        public string ComboList { get { return StyleNew.ComboList; } set { StyleNew.ComboList = value; } }
         public ImageAlignEnum ImageAlign { get { return StyleNew.ImageAlign; } set { StyleNew.ImageAlign = value; } }
         public IDictionary DataMap { get { return StyleNew.DataMap; } set { StyleNew.DataMap = value; } }
 
@@ -108,6 +108,7 @@ namespace C1.Win.C1FlexGrid
         public T Add() { var item = Create(); Items.Add(item); Grid.OnLayoutChanged(); return item; }
         public T Insert(int index) { var item = Create(); Items.Insert(index, item); Grid.OnLayoutChanged(); return item; }
         public void Remove(int index) { Items.RemoveAt(index); Grid.OnLayoutChanged(); }
+        public void RemoveRange(int index, int count) { Items.RemoveRange(index, count); Grid.OnLayoutChanged(); }
 
         public IEnumerator<T> GetEnumerator() => Items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
