@@ -1,5 +1,6 @@
 namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 {
+    using BaseComboBox = Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory.BaseComboBox;
     partial class MemoryDumpFilterControl
     {
         /// <summary>
