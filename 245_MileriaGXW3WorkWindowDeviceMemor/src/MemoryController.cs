@@ -8,6 +8,8 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Parameter;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
+using SystemInfo = Mileria.GXW3.Entity.Managed.Base.SystemInfo;
 
 namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 {

@@ -1,6 +1,5 @@
 namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 {
-    using BaseComboBox = Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory.BaseComboBox;
     partial class MemoryDumpFilterControl
     {
         /// <summary>

@@ -6,6 +6,7 @@ using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Standard.Managed.Globalization;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 
 namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 {
@@ -536,7 +537,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                     {
                         Clipboard.SetDataObject(memoryDumpFileNameTextBox.SelectedText);
                     }
-                    catch (Exception)
+                    catch (System.Exception)
                     {
                         return false;
                     }
@@ -586,7 +587,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                 {
                     Clipboard.SetDataObject(memoryDumpFileNameTextBox.SelectedText);
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     return false;
                 }
@@ -638,7 +639,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                 {
                     str = Clipboard.GetText();
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     return false;
                 }
@@ -703,7 +704,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                     }
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 // 初期フォルダが決定できない場合はそのまま
             }

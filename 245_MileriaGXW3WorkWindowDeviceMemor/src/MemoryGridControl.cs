@@ -14,7 +14,6 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
     using Mileria.GXW3.Resource.Common;
     using Mileria.GXW3.Resource.StringTable.Managed;
     using Mileria.GXW3.Exception.Managed;
-    using BaseGridControl = Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed.BaseGridControl;
 
     public abstract class MemoryGridControl : BaseGridControl
     {

@@ -494,7 +494,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                             }
                         }
                     }
-                    catch (Exception)
+                    catch (System.Exception)
                     {
                         return;
                     }

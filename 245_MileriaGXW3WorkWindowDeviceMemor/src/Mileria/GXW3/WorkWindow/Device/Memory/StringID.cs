@@ -351,5 +351,8 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory
         public const GXW3StringID IDS_DIALOG_DEVMEMEXP_OK = (GXW3StringID)2090099; // 「エクスポート (&E)」
         public const GXW3StringID IDS_DIALOG_DEVMEMEXP_CANCEL = (GXW3StringID)2090100; // 「キャンセル」
         #endregion
+
+        /// <summary>The suite's name, the caption of the controller's message boxes.</summary>
+        public const GXW3StringID IDS_COMMON_APPNAME = GXW3StringID.IDS_COMMON_APPNAME;
     }
 }
