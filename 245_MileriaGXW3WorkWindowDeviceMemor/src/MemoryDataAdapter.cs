@@ -21,6 +21,7 @@ using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using ResultCode = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.ResultCode;
 
 namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 {
@@ -1013,7 +1014,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
             // ビット番号の取得
             try
             {
-                bitNo = m_deviceAnalyzer.GetSpecifiedNo( deviceString );
+                bitNo = ( byte )m_deviceAnalyzer.GetSpecifiedNo( deviceString );
             }
             catch ( Gxw3Exception )
             {
@@ -1254,7 +1255,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
             // Color_Font_Data_ID selects this memory data's entry. If it is not found, nothing is
             // written and false is returned.
             IColorFontInfo colorFontInfo = ( IColorFontInfo )GetElementIF( "User", Mileria.GXW3.Entity.Managed.Base.User.Types.ColorFontInfo );
-            bool blRet = colorFontInfo.GetColorFontData( Color_Font_Data_ID, ref colorFontData );
+            bool blRet = colorFontInfo.GetColorFontData( Color_Font_Data_ID, out colorFontData );
 
             if ( blRet )
             {
@@ -1396,7 +1397,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                                                                                    .FindChild( "PcFileSettings" ) as IParameterInfo;
 
                 IGCParam_IntermediateParam intermediateParam = null;
-                parameterInfo.GetParameterData( NID.PCF_FregFile_Switch, ref intermediateParam );
+                parameterInfo.GetParameterData( NID.PCF_FregFile_Switch, out intermediateParam );
                 IGCParam_IntermediateParam_UInteger useOrNoGcip = intermediateParam as IGCParam_IntermediateParam_UInteger;
                 // A parameter of the wrong type returns false. Values already read stay in their
                 // out parameters.
@@ -1407,7 +1408,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                 useOrNoGcip.GetUInteger( ref fileRegisterUseOrNot );
 
                 //メモリー容量
-                parameterInfo.GetParameterData( NID.PCF_FregFile_Capa, ref intermediateParam );
+                parameterInfo.GetParameterData( NID.PCF_FregFile_Capa, out intermediateParam );
                 IGCParam_IntermediateParam_UInteger capacityGcip = intermediateParam as IGCParam_IntermediateParam_UInteger;
                 if ( null == capacityGcip )
                 {
@@ -1416,7 +1417,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                 capacityGcip.GetUInteger( ref fileRegisterCapacity );
 
                 //ファイル名
-                parameterInfo.GetParameterData( NID.PCF_FregFile_Fname, ref intermediateParam );
+                parameterInfo.GetParameterData( NID.PCF_FregFile_Fname, out intermediateParam );
                 IGCParam_IntermediateParam_Text fileNameGcip = intermediateParam as IGCParam_IntermediateParam_Text;
                 if ( null == fileNameGcip )
                 {
@@ -1544,7 +1545,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                                                                                                          .FindChild( "DeviceSettings" ) );
 
                 IGCParam_IntermediateParam intermediateParam = null;
-                parameterInfo.GetParameterData( NID.PCDev_FileStore_Capa, ref intermediateParam );
+                parameterInfo.GetParameterData( NID.PCDev_FileStore_Capa, out intermediateParam );
                 IGCParam_IntermediateParam_UInteger decimalFileRegister = intermediateParam as IGCParam_IntermediateParam_UInteger;
                 if ( null == decimalFileRegister )
                 {
@@ -1918,7 +1919,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
             IGCParam_IntermediateParam settingParam = null;
             // Returns false when the SFC setting is not stored as a boolean parameter, and
             // bSFCProgramUse then keeps its incoming value.
-            projectParameterInfo.GetParameterData( NID.SFCSetting_ProgramAvailability, ref settingParam );
+            projectParameterInfo.GetParameterData( NID.SFCSetting_ProgramAvailability, out settingParam );
             IGCParam_IntermediateParam_Bool isUseData = settingParam as IGCParam_IntermediateParam_Bool;
             if ( null == isUseData ) return false;
             isUseData.GetCondition( ref bSFCProgramUse );

@@ -1087,7 +1087,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
             // lies outside the displayed device range. For example, with StartNo 100 and Count 50,
             // any device number from 150 upward is disabled.
             if ((null == noSet) ||
-                (this.m_deviceInfo.StartNo + this.m_deviceInfo.Count <= noSet.DevNo))
+                ((ulong)(this.m_deviceInfo.StartNo + this.m_deviceInfo.Count) <= noSet.DevNo))
             {
                 QueryDisabledCellInfo(e);
                 return;

@@ -215,7 +215,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 				using (Mileria.GXW3.Entity.Managed.EntityProvider ep = new Mileria.GXW3.Entity.Managed.EntityProvider())
 				{
 					IElement project = (IElement)ep.FindRoot("Project");
-					List<IElement> descendants = project.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.DeviceInitialValue);
+					List<IElement> descendants = new List<IElement>(project.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.DeviceInitialValue));
 					foreach (IElement de in descendants)
 					{
 						// Names are compared exactly. The first element with the name wins, so
@@ -299,7 +299,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 				using (Mileria.GXW3.Entity.Managed.EntityProvider ep = new Mileria.GXW3.Entity.Managed.EntityProvider())
 				{
 					IElement project = (IElement)ep.FindRoot("Project");
-					List<IElement> descendants = project.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ProgramFile);
+					List<IElement> descendants = new List<IElement>(project.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ProgramFile));
 					foreach (IElement de in descendants)
 					{
 						if (name == de.Name)
@@ -796,7 +796,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 			using (Mileria.GXW3.Entity.Managed.EntityProvider ep = new Mileria.GXW3.Entity.Managed.EntityProvider())
 			{
 				IElement project = (IElement)ep.FindRoot("Project");
-				List<IElement> descendants = project.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.DeviceInitialValue);
+				List<IElement> descendants = new List<IElement>(project.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.DeviceInitialValue));
 
 				foreach (IElement de in descendants)
 				{

@@ -21,16 +21,18 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         bool GetSecurityLockStateFlag();
     }
 
-    /// <summary>The undo/redo points of an editable table.</summary>
+    /// <summary>The undo/redo points of an editable table (the device comment and memory editors
+    /// name the undo step they take back; the table keeps one list of points).</summary>
     public interface IUndoRedo
     {
         int GetUndoCount();
         int GetRedoCount();
         [return: MarshalAs(UnmanagedType.U1)]
-        bool Undo();
+        bool Undo(string name);
         [return: MarshalAs(UnmanagedType.U1)]
-        bool Redo();
-        void ClearAllUndoRedoPoints();
+        bool Redo(string name);
+        [return: MarshalAs(UnmanagedType.U1)]
+        bool ClearAllUndoRedoPoints();
     }
 
     /// <summary>One row of a label table.</summary>

@@ -207,7 +207,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual int GetRedoCount() { return _redo.Count; }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual bool Undo()
+        public virtual bool Undo(string name)
         {
             if (_undo.Count == 0) return false;
             _redo.Push(Rows);
@@ -215,17 +215,19 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual bool Redo()
+        public virtual bool Redo(string name)
         {
             if (_redo.Count == 0) return false;
             _undo.Push(Rows);
             return SetValue(CommentsKey, _redo.Pop());
         }
 
-        public virtual void ClearAllUndoRedoPoints()
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool ClearAllUndoRedoPoints()
         {
             _undo.Clear();
             _redo.Clear();
+            return true;
         }
         #endregion
 
