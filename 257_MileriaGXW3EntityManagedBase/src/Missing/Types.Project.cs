@@ -343,7 +343,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.CommandTool
 namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg
 {
     /// <summary>The device ranges read from or written to the controller.</summary>
-    public class PcReadWriteItemDataList : List<object>
+    public partial class PcReadWriteItemDataList : List<object>
     {
     }
 
