@@ -1563,9 +1563,9 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                                // The slot always reports success, whether the notice was acted on
                                // or ignored.
                                return true;
-                           }),
-                       Events.Edit,
-                       Types.NoBubbling);
+                           },
+                       Events.Updated,
+                       Types.NoBubbling));
             }
         }
         /// <summary>

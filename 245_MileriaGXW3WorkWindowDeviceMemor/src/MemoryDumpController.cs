@@ -40,7 +40,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                 // The element for id must be an IMemoryDump; any other element throws an invalid
                 // cast.
                 IMemoryDump memoryDump = (IMemoryDump)objProvider.FindElement(id);
-                ISlot slot = this.m_signalHandler.CreateSlot(new CallBack(this.OnUpdateMemoryDump), Events.E_INSERT_MEMORY_DUMP, Types.NoBubbling);
+                ISlot slot = this.m_signalHandler.CreateSlot(new CallBack(this.OnUpdateMemoryDump), Events.Created, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
                 this.m_memoryDumpSlot = new ElementSlotItem();
                 this.m_memoryDumpSlot.Element = memoryDump;
                 // The connection is kept so Dispose can disconnect it; otherwise the element would
