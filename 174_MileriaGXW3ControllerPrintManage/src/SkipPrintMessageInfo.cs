@@ -36,6 +36,16 @@ namespace Mileria.GXW3.Controller.Print.Managed
         /// 印刷データ無し(タイトルのみ1ページ)
         /// </summary>
         EVT_1PAGE_ONLY_TITLE = 0x0005,
+
+        /// <summary>
+        /// The fixed columns and the first data column are wider than the page.
+        /// </summary>
+        WIDTH_OVER = 0x0006,
+
+        /// <summary>
+        /// More rows than the printable limit (ui64EventPrintLimitNo); only that many are printed.
+        /// </summary>
+        PRINT_LIMIT_ACCESS = 0x0007,
     }
 
     /// <summary>

@@ -15,7 +15,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
     /// <summary>
     /// データアダプタクラス（メモリダンプ用）
     /// </summary>
-    public class MemoryDumpDataAdapter : OfflineDataAdapter
+    public partial class MemoryDumpDataAdapter : OfflineDataAdapter
     {
         /// <summary>
         /// デバイスコードの情報を表す構造体。

@@ -15,7 +15,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
     /// Adapter used for printing. It reads from device memory when that element is present,
     /// otherwise from the device initial value element.
     /// </summary>
-    public class OfflineDataAdapterPrint : OfflineDataAdapter
+    public partial class OfflineDataAdapterPrint : OfflineDataAdapter
     {
         protected IDeviceInitialValue m_deviceInitialIF = null;
 

@@ -36,6 +36,8 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         public uint lBitWidth;
         public uint ulMaxPoints;
         public bool bCommentAddition;
+        /// <summary>The radix of the device's number: 16 (X, Y, B, W, ...) or 10.</summary>
+        public uint lNumericalScale;
     }
 
     /// <summary>A built-in instruction of a model.</summary>

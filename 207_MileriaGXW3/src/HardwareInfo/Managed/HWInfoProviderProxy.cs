@@ -666,6 +666,9 @@ namespace Mileria.GXW3.HardwareInfo.Managed
             return table;
         }
 
+        /// <summary>The devices whose numbers are hexadecimal.</summary>
+        private static readonly HashSet<string> s_HexNumberedDevices = new HashSet<string> { "X", "Y", "B", "W", "SB", "SW", "DX", "DY" };
+
         private static List<DeviceRecord> DeviceRecords(CpuModel cpu)
         {
             var records = new List<DeviceRecord>();
@@ -679,6 +682,7 @@ namespace Mileria.GXW3.HardwareInfo.Managed
                     lBitWidth = device.BitWidth,
                     ulMaxPoints = device.MaxPoints,
                     bCommentAddition = device.Comment,
+                    lNumericalScale = s_HexNumberedDevices.Contains(device.Name) ? 16u : 10u,
                 });
             }
             return records;

@@ -10,5 +10,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
     {
         /// <summary>The project's CPU type (the number the checker and the catalogue take).</summary>
         int PCType { get; }
+
+        /// <summary>The project's execution mode (the parameter data's CPU information takes it with PCType).</summary>
+        int ExecMode { get; }
     }
 }
