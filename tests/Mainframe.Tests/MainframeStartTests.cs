@@ -73,7 +73,7 @@ namespace Mainframe.Tests
                     }
                 }
 
-                Assert.Equal(new[] { "&Window: IProfileDataListEditor,IServiceAccountSettingDialog,IPresetLDlg,IPLCProgressDiag,IPLCOverWriteDiag,IModValForcedONOFF,IDataTypeSelection,IIntelliADFreeOpeFuncDlg,IAutoTuningDlgQ64TC,ITraceAxisDlg,ITranslationTableDlg,IPositioningMonitorDlg,IPositioningTestDlg,IMemoryCardDialog,IBinaryWatch,IComparisonFrame,IOffsetGainADDlgTypeR,IOffsetGainDADlgTypeR,IOffsetGainTIDlgTypeR,IOffsetGainADADlgTypeL,IOffsetGainDADlgTypeL,IOffsetGainDGDlg,IBuiltInMonitorDlg,IMotionSystemParameterEditor,IAddonParameterEditor,IAxisEditor", "&Service: Mainframe.Tests.ISampleScreen,Mainframe.Tests.IMissing" }, File.ReadAllLines(Path.Combine(data, "shown.txt")));
+                Assert.Equal(new[] { "&Window: IProfileDataListEditor,IServiceAccountSettingDialog,IPresetLDlg,IPLCProgressDiag,IPLCOverWriteDiag,IModValForcedONOFF,IDataTypeSelection,IIntelliADFreeOpeFuncDlg,IAutoTuningDlgQ64TC,ITraceAxisDlg,ITranslationTableDlg,IPositioningMonitorDlg,IPositioningTestDlg,IMemoryCardDialog,IBinaryWatch,IComparisonFrame,IOffsetGainADDlgTypeR,IOffsetGainDADlgTypeR,IOffsetGainTIDlgTypeR,IOffsetGainADADlgTypeL,IOffsetGainDADlgTypeL,IOffsetGainDGDlg,IBuiltInMonitorDlg,IMotionSystemParameterEditor,IAddonParameterEditor,IAxisEditor,IDeviceMemoryEditor", "&Service: Mainframe.Tests.ISampleScreen,Mainframe.Tests.IMissing" }, File.ReadAllLines(Path.Combine(data, "shown.txt")));
                 string services = File.ReadAllText(Path.Combine(lists, "Service.config"));
                 Assert.Contains("Mainframe.Tests.ISampleScreen", services);
                 Assert.DoesNotContain("IMissing", services);
