@@ -6,7 +6,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 {
     /// <summary>
     /// The constructor the offline controllers chain to (not in the first commit): it takes the data
-    /// adapter of the device memory element <c>id</c> and connects the element's updates to
+    /// adapter of the device memory element <c>id</c>, starts the list of its panes and connects the element's updates to
     /// OnUpdateMemoryData; Dispose disconnects them (m_slotId).
     /// </summary>
     public partial class OfflineController
@@ -15,6 +15,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
             : base()
         {
             DataAdapter = dataAdapter;
+            MemoryPaneControlList = new System.Collections.Generic.List<MemoryPaneControl>();
             using (EntityProvider entityProvider = new EntityProvider())
             {
                 m_deviceMemoryIF = entityProvider.FindElement(id) as IDeviceMemory;

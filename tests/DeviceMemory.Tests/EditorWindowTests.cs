@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Mileria.GXW3.Entity.Managed;
@@ -19,22 +18,33 @@ namespace DeviceMemory.Tests
             Directory.CreateDirectory(dir);
             using (var provider = new EntityProvider())
             {
+                // The user settings root the suite's start creates, and a project with device memory.
+                var user = provider.CreateRoot("", dir, "User");
+                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.ColorFontInfo, "ColorFontInfo", user);
+                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.CultureInfo, "CultureInfo", user);
                 var project = provider.CreateRoot("", dir, "Project");
-                provider.CreateElement(Types.DeviceMemory, "MAIN", project);
+                var memory = (IDeviceMemoryEditor)provider.CreateElement(Types.DeviceMemory, "MAIN", project);
+                for (int pane = 0; pane < 2; pane++)
+                {
+                    memory.SetDisplayType(pane, new DisplayTypeData { DispType = DisplayTypeData.DispTypeWord, DataType = DisplayTypeData.DataType16Bit, HexType = DisplayTypeData.HexType10 });
+                }
                 using (var window = new DeviceMemoryEditorProxy())
                 {
                     window.Show();
                     Application.DoEvents();
-                    string shot = Environment.GetEnvironmentVariable("DEVICE_MEMORY_SHOT");
-                    if (!string.IsNullOrEmpty(shot))
+                    // DEVICE_MEMORY_HOLD keeps the window up that many seconds (for a screenshot).
+                    int hold;
+                    if (int.TryParse(Environment.GetEnvironmentVariable("DEVICE_MEMORY_HOLD"), out hold))
                     {
-                        using (var bitmap = new Bitmap(window.Width, window.Height))
+                        var until = DateTime.Now.AddSeconds(hold);
+                        while (DateTime.Now < until)
                         {
-                            window.DrawToBitmap(bitmap, new Rectangle(0, 0, window.Width, window.Height));
-                            bitmap.Save(shot);
+                            Application.DoEvents();
+                            System.Threading.Thread.Sleep(50);
                         }
                     }
-                    Assert.True(window.Controls.Count > 0);
+                    // The form view built its panes (grid and device filter) for the data.
+                    Assert.NotEmpty(window.Controls[0].Controls);
                 }
             }
         }
