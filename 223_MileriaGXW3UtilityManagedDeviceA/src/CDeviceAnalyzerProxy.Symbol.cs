@@ -38,11 +38,5 @@ namespace Mileria.GXW3.Utility.Managed.DeviceAnalyzer
             szSymbolBase = Split(rest, out name, out number) ? name : Regex.Match(rest, "^[A-Z]*").Value;
             szSymbol = prefix + szSymbolBase;
         }
-
-        /// <summary>True for a safety device ("SA\D0", "SA\X10").</summary>
-        public bool IsSafetyDevice(string szDevice)
-        {
-            return (szDevice ?? string.Empty).Trim().StartsWith("SA\\", StringComparison.OrdinalIgnoreCase);
-        }
     }
 }
