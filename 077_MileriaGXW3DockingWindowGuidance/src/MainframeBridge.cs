@@ -1,6 +1,6 @@
 namespace Mileria.GXW3.DockingWindow.Guidance.GuidanceControlBridge
 {
-    public class MainframeBridge : System.IDisposable
+    public partial class MainframeBridge : System.IDisposable
     {
         public MainframeBridge()
         {

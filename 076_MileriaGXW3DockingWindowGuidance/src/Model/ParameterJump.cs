@@ -93,7 +93,7 @@ namespace Mileria.GXW3.DockingWindow.Guidance.GuidanceControl.Model
             {
                 return false;
             }
-            catch (Exception )
+            catch (System.Exception )
             {
                 using (StringTable st = StringTable.CreateStringTable(this))
                 {

@@ -203,7 +203,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap {
       attributes.SetColorMatrix(cm, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
       // The destination is rounded to whole pixels because this overload takes an integer
       // Rectangle.
-      gfx.DrawImage(this.m_bitmap, Rectangle.Round(rcBounds), srcrec.X, srcrec.Y,
+      gfx.DrawImage(this.m_bitmap, System.Drawing.Rectangle.Round(rcBounds), srcrec.X, srcrec.Y,
         srcrec.Width, srcrec.Height, GraphicsUnit.Pixel, attributes);
 
       gfx.Restore(gs);

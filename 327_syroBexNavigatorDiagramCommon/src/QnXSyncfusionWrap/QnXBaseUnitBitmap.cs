@@ -233,7 +233,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap
                     pen.Width *= 2;
                     // The rectangle is inset by 1 so the doubled pen is not clipped at the top and
                     // left edges.
-                    Rectangle rect = new Rectangle(1, 1, (int)Size.Width - 1, (int)Size.Height - 1);
+                    System.Drawing.Rectangle rect = new System.Drawing.Rectangle(1, 1, (int)Size.Width - 1, (int)Size.Height - 1);
                     gfx.DrawRectangle(pen, rect);
                     gfx.DrawLine(pen, new PointF(0, 32f), new PointF(rect.Width, 32f));
                 }

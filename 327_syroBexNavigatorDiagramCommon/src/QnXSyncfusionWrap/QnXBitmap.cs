@@ -733,7 +733,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap
                 if (!EditStyle.AllowChangeHeight && pen.Width != 0f)
                 {
                     pen.Width *= 2f;
-                    Rectangle rect = new Rectangle(1, 1, (int)Size.Width - 1, (int)Size.Height - 1);
+                    System.Drawing.Rectangle rect = new System.Drawing.Rectangle(1, 1, (int)Size.Width - 1, (int)Size.Height - 1);
                     gfx.DrawRectangle(pen, rect);
                 }
             }
@@ -820,7 +820,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap
                     ImageAttributes imgAttrib = new ImageAttributes();
                     imgAttrib.SetColorMatrix(cm, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 
-                    gfx.DrawImage(m_bitmap, Rectangle.Round(rc), src.X, src.Y, src.Width, src.Height, GraphicsUnit.Pixel, imgAttrib);
+                    gfx.DrawImage(m_bitmap, System.Drawing.Rectangle.Round(rc), src.X, src.Y, src.Width, src.Height, GraphicsUnit.Pixel, imgAttrib);
                 }
                 else
                 {
@@ -846,7 +846,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap
                         ImageAttributes imgAttrib = new ImageAttributes();
                         imgAttrib.SetColorMatrix(cm, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 
-                        gfx.DrawImage(m_bitmap, Rectangle.Round(rc), src.X, src.Y, src.Width, src.Height, GraphicsUnit.Pixel, imgAttrib);
+                        gfx.DrawImage(m_bitmap, System.Drawing.Rectangle.Round(rc), src.X, src.Y, src.Width, src.Height, GraphicsUnit.Pixel, imgAttrib);
                     }
                     else
                     {

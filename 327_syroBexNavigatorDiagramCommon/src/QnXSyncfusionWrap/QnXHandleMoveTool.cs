@@ -542,7 +542,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap
             Tool tool = base.ProcessMouseMove(evtArgs);
             BaseModel model = (BaseModel)(Controller.Model);
             ArrayList highLightPorts = model.HighLightPorts;
-            Rectangle[] rectDisplayPCs = model.RectDisplayPC;
+            System.Drawing.Rectangle[] rectDisplayPCs = model.RectDisplayPC;
             // The two collections are walked in parallel by index, so the update only happens when
             // their lengths match.
             if (true == InAction && null != highLightPorts && null != rectDisplayPCs
@@ -696,7 +696,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap
             {
                 // The port's refresh area is in model coordinates and is converted to client
                 // coordinates before it is merged into WorkRect.
-                Rectangle rectPort = Utilities.GetPortRefreshRect(m_portPosCon);
+                System.Drawing.Rectangle rectPort = Utilities.GetPortRefreshRect(m_portPosCon);
 
                 rectPort = Controller.ConvertFromModelToClientCoordinates(rectPort);
 

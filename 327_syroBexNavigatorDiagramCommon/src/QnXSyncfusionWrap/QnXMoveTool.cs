@@ -1476,7 +1476,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap
             Point ptWork = Point.Truncate(rect.Location + offset);
             Size sizeWork = new Size();
             sizeWork = WorkRect.Size;
-            WorkRect = Geometry.UpdateRectWith(WorkRect, new Rectangle(ptWork, sizeWork));
+            WorkRect = Geometry.UpdateRectWith(WorkRect, new System.Drawing.Rectangle(ptWork, sizeWork));
 
             //コネクト可能ポート表示位置の更新
             this.UpdatePortRefreshRect(this.m_portHeadEndPointPossibleConnection, ref this.m_rectHeadPC);
@@ -1484,7 +1484,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap
 
             //アドレス自動設定時のポート表示位置の更新
             ArrayList HighlightPorts = this.QnXModel.HighLightPorts;
-            Rectangle[] arectWork = this.QnXModel.RectDisplayPC;
+            System.Drawing.Rectangle[] arectWork = this.QnXModel.RectDisplayPC;
             // Port refresh rectangles are updated only when the port list and the rectangle array
             // have the same length, which keeps the index inside both.
             if (HighlightPorts != null && HighlightPorts.Count > 0 && HighlightPorts.Count == arectWork.Length)
@@ -1568,7 +1568,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap
             }
             #endregion
 
-            WorkRect = Geometry.UpdateRectWith(WorkRect, new Rectangle(ptWork, sizeWork));
+            WorkRect = Geometry.UpdateRectWith(WorkRect, new System.Drawing.Rectangle(ptWork, sizeWork));
         }
         
         /// <summary>
@@ -3335,7 +3335,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap
         /// ポートの表示位置をUpdateWorkRectで更新したWorkRectに反映した場合と同様にして更新する
         /// </summary>
         /// <param name="port"></param>
-        protected void UpdatePortRefreshRect(ConnectionPoint port, ref Rectangle rectPortFrame)
+        protected void UpdatePortRefreshRect(ConnectionPoint port, ref System.Drawing.Rectangle rectPortFrame)
         {
             base.UpdatePortRefreshRect(port, ref rectPortFrame);
 

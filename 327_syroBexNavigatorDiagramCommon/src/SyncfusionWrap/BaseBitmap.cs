@@ -465,8 +465,8 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
                 if (!EditStyle.AllowChangeHeight && pen.Width != 0)
                 {
                     pen.Width = pen.Width * 2;
-                    Rectangle rc =
-                        new Rectangle(1, 1, (int)Size.Width - 1, (int)Size.Height - 1);
+                    System.Drawing.Rectangle rc =
+                        new System.Drawing.Rectangle(1, 1, (int)Size.Width - 1, (int)Size.Height - 1);
 
                     gfx.DrawRectangle(pen, rc);
                 }
@@ -578,7 +578,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
                 ImageAttributes objImageAttributes = new ImageAttributes();
                 objImageAttributes.SetColorMatrix(objColorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
                 gfx.DrawImage(m_bitmap,
-                                Rectangle.Round(rc),
+                                System.Drawing.Rectangle.Round(rc),
                                 rcSrc.X,
                                 rcSrc.Y,
                                 rcSrc.Width,
@@ -618,7 +618,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
                     ImageAttributes objImageAttributes = new ImageAttributes();
                     objImageAttributes.SetColorMatrix(objColorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
                     gfx.DrawImage(m_bitmap,
-                                    Rectangle.Round(rc),
+                                    System.Drawing.Rectangle.Round(rc),
                                     rcSrc.X,
                                     rcSrc.Y,
                                     rcSrc.Width,

@@ -179,8 +179,8 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
                         {
                             int size = 7;
                             int sizeFill = 4;
-                            Rectangle rect = new Rectangle( -size, -size, size * 2, size * 2 );
-                            Rectangle rectFill = new Rectangle( -sizeFill, -sizeFill, sizeFill * 2, sizeFill * 2 );
+                            System.Drawing.Rectangle rect = new System.Drawing.Rectangle( -size, -size, size * 2, size * 2 );
+                            System.Drawing.Rectangle rectFill = new System.Drawing.Rectangle( -sizeFill, -sizeFill, sizeFill * 2, sizeFill * 2 );
                             gfx.FillRectangle( lineBrush, rect );
                             gfx.FillRectangle( fillBrush, rectFill );
                         }
@@ -207,8 +207,8 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
                                 xBias = 0;
                                 yBias = 1;
                             }
-                            Rectangle rect = new Rectangle( xBias, -size, size, size * 2 );
-                            Rectangle rectFill = new Rectangle( yBias, -sizeFill, sizeFill-1, sizeFill * 2 );
+                            System.Drawing.Rectangle rect = new System.Drawing.Rectangle( xBias, -size, size, size * 2 );
+                            System.Drawing.Rectangle rectFill = new System.Drawing.Rectangle( yBias, -sizeFill, sizeFill-1, sizeFill * 2 );
                             gfx.FillRectangle( lineBrush, rect );
                             gfx.FillRectangle( fillBrush, rectFill );
                         }

@@ -156,7 +156,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
         /// <summary>
         /// ハイライトの際に使う矩形情報
         /// </summary>
-        private Rectangle m_HighlightUnitRect;
+        private System.Drawing.Rectangle m_HighlightUnitRect;
 
 		/// <summary>
 		/// エラーマネージャ
@@ -317,7 +317,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
             {
                 if (m_rectDisplayPC == null)
                 {
-                    m_rectDisplayPC = new Rectangle[0];
+                    m_rectDisplayPC = new System.Drawing.Rectangle[0];
                 }
                 return (m_rectDisplayPC);
             }
@@ -488,7 +488,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
         /// <summary>
         /// ハイライトの際に使う矩形情報
         /// </summary>
-        public Rectangle HighlightUnitRect
+        public System.Drawing.Rectangle HighlightUnitRect
         {
             get { return m_HighlightUnitRect; }
             set { m_HighlightUnitRect = value; }
@@ -895,7 +895,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
             // modelの設定 
             m_UtilitiesManager.document = this;
             m_bUnitReviseMode = false;
-            m_HighlightUnitRect = Rectangle.Empty;
+            m_HighlightUnitRect = System.Drawing.Rectangle.Empty;
         }
 
         /// <summary>
@@ -2051,7 +2051,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 
             m_bChangeAttachUnit = false;
 
-            m_HighlightUnitRect = Rectangle.Empty;
+            m_HighlightUnitRect = System.Drawing.Rectangle.Empty;
         }
 
         /// <summary>

@@ -1126,13 +1126,13 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 			Point pt = Point.Truncate(r.Location + szCurrentOffset);
 			Size sz = WorkRect.Size;
 
-			WorkRect = Geometry.UpdateRectWith(WorkRect, new Rectangle(pt, sz));
+			WorkRect = Geometry.UpdateRectWith(WorkRect, new System.Drawing.Rectangle(pt, sz));
 
 			UpdatePortRefreshRect(m_portHeadEndPointPossibleConnection, ref m_rectHeadPC);
 			UpdatePortRefreshRect(m_portTailEndPointPossibleConnection, ref m_rectTailPC);
 
 			ArrayList portsHighlight = ((BaseModel)Controller.Model).HighLightPorts;
-			Rectangle[] rcHighlightPorts = ((BaseModel)Controller.Model).RectDisplayPC;
+			System.Drawing.Rectangle[] rcHighlightPorts = ((BaseModel)Controller.Model).RectDisplayPC;
 
 			// Highlight rectangles are updated only when there is exactly one rectangle per
 			// highlighted port.
@@ -1149,7 +1149,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 			BaseModel model = Controller.Model as BaseModel;
 			
 			// The work area includes the attach marker region so that the markers are repainted.
-			Rectangle rc = Controller.ConvertFromModelToClientCoordinates(model.HighlightUnitRect);
+			System.Drawing.Rectangle rc = Controller.ConvertFromModelToClientCoordinates(model.HighlightUnitRect);
 			WorkRect = Geometry.UpdateRectWith(WorkRect, rc);
 		}
 
@@ -2181,7 +2181,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 		/// </summary>
 		/// <param name="port">更新を表示する対象ポート</param>
 		/// <param name="rectPortFrame">ポートの矩形</param>
-		protected void UpdatePortRefreshRect(ConnectionPoint port, ref Rectangle rectPortFrame)
+		protected void UpdatePortRefreshRect(ConnectionPoint port, ref System.Drawing.Rectangle rectPortFrame)
 		{
 			base.UpdatePortRefreshRect(port, ref rectPortFrame);
 
@@ -2570,7 +2570,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 				RectangleF rectDisplayRegion = new RectangleF(ptLeftTop.X, ptLeftTop.Y, ptRightBottom.X - ptLeftTop.X, ptRightBottom.Y - ptLeftTop.Y);
 				// Ceiling rounds the region outward so that the markers at its edges are still
 				// repainted.
-				model.HighlightUnitRect = Rectangle.Ceiling(rectDisplayRegion);
+				model.HighlightUnitRect = System.Drawing.Rectangle.Ceiling(rectDisplayRegion);
 			}
 		}
 

@@ -165,12 +165,12 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
                     if (!m_rectHeadPC.IsEmpty)
                     {
                         Controller.UpdateInfo.UpdateRefreshRect(m_rectHeadPC);
-                        m_rectHeadPC = Rectangle.Empty;
+                        m_rectHeadPC = System.Drawing.Rectangle.Empty;
                     }
                     if (!m_rectTailPC.IsEmpty)
                     {
                         Controller.UpdateInfo.UpdateRefreshRect(m_rectTailPC);
-                        m_rectTailPC = Rectangle.Empty;
+                        m_rectTailPC = System.Drawing.Rectangle.Empty;
                     }
                 }
 
@@ -225,7 +225,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
                     HeadPossibleConnection = null;
                 }
 
-                Rectangle workRect = Geometry.ConvertRectangle(Geometry.CreateRect(startPoint, endPoint));
+                System.Drawing.Rectangle workRect = Geometry.ConvertRectangle(Geometry.CreateRect(startPoint, endPoint));
                 // The view repaints only when the rubber-band rectangle changes. WorkRect grows to
                 // cover both old and new areas so stale pixels get cleared.
                 if (workRect != this.WorkRectPrev)
@@ -281,8 +281,8 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
             {
                 m_bAfterMouseDown = true;
                 this.CanRender = false;
-                this.WorkRectPrev = Rectangle.Empty;
-                this.WorkRect = Rectangle.Empty;
+                this.WorkRectPrev = System.Drawing.Rectangle.Empty;
+                this.WorkRect = System.Drawing.Rectangle.Empty;
                 Point ptStart = new Point(evtArgs.X, evtArgs.Y);
                 StartPoint = ptStart;
                 CurrentPoint = ptStart;
@@ -536,7 +536,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
         protected virtual void UpdateHighLightPorts()
         {
             ArrayList connectPoints = ((BaseModel)this.Controller.Model).HighLightPorts;
-            Rectangle[] rectangle = ((BaseModel)this.Controller.Model).RectDisplayPC;
+            System.Drawing.Rectangle[] rectangle = ((BaseModel)this.Controller.Model).RectDisplayPC;
             // Refresh rectangles pair with ports by index. They are updated only when both lists
             // have the same length, and otherwise skipped.
             if (connectPoints != null && connectPoints.Count > 0 &&

@@ -297,7 +297,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
                 if (!this.EditStyle.AllowChangeHeight && (pen1.Width != 0)) //受け側の場合の制御
                 {
                     pen1.Width *= 2;
-                    Rectangle rect = new Rectangle(1, 1, (int)Size.Width - 1, (int)Size.Height - 1);
+                    System.Drawing.Rectangle rect = new System.Drawing.Rectangle(1, 1, (int)Size.Width - 1, (int)Size.Height - 1);
 
                     gfx.DrawRectangle(pen1, rect);
 

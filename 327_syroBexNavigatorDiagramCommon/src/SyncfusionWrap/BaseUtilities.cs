@@ -166,7 +166,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 		/// <param name="WorkRect">WorkRect</param>
 		/// <param name="controller">controller</param>
 		/// <returns></returns>
-		public virtual Rectangle DrawFrameAroundPort(Graphics gfx, ConnectionPoint port, Rectangle WorkRect, DiagramController controller)
+		public virtual System.Drawing.Rectangle DrawFrameAroundPort(Graphics gfx, ConnectionPoint port, System.Drawing.Rectangle WorkRect, DiagramController controller)
 		{
 			if (port == null)
 			{
@@ -196,7 +196,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 			gfx.FillRectangle(pen.Brush, ptRect);
 
 			// refresh
-			Rectangle rect = GetPortRefreshRect(port);
+			System.Drawing.Rectangle rect = GetPortRefreshRect(port);
 			rect = controller.ConvertFromModelToClientCoordinates(rect);
 
 			// The returned rectangle is WorkRect widened to include this port's refresh area, so
@@ -209,7 +209,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 		/// </summary>
 		/// <param name="port">port</param>
 		/// <returns></returns>
-		public virtual Rectangle GetPortRefreshRect(ConnectionPoint port)
+		public virtual System.Drawing.Rectangle GetPortRefreshRect(ConnectionPoint port)
 		{
 			if (port == null)
 			{
@@ -435,7 +435,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 			if (portList != null)
 			{
 				// RectDisplayPC count change
-				Rectangle[] rectDPC = new Rectangle[portList.Count];
+				System.Drawing.Rectangle[] rectDPC = new System.Drawing.Rectangle[portList.Count];
 				document.HighLightPorts = portList;
 				document.RectDisplayPC = rectDPC;
 			}

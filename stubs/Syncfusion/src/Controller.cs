@@ -227,7 +227,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             return Point.Round(View.ToModel(ptClient));
         }
 
-        public RectangleF ConvertToModelCoordinates(Rectangle rectClient)
+        public RectangleF ConvertToModelCoordinates(System.Drawing.Rectangle rectClient)
         {
             PointF a = View.ToModel(rectClient.Location);
             PointF b = View.ToModel(new Point(rectClient.Right, rectClient.Bottom));
@@ -239,11 +239,11 @@ namespace Syncfusion.Windows.Forms.Diagram
             return View.ToClient(ptModel);
         }
 
-        public Rectangle ConvertFromModelToClientCoordinates(RectangleF rectModel)
+        public System.Drawing.Rectangle ConvertFromModelToClientCoordinates(RectangleF rectModel)
         {
             Point a = View.ToClient(rectModel.Location);
             Point b = View.ToClient(new PointF(rectModel.Right, rectModel.Bottom));
-            return Rectangle.FromLTRB(a.X, a.Y, b.X, b.Y);
+            return System.Drawing.Rectangle.FromLTRB(a.X, a.Y, b.X, b.Y);
         }
 
         /// <summary>The model's top-level nodes under a model point, topmost first.</summary>

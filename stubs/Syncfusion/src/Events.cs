@@ -209,6 +209,12 @@ namespace Syncfusion.Windows.Forms.Diagram
         public Delegate this[EventKey key]
         {
             get { return (Delegate)m_Handlers[key]; }
+            set { m_Handlers[key] = value; }
+        }
+
+        public void Remove(EventKey key)
+        {
+            m_Handlers.Remove(key);
         }
 
         internal void Add(EventKey key, Delegate handler)
@@ -255,7 +261,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         private static readonly EventKey s_ConnectionsChanged = new EventKey();
         private static readonly EventKey s_PinPointChanged = new EventKey();
         private static readonly EventKey s_SizeChanged = new EventKey();
-        private static readonly EventKey s_PropertyChanged = new EventKey();
+        private static readonly EventKey s_PropertyChanged = EventSink.m_keyPropertyChanged;
         private static readonly EventKey s_VertexChanging = new EventKey();
         private static readonly EventKey s_VertexChanged = new EventKey();
         private static readonly EventKey s_ZOrderChanging = new EventKey();
@@ -275,7 +281,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public ServiceStatus ServiceStatus { get; set; } = ServiceStatus.Disabled;
 
         /// <summary>Starts passing events to the ordinary handlers.</summary>
-        public void Start()
+        public override void Start()
         {
             ServiceStatus = ServiceStatus.Normal;
         }
@@ -314,7 +320,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             {
                 high.DynamicInvoke(args);
             }
-            if (ServiceStatus == ServiceStatus.Normal || ServiceStatus == ServiceStatus.Undo)
+            if (!IsPaused && (ServiceStatus == ServiceStatus.Normal || ServiceStatus == ServiceStatus.Undo))
             {
                 Delegate handler = Handlers[key];
                 if (handler != null)

@@ -92,6 +92,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         Diamond,
         Square,
         CircleFilled,
+        Arrow,
     }
 
     [Flags]
@@ -122,7 +123,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Property names reported in property-changed events.</summary>
-    public static class DPN
+    public class DPN
     {
         public const string Name = "Name";
         public const string Text = "Text";
@@ -191,7 +192,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             return RectangleF.Union(rect, rectWith);
         }
 
-        public static Rectangle UpdateRectWith(Rectangle rect, Rectangle rectWith)
+        public static System.Drawing.Rectangle UpdateRectWith(System.Drawing.Rectangle rect, System.Drawing.Rectangle rectWith)
         {
             if (rect.IsEmpty)
             {
@@ -201,7 +202,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             {
                 return rect;
             }
-            return Rectangle.Union(rect, rectWith);
+            return System.Drawing.Rectangle.Union(rect, rectWith);
         }
 
         /// <summary>Box of <paramref name="size"/> centred on <paramref name="ptCenter"/>.</summary>
@@ -248,9 +249,9 @@ namespace Syncfusion.Windows.Forms.Diagram
             return Point.Round(pt);
         }
 
-        public static Rectangle ConvertRectangle(RectangleF rect)
+        public static System.Drawing.Rectangle ConvertRectangle(RectangleF rect)
         {
-            return Rectangle.Round(rect);
+            return System.Drawing.Rectangle.Round(rect);
         }
 
         /// <summary>Box around all the nodes.</summary>
@@ -578,6 +579,16 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
             return new RectangleF(GetPinPoint(unit), GetSize(unit));
         }
+
+        public void SetPinPoint(PointF ptPinPoint, MeasureUnits unit)
+        {
+            m_node.PinPoint = MeasureUnitsConverter.ToPixels(ptPinPoint, unit);
+        }
+
+        public void SetSize(SizeF size, MeasureUnits unit)
+        {
+            m_node.Size = MeasureUnitsConverter.ToPixels(size, unit);
+        }
     }
 }
 
@@ -896,9 +907,9 @@ namespace Syncfusion.Windows.Forms.Diagram
         public Point StartPoint { get; set; }
 
         /// <summary>Area the tool drew into (repainted on the next step).</summary>
-        protected Rectangle WorkRect { get; set; }
+        protected System.Drawing.Rectangle WorkRect { get; set; }
 
-        protected Rectangle WorkRectPrev { get; set; }
+        protected System.Drawing.Rectangle WorkRectPrev { get; set; }
 
         /// <summary>Whether the tool draws its feedback.</summary>
         protected bool CanRender { get; set; } = true;
@@ -928,19 +939,19 @@ namespace Syncfusion.Windows.Forms.Diagram
         }
 
         /// <summary>Widens <paramref name="rect"/> by the frame drawn around <paramref name="port"/>.</summary>
-        protected void UpdatePortRefreshRect(ConnectionPoint port, ref Rectangle rect)
+        protected void UpdatePortRefreshRect(ConnectionPoint port, ref System.Drawing.Rectangle rect)
         {
             if (port != null)
             {
                 PointF p = port.GetPosition();
-                Rectangle frame = Rectangle.Round(new RectangleF(p.X - 6f, p.Y - 6f, 12f, 12f));
+                System.Drawing.Rectangle frame = System.Drawing.Rectangle.Round(new RectangleF(p.X - 6f, p.Y - 6f, 12f, 12f));
                 Controller.UpdateInfo.UpdateRefreshRect(rect);
                 rect = frame;
             }
             else if (!rect.IsEmpty)
             {
                 Controller.UpdateInfo.UpdateRefreshRect(rect);
-                rect = Rectangle.Empty;
+                rect = System.Drawing.Rectangle.Empty;
             }
         }
 
@@ -987,8 +998,8 @@ namespace Syncfusion.Windows.Forms.Diagram
     {
         protected ConnectionPoint m_portTailEndPointPossibleConnection;
         protected ConnectionPoint m_portHeadEndPointPossibleConnection;
-        protected Rectangle m_rectTailPC;
-        protected Rectangle m_rectHeadPC;
+        protected System.Drawing.Rectangle m_rectTailPC;
+        protected System.Drawing.Rectangle m_rectHeadPC;
         protected NodeCollection m_RenderingHelpers;
         protected Image m_bmpHelper;
         protected Node m_nodeAdded;
@@ -1070,7 +1081,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         }
 
         protected ConnectionPoint m_portPosCon;
-        protected Rectangle m_rectPort;
+        protected System.Drawing.Rectangle m_rectPort;
 
         /// <summary>The copy of the handle drawn while it moves.</summary>
         protected IHandle RenderingHelperHandle { get; set; }
@@ -1126,9 +1137,9 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         protected ConnectionPoint MouseOverPossibleConnection { get; set; }
 
-        protected Rectangle m_rectTailPC;
-        protected Rectangle m_rectHeadPC;
-        protected Rectangle m_rectMouseOverPC;
+        protected System.Drawing.Rectangle m_rectTailPC;
+        protected System.Drawing.Rectangle m_rectHeadPC;
+        protected System.Drawing.Rectangle m_rectMouseOverPC;
     }
 
     public partial class LineTool
@@ -1367,7 +1378,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             if (node != null)
             {
                 WorkRectPrev = WorkRect;
-                WorkRect = Rectangle.Round(node.BoundingRectangle);
+                WorkRect = System.Drawing.Rectangle.Round(node.BoundingRectangle);
             }
         }
 
@@ -1873,6 +1884,22 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
     /// <summary>The diagram's vertical scroll bar; takes the scroll messages the diagram passes on.</summary>
     public class DiagramVScrollBar : VScrollBar
     {
+        private int m_updateLevel;
+
+        /// <summary>Holds back repainting until EndUpdate.</summary>
+        public void BeginUpdate()
+        {
+            m_updateLevel++;
+        }
+
+        public void EndUpdate()
+        {
+            if (m_updateLevel > 0 && --m_updateLevel == 0)
+            {
+                Invalidate();
+            }
+        }
+
         public void ReflectScrollMessage(ref Message msg)
         {
             WndProc(ref msg);
@@ -2200,6 +2227,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         RectangleCenter,
         Ellipse,
         EllipseCenter,
+        BellShaped,
     }
 
     /// <summary>Scale of a model's printed page (model units per page unit).</summary>
@@ -2207,6 +2235,12 @@ namespace Syncfusion.Windows.Forms.Diagram
     public class PageScale
     {
         public float ScaleFactor { get; set; } = 1f;
+
+        public string DisplayName { get; set; }
+
+        public float Width { get; set; } = 1f;
+
+        public float Height { get; set; } = 1f;
     }
 
     /// <summary>Size of a model's printed page.</summary>
@@ -2214,12 +2248,27 @@ namespace Syncfusion.Windows.Forms.Diagram
     public class PageSize
     {
         public SizeF Size { get; set; } = new SizeF(827f, 1169f);
+
+        public float Width
+        {
+            get { return Size.Width; }
+            set { Size = new SizeF(value, Size.Height); }
+        }
+
+        public float Height
+        {
+            get { return Size.Height; }
+            set { Size = new SizeF(Size.Width, value); }
+        }
     }
 
     /// <summary>Records the model's changes for undo while started.</summary>
     public class HistoryManager
     {
         public bool Recording { get; private set; } = true;
+
+        /// <summary>False keeps no history at all.</summary>
+        public bool Enabled { get; set; } = true;
 
         public void Start()
         {
@@ -2313,7 +2362,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public RectangleF ConvertToModelCoordinates(RectangleF rectClient)
         {
-            return ConvertToModelCoordinates(Rectangle.Round(rectClient));
+            return ConvertToModelCoordinates(System.Drawing.Rectangle.Round(rectClient));
         }
 
         /// <summary>Selects every node of the model.</summary>
@@ -2402,6 +2451,10 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
 
         public void EndUpdate()
         {
+            if (m_optionsUpdateLevel > 0)
+            {
+                m_optionsUpdateLevel--;
+            }
             if (m_updateLevel > 0 && --m_updateLevel == 0)
             {
                 Invalidate();

@@ -14,14 +14,12 @@ namespace Syncfusion.Windows.Forms.Diagram
     {
         private static readonly Regex s_NameNumber = new Regex(@"\d+$");
         private readonly HashSet<string> m_Names = new HashSet<string>();
-        private DocumentEventSink m_EventSink;
         private int m_UpdateLevel;
 
         public Model()
         {
             LogicalSize = new SizeF(1000f, 1000f);
-            Children.Changing += Children_Changing;
-            Children.ChangesComplete += Children_ChangesComplete;
+            SubscribeForChildrenEvents();
         }
 
         public Model(IContainer container)
@@ -39,12 +37,12 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
             get
             {
-                if (m_EventSink == null)
+                if (m_eventSink == null)
                 {
-                    m_EventSink = new DocumentEventSink();
-                    m_EventSink.Start();
+                    m_eventSink = new DocumentEventSink();
+                    m_eventSink.Start();
                 }
-                return m_EventSink;
+                return m_eventSink;
             }
         }
 

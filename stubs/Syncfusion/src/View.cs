@@ -223,13 +223,7 @@ namespace Syncfusion.Windows.Forms.Diagram
                     node.Draw(gfx);
                 }
             }
-            if (CustomHandleRenderer != null)
-            {
-                foreach (Node node in SelectionList)
-                {
-                    CustomHandleRenderer.Render(gfx, HandleEditMode.Resize, node);
-                }
-            }
+            DrawHandles(gfx, SelectionList);
             gfx.Restore(state);
         }
     }

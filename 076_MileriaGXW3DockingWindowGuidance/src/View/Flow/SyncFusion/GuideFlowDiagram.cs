@@ -5,7 +5,6 @@ namespace Mileria.GXW3.DockingWindow.Guidance.GuidanceControl.View.Flow.SyncFusi
     using Syncfusion.Windows.Forms;
     using Syncfusion.Windows.Forms.Diagram;
     using Syncfusion.Windows.Forms.Diagram.Controls;
-    using Action.Guidance.GuidanceControl.SyncFusion;
 
     [Description("Interactive 2D graphics and diagramming."), ToolboxItem(true), Designer(typeof(DiagramDesigner)), DesignerCategory("")]
     internal class GuideFlowDiagram : Syncfusion.Windows.Forms.Diagram.Controls.Diagram, IGuideFlowUpdater

@@ -316,7 +316,7 @@ namespace Mileria.GXW3.DockingWindow.Guidance.GuidanceControl.View.Flow.SyncFusi
             {
                 this.ExtractSelectableNodeList(this.Controller.Model.Nodes, ref tmpSelectableNodeList);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 return ret = false;
             }

@@ -7,7 +7,7 @@ namespace Mileria.GXW3.DockingWindow.Guidance.GuidanceControl.View.Flow.SyncFusi
     //--------------------------------
     // 機能タイトルのLabelParts
     //--------------------------------
-    internal class TitleLabelParts : Syncfusion.Windows.Forms.Diagram.Rectangle, IOmittableLabelNode
+    internal partial class TitleLabelParts : Syncfusion.Windows.Forms.Diagram.Rectangle, IOmittableLabelNode
     {
         // 省略の手順記述フィールド
         public bool IsOmitting { get; private set; }

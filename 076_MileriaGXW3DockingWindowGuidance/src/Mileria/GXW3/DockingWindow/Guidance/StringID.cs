@@ -28,5 +28,9 @@ namespace Mileria.GXW3.DockingWindow.Guidance
 
 		// ジャンプ先へ移動に失敗した時のメッセージ
 		public const GXW3StringID IDS_GUIDANCE_MSG_ERR_JUMP = GXW3StringID.IDS_GUIDANCE_20000;
+
+		// アプリケーション名、例外発生時のメッセージ
+		public const GXW3StringID IDS_COMMON_APPNAME = GXW3StringID.IDS_COMMON_APPNAME;
+		public const GXW3StringID IDS_COMMON_MSG_EXCEPTION = GXW3StringID.IDS_COMMON_MSG_EXCEPTION;
 	}
 }

@@ -1,0 +1,54 @@
+// Stand-in for Syncfusion.Windows.Forms.Diagram's EventSink: the base of a document's event sink,
+// holding the event keys and letting a caller hold events back (Pause) and let them through again
+// (Resume).
+namespace Syncfusion.Windows.Forms.Diagram
+{
+    public partial class EventSink
+    {
+        internal static readonly EventKey m_keyPropertyChanged = new EventKey();
+        internal static readonly EventKey m_keySelectionChanging = new EventKey();
+        internal static readonly EventKey m_keySelectionChanged = new EventKey();
+
+        private int m_pauseLevel;
+
+        /// <summary>Starts passing events on.</summary>
+        public virtual void Start()
+        {
+        }
+
+        /// <summary>True while a Pause has no matching Resume.</summary>
+        public bool IsPaused
+        {
+            get { return m_pauseLevel > 0; }
+        }
+
+        public virtual void Pause()
+        {
+            m_pauseLevel++;
+        }
+
+        public virtual void Resume()
+        {
+            if (m_pauseLevel > 0)
+            {
+                m_pauseLevel--;
+            }
+        }
+    }
+
+    public partial class DocumentEventSink : EventSink
+    {
+        /// <summary>Ends a pause, or restarts a sink that was stopped.</summary>
+        public override void Resume()
+        {
+            if (IsPaused)
+            {
+                base.Resume();
+            }
+            else if (ServiceStatus == ServiceStatus.Disabled)
+            {
+                Start();
+            }
+        }
+    }
+}
