@@ -1192,7 +1192,7 @@ namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram
         /// <summary>
         /// アクティブなVariableノードの矩形をクライアント座標で取得
         /// </summary>
-        public Rectangle GetActiveVariableNodeClientRect()
+        public System.Drawing.Rectangle GetActiveVariableNodeClientRect()
         {
             // クライアント座標で矩形を取得
             Rectangle rect = new Rectangle(0, 0, 0, 0);

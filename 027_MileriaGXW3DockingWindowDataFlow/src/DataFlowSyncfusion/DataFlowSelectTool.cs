@@ -6,7 +6,6 @@ using System.Drawing;
 
 using Syncfusion.Windows.Forms.Diagram;
 using System.Runtime.InteropServices;
-using Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowParts;
 
 namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.DataFlowSyncfusion
 {

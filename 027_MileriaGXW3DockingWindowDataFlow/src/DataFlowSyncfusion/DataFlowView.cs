@@ -18,7 +18,7 @@ namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.Da
     [TypeConverter(typeof(ViewConverter))]
     [ToolboxItem(false)]
     [DesignerCategory("")]
-    internal class DataFlowView : View
+    internal class DataFlowView : Syncfusion.Windows.Forms.Diagram.View
     {
         /// <summary>
         ///データ通信ビューの更新クラス

@@ -181,6 +181,7 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
+            TrackNodeUnderMouse(e.Location);
             if (Controller != null && m_Model != null)
             {
                 Controller.OnMouseMove(e);

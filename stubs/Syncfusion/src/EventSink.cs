@@ -3,7 +3,7 @@
 // (Resume).
 namespace Syncfusion.Windows.Forms.Diagram
 {
-    public partial class EventSink
+    public abstract partial class EventSink
     {
         internal static readonly EventKey m_keyPropertyChanged = new EventKey();
         internal static readonly EventKey m_keySelectionChanging = new EventKey();
@@ -12,9 +12,11 @@ namespace Syncfusion.Windows.Forms.Diagram
         private int m_pauseLevel;
 
         /// <summary>Starts passing events on.</summary>
-        public virtual void Start()
-        {
-        }
+        public abstract void Start();
+
+        protected abstract void AddHandler(EventKey key, System.Delegate handler);
+
+        protected abstract void RemoveHandler(EventKey key, System.Delegate handler);
 
         /// <summary>True while a Pause has no matching Resume.</summary>
         public bool IsPaused

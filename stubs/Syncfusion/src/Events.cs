@@ -292,7 +292,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         }
 
         /// <summary>Adds a handler; one marked with high priority runs even while the sink is stopped.</summary>
-        protected void AddHandler(EventKey key, Delegate handler)
+        protected override void AddHandler(EventKey key, Delegate handler)
         {
             EventHandlerPriorityAttribute priority = handler == null ? null :
                 (EventHandlerPriorityAttribute)Attribute.GetCustomAttribute(handler.Method, typeof(EventHandlerPriorityAttribute));
@@ -306,7 +306,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             }
         }
 
-        protected void RemoveHandler(EventKey key, Delegate handler)
+        protected override void RemoveHandler(EventKey key, Delegate handler)
         {
             HighPriorityHandlers.Remove(key, handler);
             Handlers.Remove(key, handler);

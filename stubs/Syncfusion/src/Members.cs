@@ -2466,7 +2466,7 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
 
         public ScrollBars AutoScrolling { get; set; } = ScrollBars.Both;
 
-        public object LayoutManager { get; set; }
+        public LayoutManager LayoutManager { get; set; }
 
         public int MouseWheelScrollLines { get; set; } = 3;
 

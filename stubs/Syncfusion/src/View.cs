@@ -150,7 +150,22 @@ namespace Syncfusion.Windows.Forms.Diagram
         public Grid Grid { get; private set; }
 
         /// <summary>Model point shown at the client's top-left corner.</summary>
-        public PointF Origin { get; set; }
+        public PointF Origin
+        {
+            get { return m_origin; }
+            set
+            {
+                PointF old = m_origin;
+                m_origin = value;
+                Model model = Model;
+                if (old != value && model != null)
+                {
+                    model.EventSink.RaiseOriginChanged(new ViewOriginEventArgs(old, value));
+                }
+            }
+        }
+
+        private PointF m_origin;
 
         /// <summary>Zoom in percent.</summary>
         public float Magnification
