@@ -54,6 +54,15 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         protected override void Render(Graphics gfx)
         {
+            GraphicsState state = gfx.Save();
+            gfx.TranslateTransform(PinPoint.X, PinPoint.Y);
+            RenderShape(gfx);
+            gfx.Restore(state);
+        }
+
+        /// <summary>Draws the outline, ports and labels in the shape's own coordinates.</summary>
+        private void RenderShape(Graphics gfx)
+        {
             using (GraphicsPath path = LogicalGraphicsPath)
             {
                 using (Brush brush = new SolidBrush(FillStyle.Color))
