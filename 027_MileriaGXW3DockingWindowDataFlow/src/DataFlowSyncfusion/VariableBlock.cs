@@ -834,7 +834,7 @@ namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.Da
             base.Render(gfx);
             // The extra inner vertical lines are drawn only for Normal blocks, inset by
             // VariableLabelSpace from each side.
-            if (NodeType.Normal == m_dataFlowData.NodeType)
+            if (NodeType.Rectangle == m_dataFlowData.NodeType)
             {
                 using (var line = new Pen(m_variableRect.LineStyle.LineColor, m_variableRect.LineStyle.LineWidth))
                 {
@@ -1412,7 +1412,7 @@ namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.Da
             var defaultMemoryHeigt = BlockConstants.VariableFontSize;
 
             // Normal variables and creation rounded variables.
-            if (NodeType.Normal == m_dataFlowData.NodeType)
+            if (NodeType.Rectangle == m_dataFlowData.NodeType)
             {
                 m_variableRect = new Rectangle(x, y, BlockConstants.VariableWidth, defaultMemoryHeigt);
             }

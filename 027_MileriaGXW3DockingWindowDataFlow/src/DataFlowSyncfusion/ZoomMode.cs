@@ -14,5 +14,11 @@ namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.Da
         /// 指定した座標を基点としてズームを実施する
         /// </summary>
         Position,
+
+        ZoomIn,
+
+        ZoomOut,
+
+        ZOOMIN_OR_ZOOMOUT,
     }
 }

@@ -215,3 +215,104 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
         }
     }
 }
+
+namespace Syncfusion.Windows.Forms.Diagram
+{
+    /// <summary>A connector seen as an edge between two nodes.</summary>
+    public interface IGraphEdge
+    {
+        Node FromNode { get; }
+
+        Node ToNode { get; }
+    }
+
+    public partial class ConnectorBase : IGraphEdge
+    {
+    }
+
+    public partial class CollectionExEventArgs
+    {
+        /// <summary>The first element the change concerns.</summary>
+        public object Element
+        {
+            get { return Elements != null && Elements.Count > 0 ? Elements[0] : null; }
+        }
+    }
+
+    public partial class Node
+    {
+        /// <summary>Extra distance around the outline that still counts as a hit.</summary>
+        public float LineHitTestPadding { get; set; }
+
+        public PointF GetPinPoint(MeasureUnits unit)
+        {
+            return MeasureUnitsConverter.FromPixels(PinPoint, unit);
+        }
+
+        /// <summary>Connectors whose head end is on one of this node's ports.</summary>
+        public System.Collections.ArrayList EdgesEntering
+        {
+            get { return ConnectedEdges(false); }
+        }
+
+        /// <summary>Connectors whose tail end is on one of this node's ports.</summary>
+        public System.Collections.ArrayList EdgesLeaving
+        {
+            get { return ConnectedEdges(true); }
+        }
+
+        private System.Collections.ArrayList ConnectedEdges(bool leaving)
+        {
+            System.Collections.ArrayList edges = new System.Collections.ArrayList();
+            foreach (ConnectionPoint port in Ports)
+            {
+                foreach (EndPoint end in port.Connections)
+                {
+                    ConnectorBase connector = end.Container as ConnectorBase;
+                    if (connector != null && (leaving ? end is TailEndPoint : end is HeadEndPoint) && !edges.Contains(connector))
+                    {
+                        edges.Add(connector);
+                    }
+                }
+            }
+            return edges;
+        }
+
+        /// <summary>Reports through the model's sink that a property changed.</summary>
+        protected virtual void OnPropertyChanged(string prefix, string propertyName)
+        {
+            Model root = Root;
+            if (root != null)
+            {
+                root.EventSink.RaisePropertyChanged(new PropertyChangedEventArgs(this, prefix + propertyName));
+            }
+        }
+    }
+
+    public partial class BitmapNode
+    {
+        /// <summary>A copy of <paramref name="src"/> placed in <paramref name="rcBounds"/>.</summary>
+        public BitmapNode(BitmapNode src, RectangleF rcBounds)
+            : this(src)
+        {
+            Size = rcBounds.Size;
+            SetPinPoint(rcBounds.Location, MeasureUnits.Pixel);
+        }
+
+        /// <summary>The image shown in <paramref name="rcBounds"/>.</summary>
+        public BitmapNode(Image image, RectangleF rcBounds)
+            : this(image)
+        {
+            Size = rcBounds.Size;
+            SetPinPoint(rcBounds.Location, MeasureUnits.Pixel);
+        }
+    }
+
+    public partial class Rectangle
+    {
+        public Rectangle(float x, float y, float width, float height)
+            : this(x, y, width, height, MeasureUnits.Pixel)
+        {
+        }
+    }
+}

@@ -14,6 +14,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         Px,
         Default,
         Pixels,
+        Inch,
     }
 
     /// <summary>Where a port stands on its node.</summary>
@@ -36,5 +37,6 @@ namespace Syncfusion.Windows.Forms.Diagram
         RIGHT_BOTTOM,
         OuterBottom,
         LowerMiddle,
+        Left,
     }
 }

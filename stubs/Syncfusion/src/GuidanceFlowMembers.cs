@@ -141,6 +141,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     {
         Middle,
         BaseOnChildNodes,
+        Absolute,
     }
 
     public partial class Group

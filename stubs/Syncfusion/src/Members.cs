@@ -269,6 +269,11 @@ namespace Syncfusion.Windows.Forms.Diagram
     /// <summary>Conversion between measure units (this stand-in measures in pixels at 96 dpi).</summary>
     public static class MeasureUnitsConverter
     {
+        /// <summary>Screen resolution the pixel conversions use.</summary>
+        public static float DpiX { get; set; } = 96f;
+
+        public static float DpiY { get; set; } = 96f;
+
         private static float Factor(MeasureUnits unit)
         {
             switch (unit)
@@ -277,6 +282,8 @@ namespace Syncfusion.Windows.Forms.Diagram
                     return 96f / 72f;
                 case MeasureUnits.Millimeter:
                     return 96f / 25.4f;
+                case MeasureUnits.Inch:
+                    return 96f;
                 default:
                     return 1f;
             }
@@ -907,7 +914,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public Point StartPoint { get; set; }
 
         /// <summary>Area the tool drew into (repainted on the next step).</summary>
-        protected System.Drawing.Rectangle WorkRect { get; set; }
+        public System.Drawing.Rectangle WorkRect { get; protected set; }
 
         protected System.Drawing.Rectangle WorkRectPrev { get; set; }
 
@@ -1786,10 +1793,31 @@ namespace Syncfusion.Windows.Forms.Diagram
             m_model = model;
         }
 
+        private int m_pauseLevel;
+
+        /// <summary>True while a Pause has no matching Resume: connector ends are not moved with their nodes.</summary>
+        public bool IsPaused
+        {
+            get { return m_pauseLevel > 0; }
+        }
+
+        public void Pause()
+        {
+            m_pauseLevel++;
+        }
+
+        public void Resume()
+        {
+            if (m_pauseLevel > 0)
+            {
+                m_pauseLevel--;
+            }
+        }
+
         /// <summary>Moves the ends attached to <paramref name="node"/>'s ports onto those ports, and a connector's own ends onto theirs.</summary>
         public void SynchronizeNodeConnections(Node node)
         {
-            if (node == null)
+            if (node == null || IsPaused)
             {
                 return;
             }
@@ -1875,6 +1903,22 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
     /// <summary>The diagram's horizontal scroll bar; takes the scroll messages the diagram passes on.</summary>
     public class DiagramHScrollBar : HScrollBar
     {
+        private int m_updateLevel;
+
+        /// <summary>Holds back repainting until EndUpdate.</summary>
+        public void BeginUpdate()
+        {
+            m_updateLevel++;
+        }
+
+        public void EndUpdate()
+        {
+            if (m_updateLevel > 0 && --m_updateLevel == 0)
+            {
+                Invalidate();
+            }
+        }
+
         public void ReflectScrollMessage(ref Message msg)
         {
             WndProc(ref msg);
