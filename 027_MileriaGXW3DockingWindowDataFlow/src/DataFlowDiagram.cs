@@ -1195,7 +1195,7 @@ namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram
         public System.Drawing.Rectangle GetActiveVariableNodeClientRect()
         {
             // クライアント座標で矩形を取得
-            Rectangle rect = new Rectangle(0, 0, 0, 0);
+            System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, 0, 0);
             DataFlowSelectTool selTool = (DataFlowSelectTool)(diagram.Controller.GetTool("SelectTool"));
 
             VariableBlock activeVariable = null;
@@ -1221,7 +1221,7 @@ namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram
 
                 // 表示倍率をかける(diagramオブジェクトも変えないと一致しない)
                 double rate = diagram.Magnification / 100.0f;
-                rect = new Rectangle((int)(monitorRect.Left * rate),
+                rect = new System.Drawing.Rectangle((int)(monitorRect.Left * rate),
                     (int)(monitorRect.Top * rate),
                     (int)(monitorRect.Width * rate),
                     (int)(monitorRect.Height * rate));

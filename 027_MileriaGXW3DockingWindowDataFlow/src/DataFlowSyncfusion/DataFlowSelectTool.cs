@@ -203,7 +203,7 @@ namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.Da
                                                     .Where(node => (node as Node).Visible && node.IsSelectable)
                                                     .ToList();
                 RectangleF rect = (RectangleF)this.Controller.ConvertToModelCoordinates(this.WorkRect);
-                selectNodes = selectNodes.Where(node => rect.IntersectsWith((RectangleF)new Rectangle((int)node.GetSelectRectangle().X, (int)node.GetSelectRectangle().Y, (int)node.GetSelectRectangle().Width, (int)node.GetSelectRectangle().Height)))
+                selectNodes = selectNodes.Where(node => rect.IntersectsWith((RectangleF)new System.Drawing.Rectangle((int)node.GetSelectRectangle().X, (int)node.GetSelectRectangle().Y, (int)node.GetSelectRectangle().Width, (int)node.GetSelectRectangle().Height)))
                                                     .ToList();
                 Node actieNode = null;
                 if (selectNodes.Any())
@@ -488,7 +488,7 @@ namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.Da
 
             var currentNode = searchStartNode as Node;
             var sourceDestination = searchStartNode.SourceDestination;
-            while (SourceDestination.None != sourceDestination)
+            while (SourceDestination.Root != sourceDestination)
             {
                 ConnectorBase selectedEdge = null;
                 Node nextNode = null;

@@ -112,8 +112,11 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Lays out a model's nodes; while AutoLayout is set, a property change lays them out again.</summary>
-    public class LayoutManager : IDisposable
+    public partial class LayoutManager : IDisposable
     {
+        /// <summary>True while the manager moves nodes itself.</summary>
+        protected bool UpdatingLayout { get; set; }
+
         public LayoutManager(Model model)
         {
             Model = model;
@@ -314,5 +317,65 @@ namespace Syncfusion.Windows.Forms.Diagram
             : this(x, y, width, height, MeasureUnits.Pixel)
         {
         }
+    }
+}
+
+namespace Syncfusion.Windows.Forms.Diagram
+{
+    public partial class Model
+    {
+        /// <summary>True between BeginUpdate and EndUpdate.</summary>
+        public bool InUpdate
+        {
+            get { return IsUpdating; }
+        }
+    }
+
+    public partial class Group
+    {
+        /// <summary>Removes the child at <paramref name="childIndex"/>.</summary>
+        public bool RemoveChild(int childIndex)
+        {
+            return childIndex >= 0 && childIndex < Children.Count && RemoveChild(Children[childIndex]);
+        }
+    }
+
+    public partial class Node
+    {
+        /// <summary>The area to repaint for the node (its box with the hit padding).</summary>
+        public RectangleF RefreshRect
+        {
+            get
+            {
+                RectangleF r = BoundingRectangle;
+                r.Inflate(LineHitTestPadding + 1f, LineHitTestPadding + 1f);
+                return r;
+            }
+        }
+    }
+
+    public partial class UITool
+    {
+        /// <summary>The last frame shown on the rulers.</summary>
+        protected System.Drawing.Rectangle m_rulerDisplayRect;
+
+        /// <summary>The box between the press point and the current mouse point (client coordinates).</summary>
+        protected RectangleF GetFrameRectangle(bool bSnapToGrid)
+        {
+            PointF a = GetStartPoint(bSnapToGrid);
+            PointF b = CurrentPoint;
+            return RectangleF.FromLTRB(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Max(a.X, b.X), Math.Max(a.Y, b.Y));
+        }
+    }
+
+    /// <summary>The diagram's scroll bars as the sender of its scroll events.</summary>
+    public class ScrollBarWrapper
+    {
+        public ScrollBarWrapper(ScrollBar scrollBar)
+        {
+            ScrollBar = scrollBar;
+        }
+
+        public ScrollBar ScrollBar { get; private set; }
     }
 }

@@ -9,7 +9,7 @@ using Syncfusion.Windows.Forms.Diagram;
 
 namespace Syncfusion.Windows.Forms.Diagram.Controls
 {
-    public partial class Diagram : Control
+    public partial class Diagram : Syncfusion.Windows.Forms.ScrollControl
     {
         private Model m_Model;
 

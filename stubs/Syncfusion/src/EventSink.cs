@@ -3,20 +3,10 @@
 // (Resume).
 namespace Syncfusion.Windows.Forms.Diagram
 {
-    public abstract partial class EventSink
+    /// <summary>A service of the diagram that can be held back (Pause) and let go again (Resume).</summary>
+    public abstract class Service
     {
-        internal static readonly EventKey m_keyPropertyChanged = new EventKey();
-        internal static readonly EventKey m_keySelectionChanging = new EventKey();
-        internal static readonly EventKey m_keySelectionChanged = new EventKey();
-
         private int m_pauseLevel;
-
-        /// <summary>Starts passing events on.</summary>
-        public abstract void Start();
-
-        protected abstract void AddHandler(EventKey key, System.Delegate handler);
-
-        protected abstract void RemoveHandler(EventKey key, System.Delegate handler);
 
         /// <summary>True while a Pause has no matching Resume.</summary>
         public bool IsPaused
@@ -36,6 +26,20 @@ namespace Syncfusion.Windows.Forms.Diagram
                 m_pauseLevel--;
             }
         }
+    }
+
+    public abstract partial class EventSink : Service
+    {
+        internal static readonly EventKey m_keyPropertyChanged = new EventKey();
+        internal static readonly EventKey m_keySelectionChanging = new EventKey();
+        internal static readonly EventKey m_keySelectionChanged = new EventKey();
+
+        /// <summary>Starts passing events on.</summary>
+        public abstract void Start();
+
+        protected abstract void AddHandler(EventKey key, System.Delegate handler);
+
+        protected abstract void RemoveHandler(EventKey key, System.Delegate handler);
     }
 
     public partial class DocumentEventSink : EventSink

@@ -2142,10 +2142,10 @@ namespace Syncfusion.Windows.Forms.Diagram
         }
 
         /// <summary>A client-pixel distance in model units.</summary>
-        public SizeF ConvertToModelCoordinates(Size szClient)
+        public Size ConvertToModelCoordinates(Size szClient)
         {
             float scale = View.Magnification / 100f;
-            return new SizeF(szClient.Width / scale, szClient.Height / scale);
+            return Size.Round(new SizeF(szClient.Width / scale, szClient.Height / scale));
         }
 
         /// <summary>A model distance in client pixels.</summary>
@@ -2488,12 +2488,12 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
         private int m_updateLevel;
 
         /// <summary>Stops repainting until EndUpdate.</summary>
-        public void BeginUpdate()
+        public override void BeginUpdate()
         {
             m_updateLevel++;
         }
 
-        public void EndUpdate()
+        public override void EndUpdate()
         {
             if (m_optionsUpdateLevel > 0)
             {

@@ -19,6 +19,22 @@ namespace Syncfusion.Windows.Forms
     public class ScrollControl : Control
     {
         public static bool DiscardPaintMessagesAfterBeginUpdate { get; set; }
+
+        private int m_scrollUpdateLevel;
+
+        /// <summary>Holds back repainting until the matching EndUpdate.</summary>
+        public virtual void BeginUpdate()
+        {
+            m_scrollUpdateLevel++;
+        }
+
+        public virtual void EndUpdate()
+        {
+            if (m_scrollUpdateLevel > 0 && --m_scrollUpdateLevel == 0)
+            {
+                Invalidate();
+            }
+        }
     }
 }
 

@@ -22,11 +22,11 @@ namespace Syncfusion.Windows.Forms.Grid
         public virtual GridStyleInfo GetViewStyleInfo(int rowIndex, int colIndex) => new GridStyleInfo();
 
         /// <summary>Holds back drawing until the matching EndUpdate.</summary>
-        public void BeginUpdate() { m_updateDepth++; }
+        public override void BeginUpdate() { m_updateDepth++; }
 
         public void BeginUpdate(BeginUpdateOptions options) { BeginUpdate(); }
 
-        public void EndUpdate() { EndUpdate(true); }
+        public override void EndUpdate() { EndUpdate(true); }
 
         public void EndUpdate(bool update) { EndUpdateModel(update, false); }
 
