@@ -658,7 +658,7 @@ namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.Da
             // The new list is walked in reverse and each entry is inserted at the front, which
             // keeps the new order at the head. Under Shift a node that was already selected is
             // moved to the front only if it is the new primary node.
-            foreach (ISelectableNode node in selectNodes.Reverse())
+            foreach (ISelectableNode node in Enumerable.Reverse(selectNodes))
             {
                 if (completeSelectNodes.Contains(node))
                 {

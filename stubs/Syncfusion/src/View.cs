@@ -215,6 +215,11 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
             gfx.Clear(BackgroundColor);
             float scale = m_Magnification / 100f;
+            if (scale <= 0f)
+            {
+                // Nothing is visible at zero zoom (and a zero scale cannot be drawn with).
+                return;
+            }
             GraphicsState state = gfx.Save();
             gfx.ScaleTransform(scale, scale);
             gfx.TranslateTransform(-Origin.X, -Origin.Y);
