@@ -1105,7 +1105,7 @@ namespace Mileria.GXW3.WorkWindow.ProgramStructure.Control.Diagram
             return this.EditorMode;
         }
 
-        public Rectangle GetDisplayRectangle()
+        public System.Drawing.Rectangle GetDisplayRectangle()
         {
             if (this.diagram == null)
             {

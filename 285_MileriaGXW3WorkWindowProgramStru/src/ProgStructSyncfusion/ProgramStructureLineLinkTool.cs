@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Mileria.GXW3.WorkWindow.ProgramStructure.Data;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Diagram;
 

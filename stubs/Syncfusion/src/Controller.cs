@@ -113,6 +113,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             RegisterStandardTools();
             ActiveTool = DefaultTool;
             viewer.Model.EventSink.NodeCollectionChanged += Document_NodeCollectionChanged;
+            HookDocumentEvents(viewer.Model);
         }
 
         public void RegisterTool(Tool tool)

@@ -2307,7 +2307,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Records the model's changes for undo while started.</summary>
-    public class HistoryManager
+    public partial class HistoryManager
     {
         public bool Recording { get; private set; } = true;
 
