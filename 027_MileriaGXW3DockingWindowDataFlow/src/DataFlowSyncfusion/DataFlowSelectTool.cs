@@ -6,7 +6,6 @@ using System.Drawing;
 
 using Syncfusion.Windows.Forms.Diagram;
 using System.Runtime.InteropServices;
-using Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowParts;
 
 namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.DataFlowSyncfusion
 {
@@ -204,7 +203,7 @@ namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.Da
                                                     .Where(node => (node as Node).Visible && node.IsSelectable)
                                                     .ToList();
                 RectangleF rect = (RectangleF)this.Controller.ConvertToModelCoordinates(this.WorkRect);
-                selectNodes = selectNodes.Where(node => rect.IntersectsWith((RectangleF)new Rectangle((int)node.GetSelectRectangle().X, (int)node.GetSelectRectangle().Y, (int)node.GetSelectRectangle().Width, (int)node.GetSelectRectangle().Height)))
+                selectNodes = selectNodes.Where(node => rect.IntersectsWith((RectangleF)new System.Drawing.Rectangle((int)node.GetSelectRectangle().X, (int)node.GetSelectRectangle().Y, (int)node.GetSelectRectangle().Width, (int)node.GetSelectRectangle().Height)))
                                                     .ToList();
                 Node actieNode = null;
                 if (selectNodes.Any())
@@ -489,7 +488,7 @@ namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.Da
 
             var currentNode = searchStartNode as Node;
             var sourceDestination = searchStartNode.SourceDestination;
-            while (SourceDestination.None != sourceDestination)
+            while (SourceDestination.Root != sourceDestination)
             {
                 ConnectorBase selectedEdge = null;
                 Node nextNode = null;
@@ -659,7 +658,7 @@ namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.Da
             // The new list is walked in reverse and each entry is inserted at the front, which
             // keeps the new order at the head. Under Shift a node that was already selected is
             // moved to the front only if it is the new primary node.
-            foreach (ISelectableNode node in selectNodes.Reverse())
+            foreach (ISelectableNode node in Enumerable.Reverse(selectNodes))
             {
                 if (completeSelectNodes.Contains(node))
                 {

@@ -9,7 +9,7 @@ using Syncfusion.Windows.Forms.Diagram;
 
 namespace Syncfusion.Windows.Forms.Diagram.Controls
 {
-    public partial class Diagram : Control
+    public partial class Diagram : Syncfusion.Windows.Forms.ScrollControl
     {
         private Model m_Model;
 
@@ -181,6 +181,7 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
+            TrackNodeUnderMouse(e.Location);
             if (Controller != null && m_Model != null)
             {
                 Controller.OnMouseMove(e);

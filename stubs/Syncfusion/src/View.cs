@@ -150,7 +150,22 @@ namespace Syncfusion.Windows.Forms.Diagram
         public Grid Grid { get; private set; }
 
         /// <summary>Model point shown at the client's top-left corner.</summary>
-        public PointF Origin { get; set; }
+        public PointF Origin
+        {
+            get { return m_origin; }
+            set
+            {
+                PointF old = m_origin;
+                m_origin = value;
+                Model model = Model;
+                if (old != value && model != null)
+                {
+                    model.EventSink.RaiseOriginChanged(new ViewOriginEventArgs(old, value));
+                }
+            }
+        }
+
+        private PointF m_origin;
 
         /// <summary>Zoom in percent.</summary>
         public float Magnification
@@ -200,6 +215,11 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
             gfx.Clear(BackgroundColor);
             float scale = m_Magnification / 100f;
+            if (scale <= 0f)
+            {
+                // Nothing is visible at zero zoom (and a zero scale cannot be drawn with).
+                return;
+            }
             GraphicsState state = gfx.Save();
             gfx.ScaleTransform(scale, scale);
             gfx.TranslateTransform(-Origin.X, -Origin.Y);
@@ -223,13 +243,7 @@ namespace Syncfusion.Windows.Forms.Diagram
                     node.Draw(gfx);
                 }
             }
-            if (CustomHandleRenderer != null)
-            {
-                foreach (Node node in SelectionList)
-                {
-                    CustomHandleRenderer.Render(gfx, HandleEditMode.Resize, node);
-                }
-            }
+            DrawHandles(gfx, SelectionList);
             gfx.Restore(state);
         }
     }
