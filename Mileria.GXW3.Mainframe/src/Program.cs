@@ -13,7 +13,7 @@ namespace Mileria.GXW3.Mainframe
     static class Program
     {
         /// <summary>
-        /// Starts the preloader in the background, runs the main window, then stops the preloader
+        /// Runs the main window, starting the preloader in the background once it shows, then stops the preloader
         /// and saves the lists it loaded to the user's local data folder.
         /// </summary>
         [STAThread]
@@ -21,7 +21,6 @@ namespace Mileria.GXW3.Mainframe
         {
             Application.EnableVisualStyles();
             InnerPreloader preloader = InnerPreloader.Instance;
-            preloader.Start();
             // The user settings root the work windows read their colours, fonts and culture from.
             using (EntityProvider provider = new EntityProvider())
             {
@@ -33,7 +32,11 @@ namespace Mileria.GXW3.Mainframe
                     provider.CreateElement(UserTypes.CultureInfo, "CultureInfo", user);
                 }
             }
-            Application.Run(new MainFrame());
+            // The preloader starts once the main window shows, so that the services it provides
+            // (some of them windows) are created on the main window's thread.
+            MainFrame main = new MainFrame();
+            main.Shown += (sender, e) => preloader.Start();
+            Application.Run(main);
             preloader.CancelWait();
             preloader.SavePreloadList();
             preloader.Dispose();

@@ -56,10 +56,10 @@ namespace Mainframe.Tests
                 var start = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "Mileria.GXW3.Mainframe.exe") + "\"") { UseShellExecute = false };
                 start.EnvironmentVariables["MONO_IOMAP"] = "all";
                 start.EnvironmentVariables["XDG_DATA_HOME"] = data;
-                // The preloader creates the listed services on its own thread, the sample screen (a
-                // Form) among them, while the main window draws; Mono's libgdiplus is not safe for
-                // that, and now and then the process aborts natively (exit 134 or 139). Such a run
-                // is started again, up to three times; any other outcome counts.
+                // The preloader's other work (its type loading) still runs on its own thread while
+                // the main window draws, and Mono's libgdiplus is not safe for that: should the
+                // process abort natively (exit 134 or 139), the run is started again, up to three
+                // times; any other outcome counts.
                 for (int attempt = 1; ; attempt++)
                 {
                     using (Process process = Process.Start(start))

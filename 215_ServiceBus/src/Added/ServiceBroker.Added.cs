@@ -116,7 +116,18 @@ namespace Mileria.GXW3.ServiceBus
                 key = m_preloadQueue.Dequeue();
             }
             IService service = null;
-            ProvideService(key, ref service, null);
+            // A service may be a window, which Windows Forms (and libgdiplus under Mono) must
+            // create on the thread that runs the main window: once that window runs, the service
+            // is provided on its thread.
+            System.Windows.Forms.Form main = System.Windows.Forms.Application.OpenForms.Count == 0 ? null : System.Windows.Forms.Application.OpenForms[0];
+            if (main != null && main.IsHandleCreated && main.InvokeRequired)
+            {
+                main.Invoke((Action)(() => ProvideService(key, ref service, null)));
+            }
+            else
+            {
+                ProvideService(key, ref service, null);
+            }
             return true;
         }
 
