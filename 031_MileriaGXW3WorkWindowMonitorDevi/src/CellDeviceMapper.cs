@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.ServiceBus.Managed;
 using Syncfusion.Windows.Forms.Grid;

@@ -12,6 +12,9 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
     /// </summary>
     internal class StringID
     {
+        // The suite's common application name (the callers name it through this class).
+        public const GXW3StringID IDS_COMMON_APPNAME = GXW3StringID.IDS_COMMON_APPNAME;
+
         #region DeviceMonitor固有
         // Common 
         public const GXW3StringID IDS_MAINFRAME_MEMORY_TITLE            = (GXW3StringID)10001;
