@@ -43,6 +43,15 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 		/// 読み取り専用
 		/// </summary>
 		public bool IsReadonly { get; set; }
+
+		// Set by the device monitor (031) when it reads a device: its kind (DeviceAnalyzer.DeviceKind
+		// value), whether it is a timer/counter, a local, a safety device, and whether the device
+		// needs the online re-check.
+		public short DeviceKind { get; set; }
+		public bool IsTCDevice { get; set; }
+		public bool IsLocal { get; set; }
+		public bool IsSafetyDevice { get; set; }
+		public bool IsNeedOnlineChk { get; set; }
 		/// <summary>
 		/// コンストラクタ
 		/// </summary>
