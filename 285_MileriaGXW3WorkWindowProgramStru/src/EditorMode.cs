@@ -14,5 +14,7 @@ namespace Mileria.GXW3.WorkWindow.ProgramStructure.Control.Diagram
         /// 編集
         /// </summary>
         Edit,
+
+        Simulate,
     }
 }

@@ -1109,7 +1109,7 @@ namespace Mileria.GXW3.WorkWindow.ProgramStructure.Control.Diagram
         {
             if (this.diagram == null)
             {
-                return Rectangle.Empty;
+                return System.Drawing.Rectangle.Empty;
             }
             return this.diagram.DisplayRectangle;
         }

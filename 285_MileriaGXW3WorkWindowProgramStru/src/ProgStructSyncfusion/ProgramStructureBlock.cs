@@ -307,7 +307,7 @@ namespace Mileria.GXW3.WorkWindow.ProgramStructure.Control.Diagram.ProgStructSyn
             this.m_programStructureNotify = programStructureNotify;
             this.m_dispProperty = dispProperty;
 
-            this.GroupNodePosition = GroupNodePositions.MiddleCenter;
+            this.GroupNodePosition = GroupNodePositions.Middle;
             this.EnableCentralPort = false;
             this.EditStyle.AllowSelect = false;
             this.MeasurementUnit = measureUnits;
@@ -542,14 +542,14 @@ namespace Mileria.GXW3.WorkWindow.ProgramStructure.Control.Diagram.ProgStructSyn
         /// <returns>“à•”ƒm[ƒh–¼</returns>
         public Node GetInternalNode(Node currentNode, Destination destination)
         {
-            // Up, Down, Left and Last leave a member row for the block itself and return null when
+            // Up, Down, Left and Right leave a member row for the block itself and return null when
             // the current node is not a row.
             int index = this.m_expansionNameAndDataRectList.FindIndex(x => x == currentNode);
 
             if (destination == Destination.Up ||
                 destination == Destination.Down ||
                 destination == Destination.Left ||
-                destination == Destination.Last)
+                destination == Destination.Right)
             {
                 if (-1 == index)
                 {

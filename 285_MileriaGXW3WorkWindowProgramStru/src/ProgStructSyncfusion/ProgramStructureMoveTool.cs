@@ -257,7 +257,7 @@ namespace Mileria.GXW3.WorkWindow.ProgramStructure.Control.Diagram.ProgStructSyn
 						WorkRectPrev = WorkRect;
 						// Floor on the origin and ceiling plus one pixel on the size make the
 						// refresh cover the fractional edges of the shadows.
-						WorkRect = new Rectangle(ToFloorPoint(refreshRectInClient.Location), new Size(sz.Width + 1, sz.Height + 1));
+						WorkRect = new System.Drawing.Rectangle(ToFloorPoint(refreshRectInClient.Location), new Size(sz.Width + 1, sz.Height + 1));
 						CanRender = true;
 					}
 				}

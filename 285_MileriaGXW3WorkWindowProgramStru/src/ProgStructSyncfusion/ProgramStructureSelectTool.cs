@@ -425,7 +425,7 @@ namespace Mileria.GXW3.WorkWindow.ProgramStructure.Control.Diagram.ProgStructSyn
                     // The select rectangle is truncated to ints before the test. For example, X
                     // 10.7 and width 5.9 become 10 and 5, so a frame touching only the fractional
                     // edge may miss the node.
-                    return selectRect.IntersectsWith(new Rectangle((int)node.GetSelectRectangle().X, (int)node.GetSelectRectangle().Y, (int)node.GetSelectRectangle().Width, (int)node.GetSelectRectangle().Height));
+                    return selectRect.IntersectsWith(new System.Drawing.Rectangle((int)node.GetSelectRectangle().X, (int)node.GetSelectRectangle().Y, (int)node.GetSelectRectangle().Width, (int)node.GetSelectRectangle().Height));
                 }).ToList();
 
                 //最小エリアに線が含まれているものを抽出
@@ -1600,7 +1600,7 @@ namespace Mileria.GXW3.WorkWindow.ProgramStructure.Control.Diagram.ProgStructSyn
 
                 selectNodes = selectNodes.Where((node) =>
                 {
-                    return cellRect.IntersectsWith(new Rectangle((int)node.GetSelectRectangle().X, (int)node.GetSelectRectangle().Y, (int)node.GetSelectRectangle().Width, (int)node.GetSelectRectangle().Height));
+                    return cellRect.IntersectsWith(new System.Drawing.Rectangle((int)node.GetSelectRectangle().X, (int)node.GetSelectRectangle().Y, (int)node.GetSelectRectangle().Width, (int)node.GetSelectRectangle().Height));
                 });
 
                 if (selectNodes.Any())
@@ -2528,7 +2528,7 @@ namespace Mileria.GXW3.WorkWindow.ProgramStructure.Control.Diagram.ProgStructSyn
             {
                 return;
             }
-            foreach (var edge in leaveNode.EdgesEntering)
+            foreach (IGraphEdge edge in leaveNode.EdgesEntering)
             {
                 ISelectableNode node = edge as ISelectableNode;
                 // The Contains checks make each node visited once, so cycles in the graph end the
@@ -2556,7 +2556,7 @@ namespace Mileria.GXW3.WorkWindow.ProgramStructure.Control.Diagram.ProgStructSyn
             {
                 return;
             }
-            foreach (var edge in leaveNode.EdgesLeaving)
+            foreach (IGraphEdge edge in leaveNode.EdgesLeaving)
             {
                 ISelectableNode node = edge as ISelectableNode;
                 if (null != node && !leavingNodes.Contains(node))

@@ -348,6 +348,12 @@ namespace Syncfusion.Windows.Forms.Diagram
         public Node First
         {
             get { return Count > 0 ? this[0] : null; }
+            set
+            {
+                // Puts the node at the top of the list.
+                Members.Remove(value);
+                Members.Insert(0, value);
+            }
         }
 
         public Node Last

@@ -60,7 +60,13 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public UpdateInfo UpdateInfo { get; private set; }
 
-        public TextEditor TextEditor { get; set; }
+        private TextEditor m_textEditor;
+
+        public TextEditor TextEditor
+        {
+            get { return m_textEditor; }
+            set { m_textEditor = value; }
+        }
 
         /// <summary>Last mouse position in model coordinates.</summary>
         public PointF MouseLocation { get; set; }
@@ -344,7 +350,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         public string Name { get; protected set; }
 
         /// <summary>True between the press that starts an action and the release that ends it.</summary>
-        public bool InAction { get; protected set; }
+        public bool InAction { get; set; }
 
         public Cursor ActionCursor { get; set; }
 

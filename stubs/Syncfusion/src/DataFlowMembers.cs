@@ -358,14 +358,6 @@ namespace Syncfusion.Windows.Forms.Diagram
     {
         /// <summary>The last frame shown on the rulers.</summary>
         protected System.Drawing.Rectangle m_rulerDisplayRect;
-
-        /// <summary>The box between the press point and the current mouse point (client coordinates).</summary>
-        protected RectangleF GetFrameRectangle(bool bSnapToGrid)
-        {
-            PointF a = GetStartPoint(bSnapToGrid);
-            PointF b = CurrentPoint;
-            return RectangleF.FromLTRB(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Max(a.X, b.X), Math.Max(a.Y, b.Y));
-        }
     }
 
     /// <summary>The diagram's scroll bars as the sender of its scroll events.</summary>

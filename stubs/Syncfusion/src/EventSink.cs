@@ -14,6 +14,11 @@ namespace Syncfusion.Windows.Forms.Diagram
             get { return m_pauseLevel > 0; }
         }
 
+        /// <summary>Ends the service's work (nothing to end by default).</summary>
+        public virtual void Stop()
+        {
+        }
+
         public virtual void Pause()
         {
             m_pauseLevel++;

@@ -286,7 +286,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             ServiceStatus = ServiceStatus.Normal;
         }
 
-        public void Stop()
+        public override void Stop()
         {
             ServiceStatus = ServiceStatus.Disabled;
         }

@@ -71,7 +71,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Keeps connections between nodes up to date while started.</summary>
-    public class BridgeManager
+    public class BridgeManager : Service
     {
         public bool Running { get; private set; } = true;
 
@@ -80,7 +80,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             Running = true;
         }
 
-        public void Stop()
+        public override void Stop()
         {
             Running = false;
         }

@@ -120,12 +120,14 @@ namespace Syncfusion.Windows.Forms.Diagram
         HandleMove,
         LineSegment,
         ControlPointMove,
+        ConnectorEndPointMove,
     }
 
     /// <summary>Property names reported in property-changed events.</summary>
     public class DPN
     {
         public const string Name = "Name";
+        public const string Magnification = "Magnification";
         public const string Text = "Text";
         public const string PinPoint = "PinPoint";
         public const string Size = "Size";
@@ -356,7 +358,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     }
 
     /// <summary>Transformations of a node's parents (groups translate their children by nothing here).</summary>
-    public static class HandlesHitTesting
+    public static partial class HandlesHitTesting
     {
         /// <summary>Takes <paramref name="node"/> out of <paramref name="parent"/>'s coordinates (groups do not transform here, so the points stay).</summary>
         public static void ConvertToModelCoordinates(Node node, Node parent)
@@ -1608,7 +1610,6 @@ namespace Syncfusion.Windows.Forms.Diagram
         }
 
         protected GraphicsPath m_gpPath;
-        protected Region m_rgnCache;
         protected bool m_bIsVertexEditable = true;
 
         private readonly ArrayList m_controlPoints = new ArrayList();
@@ -1901,7 +1902,7 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
 namespace Syncfusion.Windows.Forms.Diagram.Controls
 {
     /// <summary>The diagram's horizontal scroll bar; takes the scroll messages the diagram passes on.</summary>
-    public class DiagramHScrollBar : HScrollBar
+    public partial class DiagramHScrollBar : HScrollBar
     {
         private int m_updateLevel;
 
@@ -2000,6 +2001,11 @@ namespace Syncfusion.Windows.Forms.Diagram
     /// <summary>The connector ends attached to a port.</summary>
     public class EndPointCollection : List<EndPoint>
     {
+        /// <summary>The ends, as the untyped list callers walk.</summary>
+        public System.Collections.IList Members
+        {
+            get { return this; }
+        }
     }
 
     /// <summary>A line with decorators at its ends.</summary>
