@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using Syncfusion.Windows.Forms.Diagram;
+using Mileria.GXW3.WorkWindow.ProgramStructure.Control.Diagram;
 using System.Runtime.InteropServices;
 
 namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.DataFlowSyncfusion
