@@ -17,6 +17,8 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
     public partial class StringTable : IDisposable
     {
         private static readonly Dictionary<Assembly, Dictionary<int, string>> s_names = new Dictionary<Assembly, Dictionary<int, string>>();
+        /// <summary>The names of an owner type with its base classes' (NamesOf(Type)), made once a type.</summary>
+        private static readonly Dictionary<Type, Dictionary<int, string>> s_typeNames = new Dictionary<Type, Dictionary<int, string>>();
 
         /// <summary>GXW3StringID's and GXW3StringIDForDialog's names by number; where names share a number, the first declared.</summary>
         private static readonly Dictionary<int, string> s_suiteNames = SuiteNames();
@@ -38,7 +40,15 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
         /// proxy derives from the part's dialog, whose IDs its own assembly names); framework classes add none.</summary>
         private static Dictionary<int, string> NamesOf(Type type)
         {
-            Dictionary<int, string> names = NamesOf(type.Assembly);
+            Dictionary<int, string> names;
+            lock (s_typeNames)
+            {
+                if (s_typeNames.TryGetValue(type, out names))
+                {
+                    return names;
+                }
+            }
+            names = NamesOf(type.Assembly);
             for (Type b = type.BaseType; b != null && !b.Assembly.GlobalAssemblyCache; b = b.BaseType)
             {
                 Dictionary<int, string> more = NamesOf(b.Assembly);
@@ -53,6 +63,10 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
                         }
                     }
                 }
+            }
+            lock (s_typeNames)
+            {
+                s_typeNames[type] = names;
             }
             return names;
         }
