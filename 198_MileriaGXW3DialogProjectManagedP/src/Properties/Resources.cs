@@ -4,34 +4,34 @@ namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Properties
 
     /// <summary>
     /// Icons of the program execute order dialogs: the language of each program and body row
-    /// (drawn here; a safety program's icon has a yellow ground).
+    /// (drawn here, once each; a safety program's icon has a yellow ground).
     /// </summary>
     internal static class Resources
     {
-        internal static Icon IconLadder => Draw("LD", Color.White);
+        internal static Icon IconLadder { get; } = Draw("LD", Color.White);
 
-        internal static Icon IconSafetyLadder => Draw("LD", Color.Gold);
+        internal static Icon IconSafetyLadder { get; } = Draw("LD", Color.Gold);
 
-        internal static Icon IconST => Draw("ST", Color.White);
+        internal static Icon IconST { get; } = Draw("ST", Color.White);
 
-        internal static Icon IconSafetyST => Draw("ST", Color.Gold);
+        internal static Icon IconSafetyST { get; } = Draw("ST", Color.Gold);
 
-        internal static Icon IconFBD => Draw("FB", Color.White);
+        internal static Icon IconFBD { get; } = Draw("FB", Color.White);
 
-        internal static Icon IconSafetyFBD => Draw("FB", Color.Gold);
+        internal static Icon IconSafetyFBD { get; } = Draw("FB", Color.Gold);
 
-        internal static Icon IconLdBody => Draw("LD", Color.LightCyan);
+        internal static Icon IconLdBody { get; } = Draw("LD", Color.LightCyan);
 
-        internal static Icon IconStBody => Draw("ST", Color.LightCyan);
+        internal static Icon IconStBody { get; } = Draw("ST", Color.LightCyan);
 
-        internal static Icon IconSfcBody => Draw("SF", Color.LightCyan);
+        internal static Icon IconSfcBody { get; } = Draw("SF", Color.LightCyan);
 
-        internal static Icon IconFbdBody => Draw("FB", Color.LightCyan);
+        internal static Icon IconFbdBody { get; } = Draw("FB", Color.LightCyan);
 
-        internal static Icon IconNotSupported => Draw("?", Color.LightGray);
+        internal static Icon IconNotSupported { get; } = Draw("?", Color.LightGray);
 
         /// <summary>The mark of the row an execute order move goes to.</summary>
-        internal static Bitmap IconArrow => Draw("\u2192", Color.White).ToBitmap();
+        internal static Bitmap IconArrow { get; } = Draw("\u2192", Color.White).ToBitmap();
 
         private static Icon Draw(string text, Color ground)
         {
