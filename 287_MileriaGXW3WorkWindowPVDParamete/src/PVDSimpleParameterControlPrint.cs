@@ -9,6 +9,8 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Print;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using C1.Win.C1FlexGrid;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
+using Types = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Print.Types;
 
 namespace Mileria.GXW3.WorkWindow.PVDParameter.Common.PVDPartsEditor
 {
@@ -190,8 +192,8 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common.PVDPartsEditor
                         if (clsPrintData != null)
                         {
                             iPrintRangeType = clsPrintData.PrintRange;
-                            clsPrintData.GetPrintRangeNo(ref lstRangeNo);
-                            clsPrintData.GetPrintUsedNo(szProjectType, ref lstUsedNo);
+                            clsPrintData.GetPrintRangeNo(out lstRangeNo);
+                            clsPrintData.GetPrintUsedNo(szProjectType, out lstUsedNo);
                         }
                     }
                     else if (szProjectType.Equals("AXES_GROUP"))
@@ -200,8 +202,8 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common.PVDPartsEditor
                         if (clsPrintDataAxisGroup != null)
                         {
                             iPrintRangeType = clsPrintDataAxisGroup.PrintRange;
-                            clsPrintDataAxisGroup.GetPrintRangeNo(ref lstRangeNo);
-                            clsPrintDataAxisGroup.GetPrintUsedNo(ref lstUsedNo);
+                            clsPrintDataAxisGroup.GetPrintRangeNo(out lstRangeNo);
+                            clsPrintDataAxisGroup.GetPrintUsedNo(out lstUsedNo);
                         }
                     }
                     else
@@ -216,7 +218,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common.PVDPartsEditor
             {
                 throw;
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 throw;
             }

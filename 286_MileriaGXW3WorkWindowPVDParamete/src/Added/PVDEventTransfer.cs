@@ -64,6 +64,18 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
             m_HandlerLibrary.Remove(llElementID);
         }
 
+        /// <summary>Runs the element's handler for the event, when one is registered (the parts editor's
+        /// notices to its window).</summary>
+        public void FireEvent(ulong llElementID, EventType Type, params object[] Args)
+        {
+            Dictionary<EventType, Delegate> table;
+            Delegate handler;
+            if (m_EventLibrary.TryGetValue(llElementID, out table) && table.TryGetValue(Type, out handler))
+            {
+                handler.DynamicInvoke(Args);
+            }
+        }
+
         /// <summary>Runs the element's handler for the menu item, when one is registered.</summary>
         public void FireHandler(ulong llElementID, MenuType Type)
         {
