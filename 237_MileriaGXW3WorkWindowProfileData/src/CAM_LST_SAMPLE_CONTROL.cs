@@ -1,11 +1,6 @@
-using Mileria.GXW3.Controller.OperateProfileDataCalculatorProxyCalcOut;
-using Mileria.GXW3.Entity.Base.ProfileDataOperation.DataStruct;
-using Mileria.GXW3.Controller.PrintCtrl;
 using C1.Win.C1FlexGrid;
 using System.ComponentModel;
-using Mileria.GXW3.Entity.ProfileData.ProfileData;
 using System.Windows.Forms;
-using Mileria.GXW3.Entity.Framework;
 
 namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
 {

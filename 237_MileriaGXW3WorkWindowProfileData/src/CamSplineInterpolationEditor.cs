@@ -4,8 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Common;
-using Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Interface;
 
 namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
 {

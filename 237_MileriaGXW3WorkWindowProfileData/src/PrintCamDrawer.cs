@@ -9,11 +9,8 @@ using System.Windows.Forms;
 
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Entity.Managed.ProfileData;
-using Mileria.GXW3.Entity.Managed.Base.Base;
 
 using Mileria.GXW3.Controller.Managed.ProfileDataCalculator;
-using Mileria.GXW3.Controller.Managed.PrintCtrl;
 
 
 namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor

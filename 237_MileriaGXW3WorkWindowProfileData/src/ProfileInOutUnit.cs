@@ -1,7 +1,6 @@
 using System.Text;
 using Mileria.GXW3.Controller.OperateProfileData.Managed;
 using Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor;
-using Mileria.GXW3.Entity.Managed.Base.ProfileDataEntity;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
 

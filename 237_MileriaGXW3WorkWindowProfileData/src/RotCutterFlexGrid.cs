@@ -1,4 +1,3 @@
-using Mileria.GXW3.Entity.Managed.Base.Singleton;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
 using System;
