@@ -149,7 +149,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common.PVDPartsEditor
         private void _buildColTitles(List<string> lstColTitle)
         {
             m_cDataAccessor.InstanceElementIDMap.Clear();
-            IElement folder = new EntityProvider().FindElement(m_ulFilterPrjElementID);
+            IElement folder = _findElement(m_ulFilterPrjElementID);
             for (int i = 0; i < lstColTitle.Count; i++)
             {
                 int iCol = FlexGrid.Cols.Fixed + i;
@@ -168,8 +168,16 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common.PVDPartsEditor
             {
                 return "";
             }
-            IElement folder = new EntityProvider().FindElement(m_ulFilterPrjElementID);
+            IElement folder = _findElement(m_ulFilterPrjElementID);
             return (null == folder) ? "" : folder.Name;
+        }
+
+        private static IElement _findElement(ulong llElementID)
+        {
+            using (EntityProvider provider = new EntityProvider())
+            {
+                return provider.FindElement(llElementID);
+            }
         }
 
         /// <summary>Reads the cells of the range from the grid data: value, display text, and edit/error state.</summary>
