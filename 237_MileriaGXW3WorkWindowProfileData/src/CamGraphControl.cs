@@ -500,7 +500,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
                         m_isValid = m_dataAccessor.GetGraphData(m_iFreeSplineMode, true);
                     }
                     drawGraph(e.Graphics);
-                } catch (Exception) { ;}
+                } catch (System.Exception) { ;}
             }
         }
 
@@ -765,7 +765,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
                     statusBarInfo.SetCursorPosition(sCursorPosition);
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 // ステータスバー設定できなくでも動作継続する。
             }
@@ -785,7 +785,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
                     statusBarInfo.SetCursorPosition(sCursorPosition);
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 // ステータスバー設定できなくでも動作継続する。
             }

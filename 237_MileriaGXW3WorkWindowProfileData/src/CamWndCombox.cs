@@ -472,7 +472,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
 				// 文字列の選択は行わない
 				SelectionLength = 0;
 			}
-			catch (Exception)
+			catch (System.Exception)
 			{
 				// Any exception, including a failure to read the clipboard, cancels the paste.
 				bReturn = false;

@@ -15,5 +15,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
 		SyncPosAdjRow,
 		AccDecWidthRow,
 		CutterNumRow,
+		// The grid's title row (row 0), above the items.
+		TableTop = 0,
 	}
 };

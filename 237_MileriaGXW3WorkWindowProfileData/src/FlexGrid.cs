@@ -356,7 +356,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
                         this.m_DataList[e.Row - 1].dCycleLen);
                 e.ToolTipText = szTip;
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 throw;
             }
@@ -409,7 +409,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
                 // Detaches the handlers attached in InitializeComponent before the grid is
                 // disposed.
                 this.m_flexGridEx.OwnerDrawCell -= new OwnerDrawCellEventHandler(this.FlexGrid_OwnerDraw);
-                this.m_flexGridEx.ShowScrollTip -= new RowColToolTipEventHandler(this.FlexGrid_ShowScrollTip);
+                this.m_flexGridEx.ShowScrollTip -= new ToolTipEventHandler(this.FlexGrid_ShowScrollTip);
                 if (this.components != null)
                 {
                     this.components.Dispose();
@@ -444,7 +444,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
             this.m_flexGridEx.OwnerDrawCell += new OwnerDrawCellEventHandler(this.FlexGrid_OwnerDraw);
             this.m_flexGridEx.ScrollOptions = ((C1.Win.C1FlexGrid.ScrollFlags)(0x08));
 
-            this.m_flexGridEx.ShowScrollTip += new C1.Win.C1FlexGrid.RowColToolTipEventHandler(this.FlexGrid_ShowScrollTip);
+            this.m_flexGridEx.ShowScrollTip += new C1.Win.C1FlexGrid.ToolTipEventHandler(this.FlexGrid_ShowScrollTip);
             this.m_flexGridEx.Styles.Normal.Trimming = System.Drawing.StringTrimming.Character;
             
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);

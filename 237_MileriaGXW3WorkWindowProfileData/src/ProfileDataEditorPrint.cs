@@ -463,7 +463,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
             {
                 throw;
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 throw;
             }
@@ -596,7 +596,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
             {
                 throw;
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 throw;
             }

@@ -482,7 +482,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
                 strTmp.AppendLine(string.Empty);
                 
                 // 刃数に略称代入
-                if ((int)ItemIdex.A_CUTS == iItemIdx)
+                if ((int)ItemIdex.CutterNumRow == iItemIdx)
                 {
                     strTmp.AppendLine(string.Format(m_resourceController.GetString(GXW3StringID.IDS_ROTARY_CUTTER_CURRENT_LINE), m_szAryItem[iItemIdx - 1].szName + m_resourceController.GetString(GXW3StringID.IDS_ROTARY_CUTTER_CUTS)));
                 }

@@ -73,7 +73,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
             {
                 throw;
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 throw;
             }
