@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Mileria.GXW3.Controller.Library;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Entity.Framework.Function;
-using Mileria.GXW3.Entity.Framework.Parameter;
-using Mileria.GXW3.Entity.Framework.LibraryData;
-using Mileria.GXW3.Dialog.ImportExport.Controls.ProgressDialog;
 
 namespace Mileria.GXW3.Dialog.ImportExport.LibraryUpdateDialog {
     public class CompareDataType : IComparer<string> {
@@ -102,7 +98,7 @@ namespace Mileria.GXW3.Dialog.ImportExport.LibraryUpdateDialog {
 				  case 8 :
 				    return LibraryName;
 				  default : 
-				    throw new Exception();
+				    throw new System.Exception();
 				}
 			}
         }

@@ -106,7 +106,7 @@ namespace Mileria.GXW3.Dialog.Comment.SettingDialog.Managed
             Cancel.Text = m_dataAdapter.GetString(StringID.IDS_COMMON_BUTTON_CANCEL);
 
             #region {mission[M7062]:MultiComment}
-            string currentLanguage = this.GetCurrentCultureName();
+            string currentLanguage = this.m_dataAdapter.GetCurrentCultureName();
             foreach (LanguageInfo li in m_languages)
             {
                 string title = null;
@@ -157,7 +157,7 @@ namespace Mileria.GXW3.Dialog.Comment.SettingDialog.Managed
             Cancel.Text = m_dataAdapter.GetString(StringID.IDS_COMMON_BUTTON_CANCEL);
 
             #region {mission[M7062]:MultiComment}
-            string currentLanguage = this.GetCurrentCultureName();
+            string currentLanguage = this.m_dataAdapter.GetCurrentCultureName();
             foreach (LanguageInfo li in m_languages)
             {
                 string title = null;
@@ -577,7 +577,7 @@ namespace Mileria.GXW3.Dialog.Comment.SettingDialog.Managed
 
         public bool GetFixedLanguageTitle(string lang, ref string title, ref int cmtNo)
         {
-            return (this.GetElementIF("Project", Project.Types.MultiCommentSetting) as IMultiCommentSetting).GetFixedLanguageTitle(lang, out title, out cmtNo);
+            return (this.GetElementIF("Project", Project.Types.MultiCommentSetting) as IMultiCommentSetting).GetFixedLanguageTitle(lang, ref title, ref cmtNo);
         }
 
         private IElement GetElementIF(string rootName, uint type)

@@ -21,6 +21,12 @@ namespace AdvancedDataGridView
         /// <summary>The images the nodes' ImageIndex picks from.</summary>
         public ImageList ImageList { get; set; }
 
+        /// <summary>The node of the current row; null when there is none.</summary>
+        public TreeGridNode CurrentNode
+        {
+            get { return CurrentRow as TreeGridNode; }
+        }
+
         internal void Show(TreeGridNode node, int at)
         {
             if (node.DataGridView == null)

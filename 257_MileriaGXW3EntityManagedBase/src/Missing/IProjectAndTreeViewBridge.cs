@@ -30,6 +30,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
         public static uint UserFolder = 0x0210404b;
         /// <summary>The navigation tree's axis item (the project's axis data is 0x021020bb).</summary>
         public static uint Axis = 0x021040bb;
+        /// <summary>The navigation tree's local device comment folder and items (the project's are 0x02102039, 0x0210200d).</summary>
+        public static uint LocalDeviceCommentFolder = 0x02104039;
+        public static uint LocalDeviceComment = 0x0210400d;
     }
 
     public interface IProjectAndTreeViewBridge : IElement

@@ -19,7 +19,7 @@ namespace Syncfusion.Windows.Forms.Grid
     }
 
     /// <summary>The rows' heights by row index; a row never set is DefaultRowHeight high.</summary>
-    public class GridRowHeightsIndexer
+    public partial class GridRowHeightsIndexer
     {
         private readonly GridControl m_grid;
         private readonly Dictionary<int, int> m_heights = new Dictionary<int, int>();

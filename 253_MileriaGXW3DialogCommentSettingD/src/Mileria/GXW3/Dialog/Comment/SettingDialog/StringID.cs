@@ -8,6 +8,10 @@ namespace Mileria.GXW3.Dialog.Comment.SettingDialog
     /// </summary>
     class StringID
     {
+        // 共通ボタン
+        public const Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID IDS_COMMON_BUTTON_OK = Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_COMMON_BUTTON_OK;
+        public const Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID IDS_COMMON_BUTTON_CANCEL = Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_COMMON_BUTTON_CANCEL;
+
         // データ名
         public const Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID IDS_DATANAME_GLOBALDEVCOM = (Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)2000011;
         /// <summary>
