@@ -5,7 +5,7 @@ using Mileria.GXW3.ServiceBus.Managed.Dialog;
 
 namespace Mileria.GXW3.Dialog.Comment.SettingDialog.Managed
 {
-    public class MultiCommentLoaderDialogProxy : IMultiCommentLoaderDialog, IDialogProviderProxy, IDisposable
+    public partial class MultiCommentLoaderDialogProxy : IMultiCommentLoaderDialog, IDialogProviderProxy, IDisposable
     {
         private readonly Mileria.GXW3.Standard.bv m_native;
 
