@@ -335,5 +335,12 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation
         /// int.
         /// </summary>
         int ShowNaviErrorMessage(uint uiErrCode);
+
+        /// <summary>
+        /// A/B系切替え: makes the connected CPU system A (0) or system B (1); the other CPU of the
+        /// pair takes the other system. Nonzero when the target is no redundant CPU or the system is
+        /// neither.
+        /// </summary>
+        uint SetDuplexCpuSystem(int lSystem);
     }
 }
