@@ -12,7 +12,8 @@ using Version = Mileria.GXW3.AppEnvironment.Managed.Version;
 // class of the first commit implements IRedundantController. Like the other proxies of this
 // assembly it keeps its state in the native session (the simulated controller): whether the
 // connected target is a redundant pair, the connected CPU's mode, system (0 A, 1 B) and unit number,
-// whether the other CPU answers, the standby CPU's run status, and the connection switches. The
+// whether the other CPU answers, the standby CPU's run status, the connected unit's LED states, and
+// the connection switches. The
 // engine's redundant file work (PLC write/delete, user data, label initialization, file list
 // compares) is not simulated: those calls answer ErrNotSimulated.
 namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation
@@ -114,6 +115,18 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation
                 if (!IsPair(s)) return ErrNotDuplex;
                 if (lSystem != 0 && lSystem != 1) return ErrArgument;
                 s.SetMode(KeySystem, lSystem);
+                return 0;
+            });
+        }
+
+        /// <summary>The LED states the session keeps as the record "CpuLEDStatus" (a ushort[]); NotFound when it holds none.</summary>
+        public virtual uint GetCpuLEDStatus(List<ushort> lpusLEDStatus)
+        {
+            return Run(s =>
+            {
+                object kept;
+                if (!s.Records.TryGetValue("CpuLEDStatus", out kept) || !(kept is ushort[])) return (uint)OnlineSession.NotFound;
+                lpusLEDStatus.AddRange((ushort[])kept);
                 return 0;
             });
         }

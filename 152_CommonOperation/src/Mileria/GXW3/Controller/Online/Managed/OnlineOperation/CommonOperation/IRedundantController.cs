@@ -342,5 +342,11 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation
         /// neither.
         /// </summary>
         uint SetDuplexCpuSystem(int lSystem);
+
+        /// <summary>
+        /// The connected unit's LED states, one per LED in the unit's LED order (0 off, 1 on, 2
+        /// flashing), added to lpusLEDStatus. Nonzero when they can't be read.
+        /// </summary>
+        uint GetCpuLEDStatus(List<ushort> lpusLEDStatus);
     }
 }
