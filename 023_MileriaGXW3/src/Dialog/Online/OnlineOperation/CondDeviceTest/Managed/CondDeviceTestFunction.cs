@@ -4465,12 +4465,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                             // lower-case "h" is not a prefix, and a bare "H" leaves an empty
                             // string, which fails to parse.
                             bRet = Int16.TryParse(strSettingValue.Remove(0, 1), NumberStyles.HexNumber, CultureInfo.CurrentCulture, out iInt16Value);
-                            iRadixType = (int)RadixType.DEC_HEX;
+                            iRadixType = (int)CondDeviceTest_RadixType.Hex;
                         }
                         else
                         {
                             bRet = Int16.TryParse(strSettingValue, out iInt16Value);
-                            iRadixType = (int)RadixType.OCT_DEC;
+                            iRadixType = (int)CondDeviceTest_RadixType.Dec;
                         }
 
                         if (bRet)
@@ -4484,7 +4484,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                         }
                         else
                         {
-                            iRadixType = (int)RadixType.UNKNOWN;
+                            iRadixType = (int)CondDeviceTest_RadixType.None;
                         }
                     }
                     break;
@@ -4497,12 +4497,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                         if (strSettingValue.StartsWith("H"))
                         {
                             bRet = UInt16.TryParse(strSettingValue.Remove(0, 1), NumberStyles.HexNumber, CultureInfo.CurrentCulture, out iUInt16Value);
-                            iRadixType = (int)RadixType.DEC_HEX;
+                            iRadixType = (int)CondDeviceTest_RadixType.Hex;
                         }
                         else
                         {
                             bRet = UInt16.TryParse(strSettingValue, out iUInt16Value);
-                            iRadixType = (int)RadixType.OCT_DEC;
+                            iRadixType = (int)CondDeviceTest_RadixType.Dec;
                         }
 
                         if (bRet)
@@ -4511,7 +4511,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                         }
                         else
                         {
-                            iRadixType = (int)RadixType.UNKNOWN;
+                            iRadixType = (int)CondDeviceTest_RadixType.None;
                         }
                     }
                     break;
@@ -4524,12 +4524,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                         if (strSettingValue.StartsWith("H"))
                         {
                             bRet = Int32.TryParse(strSettingValue.Remove(0, 1), NumberStyles.HexNumber, CultureInfo.CurrentCulture, out iInt32Value);
-                            iRadixType = (int)RadixType.DEC_HEX;
+                            iRadixType = (int)CondDeviceTest_RadixType.Hex;
                         }
                         else
                         {
                             bRet = Int32.TryParse(strSettingValue, out iInt32Value);
-                            iRadixType = (int)RadixType.OCT_DEC;
+                            iRadixType = (int)CondDeviceTest_RadixType.Dec;
                         }
 
                         if (bRet)
@@ -4542,7 +4542,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                         }
                         else
                         {
-                            iRadixType = (int)RadixType.UNKNOWN;
+                            iRadixType = (int)CondDeviceTest_RadixType.None;
                         }
                     }
                     break;
@@ -4555,12 +4555,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                         if (strSettingValue.StartsWith("H"))
                         {
                             bRet = UInt32.TryParse(strSettingValue.Remove(0, 1), NumberStyles.HexNumber, CultureInfo.CurrentCulture, out iUInt32Value);
-                            iRadixType = (int)RadixType.DEC_HEX;
+                            iRadixType = (int)CondDeviceTest_RadixType.Hex;
                         }
                         else
                         {
                             bRet = UInt32.TryParse(strSettingValue, out iUInt32Value);
-                            iRadixType = (int)RadixType.OCT_DEC;
+                            iRadixType = (int)CondDeviceTest_RadixType.Dec;
                         }
 
                         if (bRet)
@@ -4569,7 +4569,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                         }
                         else
                         {
-                            iRadixType = (int)RadixType.UNKNOWN;
+                            iRadixType = (int)CondDeviceTest_RadixType.None;
                         }
                     }
                     break;
@@ -4600,7 +4600,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                             // accepted for them.
                             byte[] bConvBuffer = BitConverter.GetBytes(fSFloatValue);
                             ullValue = BitConverter.ToUInt32(bConvBuffer, 0);
-                            iRadixType = (int)RadixType.OCT_DEC;
+                            iRadixType = (int)CondDeviceTest_RadixType.Dec;
                         }
                     }
                     break;
@@ -4625,14 +4625,14 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                             // 0x3FF0000000000000.
                             byte[] bConvBuffer = BitConverter.GetBytes(fDFloatValue);
                             ullValue = BitConverter.ToUInt64(bConvBuffer, 0);
-                            iRadixType = (int)RadixType.OCT_DEC;
+                            iRadixType = (int)CondDeviceTest_RadixType.Dec;
                         }
                     }
                     break;
 
                 default:
                     // An unknown data type code returns false and marks the radix UNKNOWN.
-                    iRadixType = (int)RadixType.UNKNOWN;
+                    iRadixType = (int)CondDeviceTest_RadixType.None;
                     break;
             }
 
@@ -4657,7 +4657,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                 case 0:
                     // Only 0 and 1 become OFF and ON. Any other value, or a radix other than
                     // RadixType.UNKNOWN, returns false and leaves strSettingValue untouched.
-                    if ((int)RadixType.UNKNOWN == iRadixType)
+                    if ((int)CondDeviceTest_RadixType.None == iRadixType)
                     {
                         if (0 == ullValue)
                         {
@@ -4679,7 +4679,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                         // so the value must come from a 16-bit type. The bytes are then read as
                         // signed, so 65535 becomes -1.
                         short iInt16Value = System.BitConverter.ToInt16(BitConverter.GetBytes(Convert.ToUInt16(ullValue)), 0);
-                        if ((int)RadixType.DEC_HEX == iRadixType)
+                        if ((int)CondDeviceTest_RadixType.Hex == iRadixType)
                         {
                             // The hex text of a negative short is its two's-complement pattern. It
                             // is zero-padded to four digits: 10 gives "H000A" and -1 gives
@@ -4690,7 +4690,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                             strSettingValue = "H" + srtBuf;
                             bRet = true;
                         }
-                        else if ((int)RadixType.OCT_DEC == iRadixType)
+                        else if ((int)CondDeviceTest_RadixType.Dec == iRadixType)
                         {
                             strSettingValue = iInt16Value.ToString();
                             bRet = true;
@@ -4704,7 +4704,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                         // Convert.ToUInt16 throws OverflowException when ullValue is above 65535.
                         ushort iUInt16Value = Convert.ToUInt16(ullValue);
 
-                        if ((int)RadixType.DEC_HEX == iRadixType)
+                        if ((int)CondDeviceTest_RadixType.Hex == iRadixType)
                         {
                             string srtBuf = iUInt16Value.ToString("X");
                             int iAddNum = 4 - srtBuf.Length;
@@ -4712,7 +4712,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                             strSettingValue = "H" + srtBuf;
                             bRet = true;
                         }
-                        else if ((int)RadixType.OCT_DEC == iRadixType)
+                        else if ((int)CondDeviceTest_RadixType.Dec == iRadixType)
                         {
                             strSettingValue = iUInt16Value.ToString();
                             bRet = true;
@@ -4730,7 +4730,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                         // Convert.ToUInt32 above throws OverflowException when ullValue is above
                         // 4294967295. The 32-bit pattern is then read as signed, so 4294967295
                         // becomes -1.
-                        if ((int)RadixType.DEC_HEX == iRadixType)
+                        if ((int)CondDeviceTest_RadixType.Hex == iRadixType)
                         {
                             // The text is padded to eight hex digits: 255 gives "H000000FF".
                             string srtBuf = iInt32Value.ToString("X");
@@ -4739,7 +4739,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                             strSettingValue = "H" + srtBuf;
                             bRet = true;
                         }
-                        else if ((int)RadixType.OCT_DEC == iRadixType)
+                        else if ((int)CondDeviceTest_RadixType.Dec == iRadixType)
                         {
                             strSettingValue = iInt32Value.ToString();
                             bRet = true;
@@ -4754,7 +4754,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                         // 4294967295.
                         uint iUInt32Value = Convert.ToUInt32(ullValue);
 
-                        if ((int)RadixType.DEC_HEX == iRadixType)
+                        if ((int)CondDeviceTest_RadixType.Hex == iRadixType)
                         {
                             string srtBuf = iUInt32Value.ToString("X");
                             int iAddNum = 8 - srtBuf.Length;
@@ -4762,7 +4762,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                             strSettingValue = "H" + srtBuf;
                             bRet = true;
                         }
-                        else if ((int)RadixType.OCT_DEC == iRadixType)
+                        else if ((int)CondDeviceTest_RadixType.Dec == iRadixType)
                         {
                             strSettingValue = iUInt32Value.ToString();
                             bRet = true;
@@ -4774,7 +4774,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                 case 3:
                     // A float is rebuilt from its stored bit pattern, and only the OCT_DEC radix
                     // is accepted. The text uses the current culture's default number format.
-                    if ((int)RadixType.OCT_DEC == iRadixType)
+                    if ((int)CondDeviceTest_RadixType.Dec == iRadixType)
                     {
                         float fSFloatValue = System.BitConverter.ToSingle(BitConverter.GetBytes(Convert.ToUInt32(ullValue)), 0);
                         strSettingValue = fSFloatValue.ToString();
@@ -4784,7 +4784,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
 
                 // DFLOAT型
                 case 4:
-                    if ((int)RadixType.OCT_DEC == iRadixType)
+                    if ((int)CondDeviceTest_RadixType.Dec == iRadixType)
                     {
                         // All 64 stored bits are read back as a double.
                         double fDFloatValue = System.BitConverter.ToDouble(System.BitConverter.GetBytes(ullValue), 0);
@@ -4829,10 +4829,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
         public bool IsBitDataType(int iDeviceKind)
         {
             // Timer and counter kinds accept Bit as well as the word types.
-            if ((int)DeviceKind.BIT == iDeviceKind ||
-                (int)DeviceKind.BIT_SPECIFIC == iDeviceKind ||
-                (int)DeviceKind.TC == iDeviceKind ||
-                (int)DeviceKind.LTC == iDeviceKind)
+            if ((int)CondDeviceKind.BitDevice == iDeviceKind ||
+                (int)CondDeviceKind.BitDevice_BitSpecific == iDeviceKind ||
+                (int)CondDeviceKind.TCDevice == iDeviceKind ||
+                (int)CondDeviceKind.LTCDevice == iDeviceKind)
             {
                 return true;
             }
@@ -4850,12 +4850,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
         public bool IsIntDataType(int iDeviceKind)
         {
             // INT and WORD accept exactly the same device kinds.
-            if ((int)DeviceKind.TC == iDeviceKind ||
-                (int)DeviceKind.WORD == iDeviceKind ||
-                (int)DeviceKind.WORD_DIGIT == iDeviceKind ||
-                (int)DeviceKind.WORD_INDIRECT == iDeviceKind ||
-                (int)DeviceKind.WORD_INDIRECT_TC == iDeviceKind ||
-                (int)DeviceKind.WORD_INDIRECT_EXT == iDeviceKind)
+            if ((int)CondDeviceKind.TCDevice == iDeviceKind ||
+                (int)CondDeviceKind.WordDevice == iDeviceKind ||
+                (int)CondDeviceKind.WordDevice_BitDigit == iDeviceKind ||
+                (int)CondDeviceKind.WordDevice_Indirect == iDeviceKind ||
+                (int)CondDeviceKind.WordDevice_Indirect_TC == iDeviceKind ||
+                (int)CondDeviceKind.WordDevice_Indirect_Ext == iDeviceKind)
             {
                 return true;
             }
@@ -4872,12 +4872,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
         /// <returns>デバイスがWORDの場合、trueを返す</returns>
         public bool IsWordDataType(int iDeviceKind)
         {
-            if ((int)DeviceKind.TC == iDeviceKind ||
-                (int)DeviceKind.WORD == iDeviceKind ||
-                (int)DeviceKind.WORD_DIGIT == iDeviceKind ||
-                (int)DeviceKind.WORD_INDIRECT == iDeviceKind ||
-                (int)DeviceKind.WORD_INDIRECT_TC == iDeviceKind ||
-                (int)DeviceKind.WORD_INDIRECT_EXT == iDeviceKind)
+            if ((int)CondDeviceKind.TCDevice == iDeviceKind ||
+                (int)CondDeviceKind.WordDevice == iDeviceKind ||
+                (int)CondDeviceKind.WordDevice_BitDigit == iDeviceKind ||
+                (int)CondDeviceKind.WordDevice_Indirect == iDeviceKind ||
+                (int)CondDeviceKind.WordDevice_Indirect_TC == iDeviceKind ||
+                (int)CondDeviceKind.WordDevice_Indirect_Ext == iDeviceKind)
             {
                 return true;
             }
@@ -4896,15 +4896,15 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
         {
             switch (iDeviceKind)
             {
-                case (int)DeviceKind.TC:
-                case (int)DeviceKind.LTC:
-                case (int)DeviceKind.WORD:
-                case (int)DeviceKind.WORD_INDIRECT:
-                case (int)DeviceKind.WORD_INDIRECT_TC:
-                case (int)DeviceKind.DWORD:
-                case (int)DeviceKind.DWORD_LZ:
-                case (int)DeviceKind.DWORD_DIGIT:
-                case (int)DeviceKind.WORD_INDIRECT_EXT:
+                case (int)CondDeviceKind.TCDevice:
+                case (int)CondDeviceKind.LTCDevice:
+                case (int)CondDeviceKind.WordDevice:
+                case (int)CondDeviceKind.WordDevice_Indirect:
+                case (int)CondDeviceKind.WordDevice_Indirect_TC:
+                case (int)CondDeviceKind.DWordDevice:
+                case (int)CondDeviceKind.DWordDevice_LZ:
+                case (int)CondDeviceKind.DWordDevice_BitDigit:
+                case (int)CondDeviceKind.WordDevice_Indirect_Ext:
                     return true;
                 default:
                     return false;
@@ -4920,15 +4920,15 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
         {
             switch (iDeviceKind)
             {
-                case (int)DeviceKind.TC:
-                case (int)DeviceKind.LTC:
-                case (int)DeviceKind.WORD:
-                case (int)DeviceKind.WORD_INDIRECT:
-                case (int)DeviceKind.WORD_INDIRECT_TC:
-                case (int)DeviceKind.DWORD:
-                case (int)DeviceKind.DWORD_LZ:
-                case (int)DeviceKind.DWORD_DIGIT:
-                case (int)DeviceKind.WORD_INDIRECT_EXT:
+                case (int)CondDeviceKind.TCDevice:
+                case (int)CondDeviceKind.LTCDevice:
+                case (int)CondDeviceKind.WordDevice:
+                case (int)CondDeviceKind.WordDevice_Indirect:
+                case (int)CondDeviceKind.WordDevice_Indirect_TC:
+                case (int)CondDeviceKind.DWordDevice:
+                case (int)CondDeviceKind.DWordDevice_LZ:
+                case (int)CondDeviceKind.DWordDevice_BitDigit:
+                case (int)CondDeviceKind.WordDevice_Indirect_Ext:
                     return true;
                 default:
                     return false;
@@ -4946,11 +4946,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
             {
                 // DFLOAT accepts fewer kinds than DINT, DWORD and SFLOAT: TC indirect, DWORD LZ,
                 // DWORD digit and indirect ext are refused.
-                case (int)DeviceKind.TC:
-                case (int)DeviceKind.LTC:
-                case (int)DeviceKind.WORD:
-                case (int)DeviceKind.WORD_INDIRECT:
-                case (int)DeviceKind.DWORD:
+                case (int)CondDeviceKind.TCDevice:
+                case (int)CondDeviceKind.LTCDevice:
+                case (int)CondDeviceKind.WordDevice:
+                case (int)CondDeviceKind.WordDevice_Indirect:
+                case (int)CondDeviceKind.DWordDevice:
                     return true;
                 default:
                     return false;
@@ -4966,15 +4966,15 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
         {
             switch (iDeviceKind)
             {
-                case (int)DeviceKind.TC:
-                case (int)DeviceKind.LTC:
-                case (int)DeviceKind.WORD:
-                case (int)DeviceKind.WORD_INDIRECT:
-                case (int)DeviceKind.WORD_INDIRECT_TC:
-                case (int)DeviceKind.DWORD:
-                case (int)DeviceKind.DWORD_LZ:
-                case (int)DeviceKind.DWORD_DIGIT:
-                case (int)DeviceKind.WORD_INDIRECT_EXT:
+                case (int)CondDeviceKind.TCDevice:
+                case (int)CondDeviceKind.LTCDevice:
+                case (int)CondDeviceKind.WordDevice:
+                case (int)CondDeviceKind.WordDevice_Indirect:
+                case (int)CondDeviceKind.WordDevice_Indirect_TC:
+                case (int)CondDeviceKind.DWordDevice:
+                case (int)CondDeviceKind.DWordDevice_LZ:
+                case (int)CondDeviceKind.DWordDevice_BitDigit:
+                case (int)CondDeviceKind.WordDevice_Indirect_Ext:
                     return true;
                 default:
                     return false;
