@@ -21,6 +21,7 @@ using Mileria.GXW3.Controller.Converter.Managed;
 using System.Linq;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Sfc;
+using ISfcBody = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ISfcBody;
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using TreeView = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;

@@ -13,6 +13,8 @@ using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using SystemInfo = Mileria.GXW3.Entity.Managed.Base.SystemInfo;
 
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
