@@ -17,5 +17,13 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
     public static class COND_DEVICE_TEST_CONFIRM
     {
         public const int FUNCTION_TYPE_BEFORE_CONDDEVICE_LIST_OPEN = 2;
+
+        /// <summary>
+        /// The saved registration list: one registration a line, its fields (ConfirmFileDataIndex)
+        /// separated by tabs.
+        /// </summary>
+        public const string TAB_CHAR = "\t";
+        public static readonly char[] TAB_EXT = { '\t' };
+        public const int READ_COL_NUM = ConfirmFileDataIndex.IndexOperationTiming + 1;
     }
 }

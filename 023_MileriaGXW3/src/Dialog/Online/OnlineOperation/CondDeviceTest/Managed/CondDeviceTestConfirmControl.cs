@@ -749,7 +749,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
             // label device with an auto-assigned name recovers the label from the restore info and
             // keeps the raw name as the assigned device. DEVICE_FLG_ASSIGNMENT does the same
             // recovery. Every other flag is treated as a plain device.
-            if (stConnectData.ucDeviceFlg == COND_DEVICE_TEST_CONFIRM.DEVICE_FLG_LABEL_DEV)
+            if (stConnectData.ucDeviceFlg == CondDeviceTest_DeviceFlg.Device)
             {
                 bCutter = m_cFunction.IsAutoAssignDevice(strDevName);         // 自動割付デバイス？
                 if (bCutter == false)
@@ -786,7 +786,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                     stDisplayData.strComment = strComment;
                 }
             }
-            else if (COND_DEVICE_TEST_CONFIRM.DEVICE_FLG_ASSIGNMENT == stConnectData.ucDeviceFlg)
+            else if (CondDeviceTest_DeviceFlg.Label_Assignned_Device == stConnectData.ucDeviceFlg)
             {
                 string strLabelDevice;
                 // ラベルデバイスの中から自動割付デバイスを選んで、登録・解除している場合
@@ -894,7 +894,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                 strDevName = m_cFunction.ChangeDeviceNameForRegister(stDisplayData.strPouName, strDevName, iDataType);
 
                 stConnectData.szDeviceName = strDevName;
-                stConnectData.ucDeviceFlg = (byte)COND_DEVICE_TEST_CONFIRM.DEVICE_FLG_LABEL_DEV;
+                stConnectData.ucDeviceFlg = CondDeviceTest_DeviceFlg.Device;
             }
             else
             {
@@ -917,12 +917,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                 if (m_cFunction.IsAutoAssignDevice(strAssignedDevice) == true)
                 {
                     // ラベルデバイスから選ばれた自動割付デバイス
-                    stConnectData.ucDeviceFlg = (byte)COND_DEVICE_TEST_CONFIRM.DEVICE_FLG_LABEL_DEV;
+                    stConnectData.ucDeviceFlg = CondDeviceTest_DeviceFlg.Device;
                 }
                 else
                 {
                     // 自動割付デバイスでない場合
-                    stConnectData.ucDeviceFlg = (byte)COND_DEVICE_TEST_CONFIRM.DEVICE_FLG_ASSIGNMENT;
+                    stConnectData.ucDeviceFlg = CondDeviceTest_DeviceFlg.Label_Assignned_Device;
                 }
             }
 
@@ -1192,13 +1192,13 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                     // The POU file, assigned device and comment are not stored in the file. They
                     // stay empty here and are filled by CompleteReadFileData.
                     stData.strPouFile = string.Empty;
-                    stData.strPouName = strEachLabel[APPSETTING_STR.INDEX_IN_STR_PUO_NAME];
-                    stData.strStepNo = strEachLabel[APPSETTING_STR.INDEX_IN_STR_STEPNO];
-                    stData.strLabelDevice = strEachLabel[APPSETTING_STR.INDEX_IN_STR_LABEL_DEVICE];
+                    stData.strPouName = strEachLabel[ConfirmFileDataIndex.IndexPouName];
+                    stData.strStepNo = strEachLabel[ConfirmFileDataIndex.IndexStepNo];
+                    stData.strLabelDevice = strEachLabel[ConfirmFileDataIndex.IndexLabelDevice];
                     stData.strAssignedDevice = string.Empty;
-                    stData.strDataType = strEachLabel[APPSETTING_STR.INDEX_IN_STR_DATATYPE];
-                    stData.strSettingValue = strEachLabel[APPSETTING_STR.INDEX_IN_STR_SETTINGVALUE];
-                    stData.strOperationTiming = strEachLabel[APPSETTING_STR.INDEX_IN_STR_OPERATION_TIMING];
+                    stData.strDataType = strEachLabel[ConfirmFileDataIndex.IndexDataType];
+                    stData.strSettingValue = strEachLabel[ConfirmFileDataIndex.IndexSettingValue];
+                    stData.strOperationTiming = strEachLabel[ConfirmFileDataIndex.IndexOperationTiming];
                     stData.strComment = String.Empty;
                     iDispMax++;
                     stDisplayDataList.Add(stData);
@@ -1243,7 +1243,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                     break;
                 }
 
-                // The column order must agree with the INDEX_IN_STR_* indices used by
+                // The column order must agree with the ConfirmFileDataIndex indices used by
                 // GetReadFileData. The assigned device and comment are left out and rebuilt on
                 // read.
                 strUwrData = stData.strPouName;

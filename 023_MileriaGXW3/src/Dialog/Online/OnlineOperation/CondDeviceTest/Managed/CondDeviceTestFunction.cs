@@ -915,7 +915,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
             bool bSystemStructFlag = IsSystemStructLabelMember(stDisplayData.strPouName, stDisplayData.strLabelDevice, out tempIndexer);
 
             //構造体メンバーラベルはデバイスと同じチェックする
-            if ((byte)Indexer.IndexerC == tempIndexer)
+            if (SystemStructMemberByte.C == tempIndexer)
             {
                 return (int)CondDeviceErrorCode.CDE_ERROR_CODE_FAILED;
             }
@@ -3873,21 +3873,21 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
             //★POU基づき、データベース情報を取るは
             if (!string.IsNullOrWhiteSpace(strPouName) && GetLocalLabelDB(strPouName, out cLabelDB))
             {
-                iLabelDBType = (int)LabelDataBaseType.LOCAL_LABEL;
+                iLabelDBType = LabelDBType.LocalLabelDB;
                 return true;
             }
 
             //POU名が空白のです場合、グローバルラベルデータベースから、ラベル情報を取る
             if (GetGlobalLabelDB(out cLabelDB))
             {
-                iLabelDBType = (int)LabelDataBaseType.GLOBAL_LABEL;
+                iLabelDBType = LabelDBType.GlobalLabelDB;
                 return true;
             }
 
             //グローバルラベルデータベースが見つからないだと、デフォルトローカルデータベースから、ラベル情報を取る
             if (GetDefaultLocalDB(out cLabelDB))
             {
-                iLabelDBType = (int)LabelDataBaseType.DEFAULT_LOCAL_LABEL;
+                iLabelDBType = LabelDBType.DefualtLocalLabelDB;
                 return true;
             }
 
@@ -4290,7 +4290,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
             }
 
             // デフォルトローカルラベルから取得した場合はデバイスになるか確認する
-            if ((int)LabelDataBaseType.DEFAULT_LOCAL_LABEL == iLabelDBType)
+            if (LabelDBType.DefualtLocalLabelDB == iLabelDBType)
             {
                 // Through the default local database only devices are accepted, and labels return
                 // null. Local devices are also refused, whether the Device marks itself local or
@@ -4993,7 +4993,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
         {
             bool bRiu = false;
 
-            bSystemStructMemberType = (byte)Indexer.NothingIndexer;
+            bSystemStructMemberType = 0;   // none of SystemStructMemberByte S, C, N
 
             // 指定されたラベルを変数情報に変換する
             InstanceMember curVarInst = GetVariable(strPouName, strLabel) as InstanceMember;
@@ -5022,17 +5022,17 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
             // indexer.
             if ("S" == cMemberLabelInfo.Name.ToUpper(GXW3CultureInfo.CurrentCulture))
             {
-                bSystemStructMemberType = (byte)Indexer.IndexerS;
+                bSystemStructMemberType = SystemStructMemberByte.S;
                 bRiu = true;
             }
             else if ("N" == cMemberLabelInfo.Name.ToUpper(GXW3CultureInfo.CurrentCulture))
             {
-                bSystemStructMemberType = (byte)Indexer.IndexerN;
+                bSystemStructMemberType = SystemStructMemberByte.N;
                 bRiu = true;
             }
             else if ("C" == cMemberLabelInfo.Name.ToUpper(GXW3CultureInfo.CurrentCulture))
             {
-                bSystemStructMemberType = (byte)Indexer.IndexerC;
+                bSystemStructMemberType = SystemStructMemberByte.C;
                 bRiu = true;
             }
             else
