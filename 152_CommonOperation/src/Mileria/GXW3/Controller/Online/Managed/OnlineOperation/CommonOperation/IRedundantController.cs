@@ -335,5 +335,18 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation
         /// int.
         /// </summary>
         int ShowNaviErrorMessage(uint uiErrCode);
+
+        /// <summary>
+        /// A/B系切替え: makes the connected CPU system A (0) or system B (1); the other CPU of the
+        /// pair takes the other system. Nonzero when the target is no redundant CPU or the system is
+        /// neither.
+        /// </summary>
+        uint SetDuplexCpuSystem(int lSystem);
+
+        /// <summary>
+        /// The connected unit's LED states, one per LED in the unit's LED order (0 off, 1 on, 2
+        /// flashing), added to lpusLEDStatus. Nonzero when they can't be read.
+        /// </summary>
+        uint GetCpuLEDStatus(List<ushort> lpusLEDStatus);
     }
 }
