@@ -74,6 +74,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 			OFFSETGAIN_MODE_UNKNOWN     = 0,                                    //不明;
 			OFFSETGAIN_MODE_STANDARD    = 1,                                    //標準;
 			OFFSETGAIN_MODE_OFFSETGAIN  = 2,                                    //オフセットゲイン;
+			OFFSETGAIN_MODE_ERROR       = 3,                                    // error mode (named by the FXV unit dialogs of 265);
 		}
 
 		///<summary>
@@ -1649,6 +1650,17 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 			}
 			return true;
 
+		}
+
+		// The channel selection as a bit map (bit i = channel i + 1), for the FXV unit dialogs of 265.
+		public OFFSETGAIN_RESULT SetOGSetRangeSelect(uint wSetValue, ushort chSelect)
+		{
+			BitArray flags = new BitArray(dINTELLIOFFSETGAIN_MAX_CH);
+			for (int i = 0; i < dINTELLIOFFSETGAIN_MAX_CH; i++)
+			{
+				flags[i] = 0 != (chSelect & (1 << i));
+			}
+			return SetOGSetRangeSelect(wSetValue, flags) ? OFFSETGAIN_RESULT.OFFSETGAIN_RESULT_SUCCESS : OFFSETGAIN_RESULT.OFFSETGAIN_RESULT_FAILURE;
 		}
 
 		// オフセットゲイン設定確認を変更する    

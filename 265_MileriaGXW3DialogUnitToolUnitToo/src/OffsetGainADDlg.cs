@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;
+using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainTypeR;
+using Mileria.GXW3.Dialog.UnitTool.Common.Managed;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainUnitTypeFXV
 {

@@ -2,7 +2,8 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitDiag;
+using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainTypeR;
+using Mileria.GXW3.Dialog.UnitTool.Common.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
 
