@@ -1,4 +1,4 @@
-namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurningTypeFXV
+﻿namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurningTypeFXV
 {
     /// <summary>
     /// シーケンサの入出力対象
@@ -222,7 +222,10 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         /// <summary>
         /// 入力範囲
         /// </summary>
-        INPUTRANGE = 7
+        INPUTRANGE = 7,
+
+        // a value shown as text, with no unit to strip (named by the tuning dialog)
+        STRING = 8
     };
 
     /// <summary>

@@ -41,117 +41,117 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         {
             Mileria.GXW3.Resource.StringTable.Managed.StringTable m_Str = Mileria.GXW3.Resource.StringTable.Managed.StringTable.CreateStringTable(this);
 
-            this.m_HeatProportionalBand.m_category = State.CATEGORY.CTRL_PARAM;
+            this.m_HeatProportionalBand.m_category = CATEGORY.CTRL_PARAM;
             this.m_HeatProportionalBand.m_szParamName = m_Str.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)2002065);
-            this.m_HeatProportionalBand.m_data_Type = State.DATATYPE.UNSIGNED_WORD;
-            this.m_HeatProportionalBand.m_deviceType = State.DEVICE_TYPE.DEVICE_U;
+            this.m_HeatProportionalBand.m_data_Type = DATATYPE.UNSIGNED_WORD;
+            this.m_HeatProportionalBand.m_deviceType = DEVICE_TYPE.DEVICE_U;
             // Heat and cool items sit at separate addresses (431 and 439 for the proportional
             // bands). Each one is read or written on its own, so two items must not share an
             // address.
             this.m_HeatProportionalBand.m_iAddress = 431;
-            this.m_HeatProportionalBand.m_engUnit = State.ENG_UNIT.PERCENT;
-            this.m_HeatProportionalBand.m_minInc = State.MIN_INC.FIRST_PLACE;
-            this.m_HeatProportionalBand.m_access = State.ACCESS.RW;
+            this.m_HeatProportionalBand.m_engUnit = ENG_UNIT.PERCENT;
+            this.m_HeatProportionalBand.m_minInc = MIN_INC.FIRST_PLACE;
+            this.m_HeatProportionalBand.m_access = ACCESS.RW;
             this.m_HeatProportionalBand.m_Dictionary_ComboVal = null;
-            this.m_HeatProportionalBand.m_commflg = State.COMMON_DATA_FLG.FALSE;
-            this.m_HeatProportionalBand.m_chart_Type = State.CHART_TYPE.MONITOR;
-            this.m_HeatProportionalBand.m_protWay = State.PROT_WAY.NORMAL;
+            this.m_HeatProportionalBand.m_commflg = COMMON_DATA_FLG.FALSE;
+            this.m_HeatProportionalBand.m_chart_Type = CHART_TYPE.MONITOR;
+            this.m_HeatProportionalBand.m_protWay = PROT_WAY.NORMAL;
             this.m_HeatProportionalBand.m_szVariableName = "HeatProportionalBand";
             this.m_HeatProportionalBand.m_index = INDEX.CP_Ph;
 
-            this.m_CoolProportionalBand.m_category = State.CATEGORY.CTRL_PARAM;
+            this.m_CoolProportionalBand.m_category = CATEGORY.CTRL_PARAM;
             this.m_CoolProportionalBand.m_szParamName = m_Str.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)2002066);
-            this.m_CoolProportionalBand.m_data_Type = State.DATATYPE.UNSIGNED_WORD;
-            this.m_CoolProportionalBand.m_deviceType = State.DEVICE_TYPE.DEVICE_U;
+            this.m_CoolProportionalBand.m_data_Type = DATATYPE.UNSIGNED_WORD;
+            this.m_CoolProportionalBand.m_deviceType = DEVICE_TYPE.DEVICE_U;
             this.m_CoolProportionalBand.m_iAddress = 439;
-            this.m_CoolProportionalBand.m_engUnit = State.ENG_UNIT.PERCENT;
-            this.m_CoolProportionalBand.m_minInc = State.MIN_INC.FIRST_PLACE;
-            this.m_CoolProportionalBand.m_access = State.ACCESS.RW;
+            this.m_CoolProportionalBand.m_engUnit = ENG_UNIT.PERCENT;
+            this.m_CoolProportionalBand.m_minInc = MIN_INC.FIRST_PLACE;
+            this.m_CoolProportionalBand.m_access = ACCESS.RW;
             this.m_CoolProportionalBand.m_Dictionary_ComboVal = null;
-            this.m_CoolProportionalBand.m_commflg = State.COMMON_DATA_FLG.FALSE;
-            this.m_CoolProportionalBand.m_chart_Type = State.CHART_TYPE.MONITOR;
-            this.m_CoolProportionalBand.m_protWay = State.PROT_WAY.NORMAL;
+            this.m_CoolProportionalBand.m_commflg = COMMON_DATA_FLG.FALSE;
+            this.m_CoolProportionalBand.m_chart_Type = CHART_TYPE.MONITOR;
+            this.m_CoolProportionalBand.m_protWay = PROT_WAY.NORMAL;
             this.m_CoolProportionalBand.m_szVariableName = "CoolProportionalBand";
             this.m_CoolProportionalBand.m_index = INDEX.CP_Pc;
 
-            this.m_HeatOperationAmount.m_category = State.CATEGORY.CTRL_PARAM;
+            this.m_HeatOperationAmount.m_category = CATEGORY.CTRL_PARAM;
             this.m_HeatOperationAmount.m_szParamName = m_Str.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)2002067);
             // Operation amounts are signed words, while the proportional bands are unsigned.
             // Changing the data type changes how the raw word is read back as a value.
-            this.m_HeatOperationAmount.m_data_Type = State.DATATYPE.SIGNED_WORD;
-            this.m_HeatOperationAmount.m_deviceType = State.DEVICE_TYPE.DEVICE_U;
+            this.m_HeatOperationAmount.m_data_Type = DATATYPE.SIGNED_WORD;
+            this.m_HeatOperationAmount.m_deviceType = DEVICE_TYPE.DEVICE_U;
             this.m_HeatOperationAmount.m_iAddress = 403;
-            this.m_HeatOperationAmount.m_engUnit = State.ENG_UNIT.PERCENT;
-            this.m_HeatOperationAmount.m_minInc = State.MIN_INC.FIRST_PLACE;
+            this.m_HeatOperationAmount.m_engUnit = ENG_UNIT.PERCENT;
+            this.m_HeatOperationAmount.m_minInc = MIN_INC.FIRST_PLACE;
             // Operation amounts are read only: they are monitored values and are never written to
             // the module.
-            this.m_HeatOperationAmount.m_access = State.ACCESS.READ;
+            this.m_HeatOperationAmount.m_access = ACCESS.READ;
             this.m_HeatOperationAmount.m_Dictionary_ComboVal = null;
-            this.m_HeatOperationAmount.m_commflg = State.COMMON_DATA_FLG.FALSE;
-            this.m_HeatOperationAmount.m_chart_Type = State.CHART_TYPE.MONITOR;
-            this.m_HeatOperationAmount.m_protWay = State.PROT_WAY.NORMAL;
+            this.m_HeatOperationAmount.m_commflg = COMMON_DATA_FLG.FALSE;
+            this.m_HeatOperationAmount.m_chart_Type = CHART_TYPE.MONITOR;
+            this.m_HeatOperationAmount.m_protWay = PROT_WAY.NORMAL;
             this.m_HeatOperationAmount.m_szVariableName = "HeatOperationAmount";
             this.m_HeatOperationAmount.m_index = INDEX.CP_MVh;
 
-            this.m_CoolOperationAmount.m_category = State.CATEGORY.CTRL_PARAM;
+            this.m_CoolOperationAmount.m_category = CATEGORY.CTRL_PARAM;
             this.m_CoolOperationAmount.m_szParamName = m_Str.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)2002068);
-            this.m_CoolOperationAmount.m_data_Type = State.DATATYPE.SIGNED_WORD;
-            this.m_CoolOperationAmount.m_deviceType = State.DEVICE_TYPE.DEVICE_U;
+            this.m_CoolOperationAmount.m_data_Type = DATATYPE.SIGNED_WORD;
+            this.m_CoolOperationAmount.m_deviceType = DEVICE_TYPE.DEVICE_U;
             this.m_CoolOperationAmount.m_iAddress = 408;
-            this.m_CoolOperationAmount.m_engUnit = State.ENG_UNIT.PERCENT;
-            this.m_CoolOperationAmount.m_minInc = State.MIN_INC.FIRST_PLACE;
-            this.m_CoolOperationAmount.m_access = State.ACCESS.READ;
+            this.m_CoolOperationAmount.m_engUnit = ENG_UNIT.PERCENT;
+            this.m_CoolOperationAmount.m_minInc = MIN_INC.FIRST_PLACE;
+            this.m_CoolOperationAmount.m_access = ACCESS.READ;
             this.m_CoolOperationAmount.m_Dictionary_ComboVal = null;
-            this.m_CoolOperationAmount.m_commflg = State.COMMON_DATA_FLG.FALSE;
-            this.m_CoolOperationAmount.m_chart_Type = State.CHART_TYPE.MONITOR;
-            this.m_CoolOperationAmount.m_protWay = State.PROT_WAY.NORMAL;
+            this.m_CoolOperationAmount.m_commflg = COMMON_DATA_FLG.FALSE;
+            this.m_CoolOperationAmount.m_chart_Type = CHART_TYPE.MONITOR;
+            this.m_CoolOperationAmount.m_protWay = PROT_WAY.NORMAL;
             this.m_CoolOperationAmount.m_szVariableName = "CoolOperationAmount";
             this.m_CoolOperationAmount.m_index = INDEX.CP_MVc;
 
-            this.m_HeatControlCycle.m_category = State.CATEGORY.CTRL_PARAM;
+            this.m_HeatControlCycle.m_category = CATEGORY.CTRL_PARAM;
             this.m_HeatControlCycle.m_szParamName = m_Str.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)2002069);
-            this.m_HeatControlCycle.m_data_Type = State.DATATYPE.SIGNED_WORD;
-            this.m_HeatControlCycle.m_deviceType = State.DEVICE_TYPE.DEVICE_U;
+            this.m_HeatControlCycle.m_data_Type = DATATYPE.SIGNED_WORD;
+            this.m_HeatControlCycle.m_deviceType = DEVICE_TYPE.DEVICE_U;
             this.m_HeatControlCycle.m_iAddress = 504;
-            this.m_HeatControlCycle.m_engUnit = State.ENG_UNIT.SECOND;
+            this.m_HeatControlCycle.m_engUnit = ENG_UNIT.SECOND;
             // Control cycles are whole seconds, so MIN_INC.ZERO gives no decimal places. The
             // percentage items use FIRST_PLACE, one decimal place.
-            this.m_HeatControlCycle.m_minInc = State.MIN_INC.ZERO;
-            this.m_HeatControlCycle.m_access = State.ACCESS.RW;
+            this.m_HeatControlCycle.m_minInc = MIN_INC.ZERO;
+            this.m_HeatControlCycle.m_access = ACCESS.RW;
             this.m_HeatControlCycle.m_Dictionary_ComboVal = null;
-            this.m_HeatControlCycle.m_commflg = State.COMMON_DATA_FLG.FALSE;
-            this.m_HeatControlCycle.m_chart_Type = State.CHART_TYPE.MONITOR;
-            this.m_HeatControlCycle.m_protWay = State.PROT_WAY.NORMAL;
+            this.m_HeatControlCycle.m_commflg = COMMON_DATA_FLG.FALSE;
+            this.m_HeatControlCycle.m_chart_Type = CHART_TYPE.MONITOR;
+            this.m_HeatControlCycle.m_protWay = PROT_WAY.NORMAL;
             this.m_HeatControlCycle.m_szVariableName = "HeatControlCycle";
             this.m_HeatControlCycle.m_index = INDEX.CP_HeatCtrlOutputCycle;
 
-            this.m_CoolControlCycle.m_category = State.CATEGORY.CTRL_PARAM;
+            this.m_CoolControlCycle.m_category = CATEGORY.CTRL_PARAM;
             this.m_CoolControlCycle.m_szParamName = m_Str.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)2002070);
-            this.m_CoolControlCycle.m_data_Type = State.DATATYPE.SIGNED_WORD;
-            this.m_CoolControlCycle.m_deviceType = State.DEVICE_TYPE.DEVICE_U;
+            this.m_CoolControlCycle.m_data_Type = DATATYPE.SIGNED_WORD;
+            this.m_CoolControlCycle.m_deviceType = DEVICE_TYPE.DEVICE_U;
             this.m_CoolControlCycle.m_iAddress = 522;
-            this.m_CoolControlCycle.m_engUnit = State.ENG_UNIT.SECOND;
-            this.m_CoolControlCycle.m_minInc = State.MIN_INC.ZERO;
-            this.m_CoolControlCycle.m_access = State.ACCESS.RW;
+            this.m_CoolControlCycle.m_engUnit = ENG_UNIT.SECOND;
+            this.m_CoolControlCycle.m_minInc = MIN_INC.ZERO;
+            this.m_CoolControlCycle.m_access = ACCESS.RW;
             this.m_CoolControlCycle.m_Dictionary_ComboVal = null;
-            this.m_CoolControlCycle.m_commflg = State.COMMON_DATA_FLG.FALSE;
-            this.m_CoolControlCycle.m_chart_Type = State.CHART_TYPE.MONITOR;
-            this.m_CoolControlCycle.m_protWay = State.PROT_WAY.NORMAL;
+            this.m_CoolControlCycle.m_commflg = COMMON_DATA_FLG.FALSE;
+            this.m_CoolControlCycle.m_chart_Type = CHART_TYPE.MONITOR;
+            this.m_CoolControlCycle.m_protWay = PROT_WAY.NORMAL;
             this.m_CoolControlCycle.m_szVariableName = "CoolControlCycle";
             this.m_CoolControlCycle.m_index = INDEX.CP_CoolCtrlOutputCycle;
 
 
-            this.m_HeatTransistorFlg.m_category = State.CATEGORY.CTRL_PARAM;
+            this.m_HeatTransistorFlg.m_category = CATEGORY.CTRL_PARAM;
             this.m_HeatTransistorFlg.m_szParamName = m_Str.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)2002061);
-            this.m_HeatTransistorFlg.m_data_Type = State.DATATYPE.WORD_SELECT_BIT;
-            this.m_HeatTransistorFlg.m_deviceType = State.DEVICE_TYPE.DEVICE_U;
+            this.m_HeatTransistorFlg.m_data_Type = DATATYPE.WORD_SELECT_BIT;
+            this.m_HeatTransistorFlg.m_deviceType = DEVICE_TYPE.DEVICE_U;
             this.m_HeatTransistorFlg.m_iAddress = 405;
             // The flag is a single bit of the word at this address: WORD_SELECT_BIT selects bit 0
             // of word 405, so the other bits of that word are ignored for this item.
             this.m_HeatTransistorFlg.m_iBitPos = 0;
-            this.m_HeatTransistorFlg.m_engUnit = State.ENG_UNIT.NONE;
-            this.m_HeatTransistorFlg.m_minInc = State.MIN_INC.ZERO;
-            this.m_HeatTransistorFlg.m_access = State.ACCESS.READ;
+            this.m_HeatTransistorFlg.m_engUnit = ENG_UNIT.NONE;
+            this.m_HeatTransistorFlg.m_minInc = MIN_INC.ZERO;
+            this.m_HeatTransistorFlg.m_access = ACCESS.READ;
             // Unlike the other parameters, the combo dictionary is filled here rather than set to
             // null, so this relies on the Data base class having already created it; a null
             // dictionary would throw during construction.
@@ -159,31 +159,31 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             // Keys 0 and 1 cover both states of a single bit, so the combo box has an entry for
             // every value this flag can take.
             this.m_HeatTransistorFlg.m_Dictionary_ComboVal.Add(1, m_Str.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)2001005));
-            this.m_HeatTransistorFlg.m_commflg = State.COMMON_DATA_FLG.FALSE;
+            this.m_HeatTransistorFlg.m_commflg = COMMON_DATA_FLG.FALSE;
             // The transistor flags are charted as I/O signals, not as monitor trends, because each
             // one holds only the two states listed in its combo dictionary.
-            this.m_HeatTransistorFlg.m_chart_Type = State.CHART_TYPE.IOSIGNAL;
-            this.m_HeatTransistorFlg.m_protWay = State.PROT_WAY.NORMAL;
+            this.m_HeatTransistorFlg.m_chart_Type = CHART_TYPE.IOSIGNAL;
+            this.m_HeatTransistorFlg.m_protWay = PROT_WAY.NORMAL;
             this.m_HeatTransistorFlg.m_szVariableName = "HeatTransistorFlg";
             this.m_HeatTransistorFlg.m_index = INDEX.CP_HeatTransOutputF;
 
 
-            this.m_CoolTransistorFlg.m_category = State.CATEGORY.CTRL_PARAM;
+            this.m_CoolTransistorFlg.m_category = CATEGORY.CTRL_PARAM;
             this.m_CoolTransistorFlg.m_szParamName = m_Str.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)2002063);
-            this.m_CoolTransistorFlg.m_data_Type = State.DATATYPE.WORD_SELECT_BIT;
-            this.m_CoolTransistorFlg.m_deviceType = State.DEVICE_TYPE.DEVICE_U;
+            this.m_CoolTransistorFlg.m_data_Type = DATATYPE.WORD_SELECT_BIT;
+            this.m_CoolTransistorFlg.m_deviceType = DEVICE_TYPE.DEVICE_U;
             this.m_CoolTransistorFlg.m_iAddress = 410;
             // Same layout as the heat flag: bit 0 of the word at 410 holds the cool-side state,
             // and the other bits are not read for this item.
             this.m_CoolTransistorFlg.m_iBitPos = 0;
-            this.m_CoolTransistorFlg.m_engUnit = State.ENG_UNIT.NONE;
-            this.m_CoolTransistorFlg.m_minInc = State.MIN_INC.ZERO;
-            this.m_CoolTransistorFlg.m_access = State.ACCESS.READ;
+            this.m_CoolTransistorFlg.m_engUnit = ENG_UNIT.NONE;
+            this.m_CoolTransistorFlg.m_minInc = MIN_INC.ZERO;
+            this.m_CoolTransistorFlg.m_access = ACCESS.READ;
             this.m_CoolTransistorFlg.m_Dictionary_ComboVal.Add(0, m_Str.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)2001004));
             this.m_CoolTransistorFlg.m_Dictionary_ComboVal.Add(1, m_Str.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)2001005));
-            this.m_CoolTransistorFlg.m_commflg = State.COMMON_DATA_FLG.FALSE;
-            this.m_CoolTransistorFlg.m_chart_Type = State.CHART_TYPE.IOSIGNAL;
-            this.m_CoolTransistorFlg.m_protWay = State.PROT_WAY.NORMAL;
+            this.m_CoolTransistorFlg.m_commflg = COMMON_DATA_FLG.FALSE;
+            this.m_CoolTransistorFlg.m_chart_Type = CHART_TYPE.IOSIGNAL;
+            this.m_CoolTransistorFlg.m_protWay = PROT_WAY.NORMAL;
             this.m_CoolTransistorFlg.m_szVariableName = "CoolTransistorFlg";
             this.m_CoolTransistorFlg.m_index = INDEX.CP_CoolTransOutputF;
 

@@ -225,7 +225,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             string strAccess;
             // Unknown access values give an empty cell. RW shows the same string as the column 2
             // caption.
-            if (eAccess == ACCESS.READ_ONLY)
+            if (eAccess == ACCESS.READ)
             {
                 strAccess = m_stringTable.GetString(GXW3StringID.MonRegistDlg_bindColAccessRead);
             }
@@ -1058,7 +1058,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         /// </summary>
         /// <param name="controlMode">制御モード</param>
         /// <param name="controlState">制御モードに応じたState</param>
-        private void GetControlState(Int16 controlMode, out State controlState)
+        internal static void GetControlState(Int16 controlMode, out State controlState)
         {
             // The four normal modes and any unknown mode use NormalStateTypeFXV; the four
             // heat/cool modes use HeatCoolStateTypeFXV. Every call creates a new State.

@@ -879,7 +879,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             foreach (GRID_DATA gridData in m_stMonParamGridDataList)
             {
                 double doTemp = 0.0;
-                if (gridData.ParamData.chart_Type != CHART_TYPE.ANALOG_AXIS)
+                if (gridData.ParamData.chart_Type != CHART_TYPE.MONITOR)
                 {
                     // Non-analog values are plotted raw as integers on the I/O chart. Analog
                     // values are scaled by 10^-minInc first, so 1234 with minInc 1 plots as 123.4.

@@ -441,7 +441,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         /// <param name="stringId">文言ID</param>
         public void ShowInfoMessage(GXW3StringID stringId)
         {
-            string Title = m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME);
+            string Title = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME);
 
             MessageBox.Show(m_stringTable.GetString((GXW3StringID)stringId), Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
@@ -452,7 +452,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         /// <param name="stringId">文言ID</param>
         private DialogResult ShowExclamationMessage(GXW3StringID stringId)
         {
-            string Title = m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME);
+            string Title = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME);
 
             return MessageBox.Show(m_stringTable.GetString((GXW3StringID)stringId), Title, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
         }

@@ -508,7 +508,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 
                     Series.Color = param.ParamData.monitorColor;
                     // I/O信号の判定
-                    if (Chart_Type.IO == param.ParamData.chart_Type)
+                    if (CHART_TYPE.IOSIGNAL == param.ParamData.chart_Type)
                     {
                         // I/O signals always use the primary axis of the I/O chart, whatever axis
                         // was chosen above, and are drawn as a step line.

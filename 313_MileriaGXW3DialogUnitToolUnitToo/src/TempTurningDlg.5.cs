@@ -301,7 +301,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                                     ST_COLUMN_INFO Columns = new ST_COLUMN_INFO(iCh, szTargetName, item.Value.m_category, item.Value.m_chart_Type, bAppendInfo);
                                     tmpColInfo.Add(Columns);
 
-                                    if (item.Value.m_chart_Type == CHART_TYPE.IO)
+                                    if (item.Value.m_chart_Type == CHART_TYPE.IOSIGNAL)
                                     {
                                         series.YAxisType = AxisType.Primary;
                                         series.ChartType = SeriesChartType.StepLine;
@@ -410,7 +410,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         int iColorArgb = tmpColInfo[postion - 1].iColorArgb;
                         bool bVisible = tmpColInfo[postion - 1].bVisible;
                         
-                        if (chartType == CHART_TYPE.IO)
+                        if (chartType == CHART_TYPE.IOSIGNAL)
                         {
                             m_chart_IOSignal.Series[iSerSignal].Points.Add(newPoint);
 

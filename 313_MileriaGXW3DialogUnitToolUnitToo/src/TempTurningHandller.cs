@@ -790,7 +790,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                     var stringTable = StringTable.CreateStringTable(this);
                     System.Windows.Forms.MessageBox.Show(
                         stringTable.GetString(id),
-                        stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME),
+                        stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME),
                         System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk
                         );
 

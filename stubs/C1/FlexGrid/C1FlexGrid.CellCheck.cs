@@ -55,6 +55,7 @@ namespace C1.Win.C1FlexGrid
             if (validate.Cancel) return;
             SetCellCheck(r, c, next);
             AfterEdit?.Invoke(this, new RowColEventArgs(r, c));
+            CellChecked?.Invoke(this, new RowColEventArgs(r, c));
         }
 
         private void DrawCellCheck(Graphics g, int r, int c, Rectangle rect)

@@ -184,7 +184,7 @@ namespace C1.Win.C1FlexGrid
         }
     }
 
-    public class GridTree
+    public partial class GridTree
     {
         private readonly C1FlexGrid grid;
         internal GridTree(C1FlexGrid grid) { this.grid = grid; }
@@ -216,7 +216,7 @@ namespace C1.Win.C1FlexGrid
         public int Indent { get; set; } = 12;
     }
 
-    public struct CellRange
+    public partial struct CellRange
     {
         internal C1FlexGrid Grid;
         public int r1, c1, r2, c2;
