@@ -4,11 +4,12 @@ using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using DG = Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainDGTypeR;
 using TypeL = Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainTypeL;
 using TypeR = Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainTypeR;
+using TempTurningFXV = Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurningTypeFXV;
 using UnitTypeFXV = Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.OffsetGainUnitTypeFXV;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Proxy
 {
-	// The offset/gain dialogs (R type: 261, L type: 057, DG: 262, FXV unit type: 265) and the built-in monitor (012) as the main
+	// The offset/gain dialogs (R type: 261, L type: 057, DG: 262, FXV unit type: 265), the built-in monitor (012) and the FXV temperature tuning (313) as the main
 	// window opens them (ChildFrame "UnitToolOperation I<Name>"): each selects its unit and checks
 	// its mode in Initialize first; when that fails the screen closes. The offset/gain names carry
 	// their type, since both families hold an OffsetGainDADlg.
@@ -118,6 +119,19 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Proxy
 	}
 
 	public class OffsetGainDADlgUnitTypeFXVProxy : UnitTypeFXV.OffsetGainDADlg, IDialogProviderProxy
+	{
+		protected override void OnLoad(EventArgs e)
+		{
+			if (!Initialize())
+			{
+				BeginInvoke(new Action(Close));
+				return;
+			}
+			base.OnLoad(e);
+		}
+	}
+
+	public class TempTurningDlgTypeFXVProxy : TempTurningFXV.TempTurningDlg, IDialogProviderProxy
 	{
 		protected override void OnLoad(EventArgs e)
 		{
