@@ -89,10 +89,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
         /// <param></param>
         public void Dispose()
         {
-            // Dispose calls Delete on the object Initialize created. On an instance whose
-            // Initialize never reached the profile-data step, m_ProfileData is null, so this
-            // throws NullReferenceException.
-            this.m_ProfileData.Delete();
+            // Dispose calls Delete on the object Initialize created; an instance whose
+            // Initialize never reached the profile-data step has none to delete.
+            this.m_ProfileData?.Delete();
         }
 
         /// <summary>

@@ -135,7 +135,19 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Proxy
 	{
 		protected override void OnLoad(EventArgs e)
 		{
-			if (!Initialize())
+			// The dialog reads its unit's input ranges from the open project's unit profile; with
+			// no project open the range list stays empty and Initialize stops on it: the screen
+			// then closes as after a failed Initialize, instead of taking the main window down.
+			bool initialized;
+			try
+			{
+				initialized = Initialize();
+			}
+			catch (ArgumentOutOfRangeException)
+			{
+				initialized = false;
+			}
+			if (!initialized)
 			{
 				BeginInvoke(new Action(Close));
 				return;

@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace System.Windows.Forms.DataVisualization.Charting
 {
-    public class Chart : Control, ISupportInitialize
+    public partial class Chart : Control, ISupportInitialize
     {
         public Chart()
         {
@@ -31,13 +31,14 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             base.OnPaint(e);
             if (ChartAreas.Count == 0) return;
-            List<object> xs = Series.SelectMany(s => s.Points).Select(p => p.XValue).Distinct().ToList();
+            if (DrawLines(e.Graphics)) return;
+            List<object> xs = Series.SelectMany(s => s.Points).Select(p => p.XKey).Distinct().ToList();
             if (xs.Count == 0) return;
             Rectangle area = new Rectangle(4, 4, Width - 8, Height - 8);
             float colWidth = area.Width / (float)xs.Count;
             for (int x = 0; x < xs.Count; x++)
             {
-                var bars = Series.Select(s => new { s, p = s.Points.FirstOrDefault(p => Equals(p.XValue, xs[x])) }).Where(b => b.p != null).ToList();
+                var bars = Series.Select(s => new { s, p = s.Points.FirstOrDefault(p => Equals(p.XKey, xs[x])) }).Where(b => b.p != null).ToList();
                 bool stacked = bars.Any(b => b.s.ChartType == SeriesChartType.StackedColumn100);
                 double total = stacked ? bars.Sum(b => Math.Max(0, b.p.YValues[0])) : bars.Max(b => Math.Max(0, b.p.YValues[0]));
                 if (total <= 0) continue;
@@ -55,7 +56,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
-    public class ChartArea
+    public partial class ChartArea
     {
         public string Name { get; set; }
     }
@@ -64,10 +65,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         Point,
         Column,
-        StackedColumn100
+        StackedColumn100,
+        Line,
+        StepLine,
+        FastLine
     }
 
-    public class Series
+    public partial class Series
     {
         public Series() : this("") { }
 
@@ -115,14 +119,19 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
-    public class DataPoint
+    public partial class DataPoint
     {
-        public object XValue { get; private set; }
+        /// <summary>The X value as given (a category name or a number), by which columns are grouped.</summary>
+        internal object XKey { get; private set; }
+        /// <summary>The X value as a number: a date's OLE date, a number itself, 0 for a category name.</summary>
+        public double XValue { get; private set; }
         public double[] YValues { get; private set; } = new double[] { 0 };
 
         public void SetValueXY(object xValue, params object[] yValue)
         {
-            XValue = xValue;
+            XKey = xValue;
+            XValue = xValue is DateTime ? ((DateTime)xValue).ToOADate()
+                : xValue is string ? 0 : Convert.ToDouble(xValue, System.Globalization.CultureInfo.InvariantCulture);
             YValues = yValue.Select(y => Convert.ToDouble(y, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
         }
     }
