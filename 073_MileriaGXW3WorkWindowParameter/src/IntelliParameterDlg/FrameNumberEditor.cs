@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Resource.Common;
+using StringID = Mileria.GXW3.Resource.Common.StringID;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.WorkWindow.Device.Comment.Editor;
 using Mileria.GXW3.Standard.Managed;

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
-using Mileria.GXW3.WorkWindow.Parameter.ISpecialToolDialog;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.WorkWindow.Parameter.UserRegistFrameEditor;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Intelli.FrameNumberEditor
 {
