@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg.PosiSpeed;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 {
@@ -39,7 +38,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
         public PosiSpeedCalcExceptionFXV(ERROR_NO iErrorNo)
         {
             m_lpUnitData = null;
-            m_iAxis = PosiCommonFXV.SRCH_AXIS_NO.AXIS_1;
+            m_iAxis = PosiCommonFXV.SRCH_AXIS_NO.SRCH_AXIS1;
             m_iErrorNo = iErrorNo;
             m_dwTime = TIME_DEFAULT_VALUE;
             m_dwDistance = DISTANCE_DEFAULT_VALUE;
