@@ -88,7 +88,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
       this.mainGrid.AllowDragging = C1.Win.C1FlexGrid.AllowDraggingEnum.None;
       this.mainGrid.AllowSorting = C1.Win.C1FlexGrid.AllowSortingEnum.None;
       this.mainGrid.AutoGenerateColumns = false;
-      this.mainGrid.ColumnInfo = "1,1,0,0,0,90,Columns:";
+      this.mainGrid.ColumnInfo = "4,1,0,0,0,90,Columns:";
       this.mainGrid.Location = new System.Drawing.Point(10, 65);
       this.mainGrid.Margin = new System.Windows.Forms.Padding(10);
       this.mainGrid.Name = "ParameterGrid";
