@@ -6,9 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using Mileria.GXW3.WorkWindow.Parameter.ConditionDataEditorFXV;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.WorkWindow.DataManager.ProjectFileData;
-using Mileria.GXW3.WorkWindow.DataManager.ProjectFileData.MonitorData;
-using Mileria.GXW3.Project.Manager.ProjectRecipe.IDataCtrl;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 {
