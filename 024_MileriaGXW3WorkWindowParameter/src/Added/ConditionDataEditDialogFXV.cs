@@ -195,7 +195,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
                 long[] values = { Condition.Param1, Condition.Param2, Condition.Param3, Condition.Param4 };
                 for (int i = 0; i < 4; i++) paramBoxes[i].Text = values[i].ToString();
                 MoniCtrlComboItem[] signals = SignalsOf(current);
-                if (signals != null) signalCombo.SelectedIndex = Array.FindIndex(signals, m => m.SigId == Condition.Param1);
+                if (signals != null) signalCombo.SelectedIndex = Math.Max(Array.FindIndex(signals, m => m.SigId == Condition.Param1), 0);
             }
         }
 
