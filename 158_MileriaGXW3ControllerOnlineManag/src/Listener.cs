@@ -106,7 +106,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.ModifyValueLog
                     AfterDefProc(this, Operation);
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
         }

@@ -13,6 +13,7 @@ using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.Action.Managed;
 using Version = Mileria.GXW3.AppEnvironment.Managed.Version;
 using System.Data;
+using SystemInfo = Mileria.GXW3.Entity.Managed.Base.SystemInfo;
 
 namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.ModifyValueLog
 {
@@ -560,7 +561,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.ModifyValueLog
             using (EntityProvider entProvider = new EntityProvider())
             {
                 IElement[] elements = ((IElement)entProvider.FindRoot("SystemInfo")).FindDescendants(SystemInfo.Types.SystemStatus);
-                m_slotIdProject = elements[0].Connect(m_sigHandler.CreateSlot(new CallBack(ProjectClosed), Events.ProjectClosed, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling));
+                m_slotIdProject = elements[0].Connect(m_sigHandler.CreateSlot(new CallBack(ProjectClosed), Events.ProjectClosed, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling));
             }
         }
 

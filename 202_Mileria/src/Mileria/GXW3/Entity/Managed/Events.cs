@@ -18,5 +18,10 @@ namespace Mileria.GXW3.Entity.Managed
         /// </summary>
         Changed = Updated,
         DataChanged = Updated,
+        /// <summary>
+        /// The project was closed (raised on the system status element). The database's slots
+        /// take the five kinds above; SignalHandler.CreateSlot hands this one on as Deleted.
+        /// </summary>
+        ProjectClosed = 6,
     }
 }
