@@ -32,5 +32,23 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
 
         /// <summary>The instance node tree of the label row RowID, keyed by row ID; false when the row is missing.</summary>
         bool GetInstanceNodes(ulong labelID, ulong rowID, bool autoAssignment, ref OrderedDictionary instanceNodeTree);
+
+        // The system label controller's (140) questions about the label rows tied to the system
+        // label database.
+
+        /// <summary>True when every row naming a system label has its relation to it set.</summary>
+        bool CheckSystemLabelRelation();
+
+        /// <summary>The (label list, row) pairs of the global label rows of the system structure structId.</summary>
+        bool GetReferenceSystemStructLabel(ulong structId, List<KeyValuePair<ulong, int>> lstReference);
+
+        /// <summary>How many rows of all global label lists hold a system label change not yet taken in (status Update).</summary>
+        void GetUnreflectSysLblAllCount(ref int allCount);
+
+        /// <summary>How many rows of the label list labelId hold a system label change not yet taken in.</summary>
+        void GetUnreflectSysLblCountToLabelId(ulong labelId, ref int count);
+
+        /// <summary>Appends, for the first column asked (label list, row, column), the column as the row holds it.</summary>
+        void SeeColumnData(List<IColumnData> lplstCol);
     }
 }

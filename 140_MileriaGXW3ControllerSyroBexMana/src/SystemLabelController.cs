@@ -230,7 +230,7 @@ public partial class SystemLabelController : ISystemLabelController, IService, I
                     return SystemLabelRegistStatus.None;
                 }
                 IColumnData colRegist = lbElem.CreateColumnData();
-                colRegist.ColumnID = (int)COLUMNID_LIST.SYSTEMLABEL_REGIST_FLAG;
+                colRegist.ColumnID = (int)COLUMNID_LIST.COLUMNID_REGISTSTATUS;
                 colRegist.LabelID = labelId;
                 // rowId is narrowed to int here and in SetUpdateTargetRegistStatusSystemLabel;
                 // values outside the int range wrap.

@@ -45,6 +45,12 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         SystemLabelRelationType_Unknown = 0x20000000,
         SystemLabelRelationType_Public,
         SystemLabelRelationType_Reference,
+        // The other version's relations (the system label controller, 140), appended: a row
+        // assigned directly, one assigned through a subscription (Subscribe or ReadOnly), and one
+        // that keeps no relation (VirtualOnly).
+        DirectAssing = 0x20000003,
+        Assing = 0x20000004,
+        NotRelatedRemain = 0x20000005,
 #pragma warning restore 1591
     }
 }

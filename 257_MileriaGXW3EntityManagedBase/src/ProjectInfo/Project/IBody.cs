@@ -384,6 +384,15 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
 		LREAL_COMMENT,
 		TIME_COMMENT,
 		STRING_COMMENT,
+		// The system label controller's (140) columns of a row registered to the system label
+		// database, appended: its object number and code, bit position, array data and network
+		// number, and how its registration object is given (Preregistration).
+		SYSTEMLABEL_OBJECT_NO,
+		SYSTEMLABEL_OBJECT_CODE,
+		SYSTEMLABEL_BIT_POS,
+		SYSTEMLABEL_ARRAY_DATA,
+		SYSTEMLABEL_NET_NO,
+		REGISTRATION_OBJ,
     }
 
 	/// <summary>
