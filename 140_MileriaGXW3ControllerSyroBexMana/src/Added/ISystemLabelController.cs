@@ -22,7 +22,9 @@ namespace Mileria.GXW3.Controller.SyroBex.Managed.SystemLabel
         SystemLabelResult SystemLabelInfoToUpDate();
         int GetAssignedCPU();
         void CheckConnectPath(int startCpu, int endCpu, string devName, int checkType, ref long retCode);
+        void SetSystemLabelChangeNotice(uint notice);
         uint GetSystemLabelChangeNotice();
+        int GetSystemStructMaxLineNo(ulong labelId);
         bool GetSystemLabelSynchroFlag();
         SystemLabelResult ConnectToMMS();
         bool CheckSystemLableChangeNotice();

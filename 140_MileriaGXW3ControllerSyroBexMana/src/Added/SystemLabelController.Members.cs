@@ -21,7 +21,7 @@ namespace Mileria.GXW3.Controller.SyroBex.Managed.SystemLabel
     public partial class SystemLabelController
     {
         /// <summary>Sets the system label element's change notice bits (0 clears them).</summary>
-        private void SetSystemLabelChangeNotice(uint notice)
+        public void SetSystemLabelChangeNotice(uint notice)
         {
             ISystemLabel systemLabel = GetISystemLabelElemnt();
             if (systemLabel != null)
@@ -45,7 +45,7 @@ namespace Mileria.GXW3.Controller.SyroBex.Managed.SystemLabel
         }
 
         /// <summary>The highest row number of the system structure's label list (0 when it has no rows).</summary>
-        private int GetSystemStructMaxLineNo(ulong labelId)
+        public int GetSystemStructMaxLineNo(ulong labelId)
         {
             int max = 0;
             using (EntityProvider entityProvider = new EntityProvider())
