@@ -35,7 +35,7 @@ using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.Utility.Managed.Translator.Mil;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
-using TalderoManager = Mileria.GXW3.Controller.Verification.Managed.MirrorValueExtractionTool.MirrorValueExtractionTool;
+using TalderoManager = Mileria.GXW3.Controller.Comparison.Managed.Comparers.TalderoManager;
 using Version = Mileria.GXW3.AppEnvironment.Managed.Version;
 using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 using OptionTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types;
@@ -77,6 +77,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Ladder
         protected ServiceProvider m_sProvider = new ServiceProvider();
         protected EntityAdapterFactory m_factory = new EntityAdapterFactory();
         protected MilOperatorToUserStringTranslator m_o2s = new MilOperatorToUserStringTranslator();
+        private readonly MilToListTranslator m_milText = new MilToListTranslator();
 
         public bool m_bCompiledFlag = true;
 
@@ -103,8 +104,8 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Ladder
         }
         protected Dictionary<string, string> m_functionReturnTypeConvertDictionary
             = new Dictionary<string, string>(){
-                {"WORD", VariableType.Uw.ToString()},
-                {"DWORD", VariableType.Udw.ToString()}
+                {"WORD", VariableType.UINT_WORD.ToString()},
+                {"DWORD", VariableType.UDINT_DWORD.ToString()}
         };
         /// <summary>
         /// Instance version.
@@ -206,6 +207,50 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Ladder
         /// <param name="result">暗号化された比較結果リスト</param>
         /// <param name="info">none</param>
         public void PrepareForCompare(ulong result, object info) {/*処理なし0*/}
+
+        /// <summary>
+        /// Compares the two ladder bodies the result element names line by line and fills its list
+        /// (LdResultKey columns). Same or Different; -1 when the list was too long and holds only
+        /// the differences; OnlyFirst, OnlySecond or Unknown when a body or the result is missing.
+        /// </summary>
+        public int CompareDetail(ulong id)
+        {
+            ILdResult result = m_eProvider.FindElement(id) as ILdResult;
+            if (result == null)
+            {
+                return ComparisonStatus.Unknown;
+            }
+            int status = ComparisonStatus.Unknown;
+            try
+            {
+                ILdBody srcLdBody = m_eProvider.FindElement(result.SrcId) as ILdBody;
+                ILdBody destLdBody = m_eProvider.FindElement(result.DestId) as ILdBody;
+                if (!IsComparable(srcLdBody, destLdBody, ref status))
+                {
+                    return status;
+                }
+                TranslateAll(srcLdBody, destLdBody);
+
+                List<CompareItem> srcItemList, destItemList;
+                MakeComapreItemList(srcLdBody, out srcItemList);
+                MakeComapreItemList(destLdBody, out destItemList);
+                result.SrcCompiled = srcItemList.Count > 0;
+
+                List<Tuple<string, string, int>> comparedList = DiffTool.DiffTool.Compare(
+                    srcItemList.Select(i => i.Text).ToList(), destItemList.Select(i => i.Text).ToList());
+                IListResult listResult = result;
+                bool same = MakeResultList(comparedList, srcItemList, destItemList, ref listResult);
+                if (m_bOverCompareListflg)
+                {
+                    return -1;
+                }
+                return same ? ComparisonStatus.Same : ComparisonStatus.Different;
+            }
+            catch (System.Exception)
+            {
+                return ComparisonStatus.Unknown;
+            }
+        }
         #endregion
         /// <summary>
         /// 子ページ比較の有無を返す（なし）
@@ -1111,9 +1156,9 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Ladder
                 // A Hold argument appears in both lists, so it is listed once as IN and once as
                 // OUT.
                 List<Label> inputLabels = labelDB.FilterLabel(
-                    info => ((info is ArgLabelInfo) && (IoMode.Input == (info as ArgLabelInfo).IoMode || IoMode.Hold == (info as ArgLabelInfo).IoMode)));
+                    info => ((info is ArgLabelInfo) && (IoMode.In == (info as ArgLabelInfo).IoMode || IoMode.InOut == (info as ArgLabelInfo).IoMode)));
                 List<Label> returnLabels = labelDB.FilterLabel(
-                    info => ((info is ArgLabelInfo) && (IoMode.Output == (info as ArgLabelInfo).IoMode || IoMode.Hold == (info as ArgLabelInfo).IoMode || IoMode.Return == (info as ArgLabelInfo).IoMode)));
+                    info => ((info is ArgLabelInfo) && (IoMode.Out == (info as ArgLabelInfo).IoMode || IoMode.InOut == (info as ArgLabelInfo).IoMode || IoMode.Return == (info as ArgLabelInfo).IoMode)));
 
                 List<string> inputArgs = new List<string>();
                 List<string> returnArgs = new List<string>();
@@ -1236,6 +1281,13 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Ladder
                 typeText += ")";
             }
             return typeText;
+        }
+
+        /// <summary>The list text of one MIL command, its operands' lines going to argTextList.</summary>
+        private string TextFromMilCommand(MilCommand mil, VariableToUserStringTranslator v2s, EntityLabelDatabase labelDB,
+                                          List<string> argTextList, string rootName)
+        {
+            return m_milText.TextFromMilCommand(mil, v2s, labelDB, argTextList, rootName);
         }
 
         private string TextFromMilAnnotation(MilAnnotation mil, string rootName)
