@@ -11,7 +11,6 @@ using Mileria.GXW3.Entity.Managed.Base.Comparison;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.User;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.LadderEditor.Entity.Managed.Ladder;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
@@ -310,7 +309,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Ladder
                 // “不正な行、列、ページ番号、またはダウンロードIDが設定されました。”
                 System.Windows.Forms.MessageBox.Show(
                     _abstraction.GetString((GXW3StringID)50003),
-                    _abstraction.GetCommonString(StringID.IDS_COMMON_APPNAME),
+                    _abstraction.GetCommonString(Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME),
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Information,
                     MessageBoxDefaultButton.Button1);
@@ -895,7 +894,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Ladder
             {
                 System.Windows.Forms.MessageBox.Show(
                     _abstraction.GetString((GXW3StringID)50001),
-                    _abstraction.GetCommonString(StringID.IDS_COMMON_APPNAME),
+                    _abstraction.GetCommonString(Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME),
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Information,
                     MessageBoxDefaultButton.Button1);
@@ -1010,7 +1009,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Ladder
                             {
                                 System.Windows.Forms.MessageBox.Show(
                                     _abstraction.GetString((GXW3StringID)50000),
-                                    _abstraction.GetCommonString(StringID.IDS_COMMON_APPNAME),
+                                    _abstraction.GetCommonString(Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME),
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.Information,
                                     MessageBoxDefaultButton.Button1);
@@ -1039,7 +1038,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Ladder
                             // ステップで描画しているので、“見つかりませんでした”としている
                             System.Windows.Forms.MessageBox.Show(
                                 _abstraction.GetString((GXW3StringID)50002),
-                                _abstraction.GetCommonString(StringID.IDS_COMMON_APPNAME),
+                                _abstraction.GetCommonString(Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME),
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Information,
                                 MessageBoxDefaultButton.Button1);
@@ -1051,8 +1050,8 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Ladder
                         // 通常ここには来ない
                         // Exception: Other error has occured
                         System.Windows.Forms.MessageBox.Show(
-                            _abstraction.GetCommonString(StringID.IDS_COMMON_MSG_EXCEPTION),
-                            _abstraction.GetCommonString(StringID.IDS_COMMON_APPNAME),
+                            _abstraction.GetCommonString(Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_MSG_EXCEPTION),
+                            _abstraction.GetCommonString(Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME),
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Information,
                             MessageBoxDefaultButton.Button1);
@@ -1066,12 +1065,12 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Ladder
             catch (ActionSystemException)
             {
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 // Exception: Other error has occured
                 System.Windows.Forms.MessageBox.Show(
-                    _abstraction.GetCommonString(StringID.IDS_COMMON_MSG_EXCEPTION),
-                    _abstraction.GetCommonString(StringID.IDS_COMMON_APPNAME),
+                    _abstraction.GetCommonString(Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_MSG_EXCEPTION),
+                    _abstraction.GetCommonString(Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME),
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Information,
                     MessageBoxDefaultButton.Button1);
@@ -1291,7 +1290,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Ladder
             _presentation.ListView.Update();
 
             // リストビューに列を追加
-            _presentation.ListView.Columns.Add(_abstraction.GetCommonString(StringID.IDS_COMMON_COMPARISON_LIST_COLUMN_LIST_RESULT));
+            _presentation.ListView.Columns.Add(_abstraction.GetCommonString(Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_COMPARISON_LIST_COLUMN_LIST_RESULT));
 
             var message = string.Empty;
             var color = Color.Black;
