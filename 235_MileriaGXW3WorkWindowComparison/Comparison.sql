@@ -40,7 +40,9 @@ INSERT INTO comparison VALUES
     (34611369, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterData.IMotionSystemParameterComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterData.IMotionSystemParameterControlCreator'),
     (34611361, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.MotionParameterData.IAddonParameterComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.MotionParameterData.IAddonParameterControlCreator'),
     -- FBD body, as the POU comparer (105) compares a POU's bodies (102)
-    (34611267, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.FBD.IFBDDataComparer', '');
+    (34611267, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.FBD.IFBDDataComparer', ''),
+    -- ladder body (103, its result page 117)
+    (34611227, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Ladder.ILDDataComparer', 'Mileria.GXW3.Controller.Comparison.Managed.Creators.Ladder.ILDControlCreator');
 -- second_comparison: the comparers the SFC summary comparer (109) compares an SFC POU's bodies
 -- with (its SFC body, then its action and transition bodies).
 CREATE TABLE second_comparison (
@@ -53,4 +55,6 @@ INSERT INTO second_comparison VALUES
     -- SFC body (108)
     (34611269, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.SFC.ISFCDataComparer', ''),
     -- FBD body (102)
-    (34611267, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.FBD.IFBDDataComparer', '');
+    (34611267, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.FBD.IFBDDataComparer', ''),
+    -- ladder body (103)
+    (34611227, 0, 'Mileria.GXW3.Controller.Comparison.Managed.Comparers.Ladder.ILDDataComparer', '');
