@@ -11,7 +11,7 @@ namespace Comparison.Tests
     public class ColorFontCacheTests
     {
         /// <summary>A colour/font setting element that answers GetColorFontData for one function.</summary>
-        class ColorFontSetting : RealProxy
+        internal class ColorFontSetting : RealProxy
         {
             public uint FunctionId;
             public ColorFontData Data;
@@ -30,7 +30,7 @@ namespace Comparison.Tests
             }
         }
 
-        static ColorFontData Setting(string face, params uint[] colors)
+        internal static ColorFontData Setting(string face, params uint[] colors)
         {
             var data = new ColorFontData { font = new LOGFONT { lfHeight = -20, lfWeight = 400, lfFaceName = face } };
             for (int i = 0; i < colors.Length; i++)
