@@ -5,7 +5,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.Entity.Managed.API;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.Comparison;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
@@ -14,13 +13,12 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Exception.Managed;
-using Mileria.GXW3.Controller.Comparison.Managed.Creators.ConvertData.Properties;
 
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Window;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
+using Mileria.GXW3.Controller.Comparison.Managed.Creators.ConvertData.Properties;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 
 namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.ConvertData
 {
@@ -434,6 +432,38 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.ConvertData
             }
 
             return result;
+		}
+
+		/// <summary>
+		/// The jump position of a source step of the program, FB or function file: its POUs are
+		/// taken in execution order, each covering the steps the step info controller counts for
+		/// it, and the step becomes "ID=&lt;POU element id&gt;\tPI=&lt;source position&gt;" as the
+		/// symbol position converters read it. Null when no POU holds the step.
+		/// </summary>
+		public string MakeJumpInfoForProg(IElement srcElem, JumpOption jumpOption)
+		{
+			IStepInfoController stepInfo;
+			if (srcElem == null || jumpOption == null || !new Mileria.GXW3.ServiceBus.Managed.ServiceProvider().ProvideService(out stepInfo))
+			{
+				return null;
+			}
+			List<IElement> pous = new List<IElement>(srcElem.FindChildren(ProjectInfo.Project.Types.Pou, true));
+			pous.Sort(new ComparerPouElement(ComparerPouElement.SortType.ExeOrder));
+
+			int first = 0;
+			foreach (IElement pou in pous)
+			{
+				int size = 0;
+				stepInfo.GetPouStepSize(pou.ElemId, ref size);
+				if (jumpOption.iStepNo < first + size)
+				{
+					string sourcePos = null;
+					stepInfo.GetSourcePosFromStep(pou.ElemId, jumpOption.iStepNo - first, ref sourcePos);
+					return string.IsNullOrEmpty(sourcePos) ? null : string.Format("ID={0}\tPI={1}", pou.ElemId, sourcePos);
+				}
+				first += size;
+			}
+			return null;
 		}
 
 		//--------------------------------------------------

@@ -28,9 +28,12 @@ using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers;
 using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Controller.Print.Managed;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 
 namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.ConvertData
 {
+    using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+
     /// <summary>
     /// ラダー変換データリストに関する処理を行うコントロールクラスの実装
     /// </summary>
@@ -653,7 +656,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.ConvertData
             catch ( ActionSystemException )
             {
             }
-            catch ( Exception )
+            catch ( System.Exception )
             {
                 // The two action exceptions are swallowed without a message above. Every other
                 // exception, including a bad index, ends here.

@@ -2,8 +2,6 @@ using System;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using Mileria.GXW3.Controller.Print.Managed;
-using Mileria.GXW3.Controller.PrintCtrl.Managed.PresentationNonSymbol;
-using Mileria.GXW3.Controller.PrintCtrl.Managed;
 using Mileria.GXW3.Standard.Managed.PAC;
 using Mileria.GXW3.Controller.Comparison.Managed.Comparers;
 

@@ -537,6 +537,12 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators
         {
             return this._stringTable.GetString(ID);
         }
+
+        /// <summary>The display string of a common string ID (Resource.Common.StringID).</summary>
+        public string GetString(int ID)
+        {
+            return GetString((GXW3StringID)ID);
+        }
         /// <summary>
         /// 指定IDがカレントプロジェクト配下かどうかを提供する
         /// </summary>
