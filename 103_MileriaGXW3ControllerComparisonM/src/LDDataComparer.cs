@@ -208,14 +208,10 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Ladder
         /// <param name="info">none</param>
         public void PrepareForCompare(ulong result, object info) {/*処理なし0*/}
 
-        private const int SrcNotConverted = 15;
-        private const int DestNotConverted = 7;
-
         /// <summary>
         /// Compares the two ladder bodies the result element names line by line and fills its list
         /// (LdResultKey columns). Same or Different; -1 when the list was too long and holds only
-        /// the differences; OnlyFirst, OnlySecond or Unknown when a body or the result is missing;
-        /// 15 or 7 when the source or the destination holds no converted lines.
+        /// the differences; OnlyFirst, OnlySecond or Unknown when a body or the result is missing.
         /// </summary>
         public int CompareDetail(ulong id)
         {
@@ -239,16 +235,6 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Ladder
                 MakeComapreItemList(srcLdBody, out srcItemList);
                 MakeComapreItemList(destLdBody, out destItemList);
                 result.SrcCompiled = srcItemList.Count > 0;
-                // A side without converted (MIL) lines: the codes the ladder result page (117)
-                // shows as "source not converted" and "destination not converted".
-                if (srcItemList.Count == 0)
-                {
-                    return SrcNotConverted;
-                }
-                if (destItemList.Count == 0)
-                {
-                    return DestNotConverted;
-                }
 
                 List<Tuple<string, string, int>> comparedList = DiffTool.DiffTool.Compare(
                     srcItemList.Select(i => i.Text).ToList(), destItemList.Select(i => i.Text).ToList());

@@ -17,13 +17,15 @@ namespace Comparison.Tests
     /// <summary>The ladder result page (117) as the comparison frame opens it for a ladder body's result.</summary>
     public class LadderPageTests
     {
-        /// <summary>A ladder result element kept in memory: its properties and list rows.</summary>
-        class LdResult : RealProxy, System.Runtime.Remoting.IRemotingTypeInfo
+        /// <summary>A list result element (ILdResult, IConvertDataResult) kept in memory: its properties and list rows.</summary>
+        internal class LdResult : RealProxy, System.Runtime.Remoting.IRemotingTypeInfo
         {
             public readonly Dictionary<string, object> Values = new Dictionary<string, object>();
             public readonly List<Dictionary<string, string>> Rows = new List<Dictionary<string, string>>();
 
-            public LdResult() : base(typeof(ILdResult)) { }
+            readonly Type m_type;
+
+            public LdResult(Type type = null) : base(type ?? typeof(ILdResult)) { m_type = type ?? typeof(ILdResult); }
 
             public override IMessage Invoke(IMessage msg)
             {
@@ -46,7 +48,7 @@ namespace Comparison.Tests
 
             public string TypeName { get; set; }
 
-            public bool CanCastTo(Type fromType, object o) { return fromType.IsAssignableFrom(typeof(ILdResult)) || fromType == typeof(IListType); }
+            public bool CanCastTo(Type fromType, object o) { return fromType.IsAssignableFrom(m_type) || fromType == typeof(IListType); }
         }
 
         // A result whose source program is missing is marked "destination only" (2) without
