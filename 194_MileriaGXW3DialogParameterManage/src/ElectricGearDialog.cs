@@ -26,6 +26,7 @@ using C1.Win.C1FlexGrid;
 using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 using ProductTypes = Mileria.GXW3.Entity.Managed.Base.Product.Types;
 using TreeViewTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.Types;
+using PVDConstant = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PVDConstant;
 
 namespace Mileria.GXW3.Dialog.Parameter.Managed.ElectricGearDialog
 {
@@ -2072,7 +2073,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.ElectricGearDialog
                     ref lstRowNo,
                     PKind.PKind_DEF);
 
-                if (pvdhelpresult != Result.Success)
+                if (pvdhelpresult != Result.Result_Error_Success)
                 {
                     goto RETURN_POINT;
                 }

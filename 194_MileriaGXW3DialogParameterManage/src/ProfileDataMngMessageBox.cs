@@ -4,7 +4,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.ElectricGearDialog
 	using System.Windows.Forms;
 	using Mileria.GXW3.Resource.StringTable.Managed;
 	using Mileria.GXW3.Standard.Managed;
-	using StringID = Mileria.GXW3.Dialog.Parameter.Managed.ElectricGearDialog.StringID;
+	using Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor;
 	
 	/// <summary>
     /// メッセージボックスのメッセージ表示クラス。

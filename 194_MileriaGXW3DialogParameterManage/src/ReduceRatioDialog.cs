@@ -63,7 +63,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.ElectricGearDialog
                 this.InitializeDynamicObject();
                 result = this.ShowDialog();
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
 

@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.ElectricGearDialog
     /// <summary>
     /// 文字列IDテーブル
     /// </summary>
-    internal class StringID
+    internal partial class StringID
     {
         // ダイアログタイトル
         /// <summary>

@@ -1,0 +1,49 @@
+// What the native part of ElectricGearDialogProxy did: create the electric gear dialog (part 194)
+// in its native manager and hand the parameter dialog calls to it.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Mileria.GXW3.Dialog.Share.Managed.ShareDialog;
+using Mileria.GXW3.Utility.Managed.PVD;
+
+namespace Mileria.GXW3.Dialog.Parameter.Managed.ElectricGearDialog
+{
+    public partial class ElectricGearDialogProxy
+    {
+        public ElectricGearDialogProxy()
+        {
+            m_native = new Standard.ca(new ElectricGearDialog());
+        }
+
+        private IParameterDlgBase Dialog => (IParameterDlgBase)m_native.Dialog;
+
+        private void CleanupNative()
+        {
+        }
+
+        public virtual bool SetDialogInfo(int iRowNo, int iColNo, Dictionary<long, string> mapDlgInfo, ulong ulElementId, ref ParameterDialogBridge BridgeClass)
+        {
+            return Dialog.SetDialogInfo(iRowNo, iColNo, mapDlgInfo, ulElementId, ref BridgeClass);
+        }
+
+        public virtual DialogResult DoModal()
+        {
+            return Dialog.DoModal();
+        }
+
+        public virtual bool DoModeless(IntPtr Parent)
+        {
+            return Dialog.DoModeless(Parent);
+        }
+
+        public virtual bool GetDialogInfo(ref Dictionary<long, string> mapDlgInfo)
+        {
+            return Dialog.GetDialogInfo(ref mapDlgInfo);
+        }
+
+        public virtual bool Close()
+        {
+            return Dialog.Close();
+        }
+    }
+}
