@@ -9,14 +9,14 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.ElectricGearDialog.Properties
     {
         private static readonly Dictionary<string, Bitmap> s_images = new Dictionary<string, Bitmap>();
 
-        private static Bitmap Picture(string name)
+        private static Bitmap Picture(string name, int width = 160, int height = 90)
         {
             lock (s_images)
             {
                 Bitmap bmp;
                 if (!s_images.TryGetValue(name, out bmp))
                 {
-                    bmp = new Bitmap(160, 90);
+                    bmp = new Bitmap(width, height);
                     using (Graphics g = Graphics.FromImage(bmp))
                     using (Font font = new Font(FontFamily.GenericSansSerif, 9f))
                     {
@@ -30,7 +30,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.ElectricGearDialog.Properties
             }
         }
 
-        internal static Bitmap ARROW { get { return Picture("ARROW"); } }
+        internal static Bitmap ARROW { get { return Picture("ARROW", 32, 43); } }  // the size the dialog lays it out at
         internal static Bitmap CART { get { return Picture("CART"); } }
         internal static Bitmap CONVEYOR { get { return Picture("CONVEYOR"); } }
         internal static Bitmap GENSOKU_DIAM { get { return Picture("GENSOKU_DIAM"); } }
