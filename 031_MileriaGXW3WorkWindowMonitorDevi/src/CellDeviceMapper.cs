@@ -125,7 +125,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory {
                     if ( ( 1 == this.DeviceBitCount ) && 0 == ( ( int )Project.DisplayTypeData.PointsBitWord16 & ( int )DisplayType.Points ) ) {
 
                         if ( RobustType == 1 ) {
-                            if ( RadixType.HexadecimalOfIntegerRadix == this.Type ) {
+                            if ( RadixType.HEXADECIMAL_NUMBER == this.Type ) {
                                 retColCount = 8;
                             }
                             else {

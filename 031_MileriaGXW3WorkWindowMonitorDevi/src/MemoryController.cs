@@ -745,9 +745,8 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                     }
                 }
                 return true;
-            }),
-            Mileria.GXW3.Entity.Managed.Events.SignalChanged |
-            Mileria.GXW3.Entity.Managed.Events.ElementDeleted, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling);
+            },
+            Mileria.GXW3.Entity.Managed.Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling));
         }
 
         /// <summary>

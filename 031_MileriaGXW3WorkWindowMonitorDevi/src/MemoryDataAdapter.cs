@@ -21,6 +21,7 @@ using Syncfusion.Windows.Forms.Grid;
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using SystemInfo = Mileria.GXW3.Entity.Managed.Base.SystemInfo;
 using User = Mileria.GXW3.Entity.Managed.Base.User;
+using ResultCode = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.ResultCode;
 
 namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
 {
@@ -1050,7 +1051,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
             try
             {
                 // bitNo is the zero-based number from the analyzer, and it stays 0 on failure.
-                bitNo = m_deviceAnalyzer.GetSpecifiedNo(deviceString);
+                bitNo = (byte)m_deviceAnalyzer.GetSpecifiedNo(deviceString);
             }
             catch (Gxw3Exception)
             {
@@ -1219,7 +1220,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                 = ((IColorFontInfo)GetElementIF(
                     "User",
                     User.Types.ColorFontInfo
-                )).GetColorFontData(Color_Font_Data_ID, ref colorfont);
+                )).GetColorFontData(Color_Font_Data_ID, out colorfont);
 
             if (bRet == true)
             {
@@ -1275,7 +1276,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                 User.Types.ColorFontInfo
             ));
             var bRet = colorFont.GetColorFontData(
-                Color_Font_Data_ID, ref colorfont);
+                Color_Font_Data_ID, out colorfont);
 
             if (bRet == true)
             {

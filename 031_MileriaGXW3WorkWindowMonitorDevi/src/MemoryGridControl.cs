@@ -1117,7 +1117,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
             }
             DeviceNoSet deviceNoSet = Mapper.CreateDeviceNoSet(e.RowIndex - 1, e.ColIndex - 1);
             if ((null == deviceNoSet)
-                || ((m_deviceInfo.Count + m_deviceInfo.StartNo) <= deviceNoSet.DevNo))
+                || ((ulong)(m_deviceInfo.Count + m_deviceInfo.StartNo) <= deviceNoSet.DevNo))
             {
                 QueryDisabledCellInfo(e);
                 return;
@@ -1648,7 +1648,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                     // DisplayOffset is the device's position inside its display line relative to
                     // StartNo, so the requested device starts the first row. Example: StartNo 0,
                     // DevNo 21, LineBits 16 gives offset 5.
-                    Mapper.DisplayOffset = (int)((deviceInfo.Device.NoSet.DevNo - deviceInfo.StartNo) % Mapper.LineBits);
+                    Mapper.DisplayOffset = (int)(((long)deviceInfo.Device.NoSet.DevNo - deviceInfo.StartNo) % Mapper.LineBits);
                 }
                 else
                 {
@@ -1660,10 +1660,10 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                 switch (deviceInfo.Device.BitWidth)
                 {
                     case 1:
-                        Mapper.DisplayOffset = (int)((deviceInfo.Device.NoSet.DevNo - deviceInfo.StartNo) % Mapper.LineBits);
+                        Mapper.DisplayOffset = (int)(((long)deviceInfo.Device.NoSet.DevNo - deviceInfo.StartNo) % Mapper.LineBits);
                         break;
                     case 16:
-                        Mapper.DisplayOffset = (int)((deviceInfo.Device.NoSet.DevNo - deviceInfo.StartNo) % Mapper.LineWords);
+                        Mapper.DisplayOffset = (int)(((long)deviceInfo.Device.NoSet.DevNo - deviceInfo.StartNo) % Mapper.LineWords);
                         break;
                     case 32:
                         Mapper.DisplayOffset = 0;
@@ -1678,14 +1678,14 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                 switch (deviceInfo.Device.BitWidth)
                 {
                     case 1:
-                        Mapper.DisplayOffset = (int)((deviceInfo.Device.NoSet.DevNo - deviceInfo.StartNo) % Mapper.LineBits);
+                        Mapper.DisplayOffset = (int)(((long)deviceInfo.Device.NoSet.DevNo - deviceInfo.StartNo) % Mapper.LineBits);
                         break;
                     case 16:
-                        Mapper.DisplayOffset = (int)((deviceInfo.Device.NoSet.DevNo - deviceInfo.StartNo) % Mapper.LineWords);
+                        Mapper.DisplayOffset = (int)(((long)deviceInfo.Device.NoSet.DevNo - deviceInfo.StartNo) % Mapper.LineWords);
                         break;
                     case 32:
                         // 32-bit devices take two words each, so the line modulus is LineWords*2.
-                        Mapper.DisplayOffset = (int)((deviceInfo.Device.NoSet.DevNo - deviceInfo.StartNo) % (Mapper.LineWords * 2));
+                        Mapper.DisplayOffset = (int)(((long)deviceInfo.Device.NoSet.DevNo - deviceInfo.StartNo) % (Mapper.LineWords * 2));
                         break;
                     default:
                         Mapper.DisplayOffset = 0;

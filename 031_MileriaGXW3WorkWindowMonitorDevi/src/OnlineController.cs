@@ -139,7 +139,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                 }
  
                 ST_AUTO_REGIST_INFO stRegist = new ST_AUTO_REGIST_INFO();
-                stRegist.DataKind = WatchDataKind.DeviceName;
+                stRegist.DataKind = WatchDataKind.DEVICE;
                 stRegist.ElementID = ProgramRefIFId;
                 stRegist.DataName = OnlineDataAdapter.GetDeviceString(data.Device);
                 stRegist.BodyElementID = 0;

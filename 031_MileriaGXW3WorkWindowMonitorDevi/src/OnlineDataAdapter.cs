@@ -21,6 +21,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeChg;
 using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
+using Types = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 using Mileria.GXW3.ServiceBus.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
@@ -28,7 +29,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
     /// <summary>
     /// Device/Buffer Memoryのオンライン接続用データアダプター
     /// </summary>
-    public class OnlineDataAdapter : MemoryDataAdapter, IDisposable
+    public partial class OnlineDataAdapter : MemoryDataAdapter, IDisposable
     {
         private Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeChg.ISafetyModeChangeController m_ISafetyModeCtrl = null;
 
@@ -1279,7 +1280,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
             ServiceProvider serviceProvider = new ServiceProvider();
             serviceProvider.ProvideService(out iHardWareInfo);
             // fType is fetched but not used in this method.
-            HardwareFunctionSupportStatus fType = iHardWareInfo.GetSupportInfo(HardwareInfoWWDLLID.DeviceMonitorOnline,
+            HardwareFunctionSupportStatus fType = (HardwareFunctionSupportStatus)iHardWareInfo.GetSupportInfo(HardwareInfoWWDLLID.DeviceMonitorOnline,
                                                                                (ulong)HardwareFunctionID.DEVICE_MEMORY_DEVICE_EXTENDED_DEVICE_DISPLAY);
 
             // All further checks depend on DeviceString and Device filled in by the base class, so
@@ -1359,7 +1360,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                 // The identity query must succeed before CheckDeviceSize. Its error code is
                 // returned as is, for the caller to show through ShowNaviErrorMessage.
                 if (false == this.m_dnaviController.NeoWhoAreYou(m_iGroupID, m_iCnctID, 1,
-                    0, 1, ref iRC))
+                    0, 1, out iRC))
                 {
                 	return iRC;
                 }
@@ -1499,7 +1500,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
             iReturn = 0;
             // The error code in iReturn comes before the point count. A nonzero code makes the
             // method return false without throwing, and GetOnlineDeviceInfo passes that code on.
-            this.m_dnaviController.CheckDeviceSize(m_iGroupID, m_iCnctID, deviceString, ref count, ref iReturn);
+            this.m_dnaviController.CheckDeviceSize(m_iGroupID, m_iCnctID, deviceString, out count, out iReturn);
 
         	if (0 != iReturn) {
 				//error( if there are no online error, 0 is returned)
@@ -2239,7 +2240,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                 // The name is built from the code and number only. Two keys that differ only in
                 // the local flag or bit produce the same name, and Add then throws.
                 string deviceName = m_deviceAnalyzer.GetDeviceString(key.CodeSet.DevCode, key.CodeSet.ExtCode,
-                                    key.NoSet.DevNo, key.CodeSet.ExtNo, false, 0);
+                                    (uint)key.NoSet.DevNo, key.CodeSet.ExtNo, false, 0);
                 stringToDeviceSet.Add(deviceName, key);
                 stringToValue.Add(deviceName, 0);
             }

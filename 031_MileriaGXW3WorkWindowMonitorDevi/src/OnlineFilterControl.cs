@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Windows.Forms;
 using Mileria.GXW3.Standard.Managed.Globalization;
+using Mileria.GXW3.HardwareInfo.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
 {

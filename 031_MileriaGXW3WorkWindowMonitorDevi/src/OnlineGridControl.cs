@@ -1230,7 +1230,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                 // リフレッシュ指示
                 RefreshMemoryData( false );
             }
-            catch( Exception )
+            catch( System.Exception )
             {
             }
         }
@@ -1332,16 +1332,16 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                 e.Style.CellValue = Converter.MemoryDataToCellValue( m_memoryDataCache );
 
                 // TCで16進数表示の場合、表示桁を調整する
-                if( Mileria.GXW3.Utility.Managed.DeviceAnalyzer.RadixType.Radix16 == (Mileria.GXW3.Utility.Managed.DeviceAnalyzer.RadixType)m_deviceInfo.RadixType )
+                if( Mileria.GXW3.Utility.Managed.DeviceAnalyzer.RadixType.HEXADECIMAL_NUMBER == (Mileria.GXW3.Utility.Managed.DeviceAnalyzer.RadixType)m_deviceInfo.RadixType )
                 {
                     if( e.ColIndex - 1 == (int)TCDeviceColTypeIndex.Contact || e.ColIndex - 1 == (int)TCDeviceColTypeIndex.Coil )
                     {
                         if( null != e.Style.CellValue )
                         {
                             //2ワードのデバイスの対策
-                            if( Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind.DeviceKindLongCounter == (Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind)(m_deviceInfo.DeviceKind)
-                                || Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind.DeviceKindLongTimer == (Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind)(m_deviceInfo.DeviceKind)
-                                || Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind.DeviceKindLongRetentiveTimer == (Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind)(m_deviceInfo.DeviceKind) )
+                            if( Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind.DeviceKindLongCounter == m_deviceInfo.DeviceKind
+                                || Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind.DeviceKindLongTimer == m_deviceInfo.DeviceKind
+                                || Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind.DeviceKindLongRetentiveTimer == m_deviceInfo.DeviceKind )
                             {
                                 if( "00000000" == (string)e.Style.CellValue )
                                 {
@@ -1369,9 +1369,9 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                     if( e.ColIndex - 1 == (int)TCDeviceColTypeIndex.SetVal || e.ColIndex - 1 == (int)TCDeviceColTypeIndex.Value )
                     {
                         int monitorWidth = 4;
-                        if( Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind.DeviceKindLongCounter == (Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind)(m_deviceInfo.DeviceKind) ||
-                            Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind.DeviceKindLongTimer == (Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind)(m_deviceInfo.DeviceKind) ||
-                            Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind.DeviceKindLongRetentiveTimer == (Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind)(m_deviceInfo.DeviceKind) )
+                        if( Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind.DeviceKindLongCounter == m_deviceInfo.DeviceKind ||
+                            Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind.DeviceKindLongTimer == m_deviceInfo.DeviceKind ||
+                            Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind.DeviceKindLongRetentiveTimer == m_deviceInfo.DeviceKind )
                         {
                             monitorWidth = 8;
                         }
@@ -1564,7 +1564,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
             // other radix 10. This happens only when bSet is true.
             if( 1 == deviceInfo.Device.BitWidth )
             {
-                if( MelDeviceAnalyzer.RadixType.Radix16 == (MelDeviceAnalyzer.RadixType)(deviceInfo.RadixType) )
+                if( MelDeviceAnalyzer.RadixType.HEXADECIMAL_NUMBER == (MelDeviceAnalyzer.RadixType)(deviceInfo.RadixType) )
                 {
                     if( bSet )
                     {

@@ -14,47 +14,47 @@ namespace Mileria.GXW3.Utility.Managed.DeviceAnalyzer
 	public class DeviceKind
 	{
 		// デバイスなし
-		public static Int16 DeviceKindOther = 0;
+		public const Int16 DeviceKindOther = 0;
 		// ビットデバイス
-		public static Int16 DeviceKindBit = 1;
+		public const Int16 DeviceKindBit = 1;
 		// ワードデバイス
-		public static Int16 DeviceKindWord = 2;
+		public const Int16 DeviceKindWord = 2;
 		// TC名
-		public static Int16 DeviceKindTC = 3;
+		public const Int16 DeviceKindTC = 3;
 		// インデックス
-		public static Int16 DeviceKindIndex = 4;
+		public const Int16 DeviceKindIndex = 4;
 		// ロングTC名
-		public static Int16 DeviceKindLongTC = 5;
+		public const Int16 DeviceKindLongTC = 5;
 		// ロングインデックス
-		public static Int16 DeviceKindLongIndex = 6;
+		public const Int16 DeviceKindLongIndex = 6;
 		// ダブルワードデバイス
-		public static Int16 DeviceKindDoubleWord = 7;
+		public const Int16 DeviceKindDoubleWord = 7;
 		// クォードワードデバイス
-		public static Int16 DeviceKindQuadWord = 8;
+		public const Int16 DeviceKindQuadWord = 8;
 		// 16進数デバイス
-		public static Int16 DeviceKindConstWord = 9;
+		public const Int16 DeviceKindConstWord = 9;
 		// ダブルワード定数
-		public static Int16 DeviceKindConstDoubleWord = 10;
+		public const Int16 DeviceKindConstDoubleWord = 10;
 		// 浮動小数点数定数
-		public static Int16 DeviceKindConstFloat = 11;
+		public const Int16 DeviceKindConstFloat = 11;
 		// 倍浮動小数点数定数
-		public static Int16 DeviceKindConstDouble = 12;
+		public const Int16 DeviceKindConstDouble = 12;
 		// ポインタ
-		public static Int16 DeviceKindPointer = 1000;
+		public const Int16 DeviceKindPointer = 1000;
 		// タイマ
-		public static Int16 DeviceKindTimer = 1001;
+		public const Int16 DeviceKindTimer = 1001;
 		// 積算タイマ
-		public static Int16 DeviceKindRetentiveTimer = 1002;
+		public const Int16 DeviceKindRetentiveTimer = 1002;
 		// カウンタ
-		public static Int16 DeviceKindCounter = 1003;
+		public const Int16 DeviceKindCounter = 1003;
 		// K ワード
-		public static Int16 DeviceKindWord_K = 1004;
+		public const Int16 DeviceKindWord_K = 1004;
 		// ロングタイマ
-		public static Int16 DeviceKindLongTimer = 1005;
+		public const Int16 DeviceKindLongTimer = 1005;
 		// ロング積算タイマ
-		public static Int16 DeviceKindLongRetentiveTimer = 1006;
+		public const Int16 DeviceKindLongRetentiveTimer = 1006;
 		// ロングカウンタ
-		public static Int16 DeviceKindLongCounter = 1007;
+		public const Int16 DeviceKindLongCounter = 1007;
 
 	}
 

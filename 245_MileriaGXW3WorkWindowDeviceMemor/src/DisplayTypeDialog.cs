@@ -31,7 +31,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
         private static readonly ushort[] WordPoints = { DisplayTypeData.PointsWordMulti1, DisplayTypeData.PointsWordMulti8, DisplayTypeData.PointsWordMulti10 };
         private static readonly ushort[] TextTypes = { DisplayTypeData.TextTypeUnicode, DisplayTypeData.TextTypeString };
 
-        private MemoryDataAdapter m_dataAdapter;
+        private Func<GXW3StringID, string> m_getString;
         private ushort[] m_pointValues = WordPoints;
 
         /// <summary>The format the dialog shows; on OK it holds the user's choice.</summary>
@@ -51,7 +51,13 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
         /// <summary>Fills the dialog's texts and lists for <paramref name="deviceInfo"/>'s device.</summary>
         public void InitializeSetting(MemoryDataAdapter dataAdapter, DeviceInfo deviceInfo)
         {
-            m_dataAdapter = dataAdapter;
+            InitializeSetting(dataAdapter == null ? null : new Func<GXW3StringID, string>(dataAdapter.GetString), deviceInfo);
+        }
+
+        /// <summary>The same with the texts from <paramref name="getString"/> (the device/buffer memory monitor's (031) adapter).</summary>
+        public void InitializeSetting(Func<GXW3StringID, string> getString, DeviceInfo deviceInfo)
+        {
+            m_getString = getString;
             bool bitDevice = deviceInfo != null && deviceInfo.Device != null && 1 == deviceInfo.Device.BitWidth;
             m_pointValues = bitDevice ? BitPoints : WordPoints;
 
@@ -111,7 +117,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 
         private string Str(GXW3StringID id)
         {
-            return m_dataAdapter == null ? string.Empty : m_dataAdapter.GetString(id);
+            return m_getString == null ? string.Empty : m_getString(id);
         }
 
         private void AddRow(int row, GXW3StringID caption, ComboBox box, params GXW3StringID[] items)

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
 {
@@ -34,6 +35,28 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
         public void EndEdit()
         {
             grid.CurrentCell.EndEdit();
+        }
+
+        /// <summary>
+        /// The display format dialog (the device memory editor's, 245): shown with the pane's format,
+        /// which is stored when it returns OK.
+        /// </summary>
+        public void ShowDisplayTypeDialog()
+        {
+            DisplayTypeData dispType;
+            if (!Controller.DataAdapter.GetDisplayType(PaneNo, out dispType))
+            {
+                return;
+            }
+            using (DisplayTypeDialog dialog = new DisplayTypeDialog())
+            {
+                dialog.InitializeSetting(new System.Func<GXW3StringID, string>(Controller.DataAdapter.GetString), GetDeviceInfo());
+                dialog.DisplayType = dispType;
+                if (DialogResult.OK == dialog.ShowDialog())
+                {
+                    Controller.DataAdapter.SetDisplayType(PaneNo, dialog.DisplayType);
+                }
+            }
         }
 
         public DeviceInfo GetDeviceInfo()

@@ -162,8 +162,31 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.WindowControl
     {
     }
 
-    public interface IDevBuffMonitor : Mileria.GXW3.Entity.Managed.Base.ProjectInfo.WindowControl.IWorkWindowPass
+    /// <summary>The device/buffer memory monitor window's (031) pass: its pane settings and the
+    /// values last read from the controller.</summary>
+    public interface IDevBuffMonitor : Mileria.GXW3.Entity.Managed.Base.ProjectInfo.WindowControl.IWorkWindowPass,
+        Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IDeviceMemoryEditor
     {
+        int GetWinNo();
+        string GetIntialDispDeviceName();
+        void SetUnitIOHistory(int paneNo, System.Collections.Generic.List<string> unitIOHistory);
+        System.Collections.Generic.List<string> GetUnitIOHistory(int paneNo);
+        void SetAddressHistory(int paneNo, System.Collections.Generic.List<string> addressHistory);
+        System.Collections.Generic.List<string> GetAddressHistory(int paneNo);
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        bool SetZoomScale(ushort usZoomScale);
+        ushort GetZoomScale();
+        void RegistrationValue(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceSet topDevice, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool isTCDevice,
+            System.Collections.Generic.List<uint> values, System.Collections.Generic.List<uint> valuesTCC, System.Collections.Generic.List<uint> valuesTCN);
+        void GetValue(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData memoryData);
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        bool GetValue_TCDevice(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData memoryData, int iTCDeviceKind);
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        bool GetValue_TCSetting(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceMemoryData memoryData, ref Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceSet settingDevice);
+        int GetTCSettingDevKind(byte devCode);
+        void RegistrationTVSetting(System.Collections.Generic.Dictionary<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceSet, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceSet> setting);
+        void SetDeviceValueMap(System.Collections.Generic.Dictionary<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceSet, uint> deviceValueMap);
+        void GetDeviceValueMap(System.Collections.Generic.Dictionary<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DeviceSet, uint> deviceValueMap);
     }
 
     public interface ISfcActiveBlockMonitor : Mileria.GXW3.Entity.Managed.Base.ProjectInfo.WindowControl.IWorkWindowPass
