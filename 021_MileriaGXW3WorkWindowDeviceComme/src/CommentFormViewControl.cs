@@ -14,7 +14,6 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.WorkWindow.Device.Comment.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Device.Comment.Editor.SampleComment;
 using Mileria.GXW3.WorkWindow.Device.Comment.Editor.DetectIncomplete;
-using Mileria.GXW3.WorkWindow.Device.Comment.Editor.DeviceAccess;
 
 namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
 {

@@ -6,7 +6,7 @@ using Mileria.GXW3.Controller.Offline.ImportExport.Managed.DeviceComment;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat;
 using System.Windows.Forms;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
+using Mileria.GXW3.Controller.Print.Managed;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.HardwareInfo.Managed;

@@ -28,7 +28,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
     /// <summary>
     /// Device monitor control Memoryクラスの規定クラス
     /// </summary>
-    public abstract class MemoryDataAdapter : IDisposable
+    public abstract partial class MemoryDataAdapter : IDisposable
     {
         /// <summary>
         /// すべての監視可能フラグ

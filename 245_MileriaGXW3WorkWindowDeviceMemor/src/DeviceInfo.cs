@@ -52,6 +52,12 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 		public bool IsLocal { get; set; }
 		public bool IsSafetyDevice { get; set; }
 		public bool IsNeedOnlineChk { get; set; }
+
+		// Read by the device comment editor (021): the bits a device row opens into (its bit
+		// width: 16 for a word device), and the comment cells of the whole range in one comment
+		// column (each device and, when its bits take comments, each of its bits).
+		public int BitCount { get { return null == Device ? 1 : Device.BitWidth; } }
+		public int MaxCommentCount { get { return Count * (IsBitIndex ? 1 + BitCount : 1); } }
 		/// <summary>
 		/// コンストラクタ
 		/// </summary>

@@ -1,4 +1,4 @@
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
+using Mileria.GXW3.Controller.Print.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Framework;

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using Mileria.GXW3.Entity.Managed;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory;
+using Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory.Plugin;
+using Xunit;
+using WindowControlTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.WindowControl.Types;
+
+namespace DeviceMemory.Tests
+{
+    public class MonitorWindowTests
+    {
+        // The Window menu's device/buffer memory monitor opens on the project's monitor pass (its
+        // pane needs a grid font, which Mono can't make from the settings' LOGFONT, so it stays
+        // out here), and a cell's device gets the word read for it from the top device read.
+        [Fact]
+        public void MonitorWindowShowsTheWordsReadFromTheTopDevice()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            using (var provider = new EntityProvider())
+            {
+                var user = provider.CreateRoot("", dir, "User");
+                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.ColorFontInfo, "ColorFontInfo", user);
+                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.CultureInfo, "CultureInfo", user);
+                var project = provider.CreateRoot("", dir, "Project");
+                provider.CreateElement(Types.DeviceBufferMonitor, "DeviceBufferMonitor", project);
+                var pass = provider.CreateElement(WindowControlTypes.DevBuffMonitor, "DevBuffMonitor", project);
+
+                using (var window = new DevBuffMonitorProxy())
+                {
+                    window.Show();
+                    Application.DoEvents();
+                    // DEVICE_MEMORY_HOLD keeps the window up that many seconds (for a screenshot).
+                    int hold;
+                    if (int.TryParse(Environment.GetEnvironmentVariable("DEVICE_MEMORY_HOLD"), out hold))
+                    {
+                        var until = DateTime.Now.AddSeconds(hold);
+                        while (DateTime.Now < until)
+                        {
+                            Application.DoEvents();
+                            System.Threading.Thread.Sleep(50);
+                        }
+                    }
+                    Assert.True(window.IsHandleCreated);
+                }
+
+                var adapter = new OnlineDataAdapter(pass.Id);
+                var top = adapter.GetDeviceSet("D100");
+                Assert.True(adapter.RegistrationValue(top, false, new List<uint> { 5, 6, 7 }, null, null));
+                var d101 = new DeviceMemoryData { Device = adapter.GetDeviceSet("D101"), MemSize = 1 };
+                Assert.True(adapter.GetValue(d101));
+                Assert.Equal(new ushort[] { 6 }, d101.MemData);
+                // A device past the words read gets none.
+                var d103 = new DeviceMemoryData { Device = adapter.GetDeviceSet("D103"), MemSize = 1 };
+                adapter.GetValue(d103);
+                Assert.Null(d103.MemData);
+            }
+        }
+    }
+}
