@@ -9,7 +9,7 @@ using Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory.Plugin;
 using Xunit;
 using WindowControlTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.WindowControl.Types;
 
-namespace DeviceMemory.Tests
+namespace DeviceBufferMonitor.Tests
 {
     public class MonitorWindowTests
     {
@@ -47,17 +47,18 @@ namespace DeviceMemory.Tests
                     }
                     Assert.True(window.IsHandleCreated);
                 }
-
-                var adapter = new OnlineDataAdapter(pass.Id);
-                var top = adapter.GetDeviceSet("D100");
-                Assert.True(adapter.RegistrationValue(top, false, new List<uint> { 5, 6, 7 }, null, null));
-                var d101 = new DeviceMemoryData { Device = adapter.GetDeviceSet("D101"), MemSize = 1 };
-                Assert.True(adapter.GetValue(d101));
-                Assert.Equal(new ushort[] { 6 }, d101.MemData);
-                // A device past the words read gets none.
-                var d103 = new DeviceMemoryData { Device = adapter.GetDeviceSet("D103"), MemSize = 1 };
-                adapter.GetValue(d103);
-                Assert.Null(d103.MemData);
+                using (var adapter = new OnlineDataAdapter(pass.Id))
+                {
+                    var top = adapter.GetDeviceSet("D100");
+                    Assert.True(adapter.RegistrationValue(top, false, new List<uint> { 5, 6, 7 }, null, null));
+                    var d101 = new DeviceMemoryData { Device = adapter.GetDeviceSet("D101"), MemSize = 1 };
+                    Assert.True(adapter.GetValue(d101));
+                    Assert.Equal(new ushort[] { 6 }, d101.MemData);
+                    // A device past the words read gets none.
+                    var d103 = new DeviceMemoryData { Device = adapter.GetDeviceSet("D103"), MemSize = 1 };
+                    adapter.GetValue(d103);
+                    Assert.Null(d103.MemData);
+                }
             }
         }
     }
