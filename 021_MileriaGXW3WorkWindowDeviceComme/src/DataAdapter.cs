@@ -18,6 +18,7 @@ using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Syncfusion.Windows.Forms.Grid;
+using ResultCode = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.ResultCode;
 
 namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
 {
@@ -57,7 +58,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
                 serviceProvider.ProvideService<IHWInfoProvider>(out m_hwInfoIF);
 
                 // デバイスコメントの変更を通知を受信する。
-                ISlot slot      = m_signalHandler.CreateSlot(OnUpdateCommentData, Events.Init|Events.Change, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling);
+                ISlot slot      = m_signalHandler.CreateSlot(OnUpdateCommentData, Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
                 m_slotId        = element.Connect(slot);
 
                 // 複数デバイスコメント設定
@@ -66,12 +67,12 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
                 // one is used.
                 IElement[] elements = root.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.MultiCommentSetting);
                 m_deviceCommentSettingIF = (IMultiCommentSetting)elements[0];
-                ISlot sloMultiCommentSetting = m_signalHandler.CreateSlot(OnUpdateCommentMultitSettings, Events.Init|Events.Change, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling);
+                ISlot sloMultiCommentSetting = m_signalHandler.CreateSlot(OnUpdateCommentMultitSettings, Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
                 m_slotDeviceCommentSettingId = m_deviceCommentSettingIF.Connect(sloMultiCommentSetting);
 
                 // デバイスコメントエディタオプション
                 m_optionIF = GetDeviceCommentsEditorIF();
-                ISlot slotCmtLength     = m_signalHandler.CreateSlot(OnUpdateCmtLength, Events.Init | Events.Change, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling);
+                ISlot slotCmtLength     = m_signalHandler.CreateSlot(OnUpdateCmtLength, Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
                 m_slotOptionId          = m_optionIF.Connect(slotCmtLength);
 
                 // 文字色フォント
@@ -79,7 +80,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
                 // Assumes the User root holds at least one colour/font element; the first one is
                 // used.
                 m_colorFontInfoIF = (IColorFontInfo)user[0];
-                ISlot slotColorFont = m_signalHandler.CreateSlot(OnUpdateColorFontInfo, Events.Init | Events.Change, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling);
+                ISlot slotColorFont = m_signalHandler.CreateSlot(OnUpdateColorFontInfo, Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
                 m_slotColorFontInfoId = m_colorFontInfoIF.Connect(slotColorFont);
 
                 // 共通設定オプション

@@ -134,7 +134,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
                         }
                     }
                     return true;
-                }, Events.Init | Events.Change, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling));
+                }, Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling));
             }
         }
         // ｸﾞﾘｯﾄﾞﾍﾟｲﾝｳｨﾝﾄﾞｳからCZoomInfo情報の通知先を解除する
