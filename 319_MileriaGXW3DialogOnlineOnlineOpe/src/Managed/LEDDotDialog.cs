@@ -91,27 +91,27 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
 
             //ダイアログのタイトルに番号を表示したいので、書式を取得する。
-            string szTitleName = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)StringID.IDS_UT_LED_TITLE);
+            string szTitleName = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UT_LED_TITLE);
 
             //ダイアログのタイトルを変更する。
             this.Text = string.Format(szTitleName, iCpuNo);
 
             //モニタ状態表示(モニタ中 “緑に変更”：モニタ停止中 “既定色に変更”）
-            label_MonitorStatus.Text = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)StringID.IDS_UT_STATUS_MONITORING);
+            label_MonitorStatus.Text = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UT_STATUS_MONITORING);
             // The running-state texts are set first and then overwritten below when the model
             // reports monitoring as stopped. Both states end with a consistent label, colour and
             // button text.
             label_MonitorStatus.BackColor = Color.LawnGreen;
-            this.MonitorOperationBtn.Text = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)StringID.IDS_UT_MONITOR_STOP);
+            this.MonitorOperationBtn.Text = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UT_MONITOR_STOP);
             bool bMonitorStatus = false;
             //モニタ状態を取得する
             m_cUnitdiagnosticsModel.GetMonitorStatus(ref bMonitorStatus);
             if (false == bMonitorStatus)
             {
                 //モニタ状態表示
-                label_MonitorStatus.Text = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)StringID.IDS_UT_STATUS_STOPPED);
+                label_MonitorStatus.Text = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UT_STATUS_STOPPED);
                 label_MonitorStatus.BackColor = SystemColors.Control;
-                this.MonitorOperationBtn.Text = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)StringID.IDS_UT_MONITOR_START);
+                this.MonitorOperationBtn.Text = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UT_MONITOR_START);
             }
             // The property mirrors the model's state at open time and is then toggled only by the
             // button handler.
@@ -570,9 +570,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 //モニタ中：モニタ停止ボタン押下
                 if (true == this.m_bMonitorStatus)
                 {
-                    label_MonitorStatus.Text = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)StringID.IDS_UT_STATUS_STOPPED);
+                    label_MonitorStatus.Text = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UT_STATUS_STOPPED);
                     label_MonitorStatus.BackColor = SystemColors.Control;
-                    this.MonitorOperationBtn.Text = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)StringID.IDS_UT_MONITOR_START);
+                    this.MonitorOperationBtn.Text = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UT_MONITOR_START);
                     // The flag is cleared before the timer is stopped. Either way, no tick runs
                     // until this handler returns, because both run on the UI thread.
                     this.m_bMonitorStatus = false;
@@ -582,9 +582,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 }
                 else
                 {
-                    label_MonitorStatus.Text = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)StringID.IDS_UT_STATUS_MONITORING);
+                    label_MonitorStatus.Text = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UT_STATUS_MONITORING);
                     label_MonitorStatus.BackColor = Color.LawnGreen;
-                    this.MonitorOperationBtn.Text = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)StringID.IDS_UT_MONITOR_STOP);
+                    this.MonitorOperationBtn.Text = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_UT_MONITOR_STOP);
                     // Starting from the button also calls ResetMMErrorFilter. Opening the dialog
                     // in the running state through Initialize does not.
                     this.m_bMonitorStatus = true;
@@ -596,7 +596,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                     m_cUnitdiagnosticsModel.ResetMMErrorFilter();
                 }
             }
-            catch (Exception Ex)
+            catch (System.Exception Ex)
             {
                 UnitdiagnosticsMessage.Instance.ShowMessage(Ex);
                 return;
@@ -641,8 +641,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 //ログオフメッセージ投函
                 case NativeMethods.WM_LOGOFF:
                     // メッセージボックス表示
-                    string szMessage = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)StringID.IDS_COMMON_WIN_LOGOFF);
-                    string szTitle = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME);
+                    string szMessage = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_WIN_LOGOFF);
+                    string szTitle = UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME);
                     // This is modal on the UI thread, so no timer tick is handled until the user
                     // closes it.
                     MessageBox.Show(szMessage, szTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -1,4 +1,5 @@
 using System;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
@@ -10,7 +11,6 @@ using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Exception.Managed;
-using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.Common;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
@@ -527,7 +527,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 IOption oOption = oSfcProject as IOption;
                 int iObjValue = oOption.get_IntValue(ProjectInfo.Option.IdStr.SfcOptions.SfcDetailLadderDisplay);
 
-                if (StringID.IDS_OPT_CHILD_SFC_EDITOR_MELSAP_L_INSTRUCTION == iObjValue)
+                if (Mileria.GXW3.Resource.Common.StringID.IDS_OPT_CHILD_SFC_EDITOR_MELSAP_L_INSTRUCTION == iObjValue)
                 {
                     return true;
                 }

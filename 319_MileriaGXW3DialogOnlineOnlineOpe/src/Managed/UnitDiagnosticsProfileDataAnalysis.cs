@@ -1445,7 +1445,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                     // other text falls to 0 and is outside the 2 to 15 range, so no mask applies.
                     iMaskRangeTemp = Convert.ToInt32(szTmpMask);
                 }
-                catch (Exception e)
+                catch (System.Exception e)
                 {
                     iMaskRangeTemp = 0;
                 }
@@ -1471,7 +1471,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 {
                     iMaskRangeTemp = Convert.ToInt32(szTmpMask);
                 }
-                catch (Exception e)
+                catch (System.Exception e)
                 {
                     iMaskRangeTemp = 0;
                 }
@@ -1494,7 +1494,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 {
                     iMaskRangeTemp = Convert.ToInt32(szTmpMask);
                 }
-                catch (Exception e)
+                catch (System.Exception e)
                 {
                     iMaskRangeTemp = 0;
                 }
@@ -2205,7 +2205,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                     iData = Convert.ToInt32(szTargetString, 10); // DecimalからInt32
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 bRet = false; // これ以上の状態を取得できないので、falseで終わることで呼出元の通常処理に委譲
             }

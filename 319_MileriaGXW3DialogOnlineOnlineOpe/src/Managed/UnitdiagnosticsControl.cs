@@ -8,13 +8,12 @@ using System.IO;
 using System.Runtime.InteropServices;
 
 using Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed;
-using UnitdiagnosticsProfileDataAnalysis;
+using static Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed.UnitdiagnosticsProfileDataAnalysis;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions;
-using UnitDiagnostics;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.HardwareInfo.Managed;
@@ -339,7 +338,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 // in place. Later catches only overwrite it with a more specific code.
                 SetErrorCodeOpenIF(UnitdiagnosticsModel.GXW3_ERROR_UNITDIAGNOSTICS_FAILED);
 
-                if (!SetOpenIF(StartupMode.OpenIF))
+                if (!SetOpenIF(StartupMode.OPENIF_SHOWMODE))
                 {
                     rc = false;
                 }
@@ -412,7 +411,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 //null をセットすることでgarbage collectionを働かせる。
                 m_UnitDiagnosticsModel = null;
                 SetSystemMonitorControlExternalCallMode(cSysMonitor, false);
-                SetOpenIF(StartupMode.Unset);
+                SetOpenIF(StartupMode.NORMAL);
             }
             
             return rc;
@@ -684,7 +683,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 // MonitorStart, reports it.
                 SetErrorCodeOpenIF(UnitdiagnosticsModel.GXW3_ERROR_UNITDIAGNOSTICS_FAILED);
 
-                if (!SetOpenIF(StartupMode.OpenIF))
+                if (!SetOpenIF(StartupMode.OPENIF_SHOWMODE))
                 {
                     rc = false;
                 }
@@ -764,7 +763,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 //null をセットすることでgarbage collectionを働かせる。
                 m_UnitDiagnosticsModel = null;
                 SetSystemMonitorControlExternalCallMode(cSysMonitor, false);
-                SetOpenIF(StartupMode.Unset);
+                SetOpenIF(StartupMode.NORMAL);
             }
          
             return rc;

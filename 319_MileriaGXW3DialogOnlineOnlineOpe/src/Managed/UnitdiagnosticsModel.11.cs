@@ -646,14 +646,14 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 if (null != m_main)
                 {
                     m_main.Invoke( (MethodInvoker)(
-                        () =>  {MessageBox.Show( szMessage, UnitdiagnosticsMessage.Instance.GetString( GXW3StringIDContainer.DIAGNOSTICS_DIALOG_TITLE ), MessageBoxButtons.OK, MessageBoxIcon.Information );}
+                        () =>  {MessageBox.Show( szMessage, UnitdiagnosticsMessage.Instance.GetString( StringID.IDS_ONLINE_UNITDIAGNOSTICS_DEFAULTTITLE ), MessageBoxButtons.OK, MessageBoxIcon.Information );}
                         ));
                     // This return keeps the box from being shown a second time by the call below.
                     return ret;
                 }
 
 
-                MessageBox.Show(szMessage, UnitdiagnosticsMessage.Instance.GetString(GXW3StringIDContainer.DIAGNOSTICS_DIALOG_TITLE), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(szMessage, UnitdiagnosticsMessage.Instance.GetString(StringID.IDS_ONLINE_UNITDIAGNOSTICS_DEFAULTTITLE), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
             return ret;

@@ -1,4 +1,5 @@
 using System;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
@@ -12,7 +13,6 @@ using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;

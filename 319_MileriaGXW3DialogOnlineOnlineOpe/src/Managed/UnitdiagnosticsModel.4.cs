@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Linq;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation;
-using Mileria.GXW3.UnitDiagnostics;
 using System.Threading;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;

@@ -360,7 +360,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 // throwing.
                 sw = new StreamWriter(szPath, false, Encoding.Unicode);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 //メッセージボックスを表示する。
                 MessageBox.Show(UnitdiagnosticsMessage.Instance.GetString(GXW3StringID.ID_FAILUREEXPORT), UnitdiagnosticsMessage.Instance.GetString(GXW3StringID.ID_ERROR_ERROR), MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -771,7 +771,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 {
                     // Only HiddenMode counts. Any other startup mode, or a missing mainframe,
                     // returns false.
-                    if( StartupMode.HiddenMode == mainframe.GetOpenIF() )
+                    if( StartupMode.OPENIF_HIDDENMODE == mainframe.GetOpenIF() )
                     {
                         ret = true;
                     }

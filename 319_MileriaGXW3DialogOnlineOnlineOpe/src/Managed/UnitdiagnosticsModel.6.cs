@@ -1,4 +1,5 @@
 using System;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;

@@ -1,8 +1,6 @@
-using Mileria.GXW3.Assets.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.EventHandler;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
@@ -14,19 +12,14 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.ProfileAnalyzer;
-using Mileria.GXW3.Utility.Managed.StepAnalyzer;
 using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
 using Mileria.GXW3.Controller.Converter.Managed.SourcePositionInfo;
 using Mileria.GXW3.Controller.Monitor.Managed;
-using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.Common;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
-using Mileria.GXW3.Controller.Search.Managed;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
-using Mileria.GXW3.Controller.Utility.Managed.OnlineOperation;
 using Mileria.GXW3.Exception.Managed;
 using System;
 using System.Collections.Generic;
@@ -34,8 +27,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Mileria.GXW3.Domain.Managed;
-using Mileria.GXW3.Platform.Managed.Common;
-using Mileria.GXW3.Logging.Managed;
 using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
@@ -732,7 +723,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
             if (count >= 5)
             {
               //表示が長くなりすぎるためメッセージ表示で止める
-              szErrorPouName += "\n" + UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)StringID.IDS_COMMON_PROJECTPATH_OVER);
+              szErrorPouName += "\n" + UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_PROJECTPATH_OVER);
               break;
             }
             else

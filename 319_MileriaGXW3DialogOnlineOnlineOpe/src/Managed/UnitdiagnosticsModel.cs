@@ -1,19 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.CommonOperationDialog.Managed;
 using System.Windows.Forms;
-using Mileria.GXW3.Entity.Managed.ProfileUtility;
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.ReferenceData.Managed;
 using Mileria.GXW3.Platform.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
-using Mileria.GXW3.ReferenceData.Managed.PLCFormat;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation;
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.Platform.Managed.Dialog;
-using Mileria.GXW3.Controller.Online.Managed.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 
