@@ -11,5 +11,9 @@ namespace Mileria.GXW3.Controller.Converter.Managed
         /// <summary>Fills <paramref name="pouIdList"/> with the IDs of the program file's POUs in link
         /// (execution) order; false when the program file has no such list.</summary>
         bool GetLinkOrderPouArray(ulong programFileId, ref List<ulong> pouIdList);
+
+        /// <summary>Gives, for each program number and FB element id of the two parallel lists, the FB
+        /// instance name and the defined label type; false when the converted code holds none.</summary>
+        bool GetFbInstanceName(List<ulong> programNoList, List<ulong> elementIdList, ref List<string> instanceNameList, ref List<ulong> definedLabelTypeList);
     }
 }

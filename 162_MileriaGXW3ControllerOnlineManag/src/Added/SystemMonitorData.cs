@@ -7,6 +7,18 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor
     /// </summary>
     public class STSYSMONITORDATA
     {
+        /// <summary>The connected CPU's number in a multiple CPU system (319 reads it).</summary>
+        public ushort usMuttiCpuConct;
+
+        /// <summary>One entry a base unit, main base first (319 reads its CPU count).</summary>
+        public System.Collections.Generic.List<STBASEDETAIL> BaseDetailArray = new System.Collections.Generic.List<STBASEDETAIL>();
+    }
+
+    /// <summary>One base unit of the system monitor's reading.</summary>
+    public struct STBASEDETAIL
+    {
+        /// <summary>The number of CPU units on the base.</summary>
+        public ushort usCpuCnt;
     }
 
     /// <summary>

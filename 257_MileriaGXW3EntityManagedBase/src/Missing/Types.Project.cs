@@ -58,6 +58,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         FBD,
         /// <summary>No one language: a page that shows POUs of every language.</summary>
         ALL,
+        /// <summary>A program kept whole, not split by step (the unit diagnostics' jump looks its body up by id).</summary>
+        SCL,
     }
 
     /// <summary>The edit mode of a ladder body.</summary>

@@ -518,14 +518,14 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                     return false;
                 }
 
-                IElement oSfcProject = oOptioinFolders[0].FindChild((ProjectInfo.Option.IdStr.Options.Sfc)) as ISfcOption;
+                IElement oSfcProject = oOptioinFolders[0].FindChild((ProjectInfo.Option.ElementName.Sfc)) as ISfcOption;
                 if (null == oSfcProject)
                 {
                     return false;
                 }
 
                 IOption oOption = oSfcProject as IOption;
-                int iObjValue = oOption.get_IntValue(ProjectInfo.Option.IdStr.SfcOptions.SfcDetailLadderDisplay);
+                int iObjValue = oOption.get_IntValue(ProjectInfo.Option.KeyName.SfcDetailLadderDisplay);
 
                 if (Mileria.GXW3.Resource.Common.StringID.IDS_OPT_CHILD_SFC_EDITOR_MELSAP_L_INSTRUCTION == iObjValue)
                 {

@@ -22,6 +22,7 @@ using Mileria.GXW3.Entity.Managed.Base.Product;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 using Mileria.GXW3.Platform.Managed;
+using IPrgPou = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPrgPou;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
 {
@@ -131,7 +132,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                                         UInt32 uiReadStartNo = 0;
                                         // This returns the configured program number for the POU
                                         // name. A file whose number does not match is skipped.
-                                        cpuSettingEntity.GetProgramNo(szPouName, ref uiReadStartNo);
+                                        cpuSettingEntity.GetProgramNo(szPouName, out uiReadStartNo);
 
                                         if (usFbInstanceInfo == uiReadStartNo)
                                         {
@@ -626,7 +627,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
 
                     // SCL programs are not split by step. The POU is picked directly by the jump
                     // body element id.
-                    if (null != stPOU && POU_LANG_TYPE.LANG_SCL == stPOU.LangType)
+                    if (null != stPOU && POU_LANG_TYPE.SCL == stPOU.LangType)
                     {
                         //CMのﾌﾟﾛｸﾞﾗﾑはsort不要
                         targetProgElem = pouElemArry.FirstOrDefault(elem => elem.Id == stProgPosInfo.ulJumpBodyProgramElementId);
@@ -655,7 +656,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                             //Pouをｿｰﾄ
                             //ｺﾝﾊﾟﾚｰﾀの設定：sortTypeから「上」or 「下」を判定
                             ComparerPouElement comparer = new UnitdiagnosticsModel.ComparerPouElement(null == stPouPrg || 0 == stPouPrg.ProgramExecuteOrder ? 
-                                                                                    ComparerPouElement.SortType.BOTTOM_TO_TOP : ComparerPouElement.SortType.TOP_TO_BOTTOM);
+                                                                                    ComparerPouElement.SortType.ElmName : ComparerPouElement.SortType.ExeOrder);
 
                             //ｿｰﾄ
                             Array.Sort(pouElemArry, comparer);

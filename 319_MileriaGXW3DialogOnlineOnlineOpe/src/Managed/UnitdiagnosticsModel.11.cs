@@ -174,6 +174,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
             public int iProgramParam;
             public int iPOUNo;
             public long lMilValue;
+            /// <summary>The element id of the program body to jump to, for a program that is not split by step.</summary>
+            public ulong ulJumpBodyProgramElementId;
             /// <summary>
             /// Every field is set to a default. SFC step and transition start at -1, and the target
             /// list is allocated with room for 10 entries.
@@ -196,6 +198,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 iProgramParam = 0;
                 iPOUNo = 0;
                 lMilValue = 0;
+                ulJumpBodyProgramElementId = 0;
             }
         }
 

@@ -647,7 +647,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
       new ServiceProvider().ProvideService<IHWInfoProvider>(out hwInfoProvider);
       hwInfoProvider.GetSupportInfo(1UL, 27600UL);
       if (null == ILocalDNavi)
-       functionOperationLiteProxy = UnitdiagnosticsModel.GetUnitDiagnosticsDNavi().GetDNavi_PcEasyFunctionProxy();
+       functionOperationLiteProxy = this.GetUnitDiagnosticsDNavi().GetDNavi_PcEasyFunctionProxy();
       else
        functionOperationLiteProxy = ILocalDNavi.GetDNavi_PcEasyFunctionProxy();
       iResult = functionOperationLiteProxy.NeoWhoAreYou(ref uiUnitCode, 1, ref pszUnitName, 1, ref iUnitInfo1, ref iUnitInfo2, ref pusModuleInformation, 1, ref uiUnitInfo3, ref this.m_CpuExArea2Info);
@@ -655,10 +655,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
       {
         if (null == ILocalDNavi)
           iResult = this.ShowNaviErrorMessageMainthread();
-        else if (UnitdiagnosticsModel.IsOpenIFHiddenMode())
+        else if (this.IsOpenIFHiddenMode())
         {
           ILocalDNavi.GetCorrESError(ref uiErrorCode);
-          UnitdiagnosticsModel.SetErrorCodeOpenIF(uiErrorCode);
+          this.SetErrorCodeOpenIF(uiErrorCode);
         }
         else
           iResult = (int) ILocalDNavi.ShowNaviErrorMessage(ref uiErrorCode);
@@ -685,8 +685,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
           {
             if (641 != (int) this.m_CpuExArea2Info && 649 != (int) this.m_CpuExArea2Info)
             {
-              if (UnitdiagnosticsModel.IsOpenIFHiddenMode())
-                UnitdiagnosticsModel.SetErrorCodeOpenIF(UnitdiagnosticsModel.GXW3_ERROR_UNITDIAGNOSTICS_NOT_DUPLEX);
+              if (this.IsOpenIFHiddenMode())
+                this.SetErrorCodeOpenIF(UnitdiagnosticsModel.GXW3_ERROR_UNITDIAGNOSTICS_NOT_DUPLEX);
               else
                 MessageBox.Show(UnitdiagnosticsMessage.Instance.GetString(GXW3StringID.ID_3000014), UnitdiagnosticsMessage.Instance.GetString(GXW3StringID.ID_3000002), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
               result = false;
@@ -694,8 +694,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
           }
           else if (641 == (int) this.m_CpuExArea2Info || 649 == (int) this.m_CpuExArea2Info)
           {
-            if (UnitdiagnosticsModel.IsOpenIFHiddenMode())
-              UnitdiagnosticsModel.SetErrorCodeOpenIF(UnitdiagnosticsModel.GXW3_ERROR_UNITDIAGNOSTICS_NOT_DUPLEX);
+            if (this.IsOpenIFHiddenMode())
+              this.SetErrorCodeOpenIF(UnitdiagnosticsModel.GXW3_ERROR_UNITDIAGNOSTICS_NOT_DUPLEX);
             else
               MessageBox.Show(UnitdiagnosticsMessage.Instance.GetString(GXW3StringID.ID_3000015), UnitdiagnosticsMessage.Instance.GetString(GXW3StringID.ID_3000002), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             result = false;
@@ -709,7 +709,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
 
     public void ResetMMErrorFilter()
     {
-      UnitdiagnosticsModel.GetUnitDiagnosticsDNavi().GetDNavi_PcMonOperationProxy().ResetMMErrorFilter();
+      this.GetUnitDiagnosticsDNavi().GetDNavi_PcMonOperationProxy().ResetMMErrorFilter();
     }
 
     public bool GetClockTime(ref ST_CPU_TIME stCpuTime)
@@ -718,7 +718,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
       int iReserve = 0;
       bool bDateEditFlag = false;
       string szDateEditId = "";
-      IDNavi_PcCommOperationLiteProxy commOperationLiteProxy = UnitdiagnosticsModel.GetUnitDiagnosticsDNavi().GetDNavi_PcCommOperationProxy();
+      IDNavi_PcCommOperationLiteProxy commOperationLiteProxy = this.GetUnitDiagnosticsDNavi().GetDNavi_PcCommOperationProxy();
       int iResult = commOperationLiteProxy.GetClockData(ref stCpuTime, ref iReserve, ref bDateEditFlag, ref szDateEditId);
       if (iResult != 0)
       {
@@ -740,7 +740,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
         int iResult = 0;
         uint uiErrorCode = 0;
         if (null == ILocalDNavi)
-         offlineDataProxy = UnitdiagnosticsModel.GetUnitDiagnosticsDNavi().GetDNavi_PcOfflineDataProxy();
+         offlineDataProxy = this.GetUnitDiagnosticsDNavi().GetDNavi_PcOfflineDataProxy();
         else 
          offlineDataProxy = ILocalDNavi.GetDNavi_PcOfflineDataProxy();
         ST_CNCTDATA stCncData = new ST_CNCTDATA();
@@ -749,10 +749,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
         {
           if (null == ILocalDNavi)
             iResult = this.ShowNaviErrorMessageMainthread();
-          else if (UnitdiagnosticsModel.IsOpenIFHiddenMode())
+          else if (this.IsOpenIFHiddenMode())
           {
             ILocalDNavi.GetCorrESError(ref uiErrorCode);
-            UnitdiagnosticsModel.SetErrorCodeOpenIF(uiErrorCode);
+            this.SetErrorCodeOpenIF(uiErrorCode);
           }
           else
           {
@@ -849,7 +849,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                   this.m_isDuplexCpuSystem = true;
                   IDNavi_PcEasyFunctionOperationLiteProxy functionOperationLiteProxy = (IDNavi_PcEasyFunctionOperationLiteProxy)null;
                   if (null == ILocalDNavi)
-                      functionOperationLiteProxy = UnitdiagnosticsModel.GetUnitDiagnosticsDNavi().GetDNavi_PcEasyFunctionProxy();
+                      functionOperationLiteProxy = this.GetUnitDiagnosticsDNavi().GetDNavi_PcEasyFunctionProxy();
                   else
                       functionOperationLiteProxy = ILocalDNavi.GetDNavi_PcEasyFunctionProxy();
                   int cpu = 0;
@@ -926,11 +926,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
       IDNavi_FrgnInfoOperationLiteProxy operationLiteProxy = (IDNavi_FrgnInfoOperationLiteProxy) null;
       IDNavi_PcMonOperationLiteProxy monOperationLiteProxy = (IDNavi_PcMonOperationLiteProxy) null;
       int iMonitorCycleTime = 0;
-      operationLiteProxy = UnitdiagnosticsModel.GetUnitDiagnosticsDNavi().GetDNavi_FrgnInfoOperationProxy();
+      operationLiteProxy = this.GetUnitDiagnosticsDNavi().GetDNavi_FrgnInfoOperationProxy();
       errorCode = operationLiteProxy.GetMonitorCycleTime(ref iMonitorCycleTime);
       if (0 == errorCode)
       {
-        monOperationLiteProxy = UnitdiagnosticsModel.GetUnitDiagnosticsDNavi().GetDNavi_PcMonOperationProxy();
+        monOperationLiteProxy = this.GetUnitDiagnosticsDNavi().GetDNavi_PcMonOperationProxy();
         errorCode = monOperationLiteProxy.MMBlockDeviceCreate();
         if (errorCode == 0)
         {
@@ -953,7 +953,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
     {
       bool result = true;
       IDNavi_PcMonOperationLiteProxy monOperationLiteProxy = (IDNavi_PcMonOperationLiteProxy) null;
-      monOperationLiteProxy = UnitdiagnosticsModel.GetUnitDiagnosticsDNavi().GetDNavi_PcMonOperationProxy();
+      monOperationLiteProxy = this.GetUnitDiagnosticsDNavi().GetDNavi_PcMonOperationProxy();
       int errorCode = monOperationLiteProxy.MMRandomDeviceStart(uiBitLength, uiWordLength, uiDWordLength, uiQWordLength, szBitDevice, szWordDevice, szDWordDevice, szQWordDeivce);
       // A failure with bDispErrorMessage false still returns true. Callers that suppress messages
       // cannot tell from the result that the start failed.

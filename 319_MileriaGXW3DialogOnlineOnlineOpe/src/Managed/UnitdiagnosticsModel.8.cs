@@ -225,7 +225,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 using (Mileria.GXW3.Entity.Managed.EntityProvider provider = new Mileria.GXW3.Entity.Managed.EntityProvider())
                 {
                     Mileria.GXW3.Entity.Managed.Framework.IElement element = provider.FindElement(elementId);
-                    Mileria.GXW3.Entity.Managed.Framework.ISlot slot       = m_signalHandler.CreateSlot(callBack, Mileria.GXW3.Entity.Managed.Events.Converted, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling);
+                    Mileria.GXW3.Entity.Managed.Framework.ISlot slot       = m_signalHandler.CreateSlot(callBack, Mileria.GXW3.Entity.Managed.Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
                     return element.Connect(slot);
                 }
             }
@@ -531,7 +531,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 return false;
             }
 
-            objCSMController.OpenSystemMonitorDialog(ref iErrCode);
+            objCSMController.OpenSystemMonitorDialog(out iErrCode);
             if (iErrCode != 0)
             {
                 return false;
@@ -552,7 +552,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
             }
 
             //監視データを取得
-            objCSMController.GetSystemMonitorData(stSysMonitorData, ref iErrCode);
+            objCSMController.GetSystemMonitorData(stSysMonitorData, out iErrCode);
             if (iErrCode != 0)
             {
                 return false;

@@ -447,7 +447,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
         oSystemMonitorController.Initialize(out lRetc);
         // Mode 1 selects the error and mode 2 the error history. The support result comes back
         // through lRetc, which overwrites the Initialize result.
-        oSystemMonitorController.IsSuportClearErrorOfIntelligent(iIONo, 1, ref lRetc);
+        oSystemMonitorController.IsSuportClearErrorOfIntelligent(iIONo, 1, out lRetc);
         return lRetc;
       }
 
@@ -457,7 +457,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
         ISystemMonitorController oSystemMonitorController;
         new ServiceProvider().ProvideService<ISystemMonitorController>(out oSystemMonitorController);
         oSystemMonitorController.Initialize(out lRetc);
-        return oSystemMonitorController.ClearErrorOfIntelligent(iIONo, 1, ref lRetc);
+        return oSystemMonitorController.ClearErrorOfIntelligent(iIONo, 1, out lRetc);
       }
 
       public int IsSuportClearErrorHistoryOfIntelligent(int iIONo)
@@ -466,7 +466,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
         ISystemMonitorController oSystemMonitorController;
         new ServiceProvider().ProvideService<ISystemMonitorController>(out oSystemMonitorController);
         oSystemMonitorController.Initialize(out lRetc);
-        oSystemMonitorController.IsSuportClearErrorOfIntelligent(iIONo, 2, ref lRetc);
+        oSystemMonitorController.IsSuportClearErrorOfIntelligent(iIONo, 2, out lRetc);
         return lRetc;
       }
 
@@ -476,7 +476,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
         ISystemMonitorController oSystemMonitorController;
         new ServiceProvider().ProvideService<ISystemMonitorController>(out oSystemMonitorController);
         oSystemMonitorController.Initialize(out lRetc);
-        return oSystemMonitorController.ClearErrorOfIntelligent(iIONo, 2, ref lRetc);
+        return oSystemMonitorController.ClearErrorOfIntelligent(iIONo, 2, out lRetc);
       }
 
       //--- E/Q Special ---

@@ -915,17 +915,17 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
         /// <summary>
         /// 現在の段数CPU接続設定
         /// </summary>
-        public DuplexCpuConnectionSystem m_currentDuplexCpuConnectionSystem = DuplexCpuConnectionSystem.EXA2DuplexCPU;
+        public DuplexCpuConnectionSystem m_currentDuplexCpuConnectionSystem = DuplexCpuConnectionSystem.Unknown;
 
         /// <summary>
         /// 現在の段数CPU 動作状態
         /// </summary>
-        public DuplexCpuModeType m_currentDuplexCpuModeType = DuplexCpuModeType.Master;
+        public DuplexCpuModeType m_currentDuplexCpuModeType = DuplexCpuModeType.Backup;
 
         /// <summary>
         /// 現在の段数CPU 冗長状態
         /// </summary>
-        public DuplexCpuRedundantType m_currentDuplexCpuRedundantType = DuplexCpuRedundantType.Duplex;
+        public DuplexCpuRedundantType m_currentDuplexCpuRedundantType = DuplexCpuRedundantType.Unknown;
 
         /// <summary>
         /// 段数構成かどうか

@@ -26,5 +26,10 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         /// Get the number of instance FBFUNs.
         /// </summary>
         int FbFunNumber { get; }
+
+        /// <summary>
+        /// Whether the POU's block password lock is on (a locked POU's contents are not shown).
+        /// </summary>
+        bool GetBlockPasswordLockStateFlag();
     }
 }

@@ -19,6 +19,11 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual int FbFunNumber => GetValue("FbFunNumber", 0);
 
+        public virtual bool GetBlockPasswordLockStateFlag()
+        {
+            return GetValue("BlockPasswordLockStateFlag", false);
+        }
+
         /// <summary>The two-way map of the POU's block ids, kept with the POU.</summary>
         public virtual IIdDictionary GetBlockIdDictionary()
         {
