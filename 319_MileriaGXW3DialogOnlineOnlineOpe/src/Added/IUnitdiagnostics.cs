@@ -1,14 +1,11 @@
-// The unit diagnostics dialog's plug-in interface (DialogPlugin\UnitdiagnosticsPlugin.Proxy): no part
-// holds it. Its members are those the dialog's control and 276's proxy implement.
-using System;
-using System.Windows.Forms;
+// The unit diagnostics dialog's plug-in interface (DialogPlugin\UnitdiagnosticsPlugin.Proxy, asked for
+// as "Unitdiagnostics", "IUnitdiagnostics"): no part holds it. 276's proxy and 319's control
+// implement it with the dialog opens alone.
+using Mileria.GXW3.ServiceBus.Managed.Dialog;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
 {
-    public interface IUnitdiagnostics
+    public interface IUnitdiagnostics : IDialog
     {
-        bool Initialize(string szUnitName, int iSlotNo, string szIO);
-        DialogResult DoModal();
-        bool DoModeless(IntPtr Parent);
     }
 }

@@ -6,7 +6,7 @@ using Mileria.GXW3.ServiceBus.Managed.Dialog;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
 {
-    public class UnitdiagnosticsProxy : IUnitdiagnostics, IDialogProviderProxy, IDisposable
+    public partial class UnitdiagnosticsProxy : IUnitdiagnostics, IDialogProviderProxy, IDisposable
     {
         private readonly Mileria.GXW3.Standard.pa m_native;
 
