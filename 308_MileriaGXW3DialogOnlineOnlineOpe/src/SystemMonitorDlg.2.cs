@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using Mileria.GXW3.Controller.Online.Base;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Exception;
 using Syncfusion.Windows.Forms;

@@ -6,8 +6,6 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
-using Mileria.GXW3.Entity.Managed.Base.Online.Monitor;
-using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Syncfusion.Windows.Forms.Grid;

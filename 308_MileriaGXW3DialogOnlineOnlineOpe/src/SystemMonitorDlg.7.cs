@@ -7,13 +7,11 @@ using Syncfusion.Windows.Forms.Grid;
 
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Exception.Managed;
-using Mileria.GXW3.Mainframe.Managed.UnitConfigDialogProxy;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Platform.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
-using Mileria.GXW3.UnitDiagnostic.Impl.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Entity.Managed.Framework;
 

@@ -2,10 +2,7 @@ using System.Windows.Forms;
 
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Projects.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Controller.Override;
-using Mileria.GXW3.ProjectSetting.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;

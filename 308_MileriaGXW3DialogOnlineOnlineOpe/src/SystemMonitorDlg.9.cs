@@ -5,9 +5,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 {
     using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
     using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
-    using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
     using Common.Progress;
-    using Mileria.GXW3.MitDlgCommon;
 
     /// <summary>
     /// システムモニタダイアログクラス

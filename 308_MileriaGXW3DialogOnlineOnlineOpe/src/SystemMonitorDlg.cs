@@ -15,7 +15,6 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
     using Mileria.GXW3.Exception.Managed;
     using Mileria.GXW3.ServiceBus.Managed.Dialog;
     using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
-    using Mileria.GXW3.Globalization.Managed;
     using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 
 

@@ -7,6 +7,14 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor
     /// </summary>
     public class STSYSMONITORDATA
     {
+        public string szSystemName;
+        public ushort usChainBaseCnt;
+        public ushort usAllSlot;
+        public ushort usAllUnit;
+        public ushort usErrorlUnit;
+        public bool bCpuVer;
+        public bool bMultiCpu;
+
         /// <summary>The connected CPU's number in a multiple CPU system (319 reads it).</summary>
         public ushort usMuttiCpuConct;
 
@@ -14,11 +22,71 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor
         public System.Collections.Generic.List<STBASEDETAIL> BaseDetailArray = new System.Collections.Generic.List<STBASEDETAIL>();
     }
 
-    /// <summary>One base unit of the system monitor's reading.</summary>
+    /// <summary>
+    /// One base unit of the system monitor's reading (the fields as 074's copy of the same record
+    /// names them).
+    /// </summary>
     public struct STBASEDETAIL
     {
+        public string szBaseName;
+        public bool bBaseEquip;
+        public ushort usBaseType;
+        public ushort usBaseSlot;
+        public ushort usBaseErr;
+        public ushort usBaseStartUnit;
+        public ushort usBaseEndUnit;
+        public ushort usBaseUnit;
+        public ushort usBaseErrorUnit;
         /// <summary>The number of CPU units on the base.</summary>
         public ushort usCpuCnt;
+        public STPOWERINFO stPowerInfo;
+        public STCPUSLOTDETAIL stCpuSlotDetail;
+        public System.Collections.Generic.List<STIOSLOTDETAIL> IoSlotDetailArray;
+    }
+
+    /// <summary>The power supply of a base.</summary>
+    public struct STPOWERINFO
+    {
+        public string szPowerName;
+    }
+
+    /// <summary>The CPU slot of a base.</summary>
+    public struct STCPUSLOTDETAIL
+    {
+        public string szUnitName;
+        public long lIONo;
+        public string szCpuFuncVer;
+        public string szSerialNo;
+        public bool bUnitEquip;
+        public bool bAllocateErr;
+        public ushort wUnitSeries;
+        public ushort wUnitErr;
+        public short wUnitErrCode;
+        public string szManufactureNo;
+    }
+
+    /// <summary>An I/O slot of a base.</summary>
+    public struct STIOSLOTDETAIL
+    {
+        public ushort usManagementCpu;
+        public string szUnitName;
+        public long lIONo;
+        public string szCpuFuncVer;
+        public string szSerialNo;
+        public bool bUnitEquip;
+        public bool bAllocateErr;
+        public ushort wUnitTypeAct;
+        public ushort wUnitSeries;
+        public ushort wUnitErr;
+        public short wUnitErrCode;
+        public long usPoint;
+        public long lPointEquip;
+        public long lNetworkNo;
+        public long lCodeNo;
+        public string szManufactureNo;
+        public string szIpaddress;
+        public bool bUnitChange;
+        public bool bAllotEmpty;
     }
 
     /// <summary>
