@@ -1,4 +1,5 @@
 using System;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
@@ -10,7 +11,6 @@ using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Exception.Managed;
-using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.Common;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
@@ -518,16 +518,16 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                     return false;
                 }
 
-                IElement oSfcProject = oOptioinFolders[0].FindChild((ProjectInfo.Option.IdStr.Options.Sfc)) as ISfcOption;
+                IElement oSfcProject = oOptioinFolders[0].FindChild((ProjectInfo.Option.ElementName.Sfc)) as ISfcOption;
                 if (null == oSfcProject)
                 {
                     return false;
                 }
 
                 IOption oOption = oSfcProject as IOption;
-                int iObjValue = oOption.get_IntValue(ProjectInfo.Option.IdStr.SfcOptions.SfcDetailLadderDisplay);
+                int iObjValue = oOption.get_IntValue(ProjectInfo.Option.KeyName.SfcDetailLadderDisplay);
 
-                if (StringID.IDS_OPT_CHILD_SFC_EDITOR_MELSAP_L_INSTRUCTION == iObjValue)
+                if (Mileria.GXW3.Resource.Common.StringID.IDS_OPT_CHILD_SFC_EDITOR_MELSAP_L_INSTRUCTION == iObjValue)
                 {
                     return true;
                 }

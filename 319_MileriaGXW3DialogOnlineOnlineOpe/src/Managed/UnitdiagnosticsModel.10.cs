@@ -10,9 +10,7 @@ using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.CommonEnvironment;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 using Mileria.GXW3.Entity.Managed.Framework;
@@ -21,10 +19,10 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Entity.Managed.Base.Product;
-using Mileria.GXW3.Controller.ReferenceData.Managed.FileData;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 using Mileria.GXW3.Platform.Managed;
+using IPrgPou = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPrgPou;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
 {
@@ -134,7 +132,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                                         UInt32 uiReadStartNo = 0;
                                         // This returns the configured program number for the POU
                                         // name. A file whose number does not match is skipped.
-                                        cpuSettingEntity.GetProgramNo(szPouName, ref uiReadStartNo);
+                                        cpuSettingEntity.GetProgramNo(szPouName, out uiReadStartNo);
 
                                         if (usFbInstanceInfo == uiReadStartNo)
                                         {
@@ -629,7 +627,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
 
                     // SCL programs are not split by step. The POU is picked directly by the jump
                     // body element id.
-                    if (null != stPOU && POU_LANG_TYPE.LANG_SCL == stPOU.LangType)
+                    if (null != stPOU && POU_LANG_TYPE.SCL == stPOU.LangType)
                     {
                         //CMのﾌﾟﾛｸﾞﾗﾑはsort不要
                         targetProgElem = pouElemArry.FirstOrDefault(elem => elem.Id == stProgPosInfo.ulJumpBodyProgramElementId);
@@ -658,7 +656,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                             //Pouをｿｰﾄ
                             //ｺﾝﾊﾟﾚｰﾀの設定：sortTypeから「上」or 「下」を判定
                             ComparerPouElement comparer = new UnitdiagnosticsModel.ComparerPouElement(null == stPouPrg || 0 == stPouPrg.ProgramExecuteOrder ? 
-                                                                                    ComparerPouElement.SortType.BOTTOM_TO_TOP : ComparerPouElement.SortType.TOP_TO_BOTTOM);
+                                                                                    ComparerPouElement.SortType.ElmName : ComparerPouElement.SortType.ExeOrder);
 
                             //ｿｰﾄ
                             Array.Sort(pouElemArry, comparer);

@@ -174,6 +174,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
             public int iProgramParam;
             public int iPOUNo;
             public long lMilValue;
+            /// <summary>The element id of the program body to jump to, for a program that is not split by step.</summary>
+            public ulong ulJumpBodyProgramElementId;
             /// <summary>
             /// Every field is set to a default. SFC step and transition start at -1, and the target
             /// list is allocated with room for 10 entries.
@@ -196,6 +198,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 iProgramParam = 0;
                 iPOUNo = 0;
                 lMilValue = 0;
+                ulJumpBodyProgramElementId = 0;
             }
         }
 
@@ -646,14 +649,14 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 if (null != m_main)
                 {
                     m_main.Invoke( (MethodInvoker)(
-                        () =>  {MessageBox.Show( szMessage, UnitdiagnosticsMessage.Instance.GetString( GXW3StringIDContainer.DIAGNOSTICS_DIALOG_TITLE ), MessageBoxButtons.OK, MessageBoxIcon.Information );}
+                        () =>  {MessageBox.Show( szMessage, UnitdiagnosticsMessage.Instance.GetString( StringID.IDS_ONLINE_UNITDIAGNOSTICS_DEFAULTTITLE ), MessageBoxButtons.OK, MessageBoxIcon.Information );}
                         ));
                     // This return keeps the box from being shown a second time by the call below.
                     return ret;
                 }
 
 
-                MessageBox.Show(szMessage, UnitdiagnosticsMessage.Instance.GetString(GXW3StringIDContainer.DIAGNOSTICS_DIALOG_TITLE), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(szMessage, UnitdiagnosticsMessage.Instance.GetString(StringID.IDS_ONLINE_UNITDIAGNOSTICS_DEFAULTTITLE), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
             return ret;

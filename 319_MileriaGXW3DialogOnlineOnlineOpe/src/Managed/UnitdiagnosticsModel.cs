@@ -1,19 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.CommonOperationDialog.Managed;
 using System.Windows.Forms;
-using Mileria.GXW3.Entity.Managed.ProfileUtility;
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.ReferenceData.Managed;
 using Mileria.GXW3.Platform.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
-using Mileria.GXW3.ReferenceData.Managed.PLCFormat;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation;
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.Platform.Managed.Dialog;
-using Mileria.GXW3.Controller.Online.Managed.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 
@@ -921,17 +915,17 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
         /// <summary>
         /// 現在の段数CPU接続設定
         /// </summary>
-        public DuplexCpuConnectionSystem m_currentDuplexCpuConnectionSystem = DuplexCpuConnectionSystem.EXA2DuplexCPU;
+        public DuplexCpuConnectionSystem m_currentDuplexCpuConnectionSystem = DuplexCpuConnectionSystem.Unknown;
 
         /// <summary>
         /// 現在の段数CPU 動作状態
         /// </summary>
-        public DuplexCpuModeType m_currentDuplexCpuModeType = DuplexCpuModeType.Master;
+        public DuplexCpuModeType m_currentDuplexCpuModeType = DuplexCpuModeType.Backup;
 
         /// <summary>
         /// 現在の段数CPU 冗長状態
         /// </summary>
-        public DuplexCpuRedundantType m_currentDuplexCpuRedundantType = DuplexCpuRedundantType.Duplex;
+        public DuplexCpuRedundantType m_currentDuplexCpuRedundantType = DuplexCpuRedundantType.Unknown;
 
         /// <summary>
         /// 段数構成かどうか
