@@ -402,7 +402,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                 // Windowsを閉じる
                 this.Close();
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // エラーメッセージを表示
                 MemoryOperationMessage.Instance.ShowMessage(ex);

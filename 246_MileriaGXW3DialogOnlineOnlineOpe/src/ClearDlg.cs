@@ -185,7 +185,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                 this.Left = PAR_POINT_X + ((PAR_WIDTH - DIALOG_WIDTH) / 2);
                 this.Top = PAR_POINT_Y + ((PAR_HEIGHT - DIALOG_HEIGHT) / 2);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // A failure here is only reported. The dialog still opens at its default position.
                 MemoryOperationMessage.Instance.ShowMessage(ex);
@@ -204,7 +204,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                 DialogResult = DialogResult.Cancel;
                 Close();
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }
@@ -322,7 +322,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                 Close();
             }
 
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }
@@ -488,7 +488,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }
@@ -521,7 +521,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     TagetFileComboBox.Enabled = false;
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }
@@ -543,7 +543,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     TagetFileComboBox.Enabled = false;
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }
@@ -563,7 +563,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     TagetFileComboBox.Enabled = true;
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }
@@ -593,7 +593,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }
@@ -620,7 +620,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }

@@ -105,7 +105,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                 this.Top = top + (parentHeight - this.Height) / 2;
 
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // A failure here is only shown; the dialog still opens at its default position.
                 MemoryOperationMessage.Instance.ShowMessage(ex);
@@ -125,7 +125,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                 this.DialogResult = DialogResult.Cancel;
                 Close();
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }
@@ -249,7 +249,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
 
 
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // Any exception is shown and the dialog stays open.
                 MemoryOperationMessage.Instance.ShowMessage(ex);
@@ -330,7 +330,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     LatchCheckBox.Enabled = false;
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }
@@ -364,7 +364,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     TagetFileComboBox.Enabled = false;
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }
@@ -387,7 +387,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     TagetFileComboBox.Enabled = false;
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }
@@ -409,7 +409,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                 }
 
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }

@@ -941,7 +941,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
             {
                 this.Close();
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }
@@ -961,7 +961,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     GraphViewUpdate();
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }
@@ -979,7 +979,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     GraphViewUpdate();
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }
@@ -995,7 +995,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                 // Initial focus goes to the Close button rather than to the grid.
                 this.ActiveControl = CloseBtn;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }
@@ -1032,7 +1032,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                 e.Handled = true;
 
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }
@@ -1050,7 +1050,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                 // Row 0 of the data source is the header, so it is not counted as a grid row.
                 e.Handled = true;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }
@@ -1100,7 +1100,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                 // デフォルトの処理を実行しない
                 e.Handled = true;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MemoryOperationMessage.Instance.ShowMessage(ex);
             }

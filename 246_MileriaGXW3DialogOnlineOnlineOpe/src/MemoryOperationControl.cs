@@ -87,10 +87,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
         private readonly Dictionary<MemoryOperationDlg.MemoryIndex, GXW3StringID> m_SelectMemoryStringIDTable = new Dictionary<MemoryOperationDlg.MemoryIndex, GXW3StringID>()
         {
              {MemoryOperationDlg.MemoryIndex.ProgramMemory, GXW3StringID.IDS_OPERATION_DIALOG_PROGRAM_MEMORY}
-            ,{MemoryOperationDlg.MemoryIndex.StandardRam, GXW3StringID.IDS_OPERATION_DIALOG_STANDARD_RAM}
-            ,{MemoryOperationDlg.MemoryIndex.SDCard, GXW3StringID.IDS_OPERATION_DIALOG_SDCARD}
-            ,{MemoryOperationDlg.MemoryIndex.Data12, GXW3StringID.IDS_OPERATION_DIALOG_DATA12}
-            ,{MemoryOperationDlg.MemoryIndex.Total, GXW3StringID.IDS_OPERATION_DIALOG_TOTAL}
+            ,{MemoryOperationDlg.MemoryIndex.DeviceMemory, GXW3StringID.IDS_OPERATION_DIALOG_STANDARD_RAM}
+            ,{MemoryOperationDlg.MemoryIndex.RootDirectory, GXW3StringID.IDS_OPERATION_DIALOG_SDCARD}
+            ,{MemoryOperationDlg.MemoryIndex.DataMemory, GXW3StringID.IDS_OPERATION_DIALOG_DATA12}
+            ,{MemoryOperationDlg.MemoryIndex.MaxCount, GXW3StringID.IDS_OPERATION_DIALOG_TOTAL}
         };
 
         /// <summary>
@@ -98,13 +98,13 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
         /// </summary>
         private readonly Dictionary<MemoryOperationDlg.MemoryIndexDtl, GXW3StringID> m_SelectMemoryStringIDTableDtl = new Dictionary<MemoryOperationDlg.MemoryIndexDtl, GXW3StringID>()
         {
-             {MemoryOperationDlg.MemoryIndexDtl.ProgramMemoryDtl, GXW3StringID.IDS_OPERATION_DIALOG_PROGRAM_MEMORY}
-            ,{MemoryOperationDlg.MemoryIndexDtl.StandardRamDtl, GXW3StringID.IDS_OPERATION_DIALOG_STANDARD_RAM}
-            ,{MemoryOperationDlg.MemoryIndexDtl.SDCardDtl, GXW3StringID.IDS_OPERATION_DIALOG_SDCARD}
-            ,{MemoryOperationDlg.MemoryIndexDtl.Data1Dtl,GXW3StringID.IDS_OPERATION_DIALOG_DATA1}
-            ,{MemoryOperationDlg.MemoryIndexDtl.Data2Dtl,GXW3StringID.IDS_OPERATION_DIALOG_DATA2}
-            ,{MemoryOperationDlg.MemoryIndexDtl.Data3Dtl,GXW3StringID.IDS_OPERATION_DIALOG_DATA3}
-            ,{MemoryOperationDlg.MemoryIndexDtl.Data4Dtl,GXW3StringID.IDS_OPERATION_DIALOG_DATA4}
+             {MemoryOperationDlg.MemoryIndexDtl.Program_SD, GXW3StringID.IDS_OPERATION_DIALOG_PROGRAM_MEMORY}
+            ,{MemoryOperationDlg.MemoryIndexDtl.Source_SD, GXW3StringID.IDS_OPERATION_DIALOG_STANDARD_RAM}
+            ,{MemoryOperationDlg.MemoryIndexDtl.Parameter_SD, GXW3StringID.IDS_OPERATION_DIALOG_SDCARD}
+            ,{MemoryOperationDlg.MemoryIndexDtl.Program_DATA,GXW3StringID.IDS_OPERATION_DIALOG_DATA1}
+            ,{MemoryOperationDlg.MemoryIndexDtl.Source_DATA,GXW3StringID.IDS_OPERATION_DIALOG_DATA2}
+            ,{MemoryOperationDlg.MemoryIndexDtl.Parameter_DATA,GXW3StringID.IDS_OPERATION_DIALOG_DATA3}
+            ,{MemoryOperationDlg.MemoryIndexDtl.Comment_DATA,GXW3StringID.IDS_OPERATION_DIALOG_DATA4}
         };
 
         /// <summary>
@@ -139,9 +139,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
             ,{ DetailDlg.EnumStoringData.IndexMemoryCardParam , GXW3StringID.IDS_OPERATION_DIALOG_MEMORY_CARD_PSRAMETER}
             ,{ DetailDlg.EnumStoringData.IndexDeviceComment   , GXW3StringID.IDS_OPERATION_DIALOG_DEVICE_NAME}
             ,{ DetailDlg.EnumStoringData.IndexPCUserData      , GXW3StringID.IDS_OPERATION_DIALOG_PC_USER_DATA}
-            ,{ DetailDlg.EnumStoringData.IndexLabelInit       , GXW3StringID.IDS_OPERATION_DIALOG_LABEL_INIT}
-            ,{ DetailDlg.EnumStoringData.IndexGlobalAssign    , GXW3StringID.IDS_OPERATION_DIALOG_GLOBAL_ASSIGN}
-            ,{ DetailDlg.EnumStoringData.IndexLoggingData     , GXW3StringID.IDS_OPERATION_DIALOG_LOGGING_DATA}
+            ,{ DetailDlg.EnumStoringData.IndexLabelInitFile       , GXW3StringID.IDS_OPERATION_DIALOG_LABEL_INIT}
+            ,{ DetailDlg.EnumStoringData.IndexGlobalAssignFile    , GXW3StringID.IDS_OPERATION_DIALOG_GLOBAL_ASSIGN}
+            ,{ DetailDlg.EnumStoringData.IndexLoggingFile     , GXW3StringID.IDS_OPERATION_DIALOG_LOGGING_DATA}
             ,{ DetailDlg.EnumStoringData.IndexNetworkLabel    , GXW3StringID.IDS_OPERTATION_DIALOG_NETWORK_LABEL}
         };
 
@@ -309,7 +309,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     }
 
                     wErrCode = 0;
-                    this.m_MemoryOperationCtrl.GetDriveCapacity(drvNo, ref memorySize, ref usedSize, ref wErrCode);
+                    this.m_MemoryOperationCtrl.GetDriveCapacity(drvNo, out memorySize, out usedSize, out wErrCode);
 
                     // Only the older call reports an error code. The first nonzero code shows a
                     // message and stops, leaving later drives at zero.
@@ -348,7 +348,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
         public string GetSDCardTitle()
         {
             string strTitle = "";
-            int DrvNo = this.ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.SDCard);
+            int DrvNo = this.ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.RootDirectory);
 
             // タイトル情報取得
             this.m_MemoryOperationCtrl.SetTitleInitialize(IntPtr.Zero, DrvNo, out strTitle);
@@ -414,7 +414,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
             List<string> strArrayList = new List<string>();
             int DrvNo = 0;
 
-            DrvNo = this.ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.Data12);
+            DrvNo = this.ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.DataMemory);
 
             this.m_MemoryOperationCtrl.MemoryClearInitialize(this.m_MemoryOperationDlg.Handle, DrvNo);
 
@@ -663,7 +663,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
 
             // Data memory lists only the user-data root. The other memories also add type-32
             // user-data files, except for program memory on M2G-series CPUs.
-            if (iSelectMemoryIndex != (int)MemoryOperationDlg.MemoryIndex.Data12)
+            if (iSelectMemoryIndex != (int)MemoryOperationDlg.MemoryIndex.DataMemory)
             {
                 if ((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PcSeries.M2GSeries != GetCpuSeries())
                        || (iSelectMemoryIndex != (int)MemoryOperationDlg.MemoryIndex.ProgramMemory))
@@ -688,7 +688,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     }
                 }
 
-                if (iSelectMemoryIndex == (int)MemoryOperationDlg.MemoryIndex.SDCard)
+                if (iSelectMemoryIndex == (int)MemoryOperationDlg.MemoryIndex.RootDirectory)
                 {
                     ReadPLCFileTreeViewData tDZReadPLCFileData = new ReadPLCFileTreeViewData();
                     tDZReadPLCFileData.FileList = new List<ReadPLCFileData>();
@@ -1314,11 +1314,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
             // All other clears target data memory.
             if (1 == NewStatus && (stExFiler == (string)clearSetting.szTagetFileName)) // 詳細
             {
-                this.m_MemoryOperationCtrl.MemoryClearInitialize(owner.Handle, ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.SDCard));
+                this.m_MemoryOperationCtrl.MemoryClearInitialize(owner.Handle, ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.RootDirectory));
             }
             else
             {
-                this.m_MemoryOperationCtrl.MemoryClearInitialize(owner.Handle, ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.Data12));
+                this.m_MemoryOperationCtrl.MemoryClearInitialize(owner.Handle, ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.DataMemory));
             }
 
             ProgressDlg progressDlg = new ProgressDlg();
@@ -1406,7 +1406,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
             }
 
             // 操作コントローラ処理初期化1コールバック関数続行確認で使用するハンドルを渡す
-            this.m_MemoryOperationCtrl.MemoryClearInitialize(owner.Handle, ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.Data12));
+            this.m_MemoryOperationCtrl.MemoryClearInitialize(owner.Handle, ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.DataMemory));
             bool ret = true;
             using (ProgressDlg progressDlg = new ProgressDlg())
             {
@@ -1430,7 +1430,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
         /// <returns>成功時/失敗時</returns>
         public bool DeviceClearM2G(ClearSetting clearSetting)
         {
-            int drvNo = ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.Data12);
+            int drvNo = ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.DataMemory);
             int iReturn = 0;
             if (clearSetting.bRadioButton_All)
             {
@@ -1518,10 +1518,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
             serviceProvider.ProvideService<IHWInfoProvider>(out hwInfoProvider);
             int NewStatus = hwInfoProvider.GetSupportInfo(1ul, 26500ul);
 
-            int drvNo = this.ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.Data12);
+            int drvNo = this.ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.DataMemory);
             if (1 == NewStatus && (stExFiler == (string)clearSetting.szTagetFileName)) // 詳細
             {
-                drvNo = this.ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.SDCard);
+                drvNo = this.ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.RootDirectory);
             }
             int iTargetFileFlg = (clearSetting.bTagetFileFlg ? 1 : 0);
 
@@ -1593,7 +1593,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
         public bool SDMemoryTitleChange(string titleName, IntPtr hWnd)
         {
             int iReturn = 0;
-            int DrvNo = this.ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.SDCard);
+            int DrvNo = this.ConvertDriveNo((int)MemoryOperationDlg.MemoryIndex.RootDirectory);
             string pCurTitle = "";
             iReturn = this.m_MemoryOperationCtrl.SetTitleInitialize(hWnd, DrvNo, out pCurTitle);
             if (iReturn != 0)
@@ -1643,13 +1643,13 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
 
             if (true == bSDCardFlg)
             {
-                startIndex = (int)MemoryOperationDlg.MemoryIndex.SDCard;
+                startIndex = (int)MemoryOperationDlg.MemoryIndex.RootDirectory;
                 endIndex = startIndex + 1;
             }
             else
             {
                 startIndex = (int)MemoryOperationDlg.MemoryIndex.ProgramMemory;
-                endIndex = (int)MemoryOperationDlg.MemoryIndex.SDCard;
+                endIndex = (int)MemoryOperationDlg.MemoryIndex.RootDirectory;
             }
 
             foreach (bool bSelect in selectMemoryList)
@@ -1741,7 +1741,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                 {
                     info.Delete(true);
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                 }
             }
@@ -3609,7 +3609,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
             // The label name must contain '/'; the text before it is looked up as the program
             // name.
             string strProgramName = strLabelName.Substring(0, strLabelName.IndexOf("/"));
-            if (!programSetting.GetProgramNo(strProgramName, ref uiProgramNo))
+            if (!programSetting.GetProgramNo(strProgramName, out uiProgramNo))
             {
                 return false;
             }
@@ -3757,7 +3757,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
             uiErrorCode = this.ExportLabelXml_Sub(progressDialog);
             if (uiErrorCode == 0)
             {
-                memoryOperation.GetLabelXmlInfoData(ref stLabelXmlInfo);
+                memoryOperation.GetLabelXmlInfoData(out stLabelXmlInfo);
                 if (stLabelXmlInfo == null)
                 {
                     return 1;
@@ -3784,7 +3784,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
             uiErrorCode = this.AnalyzeLabelXml_Sub(progressDialog);
             if (uiErrorCode == 0)
             {
-                memoryOperation.GetLabelXmlInfoData(ref stLabelXmlInfo);
+                memoryOperation.GetLabelXmlInfoData(out stLabelXmlInfo);
                 if (stLabelXmlInfo == null)
                 {
                     return 1;
@@ -3810,7 +3810,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
             if (uiErrorCode == 0)
             {
                 uint uiStatus = 0;
-                memoryOperation.GetLabelValueInfoStatus(true, ref uiStatus);
+                memoryOperation.GetLabelValueInfoStatus(true, out uiStatus);
                 uiErrorCode = this.ConvertErrCode_ForBackupRestore(uiStatus);
             }
             return uiErrorCode;
@@ -3831,7 +3831,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
             if (uiErrorCode == 0)
             {
                 uint uiStatus = 0;
-                memoryOperation.GetLabelValueInfoStatus(false, ref uiStatus);
+                memoryOperation.GetLabelValueInfoStatus(false, out uiStatus);
                 uiErrorCode = this.ConvertErrCode_ForBackupRestore(uiStatus);
             }
             return uiErrorCode;

@@ -21,6 +21,10 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
 {
+    // The string IDs by name, as the string table numbers them (Resource.Common's StringID holds them as ints).
+    using StringID = Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID;
+    using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
+
     /// <summary>
     /// Dialog class for Memory Operation
     /// </summary>
@@ -874,7 +878,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                         break;
                 }
             }
-            catch (Exception err)
+            catch (System.Exception err)
             {
                 MemoryOperationMessage.Instance.ShowMessage(err);
             } // Qj.00
@@ -893,7 +897,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
             {
                 Close();
             }
-            catch (Exception err)
+            catch (System.Exception err)
             {
                 MemoryOperationMessage.Instance.ShowMessage(err);
             } // Qj.00
@@ -912,7 +916,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                 // Runs for every close path, including Esc and the Close button.
                 m_MemoryOperationCtl.MemoryOperationClose();
             }
-            catch (Exception err)
+            catch (System.Exception err)
             {
                 MemoryOperationMessage.Instance.ShowMessage(err);
             } // Qj.00
@@ -935,7 +939,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                 // 表示更新
                 DisplayUpdate();
             }
-            catch (Exception err)
+            catch (System.Exception err)
             {
                 MemoryOperationMessage.Instance.ShowMessage(err);
             } // Qj.00
@@ -1024,7 +1028,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     DisplayUpdate();
                 }
             }
-            catch (Exception err)
+            catch (System.Exception err)
             {
                 MemoryOperationMessage.Instance.ShowMessage(err);
             } // Qj.00
@@ -1052,7 +1056,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     DisplayUpdate();
                 }
             }
-            catch (Exception err)
+            catch (System.Exception err)
             {
                 MemoryOperationMessage.Instance.ShowMessage(err);
             } // Qj.00
@@ -1361,7 +1365,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                 }
                 #endregion
             }
-            catch (Exception err)
+            catch (System.Exception err)
             {
                 MemoryOperationMessage.Instance.ShowMessage(err);
             }
@@ -1487,7 +1491,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
 
                 BtnMaskChange();    // ButtonMask
             }
-            catch (Exception err)
+            catch (System.Exception err)
             {
                 MemoryOperationMessage.Instance.ShowMessage(err);
             }
@@ -1537,7 +1541,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
 
                 BtnMaskChange();    // ButtonMask
             }
-            catch (Exception err)
+            catch (System.Exception err)
             {
                 MemoryOperationMessage.Instance.ShowMessage(err);
             }
@@ -1596,7 +1600,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                 }
                 // < M3042 END >
             }
-            catch (Exception err)
+            catch (System.Exception err)
             {
                 MemoryOperationMessage.Instance.ShowMessage(err);
             }
@@ -1656,7 +1660,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
 
                 m_MemoryOperationCtl.DetailDlgView(index, Handle);
             }
-            catch (Exception err)
+            catch (System.Exception err)
             {
                 MemoryOperationMessage.Instance.ShowMessage(err);
             }
@@ -1697,7 +1701,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     m_bShiftOn = false;
                 }
             }
-            catch (Exception err)
+            catch (System.Exception err)
             {
                 MemoryOperationMessage.Instance.ShowMessage(err);
             }
@@ -1723,7 +1727,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     m_bShiftOn = false;
                 }
             }
-            catch (Exception err)
+            catch (System.Exception err)
             {
                 MemoryOperationMessage.Instance.ShowMessage(err);
             }

@@ -8,6 +8,9 @@ using Mileria.GXW3.Standard.Managed;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
 {
+    // The string IDs by name, as the string table numbers them (Resource.Common's StringID holds them as ints).
+    using StringID = Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID;
+
     /// <summary>
     /// Singleton that turns string IDs, text and exceptions into message boxes captioned with the
     /// application name.

@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace System.Windows.Forms.DataVisualization.Charting
 {
-    public class Chart : Control, ISupportInitialize
+    public partial class Chart : Control, ISupportInitialize
     {
         public Chart()
         {
@@ -31,6 +31,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             base.OnPaint(e);
             if (ChartAreas.Count == 0) return;
+            if (PaintDoughnut(e.Graphics)) return;
             List<object> xs = Series.SelectMany(s => s.Points).Select(p => p.XValue).Distinct().ToList();
             if (xs.Count == 0) return;
             Rectangle area = new Rectangle(4, 4, Width - 8, Height - 8);
@@ -55,7 +56,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
-    public class ChartArea
+    public partial class ChartArea
     {
         public string Name { get; set; }
     }
@@ -64,10 +65,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         Point,
         Column,
-        StackedColumn100
+        StackedColumn100,
+        Doughnut
     }
 
-    public class Series
+    public partial class Series
     {
         public Series() : this("") { }
 
@@ -115,7 +117,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
-    public class DataPoint
+    public partial class DataPoint
     {
         public object XValue { get; private set; }
         public double[] YValues { get; private set; } = new double[] { 0 };

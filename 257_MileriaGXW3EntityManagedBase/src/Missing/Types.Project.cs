@@ -385,8 +385,23 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg
     }
 
     /// <summary>The label values kept for the online operation dialog.</summary>
-    public class LabelValueInfoList : List<object>
+    public class LabelValueInfoList
     {
+        public List<LabelValueInfo> lisLabelValueInfo;
+    }
+
+    /// <summary>The values of one label memory range: its kind, program, first device, length
+    /// in words, the CRCs it was read under and the words read.</summary>
+    public class LabelValueInfo
+    {
+        public uint uiProgNo;
+        public LabelValueKind LabelValueType;
+        public uint uiCpuCRC;
+        public uint uiSystemCRC;
+        public uint uiSafetyCpuCRC;
+        public string strDeviceTopAddress;
+        public uint uiLabelLength;
+        public List<uint> vecLabelValue;
     }
 
     /// <summary>The diagnostics monitor settings.</summary>
@@ -401,7 +416,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg
     }
 
     /// <summary>The label files the online operation dialog writes.</summary>
-    public struct LabelXmlInfo
+    public class LabelXmlInfo
     {
         public string strGlobelXmlPath;
         public string strLocalXmlPath;

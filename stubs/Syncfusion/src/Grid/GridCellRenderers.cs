@@ -81,7 +81,7 @@ namespace Syncfusion.Windows.Forms.Grid
         protected bool NotifyCurrentCellChanging() => CurrentCell != null && !CurrentCell.IsReadOnly;
     }
 
-    public class GridStaticCellRenderer : GridCellRendererBase
+    public partial class GridStaticCellRenderer : GridCellRendererBase
     {
         public GridStaticCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel) { }
     }

@@ -44,7 +44,7 @@ namespace Syncfusion.Windows.Forms.Grid
     [Flags] public enum GridControllerOptions { None = 0, ClickCells = 1, DragColumnHeader = 2, ResizeCells = 4, SelectCells = 8, OleDataSource = 16, OleDropTarget = 32, All = 63, DragSelectRowOrColumn = 64, ExcelLikeSelection = 128 }
     public enum GridBorderStyle { None, Solid, Dotted, Dashed, FixedDottedSkipFirstRowColumn, SolidTriple, GrayDash, ThickInset, DoubleSolid }
     public enum GridDirectionType { None, Right, Left, Up, Down }
-    public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SerializeIntoCode, SerializeIntoResource, Disabled }
+    public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SerializeIntoCode, SerializeIntoResource, Disabled, SerializeAll }
     public enum GridShowCurrentCellBorder { AlwaysVisible, HideAlways, GrayWhenLostFocus, WindowsDefault, WhenGridActive }
     public enum GridResizeCellsBehavior { None, ResizeSingle, OutlineHeaders, InsideGrid }
     public enum GridScrollbarMode { Disabled, Enabled, Automatic, Shared }
@@ -175,7 +175,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridSelections Selections { get; } = new GridSelections();
     }
 
-    public class GridProperties
+    public partial class GridProperties
     {
         public bool RowHeaders { get; set; } = true;
         public bool ColHeaders { get; set; } = true;
@@ -337,7 +337,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public void EndInit() { Invalidate(); }
 
         /// <summary>Drops what was drawn from earlier QueryCellInfo answers so they are asked again.</summary>
-        public void ResetVolatileData() { Invalidate(); }
+        public void ResetVolatileData() { AskRowCount(); Invalidate(); }
 
         public override GridStyleInfo GetViewStyleInfo(int rowIndex, int colIndex) => this[rowIndex, colIndex];
 
@@ -348,6 +348,7 @@ namespace Syncfusion.Windows.Forms.Grid
             {
                 GridStyleInfo style = Data.Get(rowIndex, colIndex);
                 if (style.Font.Facename == null) style.Font.Facename = BaseStylesMap.Standard.StyleInfo.Font.Facename;
+                if (style.ImageList == null) style.ImageList = TableStyle.ImageList;
                 var args = new GridQueryCellInfoEventArgs(rowIndex, colIndex, style);
                 RaiseQueryCellInfo(args);
                 QueryCellInfo?.Invoke(this, args);

@@ -7,6 +7,11 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation
     {
         BackupSuccess = 1,  //バックアップ成功
         BackupError,        //バックアップ失敗
-        Separate            //バックアップ非対象
+        Separate,           //バックアップ非対象
+        // The modes the memory operation's queries report.
+        eDuplexModeNull,
+        eDuplexModeCTRL,
+        Limit,
+        Recovery
     }
 }
