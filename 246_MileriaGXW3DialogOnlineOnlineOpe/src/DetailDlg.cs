@@ -22,7 +22,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
         /// <summary>
         /// リソース格納ファイル格納パス（ベース）
         /// </summary>
-        private readonly string m_imagePathBase = @"\Recipe\Online\MemoryOperation\";
+        private readonly string m_imagePathBase = string.Join(System.IO.Path.DirectorySeparatorChar.ToString(), new[] { "", "Recipe", "Online", "MemoryOperation", "" }); // \Recipe\Online\MemoryOperation\ in the platform's separators (the picture loader maps no paths)
 
         /// <summary>SYSTEM.PRM文字列保存バッファ </summary>
         private const string ParamFileName_System = "SYSTEM.PRM";

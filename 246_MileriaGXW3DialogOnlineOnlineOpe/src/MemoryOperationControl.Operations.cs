@@ -5,6 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Mileria.GXW3.Controller.Monitor.Managed;
+using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
+using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeChg;
 using Mileria.GXW3.Entity.Managed;
@@ -25,6 +27,17 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
     /// </summary>
     public partial class MemoryOperationControl
     {
+        /// <summary>Takes the memory operation and redundant controllers from the service bus and makes the dialog.</summary>
+        public MemoryOperationControl()
+        {
+            ServiceProvider serviceProvider = new ServiceProvider();
+            serviceProvider.ProvideService<IMemoryOperationController>(out this.m_MemoryOperationCtrl);
+            serviceProvider.ProvideService<IRedundantController>(out this.m_RedundantCtrl);
+            this.m_MemoryOperationModel = new MemoryOperationModel();
+            this.m_MemoryOperationDlg = new MemoryOperationDlg();
+            this.m_MemoryOperationDlg.InitializeSetControll(this);
+        }
+
         /// <summary>The suite's install folder, without a closing separator (callers append "\Recipe\...").</summary>
         public string GetInstallPath()
         {

@@ -120,7 +120,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
         /// <summary>
         /// 画像格納パス(R4.00 ディレクトリ見直し)
         /// </summary>
-        public readonly string m_imagePathBase = @"\Recipe\Online\MemoryOperation\";
+        public readonly string m_imagePathBase = string.Join(System.IO.Path.DirectorySeparatorChar.ToString(), new[] { "", "Recipe", "Online", "MemoryOperation", "" }); // \Recipe\Online\MemoryOperation\ in the platform's separators (the picture loader maps no paths)
         // Y6.00 コピーカード_End
 
         [DllImport("user32.dll", EntryPoint = "PostMessage")]
