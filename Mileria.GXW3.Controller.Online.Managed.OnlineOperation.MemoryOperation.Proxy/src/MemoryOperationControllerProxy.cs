@@ -3,14 +3,17 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Mileria.GXW3.Controller.Online.Native.OnlineOperation.CommonOperation;
+using Mileria.GXW3.Entity.Managed;
+using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 using Mileria.GXW3.ServiceBus.Managed;
 using Version = Mileria.GXW3.AppEnvironment.Managed.Version;
 
 // The memory operation controller the memory operation dialog (246) asks the service bus for: no
 // class of the first commit implements IMemoryOperationController. Like the online operation
 // proxies of 153 it keeps its state in the native session (the simulated controller): each drive's
-// capacity, files (name and size) and title. Clearing drops the device values and, for a file
-// register clear, the named file (or all of them); formatting empties the drive.
+// capacity, files (name and size) and title, and the device values label memory is read from and
+// written to. Clearing drops the device values and, for a file register clear, the named file (or
+// all of them); formatting empties the drive.
 namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation
 {
     public class MemoryOperationControllerProxy : IMemoryOperationController, IServiceProxy, IDisposable
@@ -201,9 +204,66 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation
             return 0;
         }
 
-        /// <summary>Error 1: the simulated controller holds no label memory to read or write.</summary>
-        public virtual uint ReadLabelMemory_Main([MarshalAs(UnmanagedType.U1)] bool bGlobal, [MarshalAs(UnmanagedType.U1)] bool bBackup) { return 1u; }
+        /// <summary>
+        /// Reads the label memory ranges the dialog put in the entity's CPU-side tables (global or
+        /// local): each range's words, from its first device on, out of the simulated controller's
+        /// devices (a device never written reads 0). 1 when the entity holds no tables.
+        /// </summary>
+        public virtual uint ReadLabelMemory_Main([MarshalAs(UnmanagedType.U1)] bool bGlobal, [MarshalAs(UnmanagedType.U1)] bool bBackup)
+        {
+            return OnLabelRanges(bGlobal, (s, info) =>
+            {
+                info.vecLabelValue = new List<uint>();
+                for (uint i = 0; i < info.uiLabelLength; i++)
+                {
+                    ulong value;
+                    s.Devices.TryGetValue(DeviceAt(info.strDeviceTopAddress, i), out value);
+                    info.vecLabelValue.Add((uint)(value & 0xFFFF));
+                }
+                return true;
+            });
+        }
 
-        public virtual uint WriteLabelMemory_Main([MarshalAs(UnmanagedType.U1)] bool bGlobal) { return 1u; }
+        /// <summary>Writes the words of the entity's CPU-side label ranges (global or local) to the simulated controller's devices.</summary>
+        public virtual uint WriteLabelMemory_Main([MarshalAs(UnmanagedType.U1)] bool bGlobal)
+        {
+            return OnLabelRanges(bGlobal, (s, info) =>
+            {
+                for (int i = 0; info.vecLabelValue != null && i < info.vecLabelValue.Count; i++)
+                {
+                    s.WriteDevice(DeviceAt(info.strDeviceTopAddress, (uint)i), info.vecLabelValue[i] & 0xFFFFu);
+                }
+                return true;
+            });
+        }
+
+        private uint OnLabelRanges(bool bGlobal, Func<OnlineSession, LabelValueInfo, bool> work)
+        {
+            OnlineSession s = Session;
+            var memoryOperation = new EntityProvider().FindFirstElement(Types.OnlineOperationMemoryOperation, "User") as IOnlineOperationMemoryOperation;
+            if (s == null || memoryOperation == null) return 1u;
+            LabelValueInfoList list;
+            if (bGlobal) memoryOperation.GetGlobelLabelValueInfo(true, out list);
+            else memoryOperation.GetLocalLabelValueInfo(true, out list);
+            if (list == null || list.lisLabelValueInfo == null) return 1u;
+            foreach (LabelValueInfo info in list.lisLabelValueInfo) work(s, info);
+            if (bGlobal) memoryOperation.SetGlobelLabelValueInfo(true, list);
+            else memoryOperation.SetLocalLabelValueInfo(true, list);
+            return 0u;
+        }
+
+        /// <summary>The device offset words after the top device ("D100" + 2 is "D102"; X/Y/B/W and their kin count in hex).</summary>
+        private static string DeviceAt(string top, uint offset)
+        {
+            string name = (top ?? string.Empty).TrimEnd('\0').ToUpperInvariant();
+            int letters = 0;
+            while (letters < name.Length && char.IsLetter(name[letters])) letters++;
+            string kind = name.Substring(0, letters);
+            string number = name.Substring(letters);
+            bool hex = kind == "X" || kind == "Y" || kind == "B" || kind == "W" || kind == "SB" || kind == "SW" || kind == "DX" || kind == "DY";
+            ulong n;
+            if (!ulong.TryParse(number, hex ? System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.None, null, out n)) return name;
+            return kind + (hex ? (n + offset).ToString("X") : (n + offset).ToString());
+        }
     }
 }
