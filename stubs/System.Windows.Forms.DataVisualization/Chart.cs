@@ -32,6 +32,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             base.OnPaint(e);
             if (ChartAreas.Count == 0) return;
             if (DrawLines(e.Graphics)) return;
+            if (PaintDoughnut(e.Graphics)) return;
             List<object> xs = Series.SelectMany(s => s.Points).Select(p => p.XKey).Distinct().ToList();
             if (xs.Count == 0) return;
             Rectangle area = new Rectangle(4, 4, Width - 8, Height - 8);
@@ -68,7 +69,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         StackedColumn100,
         Line,
         StepLine,
-        FastLine
+        FastLine,
+        Doughnut
     }
 
     public partial class Series
