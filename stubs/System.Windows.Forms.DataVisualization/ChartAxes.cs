@@ -154,6 +154,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class Legend
     {
         public string Name { get; set; }
+        public Color BackColor { get; set; }
     }
 
     public partial class ChartArea

@@ -1,4 +1,4 @@
-// Stands in for System.Windows.Forms.DataVisualization.Charting (see Chart.cs): the legend, the
+// Stands in for System.Windows.Forms.DataVisualization.Charting (see Chart.cs): the legend's colour, the
 // point's own colour, label and legend text, and the doughnut chart, drawn as a ring of the points'
 // shares starting at the series' PieStartAngle, with the legend texts listed to its right.
 using System;
@@ -11,10 +11,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 {
     public partial class Chart
     {
-        public Color BorderlineColor { get; set; }
-
-        public List<Legend> Legends { get; } = new List<Legend>();
-
         private bool PaintDoughnut(Graphics g)
         {
             Series series = Series.FirstOrDefault(s => s.ChartType == SeriesChartType.Doughnut);
@@ -45,22 +41,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
-    public partial class ChartArea
-    {
-        public Color BackColor { get; set; }
-    }
-
-    public class Legend
-    {
-        public string Name { get; set; }
-        public Color BackColor { get; set; }
-    }
-
     public partial class Series
     {
-        public string ChartArea { get; set; }
-        public string Legend { get; set; }
-
         /// <summary>"Name=Value" pairs separated by commas; PieStartAngle is read when drawing.</summary>
         public string CustomProperties { get; set; }
 
@@ -82,17 +64,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public partial class DataPoint
     {
-        public DataPoint()
-        {
-        }
-
-        public DataPoint(double xValue, double yValue)
-        {
-            XKey = xValue;
-            XValue = xValue;
-            YValues = new double[] { yValue };
-        }
-
         public Color Color { get; set; }
         public string Label { get; set; }
         public string LegendText { get; set; }

@@ -26,9 +26,11 @@ namespace OnlineDialogs.Tests
         {
             SuiteRegistry.Ensure();
             IMainframe mainframe;
+            IElement made = null;
             using (var provider = new EntityProvider())
             {
-                IRoot user = provider.FindRoot("User") ?? provider.CreateRoot("", System.IO.Path.GetTempPath(), "User");
+                IRoot user = provider.FindRoot("User");
+                if (user == null) made = user = provider.CreateRoot("", System.IO.Path.GetTempPath(), "User");
                 mainframe = (provider.FindFirstElement(UserTypes.Mainframe, "User") ?? provider.CreateElement(UserTypes.Mainframe, "Mainframe", user)) as IMainframe;
             }
             Assert.NotNull(mainframe);
@@ -43,6 +45,8 @@ namespace OnlineDialogs.Tests
             finally
             {
                 mainframe.SetOpenIF(StartupMode.NORMAL);
+                // The other dialogs' tests run with no User root.
+                if (made != null) using (var provider = new EntityProvider()) provider.DeleteElement(ref made);
             }
 
             var control = new UnitdiagnosticsControl();
@@ -53,12 +57,6 @@ namespace OnlineDialogs.Tests
             Assert.Equal(0, Field<ListView>(dialog, "m_ErrorList").Items.Count);
             Assert.False(Field<Timer>(dialog, "m_MonitorTimer").Enabled);
 
-            string shot = System.Environment.GetEnvironmentVariable("SCREENSHOT_DIR");
-            if (shot != null)
-            {
-                for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-                System.Diagnostics.Process.Start("import", "-window root " + System.IO.Path.Combine(shot, "319.png")).WaitForExit();
-            }
             dialog.Dispose();
         }
     }

@@ -17,5 +17,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual string FilePathName { get { return GetValue("FilePathName", string.Empty); } }
         public virtual int ProjectMode { get { return GetValue("ProjectMode", 0); } }
         public virtual string GetWorkAreaPath() { return GetValue("WorkAreaPath", string.Empty); }
+        public virtual bool ReadOnly { get { return GetValue("ReadOnly", false); } }
+        public virtual SaveTypes SaveType { get { return (SaveTypes)GetValue("SaveType", (int)SaveTypes.File); } }
     }
 }
