@@ -109,6 +109,8 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         // Named by the ST translator's device dictionary (233); kept after None so the values above stay.
         SC, SCS, SCC, SCN, V2, K4, K8, LK, Dollar, RefIn, RefOut, VM, SN, M_N, SM_N, LX, LY, LM, LB, LW, LD, LIndex,
         // Named by the ST translator's assignment optimizer (126).
-        RefA, RefB
+        RefA, RefB,
+        // Named by the conditional device test dialogs (023): system structure members, bit-specific word devices and other devices of their device lists.
+        TM, CM, ZM, ZRN, GM, GN, LTM, LCM, A, XA, XG, SZ, SA, Q, SQ, SP, BA, SPB
     }
 }

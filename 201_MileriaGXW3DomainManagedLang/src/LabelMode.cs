@@ -15,5 +15,8 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         SafetyCommon = 0x0003,
         // Names another version of the label storage (220) uses, appended so that no earlier value moves, numbered on from the last one above.
         Common,
+        // Timer and counter current value labels, named by the conditional device test (023).
+        TimerPV,
+        CounterPV,
     }
 }

@@ -205,6 +205,15 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         FB_E_J_K_FF,
         FB_E_T_FF,
         Heap,
+        // Structure kinds the conditional device test dialogs (023) name, appended so that no earlier value moves.
+        Z,
+        G,
+        SC10STRUCT,
+        SC100STRUCT,
+        SC200STRUCT,
+        SC11STRUCT,
+        SC101STRUCT,
+        SC201STRUCT,
 #pragma warning restore 1591
     }
 }

@@ -25,5 +25,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
         public const string TAB_CHAR = "\t";
         public static readonly char[] TAB_EXT = { '\t' };
         public const int READ_COL_NUM = ConfirmFileDataIndex.IndexOperationTiming + 1;
+
+        /// <summary>Rows of the confirm list: the most registrations the list holds at once.</summary>
+        public const int DISPMAX = 32;
     }
 }

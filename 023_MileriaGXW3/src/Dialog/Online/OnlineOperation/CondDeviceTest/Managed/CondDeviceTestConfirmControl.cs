@@ -1149,7 +1149,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
         /// <returns>メッセージ</returns>
         public string GetMessage(int iErrCode)
         {
-            return this.m_cFunction.GetMessage(iErrCode, (uint)METHOD_ARGUMENT.LABEL_MESSAGE);
+            return this.m_cFunction.GetMessage(iErrCode, (int)METHOD_ARGUMENT.LABEL_MESSAGE);
         }
 
         /// <summary>

@@ -232,7 +232,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
             {
                 // Adds iAddNum to the device number through the analyzer. The width checks use
                 // this to reach the last device number that a wide value would occupy.
-                strTemp = proxy.IncreaseDeviceNo(strDeviceName, (uint)iAddNum, false);
+                strTemp = proxy.IncreaseDeviceNo(strDeviceName, (uint)iAddNum);
             }
             return strTemp;
         }
@@ -372,9 +372,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                         }
                     }
                     break;
-                case VariableType.T:
-                case VariableType.C:
-                case VariableType.LC:
+                case VariableType.TIMER:
+                case VariableType.COUNTER:
+                case VariableType.LONGCOUNTER:
                     {
                         if (1 == iSelectedDataType || 0 == iSelectedDataType || 5 == iSelectedDataType)
                         {
@@ -388,7 +388,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                     break;
                 case VariableType.Z:
                 case VariableType.G:
-                case VariableType.L:
+                case VariableType.LONGTIMER:
                     {
                         if (2 == iSelectedDataType || 0 == iSelectedDataType || 6 == iSelectedDataType)
                         {
@@ -880,7 +880,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
             }
             // Constant labels are rejected. Safety projects report the PV label code instead of
             // CONST_FALSE.
-            if (Persistence.CONSTANT == cLabelInfo.Persistence)
+            if (Persistence.Constant == cLabelInfo.Persistence)
             {
                 if (IsEnabledSafetyRCPUForCondDeviceTest())
                 {
@@ -921,7 +921,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
             }
             else if (bSystemStructFlag)
             {
-                VariableType eStructVarType = VariableType.UNKNOWN;
+                VariableType eStructVarType = VariableType.NONE;
                 if (!GetSystemStructLabelBlockDataType(stDisplayData.strPouName, stDisplayData.strLabelDevice, out eStructVarType))
                 {
                     return (int)CondDeviceErrorCode.CDE_ERROR_CODE_INVALID_DATATYPE;
@@ -1123,9 +1123,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
 
             switch (eStructVarType)
             {
-                case VariableType.T:
-                case VariableType.C:
-                case VariableType.LC:
+                case VariableType.TIMER:
+                case VariableType.COUNTER:
+                case VariableType.LONGCOUNTER:
                     // Member names are compared upper-cased. .S allows only Bit. .N allows INT or
                     // WORD for T, C and LC, and DINT or DWORD for G, Z and L. Any other member
                     // name reports INVALID_DATATYPE, while a known member with the wrong type
@@ -1151,7 +1151,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                     break;
                 case VariableType.G:
                 case VariableType.Z:
-                case VariableType.L:
+                case VariableType.LONGTIMER:
                     if ("S" == cMemberLabelInfo.Name.ToUpper(GXW3CultureInfo.CurrentCulture))
                     {
                         if (0 == iSelectedDataType)
@@ -1281,7 +1281,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
 
             // Only CONSTANT labels have a value. The constant text is parsed with the POU's local
             // label database.
-            if (cLabelInfo.Persistence != Persistence.CONSTANT)
+            if (cLabelInfo.Persistence != Persistence.Constant)
             {
                 return (int)CondDeviceErrorCode.CDE_ERROR_CODE_FAILED;
             }
@@ -2327,7 +2327,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
             }
             else
             {
-                VariableType eVarType = VariableType.UNKNOWN;
+                VariableType eVarType = VariableType.NONE;
                 if (!GetSystemStructLabelBlockDataType(strPouName, strLabel, out eVarType))
                 {
                     return (int)CondDeviceErrorCode.CDE_ERROR_CODE_FAILED;
@@ -2427,7 +2427,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
             }
             using (CDeviceAnalyzerProxy proxy = new CDeviceAnalyzerProxy())
             {
-                if (proxy.IsLocalDeviceEx(strDeviceName))
+                if (proxy.IsLocalDevice(strDeviceName))
                 {
                     return true;
                 }
@@ -2470,7 +2470,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                 {
                     string strProgramName = ielem.Name;
                     // プログラムエレメントからプログラム番号の取得
-                    cPrgSetting.GetProgramNo(strProgramName, ref iProgramNo);
+                    cPrgSetting.GetProgramNo(strProgramName, out iProgramNo);
                 }
             }
             return iProgramNo;
@@ -3209,12 +3209,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                 // A whole T, C, LC, Z, G or L label gets ".S" when Bit is selected and ".N" for
                 // any other type. Example: label "Tmr" with INT selected becomes "Tmr.N". Existing
                 // members and all other labels come back unchanged.
-                case VariableType.T:
-                case VariableType.C:
-                case VariableType.LC:
+                case VariableType.TIMER:
+                case VariableType.COUNTER:
+                case VariableType.LONGCOUNTER:
                 case VariableType.Z:
                 case VariableType.G:
-                case VariableType.L:
+                case VariableType.LONGTIMER:
                     if (0 == iSelectedDataType)
                     {
                         strResult = strLabel + ".S";
@@ -3329,15 +3329,15 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
             // Any other type returns false with UNKNOWN.
             switch (eVarType)
             {
-                case VariableType.T:
+                case VariableType.TIMER:
                     eDataType = DataType.VarType_Bool;
                     bRiu = true;
                     break;
-                case VariableType.C:
+                case VariableType.COUNTER:
                     eDataType = DataType.VarType_Word;
                     bRiu = true;
                     break;
-                case VariableType.LC:
+                case VariableType.LONGCOUNTER:
                     eDataType = DataType.VarType_Ulint;
                     bRiu = true;
                     break;
@@ -3345,7 +3345,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                     eDataType = DataType.VarType_Dword;
                     bRiu = true;
                     break;
-                case VariableType.L:
+                case VariableType.LONGTIMER:
                     eDataType = DataType.VarType_Udint;
                     bRiu = true;
                     break;
@@ -3800,7 +3800,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                 {
                     return false;
                 }
-                if (!cLabel.GetLabelName(iRowId, ref strLabelName))
+                if (!cLabel.GetLabelName(iRowId, out strLabelName))
                 {
                     return false;
                 }
@@ -3952,7 +3952,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
         public bool GetLabelType(LabelInfo cLabelInfo, out VariableType eLabelType)
         {
             bool bRiu = false;
-            eLabelType = VariableType.UNKNOWN;
+            eLabelType = VariableType.NONE;
 
             // Simple types give their own type, and system structure types give the structure
             // kind. Any other type information returns false with UNKNOWN.
@@ -4216,7 +4216,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
         public bool GetSystemStructLabelBlockDataType(string strPouName, string strSystemLabel, out VariableType eBlockLabelType)
         {
             LabelInfo cLabelInfo = null;
-            eBlockLabelType = VariableType.UNKNOWN;
+            eBlockLabelType = VariableType.NONE;
 
             DefinedLabel cDefLabel = null;
 
@@ -4310,7 +4310,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                     }
                     using (CDeviceAnalyzerProxy proxy = new CDeviceAnalyzerProxy())
                     {
-                        if (proxy.IsLocalDeviceEx(strLabelDevice))
+                        if (proxy.IsLocalDevice(strLabelDevice))
                         {
                             return null;
                         }

@@ -544,7 +544,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
 					bRet = true;
 					break;
 				// [4]ビット列ラベル
-				case VariableType.BITARRAY:
+				case VariableType.BIT_ARRAY:
 					// ビット指定されているかどうか
 					if (!bIsBitSpecific)
 					{
@@ -561,19 +561,19 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
 					bRet = true;
 					break;
 				// [5]倍長列ラベル
-				case VariableType.DWORDARRAY:
+				case VariableType.UDINT_DWORD_ARRAY:
 					// DWORD[Unsigned/Hex]
 					strDataTypeList.Add(GetString(GXW3StringID.ID_IDS_CONDDEVICETEST_SETTINGVALUE_TYPE_DWORD_UNSIGNED_OR_HEX));
 					bRet = true;
 					break;
 				// [6]実数型ラベル
-				case VariableType.FLOAT:
+				case VariableType.REAL:
 					// SFLOAT
 					strDataTypeList.Add(GetString(GXW3StringID.ID_IDS_CONDDEVICETEST_SETTINGVALUE_TYPE_FLOAT));
 					bRet = true;
 					break;
 				// [7]倍精度実数型ラベル
-				case VariableType.DOUBLE:
+				case VariableType.LREAL:
 					// DFLOAT[Signed]
 					strDataTypeList.Add(GetString(GXW3StringID.ID_IDS_CONDDEVICETEST_SETTINGVALUE_TYPE_DOUBLE));
 					bRet = true;

@@ -37,7 +37,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
         /// </summary>
         public static readonly DeviceSymbol[] BitDevice ={ DeviceSymbol.X, 
                                                            DeviceSymbol.Y,
-                                                           DeviceSymbol.Unknown,
+                                                           DeviceSymbol.None,
                                                            DeviceSymbol.M, 
                                                            DeviceSymbol.SM,  
                                                            DeviceSymbol.L,  
@@ -110,7 +110,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                                                             DeviceSymbol.SZ,
                                                             DeviceSymbol.D,
                                                             DeviceSymbol.SD,
-                                                            DeviceSymbol.S,
+                                                            DeviceSymbol.SfcS,
                                                             DeviceSymbol.ZZ,
                                                             DeviceSymbol.W };
         // Unʹ
@@ -131,7 +131,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
         /// </summary>
         public static readonly DeviceSymbol[] WordDevice_Bit_Digit ={ DeviceSymbol.X, 
                                                            DeviceSymbol.Y,
-                                                           DeviceSymbol.Unknown,
+                                                           DeviceSymbol.None,
                                                            DeviceSymbol.M,   
                                                            DeviceSymbol.L,   
                                                            DeviceSymbol.SA,   
@@ -194,7 +194,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
         // ˫֣Ԫλʾҫʱʹ
         public static readonly DeviceSymbol[] DWordDevice_Bit_Digit ={ DeviceSymbol.X, 
                                                            DeviceSymbol.Y,
-                                                           DeviceSymbol.Unknown,
+                                                           DeviceSymbol.None,
                                                            DeviceSymbol.M,   
                                                            DeviceSymbol.L,   
                                                            DeviceSymbol.SA,   
@@ -410,6 +410,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
         public const int FUNCTION_TYPE_REGISTER = 0;
         public const int FUNCTION_TYPE_REGISTER_ALL = 1;
         public const int FUNCTION_TYPE_RELEASE_ALL = 2;
+        /// <summary>GetMessage asked by the register dialog (the monitor of one step).</summary>
+        public const int CDE_FUNCTION_TYPE_NORMAL_MONITOR = 0;
     }
 
     public class CondDeviceKind
