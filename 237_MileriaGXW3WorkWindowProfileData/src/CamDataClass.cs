@@ -381,6 +381,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
     {
         digits = 0,
         minmax,
+        none,
     };
 
     public enum CamGraphColor

@@ -17,7 +17,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
     /// <summary>
     /// CAM曲線グラフ描画コントローラクラス
     /// </summary>
-    internal class CamGraphControl : PictureBox
+    internal partial class CamGraphControl : PictureBox
     {
         // グラフ描画領域の上マージン
         private const int GRAP_MARGIN_TOP = 21;

@@ -12,7 +12,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
     /// and initial stroke fields, the graph and the point grid in step with the data accessor.
     /// Values typed by the user reach the accessor only through SetCtrlValue.
     /// </summary>
-    public class CamSplineInterpolationEditor : ProfileDataEditor, ICamDataEditor
+    public partial class CamSplineInterpolationEditor : ProfileDataEditor, ICamDataEditor
     {
         #region member variable
         /// <summary>
@@ -200,7 +200,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
                 m_InOutUnit = new ProfileInOutUnit();
                 // The accessor gets a new cam data set before the controls read values from it in
                 // CamWndCtrlContentInit.
-                m_dataAccessor.CreateNewCamData((short)Mileria.GXW3.Controller.Managed.ProfileDataCalculator.clsCalProfileData.EN_METHOD.EN_METHOD_OVERSAMPLE);
+                m_dataAccessor.CreateNewCamData((ushort)Mileria.GXW3.Controller.Managed.ProfileDataCalculator.clsCalProfileData.EN_METHOD.EN_METHOD_OVERSAMPLE);
                 m_selectedRow = -1;
                 // Placeholder input type. LoadCamData replaces it with the value read from the
                 // accessor.
@@ -417,7 +417,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
                 szMsg = string.Format(m_resourceController.GetString(GXW3StringID.STRID_GXWPROFILEDATAEDITORVIEW_BRACKET), szUnitStroke);
                 // The unit label has a fixed width of 100. A long bracketed unit is cut with the
                 // three-dot leader so it fits.
-                szMsg = this.profileDataMngNumString.GetEllipsisText(this.CamWndInterzoneNoStrokeUnitLB.Font, this.CamWndInterzoneNoStrokeUnitLB.Width, szMsg, m_resourceController.GetString(GXW3StringID.STRID_GXWTHREEDOTLEADER));
+                szMsg = profileDataMngNumString.GetEllipsisText(this.CamWndInterzoneNoStrokeUnitLB.Font, this.CamWndInterzoneNoStrokeUnitLB.Width, szMsg, m_resourceController.GetString(GXW3StringID.STRID_GXWTHREEDOTLEADER));
                 this.CamWndInterzoneNoStrokeUnitLB.Text = szMsg;
             }
             // With a PPM stroke unit, the initial stroke is limited to
@@ -455,7 +455,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
             }
             // NONE as the source updates only the grid highlight, not the graph, with row 1
             // selected.
-            SetSection(Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Common.CamDataConstants.MSG_W_PARAM.NONE, 1);
+            SetSection(CamDataConstants.MSG_W_PARAM.NONE, 1);
             if ((int)CamDataConstants.CamInputKind.FREE_SPLINE == m_sInputType)
             {
                 SetFreeSplineMode(true, false);
@@ -896,7 +896,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
             if (m_resourceController.GetString(GXW3StringID.STRID_GXWPROFILEDATAEDITORVIEW_NONE) != szOutputUnit)
             {
                 szMsg = string.Format(m_resourceController.GetString(GXW3StringID.STRID_GXWPROFILEDATAEDITORVIEW_BRACKET), szOutputUnit);
-                szMsg = this.profileDataMngNumString.GetEllipsisText(this.CamWndInterzoneNoStrokeUnitLB.Font, this.CamWndInterzoneNoStrokeUnitLB.Width, szMsg, m_resourceController.GetString(GXW3StringID.STRID_GXWTHREEDOTLEADER));
+                szMsg = profileDataMngNumString.GetEllipsisText(this.CamWndInterzoneNoStrokeUnitLB.Font, this.CamWndInterzoneNoStrokeUnitLB.Width, szMsg, m_resourceController.GetString(GXW3StringID.STRID_GXWTHREEDOTLEADER));
                 this.CamWndInterzoneNoStrokeUnitLB.Text = szMsg;
 
             }

@@ -59,7 +59,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
         {
             bool bRet = false;
 
-            Result result = Result.Success;
+            Result result = Result.Result_Error_Success;
 
             try
             {
@@ -132,7 +132,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
                     }
                     else
                     { 
-                        bRet = (result == Result.Success);
+                        bRet = (result == Result.Result_Error_Success);
                     }
                 }
 

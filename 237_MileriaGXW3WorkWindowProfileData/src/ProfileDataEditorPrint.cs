@@ -323,7 +323,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
                 {
                     SkipPrintMessageInfo skipPrintMessageInfo = null;
                     skipPrintMessageInfo = new SkipPrintMessageInfo();
-                    skipPrintMessageInfo.enumEventType = PRINT_EVENT_TYPE.DATANOTEXIST;
+                    skipPrintMessageInfo.enumEventType = PRINT_EVENT_TYPE.NONE_PRINTING;
                     this.m_mucPrintDocument.SkipPrintMessageInfo = skipPrintMessageInfo;
 
                     if (pdActive != null)
@@ -403,7 +403,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
             ulong ulRet = 0;
 
             EntityProvider entityProvier = new EntityProvider();
-            Entity.IRoot root = entityProvier.FindRoot("Project");
+            Entity.Managed.Framework.IRoot root = entityProvier.FindRoot("Project");
 
             if (root != null)
             {
@@ -453,7 +453,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
             {
                 using (EntityProvider entityProvider = new EntityProvider())
                 {
-                    Entity.IElement elem = entityProvider.FindElement(this.m_ullElementID);
+                    Entity.Managed.Framework.IElement elem = entityProvider.FindElement(this.m_ullElementID);
 
                     profileInfo.szComment = ((Model.ProjectInfo.Project.IOperateProfileData)elem).Title;
                     profileInfo.szName = ((Model.ProjectInfo.Project.IOperateProfileData)elem).Name;
@@ -569,7 +569,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
 
             try
             {
-                Entity.IRoot root = (new EntityProvider()).FindRoot("Project");
+                Entity.Managed.Framework.IRoot root = (new EntityProvider()).FindRoot("Project");
                 if (root != null)
                 {
                     //印刷情報取得
@@ -585,7 +585,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
                         // passes 0, so the list stays null there.
                         if (ulElementId != 0UL)
                         {
-                            dataPrint.GetPrintTrackItemInfo(ulElementId, ref m_listTrackId);
+                            dataPrint.GetPrintTrackItemInfo(ulElementId, out m_listTrackId);
                         }
 
                         bRet = true;

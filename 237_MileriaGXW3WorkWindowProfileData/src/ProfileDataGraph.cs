@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Controller.Managed;
+using ProfileDataCalculator = Mileria.GXW3.Controller.Managed.ProfileDataCalculator;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Resource.StringTable.Managed;

@@ -156,6 +156,10 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
 
     public interface ICamData : IOperateProfileData
     {
+        void SetInOutFlag(int iInOutFlag);
+        int GetInOutFlag();
+        void SetCurveFlag(int iCurveFlag);
+        int GetCurveFlag();
     }
 
     public interface ICameraRecorderUnitModule : IIntelliUnitModule

@@ -53,7 +53,7 @@ namespace C1.Win.C1FlexGrid
         public int Col { get; }
     }
 
-    public class OwnerDrawCellEventArgs : EventArgs
+    public partial class OwnerDrawCellEventArgs : EventArgs
     {
         internal OwnerDrawCellEventArgs(Graphics graphics, int row, int col, Rectangle bounds, CellStyle style, string text)
         { Graphics = graphics; Row = row; Col = col; Bounds = bounds; Style = style; Text = text; }
