@@ -10,6 +10,7 @@ using Xunit;
 
 namespace ProfileData.Tests
 {
+    [Collection("Project root")]
     public class ProfileDataListTests
     {
         [Fact]

@@ -133,11 +133,14 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             return result;
         }
 
-        public virtual global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRefCountObjectRetainScope GetRefCountObjectRetainScope()
+        /// <summary>Enters a new retain scope keeping this element's objects (its id as the handle)
+        /// until the caller disposes it.</summary>
+        public virtual unsafe global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRefCountObjectRetainScope GetRefCountObjectRetainScope()
         {
-            string key = "RefCountObjectRetainScope";
-            var result = GetValue(key, default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IRefCountObjectRetainScope));
-            return result;
+            var native = (global::Mileria.GXW3.Entity.Native.Base.ProjectInfo.Project.IRefCountObjectRetainScope*)global::System.Runtime.InteropServices.Marshal.AllocHGlobal(
+                sizeof(global::Mileria.GXW3.Entity.Native.Base.ProjectInfo.Project.IRefCountObjectRetainScope));
+            native->Handle = (int)Id;
+            return new RefCountObjectRetainScope(native);
         }
 
         public virtual int GetResolve()
