@@ -17,7 +17,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
     /// <summary>
     /// AddOnManagementBaseController.
     /// </summary>
-    public class AddOnManagementBaseController : IDisposable
+    public partial class AddOnManagementBaseController : IDisposable
     {
         /// <summary>
         /// The file group.
@@ -1216,7 +1216,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
             {
                 // Get current UI working level and use call mode
                 if (true == systemStatus.GetUISilentMode()
-                    || StartupMode.OPEN == mainframe.GetOpenIF())
+                    || StartupMode.NORMAL != mainframe.GetOpenIF())
                 {
                     isCalledFromOpenIF = true;
                 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Mileria.GXW3.AppEnvironment.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Platform.Managed;
-using Mileria.GXW3.Communication.Managed;
 
 #region Class/Header Description
 /// <summary>

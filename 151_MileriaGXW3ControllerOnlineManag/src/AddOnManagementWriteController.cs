@@ -1,5 +1,4 @@
 using AddonInstallerLibrary;
-using Mileria.GXW3.Controller.Library.Managed.MotionControlPartsLibrary;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.Progress;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Resource.StringTable.Managed;
@@ -114,7 +113,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
                     }
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 // Any exception becomes -1, which also makes the finally block show the
                 // diagnostics message.
@@ -337,7 +336,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
                     }
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 iRet = -1;
             }
@@ -514,7 +513,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
                     }
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 iRet = -1;
             }

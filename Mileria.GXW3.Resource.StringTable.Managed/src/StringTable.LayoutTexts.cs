@@ -13,6 +13,10 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
         {
             { (int)GXW3StringID.ID_UnitTool_TOOL_191, "1600" },
             { 3150001, "60" },
+            // The dialog font size (the add-on management progress dialog, the consistency check
+            // dialogs parse it), in points.
+            { (int)GXW3StringID.IDS_COMMON_FONT_SIZE, "9" },
+            { (int)GXW3StringID.IDS_COMMON_FONT_SIZE_NORMAL, "9" },
         };
     }
 }

@@ -134,16 +134,16 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
         /// </summary>
         public void SetDialogResource()
         {
-            String fontName = m_stringTable.GetString(StringID.IDS_COMMON_FONT_NAME);
+            String fontName = m_stringTable.GetString(GXW3StringID.IDS_COMMON_FONT_NAME);
             // Single.Parse follows the current culture and throws FormatException if the resource
             // text is not a number.
-            Single fontSize = Single.Parse(m_stringTable.GetString(StringID.IDS_COMMON_FONT_SIZE));
+            Single fontSize = Single.Parse(m_stringTable.GetString(GXW3StringID.IDS_COMMON_FONT_SIZE));
             Font commonFont = new Font(fontName, fontSize);
             
             // Child controls without their own font take this one. With AutoScaleMode.Font, the
             // layout may rescale to match.
             this.Font = commonFont;
-            m_cancelButton.Text = m_stringTable.GetString(StringID.IDS_MANAGE_ADDON_CANCEL_BUTTON_LABEL);
+            m_cancelButton.Text = m_stringTable.GetString(GXW3StringID.IDS_MANAGE_ADDON_CANCEL_BUTTON_LABEL);
         }
 
         /// <summary>

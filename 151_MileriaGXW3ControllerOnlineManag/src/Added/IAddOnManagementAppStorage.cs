@@ -1,0 +1,37 @@
+// Written from its callers (the application add-on converter, read and write controllers of this
+// assembly) and from AddOnManagementAppStorage, the service that implements it: the environment's
+// and each open project's add-on information. The motion control parts members
+// (GetValidatedMcLibrary, GetAvailableMcLibraries, GetParentLibrary, GetReferencedMcStructs,
+// GetDuplicatedMCPartsNameInfo) join when the motion control parts library types are written.
+using System.Collections.Generic;
+
+namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
+{
+    public interface IAddOnManagementAppStorage
+    {
+        ApkInfoJsonModel EnvironmentAddonInfo { get; }
+
+        ApkExtensionJsonModel EnvironmentAddonExtension { get; }
+
+        /// <summary>Each open project's add-on data, by root name.</summary>
+        Dictionary<string, ProjectAddonData> ProjectAddons { get; }
+
+        bool InitializeEnvironmentAddon(ApkInfoJsonModel info, ApkExtensionJsonModel ext);
+
+        bool CreateProjectAddonSnapshot(string rootName);
+
+        bool IsVaildAlterableAddon(string rootName);
+
+        bool CopyStandardMCFBDirectory();
+
+        bool GetPluginNames(string rootName, out SortedDictionary<string, bool> names);
+
+        bool GetPvdRootLabel(string rootName, string elemName, out List<CPvd> pvds);
+
+        bool InitializeMcLibraries();
+
+        bool InitializeAvailableMcReferenced(string rootName);
+
+        Dictionary<string, ApkInfoJsonModel> GetSnapShot();
+    }
+}
