@@ -979,7 +979,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.ConsistencyCheck.Managed
 
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 // Every exception, including a bad path or an access error, becomes false. No
                 // detail is passed back.

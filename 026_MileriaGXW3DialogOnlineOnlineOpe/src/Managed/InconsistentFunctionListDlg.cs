@@ -58,7 +58,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.ConsistencyCheck.Managed
             }
 
             //コントロールフォント設定
-            string fontName = m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_FONT_NAME);
+            string fontName = m_stringTable.GetString((GXW3StringID)GXW3StringID.IDS_COMMON_FONT_NAME);
             // The size comes from the string table and is parsed as a number, so a table entry
             // that is not numeric throws here.
             float fontSize = float.Parse(m_stringTable.GetString(GXW3StringID.IDS_COMMON_FONT_SIZE_NORMAL));

@@ -9,12 +9,13 @@ using System.Collections.Generic;
 
 using System.ComponentModel.Design;
 
-using Mileria.GXW3.Controller.Online.AddOnManagement.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.ConsistencyCheck.Managed
 {
+    // The suite's string IDs (not the dialog assembly's own StringID of the enclosing namespace).
+    using StringID = Mileria.GXW3.Resource.Common.StringID;
     /// <summary>
     /// VersionInfoDlg
     /// </summary>
@@ -197,7 +198,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.ConsistencyCheck.Managed
             // already cleared above.
             List<string> addOnInstallList = new List<string>();
             if (m_ConsistencyCheckModel.GetDefJsonStringListFromFiles(ref addOnInstallList)
-                != (int)Define.DEFINE_API_ERROR_CODE.DefineHandler_NoError)
+                != (int)Result.OK)
             {
                 return;
             }
@@ -329,7 +330,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.ConsistencyCheck.Managed
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // The file name is cleared on any failure so the next save dialog starts empty.
                 m_saveFileDialog.FileName = string.Empty;
