@@ -17,6 +17,15 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
             // dialogs parse it), in points.
             { (int)GXW3StringID.IDS_COMMON_FONT_SIZE, "9" },
             { (int)GXW3StringID.IDS_COMMON_FONT_SIZE_NORMAL, "9" },
+            // The consistency check dialogs' column widths, in pixels: the function list's add-on
+            // name column fills its 466-pixel grid; the version information's five columns share
+            // its 781-pixel grid.
+            { (int)GXW3StringID.IDS_COMS_CONSISTENCYCHECK_STATE050_DIALOG_COLUMN_ADDONNAME_WIDTH, "420" },
+            { (int)GXW3StringID.TB_CONSISTENCYCHECK_VERSIONINFODLG_COL1_WIDTH, "200" },
+            { (int)GXW3StringID.TB_CONSISTENCYCHECK_VERSIONINFODLG_COL2_WIDTH, "140" },
+            { (int)GXW3StringID.TB_CONSISTENCYCHECK_VERSIONINFODLG_COL3_WIDTH, "140" },
+            { (int)GXW3StringID.TB_CONSISTENCYCHECK_VERSIONINFODLG_COL4_WIDTH, "140" },
+            { (int)GXW3StringID.TB_CONSISTENCYCHECK_VERSIONINFODLG_COL5_WIDTH, "140" },
         };
     }
 }
