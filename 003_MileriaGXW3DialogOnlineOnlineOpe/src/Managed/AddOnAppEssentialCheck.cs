@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement;
-using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.ApkInfoJsonModel;
+using static Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.ApkInfoJsonModel;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed

@@ -5,7 +5,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement;
-using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.ApkInfoJsonModel;
+using static Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.ApkInfoJsonModel;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed

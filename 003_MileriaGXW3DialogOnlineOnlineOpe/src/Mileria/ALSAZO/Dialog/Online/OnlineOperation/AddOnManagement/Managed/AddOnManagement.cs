@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 using Mileria.ALSAZO.Resource.StringTable.Managed;
+using Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed;
 
 namespace Mileria.ALSAZO.Dialog.Online.OnlineOperation.AddOnManagement.Managed
 {
