@@ -11,7 +11,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
     /// <summary>
     /// AddOn Mnanagement Model's implement class
     /// </summary>
-    public class AddOnManagementModel : IAddOnManagementModel, IDisposable
+    public partial class AddOnManagementModel : IAddOnManagementModel, IDisposable
     {
         // String Id matching with table in StringTable.
         protected StringTable m_stringTable = null;
@@ -37,7 +37,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
         /// <summary>
         /// Language
         /// </summary>
-        protected AddOnManagementDefine.LanguageType m_LanguageType = AddOnManagementDefine.LanguageType.UsEnglish;
+        protected AddOnManagementDefine.LanguageType m_LanguageType = AddOnManagementDefine.LanguageType.English;
 
         /// <summary>
         /// IONumber
@@ -228,15 +228,15 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
             if (addon != null && addon.HelpText != null) {
                 switch (m_LanguageType)
                 {
-                    case AddOnManagementDefine.LanguageType.UsEnglish:
+                    case AddOnManagementDefine.LanguageType.English:
                         if (addon.HelpText.enUS != null)
                             retStr = addon.HelpText.enUS;
                         break;
-                    case AddOnManagementDefine.LanguageType.JpJapanese:
+                    case AddOnManagementDefine.LanguageType.Japanese:
                         if (addon.HelpText.jaJP != null)
                             retStr = addon.HelpText.jaJP;
                         break;
-                    case AddOnManagementDefine.LanguageType.ChChinese:
+                    case AddOnManagementDefine.LanguageType.Chinese:
                         if (addon.HelpText.zhCN != null)
                             retStr = addon.HelpText.zhCN;
                         break;
