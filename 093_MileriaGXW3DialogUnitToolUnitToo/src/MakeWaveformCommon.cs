@@ -7,8 +7,6 @@ using System.ComponentModel;
 using C1.Win.C1FlexGrid;
 
 using Mileria.GXW3.Standard;
-using Mileria.Common;
-using Mileria.Standard;
 using Mileria.GXW3.Exception;
 using Mileria.GXW3.Entity;
 using Mileria.GXW3.Entity.Managed;
@@ -16,16 +14,11 @@ using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.Product;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.HardwareInfo;
-using Mileria.GXW3.Utility.Parameter;
 using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.Controller.Checker;
-using Mileria.GXW3.Utility.ProfileAnalyzer;
-using Mileria.GXW3.Dialog.UnitTool.UnitErr.Managed.UnitTool;
-using Mileria.GXW3.Dialog.UnitOperationMsg;
-
-using DataOperation.Proxy;
-using System.IO.Ports;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitTool;
+
+using System.IO.Ports;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.MakeWaveformTypeR
 {
@@ -84,7 +77,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
     /// check CSV channel settings, build per-pattern graph and stroke data, and parse
     /// pattern-number text.
     /// </summary>
-    public class MakeWaveformCommon
+    public partial class MakeWaveformCommon
     {
         #region "共通情報(Const値)"
         //--------------------
@@ -840,7 +833,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
             EntityProvider _entityProvider = new EntityProvider();
             Mileria.GXW3.Entity.Managed.Framework.IElement[] _devMemElements
                 = ((Mileria.GXW3.Entity.Managed.Framework.IElement)_entityProvider.FindRoot("Project")).
-                FindDescendants(ProjectInfo.Project.Types.DeviceMemory);
+                FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.DeviceMemory);
 
             return _devMemElements;
         }

@@ -6,6 +6,7 @@ using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
+using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.DataOperationControllerTypeL;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.MakeWaveformTypeR
 {
@@ -186,7 +187,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
             try
             {
                 // Only Gxw3Exception is caught here; any other exception reaches the constructor.
-                m_deviceAnalyzer.GetDeviceCode(BASE_DEVICE_NAME, ref code, ref subCode);
+                m_deviceAnalyzer.GetDeviceCode(BASE_DEVICE_NAME, out code, out subCode);
             }
             catch (Gxw3Exception)
             {

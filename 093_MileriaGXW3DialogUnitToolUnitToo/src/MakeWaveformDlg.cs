@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 
 using Mileria.GXW3.Exception.Managed;
-using UnitToolOperation;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Utility.Managed.Parameter;

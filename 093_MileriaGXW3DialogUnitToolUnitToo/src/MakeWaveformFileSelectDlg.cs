@@ -317,7 +317,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
         private void ShowMessage(GXW3StringID resourceId)
         {
             string message = m_stringTable.GetString(resourceId);
-            string appName = m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME);
+            string appName = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME);
             System.Windows.Forms.MessageBox.Show(message, appName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
         }
 
@@ -328,7 +328,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
 		/// <returns></returns>
 		private System.Windows.Forms.DialogResult ShowConfirmMessage(GXW3StringID resourceId, string addArgument)
         {
-            string appName = m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME);
+            string appName = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME);
             // Button2 (No) is the default, so pressing Enter does not overwrite. The resource text
             // is used as a format string with addArgument as its argument.
             return System.Windows.Forms.MessageBox.Show(String.Format(m_stringTable.GetString(resourceId), addArgument), appName, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button2);
@@ -340,7 +340,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
 		/// <param name="resourceId"></param>
 		private void ShowMessage(GXW3StringID resourceId, string addArgument)
 		{
-			string appName = m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME);
+			string appName = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME);
 			System.Windows.Forms.MessageBox.Show(String.Format(m_stringTable.GetString(resourceId), addArgument), appName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
 		}
 
