@@ -133,6 +133,41 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
             }
         }
 
+        public DialogResult ImportCsv()
+        {
+            MakeWaveformFileSelectDlg dlg = new MakeWaveformFileSelectDlg(MakeWaveformFileSelectDlg.DialogMode.ReadCsv);
+            if (DialogResult.OK != dlg.ShowDialog())
+            {
+                return DialogResult.Cancel;
+            }
+            List<MakeWaveformCommon.WfChSetting> chData = new List<MakeWaveformCommon.WfChSetting>();
+            List<MakeWaveformCommon.WaveInfEx> ptData = new List<MakeWaveformCommon.WaveInfEx>();
+            MakeWaveformCommon.ProfileUnitInfo unitInfo = new MakeWaveformCommon.ProfileUnitInfo();
+            unitInfo.chNum = m_channelCount;
+            uint rtn = new MakeWaveformCsvData().ImportFileToCSVData(dlg.GetFullPath(), ref chData, ref ptData, unitInfo);
+            if (MakeWaveformCommon.SUCCESS != rtn)
+            {
+                ShowMessage(GetErrStr(rtn, 0));
+                return DialogResult.Cancel;
+            }
+            TakeData(chData, ptData);
+            return DialogResult.OK;
+        }
+
+        public void ExportCsv()
+        {
+            MakeWaveformFileSelectDlg dlg = new MakeWaveformFileSelectDlg(MakeWaveformFileSelectDlg.DialogMode.WriteCsv);
+            if (DialogResult.OK != dlg.ShowDialog())
+            {
+                return;
+            }
+            uint rtn = new MakeWaveformCsvData().ExportFileToCSVData(dlg.GetFullPath(), dlg.GetOverWriteMode(), m_channelInfoList, m_waveInfoList);
+            if (MakeWaveformCommon.SUCCESS != rtn)
+            {
+                ShowMessage(GetErrStr(rtn, 0));
+            }
+        }
+
         /// <summary>Takes read channel settings and patterns in place of the current ones.</summary>
         private void TakeData(List<MakeWaveformCommon.WfChSetting> chData, List<MakeWaveformCommon.WaveInfEx> ptData)
         {
