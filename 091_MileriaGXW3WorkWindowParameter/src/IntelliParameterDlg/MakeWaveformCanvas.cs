@@ -6,6 +6,8 @@ using System.Drawing.Drawing2D;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 {
+    using Exception = System.Exception;
+
     /// <summary>Definition class of waveform draw area</summary>
     public class MakeWaveformCanvas
     {

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using ISpecialToolDialog;
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.Entity.Managed.Generic;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg.Const;
 
 using System.Drawing;
 using Mileria.GXW3.Resource.Common;

@@ -7,12 +7,13 @@ using System.ComponentModel;
 using System.Resources;
 
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.Parameter;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.WorkWindow.Parameter.MakeWaveformTypeFXV;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 {
+    using Exception = System.Exception;
+
     /// <summary>
     /// RC5Uを使用したVXV,SYSのFXV特殊パラメータ編集、FXVのWF出力
     /// </summary>
