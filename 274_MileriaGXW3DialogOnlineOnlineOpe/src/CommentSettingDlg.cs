@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Mileria.GXW3.Controller.Online.Managed.PLCDataOperation.Properties;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation;
-using Mileria.GXW3.HardwareInfo.ParameterData;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 {

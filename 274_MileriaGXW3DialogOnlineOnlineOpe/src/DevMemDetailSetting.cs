@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
-using Mileria.GXW3.Controller.SyroBex.Managed.SystemLabel;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
@@ -16,7 +15,6 @@ using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 
 using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using EntityFw = Mileria.GXW3.Entity.Managed.Framework;

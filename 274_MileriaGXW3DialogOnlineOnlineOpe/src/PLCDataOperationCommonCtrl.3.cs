@@ -17,15 +17,12 @@ using System.Threading;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
-using Mileria.GXW3.Controller.SyroBex.Managed.SystemLabel;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
-using Mileria.GXW3.Utility.Managed.Support;
 using Mileria.GXW3.Entity.Managed;
 
 
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
-using Mileria.GXW3.Entity.Managed.Base.Global.Const.Functions;
 
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;

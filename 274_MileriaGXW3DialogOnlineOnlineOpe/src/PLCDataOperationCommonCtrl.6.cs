@@ -1,7 +1,5 @@
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 {
-    using DITIEntityApi.Managed;
-    using ExpandableGridView;
     using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
     using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
     using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
@@ -20,46 +18,21 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation.OnlineOperation;
-    using DI.DOM.ConvertDevice;
-    using Mileria.GXW3.Controller.SyroBex.Managed.SystemLabel;
-    using IECUtility.Managed;
-    using ReferenceDataAPI.Managed.Label;
     using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
     using Mileria.GXW3.Controller.Library.Managed.LibraryController;
     using Mileria.GXW3.ServiceBus;
-    using DOMCS.DI.DialogStyle;
-    using DOM.Memory;
-    using PLCFormat.Managed;
     using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
-    using WriteCheck;
-    using MemoryOperation.Impl;
-    using DI.DOM.Converter.Engine;
-    using ReferenceDataAPI.Managed;
     using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
     using Mileria.GXW3.Controller.Settings.Managed;
-    using DuplexOperation;
-    using DOMCS.DI.IQLiteModel.LabelAdapter;
-    using DOMCS.Capacity;
-    using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
     using Mileria.GXW3.Standard.Managed.Globalization;
     using Mileria.GXW3.Controller.Action.Managed;
-    using TreeItemKind = Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.TreeItemKind;
-    using IOnlineOperationServiceInformationDlg = Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.IOnlineOperationServiceInformationDlg;
     using IOnlineOperationPLCDataOperation = Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.IOnlineOperationPLCDataOperation;
     using SecurityUserAuthenticationDlg = Mileria.GXW3.Entity.Managed.Base.User.Functions.SecurityDlg.Types;
     using ISecurityUserAuthenticationDlg = Mileria.GXW3.Entity.Managed.Base.User.Functions.SecurityDlg.ISecurityUserAuthenticationDlg;
     using DIModuleViewWithExtra = Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.Types;
     using IProject = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IProject;
     using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
-    using LibraryProtectSetting = Mileria.GXW3.Controller.Library.Managed.LibraryController.LibraryProtectSetting;
-    using FILEINFO_STRUCTURE = Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed.PLCDataOperationCommonCtrlBase.FILEINFO_STRUCTURE;
-    using PCFILEINFO_STRUCTURE = Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed.PLCDataOperationCommonCtrlBase.PCFILEINFO_STRUCTURE;
-    using CommonOperationTreeItemKind = Mileria.GXW3.Controller.Project.Managed.DataOperationController.TreeItemKind;
-    using PlcMemberInformation = Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.PlcMemberInformation;
     using IPLCDataOperationWriteController = Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.IPLCDataOperationWriteController;
-    using RelayTargetCHK = Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.RelayTargetCHK;
-    using MemCardRelayTargetCHK = Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.MemCardRelayTargetCHK;
 
     public partial class PLCDataOperationCommonCtrl : PLCDataOperationCommonCtrlBase, IPLCDataOperation, IDialog, IDisposable
     {

@@ -28,7 +28,6 @@ using Mileria.GXW3.Controller.Library.Managed.LibraryController;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
 using Mileria.GXW3.Platform.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
-using Mileria.GXW3.Entity.Managed.Base.User.Functions.PMPlusSetup;
 
 using OptionTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types;
 using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;

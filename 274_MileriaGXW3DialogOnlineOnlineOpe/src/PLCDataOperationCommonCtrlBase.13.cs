@@ -14,8 +14,6 @@ using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.ServiceBus.Managed.Dialog.DialogProvider;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
 using Mileria.GXW3.Controller.Help.Managed.EManualController;
 using Mileria.GXW3.Controller.Library.Managed.LibraryController;

@@ -20,8 +20,6 @@ using Mileria.GXW3.Controller.Library.Managed.LibraryController;
 using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;

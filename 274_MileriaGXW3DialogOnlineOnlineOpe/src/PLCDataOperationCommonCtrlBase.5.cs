@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ExpandableGridView;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base;
@@ -9,14 +8,8 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Background;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed.Data;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed.Log;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed.Data.Cache;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed.Dialog;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed.Resources;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Monitor.Managed;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Utility.Managed.Parameter;
@@ -28,14 +21,10 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using Mileria.GXW3.Controller.Library.Managed.LibraryController;
-using Mileria.GXW3.Controller.SyroBex.Managed.SystemLabel;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.Managed.Log;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.Managed.Data;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.Managed.Resources;
 using Mileria.GXW3.Dialog.Online.OnlineOperation;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed

@@ -15,7 +15,6 @@ using Mileria.GXW3.Platform.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Utility.Managed.Exception;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
 
 using Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.View;

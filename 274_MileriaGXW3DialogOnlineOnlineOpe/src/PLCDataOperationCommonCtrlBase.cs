@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO.Compression;
 
-using Mileria.GXW3.Controller.SyroBex.SystemLabel;
 using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
@@ -21,8 +20,6 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.Product;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.PLCParameter;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Label;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
@@ -30,15 +27,12 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Controller.Library.Managed.LibraryController;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed.TransData;
 using Mileria.GXW3.Controller.Help.Managed.EManualController;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
-using PlatformProviderProxy;
 using Mileria.GXW3.Controller.Settings.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Background;
-using ICommunicationServiceProxy;
 using Types = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed

@@ -170,7 +170,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 		/// Exceptionからメッセージを出力
 		/// </summary>
 		/// <param name="ex">無名名Excelption</param>
-		public void ShowMessage(Exception ex)
+		public void ShowMessage(System.Exception ex)
 		{
 			MessageBoxButtons buttons = MessageBoxButtons.OK;
 			MessageBoxIcon icon = MessageBoxIcon.Error;

@@ -15,7 +15,6 @@ using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
-using Mileria.GXW3.Controller.SyroBex.Managed.SystemLabel;
 
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Util;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.HardwareInfo.Managed;
@@ -17,7 +16,6 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 
 using AdvancedDataGridView;
 
-using ExpandableGridView;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
 using Mileria.GXW3.ServiceBus.Managed;
 
@@ -26,9 +24,7 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 {
     using Mileria.GXW3.ServiceBus.Managed.Dialog;
-    using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
     using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
-    using Mileria.GXW3.ServiceBus.Managed.Dialog.DialogProvider;
 
     public partial class RWTabPage : UserControl
     {

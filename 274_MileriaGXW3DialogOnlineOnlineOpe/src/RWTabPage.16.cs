@@ -5,13 +5,10 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using AdvancedDataGridView;
-using Mileria.GXW3.Base.Generic;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.Settings.Managed;
-using Mileria.GXW3.Dialog.Controls.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
@@ -24,7 +21,6 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
 using Microsoft.Win32;
-using _ExpandableGridView;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 {
@@ -458,7 +454,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             // The scan of the connected system runs only while the state is Unknown; after a
             // successful query the result is cached as Used or Unused, but a failed query leaves
             // it Unknown so the next call tries again.
-            if (UnitUsedInSystem.Unknown == m_CipSafetyUsedSystem)
+            if (UnitUsedInSystem.Unacquired == m_CipSafetyUsedSystem)
             {
                 // Confirm a CIP safety unit between stations of the connected system
                 List<string> unitNameList;

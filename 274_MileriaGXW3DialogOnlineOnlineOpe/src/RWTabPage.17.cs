@@ -15,7 +15,6 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
 using Mileria.GXW3.Utility.Managed.Online;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.Controller.Controller;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
 using Mileria.GXW3.Controller.Action.Managed;
@@ -25,9 +24,6 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 {
     public partial class RWTabPage : UserControl
     {
-        protected PLCDataOperationCommonCtrl m_pcReadWriteCtrl;
-        private int                          m_iRWPattern;
-
         private enum UnitUsedInSystem
         {
             Unacquired = 0,
@@ -481,7 +477,6 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// <summary> 
         /// Required designer variable. 
         /// </summary>
-        private System.ComponentModel.IContainer componentsRWTabPage = null;
 
         #region Component Designer generated code
         /// <summary> 
@@ -598,10 +593,5 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
         #endregion
 
-        protected System.Windows.Forms.Button m_btn_Favorite;
-        protected System.Windows.Forms.Button m_btn_AllChoice;
-        protected System.Windows.Forms.Button m_btn_TreeOpen;
-        protected System.Windows.Forms.Button m_btn_AllDelete;
-        protected System.Windows.Forms.Button m_Update_Button;
     }
 }

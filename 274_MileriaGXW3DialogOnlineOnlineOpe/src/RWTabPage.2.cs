@@ -10,7 +10,6 @@ using Mileria.GXW3.ServiceBus.Managed.Background;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Utility.Managed.Online.CommunicationOptimize;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
-using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.Managed;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 {

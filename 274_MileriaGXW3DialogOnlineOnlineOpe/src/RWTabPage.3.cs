@@ -8,10 +8,7 @@ using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.HardwareInfo.Managed.FamilyInfo;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
-using Mileria.GXW3.HardwareInfo.Managed.TargetInfo;
-using Mileria.GXW3.HardwareInfo.Managed.ModuleInfo;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
@@ -21,12 +18,9 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using AdvancedDataGridView;
 using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
-using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed.CallTreeNodeInfo;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Utility.Managed.EntityCheck;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 {

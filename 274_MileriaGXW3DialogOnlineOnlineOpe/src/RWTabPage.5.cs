@@ -11,11 +11,9 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.ServiceBus.Managed.Dialog.DialogProvider;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using PlatformProvider;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed {
 	public partial class RWTabPage : UserControl {

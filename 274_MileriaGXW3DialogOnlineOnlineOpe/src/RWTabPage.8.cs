@@ -5,14 +5,11 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data;
 
-using Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed.Utility;
 using AdvancedDataGridView;
-using Mileria.GXW3.Entity.Managed.Base.Common.Tools;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
-using Mileria.GXW3.Controller.Online.Managed.MemoryOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;

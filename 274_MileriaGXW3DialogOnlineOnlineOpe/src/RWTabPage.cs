@@ -202,14 +202,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// </summary>
         private bool m_bAutoWriteFlag = false;
 
-        enum UnitUsedInSystem
-        {
-            EnumUUIS_None = 0,
-            EnumUUIS_Slave,         // スレーブのみ
-            EnumUUIS_Intelligent,   // インテリジェントのみ
-            EnumUUIS_Both,           // 両方
-        }
-        private UnitUsedInSystem m_CipSafetyUsedSystem = UnitUsedInSystem.EnumUUIS_None;
+        private UnitUsedInSystem m_CipSafetyUsedSystem = UnitUsedInSystem.Unacquired;
         #endregion
 
 		#region Property

@@ -5,10 +5,6 @@ using System.Windows.Forms;
 
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.Common.Specifications;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.Params;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.Network;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.Types;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Resource.StringTable.Managed;
@@ -16,7 +12,6 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation;
-using IPLCDataOperation;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 {

@@ -12,15 +12,12 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.Entity.Managed.Project;
 using Mileria.GXW3.Controller.Checker.Managed;
-using Mileria.GXW3.Controller.Checker.Managed.CheckBase;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 using Mileria.GXW3.Controller.Library.Managed.LibraryController;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.Settings.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Background;

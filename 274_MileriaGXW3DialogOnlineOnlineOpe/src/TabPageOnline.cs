@@ -8,7 +8,6 @@ using System.Collections;
 
 using AdvancedDataGridView;
 
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
@@ -17,7 +16,6 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Background;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
-using Mileria.GXW3.Controller.SyroBex.Managed.SystemLabel;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg;
 using Mileria.GXW3.Entity.Managed;
@@ -30,7 +28,6 @@ using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 using Mileria.GXW3.HardwareInfo.Managed;
-using DuplexOperation;
 
 using FunctionsTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.Types;
 using OnlineOperationDlgTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.Types;

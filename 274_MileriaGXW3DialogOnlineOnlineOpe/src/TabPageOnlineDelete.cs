@@ -11,13 +11,11 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.IPLCDataOperation;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Background;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
-using Mileria.GXW3.Utility.Managed.Platform;
 
 using AdvancedDataGridView;
 
@@ -108,8 +106,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             uint ulReturn = (uint)PLCOpeResult.UnKnownError;
             string strFileName = "";	// CPU name
 
-            List<Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.FileTreeItemData> list =
-                new List<Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.FileTreeItemData>();
+            List<FileTreeItemData> list =
+                new List<FileTreeItemData>();
 
             // clear tree
             GridData.Nodes.Clear();
@@ -154,13 +152,13 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// <param name="FileTreeData">&lt;変更しない&gt;</param>
         /// <param name="PLCDataOnProgramMemory">&lt;変更しない&gt;</param>
         /// <returns>FileTreeItemDataを返します。</returns>
-		public Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.FileTreeItemData CreateTreeItem(Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.ReadPLCFileData FileTreeData, List<Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.ReadPLCFileData> PLCDataOnProgramMemory)
+		public FileTreeItemData CreateTreeItem(Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.ReadPLCFileData FileTreeData, List<Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.ReadPLCFileData> PLCDataOnProgramMemory)
 		{
-            Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.FileTreeItemData itemInfo = null;
+            FileTreeItemData itemInfo = default(FileTreeItemData);
 			int year, month, day, hour, minute, second;
 
-            Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.TreeItemKind kind =
-                (Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.TreeItemKind)FileTreeData.usFileType;
+            TreeItemKind kind =
+                (TreeItemKind)FileTreeData.usFileType;
 
 			// last date
 			year	= ((FileTreeData.usLastDay >> 9) & 0x7f) + 1980;
@@ -172,7 +170,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 			minute	= (FileTreeData.usLastTime >> 5) & 0x3f;
 			second	= (FileTreeData.usLastTime & 0x1f) * 2;
 
-            itemInfo = new Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.FileTreeItemData(
+            itemInfo = new FileTreeItemData(
                 false,
 				kind,
 				FileTreeData.szFileName,
@@ -410,8 +408,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// <returns>結果コードを返します。</returns>
         protected override uint CreateFileTreeList(Dictionary<int, ReadPLCFileTreeViewData> plcFileList, ref List<FileTreeItemData> list, ref string szTreeTitle)
         {
-            List<Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.FileTreeItemData> system_list
-                = new List<Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.FileTreeItemData>();
+            List<FileTreeItemData> system_list
+                = new List<FileTreeItemData>();
             Mileria.GXW3.ServiceBus.Managed.ServiceProvider serviceProvider = new ServiceProvider();
 
             IHWInfoProvider hwInfoProvider;

@@ -9,7 +9,6 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
-using Mileria.GXW3.Entity.Managed.Framework.DataDefinition;
 using Mileria.GXW3.HardwareInfo.Managed;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
