@@ -1,3 +1,4 @@
+using OnlineOperationDlg = Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 using System;
 using System.Collections.Generic;
 

@@ -1,3 +1,4 @@
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,3 +1,5 @@
+using OnlineOperationDlg = Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,3 +1,4 @@
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 #region Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed

@@ -1,3 +1,5 @@
+using Functions = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

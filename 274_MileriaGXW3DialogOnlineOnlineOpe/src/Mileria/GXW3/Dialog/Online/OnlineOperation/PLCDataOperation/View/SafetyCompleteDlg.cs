@@ -1,3 +1,4 @@
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using System;
 using System.Windows.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;

@@ -1,3 +1,4 @@
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
