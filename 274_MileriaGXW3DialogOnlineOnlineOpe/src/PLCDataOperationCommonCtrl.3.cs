@@ -134,7 +134,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                         uiRet = control.PLCVerify();
                     }
                 }
-                catch (Exception exp)
+                catch (System.Exception exp)
                 {
                     PLCDataOperationMessage.Instance.ShowMessage(exp);
                     return (uint)eRetcode.ERR_UNKNOWN;
@@ -341,7 +341,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     }
                 }
             }
-            catch (Exception exp)
+            catch (System.Exception exp)
             {
                 // Any exception is shown to the user and reported as unknown error. The outer
                 // handler runs after the inner finally block has already restored the CPU.
@@ -461,7 +461,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     m_PcReadWriteDlg.Activate();
                 }
             }
-            catch (Exception exp)
+            catch (System.Exception exp)
             {
                 PLCDataOperationMessage.Instance.ShowMessage(exp);
                 return (uint)eRetcode.ERR_UNKNOWN;
@@ -546,7 +546,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     m_PcReadWriteDlg.Activate();
                 }
             }
-            catch (Exception exp)
+            catch (System.Exception exp)
             {
                 PLCDataOperationMessage.Instance.ShowMessage(exp);
                 return (uint)eRetcode.ERR_UNKNOWN;
@@ -647,7 +647,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     uiRet = (uint)eRetcode.ERR_UNKNOWN;
                 }
             }
-            catch (Exception exp)
+            catch (System.Exception exp)
             {
                 PLCDataOperationMessage.Instance.ShowMessage(exp);
                 return (uint)eRetcode.ERR_UNKNOWN;

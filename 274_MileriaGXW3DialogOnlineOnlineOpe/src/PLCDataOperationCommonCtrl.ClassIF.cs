@@ -241,7 +241,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // Any exception while reading the drive list is shown to the user and turns into
                 // false; the size summed so far is still left in the out value.
@@ -325,7 +325,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 // BaseDetailArray throws here and is caught below.
                 szCPUSerialNo = stSysMonDat.BaseDetailArray[0].stCpuSlotDetail.szSerialNo;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 PLCDataOperationMessage.Instance.ShowMessage(ex);
                 bRet = false;
@@ -583,7 +583,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 PLCDataOperationMessage.Instance.ShowMessage(ex);
                 bRet = false;
@@ -617,7 +617,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 PLCDataOperationMessage.Instance.ShowMessage(ex);
                 bRet = false;

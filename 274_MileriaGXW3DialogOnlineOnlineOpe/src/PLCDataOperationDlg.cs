@@ -1275,7 +1275,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     this.ChangeDispItem();
                 }
             }
-            catch (Exception exc)
+            catch (System.Exception exc)
             {
                 PLCDataOperationMessage.Instance.ShowMessage(exc);
             }

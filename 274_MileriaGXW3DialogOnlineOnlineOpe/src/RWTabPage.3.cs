@@ -1,3 +1,4 @@
+using GXTrace = Mileria.GXW3.Utility.Managed.Online.GXTrace;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -642,7 +643,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 										System.IO.Directory.Delete(szCachePath, true);
 									}
 								}
-								catch (Exception)
+								catch (System.Exception)
 								{
 								}
 							}

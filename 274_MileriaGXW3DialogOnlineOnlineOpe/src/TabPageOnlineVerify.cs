@@ -2261,7 +2261,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 					this.treeGridView_VerifySeq.CellContentDoubleClick -= new DataGridViewCellEventHandler(this.treeGridView_CellContentClick);
 					this.treeGridView_VerifySeq.CellPainting -= new DataGridViewCellPaintingEventHandler(this.treeGridView_CellPainting);
 				}
-				catch (Exception)
+				catch (System.Exception)
 				{
 					//イベントハンドラの解除に失敗しても無視する。
 				}

@@ -63,6 +63,12 @@ namespace AdvancedDataGridView
         public int ImageIndex { get; set; } = -1;
         public bool IsExpanded { get; private set; }
 
+        /// <summary>True while the node is a row of a grid (its parent expanded, or a root).</summary>
+        public bool IsSited
+        {
+            get { return DataGridView != null; }
+        }
+
         /// <summary>0 for a root node.</summary>
         public int Level
         {

@@ -1,10 +1,13 @@
-// IDialog's modal open for the PLC data operation control: its read/write dialog shown modally.
+// The PLC data operation control's read/write dialog, and IDialog's modal open of it.
 using System.Windows.Forms;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 {
     public partial class PLCDataOperationCommonCtrl
     {
+        /// <summary>The read/write dialog this control drives.</summary>
+        internal PLCDataOperationDlg m_PcReadWriteDlg;
+
         public virtual DialogResult DoModal()
         {
             return m_PcReadWriteDlg.ShowDialog();

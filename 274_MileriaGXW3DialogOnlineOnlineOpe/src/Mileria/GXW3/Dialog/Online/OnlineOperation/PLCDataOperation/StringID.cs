@@ -5,7 +5,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation
     /// <summary>
     /// StringTableラッパークラス
     /// </summary>
-    internal class StringID
+    internal partial class StringID
     {
         #region タイトルID
 

@@ -167,6 +167,10 @@ namespace Mileria.GXW3.Utility.Managed.Online.GXTrace {
 			}
 		}
 
+		public void SetResult(Func<object> retFunc) {
+			setResult(retFunc);
+		}
+
 		internal abstract void setResult(Func<object> retFunc);
 	}
 
