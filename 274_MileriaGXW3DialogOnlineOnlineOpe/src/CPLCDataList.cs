@@ -397,7 +397,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 					}
 				}
 				
-				if (ret == PLCOpeResult.Common_Success)
+				if (ret == PLCOpeResult.PcOpe_Success)
 				{
 					ushort usOldDrive = 0;
 
@@ -405,16 +405,16 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 					// done.
 					ret	= this.GetDriveData(out usOldDrive);
 
-					if (ret == PLCOpeResult.Common_Success)
+					if (ret == PLCOpeResult.PcOpe_Success)
 					{
 						ret	= this.SetDriveData(iDriveNo);
 
-						if (ret == PLCOpeResult.Common_Success)
+						if (ret == PLCOpeResult.PcOpe_Success)
 						{
 							int iFileCount	= 0;
 							ret	= PrepareFunc(szMelPRJ, out iFileCount);
 
-							if (ret == PLCOpeResult.Common_Success)
+							if (ret == PLCOpeResult.PcOpe_Success)
 							{
 								// With a count of 0 the fetch is skipped. An empty array still
 								// goes through the conversion, so the caller gets an empty list,
@@ -432,7 +432,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 								// The previous drive is restored only when every step succeeded.
 								// After a failure the service stays on iDriveNo. The result of the
 								// restore is ignored.
-								if (ret == PLCOpeResult.Common_Success)
+								if (ret == PLCOpeResult.PcOpe_Success)
 								{
 									this.SetDriveData(usOldDrive);
 								}
@@ -442,7 +442,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 				}
 				// Any failure is replaced by the service's last composite error code, so the code
 				// of the step that failed is not returned.
-				if(ret != PLCOpeResult.Common_Success)
+				if(ret != PLCOpeResult.PcOpe_Success)
 				{
 					ret	= GetLastCompositeErrorCode();
 				}
@@ -467,24 +467,24 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 				new ServiceProvider().ProvideService (out HWInfoProvider);
 				int pattern = HWInfoProvider.GetSupportInfo(1ul, 26300ul);
 				
-				if (ret == PLCOpeResult.Common_Success)
+				if (ret == PLCOpeResult.PcOpe_Success)
 				{
 					ushort usOldDrive = 0;
 
 					ret	= this.GetDriveData(out usOldDrive);
 
-					if (ret == PLCOpeResult.Common_Success)
+					if (ret == PLCOpeResult.PcOpe_Success)
 					{
 						ret	= this.SetDriveData(iDriveNo);
 
-						if (ret == PLCOpeResult.Common_Success)
+						if (ret == PLCOpeResult.PcOpe_Success)
 						{
 							int iFileCount	= 0;
 							// szFolderPass is passed exactly as given. Unlike GetPcFileListShared,
 							// no $MELPRJ$ prefix is chosen per drive.
 							ret = this.GetAllFileList_PC_PrepareDataForLFN(szFolderPass, out iFileCount);
 
-							if (ret == PLCOpeResult.Common_Success)
+							if (ret == PLCOpeResult.PcOpe_Success)
 							{
 								ST_FILELIST[] lpstFileList	= new ST_FILELIST[iFileCount];
 
@@ -502,7 +502,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 									ReadPLCFile.szFileName = ReadPLCFile.szFileName.Replace("$MELPRJ$\\calc_profile\\","");
 								}
 
-								if (ret == PLCOpeResult.Common_Success)
+								if (ret == PLCOpeResult.PcOpe_Success)
 								{
 									this.SetDriveData(usOldDrive);
 								}
@@ -510,7 +510,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 						}
 					}
 				}
-				if (ret != PLCOpeResult.Common_Success)
+				if (ret != PLCOpeResult.PcOpe_Success)
 				{
 					ret = GetLastCompositeErrorCode();
 				}

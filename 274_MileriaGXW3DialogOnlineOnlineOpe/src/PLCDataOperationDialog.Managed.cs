@@ -193,7 +193,14 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// <summary>記録ログPLCプロジェクトデータ読出し</summary>
         RecLogProjectRead,      //13
         /// <summary>上記の数</summary>
-        MaxCount            //14
+        MaxCount,            //14
+        // The device detail dialog's monitor/device-data modes and the global/local device memory kinds.
+        Monitor,
+        WriteDeviceData,
+        ReadDeviceData,
+        TargetMonitor,
+        Global,
+        Local,
     }
 
     /// <summary>
@@ -359,6 +366,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         PcOpe_Fail_SecurityVerCheck_Source_Info_Is_Inconsistency,
         /// <summary>GXW3の外部ファイルで管理している情報が見つからないため、セキュリティバージョンの認証に失敗</summary>
         PcOpe_Fail_SecurityVerCheck_Source_Info_Not_Found,
+        PLC_OPE_APP_ERROR,
+        PLC_OPE_NOT_EXECUTE_VERIFY,
 
     }
 
@@ -602,7 +611,71 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// <summary>ネットワーク更新デバイスファイル(2Gモジュール)</summary>
         M2GNetworkLabelRefresh,
         /// <summary>カウント</summary>
-        MaxSize
+        MaxSize,
+        // The controller-side item kinds of the read/write item lists (after MaxSize, which counts the tree kinds above).
+        BdModuleData,
+        BoardResourceAllocationInformation,
+        ClockFileList,
+        ConfigurationControlInformation,
+        EACTIONF,
+        ExtensionParameter,
+        GlobalLabelTreeItem,
+        LADDER,
+        LibFb,
+        LocalLabel,
+        Logging,
+        MODULEPARAMETEREXTENSIONDATAAREA,
+        MODULEPARAMETEREXTENSIONDATAAREA_FOR_LCPU,
+        MODULEPARAMETEREXTENSIONDATAFILE,
+        MODULEPARAMETEREXTENSIONDATAFILE_LABEL,
+        MTGlobalLabelSwitch,
+        MTGlobalLabel_Real,
+        MTLocalLabel_Real,
+        MTLocalLabel_Switch,
+        MTSimpleMotion,
+        MTSimpleMotion_Block,
+        MTSimpleMotion_Real,
+        MTSimpleMotion_Switch,
+        MTSimpleMotion_Virtual,
+        MechatrolinkUnit,
+        ModuleFb,
+        ModuleFbSafety,
+        NexusUnitParameter,
+        PBCT,
+        PBCT_UNIT,
+        PCCommonLabel,
+        PCFbProgram,
+        PCFunProgram,
+        PCMainProgram,
+        PCStructureData,
+        PROGRAM,
+        ParameterCPU,
+        ParameterIO,
+        ParameterModuleFolder,
+        QnPLC,
+        ResourceAllocationInformation,
+        SFC,
+        SafetyCommonFb,
+        SafetyCommonFbFile,
+        SafetyCommonLabel,
+        SafetyFbProgram,
+        SafetyFunProgram,
+        SafetyLibraryFunctionBlock,
+        SafetyMainProgram,
+        SafetyProFb,
+        SafetyProjectFb,
+        StandardModuleParameter,
+        StructLabel,
+        SystemInfo,
+        UNIT_EXTENSIONDATA,
+        UNIT_EXTENSIONDATAFOR_Q_SERIES,
+        UNIT_EXTENSIONDATAFOR_R_SERIES,
+        UNIT_EXTENSIONDATA_LABEL,
+        UNIT_EXTENSIONDATA_OF_BASIC_MODEL_QCPU,
+        UNIT_MODULE_FILE_USER_DATA,
+        UNIT_MODULE_FILE_USER_DATA_LABEL,
+        UNIT_PARAMETER,
+        USER_OCS,
     }
 
     /// <summary>

@@ -182,7 +182,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 		//
 		public override uint doButtonMain()
 		{
-			uint ulRet = (uint)PLCOpeResult.OK;
+			uint ulRet = (uint)PLCOpeResult.PcOpe_Success;
 
 			// 詳細なエラー応答
 			m_ulLastFailedAppError = 0;
@@ -225,7 +225,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 				// The default button is Yes. Only an explicit No cancels.
 				if (DialogResult.No == PLCDataOperationMessage.Instance.ShowSelectDialog(szMessage, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
 				{
-					return (uint)PLCOpeResult.PLC_OPE_CANCEL;
+					return (uint)PLCOpeResult.PcOpe_Cancel;
 				}
 			}
 
@@ -242,7 +242,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 					if (DialogResult.No == PLCDataOperationMessage.Instance.ShowSelectDialog(PLCDataOperationMessage.Instance.GetString(Resource.StringTable.Managed.GXW3StringID.IDS_ONLINE_OPERATION_DLG_PLC_DATA_OPERATION_VERIFY_TAB_COMMON_VERIFY), MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
 					{
 						bCheck = false;
-						ulRet = (uint)PLCOpeResult.PLC_OPE_CANCEL;
+						ulRet = (uint)PLCOpeResult.PcOpe_Cancel;
 					}
 				}
 
@@ -255,7 +255,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 						if (DialogResult.No == PLCDataOperationMessage.Instance.ShowSelectDialog(PLCDataOperationMessage.Instance.GetString(Resource.StringTable.Managed.GXW3StringID.IDS_ONLINE_OPERATION_DLG_PLC_DATA_OPERATION_VERIFY_TAB_COMMON_VERIFY_FBFUN), MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
 						{
 							bCheck = false;
-							ulRet = (uint)PLCOpeResult.PLC_OPE_CANCEL;
+							ulRet = (uint)PLCOpeResult.PcOpe_Cancel;
 						}
 					}
 				}
@@ -271,7 +271,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 					SetSelectedList(m_OnlineSelectTreeList);
 
 					#region エラー処理
-					if ((uint)PLCOpeResult.OK != ulRet)
+					if ((uint)PLCOpeResult.PcOpe_Success != ulRet)
 					{
 						if ((uint)PLCOpeResult.PLC_OPE_NOT_EXECUTE_VERIFY == ulRet)
 						{
@@ -285,7 +285,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 						{
 							m_pcReadWriteCtrl.ShowAppMessage(m_ulLastFailedAppError, Resource.StringTable.Managed.GXW3StringID.IDS_ONLINE_OPERATION_MODE_DLG_DLC_DATA_OPERATION_VERIFY_TAB_ERROR_INFORMATION, null);
 						}
-						else if ((uint)PLCOpeResult.PLC_OPE_CANCEL == ulRet)
+						else if ((uint)PLCOpeResult.PcOpe_Cancel == ulRet)
 						{
 							((PLCDataOperationCommonCtrlBase)m_pcReadWriteCtrl).ShowMessage(Resource.StringTable.Managed.GXW3StringID.IDS_ONLINE_OPERATION_DLG_PLC_DATA_OPERATION_COMMON_CANCEL, null);
 						}
@@ -363,7 +363,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 		/// <returns>処理結果</returns>
 		public override uint DispTree(bool bReadCabFiles, Dictionary<int, ReadPLCFileTreeViewData> plcFileList)
 		{
-			uint ulRet = (uint)PLCOpeResult.OK;
+			uint ulRet = (uint)PLCOpeResult.PcOpe_Success;
 			string szTreeTitle = "";  //木構造用題名（ターゲットメモリ）
 			List<FileTreeItemData> listFileTree = new List<FileTreeItemData>();
 
@@ -376,7 +376,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 			// nodes only when it is 0 (OK).
 			m_pcConnect = (PLCOpeResult)ulRet;
 
-			if (ulRet == (uint)PLCOpeResult.OK)
+			if (ulRet == (uint)PLCOpeResult.PcOpe_Success)
 			{
 				if (bReadCabFiles)
 				{
@@ -1632,9 +1632,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 		private uint Do(PcReadWriteItemDataList stPcReadWriteItemDataListPro, 
 			PcReadWriteItemDataList stPcReadWriteItemDataListSeq, IntPtr Handle)
 		{
-			uint ulSeqCheck = (uint)PLCOpeResult.NG;
-			uint ulProCheck = (uint)PLCOpeResult.NG;
-			uint ulRet = (uint)PLCOpeResult.NG;
+			uint ulSeqCheck = (uint)PLCOpeResult.PcOpe_Fail;
+			uint ulProCheck = (uint)PLCOpeResult.PcOpe_Fail;
+			uint ulRet = (uint)PLCOpeResult.PcOpe_Fail;
 			bool bEffectCtrlDevices = false;
 			uint nEffectCtrlDevicesTarget = 0;
 			ulong CheckData = 0;
@@ -1651,7 +1651,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 				// returns NOT_EXECUTE_VERIFY.
 				if (true == stPcReadWriteItemDataListSeq.ItemDataList[i].Cheked)
 				{
-					ulSeqCheck = (uint)PLCOpeResult.OK;
+					ulSeqCheck = (uint)PLCOpeResult.PcOpe_Success;
 					// セキュリティ情報の確認が必要なデータ
 					if ((5 == stPcReadWriteItemDataListSeq.ItemDataList[i].Kind)
 							|| (48 == stPcReadWriteItemDataListSeq.ItemDataList[i].Kind)
@@ -1703,7 +1703,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 			{
 				if (true == stPcReadWriteItemDataListPro.ItemDataList[i].Cheked)
 				{
-					ulProCheck = (uint)PLCOpeResult.OK;
+					ulProCheck = (uint)PLCOpeResult.PcOpe_Success;
 				}
 			}
 
@@ -1711,10 +1711,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 			// セキュリティ情報の確認
 			if (bEffectCtrlDevices)
 			{
-				uint nSafetyResult = (uint)PLCOpeResult.NG;
+				uint nSafetyResult = (uint)PLCOpeResult.PcOpe_Fail;
 
 				nSafetyResult = m_pcReadWriteCtrl.CheckSecurityInfoRead(nEffectCtrlDevicesTarget, "", false, true, ref CheckData);
-				if ((uint)PLCOpeResult.OK != nSafetyResult)
+				if ((uint)PLCOpeResult.PcOpe_Success != nSafetyResult)
 				{
 					if ((uint)PLCOpeResult.PLC_OPE_APP_ERROR == nSafetyResult)
 					{	// 詳細なエラー情報を保持する
@@ -1727,12 +1727,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 			}
 
 			// 両方のツリーで選択されている場合, ベリファイ実行
-			if (((uint)PLCOpeResult.OK == ulSeqCheck) && ((uint)PLCOpeResult.OK == ulProCheck))
+			if (((uint)PLCOpeResult.PcOpe_Success == ulSeqCheck) && ((uint)PLCOpeResult.PcOpe_Success == ulProCheck))
 			{
 				// The memory card check, duplicate-file check and verify happen in this order.
 				// Each non-OK result stops the chain and is returned.
 				ulRet = base.CheckSDMemoryCard(stPcReadWriteItemDataListSeq, Mode.Verify);
-				if ((uint)PLCOpeResult.OK == ulRet)
+				if ((uint)PLCOpeResult.PcOpe_Success == ulRet)
 				{
 					if (null != m_OnlineSelectTreeList)
 					{
@@ -1746,7 +1746,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
 					ulRet = SetDuplexFileList(ref n);
 
-					if ((uint)PLCOpeResult.OK != ulRet)
+					if ((uint)PLCOpeResult.PcOpe_Success != ulRet)
 					{	//処理禁止エラー
 						return ulRet;
 					}
@@ -2082,12 +2082,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
 			// CPU名を取得
 			ulRet = m_pcReadWriteCtrl.NeoWhoAreYou(ref szCpuName, nCount, ref ulSeriesID);
-			if ((uint)PLCOpeResult.OK == ulRet)
+			if ((uint)PLCOpeResult.PcOpe_Success == ulRet)
 			{
 
 				// CPUメモリのファイル一覧情報を取得
 				ulRet = m_pcReadWriteCtrl.GetPLCFileList(4, ref CPUFileTree, plcFileList);
-				if ((uint)PLCOpeResult.OK == ulRet)
+				if ((uint)PLCOpeResult.PcOpe_Success == ulRet)
 				{
 					CheckCpuSystemParameterExist(ref CPUFileTree);
 					for (int i = 0; i < CPUFileTree.FileList.Count; i++)
@@ -2097,10 +2097,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 				}
 
 				// メモリーカードのファイル一覧情報を取得
-				if ((uint)PLCOpeResult.OK == ulRet)
+				if ((uint)PLCOpeResult.PcOpe_Success == ulRet)
 				{
 					ulRet = m_pcReadWriteCtrl.GetPLCFileList(3, ref SDFileTree, plcFileList);
-					if ((uint)PLCOpeResult.OK == ulRet)
+					if ((uint)PLCOpeResult.PcOpe_Success == ulRet)
 					{
 						for (int i = 0; i < SDFileTree.FileList.Count; i++)
 						{
@@ -2131,18 +2131,18 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 				}
 
 				// 応用範囲外ユニットメモリのファイル一覧情報を取得
-				if ((uint)PLCOpeResult.OK == ulRet)
+				if ((uint)PLCOpeResult.PcOpe_Success == ulRet)
 				{
 					// This sets m_bReady and m_bArea, which every later tree-building step reads
 					// to decide whether the SD column (3) gets checkboxes. It must run before
 					// CreateTree.
 					ulRet = (uint)m_pcReadWriteCtrl.CheckMemCardInstall(out m_bReady, out m_bProtect, out m_bArea, out m_bUsing);
-					if ((uint)PLCOpeResult.OK == ulRet)
+					if ((uint)PLCOpeResult.PcOpe_Success == ulRet)
 					{
 						if (m_bArea && m_bReady)
 						{
 							ulRet = m_pcReadWriteCtrl.GetPLCFileList(2, ref Nin_FileTree, plcFileList);
-							if ((uint)PLCOpeResult.OK != ulRet)
+							if ((uint)PLCOpeResult.PcOpe_Success != ulRet)
 							{
 								// A failure reading this drive returns at once. It skips the title
 								// and list handling below, so no tree items are added for this
@@ -2159,12 +2159,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 				}
 
 				// システムモニタからの情報取得
-				if ((uint)PLCOpeResult.OK == ulRet)
+				if ((uint)PLCOpeResult.PcOpe_Success == ulRet)
 				{
 					List<string> nameList;
 					List<string> allList;
 					ulRet = m_pcReadWriteCtrl.GetSystemMonitorData(out nameList, out allList);
-					if ((uint)PLCOpeResult.OK == ulRet)
+					if ((uint)PLCOpeResult.PcOpe_Success == ulRet)
 					{
 						// 簡易モーション制御データと判断されたものだけを抽出する
 						ReadPLCFileTreeViewData MFileTree = new ReadPLCFileTreeViewData();
@@ -2195,7 +2195,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 			}
 
 			// メッセージ
-			if ((uint)PLCOpeResult.OK != ulRet)
+			if ((uint)PLCOpeResult.PcOpe_Success != ulRet)
 			{
 				szTreeTitle = m_pcReadWriteCtrl.GetString(Resource.StringTable.Managed.GXW3StringID.IDS_ONLINE_OPERATION_DLG_PLC_DATA_OPERATION_WRITE_TAB_NOT_EXISTENT_TREE);
 				FileTree.FileList.Clear();
@@ -2213,7 +2213,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 				Seqlist.Add(CreateTreeItem(FileTree.FileList[i], nBuf.FileList));
 			}
 			// デバイスメモリのダミー項目
-			if ((uint)PLCOpeResult.OK == ulRet)
+			if ((uint)PLCOpeResult.PcOpe_Success == ulRet)
 			{
 				// The dummy device memory item and the calculation profile items are only added on
 				// success. They go after the real files.
@@ -2222,7 +2222,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 			}
 
 			// 演算処理プロファイルの項目
-			if (((uint)PLCOpeResult.OK == ulRet) && (5 == CpuSeriesInformation))
+			if (((uint)PLCOpeResult.PcOpe_Success == ulRet) && (5 == CpuSeriesInformation))
 			{
 
 				List<FileTreeItemData> TargetItemData = null;
@@ -2233,7 +2233,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
 				// The second profile read is for drive 2 and is limited to the same SD-ready
 				// condition used elsewhere.
-				if (((uint)PLCOpeResult.OK == ulRet) && m_bArea && m_bReady)
+				if (((uint)PLCOpeResult.PcOpe_Success == ulRet) && m_bArea && m_bReady)
 				{
 					List<FileTreeItemData> TargetItemData2 = null;
 					if (CreateTreeCalcProfileItem(2, out TargetItemData2))

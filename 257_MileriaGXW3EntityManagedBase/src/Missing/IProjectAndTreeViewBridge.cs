@@ -33,6 +33,19 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
         /// <summary>The navigation tree's local device comment folder and items (the project's are 0x02102039, 0x0210200d).</summary>
         public static uint LocalDeviceCommentFolder = 0x02104039;
         public static uint LocalDeviceComment = 0x0210400d;
+        /// <summary>The navigation tree's program, FB and function file items, device memory and
+        /// initial value folders and items (the project's are the same numbers in 0x021020xx).</summary>
+        public static uint ProgramFile = 0x02104023;
+        public static uint FbFile = 0x02104025;
+        public static uint FunFile = 0x02104027;
+        public static uint SafetyProgramFile = 0x021040c5;
+        public static uint SafetyFbFile = 0x021040c1;
+        public static uint SafetyFunFile = 0x021040c3;
+        public static uint DeviceMemory = 0x0210402f;
+        public static uint DeviceMemoryFolder = 0x0210402d;
+        public static uint DeviceInitialValue = 0x0210402b;
+        public static uint DeviceInitialValueFolder = 0x02104029;
+        public static uint UnregisteredProgram = 0x0210404f;
     }
 
     public interface IProjectAndTreeViewBridge : IElement

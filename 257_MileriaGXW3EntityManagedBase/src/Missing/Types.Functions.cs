@@ -24,6 +24,10 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperation
     {
         public static uint DeviceMemorySettingData = 0x02106005;
         public static uint FileRegistorSettingData = 0x02106007;
+        /// <summary>The PLC data operation dialog's settings, device comment and PROFIBUS unit settings.</summary>
+        public static uint OnlineOperationDlgInfo = 0x0210600b;
+        public static uint DeviceCommentSettingData = 0x0210600d;
+        public static uint ProfibusUnitSettingData = 0x0210600f;
     }
 }
 
