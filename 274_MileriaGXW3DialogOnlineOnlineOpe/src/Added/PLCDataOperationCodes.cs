@@ -609,4 +609,30 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         PLCDATA_MOS,
     }
 
+    // The read/write tree grid's columns: the file name is the tree column (1), after the image.
+    public enum GridColumn
+    {
+        FileName = 1,
+        WriteTarget,
+        VerifyTarget,
+        FormatVerifyTarget,
+    }
+
+    public enum ReturnCode
+    {
+        Error_OK,
+        Error_PC_FAILED,
+    }
+
+    public enum Result
+    {
+        NORMAL_COMPLETION,
+        ERR_GX_MEMCARD_CHECK_LOCK,
+        ERR_GX_MEMCARD_CHECK_INS,
+    }
+
+    public enum ErrorCode
+    {
+        RET_NORMAL,
+    }
 }

@@ -5,6 +5,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 {
     public partial class PLCDataOperationCommonCtrl
     {
+        /// <summary>The redundant-system calls' results.</summary>
+        internal const uint RET_SUCCESS = 0;
+        internal const uint RET_FAILURE = 1;
+
         /// <summary>The read/write dialog this control drives.</summary>
         internal PLCDataOperationDlg m_PcReadWriteDlg;
 
