@@ -293,7 +293,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                         // 削除リストに存在しないファイルは書込対象から外す。
                         if (0 != iDriveChange)
                         {
-                            operation.GetPlcWriteInformation(ref stPcReadWriteItemDataList);
+                            operation.GetPlcWriteInformation(out stPcReadWriteItemDataList);
                             operation.SetPlcReadInformation(stPcReadWriteItemDataList);
 
                             IPLCDataOperationDeleteController deleteCtrl = null;

@@ -272,7 +272,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                                         // returned code becomes the method's result.
                                         bool bRunStop = (bool)true;
                                         int iRetcode = (int)eRetcode.NORMAL_END;
-                                        uiRet = redundantController.SetCpuStatusDuplex((ushort)eRemoteOperation.RemoteRun, ref bRunStop, out iRetcode);
+                                        uiRet = redundantController.SetCpuStatusDuplex((ushort)eRemoteOperation.RemoteRun, ref bRunStop, ref iRetcode);
                                     }
                                 }
                                 else

@@ -258,7 +258,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             }
 
             IRedundantController RedundantController = null;
-            ret = CreateRedundantCtrl(out RedundantController);
+            ret = CreateRedundantCtrl(ref RedundantController);
             // Any failure creating the redundant controller is reported as GX_NG, not as its own
             // code.
             if (ret != ErrorDefMan.NORMAL)

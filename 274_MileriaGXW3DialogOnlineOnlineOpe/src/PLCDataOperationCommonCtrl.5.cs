@@ -237,7 +237,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
             // 冗長モード判定
             int redunErr = 0;
-            bool isDuplexPrj = redundantCtrl.IsDuplex(false, out redunErr);
+            bool isDuplexPrj = redundantCtrl.IsDuplex(false, ref redunErr);
             if (redunErr != 0)
             {
                 // The error from the duplex check is returned as is, so callers can get codes
@@ -249,7 +249,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             {
                 // 冗長設定PJの場合
                 // 冗長CPU情報を取得する
-                result = redundantCtrl.GetCabledCpuInfo(out duplexMode, out connSystem, out connAffiliate);
+                result = redundantCtrl.GetCabledCpuInfo(ref duplexMode, ref connSystem, ref connAffiliate);
             }
             else
             {
@@ -275,7 +275,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 return (uint)1;
             }
 
-            result = redundantCtrl.GetDuplexCpuInfo(out duplexMode, out connSystem, out connAffiliate);
+            result = redundantCtrl.GetDuplexCpuInfo(ref duplexMode, ref connSystem, ref connAffiliate);
 
             return result;
         }
@@ -314,7 +314,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 return (uint)1;
             }
 
-            Check = redundantCtrl.CheckDuplexPrjCpu(MsgShow, out RetErrCode);
+            Check = redundantCtrl.CheckDuplexPrjCpu(MsgShow, ref RetErrCode);
             if (!Check)
             {
                 // エラー

@@ -277,7 +277,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 objServiceProvider.ProvideService(out lpiSystemMonitorController);
 
                 //初期化
-                iRes = lpiSystemMonitorController.Initialize(ref iMsgId);
+                iRes = lpiSystemMonitorController.Initialize(out iMsgId);
                 // Each step needs the previous one to have succeeded: initialize, open the
                 // monitor, start, read, then stop.
                 if (OnlineOperationUtility.NORMAL != iRes)
@@ -285,16 +285,16 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     // The message id is reset to 0 before showing the error, so the id returned by
                     // the failed call is not the one passed to the display.
                     iMsgId = 0;
-                    lpiSystemMonitorController.ShowNaviErrorMessage(ref iMsgId);
+                    lpiSystemMonitorController.ShowNaviErrorMessage(out iMsgId);
                     return false;
                 }
 
                 //モニタオープン
-                iRes = lpiSystemMonitorController.OpenSystemMonitorDialog(ref iMsgId);
+                iRes = lpiSystemMonitorController.OpenSystemMonitorDialog(out iMsgId);
                 if (OnlineOperationUtility.NORMAL != iRes)
                 {
                     iMsgId = 0;
-                    lpiSystemMonitorController.ShowNaviErrorMessage(ref iMsgId);
+                    lpiSystemMonitorController.ShowNaviErrorMessage(out iMsgId);
                     return false;
                 }
 
@@ -308,11 +308,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
                 //CPUの製造番号を取得
                 STSYSMONITORDATA stSysMonDat = new STSYSMONITORDATA();
-                bRet = lpiSystemMonitorController.GetSystemMonitorData(stSysMonDat, ref iMsgId);
+                bRet = lpiSystemMonitorController.GetSystemMonitorData(stSysMonDat, out iMsgId);
                 if (!bRet)
                 {
                     iMsgId = 0;
-                    lpiSystemMonitorController.ShowNaviErrorMessage(ref iMsgId);
+                    lpiSystemMonitorController.ShowNaviErrorMessage(out iMsgId);
                     // A failed read leaves the monitor running, because StopMonitor is only
                     // reached on success.
                     return false;
@@ -880,7 +880,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
             bool result = false;
             int msgId = 0;
-            lpiSimulationController.AutoResetEVNORIX(ref result, ref msgId);
+            lpiSimulationController.AutoResetEVNORIX(out result, out msgId);
 
             return result;
         }

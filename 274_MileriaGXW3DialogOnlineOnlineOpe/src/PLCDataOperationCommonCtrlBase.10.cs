@@ -542,7 +542,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
             bool bIs = false;
             int nStatus = 0;
-            simulationController.IsSimulation(ref bIs, ref nStatus);
+            simulationController.IsSimulation(out bIs, out nStatus);
             return bIs;
         }
 

@@ -171,7 +171,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     if (element != null)
                     {
                         IDeviceMemorySettingData lpiData = element as IDeviceMemorySettingData;
-                        lpiData.GetReadDeviceMemoryName(ref lpszDevMemName);
+                        lpiData.GetReadDeviceMemoryName(out lpszDevMemName);
                     }
                     else
                     {
@@ -181,7 +181,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 else
                 {
                     IDeviceMemorySettingData lpiData = lpDeviceMemory as IDeviceMemorySettingData;
-                    lpiData.GetReadDeviceMemoryName(ref lpszDevMemName);
+                    lpiData.GetReadDeviceMemoryName(out lpszDevMemName);
                 }
             }
             else

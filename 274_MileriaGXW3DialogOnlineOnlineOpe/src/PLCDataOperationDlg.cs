@@ -1457,7 +1457,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
             bool isExec = false;
             int processingId = 0;
-            simulationController.IsSimulation(ref isExec, ref processingId);
+            simulationController.IsSimulation(out isExec, out processingId);
             return isExec;
         }
 

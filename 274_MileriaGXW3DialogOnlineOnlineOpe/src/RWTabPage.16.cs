@@ -770,7 +770,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
                     // Nothing is counted unless the calculation profile data can be read, and the
                     // total then stays 0.
-                    if (null != onlineOperationPLCDataOperation && true == onlineOperationPLCDataOperation.GetCalcProfileData(-1, false, ref cpmd))
+                    if (null != onlineOperationPLCDataOperation && true == onlineOperationPLCDataOperation.GetCalcProfileData(-1, false, out cpmd))
                     {
                         using (CPLCDataList cplcData = CPLCDataList.CreateCPLCDataList())
                         {

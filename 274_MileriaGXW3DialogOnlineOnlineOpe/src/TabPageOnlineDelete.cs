@@ -381,7 +381,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 _result = m_pcReadWriteCtrl.PLCDelete(stPcReadWriteItemDataList,
                                                             Handle);
                 //ユーザプログラムの実行中の処理のときは、直前にエラーとなった訳チェックする
-                if ((uint)IPLCDataOperation.Diagnosis.PCResultCode.k_Failed == _result)
+                if ((uint)PCResultCode.k_Failed == _result)
                 {
                     m_ulLastFailedAppError = m_pcReadWriteCtrl.GetLastAppErrorCode();
                 }
@@ -653,7 +653,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 // 演算制御ファイルリスト作成
                 List<FileTreeItemData> lstCalcProfileItem = null;
                 // CPUボートの 演算制御ファイルリスト作成
-                if (this.CreateTreeCalcProfileItem((int)Mileria.GXW3.IPLCDataOperation.Diagnosis.PLCDataDefs.FAKING_FILE_NODE_DEFINITION.CPU, out lstCalcProfileItem))
+                if (this.CreateTreeCalcProfileItem((int)PLCDataDefs.FAKING_FILE_NODE_DEFINITION.CPU, out lstCalcProfileItem))
                 {
                     list.AddRange(lstCalcProfileItem);
                 }
@@ -662,7 +662,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 if (m_bArea == true && m_bReady == true)
                 {
                     // SDメモリーカードボートの 演算制御ファイルリスト作成
-                    if (this.CreateTreeCalcProfileItem((int)Mileria.GXW3.IPLCDataOperation.Diagnosis.PLCDataDefs.FAKING_FILE_NODE_DEFINITION.SD_MEMORY, out lstCalcProfileItem))
+                    if (this.CreateTreeCalcProfileItem((int)PLCDataDefs.FAKING_FILE_NODE_DEFINITION.SD_MEMORY, out lstCalcProfileItem))
                     {
                         list.AddRange(lstCalcProfileItem);
                     }
@@ -670,10 +670,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             }
 
             // スレーブ機本体ファイル用パラメータリスト生成
-            if ((int)Mileria.GXW3.IPLCDataOperation.Diagnosis.PCResultCode.k_Success == ulReturn)
+            if ((int)PCResultCode.k_Success == ulReturn)
             {
                 List<FileTreeItemData> SlaveUnitList = null;
-                if (CreateTreeSlaveUnitParamItem((int)Mileria.GXW3.IPLCDataOperation.Diagnosis.PLCDataDefs.FAKING_FILE_NODE_DEFINITION.CPU, Mode.Delete, out SlaveUnitList))
+                if (CreateTreeSlaveUnitParamItem((int)PLCDataDefs.FAKING_FILE_NODE_DEFINITION.CPU, Mode.Delete, out SlaveUnitList))
                 {
                     list.AddRange(SlaveUnitList);
                 }
@@ -681,7 +681,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 if (m_bArea == true && m_bReady == true)
                 {
                     // スレーブ機本体ファイル用パラメータリスト生成
-                    if (CreateTreeSlaveUnitParamItem((int)Mileria.GXW3.IPLCDataOperation.Diagnosis.PLCDataDefs.FAKING_FILE_NODE_DEFINITION.SD_MEMORY, Mode.Delete, out SlaveUnitList))
+                    if (CreateTreeSlaveUnitParamItem((int)PLCDataDefs.FAKING_FILE_NODE_DEFINITION.SD_MEMORY, Mode.Delete, out SlaveUnitList))
                     {
                         list.AddRange(SlaveUnitList);
                     }

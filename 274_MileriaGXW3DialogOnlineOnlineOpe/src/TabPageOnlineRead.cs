@@ -1116,7 +1116,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             // A project with exactly one program file, set to no-execution, is left untouched.
             if (1 == waProgFile.Count())
             {
-                progSetting.GetExeType(ref exeType, waProgFile[0].Name);
+                progSetting.GetExeType(out exeType, waProgFile[0].Name);
                 if (ProjectInfo.Project.ExecuteType.NoExecutionType == exeType)
                 {
                     return;
@@ -1141,7 +1141,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
                 // exeType is reused across calls. If GetExeType does not write it, the previous
                 // file's value carries over.
-                progSetting.GetExeType(ref exeType, el.Name);
+                progSetting.GetExeType(out exeType, el.Name);
                 if (ProjectInfo.Project.ExecuteType.NoExecutionType == exeType)
                 {
                     ICompilableData compilable_item = entityProvider.FindElement(el.ElemId) as ICompilableData;

@@ -1238,7 +1238,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 				listElement = EntPro.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.Types.OnlineOperationDlgInfo, "OnlineOperationDlgInfo", parentFolder);
 			}
 			IOnlineOperationDlgInfo onlineDlg1 = listElement as IOnlineOperationDlgInfo;
-			onlineDlg1.GetPLCVerifyDataList(ref m_selectTreeList);
+			onlineDlg1.GetPLCVerifyDataList(out m_selectTreeList);
 
 			// With nothing saved, the project tree keeps its default check states.
 			if (m_selectTreeList.Count == 0)

@@ -587,7 +587,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
         // The entity fills the list. An empty result means there is no saved selection, and the
         // tree keeps the check states CreateTree gave it.
-        OnlineOperationDlgInfoEntity.GetPLCWriteDataList(ref m_selectTreeList);
+        OnlineOperationDlgInfoEntity.GetPLCWriteDataList(out m_selectTreeList);
         if (m_selectTreeList.Count == 0)
         {
           return;

@@ -416,7 +416,15 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg
     {
         public int driveNo;
         public bool forCpuFlag;
-        public List<string> fileDataList = new List<string>();
+        public List<CalcProfileData> fileDataList = new List<CalcProfileData>();
+    }
+
+    /// <summary>One calculation profile: its CSV file, its element and its auto-expansion setting.</summary>
+    public class CalcProfileData
+    {
+        public string fileName;
+        public ulong elementID;
+        public int iAutoExpansion;
     }
 }
 
