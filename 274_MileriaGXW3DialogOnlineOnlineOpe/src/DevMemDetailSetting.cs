@@ -1772,11 +1772,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             m_Grid.Rows[iLastRow - 1].Cells[(int)ColumnIndex.DevName].Value = ConvDevString(ItemData.DevName);
             m_Grid.Rows[iLastRow - 1].Cells[(int)ColumnIndex.DevCode].Value = ItemData.DevName;
             // Any radix other than 10 or 8 is shown as 16.
-            if (RadixType.Radix10 == ItemData.Type)
+            if (RadixType.DECIMAL_NUMBER == ItemData.Type)
             {
                 m_Grid.Rows[iLastRow - 1].Cells[(int)ColumnIndex.Type].Value = Radix10;
             }
-            else if (RadixType.Radix8 == ItemData.Type)
+            else if (RadixType.OCTAL_NUMBER == ItemData.Type)
             {
                 m_Grid.Rows[iLastRow - 1].Cells[(int)ColumnIndex.Type].Value = Radix8;
             }

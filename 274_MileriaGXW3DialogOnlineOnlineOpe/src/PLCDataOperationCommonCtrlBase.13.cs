@@ -424,8 +424,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 tmp.strDevSymbol = ItemDataList[i].DevName;
 
                 // Any radix other than decimal or octal falls back to hexadecimal, which is 16.
-                if (RadixType.RadixTypeDec == ItemDataList[i].Type) { tmp.lNumScale = 10; }
-                else if (RadixType.RadixTypeOct == ItemDataList[i].Type) { tmp.lNumScale = 8; }
+                if (RadixType.DECIMAL_NUMBER == ItemDataList[i].Type) { tmp.lNumScale = 10; }
+                else if (RadixType.OCTAL_NUMBER == ItemDataList[i].Type) { tmp.lNumScale = 8; }
                 else { tmp.lNumScale = 16; }
 
                 // The 64-bit range values are narrowed to int. lDevRange is the inclusive size, so

@@ -982,7 +982,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 {
                     IPou pou = e as IPou;
                     if ((null != pou) &&
-                        (POU_LANG_TYPE.LANG_SFC == pou.LangType))
+                        (POU_LANG_TYPE.SFC == pou.LangType))
                     {
                         return true;
                     }

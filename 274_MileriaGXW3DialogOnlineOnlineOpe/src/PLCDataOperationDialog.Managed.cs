@@ -201,6 +201,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         TargetMonitor,
         Global,
         Local,
+        // The device memory detail dialog's range read.
+        ReadDevMem,
     }
 
     /// <summary>
@@ -368,6 +370,20 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         PcOpe_Fail_SecurityVerCheck_Source_Info_Not_Found,
         PLC_OPE_APP_ERROR,
         PLC_OPE_NOT_EXECUTE_VERIFY,
+        // The controller operations' other results the pages report.
+        UnKnownError,
+        PROTOCOL_OPERATION_DENIED,
+        PLC_OPE_PROJECT_UNSUPPORTED,
+        PLC_OPE_FILE_DUPLICATION,
+        PLC_OPE_ERROR_SHOWN,
+        PLC_OPE_DUPRICATION_OF_CFFILES_SELECTED,
+        PLC_OPE_DATA_VERIFICATION_DEPENDENCE_ERROR,
+        PLC_OPE_CPU_RESET_FAILED,
+        PLC_OPE_BATBOARD_ERROR,
+        PLC_OPE_ANYWIRE_CFSET,
+        Navigator_No_Target,
+        MEMORYCARD_WRITE_INHIBIT,
+        MEMORYCARD_UNINSTALLED,
 
     }
 
@@ -403,6 +419,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         WITHOUTSOURCEINFOWRITE_MODE,
         /// <summary>Ｌ系ソース情報書込みモード</summary>
         WRITE_SOURCEINFO_MODE,
+        // Another version's mode: no write when the target CPU is incompatible.
+        TargetCPUAndNoWriteIsIncompatible,
 
     }
 
@@ -702,7 +720,15 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// <summary>メモリカード読み込み</summary>
         MemCardRead,
         /// <summary>未定義</summary>
-        Undefined
+        Undefined,
+        // The pages of other versions of the dialog (PC, global memory, check, read all, parameter check, program, remote operation).
+        PC,
+        GlobalMem,
+        Check,
+        AllRead,
+        ParamCheck,
+        PROGRAM,
+        RemoteOpe,
     }
 
 }

@@ -236,7 +236,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
 					if (null != mainframe && null != systemstatus)
 					{
-						if (systemstatus.GetUISilentMode() || mainframe.GetOpenIF() == Mileria.GXW3.Entity.Managed.Base.User.Functions.StartupMode.Openif)
+						if (systemstatus.GetUISilentMode() || mainframe.GetOpenIF() == Mileria.GXW3.Entity.Managed.Base.User.Functions.StartupMode.OPENIF_HIDDENMODE)
 						{
 							result = true;
 						}

@@ -129,7 +129,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             this.FileTreeList = list;
 
             //（正常終了の場合）Cabinetファイル保持リストを更新する
-            if (ulReturn == (uint)PLCOpeResult.Success)
+            if (ulReturn == (uint)PLCOpeResult.PcOpe_Success)
             {
                 // Usage the cabinet file list is only read again after a successful listing, and
                 // this result replaces the listing result that is returned.

@@ -27,7 +27,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
             // Stays None if the user cancels or closes the window, so None means no unit was
             // picked.
-            this.TargetCpu = eMaster.None;
+            this.TargetCpu = eMaster.Unknown;
 
             // Set sys type mark.
             try
@@ -70,7 +70,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
         private void button_Control_Click(object sender, EventArgs e)
         {
-            this.TargetCpu = eMaster.Control;
+            this.TargetCpu = eMaster.Master;
             Close();
         }
 
@@ -78,7 +78,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         {
             // This button's DialogResult is Cancel, the same as the Cancel button, so callers must
             // read TargetCpu to tell Standby from Cancel.
-            this.TargetCpu = eMaster.Standby;
+            this.TargetCpu = eMaster.SubMaster;
             Close();
         }
 

@@ -413,9 +413,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         SourceToCpu,
     }
 
-    public enum RetCode
+    public static class RetCode
     {
-        NONE,
+        public const uint NONE = 0;
     }
 
     public enum OBJECT_PLCSERIES
@@ -574,9 +574,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         IonMemory_af_and_NMemory_Sufficient_Check_Spec,
     }
 
-    public enum HWCategory
+    public static class HWCategory
     {
-        Path,
+        public enum Path
+        {
+            FixedDisposal,
+        }
     }
 
     public enum FileDataSizeVer
