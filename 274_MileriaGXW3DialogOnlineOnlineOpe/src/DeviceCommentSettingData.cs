@@ -723,7 +723,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 			using (EntityProvider service = new EntityProvider())
 			{
 				IElement root = (IElement)service.FindRoot("Project");
-				IProject project = root.FindFirstDescendant(Types.Project) as IProject;
+				IProject project = root.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.Project) as IProject;
 
 				CheckResults results;
 				if (this.analyzer.IsSafetyDevice(name))

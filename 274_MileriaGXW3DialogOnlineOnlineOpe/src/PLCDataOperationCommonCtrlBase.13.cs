@@ -212,7 +212,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                             // This assumes the project root, the own-CPU parameter node and the
                             // "CpuOtherSettings" child all exist. A missing node would throw on
                             // this chained call.
-                            IParameterInfo iParamInfo = ((IElement)entityProvider.FindRoot("Project")).FindFirstDescendant(Types.ParameterOwnCpuInfo).FindChild("CpuOtherSettings") as IParameterInfo;
+                            IParameterInfo iParamInfo = ((IElement)entityProvider.FindRoot("Project")).FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ParameterOwnCpuInfo).FindChild("CpuOtherSettings") as IParameterInfo;
                             IGCParam_IntermediateParam iDataSFCPrgAvail = null;
                             iParamInfo.GetParameterData(NID.SFCSetting_ProgramAvailability, out iDataSFCPrgAvail);
                             IGCParam_IntermediateParam_Bool iCmnDataSFCPrgAvail = iDataSFCPrgAvail as IGCParam_IntermediateParam_Bool;

@@ -814,7 +814,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
                             if (null != iOptionFolder)
                             {
-                                ret = iOptionFolder.get_BoolValue(szKey);
+                                ret = iOptionFolder[szKey];
                             }
 
                         }

@@ -617,7 +617,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                                 }
                                 else
                                 {
-                                    List<IElement> objGlobalFb = root.FindDescendants(ulFolderId, false);
+                                    List<IElement> objGlobalFb = root.FindDescendants(ulFolderId, false)?.ToList();
                                     foreach (IElement objElement in objGlobalFb)
                                     {
                                         // Elements are matched to the item only by an exact,
@@ -712,7 +712,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             {
 
                 IRoot root = ep.FindRoot("Project");
-                List<IElement> objPrjSeqList = root.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ProgramFile);
+                List<IElement> objPrjSeqList = root.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ProgramFile)?.ToList();
 
                 //プロジェクトにあるファイルがリードしたファイル一覧にあるか調べる
                 foreach (IElement element in objPrjSeqList)
@@ -754,7 +754,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             {
 
                 IRoot root = ep.FindRoot("Project");
-                List<IElement> objStructureDataList = root.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.StructureData);
+                List<IElement> objStructureDataList = root.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.StructureData)?.ToList();
                 foreach (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IStructureData stDataInstance in objStructureDataList)
                 {
                     // Only structures whose name has no '@' are re-registered. Names containing

@@ -402,7 +402,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed {
 										ulong fbElementId = 0UL;
 										if(ulong.TryParse((string)treeGridNode.Cells[9].Value, out fbElementId)) {
 											this.m_pcReadWriteCtrl.GetFileDataSize((string)treeGridNode.Cells[1].Value, treeGridNode.ImageIndex, fbElementId, fbDetail, out fbFileSize, out fbProgramSize, out fbExtraSize);
-											this.SetCellValue(this.GridData.Nodes[0].Nodes[i], fbFileSize, fbProgramSize, fbExtraSize, false);
+											SetCellValue(this.GridData.Nodes[0].Nodes[i], fbFileSize, fbProgramSize, fbExtraSize, false);
 										}
 									}
 									ulong cellFileSize = 0UL;
@@ -412,7 +412,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed {
 									// set, it comes from the grid's file size instead.
 									if((1 == iRetPattern && this.ParentDialog.m_bCalc_size) || this.m_pcReadWriteCtrl.GetString((GXW3StringID)2000501) != (string)treeGridNode.Cells[8].Value) {
 										if(this.m_pcReadWriteCtrl.GetString((GXW3StringID)2000501) != (string)treeGridNode.Cells[8].Value) {
-											this.GetCellValue(treeGridNode, out cellFileSize, out cellProgramSize);
+											GetCellValue(treeGridNode, out cellFileSize, out cellProgramSize);
 											requestCapacity = (long)cellFileSize;
 										} else {
 											ulong gridFileSize;

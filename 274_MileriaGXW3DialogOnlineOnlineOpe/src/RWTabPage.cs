@@ -733,7 +733,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 								}
 							}
 							// セルの値設定処理呼び出し
-							this.SetCellValue(r_node, (ulong)maxSize, accumulation, 0, false);
+							SetCellValue(r_node, (ulong)maxSize, accumulation, 0, false);
 						}
 
 						// 「上位+CC-Link FX5ユニットスロー設定情報」

@@ -544,7 +544,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                         filenode.DefaultCellStyle.BackColor = Color.FromArgb(214, 232, 255);
                         filenode.Cells[1].Style.ForeColor = Color.FromArgb(21, 66, 139);
                         filenode.Cells[1].Style.Font = new Font(DefaultFont, FontStyle.Bold);
-                        filenode.ImageIndex = (int)Mileria.GXW3.Entity.Managed.Base.Operation.Partner.TreeImageKind.PCFolder;
+                        filenode.ImageIndex = (int)TreeItemKind.ProjectFolder;
                         filenode.Cells[2] = CreateItemCheckBox(false);
                         bFileInstalled = true;
                     }
@@ -649,12 +649,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             {
                 for (int j = 0; j < FileTreeList.Count(); j++)
                 {
-                    // Tree nodes are matched to file entries by image index: SlaveUnitParam for
-                    // the normal kind and SafetyPLCSlaveUnitParam for the safety kind.
+                    // Tree nodes are matched to file entries by image index: SlaveUnitParameter for
+                    // the normal kind and SafetySlaveUnitParameter for the safety kind (the kind an item shows).
                     if (((TreeItemKind.SlaveUnitParameter == FileTreeList[j].Kind) &&
-                         ((int)Mileria.GXW3.Entity.Managed.Base.Operation.Partner.TreeImageKind.SlaveUnitParam == Items.Nodes[i].ImageIndex)) ||
+                         ((int)TreeItemKind.SlaveUnitParameter == Items.Nodes[i].ImageIndex)) ||
                         ((TreeItemKind.SafetySlaveUnitParameter == FileTreeList[j].Kind) &&
-                         ((int)Mileria.GXW3.Entity.Managed.Base.Operation.Partner.TreeImageKind.SafetyPLCSlaveUnitParam == Items.Nodes[i].ImageIndex)))
+                         ((int)TreeItemKind.SafetySlaveUnitParameter == Items.Nodes[i].ImageIndex)))
                     {
                         bool bTargetParam = false;
                         bool bSelect = false;

@@ -257,7 +257,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                         {
                             strHint = this.m_pcReadWriteCtrl.GetString(GXW3StringID.IDS_PROGRAMDESIGN_HANDOVERDEVICE_EXCHTMP_TITLE_CONFIRM);
                         }
-                        if (DialogResult.No == Mileria.GXW3.Controller.Project.Managed.DataOperationController.PLCDataOperationMessage.Instance.ShowSelectDialog(strHint, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+                        if (DialogResult.No == PLCDataOperationMessage.Instance.ShowSelectDialog(strHint, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                         {
                             return (uint)NaviAppResult.EscapeOperation;
                         }
@@ -300,7 +300,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 string strHint = this.m_pcReadWriteCtrl.GetString(GXW3StringID.IDS_PLCDATAOPERATION_CHECK_HIDDENITEM_MESSAGE);
                 strHint = string.Format(strHint, strItem);
 
-                if (DialogResult.No == Mileria.GXW3.Controller.Project.Managed.DataOperationController.PLCDataOperationMessage.Instance.ShowSelectDialog(strHint, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+                if (DialogResult.No == PLCDataOperationMessage.Instance.ShowSelectDialog(strHint, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                 {
                     return (uint)NaviAppResult.EscapeOperation;
                 }

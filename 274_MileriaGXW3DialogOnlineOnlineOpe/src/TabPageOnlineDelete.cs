@@ -185,7 +185,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
 			// Usage the size fields are filled in from the intelligent module list, so a file
 			// found in that list can be shown with its program memory size.
-			this.RWTabPage.SetProgramMemorySize(FileTreeData, PLCDataOnProgramMemory, ref itemInfo);
+			RWTabPage.SetProgramMemorySize(FileTreeData, PLCDataOnProgramMemory, ref itemInfo);
 
             return itemInfo;
 

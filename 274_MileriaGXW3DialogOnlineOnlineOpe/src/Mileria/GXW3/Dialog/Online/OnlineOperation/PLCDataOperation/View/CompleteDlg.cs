@@ -85,7 +85,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.View
 						ProjectInfo.Option.IOption option = (ProjectInfo.Option.IOption)folder.FindChild("Common");
 						if (null != option)
 						{
-							option.set_BoolValue(szKey, bSetValue);
+							option[szKey] = bSetValue;
 						}
 					}
 				}
