@@ -697,7 +697,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
             try
             {
-                bitNo = analyzer.GetSpecifiedNo(deviceString);
+                bitNo = (byte)analyzer.GetSpecifiedNo(deviceString);
 
                 // ビット番号 値として0が渡される
                 // idxが0～15になるように調整する

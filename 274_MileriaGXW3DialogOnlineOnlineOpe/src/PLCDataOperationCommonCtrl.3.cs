@@ -304,7 +304,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                                     if (DialogResult.Yes == retval)
                                     {
                                         //  ﾘﾓｰﾄrun/stop接点をRUNに変更する
-                                        uiRet = writeController.SetStatus((uint)eRemoteOperation.RemoteRun);
+                                        uiRet = writeController.SetStatus((int)eRemoteOperation.RemoteRun);
                                     }
                                 }
                             }

@@ -732,7 +732,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 {
                     // A nonzero code from reading the card's file list is treated as failure
                     // without showing a message here.
-                    if (this.GetPLCFileList(iDriveNo, ref sdCardFileList) != 0u)
+                    if (this.GetPLCFileList(iDriveNo, ref sdCardFileList, null) != 0u)
                     {
                         // 取得失敗
                         return false;

@@ -100,7 +100,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 GetPLCFileList(iDriveNo, ref plcFile, null);
 
                 //書込み対象と同名のファイルのサイズを、使用量から引く
-                foreach (PcReadWriteItemData stPcReadWriteItemData in stPcWriteItemDataList.ItemDataList.Where(x => x.Checked == true))
+                foreach (PcReadWriteItemData stPcReadWriteItemData in stPcWriteItemDataList.ItemDataList.Where(x => x.Cheked == true))
                 {
                     // A card file whose name equals the write item's FileName plus Extension will
                     // be replaced by the write, so its current size is taken off the used size.
@@ -146,7 +146,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             }
 
             //書込み予定サイズ加算
-            foreach (PcReadWriteItemData stPcReadWriteItemData in stPcWriteItemDataList.ItemDataList.Where(c => c.Checked == true))
+            foreach (PcReadWriteItemData stPcReadWriteItemData in stPcWriteItemDataList.ItemDataList.Where(c => c.Cheked == true))
             {
                 // MemorySize1 is the size summed here, not FileSize. For example, checked items of
                 // 200 and 50 give 250.
@@ -612,7 +612,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     IOnlineOperationPLCDataOperation objOperation = lstChildren[0] as IOnlineOperationPLCDataOperation;
                     if (null != objOperation)
                     {
-                        szPath = objOperation.GetMemCardPath( lnPrjId);
+                        objOperation.GetMemCardPath( lnPrjId, out szPath);
                         bRet = true;
                     }
                 }

@@ -872,7 +872,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 }
             }
             // 対応していないサービス局番がある場合は対象ユニット名も表示する
-            if (false == ret && (false == specificName.IsNullOrEmpty()))
+            if (false == ret && (false == string.IsNullOrEmpty(specificName)))
             {
                 string strMessage = string.Format(GetString(GXW3StringID.String_Q_3000296), specificName);
 

@@ -508,7 +508,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                                         (UInt16)stPcReadWriteItemDataList.ItemDataList[x].Kind,
                                         stPcReadWriteItemDataList.ItemDataList[x].FileName,
                                         stPcReadWriteItemDataList.ItemDataList[x].ElementID,
-                                        stPcReadWriteItemDataList.ItemDataList[x].RunStep
+                                        (int)stPcReadWriteItemDataList.ItemDataList[x].RunStep
                                         ));
 
                     }
@@ -522,7 +522,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                                         (UInt16)stPcReadWriteItemDataList.ItemDataList[x].Kind,
                                         stPcReadWriteItemDataList.ItemDataList[x].FileName,
                                         stPcReadWriteItemDataList.ItemDataList[x].ElementID,
-                                        stPcReadWriteItemDataList.ItemDataList[x].RunStep
+                                        (int)stPcReadWriteItemDataList.ItemDataList[x].RunStep
                                         ));
 
                     }

@@ -705,11 +705,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                             // pass info.size instead.
                             if (UInt64.TryParse(szSize, out tmpsize))
                             {
-                                SetCellValue(node, UInt64.Parse(szSize), info.programMemorySize, 0, false);
+                                SetCellValue(node, UInt64.Parse(szSize), (ulong)info.programMemorySize, 0, false);
                             }
                             else
                             {
-                                SetCellValue(node, info.size, info.programMemorySize, 0, false);
+                                SetCellValue(node, info.size, (ulong)info.programMemorySize, 0, false);
                             }
                         }
                         // Drive 4, and drive 0 under patterns 4 or 5, use column 2. Drive 2 uses

@@ -346,7 +346,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                                       detailMSg,
                                       FileTreeItem.size.ToString());
 
-          SetCellValue(iNode, FileTreeItem.size, FileTreeItem.programMemorySize);
+          SetCellValue(iNode, FileTreeItem.size, (ulong)FileTreeItem.programMemorySize, 0, false);
 
           iNode.ImageIndex = (int)FileTreeItem.Kind;
 
@@ -382,7 +382,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         if (TreeItemKind.ProgramFolder == treeGroupKind)
         {
           ProgramDetailSetting m_clProgramDetailSetting = new ProgramDetailSetting();
-          m_clProgramDetailSetting.Initialize(nItem, m_pcReadWriteCtrl, 1);
+          m_clProgramDetailSetting.Initialize(nItem, m_pcReadWriteCtrl, 1, (int)treeGroupKind);
           m_clProgramDetailSetting.Dispose();
         }
       }

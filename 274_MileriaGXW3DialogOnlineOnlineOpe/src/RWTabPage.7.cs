@@ -321,7 +321,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 											lFileOtherSize = selectList[iCount].programMemorySize;
 										}
 										else {
-											lFileOtherSize = selectList[iCount].size;
+											lFileOtherSize = (long)selectList[iCount].size;
 										}
 									}
 									else {

@@ -671,10 +671,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         ElementID = ElementID,
         DetailDataID = DetailDataID,
         DriveNo = uiDriveNo,
-        FileSize = ulFileSize,
+        FileSize = (uint)ulFileSize,
         time = time,
-        RunStep = RunStep,
-        StepSize = ulStepSize
+        RunStep = (uint)RunStep,
+        StepSize = (uint)ulStepSize
       };
 
       return stPcWriteItemData;

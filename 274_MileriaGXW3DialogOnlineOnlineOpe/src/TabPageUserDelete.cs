@@ -231,7 +231,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
                 // Only the result of the CPU listing decides success; the card listing result is
                 // ignored, so a card read error still leaves the CPU files shown.
-                ret = m_pcReadWriteCtrl.GetUserDataFileList(CPU_INSTALL, this.szUserDataFolderPassCPU, ref stCPUReadUserDataFileTreeViewData, false, true);
+                ret = m_pcReadWriteCtrl.GetUserDataFileList((int)CPU_INSTALL, this.szUserDataFolderPassCPU, ref stCPUReadUserDataFileTreeViewData, false, true);
 
                 if ((uint)COMMON_RESULT.SUCCESS == ret)
                 {
@@ -250,7 +250,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                         {
 
 
-                            m_pcReadWriteCtrl.GetUserDataFileList(SD_INSTALL, this.szUserDataFolderPassSD, ref stSDReadUserDataFileTreeViewData, false, true);
+                            m_pcReadWriteCtrl.GetUserDataFileList((int)SD_INSTALL, this.szUserDataFolderPassSD, ref stSDReadUserDataFileTreeViewData, false, true);
 
                             for (int i = 0; i < stSDReadUserDataFileTreeViewData.FileList.Count; i++)
                             {

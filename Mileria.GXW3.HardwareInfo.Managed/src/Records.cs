@@ -35,6 +35,8 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         public byte ucExtCode;
         public uint lBitWidth;
         public uint ulMaxPoints;
+        /// <summary>The device's first number (0 for most devices).</summary>
+        public uint ulStartPoint;
         public bool bCommentAddition;
         /// <summary>The radix of the device's number: 16 (X, Y, B, W, ...) or 10.</summary>
         public uint lNumericalScale;

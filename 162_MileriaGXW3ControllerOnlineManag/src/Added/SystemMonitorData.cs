@@ -7,6 +7,20 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor
     /// </summary>
     public class STSYSMONITORDATA
     {
+        /// <summary>The base units' details, the main base first.</summary>
+        public ST_BASE_DETAIL[] BaseDetailArray = new ST_BASE_DETAIL[] { new ST_BASE_DETAIL() };
+    }
+
+    /// <summary>One base unit's details: its CPU slot.</summary>
+    public class ST_BASE_DETAIL
+    {
+        public ST_SLOT_DETAIL stCpuSlotDetail = new ST_SLOT_DETAIL();
+    }
+
+    /// <summary>One slot's module details.</summary>
+    public class ST_SLOT_DETAIL
+    {
+        public string szSerialNo = string.Empty;
     }
 
     /// <summary>

@@ -23,6 +23,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg
         public int Kind;
         public uint DriveNo;
         public string FileName;
+        /// <summary>The file's extension on the controller (with its dot).</summary>
+        public string Extension;
         public uint FileSize;
         public ulong ElementID;
         public ulong DetailDataID;

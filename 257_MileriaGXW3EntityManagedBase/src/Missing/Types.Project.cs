@@ -449,14 +449,23 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PLC
 
     public class OpcUaUnitSetting
     {
+        /// <summary>1 when the write shows its progress and messages.</summary>
+        public int iProgress;
+        public string szUnitTypeName;
     }
 
     public class ProfibusUnitSetting
     {
+        /// <summary>1 when the write shows its progress and messages.</summary>
+        public int iProgress;
+        public string szUnitTypeName;
     }
 
     public class ProfinetUnitSetting
     {
+        /// <summary>1 when the write shows its progress and messages.</summary>
+        public int iProgress;
+        public string szUnitTypeName;
     }
 
     public class SimpleMotionUnitSetting
