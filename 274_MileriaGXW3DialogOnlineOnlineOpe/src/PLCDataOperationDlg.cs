@@ -22,7 +22,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
     /// <summary>
     /// PC読込書込み画面管理クラス
     /// </summary>
-    public class PLCDataOperationDlg : Form
+    public partial class PLCDataOperationDlg : Form
     {
 
         #region メンバ変数

@@ -45,3 +45,24 @@ namespace Mileria.GXW3.Controller.Online.Managed.PLCDataOperationSubFunc
         LinkDirectDeviceSetting,
     }
 }
+
+namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
+{
+    /// <summary>The CPU directory tool's tree menu items (create 0, delete 1, rename 2).</summary>
+    public enum CreateDirectory
+    {
+        TREE_MENU_INDEX_DELETE = 1,
+        TREE_MENU_INDEX_NAMECHANGE = 2,
+    }
+
+    public partial class PLCDataOperationDlg
+    {
+        /// <summary>The user data pages' check results (0 is success).</summary>
+        public enum UserDataResult
+        {
+            E_CHECK_NO_RECORD = 1,
+            E_CHECK_NO_PC_PATH,
+            E_CHECK_NO_DELETE_RECORD,
+        }
+    }
+}

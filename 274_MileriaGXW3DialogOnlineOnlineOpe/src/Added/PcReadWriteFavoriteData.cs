@@ -10,8 +10,13 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         private readonly bool[] m_bFavorite = new bool[15];
         private bool[] m_bDefault;
 
-        /// <summary>True once the flags differ from the ones first stored.</summary>
-        public bool FavoriteChanged { get; private set; }
+        private bool m_bDefaultStatus = true;
+
+        /// <summary>True while the flags are the ones first stored.</summary>
+        public bool GetFavoriteDefaultStatus()
+        {
+            return m_bDefaultStatus;
+        }
 
         public void GetFavoriteItem(ref CheckBox[] CheckBox)
         {
@@ -34,13 +39,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             if (m_bDefault == null)
             {
                 m_bDefault = (bool[])m_bFavorite.Clone();
-                FavoriteChanged = false;
-                return;
             }
-            FavoriteChanged = false;
+            m_bDefaultStatus = true;
             for (int i = 0; i < m_bDefault.Length && i < CheckBox.Length; i++)
             {
-                FavoriteChanged |= (m_bDefault[i] != CheckBox[i].Checked);
+                m_bDefaultStatus &= (m_bDefault[i] == CheckBox[i].Checked);
             }
         }
     }
