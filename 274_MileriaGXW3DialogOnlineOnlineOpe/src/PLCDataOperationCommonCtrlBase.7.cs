@@ -20,7 +20,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             // element array has been taken; the array is used after disposal.
             using (Mileria.GXW3.Entity.Managed.EntityProvider entProv = new Mileria.GXW3.Entity.Managed.EntityProvider())
             {
-                Mileria.GXW3.Entity.Managed.Framework.IElementProvider root = entProv.FindRoot("Project");
+                Mileria.GXW3.Entity.Managed.Framework.IRoot root = entProv.FindRoot("Project");
                 rootChilds = root.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ParameterFolder);
             }
             if (rootChilds == null)

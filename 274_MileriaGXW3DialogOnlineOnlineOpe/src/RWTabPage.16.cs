@@ -110,7 +110,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                         IEnumerable<ICompilableData> compilables =
                             elements.Select(element => new { element, File = element as ICompilableData })
                                 .Where(e => null != e.File &&
-                                            (fileName == e.File.Name || e.File is IGlobalLabel || e.File is ISafetyGlobalLabel || e.File is ISafetyCommonGlobalLabel) &&
+                                            (fileName == e.File.Name || e.File is IGlobalLabel || e.File is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ISafetyGlobalLabel || e.File is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ISafetyCommonGlobalLabel) &&
                                             "SlibFunFile" != e.File.Name &&
                                             "MlibFbFile" != e.File.Name &&
                                             "MlibFunFile" != e.File.Name)

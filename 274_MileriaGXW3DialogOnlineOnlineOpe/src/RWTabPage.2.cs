@@ -577,7 +577,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     {
                         if (pFavoriteSW[j].Checked)
                         {
-                            if ((UnitType)m_pcReadWriteCtrl.ConvertTreeIndex(j) == (UnitType)this.GridData.Nodes[0].Nodes[i].ImageIndex)
+                            if (m_pcReadWriteCtrl.ConvertTreeIndex(j) == (TreeItemKind)this.GridData.Nodes[0].Nodes[i].ImageIndex)
                             {
                                 if (pFavoriteSW[j].Checked &&
                                     (GridData.Nodes[0].Nodes[i].Cells[iFavoriteIndex].Value != null) &&

@@ -10,7 +10,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
     using System.ComponentModel;
     using Mileria.GXW3.Entity.Managed.Base;
     using Mileria.GXW3.Resource.StringTable.Managed;
-    public class TabPageMemCard : RWTabPage
+    public partial class TabPageMemCard : RWTabPage
     {
         protected const int _MemCardTabYOfsEx = 55;
 

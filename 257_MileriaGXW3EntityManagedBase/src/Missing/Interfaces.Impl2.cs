@@ -99,6 +99,11 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
     {
     }
 
+    /// <summary>The safety global labels shared by the safety programs.</summary>
+    public interface ISafetyCommonGlobalLabel : IGlobalLabel
+    {
+    }
+
     public interface ISafetyPrgPou : Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IPrgPou
     {
     }

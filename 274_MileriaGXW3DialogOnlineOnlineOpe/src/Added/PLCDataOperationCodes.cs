@@ -529,16 +529,6 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         NoDuplex,
     }
 
-    public enum eDNaviFunctionId
-    {
-        Communication_optimize,
-    }
-
-    public enum eDNaviFunctionGroupId
-    {
-        PC,
-    }
-
     public enum ServiceType
     {
         REMOTE_RUN,
@@ -637,5 +627,18 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
     public enum ErrorCode
     {
         RET_NORMAL,
+    }
+}
+
+namespace Mileria.GXW3.Utility.Managed.Online.CommunicationOptimize
+{
+    public enum eDNaviFunctionId
+    {
+        Communication_optimize,
+    }
+
+    public enum eDNaviFunctionGroupId
+    {
+        PC,
     }
 }

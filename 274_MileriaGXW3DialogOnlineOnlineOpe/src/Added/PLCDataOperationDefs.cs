@@ -66,3 +66,57 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         }
     }
 }
+
+namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
+{
+    /// <summary>The read/write dialog's start patterns (pattern 6 writes, pattern 7 reads).</summary>
+    public static class ShowRWDlgEx
+    {
+        public enum PatternFlag
+        {
+            P6_WRITE = 6,
+            P7_READ = 7,
+        }
+    }
+}
+
+namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PLCDataOperation
+{
+    /// <summary>The redundant mode the dialog records for a connection (not a redundant pair).</summary>
+    public enum RedundantMode
+    {
+        NotDuplex,
+    }
+}
+
+namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
+{
+    /// <summary>The unit kinds of a slot of a multiple CPU system's base.</summary>
+    public enum SlotTypeKindMulti : uint
+    {
+        CPU,
+    }
+}
+
+namespace Mileria.GXW3.HardwareInfo.Managed
+{
+    /// <summary>The hardware catalogue's picture marks and CPU kinds the dialog asks support for.</summary>
+    public enum PictureMarkIndexKind : uint
+    {
+        OwnSymbol,
+    }
+
+    public enum CpuKind : uint
+    {
+        CPU_KEIJYO_SAFETY,
+    }
+}
+
+namespace Mileria.GXW3.Platform.Managed
+{
+    /// <summary>The diagnostics navigator's error results.</summary>
+    public enum DNaviError : uint
+    {
+        StreamError = 1,
+    }
+}
