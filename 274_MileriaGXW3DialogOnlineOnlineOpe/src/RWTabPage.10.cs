@@ -197,7 +197,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                                 // FindElement and FindFirstDescendant are used without a null
                                 // check, so the element ID has to resolve to an entity that holds
                                 // a ParameterInfo. Otherwise the cast or the call below throws.
-                                IElement eEntityContainer = eEntiyProvider.FindElement(Element.ElementID);
+                                Mileria.GXW3.Entity.Managed.Framework.IElement eEntityContainer = eEntiyProvider.FindElement(Element.ElementID);
                                 IParameterInfo ipmParaInfo = (IParameterInfo)eEntityContainer.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ParameterInfo);
                                 uint uiCategoryID = ipmParaInfo.GetUnitCategoryID();
 
