@@ -28,6 +28,10 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperation
         public static uint OnlineOperationDlgInfo = 0x0210600b;
         public static uint DeviceCommentSettingData = 0x0210600d;
         public static uint ProfibusUnitSettingData = 0x0210600f;
+        /// <summary>The detail settings of the positioning, serial communication and program items.</summary>
+        public static uint PositioningDetailSettingData = 0x02106011;
+        public static uint SerialDetailSettingData = 0x02106013;
+        public static uint ProgramSettingData = 0x02106015;
     }
 }
 
