@@ -3,19 +3,15 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using Mileria.GXW3.Controller.Checker.Managed.ProgramUnitChecker;
     using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
     using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
     using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
     using Mileria.GXW3.Controller.Project.Managed.DataOperation;
-    using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-    using Mileria.GXW3.Dialog.Managed;
     using Mileria.GXW3.Entity.Managed;
     using Mileria.GXW3.Entity.Managed.Framework;
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation;
     using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
     using Mileria.GXW3.HardwareInfo.Managed;
-    using Mileria.GXW3.HardwareInfo.Managed.IODetailParameter;
     using Mileria.GXW3.Resource.StringTable.Managed;
     using Mileria.GXW3.ServiceBus.Managed;
     using Mileria.GXW3.ServiceBus.Managed.Dialog;
@@ -297,7 +293,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                         // 削除リストに存在しないファイルは書込対象から外す。
                         if (0 != iDriveChange)
                         {
-                            operation.GetPlcWriteInformation(ref stPcReadWriteItemDataList);
+                            operation.GetPlcWriteInformation(out stPcReadWriteItemDataList);
                             operation.SetPlcReadInformation(stPcReadWriteItemDataList);
 
                             IPLCDataOperationDeleteController deleteCtrl = null;

@@ -1,3 +1,4 @@
+using OnlineOperationDlg = Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 using System;
 using System.Collections.Generic;
 
@@ -17,15 +18,12 @@ using System.Threading;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
-using Mileria.GXW3.Controller.SyroBex.Managed.SystemLabel;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
-using Mileria.GXW3.Utility.Managed.Support;
 using Mileria.GXW3.Entity.Managed;
 
 
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
-using Mileria.GXW3.Entity.Managed.Base.Global.Const.Functions;
 
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
@@ -136,7 +134,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                         uiRet = control.PLCVerify();
                     }
                 }
-                catch (Exception exp)
+                catch (System.Exception exp)
                 {
                     PLCDataOperationMessage.Instance.ShowMessage(exp);
                     return (uint)eRetcode.ERR_UNKNOWN;
@@ -274,7 +272,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                                         // returned code becomes the method's result.
                                         bool bRunStop = (bool)true;
                                         int iRetcode = (int)eRetcode.NORMAL_END;
-                                        uiRet = redundantController.SetCpuStatusDuplex((ushort)eRemoteOperation.RemoteRun, ref bRunStop, out iRetcode);
+                                        uiRet = redundantController.SetCpuStatusDuplex((ushort)eRemoteOperation.RemoteRun, ref bRunStop, ref iRetcode);
                                     }
                                 }
                                 else
@@ -306,7 +304,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                                     if (DialogResult.Yes == retval)
                                     {
                                         //  ﾘﾓｰﾄrun/stop接点をRUNに変更する
-                                        uiRet = writeController.SetStatus((uint)eRemoteOperation.RemoteRun);
+                                        uiRet = writeController.SetStatus((int)eRemoteOperation.RemoteRun);
                                     }
                                 }
                             }
@@ -343,7 +341,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     }
                 }
             }
-            catch (Exception exp)
+            catch (System.Exception exp)
             {
                 // Any exception is shown to the user and reported as unknown error. The outer
                 // handler runs after the inner finally block has already restored the CPU.
@@ -463,7 +461,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     m_PcReadWriteDlg.Activate();
                 }
             }
-            catch (Exception exp)
+            catch (System.Exception exp)
             {
                 PLCDataOperationMessage.Instance.ShowMessage(exp);
                 return (uint)eRetcode.ERR_UNKNOWN;
@@ -548,7 +546,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     m_PcReadWriteDlg.Activate();
                 }
             }
-            catch (Exception exp)
+            catch (System.Exception exp)
             {
                 PLCDataOperationMessage.Instance.ShowMessage(exp);
                 return (uint)eRetcode.ERR_UNKNOWN;
@@ -649,7 +647,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     uiRet = (uint)eRetcode.ERR_UNKNOWN;
                 }
             }
-            catch (Exception exp)
+            catch (System.Exception exp)
             {
                 PLCDataOperationMessage.Instance.ShowMessage(exp);
                 return (uint)eRetcode.ERR_UNKNOWN;

@@ -4,10 +4,8 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Entity.Managed.Base.Bus;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
-using Mileria.GXW3.Messaging.Framework;
 using Mileria.GXW3.Platform.Managed;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
@@ -260,7 +258,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             }
 
             IRedundantController RedundantController = null;
-            ret = CreateRedundantCtrl(out RedundantController);
+            ret = CreateRedundantCtrl(ref RedundantController);
             // Any failure creating the redundant controller is reported as GX_NG, not as its own
             // code.
             if (ret != ErrorDefMan.NORMAL)

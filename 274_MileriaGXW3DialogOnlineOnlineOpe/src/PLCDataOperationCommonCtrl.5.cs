@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
-using Mileria.GXW3.Dialog.Online.CommonOperation.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PLCDataOperation;
-using Mileria.GXW3.Entity.Managed.Base.User.Global;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
@@ -239,7 +237,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
             // 冗長モード判定
             int redunErr = 0;
-            bool isDuplexPrj = redundantCtrl.IsDuplex(false, out redunErr);
+            bool isDuplexPrj = redundantCtrl.IsDuplex(false, ref redunErr);
             if (redunErr != 0)
             {
                 // The error from the duplex check is returned as is, so callers can get codes
@@ -251,7 +249,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             {
                 // 冗長設定PJの場合
                 // 冗長CPU情報を取得する
-                result = redundantCtrl.GetCabledCpuInfo(out duplexMode, out connSystem, out connAffiliate);
+                result = redundantCtrl.GetCabledCpuInfo(ref duplexMode, ref connSystem, ref connAffiliate);
             }
             else
             {
@@ -277,7 +275,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 return (uint)1;
             }
 
-            result = redundantCtrl.GetDuplexCpuInfo(out duplexMode, out connSystem, out connAffiliate);
+            result = redundantCtrl.GetDuplexCpuInfo(ref duplexMode, ref connSystem, ref connAffiliate);
 
             return result;
         }
@@ -316,7 +314,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 return (uint)1;
             }
 
-            Check = redundantCtrl.CheckDuplexPrjCpu(MsgShow, out RetErrCode);
+            Check = redundantCtrl.CheckDuplexPrjCpu(MsgShow, ref RetErrCode);
             if (!Check)
             {
                 // エラー
@@ -734,7 +732,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 {
                     // A nonzero code from reading the card's file list is treated as failure
                     // without showing a message here.
-                    if (this.GetPLCFileList(iDriveNo, ref sdCardFileList) != 0u)
+                    if (this.GetPLCFileList(iDriveNo, ref sdCardFileList, null) != 0u)
                     {
                         // 取得失敗
                         return false;

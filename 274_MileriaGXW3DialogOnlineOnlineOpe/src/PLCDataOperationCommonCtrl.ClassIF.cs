@@ -28,7 +28,6 @@ using Mileria.GXW3.Controller.Library.Managed.LibraryController;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
 using Mileria.GXW3.Platform.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
-using Mileria.GXW3.Entity.Managed.Base.User.Functions.PMPlusSetup;
 
 using OptionTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types;
 using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
@@ -101,7 +100,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 GetPLCFileList(iDriveNo, ref plcFile, null);
 
                 //書込み対象と同名のファイルのサイズを、使用量から引く
-                foreach (PcReadWriteItemData stPcReadWriteItemData in stPcWriteItemDataList.ItemDataList.Where(x => x.Checked == true))
+                foreach (PcReadWriteItemData stPcReadWriteItemData in stPcWriteItemDataList.ItemDataList.Where(x => x.Cheked == true))
                 {
                     // A card file whose name equals the write item's FileName plus Extension will
                     // be replaced by the write, so its current size is taken off the used size.
@@ -147,7 +146,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             }
 
             //書込み予定サイズ加算
-            foreach (PcReadWriteItemData stPcReadWriteItemData in stPcWriteItemDataList.ItemDataList.Where(c => c.Checked == true))
+            foreach (PcReadWriteItemData stPcReadWriteItemData in stPcWriteItemDataList.ItemDataList.Where(c => c.Cheked == true))
             {
                 // MemorySize1 is the size summed here, not FileSize. For example, checked items of
                 // 200 and 50 give 250.
@@ -242,7 +241,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // Any exception while reading the drive list is shown to the user and turns into
                 // false; the size summed so far is still left in the out value.
@@ -278,7 +277,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 objServiceProvider.ProvideService(out lpiSystemMonitorController);
 
                 //初期化
-                iRes = lpiSystemMonitorController.Initialize(ref iMsgId);
+                iRes = lpiSystemMonitorController.Initialize(out iMsgId);
                 // Each step needs the previous one to have succeeded: initialize, open the
                 // monitor, start, read, then stop.
                 if (OnlineOperationUtility.NORMAL != iRes)
@@ -286,16 +285,16 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     // The message id is reset to 0 before showing the error, so the id returned by
                     // the failed call is not the one passed to the display.
                     iMsgId = 0;
-                    lpiSystemMonitorController.ShowNaviErrorMessage(ref iMsgId);
+                    lpiSystemMonitorController.ShowNaviErrorMessage(out iMsgId);
                     return false;
                 }
 
                 //モニタオープン
-                iRes = lpiSystemMonitorController.OpenSystemMonitorDialog(ref iMsgId);
+                iRes = lpiSystemMonitorController.OpenSystemMonitorDialog(out iMsgId);
                 if (OnlineOperationUtility.NORMAL != iRes)
                 {
                     iMsgId = 0;
-                    lpiSystemMonitorController.ShowNaviErrorMessage(ref iMsgId);
+                    lpiSystemMonitorController.ShowNaviErrorMessage(out iMsgId);
                     return false;
                 }
 
@@ -309,11 +308,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
                 //CPUの製造番号を取得
                 STSYSMONITORDATA stSysMonDat = new STSYSMONITORDATA();
-                bRet = lpiSystemMonitorController.GetSystemMonitorData(stSysMonDat, ref iMsgId);
+                bRet = lpiSystemMonitorController.GetSystemMonitorData(stSysMonDat, out iMsgId);
                 if (!bRet)
                 {
                     iMsgId = 0;
-                    lpiSystemMonitorController.ShowNaviErrorMessage(ref iMsgId);
+                    lpiSystemMonitorController.ShowNaviErrorMessage(out iMsgId);
                     // A failed read leaves the monitor running, because StopMonitor is only
                     // reached on success.
                     return false;
@@ -326,7 +325,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 // BaseDetailArray throws here and is caught below.
                 szCPUSerialNo = stSysMonDat.BaseDetailArray[0].stCpuSlotDetail.szSerialNo;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 PLCDataOperationMessage.Instance.ShowMessage(ex);
                 bRet = false;
@@ -584,7 +583,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 PLCDataOperationMessage.Instance.ShowMessage(ex);
                 bRet = false;
@@ -613,12 +612,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     IOnlineOperationPLCDataOperation objOperation = lstChildren[0] as IOnlineOperationPLCDataOperation;
                     if (null != objOperation)
                     {
-                        szPath = objOperation.GetMemCardPath( lnPrjId);
+                        objOperation.GetMemCardPath( lnPrjId, out szPath);
                         bRet = true;
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 PLCDataOperationMessage.Instance.ShowMessage(ex);
                 bRet = false;
@@ -881,7 +880,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
             bool result = false;
             int msgId = 0;
-            lpiSimulationController.AutoResetEVNORIX(ref result, ref msgId);
+            lpiSimulationController.AutoResetEVNORIX(out result, out msgId);
 
             return result;
         }

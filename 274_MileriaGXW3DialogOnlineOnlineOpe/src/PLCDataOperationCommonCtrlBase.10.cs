@@ -1,8 +1,8 @@
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Mileria.GXW3.Controller.Converter.Common;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
@@ -14,19 +14,10 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Entity.Managed.Framework.Import;
-using Mileria.GXW3.Entity.Managed.ProjectInfo;
-using Mileria.GXW3.Entity.Managed.Utility;
-using Mileria.GXW3.Entity.Managed.Utility.CST.Measurement;
-using Mileria.GXW3.Entity.Managed.Utility.CST.Verify;
-using Mileria.GXW3.Entity.Managed.Utility.Extensions;
-using Mileria.GXW3.Entity.Managed.Utility.String;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.HardwareInfo.Managed.MemCardOption;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Controller.Action.Managed;
-using Mileria.GXW3.PlatformProvider.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.ServiceBus.Managed.Background;
@@ -551,7 +542,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
             bool bIs = false;
             int nStatus = 0;
-            simulationController.IsSimulation(ref bIs, ref nStatus);
+            simulationController.IsSimulation(out bIs, out nStatus);
             return bIs;
         }
 
@@ -881,7 +872,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 }
             }
             // 対応していないサービス局番がある場合は対象ユニット名も表示する
-            if (false == ret && (false == specificName.IsNullOrEmpty()))
+            if (false == ret && (false == string.IsNullOrEmpty(specificName)))
             {
                 string strMessage = string.Format(GetString(GXW3StringID.String_Q_3000296), specificName);
 

@@ -14,8 +14,6 @@ using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.ServiceBus.Managed.Dialog.DialogProvider;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
 using Mileria.GXW3.Controller.Help.Managed.EManualController;
 using Mileria.GXW3.Controller.Library.Managed.LibraryController;
@@ -214,7 +212,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                             // This assumes the project root, the own-CPU parameter node and the
                             // "CpuOtherSettings" child all exist. A missing node would throw on
                             // this chained call.
-                            IParameterInfo iParamInfo = ((IElement)entityProvider.FindRoot("Project")).FindFirstDescendant(Types.ParameterOwnCpuInfo).FindChild("CpuOtherSettings") as IParameterInfo;
+                            IParameterInfo iParamInfo = ((IElement)entityProvider.FindRoot("Project")).FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ParameterOwnCpuInfo).FindChild("CpuOtherSettings") as IParameterInfo;
                             IGCParam_IntermediateParam iDataSFCPrgAvail = null;
                             iParamInfo.GetParameterData(NID.SFCSetting_ProgramAvailability, out iDataSFCPrgAvail);
                             IGCParam_IntermediateParam_Bool iCmnDataSFCPrgAvail = iDataSFCPrgAvail as IGCParam_IntermediateParam_Bool;
@@ -426,8 +424,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 tmp.strDevSymbol = ItemDataList[i].DevName;
 
                 // Any radix other than decimal or octal falls back to hexadecimal, which is 16.
-                if (RadixType.RadixTypeDec == ItemDataList[i].Type) { tmp.lNumScale = 10; }
-                else if (RadixType.RadixTypeOct == ItemDataList[i].Type) { tmp.lNumScale = 8; }
+                if (RadixType.DECIMAL_NUMBER == ItemDataList[i].Type) { tmp.lNumScale = 10; }
+                else if (RadixType.OCTAL_NUMBER == ItemDataList[i].Type) { tmp.lNumScale = 8; }
                 else { tmp.lNumScale = 16; }
 
                 // The 64-bit range values are narrowed to int. lDevRange is the inclusive size, so

@@ -10,11 +10,8 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.MemoryOperation;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.LibraryInfo.Libraries;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Label;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.HardwareInfo.Managed;
@@ -174,7 +171,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     if (element != null)
                     {
                         IDeviceMemorySettingData lpiData = element as IDeviceMemorySettingData;
-                        lpiData.GetReadDeviceMemoryName(ref lpszDevMemName);
+                        lpiData.GetReadDeviceMemoryName(out lpszDevMemName);
                     }
                     else
                     {
@@ -184,7 +181,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 else
                 {
                     IDeviceMemorySettingData lpiData = lpDeviceMemory as IDeviceMemorySettingData;
-                    lpiData.GetReadDeviceMemoryName(ref lpszDevMemName);
+                    lpiData.GetReadDeviceMemoryName(out lpszDevMemName);
                 }
             }
             else
@@ -511,7 +508,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                                         (UInt16)stPcReadWriteItemDataList.ItemDataList[x].Kind,
                                         stPcReadWriteItemDataList.ItemDataList[x].FileName,
                                         stPcReadWriteItemDataList.ItemDataList[x].ElementID,
-                                        stPcReadWriteItemDataList.ItemDataList[x].RunStep
+                                        (int)stPcReadWriteItemDataList.ItemDataList[x].RunStep
                                         ));
 
                     }
@@ -525,7 +522,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                                         (UInt16)stPcReadWriteItemDataList.ItemDataList[x].Kind,
                                         stPcReadWriteItemDataList.ItemDataList[x].FileName,
                                         stPcReadWriteItemDataList.ItemDataList[x].ElementID,
-                                        stPcReadWriteItemDataList.ItemDataList[x].RunStep
+                                        (int)stPcReadWriteItemDataList.ItemDataList[x].RunStep
                                         ));
 
                     }

@@ -15,7 +15,6 @@ using Mileria.GXW3.Platform.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Utility.Managed.Exception;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
 
 using Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.View;
@@ -815,7 +814,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
                             if (null != iOptionFolder)
                             {
-                                ret = iOptionFolder.get_BoolValue(szKey);
+                                ret = iOptionFolder[szKey];
                             }
 
                         }
@@ -983,7 +982,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 {
                     IPou pou = e as IPou;
                     if ((null != pou) &&
-                        (POU_LANG_TYPE.LANG_SFC == pou.LangType))
+                        (POU_LANG_TYPE.SFC == pou.LangType))
                     {
                         return true;
                     }

@@ -193,7 +193,16 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// <summary>記録ログPLCプロジェクトデータ読出し</summary>
         RecLogProjectRead,      //13
         /// <summary>上記の数</summary>
-        MaxCount            //14
+        MaxCount,            //14
+        // The device detail dialog's monitor/device-data modes and the global/local device memory kinds.
+        Monitor,
+        WriteDeviceData,
+        ReadDeviceData,
+        TargetMonitor,
+        Global,
+        Local,
+        // The device memory detail dialog's range read.
+        ReadDevMem,
     }
 
     /// <summary>
@@ -359,6 +368,22 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         PcOpe_Fail_SecurityVerCheck_Source_Info_Is_Inconsistency,
         /// <summary>GXW3の外部ファイルで管理している情報が見つからないため、セキュリティバージョンの認証に失敗</summary>
         PcOpe_Fail_SecurityVerCheck_Source_Info_Not_Found,
+        PLC_OPE_APP_ERROR,
+        PLC_OPE_NOT_EXECUTE_VERIFY,
+        // The controller operations' other results the pages report.
+        UnKnownError,
+        PROTOCOL_OPERATION_DENIED,
+        PLC_OPE_PROJECT_UNSUPPORTED,
+        PLC_OPE_FILE_DUPLICATION,
+        PLC_OPE_ERROR_SHOWN,
+        PLC_OPE_DUPRICATION_OF_CFFILES_SELECTED,
+        PLC_OPE_DATA_VERIFICATION_DEPENDENCE_ERROR,
+        PLC_OPE_CPU_RESET_FAILED,
+        PLC_OPE_BATBOARD_ERROR,
+        PLC_OPE_ANYWIRE_CFSET,
+        Navigator_No_Target,
+        MEMORYCARD_WRITE_INHIBIT,
+        MEMORYCARD_UNINSTALLED,
 
     }
 
@@ -394,6 +419,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         WITHOUTSOURCEINFOWRITE_MODE,
         /// <summary>Ｌ系ソース情報書込みモード</summary>
         WRITE_SOURCEINFO_MODE,
+        // Another version's mode: no write when the target CPU is incompatible.
+        TargetCPUAndNoWriteIsIncompatible,
 
     }
 
@@ -602,7 +629,71 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// <summary>ネットワーク更新デバイスファイル(2Gモジュール)</summary>
         M2GNetworkLabelRefresh,
         /// <summary>カウント</summary>
-        MaxSize
+        MaxSize,
+        // The controller-side item kinds of the read/write item lists (after MaxSize, which counts the tree kinds above).
+        BdModuleData,
+        BoardResourceAllocationInformation,
+        ClockFileList,
+        ConfigurationControlInformation,
+        EACTIONF,
+        ExtensionParameter,
+        GlobalLabelTreeItem,
+        LADDER,
+        LibFb,
+        LocalLabel,
+        Logging,
+        MODULEPARAMETEREXTENSIONDATAAREA,
+        MODULEPARAMETEREXTENSIONDATAAREA_FOR_LCPU,
+        MODULEPARAMETEREXTENSIONDATAFILE,
+        MODULEPARAMETEREXTENSIONDATAFILE_LABEL,
+        MTGlobalLabelSwitch,
+        MTGlobalLabel_Real,
+        MTLocalLabel_Real,
+        MTLocalLabel_Switch,
+        MTSimpleMotion,
+        MTSimpleMotion_Block,
+        MTSimpleMotion_Real,
+        MTSimpleMotion_Switch,
+        MTSimpleMotion_Virtual,
+        MechatrolinkUnit,
+        ModuleFb,
+        ModuleFbSafety,
+        NexusUnitParameter,
+        PBCT,
+        PBCT_UNIT,
+        PCCommonLabel,
+        PCFbProgram,
+        PCFunProgram,
+        PCMainProgram,
+        PCStructureData,
+        PROGRAM,
+        ParameterCPU,
+        ParameterIO,
+        ParameterModuleFolder,
+        QnPLC,
+        ResourceAllocationInformation,
+        SFC,
+        SafetyCommonFb,
+        SafetyCommonFbFile,
+        SafetyCommonLabel,
+        SafetyFbProgram,
+        SafetyFunProgram,
+        SafetyLibraryFunctionBlock,
+        SafetyMainProgram,
+        SafetyProFb,
+        SafetyProjectFb,
+        StandardModuleParameter,
+        StructLabel,
+        SystemInfo,
+        UNIT_EXTENSIONDATA,
+        UNIT_EXTENSIONDATAFOR_Q_SERIES,
+        UNIT_EXTENSIONDATAFOR_R_SERIES,
+        UNIT_EXTENSIONDATA_LABEL,
+        UNIT_EXTENSIONDATA_OF_BASIC_MODEL_QCPU,
+        UNIT_MODULE_FILE_USER_DATA,
+        UNIT_MODULE_FILE_USER_DATA_LABEL,
+        UNIT_PARAMETER,
+        USER_OCS,
     }
 
     /// <summary>
@@ -629,7 +720,15 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// <summary>メモリカード読み込み</summary>
         MemCardRead,
         /// <summary>未定義</summary>
-        Undefined
+        Undefined,
+        // The pages of other versions of the dialog (PC, global memory, check, read all, parameter check, program, remote operation).
+        PC,
+        GlobalMem,
+        Check,
+        AllRead,
+        ParamCheck,
+        PROGRAM,
+        RemoteOpe,
     }
 
 }

@@ -11,7 +11,6 @@ using System.Diagnostics;
 using System.Linq;
 
 using Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using System.Drawing.Text;
@@ -23,7 +22,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
     /// <summary>
     /// PC読込書込み画面管理クラス
     /// </summary>
-    public class PLCDataOperationDlg : Form
+    public partial class PLCDataOperationDlg : Form
     {
 
         #region メンバ変数
@@ -1276,7 +1275,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     this.ChangeDispItem();
                 }
             }
-            catch (Exception exc)
+            catch (System.Exception exc)
             {
                 PLCDataOperationMessage.Instance.ShowMessage(exc);
             }
@@ -1458,7 +1457,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
             bool isExec = false;
             int processingId = 0;
-            simulationController.IsSimulation(ref isExec, ref processingId);
+            simulationController.IsSimulation(out isExec, out processingId);
             return isExec;
         }
 

@@ -7,10 +7,6 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.TargetMachineInfo;
-using Mileria.GXW3.Entity.Managed.Base.TargetMachineInfo.HardwareComponent.System;
-using Mileria.GXW3.Entity.Managed.Base.TargetMachineInfo.HardwareComponent.UnitInfo;
-using Mileria.GXW3.Utility.Managed.Console;
 using System.Text;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.HardwareInfo.Managed;
@@ -201,8 +197,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                                 // FindElement and FindFirstDescendant are used without a null
                                 // check, so the element ID has to resolve to an entity that holds
                                 // a ParameterInfo. Otherwise the cast or the call below throws.
-                                EntityContainer eEntityContainer = eEntiyProvider.FindElement(Element.ElementID);
-                                IParameterInfo ipmParaInfo = (IParameterInfo)eEntityContainer.FindFirstDescendant(Types.ParameterInfo);
+                                Mileria.GXW3.Entity.Managed.Framework.IElement eEntityContainer = eEntiyProvider.FindElement(Element.ElementID);
+                                IParameterInfo ipmParaInfo = (IParameterInfo)eEntityContainer.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ParameterInfo);
                                 uint uiCategoryID = ipmParaInfo.GetUnitCategoryID();
 
                                 // Analog output units get no cell 4 checkbox under pattern 1,

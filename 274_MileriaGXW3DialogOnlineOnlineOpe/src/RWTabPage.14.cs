@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Util;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.HardwareInfo.Managed;
@@ -17,7 +16,6 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 
 using AdvancedDataGridView;
 
-using ExpandableGridView;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
 using Mileria.GXW3.ServiceBus.Managed;
 
@@ -26,9 +24,7 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 {
     using Mileria.GXW3.ServiceBus.Managed.Dialog;
-    using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
     using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
-    using Mileria.GXW3.ServiceBus.Managed.Dialog.DialogProvider;
 
     public partial class RWTabPage : UserControl
     {
@@ -621,7 +617,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                                 }
                                 else
                                 {
-                                    List<IElement> objGlobalFb = root.FindDescendants(ulFolderId, false);
+                                    List<IElement> objGlobalFb = root.FindDescendants(ulFolderId, false)?.ToList();
                                     foreach (IElement objElement in objGlobalFb)
                                     {
                                         // Elements are matched to the item only by an exact,
@@ -716,7 +712,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             {
 
                 IRoot root = ep.FindRoot("Project");
-                List<IElement> objPrjSeqList = root.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ProgramFile);
+                List<IElement> objPrjSeqList = root.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ProgramFile)?.ToList();
 
                 //プロジェクトにあるファイルがリードしたファイル一覧にあるか調べる
                 foreach (IElement element in objPrjSeqList)
@@ -758,7 +754,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             {
 
                 IRoot root = ep.FindRoot("Project");
-                List<IElement> objStructureDataList = root.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.StructureData);
+                List<IElement> objStructureDataList = root.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.StructureData)?.ToList();
                 foreach (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IStructureData stDataInstance in objStructureDataList)
                 {
                     // Only structures whose name has no '@' are re-registered. Names containing

@@ -1,3 +1,5 @@
+using OnlineOperationDlg = Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -5,13 +7,10 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using AdvancedDataGridView;
-using Mileria.GXW3.Base.Generic;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.Settings.Managed;
-using Mileria.GXW3.Dialog.Controls.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
@@ -24,7 +23,6 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
 using Microsoft.Win32;
-using _ExpandableGridView;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 {
@@ -112,7 +110,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                         IEnumerable<ICompilableData> compilables =
                             elements.Select(element => new { element, File = element as ICompilableData })
                                 .Where(e => null != e.File &&
-                                            (fileName == e.File.Name || e.File is IGlobalLabel || e.File is ISafetyGlobalLabel || e.File is ISafetyCommonGlobalLabel) &&
+                                            (fileName == e.File.Name || e.File is IGlobalLabel || e.File is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ISafetyGlobalLabel || e.File is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ISafetyCommonGlobalLabel) &&
                                             "SlibFunFile" != e.File.Name &&
                                             "MlibFbFile" != e.File.Name &&
                                             "MlibFunFile" != e.File.Name)
@@ -458,7 +456,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             // The scan of the connected system runs only while the state is Unknown; after a
             // successful query the result is cached as Used or Unused, but a failed query leaves
             // it Unknown so the next call tries again.
-            if (UnitUsedInSystem.Unknown == m_CipSafetyUsedSystem)
+            if (UnitUsedInSystem.Unacquired == m_CipSafetyUsedSystem)
             {
                 // Confirm a CIP safety unit between stations of the connected system
                 List<string> unitNameList;
@@ -772,7 +770,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
                     // Nothing is counted unless the calculation profile data can be read, and the
                     // total then stays 0.
-                    if (null != onlineOperationPLCDataOperation && true == onlineOperationPLCDataOperation.GetCalcProfileData(-1, false, ref cpmd))
+                    if (null != onlineOperationPLCDataOperation && true == onlineOperationPLCDataOperation.GetCalcProfileData(-1, false, out cpmd))
                     {
                         using (CPLCDataList cplcData = CPLCDataList.CreateCPLCDataList())
                         {

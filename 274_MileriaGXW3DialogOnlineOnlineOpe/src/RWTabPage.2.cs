@@ -10,7 +10,6 @@ using Mileria.GXW3.ServiceBus.Managed.Background;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Utility.Managed.Online.CommunicationOptimize;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
-using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.Managed;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 {
@@ -578,7 +577,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     {
                         if (pFavoriteSW[j].Checked)
                         {
-                            if ((UnitType)m_pcReadWriteCtrl.ConvertTreeIndex(j) == (UnitType)this.GridData.Nodes[0].Nodes[i].ImageIndex)
+                            if (m_pcReadWriteCtrl.ConvertTreeIndex(j) == (TreeItemKind)this.GridData.Nodes[0].Nodes[i].ImageIndex)
                             {
                                 if (pFavoriteSW[j].Checked &&
                                     (GridData.Nodes[0].Nodes[i].Cells[iFavoriteIndex].Value != null) &&

@@ -1,3 +1,4 @@
+using GXTrace = Mileria.GXW3.Utility.Managed.Online.GXTrace;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -8,10 +9,7 @@ using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.HardwareInfo.Managed.FamilyInfo;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
-using Mileria.GXW3.HardwareInfo.Managed.TargetInfo;
-using Mileria.GXW3.HardwareInfo.Managed.ModuleInfo;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
@@ -21,12 +19,9 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using AdvancedDataGridView;
 using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
-using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed.CallTreeNodeInfo;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Utility.Managed.EntityCheck;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 {
@@ -648,7 +643,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 										System.IO.Directory.Delete(szCachePath, true);
 									}
 								}
-								catch (Exception)
+								catch (System.Exception)
 								{
 								}
 							}

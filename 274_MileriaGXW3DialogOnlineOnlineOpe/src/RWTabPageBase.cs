@@ -11,22 +11,13 @@ using System.Data;
 using AdvancedDataGridView;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
-using Mileria.GXW3.Controller.HardwareInfo.Managed;
-using Mileria.GXW3.Controller.SyroBex.Managed.SystemLabel;
 using Mileria.GXW3.Controller.Monitor.Managed;
-using Mileria.GXW3.Controller.Online.Managed.Operation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.Entity.Managed.Base.Device;
-using Mileria.GXW3.Entity.Managed.Base.Import.Base;
-using Mileria.GXW3.Entity.Managed.Base.Project;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.SystemAppManage;
-using Mileria.GXW3.Entity.Managed.Base.User.Functions.ImportExport;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
-using Mileria.GXW3.Entity.Managed.Base.User.FunctionSetting;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
@@ -38,7 +29,6 @@ using Mileria.GXW3.ServiceBus.Managed.Background;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using ME = Mileria.GXW3.Utility.Managed.Online.GXMessages.GXMessages;
 using MP = Mileria.GXW3.Utility.Managed.Online.GXTrace.TracePLCDialong;
 
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
@@ -554,7 +544,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                         filenode.DefaultCellStyle.BackColor = Color.FromArgb(214, 232, 255);
                         filenode.Cells[1].Style.ForeColor = Color.FromArgb(21, 66, 139);
                         filenode.Cells[1].Style.Font = new Font(DefaultFont, FontStyle.Bold);
-                        filenode.ImageIndex = (int)Mileria.GXW3.Entity.Managed.Base.Operation.Partner.TreeImageKind.PCFolder;
+                        filenode.ImageIndex = (int)TreeItemKind.ProjectFolder;
                         filenode.Cells[2] = CreateItemCheckBox(false);
                         bFileInstalled = true;
                     }
@@ -659,12 +649,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             {
                 for (int j = 0; j < FileTreeList.Count(); j++)
                 {
-                    // Tree nodes are matched to file entries by image index: SlaveUnitParam for
-                    // the normal kind and SafetyPLCSlaveUnitParam for the safety kind.
+                    // Tree nodes are matched to file entries by image index: SlaveUnitParameter for
+                    // the normal kind and SafetySlaveUnitParameter for the safety kind (the kind an item shows).
                     if (((TreeItemKind.SlaveUnitParameter == FileTreeList[j].Kind) &&
-                         ((int)Mileria.GXW3.Entity.Managed.Base.Operation.Partner.TreeImageKind.SlaveUnitParam == Items.Nodes[i].ImageIndex)) ||
+                         ((int)TreeItemKind.SlaveUnitParameter == Items.Nodes[i].ImageIndex)) ||
                         ((TreeItemKind.SafetySlaveUnitParameter == FileTreeList[j].Kind) &&
-                         ((int)Mileria.GXW3.Entity.Managed.Base.Operation.Partner.TreeImageKind.SafetyPLCSlaveUnitParam == Items.Nodes[i].ImageIndex)))
+                         ((int)TreeItemKind.SafetySlaveUnitParameter == Items.Nodes[i].ImageIndex)))
                     {
                         bool bTargetParam = false;
                         bool bSelect = false;

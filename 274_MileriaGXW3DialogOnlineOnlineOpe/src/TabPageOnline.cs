@@ -8,7 +8,6 @@ using System.Collections;
 
 using AdvancedDataGridView;
 
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
@@ -17,7 +16,6 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Background;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
-using Mileria.GXW3.Controller.SyroBex.Managed.SystemLabel;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg;
 using Mileria.GXW3.Entity.Managed;
@@ -30,7 +28,6 @@ using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 using Mileria.GXW3.HardwareInfo.Managed;
-using DuplexOperation;
 
 using FunctionsTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.Types;
 using OnlineOperationDlgTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.Types;
@@ -260,7 +257,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                         {
                             strHint = this.m_pcReadWriteCtrl.GetString(GXW3StringID.IDS_PROGRAMDESIGN_HANDOVERDEVICE_EXCHTMP_TITLE_CONFIRM);
                         }
-                        if (DialogResult.No == Mileria.GXW3.Controller.Project.Managed.DataOperationController.PLCDataOperationMessage.Instance.ShowSelectDialog(strHint, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+                        if (DialogResult.No == PLCDataOperationMessage.Instance.ShowSelectDialog(strHint, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                         {
                             return (uint)NaviAppResult.EscapeOperation;
                         }
@@ -303,7 +300,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 string strHint = this.m_pcReadWriteCtrl.GetString(GXW3StringID.IDS_PLCDATAOPERATION_CHECK_HIDDENITEM_MESSAGE);
                 strHint = string.Format(strHint, strItem);
 
-                if (DialogResult.No == Mileria.GXW3.Controller.Project.Managed.DataOperationController.PLCDataOperationMessage.Instance.ShowSelectDialog(strHint, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
+                if (DialogResult.No == PLCDataOperationMessage.Instance.ShowSelectDialog(strHint, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                 {
                     return (uint)NaviAppResult.EscapeOperation;
                 }

@@ -11,13 +11,11 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.IPLCDataOperation;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Background;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Utility.Managed.Online.GXTrace;
-using Mileria.GXW3.Utility.Managed.Platform;
 
 using AdvancedDataGridView;
 
@@ -108,8 +106,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             uint ulReturn = (uint)PLCOpeResult.UnKnownError;
             string strFileName = "";	// CPU name
 
-            List<Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.FileTreeItemData> list =
-                new List<Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.FileTreeItemData>();
+            List<FileTreeItemData> list =
+                new List<FileTreeItemData>();
 
             // clear tree
             GridData.Nodes.Clear();
@@ -131,7 +129,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             this.FileTreeList = list;
 
             //（正常終了の場合）Cabinetファイル保持リストを更新する
-            if (ulReturn == (uint)PLCOpeResult.Success)
+            if (ulReturn == (uint)PLCOpeResult.PcOpe_Success)
             {
                 // Usage the cabinet file list is only read again after a successful listing, and
                 // this result replaces the listing result that is returned.
@@ -154,13 +152,13 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// <param name="FileTreeData">&lt;変更しない&gt;</param>
         /// <param name="PLCDataOnProgramMemory">&lt;変更しない&gt;</param>
         /// <returns>FileTreeItemDataを返します。</returns>
-		public Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.FileTreeItemData CreateTreeItem(Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.ReadPLCFileData FileTreeData, List<Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.ReadPLCFileData> PLCDataOnProgramMemory)
+		public FileTreeItemData CreateTreeItem(Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.ReadPLCFileData FileTreeData, List<Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.ReadPLCFileData> PLCDataOnProgramMemory)
 		{
-            Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.FileTreeItemData itemInfo = null;
+            FileTreeItemData itemInfo = default(FileTreeItemData);
 			int year, month, day, hour, minute, second;
 
-            Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.TreeItemKind kind =
-                (Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.TreeItemKind)FileTreeData.usFileType;
+            TreeItemKind kind =
+                (TreeItemKind)FileTreeData.usFileType;
 
 			// last date
 			year	= ((FileTreeData.usLastDay >> 9) & 0x7f) + 1980;
@@ -172,7 +170,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 			minute	= (FileTreeData.usLastTime >> 5) & 0x3f;
 			second	= (FileTreeData.usLastTime & 0x1f) * 2;
 
-            itemInfo = new Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.FileTreeItemData(
+            itemInfo = new FileTreeItemData(
                 false,
 				kind,
 				FileTreeData.szFileName,
@@ -187,7 +185,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
 			// Usage the size fields are filled in from the intelligent module list, so a file
 			// found in that list can be shown with its program memory size.
-			this.RWTabPage.SetProgramMemorySize(FileTreeData, PLCDataOnProgramMemory, ref itemInfo);
+			RWTabPage.SetProgramMemorySize(FileTreeData, PLCDataOnProgramMemory, ref itemInfo);
 
             return itemInfo;
 
@@ -383,7 +381,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 _result = m_pcReadWriteCtrl.PLCDelete(stPcReadWriteItemDataList,
                                                             Handle);
                 //ユーザプログラムの実行中の処理のときは、直前にエラーとなった訳チェックする
-                if ((uint)IPLCDataOperation.Diagnosis.PCResultCode.k_Failed == _result)
+                if ((uint)PCResultCode.k_Failed == _result)
                 {
                     m_ulLastFailedAppError = m_pcReadWriteCtrl.GetLastAppErrorCode();
                 }
@@ -410,8 +408,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// <returns>結果コードを返します。</returns>
         protected override uint CreateFileTreeList(Dictionary<int, ReadPLCFileTreeViewData> plcFileList, ref List<FileTreeItemData> list, ref string szTreeTitle)
         {
-            List<Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.FileTreeItemData> system_list
-                = new List<Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation.FileTreeItemData>();
+            List<FileTreeItemData> system_list
+                = new List<FileTreeItemData>();
             Mileria.GXW3.ServiceBus.Managed.ServiceProvider serviceProvider = new ServiceProvider();
 
             IHWInfoProvider hwInfoProvider;
@@ -655,7 +653,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 // 演算制御ファイルリスト作成
                 List<FileTreeItemData> lstCalcProfileItem = null;
                 // CPUボートの 演算制御ファイルリスト作成
-                if (this.CreateTreeCalcProfileItem((int)Mileria.GXW3.IPLCDataOperation.Diagnosis.PLCDataDefs.FAKING_FILE_NODE_DEFINITION.CPU, out lstCalcProfileItem))
+                if (this.CreateTreeCalcProfileItem((int)PLCDataDefs.FAKING_FILE_NODE_DEFINITION.CPU, out lstCalcProfileItem))
                 {
                     list.AddRange(lstCalcProfileItem);
                 }
@@ -664,7 +662,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 if (m_bArea == true && m_bReady == true)
                 {
                     // SDメモリーカードボートの 演算制御ファイルリスト作成
-                    if (this.CreateTreeCalcProfileItem((int)Mileria.GXW3.IPLCDataOperation.Diagnosis.PLCDataDefs.FAKING_FILE_NODE_DEFINITION.SD_MEMORY, out lstCalcProfileItem))
+                    if (this.CreateTreeCalcProfileItem((int)PLCDataDefs.FAKING_FILE_NODE_DEFINITION.SD_MEMORY, out lstCalcProfileItem))
                     {
                         list.AddRange(lstCalcProfileItem);
                     }
@@ -672,10 +670,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             }
 
             // スレーブ機本体ファイル用パラメータリスト生成
-            if ((int)Mileria.GXW3.IPLCDataOperation.Diagnosis.PCResultCode.k_Success == ulReturn)
+            if ((int)PCResultCode.k_Success == ulReturn)
             {
                 List<FileTreeItemData> SlaveUnitList = null;
-                if (CreateTreeSlaveUnitParamItem((int)Mileria.GXW3.IPLCDataOperation.Diagnosis.PLCDataDefs.FAKING_FILE_NODE_DEFINITION.CPU, Mode.Delete, out SlaveUnitList))
+                if (CreateTreeSlaveUnitParamItem((int)PLCDataDefs.FAKING_FILE_NODE_DEFINITION.CPU, Mode.Delete, out SlaveUnitList))
                 {
                     list.AddRange(SlaveUnitList);
                 }
@@ -683,7 +681,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 if (m_bArea == true && m_bReady == true)
                 {
                     // スレーブ機本体ファイル用パラメータリスト生成
-                    if (CreateTreeSlaveUnitParamItem((int)Mileria.GXW3.IPLCDataOperation.Diagnosis.PLCDataDefs.FAKING_FILE_NODE_DEFINITION.SD_MEMORY, Mode.Delete, out SlaveUnitList))
+                    if (CreateTreeSlaveUnitParamItem((int)PLCDataDefs.FAKING_FILE_NODE_DEFINITION.SD_MEMORY, Mode.Delete, out SlaveUnitList))
                     {
                         list.AddRange(SlaveUnitList);
                     }

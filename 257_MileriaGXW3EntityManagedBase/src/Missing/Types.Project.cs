@@ -433,7 +433,15 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg
     {
         public int driveNo;
         public bool forCpuFlag;
-        public List<string> fileDataList = new List<string>();
+        public List<CalcProfileData> fileDataList = new List<CalcProfileData>();
+    }
+
+    /// <summary>One calculation profile: its CSV file, its element and its auto-expansion setting.</summary>
+    public class CalcProfileData
+    {
+        public string fileName;
+        public ulong elementID;
+        public int iAutoExpansion;
     }
 }
 
@@ -458,14 +466,23 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.PLC
 
     public class OpcUaUnitSetting
     {
+        /// <summary>1 when the write shows its progress and messages.</summary>
+        public int iProgress;
+        public string szUnitTypeName;
     }
 
     public class ProfibusUnitSetting
     {
+        /// <summary>1 when the write shows its progress and messages.</summary>
+        public int iProgress;
+        public string szUnitTypeName;
     }
 
     public class ProfinetUnitSetting
     {
+        /// <summary>1 when the write shows its progress and messages.</summary>
+        public int iProgress;
+        public string szUnitTypeName;
     }
 
     public class SimpleMotionUnitSetting
