@@ -1,3 +1,4 @@
+using Mileria.GXW3.Standard.Managed;
 using System;
 using System.Collections.Generic;
 using System.Text;

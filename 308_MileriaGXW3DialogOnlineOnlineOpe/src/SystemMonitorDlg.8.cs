@@ -1,3 +1,4 @@
+using Mileria.GXW3.Standard.Managed;
 using System.Windows.Forms;
 
 using Mileria.GXW3.HardwareInfo.Managed;

@@ -1,3 +1,4 @@
+using Mileria.GXW3.Standard.Managed;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -5,7 +6,6 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 {
     using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
     using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
-    using Common.Progress;
 
     /// <summary>
     /// システムモニタダイアログクラス

@@ -63,6 +63,11 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor
         public ushort wUnitErr;
         public short wUnitErrCode;
         public string szManufactureNo;
+        /// <summary>The unit's model code, its network gateways, IP addresses and extended SRAM cassettes (308 reads them).</summary>
+        public ushort wUnitCode;
+        public System.Collections.Generic.List<STIEGATEWAY> IEGatewayList;
+        public System.Collections.Generic.List<STIPADDRESS> IPAddressList;
+        public System.Collections.Generic.List<STEXSRAM> exSramList;
     }
 
     /// <summary>An I/O slot of a base.</summary>
@@ -87,6 +92,11 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor
         public string szIpaddress;
         public bool bUnitChange;
         public bool bAllotEmpty;
+        /// <summary>The unit's model code, its network gateways, IP addresses and extended SRAM cassettes (308 reads them).</summary>
+        public ushort wUnitCode;
+        public System.Collections.Generic.List<STIEGATEWAY> IEGatewayList;
+        public System.Collections.Generic.List<STIPADDRESS> IPAddressList;
+        public System.Collections.Generic.List<STEXSRAM> exSramList;
     }
 
     /// <summary>

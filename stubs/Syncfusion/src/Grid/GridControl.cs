@@ -436,6 +436,7 @@ namespace Syncfusion.Windows.Forms.Grid
         {
             base.OnMouseDown(e);
             Focus();
+            RaiseCellMouseDown(e);
             if ((e.Button & SelectCellsMouseButtonsMask) != 0 && PointToRowCol(e.Location, out int row, out int col) && row > 0)
             {
                 if (ClickCellButton(e.Location, row, col)) return;

@@ -1,0 +1,28 @@
+namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor
+{
+    /// <summary>
+    /// A network gateway a unit of the system monitor's reading reports (308's unit selection reads
+    /// its network and station numbers).
+    /// </summary>
+    public class STIEGATEWAY
+    {
+        public ushort wNetworkNo;
+        public ushort wStationNo;
+    }
+
+    /// <summary>An IP address a unit of the system monitor's reading reports: IPv4 as its four bytes, lowest first.</summary>
+    public class STIPADDRESS
+    {
+        public bool bIPv4;
+        public System.Collections.Generic.List<byte> byIPv4 = new System.Collections.Generic.List<byte>();
+    }
+
+    /// <summary>An extended SRAM cassette in a CPU or I/O slot (308's unit information list shows it).</summary>
+    public struct STEXSRAM
+    {
+        public bool bValid;
+        public string szUnitName;
+        public string szFirmwareVersion;
+        public string szManufactureInformation;
+    }
+}

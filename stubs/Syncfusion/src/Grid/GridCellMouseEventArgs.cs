@@ -1,0 +1,31 @@
+// Stand-in for the Syncfusion grid's CellMouseDown event: a press anywhere over a cell (headers
+// included) is reported with the cell's row and column and the mouse event.
+using System.Windows.Forms;
+
+namespace Syncfusion.Windows.Forms.Grid
+{
+    public class GridCellMouseEventArgs : System.EventArgs
+    {
+        public GridCellMouseEventArgs(int row, int col, MouseEventArgs mouse) { RowIndex = row; ColIndex = col; MouseEventArgs = mouse; }
+        public int RowIndex { get; }
+        public int ColIndex { get; }
+        public MouseEventArgs MouseEventArgs { get; }
+        public bool Cancel { get; set; }
+    }
+
+    public delegate void GridCellMouseEventHandler(object sender, GridCellMouseEventArgs e);
+
+    public partial class GridControl
+    {
+        public event GridCellMouseEventHandler CellMouseDown;
+
+        /// <summary>Raises CellMouseDown when the press is over a cell.</summary>
+        internal void RaiseCellMouseDown(MouseEventArgs e)
+        {
+            if (CellMouseDown != null && PointToRowCol(e.Location, out int row, out int col))
+            {
+                CellMouseDown(this, new GridCellMouseEventArgs(row, col, e));
+            }
+        }
+    }
+}
