@@ -246,7 +246,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 
                 m_bInit = false;
             }
-            catch (Exception exception)
+            catch (System.Exception exception)
             {
                 SystemMonitorMessage.Instance.ShowMessage(exception);
             }
@@ -265,7 +265,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 MoveItem(iSelected, iSelected - 1);
                 this.m_bEdit = true;
             }
-            catch (Exception exception)
+            catch (System.Exception exception)
             {
                 SystemMonitorMessage.Instance.ShowMessage(exception);
             }
@@ -284,7 +284,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 MoveItem(iSelected, iSelected + 1);
                 this.m_bEdit = true;
             }
-            catch (Exception exception)
+            catch (System.Exception exception)
             {
                 SystemMonitorMessage.Instance.ShowMessage(exception);
             }
@@ -379,7 +379,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 this.m_bEdit = false;
                 Close();
             }
-            catch (Exception exception)
+            catch (System.Exception exception)
             {
                 SystemMonitorMessage.Instance.ShowMessage(exception);
             }
@@ -421,7 +421,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 }
 
             }
-            catch (Exception err)
+            catch (System.Exception err)
             {
                 SystemMonitorMessage.Instance.ShowMessage(err);
 
@@ -440,7 +440,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
                 Close();
             }
-            catch (Exception exception)
+            catch (System.Exception exception)
             {
                 SystemMonitorMessage.Instance.ShowMessage(exception);
             }
@@ -462,7 +462,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     this.m_bEdit = true;
                 }
             }
-            catch (Exception exception)
+            catch (System.Exception exception)
             {
                 SystemMonitorMessage.Instance.ShowMessage(exception);
             }
@@ -484,7 +484,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     this.m_bEdit = true;
                 }
             }
-            catch (Exception exception)
+            catch (System.Exception exception)
             {
                 SystemMonitorMessage.Instance.ShowMessage(exception);
             }
@@ -507,7 +507,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 DisplayErrCodeFormat();
                 this.m_bEdit = true;
             }
-            catch (Exception exception)
+            catch (System.Exception exception)
             {
                 SystemMonitorMessage.Instance.ShowMessage(exception);
             }
@@ -525,7 +525,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             {
                 m_systemMonitorCtl.DisplayConfigDlgClose();
             }
-            catch (Exception exception)
+            catch (System.Exception exception)
             {
                 SystemMonitorMessage.Instance.ShowMessage(exception);
             }
@@ -550,7 +550,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     }
                 }
             }
-            catch (Exception exception)
+            catch (System.Exception exception)
             {
 
                 SystemMonitorMessage.Instance.ShowMessage(exception);
@@ -599,7 +599,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     btnHide.Enabled = false;
                 }
             }
-            catch (Exception exception)
+            catch (System.Exception exception)
             {
                 SystemMonitorMessage.Instance.ShowMessage(exception);
             }
@@ -631,7 +631,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     btnHide.Enabled = false;
                 }
             }
-            catch (Exception exception)
+            catch (System.Exception exception)
             {
                 SystemMonitorMessage.Instance.ShowMessage(exception);
             }

@@ -291,7 +291,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 // for that row.
                 gridControl1.CurrentCell.MoveTo(1, 0);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 m_systemMonitorCtl.WriteExceptionLog(GXW3LogCategory.GXW3LogCategoryError, ex);
                 SystemMonitorMessage.Instance.ShowMessage(ex);
@@ -432,7 +432,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     SystemMonitorMessage.Instance.ShowMessage(GXW3StringID.SID_SYSTEM_MONITOR_UNIT_NO_SELECTED);
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 m_systemMonitorCtl.WriteExceptionLog(GXW3LogCategory.GXW3LogCategoryError, ex);
                 SystemMonitorMessage.Instance.ShowMessage(ex);
@@ -461,7 +461,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 //SystemMonitorへキャンセルを伝える
                 DialogResult = DialogResult.Cancel;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 m_systemMonitorCtl.WriteExceptionLog(GXW3LogCategory.GXW3LogCategoryError, ex);
                 SystemMonitorMessage.Instance.ShowMessage(ex);
@@ -536,7 +536,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 // same row then returns early.
                 m_iAfterCurrentRow = iCurrentRow;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 m_systemMonitorCtl.WriteExceptionLog(GXW3LogCategory.GXW3LogCategoryError, ex);
                 SystemMonitorMessage.Instance.ShowMessage(ex);
@@ -571,7 +571,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     this.Activate();
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 m_systemMonitorCtl.WriteExceptionLog(GXW3LogCategory.GXW3LogCategoryError, ex);
                 SystemMonitorMessage.Instance.ShowMessage(ex);
@@ -600,7 +600,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 // Escape or the window frame.
                 m_systemMonitorCtl.SearchResultDlgClose();
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 m_systemMonitorCtl.WriteExceptionLog(GXW3LogCategory.GXW3LogCategoryError, ex);
                 SystemMonitorMessage.Instance.ShowMessage(ex);

@@ -394,7 +394,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                         }
                     }
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     // Do nothing.
                 }
@@ -926,7 +926,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 // SelectBaseUnitView applies the plain style for unequipped bases.
                 SelectBaseUnitView(selBaseIndex, true);
             }
-            catch (Exception moveEx)
+            catch (System.Exception moveEx)
             {
                 SystemMonitorMessage.Instance.ShowMessage(moveEx);
             }
@@ -952,7 +952,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     SelectBaseUnitView(selBaseIndex, false);
                 }
             }
-            catch (Exception leaveEx)
+            catch (System.Exception leaveEx)
             {
                 SystemMonitorMessage.Instance.ShowMessage(leaveEx);
             }
@@ -973,7 +973,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     BaseClick(selBaseIndex);
                 }
             }
-            catch (Exception clickEx)
+            catch (System.Exception clickEx)
             {
                 SystemMonitorMessage.Instance.ShowMessage(clickEx);
             }
@@ -998,7 +998,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     BaseMouseDown(selBaseIndex);
                 }
             }
-            catch (Exception clickEx)
+            catch (System.Exception clickEx)
             {
                 SystemMonitorMessage.Instance.ShowMessage(clickEx);
             }
@@ -1017,7 +1017,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     BaseMouseUp(selBaseIndex);
                 }
             }
-            catch (Exception clickEx)
+            catch (System.Exception clickEx)
             {
                 SystemMonitorMessage.Instance.ShowMessage(clickEx);
             }
@@ -1041,7 +1041,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     SelectBaseUnitView(selBaseIndex, true);
                 }
             }
-            catch (Exception moveEx)
+            catch (System.Exception moveEx)
             {
                 SystemMonitorMessage.Instance.ShowMessage(moveEx);
             }

@@ -1860,7 +1860,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 // Cell (1, 1) assumes at least one data row and one visible column.
                 gridControl1.CurrentCell.MoveTo(1, 1);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 SystemMonitorMessage.Instance.ShowMessage(ex);
             }
@@ -1872,7 +1872,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             {
                 CreateCSVFile();
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 SystemMonitorMessage.Instance.ShowMessage(ex);
             }
@@ -1907,7 +1907,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     // 今回Unicodecを採用
                     sw = new StreamWriter(path, false, Encoding.GetEncoding("unicode"));
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     // ユーザが参照したディレクトリにアクセスできない場合、アクセス権を持つフォルダを選択するように促す
                     SystemMonitorMessage.Instance.ShowMessage(GXW3StringID.CSVM_IDS_UI3000006);
@@ -1971,7 +1971,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 this.DialogResult = DialogResult.Cancel;
                 this.Close();
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 SystemMonitorMessage.Instance.ShowMessage(ex);
             }
@@ -2024,7 +2024,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 
                 _iAfterCurrentRow = iCurrentRowIndex;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 SystemMonitorMessage.Instance.ShowMessage(ex);
             }
@@ -2049,7 +2049,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             {
                 m_systemMonitorCtl.UnitInfoListDlgClose();
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 SystemMonitorMessage.Instance.ShowMessage(ex);
             }

@@ -24,9 +24,9 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor
 
     /// <summary>
     /// One base unit of the system monitor's reading (the fields as 074's copy of the same record
-    /// names them).
+    /// names them). The records are classes: 308 tests them against null and builds dummy bases.
     /// </summary>
-    public struct STBASEDETAIL
+    public class STBASEDETAIL
     {
         public string szBaseName;
         public bool bBaseEquip;
@@ -39,19 +39,54 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor
         public ushort usBaseErrorUnit;
         /// <summary>The number of CPU units on the base.</summary>
         public ushort usCpuCnt;
-        public STPOWERINFO stPowerInfo;
-        public STCPUSLOTDETAIL stCpuSlotDetail;
+        public STPOWERINFO stPowerInfo = new STPOWERINFO();
+        public STCPUSLOTDETAIL stCpuSlotDetail = new STCPUSLOTDETAIL();
         public System.Collections.Generic.List<STIOSLOTDETAIL> IoSlotDetailArray;
+
+        /// <summary>Power supplies on the base (up to two) and the second one (308 shows both).</summary>
+        public ushort usPowerCnt;
+        public STPOWERINFO stPower2Info = new STPOWERINFO();
+        /// <summary>The base's size series (308 compares it with UNIT_TYPE sizes).</summary>
+        public ushort usBaseSeries6;
+        /// <summary>Branch unit, extension unit and end cover: present, their slot and kind (308 draws them).</summary>
+        public bool bBranchUnit;
+        public ushort wBranchSlot;
+        public long lBranchInfo;
+        public bool bExtUnit;
+        public ushort wExtUnitSlot;
+        public bool bEndCover;
+        public ushort wEndCoverSlot;
+        public long lEndCoverInfo;
+
+        /// <summary>A copy whose CPU slot, power supplies and slot list are copies too (308's duplex view edits it).</summary>
+        public STBASEDETAIL Clone()
+        {
+            STBASEDETAIL copy = (STBASEDETAIL)MemberwiseClone();
+            copy.stPowerInfo = stPowerInfo == null ? null : (STPOWERINFO)stPowerInfo.Copy();
+            copy.stPower2Info = stPower2Info == null ? null : (STPOWERINFO)stPower2Info.Copy();
+            copy.stCpuSlotDetail = stCpuSlotDetail == null ? null : (STCPUSLOTDETAIL)stCpuSlotDetail.Copy();
+            copy.IoSlotDetailArray = IoSlotDetailArray == null ? null : IoSlotDetailArray.ConvertAll(slot => slot == null ? null : (STIOSLOTDETAIL)slot.Copy());
+            return copy;
+        }
     }
 
     /// <summary>The power supply of a base.</summary>
-    public struct STPOWERINFO
+    public class STPOWERINFO
     {
         public string szPowerName;
+        /// <summary>Mounted, its codes, series, error and manufacture information (308 shows them).</summary>
+        public bool bPower;
+        public ushort wUnitCode;
+        public ushort wExUnitCode;
+        public ushort wUnitSeries;
+        public ushort wUnitErr;
+        public string manufactureInformation;
+
+        internal object Copy() { return MemberwiseClone(); }
     }
 
     /// <summary>The CPU slot of a base.</summary>
-    public struct STCPUSLOTDETAIL
+    public class STCPUSLOTDETAIL
     {
         public string szUnitName;
         public long lIONo;
@@ -68,10 +103,19 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor
         public System.Collections.Generic.List<STIEGATEWAY> IEGatewayList;
         public System.Collections.Generic.List<STIPADDRESS> IPAddressList;
         public System.Collections.Generic.List<STEXSRAM> exSramList;
+        /// <summary>Extended unit code, firmware version and synchronisation state (308 shows them).</summary>
+        public ushort wExUnitCode;
+        public string szFirmwareVersion;
+        public bool bSynchronizationFlg;
+        public ushort wSynchronization;
+        /// <summary>The CPU's I/O points (308's FXV list shows them).</summary>
+        public long lPoint;
+
+        internal object Copy() { return MemberwiseClone(); }
     }
 
     /// <summary>An I/O slot of a base.</summary>
-    public struct STIOSLOTDETAIL
+    public class STIOSLOTDETAIL
     {
         public ushort usManagementCpu;
         public string szUnitName;
@@ -97,6 +141,15 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor
         public System.Collections.Generic.List<STIEGATEWAY> IEGatewayList;
         public System.Collections.Generic.List<STIPADDRESS> IPAddressList;
         public System.Collections.Generic.List<STEXSRAM> exSramList;
+        /// <summary>Extended unit code, firmware version and synchronisation state (308 shows them).</summary>
+        public ushort wExUnitCode;
+        public string szFirmwareVersion;
+        public bool bSynchronizationFlg;
+        public ushort wSynchronization;
+        /// <summary>Whether the unit supports unit diagnostics (308 sets it from the support table).</summary>
+        public bool bUnitDiagnosticsFlg;
+
+        internal object Copy() { return MemberwiseClone(); }
     }
 
     /// <summary>

@@ -10,11 +10,15 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor
         public ushort wStationNo;
     }
 
-    /// <summary>An IP address a unit of the system monitor's reading reports: IPv4 as its four bytes, lowest first.</summary>
+    /// <summary>An IP address a unit of the system monitor's reading reports: IPv4 as its four bytes, lowest first, or IPv6.</summary>
     public class STIPADDRESS
     {
         public bool bIPv4;
         public System.Collections.Generic.List<byte> byIPv4 = new System.Collections.Generic.List<byte>();
+        /// <summary>IPv6 as its eight words, lowest first, and whether the address may be changed online.</summary>
+        public bool bIPv6;
+        public ushort[] wIPv6 = new ushort[8];
+        public bool bIpAddressChangeFunFlg;
     }
 
     /// <summary>An extended SRAM cassette in a CPU or I/O slot (308's unit information list shows it).</summary>
