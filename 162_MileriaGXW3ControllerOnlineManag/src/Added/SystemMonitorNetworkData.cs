@@ -29,4 +29,13 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor
         public string szFirmwareVersion;
         public string szManufactureInformation;
     }
+
+    /// <summary>A unit's network port, 1-based (SystemMonitorControl.GetItemDataIPAddress takes it as "port", index port - 1).</summary>
+    public enum STNETWORKNO
+    {
+        NETWORK_1 = 1,
+        NETWORK_2 = 2,
+        NETWORK_3 = 3,
+        NETWORK_4 = 4
+    }
 }
