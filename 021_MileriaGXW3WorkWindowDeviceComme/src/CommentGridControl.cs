@@ -187,7 +187,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor {
 
                         m_usedDeviceDic.Clear();
                         if (VisibleStatus.All != value) {
-                            System.Collections.Generic.List<ulong> useDevList = m_dataAdapter.GenerateUsedDeviceList(m_deviceInfo.Device.CodeSet);
+                            System.Collections.Generic.HashSet<ulong> useDevList = m_dataAdapter.GenerateUsedDeviceList(m_deviceInfo.Device.CodeSet);
                             foreach (ulong useDev in useDevList) {
                                 m_usedDeviceDic.Add(useDev, 0);
                             }
@@ -1019,7 +1019,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor {
 
                 m_usedDeviceDic.Clear();
                 if (VisibleStatus.All != this.VisibleDeviceStatus) {
-                    System.Collections.Generic.List<ulong> useDevList = m_dataAdapter.GenerateUsedDeviceList(m_deviceInfo.Device.CodeSet);
+                    System.Collections.Generic.HashSet<ulong> useDevList = m_dataAdapter.GenerateUsedDeviceList(m_deviceInfo.Device.CodeSet);
                     foreach (ulong useDev in useDevList) {
                         m_usedDeviceDic.Add(useDev, 0);
                     }

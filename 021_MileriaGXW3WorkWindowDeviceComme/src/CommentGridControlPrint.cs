@@ -105,7 +105,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
             // is warned that lines were cut off.
             if (_DEVC_LIMIT_LINE_NUMBER < m_devices.Count)
             {
-                m_gxw3PrintDocument.SkipPrintMessageInfo.enumEventType = PRINT_EVENT_TYPE.PREVIEW_PARTTERN;
+                m_gxw3PrintDocument.SkipPrintMessageInfo.enumEventType = PRINT_EVENT_TYPE.PRINT_LIMIT_ACCESS;
             }
         }
         #endregion

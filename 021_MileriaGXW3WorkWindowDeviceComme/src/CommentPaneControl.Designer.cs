@@ -183,7 +183,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
 			// grid
 			// 
 			resources.ApplyResources(this.grid, "grid");
-			this.grid.ShowContextMenuEventHandler += new System.EventHandler<Mileria.GXW3.WorkWindow.Device.Comment.Editor.ContextMenuEventArgs>(this.grid_ShowCommentContextMenu);
+			this.grid.ShowContextMenuEventHandler += new System.EventHandler<ContextMenuEventArgs>(this.grid_ShowCommentContextMenu);
 			// 
 			// $this
 			// 

@@ -86,9 +86,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
                 // 共通設定オプション
                 IOptionFolder optionFolder = root.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.OptionFolder) as IOptionFolder;
                 m_commonOptionIF = optionFolder.FindChild("Common") as IOption;
-                // Unlike the other slots, this one is created with Types.Element instead of
-                // NoBubbling.
-                ISlot slotCommonOption = m_signalHandler.CreateSlot(OnUpdateAutoIME, Events.Init | Events.Change, Mileria.GXW3.Entity.Managed.Framework.Types.Element);
+                ISlot slotCommonOption = m_signalHandler.CreateSlot(OnUpdateAutoIME, Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
                 m_slotCommonOptionId = m_commonOptionIF.Connect(slotCommonOption);
 
                 ConnectZoomInfo();
@@ -276,7 +274,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
         // システム日本語入力を自動でオンにする** を取得する
         public bool GetAutoIME()
         {
-            return m_commonOptionIF.get_BoolValue("AutoIME");
+            return m_commonOptionIF["AutoIME"];
         }
         #endregion
 
@@ -396,7 +394,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
                 }
             }
 
-            return m_deviceCommentIF.GetRegisterdCommentDeviceCount(device.CodeSet, cmtNoList, ref count);
+            return m_deviceCommentIF.GetRegisterdCommentDeviceCount(device.CodeSet, cmtNoList, out count);
         }
 
         public bool GetRegisterdIndex(DeviceSet device, out int index)
@@ -438,7 +436,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
 
             // The false flag here and the true flag in GetIncompleteList are the only difference
             // between the two lists.
-            return m_deviceCommentIF.GetRegisterdCommentDeviceList(device.CodeSet, cmtNoList, false, offset, limit, ref noSetList);
+            return m_deviceCommentIF.GetRegisterdCommentDeviceList(device.CodeSet, cmtNoList, false, offset, limit, out noSetList);
         }
 
         public bool GetIncompleteList(DeviceSet device, out List<DeviceNoSet> noSetList)
@@ -462,7 +460,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
                 }
             }
 
-            return m_deviceCommentIF.GetRegisterdCommentDeviceList(device.CodeSet, cmtNoList, true, 0, 0, ref noSetList);
+            return m_deviceCommentIF.GetRegisterdCommentDeviceList(device.CodeSet, cmtNoList, true, 0, 0, out noSetList);
 
         }
 
@@ -488,7 +486,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
                 }
             }
 
-            return m_deviceCommentIF.GetAllIncompleteCommentDeviceList(cmtNoList, ref okCmtNoListMap);
+            return m_deviceCommentIF.GetAllIncompleteCommentDeviceList(cmtNoList, out okCmtNoListMap);
         }
 
         // 指定した単ポートのデバイスコメントを消去する
@@ -1181,7 +1179,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
             // ビット位置の0開始インデックスを取得
             try
             {
-                bitNo = m_deviceAnalyzer.GetSpecifiedNo(deviceString);
+                bitNo = (byte)m_deviceAnalyzer.GetSpecifiedNo(deviceString);
                 // 1開始のビット番号に変換
                 bitNo += 1;
             }

@@ -257,7 +257,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
             // カラーフォント情報を取得し、新しいフォント情報に置き換えて保存する
             ColorFontData fontData = new ColorFontData();
             IColorFontInfo color = GetElementIF("User", Mileria.GXW3.Entity.Managed.Base.User.Types.ColorFontInfo) as IColorFontInfo;
-            bool bRet = color.GetColorFontData(Color_Font_Data_ID, ref fontData);
+            bool bRet = color.GetColorFontData(Color_Font_Data_ID, out fontData);
             if (bRet)
             {
                 fontData.font.lfHeight = logFont.lfHeight;
@@ -412,7 +412,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
             if (deviceList.Count == 1)
             {
                 // The current process id is stored in the format.
-                cf = new CClipboardFormat(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.DeviceComment, DataType.ToPartsSelection, (uint)System.Diagnostics.Process.GetCurrentProcess().Id);
+                cf = new CClipboardFormat(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.DeviceComment, Mileria.GXW3.Utility.Managed.ClipboardFormat.DataType.ToPartsSelection, (uint)System.Diagnostics.Process.GetCurrentProcess().Id);
                 foreach (string deviceString in deviceList)
                 {
                     CClipboardElementId elementId = new CClipboardElementId();

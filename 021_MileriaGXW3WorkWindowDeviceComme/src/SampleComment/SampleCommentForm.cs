@@ -148,7 +148,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor.SampleComment
             {
                 IntelliComment.Checked = false;
                 IntelliComment.Enabled = false;
-                MessageBox.Show(m_dataAdapter.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_COMMENT_UTILITY_NO_VALID_INTELLI), m_dataAdapter.GetString(StringID.IDS_COMMON_APPNAME), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(m_dataAdapter.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_COMMENT_UTILITY_NO_VALID_INTELLI), m_dataAdapter.GetString(Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -272,8 +272,8 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor.SampleComment
             }
             this.UnitType.Text = dataAdapter.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_SAMPLE_COMMENT_UNITTYPE);
             this.Description.Text = dataAdapter.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_SAMPLE_COMMENT_DESCRIPTION);
-            this.OK.Text = dataAdapter.GetString(StringID.IDS_COMMON_BUTTON_OK);
-            this.Cancel.Text = dataAdapter.GetString(StringID.IDS_COMMON_BUTTON_CANCEL);
+            this.OK.Text = dataAdapter.GetString(Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_BUTTON_OK);
+            this.Cancel.Text = dataAdapter.GetString(Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_BUTTON_CANCEL);
             this.Guidance.Text = dataAdapter.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_PRINT_TAB_COMMENT_SAMPLE_COMMENT_MESSAGE_GUIDANCE);
             return true;
         }
@@ -334,7 +334,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor.SampleComment
         private void OK_Click(object sender, EventArgs e)
         {
             // No is the default button. The dialog closes with OK only on Yes.
-            if (DialogResult.Yes == MessageBox.Show(m_dataAdapter.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_SAMPLE_COMMENT_MESSAGE), m_dataAdapter.GetString(StringID.IDS_COMMON_APPNAME), MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2))
+            if (DialogResult.Yes == MessageBox.Show(m_dataAdapter.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_SAMPLE_COMMENT_MESSAGE), m_dataAdapter.GetString(Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME), MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2))
             {
                 DialogResult = DialogResult.OK;
                 Close();

@@ -16,7 +16,7 @@ namespace Syncfusion.Windows.Forms
     public enum GridVisualStyles { SystemTheme, Office2007Blue, Office2007Silver, Office2007Black, Office2010Blue, Metro, Office2003 }
 
     /// <summary>Scrollable control base; the static flag is a process-wide setting.</summary>
-    public class ScrollControl : Control
+    public partial class ScrollControl : Control
     {
         public static bool DiscardPaintMessagesAfterBeginUpdate { get; set; }
 
@@ -44,7 +44,7 @@ namespace Syncfusion.Windows.Forms.Grid
     [Flags] public enum GridControllerOptions { None = 0, ClickCells = 1, DragColumnHeader = 2, ResizeCells = 4, SelectCells = 8, OleDataSource = 16, OleDropTarget = 32, All = 63, DragSelectRowOrColumn = 64, ExcelLikeSelection = 128 }
     public enum GridBorderStyle { None, Solid, Dotted, Dashed, FixedDottedSkipFirstRowColumn, SolidTriple, GrayDash, ThickInset, DoubleSolid }
     public enum GridDirectionType { None, Right, Left, Up, Down }
-    public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SerializeIntoCode, SerializeIntoResource, Disabled }
+    public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SerializeIntoCode, SerializeIntoResource, Disabled, IncludeValues }
     public enum GridShowCurrentCellBorder { AlwaysVisible, HideAlways, GrayWhenLostFocus, WindowsDefault, WhenGridActive }
     public enum GridResizeCellsBehavior { None, ResizeSingle, OutlineHeaders, InsideGrid }
     public enum GridScrollbarMode { Disabled, Enabled, Automatic, Shared }
@@ -190,7 +190,7 @@ namespace Syncfusion.Windows.Forms.Grid
             long key = ((long)row << 32) | (uint)col;
             if (!m_cells.TryGetValue(key, out GridStyleInfo style))
             {
-                style = new GridStyleInfo();
+                style = new GridStyleInfo { CellIdentity = new GridStyleInfoIdentity(row, col) };
                 m_cells[key] = style;
             }
             return style;
@@ -497,7 +497,7 @@ namespace Syncfusion.Windows.Forms.Grid
                 {
                     var args = new GridCutPasteEventArgs();
                     ClipboardCanCopy?.Invoke(this, args);
-                    if (!args.Handled && ClipboardCanCopy == null) CutPaste.Copy();
+                    if (!args.Handled && ClipboardCanCopy == null && Model.RaiseClipboardCanCopy(args)) CutPaste.Copy();
                     e.Handled = true;
                 }
                 else

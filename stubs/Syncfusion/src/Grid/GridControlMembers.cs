@@ -165,7 +165,7 @@ namespace Syncfusion.Windows.Forms.Grid
         Graphics Graphics { get; }
     }
 
-    public class GridModelOptions
+    public partial class GridModelOptions
     {
         private readonly GridModel m_model;
         internal GridModelOptions(GridModel model) { m_model = model; }
@@ -218,7 +218,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public bool ScrollInView { get; set; }
     }
 
-    public static class GridUtil
+    public static partial class GridUtil
     {
         public static Rectangle CenterInRect(Rectangle rect, Size size) =>
             new Rectangle(rect.X + (rect.Width - size.Width) / 2, rect.Y + (rect.Height - size.Height) / 2, size.Width, size.Height);

@@ -167,8 +167,8 @@ namespace Syncfusion.Windows.Forms.Grid
         }
 
         public IDataObject DataObject { get; }
-        public int RowIndex { get; }
-        public int ColIndex { get; }
+        public int RowIndex { get; set; }
+        public int ColIndex { get; set; }
         public bool Result { get; set; }
         public bool Handled { get; set; }
     }
@@ -241,8 +241,8 @@ namespace Syncfusion.Windows.Forms.Grid
 
     public partial class GridControl
     {
-        /// <summary>The first column shown (the stand-in grid does not scroll sideways).</summary>
-        public int LeftColIndex => 1;
+        /// <summary>The first column shown (kept; the stand-in grid does not scroll sideways).</summary>
+        public int LeftColIndex { get; set; } = 1;
 
         public bool PointToRowCol(Point pt, out int rowIndex, out int colIndex, int allowOutside)
         {
