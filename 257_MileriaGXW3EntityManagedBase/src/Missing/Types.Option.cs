@@ -19,6 +19,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option
         public static uint LadderOption = 0x0220a00a;
 
         public static uint FbdOption = 0x0220a00c;
+
+        /// <summary>The device comment editor's option (the option folder's "DeviceComment" child).</summary>
+        public static uint DeviceCommentOption = 0x0220a00e;
     }
 }
 

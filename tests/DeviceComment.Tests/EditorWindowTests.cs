@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Mileria.GXW3.Entity.Managed;
+using Mileria.GXW3.Utility.Managed.ClipboardFormat;
+using Mileria.GXW3.WorkWindow.Device.Comment.Plugin;
+using Xunit;
+using OptionTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types;
+using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
+
+namespace DeviceComment.Tests
+{
+    public class EditorWindowTests
+    {
+        // The Window menu's device comment editor opens on the project's device comment data, and
+        // the adapter it edits through puts a copied device on the clipboard as the common record.
+        [Fact]
+        public void EditorWindowOpensOnTheProjectsDeviceComment()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            using (var provider = new EntityProvider())
+            {
+                // The user settings root the suite's start creates, and a project with device comments,
+                // their multi-comment setting and the option folder's common and device comment options.
+                var user = provider.CreateRoot("", dir, "User");
+                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.ColorFontInfo, "ColorFontInfo", user);
+                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.CultureInfo, "CultureInfo", user);
+                var project = provider.CreateRoot("", dir, "Project");
+                provider.CreateElement(ProjectTypes.MultiCommentSetting, "MultiCommentSetting", project);
+                var options = provider.CreateElement(OptionTypes.OptionFolder, "Option", project);
+                provider.CreateElement(OptionTypes.CommonOption, "Common", options);
+                provider.CreateElement(OptionTypes.DeviceCommentOption, "DeviceComment", options);
+                var comment = provider.CreateElement(ProjectTypes.DeviceComment, "COMMENT", project);
+                using (var window = new DeviceCommentEditorProxy())
+                {
+                    window.Show();
+                    Application.DoEvents();
+                    // DEVICE_COMMENT_HOLD keeps the window up that many seconds (for a screenshot).
+                    int hold;
+                    if (int.TryParse(Environment.GetEnvironmentVariable("DEVICE_COMMENT_HOLD"), out hold))
+                    {
+                        var until = DateTime.Now.AddSeconds(hold);
+                        while (DateTime.Now < until)
+                        {
+                            Application.DoEvents();
+                            System.Threading.Thread.Sleep(50);
+                        }
+                    }
+                    // A single device copied goes on the clipboard data as the common record (its
+                    // header and the device's element id record); several devices put nothing.
+                    var adapter = new Mileria.GXW3.WorkWindow.Device.Comment.Editor.DataAdapter(comment.Id);
+                    var one = new DataObject();
+                    adapter.CreateCommonClipboardFormat(new System.Collections.Generic.List<string> { "D100" }, one);
+                    var bytes = ((MemoryStream)one.GetData(DataTypeName.Base)).ToArray();
+                    Assert.Equal(ProjectTypes.DeviceComment, BitConverter.ToUInt32(bytes, 8));
+                    Assert.Equal(1u, BitConverter.ToUInt32(bytes, 16));
+                    Assert.Contains("D100", System.Text.Encoding.Unicode.GetString(bytes, 20, bytes.Length - 20));
+                    var two = new DataObject();
+                    adapter.CreateCommonClipboardFormat(new System.Collections.Generic.List<string> { "D100", "D101" }, two);
+                    Assert.False(two.GetDataPresent(DataTypeName.Base));
+                    adapter.Dispose();
+                }
+            }
+        }
+    }
+}
