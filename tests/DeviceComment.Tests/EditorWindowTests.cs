@@ -47,6 +47,16 @@ namespace DeviceComment.Tests
                             System.Threading.Thread.Sleep(50);
                         }
                     }
+                    // DEVICE_COMMENT_SHOT names a PNG file the window is drawn into (for a screenshot).
+                    string shot = Environment.GetEnvironmentVariable("DEVICE_COMMENT_SHOT");
+                    if (!string.IsNullOrEmpty(shot))
+                    {
+                        using (var bmp = new System.Drawing.Bitmap(window.Width, window.Height))
+                        {
+                            window.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height));
+                            bmp.Save(shot, System.Drawing.Imaging.ImageFormat.Png);
+                        }
+                    }
                     // A single device copied goes on the clipboard data as the common record (its
                     // header and the device's element id record); several devices put nothing.
                     var adapter = new Mileria.GXW3.WorkWindow.Device.Comment.Editor.DataAdapter(comment.Id);
