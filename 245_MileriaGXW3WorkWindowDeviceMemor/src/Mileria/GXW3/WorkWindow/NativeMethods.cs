@@ -9,7 +9,7 @@ namespace Mileria.GXW3.WorkWindow
     /// composition string, where the composition window sits, cancelling it) and the messages sent
     /// to the grids and combo boxes.
     /// </summary>
-    internal static partial class NativeMethods
+    internal static class NativeMethods
     {
         internal const int WM_SETFOCUS = 0x0007;
         internal const int WM_KEYDOWN = 0x0100;
