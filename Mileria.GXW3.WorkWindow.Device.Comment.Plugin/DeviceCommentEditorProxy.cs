@@ -1,7 +1,7 @@
 // The device comment editor's plug-in window (the first commit holds its editor control, part 021,
 // but no window that hosts it): the suite's main window opens it through DialogProvider from
 // ChildFrame.config. It edits the open project's first device comment data; with no project (or no
-// device comment data) open, the frame stays empty.
+// device comment data) open, or when the editor can't start, the frame stays empty.
 using System.Windows.Forms;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
@@ -21,7 +21,6 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Plugin
             Text = "DeviceComment";
             ClientSize = new System.Drawing.Size(900, 560);
             m_Control.Dock = DockStyle.Fill;
-            Controls.Add(m_Control);
 
             IElement deviceComment = null;
             using (EntityProvider provider = new EntityProvider())
@@ -36,6 +35,11 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Plugin
             {
                 m_DataAdapter = new DataAdapter(deviceComment.Id);
                 Initialized = m_Control.InitializeEditor(m_DataAdapter);
+            }
+            // An editor that can't start (no grid font in the user's colour/font settings) is not shown.
+            if (Initialized)
+            {
+                Controls.Add(m_Control);
             }
         }
 
