@@ -39,11 +39,6 @@ namespace Syncfusion.Windows.Forms.Grid
         public int RowCount => Grid == null ? 0 : Grid.RowCount;
     }
 
-    public partial class GridCellModelBase
-    {
-        public virtual string GetFormattedOrActiveTextAt(int rowIndex, int colIndex, GridStyleInfo style) => style.Text ?? string.Empty;
-    }
-
     public partial class GridCellRendererBase
     {
         /// <summary>The client rectangle of the cell in the current view.</summary>
