@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms.DataVisualization.Charting;
-using MELSEC;
-using MELSEC.GX_Works3.PlugIn;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 

@@ -1,5 +1,4 @@
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.WorkDataXFR;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using System;

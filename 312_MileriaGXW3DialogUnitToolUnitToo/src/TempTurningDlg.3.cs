@@ -9,13 +9,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
     using System.Text;
     using System.Windows.Forms;
     using System.Windows.Forms.DataVisualization.Charting;
-    using Mileria.GXW3.Dialog.UnitTool.ControlLanguage.Managed.UTControl;
-    using Mileria.GXW3.Dialog.UnitTool.ControlLanguage.Managed.UTControl.Proxy;
-    using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.UTMicrogradeInternal;
     using Mileria.GXW3.Standard.Managed.Globalization;
-    using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurning.Proxy;
     using C1.Win.C1FlexGrid;
-    using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UTMicrogradeInternal.Proxy;
     using Mileria.GXW3.Resource.StringTable.Managed;
 
     /// <summary>

@@ -5,16 +5,12 @@ using System.Linq;
 using System.Windows.Forms;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Dialog.Common.Managed;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms.DataVisualization.Charting;
-using Mileria.GXW3.ProfileAccessor.Mcd;
-using UnitToolCommonOperationController.Proxy;
 using Mileria.GXW3.Resource.Common;
-using UnitToolCommonOperationController;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurning
 {

@@ -4,14 +4,8 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Dialog.Common.Managed;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurning;
-using Mileria.GXW3.UnitToolOperation.UnitToolCommon.UnitToolCommonOperationControll.Managed.UnitToolRegisterWriterControll;
-using Mileria.GXW3.UnitToolOperation.UnitToolCommon.UnitToolCommonOperationControll.Proxy.UnitToolRegisterWriterControll;
-using Mileria.GXW3.UnitToolOperation.UnitToolCommon.UnitToolCommonOperationControll.Proxy.UnitToolMonitoring;
-using Mileria.GXW3.UnitToolOperation.UnitToolCommon.UnitToolCommonOperationControll.Managed.UnitToolMonitoring;
 
-using Mileria.GXW3.UnitToolOperation.UnitToolCommon.ProfileAccessControlImp.Managed;
 using System.IO;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurning

@@ -2,16 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using System.ServiceModel;
-using System.ServiceProcess;
-using ProfileAccessor;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using TempTurning.ChartControl;
-using TempTurningCommonLib;
 using System.Windows.Forms.DataVisualization.Charting;
-using IUnitToolCommonOperationController;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurning
 {

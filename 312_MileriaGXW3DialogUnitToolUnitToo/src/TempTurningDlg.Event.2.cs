@@ -5,17 +5,12 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
-using ProcMemoryProfileAccessor;
 using System.Linq;
 
 
 using Mileria.GXW3.Standard.Managed.Globalization;
 
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.IUnitToolCommonOperationController;
-using Mileria.GXW3.IUnitToolCommonOperationController.Proxy;
-using Mileria.GXW3.CommonData;
-using Mileria.GXW3.CommonData.Managed;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurning {
 #pragma warning disable 1591

@@ -240,7 +240,6 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 
         #region コントロール
 
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.MenuStrip m_menuStrip_MainMenu;
         private System.Windows.Forms.ToolStripMenuItem MenuItem_File;
         private System.Windows.Forms.ToolStripMenuItem MenuItem_Open;
