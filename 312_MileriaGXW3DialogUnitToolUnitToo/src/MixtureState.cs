@@ -124,7 +124,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				CHList_BackUp = new int[1];
 				
 				m_tempMeasure.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_tempMeasure.szParamName = tbl.GetString(StringTable.PM_02_002001);
+				m_tempMeasure.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002001);
 				m_tempMeasure.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_tempMeasure.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_tempMeasure.dAddress = 402;
@@ -140,7 +140,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_tempMeasure.szVariableName = "tempMeasure";
 
 				m_targetVal.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_targetVal.szParamName = tbl.GetString(StringTable.PM_02_002002);
+				m_targetVal.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002002);
 				m_targetVal.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_targetVal.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_targetVal.dAddress = 430;
@@ -154,7 +154,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_targetVal.szVariableName = "targetVal";
 
 				m_targetvalMonitor.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_targetvalMonitor.szParamName = tbl.GetString(StringTable.PM_02_002003);
+				m_targetvalMonitor.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002003);
 				m_targetvalMonitor.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_targetvalMonitor.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_targetvalMonitor.dAddress = 406;
@@ -168,7 +168,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_targetvalMonitor.szVariableName = "targetvalMonitor";
 
 				m_IntegrationTime.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_IntegrationTime.szParamName = tbl.GetString(StringTable.PM_02_002004);
+				m_IntegrationTime.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002004);
 				m_IntegrationTime.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_UNSIGNED;
 				m_IntegrationTime.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_IntegrationTime.dAddress = 432;
@@ -182,7 +182,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_IntegrationTime.szVariableName = "IntegrationTime";
 
 				m_DerivativeTime.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_DerivativeTime.szParamName = tbl.GetString(StringTable.PM_02_002005);
+				m_DerivativeTime.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002005);
 				m_DerivativeTime.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_UNSIGNED;
 				m_DerivativeTime.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_DerivativeTime.dAddress = 433;
@@ -196,7 +196,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_DerivativeTime.szVariableName = "DerivativeTime";
 
 				m_AdjustSensitivity.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_AdjustSensitivity.szParamName = tbl.GetString(StringTable.PM_02_002006);
+				m_AdjustSensitivity.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002006);
 				m_AdjustSensitivity.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_AdjustSensitivity.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_AdjustSensitivity.dAddress = 516;
@@ -212,7 +212,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_AdjustSensitivity.szVariableName = "AdjustSensitivity";
 
 				m_ControlledParameter.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_ControlledParameter.szParamName = tbl.GetString(StringTable.PM_02_002032);
+				m_ControlledParameter.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002032);
 				m_ControlledParameter.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_UNSIGNED;
 				m_ControlledParameter.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_ControlledParameter.dAddress = 505;
@@ -221,16 +221,16 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_ControlledParameter.access = ENUM_DATA_ACCESS.DATA_ACCESS_RW;
 				// Add assumes Dictionary_ComboVal is non-null on a new instance. Entries that
 				// should show a numeric value set it to null instead.
-				m_ControlledParameter.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001001));
-				m_ControlledParameter.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001002));
-				m_ControlledParameter.Dictionary_ComboVal.Add(2, tbl.GetString(StringTable.PM_01_001003));
+				m_ControlledParameter.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001001));
+				m_ControlledParameter.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001002));
+				m_ControlledParameter.Dictionary_ComboVal.Add(2, tbl.GetString(GXW3StringID.ID_COMMON_2001003));
 				m_ControlledParameter.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_ControlledParameter.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_MONITOR;
 				m_ControlledParameter.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_ControlledParameter.szVariableName = "ControlledParameter";
 
 				m_TempCompileFlag.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_TempCompileFlag.szParamName = tbl.GetString(StringTable.PM_02_002007);
+				m_TempCompileFlag.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002007);
 				// Read as separate bits of word 43. The 0/1 entries label each bit state.
 				m_TempCompileFlag.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SEPALATE_BIT;
 				m_TempCompileFlag.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
@@ -238,15 +238,15 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_TempCompileFlag.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_TempCompileFlag.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_TempCompileFlag.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_TempCompileFlag.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_TempCompileFlag.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_TempCompileFlag.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_TempCompileFlag.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_TempCompileFlag.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_TempCompileFlag.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_TempCompileFlag.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_TempCompileFlag.szVariableName = "TempCompileFlag";
 
 				m_ProportionalBand.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_ProportionalBand.szParamName = tbl.GetString(StringTable.PM_02_002026);
+				m_ProportionalBand.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002026);
 				m_ProportionalBand.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_UNSIGNED;
 				m_ProportionalBand.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				// Same address as HeatProportionalBand. The two never collide because they are
@@ -262,7 +262,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_ProportionalBand.szVariableName = "ProportionalBand";
 
 				m_HeatProportionalBand.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_HeatProportionalBand.szParamName = tbl.GetString(StringTable.PM_02_002065);
+				m_HeatProportionalBand.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002065);
 				m_HeatProportionalBand.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_UNSIGNED;
 				m_HeatProportionalBand.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				// Heat band reuses the single-output band address 431; the cool band has its own
@@ -278,7 +278,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_HeatProportionalBand.szVariableName = "HeatProportionalBand";
 
 				m_CoolProportionalBand.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_CoolProportionalBand.szParamName = tbl.GetString(StringTable.PM_02_002066);
+				m_CoolProportionalBand.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002066);
 				m_CoolProportionalBand.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_UNSIGNED;
 				m_CoolProportionalBand.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				// The cool-side band has its own word, whereas the heat side shares 431 with the
@@ -294,7 +294,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_CoolProportionalBand.szVariableName = "CoolProportionalBand";
 
 				m_OperationAmount.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_OperationAmount.szParamName = tbl.GetString(StringTable.PM_02_002027);
+				m_OperationAmount.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002027);
 				m_OperationAmount.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_OperationAmount.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				// Shared with HeatOperationAmount. The channel lists keep the two apart.
@@ -309,7 +309,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_OperationAmount.szVariableName = "OperationAmount";
 
 				m_HeatOperationAmount.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_HeatOperationAmount.szParamName = tbl.GetString(StringTable.PM_02_002067);
+				m_HeatOperationAmount.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002067);
 				m_HeatOperationAmount.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_HeatOperationAmount.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				// Heat output amount reuses address 403; the cool side reads 408.
@@ -324,7 +324,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_HeatOperationAmount.szVariableName = "HeatOperationAmount";
 
 				m_CoolOperationAmount.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_CoolOperationAmount.szParamName = tbl.GetString(StringTable.PM_02_002068);
+				m_CoolOperationAmount.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002068);
 				m_CoolOperationAmount.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_CoolOperationAmount.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_CoolOperationAmount.dAddress = 408;
@@ -338,7 +338,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_CoolOperationAmount.szVariableName = "CoolOperationAmount";
 
 				m_ManOutput.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_ManOutput.szParamName = tbl.GetString(StringTable.PM_02_002028);
+				m_ManOutput.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002028);
 				m_ManOutput.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_ManOutput.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_ManOutput.dAddress = 519;
@@ -352,7 +352,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_ManOutput.szVariableName = "ManOutput";
 
 				m_ManualReset.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_ManualReset.szParamName = tbl.GetString(StringTable.PM_02_002029);
+				m_ManualReset.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002029);
 				m_ManualReset.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_ManualReset.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_ManualReset.dAddress = 517;
@@ -366,7 +366,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_ManualReset.szVariableName = "ManualReset";
 
 				m_ControlCycle.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_ControlCycle.szParamName = tbl.GetString(StringTable.PM_02_002030);
+				m_ControlCycle.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002030);
 				m_ControlCycle.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_ControlCycle.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				// Shared with HeatControlCycle (504). The cool cycle uses 522.
@@ -381,7 +381,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_ControlCycle.szVariableName = "ControlCycle";
 
 				m_HeatControlCycle.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_HeatControlCycle.szParamName = tbl.GetString(StringTable.PM_02_002069);
+				m_HeatControlCycle.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002069);
 				m_HeatControlCycle.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_HeatControlCycle.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_HeatControlCycle.dAddress = 504;
@@ -395,7 +395,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_HeatControlCycle.szVariableName = "HeatControlCycle";
 
 				m_CoolControlCycle.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_CoolControlCycle.szParamName = tbl.GetString(StringTable.PM_02_002070);
+				m_CoolControlCycle.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002070);
 				m_CoolControlCycle.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_CoolControlCycle.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_CoolControlCycle.dAddress = 522;
@@ -409,7 +409,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_CoolControlCycle.szVariableName = "CoolControlCycle";
 
 				m_TransistorFlg.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_TransistorFlg.szParamName = tbl.GetString(StringTable.PM_02_002043);
+				m_TransistorFlg.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002043);
 				// Select-bit entries address one bit inside a word. A whole-number address here
 				// refers to the base bit of word 405.
 				m_TransistorFlg.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SELECT_BIT;
@@ -418,15 +418,15 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_TransistorFlg.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_TransistorFlg.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_TransistorFlg.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_TransistorFlg.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_TransistorFlg.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_TransistorFlg.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_TransistorFlg.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_TransistorFlg.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_TransistorFlg.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_TransistorFlg.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_TransistorFlg.szVariableName = "TransistorFlg";
 
 				m_TransistorOnDelay.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_TransistorOnDelay.szParamName = tbl.GetString(StringTable.PM_02_002044);
+				m_TransistorOnDelay.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002044);
 				m_TransistorOnDelay.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SELECT_BIT;
 				m_TransistorOnDelay.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				// Same word 405 as TransistorFlg, with the fractional part selecting another
@@ -436,15 +436,15 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_TransistorOnDelay.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_TransistorOnDelay.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_TransistorOnDelay.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_TransistorOnDelay.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_TransistorOnDelay.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_TransistorOnDelay.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_TransistorOnDelay.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_TransistorOnDelay.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_TransistorOnDelay.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_TransistorOnDelay.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_TransistorOnDelay.szVariableName = "TransistorOnDelay";
 
 				m_HeatTransistorFlg.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_HeatTransistorFlg.szParamName = tbl.GetString(StringTable.PM_02_002061);
+				m_HeatTransistorFlg.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002061);
 				m_HeatTransistorFlg.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SELECT_BIT;
 				m_HeatTransistorFlg.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				// Heat transistor bits share word 405 with the single-output bits, separated only
@@ -453,30 +453,30 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_HeatTransistorFlg.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_HeatTransistorFlg.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_HeatTransistorFlg.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_HeatTransistorFlg.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_HeatTransistorFlg.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_HeatTransistorFlg.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_HeatTransistorFlg.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_HeatTransistorFlg.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_HeatTransistorFlg.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_HeatTransistorFlg.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_HeatTransistorFlg.szVariableName = "HeatTransistorFlg";
 
 				m_HeatTransistorOnDelay.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_HeatTransistorOnDelay.szParamName = tbl.GetString(StringTable.PM_02_002062);
+				m_HeatTransistorOnDelay.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002062);
 				m_HeatTransistorOnDelay.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SELECT_BIT;
 				m_HeatTransistorOnDelay.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_HeatTransistorOnDelay.dAddress = 405.8;
 				m_HeatTransistorOnDelay.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_HeatTransistorOnDelay.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_HeatTransistorOnDelay.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_HeatTransistorOnDelay.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_HeatTransistorOnDelay.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_HeatTransistorOnDelay.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_HeatTransistorOnDelay.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_HeatTransistorOnDelay.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_HeatTransistorOnDelay.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_HeatTransistorOnDelay.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_HeatTransistorOnDelay.szVariableName = "HeatTransistorOnDelay";
 
 				m_CoolTransistorFlg.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_CoolTransistorFlg.szParamName = tbl.GetString(StringTable.PM_02_002063);
+				m_CoolTransistorFlg.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002063);
 				m_CoolTransistorFlg.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SELECT_BIT;
 				m_CoolTransistorFlg.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				// The cool transistor bits live in word 410, the counterpart of 405 on the heat
@@ -485,30 +485,30 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_CoolTransistorFlg.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_CoolTransistorFlg.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_CoolTransistorFlg.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_CoolTransistorFlg.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_CoolTransistorFlg.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_CoolTransistorFlg.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_CoolTransistorFlg.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_CoolTransistorFlg.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_CoolTransistorFlg.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_CoolTransistorFlg.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_CoolTransistorFlg.szVariableName = "CoolTransistorFlg";
 
 				m_CoolTransistorOnDelay.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_PARAM;
-				m_CoolTransistorOnDelay.szParamName = tbl.GetString(StringTable.PM_02_002064);
+				m_CoolTransistorOnDelay.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002064);
 				m_CoolTransistorOnDelay.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SELECT_BIT;
 				m_CoolTransistorOnDelay.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_CoolTransistorOnDelay.dAddress = 410.8;
 				m_CoolTransistorOnDelay.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_CoolTransistorOnDelay.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_CoolTransistorOnDelay.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_CoolTransistorOnDelay.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_CoolTransistorOnDelay.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_CoolTransistorOnDelay.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_CoolTransistorOnDelay.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_CoolTransistorOnDelay.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_CoolTransistorOnDelay.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_CoolTransistorOnDelay.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_CoolTransistorOnDelay.szVariableName = "CoolTransistorOnDelay";
 
 				m_ATState.category = ENUM_PARAM_GROUP.PARAM_GROUP_INPUT_SIGNAL;
-				m_ATState.szParamName = tbl.GetString(StringTable.PM_03_003008);
+				m_ATState.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2003008);
 				m_ATState.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_BIT;
 				// Input-signal entries use the X device with a bit number, not a U word address.
 				m_ATState.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_X;
@@ -516,30 +516,30 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_ATState.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_ATState.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_ATState.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_ATState.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_ATState.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_ATState.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_ATState.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_ATState.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_ATState.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_ATState.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_ATState.szVariableName = "ATState";
 
 				m_AlarmFlag.category = ENUM_PARAM_GROUP.PARAM_GROUP_INPUT_SIGNAL;
-				m_AlarmFlag.szParamName = tbl.GetString(StringTable.PM_03_003009);
+				m_AlarmFlag.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2003009);
 				m_AlarmFlag.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_BIT;
 				m_AlarmFlag.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_X;
 				m_AlarmFlag.dAddress = 12;
 				m_AlarmFlag.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_AlarmFlag.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_AlarmFlag.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_AlarmFlag.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_AlarmFlag.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_AlarmFlag.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_AlarmFlag.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_AlarmFlag.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_AlarmFlag.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_AlarmFlag.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_AlarmFlag.szVariableName = "AlarmFlag";
 
 				m_UpperLimiter.category = ENUM_PARAM_GROUP.PARAM_GROUP_LIMITOR;
-				m_UpperLimiter.szParamName = tbl.GetString(StringTable.PM_02_002008);
+				m_UpperLimiter.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002008);
 				m_UpperLimiter.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_UpperLimiter.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_UpperLimiter.dAddress = 511;
@@ -553,7 +553,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_UpperLimiter.szVariableName = "UpperLimiter";
 
 				m_LowerLimiter.category = ENUM_PARAM_GROUP.PARAM_GROUP_LIMITOR;
-				m_LowerLimiter.szParamName = tbl.GetString(StringTable.PM_02_002009);
+				m_LowerLimiter.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002009);
 				m_LowerLimiter.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_LowerLimiter.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_LowerLimiter.dAddress = 512;
@@ -567,7 +567,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_LowerLimiter.szVariableName = "LowerLimiter";
 
 				m_SetLimiter_Rise.category = ENUM_PARAM_GROUP.PARAM_GROUP_LIMITOR;
-				m_SetLimiter_Rise.szParamName = tbl.GetString(StringTable.PM_02_002010);
+				m_SetLimiter_Rise.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002010);
 				m_SetLimiter_Rise.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_SetLimiter_Rise.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_SetLimiter_Rise.dAddress = 513;
@@ -581,7 +581,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_SetLimiter_Rise.szVariableName = "SetLimiter_Rise";
 
 				m_SetLimiter_Down.category = ENUM_PARAM_GROUP.PARAM_GROUP_LIMITOR;
-				m_SetLimiter_Down.szParamName = tbl.GetString(StringTable.PM_02_002011);
+				m_SetLimiter_Down.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002011);
 				m_SetLimiter_Down.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_SetLimiter_Down.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_SetLimiter_Down.dAddress = 514;
@@ -595,7 +595,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_SetLimiter_Down.szVariableName = "SetLimiter_Down";
 
 				m_UpperOutputLimiter.category = ENUM_PARAM_GROUP.PARAM_GROUP_LIMITOR;
-				m_UpperOutputLimiter.szParamName = tbl.GetString(StringTable.PM_02_002045);
+				m_UpperOutputLimiter.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002045);
 				m_UpperOutputLimiter.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_UpperOutputLimiter.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_UpperOutputLimiter.dAddress = 508;
@@ -609,7 +609,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_UpperOutputLimiter.szVariableName = "UpperOutputLimiter";
 
 				m_LowerOutputLimiter.category = ENUM_PARAM_GROUP.PARAM_GROUP_LIMITOR;
-				m_LowerOutputLimiter.szParamName = tbl.GetString(StringTable.PM_02_002046);
+				m_LowerOutputLimiter.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002046);
 				m_LowerOutputLimiter.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_LowerOutputLimiter.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_LowerOutputLimiter.dAddress = 509;
@@ -623,7 +623,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_LowerOutputLimiter.szVariableName = "LowerOutputLimiter";
 
 				m_OutChangeLimiter.category = ENUM_PARAM_GROUP.PARAM_GROUP_LIMITOR;
-				m_OutChangeLimiter.szParamName = tbl.GetString(StringTable.PM_02_002047);
+				m_OutChangeLimiter.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002047);
 				m_OutChangeLimiter.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_OutChangeLimiter.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_OutChangeLimiter.dAddress = 510;
@@ -637,7 +637,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_OutChangeLimiter.szVariableName = "OutChangeLimiter";
 
 				m_AlarmSetVal1.category = ENUM_PARAM_GROUP.PARAM_GROUP_ALARM;
-				m_AlarmSetVal1.szParamName = tbl.GetString(StringTable.PM_02_002012);
+				m_AlarmSetVal1.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002012);
 				m_AlarmSetVal1.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_AlarmSetVal1.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_AlarmSetVal1.dAddress = 434;
@@ -651,7 +651,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_AlarmSetVal1.szVariableName = "AlarmSetVal1";
 
 				m_AlarmSetVal2.category = ENUM_PARAM_GROUP.PARAM_GROUP_ALARM;
-				m_AlarmSetVal2.szParamName = tbl.GetString(StringTable.PM_02_002013);
+				m_AlarmSetVal2.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002013);
 				m_AlarmSetVal2.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_AlarmSetVal2.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_AlarmSetVal2.dAddress = 435;
@@ -665,7 +665,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_AlarmSetVal2.szVariableName = "AlarmSetVal2";
 
 				m_AlarmSetVal3.category = ENUM_PARAM_GROUP.PARAM_GROUP_ALARM;
-				m_AlarmSetVal3.szParamName = tbl.GetString(StringTable.PM_02_002014);
+				m_AlarmSetVal3.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002014);
 				m_AlarmSetVal3.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_AlarmSetVal3.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_AlarmSetVal3.dAddress = 436;
@@ -679,7 +679,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_AlarmSetVal3.szVariableName = "AlarmSetVal3";
 
 				m_AlarmSetVal4.category = ENUM_PARAM_GROUP.PARAM_GROUP_ALARM;
-				m_AlarmSetVal4.szParamName = tbl.GetString(StringTable.PM_02_002015);
+				m_AlarmSetVal4.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002015);
 				m_AlarmSetVal4.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_AlarmSetVal4.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_AlarmSetVal4.dAddress = 437;
@@ -693,7 +693,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_AlarmSetVal4.szVariableName = "AlarmSetVal4";
 
 				m_AlarmDeadZone.category = ENUM_PARAM_GROUP.PARAM_GROUP_ALARM;
-				m_AlarmDeadZone.szParamName = tbl.GetString(StringTable.PM_02_002016);
+				m_AlarmDeadZone.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002016);
 				m_AlarmDeadZone.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_AlarmDeadZone.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_AlarmDeadZone.dAddress = 531;
@@ -707,7 +707,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_AlarmDeadZone.szVariableName = "AlarmDeadZone";
 
 				m_AlarmDelayTimes.category = ENUM_PARAM_GROUP.PARAM_GROUP_ALARM;
-				m_AlarmDelayTimes.szParamName = tbl.GetString(StringTable.PM_02_002017);
+				m_AlarmDelayTimes.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002017);
 				m_AlarmDelayTimes.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_AlarmDelayTimes.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_AlarmDelayTimes.dAddress = 532;
@@ -721,7 +721,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_AlarmDelayTimes.szVariableName = "AlarmDelayTimes";
 
 				m_LoopDisconnectTime.category = ENUM_PARAM_GROUP.PARAM_GROUP_ROOP_DIRECT;
-				m_LoopDisconnectTime.szParamName = tbl.GetString(StringTable.PM_02_002048);
+				m_LoopDisconnectTime.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002048);
 				m_LoopDisconnectTime.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_UNSIGNED;
 				m_LoopDisconnectTime.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_LoopDisconnectTime.dAddress = 537;
@@ -735,7 +735,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_LoopDisconnectTime.szVariableName = "LoopDisconnectTime";
 
 				m_LoopDisconnectDeadBand.category = ENUM_PARAM_GROUP.PARAM_GROUP_ROOP_DIRECT;
-				m_LoopDisconnectDeadBand.szParamName = tbl.GetString(StringTable.PM_02_002049);
+				m_LoopDisconnectDeadBand.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002049);
 				m_LoopDisconnectDeadBand.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_UNSIGNED;
 				m_LoopDisconnectDeadBand.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_LoopDisconnectDeadBand.dAddress = 538;
@@ -749,7 +749,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_LoopDisconnectDeadBand.szVariableName = "LoopDisconnectDeadBand";
 
 				m_TempRiseRange.category = ENUM_PARAM_GROUP.PARAM_GROUP_RISE_TEMP;
-				m_TempRiseRange.szParamName = tbl.GetString(StringTable.PM_02_002018);
+				m_TempRiseRange.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002018);
 				m_TempRiseRange.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_TempRiseRange.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_TempRiseRange.dAddress = 506;
@@ -765,7 +765,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_TempRiseRange.szVariableName = "TempRiseRange";
 
 				m_TempRiseSoak.category = ENUM_PARAM_GROUP.PARAM_GROUP_RISE_TEMP;
-				m_TempRiseSoak.szParamName = tbl.GetString(StringTable.PM_02_002019);
+				m_TempRiseSoak.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002019);
 				m_TempRiseSoak.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_TempRiseSoak.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_TempRiseSoak.dAddress = 507;
@@ -779,37 +779,37 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_TempRiseSoak.szVariableName = "TempRiseSoak";
 
 				m_TempRiseFlag.category = ENUM_PARAM_GROUP.PARAM_GROUP_RISE_TEMP;
-				m_TempRiseFlag.szParamName = tbl.GetString(StringTable.PM_02_002020);
+				m_TempRiseFlag.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002020);
 				m_TempRiseFlag.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_UNSIGNED;
 				m_TempRiseFlag.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_TempRiseFlag.dAddress = 404;
 				m_TempRiseFlag.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_TempRiseFlag.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_TempRiseFlag.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_TempRiseFlag.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_TempRiseFlag.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_TempRiseFlag.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_TempRiseFlag.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_TempRiseFlag.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_TempRiseFlag.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_TempRiseFlag.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_TempRiseFlag.szVariableName = "TempRiseFlag";
 
 				m_SimultaneousRise.category = ENUM_PARAM_GROUP.PARAM_GROUP_RISE_TEMP_SAME;
-				m_SimultaneousRise.szParamName = tbl.GetString(StringTable.PM_02_002050);
+				m_SimultaneousRise.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002050);
 				m_SimultaneousRise.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_UNSIGNED;
 				m_SimultaneousRise.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_SimultaneousRise.dAddress = 414;
 				m_SimultaneousRise.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_SimultaneousRise.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_SimultaneousRise.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_SimultaneousRise.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_SimultaneousRise.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_SimultaneousRise.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_SimultaneousRise.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_SimultaneousRise.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_SimultaneousRise.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_SimultaneousRise.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_SimultaneousRise.szVariableName = "SimultaneousRise";
 
 				m_ATBias.category = ENUM_PARAM_GROUP.PARAM_GROUP_AUTO_TURNING;
-				m_ATBias.szParamName = tbl.GetString(StringTable.PM_02_002021);
+				m_ATBias.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002021);
 				m_ATBias.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_ATBias.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_ATBias.dAddress = 546;
@@ -823,22 +823,22 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_ATBias.szVariableName = "ATBias";
 
 				m_ATMode.category = ENUM_PARAM_GROUP.PARAM_GROUP_AUTO_TURNING;
-				m_ATMode.szParamName = tbl.GetString(StringTable.PM_02_002022);
+				m_ATMode.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002022);
 				m_ATMode.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_ATMode.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_ATMode.dAddress = 543;
 				m_ATMode.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_ATMode.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_ATMode.access = ENUM_DATA_ACCESS.DATA_ACCESS_RW;
-				m_ATMode.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001006));
-				m_ATMode.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001007));
+				m_ATMode.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001006));
+				m_ATMode.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001007));
 				m_ATMode.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_ATMode.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_MONITOR;
 				m_ATMode.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_ATMode.szVariableName = "ATMode";
 
 				m_ATErrTime.category = ENUM_PARAM_GROUP.PARAM_GROUP_AUTO_TURNING;
-				m_ATErrTime.szParamName = tbl.GetString(StringTable.PM_02_002023);
+				m_ATErrTime.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002023);
 				m_ATErrTime.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_ATErrTime.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_ATErrTime.dAddress = 544;
@@ -852,37 +852,37 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_ATErrTime.szVariableName = "ATErrTime";
 
 				m_PIDATBackUp.category = ENUM_PARAM_GROUP.PARAM_GROUP_AUTO_TURNING;
-				m_PIDATBackUp.szParamName = tbl.GetString(StringTable.PM_02_002024);
+				m_PIDATBackUp.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002024);
 				m_PIDATBackUp.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_UNSIGNED;
 				m_PIDATBackUp.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_PIDATBackUp.dAddress = 547;
 				m_PIDATBackUp.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_PIDATBackUp.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_PIDATBackUp.access = ENUM_DATA_ACCESS.DATA_ACCESS_RW;
-				m_PIDATBackUp.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_PIDATBackUp.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_PIDATBackUp.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_PIDATBackUp.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_PIDATBackUp.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_PIDATBackUp.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_PIDATBackUp.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_PIDATBackUp.szVariableName = "PIDATBackUp";
 
 				m_ATRoopDisconect.category = ENUM_PARAM_GROUP.PARAM_GROUP_AUTO_TURNING;
-				m_ATRoopDisconect.szParamName = tbl.GetString(StringTable.PM_02_002051);
+				m_ATRoopDisconect.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002051);
 				m_ATRoopDisconect.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_ATRoopDisconect.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_ATRoopDisconect.dAddress = 545;
 				m_ATRoopDisconect.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_ATRoopDisconect.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_ATRoopDisconect.access = ENUM_DATA_ACCESS.DATA_ACCESS_RW;
-				m_ATRoopDisconect.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001030));
-				m_ATRoopDisconect.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001031));
+				m_ATRoopDisconect.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001030));
+				m_ATRoopDisconect.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001031));
 				m_ATRoopDisconect.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_ATRoopDisconect.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_ATRoopDisconect.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_ATRoopDisconect.szVariableName = "ATRoopDisconect";
 
 				m_FeedForward.category = ENUM_PARAM_GROUP.PARAM_GROUP_DISTURB_SUPPRESSION;
-				m_FeedForward.szParamName = tbl.GetString(StringTable.PM_02_002052);
+				m_FeedForward.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002052);
 				m_FeedForward.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_FeedForward.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_FeedForward.dAddress = 560;
@@ -896,37 +896,37 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_FeedForward.szVariableName = "FeedForward";
 
 				m_FeedForwardTurning.category = ENUM_PARAM_GROUP.PARAM_GROUP_DISTURB_SUPPRESSION;
-				m_FeedForwardTurning.szParamName = tbl.GetString(StringTable.PM_02_002053);
+				m_FeedForwardTurning.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002053);
 				m_FeedForwardTurning.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_FeedForwardTurning.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_FeedForwardTurning.dAddress = 561;
 				m_FeedForwardTurning.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_FeedForwardTurning.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_FeedForwardTurning.access = ENUM_DATA_ACCESS.DATA_ACCESS_RW;
-				m_FeedForwardTurning.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001032));
-				m_FeedForwardTurning.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001033));
+				m_FeedForwardTurning.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001032));
+				m_FeedForwardTurning.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001033));
 				m_FeedForwardTurning.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_FeedForwardTurning.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_FeedForwardTurning.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_FeedForwardTurning.szVariableName = "FeedForwardTurning";
 
 				m_FeedForwardChangeFlg.category = ENUM_PARAM_GROUP.PARAM_GROUP_DISTURB_SUPPRESSION;
-				m_FeedForwardChangeFlg.szParamName = tbl.GetString(StringTable.PM_02_002054);
+				m_FeedForwardChangeFlg.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002054);
 				m_FeedForwardChangeFlg.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SELECT_BIT;
 				m_FeedForwardChangeFlg.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_FeedForwardChangeFlg.dAddress = 416;
 				m_FeedForwardChangeFlg.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_FeedForwardChangeFlg.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_FeedForwardChangeFlg.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_FeedForwardChangeFlg.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_FeedForwardChangeFlg.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_FeedForwardChangeFlg.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_FeedForwardChangeFlg.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_FeedForwardChangeFlg.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_FeedForwardChangeFlg.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_FeedForwardChangeFlg.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_FeedForwardChangeFlg.szVariableName = "FeedForwardChangeFlg";
 
 				m_FeedForwardTurningState.category = ENUM_PARAM_GROUP.PARAM_GROUP_DISTURB_SUPPRESSION;
-				m_FeedForwardTurningState.szParamName = tbl.GetString(StringTable.PM_02_002055);
+				m_FeedForwardTurningState.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002055);
 				m_FeedForwardTurningState.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SELECT_BIT;
 				m_FeedForwardTurningState.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				// Word 416 carries three select-bit flags: the base bit, .1 and .8.
@@ -934,30 +934,30 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_FeedForwardTurningState.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_FeedForwardTurningState.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_FeedForwardTurningState.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_FeedForwardTurningState.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_FeedForwardTurningState.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_FeedForwardTurningState.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_FeedForwardTurningState.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_FeedForwardTurningState.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_FeedForwardTurningState.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_FeedForwardTurningState.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_FeedForwardTurningState.szVariableName = "FeedForwardTurningState";
 
 				m_FeedForwardTurningErrFlg.category = ENUM_PARAM_GROUP.PARAM_GROUP_DISTURB_SUPPRESSION;
-				m_FeedForwardTurningErrFlg.szParamName = tbl.GetString(StringTable.PM_02_002056);
+				m_FeedForwardTurningErrFlg.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002056);
 				m_FeedForwardTurningErrFlg.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SELECT_BIT;
 				m_FeedForwardTurningErrFlg.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_FeedForwardTurningErrFlg.dAddress = 416.8;
 				m_FeedForwardTurningErrFlg.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_FeedForwardTurningErrFlg.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_FeedForwardTurningErrFlg.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_FeedForwardTurningErrFlg.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_FeedForwardTurningErrFlg.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_FeedForwardTurningErrFlg.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_FeedForwardTurningErrFlg.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_FeedForwardTurningErrFlg.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_FeedForwardTurningErrFlg.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_FeedForwardTurningErrFlg.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_FeedForwardTurningErrFlg.szVariableName = "FeedForwardTurningErrFlg";
 
 				m_NoiseJudgePosition.category = ENUM_PARAM_GROUP.PARAM_GROUP_DISTURB_SUPPRESSION;
-				m_NoiseJudgePosition.szParamName = tbl.GetString(StringTable.PM_02_002057);
+				m_NoiseJudgePosition.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002057);
 				m_NoiseJudgePosition.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_NoiseJudgePosition.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_NoiseJudgePosition.dAddress = 557;
@@ -971,7 +971,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_NoiseJudgePosition.szVariableName = "NoiseJudgePosition";
 
 				m_TargetValReturnTurn.category = ENUM_PARAM_GROUP.PARAM_GROUP_DISTURB_SUPPRESSION;
-				m_TargetValReturnTurn.szParamName = tbl.GetString(StringTable.PM_02_002058);
+				m_TargetValReturnTurn.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002058);
 				m_TargetValReturnTurn.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_TargetValReturnTurn.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_TargetValReturnTurn.dAddress = 558;
@@ -980,72 +980,72 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_TargetValReturnTurn.access = ENUM_DATA_ACCESS.DATA_ACCESS_RW;
 				// Combo keys 0–10 are the stored device values. The labels from 5 on come from a
 				// different string-id range, so key order and string id order do not match.
-				m_TargetValReturnTurn.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001008));
-				m_TargetValReturnTurn.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001009));
-				m_TargetValReturnTurn.Dictionary_ComboVal.Add(2, tbl.GetString(StringTable.PM_01_001010));
-				m_TargetValReturnTurn.Dictionary_ComboVal.Add(3, tbl.GetString(StringTable.PM_01_001011));
-				m_TargetValReturnTurn.Dictionary_ComboVal.Add(4, tbl.GetString(StringTable.PM_01_001012));
-				m_TargetValReturnTurn.Dictionary_ComboVal.Add(5, tbl.GetString(StringTable.PM_01_001024));
-				m_TargetValReturnTurn.Dictionary_ComboVal.Add(6, tbl.GetString(StringTable.PM_01_001025));
-				m_TargetValReturnTurn.Dictionary_ComboVal.Add(7, tbl.GetString(StringTable.PM_01_001026));
-				m_TargetValReturnTurn.Dictionary_ComboVal.Add(8, tbl.GetString(StringTable.PM_01_001027));
-				m_TargetValReturnTurn.Dictionary_ComboVal.Add(9, tbl.GetString(StringTable.PM_01_001028));
-				m_TargetValReturnTurn.Dictionary_ComboVal.Add(10, tbl.GetString(StringTable.PM_01_001029));
+				m_TargetValReturnTurn.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001008));
+				m_TargetValReturnTurn.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001009));
+				m_TargetValReturnTurn.Dictionary_ComboVal.Add(2, tbl.GetString(GXW3StringID.ID_COMMON_2001010));
+				m_TargetValReturnTurn.Dictionary_ComboVal.Add(3, tbl.GetString(GXW3StringID.ID_COMMON_2001011));
+				m_TargetValReturnTurn.Dictionary_ComboVal.Add(4, tbl.GetString(GXW3StringID.ID_COMMON_2001012));
+				m_TargetValReturnTurn.Dictionary_ComboVal.Add(5, tbl.GetString(GXW3StringID.ID_COMMON_2001024));
+				m_TargetValReturnTurn.Dictionary_ComboVal.Add(6, tbl.GetString(GXW3StringID.ID_COMMON_2001025));
+				m_TargetValReturnTurn.Dictionary_ComboVal.Add(7, tbl.GetString(GXW3StringID.ID_COMMON_2001026));
+				m_TargetValReturnTurn.Dictionary_ComboVal.Add(8, tbl.GetString(GXW3StringID.ID_COMMON_2001027));
+				m_TargetValReturnTurn.Dictionary_ComboVal.Add(9, tbl.GetString(GXW3StringID.ID_COMMON_2001028));
+				m_TargetValReturnTurn.Dictionary_ComboVal.Add(10, tbl.GetString(GXW3StringID.ID_COMMON_2001029));
 				m_TargetValReturnTurn.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_TargetValReturnTurn.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_MONITOR;
 				m_TargetValReturnTurn.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_TargetValReturnTurn.szVariableName = "TargetValReturnTurn";
 
 				m_FeedForwardReadyFlg.category = ENUM_PARAM_GROUP.PARAM_GROUP_DISTURB_SUPPRESSION;
-				m_FeedForwardReadyFlg.szParamName = tbl.GetString(StringTable.PM_02_002059);
+				m_FeedForwardReadyFlg.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002059);
 				m_FeedForwardReadyFlg.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_UNSIGNED;
 				m_FeedForwardReadyFlg.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_FeedForwardReadyFlg.dAddress = 417;
 				m_FeedForwardReadyFlg.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_FeedForwardReadyFlg.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_FeedForwardReadyFlg.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_FeedForwardReadyFlg.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_FeedForwardReadyFlg.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_FeedForwardReadyFlg.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_FeedForwardReadyFlg.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_FeedForwardReadyFlg.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_FeedForwardReadyFlg.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_FeedForwardReadyFlg.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_FeedForwardReadyFlg.szVariableName = "FeedForwardReadyFlg";
 
 				m_FeedForwardForceReadyFlg.category = ENUM_PARAM_GROUP.PARAM_GROUP_DISTURB_SUPPRESSION;
-				m_FeedForwardForceReadyFlg.szParamName = tbl.GetString(StringTable.PM_02_002060);
+				m_FeedForwardForceReadyFlg.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002060);
 				m_FeedForwardForceReadyFlg.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_UNSIGNED;
 				m_FeedForwardForceReadyFlg.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_FeedForwardForceReadyFlg.dAddress = 418;
 				m_FeedForwardForceReadyFlg.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_FeedForwardForceReadyFlg.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_FeedForwardForceReadyFlg.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_FeedForwardForceReadyFlg.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_FeedForwardForceReadyFlg.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_FeedForwardForceReadyFlg.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_FeedForwardForceReadyFlg.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_FeedForwardForceReadyFlg.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_FeedForwardForceReadyFlg.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_FeedForwardForceReadyFlg.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_FeedForwardForceReadyFlg.szVariableName = "FeedForwardForceReadyFlg";
 
 				m_OverShootStrength.category = ENUM_PARAM_GROUP.PARAM_GROUP_OVER_SHOOT;
-				m_OverShootStrength.szParamName = tbl.GetString(StringTable.PM_02_002025);
+				m_OverShootStrength.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002025);
 				m_OverShootStrength.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_UNSIGNED;
 				m_OverShootStrength.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_OverShootStrength.dAddress = 562;
 				m_OverShootStrength.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_OverShootStrength.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_OverShootStrength.access = ENUM_DATA_ACCESS.DATA_ACCESS_RW;
-				m_OverShootStrength.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001008));
-				m_OverShootStrength.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001009));
-				m_OverShootStrength.Dictionary_ComboVal.Add(2, tbl.GetString(StringTable.PM_01_001010));
-				m_OverShootStrength.Dictionary_ComboVal.Add(3, tbl.GetString(StringTable.PM_01_001011));
-				m_OverShootStrength.Dictionary_ComboVal.Add(4, tbl.GetString(StringTable.PM_01_001012));
+				m_OverShootStrength.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001008));
+				m_OverShootStrength.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001009));
+				m_OverShootStrength.Dictionary_ComboVal.Add(2, tbl.GetString(GXW3StringID.ID_COMMON_2001010));
+				m_OverShootStrength.Dictionary_ComboVal.Add(3, tbl.GetString(GXW3StringID.ID_COMMON_2001011));
+				m_OverShootStrength.Dictionary_ComboVal.Add(4, tbl.GetString(GXW3StringID.ID_COMMON_2001012));
 				m_OverShootStrength.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_OverShootStrength.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_MONITOR;
 				m_OverShootStrength.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_OverShootStrength.szVariableName = "OverShootStrength";
 
 				m_MoveMode_Order.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_ORDER;
-				m_MoveMode_Order.szParamName = tbl.GetString(StringTable.PM_03_003001);
+				m_MoveMode_Order.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2003001);
 				m_MoveMode_Order.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_BIT;
 				// Command bits are written to the Y device. The matching status bit reads the X
 				// device at the same number (1, 4 and 8).
@@ -1054,8 +1054,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_MoveMode_Order.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_MoveMode_Order.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_MoveMode_Order.access = ENUM_DATA_ACCESS.DATA_ACCESS_RW;
-				m_MoveMode_Order.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001022));
-				m_MoveMode_Order.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001023));
+				m_MoveMode_Order.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001022));
+				m_MoveMode_Order.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001023));
 				// The common-data flag is true only for the move-mode and backup order/status
 				// entries.
 				m_MoveMode_Order.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_TRUE;
@@ -1063,35 +1063,35 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_MoveMode_Order.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 
 				m_MoveMode_Status.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_ORDER;
-				m_MoveMode_Status.szParamName = tbl.GetString(StringTable.PM_03_003010);
+				m_MoveMode_Status.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2003010);
 				m_MoveMode_Status.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_BIT;
 				m_MoveMode_Status.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_X;
 				m_MoveMode_Status.dAddress = 1;
 				m_MoveMode_Status.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_MoveMode_Status.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_MoveMode_Status.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_MoveMode_Status.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001013));
-				m_MoveMode_Status.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001014));
+				m_MoveMode_Status.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001013));
+				m_MoveMode_Status.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001014));
 				m_MoveMode_Status.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_TRUE;
 				m_MoveMode_Status.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_MoveMode_Status.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 
 				m_AT_Order.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_ORDER;
-				m_AT_Order.szParamName = tbl.GetString(StringTable.PM_03_003002);
+				m_AT_Order.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2003002);
 				m_AT_Order.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_BIT;
 				m_AT_Order.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_Y;
 				m_AT_Order.dAddress = 4;
 				m_AT_Order.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_AT_Order.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_AT_Order.access = ENUM_DATA_ACCESS.DATA_ACCESS_RW;
-				m_AT_Order.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_AT_Order.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_AT_Order.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_AT_Order.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_AT_Order.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_AT_Order.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_AT_Order.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 
 				m_AT_Status.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_ORDER;
-				m_AT_Status.szParamName = tbl.GetString(StringTable.PM_03_003011);
+				m_AT_Status.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2003011);
 				m_AT_Status.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_BIT;
 				m_AT_Status.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_X;
 				m_AT_Status.dAddress = 4;
@@ -1100,9 +1100,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_AT_Status.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
 				// Keys 1 and 2 map to string ids 001017 and 001016, in that order. Swapping them
 				// changes which label shows for each status value.
-				m_AT_Status.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001015));
-				m_AT_Status.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001017));
-				m_AT_Status.Dictionary_ComboVal.Add(2, tbl.GetString(StringTable.PM_01_001016));
+				m_AT_Status.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001015));
+				m_AT_Status.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001017));
+				m_AT_Status.Dictionary_ComboVal.Add(2, tbl.GetString(GXW3StringID.ID_COMMON_2001016));
 				m_AT_Status.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				// Unlike the other bit statuses, AT status is plotted as a monitor value, since it
 				// has three states.
@@ -1110,87 +1110,87 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_AT_Status.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 
 				m_PIDStop_Order.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_ORDER;
-				m_PIDStop_Order.szParamName = tbl.GetString(StringTable.PM_03_003003);
+				m_PIDStop_Order.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2003003);
 				m_PIDStop_Order.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_BIT;
 				m_PIDStop_Order.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_Y;
 				m_PIDStop_Order.dAddress = 12;
 				m_PIDStop_Order.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_PIDStop_Order.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_PIDStop_Order.access = ENUM_DATA_ACCESS.DATA_ACCESS_RW;
-				m_PIDStop_Order.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_PIDStop_Order.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_PIDStop_Order.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_PIDStop_Order.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_PIDStop_Order.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_PIDStop_Order.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_PIDStop_Order.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 
 				m_BackUp_Order.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_ORDER;
-				m_BackUp_Order.szParamName = tbl.GetString(StringTable.PM_03_003004);
+				m_BackUp_Order.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2003004);
 				m_BackUp_Order.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_BIT;
 				m_BackUp_Order.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_Y;
 				m_BackUp_Order.dAddress = 8;
 				m_BackUp_Order.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_BackUp_Order.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_BackUp_Order.access = ENUM_DATA_ACCESS.DATA_ACCESS_RW;
-				m_BackUp_Order.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_BackUp_Order.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_BackUp_Order.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_BackUp_Order.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_BackUp_Order.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_TRUE;
 				m_BackUp_Order.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_BackUp_Order.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 
 				m_BackUp_Status.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_ORDER;
-				m_BackUp_Status.szParamName = tbl.GetString(StringTable.PM_03_003012);
+				m_BackUp_Status.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2003012);
 				m_BackUp_Status.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_BIT;
 				m_BackUp_Status.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_X;
 				m_BackUp_Status.dAddress = 8;
 				m_BackUp_Status.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_BackUp_Status.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_BackUp_Status.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_BackUp_Status.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_BackUp_Status.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_BackUp_Status.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_BackUp_Status.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_BackUp_Status.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_TRUE;
 				m_BackUp_Status.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_BackUp_Status.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 
 				m_FeedForwardSignal.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_ORDER;
-				m_FeedForwardSignal.szParamName = tbl.GetString(StringTable.PM_03_003006);
+				m_FeedForwardSignal.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2003006);
 				m_FeedForwardSignal.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_FeedForwardSignal.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_FeedForwardSignal.dAddress = 559;
 				m_FeedForwardSignal.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_FeedForwardSignal.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_FeedForwardSignal.access = ENUM_DATA_ACCESS.DATA_ACCESS_RW;
-				m_FeedForwardSignal.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_FeedForwardSignal.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_FeedForwardSignal.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_FeedForwardSignal.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_FeedForwardSignal.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_FeedForwardSignal.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_FeedForwardSignal.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_FeedForwardSignal.szVariableName = "FeedForwardSignal";
 
 				m_FeedForwardState.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_ORDER;
-				m_FeedForwardState.szParamName = tbl.GetString(StringTable.PM_03_003014);
+				m_FeedForwardState.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2003014);
 				m_FeedForwardState.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_FeedForwardState.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_FeedForwardState.dAddress = 415;
 				m_FeedForwardState.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_FeedForwardState.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_FeedForwardState.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_FeedForwardState.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_FeedForwardState.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_FeedForwardState.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_FeedForwardState.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_FeedForwardState.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_FeedForwardState.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_FeedForwardState.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
 				m_FeedForwardState.szVariableName = "FeedForwardState";
 
 				m_AutoManChange.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_ORDER;
-				m_AutoManChange.szParamName = tbl.GetString(StringTable.PM_03_003007);
+				m_AutoManChange.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2003007);
 				m_AutoManChange.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
 				m_AutoManChange.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				m_AutoManChange.dAddress = 518;
 				m_AutoManChange.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_AutoManChange.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_AutoManChange.access = ENUM_DATA_ACCESS.DATA_ACCESS_RW;
-				m_AutoManChange.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001020));
-				m_AutoManChange.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001021));
+				m_AutoManChange.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001020));
+				m_AutoManChange.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001021));
 				m_AutoManChange.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_AutoManChange.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_AutoManChange.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
@@ -1198,7 +1198,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 
 
 				m_ManModeFlg.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_ORDER;
-				m_ManModeFlg.szParamName = tbl.GetString(StringTable.PM_02_002031);
+				m_ManModeFlg.szParamName = tbl.GetString(GXW3StringID.ID_COMMON_2002031);
 				m_ManModeFlg.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SEPALATE_BIT;
 				m_ManModeFlg.deviceType = TempTurningHandller.TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U;
 				// Manual-mode flags are read as separate bits of word 44.
@@ -1206,8 +1206,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 				m_ManModeFlg.engUnit = ENUM_ENG_UNIT.ENG_UNIT_NONE;
 				m_ManModeFlg.minInc = ENUM_MIN_INC.MIN_INC_ZERO;
 				m_ManModeFlg.access = ENUM_DATA_ACCESS.DATA_ACCESS_R;
-				m_ManModeFlg.Dictionary_ComboVal.Add(0, tbl.GetString(StringTable.PM_01_001004));
-				m_ManModeFlg.Dictionary_ComboVal.Add(1, tbl.GetString(StringTable.PM_01_001005));
+				m_ManModeFlg.Dictionary_ComboVal.Add(0, tbl.GetString(GXW3StringID.ID_COMMON_2001004));
+				m_ManModeFlg.Dictionary_ComboVal.Add(1, tbl.GetString(GXW3StringID.ID_COMMON_2001005));
 				m_ManModeFlg.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
 				m_ManModeFlg.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
 				m_ManModeFlg.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;

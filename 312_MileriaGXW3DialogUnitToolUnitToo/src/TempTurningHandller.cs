@@ -208,13 +208,13 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 {
                     return false;
                 }
-                m_rangeInfoMax = new List<List<ST_MULTIPLECONDITION_RANGE_INFO>>();
-                if (false == dzProfileClient.GetRangeInfoForMultipleCondition(B_BASICSETTING, rangeValueMax, ref m_rangeInfoMax))
+                m_rangeInfoMax = new List<Dictionary<int, Dictionary<int, List<ST_RANGE_INFO>>>>();
+                if (false == dzProfileClient.GetRangeInfo(B_BASICSETTING, rangeValueMax, ref m_rangeInfoMax))
                 {
                     return false;
                 }
-                m_rangeInfoMin = new List<List<ST_MULTIPLECONDITION_RANGE_INFO>>();
-                if (false == dzProfileClient.GetRangeInfoForMultipleCondition(B_BASICSETTING, rangeValueMin, ref m_rangeInfoMin))
+                m_rangeInfoMin = new List<Dictionary<int, Dictionary<int, List<ST_RANGE_INFO>>>>();
+                if (false == dzProfileClient.GetRangeInfo(B_BASICSETTING, rangeValueMin, ref m_rangeInfoMin))
                 {
                     return false;
                 }
@@ -250,24 +250,16 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             return ret;
         }
 
-        /// <summary>
-        /// チャンネル数取得
-        /// </summary>
-        /// <returns>チャンネル数</returns>
-        public ushort GetUnitNo()
-        {
-            // There is no lazy creation here, so the driver must already exist through an earlier
-            // call that ran GetCabClient.
-            return (ushort)m_dzClient.GetChCnt();
-        }
+
 
         /// <summary>
-        /// 親局・子局からのスロット番号取得
+        /// 先頭入出力番号取得
         /// </summary>
-        /// <returns>ユニットNo</returns>
-        public ushort GetSlotNo()
+        /// <returns>先頭入出力番号</returns>
+        public ushort GetStartIO()
         {
-            return (ushort)m_dzClient.GetAdpNo();
+            GetCabClient();
+            return (null != m_dzClient) ? m_dzClient.GetStartIO() : (ushort)0;
         }
 
         /// <summary>
@@ -287,52 +279,84 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         #endregion
 
         #region CPU操作
+
         /// <summary>
-        /// 調節モード取得処理
+        /// 制御モード取得処理
         /// </summary>
-        /// <param name="controlMode_GR1"></param>
-        /// <param name="controlMode_GR2"></param>
-        /// <returns></returns>
-        public bool GetControlMode(ref short controlMode_GR1, ref short controlMode_GR2)
+        /// <param name="controlMode">制御モード</param>
+        /// <returns>成功・失敗</returns>
+        public bool GetControlMode(ref short controlMode)
+        {
+            return ReadWord(m_unitDB.ControlMode, ref controlMode);
+        }
+
+        /// <summary>
+        /// 設定値表示間隔取得処理
+        /// </summary>
+        /// <param name="intervalMode">表示間隔</param>
+        /// <returns>成功・失敗</returns>
+        public bool GetIntervalMode(ref short intervalMode)
+        {
+            return ReadWord(m_unitDB.IntervalMode, ref intervalMode);
+        }
+
+        /// <summary>
+        /// バッファメモリ 1 ワード読込
+        /// </summary>
+        private bool ReadWord(uint realAddr, ref short value)
         {
             bool bRet = false;
-            string addr = "";
             GetCabClient();
             if (null != m_dzClient)
             {
                 bRet = Open(DEVICE_IO_TYPE.READ);
-                if (bRet)
-                {
-                    // GR1読出し
-                    controlMode_GR1 = 0;
-                    // The same read handle stays open across all bit reads of both groups and is
-                    // closed once at the end.
-                    for (uint bitpos = 0; bitpos < m_unitDB.ControlModeBitSize; bitpos++)
-                    {
-                        addr = m_unitDB.GetDeviceAddr_Bit(GetUnitNo(), m_unitDB.ControlMode, m_unitDB.ControlMode_GR1 + bitpos);
-                        uint outVal = 0;
-                        bRet = Read(TEMPTURNING_DEVICE_RW_DATATYPE.BIT, addr, ref outVal);
-                        // The bits are packed least significant first. For example, if bit 0 reads
-                        // 1, bit 1 reads 0 and bit 2 reads 1, the mode is 1 + 0 + 4 = 5. outVal
-                        // starts at 0 on every pass, so a bit that is not read adds nothing.
-                        controlMode_GR1 += (short)(outVal << (int)bitpos);
-                    }
-
-                    // GR2読出し
-                    controlMode_GR2 = 0;
-                    for (uint bitpos = 0; bitpos < m_unitDB.ControlModeBitSize; bitpos++)
-                    {
-                        addr = m_unitDB.GetDeviceAddr_Bit(GetUnitNo(), m_unitDB.ControlMode, m_unitDB.ControlMode_GR2 + bitpos);
-                        uint outVal = 0;
-                        bRet = Read(TEMPTURNING_DEVICE_RW_DATATYPE.BIT, addr, ref outVal);
-                        controlMode_GR2 += (short)(outVal << (int)bitpos);
-                    }
-
-                    Close(DEVICE_IO_TYPE.READ);
-                }
-
+                if (!bRet) return false;
+                uint outVal = 0;
+                bRet = Read(TEMPTURNING_DEVICE_RW_DATATYPE.WORD, m_unitDB.GetDeviceAddr(GetStartIO(), realAddr), ref outVal);
+                value = (short)outVal;
+                if (!Close(DEVICE_IO_TYPE.READ)) return false;
             }
             return bRet;
+        }
+
+        /// <summary>
+        /// 入力レンジの範囲値取得 (プロファイルの範囲情報から、チャンネルと入力レンジで引く)
+        /// </summary>
+        /// <param name="iCH">チャンネル (0 始まり)</param>
+        /// <param name="inputRange">入力レンジ設定値</param>
+        /// <param name="rangeInfo">ReadProfileData で読んだ範囲情報</param>
+        /// <param name="val">範囲値 (要素ごとに 1 つ)</param>
+        /// <returns>範囲情報にチャンネルと入力レンジがあれば true</returns>
+        public bool GetRangeInfo(int iCH, short inputRange, List<Dictionary<int, Dictionary<int, List<ST_RANGE_INFO>>>> rangeInfo, ref int[] val)
+        {
+            if (null == rangeInfo || iCH < 0 || iCH >= rangeInfo.Count) return false;
+            Dictionary<int, List<ST_RANGE_INFO>> range;
+            if (!rangeInfo[iCH].TryGetValue(inputRange, out range)) return false;
+            for (int i = 0; i < val.Length; i++)
+            {
+                List<ST_RANGE_INFO> limit;
+                if (range.TryGetValue(i, out limit) && 0 < limit.Count)
+                {
+                    val[i] = limit[0].rangeValue;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Qユニットかどうか
+        /// </summary>
+        public bool GetIsQMode()
+        {
+            return (null != m_unitDB) && m_unitDB.IsQUnit;
+        }
+
+        /// <summary>
+        /// ユニット形名からQユニットかどうかを設定
+        /// </summary>
+        public void SetUnitModelFromCSV(string strUnitName)
+        {
+            m_unitDB?.SetUnitModelFromCSV(strUnitName);
         }
 
         /// <summary>
@@ -354,7 +378,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 {
                     // The loop always reads four channels, so the caller's array must hold at
                     // least four elements.
-                    addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.InputRange[i]);
+                    addr = m_unitDB.GetDeviceAddr(GetStartIO(), m_unitDB.InputRange[i]);
                     uint outVal = 0;
                     bRet = Read(TEMPTURNING_DEVICE_RW_DATATYPE.WORD, addr, ref outVal);
                     sInputRange[i] = (short)outVal;
@@ -382,7 +406,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 string addr = "";
                 for (int i = 0; i < 4; i++)
                 {
-                    addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.TargetValSet[i]);
+                    addr = m_unitDB.GetDeviceAddr(GetStartIO(), m_unitDB.TargetValSet[i]);
                     uint outVal = 0;
                     bRet = Read(TEMPTURNING_DEVICE_RW_DATATYPE.WORD, addr, ref outVal);
                     sTargetVal[i] = (short)outVal;
@@ -410,7 +434,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 string addr = "";
                 for (int i = 0; i < 4; i++)
                 {
-                    addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.TargetValMonitor[i]);
+                    addr = m_unitDB.GetDeviceAddr(GetStartIO(), m_unitDB.TargetValMonitor[i]);
                     uint outVal = 0;
                     bRet = Read(TEMPTURNING_DEVICE_RW_DATATYPE.WORD, addr, ref outVal);
                     sTargetVal[i] = (short)outVal;
@@ -440,16 +464,16 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                     case 1:
                         // iCH is one-based here, so channel 1 maps to element 0. An AlarmNo
                         // outside 1 to 4 leaves addr empty and that empty address is read.
-                        addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmMode1[iCH - 1]);
+                        addr = m_unitDB.GetDeviceAddr(GetStartIO(), m_unitDB.AlarmMode1[iCH - 1]);
                         break;
                     case 2:
-                        addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmMode2[iCH - 1]);
+                        addr = m_unitDB.GetDeviceAddr(GetStartIO(), m_unitDB.AlarmMode2[iCH - 1]);
                         break;
                     case 3:
-                        addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmMode3[iCH - 1]);
+                        addr = m_unitDB.GetDeviceAddr(GetStartIO(), m_unitDB.AlarmMode3[iCH - 1]);
                         break;
                     case 4:
-                        addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmMode4[iCH - 1]);
+                        addr = m_unitDB.GetDeviceAddr(GetStartIO(), m_unitDB.AlarmMode4[iCH - 1]);
                         break;
                 }
 
@@ -466,77 +490,6 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             return bRet;
         }
 
-        /// <summary>
-        /// 警報デッドゾーン取得処理
-        /// </summary>
-        /// <param name="sAlarmDeadZone"></param>
-        /// <returns></returns>
-        public bool GetAlarmDeadZone(ref short[] sAlarmDeadZone)
-        {
-            bool bRet = false;
-            GetCabClient();
-            if (null != m_dzClient)
-            {
-                bRet = Open(DEVICE_IO_TYPE.READ);
-                if (!bRet) return false;
-
-                string addr = "";
-                for (int i = 0; i < 4; i++)
-                {
-                    addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmDeadZone[i]);
-                    uint outVal = 0;
-                    bRet = Read(TEMPTURNING_DEVICE_RW_DATATYPE.WORD, addr, ref outVal);
-                    sAlarmDeadZone[i] = (short)outVal;
-                }
-
-                bRet = Close(DEVICE_IO_TYPE.READ);
-                if (!bRet) return false;
-            }
-            return bRet;
-        }
-        /// <summary>
-        /// 警報1～4値読込み処理
-        /// </summary>
-        /// <param name="iCH"></param>
-        /// <param name="AlarmNo"></param>
-        /// <param name="sAlarmMode"></param>
-        /// <returns></returns>
-        public bool GetAlarmVal(int iCH, short AlarmNo, ref short sAlarmMode)
-        {
-            bool bRet = false;
-            string addr = "";
-            GetCabClient();
-            if (null != m_dzClient)
-            {
-                switch (AlarmNo)
-                {
-                    case 1:
-                        // This selects the same alarm-mode addresses that GetAlarmMode uses.
-                        addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmMode1[iCH - 1]);
-                        break;
-                    case 2:
-                        addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmMode2[iCH - 1]);
-                        break;
-                    case 3:
-                        addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmMode3[iCH - 1]);
-                        break;
-                    case 4:
-                        addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmMode4[iCH - 1]);
-                        break;
-                }
-
-                bRet = Open(DEVICE_IO_TYPE.READ);
-                if (bRet)
-                {
-                    uint outVal = 0;
-                    bRet = Read(TEMPTURNING_DEVICE_RW_DATATYPE.WORD, addr, ref outVal);
-                    sAlarmMode = (short)outVal;
-
-                    Close(DEVICE_IO_TYPE.READ);
-                }
-            }
-            return bRet;
-        }
 
         /// <summary>
         ///エラーコード、警報コード読込み処理
@@ -553,13 +506,13 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 bRet = Open(DEVICE_IO_TYPE.READ);
                 if (!bRet) return false;
 
-                string addrErrCode = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.ErrorCode);
+                string addrErrCode = m_unitDB.GetDeviceAddr(GetStartIO(), m_unitDB.ErrorCode);
                 uint outVal = 0;
                 bRet = Read(TEMPTURNING_DEVICE_RW_DATATYPE.WORD, addrErrCode, ref outVal);
                 if (!bRet) return false;
                 sErrInfo = (short)outVal;
 
-                string addrAlarmCode = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmCode);
+                string addrAlarmCode = m_unitDB.GetDeviceAddr(GetStartIO(), m_unitDB.AlarmCode);
                 uint outVal1 = 0;
                 bRet = Read(TEMPTURNING_DEVICE_RW_DATATYPE.WORD, addrAlarmCode, ref outVal1);
                 if (!bRet) return false;
@@ -571,19 +524,6 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             return bRet;
         }
 
-        /// <summary>
-        /// 低電圧警報通知スケーリング値読込み処理
-        /// </summary>
-        /// <param name="iCH"></param>
-        /// <param name="bIsUpper"></param>
-        /// <param name="iLowVoltageScaling"></param>
-        /// <returns></returns>
-        public bool GetLowVoltageScaling(int iCH, bool bIsUpper, out int iLowVoltageScaling)
-        {
-            bool bRet = false;
-            iLowVoltageScaling = 0;
-            return bRet;
-        }
 
         #endregion
         #region SWT
@@ -670,7 +610,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             var qwordaddrlist = new List<string>();
             var dwordaddrlist = new List<string>();
 
-            tempTurningDlg.MakeDeviceList(ref bitaddrlist, ref wordaddrlist, ref qwordaddrlist, ref dwordaddrlist);
+            tempTurningDlg.MakeDeviceList(ref bitaddrlist, ref wordaddrlist, ref dwordaddrlist, ref qwordaddrlist);
 
             // モニタリング開始処理
             if (!StartCabMonitor(bitaddrlist, wordaddrlist, qwordaddrlist, dwordaddrlist, TEMPTURNING_CABMONITOR_TIMER))
@@ -975,16 +915,16 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         /// <param name="devType"></param>
         /// <param name="relAddr"></param>
         /// <returns></returns>
-        public string GetDeviceAddr(DEVICE_TYPE devType, int relAddr)
+        public string GetDeviceAddr(TEMPTURNING_DEVICE_TYPE devType, int relAddr)
         {
             string strAddr = "";
 
-            if ((null != m_dzClient) && (DEVICE_TYPE.DEVICE_U == devType))
+            if ((null != m_dzClient) && (TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U == devType))
             {
                 // The unit number is written in hex and the offset in decimal. For example, unit
                 // 0x1A with offset 100 gives "U1A\G100". An empty string is returned without a
                 // driver or for any other device type.
-                strAddr = String.Format("U{0:X}\\G{1:d}", GetUnitNo(), relAddr);
+                strAddr = String.Format("U{0:X}\\G{1:d}", GetStartIO(), relAddr);
             }
             return strAddr;
         }
@@ -1213,51 +1153,6 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             return bRet;
         }
 
-        /// <summary>
-        /// 温調ユニットのエラー解除処理
-        /// </summary>
-        /// <returns></returns>
-        public bool ClearError()
-        {
-            // The reset bit is first forced to 0 so that the following 1 is a fresh off-to-on
-            // change seen by the unit.
-            if (!WriteBufferMemoryData(m_unitDB.OutputSignal, m_unitDB.ErrorReset, 0))
-            {
-                return false;
-            }
-
-            if (!WriteBufferMemoryData(m_unitDB.OutputSignal, m_unitDB.ErrorReset, 1))
-            {
-                return false;
-            }
-
-            ON_OFF onOff = ON_OFF.ON;
-            // The loop polls up to SLEEP_LOOP_NUM + 1 times, 100 ms apart, which is about 5.1 s,
-            // waiting for the unit to drop the bit. The loop ends without failure when the wait
-            // runs out, and the bit is still written back to 0 afterwards.
-            for (int i = 0; i <= SLEEP_LOOP_NUM; i++)
-            {
-                Thread.Sleep(SLEEP_MS);
-                if (!ReadBufferMemoryData(m_unitDB.OutputSignal, m_unitDB.ErrorReset, ref onOff))
-                {
-                    return false;
-                }
-
-                if (ON_OFF.OFF == onOff)
-                {
-                    break;
-                }
-            }
-
-            // The reset request is always left at 0 so that the next ClearError starts from the
-            // off state.
-            if (!WriteBufferMemoryData(m_unitDB.OutputSignal, m_unitDB.ErrorReset, 0))
-            {
-                return false;
-            }
-
-            return true;
-        }
 
         /// <summary>
         /// システムモニタデータチェック
@@ -1435,7 +1330,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         public bool WritePcOneDeviceData(OPERATION_TYPE type, ON_OFF onOff)
         {
             string addr = "";
-            addr = m_unitDB.GetDeviceAddr(type, GetUnitNo());
+            addr = m_unitDB.GetDeviceAddr(type, GetStartIO());
             bool bRet = false;
             bRet = Open(DEVICE_IO_TYPE.Write);
             if (bRet)
@@ -1458,35 +1353,10 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             // The read is seeded with the incoming value, so a failed open or read leaves onOff
             // unchanged. The method always returns true.
             uint readvalue = (uint)onOff;
-            string addr = m_unitDB.GetDeviceAddr(type, GetUnitNo());
+            string addr = m_unitDB.GetDeviceAddr(type, GetStartIO());
             if (true == Open(DEVICE_IO_TYPE.READ))
             {
                 Read(TEMPTURNING_DEVICE_RW_DATATYPE.BIT, addr, ref readvalue);
-                Close(DEVICE_IO_TYPE.READ);
-            }
-            onOff = (ON_OFF)readvalue;
-            return true;
-        }
-
-        /// <summary>
-        /// バッファメモリ対象デバイス値読込み
-        /// </summary>
-        /// <param name="addr"></param>
-        /// <param name="bitPos">チェック対象ビット</param>
-        /// <param name="onOff">onOff格納用</param>
-        /// <returns>処理結果</returns>
-        private bool ReadBufferMemoryData(uint addr, uint bitPos, ref ON_OFF onOff)
-        {
-            // As above, failures leave onOff as passed in and the result is always true. Callers
-            // cannot tell a failed read from an unchanged bit.
-            uint readvalue = (uint)onOff;
-
-            string bufDevaddr = "";
-            bufDevaddr = m_unitDB.GetDeviceAddr_Bit(GetUnitNo(), addr, bitPos);
-
-            if (true == Open(DEVICE_IO_TYPE.READ))
-            {
-                Read(TEMPTURNING_DEVICE_RW_DATATYPE.BIT, bufDevaddr, ref readvalue);
                 Close(DEVICE_IO_TYPE.READ);
             }
             onOff = (ON_OFF)readvalue;
@@ -1502,7 +1372,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         public bool WriteBufferMemoryData(uint addr, int val)
         {
             string addrValue = "";
-            addrValue = m_unitDB.GetDeviceAddr(GetUnitNo(), addr);
+            addrValue = m_unitDB.GetDeviceAddr(GetStartIO(), addr);
 
             bool bRet = false;
             bRet = Open(DEVICE_IO_TYPE.Write);
@@ -1518,27 +1388,6 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             return bRet;
         }
 
-        /// <summary>
-        /// バッファメモリ対象デバイス値書込
-        /// </summary>
-        /// <param name="addr"></param>
-        /// <param name="val"></param>
-        /// <returns></returns>
-        public bool WriteBufferMemoryData(uint addr, uint bitPos, int val)
-        {
-            string bufDevaddr = "";
-            bufDevaddr = m_unitDB.GetDeviceAddr_Bit(GetUnitNo(), addr, bitPos);
-
-            bool bRet = false;
-            bRet = Open(DEVICE_IO_TYPE.Write);
-            if (bRet)
-            {
-                uint writeValue = (uint)val;
-                bRet = Write(TEMPTURNING_DEVICE_RW_DATATYPE.BIT, bufDevaddr, writeValue);
-                Close(DEVICE_IO_TYPE.Write);
-            }
-            return bRet;
-        }
 
         /// <summary>
         /// バッファメモリ対象デバイス値書込 小数
@@ -1549,7 +1398,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         public bool WriteBufferMemoryData_Sepalate(double addr, int val)
         {
             string bufDevaddr = "";
-            bufDevaddr = m_unitDB.GetDeviceAddr_Sepalate(GetUnitNo(), addr);
+            bufDevaddr = m_unitDB.GetDeviceAddr_Sepalate(GetStartIO(), addr);
 
             bool bRet = false;
             bRet = Open(DEVICE_IO_TYPE.Write);
@@ -1589,19 +1438,6 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             row.Node.Level = iNodeLevel;
         }
 
-        /// <summary>
-        /// 指定セルのデータ変更
-        /// </summary>
-        /// <param name="C1FlexGrid"></param>
-        /// <param name="iRow"></param>
-        /// <param name="iCol"></param>
-        /// <param name="objData"></param>
-        public void ChangeCellValue(C1FlexGrid C1FlexGrid, int iRow, int iCol, object objData)
-        {
-            CellRange cellRange = C1FlexGrid.GetCellRange(iRow, iCol);
-            cellRange.Data = objData;
-            return;
-        }
 
         private const int DLG_OK = 1;
         private const string TEMPTURNING_SENSOR_DLLPATH = @"{0}\SensorCompTypeFXV.Impl.dll";
@@ -1645,50 +1481,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         }
         #endregion
         #region SYSMONでのエラー情報取得/設定
-        /// <summary>
-        /// エラーID対応情報取得処理
-        /// </summary>
-        /// <param name="errorCode"></param>
-        /// <param name="errorInfo"></param>
-        /// <returns></returns>
-        public bool GetErrorInfo(int errorCode, ref ST_ERROR_INFO errorInfo)
-        {
-            bool bRet = false;
-            // m_errorInfo is only filled by ReadProfileData. Calling this earlier enumerates null
-            // and throws.
-            foreach (var tmperrorInfo in m_errorInfo)
-            {
-                if (errorCode == tmperrorInfo.iErrorCode)
-                {
-                    errorInfo = tmperrorInfo;
-                    bRet = true;
-                    break;
-                }
-            }
-            return bRet;
-        }
 
-        /// <summary>
-        /// 温調ユニットの警報IDへの対応情報による 情報
-        /// </summary>
-        /// <param name="alarmCode"></param>
-        /// <param name="alarmInfo"></param>
-        /// <returns></returns>
-        public bool GetAlarmInfo(int alarmCode, ref ST_ALARM_INFO alarmInfo)
-        {
-            bool bRet = false;
-            // As with errors, ReadProfileData must have run first. The first matching code wins.
-            foreach (var tmpAlarmInfo in m_alarmInfo)
-            {
-                if (alarmCode == tmpAlarmInfo.iAlarmCode)
-                {
-                    alarmInfo = tmpAlarmInfo;
-                    bRet = true;
-                    break;
-                }
-            }
-            return bRet;
-        }
 
         /// <summary>
         /// 調節周期取得処理
@@ -1704,7 +1497,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 string addr = "";
                 for (int i = 0; i < 4; i++)
                 {
-                    addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.ControlCycle[i]);
+                    addr = m_unitDB.GetDeviceAddr(GetStartIO(), m_unitDB.ControlCycle[i]);
 
                     // Each channel opens and closes its own read handle. The returned result
                     // reflects the last channel only.
@@ -1830,118 +1623,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             return rangeValue;
         }
 
-        /// <summary>
-        /// 入力範囲取得
-        /// </summary>
-        /// <param name="chNo">[0..]</param>
-        /// <param name="conditonMode">調節モード値</param>
-        /// <param name="val">[スケーリング下限値、スケーリング上限値]</param>
-        /// <returns></returns>
-        public bool GetInputRange(int chNo, int inputRange, short conditonMode, ref int[] val)
-        {
-            bool retVal = true;
 
-            int[] maxVal = new int[2];
-            int[] minVal = new int[2];
 
-            // The caller's array must hold at least two elements. Index 0 receives the upper limit
-            // and index 1 the lower limit.
-            if (2 > val.Length) { retVal = false;}
-
-            if (retVal) { retVal = GetLocalInputRange(chNo, inputRange, conditonMode, m_rangeInfoMax, ref maxVal); }
-            if (retVal) { retVal = GetLocalInputRange(chNo, inputRange, conditonMode, m_rangeInfoMin, ref minVal); }
-
-            if(retVal)
-            {
-                // The upper limit comes from index 1 of the MAX lookup and the lower limit from
-                // index 0 of the MIN lookup. Each lookup must therefore produce at least two
-                // entries, or this indexing throws.
-                val[0] = maxVal[1];
-                val[1] = minVal[0];
-            }
-
-            return retVal;
-        }
-
-        /// <summary>
-        /// 低電圧範囲情報取得処理
-        /// </summary>
-        /// <param name="iCh"></param>
-        /// <param name="val"></param>
-        /// <returns></returns>
-        public bool GetLowVoltRange(int iCh, ref int[] val)
-        {
-            bool bRet = true;
-            uint loopVal = 0;
-
-            if (2 > val.Length) { bRet = false; }
-
-            GetCabClient();
-            if (null == m_dzClient) { bRet = false; }
-
-            if (bRet) bRet = Open(DEVICE_IO_TYPE.READ);
-
-            if (bRet)
-            {
-                // iCh is used directly as an index here, so it is zero-based, unlike the alarm
-                // methods.
-                bRet = Read(TEMPTURNING_DEVICE_RW_DATATYPE.WORD, m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.LowVoltULimit[iCh]), ref loopVal);
-                short ret = (short)loopVal;
-                val[0] = ret;
-            }
-
-            if (bRet)
-            {
-                bRet = Read(TEMPTURNING_DEVICE_RW_DATATYPE.WORD, m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.LowVoltLLimit[iCh]), ref loopVal);
-                short ret = (short)loopVal;
-                val[1] = ret;
-            }
-
-            // Close runs even when Open was skipped or failed. It then returns false, so the
-            // result stays false.
-            if (!Close(DEVICE_IO_TYPE.READ)) { bRet = false; }
-            
-            return bRet;
-        }
-
-        /// <summary>
-        /// 外部入力範囲情報取得
-        /// </summary>
-        /// <param name="iCh"></param>
-        /// <param name="val"></param>
-        /// <returns></returns>
-        public bool GetExternalRange(int iCh, ref int[] val)
-        {
-            bool bRet = true;
-            uint loopVal = 0;
-
-            if (2 > val.Length) { bRet = false; }
-
-            GetCabClient();
-            if (null == m_dzClient) { bRet = false; }
-
-            if (bRet) bRet = Open(DEVICE_IO_TYPE.READ);
-
-            if (bRet)
-            {
-                // Index 0 receives the upper limit and index 1 the lower limit, as in
-                // GetLowVoltRange.
-                bRet = Read(TEMPTURNING_DEVICE_RW_DATATYPE.WORD, m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.EIUpperLimit[iCh]), ref loopVal);
-                short ret = (short)loopVal;
-                val[0] = ret;
-            }
-
-            if (bRet)
-            {
-                bRet = Read(TEMPTURNING_DEVICE_RW_DATATYPE.WORD, m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.EILowerLimit[iCh]), ref loopVal);
-                short ret = (short)loopVal;
-                val[1] = ret;
-            }
-
-            if (!Close(DEVICE_IO_TYPE.READ)) { bRet = false; }
-
-            return bRet;
-        }
         #endregion
         #endregion
 
@@ -2082,11 +1765,11 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         /// <summary>
         /// レンジ値情報：MAX
         /// </summary>
-        public List<List<ST_MULTIPLECONDITION_RANGE_INFO>> m_rangeInfoMax = null;
+        public List<Dictionary<int, Dictionary<int, List<ST_RANGE_INFO>>>> m_rangeInfoMax = null;
         /// <summary>
         /// レンジ値情報：MIN
         /// </summary>
-        public List<List<ST_MULTIPLECONDITION_RANGE_INFO>> m_rangeInfoMin = null;
+        public List<Dictionary<int, Dictionary<int, List<ST_RANGE_INFO>>>> m_rangeInfoMin = null;
         #endregion
 
     }
