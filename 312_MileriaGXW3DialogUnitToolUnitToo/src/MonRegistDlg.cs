@@ -191,37 +191,37 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             {
                 switch (m_Parent.m_controlMode)
                 {
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_NORMAL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_NORMAL:
                         // 通常モード
                         NormalState normalState = new NormalState(m_Parent.m_iCH);
                         normalState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_HEATCOOL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL:
                         // ２ｐ モード
                         HeatCoolState heatCoolState = new HeatCoolState(m_Parent.m_iCH);
                         heatCoolState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_HEATCOOL_EX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL_EX:
                         // ２ＰＥｘ モード
                         HeatCoolExState heatCoolExState = new HeatCoolExState(m_Parent.m_iCH);
                         heatCoolExState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_MIXTURE:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX:
                         // ミキシングモード
                         MixtureState mixtureState = new MixtureState(m_Parent.m_iCH);
                         mixtureState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_MIXTURE_EX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX_EX:
                         // ミキシングＥｘ モード
                         MixtureExState mixtureExState = new MixtureExState(m_Parent.m_iCH);
                         mixtureExState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_POSITION:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION:
                         // ポジションモード
                         PositionState positionState = new PositionState(m_Parent.m_iCH);
                         positionState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_POSITION_EX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION_EX:
                         // ポジションＥｘ モード
                         PositionExState positionExState = new PositionExState(m_Parent.m_iCH);
                         positionExState.GetRegistDefaultDataList(ref StateData);
@@ -234,37 +234,37 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             {
                 switch (m_Parent.m_controlMode)
                 {
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_NORMAL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_NORMAL:
                         // 通常モード
                         NormalState_Q normalState = new NormalState_Q(m_Parent.m_iCH);
                         normalState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_HEATCOOL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL:
                         // ２ｐ モード
                         HeatCoolState_Q heatCoolState = new HeatCoolState_Q(m_Parent.m_iCH);
                         heatCoolState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_HEATCOOL_EX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL_EX:
                         // ２ＰＥｘ モード
                         HeatCoolExState_Q heatCoolExState = new HeatCoolExState_Q(m_Parent.m_iCH);
                         heatCoolExState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_MIXTURE:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX:
                         // ミキシングモード
                         MixtureState_Q mixtureState = new MixtureState_Q(m_Parent.m_iCH);
                         mixtureState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_MIXTURE_EX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX_EX:
                         // ミキシングＥｘ モード
                         MixtureExState_Q mixtureExState = new MixtureExState_Q(m_Parent.m_iCH);
                         mixtureExState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_POSITION:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION:
                         // ポジションモード
                         PositionState_Q positionState = new PositionState_Q(m_Parent.m_iCH);
                         positionState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_POSITION_EX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION_EX:
                         // ポジションＥｘ モード
                         PositionExState_Q positionExState = new PositionExState_Q(m_Parent.m_iCH);
                         positionExState.GetRegistDefaultDataList(ref StateData);
@@ -928,37 +928,37 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             {
                 switch (m_Parent.m_controlMode)
                 {
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_NORMAL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_NORMAL:
                         // 通常モード
                         NormalState normalState = new NormalState(m_Parent.m_iCH);
                         normalState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_HEATCOOL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL:
                         // ２ｐ モード
                         HeatCoolState heatCoolState = new HeatCoolState(m_Parent.m_iCH);
                         heatCoolState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_HEATCOOL_EX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL_EX:
                         // ２ＰＥｘ モード
                         HeatCoolExState heatCoolExState = new HeatCoolExState(m_Parent.m_iCH);
                         heatCoolExState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_MIXTURE:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX:
                         // ミキシングモード
                         MixtureState mixtureState = new MixtureState(m_Parent.m_iCH);
                         mixtureState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_MIXTURE_EX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX_EX:
                         // ミキシングＥｘ モード
                         MixtureExState mixtureExState = new MixtureExState(m_Parent.m_iCH);
                         mixtureExState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_POSITION:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION:
                         // ポジションモード
                         PositionState positionState = new PositionState(m_Parent.m_iCH);
                         positionState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_POSITION_EX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION_EX:
                         // ポジションＥｘ モード
                         PositionExState positionExState = new PositionExState(m_Parent.m_iCH);
                         positionExState.GetRegistDefaultDataList(ref StateData);
@@ -969,37 +969,37 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             {
                 switch (m_Parent.m_controlMode)
                 {
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_NORMAL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_NORMAL:
                         // 通常モード
                         NormalState_Q normalState = new NormalState_Q(m_Parent.m_iCH);
                         normalState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_HEATCOOL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL:
                         // ２ｐ モード
                         HeatCoolState_Q heatCoolState = new HeatCoolState_Q(m_Parent.m_iCH);
                         heatCoolState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_HEATCOOL_EX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL_EX:
                         // ２ＰＥｘ モード
                         HeatCoolExState_Q heatCoolExState = new HeatCoolExState_Q(m_Parent.m_iCH);
                         heatCoolExState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_MIXTURE:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX:
                         // ミキシングモード
                         MixtureState_Q mixtureState = new MixtureState_Q(m_Parent.m_iCH);
                         mixtureState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_MIXTURE_EX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX_EX:
                         // ミキシングＥｘ モード
                         MixtureExState_Q mixtureExState = new MixtureExState_Q(m_Parent.m_iCH);
                         mixtureExState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_POSITION:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION:
                         // ポジションモード
                         PositionState_Q positionState = new PositionState_Q(m_Parent.m_iCH);
                         positionState.GetRegistDefaultDataList(ref StateData);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CONTROL_MODE.TEMPTURNING_CONTROL_MODE_POSITION_EX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION_EX:
                         // ポジションＥｘ モード
                         PositionExState_Q positionExState = new PositionExState_Q(m_Parent.m_iCH);
                         positionExState.GetRegistDefaultDataList(ref StateData);

@@ -246,43 +246,43 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             {
                 switch (m_controlMode)
                 {
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_NORMAL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_NORMAL:
                         NormalState NormalWorkState = new NormalState(m_iCH);
                         NormalWorkState.GetDefaultParamList(ref WorkDataList);
 
                         NormalWorkState.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_HEATCOOL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL:
                         HeatCoolState HeatcoolWorkState = new HeatCoolState(m_iCH);
                         HeatcoolWorkState.GetDefaultParamList(ref WorkDataList);
 
                         HeatcoolWorkState.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_HEATCOOLEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL_EX:
                         HeatCoolExState HeatCoolExWorkState = new HeatCoolExState(m_iCH);
                         HeatCoolExWorkState.GetDefaultParamList(ref WorkDataList);
 
                         HeatCoolExWorkState.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_MIXTURE:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX:
                         MixtureState MixtureWorkState = new MixtureState(m_iCH);
                         MixtureWorkState.GetDefaultParamList(ref WorkDataList);
 
                         MixtureWorkState.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_MIXTUREEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX_EX:
                         MixtureExState MixtureExWorkState = new MixtureExState(m_iCH);
                         MixtureExWorkState.GetDefaultParamList(ref WorkDataList); 
 
                         MixtureExWorkState.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_POSITION:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION:
                         PositionState PositionWorkState = new PositionState(m_iCH);
                         PositionWorkState.GetDefaultParamList(ref WorkDataList);
 
                         PositionWorkState.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_POSITIONEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION_EX:
                         PositionExState PositionExWorkState = new PositionExState(m_iCH);
                         PositionExWorkState.GetDefaultParamList(ref WorkDataList);
 
@@ -298,37 +298,37 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             {
                 switch (m_controlMode)
                 {
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_NORMAL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_NORMAL:
                         NormalState_Q NormalWorkState_q = new NormalState_Q(m_iCH);
                         NormalWorkState_q.GetDefaultParamList(ref WorkDataList);
                         NormalWorkState_q.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_HEATCOOL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL:
                         HeatCoolState_Q HeatcoolWorkState_q = new HeatCoolState_Q(m_iCH);
                         HeatcoolWorkState_q.GetDefaultParamList(ref WorkDataList);
                         HeatcoolWorkState_q.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_HEATCOOLEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL_EX:
                         HeatCoolExState_Q HeatCoolExWorkState_q = new HeatCoolExState_Q(m_iCH);
                         HeatCoolExWorkState_q.GetDefaultParamList(ref WorkDataList);
                         HeatCoolExWorkState_q.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_MIXTURE:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX:
                         MixtureState_Q MixtureWorkState_q = new MixtureState_Q(m_iCH);
                         MixtureWorkState_q.GetDefaultParamList(ref WorkDataList);
                         MixtureWorkState_q.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_MIXTUREEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX_EX:
                         MixtureExState_Q MixtureExWorkState_q = new MixtureExState_Q(m_iCH);
                         MixtureExWorkState_q.GetDefaultParamList(ref WorkDataList);
                         MixtureExWorkState_q.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_POSITION:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION:
                         PositionState_Q PositionWorkState_q = new PositionState_Q(m_iCH);
                         PositionWorkState_q.GetDefaultParamList(ref WorkDataList);
                         PositionWorkState_q.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_POSITIONEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION_EX:
                         PositionExState_Q PositionExWorkState_q = new PositionExState_Q(m_iCH);
                         PositionExWorkState_q.GetDefaultParamList(ref WorkDataList);
                         PositionExWorkState_q.GetRegistDefaultDataList(ref RegistDataList);
@@ -651,31 +651,31 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             {
                 switch (m_controlMode)
                 {
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_NORMAL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_NORMAL:
                         NormalState NormalWorkState = new NormalState(m_iCH);
                         NormalWorkState.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_HEATCOOL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL:
                         HeatCoolState HeatcoolWorkState = new HeatCoolState(m_iCH);
                         HeatcoolWorkState.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_HEATCOOLEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL_EX:
                         HeatCoolExState HeatCoolExWorkState = new HeatCoolExState(m_iCH);
                         HeatCoolExWorkState.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_MIXTURE:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX:
                         MixtureState MixtureWorkState = new MixtureState(m_iCH);
                         MixtureWorkState.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_MIXTUREEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX_EX:
                         MixtureExState MixtureExWorkState = new MixtureExState(m_iCH);
                         MixtureExWorkState.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_POSITION:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION:
                         PositionState PositionWorkState = new PositionState(m_iCH);
                         PositionWorkState.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_POSITIONEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION_EX:
                         PositionExState PositionExWorkState = new PositionExState(m_iCH);
                         PositionExWorkState.GetDefaultControlOrderList(ref WorkDataList);
                         break;
@@ -689,32 +689,32 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             {
                 switch (m_controlMode)
                 {
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_NORMAL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_NORMAL:
                         NormalState_Q NormalWorkState_q = new NormalState_Q(m_iCH);
                         NormalWorkState_q.GetDefaultControlOrderList(ref WorkDataList);
                         break;
                     // Q機種でもHeatCoolモードを選択可能
-                     case TempTurningDlg.TEMPTURNING_CTRLMODE_HEATCOOL:
+                     case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL:
                         HeatCoolState_Q HeatcoolWorkState_q = new HeatCoolState_Q(m_iCH);
                         HeatcoolWorkState_q.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                     case TempTurningDlg.TEMPTURNING_CTRLMODE_HEATCOOLEX:
+                     case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL_EX:
                         HeatCoolExState_Q HeatCoolExWorkState_q = new HeatCoolExState_Q(m_iCH);
                         HeatCoolExWorkState_q.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_MIXTURE:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX:
                         MixtureState_Q MixtureWorkState_q = new MixtureState_Q(m_iCH);
                         MixtureWorkState_q.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_MIXTUREEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX_EX:
                         MixtureExState_Q MixtureExWorkState_q = new MixtureExState_Q(m_iCH);
                         MixtureExWorkState_q.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_POSITION:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION:
                         PositionState_Q PositionWorkState_q = new PositionState_Q(m_iCH);
                         PositionWorkState_q.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_POSITIONEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION_EX:
                         PositionExState_Q PositionExWorkState_q = new PositionExState_Q(m_iCH);
                         PositionExWorkState_q.GetDefaultControlOrderList(ref WorkDataList);
                         break;

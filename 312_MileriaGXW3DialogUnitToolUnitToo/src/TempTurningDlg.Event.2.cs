@@ -1,3 +1,4 @@
+using MonSettingDlg = Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurningTypeFXV.MonSettingDlg;
 using System;
 using System.Drawing;
 using System.Collections.Generic;
