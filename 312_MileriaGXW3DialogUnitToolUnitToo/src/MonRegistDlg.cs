@@ -282,7 +282,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         foreach (KeyValuePair<int, State.Data> data in StateData[i])
                         {
                             // 共通データ設定
-                            if (ENUM_COMMFLG.COMMFLG_COMM == data.Value.commflg)
+                            if (ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_TRUE == data.Value.commflg)
                             {
                                 bool isExist = false;
                                 // Every common entry first ensures the input-signal heading
@@ -598,7 +598,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 C1FlexGrid Get_c1FlexGrid_Right = null;
                 ENUM_PARAM_GROUP RightGroup = data.ParamData.Param_Category;
 
-                if (data.ParamData.CHCommflg == ENUM_COMMFLG.COMMFLG_COMM)
+                if (data.ParamData.CHCommflg == ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_TRUE)
                 {
                     Get_c1FlexGrid_Right = (C1FlexGrid)m_panel_Common.Controls["m_c1FlexGrid_RightTree_Common"];
                 }
@@ -616,7 +616,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 if (ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_ORDER == RightGroup)
                 {
                     // 共通の制御指令ー＞入力信号
-                    if (data.ParamData.CHCommflg == ENUM_COMMFLG.COMMFLG_COMM)
+                    if (data.ParamData.CHCommflg == ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_TRUE)
                     {
                         // Common control-order items go under input signal first; the name checks
                         // below can still move them elsewhere.

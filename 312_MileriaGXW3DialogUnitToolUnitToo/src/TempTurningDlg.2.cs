@@ -608,7 +608,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             for (int iIndex = 0; iIndex < m_stMonParamGridDataList.Count; iIndex++)
             {
                 //CH個別の場合
-                if(m_stMonParamGridDataList[iIndex].ParamData.CHCommflg == State.Data.CH_COMM.CHANNEL_NOMAL)
+                if(m_stMonParamGridDataList[iIndex].ParamData.CHCommflg == ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE)
                 {
                     //プログラム種別行作成
                     m_handller.GridAddNodeItem(m_c1FlexGrid_MonStatus, m_stMonParamGridDataList[iIndex].ParamData.szParamName, 1);

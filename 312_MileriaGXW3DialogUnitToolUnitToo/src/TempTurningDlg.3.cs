@@ -26,7 +26,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         /// <returns>DialogResult</returns>
         private DialogResult ShowExclamationMessage(GXW3StringID stringId)
         {
-            string title = m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_COMMON_APPNAME));
+            string title = m_stringTable.GetString(GXW3StringID.IDS_COMMON_APPNAME);
             return MessageBox.Show(m_stringTable.GetString(stringId), title, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
         }
 
@@ -224,10 +224,10 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         EngUnit = "s";
                         break;
                     case ENUM_ENG_UNIT.ENG_UNIT_TEMP_C:
-                        EngUnit = m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_TEMP_DEGREE_C));
+                        EngUnit = m_stringTable.GetString(StringID.IDS_TEMPTURNING_TEMP_ENG_UNIT_C);
                         break;
                     case ENUM_ENG_UNIT.ENG_UNIT_TEMP_F:
-                        EngUnit = m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_TEMP_DEGREE_F));
+                        EngUnit = m_stringTable.GetString(StringID.IDS_TEMPTURNING_TEMP_ENG_UNIT_F);
                         break;
                     case ENUM_ENG_UNIT.ENG_UNIT_TIMES:
                         EngUnit = m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_TIME));
@@ -531,7 +531,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                     m_c1FlexGrid_Control.Rows[iRowIndex].Style = m_c1FlexGrid_Control.Styles["Combo" + iRowIndex.ToString()];
                 }
 
-                if (GridDataList[i].ParamData.Data_Access == ENUM_PARAM_ACCESS_TYPE.ACCESS_READ)
+                if (GridDataList[i].ParamData.Data_Access == ENUM_DATA_ACCESS.DATA_ACCESS_R)
                 {
                     //編集不可
                     m_c1FlexGrid_Control.Styles.Add("MaskStyle" + iRowIndex.ToString()).BackColor = SystemColors.ControlDark;

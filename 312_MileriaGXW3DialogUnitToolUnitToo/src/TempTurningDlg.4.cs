@@ -344,7 +344,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         if( !m_handller.GetAlarmMode(monParamData.iCH, iAlarm_No, ref iAlarm_Mode ))
                         {
                             string szMsg = m_stringTable.GetString( (GXW3StringID)2000035 /* IDS_UNIT_TOOL_CANNOT_GET_DATA */ ); ;
-                            string szCaption = m_stringTable.GetString( (GXW3StringID)StringID.IDS_COMMON_APPNAME );
+                            string szCaption = m_stringTable.GetString( GXW3StringID.IDS_COMMON_APPNAME );
                             MessageBox.Show( szMsg, szCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
 
                             return false;
@@ -447,7 +447,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                             if( !m_handller.GetAlarmMode(monParamData.iCH, MonAlarmNo, ref setAlarmNo ))
                             {
                                 string szMsg = m_stringTable.GetString( (GXW3StringID)2000035 /* IDS_UNIT_TOOL_CANNOT_GET_DATA */ ); ;
-                                string szCaption = m_stringTable.GetString( (GXW3StringID)StringID.IDS_COMMON_APPNAME);
+                                string szCaption = m_stringTable.GetString( GXW3StringID.IDS_COMMON_APPNAME);
                                 MessageBox.Show( szMsg, szCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
 
                                 return false;
@@ -570,7 +570,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             if( !m_handller.GetCHInputRange( ref hCHInputRange ) )
             {
                 String szMsg = m_stringTable.GetString( (GXW3StringID)2000035 /* IDS_UNIT_TOOL_CANNOT_GET_DATA */ ); ;
-                String szCaption = m_stringTable.GetString( (GXW3StringID)StringID.IDS_COMMON_APPNAME );
+                String szCaption = m_stringTable.GetString( GXW3StringID.IDS_COMMON_APPNAME );
                 MessageBox.Show( szMsg, szCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
                 return;
             }
@@ -602,7 +602,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             if( !m_handller.GetControlCycle( ref hControlCycle ) )
             {
                 String szMsg = m_stringTable.GetString( (GXW3StringID)2000035 /* IDS_UNIT_TOOL_CANNOT_GET_DATA */ ); ;
-                String szCaption = m_stringTable.GetString( (GXW3StringID)StringID.IDS_COMMON_APPNAME );
+                String szCaption = m_stringTable.GetString( GXW3StringID.IDS_COMMON_APPNAME );
                 MessageBox.Show( szMsg, szCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
                 return;
             }
@@ -621,7 +621,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             if( !m_handller.GetIntervalMode( ref hIntervalMode ) )
             {
                 String szMsg = m_stringTable.GetString( (GXW3StringID)2000035 /* IDS_UNIT_TOOL_CANNOT_GET_DATA */ ); ;
-                String szCaption = m_stringTable.GetString( (GXW3StringID)StringID.IDS_COMMON_APPNAME );
+                String szCaption = m_stringTable.GetString( GXW3StringID.IDS_COMMON_APPNAME );
                 MessageBox.Show( szMsg, szCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
                 return;
             }
@@ -656,7 +656,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                     if( !m_handller.GetAlarmMode( jj + 1, (short)(ii + 1), ref halarmMode[ii,jj]) )
                     {
                         String szMsg = m_stringTable.GetString( (GXW3StringID)2000035 /* IDS_UNIT_TOOL_CANNOT_GET_DATA */ ); ;
-                        String szCaption = m_stringTable.GetString( (GXW3StringID)StringID.IDS_COMMON_APPNAME );
+                        String szCaption = m_stringTable.GetString( GXW3StringID.IDS_COMMON_APPNAME );
                         MessageBox.Show( szMsg, szCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
                         return;
                     }

@@ -622,7 +622,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                     #endregion
                 }
             }
-            catch (Exception exception)
+            catch (System.Exception exception)
             {
                 // Any failure shows the exception text and then the read-error message. Data
                 // loaded before the failure is not rolled back.

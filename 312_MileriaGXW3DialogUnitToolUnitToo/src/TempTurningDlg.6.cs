@@ -240,7 +240,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                     }
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 ShowInfoMessage(GXW3StringID.ID_UNITTOOL_MESSAGE_165);  // CSV出力失敗
             }
