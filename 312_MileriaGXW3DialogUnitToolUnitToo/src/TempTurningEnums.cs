@@ -102,4 +102,16 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         PROT_WAY_POSTION,
         PROT_WAY_VELOCITY,
     }
+
+    /// <summary>制御停止⇔制御開始変更の対象ダイアログ種別 (UnitDB の変更リストのキー)</summary>
+    public enum DIALOG_TYPE
+    {
+        DIALOG_TEMP_1234 = 0,
+        DIALOG_TEMP_CT1,
+        DIALOG_TEMP_CT2,
+        DIALOG_TEMP_HIGHSPEED,
+        DIALOG_TEMP_HYSTERESIS,
+        DIALOG_TEMP_OL_SENSER,
+        DIALOG_TEMP_RATE,
+    }
 }
