@@ -63,7 +63,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 // Convert.ToInt32 rounds a fractional value to the nearest integer.
                 double GetParamVal = 0.0;
                 //描画タイプステップ以外の場合
-                if (Param.ParamData.chart_Type != GRID_DATA.PARAM_CHART_TYPE.CHART_TYPE_STEP)
+                if (Param.ParamData.chart_Type != ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL)
                 {
                     //値取得
                     if (false == showChart(m_chart_IOSignal, Param, NowTimeConv, Convert.ToInt32(Param.ParamData.ParamValue), false))

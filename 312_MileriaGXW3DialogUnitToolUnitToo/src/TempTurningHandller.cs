@@ -344,6 +344,52 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         }
 
         /// <summary>
+        /// エラーリセット (エラーリセット指令を ON にし、OFF に戻す)
+        /// </summary>
+        /// <returns>成功・失敗</returns>
+        public bool ClearError()
+        {
+            GetCabClient();
+            if (null == m_dzClient) return false;
+            if (!WritePcOneDeviceData(OPERATION_TYPE.ERROR_RESET_COMMAND, ON_OFF.ON)) return false;
+            return WritePcOneDeviceData(OPERATION_TYPE.ERROR_RESET_COMMAND, ON_OFF.OFF);
+        }
+
+        /// <summary>
+        /// エラーコードの詳細 (プロファイルから読んだエラー情報)
+        /// </summary>
+        public bool GetErrorInfo(int errorCode, ref ST_ERROR_INFO errorInfo)
+        {
+            if (null == m_errorInfo) return false;
+            foreach (ST_ERROR_INFO info in m_errorInfo)
+            {
+                if (info.iErrorCode == errorCode)
+                {
+                    errorInfo = info;
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// アラームコードの詳細 (プロファイルから読んだアラーム情報)
+        /// </summary>
+        public bool GetAlarmInfo(int alarmCode, ref ST_ALARM_INFO alarmInfo)
+        {
+            if (null == m_alarmInfo) return false;
+            foreach (ST_ALARM_INFO info in m_alarmInfo)
+            {
+                if (info.iAlarmCode == alarmCode)
+                {
+                    alarmInfo = info;
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
         /// Qユニットかどうか
         /// </summary>
         public bool GetIsQMode()

@@ -289,6 +289,7 @@ namespace C1.Win.C1FlexGrid
         protected override void OnResize(EventArgs e) { base.OnResize(e); Invalidate(); }
         protected override void OnScroll(ScrollEventArgs se)
         {
+            RaiseBeforeScroll(se);
             var before = AutoScrollPosition;
             base.OnScroll(se);
             Invalidate();
