@@ -454,7 +454,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                                         // m_chart_IOSignal, always on the primary axis. Signal
                                         // types are drawn as lines with small square markers on
                                         // m_chart_BufferMemory.
-                                        if (ENUM_CHART_TYPE.CHART_TYPE_SIGNAL != stateData.Value.chart_Type)
+                                        if (ENUM_CHART_TYPE.PROT_TYPE_MONITOR != stateData.Value.chart_Type)
                                         {
                                             chartSeries.YAxisType = System.Windows.Forms.DataVisualization.Charting.AxisType.Primary;
                                             chartSeries.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.StepLine;
@@ -571,12 +571,12 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                             // expected to be numeric.
                             dataPoint.SetValueXY(csvData.TraceDateTime, values2[colNum]);
 
-                            string category = columnInfoList[colNum - 1].category;
+                            ENUM_PARAM_GROUP category = columnInfoList[colNum - 1].category;
                             ENUM_CHART_TYPE chartType = columnInfoList[colNum - 1].chartType;
                             int iColor = columnInfoList[colNum - 1].iColorArgb;
                             bool bVisible = columnInfoList[colNum - 1].bVisible;
 
-                            if (ENUM_CHART_TYPE.CHART_TYPE_SIGNAL != chartType)
+                            if (ENUM_CHART_TYPE.PROT_TYPE_MONITOR != chartType)
                             {
                                 m_chart_IOSignal.Series[iIOPoint].Points.Add(dataPoint);
                                 m_chart_IOSignal.Series[iIOPoint].Color = Color.FromArgb(iColor);

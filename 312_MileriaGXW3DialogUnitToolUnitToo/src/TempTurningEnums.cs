@@ -49,7 +49,6 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
     {
         PROT_TYPE_MONITOR = 0,
         PROT_TYPE_IOSIGNAL,
-        CHART_TYPE_SIGNAL,
     }
 
     /// <summary>設定単位</summary>
