@@ -230,7 +230,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         EngUnit = m_stringTable.GetString(StringID.IDS_TEMPTURNING_TEMP_ENG_UNIT_F);
                         break;
                     case ENUM_ENG_UNIT.ENG_UNIT_TIMES:
-                        EngUnit = m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_TIME));
+                        EngUnit = m_stringTable.GetString(GXW3StringID.O2000043_CCDDialog_megComboBoxTime);
                         break;
                     case ENUM_ENG_UNIT.ENG_UNIT_NONE:
                         break;
