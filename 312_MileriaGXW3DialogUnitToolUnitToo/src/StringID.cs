@@ -776,5 +776,14 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         public const GXW3StringID IDS_TEMPTURNING_PROFILE_LOWER_LIMIT_SETTING_LIMITER = (GXW3StringID)4000002;
         #endregion // Profile File
 
+        #region Panel items (named by TempTurningDlg.3.cs)
+        public const GXW3StringID IDS_TEMP_PANEL_TEMP_COLON = (GXW3StringID)4000010;
+        public const GXW3StringID IDS_TEMP_PANEL_RECOMMEND_COLON = (GXW3StringID)4000011;
+        public const GXW3StringID IDS_TEMP_PANEL_INTERVAL_SET_COLON = (GXW3StringID)4000012;
+        public const GXW3StringID IDS_TEMP_TURNING_PANEL_NORENEDJI_COLON = (GXW3StringID)4000013;
+        public const GXW3StringID IDS_IG_PARAM_RANGE = (GXW3StringID)4000014;
+        public const GXW3StringID IDS_GET_ERR_GENERAL = (GXW3StringID)4000015;
+        #endregion
+
     }
 }

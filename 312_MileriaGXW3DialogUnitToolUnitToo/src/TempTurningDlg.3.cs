@@ -240,9 +240,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 string EngPoint = "F";
 
                 // 設定表示間隔、推奨表示間隔にデータがあった場合は間隔によって表示桁数を切り替える
-                if (m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_TEMP_PANEL_TEMP_COLON)) == stDataList.ParamData.szParamName ||
-                    m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_TEMP_PANEL_RECOMMEND_COLON)) == stDataList.ParamData.szParamName ||
-                    m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_TEMP_PANEL_INTERVAL_SET_COLON)) == stDataList.ParamData.szParamName)
+                if (m_stringTable.GetString(StringID.IDS_TEMP_PANEL_TEMP_COLON) == stDataList.ParamData.szParamName ||
+                    m_stringTable.GetString(StringID.IDS_TEMP_PANEL_RECOMMEND_COLON) == stDataList.ParamData.szParamName ||
+                    m_stringTable.GetString(StringID.IDS_TEMP_PANEL_INTERVAL_SET_COLON) == stDataList.ParamData.szParamName)
                 {
                     short sInterval = 0;
                     if (!m_handller.GetIntervalMode(ref sInterval))
@@ -258,7 +258,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                             stDataList.ParamData.Data_MinInc = ENUM_MIN_INC.MIN_INC_FIRST_PLACE;
                             break;
                         default:
-                            ShowInfoMessage(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_IG_PARAM_RANGE));
+                            ShowInfoMessage(StringID.IDS_IG_PARAM_RANGE);
                             return false;
                     }
                 }
@@ -342,7 +342,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         ushort data = (ushort)(1 << (stDataList.iCH - 1));
                         stDataList.ParamData.ParamValue = (int)(usWordValList[iWordIndexCount] & data) >> (stDataList.iCH - 1);
                         // タンクが西突Qモードの場合の特殊対応
-                        if (m_handller.GetIsQMode() && stDataList.ParamData.szParamName == m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_TEMP_TURNING_PANEL_NORENEDJI_COLON)))
+                        if (m_handller.GetIsQMode() && stDataList.ParamData.szParamName == m_stringTable.GetString(StringID.IDS_TEMP_TURNING_PANEL_NORENEDJI_COLON))
                         {
                             // In Q mode this parameter takes one bit per 4-bit group instead of
                             // one bit per channel. Example: iCH 3 shifts by (3-1)*4 = 8, giving
@@ -359,7 +359,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         ushort data = (ushort)(1 << (stDataList.iCH - 1));
                         stDataList.ParamData.ParamValue = (int)(usWordValList[iWordSepIndex] & data) >> (stDataList.iCH - 1);
                         // タンクが西突Qモードの場合の特殊対応
-                        if (m_handller.GetIsQMode() && stDataList.ParamData.szParamName == m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_TEMP_TURNING_PANEL_NORENEDJI_COLON)))
+                        if (m_handller.GetIsQMode() && stDataList.ParamData.szParamName == m_stringTable.GetString(StringID.IDS_TEMP_TURNING_PANEL_NORENEDJI_COLON))
                         {
                             data = (ushort)(1 << ((stDataList.iCH - 1) * 4));
                             // This branch reads from usWordValList[iWordIndexCount], not from
@@ -435,7 +435,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             // Monitoring must start before the first read. If it fails, the dialog closes at once.
             if (!m_handller.StartMonitor(this))
             {
-                ShowInfoMessage (GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_GET_ERR_GENERAL));
+                ShowInfoMessage (StringID.IDS_GET_ERR_GENERAL);
                 ErrorClose();
                 return;
             }
