@@ -963,14 +963,24 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         /// <returns></returns>
         public string GetDeviceAddr(TEMPTURNING_DEVICE_TYPE devType, int relAddr)
         {
+            // X/Y: the unit's start I/O plus the signal's offset, in hex (start I/O 0x20, offset 4: "X24");
+            // U: the unit's buffer memory word (module number = start I/O / 16). Nothing without a driver.
             string strAddr = "";
-
-            if ((null != m_dzClient) && (TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U == devType))
+            if (null != m_dzClient)
             {
-                // The unit number is written in hex and the offset in decimal. For example, unit
-                // 0x1A with offset 100 gives "U1A\G100". An empty string is returned without a
-                // driver or for any other device type.
-                strAddr = String.Format("U{0:X}\\G{1:d}", GetStartIO(), relAddr);
+                ushort startIO = GetStartIO();
+                switch (devType)
+                {
+                    case TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_X:
+                        strAddr = String.Format("X{0:X}", startIO + relAddr);
+                        break;
+                    case TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_Y:
+                        strAddr = String.Format("Y{0:X}", startIO + relAddr);
+                        break;
+                    case TEMPTURNING_DEVICE_TYPE.TEMPTURNING_DEVICE_U:
+                        strAddr = m_unitDB.GetDeviceAddr(startIO, (uint)relAddr);
+                        break;
+                }
             }
             return strAddr;
         }
