@@ -1,5 +1,4 @@
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.WorkDataXFR;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using System;
@@ -64,7 +63,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 // Convert.ToInt32 rounds a fractional value to the nearest integer.
                 double GetParamVal = 0.0;
                 //描画タイプステップ以外の場合
-                if (Param.ParamData.chart_Type != GRID_DATA.PARAM_CHART_TYPE.CHART_TYPE_STEP)
+                if (Param.ParamData.chart_Type != ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL)
                 {
                     //値取得
                     if (false == showChart(m_chart_IOSignal, Param, NowTimeConv, Convert.ToInt32(Param.ParamData.ParamValue), false))
@@ -247,43 +246,43 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             {
                 switch (m_controlMode)
                 {
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_NORMAL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_NORMAL:
                         NormalState NormalWorkState = new NormalState(m_iCH);
                         NormalWorkState.GetDefaultParamList(ref WorkDataList);
 
                         NormalWorkState.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_HEATCOOL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL:
                         HeatCoolState HeatcoolWorkState = new HeatCoolState(m_iCH);
                         HeatcoolWorkState.GetDefaultParamList(ref WorkDataList);
 
                         HeatcoolWorkState.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_HEATCOOLEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL_EX:
                         HeatCoolExState HeatCoolExWorkState = new HeatCoolExState(m_iCH);
                         HeatCoolExWorkState.GetDefaultParamList(ref WorkDataList);
 
                         HeatCoolExWorkState.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_MIXTURE:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX:
                         MixtureState MixtureWorkState = new MixtureState(m_iCH);
                         MixtureWorkState.GetDefaultParamList(ref WorkDataList);
 
                         MixtureWorkState.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_MIXTUREEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX_EX:
                         MixtureExState MixtureExWorkState = new MixtureExState(m_iCH);
                         MixtureExWorkState.GetDefaultParamList(ref WorkDataList); 
 
                         MixtureExWorkState.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_POSITION:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION:
                         PositionState PositionWorkState = new PositionState(m_iCH);
                         PositionWorkState.GetDefaultParamList(ref WorkDataList);
 
                         PositionWorkState.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_POSITIONEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION_EX:
                         PositionExState PositionExWorkState = new PositionExState(m_iCH);
                         PositionExWorkState.GetDefaultParamList(ref WorkDataList);
 
@@ -299,37 +298,37 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             {
                 switch (m_controlMode)
                 {
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_NORMAL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_NORMAL:
                         NormalState_Q NormalWorkState_q = new NormalState_Q(m_iCH);
                         NormalWorkState_q.GetDefaultParamList(ref WorkDataList);
                         NormalWorkState_q.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_HEATCOOL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL:
                         HeatCoolState_Q HeatcoolWorkState_q = new HeatCoolState_Q(m_iCH);
                         HeatcoolWorkState_q.GetDefaultParamList(ref WorkDataList);
                         HeatcoolWorkState_q.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_HEATCOOLEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL_EX:
                         HeatCoolExState_Q HeatCoolExWorkState_q = new HeatCoolExState_Q(m_iCH);
                         HeatCoolExWorkState_q.GetDefaultParamList(ref WorkDataList);
                         HeatCoolExWorkState_q.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_MIXTURE:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX:
                         MixtureState_Q MixtureWorkState_q = new MixtureState_Q(m_iCH);
                         MixtureWorkState_q.GetDefaultParamList(ref WorkDataList);
                         MixtureWorkState_q.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_MIXTUREEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX_EX:
                         MixtureExState_Q MixtureExWorkState_q = new MixtureExState_Q(m_iCH);
                         MixtureExWorkState_q.GetDefaultParamList(ref WorkDataList);
                         MixtureExWorkState_q.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_POSITION:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION:
                         PositionState_Q PositionWorkState_q = new PositionState_Q(m_iCH);
                         PositionWorkState_q.GetDefaultParamList(ref WorkDataList);
                         PositionWorkState_q.GetRegistDefaultDataList(ref RegistDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_POSITIONEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION_EX:
                         PositionExState_Q PositionExWorkState_q = new PositionExState_Q(m_iCH);
                         PositionExWorkState_q.GetDefaultParamList(ref WorkDataList);
                         PositionExWorkState_q.GetRegistDefaultDataList(ref RegistDataList);
@@ -609,7 +608,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             for (int iIndex = 0; iIndex < m_stMonParamGridDataList.Count; iIndex++)
             {
                 //CH個別の場合
-                if(m_stMonParamGridDataList[iIndex].ParamData.CHCommflg == State.Data.CH_COMM.CHANNEL_NOMAL)
+                if(m_stMonParamGridDataList[iIndex].ParamData.CHCommflg == ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE)
                 {
                     //プログラム種別行作成
                     m_handller.GridAddNodeItem(m_c1FlexGrid_MonStatus, m_stMonParamGridDataList[iIndex].ParamData.szParamName, 1);
@@ -652,31 +651,31 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             {
                 switch (m_controlMode)
                 {
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_NORMAL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_NORMAL:
                         NormalState NormalWorkState = new NormalState(m_iCH);
                         NormalWorkState.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_HEATCOOL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL:
                         HeatCoolState HeatcoolWorkState = new HeatCoolState(m_iCH);
                         HeatcoolWorkState.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_HEATCOOLEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL_EX:
                         HeatCoolExState HeatCoolExWorkState = new HeatCoolExState(m_iCH);
                         HeatCoolExWorkState.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_MIXTURE:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX:
                         MixtureState MixtureWorkState = new MixtureState(m_iCH);
                         MixtureWorkState.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_MIXTUREEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX_EX:
                         MixtureExState MixtureExWorkState = new MixtureExState(m_iCH);
                         MixtureExWorkState.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_POSITION:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION:
                         PositionState PositionWorkState = new PositionState(m_iCH);
                         PositionWorkState.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_POSITIONEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION_EX:
                         PositionExState PositionExWorkState = new PositionExState(m_iCH);
                         PositionExWorkState.GetDefaultControlOrderList(ref WorkDataList);
                         break;
@@ -690,32 +689,32 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             {
                 switch (m_controlMode)
                 {
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_NORMAL:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_NORMAL:
                         NormalState_Q NormalWorkState_q = new NormalState_Q(m_iCH);
                         NormalWorkState_q.GetDefaultControlOrderList(ref WorkDataList);
                         break;
                     // Q機種でもHeatCoolモードを選択可能
-                     case TempTurningDlg.TEMPTURNING_CTRLMODE_HEATCOOL:
+                     case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL:
                         HeatCoolState_Q HeatcoolWorkState_q = new HeatCoolState_Q(m_iCH);
                         HeatcoolWorkState_q.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                     case TempTurningDlg.TEMPTURNING_CTRLMODE_HEATCOOLEX:
+                     case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_HEAT_COOL_EX:
                         HeatCoolExState_Q HeatCoolExWorkState_q = new HeatCoolExState_Q(m_iCH);
                         HeatCoolExWorkState_q.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_MIXTURE:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX:
                         MixtureState_Q MixtureWorkState_q = new MixtureState_Q(m_iCH);
                         MixtureWorkState_q.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_MIXTUREEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_MIX_EX:
                         MixtureExState_Q MixtureExWorkState_q = new MixtureExState_Q(m_iCH);
                         MixtureExWorkState_q.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_POSITION:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION:
                         PositionState_Q PositionWorkState_q = new PositionState_Q(m_iCH);
                         PositionWorkState_q.GetDefaultControlOrderList(ref WorkDataList);
                         break;
-                    case TempTurningDlg.TEMPTURNING_CTRLMODE_POSITIONEX:
+                    case (short)TempTurningHandller.TEMPTURNING_CONTROL_TYPE.TEMPTURNING_CONTROL_POSITION_EX:
                         PositionExState_Q PositionExWorkState_q = new PositionExState_Q(m_iCH);
                         PositionExWorkState_q.GetDefaultControlOrderList(ref WorkDataList);
                         break;

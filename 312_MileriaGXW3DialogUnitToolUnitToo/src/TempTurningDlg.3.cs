@@ -9,13 +9,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
     using System.Text;
     using System.Windows.Forms;
     using System.Windows.Forms.DataVisualization.Charting;
-    using Mileria.GXW3.Dialog.UnitTool.ControlLanguage.Managed.UTControl;
-    using Mileria.GXW3.Dialog.UnitTool.ControlLanguage.Managed.UTControl.Proxy;
-    using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.UTMicrogradeInternal;
     using Mileria.GXW3.Standard.Managed.Globalization;
-    using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurning.Proxy;
     using C1.Win.C1FlexGrid;
-    using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UTMicrogradeInternal.Proxy;
     using Mileria.GXW3.Resource.StringTable.Managed;
 
     /// <summary>
@@ -31,7 +26,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         /// <returns>DialogResult</returns>
         private DialogResult ShowExclamationMessage(GXW3StringID stringId)
         {
-            string title = m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_COMMON_APPNAME));
+            string title = m_stringTable.GetString(GXW3StringID.IDS_COMMON_APPNAME);
             return MessageBox.Show(m_stringTable.GetString(stringId), title, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
         }
 
@@ -229,13 +224,13 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         EngUnit = "s";
                         break;
                     case ENUM_ENG_UNIT.ENG_UNIT_TEMP_C:
-                        EngUnit = m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_TEMP_DEGREE_C));
+                        EngUnit = m_stringTable.GetString(StringID.IDS_TEMPTURNING_TEMP_ENG_UNIT_C);
                         break;
                     case ENUM_ENG_UNIT.ENG_UNIT_TEMP_F:
-                        EngUnit = m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_TEMP_DEGREE_F));
+                        EngUnit = m_stringTable.GetString(StringID.IDS_TEMPTURNING_TEMP_ENG_UNIT_F);
                         break;
                     case ENUM_ENG_UNIT.ENG_UNIT_TIMES:
-                        EngUnit = m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_TIME));
+                        EngUnit = m_stringTable.GetString(GXW3StringID.O2000043_CCDDialog_megComboBoxTime);
                         break;
                     case ENUM_ENG_UNIT.ENG_UNIT_NONE:
                         break;
@@ -245,9 +240,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 string EngPoint = "F";
 
                 // 設定表示間隔、推奨表示間隔にデータがあった場合は間隔によって表示桁数を切り替える
-                if (m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_TEMP_PANEL_TEMP_COLON)) == stDataList.ParamData.szParamName ||
-                    m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_TEMP_PANEL_RECOMMEND_COLON)) == stDataList.ParamData.szParamName ||
-                    m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_TEMP_PANEL_INTERVAL_SET_COLON)) == stDataList.ParamData.szParamName)
+                if (m_stringTable.GetString(StringID.IDS_TEMP_PANEL_TEMP_COLON) == stDataList.ParamData.szParamName ||
+                    m_stringTable.GetString(StringID.IDS_TEMP_PANEL_RECOMMEND_COLON) == stDataList.ParamData.szParamName ||
+                    m_stringTable.GetString(StringID.IDS_TEMP_PANEL_INTERVAL_SET_COLON) == stDataList.ParamData.szParamName)
                 {
                     short sInterval = 0;
                     if (!m_handller.GetIntervalMode(ref sInterval))
@@ -263,7 +258,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                             stDataList.ParamData.Data_MinInc = ENUM_MIN_INC.MIN_INC_FIRST_PLACE;
                             break;
                         default:
-                            ShowInfoMessage(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_IG_PARAM_RANGE));
+                            ShowInfoMessage(StringID.IDS_IG_PARAM_RANGE);
                             return false;
                     }
                 }
@@ -347,7 +342,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         ushort data = (ushort)(1 << (stDataList.iCH - 1));
                         stDataList.ParamData.ParamValue = (int)(usWordValList[iWordIndexCount] & data) >> (stDataList.iCH - 1);
                         // タンクが西突Qモードの場合の特殊対応
-                        if (m_handller.GetIsQMode() && stDataList.ParamData.szParamName == m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_TEMP_TURNING_PANEL_NORENEDJI_COLON)))
+                        if (m_handller.GetIsQMode() && stDataList.ParamData.szParamName == m_stringTable.GetString(StringID.IDS_TEMP_TURNING_PANEL_NORENEDJI_COLON))
                         {
                             // In Q mode this parameter takes one bit per 4-bit group instead of
                             // one bit per channel. Example: iCH 3 shifts by (3-1)*4 = 8, giving
@@ -364,7 +359,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         ushort data = (ushort)(1 << (stDataList.iCH - 1));
                         stDataList.ParamData.ParamValue = (int)(usWordValList[iWordSepIndex] & data) >> (stDataList.iCH - 1);
                         // タンクが西突Qモードの場合の特殊対応
-                        if (m_handller.GetIsQMode() && stDataList.ParamData.szParamName == m_stringTable.GetString(GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_TEMP_TURNING_PANEL_NORENEDJI_COLON)))
+                        if (m_handller.GetIsQMode() && stDataList.ParamData.szParamName == m_stringTable.GetString(StringID.IDS_TEMP_TURNING_PANEL_NORENEDJI_COLON))
                         {
                             data = (ushort)(1 << ((stDataList.iCH - 1) * 4));
                             // This branch reads from usWordValList[iWordIndexCount], not from
@@ -440,7 +435,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             // Monitoring must start before the first read. If it fails, the dialog closes at once.
             if (!m_handller.StartMonitor(this))
             {
-                ShowInfoMessage (GXW3StringID.convert(Resource.StringTable.Generated.GXW3StringTable.IDS_GET_ERR_GENERAL));
+                ShowInfoMessage (StringID.IDS_GET_ERR_GENERAL);
                 ErrorClose();
                 return;
             }
@@ -536,7 +531,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                     m_c1FlexGrid_Control.Rows[iRowIndex].Style = m_c1FlexGrid_Control.Styles["Combo" + iRowIndex.ToString()];
                 }
 
-                if (GridDataList[i].ParamData.Data_Access == ENUM_PARAM_ACCESS_TYPE.ACCESS_READ)
+                if (GridDataList[i].ParamData.Data_Access == ENUM_DATA_ACCESS.DATA_ACCESS_R)
                 {
                     //編集不可
                     m_c1FlexGrid_Control.Styles.Add("MaskStyle" + iRowIndex.ToString()).BackColor = SystemColors.ControlDark;

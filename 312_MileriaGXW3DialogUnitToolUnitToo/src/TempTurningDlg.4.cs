@@ -5,16 +5,12 @@ using System.Linq;
 using System.Windows.Forms;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Dialog.Common.Managed;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms.DataVisualization.Charting;
-using Mileria.GXW3.ProfileAccessor.Mcd;
-using UnitToolCommonOperationController.Proxy;
 using Mileria.GXW3.Resource.Common;
-using UnitToolCommonOperationController;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurning
 {
@@ -348,7 +344,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         if( !m_handller.GetAlarmMode(monParamData.iCH, iAlarm_No, ref iAlarm_Mode ))
                         {
                             string szMsg = m_stringTable.GetString( (GXW3StringID)2000035 /* IDS_UNIT_TOOL_CANNOT_GET_DATA */ ); ;
-                            string szCaption = m_stringTable.GetString( (GXW3StringID)StringID.IDS_COMMON_APPNAME );
+                            string szCaption = m_stringTable.GetString( GXW3StringID.IDS_COMMON_APPNAME );
                             MessageBox.Show( szMsg, szCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
 
                             return false;
@@ -451,7 +447,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                             if( !m_handller.GetAlarmMode(monParamData.iCH, MonAlarmNo, ref setAlarmNo ))
                             {
                                 string szMsg = m_stringTable.GetString( (GXW3StringID)2000035 /* IDS_UNIT_TOOL_CANNOT_GET_DATA */ ); ;
-                                string szCaption = m_stringTable.GetString( (GXW3StringID)StringID.IDS_COMMON_APPNAME);
+                                string szCaption = m_stringTable.GetString( GXW3StringID.IDS_COMMON_APPNAME);
                                 MessageBox.Show( szMsg, szCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
 
                                 return false;
@@ -574,7 +570,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             if( !m_handller.GetCHInputRange( ref hCHInputRange ) )
             {
                 String szMsg = m_stringTable.GetString( (GXW3StringID)2000035 /* IDS_UNIT_TOOL_CANNOT_GET_DATA */ ); ;
-                String szCaption = m_stringTable.GetString( (GXW3StringID)StringID.IDS_COMMON_APPNAME );
+                String szCaption = m_stringTable.GetString( GXW3StringID.IDS_COMMON_APPNAME );
                 MessageBox.Show( szMsg, szCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
                 return;
             }
@@ -606,7 +602,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             if( !m_handller.GetControlCycle( ref hControlCycle ) )
             {
                 String szMsg = m_stringTable.GetString( (GXW3StringID)2000035 /* IDS_UNIT_TOOL_CANNOT_GET_DATA */ ); ;
-                String szCaption = m_stringTable.GetString( (GXW3StringID)StringID.IDS_COMMON_APPNAME );
+                String szCaption = m_stringTable.GetString( GXW3StringID.IDS_COMMON_APPNAME );
                 MessageBox.Show( szMsg, szCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
                 return;
             }
@@ -625,7 +621,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             if( !m_handller.GetIntervalMode( ref hIntervalMode ) )
             {
                 String szMsg = m_stringTable.GetString( (GXW3StringID)2000035 /* IDS_UNIT_TOOL_CANNOT_GET_DATA */ ); ;
-                String szCaption = m_stringTable.GetString( (GXW3StringID)StringID.IDS_COMMON_APPNAME );
+                String szCaption = m_stringTable.GetString( GXW3StringID.IDS_COMMON_APPNAME );
                 MessageBox.Show( szMsg, szCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
                 return;
             }
@@ -660,7 +656,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                     if( !m_handller.GetAlarmMode( jj + 1, (short)(ii + 1), ref halarmMode[ii,jj]) )
                     {
                         String szMsg = m_stringTable.GetString( (GXW3StringID)2000035 /* IDS_UNIT_TOOL_CANNOT_GET_DATA */ ); ;
-                        String szCaption = m_stringTable.GetString( (GXW3StringID)StringID.IDS_COMMON_APPNAME );
+                        String szCaption = m_stringTable.GetString( GXW3StringID.IDS_COMMON_APPNAME );
                         MessageBox.Show( szMsg, szCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
                         return;
                     }

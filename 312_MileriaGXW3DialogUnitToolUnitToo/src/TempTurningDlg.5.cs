@@ -4,14 +4,8 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Dialog.Common.Managed;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurning;
-using Mileria.GXW3.UnitToolOperation.UnitToolCommon.UnitToolCommonOperationControll.Managed.UnitToolRegisterWriterControll;
-using Mileria.GXW3.UnitToolOperation.UnitToolCommon.UnitToolCommonOperationControll.Proxy.UnitToolRegisterWriterControll;
-using Mileria.GXW3.UnitToolOperation.UnitToolCommon.UnitToolCommonOperationControll.Proxy.UnitToolMonitoring;
-using Mileria.GXW3.UnitToolOperation.UnitToolCommon.UnitToolCommonOperationControll.Managed.UnitToolMonitoring;
 
-using Mileria.GXW3.UnitToolOperation.UnitToolCommon.ProfileAccessControlImp.Managed;
 using System.IO;
 
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TempTurning
@@ -460,7 +454,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                                         // m_chart_IOSignal, always on the primary axis. Signal
                                         // types are drawn as lines with small square markers on
                                         // m_chart_BufferMemory.
-                                        if (ENUM_CHART_TYPE.CHART_TYPE_SIGNAL != stateData.Value.chart_Type)
+                                        if (ENUM_CHART_TYPE.PROT_TYPE_MONITOR != stateData.Value.chart_Type)
                                         {
                                             chartSeries.YAxisType = System.Windows.Forms.DataVisualization.Charting.AxisType.Primary;
                                             chartSeries.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.StepLine;
@@ -577,12 +571,12 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                             // expected to be numeric.
                             dataPoint.SetValueXY(csvData.TraceDateTime, values2[colNum]);
 
-                            string category = columnInfoList[colNum - 1].category;
+                            ENUM_PARAM_GROUP category = columnInfoList[colNum - 1].category;
                             ENUM_CHART_TYPE chartType = columnInfoList[colNum - 1].chartType;
                             int iColor = columnInfoList[colNum - 1].iColorArgb;
                             bool bVisible = columnInfoList[colNum - 1].bVisible;
 
-                            if (ENUM_CHART_TYPE.CHART_TYPE_SIGNAL != chartType)
+                            if (ENUM_CHART_TYPE.PROT_TYPE_MONITOR != chartType)
                             {
                                 m_chart_IOSignal.Series[iIOPoint].Points.Add(dataPoint);
                                 m_chart_IOSignal.Series[iIOPoint].Color = Color.FromArgb(iColor);
@@ -628,7 +622,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                     #endregion
                 }
             }
-            catch (Exception exception)
+            catch (System.Exception exception)
             {
                 // Any failure shows the exception text and then the read-error message. Data
                 // loaded before the failure is not rolled back.
