@@ -409,6 +409,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg
     /// <summary>The diagnostics monitor settings.</summary>
     public class DiagnosticMonitorInfoList : List<object>
     {
+        /// <summary>The open diagnostic monitors, as the event history dialog records them.</summary>
+        public List<DiagnosticMonitorInfo> MonitorInfo = new List<DiagnosticMonitorInfo>();
     }
 
     /// <summary>The binary watch entries.</summary>

@@ -12,10 +12,10 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Action.Managed;
 
-using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed.Model;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.View;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed.Control;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed.ConditionSetting;
+//TMP using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed.Model;
+//TMP using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.View;
+//TMP using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed.Control;
+//TMP using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed.ConditionSetting;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
 {

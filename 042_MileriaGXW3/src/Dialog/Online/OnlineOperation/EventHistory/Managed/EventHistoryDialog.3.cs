@@ -14,13 +14,13 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Utility.Managed.Extension;
+//TMP using Mileria.GXW3.Utility.Managed.Extension;
 using Mileria.GXW3.Controller.Converter.Managed.SourcePositionInfo;
 using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
+//TMP using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Utility.Managed.ProfileAnalyzerEventHistory;
-using Mileria.GXW3.Domain.Managed.InputData.LinkLibrary;
+//TMP using Mileria.GXW3.Domain.Managed.InputData.LinkLibrary;
 #endregion using
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed

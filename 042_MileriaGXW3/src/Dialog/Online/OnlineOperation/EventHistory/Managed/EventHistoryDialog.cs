@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using EventHistoryModel;
+using static Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed.EventHistoryModel;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
 {

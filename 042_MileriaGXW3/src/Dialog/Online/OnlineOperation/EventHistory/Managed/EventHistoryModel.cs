@@ -12,7 +12,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
 
 using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.View;
+//TMP using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.View;
 
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Platform.Managed;
