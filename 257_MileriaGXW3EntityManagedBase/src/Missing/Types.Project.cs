@@ -411,6 +411,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg
     {
         /// <summary>The open diagnostic monitors, as the event history dialog records them.</summary>
         public List<DiagnosticMonitorInfo> MonitorInfo = new List<DiagnosticMonitorInfo>();
+        /// <summary>How many event history dialogs have recorded into this list.</summary>
+        public int iCountDiagDlg;
     }
 
     /// <summary>The binary watch entries.</summary>

@@ -12,10 +12,7 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Action.Managed;
 
-//TMP using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed.Model;
-//TMP using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.View;
-//TMP using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed.Control;
-//TMP using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed.ConditionSetting;
+using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.View;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
 {
@@ -498,7 +495,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
 
                 Activate();
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // Any failure during the update is reported to the user instead of propagating out
                 // of the click handler.

@@ -14,13 +14,10 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-//TMP using Mileria.GXW3.Utility.Managed.Extension;
 using Mileria.GXW3.Controller.Converter.Managed.SourcePositionInfo;
 using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.Utility.Managed.Parameter;
-//TMP using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Utility.Managed.ProfileAnalyzerEventHistory;
-//TMP using Mileria.GXW3.Domain.Managed.InputData.LinkLibrary;
 #endregion using
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed

@@ -6,9 +6,7 @@ using System.Data;
 using System.Globalization;
 using System.Drawing;
 
-//TMP using Mileria.GXW3.Control;
 
-//TMP using Mileria.GXW3.Controller.Domain.Managed;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;

@@ -12,7 +12,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Resource.Common;
 
 using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed;
-//TMP using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.View;
+using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.View;
 
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Platform.Managed;
@@ -246,7 +246,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
         /// <summary>
         /// Set during each read; it decides the CSV columns and the format the analyser parses.
         /// </summary>
-        private EventHistoryFileType m_EventHistoryFileType = EventHistoryFileType.EVENT_LOG;
+        private EventHistoryFileType m_EventHistoryFileType = EventHistoryFileType.Default;
         #endregion variable
 
         #region constant
@@ -511,7 +511,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
                 IMainframe mainframe = entityProvider.FindFirstElement(FunctionTypes.Mainframe, "User") as IMainframe;
                 if (null != mainframe)
                 {
-                    if (StartupMode.OpenIf_hidden == mainframe.GetOpenIF())
+                    if (StartupMode.OPENIF_HIDDENMODE == mainframe.GetOpenIF())
                     {
                         ret = true;
                     }
@@ -647,7 +647,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
                 m_iIONumber = Convert.ToInt32(szIO, 16);
                 m_iIONumber = m_iIONumber >> 4;
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 bRet = false;
             }
@@ -1210,7 +1210,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
 
             // The file type starts as the first log format. Only the M2G and EX branches switch it
             // to EVENT2_LOG. The CSV export and the analyser choose their layout from it.
-            m_EventHistoryFileType = EventHistoryFileType.EVENT_LOG;
+            m_EventHistoryFileType = EventHistoryFileType.Default;
             bool bSupport = false;
             uiRet = this.GetCpuSupportSaveDeviceLavelOperation(ref bSupport);
             if (uiRet != 0)
@@ -1240,7 +1240,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
                     if (2 == wSupport)
                     {
                         iRet = piPcCommOpe.GetEventHistoryAddressM2G(m_iIONumber, (int)m_EventHistoryTarget, ref iBlockNoParam, ref iSubIndexParam, ref ulSpoolTopAdd, ref ulCurAdd);
-                        m_EventHistoryFileType = EventHistoryFileType.EVENT2_LOG;
+                        m_EventHistoryFileType = EventHistoryFileType.DeviceLavelValueChg;
                     }
                     else
                     {
@@ -1255,7 +1255,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
                     // zero events.
                     if (2 == iBlockNoParamEx)
                     {
-                        m_EventHistoryFileType = EventHistoryFileType.EVENT2_LOG;
+                        m_EventHistoryFileType = EventHistoryFileType.DeviceLavelValueChg;
                         if (1 < iSubIndexParamEx)
                         {
                             if (IsOpenIFHiddenMode())
@@ -1542,7 +1542,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
                 {
                     szTitle = EventHistoryMessage.Instance.GetString(GXW3StringID.IDS_OPT_CHILD_DIALOG_EVENTHISTORY_TITLE_09);
                 }
-                else if (m_EventHistoryFileType == EventHistoryFileType.EVENT_LOG)
+                else if (m_EventHistoryFileType == EventHistoryFileType.Default)
                 {
                     szTitle = EventHistoryMessage.Instance.GetString(GXW3StringID.IDS_OPT_CHILD_DIALOG_EVENTHISTORY_TITLE_01);
                 }
@@ -1682,7 +1682,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
                     // The first log format writes 12 tab-separated columns with three detail
                     // fields. The second format writes 14 columns with five detail fields. The
                     // column order must match the title string chosen above.
-                    if (m_EventHistoryFileType == EventHistoryFileType.EVENT_LOG)
+                    if (m_EventHistoryFileType == EventHistoryFileType.Default)
                     {
                         string tmpStr = string.Format("{0:d}\t{1:s}\t{2:s}\t{3:s}\t{4:s}\t{5:s}\t{6:s}\t{7:s}\t{8:s}\t{9:s}\t{10:s}\t{11:s}\n",
                             (iLoop + 1), szTime, szType, szCode, szOutline, szCpu, szLocation, szDetail01, szDetail02, szDetail03, szCause, szCountermeasure);
@@ -1946,7 +1946,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
                     }
                     if (null != paramUnitNetH)
                     {
-                        int iGetItemIndex = paramUnitNetH.GetIntParamTreeID();
+                        int iGetItemIndex = (int)paramUnitNetH.GetIntParamTreeID();
                         if (2 == wPortNo)
                         {
                             stJumpInfo.iParamTargetNoList[0] -= 1000;

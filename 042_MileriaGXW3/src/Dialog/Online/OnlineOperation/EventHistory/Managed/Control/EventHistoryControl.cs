@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.ProfileAnalyzerEventHistory;
-using Mileria.ALSAZO.Dialog.Online.OnlineOperation.EventHistory.Managed;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
 {

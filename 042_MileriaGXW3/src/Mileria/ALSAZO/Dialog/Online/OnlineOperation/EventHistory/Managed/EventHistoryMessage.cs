@@ -2,10 +2,10 @@ using Mileria.GXW3.Standard.Managed;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Mileria.ALSAZO.Resource.StringTable.Managed;
-using R = Mileria.ALSAZO.Resource.Common;
+using Mileria.GXW3.Resource.StringTable.Managed;
+using R = Mileria.GXW3.Resource.Common;
 
-namespace Mileria.ALSAZO.Dialog.Online.OnlineOperation.EventHistory.Managed
+namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
 {
 	/// <summary>
 	/// Single shared helper for the event-history screen: localized strings, form fonts and message
@@ -33,7 +33,7 @@ namespace Mileria.ALSAZO.Dialog.Online.OnlineOperation.EventHistory.Managed
 			// Exceptions listed here get their own message instead of the general one.
 			m_listMessage = new List<MessageMap>()
 			{
-				new MessageMap( typeof(OutOfMemoryException), R.StringID.IDS_COMMON_MEMORY_NOT_ENOUGH )
+				new MessageMap( typeof(OutOfMemoryException), (GXW3StringID)R.StringID.IDS_COMMON_MEMORY_NOT_ENOUGH )
 			};
 		}
 
@@ -80,7 +80,7 @@ namespace Mileria.ALSAZO.Dialog.Online.OnlineOperation.EventHistory.Managed
 			MessageBoxButtons btns   = MessageBoxButtons.OK;
 			MessageBoxIcon    icon   = MessageBoxIcon.Information;
 			MessageBoxDefaultButton btn = MessageBoxDefaultButton.Button1;
-			MessageBox.Show( messageStr, this.GetString( R.StringID.IDS_COMMON_APPNAME ), btns, icon, btn );
+			MessageBox.Show( messageStr, this.GetString( (GXW3StringID)R.StringID.IDS_COMMON_APPNAME ), btns, icon, btn );
 		}
 
 		public System.Windows.Forms.DialogResult ShowOKCancelDialog( GXW3StringID id )
@@ -93,10 +93,10 @@ namespace Mileria.ALSAZO.Dialog.Online.OnlineOperation.EventHistory.Managed
 			MessageBoxIcon icon = MessageBoxIcon.Information;
 			// Cancel is the default button, so pressing Enter does not confirm the action.
 			MessageBoxDefaultButton btn = MessageBoxDefaultButton.Button2;
-			return MessageBox.Show( messageStr, this.GetString( R.StringID.IDS_COMMON_APPNAME ), btns, icon, btn );
+			return MessageBox.Show( messageStr, this.GetString( (GXW3StringID)R.StringID.IDS_COMMON_APPNAME ), btns, icon, btn );
 		}
 
-		public void ShowMessage( Exception ex )
+		public void ShowMessage( System.Exception ex )
 		{
 			MessageBoxButtons btns = MessageBoxButtons.OK;
 			MessageBoxIcon icon = MessageBoxIcon.Error;
@@ -114,9 +114,9 @@ namespace Mileria.ALSAZO.Dialog.Online.OnlineOperation.EventHistory.Managed
 			}
 			if( text.Length == 0 )
 			{
-				text = this.GetString( R.StringID.IDS_COMMON_MSG_EXCEPTION );
+				text = this.GetString( (GXW3StringID)R.StringID.IDS_COMMON_MSG_EXCEPTION );
 			}
-			MessageBox.Show( text, this.GetString( R.StringID.IDS_COMMON_APPNAME ), btns, icon, btn );
+			MessageBox.Show( text, this.GetString( (GXW3StringID)R.StringID.IDS_COMMON_APPNAME ), btns, icon, btn );
 		}
 	}
 }
