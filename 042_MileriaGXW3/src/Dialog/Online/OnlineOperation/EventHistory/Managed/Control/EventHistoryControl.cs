@@ -12,10 +12,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
     public class EventHistoryControl : IDisposable
     {
         private readonly EventHistoryModel m_cModel = new EventHistoryModel();
+        private bool m_bInitialized;
 
         /// <summary>Connects to the controller and reads the event history once.</summary>
         public bool Initialize()
         {
+            m_bInitialized = true;
             return m_cModel.Initialize(this);
         }
 
@@ -68,8 +70,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
             return m_cModel.m_isDuplexCpuSystem;
         }
 
+        /// <summary>Ends the reading once (the dialog's closing and the plug-in's release both call this).</summary>
         public void Dispose()
         {
+            if (!m_bInitialized) return;
+            m_bInitialized = false;
             m_cModel.Terminate();
             m_cModel.Dispose();
         }

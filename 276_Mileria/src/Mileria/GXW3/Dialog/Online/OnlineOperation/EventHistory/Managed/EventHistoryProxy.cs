@@ -12,7 +12,7 @@ using Mileria.GXW3.ServiceBus.Managed.Dialog;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
 {
-    public class EventHistoryProxy : IEventHistory, IDialogProviderProxy, IDisposable
+    public partial class EventHistoryProxy : IEventHistory, IDialogProviderProxy, IDisposable
     {
         private readonly bx m_native;
         private void ReleaseNative() { }
