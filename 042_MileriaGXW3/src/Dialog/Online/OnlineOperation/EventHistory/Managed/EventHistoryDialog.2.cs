@@ -12,10 +12,7 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Action.Managed;
 
-using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed.Model;
 using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.View;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed.Control;
-using Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed.ConditionSetting;
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
 {
@@ -498,7 +495,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
 
                 Activate();
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // Any failure during the update is reported to the user instead of propagating out
                 // of the click handler.
