@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 namespace Mileria.GXW3.OffMon2.Managed
 {
-    public partial class LogReaderImpl : ILogReader
+    public partial class LogReaderImpl : Standard.ILogReader
     {
         protected unsafe HINSTANCE__* _hModule;
         protected unsafe Native.ILogReader* _native;

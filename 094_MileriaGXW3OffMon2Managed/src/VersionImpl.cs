@@ -5,7 +5,7 @@ using Mileria.GXW3.OffMon2.Standard;
 
 namespace Mileria.GXW3.OffMon2.Managed
 {
-    public partial class VersionImpl : IVersion
+    public partial class VersionImpl : Standard.IVersion
     {
         private unsafe HINSTANCE__* _hModule;
         private unsafe Native.IVersion* _native;
