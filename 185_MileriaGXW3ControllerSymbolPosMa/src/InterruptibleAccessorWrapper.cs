@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed
     /// <summary>
     /// 割り込み可能アクセサのマネージドラッパー
     /// </summary>
-    public unsafe class InterruptibleAccessorWrapper : IInterruptibleAccessor, IDisposable
+    public unsafe partial class InterruptibleAccessorWrapper : IInterruptibleAccessor, IDisposable
     {
         private InterruptibleAccessorPlaceholder* _placeholder;
 

@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Search
     /// <summary>
     /// シンボルとアドレスの対応リストを管理します。
     /// </summary>
-    public unsafe class ResultListProxy : IResultList, IDisposable
+    public unsafe partial class ResultListProxy : IResultList, IDisposable
     {
         private Mileria.GXW3.Controller.SymbolPos.Native.Search.IResultList* _native;
 

@@ -8,7 +8,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Search
     /// <summary>
     /// シンボルとアドレスの対応リストを管理します。
     /// </summary>
-    public unsafe class ResultLocalListProxy : IResultLocalList, IDisposable
+    public unsafe partial class ResultLocalListProxy : IResultLocalList, IDisposable
     {
         private Mileria.GXW3.Controller.SymbolPos.Native.Search.IResultLocalList* _native;
 

@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Search
     /// <summary>
     /// シンボルとアドレスの対応情報を管理します。
     /// </summary>
-    public unsafe class ResultRecordProxy : IResultRecord, IDisposable
+    public unsafe partial class ResultRecordProxy : IResultRecord, IDisposable
     {
         private Mileria.GXW3.Controller.SymbolPos.Native.Search.IResultRecord* _native;
 
