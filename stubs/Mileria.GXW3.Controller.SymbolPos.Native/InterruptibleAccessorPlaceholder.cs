@@ -16,7 +16,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed
         public sealed class State
         {
             public InterruptTestHandler Handler;
-            public Tuple<uint, ulong, Dictionary<string, string>> PendingRequest;
+            public Tuple<uint, ulong, Dictionary<string, string>> PendingRequest; // set by the engine when it is asked to stop or suspend
         }
 
         public static unsafe State Of(InterruptibleAccessorPlaceholder* self)
@@ -29,12 +29,6 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed
             var self = (InterruptibleAccessorPlaceholder*)Marshal.AllocHGlobal(8);
             self->_handle = GCHandle.ToIntPtr(GCHandle.Alloc(new State()));
             return self;
-        }
-
-        /// <summary>Queues an interrupt request (what the engine does when it is asked to stop or suspend).</summary>
-        public static unsafe void Request(InterruptibleAccessorPlaceholder* self, Tuple<uint, ulong, Dictionary<string, string>> request)
-        {
-            Of(self).PendingRequest = request;
         }
     }
 
