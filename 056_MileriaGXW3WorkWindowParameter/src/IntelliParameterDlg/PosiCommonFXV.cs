@@ -90,6 +90,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 		public const int CTRL_JUMP	    		=130;
 		public const int CTRL_FOR		    	=131;
 		public const int CTRL_NEXT			    =132;
+		// 走行グラフの単発運転（速度・移動量・加減速時間から描く加速制御）: not a stored control code
+		public const int CTRL_KASOKU			    =133;
   
     //M-CODE出力タイミング
     public const int M_ON_WITH              =0;

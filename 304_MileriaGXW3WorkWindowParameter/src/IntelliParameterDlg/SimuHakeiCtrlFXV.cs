@@ -1,6 +1,6 @@
 using System;
 
-using PosiCommonFXV;
+using static Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg.PosiCommonFXV;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 {

@@ -2,7 +2,6 @@
 
 using System;
 using System.Text;
-using Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg.Simulation;
 
 #endregion // Using
 
@@ -22,7 +21,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 		{
 			this.m_iErrorNo		= iErrorNo;
 			this.m_iPosiDataNo	= iPosiDataNo;
-			m_iAxis				= PosiCommonFXV.SRCH_AXIS_NO.X;
+			m_iAxis				= PosiCommonFXV.SRCH_AXIS_NO.SRCH_AXIS1;
 			m_lpUnitData		= null;
 		}
 

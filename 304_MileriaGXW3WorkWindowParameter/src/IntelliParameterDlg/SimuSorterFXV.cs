@@ -189,7 +189,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 
             // A path needs two interpolated axes. With no partner axis there is no Y to draw, so
             // this case is rejected before any data is walked.
-            if (iAiteAxisNo == (int)PosiCommonFXV.SRCH_AXIS_NO.NONE)
+            if (iAiteAxisNo == PosiCommonFXV.NO_AITE_AXIS)
             {
                 SimuSortExceptionFXV exception = new SimuSortExceptionFXV(SimuSortExceptionFXV.ERROR_NO.WITHOUT_HOKAN_AXIS, iLocalPosiNo);
                 throw exception;
@@ -299,7 +299,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
                     break;
                 }
 
-                if ((int)PosiCommonFXV.CTRL_NO.LOOP_START == iCtrl)
+                if (PosiCommonFXV.CTRL_FOR == iCtrl)
                 {//ループ開始
                     // At a loop start, the M code is the repeat count and the record after the
                     // start is where each pass begins again.
@@ -308,7 +308,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
                     iMCodeLoopStart = iReturnPosiNo;
                     iLocalPosiNo = iReturnPosiNo;
                 }
-                else if ((int)PosiCommonFXV.CTRL_NO.LOOP_END == iCtrl)
+                else if (PosiCommonFXV.CTRL_NEXT == iCtrl)
                 {//ループ終了
                     //ループ終了が2回連続したらループ回数を減らす。
                     if (iMCodeLoopNum != 0)
@@ -489,7 +489,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 
             // The speed curve always uses the acceleration control, whatever the stored records
             // hold, so only that control needs to be registered with the factory.
-            ctrl = m_CtrlFactory.GetCtrl((int)PosiCommonFXV.CTRL_NO.KASOKU);
+            ctrl = m_CtrlFactory.GetCtrl(PosiCommonFXV.CTRL_KASOKU);
             if (ctrl == null)
             {//シミュレーションできない
                 SimuSortExceptionFXV except = new SimuSortExceptionFXV(SimuSortExceptionFXV.ERROR_NO.CAN_NOT_SIMU, 1);
@@ -671,14 +671,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
                     break;
                 }
 
-                if ((int)PosiCommonFXV.CTRL_NO.LOOP_START == iCtrl)
+                if (PosiCommonFXV.CTRL_FOR == iCtrl)
                 {//ループ開始
                     iMCodeLoop = (int)usMCode;
                     iMCodeLoopNum = 0;
                     iMCodeLoopStart = iReturnPosiNo;
                     iLocalPosiNo = iReturnPosiNo;
                 }
-                else if ((int)PosiCommonFXV.CTRL_NO.LOOP_END == iCtrl)
+                else if (PosiCommonFXV.CTRL_NEXT == iCtrl)
                 {//ループ終了
                     //ループ終了が2回連続したらループ回数を減らす。
                     if (iMCodeLoopNum != 0)
