@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg;
+using Xunit;
+
+namespace IntelliParameter.Tests
+{
+    public class SimuSorterFXVTests
+    {
+        private const PosiCommonFXV.SRCH_AXIS_NO Axis1 = PosiCommonFXV.SRCH_AXIS_NO.SRCH_AXIS1;
+
+        private static void Set(PosiUnitDataFXV data, int no, int ctrl, uint pattern, ushort dwell, int address, int speed)
+        {
+            PosiPosiDataFXV posi = new PosiPosiDataFXV();
+            posi.SetCtrl((uint)ctrl);
+            posi.SetPattern(pattern);
+            posi.SetDwellTime(dwell);
+            posi.SetAddress(address);
+            posi.SetSpeed(speed);
+            posi.SetAcc(100);
+            posi.SetDec(100);
+            data.SetPosiData(Axis1, no, posi);
+        }
+
+        private static PosiUnitDataFXV Chain()
+        {
+            PosiUnitDataFXV data = new PosiUnitDataFXV();
+            data.SetParaUnitData(Axis1, PosiCommonFXV.UNIT_PLS, 0);
+            data.SetParaSpeedData(Axis1, 100000, 0);
+            Set(data, 1, PosiCommonFXV.CTRL_NOP, PosiCommonFXV.PATTERN_CSC, 0, 0, 0);
+            Set(data, 2, PosiCommonFXV.CTRL_JUMP, PosiCommonFXV.PATTERN_CSC, 5, 0, 0);
+            Set(data, 5, PosiCommonFXV.CTRL_A_LINE_1, PosiCommonFXV.PATTERN_END, 0, 5000, 1000);
+            return data;
+        }
+
+        [Fact]
+        public void NopAndJumpLeadToThePositioningPointWhichDrawsOneRunningGraph()
+        {
+            SimuSorterFXV sorter = new SimuSorterFXV(Chain());
+            int decided = 0;
+            Assert.Equal(SimuCtrlBaseFXV.SIMU_KIND.SIMU_HAKEI, sorter.GetSimuKind(1, Axis1, ref decided));
+            Assert.Equal(5, decided);
+
+            List<SimuPainterBaseFXV> painters = new List<SimuPainterBaseFXV>();
+            double minX = 0, maxX = 0, minY = 0, maxY = 0;
+            sorter.SortHakei(decided, Axis1, ref painters, ref minX, ref maxX, ref minY, ref maxY);
+            Assert.Single(painters);
+            Assert.True(maxX > 0 && maxY > 0);
+        }
+
+        [Fact]
+        public void JumpToItselfInterpolationAndUnsetPointsCannotBeSimulated()
+        {
+            PosiUnitDataFXV data = Chain();
+            Set(data, 2, PosiCommonFXV.CTRL_JUMP, PosiCommonFXV.PATTERN_CSC, 2, 0, 0);
+            int decided = 0;
+            Assert.Throws<SimuSortExceptionFXV>(() => new SimuSorterFXV(data).GetSimuKind(1, Axis1, ref decided));
+
+            Set(data, 2, PosiCommonFXV.CTRL_A_LINE_2, PosiCommonFXV.PATTERN_END, 0, 5000, 1000);
+            Assert.Throws<SimuSortExceptionFXV>(() => new SimuSorterFXV(data).GetSimuKind(1, Axis1, ref decided));
+            Assert.Throws<SimuSortExceptionFXV>(() => new SimuSorterFXV(data).GetSimuKind(7, Axis1, ref decided));
+        }
+    }
+}
