@@ -48,16 +48,48 @@ namespace IntelliParameter.Tests
         }
 
         [Fact]
-        public void JumpToItselfInterpolationAndUnsetPointsCannotBeSimulated()
+        public void JumpToItselfArcAndUnsetPointsCannotBeSimulated()
         {
             PosiUnitDataFXV data = Chain();
             Set(data, 2, PosiCommonFXV.CTRL_JUMP, PosiCommonFXV.PATTERN_CSC, 2, 0, 0);
             int decided = 0;
             Assert.Throws<SimuSortExceptionFXV>(() => new SimuSorterFXV(data).GetSimuKind(1, Axis1, ref decided));
 
-            Set(data, 2, PosiCommonFXV.CTRL_A_LINE_2, PosiCommonFXV.PATTERN_END, 0, 5000, 1000);
+            Set(data, 2, PosiCommonFXV.CTRL_A_ARC_MP, PosiCommonFXV.PATTERN_END, 0, 5000, 1000);
             Assert.Throws<SimuSortExceptionFXV>(() => new SimuSorterFXV(data).GetSimuKind(1, Axis1, ref decided));
             Assert.Throws<SimuSortExceptionFXV>(() => new SimuSorterFXV(data).GetSimuKind(7, Axis1, ref decided));
+        }
+    
+        private static void SetLine(PosiUnitDataFXV data, int no, int ctrl, uint pattern, int addrX, int addrY)
+        {
+            PosiPosiDataFXV posi = new PosiPosiDataFXV();
+            posi.SetCtrl((uint)ctrl);
+            posi.SetPattern(pattern);
+            posi.SetAxis(2);
+            posi.SetAddress(addrX);
+            data.SetPosiData(Axis1, no, posi);
+            posi.SetAddress(addrY);
+            data.SetPosiData(PosiCommonFXV.SRCH_AXIS_NO.SRCH_AXIS2, no, posi);
+        }
+
+        [Fact]
+        public void TwoAxisAbsoluteThenIncrementalLinesMakeTheTrajectory()
+        {
+            PosiUnitDataFXV data = new PosiUnitDataFXV();
+            SetLine(data, 1, PosiCommonFXV.CTRL_A_LINE_2, PosiCommonFXV.PATTERN_CSC, 100, 50);
+            SetLine(data, 2, PosiCommonFXV.CTRL_I_LINE_2, PosiCommonFXV.PATTERN_END, 10, 20);
+            SimuSorterFXV sorter = new SimuSorterFXV(data);
+            int decided = 0;
+            Assert.Equal(SimuCtrlBaseFXV.SIMU_KIND.SIMU_KISEKI, sorter.GetSimuKind(1, Axis1, ref decided));
+
+            List<SimuPainterBaseFXV> painters = new List<SimuPainterBaseFXV>();
+            double minX = double.MaxValue, maxX = double.MinValue, minY = double.MaxValue, maxY = double.MinValue;
+            sorter.SortKiseki(Axis1, 1, decided, 0, 0, painters, ref minX, ref maxX, ref minY, ref maxY);
+            Assert.Equal(2, painters.Count);
+            Assert.Equal(new[] { 0d, 110d, 0d, 70d }, new[] { minX, maxX, minY, maxY });
+
+            data.SetParaUnitData(PosiCommonFXV.SRCH_AXIS_NO.SRCH_AXIS2, PosiCommonFXV.UNIT_MM, 0);
+            Assert.Throws<SimuSortExceptionFXV>(() => sorter.SortKiseki(Axis1, 1, decided, 0, 0, painters, ref minX, ref maxX, ref minY, ref maxY));
         }
     }
 }

@@ -1,8 +1,9 @@
 // Hands the simulation sorter the control that simulates one positioning control code
 // (PosiCommonFXV.CTRL_*). No part holds it; the mapping follows what each control draws:
 // single-axis positioning and speed codes and the acceleration control (CTRL_KASOKU) draw running
-// graphs, NOP/JUMP/FOR/NEXT steer the chain, the interpolation codes have no control that
-// simulates them and answer with the "cannot simulate this control" error. Unknown codes give null.
+// graphs, the two-axis linear codes draw trajectories (SimuKisekiLineCtrlFXV), NOP/JUMP/FOR/NEXT
+// steer the chain; the arc, 3-4 axis and helical codes have no control that simulates them and
+// answer with the "cannot simulate this control" error. Unknown codes give null.
 using System.Collections.Generic;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
@@ -37,7 +38,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
             {
                 return SimuHakeiCtrlFXV.GetInstance();
             }
-            if (PosiCommonFXV.CTRL_A_LINE_2 <= iCtrl && iCtrl <= PosiCommonFXV.CTRL_I_HELI_LFT)
+            if (PosiCommonFXV.CTRL_A_LINE_2 <= iCtrl && iCtrl <= PosiCommonFXV.CTRL_FEED_2)
+            {
+                return SimuKisekiLineCtrlFXV.GetInstance();
+            }
+            if (PosiCommonFXV.CTRL_A_ARC_MP <= iCtrl && iCtrl <= PosiCommonFXV.CTRL_I_HELI_LFT)
             {
                 return SimuErrorCtrlFXV.GetInstance();
             }
