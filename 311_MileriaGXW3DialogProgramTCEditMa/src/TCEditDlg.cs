@@ -1158,7 +1158,7 @@ namespace Mileria.GXW3.Dialog.Program.TCEdit.Managed
             var searchEngine = generator.Generate();
             if( searchEngine != null )
             {
-                searchEngine.SearchDirection = (uint)EDirection.FORWARDS;
+                searchEngine.SearchDirection = SearchDirections.Down;
                 searchEngine.CaseSensitive = false;
                 searchEngine.WordSearch = false;
                 searchEngine.IgnoreComment = false;

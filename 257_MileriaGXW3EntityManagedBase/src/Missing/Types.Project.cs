@@ -68,6 +68,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         READ,
         WRITE,
         MONITOR,
+        LD_READONLYMODE,
+        LD_READONLYMODE_FOR_SYSTEM,
     }
 
     /// <summary>How label names are shown in a ladder body.</summary>
