@@ -64,9 +64,9 @@ namespace Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel
             // wrong fields.
             LocalMarshallingLabelDataCollectionResultParam((ST_LABEL_DATA_COLLECTION*)(((Int32*)(native)) + 2), ref _labelDataCollection);
             _deviceDataCollection = managed.HighDeviceDataItemCollection;
-            LocalMarshallingDeviceDataCollectionResultParam((ST_DEVICE_DATA_COLLECTION*)(((Int32*)(native)) + 6), out _deviceDataCollection);
+            LocalMarshallingDeviceDataCollectionResultParam((ST_DEVICE_DATA_COLLECTION*)(((Int32*)(native)) + 6), ref _deviceDataCollection);
             _deviceDataCollection = managed.LowDeviceDataItemCollection;
-            LocalMarshallingDeviceDataCollectionResultParam((ST_DEVICE_DATA_COLLECTION*)(((Int32*)(native)) + 15), out _deviceDataCollection);
+            LocalMarshallingDeviceDataCollectionResultParam((ST_DEVICE_DATA_COLLECTION*)(((Int32*)(native)) + 15), ref _deviceDataCollection);
         }
 
         private unsafe void LocalMarshallingAutoAdjustResultDataParam(Mileria.GXW3.Controller.Parameter.Native.SimpleSetting.DeviceLabel.ST_AUTO_ADJUST_RESULT_DATA* native, [System.Runtime.InteropServices.Out] ST_AUTO_ADJUST_RESULT_DATA managed)
