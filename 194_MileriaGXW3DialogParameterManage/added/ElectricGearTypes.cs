@@ -43,8 +43,8 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.ElectricGearDialog
 
     /// <summary>
     /// Position command units. deg..rev and deg_3..deg_6 are contiguous and rev comes before
-    /// deg_3 (the dialog relies on both). defaultunit is the table column holding a layout's
-    /// default unit; none is the result of an unknown unit code.
+    /// deg_3 (the dialog relies on both). posorderunit_max is also the table column holding a
+    /// layout's default unit; none is the result of an unknown unit code.
     /// </summary>
     public enum PositionOrderUnit : short
     {
@@ -60,7 +60,6 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.ElectricGearDialog
         deg_3,
         deg_6,
         posorderunit_max,
-        defaultunit = posorderunit_max,
         none,
     }
 
@@ -71,8 +70,8 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.ElectricGearDialog
         private const short deg = (short)PositionOrderUnit.deg;
         private const short pulse = (short)PositionOrderUnit.pulse;
 
-        /// <summary>[machine type, unit]: 1 = allowed; column defaultunit = the layout's default unit.</summary>
-        public short[,] MachinType_Unit = new short[(int)MachineType.CONS_ELGEAR_DISPLAY_LISTITEM_MAX, (int)PositionOrderUnit.defaultunit + 1]
+        /// <summary>[machine type, unit]: 1 = allowed; column posorderunit_max = the layout's default unit.</summary>
+        public short[,] MachinType_Unit = new short[(int)MachineType.CONS_ELGEAR_DISPLAY_LISTITEM_MAX, (int)PositionOrderUnit.posorderunit_max + 1]
         {
             //res mm inch um nm deg rev other pulse deg_3 deg_6 default
             { 0, 1, 1, 1, 1, 0, 0, 0, 1, 0, 0, mm },    // Screw_h

@@ -895,7 +895,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.ElectricGearDialog
             if (bIsSetDefaultUnit == true)
             {
                 // Falls back to the layout's default unit, read from the defaultunit column.
-                m_stEGearInfo.shPositionOrderUnit = m_Tables.MachinType_Unit[m_stEGearInfo.shMachineType, (int)PositionOrderUnit.defaultunit];
+                m_stEGearInfo.shPositionOrderUnit = m_Tables.MachinType_Unit[m_stEGearInfo.shMachineType, (int)PositionOrderUnit.posorderunit_max];
             }
 
             // When the index changes, setting SelectedIndex raises SelectedIndexChanged.
