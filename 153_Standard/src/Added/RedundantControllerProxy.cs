@@ -28,6 +28,8 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation
         public const uint ErrArgument = 0x0002;
         /// <summary>Error: redundant file work the simulated controller does not do.</summary>
         public const uint ErrNotSimulated = 0x0003;
+        /// <summary>Error: the controller requires user authentication and no user is logged on.</summary>
+        public const uint ErrNotAuthenticated = 0x0004;
 
         // The session's settings this controller reads and writes (OnlineSession.SetMode/GetMode).
         public const string KeyNonDuplex = "Redundant.NonDuplex";      // 0 redundant pair, 1 single CPU
@@ -40,6 +42,8 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation
         public const string KeyDuplexFlg = "Redundant.DuplexFlg";
         public const string KeyTarget = "Redundant.Target";
         public const string KeyTargetSystem = "Redundant.TargetSystem";
+        public const string KeyUserAuth = "Redundant.UserAuthentication";  // 1 when the controller requires user authentication
+        public const string KeyUserLoggedOn = "Redundant.UserLoggedOn";      // 1 once a user is logged on to the pair
 
         private readonly OperationInfoHolder m_lpcNative = new OperationInfoHolder();
         private string m_lastError = string.Empty;
@@ -388,7 +392,9 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation
             return ret;
         }
 
-        public virtual uint ShowUserAuthLogonDlgToPLC(int lLogonType) { return Run(s => 0); }
+        /// <summary>The logon dialog is the engine's and is not in the build: no user logs on here, so a
+        /// controller that requires user authentication stays refused.</summary>
+        public virtual uint ShowUserAuthLogonDlgToPLC(int lLogonType) { return Run(UserAuthState); }
 
         /// <summary>A project is a safety project when the session holds the record "SafetyProject|&lt;name&gt;".</summary>
         [return: MarshalAs(UnmanagedType.U1)]
@@ -398,7 +404,13 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation
             return s != null && s.Records.ContainsKey("SafetyProject|" + szProjectName);
         }
 
-        public virtual uint CheckAlreadyUserAuthenticatedDuplex() { return Run(s => 0); }
+        public virtual uint CheckAlreadyUserAuthenticatedDuplex() { return Run(UserAuthState); }
+
+        /// <summary>0 when the controller requires no user authentication or a user is logged on.</summary>
+        private static uint UserAuthState(OnlineSession s)
+        {
+            return (s.GetMode(KeyUserAuth) != 0 && s.GetMode(KeyUserLoggedOn) == 0) ? ErrNotAuthenticated : 0;
+        }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual bool IsLogonDeisinationInBoth() { return ConnectOtherCPU(); }
