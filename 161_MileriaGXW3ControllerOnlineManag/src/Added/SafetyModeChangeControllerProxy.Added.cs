@@ -9,6 +9,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeChg
     public partial class SafetyModeChangeControllerProxy
     {
         public const uint ErrSystem = 0xFFFFFFFF;
+        public const uint ErrNotAuthenticated = 0x0004;
         private const string SafetyModeKey = "SafetyMode";
         private const int SafetyMode = 0, TestMode = 1;
         private IntPtr m_hWnd;
@@ -77,9 +78,11 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeChg
             return TryToTestMode(uiUserAuthenticated, out bRet);
         }
 
+        /// <summary>The logon dialog is the engine's and is not in the build: no user logs on here, so a
+        /// CPU that requires user authentication ("UserAuthentication" 1, "UserLoggedOn" 0) stays refused.</summary>
         public virtual uint ShowUserAuthLogonDlgToPLC(bool bSafety)
         {
-            return Run(s => 0);
+            return Run(s => s.GetMode("UserAuthentication") != 0 && s.GetMode("UserLoggedOn") == 0 ? ErrNotAuthenticated : 0);
         }
     }
 }
