@@ -308,7 +308,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
             {
                 // lf is passed by ref, so a size outside MinFontPoint to MaxFontPoint is clamped
                 // in the caller's LOGFONT before the grid check.
-                using (Font newFont = Font.FromLogFont(lf))
+                using (Font newFont = lf.ToFont())
                 {
                     // チェック前にポイントが最大と最小を超えているかを確認する
                     // ポイント数が異なる状態で新しいLOGFONT情報を作成する
@@ -325,7 +325,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
                         lf.lfHeight = GetFontHeight(MaxFontPoint);
                     }
 
-                    using (Font chkFont = Font.FromLogFont(lf))
+                    using (Font chkFont = lf.ToFont())
                     {
                         // GridのGridFontInfos.cs 90行目で Exceptionする、
                         // fontの高さ = fontのポイント*ディスプレイミックスのy軸方向のdpi / 72
@@ -351,7 +351,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
         private int GetFontHeight(float point)
         {
             // Converts a point size to a LOGFONT height through Font, so the height matches what
-            // Font.FromLogFont reads back.
+            // LOGFONT.ToFont reads back.
             var style = (null == m_fontInfo) ? FontStyle.Regular : m_fontInfo.Font.Style;
             LOGFONT chkLf = new LOGFONT();
             using (var font = new Font(chkLf.lfFaceName, point, style, GraphicsUnit.Point))

@@ -34,7 +34,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
 
 		public FontInfo( LOGFONT lf )
 		{
-			m_font = Font.FromLogFont( lf ) ;
+			m_font = lf.ToFont() ;
 		}
 
 		~FontInfo()

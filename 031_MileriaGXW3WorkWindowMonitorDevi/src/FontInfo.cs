@@ -28,7 +28,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory {
 
         public FontInfo(LOGFONT lf ) {
             // lfを使用してフォントを生成する
-            m_font = Font.FromLogFont((object)lf);
+            m_font = lf.ToFont();
         }
 
         ~FontInfo(){

@@ -1345,7 +1345,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
 
             try
             {
-                using (Font newFont = Font.FromLogFont(lf))
+                using (Font newFont = lf.ToFont())
                 {
                     // This overload rejects sizes below MinFontPoint but neither clamps nor checks
                     // the upper limit.
@@ -1381,7 +1381,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                 // The height is clamped to the nearest limit: a 3-point font gets the height of 5
                 // points, and a 120-point font the height of 96 points. lf is passed by ref, so
                 // the caller sees the clamped height.
-                using (Font tempfont = Font.FromLogFont(lf))
+                using (Font tempfont = lf.ToFont())
                 {
                     // ポイント数が規定以下かをチェック
                     if (MinFontPoint > tempfont.SizeInPoints)
@@ -1397,7 +1397,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
 
                     //フォント情報を選択
                     using (GridFontInfo gridfont =
-                    new GridFontInfo(Font.FromLogFont(lf)))
+                    new GridFontInfo(lf.ToFont()))
                     {
                         // GridFontInfo is built only to show that the grid accepts the font, and
                         // it is disposed at once.

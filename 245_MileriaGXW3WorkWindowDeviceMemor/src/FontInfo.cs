@@ -31,7 +31,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 
 		public FontInfo( LOGFONT lf )
 		{
-			m_font = Font.FromLogFont( lf );
+			m_font = lf.ToFont();
 		}
 
 		#region IDisposable Implementation

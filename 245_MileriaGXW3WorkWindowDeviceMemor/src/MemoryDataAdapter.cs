@@ -1319,7 +1319,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 
             try
             {
-                using ( Font fnt = Font.FromLogFont( lf ) )
+                using ( Font fnt = lf.ToFont() )
                 {
                     // A size outside MinFontPoint..MaxFontPoint is replaced by the nearest bound
                     // before the grid font is built. Since lf is passed by ref, the caller sees
@@ -1333,7 +1333,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                         lf.lfHeight = GetFontHeight( MaxFontPoint );
                     }
 
-                    using ( Font fntupd = Font.FromLogFont( lf ) )
+                    using ( Font fntupd = lf.ToFont() )
                     {
                         // Gridの描画を生成。
                         using ( GridFontInfo info = new GridFontInfo( fntupd ) )

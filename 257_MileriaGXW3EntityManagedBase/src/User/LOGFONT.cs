@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.Runtime.InteropServices;
 
 namespace Mileria.GXW3.Entity.Managed.Base.User
@@ -24,6 +26,20 @@ namespace Mileria.GXW3.Entity.Managed.Base.User
         public byte lfPitchAndFamily;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
         public string lfFaceName;
+
+        /// <summary>
+        /// The font this LOGFONT describes (face, height in pixels, weight, italic, underline,
+        /// strike-out, character set), made without Font.FromLogFont, which Mono's System.Drawing
+        /// accepts only for its own LOGFONT type.
+        /// </summary>
+        public Font ToFont()
+        {
+            FontStyle style = (this.lfWeight >= 700 ? FontStyle.Bold : FontStyle.Regular)
+                | (this.lfItalic != 0 ? FontStyle.Italic : FontStyle.Regular)
+                | (this.lfUnderline != 0 ? FontStyle.Underline : FontStyle.Regular)
+                | (this.lfStrikeOut != 0 ? FontStyle.Strikeout : FontStyle.Regular);
+            return new Font(this.lfFaceName, Math.Max(1, Math.Abs(this.lfHeight)), style, GraphicsUnit.Pixel, this.lfCharSet);
+        }
     }
 
     /// <summary>One named colour of a colour/font setting (a Win32 COLORREF).</summary>

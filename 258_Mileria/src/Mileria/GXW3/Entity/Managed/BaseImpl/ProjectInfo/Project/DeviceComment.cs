@@ -266,8 +266,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual bool GetColumnWidthList(int paneNo, out List<int> columnWidthList)
         {
+            // A pane whose widths were never saved answers false, so the grid keeps its own widths.
             columnWidthList = new List<int>(GetValue("ColumnWidthList" + paneNo, new List<int>()));
-            return true;
+            return GetValue<object>("ColumnWidthList" + paneNo, null) != null;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
