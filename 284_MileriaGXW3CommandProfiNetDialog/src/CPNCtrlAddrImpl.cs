@@ -86,6 +86,6 @@ namespace Mileria.GXW3.Command.ProfiNet.Dialogs
       private string m_TransferSetup = string.Empty;
       private int m_lStartIO;
       private string m_wsHelpPath = string.Empty;
-      private FrmPnCtrlAddr m_pFrmPnCtrlAddr;
+      private FrmPnCtrlAddr m_pFrmPnCtrlAddr = new FrmPnCtrlAddr();
    }
 }

@@ -42,6 +42,11 @@ namespace Mileria.GXW3.Command.ProfiNet.Dialogs
       public bool CreateDlg( uint commandId )
       {
          // The command id is ignored and creation always reports success.
+         m_pAutoRefeshDlg = new PNAutoRefeshDlg();
+         m_pAutoRefeshDlg.ValidateChanged += CBValidCallback;
+         m_pAutoRefeshDlg.DeviceChanged += DeviceChangeCallback;
+         m_pAutoRefeshDlg.IOMapDocChanged += IOMapChangeCallback;
+         m_pAutoRefeshDlg.BuffPerDevChanged += UseBuffPerDevChangedCallback;
          return true;
       }
       //--------------------------------

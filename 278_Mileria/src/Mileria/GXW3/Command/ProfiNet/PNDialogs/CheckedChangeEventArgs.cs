@@ -18,5 +18,12 @@ namespace Mileria.GXW3.Command.ProfiNet.PNDialogs
         ///////////////////////////////////////////////////////////////////////////
         // Public Property
         public bool Checked { get; set; }
+
+        public bool CheckedHasChanged { get; set; }
+
+        public bool CheckedValue
+        {
+            get { return Checked; }
+        }
     }
 }

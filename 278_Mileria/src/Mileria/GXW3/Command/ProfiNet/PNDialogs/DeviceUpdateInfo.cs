@@ -38,5 +38,7 @@ namespace Mileria.GXW3.Command.ProfiNet.PNDialogs
         ///////////////////////////////////////////////////////////////////////////
         // Public Property
         public DeviceUpdateInfo UpdatePacket { get; set; }
+
+        public bool DeviceHasChanged { get; set; }
     }
 }

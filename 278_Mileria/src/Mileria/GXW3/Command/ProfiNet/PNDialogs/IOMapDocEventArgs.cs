@@ -20,5 +20,13 @@ namespace Mileria.GXW3.Command.ProfiNet.PNDialogs
         // Public Property
         public bool Generate { get; set; }
         public bool UseAR { get; set; }
+
+        public bool MapDocHasChanged { get; set; }
+
+        /// <summary>Whether the I/O map document is generated.</summary>
+        public bool MapDocValue
+        {
+            get { return Generate; }
+        }
     }
 }

@@ -34,5 +34,17 @@ namespace Mileria.GXW3.Command.ProfiNet.PNDialogs
             get { return m_strChanges; }
             set { m_strChanges = value; }
         }
+
+        /// <summary>Whether any setting changed (Changes names them).</summary>
+        public bool ValidateHasChanged
+        {
+            get { return m_strChanges.Length > 0; }
+        }
+
+        /// <summary>Whether the settings are valid (Result 0).</summary>
+        public bool ValidateValue
+        {
+            get { return m_iResult == 0; }
+        }
     }
 }
