@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Net;
 using System.Net.NetworkInformation;
@@ -34,11 +35,17 @@ namespace Mileria.GXW3.Command.ProfiNet.PNTools
 			if (!File.Exists(file))
 				return ErrNoProject;
 			XElement root = XDocument.Load(file).Root;
-			p_addr.m_addrMAC_PC = PhysicalAddress.Parse((string)root.Element("MacPC") ?? string.Empty);
-			p_addr.m_addrMAC_PN = PhysicalAddress.Parse((string)root.Element("MacPN") ?? string.Empty);
+			p_addr.m_addrMAC_PC = ParseMac((string)root.Element("MacPC"));
+			p_addr.m_addrMAC_PN = ParseMac((string)root.Element("MacPN"));
 			p_addr.m_addrIPv4_PN = IPAddress.Parse((string)root.Element("IPv4PN") ?? "0.0.0.0");
 			p_addr.m_strNamePN = (string)root.Element("NamePN") ?? string.Empty;
 			return 0;
+		}
+
+		/// <summary>"0A-1B-.." as stored; an empty text is no address.</summary>
+		private static PhysicalAddress ParseMac(string text)
+		{
+			return string.IsNullOrEmpty(text) ? PhysicalAddress.None : PhysicalAddress.Parse(text);
 		}
 
 		public int WriteControllerAddressToProject(string p_projectPathGXPN, CPNControllerAddress p_addr)
@@ -46,8 +53,8 @@ namespace Mileria.GXW3.Command.ProfiNet.PNTools
 			if (string.IsNullOrEmpty(p_projectPathGXPN) || !Directory.Exists(p_projectPathGXPN))
 				return ErrNoProject;
 			new XDocument(new XElement("PNController",
-				new XElement("MacPC", p_addr.m_addrMAC_PC.ToString()),
-				new XElement("MacPN", p_addr.m_addrMAC_PN.ToString()),
+				new XElement("MacPC", BitConverter.ToString(p_addr.m_addrMAC_PC.GetAddressBytes())),
+				new XElement("MacPN", BitConverter.ToString(p_addr.m_addrMAC_PN.GetAddressBytes())),
 				new XElement("IPv4PN", p_addr.m_addrIPv4_PN.ToString()),
 				new XElement("NamePN", p_addr.m_strNamePN))).Save(Path.Combine(p_projectPathGXPN, AddressFileName));
 			return 0;
