@@ -1,4 +1,5 @@
 using System;
+using Mileria.GXW3.Controller.Offline.MemoryCapacity.Managed;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,5 @@
 using System;
+using Mileria.GXW3.Controller.Offline.MemoryCapacity.Managed;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;

@@ -1,4 +1,5 @@
 using System;
+using Mileria.GXW3.Controller.Offline.MemoryCapacity.Managed;
 using System.Collections.Generic;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;

@@ -12,6 +12,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using System;
+using Mileria.GXW3.Controller.Offline.MemoryCapacity.Managed;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;

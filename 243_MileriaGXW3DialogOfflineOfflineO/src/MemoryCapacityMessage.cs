@@ -153,7 +153,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
         /// メッセージ表示
         /// </summary>
         /// <param name="ex">例外インスタンス</param>
-        public void ShowMessage(Exception ex)
+        public void ShowMessage(System.Exception ex)
         {
             MessageBoxButtons mButton = MessageBoxButtons.OK;
             MessageBoxIcon mIcon = MessageBoxIcon.Error;
