@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Mileria.GXW3.Command.ProfiNet.Dialogs;
@@ -48,6 +49,44 @@ namespace ProfiNet.Tests
 				}
 				// A project folder that does not exist is refused.
 				Assert.NotEqual(0, tools.WriteControllerAddressToProject(Path.Combine(project, "missing"), addr));
+			}
+			finally
+			{
+				Directory.Delete(project, true);
+			}
+		}
+
+		[Fact]
+		public void ControllerAddressPlugin_DoModalShowsTheProjectsAddressAndReturnsTheResult()
+		{
+			string project = Path.Combine(Path.GetTempPath(), "gxpn" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(project);
+			try
+			{
+				CPNControllerAddress addr = new CPNControllerAddress { m_addrIPv4_PN = IPAddress.Parse("172.16.0.5"), m_strNamePN = "cpu" };
+				Assert.Equal(0, ClassFactory.GetPNToolsAddrIface().WriteControllerAddressToProject(project, addr));
+				IPNCtrlAddrImpl plugin = new CPNCtrlAddrImpl();
+				plugin.SetProjectPathGXPN(project);
+				plugin.SetTransferSetup(null);
+				plugin.SetStartIO(0x10);
+				string shownIp = null, shownName = null;
+				Timer timer = new Timer { Interval = 100 };
+				timer.Tick += (s, e) =>
+				{
+					FrmPnCtrlAddr dlg = Application.OpenForms.OfType<FrmPnCtrlAddr>().FirstOrDefault();
+					if (dlg == null || !dlg.Visible)
+						return;
+					timer.Stop();
+					shownIp = Field<Control>(dlg, "efIpAddrPN").Text;
+					shownName = Field<Control>(dlg, "efNamePN").Text;
+					Assert.Equal(string.Empty, dlg.TransferSetup);
+					Assert.Equal(0x10, dlg.StartIO);
+					Field<Button>(dlg, "btnCancel").PerformClick();
+				};
+				timer.Start();
+				Assert.Equal((int)DialogResult.Cancel, plugin.DoModal());
+				Assert.Equal("172.16.0.5", shownIp);
+				Assert.Equal("cpu", shownName);
 			}
 			finally
 			{
