@@ -234,10 +234,10 @@ public class SimpleDeviceCommunicationExternalDevice {
         }
     }
     
-    SimpleDeviceCommunicationExternalDeviceProtocol[] protocolsField;
+    System.Collections.Generic.List<SimpleDeviceCommunicationExternalDeviceProtocol> protocolsField;
     [XmlArray(Form = XmlSchemaForm.Unqualified)]
     [XmlArrayItem("Protocol", Form = XmlSchemaForm.Unqualified, IsNullable=false)]
-    public SimpleDeviceCommunicationExternalDeviceProtocol[] Protocols {
+    public System.Collections.Generic.List<SimpleDeviceCommunicationExternalDeviceProtocol> Protocols {
         get {
             return this.protocolsField;
         }
@@ -295,7 +295,7 @@ public class TypePacket {
         }
     }
     
-    object[] elementsField;
+    System.Collections.Generic.List<object> elementsField;
     [XmlArray(Form = XmlSchemaForm.Unqualified)]
     [XmlArrayItem("CheckCode", typeof(TypeElementsCheckCode), Form = XmlSchemaForm.Unqualified, IsNullable=false)]
     [XmlArrayItem("ConversionVariable", typeof(TypeElementsConversionVariable), Form = XmlSchemaForm.Unqualified, IsNullable=false)]
@@ -304,7 +304,7 @@ public class TypePacket {
     [XmlArrayItem("NonConversionVariable", typeof(TypeElementsNonConversionVariable), Form = XmlSchemaForm.Unqualified, IsNullable=false)]
     [XmlArrayItem("NonVerifiedReception", typeof(TypeElementsNonVerifiedReception), Form = XmlSchemaForm.Unqualified, IsNullable=false)]
     [XmlArrayItem("StaticData", typeof(TypeElementsStaticData), Form = XmlSchemaForm.Unqualified, IsNullable=false)]
-    public object[] Elements {
+    public System.Collections.Generic.List<object> Elements {
         get {
             return this.elementsField;
         }
@@ -319,7 +319,7 @@ public class TypePacket {
 [DebuggerStepThroughAttribute()]
 [DesignerCategoryAttribute("code")]
 [XmlTypeAttribute(AnonymousType=true)]
-public class TypeElementsCheckCode {
+public partial class TypeElementsCheckCode {
     
     TypeMultilingualStringString[] nameField;
     [XmlArray(Form = XmlSchemaForm.Unqualified)]
@@ -416,7 +416,7 @@ public class TypeElementsCheckCode {
 [DebuggerStepThroughAttribute()]
 [DesignerCategoryAttribute("code")]
 [XmlTypeAttribute(AnonymousType=true)]
-public class TypeElementsConversionVariable {
+public partial class TypeElementsConversionVariable {
     
     TypeMultilingualStringString[] nameField;
     [XmlArray(Form = XmlSchemaForm.Unqualified)]
@@ -546,7 +546,7 @@ public class TypeElementsConversionVariable {
 [DebuggerStepThroughAttribute()]
 [DesignerCategoryAttribute("code")]
 [XmlTypeAttribute(AnonymousType=true)]
-public class TypeElementsLength {
+public partial class TypeElementsLength {
     
     TypeMultilingualStringString[] nameField;
     [XmlArray(Form = XmlSchemaForm.Unqualified)]
@@ -621,7 +621,7 @@ public class TypeElementsLength {
 [DebuggerStepThroughAttribute()]
 [DesignerCategoryAttribute("code")]
 [XmlTypeAttribute(AnonymousType=true)]
-public class TypeElementsLength_Ex {
+public partial class TypeElementsLength_Ex {
     
     TypeMultilingualStringString[] nameField;
     [XmlArray(Form = XmlSchemaForm.Unqualified)]
@@ -707,7 +707,7 @@ public class TypeElementsLength_Ex {
 [DebuggerStepThroughAttribute()]
 [DesignerCategoryAttribute("code")]
 [XmlTypeAttribute(AnonymousType=true)]
-public class TypeElementsNonConversionVariable {
+public partial class TypeElementsNonConversionVariable {
     
     TypeMultilingualStringString[] nameField;
     [XmlArray(Form = XmlSchemaForm.Unqualified)]
@@ -782,7 +782,7 @@ public class TypeElementsNonConversionVariable {
 [DebuggerStepThroughAttribute()]
 [DesignerCategoryAttribute("code")]
 [XmlTypeAttribute(AnonymousType=true)]
-public class TypeElementsNonVerifiedReception {
+public partial class TypeElementsNonVerifiedReception {
     
     TypeMultilingualStringString[] nameField;
     [XmlArray(Form = XmlSchemaForm.Unqualified)]
@@ -813,7 +813,7 @@ public class TypeElementsNonVerifiedReception {
 [DebuggerStepThroughAttribute()]
 [DesignerCategoryAttribute("code")]
 [XmlTypeAttribute(AnonymousType=true)]
-public class TypeElementsStaticData {
+public partial class TypeElementsStaticData {
     
     TypeMultilingualStringString[] nameField;
     [XmlArray(Form = XmlSchemaForm.Unqualified)]

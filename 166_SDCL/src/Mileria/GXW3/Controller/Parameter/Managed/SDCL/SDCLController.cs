@@ -926,8 +926,8 @@ namespace Mileria.GXW3.Controller.Parameter.Managed.SDCL
             uint majorVersionSource = 0;
             string minorVersionSource = "";
 
-            if(systemEnvironment.GetMajorVersion(ref majorVersionSource) == Mileria.GXW3.Entity.Managed.Base.Product.Results.Success
-            || systemEnvironment.GetMinorVersion(ref minorVersionSource) == Mileria.GXW3.Entity.Managed.Base.Product.Results.Success)
+            if(systemEnvironment.GetMajorVersion(out majorVersionSource) == Mileria.GXW3.Entity.Managed.Base.Product.Results.Success
+            || systemEnvironment.GetMinorVersion(out minorVersionSource) == Mileria.GXW3.Entity.Managed.Base.Product.Results.Success)
             {
                 majorVersion = majorVersionSource.ToString();
                 minorVersion = minorVersionSource.ToString();
@@ -993,7 +993,7 @@ namespace Mileria.GXW3.Controller.Parameter.Managed.SDCL
 
                 if (systemEnvironment != null)
                 {
-                    ((ISystemEnvironment)systemEnvironment[0]).GetInstallPath(ref installPath);
+                    ((ISystemEnvironment)systemEnvironment[0]).GetInstallPath(out installPath);
 
                 }
             }

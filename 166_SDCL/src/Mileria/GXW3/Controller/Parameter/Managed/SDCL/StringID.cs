@@ -5,7 +5,7 @@ namespace Mileria.GXW3.Controller.Parameter.Managed.SDCL
     /// <summary>
     /// 文字列Id定義クラス
     /// </summary>
-    internal class StringID
+    internal partial class StringID
     {
         /// <summary>
         /// サマリ情報のタイトル文字列
