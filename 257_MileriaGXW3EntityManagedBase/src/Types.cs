@@ -46,7 +46,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.Product
     /// <summary>
     /// SystemEnvironmentのルールIdに対する分類ID
     /// </summary>
-    public static uint SystemEnvironment;
+    public static uint SystemEnvironment = 0x0400a001;
 
     /// <summary>
     /// UnitConfigのルールIdに対する分類ID

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using UserTypes = Mileria.GXW3.Entity.Managed.Base.User.Types;
+using ProductTypes = Mileria.GXW3.Entity.Managed.Base.Product.Types;
 
 using Mileria.GXW3.Mainframe.GXWorks3Loader;
 
@@ -30,6 +31,12 @@ namespace Mileria.GXW3.Mainframe
                     IRoot user = provider.CreateRoot("", dir, "User");
                     provider.CreateElement(UserTypes.ColorFontInfo, "ColorFontInfo", user);
                     provider.CreateElement(UserTypes.CultureInfo, "CultureInfo", user);
+                }
+                // The product root: the suite's environment (installation folder and version).
+                if (provider.FindRoot("Product") == null)
+                {
+                    IRoot product = provider.CreateRoot("", "", "Product");
+                    provider.CreateElement(ProductTypes.SystemEnvironment, "SystemEnvironment", product);
                 }
             }
             // The preloader starts once the main window shows, so that the services it provides

@@ -14,12 +14,13 @@ public class SimpleDeviceCommunicationTargetModule
 {
 }
 
-/// <summary>How the external device was set up: optional (SettingTypeSpecified), nothing reads or
-/// writes it, and the schema gives it no values.</summary>
+/// <summary>How the external device is set up (optional, SettingTypeSpecified; nothing reads it):
+/// a library file sets it up from the library.</summary>
 [Serializable]
 [XmlType(AnonymousType = true)]
 public enum SimpleDeviceCommunicationExternalDeviceSettingType
 {
+    Library,
 }
 
 [Serializable]

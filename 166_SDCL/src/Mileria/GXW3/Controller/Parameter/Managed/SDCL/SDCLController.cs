@@ -927,7 +927,7 @@ namespace Mileria.GXW3.Controller.Parameter.Managed.SDCL
             string minorVersionSource = "";
 
             if(systemEnvironment.GetMajorVersion(out majorVersionSource) == Mileria.GXW3.Entity.Managed.Base.Product.Results.Success
-            || systemEnvironment.GetMinorVersion(out minorVersionSource) == Mileria.GXW3.Entity.Managed.Base.Product.Results.Success)
+            && systemEnvironment.GetMinorVersion(out minorVersionSource) == Mileria.GXW3.Entity.Managed.Base.Product.Results.Success)
             {
                 majorVersion = majorVersionSource.ToString();
                 minorVersion = minorVersionSource.ToString();
