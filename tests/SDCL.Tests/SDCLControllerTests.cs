@@ -191,6 +191,47 @@ namespace SDCL.Tests
         }
 
         [Fact]
+        public void AnOlderLibraryDoesNotReplaceTheInstalledOneWhenTheSuiteVersionChanges()
+        {
+            string folder = NewLibraryFolder();
+            string lib = Path.Combine(folder, "Lib", "scale.sdcl");
+            WriteLibrary(lib, Library);
+            ISDCLController controller = Controller();
+            int boxes;
+            Assert.True(CountingBoxes(() => controller.RegistLibraryAutomaticary(), out boxes));
+
+            // Same suite version: the index is current and nothing is read again.
+            WriteLibrary(lib, Library.Replace("Scale 100", "Scale 200"));
+            Assert.True(CountingBoxes(() => controller.RegistLibraryAutomaticary(), out boxes));
+            Assert.Contains("Scale 100", File.ReadAllText(Path.Combine(folder, "P001.sdcl")));
+
+            // Another suite version re-registers: an older library version is skipped, a newer one installed.
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\MELVIRIX\SWnDN-GPPW3\CurrentVersion"))
+            {
+                try
+                {
+                    key.SetValue("MinorVersion", "6(A)");
+                    WriteLibrary(lib, Library.Replace("Scale 100", "Scale 200").Replace("<LibraryVersion>3<", "<LibraryVersion>2<"));
+                    Assert.True(CountingBoxes(() => controller.RegistLibraryAutomaticary(), out boxes));
+                    Assert.Contains("Scale 100", File.ReadAllText(Path.Combine(folder, "P001.sdcl")));
+                    Assert.Contains("GX Works3 Version:1.6(A)", File.ReadAllText(Path.Combine(folder, "sdcl.ini")));
+
+                    key.SetValue("MinorVersion", "7(A)");
+                    WriteLibrary(lib, Library.Replace("Scale 100", "Scale 200").Replace("<LibraryVersion>3<", "<LibraryVersion>4<"));
+                    Assert.True(CountingBoxes(() => controller.RegistLibraryAutomaticary(), out boxes));
+                    Assert.Contains("Scale 200", File.ReadAllText(Path.Combine(folder, "P001.sdcl")));
+                    var list = new List<Tuple<string, string, string, ushort, byte, string>>();
+                    Assert.True(controller.GetSimpleDevCommList("en-US", ref list));
+                    Assert.Equal("Scale 200", Assert.Single(list).Item3);
+                }
+                finally
+                {
+                    key.SetValue("MinorVersion", "5(D12/x)");
+                }
+            }
+        }
+
+        [Fact]
         public void ACultureTheLibraryHasNoTextsForGivesNoRows()
         {
             string folder = NewLibraryFolder();
