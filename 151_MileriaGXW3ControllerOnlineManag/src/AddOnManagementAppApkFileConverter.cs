@@ -1,4 +1,3 @@
-using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.Common;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

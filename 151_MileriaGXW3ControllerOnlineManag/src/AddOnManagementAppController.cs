@@ -8,15 +8,10 @@ using Mileria.GXW3.Platform.Managed;
 
 using Mileria.GXW3.AppEnvironment.Managed;
 
-using Mileria.GXW3.Entity.Managed.Constant;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.RealOperation.Managed.Common.Constant;
 
-using Mileria.GXW3.IPCProtocols.Managed;
-using IPCProtocolCenterResultCode = Mileria.GXW3.IPCProtocols.Managed.ResultCode;
 
-using PlatformProviderProxy.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 
 using Mileria.GXW3.Controller.Library.Managed.MotionControlPartsLibrary;
@@ -24,7 +19,6 @@ using Mileria.GXW3.Exception.Managed;
 using Newtonsoft.Json;
 using System.IO.Compression;
 using Mileria.GXW3.Entity.Managed;
-using SLN.Classes;
 using System.Windows.Forms;
 
 namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement

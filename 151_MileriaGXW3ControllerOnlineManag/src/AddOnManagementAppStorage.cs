@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Exception.Managed;
-using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.ZipArchiveConverter;
 using Mileria.GXW3.AppEnvironment.Managed;
 
 namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Mileria.GXW3.Services.FileSystem;
 using Mileria.GXW3.AddOnManagement;
-using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.FileIO.AddOnManagement.Impl;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.Progress;
 using Mileria.GXW3.Resource.StringTable.Managed;
 

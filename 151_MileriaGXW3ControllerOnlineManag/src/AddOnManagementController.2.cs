@@ -311,7 +311,17 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
         /// <summary>
         /// 5列目
         /// </summary>
-        Value
+        Value,
+
+        /// <summary>
+        /// The application add-on csv's section label (Addons, ...), read by AddOnManagementAppGenerator
+        /// </summary>
+        Label1,
+
+        /// <summary>
+        /// The application add-on csv's item label (Name, Version, ...) under Label1
+        /// </summary>
+        Label2
     }
 
     /// <summary>

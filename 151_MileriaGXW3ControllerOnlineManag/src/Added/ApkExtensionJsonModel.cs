@@ -52,7 +52,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
     }
 
     [DataContract]
-    public class ApkExtensionJsonModel
+    public class ApkExtensionJsonModel : System.ICloneable
     {
         [DataMember] public CFramework Framework { get; set; } = new CFramework();
         [DataMember] public List<CExtension> Extensions { get; set; } = new List<CExtension>();
@@ -61,6 +61,12 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
         private void OnDeserializing(StreamingContext context)
         {
             Framework = new CFramework(); Extensions = new List<CExtension>();
+        }
+
+        /// <summary>A deep copy, made through the model's own JSON form.</summary>
+        public object Clone()
+        {
+            return AddOnManagementJson.Copy(this);
         }
     }
 }

@@ -1,8 +1,6 @@
 // Written from its callers (the application add-on converter, read and write controllers of this
 // assembly) and from AddOnManagementAppStorage, the service that implements it: the environment's
-// and each open project's add-on information. The motion control parts members
-// (GetValidatedMcLibrary, GetAvailableMcLibraries, GetParentLibrary, GetReferencedMcStructs,
-// GetDuplicatedMCPartsNameInfo) join when the motion control parts library types are written.
+// and each open project's add-on information, with the motion control parts libraries they hold.
 using System.Collections.Generic;
 
 namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
@@ -33,5 +31,15 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
         bool InitializeAvailableMcReferenced(string rootName);
 
         Dictionary<string, ApkInfoJsonModel> GetSnapShot();
+
+        bool GetValidatedMcLibrary(string rootName, out List<McLibrary> validated, out List<McLibrary> invalidated);
+
+        bool GetAvailableMcLibraries(string rootName, out List<McLibrary> list);
+
+        bool GetParentLibrary(string rootName, string mcPartsName, out McLibrary mcLibrary);
+
+        bool GetReferencedMcStructs(string rootName, string mcPartsName, out List<McStruct> mcStructs);
+
+        bool GetDuplicatedMCPartsNameInfo(List<McLibrary> validated, List<string> namelist);
     }
 }

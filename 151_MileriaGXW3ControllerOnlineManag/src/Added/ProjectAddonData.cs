@@ -1,7 +1,6 @@
 // Written from its callers (the application add-on converter, read controller and storage of
-// this assembly): one open project's add-on information and the folder it is kept in. Its
-// motion control parts relations (McRelations) join when the motion control parts library types
-// are written.
+// this assembly): one open project's add-on information, the folder it is kept in and its motion
+// control parts relations (each part's name with the data structures it refers to).
 namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
 {
     public class ProjectAddonData
@@ -13,5 +12,8 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
         public ApkInfoJsonModel AddonInfo { get; set; } = new ApkInfoJsonModel();
 
         public ApkExtensionJsonModel AddonExtension { get; set; } = new ApkExtensionJsonModel();
+
+        public System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<McStruct>> McRelations { get; set; } =
+            new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<McStruct>>();
     }
 }
