@@ -5,7 +5,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement
     /// <summary>
     /// StringID
     /// </summary>
-    internal class StringID
+    internal partial class StringID
     {
         /// <summary>
         /// IDS_DIALOG_FONT_SIZE

@@ -232,7 +232,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // Any failure while exporting, including in the save dialog, resets the suggested
                 // name and shows a message. The exception is not thrown on.

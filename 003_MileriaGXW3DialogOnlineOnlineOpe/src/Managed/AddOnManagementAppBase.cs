@@ -27,7 +27,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
 		protected override void SetDialogResource()
 		{
 			//フォント設定
-			string fontName = m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_FONT_NAME);
+			string fontName = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_FONT_NAME);
 			// The font size is read from the string table and parsed with the current culture; a
 			// value that cannot be parsed throws here.
 			float fontSize = float.Parse(m_stringTable.GetString(((GXW3StringID)200001)));

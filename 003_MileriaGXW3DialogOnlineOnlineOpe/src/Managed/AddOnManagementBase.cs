@@ -843,7 +843,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
                     }
                 }
             }
-            catch (Exception exception)
+            catch (System.Exception exception)
             {
                 // The suggested file name is cleared after any exception.
                 this.m_saveFileDialog.FileName = String.Empty;

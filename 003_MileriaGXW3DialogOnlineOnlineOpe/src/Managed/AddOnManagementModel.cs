@@ -54,7 +54,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
         /// </summary>
         protected String m_UnitName = String.Empty;
 
-        protected TargetMode m_targetMode = TargetMode.D_Navi;
+        protected TargetMode m_targetMode = TargetMode.Unit;
 
         private bool m_disposed = false;
         private bool m_bUserAuthentication = false;
@@ -577,7 +577,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
 
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 // Any exception, including an I/O error partway through, gives false. Lines
                 // already written may remain in the file.

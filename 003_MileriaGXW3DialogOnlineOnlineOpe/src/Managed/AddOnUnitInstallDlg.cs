@@ -169,19 +169,19 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
                         switch (rowInfo.VerifyResult)
                         {
                             // OK
-                            case Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.UnitAddOnCommunicationInfo.VerifyResult.OK:
+                            case Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.UnitAddOnCommunicationInfo.VerifyResult.FILE_NOT_FOUND:
                                 m_UnitInstallAddOnList[i].VerifyResult = m_stringTable.GetString((GXW3StringID)2000126);
                                 // The cell colour is set through the grid rows by the same index,
                                 // which relies on the grid showing the bound list unsorted.
                                 m_dataGridView.Rows[i].Cells[5].Style.ForeColor = System.Drawing.Color.Black;
                                 break;
                             // Verify
-                            case Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.UnitAddOnCommunicationInfo.VerifyResult.Verify:
+                            case Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.UnitAddOnCommunicationInfo.VerifyResult.SUCCESSFUL:
                                 m_UnitInstallAddOnList[i].VerifyResult = m_stringTable.GetString((GXW3StringID)2000127);
                                 m_dataGridView.Rows[i].Cells[5].Style.ForeColor = System.Drawing.Color.Blue;
                                 break;
                             // NG
-                            case Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.UnitAddOnCommunicationInfo.VerifyResult.NG:
+                            case Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.UnitAddOnCommunicationInfo.VerifyResult.FILE_MISMATCH:
                                 m_UnitInstallAddOnList[i].VerifyResult = m_stringTable.GetString((GXW3StringID)2000128);
                                 m_dataGridView.Rows[i].Cells[5].Style.ForeColor = System.Drawing.Color.Red;
                                 break;

@@ -93,15 +93,15 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed {
 
             // ダイアログサイズは変更しないので処理なし
             // Dialog common label
-            m_updateButton.Text = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_UNITVALID_DIALOG_UPDATEBUTTON);
-            m_closeButton.Text = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_UNITVALID_DIALOG_CLOSEBUTTON);
+            m_updateButton.Text = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_DLG_AOMANAGE_UNITVALID_UPDATEBUTTON);
+            m_closeButton.Text = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_DLG_AOMANAGE_UNITVALID_CLOSEBUTTON);
 
-            m_dialogTextLabel.Text = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_UNITVALID_DIALOG_TITLELABEL);
+            m_dialogTextLabel.Text = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_DLG_AOMANAGE_UNITVALID_DLGLABEL);
 
             // ColumnHeaderは下のmethodでセット
 
-            string controllerTypeName = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Mileria.GXW3.Resource.StringTable.Managed.StringID.IDS_CONTROLLER_TYPE_NAME_390);
-            string title = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_DIALOGTITLE_UNIT_VALID_ADDON);
+            string controllerTypeName = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_CONTROLLER_TYPE_NAME_390);
+            string title = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_DLG_AOMANAGE_UNITVALID_WINDOWTITLE);
             this.Text = string.Format("{0}", title);
         }
 
@@ -115,13 +115,13 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed {
             // Call only after DataSource is set, because the bound columns exist only from then
             // on. Column 0 is the only editable column, and the dirty-state handler commits edits
             // for column 0 only.
-            m_dataGridView.Columns[0].HeaderText = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_UNITVALID_DIALOG_COLHEADER1);
+            m_dataGridView.Columns[0].HeaderText = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_DLG_AOMANAGE_UNITVALID_GRIDHEADER_VALID);
             // int.Parse throws if the width resource is not an integer.
-            m_dataGridView.Columns[0].Width = int.Parse(m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_UNITVALID_DIALOG_COLHEADER1_WIDTH));
+            m_dataGridView.Columns[0].Width = int.Parse(m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_DLG_AOMANAGE_UNITVALID_GRIDWIDTH_VALID));
             m_dataGridView.Columns[0].ReadOnly = false;
 
-            m_dataGridView.Columns[1].HeaderText = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_UNITVALID_DIALOG_COLHEADER2);
-            m_dataGridView.Columns[1].Width = int.Parse(m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_UNITVALID_DIALOG_COLHEADER2_WIDTH));
+            m_dataGridView.Columns[1].HeaderText = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_DLG_AOMANAGE_UNITVALID_GRIDHEADER_NAME);
+            m_dataGridView.Columns[1].Width = int.Parse(m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_DLG_AOMANAGE_UNITVALID_GRIDWIDTH_NAME));
             m_dataGridView.Columns[1].ReadOnly = true;
 
             m_dataGridView.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
@@ -249,9 +249,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed {
             // 該当するMediaAddonがあればダイアログを表示
             if (retValue)
             {
-                String msgString = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Resource.StringTable.Managed.StringID.IDS_MSGBOX_INVALIDIMPOSSIBLEADDON);
+                String msgString = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_MSGBOX_INVALIDIMPOSSIBLEADDON);
                 string addonStr = Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.AddOnManagementUtility.CreateMessage(mediaAddOnList, true);
-                System.Windows.Forms.MessageBox.Show(msgString + addonStr, m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Resource.StringTable.Managed.StringID.IDS_TITLE_DEFAULT075), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                System.Windows.Forms.MessageBox.Show(msgString + addonStr, m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_MESSAGEBOX_TITLE), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
             }
 
             return retValue;
@@ -507,12 +507,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed {
 
                 // ユニットにAddOnを保存するのに十分な空き容量があるか確認する
                 if (this.CheckTotalSize()) {
-                    System.Windows.Forms.MessageBox.Show(m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Resource.StringTable.Managed.StringID.IDS_MSGBOX_UNITADDONSIZEOVER), m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Resource.StringTable.Managed.StringID.IDS_TITLE_DEFAULT075), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                    System.Windows.Forms.MessageBox.Show(m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_MSGBOX_UNITADDONSIZEOVER), m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_MESSAGEBOX_TITLE), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                     return;
                 }
 
                 // Button2 makes No the default, so pressing Enter does not start the change.
-                System.Windows.Forms.DialogResult msgDialogRetValue = System.Windows.Forms.MessageBox.Show(m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Resource.StringTable.Managed.StringID.IDS_MSGBOX_STATUSCHANGE), m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Resource.StringTable.Managed.StringID.IDS_TITLE_DEFAULT075), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button2);
+                System.Windows.Forms.DialogResult msgDialogRetValue = System.Windows.Forms.MessageBox.Show(m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_MSGBOX_STATUSCHANGE), m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_MESSAGEBOX_TITLE), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button2);
 
                 if (System.Windows.Forms.DialogResult.Yes == msgDialogRetValue) {
                     // 状態を変更する前のチェック
@@ -528,7 +528,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed {
                     if (UserAuthenticattionLogonError == retValue) {
                         // ユーザー認証
                         if (!m_AddOnManagementModel.GetUserAuthentication()) {
-                            System.Windows.Forms.MessageBox.Show(m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_ADDON_SELECT_LOGON_NG), m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Resource.StringTable.Managed.StringID.IDS_TITLE_DEFAULT075),                                                                                               System.Windows.Forms.MessageBoxButtons.OK,
+                            System.Windows.Forms.MessageBox.Show(m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_ADDON_SELECT_LOGON_NG), m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_MESSAGEBOX_TITLE),                                                                                               System.Windows.Forms.MessageBoxButtons.OK,
                                                     System.Windows.Forms.MessageBoxIcon.Asterisk);
                         }
                         return;
@@ -539,25 +539,25 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed {
 
                     // This return code is reported as a cancelled operation.
                     if (0x0ACC0001 == retValue) {
-                        System.Windows.Forms.MessageBox.Show(m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Resource.StringTable.Managed.StringID.IDS_MSGBOX_OPERATIONCANCELED), m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Resource.StringTable.Managed.StringID.IDS_TITLE_DEFAULT075),
+                        System.Windows.Forms.MessageBox.Show(m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_MESSAGEBOX_AOMANAGE_UNIT_VALID_UPDATE_CANCEL), m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_MESSAGEBOX_TITLE),
                                                                         System.Windows.Forms.MessageBoxButtons.OK,
                                                                         System.Windows.Forms.MessageBoxIcon.Asterisk);
                     }
                     else if (0 == retValue && 0 == failedList.Count) {
                         // Success needs both a zero return and no failed entries. Any other
                         // combination shows the failure message, even with an empty list.
-                        System.Windows.Forms.MessageBox.Show(m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Resource.StringTable.Managed.StringID.IDS_MSGBOX_UPDATE_NO_CHANGE), m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Resource.StringTable.Managed.StringID.IDS_TITLE_DEFAULT075),
+                        System.Windows.Forms.MessageBox.Show(m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_MSGBOX_UPDATE_NO_CHANGE), m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_MESSAGEBOX_TITLE),
                                                                         System.Windows.Forms.MessageBoxButtons.OK,
                                                                         System.Windows.Forms.MessageBoxIcon.Asterisk);
                     }
                     else {
-                        string headerMessageFailed = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Resource.StringTable.Managed.StringID.IDS_MSGBOX_UPDATE_FAILED);
+                        string headerMessageFailed = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_MSGBOX_UPDATE_FAILED);
                         string failedMessage = Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement.AddOnManagementUtility.CreateMessage(failedList, true);
                         string allMessage = headerMessageFailed + failedMessage;
 
-                        string restoreMessage = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Resource.StringTable.Managed.StringID.IDS_MSGBOX_UPDATE_RETRY);
+                        string restoreMessage = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_MSGBOX_UPDATE_RETRY);
 
-                        System.Windows.Forms.MessageBox.Show(allMessage + "\n" + restoreMessage, m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Resource.StringTable.Managed.StringID.IDS_TITLE_DEFAULT075),
+                        System.Windows.Forms.MessageBox.Show(allMessage + "\n" + restoreMessage, m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_MESSAGEBOX_TITLE),
                                                                 System.Windows.Forms.MessageBoxButtons.OK,
                                                                 System.Windows.Forms.MessageBoxIcon.Asterisk);
                     }

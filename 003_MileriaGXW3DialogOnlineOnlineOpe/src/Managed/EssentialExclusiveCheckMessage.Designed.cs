@@ -82,13 +82,13 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed {
             m_dialogTextLabel.Text = labelText;
 
             // button text
-            m_allYesButton.Text = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Mileria.GXW3.Resource.StringTable.Managed.StringID.IDS_EEMSG_ALLYESBUTTON);
-            m_yesButton.Text = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Mileria.GXW3.Resource.StringTable.Managed.StringID.IDS_EEMSG_YESBUTTON);
-            m_noButton.Text = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Mileria.GXW3.Resource.StringTable.Managed.StringID.IDS_EEMSG_NOBUTTON);
-            m_cancelButton.Text = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Mileria.GXW3.Resource.StringTable.Managed.StringID.IDS_EEMSG_CANCELBUTTON);
+            m_allYesButton.Text = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_DLG_AOMANAGE_EECHECK_ALLYESBUTTON);
+            m_yesButton.Text = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_DLG_AOMANAGE_EECHECK_YESBUTTON);
+            m_noButton.Text = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_DLG_AOMANAGE_EECHECK_NOBUTTON);
+            m_cancelButton.Text = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_DLG_AOMANAGE_EECHECK_CANCELBUTTON);
 
             // dialog title
-            this.Text = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Mileria.GXW3.Resource.StringTable.Managed.StringID.IDS_TITLE_DEFAULT075);
+            this.Text = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_MESSAGEBOX_TITLE);
         }
 
         /// @brief ダイアログサイズの設定
