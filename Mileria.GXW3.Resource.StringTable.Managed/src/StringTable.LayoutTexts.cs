@@ -26,6 +26,54 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
             { (int)GXW3StringID.TB_CONSISTENCYCHECK_VERSIONINFODLG_COL3_WIDTH, "140" },
             { (int)GXW3StringID.TB_CONSISTENCYCHECK_VERSIONINFODLG_COL4_WIDTH, "140" },
             { (int)GXW3StringID.TB_CONSISTENCYCHECK_VERSIONINFODLG_COL5_WIDTH, "140" },
+            // The application add-on install dialog's (003) target unit column width, in pixels.
+            { (int)GXW3StringID.IDN_ADDONAPP_INSTALL_COL02_WIDTH, "120" },
+            // The application add-on install dialog's (003) open file filter.
+            { (int)GXW3StringID.IDSA_ADDONAPP_OPEN_FILE_DIALOG_FILTER, "*.aok|*.aok|*.*|*.*" },
         };
+
+        /// <summary>
+        /// Layout texts a part names in its own StringID (numbers other parts give other texts):
+        /// the add-on management dialogs' (003) font size, in points, grid column widths, in
+        /// pixels, and file dialog filters (description|pattern pairs, the patterns as the
+        /// part's StringID notes them).
+        /// </summary>
+        private static readonly Dictionary<string, string> s_layoutTextsByName = new Dictionary<string, string>
+        {
+            { "IDS_DIALOG_FONT_SIZE", "9" },
+            { "IDS_DLG_AOMANAGE_BASE_GRIDWIDTH_SELECT", "50" },
+            { "IDS_DLG_AOMANAGE_BASE_GRIDWIDTH_VALID", "40" },
+            { "IDS_DLG_AOMANAGE_BASE_GRIDWIDTH_NAME", "200" },
+            { "IDS_DLG_AOMANAGE_BASE_GRIDWIDTH_SIZE", "80" },
+            { "IDS_DLG_AOMANAGE_BASE_GRIDWIDTH_VERSION", "80" },
+            { "IDS_DLG_AOMANAGE_BASE_GRIDWIDTH_EXPLANATION", "200" },
+            { "IDS_DLG_AOMANAGE_BASE_APP_GRIDWIDTH_TARGET_UNIT", "120" },
+            { "IDS_DLG_AOMANAGE_UNITINST_GRIDWIDTH_SELECT", "50" },
+            { "IDS_DLG_AOMANAGE_UNITINST_GRIDWIDTH_NAME", "200" },
+            { "IDS_DLG_AOMANAGE_UNITINST_GRIDWIDTH_SIZE", "80" },
+            { "IDS_DLG_AOMANAGE_UNITINST_GRIDWIDTH_VERSION", "80" },
+            { "IDS_DLG_AOMANAGE_UNITINST_GRIDWIDTH_VERIFY", "80" },
+            { "IDS_DLG_AOMANAGE_INST_APP_GRIDWIDTH_TARGET_UNIT", "120" },
+            { "IDS_DLG_AOMANAGE_UNITVALID_GRIDWIDTH_VALID", "40" },
+            { "IDS_DLG_AOMANAGE_UNITVALID_GRIDWIDTH_NAME", "300" },
+            { "IDS_DLG_AOMANAGE_DETAIL_GRIDWIDTH_VALID", "40" },
+            { "IDS_DLG_AOMANAGE_DETAIL_GRIDWIDTH_NAME", "160" },
+            { "IDS_DLG_AOMANAGE_DETAIL_GRIDWIDTH_TARGET", "80" },
+            { "IDS_DLG_AOMANAGE_DETAIL_GRIDWIDTH_VERSION", "80" },
+            { "IDS_DLG_AOMANAGE_DETAIL_GRIDWIDTH_ESSENTIAL", "100" },
+            { "IDS_DLG_AOMANAGE_DETAIL_GRIDWIDTH_EXCLUSIVE", "100" },
+            { "IDS_DLG_AOMANAGE_DETAIL_GRIDWIDTH_EXPLANATION", "200" },
+            { "IDS_DLG_AOMANAGE_BASE_SAVEFILE_FILTER", "CSV (*.csv)|*.csv|*.*|*.*" },
+            { "IDS_DLG_AOMANAGE_UNITINST_OPENFILE_FILTER", "*.asm2;*.asmt;*.asms|*.asm2;*.asmt;*.asms|*.asm5|*.asm5|*.ssf|*.ssf|*.*|*.*" },
+            { "IDS_DLG_AOMANAGE_SIMINST_OPENFILE_FILTER", "*.ssf|*.ssf|*.*|*.*" },
+            { "IDS_DLG_AOMANAGE_INST_APP_OPENFILE_FILTER", "*.aok|*.aok|*.*|*.*" },
+        };
+
+        /// <summary>The layout text a name stands for, else the name itself.</summary>
+        private static string LayoutTextOrName(string name)
+        {
+            string text;
+            return s_layoutTextsByName.TryGetValue(name, out text) ? text : name;
+        }
     }
 }

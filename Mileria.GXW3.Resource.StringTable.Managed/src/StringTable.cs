@@ -85,7 +85,7 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
             }
             if (m_ownerNames != null && m_ownerNames.TryGetValue((int)id, out name))
             {
-                return name;
+                return LayoutTextOrName(name);
             }
             return s_suiteNames.TryGetValue((int)id, out name) ? name : ((int)id).ToString(CultureInfo.InvariantCulture);
         }
