@@ -20,6 +20,7 @@ namespace AddOnManagement.Tests
 
         public UnitInstallListTests()
         {
+            SuiteRegistry.Ensure();
             Directory.CreateDirectory(m_dir);
         }
 
