@@ -10,7 +10,8 @@ namespace AddOnManagement.Tests
     /// <summary>
     /// The application add-on storage (151's application half, a service) as the add-on management
     /// dialog's valid-state check reads it: which project add-ons are in use, which became valid
-    /// since the project's snapshot, and the motion control parts libraries they bring.
+    /// since the project's snapshot, the motion control parts libraries they bring and whether
+    /// those name the same part.
     /// </summary>
     public class ApplicationAddOnStorageTests
     {
@@ -80,6 +81,13 @@ namespace AddOnManagement.Tests
             Assert.True(storage.IsVaildAlterableAddon("G94"));
             Assert.True(storage.GetAvailableMcLibraries("G94", out available));
             Assert.Contains(available, l => l.Name == "LibA");
+
+            // Libraries switched on together must not name the same part (the library service checks).
+            var clash = new McLibrary { Name = "LibC" };
+            clash.McParts.Add(new McPart { Name = "PartA", Parent = clash });
+            var clashes = new List<string>();
+            Assert.True(storage.GetDuplicatedMCPartsNameInfo(new List<McLibrary> { validated[0], parent, clash }, clashes));
+            Assert.Equal(new[] { "LibA", "LibC" }, clashes);
         }
 
         private static IEnumerable<string> Pairs(SortedDictionary<string, bool> names)
