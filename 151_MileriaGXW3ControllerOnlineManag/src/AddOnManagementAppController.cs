@@ -67,7 +67,16 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
         /// </summary>
         protected IAddOnManagementAppStorage Storage
         {
-            get { return m_appStorage; }
+            get
+            {
+                // The storage is the bus's service (a module): a caller that asks before Initialize
+                // has run (the consistency check asks for the plug-in names) gets it too.
+                if (null == m_appStorage)
+                {
+                    new ServiceProvider().ProvideService(out m_appStorage);
+                }
+                return m_appStorage;
+            }
         }
 
         /// <summary>
@@ -139,10 +148,6 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
             // Writerもストレージサービス使うのでセットする
             this.Writer.Storage = this.Storage;
         }
-        /// <summary>
-        /// Storage is null until Initialize or InitializeEnvironmentAddon has run, so calling this
-        /// earlier throws NullReferenceException.
-        /// </summary>
         public ApkInfoJsonModel GetEnvironmentAddonInfo()
         {
             return this.Storage.EnvironmentAddonInfo;
