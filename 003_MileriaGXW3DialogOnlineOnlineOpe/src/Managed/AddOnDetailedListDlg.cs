@@ -68,19 +68,19 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
             string strFontName = m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_FONT_NAME);
             // The font size and the column widths below come from the string table as text. A
             // value that does not parse throws FormatException.
-            float fFontSize = float.Parse(m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_200001));
+            float fFontSize = float.Parse(m_stringTable.GetString(StringID.IDS_DIALOG_FONT_SIZE));
 
             this.Font = new Font(strFontName, fFontSize);
-            m_dialogTextlabel.Text = m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000511);
-            m_exportButton.Text = m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000520);
-            m_closeButton.Text = m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000521);
-            this.Text = m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000510);
+            m_dialogTextlabel.Text = m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_DLGTEXT);
+            m_exportButton.Text = m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_EXPORT);
+            m_closeButton.Text = m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_CLOSE);
+            this.Text = m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_WINDOWTITLE);
             // With AddExtension set, a name typed without an extension gets the extension of the
             // selected filter.
             m_saveFileDialog.AddExtension = true;
-            m_saveFileDialog.Title = m_stringTable.GetString(GXW3StringID.IDS_2000029);
-            m_saveFileDialog.FileName = m_stringTable.GetString(GXW3StringID.IDS_2000030);
-            m_saveFileDialog.Filter = m_stringTable.GetString(GXW3StringID.IDS_2000031);
+            m_saveFileDialog.Title = m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_BASE_SAVEFILE_TITLE);
+            m_saveFileDialog.FileName = m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_BASE_SAVEFILE_DEFAULT_NAME);
+            m_saveFileDialog.Filter = m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_BASE_SAVEFILE_FILTER);
         }
 
         /// <summary>
@@ -89,34 +89,34 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
         protected virtual void SetColHeader()
         {
 
-            m_dataGridView.Columns[0].HeaderText = m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000512);
+            m_dataGridView.Columns[0].HeaderText = m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_VALID);
             // Column widths come from the string table, so each language can size its columns.
-            m_dataGridView.Columns[0].Width = int.Parse(m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000522));
+            m_dataGridView.Columns[0].Width = int.Parse(m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_GRIDWIDTH_VALID));
             // Each column is set read-only one by one, on top of the grid's own ReadOnly setting.
             m_dataGridView.Columns[0].ReadOnly = true;
 
-            m_dataGridView.Columns[1].HeaderText = m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000514);
-            m_dataGridView.Columns[1].Width = int.Parse(m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000523));
+            m_dataGridView.Columns[1].HeaderText = m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_NAME);
+            m_dataGridView.Columns[1].Width = int.Parse(m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_GRIDWIDTH_NAME));
             m_dataGridView.Columns[1].ReadOnly = true;
 
-            m_dataGridView.Columns[2].HeaderText = m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000515);
-            m_dataGridView.Columns[2].Width = int.Parse(m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000524));
+            m_dataGridView.Columns[2].HeaderText = m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_TARGET);
+            m_dataGridView.Columns[2].Width = int.Parse(m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_GRIDWIDTH_TARGET));
             m_dataGridView.Columns[2].ReadOnly = true;
 
-            m_dataGridView.Columns[3].HeaderText = m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000516);
-            m_dataGridView.Columns[3].Width = int.Parse(m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000525));
+            m_dataGridView.Columns[3].HeaderText = m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_VERSION);
+            m_dataGridView.Columns[3].Width = int.Parse(m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_GRIDWIDTH_VERSION));
             m_dataGridView.Columns[3].ReadOnly = true;
 
-            m_dataGridView.Columns[4].HeaderText = m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000517);
-            m_dataGridView.Columns[4].Width = int.Parse(m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000526));
+            m_dataGridView.Columns[4].HeaderText = m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_ESSENTIAL);
+            m_dataGridView.Columns[4].Width = int.Parse(m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_GRIDWIDTH_ESSENTIAL));
             m_dataGridView.Columns[4].ReadOnly = true;
 
-            m_dataGridView.Columns[5].HeaderText = m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000518);
-            m_dataGridView.Columns[5].Width = int.Parse(m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000527));
+            m_dataGridView.Columns[5].HeaderText = m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_EXCLUSIVE);
+            m_dataGridView.Columns[5].Width = int.Parse(m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_GRIDWIDTH_EXCLUSIVE));
             m_dataGridView.Columns[5].ReadOnly = true;
 
-            m_dataGridView.Columns[6].HeaderText = m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000519);
-            m_dataGridView.Columns[6].Width = int.Parse(m_stringTable.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_2000528));
+            m_dataGridView.Columns[6].HeaderText = m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_EXPLANATION);
+            m_dataGridView.Columns[6].Width = int.Parse(m_stringTable.GetString(StringID.IDS_DLG_AOMANAGE_DETAIL_GRIDWIDTH_EXPLANATION));
             m_dataGridView.Columns[6].ReadOnly = true;
         }
 
@@ -205,8 +205,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
                         // the rejected path.
                         m_saveFileDialog.FileName = string.Empty;
 
-                        MessageBox.Show(m_stringTable.GetString(GXW3StringID.IDS_3000901),
-                                    m_stringTable.GetString(GXW3StringID.IDS_3000001),
+                        MessageBox.Show(m_stringTable.GetString(StringID.IDS_MESSAGEBOX_AOMANAGE_EXPORT_FILE_PATH_TOO_LONG),
+                                    m_stringTable.GetString(StringID.IDS_MESSAGEBOX_TITLE),
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.Asterisk);
 
@@ -217,16 +217,16 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
                     if (m_AddOnManagementModel.CreateCSVFile(filePath))
                     {
                         // 正常にファイルを作成した場合、メッセージ表示
-                        MessageBox.Show(m_stringTable.GetString(GXW3StringID.IDS_3000900),
-                                    m_stringTable.GetString(GXW3StringID.IDS_3000001),
+                        MessageBox.Show(m_stringTable.GetString(StringID.IDS_MESSAGEBOX_AOMANAGE_EXPORT_FILE_FINISH),
+                                    m_stringTable.GetString(StringID.IDS_MESSAGEBOX_TITLE),
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.Asterisk);
                     }
                     else
                     {
                         // ファイル出力に成功しなかった場合、メッセージ表示
-                        MessageBox.Show(m_stringTable.GetString(GXW3StringID.IDS_3000902),
-                                    m_stringTable.GetString(GXW3StringID.IDS_3000001),
+                        MessageBox.Show(m_stringTable.GetString(StringID.IDS_MESSAGEBOX_AOMANAGE_EXPORT_FILE_ERR),
+                                    m_stringTable.GetString(StringID.IDS_MESSAGEBOX_TITLE),
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.Asterisk);
                     }
@@ -242,15 +242,15 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
                 if (ex is PathTooLongException)
                 {
                     // 256文字を超えるファイル・フォルダ名は作成不可
-                    MessageBox.Show(m_stringTable.GetString(GXW3StringID.IDS_3000901),
-                                  m_stringTable.GetString(GXW3StringID.IDS_3000001),
+                    MessageBox.Show(m_stringTable.GetString(StringID.IDS_MESSAGEBOX_AOMANAGE_EXPORT_FILE_PATH_TOO_LONG),
+                                  m_stringTable.GetString(StringID.IDS_MESSAGEBOX_TITLE),
                                   MessageBoxButtons.OK,
                                   MessageBoxIcon.Asterisk);
                 }
                 else
                 {
-                    MessageBox.Show(m_stringTable.GetString(GXW3StringID.IDS_3000902),
-                                  m_stringTable.GetString(GXW3StringID.IDS_3000001),
+                    MessageBox.Show(m_stringTable.GetString(StringID.IDS_MESSAGEBOX_AOMANAGE_EXPORT_FILE_ERR),
+                                  m_stringTable.GetString(StringID.IDS_MESSAGEBOX_TITLE),
                                   MessageBoxButtons.OK,
                                   MessageBoxIcon.Asterisk);
                 }
