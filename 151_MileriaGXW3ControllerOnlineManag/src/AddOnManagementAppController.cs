@@ -8,15 +8,10 @@ using Mileria.GXW3.Platform.Managed;
 
 using Mileria.GXW3.AppEnvironment.Managed;
 
-using Mileria.GXW3.Entity.Managed.Constant;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.RealOperation.Managed.Common.Constant;
 
-using Mileria.GXW3.IPCProtocols.Managed;
-using IPCProtocolCenterResultCode = Mileria.GXW3.IPCProtocols.Managed.ResultCode;
 
-using PlatformProviderProxy.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 
 using Mileria.GXW3.Controller.Library.Managed.MotionControlPartsLibrary;
@@ -24,7 +19,6 @@ using Mileria.GXW3.Exception.Managed;
 using Newtonsoft.Json;
 using System.IO.Compression;
 using Mileria.GXW3.Entity.Managed;
-using SLN.Classes;
 using System.Windows.Forms;
 
 namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
@@ -73,7 +67,16 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
         /// </summary>
         protected IAddOnManagementAppStorage Storage
         {
-            get { return m_appStorage; }
+            get
+            {
+                // The storage is the bus's service (a module): a caller that asks before Initialize
+                // has run (the consistency check asks for the plug-in names) gets it too.
+                if (null == m_appStorage)
+                {
+                    new ServiceProvider().ProvideService(out m_appStorage);
+                }
+                return m_appStorage;
+            }
         }
 
         /// <summary>
@@ -145,10 +148,6 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
             // Writerもストレージサービス使うのでセットする
             this.Writer.Storage = this.Storage;
         }
-        /// <summary>
-        /// Storage is null until Initialize or InitializeEnvironmentAddon has run, so calling this
-        /// earlier throws NullReferenceException.
-        /// </summary>
         public ApkInfoJsonModel GetEnvironmentAddonInfo()
         {
             return this.Storage.EnvironmentAddonInfo;
