@@ -1495,7 +1495,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             CDeviceAnalyzerProxy proxy = new CDeviceAnalyzerProxy();
 
             // デバイス取得
-            Device innerDevice = null;
+            Mileria.GXW3.Domain.Managed.Lang.Device innerDevice = null;
             innerDevice = Mnemonic.GetValiableDevice(variable);
             string faceName = faceNameTranslator.Translate(variable);
             // A variable with no underlying device is registered as an ordinary variable, with
@@ -1732,15 +1732,15 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             }
 
             string originalName = innerLabel.Name;
-            if (LabelScope.LOCAL == innerLabel.DomainInfo.GetScope())
+            if (LabelScope.Local == innerLabel.DomainInfo.GetScope())
             {
                 return this.CreateLocalLabel(originalName, ldBodyId, jumpSearchWord, originalName, useType, range, bitIndex, GetAccessTypeFromUsedType(useType));
             }
-            else if (LabelScope.GLOBAL == innerLabel.DomainInfo.GetScope())
+            else if (LabelScope.Global == innerLabel.DomainInfo.GetScope())
             {
                 // A global label is indexed only when its owner element is an IGlobalLabel, and
                 // then with access type 0. All other global scopes produce no entry.
-                if (DomainType.ROW_GOLBAL == innerLabel.DomainInfo.Type)
+                if (DomainType.Project == innerLabel.DomainInfo.Type)
                 {
                     LabelId idOwner = (LabelId)innerLabel.LabelId;
                     if (idOwner != null)
@@ -1868,11 +1868,11 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                 }
 
                 LabelScope level = this.GetLabelScope(labelDataBase, instanceName);
-                if (LabelScope.LOCAL == level)
+                if (LabelScope.Local == level)
                 {
                     return this.CreateLocalLabel(instanceName, ldBodyId, jumpSearchWord, faceName, usedType, range, -1, GetAccessTypeFromUsedType(usedType));
                 }
-                else if (LabelScope.GLOBAL == level)
+                else if (LabelScope.Global == level)
                 {
                     // Global-scope labels get no entry. GetLabelScope also reports GLOBAL when the
                     // lookup fails, so unresolved names are skipped too.
@@ -1975,11 +1975,11 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             // ラベル取得
             LabelScope level = this.GetLabelScope(labelDataBase, instanceName);
 
-            if (LabelScope.LOCAL == level)
+            if (LabelScope.Local == level)
             {
                 return this.CreateLocalLabel(instanceName, ldBodyId, jumpSearchWord, faceName, usedType, range, bitIndex, GetAccessTypeFromUsedType(usedType));
             }
-            else if (LabelScope.GLOBAL == level)
+            else if (LabelScope.Global == level)
             {
                 return IntPtr.Zero;
             }
@@ -2152,11 +2152,11 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 
             LabelScope level = this.GetLabelScope(labelDataBase, instanceName);
 
-            if (LabelScope.LOCAL == level)
+            if (LabelScope.Local == level)
             {
                 return this.CreateLocalLabel(instanceName, ldBodyId, jumpSearchWord, faceName, usedType, range, bitIndex, GetAccessTypeFromUsedType(usedType));
             }
-            else if (LabelScope.GLOBAL == level)
+            else if (LabelScope.Global == level)
             {
                 return IntPtr.Zero;
             }
@@ -2270,7 +2270,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             }
             catch
             {
-                return LabelScope.GLOBAL;
+                return LabelScope.Global;
             }
         }
     }

@@ -80,7 +80,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 				IOption option = GetCommonOption();
 				if ( option != null )
 				{
-					m_OptionContactInstructionKindSensitive = option.BoolValue("FindReplaceCommonContactInstructionKindSensitive");
+					m_OptionContactInstructionKindSensitive = option["FindReplaceCommonContactInstructionKindSensitive"];
 				}
 			}
 			return (bool)m_OptionContactInstructionKindSensitive;
@@ -118,7 +118,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 					m_LadderOption = element as IOption;
 				}
 			}
-			catch( Exception )
+			catch( System.Exception )
 			{
 				return null;
 			}
@@ -153,7 +153,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 					m_CommonOption = element as IOption;
 				}
 			}
-			catch( Exception )
+			catch( System.Exception )
 			{
 				return null;
 			}

@@ -6,7 +6,6 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
     using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
     using Mileria.GXW3.Controller.Converter.Managed.SourcePositionInfo;
     using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
-    using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
     using Mileria.GXW3.Domain.Managed.Grid;
     using Mileria.GXW3.Domain.Managed.Lang;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;

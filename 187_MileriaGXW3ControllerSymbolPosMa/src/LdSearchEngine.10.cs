@@ -318,19 +318,19 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             // An MCR end is matched against MC records by end storage position. When nothing
             // matches, the record gets a placeholder start and an empty name. Otherwise the
             // existing id, start and name are kept.
-            IEnumerable<McMcrRangeRecord> records = ldBody.GetLadderStorage().GetMcMcrRange(McMcrMngKind.MC).Where(mc => mc.EndPos.Item3 == storagePos);
+            IEnumerable<McMcrRangeRecord> records = ldBody.GetLadderStorage().GetMcMcrRange(McMcrMngKind.Mc).Where(mc => mc.EndPos.Item3 == storagePos);
             if (records.Count() == 0)
             {
                 record.Name = string.Empty;
                 record.StartPos = Tuple.Create(new GuidId() as Id, new GridPos(-1, -1), 0.0);
-                ldBody.GetLadderStorage().InsertMcMcrRange(McMcrMngKind.MC, record);
+                ldBody.GetLadderStorage().InsertMcMcrRange(McMcrMngKind.Mc, record);
             }
             else
             {
                 record.RecordId = records.First().RecordId;
                 record.StartPos = records.First().StartPos;
                 record.Name = records.First().Name;
-                ldBody.GetLadderStorage().UpdateMcMcrRange(McMcrMngKind.MC, record);
+                ldBody.GetLadderStorage().UpdateMcMcrRange(McMcrMngKind.Mc, record);
             }
         }
 

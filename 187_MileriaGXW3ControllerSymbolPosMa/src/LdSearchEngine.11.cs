@@ -2,26 +2,19 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Mileria.GXW3.Controller.Converter.Managed.Message;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Geometry;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Entity.Managed.TextStatement;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Utility.Managed.Constant;
-using Mileria.GXW3.Utility.Managed.Exception;
-using Mileria.GXW3.Utility.Managed.Module;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.Utility.Managed.Translator.Mil;
 
@@ -71,7 +64,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                 if (blockId == null || gridPos == null)
                 {
                     // 置換対象情報が存在しません。
-                    result.RecordType = (int)Enum_SearchRecordType.SearchRecordError;
+                    result.RecordType = RecordTypes.Error;
                     return string.Empty;
                 }
 
@@ -122,7 +115,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 
                 // SearchRecordNone means ReplaceCell changed nothing. In that case only the search
                 // target string is handed back, and no cell is advanced.
-                if (resultInfo.GetIstRecordType() != (int)Enum_SearchRecordType.SearchRecordNone)
+                if (resultInfo.GetIstRecordType() != RecordTypes.Found)
                 {
                     // A non-null nextPos means the caller recorded where to resume during the
                     // search. In that case it takes priority over any position worked out here.
@@ -217,7 +210,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                                 // 　隠し表示用のセルはスキップ
                                 gridPos1 = NextPosForReplace(grid as PouCompositeGrid, gridPos, ref resultInfo);
                             }
-                            else if ((int)Enum_SearchDirection.SearchDirectionBackward != SearchDirection)//AND OR
+                            else if (SearchDirections.Up != SearchDirection)//AND OR
                             {
                                 // Forward replace moves one column right on the same row, for
                                 // example (5,2) becomes (6,2). No wrap to the next row is done
@@ -269,7 +262,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                 else
                 {
                     // 編集文字列が入力できない。
-                    result.RecordType = (int)Enum_SearchRecordType.SearchRecordWarning;
+                    result.RecordType = RecordTypes.NotReplaced;
                     result.ErrorDescription = resultInfo.GetErrorDescription();
                 }
                 return result.SymbolPosition;
@@ -299,7 +292,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             {
                 // An unexpected exception marks the record as an error and leaves SymbolPosition
                 // as it was.
-                result.RecordType = (int)Enum_SearchRecordType.SearchRecordError;
+                result.RecordType = RecordTypes.Error;
             }
         
             finally
@@ -321,7 +314,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
         private GridPos NextPosForReplace(PouCompositeGrid pouGrid, GridPos gridPos, ref ResultInfo info)
         {
             GridPos o_gridPos = null;
-            if ((int)Enum_SearchDirection.SearchDirectionBackward != SearchDirection)//FWD
+            if (SearchDirections.Up != SearchDirection)//FWD
             {
                 // Forward, with no hidden side, the column just before the input name column is
                 // the end of a row. The search wraps to column 0 of the next row.
@@ -442,7 +435,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                 if (blockId == null || gridPos == null)
                 {
                     // 置換対象情報が存在しません。
-                    result.RecordType = (int)Enum_SearchRecordType.SearchRecordError;
+                    result.RecordType = RecordTypes.Error;
                     return string.Empty;
                 }
 
@@ -470,7 +463,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                 ReplaceCell(iLdBody, grid, blockId, gridPos, ladderBlock.Pos, result.SearchFor, result.ReplaceWith, instruction,
                                ref resultInfo, ref nnrDictionary, ref isNextDown);
 
-                if (resultInfo.GetIstRecordType() != (int)Enum_SearchRecordType.SearchRecordNone)
+                if (resultInfo.GetIstRecordType() != RecordTypes.Found)
                 {
                     if (nextPos != null)
                     {
@@ -501,7 +494,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                         else
                         {
                             GridPos gridPos1 = null;
-                            if ((int)Enum_SearchDirection.SearchDirectionBackward != SearchDirection) //AND OR
+                            if (SearchDirections.Up != SearchDirection) //AND OR
                             {
                                 // Block mode does no hidden-cell skipping. It only moves one
                                 // column, for example (5,2) becomes (6,2).
@@ -541,7 +534,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                 else
                 {
                     // 編集文字列が入力できない。
-                    result.RecordType = (int)Enum_SearchRecordType.SearchRecordWarning;
+                    result.RecordType = RecordTypes.NotReplaced;
                     result.ErrorDescription = resultInfo.GetErrorDescription();
                 }
                 return result.SymbolPosition;
@@ -563,13 +556,13 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             // 内部異常
             catch (System.Exception)
             {
-                result.RecordType = (int)Enum_SearchRecordType.SearchRecordError;
+                result.RecordType = RecordTypes.Error;
             }
             
             finally
             {
                 // 最終処理時に抜ける
-                if (doLast || result.RecordType != (int)Enum_SearchRecordType.SearchRecordNone)
+                if (doLast || result.RecordType != RecordTypes.Found)
                 {
                     // エラー発生の場合もここを通るが、isOpenはfalseに戻す
                     PostReplace(iLdBody, isOpen);
@@ -590,7 +583,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             if (iLdBody == null)
             {
                 // Bodyが存在しません
-                throw new LdSearchEngineException((int)Enum_SearchRecordType.SearchRecordError);
+                throw new LdSearchEngineException(RecordTypes.Error);
             }
             UpdateLabelDataCache(iLdBody);
             Initialize(iLdBody.Id);
@@ -610,12 +603,12 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             }
             catch (System.Exception)
             {
-                throw new LdSearchEngineException((int)Enum_SearchRecordType.SearchRecordError);
+                throw new LdSearchEngineException(RecordTypes.Error);
             }
 
             IOption ladderOption = this.GetLadderOption();
             // The ShowDeviceComment option is read once per search, after the body is open.
-            m_isCommentShow = ladderOption.get_BoolValue("ShowDeviceComment");
+            m_isCommentShow = ladderOption["ShowDeviceComment"];
             // 検索文字列チェック
             CheckSearchString(searchFor);
         }
@@ -695,7 +688,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             if (string.IsNullOrEmpty(replaceWith))
             {
                 // 編集文字列が入力できない
-                throw new LdSearchEngineException((int)Enum_SearchRecordType.SearchRecordError);
+                throw new LdSearchEngineException(RecordTypes.Error);
             }
         }
 
@@ -707,7 +700,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             if (string.IsNullOrEmpty(searchFor))
             {
                 // 編集文字列が入力できない
-                throw new LdSearchEngineException((int)Enum_SearchRecordType.SearchRecordError);
+                throw new LdSearchEngineException(RecordTypes.Error);
             }
         }
 
@@ -964,7 +957,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                 }
                 // The first LocalLabel child is taken, and 0 is returned when the element or the
                 // header is missing.
-                IElement header = element.FindFirstChild(Types.LocalLabel);
+                IElement header = element.FindFirstChild(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LocalLabel);
                 if (header == null)
                 {
                     return 0;
@@ -984,21 +977,21 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             IRoot iroot = enittyprovider.FindRoot("Project");
             if (iroot == null)
             {
-                throw new LdSearchEngineException((int)Enum_SearchRecordType.SearchRecordError);
+                throw new LdSearchEngineException(RecordTypes.Error);
             }
 
-            IElement[] iProject = iroot.FindDescendants(Types.Project);
+            IElement[] iProject = iroot.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.Project);
 
             // CPUが存在しない
             if (iProject == null || iProject.Length < 1)
             {
-                throw new LdSearchEngineException((int)Enum_SearchRecordType.SearchRecordError);
+                throw new LdSearchEngineException(RecordTypes.Error);
             }
 
             // Project要素が一つじゃない
             if (iProject.Length != 1)
             {
-                throw new LdSearchEngineException((int)Enum_SearchRecordType.SearchRecordError);
+                throw new LdSearchEngineException(RecordTypes.Error);
             }
             return (iProject[0] as IProject).PCType;
         }

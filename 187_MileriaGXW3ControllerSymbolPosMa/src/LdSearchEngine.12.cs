@@ -8,12 +8,8 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Utility.Domain.SerialIO.Lang.Ld;
-using Mileria.GXW3.Utility.Domain.SerialIO.StepInfo;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-using Mileria.GXW3.Utility.Managed.DisplayComment;
-using Mileria.GXW3.Utility.Managed.Stack;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 
 namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
@@ -30,7 +26,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
     {
       if ( blockId == null )
       {
-        if ( this.SearchDirection != SearchDirection.New_Up )
+        if ( this.SearchDirection != SearchDirections.Up )
           blockId = iLdBody.GetLadderStorage().GetLadderBlockId( 0, this.IsStatementVisible(), (Tuple<bool, double, double>) null );
         else
           blockId = iLdBody.GetEndBlockItem().Id;
@@ -46,7 +42,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 
       while ( tuple == null )
       {
-        if ( this.SearchDirection == SearchDirection.New_Up )
+        if ( this.SearchDirection == SearchDirections.Up )
         {
           LadderBlock previousLadderBlock = this.GetPreviousLadderBlock( blockId, iLdBody );
 
@@ -118,7 +114,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
       {
         CircuitBlockGrid circuitBlockGrid = (CircuitBlockGrid) grid;
 
-        if ( this.SearchDirection != SearchDirection.New_Up )
+        if ( this.SearchDirection != SearchDirections.Up )
         {
           for ( int row = gridPos.Row; row <= grid.Dimension.RowSize; ++row )
           {
@@ -163,7 +159,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
         PouCompositeGrid pouGrid = (PouCompositeGrid) grid;
         pouGrid.Geometry.ColSize = this.GetContactCount() + 2;
 
-        if ( this.SearchDirection != SearchDirection.New_Up )
+        if ( this.SearchDirection != SearchDirections.Up )
           return this.SearchPouBlock( target, iLdBody, blockId, gridPos, pouGrid, ref info, searchPosList, errorPosList );
 
         return this.SearchPouBlockAsc( target, iLdBody, blockId, gridPos, pouGrid, ref info, searchPosList, errorPosList );

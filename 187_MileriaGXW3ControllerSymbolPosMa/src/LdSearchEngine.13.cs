@@ -426,13 +426,13 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                     double nextPos = m_ladderBlockPosIndex.Keys[nextUpperIndex];
                     return m_ladderBlockPosIndex[nextPos];
                 }
-                BlockSelectionType searchtype = BlockSelectionType.CircuitBlockStatement;
+                BlockSelectionType searchtype = BlockSelectionType.CIRCUIT | BlockSelectionType.STATEMENT;
 
                 // Whether statement blocks count as neighbours follows the "show statement"
                 // option. This keeps stepping in line with what GetLadderBlock loads.
                 if (!IsStatementVisible())
                 {
-                    searchtype = BlockSelectionType.CircuitBlock;
+                    searchtype = BlockSelectionType.CIRCUIT;
                 }
                 Id nextBlockId = ldBody.GetNextBlockId(blockId, (int)searchtype);
                 if (nextBlockId == null)
@@ -457,11 +457,11 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                     double previousPos = m_ladderBlockPosIndex.Keys[previousUpperIndex];
                     return m_ladderBlockPosIndex[previousPos];
                 }
-                BlockSelectionType searchtype = BlockSelectionType.CircuitBlockStatement;
+                BlockSelectionType searchtype = BlockSelectionType.CIRCUIT | BlockSelectionType.STATEMENT;
 
                 if (!IsStatementVisible())
                 {
-                    searchtype = BlockSelectionType.CircuitBlock;
+                    searchtype = BlockSelectionType.CIRCUIT;
                 }
                 Id nextBlockId = ldBody.GetPreviousBlockId(blockId, (int)searchtype);
                 if (nextBlockId == null)
@@ -487,7 +487,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             IOption opt = GetLadderOption();
             if (opt != null)
             {
-                ret = opt.BoolValue(LadderOptionDefines.ID.ShowStatement);
+                ret = opt["ShowStatement"];
             }
             return ret;
         }
@@ -505,7 +505,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             IOption opt = GetLadderOption();
             if (opt != null)
             {
-                ret = opt.BoolValue(LadderOptionDefines.ID.ShowNote);
+                ret = opt["ShowNote"];
             }
             return ret;
         }
@@ -567,7 +567,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             IOption opt = GetLadderOption();
             if (opt != null)
             {
-                ret = opt.BoolValue(LadderOptionDefines.ID.ReferAssignedDeviceComment);
+                ret = opt["ReferAssignedDeviceComment"];
             }
             return ret;
         }
@@ -611,7 +611,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                     throw new LdSearchEngineException(3);
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 throw new LdSearchEngineException(3);
             }

@@ -5,30 +5,20 @@ using System.Runtime.CompilerServices;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
 using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
-using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment.Application;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
-using Mileria.GXW3.Controller.ReferenceData.Managed.Label.Ld;
-using Mileria.GXW3.Controller.SymbolPos.Managed.FundamentalEntity;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Path.Common;
 using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Lang.Comment;
-using Mileria.GXW3.Domain.Managed.Lang.Document;
-using Mileria.GXW3.Domain.Managed.Lang.Label;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.Text;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Common.Labels;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using LadderBlockGrid = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block.LadderBlockGrid;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
 namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 {
@@ -50,42 +40,6 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
         private static readonly int MaxSectionStatementInProject = 800;
 
         private static readonly int LoadBlockCount = 10;
-        /// <summary>
-        /// Cell Command Replace Method
-        /// </summary>
-        /// <param name="oldString">置換する前のデータ</param>
-        /// <param name="newString">置換後のデータ</param>
-        /// <param name="cellBase">LadderCell</param>
-        /// <param name="argGridLabel">LabelInfo</param>
-        /// <param name="result">Result</param>
-        private delegate void ReplaceCellCommand(
-                                                string oldString,
-                                                string newString,
-                                                LadderCellBase cellBase,
-                                                Variable argGridLabel,
-                                                ref ResultInfo result);
-        /// <summary>
-        /// Cell Command Search Method
-        /// </summary>
-        /// <param name="target">検索対象文字列</param>
-        /// <param name="cellBase">LadderCell</param>
-        /// <param name="result">Result</param>
-        private delegate void SearchCellCommand(
-                                                string target,
-                                                LadderCellBase cellBase,
-                                                ref ResultInfo result);
-        /// <summary>
-        /// Cell Inst Command Replace Method
-        /// </summary>
-        /// <param name="oldString">置換する前のデータ</param>
-        /// <param name="newString">置換後のデータ</param>
-        /// <param name="cellBase">LadderCell</param>
-        /// <param name="result">Result</param>
-        private delegate void ReplaceInstCellCommand(
-                                                string oldString,
-                                                string newString,
-                                                LadderCellBase cellBase,
-                                                ref ResultInfo result);
 
         /// <summary>
         /// マイクロ命令を取得

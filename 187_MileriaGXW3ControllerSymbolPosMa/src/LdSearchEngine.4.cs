@@ -1,11 +1,8 @@
 using System;
-using Mileria.GXW3.Entity.Framework;
 using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Lang.Checker.Common;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-using Mileria.GXW3.Domain.Managed.Property;
 using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
@@ -38,7 +35,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                 VariableCell variableCell = cellBase as VariableCell;
 
                 // Anything other than the upward direction is treated as downward.
-                if (SearchDirection.SEARCH_DIR_UP != SearchDirection)
+                if (SearchDirections.Up != SearchDirection)
                 {
                     ReplaceVariableCellForDown(oldString, newString, variableCell, argGridLabel, ref resultInfo);
                 }
@@ -64,7 +61,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             {
                 CommandCell commandCell = cellBase as CommandCell;
 
-                if (SearchDirection.SEARCH_DIR_UP != SearchDirection)
+                if (SearchDirections.Up != SearchDirection)
                 {
                     ReplaceCommandCellForDown(oldString, newString, commandCell, ref resultInfo);
                 }
@@ -90,7 +87,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             {
                 ArgumentCell argumentCell = cellBase as ArgumentCell;
 
-                if (SearchDirection.SEARCH_DIR_UP != SearchDirection)
+                if (SearchDirections.Up != SearchDirection)
                 {
                     ReplaceArgumentCellForDown(oldString, newString, argumentCell, ref resultInfo);
                 }

@@ -9,13 +9,11 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.Operator;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Controller.Checker.Managed;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
@@ -200,7 +198,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 			// その前に、置換済みセットに入っている場合は、置換処理を行わない。
 			if (m_istReplacedElementSet.Contains(istEleId))
 			{
-				resultInfo.SetIstRecordType(RecordTypeNo.RecordTypeNU);
+				resultInfo.SetIstRecordType(RecordTypes.NotReplaced);
 				return;
 			}
 			//"@STB"と"@IST"は置換できないエラーメッセージを表示する
@@ -448,7 +446,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 							// After a device overflow the next search starts so that the same
 							// match is not found again. Down it starts at oldString.Length - 1,
 							// for example 1 for "D0"; up it starts at 0.
-							if (LadderSearchDefine.SearchUpDirectionValue != this.SearchDirection)
+							if (SearchDirections.Up != this.SearchDirection)
 							{
 								resultInfo.SetStartIndex(--oldStringLength);
 							}
@@ -607,7 +605,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 							// 検索方向が上方向の場合この指定で上方向に検索を行う。
 
 							int oldStringLength = oldString.Length;
-							if (LadderSearchDefine.SearchUpDirectionValue != this.SearchDirection)
+							if (SearchDirections.Up != this.SearchDirection)
 							{
 								resultInfo.SetStartIndex(--oldStringLength);
 							}
@@ -672,7 +670,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 				if (this.WordSearch)
 				{
 					// 単語検索時
-					if (LadderSearchDefine.SearchUpDirectionValue == this.SearchDirection)
+					if (SearchDirections.Up == this.SearchDirection)
 					{
 						index = GetNextWordIndexForUp(target, searchString, startIndex);
 					}
@@ -684,7 +682,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 				else
 				{
 					// 単語検索以外時
-					if (LadderSearchDefine.SearchUpDirectionValue == this.SearchDirection)
+					if (SearchDirections.Up == this.SearchDirection)
 					{
 						index = GetNextIndexForUp(target, searchString, startIndex);
 					}
@@ -896,7 +894,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 			{
 				// Replace compares ordinally, unlike search, which lowers both strings by culture.
 				CompareOptions compOption = this.CaseSensitive ? CompareOptions.Ordinal : CompareOptions.OrdinalIgnoreCase;
-				if (LadderSearchDefine.SearchUpDirectionValue != this.SearchDirection)
+				if (SearchDirections.Up != this.SearchDirection)
 				{
 					beforeIndex = ReplaceStringForDown(ref target, oldString, newString, startIndex, compOption);
 				}

@@ -12,19 +12,14 @@ using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
-using Mileria.GXW3.Utility.Managed.Domain.Factory;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.StatementModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.Utility.Managed.Translator.Mil;
-using Mileria.GXW3.Utility.Managed.EnvironmentConfigInfo;
-using Mileria.GXW3.Utility.Managed.DeviceAnalyzer.Ld;
-using Mileria.GXW3.Utility.Managed.Controller.Converter.Ladder;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
 using Mileria.GXW3.Controller.Checker.Managed;
@@ -148,7 +143,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                         LabelInfo labelInfo = m_LabelDB.LookupById(labelId);
                         // Only local and public labels are looked up for an assigned device; other
                         // domains use the label's own comment.
-                        if (null != labelInfo && (labelInfo.DomainInfo.Type == DomainType.Local || labelInfo.DomainInfo.Type == DomainType.Public))
+                        if (null != labelInfo && (labelInfo.DomainInfo.Type == DomainType.Program || labelInfo.DomainInfo.Type == DomainType.FunctionBlock))
                         {
                             ServiceProvider serviceProvider = new ServiceProvider();
                             ILabelReferenceDataController referenceManager;

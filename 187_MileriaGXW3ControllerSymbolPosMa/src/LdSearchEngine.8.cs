@@ -644,8 +644,8 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 		private int GetSectionStatementNumInProject()
 		{
 			//POUを取得
-			ISystem sys = new EntityProvider().FindRoot("Project");
-			IElement[] allLdBody = sys.FindDescendants(Types.LdBody);
+			IRoot sys = new EntityProvider().FindRoot("Project");
+			IElement[] allLdBody = sys.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LdBody);
 
 			int returnNum = 0;
 

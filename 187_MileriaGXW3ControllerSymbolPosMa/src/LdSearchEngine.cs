@@ -7,36 +7,22 @@ using MilDomain = Mileria.GXW3.Domain.Managed.Mil;
 using LadderDomain = Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Impl;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.AssistModel.LdAssist;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Common;
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.Entity.Managed.Base.Collection;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
-using Mileria.GXW3.Utility.Managed.Storage.Function.FunctionBlock;
-using Mileria.GXW3.Utility.Managed.Storage.Function.Function;
-using Mileria.GXW3.Utility.Managed.Collection;
-using Mileria.GXW3.Utility.Managed.Parser.CPP;
-using Mileria.GXW3.Domain.Managed.Mil.Element;
-using Mileria.GXW3.Domain.Managed.Mil.Label;
-using FbDomain = Mileria.GXW3.Domain.Managed.Function.FunctionBlock;
-using FunDomain = Mileria.GXW3.Domain.Managed.Function.Function;
-using Mileria.GXW3.Utility.Managed.Storage.Setting;
-using Mileria.GXW3.Utility.Managed.Xml.Setting;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.ServiceBus.Managed.Common;
+using Mileria.GXW3.Controller.Checker.Managed;
+using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using Mileria.GXW3.Controller.Converter.Managed.SourcePositionInfo;
 using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
-using TELCTRL;
 
 namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 {
@@ -630,7 +616,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             {
                 LadderDomain.GridModel.LadderCell.PointerCell cell = cellBase as LadderDomain.GridModel.LadderCell.PointerCell;
                 // Any direction other than Up, including an unset value, is searched downward.
-                if (SearchDirectionValue.Up != SearchDirection)
+                if (SearchDirections.Up != SearchDirection)
                 {
                     this.SearchPointerCellForDown(searchString, cell, ref resultInfo);
                 }
@@ -653,7 +639,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             if (cellBase is LadderDomain.GridModel.LadderCell.VariableCell)
             {
                 LadderDomain.GridModel.LadderCell.VariableCell cell = cellBase as LadderDomain.GridModel.LadderCell.VariableCell;
-                if (SearchDirectionValue.Up != SearchDirection)
+                if (SearchDirections.Up != SearchDirection)
                 {
                     this.SearchVariableCellForDown(searchString, cell, ref resultInfo);
                 }
@@ -676,7 +662,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             if (cellBase is LadderDomain.GridModel.LadderCell.SingleCellElementCell)
             {
                 LadderDomain.GridModel.LadderCell.SingleCellElementCell cell = cellBase as LadderDomain.GridModel.LadderCell.SingleCellElementCell;
-                if (SearchDirectionValue.Up != SearchDirection)
+                if (SearchDirections.Up != SearchDirection)
                 {
                     this.SearchSingleCellForDown(searchString, cell, ref resultInfo);
                 }
@@ -699,7 +685,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             if (cellBase is LadderDomain.GridModel.LadderCell.CommandCell)
             {
                 LadderDomain.GridModel.LadderCell.CommandCell cell = cellBase as LadderDomain.GridModel.LadderCell.CommandCell;
-                if (SearchDirectionValue.Up != SearchDirection)
+                if (SearchDirections.Up != SearchDirection)
                 {
                     this.SearchCommandCellForDown(searchString, cell, ref resultInfo);
                 }
@@ -722,7 +708,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             if (cellBase is LadderDomain.GridModel.LadderCell.ArgumentCell)
             {
                 LadderDomain.GridModel.LadderCell.ArgumentCell cell = cellBase as LadderDomain.GridModel.LadderCell.ArgumentCell;
-                if (SearchDirectionValue.Up != SearchDirection)
+                if (SearchDirections.Up != SearchDirection)
                 {
                     this.SearchArgumentCellForDown(searchString, cell, ref resultInfo);
                 }

@@ -1,6 +1,4 @@
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
-using Mileria.GXW3.Controller.SymbolPos.Managed.FundamentalEntity;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Ld;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
 using Mileria.GXW3.Domain.Managed.Lang;
@@ -55,7 +53,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
         /// Starts as the "None" search target from the shared target map, and both constructors
         /// reset it to the same value.
         /// </summary>
-        private string m_Target = LadderSearchDefine.SearchTargetMap[LadderSearchDefine.TargetKey.None];
+        private string m_Target = LadderSearchDefine.SearchTargetMap[LadderSearchDefine.TargetKey.DEFAULT];
 
         private string m_ErrorDescription = string.Empty;
 
@@ -97,7 +95,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             // The field initialisers already give most of these values; the constructor assigns
             // them again, differing from the other constructor only in the label index and which
             // result holder is set.
-            m_Target = LadderSearchDefine.SearchTargetMap[LadderSearchDefine.TargetKey.None];
+            m_Target = LadderSearchDefine.SearchTargetMap[LadderSearchDefine.TargetKey.DEFAULT];
             m_StartIndex = -1;
             m_NotFound = false;
             m_ErrorDescription = string.Empty;
@@ -116,7 +114,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
         {
             // Same resets as the record constructor, but the label index starts at 0 and only the
             // local list is stored.
-            m_Target = LadderSearchDefine.SearchTargetMap[LadderSearchDefine.TargetKey.None];
+            m_Target = LadderSearchDefine.SearchTargetMap[LadderSearchDefine.TargetKey.DEFAULT];
             m_StartIndex = -1;
             m_NotFound = false;
             m_ErrorDescription = string.Empty;

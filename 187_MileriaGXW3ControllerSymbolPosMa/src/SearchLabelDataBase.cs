@@ -1,5 +1,4 @@
 using Mileria.GXW3.Utility.Managed.Storage.Base;
-using Mileria.GXW3.Domain.Managed.File;
 
 namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 {
