@@ -1367,7 +1367,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
         private int GetInstructionArgType(string instructionName, int argLength, int num)
         {
             // When the mnemonic is unknown for this argument count, or num is past the last
-            // argument, the CONSTWORD type is used, which gives 1.
+            // argument, the Constant type is used, which gives 1.
             MilOperatorArg milOperator = Mnemonic.MnemonicToOperator(instructionName, argLength);
             if (milOperator != null)
             {
@@ -1376,7 +1376,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                     return GetUsedType(milOperator.ArgSpecs[num].ArgType);
                 }
             }
-            return this.GetUsedType(MilArgType.CONSTWORD);
+            return this.GetUsedType(MilArgType.Constant);
         }
 
         /// <summary>
@@ -1388,8 +1388,8 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
         {
             int used = 1;
             
-            // Only INTEGER and SDWORD map to 2. Every other type maps to 1.
-            if (type == MilArgType.INTEGER || type == MilArgType.SDWORD)
+            // Only a destination (D) argument maps to 2 (written). Every other type maps to 1 (read).
+            if (type == MilArgType.D)
             {
                 used = 2;
             }
@@ -1397,82 +1397,6 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             return used;
         }
 
-        /// <summary>
-        /// レンジの取得
-        /// </summary>
-        /// <param name="type"></param>
-        /// <returns></returns>
-        private int GetVariableRange(VariableType type)
-        {
-            // 使用しないアドレスへの対応
-            int range = RangeDefault;
-            switch (type)
-            {
-                case VariableType.BIT:
-                case VariableType.BOOL:
-                case VariableType.COIL:
-                case VariableType.COUNTER:
-                case VariableType.DEVICE:
-                case VariableType.DIRECT_INPUT:
-                case VariableType.DIRECT_OUTPUT:
-                case VariableType.FILE_REGISTER:
-                case VariableType.PIECE_DEVICE:
-                case VariableType.PIECE_EDGE_CONSTANT:
-                case VariableType.PIECE_EDGE_COUNTER:
-                case VariableType.PIECE_LOCAL_LABEL:
-                case VariableType.PIECE_SIGNED_COUNTER:
-                case VariableType.PIECE_SIGNED_TIMER:
-                case VariableType.PIECE_TIMER:
-                case VariableType.POINTER:
-                case VariableType.RETENTIVE_COUNTER:
-                case VariableType.RETENTIVE_TIMER:
-                case VariableType.SIGNED_COUNTER:
-                case VariableType.SIGNED_TIMER:
-                case VariableType.TIMER:
-                case VariableType.WORD:
-                case VariableType.ZERO_CLEAR_COUNTER:
-                case VariableType.ZERO_CLEAR_TIMER:
-                    range = 2;
-                    break;
-
-                case VariableType.INTEGER:
-                case VariableType.SINGLE_LONG:
-                case VariableType.UNCHARTED_POINTER:
-                    range = 3;
-                    break;
-
-                case VariableType.BIT_STRING:
-                case VariableType.BOOLEAN:
-                case VariableType.BYTE:
-                case VariableType.BYTE_STRING:
-                case VariableType.CHAR:
-                case VariableType.CHAR_STRING:
-                case VariableType.DOUBLE_PRECISION:
-                case VariableType.LABEL:
-                case VariableType.LONG:
-                case VariableType.LONG_TIME:
-                case VariableType.NORMAL_POINTER:
-                case VariableType.REAL:
-                case VariableType.REAL_CONSTANT:
-                case VariableType.RESULT:
-                case VariableType.ROUTINE:
-                case VariableType.SHORT_INTEGER:
-                case VariableType.SHORT_REAL:
-                case VariableType.STRING:
-                case VariableType.STRUCT:
-                case VariableType.TIME_OF_DAY:
-                case VariableType.VOID:
-                case VariableType.WCHAR:
-                case VariableType.WCHAR_STRING:
-                    range = 4;
-                    break;
-
-                default:
-                    break;
-            }
-
-            return range;
-        }
 
         /// <summary>
         /// 変数のインデックス生成。（１６進数、８進数用）

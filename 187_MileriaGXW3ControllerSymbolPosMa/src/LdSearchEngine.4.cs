@@ -252,7 +252,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                     // The translation type depends on the cell: constant devices are parsed as
                     // device constants, a known label uses the label database type, and otherwise
                     // the type stays unknown.
-                    VariableType type = VariableType.Unkown;
+                    VariableType type = VariableType.NONE;
                     if ((variableCell.Variable is EnConst64) || (variableCell.Variable is EeConst64))
                     {
                         type = VariableType.DeviceConst;//constant device
@@ -404,7 +404,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                 PostSearchReplace(ref resultInfo, searchIndex, string.Empty);
                 if (-1 != searchIndex)
                 {
-                    VariableType type = VariableType.Unkown;
+                    VariableType type = VariableType.NONE;
                     if ((variableCell.Variable is EnConst64) || (variableCell.Variable is EeConst64))
                     {
                         type = VariableType.DeviceConst;//constant device
@@ -636,7 +636,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             bool bRet = false;          
             // The edited text is parsed with no type hint; a null result means it could not be
             // translated.
-            newFBInstance = m_UserStringToVariableTranslator.Translate(newFBInstanceString, VariableType.Unkown);
+            newFBInstance = m_UserStringToVariableTranslator.Translate(newFBInstanceString, VariableType.NONE);
             //変換不可の場合
             if (null != newFBInstance)
             {
@@ -653,7 +653,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                         {
                             // The new instance name is checked against reserved words; any nonzero
                             // result, or an exception from the check, refuses the replacement.
-                            if (KeyWordCheck(65535, (int)(CTarget.Label), newFBInstanceString) != 0)
+                            if (KeyWordCheck(65535, 2, newFBInstanceString) != 0)
                             {               
                                 resultInfo.SetErrorDescription(string.Format(m_errMsg_Preserved_Word, newFBInstanceString));
                                 bRet = false;

@@ -548,14 +548,14 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 						// Only a ConstExpression slot passes its type to the translator; every
 						// other slot is translated with type Undefined. Words past the operator's
 						// ArgSpecs count are also Undefined.
-						VariableType variableType = VariableType.Undefined;
+						VariableType variableType = VariableType.NONE;
 						if (commandCell.Element.Operator.ArgSpecs.Count() > (i - 1))
 						{
 							variableType = commandCell.Element.Operator.ArgSpecs[i - 1].Type;
 						}
 						if (VariableType.ConstExpression != variableType)
 						{
-							variableType = VariableType.Undefined;
+							variableType = VariableType.NONE;
 						}
 						// 文字列をデバイスに変換する
 						Variable variable = m_UserStringToVariableTranslator.Translate(commandArray[i], variableType);

@@ -401,9 +401,9 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                     // Only digit-bearing device slots keep their declared type for translation;
                     // every other slot is translated as Unknown so the text is parsed the same way
                     // a user would type it.
-                    if (VariableType.DeviceHasDigit != type)
+                    if (VariableType.BIT_DIGIT != type)
                     {
-                        type = VariableType.Unknown;
+                        type = VariableType.NONE;
                     }
                     Variable argumentVariable = m_UserStringToVariableTranslator.Translate(arguments[index], type);
                     if (!IsDevice(argumentVariable))

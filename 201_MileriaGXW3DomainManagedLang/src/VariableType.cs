@@ -214,6 +214,11 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         SC11STRUCT,
         SC101STRUCT,
         SC201STRUCT,
+        // Argument kinds the ladder search engine (187) translates replace text with (a real
+        // constant device, an instruction's constant-expression argument), appended so that no
+        // earlier value moves.
+        DeviceConst,
+        ConstExpression,
 #pragma warning restore 1591
     }
 }
