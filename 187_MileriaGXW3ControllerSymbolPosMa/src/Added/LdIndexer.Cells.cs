@@ -132,6 +132,12 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             {
                 for (int col = 0; col < dim.ColSize; col++)
                 {
+                    // The box itself (its name and pin columns) and the pointer cell are indexed by
+                    // the callers; only the argument grids left and right of the box are read here.
+                    if ((col == 0 && row == 0) || (circuit.Geometry.InNameCol <= col && col <= circuit.Geometry.OutNameCol))
+                    {
+                        continue;
+                    }
                     GridPos pos = new GridPos(col, row);
                     LadderCellBase cell = circuit.GetCell(pos, false);
                     if (cell is VariableCell)
@@ -141,7 +147,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                         {
                             continue;
                         }
-                        int usedType = (col > circuit.Geometry.InNameCol) ? 2 : 1;
+                        int usedType = (col > circuit.Geometry.OutNameCol) ? 2 : 1;
                         List<IntPtr> indiciesList = new List<IntPtr>();
                         IntPtr handle = this.CreateIndexingVariable(ldBody.Id, blockId, RangeDefault, variable, pos, usedType,
                                                                     labelDataBase, storagePos, ref indiciesList, "");

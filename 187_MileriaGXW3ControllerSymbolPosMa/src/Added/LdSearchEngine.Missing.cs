@@ -16,6 +16,7 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.Utility.Managed.Translator.Mil;
 
 namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 {
@@ -46,8 +47,8 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             LabelRowCaches.Update(iLdBody, true);
         }
 
-        /// <summary>The instruction name the compiled block gives the cell at modelPos (its first
-        /// MIL location), or an empty string.</summary>
+        /// <summary>The instruction mnemonic the compiled block gives the cell at modelPos (its
+        /// first MIL command), or an empty string.</summary>
         private string GetMilCommandFromCash(Id blockId, GridPos modelPos)
         {
             MilSequence sequence = m_milCommandDictionary[blockId];
@@ -62,9 +63,10 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                     if (location.Number >= 0 && location.Number < sequence.Elements.Count)
                     {
                         MilCommand command = sequence.Elements[location.Number] as MilCommand;
-                        if (command != null && command.Operator != null && command.Operator.Operator != null)
+                        string mnemonic = (command == null || command.Operator == null) ? null : Mnemonic.OperatorToMnemonic(command.Operator);
+                        if (!string.IsNullOrEmpty(mnemonic))
                         {
-                            return command.Operator.Operator.ToString();
+                            return mnemonic;
                         }
                     }
                 }
