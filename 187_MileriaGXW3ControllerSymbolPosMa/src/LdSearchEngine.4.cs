@@ -1,11 +1,8 @@
 using System;
-using Mileria.GXW3.Entity.Framework;
 using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Lang.Checker.Common;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-using Mileria.GXW3.Domain.Managed.Property;
 using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
@@ -38,7 +35,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                 VariableCell variableCell = cellBase as VariableCell;
 
                 // Anything other than the upward direction is treated as downward.
-                if (SearchDirection.SEARCH_DIR_UP != SearchDirection)
+                if (SearchDirections.Up != SearchDirection)
                 {
                     ReplaceVariableCellForDown(oldString, newString, variableCell, argGridLabel, ref resultInfo);
                 }
@@ -64,7 +61,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             {
                 CommandCell commandCell = cellBase as CommandCell;
 
-                if (SearchDirection.SEARCH_DIR_UP != SearchDirection)
+                if (SearchDirections.Up != SearchDirection)
                 {
                     ReplaceCommandCellForDown(oldString, newString, commandCell, ref resultInfo);
                 }
@@ -90,7 +87,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             {
                 ArgumentCell argumentCell = cellBase as ArgumentCell;
 
-                if (SearchDirection.SEARCH_DIR_UP != SearchDirection)
+                if (SearchDirections.Up != SearchDirection)
                 {
                     ReplaceArgumentCellForDown(oldString, newString, argumentCell, ref resultInfo);
                 }
@@ -255,7 +252,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                     // The translation type depends on the cell: constant devices are parsed as
                     // device constants, a known label uses the label database type, and otherwise
                     // the type stays unknown.
-                    VariableType type = VariableType.Unkown;
+                    VariableType type = VariableType.NONE;
                     if ((variableCell.Variable is EnConst64) || (variableCell.Variable is EeConst64))
                     {
                         type = VariableType.DeviceConst;//constant device
@@ -407,7 +404,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                 PostSearchReplace(ref resultInfo, searchIndex, string.Empty);
                 if (-1 != searchIndex)
                 {
-                    VariableType type = VariableType.Unkown;
+                    VariableType type = VariableType.NONE;
                     if ((variableCell.Variable is EnConst64) || (variableCell.Variable is EeConst64))
                     {
                         type = VariableType.DeviceConst;//constant device
@@ -639,7 +636,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             bool bRet = false;          
             // The edited text is parsed with no type hint; a null result means it could not be
             // translated.
-            newFBInstance = m_UserStringToVariableTranslator.Translate(newFBInstanceString, VariableType.Unkown);
+            newFBInstance = m_UserStringToVariableTranslator.Translate(newFBInstanceString, VariableType.NONE);
             //変換不可の場合
             if (null != newFBInstance)
             {
@@ -656,7 +653,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                         {
                             // The new instance name is checked against reserved words; any nonzero
                             // result, or an exception from the check, refuses the replacement.
-                            if (KeyWordCheck(65535, (int)(CTarget.Label), newFBInstanceString) != 0)
+                            if (KeyWordCheck(65535, 2, newFBInstanceString) != 0)
                             {               
                                 resultInfo.SetErrorDescription(string.Format(m_errMsg_Preserved_Word, newFBInstanceString));
                                 bRet = false;
