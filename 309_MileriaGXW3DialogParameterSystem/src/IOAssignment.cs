@@ -4,24 +4,16 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.Dialog.Parameter.Common.Managed;
-using Mileria.GXW3.ElementPartsEditor.Managed.Parts;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.SingletonWindowWrapper.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Utility.Managed.CGCDG;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Utility.Properties;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using PreloadingDialogDisplayer = Mileria.GXW3.Utility.Managed.PreloadingDialogDisplayer;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using ParameterLibrary.Managed;
-using Mileria.GXW3.Utility.Managed.Parameter3Kind;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {

@@ -10,23 +10,18 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
 
-using Mileria.GXW3.Forms;
-using Mileria.GXW3.Globalization;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Controller.Library.Managed.UnitFBController;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Utility.Managed.Parameter.XMLSerializer;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {

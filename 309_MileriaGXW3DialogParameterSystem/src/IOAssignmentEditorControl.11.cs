@@ -7,7 +7,6 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using System.Drawing;
 
-using Parameter_Interface_Properties;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {

@@ -3,26 +3,17 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.ParameterDlg.SimpleEditor.Darwin.Managed;
-using Mileria.GXW3.ParameterDlg.SystemParameter.Common;
-using Mileria.GXW3.Parts.Common.Darwin.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Parts.Dialog.Darwin.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.Component;
 using Mileria.GXW3.Controller.Project.Managed.DataOperation;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
-using Mileria.GXW3.WorkWindow.Parameter.Common.TabGrid;
 using Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed;
-using Mileria.GXW3.Dialog.Parameter.Common;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {

@@ -16,7 +16,6 @@ using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Controller.Action.Managed;
-using Mileria.GXW3.Dialog.PlatformIF;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {

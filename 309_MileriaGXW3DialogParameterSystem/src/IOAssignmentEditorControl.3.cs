@@ -11,19 +11,12 @@ using C1.Win.C1FlexGrid.Util;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController.IO;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController.LHSeries;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController.HSeries;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController.ElementInformation;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController.Common;
 using Mileria.GXW3.Controller.Checker.Managed;
 
 using Mileria.GXW3.Controller.Library.Managed.UnitFBController;
 
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Controller.Action.Managed;
-using Mileria.GXW3.Controller.Action.ResponseInformation.Managed;
 #endregion
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed

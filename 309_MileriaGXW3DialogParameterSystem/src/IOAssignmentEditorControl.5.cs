@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Utility = Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed.Properties;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {

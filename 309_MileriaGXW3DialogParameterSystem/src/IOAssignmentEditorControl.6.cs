@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed;
-using Mileria.GXW3.HardwareInfo.ParameterData.CS;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;

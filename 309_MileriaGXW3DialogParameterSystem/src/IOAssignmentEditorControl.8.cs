@@ -12,11 +12,7 @@ using Mileria.GXW3.Controller.Online.Managed;
 using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Controller.Project.Managed;
 
-using CommunicationServiceProxy;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.ParameterSimpleEditor;
-using Mileria.GXW3.ParameterSimpleEditor.Managed;
-using Mileria.GXW3.Entity.Managed.Base.ProjectParam;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;

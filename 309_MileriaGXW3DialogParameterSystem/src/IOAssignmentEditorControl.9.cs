@@ -7,8 +7,6 @@ using System.Globalization;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WindowImpl.Parameter.SystemParameter.Managed;
-using Mileria.GXW3.Entity.Framework.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed

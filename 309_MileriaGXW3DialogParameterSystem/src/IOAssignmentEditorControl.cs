@@ -7,26 +7,19 @@ using System.IO;
 // Mileria Extended Libraries
 using ME = Mileria.GXW3.Entity.Managed.Base;
 using MF = Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Utility.Managed.DataStructure;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WorkWindow.Parameter.Common.Control;
 using Mileria.GXW3.ServiceBus.Managed;
 
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.Controller.Checker.Managed;
-using Engine.ICommunicationServiceProxyInterface;
-using Engine.IPlatformProviderInterface;
 using Mileria.GXW3.Controller.Library.Managed.UnitFBController;
 using Mileria.GXW3.ServiceBus.Managed.Background;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
-using PartsEditors.Managed.Editors;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {

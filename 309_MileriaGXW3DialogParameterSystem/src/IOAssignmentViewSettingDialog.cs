@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.HardwareInfo.ParameterData.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WorkWindow.Parameter.Common.Dialog;
 using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
 
 using Mileria.GXW3.Utility.Managed.Parameter;

@@ -6,18 +6,11 @@ using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Framework;
-using PlatformProvider.Managed;
 using Mileria.GXW3.Controller.Action.Managed;
-using SystemParameterDialogImpl;
-using ParameterLibrary;
-using ParameterLibrary.Managed.Language;
-using ParameterLibrary.Managed.Display;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.HardwareInfo.Managed;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
 
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Controller.Checker.Managed;

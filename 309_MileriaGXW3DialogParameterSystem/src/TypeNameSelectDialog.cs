@@ -10,7 +10,6 @@ using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Utility.Managed.Parameter;
 
 
-using Mileria.GXW3.WorkWindow.Parameter.Kind;
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {
   /// <summary>
