@@ -14,6 +14,7 @@ using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {
@@ -1273,7 +1274,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 
             foreach (var netUnit in MNetUnitList)
             {
-                var targetList = netUnit.Parent.FindDescendants(Types.ParameterMELSECNETUnitInfo);
+                var targetList = netUnit.Parent.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ParameterMELSECNETUnitInfo);
                 foreach (var target in targetList)
                 {
                     var targetUnit = target as IParameterMELSECNETUnitInfo;

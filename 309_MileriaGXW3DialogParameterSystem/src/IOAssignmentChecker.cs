@@ -14,6 +14,7 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {

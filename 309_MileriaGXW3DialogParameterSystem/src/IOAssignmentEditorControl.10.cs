@@ -22,6 +22,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Framework;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {

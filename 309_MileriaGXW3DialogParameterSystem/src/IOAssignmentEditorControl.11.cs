@@ -6,6 +6,7 @@ using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using System.Drawing;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed

@@ -11,6 +11,7 @@ using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
 using Mileria.GXW3.Utility.Managed.Parameter; //if0
 using System.Collections.ObjectModel; //ReadOnlyCollection
 using Mileria.GXW3.Resource.StringTable.Managed; //for instance
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {

@@ -17,6 +17,7 @@ using Mileria.GXW3.Controller.Library.Managed.UnitFBController;
 
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Controller.Action.Managed;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 #endregion
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed

@@ -46,10 +46,10 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
         {
             m_UpdateUserDataSlotInfoList.Clear();
 
-            List<Utility.ST_PARAM_BASEINFO> before = new List<Utility.ST_PARAM_BASEINFO>();
+            List<Utility::ST_PARAM_BASEINFO> before = new List<Utility::ST_PARAM_BASEINFO>();
             m_BaseDataBefore.GetParameterAllData(ref before);
 
-            List<Utility.ST_PARAM_BASEINFO> after = new List<Utility.ST_PARAM_BASEINFO>();
+            List<Utility::ST_PARAM_BASEINFO> after = new List<Utility::ST_PARAM_BASEINFO>();
             m_BaseData.GetParameterAllData(ref after);
 
             if (before.Count == 0 || after.Count == 0)
@@ -108,10 +108,10 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
         {
             m_UpdateUserDataSlotInfoList.Clear();
 
-            List<Utility.ST_PARAM_BASEINFO> before = new List<Utility.ST_PARAM_BASEINFO>();
+            List<Utility::ST_PARAM_BASEINFO> before = new List<Utility::ST_PARAM_BASEINFO>();
             m_BaseDataBefore.GetParameterAllData(ref before);
 
-            List<Utility.ST_PARAM_BASEINFO> after = new List<Utility.ST_PARAM_BASEINFO>();
+            List<Utility::ST_PARAM_BASEINFO> after = new List<Utility::ST_PARAM_BASEINFO>();
             m_BaseData.GetParameterAllData(ref after);
 
             if (before.Count == 0 || after.Count != 0)
@@ -147,10 +147,10 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
         {
             m_UpdateUserDataSlotInfoList.Clear();
 
-            List<Utility.ST_PARAM_BASEINFO> before = new List<Utility.ST_PARAM_BASEINFO>();
+            List<Utility::ST_PARAM_BASEINFO> before = new List<Utility::ST_PARAM_BASEINFO>();
             m_BaseDataBefore.GetParameterAllData(ref before);
 
-            List<Utility.ST_PARAM_BASEINFO> after = new List<Utility.ST_PARAM_BASEINFO>();
+            List<Utility::ST_PARAM_BASEINFO> after = new List<Utility::ST_PARAM_BASEINFO>();
             m_BaseData.GetParameterAllData(ref after);
 
             if (before.Count != 0 || after.Count == 0)

@@ -9,6 +9,7 @@ using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using ComboBox = System.Windows.Forms.ComboBox;
 using Button = System.Windows.Forms.Button;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {
     /// <summary>
@@ -136,7 +137,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 					}
 					// Tree node rows are group headers, not slots, so all data columns stay
 					// locked.
-					if(((C1.Win.C1FlexGrid.C1FlexGridBase)(ParameterGrid)).Rows[e.Row].IsNode)
+					if(((C1.Win.C1FlexGrid.C1FlexGrid)(ParameterGrid)).Rows[e.Row].IsNode)
 					{
 						if(1 == e.Col || 2 == e.Col || 3 == e.Col || 4 == e.Col || 5 == e.Col || 6 == e.Col)
 						{
@@ -176,7 +177,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 						// the first CPU slot row it finds.
 						if(m_ViewSettingDlg.isMasterCpuSetting() && 5 == e.Col)
 						{
-							for(int rowIndex = 3; rowIndex < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(ParameterGrid)).Rows)).Count; rowIndex++)
+							for(int rowIndex = 3; rowIndex < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(ParameterGrid)).Rows)).Count; rowIndex++)
 							{
 								if(ParameterGrid[rowIndex, 0] != null)
 								{
@@ -379,7 +380,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             this.m_ParamDefineData_Row.TryGetValue(EditorType.Type_SlotSetting, out iOSlotColDataList);
             // Data rows start at 2. The row definition list is offset by one, so grid row 2 uses
             // list entry 1. The grid and the list must keep that one-row offset.
-            for(iRow = 2; iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(ParameterGrid)).Rows)).Count; iRow++)
+            for(iRow = 2; iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(ParameterGrid)).Rows)).Count; iRow++)
 			{
                 CellRange rngCell = this.ParameterGrid.GetCellRange(iRow, iDetailIndex);
                 // Each row gets its own named style, so greying one row's detail cell does not
@@ -530,38 +531,38 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 			// Before the selection moves, the fixed-row look applied to the previous row is
 			// undone.
 			this.GetSelectPosition(ref iRow, ref iCol);
-			if(iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Cols)).Fixed || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows)).Fixed)
+			if(iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
 			{
 				return;
 			}
 			if(0 > iRow || 0 > iCol 
-				|| (iRow + 1) > ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows)).Count
-				|| (iCol + 1) > ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Cols)).Count)
+				|| (iRow + 1) > ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Count
+				|| (iCol + 1) > ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Count)
 			{
 				return;
 			}
-			if(((RowCol)((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows[iRow]).StyleFixed != null)
+			if(((RowCol)((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows[iRow]).StyleFixed != null)
 			{
-				if(((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows[iRow].IsNode)
+				if(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows[iRow].IsNode)
 				{
 					// Node rows use regular font in the slot group and bold in other groups.
 					// Ordinary rows go back to the default header border and colour.
 					if(2 == m_wDispGroupID)
 					{
-						((RowCol)((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.Font = new System.Drawing.Font(Control.DefaultFont, FontStyle.Regular);
+						((RowCol)((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.Font = new System.Drawing.Font(Control.DefaultFont, FontStyle.Regular);
                     }
                     else
                     {
-                        ((RowCol)((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.Font = new System.Drawing.Font(Control.DefaultFont, FontStyle.Bold);
+                        ((RowCol)((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.Font = new System.Drawing.Font(Control.DefaultFont, FontStyle.Bold);
                     }
 
                 }
                 else
                 {
-                    ((RowCol)((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows[iRow]).StyleFixed.Clear();
-                    ((RowCol)((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.Border.Direction = C1.Win.C1FlexGrid.BorderDirEnum.Vertical;
-                    ((RowCol)((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.Border.Color = ColorDefine.Boder_Color_Default;
-                    ((RowCol)((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.BackColor = ColorDefine.BackColor_Control;
+                    ((RowCol)((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows[iRow]).StyleFixed.Clear();
+                    ((RowCol)((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.Border.Direction = C1.Win.C1FlexGrid.BorderDirEnum.Vertical;
+                    ((RowCol)((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.Border.Color = ColorDefine.Boder_Color_Default;
+                    ((RowCol)((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.BackColor = ColorDefine.BackColor_Control;
                 }
 			}
 		}
@@ -579,7 +580,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 			
 			// The selected position is used rather than e.Row/e.Col.
 			this.GetSelectPosition(ref iRow, ref iCol);
-			if(iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Cols)).Fixed || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows)).Fixed)
+			if(iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
 			{
 				return;
 			}
@@ -616,7 +617,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 			int iCol = 0;
 			
 			this.GetSelectPosition(ref iRow, ref iCol);
-			if(iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Cols)).Fixed || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows)).Fixed)
+			if(iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
 			{
 				// When the selection lands on a header in group 4, guidance for the first data
 				// cell is shown instead.
@@ -652,10 +653,10 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 			}
 			else
 			{
-				((RowCol)((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Cols[iCol]).ComboList = "";
+				((RowCol)((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols[iCol]).ComboList = "";
 			}
-			((RowCol)((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.Font   = new System.Drawing.Font(Control.DefaultFont, FontStyle.Bold | FontStyle.Italic);
-			((RowCol)((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.BackColor = ColorDefine.BackColor_Control;
+			((RowCol)((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.Font   = new System.Drawing.Font(Control.DefaultFont, FontStyle.Bold | FontStyle.Italic);
+			((RowCol)((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.BackColor = ColorDefine.BackColor_Control;
 
 			// 説明
 			DisplayGuidanceForCell((UInt16)iCol, (UInt16)iRow);
@@ -672,8 +673,8 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 			int iCol = 0;
 			
 			this.GetSelectPosition(ref iRow, ref iCol);
-			if(iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Cols)).Fixed 
-				|| iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows)).Fixed)
+			if(iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed 
+				|| iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
 			{
 				return;
 			}
@@ -688,10 +689,10 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 			}
 			else
 			{
-				((RowCol)((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Cols[iCol]).ComboList = "";
+				((RowCol)((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols[iCol]).ComboList = "";
 			}
-			((RowCol)((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.Font   = new System.Drawing.Font(Control.DefaultFont, FontStyle.Bold | FontStyle.Italic);
-			((RowCol)((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.BackColor = ColorDefine.BackColor_Control;
+			((RowCol)((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.Font   = new System.Drawing.Font(Control.DefaultFont, FontStyle.Bold | FontStyle.Italic);
+			((RowCol)((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows[iRow]).StyleFixedNew.BackColor = ColorDefine.BackColor_Control;
 
 			// 説明
 			DisplayGuidanceForCell_Fxv((UInt16)iCol, (UInt16)iRow);
@@ -711,7 +712,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 			List<IOAssignmentItemData> dataDefineList = new List<IOAssignmentItemData>();
 			
 			this.GetSelectPosition(ref iRow, ref iCol);
-			if(iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Cols)).Fixed || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows)).Fixed)
+			if(iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
 			{
 				return;
 			}
@@ -784,7 +785,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             int iCol = 0;
 
             this.GetSelectPosition(ref iRow, ref iCol);
-            if (iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Cols)).Fixed || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows)).Fixed)
+            if (iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
             {
                 return;
             }
@@ -826,8 +827,8 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             int iCol = 0;
 
             this.GetSelectPosition(ref iRow, ref iCol);
-            if (iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Cols)).Fixed 
-                || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGridBase)(this.ParameterGrid)).Rows)).Fixed)
+            if (iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed 
+                || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
             {
                 return;
             }

@@ -11,6 +11,7 @@ using System.Globalization;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.HardwareInfo.Managed;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
 #endregion
 

@@ -13,6 +13,7 @@ using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
 
 using Mileria.GXW3.Utility.Managed.Parameter;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 #endregion
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed

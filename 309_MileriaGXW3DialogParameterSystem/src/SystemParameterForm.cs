@@ -18,6 +18,7 @@ using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 using TreeViewTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.Types;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed

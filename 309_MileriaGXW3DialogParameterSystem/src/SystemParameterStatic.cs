@@ -14,6 +14,7 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 
 using C1.Win.C1FlexGrid;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {
@@ -1732,7 +1733,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
         {
         // Projectストレージからプロジェクトファイル情報を取得する
         IProject cProject = ((IElement)cEP.FindRoot("Project"))
-          .FindFirstDescendant(Types.Project) as IProject;
+          .FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.Project) as IProject;
 
         // プロジェクトファイルの最小バージョン情報から
         // プロファイルから取得したい情報

@@ -8,6 +8,7 @@ using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Utility.Managed.Parameter;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
@@ -147,55 +148,55 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
       }
 
       // ガイド部形式・表示
-      ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseNo, (int)ItemCol.Col_Items] = m_stTypeNameAll.szBaseNo;
-      ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items] = ConvertPCSeriesToStringData(m_stTypeNameAll.stBaseName.uiPCSeries);
-      ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseKind, (int)ItemCol.Col_Items] = ConverBaseKindTotStringData(m_stTypeNameAll.stBaseName.uiPCSeries, m_stTypeNameAll.stBaseName.uiKind);
+      ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseNo, (int)ItemCol.Col_Items] = m_stTypeNameAll.szBaseNo;
+      ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items] = ConvertPCSeriesToStringData(m_stTypeNameAll.stBaseName.uiPCSeries);
+      ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseKind, (int)ItemCol.Col_Items] = ConverBaseKindTotStringData(m_stTypeNameAll.stBaseName.uiPCSeries, m_stTypeNameAll.stBaseName.uiKind);
       if (string.IsNullOrEmpty(m_stTypeNameAll.stBaseName.szName))
       {
-        ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseName, (int)ItemCol.Col_Items] = "";
+        ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseName, (int)ItemCol.Col_Items] = "";
       }
       else
       {
-        ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseName, (int)ItemCol.Col_Items] = m_stTypeNameAll.stBaseName.szName;
+        ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseName, (int)ItemCol.Col_Items] = m_stTypeNameAll.stBaseName.szName;
       }
       // A slot count of zero is shown as "-". On OK, "-" is mapped back to an empty string, which
       // UInt32.TryParse turns into zero again.
       if (0 == m_stTypeNameAll.stBaseName.uiSlotNum)
       {
-        ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseSlotNum, (int)ItemCol.Col_Items] = "-";
+        ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseSlotNum, (int)ItemCol.Col_Items] = "-";
       }
       else
       {
-        ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseSlotNum, (int)ItemCol.Col_Items] = string.Format("{0}", m_stTypeNameAll.stBaseName.uiSlotNum);
+        ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseSlotNum, (int)ItemCol.Col_Items] = string.Format("{0}", m_stTypeNameAll.stBaseName.uiSlotNum);
       }
-      ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_PowerPCSeries, (int)ItemCol.Col_Items] = ConvertPCSeriesToStringData(m_stTypeNameAll.stPowerName.uiPCSeries);
-      ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_PowerKind, (int)ItemCol.Col_Items] = ConvertPowerKindToStringData(m_stTypeNameAll.stPowerName.uiPCSeries, m_stTypeNameAll.stPowerName.uiKind);
+      ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_PowerPCSeries, (int)ItemCol.Col_Items] = ConvertPCSeriesToStringData(m_stTypeNameAll.stPowerName.uiPCSeries);
+      ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_PowerKind, (int)ItemCol.Col_Items] = ConvertPowerKindToStringData(m_stTypeNameAll.stPowerName.uiPCSeries, m_stTypeNameAll.stPowerName.uiKind);
       if (string.IsNullOrEmpty(m_stTypeNameAll.stPowerName.szName))
       {
-        ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_PowerName, (int)ItemCol.Col_Items] = "";
+        ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_PowerName, (int)ItemCol.Col_Items] = "";
       }
       else
       {
-        ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_PowerName, (int)ItemCol.Col_Items] = m_stTypeNameAll.stPowerName.szName;
+        ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_PowerName, (int)ItemCol.Col_Items] = m_stTypeNameAll.stPowerName.szName;
       }
-      ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_Power2PCSeries, (int)ItemCol.Col_Items] = ConvertPCSeriesToStringData(m_stTypeNameAll.stPower2Name.uiPCSeries);
-      ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_Power2Kind, (int)ItemCol.Col_Items] = ConvertPowerKindToStringData(m_stTypeNameAll.stPower2Name.uiPCSeries, m_stTypeNameAll.stPower2Name.uiKind);
+      ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_Power2PCSeries, (int)ItemCol.Col_Items] = ConvertPCSeriesToStringData(m_stTypeNameAll.stPower2Name.uiPCSeries);
+      ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_Power2Kind, (int)ItemCol.Col_Items] = ConvertPowerKindToStringData(m_stTypeNameAll.stPower2Name.uiPCSeries, m_stTypeNameAll.stPower2Name.uiKind);
       if (string.IsNullOrEmpty(m_stTypeNameAll.stPower2Name.szName))
       {
-        ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_Power2Name, (int)ItemCol.Col_Items] = "";
+        ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_Power2Name, (int)ItemCol.Col_Items] = "";
       }
       else
       {
-        ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_Power2Name, (int)ItemCol.Col_Items] = m_stTypeNameAll.stPower2Name.szName;
+        ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_Power2Name, (int)ItemCol.Col_Items] = m_stTypeNameAll.stPower2Name.szName;
       }
-      ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_ExtensionCablePCSeries, (int)ItemCol.Col_Items] = ConvertPCSeriesToStringData(m_stTypeNameAll.stExtensionCableName.uiPCSeries);
+      ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_ExtensionCablePCSeries, (int)ItemCol.Col_Items] = ConvertPCSeriesToStringData(m_stTypeNameAll.stExtensionCableName.uiPCSeries);
       if (string.IsNullOrEmpty(m_stTypeNameAll.stExtensionCableName.szName))
       {
-        ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_ExtensionCableName, (int)ItemCol.Col_Items] = "";
+        ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_ExtensionCableName, (int)ItemCol.Col_Items] = "";
       }
       else
       {
-        ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_ExtensionCableName, (int)ItemCol.Col_Items] = m_stTypeNameAll.stExtensionCableName.szName;
+        ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_ExtensionCableName, (int)ItemCol.Col_Items] = m_stTypeNameAll.stExtensionCableName.szName;
       }
 
       // 1, 3 and 4 put the cursor on the series row of the base, power and extension cable
@@ -203,16 +204,16 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
       switch(iSelect)
       {
       case 1:
-        ((C1FlexGridBase)TypeNameGrid).Select((int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items);
+        ((C1FlexGrid)TypeNameGrid).Select((int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items);
         break;
       case 3:
-        ((C1FlexGridBase)TypeNameGrid).Select((int)ItemRow.Row_PowerPCSeries, (int)ItemCol.Col_Items);
+        ((C1FlexGrid)TypeNameGrid).Select((int)ItemRow.Row_PowerPCSeries, (int)ItemCol.Col_Items);
         break;
       case 4:
-        ((C1FlexGridBase)TypeNameGrid).Select((int)ItemRow.Row_ExtensionCablePCSeries, (int)ItemCol.Col_Items);
+        ((C1FlexGrid)TypeNameGrid).Select((int)ItemRow.Row_ExtensionCablePCSeries, (int)ItemCol.Col_Items);
         break;
       default:
-        ((C1FlexGridBase)TypeNameGrid).Select((int)ItemRow.Row_BaseNo, (int)ItemCol.Col_Items);
+        ((C1FlexGrid)TypeNameGrid).Select((int)ItemRow.Row_BaseNo, (int)ItemCol.Col_Items);
         break;
       }
       // Selecting a cell does not move keyboard focus. This call gives the grid focus so the
@@ -275,9 +276,9 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
       {
         if (!TypeNameGrid.Rows[iItemCount].IsNode)
         {
-          if (null != ((C1FlexGridBase)TypeNameGrid).GetData(iItemCount, (int)ItemCol.Col_Items))
+          if (null != ((C1FlexGrid)TypeNameGrid).GetData(iItemCount, (int)ItemCol.Col_Items))
           {
-            szData = ((C1FlexGridBase)TypeNameGrid)[iItemCount, (int)ItemCol.Col_Items].ToString();
+            szData = ((C1FlexGrid)TypeNameGrid)[iItemCount, (int)ItemCol.Col_Items].ToString();
           }
           // "-" marks an unset slot count, as written by Initialize.
           if ("-" == szData)
@@ -391,9 +392,9 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
         case (int)ItemRow.Row_BaseKind:
           // A kind list is offered only once the series cell is neither null nor empty. Otherwise
           // the list is cleared.
-          if (null != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items])
+          if (null != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items])
           {
-            if ("" != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items].ToString())
+            if ("" != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items].ToString())
             {
               CreateComboBox(ComboBoxKind.Kind_BaseKind, ref szComboBox);
               TypeNameGrid.Cols[iCol].ComboList = szComboBox;
@@ -410,11 +411,11 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
           break;
         case (int)ItemRow.Row_BaseName:
           // The name list needs both series and kind, since CreateComboBox reads both cells.
-          if (null != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items] &&
-              null != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseKind, (int)ItemCol.Col_Items])
+          if (null != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items] &&
+              null != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseKind, (int)ItemCol.Col_Items])
           {
-            if ("" != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items].ToString() &&
-                "" != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseKind, (int)ItemCol.Col_Items].ToString())
+            if ("" != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items].ToString() &&
+                "" != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseKind, (int)ItemCol.Col_Items].ToString())
             {
               CreateComboBox(ComboBoxKind.Kind_BaseName, ref szComboBox);
               TypeNameGrid.Cols[iCol].ComboList = szComboBox;
@@ -430,13 +431,13 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
           }
           break;
         case (int)ItemRow.Row_BaseSlotNum:
-          if (null != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items] &&
-              null != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseKind, (int)ItemCol.Col_Items] &&
-              null != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseName, (int)ItemCol.Col_Items])
+          if (null != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items] &&
+              null != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseKind, (int)ItemCol.Col_Items] &&
+              null != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseName, (int)ItemCol.Col_Items])
           {
-            if ("" != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items].ToString() &&
-                "" != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseKind, (int)ItemCol.Col_Items].ToString() &&
-                "" != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseName, (int)ItemCol.Col_Items].ToString())
+            if ("" != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items].ToString() &&
+                "" != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseKind, (int)ItemCol.Col_Items].ToString() &&
+                "" != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseName, (int)ItemCol.Col_Items].ToString())
             {
               CreateComboBox(ComboBoxKind.Kind_SlotNum, ref szComboBox);
               TypeNameGrid.Cols[iCol].ComboList = szComboBox;
@@ -462,9 +463,9 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
           TypeNameGrid.Cols[iCol].ComboList = szComboBox;
           break;
         case (int)ItemRow.Row_PowerKind:
-          if (null != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_PowerPCSeries, (int)ItemCol.Col_Items])
+          if (null != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_PowerPCSeries, (int)ItemCol.Col_Items])
           {
-            if ("" != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_PowerPCSeries, (int)ItemCol.Col_Items].ToString())
+            if ("" != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_PowerPCSeries, (int)ItemCol.Col_Items].ToString())
             {
               CreateComboBox(ComboBoxKind.Kind_PowerUnitKind, ref szComboBox);
               TypeNameGrid.Cols[iCol].ComboList = szComboBox;
@@ -480,11 +481,11 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
           }
           break;
         case (int)ItemRow.Row_PowerName:
-          if (null != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_PowerPCSeries, (int)ItemCol.Col_Items] &&
-              null != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_PowerKind, (int)ItemCol.Col_Items])
+          if (null != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_PowerPCSeries, (int)ItemCol.Col_Items] &&
+              null != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_PowerKind, (int)ItemCol.Col_Items])
           {
-            if ("" != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_PowerPCSeries, (int)ItemCol.Col_Items].ToString() &&
-                "" != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_PowerKind, (int)ItemCol.Col_Items].ToString())
+            if ("" != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_PowerPCSeries, (int)ItemCol.Col_Items].ToString() &&
+                "" != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_PowerKind, (int)ItemCol.Col_Items].ToString())
             {
               CreateComboBox(ComboBoxKind.Kind_PowerUnitName, ref szComboBox);
               TypeNameGrid.Cols[iCol].ComboList = szComboBox;
@@ -505,9 +506,9 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
           TypeNameGrid.Cols[iCol].ComboList = szComboBox;
           break;
         case (int)ItemRow.Row_Power2Kind:
-          if (null != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_Power2PCSeries, (int)ItemCol.Col_Items])
+          if (null != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_Power2PCSeries, (int)ItemCol.Col_Items])
           {
-            if ("" != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_Power2PCSeries, (int)ItemCol.Col_Items].ToString())
+            if ("" != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_Power2PCSeries, (int)ItemCol.Col_Items].ToString())
             {
               CreateComboBox(ComboBoxKind.Kind_Power2UnitKind, ref szComboBox);
               TypeNameGrid.Cols[iCol].ComboList = szComboBox;
@@ -523,11 +524,11 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
           }
           break;
         case (int)ItemRow.Row_Power2Name:
-          if (null != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_Power2PCSeries, (int)ItemCol.Col_Items] &&
-              null != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_Power2Kind, (int)ItemCol.Col_Items])
+          if (null != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_Power2PCSeries, (int)ItemCol.Col_Items] &&
+              null != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_Power2Kind, (int)ItemCol.Col_Items])
           {
-            if ("" != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_Power2PCSeries, (int)ItemCol.Col_Items].ToString() &&
-                "" != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_Power2Kind, (int)ItemCol.Col_Items].ToString())
+            if ("" != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_Power2PCSeries, (int)ItemCol.Col_Items].ToString() &&
+                "" != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_Power2Kind, (int)ItemCol.Col_Items].ToString())
             {
               CreateComboBox(ComboBoxKind.Kind_Power2UnitName, ref szComboBox);
               TypeNameGrid.Cols[iCol].ComboList = szComboBox;
@@ -548,9 +549,9 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
           TypeNameGrid.Cols[iCol].ComboList = szComboBox;
           break;
         case (int)ItemRow.Row_ExtensionCableName:
-          if (null != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_ExtensionCablePCSeries, (int)ItemCol.Col_Items])
+          if (null != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_ExtensionCablePCSeries, (int)ItemCol.Col_Items])
           {
-            if ("" != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_ExtensionCablePCSeries, (int)ItemCol.Col_Items].ToString())
+            if ("" != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_ExtensionCablePCSeries, (int)ItemCol.Col_Items].ToString())
             {
               CreateComboBox(ComboBoxKind.Kind_ExtensionCableName, ref szComboBox);
               TypeNameGrid.Cols[iCol].ComboList = szComboBox;
@@ -597,9 +598,9 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
         // Rows 6, 11 and 14 are the name rows. Each stays locked while the kind cell above it (5,
         // 10, 13) is null or empty. Later checks only ever set Cancel to true, so a cancel from an
         // earlier check is never undone.
-        if (null != ((C1FlexGridBase)TypeNameGrid)[5, 1])
+        if (null != ((C1FlexGrid)TypeNameGrid)[5, 1])
         {
-          if (string.IsNullOrEmpty(((C1FlexGridBase)TypeNameGrid)[5, 1].ToString()))
+          if (string.IsNullOrEmpty(((C1FlexGrid)TypeNameGrid)[5, 1].ToString()))
           {
             e.Cancel = true;
           }
@@ -611,9 +612,9 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
       }
       if (11 == e.Row)
       {
-        if (null != ((C1FlexGridBase)TypeNameGrid)[10, 1])
+        if (null != ((C1FlexGrid)TypeNameGrid)[10, 1])
         {
-          if (string.IsNullOrEmpty(((C1FlexGridBase)TypeNameGrid)[10, 1].ToString()))
+          if (string.IsNullOrEmpty(((C1FlexGrid)TypeNameGrid)[10, 1].ToString()))
           {
             e.Cancel = true;
           }
@@ -625,9 +626,9 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
       }
       if (14 == e.Row)
       {
-        if (null != ((C1FlexGridBase)TypeNameGrid)[13, 1])
+        if (null != ((C1FlexGrid)TypeNameGrid)[13, 1])
         {
-          if (string.IsNullOrEmpty(((C1FlexGridBase)TypeNameGrid)[13, 1].ToString()))
+          if (string.IsNullOrEmpty(((C1FlexGrid)TypeNameGrid)[13, 1].ToString()))
           {
             e.Cancel = true;
           }
@@ -728,38 +729,38 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
         SystemParameterStatic.CreatePCSeriesList(ref stTypeNameList);
         break;
       case ComboBoxKind.Kind_BaseKind:
-        szPreData = ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items].ToString();
+        szPreData = ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items].ToString();
         SystemParameterStatic.CreateBaseKindList(ConvertStringDataToPCSeries(szPreData), ref stTypeNameList);
         break;
       case ComboBoxKind.Kind_BaseName:
-        szPreData = ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items].ToString();
+        szPreData = ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BasePCSeries, (int)ItemCol.Col_Items].ToString();
         uiPreData = ConvertStringDataToPCSeries(szPreData);
-        szTempData = ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseKind, (int)ItemCol.Col_Items].ToString();
+        szTempData = ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseKind, (int)ItemCol.Col_Items].ToString();
         SystemParameterStatic.CreateBaseNameListFromProfile(m_stProfileList, uiPreData, (BaseKind)ConvertStringDataToBaseKind(uiPreData, szTempData), ref stTypeNameList);
         break;
       case ComboBoxKind.Kind_SlotNum:
         SystemParameterStatic.CreateBaseSlotNum(ref stTypeNameList);
         break;
       case ComboBoxKind.Kind_PowerUnitKind:
-        szPreData = ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_PowerPCSeries, (int)ItemCol.Col_Items].ToString();
+        szPreData = ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_PowerPCSeries, (int)ItemCol.Col_Items].ToString();
         uiPreData = ConvertStringDataToPCSeries(szPreData);
         SystemParameterStatic.CreatePowerKindList(uiPreData, ref stTypeNameList);
         break;
       case ComboBoxKind.Kind_PowerUnitName:
-        szPreData = ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_PowerPCSeries, (int)ItemCol.Col_Items].ToString();
+        szPreData = ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_PowerPCSeries, (int)ItemCol.Col_Items].ToString();
         uiPreData = ConvertStringDataToPCSeries(szPreData);
-        szTempData = ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_PowerKind, (int)ItemCol.Col_Items].ToString();
+        szTempData = ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_PowerKind, (int)ItemCol.Col_Items].ToString();
         SystemParameterStatic.CreatePowerNameListFromProfile(m_stProfileList, uiPreData, ConvertStringDataToPowerKind(uiPreData, szTempData), ref stTypeNameList);
         break;
       case ComboBoxKind.Kind_Power2UnitKind:
-        szPreData = ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_Power2PCSeries, (int)ItemCol.Col_Items].ToString();
+        szPreData = ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_Power2PCSeries, (int)ItemCol.Col_Items].ToString();
         uiPreData = ConvertStringDataToPCSeries(szPreData);
         SystemParameterStatic.CreatePowerKindList(uiPreData, ref stTypeNameList);
         break;
       case ComboBoxKind.Kind_Power2UnitName:
-        szPreData = ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_Power2PCSeries, (int)ItemCol.Col_Items].ToString();
+        szPreData = ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_Power2PCSeries, (int)ItemCol.Col_Items].ToString();
         uiPreData = ConvertStringDataToPCSeries(szPreData);
-        szTempData = ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_Power2Kind, (int)ItemCol.Col_Items].ToString();
+        szTempData = ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_Power2Kind, (int)ItemCol.Col_Items].ToString();
         SystemParameterStatic.CreatePowerNameListFromProfile(m_stProfileList, uiPreData, ConvertStringDataToPowerKind(uiPreData, szTempData), ref stTypeNameList);
         // The blank entry keeps the default series and kind. Choosing it stores a single space,
         // not an empty string, as the second power unit name on OK.
@@ -768,7 +769,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
         stTypeNameList.Insert(0, stTN);
         break;
       case ComboBoxKind.Kind_ExtensionCableName:
-        szPreData = ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_ExtensionCablePCSeries, (int)ItemCol.Col_Items].ToString();
+        szPreData = ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_ExtensionCablePCSeries, (int)ItemCol.Col_Items].ToString();
         uiPreData = ConvertStringDataToPCSeries(szPreData);
         SystemParameterStatic.CreateExtensionCableNameListFromProfile(m_stProfileList, uiPreData, ref stTypeNameList);
         break;
@@ -929,7 +930,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
       if (Keys.Tab == e.KeyCode && true == e.Shift)
       {
         // Shift+Tab from OK moves back into the grid at its last row, the extension cable name.
-        TypeNameGrid.Select(((C1FlexGridBase)TypeNameGrid).Rows.Count - 1, 1);
+        TypeNameGrid.Select(((C1FlexGrid)TypeNameGrid).Rows.Count - 1, 1);
       }
     }
 
@@ -1010,18 +1011,18 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
       string szUnitName = "";
       string szSlotNum = "";
       string szSlotNumResult = "";
-      if (null != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseName, (int)ItemCol.Col_Items])
+      if (null != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseName, (int)ItemCol.Col_Items])
       {
-        szUnitName = ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseName, (int)ItemCol.Col_Items].ToString();
+        szUnitName = ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseName, (int)ItemCol.Col_Items].ToString();
       }
       // Without a base name there is nothing to compare, so OK proceeds.
       if (string.IsNullOrEmpty(szUnitName))
       {
         return true;
       }
-      if (null != ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseSlotNum, (int)ItemCol.Col_Items])
+      if (null != ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseSlotNum, (int)ItemCol.Col_Items])
       {
-        szSlotNum = ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseSlotNum, (int)ItemCol.Col_Items].ToString();
+        szSlotNum = ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseSlotNum, (int)ItemCol.Col_Items].ToString();
       }
 
       // 名称でFor文を回し、該当する名称の登録情報スロット数を比較する
@@ -1039,9 +1040,9 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             DialogResult uiResult = MessageBox.Show(string.Format(StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_INFO_UNIT_MISS_MATCH), m_stProfileList[(int)uiCnt].iSlotNum), SystemParameterStatic.GXW3_TITLE, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
             if (DialogResult.Yes == uiResult)                           // YesであればスロットNo.に強制的に値を反映する
             {
-              ((C1FlexGridBase)TypeNameGrid)[(int)ItemRow.Row_BaseSlotNum, (int)ItemCol.Col_Items] = szSlotNumResult;
+              ((C1FlexGrid)TypeNameGrid)[(int)ItemRow.Row_BaseSlotNum, (int)ItemCol.Col_Items] = szSlotNumResult;
             }
-            ((C1FlexGridBase)TypeNameGrid).Select((int)ItemRow.Row_BaseSlotNum, (int)ItemCol.Col_Items);
+            ((C1FlexGrid)TypeNameGrid).Select((int)ItemRow.Row_BaseSlotNum, (int)ItemCol.Col_Items);
           }
           break;
         }
@@ -1186,23 +1187,23 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
       this.TypeNameGrid.Cols[1].Width = iWidth - 70 + 79;
 
       // タイトル列
-      ((C1FlexGridBase)TypeNameGrid)[1, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_BASENO);
-      ((C1FlexGridBase)TypeNameGrid)[2, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_BASENO);
-      ((C1FlexGridBase)TypeNameGrid)[3, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_BASE_UNIT);
-      ((C1FlexGridBase)TypeNameGrid)[4, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_PCSERIES);
-      ((C1FlexGridBase)TypeNameGrid)[5, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_BASE_KIND);
-      ((C1FlexGridBase)TypeNameGrid)[6, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_BASE_NAME);
-      ((C1FlexGridBase)TypeNameGrid)[7, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_SLOT_NUM);
-      ((C1FlexGridBase)TypeNameGrid)[8, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_POWER_UNIT);
-      ((C1FlexGridBase)TypeNameGrid)[9, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_POWER1_PCSERIES);
-      ((C1FlexGridBase)TypeNameGrid)[10, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_POWER1_KIND);
-      ((C1FlexGridBase)TypeNameGrid)[11, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_POWER1_NAME);
-      ((C1FlexGridBase)TypeNameGrid)[12, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_POWER2_PCSERIES);
-      ((C1FlexGridBase)TypeNameGrid)[13, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_POWER2_KIND);
-      ((C1FlexGridBase)TypeNameGrid)[14, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_POWER2_NAME);
-      ((C1FlexGridBase)TypeNameGrid)[15, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_EXTENSION_CABLE);
-      ((C1FlexGridBase)TypeNameGrid)[16, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_PCSERIES);
-      ((C1FlexGridBase)TypeNameGrid)[17, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_EXTENSION_CABLE_NAME);
+      ((C1FlexGrid)TypeNameGrid)[1, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_BASENO);
+      ((C1FlexGrid)TypeNameGrid)[2, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_BASENO);
+      ((C1FlexGrid)TypeNameGrid)[3, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_BASE_UNIT);
+      ((C1FlexGrid)TypeNameGrid)[4, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_PCSERIES);
+      ((C1FlexGrid)TypeNameGrid)[5, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_BASE_KIND);
+      ((C1FlexGrid)TypeNameGrid)[6, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_BASE_NAME);
+      ((C1FlexGrid)TypeNameGrid)[7, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_SLOT_NUM);
+      ((C1FlexGrid)TypeNameGrid)[8, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_POWER_UNIT);
+      ((C1FlexGrid)TypeNameGrid)[9, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_POWER1_PCSERIES);
+      ((C1FlexGrid)TypeNameGrid)[10, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_POWER1_KIND);
+      ((C1FlexGrid)TypeNameGrid)[11, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_POWER1_NAME);
+      ((C1FlexGrid)TypeNameGrid)[12, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_POWER2_PCSERIES);
+      ((C1FlexGrid)TypeNameGrid)[13, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_POWER2_KIND);
+      ((C1FlexGrid)TypeNameGrid)[14, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_POWER2_NAME);
+      ((C1FlexGrid)TypeNameGrid)[15, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_EXTENSION_CABLE);
+      ((C1FlexGrid)TypeNameGrid)[16, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_PCSERIES);
+      ((C1FlexGrid)TypeNameGrid)[17, 0] = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_UNIT_EXTENSION_CABLE_NAME);
 
       // セルスタイル
       CellRange rgCell;
