@@ -46,6 +46,11 @@ namespace Mileria.GXW3.Controller.Print.Managed
         /// More rows than the printable limit (ui64EventPrintLimitNo); only that many are printed.
         /// </summary>
         PRINT_LIMIT_ACCESS = 0x0007,
+
+        /// <summary>
+        /// I/O assignment not set: the synchronization setting is skipped in the print.
+        /// </summary>
+        EVENT_TYPE_PRINT_SKIPINFO__IO_NOTASSIGN = 0x0008,
     }
 
     /// <summary>

@@ -9,6 +9,15 @@ namespace Mileria.GXW3.Utility.Managed.Parameter
     /// </summary>
     public class ST_PARAM_SLOTINFO
     {
+        /// <summary>スロットグリッドの最初のスロット行 (row 0 header, row 1 the count row)</summary>
+        public const int SLOT_ROW_FIRST = 2;
+
+        /// <summary>スロット情報の種別 (the base the slot data is read from: the basic information of the main base)</summary>
+        public enum SlotInfoParameterType
+        {
+            BASICINFO = 0,
+        }
+
         /// <summary>
         /// 占有のスロット開始位置
         /// </summary>

@@ -86,5 +86,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         SetForegroundItemCategory = 52,
         SetMoveTargetCellRangeFormCategory = 53,
         UpdateDesignAuthorization = 54,
+        /// <summary>The system parameter dialog's multi-CPU editor hands its parent on this event.</summary>
+        GetParent = 55,
     };
 }

@@ -6,6 +6,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
     using System.Windows.Forms;
     using Mileria.GXW3.Resource.StringTable.Managed;
     using Mileria.GXW3.Utility.Managed.Parameter;
+    using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
     /// <summary>
     /// For CPU Selections

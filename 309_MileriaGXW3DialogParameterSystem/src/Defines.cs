@@ -39,6 +39,8 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
     public enum PowerKind : uint
     {
         Kind_Normal = 1,     //通常
+        Kind_Second_Power = 2,  //二重化電源 (the second power unit)
+        Kind_All = 3,           //全て
     }
     /// <summary>
     /// CodeKind
@@ -135,6 +137,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
         SingleCpu = 2,
         MultiCpuMain = 3,
         MultiCpuEmpty = 4,
+        Unknown = 5,
     }
 
     /// <summary>

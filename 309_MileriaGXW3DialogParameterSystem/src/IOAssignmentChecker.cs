@@ -15,6 +15,7 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {

@@ -174,7 +174,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
         /// <param name="uiErrorCode">エラーコード</param>
         /// <param name="bShowMessage">チェックで警告がある場合の出力先（True:1回目入力時、False:保存時）</param>
         /// <returns>true: success, false: fail</returns>
-        public bool CheckDisplayParameterDataEx(UInt16 wGroupID, ref UInt32 uiErrorCode, Boolean bShowMessage)
+        public bool CheckDisplayParameterDataEx(UInt16 wGroupID, ref UInt32 uiErrorCode, Boolean bShowMessage = false)
         {
             // 安全パターンの場合
             if (1 == m_iSIPattern)
@@ -523,10 +523,10 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             if(ParameterGrid[Row, 0] != null)
             {
                 szBaseNo = GetSlotNoValue(Row);
-                uiBeforeBaseNo = SystemParameterStatic.GetBaseNoFromStringData(szBaseNo);
+                uiBeforeBaseNo = (uint)SystemParameterStatic.GetBaseNoFromStringData(szBaseNo);
 
                 szBaseNo = GetSlotNoValue(Row);
-                uiBeforeSlotNo = SystemParameterStatic.GetSlotNoFromStringData(szBaseNo);
+                uiBeforeSlotNo = (uint)SystemParameterStatic.GetSlotNoFromStringData(szBaseNo);
             }
 
             ST_UNIT_NAME stUnitName;

@@ -582,7 +582,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 
 			return;
 		}
-		catch(Exception)
+		catch(System.Exception)
 		{
 			return;
 		}

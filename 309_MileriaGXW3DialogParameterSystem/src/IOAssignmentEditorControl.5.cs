@@ -468,16 +468,16 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 
             // The handlers are registered after the event library, the notify node and the menu
             // handler have been added for this element ID.
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Update_Data, new EventFuncVoid(UpdateData));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Update_Guidance, new EventFuncString(UpdateGuidance));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Set_Tree_Selection, new EventFuncUInt16(ChangeTreeSelection));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Update_Parameter_Tree, new EventFuncUInt32List(UpdateParameterTree));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Reinitialize_Editor_Control, new EventFuncVoid(Reinitialize));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Get_Tree_Nodes_Status, new EventFuncVoid(UpdateParameterTreeStatus));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Show_Context_Menu, new EventFuncPoint(ShowContextMenu));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Regist_OPData, new EventFuncOPData(RegistOperationData));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Active_Parameter, new EventFuncParamArgs(ActiveParameter));
-            (m_BaseEditorCtrl as IBaseEditorControl).InitializeControl(llDataElementID, "IOAssignment");
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateData, new EventFuncVoid(UpdateData));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateGuidance, new EventFuncString(UpdateGuidance));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.ChgTreeSelection, new EventFuncUInt16(ChangeTreeSelection));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateParameterTree, new EventFuncUInt32List(UpdateParameterTree));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Reinitialize, new EventFuncVoid(Reinitialize));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateTreeStatus, new EventFuncVoid(UpdateParameterTreeStatus));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.ShowContextMenu, new EventFuncPoint(ShowContextMenu));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.RegistOperationData, new EventFuncOPData(RegistOperationData));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.ActiveParameter, new EventFuncParamArgs(ActiveParameter));
+            (m_BaseEditorCtrl as Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.SimpleParameterControl).InitializeControl(llDataElementID, "IOAssignment");
 
             // Assigns an empty context menu to the grid.
             this.ParameterGrid.ContextMenu = new System.Windows.Forms.ContextMenu();

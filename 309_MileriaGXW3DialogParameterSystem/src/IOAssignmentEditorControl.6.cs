@@ -177,7 +177,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 						// the first CPU slot row it finds.
 						if(m_ViewSettingDlg.isMasterCpuSetting() && 5 == e.Col)
 						{
-							for(int rowIndex = 3; rowIndex < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(ParameterGrid)).Rows)).Count; rowIndex++)
+							for(int rowIndex = 3; rowIndex < ((((C1.Win.C1FlexGrid.C1FlexGrid)(ParameterGrid)).Rows)).Count; rowIndex++)
 							{
 								if(ParameterGrid[rowIndex, 0] != null)
 								{
@@ -380,7 +380,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             this.m_ParamDefineData_Row.TryGetValue(EditorType.Type_SlotSetting, out iOSlotColDataList);
             // Data rows start at 2. The row definition list is offset by one, so grid row 2 uses
             // list entry 1. The grid and the list must keep that one-row offset.
-            for(iRow = 2; iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(ParameterGrid)).Rows)).Count; iRow++)
+            for(iRow = 2; iRow < ((((C1.Win.C1FlexGrid.C1FlexGrid)(ParameterGrid)).Rows)).Count; iRow++)
 			{
                 CellRange rngCell = this.ParameterGrid.GetCellRange(iRow, iDetailIndex);
                 // Each row gets its own named style, so greying one row's detail cell does not
@@ -531,13 +531,13 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 			// Before the selection moves, the fixed-row look applied to the previous row is
 			// undone.
 			this.GetSelectPosition(ref iRow, ref iCol);
-			if(iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
+			if(iCol < ((((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed || iRow < ((((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
 			{
 				return;
 			}
 			if(0 > iRow || 0 > iCol 
-				|| (iRow + 1) > ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Count
-				|| (iCol + 1) > ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Count)
+				|| (iRow + 1) > ((((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Count
+				|| (iCol + 1) > ((((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Count)
 			{
 				return;
 			}
@@ -580,7 +580,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 			
 			// The selected position is used rather than e.Row/e.Col.
 			this.GetSelectPosition(ref iRow, ref iCol);
-			if(iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
+			if(iCol < ((((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed || iRow < ((((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
 			{
 				return;
 			}
@@ -617,7 +617,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 			int iCol = 0;
 			
 			this.GetSelectPosition(ref iRow, ref iCol);
-			if(iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
+			if(iCol < ((((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed || iRow < ((((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
 			{
 				// When the selection lands on a header in group 4, guidance for the first data
 				// cell is shown instead.
@@ -673,8 +673,8 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 			int iCol = 0;
 			
 			this.GetSelectPosition(ref iRow, ref iCol);
-			if(iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed 
-				|| iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
+			if(iCol < ((((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed 
+				|| iRow < ((((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
 			{
 				return;
 			}
@@ -712,7 +712,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 			List<IOAssignmentItemData> dataDefineList = new List<IOAssignmentItemData>();
 			
 			this.GetSelectPosition(ref iRow, ref iCol);
-			if(iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
+			if(iCol < ((((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed || iRow < ((((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
 			{
 				return;
 			}
@@ -785,7 +785,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             int iCol = 0;
 
             this.GetSelectPosition(ref iRow, ref iCol);
-            if (iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
+            if (iCol < ((((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed || iRow < ((((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
             {
                 return;
             }
@@ -827,8 +827,8 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             int iCol = 0;
 
             this.GetSelectPosition(ref iRow, ref iCol);
-            if (iCol < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed 
-                || iRow < ((C1.Win.C1FlexGrid.RowColCollection)(((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
+            if (iCol < ((((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Cols)).Fixed 
+                || iRow < ((((C1.Win.C1FlexGrid.C1FlexGrid)(this.ParameterGrid)).Rows)).Fixed)
             {
                 return;
             }

@@ -124,7 +124,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 
                 this.m_EventTransferInstance.FireEvent
                     (this.m_llDataElementID,
-                    Mileria.GXW3.WorkWindow.Parameter.Common.EventType.EV_RIGHT_CLICK,
+                    Mileria.GXW3.WorkWindow.Parameter.Common.EventType.ShowContextMenu,
                     cPoint);
             }
         }
@@ -160,7 +160,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 
                     this.m_EventTransferInstance.FireEvent
                         (this.m_llDataElementID,
-                        Mileria.GXW3.WorkWindow.Parameter.Common.EventType.EV_RIGHT_CLICK,
+                        Mileria.GXW3.WorkWindow.Parameter.Common.EventType.ShowContextMenu,
                         cPoint);
                 }
             }
@@ -188,7 +188,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 
                     this.m_EventTransferInstance.FireEvent
                         (this.m_llDataElementID,
-                        Mileria.GXW3.WorkWindow.Parameter.Common.EventType.EV_RIGHT_CLICK,
+                        Mileria.GXW3.WorkWindow.Parameter.Common.EventType.ShowContextMenu,
                         cPoint);
                 }
             }
@@ -361,7 +361,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             CleanupEmptyUserData(iRowStart, iRowEnd);
 
             //スロット削除によりCPUバイパスが解除された場合の処理
-            if (IOAssignmentEditorControl.CheckEditResult.OK == enResult)
+            if (IOAssignmentEditorControl.CheckEditResult.AllOK == enResult)
             {
                 DeleteGridDataForRedundantGroupSetting();
             }

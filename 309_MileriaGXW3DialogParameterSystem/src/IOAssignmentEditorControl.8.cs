@@ -126,9 +126,9 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                     // The dialog is pre-filled from the clicked row. A null cell leaves its field
                     // at the struct default.
                     ST_TYPENAME_ALL stTypeName = new ST_TYPENAME_ALL();
-                    if (ParameterGrid[e.Row, (int)BaseSettingCols.BaseNo] != null)
+                    if (ParameterGrid[e.Row, (int)BaseSettingCols.No] != null)
                     {
-                        stTypeName.szBaseNo = ParameterGrid[e.Row, (int)BaseSettingCols.BaseNo].ToString();
+                        stTypeName.szBaseNo = ParameterGrid[e.Row, (int)BaseSettingCols.No].ToString();
                     }
                     if (ParameterGrid[e.Row, (int)BaseSettingCols.BaseName] != null)
                     {
@@ -138,19 +138,19 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                     {
                         UInt32.TryParse(ParameterGrid[e.Row, (int)BaseSettingCols.SlotNum].ToString(), out stTypeName.stBaseName.uiSlotNum);
                     }
-                    if (ParameterGrid[e.Row, (int)BaseSettingCols.PowerUnitName] != null)
+                    if (ParameterGrid[e.Row, (int)BaseSettingCols.PowerName] != null)
                     {
                         String szPowerName = "";
                         String szPowerNameRed = "";
                         // The power cell holds the main and redundant power names joined together,
                         // so it is split into the two fields the dialog edits.
-                        SystemParameterStatic.SplitPowerName(ParameterGrid[e.Row, (int)BaseSettingCols.PowerUnitName].ToString(), ref szPowerName, ref szPowerNameRed);
+                        SystemParameterStatic.SplitPowerName(ParameterGrid[e.Row, (int)BaseSettingCols.PowerName].ToString(), ref szPowerName, ref szPowerNameRed);
                         stTypeName.stPowerName.szName = szPowerName;
                         stTypeName.stPower2Name.szName = szPowerNameRed;
                     }
-                    if (ParameterGrid[e.Row, (int)BaseSettingCols.ExtensionCableName] != null)
+                    if (ParameterGrid[e.Row, (int)BaseSettingCols.CableName] != null)
                     {
-                        stTypeName.stExtensionCableName.szName = ParameterGrid[e.Row, (int)BaseSettingCols.ExtensionCableName].ToString();
+                        stTypeName.stExtensionCableName.szName = ParameterGrid[e.Row, (int)BaseSettingCols.CableName].ToString();
                     }
                     m_TypeNameSelectDlg.Initialize(ref stTypeName, e.Col, m_stProfileList, (uint)m_SlotData.GetSize());
                     DialogResult eResult = m_TypeNameSelectDlg.ShowDialog();
@@ -187,8 +187,8 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                             }
                             string szPowerName = "";
                             SystemParameterStatic.JoinPowerName(stTypeName.stPowerName.szName, stTypeName.stPower2Name.szName, ref szPowerName);
-                            SetDataParameterGrid(iRow, (int)BaseSettingCols.PowerUnitName, szPowerName, ref stOperationData);
-                            SetDataParameterGrid(iRow, (int)BaseSettingCols.ExtensionCableName, stTypeName.stExtensionCableName.szName, ref stOperationData);
+                            SetDataParameterGrid(iRow, (int)BaseSettingCols.PowerName, szPowerName, ref stOperationData);
+                            SetDataParameterGrid(iRow, (int)BaseSettingCols.CableName, stTypeName.stExtensionCableName.szName, ref stOperationData);
                             DispDefaultBaseSlotNum(stTypeName.stBaseName.szName, stTypeName.stBaseName.uiSlotNum.ToString(), iRow);
                         }
                     }
@@ -199,7 +199,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                         // matches, row 1 is used.
                         for (int iRow = 1; iRow <= 8; iRow++)
                         {
-                            if (ParameterGrid[iRow, (int)BaseSettingCols.BaseNo] != null && ParameterGrid[iRow, (int)BaseSettingCols.BaseNo].ToString() == stTypeName.szBaseNo)
+                            if (ParameterGrid[iRow, (int)BaseSettingCols.No] != null && ParameterGrid[iRow, (int)BaseSettingCols.No].ToString() == stTypeName.szBaseNo)
                             {
                                 iActiveRow = iRow;
                                 break;
@@ -216,8 +216,8 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 
                         string szPowerName = "";
                         SystemParameterStatic.JoinPowerName(stTypeName.stPowerName.szName, stTypeName.stPower2Name.szName, ref szPowerName);
-                        SetDataParameterGrid(iActiveRow, (int)BaseSettingCols.PowerUnitName, szPowerName, ref stOperationData);
-                        SetDataParameterGrid(iActiveRow, (int)BaseSettingCols.ExtensionCableName, stTypeName.stExtensionCableName.szName, ref stOperationData);
+                        SetDataParameterGrid(iActiveRow, (int)BaseSettingCols.PowerName, szPowerName, ref stOperationData);
+                        SetDataParameterGrid(iActiveRow, (int)BaseSettingCols.CableName, stTypeName.stExtensionCableName.szName, ref stOperationData);
                         // The selection moves to the row that was actually written when that row
                         // differs from the clicked one.
                         if (e.Row != iActiveRow)
@@ -375,7 +375,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                             }
                             ParameterGrid[iRowIndex, iColIndex] = szEditValue.ToUpper(GXW3CultureInfo.CurrentCulture);
                         }
-                        if (iRet == CheckEditResult.Cancel)
+                        if (iRet == CheckEditResult.AllOK)
                         {
                             DeleteGridDataForRedundantGroupSetting();
                         }
@@ -845,8 +845,8 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                     // dialog, so pasting into them is skipped without warning.
                     if (1 == m_wDispGroupID &&
                         ((int)BaseSettingCols.BaseName == iPasteCol ||
-                         (int)BaseSettingCols.PowerUnitName == iPasteCol ||
-                         (int)BaseSettingCols.ExtensionCableName == iPasteCol))
+                         (int)BaseSettingCols.PowerName == iPasteCol ||
+                         (int)BaseSettingCols.CableName == iPasteCol))
                     {
                         // these base setting columns do not accept pasting
                     }

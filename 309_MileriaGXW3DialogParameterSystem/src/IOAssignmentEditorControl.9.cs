@@ -100,7 +100,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
         private void UpdateAfterCellChange()
         {
             //親のデータを編集済みにします。
-            m_EventTransferInstance.FireEvent(m_llDataElementID, EventType.EditData, EventParam.None);
+            m_EventTransferInstance.FireEvent(m_llDataElementID, EventType.ItemChanged, EventParam.None);
         }
 
         /// <summary>

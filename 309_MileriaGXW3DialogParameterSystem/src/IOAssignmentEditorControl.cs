@@ -100,7 +100,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                     {
                         // 基本内以外のユニット数のチェック
                         bRet = IOAssignmentChecker.CheckUnmountUnit(
-                            (uint)SYS_PARAM_ST_POINT_KIND.en_Item_Grid,
+                            (ushort)SYS_PARAM_ST_POINT_KIND.en_Item_Grid,
                             ref this.m_BaseDataBefore,
                             ref this.m_BaseData,
                             ref uiMessageCode,
@@ -135,7 +135,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 
                         // 基本内以外のユニット数のチェック
                         bRet = IOAssignmentChecker.CheckUnmountUnit(
-                            (uint)SYS_PARAM_ST_POINT_KIND.en_empty_Tab,
+                            (ushort)SYS_PARAM_ST_POINT_KIND.en_empty_Tab,
                             ref this.m_BaseDataBefore,
                             ref this.m_BaseData,
                             ref uiMessageCode,

@@ -154,11 +154,11 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                 // base means main-base mode.
                 if ((null != m_IOAssignmentBaseData) && (0 != m_IOAssignmentBaseData.GetSize()))
                 {
-                    return IOAssignmentBaseMode.MAIN_BASE_MODE;
+                    return IOAssignmentBaseMode.Detailed;
                 }
                 else
                 {
-                    return IOAssignmentBaseMode.EXTENSION_BASE_MODE;
+                    return IOAssignmentBaseMode.Auto;
                 }
             }
         }
@@ -802,7 +802,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             new ServiceProvider().ProvideService(out m_SystemMonitorController);
             // The monitor controller is created anew on every call, and its result is kept in
             // m_SystemMonitorController.
-            m_SystemMonitorController.Initialize(ref errCode);
+            m_SystemMonitorController.Initialize(out errCode);
 
             if (errCode != 0)
             {
@@ -817,7 +817,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 
             STSYSMONITORDATA pstSysMonitorData = new STSYSMONITORDATA();
 
-            iRet = m_SystemMonitorController.OpenSystemMonitorDialog(ref errCode);
+            iRet = m_SystemMonitorController.OpenSystemMonitorDialog(out errCode);
 
             if (iRet != 0)
             {
@@ -834,7 +834,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                 return (int)Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.sysdataUnfetched;
             }
 
-            if ( !m_SystemMonitorController.GetSystemMonitorData(pstSysMonitorData, ref errCode) )
+            if ( !m_SystemMonitorController.GetSystemMonitorData(pstSysMonitorData, out errCode) )
             {
                 return errCode;
             }
@@ -872,7 +872,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                     ST_PARAM_BASEINFO blockData = new ST_PARAM_BASEINFO();
 
                     blockData.dwBaseNo = (uint)i;
-                    blockData.dwSlotNum = (uint)pstSysMonitorData.BaseDetailArray[i].usActualBaseSlot;//ベース上のスロット数
+                    blockData.dwSlotNum = (uint)pstSysMonitorData.BaseDetailArray[i].usBaseSlot;//ベース上のスロット数
 
                     uiIOBaseCount += blockData.dwSlotNum;//実際ベース上のスロット数累計
                     // The message is shown at most once per read, even if later bases push the

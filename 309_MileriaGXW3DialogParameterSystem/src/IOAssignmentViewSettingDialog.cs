@@ -272,7 +272,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 
 			switch( uiComboKind )
 			{
-				case ComboBoxKind.Kind_ExtSetting:
+				case ComboBoxKind.Kind_MasterCpu:
 				case ComboBoxKind.Kind_DetailSetting:
 				{
 					SystemParameterStatic.CreateVisibleStringList( ref lsTypeName );

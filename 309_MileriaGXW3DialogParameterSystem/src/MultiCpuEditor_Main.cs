@@ -452,21 +452,21 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             m_EventTransferInstance.AddMenuHandler(llDataElementID);
 
             //コントロールのイベント登録
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UPDATE_DATA_EVENT, new EventFuncVoid(UpdateData));                                      //編集中データの全更新
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UPDATE_GUIDANCE_DATA_EVENT, new EventFuncString(UpdateGuidance));                   //ガイダンスの更新
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.CHANGE_TREE_SELECTED_NODE_EVENT, new EventFuncUInt16(ChangeTreeSelection));           //ツリーの選択ノードの変更
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.RESETUP_PARAMETER_PARTS_EVENT, new EventFuncVoid(Reinitialize));                   //パーツエディタの再設定
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UPDATE_PARAMETER_TREE_STATUS_EVENT, new EventFuncVoid(UpdateParameterTreeStatus));    //ツリーのステータス更新
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.POPUP_MENU_EVENT, new EventFuncPoint(ShowContextMenu));                        //ポップアップメニューを表示
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.EDIT_DATA_REGISTERING_EVENT, new EventFuncOPData(RegistOperationData));          //UIの編集データを登録（再編集用）
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UPDATE_TREE_VIEW_BULB_EVENT, new EventFuncUInt32List(UpdateParameterTree));       //ツリービューの表示を更新（実データのイベント通知に伴うGUIの更新）
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.ACTIVE_PARAMETER_EVENT, new EventFuncParamArgs(ActiveParameter));                   //コントロールの有効無効を切り替える(進捗状況表示中などのタイミングで使用）
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.COPYITEM_PARAM_EVENT, new EventFuncVoid(Copy));                                        //パラメータ名称のコピー
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.PASTEITEM_PARAM_EVENT, new EventFuncVoid(Paste));                                      //パラメータ名称のペースト
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.CUTITEM_PARAM_EVENT, new EventFuncVoid(Cut));                                          //パラメータ名称のカット
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UNDO_EVENT, new EventFuncVoid(Undo));                                                  //アンドゥ実行
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.REDO_EVENT, new EventFuncVoid(Redo));                                                  //リドゥ実行
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.GET_PARENT_EVENT, new EventFuncParamArgs(GetParent));                               //親オブジェクトの取得
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateData, new EventFuncVoid(UpdateData));                                      //編集中データの全更新
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateGuidance, new EventFuncString(UpdateGuidance));                   //ガイダンスの更新
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.ChgTreeSelection, new EventFuncUInt16(ChangeTreeSelection));           //ツリーの選択ノードの変更
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Reinitialize, new EventFuncVoid(Reinitialize));                   //パーツエディタの再設定
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateTreeStatus, new EventFuncVoid(UpdateParameterTreeStatus));    //ツリーのステータス更新
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.ShowContextMenu, new EventFuncPoint(ShowContextMenu));                        //ポップアップメニューを表示
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.RegistOperationData, new EventFuncOPData(RegistOperationData));          //UIの編集データを登録（再編集用）
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateParameterTree, new EventFuncUInt32List(UpdateParameterTree));       //ツリービューの表示を更新（実データのイベント通知に伴うGUIの更新）
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.ActiveParameter, new EventFuncParamArgs(ActiveParameter));                   //コントロールの有効無効を切り替える(進捗状況表示中などのタイミングで使用）
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Copy, new EventFuncVoid(Copy));                                        //パラメータ名称のコピー
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Paste, new EventFuncVoid(Paste));                                      //パラメータ名称のペースト
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Cut, new EventFuncVoid(Cut));                                          //パラメータ名称のカット
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Undo, new EventFuncVoid(Undo));                                                  //アンドゥ実行
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Redo, new EventFuncVoid(Redo));                                                  //リドゥ実行
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.GetParent, new EventFuncParamArgs(GetParent));                               //親オブジェクトの取得
 
             /* 数値入力パーツエディタの値通知ハンドラ登録 */
             m_EventTransferInstance.SetNotify(llDataElementID, NID_MCpu_ComAreaSizeSetting_No1, UpdateComAreaSizeSettingNo1);
@@ -475,7 +475,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             m_EventTransferInstance.SetNotify(llDataElementID, NID_MCpu_ComAreaSizeSetting_No4, UpdateComAreaSizeSettingNo4);
             m_EventTransferInstance.SetNotify(llDataElementID, NID.MCpu_CpuPeriodicComUse_Validity, UpdateCpuPeriodicComUseValidity);
 
-            ((IBaseEditorControl)m_BaseEditorCtrl).InitializeControl(llDataElementID, "MultiCpu");
+            ((Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.SimpleParameterControl)m_BaseEditorCtrl).InitializeControl(llDataElementID, "MultiCpu");
             return true;
         }
         #region コンボボックスアンドゥ処理

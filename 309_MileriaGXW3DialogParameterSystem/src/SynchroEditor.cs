@@ -437,23 +437,23 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             m_EventTransferInstance.AddMenuHandler(llDataElementID);
 
             // イベント登録
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.StartUpdate,
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateData,
                 new EventFuncVoid(this.UpdateData));
             m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateGuidance,
                 new EventFuncString(this.UpdateGuidance));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateSelection,
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.ChgTreeSelection,
                 new EventFuncUInt16(this.ChangeTreeSelection));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Rejust,
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Reinitialize,
                 new EventFuncVoid(this.Reinitialize));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateParamStatus,
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateTreeStatus,
                 new EventFuncVoid(this.UpdateParameterTreeStatus));
             m_EventTransferInstance.SetEvent(llDataElementID, EventType.ShowContextMenu,
                 new EventFuncPoint(this.ShowContextMenu));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.RegistRedoUndo,
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.RegistOperationData,
                 new EventFuncOPData(this.RegistOperationData));
             m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateParameterTree,
                 new EventFuncUInt32List(this.UpdateParameterTree));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.ParameterSelectionChange,
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.ActiveParameter,
                 new EventFuncParamArgs(this.ActiveParameter));
 
             // 通知NIDのイベント登録
@@ -463,19 +463,19 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 
             // Editor events for copy, paste, cut, undo and redo route to the same methods as the
             // context menu items.
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.CopyElement,
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Copy,
                new EventFuncVoid(Copy));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.PasteElement,
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Paste,
                 new EventFuncVoid(Paste));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.CutElement,
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Cut,
                 new EventFuncVoid(Cut));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UndoOperation,
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Undo,
                 new EventFuncVoid(Undo));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.RedoOperation,
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Redo,
                 new EventFuncVoid(Redo));
 
             //パラメータ編集用コントローラの初期化処理
-            ((IBaseEditorControl)m_BaseEditorCtrl).InitializeControl(
+            ((Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.SimpleParameterControl)m_BaseEditorCtrl).InitializeControl(
                 llDataElementID,
                 "SystemParamSynchro");
 

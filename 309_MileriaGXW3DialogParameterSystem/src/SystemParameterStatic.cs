@@ -59,6 +59,12 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
         // 最大スロット数
         public const uint BASE_SLOT_MAX = 12;
 
+        // パラメータカテゴリの状態 (the values IconIndex shares) and the display check's results
+        public const ushort ST_COMPLETE = 1;
+        public const ushort ST_NOT_EXECUTED = 2;
+        public const uint PARAM_CHK_RESULT_OK = 0;
+        public const uint PARAM_CHK_RESULT_NO_SETTING = 3;
+
         // プロファイルのシリーズ情報 350Byteの14～15Byte
         public const uint PROFILE_R_SERIES = 121;
         public const uint PROFILE_Q_SERIES = 122;
@@ -2105,7 +2111,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                 case (uint)CodeKind.Kind_R:
                     uiRet = (uint)PCSeriesKind.Kind_R;
                     break;
-                case (uint)CodeKind.Kind_Q:
+                case (uint)CodeKind.Kind_Qn:
                     uiRet = (uint)PCSeriesKind.Kind_Q;
                     break;
                 default:

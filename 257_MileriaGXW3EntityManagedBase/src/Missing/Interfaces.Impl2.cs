@@ -154,6 +154,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
 
     public interface ISystemParameterFolder : Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ITreeViewItem
     {
+        /// <summary>Whether the system parameter dialog is open, and the size it was last closed at.</summary>
+        bool Opened { get; set; }
+        System.Drawing.Rectangle DialogSize { get; set; }
     }
 
     public interface IUnregisteredProgram : Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ITreeViewItem

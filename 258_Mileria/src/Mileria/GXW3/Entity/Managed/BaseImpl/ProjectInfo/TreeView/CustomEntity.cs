@@ -227,6 +227,11 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.TreeView
                 m_Rect = value;
             }
         }
+
+        /// <summary>
+        /// ダイアログ表示中か
+        /// </summary>
+        public virtual bool Opened { get; set; }
         #endregion
 
     }
