@@ -11,11 +11,13 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
     /// <summary>
     /// The plug-in's proxy of the system parameter dialog, in the manner of part 276's dialog
     /// proxies: it creates the dialog for the open project's system parameter folder and shows it
-    /// modally (a modeless open reports failure).
+    /// modally (a modeless open reports failure). With no project open there is nothing to edit:
+    /// the dialog is not shown (its form works on the editors Initialize creates).
     /// </summary>
     public class SystemParameterDialogProxy : ISystemParameterDialog, IDialogProviderProxy, IDisposable
     {
         private readonly SystemParameterDialog m_dialog;
+        private readonly bool m_initialized;
 
         public SystemParameterDialogProxy()
         {
@@ -26,13 +28,14 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                 if (folder != null)
                 {
                     m_dialog.Initialize(folder.Id);
+                    m_initialized = true;
                 }
             }
         }
 
         public virtual DialogResult DoModal()
         {
-            return m_dialog.DoModal();
+            return m_initialized ? m_dialog.DoModal() : DialogResult.Cancel;
         }
 
         public virtual bool DoModeless(IntPtr Parent)

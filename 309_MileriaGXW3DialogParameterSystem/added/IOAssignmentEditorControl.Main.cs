@@ -28,6 +28,8 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             m_BaseDataBefore = new IOAssignmentBaseData(m_SlotData);
             m_RedundantGroupData = new IOAssignmentRedundantGroupData();
             m_ViewSettingDlg = new IOAssignmentViewSettingDialog();
+            // The view setting dialog reports its base mode to this editor from the first display on.
+            m_ViewSettingDlg.Initialize(this);
             m_ItemController = new IOAssignmentItemController();
             m_SystemParameterDialogImpl = new SystemParameterDialogImpl();
             m_gridCtrl = new IOSlotGridController(this);
@@ -97,6 +99,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             {
                 return false;
             }
+            this.CustomizeParamTreeView();
             this.UpdateParameterTreeStatus();
             return true;
         }

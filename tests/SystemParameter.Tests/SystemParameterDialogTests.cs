@@ -1,0 +1,170 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed;
+using Mileria.GXW3.Entity.Managed;
+using Mileria.GXW3.Entity.Managed.Framework;
+using Mileria.GXW3.Utility.Managed.Parameter;
+using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
+using Mileria.GXW3.HardwareInfo.Native;
+using System.Collections.Generic;
+using Xunit;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Types = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
+using Db = Mileria.GXW3.Entity.Native.Database;
+
+namespace SystemParameter.Tests
+{
+    /// <summary>The system parameter dialog (309): its I/O assignment page on a project and the base checks it runs.</summary>
+    public class SystemParameterDialogTests
+    {
+        // The service bus reads the suite's version from the registry on first use; Mono keeps the
+        // registry in files, so it points at a folder of the tests' own.
+        static SystemParameterDialogTests()
+        {
+            string store = Path.Combine(Path.GetTempPath(), "sysparam-tests-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", store);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\MELVIRIX\SWnDN-GPPW3\CurrentVersion"))
+            {
+                key.SetValue("MajorVersion", 1, RegistryValueKind.DWord);
+                key.SetValue("MinorVersion", "5(D12/x)");
+            }
+        }
+
+        /// <summary>What the parameter data engine answers for the I/O assignment page: its groups,
+        /// the simple parameter editor as its parts editor and the I/O assignment window's layout.</summary>
+        static void PutEngineTables()
+        {
+            string folder = Path.Combine(Application.StartupPath, "WorkWindowPlugin", "ParameterCommon");
+            Directory.CreateDirectory(folder);
+            string dll = typeof(Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.SimpleParameterControl).Assembly.Location;
+            File.Copy(dll, Path.Combine(folder, Path.GetFileName(dll)), true);
+            ParameterDataEngine.Put(null, "GetWndInfo_Group", new List<ST_PARAM_WNDINFO_GROUP>
+            {
+                new ST_PARAM_WNDINFO_GROUP { wGroupID = 2, wCategoryID = 21, szItemName = "Slot" },
+                new ST_PARAM_WNDINFO_GROUP { wGroupID = 1, wCategoryID = 11, szItemName = "Base" },
+            }, "R08CPU", "IOAssignment");
+            ParameterDataEngine.Put(null, "GetWndInfo_PartsEditor", new List<ST_PARAM_PARTSEDITOR_INFO>
+            {
+                new ST_PARAM_PARTSEDITOR_INFO { dwEditorType = 1, szDllName = Path.GetFileName(dll), szClassName = typeof(Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.SimpleParameterControl).FullName },
+            });
+            // An empty slot (unit code 0) is no generic unit: it has no generic name.
+            ParameterDataEngine.Put(null, "GetGenericUnitName", "", 0u);
+            foreach (IOAssignmentBaseMode mode in new[] { IOAssignmentBaseMode.Auto, IOAssignmentBaseMode.Detailed })
+            {
+                ParameterDataEngine.Put(null, "GetWndInfo_IOAssignment", new ST_PARAM_WNDINFO_IOASSIGNMENT_ITEM { MaxSlotNum = 12, IsVisibleViewSettingButton = true, IsVisibleBaseMode = true }, mode);
+            }
+        }
+
+        static void SetUInt(IElement e, uint node, uint value)
+        {
+            var data = new CGCParam_IntermediateParam_UInteger();
+            data.SetUInteger(value);
+            Assert.Equal(0u, ((IParameterInfo)e).SetParameterData(node, data));
+        }
+
+        /// <summary>
+        /// A project with the system parameter folder and what the native engine keeps in it for
+        /// an R08CPU alone on the main base: no base settings, the CPU in slot 0 (I/O 0x3E00), no
+        /// empty slots, one CPU, and the CPU's slot error modes.
+        /// </summary>
+        static IElement CreateProject(EntityProvider provider)
+        {
+            var project = provider.CreateRoot("", Path.GetTempPath(), "Project");
+            provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption, "CommonOption", project);
+            provider.CreateElement(Types.Project, "Project", project);
+            var units = provider.CreateElement(Types.ParameterUnitFolder, "ParameterUnitFolder", project);
+            var cpus = provider.CreateElement(Types.ParameterInfo, "ParameterCpuFolder", units);
+            var ownCpu = provider.CreateElement(Types.ParameterOwnCpuInfo, "ParameterOwnCpuInfo", cpus);
+            Db.SetValue(Db.Get(ownCpu.Id), "UnitName", "R08CPU");
+            var cpuOther = provider.CreateElement(Types.ParameterInfo, "CpuOtherSettings", ownCpu);
+            SetUInt(cpuOther, 3966, 0);
+            for (uint slot = 0; slot < 12; slot++) SetUInt(cpuOther, 3902 + slot, 0);
+            SetUInt(cpuOther, 3882, 1);
+            var system = provider.CreateElement(Types.ParameterSystemFolder, "ParameterSystemFolder", project);
+            foreach (string child in new[] { "ParameterIoAssignment", "MultiCpuSettings" })
+            {
+                var e = provider.CreateElement(Types.ParameterInfo, child, system);
+                Db.SetValue(Db.Get(e.Id), "UnitName", "R08CPU");
+                Db.SetValue(Db.Get(e.Id), "OpenCpuInfo", new ST_PARAM_CPU_INFO(1));
+            }
+            var io = (IParameterInfo)system.FindChild("ParameterIoAssignment");
+            Assert.Equal(0u, io.SetParameterData(11201, new CGCParam_IntermediateParam_BaseInfoList()));
+            var slots = new CGCParam_IntermediateParam_SlotInfoList();
+            slots.AddSlotInfo(new ST_PARAM_SLOTINFO { dwUnitKind = 9, szUnitName = "R08CPU", dwXYNo = 0x3E00, dwOccupationSlotNum = 1, bOwnCpu = true, dwCpuNo = 1 });
+            Assert.Equal(0u, io.SetParameterData(11301, slots));
+            SetUInt((IElement)io, 11101, 0);
+            SetUInt(system.FindChild("MultiCpuSettings"), 0x345B, 1);
+            return system;
+        }
+
+        // The dialog's I/O assignment page loads the project's I/O assignment element: the tree
+        // lists the engine's groups, and the slot group (the first) lays out the CPU row and the
+        // window's slot count of rows under the header and count rows.
+        [Fact]
+        public void IOAssignmentPageLoadsTheProjectsAssignment()
+        {
+            using (var provider = new EntityProvider())
+            {
+                PutEngineTables();
+                var system = CreateProject(provider);
+                var host = new Form { Width = 900, Height = 600 };
+                var editor = new IOAssignmentEditorControl(Mileria.GXW3.WorkWindow.Parameter.Common.EventTransfer.Instance) { Dock = DockStyle.Fill };
+                host.Controls.Add(editor);
+                Assert.True(editor.Initialize(system.Id));
+
+                var tree = (TreeView)editor.Controls.Find("TreeView_Parameter", true).Single();
+                Assert.Equal(new[] { "Slot", "Base" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+                Assert.Equal(2, editor.GetDispGroupID());
+                var grid = editor.Grid;
+                Assert.Equal(SystemParameterStatic.CPU_SLOT, grid.GetData(2, 0));
+                Assert.Equal(3 + 12, grid.Rows.Count);
+
+                host.Close();
+            }
+        }
+
+        static IOAssignmentBaseData Bases(IOAssignmentSlotData slots, params uint[] slotCounts)
+        {
+            var bases = new IOAssignmentBaseData(slots);
+            for (int i = 0; i < slotCounts.Length; i++)
+            {
+                bases.SetParameterData(i, new ST_PARAM_BASEINFO { dwBaseNo = (uint)i, dwSlotNum = slotCounts[i] });
+            }
+            bases.UpdateSlotInfoList(12);
+            return bases;
+        }
+
+        // Leaving the base settings: the own CPU must still fit on the main base, and a change in
+        // the number of bases or in a base's slot count asks for the I/O assignment to be
+        // confirmed again; the slot group needs only the CPU check.
+        [Fact]
+        public void BaseChangeChecksTheOwnCpuAndAsksToConfirmChangedBases()
+        {
+            var slots = new IOAssignmentSlotData();
+            slots.SetParameterData(0, 3, new ST_PARAM_SLOTINFO { dwSlotNo = 3, dwOccupationSlotNum = 2, bOwnCpu = true, dwUnitKind = 9 });
+            var grid = new Mileria.GXW3.WorkWindow.Parameter.Common.C1FlexGridEx();
+            uint error = 0;
+
+            var before = Bases(slots, 5, 8);
+            var now = Bases(slots, 3, 8);
+            Assert.False(IOAssignmentChecker.CheckUnmountUnit(1, ref before, ref now, ref error, false, ref grid));
+            Assert.Equal((uint)IOAssignmentChecker.ERROR_OWNCPU_NOTHING, error);
+
+            now = Bases(slots, 4, 8);
+            Assert.False(IOAssignmentChecker.CheckUnmountUnit(1, ref before, ref now, ref error, false, ref grid));
+            Assert.Equal((uint)IOAssignmentChecker.ERROR_IOASSIGNMENT_CONFIRM, error);
+            Assert.True(IOAssignmentChecker.CheckUnmountUnit(2, ref before, ref now, ref error, false, ref grid));
+
+            now = Bases(slots, 5);
+            Assert.False(IOAssignmentChecker.CheckUnmountUnit(1, ref before, ref now, ref error, false, ref grid));
+            Assert.Equal((uint)IOAssignmentChecker.ERROR_IOASSIGNMENT_CONFIRM, error);
+
+            now = Bases(slots, 5, 8);
+            Assert.True(IOAssignmentChecker.CheckUnmountUnit(1, ref before, ref now, ref error, false, ref grid));
+            Assert.Equal(0u, error);
+        }
+    }
+}
