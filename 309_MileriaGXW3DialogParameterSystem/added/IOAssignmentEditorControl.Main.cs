@@ -120,7 +120,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             {
                 return false;
             }
-            if (0 != m_ItemController.UpdateIntelliUnitData(true, false, ParameterElements, new SortedDictionary<int, ulong>()))
+            if ((int)Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.COMMON_OK != m_ItemController.UpdateIntelliUnitData(true, false, ParameterElements, new SortedDictionary<int, ulong>()))
             {
                 return false;
             }

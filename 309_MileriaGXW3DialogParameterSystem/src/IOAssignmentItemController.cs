@@ -150,8 +150,8 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
         {
             get 
             {
-                // Base data that is missing or empty is treated as extension-base mode. Any stored
-                // base means main-base mode.
+                // Base data that is missing or empty is treated as the automatic base mode. Any
+                // stored base means the detailed (set) base mode.
                 if ((null != m_IOAssignmentBaseData) && (0 != m_IOAssignmentBaseData.GetSize()))
                 {
                     return IOAssignmentBaseMode.Detailed;
