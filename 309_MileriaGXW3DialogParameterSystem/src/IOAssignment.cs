@@ -4,24 +4,17 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.Dialog.Parameter.Common.Managed;
-using Mileria.GXW3.ElementPartsEditor.Managed.Parts;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.SingletonWindowWrapper.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Utility.Managed.CGCDG;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Utility.Properties;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using PreloadingDialogDisplayer = Mileria.GXW3.Utility.Managed.PreloadingDialogDisplayer;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using ParameterLibrary.Managed;
-using Mileria.GXW3.Utility.Managed.Parameter3Kind;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {
@@ -1281,7 +1274,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 
             foreach (var netUnit in MNetUnitList)
             {
-                var targetList = netUnit.Parent.FindDescendants(Types.ParameterMELSECNETUnitInfo);
+                var targetList = netUnit.Parent.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ParameterMELSECNETUnitInfo);
                 foreach (var target in targetList)
                 {
                     var targetUnit = target as IParameterMELSECNETUnitInfo;

@@ -10,23 +10,19 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
 
-using Mileria.GXW3.Forms;
-using Mileria.GXW3.Globalization;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Controller.Library.Managed.UnitFBController;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Utility.Managed.Parameter.XMLSerializer;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {
@@ -178,7 +174,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
         /// <param name="uiErrorCode">エラーコード</param>
         /// <param name="bShowMessage">チェックで警告がある場合の出力先（True:1回目入力時、False:保存時）</param>
         /// <returns>true: success, false: fail</returns>
-        public bool CheckDisplayParameterDataEx(UInt16 wGroupID, ref UInt32 uiErrorCode, Boolean bShowMessage)
+        public bool CheckDisplayParameterDataEx(UInt16 wGroupID, ref UInt32 uiErrorCode, Boolean bShowMessage = false)
         {
             // 安全パターンの場合
             if (1 == m_iSIPattern)
@@ -527,10 +523,10 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             if(ParameterGrid[Row, 0] != null)
             {
                 szBaseNo = GetSlotNoValue(Row);
-                uiBeforeBaseNo = SystemParameterStatic.GetBaseNoFromStringData(szBaseNo);
+                uiBeforeBaseNo = (uint)SystemParameterStatic.GetBaseNoFromStringData(szBaseNo);
 
                 szBaseNo = GetSlotNoValue(Row);
-                uiBeforeSlotNo = SystemParameterStatic.GetSlotNoFromStringData(szBaseNo);
+                uiBeforeSlotNo = (uint)SystemParameterStatic.GetSlotNoFromStringData(szBaseNo);
             }
 
             ST_UNIT_NAME stUnitName;

@@ -7,9 +7,8 @@ using System.Globalization;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
-using Mileria.GXW3.WindowImpl.Parameter.SystemParameter.Managed;
-using Mileria.GXW3.Entity.Framework.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {
@@ -101,7 +100,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
         private void UpdateAfterCellChange()
         {
             //親のデータを編集済みにします。
-            m_EventTransferInstance.FireEvent(m_llDataElementID, EventType.EditData, EventParam.None);
+            m_EventTransferInstance.FireEvent(m_llDataElementID, EventType.ItemChanged, EventParam.None);
         }
 
         /// <summary>

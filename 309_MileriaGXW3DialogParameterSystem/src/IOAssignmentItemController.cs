@@ -9,14 +9,12 @@ using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Dialog.Parameter.SystemParameterDialogImpl;
 
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Project.Managed.DataOperation;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Platform.Managed;
 using System.Windows.Forms;
@@ -152,15 +150,15 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
         {
             get 
             {
-                // Base data that is missing or empty is treated as extension-base mode. Any stored
-                // base means main-base mode.
+                // Base data that is missing or empty is treated as the automatic base mode. Any
+                // stored base means the detailed (set) base mode.
                 if ((null != m_IOAssignmentBaseData) && (0 != m_IOAssignmentBaseData.GetSize()))
                 {
-                    return IOAssignmentBaseMode.MAIN_BASE_MODE;
+                    return IOAssignmentBaseMode.Detailed;
                 }
                 else
                 {
-                    return IOAssignmentBaseMode.EXTENSION_BASE_MODE;
+                    return IOAssignmentBaseMode.Auto;
                 }
             }
         }
@@ -804,7 +802,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             new ServiceProvider().ProvideService(out m_SystemMonitorController);
             // The monitor controller is created anew on every call, and its result is kept in
             // m_SystemMonitorController.
-            m_SystemMonitorController.Initialize(ref errCode);
+            m_SystemMonitorController.Initialize(out errCode);
 
             if (errCode != 0)
             {
@@ -819,7 +817,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 
             STSYSMONITORDATA pstSysMonitorData = new STSYSMONITORDATA();
 
-            iRet = m_SystemMonitorController.OpenSystemMonitorDialog(ref errCode);
+            iRet = m_SystemMonitorController.OpenSystemMonitorDialog(out errCode);
 
             if (iRet != 0)
             {
@@ -836,7 +834,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                 return (int)Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.sysdataUnfetched;
             }
 
-            if ( !m_SystemMonitorController.GetSystemMonitorData(pstSysMonitorData, ref errCode) )
+            if ( !m_SystemMonitorController.GetSystemMonitorData(pstSysMonitorData, out errCode) )
             {
                 return errCode;
             }
@@ -874,7 +872,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                     ST_PARAM_BASEINFO blockData = new ST_PARAM_BASEINFO();
 
                     blockData.dwBaseNo = (uint)i;
-                    blockData.dwSlotNum = (uint)pstSysMonitorData.BaseDetailArray[i].usActualBaseSlot;//ベース上のスロット数
+                    blockData.dwSlotNum = (uint)pstSysMonitorData.BaseDetailArray[i].usBaseSlot;//ベース上のスロット数
 
                     uiIOBaseCount += blockData.dwSlotNum;//実際ベース上のスロット数累計
                     // The message is shown at most once per read, even if later bases push the

@@ -5,13 +5,13 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.HardwareInfo.ParameterData.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {
@@ -272,7 +272,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 
 			switch( uiComboKind )
 			{
-				case ComboBoxKind.Kind_ExtSetting:
+				case ComboBoxKind.Kind_MasterCpu:
 				case ComboBoxKind.Kind_DetailSetting:
 				{
 					SystemParameterStatic.CreateVisibleStringList( ref lsTypeName );

@@ -14,6 +14,7 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 
 using C1.Win.C1FlexGrid;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
 namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 {
@@ -57,6 +58,12 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 
         // 最大スロット数
         public const uint BASE_SLOT_MAX = 12;
+
+        // パラメータカテゴリの状態 (the values IconIndex shares) and the display check's results
+        public const ushort ST_COMPLETE = 1;
+        public const ushort ST_NOT_EXECUTED = 2;
+        public const uint PARAM_CHK_RESULT_OK = 0;
+        public const uint PARAM_CHK_RESULT_NO_SETTING = 3;
 
         // プロファイルのシリーズ情報 350Byteの14～15Byte
         public const uint PROFILE_R_SERIES = 121;
@@ -1732,7 +1739,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
         {
         // Projectストレージからプロジェクトファイル情報を取得する
         IProject cProject = ((IElement)cEP.FindRoot("Project"))
-          .FindFirstDescendant(Types.Project) as IProject;
+          .FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.Project) as IProject;
 
         // プロジェクトファイルの最小バージョン情報から
         // プロファイルから取得したい情報
@@ -2104,7 +2111,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                 case (uint)CodeKind.Kind_R:
                     uiRet = (uint)PCSeriesKind.Kind_R;
                     break;
-                case (uint)CodeKind.Kind_Q:
+                case (uint)CodeKind.Kind_Qn:
                     uiRet = (uint)PCSeriesKind.Kind_Q;
                     break;
                 default:
