@@ -580,7 +580,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.PLCOpenXMLConverter.Gxw2L
                 // below.
                 for (int i = 0; i < pinsList.Count(); i++)
                 {
-                    if (PinType.PINTYPE_INPUT == pinsList[i].PinType)
+                    if (PinType.Input == pinsList[i].PinType)
                     {
                         if (boxParametersIn.Count() == paramsIn)
                         {
@@ -700,11 +700,11 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.PLCOpenXMLConverter.Gxw2L
 
                     addElements.Add(box);
 
-                    SetProcessStatus(LogType.LOG_WARNING, String.Format(GetCommonString(CommonStringId.CSID_FORMAT_OUTPUWARNING4_GXW2), GetNewName(functionBox), outputVarName), box.m_id);
+                    SetProcessStatus(LogType.Warning, String.Format(GetCommonString(CommonStringId.IDS_COMMON_WARN_FUNCTION_PARAM_AUTO), GetNewName(functionBox), outputVarName), box.m_id);
                 }
                 else
                 {
-                    SetProcessStatus(LogType.LOG_WARNING, String.Format(GetCommonString(CommonStringId.CSID_FORMAT_OUTPUWARNING0_GXW2), GetNewName(functionBox), outputVarName), functionBox.m_id);
+                    SetProcessStatus(LogType.Warning, String.Format(GetCommonString(CommonStringId.IDS_COMMON_WARN_FUNCTION_PARAM_COPY), GetNewName(functionBox), outputVarName), functionBox.m_id);
                 }
 
             }
@@ -760,8 +760,8 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.PLCOpenXMLConverter.Gxw2L
 
                         if (moveInfo.warningMessage)
                         {
-                            SetProcessStatus(LogType.LOG_WARNING
-                                             , String.Format(GetCommonString(CommonStringId.CSID_FORMAT_OUTPUWARNING2_GXW2)
+                            SetProcessStatus(LogType.Warning
+                                             , String.Format(GetCommonString(CommonStringId.IDS_COMMON_WARN_FUNCTION_PARAM_SWAP)
                                                             , moveInfo.moveFromNum + ((moveInfo.moveFromType == Gxw2LdFbdParamDirection.Out) ? inputCount : 0)
                                                             , moveInfo.moveToNum + ((moveInfo.moveToType == Gxw2LdFbdParamDirection.Out) ? inputCount : 0)
                                                             , GetNewName(box)
@@ -826,7 +826,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.PLCOpenXMLConverter.Gxw2L
                     box1.m_id = GetNextObjectID();
                     box1.m_content = ILConverterData.dictAddedFixedSecondParamFunctions.ContainsKey(box.m_typeName) ?
                                         ILConverterData.dictAddedFixedSecondParamFunctions[box.m_typeName] : Gxw2LdFbdBodyImportData.dictAddedFixedSecondParamFunctionsGxw2[box.m_typeName];
-                    SetProcessStatus(LogType.LOG_WARNING, String.Format(GetCommonString(CommonStringId.CSID_FORMAT_OUTPUWARNING3_GXW2), GetNewName(box), box.m_typeName, paramName), box1.m_id);
+                    SetProcessStatus(LogType.Warning, String.Format(GetCommonString(CommonStringId.IDS_COMMON_WARN_FUNCTION_PARAM_ADD), GetNewName(box), box.m_typeName, paramName), box1.m_id);
 
                     addElements.Add(box1);
                 }
@@ -1065,7 +1065,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.PLCOpenXMLConverter.Gxw2L
                         string newBoxName = GetNewName(box);
                         // CommonString is used directly here. A null logger source or a missing
                         // format is caught by the empty catch, and no warning is given.
-                        SetProcessStatus(LogType.LOG_WARNING, string.Format(CommonString.GetCommonString(CommonStringId.CSID_FORMAT_OUTPUWARNING1_GXW2), newBoxName, varName), box.m_id);
+                        SetProcessStatus(LogType.Warning, string.Format(CommonString.GetCommonString(CommonStringId.IDS_COMMON_WARN_FUNCTION_PARAM_MOVE), newBoxName, varName), box.m_id);
                     }
                 }
                 catch

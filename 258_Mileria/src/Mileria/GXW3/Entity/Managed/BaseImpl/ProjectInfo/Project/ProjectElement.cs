@@ -18,6 +18,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual int ProjectMode { get { return GetValue("ProjectMode", 0); } }
         public virtual string GetWorkAreaPath() { return GetValue("WorkAreaPath", string.Empty); }
         public virtual bool ReadOnly { get { return GetValue("ReadOnly", false); } }
+        public virtual long GXW2FXVConvertAddUnitNumber { get { return GetValue("GXW2FXVConvertAddUnitNumber", 1L); } }
         public virtual SaveTypes SaveType { get { return (SaveTypes)GetValue("SaveType", (int)SaveTypes.File); } }
     }
 }
