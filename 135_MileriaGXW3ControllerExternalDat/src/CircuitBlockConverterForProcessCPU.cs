@@ -19,7 +19,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.ProgramConverter
         /// <param name="codeGeneratorAdapter">code gener adapter object</param>
         /// <param name="stListLocalDevRange">local device range defined list</param>
         /// <param name="bUseLocalDev">flag that localdev using or not.</param>
-        public CircuitBlockConverterForProcessCPU(AbstractLabelDatabase ldb, CodeGeneratorAdapter codeGeneratorAdapter, List<RangeDR> stListLocalDevRange, bool bUseLocalDev)
+        public CircuitBlockConverterForProcessCPU(AbstractLabelDatabase ldb, CodeGeneratorAdapter.CodeGeneratorAdapter codeGeneratorAdapter, List<RangeDR> stListLocalDevRange, bool bUseLocalDev)
             : base(ldb, codeGeneratorAdapter, stListLocalDevRange, bUseLocalDev)
         {
         }

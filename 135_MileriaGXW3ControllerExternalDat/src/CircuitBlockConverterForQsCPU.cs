@@ -20,7 +20,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.ProgramConverter
         /// <param name="codeGeneratorAdapter">code gener adapter object</param>
         /// <param name="stListLocalDevRange">local device range defined list</param>
         /// <param name="bUseLocalDev">flag that localdev using or not.</param>
-        public CircuitBlockConverterForQsCPU(AbstractLabelDatabase ldb, CodeGeneratorAdapter codeGeneratorAdapter, List<RangeDR> stListLocalDevRange, bool bUseLocalDev)
+        public CircuitBlockConverterForQsCPU(AbstractLabelDatabase ldb, CodeGeneratorAdapter.CodeGeneratorAdapter codeGeneratorAdapter, List<RangeDR> stListLocalDevRange, bool bUseLocalDev)
             : base(ldb, codeGeneratorAdapter, stListLocalDevRange, bUseLocalDev)
         {
         }

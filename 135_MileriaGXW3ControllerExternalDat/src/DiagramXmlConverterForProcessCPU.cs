@@ -20,7 +20,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.ProgramConverter
         /// <param name="stListLocalDevRange">ローカルデバイスのデバイス範囲リスト</param>
         /// <param name="bUseLocalDev">ローカルデバイスを使用しているかどうか</param>
         /// <param name="bodyElementId">プログラムボディーのElementID</param>
-        public DiagramXmlConverterForProcessCPU(AbstractLabelDatabase ldb, CodeGeneratorAdapter codeGeneratorAdapter, List<RangeDR> stListLocalDevRange, bool bUseLocalDev, ulong bodyElementId)
+        public DiagramXmlConverterForProcessCPU(AbstractLabelDatabase ldb, CodeGeneratorAdapter.CodeGeneratorAdapter codeGeneratorAdapter, List<RangeDR> stListLocalDevRange, bool bUseLocalDev, ulong bodyElementId)
             : base(ldb, codeGeneratorAdapter, stListLocalDevRange, bUseLocalDev, bodyElementId)
         {
         }

@@ -28,7 +28,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.ProgramConverter
         /// <summary>
         /// CodeGeneratorアダプタ
         /// </summary>
-        protected CodeGeneratorAdapter m_codeGeneratorAdapter;
+        protected CodeGeneratorAdapter.CodeGeneratorAdapter m_codeGeneratorAdapter;
         /// <summary>ラベル文字列→内部ID文字列に変換する変換機</summary>
         protected UserStringToVariableTranslator m_userStringToVariableTranslator;
         /// <summary>回路ブロック変換コンバータ</summary>

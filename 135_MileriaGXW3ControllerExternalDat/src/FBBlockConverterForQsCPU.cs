@@ -42,7 +42,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.ProgramConverter
         /// <param name="bUseLocalDev">ローカルデバイスが使用できるか否か</param>
         public FBBlockConverterForQsCPU(
             AbstractLabelDatabase   labelDatabase, 
-            CodeGeneratorAdapter    codeGeneratorAdapter, 
+            CodeGeneratorAdapter.CodeGeneratorAdapter codeGeneratorAdapter, 
             List<RangeDR>           stListLocalDevRange, 
             bool                    bUseLocalDev) : base(
                                                             labelDatabase, 

@@ -31,7 +31,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.ProgramConverter
         /// <param name="bUseLocalDev">ローカルデバイスが使用できるか否か</param>
         public ISTBlockConverter(
             AbstractLabelDatabase       labelDatabase, 
-            CodeGeneratorAdapter        codeGeneratorAdapter, 
+            CodeGeneratorAdapter.CodeGeneratorAdapter codeGeneratorAdapter, 
             Dictionary<string, Id>      istID,
             List<RangeDR>               stListLocalDevRange, 
             bool                        bUseLocalDev) : base(

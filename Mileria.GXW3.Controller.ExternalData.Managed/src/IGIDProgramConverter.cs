@@ -4,7 +4,8 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.ServiceBus.Managed;
 
 // The GID program converter's service interface, in no part of the first commit: the member its
-// implementation (132's GIDProgramConverter) holds and the ladder comparer (103) calls.
+// implementation (132's GIDProgramConverter) holds and the ladder comparer (103) and
+// the program converter (135) call.
 namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 {
     /// <summary>Converts program bodies to the exchange (PLCopen-style) XML.</summary>
@@ -17,6 +18,12 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
         bool ConvertMelsecLdProgram(ulong bodyId, AbstractLabelDatabase ldb, IEnumerable<LadderBlockGrid> blocks,
                                     bool bNormalizedXml, uint option, Dictionary<Id, int> rowsizeDb,
                                     out string outputXml);
+
+        /// <summary>
+        /// Converts a GX Works2 IL program (xml) into an FBD/LD body, recording each instruction
+        /// replaced on the way. False when the conversion fails.
+        /// </summary>
+        bool ConvertIlToFbdLd(AbstractLabelDatabase localLabel, string gxw2CpuName, ref string Xml, ref Dictionary<string, string> dicReplacedInstruction);
     }
 
     /// <summary>
