@@ -89,6 +89,48 @@ namespace ExternalData.Tests
         }
 
         [Fact]
+        public void InstructionTableAddsOutputWiredToItsVariable()
+        {
+            // IVDR gains an output "d" 4 units below its last output, wired to SM4095.
+            string xml = Pou("<block localId='0' width='4' height='4' typeName='IVDR'><position x='2' y='0'/>"
+                + "<inputVariables><variable formalParameter='s'><connectionPointIn><relPosition x='0' y='2'/></connectionPointIn></variable></inputVariables>"
+                + "<outputVariables><variable formalParameter='ENO'><connectionPointOut><relPosition x='4' y='2'/></connectionPointOut></variable></outputVariables>"
+                + "</block>", 4, "");
+
+            Assert.True(new Gxw2LdFbdPouBodyConverter().ConvertPouBody(ref xml, 1));
+
+            XElement ld = XElement.Parse(xml).Element("LD");
+            XElement block = ld.Element("block");
+            XElement added = block.Element("outputVariables").Elements("variable").Last();
+            Assert.Equal("d", (string)added.Attribute("formalParameter"));
+            Assert.Equal(8 + 4, (int)added.Element("connectionPointOut").Element("relPosition").Attribute("y"));
+            XElement variable = ld.Element("outVariable");
+            Assert.Equal("SM4095", (string)variable.Element("expression"));
+            XElement wire = variable.Element("connectionPointIn").Element("connection");
+            Assert.Equal((string)block.Attribute("localId"), (string)wire.Attribute("refLocalId"));
+            Assert.Equal("d", (string)wire.Attribute("formalParameter"));
+        }
+
+        [Fact]
+        public void GidImportRenamesChangedFunctionsAndRecordsThem()
+        {
+            string xml = Pou("<block localId='0' width='4' height='4' typeName='ROR'><position x='2' y='0'/>"
+                + "<inputVariables><variable formalParameter='s'><connectionPointIn><relPosition x='0' y='2'/></connectionPointIn></variable></inputVariables>"
+                + "<outputVariables/></block>", 4, "");
+            var replaced = new System.Collections.Generic.Dictionary<string, string>();
+
+            Assert.True(new Gxw2LdFbdPouBodyConverter() { IsGidImport = true, DicReplacedInstruction = replaced }.ConvertPouBody(ref xml, 1));
+
+            Assert.Equal("ROR_E", (string)XElement.Parse(xml).Element("LD").Element("block").Attribute("typeName"));
+            Assert.Equal("ROR_E", replaced["ROR"]);
+
+            // Without GID import the GX Works2 name stays.
+            string plain = Pou("<block localId='0' width='4' height='4' typeName='ROR'><position x='2' y='0'/><inputVariables/><outputVariables/></block>", 4, "");
+            Assert.True(new Gxw2LdFbdPouBodyConverter().ConvertPouBody(ref plain, 1));
+            Assert.Equal("ROR", (string)XElement.Parse(plain).Element("LD").Element("block").Attribute("typeName"));
+        }
+
+        [Fact]
         public void InputThatIsNoLdBodyLeavesXmlUnchanged()
         {
             string broken = "<pou><body>";
