@@ -20,7 +20,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                                     out string outputXml);
 
         /// <summary>
-        /// Converts a GX Works2 IL program (xml) into an FBD/LD body, recording each instruction
+        /// Converts a GXW2 IL program (xml) into an FBD/LD body, recording each instruction
         /// replaced on the way. False when the conversion fails.
         /// </summary>
         bool ConvertIlToFbdLd(AbstractLabelDatabase localLabel, string gxw2CpuName, ref string Xml, ref Dictionary<string, string> dicReplacedInstruction);

@@ -1,5 +1,5 @@
-// The catalogue keys of the operating environment query: which tool the suite runs as (1 GX
-// Works, 2 GX Developer, 99 and later reserved), asked by the GX Works2 LD/FBD converter before
+// The catalogue keys of the operating environment query: which tool the suite runs as (the
+// values the converter's comments give), asked by the GXW2 LD/FBD converter before
 // its FX conversions. Not in the first commit: each name has a number of its own that the
 // catalogue answers for like any other (see SupportFunction).
 namespace Mileria.GXW3.HardwareInfo.Managed

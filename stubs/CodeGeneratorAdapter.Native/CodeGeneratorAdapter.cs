@@ -1,5 +1,5 @@
 // Stand-in for the maker's code generator adapter (the mixed-mode wrapper over the native code
-// generator that turns GX Works2 instruction lists into intermediate code and back, and device
+// generator that turns GXW2 instruction lists into intermediate code and back, and device
 // names into device codes). The instruction set and its encodings are the native engine's own,
 // so this stand-in converts nothing: it keeps the device table and controller type it is
 // initialized with, and every conversion reports "not converted" with no code produced.

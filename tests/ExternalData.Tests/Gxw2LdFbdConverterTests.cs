@@ -25,7 +25,7 @@ namespace ExternalData.Tests
         [Fact]
         public void RungIsConvertedIntoConnectedLdElements()
         {
-            // A GX Works2 rung: left rail, a wire to contact X0, coil Y0 touching the contact.
+            // A GXW2 rung: left rail, a wire to contact X0, coil Y0 touching the contact.
             string xml = Pou(Line(1, 0, 0, 2) + Line(1, 1, 1, 0)
                 + "<contact localId='0' width='3' height='2'><position x='2' y='0'/><variable>X0</variable></contact>"
                 + "<coil localId='0' width='3' height='2'><position x='5' y='0'/><variable>Y0</variable></coil>", 2, "L1:");
@@ -124,7 +124,7 @@ namespace ExternalData.Tests
             Assert.Equal("ROR_E", (string)XElement.Parse(xml).Element("LD").Element("block").Attribute("typeName"));
             Assert.Equal("ROR_E", replaced["ROR"]);
 
-            // Without GID import the GX Works2 name stays.
+            // Without GID import the GXW2 name stays.
             string plain = Pou("<block localId='0' width='4' height='4' typeName='ROR'><position x='2' y='0'/><inputVariables/><outputVariables/></block>", 4, "");
             Assert.True(new Gxw2LdFbdPouBodyConverter().ConvertPouBody(ref plain, 1));
             Assert.Equal("ROR", (string)XElement.Parse(plain).Element("LD").Element("block").Attribute("typeName"));

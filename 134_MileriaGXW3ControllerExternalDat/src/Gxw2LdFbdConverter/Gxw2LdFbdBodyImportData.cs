@@ -68,7 +68,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.PLCOpenXMLConverter.Gxw2L
         #endregion Function name and box size constants
 
         /// <summary>
-        /// The functions and FBs that changed their names between GX Works2 and GX Works3
+        /// The functions and FBs that changed their names between GXW2 and GXW3
         /// </summary>
         #region Functions with changed names
         public static Dictionary<string, string> dictChangedParamFunctionsGxw2 = new Dictionary<string, string> {
@@ -118,7 +118,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.PLCOpenXMLConverter.Gxw2L
 
         /// <summary>
         /// Maps the copy variants of the rotate functions (the _M and _2_M forms and the plain
-        /// names) to their GX Works3 targets. The plain ROR, ROL, DROR and DROL keys map to the
+        /// names) to their GXW3 targets. The plain ROR, ROL, DROR and DROL keys map to the
         /// same targets as in dictChangedParamFunctionsGxw2, so a change to one table may need the
         /// same change in the other. The collection initializer calls Add for each pair, so a
         /// duplicate key throws during type initialization and disables the whole class. Keys are
@@ -167,7 +167,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.PLCOpenXMLConverter.Gxw2L
         #endregion Functions with changed names
 
         /// <summary>
-        /// The functions and FBs that moved params in GX Works3
+        /// The functions and FBs that moved params in GXW3
         /// </summary>
         #region Functions with changed param IO positions
 
@@ -582,7 +582,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.PLCOpenXMLConverter.Gxw2L
         #region Functions implying a third argument
 
         /// <summary>
-        /// Additional parameters in GX Works3. In theory should be read from Json but int reality there is no valid info there.
+        /// Additional parameters in GXW3. In theory should be read from Json but int reality there is no valid info there.
         /// </summary>
         public static Dictionary<string, string> dictAddedFixedSecondParamFunctionsGxw2 = new Dictionary<string, string> {
             { "SP_FWRITE", "U0" },

@@ -1,4 +1,4 @@
-// Base of every element of a GX Works2 LD/FBD body: its id, kind and rectangle (xs, ys)-(xe, ye)
+// Base of every element of a GXW2 LD/FBD body: its id, kind and rectangle (xs, ys)-(xe, ye)
 // in body units. Boxes, lines and fix points add their nodes to the connection graph and write
 // themselves to the PLCopen output.
 using System.Collections.Generic;

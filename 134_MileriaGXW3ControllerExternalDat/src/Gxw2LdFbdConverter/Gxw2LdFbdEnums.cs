@@ -1,4 +1,4 @@
-// Enumerations of the GX Works2 LD/FBD body model (written from the converter's own uses).
+// Enumerations of the GXW2 LD/FBD body model (written from the converter's own uses).
 using System;
 
 namespace Mileria.GXW3.Controller.ExternalData.Managed.PLCOpenXMLConverter.Gxw2LdFbdConverter

@@ -1,4 +1,4 @@
-// A junction point of the body (a GX Works2 "FIXPOINT" vendor element): a node that wires meeting
+// A junction point of the body (a GXW2 "FIXPOINT" vendor element): a node that wires meeting
 // there share.
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,4 +1,4 @@
-// A wire segment of the body (a GX Works2 "LINE" vendor element). It joins the nodes at its two
+// A wire segment of the body (a GXW2 "LINE" vendor element). It joins the nodes at its two
 // ends; the wire itself is exported as the path of the connections that run along it.
 using System.Collections.Generic;
 using System.Drawing;

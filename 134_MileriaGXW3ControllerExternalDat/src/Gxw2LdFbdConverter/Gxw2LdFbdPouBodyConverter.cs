@@ -1,5 +1,5 @@
-// Converts the LD/FBD bodies of a GX Works2 program (a PLCopen pou, or a single body, whose
-// networks are <body> elements holding an <LD> graphic) into one GX Works3 LD body: every network
+// Converts the LD/FBD bodies of a GXW2 program (a PLCopen pou, or a single body, whose
+// networks are <body> elements holding an <LD> graphic) into one GXW3 LD body: every network
 // is read into a Gxw2LdFbdBody, the instruction table and the connection graph are applied, and
 // the result is written as <body><LD>...</LD></body> (no namespace), as the diagram XML converters
 // and the XML import read it.
@@ -20,7 +20,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.PLCOpenXMLConverter.Gxw2L
         /// <summary>Is GIDData</summary>
         public bool IsGidImport { get; set; }
 
-        /// <summary>Replaced instruction information (GX Works2 name to GX Works3 name)</summary>
+        /// <summary>Replaced instruction information (GXW2 name to GXW3 name)</summary>
         public Dictionary<string, string> DicReplacedInstruction { get; set; }
 
         /// <summary>PC Type</summary>
