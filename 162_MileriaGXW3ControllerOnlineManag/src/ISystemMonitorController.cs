@@ -147,7 +147,21 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor
         /// array length or loop bound only while the values stay contiguous from 0, so a new type
         /// must be inserted before it and this value raised.
         /// </summary>
-        MaxCount = 19           //!< [en] Max count
+        MaxCount = 19,          //!< [en] Max count
+
+        // Unit types the system monitor dialog (308) shows that have no counterpart above.
+        UNIT_TYPE_ALLOCERR,
+        UNIT_TYPE_POWER2,
+        UNIT_TYPE_SAFETY,
+        UNIT_TYPE_MC,
+        UNIT_TYPE_SCPU,
+        UNIT_TYPE_PCI,
+        UNIT_TYPE_IO_MB,
+        UNIT_TYPE_REMOTEHEAD,
+        UNIT_TYPE_BLANK,
+        CHBD,
+        ADPTR,
+        TP_UNIT_FXV
     }
     
 

@@ -12,25 +12,25 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 
         /// <summary>変換マップデータ</summary>
         private static readonly List<ConvertMap> mapConvert = new List<ConvertMap> {
-            new ConvertMap(DisplayItemKind.Setting,            0),
-            new ConvertMap(DisplayItemKind.PDHistGWorkRate,    1),
-            new ConvertMap(DisplayItemKind.PDHistLWorkRate,    2),
-            new ConvertMap(DisplayItemKind.PDHistBLinkRate,    3),
-            new ConvertMap(DisplayItemKind.PDHistCpuWorkRate,  4),
-            new ConvertMap(DisplayItemKind.PDHistSpeedRate,    5),
-            new ConvertMap(DisplayItemKind.PDHistScanTimeCyc,  6),
-            new ConvertMap(DisplayItemKind.PDHistScanTimeBg,   7),
-            new ConvertMap(DisplayItemKind.PDHistScanTimeEx,   8),
-            new ConvertMap(DisplayItemKind.PDHistScanTimeRate, 9),
-            new ConvertMap(DisplayItemKind.ExpLog,             10),
-            new ConvertMap(DisplayItemKind.PDHistInstRate,     11),
-            new ConvertMap(DisplayItemKind.PDHistBLinkRate2,   12),
-            new ConvertMap(DisplayItemKind.PDHistBLinkRate3,   13),
-            new ConvertMap(DisplayItemKind.PDScanTimer,        14),
-            new ConvertMap(DisplayItemKind.PDTASK,             15),
-            new ConvertMap(DisplayItemKind.CommonHist,         16),
-            new ConvertMap(DisplayItemKind.LDHistInst,         17),
-            new ConvertMap(DisplayItemKind.PDHazardRate,       18),
+            new ConvertMap(DisplayItemKind.IONo,            0),
+            new ConvertMap(DisplayItemKind.UnitPoint,    1),
+            new ConvertMap(DisplayItemKind.UnitName,    2),
+            new ConvertMap(DisplayItemKind.Series,    3),
+            new ConvertMap(DisplayItemKind.ErrorStatus,  4),
+            new ConvertMap(DisplayItemKind.UnitStructure,    5),
+            new ConvertMap(DisplayItemKind.ManagementCPU,  6),
+            new ConvertMap(DisplayItemKind.NetStatNo,   7),
+            new ConvertMap(DisplayItemKind.NetStatNo2,   8),
+            new ConvertMap(DisplayItemKind.NetStatNo3, 9),
+            new ConvertMap(DisplayItemKind.IPAddressV4,             10),
+            new ConvertMap(DisplayItemKind.IPAddressV6,     11),
+            new ConvertMap(DisplayItemKind.IPAddress2V4,   12),
+            new ConvertMap(DisplayItemKind.IPAddress2V6,   13),
+            new ConvertMap(DisplayItemKind.IPAddress3V4,        14),
+            new ConvertMap(DisplayItemKind.Synchronization,             15),
+            new ConvertMap(DisplayItemKind.SafeUnitStatus,         16),
+            new ConvertMap(DisplayItemKind.FirmwareVersion,         17),
+            new ConvertMap(DisplayItemKind.ManufactureInfo,       18),
         };
 
         #endregion
@@ -67,7 +67,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
         {
             // The first entry whose key matches wins, so a duplicate key in the table would hide
             // every later kind with that key. Any key not in the table, such as 19 or a negative
-            // number, yields DisplayItemKind.Non.
+            // number, yields DisplayItemKind.Undefined.
             foreach (ConvertMap stMap in mapConvert)
             {
                 if (stMap.iKey == iKind)
@@ -79,7 +79,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 }
             }
             // 変換失敗
-            return DisplayItemKind.Non;
+            return DisplayItemKind.Undefined;
         }
 
         #endregion

@@ -87,7 +87,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             {
                 // An unregistered path falls back to an error picture chosen by unit type, so the
                 // caller always gets a registered index or an exception, never -1.
-                if (UNIT_TYPE.POWER == UnitTypeAct)
+                if (UNIT_TYPE.ExPower == UnitTypeAct)
                 {
                     // The dictionary indexer throws KeyNotFoundException if the fallback picture
                     // was never registered, for example because its file was missing at
@@ -230,7 +230,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             szIPAddress_v6 = "-";
             szFirmwareVersion = "-";
             szManufactureInfo = "-";
-            UnitTypeAct = UNIT_TYPE.NOTHING;
+            UnitTypeAct = UNIT_TYPE.None;
             // -1 marks a column width that has not been set yet.
             iColWidth = -1;
             wUnitCode = 0;
@@ -249,25 +249,25 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             switch (itemKind)
             {
                 
-                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.STARTXY:     // 接続元
+                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.IONo:     // 接続元
                     {
                         szText = szStartXY;
                     }
                     break;
                 
-                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.POINT:        // ポイント
+                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.UnitPoint:        // ポイント
                     {
                         szText = szPoint;
                     }
                     break;
                 
-                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.UNITMODEL:        // ユニット名
+                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.UnitName:        // ユニット名
                     {
                         szText = szUnitName;
                     }
                     break;
                 
-                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.STATUS:       // エラー状態＆エラーコード
+                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.ErrorStatus:       // エラー状態＆エラーコード
                     {
                         // An error code of zero leaves the placeholder "-" in the column.
                         if (0 != iErrorCode)
@@ -289,32 +289,32 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     }
                     break;
                 
-                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.NET_STATION:       // ネットワーク番号  
+                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.NetStatNo:       // ネットワーク番号  
                     {
                         szText = szNetStatNo;
                     }
                     break;
                 
 
-                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.IP_ADDRESS:     // IPアドレス
+                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.IPAddressV4:     // IPアドレス
                     {
                         szText = szIPAddress;
                     }
                     break;
 
-                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.IP_ADDRESSV6:     // IPv6アドレス
+                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.IPAddressV6:     // IPv6アドレス
                     {
                         szText = szIPAddress_v6;
                     }
                     break;
                 
-                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.FIRMWARE:    // FW Ver.
+                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.FirmwareVersion:    // FW Ver.
                     {
                         szText = szFirmwareVersion;
                     }
                     break;
 
-                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.UNIT_CONFIG:     // ユニット構成情報
+                case Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.DisplayItemKind.UnitStructure:     // ユニット構成情報
                     {
                         szText = szManufactureInfo;
                     }

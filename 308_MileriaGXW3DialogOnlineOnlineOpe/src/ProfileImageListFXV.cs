@@ -176,7 +176,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 {
                     // A NONE type or an empty name ignores szTypeName. Either way the first entry
                     // in list order with that code wins.
-                    if (UNIT_TYPE.NONE == UnitTypeAct || string.IsNullOrEmpty(unitName) || unitName == (string)item.szTypeName)
+                    if (UNIT_TYPE.None == UnitTypeAct || string.IsNullOrEmpty(unitName) || unitName == (string)item.szTypeName)
                     {
                         path = (string)item.szGraphicPath;
                         break;

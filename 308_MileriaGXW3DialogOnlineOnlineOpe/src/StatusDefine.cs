@@ -51,7 +51,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
         UnderConversion=0,
         OverCompletion=1,
         Failed=2,
-        Disable=3
+        Disable=3,
+        Confirm=4
     }
 
     /// <summary>
@@ -74,7 +75,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
     {
         Normal=0,
         Abnormal=1,
-        Disable=2
+        Disable=2,
+        Tracking=3
     }
     /// <summary>
     /// 接続系

@@ -29,7 +29,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
     /// システムモニタ表示制御を行うオブジェクトを提供する。
     /// ユーザインタフェースインスタンスの生成・管理を行う。
     /// </summary>
-    public class SystemMonitorControl : ISystemMonitor, IDialog
+    public partial class SystemMonitorControl : ISystemMonitor, IDialog
     {
         /// <summary>
         /// 機能識別ディレクトリ用のGroup ID
@@ -118,17 +118,17 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
         /// </summary>
         public readonly Dictionary<UNIT_TYPE, GXW3Resource.GXW3StringID> m_unitTypeActTable = new Dictionary<UNIT_TYPE, GXW3Resource.GXW3StringID>
         {
-            { UNIT_TYPE.UNIT_TYPE_INPUT   ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_INPUT },
-            { UNIT_TYPE.UNIT_TYPE_OUTPUT  ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_OUTPUT},
-            { UNIT_TYPE.UNIT_TYPE_IO      ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_IO },
-            { UNIT_TYPE.UNIT_TYPE_INTELLI ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_INTELLI},
-            { UNIT_TYPE.UNIT_TYPE_NETWORK ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_NETWORK},
-            { UNIT_TYPE.UNIT_TYPE_CCLINK ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_CCLINK},
-            { UNIT_TYPE.UNIT_TYPE_ETHERNET ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_ETHERNET},
-            { UNIT_TYPE.UNIT_TYPE_CPU     ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_CPU},
+            { UNIT_TYPE.Input   ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_INPUT },
+            { UNIT_TYPE.Output  ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_OUTPUT},
+            { UNIT_TYPE.Inout      ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_IO },
+            { UNIT_TYPE.Intelli ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_INTELLI},
+            { UNIT_TYPE.Network ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_NETWORK},
+            { UNIT_TYPE.CCLink ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_CCLINK},
+            { UNIT_TYPE.Ethernet ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_ETHERNET},
+            { UNIT_TYPE.CPU     ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_CPU},
             { UNIT_TYPE.UNIT_TYPE_ALLOCERR ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_ALLOCERR},
-            { UNIT_TYPE.UNIT_TYPE_POWER   ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_POWER},
-            { UNIT_TYPE.UNIT_TYPE_BUS_EXTENSION ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_BUS_EXTENSION},
+            { UNIT_TYPE.ExPower   ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_POWER},
+            { UNIT_TYPE.BusExtension ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_BUS_EXTENSION},
             { UNIT_TYPE.UNIT_TYPE_POWER2   ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_POWER2},
             { UNIT_TYPE.UNIT_TYPE_SAFETY ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_SAFETY},
             { UNIT_TYPE.UNIT_TYPE_MC      ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_UNIT_TYPE_MC},
@@ -144,17 +144,17 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
         /// </summary>
         public readonly Dictionary<UNIT_TYPE, string> m_unitTypeActImageTable = new Dictionary<UNIT_TYPE, string>
         {
-            { UNIT_TYPE.UNIT_TYPE_INPUT,     "inputunit.bmp" },
-            { UNIT_TYPE.UNIT_TYPE_OUTPUT,    "outputunit.bmp" },
-            { UNIT_TYPE.UNIT_TYPE_IO,        "Inoutunit.bmp" },
-            { UNIT_TYPE.UNIT_TYPE_INTELLI,   "intelli.bmp" },
-            { UNIT_TYPE.UNIT_TYPE_NETWORK,   "network.bmp" },
-            { UNIT_TYPE.UNIT_TYPE_CCLINK,    "cc-link.bmp" },
-            { UNIT_TYPE.UNIT_TYPE_ETHERNET,  "ethernet.bmp" },
-            { UNIT_TYPE.UNIT_TYPE_CPU,       "xcpu.bmp" },
+            { UNIT_TYPE.Input,     "inputunit.bmp" },
+            { UNIT_TYPE.Output,    "outputunit.bmp" },
+            { UNIT_TYPE.Inout,        "Inoutunit.bmp" },
+            { UNIT_TYPE.Intelli,   "intelli.bmp" },
+            { UNIT_TYPE.Network,   "network.bmp" },
+            { UNIT_TYPE.CCLink,    "cc-link.bmp" },
+            { UNIT_TYPE.Ethernet,  "ethernet.bmp" },
+            { UNIT_TYPE.CPU,       "xcpu.bmp" },
             { UNIT_TYPE.UNIT_TYPE_ALLOCERR,  "allocerror_unit.bmp" },
-            { UNIT_TYPE.UNIT_TYPE_POWER,     "base_unit.bmp" },
-            { UNIT_TYPE.UNIT_TYPE_BUS_EXTENSION,   "bus_extension.bmp" },
+            { UNIT_TYPE.ExPower,     "base_unit.bmp" },
+            { UNIT_TYPE.BusExtension,   "bus_extension.bmp" },
             { UNIT_TYPE.UNIT_TYPE_BLANK,     "blankslot.bmp" }
         };
 
@@ -163,7 +163,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
         /// </summary>
         private readonly Dictionary<DisplayItemKind, GXW3Resource.GXW3StringID> m_itemTypeStringIDTable = new Dictionary<DisplayItemKind, GXW3Resource.GXW3StringID>
         {
-            { DisplayItemKind.Unit       ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_MODEL_NO   },
+            { DisplayItemKind.UnitName       ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_MODEL_NO   },
             { DisplayItemKind.Fuse       ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_FUSE  },
             { DisplayItemKind.PowerSupply  ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_POWERSUPPLY},
             { DisplayItemKind.IOAssignment  ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_IO    },
@@ -174,10 +174,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             { DisplayItemKind.LEDLevel   ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_LEDLEVEL},
             { DisplayItemKind.SwitchSetting ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_SWITCHSETTING},
             { DisplayItemKind.RefreshSet ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_REFRESHSET},
-            { DisplayItemKind.Safety     ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_SAFETY},
+            { DisplayItemKind.SafeUnitStatus     ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_SAFETY},
             { DisplayItemKind.SafetyMasterID  ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_SAFETY_MASTER_ID},
             { DisplayItemKind.IEGateWay     ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_IEGATEWAY},
-            { DisplayItemKind.IPAddress  ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_IPADDRESS},
+            { DisplayItemKind.IPAddressV4  ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_IPADDRESS},
             { DisplayItemKind.LastError  ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_LASTERR}
         };
 
@@ -186,7 +186,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
         /// </summary>
         private readonly Dictionary<DisplayItemKind, GXW3Resource.GXW3StringID> m_itemTypeStringIDTableFXV = new Dictionary<DisplayItemKind, GXW3Resource.GXW3StringID>
         {
-            { DisplayItemKind.Unit       ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_UNIT    },
+            { DisplayItemKind.UnitName       ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_UNIT    },
             { DisplayItemKind.Fuse       ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_FUSE  },
             { DisplayItemKind.PowerSupply  ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_POWERSUPPLY},
             { DisplayItemKind.IOAssignment  ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_IO    },
@@ -196,9 +196,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             { DisplayItemKind.ManagementCPU ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_MANAGEMENT_CPU_2},
             { DisplayItemKind.LEDLevel   ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_LEDLEVEL},
             { DisplayItemKind.RefreshSet ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_REFRESHSET_2},
-            { DisplayItemKind.Safety     ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_SAFETY},
+            { DisplayItemKind.SafeUnitStatus     ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_SAFETY},
             { DisplayItemKind.IEGateWay     ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_IEGATEWAY},
-            { DisplayItemKind.IPAddress  ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_IPADDRESS},
+            { DisplayItemKind.IPAddressV4  ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_IPADDRESS},
             { DisplayItemKind.LastError  ,GXW3Resource.GXW3StringID.IDS_SYSTEMMONITOR_DISPINFO_ERROR}
         };
 
@@ -371,7 +371,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     return false;
                 }
 
-                iRetCode = m_SystemMonitorController.OpenSystemMonitorDialog(ref iErrorCode);
+                iRetCode = m_SystemMonitorController.OpenSystemMonitorDialog(out iErrorCode);
                 if (0 != iRetCode)
                 {
                     return false;
@@ -1358,17 +1358,17 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 ISystemMonitorEntityManager sysMon = (rgRootChildren[0] as ISystemMonitorEntityManager);
 
                 //DB登録値の格納エリア作成
-                int[,] m_DispItemSizeList = new int[(int)DisplayItemKind.DisplayItemKindNum, DISPSETTING_ITEM_COUNT];
+                int[,] m_DispItemSizeList = new int[(int)DisplayItemKind.Max, DISPSETTING_ITEM_COUNT];
 
                 //設定値を取得する
                 sysMon.GetDispSettingDlgData(m_DispItemSizeList);
                 //エラーコードの表示設定情報を取得する
-                sysMon.GetErrCodeDispFormat(ref iErrCodeFormat);
+                sysMon.GetErrCodeDispFormat(out iErrCodeFormat);
 
                 bool bIsSafetyCPU = false;
                 // Column 1 is the item kind in the standard layout. If any row's kind is
                 // SafetyMasterID, the stored settings are treated as the safety layout.
-                for (int cnt = 0; cnt < (int)DisplayItemKind.DisplayItemKindNum; cnt++)
+                for (int cnt = 0; cnt < (int)DisplayItemKind.Max; cnt++)
                 {
                     if ((int)DisplayItemKind.SafetyMasterID == m_DispItemSizeList[cnt, 1])
                     {
@@ -1379,7 +1379,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 if (SYSTEM_MONITOR_DISPINFO_DUALMILLIOFF == m_iSupportInfo)
                 {
                     //DLL用の表示項目データリストを作成
-                    if ((1 != m_DispItemSizeList[(int)DisplayItemKind.Unit, 5])
+                    if ((1 != m_DispItemSizeList[(int)DisplayItemKind.UnitName, 5])
                         || bIsSafetyCPU)
                     {
                         displaySettingList = GetDefaultDisplaySettingList();
@@ -1387,7 +1387,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     }
                     else
                     {
-                        for (int cnt = 0; cnt < (int)DisplayItemKind.DisplayItemKindNum; cnt++)
+                        for (int cnt = 0; cnt < (int)DisplayItemKind.Max; cnt++)
                         {
                             bool visible = (m_DispItemSizeList[cnt, 5] == 1);
                             bool edit = (m_DispItemSizeList[cnt, 6] == 1);
@@ -1408,7 +1408,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     else
                     {
                         //DLL用の表示項目データリストを作成
-                        for (int cnt = 0; cnt < (int)DisplayItemKind.DisplayItemKindNum; cnt++)
+                        for (int cnt = 0; cnt < (int)DisplayItemKind.Max; cnt++)
                         {
                             bool visible = (m_DispItemSizeList[cnt, 2] == 1);
                             bool edit = (m_DispItemSizeList[cnt, 3] == 1);
@@ -1422,7 +1422,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     // In the standard layout, columns 1, 2 and 3 hold the kind, the visibility and
                     // the edit flag. A Unit row that is not visible is treated as no saved
                     // setting.
-                    if ((1 != m_DispItemSizeList[(int)DisplayItemKind.Unit, 2])
+                    if ((1 != m_DispItemSizeList[(int)DisplayItemKind.UnitName, 2])
                         || bIsSafetyCPU)
                     {
                         displaySettingList = GetDefaultDisplaySettingList();
@@ -1432,7 +1432,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     {
 
                         //DLL用の表示項目データリストを作成
-                        for (int cnt = 0; cnt < (int)DisplayItemKind.DisplayItemKindNum; cnt++)
+                        for (int cnt = 0; cnt < (int)DisplayItemKind.Max; cnt++)
                         {
                             bool visible = (m_DispItemSizeList[cnt, 2] == 1);
                             bool edit = (m_DispItemSizeList[cnt, 3] == 1);
@@ -1461,7 +1461,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             {
                 displaySettingList = new List<DisplayItemData>
                 {
-                    new DisplayItemData(   DisplayItemKind.Unit,              true,  false),  //表示 変更不可
+                    new DisplayItemData(   DisplayItemKind.UnitName,              true,  false),  //表示 変更不可
                     new DisplayItemData(   DisplayItemKind.CpuMode,           true,  false),  //表示 変更不可
                     new DisplayItemData(   DisplayItemKind.Fuse,              true,  false),  //表示 変更不可
                     new DisplayItemData(   DisplayItemKind.PowerSupply,       false, false),  //未表示
@@ -1473,9 +1473,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     new DisplayItemData(   DisplayItemKind.ManagementCPU,     true,  true),   //表示 変更可
                     new DisplayItemData(   DisplayItemKind.LEDLevel,          false, false),  //未表示
                     new DisplayItemData(   DisplayItemKind.RefreshSet,        true,  true),   //表示 変更可
-                    new DisplayItemData(   DisplayItemKind.Safety,            false, false),  //未表示
+                    new DisplayItemData(   DisplayItemKind.SafeUnitStatus,            false, false),  //未表示
                     new DisplayItemData(   DisplayItemKind.IEGateWay,         false, false),  //未表示
-                    new DisplayItemData(   DisplayItemKind.IPAddress,         false, true),   //未表示 変更可
+                    new DisplayItemData(   DisplayItemKind.IPAddressV4,         false, true),   //未表示 変更可
                     new DisplayItemData(   DisplayItemKind.LastError,         false, true),   //未表示 変更可
                 };
             }
@@ -1488,7 +1488,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 {
                     displaySettingList = new List<DisplayItemData>
                     {
-                        new DisplayItemData(   DisplayItemKind.Unit,              true,  false),  //表示 変更不可
+                        new DisplayItemData(   DisplayItemKind.UnitName,              true,  false),  //表示 変更不可
                         new DisplayItemData(   DisplayItemKind.CpuMode,           true,  false),  //表示 変更不可
                         new DisplayItemData(   DisplayItemKind.Fuse,              true,  false),  //表示 変更不可
                         new DisplayItemData(   DisplayItemKind.PowerSupply,       false, false),  //未表示
@@ -1501,10 +1501,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                         new DisplayItemData(   DisplayItemKind.LEDLevel,          true, true),   //表示 変更可
                         new DisplayItemData(   DisplayItemKind.SwitchSetting,     true, true),   //表示 変更可
                         new DisplayItemData(   DisplayItemKind.RefreshSet,        true, true),   //表示 変更可
-                        new DisplayItemData(   DisplayItemKind.Safety,            true, true),   //表示 変更可
+                        new DisplayItemData(   DisplayItemKind.SafeUnitStatus,            true, true),   //表示 変更可
                         new DisplayItemData(   DisplayItemKind.SafetyMasterID,    true, true),   //表示 変更可
                         new DisplayItemData(   DisplayItemKind.IEGateWay,         false, false),  //未表示
-                        new DisplayItemData(   DisplayItemKind.IPAddress,         false, false),  //未表示
+                        new DisplayItemData(   DisplayItemKind.IPAddressV4,         false, false),  //未表示
                         new DisplayItemData(   DisplayItemKind.LastError,         false, false),  //未表示
                     };
                 }
@@ -1512,7 +1512,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 {
                     displaySettingList = new List<DisplayItemData>
                     {
-                        new DisplayItemData(   DisplayItemKind.Unit,              true,  false),  //表示 変更不可
+                        new DisplayItemData(   DisplayItemKind.UnitName,              true,  false),  //表示 変更不可
                         new DisplayItemData(   DisplayItemKind.CpuMode,           true,  false),  //表示 変更不可
                         new DisplayItemData(   DisplayItemKind.Fuse,              true,  false),  //表示 変更不可
                         new DisplayItemData(   DisplayItemKind.PowerSupply,       false, false),  //未表示
@@ -1524,9 +1524,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                         new DisplayItemData(   DisplayItemKind.ManagementCPU,     true,  true),   //表示 変更可
                         new DisplayItemData(   DisplayItemKind.LEDLevel,          false, true),   //未表示 変更可
                         new DisplayItemData(   DisplayItemKind.RefreshSet,        true,  true),   //表示 変更可
-                        new DisplayItemData(   DisplayItemKind.Safety,            false, true),   //未表示 変更可
+                        new DisplayItemData(   DisplayItemKind.SafeUnitStatus,            false, true),   //未表示 変更可
                         new DisplayItemData(   DisplayItemKind.IEGateWay,         true,  true),   //表示 変更可
-                        new DisplayItemData(   DisplayItemKind.IPAddress,         false, false),  //未表示
+                        new DisplayItemData(   DisplayItemKind.IPAddressV4,         false, false),  //未表示
                         new DisplayItemData(   DisplayItemKind.LastError,         false, false),  //未表示
                     };
                 }
@@ -1579,14 +1579,14 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
         /// <returns>取得した項目種</returns>
         internal DisplayItemKind GetItemDataStringKind(string szKind)
         {
-            DisplayItemKind itemKind = DisplayItemKind.Unit;
+            DisplayItemKind itemKind = DisplayItemKind.UnitName;
             string itemNameKindStr = "";
 
             GXW3Resource.GXW3StringID strStatusId;
             if (SYSTEM_MONITOR_DISPINFO_DUALMILLIOFF == m_iSupportInfo)
             {
                 // If no name matches, the result is the last kind tried.
-                for (int i = 0; i < (int)DisplayItemKind.DisplayItemKindNum; i++)
+                for (int i = 0; i < (int)DisplayItemKind.Max; i++)
                 {
                     itemKind = ConvertDisplayItemKind.ToEnum(i);
                     if (m_itemTypeStringIDTableFXV.TryGetValue(itemKind, out strStatusId))
@@ -2666,7 +2666,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             {
                 case DispItemType.UnitView:
                 {
-                    if (DisplayItemKind.Unit == itemKind
+                    if (DisplayItemKind.UnitName == itemKind
                         || DisplayItemKind.CpuMode == itemKind
                         || DisplayItemKind.Fuse == itemKind
                         || DisplayItemKind.IOAssignment == itemKind
@@ -2691,7 +2691,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 break;
                 case DispItemType.UnitInfo:
                 {
-                    if (DisplayItemKind.Unit == itemKind
+                    if (DisplayItemKind.UnitName == itemKind
                         || DisplayItemKind.CpuMode == itemKind
                         || DisplayItemKind.PowerSupply == itemKind
                         || DisplayItemKind.Fuse == itemKind
@@ -2699,7 +2699,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                         || DisplayItemKind.SerialNo == itemKind
                         || DisplayItemKind.ManagementCPU == itemKind
                         || DisplayItemKind.RefreshSet == itemKind
-                        || DisplayItemKind.IPAddress == itemKind
+                        || DisplayItemKind.IPAddressV4 == itemKind
                         || DisplayItemKind.LastError == itemKind
                         )
                     {
@@ -2723,7 +2723,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             {
                 case DispItemType.UnitView:
                 {
-                    if (DisplayItemKind.Unit == itemKind
+                    if (DisplayItemKind.UnitName == itemKind
                         || DisplayItemKind.CpuMode == itemKind
                         || DisplayItemKind.Fuse == itemKind
                         || DisplayItemKind.IOAssignment == itemKind
@@ -2733,7 +2733,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                         || DisplayItemKind.LEDLevel == itemKind
                         || DisplayItemKind.SwitchSetting == itemKind
                         || DisplayItemKind.RefreshSet == itemKind
-                        || DisplayItemKind.Safety == itemKind
+                        || DisplayItemKind.SafeUnitStatus == itemKind
                         || DisplayItemKind.SafetyMasterID == itemKind
                         )
                     {
@@ -2748,7 +2748,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                         || DisplayItemKind.LEDLevel == itemKind
                         || DisplayItemKind.SwitchSetting == itemKind
                         || DisplayItemKind.RefreshSet == itemKind
-                        || DisplayItemKind.Safety == itemKind
+                        || DisplayItemKind.SafeUnitStatus == itemKind
                         || DisplayItemKind.SafetyMasterID == itemKind
                         )
                     {
@@ -2758,7 +2758,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 break;
                 case DispItemType.UnitInfo:
                 {
-                    if (DisplayItemKind.Unit == itemKind
+                    if (DisplayItemKind.UnitName == itemKind
                         || DisplayItemKind.CpuMode == itemKind
                         || DisplayItemKind.PowerSupply == itemKind
                         || DisplayItemKind.Fuse == itemKind
@@ -2769,9 +2769,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                         || DisplayItemKind.LEDLevel == itemKind
                         || DisplayItemKind.SwitchSetting == itemKind
                         || DisplayItemKind.RefreshSet == itemKind
-                        || DisplayItemKind.Safety == itemKind
+                        || DisplayItemKind.SafeUnitStatus == itemKind
                         || DisplayItemKind.SafetyMasterID == itemKind
-                        || DisplayItemKind.IPAddress == itemKind
+                        || DisplayItemKind.IPAddressV4 == itemKind
                         || DisplayItemKind.LastError == itemKind
                         )
                     {
@@ -3375,17 +3375,17 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             switch (wUnitType & 0xF0)
             {
                 case 0x00:
-                    return UNIT_TYPE.UNIT_TYPE_INPUT;
+                    return UNIT_TYPE.Input;
                 case 0x10:
                     return UNIT_TYPE.UNIT_TYPE_POWER2;
                 case 0x20:
-                    return UNIT_TYPE.UNIT_TYPE_OUTPUT;
+                    return UNIT_TYPE.Output;
                 case 0x40:
-                    return UNIT_TYPE.UNIT_TYPE_IO;
+                    return UNIT_TYPE.Inout;
                 case 0x80:
-                    return UNIT_TYPE.UNIT_TYPE_INTELLI;
+                    return UNIT_TYPE.Intelli;
                 case 0x90:
-                    return UNIT_TYPE.UNIT_TYPE_CPU;
+                    return UNIT_TYPE.CPU;
                 case 0xA0:
                     return UNIT_TYPE.UNIT_TYPE_SAFETY;
                 case 0xB0:
@@ -4051,14 +4051,14 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 bForCsStatus = (CsStatus)GetCsStatus((UInt16)ConnectSystem.DirectBase);
                 // An extension base belongs to whichever system is in control. Base 0 is checked
                 // first, and if neither system is in control the result is Unknown.
-                if (bForCsStatus == CsStatus.Server)
+                if (bForCsStatus == CsStatus.Control)
                 {
                     targetCS = ConnectSystem.DirectBase;
                 }
                 else
                 {
                     bForCsStatus = (CsStatus)GetCsStatus((UInt16)ConnectSystem.OtherBase);
-                    if (bForCsStatus == CsStatus.Server)
+                    if (bForCsStatus == CsStatus.Control)
                     {
                         targetCS = ConnectSystem.OtherBase;
                     }
@@ -4178,7 +4178,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                         forCSStatus = (CsStatus)GetCsStatus((UInt16)currentCS);
                         // Nothing changes when the current system is already in control. The path
                         // switches only when the other system is the one in control.
-                        if (forCSStatus != CsStatus.Server)
+                        if (forCSStatus != CsStatus.Control)
                         {
                             if (currentCS == ConnectSystem.DirectBase)
                             {
@@ -4190,7 +4190,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                             }
 
                             forCSStatus = (CsStatus)GetCsStatus((UInt16)bChangeCS);
-                            if (forCSStatus != CsStatus.Server)
+                            if (forCSStatus != CsStatus.Control)
                             {
                                 //両系とも制御系ではない
                                 bRet = false;

@@ -981,10 +981,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 // same applies to the A/B and run status switches.
                 switch (m_SystemMonitorCtl.GetCsStatus((UInt16)con))
                 {
-                    case (int)CsStatus.Master:
+                    case (int)CsStatus.Control:
                         projectState = m_SystemMonitorCtl.GetString(GXW3StringID.IDS_MASTER);
                         break;
-                    case (int)CsStatus.Local:
+                    case (int)CsStatus.Standby:
                         projectState = m_SystemMonitorCtl.GetString(GXW3StringID.IDS_LOCAL);
                         break;
                     case (int)CsStatus.Unknown:
@@ -995,13 +995,13 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 //------------------------------
                 switch (m_SystemMonitorCtl.GetAbStatus((UInt16)con))
                 {
-                    case (int)AbStatus.System_A:
+                    case (int)AbStatus.A:
                         abStatusState = m_SystemMonitorCtl.GetString(GXW3StringID.IDS_AB_SYSTEM_A);
                         break;
-                    case (int)AbStatus.System_B:
+                    case (int)AbStatus.B:
                         abStatusState = m_SystemMonitorCtl.GetString(GXW3StringID.IDS_AB_SYSTEM_B);
                         break;
-                    case (int)AbStatus.No_Match:
+                    case (int)AbStatus.Unknown:
                         abStatusState = m_SystemMonitorCtl.GetString(GXW3StringID.IDS_DASH);
                         break;
                 }
@@ -1043,10 +1043,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 
             // If tracking is not OK, the label shows either "tracking" or a tracking error. Copy
             // progress is only looked at while tracking is OK.
-            if (_iTrackingStatus != (int)TrackingState.OK)
+            if (_iTrackingStatus != (int)TrackingStatus.Normal)
             {
                 //「追従中」処理
-                if (_iTrackingStatus == (int)TrackingState.Tracking)
+                if (_iTrackingStatus == (int)TrackingStatus.Tracking)
                 {
                     TrackingLabel.Text = strTrackingStatus +
                                          m_SystemMonitorCtl.GetString(GXW3StringID.IDS_NOW_TRAKING);
@@ -1062,7 +1062,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 ConnectSystem _eConnectSystem = m_SystemMonitorCtl.GetLocalConnectSystem();    //ローカルのベース情報
                 // While tracking is OK, a local side that is not master is shown as a tracking
                 // error.
-                if ((int)CsStatus.Master != m_SystemMonitorCtl.GetCsStatus((UInt16)_eConnectSystem))
+                if ((int)CsStatus.Control != m_SystemMonitorCtl.GetCsStatus((UInt16)_eConnectSystem))
                 {
                     TrackingLabel.Text = strTrackingStatus + strIllTrackingStatus;
                     return;
@@ -1072,24 +1072,24 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 _iTrackingStatus = m_SystemMonitorCtl.GetCopyStatus();
                 switch (_iTrackingStatus)
                 {
-                    // CopyingStatus.OK means a copy is in progress, and the progress value is
+                    // CopyStatus.UnderConversion means a copy is in progress, and the progress value is
                     // formatted into the copying text.
-                    case (int)CopyingStatus.OK:    // コピー中
-                        UInt32 copyProgress = m_SystemMonitorCtl.GetCopyProgress();   // コピー進捗値
+                    case (int)CopyStatus.UnderConversion:    // コピー中
+                        UInt32 copyProgress = (UInt32)m_SystemMonitorCtl.GetCopyProgress();   // コピー進捗値
                         TrackingLabel.Text =    strTrackingStatus
                                               + String.Format(
                                                   m_SystemMonitorCtl.GetString(GXW3StringID.IDS_COPING),
                                                   copyProgress);
                         break;
-                    case (int)CopyingStatus.Confirm:    // ファイル確認中
+                    case (int)CopyStatus.Confirm:    // ファイル確認中
                         TrackingLabel.Text = strTrackingStatus +
                                              m_SystemMonitorCtl.GetString(GXW3StringID.IDS_FILE_CONFIRM);
                         break;
-                    case (int)CopyingStatus.Done:   // コピー完了
+                    case (int)CopyStatus.OverCompletion:   // コピー完了
                         TrackingLabel.Text = strTrackingStatus +
                                              m_SystemMonitorCtl.GetString(GXW3StringID.IDS_COPY_DONE);
                         break;
-                    case (int)CopyingStatus.NG:    // コピー異常
+                    case (int)CopyStatus.Failed:    // コピー異常
                     default:    // その他
                         TrackingLabel.Text = strTrackingStatus + strIllTrackingStatus;
                         break;
@@ -1110,7 +1110,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             }
             AbStatusPicture[0].Visible = true;
             // 系切替
-            if (m_SystemMonitorCtl.GetTrackingStatus() != (int)TrackingState.OK)
+            if (m_SystemMonitorCtl.GetTrackingStatus() != (int)TrackingStatus.Normal)
             {
                 AbStatusPicture[1].Visible = false;
             }
@@ -1125,7 +1125,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             // The status is used directly as an index into m_imageListAbStatus. This relies on the
             // AbStatus values running from 0 to No_Match in the same order as the images, and
             // anything outside that range hides the picture instead.
-            if (0 <= iStatus && (int)AbStatus.No_Match >= iStatus)
+            if (0 <= iStatus && (int)AbStatus.Unknown >= iStatus)
             {   // A/Bステータスの範囲内の場合
                 AbStatusPicture[0].Image = m_imageListAbStatus.Images[iStatus];
             }
@@ -1136,7 +1136,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 
             // リモート
             iStatus = m_SystemMonitorCtl.GetAbStatus(1);           // リモートの状態
-            if (0 <= iStatus && (int)AbStatus.No_Match >= iStatus)
+            if (0 <= iStatus && (int)AbStatus.Unknown >= iStatus)
             {   // A/Bステータスの範囲内の場合
                 AbStatusPicture[1].Image = m_imageListAbStatus.Images[iStatus];
             }

@@ -36,7 +36,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 			Dictionary<DisplayItemKind, funcRowHeaderView> RowHeaderViewFuncTable = new Dictionary<DisplayItemKind, funcRowHeaderView>()
 			{
 				// I/O番号
-				{DisplayItemKind.IONumber,		new funcRowHeaderView(RowHeaderViewByIONo)},
+				{DisplayItemKind.IONo,		new funcRowHeaderView(RowHeaderViewByIONo)},
 				// ユニット位置
 				{DisplayItemKind.UnitPoint,		new funcRowHeaderView(RowHeaderViewByUnitPoint)},
 				// ユニット名
@@ -50,23 +50,23 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 				// 管理CPU
 				{DisplayItemKind.ManagementCPU, new funcRowHeaderView(RowHeaderViewByManagementCPU)},
 				// ネットワーク番号
-				{DisplayItemKind.NetworkNumber,		 new funcRowHeaderView(RowHeaderViewByNetStatNo)},
+				{DisplayItemKind.NetStatNo,		 new funcRowHeaderView(RowHeaderViewByNetStatNo)},
 				// ネットワーク番号2
-				{DisplayItemKind.NetworkNumber2,	 new funcRowHeaderView(RowHeaderViewByNetStatNo2)},
+				{DisplayItemKind.NetStatNo2,	 new funcRowHeaderView(RowHeaderViewByNetStatNo2)},
 				// ネットワーク番号3
-				{DisplayItemKind.NetworkNumber3,	 new funcRowHeaderView(RowHeaderViewByNetStatNo3)},
+				{DisplayItemKind.NetStatNo3,	 new funcRowHeaderView(RowHeaderViewByNetStatNo3)},
 				// IPアドレス
-				{DisplayItemKind.IPAddress,			 new funcRowHeaderView(RowHeaderViewByIPAddress_v4)},
+				{DisplayItemKind.IPAddressV4,			 new funcRowHeaderView(RowHeaderViewByIPAddress_v4)},
 				// IPアドレス2
-				{DisplayItemKind.IPAddress2,		 new funcRowHeaderView(RowHeaderViewByIPAddress2_v4)},
+				{DisplayItemKind.IPAddress2V4,		 new funcRowHeaderView(RowHeaderViewByIPAddress2_v4)},
 				// IPアドレス3
-				{DisplayItemKind.IPAddress3,		 new funcRowHeaderView(RowHeaderViewByIPAddress3_v4)},
+				{DisplayItemKind.IPAddress3V4,		 new funcRowHeaderView(RowHeaderViewByIPAddress3_v4)},
 				// 同期ユニット,
-				{DisplayItemKind.SyncUnit,		new funcRowHeaderView(RowHeaderViewBySyncUnit)},
+				{DisplayItemKind.Synchronization,		new funcRowHeaderView(RowHeaderViewBySyncUnit)},
 				// ファームウェアバージョン,
 				{DisplayItemKind.FirmwareVersion,		new funcRowHeaderView(RowHeaderViewByFirmwareVersion)},
 				// 製造番号,
-				{DisplayItemKind.ManufactureNo,		new funcRowHeaderView(RowHeaderViewByManufactureNo)},
+				{DisplayItemKind.ManufactureInfo,		new funcRowHeaderView(RowHeaderViewByManufactureNo)},
 			};
 
 			// Row 0 is the caption row, so item rows start at 1. The row index is handed out in
@@ -438,7 +438,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 			Dictionary<DisplayItemKind, funcPowerUnitView> PowerUnitViewFuncTable = new Dictionary<DisplayItemKind, funcPowerUnitView>()
 			{
 				// I/O番号
-				{DisplayItemKind.IONumber,		new funcPowerUnitView(PowerUnitViewByIONo)},
+				{DisplayItemKind.IONo,		new funcPowerUnitView(PowerUnitViewByIONo)},
 				// ユニット位置
 				{DisplayItemKind.UnitPoint,		new funcPowerUnitView(PowerUnitViewByUnitPoint)},
 				// ユニット名
@@ -452,23 +452,23 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 				// 管理CPU
 				{DisplayItemKind.ManagementCPU, new funcPowerUnitView(PowerUnitViewByManagementCPU)},
 				// ネットワーク番号
-				{DisplayItemKind.NetworkNumber,		 new funcPowerUnitView(PowerUnitViewByNetStatNo)},
+				{DisplayItemKind.NetStatNo,		 new funcPowerUnitView(PowerUnitViewByNetStatNo)},
 				// ネットワーク番号2
-				{DisplayItemKind.NetworkNumber2,	 new funcPowerUnitView(PowerUnitViewByNetStatNo2)},
+				{DisplayItemKind.NetStatNo2,	 new funcPowerUnitView(PowerUnitViewByNetStatNo2)},
 				// ネットワーク番号3
-				{DisplayItemKind.NetworkNumber3,	 new funcPowerUnitView(PowerUnitViewByNetStatNo3)},
+				{DisplayItemKind.NetStatNo3,	 new funcPowerUnitView(PowerUnitViewByNetStatNo3)},
 				// IPアドレス
-				{DisplayItemKind.IPAddress,			 new funcPowerUnitView(PowerUnitViewByIPAddress_v4)},
+				{DisplayItemKind.IPAddressV4,			 new funcPowerUnitView(PowerUnitViewByIPAddress_v4)},
 				// IPアドレス2
-				{DisplayItemKind.IPAddress2,		 new funcPowerUnitView(PowerUnitViewByIPAddress_v4)},
+				{DisplayItemKind.IPAddress2V4,		 new funcPowerUnitView(PowerUnitViewByIPAddress_v4)},
 				// IPアドレス3
-				{DisplayItemKind.IPAddress3,		 new funcPowerUnitView(PowerUnitViewByIPAddress_v4)},
+				{DisplayItemKind.IPAddress3V4,		 new funcPowerUnitView(PowerUnitViewByIPAddress_v4)},
 				// 同期ユニット,
-				{DisplayItemKind.SyncUnit,		new funcPowerUnitView(PowerUnitViewBySyncUnit)},
+				{DisplayItemKind.Synchronization,		new funcPowerUnitView(PowerUnitViewBySyncUnit)},
 				// ファームウェアバージョン,
 				{DisplayItemKind.FirmwareVersion, new funcPowerUnitView(PowerUnitViewByFirmwareVersion)},
 				// 製造番号,
-				{DisplayItemKind.ManufactureNo,	new funcPowerUnitView(PowerUnitViewByManufactureNo)},
+				{DisplayItemKind.ManufactureInfo,	new funcPowerUnitView(PowerUnitViewByManufactureNo)},
 			};
 
 			// The rows are numbered as in RowHeaderView: row 0 holds the POWER caption, and item

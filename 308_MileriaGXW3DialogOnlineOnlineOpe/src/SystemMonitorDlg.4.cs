@@ -113,12 +113,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
              {DisplayItemKind.NetStatNo,CPUUnitViewByNetStatNo},
              {DisplayItemKind.NetStatNo2,CPUUnitViewByNetStatNo2},
              {DisplayItemKind.NetStatNo3,CPUUnitViewByNetStatNo3},
-             {DisplayItemKind.IPAddress,CPUUnitViewByIPAddress_v4},
-             {DisplayItemKind.IPAddress2,CPUUnitViewByIPAddress2_v4},
-             {DisplayItemKind.IPAddress3,CPUUnitViewByIPAddress3_v4},
-             {DisplayItemKind.SyncUnit,CPUUnitViewBySyncUnit},
+             {DisplayItemKind.IPAddressV4,CPUUnitViewByIPAddress_v4},
+             {DisplayItemKind.IPAddress2V4,CPUUnitViewByIPAddress2_v4},
+             {DisplayItemKind.IPAddress3V4,CPUUnitViewByIPAddress3_v4},
+             {DisplayItemKind.Synchronization,CPUUnitViewBySyncUnit},
              {DisplayItemKind.FirmwareVersion,CPUUnitViewByFirmwareVersion},
-             {DisplayItemKind.ManufactureNo,CPUUnitViewByManufactureNo}};
+             {DisplayItemKind.ManufactureInfo,CPUUnitViewByManufactureNo}};
             int rowCount = 0;
 
             // If no CPU is fitted, the method returns before writing the header or incrementing

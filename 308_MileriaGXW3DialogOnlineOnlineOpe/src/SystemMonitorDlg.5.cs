@@ -43,7 +43,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 			// Maps each display item kind to the handler that fills its cell. Kinds not in this
 			// table are skipped and do not take a grid row.
 			Dictionary<DisplayItemKind, funcIOUnitView> list = new Dictionary<DisplayItemKind, funcIOUnitView> { 
-				{DisplayItemKind.IoNo					,	new funcIOUnitView(IOUnitViewByIONo)},
+				{DisplayItemKind.IONo					,	new funcIOUnitView(IOUnitViewByIONo)},
 				{DisplayItemKind.UnitPoint				,	new funcIOUnitView(IOUnitViewByUnitPoint)},
 				{DisplayItemKind.UnitName				,	new funcIOUnitView(IOUnitViewByUnitName)},
 				{DisplayItemKind.Series					,	new funcIOUnitView(IOUnitViewBySeries)},
@@ -53,12 +53,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 				{DisplayItemKind.NetStatNo				,	new funcIOUnitView(IOUnitViewByNetStatNo)},
 				{DisplayItemKind.NetStatNo2				,	new funcIOUnitView(IOUnitViewByNetStatNo2)},
 				{DisplayItemKind.NetStatNo3				,	new funcIOUnitView(IOUnitViewByNetStatNo3)},
-				{DisplayItemKind.IPAddress_v4			,	new funcIOUnitView(IOUnitViewByIPAddress_v4)},
-				{DisplayItemKind.IPAddress2_v4			,	new funcIOUnitView(IOUnitViewByIPAddress2_v4)},
-				{DisplayItemKind.IPAddress3_v4			,	new funcIOUnitView(IOUnitViewByIPAddress3_v4)},
-				{DisplayItemKind.SyncUnit				,	new funcIOUnitView(IOUnitViewBySyncUnit)},
+				{DisplayItemKind.IPAddressV4			,	new funcIOUnitView(IOUnitViewByIPAddress_v4)},
+				{DisplayItemKind.IPAddress2V4			,	new funcIOUnitView(IOUnitViewByIPAddress2_v4)},
+				{DisplayItemKind.IPAddress3V4			,	new funcIOUnitView(IOUnitViewByIPAddress3_v4)},
+				{DisplayItemKind.Synchronization				,	new funcIOUnitView(IOUnitViewBySyncUnit)},
 				{DisplayItemKind.FirmwareVersion		,	new funcIOUnitView(IOUnitViewByFirmwareVersion)},
-				{DisplayItemKind.ManufactureNo			,	new funcIOUnitView(IOUnitViewByManufactureNo)},
+				{DisplayItemKind.ManufactureInfo			,	new funcIOUnitView(IOUnitViewByManufactureNo)},
 			}; 
 
 			// The handlers test m_extUnitFlg to tell the extension slot column from a normal slot

@@ -327,9 +327,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 
 			int productivecode = m_SystemMonitorCtl.GetSupportInfo(1, 27631);
             //TCP番号とUDP番号分割
-            if ((DisplayItemKind.IP_ADDRESS_M == Kind) ||
-                (DisplayItemKind.IP_ADDRESS_1 == Kind) ||
-                (DisplayItemKind.IP_ADDRESS_2 == Kind))
+            if ((DisplayItemKind.IPAddressV4 == Kind) ||
+                (DisplayItemKind.IPAddress2V4 == Kind) ||
+                (DisplayItemKind.IPAddress3V4 == Kind))
             {
                 // Each entry is expected in the form "TCP-UDP". aaa[0] and aaa[1] are formatted
                 // into the TCP/UDP message, and the caller's list is overwritten in place.
@@ -367,7 +367,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                         if ((0 < IPAddressChangeFlgList.Count) && (true == IPAddressChangeFlgList[j]))
                         {
 	                        // m_SystemMonitorCtl.GetString()で翻訳リソースを取得する
-							if ((DisplayItemKind.IP_ADDRESS_M == Kind) || (DisplayItemKind.IP_ADDRESS_1 == Kind))
+							if ((DisplayItemKind.IPAddressV4 == Kind) || (DisplayItemKind.IPAddress2V4 == Kind))
                             {
 								// For productivecode 3, the port-change wording is used instead of
 								// the IP-change wording.

@@ -458,7 +458,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 							}
 						}
 
-						Display(data);
+						Display(data, true);
 						m_SystemMonitorCtl.UpdateWindow();
 
 						// The flag is set only after Display succeeds, so an exception inside

@@ -940,7 +940,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 // The same enum is compared by cast on one side and directly on the other. Only
                 // This and OtherBase can give a CS status. Any other value is forced to Unknown,
                 // and that hides every error icon below.
-                if ((ushort)ConnectSystem.This == (ushort)localConnectSystem || ConnectSystem.OtherBase == localConnectSystem)
+                if ((ushort)ConnectSystem.DirectBase == (ushort)localConnectSystem || ConnectSystem.OtherBase == localConnectSystem)
                 {
                     displayStatus = (CsStatus)(ushort)m_SystemMonitorCtl.GetCsStatus((ushort)localConnectSystem); ;
                 }
@@ -1067,7 +1067,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     {
                         // Extension bases are shown only while the CS status read for the
                         // connected side is ON.
-                        if (CsStatus.ON != displayStatus)
+                        if (CsStatus.Control != displayStatus)
                         {
                             ErrorPicture[iP].Visible = false;
                         }

@@ -282,7 +282,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                             m_BackupSystemMonitorData.BaseDetailArray[iBaseIndex] = stDummyBaseInfo;
                             // Only bases still shown as Empty get the not-installed state and lose
                             // their image; other states are kept.
-                            if (BaseDispState.Empty == m_BackupBaseDispState[iBaseIndex])
+                            if (BaseDispState.NoInstalling == m_BackupBaseDispState[iBaseIndex])
                             {
                                 m_BackupBaseDispState[iBaseIndex] = BaseDispState.NoInstalling;
                                 this.basePictureBoxArray[iBaseIndex].Image = null;
@@ -327,7 +327,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 {
                     // 拡張ベースの場合以外
                     if ((false == m_SystemMonitorCtl.IsFoundationBase(iBaseIndex))
-                    && (BaseDispState.Empty == m_BackupBaseDispState[iBaseIndex])
+                    && (BaseDispState.NoInstalling == m_BackupBaseDispState[iBaseIndex])
                     && (false == stSystemMonitorData.BaseDetailArray[iBaseIndex].bBaseEquip))
                     {
                         STBASEDETAIL stDummyBaseInfo = new STBASEDETAIL();
@@ -464,21 +464,21 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             }
             base.Dispose(disposing);
 
-            ((Syncfusion.Windows.Forms.ButtonAdv)ViewChangeBtn).Click -= new System.EventHandler(this.ViewChangeBtn_Click);
-            ((Syncfusion.Windows.Forms.ButtonAdv)SearchBtn).Click -= new System.EventHandler(this.SearchBtn_Click);
+            ViewChangeBtn.Click -= new System.EventHandler(this.ViewChangeBtn_Click);
+            SearchBtn.Click -= new System.EventHandler(this.SearchBtn_Click);
             UnitSearchTextBox.TextChanged -= new System.EventHandler(this.UnitSearchTextBox_TextChanged);
             UnitSearchTextBox.KeyDown -= new System.Windows.Forms.KeyEventHandler(this.UnitSearchTextBox_KeyDown);
-            ((Syncfusion.Windows.Forms.ButtonAdv)CreateCSVBtn).Click -= new System.EventHandler(this.CreateCSVBtn_Click);
-            ((Syncfusion.Windows.Forms.ButtonAdv)CloseBtn).Click -= new System.EventHandler(this.btnClose_Click);
+            CreateCSVBtn.Click -= new System.EventHandler(this.CreateCSVBtn_Click);
+            CloseBtn.Click -= new System.EventHandler(this.btnClose_Click);
             gridControl.CellDrawn -= new Syncfusion.Windows.Forms.Grid.GridDrawCellEventHandler(this.gridControl_CellDrawn);
             gridControl.CurrentCellMoved -= new Syncfusion.Windows.Forms.Grid.GridCurrentCellMovedEventHandler(this.gridControl_CurrentCellMoved);
             gridControl.CellDoubleClick -= new Syncfusion.Windows.Forms.Grid.GridCellClickEventHandler(this.gridControl_CellDoubleClick);
             gridControl.CellMouseDown -= new Syncfusion.Windows.Forms.Grid.GridCellMouseEventHandler(this.gridControl_CellMouseDown);
             gridControl.MouseDown -= new System.Windows.Forms.MouseEventHandler(this.gridControl_MouseDown);
-            ((Syncfusion.Windows.Forms.ButtonAdv)ProductInfoBtn).Click -= new System.EventHandler(this.ProductInfoBtn_Click);
-            ((Syncfusion.Windows.Forms.ButtonAdv)EventHistoryBtn).Click -= new System.EventHandler(this.EventHistoryBtn_Click);
-            ((Syncfusion.Windows.Forms.ButtonAdv)DisplayConfigBtn).Click -= new System.EventHandler(this.DisplayConfigBtn_Click);
-            ((Syncfusion.Windows.Forms.ButtonAdv)MonitorStatusChangeBtn).Click -= new System.EventHandler(this.MonitorStatusChangeBtn_Click);
+            ProductInfoBtn.Click -= new System.EventHandler(this.ProductInfoBtn_Click);
+            EventHistoryBtn.Click -= new System.EventHandler(this.EventHistoryBtn_Click);
+            DisplayConfigBtn.Click -= new System.EventHandler(this.DisplayConfigBtn_Click);
+            MonitorStatusChangeBtn.Click -= new System.EventHandler(this.MonitorStatusChangeBtn_Click);
             // Form-level handlers are removed last so the dialog holds no event references to
             // itself.
             this.FormClosed -= new System.Windows.Forms.FormClosedEventHandler(this.SystemMonitorDlg_FormClosed);

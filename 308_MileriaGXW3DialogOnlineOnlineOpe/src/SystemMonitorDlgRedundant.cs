@@ -596,7 +596,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
         private bool DisplayDuplexExtensionCable_DirectBase(DuplexExtensionCableInfo duplexExtensionCableInfo, BaseDispState baseDispState)
         {
             bool bRet = false;
-            if (BaseDispState.Normal == baseDispState)
+            if (BaseDispState.Disp == baseDispState)
             {
                 // Index 0 of each cable array describes the direct base segment.
                 bRet = DuplexExtensionCableViewForDirect(duplexExtensionCableInfo.Route1CableState[0], duplexExtensionCableInfo.Route2CableState[0], duplexExtensionCableInfo.duplexExtensionCableNumber[0]);
@@ -611,7 +611,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
         private bool DisplayDuplexExtensionCable_OtherBase(DuplexExtensionCableInfo duplexExtensionCableInfo, BaseDispState otherBaseDispState, BaseDispState extensionBase1DispState)
         {
             bool bRet = false;
-            if (BaseDispState.Normal == otherBaseDispState && BaseDispState.Normal == extensionBase1DispState)
+            if (BaseDispState.Disp == otherBaseDispState && BaseDispState.Disp == extensionBase1DispState)
             {
                 // This uses cable state index 0, the same index as the direct base, but cable
                 // number index 1.
@@ -629,7 +629,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             bool bRet = false;
             // Both ends of the segment, base iBaseNum and base iBaseNum + 1, must be Normal. With
             // iBaseNum from 2 to 7, this reads up to index 8.
-            if (BaseDispState.Normal == baseDispState[iBaseNum] && BaseDispState.Normal == baseDispState[iBaseNum + 1])
+            if (BaseDispState.Disp == baseDispState[iBaseNum] && BaseDispState.Disp == baseDispState[iBaseNum + 1])
             {
                 // Cable data and picture slots are offset by one from the base index. For example,
                 // base 2 uses Route1CableState[1], and base 7 uses index 6.
@@ -678,7 +678,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 {
                     Route1ExtensionBaseActiveConnectPicture.Visible = true;
                 }
-                else if (DuplexExtensionActiveState.NoActive == Route1ExtensionConnectState.duplexExtensionActiveState)
+                else if (DuplexExtensionActiveState.InActive == Route1ExtensionConnectState.duplexExtensionActiveState)
                 {
                     Route1ExtensionBaseInActiveConnectPicture.Visible = true;
                 }
@@ -696,7 +696,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 {
                     Route1ExtensionBaseActiveDisConnectPicture.Visible = true;
                 }
-                else if (DuplexExtensionActiveState.NoActive == Route1ExtensionConnectState.duplexExtensionActiveState)
+                else if (DuplexExtensionActiveState.InActive == Route1ExtensionConnectState.duplexExtensionActiveState)
                 {
                     Route1ExtensionBaseInActiveDisConnectPicture.Visible = true;
                 }
@@ -725,7 +725,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 {
                     Route2ExtensionBaseActiveConnectPicture.Visible = true;
                 }
-                else if (DuplexExtensionActiveState.NoActive == Route2ExtensionConnectState.duplexExtensionActiveState)
+                else if (DuplexExtensionActiveState.InActive == Route2ExtensionConnectState.duplexExtensionActiveState)
                 {
                     Route2ExtensionBaseInActiveConnectPicture.Visible = true;
                 }
@@ -743,7 +743,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 {
                     Route2ExtensionBaseActiveDisConnectPicture.Visible = true;
                 }
-                else if (DuplexExtensionActiveState.NoActive == Route2ExtensionConnectState.duplexExtensionActiveState)
+                else if (DuplexExtensionActiveState.InActive == Route2ExtensionConnectState.duplexExtensionActiveState)
                 {
                     Route2ExtensionBaseInActiveDisConnectPicture.Visible = true;
                 }
@@ -796,7 +796,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 {
                     Route1BaseActiveConnectPicture[0].Visible = true;
                 }
-                else if (DuplexExtensionActiveState.NoActive == Route1ExtensionConnectState.duplexExtensionActiveState)
+                else if (DuplexExtensionActiveState.InActive == Route1ExtensionConnectState.duplexExtensionActiveState)
                 {
                     Route1BaseInActiveConnectPicture[0].Visible = true;
                 }
@@ -814,7 +814,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 {
                     Route1BaseActiveDisConnectPicture[0].Visible = true;
                 }
-                else if (DuplexExtensionActiveState.NoActive == Route1ExtensionConnectState.duplexExtensionActiveState)
+                else if (DuplexExtensionActiveState.InActive == Route1ExtensionConnectState.duplexExtensionActiveState)
                 {
                     Route1BaseInActiveDisConnectPicture[0].Visible = true;
                 }
@@ -841,7 +841,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 {
                     Route2BaseActiveConnectPicture[0].Visible = true;
                 }
-                else if (DuplexExtensionActiveState.NoActive == Route2ExtensionConnectState.duplexExtensionActiveState)
+                else if (DuplexExtensionActiveState.InActive == Route2ExtensionConnectState.duplexExtensionActiveState)
                 {
                     Route2BaseInActiveConnectPicture[0].Visible = true;
                 }
@@ -859,7 +859,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 {
                     Route2BaseActiveDisConnectPicture[0].Visible = true;
                 }
-                else if (DuplexExtensionActiveState.NoActive == Route2ExtensionConnectState.duplexExtensionActiveState)
+                else if (DuplexExtensionActiveState.InActive == Route2ExtensionConnectState.duplexExtensionActiveState)
                 {
                     Route2BaseInActiveDisConnectPicture[0].Visible = true;
                 }

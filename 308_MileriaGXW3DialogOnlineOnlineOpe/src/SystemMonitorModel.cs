@@ -365,7 +365,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             if (onlineStatus.Length != 0 &&
                 (onlineStatus[0] is Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.IOnlineOperationSystemMonitor))
             {
-                (onlineStatus[0] as Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.IOnlineOperationSystemMonitor).GetSysMonStatus(ref bSysMonStatus);
+                (onlineStatus[0] as Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.IOnlineOperationSystemMonitor).GetSysMonStatus(out bSysMonStatus);
             }
             return bSysMonStatus;
         }
@@ -389,7 +389,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     // The slot listens for System events with NoBubbling, so the callback fires
                     // only for changes on this element itself.
                     Mileria.GXW3.Entity.Managed.Framework.ISlot slot = this.m_signalHandler.CreateSlot(callBack,
-                         Mileria.GXW3.Entity.Managed.Events.System, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling);
+                         Mileria.GXW3.Entity.Managed.Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
                     // If FindElement returns null, this line throws NullReferenceException, which
                     // the catch below turns into Gxw3SystemException.
                     return element.Connect(slot);

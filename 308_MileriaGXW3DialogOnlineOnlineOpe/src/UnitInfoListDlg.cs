@@ -587,27 +587,27 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 
             switch (wUnitSeries)
             {
-                case (ushort)UNIT_TYPE.TP_UNIT_Q_ENABLE:
+                case (ushort)TP_UNIT_TYPE.TP_UNIT_Q_ENABLE:
                     dispData = m_systemMonitorCtl.GetString(GXW3StringID.CSVM_IDS_UI2050003);
                     break;
-                case (ushort)UNIT_TYPE.TP_UNIT_A:
+                case (ushort)TP_UNIT_TYPE.TP_UNIT_A:
                     dispData = m_systemMonitorCtl.GetString(GXW3StringID.CSVM_IDS_UI2050004);
                     break;
-                case (ushort)UNIT_TYPE.TP_UNIT_Q:
+                case (ushort)TP_UNIT_TYPE.TP_UNIT_Q:
                     dispData = m_systemMonitorCtl.GetString(GXW3StringID.CSVM_IDS_UI2050002);
                     break;
-                case (ushort)UNIT_TYPE.TP_UNIT_L:
+                case (ushort)TP_UNIT_TYPE.TP_UNIT_L:
                     dispData = m_systemMonitorCtl.GetString(GXW3StringID.CSVM_IDS_UI2050001);
                     break;
-                case (ushort)UNIT_TYPE.TP_UNIT_QE:
+                case (ushort)TP_UNIT_TYPE.TP_UNIT_QE:
                     dispData = m_systemMonitorCtl.GetString(GXW3StringID.CSVM_IDS_UI2050006);
                     break;
-                case (ushort)UNIT_TYPE.TP_UNIT_QSeries:
+                case (ushort)TP_UNIT_TYPE.TP_UNIT_QSeries:
                     dispData = m_systemMonitorCtl.GetString(GXW3StringID.CSVM_IDS_UI2050005);
                     break;
 
-                case (ushort)UNIT_TYPE.TP_UNIT_SIZE_64DOT_LCD_ADP:
-                case (ushort)UNIT_TYPE.TP_UNIT_F:
+                case (ushort)TP_UNIT_TYPE.TP_UNIT_SIZE_64DOT_LCD_ADP:
+                case (ushort)TP_UNIT_TYPE.TP_UNIT_F:
                     dispData = ""; // 表示しない
                     break;
 
@@ -634,7 +634,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 
             // For the Q and QE series, a hyphen goes before the last character. For example,
             // "12345B" becomes "12345-B". Empty and null input return the blank item earlier.
-            if (((ushort)UNIT_TYPE.TP_UNIT_Q == pcSeries) || ((ushort)UNIT_TYPE.TP_UNIT_QE == pcSeries))
+            if (((ushort)TP_UNIT_TYPE.TP_UNIT_Q == pcSeries) || ((ushort)TP_UNIT_TYPE.TP_UNIT_QE == pcSeries))
             {
                 if (1 <= icCardDisplay.Length)
                 {
@@ -936,7 +936,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                             stUnitInfoListData.eUnitType = UnitType.UnitTypeBlock;
 
                             // シリーズ
-                            stUnitInfoListData.szUnitSeries = GetDisplayDataByUnitSeries((ushort)UNIT_TYPE.TP_UNIT_QE);
+                            stUnitInfoListData.szUnitSeries = GetDisplayDataByUnitSeries((ushort)TP_UNIT_TYPE.TP_UNIT_QE);
 
                             // 型式
                             stUnitInfoListData.szUnitKind = GetDisplayDataByUnitKind((ushort)TP_UNIT_TYPE.EXP_EXTENSION);
@@ -976,7 +976,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                                 stUnitInfoListData1.eUnitType = UnitType.UnitTypeBlock;
 
                                 // シリーズ
-                                stUnitInfoListData1.szUnitSeries = GetDisplayDataByUnitSeries((ushort)UNIT_TYPE.TP_UNIT_QE);
+                                stUnitInfoListData1.szUnitSeries = GetDisplayDataByUnitSeries((ushort)TP_UNIT_TYPE.TP_UNIT_QE);
 
                                 // 型式
                                 stUnitInfoListData1.szUnitKind = GetDisplayDataByUnitKind((ushort)TP_UNIT_TYPE.TP_UNIT_NOT_UNIT);
@@ -1004,7 +1004,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                                     stUnitInfoListData1.eUnitType = UnitType.UnitTypeBlock;
 
                                     // シリーズ
-                                    stUnitInfoListData1.szUnitSeries = GetDisplayDataByUnitSeries((ushort)UNIT_TYPE.TP_UNIT_QE);
+                                    stUnitInfoListData1.szUnitSeries = GetDisplayDataByUnitSeries((ushort)TP_UNIT_TYPE.TP_UNIT_QE);
 
                                     // 型式
                                     stUnitInfoListData1.szUnitKind = GetDisplayDataByUnitKind((ushort)TP_UNIT_TYPE.EXP_EXTENSION_ERR);
@@ -1078,7 +1078,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 && (0 < iBaseNo)
                 && (iBaseNo < st.BaseDetailArray.Count - 1)
                 && (st.BaseDetailArray[iBaseNo + 1].bBaseEquip)
-                && ((ushort)UNIT_TYPE.TP_UNIT_SIZE_SLIM_MBASE_ADP == st.BaseDetailArray[iBaseNo + 1].usBaseSeries6))
+                && ((ushort)TP_UNIT_TYPE.TP_UNIT_SIZE_SLIM_MBASE_ADP == st.BaseDetailArray[iBaseNo + 1].usBaseSeries6))
                 {
                     m_list.Add(CreateDuplexExtensionCableInfo(iBaseNo, UnitType.RouteNumber1, duplexExtensionCableInfo.Route1CableState[iBaseNo - 1].duplexExtensionCableState, duplexExtensionCableInfo.Route1CableState[iBaseNo - 1].duplexExtensionActiveState));
                     m_list.Add(CreateDuplexExtensionCableInfo(iBaseNo, UnitType.RouteNumber2, duplexExtensionCableInfo.Route2CableState[iBaseNo - 1].duplexExtensionCableState, duplexExtensionCableInfo.Route2CableState[iBaseNo - 1].duplexExtensionActiveState));
@@ -1130,12 +1130,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 {DisplayItemKind.NetStatNo, new funcDisplayData(DisplayDataNetStatNo)},
                 {DisplayItemKind.NetStatNo2, new funcDisplayData(DisplayDataNetStatNo2)},
                 {DisplayItemKind.NetStatNo3, new funcDisplayData(DisplayDataNetStatNo3)},
-                {DisplayItemKind.IPAddress_v4, new funcDisplayData(DisplayDataIPAddress_v4)},
-                {DisplayItemKind.IPAddress2_v4, new funcDisplayData(DisplayDataIPAddress2_v4)},
-                {DisplayItemKind.IPAddress3_v4, new funcDisplayData(DisplayDataIPAddress3_v4)},
-                {DisplayItemKind.SyncUnit, new funcDisplayData(DisplayDataSyncUnit)},
+                {DisplayItemKind.IPAddressV4, new funcDisplayData(DisplayDataIPAddress_v4)},
+                {DisplayItemKind.IPAddress2V4, new funcDisplayData(DisplayDataIPAddress2_v4)},
+                {DisplayItemKind.IPAddress3V4, new funcDisplayData(DisplayDataIPAddress3_v4)},
+                {DisplayItemKind.Synchronization, new funcDisplayData(DisplayDataSyncUnit)},
                 {DisplayItemKind.FirmwareVersion, new funcDisplayData(DisplayDataFirmwareVersion)},
-                {DisplayItemKind.ManufactureNo, new funcDisplayData(DisplayDataManufactureNo)}
+                {DisplayItemKind.ManufactureInfo, new funcDisplayData(DisplayDataManufactureNo)}
             };
 
             if ((int)TypeSupportInfo.WITH_FXV == m_systemMonitorCtl.iSupportInfo)
@@ -1149,9 +1149,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     {DisplayItemKind.UnitStructure, new funcDisplayData(DisplayDataUnitStructure)},
                     {DisplayItemKind.UnitPoint, new funcDisplayData(DisplayDataUnitIOPoint_FXV)},
                     {DisplayItemKind.NetStatNo, new funcDisplayData(DisplayDataNetStatNo)},
-                    {DisplayItemKind.IPAddress_v4, new funcDisplayData(DisplayDataIPAddress_v4)},
+                    {DisplayItemKind.IPAddressV4, new funcDisplayData(DisplayDataIPAddress_v4)},
                     {DisplayItemKind.FirmwareVersion, new funcDisplayData(DisplayDataFirmwareVersion)},
-                    {DisplayItemKind.ManufactureNo, new funcDisplayData(DisplayDataManufactureNo)}
+                    {DisplayItemKind.ManufactureInfo, new funcDisplayData(DisplayDataManufactureNo)}
                 };
             }
 
@@ -1270,11 +1270,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 
                         CsStatus csStatus = (CsStatus)m_systemMonitorCtl.GetCsStatus(st.iBaseNo);
 
-                        if (CsStatus.System1 == csStatus)
+                        if (CsStatus.Control == csStatus)
                         {
                             szBaseNo = string.Format(m_systemMonitorCtl.GetString(GXW3StringID.CSVM_IDS_UI2030012), szAB); // Main base(System1) + szAB面
                         }
-                        else if (CsStatus.System2 == csStatus)
+                        else if (CsStatus.Standby == csStatus)
                         {
                             szBaseNo = string.Format(m_systemMonitorCtl.GetString(GXW3StringID.CSVM_IDS_UI2030013), szAB); // Main base(System2) + szAB面
                         }
@@ -2169,7 +2169,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     {
                         st.szUnitKind = m_systemMonitorCtl.GetString(GXW3StringID.CSVM_IDS_UI2030009);//ACTIVE
                     }
-                    else if (DuplexExtensionActiveState.Stanby == duplexExtensionActiveState)
+                    else if (DuplexExtensionActiveState.InActive == duplexExtensionActiveState)
                     {
                         st.szUnitKind = m_systemMonitorCtl.GetString(GXW3StringID.CSVM_IDS_UI2030010);//STANDBY
                     }
@@ -2214,7 +2214,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 
             connectSystem = m_systemMonitorCtl.GetExtensionCableConnectSystem(duplexExtensionCableNumber);
 
-            if (ConnectSystem.MainBase == connectSystem)
+            if (ConnectSystem.DirectBase == connectSystem)
             {
                 // メインベースに接続されている
                 csStatus = (CsStatus)m_systemMonitorCtl.GetCsStatus((int)BaseNo.BaseNo_Main);
@@ -2251,7 +2251,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             }
 
             // CS系表示文字列
-            if (CsStatus.System1 == csStatus)
+            if (CsStatus.Control == csStatus)
             {
                 szCS = m_systemMonitorCtl.GetString(GXW3StringID.CSVM_IDS_UI2030007);//ACTIVE-{0}
             }
@@ -2437,12 +2437,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     new UnitInfoListColInfoData(DisplayItemKind.NetStatNo,      -1, 80),  // ネットワークNo no-数字4桁
                     new UnitInfoListColInfoData(DisplayItemKind.NetStatNo2,     -1, 80),  // ネットワークNo2 no-数字4桁
                     new UnitInfoListColInfoData(DisplayItemKind.NetStatNo3,     -1, 80),  // ネットワークNo3 no-数字4桁
-                    new UnitInfoListColInfoData(DisplayItemKind.IPAddress_v4,           -1, 90),  // IPアドレス1 v4
-                    new UnitInfoListColInfoData(DisplayItemKind.IPAddress2_v4,          -1, 90),  // IPアドレス2 v4
-                    new UnitInfoListColInfoData(DisplayItemKind.IPAddress3_v4,          -1, 90),  // IPアドレス3 v4
-                    new UnitInfoListColInfoData(DisplayItemKind.SyncUnit,       -1, 70),  // 同期ユニット
+                    new UnitInfoListColInfoData(DisplayItemKind.IPAddressV4,           -1, 90),  // IPアドレス1 v4
+                    new UnitInfoListColInfoData(DisplayItemKind.IPAddress2V4,          -1, 90),  // IPアドレス2 v4
+                    new UnitInfoListColInfoData(DisplayItemKind.IPAddress3V4,          -1, 90),  // IPアドレス3 v4
+                    new UnitInfoListColInfoData(DisplayItemKind.Synchronization,       -1, 70),  // 同期ユニット
                     new UnitInfoListColInfoData(DisplayItemKind.FirmwareVersion,        -1, 100), // ファームウェアバージョン
-                    new UnitInfoListColInfoData(DisplayItemKind.ManufactureNo,  -1, 130), // ICカード情報(製造情報)
+                    new UnitInfoListColInfoData(DisplayItemKind.ManufactureInfo,  -1, 130), // ICカード情報(製造情報)
                 };
             }
 
@@ -2462,11 +2462,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     new UnitInfoListColInfoData(DisplayItemKind.ManagementCPU,  -1, 50),  // 管理CPU
                     new UnitInfoListColInfoData(DisplayItemKind.NetStatNo,      -1, 80),  // ネットワークNo no-数字4桁
                     new UnitInfoListColInfoData(DisplayItemKind.NetStatNo2,     -1, 80),  // ネットワークNo2 no-数字4桁
-                    new UnitInfoListColInfoData(DisplayItemKind.IPAddress_v4,          -1, 90),  // IPアドレス1 v4
-                    new UnitInfoListColInfoData(DisplayItemKind.IPAddress2_v4,         -1, 90),  // IPアドレス2 v4
-                    new UnitInfoListColInfoData(DisplayItemKind.SyncUnit,       -1, 70),  // 同期ユニット
+                    new UnitInfoListColInfoData(DisplayItemKind.IPAddressV4,          -1, 90),  // IPアドレス1 v4
+                    new UnitInfoListColInfoData(DisplayItemKind.IPAddress2V4,         -1, 90),  // IPアドレス2 v4
+                    new UnitInfoListColInfoData(DisplayItemKind.Synchronization,       -1, 70),  // 同期ユニット
                     new UnitInfoListColInfoData(DisplayItemKind.FirmwareVersion,        -1, 100), // ファームウェアバージョン
-                    new UnitInfoListColInfoData(DisplayItemKind.ManufactureNo,  -1, 130), // ICカード情報(製造情報)
+                    new UnitInfoListColInfoData(DisplayItemKind.ManufactureInfo,  -1, 130), // ICカード情報(製造情報)
                 };
             }
 

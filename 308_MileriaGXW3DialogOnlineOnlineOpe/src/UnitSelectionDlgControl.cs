@@ -5,6 +5,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
     using Mileria.GXW3.Dialog.UnitConfig.Managed;
     using Mileria.GXW3.Entity.Managed;
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
+    using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
     using Mileria.GXW3.Entity.Managed.Framework;
     using Mileria.GXW3.HardwareInfo.Managed;
     using Mileria.GXW3.Platform.Managed;
@@ -106,7 +107,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             int result = controller.Initialize(out actionLogInfo);
             if (result == 0)
             {
-                result = controller.OpenSystemMonitorDialog(ref actionLogInfo);
+                result = controller.OpenSystemMonitorDialog(out actionLogInfo);
                 if (result == 0)
                 {
                     flag2 = controller.StartMonitor();
@@ -358,10 +359,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 int mPCMainModuleConnType = 2;
                 int lChNo = 0x3f;
                 byte[] lpbBufData = new byte[2 * lReadCount];
-                controller.SetInitialParameter(mPCMainModuleConnType, lChNo, ref num3);
+                controller.SetInitialParameter(mPCMainModuleConnType, lChNo, out num3);
                 if (num3 == 0)
                 {
-                    controller.ReadBufferMemory(mPCMainModuleConnType, lChNo, (ushort)lIONo, 0x600 + lStartIndex, 2 * lReadCount, ref lpbBufData, ref num3);
+                    controller.ReadBufferMemory(mPCMainModuleConnType, lChNo, (ushort)lIONo, 0x600 + lStartIndex, 2 * lReadCount, ref lpbBufData, out num3);
                     if (num3 == 0)
                     {
                         for (uint i = 0; i < lReadCount; i++)
@@ -835,11 +836,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 int data = 0;
                 int mainModuleConnType = 2;
                 int chNo = 0x3f;
-                controller.SetInitialParameter(mainModuleConnType, chNo, ref data);
+                controller.SetInitialParameter(mainModuleConnType, chNo, out data);
                 if (data == 0)
                 {
                     byte[] lpbBufData = new byte[2];
-                    if ((controller.ReadCCIEFBufferMemory(mainModuleConnType, chNo, (ushort) IONo, 0x4804, 2, ref lpbBufData, ref data) && (data == 0)))
+                    if ((controller.ReadCCIEFBufferMemory(mainModuleConnType, chNo, (ushort) IONo, 0x4804, 2, ref lpbBufData, out data) && (data == 0)))
                     {
                         if (0x10 == (lpbBufData[0] & 0x10))
                         {

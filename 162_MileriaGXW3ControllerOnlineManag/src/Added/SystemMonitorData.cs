@@ -89,7 +89,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor
     public class STCPUSLOTDETAIL
     {
         public string szUnitName;
-        public long lIONo;
+        public int lIONo;
         public string szCpuFuncVer;
         public string szSerialNo;
         public bool bUnitEquip;
@@ -119,7 +119,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor
     {
         public ushort usManagementCpu;
         public string szUnitName;
-        public long lIONo;
+        public int lIONo;
         public string szCpuFuncVer;
         public string szSerialNo;
         public bool bUnitEquip;
@@ -159,5 +159,10 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor
     /// </summary>
     public class ST_DUPLEXREMOTEHEAD_SYSTEMSTATUS
     {
+        public int lSelfStatus;
+        public int lSelfNo;
+        public int lOtherStatus;
+        public int lOtherNo;
+        public bool bIsDuplex;
     }
 }

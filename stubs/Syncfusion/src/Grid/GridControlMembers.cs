@@ -146,6 +146,8 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridRangeStyle(GridRangeInfo range, GridStyleInfo style) { Range = range; StyleInfo = style; }
         public GridRangeInfo Range { get; set; }
         public GridStyleInfo StyleInfo { get; set; } = new GridStyleInfo();
+        /// <summary>Lets go of the range and the style (a style never added to a grid).</summary>
+        public void Dispose() { Range = null; StyleInfo = null; }
     }
 
     public class GridRangeStyleCollection : List<GridRangeStyle> { }

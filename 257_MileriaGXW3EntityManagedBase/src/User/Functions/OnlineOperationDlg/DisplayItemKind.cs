@@ -38,6 +38,30 @@ namespace Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg
         /// <summary>
         /// Undefined is 99, outside the 0 to 19 range, so it can never match a real item or Max.
         /// </summary>
-        Undefined = 99
+        Undefined = 99,
+
+        // Items the system monitor dialog (308) shows that have no counterpart above.
+        CpuMode,
+        Fuse,
+        PowerSupply,
+        IOAssignment,
+        SerialNo,
+        VersionNo,
+        LEDLevel,
+        SwitchSetting,
+        RefreshSet,
+        SafetyMasterID,
+        IEGateWay,
+        LastError,
+        ControllerInfo,
+        ControllerStatus,
+        TimeOut,
+        KeyInfo,
+        PCStatus,
+        BackUpCFtoRAMTimingText,
+        BackUpRAMtoCFTimingText,
+        GXD2TrackDataLogRecordingStatus,
+        BackupProgress,
+        BackupNumber
     }
 }
