@@ -284,7 +284,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
         /// <summary>
         /// ベース画像のパス
         /// </summary>
-        private readonly string m_imagePathBase = "\\Recipe\\Online\\SystemMonitor\\";
+        private readonly string m_imagePathBase = "/Recipe/Online/SystemMonitor/";
 
         /// <summary>
         /// Profile画像を格納
@@ -823,7 +823,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             // ベース形状取得
             var installpah = m_SystemMonitorCtl.GetInstallPath();
             // The install path has no trailing separator, because m_imagePathBase begins with a
-            // backslash. For example, "C:\App" becomes "C:\App\Recipe\Online\SystemMonitor\".
+            // separator. For example, "C:\App" becomes "C:\App/Recipe/Online/SystemMonitor/" (forward
+            // slashes, which Windows and libgdiplus both take).
             m_imagePath = installpah + m_imagePathBase;
 
             //エラー画像のイメージリスト作成

@@ -46,10 +46,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             Trace.WriteLine(exception.ToString(), category.ToString());
         }
 
-        /// <summary>The folder the suite runs from, without a trailing separator.</summary>
+        /// <summary>The folder the suite is installed in (where its assemblies stand), without a trailing separator.</summary>
         public string GetInstallPath()
         {
-            return Path.GetDirectoryName(Application.ExecutablePath);
+            return Path.GetDirectoryName(typeof(SystemMonitorControl).Assembly.Location);
         }
 
         /// <summary>Reads the unit profiles of the product's unit configuration; an empty list when the product has none.</summary>

@@ -81,10 +81,6 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             {
                 Display(data, true);
             }
-            if (!m_monitorFlg)
-            {
-                MonitorStatusChange();
-            }
         }
 
         protected void SystemMonitorDlg_FormClosing(object sender, FormClosingEventArgs e)

@@ -196,6 +196,7 @@ namespace Syncfusion.Windows.Forms.Grid
             return style;
         }
         public void Clear() => m_cells.Clear();
+        internal void Set(int row, int col, GridStyleInfo style) => m_cells[((long)row << 32) | (uint)col] = style;
     }
 
     public partial class GridCurrentCell

@@ -150,7 +150,14 @@ namespace Syncfusion.Windows.Forms.Grid
         public void Dispose() { Range = null; StyleInfo = null; }
     }
 
-    public class GridRangeStyleCollection : List<GridRangeStyle> { }
+    public class GridRangeStyleCollection : List<GridRangeStyle>
+    {
+        private readonly GridControl m_grid;
+        public GridRangeStyleCollection() { }
+        internal GridRangeStyleCollection(GridControl grid) { m_grid = grid; }
+        /// <summary>Adds the style and lays it over its range's cells (the grid grows to hold them).</summary>
+        public new void Add(GridRangeStyle item) { base.Add(item); m_grid?.ApplyRangeStyle(item); }
+    }
 
     /// <summary>Cell models by cell type name.</summary>
     public class GridCellModelCollection : Dictionary<string, GridCellModelBase> { }
@@ -301,7 +308,8 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridViewLayout ViewLayout => m_viewLayout ?? (m_viewLayout = new GridViewLayout(this));
         public GridCellModelCollection CellModels { get; } = new GridCellModelCollection();
         public GridRowHeightCollection RowHeightEntries { get; } = new GridRowHeightCollection();
-        public GridRangeStyleCollection RangeStyles { get; } = new GridRangeStyleCollection();
+        private GridRangeStyleCollection m_rangeStyles;
+        public GridRangeStyleCollection RangeStyles => m_rangeStyles ?? (m_rangeStyles = new GridRangeStyleCollection(this));
         public GridCellActivateAction ActivateCurrentCellBehavior { get; set; } = GridCellActivateAction.SetCurrent;
         public MouseButtons DragSelectedCellsMouseButtonsMask { get; set; } = MouseButtons.Left;
         public bool NumberedColHeaders { get; set; } = true;

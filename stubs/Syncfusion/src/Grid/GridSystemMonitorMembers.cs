@@ -1,7 +1,7 @@
 // Stand-in for the Syncfusion Essential Grid (Syncfusion.Windows.Forms.Grid), continued: the image
 // modes of a cell, banner (merged) ranges, the grid-wide read-only switch, clearing the grid, column
-// and row sizes by index, and the CellDrawn and CurrentCellMoved events, as the system monitor dialog
-// calls them. Only the members called.
+// and row sizes by index, the CellDrawn and CurrentCellMoved events, and range styles added one by one
+// laid over their cells, as the system monitor dialog calls them. Only the members called.
 using System;
 using System.Drawing;
 
@@ -64,6 +64,26 @@ namespace Syncfusion.Windows.Forms.Grid
             {
                 RangeStyles.Clear();
                 BanneredRanges.Clear();
+            }
+            Invalidate();
+        }
+
+        /// <summary>Lays a range style over the cells of its range, growing the grid to hold them.</summary>
+        internal void ApplyRangeStyle(GridRangeStyle rangeStyle)
+        {
+            GridRangeInfo range = rangeStyle == null ? null : rangeStyle.Range;
+            if (range == null || rangeStyle.StyleInfo == null || range.IsTable || range.IsRows || range.IsCols)
+            {
+                return;
+            }
+            if (RowCount < range.Bottom) RowCount = range.Bottom;
+            if (ColCount < range.Right) ColCount = range.Right;
+            for (int row = range.Top; row <= range.Bottom; row++)
+            {
+                for (int col = range.Left; col <= range.Right; col++)
+                {
+                    Data.Set(row, col, rangeStyle.StyleInfo);
+                }
             }
             Invalidate();
         }
