@@ -86,5 +86,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         SetForegroundItemCategory = 52,
         SetMoveTargetCellRangeFormCategory = 53,
         UpdateDesignAuthorization = 54,
+        /// <summary>The events the built-in unit editor (013) fires at its parts editors.</summary>
+        OnReInitAxis = 55,
+        GetHighSpeedCoordinateMapping = 56,
+        ReleaseHighSpeedCoordinateMapping = 57,
     };
 }

@@ -33,6 +33,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         OutputConfirmFunID,
         HSCounterFunID,
         HSLongCounterFunID,
+        THIS_PARTSEDITOR,
+        THIS_UNITPARAMETER,
+        THIS_ELASTICACCELERATION,
+        THIS_ROTATIONALALIGNMENT,
     }
 
     public interface IDialogContexMenu

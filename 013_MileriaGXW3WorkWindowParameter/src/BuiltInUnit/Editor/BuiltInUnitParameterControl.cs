@@ -11,6 +11,8 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
+using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
+using GXW3StringTable = Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInUnit.Editor
 {
@@ -168,7 +170,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInUnit.Editor
                 return;
             }
 
-            m_BaseEditorCtrl.InitializeControl(0);
+            ((IBaseEditorControl)m_BaseEditorCtrl).InitializeControl(0);
 
             // 初期のグループを表示
             if (!DisplayParameterData(m_stActiveGroup.wGroupID))
@@ -405,17 +407,17 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInUnit.Editor
             m_EventTransferInstance.AddMenuHandler(llDataElementID);
 
             // イベントの登録
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.OnUpdateData, new EventFuncVoid(UpdateData));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.OnUpdateGuidance, new EventFuncString(UpdateGuidance));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.OnChangeTreeSelection, new EventFuncUInt16(ChangeTreeSelection));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateData, new EventFuncVoid(UpdateData));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateGuidance, new EventFuncString(UpdateGuidance));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.ChgTreeSelection, new EventFuncUInt16(ChangeTreeSelection));
             m_EventTransferInstance.SetEvent(llDataElementID, EventType.Reinitialize, new EventFuncVoid(Reinitialize));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.OnUpdateParameterTreeStatus, new EventFuncVoid(UpdateParameterTreeStatus));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.OnShowContextMenu, new EventFuncPoint(ShowContextMenu));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.OnRegistOperationData, new EventFuncOPData(RegistOperationData));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.OnUpdateParameterTree, new EventFuncUInt32List(UpdateParameterTree));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.OnProcessView, new EventFuncParamArgs(ActiveParameter));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.OnUpdateLinkConnection, new EventFuncParamArgs(UpdateLinkConnection));
-            return m_BaseEditorCtrl.InitializeControl(llDataElementID);
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateTreeStatus, new EventFuncVoid(UpdateParameterTreeStatus));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.ShowContextMenu, new EventFuncPoint(ShowContextMenu));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.RegistOperationData, new EventFuncOPData(RegistOperationData));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateParameterTree, new EventFuncUInt32List(UpdateParameterTree));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.ActiveParameter, new EventFuncParamArgs(ActiveParameter));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateLinkConnection, new EventFuncParamArgs(UpdateLinkConnection));
+            return ((IBaseEditorControl)m_BaseEditorCtrl).InitializeControl(llDataElementID);
         }
 
         /// <summary>
@@ -726,7 +728,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInUnit.Editor
             bool ret = true;
 
             // Unmodified data closes without a prompt.
-            if (!m_BaseEditorCtrl.IsModified())
+            if (!((IBaseEditorControl)m_BaseEditorCtrl).IsModified())
             {
                 return true;
             }
