@@ -8,6 +8,7 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.HardwareInfo.Native;
 using Mileria.GXW3.Utility.Managed.Parameter;
+using Mileria.GXW3.WorkWindow.Parameter.BuiltInUnit.Editor;
 using Mileria.GXW3.WorkWindow.Parameter.BuiltInUnit.Plugin;
 using Xunit;
 using Db = Mileria.GXW3.Entity.Native.Database;
@@ -64,6 +65,43 @@ namespace Parameter.Tests
                 Assert.Equal(buttonsShown, ToolDialogHost.Field<Button>(window.Editor, "SubDialogButton2").Visible);
                 window.Close();
             }
+        }
+
+        // The parts editor reports the category under its cursor; the tree follows it to the leaf
+        // of that category even where two groups hold a category of the same label.
+        [Fact]
+        public void Tree_follows_the_editor_cursor_to_the_right_one_of_two_equally_labelled_categories()
+        {
+            ParameterDataEngine.Put(1, "GetWndInfo_Group", new List<ST_PARAM_WNDINFO_GROUP>
+            {
+                new ST_PARAM_WNDINFO_GROUP { wGroupID = 1, wCategoryID = 1, szItemName = "Basic setting" },
+                new ST_PARAM_WNDINFO_GROUP { wGroupID = 1, wCategoryID = 2, szItemName = "Input" },
+                new ST_PARAM_WNDINFO_GROUP { wGroupID = 1, wCategoryID = 3, szItemName = "Output" },
+                new ST_PARAM_WNDINFO_GROUP { wGroupID = 2, wCategoryID = 4, szItemName = "Counter" },
+                new ST_PARAM_WNDINFO_GROUP { wGroupID = 2, wCategoryID = 5, szItemName = "Input" },
+            }, "FX5UCPU", "Positioning");
+
+            using (var provider = new EntityProvider())
+            using (var form = new Form { ClientSize = new Size(800, 600) })
+            using (var editor = new CursorFollowingEditor { Dock = DockStyle.Fill })
+            {
+                ulong id = CreateUnitElement(provider, "Positioning");
+                form.Controls.Add(editor);
+                form.Show();
+                editor.Initialize(id);
+                var tree = ToolDialogHost.Field<TreeView>(editor, "TreeView_Parameter");
+
+                editor.Follow(5);
+                Assert.Equal(new[] { "Counter", "Input" }, new[] { tree.SelectedNode.Parent.Text, tree.SelectedNode.Text });
+                editor.Follow(2);
+                Assert.Equal(new[] { "Basic setting", "Input" }, new[] { tree.SelectedNode.Parent.Text, tree.SelectedNode.Text });
+                form.Close();
+            }
+        }
+
+        class CursorFollowingEditor : BuiltInUnitParameterControl
+        {
+            public void Follow(ushort wCategoryID) => ChangeTreeSelection(wCategoryID);
         }
 
         static string[] Texts(TreeNodeCollection nodes)
