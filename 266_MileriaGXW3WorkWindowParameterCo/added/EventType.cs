@@ -88,5 +88,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         UpdateDesignAuthorization = 54,
         /// <summary>The system parameter dialog's multi-CPU editor hands its parent on this event.</summary>
         GetParent = 55,
+        /// <summary>The events the built-in unit editor (013) fires at its parts editors.</summary>
+        OnReInitAxis = 56,
+        GetHighSpeedCoordinateMapping = 57,
+        ReleaseHighSpeedCoordinateMapping = 58,
     };
 }
