@@ -668,6 +668,12 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
         //=============================================================================
         public static uint CheckReadDataForCSV(ref List<WfChSetting> wfCSVChSettingAry, ref List<short> wfCSVData, ref uint wfCSVDataSize, int chCount)
         {
+            return CheckReadDataForCSV(ref wfCSVChSettingAry, ref wfCSVData, ref wfCSVDataSize, chCount, CHANNEL_MAX, CHANNEL_4CH);
+        }
+
+        /// <summary>The same check with the tool's channel counts passed in (the FXV tool's unit sets its own).</summary>
+        public static uint CheckReadDataForCSV(ref List<WfChSetting> wfCSVChSettingAry, ref List<short> wfCSVData, ref uint wfCSVDataSize, int chCount, int channelMax, int channel4ch)
+        {
 
             uint KGY_RTN = MakeWaveformCommon.SUCCESS;
 
@@ -675,7 +681,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
             int aa = 0;
 
             // CSV項目数チェック
-            if (CHANNEL_MAX != (long)wfCSVChSettingAry.Count)
+            if (channelMax != (long)wfCSVChSettingAry.Count)
             {
                 // CSVエラー
                 KGY_RTN = MakeWaveformCommon.WF_DATA_ERROR_DATA_CSV;
@@ -692,7 +698,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
                     // On a four-channel unit, channels 5 to 8 must be all zero. Any nonzero field
                     // rejects the CSV. All-zero rows skip the range checks, which would otherwise
                     // fail them, because 0 is below the minimum cycle constant and start address.
-                    if ((chCount <= i) && (CHANNEL_4CH == chCount))
+                    if ((chCount <= i) && (channel4ch == chCount))
                     {
                         if ((0 == _chSettingData.outputWFCount)
                           && (0 == _chSettingData.outputWfStDataSetting)
