@@ -14,7 +14,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 // generators are those of the translation table tool's point controller (317).
 namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.MakeWaveformTypeR
 {
-    public class MakeWaveformPtDlgCtrl
+    public class MakeWaveformPtDlgCtrl : IMakeWaveformPtDlgCtrl
     {
         /// <summary>Points of a new pattern.</summary>
         private const int DEFAULT_DATA_SIZE = 1000;

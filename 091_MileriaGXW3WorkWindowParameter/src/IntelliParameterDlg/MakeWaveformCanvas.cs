@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.MakeWaveformTypeR;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 {
@@ -17,7 +18,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 
 *******************************************************************************/
         /// <summary>Dialog control identification number</summary>
-        private MakeWaveformPtDlgCtrl m_ptDlgCtrl;
+        private IMakeWaveformPtDlgCtrl m_ptDlgCtrl;
 
         /// <summary>Fixed value for digital output range</summary>
         private readonly int DIGITAL_MIN = MakeWaveformCommon.WF_DIGITAL_MIN;
@@ -134,7 +135,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 
         /// <summary>Constructor</summary>
         /// <param name="ptDlgCtrl">Dialog control identification number</param>
-        public MakeWaveformCanvas(MakeWaveformPtDlgCtrl ptDlgCtrl)
+        public MakeWaveformCanvas(IMakeWaveformPtDlgCtrl ptDlgCtrl)
         {
             m_ptDlgCtrl = ptDlgCtrl;
         }

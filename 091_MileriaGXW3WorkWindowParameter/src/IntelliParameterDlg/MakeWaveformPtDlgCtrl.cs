@@ -16,7 +16,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 // generators are those of the translation table tool's point controller (317).
 namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 {
-    public class MakeWaveformPtDlgCtrl
+    public class MakeWaveformPtDlgCtrl : Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.MakeWaveformTypeR.IMakeWaveformPtDlgCtrl
     {
         /// <summary>Points of a new pattern.</summary>
         private const int DEFAULT_DATA_SIZE = 1000;
