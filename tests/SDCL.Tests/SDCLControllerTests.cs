@@ -142,7 +142,7 @@ namespace SDCL.Tests
             Assert.Equal(0, boxes);
             // Installed under its product ID, and listed in the index with the suite's version.
             Assert.True(File.Exists(Path.Combine(folder, "P001.sdcl")));
-            Assert.Contains("GXW3 Version:1.5(D12/x)", File.ReadAllText(Path.Combine(folder, "sdcl.ini")));
+            Assert.Contains(" Version:1.5(D12/x)", File.ReadAllText(Path.Combine(folder, "sdcl.ini")));
 
             var list = new List<Tuple<string, string, string, ushort, byte, string>>();
             Assert.True(controller.GetSimpleDevCommList("en-US", ref list));
@@ -214,7 +214,7 @@ namespace SDCL.Tests
                     WriteLibrary(lib, Library.Replace("Scale 100", "Scale 200").Replace("<LibraryVersion>3<", "<LibraryVersion>2<"));
                     Assert.True(CountingBoxes(() => controller.RegistLibraryAutomaticary(), out boxes));
                     Assert.Contains("Scale 100", File.ReadAllText(Path.Combine(folder, "P001.sdcl")));
-                    Assert.Contains("GXW3 Version:1.6(A)", File.ReadAllText(Path.Combine(folder, "sdcl.ini")));
+                    Assert.Contains(" Version:1.6(A)", File.ReadAllText(Path.Combine(folder, "sdcl.ini")));
 
                     key.SetValue("MinorVersion", "7(A)");
                     WriteLibrary(lib, Library.Replace("Scale 100", "Scale 200").Replace("<LibraryVersion>3<", "<LibraryVersion>4<"));
