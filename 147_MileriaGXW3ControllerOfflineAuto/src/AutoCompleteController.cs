@@ -18,7 +18,7 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using Types = Mileria.GXW3.Entity.Managed.Framework.Types;
+using Types = Mileria.GXW3.Entity.Managed.Base.Types;
 using Version = Mileria.GXW3.AppEnvironment.Managed.Version;
 
 namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
@@ -584,7 +584,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                 Point CursorPoint;
                 CursorPoint = new Point();
                 Int32 LineHeight = 0;
-                if (m_callback.QueryPosition(out CursorPoint, out LineHeight))
+                if (m_callback.QueryPosition(ref CursorPoint, ref LineHeight))
                 {
                     // When you have the right to display auto-complete 
                     // Returns the position of the cursor
@@ -602,7 +602,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                     // is already open, the option is on, or the callback's QueryShow is false. For
                     // example, Ctrl+Space on a closed list with the option on gives true.
                     bool bShowAllData = bAllData && (m_DlgIF.IsVisible || m_callback.QueryOption() || !m_callback.QueryShow());
-                    if (m_callback.QueryFilter(bShowAllData, out Filter, out DataType, out DataTypeExtension, out Context))
+                    if (m_callback.QueryFilter(bShowAllData, ref Filter, ref DataType, ref DataTypeExtension, ref Context))
                     {
                         // Cancel if there is no target for processing 
                         if ((true == bAllData) && (1 == DataType) && (false == this.QueryShow(false)))
@@ -844,7 +844,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
         /// Data setting processing of auto complete list (common processing)
         /// </summary>
         /// <param name="DataType"></param>
-        public List<string> PrepareDataForOpenIF(int DataType, Dictionary<int, int> subTypes, object Context, string Filter, bool bShowAllData, out bool bInstantiatedAutoCompleteData)
+        public List<string> PrepareDataForOpenIF(int DataType, Dictionary<int, int> subTypes, object Context, string Filter, bool bShowAllData, ref bool bInstantiatedAutoCompleteData)
         {
             bool bIsVisibleComment = false;
             
@@ -937,7 +937,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
             Point CursorPoint;
             CursorPoint = new Point();
             Int32 LineHeight = 0;
-            if (m_callback.QueryPosition(out CursorPoint, out LineHeight))
+            if (m_callback.QueryPosition(ref CursorPoint, ref LineHeight))
             {
                 m_DlgIF.MoveToFit(CursorPoint, LineHeight);
                 #region Dialog content update
@@ -949,7 +949,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                 // A refresh never asks for all data, and it clears the all-data flag after
                 // updating. An all-data list shown with Ctrl+Space becomes a filtered list once
                 // the next key is typed.
-                if (m_callback.QueryFilter(false, out Filter, out DataType, out DataTypeExtension, out Context))
+                if (m_callback.QueryFilter(false, ref Filter, ref DataType, ref DataTypeExtension, ref Context))
                 {
                     m_DlgIF.DataSource = null;
                     bool IsInstantiatedAutoCompleteData = false;
@@ -1284,7 +1284,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                     Point CursorPoint;
 				    CursorPoint = new Point();
 				    Int32 LineHeight = 0;
-                    if ( m_callback.QueryPosition( out CursorPoint, out LineHeight ))
+                    if ( m_callback.QueryPosition( ref CursorPoint, ref LineHeight ))
 				    {
                         m_DlgIF.MoveToFit( CursorPoint, LineHeight ); //Specify the cursor coordinates
 				    }
@@ -1376,7 +1376,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 							Point CursorPoint;
 							CursorPoint = new Point();
 							Int32 LineHeight = 0;
-							if ( m_callback.QueryPosition( out CursorPoint, out LineHeight ))
+							if ( m_callback.QueryPosition( ref CursorPoint, ref LineHeight ))
 							{
 								//Specify the cursor coordinates
 								m_DlgIF.MoveToFit( CursorPoint, LineHeight ); 

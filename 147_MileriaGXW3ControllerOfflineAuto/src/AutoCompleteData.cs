@@ -6,7 +6,6 @@ using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Entity.Managed.Entities;
 using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 

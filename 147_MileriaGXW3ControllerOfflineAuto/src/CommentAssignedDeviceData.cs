@@ -14,6 +14,7 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
+using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
 using Types = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 
 namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
@@ -32,15 +33,15 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
         /// 登録デバイスから特定の型を特定するためのマップ
         /// </summary>
         private Dictionary<short, DataType> m_kindTypeMap = new Dictionary<short, DataType>() {
-            { DeviceKind.DeviceKindBit, DataType.BOOL },
-            { DeviceKind.DeviceKindWord, DataType.INT },
-            { DeviceKind.DeviceKindTimer, DataType.TIMER },
-            { DeviceKind.DeviceKindRetentiveTimer, DataType.RETENTIVETIMER },
-            { DeviceKind.DeviceKindCounter, DataType.COUNTER },
-            { DeviceKind.DeviceKindLongCounter, DataType.LCOUNTER },
-            { DeviceKind.DeviceKindLongRetentiveTimer, DataType.LRETENTIVETIMER },
-            { DeviceKind.DeviceKindLongTimer, DataType.LTIMER },
-            { DeviceKind.DeviceKindPointer, DataType.POINTER }
+            { DeviceKind.DeviceKindBit, DataType.VarType_Bool },
+            { DeviceKind.DeviceKindWord, DataType.VarType_Int },
+            { DeviceKind.DeviceKindTimer, DataType.VarType_Timer },
+            { DeviceKind.DeviceKindRetentiveTimer, DataType.VarType_RetentiveTimer },
+            { DeviceKind.DeviceKindCounter, DataType.VarType_Counter },
+            { DeviceKind.DeviceKindLongCounter, DataType.VarType_Lcounter },
+            { DeviceKind.DeviceKindLongRetentiveTimer, DataType.VarType_LretentiveTimer },
+            { DeviceKind.DeviceKindLongTimer, DataType.VarType_Ltimer },
+            { DeviceKind.DeviceKindPointer, DataType.VarType_Pointer }
         };
 
         /// <summary>

@@ -8,7 +8,6 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
-using Mileria.GXW3.Controller.Offline.UnitFBController.Managed;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;

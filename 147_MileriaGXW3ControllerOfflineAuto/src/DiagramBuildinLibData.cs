@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.Domain.Managed.Utility;
 
 namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Param;
 using Mileria.GXW3.Entity.Managed;
 using System.Data;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;

@@ -1,6 +1,5 @@
 using System;
 
-using AutoCompleteDialog;
 using Mileria.GXW3.Standard.Managed;
 using System.Security.Permissions;
 using Mileria.GXW3.Domain.Managed;

@@ -8,7 +8,6 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 	using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 	using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 	using Mileria.GXW3.Entity.Managed.Framework;
-	using Mileria.GXW3.Entity.Managed.Search;
 	using Mileria.GXW3.Standard.Managed.Globalization;
 	using Mileria.GXW3.Resource.StringTable.Managed;
 	using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;

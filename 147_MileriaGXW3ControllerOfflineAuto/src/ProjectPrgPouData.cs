@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Reflection;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Device;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;

@@ -11,9 +11,7 @@ using System.Drawing;
 using System.Reflection;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.CollectValidInfo;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.Controller.Offline.UnitFBController.Managed;
 using Mileria.GXW3.Domain.Managed.Lang;
 namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 {

@@ -10,11 +10,11 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
+using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
-using Mileria.GXW3.Controller.Offline.UnitFBController.Managed;
 namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 {
     /// <summary>
@@ -40,7 +40,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
         /// </summary>
         private Dictionary<short, DataType> m_kindTypeMap = new Dictionary<short, DataType>
         {
-            { DeviceKind.DeviceKindPointer, DataType.POINTER },
+            { DeviceKind.DeviceKindPointer, DataType.VarType_Pointer },
         };
         #endregion
 
