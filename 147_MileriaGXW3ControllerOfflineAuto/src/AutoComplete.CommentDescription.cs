@@ -61,12 +61,12 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 				{
 					IElement multiCommentSetting = ((IElement)ep.FindRoot("Project")).FindFirstDescendant(Project.Types.MultiCommentSetting);
 					m_multiCommentSetting = multiCommentSetting;
-					m_slotIdMultiCommentSettingUpdated = multiCommentSetting.Connect(m_sigHandler.CreateSlot(MultiCommentSettingUpdated, Events.All, Project.Types.MultiCommentSetting));
+					m_slotIdMultiCommentSettingUpdated = multiCommentSetting.Connect(m_sigHandler.CreateSlot(MultiCommentSettingUpdated, Events.Updated, Project.Types.MultiCommentSetting));
 				}
 				if (0 == m_slotIdLabelUpdated) {
 					IRoot root = ep.FindRoot("Project");
-					m_slotIdLabelUpdated = ((IElement)root).Connect(m_sigHandler.CreateSlot(LabelUpdated, Events.All, Project.Types.LocalLabel));
-					m_slotIdLabelDeleted = ((IElement)root).Connect(m_sigHandler.CreateSlot(LabelUpdated, Events.Delete, Project.Types.LocalLabel));
+					m_slotIdLabelUpdated = ((IElement)root).Connect(m_sigHandler.CreateSlot(LabelUpdated, Events.Updated, Project.Types.LocalLabel));
+					m_slotIdLabelDeleted = ((IElement)root).Connect(m_sigHandler.CreateSlot(LabelUpdated, Events.Deleted, Project.Types.LocalLabel));
 				}
 				if (NotElementId != currentId)
 				{
@@ -95,8 +95,8 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 					if (0 == m_slotIdStructureLabelUpdated)
 					{
 						IRoot root = ep.FindRoot("Project");
-						m_slotIdStructureLabelUpdated = ((IElement)root).Connect(m_sigHandler.CreateSlot(LabelUpdated, Events.All, Project.Types.StructureData));
-						m_slotIdStructureLabelDeleted = ((IElement)root).Connect(m_sigHandler.CreateSlot(LabelUpdated, Events.Delete, Project.Types.StructureData));
+						m_slotIdStructureLabelUpdated = ((IElement)root).Connect(m_sigHandler.CreateSlot(LabelUpdated, Events.Updated, Project.Types.StructureData));
+						m_slotIdStructureLabelDeleted = ((IElement)root).Connect(m_sigHandler.CreateSlot(LabelUpdated, Events.Deleted, Project.Types.StructureData));
 					}
 					m_dataTable.Clear();
 					List<IElement> elemList = new List<IElement>();

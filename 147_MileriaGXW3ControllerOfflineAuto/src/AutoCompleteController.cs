@@ -532,7 +532,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
         public bool IsInstruction( string Filter, ulong m_elementID )
         {
             bool bResult = false;
-            int DataType = (int)Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.LDBuildinLibData;
+            int DataType = AutoCompleteDataType.LDBuildinLib;
             bool IsInstantiatedAutoCompleteData = false;
 
             // Leaves the built data in m_autoCompleteData. The next PrepareData replaces it.
@@ -694,7 +694,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                     as ICommonOption;
                 if (null != opt)
                 {
-                    bIsVisibleComment = opt.get_BoolValue("AutoCompleteVisibleComment");
+                    bIsVisibleComment = opt["AutoCompleteVisibleComment"];
                 }
             }
             #endregion
@@ -714,7 +714,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
             DataTable autoCompleteData = new DataTable();
             switch (DataType)
             {
-                case (int)(Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.ProjectDeviceData):
+                case AutoCompleteDataType.DeviceSuffix:
                     // Every branch assigns the out flag, because C# requires an out parameter to
                     // be set on every path that leaves the method.
                     bInstantiatedAutoCompleteData = true;
@@ -723,7 +723,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                     m_autoCompleteData.CopyCompleteData(autoCompleteData, Filter, bShowAllData, bIsVisibleComment,
                                                         m_names);
                     break;
-                case (int)(Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.ProjectStructuremember):
+                case AutoCompleteDataType.FBStructMember:
                     {
                         bInstantiatedAutoCompleteData = true;
                         m_autoCompleteData = new FBStructMemberData();
@@ -732,19 +732,19 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                         break;
                     }
 
-                case (int)(Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.CommentAssignedDeviceLikeStructMember):
+                case AutoCompleteDataType.CommentAssignedDeviceLikeStructMember:
                     {
                         bInstantiatedAutoCompleteData = true;
                         m_autoCompleteData = new CommentAssignedDeviceLikeStructMember();
-                        if (null != subTypes && subTypes.ContainsKey((int)Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.CommentAssignedDeviceLikeStructMember))
+                        if (null != subTypes && subTypes.ContainsKey(AutoCompleteDataType.CommentAssignedDeviceLikeStructMember))
                         {
-                            m_autoCompleteData.Initialize(subTypes[(int)Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.CommentAssignedDeviceLikeStructMember], Context);
+                            m_autoCompleteData.Initialize(subTypes[AutoCompleteDataType.CommentAssignedDeviceLikeStructMember], Context);
                         }
                         m_autoCompleteData.CopyCompleteData(autoCompleteData, Filter, bShowAllData, bIsVisibleComment, m_names);
                         break;
                     }
 
-                case (int)(Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.SFCActionQualifierKey):
+                case AutoCompleteDataType.SFCActionQualifier:
                     {
                         bInstantiatedAutoCompleteData = true;
                         m_autoCompleteData = new SFCActionQualifierData( m_callback );
@@ -752,7 +752,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                         m_autoCompleteData.CopyCompleteData(autoCompleteData, Filter, bShowAllData, bIsVisibleComment, m_names);
                         break;
                     }
-                case (int)(Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.SFCStepKey):
+                case AutoCompleteDataType.SFCStep:
                     {
                         bInstantiatedAutoCompleteData = true;
                         m_autoCompleteData = new SFCStepData( m_callback );
@@ -760,7 +760,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                         m_autoCompleteData.CopyCompleteData(autoCompleteData, Filter, bShowAllData, bIsVisibleComment, m_names);
                         break;
                     }
-                case (int)(Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.SFCStepPropertyKey):
+                case AutoCompleteDataType.SFCStepProperty:
                     {
                         bInstantiatedAutoCompleteData = true;
                         m_autoCompleteData = new SFCStepPropertyData( m_callback );
@@ -768,7 +768,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                         m_autoCompleteData.CopyCompleteData(autoCompleteData, Filter, bShowAllData, bIsVisibleComment, m_names);
                         break;
                     }
-                case (int)(Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.SFCStepPropertyTargetKey):
+                case AutoCompleteDataType.SFCStepPropertyTarget:
                     {
                         bInstantiatedAutoCompleteData = true;
                         m_autoCompleteData = new SFCStepPropertyTargetData( m_callback );
@@ -783,14 +783,14 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                     // In the default branch the extension bits are tested in a fixed order:
                     // TransitionCondition, then ActionBlock, then NopTemporaryAssignment. A mask
                     // with several of them set uses only the first one found.
-                    if (0 != ((int)DataTypeExtension.TransitionCondition & DataType))
+                    if (0 != (AutoCompleteDataType.SFCTransition & DataType))
                     {
                         bInstantiatedAutoCompleteData = true;
                         m_autoCompleteData = new SFCTransitionData();
                         m_autoCompleteData.Initialize(null, Context);
                         m_autoCompleteData.CopyCompleteData(autoCompleteData, Filter, bShowAllData, bIsVisibleComment, m_names);
                     }
-                    else if (0 != ((int)DataTypeExtension.ActionBlock & DataType))
+                    else if (0 != (AutoCompleteDataType.SFCActionBlock & DataType))
                     {
                         bInstantiatedAutoCompleteData = true;
                         m_autoCompleteData = new SFCActionBlockData();
@@ -799,7 +799,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                     }
                     else
                     {
-                        if (0 != ((int)DataTypeExtension.NopTemporaryAssignment & DataType))
+                        if (0 != (AutoCompleteDataType.LDNopTemporary & DataType))
                         {
                             bInstantiatedAutoCompleteData = true;
                             m_autoCompleteData = new LDNopTemporaryData();
@@ -808,7 +808,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                             // When the function/FB module name bit is also set, this break leaves
                             // the switch. The label options and MergeData are skipped, but
                             // KeyColumn below is still set.
-                            if (0 != ((int)Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.FunAndFBModulesName & DataType))
+                            if (0 != (AutoCompleteDataType.FBFunStb& DataType))
                             {
                                 // 関数/FBモジュール名を含む場合は他データを結合しない
                                 break;
@@ -862,7 +862,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
             DataTable orgDataTable = new DataTable();
             switch (DataType)
             {
-                case (int)(Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.ProjectStructuremember):
+                case AutoCompleteDataType.FBStructMember:
                     {
                         bInstantiatedAutoCompleteData = true;
                         m_autoCompleteData = new FBStructMemberData();
@@ -871,13 +871,13 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                         break;
                     }
 
-                case (int)(Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.CommentAssignedDeviceLikeStructMember):
+                case AutoCompleteDataType.CommentAssignedDeviceLikeStructMember:
                     {
                         bInstantiatedAutoCompleteData = true;
                         m_autoCompleteData = new CommentAssignedDeviceLikeStructMember();
-                        if (null != subTypes && subTypes.ContainsKey((int)Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.CommentAssignedDeviceLikeStructMember))
+                        if (null != subTypes && subTypes.ContainsKey(AutoCompleteDataType.CommentAssignedDeviceLikeStructMember))
                         {
-                            m_autoCompleteData.Initialize(subTypes[(int)Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.CommentAssignedDeviceLikeStructMember], Context);
+                            m_autoCompleteData.Initialize(subTypes[AutoCompleteDataType.CommentAssignedDeviceLikeStructMember], Context);
                         }
                         m_autoCompleteData.CopyCompleteData(orgDataTable, Filter, bShowAllData, bIsVisibleComment, m_names);
                         break;
@@ -1422,11 +1422,11 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                 // Expects at least one CommonOption under the project root; indexing [0] on an
                 // empty array throws. Column 4 is always hidden, while columns 2 and 3 follow the
                 // options.
-                m_DlgIF.SetTitleVisibility(opt.get_BoolValue("AutoCompleteVisibleTitle"));
-                m_DlgIF.SetColumnVisibility(2, opt.get_BoolValue("AutoCompleteVisibleType"));
-                m_DlgIF.SetColumnVisibility(3, opt.get_BoolValue("AutoCompleteVisibleComment"));
+                m_DlgIF.SetTitleVisibility(opt["AutoCompleteVisibleTitle"]);
+                m_DlgIF.SetColumnVisibility(2, opt["AutoCompleteVisibleType"]);
+                m_DlgIF.SetColumnVisibility(3, opt["AutoCompleteVisibleComment"]);
                 m_DlgIF.SetColumnVisibility(4, false);
-                m_DlgIF.SetStatusBarVisibility(opt.get_BoolValue("AutoCompleteVisibleStatusBar"));
+                m_DlgIF.SetStatusBarVisibility(opt["AutoCompleteVisibleStatusBar"]);
             }
         }
 
@@ -1445,15 +1445,15 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                     as ICommonOption;
                 if (null != labelshowKind)
                 {
-                    if (false == labelshowKind.get_BoolValue("AutoCompleteLocalLabel"))
+                    if (false == labelshowKind["AutoCompleteLocalLabel"])
                     {
-                        DataType = DataType & (~((int)Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.LocalLabel));
+                        DataType = DataType & (~(AutoCompleteDataType.LocalLabel));
                     }
-                    if (false == labelshowKind.get_BoolValue("AutoCompleteGlobalLabel"))
+                    if (false == labelshowKind["AutoCompleteGlobalLabel"])
                     {
-                        DataType = DataType & (~((int)Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.GlobalLabel));
+                        DataType = DataType & (~(AutoCompleteDataType.GlobalLabelInProject));
                     }
-                    if (false == labelshowKind.get_BoolValue("AutoCompleteCommentAssignedDevice"))
+                    if (false == labelshowKind["AutoCompleteCommentAssignedDevice"])
                     {
                         // Clears two fixed bits. For example, 0x02FF becomes 0x00FF and then
                         // 0x007F.
@@ -1474,45 +1474,45 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
             // Each key gets its own factory and instance, even where several keys use the same
             // class, so initialising one entry never affects another. Keys must be distinct, since
             // Dictionary.Add throws on a duplicate.
-            this.m_dataMapper.Add((int)DataType.FBDBuildinLibData, new AutoCompleteData(() => { return new FBDBuildinLibData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.FBDBuildinLib, new AutoCompleteData(() => { return new FBDBuildinLibData(); }));
 
-            this.m_dataMapper.Add((int)DataType.BuildinLibData, new AutoCompleteData(() => { return new BuildinLibData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.BuildinLib, new AutoCompleteData(() => { return new BuildinLibData(); }));
 
-            this.m_dataMapper.Add((int)DataType.LDBuildinLibData, new AutoCompleteData(() => { return new LDBuildinLibData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.LDBuildinLib, new AutoCompleteData(() => { return new LDBuildinLibData(); }));
             
-            this.m_dataMapper.Add((int)DataType.ProjectDeviceData, new AutoCompleteData(() => { return new DeviceSuffixData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.DeviceSuffix, new AutoCompleteData(() => { return new DeviceSuffixData(); }));
             
-            this.m_dataMapper.Add((int)DataType.ProjectFunctionData, new AutoCompleteData(() => { return new ProjectFunctionData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.FunctionInProject, new AutoCompleteData(() => { return new ProjectFunctionData(); }));
                 
-            this.m_dataMapper.Add((int)DataType.CommentAssignedDeviceDataAll, new AutoCompleteData(() => { return new CommentAssignedDeviceDataAll(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.CommentAssignedDeviceAll, new AutoCompleteData(() => { return new CommentAssignedDeviceDataAll(); }));
 
-            this.m_dataMapper.Add((int)DataType.ProjectPP, new AutoCompleteData(() => { return new ProjectPrgPouData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.PrgPouInProject, new AutoCompleteData(() => { return new ProjectPrgPouData(); }));
 
-            this.m_dataMapper.Add((int)DataType.ProjectPF, new AutoCompleteData(() => { return new ProjectPrgFileData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.PrgFileInProject, new AutoCompleteData(() => { return new ProjectPrgFileData(); }));
             
-            this.m_dataMapper.Add((int)DataType.GlobalLabelFB, new AutoCompleteData(() => { return new GlobalLabelData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.GlobalLabelInProjectForSearchAndWatch, new AutoCompleteData(() => { return new GlobalLabelData(); }));
 
-            this.m_dataMapper.Add((int)DataType.FbdLocalLabel, new AutoCompleteData(() => { return new LocalLabelData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.LocalLabelForSearch, new AutoCompleteData(() => { return new LocalLabelData(); }));
 
-            this.m_dataMapper.Add((int)DataType.LadderLocalLabel, new AutoCompleteData(() => { return new LocalLabelData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.LocalLabelForWatch, new AutoCompleteData(() => { return new LocalLabelData(); }));
 
-            this.m_dataMapper.Add((int)DataType.ProjectLDFunctionData, new AutoCompleteData(() => { return new ProjectFBData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.LDFBInProject, new AutoCompleteData(() => { return new ProjectFBData(); }));
             
-            this.m_dataMapper.Add((int)DataType.ProjectFD, new AutoCompleteData(() => { return new ProjectFBData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.FBInProject, new AutoCompleteData(() => { return new ProjectFBData(); }));
             
-            this.m_dataMapper.Add((int)DataType.UnUsedDeviceData, new AutoCompleteData(() => { return new UnUsedDeviceData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.UnUsedDevice, new AutoCompleteData(() => { return new UnUsedDeviceData(); }));
             
-            this.m_dataMapper.Add((int)DataType.LocalLabel, new AutoCompleteData(() => { return new LocalLabelData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.LocalLabel, new AutoCompleteData(() => { return new LocalLabelData(); }));
 
-            this.m_dataMapper.Add((int)Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.GlobalLabel, new AutoCompleteData(() => { return new GlobalLabelData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.GlobalLabelInProject, new AutoCompleteData(() => { return new GlobalLabelData(); }));
             
-            this.m_dataMapper.Add((int)Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.MacroStdBtn, new AutoCompleteData(() => { return new FBFunStb(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.FBFunStb, new AutoCompleteData(() => { return new FBFunStb(); }));
 
-            this.m_dataMapper.Add((int)Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.SFCBuildinLibData, new AutoCompleteData(() => { return new SFCBuildinLibData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.SFCBuildinLib, new AutoCompleteData(() => { return new SFCBuildinLibData(); }));
 
-            this.m_dataMapper.Add((int)Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.FbdExtendedInstruction, new AutoCompleteData(() => { return new FbdExtendedInstructionData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.FbdExtendedInstruction, new AutoCompleteData(() => { return new FbdExtendedInstructionData(); }));
 
-            this.m_dataMapper.Add((int)Mileria.GXW3.Controller.Offline.AutoComplete.Managed.DataType.GlobalLabelST, new AutoCompleteData(() => { return new GlobalLabelData(); }));
+            this.m_dataMapper.Add(AutoCompleteDataType.GlobalLabelInProjectForDataOperationDlg, new AutoCompleteData(() => { return new GlobalLabelData(); }));
         }
 
         /// <summary>
@@ -1734,16 +1734,16 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 			bool Result = true;
 			// Only the entry under DataType.GlobalLabel is told about the unit label option. Where
 			// both conditions apply, Result holds the second entry's answer.
-			if ( ( e.ContainsKey( "AutoCompleteUnitLabel" ) ) && ( m_dataMapper.ContainsKey( (int)DataType.GlobalLabel ) ) && ( null != m_dataMapper[(int)DataType.GlobalLabel].data ) )
+			if ( ( e.ContainsKey( "AutoCompleteUnitLabel" ) ) && ( m_dataMapper.ContainsKey( AutoCompleteDataType.GlobalLabelInProject) ) && ( null != m_dataMapper[AutoCompleteDataType.GlobalLabelInProject].data ) )
 			{
-				Result = m_dataMapper[(int)DataType.GlobalLabel].data.OptionChanged();
+				Result = m_dataMapper[AutoCompleteDataType.GlobalLabelInProject].data.OptionChanged();
 			}
 			// Any key containing "ReferenceOf_" anywhere counts, not only keys that begin with it.
 			if ( e.ContainsKey( "ReferOtherDeviceComment" ) || e.ContainsKey( "AutoCompleteVisibleComment" ) || e.Keys.Any(x => x.Contains("ReferenceOf_")))
 			{
-				if (m_dataMapper.ContainsKey((int)DataType.CommentAssignedDeviceDataAll) && (null != m_dataMapper[(int)DataType.CommentAssignedDeviceDataAll].data))
+				if (m_dataMapper.ContainsKey(AutoCompleteDataType.CommentAssignedDeviceAll) && (null != m_dataMapper[AutoCompleteDataType.CommentAssignedDeviceAll].data))
 				{
-					Result = m_dataMapper[(int)DataType.CommentAssignedDeviceDataAll].data.OptionChanged();
+					Result = m_dataMapper[AutoCompleteDataType.CommentAssignedDeviceAll].data.OptionChanged();
 				}
 			}
 			return Result;

@@ -112,12 +112,12 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
             foreach (var instructionData in q)
             {
                 DataRow data = m_dataTable.NewRow();
-                System.String returnValTypeValue = Mileria.GXW3.Domain.Managed.Utility.TypeConverter.ToString(instructionData.iReturnValueTypeId);
+                System.String returnValTypeValue = TypeConverter.ToString(instructionData.iReturnValueTypeId);
                 // Items with no return value show the label data's instruction type in the
                 // return-type column.
                 if ("@VOID" == returnValTypeValue)
                 {
-                    returnValTypeValue = this.InstructionDataType;
+                    returnValTypeValue = InstructionDataType;
                 }
                 // Throws if iPouKind is outside 0..2, because only three icons are loaded.
                 data[0] = m_icons[instructionData.iPouKind];

@@ -171,7 +171,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
             bool bIsAutoCompleteVisibleComment = true;
             using (EntityProvider entityProvider = new EntityProvider()) {
                 ICommonOption option = entityProvider.FindRoot("Project").FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption) as ICommonOption;
-                bIsAutoCompleteVisibleComment = option.get_BoolValue("AutoCompleteVisibleComment");
+                bIsAutoCompleteVisibleComment = option["AutoCompleteVisibleComment"];
             }
             
             foreach (DetailDeviceCommentData detailDeviceCommentData in deviceCommentDataList) {

@@ -1,4 +1,6 @@
 using System;
+using Option = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Resource.StringTable.Managed;
@@ -74,7 +76,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                 {
                     // When the project option turns this feature off, the method returns before
                     // registering any events, and the table stays as it was.
-                    bAutoCompleteCommentAssignedDevice = (bool)commonOpt.get_BoolValue("AutoCompleteCommentAssignedDevice");
+                    bAutoCompleteCommentAssignedDevice = (bool)commonOpt["AutoCompleteCommentAssignedDevice"];
                 }
             }
 
@@ -126,17 +128,17 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                 {
                     IRoot projElem = entityProvider.FindRoot("Project");
                     m_multiCommentSetting = ((IElement)projElem).FindFirstDescendant(Project.Types.MultiCommentSetting);
-                    m_slotIdMultiCommentSettingUpdated = m_multiCommentSetting.Connect(m_sigHandler.CreateSlot(new CallBack(MultiCommentSettingUpdated), Events.EVENT_UPDATED, Project.Types.MultiCommentSetting));
+                    m_slotIdMultiCommentSettingUpdated = m_multiCommentSetting.Connect(m_sigHandler.CreateSlot(new CallBack(MultiCommentSettingUpdated), Events.Updated, Project.Types.MultiCommentSetting));
                 }
                 if (0 == m_slotIdLocalDeviceCommentUpdated)
                 {
                     IRoot projElem = entityProvider.FindRoot("Project");
                     // Local and global comment updates and deletions all route to the same
                     // handler, which only marks the list stale.
-                    m_slotIdLocalDeviceCommentUpdated = ((IElement)projElem).Connect(m_sigHandler.CreateSlot(new CallBack(DeviceCommentUpdated), Events.EVENT_UPDATED, Project.Types.LocalDeviceComment));
-                    m_slotIdLocalDeviceCommentDeleted = ((IElement)projElem).Connect(m_sigHandler.CreateSlot(new CallBack(DeviceCommentUpdated), Events.EVENT_DELETED, Project.Types.LocalDeviceComment));
-                    m_slotIdGlobalDeviceCommentUpdated = ((IElement)projElem).Connect(m_sigHandler.CreateSlot(new CallBack(DeviceCommentUpdated), Events.EVENT_UPDATED, Project.Types.GlobalDeviceComment));
-                    m_slotIdGlobalDeviceCommentDeleted = ((IElement)projElem).Connect(m_sigHandler.CreateSlot(new CallBack(DeviceCommentUpdated), Events.EVENT_DELETED, Project.Types.GlobalDeviceComment));
+                    m_slotIdLocalDeviceCommentUpdated = ((IElement)projElem).Connect(m_sigHandler.CreateSlot(new CallBack(DeviceCommentUpdated), Events.Updated, Project.Types.LocalDeviceComment));
+                    m_slotIdLocalDeviceCommentDeleted = ((IElement)projElem).Connect(m_sigHandler.CreateSlot(new CallBack(DeviceCommentUpdated), Events.Deleted, Project.Types.LocalDeviceComment));
+                    m_slotIdGlobalDeviceCommentUpdated = ((IElement)projElem).Connect(m_sigHandler.CreateSlot(new CallBack(DeviceCommentUpdated), Events.Updated, Project.Types.GlobalDeviceComment));
+                    m_slotIdGlobalDeviceCommentDeleted = ((IElement)projElem).Connect(m_sigHandler.CreateSlot(new CallBack(DeviceCommentUpdated), Events.Deleted, Project.Types.GlobalDeviceComment));
                 }
             }
 

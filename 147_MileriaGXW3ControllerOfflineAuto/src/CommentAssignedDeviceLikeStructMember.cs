@@ -18,7 +18,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
             bool bIsAutoCompleteCommentAssignedDevice = true;
             using (EntityProvider entityProvider = new EntityProvider()) {
                 ICommonOption option = entityProvider.FindRoot("Project").FindFirstDescendant(Types.CommonOption) as ICommonOption;
-                bIsAutoCompleteCommentAssignedDevice = option.get_BoolValue("AutoCompleteCommentAssignedDevice");
+                bIsAutoCompleteCommentAssignedDevice = option["AutoCompleteCommentAssignedDevice"];
             }
 
             if (!bIsAutoCompleteCommentAssignedDevice) {

@@ -110,7 +110,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                             returnValTypeValue = "FB";
                             break;
                         case (int)POU_KIND.POU_FUNCTION:
-                            returnValTypeValue = this.InstructionDataType;
+                            returnValTypeValue = InstructionDataType;
                             break;
                         default:
                             break;

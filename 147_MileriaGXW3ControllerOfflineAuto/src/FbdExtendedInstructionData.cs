@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Framework;
@@ -106,7 +107,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                 // classes.
                 data[0] = m_icons[0];
                 data[1] = fbdExtInstructionData.instructionName;
-                data[2] = this.InstructionDataType;
+                data[2] = InstructionDataType;
                 data[3] = fbdExtInstructionData.comment;
                 m_dataTable.Rows.Add(data);
             }

@@ -163,16 +163,16 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                 {
                     m_globalLabelFolder = root.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.GlobalLabelFolder);
                     m_slotIdLabelDeleting = m_globalLabelFolder.Connect(
-                        m_sigHandler.CreateSlot(LabelDeleting, Events.ElementDeleted, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.GlobalLabel));
+                        m_sigHandler.CreateSlot(LabelDeleting, Events.Deleting, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.GlobalLabel));
                     m_slotIdLabelUpdated = m_globalLabelFolder.Connect(
-                        m_sigHandler.CreateSlot(LabelUpdated, Events.ElementUpdated, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.GlobalLabel));
+                        m_sigHandler.CreateSlot(LabelUpdated, Events.Updated, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.GlobalLabel));
                 }
                 if (0 == m_slotIdMultiCommentSettingUpdated)
                 {
                     IElement multiComment = root.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.MultiCommentSetting);
                     m_multiCommentSetting = multiComment;
                     m_slotIdMultiCommentSettingUpdated = multiComment.Connect(
-                        m_sigHandler.CreateSlot(MultiCommentSettingUpdated, Events.ElementUpdated,
+                        m_sigHandler.CreateSlot(MultiCommentSettingUpdated, Events.Updated,
                         Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.MultiCommentSetting));
                 }
                 // A single-label tuple load leaves the cache partial, so it is marked invalid to
@@ -204,7 +204,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                     IRoot root = provider.FindRoot("Project");
                     ICommonOption option = root.FindFirstDescendant(Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption) as ICommonOption;
 
-                    optionUnitLabel = option.get_BoolValue("AutoCompleteUnitLabel");
+                    optionUnitLabel = option["AutoCompleteUnitLabel"];
                 }
                 foreach (DataTable row in m_globalLabels.Where(x => optionUnitLabel || x.Name.StartsWith("M+") == false).OrderBy(x => x.Name, StringComparer.OrdinalIgnoreCase).Select(x => x.DataTable))
                 {

@@ -92,7 +92,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                 Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.ICommonOption option = root.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption) as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.ICommonOption;
                 if (null != option)
                 {
-                    blnEnableCommentDisplay = option.get_BoolValue("AutoCompleteVisibleComment");
+                    blnEnableCommentDisplay = option["AutoCompleteVisibleComment"];
                 }
             }
             // With comment display on, rows are grouped by the low 3 bits of column 4 before name
@@ -149,6 +149,31 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                     return pouSafetyNormalMode;
                 }
             }
+        }
+
+        /// <summary>
+        /// SFC zoom of the edited body: bStep when it is an SFC step's action, bTran when it is an
+        /// SFC transition condition (the body's, else its POU's, function mode).
+        /// </summary>
+        protected void GetSfcZoomMode(UInt64 ElementId, out bool bStep, out bool bTran)
+        {
+            bStep = false;
+            bTran = false;
+            UInt32 mode = 0;
+            using (EntityProvider provider = new EntityProvider())
+            {
+                IElement element = (NotElementId == ElementId) ? null : provider.FindElement(ElementId);
+                if (element is IBody)
+                {
+                    mode = ((IBody)element).FunctionMode;
+                }
+                else if (element != null && element.Parent is IPou)
+                {
+                    mode = ((IPou)element.Parent).FunctionMode;
+                }
+            }
+            bStep = 0 != (mode & FunctionMode.SfcAction);
+            bTran = 0 != (mode & FunctionMode.SfcTransition);
         }
     };
 }

@@ -324,7 +324,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                 ICommonOption optObj = prov.FindRoot("Project").FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption) as ICommonOption;	//CommonOptionオブジェクトを取得する
                 if (optObj != null)
                 {
-                    dispComment = optObj.get_BoolValue("AutoCompleteVisibleComment");		//表示するか否かのセットされた値を取得する
+                    dispComment = optObj["AutoCompleteVisibleComment"];		//表示するか否かのセットされた値を取得する
                 }
             }
 

@@ -19,6 +19,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 	using System.Data;
 	using System.Collections.Generic;
 	using System.Linq;
+	using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 
 
@@ -130,10 +131,10 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 						if ((uiPOUSafety & fbPou.FunctionMode) != 0)
 						{
 							DataRow dRow = m_dataTable.NewRow();
-							dRow[AutoCompleteConstants.StrInstructionDataRowIconIndex] = m_icon;
-							dRow[AutoCompleteConstants.StrInstructionDataRowNameIndex] = fbPou.Name;
-							dRow[AutoCompleteConstants.StrInstructionDataRowDataTypeIndex] = fbDataType;
-							dRow[AutoCompleteConstants.StrInstructionDataRowCommentIndex] = fbPou.Title;
+							dRow[AutoCompleteDataColumns.Icon] = m_icon;
+							dRow[AutoCompleteDataColumns.Name] = fbPou.Name;
+							dRow[AutoCompleteDataColumns.DataType] = fbDataType;
+							dRow[AutoCompleteDataColumns.Comment] = fbPou.Title;
 							m_dataTable.Rows.Add(dRow);
 						}
 					}
@@ -155,7 +156,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 					HashSet<string> instructionNames = new HashSet<string>();
 					foreach (DataRow dr in this.m_dataTable.Rows)
 					{
-						instructionNames.Add(dr[AutoCompleteConstants.StrInstructionDataRowNameIndex].ToString());
+						instructionNames.Add(dr[AutoCompleteDataColumns.Name].ToString());
 					}
 					foreach (IntellisenseData iData in intelllisenseDatas)
 					{
@@ -163,10 +164,10 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 						{
 							instructionNames.Add(iData.strElementName);
 							DataRow dRow = m_dataTable.NewRow();
-							dRow[AutoCompleteConstants.StrInstructionDataRowIconIndex] = m_icon;
-							dRow[AutoCompleteConstants.StrInstructionDataRowNameIndex] = iData.strElementName;
-							dRow[AutoCompleteConstants.StrInstructionDataRowDataTypeIndex] = unitFbDataType;
-							dRow[AutoCompleteConstants.StrInstructionDataRowCommentIndex] = iData.strOverView;
+							dRow[AutoCompleteDataColumns.Icon] = m_icon;
+							dRow[AutoCompleteDataColumns.Name] = iData.strElementName;
+							dRow[AutoCompleteDataColumns.DataType] = unitFbDataType;
+							dRow[AutoCompleteDataColumns.Comment] = iData.strOverView;
 							m_dataTable.Rows.Add(dRow);
 						}
 					}
@@ -200,10 +201,10 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 						{
 							instructionNames.Add(data.szInstructionName);
 							DataRow dRow = m_dataTable.NewRow();
-							dRow[AutoCompleteConstants.StrInstructionDataRowIconIndex] = m_icon;
-							dRow[AutoCompleteConstants.StrInstructionDataRowNameIndex] = (string)data.szInstructionName;
-							dRow[AutoCompleteConstants.StrInstructionDataRowDataTypeIndex] = fbDataType;
-							dRow[AutoCompleteConstants.StrInstructionDataRowCommentIndex] = (string)data.szTitle;
+							dRow[AutoCompleteDataColumns.Icon] = m_icon;
+							dRow[AutoCompleteDataColumns.Name] = (string)data.szInstructionName;
+							dRow[AutoCompleteDataColumns.DataType] = fbDataType;
+							dRow[AutoCompleteDataColumns.Comment] = (string)data.szTitle;
 							m_dataTable.Rows.Add(dRow);
 						}
 					}
@@ -215,9 +216,9 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 				if (m_slotIdFBDeleted == 0)
 				{
 					IElement[] element = projectRoot.FindDescendants(Project.Types.FbFunFolder);
-					m_slotIdFBDeleted = element[0].Connect(m_sigHandler.CreateSlot(new CallBack(this.InvalidateFB), Events.Remove_POU, Project.Types.FbPou));
-					m_slotIdFBCreated = element[0].Connect(m_sigHandler.CreateSlot(new CallBack(this.InvalidateFB), Events.Create_POU, Project.Types.FbPou));
-					m_slotIdFBUpdated = element[0].Connect(m_sigHandler.CreateSlot(new CallBack(this.OnUpdated), Events.Update_POU, Project.Types.FbPou));
+					m_slotIdFBDeleted = element[0].Connect(m_sigHandler.CreateSlot(new CallBack(this.InvalidateFB), Events.Deleted, Project.Types.FbPou));
+					m_slotIdFBCreated = element[0].Connect(m_sigHandler.CreateSlot(new CallBack(this.InvalidateFB), Events.Created, Project.Types.FbPou));
+					m_slotIdFBUpdated = element[0].Connect(m_sigHandler.CreateSlot(new CallBack(this.OnUpdated), Events.Updated, Project.Types.FbPou));
 				}
 			}
 		}

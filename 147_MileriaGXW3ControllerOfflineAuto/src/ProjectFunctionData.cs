@@ -15,6 +15,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 	using Mileria.GXW3.HardwareInfo.Managed;
 	using System.Collections.Generic;
 	using System.Linq;
+	using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 
 	/// <summary>
@@ -183,7 +184,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 						HashSet<string> instructionNames = new HashSet<string>();
 						foreach (DataRow dr in this.m_dataTable.Rows)
 						{
-							instructionNames.Add(dr[AutoCompleteConstants.StrInstructionDataRowNameIndex].ToString());
+							instructionNames.Add(dr[AutoCompleteDataColumns.Name].ToString());
 						}
 						//入力補完テーブルに記録
 						MakeInstructionList(filterFunData, ref instructionNames);
@@ -193,9 +194,9 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 					if (m_slotIdFunctionDeleted == 0)
 					{
 						IElement[] element = projectRoot.FindDescendants(Project.Types.FbFunFolder);
-						m_slotIdFunctionDeleted = element[0].Connect(m_sigHandler.CreateSlot(new CallBack(this.InvalidateFunction), Events.Remove_POU, Project.Types.FunPou));
-						m_slotIdFunctionCreated = element[0].Connect(m_sigHandler.CreateSlot(new CallBack(this.InvalidateFunction), Events.Create_POU, Project.Types.FunPou));
-						m_slotIdFunctionUpdated = element[0].Connect(m_sigHandler.CreateSlot(new CallBack(this.OnUpdated), Events.Update_POU, Project.Types.FunPou));
+						m_slotIdFunctionDeleted = element[0].Connect(m_sigHandler.CreateSlot(new CallBack(this.InvalidateFunction), Events.Deleted, Project.Types.FunPou));
+						m_slotIdFunctionCreated = element[0].Connect(m_sigHandler.CreateSlot(new CallBack(this.InvalidateFunction), Events.Created, Project.Types.FunPou));
+						m_slotIdFunctionUpdated = element[0].Connect(m_sigHandler.CreateSlot(new CallBack(this.OnUpdated), Events.Updated, Project.Types.FunPou));
 					}
 					return;
 				}
@@ -273,8 +274,8 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 					names.Add(data.szInstructionName);
 
 					DataRow dRow = m_dataTable.NewRow();
-					dRow[AutoCompleteConstants.StrInstructionDataRowIconIndex] = m_icon;
-					dRow[AutoCompleteConstants.StrInstructionDataRowNameIndex] = (string)data.szInstructionName;
+					dRow[AutoCompleteDataColumns.Icon] = m_icon;
+					dRow[AutoCompleteDataColumns.Name] = (string)data.szInstructionName;
 					string retStr = TypeConverter.ToString(data.iReturnValueTypeId);
 					// A void return shows the same label as project functions returning @VOID.
 					if ("@VOID" == retStr)
@@ -282,8 +283,8 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 						//@VOIDの場合はファンクション命令のデータタイプはUserにその旨を表記する
 						retStr = InstructionDataType;
 					}
-					dRow[AutoCompleteConstants.StrInstructionDataRowDataTypeIndex] = retStr;
-					dRow[AutoCompleteConstants.StrInstructionDataRowCommentIndex] = (string)data.szTitle;
+					dRow[AutoCompleteDataColumns.DataType] = retStr;
+					dRow[AutoCompleteDataColumns.Comment] = (string)data.szTitle;
 					m_dataTable.Rows.Add(dRow);
 				}
 			}

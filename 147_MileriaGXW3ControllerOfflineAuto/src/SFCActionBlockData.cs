@@ -4,6 +4,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 	using System.Data;
 	using System.Drawing;
 	using System.Collections.Generic;
+	using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 	using Mileria.GXW3.Standard.Managed.Globalization;
 	using Mileria.GXW3.Resource.StringTable.Managed;
 	using Mileria.GXW3.Entity.Managed;

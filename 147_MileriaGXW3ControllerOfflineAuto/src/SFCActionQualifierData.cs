@@ -4,6 +4,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 	using System.Data;
 	using System.Drawing;
 	using System.Collections.Generic;
+	using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 	using Mileria.GXW3.Standard.Managed;
 	using Mileria.GXW3.Standard.Managed.Globalization;
 	using Mileria.GXW3.Resource.StringTable.Managed;
@@ -67,20 +68,20 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 					DataTable dt = CreateDataTable(columns);
 
 					//命令名を処理固有の列名に変更する
-					m_dataTable.Columns[AutoCompleteConstants.StrInstructionDataRowNameIndex].ColumnName = Singleton<ResourceAdapter>.Instance.GetString(GXW3StringID.CoreAutoComplete_ActionQualiy_Name);
+					m_dataTable.Columns[AutoCompleteDataColumns.Name].ColumnName = Singleton<ResourceAdapter>.Instance.GetString(GXW3StringID.CoreAutoComplete_ActionQualiy_Name);
 
 					//SFCから命令情報を取得
-					m_callback.GetAutoCompleteList((int)Mileria.GXW3.Controller.Offline.AutoComplete.Managed.AutoCompleteKind.SfcActionQual, ref dt);
+					m_callback.GetAutoCompleteList(AutoCompleteDataType.SFCActionQualifier, ref dt);
 					//命令情報から入力補完に必要な情報を抜き取って格納
 					foreach (DataRow sourceDr in dt.Rows)
 					{
 						DataRow dr = m_dataTable.NewRow();
 						dr[0] = m_icons[0];
-						dr[1] = sourceDr[AutoCompleteConstants.StrInstructionDataRowNameIndex].ToString();
+						dr[1] = sourceDr[AutoCompleteDataColumns.Name].ToString();
 						// Every qualifier gets the same fixed data-type text from the resource
 						// table.
 						dr[2] = Singleton<ResourceAdapter>.Instance.GetString(GXW3StringID.CoreAutoComplete_UserFOTP_BIN);
-						dr[3] = sourceDr[AutoCompleteConstants.StrInstructionDataRowCommentIndex].ToString();
+						dr[3] = sourceDr[AutoCompleteDataColumns.Comment].ToString();
 						m_dataTable.Rows.Add(dr);
 					}
 					//不要な一時データを破棄する

@@ -14,6 +14,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 	using Mileria.GXW3.HardwareInfo.Managed;
 	using Mileria.GXW3.Controller.ReferenceData.Managed;
 	using System.Linq;
+	using Option = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 
 	/// <summary>
 	/// SFC用 自動補完用 データ抽象クラス
@@ -96,7 +97,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 				ICommonOption option = entityProvider.FindRoot(Mileria.GXW3.Entity.Managed.Search.TargetRoot.Project).FindFirstDescendant(Option.Types.CommonOption) as ICommonOption;
 				if (option != null)
 				{
-					bOptionVisibleComment = option.get_BoolValue(true, AutoCompleteConstants.StrVisibleComment);
+					bOptionVisibleComment = option["AutoCompleteVisibleComment"];
 				}
 			}
 
@@ -104,8 +105,8 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 			// With comments visible, rows are grouped by the SFC language bit, then by name
 			// ignoring case. Otherwise they are sorted by name only.
 			enumerableRowCollection = bOptionVisibleComment ?
-				m_dataTable.AsEnumerable().OrderBy(x => ((ushort)x[AutoCompleteConstants.StrInstructionDataRowLangFlagIndex]) & SFCLanguage).ThenBy(x => x[AutoCompleteConstants.StrInstructionDataRowNameIndex].ToString(), StringComparer.OrdinalIgnoreCase) :
-				m_dataTable.AsEnumerable().OrderBy(x => x[AutoCompleteConstants.StrInstructionDataRowNameIndex].ToString(), StringComparer.OrdinalIgnoreCase);
+				m_dataTable.AsEnumerable().OrderBy(x => ((ushort)x[AutoCompleteDataColumns.Priority]) & SFCLanguage).ThenBy(x => x[AutoCompleteDataColumns.Name].ToString(), StringComparer.OrdinalIgnoreCase) :
+				m_dataTable.AsEnumerable().OrderBy(x => x[AutoCompleteDataColumns.Name].ToString(), StringComparer.OrdinalIgnoreCase);
 
 			// An empty result returns null, because CopyToDataTable throws on an empty sequence.
 			if (0 == enumerableRowCollection.Count())

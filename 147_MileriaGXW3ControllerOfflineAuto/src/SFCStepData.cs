@@ -9,6 +9,7 @@ using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
 using System.Data;
 using System.Drawing;
 using System.Reflection;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.ServiceBus.Managed;

@@ -8,6 +8,7 @@ using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
 using System.Data;
 using System.Drawing;
 using System.Reflection;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 
 namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
