@@ -8,6 +8,7 @@ using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Framework;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed

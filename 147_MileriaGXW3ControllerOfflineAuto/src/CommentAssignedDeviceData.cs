@@ -15,6 +15,7 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
 using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
+using IProgramFile = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProgramFile;
 using Types = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 
 namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed

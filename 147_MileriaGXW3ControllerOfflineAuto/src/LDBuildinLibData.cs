@@ -140,7 +140,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                 if (x.bPulse == true)
                 {
                     string sDisplayName = x.szInstructionName;
-                    IHWInfo.CreateInstructionNameWithPulse(out sDisplayName);
+                    IHWInfo.CreateInstructionNameWithPulse(ref sDisplayName);
 
                     DataRow pulseRow = m_dataTable.NewRow();
 

@@ -49,7 +49,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
         {
             get
             {
-                IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.COLUMNID_LABEL_NAME);
+                IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.COLUMNID_LABELNAME);
                 if (columnData != null)
                 {
                     return columnData.ColumnStringValue;
@@ -64,7 +64,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
         {
             get
             {
-                IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.COLUMNID_DATA_TYPE);
+                IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.COLUMNID_DATATYPE);
                 string dtypename = "";
                 // Unlike the other properties, this one does not check for a null column and
                 // throws when the data-type column is absent.
@@ -137,7 +137,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
         {
             get
             {
-                IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.COLUMNID_CONSTANT);
+                IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.CONSTANT);
                 if (columnData != null)
                 {
                     return columnData.ColumnStringValue;
@@ -167,7 +167,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
         {
             get
             {
-                IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.COLUMNID_ADDRESS);
+                IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.ADR);
                 if (columnData != null)
                 {
                     return columnData.ColumnStringValue;

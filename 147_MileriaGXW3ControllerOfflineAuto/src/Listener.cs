@@ -94,7 +94,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                     AfterDefProc(this, eOperateEventArgs);
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 
             }

@@ -49,10 +49,10 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                 string namespc = GetType().Namespace + "._Image.";
 
                 m_icons = new Dictionary<POU_LANG_TYPE, Icon>();
-                m_icons.Add(POU_LANG_TYPE.LANG_TYPE_DIAGRAM_FUNCTION_BLOCK, new Icon(assemb.GetManifestResourceStream(namespc + "PrgAcFbdFolder.ico")));
-                m_icons.Add(POU_LANG_TYPE.LANG_TYPE_LADDER_DIAGRAM, new Icon(assemb.GetManifestResourceStream(namespc + "PrgAcLdFolder.ico")));
-                m_icons.Add(POU_LANG_TYPE.LANG_TYPE_SEQUENTIAL_FUNCTION_CHART, new Icon(assemb.GetManifestResourceStream(namespc + "PrgAcSfcFolder.ico")));
-                m_icons.Add(POU_LANG_TYPE.LANG_TYPE_ST, new Icon(assemb.GetManifestResourceStream(namespc + "PrgAcStFolder.ico")));
+                m_icons.Add(POU_LANG_TYPE.FBD, new Icon(assemb.GetManifestResourceStream(namespc + "PrgAcFbdFolder.ico")));
+                m_icons.Add(POU_LANG_TYPE.LD, new Icon(assemb.GetManifestResourceStream(namespc + "PrgAcLdFolder.ico")));
+                m_icons.Add(POU_LANG_TYPE.SFC, new Icon(assemb.GetManifestResourceStream(namespc + "PrgAcSfcFolder.ico")));
+                m_icons.Add(POU_LANG_TYPE.ST, new Icon(assemb.GetManifestResourceStream(namespc + "PrgAcStFolder.ico")));
             }
         }
 
@@ -97,19 +97,19 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                 using (DataTypeConverter converter = new DataTypeConverter())
                 {
                     IElement initProgram = provider.FindFirstElement(TreeView.Types.InitialProgram, "Project");
-                    IElement[] initPrgPouElems = initProgram.FindDescendants(TreeView.Types.PrgPou);
+                    IElement[] initPrgPouElems = initProgram.FindDescendants(Project.Types.PrgPou);
 
                     IElement scanProgram = provider.FindFirstElement(TreeView.Types.ScanProgram, "Project");
-                    IElement[] scanPrgPouElems = scanProgram.FindDescendants(TreeView.Types.PrgPou);
+                    IElement[] scanPrgPouElems = scanProgram.FindDescendants(Project.Types.PrgPou);
 
                     IElement fixedScanProgram = provider.FindFirstElement(TreeView.Types.FixedScanProgram, "Project");
-                    IElement[] fixedScanPrgPouElems = fixedScanProgram.FindDescendants(TreeView.Types.PrgPou);
+                    IElement[] fixedScanPrgPouElems = fixedScanProgram.FindDescendants(Project.Types.PrgPou);
 
                     IElement evnetProgram = provider.FindFirstElement(TreeView.Types.EventProgram, "Project");
-                    IElement[] eventPrgPouElems = evnetProgram.FindDescendants(TreeView.Types.PrgPou);				//イベントプログラムの配下のPOUを取得する
+                    IElement[] eventPrgPouElems = evnetProgram.FindDescendants(Project.Types.PrgPou);				//イベントプログラムの配下のPOUを取得する
 
                     IElement standbyProgram = provider.FindFirstElement(TreeView.Types.StandbyProgram, "Project");
-                    IElement[] standbyPrgPouElems = standbyProgram.FindDescendants(TreeView.Types.PrgPou);
+                    IElement[] standbyPrgPouElems = standbyProgram.FindDescendants(Project.Types.PrgPou);
 
                     // Program blocks are listed in the order initial, scan, fixed scan, event,
                     // standby.

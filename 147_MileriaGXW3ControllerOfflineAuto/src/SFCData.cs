@@ -94,7 +94,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 			Boolean bOptionVisibleComment = false;
 			using (EntityProvider entityProvider = new EntityProvider())
 			{
-				ICommonOption option = entityProvider.FindRoot(Mileria.GXW3.Entity.Managed.Search.TargetRoot.Project).FindFirstDescendant(Option.Types.CommonOption) as ICommonOption;
+				ICommonOption option = entityProvider.FindRoot("Project").FindFirstDescendant(Option.Types.CommonOption) as ICommonOption;
 				if (option != null)
 				{
 					bOptionVisibleComment = option["AutoCompleteVisibleComment"];

@@ -216,7 +216,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
             ServiceProvider provider = new ServiceProvider();
             provider.ProvideService(out deviceListGenerator);
 
-            List<IDeviceListRecord> devayaRecords = deviceListGenerator.GenerateDeviceList(normalizeName, pouIds, m_deviceAnalyzer.IsSafetyDevice(normalizeName), DeviceListDisplayMode.WithSymbolAndComment);
+            List<IDeviceListRecord> devayaRecords = deviceListGenerator.GenerateDeviceList(normalizeName, pouIds, m_deviceAnalyzer.IsSafetyDevice(normalizeName), DeviceListDisplayMode.All);
             Icon icon = m_icons[0];
             if (devCodeSet.IsLocal)
             {

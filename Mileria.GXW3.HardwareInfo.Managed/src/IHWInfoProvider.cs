@@ -142,6 +142,9 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         /// <summary>The built-in instructions of the project's model.</summary>
         int GetBuildinInstructionData(out List<stBuildinInstructionData> list);
 
+        /// <summary>Turns an instruction name into its pulse-executed form (the auto-complete list's pulse row).</summary>
+        int CreateInstructionNameWithPulse(ref string name);
+
         /// <summary>
         /// The ID of the built-in instruction of that name, kind (InstructionKind, NoType for any)
         /// and language (ProgramLanguageType); -1 when there is none.

@@ -89,6 +89,10 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
         bool HasSfcBlock();
         bool UnsavedStateFlag { get; set; }
         bool CompiledFlag { get; set; }
+        /// <summary>The file's title (the auto-complete list's comment column).</summary>
+        string Title { get; }
+        /// <summary>The file's function mode (Normal or Safety bits).</summary>
+        uint FunctionMode { get; }
     }
 
     public interface IProgramFolder : Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ITreeViewItem

@@ -403,6 +403,13 @@ namespace Mileria.GXW3.HardwareInfo.Managed
             return 0;
         }
 
+        /// <summary>The pulse-executed form of an instruction is its name with "P" appended (MOV, MOVP).</summary>
+        public virtual int CreateInstructionNameWithPulse(ref string name)
+        {
+            name = name + "P";
+            return 0;
+        }
+
         public virtual int GetBuildinInstructionData(out List<stBuildinInstructionData> list)
         {
             list = new List<stBuildinInstructionData>();

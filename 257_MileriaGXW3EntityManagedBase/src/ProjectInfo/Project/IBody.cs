@@ -393,6 +393,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
 		SYSTEMLABEL_ARRAY_DATA,
 		SYSTEMLABEL_NET_NO,
 		REGISTRATION_OBJ,
+		// The auto-complete label reference's (147) alias-name column, appended.
+		COLUMNID_NEW_NAME,
     }
 
 	/// <summary>

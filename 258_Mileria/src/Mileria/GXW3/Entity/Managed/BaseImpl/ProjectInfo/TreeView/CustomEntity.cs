@@ -58,6 +58,12 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.TreeView
             set { SetValue("CompiledFlag", value); }
         }
 
+        public virtual uint FunctionMode
+        {
+            get { return GetValue("FunctionMode", 0u); }
+            set { SetValue("FunctionMode", value); }
+        }
+
         /// <summary>True when a program of the file has an SFC body.</summary>
         public virtual bool HasSfcBlock()
         {
