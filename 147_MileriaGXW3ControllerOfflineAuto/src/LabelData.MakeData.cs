@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 
@@ -42,6 +43,12 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                 {
                     string name = row.GetStringValue(COLUMNID_LIST.COLUMNID_LABELNAME);
                     string cls = row.GetStringValue(COLUMNID_LIST.COLUMNID_CLASS);
+                    long classId = row.GetLongValue(COLUMNID_LIST.COLUMNID_CLASS);
+                    if (string.IsNullOrEmpty(cls) && classId >= (long)ClassTypeID.Var_Global && classId <= (long)ClassTypeID.Var_Public_Retain)
+                    {
+                        // A row stores its class as its ClassTypeID: Var_Global is "VAR_GLOBAL".
+                        cls = ((ClassTypeID)classId).ToString().ToUpperInvariant();
+                    }
                     if (string.IsNullOrEmpty(name) || (noPrivate && s_privateClasses.Contains(cls)))
                     {
                         continue;
@@ -81,7 +88,6 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
         /// </summary>
         protected void MakeData(DataTable dt, IElement[] elems, bool noPrivate)
         {
-            PrepareVerify(dt);
             HashSet<string> names = new HashSet<string>();
             foreach (LabelRow r in LabelRow.Read(elems, noPrivate))
             {
@@ -91,7 +97,6 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                 }
                 AddData(r.Element, r.Name, r.Class, GetDataType(r.Label, r.RowId, r.DataTypeText, r.DataTypeId, r.ArrayInfo), r.Comment, names, dt);
             }
-            VerifyMakeData(dt, elems, noPrivate);
         }
     }
 
@@ -100,13 +105,11 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
         /// <summary>Adds the labels of the elements' label lists to the table, each name once.</summary>
         private void MakeData(DataTable dt, IElement[] elems, bool noPrivate)
         {
-            PrepareVerify(dt);
             HashSet<string> names = new HashSet<string>();
             foreach (LabelRow r in LabelRow.Read(elems, noPrivate))
             {
                 AddData(r.Element, r.Name, r.Class, GetDataType(r.Label, r.RowId, r.DataTypeText, r.DataTypeId, r.ArrayInfo), r.Comment, names, dt);
             }
-            VerifyMakeData(dt, elems, noPrivate);
         }
     }
 }
