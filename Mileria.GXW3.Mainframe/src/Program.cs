@@ -38,6 +38,13 @@ namespace Mileria.GXW3.Mainframe
                     IRoot product = provider.CreateRoot("", "", "Product");
                     provider.CreateElement(ProductTypes.SystemEnvironment, "SystemEnvironment", product);
                 }
+                // The system information root: the suite's state (its system status), which services
+                // such as the auto-complete controller (147) listen to from their creation.
+                if (provider.FindRoot("SystemInfo") == null)
+                {
+                    IRoot systemInfo = provider.CreateRoot("", "", "SystemInfo");
+                    provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.SystemInfo.Types.SystemStatus, "SystemStatus", systemInfo);
+                }
             }
             // The preloader starts once the main window shows, so that the services it provides
             // (some of them windows) are created on the main window's thread.
