@@ -21,6 +21,7 @@ namespace Mileria.GXW3.Dialog.AutoComplete
         private readonly UnFocusDataGridView m_grid = new UnFocusDataGridView();
         private readonly Label m_footer = new Label();
         private readonly Dictionary<int, bool> m_columnVisibility = new Dictionary<int, bool>();
+        private readonly Dictionary<Icon, Bitmap> m_iconImages = new Dictionary<Icon, Bitmap>();
         private DataTable m_table;
         private int m_keyColumn = 1;
 
@@ -40,9 +41,28 @@ namespace Mileria.GXW3.Dialog.AutoComplete
             m_grid.MultiSelect = false;
             m_grid.RowHeadersVisible = false;
             m_grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            m_grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+            m_grid.AutoGenerateColumns = false;
             m_grid.BackgroundColor = SystemColors.Window;
-            m_grid.DataBindingComplete += (s, e) => ApplyColumnVisibility();
+            m_grid.DataBindingComplete += (s, e) =>
+            {
+                ApplyColumnVisibility();
+                m_grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
+            };
+            m_grid.CellFormatting += (s, e) =>
+            {
+                Icon icon = e.Value as Icon;
+                if (icon != null)
+                {
+                    Bitmap bitmap;
+                    if (!m_iconImages.TryGetValue(icon, out bitmap))
+                    {
+                        bitmap = icon.ToBitmap();
+                        m_iconImages[icon] = bitmap;
+                    }
+                    e.Value = bitmap;
+                    e.FormattingApplied = true;
+                }
+            };
             m_grid.CellDoubleClick += (s, e) =>
             {
                 if (e.RowIndex >= 0)
@@ -115,7 +135,24 @@ namespace Mileria.GXW3.Dialog.AutoComplete
             set
             {
                 m_table = value as DataTable;
+                m_grid.DataSource = null;
+                m_grid.Columns.Clear();
+                if (m_table != null)
+                {
+                    // The icon column shows its icons; the others their text.
+                    foreach (DataColumn column in m_table.Columns)
+                    {
+                        bool icon = typeof(Icon).IsAssignableFrom(column.DataType) || typeof(Image).IsAssignableFrom(column.DataType);
+                        DataGridViewColumn view = icon
+                            ? new DataGridViewImageColumn { Width = 22 }
+                            : (DataGridViewColumn)new DataGridViewTextBoxColumn { AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells };
+                        view.DataPropertyName = column.ColumnName;
+                        view.HeaderText = icon ? string.Empty : column.ColumnName;
+                        m_grid.Columns.Add(view);
+                    }
+                }
                 m_grid.DataSource = m_table;
+                ApplyColumnVisibility();
             }
         }
 
