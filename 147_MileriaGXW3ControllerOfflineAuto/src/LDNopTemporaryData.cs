@@ -5,9 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Reflection;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
-using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceCommentReference;
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Device;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
@@ -326,7 +324,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                 ICommonOption optObj = prov.FindRoot("Project").FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption) as ICommonOption;	//CommonOptionオブジェクトを取得する
                 if (optObj != null)
                 {
-                    dispComment = optObj.get_BoolValue("AutoCompleteVisibleComment");		//表示するか否かのセットされた値を取得する
+                    dispComment = optObj["AutoCompleteVisibleComment"];		//表示するか否かのセットされた値を取得する
                 }
             }
 

@@ -1,6 +1,5 @@
 using System;
 
-using AutoCompleteDialog;
 using Mileria.GXW3.Standard.Managed;
 using System.Security.Permissions;
 using Mileria.GXW3.Domain.Managed;
@@ -95,7 +94,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
                     AfterDefProc(this, eOperateEventArgs);
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 
             }
