@@ -1523,7 +1523,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Intelli.SimpleCPUSerialConfig
         /// <returns>相手先ユニット区分</returns>
         public uint GetTargetUnitKindValue(string szTarget)
         {
-            string szViewString = Mileria.GXW3.Resource.StringTable.Managed.StringRes.GetString((GXW3StringID)GXW3StringID.IDD_SPECIALSETTING_TARGET_NONE);
+            string szViewString = StringRes.GetString((GXW3StringID)GXW3StringID.IDD_SPECIALSETTING_TARGET_NONE);
             // The "no partner" text maps to unit kind 0, the same value returned when nothing
             // matches.
             if (szTarget.Equals(szViewString))
@@ -1543,7 +1543,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Intelli.SimpleCPUSerialConfig
             }
 
             // 自局指定
-            szViewString = Mileria.GXW3.Resource.StringTable.Managed.StringRes.GetString((GXW3StringID)GXW3StringID.IDD_SPECIALSETTING_TARGET_HOST);
+            szViewString = StringRes.GetString((GXW3StringID)GXW3StringID.IDD_SPECIALSETTING_TARGET_HOST);
             if (szTarget.StartsWith(szViewString))
             {
                 // The host text is tested after the partner names, so a partner name that is a

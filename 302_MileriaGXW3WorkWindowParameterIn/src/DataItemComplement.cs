@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using Mileria.GXW3.WorkWindow.Parameter.Intelli.Attribute;//DataItemAttribute
-using Mileria.GXW3.WorkWindow.Parameter.Intelli.PlcInfo;//ST_WNDINFO_COMM_TARGET
-using Mileria.GXW3.WorkWindow.Parameter.Intelli.Common;//InputErrorCode
-using Mileria.GXW3.WorkWindow.Parameter.Intelli.GearParam;//ST_WNDINFO_COMM_TARGETの転送デバイス情報が格納されているクラス
 using Mileria.GXW3.Resource.StringTable.Managed;//GXW3StringID
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Intelli.SimpleCPUSerialConfig

@@ -13,7 +13,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Intelli.SimpleCPUSerialConfig
     /// <summary>
     ///     簡易ＣＰＵ交信機能設定：設定データの情報を管理するクラス。</summary>
     ///-----------------------------------------------------------------------
-    class DataItemInfo : DataItemAttribute
+    partial class DataItemInfo : DataItemAttribute
     {
         /// <summary>
         /// 表示している値（編集過程を表すため文字列型）
