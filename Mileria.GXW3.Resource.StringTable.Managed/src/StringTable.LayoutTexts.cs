@@ -30,6 +30,10 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
             { (int)GXW3StringID.IDN_ADDONAPP_INSTALL_COL02_WIDTH, "120" },
             // The application add-on install dialog's (003) open file filter.
             { (int)GXW3StringID.IDSA_ADDONAPP_OPEN_FILE_DIALOG_FILTER, "*.aok|*.aok|*.*|*.*" },
+            // The simple-CPU serial communication dialog (302) writes the host unit text into the
+            // target cell of the host's side and finds the host by the host target text it starts
+            // with: the host unit's text is the host target's.
+            { (int)GXW3StringID.MSGID_33021, nameof(GXW3StringID.IDD_SPECIALSETTING_TARGET_HOST) },
         };
 
         /// <summary>
