@@ -152,6 +152,55 @@ namespace IntelliParameterTool.Tests
         }
 
         [Fact]
+        public void TheTargetCellsButtonChangesThePartner()
+        {
+            // Row 1's target cell button opens the partner dialog; CH2 chosen there is what OK hands back.
+            StringTable t = Table();
+            ToolAccess access = Connected();
+            string shown = null;
+            bool partnerOpened = false;
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (f.GetType().Name == "ComDstSettingDialog" && f.Visible)
+                        {
+                            partnerOpened = true;
+                            Field<ComboBox>(f, "m_channel").SelectedIndex = 1;
+                            ((Button)f.AcceptButton).PerformClick();
+                            return;
+                        }
+                    }
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (f.GetType().Name != "SimpleCPUSerialConfig" || !f.Visible) continue;
+                        C1FlexGrid grid = Field<C1FlexGrid>(f, "FlexGrid");
+                        if (!partnerOpened)
+                        {
+                            MethodInfo click = f.GetType().GetMethod("FlexGrid_CellButtonClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                            f.BeginInvoke(new Action(() => click.Invoke(f, new object[] { grid, new RowColEventArgs(grid.Rows.Fixed, 4) })));
+                            return;
+                        }
+                        timer.Stop();
+                        shown = Convert.ToString(grid[grid.Rows.Fixed, 4]);
+                        Field<Button>(f, "OK").PerformClick();
+                        return;
+                    }
+                };
+                timer.Start();
+                Assert.True(access.OpenDialog(Input(t, Setting(100))));
+            }
+
+            Assert.StartsWith("Serial CPU CH2", shown);
+            string output = access.GetOutputData()[t.GetString(GXW3StringID.ID_OUT_PREFIX_SERIAL) + 4][0];
+            // The source partner's channel: bytes 10-11 of the setting, after the 8 bytes of timing
+            // and the partner's enable flag.
+            Assert.Equal("0200", output.Substring("[BINARY_DATA]".Length + 20, 4));
+        }
+
+        [Fact]
         public void KeepsTheDialogOpenWhenACheckFails()
         {
             // An interval longer than the timeout fails the check, and OK is refused.
