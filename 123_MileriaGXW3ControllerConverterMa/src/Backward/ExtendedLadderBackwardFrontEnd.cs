@@ -5,19 +5,9 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Process;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward;
-using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Impl;
-using Mileria.GXW3.Controller.Converter.Managed.Log;
-using Mileria.GXW3.Controller.Converter.Managed.Log.CodeMessage;
-using Mileria.GXW3.Controller.Converter.Managed.Log.Ladder;
-using Mileria.GXW3.Controller.Converter.Managed.LogMessage;
-using Mileria.GXW3.Controller.Converter.Managed.LogMessage.CodeMessage;
 using Mileria.GXW3.Domain.Managed.Grid;
-using Mileria.GXW3.Domain.Managed.Lang.Convert.Ladder;
-using Mileria.GXW3.Domain.Managed.Lang.Convert;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Terminal;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-using Mileria.GXW3.Domain.Managed.Lang.Mil;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Checker;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
@@ -25,7 +15,6 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
-using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.Terminal;
 using Mileria.GXW3.Utility.Managed.Translator.Parser;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward

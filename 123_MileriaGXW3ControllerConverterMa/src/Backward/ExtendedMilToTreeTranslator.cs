@@ -9,8 +9,6 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Checker;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.LayoutAssistant;
-using Mileria.GXW3.Domain.Managed.Standard.Util;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;

@@ -7,12 +7,8 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel.Version4;
 using Mileria.GXW3.Domain.Managed.Mil;
-using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.MILChecker.Version4;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Utility.Managed.Storage.Lang;
-using Mileria.GXW3.Utility.Managed.Storage.Ladder;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.Standard.Managed.Globalization;
 

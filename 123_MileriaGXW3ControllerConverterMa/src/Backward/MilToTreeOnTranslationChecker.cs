@@ -2,13 +2,9 @@ using System;
 
 using Mileria.GXW3.Utility.Managed.Checker;
 
-using Mileria.GXW3.Domain.Common.Framework;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.Semantic;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.Element;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.FunctionBlock;
 using Mileria.GXW3.Domain.Managed.Lang.Checker;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward

@@ -1,3 +1,4 @@
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,9 +9,7 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Entity.Managed.Framework.Compatible;
 using Mileria.GXW3.Utility.Managed.Checker;
-using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Process.Impl.BaseModel;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward

@@ -1,16 +1,15 @@
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
 {
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Process.Impl.Checker;
     using Mileria.GXW3.Domain.Managed.Grid;
     using Mileria.GXW3.Domain.Managed.Lang;
     using Mileria.GXW3.Domain.Managed.Lang.Checker;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.ActiveElement;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel;
     using Mileria.GXW3.Domain.Managed.Mil;

@@ -1,3 +1,4 @@
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +9,6 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Utility.Managed.Checker;
-using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Ast;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
 {

@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Process.Impl;
-using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Process.Interface;
-using Mileria.GXW3.Domain.Managed.Entity;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Checker;

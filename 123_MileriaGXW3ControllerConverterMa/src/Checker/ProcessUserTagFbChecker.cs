@@ -7,7 +7,6 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Utility.Managed.Checker;
-using Mileria.GXW3.Domain.Managed.Entity;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
 {

@@ -7,7 +7,6 @@ using Mileria.GXW3.Domain.Managed.Lang.Checker;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.Decoration;
 using Mileria.GXW3.Utility.Managed.Checker;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward

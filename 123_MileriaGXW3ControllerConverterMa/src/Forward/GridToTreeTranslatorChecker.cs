@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker;
-using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Visitor;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Checker;

@@ -1,3 +1,4 @@
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 using System;
 using System.Collections.Generic;
 using System.Linq;

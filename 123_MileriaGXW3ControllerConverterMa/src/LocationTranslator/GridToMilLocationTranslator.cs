@@ -10,9 +10,7 @@ using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel;
-using Mileria.GXW3.Entity.Managed.Base.BaseInfo;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel.BlockLink;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.LocationTranslator
 {

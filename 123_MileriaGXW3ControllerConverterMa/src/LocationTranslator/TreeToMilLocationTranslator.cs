@@ -1,3 +1,4 @@
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -9,7 +10,6 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Checker;//ResultSet
 using Mileria.GXW3.Domain.Managed.Mil;
 
-using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Support;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward;//TreeToMilTranslator
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.LocationTranslator
