@@ -234,13 +234,13 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder
                             {
                                 valiable = platformAdapter.UserStringToVariable(
                                     (fb_composite.FunctionBlock.Instance as Mileria.GXW3.Domain.Managed.Lang.UndefinedLabel).Name,
-                                        Mileria.GXW3.Domain.Managed.Lang.VariableType.Invalid);
+                                        Mileria.GXW3.Domain.Managed.Lang.VariableType.INVALID);
                             }
                             else if(PlatformAdapter.IsM2GProject() && fb_composite.FunctionBlock.Instance is Mileria.GXW3.Domain.Managed.Lang.ArrayMember)
                             {
                                 valiable = platformAdapter.UserStringToVariable(
                                     platformAdapter.VariableToUserString(fb_composite.FunctionBlock.Instance),
-                                        Mileria.GXW3.Domain.Managed.Lang.VariableType.Invalid);
+                                        Mileria.GXW3.Domain.Managed.Lang.VariableType.INVALID);
                             }
                             if (valiable is Mileria.GXW3.Domain.Managed.Lang.Label || 
                                 (PlatformAdapter.IsM2GProject() && (valiable is Mileria.GXW3.Domain.Managed.Lang.ArrayMember) && (!platformAdapter.HasUndefinedVariable(valiable))))

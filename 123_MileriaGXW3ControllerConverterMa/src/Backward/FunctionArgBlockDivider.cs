@@ -70,7 +70,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
         {
             // This matches only funCall. An fbCall command gives false and is left to the function
             // block divider.
-            return (e is MilCommand && ((MilCommand)e).Operator.Operator.Equals(MilOperator.funCall));
+            return (e is MilCommand && ((MilCommand)e).Operator.Operator.Equals(MilOperator.FUNCALL));
         }
 
         /// @~english

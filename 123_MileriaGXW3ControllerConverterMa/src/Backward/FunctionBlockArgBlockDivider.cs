@@ -72,7 +72,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
         {
             // Non-command elements such as annotations give false. A funCall command also gives
             // false here.
-            return (e is MilCommand && ((MilCommand)e).Operator.Operator.Equals(MilOperator.fbCall));
+            return (e is MilCommand && ((MilCommand)e).Operator.Operator.Equals(MilOperator.FBCALL));
         }
 
         /// @~english

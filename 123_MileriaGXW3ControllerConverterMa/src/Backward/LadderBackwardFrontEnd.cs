@@ -70,7 +70,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
             }
             else if (lb is EndBlockGrid)
             {
-                return BlockType.End;
+                return BlockType.END;
             }
 
             return BlockType.Unknown;
@@ -86,7 +86,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
             }
             else // Comment Statement
             {
-                return BlockType.Statement;
+                return BlockType.STATEMENT;
             }
         }
 
@@ -181,7 +181,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                             // circuit grid, it is recorded as the End block instead.
                             if (1 == count && bt == BlockType.Network)
                             {
-                                bt = BlockType.End;
+                                bt = BlockType.END;
                             }
 
                             double pos = mb.Pos;

@@ -237,7 +237,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
 					case VariableType.UInt2:
 					case VariableType.UInt4:
 					case VariableType.UInt8:
-					case VariableType.Struct:
+					case VariableType.STRUCT:
 						// 変数型
 						VariableHolder inputVariableHolder = divider.InVariableHolder(inLabel, string.Empty);
 
@@ -291,7 +291,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                     case VariableType.UInt2:
                     case VariableType.UInt4:
                     case VariableType.UInt8:
-                    case VariableType.Struct:
+                    case VariableType.STRUCT:
                         // 変数型
                         VariableHolder outputVariableHolder = divider.OutVariableHolder(outLabel, string.Empty);
 

@@ -141,7 +141,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
             {
                 // An END row is at least one column wide even when RequestedWidth is zero or
                 // negative; for example, a width of 0 gives a 1x1 END block.
-                return new EndBlockGrid(cb.CircuitBlock.Id, EndCellType.END, new GridDim(this.RequestedWidth > 0 ? this.RequestedWidth : 1, 1));
+                return new EndBlockGrid(cb.CircuitBlock.Id, EndCellType.End, new GridDim(this.RequestedWidth > 0 ? this.RequestedWidth : 1, 1));
             }
             CircuitBlockGrid grid = new CircuitBlockGrid(cb.CircuitBlock.Id, this.RequestedWidth);
             grid.Allocate(cb, this.AllocateCondition);

@@ -116,22 +116,22 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
             if (0 < commandLocs.Count)
             {
                 // PHASE with neither partner is an error; PHASE with only one of them is accepted.
-                if (commandLocs.ContainsKey(MilOperator.Phase) && !commandLocs.ContainsKey(MilOperator.PhaseChg) && !commandLocs.ContainsKey(MilOperator.PhaseEnd))
+                if (commandLocs.ContainsKey(MilOperator.PHASE) && !commandLocs.ContainsKey(MilOperator.PHASECHG) && !commandLocs.ContainsKey(MilOperator.PHASEEND))
                 {
-                    results.RecordError(LadderFrontEndErrorCode.NotPairPHASE, loc, false, false, (commandLocs[MilOperator.Phase] as LadderFrontEndTreeNode).SourceLocation);
+                    results.RecordError(LadderFrontEndErrorCode.NotPairPHASE, loc, false, false, (commandLocs[MilOperator.PHASE] as LadderFrontEndTreeNode).SourceLocation);
                 }
 
                 // PHASECHG without PHASE is reported at the PHASECHG position.
-                if (commandLocs.ContainsKey(MilOperator.PhaseChg) && !commandLocs.ContainsKey(MilOperator.Phase))
+                if (commandLocs.ContainsKey(MilOperator.PHASECHG) && !commandLocs.ContainsKey(MilOperator.PHASE))
                 {
-                    results.RecordError(LadderFrontEndErrorCode.NotPairPHASE, loc, false, false, (commandLocs[MilOperator.PhaseChg] as LadderFrontEndTreeNode).SourceLocation);
+                    results.RecordError(LadderFrontEndErrorCode.NotPairPHASE, loc, false, false, (commandLocs[MilOperator.PHASECHG] as LadderFrontEndTreeNode).SourceLocation);
 
                 }
 
                 // PHASEEND without PHASE is reported at the PHASEEND position.
-                if (commandLocs.ContainsKey(MilOperator.PhaseEnd) && !commandLocs.ContainsKey(MilOperator.Phase))
+                if (commandLocs.ContainsKey(MilOperator.PHASEEND) && !commandLocs.ContainsKey(MilOperator.PHASE))
                 {
-                    results.RecordError(LadderFrontEndErrorCode.NotPairPHASE, loc, false, false, (commandLocs[MilOperator.PhaseEnd] as LadderFrontEndTreeNode).SourceLocation);
+                    results.RecordError(LadderFrontEndErrorCode.NotPairPHASE, loc, false, false, (commandLocs[MilOperator.PHASEEND] as LadderFrontEndTreeNode).SourceLocation);
                 }
             }
         }
@@ -221,9 +221,9 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
 
                         // Only the first PHASE is kept; every later one is reported as a
                         // duplicate.
-                        if (!commandLocs.ContainsKey(MilOperator.Phase))
+                        if (!commandLocs.ContainsKey(MilOperator.PHASE))
                         {
-                            commandLocs.Add(MilOperator.Phase, cn);
+                            commandLocs.Add(MilOperator.PHASE, cn);
                         }
                         else
                         {
@@ -241,9 +241,9 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
 
                         // Repeated PHASECHG is accepted silently; only the first is kept for
                         // pairing.
-                        if (!commandLocs.ContainsKey(MilOperator.PhaseChg))
+                        if (!commandLocs.ContainsKey(MilOperator.PHASECHG))
                         {
-                            commandLocs.Add(MilOperator.PhaseChg, cn);
+                            commandLocs.Add(MilOperator.PHASECHG, cn);
                         }
 
                         break;
@@ -256,9 +256,9 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
                         this.CheckUsePhaseFbFunPou(cn, loc, results);
 
                         // Repeated PHASEEND is likewise accepted silently.
-                        if (!commandLocs.ContainsKey(MilOperator.PhaseEnd))
+                        if (!commandLocs.ContainsKey(MilOperator.PHASEEND))
                         {
-                            commandLocs.Add(MilOperator.PhaseEnd, cn);
+                            commandLocs.Add(MilOperator.PHASEEND, cn);
                         }
 
                         break;

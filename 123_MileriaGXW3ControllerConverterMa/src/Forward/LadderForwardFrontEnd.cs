@@ -1662,7 +1662,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                         if (targetOP + Any32AddString != cmdCell.Element.Operator.Text)
                         {
                             targetArgCell.Element.Operator.Text = targetOP + Any32AddString;
-                            targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.Any32;
+                            targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.ANY32;
 
                             cmdCell.Element.Args = ele.Args;
 
@@ -1787,7 +1787,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                         if (targetOP + Any32AddString != cmdCell.Element.Operator.Text)
                         {
                             targetArgCell.Element.Operator.Text = targetOP + Any32AddString;
-                            targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.Any32;
+                            targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.ANY32;
 
                             cmdCell.Element.Args = ele.Args;
                         }
@@ -1914,7 +1914,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                                 if (targetOP + Any32AddString != cmdCell.Element.Operator.Text)
                                 {
                                     targetArgCell.Element.Operator.Text = targetOP + Any32AddString;
-                                    targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.Any32;
+                                    targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.ANY32;
 
                                     cmdCell.Element.Args = ele.Args;
 

@@ -1314,7 +1314,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
             // command. INV, ME and EG use the set-contact form, which takes no load type.
             switch (opArg.Text)
             {
-                case "a": return new MilLoaContactOperatorArg(MilOperator.LOA, loaType, condType, argSpecs);
+                case "a": return new MilLoaContactOperatorArg(MilOperator.Loa, loaType, condType, argSpecs);
                 case "b": return new MilLoaContactOperatorArg(MilOperator.LOB, loaType, condType, argSpecs);
                 case "=": return new MilLoaContactOperatorArg(MilOperator.EQUAL, loaType, condType, argSpecs);
                 case "<>": return new MilLoaContactOperatorArg(MilOperator.NOT_EQUAL, loaType, condType, argSpecs);
@@ -1595,13 +1595,13 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                         return MovAny16Ary;
                     case VariableType.ANY32:
                         return MovAny32Ary;
-                    case VariableType.ANY_REAL_32:
+                    case VariableType.ANYREAL_32:
                         return MovAnyReal32Ary;
-                    case VariableType.ANY_REAL_64:
+                    case VariableType.ANYREAL_64:
                         return MovAnyReal64Ary;
-                    case VariableType.ANY_STRING_SINGLE:
+                    case VariableType.ANYSTRING_SINGLE:
                         return MovAnyStringSingleAry;
-                    case VariableType.ANY_STRING_DOUBLE:
+                    case VariableType.ANYSTRING_DOUBLE:
                         return MovAnyStringDoubleAry;
                     default:
                         return InArg;
@@ -1611,43 +1611,43 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
             private static readonly MilArgSpec AnyBit = new MilArgSpec(VariableType.ANY_BIT, -1, MilArgType.Read);
             private static readonly MilArgSpec Any16 = new MilArgSpec(VariableType.ANY16, -1, MilArgType.Read);
             private static readonly MilArgSpec Any32 = new MilArgSpec(VariableType.ANY32, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyReal32 = new MilArgSpec(VariableType.ANY_REAL_32, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyReal64 = new MilArgSpec(VariableType.ANY_REAL_64, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyStringSingle = new MilArgSpec(VariableType.ANY_STRING_SINGLE, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyStringDouble = new MilArgSpec(VariableType.ANY_STRING_DOUBLE, -1, MilArgType.Read);
+            private static readonly MilArgSpec AnyReal32 = new MilArgSpec(VariableType.ANYREAL_32, -1, MilArgType.Read);
+            private static readonly MilArgSpec AnyReal64 = new MilArgSpec(VariableType.ANYREAL_64, -1, MilArgType.Read);
+            private static readonly MilArgSpec AnyStringSingle = new MilArgSpec(VariableType.ANYSTRING_SINGLE, -1, MilArgType.Read);
+            private static readonly MilArgSpec AnyStringDouble = new MilArgSpec(VariableType.ANYSTRING_DOUBLE, -1, MilArgType.Read);
             private static readonly MilArgSpec Any = new MilArgSpec(VariableType.ANY, -1, MilArgType.Read);
 
-            private static readonly MilArgSpec AnyBitAry = new MilArgSpec(VariableType.ANY_BIT_ARRAY, -1, MilArgType.Read);
+            private static readonly MilArgSpec AnyBitAry = new MilArgSpec(VariableType.ANYBIT_ARRAY, -1, MilArgType.Read);
             private static readonly MilArgSpec Any16Ary = new MilArgSpec(VariableType.ANY16_ARRAY, -1, MilArgType.Read);
             private static readonly MilArgSpec Any32Ary = new MilArgSpec(VariableType.ANY32_ARRAY, -1, MilArgType.Read);
             private static readonly MilArgSpec AnyReal32Ary = new MilArgSpec(VariableType.ANY_REAL_32_ARRAY, -1, MilArgType.Read);
             private static readonly MilArgSpec AnyReal64Ary = new MilArgSpec(VariableType.ANY_REAL_64_ARRAY, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyStringSingleAry = new MilArgSpec(VariableType.ANY_STRING_SINGLE_ARRAY, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyStringDoubleAry = new MilArgSpec(VariableType.ANY_STRING_DOUBLE_ARRAY, -1, MilArgType.Read);
+            private static readonly MilArgSpec AnyStringSingleAry = new MilArgSpec(VariableType.ANYSTRING_SINGLE_ARRAY, -1, MilArgType.Read);
+            private static readonly MilArgSpec AnyStringDoubleAry = new MilArgSpec(VariableType.ANYSTRING_DOUBLE_ARRAY, -1, MilArgType.Read);
 
             /// <summary>
             /// Every variant uses the same MOVB operator; only the argument specs tell them apart.
             /// </summary>
-            private static readonly MilOperatorArg MovBit = new MilCoilOperatorArg(MilOperator.MOVB, MilCondType.Always, new MilArgSpec[] { AnyBit, AnyBit });
-            private static readonly MilOperatorArg MovAny16 = new MilCoilOperatorArg(MilOperator.MOVB, MilCondType.Always, new MilArgSpec[] { Any16, Any16 });
-            private static readonly MilOperatorArg MovAny32 = new MilCoilOperatorArg(MilOperator.MOVB, MilCondType.Always, new MilArgSpec[] { Any32, Any32 });
-            private static readonly MilOperatorArg MovAnyReal32 = new MilCoilOperatorArg(MilOperator.MOVB, MilCondType.Always, new MilArgSpec[] { AnyReal32, AnyReal32 });
-            private static readonly MilOperatorArg MovAnyReal64 = new MilCoilOperatorArg(MilOperator.MOVB, MilCondType.Always, new MilArgSpec[] { AnyReal64, AnyReal64 });
-            private static readonly MilOperatorArg MovAnyStringSingle = new MilCoilOperatorArg(MilOperator.MOVB, MilCondType.Always, new MilArgSpec[] { AnyStringSingle, AnyStringSingle });
-            private static readonly MilOperatorArg MovAnyStringDouble = new MilCoilOperatorArg(MilOperator.MOVB, MilCondType.Always, new MilArgSpec[] { AnyStringDouble, AnyStringDouble });
-            private static readonly MilOperatorArg MovAny = new MilCoilOperatorArg(MilOperator.MOVB, MilCondType.Always, new MilArgSpec[]
+            private static readonly MilOperatorArg MovBit = new MilCoilOperatorArg(MilOperator.MovB, MilCondType.Always, new MilArgSpec[] { AnyBit, AnyBit });
+            private static readonly MilOperatorArg MovAny16 = new MilCoilOperatorArg(MilOperator.MovB, MilCondType.Always, new MilArgSpec[] { Any16, Any16 });
+            private static readonly MilOperatorArg MovAny32 = new MilCoilOperatorArg(MilOperator.MovB, MilCondType.Always, new MilArgSpec[] { Any32, Any32 });
+            private static readonly MilOperatorArg MovAnyReal32 = new MilCoilOperatorArg(MilOperator.MovB, MilCondType.Always, new MilArgSpec[] { AnyReal32, AnyReal32 });
+            private static readonly MilOperatorArg MovAnyReal64 = new MilCoilOperatorArg(MilOperator.MovB, MilCondType.Always, new MilArgSpec[] { AnyReal64, AnyReal64 });
+            private static readonly MilOperatorArg MovAnyStringSingle = new MilCoilOperatorArg(MilOperator.MovB, MilCondType.Always, new MilArgSpec[] { AnyStringSingle, AnyStringSingle });
+            private static readonly MilOperatorArg MovAnyStringDouble = new MilCoilOperatorArg(MilOperator.MovB, MilCondType.Always, new MilArgSpec[] { AnyStringDouble, AnyStringDouble });
+            private static readonly MilOperatorArg MovAny = new MilCoilOperatorArg(MilOperator.MovB, MilCondType.Always, new MilArgSpec[]
                                                                                                     {
                                                                                                         Any,
                                                                                                         Any
                                                                                                     });
 
-            private static readonly MilOperatorArg MovBitAry = new MilCoilOperatorArg(MilOperator.MOVB, MilCondType.Always, new MilArgSpec[] { AnyBitAry, AnyBitAry });
-            private static readonly MilOperatorArg MovAny16Ary = new MilCoilOperatorArg(MilOperator.MOVB, MilCondType.Always, new MilArgSpec[] { Any16Ary, Any16Ary });
-            private static readonly MilOperatorArg MovAny32Ary = new MilCoilOperatorArg(MilOperator.MOVB, MilCondType.Always, new MilArgSpec[] { Any32Ary, Any32Ary });
-            private static readonly MilOperatorArg MovAnyReal32Ary = new MilCoilOperatorArg(MilOperator.MOVB, MilCondType.Always, new MilArgSpec[] { AnyReal32Ary, AnyReal32Ary });
-            private static readonly MilOperatorArg MovAnyReal64Ary = new MilCoilOperatorArg(MilOperator.MOVB, MilCondType.Always, new MilArgSpec[] { AnyReal64Ary, AnyReal64Ary });
-            private static readonly MilOperatorArg MovAnyStringSingleAry = new MilCoilOperatorArg(MilOperator.MOVB, MilCondType.Always, new MilArgSpec[] { AnyStringSingleAry, AnyStringSingleAry });
-            private static readonly MilOperatorArg MovAnyStringDoubleAry = new MilCoilOperatorArg(MilOperator.MOVB, MilCondType.Always, new MilArgSpec[] { AnyStringDoubleAry, AnyStringDoubleAry });
+            private static readonly MilOperatorArg MovBitAry = new MilCoilOperatorArg(MilOperator.MovB, MilCondType.Always, new MilArgSpec[] { AnyBitAry, AnyBitAry });
+            private static readonly MilOperatorArg MovAny16Ary = new MilCoilOperatorArg(MilOperator.MovB, MilCondType.Always, new MilArgSpec[] { Any16Ary, Any16Ary });
+            private static readonly MilOperatorArg MovAny32Ary = new MilCoilOperatorArg(MilOperator.MovB, MilCondType.Always, new MilArgSpec[] { Any32Ary, Any32Ary });
+            private static readonly MilOperatorArg MovAnyReal32Ary = new MilCoilOperatorArg(MilOperator.MovB, MilCondType.Always, new MilArgSpec[] { AnyReal32Ary, AnyReal32Ary });
+            private static readonly MilOperatorArg MovAnyReal64Ary = new MilCoilOperatorArg(MilOperator.MovB, MilCondType.Always, new MilArgSpec[] { AnyReal64Ary, AnyReal64Ary });
+            private static readonly MilOperatorArg MovAnyStringSingleAry = new MilCoilOperatorArg(MilOperator.MovB, MilCondType.Always, new MilArgSpec[] { AnyStringSingleAry, AnyStringSingleAry });
+            private static readonly MilOperatorArg MovAnyStringDoubleAry = new MilCoilOperatorArg(MilOperator.MovB, MilCondType.Always, new MilArgSpec[] { AnyStringDoubleAry, AnyStringDoubleAry });
 
             private static readonly Dictionary<VariableType, MilOperatorArg> SingleTable
                 = new Dictionary<VariableType, MilOperatorArg>
@@ -1664,9 +1664,9 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                           {VariableType.REAL, MovAnyReal32},
                           {VariableType.LREAL, MovAnyReal64},
                           {VariableType.STRING, MovAnyStringSingle},
-                          {VariableType.ANY_STRING_SINGLE, MovAnyStringSingle},
+                          {VariableType.ANYSTRING_SINGLE, MovAnyStringSingle},
                           {VariableType.WSTRING, MovAnyStringDouble},
-                          {VariableType.ANY_STRING_DOUBLE, MovAnyStringDouble},
+                          {VariableType.ANYSTRING_DOUBLE, MovAnyStringDouble},
 
                           {VariableType.STRUCTURE, MovAny}
                       };
@@ -1776,12 +1776,12 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                                                  {VariableType.WSTRING, MovAnyStringDouble},
 
                                                  {VariableType.TIMER,   MovAny},
-                                                 {VariableType.LONG_TIMER,  MovAny},
+                                                 {VariableType.LONGTIMER,  MovAny},
                                                  {VariableType.FILE,    MovAny},
-                                                 {VariableType.RETENTIVE_TIMER, MovAny},
-                                                 {VariableType.LONG_RETENTIVE_TIMER,    MovAny},
+                                                 {VariableType.RETENTIVETIMER, MovAny},
+                                                 {VariableType.LONGRETENTIVETIMER,    MovAny},
                                                  {VariableType.COUNTER, MovAny},
-                                                 {VariableType.LONG_COUNTER,    MovAny},
+                                                 {VariableType.LONGCOUNTER,    MovAny},
                                                  {VariableType.INDIRECT_STRING, MovAny},
                                                  {VariableType.INSTANCE, MovAny},
                                                  {VariableType.INDEX,   MovAny},

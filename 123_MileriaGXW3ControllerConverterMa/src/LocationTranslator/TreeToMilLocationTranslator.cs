@@ -488,8 +488,8 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.LocationTran
                     }
                     else
                     {
-                        if (((MilCommand)seq.Elements[cntMil]).Operator.Operator == MilOperator.FbCall || 
-                            ((MilCommand)seq.Elements[cntMil]).Operator.Operator == MilOperator.FunCall)
+                        if (((MilCommand)seq.Elements[cntMil]).Operator.Operator == MilOperator.FBCALL || 
+                            ((MilCommand)seq.Elements[cntMil]).Operator.Operator == MilOperator.FUNCALL)
                         {
                             //End判定
                             if ((inmilidx_end + 1) >= targetCmpNode.PouDef.Ins.Count)
