@@ -7,12 +7,8 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel.Version4;
 using Mileria.GXW3.Domain.Managed.Mil;
-using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.MILChecker.Version4;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Utility.Managed.Storage.Lang;
-using Mileria.GXW3.Utility.Managed.Storage.Ladder;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.Standard.Managed.Globalization;
 
@@ -74,7 +70,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
             }
             else if (lb is EndBlockGrid)
             {
-                return BlockType.End;
+                return BlockType.END;
             }
 
             return BlockType.Unknown;
@@ -90,7 +86,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
             }
             else // Comment Statement
             {
-                return BlockType.Statement;
+                return BlockType.STATEMENT;
             }
         }
 
@@ -185,7 +181,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                             // circuit grid, it is recorded as the End block instead.
                             if (1 == count && bt == BlockType.Network)
                             {
-                                bt = BlockType.End;
+                                bt = BlockType.END;
                             }
 
                             double pos = mb.Pos;

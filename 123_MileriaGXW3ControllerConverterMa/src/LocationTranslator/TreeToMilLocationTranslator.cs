@@ -1,3 +1,4 @@
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -9,7 +10,6 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Checker;//ResultSet
 using Mileria.GXW3.Domain.Managed.Mil;
 
-using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Support;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward;//TreeToMilTranslator
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.LocationTranslator
@@ -488,8 +488,8 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.LocationTran
                     }
                     else
                     {
-                        if (((MilCommand)seq.Elements[cntMil]).Operator.Operator == MilOperator.FbCall || 
-                            ((MilCommand)seq.Elements[cntMil]).Operator.Operator == MilOperator.FunCall)
+                        if (((MilCommand)seq.Elements[cntMil]).Operator.Operator == MilOperator.FBCALL || 
+                            ((MilCommand)seq.Elements[cntMil]).Operator.Operator == MilOperator.FUNCALL)
                         {
                             //End判定
                             if ((inmilidx_end + 1) >= targetCmpNode.PouDef.Ins.Count)
