@@ -204,7 +204,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Common
 
                 return this[row, col].ToString();
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }

@@ -877,7 +877,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                 // is dropped by setting Handled.
                 Mileria.GXW3.Controller.GridData.Managed.IDA.Result enResult =
                 this.m_NetworkLabelAccessor.CheckInputStr(this.FlexGridEx.RowSel, this.FlexGridEx.ColSel, e.KeyChar.ToString());
-                if (enResult != Mileria.GXW3.Controller.GridData.Managed.IDA.Result.SUCCESS)
+                if (enResult != Mileria.GXW3.Controller.GridData.Managed.IDA.Result.Result_Error_Success)
                 {
                     e.Handled = true;
                     return;
@@ -900,7 +900,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                 e.Cancel = true;
                 return;
             }
-            Mileria.GXW3.Controller.GridData.Managed.IDA.Result enResult = Mileria.GXW3.Controller.GridData.Managed.IDA.Result.SUCCESS;
+            Mileria.GXW3.Controller.GridData.Managed.IDA.Result enResult = Mileria.GXW3.Controller.GridData.Managed.IDA.Result.Result_Error_Success;
             // グリッド内部のセルかどうか
             if (e.Col < this.FlexGridEx.Cols.Fixed || e.Row < this.FlexGridEx.Rows.Fixed)
             {
@@ -910,7 +910,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
             ST_CELL_INFO stCellInfo = new ST_CELL_INFO();
             CELL_FORMAT stCellFormat = new CELL_FORMAT(e.Row, e.Col);
             enResult = this.m_NetworkLabelAccessor.GetCellInfo(e.Row, e.Col, ref stCellInfo, ref stCellFormat);
-            if (enResult != Mileria.GXW3.Controller.GridData.Managed.IDA.Result.SUCCESS)
+            if (enResult != Mileria.GXW3.Controller.GridData.Managed.IDA.Result.Result_Error_Success)
             {
                 return;
             }
@@ -1077,7 +1077,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
             if (CheckEnum.None == e.Checkbox)
             {
                 //ValidateEditイベント、値変換を行ってモデルのデータを修正
-                ValidateEdit(e.Row, e.Col, this.FlexGridEx.Editor.Text, Mileria.GXW3.Controller.GridData.Managed.IDA.EditSet_Mode.INPUT);
+                ValidateEdit(e.Row, e.Col, this.FlexGridEx.Editor.Text, Mileria.GXW3.Controller.GridData.Managed.IDA.EditSet_Mode.Mode_Normal);
                 // Text edits go through ValidateEdit with the editor text. Check boxes go through
                 // UpdateCheckbox below.
                 return;
@@ -1667,7 +1667,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                             //編集可能の場合のみ実行有
                             if (IsCellEditable(row, col))
                             {
-                                ValidateEdit(row, col, "", Mileria.GXW3.Controller.GridData.Managed.IDA.EditSet_Mode.AUTOSET);
+                                ValidateEdit(row, col, "", Mileria.GXW3.Controller.GridData.Managed.IDA.EditSet_Mode.Mode_Default);
                                 m_bEditFlag = true;
                             }
                         }
@@ -1715,7 +1715,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                         //編集可能の場合のみ実行有
                         if (IsCellEditable(row, LabelNameCol))
                         {
-                            ValidateEdit(row, FlexGridControl.PrefixCol, szInputData, Mileria.GXW3.Controller.GridData.Managed.IDA.EditSet_Mode.INPUT);
+                            ValidateEdit(row, FlexGridControl.PrefixCol, szInputData, Mileria.GXW3.Controller.GridData.Managed.IDA.EditSet_Mode.Mode_Normal);
                             ST_CELL_INFO stCellInfo = new ST_CELL_INFO();
                             CELL_FORMAT stCellFormat = new CELL_FORMAT(this.FlexGridEx.Row, this.FlexGridEx.Col);
                             this.m_NetworkLabelAccessor.GetCellInfo(row, LabelNameCol, ref stCellInfo, ref stCellFormat);
@@ -1757,7 +1757,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
         public void UpdateMultiCommentSetting()
         {
             //ヘッダーのタイトル再設定
-            if (m_NetworkLabelAccessor.UpdateItemShowStatus(m_stParamArray) == Mileria.GXW3.Controller.GridData.Managed.IDA.Result.SUCCESS)
+            if (m_NetworkLabelAccessor.UpdateItemShowStatus(m_stParamArray) == Mileria.GXW3.Controller.GridData.Managed.IDA.Result.Result_Error_Success)
             {
                 // Headers are updated in place (bFirst false) only when the show status was
                 // stored.
@@ -1960,7 +1960,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                         m_NetworkLabelAccessor.GetCellInfo(row, col, ref stCellInfo, ref stCellFormat);
 
                     //表示列かつセル情報が取得できた場合
-                    if (FlexGridEx.Cols[col].Visible && enResult == Mileria.GXW3.Controller.GridData.Managed.IDA.Result.SUCCESS)
+                    if (FlexGridEx.Cols[col].Visible && enResult == Mileria.GXW3.Controller.GridData.Managed.IDA.Result.Result_Error_Success)
                     {
                         // Visible cells are separated by tabs, with no tab after the last column,
                         // and each row ends in CRLF, including the last row. Example: a 2 by 2
@@ -2052,7 +2052,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                                 {
                                     //ValidateEditイベント、値変換を行ってモデルのデータを修正
                                     ValidateEdit(iRow, iCol, string.Empty
-                                                                , Mileria.GXW3.Controller.GridData.Managed.IDA.EditSet_Mode.INPUT);
+                                                                , Mileria.GXW3.Controller.GridData.Managed.IDA.EditSet_Mode.Mode_Normal);
                                     if (FlexGridEx[iRow, iCol] != null)
                                     {
                                         // ValidateEdit has set m_cellText to the model's display
@@ -2116,7 +2116,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                 { // トランザクション開始
                     if (m_NetworkLabelAccessor.SetTransaction())
                     {
-                        Mileria.GXW3.Controller.GridData.Managed.IDA.Result enResult = Mileria.GXW3.Controller.GridData.Managed.IDA.Result.SUCCESS;
+                        Mileria.GXW3.Controller.GridData.Managed.IDA.Result enResult = Mileria.GXW3.Controller.GridData.Managed.IDA.Result.Result_Error_Success;
                         // 行数格納
                         int rowCnt = -1;
                         // 列数格納
@@ -2142,9 +2142,9 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                                 {
                                     //ValidateEditイベント、値変換を行ってモデルのデータを修正
                                     enResult = ValidateEdit(cellRange.r1 + rowInd, cellRange.c1 + intCol, lDataArrayToPaste[rowInd][intCol]
-                                                    , Mileria.GXW3.Controller.GridData.Managed.IDA.EditSet_Mode.PASTE);
+                                                    , Mileria.GXW3.Controller.GridData.Managed.IDA.EditSet_Mode.Mode_Paste);
                                     //入力できな情報があれば、処理スキップ(貼付け失敗メッセージ用)
-                                    if (enResult != Mileria.GXW3.Controller.GridData.Managed.IDA.Result.SUCCESS)
+                                    if (enResult != Mileria.GXW3.Controller.GridData.Managed.IDA.Result.Result_Error_Success)
                                     {
                                         // A rejected cell does not stop the paste. The remaining
                                         // cells are still written and committed, and one message
@@ -2162,8 +2162,8 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                         //失敗メッセージ出力
                         if (bResult)
                         {
-                            MessageBox.Show(m_resourceController.GetString(StringTableSWNetworkLabelEditor.Message_004)
-                                              , m_resourceController.GetString(StringTableSWNetworkLabelEditor.Message_Caption_003)
+                            MessageBox.Show(m_resourceController.GetString(StringID.IDS_NETWORK_LABEL_MESSAGE_ERROR_PASTE)
+                                              , m_resourceController.GetString(StringID.IDS_NETWORK_LABEL_MESSAGE_TITLE)
                                               , MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                     }
@@ -2195,7 +2195,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
         private Mileria.GXW3.Controller.GridData.Managed.IDA.Result ValidateEdit(int row, int col, string szInputData
                                     , Mileria.GXW3.Controller.GridData.Managed.IDA.EditSet_Mode enMode, bool bCheck = true)
         {
-            Mileria.GXW3.Controller.GridData.Managed.IDA.Result enResult = Mileria.GXW3.Controller.GridData.Managed.IDA.Result.SUCCESS;
+            Mileria.GXW3.Controller.GridData.Managed.IDA.Result enResult = Mileria.GXW3.Controller.GridData.Managed.IDA.Result.Result_Error_Success;
 
             // コントロールがVisibleかつグリッド内部のセルかどうか
             if (!this.Visible)
@@ -2213,7 +2213,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                 enResult = this.m_NetworkLabelAccessor.CheckInputStr(row, col, szInputData);
                 // When a label or label format is rejected, Enter stops moving and the editor text
                 // reverts to m_cellText.
-                if (enResult != Mileria.GXW3.Controller.GridData.Managed.IDA.Result.SUCCESS)
+                if (enResult != Mileria.GXW3.Controller.GridData.Managed.IDA.Result.Result_Error_Success)
                 {
                     this.FlexGridEx.KeyActionEnterEx = C1.Win.C1FlexGrid.KeyActionEnum.None;
                     if (this.FlexGridEx.Editor != null)
@@ -2247,7 +2247,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
             // コントローラでvalidateの処理
             enResult = this.m_NetworkLabelAccessor.SetEditValue(row, col, szInputData, enMode, ref bDefault);
             // NODATA counts as success here.
-            if (enResult != Mileria.GXW3.Controller.GridData.Managed.IDA.Result.SUCCESS && Mileria.GXW3.Controller.GridData.Managed.IDA.Result.NODATA != enResult)
+            if (enResult != Mileria.GXW3.Controller.GridData.Managed.IDA.Result.Result_Error_Success && Mileria.GXW3.Controller.GridData.Managed.IDA.Result.Result_Error_DataNotFound != enResult)
             {
                 this.FlexGridEx.KeyActionEnterEx = C1.Win.C1FlexGrid.KeyActionEnum.None;
                 if (this.FlexGridEx.Editor != null)
@@ -2680,7 +2680,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
         /// </summary>
         private Mileria.GXW3.Controller.GridData.Managed.IDA.Result UpdateChannelCellStyle(int iStartRow, int iStartCol, int iEndRow, int iEndCol)
         {
-            Mileria.GXW3.Controller.GridData.Managed.IDA.Result enResult = Mileria.GXW3.Controller.GridData.Managed.IDA.Result.SUCCESS;
+            Mileria.GXW3.Controller.GridData.Managed.IDA.Result enResult = Mileria.GXW3.Controller.GridData.Managed.IDA.Result.Result_Error_Success;
             // Paired with FlexGrid_EndUpdate below. The counter lets these calls nest, so only the
             // outermost pair suspends and resumes grid drawing.
             FlexGrid_BeginUpdate();
@@ -2732,7 +2732,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
 
                     enResult = this.m_NetworkLabelAccessor.GetCellInfoList(
                         iStartIndex, iStartCol, iEndIndex, iEndCol, lCellInfo, lCellFormat);
-                    if (enResult != Mileria.GXW3.Controller.GridData.Managed.IDA.Result.SUCCESS)
+                    if (enResult != Mileria.GXW3.Controller.GridData.Managed.IDA.Result.Result_Error_Success)
                     {
                         // On a failed lookup the loop stops and that result is returned; rows
                         // already restyled keep their new content.
@@ -2835,7 +2835,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                         //編集可能の場合のみ実行する
                         if (IsCellEditable(iSelectRow, iCol))
                         {
-                            ValidateEdit(iSelectRow, iCol, szInputData, Mileria.GXW3.Controller.GridData.Managed.IDA.EditSet_Mode.INPUT);
+                            ValidateEdit(iSelectRow, iCol, szInputData, Mileria.GXW3.Controller.GridData.Managed.IDA.EditSet_Mode.Mode_Normal);
                         }
                     }
                     m_NetworkLabelAccessor.ExecuteCommit();

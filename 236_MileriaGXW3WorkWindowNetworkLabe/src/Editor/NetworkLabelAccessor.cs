@@ -11,6 +11,7 @@ using Mileria.GXW3.Controller.GridData.Managed.IDA;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
+using Mileria.GXW3.Dialog.Comment.SettingDialog.Managed;
 
 namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
 {
@@ -32,7 +33,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
 
         public virtual Boolean Initialize(UInt64 ullElementID, UInt64 ullTreeViewID, UInt64 ullSelectedTreeViewID)
         {
-            Result result = Result.SUCCEED;
+            Result result = Result.Result_Error_Success;
             Boolean bRet = false;
             // The using block disposes the provider on every path, including the early returns.
             using (Mileria.GXW3.Entity.Managed.EntityProvider provider = new Mileria.GXW3.Entity.Managed.EntityProvider())
@@ -56,7 +57,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                 m_szPluginName = parentElement.GetPluginName();
 
                 result = CreateIDAFramework(ullElementID);
-                if (result != Result.SUCCEED)
+                if (result != Result.Result_Error_Success)
                 {
                     return bRet;
                 }
@@ -64,7 +65,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                 // Initialize returns false but the framework stays alive until Dispose terminates
                 // it.
                 result = CheckFileVersion();
-                if (result != Result.SUCCEED)
+                if (result != Result.Result_Error_Success)
                 {
                     return bRet;
                 }
@@ -76,32 +77,32 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
 
         private Result CreateIDAFramework(UInt64 ullElementID, bool bUpdateDataBase = true)
         {
-            Result result = Result.SUCCEED;
+            Result result = Result.Result_Error_Success;
             try
             {
                 CArguments cArgIni = new CArguments();
-                cArgIni.Set(CArguments.ArgumentId_Int.ARG_IDA_ELEMENTID, ullElementID);
-                UInt64 ull = (UInt64)(FunctionId_Initialize.FUNCID_INIALIZE_SELECTVIEW);
-                cArgIni.Set(CArguments.ArgumentId_Int.ARG_IDA_DEFAULTVIEWTYPE, ull);
-                cArgIni.Set(CArguments.ArgumentId_String.ARG_IDA_PLUGINNAME, m_szPluginName);
+                cArgIni.Set(CArguments.ArgumentId_Int.Arg_Int_ElementId, ullElementID);
+                UInt64 ull = (UInt64)(FunctionId_Initialize.Initialize_SelectView);
+                cArgIni.Set(CArguments.ArgumentId_Int.Arg_Int_DefaultViewType, ull);
+                cArgIni.Set(CArguments.ArgumentId_String.Arg_String_PluginName, m_szPluginName);
                 // This is the location of the assembly that holds this class, which is passed as
                 // the executable name.
                 String str = System.Reflection.Assembly.GetExecutingAssembly().Location;
-                cArgIni.Set(CArguments.ArgumentId_String.ARG_IDA_EXENAME, str);
+                cArgIni.Set(CArguments.ArgumentId_String.Arg_String_ModuleName, str);
                 // The flag is passed as 1 for create or update, 0 otherwise.
                 int nUpdataDB = bUpdateDataBase ? 1 : 0;
-                cArgIni.Set(CArguments.ArgumentId_Int.ARG_IDA_CREATE_OR_UPDATE_DATA, nUpdataDB);
+                cArgIni.Set(CArguments.ArgumentId_Int.Arg_Int_Bit_Update_Data, nUpdataDB);
                 // The proxy is stored in the field before Initialize runs. If Initialize fails or
                 // throws, the field still refers to it, so Dispose and RebuildingIDAFramework will
                 // terminate it.
                 m_IDAFramework = new CIDAFrameworkProxy();
-                result = m_IDAFramework.Initialize(FunctionId_Initialize.FUNCID_INIALIZE, cArgIni);
+                result = m_IDAFramework.Initialize(FunctionId_Initialize.Initialize_All, cArgIni);
             }
             catch
             {
                 // Any exception from building the arguments or initializing the proxy is reported
-                // only as Result.FAIL.
-                result = Result.FAIL;
+                // only as Result.Result_Error_Exception.
+                result = Result.Result_Error_Exception;
             }
             return result;
         }
@@ -115,7 +116,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
             if (m_IDAFramework != null)
             { 
                 CArguments cArgTer = new CArguments();
-                m_IDAFramework.Terminate(FunctionId_Terminate.FUNCID_TERMIATE_COMPLETE, cArgTer);
+                m_IDAFramework.Terminate(FunctionId_Terminate.Terminate_All, cArgTer);
                 m_IDAFramework.Dispose();
             }
             m_IDAFramework = null;
@@ -125,7 +126,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
         private Result CheckFileVersion()
         {
             CArguments cArgCheck = new CArguments();
-            Result result = m_IDAFramework.Check(FunctionId_Check.FUNCID_CHECK_FILE_VERSION, cArgCheck);
+            Result result = m_IDAFramework.Check(FunctionId_Check.Check_File_Version, cArgCheck);
             return result;
         }
 
@@ -135,17 +136,17 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
         /// </summary>
         public Result CreateItemInfo(List<ST_ITEMINFO> stItemInfoList)
         {
-            Result result = Result.SUCCEED;
+            Result result = Result.Result_Error_Success;
             try
             {
                 CArguments cArgCreateItem = new CArguments();
-                result = m_IDAFramework.Create(FunctionId_Create.FUNCID_CREATE_ITEMINFO, cArgCreateItem);
-                if (result != Result.SUCCEED)
+                result = m_IDAFramework.Create(FunctionId_Create.Create_Item, cArgCreateItem);
+                if (result != Result.Result_Error_Success)
                 {
                     return result;
                 }
                 result = GetItemInfo(stItemInfoList);
-                if (result != Result.SUCCEED)
+                if (result != Result.Result_Error_Success)
                 {
                     return result;
                 }
@@ -157,9 +158,9 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                     m_dicItemShowStatus[item.iColNo] = item.bVisible;
 	            }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
-                result = Result.FAIL;
+                result = Result.Result_Error_Exception;
             }
             return result;
         }
@@ -174,12 +175,12 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
 
         public Result GetItemInfo(List<ST_ITEMINFO> stItemInfoList)
         {
-            Result result = Result.SUCCEED;
+            Result result = Result.Result_Error_Success;
             try
             {
                 CArguments cArgGetItem = new CArguments();
-                result = m_IDAFramework.Get(FunctionId_Get.FUNCID_GET_ITEMINFO_ALL, cArgGetItem);
-                if (result != Result.SUCCEED)
+                result = m_IDAFramework.Get(FunctionId_Get.Get_ItemList, cArgGetItem);
+                if (result != Result.Result_Error_Success)
                 {
                     return result;
                 }
@@ -187,10 +188,10 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                 List<Int64> lstShowStatus = new List<Int64>();
                 List<Int64> lstViewFlg = new List<Int64>();
                 List<String> lstItemName = new List<String>();
-                cArgGetItem.Get(CArguments.ArgumentId_StringArray.ARG_IDA_ITEM_NAME, ref lstItemName);
-                cArgGetItem.Get(CArguments.ArgumentId_IntArray.ARG_IDA_VIEW_FLG, ref lstViewFlg);
-                cArgGetItem.Get(CArguments.ArgumentId_IntArray.ARG_IDA_SHOW_STATUS, ref lstShowStatus);
-                cArgGetItem.Get(CArguments.ArgumentId_IntArray.ARG_IDA_ITEM_NAME_ID, ref lstItemNameId);
+                cArgGetItem.Get(CArguments.ArgumentId_StringArray.Arg_StringArray_ItemName, ref lstItemName);
+                cArgGetItem.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_Bit_State, ref lstViewFlg);
+                cArgGetItem.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_ShowStatus, ref lstShowStatus);
+                cArgGetItem.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_DefinitionId, ref lstItemNameId);
                 for (int i = 0; i < lstItemNameId.Count; i++)
                 {
                     // The item lists are parallel arrays. The loop stops at the shortest one, so
@@ -210,9 +211,9 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                     stItemInfoList.Add(stItemInfo);
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
-                result = Result.FAIL;
+                result = Result.Result_Error_Exception;
             }
             return result;
         }
@@ -220,13 +221,13 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
         public int GetGridDataNum()
         {
             CArguments cArgTotalCountList = new CArguments();
-            FunctionId_Get iId=FunctionId_Get.FUNCID_GET_ELEMENT_TOTAL_COUNT;
+            FunctionId_Get iId=FunctionId_Get.Get_GridDataNum;
             // The status of this Get is not inspected; the count is read back either way, starting
             // from 0.
             m_IDAFramework.Get(iId, cArgTotalCountList);
 
             Int64 iTotalCount = 0;
-            cArgTotalCountList.Get(CArguments.ArgumentId_Int.ARG_IDA_LIST_DATA_COUNT, ref iTotalCount);
+            cArgTotalCountList.Get(CArguments.ArgumentId_Int.Arg_Int_Grid_DataNum, ref iTotalCount);
 
             return (int)iTotalCount;
         }
@@ -262,11 +263,11 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
             CArguments cArgGetDataNumByChannelNoList = new CArguments();
             Int64 iDataNum = 0;
 
-            cArgGetDataNumByChannelNoList.Set(CArguments.ArgumentId_Int.ARG_IDA_CHANNEL_NO, iChannelNo);
-            Result result = m_IDAFramework.Get(FunctionId_Get.FUNCID_GET_DATANUM_CHANNEL_COUNT, cArgGetDataNumByChannelNoList);
-            if (result == Result.SUCCEED)
+            cArgGetDataNumByChannelNoList.Set(CArguments.ArgumentId_Int.Arg_Int_DataNo, iChannelNo);
+            Result result = m_IDAFramework.Get(FunctionId_Get.Get_DataIndexNum, cArgGetDataNumByChannelNoList);
+            if (result == Result.Result_Error_Success)
             {
-                cArgGetDataNumByChannelNoList.Get(CArguments.ArgumentId_Int.ARG_IDA_LIST_DATA_COUNT, ref iDataNum);
+                cArgGetDataNumByChannelNoList.Get(CArguments.ArgumentId_Int.Arg_Int_Grid_DataNum, ref iDataNum);
             }
 
             // The Int64 count is narrowed to Int32.
@@ -280,10 +281,10 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
         public Boolean GetViewModeList(ref List<Int64> iViewTypelList)
         {
             CArguments cArgGetViewModeList = new CArguments();
-            Result result = m_IDAFramework.Get(FunctionId_Get.FUNCID_GET_VARIABLE_INFO_FOR_VIEW_TYPE, cArgGetViewModeList);
-            if (result == Result.SUCCEED)
+            Result result = m_IDAFramework.Get(FunctionId_Get.Get_ViewTypeList, cArgGetViewModeList);
+            if (result == Result.Result_Error_Success)
             {
-                cArgGetViewModeList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_VIEW_TYPE_LIST, ref iViewTypelList);
+                cArgGetViewModeList.Get(CArguments.ArgumentId_IntArray.Arg_Int_Array_ViewType, ref iViewTypelList);
             }
 
             return true;
@@ -297,12 +298,12 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
             CArguments cArgGetDataNumByPositionList = new CArguments();
             Int64 iDataNum = 0;
 
-            cArgGetDataNumByPositionList.Set(CArguments.ArgumentId_Int.ARG_IDA_ROWPOS, iRowNo);
-            cArgGetDataNumByPositionList.Set(CArguments.ArgumentId_Int.ARG_IDA_COLPOS, iColNo);
-            Result result = m_IDAFramework.Get(FunctionId_Get.FUNCID_GET_DATANUM_POSITION_COUNT, cArgGetDataNumByPositionList);
-            if (result == Result.SUCCEED)
+            cArgGetDataNumByPositionList.Set(CArguments.ArgumentId_Int.Arg_Int_Row1, iRowNo);
+            cArgGetDataNumByPositionList.Set(CArguments.ArgumentId_Int.Arg_Int_Col1, iColNo);
+            Result result = m_IDAFramework.Get(FunctionId_Get.Get_SubDataNumByPosition, cArgGetDataNumByPositionList);
+            if (result == Result.Result_Error_Success)
             {
-                cArgGetDataNumByPositionList.Get(CArguments.ArgumentId_Int.ARG_IDA_LIST_DATA_COUNT, ref iDataNum);
+                cArgGetDataNumByPositionList.Get(CArguments.ArgumentId_Int.Arg_Int_Grid_DataNum, ref iDataNum);
             }
 
             return (Int32)iDataNum;
@@ -315,26 +316,26 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
         /// </summary>
         public Result GetRootPosition(ref Int32 iRow, ref Int32 iCol, ref Int32 iChanelNo)
         {
-            Result ret = Result.SUCCEED;
+            Result ret = Result.Result_Error_Success;
             CArguments cargGetRootPositionLst = new CArguments();
-            cargGetRootPositionLst.Set(CArguments.ArgumentId_Int.ARG_IDA_ROWPOS, iRow);
-            cargGetRootPositionLst.Set(CArguments.ArgumentId_Int.ARG_IDA_COLPOS, iCol);
+            cargGetRootPositionLst.Set(CArguments.ArgumentId_Int.Arg_Int_Row1, iRow);
+            cargGetRootPositionLst.Set(CArguments.ArgumentId_Int.Arg_Int_Col1, iCol);
             // Both output slots are preset to 0 before the call and read back below only on
             // success.
-            cargGetRootPositionLst.Set(CArguments.ArgumentId_Int.ARG_IDA_LIST_CELL_POSITION, 0);
-            cargGetRootPositionLst.Set(CArguments.ArgumentId_Int.ARG_IDA_ROOT_CHANNEL_NO, 0);
-            ret = m_IDAFramework.Get(FunctionId_Get.FUNCID_GET_ROOT_POSITION, cargGetRootPositionLst);
+            cargGetRootPositionLst.Set(CArguments.ArgumentId_Int.Arg_Int_Position1, 0);
+            cargGetRootPositionLst.Set(CArguments.ArgumentId_Int.Arg_Int_DataNo1, 0);
+            ret = m_IDAFramework.Get(FunctionId_Get.Get_RootPosition, cargGetRootPositionLst);
             Int64 i64Position = 0;
-            if (ret == Result.SUCCEED)
+            if (ret == Result.Result_Error_Success)
             {
-                cargGetRootPositionLst.Get(CArguments.ArgumentId_Int.ARG_IDA_LIST_CELL_POSITION, ref i64Position);
+                cargGetRootPositionLst.Get(CArguments.ArgumentId_Int.Arg_Int_Position1, ref i64Position);
                 // The cell position comes back packed in one 64-bit value: column in bits 32 to
                 // 47, row in bits 0 to 15, and the other bits are dropped. For example,
                 // 0x0000000500000007 gives column 5 and row 7.
                 iCol = (Int32)((i64Position >> 32) & 0xFFFF);
                 iRow = (Int32)(i64Position & 0xFFFF);
                 Int64 i64Tmp = 0;
-                cargGetRootPositionLst.Get(CArguments.ArgumentId_Int.ARG_IDA_CHANNEL_NO, ref i64Tmp);
+                cargGetRootPositionLst.Get(CArguments.ArgumentId_Int.Arg_Int_DataNo, ref i64Tmp);
                 iChanelNo = (Int32)i64Tmp;
             }
 
@@ -347,14 +348,14 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
         /// </summary>
         public Result GetCellInfoList(Int32 iRowNoStart, Int32 iColNoStart, Int32 iRowNoEnd, Int32 iColNoEnd, List<ST_CELL_INFO> stCellInfoList, List<CELL_FORMAT> cFormatList)
         {
-            Result result = Result.SUCCEED;
+            Result result = Result.Result_Error_Success;
             CArguments cArgGetList = new CArguments();
-            cArgGetList.Set(CArguments.ArgumentId_Int.ARG_IDA_ROWPOS, iRowNoStart);
-            cArgGetList.Set(CArguments.ArgumentId_Int.ARG_IDA_COLPOS, iColNoStart);
-            cArgGetList.Set(CArguments.ArgumentId_Int.ARG_IDA_ROWPOS_RIGHTBOTTOM, iRowNoEnd);
-            cArgGetList.Set(CArguments.ArgumentId_Int.ARG_IDA_COLPOS_RIGHTBOTTOM, iColNoEnd);
-            result = m_IDAFramework.Get(FunctionId_Get.FUNCID_GET_CELL_LIST, cArgGetList);
-            if (result == Result.SUCCEED)
+            cArgGetList.Set(CArguments.ArgumentId_Int.Arg_Int_Row1, iRowNoStart);
+            cArgGetList.Set(CArguments.ArgumentId_Int.Arg_Int_Col1, iColNoStart);
+            cArgGetList.Set(CArguments.ArgumentId_Int.Arg_Int_Row2, iRowNoEnd);
+            cArgGetList.Set(CArguments.ArgumentId_Int.Arg_Int_Col2, iColNoEnd);
+            result = m_IDAFramework.Get(FunctionId_Get.Get_CellList, cArgGetList);
+            if (result == Result.Result_Error_Success)
             {
                 List<Int64> lstRowPos = new List<Int64>();
                 List<Int64> lstColPos = new List<Int64>();
@@ -369,19 +370,19 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                 List<Int64> lstInputLength = new List<Int64>();
                 List<String> lstListValue = new List<String>();
                 List<Int64> lstItemType = new List<Int64>();
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_ROWPOS_LIST, ref lstRowPos);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_COLPOS_LIST, ref lstColPos);
-                cArgGetList.Get(CArguments.ArgumentId_StringArray.ARG_IDA_VALUE, ref lstValue);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_ISTITLE, ref lstIsTitle);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_ISMASK, ref lstIsMask);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_ERR, ref lstErr);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_EDIT, ref lstEdit);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_DEFFLG, ref lstDefFlg);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_MERGE_NUM, ref lstMerge);
-                cArgGetList.Get(CArguments.ArgumentId_StringArray.ARG_IDA_UNITVALUE, ref lstUnitValue);
-                cArgGetList.Get(CArguments.ArgumentId_StringArray.ARG_IDA_LIST_VALUE, ref lstListValue);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_INPUT_LENGTH, ref lstInputLength);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_ITEM_TYPE, ref lstItemType);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_Row1, ref lstRowPos);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_Col1, ref lstColPos);
+                cArgGetList.Get(CArguments.ArgumentId_StringArray.Arg_StringArray_Value, ref lstValue);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_Bit_Title, ref lstIsTitle);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_Bit_Mask, ref lstIsMask);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_Bit_Error, ref lstErr);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_Bit_Editable, ref lstEdit);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_Bit_Init, ref lstDefFlg);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_MergeStatus, ref lstMerge);
+                cArgGetList.Get(CArguments.ArgumentId_StringArray.Arg_StringArray_Unit, ref lstUnitValue);
+                cArgGetList.Get(CArguments.ArgumentId_StringArray.Arg_StringArray_Format_ListValue, ref lstListValue);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_Int_Array_Format_InputLength, ref lstInputLength);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_Int_Array_ItemType, ref lstItemType);
                 for (int i = 0; i < lstRowPos.Count; i++)
                 {
                     // The loop stops at the shortest of the row, column, error, edit, value and
@@ -453,10 +454,10 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
         /// </summary>
         public Result GetUpdateCellInfoList(List<ST_CELL_INFO> stCellInfoList, List<CELL_FORMAT> cFormatList)
         {
-            Result result = Result.SUCCEED;
+            Result result = Result.Result_Error_Success;
             CArguments cArgGetList = new CArguments();
-            result = m_IDAFramework.Get(FunctionId_Get.FUNCID_GET_UPDATE_CELL_LIST, cArgGetList);
-            if (result == Result.SUCCEED)
+            result = m_IDAFramework.Get(FunctionId_Get.Get_UpdateCellList, cArgGetList);
+            if (result == Result.Result_Error_Success)
             {
                 List<Int64> lstRowPos = new List<Int64>();
                 List<Int64> lstColPos = new List<Int64>();
@@ -471,19 +472,19 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                 List<Int64> lstInputLength = new List<Int64>();
                 List<String> lstListValue = new List<String>();
                 List<Int64> lstItemType = new List<Int64>();
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_ROWPOS_LIST, ref lstRowPos);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_COLPOS_LIST, ref lstColPos);
-                cArgGetList.Get(CArguments.ArgumentId_StringArray.ARG_IDA_VALUE, ref lstValue);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_ISTITLE, ref lstIsTitle);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_ISMASK, ref lstIsMask);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_ERR, ref lstErr);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_EDIT, ref lstEdit);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_DEFFLG, ref lstDefFlg);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_MERGE_NUM, ref lstMerge);
-                cArgGetList.Get(CArguments.ArgumentId_StringArray.ARG_IDA_UNITVALUE, ref lstUnitValue);
-                cArgGetList.Get(CArguments.ArgumentId_StringArray.ARG_IDA_LIST_VALUE, ref lstListValue);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_INPUT_LENGTH, ref lstInputLength);
-                cArgGetList.Get(CArguments.ArgumentId_IntArray.ARG_IDA_ITEM_TYPE, ref lstItemType);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_Row1, ref lstRowPos);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_Col1, ref lstColPos);
+                cArgGetList.Get(CArguments.ArgumentId_StringArray.Arg_StringArray_Value, ref lstValue);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_Bit_Title, ref lstIsTitle);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_Bit_Mask, ref lstIsMask);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_Bit_Error, ref lstErr);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_Bit_Editable, ref lstEdit);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_Bit_Init, ref lstDefFlg);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_IntArray_MergeStatus, ref lstMerge);
+                cArgGetList.Get(CArguments.ArgumentId_StringArray.Arg_StringArray_Unit, ref lstUnitValue);
+                cArgGetList.Get(CArguments.ArgumentId_StringArray.Arg_StringArray_Format_ListValue, ref lstListValue);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_Int_Array_Format_InputLength, ref lstInputLength);
+                cArgGetList.Get(CArguments.ArgumentId_IntArray.Arg_Int_Array_ItemType, ref lstItemType);
                 for (int i = 0; i < lstRowPos.Count; i++)
                 {
                     if (lstColPos.Count <= i || lstErr.Count <= i || lstEdit.Count <= i || lstValue.Count <= i || lstDefFlg.Count <= i)
@@ -546,12 +547,12 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
         /// </summary>
         public Result GetCellInfo(Int32 iRowNo, Int32 iColNo,ref ST_CELL_INFO stCellInfo,ref CELL_FORMAT cCellFormat)
         {
-            Result result = Result.SUCCEED;
+            Result result = Result.Result_Error_Success;
             CArguments cArgGet = new CArguments();
-            cArgGet.Set(CArguments.ArgumentId_Int.ARG_IDA_ROWPOS, iRowNo);
-            cArgGet.Set(CArguments.ArgumentId_Int.ARG_IDA_COLPOS, iColNo);
-            result = m_IDAFramework.Get(FunctionId_Get.FUNCID_GET_CELL_INFOMATION, cArgGet);
-            if (result == Result.SUCCEED)
+            cArgGet.Set(CArguments.ArgumentId_Int.Arg_Int_Row1, iRowNo);
+            cArgGet.Set(CArguments.ArgumentId_Int.Arg_Int_Col1, iColNo);
+            result = m_IDAFramework.Get(FunctionId_Get.Get_Cell, cArgGet);
+            if (result == Result.Result_Error_Success)
             {
                 Int64 iRowPos = 0;
                 Int64 iColPos = 0;
@@ -566,19 +567,19 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                 String szListValue = "";
                 Int64 iInputLength = 0;
                 Int64 iItemType = 0;
-                cArgGet.Get(CArguments.ArgumentId_Int.ARG_IDA_ROWPOS, ref iRowPos);
-                cArgGet.Get(CArguments.ArgumentId_Int.ARG_IDA_COLPOS, ref iColPos);
-                cArgGet.Get(CArguments.ArgumentId_Int.ARG_IDA_ERR, ref iErr);
-                cArgGet.Get(CArguments.ArgumentId_Int.ARG_IDA_EDIT, ref iEdit);
-                cArgGet.Get(CArguments.ArgumentId_Int.ARG_IDA_DEFFLG, ref iDefFlg);
-                cArgGet.Get(CArguments.ArgumentId_Int.ARG_IDA_ISTITLE, ref iIsTitle);
-                cArgGet.Get(CArguments.ArgumentId_Int.ARG_IDA_ISMASK, ref iIsMask);
-                cArgGet.Get(CArguments.ArgumentId_Int.ARG_IDA_MERGE_NUM, ref iMerge);
-                cArgGet.Get(CArguments.ArgumentId_String.ARG_IDA_VALUE, ref szValue);
-                cArgGet.Get(CArguments.ArgumentId_String.ARG_IDA_UNITVALUE, ref szUnitValue);
-                cArgGet.Get(CArguments.ArgumentId_String.ARG_IDA_LIST_VALUE, ref szListValue);
-                cArgGet.Get(CArguments.ArgumentId_Int.ARG_IDA_INPUT_LENGTH, ref iInputLength);
-                cArgGet.Get(CArguments.ArgumentId_Int.ARG_IDA_ITEM_TYPE, ref iItemType);
+                cArgGet.Get(CArguments.ArgumentId_Int.Arg_Int_Row1, ref iRowPos);
+                cArgGet.Get(CArguments.ArgumentId_Int.Arg_Int_Col1, ref iColPos);
+                cArgGet.Get(CArguments.ArgumentId_Int.Arg_Int_Bit_Error, ref iErr);
+                cArgGet.Get(CArguments.ArgumentId_Int.Arg_Int_Bit_Editable, ref iEdit);
+                cArgGet.Get(CArguments.ArgumentId_Int.Arg_Int_Bit_Init, ref iDefFlg);
+                cArgGet.Get(CArguments.ArgumentId_Int.Arg_Int_Bit_Title, ref iIsTitle);
+                cArgGet.Get(CArguments.ArgumentId_Int.Arg_Int_Bit_Mask, ref iIsMask);
+                cArgGet.Get(CArguments.ArgumentId_Int.Arg_Int_MergeStatus, ref iMerge);
+                cArgGet.Get(CArguments.ArgumentId_String.Arg_String_Value, ref szValue);
+                cArgGet.Get(CArguments.ArgumentId_String.Arg_String_Unit, ref szUnitValue);
+                cArgGet.Get(CArguments.ArgumentId_String.Arg_String_Format_ListValue, ref szListValue);
+                cArgGet.Get(CArguments.ArgumentId_Int.Arg_Int_Format_InputLength, ref iInputLength);
+                cArgGet.Get(CArguments.ArgumentId_Int.Arg_Int_ItemType, ref iItemType);
 
                 stCellInfo.iRowNo = (Int32)iRowPos;
                 stCellInfo.iColNo = (Int32)iColPos;
@@ -632,20 +633,20 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
 
         public Result GetCellFormat(CELL_FORMAT cCellFormat)
         {
-            Result result = Result.SUCCEED;
+            Result result = Result.Result_Error_Success;
             CArguments cArgGetCellListInfo = new CArguments();
-            cArgGetCellListInfo.Set(CArguments.ArgumentId_Int.ARG_IDA_ROWPOS, cCellFormat.iRowNo);
-            cArgGetCellListInfo.Set(CArguments.ArgumentId_Int.ARG_IDA_COLPOS, cCellFormat.iColNo);
+            cArgGetCellListInfo.Set(CArguments.ArgumentId_Int.Arg_Int_Row1, cCellFormat.iRowNo);
+            cArgGetCellListInfo.Set(CArguments.ArgumentId_Int.Arg_Int_Col1, cCellFormat.iColNo);
             // Input length and list value are preset to 0 and the empty string before the call,
             // then read back into the format on success.
-            cArgGetCellListInfo.Set(CArguments.ArgumentId_Int.ARG_IDA_INPUT_LENGTH, 0);
-            cArgGetCellListInfo.Set(CArguments.ArgumentId_String.ARG_IDA_LIST_VALUE, "");
-            result = m_IDAFramework.Get(FunctionId_Get.FUNCID_GET_CELL_INFORMATION_FOR_GRIDEDIT, cArgGetCellListInfo);
-            if (result == Result.SUCCEED)
+            cArgGetCellListInfo.Set(CArguments.ArgumentId_Int.Arg_Int_Format_InputLength, 0);
+            cArgGetCellListInfo.Set(CArguments.ArgumentId_String.Arg_String_Format_ListValue, "");
+            result = m_IDAFramework.Get(FunctionId_Get.Get_Format, cArgGetCellListInfo);
+            if (result == Result.Result_Error_Success)
             {
                 //文字数と選択文字列の取得
-                cArgGetCellListInfo.Get(CArguments.ArgumentId_Int.ARG_IDA_INPUT_LENGTH, ref cCellFormat.lInputLength);
-                cArgGetCellListInfo.Get(CArguments.ArgumentId_String.ARG_IDA_LIST_VALUE, ref cCellFormat.szListValue);
+                cArgGetCellListInfo.Get(CArguments.ArgumentId_Int.Arg_Int_Format_InputLength, ref cCellFormat.lInputLength);
+                cArgGetCellListInfo.Get(CArguments.ArgumentId_String.Arg_String_Format_ListValue, ref cCellFormat.szListValue);
                 // Any list value other than the empty string, null included, switches the cell to
                 // the selection editor. An empty value leaves ItemType as it was.
                 if ("" != cCellFormat.szListValue)
@@ -661,12 +662,12 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
         /// </summary>
         public Result CheckInputStr(Int32 iRowNo, Int32 iColNo, String InputStr)
         {
-            Result result = Result.SUCCEED;
+            Result result = Result.Result_Error_Success;
             CArguments cArgCheckInputStr = new CArguments();
-            cArgCheckInputStr.Set(CArguments.ArgumentId_Int.ARG_IDA_ROWPOS, iRowNo);
-            cArgCheckInputStr.Set(CArguments.ArgumentId_Int.ARG_IDA_COLPOS, iColNo);
-            cArgCheckInputStr.Set(CArguments.ArgumentId_String.ARG_IDA_VALUE_TOBECHECKED, InputStr);
-            result = m_IDAFramework.Check(FunctionId_Check.FUNCID_CHECK_VALUE, cArgCheckInputStr);
+            cArgCheckInputStr.Set(CArguments.ArgumentId_Int.Arg_Int_Row1, iRowNo);
+            cArgCheckInputStr.Set(CArguments.ArgumentId_Int.Arg_Int_Col1, iColNo);
+            cArgCheckInputStr.Set(CArguments.ArgumentId_String.Arg_String_InputChar, InputStr);
+            result = m_IDAFramework.Check(FunctionId_Check.Check_Cell_InputChar, cArgCheckInputStr);
             return result;
         }
 
@@ -676,18 +677,18 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
         /// </summary>
         public Result SetEditValue(Int32 iRowNo, Int32 iColNo, String InputStr, EditSet_Mode enMode, ref Boolean bNeedChgGridDataNum)
         {
-            Result result = Result.SUCCEED;
+            Result result = Result.Result_Error_Success;
             CArguments cArgEditSetValue = new CArguments();
-            cArgEditSetValue.Set(CArguments.ArgumentId_Int.ARG_IDA_ROWPOS, iRowNo);
-            cArgEditSetValue.Set(CArguments.ArgumentId_Int.ARG_IDA_COLPOS, iColNo);
+            cArgEditSetValue.Set(CArguments.ArgumentId_Int.Arg_Int_Row1, iRowNo);
+            cArgEditSetValue.Set(CArguments.ArgumentId_Int.Arg_Int_Col1, iColNo);
             // The mode travels as the numeric value of the EditSet_Mode enum.
-            cArgEditSetValue.Set(CArguments.ArgumentId_Int.ARG_IDA_MODE_PARAM, (UInt64)enMode);
-            cArgEditSetValue.Set(CArguments.ArgumentId_String.ARG_IDA_VALUE_INPUT, InputStr);
-            result = m_IDAFramework.Edit(FunctionId_Edit.FUNCID_EDIT_VALUE, cArgEditSetValue);
-            if (result == Result.SUCCEED)
+            cArgEditSetValue.Set(CArguments.ArgumentId_Int.Arg_Int_EditSetMode, (UInt64)enMode);
+            cArgEditSetValue.Set(CArguments.ArgumentId_String.Arg_String_Value, InputStr);
+            result = m_IDAFramework.Edit(FunctionId_Edit.Edit_Set, cArgEditSetValue);
+            if (result == Result.Result_Error_Success)
             {
                 Int64 chgPos = 0;
-                cArgEditSetValue.Get(CArguments.ArgumentId_Int.ARG_IDA_EDITSTATE, ref chgPos);
+                cArgEditSetValue.Get(CArguments.ArgumentId_Int.Arg_Int_Bit_State, ref chgPos);
                 Boolean bChange = false;
                 if (chgPos != 0)
                 {
@@ -703,13 +704,13 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
         /// </summary>
         public Result GetChgDataIndexNum(ref List<Int64> lstPos, ref List<Int64> lstChgIndexNum)
         {
-            Result result = Result.SUCCEED;
+            Result result = Result.Result_Error_Success;
             CArguments cargChgIndex = new CArguments();
-            result = m_IDAFramework.Get(FunctionId_Get.FUNCID_GET_CHG_INDEX_SUPPORT_UNDOREDO, cargChgIndex);
-            if (result == Result.SUCCEED)
+            result = m_IDAFramework.Get(FunctionId_Get.Get_ChgDataIndexNum, cargChgIndex);
+            if (result == Result.Result_Error_Success)
             {
-                cargChgIndex.Get(CArguments.ArgumentId_IntArray.ARG_LIST_NO, ref lstPos);
-                cargChgIndex.Get(CArguments.ArgumentId_IntArray.ARG_DATA_NUM, ref lstChgIndexNum);
+                cargChgIndex.Get(CArguments.ArgumentId_IntArray.Arg_Int_Array_Position, ref lstPos);
+                cargChgIndex.Get(CArguments.ArgumentId_IntArray.Arg_Int_Array_ChgIndexNum, ref lstChgIndexNum);
             }
             return result;
         }
@@ -721,12 +722,12 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
         public Boolean GetCheckBoxMode(Int32 iRowNo, Int32 iColNo, ref Int64 lCheckBoxMode)
         {
             CArguments cArgGetList = new CArguments();
-            cArgGetList.Set(CArguments.ArgumentId_Int.ARG_IDA_ROWPOS, iRowNo);
-            cArgGetList.Set(CArguments.ArgumentId_Int.ARG_IDA_COLPOS, iColNo);
-            Result result = m_IDAFramework.Get(FunctionId_Get.FUNCID_GET_CHECK_BOX_MODE, cArgGetList);
-            if (result == Result.SUCCEED)
+            cArgGetList.Set(CArguments.ArgumentId_Int.Arg_Int_Row1, iRowNo);
+            cArgGetList.Set(CArguments.ArgumentId_Int.Arg_Int_Col1, iColNo);
+            Result result = m_IDAFramework.Get(FunctionId_Get.Get_CheckBoxMode, cArgGetList);
+            if (result == Result.Result_Error_Success)
             {
-                cArgGetList.Get(CArguments.ArgumentId_Int.ARG_IDA_CHECK_BOX_MODE, ref lCheckBoxMode);
+                cArgGetList.Get(CArguments.ArgumentId_Int.Arg_Int_CheckBoxMode, ref lCheckBoxMode);
             }
             return true;
         }
@@ -760,12 +761,12 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
 
         public Result UpdateItemShowStatus(List<ST_ITEMINFO> stItemInfoList)
         {
-            Result result = Result.SUCCEED;
+            Result result = Result.Result_Error_Success;
             try
             {
                 CArguments cArgGetItem = new CArguments();
-                result = m_IDAFramework.Update(FunctionId_Update.FUNCID_UPDATE_ITEM_STATUS_ALL, cArgGetItem);
-                if (result != Result.SUCCEED)
+                result = m_IDAFramework.Update(FunctionId_Update.Update_ItemStatusAll, cArgGetItem);
+                if (result != Result.Result_Error_Success)
                 {
                     return result;
                 }
@@ -773,7 +774,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                 // item.
                 stItemInfoList.Clear();
                 result = GetItemInfo(stItemInfoList);
-                if (result != Result.SUCCEED)
+                if (result != Result.Result_Error_Success)
                 {
                     return result;
                 }
@@ -782,9 +783,9 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                     m_dicItemShowStatus[item.iColNo] = item.bVisible;
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
-                result = Result.FAIL;
+                result = Result.Result_Error_Exception;
             }
             return result;
         }
@@ -814,11 +815,11 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
             if (m_IDAFramework != null)
             {
                 CArguments cArgs = new CArguments();
-                FunctionId_Get enFunId = FunctionId_Get.FUNCID_CAN_UNDO_REDO;
-                cArgs.Set(CArguments.ArgumentId_Int.ARG_IDA_EDITSTATE, (Int64)0);
+                FunctionId_Get enFunId = FunctionId_Get.Get_CanUndoRedo;
+                cArgs.Set(CArguments.ArgumentId_Int.Arg_Int_Bit_State, (Int64)0);
                 m_IDAFramework.Get(enFunId, cArgs);
                 Int64 timeStamp = 0;
-                cArgs.Get(CArguments.ArgumentId_Int.ARG_IDA_EDITSTATE, ref timeStamp);
+                cArgs.Get(CArguments.ArgumentId_Int.Arg_Int_Bit_State, ref timeStamp);
                 if (timeStamp != 0)
                 {
                     bRet = true;
@@ -829,9 +830,9 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
 
         public Result RestoreEditOperation(bool bIsUndo)
         {
-            Result result = Result.SUCCEED;
+            Result result = Result.Result_Error_Success;
             CArguments cArgs = new CArguments();
-            FunctionId_Edit enFunId = FunctionId_Edit.FUNCID_REQUEST_REDO;
+            FunctionId_Edit enFunId = FunctionId_Edit.Edit_RequestRedo;
             result = m_IDAFramework.Edit(enFunId, cArgs);
             return result;
         }
@@ -849,7 +850,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
                     if (m_IDAFramework != null)
                     {
                         CArguments cArgTer = new CArguments();
-                        m_IDAFramework.Terminate(FunctionId_Terminate.FUNCID_TERMIATE_COMPLETE, cArgTer);
+                        m_IDAFramework.Terminate(FunctionId_Terminate.Terminate_All, cArgTer);
                         m_IDAFramework.Dispose();
                     }
                     m_IDAFramework = null;

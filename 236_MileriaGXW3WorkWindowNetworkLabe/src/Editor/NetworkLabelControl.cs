@@ -201,7 +201,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
             flexGridControl.SelectTop();
 
             // The grid is rebuilt only on SUCCESS. On any other result it keeps the rows it had.
-            if (m_DataAccessor.RebuildingIDAFramework(m_ullElementID, bUpdateDataBase) == Controller.GridData.Managed.IDA.Result.SUCCESS)
+            if (m_DataAccessor.RebuildingIDAFramework(m_ullElementID, bUpdateDataBase) == Controller.GridData.Managed.IDA.Result.Result_Error_Success)
             {
                 flexGridControl.Rebuild();
             }

@@ -11,4 +11,8 @@ namespace Mileria.GXW3.Dialog.Comment.SettingDialog.Managed
     public interface IReflectSlaveCommentDlg : IDialog
     {
     }
+
+    public interface IMultiCommentSettingDialog : IDialog
+    {
+    }
 }

@@ -43,7 +43,7 @@ namespace C1.Win.C1FlexGrid
 
         public override int Index => Grid.Rows.IndexOf(this);
         public int Height { get; set; } = -1;
-        public int HeightDisplay => Height < 0 ? Grid.Rows.DefaultSize : Math.Max(Height, Grid.Rows.MinSize);
+        public int HeightDisplay { get { return Height < 0 ? Grid.Rows.DefaultSize : Math.Max(Height, Grid.Rows.MinSize); } set { Height = value; Grid.OnLayoutChanged(); } }
         public bool IsNode { get; set; }
         public Type DataType { get { return StyleNew.DataType; } set { StyleNew.DataType = value; } }
         public TextAlignEnum TextAlign { get { return StyleNew.TextAlign; } set { StyleNew.TextAlign = value; } }

@@ -282,7 +282,7 @@ namespace Mileria.GXW3.Controller.GridData.Managed.IDA
             Arg_Int_EditSetMode = 0x2c,
             Arg_Int_ElementId = 0x19,
             Arg_Int_ElementType = 0x1a,
-            Arg_Int_End = 0x31,
+            Arg_Int_End = 0x32,
             Arg_Int_Format_InputLength = 0x1c,
             Arg_Int_Grid_DataNum = 0x23,
             Arg_Int_HasPathDataFlg = 0x2d,
@@ -301,7 +301,8 @@ namespace Mileria.GXW3.Controller.GridData.Managed.IDA
             Arg_Int_Row4 = 4,
             Arg_Int_Row5 = 5,
             Arg_Int_Start = 0,
-            Arg_Int_TreeViewId = 0x1b
+            Arg_Int_TreeViewId = 0x1b,
+            Arg_Int_DefaultViewType = 0x31
         }
 
         /// <summary>

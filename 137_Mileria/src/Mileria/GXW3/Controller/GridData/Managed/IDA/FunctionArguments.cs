@@ -30,7 +30,7 @@ namespace Mileria.GXW3.Controller.GridData.Managed.IDA
     }
 
     /// <summary>
-    /// The members are listed out of numeric order. Only the values count, and 1–10 are the real
+    /// The members are listed out of numeric order. Only the values count, and 1–11 are the real
     /// edit codes.
     /// </summary>
     public enum FunctionId_Edit
@@ -39,18 +39,19 @@ namespace Mileria.GXW3.Controller.GridData.Managed.IDA
         Edit_Default = 4,
         Edit_Delete = 3,
         Edit_DeleteDataElem = 7,
-        Edit_End = 11,
+        Edit_End = 12,
         Edit_InitializeDataElem = 6,
         Edit_InsertDataElem = 5,
         Edit_Paste = 2,
         Edit_PasteDataElem = 9,
         Edit_PasteInsertDataElem = 10,
         Edit_Set = 1,
-        Edit_Start = 0
+        Edit_Start = 0,
+        Edit_RequestRedo = 11
     }
 
     /// <summary>
-    /// The members are listed out of numeric order. Real codes run 1–0x19, and End is 0x1a.
+    /// The members are listed out of numeric order. Real codes run 1–0x1a, and End is 0x1b.
     /// </summary>
     public enum FunctionId_Get
     {
@@ -61,7 +62,7 @@ namespace Mileria.GXW3.Controller.GridData.Managed.IDA
         Get_CheckBoxMode = 0x19,
         Get_ChgDataIndexNum = 0x12,
         Get_DataIndexNum = 0x10,
-        Get_End = 0x1a,
+        Get_End = 0x1b,
         Get_Format = 3,
         Get_GridDataNum = 10,
         Get_HasPathDataFlg = 0x15,
@@ -80,14 +81,16 @@ namespace Mileria.GXW3.Controller.GridData.Managed.IDA
         Get_UpdateDisplayList = 14,
         Get_ViewTypeList = 0x18,
         Get_PathElementRange = 11,
-        Get_CellValue = 8
+        Get_CellValue = 8,
+        Get_CanUndoRedo = 0x1a
     }
 
     public enum FunctionId_Initialize
     {
         Initialize_All = 1,
-        Initialize_End = 2,
-        Initialize_Start = 0
+        Initialize_End = 3,
+        Initialize_Start = 0,
+        Initialize_SelectView = 2
     }
 
     public enum FunctionId_Order
@@ -120,10 +123,11 @@ namespace Mileria.GXW3.Controller.GridData.Managed.IDA
 
     public enum FunctionId_Update
     {
-        Update_End = 3,
+        Update_End = 4,
         Update_MaxDataNum = 1,
         Update_MultiCommentSetting = 2,
-        Update_Start = 0
+        Update_Start = 0,
+        Update_ItemStatusAll = 3
     }
 
     /// <summary>
