@@ -53,7 +53,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
 
                 Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ITreeViewItem parentElement = provider.FindElement(ullTreeViewID) as ITreeViewItem;
                 // The plugin name must be read before CreateIDAFramework, which passes it as
-                // ARG_IDA_PLUGINNAME.
+                // Arg_String_PluginName.
                 m_szPluginName = parentElement.GetPluginName();
 
                 result = CreateIDAFramework(ullElementID);
@@ -312,7 +312,7 @@ namespace Mileria.GXW3.WorkWindow.NetworkLabel.Editor
         /// <summary>
         /// iRow and iCol are both inputs and outputs. They are overwritten only when the call
         /// succeeds; on failure all three arguments keep the caller's values. The channel number is
-        /// read back under ARG_IDA_CHANNEL_NO, not ARG_IDA_ROOT_CHANNEL_NO.
+        /// read back under Arg_Int_DataNo, not Arg_Int_DataNo1.
         /// </summary>
         public Result GetRootPosition(ref Int32 iRow, ref Int32 iCol, ref Int32 iChanelNo)
         {
