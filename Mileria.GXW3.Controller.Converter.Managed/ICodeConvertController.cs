@@ -15,5 +15,8 @@ namespace Mileria.GXW3.Controller.Converter.Managed
         /// <summary>Gives, for each program number and FB element id of the two parallel lists, the FB
         /// instance name and the defined label type; false when the converted code holds none.</summary>
         bool GetFbInstanceName(List<ulong> programNoList, List<ulong> elementIdList, ref List<string> instanceNameList, ref List<ulong> definedLabelTypeList);
+
+        /// <summary>Checks the converted library FB file and repairs it; true when it had to be repaired.</summary>
+        bool RepairSLibFbFile();
     }
 }

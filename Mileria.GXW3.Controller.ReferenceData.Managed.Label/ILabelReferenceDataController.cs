@@ -50,5 +50,11 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
 
         /// <summary>Appends, for the first column asked (label list, row, column), the column as the row holds it.</summary>
         void SeeColumnData(List<IColumnData> lplstCol);
+
+        /// <summary>The row of the label list that holds the label an instance name (such as a.b[1]) starts with; null when none does.</summary>
+        void SeeLabelInfoByInstanceName(ulong LabelID, string szInstanceName, ref IRowData lpRowData, string szRootName);
+
+        /// <summary>True when a global label of the project is open to access from external devices.</summary>
+        bool CheckGlobalLabelEXACCESS();
     }
 }

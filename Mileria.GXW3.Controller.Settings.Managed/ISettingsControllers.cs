@@ -30,6 +30,9 @@ namespace Mileria.GXW3.Controller.Settings.Managed
 
         /// <summary>Whether the device can take the unit's buffers.</summary>
         bool CheckAutoRefConfigurableDev(string userDevice);
+
+        /// <summary>Whether a CIP safety unit is registered (set up) in the project.</summary>
+        bool IsCipSafetyUnitInProject();
     }
 
     /// <summary>EtherNet/IP configuration unit controller service.</summary>

@@ -196,7 +196,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     }
 
                     deleteController.SetHWND(Handle);
-                    eDuplexMode Plcmode = eDuplexMode.eDuplexMode_ACT_Control;
+                    eDuplexMode Plcmode = eDuplexMode.eDuplexModeCTRL;
                     bool bDuplex = false;
 
                     IRedundantController redundantController = null;
@@ -511,7 +511,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
           
 
                     // ★二重化を考慮する
-                    eDuplexMode Plcmode = eDuplexMode.eDuplexMode_ACT_Control;
+                    eDuplexMode Plcmode = eDuplexMode.eDuplexModeCTRL;
                     bool bDuplex = false;
 
                     IRedundantController redundantController = null;
@@ -607,7 +607,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                         deleteController.SetTargetFolder(szUserDataFolderPassCPU, szUserDataFolderPassSD);
 
                         // ★二重化を考慮する
-                        eDuplexMode Plcmode = eDuplexMode.eDuplexMode_ACT_Control;
+                        eDuplexMode Plcmode = eDuplexMode.eDuplexModeCTRL;
                         bool bDuplex = false;
 
                         IRedundantController redundantController = null;

@@ -11,6 +11,7 @@ using System.Diagnostics;
 using System.Linq;
 
 using Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed;
+using Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using System.Drawing.Text;

@@ -89,6 +89,9 @@ namespace Mileria.GXW3.HardwareInfo.Managed
 
         bool IsCCLinkIEControl(string unitName);
 
+        /// <summary>True when the unit is an L series positioning unit; its unit code in unitCode.</summary>
+        bool RealizeLPosiUnit(string unitName, out ushort unitCode);
+
         /// <summary>True when the unit may be imported into a project of the CPU unit.</summary>
         bool IsSIL2UnitImportTargetCPU(string cpuUnitName, string unitName);
 

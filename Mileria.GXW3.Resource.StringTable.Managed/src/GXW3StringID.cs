@@ -10901,5 +10901,9 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
         uiSTRID_COM_MCODECOMMENTEDITOR_MCODE_OVERLAP = 1501010685,
         uiSTRID_COM_MCODECOMMENTEDITOR_OK = 1501010686,
         uiSTRID_COM_MCODECOMMENTEDITOR_SETTING = 1501010687,
+        // The PLC data operation dialog's (274) online-change file entries and file row mark.
+        ST_STRID_ONLINEFILE_INFO_0050 = 1501010688,
+        ST_STRID_ONLINEFILE_INFO_0051 = 1501010689,
+        ST_STRID_PLCDATAOPERATION_0029 = 1501010690,
     }
 }

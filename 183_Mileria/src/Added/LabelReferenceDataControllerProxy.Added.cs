@@ -77,6 +77,27 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
             lpRowData = Rows(GetManagedLabelBase(LabelID)).Find(r => r.GetStringValue(COLUMNID_LIST.COLUMNID_LABELNAME) == szLabelName);
         }
 
+        /// <summary>The row of the label an instance name (a.b, a[1]) starts with; null when the list holds none.</summary>
+        public virtual void SeeLabelInfoByInstanceName(ulong LabelID, string szInstanceName, ref IRowData lpRowData, string szRootName)
+        {
+            int end = szInstanceName.IndexOfAny(new[] { '.', '[' });
+            SeeLabelInfoByLabelName(LabelID, end < 0 ? szInstanceName : szInstanceName.Substring(0, end), ref lpRowData, szRootName);
+        }
+
+        /// <summary>True when a row of the project's global label lists is open to external access.</summary>
+        public virtual bool CheckGlobalLabelEXACCESS()
+        {
+            IElement project = new EntityProvider().FindRoot(PROJ_ROOT);
+            foreach (IElement global in project?.FindDescendants(Types.GlobalLabel) ?? new IElement[0])
+            {
+                if (Rows(global as ILabelBase).Exists(r => 0 != r.GetLongValue(COLUMNID_LIST.COLUMNID_EXACCESS)))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         /// <summary>
         /// The label list and row the row's structure member refers to (its first related label
         /// data); both stay as given when the row refers to none.

@@ -6,5 +6,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
     /// </summary>
     public interface IStructureData : ILabelBase
     {
+        /// <summary>Registers the structure's instances again (after the controller's data replaced it).</summary>
+        void RegistStructureInstance();
     }
 }

@@ -256,6 +256,13 @@ namespace Mileria.GXW3.HardwareInfo.Managed
 
         public virtual bool IsCCLinkIEControl(string unitName) { return UnitFlag(FindUnit(unitName), "IsCCLinkIEControl"); }
 
+        public virtual bool RealizeLPosiUnit(string unitName, out ushort unitCode)
+        {
+            UnitModel unit = FindUnit(unitName);
+            unitCode = unit == null ? (ushort)0 : unit.Code;
+            return UnitFlag(unit, "RealizeLPosiUnit");
+        }
+
         public virtual bool IsSIL2UnitImportTargetCPU(string cpuUnitName, string unitName)
         {
             UnitModel unit = FindUnit(unitName);

@@ -71,6 +71,12 @@ namespace Mileria.GXW3.Controller.Settings.Managed
             deviceName = hasDevice ? string.Empty : unit.UserDevice;
         }
 
+        /// <summary>True once a unit has been set up through this controller (its setting is held).</summary>
+        public virtual bool IsCipSafetyUnitInProject()
+        {
+            return m_units.Count > 0;
+        }
+
         public virtual bool CheckAutoRefConfigurableDev(string userDevice)
         {
             return !string.IsNullOrEmpty(userDevice);
