@@ -55,16 +55,17 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
         /// <summary>
         /// Reads the project's settings and makes the read/write dialog on the tab iMode (0 write,
-        /// 1 read, 2 verify, 3 delete); false when the settings could not all be read or the
-        /// dialog could not open.
+        /// 1 read, 2 verify, 3 delete); false when the dialog must not open (its file tree's read
+        /// ended in a logon or document-not-open error). A memory card or CAB file read that
+        /// fails does not stop it: the tree shows what could be read.
         /// </summary>
         public override bool SetParameter(int iMode)
         {
-            bool ret = base.SetParameter(iMode);
+            base.SetParameter(iMode);
             bool bOpenErr = false;
             m_PcReadWriteDlg = new PLCDataOperationDlg();
             m_PcReadWriteDlg.Initialize(this, iMode, ref bOpenErr);
-            return ret && !bOpenErr;
+            return !bOpenErr;
         }
 
         /// <summary>
