@@ -829,7 +829,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             cell.Value = bChk;
             cell.ReadOnly = false;
             cell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            cell.FlatStyle = FlatStyle.Popup;
+            // Mono's check box cell takes no Popup style (it throws); there it keeps Flat.
+            cell.FlatStyle = Type.GetType("Mono.Runtime") == null ? FlatStyle.Popup : FlatStyle.Flat;
 
             return cell;
         }

@@ -9,6 +9,7 @@ using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Xunit;
 using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
+using FunctionTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.Types;
 using UserTypes = Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.Types;
 
 namespace OnlineDialogs.Tests
@@ -30,14 +31,22 @@ namespace OnlineDialogs.Tests
                 IRoot project = provider.FindRoot("Project");
                 if (project == null) madeProject = project = provider.CreateRoot("", Path.GetTempPath(), "Project");
                 if (project.FindDescendants(ProjectTypes.Project).Length == 0) provider.CreateElement(ProjectTypes.Project, "Project", project);
+                if (project.FindFirstDescendant(FunctionTypes.FunctionsFolder) == null) provider.CreateElement(FunctionTypes.FunctionsFolder, "Functions", project);
             }
             SimulatedPlc.Clear();
             SimulatedPlc.Write(4, "MAIN.PRG", 5, 2048);
 
             string tab = null;
+            int messages = 0;
             var timer = new Timer { Interval = 500 };
             timer.Tick += (s, e) =>
             {
+                // The message of the controller that does not answer (the navigator's) is noted and closed.
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    messages++;
+                    box.Close();
+                }
                 var dlg = Application.OpenForms.OfType<PLCDataOperationDlg>().FirstOrDefault();
                 if (dlg == null) return;
                 timer.Stop();

@@ -124,8 +124,8 @@ namespace Mileria.GXW3.Utility.Managed.Online.GXTrace {
 
 
 		/// <summary>
-		/// Returns null when the category is off; a using block accepts null, so callers need no
-		/// check.
+		/// When the category is off, a scope that writes nothing: callers set its result
+		/// (traceIO.SetResult) without a check.
 		/// </summary>
 		public static GXTraceIO TraceIO(Func<string> strFunc, Func<object> retFunc = null) {
 			if (traceObj != null) {
@@ -140,7 +140,7 @@ namespace Mileria.GXW3.Utility.Managed.Online.GXTrace {
 				traceIO.setResult(retFunc);
 				return traceIO;
 			}
-			return null;
+			return GXTraceIOOff.Instance;
 		}
 
 		public static bool TraceEnable {
@@ -172,6 +172,13 @@ namespace Mileria.GXW3.Utility.Managed.Online.GXTrace {
 		}
 
 		internal abstract void setResult(Func<object> retFunc);
+	}
+
+	/// <summary>The scope of a trace category that is off.</summary>
+	internal sealed class GXTraceIOOff : GXTraceIO {
+		internal static readonly GXTraceIOOff Instance = new GXTraceIOOff();
+		protected override void Dispose() { }
+		internal override void setResult(Func<object> retFunc) { }
 	}
 
 	internal sealed class GXTraceIO<T> : GXTraceIO where T : GXTrace<T>, new() {
