@@ -38,7 +38,7 @@ namespace OnlineDialogs.Tests
 
             string tab = null;
             int messages = 0;
-            var timer = new Timer { Interval = 500 };
+            var timer = new Timer { Interval = 1500 };
             timer.Tick += (s, e) =>
             {
                 // The message of the controller that does not answer (the navigator's) is noted and closed.
@@ -49,17 +49,13 @@ namespace OnlineDialogs.Tests
                 }
                 var dlg = Application.OpenForms.OfType<PLCDataOperationDlg>().FirstOrDefault();
                 if (dlg == null) return;
-                timer.Stop();
-                tab = dlg.Controls.Find("PLCDataOperationTab", true).OfType<TabControl>().First().SelectedTab.Name;
-                string shot = Environment.GetEnvironmentVariable("PLCDATAOPERATION_SHOT");
-                if (!string.IsNullOrEmpty(shot))
+                // Read on the first tick the dialog is up, closed on the next (it has been drawn).
+                if (tab == null)
                 {
-                    using (var bmp = new System.Drawing.Bitmap(dlg.Width, dlg.Height))
-                    {
-                        dlg.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, dlg.Width, dlg.Height));
-                        bmp.Save(shot);
-                    }
+                    tab = dlg.Controls.Find("PLCDataOperationTab", true).OfType<TabControl>().First().SelectedTab.Name;
+                    return;
                 }
+                timer.Stop();
                 dlg.Close();
             };
             try

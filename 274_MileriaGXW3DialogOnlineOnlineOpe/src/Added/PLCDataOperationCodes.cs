@@ -224,13 +224,16 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         DELETE_MODE,
     }
 
+    /// <summary>The file grids' columns (their designers' order): the CPU drive (2), the SD card drive
+    /// (3, which verify and delete read as drive 2), the intelligent unit drive (4), the detail button
+    /// (5), and the column count (10).</summary>
     public enum TreeItemCheckBoxColIndex
     {
-        ColRowIdx,
-        ColProgIdx,
-        ColVerifyIdx,
-        ColDetailIdx,
-        ColColMax,
+        ColRowIdx = 2,
+        ColProgIdx = 4,
+        ColVerifyIdx = 3,
+        ColDetailIdx = 5,
+        ColColMax = 10,
     }
 
     public static class PCShControl
