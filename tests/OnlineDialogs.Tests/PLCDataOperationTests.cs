@@ -3,9 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
+using Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed;
 using Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed;
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Xunit;
 using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
@@ -15,11 +15,12 @@ using UserTypes = Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperatio
 namespace OnlineDialogs.Tests
 {
     // 274: the PLC data read/write dialog as its plug-in (276's proxy) opens it over an open
-    // project, on the write tab, with the simulated controller's files listed.
+    // project: on the write tab, the project's files listed in its grid (drawn with their drive
+    // columns' header icons); its PC memory operation menu opens the memory operation dialog (246).
     public class PLCDataOperationTests
     {
-        [Fact]
-        public void ProxyOpensTheDialogOnTheWriteTab()
+        /// <summary>Opens the dialog through its proxy; step runs on each UI tick while it is up and returns true when done.</summary>
+        static void RunDialog(Func<PLCDataOperationDlg, bool> step)
         {
             SuiteRegistry.Ensure();
             IElement madeUser = null, madeProject = null;
@@ -33,30 +34,17 @@ namespace OnlineDialogs.Tests
                 if (project.FindDescendants(ProjectTypes.Project).Length == 0) provider.CreateElement(ProjectTypes.Project, "Project", project);
                 if (project.FindFirstDescendant(FunctionTypes.FunctionsFolder) == null) provider.CreateElement(FunctionTypes.FunctionsFolder, "Functions", project);
             }
-            SimulatedPlc.Clear();
-            SimulatedPlc.Write(4, "MAIN.PRG", 5, 2048);
-
-            string tab = null;
-            int messages = 0;
-            var timer = new Timer { Interval = 1500 };
+            var timer = new Timer { Interval = 700 };
             timer.Tick += (s, e) =>
             {
-                // The message of the controller that does not answer (the navigator's) is noted and closed.
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-                {
-                    messages++;
-                    box.Close();
-                }
+                // The navigator's message (the communication stand-in answers no controller) is closed.
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList()) box.Close();
                 var dlg = Application.OpenForms.OfType<PLCDataOperationDlg>().FirstOrDefault();
-                if (dlg == null) return;
-                // Read on the first tick the dialog is up, closed on the next (it has been drawn).
-                if (tab == null)
+                if (dlg != null && step(dlg))
                 {
-                    tab = dlg.Controls.Find("PLCDataOperationTab", true).OfType<TabControl>().First().SelectedTab.Name;
-                    return;
+                    timer.Stop();
+                    dlg.Close();
                 }
-                timer.Stop();
-                dlg.Close();
             };
             try
             {
@@ -65,7 +53,6 @@ namespace OnlineDialogs.Tests
                 {
                     proxy.DoModal();
                 }
-                Assert.Equal("tabPage_Write", tab);
             }
             finally
             {
@@ -76,6 +63,58 @@ namespace OnlineDialogs.Tests
                     if (madeUser != null) provider.DeleteElement(ref madeUser);
                 }
             }
+        }
+
+        static System.Collections.Generic.IEnumerable<DataGridView> Grids(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is DataGridView) yield return (DataGridView)c;
+                foreach (DataGridView g in Grids(c)) yield return g;
+            }
+        }
+
+        [Fact]
+        public void ProxyOpensTheDialogOnTheWriteTabWithTheProjectsFiles()
+        {
+            string tab = null;
+            int rows = -1, ticks = 0;
+            RunDialog(dlg =>
+            {
+                TabPage page = dlg.Controls.Find("PLCDataOperationTab", true).OfType<TabControl>().First().SelectedTab;
+                tab = page.Name;
+                rows = Grids(page).First().RowCount;
+                return ++ticks == 2;   // closed once it has been drawn
+            });
+            Assert.Equal("tabPage_Write", tab);
+            Assert.True(rows > 0);
+        }
+
+        [Fact]
+        public void PcMemoryMenuOpensTheMemoryOperationDialog()
+        {
+            bool clicked = false, memoryOperationShown = false;
+            int ticks = 0;
+            RunDialog(dlg =>
+            {
+                if (++ticks > 20) return true;
+                if (!clicked)
+                {
+                    clicked = true;
+                    dlg.BeginInvoke((Action)(() => dlg.MainMenuStrip.Items.Cast<ToolStripMenuItem>()
+                        .SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
+                        .First(i => i.Name == "m_ToolStripMenuItem_PcMem").PerformClick()));
+                    return false;
+                }
+                if (memoryOperationShown) return true;
+                Form memory = Application.OpenForms.OfType<MemoryOperationDlg>().FirstOrDefault();
+                if (memory == null) return false;
+                memoryOperationShown = true;
+                // Abort: the read/write dialog does not read its view again.
+                memory.DialogResult = DialogResult.Abort;
+                return false;
+            });
+            Assert.True(memoryOperationShown);
         }
     }
 }
