@@ -9,9 +9,8 @@ namespace OnlineDialogs.Tests
 {
     // 292: the safety data check's tree puts a folder row before the first file of each group
     // (CPU part, project, FBs), names the CPU file for display and drops kinds it does not know.
-    // The model reads through the safety mode change controller (161); its second controller, the
-    // PLC read controller, has no implementation in the first commit, so Initialize reports SysErr
-    // after taking the first.
+    // The model reads through the safety mode change controller (161) and the PLC read controller
+    // (the PLC data operation controllers' stand-in).
     public class SafetyDataCheckTests
     {
         [Fact]
@@ -34,7 +33,7 @@ namespace OnlineDialogs.Tests
             }
 
             var model = new SafetyDataChkModel();
-            Assert.Equal(ReturnType.SysErr, model.Initialize(new SafetyDataChkCtrl()));
+            Assert.Equal(ReturnType.Success, model.Initialize(new SafetyDataChkCtrl()));
             var rows = new List<ST_SAFETYCHK_MAINDATA_INFO>();
             uint error = 0;
             Assert.Equal(ReturnType.Success, model.GetMainDataInfo(ref rows, ref error));
