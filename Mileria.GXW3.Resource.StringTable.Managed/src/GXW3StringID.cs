@@ -10905,5 +10905,9 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
         IDS_PARAMEDIT_CONFIRM_INPUT = 1501010689,
         IDS_INFORMATION_MESSAGE = 1501010690,
         IDS_PARAMTERCLOSE_CONFILM = 1501010691,
+        // The PLC data operation dialog's (274) online-change file entries and file row mark.
+        ST_STRID_ONLINEFILE_INFO_0050 = 1501010692,
+        ST_STRID_ONLINEFILE_INFO_0051 = 1501010693,
+        ST_STRID_PLCDATAOPERATION_0029 = 1501010694,
     }
 }
