@@ -666,9 +666,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // These types pass the activation on to their own editor; all others only focus the
             // grid.
-            if (ParameterItemInfo.ItemType.LinkParameter == itemInfo.ItemType ||
-                ParameterItemInfo.ItemType.Int16WordSetting == itemInfo.ItemType ||
-                ParameterItemInfo.ItemType.WordLinkDeviceComment == itemInfo.ItemType)
+            if (TYPE.ITEM_TYPE_OPENPOPUP == itemInfo.ItemType ||
+                (int)ItemControlKind.ItemControlKind_ListEditBitRange == itemInfo.ItemType ||
+                TYPE.ITEM_TYPE_EMPTY == itemInfo.ItemType)
             {
                 itemInfo.ActiveParameter(args);
             }
@@ -691,8 +691,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // 対象項目を選択する
             ParameterChannelItemInfo itemInfo = GetParameterItemController().GetItemInfo_ItemID(dwItemID);
-            if (ParameterItemInfo.ItemType.LinkParameter == itemInfo.ItemType ||
-                ParameterItemInfo.ItemType.WordLinkDeviceComment == itemInfo.ItemType)
+            if (TYPE.ITEM_TYPE_OPENPOPUP == itemInfo.ItemType ||
+                TYPE.ITEM_TYPE_EMPTY == itemInfo.ItemType)
             {
                 itemInfo.ShowLinkEditor(this);
                 szDescription = "";
@@ -700,7 +700,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
                 if (m_szItemID.Equals(""))
                 {
-                    m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.SetDescription, szDescription);
+                    m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, szDescription);
                     if(1 == ie)
                     {
                         ParamEventArgs args = new ParamEventArgs();
@@ -711,7 +711,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
                 else
                 {
-                    m_EventTransferInstance.FireEvent<string>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.SetDescription, szDescription);
+                    m_EventTransferInstance.FireEvent<string>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateGuidance, szDescription);
                     if(1 == ie)
                     {
                         ParamEventArgs args = new ParamEventArgs();
@@ -723,7 +723,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // Link-type items are shown in their own editor and are not selected in the grid.
                 return;
             }
-            else if (ParameterItemInfo.ItemType.Int16WordSetting == itemInfo.ItemType)
+            else if ((int)ItemControlKind.ItemControlKind_ListEditBitRange == itemInfo.ItemType)
             {
                 // Int16WordSetting items are found in the grid after switching to their group,
                 // without showing the base editor again.
@@ -780,7 +780,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             szDescription = GetParameterItemController().SetDescription(dwItemID);
             if (m_szItemID.Equals(""))
             {
-                m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.SetDescription, szDescription);
+                m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, szDescription);
                 if (1 == ie)
                 {
                     ParamEventArgs args = new ParamEventArgs();
@@ -791,7 +791,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             else
             {
-                m_EventTransferInstance.FireEvent<string>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.SetDescription, szDescription);
+                m_EventTransferInstance.FireEvent<string>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateGuidance, szDescription);
                 if (1 == ie)
                 {
                     ParamEventArgs args = new ParamEventArgs();
@@ -884,11 +884,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     //編集後情報イベント登録
                     if (m_szItemID.Equals(""))
                     {
-                        m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.AddEdittingOperation, linkData);
+                        m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, linkData);
                     }
                     else
                     {
-                        m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.AddEdittingOperation, linkData);
+                        m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.RegistOperationData, linkData);
                     }
                 }
             }
@@ -904,11 +904,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // 編集可否チェック要求イベントを発行する
             if (m_szItemID.Equals(""))
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.CheckEdittingCanPossible);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
             else
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.CheckEdittingCanPossible);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateTreeStatus, EventParam.None);
             }
         }
 
@@ -940,11 +940,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     //編集後情報イベント登録
                     if (m_szItemID.Equals(""))
                     {
-                        m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.AddEdittingOperation, linkData);
+                        m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, linkData);
                     }
                     else
                     {
-                        m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.AddEdittingOperation, linkData);
+                        m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.RegistOperationData, linkData);
                     }
                 }
             }
@@ -960,11 +960,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // 編集可否チェック要求イベントを発行する
             if (m_szItemID.Equals(""))
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.CheckEdittingCanPossible);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
             else
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.CheckEdittingCanPossible);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateTreeStatus, EventParam.None);
             }
         }
 
@@ -982,11 +982,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // 編集可否チェック要求イベントを発行する
             if (m_szItemID.Equals(""))
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.CheckEdittingCanPossible);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
             else
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.CheckEdittingCanPossible);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateTreeStatus, EventParam.None);
             }
         }
 
@@ -1021,11 +1021,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // 入力チェック結果を通知するイベントを発行する
             if (m_szItemID.Equals(""))
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.NotifyCheckEditValueResult);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.NotifyCheckEditValueResult, EventParam.None);
             }
             else
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.NotifyCheckEditValueResult);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.NotifyCheckEditValueResult, EventParam.None);
             }
 
             if (IsHighSpeedIODlg(GetParameterItemController().GetUnitKind()))
@@ -1097,11 +1097,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // 入力チェック結果を通知するイベントを発行する
             if (m_szItemID.Equals(""))
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.NotifyCheckEditValueResult);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.NotifyCheckEditValueResult, EventParam.None);
             }
             else
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.NotifyCheckEditValueResult);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.NotifyCheckEditValueResult, EventParam.None);
             }
             return bRet;
         }
@@ -1129,11 +1129,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // 入力チェック結果を通知するイベントを発行する
             if (m_szItemID.Equals(""))
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.NotifyCheckEditValueResult);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.NotifyCheckEditValueResult, EventParam.None);
             }
             else
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.NotifyCheckEditValueResult);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.NotifyCheckEditValueResult, EventParam.None);
             }
 
             if ("InputAnswerTime" == GetParameterItemController().GetUnitKind())
@@ -1144,33 +1144,33 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 //入力確認の特別処置で、HighSpeedIOの通知設定よりも先に通知を発行する必要があるので分離しています
                 IRoot projectRoot = new EntityProvider().FindRoot("Project");
                 // The project must contain a HighSpeedIO element.
-                IElement highSpeedIOElement = ((IElement)projectRoot).FindFirstDescendant(ProjectInfo.Project.Types.HighSpeedIO);
+                IElement highSpeedIOElement = ((IElement)projectRoot).FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.HighSpeedIO);
                 // Each element is notified only where a handler is registered, both for the
                 // element itself and for its InputConfirm function.
                 if (m_EventTransferInstance.CheckEventLibrary(highSpeedIOElement.Id))
                 {
-                    m_EventTransferInstance.FireEvent<EventParam>(highSpeedIOElement.Id, EventType.UpdateInputAnswerTime);
+                    m_EventTransferInstance.FireEvent<EventParam>(highSpeedIOElement.Id, EventType.UpdateInputAnswerTime, EventParam.None);
                 }
 
                 if (m_EventTransferInstance.CheckSubEventLibrary(highSpeedIOElement.Id, Convert.ToUInt32(FunctionID.InputConfirmFunID)))
                 {
-                    m_EventTransferInstance.FireEvent<EventParam>(highSpeedIOElement.Id, Convert.ToUInt32(FunctionID.InputConfirmFunID), EventType.UpdateInputAnswerTime);
+                    m_EventTransferInstance.FireEvent<EventParam>(highSpeedIOElement.Id, Convert.ToUInt32(FunctionID.InputConfirmFunID), EventType.UpdateInputAnswerTime, EventParam.None);
                 }
 
                 //ＨＳＩＯ盤単位の入力応答時間を発行
-                IElement[] ahighSpeedIOAdditionElement = ((IElement)projectRoot).FindDescendants(ProjectInfo.Project.Types.HighSpeedIOAddition);
+                IElement[] ahighSpeedIOAdditionElement = ((IElement)projectRoot).FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.HighSpeedIOAddition);
                 if (null != ahighSpeedIOAdditionElement)
                 {
                     foreach (IElement HighSpeedIOAddition in ahighSpeedIOAdditionElement)
                     {
                         if (m_EventTransferInstance.CheckEventLibrary(HighSpeedIOAddition.Id))
                         {
-                            m_EventTransferInstance.FireEvent<EventParam>(HighSpeedIOAddition.Id, EventType.UpdateInputAnswerTime);
+                            m_EventTransferInstance.FireEvent<EventParam>(HighSpeedIOAddition.Id, EventType.UpdateInputAnswerTime, EventParam.None);
                         }
 
                         if (m_EventTransferInstance.CheckSubEventLibrary(HighSpeedIOAddition.Id, Convert.ToUInt32(FunctionID.InputConfirmFunID)))
                         {
-                            m_EventTransferInstance.FireEvent<EventParam>(HighSpeedIOAddition.Id, Convert.ToUInt32(FunctionID.InputConfirmFunID), EventType.UpdateInputAnswerTime);
+                            m_EventTransferInstance.FireEvent<EventParam>(HighSpeedIOAddition.Id, Convert.ToUInt32(FunctionID.InputConfirmFunID), EventType.UpdateInputAnswerTime, EventParam.None);
                         }
                     }
                 }
@@ -1234,8 +1234,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             foreach (EdittingData data in operationData)
             {
                 ParameterChannelItemInfo itemInfo = GetParameterItemController().GetItemInfo_ItemID((UInt32)FlexGrid.GetUserData(data.Row, data.Col));
-                if (ParameterItemInfo.ItemType.LinkParameter == itemInfo.ItemType ||
-                    ParameterItemInfo.ItemType.WordLinkDeviceComment == itemInfo.ItemType)
+                if (TYPE.ITEM_TYPE_OPENPOPUP == itemInfo.ItemType ||
+                    TYPE.ITEM_TYPE_EMPTY == itemInfo.ItemType)
                 {
                     itemInfo.RestoreEditOperation(data.LinkOperationData);
                 }
@@ -1275,11 +1275,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // 編集可否チェック要求イベントを発行する
             if (m_szItemID.Equals(""))
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.CheckEdittingCanPossible);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
             else
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.CheckEdittingCanPossible);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateTreeStatus, EventParam.None);
             }
         }
 
@@ -1428,7 +1428,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 ParameterChannelItemInfo itemInfo = GetParameterItemController().GetItemInfo_ItemID((UInt32)FlexGrid.GetUserData(paste.Row, paste.Col));
                 // Labels, read-only items and invalid items are skipped silently. Only strings
                 // that fail CheckPasteString count toward the message below.
-                if (ParameterItemInfo.ItemType.Label != itemInfo.ItemType &&
+                if (TYPE.ITEM_TYPE_NO != itemInfo.ItemType &&
                     !itemInfo.ReadOnly &&
                     itemInfo.ItemValid)
                 {
@@ -1450,14 +1450,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         {
                             this.UpdateGrid();
                             // 編集可否チェック要求イベントを発行する
-                            EventTransfer.Instance.FireEvent<EventParam>(m_llElementID, EventType.CheckEdittingCanPossible);
+                            EventTransfer.Instance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
                             return;
                         }
                         else if (2 == nResult)
                         {
                             this.UpdateGrid();
                             // 編集可否チェック要求イベントを発行する
-                            EventTransfer.Instance.FireEvent<EventParam>(m_llElementID, EventType.CheckEdittingCanPossible);
+                            EventTransfer.Instance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
                             return;
                         }
 
@@ -1510,15 +1510,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // 編集後情報イベント登録
                 if (m_szItemID.Equals(""))
                 {
-                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.AddEdittingOperation, operationData);
+                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operationData);
                     // 編集可否チェック要求イベントを発行する
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.CheckEdittingCanPossible);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
                 }
                 else
                 {
-                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.AddEdittingOperation, operationData);
+                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.RegistOperationData, operationData);
                     // 編集可否チェック要求イベントを発行する
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.CheckEdittingCanPossible);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateTreeStatus, EventParam.None);
                 }
             }
         }
@@ -1555,11 +1555,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             if (m_szItemID.Equals(""))
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.NotifyCheckEditValueResult);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.NotifyCheckEditValueResult, EventParam.None);
             }
             else
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.NotifyCheckEditValueResult);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.NotifyCheckEditValueResult, EventParam.None);
             }
 
             return bret;
@@ -1861,11 +1861,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // 編集後情報イベント登録
                 if (m_szItemID.Equals(""))
                 {
-                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.AddEdittingOperation, operationData);
+                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operationData);
                 }
                 else
                 {
-                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.AddEdittingOperation, operationData);
+                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.RegistOperationData, operationData);
                 }
             }
             GetParameterItemController().UpdateItemRefError((UInt32)FlexGrid.GetUserData(e.Row, e.Col));
@@ -1908,7 +1908,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // 編集可否チェック要求イベントを発行する
             if (m_szItemID.Equals(""))
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.CheckEdittingCanPossible);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
 
                 if(1 == ie)
                 {
@@ -1929,7 +1929,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             else
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.CheckEdittingCanPossible);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateTreeStatus, EventParam.None);
 
                 if(1 == ie)
                 {
@@ -2052,7 +2052,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (m_szItemID.Equals(""))
             {
                 m_EventTransferInstance.FireEvent<UInt16>(m_llElementID, EventType.ChangeCategoryStatus, GetParameterItemController().GetItemInfo_ItemID((UInt32)FlexGrid.GetUserData(e.NewRange.TopRow, e.NewRange.LeftCol)).CategoryID);
-                m_EventTransferInstance.FireEvent<String>(m_llElementID, EventType.SetDescription, szDescription);
+                m_EventTransferInstance.FireEvent<String>(m_llElementID, EventType.UpdateGuidance, szDescription);
                 if (1 == ie)
                 {
                     ParamEventArgs args = new ParamEventArgs();
@@ -2064,7 +2064,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             else
             {
                 m_EventTransferInstance.FireEvent<UInt16>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.ChangeCategoryStatus, GetParameterItemController().GetItemInfo_ItemID((UInt32)FlexGrid.GetUserData(e.NewRange.TopRow, e.NewRange.LeftCol)).CategoryID);
-                m_EventTransferInstance.FireEvent<String>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.SetDescription, szDescription);
+                m_EventTransferInstance.FireEvent<String>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateGuidance, szDescription);
                 if (1 == ie)
                 {
                     ParamEventArgs args = new ParamEventArgs();
@@ -2100,7 +2100,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 szDescription = m_DescriLibrary[afterRange];
             }
-            m_EventTransferInstance.FireEvent<String>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.SetDescription, szDescription);
+            m_EventTransferInstance.FireEvent<String>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateGuidance, szDescription);
         }
 
         /// <summary>
@@ -2115,7 +2115,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (FlexGrid.GetUserData(e.Row, e.Col) != null && e.Col >= FlexGrid.Cols.Fixed)
             {
                 ParameterChannelItemInfo ItemInfo = GetParameterItemController().GetItemInfo_ItemID((UInt32)FlexGrid.GetUserData(e.Row, e.Col));
-                if (ParameterItemInfo.ItemType.PasswardSetting == ItemInfo.ItemType)
+                if ((int)ItemControlKind.ItemControlKind_ListComboEdit == ItemInfo.ItemType)
                 {
                     e.Text = new string('*', e.Text.Length);
                 }
@@ -2556,46 +2556,46 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 if ((Keys.C | Keys.Control) == e.KeyData)
                 {
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.Copy);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.Copy, EventParam.None);
                 }
                 else if ((Keys.V | Keys.Control) == e.KeyData)
                 {
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.Paste);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.Paste, EventParam.None);
                 }
                 else if ((Keys.X | Keys.Control) == e.KeyData)
                 {
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.Cut);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.Cut, EventParam.None);
                 }
                 else if ((Keys.Z | Keys.Control) == e.KeyData)
                 {
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.Undo);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.Undo, EventParam.None);
                 }
                 else if ((Keys.Y | Keys.Control) == e.KeyData)
                 {
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.Redo);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.Redo, EventParam.None);
                 }
             }
             else
             {
                 if ((Keys.C | Keys.Control) == e.KeyData)
                 {
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.Copy);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.Copy, EventParam.None);
                 }
                 else if ((Keys.V | Keys.Control) == e.KeyData)
                 {
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.Paste);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.Paste, EventParam.None);
                 }
                 else if ((Keys.X | Keys.Control) == e.KeyData)
                 {
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.Cut);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.Cut, EventParam.None);
                 }
                 else if ((Keys.Z | Keys.Control) == e.KeyData)
                 {
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.Undo);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.Undo, EventParam.None);
                 }
                 else if ((Keys.Y | Keys.Control) == e.KeyData)
                 {
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.Redo);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.Redo, EventParam.None);
                 }
             }
             
@@ -2694,7 +2694,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     ParameterChannelItemInfo ItemInfo = GetParameterItemController().GetItemInfo_ItemID((UInt32)FlexGrid.GetUserData(htiResult.Row, htiResult.Column));
 
                     // ラベル以外
-                    if (ParameterItemInfo.ItemType.Label != ItemInfo.ItemType &&
+                    if (TYPE.ITEM_TYPE_NO != ItemInfo.ItemType &&
                         FlexGrid.Rows[htiResult.Row].AllowMerging)
                     {// 単項目は横を見せない
                         FlexGrid.LeftCol = FlexGrid.Cols.Count;
@@ -2764,7 +2764,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             ParameterChannelItemInfo ItemInfo = GetParameterItemController().GetItemInfo_ItemID((UInt32)FlexGrid.GetUserData(htiResult.Row, htiResult.Column));
 
-            if (TreeTitleHave == m_TreeTitleType && ParameterItemInfo.ItemType.Label == ItemInfo.ItemType)
+            if (TreeTitleHave == m_TreeTitleType && TYPE.ITEM_TYPE_NO == ItemInfo.ItemType)
             {
                 //ツリーグループタイトルダブルクリックは配下の行を選択する
                 List<int> ListCollectRowNo = new List<int>();
@@ -2794,7 +2794,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         public bool CheckIsLinkTypeItem(UInt16 wItemType)
         {
             bool bResult = false;
-            if (ParameterItemInfo.ItemType.LinkParameter == wItemType)
+            if (TYPE.ITEM_TYPE_OPENPOPUP == wItemType)
             {
                 bResult = true;
             }
@@ -2811,7 +2811,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 bResult = true;
             }
             //リンク
-            else if (ParameterItemInfo.ItemType.Int16WordSetting == wItemType)
+            else if ((int)ItemControlKind.ItemControlKind_ListEditBitRange == wItemType)
             {
                 bResult = true;
             }
@@ -2819,7 +2819,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 bResult = true;
             }
-            else if (ParameterItemInfo.ItemType.WordLinkDeviceComment == wItemType)
+            else if (TYPE.ITEM_TYPE_EMPTY == wItemType)
             {
                 bResult = true;
             }
@@ -2841,7 +2841,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 if (editor != null)
                 {
                     ParameterChannelItemInfo ItemInfo = GetParameterItemController().GetItemInfo_ItemID((UInt32)FlexGrid.GetUserData(e.Row, e.Col));
-                    if (ParameterItemInfo.ItemType.PasswardSetting == ItemInfo.ItemType)
+                    if ((int)ItemControlKind.ItemControlKind_ListComboEdit == ItemInfo.ItemType)
                     {
                         editor.PasswordChar = '*';
                     }
@@ -3062,10 +3062,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     switch (itemInfo.ItemType)
                     {
-                        case ParameterItemInfo.ItemType.Enum:
-                        case ParameterItemInfo.ItemType.BinBitPattern:
-                        case ParameterItemInfo.ItemType.IntBitPattern:
-                        case ParameterItemInfo.ItemType.BitCheckBox:
+                        case TYPE.ITEM_TYPE_COMBO_UINT:
+                        case TYPE.ITEM_TYPE_COMBO_BOOL:
+                        case TYPE.ITEM_TYPE_BIT:
+                        case (int)ItemControlKind.ItemControlKind_BitCheckBox:
                             if (!(StringResource.Instance.GetString(GXW3StringID.IDS_INPUTOR_MONITOR_HSIO) == itemInfo.ItemName))
                             {
                                 itemInfo.ExecChgableComboInfo();
@@ -3091,7 +3091,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             String szList;
             switch (ItemInfo.ItemType)
             {
-                case ParameterItemInfo.ItemType.Label:
+                case TYPE.ITEM_TYPE_NO:
                     //編集不可セル
                     FlexGrid.Rows[iRow].AllowEditing = false;
                     FlexGrid.Rows[iRow].DataType = typeof(string);
@@ -3148,10 +3148,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     FlexGrid[iRow, iCol] = ItemInfo.ValueIndex.ToString();
                     break;
                 //コンボボックス
-                case ParameterItemInfo.ItemType.Enum:
-                case ParameterItemInfo.ItemType.BinBitPattern:
-                case ParameterItemInfo.ItemType.IntBitPattern:
-                case ParameterItemInfo.ItemType.BitCheckBox:
+                case TYPE.ITEM_TYPE_COMBO_UINT:
+                case TYPE.ITEM_TYPE_COMBO_BOOL:
+                case TYPE.ITEM_TYPE_BIT:
+                case (int)ItemControlKind.ItemControlKind_BitCheckBox:
                     // Read-only choice items get no list, so no drop-down opens.
                     if (ItemInfo.ReadOnly)
                     {
@@ -3208,14 +3208,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     }
                     break;
                 //ボタン
-                case ParameterItemInfo.ItemType.LinkParameter:
+                case TYPE.ITEM_TYPE_OPENPOPUP:
                 case 13:
-                case ParameterItemInfo.ItemType.Int16WordSetting:
+                case (int)ItemControlKind.ItemControlKind_ListEditBitRange:
                 case 20:
                 case 21:
                 case 22:
                 case 23:
-                case ParameterItemInfo.ItemType.WordLinkDeviceComment:
+                case TYPE.ITEM_TYPE_EMPTY:
                     cellStyle = FlexGrid.Styles.Add(ItemInfo.ItemID.ToString());
                     cellStyle.DataType = typeof(string);
                     //変更前ボタンで表示すべき文言
@@ -3225,7 +3225,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     FlexGrid.SetUserData(iRow, iCol, ItemInfo.ItemID);
                     break;
                 //定数
-                case ParameterItemInfo.ItemType.Constant:
+                case (int)ItemControlKind.ItemControlKind_Total:
                     cellStyle = FlexGrid.Styles.Add(ItemInfo.ItemID.ToString());
                     cellStyle.DataType = typeof(string);
                     cellStyle.TextAlign = C1.Win.C1FlexGrid.TextAlignEnum.LeftCenter;
@@ -3295,7 +3295,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             switch (ItemInfo.ItemType)
             {
-                case ParameterItemInfo.ItemType.Label:
+                case TYPE.ITEM_TYPE_NO:
                     break;
                 default:
                     // Colour priority: constants are always type 5. Otherwise invalid (2) beats
@@ -3304,7 +3304,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     switch (ItemInfo.ItemType)
                     {
                         // 定数項目は集計色で表示する
-                        case ParameterItemInfo.ItemType.Constant:
+                        case (int)ItemControlKind.ItemControlKind_Total:
                             wCellType = 5;
                             break;
 
@@ -3454,14 +3454,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         ItemInfo.SetValueString(szDefBefVal);
                         this.UpdateGrid();
                         // 編集可否チェック要求イベントを発行する
-                        EventTransfer.Instance.FireEvent<EventParam>(m_llElementID, EventType.CheckEdittingCanPossible);
+                        EventTransfer.Instance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
                         return;
                     }
                     else if (2 == nResult)
                     {
                         this.UpdateGrid();
                         // 編集可否チェック要求イベントを発行する
-                        EventTransfer.Instance.FireEvent<EventParam>(m_llElementID, EventType.CheckEdittingCanPossible);
+                        EventTransfer.Instance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
                         return;
                     }
 
@@ -3485,15 +3485,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // 編集後情報イベント登録
                 if (m_szItemID.Equals(""))
                 {
-                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.AddEdittingOperation, operationData);
+                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operationData);
                     // 編集可否チェック要求イベントを発行する
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.CheckEdittingCanPossible);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
                 }
                 else
                 {
-                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.AddEdittingOperation, operationData);
+                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.RegistOperationData, operationData);
                     // 編集可否チェック要求イベントを発行する
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.CheckEdittingCanPossible);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateTreeStatus, EventParam.None);
                 }
             }
         }
@@ -3705,10 +3705,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             switch (ItemInfo.ItemType)
             {
-                case ParameterItemInfo.ItemType.Enum:
-                case ParameterItemInfo.ItemType.BinBitPattern:
-                case ParameterItemInfo.ItemType.IntBitPattern:
-                case ParameterItemInfo.ItemType.BitCheckBox:
+                case TYPE.ITEM_TYPE_COMBO_UINT:
+                case TYPE.ITEM_TYPE_COMBO_BOOL:
+                case TYPE.ITEM_TYPE_BIT:
+                case (int)ItemControlKind.ItemControlKind_BitCheckBox:
                     string szList = "";
                     if (null != ItemInfo.ComboInfo && 0 < ItemInfo.ComboInfo.Count && false == ItemInfo.ReadOnly)
                     {

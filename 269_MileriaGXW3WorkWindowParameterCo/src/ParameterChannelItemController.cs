@@ -721,11 +721,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 		        // parse as a UInt32.
 		        if (m_ItemID.Equals(String.Empty))
 		        {
-			        m_EventTransferInstance.FireEvent(m_llElementID, EventType.EventType_ValueChanged, OperationData);
+			        m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, OperationData);
 		        }
 		        else
 		        {
-			        m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_ItemID), EventType.EventType_ValueChanged, OperationData);
+			        m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_ItemID), EventType.RegistOperationData, OperationData);
 		        }
 	        }
 		}
@@ -785,11 +785,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
 	                if (m_ItemID.Equals(String.Empty))
 	                {
-		                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EventType_ValueChanged, OperationData);
+		                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, OperationData);
 	                }
 	                else
 	                {
-		                m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_ItemID), EventType.EventType_ValueChanged, OperationData);
+		                m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_ItemID), EventType.RegistOperationData, OperationData);
 	                }
                 }
             }

@@ -98,7 +98,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				{
 					//FXV
 					uint dwRet = m_EntityAccessor.GetEditingValue_UIntegerListFXV(NodeID, ValueIndex, ref m_dwEditValue);
-					if(NativeRetCode.Success != dwRet)
+					if(EntityLightReturnCode.ELR_NoError != dwRet)
 					{
 						return false;
 					}
@@ -107,7 +107,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				{
 					//スカラ
 					uint dwRet = m_EntityAccessor.GetEditingValue_UInteger(NodeID, ref m_dwEditValue);
-					if(NativeRetCode.Success != dwRet)
+					if(EntityLightReturnCode.ELR_NoError != dwRet)
 					{
 						return false;
 					}
@@ -143,11 +143,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 ulong InputAnswerTimeElementId = 0;
                 uint startDevNoRelByte = 0;
                 uint devNoType = 0;
-                this.HighSpeedIOAddition.GetXDevNoInfo(
+                HighSpeedIOAddition.GetXDevNoInfo(
                     this.m_llElementID,
                     ref startDevNoRelByte,
                     ref devNoType);
-                this.HighSpeedIOAddition.CheckHighSpeedIOType(m_llElementID, ref isKumiawase);
+                HighSpeedIOAddition.CheckHighSpeedIOType(m_llElementID, ref isKumiawase);
                 if (isKumiawase)
                 {
                     // Combined-type offset: row is startDevNoRelByte / 8 minus 2, nine NIDs per
@@ -184,7 +184,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
 
                 InputAnswerTimeElementId =
-                    this.HighSpeedIOAddition.GetInputAnswerTimeElementID();
+                    HighSpeedIOAddition.GetInputAnswerTimeElementID();
                 // This reads the answer time into m_dwEditValue, so the value shown for node 14700
                 // comes from the input answer time element, not from this node's own entity value.
                 UpdateInputAnswerTime(InputAnswerTimeElementId, AddInputConditionNID);
@@ -302,9 +302,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 							if((false == EntityAccessor.GetParameterLinkTransferElementID(ref ullElementID))
 							|| (false == cParameterDataAccessor.ConnectParameterData(ullElementID))
 							|| (false == cParameterDataAccessor.GetWndInfo_LinkTransferSetting(out stWndStructInfo))
-							|| (false == entityAccessor.ConnectEntity(ullElementID))
+							|| (false == entityAccessor.ConnectEntity(ullElementID, ""))
 							|| (entityAccessor.GetEditingValue_LinkTransferSetting(stWndStructInfo.dwNodeID,
-							                                                       ref ListParameterLinkTransferSetting) != NativeRetCode.Success))
+							                                                       ref ListParameterLinkTransferSetting) != EntityLightReturnCode.ELR_NoError))
 							{
 								return edittinData;
 							}
@@ -324,12 +324,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 								// ADD, set and APPLY run as one edit; if any step fails the
 								// element is RESET so a partial clear is not left behind, and
 								// re-initialisation is abandoned.
-								if ((false == EntityAccessor.OperateElement(NativeDefinition.op_ADD, ullElementID))
+								if ((false == EntityAccessor.OperateElement(DefineElementOperateFlag.ElementOperateFlag_None, ullElementID, ""))
 								  || (entityAccessor.SetEditingValue_LinkTransferSetting(stWndStructInfo.dwNodeID,
-							                                     ref ListParameterLinkTransferSetting) != NativeRetCode.Success)
-								  || (false == EntityAccessor.OperateElement(NativeDefinition.op_APPLY, ullElementID)))
+							                                     ref ListParameterLinkTransferSetting) != EntityLightReturnCode.ELR_NoError)
+								  || (false == EntityAccessor.OperateElement(DefineElementOperateFlag.ElementOperateFlag_Commit, ullElementID, "")))
 								{
-									EntityAccessor.OperateElement(NativeDefinition.op_RESET, ullElementID);
+									EntityAccessor.OperateElement(DefineElementOperateFlag.ElementOperateFlag_Abort, ullElementID, "");
 									return edittinData;
 								}
 							}
@@ -492,7 +492,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 		/// <returns>登録の成否</returns>
 		public override bool RegistEditValue()
 		{
-			uint dwRet = RetCode.Error;
+			uint dwRet = ParamErr.SysError;
 
 			// Same scalar versus FXV rule as in InitializeItem.
 			if(0 < ValueIndex)
@@ -506,7 +506,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				dwRet = m_EntityAccessor.SetEditingValue_UInteger(NodeID, ref m_dwEditValue);
 			}
 
-			if(NativeRetCode.Success != dwRet)
+			if(EntityLightReturnCode.ELR_NoError != dwRet)
 			{
 				return false;
 			}
@@ -534,7 +534,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 			uint dwEditValue = ComboInfo[iIndex].dwItemID;
 
-			uint dwRet = RetCode.Error;
+			uint dwRet = ParamErr.SysError;
 
 			if(0 < ValueIndex)
 			{
@@ -547,7 +547,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				dwRet = m_EntityAccessor.SetEditingValue_UInteger(NodeID, ref dwEditValue);
 			}
 
-			if(NativeRetCode.Success != dwRet)
+			if(EntityLightReturnCode.ELR_NoError != dwRet)
 			{
 				return false;
 			}
@@ -707,7 +707,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			}
 			// 入力応答時間NIDの更新
 			uint dwRet = cAccessor.GetEditingValue_UInteger(dwInputAnswerTimeNID, ref m_dwEditValue);
-			if (dwRet != NativeRetCode.Success)
+			if (dwRet != EntityLightReturnCode.ELR_NoError)
 			{
 				return false;
 			}

@@ -257,7 +257,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			if(string.IsNullOrEmpty(szTargetDevStr))
 			{
 				// Empty or null input counts as success and leaves szReviceString unchanged.
-				return RetCode.Success;
+				return Mileria.GXW3.Utility.Managed.Parameter.ParamErr.Success;
 			}
 			if(IsDeviceString(szTargetDevStr))
 			{

@@ -254,7 +254,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     num = Convert.ToUInt32(szValue, 16);
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     // Text that is not valid hex, or that is too long for a uint, makes the save
                     // fail without changing anything.
@@ -299,7 +299,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     num = Convert.ToUInt32(szValue, 16);
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     return;
                 }

@@ -61,12 +61,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             bool flag4 = base.m_EventTransferInstance.CheckSubEventLibrary(num, (uint)FunctionID.InputConfirmFunID);
                             if (flag4)
                             {
-                                base.m_EventTransferInstance.FireEvent<ushort>(num, (uint)FunctionID.InputConfirmFunID, EventType.Error, 0);
+                                base.m_EventTransferInstance.FireEvent<ushort>(num, (uint)FunctionID.InputConfirmFunID, EventType.ErrorOccurred, 0);
                             }
                             bool flag5 = base.m_EventTransferInstance.CheckSubEventLibrary(num, (uint)FunctionID.OutputConfirmFunID);
                             if (flag5)
                             {
-                                base.m_EventTransferInstance.FireEvent<ushort>(num, (uint)FunctionID.OutputConfirmFunID, EventType.Error, 1);
+                                base.m_EventTransferInstance.FireEvent<ushort>(num, (uint)FunctionID.OutputConfirmFunID, EventType.ErrorOccurred, 1);
                             }
                         }
                         linkEditor.ShowSubWindow(this.m_EditorContainer, IOCheckLibrary);

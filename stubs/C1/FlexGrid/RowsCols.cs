@@ -61,6 +61,8 @@ namespace C1.Win.C1FlexGrid
         internal Column(C1FlexGrid grid) : base(grid) { }
 
         public override int Index => Grid.Cols.IndexOf(this);
+        /// <summary>The column's index, -1 once it is no longer in the grid.</summary>
+        public int SafeIndex => Grid.Cols.IndexOf(this);
         public int Width { get; set; } = -1;
         public int WidthDisplay => Width < 0 ? Grid.Cols.DefaultSize : Width;
         public TextAlignEnum TextAlign { get { return StyleNew.TextAlign; } set { StyleNew.TextAlign = value; } }
