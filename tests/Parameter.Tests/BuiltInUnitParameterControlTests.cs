@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -9,6 +10,7 @@ using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.HardwareInfo.Native;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.BuiltInUnit.Editor;
+using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
 using Mileria.GXW3.WorkWindow.Parameter.BuiltInUnit.Plugin;
 using Xunit;
 using Db = Mileria.GXW3.Entity.Native.Database;
@@ -96,6 +98,34 @@ namespace Parameter.Tests
                 editor.Follow(2);
                 Assert.Equal(new[] { "Basic setting", "Input" }, new[] { tree.SelectedNode.Parent.Text, tree.SelectedNode.Text });
                 form.Close();
+            }
+        }
+
+        // With a channel editor listed for the unit, initialization gets past the tree: the
+        // editor places 269's channel parameter editor from the parts editor dll in its edit area.
+        [Fact]
+        public void Initialize_places_the_channel_editor_the_service_lists_for_the_unit()
+        {
+            ParameterDataEngine.Put(1, "GetWndInfo_Group", new List<ST_PARAM_WNDINFO_GROUP>
+            {
+                new ST_PARAM_WNDINFO_GROUP { wGroupID = 1, wCategoryID = 1, szItemName = "Basic setting" },
+            }, "FX5UCPU", "AnalogPT");
+            ParameterDataEngine.Put(1, "GetWndInfo_BuiltInUnitPartsEditor", new List<ST_PARAM_PARTSEDITOR_INFO>
+            {
+                new ST_PARAM_PARTSEDITOR_INFO { dwEditorType = 1, szDllName = "Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.dll", szClassName = typeof(ChannelParameterControl).FullName },
+            }, "AnalogPT", 0);
+
+            using (var provider = new EntityProvider())
+            using (var window = new BuiltInUnitParameterEditorProxy { ClientSize = new Size(800, 600) })
+            {
+                ulong id = CreateUnitElement(provider, "AnalogPT");
+                window.Show();
+
+                window.Editor.Initialize(id);
+
+                var area = ToolDialogHost.Field<Control>(window.Editor, "FlexGrid_PosCtrl");
+                Assert.IsType<ChannelParameterControl>(Assert.Single(area.Controls.Cast<Control>()));
+                window.Close();
             }
         }
 
