@@ -119,6 +119,8 @@ namespace Parameter.Tests
             using (var window = new BuiltInUnitParameterEditorProxy { ClientSize = new Size(800, 600) })
             {
                 ulong id = CreateUnitElement(provider, "AnalogPT");
+                // The channel grid reads its double-click edit mode from the project's common option.
+                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption, "CommonOption", provider.FindRoot("Project"));
                 window.Show();
 
                 window.Editor.Initialize(id);
