@@ -18,7 +18,7 @@ namespace Domain.Tests
             List<DbIdTable> ids;
             Assert.Equal(0, hwInfo.GetCpuID("FX5S", 0, 0, "en-US", out ids));
             List<DeviceRecord> devices = hwInfo.GetDeviceRecord(ids[0].iID);
-            DeviceRecord d = devices.Find(r => r.ucCode == 0xA8 && r.ucExtCode == 0);
+            DeviceRecord d = devices.Find(r => r.ucCode == 0x20 && r.ucExtCode == 0);
             Assert.Equal(8000u, d.ulMaxPoints);
             Assert.Equal(16u, d.lBitWidth);
 
@@ -29,8 +29,8 @@ namespace Domain.Tests
             // The project's model (the catalogue's first) answers the device and support queries.
             Assert.Equal(0, hwInfo.GetCpuID(out ids));
             Assert.NotEqual(2, ids[0].iID);
-            Assert.True(hwInfo.IsBitMode(0x9C, 0));
-            Assert.Equal(16, hwInfo.GetBitCount(0xA8, 0, 0));
+            Assert.True(hwInfo.IsBitMode(0x10, 0));
+            Assert.Equal(16, hwInfo.GetBitCount(0x20, 0, 0));
             Assert.Equal((int)HWINFO_RETURN.HW_RET_TRUE, hwInfo.GetSupportInfo(1, 23300));
             Assert.Equal(0, hwInfo.GetSupportInfo(1, 1));
 
@@ -58,10 +58,10 @@ namespace Domain.Tests
             Assert.False(hwInfo.CanSetParamMultiCpuSettings(0x4A21));
             Assert.False(hwInfo.IsStepVisible(0x7FFF));
 
-            Assert.Equal(DeviceEditableFlag.ReadOnly, hwInfo.CanSetDeviceMemory(0xCC, 0, 0));
-            Assert.Equal(DeviceEditableFlag.Unavailable, hwInfo.CanSetDeviceMemory(0x01, 0, 0));
-            Assert.False(hwInfo.IsMonitorableDevice(0xCC, 0, MonitorableFlag.Device));
-            Assert.True(hwInfo.IsMonitorableDevice(0xCC, 0, MonitorableFlag.DEVICE_MONITORABLE_PRG));
+            Assert.Equal(DeviceEditableFlag.ReadOnly, hwInfo.CanSetDeviceMemory(0x60, 0, 0));
+            Assert.Equal(DeviceEditableFlag.Unavailable, hwInfo.CanSetDeviceMemory(0x27, 0, 0));
+            Assert.False(hwInfo.IsMonitorableDevice(0x60, 0, MonitorableFlag.Device));
+            Assert.True(hwInfo.IsMonitorableDevice(0x60, 0, MonitorableFlag.DEVICE_MONITORABLE_PRG));
 
             // The I/O assignment shows a points code as points and reads points text back.
             Assert.Equal(32ul, hwInfo.ConvertIONumForDisp(2));

@@ -335,7 +335,11 @@ namespace Syncfusion.Windows.Forms.Grid
         public event GridActivateToolTipEventHandler ActivateToolTip;
 
         public void BeginInit() { }
-        public void EndInit() { Invalidate(); }
+        /// <summary>
+        /// The designer's initialization is done and the owner's event handlers are set: the grid
+        /// runs its own Initialize (the derived grids' set-up of cell models and row data).
+        /// </summary>
+        public void EndInit() { Initialize(); Invalidate(); }
 
         /// <summary>Drops what was drawn from earlier QueryCellInfo answers so they are asked again.</summary>
         public void ResetVolatileData() { AskRowCount(); Invalidate(); }
