@@ -1,6 +1,6 @@
 namespace Mileria.GXW3.Standard
 {
-    internal class NativeBuffer2 : System.IDisposable
+    internal partial class NativeBuffer2 : System.IDisposable
     {
         private unsafe Mileria.GXW3.Standard.Detail.NativeHeader* _ptr = null;
 

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace Mileria.GXW3.Standard
 {
-    internal unsafe class NativeBuffer : IDisposable
+    internal unsafe partial class NativeBuffer : IDisposable
     {
         private Detail.NativeBufferHeader* _ptr;
 

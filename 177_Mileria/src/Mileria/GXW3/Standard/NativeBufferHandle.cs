@@ -8,7 +8,7 @@ using Mileria.GXW3.AppEnvironment.Managed;
 
 namespace Mileria.GXW3.Standard
 {
-	internal class NativeBufferHandle : IDisposable
+	internal partial class NativeBufferHandle : IDisposable
 	{
 		private unsafe Detail.NativeBufferHeader2* _ptr;
 

@@ -10,7 +10,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
     /// Same shape as NativeServiceHandle2 but over a NativeBuffer; disposing this handle frees that
     /// buffer's native memory.
     /// </summary>
-    internal class NativeDataOperationHandle : IDisposable
+    internal partial class NativeDataOperationHandle : IDisposable
     {
         private readonly NativeBuffer m_native;
         private Version _instVersion;

@@ -13,7 +13,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
 	/// <summary>
 	/// Owns the native buffer. The version properties only return stored fields.
 	/// </summary>
-	internal class NativeServiceHandle : IDisposable
+	internal partial class NativeServiceHandle : IDisposable
 	{
 		private readonly NativeBufferHandle    m_native;
 		private Version         _instVersion;

@@ -10,7 +10,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
     /// Owns one NativeBuffer2 and exposes the version triple; disposing this handle disposes that
     /// buffer.
     /// </summary>
-    internal class NativeServiceHandle2 : IDisposable
+    internal partial class NativeServiceHandle2 : IDisposable
     {
         private readonly NativeBuffer2 m_native;
         private Version _instVersion;

@@ -13,7 +13,7 @@ namespace Mileria.GXW3.Controller.Project.Managed.DataOperation
     /// Managed face of the native data operation service; every member forwards to a single
     /// NativeDataOperationHandle.
     /// </summary>
-    public class DataOperationProxy : IDataOperation, IServiceProxy, IDisposable
+    public partial class DataOperationProxy : IDataOperation, IServiceProxy, IDisposable
     {
         private readonly NativeDataOperationHandle _nativeDataOperationController;
 

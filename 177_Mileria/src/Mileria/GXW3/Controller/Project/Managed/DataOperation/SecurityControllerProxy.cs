@@ -12,7 +12,7 @@ namespace Mileria.GXW3.Controller.Project.Managed.DataOperation
 	/// Exposes the native service's version range. Every member forwards to the wrapped handle,
 	/// which this proxy owns and disposes.
 	/// </summary>
-	public class SecurityControllerProxy : ISecurityController, IServiceProxy, IDisposable
+	public partial class SecurityControllerProxy : ISecurityController, IServiceProxy, IDisposable
 	{
 		private readonly NativeServiceHandle _nativeDataOperationController;
 		public virtual void SetNativeService(System.IntPtr impl) { _nativeDataOperationController.Assign(impl); }
