@@ -28,7 +28,7 @@ namespace Parameter.Tests
         }
 
         /// <summary>A parameter element under the project; the values the native engine sets when it creates one.</summary>
-        static IParameterInfo CreateParameterElement(EntityProvider provider, string unitName, ST_PARAM_CPU_INFO cpu)
+        internal static IParameterInfo CreateParameterElement(EntityProvider provider, string unitName, ST_PARAM_CPU_INFO cpu)
         {
             var project = provider.CreateRoot("", Path.GetTempPath(), "Project");
             // The parameter grids read their double-click mode from the project's common option.
