@@ -49,9 +49,10 @@ namespace Mainframe.Tests
             try
             {
                 // The saved list wins over the installed one; a key with no service behind it is
-                // dropped when the list is saved back.
+                // dropped when the list is saved back. The data operation service is a proxy over
+                // its native engine (177).
                 File.WriteAllText(Path.Combine(lists, "Service.config"),
-                    "<Services><Service Key=\"Mainframe.Tests.ISampleScreen\" /><Service Key=\"Mainframe.Tests.IMissing\" /></Services>");
+                    "<Services><Service Key=\"Mainframe.Tests.ISampleScreen\" /><Service Key=\"Mainframe.Tests.IMissing\" /><Service Key=\"Mileria.GXW3.Controller.Project.Managed.DataOperation.IDataOperation\" /></Services>");
                 string dir = Path.GetDirectoryName(typeof(MainframeStartTests).Assembly.Location);
                 var start = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "Mileria.GXW3.Mainframe.exe") + "\"") { UseShellExecute = false };
                 start.EnvironmentVariables["MONO_IOMAP"] = "all";
@@ -73,10 +74,11 @@ namespace Mainframe.Tests
                     }
                 }
 
-                Assert.Equal(new[] { "&Window: IProfileDataListEditor,IServiceAccountSettingDialog,IPresetLDlg,IPLCProgressDiag,IPLCOverWriteDiag,IModValForcedONOFF,IDataTypeSelection,IIntelliADFreeOpeFuncDlg,IAutoTuningDlgQ64TC,ITraceAxisDlg,ITranslationTableDlg,IPositioningMonitorDlg,IPositioningTestDlg,IMemoryCardDialog,IBinaryWatch,IComparisonFrame,IOffsetGainADDlgTypeR,IOffsetGainDADlgTypeR,IOffsetGainTIDlgTypeR,IOffsetGainADADlgTypeL,IOffsetGainDADlgTypeL,IOffsetGainDGDlg,IOffsetGainADDlgUnitTypeFXV,IOffsetGainDADlgUnitTypeFXV,ITempTurningDlgTypeFXV,ITempTurningDlg,IBuiltInMonitorDlg,IMotionSystemParameterEditor,IAddonParameterEditor,IAxisEditor,IBuiltInUnitParameterEditor,IIntelliSensor2InputRangeDlg,IIntelliSensorCompUnitErrDetailDlg,ISensorCompUnitErrDetailDlgTypeFXV,ISensorCompUnitErrDetailDlgTypeL,IDeviceMemoryEditor,IMultiCommentLoaderDialog,IABSystemSettingDlg,IDuplexOperationDlg,IDevBuffMonitor,IUnitdiagnostics,ICondDeviceTest,IConsistencyCheck,IMakeWaveformDlgTypeR,IDeviceCommentEditor,IEventHistory,IAddOnManagement,ISystemParameterDialog,ISystemMonitor,INetworkLabelEditor,IPLCDataOperation", "&Service: Mainframe.Tests.ISampleScreen,Mainframe.Tests.IMissing" }, File.ReadAllLines(Path.Combine(data, "shown.txt")));
+                Assert.Equal(new[] { "&Window: IProfileDataListEditor,IServiceAccountSettingDialog,IPresetLDlg,IPLCProgressDiag,IPLCOverWriteDiag,IModValForcedONOFF,IDataTypeSelection,IIntelliADFreeOpeFuncDlg,IAutoTuningDlgQ64TC,ITraceAxisDlg,ITranslationTableDlg,IPositioningMonitorDlg,IPositioningTestDlg,IMemoryCardDialog,IBinaryWatch,IComparisonFrame,IOffsetGainADDlgTypeR,IOffsetGainDADlgTypeR,IOffsetGainTIDlgTypeR,IOffsetGainADADlgTypeL,IOffsetGainDADlgTypeL,IOffsetGainDGDlg,IOffsetGainADDlgUnitTypeFXV,IOffsetGainDADlgUnitTypeFXV,ITempTurningDlgTypeFXV,ITempTurningDlg,IBuiltInMonitorDlg,IMotionSystemParameterEditor,IAddonParameterEditor,IAxisEditor,IBuiltInUnitParameterEditor,IIntelliSensor2InputRangeDlg,IIntelliSensorCompUnitErrDetailDlg,ISensorCompUnitErrDetailDlgTypeFXV,ISensorCompUnitErrDetailDlgTypeL,IDeviceMemoryEditor,IMultiCommentLoaderDialog,IABSystemSettingDlg,IDuplexOperationDlg,IDevBuffMonitor,IUnitdiagnostics,ICondDeviceTest,IConsistencyCheck,IMakeWaveformDlgTypeR,IDeviceCommentEditor,IEventHistory,IAddOnManagement,ISystemParameterDialog,ISystemMonitor,INetworkLabelEditor,IPLCDataOperation", "&Service: Mainframe.Tests.ISampleScreen,Mainframe.Tests.IMissing,Mileria.GXW3.Controller.Project.Managed.DataOperation.IDataOperation" }, File.ReadAllLines(Path.Combine(data, "shown.txt")));
                 string services = File.ReadAllText(Path.Combine(lists, "Service.config"));
                 Assert.Contains("Mainframe.Tests.ISampleScreen", services);
                 Assert.DoesNotContain("IMissing", services);
+                Assert.Contains("Mileria.GXW3.Controller.Project.Managed.DataOperation.IDataOperation", services);
                 Assert.Contains("Mileria:GXW3:Entity:Managed:Framework:Root", File.ReadAllText(Path.Combine(lists, "Element.config")));
                 Assert.True(File.Exists(Path.Combine(lists, "ChildFrame.config")));
             }
