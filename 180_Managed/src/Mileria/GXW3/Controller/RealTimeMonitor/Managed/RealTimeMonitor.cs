@@ -97,7 +97,7 @@ namespace Mileria.GXW3.Controller.RealTimeMonitor.Managed {
                     parent = parentParent;
                 }
 
-                var pf = parent as IProgramFile;
+                var pf = parent as Entity.Managed.Base.ProjectInfo.TreeView.IProgramFile;
                 if (null != pf) {
                     strResrcName = pf.Name;
                     return true;
@@ -268,7 +268,7 @@ namespace Mileria.GXW3.Controller.RealTimeMonitor.Managed {
         private bool _containsFbdIstBody(IElement pouElement) {
             var dataLd = pouElement as IPou;
             // Only Ld POUs are examined, and every other language returns false.
-            if ((null != dataLd) && (POU_LANG_TYPE.Ld == dataLd.LangType)) {
+            if ((null != dataLd) && (POU_LANG_TYPE.LD == dataLd.LangType)) {
                 var dataSt = pouElement.FindFirstChild(GLA.StBody) as IProjectData;
                 if (null != dataSt) {
                     // notIst is 0 only for a DiagramIST body. The mask below is then 0, so the
