@@ -253,7 +253,7 @@ namespace Mileria.GXW3.Controller.RealTimeMonitor.Managed {
                 }
                 var temp = szPouName.Substring(instance + 1);
                 szPouName = temp;
-                return string.IsNullOrEmpty(temp);
+                return !string.IsNullOrEmpty(temp);
             }
             return false;
         }
