@@ -50,9 +50,10 @@ namespace Mileria.GXW3.Standard.Detail
     {
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [StructLayout(LayoutKind.Explicit, Size = 8)]
     public struct CursorHeader
     {
+        [FieldOffset(4)] public int nbuffers;
     }
 
     [StructLayout(LayoutKind.Explicit, Size = 8)]
@@ -71,9 +72,10 @@ namespace Mileria.GXW3.Standard.Detail
     {
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [StructLayout(LayoutKind.Explicit, Size = 8)]
     public struct MapHeader
     {
+        [FieldOffset(4)] public int nbuffers;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -173,14 +175,16 @@ namespace Mileria.GXW3.Standard.Detail
     {
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [StructLayout(LayoutKind.Explicit, Size = 8)]
     public struct RecordHeader
     {
+        [FieldOffset(4)] public int nbuffers;
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [StructLayout(LayoutKind.Explicit, Size = 8)]
     public struct SetHeader
     {
+        [FieldOffset(4)] public int nbuffers;
     }
 
     [StructLayout(LayoutKind.Explicit, Size = 8)]
@@ -189,9 +193,10 @@ namespace Mileria.GXW3.Standard.Detail
         [FieldOffset(4)] public uint refcnt;
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [StructLayout(LayoutKind.Explicit, Size = 8)]
     public struct StreamHeader
     {
+        [FieldOffset(4)] public int nbuffers;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]

@@ -6,7 +6,7 @@ using Mileria.GXW3.Standard.Detail;
 
 namespace Mileria.GXW3.Standard
 {
-    internal class NativeBlock: IDisposable
+    internal partial class NativeBlock: IDisposable
     {
         private unsafe HeapBlock* _ptr;
 

@@ -11,7 +11,7 @@ namespace Mileria.GXW3.Standard
     /// <summary>
     /// Owns one 8-byte native header; the value in its last four bytes is released along with it.
     /// </summary>
-    internal unsafe class NativeBlock2 : IDisposable
+    internal unsafe partial class NativeBlock2 : IDisposable
     {
         private BlockHeader* _ptr;
         

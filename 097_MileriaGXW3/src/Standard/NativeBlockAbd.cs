@@ -11,7 +11,7 @@ namespace Mileria.GXW3.Standard
     /// <summary>
     /// Owns one 8-byte native header; the value in its last four bytes is released along with it.
     /// </summary>
-    internal unsafe class NativeBlockAbd : IDisposable
+    internal unsafe partial class NativeBlockAbd : IDisposable
     {
         private AbdBlockHeader* _ptr;
         

@@ -11,7 +11,7 @@ namespace Mileria.GXW3.Standard
     /// <summary>
     /// Owns one 8-byte native header; the value in its last four bytes is released along with it.
     /// </summary>
-    internal unsafe class NativeBlockAob : IDisposable
+    internal unsafe partial class NativeBlockAob : IDisposable
     {
         private AobBlockHeader* _ptr;
         

@@ -6,7 +6,7 @@ using Mileria.GXW3.Standard.Detail;
 
 namespace Mileria.GXW3.Standard
 {
-    internal class NativeRegion: IDisposable
+    internal partial class NativeRegion: IDisposable
     {
         private unsafe NativeRegionData* _ptr;
 

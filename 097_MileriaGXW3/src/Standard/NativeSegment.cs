@@ -6,7 +6,7 @@ using Mileria.GXW3.Standard.Detail;
 
 namespace Mileria.GXW3.Standard
 {
-    internal class NativeSegment: IDisposable
+    internal partial class NativeSegment: IDisposable
     {
         private unsafe NativeSegmentData* _ptr;
 

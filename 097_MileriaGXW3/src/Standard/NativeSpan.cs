@@ -6,7 +6,7 @@ using Mileria.GXW3.Standard.Detail;
 
 namespace Mileria.GXW3.Standard
 {
-    internal class NativeSpan: IDisposable
+    internal partial class NativeSpan: IDisposable
     {
         private unsafe NativeSpanData* _ptr;
 

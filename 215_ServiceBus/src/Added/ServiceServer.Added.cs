@@ -24,7 +24,11 @@ namespace Mileria.GXW3.ServiceBus.Managed
                 {
                     return null;
                 }
-                creator = InstanceCreator.GetCreator<IService>(Assembly.LoadFrom(path), fullName);
+                Assembly asm = Assembly.LoadFrom(path);
+                Type type = asm.GetType(fullName);
+                // A class of the service's name that is no service (096's DeviceAndBufferAllSerachAction)
+                // is not its implementation: the proxy is tried then.
+                creator = type != null && typeof(IService).IsAssignableFrom(type) ? InstanceCreator.GetCreator<IService>(asm, fullName) : null;
                 if (null == creator)
                 {
                     return null;

@@ -13,7 +13,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
     /// Owns the NativeBlockAob below and reports the version range of the attached service.
     /// Disposing this handle disposes that block.
     /// </summary>
-    internal class AobServiceHandle : IDisposable
+    internal partial class AobServiceHandle : IDisposable
     {
         private readonly NativeBlockAob m_native;
         private Version _instVersion;

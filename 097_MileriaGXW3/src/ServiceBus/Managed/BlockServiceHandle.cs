@@ -13,7 +13,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
     /// Owns the NativeBlock2 below and reports the version range of the attached service. Disposing
     /// this handle disposes that block.
     /// </summary>
-    internal class BlockServiceHandle : IDisposable
+    internal partial class BlockServiceHandle : IDisposable
     {
         private readonly NativeBlock2 m_native;
         private Version _instVersion;

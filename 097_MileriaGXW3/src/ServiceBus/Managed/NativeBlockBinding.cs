@@ -8,7 +8,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
     /// Owns one NativeBlock and the version values reported for it. Disposing the binding disposes
     /// that block.
     /// </summary>
-    internal class NativeBlockBinding: IDisposable
+    internal partial class NativeBlockBinding: IDisposable
     {
         private readonly global::Mileria.GXW3.Standard.NativeBlock m_native;
         private global::Mileria.GXW3.AppEnvironment.Managed.Version _instVersion;

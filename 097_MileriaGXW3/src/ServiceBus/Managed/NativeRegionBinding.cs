@@ -8,7 +8,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
     /// Owns one NativeRegion and the version values reported for it. Disposing the binding disposes
     /// that region.
     /// </summary>
-    internal class NativeRegionBinding: IDisposable
+    internal partial class NativeRegionBinding: IDisposable
     {
         private readonly global::Mileria.GXW3.Standard.NativeRegion m_native;
         private global::Mileria.GXW3.AppEnvironment.Managed.Version _instVersion;

@@ -8,7 +8,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
     /// Owns one NativeSegment and the version values reported for it. Disposing the binding
     /// disposes that segment.
     /// </summary>
-    internal class NativeSegmentBinding: IDisposable
+    internal partial class NativeSegmentBinding: IDisposable
     {
         private readonly global::Mileria.GXW3.Standard.NativeSegment m_native;
         private global::Mileria.GXW3.AppEnvironment.Managed.Version _instVersion;

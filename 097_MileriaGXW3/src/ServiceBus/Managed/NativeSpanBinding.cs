@@ -8,7 +8,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
     /// Owns one NativeSpan and the version values reported for it. Disposing the binding disposes
     /// that span.
     /// </summary>
-    internal class NativeSpanBinding: IDisposable
+    internal partial class NativeSpanBinding: IDisposable
     {
         private readonly global::Mileria.GXW3.Standard.NativeSpan m_native;
         private global::Mileria.GXW3.AppEnvironment.Managed.Version _instVersion;

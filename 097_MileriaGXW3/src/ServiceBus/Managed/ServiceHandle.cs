@@ -13,7 +13,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
     /// Owns the NativeSet below and reports the version range of the attached service. Disposing
     /// this handle disposes that NativeSet.
     /// </summary>
-    internal class ServiceHandle : IDisposable
+    internal partial class ServiceHandle : IDisposable
     {
         private readonly NativeSet m_native;
         private Version _instVersion;

@@ -10,7 +10,7 @@ namespace Mileria.GXW3.Controller.Action.Managed
     /// Managed face of the native bookmark action. Version queries and emptiness checks all go to
     /// the single NativeBlockBinding it holds.
     /// </summary>
-    public class BookmarkActionProxy: IBookmarkAction, IServiceProxy, IDisposable
+    public partial class BookmarkActionProxy: IBookmarkAction, IServiceProxy, IDisposable
     {
         private readonly NativeBlockBinding _native;
 

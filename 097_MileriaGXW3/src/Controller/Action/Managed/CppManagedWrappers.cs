@@ -3,7 +3,7 @@ namespace Mileria.GXW3.Controller.Action.Managed {
 	using System.Runtime.InteropServices;
 
 	/* proxy class for managed service DataFlowAnalysisAction */
-	public class DataFlowAnalysisActionProxy : IDataFlowAnalysisAction, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable {
+	public partial class DataFlowAnalysisActionProxy : IDataFlowAnalysisAction, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable {
 		/// <summary>
 		/// Every IServiceProxy member forwards to this one binding. It is readonly, so it is never
 		/// replaced, only handed a new handle through SetNativeService.
@@ -77,7 +77,7 @@ namespace Mileria.GXW3.Standard {
 	/// Owns one native BufferHeader through _ptr. Disposing frees its buffers, then the header, and
 	/// leaves _ptr null, so a second Dispose call frees nothing.
 	/// </summary>
-	internal class NativeBuffer : System.IDisposable {
+	internal partial class NativeBuffer : System.IDisposable {
 		unsafe private Mileria.GXW3.Standard.Detail.BufferHeader* _ptr = null;
 
 		unsafe public NativeBuffer() {}
@@ -142,7 +142,7 @@ namespace Mileria.GXW3.ServiceBus.Managed {
 	/// <summary>
 	/// Holds one NativeBuffer and three version values. Disposing the service disposes the buffer.
 	/// </summary>
-	internal class DeviceUsedListService : System.IDisposable {
+	internal partial class DeviceUsedListService : System.IDisposable {
 		/// <summary>
 		/// Created with the service and readonly, so each service owns exactly one buffer for its
 		/// whole life.
@@ -199,7 +199,7 @@ namespace Mileria.GXW3.Controller.Action.Managed {
 	using System.Runtime.InteropServices;
 
 	/* proxy class for managed service DeviceUsedListAction */
-	public class DeviceUsedListActionProxy : IDeviceUsedListAction, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable {
+	public partial class DeviceUsedListActionProxy : IDeviceUsedListAction, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable {
 		/// <summary>
 		/// Each proxy creates and owns its own service object and disposes it with itself. Two
 		/// proxies never share one.
@@ -264,7 +264,7 @@ namespace Mileria.GXW3.Standard {
 	/// Owns one native ArrayHeader. It follows the same release rules as NativeBuffer: buffers
 	/// first, then the header, then _ptr set to null.
 	/// </summary>
-	internal class NativeArray : System.IDisposable {
+	internal partial class NativeArray : System.IDisposable {
 		unsafe private Mileria.GXW3.Standard.Detail.ArrayHeader* _ptr = null;
 
 		unsafe public NativeArray() {}
@@ -319,7 +319,7 @@ namespace Mileria.GXW3.ServiceBus.Managed {
 	/// <summary>
 	/// Holds one NativeArray and three version values, and disposes the array with itself.
 	/// </summary>
-	internal class FBPropertyService : System.IDisposable {
+	internal partial class FBPropertyService : System.IDisposable {
 		private readonly Mileria.GXW3.Standard.NativeArray m_native = new Mileria.GXW3.Standard.NativeArray();
 		private Mileria.GXW3.AppEnvironment.Managed.Version _instVersion;
 		private Mileria.GXW3.AppEnvironment.Managed.Version _minAppVersion;
@@ -370,7 +370,7 @@ namespace Mileria.GXW3.Controller.Action.Managed {
 	using System.Runtime.InteropServices;
 
 	/* proxy class for managed service FBPropertyAction */
-	public class FBPropertyActionProxy : IFBPropertyAction, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable {
+	public partial class FBPropertyActionProxy : IFBPropertyAction, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable {
 		/// <summary>
 		/// Owned by this proxy alone and disposed with it.
 		/// </summary>
@@ -431,7 +431,7 @@ namespace Mileria.GXW3.Standard {
 	/// Owns one native TableHeader. It releases the buffers, then the header, and clears _ptr, in
 	/// that order.
 	/// </summary>
-	internal class NativeTable : System.IDisposable {
+	internal partial class NativeTable : System.IDisposable {
 		unsafe private Mileria.GXW3.Standard.Detail.TableHeader* _ptr = null;
 
 		unsafe public NativeTable() {}
@@ -484,7 +484,7 @@ namespace Mileria.GXW3.ServiceBus.Managed {
 	/// <summary>
 	/// Holds one NativeTable and three version values, and disposes the table with itself.
 	/// </summary>
-	internal class FindReplaceService : System.IDisposable {
+	internal partial class FindReplaceService : System.IDisposable {
 		private readonly Mileria.GXW3.Standard.NativeTable m_native = new Mileria.GXW3.Standard.NativeTable();
 		private Mileria.GXW3.AppEnvironment.Managed.Version _instVersion;
 		private Mileria.GXW3.AppEnvironment.Managed.Version _minAppVersion;
@@ -535,7 +535,7 @@ namespace Mileria.GXW3.Controller.Action.Managed {
 	using System.Runtime.InteropServices;
 
 	/* proxy class for managed service FindReplaceAction */
-	public class FindReplaceActionProxy : IFindReplaceAction, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable {
+	public partial class FindReplaceActionProxy : IFindReplaceAction, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable {
 		/// <summary>
 		/// Each proxy owns one service object for its lifetime.
 		/// </summary>
@@ -596,7 +596,7 @@ namespace Mileria.GXW3.Standard {
 	/// Owns one native StreamHeader. It frees the buffers before the header, and the header before
 	/// clearing _ptr.
 	/// </summary>
-	internal class NativeStream : System.IDisposable {
+	internal partial class NativeStream : System.IDisposable {
 		unsafe private Mileria.GXW3.Standard.Detail.StreamHeader* _ptr = null;
 
 		unsafe public NativeStream() {}
@@ -649,7 +649,7 @@ namespace Mileria.GXW3.ServiceBus.Managed {
 	/// <summary>
 	/// Holds one NativeStream and three version values, and disposes the stream with itself.
 	/// </summary>
-	internal class JumpService : System.IDisposable {
+	internal partial class JumpService : System.IDisposable {
 		private readonly Mileria.GXW3.Standard.NativeStream m_native = new Mileria.GXW3.Standard.NativeStream();
 		private Mileria.GXW3.AppEnvironment.Managed.Version _instVersion;
 		private Mileria.GXW3.AppEnvironment.Managed.Version _minAppVersion;
@@ -700,7 +700,7 @@ namespace Mileria.GXW3.Controller.Action.Managed {
 	using System.Runtime.InteropServices;
 
 	/* proxy class for managed service JumpAction */
-	public class JumpActionProxy : IJumpAction, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable {
+	public partial class JumpActionProxy : IJumpAction, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable {
 		/// <summary>
 		/// Owned by this proxy alone.
 		/// </summary>
@@ -760,7 +760,7 @@ namespace Mileria.GXW3.Standard {
 	/// <summary>
 	/// Owns one native RecordHeader, released in the same order as the other native wrappers.
 	/// </summary>
-	internal class NativeRecord : System.IDisposable {
+	internal partial class NativeRecord : System.IDisposable {
 		unsafe private Mileria.GXW3.Standard.Detail.RecordHeader* _ptr = null;
 
 		unsafe public NativeRecord() {}
@@ -813,7 +813,7 @@ namespace Mileria.GXW3.ServiceBus.Managed {
 	/// <summary>
 	/// Holds one NativeRecord and three version values, and disposes the record with itself.
 	/// </summary>
-	internal class LabelCommentService : System.IDisposable {
+	internal partial class LabelCommentService : System.IDisposable {
 		private readonly Mileria.GXW3.Standard.NativeRecord m_native = new Mileria.GXW3.Standard.NativeRecord();
 		private Mileria.GXW3.AppEnvironment.Managed.Version _instVersion;
 		private Mileria.GXW3.AppEnvironment.Managed.Version _minAppVersion;
@@ -864,7 +864,7 @@ namespace Mileria.GXW3.Controller.Action.Managed {
 	using System.Runtime.InteropServices;
 
 	/* proxy class for managed service LabelCommentAction */
-	public class LabelCommentActionProxy : ILabelCommentAction, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable {
+	public partial class LabelCommentActionProxy : ILabelCommentAction, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable {
 		/// <summary>
 		/// Each proxy owns its own service and disposes it with itself.
 		/// </summary>
@@ -924,7 +924,7 @@ namespace Mileria.GXW3.Standard {
 	/// <summary>
 	/// Owns one native CursorHeader. It frees the buffers, then the header, then clears _ptr.
 	/// </summary>
-	internal class NativeCursor : System.IDisposable {
+	internal partial class NativeCursor : System.IDisposable {
 		unsafe private Mileria.GXW3.Standard.Detail.CursorHeader* _ptr = null;
 
 		unsafe public NativeCursor() {}
@@ -977,7 +977,7 @@ namespace Mileria.GXW3.ServiceBus.Managed {
 	/// <summary>
 	/// Holds one NativeCursor and three version values, and disposes the cursor with itself.
 	/// </summary>
-	internal class OffMonFindService : System.IDisposable {
+	internal partial class OffMonFindService : System.IDisposable {
 		private readonly Mileria.GXW3.Standard.NativeCursor m_native = new Mileria.GXW3.Standard.NativeCursor();
 		private Mileria.GXW3.AppEnvironment.Managed.Version _instVersion;
 		private Mileria.GXW3.AppEnvironment.Managed.Version _minAppVersion;
@@ -1028,7 +1028,7 @@ namespace Mileria.GXW3.Controller.Action.Managed {
 	using System.Runtime.InteropServices;
 
 	/* proxy class for managed service OffMonFindAction */
-	public class OffMonFindActionProxy : IOffMonFindAction, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable {
+	public partial class OffMonFindActionProxy : IOffMonFindAction, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable {
 		/// <summary>
 		/// Owned by this proxy alone.
 		/// </summary>
@@ -1089,7 +1089,7 @@ namespace Mileria.GXW3.Standard {
 	/// Owns one native MapHeader, released with the same order and null-clearing as the other
 	/// native wrappers.
 	/// </summary>
-	internal class NativeMap : System.IDisposable {
+	internal partial class NativeMap : System.IDisposable {
 		unsafe private Mileria.GXW3.Standard.Detail.MapHeader* _ptr = null;
 
 		unsafe public NativeMap() {}
@@ -1142,7 +1142,7 @@ namespace Mileria.GXW3.ServiceBus.Managed {
 	/// <summary>
 	/// Holds one NativeMap and three version values, and disposes the map with itself.
 	/// </summary>
-	internal class OutputWindowService : System.IDisposable {
+	internal partial class OutputWindowService : System.IDisposable {
 		private readonly Mileria.GXW3.Standard.NativeMap m_native = new Mileria.GXW3.Standard.NativeMap();
 		private Mileria.GXW3.AppEnvironment.Managed.Version _instVersion;
 		private Mileria.GXW3.AppEnvironment.Managed.Version _minAppVersion;
@@ -1193,7 +1193,7 @@ namespace Mileria.GXW3.Controller.Action.Managed {
 	using System.Runtime.InteropServices;
 
 	/* proxy class for managed service OutputWindowAction */
-	public class OutputWindowActionProxy : IOutputWindowAction, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable {
+	public partial class OutputWindowActionProxy : IOutputWindowAction, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable {
 		/// <summary>
 		/// Each proxy owns one service object for its lifetime.
 		/// </summary>
@@ -1253,7 +1253,7 @@ namespace Mileria.GXW3.Standard {
 	/// <summary>
 	/// Owns one native SetHeader. It frees the buffers, then the header, then clears _ptr.
 	/// </summary>
-	internal class NativeSet : System.IDisposable {
+	internal partial class NativeSet : System.IDisposable {
 		unsafe private Mileria.GXW3.Standard.Detail.SetHeader* _ptr = null;
 
 		unsafe public NativeSet() {}

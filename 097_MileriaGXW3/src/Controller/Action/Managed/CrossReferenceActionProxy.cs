@@ -10,7 +10,7 @@ namespace Mileria.GXW3.Controller.Action.Managed
     /// Managed face of the native cross-reference action. Version queries and emptiness checks all
     /// go to the single NativeSegmentBinding it holds.
     /// </summary>
-    public class CrossReferenceActionProxy: ICrossReferenceAction, IServiceProxy, IDisposable
+    public partial class CrossReferenceActionProxy: ICrossReferenceAction, IServiceProxy, IDisposable
     {
         private readonly NativeSegmentBinding _native;
 

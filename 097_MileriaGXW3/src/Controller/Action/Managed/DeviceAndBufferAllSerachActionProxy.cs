@@ -10,7 +10,7 @@ namespace Mileria.GXW3.Controller.Action.Managed
     /// Managed face of the native device and buffer search action. Version queries and emptiness
     /// checks go to the single NativeRegionBinding it holds.
     /// </summary>
-    public class DeviceAndBufferAllSerachActionProxy: IDeviceAndBufferAllSerachAction, IServiceProxy, IDisposable
+    public partial class DeviceAndBufferAllSerachActionProxy: IDeviceAndBufferAllSerachAction, IServiceProxy, IDisposable
     {
         private readonly NativeRegionBinding _native;
 

@@ -18,7 +18,7 @@ namespace Mileria.GXW3.Controller.Action.Managed
     /// Managed face of the start-I/O action. It holds one ServiceHandle and forwards the service
     /// pointer and all version queries to it.
     /// </summary>
-    public class StartIOActionProxy : IStartIOAction, IServiceProxy, IDisposable
+    public partial class StartIOActionProxy : IStartIOAction, IServiceProxy, IDisposable
     {
         private void ReleaseHook()
         {

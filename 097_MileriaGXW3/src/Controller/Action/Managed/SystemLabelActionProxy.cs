@@ -18,7 +18,7 @@ namespace Mileria.GXW3.Controller.Action.Managed
     /// Managed face of the system label action. It holds one BlockServiceHandle and forwards the
     /// service pointer and all version queries to it.
     /// </summary>
-    public class SystemLabelActionProxy : ISystemLabelAction, IServiceProxy, IDisposable
+    public partial class SystemLabelActionProxy : ISystemLabelAction, IServiceProxy, IDisposable
     {
         private void ReleaseHook()
         {

@@ -18,7 +18,7 @@ namespace Mileria.GXW3.Controller.Action.Managed
     /// Managed face of the tag and function-block label action. It holds one
     /// TagFbLabelServiceHandle and forwards the service pointer and all version queries to it.
     /// </summary>
-    public class TagFbLabelActionProxy : ITagFbLabelAction, IServiceProxy, IDisposable
+    public partial class TagFbLabelActionProxy : ITagFbLabelAction, IServiceProxy, IDisposable
     {
         private void ReleaseHook()
         {

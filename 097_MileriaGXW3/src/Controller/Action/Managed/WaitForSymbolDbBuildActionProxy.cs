@@ -18,7 +18,7 @@ namespace Mileria.GXW3.Controller.Action.Managed
     /// Managed face of the wait-for-symbol-database-build action. It holds one AobServiceHandle and
     /// forwards the service pointer and all version queries to it.
     /// </summary>
-    public class WaitForSymbolDbBuildActionProxy : IWaitForSymbolDbBuildAction, IServiceProxy, IDisposable
+    public partial class WaitForSymbolDbBuildActionProxy : IWaitForSymbolDbBuildAction, IServiceProxy, IDisposable
     {
         private void ReleaseHook()
         {
