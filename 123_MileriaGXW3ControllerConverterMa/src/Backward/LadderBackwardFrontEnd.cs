@@ -10,6 +10,7 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
+using Mileria.GXW3.Utility.Managed.Storage.Ladder;
 using Mileria.GXW3.Standard.Managed.Globalization;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward

@@ -185,6 +185,16 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
             return (mil.Elements.Count == 1 && mil.Elements.First() is MilAnnotation && (mil.Elements.First() as MilAnnotation).Key.Equals(MilDef.NopTag));
         }
 
+        /// <summary>
+        /// Translate a function MilSequence. Plain ladder MIL names no function (IsFunction is
+        /// false here); the front ends that read function calls override both.
+        /// </summary>
+        protected virtual LadderTreeNode TranslateFunction(Id id, MilSequence mil, IEditableResultSet results)
+        {
+            Checker.OnTranslationChecker.RecordNotAcceptable(results);
+            return null;
+        }
+
         protected virtual LadderTreeNode TranslateFunctionBlock(Id id, MilSequence mil, IEditableResultSet results)
         {
             // This reads the pointer, the PI statement and the instance; it returns null if no

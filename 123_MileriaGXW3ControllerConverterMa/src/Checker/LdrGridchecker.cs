@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang.Checker;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
@@ -75,6 +77,58 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
                         token
                         );
                     return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs the label checks on every variable argument of the block's elements (the circuit's
+        /// cells, or the circuits of a function/function-block box's arguments), each element once;
+        /// an undefined label that now parses to a defined one replaces the argument.
+        /// </summary>
+        public override void Check(IEditableResultSet results)
+        {
+            List<FlatGrid> grids = new List<FlatGrid>();
+            if (LadderBlockGrid is CircuitBlockGrid)
+            {
+                grids.Add((LadderBlockGrid as CircuitBlockGrid).FlatGrid);
+            }
+            else if (LadderBlockGrid is PouCompositeGrid)
+            {
+                PouCompositeGrid pou = LadderBlockGrid as PouCompositeGrid;
+                foreach (ArgGrid argGrid in pou.InGrids.Concat(pou.OutGrids))
+                {
+                    if (argGrid is CircuitBlockArgGrid)
+                    {
+                        grids.Add((argGrid as CircuitBlockArgGrid).FlatGrid);
+                    }
+                }
+            }
+
+            HashSet<object> done = new HashSet<object>();
+            foreach (FlatGrid grid in grids)
+            {
+                foreach (KeyValuePair<GridPos, Cell> entry in grid.Cells.OrderBy(e => e.Key.Row).ThenBy(e => e.Key.Col))
+                {
+                    ElementCell cell = entry.Value as ElementCell;
+                    if (cell == null || cell.Element == null || !done.Add(cell.Element))
+                    {
+                        continue;
+                    }
+                    foreach (CircuitElementVariableArg arg in cell.Element.Args.OfType<CircuitElementVariableArg>())
+                    {
+                        Variable variable = arg.Variable;
+                        int errors = results.ErrorCount;
+                        CheckAndTranslateUndefinedLabel(ref variable, entry.Key, results);
+                        if (results.ErrorCount != errors)
+                        {
+                            continue;
+                        }
+                        arg.Variable = variable;
+                        CheckFailElement(variable, entry.Key, results);
+                        CheckVariable(variable, entry.Key, results);
+                        CheckForFBArrayIndices(variable, entry.Key, results);
+                    }
                 }
             }
         }

@@ -2157,6 +2157,39 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
         }
 
         /// <summary>
+        /// After a block's MIL is made: a block the checkers failed gets the error annotation in
+        /// its place (false, the caller stores nothing more); otherwise the grid the tree gives
+        /// back is the block's normalized form, written to the ladder storage when it differs from
+        /// the stored script (a block with unannotated warnings, bWarning, stays untranslated),
+        /// its convert-target flag is queued for clearing and the search index takes the script.
+        /// </summary>
+        protected virtual bool NormalizationGrid(Id id, ILadderStorage ls, IMilStorage ms, LadderBlock blockItem, LadderTreeNode t, LadderBlockGrid g, MilSequence m, bool bIstError, bool bIstWarning, bool bWarning, ref HashSet<Id> omitBlockIdList, ref List<Id> BlockList, ref ResultSet results, string szRootName)
+        {
+            if (results.HasError)
+            {
+                ms.Insert(id, CreateErrorAnnotation(results), blockItem.Pos);
+                results.Reset();
+                return false;
+            }
+
+            LadderBlockGrid normalized = t2g.Translate(t);
+            string script = g2s.Translate(normalized);
+            bool translated = !bWarning;
+            if (script != blockItem.Data || translated != blockItem.Translated)
+            {
+                ls.UpdateBlock(id, script, normalized.Dimension.RowSize, blockItem.BlockType, translated, false);
+                blockItem.Data = script;
+                blockItem.Translated = translated;
+            }
+            if (blockItem.ConvTarget)
+            {
+                BlockList.Add(id);
+            }
+            UpdateIndexing(blockItem.Pos, id, script);
+            return true;
+        }
+
+        /// <summary>
         /// 放り込んだブロックの序列テーブルを更新する
         /// </summary>
         /// <param name="pos">追加するスクリプトの位置</param>
