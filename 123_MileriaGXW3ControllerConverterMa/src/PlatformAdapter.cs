@@ -703,7 +703,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder
         {
             var typeInfo = new TypeInfoUtil().GetTypeInfo(v, this.LabelDatabase);
             // Untypable variables return Undefined instead of null.
-            return null == typeInfo ? VariableType.Undefined : typeInfo.Type;
+            return null == typeInfo ? VariableType.NONE : typeInfo.Type;
         }
 
         ILadderOption ladderOption;
@@ -906,7 +906,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder
             {
                 return false;
             }
-            return this.LadderOption.get_BoolValue("ShowNote");
+            return this.LadderOption["ShowNote"];
         }
 
         /// <summary>
@@ -919,7 +919,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder
             {
                 return false;
             }
-            return this.LadderOption.get_BoolValue("ShowStatement");
+            return this.LadderOption["ShowStatement"];
         }
 
         /// <summary>
@@ -958,7 +958,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder
                 return false;
             }
 
-            return this.CommonOption.get_BoolValue("UsePhaseInstruction");
+            return this.CommonOption["UsePhaseInstruction"];
         }
 
         /// <summary>
@@ -971,7 +971,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder
             {
                 return false;
             }
-            return this.CommonOption.get_BoolValue("ArgsConnectDevice");
+            return this.CommonOption["ArgsConnectDevice"];
         }
 
         internal UInt32 GetPouFunctionMode()
@@ -1001,10 +1001,10 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder
             switch (argSpecs)
             {
                 case VariableType.StringDuringOperation:
-                case VariableType.StringSingleByte:
-                case VariableType.StringDoubleByte16:
-                case VariableType.StringSingleByteArray:
-                case VariableType.StringDoubleByte16Array:
+                case VariableType.STRING:
+                case VariableType.WSTRING:
+                case VariableType.STRING_ARRAY:
+                case VariableType.WSTRING_ARRAY:
                 case VariableType.StringDoubleByte32:
                 case VariableType.StringDoubleByte32Array:
                 case VariableType.StringSingleByteArrayAdhoc:

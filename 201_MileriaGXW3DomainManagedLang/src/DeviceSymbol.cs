@@ -111,6 +111,8 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         // Named by the ST translator's assignment optimizer (126).
         RefA, RefB,
         // Named by the conditional device test dialogs (023): system structure members, bit-specific word devices and other devices of their device lists.
-        TM, CM, ZM, ZRN, GM, GN, LTM, LCM, A, XA, XG, SZ, SA, Q, SQ, SP, BA, SPB
+        TM, CM, ZM, ZRN, GM, GN, LTM, LCM, A, XA, XG, SZ, SA, Q, SQ, SP, BA, SPB,
+        // Named by the ladder converter front end (123).
+        DI, AnalogInputModuleBufferMemory
     }
 }

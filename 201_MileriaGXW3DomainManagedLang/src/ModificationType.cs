@@ -23,5 +23,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         UpdateByEncryptOrDecrypt,
         // Names another version of the label storage (220) and the entity storage (203) use, appended so that no earlier value moves.
         Restore,
+        // Named by the ladder converter front end (123) after it rewrites a whole ladder.
+        All,
     }
 }

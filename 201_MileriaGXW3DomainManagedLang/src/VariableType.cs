@@ -219,6 +219,12 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         // earlier value moves.
         DeviceConst,
         ConstExpression,
+        // Named by the ladder converter front end (123) for another version's FB argument and
+        // string types; appended so that no earlier value moves.
+        Circuit, Wire, Coil, Int1, Int2, UInt1, UInt2, UInt4, UInt8, M, D, BOUNDARY, FILE,
+        INDIRECT_STRING, INSTANCE, INDEX, INDEX_STRING, MODULE, StringDuringOperation,
+        StringDoubleByte32, StringDoubleByte32Array, StringSingleByteArrayAdhoc,
+        StringDoubleByte16ArrayAdhoc, StringDoubleByte32ArrayAdhoc, StringDuringOperationArray,
 #pragma warning restore 1591
     }
 }

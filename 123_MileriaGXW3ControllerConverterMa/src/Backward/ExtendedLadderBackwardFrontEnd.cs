@@ -245,7 +245,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                 {
                     ladder.Undo(1);
                 }
-                throw new Exception ();
+                throw new System.Exception();
             }
             finally
             {
@@ -255,7 +255,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                 mil.Close();
                 if ( bException )
                 {
-                    throw new Exception();
+                    throw new System.Exception();
                 }
             }
         }

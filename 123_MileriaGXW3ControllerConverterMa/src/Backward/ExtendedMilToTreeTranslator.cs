@@ -367,7 +367,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
 						}
 	                }
 					//行No.を行Noに変換する。
-					int rowNo = labelBase.GetRow(labelId.RowId).RowNo;
+					int rowNo = (int)labelBase.GetRow(labelId.RowId).RowNo;
 					//戻り値型、EN、ENOではない
 					if (LabelHiddenRow.Rowno_FunctionReturnType != rowNo &&
 						LabelHiddenRow.Rowno_En != rowNo &&
@@ -505,7 +505,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                 if (firstMilElem is MilCommand)
                 {
                     //代入命令（ST命令）
-                    if ((firstMilElem as MilCommand).Operator.Operator.Equals(MilOperator.GtOperator))
+                    if ((firstMilElem as MilCommand).Operator.Operator.Equals(MilOperator.GtOp))
                     {
                         Variable indexVariable = ((((firstMilElem as MilCommand).Args[0]) as MilVariableArg).Variable);
                         if ((indexVariable is InstanceMember) && ((indexVariable as InstanceMember).Member is Label))

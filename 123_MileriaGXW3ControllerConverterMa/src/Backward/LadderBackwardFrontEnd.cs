@@ -51,7 +51,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
         {
             if (lb is CircuitBlockGrid)
             {
-                return BlockType.Network;
+                return BlockType.CIRCUIT;
             }
             else if (lb is StatementGrid)
             {
@@ -59,22 +59,22 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
             }
             else if (lb is NopBlockGrid)
             {
-                return BlockType.Comment;
+                return BlockType.NOP;
             }
             else if (lb is FunctionBlockCompositeGrid)
             {
-                return BlockType.Subroutine;
+                return BlockType.FB;
             }
             else if (lb is FunctionCompositeGrid)
             {
-                return BlockType.Function;
+                return BlockType.FUN;
             }
             else if (lb is EndBlockGrid)
             {
                 return BlockType.END;
             }
 
-            return BlockType.Unknown;
+            return BlockType.NONE;
         }
 
         private static BlockType GetStatementType(StatementGrid sg)
@@ -83,7 +83,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
             // an ordinary statement.
             if (string.IsNullOrEmpty(sg.Statement.Text) == false && sg.Statement.Text.StartsWith(Sec_Statement_Header))
             {
-                return BlockType.Title;
+                return BlockType.SEC_STATEMENT;
             }
             else // Comment Statement
             {
@@ -180,7 +180,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
 
                             // The final block is never stored as a Network. If it translates to a
                             // circuit grid, it is recorded as the End block instead.
-                            if (1 == count && bt == BlockType.Network)
+                            if (1 == count && bt == BlockType.CIRCUIT)
                             {
                                 bt = BlockType.END;
                             }
@@ -256,7 +256,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                     ladder.Commit();
                     if (bCreateCheckpoint)
                     {
-                        ladder.AfterChange(ModificationType.Normal);
+                        ladder.AfterChange(ModificationType.Update);
                     }
                 }
                 else
@@ -278,7 +278,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                     ladder.Undo(1);
                 }
 
-                throw new Exception();
+                throw new System.Exception();
             }
             finally
             {
@@ -291,7 +291,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                 // already throwing, this exception replaces that one.
                 if (ErrorFlag == true)
                 {
-                    throw new Exception();
+                    throw new System.Exception();
                 }
             }
         }

@@ -207,7 +207,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
 
             for (int idx = 0; idx < fbNode.FunctionBlockNode.FunctionBlock.PouDef.Ins.Count; idx++)
             {
-                Label inLabel = fbNode.FunctionBlockNode.FunctionBlock.PouDef.Ins[idx];
+                Label inLabel = (Label)fbNode.FunctionBlockNode.FunctionBlock.PouDef.Ins[idx];
 				// Inputs use the cached label info, while outputs below use the uncached lookup.
 				LabelInfo labelInfo = PlatformAdapter.GetCachedLabelInfo(inLabel);
                 
@@ -268,7 +268,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
 
             for (int idx = 0; idx < fbNode.FunctionBlockNode.FunctionBlock.PouDef.Outs.Count; idx++)
             {
-                Label outLabel = fbNode.FunctionBlockNode.FunctionBlock.PouDef.Outs[idx];
+                Label outLabel = (Label)fbNode.FunctionBlockNode.FunctionBlock.PouDef.Outs[idx];
                 LabelInfo labelInfo = PlatformAdapter.GetLabelInfo(outLabel);
                 
                 if (labelInfo.LabelType.IsArray())
@@ -360,7 +360,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                 {
                     MilCommand com = me as MilCommand;
 
-                    if (com.Operator.Operator == MilOperator.WORD_POINTER)
+                    if (com.Operator.Operator == MilOperator.Pointer)
                     {
                         // Pointer Circuit Tag
                         pointerCircuit = new Pointer((com.Args[0] as MilVariableArg).Variable);
@@ -542,19 +542,19 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                     // Any other load type yields no cell.
                     switch ((op as MilLoaContactOperatorArg).LoaType)
                     {
-                        case MilLoaType.LOA_LD:
+                        case MilLoaType.LD:
                             if (ce != null)
                             {
                                 return new LdMilCell(ce);
                             }
                             return null;
-                        case MilLoaType.LOA_OR:
+                        case MilLoaType.OR:
                             if (ce != null)
                             {
                                 return new OrMilCell(ce);
                             }
                             return null;
-                        case MilLoaType.LOA_AND:
+                        case MilLoaType.AND:
                             if (ce != null)
                             {
                                 return new AndMilCell(ce);
@@ -567,23 +567,23 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                 {
                     switch (op.Operator)
                     {
-                        case MilOperator.TOKEN_OR_BLOCK:
+                        case MilOperator.ORB:
                             return new OrbMilCell();
-                        case MilOperator.TOKEN_AND_BLOCK:
+                        case MilOperator.ANB:
                             return new AnbMilCell();
-                        case MilOperator.TOKEN_MPS:
+                        case MilOperator.MPS:
                             // The stack cells start with no element. Their Add methods attach the
                             // following AND or OUT cells.
                             return new MpsMilCell(null);
-                        case MilOperator.TOKEN_MRD:
+                        case MilOperator.MRD:
                             return new MrdMilCell(null);
-                        case MilOperator.TOKEN_MPP:
+                        case MilOperator.MPP:
                             return new MppMilCell(null);
 
                         // SET, RST and DF are series elements in the circuit, so they become AND
                         // cells.
-                        case MilOperator.TOKEN_SET:
-                        case MilOperator.TOKEN_RST:
+                        case MilOperator.SET:
+                        case MilOperator.RST:
                         case MilOperator.TOKEN_DF:
                             ce = CreateCircuitElement(com);
                             if (ce != null)
@@ -599,9 +599,9 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                 {
                     switch (op.Operator)
                     {
-                        case MilOperator.WORD_POINTER:
+                        case MilOperator.Pointer:
                             return new PointerMilCell(com);
-                        case MilOperator.TOKEN_PT_NOTE:
+                        case MilOperator.Note:
                             ce = CreateCircuitElement(com);
                             if (ce != null)
                             {

@@ -363,7 +363,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
 
         protected Mileria.GXW3.Domain.Managed.Lang.VariableType TypeTokenToVariableType(string token)
         {
-            Mileria.GXW3.Domain.Managed.Lang.VariableType vt = Mileria.GXW3.Domain.Managed.Lang.VariableType.UNDEFINED;
+            Mileria.GXW3.Domain.Managed.Lang.VariableType vt = Mileria.GXW3.Domain.Managed.Lang.VariableType.NONE;
             // Keeps only the text before the first '('. For example "BOOL(0..3)" becomes "BOOL",
             // and a token with no '(' is used whole.
             string tokenToTypeSpecifier = token.Split('(').First();

@@ -404,8 +404,8 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
         {
             // Covers both tree-model and grid-model function and function-block composites;
             // TranslatePouComposite must handle the same four types.
-            return n is FunctionBlockCompositeNode ||
-                   n is FunctionCompositeNode||
+            return n is CircuitGrid.FunctionBlockCompositeNode ||
+                   n is CircuitGrid.FunctionCompositeNode||
                    n is CircuitGrid.FunctionBlockCompositeNode ||
                    n is CircuitGrid.FunctionCompositeNode;
         }
@@ -422,9 +422,9 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
         /// </returns>
         internal LadderBlockGrid TranslatePouComposite(LadderTreeNode n, IEditableResultSet results)
         {
-            if (n is FunctionBlockCompositeNode)
+            if (n is CircuitGrid.FunctionBlockCompositeNode)
             {
-                return TranslateFunctionBlockComposite(n as FunctionBlockCompositeNode, results);
+                return TranslateFunctionBlockComposite(n as CircuitGrid.FunctionBlockCompositeNode, results);
             }
             else if (n is CircuitGrid.FunctionBlockCompositeNode)
             {
@@ -432,9 +432,9 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
             }
             // No else links this test to the function-block tests above, but since each earlier
             // branch returns, at most one branch ever runs.
-            if (n is FunctionCompositeNode)
+            if (n is CircuitGrid.FunctionCompositeNode)
             {
-                return TranslateFunctionComposite(n as FunctionCompositeNode, results);
+                return TranslateFunctionComposite(n as CircuitGrid.FunctionCompositeNode, results);
             }
             else if (n is CircuitGrid.FunctionCompositeNode)
             {

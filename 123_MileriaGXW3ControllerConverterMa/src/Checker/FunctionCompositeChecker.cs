@@ -60,30 +60,30 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
             {
                 // A PHASE alone is an error only when neither PHASECHG nor PHASEEND is present;
                 // either one is enough to pair it.
-                if (commandLocs.ContainsKey(MilOperator.IL_PHASE)
-                    && !commandLocs.ContainsKey(MilOperator.IL_PHASECHG)
-                    && !commandLocs.ContainsKey(MilOperator.IL_PHASEEND)
+                if (commandLocs.ContainsKey(MilOperator.PHASE)
+                    && !commandLocs.ContainsKey(MilOperator.PHASECHG)
+                    && !commandLocs.ContainsKey(MilOperator.PHASEEND)
                   )
                 {
                     // The error points at the first PHASE found, since later ones are never stored
                     // in the dictionary.
-                    results.RecordError(LadderFrontEndErrorCode.NotPairPHASE, loc, false, false, (commandLocs[MilOperator.IL_PHASE] as LadderFrontEndTreeNode).SourceLocation);
+                    results.RecordError(LadderFrontEndErrorCode.NotPairPHASE, loc, false, false, (commandLocs[MilOperator.PHASE] as LadderFrontEndTreeNode).SourceLocation);
                 }
 
                 // PHASECHG and PHASEEND each need a PHASE; without one, each missing pair is
                 // reported separately.
-                if (commandLocs.ContainsKey(MilOperator.IL_PHASECHG)
-                 && !commandLocs.ContainsKey(MilOperator.IL_PHASE)
+                if (commandLocs.ContainsKey(MilOperator.PHASECHG)
+                 && !commandLocs.ContainsKey(MilOperator.PHASE)
                   )
                 {
-                    results.RecordError(LadderFrontEndErrorCode.NotPairPHASE, loc, false, false, ((LadderFrontEndTreeNode)commandLocs[MilOperator.IL_PHASECHG]).SourceLocation);
+                    results.RecordError(LadderFrontEndErrorCode.NotPairPHASE, loc, false, false, ((LadderFrontEndTreeNode)commandLocs[MilOperator.PHASECHG]).SourceLocation);
                 }
 
-                if (commandLocs.ContainsKey(MilOperator.IL_PHASEEND)
-                 && !commandLocs.ContainsKey(MilOperator.IL_PHASE)
+                if (commandLocs.ContainsKey(MilOperator.PHASEEND)
+                 && !commandLocs.ContainsKey(MilOperator.PHASE)
                   )
                 {
-                    results.RecordError(LadderFrontEndErrorCode.NotPairPHASE, loc, false, false, ((LadderFrontEndTreeNode)commandLocs[MilOperator.IL_PHASEEND]).SourceLocation);
+                    results.RecordError(LadderFrontEndErrorCode.NotPairPHASE, loc, false, false, ((LadderFrontEndTreeNode)commandLocs[MilOperator.PHASEEND]).SourceLocation);
                 }
             }
         }
@@ -165,9 +165,9 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
 
                         // The first PHASE is kept for the pairing check; each later one is
                         // reported as a duplicate.
-                        if (!commandLocs.ContainsKey(MilOperator.IL_PHASE))
+                        if (!commandLocs.ContainsKey(MilOperator.PHASE))
                         {
-                            commandLocs.Add(MilOperator.IL_PHASE, cn);
+                            commandLocs.Add(MilOperator.PHASE, cn);
                         }
                         else
                         {
@@ -180,9 +180,9 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
                         CheckUsePhaseFbFunPou(cn, loc, results);
 
                         // Repeated PHASECHG or PHASEEND are allowed; only the first is kept.
-                        if (!commandLocs.ContainsKey(MilOperator.IL_PHASECHG))
+                        if (!commandLocs.ContainsKey(MilOperator.PHASECHG))
                         {
-                            commandLocs.Add(MilOperator.IL_PHASECHG, cn);
+                            commandLocs.Add(MilOperator.PHASECHG, cn);
                         }
                         break;
 
@@ -190,9 +190,9 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
                         CheckUsePhaseInstruction(cn, loc, results);
                         CheckUsePhaseFbFunPou(cn, loc, results);
 
-                        if (!commandLocs.ContainsKey(MilOperator.IL_PHASEEND))
+                        if (!commandLocs.ContainsKey(MilOperator.PHASEEND))
                         {
-                            commandLocs.Add(MilOperator.IL_PHASEEND, cn);
+                            commandLocs.Add(MilOperator.PHASEEND, cn);
                         }
                         break;
 

@@ -1,3 +1,4 @@
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
 {
     using System;

@@ -57,7 +57,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
                 }
 
                 if (
-                    lblInfo.VariableType == VariableType.ARRAY
+                    lblInfo.VariableType == VariableType.ANY_ARRAY
                     &&
                     //配列で
                     lblInfo.LabelType.Dimensions != null

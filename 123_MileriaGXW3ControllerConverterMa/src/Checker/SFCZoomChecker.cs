@@ -6,6 +6,8 @@ using Mileria.GXW3.Utility.Managed.Translator.Mil;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
 {
+    using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+
     /// <summary>
     /// SFC Zoom checker
     /// </summary>
@@ -55,7 +57,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
                     // The mode is worked out from m_functionMode alone, so it is the same on every
                     // pass of this loop.
                     ulong funcMode = GetFunctionModeForSFC();
-                    if ((Project.FunctionMode.Normal == funcMode) && (0 == (sotype & MilSfcOperatorType.NormalSfc)))
+                    if ((Project.FunctionMode.Normal == funcMode) && (0 == (sotype & MilSfcOperatorType.NormalOperation)))
                     {
                         // Only the first command not allowed in the current mode is reported, and
                         // it replaces any earlier results.
@@ -63,13 +65,13 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
                         results.RecordError(new Result(LadderFrontEndErrorCode.NomalNotUsedOperator, null, true, false, command.SourceLocation));
                         return;
                     }
-                    if ((Project.FunctionMode.SfcTransition == funcMode) && (0 == (sotype & MilSfcOperatorType.SfcTransition)))
+                    if ((Project.FunctionMode.SfcTransition == funcMode) && (0 == (sotype & MilSfcOperatorType.ZoomTransition)))
                     {
                         results.Reset();
                         results.RecordError(new Result(LadderFrontEndErrorCode.SfcNotUsedTransition, null, true, false, command.SourceLocation));
                         return;
                     }
-                    if ((Project.FunctionMode.SfcAction == funcMode) && (0 == (sotype & MilSfcOperatorType.SfcAction)))
+                    if ((Project.FunctionMode.SfcAction == funcMode) && (0 == (sotype & MilSfcOperatorType.ZoomAction)))
                     {
                         results.Reset();
                         results.RecordError(new Result(LadderFrontEndErrorCode.SfcNotUsedAction, null, true, false, command.SourceLocation));

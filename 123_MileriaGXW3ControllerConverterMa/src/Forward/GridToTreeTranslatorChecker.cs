@@ -198,7 +198,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
         {
             // Only Const persistence is an error; any other persistence lets the write pass
             // without a record.
-            if (info.Persistence == Persistence.Const)
+            if (info.Persistence == Persistence.Constant)
             {
                 // The label name is the single parameter of the error, so the message can name the
                 // constant that was written.

@@ -143,7 +143,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                     ms.Close();
                     ls.Close();
                 }
-                catch (Exception) { }
+                catch (System.Exception) { }
             }
         }
 
@@ -318,7 +318,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                     ms.Close();
                     ls.Close();
                 }
-                catch (Exception) { }
+                catch (System.Exception) { }
             }
         }
 
@@ -452,7 +452,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                     ms.Close();
                     ls.Close();
                 }
-                catch (Exception) { }
+                catch (System.Exception) { }
             }
         }
 
@@ -1675,7 +1675,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                         if (targetOP + Any16AddString != cmdCell.Element.Operator.Text)
                         {
                             targetArgCell.Element.Operator.Text = targetOP + Any16AddString;
-                            targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.Any;
+                            targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.ANY;
 
                             cmdCell.Element.Args = ele.Args;
 
@@ -1686,7 +1686,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                     else if ((targetOP + Any16AddString == cmdCell.Element.Operator.Text) || (targetOP + Any32AddString == cmdCell.Element.Operator.Text))
                     {
                         targetArgCell.Element.Operator.Text = targetOP;
-                        targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.Integer;
+                        targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.ANY_INT;
 
                         blockItem.Translated = false;
                         blockItem.ConvTarget = true;
@@ -1797,7 +1797,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                         if (targetOP + Any16AddString != cmdCell.Element.Operator.Text)
                         {
                             targetArgCell.Element.Operator.Text = targetOP + Any16AddString;
-                            targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.Any;
+                            targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.ANY;
 
                             cmdCell.Element.Args = ele.Args;
                         }
@@ -1805,7 +1805,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                     else if ((targetOP + Any16AddString == cmdCell.Element.Operator.Text) || (targetOP + Any32AddString == cmdCell.Element.Operator.Text))
                     {
                         targetArgCell.Element.Operator.Text = targetOP;
-                        targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.Integer;
+                        targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.ANY_INT;
                     }
                 }
             }
@@ -1932,7 +1932,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                                 if (targetOP + Any16AddString != cmdCell.Element.Operator.Text)
                                 {
                                     targetArgCell.Element.Operator.Text = targetOP + Any16AddString;
-                                    targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.Any;
+                                    targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.ANY;
 
                                     cmdCell.Element.Args = ele.Args;
 
@@ -1946,7 +1946,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                             else if ((targetOP + Any16AddString == cmdCell.Element.Operator.Text) || (targetOP + Any32AddString == cmdCell.Element.Operator.Text))
                             {
                                 targetArgCell.Element.Operator.Text = targetOP;
-                                targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.Integer;
+                                targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.ANY_INT;
 
                                 if (null != blockItem)
                                 {

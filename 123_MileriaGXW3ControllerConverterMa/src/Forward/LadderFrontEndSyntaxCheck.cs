@@ -74,7 +74,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                     miLStorage.Close();
                     ls.Close();
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                 }
             }

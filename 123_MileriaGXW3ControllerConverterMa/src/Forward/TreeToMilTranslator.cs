@@ -5,6 +5,7 @@ using System.Linq;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Checker;
+using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel;
@@ -806,12 +807,12 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
         // To load EN last time value. 
         public MilCommand LoadEnLastTimeValueCommand(Variable enLabel)
         {
-            return MilDef.AContactCommand(MilLoaType.Load, MilCondType.Always, enLabel);
+            return MilDef.AContactCommand(MilLoaType.LD, MilCondType.Always, enLabel);
         }
         // To load EN. 
         public MilCommand LoadEnIdCommand(Variable label)
         {
-            return MilDef.AContactCommand(MilLoaType.Load, MilCondType.Always, label);
+            return MilDef.AContactCommand(MilLoaType.LD, MilCondType.Always, label);
         }
 
         // To get ladder FE tree node.
@@ -999,7 +1000,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
         // Create load true.
         public MilCommand LoadTrueCommand(PlatformAdapter pad)
         {
-            return MilDef.AContactCommand(MilLoaType.Load, MilCondType.Always, pad.True);
+            return MilDef.AContactCommand(MilLoaType.LD, MilCondType.Always, pad.True);
         }
         // Create a move command of input argument.
         private MilCommand CreateInMov(Variable from, Variable to)
@@ -1314,17 +1315,17 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
             // command. INV, ME and EG use the set-contact form, which takes no load type.
             switch (opArg.Text)
             {
-                case "a": return new MilLoaContactOperatorArg(MilOperator.Loa, loaType, condType, argSpecs);
-                case "b": return new MilLoaContactOperatorArg(MilOperator.LOB, loaType, condType, argSpecs);
-                case "=": return new MilLoaContactOperatorArg(MilOperator.EQUAL, loaType, condType, argSpecs);
-                case "<>": return new MilLoaContactOperatorArg(MilOperator.NOT_EQUAL, loaType, condType, argSpecs);
-                case "<": return new MilLoaContactOperatorArg(MilOperator.LESS_THAN, loaType, condType, argSpecs);
-                case ">": return new MilLoaContactOperatorArg(MilOperator.GREATER_THAN, loaType, condType, argSpecs);
-                case "<=": return new MilLoaContactOperatorArg(MilOperator.LESS_EQUAL, loaType, condType, argSpecs);
-                case ">=": return new MilLoaContactOperatorArg(MilOperator.GREATER_EQUAL, loaType, condType, argSpecs);
-                case "INV": return new MilSetContactOperatorArg(MilOperator.Cleanup_INV, condType, argSpecs);
-                case "ME": return new MilSetContactOperatorArg(MilOperator.Cleanup_ME, condType, argSpecs);
-                case "EG": return new MilSetContactOperatorArg(MilOperator.Cleanup_EG, condType, argSpecs);
+                case "a": return new MilLoaContactOperatorArg(MilOperator.A, loaType, condType, argSpecs);
+                case "b": return new MilLoaContactOperatorArg(MilOperator.B, loaType, condType, argSpecs);
+                case "=": return new MilLoaContactOperatorArg(MilOperator.EQ, loaType, condType, argSpecs);
+                case "<>": return new MilLoaContactOperatorArg(MilOperator.NE, loaType, condType, argSpecs);
+                case "<": return new MilLoaContactOperatorArg(MilOperator.LT, loaType, condType, argSpecs);
+                case ">": return new MilLoaContactOperatorArg(MilOperator.GT, loaType, condType, argSpecs);
+                case "<=": return new MilLoaContactOperatorArg(MilOperator.LE, loaType, condType, argSpecs);
+                case ">=": return new MilLoaContactOperatorArg(MilOperator.GE, loaType, condType, argSpecs);
+                case "INV": return new MilSetContactOperatorArg(MilOperator.INV, condType, argSpecs);
+                case "ME": return new MilSetContactOperatorArg(MilOperator.ME, condType, argSpecs);
+                case "EG": return new MilSetContactOperatorArg(MilOperator.EG, condType, argSpecs);
                 case "PHASE": return new MilLoaContactOperatorArg(MilOperator.PHASE, loaType, condType, argSpecs);
                 default: return null;
             }
@@ -1608,22 +1609,22 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                 }
             }
 
-            private static readonly MilArgSpec AnyBit = new MilArgSpec(VariableType.ANY_BIT, -1, MilArgType.Read);
-            private static readonly MilArgSpec Any16 = new MilArgSpec(VariableType.ANY16, -1, MilArgType.Read);
-            private static readonly MilArgSpec Any32 = new MilArgSpec(VariableType.ANY32, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyReal32 = new MilArgSpec(VariableType.ANYREAL_32, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyReal64 = new MilArgSpec(VariableType.ANYREAL_64, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyStringSingle = new MilArgSpec(VariableType.ANYSTRING_SINGLE, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyStringDouble = new MilArgSpec(VariableType.ANYSTRING_DOUBLE, -1, MilArgType.Read);
-            private static readonly MilArgSpec Any = new MilArgSpec(VariableType.ANY, -1, MilArgType.Read);
+            private static readonly MilArgSpec AnyBit = new MilArgSpec(VariableType.ANY_BIT, -1, MilArgType.S);
+            private static readonly MilArgSpec Any16 = new MilArgSpec(VariableType.ANY16, -1, MilArgType.S);
+            private static readonly MilArgSpec Any32 = new MilArgSpec(VariableType.ANY32, -1, MilArgType.S);
+            private static readonly MilArgSpec AnyReal32 = new MilArgSpec(VariableType.ANYREAL_32, -1, MilArgType.S);
+            private static readonly MilArgSpec AnyReal64 = new MilArgSpec(VariableType.ANYREAL_64, -1, MilArgType.S);
+            private static readonly MilArgSpec AnyStringSingle = new MilArgSpec(VariableType.ANYSTRING_SINGLE, -1, MilArgType.S);
+            private static readonly MilArgSpec AnyStringDouble = new MilArgSpec(VariableType.ANYSTRING_DOUBLE, -1, MilArgType.S);
+            private static readonly MilArgSpec Any = new MilArgSpec(VariableType.ANY, -1, MilArgType.S);
 
-            private static readonly MilArgSpec AnyBitAry = new MilArgSpec(VariableType.ANYBIT_ARRAY, -1, MilArgType.Read);
-            private static readonly MilArgSpec Any16Ary = new MilArgSpec(VariableType.ANY16_ARRAY, -1, MilArgType.Read);
-            private static readonly MilArgSpec Any32Ary = new MilArgSpec(VariableType.ANY32_ARRAY, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyReal32Ary = new MilArgSpec(VariableType.ANY_REAL_32_ARRAY, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyReal64Ary = new MilArgSpec(VariableType.ANY_REAL_64_ARRAY, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyStringSingleAry = new MilArgSpec(VariableType.ANYSTRING_SINGLE_ARRAY, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyStringDoubleAry = new MilArgSpec(VariableType.ANYSTRING_DOUBLE_ARRAY, -1, MilArgType.Read);
+            private static readonly MilArgSpec AnyBitAry = new MilArgSpec(VariableType.ANYBIT_ARRAY, -1, MilArgType.S);
+            private static readonly MilArgSpec Any16Ary = new MilArgSpec(VariableType.ANY16_ARRAY, -1, MilArgType.S);
+            private static readonly MilArgSpec Any32Ary = new MilArgSpec(VariableType.ANY32_ARRAY, -1, MilArgType.S);
+            private static readonly MilArgSpec AnyReal32Ary = new MilArgSpec(VariableType.ANY_REAL_32_ARRAY, -1, MilArgType.S);
+            private static readonly MilArgSpec AnyReal64Ary = new MilArgSpec(VariableType.ANY_REAL_64_ARRAY, -1, MilArgType.S);
+            private static readonly MilArgSpec AnyStringSingleAry = new MilArgSpec(VariableType.ANYSTRING_SINGLE_ARRAY, -1, MilArgType.S);
+            private static readonly MilArgSpec AnyStringDoubleAry = new MilArgSpec(VariableType.ANYSTRING_DOUBLE_ARRAY, -1, MilArgType.S);
 
             /// <summary>
             /// Every variant uses the same MOVB operator; only the argument specs tell them apart.
@@ -1668,7 +1669,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                           {VariableType.WSTRING, MovAnyStringDouble},
                           {VariableType.ANYSTRING_DOUBLE, MovAnyStringDouble},
 
-                          {VariableType.STRUCTURE, MovAny}
+                          {VariableType.STRUCT, MovAny}
                       };
 
             /// <summary>
@@ -1687,12 +1688,12 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                                                  {VariableType.WORD,    MovAny16},
                                                  {VariableType.INT,     MovAny16},
                                                  {VariableType.UINT,    MovAny16},
-                                                 {VariableType.BIT_STRING16,MovAny16},
-                                                 {VariableType.BCD16,   MovAny16},
+                                                 {VariableType.KBIT16,MovAny16},
+                                                 {VariableType.BCD,   MovAny16},
 
                                                  {VariableType.DWORD,   MovAny32},
                                                  {VariableType.DINT,    MovAny32},
-                                                 {VariableType.BIT_STRING,  MovAny32},
+                                                 {VariableType.KBIT32,  MovAny32},
                                                  {VariableType.TIME,    MovAny32},
                                                  
                                                  {VariableType.REAL,    MovAnyReal32},
@@ -1705,17 +1706,17 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                                              }
                     },
                     {
-                        VariableType.FLOAT, new Dictionary<VariableType, MilOperatorArg>
+                        VariableType.ANY_REAL, new Dictionary<VariableType, MilOperatorArg>
                                              {
                                                  {VariableType.WORD,    MovAny16},
                                                  {VariableType.INT,     MovAny16},
                                                  {VariableType.UINT,    MovAny16},
-                                                 {VariableType.BIT_STRING16,MovAny16},
-                                                 {VariableType.BCD16,   MovAny16},
+                                                 {VariableType.KBIT16,MovAny16},
+                                                 {VariableType.BCD,   MovAny16},
 
                                                  {VariableType.DWORD,   MovAny32},
                                                  {VariableType.DINT,    MovAny32},
-                                                 {VariableType.BIT_STRING,  MovAny32},
+                                                 {VariableType.KBIT32,  MovAny32},
 
                                                  {VariableType.REAL,    MovAnyReal32},
 
@@ -1723,27 +1724,27 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                                              }
                     },
                     {
-                        VariableType.ANY_INTEGER, new Dictionary<VariableType, MilOperatorArg>
+                        VariableType.ANY_INT, new Dictionary<VariableType, MilOperatorArg>
                                              {
                                                  {VariableType.WORD,    MovAny16},
                                                  {VariableType.INT,     MovAny16},
                                                  {VariableType.UINT,    MovAny16},
-                                                 {VariableType.BIT_STRING16,MovAny16},
-                                                 {VariableType.BCD16,   MovAny16},
+                                                 {VariableType.KBIT16,MovAny16},
+                                                 {VariableType.BCD,   MovAny16},
 
                                                  {VariableType.DWORD,   MovAny32},
                                                  {VariableType.DINT,    MovAny32},
-                                                 {VariableType.BIT_STRING,  MovAny32},
+                                                 {VariableType.KBIT32,  MovAny32},
                                              }
                     },
                     {
                         VariableType.ANY64, new Dictionary<VariableType, MilOperatorArg>
                                              {
                                                  {VariableType.UINT,    MovAny16},
-                                                 {VariableType.BIT_STRING16,MovAny16},
-                                                 {VariableType.BCD16,   MovAny16},
+                                                 {VariableType.KBIT16,MovAny16},
+                                                 {VariableType.BCD,   MovAny16},
 
-                                                 {VariableType.BIT_STRING,  MovAny32},
+                                                 {VariableType.KBIT32,  MovAny32},
 
                                                  {VariableType.REAL,    MovAnyReal32},
 
@@ -1759,12 +1760,12 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                                                  {VariableType.WORD,    MovAny16},
                                                  {VariableType.INT,     MovAny16},
                                                  {VariableType.UINT,    MovAny16},
-                                                 {VariableType.BIT_STRING16,MovAny16},
-                                                 {VariableType.BCD16,   MovAny16},
+                                                 {VariableType.KBIT16,MovAny16},
+                                                 {VariableType.BCD,   MovAny16},
 
                                                  {VariableType.DWORD,   MovAny32},
                                                  {VariableType.DINT,    MovAny32},
-                                                 {VariableType.BIT_STRING,  MovAny32},
+                                                 {VariableType.KBIT32,  MovAny32},
                                                  {VariableType.TIME,    MovAny32},
 
                                                  {VariableType.REAL,    MovAnyReal32},
@@ -1786,9 +1787,9 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                                                  {VariableType.INSTANCE, MovAny},
                                                  {VariableType.INDEX,   MovAny},
                                                  {VariableType.INDEX_STRING,    MovAny},
-                                                 {VariableType.FUNCTIONBLOCK,   MovAny},
+                                                 {VariableType.FB,   MovAny},
                                                  {VariableType.MODULE,  MovAny},
-                                                 {VariableType.STRUCTURE,   MovAny},
+                                                 {VariableType.STRUCT,   MovAny},
                                              }
                     }
                 };
@@ -1862,7 +1863,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
             // The OUT stores the argument circuit's result in the temporary before the EN load
             // replaces the current condition.
             mil.Elements.Add(MilDef.OutCommand(vTmp));
-            mil.Elements.Add(MilDef.AContactCommand(MilLoaType.Load, MilCondType.Always, lEn));
+            mil.Elements.Add(MilDef.AContactCommand(MilLoaType.LD, MilCondType.Always, lEn));
 
             // To record the correspondence between Mil and Tree.
             this.m_milPairTreeList.Add(new Object());

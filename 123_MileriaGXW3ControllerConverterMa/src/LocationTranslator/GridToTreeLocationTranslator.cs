@@ -750,7 +750,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.LocationTran
                             // Out arguments map from the argument cell back to the command.
                             // Everything else maps from the command to the argument cell. A cell
                             // that is not an ArgumentCell also falls into the in branch.
-                            if (argCell != null && MilArgType.Out == operatorArg.ArgSpecs[argCell.Offset].ArgType)
+                            if (argCell != null && MilArgType.D == operatorArg.ArgSpecs[argCell.Offset].ArgType)
                             {
                                 // OUT
                                 if (!outCommandDictionary.ContainsKey(argPos))

@@ -579,7 +579,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.LocationTran
             {
                 //指定位置がinput性ブロック入力の場合
 
-                Label inLabel = targetCmpNode.PouDef.Ins[index];
+                Label inLabel = (Label)targetCmpNode.PouDef.Ins[index];
                 return this.ExploreArgNode(inLabel, targetCmpNode, enableSeekLinkedList, milPairTreeList, true, seq);
             }
             else if (callmilidx == index)
@@ -592,7 +592,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.LocationTran
                 else
                 {
                     //out性ブロック出力の導入
-                    Label outLabel = targetCmpNode.PouDef.Outs[lastContactLivingCounter];
+                    Label outLabel = (Label)targetCmpNode.PouDef.Outs[lastContactLivingCounter];
 
                     //最後のコンタクトが多い場合Locationer
                     AndCircuitCompositeNode lastOrGroup = targetCmpNode.GetOutChild(outLabel, "Project", 0/*使用しているのはNestとDispOpの先頭引数で固定と考えられるため*/);
@@ -626,12 +626,12 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.LocationTran
                 //out性ブロック出力の導入
                 if (!outLivingArguInfFlg)
                 {
-                    Label outLabel = targetCmpNode.PouDef.Outs[(index - outmilidx_start)];
+                    Label outLabel = (Label)targetCmpNode.PouDef.Outs[(index - outmilidx_start)];
                     return this.ExploreArgNode(outLabel, targetCmpNode, enableSeekLinkedList, milPairTreeList, false, seq);
                 }
                 else
                 {
-                    Label outLabel = targetCmpNode.PouDef.Outs[lastContactLivingCounter];
+                    Label outLabel = (Label)targetCmpNode.PouDef.Outs[lastContactLivingCounter];
 
                     //最後のコンタクトが多い場合Locationer
                     AndCircuitCompositeNode lastOrGroup = targetCmpNode.GetOutChild(outLabel, "Project", 0/*使用しているのはNestとDispOpの先頭引数で固定と考えられるため*/);

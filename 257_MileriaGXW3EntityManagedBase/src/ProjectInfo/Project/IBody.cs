@@ -172,6 +172,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
 		/// one. It has no bit in BlockSelectionType.
 		/// </summary>
 		NONE = 255,
+		// Named by the ladder converter front end (123), appended at the end.
+		Program,
+		AlwaysCheck,
 	}
 
     /// <summary>

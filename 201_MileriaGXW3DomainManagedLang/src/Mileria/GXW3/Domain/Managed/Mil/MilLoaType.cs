@@ -13,5 +13,8 @@ namespace Mileria.GXW3.Domain.Managed.Mil
         AND,             // ANDa接点
         None,            // 情報なし
         NCCoilOf,        // NC coil output (EN/ENO output circuits); added at the end
+    // Named by the ladder converter front end (123); appended at the end.
+    Normal,
+    Read,
     }
 }

@@ -1462,5 +1462,9 @@ namespace Mileria.GXW3.Domain.Managed.Mil
 		PiNop,					// PINOP: no operation inside a PROCESS block
 		MovB,					// MOVB: bit move
 		mlTransCopy,			// row assignment (MIL) that 258's LdBody seeds a new ladder program's END row with
+		// Named by the ladder converter front end (123) as another version of the MIL spelled its
+		// ladder tokens, argument-block and SFC commands; appended so that no earlier value moves.
+		TOKEN_DF, INVOKE_POINTER, FBTOKEN_PT_COM, TRANSITION, InputLinkAnd, InputLinkOr,
+		IntroduceLabel, IntroducePo, Assign, GetOperator, PutOperator, NopConnection, PowerAtInput,
 	}
 }
