@@ -1,4 +1,6 @@
 using Mileria.GXW3.Domain.Managed.Lang;
+using Mileria.GXW3.Domain.Managed.Grid;
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Checker;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
@@ -111,6 +113,95 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
 		{
 			PouId = pouid;
 			BlockId = blockid;
+		}
+
+		/// <summary>
+		/// The graph of a flat ladder grid: each element (its operator and argument cells on one
+		/// row, or an IST box) is an edge from the node before its first column to the node after
+		/// its last; horizontal lines, the blank run left of a right-aligned coil and the vertical
+		/// links (Connected at (col, row): col between row-1 and row) are arcs; the left bus is
+		/// column 0 and the right bus the right end of the rightmost element. Element nodes carry
+		/// their grid position offset by diff as source location.
+		/// </summary>
+		internal Graph(FlatGrid g, PouId pouid, Id blockid, GridPos diff) : this(pouid, blockid)
+		{
+			Elements = new List<GraphElement>();
+			Arcs = new List<GraphArc>();
+			LeftBusCol = 0;
+			RightBusCol = 0;
+
+			var ranges = new Dictionary<Tuple<object, int>, int[]>();
+			var order = new List<Tuple<object, int>>();
+			foreach (var entry in g.Cells.OrderBy(e => e.Key.Row).ThenBy(e => e.Key.Col))
+			{
+				GridPos pos = entry.Key;
+				LadderCellBase cell = entry.Value as LadderCellBase;
+				if (cell is HLineCell)
+				{
+					Arcs.Add(new GraphArc(new GraphNode(pos.Col, pos.Row), new GraphNode(pos.Col + 1, pos.Row)));
+					continue;
+				}
+				object element = (cell is ElementCell) ? (object)(cell as ElementCell).Element
+					: (cell is IstCell) ? (object)(cell as IstCell).Ist : null;
+				if (element == null)
+				{
+					continue;
+				}
+				int width = (cell.Dimension == null) ? 1 : Math.Max(1, cell.Dimension.ColSize);
+				var key = Tuple.Create(element, pos.Row);
+				int[] range;
+				if (!ranges.TryGetValue(key, out range))
+				{
+					ranges[key] = new int[] { pos.Col, pos.Col + width };
+					order.Add(key);
+				}
+				else
+				{
+					range[0] = Math.Min(range[0], pos.Col);
+					range[1] = Math.Max(range[1], pos.Col + width);
+				}
+			}
+
+			foreach (var key in order)
+			{
+				int row = key.Item2;
+				int[] range = ranges[key];
+				var node = new LadderTreeElementNode(key.Item1 as CircuitElement);
+				node.SourceLocation = new AbsoluteLadderLocation(new PouLocation(pouid as PouId),
+					new BlockLocation(blockid), new LadderGridLocation(new GridPos(range[0] + diff.Col, row + diff.Row)));
+				Elements.Add(new GraphElement(node, new GraphNode(range[0], row), new GraphNode(range[1], row), row));
+				RightBusCol = Math.Max(RightBusCol, range[1]);
+
+				if (node.IsCoil())
+				{
+					// The blank run a right-aligned coil leaves on its left is its input wire.
+					for (int col = range[0] - 1; col >= 0; col--)
+					{
+						LadderCellBase left = g.GetCell(new GridPos(col, row)) as LadderCellBase;
+						if (left != null && !(left is BlankCell))
+						{
+							break;
+						}
+						Arcs.Add(new GraphArc(new GraphNode(col, row), new GraphNode(col + 1, row)));
+					}
+				}
+			}
+
+			foreach (GridPos pos in g.Connected.Keys)
+			{
+				Arcs.Add(new GraphArc(new GraphNode(pos.Col, pos.Row - 1), new GraphNode(pos.Col, pos.Row)));
+			}
+
+			// Every row touches the same left bus and the same right bus.
+			var rows = Elements.Select(e => e.Row).Distinct().OrderBy(r => r).ToList();
+			for (int i = 1; i < rows.Count; i++)
+			{
+				Arcs.Add(new GraphArc(new GraphNode(LeftBusCol, rows[0]), new GraphNode(LeftBusCol, rows[i])));
+			}
+			foreach (var e in Elements.Where(e => e.Right.Col == RightBusCol && e.Row != rows.Last()))
+			{
+				Arcs.Add(new GraphArc(new GraphNode(RightBusCol, e.Row), new GraphNode(RightBusCol, rows.Last())));
+			}
 		}
 
 		/// <summary>

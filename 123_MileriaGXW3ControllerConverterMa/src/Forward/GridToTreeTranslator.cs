@@ -13,6 +13,8 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel;
 using Mileria.GXW3.Domain.Managed.Lang.Checker;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
+using Mileria.GXW3.Utility.Managed.Checker;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
 {
@@ -27,6 +29,43 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
             PlatformAdapter pad)
         {
             PlatformAdapter = pad;
+        }
+
+        /// <summary>
+        /// Translate a ladder block grid into its tree: the pre-checks on the grid, the
+        /// translation, then the checks on the tree; null when either the checks or the
+        /// translation recorded an error (in results, made here when none is given). blockItem and
+        /// bMelsapl name the stored block and the caller's conversion; the grid alone decides the
+        /// tree.
+        /// </summary>
+        public LadderTreeNode Translate(
+            LadderBlockGrid g, IEditableResultSet results = null, LadderBlock blockItem = null, bool bMelsapl = false)
+        {
+            if (results == null)
+            {
+                results = new ResultSet();
+            }
+            BlockId = g.Id;
+            int errors = results.ErrorCount;
+            try
+            {
+                Checker.PreCheck(g, PlatformAdapter, results);
+                if (results.ErrorCount > errors)
+                {
+                    return null;
+                }
+                LadderTreeNode ret = TranslateCore(g, results);
+                if (ret == null || results.ErrorCount > errors)
+                {
+                    return null;
+                }
+                Checker.PostCheck(ret, results);
+                return results.ErrorCount > errors ? null : ret;
+            }
+            catch (CheckerFatalErrorException)
+            {
+                return null;
+            }
         }
 
         public LadderTreeNode TranslateCore(
@@ -617,7 +656,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                         var cb = new CircuitBlockNode();
                         // The branch's children are moved into a new circuit block so each
                         // top-level branch is a block carrying its own row.
-                        cb.Children = (i0.LadderTreeNode as LadderTreeCompositeNode).Children;
+                        cb.Children.AddRange((i0.LadderTreeNode as LadderTreeCompositeNode).Children);
                         cb.Properties[RowPropertyKey] = Convert.ToString(i0.Row);
                         n.InsertChildBefore(cb, null);
                     }

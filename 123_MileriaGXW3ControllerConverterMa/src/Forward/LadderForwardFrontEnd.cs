@@ -2203,6 +2203,61 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                 PlatformAdapter.AddIndexing("SC;" + pos.ToString("0000000000.00000000", NumberFormat.DefaultInfo) + ";" + id.ToString() + ";" + script.ToString());
             }
         }
+        /// <summary>
+        /// An argument a function or function block declares as a digit-specified bit string
+        /// (K-bit) warns when the variable bound to it is not one (K4M0 and the like).
+        /// </summary>
+        private void CheckFBFUNArgTypeIsKbit(LadderTreeNode tree, ResultSet results)
+        {
+            PouCompositeNode poucs = tree as PouCompositeNode;
+            if (poucs == null)
+            {
+                return;
+            }
+            foreach (Label label in poucs.PouDef.Ins.Concat(poucs.PouDef.Outs).OfType<Label>())
+            {
+                LabelInfo li = PlatformAdapter.GetCachedLabelInfo(label);
+                if (li == null || !IsKbitType(li.VariableType))
+                {
+                    continue;
+                }
+                VariableHolder vh = poucs.InVariableHolder(label) ?? poucs.OutVariableHolder(label);
+                if (vh != null && vh.Variable != null && !(vh.Variable is BlockVariable))
+                {
+                    AddWarningMessage(PlatformAdapter.VariableToUserString(vh.Variable), li.Name, poucs.SourceLocation, results);
+                }
+            }
+        }
+
+        /// <summary>
+        /// An instruction argument defined as a digit-specified bit string (K-bit) warns when it
+        /// is given another kind of variable.
+        /// </summary>
+        private void CheckCommandArgTypeIsKbit(MilSequence mil, ResultSet results)
+        {
+            if (mil == null)
+            {
+                return;
+            }
+            foreach (MilCommand command in mil.Elements.OfType<MilCommand>())
+            {
+                MilArgSpec[] specs = command.Operator.ArgSpecs;
+                for (int i = 0; specs != null && i < specs.Length && i < command.Args.Count(); i++)
+                {
+                    MilVariableArg arg = command.Args.ElementAt(i) as MilVariableArg;
+                    if (arg != null && IsKbitType(specs[i].Type) && !(arg.Variable is BlockVariable))
+                    {
+                        AddWarningMessage(PlatformAdapter.VariableToUserString(arg.Variable), PlatformAdapter.GetMnemonic(command.Operator), command.SourceLocation, results);
+                    }
+                }
+            }
+        }
+
+        private static bool IsKbitType(VariableType type)
+        {
+            return type == VariableType.KBIT16 || type == VariableType.KBIT32 || type == VariableType.KBIT64;
+        }
+
         private void AddWarningMessage(string strName1, string strName2, AbsoluteLocation sourceLoc, ResultSet results)
         {
             // The warning is recorded through RecordError with the warning code and the two names

@@ -1796,6 +1796,229 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
         }
 
         #endregion
+        #region Generate Contacts and Coils
+        /// <summary>
+        /// Emits the contact side of a series: a contact loads (first) or is ANDed; a parallel
+        /// group builds each branch from a load, ORs a single contact in directly and joins other
+        /// branches by ORB, and is ANDed to what came before by ANB; a series emits its children
+        /// in turn.
+        /// </summary>
+        private void GenerateCtOr(LadderTreeNode node, MilSequence mil, bool bFirst, IEditableResultSet results)
+        {
+            if (node is LadderTreeElementNode)
+            {
+                GenerateContact(node as LadderTreeElementNode, mil, bFirst ? MilLoaType.LD : MilLoaType.AND, results);
+            }
+            else if (node is OrCircuitCompositeNode)
+            {
+                List<LadderTreeNode> branches = (node as OrCircuitCompositeNode).Children;
+                for (int i = 0; i < branches.Count; i++)
+                {
+                    if (0 < i && branches[i] is LadderTreeElementNode)
+                    {
+                        GenerateContact(branches[i] as LadderTreeElementNode, mil, MilLoaType.OR, results);
+                        continue;
+                    }
+                    GenerateCtOr(branches[i], mil, true, results);
+                    if (0 < i)
+                    {
+                        AddStackCommand(MilOperator.ORB, mil);
+                    }
+                }
+                if (!bFirst)
+                {
+                    AddStackCommand(MilOperator.ANB, mil);
+                }
+            }
+            else if (node is AndCircuitCompositeNode)
+            {
+                List<LadderTreeNode> series = (node as AndCircuitCompositeNode).Children;
+                for (int i = 0; i < series.Count; i++)
+                {
+                    GenerateCtOr(series[i], mil, bFirst && (0 == i), results);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Emits the output side: a coil (or IST) element; a series of contacts ending in outputs;
+        /// outputs in parallel, each plain coil driven directly and the branches with contacts of
+        /// their own between MPS, MRD and MPP.
+        /// </summary>
+        private void GenerateClOr(LadderTreeNode node, MilSequence mil, IEditableResultSet results, ref bool bIstError, ref bool bIstWarning)
+        {
+            if (node is LadderTreeElementNode)
+            {
+                LadderTreeElementNode en = node as LadderTreeElementNode;
+                foreach (MilElement element in CreateCoil(en, results, ref bIstError, ref bIstWarning))
+                {
+                    if (element is MilFrontEndElement)
+                    {
+                        (element as MilFrontEndElement).SourceLocation = en.SourceLocation;
+                    }
+                    mil.Elements.Add(element);
+
+                    // To record the correspondence between Mil and Tree.
+                    m_milPairTreeList.Add(en);
+                }
+                AddNoteAnnotationIfExists(en, mil);
+            }
+            else if (node is OrCircuitCompositeNode)
+            {
+                List<LadderTreeNode> branches = (node as OrCircuitCompositeNode).Children;
+                List<LadderTreeNode> stacked = branches.Where(b => !(b is LadderTreeElementNode)).ToList();
+                foreach (LadderTreeNode branch in branches)
+                {
+                    int index = stacked.IndexOf(branch);
+                    if (index < 0)
+                    {
+                        GenerateClOr(branch, mil, results, ref bIstError, ref bIstWarning);
+                        continue;
+                    }
+                    if (1 < stacked.Count)
+                    {
+                        AddStackCommand(0 == index ? MilOperator.MPS : (stacked.Count - 1 == index ? MilOperator.MPP : MilOperator.MRD), mil);
+                    }
+                    GenerateClOr(branch, mil, results, ref bIstError, ref bIstWarning);
+                }
+            }
+            else if (node is AndCircuitCompositeNode && 0 < (node as AndCircuitCompositeNode).Children.Count)
+            {
+                GenerateClAnd(node as AndCircuitCompositeNode, mil, results, ref bIstError, ref bIstWarning);
+            }
+        }
+
+        private void GenerateContact(LadderTreeElementNode en, MilSequence mil, MilLoaType loa, IEditableResultSet results)
+        {
+            MilCommand command = CreateContactCommand(en, loa);
+            if (command == null)
+            {
+                results.RecordError(LadderFrontEndErrorCode.NotAcceptable, null, true, false, en.SourceLocation);
+                return;
+            }
+            command.SourceLocation = en.SourceLocation;
+            mil.Elements.Add(command);
+
+            // To record the correspondence between Mil and Tree.
+            m_milPairTreeList.Add(en);
+
+            AddNoteAnnotationIfExists(en, mil);
+        }
+
+        /// <summary>ANB, ORB, MPS, MRD or MPP: joins or branches the circuits built so far.</summary>
+        private void AddStackCommand(MilOperator op, MilSequence mil)
+        {
+            mil.Elements.Add(new MilCommand(new MilOperatorArg(op), new MilCommandArg[] { }));
+
+            // To record the correspondence between Mil and Tree.
+            m_milPairTreeList.Add(new Object());
+        }
+
+        /// <summary>
+        /// An inline ST block: the ST front end translates the block the element names (or checks
+        /// it, in the syntax check), and the MIL marks where its code stands; a block or ST front
+        /// end that cannot be found is not acceptable.
+        /// </summary>
+        private List<MilElement> CreateIst(LadderTreeElementNode en, IEditableResultSet results, ref bool bIstError, ref bool bIstWarning)
+        {
+            Ist ist = en.CircuitElement as Ist;
+            IElement body = EntityProvider.FindElement(PlatformAdapter.BodyId);
+            IIstBlock istBlock = (body == null) ? null : body.FindChild(ist.Storage) as IIstBlock;
+            ISTFrontEnd istFE = null;
+            if (istBlock != null)
+            {
+                new Mileria.GXW3.ServiceBus.Managed.ServiceProvider().ProvideService(out istFE);
+            }
+            if (istBlock == null || istFE == null)
+            {
+                results.RecordError(LadderFrontEndErrorCode.NotAcceptable, null, true, false, en.SourceLocation);
+                return new List<MilElement>();
+            }
+            CallIstFE(istFE, istBlock, ref bIstError, ref bIstWarning);
+
+            string id = istBlock.Id.ToString();
+            return new List<MilElement>
+            {
+                new MilAnnotation(MilDef.IstStartTag, new string[] { MilDef.IstIdkey, id }),
+                new MilAnnotation(MilDef.IstEndTag, new string[] { MilDef.IstIdkey, id }),
+            };
+        }
+
+        /// <summary>
+        /// The function block's in-out arguments, after its outputs: each bound variable takes the
+        /// member's value back; the number of MIL elements this adds is kept for the location
+        /// translators.
+        /// </summary>
+        private void TranslateInOuts(FunctionBlockCompositeNode fbcs, bool bEnEno, Variable vTmp, Variable lEn,
+                                     MilSequence mil, IEditableResultSet results,
+                                     ref bool bIstError, ref bool bIstWarning, string szRootName = "Project")
+        {
+            FunctionBlockDef def = fbcs.FunctionBlock.FunctionBlockDef;
+            if (def == null)
+            {
+                return;
+            }
+            int before = mil.Elements.Count;
+            uint iArgNo = (uint)(def.Ins.Count + def.Outs.Count);
+            foreach (Variable label in def.InOuts)
+            {
+                iArgNo++;
+                Variable lt = new InstanceMember(fbcs.FunctionBlock.Instance, label);
+                TranslateInExceptBoolInOut(lt, lEn, fbcs, mil, bEnEno, results, iArgNo, lt);
+            }
+            m_bAddTranlateInOuts += mil.Elements.Count - before;
+        }
+
+        /// <summary>
+        /// An array argument must have the element counts of the array label it is bound to, and
+        /// a label argument its element type; otherwise the error is recorded and false returned.
+        /// </summary>
+        private bool CheckInOutArgInfo(Variable argVar, Label argLabel, PouCompositeNode pcn, IEditableResultSet results, uint uiArgNo)
+        {
+            LabelInfo li = PlatformAdapter.GetCachedLabelInfo(argLabel);
+            if (li == null || li.LabelType == null || 0 == li.LabelType.Dimensions.Count())
+            {
+                return true;
+            }
+            AbsoluteLadderLocation loc = GetLadderFrontEndTreeNode(pcn).SourceLocation;
+            if (!CheckInOutArraySize(argVar, argLabel))
+            {
+                this.Checker.OnTranslationChecker.RecordInOutArraySizeErr(loc, results);
+                return false;
+            }
+            DefinedLabel src = GetLabel(argVar);
+            LabelInfo si = (src == null) ? null : PlatformAdapter.GetCachedLabelInfo(src);
+            if (si != null && si.LabelType != null && si.LabelType.Type != li.LabelType.Type)
+            {
+                this.Checker.OnTranslationChecker.RecordInOutArrayTypeErr(loc, results);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The output argument circuit under EN: after the common part (the circuit stored in the
+        /// temporary, then EN loaded) the temporary is ANDed in and the outputs follow.
+        /// </summary>
+        private void GenerateOutTempExecute(LadderTreeNode last, Variable vTmp, Variable lEn, MilSequence mil, int insIndex,
+                                            ref bool bWarningOccurred, IEditableResultSet results, ref bool bIstError, ref bool bIstWarning,
+                                            LadderLocation LDLocation, ref bool bInstAndCoilWarning, PouCompositeNode poucs, string szRootName)
+        {
+            MilCommand andTmp = MilDef.AContactCommand(MilLoaType.AND, MilCondType.Always, vTmp);
+            AbsoluteLadderLocation pouLoc = GetLadderFrontEndTreeNode(poucs).SourceLocation;
+            if (pouLoc != null)
+            {
+                andTmp.SourceLocation = new AbsoluteLadderLocation(pouLoc.PouLocation, pouLoc.BlockLocation, LDLocation);
+            }
+            mil.Elements.Insert(insIndex, andTmp);
+
+            // To record the correspondence between Mil and Tree.
+            m_milPairTreeList.Add(new Object());
+
+            GenerateClOr(last, mil, results, ref bIstError, ref bIstWarning);
+        }
+        #endregion
+
         #region Generate Temp
 
         private void GenerateInTemp(AndCircuitCompositeNode and, Variable vTmp, Variable lEn, MilSequence mil, IEditableResultSet results)

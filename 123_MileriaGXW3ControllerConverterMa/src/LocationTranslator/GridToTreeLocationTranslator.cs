@@ -80,6 +80,57 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.LocationTran
             throw new LadderLocationTranslatorUnsupportedItemException();
         }
 
+        /// <summary>
+        /// The objects the tree keeps for the cells at the given grid locations (a cell's circuit
+        /// element, pointer, function block or function, or an argument's variable holder), each
+        /// with the positions that name it; cells that hold none of these are left out.
+        /// </summary>
+        private Dictionary<object, List<GridPos>> GetTargetElementList(LadderBlockGrid grid, List<LadderGridLocation> gridLocationList)
+        {
+            Dictionary<object, List<GridPos>> ret = new Dictionary<object, List<GridPos>>();
+            foreach (LadderGridLocation location in gridLocationList)
+            {
+                LadderCellBase cell = grid.GetCell(location.GridPos) ?? grid.GetCell(location.GridPos, true);
+                object target = null;
+                if (cell is ElementCell)
+                {
+                    target = (cell as ElementCell).Element;
+                }
+                else if (cell is PointerCell)
+                {
+                    target = (cell as PointerCell).Pointer;
+                }
+                else if (cell is FunctionBlockCell)
+                {
+                    target = (cell as FunctionBlockCell).FunctionBlock;
+                }
+                else if (cell is FunctionCell)
+                {
+                    target = (cell as FunctionCell).Function;
+                }
+                else if (cell is VariableCell)
+                {
+                    target = (cell as VariableCell).VariableHolder;
+                }
+                else if (cell is IstCell)
+                {
+                    target = (cell as IstCell).Ist;
+                }
+                if (target == null)
+                {
+                    continue;
+                }
+                List<GridPos> positions;
+                if (!ret.TryGetValue(target, out positions))
+                {
+                    positions = new List<GridPos>();
+                    ret[target] = positions;
+                }
+                positions.Add(location.GridPos);
+            }
+            return ret;
+        }
+
         private Dictionary<LadderTreeLocation, LadderGridLocation> TranslateCircuitBlockGrid(LadderBlockGrid editGridModel, List<LadderGridLocation> gridLocationList, IEditableResultSet results)
         {
             // Target elements are gathered from the edit grid before it is converted to the plain
@@ -352,7 +403,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.LocationTran
                 throw new LadderLocationTranslatorUnsupportedItemException();
             }
 
-            foreach (var label in pouCompositeNode.PouDef.Outs)
+            foreach (Label label in pouCompositeNode.PouDef.Outs)
             {
                 ExploreArgNode(pouCompositGrid, label, pouCompositeNode, ref targetPos, rootIndex, ref subRootIndex, ref retPairLocationDictionary);
             }

@@ -40,6 +40,12 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid
         /// first argument of that element must be the label, either directly or as the member of an
         /// instance. The first match is returned, or null when no child matches.
         /// </summary>
+        /// <summary>The input branch of label, with no argument number to report (0).</summary>
+        public AndCircuitCompositeNode GetInChild(Variable label, string szRootName)
+        {
+            return GetInChild(label, szRootName, 0);
+        }
+
         public AndCircuitCompositeNode GetInChild(Variable label, string szRootName, uint uiArgNo)
         {
             foreach (LadderTreeNode ch in Children)
@@ -124,6 +130,12 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid
         public AndCircuitCompositeNode GetOutChild(int i)
         {
             return GetOutChild(PouDef.Outs[i], "Project", 0);
+        }
+
+        /// <summary>The output branch of label, with no argument number to report (0).</summary>
+        public AndCircuitCompositeNode GetOutChild(Variable label, string szRootName)
+        {
+            return GetOutChild(label, szRootName, 0);
         }
 
         public AndCircuitCompositeNode GetOutChild(Variable label, string szRootName, uint uiArgNo)
