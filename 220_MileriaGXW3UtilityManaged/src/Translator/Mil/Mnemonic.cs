@@ -96,22 +96,22 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
         /// <summary>
         ///  Dictionary of type MwAN and MilOperator.
         /// </summary>
-        private static Dictionary<MwAN, MilOperatorArg> MnemonicToMilOperator;
+        private static Dictionary<MwAN, MilOperatorArg> MnemonicToMilOperator = new Dictionary<MwAN, MilOperatorArg>();
 
         /// <summary>
         /// Dictionary of type MwAN and MilOperator (user defined).
         /// </summary>
-        private static Dictionary<MwAN, MilOperatorArg> UserMnemonicToMilOperator;
+        private static Dictionary<MwAN, MilOperatorArg> UserMnemonicToMilOperator = new Dictionary<MwAN, MilOperatorArg>();
 
         /// <summary>
         /// Dictionary of type MilOperatorArg and MilOperatorArg.
         /// </summary>
-        private static Dictionary<MilOperatorArg, MilOperatorArg> MilOperatorToMilOperator;
+        private static Dictionary<MilOperatorArg, MilOperatorArg> MilOperatorToMilOperator = new Dictionary<MilOperatorArg, MilOperatorArg>();
 
         /// <summary>
         /// Dictionary of type MilOperatorArg and MwAN.
         /// </summary>
-        public static Dictionary<MilOperatorArg, MwAN> MilOperatorToMnemonic;
+        public static Dictionary<MilOperatorArg, MwAN> MilOperatorToMnemonic = new Dictionary<MilOperatorArg, MwAN>();
 
         #endregion
 
