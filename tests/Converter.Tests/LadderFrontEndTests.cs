@@ -15,13 +15,15 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Utility.Managed.Translator.Mil;
+using Mileria.GXW3.ServiceBus.Managed;
 using Xunit;
 using Database = Mileria.GXW3.Entity.Native.Database;
 using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 
 namespace Converter.Tests
 {
-    /// <summary>The ladder front end (123) turning an edited ladder block into MIL.</summary>
+    /// <summary>The ladder front end (123), as the bus hands it to its callers, turning an edited
+    /// ladder block into MIL.</summary>
     public class LadderFrontEndTests
     {
         /// <summary>A body's ladder or MIL storage as the project engine hands it over; the front
@@ -96,7 +98,9 @@ namespace Converter.Tests
                 MilSequence mil;
                 try
                 {
-                    mil = new LadderFrontEnd().GetMilBlockFromBlock(body, grid.Id, grid, ref adapter, true);
+                    ILadderFrontEnd frontEnd;
+                    Assert.True(new ServiceProvider().ProvideService(out frontEnd));
+                    mil = frontEnd.GetMilBlockFromBlock(body, grid.Id, grid, ref adapter, true);
                 }
                 finally
                 {
@@ -106,6 +110,34 @@ namespace Converter.Tests
                 Assert.NotNull(mil);
                 var commands = mil.Elements.OfType<MilCommand>().Select(c => c.Operator.Operator + ((c.Operator is MilLoaContactOperatorArg) ? "/" + (c.Operator as MilLoaContactOperatorArg).LoaType : "") + " " + string.Join(",", c.Args.OfType<MilVariableArg>().Select(a => a.Variable.ToString()))).ToList();
                 Assert.Equal(new[] { "A/LD Dev[X,0]", "A/OR Dev[X,1]", "B/AND Dev[X,2]", "OUT Dev[Y,0]" }, commands.ToArray());
+            }
+        }
+
+        // A contact on a row of its own that reaches no output cannot be read as a circuit: the
+        // block gives no MIL.
+        [Fact]
+        public void DanglingContactGivesNoMil()
+        {
+            using (var provider = new EntityProvider())
+            {
+                ulong body = Body(provider);
+                var grid = new CircuitBlockGrid(new GuidId());
+                grid.SetCell(new GridPos(1, 0), new SingleCellElementCell(Element(Contact("a"), DeviceSymbol.X, 0)));
+                grid.SetCell(new GridPos(2, 0), new SingleCellElementCell(Element(new CircuitElementCoilOperatorArg("OUT", MilCondType.Always, new MilArgSpec(VariableType.ANY_BOOL, -1, MilArgType.D)), DeviceSymbol.Y, 0)));
+                grid.SetCell(new GridPos(1, 1), new SingleCellElementCell(Element(Contact("a"), DeviceSymbol.X, 1)));
+
+                Mnemonic.AddUserCommand(new MilCoilOperatorArg(MilOperator.OUT, MilCondType.Always, new MilArgSpec(VariableType.ANY_BOOL, -1, MilArgType.D)), "OUT", 1);
+                try
+                {
+                    ILadderFrontEnd frontEnd;
+                    Assert.True(new ServiceProvider().ProvideService(out frontEnd));
+                    object adapter = null;
+                    Assert.Null(frontEnd.GetMilBlockFromBlock(body, grid.Id, grid, ref adapter, true));
+                }
+                finally
+                {
+                    Mnemonic.ClearUserCommand();
+                }
             }
         }
     }
