@@ -10,6 +10,7 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
+using Mileria.GXW3.Utility.Managed.Storage.Ladder;
 using Mileria.GXW3.Standard.Managed.Globalization;
 
 namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
@@ -50,7 +51,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
         {
             if (lb is CircuitBlockGrid)
             {
-                return BlockType.Network;
+                return BlockType.CIRCUIT;
             }
             else if (lb is StatementGrid)
             {
@@ -58,22 +59,22 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
             }
             else if (lb is NopBlockGrid)
             {
-                return BlockType.Comment;
+                return BlockType.NOP;
             }
             else if (lb is FunctionBlockCompositeGrid)
             {
-                return BlockType.Subroutine;
+                return BlockType.FB;
             }
             else if (lb is FunctionCompositeGrid)
             {
-                return BlockType.Function;
+                return BlockType.FUN;
             }
             else if (lb is EndBlockGrid)
             {
                 return BlockType.END;
             }
 
-            return BlockType.Unknown;
+            return BlockType.NONE;
         }
 
         private static BlockType GetStatementType(StatementGrid sg)
@@ -82,7 +83,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
             // an ordinary statement.
             if (string.IsNullOrEmpty(sg.Statement.Text) == false && sg.Statement.Text.StartsWith(Sec_Statement_Header))
             {
-                return BlockType.Title;
+                return BlockType.SEC_STATEMENT;
             }
             else // Comment Statement
             {
@@ -179,7 +180,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
 
                             // The final block is never stored as a Network. If it translates to a
                             // circuit grid, it is recorded as the End block instead.
-                            if (1 == count && bt == BlockType.Network)
+                            if (1 == count && bt == BlockType.CIRCUIT)
                             {
                                 bt = BlockType.END;
                             }
@@ -255,7 +256,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                     ladder.Commit();
                     if (bCreateCheckpoint)
                     {
-                        ladder.AfterChange(ModificationType.Normal);
+                        ladder.AfterChange(ModificationType.Update);
                     }
                 }
                 else
@@ -277,7 +278,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                     ladder.Undo(1);
                 }
 
-                throw new Exception();
+                throw new System.Exception();
             }
             finally
             {
@@ -290,7 +291,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                 // already throwing, this exception replaces that one.
                 if (ErrorFlag == true)
                 {
-                    throw new Exception();
+                    throw new System.Exception();
                 }
             }
         }

@@ -143,7 +143,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                     ms.Close();
                     ls.Close();
                 }
-                catch (Exception) { }
+                catch (System.Exception) { }
             }
         }
 
@@ -318,7 +318,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                     ms.Close();
                     ls.Close();
                 }
-                catch (Exception) { }
+                catch (System.Exception) { }
             }
         }
 
@@ -452,7 +452,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                     ms.Close();
                     ls.Close();
                 }
-                catch (Exception) { }
+                catch (System.Exception) { }
             }
         }
 
@@ -1675,7 +1675,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                         if (targetOP + Any16AddString != cmdCell.Element.Operator.Text)
                         {
                             targetArgCell.Element.Operator.Text = targetOP + Any16AddString;
-                            targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.Any;
+                            targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.ANY;
 
                             cmdCell.Element.Args = ele.Args;
 
@@ -1686,7 +1686,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                     else if ((targetOP + Any16AddString == cmdCell.Element.Operator.Text) || (targetOP + Any32AddString == cmdCell.Element.Operator.Text))
                     {
                         targetArgCell.Element.Operator.Text = targetOP;
-                        targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.Integer;
+                        targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.ANY_INT;
 
                         blockItem.Translated = false;
                         blockItem.ConvTarget = true;
@@ -1797,7 +1797,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                         if (targetOP + Any16AddString != cmdCell.Element.Operator.Text)
                         {
                             targetArgCell.Element.Operator.Text = targetOP + Any16AddString;
-                            targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.Any;
+                            targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.ANY;
 
                             cmdCell.Element.Args = ele.Args;
                         }
@@ -1805,7 +1805,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                     else if ((targetOP + Any16AddString == cmdCell.Element.Operator.Text) || (targetOP + Any32AddString == cmdCell.Element.Operator.Text))
                     {
                         targetArgCell.Element.Operator.Text = targetOP;
-                        targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.Integer;
+                        targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.ANY_INT;
                     }
                 }
             }
@@ -1932,7 +1932,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                                 if (targetOP + Any16AddString != cmdCell.Element.Operator.Text)
                                 {
                                     targetArgCell.Element.Operator.Text = targetOP + Any16AddString;
-                                    targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.Any;
+                                    targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.ANY;
 
                                     cmdCell.Element.Args = ele.Args;
 
@@ -1946,7 +1946,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                             else if ((targetOP + Any16AddString == cmdCell.Element.Operator.Text) || (targetOP + Any32AddString == cmdCell.Element.Operator.Text))
                             {
                                 targetArgCell.Element.Operator.Text = targetOP;
-                                targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.Integer;
+                                targetArgCell.Element.Operator.ArgSpecs[0].Type = VariableType.ANY_INT;
 
                                 if (null != blockItem)
                                 {
@@ -2157,6 +2157,39 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
         }
 
         /// <summary>
+        /// After a block's MIL is made: a block the checkers failed gets the error annotation in
+        /// its place (false, the caller stores nothing more); otherwise the grid the tree gives
+        /// back is the block's normalized form, written to the ladder storage when it differs from
+        /// the stored script (a block with unannotated warnings, bWarning, stays untranslated),
+        /// its convert-target flag is queued for clearing and the search index takes the script.
+        /// </summary>
+        protected virtual bool NormalizationGrid(Id id, ILadderStorage ls, IMilStorage ms, LadderBlock blockItem, LadderTreeNode t, LadderBlockGrid g, MilSequence m, bool bIstError, bool bIstWarning, bool bWarning, ref HashSet<Id> omitBlockIdList, ref List<Id> BlockList, ref ResultSet results, string szRootName)
+        {
+            if (results.HasError)
+            {
+                ms.Insert(id, CreateErrorAnnotation(results), blockItem.Pos);
+                results.Reset();
+                return false;
+            }
+
+            LadderBlockGrid normalized = t2g.Translate(t);
+            string script = g2s.Translate(normalized);
+            bool translated = !bWarning;
+            if (script != blockItem.Data || translated != blockItem.Translated)
+            {
+                ls.UpdateBlock(id, script, normalized.Dimension.RowSize, blockItem.BlockType, translated, false);
+                blockItem.Data = script;
+                blockItem.Translated = translated;
+            }
+            if (blockItem.ConvTarget)
+            {
+                BlockList.Add(id);
+            }
+            UpdateIndexing(blockItem.Pos, id, script);
+            return true;
+        }
+
+        /// <summary>
         /// 放り込んだブロックの序列テーブルを更新する
         /// </summary>
         /// <param name="pos">追加するスクリプトの位置</param>
@@ -2170,6 +2203,61 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                 PlatformAdapter.AddIndexing("SC;" + pos.ToString("0000000000.00000000", NumberFormat.DefaultInfo) + ";" + id.ToString() + ";" + script.ToString());
             }
         }
+        /// <summary>
+        /// An argument a function or function block declares as a digit-specified bit string
+        /// (K-bit) warns when the variable bound to it is not one (K4M0 and the like).
+        /// </summary>
+        private void CheckFBFUNArgTypeIsKbit(LadderTreeNode tree, ResultSet results)
+        {
+            PouCompositeNode poucs = tree as PouCompositeNode;
+            if (poucs == null)
+            {
+                return;
+            }
+            foreach (Label label in poucs.PouDef.Ins.Concat(poucs.PouDef.Outs).OfType<Label>())
+            {
+                LabelInfo li = PlatformAdapter.GetCachedLabelInfo(label);
+                if (li == null || !IsKbitType(li.VariableType))
+                {
+                    continue;
+                }
+                VariableHolder vh = poucs.InVariableHolder(label) ?? poucs.OutVariableHolder(label);
+                if (vh != null && vh.Variable != null && !(vh.Variable is BlockVariable))
+                {
+                    AddWarningMessage(PlatformAdapter.VariableToUserString(vh.Variable), li.Name, poucs.SourceLocation, results);
+                }
+            }
+        }
+
+        /// <summary>
+        /// An instruction argument defined as a digit-specified bit string (K-bit) warns when it
+        /// is given another kind of variable.
+        /// </summary>
+        private void CheckCommandArgTypeIsKbit(MilSequence mil, ResultSet results)
+        {
+            if (mil == null)
+            {
+                return;
+            }
+            foreach (MilCommand command in mil.Elements.OfType<MilCommand>())
+            {
+                MilArgSpec[] specs = command.Operator.ArgSpecs;
+                for (int i = 0; specs != null && i < specs.Length && i < command.Args.Count(); i++)
+                {
+                    MilVariableArg arg = command.Args.ElementAt(i) as MilVariableArg;
+                    if (arg != null && IsKbitType(specs[i].Type) && !(arg.Variable is BlockVariable))
+                    {
+                        AddWarningMessage(PlatformAdapter.VariableToUserString(arg.Variable), PlatformAdapter.GetMnemonic(command.Operator), command.SourceLocation, results);
+                    }
+                }
+            }
+        }
+
+        private static bool IsKbitType(VariableType type)
+        {
+            return type == VariableType.KBIT16 || type == VariableType.KBIT32 || type == VariableType.KBIT64;
+        }
+
         private void AddWarningMessage(string strName1, string strName2, AbsoluteLocation sourceLoc, ResultSet results)
         {
             // The warning is recorded through RecordError with the warning code and the two names

@@ -5,6 +5,7 @@ using System.Linq;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Checker;
+using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel;
@@ -806,12 +807,12 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
         // To load EN last time value. 
         public MilCommand LoadEnLastTimeValueCommand(Variable enLabel)
         {
-            return MilDef.AContactCommand(MilLoaType.Load, MilCondType.Always, enLabel);
+            return MilDef.AContactCommand(MilLoaType.LD, MilCondType.Always, enLabel);
         }
         // To load EN. 
         public MilCommand LoadEnIdCommand(Variable label)
         {
-            return MilDef.AContactCommand(MilLoaType.Load, MilCondType.Always, label);
+            return MilDef.AContactCommand(MilLoaType.LD, MilCondType.Always, label);
         }
 
         // To get ladder FE tree node.
@@ -999,7 +1000,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
         // Create load true.
         public MilCommand LoadTrueCommand(PlatformAdapter pad)
         {
-            return MilDef.AContactCommand(MilLoaType.Load, MilCondType.Always, pad.True);
+            return MilDef.AContactCommand(MilLoaType.LD, MilCondType.Always, pad.True);
         }
         // Create a move command of input argument.
         private MilCommand CreateInMov(Variable from, Variable to)
@@ -1314,17 +1315,17 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
             // command. INV, ME and EG use the set-contact form, which takes no load type.
             switch (opArg.Text)
             {
-                case "a": return new MilLoaContactOperatorArg(MilOperator.Loa, loaType, condType, argSpecs);
-                case "b": return new MilLoaContactOperatorArg(MilOperator.LOB, loaType, condType, argSpecs);
-                case "=": return new MilLoaContactOperatorArg(MilOperator.EQUAL, loaType, condType, argSpecs);
-                case "<>": return new MilLoaContactOperatorArg(MilOperator.NOT_EQUAL, loaType, condType, argSpecs);
-                case "<": return new MilLoaContactOperatorArg(MilOperator.LESS_THAN, loaType, condType, argSpecs);
-                case ">": return new MilLoaContactOperatorArg(MilOperator.GREATER_THAN, loaType, condType, argSpecs);
-                case "<=": return new MilLoaContactOperatorArg(MilOperator.LESS_EQUAL, loaType, condType, argSpecs);
-                case ">=": return new MilLoaContactOperatorArg(MilOperator.GREATER_EQUAL, loaType, condType, argSpecs);
-                case "INV": return new MilSetContactOperatorArg(MilOperator.Cleanup_INV, condType, argSpecs);
-                case "ME": return new MilSetContactOperatorArg(MilOperator.Cleanup_ME, condType, argSpecs);
-                case "EG": return new MilSetContactOperatorArg(MilOperator.Cleanup_EG, condType, argSpecs);
+                case "a": return new MilLoaContactOperatorArg(MilOperator.A, loaType, condType, argSpecs);
+                case "b": return new MilLoaContactOperatorArg(MilOperator.B, loaType, condType, argSpecs);
+                case "=": return new MilLoaContactOperatorArg(MilOperator.EQ, loaType, condType, argSpecs);
+                case "<>": return new MilLoaContactOperatorArg(MilOperator.NE, loaType, condType, argSpecs);
+                case "<": return new MilLoaContactOperatorArg(MilOperator.LT, loaType, condType, argSpecs);
+                case ">": return new MilLoaContactOperatorArg(MilOperator.GT, loaType, condType, argSpecs);
+                case "<=": return new MilLoaContactOperatorArg(MilOperator.LE, loaType, condType, argSpecs);
+                case ">=": return new MilLoaContactOperatorArg(MilOperator.GE, loaType, condType, argSpecs);
+                case "INV": return new MilSetContactOperatorArg(MilOperator.INV, condType, argSpecs);
+                case "ME": return new MilSetContactOperatorArg(MilOperator.ME, condType, argSpecs);
+                case "EG": return new MilSetContactOperatorArg(MilOperator.EG, condType, argSpecs);
                 case "PHASE": return new MilLoaContactOperatorArg(MilOperator.PHASE, loaType, condType, argSpecs);
                 default: return null;
             }
@@ -1608,22 +1609,22 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                 }
             }
 
-            private static readonly MilArgSpec AnyBit = new MilArgSpec(VariableType.ANY_BIT, -1, MilArgType.Read);
-            private static readonly MilArgSpec Any16 = new MilArgSpec(VariableType.ANY16, -1, MilArgType.Read);
-            private static readonly MilArgSpec Any32 = new MilArgSpec(VariableType.ANY32, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyReal32 = new MilArgSpec(VariableType.ANYREAL_32, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyReal64 = new MilArgSpec(VariableType.ANYREAL_64, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyStringSingle = new MilArgSpec(VariableType.ANYSTRING_SINGLE, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyStringDouble = new MilArgSpec(VariableType.ANYSTRING_DOUBLE, -1, MilArgType.Read);
-            private static readonly MilArgSpec Any = new MilArgSpec(VariableType.ANY, -1, MilArgType.Read);
+            private static readonly MilArgSpec AnyBit = new MilArgSpec(VariableType.ANY_BIT, -1, MilArgType.S);
+            private static readonly MilArgSpec Any16 = new MilArgSpec(VariableType.ANY16, -1, MilArgType.S);
+            private static readonly MilArgSpec Any32 = new MilArgSpec(VariableType.ANY32, -1, MilArgType.S);
+            private static readonly MilArgSpec AnyReal32 = new MilArgSpec(VariableType.ANYREAL_32, -1, MilArgType.S);
+            private static readonly MilArgSpec AnyReal64 = new MilArgSpec(VariableType.ANYREAL_64, -1, MilArgType.S);
+            private static readonly MilArgSpec AnyStringSingle = new MilArgSpec(VariableType.ANYSTRING_SINGLE, -1, MilArgType.S);
+            private static readonly MilArgSpec AnyStringDouble = new MilArgSpec(VariableType.ANYSTRING_DOUBLE, -1, MilArgType.S);
+            private static readonly MilArgSpec Any = new MilArgSpec(VariableType.ANY, -1, MilArgType.S);
 
-            private static readonly MilArgSpec AnyBitAry = new MilArgSpec(VariableType.ANYBIT_ARRAY, -1, MilArgType.Read);
-            private static readonly MilArgSpec Any16Ary = new MilArgSpec(VariableType.ANY16_ARRAY, -1, MilArgType.Read);
-            private static readonly MilArgSpec Any32Ary = new MilArgSpec(VariableType.ANY32_ARRAY, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyReal32Ary = new MilArgSpec(VariableType.ANY_REAL_32_ARRAY, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyReal64Ary = new MilArgSpec(VariableType.ANY_REAL_64_ARRAY, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyStringSingleAry = new MilArgSpec(VariableType.ANYSTRING_SINGLE_ARRAY, -1, MilArgType.Read);
-            private static readonly MilArgSpec AnyStringDoubleAry = new MilArgSpec(VariableType.ANYSTRING_DOUBLE_ARRAY, -1, MilArgType.Read);
+            private static readonly MilArgSpec AnyBitAry = new MilArgSpec(VariableType.ANYBIT_ARRAY, -1, MilArgType.S);
+            private static readonly MilArgSpec Any16Ary = new MilArgSpec(VariableType.ANY16_ARRAY, -1, MilArgType.S);
+            private static readonly MilArgSpec Any32Ary = new MilArgSpec(VariableType.ANY32_ARRAY, -1, MilArgType.S);
+            private static readonly MilArgSpec AnyReal32Ary = new MilArgSpec(VariableType.ANY_REAL_32_ARRAY, -1, MilArgType.S);
+            private static readonly MilArgSpec AnyReal64Ary = new MilArgSpec(VariableType.ANY_REAL_64_ARRAY, -1, MilArgType.S);
+            private static readonly MilArgSpec AnyStringSingleAry = new MilArgSpec(VariableType.ANYSTRING_SINGLE_ARRAY, -1, MilArgType.S);
+            private static readonly MilArgSpec AnyStringDoubleAry = new MilArgSpec(VariableType.ANYSTRING_DOUBLE_ARRAY, -1, MilArgType.S);
 
             /// <summary>
             /// Every variant uses the same MOVB operator; only the argument specs tell them apart.
@@ -1668,7 +1669,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                           {VariableType.WSTRING, MovAnyStringDouble},
                           {VariableType.ANYSTRING_DOUBLE, MovAnyStringDouble},
 
-                          {VariableType.STRUCTURE, MovAny}
+                          {VariableType.STRUCT, MovAny}
                       };
 
             /// <summary>
@@ -1687,12 +1688,12 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                                                  {VariableType.WORD,    MovAny16},
                                                  {VariableType.INT,     MovAny16},
                                                  {VariableType.UINT,    MovAny16},
-                                                 {VariableType.BIT_STRING16,MovAny16},
-                                                 {VariableType.BCD16,   MovAny16},
+                                                 {VariableType.KBIT16,MovAny16},
+                                                 {VariableType.BCD,   MovAny16},
 
                                                  {VariableType.DWORD,   MovAny32},
                                                  {VariableType.DINT,    MovAny32},
-                                                 {VariableType.BIT_STRING,  MovAny32},
+                                                 {VariableType.KBIT32,  MovAny32},
                                                  {VariableType.TIME,    MovAny32},
                                                  
                                                  {VariableType.REAL,    MovAnyReal32},
@@ -1705,17 +1706,17 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                                              }
                     },
                     {
-                        VariableType.FLOAT, new Dictionary<VariableType, MilOperatorArg>
+                        VariableType.ANY_REAL, new Dictionary<VariableType, MilOperatorArg>
                                              {
                                                  {VariableType.WORD,    MovAny16},
                                                  {VariableType.INT,     MovAny16},
                                                  {VariableType.UINT,    MovAny16},
-                                                 {VariableType.BIT_STRING16,MovAny16},
-                                                 {VariableType.BCD16,   MovAny16},
+                                                 {VariableType.KBIT16,MovAny16},
+                                                 {VariableType.BCD,   MovAny16},
 
                                                  {VariableType.DWORD,   MovAny32},
                                                  {VariableType.DINT,    MovAny32},
-                                                 {VariableType.BIT_STRING,  MovAny32},
+                                                 {VariableType.KBIT32,  MovAny32},
 
                                                  {VariableType.REAL,    MovAnyReal32},
 
@@ -1723,27 +1724,27 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                                              }
                     },
                     {
-                        VariableType.ANY_INTEGER, new Dictionary<VariableType, MilOperatorArg>
+                        VariableType.ANY_INT, new Dictionary<VariableType, MilOperatorArg>
                                              {
                                                  {VariableType.WORD,    MovAny16},
                                                  {VariableType.INT,     MovAny16},
                                                  {VariableType.UINT,    MovAny16},
-                                                 {VariableType.BIT_STRING16,MovAny16},
-                                                 {VariableType.BCD16,   MovAny16},
+                                                 {VariableType.KBIT16,MovAny16},
+                                                 {VariableType.BCD,   MovAny16},
 
                                                  {VariableType.DWORD,   MovAny32},
                                                  {VariableType.DINT,    MovAny32},
-                                                 {VariableType.BIT_STRING,  MovAny32},
+                                                 {VariableType.KBIT32,  MovAny32},
                                              }
                     },
                     {
                         VariableType.ANY64, new Dictionary<VariableType, MilOperatorArg>
                                              {
                                                  {VariableType.UINT,    MovAny16},
-                                                 {VariableType.BIT_STRING16,MovAny16},
-                                                 {VariableType.BCD16,   MovAny16},
+                                                 {VariableType.KBIT16,MovAny16},
+                                                 {VariableType.BCD,   MovAny16},
 
-                                                 {VariableType.BIT_STRING,  MovAny32},
+                                                 {VariableType.KBIT32,  MovAny32},
 
                                                  {VariableType.REAL,    MovAnyReal32},
 
@@ -1759,12 +1760,12 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                                                  {VariableType.WORD,    MovAny16},
                                                  {VariableType.INT,     MovAny16},
                                                  {VariableType.UINT,    MovAny16},
-                                                 {VariableType.BIT_STRING16,MovAny16},
-                                                 {VariableType.BCD16,   MovAny16},
+                                                 {VariableType.KBIT16,MovAny16},
+                                                 {VariableType.BCD,   MovAny16},
 
                                                  {VariableType.DWORD,   MovAny32},
                                                  {VariableType.DINT,    MovAny32},
-                                                 {VariableType.BIT_STRING,  MovAny32},
+                                                 {VariableType.KBIT32,  MovAny32},
                                                  {VariableType.TIME,    MovAny32},
 
                                                  {VariableType.REAL,    MovAnyReal32},
@@ -1786,15 +1787,238 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                                                  {VariableType.INSTANCE, MovAny},
                                                  {VariableType.INDEX,   MovAny},
                                                  {VariableType.INDEX_STRING,    MovAny},
-                                                 {VariableType.FUNCTIONBLOCK,   MovAny},
+                                                 {VariableType.FB,   MovAny},
                                                  {VariableType.MODULE,  MovAny},
-                                                 {VariableType.STRUCTURE,   MovAny},
+                                                 {VariableType.STRUCT,   MovAny},
                                              }
                     }
                 };
         }
 
         #endregion
+        #region Generate Contacts and Coils
+        /// <summary>
+        /// Emits the contact side of a series: a contact loads (first) or is ANDed; a parallel
+        /// group builds each branch from a load, ORs a single contact in directly and joins other
+        /// branches by ORB, and is ANDed to what came before by ANB; a series emits its children
+        /// in turn.
+        /// </summary>
+        private void GenerateCtOr(LadderTreeNode node, MilSequence mil, bool bFirst, IEditableResultSet results)
+        {
+            if (node is LadderTreeElementNode)
+            {
+                GenerateContact(node as LadderTreeElementNode, mil, bFirst ? MilLoaType.LD : MilLoaType.AND, results);
+            }
+            else if (node is OrCircuitCompositeNode)
+            {
+                List<LadderTreeNode> branches = (node as OrCircuitCompositeNode).Children;
+                for (int i = 0; i < branches.Count; i++)
+                {
+                    if (0 < i && branches[i] is LadderTreeElementNode)
+                    {
+                        GenerateContact(branches[i] as LadderTreeElementNode, mil, MilLoaType.OR, results);
+                        continue;
+                    }
+                    GenerateCtOr(branches[i], mil, true, results);
+                    if (0 < i)
+                    {
+                        AddStackCommand(MilOperator.ORB, mil);
+                    }
+                }
+                if (!bFirst)
+                {
+                    AddStackCommand(MilOperator.ANB, mil);
+                }
+            }
+            else if (node is AndCircuitCompositeNode)
+            {
+                List<LadderTreeNode> series = (node as AndCircuitCompositeNode).Children;
+                for (int i = 0; i < series.Count; i++)
+                {
+                    GenerateCtOr(series[i], mil, bFirst && (0 == i), results);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Emits the output side: a coil (or IST) element; a series of contacts ending in outputs;
+        /// outputs in parallel, each plain coil driven directly and the branches with contacts of
+        /// their own between MPS, MRD and MPP.
+        /// </summary>
+        private void GenerateClOr(LadderTreeNode node, MilSequence mil, IEditableResultSet results, ref bool bIstError, ref bool bIstWarning)
+        {
+            if (node is LadderTreeElementNode)
+            {
+                LadderTreeElementNode en = node as LadderTreeElementNode;
+                foreach (MilElement element in CreateCoil(en, results, ref bIstError, ref bIstWarning))
+                {
+                    if (element is MilFrontEndElement)
+                    {
+                        (element as MilFrontEndElement).SourceLocation = en.SourceLocation;
+                    }
+                    mil.Elements.Add(element);
+
+                    // To record the correspondence between Mil and Tree.
+                    m_milPairTreeList.Add(en);
+                }
+                AddNoteAnnotationIfExists(en, mil);
+            }
+            else if (node is OrCircuitCompositeNode)
+            {
+                List<LadderTreeNode> branches = (node as OrCircuitCompositeNode).Children;
+                List<LadderTreeNode> stacked = branches.Where(b => !(b is LadderTreeElementNode)).ToList();
+                foreach (LadderTreeNode branch in branches)
+                {
+                    int index = stacked.IndexOf(branch);
+                    if (index < 0)
+                    {
+                        GenerateClOr(branch, mil, results, ref bIstError, ref bIstWarning);
+                        continue;
+                    }
+                    if (1 < stacked.Count)
+                    {
+                        AddStackCommand(0 == index ? MilOperator.MPS : (stacked.Count - 1 == index ? MilOperator.MPP : MilOperator.MRD), mil);
+                    }
+                    GenerateClOr(branch, mil, results, ref bIstError, ref bIstWarning);
+                }
+            }
+            else if (node is AndCircuitCompositeNode && 0 < (node as AndCircuitCompositeNode).Children.Count)
+            {
+                GenerateClAnd(node as AndCircuitCompositeNode, mil, results, ref bIstError, ref bIstWarning);
+            }
+        }
+
+        private void GenerateContact(LadderTreeElementNode en, MilSequence mil, MilLoaType loa, IEditableResultSet results)
+        {
+            MilCommand command = CreateContactCommand(en, loa);
+            if (command == null)
+            {
+                results.RecordError(LadderFrontEndErrorCode.NotAcceptable, null, true, false, en.SourceLocation);
+                return;
+            }
+            command.SourceLocation = en.SourceLocation;
+            mil.Elements.Add(command);
+
+            // To record the correspondence between Mil and Tree.
+            m_milPairTreeList.Add(en);
+
+            AddNoteAnnotationIfExists(en, mil);
+        }
+
+        /// <summary>ANB, ORB, MPS, MRD or MPP: joins or branches the circuits built so far.</summary>
+        private void AddStackCommand(MilOperator op, MilSequence mil)
+        {
+            mil.Elements.Add(new MilCommand(new MilOperatorArg(op), new MilCommandArg[] { }));
+
+            // To record the correspondence between Mil and Tree.
+            m_milPairTreeList.Add(new Object());
+        }
+
+        /// <summary>
+        /// An inline ST block: the ST front end translates the block the element names (or checks
+        /// it, in the syntax check), and the MIL marks where its code stands; a block or ST front
+        /// end that cannot be found is not acceptable.
+        /// </summary>
+        private List<MilElement> CreateIst(LadderTreeElementNode en, IEditableResultSet results, ref bool bIstError, ref bool bIstWarning)
+        {
+            Ist ist = en.CircuitElement as Ist;
+            IElement body = EntityProvider.FindElement(PlatformAdapter.BodyId);
+            IIstBlock istBlock = (body == null) ? null : body.FindChild(ist.Storage) as IIstBlock;
+            ISTFrontEnd istFE = null;
+            if (istBlock != null)
+            {
+                new Mileria.GXW3.ServiceBus.Managed.ServiceProvider().ProvideService(out istFE);
+            }
+            if (istBlock == null || istFE == null)
+            {
+                results.RecordError(LadderFrontEndErrorCode.NotAcceptable, null, true, false, en.SourceLocation);
+                return new List<MilElement>();
+            }
+            CallIstFE(istFE, istBlock, ref bIstError, ref bIstWarning);
+
+            string id = istBlock.Id.ToString();
+            return new List<MilElement>
+            {
+                new MilAnnotation(MilDef.IstStartTag, new string[] { MilDef.IstIdkey, id }),
+                new MilAnnotation(MilDef.IstEndTag, new string[] { MilDef.IstIdkey, id }),
+            };
+        }
+
+        /// <summary>
+        /// The function block's in-out arguments, after its outputs: each bound variable takes the
+        /// member's value back; the number of MIL elements this adds is kept for the location
+        /// translators.
+        /// </summary>
+        private void TranslateInOuts(FunctionBlockCompositeNode fbcs, bool bEnEno, Variable vTmp, Variable lEn,
+                                     MilSequence mil, IEditableResultSet results,
+                                     ref bool bIstError, ref bool bIstWarning, string szRootName = "Project")
+        {
+            FunctionBlockDef def = fbcs.FunctionBlock.FunctionBlockDef;
+            if (def == null)
+            {
+                return;
+            }
+            int before = mil.Elements.Count;
+            uint iArgNo = (uint)(def.Ins.Count + def.Outs.Count);
+            foreach (Variable label in def.InOuts)
+            {
+                iArgNo++;
+                Variable lt = new InstanceMember(fbcs.FunctionBlock.Instance, label);
+                TranslateInExceptBoolInOut(lt, lEn, fbcs, mil, bEnEno, results, iArgNo, lt);
+            }
+            m_bAddTranlateInOuts += mil.Elements.Count - before;
+        }
+
+        /// <summary>
+        /// An array argument must have the element counts of the array label it is bound to, and
+        /// a label argument its element type; otherwise the error is recorded and false returned.
+        /// </summary>
+        private bool CheckInOutArgInfo(Variable argVar, Label argLabel, PouCompositeNode pcn, IEditableResultSet results, uint uiArgNo)
+        {
+            LabelInfo li = PlatformAdapter.GetCachedLabelInfo(argLabel);
+            if (li == null || li.LabelType == null || 0 == li.LabelType.Dimensions.Count())
+            {
+                return true;
+            }
+            AbsoluteLadderLocation loc = GetLadderFrontEndTreeNode(pcn).SourceLocation;
+            if (!CheckInOutArraySize(argVar, argLabel))
+            {
+                this.Checker.OnTranslationChecker.RecordInOutArraySizeErr(loc, results);
+                return false;
+            }
+            DefinedLabel src = GetLabel(argVar);
+            LabelInfo si = (src == null) ? null : PlatformAdapter.GetCachedLabelInfo(src);
+            if (si != null && si.LabelType != null && si.LabelType.Type != li.LabelType.Type)
+            {
+                this.Checker.OnTranslationChecker.RecordInOutArrayTypeErr(loc, results);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The output argument circuit under EN: after the common part (the circuit stored in the
+        /// temporary, then EN loaded) the temporary is ANDed in and the outputs follow.
+        /// </summary>
+        private void GenerateOutTempExecute(LadderTreeNode last, Variable vTmp, Variable lEn, MilSequence mil, int insIndex,
+                                            ref bool bWarningOccurred, IEditableResultSet results, ref bool bIstError, ref bool bIstWarning,
+                                            LadderLocation LDLocation, ref bool bInstAndCoilWarning, PouCompositeNode poucs, string szRootName)
+        {
+            MilCommand andTmp = MilDef.AContactCommand(MilLoaType.AND, MilCondType.Always, vTmp);
+            AbsoluteLadderLocation pouLoc = GetLadderFrontEndTreeNode(poucs).SourceLocation;
+            if (pouLoc != null)
+            {
+                andTmp.SourceLocation = new AbsoluteLadderLocation(pouLoc.PouLocation, pouLoc.BlockLocation, LDLocation);
+            }
+            mil.Elements.Insert(insIndex, andTmp);
+
+            // To record the correspondence between Mil and Tree.
+            m_milPairTreeList.Add(new Object());
+
+            GenerateClOr(last, mil, results, ref bIstError, ref bIstWarning);
+        }
+        #endregion
+
         #region Generate Temp
 
         private void GenerateInTemp(AndCircuitCompositeNode and, Variable vTmp, Variable lEn, MilSequence mil, IEditableResultSet results)
@@ -1862,7 +2086,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
             // The OUT stores the argument circuit's result in the temporary before the EN load
             // replaces the current condition.
             mil.Elements.Add(MilDef.OutCommand(vTmp));
-            mil.Elements.Add(MilDef.AContactCommand(MilLoaType.Load, MilCondType.Always, lEn));
+            mil.Elements.Add(MilDef.AContactCommand(MilLoaType.LD, MilCondType.Always, lEn));
 
             // To record the correspondence between Mil and Tree.
             this.m_milPairTreeList.Add(new Object());
