@@ -196,7 +196,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)] public struct afn { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public struct afo { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public struct afq { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public struct aft { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct aft { }
     public struct afv { }
     public struct afw { }
     public struct afz { }

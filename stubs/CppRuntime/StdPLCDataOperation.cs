@@ -29,7 +29,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)] public struct jc { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public struct jd { }
     [StructLayout(LayoutKind.Sequential, Size = 88)] public struct je { }
-    public struct jh { }
+    public partial struct jh { }
     public struct ji { }
     public struct jj { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] public struct jk { }

@@ -1,0 +1,10 @@
+// Stand-in for the ServiceBus's native service holders that the search services' mixed assembly
+// (189, 191) creates for its proxies.
+namespace Mileria.GXW3.ServiceBus.Native
+{
+    public struct dz { }
+    public struct oj { }
+    public struct os { }
+    public struct oy { }
+}
+
