@@ -9,7 +9,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
   /// Holds the version range reported for the device-list service. It owns the native handle in
   /// m_native, which Dispose releases.
   /// </summary>
-  class DeviceListServiceInfo : IDisposable
+  partial class DeviceListServiceInfo : IDisposable
   {
     private readonly NativeRecordHandle m_native;
     private AppEnvironment.Managed.Version _instVersion;

@@ -9,7 +9,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
   /// Holds the version range reported for the device-search service. It owns the NativeSlotHandle
   /// in m_native, which Dispose releases.
   /// </summary>
-  class DeviceSearchServiceInfo : IDisposable
+  partial class DeviceSearchServiceInfo : IDisposable
   {
     private readonly NativeSlotHandle m_native;
     private AppEnvironment.Managed.Version _instVersion;

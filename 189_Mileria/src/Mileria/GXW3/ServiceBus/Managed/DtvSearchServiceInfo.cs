@@ -9,7 +9,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
   /// Holds the version range reported for the Dtv search service. It owns the NativeTableHandle in
   /// m_native, which Dispose releases.
   /// </summary>
-  class DtvSearchServiceInfo : IDisposable
+  partial class DtvSearchServiceInfo : IDisposable
   {
     private readonly NativeTableHandle m_native;
     private AppEnvironment.Managed.Version _instVersion;

@@ -9,7 +9,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
   /// Holds the version range reported for the instruction search service. It owns the
   /// NativeCacheHandle in m_native, which Dispose releases.
   /// </summary>
-  class InstructionSearchServiceInfo : IDisposable
+  partial class InstructionSearchServiceInfo : IDisposable
   {
     private readonly NativeCacheHandle m_native;
     private AppEnvironment.Managed.Version _instVersion;

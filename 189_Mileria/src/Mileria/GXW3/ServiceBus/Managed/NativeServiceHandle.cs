@@ -9,7 +9,7 @@ namespace Mileria.GXW3.ServiceBus.Managed {
   /// <summary>
   /// Owns a NativeSearchHandle and exposes three version values from fields of its own.
   /// </summary>
-  internal class NativeServiceHandle : IDisposable {
+  internal partial class NativeServiceHandle : IDisposable {
     private readonly NativeSearchHandle m_native;
     private Version _instVersion;
     private Version _minAppVersion;

@@ -10,7 +10,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Search
   /// Managed face of the device-list generator service. IsEmpty and the version properties all
   /// forward to the wrapped DeviceListServiceInfo, which owns the native resources.
   /// </summary>
-  public class DeviceListGeneratorProxy : IDeviceListGenerator, IServiceProxy, IDisposable
+  public partial class DeviceListGeneratorProxy : IDeviceListGenerator, IServiceProxy, IDisposable
   {
     private readonly Mileria.GXW3.ServiceBus.Managed.DeviceListServiceInfo _native;
     //~implementing IServiceProxy

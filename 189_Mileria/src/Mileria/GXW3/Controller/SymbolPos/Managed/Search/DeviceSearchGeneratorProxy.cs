@@ -10,7 +10,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Search
   /// Managed face of the device-search generator service. IsEmpty and the version properties
   /// forward to the wrapped DeviceSearchServiceInfo, which owns the native resources.
   /// </summary>
-  public class DeviceSearchGeneratorProxy : IDeviceSearchGenerator, IServiceProxy, IDisposable
+  public partial class DeviceSearchGeneratorProxy : IDeviceSearchGenerator, IServiceProxy, IDisposable
   {
     private readonly Mileria.GXW3.ServiceBus.Managed.DeviceSearchServiceInfo _native;
     //~implementing IServiceProxy

@@ -9,7 +9,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Search
   /// Device search wrapper that owns a NativeEntryHandle. Dispose releases the handle; the
   /// finalizer leaves it to the handle's own finalizer.
   /// </summary>
-  public class DeviceSearchProxy : IDeviceSearch
+  public partial class DeviceSearchProxy : IDeviceSearch
   {
     private readonly Mileria.GXW3.Standard.NativeEntryHandle _native;
 

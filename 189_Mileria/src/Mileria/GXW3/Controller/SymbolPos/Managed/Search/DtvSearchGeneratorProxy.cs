@@ -10,7 +10,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Search
   /// Managed face of the Dtv search generator service. IsEmpty and the version properties forward
   /// to the wrapped DtvSearchServiceInfo, which owns the native resources.
   /// </summary>
-  public class DtvSearchGeneratorProxy : IDtvSearchGenerator, IServiceProxy, IDisposable
+  public partial class DtvSearchGeneratorProxy : IDtvSearchGenerator, IServiceProxy, IDisposable
   {
     private readonly Mileria.GXW3.ServiceBus.Managed.DtvSearchServiceInfo _native;
     //~implementing IServiceProxy

@@ -9,7 +9,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Search
   /// Wrapper for the Dtv search that owns a NativeCellHandle. Dispose releases the handle; the
   /// finalizer leaves it to the handle's own finalizer.
   /// </summary>
-  public class DtvSearchProxy : IDtvSearch
+  public partial class DtvSearchProxy : IDtvSearch
   {
     private readonly Mileria.GXW3.Standard.NativeCellHandle _native;
 

@@ -9,7 +9,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Search {
   /// <summary>
   /// Forwards every member to the wrapped native info and keeps no state itself.
   /// </summary>
-  public class InstructionSearchGeneratorProxy : IInstructionSearchGenerator, IServiceProxy, IDisposable {
+  public partial class InstructionSearchGeneratorProxy : IInstructionSearchGenerator, IServiceProxy, IDisposable {
     readonly InstructionSearchServiceInfo _native;
 
     public virtual void SetNativeService(IntPtr impl) {

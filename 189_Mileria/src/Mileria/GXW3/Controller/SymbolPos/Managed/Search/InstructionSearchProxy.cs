@@ -9,7 +9,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Search
   /// Instruction search wrapper that owns a NativeItemHandle. Dispose releases the handle; the
   /// finalizer leaves it to the handle's own finalizer.
   /// </summary>
-  public class InstructionSearchProxy : IInstructionSearch
+  public partial class InstructionSearchProxy : IInstructionSearch
   {
     private readonly Mileria.GXW3.Standard.NativeItemHandle _native;
 

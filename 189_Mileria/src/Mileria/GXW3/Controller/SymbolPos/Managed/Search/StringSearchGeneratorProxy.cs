@@ -10,7 +10,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Search {
   /// Mirrors InstructionSearchGeneratorProxy but wraps a NativeServiceHandle; all members forward
   /// to it.
   /// </summary>
-  public class StringSearchGeneratorProxy : IStringSearchGenerator, IServiceProxy, IDisposable {
+  public partial class StringSearchGeneratorProxy : IStringSearchGenerator, IServiceProxy, IDisposable {
     readonly NativeServiceHandle _native;
 
     public virtual void SetNativeService(IntPtr impl) {

@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Search {
   /// <summary>
   /// Owns the native string handle; disposing this proxy frees it early.
   /// </summary>
-  public class StringSearchProxy : IStringSearch {
+  public partial class StringSearchProxy : IStringSearch {
     readonly NativeStringHandle _native;
 
     [HandleProcessCorruptedStateExceptions]
