@@ -21,14 +21,25 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Search
         public bool WordSearch;
         public bool IgnoreComment;
 
-        /// <summary>The engine the element names, set up with these options; null when it names none.</summary>
+        private const string StEngineKey = "Mileria.GXW3.Controller.SymbolPos.Managed.St.IStSearchEngineGenerator";
+        private const string LdEngineKey = "Mileria.GXW3.Controller.SymbolPos.Managed.Ld.ILdSearchEngineGenerator";
+
+        /// <summary>
+        /// The engine the element names (an ST or LD body that names none takes its language's
+        /// engine), set up with these options; null for an element no engine searches.
+        /// </summary>
         public IStringSearchEngine EngineFor(ulong elemId, FindReplaceLangOption option)
         {
             string key;
             using (var provider = new EntityProvider())
             {
-                IProjectData data = provider.FindElement(elemId) as IProjectData;
+                object element = provider.FindElement(elemId);
+                IProjectData data = element as IProjectData;
                 key = data == null ? null : data.SearchEngineKey;
+                if (string.IsNullOrEmpty(key))
+                {
+                    key = element is IStBody ? StEngineKey : element is ILdBody ? LdEngineKey : null;
+                }
             }
             if (string.IsNullOrEmpty(key))
             {

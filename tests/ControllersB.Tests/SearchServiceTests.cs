@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using System.IO;
+using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
+using Mileria.GXW3.Entity.Managed;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.ServiceBus.Managed;
+using Xunit;
+
+namespace ControllersB.Tests
+{
+    public class SearchServiceTests
+    {
+        // The string search service (189) from the bus searches a program body with the body's
+        // own engine (ST here) and lists every hit with its symbol position.
+        [Fact]
+        public void StringSearchFromTheBusListsEachHitInAnStBody()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                using (var provider = new EntityProvider())
+                {
+                    var project = provider.CreateRoot("", dir, "SearchTest");
+                    var pou = provider.CreateElement(Types.PrgPou, "MAIN", project);
+                    var body = (IStBody)provider.CreateElement(Types.StBody, "Body", pou);
+                    body.GetStStorage().SetProgramSource("M0 := M1;\nY10 := M0;\n");
+
+                    IStringSearchGenerator generator;
+                    Assert.True(new ServiceProvider().ProvideService(out generator));
+                    using (IStringSearch search = generator.Generate())
+                    {
+                        search.SearchDirection = SearchDirections.TopDown;
+                        IResultLocalList results = search.SearchAll("M0", new List<ulong> { body.Id });
+
+                        Assert.Equal(2, results.Records.Count);
+                        Assert.All(results.Records, r => Assert.Equal(body.Id, r.SearchForElementId));
+                        Assert.NotEqual(results.Records[0].SymbolPosition, results.Records[1].SymbolPosition);
+                    }
+                    body.GetStStorage().Close();
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
