@@ -11,9 +11,4 @@ internal partial class Module1
             CppRuntime.CppHeap.Free((void*)control);
         }
     }
-
-    internal static unsafe void delete(void* p, uint size)
-    {
-        CppRuntime.CppHeap.Delete(p, size);
-    }
 }
