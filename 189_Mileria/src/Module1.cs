@@ -17,14 +17,14 @@ internal partial class Module1
             ejm((ATL.fk*)((sbyte*)rc + 4), (ATL.fk*)((sbyte*)stInput + 4));
             ejm((ATL.fk*)((sbyte*)rc + 8), (ATL.fk*)((sbyte*)stInput + 8));
             ejm((ATL.fk*)((sbyte*)rc + 12), (ATL.fk*)((sbyte*)stInput + 12));
-            *(int*)((sbyte*)rc + checked((System.IntPtr)16u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)16u));
-            *(int*)((sbyte*)rc + checked((System.IntPtr)20u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)20u));
+            *(int*)((sbyte*)rc + 16) = *(int*)((sbyte*)stInput + 16);
+            *(int*)((sbyte*)rc + 20) = *(int*)((sbyte*)stInput + 20);
             ejm((ATL.fk*)((sbyte*)rc + 24), (ATL.fk*)((sbyte*)stInput + 24));
             ejm((ATL.fk*)((sbyte*)rc + 28), (ATL.fk*)((sbyte*)stInput + 28));
             ejm((ATL.fk*)((sbyte*)rc + 32), (ATL.fk*)((sbyte*)stInput + 32));
             ejm((ATL.fk*)((sbyte*)rc + 36), (ATL.fk*)((sbyte*)stInput + 36));
-            *(int*)((sbyte*)rc + checked((System.IntPtr)40u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)40u));
-            *(int*)((sbyte*)rc + checked((System.IntPtr)44u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)44u));
+            *(int*)((sbyte*)rc + 40) = *(int*)((sbyte*)stInput + 40);
+            *(int*)((sbyte*)rc + 44) = *(int*)((sbyte*)stInput + 44);
             ejm((ATL.fk*)((sbyte*)rc + 48), (ATL.fk*)((sbyte*)stInput + 48));
             ejm((ATL.fk*)((sbyte*)rc + 52), (ATL.fk*)((sbyte*)stInput + 52));
             ejm((ATL.fk*)((sbyte*)rc + 56), (ATL.fk*)((sbyte*)stInput + 56));
@@ -76,15 +76,15 @@ internal partial class Module1
             ejm((ATL.fk*)((sbyte*)rc + 4), (ATL.fk*)((sbyte*)stInput + 4));
             ejm((ATL.fk*)((sbyte*)rc + 8), (ATL.fk*)((sbyte*)stInput + 8));
             ejm((ATL.fk*)((sbyte*)rc + 12), (ATL.fk*)((sbyte*)stInput + 12));
-            *(int*)((sbyte*)rc + checked((System.IntPtr)16u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)16u));
-            *(int*)((sbyte*)rc + checked((System.IntPtr)20u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)20u));
+            *(int*)((sbyte*)rc + 16) = *(int*)((sbyte*)stInput + 16);
+            *(int*)((sbyte*)rc + 20) = *(int*)((sbyte*)stInput + 20);
             ejm((ATL.fk*)((sbyte*)rc + 24), (ATL.fk*)((sbyte*)stInput + 24));
             ejm((ATL.fk*)((sbyte*)rc + 28), (ATL.fk*)((sbyte*)stInput + 28));
             ejm((ATL.fk*)((sbyte*)rc + 32), (ATL.fk*)((sbyte*)stInput + 32));
             ejm((ATL.fk*)((sbyte*)rc + 36), (ATL.fk*)((sbyte*)stInput + 36));
-            *(int*)((sbyte*)rc + checked((System.IntPtr)40u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)40u));
+            *(int*)((sbyte*)rc + 40) = *(int*)((sbyte*)stInput + 40);
             *(int*)((sbyte*)rc + 44) = *(int*)((sbyte*)stInput + 44);
-            *(int*)((sbyte*)rc + checked((System.IntPtr)48u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)48u));
+            *(int*)((sbyte*)rc + 48) = *(int*)((sbyte*)stInput + 48);
             ejm((ATL.fk*)((sbyte*)rc + 52), (ATL.fk*)((sbyte*)stInput + 52));
             ejm((ATL.fk*)((sbyte*)rc + 56), (ATL.fk*)((sbyte*)stInput + 56));
             ejm((ATL.fk*)((sbyte*)rc + 60), (ATL.fk*)((sbyte*)stInput + 60));
@@ -128,10 +128,10 @@ internal partial class Module1
         if (rc != stInput)
         {
             *(int*)rc = *(int*)stInput;
-            *(sbyte*)((sbyte*)rc + checked((System.IntPtr)4u)) = *(sbyte*)((sbyte*)stInput + checked((System.IntPtr)4u));
-            *(short*)((sbyte*)rc + checked((System.IntPtr)5u)) = *(short*)((sbyte*)stInput + checked((System.IntPtr)5u));
-            *(short*)((sbyte*)rc + checked((System.IntPtr)7u)) = *(short*)((sbyte*)stInput + checked((System.IntPtr)7u));
-            *(short*)((sbyte*)rc + checked((System.IntPtr)9u)) = *(short*)((sbyte*)stInput + checked((System.IntPtr)9u));
+            *(sbyte*)((sbyte*)rc + 4) = *(sbyte*)((sbyte*)stInput + 4);
+            *(short*)((sbyte*)rc + 5) = *(short*)((sbyte*)stInput + 5);
+            *(short*)((sbyte*)rc + 7) = *(short*)((sbyte*)stInput + 7);
+            *(short*)((sbyte*)rc + 9) = *(short*)((sbyte*)stInput + 9);
         }
         return rc;
     }
@@ -141,10 +141,10 @@ internal partial class Module1
         if (rc != stInput)
         {
             *(int*)rc = *(int*)stInput;
-            *(sbyte*)((sbyte*)rc + checked((System.IntPtr)4u)) = *(sbyte*)((sbyte*)stInput + checked((System.IntPtr)4u));
-            *(short*)((sbyte*)rc + checked((System.IntPtr)5u)) = *(short*)((sbyte*)stInput + checked((System.IntPtr)5u));
-            *(short*)((sbyte*)rc + checked((System.IntPtr)7u)) = *(short*)((sbyte*)stInput + checked((System.IntPtr)7u));
-            *(short*)((sbyte*)rc + checked((System.IntPtr)9u)) = *(short*)((sbyte*)stInput + checked((System.IntPtr)9u));
+            *(sbyte*)((sbyte*)rc + 4) = *(sbyte*)((sbyte*)stInput + 4);
+            *(short*)((sbyte*)rc + 5) = *(short*)((sbyte*)stInput + 5);
+            *(short*)((sbyte*)rc + 7) = *(short*)((sbyte*)stInput + 7);
+            *(short*)((sbyte*)rc + 9) = *(short*)((sbyte*)stInput + 9);
         }
         return rc;
     }
@@ -154,16 +154,16 @@ internal partial class Module1
         if (rc != stInput)
         {
             *(int*)rc = *(int*)stInput;
-            *(int*)((sbyte*)rc + checked((System.IntPtr)4u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)4u));
-            *(int*)((sbyte*)rc + checked((System.IntPtr)8u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)8u));
-            *(sbyte*)((sbyte*)rc + checked((System.IntPtr)12u)) = *(sbyte*)((sbyte*)stInput + checked((System.IntPtr)12u));
-            *(sbyte*)((sbyte*)rc + checked((System.IntPtr)13u)) = *(sbyte*)((sbyte*)stInput + checked((System.IntPtr)13u));
+            *(int*)((sbyte*)rc + 4) = *(int*)((sbyte*)stInput + 4);
+            *(int*)((sbyte*)rc + 8) = *(int*)((sbyte*)stInput + 8);
+            *(sbyte*)((sbyte*)rc + 12) = *(sbyte*)((sbyte*)stInput + 12);
+            *(sbyte*)((sbyte*)rc + 13) = *(sbyte*)((sbyte*)stInput + 13);
             // The nested parameter block at 14 is cleared with dcj before czj copies the source
             // into it. It ends before the int at 34.
             qa* linkScanParameters = (qa*)((sbyte*)rc + 14);
             dcj(linkScanParameters, 0, -1);
             czj(linkScanParameters, (qa*)((sbyte*)stInput + 14));
-            *(int*)((sbyte*)rc + checked((System.IntPtr)34u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)34u));
+            *(int*)((sbyte*)rc + 34) = *(int*)((sbyte*)stInput + 34);
         }
         return rc;
     }
@@ -188,8 +188,8 @@ internal partial class Module1
             czd(communicationParameter, (pz*)((sbyte*)stInput + 44));
             ejm((ATL.fk*)((sbyte*)rc + 64), (ATL.fk*)((sbyte*)stInput + 64));
             ejm((ATL.fk*)((sbyte*)rc + 68), (ATL.fk*)((sbyte*)stInput + 68));
-            *(int*)((sbyte*)rc + checked((System.IntPtr)72u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)72u));
-            *(int*)((sbyte*)rc + checked((System.IntPtr)76u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)76u));
+            *(int*)((sbyte*)rc + 72) = *(int*)((sbyte*)stInput + 72);
+            *(int*)((sbyte*)rc + 76) = *(int*)((sbyte*)stInput + 76);
         }
         return rc;
     }
@@ -213,21 +213,21 @@ internal partial class Module1
         if (rc != stInput)
         {
             *(ushort*)rc = *(ushort*)stInput;
-            *(int*)((sbyte*)rc + checked((System.IntPtr)2u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)2u));
+            *(int*)((sbyte*)rc + 2) = *(int*)((sbyte*)stInput + 2);
             *((sbyte*)rc + 6) = *((sbyte*)stInput + 6);
             *((sbyte*)rc + 7) = *((sbyte*)stInput + 7);
             *((sbyte*)rc + 8) = *((sbyte*)stInput + 8);
-            *(int*)((sbyte*)rc + checked((System.IntPtr)9u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)9u));
-            *(int*)((sbyte*)rc + checked((System.IntPtr)13u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)13u));
-            *(int*)((sbyte*)rc + checked((System.IntPtr)17u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)17u));
-            *(int*)((sbyte*)rc + checked((System.IntPtr)21u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)21u));
-            *(int*)((sbyte*)rc + checked((System.IntPtr)25u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)25u));
+            *(int*)((sbyte*)rc + 9) = *(int*)((sbyte*)stInput + 9);
+            *(int*)((sbyte*)rc + 13) = *(int*)((sbyte*)stInput + 13);
+            *(int*)((sbyte*)rc + 17) = *(int*)((sbyte*)stInput + 17);
+            *(int*)((sbyte*)rc + 21) = *(int*)((sbyte*)stInput + 21);
+            *(int*)((sbyte*)rc + 25) = *(int*)((sbyte*)stInput + 25);
             *(int*)((sbyte*)rc + 29) = *(int*)((sbyte*)stInput + 29);
             ejm((ATL.fk*)((sbyte*)rc + 33), (ATL.fk*)((sbyte*)stInput + 33));
             *((sbyte*)rc + 37) = *((sbyte*)stInput + 37);
-            *(int*)((sbyte*)rc + checked((System.IntPtr)38u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)38u));
-            *(int*)((sbyte*)rc + checked((System.IntPtr)42u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)42u));
-            *(short*)((sbyte*)rc + checked((System.IntPtr)46u)) = *(short*)((sbyte*)stInput + checked((System.IntPtr)46u));
+            *(int*)((sbyte*)rc + 38) = *(int*)((sbyte*)stInput + 38);
+            *(int*)((sbyte*)rc + 42) = *(int*)((sbyte*)stInput + 42);
+            *(short*)((sbyte*)rc + 46) = *(short*)((sbyte*)stInput + 46);
             *((sbyte*)rc + 48) = *((sbyte*)stInput + 48);
         }
         return rc;
@@ -239,9 +239,9 @@ internal partial class Module1
         if (rc != stInput)
         {
             *(ushort*)rc = *(ushort*)stInput;
-            *(int*)((sbyte*)rc + checked((System.IntPtr)2u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)2u));
+            *(int*)((sbyte*)rc + 2) = *(int*)((sbyte*)stInput + 2);
             *(ushort*)((sbyte*)rc + 6) = *(ushort*)((sbyte*)stInput + 6);
-            *(int*)((sbyte*)rc + checked((System.IntPtr)8u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)8u));
+            *(int*)((sbyte*)rc + 8) = *(int*)((sbyte*)stInput + 8);
         }
         return rc;
     }
@@ -251,9 +251,9 @@ internal partial class Module1
         if (rc != stInput)
         {
             *(ushort*)rc = *(ushort*)stInput;
-            *(int*)((sbyte*)rc + checked((System.IntPtr)2u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)2u));
+            *(int*)((sbyte*)rc + 2) = *(int*)((sbyte*)stInput + 2);
             *(ushort*)((sbyte*)rc + 6) = *(ushort*)((sbyte*)stInput + 6);
-            *(int*)((sbyte*)rc + checked((System.IntPtr)8u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)8u));
+            *(int*)((sbyte*)rc + 8) = *(int*)((sbyte*)stInput + 8);
         }
         return rc;
     }
@@ -286,7 +286,7 @@ internal partial class Module1
         if (rc != stInput)
         {
             ejm((ATL.fk*)rc, (ATL.fk*)stInput);
-            *(int*)((sbyte*)rc + checked((System.IntPtr)4u)) = *(int*)((sbyte*)stInput + checked((System.IntPtr)4u));
+            *(int*)((sbyte*)rc + 4) = *(int*)((sbyte*)stInput + 4);
             *(ushort*)((sbyte*)rc + 8) = *(ushort*)((sbyte*)stInput + 8);
             *(ushort*)((sbyte*)rc + 10) = *(ushort*)((sbyte*)stInput + 10);
             *((sbyte*)rc + 12) = *((sbyte*)stInput + 12);

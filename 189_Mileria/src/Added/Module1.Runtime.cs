@@ -25,6 +25,9 @@ internal partial class Module1
     /// <summary>A static object of the runtime: a fresh block whose address identifies it.</summary>
     private static unsafe int StaticObject() { return (int)CppRuntime.CppHeap.New(4); }
 
+    /// <summary>Insert on a vector of 8-byte values: at its end.</summary>
+    internal static unsafe void dep(std.ij* vector, ulong* value) { cso(vector, value); }
+
     internal static int bwj() { return StaticObject(); }
     internal static int bwk() { return StaticObject(); }
     internal static int bwl() { return StaticObject(); }
@@ -192,7 +195,6 @@ internal partial class Module1
     internal static unsafe void bac(void* self, void* right) { throw NoLayout(); }
     internal static unsafe void btt(void* self, int right) { throw NoLayout(); }
     internal static unsafe void dop(void* self, int right) { throw NoLayout(); }
-    internal static unsafe void dep(std.ij* vector, ulong* value) { throw NoLayout(); }
     internal static unsafe std.ajt* dzf(std.ajt* first, std.ajt* last, std.ajt* dest, std.ajs* al) { throw NoLayout(); }
     internal static unsafe std.ajv* dzh(std.ajv* first, std.ajv* last, std.ajv* dest, std.aju* al) { throw NoLayout(); }
     internal static unsafe std.ais* dzj(std.ais* first, std.ais* last, std.ais* dest, std.agv* al) { throw NoLayout(); }
