@@ -45,5 +45,35 @@ namespace ControllersB.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // The device list service, asked as the device comment editor asks it (POU ids), gives the
+        // numbers of the devices of one kind that the POUs' bodies use.
+        [Fact]
+        public void DeviceListFromTheBusGivesTheUsedDeviceNumbersOfOneKind()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                using (var provider = new EntityProvider())
+                {
+                    var project = provider.CreateRoot("", dir, "DeviceListTest");
+                    var pou = provider.CreateElement(Types.PrgPou, "MAIN", project);
+                    var body = (IStBody)provider.CreateElement(Types.StBody, "Body", pou);
+                    body.GetStStorage().SetProgramSource("M0 := M12;\nY10 := M0 AND D5 > 0;\n");
+
+                    IDeviceListGenerator generator;
+                    Assert.True(new ServiceProvider().ProvideService(out generator));
+                    var used = generator.GenerateUsedDeviceList("M", new List<ulong> { pou.Id });
+
+                    Assert.Equal(new HashSet<ulong> { 0, 12 }, used);
+                    body.GetStStorage().Close();
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Framework = Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Standard;
 
@@ -301,26 +302,45 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Search
     }
 
     /// <summary>
-    /// The device list: the devices of one kind (deviceString, e.g. "M") that a device search
-    /// finds in the program bodies asked for, by number.
+    /// The device list: the devices of one kind (deviceString, e.g. "M") that the ST program text
+    /// of the POUs or bodies asked for names, by number. (The native symbol index the list comes
+    /// from is not here; the ST text is read instead, so devices of LD bodies are not listed.)
     /// </summary>
     public partial class DeviceListGeneratorProxy
     {
         public DeviceListGeneratorProxy() { _native = new DeviceListServiceInfo(); }
 
+        private static readonly char[] Separators = " \t\r\n,;:=()[]+-*/<>&|^.".ToCharArray();
+
         private static SortedDictionary<long, string> UsedDevices(string deviceString, List<ulong> prgPouList)
         {
             var used = new SortedDictionary<long, string>();
-            var search = new NativeSearch();
-            IResultLocalList results = search.SearchAll(deviceString, prgPouList);
-            foreach (IResultRecord record in results.Records)
+            using (var provider = new EntityProvider())
             {
-                foreach (string word in (record.Target ?? string.Empty).Split(new[] { ' ', '\t', ',', '(', ')', ':', '=', ';' }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (ulong id in prgPouList)
                 {
-                    Entity.Native.DeviceName name = Entity.Native.DeviceNameAnalyzer.Analyze(word);
-                    if (name != null && name.Symbol == deviceString && !used.ContainsKey(name.Number))
+                    Framework.IElement element = provider.FindElement(id);
+                    if (element == null)
                     {
-                        used.Add(name.Number, name.Name);
+                        continue;
+                    }
+                    var bodies = new List<Framework.IElement>(element.FindDescendants(Types.StBody));
+                    bodies.Add(element);
+                    foreach (Framework.IElement body in bodies)
+                    {
+                        IStBody stBody = body as IStBody;
+                        if (stBody == null)
+                        {
+                            continue;
+                        }
+                        foreach (string word in (stBody.ProgramSource ?? string.Empty).Split(Separators, StringSplitOptions.RemoveEmptyEntries))
+                        {
+                            Entity.Native.DeviceName name = Entity.Native.DeviceNameAnalyzer.Analyze(word);
+                            if (name != null && name.Symbol == deviceString && !used.ContainsKey(name.Number))
+                            {
+                                used.Add(name.Number, name.Name);
+                            }
+                        }
                     }
                 }
             }
