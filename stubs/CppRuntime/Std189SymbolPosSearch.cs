@@ -19,7 +19,6 @@ namespace boost.algorithm.detail
 namespace boost.exception_detail
 {
     public struct ahp { }
-    public struct error_info_container { }
     public struct qr { }
 }
 
@@ -134,23 +133,17 @@ namespace std
     public struct ew { }
     public struct ii { }
     public struct ja { }
-    public struct lu { }
-    public struct lw { }
-    public struct lx { }
-    public struct ly { }
     public struct mb { }
     public struct mc { }
     public struct mf { }
     public struct mg { }
     public struct mi { }
     public struct mj { }
-    public struct mv { }
     public struct pf { }
     public struct pg { }
     public struct pi { }
     public struct pj { }
     public struct pn { }
-    public struct pv { }
     public struct pw { }
     public struct qu { }
     public struct qw { }
