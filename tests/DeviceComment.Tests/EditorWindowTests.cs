@@ -12,8 +12,18 @@ namespace DeviceComment.Tests
 {
     public class EditorWindowTests
     {
-        // The Window menu's device comment editor opens on the project's device comment data, and
-        // the adapter it edits through puts a copied device on the clipboard as the common record.
+        static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                var found = c as T ?? Find<T>(c);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        // The Window menu's device comment editor opens on the project's device comment data and
+        // shows its device rows, and the adapter it edits through puts a copied device on the clipboard as the common record.
         [Fact]
         public void EditorWindowOpensOnTheProjectsDeviceComment()
         {
@@ -24,7 +34,9 @@ namespace DeviceComment.Tests
                 // The user settings root the suite's start creates, and a project with device comments,
                 // their multi-comment setting and the option folder's common and device comment options.
                 var user = provider.CreateRoot("", dir, "User");
-                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.ColorFontInfo, "ColorFontInfo", user);
+                var colorFont = (Mileria.GXW3.Entity.Managed.Base.User.IColorFontInfo)provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.ColorFontInfo, "ColorFontInfo", user);
+                // The editor's font (function 6), as the user's colour/font settings hold it.
+                colorFont.SetColorFontData(new Mileria.GXW3.Entity.Managed.Base.User.ColorFontData { dwFunctionID = 6, font = new Mileria.GXW3.Entity.Managed.Base.User.LOGFONT { lfHeight = -13, lfWeight = 400, lfFaceName = "DejaVu Sans" } });
                 provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.CultureInfo, "CultureInfo", user);
                 var project = provider.CreateRoot("", dir, "Project");
                 provider.CreateElement(ProjectTypes.MultiCommentSetting, "MultiCommentSetting", project);
@@ -36,6 +48,14 @@ namespace DeviceComment.Tests
                 {
                     window.Show();
                     Application.DoEvents();
+                    // With the editor's font in the settings it starts and fills its rows from the
+                    // device list: the first device X0 and the next one, an uncommented cell empty.
+                    Assert.True(window.Initialized);
+                    var grid = Find<Mileria.GXW3.WorkWindow.Device.Comment.Editor.CommentGridControl>(window);
+                    Assert.True(grid.RowCount > 1);
+                    Assert.Equal("X0", grid[1, 2].Text);
+                    Assert.Equal("X1", grid[2, 2].Text);
+                    Assert.Equal(string.Empty, grid[1, 3].Text);
                     // DEVICE_COMMENT_HOLD keeps the window up that many seconds (for a screenshot).
                     int hold;
                     if (int.TryParse(Environment.GetEnvironmentVariable("DEVICE_COMMENT_HOLD"), out hold))

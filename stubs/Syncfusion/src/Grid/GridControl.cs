@@ -62,7 +62,8 @@ namespace Syncfusion.Windows.Forms.Grid
     public partial class GridStyleInfo
     {
         private GridFontInfo m_font = new GridFontInfo();
-        public string Text { get; set; } = string.Empty;
+        /// <summary>The cell value as text: Text and CellValue are one value (an empty cell holds "").</summary>
+        public string Text { get => CellValue?.ToString() ?? string.Empty; set => CellValue = value ?? string.Empty; }
         public string CellType { get; set; }
         public string CellTipText { get; set; }
         public Color BackColor { get; set; } = Color.Empty;
@@ -72,7 +73,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
         internal GridStyleInfo Clone()
         {
-            return new GridStyleInfo { Text = Text, CellType = CellType, CellTipText = CellTipText, BackColor = BackColor, HorizontalAlignment = HorizontalAlignment, VerticalAlignment = VerticalAlignment, Font = new GridFontInfo { Facename = m_font.Facename, Bold = m_font.Bold } };
+            return new GridStyleInfo { CellValue = CellValue, CellType = CellType, CellTipText = CellTipText, BackColor = BackColor, HorizontalAlignment = HorizontalAlignment, VerticalAlignment = VerticalAlignment, Font = new GridFontInfo { Facename = m_font.Facename, Bold = m_font.Bold } };
         }
     }
 
@@ -298,7 +299,13 @@ namespace Syncfusion.Windows.Forms.Grid
 
         public GridSelectionFlags AllowSelection { get; set; } = GridSelectionFlags.Any;
         public int ColCount { get; set; } = 3;
-        public int RowCount { get; set; } = 10;
+        private int m_rowCount = 10;
+        /// <summary>The rows: a virtual grid's owner answers QueryRowCount (OnQueryRowCount or the event) each time; else the count set.</summary>
+        public int RowCount
+        {
+            get { var e = new GridRowColCountEventArgs(m_rowCount); OnQueryRowCount(e); QueryRowCount?.Invoke(this, e); return e.Handled ? e.Count : m_rowCount; }
+            set { m_rowCount = value; }
+        }
         public int DefaultRowHeight { get; set; } = 18;
         public GridColWidthCollection ColWidthEntries { get; } = new GridColWidthCollection();
         public GridControllerOptions ControllerOptions { get; set; } = GridControllerOptions.All;
