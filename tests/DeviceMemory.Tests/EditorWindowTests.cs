@@ -1,8 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.WorkWindow.Device.Memory.Editor;
 using Mileria.GXW3.WorkWindow.Device.Memory.Plugin;
 using Xunit;
 
@@ -10,7 +12,17 @@ namespace DeviceMemory.Tests
 {
     public class EditorWindowTests
     {
-        // The Window menu's device memory editor opens on the project's device memory data.
+        static System.Collections.Generic.IEnumerable<T> FindAll<T>(Control parent) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T t) yield return t;
+                foreach (var d in FindAll<T>(c)) yield return d;
+            }
+        }
+
+        // The Window menu's device memory editor opens on the project's device memory data and
+        // shows its rows.
         [Fact]
         public void EditorWindowOpensOnTheProjectsDeviceMemory()
         {
@@ -20,7 +32,9 @@ namespace DeviceMemory.Tests
             {
                 // The user settings root the suite's start creates, and a project with device memory.
                 var user = provider.CreateRoot("", dir, "User");
-                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.ColorFontInfo, "ColorFontInfo", user);
+                var colorFont = (Mileria.GXW3.Entity.Managed.Base.User.IColorFontInfo)provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.ColorFontInfo, "ColorFontInfo", user);
+                // The editor's font (function 7), as the user's colour/font settings hold it.
+                colorFont.SetColorFontData(new Mileria.GXW3.Entity.Managed.Base.User.ColorFontData { dwFunctionID = 7, font = new Mileria.GXW3.Entity.Managed.Base.User.LOGFONT { lfHeight = -13, lfWeight = 400, lfFaceName = "DejaVu Sans" } });
                 provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.CultureInfo, "CultureInfo", user);
                 var project = provider.CreateRoot("", dir, "Project");
                 var memory = (IDeviceMemoryEditor)provider.CreateElement(Types.DeviceMemory, "MAIN", project);
@@ -45,6 +59,13 @@ namespace DeviceMemory.Tests
                     }
                     // The form view built its panes (grid and device filter) for the data.
                     Assert.NotEmpty(window.Controls[0].Controls);
+                    // With the editor's font in the settings its grid fills its rows: eight words a
+                    // row from D0, each word read from the device memory (never written: 0).
+                    var grid = FindAll<MemoryGridControl>(window).First();
+                    Assert.True(grid.RowCount > 1);
+                    Assert.Equal("D0", grid[1, 0].Text);
+                    Assert.Equal("D8", grid[2, 0].Text);
+                    Assert.Equal("0", grid[1, 1].Text);
                 }
             }
         }

@@ -56,7 +56,12 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual void GetValue(DeviceMemoryData memoryData)
         {
             DeviceMemoryData d;
-            if (!Memory.TryGetValue(KeyOf(memoryData.Device), out d)) return;
+            if (!Memory.TryGetValue(KeyOf(memoryData.Device), out d))
+            {
+                // Memory never written reads as zeros, MemSize words.
+                memoryData.MemData = new List<ushort>(new ushort[memoryData.MemSize]);
+                return;
+            }
             memoryData.MemSize = d.MemSize;
             memoryData.BitSize = d.BitSize;
             memoryData.MemData = new List<ushort>(d.MemData);
