@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
@@ -13,9 +14,17 @@ namespace DeviceBufferMonitor.Tests
 {
     public class MonitorWindowTests
     {
-        // The Window menu's device/buffer memory monitor opens on the project's monitor pass (its
-        // pane needs a grid font, which Mono can't make from the settings' LOGFONT, so it stays
-        // out here), and a cell's device gets the word read for it from the top device read.
+        static IEnumerable<T> FindAll<T>(Control parent) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T t) yield return t;
+                foreach (var d in FindAll<T>(c)) yield return d;
+            }
+        }
+
+        // The Window menu's device/buffer memory monitor opens on the project's monitor pass with
+        // its pane and grid, and a cell's device gets the word read for it from the top device read.
         [Fact]
         public void MonitorWindowShowsTheWordsReadFromTheTopDevice()
         {
@@ -24,11 +33,14 @@ namespace DeviceBufferMonitor.Tests
             using (var provider = new EntityProvider())
             {
                 var user = provider.CreateRoot("", dir, "User");
-                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.ColorFontInfo, "ColorFontInfo", user);
+                var colorFont = (Mileria.GXW3.Entity.Managed.Base.User.IColorFontInfo)provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.ColorFontInfo, "ColorFontInfo", user);
+                // The monitor's font (function 7), as the user's colour/font settings hold it.
+                colorFont.SetColorFontData(new Mileria.GXW3.Entity.Managed.Base.User.ColorFontData { dwFunctionID = 7, font = new Mileria.GXW3.Entity.Managed.Base.User.LOGFONT { lfHeight = -13, lfWeight = 400, lfFaceName = "DejaVu Sans" } });
                 provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.CultureInfo, "CultureInfo", user);
                 var project = provider.CreateRoot("", dir, "Project");
                 provider.CreateElement(Types.DeviceBufferMonitor, "DeviceBufferMonitor", project);
                 var pass = provider.CreateElement(WindowControlTypes.DevBuffMonitor, "DevBuffMonitor", project);
+                ((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.WindowControl.IDevBuffMonitor)pass).SetDisplayType(0, new DisplayTypeData { DispType = DisplayTypeData.DispTypeWord, DataType = DisplayTypeData.DataType16Bit, HexType = DisplayTypeData.HexType10 });
 
                 using (var window = new DevBuffMonitorProxy())
                 {
@@ -46,6 +58,12 @@ namespace DeviceBufferMonitor.Tests
                         }
                     }
                     Assert.True(window.IsHandleCreated);
+                    Assert.NotNull(window.Pane);
+                    // With the monitor's font in the settings the pane starts: its grid lays out the
+                    // pass's display type (eight words a row) before a device is entered.
+                    var grid = FindAll<OnlineGridControl>(window).First();
+                    Assert.Equal("+0", grid[0, 1].Text);
+                    Assert.Equal("+7", grid[0, 8].Text);
                 }
                 using (var adapter = new OnlineDataAdapter(pass.Id))
                 {

@@ -19,6 +19,8 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
             grid = new OnlineGridControl();
             grid.Dock = DockStyle.Fill;
             grid.Name = "grid";
+            // No rows until the controller's device gives them (as 010's pane designer sets it).
+            grid.RowCount = 0;
             filter = new OnlineFilterControl();
             filter.Dock = DockStyle.Top;
             filter.Name = "filter";
@@ -30,6 +32,11 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
 
         public override bool InitializeEditor(MemoryController controller)
         {
+            // The grid maps its cells by this pane's display type, set before the grid starts (as
+            // the device memory editor's (245) pane does).
+            Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DisplayTypeData dispType;
+            controller.DataAdapter.GetDisplayType(PaneNo, out dispType);
+            grid.Mapper = new OnlineCellDeviceMapper(dispType, grid.Mapper);
             if (!base.InitializeEditor(controller))
             {
                 return false;
