@@ -1,7 +1,7 @@
 // The library controller's service interface (not in the first commit), with the members its
 // callers use: the undefined-label and register-instance dialogs (318), the multi-language comment
 // loader (253), the process FB check (125), the ladder and ST editors (089, 239) and the online
-// dialogs (274, 243).
+// dialogs (274, 243), the FBD tag FB setting editor (044).
 using System.Collections.Generic;
 using Mileria.GXW3.ServiceBus.Managed;
 
@@ -40,5 +40,12 @@ namespace Mileria.GXW3.Controller.Library.Managed.LibraryController
         /// read. Success: 0, failure: 1.
         /// </summary>
         int ReadLibraryComment(List<int> languages, List<LibraryFileInfo> libraries, out string szErrorMessage);
+
+        /// <summary>
+        /// Gives each process part (tag FB) the open project holds the tag data structure it needs
+        /// again, from the parts master; 0 when every one has it afterwards (the FBD tag FB setting
+        /// editor, 044, runs it before its check and apply).
+        /// </summary>
+        int RepairProcessParts();
     }
 }

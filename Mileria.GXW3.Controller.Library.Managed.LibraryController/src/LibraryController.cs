@@ -9,6 +9,8 @@ using System.Linq;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
+using Mileria.GXW3.Controller.PartsSelection.Managed;
+using Mileria.GXW3.ServiceBus.Managed;
 
 namespace Mileria.GXW3.Controller.Library.Managed.LibraryController
 {
@@ -138,6 +140,32 @@ namespace Mileria.GXW3.Controller.Library.Managed.LibraryController
             }
             szErrorMessage = string.Join(Environment.NewLine, unread);
             return unread.Count == 0 ? 0 : 1;
+        }
+
+        public int RepairProcessParts()
+        {
+            IPartsSelectionController parts;
+            new ServiceProvider().ProvideService(out parts);
+            List<ProcessPartsInfoData> tagFbs;
+            if (parts == null || parts.GetAllTagFBInfo(out tagFbs) != 0 || tagFbs == null)
+            {
+                return 1;
+            }
+            using (var provider = new EntityProvider())
+            {
+                IElement project = provider.FindRoot("Project");
+                if (project == null)
+                {
+                    return 0;
+                }
+                var held = new HashSet<string>(project.FindDescendants(Types.FbPou).Select(e => e.Name));
+                bool repaired = true;
+                foreach (ProcessPartsInfoData tagFb in tagFbs.Where(p => held.Contains(p.szDataName) && !string.IsNullOrEmpty(p.szTagDataStructureType)))
+                {
+                    repaired &= parts.AddProcessPartsStructure(tagFb.szTagDataStructureType);
+                }
+                return repaired ? 0 : 1;
+            }
         }
 
         /// <summary>Comment number n is the label list's column COMMENT1 + n; rows match by label name.</summary>

@@ -42,3 +42,12 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.MemoryDump
         public static uint MemoryDump = 0x02106009;
     }
 }
+
+namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting
+{
+    public class Types
+    {
+        /// <summary>The tag FB setting (the FBD tag FB setting editor's data, 258's TagFbSetting).</summary>
+        public static uint TagFbSetting = 0x02106017;
+    }
+}

@@ -72,7 +72,8 @@ namespace C1.Win.C1FlexGrid
         }
 
         private bool ShowsButton(int r, int c) => ShowButtons == ShowButtonsEnum.Always || ShowButtons == ShowButtonsEnum.WithFocus && r == row && c == col
-            || ShowButtons == ShowButtonsEnum.Editable && !IsCellFixed(r, c) && AllowEditing && Rows[r].AllowEditing && Cols[c].AllowEditing;
+            || ShowButtons == ShowButtonsEnum.Editable && !IsCellFixed(r, c) && AllowEditing && Rows[r].AllowEditing && Cols[c].AllowEditing
+            || ShowButtons == ShowButtonsEnum.WhenEditing && editor != null && r == row && c == col;
 
         /// <summary>Draws the visible rows from <paramref name="first"/> that fit in <paramref name="area"/> (only measures
         /// when <paramref name="g"/> is null) and returns the row the next page starts with.</summary>

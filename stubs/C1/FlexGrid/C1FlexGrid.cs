@@ -20,7 +20,7 @@ namespace C1.Win.C1FlexGrid
         private Control editor;
         private int editRow = -1, editCol = -1;
         private HitTestInfo mouseCell;
-        private BorderStyleEnum borderStyle = BorderStyleEnum.Fixed3D;
+        private Util.BaseControls.BorderStyleEnum borderStyle = Util.BaseControls.BorderStyleEnum.Fixed3D;
 
         public C1FlexGrid()
         {
@@ -79,7 +79,7 @@ namespace C1.Win.C1FlexGrid
         /// <summary>The designer's serialised styles (kept as given).</summary>
         public string StyleInfo { get; set; }
 
-        public new BorderStyleEnum BorderStyle { get { return borderStyle; } set { borderStyle = value; Invalidate(); } }
+        public new Util.BaseControls.BorderStyleEnum BorderStyle { get { return borderStyle; } set { borderStyle = value; Invalidate(); } }
 
         /// <summary>The control editing the current cell, or null when no cell is being edited.</summary>
         public Control Editor => editor;
@@ -259,6 +259,9 @@ namespace C1.Win.C1FlexGrid
                 : hitRow < Rows.Fixed && hitCol < Cols.Fixed ? HitTestTypeEnum.TopLeft
                 : hitRow < Rows.Fixed ? HitTestTypeEnum.ColumnHeader
                 : hitCol < Cols.Fixed ? HitTestTypeEnum.RowHeader : HitTestTypeEnum.Cell;
+            // The "..." button a cell shows (ComboList "...") is a hit of its own.
+            if (type == HitTestTypeEnum.Cell && EffectiveStyle(hitRow, hitCol).ComboList == "..." && ShowsButton(hitRow, hitCol)
+                && CellButtonRect(GetCellRect(hitRow, hitCol)).Contains(x, y)) type = HitTestTypeEnum.EditButton;
             return new HitTestInfo(type, hitRow, hitCol, x, y);
         }
 
@@ -319,7 +322,7 @@ namespace C1.Win.C1FlexGrid
                         DrawCell(g, r, c, rect);
                     }
                 }
-            if (BorderStyle != BorderStyleEnum.None)
+            if (BorderStyle != Util.BaseControls.BorderStyleEnum.None)
                 ControlPaint.DrawBorder(g, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
         }
 

@@ -12,6 +12,7 @@ namespace C1.Win.C1FlexGrid
         public Color Color { get; set; } = SystemColors.ControlDark;
         public int Width { get; set; } = 1;
         public BorderDirEnum Direction { get; set; }
+        public BorderStyleEnum Style { get; set; } = BorderStyleEnum.Flat;
     }
 
     public partial class CellStyle

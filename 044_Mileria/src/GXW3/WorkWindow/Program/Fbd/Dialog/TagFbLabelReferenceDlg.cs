@@ -12,6 +12,8 @@ using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor;
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.Dialog
 {
+    // The common string IDs (Resource.Common), not this part's own Fbd.StringID.
+    using StringID = Mileria.GXW3.Resource.Common.StringID;
     /// <summary>
     /// TagFbLabelReferenceDialog
     /// </summary>
@@ -241,9 +243,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.Dialog
             // of 2 selects comment + 2.
             List<COLUMNID_LIST> columnIdList = new List<COLUMNID_LIST>()
             {
-                COLUMNID_LIST.instance_name, 
-                COLUMNID_LIST.data_type, 
-                (COLUMNID_LIST)((int)COLUMNID_LIST.comment + GetVisibleCommentNo())
+                COLUMNID_LIST.COLUMNID_LABELNAME, 
+                COLUMNID_LIST.COLUMNID_DATATYPE, 
+                (COLUMNID_LIST)((int)COLUMNID_LIST.COLUMNID_COMMENT1 + GetVisibleCommentNo())
             };
 
             // Data to display is set to grid data

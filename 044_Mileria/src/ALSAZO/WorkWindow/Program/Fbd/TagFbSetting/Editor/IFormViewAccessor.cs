@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Mileria.ALSAZO.WorkWindow.Program.Fbd.TagFbSetting.Editor
+namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
     /// <summary>
     /// Contract the editor form fulfils so controllers can drive it; each Request member asks the
@@ -107,7 +107,7 @@ namespace Mileria.ALSAZO.WorkWindow.Program.Fbd.TagFbSetting.Editor
         /// FB定義一覧の領域表示情報を更新する
         /// </summary>
         /// <param name="gridPropertyModel">FB定義一覧の領域表示情報</param>
-        void RequestUpdateTagFbGridProperty(Mileria.ALSAZO.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbGridPropertyModel gridPropertyModel);
+        void RequestUpdateTagFbGridProperty(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbGridPropertyModel gridPropertyModel);
 
         /// <summary>
         /// Called once settings have been applied successfully.

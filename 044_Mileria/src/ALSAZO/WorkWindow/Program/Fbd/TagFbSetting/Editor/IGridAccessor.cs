@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Mileria.ALSAZO.WorkWindow.Program.Fbd.TagFbSetting.Editor
+namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
     /// <summary>
     /// Grid side of the editor; the Proc members carry out requests forwarded from
@@ -111,7 +111,7 @@ namespace Mileria.ALSAZO.WorkWindow.Program.Fbd.TagFbSetting.Editor
         /// IFormViewAccessorからの処理 (FB定義一覧列情報更新)
         /// </summary>
         /// <param name="gridPropertyModel">FB定義一覧表示情報</param>
-        void ProcUpdateFbGridColProperty(List<Mileria.ALSAZO.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbGridColPropertyModel> gridPropertyModel);
+        void ProcUpdateFbGridColProperty(List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbGridColPropertyModel> gridPropertyModel);
 
         /// <summary>
         /// IFormViewAccessorからの処理 (Max TagFBボタンクリック)

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using Mileria.ALSAZO.Resource.StringTable.Managed;
+using Mileria.GXW3.Resource.StringTable.Managed;
 
-namespace Mileria.ALSAZO.WorkWindow.Program.Fbd.TagFbSetting.Editor
+namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
     /// <summary>
     /// One option setting shown as a label plus a setting control; owners must dispose it.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Mileria.ALSAZO.WorkWindow.Program.Fbd.TagFbSetting.Editor
+namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
     /// <summary>
     /// 設定一覧のセレクト範囲を管理する

@@ -1,6 +1,6 @@
-using Mileria.ALSAZO.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
-namespace Mileria.ALSAZO.WorkWindow.Program.Fbd.TagFbSetting.Editor
+namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
     public interface ITagFbGlobalLabelController
     {

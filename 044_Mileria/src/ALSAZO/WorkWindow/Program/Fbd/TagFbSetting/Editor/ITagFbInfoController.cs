@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Mileria.ALSAZO.WorkWindow.Program.Fbd.TagFbSetting.Editor
+namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
     /// <summary>
     /// Supplies tag information types and key lookups for type names.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Mileria.ALSAZO.WorkWindow.Program.Fbd.TagFbSetting.Editor
+namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
     /// <summary>
     /// Main controller that sends requests to the editor form; set Editor before calling any
@@ -84,7 +84,7 @@ namespace Mileria.ALSAZO.WorkWindow.Program.Fbd.TagFbSetting.Editor
         /// Editorに対してFB定義一覧における領域表示設定更新を依頼
         /// </summary>
         /// <param name="tagFbGridPropertyModel">FB定義一覧における領域の表示設定</param>
-        void RequestEditorUpdateTagFbGridProperty(Mileria.ALSAZO.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbGridPropertyModel tagFbGridPropertyModel);
+        void RequestEditorUpdateTagFbGridProperty(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbGridPropertyModel tagFbGridPropertyModel);
 
         /// <summary>
         /// コンテキストメニュー表示

@@ -410,7 +410,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
         {
             // Messages with this ID are not shown and are reported as Yes, so a caller that waits
             // for Yes carries on.
-            if(MessageIdNoData == result.MessageID)
+            if(MessageIdNoData == (long)result.MessageID)
             {
                 return TagFbResultModel.MessageBoxStatus.Yes;
             }

@@ -5,6 +5,7 @@ using System.Drawing;
 
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
+    using Exception = System.Exception;
     /// <summary>
     /// フォームビューコントロール
     /// </summary>

@@ -594,7 +594,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
         {
             // Any state other than Start clears the flag. The flag blocks undo and redo, and makes
             // paste read the clipboard as text-box text.
-            if (EditStateChangeEventArgs.EnumBeginEditType.Start == args.State)
+            if (EditStateChangeEventArgs.UpdatedState.EditState == args.State)
             {
                 // 編集モード
                 IsGridEditingMode = true;

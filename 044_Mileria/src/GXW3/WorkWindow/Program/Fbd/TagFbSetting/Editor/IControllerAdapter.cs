@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Function;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Standard.Managed.Globalization;

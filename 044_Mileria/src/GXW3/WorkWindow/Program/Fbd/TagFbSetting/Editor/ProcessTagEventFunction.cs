@@ -4,6 +4,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
+    using Exception = System.Exception;
 	/// <summary>
 	/// 1スキャン当り 通信工数
 	/// </summary>

@@ -147,25 +147,25 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
                     // conversion.
                     switch (gridAccessModel.Col)
                     {
-                        case (int)TagFbSettingBlock.TagFbSettingExtensionDefine.ColumnPosition.TagName:
+                        case GridDefine.COLUMN_TAG_NAME:
                             extendRow.TagName = gridAccessModel.Value;
                             break;
-                        case (int)TagFbSettingBlock.TagFbSettingExtensionDefine.ColumnPosition.TagFb:
+                        case GridDefine.COLUMN_TAGFB:
                             extendRow.TagFb = gridAccessModel.Value;
                             break;
-                        case (int)TagFbSettingBlock.TagFbSettingExtensionDefine.ColumnPosition.TagType:
+                        case GridDefine.COLUMN_TAG_TYPE:
                             extendRow.TagType = gridAccessModel.Value;
                             break;
-                        case (int)TagFbSettingBlock.TagFbSettingExtensionDefine.ColumnPosition.TagStruct:
+                        case GridDefine.COLUMN_TAG_STRUCT:
                             extendRow.TagStruct = gridAccessModel.Value;
                             break;
-                        case (int)TagFbSettingBlock.TagFbSettingExtensionDefine.ColumnPosition.Comment:
+                        case GridDefine.COLUMN_COMMENT:
                             extendRow.Comment = gridAccessModel.Value;
                             break;
-                        case (int)TagFbSettingBlock.TagFbSettingExtensionDefine.ColumnPosition.ApplyName:
+                        case GridDefine.COLUMN_TAGFB_APPLYNAME:
                             extendRow.ApplyName = gridAccessModel.Value;
                             break;
-                        case (int)TagFbSettingBlock.TagFbSettingExtensionDefine.ColumnPosition.ReferApplyName:
+                        case GridDefine.COLUMN_TAGFB_REFERAPPLYNAME:
                             extendRow.ReferApplyName = gridAccessModel.Value;
                             break;
                     }
@@ -193,61 +193,61 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
                 source.Add(new SettingGridAccessModel()
                 {
                     Row = (int)tagFbExtendRow.RowNo,
-                    Col = (int)TagFbSettingBlock.TagFbSettingExtensionDefine.ColumnPosition.TagName,
+                    Col = GridDefine.COLUMN_TAG_NAME,
                     Value = tagFbExtendRow.TagName
                 });
                 source.Add(new SettingGridAccessModel()
                 {
                     Row = (int)tagFbExtendRow.RowNo,
-                    Col = (int)TagFbSettingBlock.TagFbSettingExtensionDefine.ColumnPosition.TagFb,
+                    Col = GridDefine.COLUMN_TAGFB,
                     Value = tagFbExtendRow.TagFb
                 });
                 source.Add(new SettingGridAccessModel()
                 {
                     Row = (int)tagFbExtendRow.RowNo,
-                    Col = (int)TagFbSettingBlock.TagFbSettingExtensionDefine.ColumnPosition.TagType,
+                    Col = GridDefine.COLUMN_TAG_TYPE,
                     Value = tagFbExtendRow.TagType
                 });
                 source.Add(new SettingGridAccessModel()
                 {
                     Row = (int)tagFbExtendRow.RowNo,
-                    Col = (int)TagFbSettingBlock.TagFbSettingExtensionDefine.ColumnPosition.TagStruct,
+                    Col = GridDefine.COLUMN_TAG_STRUCT,
                     Value = tagFbExtendRow.TagStruct
                 });
                 source.Add(new SettingGridAccessModel()
                 {
                     Row = (int)tagFbExtendRow.RowNo,
-                    Col = (int)TagFbSettingBlock.TagFbSettingExtensionDefine.ColumnPosition.TagFbInstance,
+                    Col = GridDefine.COLUMN_TAGFB_INSTANCE,
                     Value = tagFbExtendRow.TagFbInstance
                 });
                 source.Add(new SettingGridAccessModel()
                 {
                     Row = (int)tagFbExtendRow.RowNo,
-                    Col = (int)TagFbSettingBlock.TagFbSettingExtensionDefine.ColumnPosition.TagStructLabel,
+                    Col = GridDefine.COLUMN_TAG_STRUCT_LABEL,
                     Value = tagFbExtendRow.TagStructLabel
                 });
                 source.Add(new SettingGridAccessModel()
                 {
                     Row = (int)tagFbExtendRow.RowNo,
-                    Col = (int)TagFbSettingBlock.TagFbSettingExtensionDefine.ColumnPosition.AddressAllocation,
+                    Col = GridDefine.COLUMN_ADDRESS_ALLOCATION,
                     Value = tagFbExtendRow.AddressAllocation
                 });
                 source.Add(new SettingGridAccessModel()
                 {
                     Row = (int)tagFbExtendRow.RowNo,
-                    Col = (int)TagFbSettingBlock.TagFbSettingExtensionDefine.ColumnPosition.Comment,
+                    Col = GridDefine.COLUMN_COMMENT,
                     Value = tagFbExtendRow.Comment
                 });
                 source.Add(new SettingGridAccessModel()
                 {
                     Row = (int)tagFbExtendRow.RowNo,
-                    Col = (int)TagFbSettingBlock.TagFbSettingExtensionDefine.ColumnPosition.ApplyName,
+                    Col = GridDefine.COLUMN_TAGFB_APPLYNAME,
                     Value = tagFbExtendRow.ApplyName
                 });
                 source.Add(new SettingGridAccessModel()
                 {
                     Row = (int)tagFbExtendRow.RowNo,
-                    Col = (int)TagFbSettingBlock.TagFbSettingExtensionDefine.ColumnPosition.ReferApplyName,
+                    Col = GridDefine.COLUMN_TAGFB_REFERAPPLYNAME,
                     Value = tagFbExtendRow.ReferApplyName
                 });
             }

@@ -2,20 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text;
-using Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor.Facades;
-using Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor.Resources;
-using Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor.Model;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Standard.Managed;
 using System.Windows.Forms;
-using Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor.Checker;
-using Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor.Application;
 using System.Drawing;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using C1.Win.C1FlexGrid.Util;
 
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
+    using Exception = System.Exception;
     /// <summary>
     /// TAGFB設定グリッドコントロールクラス
     /// </summary>

@@ -132,8 +132,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
                     // grid row. For example, rows 3, 5 and 7 put the selection on row 3 in the Tag
                     // column.
                     var minRowNum = gridAccessModelList.FindMin(c => c.Row).Row;
-                    m_gridControl.SelectionGridCell(minRowNum, (int)GridColId.Tag);
-                    m_gridControl.ShowCell(minRowNum, (int)GridColId.Tag);
+                    m_gridControl.SelectionGridCell(minRowNum, GridDefine.COLUMN_TAG_NAME);
+                    m_gridControl.ShowCell(minRowNum, GridDefine.COLUMN_TAG_NAME);
 
                     // Clearing here means only the first refresh after an undo or redo moves the
                     // selection; later refreshes leave the user's position alone.
@@ -172,16 +172,16 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
                     // to three marked cells.
                     if (!checkRowModel.ResultCheckTagName)
                     {
-                        gridControl.SetGridCellStyle((int)rowNo, (int)GridColId.Tag, "CheckResultStyle");
+                        gridControl.SetGridCellStyle((int)rowNo, GridDefine.COLUMN_TAG_NAME, "CheckResultStyle");
                     }
                     if (!checkRowModel.ResultCheckTagFb)
                     {
-                        gridControl.SetGridCellStyle((int)rowNo, (int)GridColId.TagFb, "CheckResultStyle");
+                        gridControl.SetGridCellStyle((int)rowNo, GridDefine.COLUMN_TAGFB, "CheckResultStyle");
                     }
 
                     if (!checkRowModel.ResultCheckComment)
                     {
-                        gridControl.SetGridCellStyle((int)rowNo, (int)GridColId.Comment, "CheckResultStyle");
+                        gridControl.SetGridCellStyle((int)rowNo, GridDefine.COLUMN_COMMENT, "CheckResultStyle");
                     }
                 }
             }

@@ -273,7 +273,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
         public void SettingGridEdit_EditStateChange(object sender, EditStateChangeEventArgs args)
         {
             // Any state other than CellEdit maps to the select state.
-            if (args.State == SettingGridStateName.CellEdit)
+            if (args.State == EditStateChangeEventArgs.UpdatedState.EditState)
             {
                 SettingGridState = m_settingGridStateCellEdit;
             }

@@ -244,7 +244,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
         public void SettingGridStateCellSelect_SelectRangeChange(object sender, SelectRangeChangeEventArgs args)
         {
             // Any range other than CELL is handled by the row helper.
-            if (SelectRange.CELL == args.SelectRange)
+            if (SelectRangeChangeEventArgs.UpdatedSelectRange.SelectCell == args.SelectRange)
             {
                 SettingGridSelect = m_settingGridSelectCell;
             }

@@ -6,6 +6,7 @@ using Mileria.GXW3.ServiceBus.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
+    using Exception = System.Exception;
 	/// <summary>
 	/// 摘要:
 	///     適用に関する処理を行います。
@@ -257,7 +258,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 			List<TagFbRowModel> editorDataList = null;
 			// The first MaxTagFB entries are the fixed rows. The removal below assumes at least
 			// that many are returned; otherwise it throws and Apply reports the generic error.
-			if (elementITagFbSetting.GetTagFbSettingAllRows(true, ref editorDataList) != true)
+			if (elementITagFbSetting.GetTagFbSettingAllRows(true, out editorDataList) != true)
 			{
 				return new TagFbResultModel().SetExceptionErrorData();
 			}

@@ -7,6 +7,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
+    using Exception = System.Exception;
 	/// <summary>
 	/// 摘要:
 	///     チェック/適用に関する処理を行います。

@@ -4,6 +4,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
+    using Exception = System.Exception;
 	/// <summary>
 	/// 摘要:
 	///     コンポーネントのステータスに関する処理を行います。

@@ -6,6 +6,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
+    using Exception = System.Exception;
 	/// <summary>
 	/// 摘要:
 	///     データ管理に関する処理を行います。
@@ -197,7 +198,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 
 				// TagFbSettingの全行取得
 				List<TagFbRowModel> tagFbSettingRows = null;
-				if (elementITagFbSetting.GetTagFbSettingAllRows(true, ref tagFbSettingRows) == false)
+				if (elementITagFbSetting.GetTagFbSettingAllRows(true, out tagFbSettingRows) == false)
 				{
 					return new TagFbResultModel().SetExceptionErrorData();
 				}

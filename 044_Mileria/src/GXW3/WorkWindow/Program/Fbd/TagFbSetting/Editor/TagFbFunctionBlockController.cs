@@ -7,6 +7,7 @@ using Mileria.GXW3.Entity.Managed.Framework;
 
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
+    using Exception = System.Exception;
     /// <summary>
     /// タグFB機能ブロックのコントローラクラスです。機能ブロックの有無や状態監視、機能ブロック変更対応可否を管理します。
     /// </summary>
@@ -196,7 +197,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
                 return false;
             }
             List<TagFbRowModel> tagFbSettingRows = null;
-            if (false == tagFbSetting.GetTagFbSettingAllRows(false, ref tagFbSettingRows))
+            if (false == tagFbSetting.GetTagFbSettingAllRows(false, out tagFbSettingRows))
             {
                 return false;
             }
@@ -236,7 +237,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
                 return false;
             }
             List<TagFbRowModel> tagFbSettingRows = null;
-            if (false == tagFbSetting.GetTagFbSettingAllRows(false, ref tagFbSettingRows))
+            if (false == tagFbSetting.GetTagFbSettingAllRows(false, out tagFbSettingRows))
             {
                 return false;
             }
@@ -308,7 +309,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
                 return false;
             }
             List<TagFbRowModel> tagFbSettingRows = null;
-            if (false == tagFbSetting.GetTagFbSettingAllRows(false, ref tagFbSettingRows))
+            if (false == tagFbSetting.GetTagFbSettingAllRows(false, out tagFbSettingRows))
             {
                 return false;
             }
@@ -337,7 +338,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
                 return;
             }
             List<TagFbRowModel> tagFbSettingRows = null;
-            if (false == tagFbSetting.GetTagFbSettingAllRows(false, ref tagFbSettingRows))
+            if (false == tagFbSetting.GetTagFbSettingAllRows(false, out tagFbSettingRows))
             {
                 return;
             }

@@ -9,6 +9,7 @@ using Mileria.GXW3.Entity.Managed.Framework;
 
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
+    using Exception = System.Exception;
     /// <summary>
     /// グローバルラベルのコントローラクラスです
     /// </summary>
@@ -178,7 +179,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
         {
             // This slot uses the generic Element type, unlike the FbPou type used by the function
             // block controller.
-            ISlot slot = m_signalHandler.CreateSlot(globalLabelFolderCallBack, eventType, Mileria.GXW3.Entity.Managed.Framework.Types.Element);
+            ISlot slot = m_signalHandler.CreateSlot(globalLabelFolderCallBack, eventType, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
             // The returned ID is the handle RemoveCallBack needs later.
             return ((IElement)m_globalLabelFolderElement).Connect(slot);
         }
@@ -240,7 +241,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
             globalLabel.GetAllRows(ref rowData);
             List<COLUMNID_LIST> columnIdList = new List<COLUMNID_LIST>();
             List<IColumnData> columnDataRows = new List<IColumnData>();
-            columnIdList.Add(COLUMNID_LIST.COLUMNID_LABEL);
+            columnIdList.Add(COLUMNID_LIST.COLUMNID_LABELNAME);
             foreach (var row in rowData)
             {
                 columnDataRows.Clear();
@@ -293,7 +294,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
             tagFbSetting.SetTagFbSettingApplyRows(rows);
             List<TagFbRowModel> allRows = new List<TagFbRowModel>();
             // タグFB設定の行データを取得します。
-            tagFbSetting.GetTagFbSettingAllRows(false, ref allRows);
+            tagFbSetting.GetTagFbSettingAllRows(false, out allRows);
             // Applied names are cleared on the fetched rows, and the whole list is then written
             // back with SetTagFbSettingRows.
             foreach (var row in allRows)

@@ -8,6 +8,7 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
+    using Exception = System.Exception;
     /// <summary>
     /// タグ種別と、構造体種別を取得するためのコントローラ。
     /// </summary>

@@ -12,6 +12,9 @@ using System.Globalization;
 
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
+    // The common string IDs (Resource.Common), not this part's own Fbd.StringID.
+    using StringID = Mileria.GXW3.Resource.Common.StringID;
+    using Exception = System.Exception;
     public class TagFbMainController : ITagFbMainController, IDisposable
     {
 
@@ -1734,27 +1737,27 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 
             // グローバルラベル削除前・削除のイベントを設定
             this.m_globalLabelDeletingSlotId =
-                this.m_tagFbGlobalLabelController.AddCallBack(new CallBack(GlobalLabelDeletingCallBack), Events.BeforeDestruction);
+                this.m_tagFbGlobalLabelController.AddCallBack(new CallBack(GlobalLabelDeletingCallBack), Events.Deleting);
             // Both slots are needed. The deleted handler acts only when the deleted id matches
             // DeletingTagFbGlobalLabelElementId on the label controller.
             this.m_globalLabelDeletedSlotId =
-                this.m_tagFbGlobalLabelController.AddCallBack(new CallBack(GlobalLabelDeletedCallBack), Events.Destruction);
+                this.m_tagFbGlobalLabelController.AddCallBack(new CallBack(GlobalLabelDeletedCallBack), Events.Deleted);
             
             // 構造体削除前・削除のイベントを設定
             this.m_structureDeletingSlotId =
-                this.m_tagFbStructureController.AddCallBack(new CallBack(StructureDeletingCallBack), Events.BeforeDestruction);
+                this.m_tagFbStructureController.AddCallBack(new CallBack(StructureDeletingCallBack), Events.Deleting);
             this.m_structureDeletedSlotId =
-                this.m_tagFbStructureController.AddCallBack(new CallBack(StructureDeletedCallBack), Events.Destruction);
+                this.m_tagFbStructureController.AddCallBack(new CallBack(StructureDeletedCallBack), Events.Deleted);
             
             // FB作成・更新・削除前・削除のイベントを設定
             this.m_fbCreatedSlotId =
-                this.m_tagFbFunctionBlockController.AddCallBack(new CallBack(FbCreatedCallBack), Events.Creation);
+                this.m_tagFbFunctionBlockController.AddCallBack(new CallBack(FbCreatedCallBack), Events.Created);
             this.m_fbUpdatedSlotId =
                 this.m_tagFbFunctionBlockController.AddCallBack(new CallBack(FbUpdatedCallBackCallBack), Events.DataChanged);
             this.m_fbDeletingSlotId =
-                this.m_tagFbFunctionBlockController.AddCallBack(new CallBack(FbDeletingCallBackCallBack), Events.BeforeDestruction);
+                this.m_tagFbFunctionBlockController.AddCallBack(new CallBack(FbDeletingCallBackCallBack), Events.Deleting);
             this.m_fbDeletedSlotId =
-                this.m_tagFbFunctionBlockController.AddCallBack(new CallBack(FbDeletedCallBackCallBack), Events.Destruction);
+                this.m_tagFbFunctionBlockController.AddCallBack(new CallBack(FbDeletedCallBackCallBack), Events.Deleted);
         }
 
         /// <summary>

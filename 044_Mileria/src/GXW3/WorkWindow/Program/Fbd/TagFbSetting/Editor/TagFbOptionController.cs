@@ -1,6 +1,7 @@
 using System;
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
+    using Exception = System.Exception;
     /// <summary>
     /// The type Tag function block option controller.
     /// </summary>
@@ -301,7 +302,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
             {
                 // The slot id returned by Connect is the only handle for the callback. Callers
                 // must keep it and pass it to RemoveCallBack to disconnect.
-                var signalSlot = this.m_signalHandler.CreateSlot(callBack, eventType, Mileria.GXW3.Entity.Managed.Framework.Types.Element);
+                var signalSlot = this.m_signalHandler.CreateSlot(callBack, eventType, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
                 // Requires a successful Initialize, because m_optionElement is dereferenced
                 // without a null check here.
                 return this.m_optionElement.Connect(signalSlot);
@@ -351,7 +352,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
             /// <returns>The <see cref="bool" />.</returns>
             protected bool GetBoolValue(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.IOption elemOption, string keyName)
             {
-                return elemOption.get_BoolValue(keyName);
+                return elemOption[keyName];
             }
 
             /// <summary>
@@ -362,7 +363,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
             /// <param name="value">The value.</param>
             protected void SetBoolValue(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.IOption elemOption, string keyName, bool value)
             {
-                elemOption.set_BoolValue(keyName, value);
+                elemOption[keyName] = value;
             }
         }
 

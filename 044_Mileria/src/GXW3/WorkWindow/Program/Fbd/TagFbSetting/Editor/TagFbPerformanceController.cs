@@ -7,6 +7,7 @@ using Mileria.GXW3.WorkWindow.Program.Fbd.Dialog;
 
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
+    using Exception = System.Exception;
     /// <summary>
     /// TagFB性能関連機能Controllerクラス
     /// </summary>

@@ -5,6 +5,8 @@ using Mileria.GXW3.Standard.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
+    // The common string IDs (Resource.Common), not this part's own Fbd.StringID.
+    using StringID = Mileria.GXW3.Resource.Common.StringID;
     /// <remarks>
     /// タグFB編集結果情報
     /// </remarks>

@@ -7,6 +7,7 @@ using Mileria.GXW3.Entity.Managed.Framework;
 
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
+    using Exception = System.Exception;
     /// <summary>
     /// TagFB名称(ストラクチャ名)編集Controllerクラス
     /// </summary>
@@ -171,7 +172,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
         {
             // Needs a successful Initialize, which sets the folder element. The returned slot ID
             // must be kept for RemoveCallBack.
-            ISlot slot = m_signalHandler.CreateSlot(structureFolderCallBack, eventType, Types.Element);
+            ISlot slot = m_signalHandler.CreateSlot(structureFolderCallBack, eventType, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
             return m_structureFolderElement.Connect(slot);
         }
 
@@ -219,7 +220,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
             List<TagFbRowModel> tagFbSettingList = null;
 
             //全行取得処理
-            if (!tagFbSetting.GetTagFbSettingAllRows(false, ref tagFbSettingList)) return false;
+            if (!tagFbSetting.GetTagFbSettingAllRows(false, out tagFbSettingList)) return false;
 
             // The row check relies on DeletingTagFbStructure having stored the name first. The
             // name stays until the next deleting event.
@@ -250,7 +251,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 
             List<TagFbRowModel> tagFbSettingList = null;
 
-            if (!tagFbSetting.GetTagFbSettingAllRows(false, ref tagFbSettingList)) return;
+            if (!tagFbSetting.GetTagFbSettingAllRows(false, out tagFbSettingList)) return;
             List<TagFbExtendRowModel> tagFbSettingExtendRows = TagFbUtilities.ConvertRowListToExtendRowList(m_tagFbInfoController, m_tagFbOptionController.HeadPointFileRegisterZR, tagFbSettingList);
 
             // The first row whose structure cannot be found sets the flag and ends the scan. With
@@ -258,7 +259,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
             foreach (TagFbExtendRowModel model in tagFbSettingExtendRows)
             {
                 //ストラクチャ名に対する要素取得処理
-                IStructure tmpElement = m_tagFbPlatformAdapter.GetStructElement(model.TagStruct);
+                IStructureData tmpElement = m_tagFbPlatformAdapter.GetStructElement(model.TagStruct);
 
                 //存在しない場合は機能設定画面のサポート外
                 if (tmpElement == null)

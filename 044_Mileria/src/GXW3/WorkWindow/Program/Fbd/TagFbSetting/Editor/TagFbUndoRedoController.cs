@@ -5,6 +5,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting;
 
 namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
 {
+    using Exception = System.Exception;
     /// <summary>
     /// TagFB UndoRedo編集Controllerクラス
     /// </summary>
