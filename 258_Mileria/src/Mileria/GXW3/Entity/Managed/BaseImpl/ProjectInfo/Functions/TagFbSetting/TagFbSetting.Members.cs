@@ -76,24 +76,32 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.TagFbSettin
 
         public virtual bool GetTagFbSettingAllRows(bool bFillBlank, out global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)
         {
-            string key = "TagFbSettingAllRows|" + bFillBlank;
-            listTagFbSettingInfo = new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>()));
-            return GetValue<object>(key, null) != null;
+            // The stored rows (SetTagFbSettingRows); with bFillBlank each row number up to MaxTagFB
+            // the setting lacks is there as a blank row, in row order.
+            listTagFbSettingInfo = Rows("TagFbSettingRows");
+            if (bFillBlank)
+            {
+                for (uint no = 1; no <= GetMaxTagFB(); no++)
+                {
+                    if (!listTagFbSettingInfo.Exists(r => r.RowNo == no)) listTagFbSettingInfo.Add(new global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel(no));
+                }
+                listTagFbSettingInfo.Sort((a, b) => a.RowNo.CompareTo(b.RowNo));
+            }
+            return true;
         }
 
         public virtual bool GetTagFbSettingApplyAllRows(out global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)
         {
-            string key = "TagFbSettingApplyAllRows";
-            listTagFbSettingInfo = new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>()));
-            return GetValue<object>(key, null) != null;
+            // The rows last applied (SetTagFbSettingApplyRows).
+            listTagFbSettingInfo = Rows("TagFbSettingApplyRows");
+            return true;
         }
 
         public virtual bool GetTagFbSettingApplyRows(global::System.Collections.Generic.List<uint> managedRowNoList, out global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)
         {
-            string key = "TagFbSettingApplyRows";
-            listTagFbSettingInfo = new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(GetValue(key + "#0", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>()));
-            foreach (var v in GetValue(key + "#1", new global::System.Collections.Generic.List<uint>())) managedRowNoList.Add(v);
-            return GetValue<object>(key + "#0", null) != null;
+            // The applied rows (SetTagFbSettingApplyRows) of those row numbers.
+            listTagFbSettingInfo = Rows("TagFbSettingApplyRows").FindAll(r => managedRowNoList.Contains(r.RowNo));
+            return true;
         }
 
         public virtual bool GetTagFbSettingChange()
@@ -105,10 +113,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.TagFbSettin
 
         public virtual bool GetTagFbSettingRows(global::System.Collections.Generic.List<uint> lstTagFbNoList, out global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> listTagFbSettingInfo)
         {
-            string key = "TagFbSettingRows";
-            listTagFbSettingInfo = new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(GetValue(key + "#0", new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>()));
-            foreach (var v in GetValue(key + "#1", new global::System.Collections.Generic.List<uint>())) lstTagFbNoList.Add(v);
-            return GetValue<object>(key + "#0", null) != null;
+            // The stored rows (SetTagFbSettingRows) of those row numbers.
+            listTagFbSettingInfo = Rows("TagFbSettingRows").FindAll(r => lstTagFbNoList.Contains(r.RowNo));
+            return true;
         }
 
         public virtual string GetWorkAreaPath()
@@ -192,6 +199,12 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.TagFbSettin
             string key = "TagFbSettingRows";
             bool ok0 = SetValue(key, listTagFbSettingInfo == null ? null : new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(listTagFbSettingInfo));
             return ok0;
+        }
+
+        /// <summary>A copy of the rows stored under the key (none stored: no rows).</summary>
+        private global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel> Rows(string key)
+        {
+            return new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>(GetValue(key, new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.TagFbRowModel>()));
         }
     }
 }
