@@ -11,6 +11,7 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Xunit;
 using Database = Mileria.GXW3.Entity.Native.Database;
 using TreeViewTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.Types;
+using GlobalLabelFolder = Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.TreeView.GlobalLabelFolder;
 using UserTypes = Mileria.GXW3.Entity.Managed.Base.User.Functions.Types;
 
 namespace Library.Tests
