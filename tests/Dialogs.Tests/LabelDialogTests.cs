@@ -13,6 +13,7 @@ using Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.TreeView;
 using Mileria.GXW3.Entity.Managed.Framework;
 using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 using TreeViewTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.Types;
+using GlobalLabelFolder = Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.TreeView.GlobalLabelFolder;
 using Xunit;
 
 namespace Dialogs.Tests
