@@ -1737,13 +1737,13 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
             // デバイス記号
             m_Grid.Rows[iRow - 1].Cells[(int)ColumnIndex.DevCode].Value = ItemData.DevName;
             // 数値タイプ
-            if (RadixType.RADIX_10 == ItemData.Type)
+            if (RadixType.DECIMAL_NUMBER == ItemData.Type)
             {
                 // The radix is stored as the text "10", "8" or "16", and the rest of the dialog
                 // compares against these exact strings.
                 m_Grid.Rows[iRow - 1].Cells[(int)ColumnIndex.Type].Value = "10";
             }
-            else if (RadixType.RADIX_8 == ItemData.Type)
+            else if (RadixType.OCTAL_NUMBER == ItemData.Type)
             {
                 m_Grid.Rows[iRow - 1].Cells[(int)ColumnIndex.Type].Value = "8";
             }

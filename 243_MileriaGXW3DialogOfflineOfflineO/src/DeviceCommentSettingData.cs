@@ -12,7 +12,6 @@ using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Exception.Managed;
-using Mileria.GXW3.Entity.Managed.Base.SystemDefinition;
 
 using Mileria.GXW3.Controller.Checker.Managed;
 
@@ -721,7 +720,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 
             try
             {
-                bitNo = analyzer.GetSpecifiedNo(deviceString);
+                bitNo = (byte)analyzer.GetSpecifiedNo(deviceString);
                 // Stored one higher than the parsed number, so 0 means no bit was specified.
                 ++bitNo;
             }

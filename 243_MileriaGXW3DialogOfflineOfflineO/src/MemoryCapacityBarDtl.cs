@@ -6,8 +6,6 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Controller.Offline.MemoryCapacity.Managed;
 
 using ListData = System.Collections.Generic.List<System.Object>;
-using Z_SCA_Controller = Mileria.GXW3.Controller.Offline.MemoryCapacity.Managed.MemoryCapacityController;
-using Z_SCA_ControllerArgs = Mileria.GXW3.Controller.Checker.Managed.ControllerArgs;
 using Mileria.GXW3.Controller.Checker.Managed;
 
 namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed

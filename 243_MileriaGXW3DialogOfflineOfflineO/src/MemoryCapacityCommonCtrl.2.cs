@@ -369,7 +369,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                     IElement elmDetailInfo = entityProvider.CreateElement(OnlineOperationDlg.PLCDataOperation.Types.DeviceMemorySettingData, "DeviceMemorySettingData", elmMemoryOperation);
                     if (elmDetailInfo != null)
                     {
-                        (elmDetailInfo as IDeviceMemorySettingData).GetReadDeviceMemoryName(ref strDevelopValName);
+                        (elmDetailInfo as IDeviceMemorySettingData).GetReadDeviceMemoryName(out strDevelopValName);
                     }
                     else
                     {
@@ -378,7 +378,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                 }
                 else
                 {
-                    (elmPlcOperation as IDeviceMemorySettingData).GetReadDeviceMemoryName(ref strDevelopValName);
+                    (elmPlcOperation as IDeviceMemorySettingData).GetReadDeviceMemoryName(out strDevelopValName);
                 }
             }
             else

@@ -292,7 +292,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                             // The ref call replaces the caller's list with the write information
                             // held by the element. That list is then handed to the delete
                             // controller as read information.
-                            parentElementOnlineOperationPLCDataOperation.GetPlcWriteInformation(ref stPcReadWriteItemDataList);
+                            parentElementOnlineOperationPLCDataOperation.GetPlcWriteInformation(out stPcReadWriteItemDataList);
                             parentElementOnlineOperationPLCDataOperation.SetPlcReadInformation(stPcReadWriteItemDataList);
 
                             IPLCDataOperationDeleteController PLCDataOperationDeleteController = null;
@@ -341,7 +341,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                     }
                 }
             }
-            catch (Exception Ex)
+            catch (System.Exception Ex)
             {
                 MemoryCapacityMessage.Instance.ShowMessage(Ex);
                 return GlobalConstant.ERROR;
@@ -392,7 +392,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 					SetPLCReadingFlg(false);
 				}
 			}
-            catch (Exception Ex)
+            catch (System.Exception Ex)
             {
                 MemoryCapacityMessage.Instance.ShowMessage(Ex);
                 return GlobalConstant.ERROR;
@@ -467,7 +467,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                     }
 				}
 			}
-            catch (Exception Ex)
+            catch (System.Exception Ex)
             {
                 MemoryCapacityMessage.Instance.ShowMessage(Ex);
                 return GlobalConstant.ERROR;

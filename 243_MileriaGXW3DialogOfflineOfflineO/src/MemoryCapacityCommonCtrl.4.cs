@@ -100,7 +100,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                         if (MemoryCapacityMessage.Instance.ShowSelectDialog(strMessage, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                         {
                             // リモートSTOP
-                            uiRet = lpvPCReadWriteCtrl.SetStatus((uint)PLCStatus_Info.REMOTE_STOP);
+                            uiRet = lpvPCReadWriteCtrl.SetStatus((int)PLCStatus_Info.REMOTE_STOP);
                             if (0 != uiRet)
                             {
                                 return false;
@@ -151,7 +151,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                     if (MemoryCapacityMessage.Instance.ShowSelectDialog(strMessage, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         //リモートstop
-                        uiRet = lpvPCReadWriteCtrl.SetStatus((uint)PLCStatus_Info.REMOTE_STOP);
+                        uiRet = lpvPCReadWriteCtrl.SetStatus((int)PLCStatus_Info.REMOTE_STOP);
                         if (0 != uiRet)
                         {
                             return false;
@@ -416,7 +416,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                             MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                     {
                         // リモートSTOP
-                        uiRet = lpvPCReadWriteCtrl.SetStatus((uint)PLCStatus_Info.REMOTE_STOP);
+                        uiRet = lpvPCReadWriteCtrl.SetStatus((int)PLCStatus_Info.REMOTE_STOP);
                         if (0 != uiRet)
                         {
                             return false;
@@ -571,7 +571,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                                     if (DialogResult.Yes == MemoryCapacityMessage.Instance.ShowSelectDialog(GXW3StringID.GXW3_IDS_PUBFNC_CONFIRM_MEMORYWRITE_RUN2,
                                                                                        MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1))
                                     {
-                                        lpvPLCDataOperationCtrl.SetStatus((uint)PLCStatus_Info.REMOTE_RUN);              //RUN
+                                        lpvPLCDataOperationCtrl.SetStatus((int)PLCStatus_Info.REMOTE_RUN);              //RUN
                                     }
                                 }
                             }

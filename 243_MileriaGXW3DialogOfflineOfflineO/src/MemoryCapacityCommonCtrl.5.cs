@@ -486,10 +486,10 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
             {
                 // iRet is passed by ref and also takes the return value. The return value wins,
                 // and the next call gets it as input.
-                iRet = objCtrl.SetInitialParameter(2, 1, ref iRet);
+                iRet = objCtrl.SetInitialParameter(2, 1, out iRet);
                 // Only the result of this call is returned; the result of the parameter setup
                 // above is overwritten.
-                iRet = objCtrl.CheckMemCardInstall(2, 1, 2, ref bReady, ref bProtect, ref bArea, ref bUsing, ref iRet);
+                iRet = objCtrl.CheckMemCardInstall(2, 1, 2, out bReady, out bProtect, out bArea, out bUsing, out iRet);
             }
             return iRet;
         }

@@ -670,7 +670,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 
                 if (iArray != null)
                 {
-                    (iArray[0] as IOnlineOperationPLCDataOperation).GetMemoryCapacityCalcResultDlgData(ref iDispUnit, ref ulSdMemorySize);
+                    (iArray[0] as IOnlineOperationPLCDataOperation).GetMemoryCapacityCalcResultDlgData(out iDispUnit, out ulSdMemorySize);
                     bReturn = true;
                 }
                 else
@@ -762,7 +762,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 
                 if (iArray != null)
                 {
-                    (iArray[0] as IOnlineOperationPLCDataOperation).GetPlcWriteInformation(ref stPcReadWriteItemDataList);
+                    (iArray[0] as IOnlineOperationPLCDataOperation).GetPlcWriteInformation(out stPcReadWriteItemDataList);
                     bReturn = true;
                 }
                 else
@@ -1140,21 +1140,21 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                 ISystemMonitorController iSystemMonitorController;
                 new ServiceProvider().ProvideService<ISystemMonitorController>(out iSystemMonitorController);
 
-                iReturn = iSystemMonitorController.Initialize(ref iErrorCode);
+                iReturn = iSystemMonitorController.Initialize(out iErrorCode);
                 if (0 != iReturn)
                 {
                     iErrorCode = 0;
                     // The error code is reset to 0 before the message call so the controller shows
                     // its own last error.
-                    iSystemMonitorController.ShowNaviErrorMessage(ref iErrorCode);
+                    iSystemMonitorController.ShowNaviErrorMessage(out iErrorCode);
                     return false;
                 }
 
-                iReturn = iSystemMonitorController.OpenSystemMonitorDialog(ref iErrorCode);
+                iReturn = iSystemMonitorController.OpenSystemMonitorDialog(out iErrorCode);
                 if (0 != iReturn)
                 {
                     iErrorCode = 0;
-                    iSystemMonitorController.ShowNaviErrorMessage(ref iErrorCode);
+                    iSystemMonitorController.ShowNaviErrorMessage(out iErrorCode);
                     return false;
                 }
 
@@ -1165,11 +1165,11 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                 }
 
                 STSYSMONITORDATA stSysMonitorData = new STSYSMONITORDATA();
-                bResult = iSystemMonitorController.GetSystemMonitorData(stSysMonitorData, ref iErrorCode);
+                bResult = iSystemMonitorController.GetSystemMonitorData(stSysMonitorData, out iErrorCode);
                 if (false == bResult)
                 {
                     iErrorCode = 0;
-                    iSystemMonitorController.ShowNaviErrorMessage(ref iErrorCode);
+                    iSystemMonitorController.ShowNaviErrorMessage(out iErrorCode);
                     return false;
                 }
 

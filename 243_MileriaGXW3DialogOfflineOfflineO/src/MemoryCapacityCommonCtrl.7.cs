@@ -26,9 +26,8 @@ using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed;
 
 using Mileria.GXW3.Controller.Offline.MemoryCapacity.Managed;
-using Mileria.GXW3.Controller.Online.Managed.Service;
+using PLCDataOperationTreeItemKind = Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed.TreeItemKind;
 
-using Mileria.GXW3.Dialog.Managed;
 
 namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 {
@@ -203,7 +202,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                         (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.IOption)option.FindChild("Common");
                     if (iEConverterOption != null)
                     {
-                        bRet = iEConverterOption.get_BoolValue(szKey);
+                        bRet = iEConverterOption[szKey];
                     }
                 }
             }
@@ -269,7 +268,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 
                     if (iOnlineOperationPLCDataOperation != null)
                     {
-                        iOnlineOperationPLCDataOperation.GetMemCardPath(u64Id, ref szPath);
+                        iOnlineOperationPLCDataOperation.GetMemCardPath(u64Id, out szPath);
                         bRet = true;
                     }
                 }
@@ -590,13 +589,13 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 
             // The dictionary is keyed by the safety flag, so there are at most two entries: false
             // for standard slave settings and true for safety ones.
-            var keyValueList = new Dictionary<bool, PcRWItemDataKey>();
-            keyValueList.Add(false, new PcRWItemDataKey(GetString(GXW3StringID.STRID_TREEID_FILE_FOLDER_NN_PARAMETER_ITEM), TreeItemKind.SlaveUnitParameter));
+            var keyValueList = new Dictionary<bool, PcReadWriteItemDataKey>();
+            keyValueList.Add(false, new PcReadWriteItemDataKey(GetString(GXW3StringID.STRID_TREEID_FILE_FOLDER_NN_PARAMETER_ITEM), (PLCDataOperationTreeItemKind)TreeItemKind.SlaveUnitParameter));
 
             // Safety
             if (IsSafetyProject())
             {
-                keyValueList.Add(true, new PcRWItemDataKey(GetString(GXW3StringID.STRID_TREEID_FILE_CATEGORY_SFTY_CCLINK_SLAVEPARAM), TreeItemKind.SafetySlaveUnitParameter));
+                keyValueList.Add(true, new PcReadWriteItemDataKey(GetString(GXW3StringID.STRID_TREEID_FILE_CATEGORY_SFTY_CCLINK_SLAVEPARAM), (PLCDataOperationTreeItemKind)TreeItemKind.SafetySlaveUnitParameter));
             }
 
             foreach (var keyValue in keyValueList)
@@ -608,7 +607,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                     list.Add(
                         new FileTreeItemData(
                             false,
-                            keyValue.Value.kind,
+                            (TreeItemKind)keyValue.Value.kind,
                             keyValue.Value.fileName,
                             0,
                             0,
@@ -786,7 +785,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
         {
             IGCParam_IntermediateParam param = null;
             paramInfo.GetParameterData(
-                Mileria.GXW3.Utility.Managed.Parameter.NID.MNET_Composition_Setting, ref param);
+                Mileria.GXW3.Utility.Managed.Parameter.NID.MNET_Composition_Setting, out param);
 
             if (param == null)
             {

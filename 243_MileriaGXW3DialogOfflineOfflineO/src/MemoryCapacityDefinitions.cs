@@ -136,6 +136,13 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
         /// MaxCount equals the 13 modes above it and is not an operation itself.
         /// </summary>
         MaxCount = 13,
+        // Modes the dialog names that the list above lacks (values follow on; ModeMax sizes the tab page array).
+        LabelAllWrite = 14,
+        BootedProgram = 15,
+        Reread = 16,
+        ModeSafetyWrite = 17,
+        ExecTempFile = 18,
+        ModeMax = 19,
     }
 
     /// <summary>
@@ -299,6 +306,8 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
         /// MaxSize equals the 73 kinds above it; add new kinds before it and raise it to match.
         /// </summary>
         MaxSize = 73,
+        // The slave unit parameter folder node the tree shows (its image index).
+        SlaveUnitParameterFolder = 74,
     }
 
     /// <summary>
@@ -323,5 +332,8 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
         /// Undefined is an ordinary value, not an element count, and sits after the real modes.
         /// </summary>
         Undefined = 9,
+        // Tab modes the capacity calculation names that the list above lacks.
+        M2G_1 = 10,
+        Engineering = 11,
     }
 }

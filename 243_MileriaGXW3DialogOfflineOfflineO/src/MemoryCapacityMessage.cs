@@ -18,6 +18,8 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
     /// </summary>
     internal class MemoryCapacityMessage
     {
+        /// <summary>Posted to the dialog itself on a session end query, to show the log-off message once the query has returned.</summary>
+        internal const int USER_MSG_CARD_FORCIBLY_CANCELLED = 0x0400 + 1;
         #region メンバー定義
         /// <summary>
         /// Single shared instance, created lazily by Instance; the getter has no lock, so it is
@@ -51,7 +53,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
             // Maps exact exception types to message IDs; ShowMessage(Exception) compares types
             // with Equals, so a subclass of a listed type gets the generic message.
             m_listMessage = new List<MessageMap>() {
-              new MessageMap(typeof(OutOfMemoryException), StringID.IDS_COMMON_MEMORY_NOT_ENOUGH)  
+              new MessageMap(typeof(OutOfMemoryException), (GXW3StringID)StringID.IDS_COMMON_MEMORY_NOT_ENOUGH)  
             };
         }
 
@@ -114,9 +116,9 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
             // With no owner the box is shown unowned; passing an owner keeps it modal to that
             // window.
             if (owner == null)
-                MessageBox.Show(messageStr, GetString(StringID.IDS_COMMON_APPNAME), mButton, mIcon, defaultButton);
+                MessageBox.Show(messageStr, GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME), mButton, mIcon, defaultButton);
             else
-                MessageBox.Show(owner, messageStr, GetString(StringID.IDS_COMMON_APPNAME), mButton, mIcon, defaultButton);
+                MessageBox.Show(owner, messageStr, GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME), mButton, mIcon, defaultButton);
 
         }
 
@@ -145,7 +147,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
             MessageBoxIcon mIcon = MessageBoxIcon.Question;
             // Always shown without an owner, unlike ShowMessage, so the caller's window is not the
             // modal parent.
-            return MessageBox.Show(messageStr, GetString(StringID.IDS_COMMON_APPNAME),
+            return MessageBox.Show(messageStr, GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME),
                 buttons, mIcon, defaultButton);
         }
 
@@ -173,10 +175,10 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
             // exception text is used instead.
             if (message.Length == 0)
             {
-                message = GetString(StringID.IDS_COMMON_MSG_EXCEPTION);
+                message = GetString((GXW3StringID)StringID.IDS_COMMON_MSG_EXCEPTION);
             }
 
-            MessageBox.Show(message, GetString(StringID.IDS_COMMON_APPNAME), mButton, mIcon, mDefaultButton);
+            MessageBox.Show(message, GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME), mButton, mIcon, mDefaultButton);
         }
 
         /// <summary>

@@ -4,18 +4,16 @@ using System.Drawing;
 using System.Windows.Forms;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.Offline.MemoryCapacity.Managed;
-using Mileria.GXW3.Controller.Offline.MemoryCapacity.Managed.RWTree;
 using Mileria.GXW3.Controller.Settings.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Entity.Managed.Base.User.Functions.OfflineOperationDlg;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Standard;
-using Mileria.GXW3.Utility.DeviceAnalyzer.Managed;
+using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 
 namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 {
@@ -50,7 +48,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                 }
                 // The arguments -1 and false are passed as fixed values; the result is summed only
                 // when the call returns true, so a failed read adds nothing.
-                if (_IOnlineOperationPLCDataOperation != null && true == _IOnlineOperationPLCDataOperation.GetCalcProfileData(-1, false, ref _CalcProfileMgmtData))
+                if (_IOnlineOperationPLCDataOperation != null && true == _IOnlineOperationPLCDataOperation.GetCalcProfileData(-1, false, out _CalcProfileMgmtData))
                 {
                     foreach (CalcProfileData _CalcProfileData in _CalcProfileMgmtData.fileDataList)
                     {

@@ -1,5 +1,4 @@
 using AdvancedDataGridView;
-using ExpandableGridView;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed;
@@ -965,11 +964,11 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                                 {
                                     if (16 == Node.ImageIndex)
                                     {
-                                        FunctionDetailInfo FunctionDetailInfo = ParentDialog.FBDetail;
+                                        var FunctionDetailInfo = ParentDialog.FBDetail;
                                     }
                                     else
                                     {
-                                        UnitDetailInfo UnitDetailInfo = ParentDialog.ProgramDetail;
+                                        var UnitDetailInfo = ParentDialog.ProgramDetail;
                                     }
                                     ulong ulElementId = 0;
                                     ulong.TryParse((string)Node.Cells[9].Value, out ulElementId);
@@ -1006,11 +1005,11 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                                 {
                                     if (16 == Node.Nodes[i].ImageIndex)
                                     {
-                                        FunctionDetailInfo FunctionDetailInfo = ParentDialog.FBDetail;
+                                        var FunctionDetailInfo = ParentDialog.FBDetail;
                                     }
                                     else
                                     {
-                                        UnitDetailInfo UnitDetailInfo = ParentDialog.ProgramDetail;
+                                        var UnitDetailInfo = ParentDialog.ProgramDetail;
                                     }
                                     ulong ulElementId = 0;
                                     ulong.TryParse((string)Node.Nodes[i].Cells[9].Value, out ulElementId);
@@ -1044,11 +1043,11 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                                     {
                                         if (16 == Node.Nodes[i].Nodes[j].ImageIndex)
                                         {
-                                            FunctionDetailInfo FunctionDetailInfo = ParentDialog.FBDetail;
+                                            var FunctionDetailInfo = ParentDialog.FBDetail;
                                         }
                                         else
                                         {
-                                            UnitDetailInfo UnitDetailInfo = ParentDialog.ProgramDetail;
+                                            var UnitDetailInfo = ParentDialog.ProgramDetail;
                                         }
                                         ulong ulElementId = 0;
                                         ulong.TryParse((string)Node.Nodes[i].Nodes[j].Cells[9].Value, out ulElementId);

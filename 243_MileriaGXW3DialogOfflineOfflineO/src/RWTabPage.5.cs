@@ -40,7 +40,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 
             //機器詳細設定情報取得
             Mileria.GXW3.HardwareInfo.Managed.IHWInfoProvider hwInfoProvider;
-            Mileria.GXW3.ServiceBus.Managed.IServiceProvider service = new Mileria.GXW3.ServiceBus.Managed.ServiceProvider();
+            Mileria.GXW3.ServiceBus.Managed.ServiceProvider service = new Mileria.GXW3.ServiceBus.Managed.ServiceProvider();
             service.ProvideService<Mileria.GXW3.HardwareInfo.Managed.IHWInfoProvider>(out hwInfoProvider);
 
             int ibindable;
@@ -129,7 +129,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 
             //機器詳細設定情報取得
             Mileria.GXW3.HardwareInfo.Managed.IHWInfoProvider hwInfoProvider;
-            Mileria.GXW3.ServiceBus.Managed.IServiceProvider service = new Mileria.GXW3.ServiceBus.Managed.ServiceProvider();
+            Mileria.GXW3.ServiceBus.Managed.ServiceProvider service = new Mileria.GXW3.ServiceBus.Managed.ServiceProvider();
             service.ProvideService<Mileria.GXW3.HardwareInfo.Managed.IHWInfoProvider>(out hwInfoProvider);
 
 
@@ -286,7 +286,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
             ulong SoftCapaSize;
             // 機器設定情報の取得
             Mileria.GXW3.HardwareInfo.Managed.IHWInfoProvider hwInfoProvider;
-            Mileria.GXW3.ServiceBus.Managed.IServiceProvider service = new Mileria.GXW3.ServiceBus.Managed.ServiceProvider();
+            Mileria.GXW3.ServiceBus.Managed.ServiceProvider service = new Mileria.GXW3.ServiceBus.Managed.ServiceProvider();
             service.ProvideService<Mileria.GXW3.HardwareInfo.Managed.IHWInfoProvider>(out hwInfoProvider);
 
 
@@ -336,7 +336,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 
             // 機器設定情報の取得
             Mileria.GXW3.HardwareInfo.Managed.IHWInfoProvider hwInfoProvider;
-            Mileria.GXW3.ServiceBus.Managed.IServiceProvider service = new Mileria.GXW3.ServiceBus.Managed.ServiceProvider();
+            Mileria.GXW3.ServiceBus.Managed.ServiceProvider service = new Mileria.GXW3.ServiceBus.Managed.ServiceProvider();
             service.ProvideService<Mileria.GXW3.HardwareInfo.Managed.IHWInfoProvider>(out hwInfoProvider);
 
 
@@ -381,11 +381,11 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 
             using (EntityProvider entityProvider = new EntityProvider())
             {
-                var objProject = (IProject)((Mileria.GXW3.Entity.Managed.Framework.IElement)entityProvider.FindRoot("Project")).FindFirstDescendant(Types.Project);
+                var objProject = (IProject)((Mileria.GXW3.Entity.Managed.Framework.IElement)entityProvider.FindRoot("Project")).FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.Project);
                 stCpuInfo = new ST_PARAM_CPU_INFO(objProject.PCType, objProject.ExecMode);
             }
 
-            Mileria.GXW3.ServiceBus.Managed.IServiceProvider service = new Mileria.GXW3.ServiceBus.Managed.ServiceProvider();
+            Mileria.GXW3.ServiceBus.Managed.ServiceProvider service = new Mileria.GXW3.ServiceBus.Managed.ServiceProvider();
             Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat.IPLCFormatController aPLCFormatProvider = null;
             service.ProvideService(out aPLCFormatProvider);
 

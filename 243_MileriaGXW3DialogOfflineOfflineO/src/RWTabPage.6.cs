@@ -176,10 +176,10 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                 ElementID = ElementID,
                 DetailDataID = DetailDataID,
                 DriveNo = uiDriveNo,
-                FileSize = ulFileSize,
+                FileSize = (uint)ulFileSize,
                 time = time,
-                RunStep = RunStep,
-                StepSize = ulStepSize
+                RunStep = (uint)RunStep,
+                StepSize = (uint)ulStepSize
             };
 
             return _stPcWriteItemData;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Dialog.Managed;
 using Mileria.GXW3.Controller.Offline.MemoryCapacity.Managed;
 using Mileria.GXW3.Controller.SyroBex.Managed.SystemLabel;
 using Mileria.GXW3.Entity.Managed.Base;
@@ -533,7 +532,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 
 
                     AdvancedDataGridView.TreeGridNode item = itemGroup.Nodes.Add(null, stype, null, null, null, spath, pitem.Sentence, stime, ssize);
-                    SetCellValue(item, pitem.size, pitem.programMemorySize, 0, false, 0, 0, 0);
+                    SetCellValue(item, pitem.size, (ulong)pitem.programMemorySize, 0, false, 0, 0, 0);
                     // The drive decides which selection column gets the checkbox: drive 4 uses
                     // cell 2, drive 2 uses cell 3 (the memory card), and every other drive uses
                     // cell 4.
@@ -632,7 +631,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                     {
                         AdvancedDataGridView.TreeGridNode projectitem = item.Nodes.Add(null, pitem.FileName, null, null, null, ssign2,
                             pitem.Sentence, pitem.time.ToString(), pitem.size.ToString());
-                        SetCellValue(projectitem, pitem.size, pitem.programMemorySize, 0, false, 0, 0, 0);
+                        SetCellValue(projectitem, pitem.size, (ulong)pitem.programMemorySize, 0, false, 0, 0, 0);
                         projectitem.ImageIndex = (int)pitem.Kind;
                         if (4 == pitem.DriveNo)
                             projectitem.Cells[2] = CreateItemCheckBox(false);
@@ -666,7 +665,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                     operationmode = 10;
                 }
 
-                pd.Initialize(item, m_pcReadWriteCtrl, operationmode, (int)TreeItemKind.FbFunFolder);
+                pd.Initialize(item, m_pcReadWriteCtrl, operationmode, (int)TreeItemKind.FBFUNFolder);
                 pd.Dispose();
             }
         }
@@ -725,7 +724,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                     {
                         AdvancedDataGridView.TreeGridNode projectitem = item.Nodes.Add(null, pitem.FileName, null, null, null, ssign2,
                             pitem.Sentence, pitem.time.ToString(), pitem.size.ToString());
-                        SetCellValue(projectitem, pitem.size, pitem.programMemorySize, 0, false, 0, 0, 0);
+                        SetCellValue(projectitem, pitem.size, (ulong)pitem.programMemorySize, 0, false, 0, 0, 0);
                         projectitem.ImageIndex = (int)pitem.Kind;
                         if (4 == pitem.DriveNo)
                             projectitem.Cells[2] = CreateItemCheckBox(false);

@@ -21,9 +21,8 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
 using Mileria.GXW3.Controller.SyroBex.Managed.SystemLabel;
 using Mileria.GXW3.Controller.Library.Managed.LibraryController;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
-using Mileria.GXW3.Controller.Settings.Managed.ProjectController.ProgramController.Checker;
-using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat.PLCFormatControllerImpl;
 using Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 {
 	/// <summary>

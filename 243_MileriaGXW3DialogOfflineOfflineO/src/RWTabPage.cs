@@ -16,6 +16,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 using AdvancedDataGridView;
 using Mileria.GXW3.Resource.StringTable.Managed;
+using PLCDataOperationMode = Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed.Mode;
 
 namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 {
@@ -186,7 +187,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
             {
                 #region プログラム容量取得
                 IProject pProject = ((IElement)pProvider.FindRoot("Project"))
-                                        .FindFirstDescendant(Types.Project) as IProject;
+                                        .FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.Project) as IProject;
 
                 IHWInfoProvider pHWInfoProvider;
                 ServiceProvider pServiceBus = new ServiceProvider();
@@ -594,7 +595,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                                 #region Global Device Comment
                                 using (CommentSettingDlg commentDetail = new CommentSettingDlg())
                                 {
-                                    commentDetail.Initialize((Mode)GetCurrentMode, this.FileTreeList[i].FileName, this.FileTreeList[i].DetailDataID, m_pcReadWriteCtrl);
+                                    commentDetail.Initialize((PLCDataOperationMode)GetCurrentMode, this.FileTreeList[i].FileName, this.FileTreeList[i].DetailDataID, m_pcReadWriteCtrl);
                                     commentDetail.ShowDialog();
                                 }
                                 #endregion
@@ -609,7 +610,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                                 {
                                     using (CommentSettingDlg commentDetail = new CommentSettingDlg())
                                     {
-                                        commentDetail.Initialize((Mode)GetCurrentMode, this.FileTreeList[i].FileName, this.FileTreeList[i].DetailDataID, m_pcReadWriteCtrl);
+                                        commentDetail.Initialize((PLCDataOperationMode)GetCurrentMode, this.FileTreeList[i].FileName, this.FileTreeList[i].DetailDataID, m_pcReadWriteCtrl);
                                         commentDetail.ShowDialog();
                                     }
                                 }

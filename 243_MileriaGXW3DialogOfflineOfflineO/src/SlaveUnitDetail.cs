@@ -440,9 +440,9 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
             // 対象グリッド表示内容を取得
             ulRetCode = m_pcReadWriteCtrl.GetSlaveUnitItemDataList(ref pcDataList, m_usDriveNo, m_bSafety);
 
-            if ((UInt32)Mileria.GXW3.Controller.Offline.MemoryCapacity.Managed.MemoryCapacityCommonCtrl.ErrCode.Success != ulRetCode)
+            if ((UInt32)MemoryCapacityCommonCtrl.ErrCode.Success != ulRetCode)
             {
-                if ((UInt32)Mileria.GXW3.Controller.Offline.MemoryCapacity.Managed.MemoryCapacityCommonCtrl.ErrCode.AppError == ulRetCode)
+                if ((UInt32)MemoryCapacityCommonCtrl.ErrCode.AppError == ulRetCode)
                 {
                     UInt64 ulApplMsgID = m_pcReadWriteCtrl.GetLastAppErrorCode();
                     m_pcReadWriteCtrl.ShowAppMessage(ulApplMsgID, GXW3StringID.ID_STRID_DLG_SLAVE_INFO_READ_ERR);

@@ -200,7 +200,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
             int nFxInfoType = Provider.GetSupportInfo((ulong)Mileria.GXW3.HardwareInfo.Service.HWInfoSupportInfoType.eHWInfoSupportInfoType_SequencerSeries,
                                                       (ulong)Mileria.GXW3.HardwareInfo.Service.HWInfoSupportInfoStyle.eHWInfoSupportInfoStyle_SequencerSeries_Fx);
 
-            if (m_pcConnect !=  RemoteConnectType.None )
+            if ((int)m_pcConnect != (int)RemoteConnectType.None )
             {
                 return;
             }
@@ -431,7 +431,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 
             // 計算条件設定
             CreateWriteChildTree(TreeItemKind.MotionSettingFolder, TreeItemKind.CalculationProfile,
-                                 m_pcReadWriteCtrl.GetString(StringID.IDS_MOTION_SETTING), ProjectNode, list, 0, bNotControl);
+                                 m_pcReadWriteCtrl.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_MOTION_SETTING), ProjectNode, list, 0, bNotControl);
 
             // 記録設定
             CreateWriteChildRecordingSettingTree(m_pcReadWriteCtrl.GetString(IDS_TREE_RECORDING_SETTING), ProjectNode, list, 0, true, false);

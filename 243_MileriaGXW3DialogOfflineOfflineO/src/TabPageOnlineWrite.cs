@@ -242,7 +242,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed{
 				onlineOperationDlgInfo = provider.CreateElement( Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.Types.OnlineOperationDlgInfo, "OnlineOperationDlgInfo", onlineOperationDlgFolder );
 			}
 
-			( onlineOperationDlgInfo as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.IOnlineOperationDlgInfo ).GetPLCWriteDataList( ref m_selectTreeList );
+			( onlineOperationDlgInfo as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.IOnlineOperationDlgInfo ).GetPLCWriteDataList( out m_selectTreeList );
 
 			//選択されている先にTreeから取得して、ListOnLineWriteに保存する
 			if( m_selectTreeList.Count == 0 ) {

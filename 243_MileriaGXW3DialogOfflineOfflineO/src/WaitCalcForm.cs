@@ -112,7 +112,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 
             }
 
-            catch (Exception)
+            catch (System.Exception)
             {
                 // do nothing
                 return;

@@ -46,7 +46,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// <summary>
         /// 読込/書込制御クラスのインスタンス
         /// </summary>
-        private PLCDataOperationCommonCtrl m_pcReadWriteCtrl = null;
+        private IPcReadWriteCtrl m_pcReadWriteCtrl = null;
         #region コンストラクタ
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// </summary>
         /// <param name="dataname">PLC系列名</param>
         /// <returns></returns>
-        public bool Initialize(Mode mode, string dataname, ulong settingId, PLCDataOperationCommonCtrl pcReadWriteCtrl)
+        public bool Initialize(Mode mode, string dataname, ulong settingId, IPcReadWriteCtrl pcReadWriteCtrl)
         {
 
             m_iMode = mode;

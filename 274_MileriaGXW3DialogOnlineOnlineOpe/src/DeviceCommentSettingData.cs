@@ -71,7 +71,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// <summary>
         /// PLCデータ操作共通コントローラーのオブジェクト
         /// </summary>
-        private PLCDataOperationCommonCtrl m_pcReadWriteCtrl;
+        private IPcReadWriteCtrl m_pcReadWriteCtrl;
 
 		/// <summary>
 		/// ハードウェア情報提供サービス
@@ -110,7 +110,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        public DeviceCommentSettingData(string dataname, ulong settingId, PLCDataOperationCommonCtrl pcReadWriteCtrl)
+        public DeviceCommentSettingData(string dataname, ulong settingId, IPcReadWriteCtrl pcReadWriteCtrl)
         {
             m_pcReadWriteCtrl = pcReadWriteCtrl;
             

@@ -15,7 +15,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
     /// </summary>
     public partial class FavoriteSetting : Form
     {
-        private PLCDataOperationCommonCtrl m_pcReadWriteCtrl;
+        private IPcReadWriteCtrl m_pcReadWriteCtrl;
 
         CheckBox[] CheckItem;
         CheckBox[] CheckItemDispSetting;
@@ -64,7 +64,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         ///<summary>
         ///This function is load value to FavoriteSetting dialog.
         ///</summary>
-        public void Initialize(PLCDataOperationCommonCtrl pcReadWriteCtrl)
+        public void Initialize(IPcReadWriteCtrl pcReadWriteCtrl)
         {
             this.m_pcReadWriteCtrl = pcReadWriteCtrl;
 

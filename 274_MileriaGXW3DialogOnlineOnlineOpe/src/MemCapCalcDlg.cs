@@ -17,7 +17,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
     {
         #region メンバ変数
         /// <summary>コントローラ</summary>
-        private PLCDataOperationCommonCtrl m_gcController;
+        private IPcReadWriteCtrl m_gcController;
         /// <summary>オンラインか</summary>
         private bool m_bIsOnline;
         /// <summary>オフライン時のシステムエリアから除くSDカードの容量</summary>
@@ -166,7 +166,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
         /// <summary>初期化関数</summary>
         /// <param name="gcControl">コントローラ</param>
-        public void Initialize(PLCDataOperationCommonCtrl gcControl)
+        public void Initialize(IPcReadWriteCtrl gcControl)
         {
             this.m_gcController = gcControl;
 

@@ -111,7 +111,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
     /// Class    : PCDiag.MemoryCardParam.cs
     ///          : 
     /// </summary>
-    internal enum MemoryIndex
+    public enum MemoryIndex
     {
         /// <summary>ProgramMemory</summary>
         ProgramMemory,//0

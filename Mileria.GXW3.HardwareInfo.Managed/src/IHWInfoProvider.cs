@@ -8,7 +8,7 @@ namespace Mileria.GXW3.HardwareInfo.Managed
     /// functions each supports. The models are those of the project's controller unless a method
     /// takes a model ID; the int results are 0 on success.
     /// </summary>
-    public interface IHWInfoProvider : IService
+    public partial interface IHWInfoProvider : IService
     {
         /// <summary>The support value of a function (docId/funcId) for the project's model; 0 when not supported.</summary>
         int GetSupportInfo(ulong docId, ulong funcId);

@@ -1,0 +1,1 @@
+global using Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed;
