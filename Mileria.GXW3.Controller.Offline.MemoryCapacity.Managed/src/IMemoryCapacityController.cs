@@ -3,8 +3,8 @@ using Mileria.GXW3.ServiceBus.Managed;
 namespace Mileria.GXW3.Controller.Offline.MemoryCapacity.Managed
 {
     /// <summary>
-    /// The memory capacity calculation service, with the members 243's tab pages call. No part
-    /// implements it yet.
+    /// The memory capacity calculation service, with the members 243's tab pages call
+    /// (MemoryCapacityController implements it).
     /// </summary>
     public interface IMemoryCapacityController : IService
     {
