@@ -455,7 +455,8 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 					{
 						Alignment = DataGridViewContentAlignment.MiddleCenter
 					},
-					FlatStyle = FlatStyle.Popup,
+					// Mono's check box cell takes no Popup style (it throws); there it keeps Flat.
+					FlatStyle = Type.GetType("Mono.Runtime") == null ? FlatStyle.Popup : FlatStyle.Flat,
 				};
 			return chkBoxCell;
 		}

@@ -287,7 +287,9 @@ namespace Mileria.GXW3.Entity.Managed.Framework
                         {
                             var k = (t.Namespace + "." + f.Name).Replace('.', ':');
                             var v = (uint)f.GetValue(null);
-                            if (v != 0 && !_typeKeys.ContainsKey(v)) _typeKeys[v] = k;
+                            // Two Types fields may share a value (SystemLabel and ParameterGenericIoInfo):
+                            // the one whose class is loaded stands for it.
+                            if (v != 0 && (!_typeKeys.ContainsKey(v) || (ClassOfKey(_typeKeys[v]) == null && ClassOfKey(k) != null))) _typeKeys[v] = k;
                         }
                     }
                 }
@@ -305,7 +307,11 @@ namespace Mileria.GXW3.Entity.Managed.Framework
         /// <summary>The class that stands for an element type, or null when none is loaded.</summary>
         public Type ClassOf(uint type)
         {
-            var key = KeyOf(type);
+            return ClassOfKey(KeyOf(type));
+        }
+
+        Type ClassOfKey(string key)
+        {
             if (key == null) return null;
             var names = key.Split(new[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
             var asm = _LoadForm(names[4]);
