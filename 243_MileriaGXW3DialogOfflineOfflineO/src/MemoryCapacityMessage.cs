@@ -18,8 +18,10 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
     /// </summary>
     internal class MemoryCapacityMessage
     {
-        /// <summary>Posted to the dialog itself on a session end query, to show the log-off message once the query has returned.</summary>
-        internal const int USER_MSG_CARD_FORCIBLY_CANCELLED = 0x0400 + 1;
+        /// <summary>Posted to the dialog itself on a session end query, to show the log-off message
+        /// once the query has returned (an application message, WM_APP + 1: Mono's toolkit sends
+        /// WM_USER + 1 itself when the mouse enters a window).</summary>
+        internal const int USER_MSG_CARD_FORCIBLY_CANCELLED = 0x8000 + 1;
         #region メンバー定義
         /// <summary>
         /// Single shared instance, created lazily by Instance; the getter has no lock, so it is

@@ -46,22 +46,17 @@ namespace MemoryCapacity.Tests
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList()) box.Close();
                 var dlg = Application.OpenForms.OfType<MemoryCapacityDlg>().FirstOrDefault();
-                if (dlg == null || ++ticks < 2) return;
-                using (var bmp = new System.Drawing.Bitmap(dlg.Width, dlg.Height))
-                {
-                    dlg.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, dlg.Width, dlg.Height));
-                    bmp.Save(Path.Combine(Path.GetTempPath(), "memorycapacity.png"));
-                }
+                if (dlg == null || ++ticks != 3) return;
                 RWTabPage page = dlg.Controls.Find("WritePanel", true)[0].Controls.OfType<RWTabPage>().FirstOrDefault();
                 tab = page == null ? null : page.TabMode.ToString();
                 rows = page == null ? -1 : page.GridData.RowCount;
-                timer.Stop();
                 dlg.Close();
             };
             timer.Start();
             var ctrl = new MemoryCapacityCommonCtrl();
             ctrl.SetParameter(0);
             ctrl.DoModal();
+            timer.Stop();
             timer.Dispose();
             Assert.Equal("Write", tab);
             Assert.True(rows > 0);
