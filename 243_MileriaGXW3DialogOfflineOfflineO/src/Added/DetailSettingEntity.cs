@@ -1,7 +1,7 @@
 // The detail setting dialogs' stored settings: each dialog keeps its setting in one element under
-// the project's online operation dialog folder (created on first use, as the device memory detail
-// setting does), read when the dialog opens, written back on OK, and marked unsaved on a change;
-// the slave unit dialog marks the project's PLC data operation setting unsaved.
+// the project's online operation dialog folder (found or created by the PLC data operation
+// dialog's DetailSettingEntity, part 274), read when the dialog opens, written back on OK, and
+// marked unsaved on a change.
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using DlgTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.Types;
@@ -10,29 +10,6 @@ using PLCData = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOpe
 
 namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 {
-    internal static class DetailSettingEntity
-    {
-        /// <summary>The setting element named szName of the given type, created when missing; null without a project.</summary>
-        internal static T Find<T>(uint type, string szName) where T : class
-        {
-            EntityProvider provider = new EntityProvider();
-            IElement root = provider.FindRoot("Project");
-            IElement functions = root?.FindFirstDescendant(FunctionsTypes.FunctionsFolder);
-            if (functions == null)
-            {
-                return null;
-            }
-            IElement dlgFolder = functions.FindFirstChild(DlgTypes.OnlineOperationDlgFolder)
-                ?? provider.CreateElement(DlgTypes.OnlineOperationDlgFolder, "OnlineOperationDlgFolder", functions);
-            if (dlgFolder == null)
-            {
-                return null;
-            }
-            IElement setting = dlgFolder.FindChild(szName) ?? provider.CreateElement(type, szName, dlgFolder);
-            return setting as T;
-        }
-    }
-
     public partial class FileRegDetailSetting
     {
         private PLCData.IFileRegistorSettingData FindSetting()

@@ -10,10 +10,10 @@ using PLCData = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOpe
 
 namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 {
-    internal static class DetailSettingEntity
+    public static class DetailSettingEntity
     {
         /// <summary>The setting element named szName of the given type, created when missing; null without a project.</summary>
-        internal static T Find<T>(uint type, string szName) where T : class
+        public static T Find<T>(uint type, string szName) where T : class
         {
             EntityProvider provider = new EntityProvider();
             IElement root = provider.FindRoot("Project");
