@@ -99,19 +99,19 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
         /// QuadWord gives NOTDEFINE, like any unlisted kind.
         /// </summary>
         private Lazy<Dictionary<short, DataType>> m_deviceDataTypeMap = new Lazy<Dictionary<short,DataType>>(() => new Dictionary<short,DataType>() {
-                { DeviceKind.DeviceKindBit                 , DataType.LABEL_TYPE_BOOL },
-                { DeviceKind.DeviceKindTimer               , DataType.LABEL_TYPE_TIMER },
-                { DeviceKind.DeviceKindCounter             , DataType.LABEL_TYPE_COUNTER  },
-                { DeviceKind.DeviceKindRetentiveTimer      , DataType.LABEL_TYPE_RETENTIVETIMER  },
-                { DeviceKind.DeviceKindLongTimer           , DataType.LABEL_TYPE_LTIMER  },
-                { DeviceKind.DeviceKindLongCounter         , DataType.LABEL_TYPE_LCOUNTER  },
-                { DeviceKind.DeviceKindLongRetentiveTimer  , DataType.LABEL_TYPE_LRETENTIVETIMER  },
-                { DeviceKind.DeviceKindWord                , DataType.LABEL_TYPE_WORD  },
-                { DeviceKind.DeviceKindWord_K              , DataType.LABEL_TYPE_WORD  },
-                { DeviceKind.DeviceKindIndex               , DataType.LABEL_TYPE_WORD  },
-                { DeviceKind.DeviceKindDoubleWord          , DataType.LABEL_TYPE_DWORD  },
-                { DeviceKind.DeviceKindLongIndex           , DataType.LABEL_TYPE_DWORD  },
-                { DeviceKind.DeviceKindQuadWord            , DataType.LABEL_TYPE_NOTDEFINE },
+                { DeviceKind.DeviceKindBit                 , DataType.VarType_Bool },
+                { DeviceKind.DeviceKindTimer               , DataType.VarType_Timer },
+                { DeviceKind.DeviceKindCounter             , DataType.VarType_Counter  },
+                { DeviceKind.DeviceKindRetentiveTimer      , DataType.VarType_RetentiveTimer  },
+                { DeviceKind.DeviceKindLongTimer           , DataType.VarType_Ltimer  },
+                { DeviceKind.DeviceKindLongCounter         , DataType.VarType_Lcounter  },
+                { DeviceKind.DeviceKindLongRetentiveTimer  , DataType.VarType_LretentiveTimer  },
+                { DeviceKind.DeviceKindWord                , DataType.VarType_Word  },
+                { DeviceKind.DeviceKindWord_K              , DataType.VarType_Word  },
+                { DeviceKind.DeviceKindIndex               , DataType.VarType_Word  },
+                { DeviceKind.DeviceKindDoubleWord          , DataType.VarType_Dword  },
+                { DeviceKind.DeviceKindLongIndex           , DataType.VarType_Dword  },
+                { DeviceKind.DeviceKindQuadWord            , DataType.VarType_Unknown },
         }, true);
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
         /// </summary>
         public DataType GetDeveiceDataType(string keyword)
         {
-            DataType dataType = DataType.LABEL_TYPE_NOTDEFINE;
+            DataType dataType = DataType.VarType_Unknown;
             if (m_deviceAnalyzer.IsDeviceString(keyword))
             {
                 if (m_deviceAnalyzer.HasSuffix(keyword))
@@ -234,18 +234,18 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                 }
                 else if (m_deviceAnalyzer.IsBitSpecified(keyword))
                 {
-                    dataType = DataType.LABEL_TYPE_BOOL;
+                    dataType = DataType.VarType_Bool;
                 }
                 else if (m_deviceAnalyzer.IsIndirect(keyword))
                 {
-                    dataType = DataType.LABEL_TYPE_WORD;
+                    dataType = DataType.VarType_Word;
                 }
                 else
                 {
                     short kind = m_deviceAnalyzer.GetDeviceKind(keyword);
                     if (!m_deviceDataTypeMap.Value.TryGetValue(kind, out dataType))
                     {
-                        dataType = DataType.LABEL_TYPE_NOTDEFINE;
+                        dataType = DataType.VarType_Unknown;
                     }
                 }
             }
@@ -529,7 +529,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
         /// </summary>
         public static DataType GetDataTypeId(string strDataType)
         {
-            DataType dataType = DataType.LABEL_TYPE_NOTDEFINE;
+            DataType dataType = DataType.VarType_Unknown;
             using (IDataTypeConverter dataTypeConverter = new DataTypeConverter())
             {
                 try
@@ -553,129 +553,129 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
         {
             Dictionary<DataType, DataType> table = new Dictionary<DataType, DataType>()
             {
-                {DataType.LABEL_TYPE_BOOL, DataType.LABEL_TYPE_BOOL },
-                {DataType.LABEL_TYPE_INT, DataType.LABEL_TYPE_INT },
-                {DataType.LABEL_TYPE_DINT, DataType.LABEL_TYPE_DINT },
-                {DataType.LABEL_TYPE_WORD, DataType.LABEL_TYPE_WORD },
-                {DataType.LABEL_TYPE_DWORD, DataType.LABEL_TYPE_DWORD },
-                {DataType.LABEL_TYPE_REAL, DataType.LABEL_TYPE_REAL },
-                {DataType.LABEL_TYPE_LREAL, DataType.LABEL_TYPE_LREAL },
-                {DataType.LABEL_TYPE_TIME, DataType.LABEL_TYPE_TIME },
-                {DataType.LABEL_TYPE_STRING, DataType.LABEL_TYPE_STRING },
-                {DataType.LABEL_TYPE_WSTRING, DataType.LABEL_TYPE_WSTRING },
+                {DataType.VarType_Bool, DataType.VarType_Bool },
+                {DataType.VarType_Int, DataType.VarType_Int },
+                {DataType.VarType_Dint, DataType.VarType_Dint },
+                {DataType.VarType_Word, DataType.VarType_Word },
+                {DataType.VarType_Dword, DataType.VarType_Dword },
+                {DataType.VarType_Real, DataType.VarType_Real },
+                {DataType.VarType_Lreal, DataType.VarType_Lreal },
+                {DataType.VarType_Time, DataType.VarType_Time },
+                {DataType.VarType_String, DataType.VarType_String },
+                {DataType.VarType_WString, DataType.VarType_WString },
                 {(DataType)11, (DataType)11 },
-                {DataType.LABEL_TYPE_TIMER, DataType.LABEL_TYPE_TIMER },
-                {DataType.LABEL_TYPE_COUNTER, DataType.LABEL_TYPE_COUNTER },
-                {DataType.LABEL_TYPE_LCOUNTER, DataType.LABEL_TYPE_LCOUNTER },
-                {DataType.LABEL_TYPE_RETENTIVETIMER, DataType.LABEL_TYPE_RETENTIVETIMER },
-                {DataType.LABEL_TYPE_LRETENTIVETIMER, DataType.LABEL_TYPE_LRETENTIVETIMER },
-                {DataType.LABEL_TYPE_LTIMER, DataType.LABEL_TYPE_LTIMER },
-                {DataType.LABEL_TYPE_NOTDEFINE, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)201, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)202, DataType.LABEL_TYPE_BOOL },
-                {(DataType)203, DataType.LABEL_TYPE_INT },
-                {(DataType)204, DataType.LABEL_TYPE_STRING },
-                {(DataType)205, DataType.LABEL_TYPE_STRING },
-                {(DataType)206, DataType.LABEL_TYPE_WSTRING },
-                {(DataType)207, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)208, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)209, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)210, DataType.LABEL_TYPE_WORD },
-                {(DataType)211, DataType.LABEL_TYPE_BOOL },
-                {(DataType)212, DataType.LABEL_TYPE_WORD },
-                {(DataType)213, DataType.LABEL_TYPE_WORD },
-                {(DataType)214, DataType.LABEL_TYPE_INT },
-                {(DataType)215, DataType.LABEL_TYPE_REAL },
-                {(DataType)216, DataType.LABEL_TYPE_LREAL },
-                {(DataType)217, DataType.LABEL_TYPE_REAL },
-                {(DataType)218, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)219, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)220, DataType.LABEL_TYPE_WORD },
-                {(DataType)221, DataType.LABEL_TYPE_WORD },
-                {(DataType)222, DataType.LABEL_TYPE_INT },
-                {(DataType)223, DataType.LABEL_TYPE_DWORD },
-                {(DataType)224, DataType.LABEL_TYPE_DWORD },
-                {(DataType)225, DataType.LABEL_TYPE_DINT },
+                {DataType.VarType_Timer, DataType.VarType_Timer },
+                {DataType.VarType_Counter, DataType.VarType_Counter },
+                {DataType.VarType_Lcounter, DataType.VarType_Lcounter },
+                {DataType.VarType_RetentiveTimer, DataType.VarType_RetentiveTimer },
+                {DataType.VarType_LretentiveTimer, DataType.VarType_LretentiveTimer },
+                {DataType.VarType_Ltimer, DataType.VarType_Ltimer },
+                {DataType.VarType_Unknown, DataType.VarType_Unknown },
+                {(DataType)201, DataType.VarType_Unknown },
+                {(DataType)202, DataType.VarType_Bool },
+                {(DataType)203, DataType.VarType_Int },
+                {(DataType)204, DataType.VarType_String },
+                {(DataType)205, DataType.VarType_String },
+                {(DataType)206, DataType.VarType_WString },
+                {(DataType)207, DataType.VarType_Unknown },
+                {(DataType)208, DataType.VarType_Unknown },
+                {(DataType)209, DataType.VarType_Unknown },
+                {(DataType)210, DataType.VarType_Word },
+                {(DataType)211, DataType.VarType_Bool },
+                {(DataType)212, DataType.VarType_Word },
+                {(DataType)213, DataType.VarType_Word },
+                {(DataType)214, DataType.VarType_Int },
+                {(DataType)215, DataType.VarType_Real },
+                {(DataType)216, DataType.VarType_Lreal },
+                {(DataType)217, DataType.VarType_Real },
+                {(DataType)218, DataType.VarType_Unknown },
+                {(DataType)219, DataType.VarType_Unknown },
+                {(DataType)220, DataType.VarType_Word },
+                {(DataType)221, DataType.VarType_Word },
+                {(DataType)222, DataType.VarType_Int },
+                {(DataType)223, DataType.VarType_Dword },
+                {(DataType)224, DataType.VarType_Dword },
+                {(DataType)225, DataType.VarType_Dint },
                 {(DataType)226, (DataType)247 },
                 {(DataType)227, (DataType)247 },
                 {(DataType)228, (DataType)254 },
-                {(DataType)229, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)230, DataType.LABEL_TYPE_INT },
-                {(DataType)231, DataType.LABEL_TYPE_WORD },
-                {(DataType)232, DataType.LABEL_TYPE_WORD },
-                {(DataType)233, DataType.LABEL_TYPE_INT },
-                {(DataType)234, DataType.LABEL_TYPE_DWORD },
-                {(DataType)235, DataType.LABEL_TYPE_DWORD },
-                {(DataType)236, DataType.LABEL_TYPE_DINT },
+                {(DataType)229, DataType.VarType_Unknown },
+                {(DataType)230, DataType.VarType_Int },
+                {(DataType)231, DataType.VarType_Word },
+                {(DataType)232, DataType.VarType_Word },
+                {(DataType)233, DataType.VarType_Int },
+                {(DataType)234, DataType.VarType_Dword },
+                {(DataType)235, DataType.VarType_Dword },
+                {(DataType)236, DataType.VarType_Dint },
                 {(DataType)237, (DataType)247 },
                 {(DataType)238, (DataType)247 },
                 {(DataType)239, (DataType)254 },
-                {(DataType)240, DataType.LABEL_TYPE_REAL },
-                {(DataType)241, DataType.LABEL_TYPE_REAL },
-                {(DataType)242, DataType.LABEL_TYPE_LREAL },
-                {(DataType)243, DataType.LABEL_TYPE_STRING },
-                {(DataType)244, DataType.LABEL_TYPE_STRING },
-                {(DataType)245, DataType.LABEL_TYPE_WSTRING },
-                {(DataType)246, DataType.LABEL_TYPE_BOOL },
+                {(DataType)240, DataType.VarType_Real },
+                {(DataType)241, DataType.VarType_Real },
+                {(DataType)242, DataType.VarType_Lreal },
+                {(DataType)243, DataType.VarType_String },
+                {(DataType)244, DataType.VarType_String },
+                {(DataType)245, DataType.VarType_WString },
+                {(DataType)246, DataType.VarType_Bool },
                 {(DataType)247, (DataType)247 },
-                {(DataType)248, DataType.LABEL_TYPE_INT },
-                {(DataType)249, DataType.LABEL_TYPE_DINT },
+                {(DataType)248, DataType.VarType_Int },
+                {(DataType)249, DataType.VarType_Dint },
                 {(DataType)250, (DataType)247 },
-                {(DataType)251, DataType.LABEL_TYPE_INT },
-                {(DataType)252, DataType.LABEL_TYPE_DINT },
+                {(DataType)251, DataType.VarType_Int },
+                {(DataType)252, DataType.VarType_Dint },
                 {(DataType)253, (DataType)254 },
                 {(DataType)254, (DataType)254 },
-                {(DataType)255, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)256, DataType.LABEL_TYPE_NOTDEFINE },
+                {(DataType)255, DataType.VarType_Unknown },
+                {(DataType)256, DataType.VarType_Unknown },
                 {(DataType)257, (DataType)247 },
-                {(DataType)258, DataType.LABEL_TYPE_DWORD },
-                {(DataType)259, DataType.LABEL_TYPE_WORD },
-                {(DataType)260, DataType.LABEL_TYPE_WORD },
-                {(DataType)261, DataType.LABEL_TYPE_BOOL },
-                {(DataType)262, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)265, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)266, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)267, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)268, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)269, DataType.LABEL_TYPE_BOOL },
-                {(DataType)270, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)271, DataType.LABEL_TYPE_STRING },
-                {(DataType)272, DataType.LABEL_TYPE_WSTRING },
+                {(DataType)258, DataType.VarType_Dword },
+                {(DataType)259, DataType.VarType_Word },
+                {(DataType)260, DataType.VarType_Word },
+                {(DataType)261, DataType.VarType_Bool },
+                {(DataType)262, DataType.VarType_Unknown },
+                {(DataType)265, DataType.VarType_Unknown },
+                {(DataType)266, DataType.VarType_Unknown },
+                {(DataType)267, DataType.VarType_Unknown },
+                {(DataType)268, DataType.VarType_Unknown },
+                {(DataType)269, DataType.VarType_Bool },
+                {(DataType)270, DataType.VarType_Unknown },
+                {(DataType)271, DataType.VarType_String },
+                {(DataType)272, DataType.VarType_WString },
                 {(DataType)273, (DataType)247 },
                 {(DataType)274, (DataType)254 },
-                {(DataType)275, DataType.LABEL_TYPE_DWORD },
-                {(DataType)276, DataType.LABEL_TYPE_DINT },
-                {(DataType)277, DataType.LABEL_TYPE_WORD },
-                {(DataType)278, DataType.LABEL_TYPE_INT },
-                {(DataType)279, DataType.LABEL_TYPE_REAL },
-                {(DataType)280, DataType.LABEL_TYPE_LREAL },
-                {(DataType)281, DataType.LABEL_TYPE_TIME },
-                {(DataType)282, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)283, DataType.LABEL_TYPE_WSTRING },
-                {(DataType)284, DataType.LABEL_TYPE_WSTRING },
-                {(DataType)285, DataType.LABEL_TYPE_WSTRING },
-                {(DataType)286, DataType.LABEL_TYPE_WSTRING },
-                {(DataType)287, DataType.LABEL_TYPE_WSTRING },
-                {(DataType)288, DataType.LABEL_TYPE_WSTRING },
-                {(DataType)289, DataType.LABEL_TYPE_WSTRING },
-                {(DataType)290, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)291, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)292, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)293, DataType.LABEL_TYPE_STRING },
-                {(DataType)294, DataType.LABEL_TYPE_STRING },
-                {(DataType)295, DataType.LABEL_TYPE_STRING },
-                {(DataType)296, DataType.LABEL_TYPE_STRING },
-                {(DataType)297, DataType.LABEL_TYPE_STRING },
-                {(DataType)298, DataType.LABEL_TYPE_STRING },
-                {(DataType)299, DataType.LABEL_TYPE_STRING },
-                {(DataType)300, DataType.LABEL_TYPE_WORD },
-                {(DataType)301, DataType.LABEL_TYPE_STRING },
-                {(DataType)302, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)303, DataType.LABEL_TYPE_NOTDEFINE },
-                {(DataType)304, DataType.LABEL_TYPE_NOTDEFINE },
+                {(DataType)275, DataType.VarType_Dword },
+                {(DataType)276, DataType.VarType_Dint },
+                {(DataType)277, DataType.VarType_Word },
+                {(DataType)278, DataType.VarType_Int },
+                {(DataType)279, DataType.VarType_Real },
+                {(DataType)280, DataType.VarType_Lreal },
+                {(DataType)281, DataType.VarType_Time },
+                {(DataType)282, DataType.VarType_Unknown },
+                {(DataType)283, DataType.VarType_WString },
+                {(DataType)284, DataType.VarType_WString },
+                {(DataType)285, DataType.VarType_WString },
+                {(DataType)286, DataType.VarType_WString },
+                {(DataType)287, DataType.VarType_WString },
+                {(DataType)288, DataType.VarType_WString },
+                {(DataType)289, DataType.VarType_WString },
+                {(DataType)290, DataType.VarType_Unknown },
+                {(DataType)291, DataType.VarType_Unknown },
+                {(DataType)292, DataType.VarType_Unknown },
+                {(DataType)293, DataType.VarType_String },
+                {(DataType)294, DataType.VarType_String },
+                {(DataType)295, DataType.VarType_String },
+                {(DataType)296, DataType.VarType_String },
+                {(DataType)297, DataType.VarType_String },
+                {(DataType)298, DataType.VarType_String },
+                {(DataType)299, DataType.VarType_String },
+                {(DataType)300, DataType.VarType_Word },
+                {(DataType)301, DataType.VarType_String },
+                {(DataType)302, DataType.VarType_Unknown },
+                {(DataType)303, DataType.VarType_Unknown },
+                {(DataType)304, DataType.VarType_Unknown },
             };
 
-            DataType ret = DataType.LABEL_TYPE_NOTDEFINE;
+            DataType ret = DataType.VarType_Unknown;
             if (table.ContainsKey(dataType))
             {
                 ret = table[dataType];
@@ -947,13 +947,13 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                 {
                     if (DigitSpecify.HasValue)
                     {
-                        if (4 >= DigitSpecify.Value) { return Domain.Managed.Lang.DataType.LABEL_TYPE_WORD; }
-                        return Domain.Managed.Lang.DataType.LABEL_TYPE_DWORD;
+                        if (4 >= DigitSpecify.Value) { return Domain.Managed.Lang.DataType.VarType_Word; }
+                        return Domain.Managed.Lang.DataType.VarType_Dword;
                     }
-                    else if (BitSpecify.HasValue) { return Domain.Managed.Lang.DataType.LABEL_TYPE_BOOL; }
+                    else if (BitSpecify.HasValue) { return Domain.Managed.Lang.DataType.VarType_Bool; }
                     IColumnData data = GetColumnData(m_rowData, COLUMNID_LIST.COLUMNID_DATATYPE);
                     if (data != null) { return (Domain.Managed.Lang.DataType)data.ColumnLongValue; }
-                    return Domain.Managed.Lang.DataType.LABEL_TYPE_NOTDEFINE;
+                    return Domain.Managed.Lang.DataType.VarType_Unknown;
                 }
             }
 
@@ -1283,13 +1283,13 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
         {
             var list = new List<DataType>()
             {
-                DataType.LABEL_TYPE_TIMER,
-                DataType.LABEL_TYPE_COUNTER,
-                DataType.LABEL_TYPE_RETENTIVETIMER,
-                DataType.LABEL_TYPE_LTIMER,
+                DataType.VarType_Timer,
+                DataType.VarType_Counter,
+                DataType.VarType_RetentiveTimer,
+                DataType.VarType_Ltimer,
 
-                DataType.LABEL_TYPE_LCOUNTER,
-                DataType.LABEL_TYPE_LRETENTIVETIMER,
+                DataType.VarType_Lcounter,
+                DataType.VarType_LretentiveTimer,
             };
             return list.Contains(dataType);
         }
@@ -1298,8 +1298,8 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
         {
             var list = new List<DataType>()
             {
-                DataType.LABEL_TYPE_STRING,
-                DataType.LABEL_TYPE_WSTRING,
+                DataType.VarType_String,
+                DataType.VarType_WString,
             };
             return list.Contains(dataType);
         }
@@ -1923,7 +1923,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                         return;
                     }
                     DataType dataType = GetDataTypeId(argList[argumentIndex].Item2);
-                    if (DataType.LABEL_TYPE_NOTDEFINE != dataType)
+                    if (DataType.VarType_Unknown != dataType)
                     {
                         varType = dataType;
                     }
@@ -1944,35 +1944,35 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                 case (DataType)211:
                 case (DataType)218:
                 case (DataType)246:
-                    return DataType.LABEL_TYPE_BOOL;
+                    return DataType.VarType_Bool;
                 case (DataType)214:
                 case (DataType)222:
                 case (DataType)233:
-                    return DataType.LABEL_TYPE_INT;
+                    return DataType.VarType_Int;
                 case (DataType)225:
                 case (DataType)236:
-                    return DataType.LABEL_TYPE_DINT;
+                    return DataType.VarType_Dint;
                 case (DataType)223:
                 case (DataType)224:
                 case (DataType)234:
                 case (DataType)235:
-                    return DataType.LABEL_TYPE_DWORD;
+                    return DataType.VarType_Dword;
                 case (DataType)215:
                 case (DataType)217:
                 case (DataType)240:
                 case (DataType)241:
-                    return DataType.LABEL_TYPE_REAL;
+                    return DataType.VarType_Real;
                 case (DataType)216:
                 case (DataType)242:
-                    return DataType.LABEL_TYPE_LREAL;
+                    return DataType.VarType_Lreal;
                 case (DataType)204:
                 case (DataType)205:
                 case (DataType)243:
                 case (DataType)244:
-                    return DataType.LABEL_TYPE_STRING;
+                    return DataType.VarType_String;
                 case (DataType)206:
                 case (DataType)245:
-                    return DataType.LABEL_TYPE_WSTRING;
+                    return DataType.VarType_WString;
                 case (DataType)203:
                 case (DataType)208:
                 case (DataType)209:
@@ -1997,7 +1997,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                 case (DataType)302:
                 case (DataType)303:
                 case (DataType)304:
-                    return DataType.LABEL_TYPE_WORD;
+                    return DataType.VarType_Word;
                 default:
                     return dataType;
             }
@@ -2395,7 +2395,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
             string classType = "";
             string dataType = "";
             labelRefer.SeeClassAndDataTypeFromID(eId, lRowID, ref classType, ref dataType);
-            DataType dType = DataType.LABEL_TYPE_NOTDEFINE;
+            DataType dType = DataType.VarType_Unknown;
             if (!string.IsNullOrEmpty(dataType))
             {
                 using (IDataTypeConverter dataTypeConv = new DataTypeConverter())
@@ -2707,7 +2707,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                 return address;
             };
 
-            if (DataType.LABEL_TYPE_BOOL == labelRef.SimpleDataType)
+            if (DataType.VarType_Bool == labelRef.SimpleDataType)
             {
                 if (!labelRef.BitSpecify.HasValue)
                 {
@@ -2812,24 +2812,24 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
         private static Dictionary<DataType, int> typeDic
             = new Dictionary<DataType, int>()
             {
-		        { DataType.LABEL_TYPE_NOTDEFINE , 0},
-		        { DataType.LABEL_TYPE_BOOL, 1 },
-		        { DataType.LABEL_TYPE_INT , 4},
-		        { DataType.LABEL_TYPE_DINT, 5 },
-		        { DataType.LABEL_TYPE_WORD , 2},
-		        { DataType.LABEL_TYPE_DWORD , 3},
-		        { DataType.LABEL_TYPE_REAL, 6 },
-		        { DataType.LABEL_TYPE_LREAL , 7},
-		        { DataType.LABEL_TYPE_TIME, 8 },
-		        { DataType.LABEL_TYPE_STRING, 9 },
-		        { DataType.LABEL_TYPE_WSTRING, 10 },
+		        { DataType.VarType_Unknown , 0},
+		        { DataType.VarType_Bool, 1 },
+		        { DataType.VarType_Int , 4},
+		        { DataType.VarType_Dint, 5 },
+		        { DataType.VarType_Word , 2},
+		        { DataType.VarType_Dword , 3},
+		        { DataType.VarType_Real, 6 },
+		        { DataType.VarType_Lreal , 7},
+		        { DataType.VarType_Time, 8 },
+		        { DataType.VarType_String, 9 },
+		        { DataType.VarType_WString, 10 },
 
-		        { DataType.LABEL_TYPE_TIMER, 2 },
-		        { DataType.LABEL_TYPE_COUNTER, 2},
-		        { DataType.LABEL_TYPE_RETENTIVETIMER, 2},
-		        { DataType.LABEL_TYPE_LTIMER, 3},
-		        { DataType.LABEL_TYPE_LCOUNTER, 3},
-		        { DataType.LABEL_TYPE_LRETENTIVETIMER, 3},
+		        { DataType.VarType_Timer, 2 },
+		        { DataType.VarType_Counter, 2},
+		        { DataType.VarType_RetentiveTimer, 2},
+		        { DataType.VarType_Ltimer, 3},
+		        { DataType.VarType_Lcounter, 3},
+		        { DataType.VarType_LretentiveTimer, 3},
             };
 
         /// <summary>

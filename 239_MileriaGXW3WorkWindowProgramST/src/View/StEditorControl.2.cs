@@ -27,7 +27,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
     using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
     using Mileria.GXW3.Entity.Managed.Base.User.Functions;
-    using Mileria.GXW3.Entity.Managed.Base.User.Functions.IMainframeEventKeyValues;
+    using static Mileria.GXW3.Entity.Managed.Base.User.Functions.IMainframeEventKeyValues;
     using Mileria.GXW3.Entity.Managed.Framework;
     using Mileria.GXW3.HardwareInfo.Managed;
     using Mileria.GXW3.ServiceBus.Managed;
@@ -39,10 +39,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
     using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator;
     using Mileria.GXW3.WorkWindow.Program.ST.Model;
     using Mileria.TextEditCtrl;
-    using Status = Mileria.GXW3.WorkWindow.Program.ST.Monitor.EditLockStatus;
 
-    using ResultType = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.ResultType;
-    using ST_PRESET_VALUE_INFO = Mileria.GXW3.Controller.Converter.Managed.StepInfo.ST_PRESET_VALUE_INFO;
     using TokenResultType = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.TokenResultType;
 
     /// <summary>
@@ -825,7 +822,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
         /// <returns>登録されたLabel</returns>
         public Mileria.GXW3.WorkWindow.Program.ST.Model.IntellisenseAnalyzer.LabelReference ShowRegisterInstanceDialog(
                     string labelTypeName, 
-                    AddPartsTypeEnum addPartsType = AddPartsTypeEnum.Unknown,
+                    AddPartsTypeEnum addPartsType = AddPartsTypeEnum.Normal,
                     string libraryPath = ""
                 )
         {

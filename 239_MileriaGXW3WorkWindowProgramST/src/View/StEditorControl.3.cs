@@ -25,7 +25,7 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
 using Mileria.TextEditCtrl;
 using Mileria.GXW3.Domain.Managed;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
+using static Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using SystemInfo = Mileria.GXW3.Entity.Managed.Base.SystemInfo;
 

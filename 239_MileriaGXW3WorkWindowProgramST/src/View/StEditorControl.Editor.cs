@@ -19,7 +19,7 @@ using System.Windows.Forms;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.WorkWindow.Program.ST.Model;
 using Mileria.GXW3.Controller.Project.Managed;
-using Mileria.GXW3.WorkWindow.Program.ST.Model.Option;
+using static Mileria.GXW3.WorkWindow.Program.ST.Model.Option;
 using Mileria.TextEditCtrl;
 using System.Drawing;
 using System.Collections.Generic;
