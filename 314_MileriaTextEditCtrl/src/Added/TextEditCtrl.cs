@@ -17,7 +17,7 @@ namespace Mileria.TextEditCtrl
     /// column, SubText) stands beside the first (the left column, Text), each with its own document.
     /// Rows are 0-based except GetCurrentRow/GetCurrentCol, which count from 1.
     /// </summary>
-    public class TextEditCtrl : UserControl
+    public partial class TextEditCtrl : UserControl
     {
         private readonly TextEditImpl editor;
         private TextEditImpl subEditor;
@@ -41,10 +41,10 @@ namespace Mileria.TextEditCtrl
             set { this.editor.DocumentHolder = value; }
         }
 
-        public bool IsReadOnly
+        /// <summary>True when the shown document takes no edits (SetReadOnly).</summary>
+        public bool IsReadOnly()
         {
-            get { return this.DocumentHolder != null && this.DocumentHolder.ReadOnly; }
-            set { if (this.DocumentHolder != null) this.DocumentHolder.ReadOnly = value; }
+            return this.DocumentHolder != null && this.DocumentHolder.ReadOnly;
         }
 
         public IAnalyzer GetAnalyzer()
