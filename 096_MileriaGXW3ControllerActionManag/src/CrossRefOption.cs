@@ -8,6 +8,10 @@ namespace Mileria.GXW3.Controller.Action.Managed {
     public enum SearchType {
         CrossReferenceSearch = 0,
         AutoSynchro = 1,
+        /// <summary>The used-device list search the ST window asks for (it shows no error for it).</summary>
+        Used,
+        /// <summary>The search by the label's prefix (the ST window's FB instance member search).</summary>
+        Prefix,
     }
 
     public class CrossRefOption {

@@ -34,6 +34,8 @@ using Mileria.GXW3.Utility.Managed.Converter.UnitLabelVarName.Impl;
 using System.ComponentModel.Design;
 using Mileria.GXW3.ServiceBus.Managed;
 using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
+using DeviceKind = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind;
+using ResultCode = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.ResultCode;
 using Mileria.GXW3.Utility.Managed.Translator;
 using Mileria.GXW3.Utility.Managed.Language.ProgramLang.ST.ParserExt;
 using Mileria.GXW3.Utility.Managed.Converter;

@@ -28,6 +28,7 @@ using Mileria.GXW3.Domain.Managed;
 using static Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using SystemInfo = Mileria.GXW3.Entity.Managed.Base.SystemInfo;
+using SearchType = Mileria.GXW3.Controller.Action.Managed.SearchType;
 
 namespace Mileria.GXW3.WorkWindow.Program.ST.View
 {
@@ -741,7 +742,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
             var option = new CrossRefOption()
             {
                 IsActivateWindow = true,
-                Type = SearchType.CrossReference
+                Type = SearchType.CrossReferenceSearch
             };
             SearchCrossReference(option);
         }

@@ -8,6 +8,7 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
+using Types = Mileria.GXW3.Entity.Managed.Base.SystemInfo.Types;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;

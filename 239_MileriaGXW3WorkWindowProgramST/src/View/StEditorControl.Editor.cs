@@ -170,26 +170,26 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
             // エディタ描画モジュールホルダが保持しているスキーマとフォント変更部位のマッピングテーブル
             var textSchemaMaping = new Dictionary<int, List<string>>()
                 {
-                    { (int)ColorTargetType.DefaultDisp, new List<string>() { "DefaultStyle" } },	// 基本
-					{ (int)ColorTargetType.ReservedWordDisp, new List<string>() { "ReservedWordStyle" } },// 予約語
-					{ (int)ColorTargetType.OperatorDisp, new List<string>() { "OperatorStyle" } },		// 演算子
-					{ (int)ColorTargetType.NumberDisp, new List<string>() { "NumberStyle" } },			// 数値
-					{ (int)ColorTargetType.StringDispAndDelimiter, new List<string>() { "StringDefaultStyle", "StringDelimiterStyle"} },	// 文字列
-					{ (int)ColorTargetType.CommentDispAndDelimiter, new List<string>() { "CommentDefaultStyle",	"CommentDelimiterStyle" } },	// コメント
-					{ (int)ColorTargetType.DeviceDisp, new List<string>() { "DeviceStyle" } },			// デバイス名
-					{ (int)ColorTargetType.GlobalLabelDisp, new List<string>() { "GlobalLabelStyle" } },// グローバルラベル名
-					{ (int)ColorTargetType.LocalLabelDisp, new List<string>() { "LocalLabelStyle" } },	// ローカルラベル名
-					{ (int)ColorTargetType.CollapsibleText, new List<string>() { "CollapsibleTextStyle" } },	// 折りたたみ対象テキスト
+                    { (int)ColorTargetType.NormalText, new List<string>() { "DefaultStyle" } },	// 基本
+					{ (int)ColorTargetType.Keyword, new List<string>() { "ReservedWordStyle" } },// 予約語
+					{ (int)ColorTargetType.Operator, new List<string>() { "OperatorStyle" } },		// 演算子
+					{ (int)ColorTargetType.ConstantValue, new List<string>() { "NumberStyle" } },			// 数値
+					{ (int)ColorTargetType.ConstantString, new List<string>() { "StringDefaultStyle", "StringDelimiterStyle"} },	// 文字列
+					{ (int)ColorTargetType.Comment, new List<string>() { "CommentDefaultStyle",	"CommentDelimiterStyle" } },	// コメント
+					{ (int)ColorTargetType.Device, new List<string>() { "DeviceStyle" } },			// デバイス名
+					{ (int)ColorTargetType.GlobalLabel, new List<string>() { "GlobalLabelStyle" } },// グローバルラベル名
+					{ (int)ColorTargetType.LocalLabel, new List<string>() { "LocalLabelStyle" } },	// ローカルラベル名
+					{ (int)ColorTargetType.CollapseText, new List<string>() { "CollapsibleTextStyle" } },	// 折りたたみ対象テキスト
 					{ (int)ColorTargetType.MonitorValue, new List<string>() { "MonitorValueStyle", "MonitorValueFillStyle" } },// モニタ値
-					{ (int)ColorTargetType.StandardSafetyOperator, new List<string>() { "StandardSafetyStyle" } },
+					{ (int)ColorTargetType.StandardSafety, new List<string>() { "StandardSafetyStyle" } },
                 };
             // フォント要素変更のデリゲートマッピングテーブル
             var fontChangeDelegateMap = new Dictionary<int, Action<Color, ViewColumn>>()
                 {
-                    { (int)ColorTargetType.Other, (color, column) => this.textEditCtrl.SetBackColor(this.BackColor.IsEmpty ? color : this.BackColor, column) },
-                    { (int)ColorTargetType.LineNumber, this.textEditCtrl.SetLineNumberTextColor },
+                    { (int)ColorTargetType.NormalBack, (color, column) => this.textEditCtrl.SetBackColor(this.BackColor.IsEmpty ? color : this.BackColor, column) },
+                    { (int)ColorTargetType.LineNumberText, this.textEditCtrl.SetLineNumberTextColor },
                     { (int)ColorTargetType.Outline, this.textEditCtrl.SetOutlineColor },
-                    { (int)ColorTargetType.CurrentLineBackground, this.textEditCtrl.SetCurrentLineBackColor },
+                    { (int)ColorTargetType.CurrentLineHighlight, this.textEditCtrl.SetCurrentLineBackColor },
                     { (int)ColorTargetType.ErrorUnderline, this.textEditCtrl.SetErrorUnderLineColor },
                     { (int)ColorTargetType.BracketHighlightText, this.textEditCtrl.SetBracketHighlightTextColor },
                     { (int)ColorTargetType.BracketHighlightBack, this.textEditCtrl.SetBracketHighlightBackColor },
@@ -287,7 +287,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
             }
             else if (this.m_colorFont != null)
             {
-                var backColor = this.m_colorFont.GetColor((int)ColorTargetType.Other);
+                var backColor = this.m_colorFont.GetColor((int)ColorTargetType.NormalBack);
                 this.textEditCtrl.SetBackColor(backColor, ViewColumn.Left);
                 this.textEditCtrl.SetBackColor(backColor, ViewColumn.Right);
             }
@@ -514,7 +514,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                 // Template marks inside comments are skipped; the regular-expression search runs
                 // upward here and downward in MarkTemplateRight.
                 condition.SearchComment = false;
-                condition.SearchType = Mileria.TextEditCtrl.SearchType.Regular;
+                condition.SearchType = Mileria.TextEditCtrl.SearchType.RegularExpression;
                 this.textEditCtrl.Find(condition, ViewColumn.Left);
             }
         }
@@ -528,7 +528,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                 condition.FindText = this.m_markTemplateRegex;
                 condition.SearchUp = false;//下に検索
                 condition.SearchComment = false;
-                condition.SearchType = Mileria.TextEditCtrl.SearchType.Regular;
+                condition.SearchType = Mileria.TextEditCtrl.SearchType.RegularExpression;
                 this.textEditCtrl.Find(condition, ViewColumn.Left);
             }
         }
