@@ -450,8 +450,8 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
 
             var targetPos = new MultilineTextPosition()
             {
-                Row = textEditCtrl.GetCurrentRow(ViewColumn.Default) - 1,
-                Column = textEditCtrl.GetCurrentCol(ViewColumn.Default) - 1,
+                Row = textEditCtrl.GetCurrentRow(ViewColumn.Left) - 1,
+                Column = textEditCtrl.GetCurrentCol(ViewColumn.Left) - 1,
                 Length = 0,
             };
             return textPositionConrverter.ToSymbolPosition(targetPos, StBodyID);
@@ -474,7 +474,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
             sp.ProvideService(out textPositionConrverter, key);
 
             var targetPos = textPositionConrverter.ToMultilineTextPosition(target);
-            var selectRange = textEditCtrl.GetSelectedRange(ViewColumn.Default);
+            var selectRange = textEditCtrl.GetSelectedRange(ViewColumn.Left);
             // The selection can run backwards, so the earlier of Begin and End is taken as the
             // caret position to compare against.
             var currentPos = 0 < selectRange.Begin.CompareTo(selectRange.End) ? selectRange.End : selectRange.Begin;
@@ -684,7 +684,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                 var token = string.Empty;
                 // Tokens are taken from the caret only when the default view column has focus;
                 // otherwise an empty token is sent and the search still runs.
-                var selectAll = textEditCtrl.FocusedViewColumn == ViewColumn.Default;
+                var selectAll = textEditCtrl.FocusedViewColumn == ViewColumn.Left;
                 var data = selectAll ? RefineCurrentIndexingData(GetIndexingData(new int[] { ST_TAGTYPE.DEVICE,
                                                                                              ST_TAGTYPE.STRUCT_MEMBER,
                                                                                              ST_TAGTYPE.LABEL,
@@ -718,8 +718,8 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                         }
                     }
                 }
-                int row = textEditCtrl.GetCurrentRow(ViewColumn.Default) - 1;
-                int col = textEditCtrl.GetCurrentCol(ViewColumn.Default) - 1;
+                int row = textEditCtrl.GetCurrentRow(ViewColumn.Left) - 1;
+                int col = textEditCtrl.GetCurrentCol(ViewColumn.Left) - 1;
                 string param = string.Format("DeviceName={0}\tDataName={1}\tPI=Row={2},Col={3}", token, pou.Name, row, col);
                 crossReferenceAction.Search(param, option);
             }
@@ -762,7 +762,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                 provider.ProvideService(out action);
 
                 var token = string.Empty;
-                if (textEditCtrl.FocusedViewColumn == ViewColumn.Default)
+                if (textEditCtrl.FocusedViewColumn == ViewColumn.Left)
                 {
                     // 現在、位置情報で保持している情報以外の文字列を取得します（Analyzer内の文字列はサブスクリプト文字列も含まれる可能性があるため）。
                     token = RefineCurrentIndexingData(GetIndexingData(new int[] { ST_TAGTYPE.DEVICE }), true).
@@ -801,7 +801,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                 int row = 0;
                 int column = 0;
                 int length = 0;
-                bool selectAll = this.textEditCtrl.FocusedViewColumn == ViewColumn.Default;
+                bool selectAll = this.textEditCtrl.FocusedViewColumn == ViewColumn.Left;
                 var data = selectAll ? RefineCurrentIndexingData(GetIndexingData(new int[] { ST_TAGTYPE.DEVICE,
                                                                                              ST_TAGTYPE.STRUCT_MEMBER,
                                                                                              ST_TAGTYPE.LABEL}), true).Take(1) : null;
@@ -837,7 +837,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                     }
                     // The position is taken from the selection start even when the identifier was
                     // rejected, in which case the length is 0.
-                    var selecteBeginPosition = this.TextEditCtrl.GetDocumentHolder(ViewColumn.Default).GetPosition(pos);
+                    var selecteBeginPosition = this.TextEditCtrl.GetDocumentHolder(ViewColumn.Left).GetPosition(pos);
                     row = selecteBeginPosition.Row;
                     column = selecteBeginPosition.Column;
                     length = token.Length;

@@ -73,7 +73,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                 int column = 0;
                 int length = 0;
 
-                bool isFirstColumn=this.textEditCtrl.FocusedViewColumn==ViewColumn.First;
+                bool isFirstColumn=this.textEditCtrl.FocusedViewColumn==ViewColumn.Left;
 
                 // Only the first view column carries indexing data; in any other column data stays
                 // null and the method falls through with an empty name.
@@ -134,7 +134,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
 						// textRowColumn is a single offset from the editor; it must be converted
 						// to row and column before building the symbol position.
 						Position convertPos =
-							this.TextEditCtrl.GetDocumentHolder(ViewColumn.First).GetPosition(textRowColumn);
+							this.TextEditCtrl.GetDocumentHolder(ViewColumn.Left).GetPosition(textRowColumn);
 
 
                         row = convertPos.Row;
@@ -267,7 +267,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                 {
                     IEnumerable<string> data = new List<string>();
 
-                    if (this.textEditCtrl.FocusedViewColumn == ViewColumn.First)
+                    if (this.textEditCtrl.FocusedViewColumn == ViewColumn.Left)
                     {
                         // Only types 1, 2 and 3 (device, label, linked label) are gathered here;
                         // names come from CreateRegistInfo, so labels that cannot be resolved are
@@ -652,7 +652,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
         /// <remarks>なし</remarks>
         public List<ST_AUTO_REGIST_INFO> CreateRegistInfoFromCurrentPosition()
         {
-            if (this.textEditCtrl.FocusedViewColumn != ViewColumn.First)
+            if (this.textEditCtrl.FocusedViewColumn != ViewColumn.Left)
             {
                 // In columns other than the first, tokens come from the monitor selection and are
                 // not completed with argument owners.
@@ -682,7 +682,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
         private string CreateDeviceNameFromCurrentPosition()
         {
             IEnumerable<KeyValuePair<ulong, Tuple<string, int, int, int, int>>> data =
-                (this.textEditCtrl.FocusedViewColumn == ViewColumn.First) ?
+                (this.textEditCtrl.FocusedViewColumn == ViewColumn.Left) ?
                     this.RefineCurrentIndexingData(this.GetIndexingData(1), true) :
                     null;
 
@@ -711,7 +711,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
         {
             ViewColumn focusViewColumn = this.textEditCtrl.FocusedViewColumn;
             IEnumerable<KeyValuePair<ulong, Tuple<string, int, int, int, int>>> data =
-                focusViewColumn == ViewColumn.First ?
+                focusViewColumn == ViewColumn.Left ?
                     this.GetIndexingData(1, 2, 3) :
                     this.GetSelectedMonitorTokenInfo();
 

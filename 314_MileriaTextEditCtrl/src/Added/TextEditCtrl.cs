@@ -329,6 +329,7 @@ namespace Mileria.TextEditCtrl
             created.GotFocus += (s, e) => this.OnGotFocus(e);
             created.DoubleClick += (s, e) => this.OnDoubleClick(e);
             created.MouseWheel += (s, e) => this.OnMouseWheel(e);
+            this.AttachKeys(created);
             return created;
         }
 
