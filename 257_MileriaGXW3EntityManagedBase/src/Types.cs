@@ -27,6 +27,12 @@ namespace Mileria.GXW3.Entity.Managed.Base
     /// own children) whatever their type: no filter.
     /// </summary>
     public static uint NoBubbling = 0;
+
+    /// <summary>
+    /// Type filter of a slot on any element (every element type is an element): no filter, as
+    /// NoBubbling.
+    /// </summary>
+    public static uint Element = 0;
   };
 };
 

@@ -2,7 +2,6 @@
 // first wave (using directives) and shows what 239 calls in them. Each is to be filled (or replaced
 // by the part that holds it) with the classes the compiler then asks for; 239 is not in the build.
 namespace Mileria.GXW3.Utility.Managed.Converter.UnitLabelVarName.Impl {}
-namespace Mileria.GXW3.Entity.Managed.Framework.Types {}
 namespace Mileria.GXW3.Controller.Project.Managed.DataOperationController {}
 namespace Mileria.GXW3.Controller.SymbolPos.Managed.Common {}
 namespace Mileria.GXW3.Controller.SymbolPos.Managed.MaintainInfo {}

@@ -271,7 +271,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                 // raise Changed twice per change.
                 if (optionElement.Id != m_optionElementSt.Id)
                 {
-                    ulong slotId = optionElement.Connect(m_signalHandler.CreateSlot(OptionChanged, Events.Remarks, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling));
+                    ulong slotId = optionElement.Connect(m_signalHandler.CreateSlot(OptionChanged, Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling));
                     m_anotherOptionSlotMap.Add(optionElement, slotId);
                 }
 
@@ -386,7 +386,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
             // Only the St element gets a slot here. The Common element is not connected, so its
             // changes are not reported through this connection.
             m_optionChangedSlotId = m_optionElementSt.Connect(
-                m_signalHandler.CreateSlot(OptionChanged, Events.Remarks, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling)
+                m_signalHandler.CreateSlot(OptionChanged, Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling)
             );
         }
 

@@ -6,6 +6,7 @@ using Mileria.GXW3.Entity.Managed.Framework;
 
 namespace Mileria.GXW3.WorkWindow.Program.ST.Model
 {
+    using Exception = System.Exception;
     public class OptionPrint : Option
     {
         #region fields

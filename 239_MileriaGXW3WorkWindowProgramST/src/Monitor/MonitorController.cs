@@ -30,7 +30,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
     using Mileria.TextEditCtrl;
     using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
     using DictionaryDataType = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.DataType;
-    using FrameworkTypes = Mileria.GXW3.Entity.Managed.Framework.Types;
+    using FrameworkTypes = Mileria.GXW3.Entity.Managed.Base.Types;
     using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
     using SystemInfoTypes = Mileria.GXW3.Entity.Managed.Base.SystemInfo.Types;
 

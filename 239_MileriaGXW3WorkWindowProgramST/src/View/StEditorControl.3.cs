@@ -32,6 +32,7 @@ using SearchType = Mileria.GXW3.Controller.Action.Managed.SearchType;
 
 namespace Mileria.GXW3.WorkWindow.Program.ST.View
 {
+    using Exception = System.Exception;
     /// <summary>
     /// STエディタのコントロール
     /// </summary>
@@ -568,7 +569,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                     }
                     return true;
                 },
-                Mileria.GXW3.Entity.Managed.Framework.Events.ChangedOnSubtree, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling));
+                Mileria.GXW3.Entity.Managed.Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling));
             }
         }
 

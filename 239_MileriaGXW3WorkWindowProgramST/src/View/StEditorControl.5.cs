@@ -27,6 +27,7 @@ using StCodeAnalysisElement = System.Tuple<string, int, int, int, int>;
 
 namespace Mileria.GXW3.WorkWindow.Program.ST.View
 {
+    using Exception = System.Exception;
     #region Members
 
     /// <summary>

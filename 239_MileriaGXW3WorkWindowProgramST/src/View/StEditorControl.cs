@@ -523,13 +523,13 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                     if (m_partsSelection == null)
                     {
                         m_partsSelection = finder.FindUniqueElement(ElementFinder.RootName.ProjectInfo, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.DockingWindow.Types.PartsSelection) as IPartsSelection;
-                        m_idUpdatedPartsSelect = m_partsSelection.Connect(m_signalHandler.CreateSlot(new CallBack(PartsSelected), (Mileria.GXW3.Entity.Managed.Events)Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Events.SelectionChanged, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling));
+                        m_idUpdatedPartsSelect = m_partsSelection.Connect(m_signalHandler.CreateSlot(new CallBack(PartsSelected), Mileria.GXW3.Entity.Managed.Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling));
                     }
 
                     if (m_UserFunctionsMainframe == null)
                     {
                         m_UserFunctionsMainframe = finder.FindUniqueElement(ElementFinder.RootName.User, Mileria.GXW3.Entity.Managed.Base.User.Functions.Types.Mainframe) as IMainframe;
-                        m_idUserFunctionsmainframe = m_UserFunctionsMainframe.Connect(m_signalHandler.CreateSlot(new CallBack(ChangedUserFunctionsmainframe), (Mileria.GXW3.Entity.Managed.Events)Mileria.GXW3.Entity.Managed.Base.User.Functions.Events.PropertyValueChanged, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling));
+                        m_idUserFunctionsmainframe = m_UserFunctionsMainframe.Connect(m_signalHandler.CreateSlot(new CallBack(ChangedUserFunctionsmainframe), Mileria.GXW3.Entity.Managed.Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling));
                     }
                 }
             }

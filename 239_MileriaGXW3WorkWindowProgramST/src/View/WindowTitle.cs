@@ -14,7 +14,7 @@ using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
 using Mileria.GXW3.WorkWindow.Program.ST.Model;
 using Types = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
-using FrameworkTypes = Mileria.GXW3.Entity.Managed.Framework.Types;
+using FrameworkTypes = Mileria.GXW3.Entity.Managed.Base.Types;
 
 namespace Mileria.GXW3.WorkWindow.Program.ST.View
 {
