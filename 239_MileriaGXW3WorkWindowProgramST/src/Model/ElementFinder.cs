@@ -5,6 +5,8 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.WorkWindow.Program.ST.View;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using TreeView = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 
 namespace Mileria.GXW3.WorkWindow.Program.ST.Model
 {

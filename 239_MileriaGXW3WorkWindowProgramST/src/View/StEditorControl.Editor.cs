@@ -36,6 +36,7 @@ using Mileria.GXW3.Domain.Managed.Lang.DataTypes;
 using System.Text;
 using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using SystemInfo = Mileria.GXW3.Entity.Managed.Base.SystemInfo;
+using ISfcBody = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ISfcBody;
 
 namespace Mileria.GXW3.WorkWindow.Program.ST.View
 {
