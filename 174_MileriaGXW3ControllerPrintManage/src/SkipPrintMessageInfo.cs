@@ -51,6 +51,11 @@ namespace Mileria.GXW3.Controller.Print.Managed
         /// I/O assignment not set: the synchronization setting is skipped in the print.
         /// </summary>
         EVENT_TYPE_PRINT_SKIPINFO__IO_NOTASSIGN = 0x0008,
+
+        /// <summary>
+        /// A window's own print was cancelled when it began (the ST window: no rows in the print range).
+        /// </summary>
+        BeginPrint,
     }
 
     /// <summary>

@@ -52,8 +52,8 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
 
             public virtual bool BoolValue
             {
-                get { return Element.get_BoolValue(Key); }
-                set { Element.set_BoolValue(Key, value); }
+                get { return Element[Key]; }
+                set { Element[Key] = value; }
             }
             public virtual int IntValue
             {

@@ -510,7 +510,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
             {
                 // スクリプトテンプレート記号を検索する
                 FindReplaceCondition condition = new FindReplaceCondition();
-                condition.FindText = this.m_markTemplateRegex;
+                condition.FindText = m_markTemplateRegex;
                 condition.SearchUp = true;
                 // Template marks inside comments are skipped; the regular-expression search runs
                 // upward here and downward in MarkTemplateRight.
@@ -526,7 +526,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
             {
                 // スクリプトテンプレート記号を検索する
                 FindReplaceCondition condition = new FindReplaceCondition();
-                condition.FindText = this.m_markTemplateRegex;
+                condition.FindText = m_markTemplateRegex;
                 condition.SearchUp = false;//下に検索
                 condition.SearchComment = false;
                 condition.SearchType = Mileria.TextEditCtrl.SearchType.RegularExpression;

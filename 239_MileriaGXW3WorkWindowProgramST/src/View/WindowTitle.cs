@@ -47,7 +47,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                 // The stored instance name only shows while monitoring. When monitoring is None
                 // the caption leaves it out, but the value is kept for when monitoring starts
                 // again.
-                if (Monitoring.None == this.Monitoring)
+                if (Monitoring.Stop == this.Monitoring)
                     return string.Empty;
 
                 return _fbInstanceName;

@@ -26,8 +26,16 @@ namespace Mileria.TextEditCtrl
             get
             {
                 var document = new PrintDocument();
-                int row = 0;
-                document.BeginPrint += (s, e) => row = 0;
+                int row = 0, last = 0;
+                document.BeginPrint += (s, e) =>
+                {
+                    // PrintRange.Selection prints the rows the selection touches, else every row
+                    var lines = this.editor.ActiveView.CurrentSnapshot.Lines;
+                    var selection = this.editor.ActiveView.Selection;
+                    bool selected = document.PrinterSettings.PrintRange == PrintRange.Selection && selection.FirstOffset < selection.LastOffset;
+                    row = selected ? this.editor.ActiveView.CurrentSnapshot.OffsetToPosition(selection.FirstOffset).Line : 0;
+                    last = selected ? this.editor.ActiveView.CurrentSnapshot.OffsetToPosition(selection.LastOffset - 1).Line : lines.Count - 1;
+                };
                 document.PrintPage += (s, e) =>
                 {
                     var lines = this.editor.ActiveView.CurrentSnapshot.Lines;
@@ -35,7 +43,7 @@ namespace Mileria.TextEditCtrl
                     float y = e.MarginBounds.Top;
                     var font = this.editor.Font;
                     float left = e.MarginBounds.Left + (this.PrintSettingsLineNumberMarginVisible ? e.Graphics.MeasureString(digits + " ", font).Width : 0);
-                    while (row < lines.Count && y + font.Height <= e.MarginBounds.Bottom)
+                    while (row <= last && y + font.Height <= e.MarginBounds.Bottom)
                     {
                         if (this.PrintSettingsLineNumberMarginVisible)
                         {
@@ -45,7 +53,7 @@ namespace Mileria.TextEditCtrl
                         y += font.Height;
                         row++;
                     }
-                    e.HasMorePages = row < lines.Count;
+                    e.HasMorePages = row <= last;
                 };
                 return document;
             }

@@ -67,13 +67,16 @@ namespace Mileria.TextEditCtrl
             return new Position(editor.HitTest(location).Offset, editor.Document);
         }
 
-        /// <summary>The start offset and length of row (0-based); false when there is no such row.</summary>
-        public bool LineToChar(int row, ref int position, ref int length)
+        /// <summary>
+        /// The offsets of row's (0-based) first and last character (lastChar is position - 1 for an
+        /// empty row), as the print range selection takes them; false when there is no such row.
+        /// </summary>
+        public bool LineToChar(int row, ref int position, ref int lastChar)
         {
             var lines = this.editor.ActiveView.CurrentSnapshot.Lines;
             if (row < 0 || lines.Count <= row) return false;
             position = lines[row].StartOffset;
-            length = lines[row].Length;
+            lastChar = lines[row].EndOffset - 1;
             return true;
         }
 
