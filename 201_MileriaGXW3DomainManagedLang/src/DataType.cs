@@ -315,5 +315,11 @@ namespace Mileria.GXW3.Domain.Managed.Lang
 		LINT_STR,
 		LREAL_STR,
 		TIME_STR,
+		// The values a monitored device argument carries, as the ST window's variable monitor
+		// (239) reads them: the device's type code (4 bytes), its data type and its address
+		// (2 bytes each). New members, numbered on from the last one above.
+		DeviceType,
+		DeviceDataType,
+		DeviceAddress,
 	}
 }

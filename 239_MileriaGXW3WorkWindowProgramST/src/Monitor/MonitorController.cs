@@ -759,7 +759,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
         /// </summary>
         private string ConvertVariableMonitor(VariableMonitor variableMonitor)
         {
-            if (DataType.Bit == variableMonitor.DataType || !variableMonitor.CanMonitor)
+            if (DataType.BIT == variableMonitor.DataType || !variableMonitor.CanMonitor)
             {
                 return string.Empty;
             }
@@ -904,7 +904,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
         private void UpdateMonitorList(VariableMonitor variableMonitor, ref StringBuilder bitBuilder, ref StringBuilder wordBuilder, ref StringBuilder dwordBuilder, ref StringBuilder qwordBuilder)
         {
             variableMonitor.CalcAddressLength();
-            if (DataType.Bit == variableMonitor.DataType)
+            if (DataType.BIT == variableMonitor.DataType)
             {
                 m_bitMonitorList.Add(variableMonitor);
                 m_inBitLength += variableMonitor.AddressLength;
@@ -949,7 +949,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
         private void UpdateMonitorListEx(VariableMonitor variableMonitor, ref List<STDYNAMIC_LABEL_INFOEX> lstBitDynamicLabelInfo, ref List<STDYNAMIC_LABEL_INFOEX> lstWordDynamicLabelInfo, ref List<STDYNAMIC_LABEL_INFOEX> lstDWordDynamicLabelInfo, ref List<STDYNAMIC_LABEL_INFOEX> lstQWordDynamicLabelInfo)
         {
             variableMonitor.CalcAddressLength();
-            if (DataType.Bit == variableMonitor.DataType)
+            if (DataType.BIT == variableMonitor.DataType)
             {
                 m_bitMonitorList.Add(variableMonitor);
                 m_inBitLength += variableMonitor.AddressLength;
@@ -1092,7 +1092,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
                     // Bit values are shown only as highlights on the code, and
                     // ConvertVariableMonitor returns nothing for them. The filled style is used
                     // only when the value is the boolean true.
-                    if (DataType.Bit == pair.Value.DataType && pair.Value.CanMonitor)
+                    if (DataType.BIT == pair.Value.DataType && pair.Value.CanMonitor)
                     {
                         string style = true.Equals(pair.Value.Value) ? "MonitorValueFillStyle" : "MonitorValueStyle";
                         m_editor.TextEditCtrl.AddSpanIndicator(StEditorControl.m_monitorLayerKey, style, pair.Key, ViewColumn.Left);
@@ -1203,15 +1203,15 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
                 case DataType.AnyBool:
                 case DataType.AnyBitBool:
                 case DataType.AnyBoolArray:
-                    return DataType.Bit;
+                    return DataType.BIT;
                 case DataType.AnyInt:
                 case DataType.Any16S:
                 case DataType.AnyInt16:
                 case DataType.AnyIntArray:
-                    return DataType.WordSigned;
+                    return DataType.VarType_Int;
                 case DataType.AnyDInt:
                 case DataType.AnyDIntArray:
-                    return DataType.DoubleWordSigned;
+                    return DataType.VarType_Dint;
                 case DataType.AnyBit:
                 case DataType.AnyWord:
                 case DataType.Any16:
@@ -1223,27 +1223,27 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
                 case DataType.WordDevice:
                 case DataType.WordDeviceDigit:
                 case DataType.WordDeviceIndirect:
-                    return DataType.WordUnsigned;
+                    return DataType.VarType_Word;
                 case DataType.AnyDWord:
                 case DataType.Any32U:
                 case DataType.AnyDWordArray:
                 case DataType.Any32UArray:
-                    return DataType.DoubleWordUnsigned;
+                    return DataType.VarType_Dword;
                 case DataType.AnyReal:
                 case DataType.AnyReal32:
                 case DataType.AnyRealArray:
                 case DataType.AnyReal32Array:
-                    return DataType.FloatSingle;
+                    return DataType.VarType_Real;
                 case DataType.AnyReal64:
                 case DataType.AnyReal64Array:
-                    return DataType.FloatDouble;
+                    return DataType.VarType_Lreal;
                 case DataType.AnyString:
                 case DataType.AnyStringArray:
                 case DataType.AnyStringSingleArray:
-                    return DataType.String;
+                    return DataType.VarType_String;
                 case DataType.AnyWString:
                 case DataType.AnyWStringArray:
-                    return DataType.StringUnicode;
+                    return DataType.VarType_WString;
                 case DataType.Any:
                 case DataType.AnyElementary:
                 case DataType.AnyDerived:
@@ -1260,7 +1260,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
                 case DataType.AnyStructureArray:
                 case DataType.AnyPointer:
                 case DataType.DoubleWordDevice:
-                    return DataType.Unknown;
+                    return DataType.VarType_Unknown;
                 default:
                     return anyDataType;
             }
@@ -1287,7 +1287,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
         /// </summary>
         public VariableMonitor CreateVariableMonitor(string variableName, int symbolTypes, string argumentDataType)
         {
-            DataType dataType = DataType.Unknown;
+            DataType dataType = DataType.VarType_Unknown;
             bool canMonitor = false;
             string address = string.Empty;
             uint stringLength = 0;
@@ -1313,7 +1313,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
                 // specifier. For example, an argument whose type converts to AnyDInt makes the
                 // device read as DoubleWordSigned, which is 4 bytes.
                 if (!string.IsNullOrEmpty(argumentDataType)
-                    && DataType.WordUnsigned == dataType
+                    && DataType.VarType_Word == dataType
                     && !m_editor.Analyzer.HasDeviceSuffix(variableName)
                     && !m_editor.Analyzer.IsDeviceBitSpecified(variableName)
                     && !m_editor.Analyzer.IsDeviceDigitSpecify(variableName)
@@ -1331,7 +1331,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
                         isMatch = false;
                     }
                     DataType primitiveType = ConvertDataTypeAnyToPrimitive(IntellisenseAnalyzer.GetDataTypeId(argumentDataType));
-                    if (DataType.Bit != primitiveType && DataType.Unknown != primitiveType && isMatch)
+                    if (DataType.BIT != primitiveType && DataType.VarType_Unknown != primitiveType && isMatch)
                     {
                         dataType = primitiveType;
                     }
@@ -1503,7 +1503,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
             else if (IntellisenseAnalyzer.IsMultiWordDataType(datatype))
             {
                 elementInfoList.Add(m_editor.Analyzer.GetElementInfoForMultiWord());
-                datatype = DataType.WordSigned;
+                datatype = DataType.VarType_Int;
             }
 
             // The last element entry describes the label itself. The entries before it become nest

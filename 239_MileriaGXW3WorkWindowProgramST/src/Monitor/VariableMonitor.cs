@@ -25,7 +25,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
                 // needs the matching option enabled.
                 return m_canMonitor
                     && !string.IsNullOrEmpty(this.Address)
-                    && DataType.Unknown != this.DataType
+                    && DataType.VarType_Unknown != this.DataType
                     && (!this.IsBufferLinkMemory || m_option.IsOptionEffective(Option.Type.MonitorBufferAndLinkMemory));
             }
             set
@@ -54,29 +54,29 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
 
             switch (this.DataType)
             {
-                case DataType.Bool:
-                case DataType.Uint:
-                case DataType.Int:
-                case DataType.String:
-                case DataType.WString:
-                case DataType.Word:
+                case DataType.VarType_Bool:
+                case DataType.VarType_Uint:
+                case DataType.VarType_Int:
+                case DataType.VarType_String:
+                case DataType.VarType_WString:
+                case DataType.VarType_Word:
                 case DataType.DeviceDataType:
                 case DataType.DeviceAddress:
                     dataSize = 2;
                     break;
-                case DataType.Dint:
-                case DataType.Real:
-                case DataType.Udint:
-                case DataType.Dword:
-                case DataType.Time:
+                case DataType.VarType_Dint:
+                case DataType.VarType_Real:
+                case DataType.VarType_Udint:
+                case DataType.VarType_Dword:
+                case DataType.VarType_Time:
                 case DataType.DeviceType:
-                case DataType.FBTimer:
+                case DataType.VarType_Timer:
                     dataSize = 4;
                     break;
-                case DataType.Lreal:
+                case DataType.VarType_Lreal:
                     dataSize = 8;
                     break;
-                case DataType.Unknown:
+                case DataType.VarType_Unknown:
                 default:
                     dataSize = 0;
                     break;
@@ -107,34 +107,34 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
             {
                 switch (this.DataType)
                 {
-                    case DataType.Bool:
+                    case DataType.VarType_Bool:
                         result = this.Value.ToString();
                         break;
-                    case DataType.Int:
-                    case DataType.Uint:
-                    case DataType.Word:
+                    case DataType.VarType_Int:
+                    case DataType.VarType_Uint:
+                    case DataType.VarType_Word:
                     case DataType.DeviceDataType:
                     case DataType.DeviceAddress:
                         result = IntegerToString(this.Value, 2);
                         break;
-                    case DataType.Dint:
-                    case DataType.Udint:
-                    case DataType.Dword:
+                    case DataType.VarType_Dint:
+                    case DataType.VarType_Udint:
+                    case DataType.VarType_Dword:
                     case DataType.DeviceType:
-                    case DataType.FBTimer:
+                    case DataType.VarType_Timer:
                         result = IntegerToString(this.Value, 4);
                         break;
-                    case DataType.Real:
-                    case DataType.Lreal:
+                    case DataType.VarType_Real:
+                    case DataType.VarType_Lreal:
                         result = RealToString(this.Value);
                         break;
-                    case DataType.String:
+                    case DataType.VarType_String:
                         result = StringToDisplayString((string)this.Value, '\'');
                         break;
-                    case DataType.WString:
+                    case DataType.VarType_WString:
                         result = StringToDisplayString((string)this.Value, '"');
                         break;
-                    case DataType.Time:
+                    case DataType.VarType_Time:
                         // Time is stored as signed milliseconds from the four-byte read.
                         result = TimeToString((int)this.Value);
                         break;
@@ -285,14 +285,14 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
         {
             // Every non-string type reads a single address.
             uint length = 1;
-            if ((DataType.String == dataType) || (DataType.WString == dataType))
+            if ((DataType.VarType_String == dataType) || (DataType.VarType_WString == dataType))
             {
                 uint preferenceLength = m_option.GetStringLengthAtMonitor();
                 // A declared length is used only when nonzero and shorter than the option value;
                 // otherwise the option value caps it.
                 length = (0 < stringLength && stringLength < preferenceLength) ? (uint)stringLength : preferenceLength;
 
-                if (DataType.String == dataType)
+                if (DataType.VarType_String == dataType)
                 {
                     // String reads use two bytes per address, so the address count is the byte
                     // length rounded up. Example: length 5 gives 3 addresses.
@@ -314,7 +314,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
         {
             m_option = option;
             // Starts Unknown so CanMonitor stays false until a type is assigned.
-            DataType = DataType.Unknown;
+            DataType = DataType.VarType_Unknown;
         }
 
 
@@ -326,24 +326,24 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
             new Lazy<Dictionary<DataType, Func<byte[], object>>>( () =>
                 new Dictionary<DataType, Func<byte[], object>>()
                 {
-                    {DataType.Bool  , (o) => BitConverter.ToBoolean(      o, 0)},
-                    {DataType.Int   , (o) => BitConverter.ToInt16(        o, 0)},
-                    {DataType.Uint  , (o) => BitConverter.ToUInt16(       o, 0)},
-                    {DataType.Dint  , (o) => BitConverter.ToInt32(        o, 0)},
-                    {DataType.Udint , (o) => BitConverter.ToUInt32(       o, 0)},
-                    {DataType.Real  , (o) => BitConverter.ToSingle(       o, 0)},
-                    {DataType.Lreal , (o) => BitConverter.ToDouble(       o, 0)},
-                    {DataType.Time  , (o) => BitConverter.ToInt32(        o, 0)},
-                    {DataType.String, (o) => Encoding.Default.GetString(  o)   },
-                    {DataType.WString,(o) => Encoding.Unicode.GetString(  o)   },
+                    {DataType.VarType_Bool  , (o) => BitConverter.ToBoolean(      o, 0)},
+                    {DataType.VarType_Int   , (o) => BitConverter.ToInt16(        o, 0)},
+                    {DataType.VarType_Uint  , (o) => BitConverter.ToUInt16(       o, 0)},
+                    {DataType.VarType_Dint  , (o) => BitConverter.ToInt32(        o, 0)},
+                    {DataType.VarType_Udint , (o) => BitConverter.ToUInt32(       o, 0)},
+                    {DataType.VarType_Real  , (o) => BitConverter.ToSingle(       o, 0)},
+                    {DataType.VarType_Lreal , (o) => BitConverter.ToDouble(       o, 0)},
+                    {DataType.VarType_Time  , (o) => BitConverter.ToInt32(        o, 0)},
+                    {DataType.VarType_String, (o) => Encoding.Default.GetString(  o)   },
+                    {DataType.VarType_WString,(o) => Encoding.Unicode.GetString(  o)   },
                     {DataType.DeviceDataType, (o) => BitConverter.ToUInt16(o, 0)},
                     {DataType.DeviceAddress, (o) => BitConverter.ToUInt16(o, 0)},
                     {DataType.DeviceType, (o) => BitConverter.ToUInt32(o, 0)},
-                    {DataType.Word, (o) => BitConverter.ToUInt16(o, 0)},
-                    {DataType.FBTimer, (o) => BitConverter.ToUInt32(o, 0)},
-                    {DataType.Dword, (o) => BitConverter.ToUInt32(o, 0)},
-                    {DataType.Byte, (o) => BitConverter.ToUInt32(o, 0)},
-                    {DataType.Unknown, (o) => o }
+                    {DataType.VarType_Word, (o) => BitConverter.ToUInt16(o, 0)},
+                    {DataType.VarType_Timer, (o) => BitConverter.ToUInt32(o, 0)},
+                    {DataType.VarType_Dword, (o) => BitConverter.ToUInt32(o, 0)},
+                    {DataType.BYTE, (o) => BitConverter.ToUInt32(o, 0)},
+                    {DataType.VarType_Unknown, (o) => o }
                 }
         , true);
 

@@ -790,7 +790,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                     Mileria.GXW3.Domain.Managed.Lang.DataType newDataType = this.m_analyzer.GetLabelDataType(result, newLabelDataID);
                     // The caller's type is updated only when the new label's type is known, so
                     // Unknown never overwrites a prior type.
-                    if (Mileria.GXW3.Domain.Managed.Lang.DataType.Unknown != newDataType) {
+                    if (Mileria.GXW3.Domain.Managed.Lang.DataType.VarType_Unknown != newDataType) {
                         dataType = newDataType;
                     }
 

@@ -61,7 +61,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
         private IPartsSelection m_partsSelection = null;
         private IMainframe m_UserFunctionsMainframe = null;
         private MemoryStream m_stream = null;
-        private DataType m_undefineLabelDataType = DataType.Bool;
+        private DataType m_undefineLabelDataType = DataType.VarType_Bool;
         private Color m_backColor = Color.Empty;
         private bool m_bRegisterWatch;
         private readonly Lazy<Dictionary<string, List<ulong>>> dropTargetMap;
