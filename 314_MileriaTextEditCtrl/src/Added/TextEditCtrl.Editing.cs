@@ -109,7 +109,7 @@ namespace Mileria.TextEditCtrl
         }
 
         /// <summary>The range of length characters from row, col (0-based) in the column's document.</summary>
-        public Range GetRange(int row, int col, int length, ViewColumn column)
+        public Range GetRange(int row, int col, int length, ViewColumn column = ViewColumn.Left)
         {
             return this.Holder(column).GetRange(row, col, length);
         }
