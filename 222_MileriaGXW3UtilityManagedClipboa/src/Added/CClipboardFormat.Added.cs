@@ -111,6 +111,22 @@ namespace Mileria.GXW3.Utility.Managed.ClipboardFormat
     public static class PartsType
     {
         public const uint Device = 1;
+
+        // The parts the ST editor takes when they are dropped on it (from the parts selection and
+        // label windows), numbered on from Device.
+        public const uint MLib = 2;
+        public const uint SLib = 3;
+        public const uint Operator = 4;
+        public const uint Label = 5;
+        public const uint Structure = 6;
+        public const uint Fb = 7;
+        public const uint Fun = 8;
+        public const uint Unit_Fb = 9;
+        public const uint Unit_Label = 10;
+        public const uint Library_Fb = 11;
+        public const uint Library_Fun = 12;
+        public const uint Library_MotionControl_Fb = 13;
+        public const uint Library_MotionControl_Fun = 14;
     }
 
     /// <summary>The clipboard format names the records are put under.</summary>
@@ -118,5 +134,10 @@ namespace Mileria.GXW3.Utility.Managed.ClipboardFormat
     {
         /// <summary>The common record every window can read.</summary>
         public const string Base = "Mileria.GXW3.ClipboardFormat.Base";
+
+        /// <summary>The ST editor's text records: of an ST body, an SFC action, an SFC transition.</summary>
+        public const string St = "Mileria.GXW3.ClipboardFormat.St";
+        public const string St_Action = "Mileria.GXW3.ClipboardFormat.St_Action";
+        public const string St_Transision = "Mileria.GXW3.ClipboardFormat.St_Transision";
     }
 }

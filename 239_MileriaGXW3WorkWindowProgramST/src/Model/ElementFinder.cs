@@ -133,7 +133,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
             }
             if (pouElement == null)
             {
-                throw new StViewException(StViewException.Fault.Unknown);
+                throw new StViewException(StEditorErrorCode.IlligalDataError);
             }
 
             return pouElement;

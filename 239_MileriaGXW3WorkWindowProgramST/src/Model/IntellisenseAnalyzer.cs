@@ -767,7 +767,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
             {
                 get
                 {
-                    IColumnData data = GetColumnData(m_rowData, COLUMNID_LIST.COLUMNID_VARNAME);
+                    IColumnData data = GetColumnData(m_rowData, COLUMNID_LIST.COLUMNID_LABELNAME);
                     if (data != null) { return data.ColumnStringValue; }
                     return null;
                 }
@@ -899,7 +899,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
             {
                 get
                 {
-                    IColumnData data = GetColumnData(m_rowData, COLUMNID_LIST.COLUMNID_CONSTANT);
+                    IColumnData data = GetColumnData(m_rowData, COLUMNID_LIST.CONSTANT);
                     if (data != null) { return data.ColumnStringValue; }
                     return null;
                 }
@@ -908,7 +908,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
             {
                 get
                 {
-                    IColumnData data = GetColumnData(m_rowData, COLUMNID_LIST.COLUMNID_ALIAS_LABEL);
+                    IColumnData data = GetColumnData(m_rowData, COLUMNID_LIST.COLUMNID_NEW_NAME);
                     if (data != null) { return data.ColumnStringValue; }
                     return null;
                 }
@@ -917,7 +917,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
             {
                 get
                 {
-                    IColumnData data = GetColumnData(m_rowData, COLUMNID_LIST.COLUMNID_ADDRESS);
+                    IColumnData data = GetColumnData(m_rowData, COLUMNID_LIST.ADR);
                     if (data != null) { return data.ColumnStringValue; }
                     return null;
                 }
@@ -1393,7 +1393,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                         return 0;
                     }
                     // Ladder POUs keep their body as FbdBody, all others as Body.
-                    uint bodyTpe = POU_LANG_TYPE.LADDER == pou.LangType ? Types.FbdBody : Types.Body;
+                    uint bodyTpe = POU_LANG_TYPE.LD == pou.LangType ? Types.FbdBody : Types.Body;
                     var bodyList = pou.FindChildren(bodyTpe);
                     elementId = bodyList[0] == null ? 0 : bodyList[0].Id;
                 }
@@ -1430,7 +1430,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                             {
                                 uint bodyTpe = Types.Body;
                                 IPou pou = parent as IPou;
-                                if (pou != null && POU_LANG_TYPE.LADDER == pou.LangType)
+                                if (pou != null && POU_LANG_TYPE.LD == pou.LangType)
                                 {
                                     bodyTpe = Types.FbdBody;
                                 }
@@ -1509,7 +1509,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                                     type = element.Parent.Type;
                                     uint bodyTpe = Types.Body;
                                     IPou pou = element.Parent as IPou;
-                                    if (pou != null && POU_LANG_TYPE.LADDER == pou.LangType)
+                                    if (pou != null && POU_LANG_TYPE.LD == pou.LangType)
                                     {
                                         bodyTpe = Types.FbdBody;
                                     }

@@ -326,7 +326,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                 elementId.ElementString = info.DataName;
                 elementId.ElementId = info.ElementID;
                 // Instance data maps to a device part and every other watch kind to a label part.
-                if (info.DataKind == WatchDataKind.WDKInstanceData) {            // Device
+                if (info.DataKind == WatchDataKind.DEVICE) {            // Device
                     elementId.DataType = PartsType.Device;
                 }
                 else {                                                          // Label

@@ -585,7 +585,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                     ST_AUTO_REGIST_INFO info = new ST_AUTO_REGIST_INFO()
                     {
                         DataName = token.Value.Item1,
-                        DataKind = (Mileria.GXW3.Controller.Action.Managed.WatchDataKind)Mileria.GXW3.Controller.Action.Managed.WatchDataKind.Device,
+                        DataKind = (Mileria.GXW3.Controller.Action.Managed.WatchDataKind)Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DEVICE,
                         ElementID = this.PouID,
                         BodyElementID = stDefId
                     };
@@ -632,7 +632,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                         ST_AUTO_REGIST_INFO info = new ST_AUTO_REGIST_INFO()
                         {
                             DataName = labelName,
-                            DataKind = (Mileria.GXW3.Controller.Action.Managed.WatchDataKind)Mileria.GXW3.Controller.Action.Managed.WatchDataKind.Label,
+                            DataKind = (Mileria.GXW3.Controller.Action.Managed.WatchDataKind)Mileria.GXW3.Controller.Action.Managed.WatchDataKind.LABEL,
                             ElementID = information.LabelId,
                             BodyElementID = stDefId
                         };

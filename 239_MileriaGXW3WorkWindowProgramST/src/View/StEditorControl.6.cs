@@ -18,6 +18,7 @@ using Mileria.GXW3.WorkWindow.Program.ST.Monitor;
 using UnDefineLabelDialog.Impl;
 using RealTimeCtrl = Mileria.GXW3.Controller.RealTimeMonitor.Managed;
 using Mileria.GXW3.Controller.Project.Managed;
+using ClipboardFormat = Mileria.GXW3.Utility.Managed.ClipboardFormat;
 
 namespace Mileria.GXW3.WorkWindow.Program.ST.View
 {

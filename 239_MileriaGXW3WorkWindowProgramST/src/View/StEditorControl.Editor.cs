@@ -630,7 +630,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
             //定義済みのラベルは対象外
             bool isZPI = false;
             // Only undefined labels qualify; names already known as labels or devices are refused.
-            if (m_analyzer.GetLabelType(token, ref isZPI, null) != LabelType.Undefined)
+            if (m_analyzer.GetLabelType(token, ref isZPI, null) != LabelType.Undefine)
             {
                 return false;
             }
