@@ -114,6 +114,12 @@ namespace Mileria.TextEditCtrl
             return this.Holder(column).GetRange(row, col, length);
         }
 
+        /// <summary>The range from begin to end in the column's document.</summary>
+        public Range GetRange(Position begin, Position end, ViewColumn column)
+        {
+            return this.Holder(column).GetRange(begin, end);
+        }
+
         public DocumentHolder GetDocumentHolder(ViewColumn column)
         {
             return this.Holder(column);
