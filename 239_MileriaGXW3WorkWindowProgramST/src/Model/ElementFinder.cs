@@ -5,6 +5,8 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.WorkWindow.Program.ST.View;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using TreeView = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 
 namespace Mileria.GXW3.WorkWindow.Program.ST.Model
 {
@@ -131,7 +133,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
             }
             if (pouElement == null)
             {
-                throw new StViewException(StViewException.Fault.Unknown);
+                throw new StViewException(StEditorErrorCode.IlligalDataError);
             }
 
             return pouElement;

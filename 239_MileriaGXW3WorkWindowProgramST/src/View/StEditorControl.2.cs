@@ -27,7 +27,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
     using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
     using Mileria.GXW3.Entity.Managed.Base.User.Functions;
-    using Mileria.GXW3.Entity.Managed.Base.User.Functions.IMainframeEventKeyValues;
+    using static Mileria.GXW3.Entity.Managed.Base.User.Functions.IMainframeEventKeyValues;
     using Mileria.GXW3.Entity.Managed.Framework;
     using Mileria.GXW3.HardwareInfo.Managed;
     using Mileria.GXW3.ServiceBus.Managed;
@@ -39,10 +39,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
     using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator;
     using Mileria.GXW3.WorkWindow.Program.ST.Model;
     using Mileria.TextEditCtrl;
-    using Status = Mileria.GXW3.WorkWindow.Program.ST.Monitor.EditLockStatus;
 
-    using ResultType = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.ResultType;
-    using ST_PRESET_VALUE_INFO = Mileria.GXW3.Controller.Converter.Managed.StepInfo.ST_PRESET_VALUE_INFO;
     using TokenResultType = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.TokenResultType;
 
     /// <summary>
@@ -329,7 +326,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                 elementId.ElementString = info.DataName;
                 elementId.ElementId = info.ElementID;
                 // Instance data maps to a device part and every other watch kind to a label part.
-                if (info.DataKind == WatchDataKind.WDKInstanceData) {            // Device
+                if (info.DataKind == WatchDataKind.DEVICE) {            // Device
                     elementId.DataType = PartsType.Device;
                 }
                 else {                                                          // Label
@@ -793,7 +790,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                     Mileria.GXW3.Domain.Managed.Lang.DataType newDataType = this.m_analyzer.GetLabelDataType(result, newLabelDataID);
                     // The caller's type is updated only when the new label's type is known, so
                     // Unknown never overwrites a prior type.
-                    if (Mileria.GXW3.Domain.Managed.Lang.DataType.Unknown != newDataType) {
+                    if (Mileria.GXW3.Domain.Managed.Lang.DataType.VarType_Unknown != newDataType) {
                         dataType = newDataType;
                     }
 
@@ -825,7 +822,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
         /// <returns>登録されたLabel</returns>
         public Mileria.GXW3.WorkWindow.Program.ST.Model.IntellisenseAnalyzer.LabelReference ShowRegisterInstanceDialog(
                     string labelTypeName, 
-                    AddPartsTypeEnum addPartsType = AddPartsTypeEnum.Unknown,
+                    AddPartsTypeEnum addPartsType = AddPartsTypeEnum.Normal,
                     string libraryPath = ""
                 )
         {

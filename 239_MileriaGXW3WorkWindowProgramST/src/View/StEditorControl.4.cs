@@ -8,6 +8,7 @@ using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
+using Types = Mileria.GXW3.Entity.Managed.Base.SystemInfo.Types;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
@@ -72,7 +73,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                 int column = 0;
                 int length = 0;
 
-                bool isFirstColumn=this.textEditCtrl.FocusedViewColumn==ViewColumn.First;
+                bool isFirstColumn=this.textEditCtrl.FocusedViewColumn==ViewColumn.Left;
 
                 // Only the first view column carries indexing data; in any other column data stays
                 // null and the method falls through with an empty name.
@@ -133,7 +134,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
 						// textRowColumn is a single offset from the editor; it must be converted
 						// to row and column before building the symbol position.
 						Position convertPos =
-							this.TextEditCtrl.GetDocumentHolder(ViewColumn.First).GetPosition(textRowColumn);
+							this.TextEditCtrl.GetDocumentHolder(ViewColumn.Left).GetPosition(textRowColumn);
 
 
                         row = convertPos.Row;
@@ -266,7 +267,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                 {
                     IEnumerable<string> data = new List<string>();
 
-                    if (this.textEditCtrl.FocusedViewColumn == ViewColumn.First)
+                    if (this.textEditCtrl.FocusedViewColumn == ViewColumn.Left)
                     {
                         // Only types 1, 2 and 3 (device, label, linked label) are gathered here;
                         // names come from CreateRegistInfo, so labels that cannot be resolved are
@@ -584,7 +585,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                     ST_AUTO_REGIST_INFO info = new ST_AUTO_REGIST_INFO()
                     {
                         DataName = token.Value.Item1,
-                        DataKind = (Mileria.GXW3.Controller.Action.Managed.WatchDataKind)Mileria.GXW3.Controller.Action.Managed.WatchDataKind.Device,
+                        DataKind = (Mileria.GXW3.Controller.Action.Managed.WatchDataKind)Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DEVICE,
                         ElementID = this.PouID,
                         BodyElementID = stDefId
                     };
@@ -631,7 +632,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                         ST_AUTO_REGIST_INFO info = new ST_AUTO_REGIST_INFO()
                         {
                             DataName = labelName,
-                            DataKind = (Mileria.GXW3.Controller.Action.Managed.WatchDataKind)Mileria.GXW3.Controller.Action.Managed.WatchDataKind.Label,
+                            DataKind = (Mileria.GXW3.Controller.Action.Managed.WatchDataKind)Mileria.GXW3.Controller.Action.Managed.WatchDataKind.LABEL,
                             ElementID = information.LabelId,
                             BodyElementID = stDefId
                         };
@@ -651,7 +652,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
         /// <remarks>なし</remarks>
         public List<ST_AUTO_REGIST_INFO> CreateRegistInfoFromCurrentPosition()
         {
-            if (this.textEditCtrl.FocusedViewColumn != ViewColumn.First)
+            if (this.textEditCtrl.FocusedViewColumn != ViewColumn.Left)
             {
                 // In columns other than the first, tokens come from the monitor selection and are
                 // not completed with argument owners.
@@ -681,7 +682,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
         private string CreateDeviceNameFromCurrentPosition()
         {
             IEnumerable<KeyValuePair<ulong, Tuple<string, int, int, int, int>>> data =
-                (this.textEditCtrl.FocusedViewColumn == ViewColumn.First) ?
+                (this.textEditCtrl.FocusedViewColumn == ViewColumn.Left) ?
                     this.RefineCurrentIndexingData(this.GetIndexingData(1), true) :
                     null;
 
@@ -710,7 +711,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
         {
             ViewColumn focusViewColumn = this.textEditCtrl.FocusedViewColumn;
             IEnumerable<KeyValuePair<ulong, Tuple<string, int, int, int, int>>> data =
-                focusViewColumn == ViewColumn.First ?
+                focusViewColumn == ViewColumn.Left ?
                     this.GetIndexingData(1, 2, 3) :
                     this.GetSelectedMonitorTokenInfo();
 

@@ -19,7 +19,7 @@ using System.Windows.Forms;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.WorkWindow.Program.ST.Model;
 using Mileria.GXW3.Controller.Project.Managed;
-using Mileria.GXW3.WorkWindow.Program.ST.Model.Option;
+using static Mileria.GXW3.WorkWindow.Program.ST.Model.Option;
 using Mileria.TextEditCtrl;
 using System.Drawing;
 using System.Collections.Generic;
@@ -36,6 +36,7 @@ using Mileria.GXW3.Domain.Managed.Lang.DataTypes;
 using System.Text;
 using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using SystemInfo = Mileria.GXW3.Entity.Managed.Base.SystemInfo;
+using ISfcBody = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ISfcBody;
 
 namespace Mileria.GXW3.WorkWindow.Program.ST.View
 {
@@ -170,26 +171,26 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
             // エディタ描画モジュールホルダが保持しているスキーマとフォント変更部位のマッピングテーブル
             var textSchemaMaping = new Dictionary<int, List<string>>()
                 {
-                    { (int)ColorTargetType.DefaultDisp, new List<string>() { "DefaultStyle" } },	// 基本
-					{ (int)ColorTargetType.ReservedWordDisp, new List<string>() { "ReservedWordStyle" } },// 予約語
-					{ (int)ColorTargetType.OperatorDisp, new List<string>() { "OperatorStyle" } },		// 演算子
-					{ (int)ColorTargetType.NumberDisp, new List<string>() { "NumberStyle" } },			// 数値
-					{ (int)ColorTargetType.StringDispAndDelimiter, new List<string>() { "StringDefaultStyle", "StringDelimiterStyle"} },	// 文字列
-					{ (int)ColorTargetType.CommentDispAndDelimiter, new List<string>() { "CommentDefaultStyle",	"CommentDelimiterStyle" } },	// コメント
-					{ (int)ColorTargetType.DeviceDisp, new List<string>() { "DeviceStyle" } },			// デバイス名
-					{ (int)ColorTargetType.GlobalLabelDisp, new List<string>() { "GlobalLabelStyle" } },// グローバルラベル名
-					{ (int)ColorTargetType.LocalLabelDisp, new List<string>() { "LocalLabelStyle" } },	// ローカルラベル名
-					{ (int)ColorTargetType.CollapsibleText, new List<string>() { "CollapsibleTextStyle" } },	// 折りたたみ対象テキスト
+                    { (int)ColorTargetType.NormalText, new List<string>() { "DefaultStyle" } },	// 基本
+					{ (int)ColorTargetType.Keyword, new List<string>() { "ReservedWordStyle" } },// 予約語
+					{ (int)ColorTargetType.Operator, new List<string>() { "OperatorStyle" } },		// 演算子
+					{ (int)ColorTargetType.ConstantValue, new List<string>() { "NumberStyle" } },			// 数値
+					{ (int)ColorTargetType.ConstantString, new List<string>() { "StringDefaultStyle", "StringDelimiterStyle"} },	// 文字列
+					{ (int)ColorTargetType.Comment, new List<string>() { "CommentDefaultStyle",	"CommentDelimiterStyle" } },	// コメント
+					{ (int)ColorTargetType.Device, new List<string>() { "DeviceStyle" } },			// デバイス名
+					{ (int)ColorTargetType.GlobalLabel, new List<string>() { "GlobalLabelStyle" } },// グローバルラベル名
+					{ (int)ColorTargetType.LocalLabel, new List<string>() { "LocalLabelStyle" } },	// ローカルラベル名
+					{ (int)ColorTargetType.CollapseText, new List<string>() { "CollapsibleTextStyle" } },	// 折りたたみ対象テキスト
 					{ (int)ColorTargetType.MonitorValue, new List<string>() { "MonitorValueStyle", "MonitorValueFillStyle" } },// モニタ値
-					{ (int)ColorTargetType.StandardSafetyOperator, new List<string>() { "StandardSafetyStyle" } },
+					{ (int)ColorTargetType.StandardSafety, new List<string>() { "StandardSafetyStyle" } },
                 };
             // フォント要素変更のデリゲートマッピングテーブル
             var fontChangeDelegateMap = new Dictionary<int, Action<Color, ViewColumn>>()
                 {
-                    { (int)ColorTargetType.Other, (color, column) => this.textEditCtrl.SetBackColor(this.BackColor.IsEmpty ? color : this.BackColor, column) },
-                    { (int)ColorTargetType.LineNumber, this.textEditCtrl.SetLineNumberTextColor },
+                    { (int)ColorTargetType.NormalBack, (color, column) => this.textEditCtrl.SetBackColor(this.BackColor.IsEmpty ? color : this.BackColor, column) },
+                    { (int)ColorTargetType.LineNumberText, this.textEditCtrl.SetLineNumberTextColor },
                     { (int)ColorTargetType.Outline, this.textEditCtrl.SetOutlineColor },
-                    { (int)ColorTargetType.CurrentLineBackground, this.textEditCtrl.SetCurrentLineBackColor },
+                    { (int)ColorTargetType.CurrentLineHighlight, this.textEditCtrl.SetCurrentLineBackColor },
                     { (int)ColorTargetType.ErrorUnderline, this.textEditCtrl.SetErrorUnderLineColor },
                     { (int)ColorTargetType.BracketHighlightText, this.textEditCtrl.SetBracketHighlightTextColor },
                     { (int)ColorTargetType.BracketHighlightBack, this.textEditCtrl.SetBracketHighlightBackColor },
@@ -287,7 +288,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
             }
             else if (this.m_colorFont != null)
             {
-                var backColor = this.m_colorFont.GetColor((int)ColorTargetType.Other);
+                var backColor = this.m_colorFont.GetColor((int)ColorTargetType.NormalBack);
                 this.textEditCtrl.SetBackColor(backColor, ViewColumn.Left);
                 this.textEditCtrl.SetBackColor(backColor, ViewColumn.Right);
             }
@@ -509,12 +510,12 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
             {
                 // スクリプトテンプレート記号を検索する
                 FindReplaceCondition condition = new FindReplaceCondition();
-                condition.FindText = this.m_markTemplateRegex;
+                condition.FindText = m_markTemplateRegex;
                 condition.SearchUp = true;
                 // Template marks inside comments are skipped; the regular-expression search runs
                 // upward here and downward in MarkTemplateRight.
                 condition.SearchComment = false;
-                condition.SearchType = Mileria.TextEditCtrl.SearchType.Regular;
+                condition.SearchType = Mileria.TextEditCtrl.SearchType.RegularExpression;
                 this.textEditCtrl.Find(condition, ViewColumn.Left);
             }
         }
@@ -525,10 +526,10 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
             {
                 // スクリプトテンプレート記号を検索する
                 FindReplaceCondition condition = new FindReplaceCondition();
-                condition.FindText = this.m_markTemplateRegex;
+                condition.FindText = m_markTemplateRegex;
                 condition.SearchUp = false;//下に検索
                 condition.SearchComment = false;
-                condition.SearchType = Mileria.TextEditCtrl.SearchType.Regular;
+                condition.SearchType = Mileria.TextEditCtrl.SearchType.RegularExpression;
                 this.textEditCtrl.Find(condition, ViewColumn.Left);
             }
         }
@@ -629,7 +630,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
             //定義済みのラベルは対象外
             bool isZPI = false;
             // Only undefined labels qualify; names already known as labels or devices are refused.
-            if (m_analyzer.GetLabelType(token, ref isZPI, null) != LabelType.Undefined)
+            if (m_analyzer.GetLabelType(token, ref isZPI, null) != LabelType.Undefine)
             {
                 return false;
             }

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using ISfcBody = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ISfcBody;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Standard.Managed;
@@ -13,7 +14,7 @@ using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
 using Mileria.GXW3.WorkWindow.Program.ST.Model;
 using Types = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
-using FrameworkTypes = Mileria.GXW3.Entity.Managed.Framework.Types;
+using FrameworkTypes = Mileria.GXW3.Entity.Managed.Base.Types;
 
 namespace Mileria.GXW3.WorkWindow.Program.ST.View
 {
@@ -46,7 +47,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                 // The stored instance name only shows while monitoring. When monitoring is None
                 // the caption leaves it out, but the value is kept for when monitoring starts
                 // again.
-                if (Monitoring.None == this.Monitoring)
+                if (Monitoring.Stop == this.Monitoring)
                     return string.Empty;
 
                 return _fbInstanceName;
