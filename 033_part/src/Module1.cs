@@ -66,123 +66,84 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe void* EncodePointer(void* _Ptr);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int StringFind(CString* p0, char* p1, int p2);
+	internal static unsafe int StringFind(CString* p0, char* p1, int p2) => SfcRuntime.StringFind(p0, p1, p2);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ArchiveWrite(CArchive* p0, void* p1, uint p2);
+	internal static unsafe void ArchiveWrite(CArchive* p0, void* p1, uint p2) => SfcRuntime.ArchiveWrite(p0, p1, p2);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe uint ArchiveRead(CArchive* p0, void* p1, uint p2);
+	internal static unsafe uint ArchiveRead(CArchive* p0, void* p1, uint p2) => SfcRuntime.ArchiveRead(p0, p1, p2);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void AfxThrowArchiveException(int p0, char* p1);
+	internal static unsafe void AfxThrowArchiveException(int p0, char* p1) => SfcRuntime.AfxThrowArchiveException(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe uint ArchiveReadCount(CArchive* p0);
+	internal static unsafe uint ArchiveReadCount(CArchive* p0) => SfcRuntime.ArchiveReadCount(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ArchiveWriteCount(CArchive* p0, uint p1);
+	internal static unsafe void ArchiveWriteCount(CArchive* p0, uint p1) => SfcRuntime.ArchiveWriteCount(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void* AllocateNative(uint p0);
+	internal static unsafe void* AllocateNative(uint p0) => SfcRuntime.AllocateNative(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe HINSTANCE__* GetModuleHandleW(char* p0);
+	internal static unsafe HINSTANCE__* GetModuleHandleW(char* p0) => SfcRuntime.GetModuleHandleW(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void WindowSetText(CWnd* p0, char* p1);
+	internal static unsafe void WindowSetText(CWnd* p0, char* p1) => SfcRuntime.WindowSetText(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int FreeResource(void* p0);
+	internal static unsafe int FreeResource(void* p0) => SfcRuntime.FreeResource(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int DestroyMenu(HMENU__* p0);
+	internal static unsafe int DestroyMenu(HMENU__* p0) => SfcRuntime.DestroyMenu(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void AppAddDocTemplate(CWinApp* p0, CDocTemplate* p1);
+	internal static unsafe void AppAddDocTemplate(CWinApp* p0, CDocTemplate* p1) => SfcRuntime.AppAddDocTemplate(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void MultiDocTemplateDestroy(CMultiDocTemplate* p0);
+	internal static unsafe void MultiDocTemplateDestroy(CMultiDocTemplate* p0) => SfcRuntime.MultiDocTemplateDestroy(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CMultiDocTemplate* MultiDocTemplateConstruct(CMultiDocTemplate* p0, uint p1, CRuntimeClass* p2, CRuntimeClass* p3, CRuntimeClass* p4);
+	internal static unsafe CMultiDocTemplate* MultiDocTemplateConstruct(CMultiDocTemplate* p0, uint p1, CRuntimeClass* p2, CRuntimeClass* p3, CRuntimeClass* p4) => SfcRuntime.MultiDocTemplateConstruct(p0, p1, p2, p3, p4);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
+	internal static unsafe void __CxxUnregisterExceptionObject(void* p0, int p1) => SfcRuntime.__CxxUnregisterExceptionObject(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern int __CxxQueryExceptionSize();
+	internal static int __CxxQueryExceptionSize() => SfcRuntime.__CxxQueryExceptionSize();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int __CxxDetectRethrow(void* p0);
+	internal static unsafe int __CxxDetectRethrow(void* p0) => SfcRuntime.__CxxDetectRethrow(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
+	internal static unsafe int __CxxRegisterExceptionObject(void* p0, void* p1) => SfcRuntime.__CxxRegisterExceptionObject(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
+	internal static unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3) => SfcRuntime.__CxxExceptionFilter(p0, p1, p2, p3);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int SendMessageW(HWND__* p0, uint p1, uint p2, int p3);
+	internal static unsafe int SendMessageW(HWND__* p0, uint p1, uint p2, int p3) => SfcRuntime.SendMessageW(p0, p1, p2, p3);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int AfxMessageBox(char* p0, uint p1, uint p2);
+	internal static unsafe int AfxMessageBox(char* p0, uint p1, uint p2) => SfcRuntime.AfxMessageBox(p0, p1, p2);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe AFX_MODULE_STATE* AfxGetModuleState();
+	internal static unsafe AFX_MODULE_STATE* AfxGetModuleState() => SfcRuntime.AfxGetModuleState();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CXTPShortcutManager* CommandBarsGetShortcutManager(CXTPCommandBars* p0);
+	internal static unsafe CXTPShortcutManager* CommandBarsGetShortcutManager(CXTPCommandBars* p0) => SfcRuntime.CommandBarsGetShortcutManager(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CDocTemplate* AppGetNextDocTemplate(CWinApp* p0, __POSITION** p1);
+	internal static unsafe CDocTemplate* AppGetNextDocTemplate(CWinApp* p0, __POSITION** p1) => SfcRuntime.AppGetNextDocTemplate(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe __POSITION* AppGetFirstDocTemplatePosition(CWinApp* p0);
+	internal static unsafe __POSITION* AppGetFirstDocTemplatePosition(CWinApp* p0) => SfcRuntime.AppGetFirstDocTemplatePosition(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void FrameSetActiveView(CFrameWnd* p0, CView* p1, int p2);
+	internal static unsafe void FrameSetActiveView(CFrameWnd* p0, CView* p1, int p2) => SfcRuntime.FrameSetActiveView(p0, p1, p2);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CWnd* WindowFromHandle(HWND__* p0);
+	internal static unsafe CWnd* WindowFromHandle(HWND__* p0) => SfcRuntime.WindowFromHandle(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe HWND__* SetParent(HWND__* p0, HWND__* p1);
+	internal static unsafe HWND__* SetParent(HWND__* p0, HWND__* p1) => SfcRuntime.SetParent(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DocumentAddView(CDocument* p0, CView* p1);
+	internal static unsafe void DocumentAddView(CDocument* p0, CView* p1) => SfcRuntime.DocumentAddView(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DocumentRemoveView(CDocument* p0, CView* p1);
+	internal static unsafe void DocumentRemoveView(CDocument* p0, CView* p1) => SfcRuntime.DocumentRemoveView(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CFrameWnd* WindowGetParentFrame(CWnd* p0);
+	internal static unsafe CFrameWnd* WindowGetParentFrame(CWnd* p0) => SfcRuntime.WindowGetParentFrame(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool StringIsEmpty(CSimpleString* p0);
+	internal static unsafe bool StringIsEmpty(CSimpleString* p0) => SfcRuntime.StringIsEmpty(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CString* StringConstruct(CString* p0);
+	internal static unsafe CString* StringConstruct(CString* p0) => SfcRuntime.StringConstruct(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* StringGetText(CSimpleString* p0);
+	internal static unsafe char* StringGetText(CSimpleString* p0) => SfcRuntime.StringGetText(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void StringDestroy(CString* p0);
+	internal static unsafe void StringDestroy(CString* p0) => SfcRuntime.StringDestroy(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void* memmove(void* p0, void* p1, uint p2);
+	internal static unsafe void* memmove(void* p0, void* p1, uint p2) => SfcRuntime.memmove(p0, p1, p2);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern void _invalid_parameter_noinfo();
+	internal static void _invalid_parameter_noinfo() => SfcRuntime._invalid_parameter_noinfo();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern void AfxThrowMemoryException();
+	internal static void AfxThrowMemoryException() => SfcRuntime.AfxThrowMemoryException();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CString* StringConstruct(CString* p0, char* p1);
+	internal static unsafe CString* StringConstruct(CString* p0, char* p1) => SfcRuntime.StringConstruct(p0, p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void StringTableDestroy(StringTable* p0);
@@ -190,71 +151,50 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe StringTable* StringTableConstruct(StringTable* p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CWinThread* AfxGetThread();
+	internal static unsafe CWinThread* AfxGetThread() => SfcRuntime.AfxGetThread();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CXTPCommandBars* GetCommandBars(CommandBarsOwner* p0);
+	internal static unsafe CXTPCommandBars* GetCommandBars(CommandBarsOwner* p0) => SfcRuntime.GetCommandBars(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4);
+	internal static unsafe void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4) => SfcRuntime.__RTDynamicCast(p0, p1, p2, p3, p4);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
+	internal static unsafe int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7) => SfcRuntime.WideCharToMultiByte(p0, p1, p2, p3, p4, p5, p6, p7);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe uint GetModuleFileNameW(HINSTANCE__* p0, char* p1, uint p2);
+	internal static unsafe uint GetModuleFileNameW(HINSTANCE__* p0, char* p1, uint p2) => SfcRuntime.GetModuleFileNameW(p0, p1, p2);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int _wcslwr_s(char* p0, uint p1);
+	internal static unsafe int _wcslwr_s(char* p0, uint p1) => SfcRuntime._wcslwr_s(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern void AfxThrowInvalidArgException();
+	internal static void AfxThrowInvalidArgException() => SfcRuntime.AfxThrowInvalidArgException();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void delete(void* p0);
+	internal static unsafe void delete(void* p0) => SfcRuntime.delete(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int strcat_s(sbyte* p0, uint p1, sbyte* p2);
+	internal static unsafe int strcat_s(sbyte* p0, uint p1, sbyte* p2) => SfcRuntime.strcat_s(p0, p1, p2);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe sbyte* strtok_s(sbyte* p0, sbyte* p1, sbyte** p2);
+	internal static unsafe sbyte* strtok_s(sbyte* p0, sbyte* p1, sbyte** p2) => SfcRuntime.strtok_s(p0, p1, p2);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int strcpy_s(sbyte* p0, uint p1, sbyte* p2);
+	internal static unsafe int strcpy_s(sbyte* p0, uint p1, sbyte* p2) => SfcRuntime.strcpy_s(p0, p1, p2);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe sbyte* strchr(sbyte* p0, int p1);
+	internal static unsafe sbyte* strchr(sbyte* p0, int p1) => SfcRuntime.strchr(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int wcscpy_s(char* p0, uint p1, char* p2);
+	internal static unsafe int wcscpy_s(char* p0, uint p1, char* p2) => SfcRuntime.wcscpy_s(p0, p1, p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ReleaseMemory(void* p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void* calloc(uint p0, uint p1);
+	internal static unsafe void* calloc(uint p0, uint p1) => SfcRuntime.calloc(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void free(void* p0);
+	internal static unsafe void free(void* p0) => SfcRuntime.free(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe sbyte* __std_type_info_name(__std_type_info_data* p0, __type_info_node* p1);
+	internal static unsafe sbyte* __std_type_info_name(__std_type_info_data* p0, __type_info_node* p1) => SfcRuntime.__std_type_info_name(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int* _errno();
+	internal static unsafe int* _errno() => SfcRuntime._errno();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ReleaseAnsiText(sbyte* p0);
+	internal static unsafe void ReleaseAnsiText(sbyte* p0) => SfcRuntime.ReleaseAnsiText(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern void _invalid_parameter_noinfo_noreturn();
+	internal static void _invalid_parameter_noinfo_noreturn() => SfcRuntime._invalid_parameter_noinfo_noreturn();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void* @new(uint p0);
+	internal static unsafe void* @new(uint p0) => SfcRuntime.@new(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
+	internal static unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1) => SfcRuntime._CxxThrowException(p0, p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ReleaseMemory(void* p0, uint p1);
@@ -262,233 +202,161 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void delete(void* p0, uint p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void __std_exception_destroy(__std_exception_data* p0);
+	internal static unsafe void __std_exception_destroy(__std_exception_data* p0) => SfcRuntime.__std_exception_destroy(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1);
+	internal static unsafe void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1) => SfcRuntime.__std_exception_copy(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ExceptionDelete(CException* p0);
+	internal static unsafe void ExceptionDelete(CException* p0) => SfcRuntime.ExceptionDelete(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DocumentDestroy(CDocument* p0);
+	internal static unsafe void DocumentDestroy(CDocument* p0) => SfcRuntime.DocumentDestroy(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CDocument* DocumentConstruct(CDocument* p0);
+	internal static unsafe CDocument* DocumentConstruct(CDocument* p0) => SfcRuntime.DocumentConstruct(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CRuntimeClass* DocumentRuntimeClass();
+	internal static unsafe CRuntimeClass* DocumentRuntimeClass() => SfcRuntime.DocumentRuntimeClass();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int MenuDestroy(CMenu* p0);
+	internal static unsafe int MenuDestroy(CMenu* p0) => SfcRuntime.MenuDestroy(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern void InvokeNativeHandler();
+	internal static void InvokeNativeHandler() => SfcRuntime.InvokeNativeHandler();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ChildFrameOnMDIActivate(CMDIChildWnd* p0, int p1, CWnd* p2, CWnd* p3);
+	internal static unsafe void ChildFrameOnMDIActivate(CMDIChildWnd* p0, int p1, CWnd* p2, CWnd* p3) => SfcRuntime.ChildFrameOnMDIActivate(p0, p1, p2, p3);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ChildFrameOnUpdateFrameMenu(CMDIChildWnd* p0, int p1, CWnd* p2, HMENU__* p3);
+	internal static unsafe void ChildFrameOnUpdateFrameMenu(CMDIChildWnd* p0, int p1, CWnd* p2, HMENU__* p3) => SfcRuntime.ChildFrameOnUpdateFrameMenu(p0, p1, p2, p3);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void FrameDestroy(CFrameWnd* p0);
+	internal static unsafe void FrameDestroy(CFrameWnd* p0) => SfcRuntime.FrameDestroy(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CMDIChildWnd* ChildFrameConstruct(CMDIChildWnd* p0);
+	internal static unsafe CMDIChildWnd* ChildFrameConstruct(CMDIChildWnd* p0) => SfcRuntime.ChildFrameConstruct(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CRuntimeClass* ChildFrameRuntimeClass();
+	internal static unsafe CRuntimeClass* ChildFrameRuntimeClass() => SfcRuntime.ChildFrameRuntimeClass();
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe StdString* StringTableGetString(StringTable* p0, StdString* p1, char* p2, int p3);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CXTPOriginalControls* ControlsGetOriginalControls(CXTPControls* p0);
+	internal static unsafe CXTPOriginalControls* ControlsGetOriginalControls(CXTPControls* p0) => SfcRuntime.ControlsGetOriginalControls(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ControlSetCaption(CXTPControl* p0, char* p1);
+	internal static unsafe void ControlSetCaption(CXTPControl* p0, char* p1) => SfcRuntime.ControlSetCaption(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CString* StringConstruct(CString* p0, CString* p1);
+	internal static unsafe CString* StringConstruct(CString* p0, CString* p1) => SfcRuntime.StringConstruct(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe XTPControlType ControlGetType(CXTPControl* p0);
+	internal static unsafe XTPControlType ControlGetType(CXTPControl* p0) => SfcRuntime.ControlGetType(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int ToolBarLoadToolBar(CXTPToolBar* p0, uint p1, int p2);
+	internal static unsafe int ToolBarLoadToolBar(CXTPToolBar* p0, uint p1, int p2) => SfcRuntime.ToolBarLoadToolBar(p0, p1, p2);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void CommandBarSetBarID(CXTPCommandBar* p0, uint p1);
+	internal static unsafe void CommandBarSetBarID(CXTPCommandBar* p0, uint p1) => SfcRuntime.CommandBarSetBarID(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void CommandBarSetTitle(CXTPCommandBar* p0, char* p1);
+	internal static unsafe void CommandBarSetTitle(CXTPCommandBar* p0, char* p1) => SfcRuntime.CommandBarSetTitle(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ToolBarDestroy(CXTPToolBar* p0);
+	internal static unsafe void ToolBarDestroy(CXTPToolBar* p0) => SfcRuntime.ToolBarDestroy(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CXTPToolBar* ToolBarConstruct(CXTPToolBar* p0);
+	internal static unsafe CXTPToolBar* ToolBarConstruct(CXTPToolBar* p0) => SfcRuntime.ToolBarConstruct(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int ModifyMenuW(HMENU__* p0, uint p1, uint p2, uint p3, char* p4);
+	internal static unsafe int ModifyMenuW(HMENU__* p0, uint p1, uint p2, uint p3, char* p4) => SfcRuntime.ModifyMenuW(p0, p1, p2, p3, p4);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int MenuGetString(CMenu* p0, uint p1, CString* p2, uint p3);
+	internal static unsafe int MenuGetString(CMenu* p0, uint p1, CString* p2, uint p3) => SfcRuntime.MenuGetString(p0, p1, p2, p3);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe uint GetMenuItemID(HMENU__* p0, int p1);
+	internal static unsafe uint GetMenuItemID(HMENU__* p0, int p1) => SfcRuntime.GetMenuItemID(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int GetMenuItemCount(HMENU__* p0);
+	internal static unsafe int GetMenuItemCount(HMENU__* p0) => SfcRuntime.GetMenuItemCount(p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe StdString* StdStringInit(StdString* p0, int p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CMenu* MenuFromHandle(HMENU__* p0);
+	internal static unsafe CMenu* MenuFromHandle(HMENU__* p0) => SfcRuntime.MenuFromHandle(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe HMENU__* GetSubMenu(HMENU__* p0, int p1);
+	internal static unsafe HMENU__* GetSubMenu(HMENU__* p0, int p1) => SfcRuntime.GetSubMenu(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int MenuAttach(CMenu* p0, HMENU__* p1);
+	internal static unsafe int MenuAttach(CMenu* p0, HMENU__* p1) => SfcRuntime.MenuAttach(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe HMENU__* LoadMenuW(HINSTANCE__* p0, char* p1);
+	internal static unsafe HMENU__* LoadMenuW(HINSTANCE__* p0, char* p1) => SfcRuntime.LoadMenuW(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe HINSTANCE__* AfxFindResourceHandle(char* p0, char* p1);
+	internal static unsafe HINSTANCE__* AfxFindResourceHandle(char* p0, char* p1) => SfcRuntime.AfxFindResourceHandle(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CXTPControl* ControlsGetAt(CXTPControls* p0, int p1);
+	internal static unsafe CXTPControl* ControlsGetAt(CXTPControls* p0, int p1) => SfcRuntime.ControlsGetAt(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int ControlsGetCount(CXTPControls* p0);
+	internal static unsafe int ControlsGetCount(CXTPControls* p0) => SfcRuntime.ControlsGetCount(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CXTPControls* CommandBarGetControls(CXTPCommandBar* p0);
+	internal static unsafe CXTPControls* CommandBarGetControls(CXTPCommandBar* p0) => SfcRuntime.CommandBarGetControls(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe uint wcstoul(char* p0, char** p1, int p2);
+	internal static unsafe uint wcstoul(char* p0, char** p1, int p2) => SfcRuntime.wcstoul(p0, p1, p2);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int EnableWindow(HWND__* p0, int p1);
+	internal static unsafe int EnableWindow(HWND__* p0, int p1) => SfcRuntime.EnableWindow(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SplitterConfigure(CSplitterWnd* p0, uint p1, int p2, int p3);
+	internal static unsafe void SplitterConfigure(CSplitterWnd* p0, uint p1, int p2, int p3) => SfcRuntime.SplitterConfigure(p0, p1, p2, p3);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int GetClientRect(HWND__* p0, tagRECT* p1);
+	internal static unsafe int GetClientRect(HWND__* p0, tagRECT* p1) => SfcRuntime.GetClientRect(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe HWND__* GetParent(HWND__* p0);
+	internal static unsafe HWND__* GetParent(HWND__* p0) => SfcRuntime.GetParent(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SplitterGetRowInfo(CSplitterWnd* p0, int p1, int* p2, int* p3);
+	internal static unsafe void SplitterGetRowInfo(CSplitterWnd* p0, int p1, int* p2, int* p3) => SfcRuntime.SplitterGetRowInfo(p0, p1, p2, p3);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SplitterRecalcLayout(CSplitterWnd* p0);
+	internal static unsafe void SplitterRecalcLayout(CSplitterWnd* p0) => SfcRuntime.SplitterRecalcLayout(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SplitterSetRowInfo(CSplitterWnd* p0, int p1, int p2, int p3);
+	internal static unsafe void SplitterSetRowInfo(CSplitterWnd* p0, int p1, int p2, int p3) => SfcRuntime.SplitterSetRowInfo(p0, p1, p2, p3);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int WindowDefault(CWnd* p0);
+	internal static unsafe int WindowDefault(CWnd* p0) => SfcRuntime.WindowDefault(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SplitterDestroy(CSplitterWnd* p0);
+	internal static unsafe void SplitterDestroy(CSplitterWnd* p0) => SfcRuntime.SplitterDestroy(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CSplitterWnd* SplitterConstruct(CSplitterWnd* p0);
+	internal static unsafe CSplitterWnd* SplitterConstruct(CSplitterWnd* p0) => SfcRuntime.SplitterConstruct(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CRuntimeClass* SplitterRuntimeClass();
+	internal static unsafe CRuntimeClass* SplitterRuntimeClass() => SfcRuntime.SplitterRuntimeClass();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void WindowHandleFocus(CWnd* p0, CWnd* p1);
+	internal static unsafe void WindowHandleFocus(CWnd* p0, CWnd* p1) => SfcRuntime.WindowHandleFocus(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int WindowPreTranslateMessage(CWnd* p0, tagMSG* p1);
+	internal static unsafe int WindowPreTranslateMessage(CWnd* p0, tagMSG* p1) => SfcRuntime.WindowPreTranslateMessage(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int ViewOnCmdMsg(CView* p0, uint p1, int p2, void* p3, AFX_CMDHANDLERINFO* p4);
+	internal static unsafe int ViewOnCmdMsg(CView* p0, uint p1, int p2, void* p3, AFX_CMDHANDLERINFO* p4) => SfcRuntime.ViewOnCmdMsg(p0, p1, p2, p3, p4);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int wcsncmp(char* p0, char* p1, uint p2);
+	internal static unsafe int wcsncmp(char* p0, char* p1, uint p2) => SfcRuntime.wcsncmp(p0, p1, p2);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int GetClassNameW(HWND__* p0, char* p1, int p2);
+	internal static unsafe int GetClassNameW(HWND__* p0, char* p1, int p2) => SfcRuntime.GetClassNameW(p0, p1, p2);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe HWND__* GetActiveWindow();
+	internal static unsafe HWND__* GetActiveWindow() => SfcRuntime.GetActiveWindow();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int WindowShow(CWnd* p0, int p1);
+	internal static unsafe int WindowShow(CWnd* p0, int p1) => SfcRuntime.WindowShow(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int IsIconic(HWND__* p0);
+	internal static unsafe int IsIconic(HWND__* p0) => SfcRuntime.IsIconic(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int UpdateWindow(HWND__* p0);
+	internal static unsafe int UpdateWindow(HWND__* p0) => SfcRuntime.UpdateWindow(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int InvalidateRect(HWND__* p0, tagRECT* p1, int p2);
+	internal static unsafe int InvalidateRect(HWND__* p0, tagRECT* p1, int p2) => SfcRuntime.InvalidateRect(p0, p1, p2);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int SetWindowPos(HWND__* p0, HWND__* p1, int p2, int p3, int p4, int p5, uint p6);
+	internal static unsafe int SetWindowPos(HWND__* p0, HWND__* p1, int p2, int p3, int p4, int p5, uint p6) => SfcRuntime.SetWindowPos(p0, p1, p2, p3, p4, p5, p6);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int ViewPreCreateWindow(CView* p0, tagCREATESTRUCTW* p1);
+	internal static unsafe int ViewPreCreateWindow(CView* p0, tagCREATESTRUCTW* p1) => SfcRuntime.ViewPreCreateWindow(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ViewDestroy(CView* p0);
+	internal static unsafe void ViewDestroy(CView* p0) => SfcRuntime.ViewDestroy(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CView* ViewConstruct(CView* p0);
+	internal static unsafe CView* ViewConstruct(CView* p0) => SfcRuntime.ViewConstruct(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CRuntimeClass* ViewRuntimeClass();
+	internal static unsafe CRuntimeClass* ViewRuntimeClass() => SfcRuntime.ViewRuntimeClass();
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ComModuleTerm(CAtlComModule* p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int SystemTimeToVariantTime(_SYSTEMTIME* p0, double* p1);
+	internal static unsafe int SystemTimeToVariantTime(_SYSTEMTIME* p0, double* p1) => SfcRuntime.SystemTimeToVariantTime(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void* LocalFree(void* p0);
+	internal static unsafe void* LocalFree(void* p0) => SfcRuntime.LocalFree(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int VariantTimeToSystemTime(double p0, _SYSTEMTIME* p1);
+	internal static unsafe int VariantTimeToSystemTime(double p0, _SYSTEMTIME* p1) => SfcRuntime.VariantTimeToSystemTime(p0, p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe uint RegisterWindowMessageW(char* p0);
+	internal static unsafe uint RegisterWindowMessageW(char* p0) => SfcRuntime.RegisterWindowMessageW(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
+	internal static unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0) => SfcRuntime.__FrameUnwindFilter(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void** __current_exception_context();
+	internal static unsafe void** __current_exception_context() => SfcRuntime.__current_exception_context();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern void terminate();
+	internal static void terminate() => SfcRuntime.terminate();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void** __current_exception();
+	internal static unsafe void** __current_exception() => SfcRuntime.__current_exception();
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* _getFiberPtrId();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern void _cexit();
+	internal static void _cexit() => SfcRuntime._cexit();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern void Sleep(uint p0);
+	internal static void Sleep(uint p0) => SfcRuntime.Sleep(p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern void abort();
+	internal static void abort() => SfcRuntime.abort();
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	internal static extern void __security_init_cookie();

@@ -15,6 +15,7 @@ using XY = System.Drawing.Point;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Utility.Managed.Label.Proxy;
 using Mileria.GXW3.Exception.Managed;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.SfcBlock.Plugin

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.WorkWindow.Program.SfcBlock.Plugin
 {
