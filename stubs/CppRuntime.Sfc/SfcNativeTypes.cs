@@ -152,3 +152,8 @@ namespace std
     public struct kn { }
     public struct ko { }
 }
+namespace Mileria.GXW3.Mainframe.Tools
+{
+    /// <summary>The main frame's accelerator table entry.</summary>
+    public struct GD2ACCEL { }
+}

@@ -11,7 +11,7 @@ using interfaceData = Recording.InterfaceData;
 
 namespace Recording.Plugin
 {
-    public class GXW3Callback : callbackIF.IPlatformCallback, callbackIF.IEntityCallback, IDisposable
+    public partial class GXW3Callback : callbackIF.IPlatformCallback, callbackIF.IEntityCallback, IDisposable
     {
         /// <summary>
         /// Chunk size in bytes (512 KiB) used by ReadFile.
@@ -411,7 +411,7 @@ namespace Recording.Plugin
         /// <summary>
         /// ファイル一覧の取得要求です。
         /// </summary>
-        public virtual void GetFileList(ref interfaceData.FileList fileList)
+        public virtual void GetFileList(out interfaceData.FileList fileList)
         {
             fileList = PluginModule.CreateFileList();
         }

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using System.Xml.XPath;
 
-using Mileria.GXW3.Command.Base;
-using Mileria.GXW3.PlatformProviderManager.Proxy;
 
 
 namespace Mileria.GXW3.Command.EIPConfig

@@ -30,7 +30,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Plugin
 				m_p_native_target = null;
 			}
 
-			public void OnDelegateShowContextMenu(object arg0, global::Mileria.GXW3.WorkWindow.Device.Comment.Editor.ContextMenuEventArgs arg1)
+			public void OnDelegateShowContextMenu(object arg0, global::Mileria.GXW3.WorkWindow.Device.Memory.Editor.ContextMenuEventArgs arg1)
 			{
 				CGCommentEditorPluginView* p_native_target = m_p_native_target;
 				// A call that arrives after detach, or before any view was attached, fails here

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.WorkWindow.PVDParameter.Common;
 
 namespace Mileria.GXW3.WorkWindow.PVDParameter.AxisGroup.Plugin

@@ -1,13 +1,9 @@
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using MFCMIFC80;
-using AppVersion;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Exception.Managed;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
-using Mileria.GXW3.WorkWindow.OperateProfileData.OperateProfileDataListEditor;
 using System.Drawing;
 
 namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Plugin

@@ -1,12 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Mileria.GXW3.WorkWindow.Program.Ladder.Plugin.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Plugin.Utility;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Plugin.Controller;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Plugin.Entity;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Plugin.Entity.V1;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Plugin.Entity.V2;
 using System.Runtime.InteropServices;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Plugin

@@ -13,7 +13,6 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using OptionTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types;
 using XY = System.Drawing.Point;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Utility.Managed.Label.Proxy;
 using Mileria.GXW3.Exception.Managed;
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
