@@ -335,8 +335,8 @@ internal unsafe partial class Module1 {
         // Resource IDs are 16-bit, so only the low word of nIDResource is used. 4 is the Win32
         // RT_MENU type used to locate the module holding the menu.
         ushort id = (ushort)nIDResource;
-        var m = AfxFindResourceHandle(id, 4);
-        var hMenu = LoadMenuW(m, id);
+        var m = AfxFindResourceHandle((char*)id, (char*)4);
+        var hMenu = LoadMenuW(m, (char*)id);
         return mgq(e, hMenu);
     }
     internal static unsafe void InitEmhMessage() {

@@ -66,12 +66,17 @@ public struct CXTPControl { }
 public struct CXTPControls { }
 public struct CXTPOriginalControls { }
 public struct CXTPPropertyGrid { }
+public struct CXTPPropertyGridInplaceList { }
+public struct CPropertyPage { }
+public struct CListBox { }
+public struct ExceptionState { }
 public struct CXTPPropertyGridItem { }
 public struct CXTPShortcutManager { }
 public struct CXTPToolBar { }
 public struct CharAllocator { }
 public struct CharBuffer { }
-public struct ChildFrameType { }
+/// <summary>The kind of child frame the main frame opens (the frame keeps it as an int).</summary>
+public enum ChildFrameType { }
 public struct CommandBarsOwner { }
 public struct DeferredInitBlock { }
 public struct DelegateMapEntry { }
@@ -127,6 +132,12 @@ namespace NativeInterop
 }
 namespace std
 {
+    public struct ListNodeAllocator { }
+    public struct ListNodeRange { }
+    public struct ListNodeEnd { }
+    public struct ca { }
+    public struct ck { }
+    public struct cl { }
     public struct ContentsBuffer { }
     public struct ElementPointerAllocator { }
     public struct FontNode { }

@@ -15,6 +15,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Diagram
         /// <summary>Whether the editor shows the devices assigned to labels.</summary>
         public bool IsShowAssignDevice { get; set; }
 
+        /// <summary>The position (element name) the editor's cursor is on.</summary>
+        public string CurrentPosition { get; set; }
+
+        /// <summary>Whether the editor's cursor is on the given position.</summary>
+        public bool IsCurrentPosition(string position) => CurrentPosition != null && CurrentPosition == position;
+
         protected void Run(string name, params object[] args)
         {
             m_Commands.Add(args.Length == 0 ? name : name + "(" + string.Join(", ", args) + ")");

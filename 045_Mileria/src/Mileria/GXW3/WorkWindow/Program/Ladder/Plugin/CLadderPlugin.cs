@@ -32,7 +32,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Plugin
                     m_isNewConnection = true;
                 }
             }
-            catch (Exception)
+            catch (global::System.Exception)
             {
                 if (true == m_isNewConnection)
                 {
@@ -283,7 +283,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Plugin
                 }
                 return this.CreateSlots();
             }
-            catch (Exception)
+            catch (global::System.Exception)
             {
                 // Exceptions from CreateSlots are not passed on; they only turn into a false
                 // result.
@@ -568,7 +568,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Plugin
                 }
                 return true;
             }
-            catch (Exception)
+            catch (global::System.Exception)
             {
                 return false;
             }
@@ -598,7 +598,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Plugin
 
                 return true;
             }
-            catch (Exception)
+            catch (global::System.Exception)
             {
                 return false;
             }
