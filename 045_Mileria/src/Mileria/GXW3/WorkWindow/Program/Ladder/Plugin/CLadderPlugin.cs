@@ -1,12 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Mileria.GXW3.WorkWindow.Program.Ladder.Plugin.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Plugin.Utility;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Plugin.Controller;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Plugin.Entity;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Plugin.Entity.V1;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Plugin.Entity.V2;
 using System.Runtime.InteropServices;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Plugin
@@ -38,7 +32,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Plugin
                     m_isNewConnection = true;
                 }
             }
-            catch (Exception)
+            catch (global::System.Exception)
             {
                 if (true == m_isNewConnection)
                 {
@@ -289,7 +283,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Plugin
                 }
                 return this.CreateSlots();
             }
-            catch (Exception)
+            catch (global::System.Exception)
             {
                 // Exceptions from CreateSlots are not passed on; they only turn into a false
                 // result.
@@ -574,7 +568,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Plugin
                 }
                 return true;
             }
-            catch (Exception)
+            catch (global::System.Exception)
             {
                 return false;
             }
@@ -604,7 +598,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Plugin
 
                 return true;
             }
-            catch (Exception)
+            catch (global::System.Exception)
             {
                 return false;
             }

@@ -13,8 +13,8 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using OptionTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types;
 using XY = System.Drawing.Point;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Utility.Managed.Label.Proxy;
 using Mileria.GXW3.Exception.Managed;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.SfcBlock.Plugin
