@@ -135,7 +135,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         // #引数         ：[in] fileName
         // #戻り値       ：int
         //==========================================================================================
-        private int GetAutoExpansion(string fileName)
+        internal static int GetAutoExpansion(string fileName)
         {
             // The default is 1. It turns to 0 only when a related label's device assignment has an
             // initial value containing "calc_profile_". Missing labels or relations leave it at 1.
@@ -147,7 +147,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
             //システムラベル領域にアクセスするためのコントローラ
             ILabelReferenceDataController cLabelController;
-            m_objServiceProvider.ProvideService<ILabelReferenceDataController>(out cLabelController);
+            new ServiceProvider().ProvideService<ILabelReferenceDataController>(out cLabelController);
 
             foreach (IElement global in new EntityProvider().FindRoot("Project").FindDescendants(ProjectTypes.GlobalLabel))
             {

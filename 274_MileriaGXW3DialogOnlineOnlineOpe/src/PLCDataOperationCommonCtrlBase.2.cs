@@ -788,7 +788,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// デバイスメモリのコンパイル済みのラベルが存在しているかどうか
         /// </summary>
         /// <param name="szName">種類名</param>
-        internal bool CheckLocalDeviceMemory(string szName)
+        internal static bool CheckLocalDeviceMemory(string szName)
 		{
             bool bLocalFlag = false;
             EntityProvider entityProvider = new EntityProvider();

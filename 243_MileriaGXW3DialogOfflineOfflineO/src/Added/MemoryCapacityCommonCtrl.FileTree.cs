@@ -1,6 +1,8 @@
 // The file-tree and check methods of the controller that no file of this part holds: as the PLC data
 // operation dialog's controller (part 274) holds them (PLCDataOperationCommonCtrlBase), over this
-// dialog's controller.
+// dialog's controller and its own FileTreeItemData/TreeItemKind. The stateless helpers they and the
+// controller call (CheckLocalDeviceMemory, GetAutoExpansion, CheckParameterSettingMode,
+// CheckSubMasterSetting, ReadUInteger, HasModule) are 274's static ones (GlobalUsings.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -815,20 +817,6 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
             }
         }
 
-        /// <summary>The network module's slave information is set by parameter (not by program).</summary>
-        private bool CheckParameterSettingMode(IParameterInfo paramInfo)
-        {
-            uint value;
-            return ReadUInteger(paramInfo, NID.MNET_SettingMode, out value) && ParameterSettingMode_Param == value;
-        }
-
-        /// <summary>The network module is the master station (not the sub-master).</summary>
-        private bool CheckSubMasterSetting(IParameterInfo paramInfo)
-        {
-            uint value;
-            return !ReadUInteger(paramInfo, NID.MNET_SubMasterSetting, out value) || SubMasterSetting_Master == value;
-        }
-
         /// <summary>The unit profiles of the product's unit configuration (stProfileUnitInfoArray).</summary>
         public bool GetProfileUnitInfo()
         {
@@ -859,107 +847,6 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
         {
             return !HasModule(ProjectTypes.MotionUnitModule);
         }
-
-
-        /// <summary>
-        /// デバイスメモリのコンパイル済みのラベルが存在しているかどうか
-        /// </summary>
-        /// <param name="szName">種類名</param>
-        internal bool CheckLocalDeviceMemory(string szName)
-		{
-            bool bLocalFlag = false;
-            EntityProvider entityProvider = new EntityProvider();
-            // rootElement is used without a null check here, unlike the other callers of FindRoot.
-            IRoot rootElement = entityProvider.FindRoot("Project");
-
-            Mileria.GXW3.Entity.Managed.Framework.IElement[] arrFind = rootElement.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ProgramFile);
-            if (arrFind == null)
-            {
-                return false;
-            }
-
-            foreach (IElement programFile in arrFind)
-            {
-                // A name is matched against program files only; true is returned on the first
-                // compiled program with that name.
-                if (programFile.Name == szName)
-                {
-                    if (((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ICompilableData)programFile).CompiledFlag == true)
-                    {
-                        return true;
-                    }
-                }
-            }
-			return bLocalFlag;
-		}
-
-        private int GetAutoExpansion(string fileName)
-        {
-            // The default is 1. It turns to 0 only when a related label's device assignment has an
-            // initial value containing "calc_profile_". Missing labels or relations leave it at 1.
-            int iAutoExpansion = 1;
-
-            // Builds the system-label instance name from the profile name. For example, "A"
-            // becomes "A.ProfileData.Location.Path".
-            string strLabelInstanceName = fileName + ".ProfileData.Location.Path";
-
-            //システムラベル領域にアクセスするためのコントローラ
-            ILabelReferenceDataController cLabelController;
-            m_objServiceProvider.ProvideService<ILabelReferenceDataController>(out cLabelController);
-
-            foreach (IElement global in new EntityProvider().FindRoot("Project").FindDescendants(ProjectTypes.GlobalLabel))
-            {
-                // Only the global label group named "Prf+Global" is searched. A missing row stops
-                // the whole scan through the break.
-                if ("Prf+Global" == global.Name)
-                {
-                    IRowData rowData = null;
-
-                    cLabelController.SeeLabelInfoByInstanceName(global.Id, strLabelInstanceName, ref rowData, "Project");
-
-                    if (null == rowData)
-                    {
-                        break;
-                    }
-                    List<IRelationData> relationDataList = new List<IRelationData>();
-                    rowData.GetRelatedLabelData(relationDataList);
-                    IRelationData cRelationData = relationDataList.FirstOrDefault();
-
-                    if (null != cRelationData)
-                    {
-                        // A related label ID of 0 is treated as having no related label, so its
-                        // device assignments are not read.
-                        if (0 != cRelationData.RelatedLabelID)
-                        {
-                            List<IDeviceAssign> deviceAssignList = new List<IDeviceAssign>();
-                            cRelationData.GetDeviceAssign(deviceAssignList);
-                            for (int i = 0; i < deviceAssignList.Count(); i++)
-                            {
-                                // Any one matching assignment is enough. The loop keeps going, but
-                                // the result cannot change back to 1.
-                                if (-1 < deviceAssignList[i].InitialValue.IndexOf("calc_profile_"))
-                                {
-                                    iAutoExpansion = 0;
-                                }
-                            }
-                        }
-                    }
-                }
-            }
-            return iAutoExpansion;
-        }
-
-        private static bool HasModule(uint type)
-        {
-            IElement project = new EntityProvider().FindRoot("Project");
-            return project != null && project.FindFirstDescendant(type) != null;
-        }
-
-        private static bool ReadUInteger(IParameterInfo info, uint nid, out uint value)
-        {
-            value = 0;
-            CGCParam_IntermediateParam_UInteger number = new CGCParam_IntermediateParam_UInteger();
-            return ParamErr.Success == info.GetParameterData(nid, number) && ParamErr.Success == number.GetUInteger(ref value);
-        }
     }
 }
+

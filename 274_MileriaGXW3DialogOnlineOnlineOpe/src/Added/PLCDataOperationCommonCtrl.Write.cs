@@ -402,7 +402,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             return !HasModule(ProjectTypes.MotionUnitModule);
         }
 
-        private static bool HasModule(uint type)
+        internal static bool HasModule(uint type)
         {
             IElement project = new EntityProvider().FindRoot("Project");
             return project != null && project.FindFirstDescendant(type) != null;

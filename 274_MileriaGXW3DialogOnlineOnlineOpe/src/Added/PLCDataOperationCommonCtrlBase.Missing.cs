@@ -99,14 +99,14 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         }
 
         /// <summary>The network module's slave information is set by parameter (not by program).</summary>
-        private bool CheckParameterSettingMode(IParameterInfo paramInfo)
+        internal static bool CheckParameterSettingMode(IParameterInfo paramInfo)
         {
             uint value;
             return ReadUInteger(paramInfo, NID.MNET_SettingMode, out value) && ParameterSettingMode_Param == value;
         }
 
         /// <summary>The network module is the master station (not the sub-master).</summary>
-        private bool CheckSubMasterSetting(IParameterInfo paramInfo)
+        internal static bool CheckSubMasterSetting(IParameterInfo paramInfo)
         {
             uint value;
             return !ReadUInteger(paramInfo, NID.MNET_SubMasterSetting, out value) || SubMasterSetting_Master == value;
@@ -220,7 +220,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             return number != null && ParamErr.Success == number.GetUInteger(ref value) && setting == value;
         }
 
-        private static bool ReadUInteger(IParameterInfo info, uint nid, out uint value)
+        internal static bool ReadUInteger(IParameterInfo info, uint nid, out uint value)
         {
             value = 0;
             CGCParam_IntermediateParam_UInteger number = new CGCParam_IntermediateParam_UInteger();
