@@ -820,7 +820,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 		/// コンパイルフラグの取得
 		/// </summary>
 		/// <returns></returns>
-		internal bool GetCompileFlg(IElement Element, TreeItemKind Kind)
+		internal static bool GetCompileFlg(IElement Element, TreeItemKind Kind)
 		{
 			bool bres = true;
 			if (Kind == TreeItemKind.Program || Kind == TreeItemKind.Fb || Kind == TreeItemKind.Fun || Kind == TreeItemKind.LocalLabelInit || Kind == TreeItemKind.SafetyProgram || Kind == TreeItemKind.SafetyFbFile || Kind == TreeItemKind.SafetyFunFile)

@@ -1,7 +1,7 @@
 // The file-tree and check methods of the controller that no file of this part holds: as the PLC data
 // operation dialog's controller (part 274) holds them (PLCDataOperationCommonCtrlBase), over this
 // dialog's controller and its own FileTreeItemData/TreeItemKind. The stateless helpers they and the
-// controller call (CheckLocalDeviceMemory, GetAutoExpansion, CheckParameterSettingMode,
+// controller call (GetCompileFlg, CheckLocalDeviceMemory, GetAutoExpansion, CheckParameterSettingMode,
 // CheckSubMasterSetting, ReadUInteger, HasModule) are 274's static ones (GlobalUsings.cs).
 using System;
 using System.Collections.Generic;
@@ -55,6 +55,7 @@ using OnlineOperationDlgTypes = Mileria.GXW3.Entity.Managed.Base.User.Functions.
 using ProductTypes = Mileria.GXW3.Entity.Managed.Base.Product.Types;
 using UserTypes = Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.Types;
 using DlgInfoTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.Types;
+using PcReadWriteCtrl = Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed;
 
 namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 {
@@ -615,86 +616,13 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
             return true;
         }
 
-		/// <summary>
-		/// コンパイルフラグの取得
-		/// </summary>
-		/// <returns></returns>
-		internal bool GetCompileFlg(IElement Element, TreeItemKind Kind)
-		{
-			bool bres = true;
-			if (Kind == TreeItemKind.Program || Kind == TreeItemKind.Fb || Kind == TreeItemKind.Fun || Kind == TreeItemKind.LocalLabelInit || Kind == TreeItemKind.SafetyProgram || Kind == TreeItemKind.SafetyFbFile || Kind == TreeItemKind.SafetyFunFile)
-			{
-				bres = false;
-				IElement[] arrElementFind = null;
-				// Programs and local label init take the element's own compiled flag as it is,
-				// with no look at any children.
-				if (Kind == TreeItemKind.Program || Kind == TreeItemKind.SafetyProgram || Kind == TreeItemKind.LocalLabelInit)
-                {
-					bres = ((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ICompilableData)Element).CompiledFlag;
-					return bres;
-				}
-                else if (Kind == TreeItemKind.Fb)
-                {
-                    arrElementFind = Element.FindChildren((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FbPou));
-                }
-                else if (Kind == TreeItemKind.Fun)
-                {
-                    arrElementFind = Element.FindChildren((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FunPou));
-                }
-                else if (Kind == TreeItemKind.SafetyFbFile)
-                {
-                    arrElementFind = Element.FindChildren(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.SafetyFbPou);
-                }
-                else if (Kind == TreeItemKind.SafetyFunFile)
-                {
-                    arrElementFind = Element.FindChildren(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.SafetyFunPou);
-                }
-				bool bsubflg = false;
-				bres = true;
-				// An uncompiled FB/FUN file still counts as compiled when at least one child POU
-				// is compiled and none of the uncompiled children are in use. For example,
-				// children {compiled, unused-uncompiled} give true, while {compiled,
-				// used-uncompiled} give false.
-				if (((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ICompilableData)Element).CompiledFlag == false)
-                {
-					foreach (Mileria.GXW3.Entity.Managed.Framework.IElement FindElement in arrElementFind)
-                    {
-						if (((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ICompilableData)FindElement).CompiledFlag == true)
-                        {
-							bsubflg = true;
-						}
-                        else if (((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ICompilableData)FindElement).IsUsedFbFunPou())
-                        {
-							bres = false;
-							break;
-						}
-					}
-					if (bsubflg == false)
-                    {
-						bres = false;
-					}
-				}
-				// A file with no child POUs is reported as not compiled, except "SlibFbFile",
-				// which keeps its own flag. This check runs after the loop above and overrides
-				// whatever the loop produced.
-				if (arrElementFind.Count() == 0)
-                {
-					if ("SlibFbFile" == Element.Name)
-                    {
-						bres = ((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ICompilableData)Element).CompiledFlag;
-                    }
-					else
-                    {
-						bres = false;
-					}
-				}
-			}
-            else if (Kind == TreeItemKind.GlobalLabel || Kind == TreeItemKind.GlobalLabelInit || Kind == TreeItemKind.SafetyGlobalLabel || Kind == TreeItemKind.SafetyCommonGlobalLabel)
-			{
-				bres = ((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ICompilableData)Element).CompiledFlag;
-			}
-			return bres;
-		}
+        /// <summary>
+        /// The compile flag, as the PLC data operation controller reads it (274's static GetCompileFlg): the
+        /// two TreeItemKind enums share their names and numbers up to CalculationProfile (72), every kind
+        /// that method looks at.
+        /// </summary>
+        internal bool GetCompileFlg(IElement Element, TreeItemKind Kind)
+            => PLCDataOperationCommonCtrlBase.GetCompileFlg(Element, (PcReadWriteCtrl.TreeItemKind)(int)Kind);
 
         internal bool GetFileTreeItemCalculationProfile(IElement[] ElementList, List<FileTreeItemData> list,
                                     TreeItemKind Kind)
