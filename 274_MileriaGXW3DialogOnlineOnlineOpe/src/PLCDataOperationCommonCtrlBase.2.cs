@@ -788,7 +788,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// デバイスメモリのコンパイル済みのラベルが存在しているかどうか
         /// </summary>
         /// <param name="szName">種類名</param>
-        internal bool CheckLocalDeviceMemory(string szName)
+        internal static bool CheckLocalDeviceMemory(string szName)
 		{
             bool bLocalFlag = false;
             EntityProvider entityProvider = new EntityProvider();
@@ -820,7 +820,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 		/// コンパイルフラグの取得
 		/// </summary>
 		/// <returns></returns>
-		internal bool GetCompileFlg(IElement Element, TreeItemKind Kind)
+		internal static bool GetCompileFlg(IElement Element, TreeItemKind Kind)
 		{
 			bool bres = true;
 			if (Kind == TreeItemKind.Program || Kind == TreeItemKind.Fb || Kind == TreeItemKind.Fun || Kind == TreeItemKind.LocalLabelInit || Kind == TreeItemKind.SafetyProgram || Kind == TreeItemKind.SafetyFbFile || Kind == TreeItemKind.SafetyFunFile)
