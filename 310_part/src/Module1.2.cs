@@ -1,3 +1,4 @@
+extern alias CppRuntimeAll;
 using System;
 
 using System.Windows.Forms;
@@ -14,23 +15,15 @@ internal partial class Module1
 {
     /// <summary>
     /// ThisCall passes p0 as the instance pointer, so in lah the destination slot is the object and
-    /// the source slot is the argument. The copies below never use the returned pointer.
+    /// the source slot is the argument. The copies below never use the returned pointer. These are
+    /// CString assignment, then CByteArray's SetSize, FreeExtra, Append and destructor, on the
+    /// runtime stand-in.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)] 
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)] 
-    internal unsafe static extern CCritSec* lah(CCritSec* p0, CCritSec* p1);
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)] 
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)] 
-    internal unsafe static extern void lbh(CByteArray* p0, int p1, int p2);
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)] 
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)] 
-    internal unsafe static extern void lbi(CByteArray* p0);
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)] 
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)] 
-    internal unsafe static extern int lbj(CByteArray* p0, CByteArray* p1);
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)] 
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)] 
-    internal unsafe static extern void lbk(CByteArray* p0);
+    internal unsafe static CCritSec* lah(CCritSec* p0, CCritSec* p1) { ((CppRuntimeAll::CString*)p0)->CopyFrom((CppRuntimeAll::CString*)p1); return p0; }
+    internal unsafe static void lbh(CByteArray* p0, int p1, int p2) => p0->SetSize(p1, p2);
+    internal unsafe static void lbi(CByteArray* p0) => p0->FreeExtra();
+    internal unsafe static int lbj(CByteArray* p0, CByteArray* p1) => p0->Append(p1);
+    internal unsafe static void lbk(CByteArray* p0) => p0->RemoveAll();
 
     /// <summary>
     /// Copies every field of stInput into a in offset order and returns a. Four-byte slots go

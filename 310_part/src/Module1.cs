@@ -1,4 +1,8 @@
+extern alias CppRuntimeAll;
 using System;
+using CArchive = CppRuntimeAll::CArchive;
+using HINSTANCE__ = CppRuntimeAll::HINSTANCE__;
+using _RTL_CRITICAL_SECTION = CppRuntimeAll::_RTL_CRITICAL_SECTION;
 using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
@@ -804,13 +808,13 @@ internal unsafe partial class Module1
 		return int.MaxValue;
 	}
 
-	internal static void ExceptionPtrDtor(std.exception_ptr* exceptionPtr)
+	internal static void ExceptionPtrDtor(CppRuntimeAll::std.exception_ptr* exceptionPtr)
 	{
 		Module1.__ExceptionPtrDestroy((void*)exceptionPtr);
 	}
 
 	[global::System.Runtime.CompilerServices.SpecialName]
-	internal static std.exception_ptr* ExceptionPtrAssign(std.exception_ptr* exceptionPtr, std.exception_ptr* _Rhs)
+	internal static CppRuntimeAll::std.exception_ptr* ExceptionPtrAssign(CppRuntimeAll::std.exception_ptr* exceptionPtr, CppRuntimeAll::std.exception_ptr* _Rhs)
 	{
 		Module1.__ExceptionPtrCopy((void*)exceptionPtr, (void*)_Rhs);
 		return exceptionPtr;
@@ -826,23 +830,23 @@ internal unsafe partial class Module1
 		return _Len;
 	}
 
-	internal static void ContainerBaseClear(std._Container_base0* container)
+	internal static void ContainerBaseClear(CppRuntimeAll::std._Container_base0* container)
 	{
 	}
 
-	internal static void ContainerBaseSwap(std._Container_base0* container, std._Container_base0* other)
+	internal static void ContainerBaseSwap(CppRuntimeAll::std._Container_base0* container, CppRuntimeAll::std._Container_base0* other)
 	{
 	}
 
-	internal static void ContainerBaseAllocProxy(std._Container_base0* container, std._Fake_allocator* allocator)
+	internal static void ContainerBaseAllocProxy(CppRuntimeAll::std._Container_base0* container, CppRuntimeAll::std._Fake_allocator* allocator)
 	{
 	}
 
-	internal static void IteratorBaseAdopt(std._Iterator_base0* iterator, void* parent)
+	internal static void IteratorBaseAdopt(CppRuntimeAll::std._Iterator_base0* iterator, void* parent)
 	{
 	}
 
-	internal static void IteratorBase12Adopt(std._Iterator_base12* iterator, std._Container_base12* _Parent)
+	internal static void IteratorBase12Adopt(CppRuntimeAll::std._Iterator_base12* iterator, CppRuntimeAll::std._Container_base12* _Parent)
 	{
 		if (_Parent != null)
 		{
@@ -854,12 +858,12 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static std._Fake_proxy_ptr_impl* FakeProxyCtor(std._Fake_proxy_ptr_impl* proxy, std._Fake_allocator* allocator, std._Container_base0* container)
+	internal static CppRuntimeAll::std._Fake_proxy_ptr_impl* FakeProxyCtor(CppRuntimeAll::std._Fake_proxy_ptr_impl* proxy, CppRuntimeAll::std._Fake_allocator* allocator, CppRuntimeAll::std._Container_base0* container)
 	{
 		return proxy;
 	}
 
-	internal static void FakeProxyRelease(std._Fake_proxy_ptr_impl* proxy)
+	internal static void FakeProxyRelease(CppRuntimeAll::std._Fake_proxy_ptr_impl* proxy)
 	{
 	}
 

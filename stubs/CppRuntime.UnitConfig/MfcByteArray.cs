@@ -32,4 +32,43 @@ public unsafe struct CByteArray
         }
         m_pData[nIndex] = newElement;
     }
+
+    /// <summary>CByteArray::Append: adds the bytes of <paramref name="src"/>; returns the index of the first.</summary>
+    public int Append(CByteArray* src)
+    {
+        int first = m_nSize;
+        int count = src->m_nSize;
+        SetSize(first + count, -1);
+        for (int i = 0; i < count; i++)
+        {
+            m_pData[first + i] = src->m_pData[i];
+        }
+        return first;
+    }
+
+    /// <summary>CByteArray::FreeExtra: shrinks the block to the bytes in use.</summary>
+    public void FreeExtra()
+    {
+        if (m_nSize == m_nMaxSize)
+        {
+            return;
+        }
+        byte* data = m_nSize == 0 ? null : (byte*)MfcHeap.Alloc((uint)m_nSize);
+        for (int i = 0; i < m_nSize; i++)
+        {
+            data[i] = m_pData[i];
+        }
+        MfcHeap.Free(m_pData);
+        _pData = (int)data;
+        m_nMaxSize = m_nSize;
+    }
+
+    /// <summary>CByteArray::RemoveAll (and the destructor): frees the block.</summary>
+    public void RemoveAll()
+    {
+        fixed (CByteArray* self = &this)
+        {
+            MfcArray.RemoveAll(self);
+        }
+    }
 }
