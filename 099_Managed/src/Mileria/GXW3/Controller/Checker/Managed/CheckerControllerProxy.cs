@@ -9,7 +9,7 @@ namespace Mileria.GXW3.Controller.Checker.Managed
     using System.Runtime.InteropServices; 
  
     
-    public class CheckerControllerProxy : ICheckerController, IServiceProxy, System.IDisposable 
+    public partial class CheckerControllerProxy : ICheckerController, IServiceProxy, System.IDisposable 
     { 
         
         private readonly cs _native; 

@@ -1,0 +1,170 @@
+// The parts of this mixed assembly the decompiler left out: the holder of the native checker
+// service (cs: a session on the checker engine stand-in, stubs/Mileria.GXW3.Controller.Checker.Native),
+// the call trace the proxy opens around each call (eh), the string-to-bytes marshalling (ByteUtil)
+// and the service error the native side raises (ServiceException, App).
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Mileria.GXW3.Controller.Checker.Managed;
+using Mileria.GXW3.Controller.Checker.Native;
+using Mileria.GXW3.ServiceBus.Managed;
+using Version = Mileria.GXW3.AppEnvironment.Managed.Version;
+
+/// <summary>The proxy's native checker service: a session on the checker engine.</summary>
+internal sealed class cs : IDisposable
+{
+    private uint m_session;
+
+    public Version InstanceVersion { get; } = new Version();
+
+    public Version MinAppVersion { get; } = new Version();
+
+    public Version MaxAppVersion { get; } = new Version();
+
+    public void Assign(IntPtr impl)
+    {
+        Dispose();
+        m_session = CheckerEngine.Attach(impl);
+    }
+
+    public bool IsEmpty()
+    {
+        return m_session == 0 || !CheckerEngine.IsAttached(m_session);
+    }
+
+    public void Dispose()
+    {
+        if (m_session != 0)
+        {
+            CheckerEngine.Release(m_session);
+            m_session = 0;
+        }
+    }
+
+    /// <summary>The session, or the native error when the proxy holds no service.</summary>
+    private void Session()
+    {
+        if (IsEmpty())
+        {
+            throw new ServiceException(App.GetFrameworkErrorModuleID(), CheckerEngine.FailedProcess);
+        }
+    }
+
+    /// <summary>A check the engine stand-in does not hold: the native "failed process".</summary>
+    internal ServiceException NotInEngine()
+    {
+        Session();
+        return new ServiceException(App.GetFrameworkErrorModuleID(), CheckerEngine.FailedProcess);
+    }
+
+    public void CheckIntelliOneUnitForIQ(ulong elementId, byte[] profilePath, List<ST_INTELLIPARAM_CHECK> target, out CheckResults result)
+    {
+        throw NotInEngine();
+    }
+
+    public bool CheckLabelName(string labelName, CheckResults result)
+    {
+        Session();
+        int error = CheckerEngine.CheckLabelName(labelName);
+        if (error != CheckerEngine.NoError)
+        {
+            result.AddErrorCode(error);
+            result.AddErrMessageArgument(labelName);
+        }
+        return error == CheckerEngine.NoError;
+    }
+
+    public bool IsTagFbRefLabelName(string labelName)
+    {
+        Session();
+        return CheckerEngine.IsTagFbRefLabelName(labelName);
+    }
+
+    public bool ExistsTagFbGlobalLabel()
+    {
+        Session();
+        return CheckerEngine.ExistsTagFbRefLabel();
+    }
+}
+
+/// <summary>The call trace: the proxy method a native call runs under and its source point.</summary>
+internal sealed class eh
+{
+    [ThreadStatic]
+    private static eh t_current;
+
+    private eh(object target, string className, string methodName)
+    {
+        Target = target;
+        ClassName = className;
+        MethodName = methodName;
+    }
+
+    public object Target { get; }
+
+    public string ClassName { get; }
+
+    public string MethodName { get; }
+
+    public string File { get; private set; }
+
+    public int Line { get; private set; }
+
+    /// <summary>The last call traced on this thread.</summary>
+    public static eh Current => t_current;
+
+    public static eh Begin(object target, string className, string methodName)
+    {
+        t_current = new eh(target, className, methodName);
+        return t_current;
+    }
+
+    public void AddStackPoint(string file, int line)
+    {
+        File = file;
+        Line = line;
+    }
+}
+
+internal static class ByteUtil
+{
+    /// <summary>The string as the native side reads it: ANSI bytes ending in a zero byte.</summary>
+    public static byte[] StringToByteArray(string value)
+    {
+        if (value == null)
+        {
+            return null;
+        }
+        byte[] text = Encoding.Default.GetBytes(value);
+        byte[] bytes = new byte[text.Length + 1];
+        Buffer.BlockCopy(text, 0, bytes, 0, text.Length);
+        return bytes;
+    }
+}
+
+namespace Mileria.GXW3.ServiceBus.Managed
+{
+    /// <summary>An error the native service raised: its module and its code in that module.</summary>
+    internal sealed class ServiceException : System.Exception
+    {
+        public ServiceException(uint errorModuleId, uint errorCode)
+            : base("native service error " + errorCode)
+        {
+            ErrorModuleID = errorModuleId;
+            ErrorCode = errorCode;
+        }
+
+        public uint ErrorModuleID { get; }
+
+        public uint ErrorCode { get; }
+    }
+
+    internal static class App
+    {
+        /// <summary>The module number of errors the service framework itself raises.</summary>
+        public static uint GetFrameworkErrorModuleID()
+        {
+            return 0u;
+        }
+    }
+}
