@@ -1,7 +1,7 @@
 // Stand-in for the maker's native checker engine behind the checker controller proxy (099's
 // CheckerControllerProxy). A native service object handed to the proxy is registered under a
 // handle. The engine checks label names by the naming rules (letters, digits and underscores, no
-// leading digit, no reserved word) and keeps the tag FB reference labels registered with it in
+// leading digit, no reserved word), answers which names are reserved words and keeps the tag FB reference labels registered with it in
 // memory. Every other check of the real engine (devices, instructions, parameters, project data
 // against the project database) is not in the stand-in: it answers the native "failed process".
 using System;
@@ -87,11 +87,17 @@ namespace Mileria.GXW3.Controller.Checker.Native
                     return ProhibitionCharLabelError;
                 }
             }
-            if (s_iecKeywords.Contains(name))
+            return KeywordError(name);
+        }
+
+        /// <summary>The error code of a name that is a reserved word: 0 when it is none.</summary>
+        public static int KeywordError(string name)
+        {
+            if (s_iecKeywords.Contains(name ?? string.Empty))
             {
                 return IECKeywordLabelError;
             }
-            return s_dataTypeKeywords.Contains(name) ? DataTypeKeywordLabelError : NoError;
+            return s_dataTypeKeywords.Contains(name ?? string.Empty) ? DataTypeKeywordLabelError : NoError;
         }
 
         /// <summary>Registers a tag FB reference label under its name.</summary>

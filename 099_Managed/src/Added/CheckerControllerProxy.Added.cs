@@ -89,7 +89,9 @@ namespace Mileria.GXW3.Controller.Checker.Managed
 
         public virtual void KeywordCheck(int iCpuType, int iKeywordType, int iProhibitionType, uint uiElementType, string szTarget, out CheckResults cCheckResults)
         {
-			throw NotInEngine("KeywordCheck");
+			CheckResults result = new CheckResults();
+			Invoke("KeywordCheck(System.Int32 , System.Int32 , System.Int32 , System.UInt32 , System.String , Mileria.GXW3.Controller.Checker.Managed.CheckResults&)", () => { this._native.KeywordCheck(szTarget, result); return true; });
+			cCheckResults = result;
         }
 
         public virtual void CheckDataName(string dataName, string rootName, uint elementType, int cpuTypeId, out CheckResults result)

@@ -74,6 +74,17 @@ internal sealed class cs : IDisposable
         return error == CheckerEngine.NoError;
     }
 
+    public void KeywordCheck(string target, CheckResults result)
+    {
+        Session();
+        int error = CheckerEngine.KeywordError(target);
+        if (error != CheckerEngine.NoError)
+        {
+            result.AddErrorCode(error);
+            result.AddErrMessageArgument(target);
+        }
+    }
+
     public bool IsTagFbRefLabelName(string labelName)
     {
         Session();
