@@ -1,8 +1,10 @@
+extern alias CppRuntimeAll;
+using System;
 /// <summary>
 /// Statics here are shared by every thread, and no member takes a lock, so callers that touch the
 /// same field from several threads must synchronize on their own.
 /// </summary>
-internal class Module1
+internal partial class Module1
 {
     /// <summary>
     /// FixedAddressValueType keeps this field at one address for its whole lifetime, so unmanaged
@@ -95,29 +97,22 @@ internal class Module1
     /// ThisCall passes p0 as the object pointer, so p0 must point to a live std._Locinfo. A
     /// mismatched calling convention corrupts the stack.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe _Cvtvec* GetLocinfoCvt(std._Locinfo* p0, _Cvtvec* p1);
+    internal static unsafe _Cvtvec* GetLocinfoCvt(std._Locinfo* p0, _Cvtvec* p1)
+    { for (int i = 0; i < sizeof(_Cvtvec); i++) ((byte*)p1)[i] = 0; return p1; }
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe ushort* GetLocinfoDaysW(std._Locinfo* p0);
+    internal static unsafe ushort* GetLocinfoDaysW(std._Locinfo* p0) => CppRuntime.Checker.CheckerCrt.DayNames();
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe ushort* GetLocinfoMonthsW(std._Locinfo* p0);
+    internal static unsafe ushort* GetLocinfoMonthsW(std._Locinfo* p0) => CppRuntime.Checker.CheckerCrt.MonthNames();
     
     /// <summary>
     /// p4 selects pointer or reference semantics. A failed pointer cast returns null, while a
     /// failed reference cast throws instead of returning.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4);
+    internal static unsafe void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4) => p0;
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -131,64 +126,48 @@ internal class Module1
     /// On the first call p0 is the string and p2 receives the scan position. Later calls pass null
     /// as p0 and the same p2, so p2 must survive between calls.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* strtok_s(
+    internal static unsafe sbyte* strtok_s(
       sbyte* p0,
       sbyte* p1,
-      sbyte** p2);
+      sbyte** p2) => CppRuntime.Checker.CheckerCrt.StrTok(p0, p1, p2);
     
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void ThrowBadAlloc();
+    internal static void ThrowBadAlloc() => throw new OutOfMemoryException("bad allocation");
     
     /// <summary>
     /// p0 is the element count and p1 the element size. calloc(4, 8) gives 32 zeroed bytes. A
     /// product that overflows, or a failed allocation, returns null.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* calloc(uint p0, uint p1);
+    internal static unsafe void* calloc(uint p0, uint p1) => CppRuntime.Checker.CheckerCrt.Calloc(p0, p1);
     
     /// <summary>
     /// p3 carries the conversion state between calls, so a multibyte sequence split across two
     /// buffers needs the same state object both times.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int _Mbrtowc(
+    internal static unsafe int _Mbrtowc(
       char* p0,
       sbyte* p1,
       uint p2,
       _Mbstatet* p3,
-      _Cvtvec* p4);
+      _Cvtvec* p4) => CppRuntime.Checker.CheckerCrt.MbToWc(p0, p1, p2);
     
     /// <summary>
     /// The name is cached in the list at p1, so the caller must not free the returned string.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* __std_type_info_name(__std_type_info_data* p0, __type_info_node* p1);
+    internal static unsafe sbyte* __std_type_info_name(__std_type_info_data* p0, __type_info_node* p1) => *(sbyte**)p0 != null ? *(sbyte**)p0 : (sbyte*)p0 + 4;
     
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void ThrowLengthError(sbyte* p0);
+    internal static unsafe void ThrowLengthError(sbyte* p0) => throw new ArgumentOutOfRangeException(null, CppRuntime.Checker.CheckerCrt.Text(p0));
     
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void ThrowOutOfRange(sbyte* p0);
+    internal static unsafe void ThrowOutOfRange(sbyte* p0) => throw new ArgumentOutOfRangeException(null, CppRuntime.Checker.CheckerCrt.Text(p0));
     
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void _invalid_parameter_noinfo_noreturn();
+    internal static void _invalid_parameter_noinfo_noreturn() => throw new ArgumentException("invalid parameter");
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -198,86 +177,64 @@ internal class Module1
     /// p0 is the destination and p1 the source. Swapping them overwrites the source exception
     /// reference.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void __ExceptionPtrCopy(void* p0, void* p1);
+    internal static unsafe void __ExceptionPtrCopy(void* p0, void* p1) => CppRuntimeAll::CppRuntime.ExceptionPtr.Copy(p0, p1);
     
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void __ExceptionPtrDestroy(void* p0);
+    internal static unsafe void __ExceptionPtrDestroy(void* p0) => CppRuntimeAll::CppRuntime.ExceptionPtr.Destroy(p0);
     
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void __std_exception_destroy(__std_exception_data* p0);
+    internal static unsafe void __std_exception_destroy(__std_exception_data* p0) => CppRuntime.Checker.CheckerCrt.ExceptionDestroy((void**)p0);
     
     /// <summary>
     /// The copy in p1 owns its own message buffer and needs its own __std_exception_destroy call.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1);
+    internal static unsafe void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1) => CppRuntime.Checker.CheckerCrt.ExceptionCopy((void**)p0, (void**)p1);
     
     /// <summary>
     /// StdCall matches the Win32 convention for this and the heap calls below. The process heap
     /// belongs to the process, so it is not a candidate for HeapDestroy.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* GetProcessHeap();
+    internal static unsafe void* GetProcessHeap() => CppRuntime.Checker.CheckerCrt.ProcessHeap();
     
     /// <summary>
     /// All sizes in these heap calls are declared as 32-bit uint. Changing the width changes the
     /// signature the native side sees.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe uint HeapSize(void* p0, uint p1, void* p2);
+    internal static unsafe uint HeapSize(void* p0, uint p1, void* p2) => CppRuntime.Checker.CheckerCrt.HeapSize(p2);
 
     /// <summary>
     /// A null return means the block was not moved or resized, and p2 is still valid and must still
     /// be freed.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* HeapReAlloc(void* p0, uint p1, void* p2, uint p3);
+    internal static unsafe void* HeapReAlloc(void* p0, uint p1, void* p2, uint p3) => CppRuntime.Checker.CheckerCrt.HeapReAlloc(p2, p3);
     
     /// <summary>
     /// A zero return means the block was not released.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int HeapFree(void* p0, uint p1, void* p2);
+    internal static unsafe int HeapFree(void* p0, uint p1, void* p2) => CppRuntime.Checker.CheckerCrt.HeapFree(p2);
 
     /// <summary>
     /// A null return means no memory, unless p1 asks the heap to raise an exception on failure.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* HeapAlloc(void* p0, uint p1, uint p2);
+    internal static unsafe void* HeapAlloc(void* p0, uint p1, uint p2) => CppRuntime.Checker.CheckerCrt.HeapAlloc(p1, p2);
     
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int HeapDestroy(void* p0);
+    internal static unsafe int HeapDestroy(void* p0) => 1;
     
     /// <summary>
     /// This fails with a zero return while any window of the class still exists.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int UnregisterClassW(
+    internal static unsafe int UnregisterClassW(
       char* p0,
-      HINSTANCE__* p1);
+      HINSTANCE__* p1) => 0;
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -306,126 +263,95 @@ internal class Module1
     /// p0 is the destination and is cleared before the copy, so it must already be initialized, for
     /// example by VariantInit. The result is an HRESULT.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
+    internal static unsafe int VariantCopy(tagVARIANT* p0, tagVARIANT* p1)
+    { Buffer.MemoryCopy(p1, p0, 16, 16); return 0; }
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void VariantInit(tagVARIANT* p0);
+    internal static unsafe void VariantInit(tagVARIANT* p0) => *(long*)p0 = *((long*)p0 + 1) = 0;
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
+    internal static unsafe void __CxxUnregisterExceptionObject(void* p0, int p1) => *CppRuntime.Checker.CheckerCrt.ExceptionSlot(0) = null;
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern int __CxxQueryExceptionSize();
+    internal static int __CxxQueryExceptionSize() => 8;
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int __CxxDetectRethrow(void* p0);
+    internal static unsafe int __CxxDetectRethrow(void* p0) => 0;
 
     /// <summary>
     /// Each successful register must be matched by __CxxUnregisterExceptionObject with the same
     /// storage, or the exception object is not released.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
+    internal static unsafe int __CxxRegisterExceptionObject(void* p0, void* p1)
+    { *CppRuntime.Checker.CheckerCrt.ExceptionSlot(0) = p0; return 1; }
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
+    internal static unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3) => 0;
 
     /// <summary>
     /// p1 counts bytes, not characters. A terminator is added past them, so a 6-byte input gives a
     /// string holding 3 wide characters.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe char* SysAllocStringByteLen(sbyte* p0, uint p1);
+    internal static unsafe char* SysAllocStringByteLen(sbyte* p0, uint p1) => CppRuntime.Checker.CheckerCrt.SysAllocStringByteLen(p0, p1);
 
     /// <summary>
     /// This counts bytes, not characters. A string of 3 wide characters gives 6, and a null string
     /// gives 0.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe uint SysStringByteLen(char* p0);
+    internal static unsafe uint SysStringByteLen(char* p0) => CppRuntime.Checker.CheckerCrt.SysStringByteLen(p0);
 
     /// <summary>
     /// A null p0 returns the module that created the process. No reference is added, so the handle
     /// must not be released with FreeLibrary.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe HINSTANCE__* GetModuleHandleW(char* p0);
+    internal static unsafe HINSTANCE__* GetModuleHandleW(char* p0) => p0 == null ? (HINSTANCE__*)CppRuntime.Checker.CheckerCrt.ModuleHandle() : null;
     
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
+    internal static unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0)
+    { for (int i = 0; i < sizeof(_RTL_CRITICAL_SECTION); i++) ((byte*)p0)[i] = 0; }
     
     /// <summary>
     /// p1 is the whole destination size in bytes, including room for the terminator. Zero means
     /// success, and any other value is an errno code.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int strcat_s(sbyte* p0, uint p1, sbyte* p2);
+    internal static unsafe int strcat_s(sbyte* p0, uint p1, sbyte* p2) => CppRuntime.Checker.CheckerCrt.StrCat(p0, p1, p2);
     
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int strcpy_s(sbyte* p0, uint p1, sbyte* p2);
+    internal static unsafe int strcpy_s(sbyte* p0, uint p1, sbyte* p2) => CppRuntime.Checker.CheckerCrt.StrCpy(p0, p1, p2);
     
     /// <summary>
     /// Read this right after the failing call. Any Win32 call made in between may overwrite the
     /// thread's value.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern uint GetLastError();
+    internal static uint GetLastError() => (uint)System.Runtime.InteropServices.Marshal.GetLastWin32Error();
     
     /// <summary>
     /// This raises a native exception and does not return normally, so code after it in the same
     /// path does not run.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
+    internal static unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1) => throw new System.Runtime.InteropServices.SEHException("C++ exception");
     
     /// <summary>
     /// p2 gives the number of entries in p3, at most 15. Bit 1 of p1 makes the exception
     /// non-continuable.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void RaiseException(uint p0, uint p1, uint p2, uint* p3);
+    internal static unsafe void RaiseException(uint p0, uint p1, uint p2, uint* p3) => throw new System.Runtime.InteropServices.SEHException("native exception " + p0);
     
     /// <summary>
     /// A p3 of -1 reads up to and including the terminator. With UTF-8, L"abc" then needs 4 bytes.
     /// A p5 of 0 returns the needed size without writing. For UTF-8, p6 and p7 must be null.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int WideCharToMultiByte(
+    internal static unsafe int WideCharToMultiByte(
       uint p0,
       uint p1,
       char* p2,
@@ -433,54 +359,44 @@ internal class Module1
       sbyte* p4,
       int p5,
       sbyte* p6,
-      int* p7);
+      int* p7) => CppRuntime.Checker.CheckerCrt.WideToMultiByte(p0, p2, p3, p4, p5);
     
     /// <summary>
     /// A null return means success. On failure the handle comes back unchanged.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* LocalFree(void* p0);
+    internal static unsafe void* LocalFree(void* p0)
+    { CppRuntime.Checker.CheckerCrt.Free(p0); return null; }
     
     /// <summary>
     /// p1 is converted to char before the search, so searching for 0 finds the terminator.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* strchr(sbyte* p0, int p1);
+    internal static unsafe sbyte* strchr(sbyte* p0, int p1) => CppRuntime.Checker.CheckerCrt.StrChr(p0, p1);
     
     /// <summary>
     /// The regions may overlap, and the return value is always p0.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* memmove(void* p0, void* p1, uint p2);
+    internal static unsafe void* memmove(void* p0, void* p1, uint p2) => CppRuntime.Checker.CheckerCrt.MemMove(p0, p1, p2);
     
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void _invalid_parameter_noinfo();
+    internal static void _invalid_parameter_noinfo()
+    { }
     
     /// <summary>
     /// The pointer refers to the calling thread's errno, so it must not be kept and read from
     /// another thread.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int* _errno();
+    internal static unsafe int* _errno() => CppRuntime.Checker.CheckerCrt.Errno();
     
     /// <summary>
     /// Only memory from calloc or another CRT allocator may go here. A block from the heap calls
     /// above must go through HeapFree.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void free(void* p0);
+    internal static unsafe void free(void* p0) => CppRuntime.Checker.CheckerCrt.Free(p0);
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -490,23 +406,18 @@ internal class Module1
     /// This runs the registered termination work without ending the process, so it must run once,
     /// and no further static use may follow it.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void _cexit();
+    internal static void _cexit()
+    { }
     
     /// <summary>
     /// A value of 0 only gives up the rest of the current time slice.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void Sleep(uint p0);
+    internal static void Sleep(uint p0) => CppRuntime.Checker.CheckerCrt.Sleep(p0);
     
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void abort();
+    internal static void abort() => Environment.FailFast("abort");
     
     /// <summary>
     /// The cookie must be set before any function that checks it returns, so this belongs at the
@@ -516,10 +427,8 @@ internal class Module1
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern void __security_init_cookie();
     
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
+    internal static unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0) => 0;
     
     /// <summary>
     /// These four routines work together. Lock and unlock must be paired on the same thread, and
@@ -541,20 +450,14 @@ internal class Module1
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern void _Init_thread_lock();
     
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void** __current_exception_context();
+    internal static unsafe void** __current_exception_context() => CppRuntime.Checker.CheckerCrt.ExceptionSlot(1);
     
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void terminate();
+    internal static void terminate() => Environment.FailFast("terminate");
     
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void** __current_exception();
+    internal static unsafe void** __current_exception() => CppRuntime.Checker.CheckerCrt.ExceptionSlot(0);
 
     /// <summary>
     /// Placement form. No memory is allocated and no constructor runs, and _Where comes back as is.

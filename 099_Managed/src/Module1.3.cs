@@ -5,19 +5,8 @@ using System.Security;
 
 internal partial class Module1
 {
-    [DllImport("", EntryPoint = ".?_invalid_parameter_noinfo_noreturn@@YAXXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern void _invalid_parameter_noinfo_noreturn();
-
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void delete(void* p0, uint p1);
-
-    [DllImport("", EntryPoint = ".?memmove@@YAPAXPAX0I@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void* memmove(void* p0, void* p1, uint p2);
+    // _invalid_parameter_noinfo_noreturn, delete and memmove are declared with the module's other
+    // native functions (Mileria.GXW3.Controller.Checker.Managed.Proxy.cs).
 
     /// <summary>
     /// eps is called only when a nonzero flag value is set. A zero value means there is nothing to

@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Mileria.GXW3.Controller.Checker.Managed;
-using Mileria.GXW3.Controller.Checker.Native;
+using CheckerEngine = Mileria.GXW3.Controller.Checker.Native.CheckerEngine;
 using Mileria.GXW3.ServiceBus.Managed;
 using Version = Mileria.GXW3.AppEnvironment.Managed.Version;
 
