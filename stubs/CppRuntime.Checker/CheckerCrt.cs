@@ -158,7 +158,9 @@ namespace CppRuntime.Checker
                 return 0;
             }
             int bytes = (*source & 0x80) == 0 || count < 2 ? 1 : 2;
-            char c = Encoding.Default.GetChars(new ReadOnlySpanBytes(source, bytes).ToArray())[0];
+            byte[] text = new byte[bytes];
+            Marshal.Copy((IntPtr)source, text, 0, bytes);
+            char c = Encoding.Default.GetChars(text)[0];
             if (destination != null)
             {
                 *destination = c;
@@ -314,25 +316,6 @@ namespace CppRuntime.Checker
         public static IntPtr ModuleHandle()
         {
             return Marshal.GetHINSTANCE(typeof(CheckerCrt).Module);
-        }
-
-        private struct ReadOnlySpanBytes
-        {
-            private readonly sbyte* m_p;
-            private readonly int m_n;
-
-            public ReadOnlySpanBytes(sbyte* p, int n)
-            {
-                m_p = p;
-                m_n = n;
-            }
-
-            public byte[] ToArray()
-            {
-                byte[] bytes = new byte[m_n];
-                Marshal.Copy((IntPtr)m_p, bytes, 0, m_n);
-                return bytes;
-            }
         }
     }
 }
