@@ -28,15 +28,17 @@ namespace Checker.Tests
             Assert.Equal(0, result.GetSize());
         }
 
-        // A check the native service fails comes back as the proxy's mapped message.
+        // A proxy the bus attached no native checker to fails each check with the framework's
+        // mapped message, not the native error.
         [Fact]
-        public void FailedNativeCheckBecomesTheMappedMessage()
+        public void CheckWithoutNativeServiceFailsWithTheMappedMessage()
         {
-            ICheckerController checker;
-            Assert.True(new ServiceProvider().ProvideService(out checker));
-            CheckResults result;
-            var e = Assert.Throws<Exception>(() => checker.DeviceCheck(0, "D100", out result));
-            Assert.Equal("Failed Process", e.Message);
+            using (var proxy = new CheckerControllerProxy())
+            {
+                Assert.True(proxy.IsEmpty());
+                var e = Assert.Throws<Exception>(() => proxy.CheckLabelName("LAMP"));
+                Assert.Equal("Failed Process", e.Message);
+            }
         }
     }
 }
