@@ -46,6 +46,18 @@ namespace SystemParameter.Tests
                 new ST_PARAM_WNDINFO_GROUP { wGroupID = 2, wCategoryID = 21, szItemName = "Slot" },
                 new ST_PARAM_WNDINFO_GROUP { wGroupID = 1, wCategoryID = 11, szItemName = "Base" },
             }, "R08CPU", "IOAssignment");
+            ParameterDataEngine.Put(null, "GetWndInfo_Group", new List<ST_PARAM_WNDINFO_GROUP>
+            {
+                new ST_PARAM_WNDINFO_GROUP { wGroupID = 1, wCategoryID = 31, szItemName = "Multiple CPU", dwJumpItemID = 0x2AF9 },
+            }, "R08CPU", "MultiCpu");
+            ParameterDataEngine.Put(null, "GetWndInfo_Group", new List<ST_PARAM_WNDINFO_GROUP>
+            {
+                new ST_PARAM_WNDINFO_GROUP { wGroupID = 1, wCategoryID = 41, szItemName = "Synchronization", dwJumpItemID = 0x2B00 },
+            }, "R08CPU", "SystemParamSynchro");
+            // Each page's rows: the CPU count on the multi-CPU page, one number on the
+            // synchronization page.
+            ParameterDataEngine.Put(null, "GetWndInfo_SimpleItem", new List<ST_PARAM_WNDINFO_SIMPLE_ITEM> { Row(1, 0x2AF9, 0x345B, "Number of CPUs") }, "R08CPU", "MultiCpu");
+            ParameterDataEngine.Put(null, "GetWndInfo_SimpleItem", new List<ST_PARAM_WNDINFO_SIMPLE_ITEM> { Row(1, 0x2B00, 0x3460, "Synchronization cycle") }, "R08CPU", "SystemParamSynchro");
             ParameterDataEngine.Put(null, "GetWndInfo_PartsEditor", new List<ST_PARAM_PARTSEDITOR_INFO>
             {
                 new ST_PARAM_PARTSEDITOR_INFO { dwEditorType = 1, szDllName = Path.GetFileName(dll), szClassName = typeof(Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.SimpleParameterControl).FullName },
@@ -56,6 +68,18 @@ namespace SystemParameter.Tests
             {
                 ParameterDataEngine.Put(null, "GetWndInfo_IOAssignment", new ST_PARAM_WNDINFO_IOASSIGNMENT_ITEM { MaxSlotNum = 12, IsVisibleViewSettingButton = true, IsVisibleBaseMode = true }, mode);
             }
+        }
+
+        static ST_PARAM_WNDINFO_SIMPLE_ITEM Row(ushort group, uint item, uint node, string name)
+        {
+            var row = new ST_PARAM_WNDINFO_SIMPLE_ITEM();
+            row.Clear();
+            row.wGroupID = group;
+            row.dwItemID = item;
+            row.dwNodeID = node;
+            row.szItemName = name;
+            row.wItemType = 0x0003;
+            return row;
         }
 
         static void SetUInt(IElement e, uint node, uint value)
@@ -84,7 +108,7 @@ namespace SystemParameter.Tests
             for (uint slot = 0; slot < 12; slot++) SetUInt(cpuOther, 3902 + slot, 0);
             SetUInt(cpuOther, 3882, 1);
             var system = provider.CreateElement(Types.ParameterSystemFolder, "ParameterSystemFolder", project);
-            foreach (string child in new[] { "ParameterIoAssignment", "MultiCpuSettings" })
+            foreach (string child in new[] { "ParameterIoAssignment", "MultiCpuSettings", "SynchroSettings" })
             {
                 var e = provider.CreateElement(Types.ParameterInfo, child, system);
                 Db.SetValue(Db.Get(e.Id), "UnitName", "R08CPU");
@@ -97,6 +121,9 @@ namespace SystemParameter.Tests
             Assert.Equal(0u, io.SetParameterData(11301, slots));
             SetUInt((IElement)io, 11101, 0);
             SetUInt(system.FindChild("MultiCpuSettings"), 0x345B, 1);
+            // The engine's node validity: the multi-CPU and synchronization settings apply to the CPU.
+            Db.SetValue(Db.Get(system.FindChild("MultiCpuSettings").Id), "NodeValidity|" + NID.MCpu, true);
+            Db.SetValue(Db.Get(system.FindChild("SynchroSettings").Id), "NodeValidity|" + NID.Synchro_Setting, true);
             return system;
         }
 
@@ -124,6 +151,43 @@ namespace SystemParameter.Tests
 
                 host.Close();
             }
+        }
+
+        // The whole dialog over a project: Initialize builds the I/O assignment, multi-CPU and
+        // synchronization pages from the project's system parameter folder, and the dialog opens
+        // with those pages and closes.
+        [Fact]
+        public void WholeDialogOpensOverAProject()
+        {
+            using (var provider = new EntityProvider())
+            {
+                PutEngineTables();
+                var system = CreateProject(provider);
+                var dialog = new OpenedDialog();
+                try
+                {
+                    dialog.Initialize(system.Id);
+                    var form = dialog.Form;
+                    string[] pages = null;
+                    form.Shown += (s, e) =>
+                    {
+                        pages = form.Controls.Find("tabControl1", true).OfType<TabControl>().Single()
+                            .TabPages.Cast<TabPage>().Select(p => p.Name).ToArray();
+                        form.BeginInvoke(new Action(form.Close));
+                    };
+                    dialog.DoModal();
+                    Assert.Equal(new[] { "tabPage1", "tabPage2", "tabPage3" }, pages);
+                }
+                finally
+                {
+                    dialog.Dispose();
+                }
+            }
+        }
+
+        class OpenedDialog : SystemParameterDialog
+        {
+            public SystemParameterForm Form => SystemParameterForm;
         }
 
         static IOAssignmentBaseData Bases(IOAssignmentSlotData slots, params uint[] slotCounts)
