@@ -11,6 +11,7 @@ using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.HardwareInfo.Native;
 using System.Collections.Generic;
 using Xunit;
+using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Types = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 using Db = Mileria.GXW3.Entity.Native.Database;
@@ -33,8 +34,9 @@ namespace SystemParameter.Tests
             }
         }
 
-        /// <summary>What the parameter data engine answers for the I/O assignment page: its groups,
-        /// the simple parameter editor as its parts editor and the I/O assignment window's layout.</summary>
+        /// <summary>What the parameter data engine answers for the dialog's pages: their groups and
+        /// rows, the simple parameter editor and the synchronization unit selection as parts
+        /// editors, and the I/O assignment window's layout.</summary>
         static void PutEngineTables()
         {
             string folder = Path.Combine(Application.StartupPath, "WorkWindowPlugin", "ParameterCommon");
@@ -54,13 +56,14 @@ namespace SystemParameter.Tests
             {
                 new ST_PARAM_WNDINFO_GROUP { wGroupID = 1, wCategoryID = 41, szItemName = "Synchronization", dwJumpItemID = 0x2B00 },
             }, "R08CPU", "SystemParamSynchro");
-            // Each page's rows: the CPU count on the multi-CPU page, one number on the
-            // synchronization page.
+            // Each page's rows: the CPU count on the multi-CPU page, the target unit selection (an
+            // open link to the unit selection editor) on the synchronization page.
             ParameterDataEngine.Put(null, "GetWndInfo_SimpleItem", new List<ST_PARAM_WNDINFO_SIMPLE_ITEM> { Row(1, 0x2AF9, 0x345B, "Number of CPUs") }, "R08CPU", "MultiCpu");
-            ParameterDataEngine.Put(null, "GetWndInfo_SimpleItem", new List<ST_PARAM_WNDINFO_SIMPLE_ITEM> { Row(1, 0x2B00, 0x3460, "Synchronization cycle") }, "R08CPU", "SystemParamSynchro");
+            ParameterDataEngine.Put(null, "GetWndInfo_SimpleItem", new List<ST_PARAM_WNDINFO_SIMPLE_ITEM> { Row(1, 0x2B00, 12105, "Target unit", 0x0012, 2) }, "R08CPU", "SystemParamSynchro");
             ParameterDataEngine.Put(null, "GetWndInfo_PartsEditor", new List<ST_PARAM_PARTSEDITOR_INFO>
             {
                 new ST_PARAM_PARTSEDITOR_INFO { dwEditorType = 1, szDllName = Path.GetFileName(dll), szClassName = typeof(Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.SimpleParameterControl).FullName },
+                new ST_PARAM_PARTSEDITOR_INFO { dwEditorType = 2, szDllName = Path.GetFileName(dll), szClassName = typeof(Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.SynchroUnitSelectControl).FullName },
             });
             // An empty slot (unit code 0) is no generic unit: it has no generic name.
             ParameterDataEngine.Put(null, "GetGenericUnitName", "", 0u);
@@ -70,7 +73,7 @@ namespace SystemParameter.Tests
             }
         }
 
-        static ST_PARAM_WNDINFO_SIMPLE_ITEM Row(ushort group, uint item, uint node, string name)
+        static ST_PARAM_WNDINFO_SIMPLE_ITEM Row(ushort group, uint item, uint node, string name, ushort type = 0x0003, uint editor = 0)
         {
             var row = new ST_PARAM_WNDINFO_SIMPLE_ITEM();
             row.Clear();
@@ -78,7 +81,8 @@ namespace SystemParameter.Tests
             row.dwItemID = item;
             row.dwNodeID = node;
             row.szItemName = name;
-            row.wItemType = 0x0003;
+            row.wItemType = type;
+            row.dwEditorType = editor;
             return row;
         }
 
@@ -124,6 +128,18 @@ namespace SystemParameter.Tests
             // The engine's node validity: the multi-CPU and synchronization settings apply to the CPU.
             Db.SetValue(Db.Get(system.FindChild("MultiCpuSettings").Id), "NodeValidity|" + NID.MCpu, true);
             Db.SetValue(Db.Get(system.FindChild("SynchroSettings").Id), "NodeValidity|" + NID.Synchro_Setting, true);
+            // The synchronization settings: no slot synchronized (slot words 12106-12110), no
+            // network or input unit (12300, 12301), master kind 1 in slot 0.
+            var synchro = system.FindChild("SynchroSettings");
+            for (uint node = 12106; node <= 12110; node++) SetUInt(synchro, node, 0);
+            foreach (uint node in new uint[] { 12300, 12301 })
+            {
+                var flag = new CGCParam_IntermediateParam_Bool();
+                flag.SetCondition(false);
+                Assert.Equal(0u, ((IParameterInfo)synchro).SetParameterData(node, flag));
+            }
+            SetUInt(synchro, NID.Synchro_Master_Setting_Kind, 1);
+            SetUInt(synchro, NID.Synchro_Master_Setting_SlotNo, 0);
             return system;
         }
 
@@ -153,41 +169,52 @@ namespace SystemParameter.Tests
             }
         }
 
-        // The whole dialog over a project: Initialize builds the I/O assignment, multi-CPU and
-        // synchronization pages from the project's system parameter folder, and the dialog opens
-        // with those pages and closes.
+        // The whole dialog as the suite's Window menu opens it (ChildFrame.config's
+        // "SystemParameter ISystemParameterDialog", through its plug-in) over a project: the I/O
+        // assignment, multi-CPU and synchronization pages each show their rows.
         [Fact]
-        public void WholeDialogOpensOverAProject()
+        public void WindowMenuOpensTheWholeDialogWithEachPagesRows()
         {
+            string dir = Path.GetDirectoryName(typeof(DialogProvider).Assembly.Location);
+            Directory.CreateDirectory(Path.Combine(dir, "DialogPlugin"));
+            File.Copy(typeof(SystemParameterDialogProxy).Assembly.Location, Path.Combine(dir, "DialogPlugin", "SystemParameterPlugin.Proxy.dll"), true);
             using (var provider = new EntityProvider())
             {
                 PutEngineTables();
-                var system = CreateProject(provider);
-                var dialog = new OpenedDialog();
-                try
+                CreateProject(provider);
+                string[] pages = null;
+                bool[] rows = null;
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
                 {
-                    dialog.Initialize(system.Id);
-                    var form = dialog.Form;
-                    string[] pages = null;
-                    form.Shown += (s, e) =>
-                    {
-                        pages = form.Controls.Find("tabControl1", true).OfType<TabControl>().Single()
-                            .TabPages.Cast<TabPage>().Select(p => p.Name).ToArray();
-                        form.BeginInvoke(new Action(form.Close));
-                    };
-                    dialog.DoModal();
-                    Assert.Equal(new[] { "tabPage1", "tabPage2", "tabPage3" }, pages);
-                }
-                finally
+                    var form = Application.OpenForms.OfType<SystemParameterForm>().FirstOrDefault();
+                    if (form == null || !form.Visible) return;
+                    timer.Stop();
+                    var tabs = form.Controls.Find("tabControl1", true).OfType<TabControl>().Single().TabPages.Cast<TabPage>().ToArray();
+                    pages = tabs.Select(p => p.Name).ToArray();
+                    rows = new[] { 0x2AF9u, 0x2B00u }.Select((item, i) => Descendants(tabs[i + 1]).OfType<C1.Win.C1FlexGrid.C1FlexGrid>()
+                        .Any(g => g.Rows.Cast<C1.Win.C1FlexGrid.Row>().Any(r => item.Equals(r.UserData)))).ToArray();
+                    form.Close();
+                };
+                timer.Start();
+                using (var dialogs = new DialogProvider())
+                using (var dialog = dialogs.ProvideDialog<IDialogProviderProxy>("SystemParameter", "ISystemParameterDialog"))
                 {
-                    dialog.Dispose();
+                    ((IDialog)dialog).DoModal();
                 }
+                timer.Dispose();
+                Assert.Equal(new[] { "tabPage1", "tabPage2", "tabPage3" }, pages);
+                Assert.Equal(new[] { true, true }, rows);
             }
         }
 
-        class OpenedDialog : SystemParameterDialog
+        static IEnumerable<Control> Descendants(Control parent)
         {
-            public SystemParameterForm Form => SystemParameterForm;
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control below in Descendants(child)) yield return below;
+            }
         }
 
         static IOAssignmentBaseData Bases(IOAssignmentSlotData slots, params uint[] slotCounts)
