@@ -742,7 +742,7 @@ internal unsafe partial class Module1
   internal static void ath(Mileria.GXW3.Utility.Native.ProfileAnalyzerEventHistoryProcessMarshaler* s)
   {
     Mileria.GXW3.Utility.Native.ProfileAnalyzerEventHistoryProcessMarshaler* t = (Mileria.GXW3.Utility.Native.ProfileAnalyzerEventHistoryProcessMarshaler*)((byte*)s - 8);
-    Module1.ayz((oe*)t).Terminate();
+    Module1.GetEventHistoryProcessTarget((oe*)t).Terminate();
     Module1.bby((msclr.mc*)t, null);
   }
 
