@@ -13,9 +13,9 @@ using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Controller.ExternalData.Managed;
-using Mileria.GXW3.Domain.Managed.StaticConverter;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TrackTrace;
-using Mileria.GXW3.HardwareInfo.Managed.BoardInfo.CpuModuleInfo;
+//using Mileria.GXW3.Domain.Managed.StaticConverter; -- a namespace no part holds; nothing in this file uses it
+//using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TrackTrace; -- a namespace no part holds; nothing in this file uses it
+//using Mileria.GXW3.HardwareInfo.Managed.BoardInfo.CpuModuleInfo; -- a namespace no part holds; nothing in this file uses it
 
 
 /// <summary>

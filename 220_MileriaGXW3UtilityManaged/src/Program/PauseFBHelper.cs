@@ -1,16 +1,16 @@
 using System.Windows;
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.HardwareInfo.Managed.BoardInfo.CpuModuleInfo;
+//using Mileria.GXW3.HardwareInfo.Managed.BoardInfo.CpuModuleInfo; -- a namespace no part holds; nothing in this file uses it
 using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
 using System.Windows.Threading;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 using System.Windows.Controls;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Setting.FunctionBlock;
-using Mileria.GXW3.Controller.ReferenceData.Managed.Reference;
+//using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Setting.FunctionBlock; -- a namespace no part holds; nothing in this file uses it
+//using Mileria.GXW3.Controller.ReferenceData.Managed.Reference; -- a namespace no part holds; nothing in this file uses it
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TrackTrace;
+//using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TrackTrace; -- a namespace no part holds; nothing in this file uses it
 using System.Windows.Markup;
 using System.Windows.Interop;
 
