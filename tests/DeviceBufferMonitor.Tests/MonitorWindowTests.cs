@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory;
 using Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory.Plugin;
 using Xunit;
@@ -76,6 +77,64 @@ namespace DeviceBufferMonitor.Tests
                     var d103 = new DeviceMemoryData { Device = adapter.GetDeviceSet("D103"), MemSize = 1 };
                     adapter.GetValue(d103);
                     Assert.Null(d103.MemData);
+                }
+            }
+        }
+
+        // A device entered in the monitor's device box fills its rows: the device's range comes
+        // from the project's device settings through the PLC format controller service.
+        [Fact]
+        public void EnteringADeviceFillsTheRowsFromIt()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            using (var provider = new EntityProvider())
+            {
+                var user = provider.CreateRoot("", dir, "User");
+                var colorFont = (Mileria.GXW3.Entity.Managed.Base.User.IColorFontInfo)provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.ColorFontInfo, "ColorFontInfo", user);
+                colorFont.SetColorFontData(new Mileria.GXW3.Entity.Managed.Base.User.ColorFontData { dwFunctionID = 7, font = new Mileria.GXW3.Entity.Managed.Base.User.LOGFONT { lfHeight = -13, lfWeight = 400, lfFaceName = "DejaVu Sans" } });
+                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.CultureInfo, "CultureInfo", user);
+                var project = provider.CreateRoot("", dir, "Project");
+                provider.CreateElement(Types.Project, "Project", project);
+                // The device settings: D 1024 points.
+                var settings = (IParameterInfo)provider.CreateElement(Types.ParameterInfo, "DeviceSettings", project);
+                var ranges = new CGCParam_IntermediateParam_DevRangeList();
+                ranges.AddDevRange(new ST_PARAM_DEVRANGE { dwDevCode = 0x20, dwDevRangePoint = 1, dwDevRangePointUnit = 1024 });
+                Assert.Equal(0u, settings.SetParameterData(NID.DevRangeList, ranges));
+                provider.CreateElement(Types.DeviceBufferMonitor, "DeviceBufferMonitor", project);
+                var pass = provider.CreateElement(WindowControlTypes.DevBuffMonitor, "DevBuffMonitor", project);
+                ((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.WindowControl.IDevBuffMonitor)pass).SetDisplayType(0, new DisplayTypeData { DispType = DisplayTypeData.DispTypeWord, DataType = DisplayTypeData.DataType16Bit, HexType = DisplayTypeData.HexType10 });
+
+                using (var window = new DevBuffMonitorProxy())
+                {
+                    window.Show();
+                    Application.DoEvents();
+                    var filter = FindAll<OnlineFilterControl>(window).First();
+                    string device = "D100";
+                    Assert.True(filter.ApplyDeviceName(ref device));
+                    Application.DoEvents();
+                    Hold();
+                    var grid = FindAll<OnlineGridControl>(window).First();
+                    // Eight words a row over the 1024 points of D, aligned on the device entered
+                    // (D4, D12, ... D1020: 127 rows under the header), and shown from its row.
+                    Assert.Equal(128, grid.RowCount);
+                    Assert.Equal("D100", grid[grid.TopRowIndex, 0].Text);
+                    Assert.Equal("D108", grid[grid.TopRowIndex + 1, 0].Text);
+                }
+            }
+        }
+
+        // DEVICE_MEMORY_HOLD keeps the window up that many seconds (for a screenshot).
+        static void Hold()
+        {
+            int hold;
+            if (int.TryParse(Environment.GetEnvironmentVariable("DEVICE_MEMORY_HOLD"), out hold))
+            {
+                var until = DateTime.Now.AddSeconds(hold);
+                while (DateTime.Now < until)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
                 }
             }
         }
