@@ -39,9 +39,12 @@ namespace DeviceBufferMonitor.Tests
                 colorFont.SetColorFontData(new Mileria.GXW3.Entity.Managed.Base.User.ColorFontData { dwFunctionID = 7, font = new Mileria.GXW3.Entity.Managed.Base.User.LOGFONT { lfHeight = -13, lfWeight = 400, lfFaceName = "DejaVu Sans" } });
                 provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Types.CultureInfo, "CultureInfo", user);
                 var project = provider.CreateRoot("", dir, "Project");
-                provider.CreateElement(Types.DeviceBufferMonitor, "DeviceBufferMonitor", project);
+                // The project's monitor data: its saved display type (copied to the window's pass at
+                // open) and device name history.
+                var monitor = (IDeviceBufferMonitor)provider.CreateElement(Types.DeviceBufferMonitor, "DeviceBufferMonitor", project);
+                for (int pane = 0; pane < 2; pane++) monitor.SetDisplayType(pane, new DisplayTypeData { DispType = DisplayTypeData.DispTypeWord, DataType = DisplayTypeData.DataType16Bit, HexType = DisplayTypeData.HexType10 });
+                monitor.SetDeviceNameHistory(0, new List<string> { "D200", "D300" });
                 var pass = provider.CreateElement(WindowControlTypes.DevBuffMonitor, "DevBuffMonitor", project);
-                ((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.WindowControl.IDevBuffMonitor)pass).SetDisplayType(0, new DisplayTypeData { DispType = DisplayTypeData.DispTypeWord, DataType = DisplayTypeData.DataType16Bit, HexType = DisplayTypeData.HexType10 });
 
                 using (var window = new DevBuffMonitorProxy())
                 {
@@ -64,6 +67,9 @@ namespace DeviceBufferMonitor.Tests
                     // pass's display type (eight words a row) before a device is entered.
                     var grid = FindAll<OnlineGridControl>(window).First();
                     Assert.Equal("+0", grid[0, 1].Text);
+                    // The device box offers the latest device of the saved history.
+                    var box = (ComboBox)typeof(OnlineFilterControl).GetField("deviceNameCombo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(FindAll<OnlineFilterControl>(window).First());
+                    Assert.Equal("D200", box.Text);
                     Assert.Equal("+7", grid[0, 8].Text);
                 }
                 using (var adapter = new OnlineDataAdapter(pass.Id))
@@ -101,9 +107,9 @@ namespace DeviceBufferMonitor.Tests
                 var ranges = new CGCParam_IntermediateParam_DevRangeList();
                 ranges.AddDevRange(new ST_PARAM_DEVRANGE { dwDevCode = 0x20, dwDevRangePoint = 1, dwDevRangePointUnit = 1024 });
                 Assert.Equal(0u, settings.SetParameterData(NID.DevRangeList, ranges));
-                provider.CreateElement(Types.DeviceBufferMonitor, "DeviceBufferMonitor", project);
+                var monitor = (IDeviceBufferMonitor)provider.CreateElement(Types.DeviceBufferMonitor, "DeviceBufferMonitor", project);
+                for (int pane = 0; pane < 2; pane++) monitor.SetDisplayType(pane, new DisplayTypeData { DispType = DisplayTypeData.DispTypeWord, DataType = DisplayTypeData.DataType16Bit, HexType = DisplayTypeData.HexType10 });
                 var pass = provider.CreateElement(WindowControlTypes.DevBuffMonitor, "DevBuffMonitor", project);
-                ((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.WindowControl.IDevBuffMonitor)pass).SetDisplayType(0, new DisplayTypeData { DispType = DisplayTypeData.DispTypeWord, DataType = DisplayTypeData.DataType16Bit, HexType = DisplayTypeData.HexType10 });
 
                 using (var window = new DevBuffMonitorProxy())
                 {

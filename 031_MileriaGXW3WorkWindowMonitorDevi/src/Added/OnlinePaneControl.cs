@@ -33,7 +33,13 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
         public override bool InitializeEditor(MemoryController controller)
         {
             // The grid maps its cells by this pane's display type, set before the grid starts (as
-            // the device memory editor's (245) pane does).
+            // the device memory editor's (245) pane does): the one saved in the project's monitor
+            // data, which the filter copies to the window's pass (CopyDisplayType), taken first.
+            OnlineDataAdapter online = controller.DataAdapter as OnlineDataAdapter;
+            if (online != null)
+            {
+                online.CopyDisplayType(PaneNo);
+            }
             Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DisplayTypeData dispType;
             controller.DataAdapter.GetDisplayType(PaneNo, out dispType);
             grid.Mapper = new OnlineCellDeviceMapper(dispType, grid.Mapper);

@@ -183,6 +183,8 @@ namespace Mileria.GXW3.Entity.Managed.Framework
     public partial class ElementServer
     {
         readonly Dictionary<uint, string> _typeKeys = new Dictionary<uint, string>();
+        /// <summary>Every class key a type value stands under (Types fields of one value).</summary>
+        readonly Dictionary<uint, HashSet<string>> _sharedKeys = new Dictionary<uint, HashSet<string>>();
 
         ElementServer()
         {
@@ -290,12 +292,38 @@ namespace Mileria.GXW3.Entity.Managed.Framework
                             // Two Types fields may share a value (SystemLabel and ParameterGenericIoInfo):
                             // the one whose class is loaded stands for it.
                             if (v != 0 && (!_typeKeys.ContainsKey(v) || (ClassOfKey(_typeKeys[v]) == null && ClassOfKey(k) != null))) _typeKeys[v] = k;
+                            if (v != 0)
+                            {
+                                HashSet<string> keys;
+                                if (!_sharedKeys.TryGetValue(v, out keys)) _sharedKeys[v] = keys = new HashSet<string>();
+                                keys.Add(k);
+                            }
                         }
                     }
                 }
                 _typeKeys.TryGetValue(type, out key);
                 return key;
             }
+        }
+
+        /// <summary>
+        /// The class key of an element of the type named name: where Types fields of several
+        /// classes share the value (DeviceBufferMonitor and ParameterEthernetPort), the one named as
+        /// the element is; otherwise KeyOf(type).
+        /// </summary>
+        public string KeyOf(uint type, string name)
+        {
+            var key = KeyOf(type);
+            lock (_typeKeys)
+            {
+                HashSet<string> keys;
+                if (!string.IsNullOrEmpty(name) && _sharedKeys.TryGetValue(type, out keys) && keys.Count > 1)
+                {
+                    var named = keys.FirstOrDefault(k => k.EndsWith(":" + name) && ClassOfKey(k) != null);
+                    if (named != null) return named;
+                }
+            }
+            return key;
         }
 
         static Type[] SafeTypes(Assembly asm)
@@ -365,7 +393,7 @@ namespace Mileria.GXW3.Entity.Managed
             if (elem != null) return elem;
             // A type with no class of its own is kept as a plain element.
             var key = n.ParentId == 0 && n.Type == 0 ? "Mileria:GXW3:Entity:Managed:Framework:Root"
-                : server.KeyOf(n.Type) ?? "Mileria:GXW3:Entity:Managed:Framework:Element";
+                : server.KeyOf(n.Type, n.Name) ?? "Mileria:GXW3:Entity:Managed:Framework:Element";
             // So is a type whose class's assembly is not there.
             return server.Create(key, n.Id, Db.NativeOf(n))
                 ?? server.Create("Mileria:GXW3:Entity:Managed:Framework:Element", n.Id, Db.NativeOf(n));
