@@ -17,11 +17,9 @@ namespace Mileria.GXW3.Domain.Managed.Lang.DataTypes {}
 namespace Mileria.GXW3.Domain.Managed.Lang.Exceptions {}
 namespace Mileria.GXW3.Controller.Print.Managed.Common {}
 namespace Mileria.GXW3.Controller.Help.Managed.EManualController.Code {}
-namespace Mileria.GXW3.WorkWindow.Program.ST.Analyze {}
 namespace Mileria.GXW3.WorkWindow.Program.ST.TextJump {}
 namespace Mileria.GXW3.Utility.Managed.Translator.STCompiler {}
 namespace PlatformProvider {}
 namespace Mileria.GXW3.Controller.SymbolPos.Managed.MaintainInfo.PouPartsItem {}
 namespace Mileria.GXW3.Engineering.MessageBus.Managed.Message {}
 namespace UnDefineLabelDialog.Impl {}
-namespace Mileria.GXW3.Utility.Managed.DeviceAnalyzer { public enum TokenResultType { AddressToken, DeviceLabelToken, MonitorVariableToken } }
