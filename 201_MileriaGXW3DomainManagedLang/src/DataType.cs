@@ -321,5 +321,16 @@ namespace Mileria.GXW3.Domain.Managed.Lang
 		DeviceType,
 		DeviceDataType,
 		DeviceAddress,
+		// The generic types of another version that the ST window's monitor (239,
+		// ConvertDataTypeAnyToPrimitive) names and no member above stands for. New members,
+		// numbered on from the last one above.
+		AnyInt16,
+		AnyWord16,
+		WordDeviceIndirect,
+		AnyDWord,
+		AnyDWordArray,
+		AnyIntegral,
+		AnyTimeArray,
+		DoubleWordDevice,
 	}
 }

@@ -8,6 +8,9 @@ namespace Mileria.TextEditCtrl
         None,
         Character,
         Token,
-        Word
+        Word,
+        // The print setting the ST window names (wrap with the continued rows numbered): a new
+        // member at the end.
+        Numbering
     }
 }

@@ -18,3 +18,23 @@ namespace Mileria.GXW3.Entity.Managed.Storage
         }
     }
 }
+
+namespace Mileria.GXW3.Entity.Managed.Storage
+{
+    public partial class StStorage
+    {
+        /// <summary>
+        /// Clears the marks of the lines changed so far (the text was saved): the marking is turned
+        /// off, which drops the marks, and on again for the edits to come.
+        /// </summary>
+        public void ClearLineModificationMarking()
+        {
+            StDocument doc = m_documentWeakRef.Target as StDocument;
+            if (doc != null)
+            {
+                doc.SetLineModificationMarking = false;
+                doc.SetLineModificationMarking = true;
+            }
+        }
+    }
+}

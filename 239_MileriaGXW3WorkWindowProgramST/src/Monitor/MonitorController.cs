@@ -1200,65 +1200,65 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
             // type is returned unchanged.
             switch (anyDataType)
             {
-                case DataType.AnyBool:
-                case DataType.AnyBitBool:
-                case DataType.AnyBoolArray:
+                case DataType.VarType_Any_Bool:
+                case DataType.VarType_Any_Bitaddr:
+                case DataType.VarType_Anybit_Array:
                     return DataType.BIT;
-                case DataType.AnyInt:
-                case DataType.Any16S:
+                case DataType.VarType_Any_Int:
+                case DataType.VarType_Any16_S:
                 case DataType.AnyInt16:
-                case DataType.AnyIntArray:
+                case DataType.VarType_Any16_S_Array:
                     return DataType.VarType_Int;
-                case DataType.AnyDInt:
-                case DataType.AnyDIntArray:
+                case DataType.VarType_Any32_S:
+                case DataType.VarType_Any32_S_Array:
                     return DataType.VarType_Dint;
-                case DataType.AnyBit:
-                case DataType.AnyWord:
-                case DataType.Any16:
-                case DataType.Any16U:
+                case DataType.VarType_Any_Bit:
+                case DataType.VarType_Any_Wordaddr:
+                case DataType.VarType_Any16:
+                case DataType.VarType_Any16_U:
                 case DataType.AnyWord16:
-                case DataType.AnyWordArray:
-                case DataType.Any16Array:
-                case DataType.Any16UArray:
-                case DataType.WordDevice:
-                case DataType.WordDeviceDigit:
+                case DataType.VarType_Anyword_Array:
+                case DataType.VarType_Any16_Array:
+                case DataType.VarType_Any16_U_Array:
+                case DataType.VarType_Wdevice:
+                case DataType.VarType_Kbit16:
                 case DataType.WordDeviceIndirect:
                     return DataType.VarType_Word;
                 case DataType.AnyDWord:
-                case DataType.Any32U:
+                case DataType.VarType_Any32_U:
                 case DataType.AnyDWordArray:
-                case DataType.Any32UArray:
+                case DataType.VarType_Any32_U_Array:
                     return DataType.VarType_Dword;
-                case DataType.AnyReal:
-                case DataType.AnyReal32:
-                case DataType.AnyRealArray:
-                case DataType.AnyReal32Array:
+                case DataType.VarType_Any_Real:
+                case DataType.VarType_Anyreal_32:
+                case DataType.VarType_Any_Real_Array:
+                case DataType.VarType_Any_Real_32_Array:
                     return DataType.VarType_Real;
-                case DataType.AnyReal64:
-                case DataType.AnyReal64Array:
+                case DataType.VarType_Anyreal_64:
+                case DataType.VarType_Any_Real_64_Array:
                     return DataType.VarType_Lreal;
-                case DataType.AnyString:
-                case DataType.AnyStringArray:
-                case DataType.AnyStringSingleArray:
+                case DataType.VarType_Any_String:
+                case DataType.VarType_Any_String_Array:
+                case DataType.VarType_Anystring_Single_Array:
                     return DataType.VarType_String;
-                case DataType.AnyWString:
-                case DataType.AnyWStringArray:
+                case DataType.VarType_Anystring_Double:
+                case DataType.VarType_Anystring_Double_Array:
                     return DataType.VarType_WString;
-                case DataType.Any:
-                case DataType.AnyElementary:
-                case DataType.AnyDerived:
-                case DataType.AnyMagnitude:
-                case DataType.AnyNum:
+                case DataType.VarType_Any:
+                case DataType.VarType_Any_Elementary:
+                case DataType.VarType_Any_Derived:
+                case DataType.VarType_Any_Magnitude:
+                case DataType.VarType_Any_Num:
                 case DataType.AnyIntegral:
-                case DataType.Any32:
-                case DataType.AnyDate:
-                case DataType.AnyTime:
-                case DataType.AnyStructure:
-                case DataType.AnyArray:
-                case DataType.AnyDateArray:
+                case DataType.VarType_Any32:
+                case DataType.VarType_Any_Dt:
+                case DataType.VarType_Any_Tm:
+                case DataType.VarType_Any_Struct:
+                case DataType.ANY_ARRAY:
+                case DataType.ANY_DATE_ARRAY:
                 case DataType.AnyTimeArray:
-                case DataType.AnyStructureArray:
-                case DataType.AnyPointer:
+                case DataType.ANY_STRUCT_ARRAY:
+                case DataType.ANY_POINTER:
                 case DataType.DoubleWordDevice:
                     return DataType.VarType_Unknown;
                 default:

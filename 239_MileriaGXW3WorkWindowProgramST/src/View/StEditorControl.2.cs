@@ -122,7 +122,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
             if ((Keys.Shift == Control.ModifierKeys)
                && (MouseButtons.Left == e.Button)
             ) {
-               Position l_mousePosition = this.TextEditCtrl.LocationToPosition(e.Location, ViewColumn.Center);
+               Position l_mousePosition = this.TextEditCtrl.LocationToPosition(e.Location, ViewColumn.Left);
 
                if (l_mousePosition != null) {
 
@@ -662,7 +662,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
             var builder = new TooltipHintBuilder(m_analyzer, m_option, m_monitorCtrl);
 
             // Check Selection FB cord tool tip
-            if (!isMonitoring && e.QueryTypes.Contains(Mileria.TextEditCtrl.TooltipType.Selection))
+            if (!isMonitoring && e.QueryTypes.Contains(Mileria.TextEditCtrl.SymbolPos.SymbolTypes.Function))
             {
                 uint l_type = 0;
                 bool l_isFBArray = false;
@@ -683,15 +683,15 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                 if ((l_type != Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.StructureData) && (l_fbFunId != 0))
                 {
                     e.HintText = builder.BuildSelectionFunctionTooltipHint(text, l_fbFunId, Mileria.TextEditCtrl.TextEditParserService.IsFBArrayAllowed);
-                    e.AnswerType = Mileria.TextEditCtrl.TooltipType.Selection;
+                    e.AnswerType = Mileria.TextEditCtrl.SymbolPos.SymbolTypes.Function;
                     return;
 
                 }
             }
 
             // ラベルパスの生成
-            if (e.QueryTypes.Contains(Mileria.TextEditCtrl.TooltipType.Label)
-                    && e.QueryTypes.Contains(Mileria.TextEditCtrl.TooltipType.LabelDefaultValue))
+            if (e.QueryTypes.Contains(Mileria.TextEditCtrl.SymbolPos.SymbolTypes.GlobalLabel)
+                    && e.QueryTypes.Contains(Mileria.TextEditCtrl.SymbolPos.SymbolTypes.LocalLabel))
             {
                 var tokenInfo = string.Join(".", e.TokenList.ToArray());
                 var hintText = builder.BuildLabelTooltipHint(tokenInfo, e.Context, e.TokenPosition, e.IsSelectedRange);
@@ -699,20 +699,20 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                 if (!string.IsNullOrEmpty(hintText))
                 {
                     e.HintText = hintText;
-                    e.AnswerType = Mileria.TextEditCtrl.TooltipType.Label;
+                    e.AnswerType = Mileria.TextEditCtrl.SymbolPos.SymbolTypes.GlobalLabel;
                     return;
                 }
             }
 
             // #device の情報
-            if (e.QueryTypes.Contains(Mileria.TextEditCtrl.TooltipType.Device))
+            if (e.QueryTypes.Contains(Mileria.TextEditCtrl.SymbolPos.SymbolTypes.Device))
             {
                 var hintText = builder.BuildDeviceTooltipHint(e.TokenText, e.TokenPosition);
 
                 if (!string.IsNullOrEmpty(hintText))
                 {
                     e.HintText = hintText;
-                    e.AnswerType = Mileria.TextEditCtrl.TooltipType.Device;
+                    e.AnswerType = Mileria.TextEditCtrl.SymbolPos.SymbolTypes.Device;
                     return;
                 }
             }

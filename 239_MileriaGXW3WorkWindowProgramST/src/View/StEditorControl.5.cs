@@ -600,7 +600,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                     IElement body = pou.FindFirstChild(Types.Body);
                     if (null != body)
                     {
-                        FunctionMode mode = (FunctionMode)(body as IBody).FunctionMode;
+                        uint mode = (body as IBody).FunctionMode;
 
                         // SFC action and transition bodies are excluded. A match on either flag is
                         // enough.

@@ -126,6 +126,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
 
     public interface ISfcBody : Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ITreeViewItem
     {
+        /// <summary>The body's function mode (FunctionMode bits: SfcAction, SfcTransition, ...).</summary>
+        uint FunctionMode { get; }
     }
 
     public interface IStBody : Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ITreeViewItem

@@ -221,6 +221,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         event QueryDeviceOrLabelEventHandler QueryDeviceOrLabel;
         event QueryArgumentListEventHandler QueryArgumentList;
         void RemoveLineIndicators(HashSet<string> names);
+        /// <summary>Clears the marks of the lines changed since the text was loaded (after a save).</summary>
+        void ClearLineModificationMarking();
     }
 
     /// <summary>A structured-text program body.</summary>
@@ -243,6 +245,11 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         void SetCollapses(List<int> collapses);
         List<int> GetBookmarks();
         void SetBookmarks(List<int> bookmarks);
+        /// <summary>The service key of the converter between the body's symbol positions and text positions.</summary>
+        string PositionConverterKey { get; }
+        /// <summary>Whether the ST window monitors bits (BOOL values shown as highlights).</summary>
+        bool GetBitMonitorMode();
+        void SetBitMonitorMode(bool bBitMonitorMode);
     }
 }
 

@@ -215,9 +215,9 @@ namespace Mileria.TextEditCtrl
         }
 
         /// <summary>The bookmarked rows, in order.</summary>
-        public int[] GetBookmarkRowArray()
+        public List<int> GetBookmarkRowArray()
         {
-            return this.bookmarks.ToArray();
+            return this.bookmarks.ToList();
         }
 
         private void SelectedRows(out int first, out int last)

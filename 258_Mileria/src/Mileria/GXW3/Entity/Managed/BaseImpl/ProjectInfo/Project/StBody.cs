@@ -107,5 +107,30 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         {
             SetValue("Bookmarks", bookmarks == null ? null : new List<int>(bookmarks));
         }
+    
+
+        /// <summary>
+        /// The service key of the body's position converter (190's ST converter; the inline ST one
+        /// for a block of an inline ST holder, whose positions carry its jump).
+        /// </summary>
+        public virtual string PositionConverterKey
+        {
+            get
+            {
+                return (this is IIstBlock)
+                    ? "Mileria.GXW3.Controller.SymbolPos.Managed.St.IstPositionConverter"
+                    : "Mileria.GXW3.Controller.SymbolPos.Managed.St.StPositionConverter";
+            }
+        }
+
+        public virtual bool GetBitMonitorMode()
+        {
+            return GetValue("BitMonitorMode", default(bool));
+        }
+
+        public virtual void SetBitMonitorMode(bool bBitMonitorMode)
+        {
+            SetValue("BitMonitorMode", bBitMonitorMode);
+        }
     }
 }

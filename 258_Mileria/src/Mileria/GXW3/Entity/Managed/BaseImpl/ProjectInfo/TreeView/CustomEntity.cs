@@ -118,6 +118,11 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.TreeView
     public class SfcDiagramBody
         : TreeViewItem, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ISfcBody
     {
+        public virtual uint FunctionMode
+        {
+            get { return GetValue("FunctionMode", 0u); }
+            set { SetValue("FunctionMode", value); }
+        }
     }
 
     /// <summary>
