@@ -12,7 +12,7 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
     /// </summary>
     public interface ILabelReferenceDataController : IService
     {
-        void SeeLabelInfoByLabelName(ulong LabelID, string szLabelName, ref IRowData lpRowData, string szRootName);
+        void SeeLabelInfoByLabelName(ulong LabelID, string szLabelName, ref IRowData lpRowData, string szRootName = null);
 
         void SeeAliasLabelIDWithStructMember(ulong LabelID, ulong RowID, ref ulong AliasLabelID, ref ulong AliasRowID, string szRootName);
 
@@ -56,5 +56,19 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
 
         /// <summary>True when a global label of the project is open to access from external devices.</summary>
         bool CheckGlobalLabelEXACCESS();
+
+        // The ST window's (239) questions.
+
+        /// <summary>Appends the comment column of the row RowID of the label list LabelID.</summary>
+        void SeeLabelComment(ulong LabelID, ulong RowID, List<IColumnData> lplstCol);
+
+        /// <summary>The class and data type columns of the row RowID.</summary>
+        void SeeClassAndDataTypeFromID(ulong LabelID, ulong RowID, ref string classType, ref string dataType);
+
+        /// <summary>The device of a member of the system structure (timer, counter) device address.</summary>
+        string SeeSystemStructMemberDevice(int dataType, string address, string memberName);
+
+        /// <summary>The data offsets (element indexes) of an instance of the label list; false when it holds no such label.</summary>
+        bool GetInstanceDataOffset(ulong LabelID, string szInstanceName, out List<uint> listDataOffset);
     }
 }

@@ -464,7 +464,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                     ulong no = m_deviceAnalyzer.GetDeviceNo(deviceName);
                     ulong start = 0;
                     ulong count = 0;
-                    if(0 == m_hwInfoProvider.GetDeviceRange(GetHWInfoCPUID(), share, ((byte)210), out start, out count) 
+                    if(0 == m_hwInfoProvider.GetDeviceRange((byte)share, ((byte)210), out start, out count) 
                         && start <= no && (start + count) > no)
                     {
                         deviceName = "BL" + sfcBlockNo.ToString() + "\\" + deviceName;
@@ -1468,7 +1468,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                 IRowData rowData = null;
                 try
                 {
-                    controller.SeeLabelInfoByLabelName(id, name, ref rowData, false);
+                    controller.SeeLabelInfoByLabelName(id, name, ref rowData, null);
                 }
                 catch (Gxw3SystemException)
                 { }

@@ -29,6 +29,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
     using Mileria.GXW3.WorkWindow.Program.ST.View;
     using Mileria.TextEditCtrl;
     using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
+    using IProgramFile = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProgramFile;
     using DictionaryDataType = Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary.Model.DataType;
     using FrameworkTypes = Mileria.GXW3.Entity.Managed.Base.Types;
     using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
@@ -1763,7 +1764,8 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
             if (programFile != null)
             {
                 string programName = ((IElement)programFile).Name;
-                m_cpuProgramSetting.GetProgramNo(programName, ref programNo);
+                uint settingNo;
+                if (m_cpuProgramSetting.GetProgramNo(programName, out settingNo)) programNo = settingNo;
             }
             return programNo;
         }

@@ -53,6 +53,12 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
 			return m_stringTable.GetString(resuorceID);
 		}
 
+		/// <summary>The string of an ID given as a number (the common StringID constants).</summary>
+		public string GetString(int resuorceID)
+		{
+			return GetString((GXW3StringID)resuorceID);
+		}
+
 		/// <summary>
 		/// メッセージ取得
 		/// </summary>

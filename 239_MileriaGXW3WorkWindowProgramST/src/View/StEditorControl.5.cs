@@ -709,7 +709,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                     for (int i = 0; i < lstAutoRegInfo.Count; i++)
                     {
                         OffMonDeviceInfo offMonInfo = new OffMonDeviceInfo();
-                        offMonInfo.DeviceType = lstAutoRegInfo[i].DataKind;
+                        offMonInfo.DeviceType = (EnumDeviceType)lstAutoRegInfo[i].DataKind;
                         offMonInfo.DataName = lstAutoRegInfo[i].DataName;
                         offMonInfo.DispDataType = lstAutoRegInfo[i].iDispDataType;
                         offMonInfo.ElementID = lstAutoRegInfo[i].ElementID;

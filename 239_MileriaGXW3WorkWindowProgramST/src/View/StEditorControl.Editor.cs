@@ -1,4 +1,5 @@
 using System;
+using Mileria.GXW3.WorkWindow.Program.ST.Analyze;
 using System.Linq;
 using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
@@ -869,9 +870,9 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                     int lineIndex = textEditCtrl.GetCurrentRow(viewColumn) - 1;
                     // 編集対象行の以下の情報を、指定の監視ウインドウに移植し、監視開始する
                     // ・デバイスラベル解析情報の参照(若番号昇順)
-                    List<ResultSTSearchRefData> reference = GetIndexingData(SCheckResultType.Device,
-                                                                        SCheckResultType.BitInWord,
-                                                                        SCheckResultType.Label);
+                    IEnumerable<KeyValuePair<ulong, Tuple<string, int, int, int, int>>> reference = GetIndexingData(ST_TAGTYPE.DEVICE,
+                                                                        ST_TAGTYPE.LABEL,
+                                                                        ST_TAGTYPE.STRUCT_MEMBER);
                     reference = RefineLineIndexingData(reference, lineIndex);
 
                     // registInfo is captured when the handler is queued, so the handler registers

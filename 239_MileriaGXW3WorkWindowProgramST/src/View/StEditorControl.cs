@@ -32,7 +32,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
     public partial class StEditorControl : UserControl, IAutoCompleteCallback
     {
         #region Private member variables
-        private readonly Mileria.GXW3.WorkWindow.Program.ST.Model.IntellisenseAnalyzer m_analyzer = new Mileria.GXW3.WorkWindow.Program.ST.Model.IntellisenseAnalyzer();
+        private Mileria.GXW3.WorkWindow.Program.ST.Model.IntellisenseAnalyzer m_analyzer = new Mileria.GXW3.WorkWindow.Program.ST.Model.IntellisenseAnalyzer();
         protected bool m_bPrint = false;
 
         internal Mileria.GXW3.WorkWindow.Program.ST.Model.ProgramSource m_programSource = null;

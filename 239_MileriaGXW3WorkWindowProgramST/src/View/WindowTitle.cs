@@ -475,7 +475,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                     if (null != project)
                     {
                         // PCタイプ
-                        uint pcType = project.PCType;
+                        int pcType = project.PCType;
 
                         // HWインフォ
                         IHWInfoProvider iHWInfoProvider;
