@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Utility.Managed.ClipboardFormat
     /// <summary>
     /// Holds only a data type value and no native memory, so Dispose has nothing to release.
     /// </summary>
-    public unsafe class CClipboardPartsType : IDisposable
+    public unsafe partial class CClipboardPartsType : IDisposable
     {
         uint m_dataType;
 

@@ -33,3 +33,38 @@ namespace Mileria.GXW3.Utility.Managed.DeviceAnalyzer
         }
     }
 }
+
+namespace Mileria.GXW3.Utility.Managed.DeviceAnalyzer
+{
+    // The questions of the ST window (239) about index modification.
+    public partial class CDeviceAnalyzerProxy
+    {
+        /// <summary>True when the device ends in a local index register (the local prefix before the index, as "D100" + local "Z2").</summary>
+        public bool IsLocalIndexForDevice(string szDevice)
+        {
+            string s = (szDevice ?? string.Empty).Trim();
+            Match m = Regex.Match(s, Regex.Escape(LocalPrefix) + "L?Z[0-9]+$", RegexOptions.IgnoreCase);
+            return m.Success && m.Index > 0;
+        }
+
+        /// <summary>True when the modifier or the device of an extended device ("U3\G100") ends in a local index register.</summary>
+        public bool IsLocalIndexForExtendedDevice(string szDevice)
+        {
+            string s = szDevice ?? string.Empty;
+            int yen = s.IndexOf('\\');
+            if (yen <= 0 || yen == s.Length - 1)
+            {
+                return false;
+            }
+            return IsLocalIndexForDevice(s.Substring(0, yen)) || IsLocalIndexForDevice(s.Substring(yen + 1));
+        }
+
+        /// <summary>The kind of the device itself, without its index modification ("D100Z2" gives the kind of "D100", "Z2" the index kind).</summary>
+        public short GetDeviceRawKind(string szDevice)
+        {
+            string s = (szDevice ?? string.Empty).Trim();
+            Match m = Regex.Match(s, "(" + Regex.Escape(LocalPrefix) + ")?L?Z[0-9]+$", RegexOptions.IgnoreCase);
+            return GetDeviceKind(m.Success && m.Index > 0 ? s.Substring(0, m.Index) : s);
+        }
+    }
+}

@@ -232,7 +232,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
             {
                 if (m_deviceAnalyzer.HasSuffix(keyword))
                 {
-                    dataType = m_deviceAnalyzer.GetSuffixDataType(keyword);
+                    dataType = ToLabelDataType(m_deviceAnalyzer.GetSuffixDataType(keyword));
                 }
                 else if (m_deviceAnalyzer.IsBitSpecified(keyword))
                 {
@@ -279,7 +279,8 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                 if (!IsDeveiceString(kw)) { return false; }
                 string style;
                 string suffix;
-                if (ResultCode.Success == m_deviceAnalyzer.GetDeviceSymbolString(kw, out style, out suffix))
+                m_deviceAnalyzer.GetDeviceSymbolString(kw, out style, out suffix);
+                if (!string.IsNullOrEmpty(style))
                 {
                     if(1 == hardType)
                     {
@@ -1758,7 +1759,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                     {
                         stInstructionInfo info = new stInstructionInfo() { };
                         if (m_hwInfoProvider.GetInstructionInformation(cpuInfoes[0].iID, ret, out info) == 0 &&
-                            PouKind.Function == info.iPouKind)
+                            (int)POU_KIND.POU_FUNCTION == info.iPouKind)
                         {
                             return ret;
                         }
