@@ -31,13 +31,11 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Plugin
             }
             if (body != null)
             {
-                // The plug-in view starts the editor as the native view did: the body's text, then
-                // the view on it.
+                // The plug-in view starts the editor on the body as the native view did.
                 m_Control = new StEditorControl { Dock = DockStyle.Fill };
                 try
                 {
-                    m_Control.SetStBodyId(body.Id);
-                    Initialized = m_Control.InitializeView(body.Id);
+                    Initialized = m_Control.InitializeEditor(body.Id);
                 }
                 catch (System.Exception)
                 {

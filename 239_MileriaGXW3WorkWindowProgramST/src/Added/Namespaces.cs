@@ -1,6 +1,5 @@
-// Namespaces 239 names and no part holds yet: declared empty here so that the build gets past the
-// first wave (using directives) and shows what 239 calls in them. Each is to be filled (or replaced
-// by the part that holds it) with the classes the compiler then asks for; 239 is not in the build.
+// Namespaces 239's using directives name and no part holds: declared empty so that the directives
+// resolve (nothing 239 calls stands in them).
 namespace Mileria.GXW3.Utility.Managed.Converter.UnitLabelVarName.Impl {}
 namespace Mileria.GXW3.Controller.Project.Managed.DataOperationController {}
 namespace Mileria.GXW3.Controller.SymbolPos.Managed.Common {}
