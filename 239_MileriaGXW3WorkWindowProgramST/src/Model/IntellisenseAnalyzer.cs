@@ -232,7 +232,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
             {
                 if (m_deviceAnalyzer.HasSuffix(keyword))
                 {
-                    dataType = m_deviceAnalyzer.GetSuffixDataType(keyword);
+                    dataType = ToLabelDataType(m_deviceAnalyzer.GetSuffixDataType(keyword));
                 }
                 else if (m_deviceAnalyzer.IsBitSpecified(keyword))
                 {
@@ -279,7 +279,8 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                 if (!IsDeveiceString(kw)) { return false; }
                 string style;
                 string suffix;
-                if (ResultCode.Success == m_deviceAnalyzer.GetDeviceSymbolString(kw, out style, out suffix))
+                m_deviceAnalyzer.GetDeviceSymbolString(kw, out style, out suffix);
+                if (!string.IsNullOrEmpty(style))
                 {
                     if(1 == hardType)
                     {
@@ -464,7 +465,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                     ulong no = m_deviceAnalyzer.GetDeviceNo(deviceName);
                     ulong start = 0;
                     ulong count = 0;
-                    if(0 == m_hwInfoProvider.GetDeviceRange(GetHWInfoCPUID(), share, ((byte)210), out start, out count) 
+                    if(0 == m_hwInfoProvider.GetDeviceRange((byte)share, ((byte)210), out start, out count) 
                         && start <= no && (start + count) > no)
                     {
                         deviceName = "BL" + sfcBlockNo.ToString() + "\\" + deviceName;
@@ -1468,7 +1469,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                 IRowData rowData = null;
                 try
                 {
-                    controller.SeeLabelInfoByLabelName(id, name, ref rowData, false);
+                    controller.SeeLabelInfoByLabelName(id, name, ref rowData, null);
                 }
                 catch (Gxw3SystemException)
                 { }
@@ -1758,7 +1759,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                     {
                         stInstructionInfo info = new stInstructionInfo() { };
                         if (m_hwInfoProvider.GetInstructionInformation(cpuInfoes[0].iID, ret, out info) == 0 &&
-                            PouKind.Function == info.iPouKind)
+                            (int)POU_KIND.POU_FUNCTION == info.iPouKind)
                         {
                             return ret;
                         }

@@ -600,7 +600,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                     IElement body = pou.FindFirstChild(Types.Body);
                     if (null != body)
                     {
-                        FunctionMode mode = (FunctionMode)(body as IBody).FunctionMode;
+                        uint mode = (body as IBody).FunctionMode;
 
                         // SFC action and transition bodies are excluded. A match on either flag is
                         // enough.
@@ -709,7 +709,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                     for (int i = 0; i < lstAutoRegInfo.Count; i++)
                     {
                         OffMonDeviceInfo offMonInfo = new OffMonDeviceInfo();
-                        offMonInfo.DeviceType = lstAutoRegInfo[i].DataKind;
+                        offMonInfo.DeviceType = (EnumDeviceType)lstAutoRegInfo[i].DataKind;
                         offMonInfo.DataName = lstAutoRegInfo[i].DataName;
                         offMonInfo.DispDataType = lstAutoRegInfo[i].iDispDataType;
                         offMonInfo.ElementID = lstAutoRegInfo[i].ElementID;
