@@ -78,7 +78,7 @@ namespace Syncfusion.Windows.Forms.Grid
         internal void RaiseBeginEdit() { OnBeginEdit(); }
 
         /// <summary>Tells the grid the current cell is about to change; false when it refuses.</summary>
-        protected bool NotifyCurrentCellChanging() => CurrentCell != null && !CurrentCell.IsReadOnly;
+        protected bool NotifyCurrentCellChanging() => CurrentCell != null && !CurrentCell.IsReadOnly && Grid.RaiseCurrentCellChanging();
     }
 
     public partial class GridStaticCellRenderer : GridCellRendererBase

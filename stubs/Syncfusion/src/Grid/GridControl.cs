@@ -257,7 +257,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public bool Cancel { get; set; }
     }
 
-    public class GridCutPasteEventArgs : EventArgs
+    public partial class GridCutPasteEventArgs : EventArgs
     {
         public bool Handled { get; set; }
         public bool Result { get; set; }
