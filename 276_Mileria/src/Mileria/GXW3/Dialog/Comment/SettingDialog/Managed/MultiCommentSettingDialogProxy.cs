@@ -5,7 +5,7 @@ using Mileria.GXW3.ServiceBus.Managed.Dialog;
 
 namespace Mileria.GXW3.Dialog.Comment.SettingDialog.Managed
 {
-    public class MultiCommentSettingDialogProxy : IMultiCommentSettingDialog, IDialogProviderProxy, IDisposable
+    public partial class MultiCommentSettingDialogProxy : IMultiCommentSettingDialog, IDialogProviderProxy, IDisposable
     {
         private readonly Mileria.GXW3.Standard.bv m_native;
 
