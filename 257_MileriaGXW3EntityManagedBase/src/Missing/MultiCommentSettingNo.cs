@@ -2,11 +2,12 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
 {
     /// <summary>
     /// The number of the comment a multi-comment setting shows (IMultiCommentSetting.GetVisibleNo):
-    /// comments 1 to 16, matching the label columns COLUMNID_COMMENT1 to COLUMNID_COMMENT16.
+    /// the comment number (0 to 15, as the comment dialogs and editors number the sets), matching the
+    /// label columns COLUMNID_COMMENT1 to COLUMNID_COMMENT16.
     /// </summary>
     public enum MultiCommentSettingNo
     {
-        SETTING_COMMENT_01 = 1,
+        SETTING_COMMENT_01 = 0,
         SETTING_COMMENT_02,
         SETTING_COMMENT_03,
         SETTING_COMMENT_04,

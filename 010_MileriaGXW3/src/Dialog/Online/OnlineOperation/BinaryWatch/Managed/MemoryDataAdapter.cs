@@ -607,8 +607,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
         /// <returns>There is a COLUMNID_LIST value corresponding to the optional label comment order number.</returns>
         public COLUMNID_LIST GetLabelCmtColumNo(int CmtSettingNo)
         {
-            // This value is returned for any order number with no matching setting, including the
-            // 0 that GetCmtSetNo gives when no setting element exists.
+            // This value is returned for any order number with no matching setting.
             COLUMNID_LIST nCmtColumnID = (COLUMNID_LIST)99;
             if (CmtSettingNo == (int)MultiCommentSettingNo.SETTING_COMMENT_01)
             {

@@ -30,7 +30,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public bool SetVisibleNo(int visibleNo)
         {
-            return visibleNo >= (int)MultiCommentSettingNo.SETTING_COMMENT_01 && visibleNo <= CommentCount && SetValue("VisibleNo", visibleNo);
+            return visibleNo >= (int)MultiCommentSettingNo.SETTING_COMMENT_01 && visibleNo < CommentCount && SetValue("VisibleNo", visibleNo);
         }
 
         public int GetVisibleNo() => GetValue("VisibleNo", (int)MultiCommentSettingNo.SETTING_COMMENT_01);
