@@ -2,16 +2,27 @@
 // not here. It keeps the unit FBs placed in this session in memory (parts name -> element ID); the
 // library holds no unit FB label comments and no unit I/O data, so reading comments reads nothing
 // and the intellisense list is empty. The read-comment messages are shown as the suite shows them.
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace Mileria.GXW3.Controller.Library.Managed.UnitFBController
 {
-    public class UnitFBControllerProxy : IUnitFBController
+    public class UnitFBControllerProxy : IUnitFBController, Mileria.GXW3.ServiceBus.Managed.IServiceProxy
     {
+        private IntPtr m_native;
         private readonly Dictionary<string, ulong> m_unitFBs = new Dictionary<string, ulong>();
         private ulong m_nextElementID = 1;
         private bool m_ignoreUnitUpdate;
+
+        public void SetNativeService(IntPtr impl) { m_native = impl; }
+
+        public bool IsEmpty() => m_native == IntPtr.Zero;
+
+        /// <summary>The stand-in library states no versions.</summary>
+        public Mileria.GXW3.AppEnvironment.Managed.Version InstanceVersion => null;
+        public Mileria.GXW3.AppEnvironment.Managed.Version MinAppVersion => null;
+        public Mileria.GXW3.AppEnvironment.Managed.Version MaxAppVersion => null;
 
         public int GetIntellisense(out List<IntellisenseData> IntellisenseDataList)
         {
