@@ -514,6 +514,10 @@ namespace Syncfusion.Windows.Forms.Grid
                     if (!args.Handled && ClipboardCanCopy == null && Model.RaiseClipboardCanCopy(args)) CutPaste.Copy();
                     e.Handled = true;
                 }
+                else if (e.KeyCode == Keys.Delete && !CurrentCell.IsEditing)
+                {
+                    e.Handled = ClearSelectedCells();
+                }
                 else
                 {
                     int r = CurrentCell.RowIndex, c = CurrentCell.ColIndex;

@@ -42,6 +42,28 @@ namespace Syncfusion.Windows.Forms.Grid
         internal void RaiseCurrentCellEditingComplete() { OnCurrentCellEditingComplete(EventArgs.Empty); }
     }
 
+    public partial class GridControl
+    {
+        /// <summary>The Delete key: empties the selected cells (or the current cell) that ClearingCells leaves, read-only ones kept.</summary>
+        internal bool ClearSelectedCells()
+        {
+            var ranges = new GridRangeInfoList();
+            ranges.AddRange(Selections.Ranges.Count > 0 ? Selections.Ranges : new GridRangeInfoList { CurrentCell.RangeInfo });
+            foreach (GridRangeInfo range in Model.RaiseClearingCells(ranges))
+            {
+                for (int row = 1; row <= RowCount; row++)
+                {
+                    for (int col = 1; col <= ColCount; col++)
+                    {
+                        if (range.Contains(row, col) && !GetViewStyleInfo(row, col).ReadOnly) this[row, col].CellValue = string.Empty;
+                    }
+                }
+            }
+            Invalidate();
+            return true;
+        }
+    }
+
     public partial class GridCutPasteEventArgs
     {
         /// <summary>The selected ranges the step covers; empty when it acts on the current cell alone.</summary>
