@@ -257,7 +257,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public bool Cancel { get; set; }
     }
 
-    public class GridCutPasteEventArgs : EventArgs
+    public partial class GridCutPasteEventArgs : EventArgs
     {
         public bool Handled { get; set; }
         public bool Result { get; set; }
@@ -513,6 +513,10 @@ namespace Syncfusion.Windows.Forms.Grid
                     ClipboardCanCopy?.Invoke(this, args);
                     if (!args.Handled && ClipboardCanCopy == null && Model.RaiseClipboardCanCopy(args)) CutPaste.Copy();
                     e.Handled = true;
+                }
+                else if (e.KeyCode == Keys.Delete && !CurrentCell.IsEditing)
+                {
+                    e.Handled = ClearSelectedCells();
                 }
                 else
                 {
