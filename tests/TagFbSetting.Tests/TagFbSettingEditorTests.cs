@@ -1,10 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting;
 using Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor;
 using Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Plugin;
+using Mileria.GXW3.Entity.Managed;
+using Mileria.GXW3.Entity.Managed.Framework;
 using Xunit;
+using OptionTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types;
+using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
+using TagFbTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting.Types;
 
 namespace TagFbSetting.Tests
 {
@@ -23,10 +29,7 @@ namespace TagFbSetting.Tests
                 form.Controls.Add(view);
                 Assert.True(view.InitializeEditor(controller));
                 form.Show();
-                // The grid stand-in starts with no current cell; the grid the editor was written
-                // for starts on the first data cell.
                 var grid = Find<SettingGridControl>(view);
-                grid.Select(1, 1);
                 controller.Editor.RequestUpdateMaxTagFB(4);
                 controller.Editor.RequestUpdateHeadPointFileRegisterZR(10000);
                 controller.Editor.RequestUpdateData(new List<TagFbExtendRowModel>
@@ -44,6 +47,56 @@ namespace TagFbSetting.Tests
                 Assert.Equal("ZR13260", grid[3, 7]);
                 Assert.Equal(string.Empty, grid[5, 7] ?? string.Empty);
                 view.FinalizeEditor();
+            }
+        }
+
+        // Over a project with a tag FB setting the Window menu's window starts the editor on it,
+        // the grid's cursor on row 1 (the first row below the header), with no message box.
+        [Fact]
+        public void WindowStartsTheEditorOverAProject()
+        {
+            IElement setting;
+            using (var provider = new EntityProvider())
+            {
+                // A project holds its option folder with the common option, its global label,
+                // structure and FB/FUN folders, and the tag FB setting.
+                IElement project = provider.CreateRoot("", System.IO.Path.GetTempPath(), "Project");
+                provider.CreateElement(ProjectTypes.GlobalLabelFolder, "Global Label", project);
+                provider.CreateElement(ProjectTypes.StructureFolder, "Structured Data Types", project);
+                provider.CreateElement(ProjectTypes.FbFunFolder, "FB/FUN", project);
+                IElement options = provider.CreateElement(OptionTypes.OptionFolder, "Option", project);
+                provider.CreateElement(OptionTypes.CommonOption, "Common", options);
+                setting = provider.CreateElement(TagFbTypes.TagFbSetting, "TagFbSetting", project);
+                // The setting keeps its grid's column widths (none saved yet).
+                ((ITagFbSetting)setting).SetTagFbGridProperty(new TagFbGridPropertyModel());
+            }
+            string message = null;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                // A message box the editor shows instead of starting is read and closed.
+                foreach (Form open in new List<Form>(Application.OpenForms.Cast<Form>()))
+                {
+                    message = open.Text;
+                    open.Close();
+                }
+            };
+            timer.Start();
+            using (var window = new TagFbSettingEditorProxy())
+            {
+                timer.Stop();
+                Assert.Null(message);
+                Assert.True(window.Initialized);
+                window.Show();
+                Application.DoEvents();
+                Shot(window);
+                var grid = Find<SettingGridControl>(window);
+                Assert.Equal(1, grid.Row);
+            }
+            using (var provider = new EntityProvider())
+            {
+                // The setting goes again, so the window opens empty for the other tests.
+                provider.DeleteElement(ref setting);
             }
         }
 

@@ -17,6 +17,7 @@ namespace C1.Win.C1FlexGrid
     public partial class C1FlexGrid : ScrollableControl, ISupportInitialize
     {
         private int row = -1, col = -1;
+        private bool cursorHidden;
         private Control editor;
         private int editRow = -1, editCol = -1;
         private HitTestInfo mouseCell;
@@ -216,6 +217,9 @@ namespace C1.Win.C1FlexGrid
             if (row >= Rows.Count) row = Rows.Count - 1;
             if (rowSel >= Rows.Count) rowSel = Rows.Count - 1;
             if (col >= Cols.Count) col = Cols.Count - 1;
+            // Once rows are added the cursor sits on the first scrollable cell below the fixed rows,
+            // unless a caller hid it with Select(-1, ...).
+            if (row < 0 && !cursorHidden && Rows.Count > Rows.Fixed && Cols.Count > Cols.Fixed) { row = rowSel = Rows.Fixed; col = Cols.Fixed; }
             int w = Enumerable.Range(0, Cols.Count).Where(i => Cols[i].Visible).Sum(i => Cols[i].WidthDisplay);
             int h = Enumerable.Range(0, Rows.Count).Where(i => Rows[i].Visible).Sum(i => Rows[i].HeightDisplay);
             AutoScrollMinSize = new Size(ScrollBars.HasFlag(ScrollBars.Horizontal) ? w : 0, ScrollBars.HasFlag(ScrollBars.Vertical) ? h : 0);
@@ -400,6 +404,7 @@ namespace C1.Win.C1FlexGrid
             if (args.Cancel) return;
             LeaveCell?.Invoke(this, EventArgs.Empty);
             row = r; col = c; rowSel = r;
+            cursorHidden = r < 0;
             Invalidate();
             RowColChange?.Invoke(this, EventArgs.Empty);
             AfterRowColChange?.Invoke(this, new RangeEventArgs(old, Selection));
