@@ -230,7 +230,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
             // instance is disposed. The cache holds at most two fonts. A third evicts and disposes
             // the oldest, so callers must not dispose the returned font or keep it across later
             // calls.
-            using(Font baseFont = Font.FromLogFont(m_stColorFontData.useSystemFont ? defaultLogFont : m_stColorFontData.font))
+            using(Font baseFont = (m_stColorFontData.useSystemFont ? defaultLogFont : m_stColorFontData.font).ToFont())
             {
                 // The size always comes from the stored font's lfHeight, taken as points, even
                 // when the default face is used. For example, lfHeight -13 gives 13 points.
