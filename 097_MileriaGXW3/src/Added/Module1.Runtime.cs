@@ -1,3 +1,4 @@
+extern alias CppRuntimeAll;
 // The C runtime and C++ library functions that 097's Module1 helpers call and the decompiler left
 // out: memory moves, the parameter and length errors, errno, and the relation flow vector's and
 // wide string's element copy, destroy and storage calls (198-byte records, 32-bit layout).
@@ -6,24 +7,18 @@ using RelationFlowData = Mileria.GXW3.Entity.Native.Base.ProjectInfo.DockingWind
 
 internal static unsafe partial class Module1
 {
-    private static int s_errno;
-
     /// <summary>The module's two global objects, set once by their initializers.</summary>
     private static bool avv;
     private static bool avt;
 
     internal static void* memmove(void* destination, void* source, uint count)
     {
-        Buffer.MemoryCopy(source, destination, count, count);
-        return destination;
+        return CppRuntimeAll::CppRuntime.Crt.MemMove(destination, source, count);
     }
 
     internal static int* _errno()
     {
-        fixed (int* p = &s_errno)
-        {
-            return p;
-        }
+        return CppRuntimeAll::CppRuntime.Crt.Errno();
     }
 
     internal static void _invalid_parameter_noinfo()

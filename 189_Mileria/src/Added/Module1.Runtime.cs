@@ -57,22 +57,16 @@ internal partial class Module1
 
     // ---- CRT -------------------------------------------------------------------------------------
 
-    private static int s_errno;
-
     internal static unsafe int* _errno()
     {
-        fixed (int* p = &s_errno)
-        {
-            return p;
-        }
+        return CppRuntime.Crt.Errno();
     }
 
     internal static void _invalid_parameter_noinfo() { }
 
     internal static unsafe void* memmove(void* dest, void* src, uint size)
     {
-        Buffer.MemoryCopy(src, dest, size, size);
-        return dest;
+        return CppRuntime.Crt.MemMove(dest, src, size);
     }
 
     internal static unsafe void* @new(uint size) { return CppRuntime.CppHeap.New(size); }

@@ -13,7 +13,6 @@ using CriticalSections = CppRuntimeAll::CppRuntime.CriticalSections;
 
 internal partial class Module1
 {
-    [ThreadStatic] private static IntPtr s_errno;
 
     // ---- records: byte arrays (data pointer at +4, count at +8), CStrings, the MSF service ----
 
@@ -53,8 +52,7 @@ internal partial class Module1
 
     internal static unsafe void* memmove(void* dest, void* source, uint count)
     {
-        Buffer.MemoryCopy(source, dest, count, count);
-        return dest;
+        return CppRuntimeAll::CppRuntime.Crt.MemMove(dest, source, count);
     }
 
     /// <summary>memcpy_s: the same checks and codes as the checked move.</summary>
@@ -73,11 +71,7 @@ internal partial class Module1
     /// <summary>The calling thread's errno slot.</summary>
     internal static unsafe int* _errno()
     {
-        if (s_errno == IntPtr.Zero)
-        {
-            s_errno = (IntPtr)MfcHeap.Alloc(4);
-        }
-        return (int*)s_errno;
+        return CppRuntimeAll::CppRuntime.Crt.Errno();
     }
 
     /// <summary>The invalid-parameter handler: the stand-in returns, so the caller returns its error code.</summary>
