@@ -11,7 +11,6 @@ using CppRuntime;
 
 public static unsafe class SfcRuntime
 {
-    private static readonly int* s_Errno = (int*)CppHeap.New(4);
     private static readonly Dictionary<string, uint> s_Messages = new Dictionary<string, uint>();
     private static readonly object s_InitLock = new object();
 
@@ -58,7 +57,7 @@ public static unsafe class SfcRuntime
     public static CString* StringConstruct(CString* p0) { MfcString.Set(p0, string.Empty); return p0; }
     public static char* StringGetText(CSimpleString* p0) => MfcString.Get(p0);
     public static void StringDestroy(CString* p0) => MfcString.Free(p0);
-    public static void* memmove(void* p0, void* p1, uint p2) { Buffer.MemoryCopy(p1, p0, p2, p2); return p0; }
+    public static void* memmove(void* p0, void* p1, uint p2) => Crt.MemMove(p0, p1, p2);
     public static void _invalid_parameter_noinfo() => throw new ArgumentException();
     public static void AfxThrowMemoryException() => throw new OutOfMemoryException();
     public static CString* StringConstruct(CString* p0, char* p1) { MfcString.Set(p0, p1 == null ? string.Empty : new string(p1)); return p0; }
@@ -78,7 +77,7 @@ public static unsafe class SfcRuntime
     public static void* calloc(uint p0, uint p1) => CppHeap.New(p0 * p1);
     public static void free(void* p0) => CppHeap.Free(p0);
     public static sbyte* __std_type_info_name(__std_type_info_data* p0, __type_info_node* p1) => default;
-    public static int* _errno() => s_Errno;
+    public static int* _errno() => Crt.Errno();
     public static void ReleaseAnsiText(sbyte* p0) => CppHeap.Free(p0);
     public static void _invalid_parameter_noinfo_noreturn() => throw new ArgumentException();
     public static void* @new(uint p0) => CppHeap.New(p0);

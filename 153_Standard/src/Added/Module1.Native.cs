@@ -20,7 +20,7 @@ internal partial class Module1
 
     internal static unsafe void memmove(void* dest, void* src, uint size)
     {
-        Buffer.MemoryCopy(src, dest, size, size);
+        CppRuntime.Crt.MemMove(dest, src, size);
     }
 
     /// <summary>std::_Xlength_error: a vector would grow past its max_size.</summary>

@@ -42,8 +42,7 @@ internal static unsafe partial class Module1
 
     internal static void* memmove(void* destination, void* source, uint count)
     {
-        Buffer.MemoryCopy(source, destination, count, count);
-        return destination;
+        return CppRuntime.Crt.MemMove(destination, source, count);
     }
 
     /// <summary>std::_Xlength_error.</summary>
