@@ -3,10 +3,10 @@ using System;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.LadderViewCellCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.LadderViewCellCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.CommonControl;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.ColWidthInfo;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.PlatformAdapter;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.PlatformAdapter;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts.Message;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common

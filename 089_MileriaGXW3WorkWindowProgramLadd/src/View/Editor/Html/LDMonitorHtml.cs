@@ -11,7 +11,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using System.IO;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.LadderViewCellCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.LadderViewCellCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.Inherit;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewModel.CommonOperation;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Utility.CommonFunction;

@@ -8,7 +8,7 @@ using Mileria.GXW3.Entity.Managed.Base;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Context.Manager;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.FunctionBlockViewCell;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.FunctionBlockViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.ModelCreationUtility;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Option;

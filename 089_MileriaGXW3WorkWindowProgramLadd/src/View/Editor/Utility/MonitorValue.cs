@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
+using LadderViewCell = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility {
   internal class BitDeviceValue : DeviceValue {
