@@ -188,5 +188,24 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common
             }
             return retval;
         }
+
+        /// <summary>
+        /// 添字が整数の定数かを判定し、その値を取り出す
+        /// </summary>
+        /// <param name="variable">対象の添字</param>
+        /// <param name="index">定数の値(定数でなければ -1)</param>
+        /// <returns>整数の定数の場合 true </returns>
+        private static bool AnalizeIndecie( Variable variable, out long index )
+        {
+            index = -1;
+            if ( variable is Const<short> ) { index = ( (Const<short>)variable ).Value; }
+            else if ( variable is Const<ushort> ) { index = ( (Const<ushort>)variable ).Value; }
+            else if ( variable is Const<int> ) { index = ( (Const<int>)variable ).Value; }
+            else if ( variable is Const<uint> ) { index = ( (Const<uint>)variable ).Value; }
+            else if ( variable is Const<long> ) { index = ( (Const<long>)variable ).Value; }
+            else if ( variable is Const<ulong> ) { index = (long)( (Const<ulong>)variable ).Value; }
+            else { return false; }
+            return true;
+        }
     }
 }

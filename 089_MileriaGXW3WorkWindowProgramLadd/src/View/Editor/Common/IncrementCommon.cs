@@ -9,6 +9,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using System.Globalization;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using System.Text.RegularExpressions;
+using Option = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common

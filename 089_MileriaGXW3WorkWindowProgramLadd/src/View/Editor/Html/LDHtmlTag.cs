@@ -99,6 +99,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
 			this.DelTitle = delTitle;
 		}
 
+		public tagDivDev(string className)
+			: base("div", new List<Attribute>() { new Attribute("class", className) })
+		{
+		}
+
 		public tagDivDev(string className, devTitle delTitle)
 			: base("div", new List<Attribute>() { new Attribute("class", className) })
 		{

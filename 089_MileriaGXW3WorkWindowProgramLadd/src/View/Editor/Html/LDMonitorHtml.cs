@@ -662,6 +662,32 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
         }
         #endregion
 
+        /// <summary>
+        /// Style sheet of the monitor page: the editor page's styles plus the monitor value ones.
+        /// </summary>
+        private StringBuilder OutputMonitorCss()
+        {
+            StringBuilder cssText = OutputCss();
+            cssText.AppendFormat(
+                @".MonValue, .PublicMonValue {{
+	width: {0}px;
+	white-space: nowrap;
+	overflow: hidden;
+}}
+.MonBitLocation {{
+	display: inline-block;
+}}
+.BitOnMonValue {{
+	background-color: #00FFFF;
+}}
+.BitOffMonValue {{
+	background-color: transparent;
+}}
+",
+                m_normalCellSize.Width);
+            return cssText;
+        }
+
         #region SaveMonitorCssFile
         /// <summary>
         /// SaveMonitorCssFile

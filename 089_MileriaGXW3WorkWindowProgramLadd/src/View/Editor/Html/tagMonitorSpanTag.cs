@@ -7,6 +7,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html {
 		/// The class name is set both as class and as style; the two device delegates are kept for
 		/// the base Tag.
 		/// </summary>
+		public tagMonitorSpanTag( string className ): this( className, null, null ) {
+		}
+
 		public tagMonitorSpanTag( string className, devIsDevice delIsDevice, devDevice device): base("span") {
 			Attribute = new List<Attribute>();
 			Attribute.Add( new Attribute( "class" , className ) );

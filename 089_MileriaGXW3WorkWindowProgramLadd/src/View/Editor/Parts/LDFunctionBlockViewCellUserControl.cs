@@ -18,6 +18,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Resource.StringTable.Managed;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts

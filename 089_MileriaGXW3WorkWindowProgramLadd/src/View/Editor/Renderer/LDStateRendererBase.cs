@@ -17,6 +17,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
+using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Monitoring.Contents;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
 {

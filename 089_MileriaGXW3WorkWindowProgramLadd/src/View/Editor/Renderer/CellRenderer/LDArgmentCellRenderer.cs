@@ -7,6 +7,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
 using Syncfusion.Windows.Forms.Grid;
 using System;
 using System.Drawing;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 
 

@@ -1,4 +1,5 @@
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
+using Option = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model
 {

@@ -1,5 +1,6 @@
 using System.Drawing;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
+using Option = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model
 {
