@@ -4,10 +4,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.LadderViewCellCommon;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.CommonControl;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.ColWidthInfo;
 using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.PlatformAdapter;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts.Message;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common
 {

@@ -7,12 +7,9 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts.Progress;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts.Message;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Shared.Parts;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Common.Html;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
@@ -232,7 +229,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
 				// Cancel is reported on its own so callers can tell a user cancel apart from a
 				// failure.
 				ret = (System.Windows.Forms.DialogResult.Cancel == m_progressDialogRet ?
-					LadderEditorDefine.ProcessResult.Cancel : LadderEditorDefine.ProcessResult.Succeeded);
+					LadderEditorDefine.ProcessResult.Cancel : LadderEditorDefine.ProcessResult.Success);
 			}
 			catch (LDApplicationException exApp)
 			{

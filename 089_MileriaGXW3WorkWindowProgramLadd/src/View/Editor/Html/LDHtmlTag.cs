@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Control;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html

@@ -11,11 +11,9 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.LadderViewCellCommon;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Presenter;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Moniter;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 
 #endregion

@@ -7,10 +7,8 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCe
 
 using Mileria.GXW3.Domain.Managed.Lang;
 
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.Enums;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using FLAG = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.ViewCell.Flag;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 

@@ -3,9 +3,6 @@ using System.Text;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Actions;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Util;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Parts;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
 

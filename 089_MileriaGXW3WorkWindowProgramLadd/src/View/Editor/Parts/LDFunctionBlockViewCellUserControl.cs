@@ -6,12 +6,9 @@ using System.Collections.Generic;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Context.Manager;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.FunctionBlockViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.ModelCreationUtility;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Option;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;

@@ -6,14 +6,11 @@ using Mileria.GXW3.Resource.StringTable;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Option;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.Domain.Managed.Storage.DeviceData.Static;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.HardwareInfo.Managed.Common;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts

@@ -7,7 +7,6 @@ using Mileria.GXW3.Resource.StringTable;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.FunctionBlockViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Option;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
@@ -228,7 +227,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts
         protected override void DrawArgumentMonValue(Graphics graphics, StringFormat stringformat, Font stringFont, int index, int top, int width, PouArgType pouArgType)
         {
             MonitorValue monValue = null;
-            if (PouArgType.Input == pouArgType)
+            if (PouArgType.In == pouArgType)
             {
                 // 入力引数モニタ値描画
                 // データなしの場合は、モニタ値リストのインデックスが付けられておらず、例外になるのを回避するため処理を抜けます

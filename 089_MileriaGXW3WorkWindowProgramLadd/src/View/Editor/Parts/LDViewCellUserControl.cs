@@ -2,11 +2,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts.TextEditor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Editors;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Resources.StringTable;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.Domain.Managed.Grid;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Columns;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer

@@ -2,7 +2,6 @@ using Syncfusion.Windows.Forms.Grid;
 using System.Drawing;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.LadderGraphicCells;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer

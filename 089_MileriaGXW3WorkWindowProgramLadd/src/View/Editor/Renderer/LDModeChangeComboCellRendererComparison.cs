@@ -1,7 +1,6 @@
 using System.Drawing;
 using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Columns;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
 {

@@ -11,7 +11,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Util.ReferenceData;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 using Mileria.GXW3.Domain.Managed.Lang;

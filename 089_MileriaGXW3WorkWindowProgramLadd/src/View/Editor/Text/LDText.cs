@@ -3,16 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Drawing;
-using MFCDotNet;
 using System.IO;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.World;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.World.Sys;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Library;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.ViewCellImpl;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.PouElement;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.GridOperation;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Text

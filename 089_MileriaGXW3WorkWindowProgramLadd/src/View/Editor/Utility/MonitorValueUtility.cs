@@ -13,7 +13,6 @@ using Mileria.GXW3.Utility.Managed.ClipboardFormat;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Interface;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility
 {
@@ -499,7 +498,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility
 			// 非数かどうかをチェックする。
 			if (Double.IsNaN(value) || Double.IsInfinity(value)) {
 				// 非数 
-				strData = Mileria.GXW3.ResourceController.ResourceControllerFactory.Instance.Create().GetString(GXW3StringID.LDE_STR_OTHERS_ERR);
+				strData = ResourceControllerFactory.Instance.Create().GetString(GXW3StringID.LDE_STR_OTHERS_ERR);
 			}
 			else {	// 非数ではない場合
 				// 整数部 

@@ -1,7 +1,6 @@
 using System;
 using Syncfusion.Windows.Forms.Grid;
 using System.Drawing;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;

@@ -14,8 +14,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Domain.Managed.Grid;
-using Mileria.GXW3.Controller.Offline.AutoComplete.Managed.Driver.CompleteList;
-using Mileria.GXW3.Domain.Managed.Tag;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 #endregion
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.CellRenderer

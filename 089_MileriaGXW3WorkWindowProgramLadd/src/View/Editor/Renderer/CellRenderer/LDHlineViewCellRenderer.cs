@@ -45,7 +45,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Cel
             // height.
             bool closedrow = ((IGridControlAccesor)(currentCell.Grid)).GetClosedRow(rowIndex + 1);
 
-            int hlineheight = clientRectangle.Top + LDCellForeRendererBase.GetHLineHeight(closedrow);
+            int hlineheight = clientRectangle.Top + GetHLineHeight(closedrow);
             try
             {
                 // The line colour is the state colour derived from LineColor for this cell. The
@@ -106,7 +106,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Cel
                 DrawVLine(g, clientRectangle, rowIndex, colIndex, style, currentCell);
                 using (Pen pen = new Pen(m_stateColor.GetStateColor(m_fontcolor.LineColor, rowIndex, colIndex, currentCell), m_fontcolor.LineWidth))
                 {
-                    int hlineheight = clientRectangle.Top + LDCellForeRendererBase.GetHLineHeight(closedrow);
+                    int hlineheight = clientRectangle.Top + GetHLineHeight(closedrow);
                     // Only a stub is drawn here: it starts at the left edge and spans 2 pixels,
                     // unlike the horizontal-line cell, which spans the whole width.
                     g.DrawLine(pen, new Point(clientRectangle.Left, hlineheight), new Point(clientRectangle.Left + 2, hlineheight));

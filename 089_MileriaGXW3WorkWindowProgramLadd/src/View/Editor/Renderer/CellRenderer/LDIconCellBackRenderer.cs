@@ -5,7 +5,6 @@ using System.Linq;
 using Syncfusion.Windows.Forms.Grid;
 using System.Drawing.Drawing2D;
 using System.Drawing;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;

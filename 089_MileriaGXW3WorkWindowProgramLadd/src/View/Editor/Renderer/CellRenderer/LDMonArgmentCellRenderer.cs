@@ -6,7 +6,6 @@ using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
-using Mileria.GXW3.Entity.Managed.Base.ElementInfo;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;

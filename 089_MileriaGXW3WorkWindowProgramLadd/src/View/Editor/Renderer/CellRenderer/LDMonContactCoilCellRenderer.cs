@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using Mileria.GXW3.Entity.Managed.Base.ElementInfo;
-using Mileria.GXW3.Entity.Managed.Storage.Util;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;

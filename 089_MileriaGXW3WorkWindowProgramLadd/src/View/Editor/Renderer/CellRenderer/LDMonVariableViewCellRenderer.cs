@@ -2,16 +2,11 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Syncfusion.Windows.Forms.Grid;
 using System.Drawing;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.Processor;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
-using Mileria.GXW3.Domain.Managed.Ladder;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Controller.OffLine.Managed.DataOperation;
 using System.Drawing.Drawing2D;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model.CbxData;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.RendererHelper;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.CellRenderer
 {

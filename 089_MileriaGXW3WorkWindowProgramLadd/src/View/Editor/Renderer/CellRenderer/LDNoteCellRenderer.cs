@@ -4,7 +4,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Syncfusion.Windows.Forms.Grid;
 using System.Drawing;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Resource;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Domain.Managed.Lang;
@@ -38,7 +37,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Cel
             // programming error.
             if (!(style.CellValue is NoteViewCell))
             {
-                throw new Editor.Exception.LDSystemException(Editor.Exception.LDSystemException.ErrorCode.PROGRAMMING_ERROR);
+                throw new Ladder.Editor.Exception.LDSystemException(Ladder.Editor.Exception.LDSystemException.ErrorCode.PROGRAMMING_ERROR);
             }
             NoteViewCell cell = style.CellValue as NoteViewCell;
 
@@ -84,7 +83,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Cel
             }
             catch (System.OutOfMemoryException)
             {
-                throw new Editor.Exception.LDSystemException(Editor.Exception.LDSystemException.ErrorCode.OUT_OF_MEMORY_ERROR);
+                throw new Ladder.Editor.Exception.LDSystemException(Ladder.Editor.Exception.LDSystemException.ErrorCode.OUT_OF_MEMORY_ERROR);
             }
         }
 

@@ -104,7 +104,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Cel
             LDOutlineCellData outlineData = style.CellValue as LDOutlineCellData;
 
             // Only the row that starts a head block gets a visible button.
-            if (outlineData.CellBlock == LDOutlineCellBlock.HEAD_BLOCK_START)
+            if (outlineData.CellBlock == CellBlockData.TOP)
             {
                 buttonsBounds[0].Size = new Size(OUTLINE_BTN_IMG_WIDTH, OUTLINE_BTN_IMG_HEIGHT);
                 // Centres the 10x10 image in the cell. With Left 0 and Right 21, X = (0 + 21 - 10)

@@ -2,7 +2,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using System.Drawing;
 using Syncfusion.Windows.Forms.Grid;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Entity.Block.Provider;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.CellRenderer
 {
