@@ -28,6 +28,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common
         internal static readonly int Col_StepNum_Cell = 4;
         //右母線列
         internal static readonly int COL_BUS_LINE_RIGHT = 5;
+        //ステートメント列(表示/グリッド)
+        internal static readonly int COL_POINTER_STATEMENT_CELL = 3;
+        internal static readonly int COL_GRID_POINTER_STATEMENT_CELL = 2;
+        //PIステートメント列(表示/グリッド)
+        internal static readonly int COL_PISTATEMENTCELL = 5;
+        internal static readonly int COL_GRID_PISTATEMENTCELL = 4;
+        //編集モード列のセル行: タイトル行(0)の一つ上
+        internal static readonly int Edit_Mode_Column_Cell_Row = -1;
 
         /// <summary>
         /// Row and column 0 are the header cells. The bookmark column starts at 1, right after the
@@ -311,9 +319,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common
             /// <summary>選択行を下に移動する </summary>
             MOVE_SELECTED_LINES_DOWN = 62,
 
+            /// <summary>行挿入</summary>
+            EDIT_INS_LINE = 63,
+            /// <summary>行削除</summary>
+            EDIT_CUT_LINE = 64,
+
             /// <summary>
-            /// END_ENUM follows MOVE_SELECTED_LINES_DOWN, so it takes the value 63, one past the
-            /// last real entry. It has to stay last for that to hold, so new entries go above it.
+            /// END_ENUM follows EDIT_CUT_LINE, so it takes the value 65, one past the last real
+            /// entry. It has to stay last for that to hold, so new entries go above it.
             /// </summary>
             END_ENUM
         }
