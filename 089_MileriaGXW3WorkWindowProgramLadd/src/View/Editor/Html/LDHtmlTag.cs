@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Control;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
@@ -97,6 +96,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
 		{
 			this.DelDevClass = delClass;
 			this.DelTitle = delTitle;
+		}
+
+		public tagDivDev(string className)
+			: base("div", new List<Attribute>() { new Attribute("class", className) })
+		{
 		}
 
 		public tagDivDev(string className, devTitle delTitle)

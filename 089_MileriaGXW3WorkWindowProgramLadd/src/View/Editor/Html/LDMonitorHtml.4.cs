@@ -10,12 +10,10 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.LadderViewCellCommon;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Presenter;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.LadderViewCellCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Moniter;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 
 #endregion

@@ -11,25 +11,15 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using System.IO;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.LadderViewCellCommon;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.Inherit;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewModel.CommonOperation;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Utility.CommonFunction;
-using Mileria.GXW3.Domain.Managed.Entity;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.LadderViewCellCommon;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.DeviceComment;
 using Mileria.GXW3.Utility.Managed.StaticConverter;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewModel.PlatformAdapter;
 using System.Runtime.InteropServices;
-using Mileria.GXW3.Domain.Driver.Lang;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Helper;
-using Mileria.GXW3.Domain.Managed.Base.Library;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.EditorBase.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts.Progress;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Syncfusion.Windows.Forms.Grid;
@@ -661,6 +651,32 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
             return ret;
         }
         #endregion
+
+        /// <summary>
+        /// Style sheet of the monitor page: the editor page's styles plus the monitor value ones.
+        /// </summary>
+        private StringBuilder OutputMonitorCss()
+        {
+            StringBuilder cssText = OutputCss();
+            cssText.AppendFormat(
+                @".MonValue, .PublicMonValue {{
+	width: {0}px;
+	white-space: nowrap;
+	overflow: hidden;
+}}
+.MonBitLocation {{
+	display: inline-block;
+}}
+.BitOnMonValue {{
+	background-color: #00FFFF;
+}}
+.BitOffMonValue {{
+	background-color: transparent;
+}}
+",
+                m_normalCellSize.Width);
+            return cssText;
+        }
 
         #region SaveMonitorCssFile
         /// <summary>
