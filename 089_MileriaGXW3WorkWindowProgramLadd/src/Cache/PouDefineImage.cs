@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache
 {
-    public class PouDefineImage
+    public partial class PouDefineImage
     {
         public class PouDefineData
         {

@@ -6,7 +6,6 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Utility.Managed.DeviceLabelEditor;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 
