@@ -15,7 +15,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common
     /// <summary>
     /// 画面エディタ 共通定数クラス
     /// </summary>
-    internal class EditorCommon
+    internal partial class EditorCommon
     {
         // 区切文字
         private const Char m_sepChar = ' ';

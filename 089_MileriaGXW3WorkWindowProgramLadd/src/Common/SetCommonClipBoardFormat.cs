@@ -412,9 +412,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common
                 {                 
                     using (CClipboardElementId cid = new CClipboardElementId())
                     {
-                        // Label-monitor entries are sent as devices and plain labels as labels.
+                        // Device entries are sent as devices and labels as labels.
                         // Any other data kind is ignored.
-                        if (WatchDataKind.LabelMonitor == info.DataKind)
+                        if (WatchDataKind.DEVICE == info.DataKind)
                         {                           
                             cid.ElementString = info.DataName;
                             cid.DataType = PartsType.Device;
@@ -422,7 +422,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common
                             clipformat.Add(cid.Serialize());
                             isSuccess = true;
                         }
-                        else if (WatchDataKind.Label == info.DataKind)
+                        else if (WatchDataKind.LABEL == info.DataKind)
                         {
                             cid.ElementString = info.DataName;
                             cid.DataType = PartsType.Label;
