@@ -43,7 +43,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             return false;
         }
 
-        internal void AdjustmentModelToPouBlock(LadderViewModel ladderViewModel, Domain.Managed.Lang.Ladder.GridModel.Block.PouCompositeGrid pouBlock, bool isPaste = false, Domain.Managed.Lang.Ladder.GridModel.Block.PouCompositeGrid pouDBBlock = null)
+        // Another version's form of LadderModeler.12.cs's AdjustmentModelToPouBlock(ladderViewModel, pouBlock, isPaste, pouDBBlock)
+        // (same parameters): it adjusts every row's input and output arguments; callers use that one.
+        internal void AdjustmentModelToPouBlockAllRows(LadderViewModel ladderViewModel, Domain.Managed.Lang.Ladder.GridModel.Block.PouCompositeGrid pouBlock, bool isPaste = false, Domain.Managed.Lang.Ladder.GridModel.Block.PouCompositeGrid pouDBBlock = null)
         {
             FBCommon fbCommon = new FBCommon(this.TotalColCount);
             bool bAdjust = false;

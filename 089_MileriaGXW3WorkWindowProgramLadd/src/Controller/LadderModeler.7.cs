@@ -16,7 +16,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+    using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 
     #endregion

@@ -7,7 +7,7 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.Cell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;

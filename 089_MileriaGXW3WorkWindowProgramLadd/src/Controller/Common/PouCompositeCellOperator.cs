@@ -4,7 +4,7 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common

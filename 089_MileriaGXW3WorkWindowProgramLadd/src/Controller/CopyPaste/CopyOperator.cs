@@ -20,7 +20,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste

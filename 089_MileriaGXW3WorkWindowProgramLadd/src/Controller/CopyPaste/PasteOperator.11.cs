@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Mileria.GXW3.Domain.Managed.Compare;
 using Mileria.GXW3.Domain.Managed.Grid;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Block;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Cell;
@@ -34,16 +34,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
 {
     internal partial class PasteOperator
     {
-        private LadderViewModel m_ladderViewModel;
-        private PlatformAdapter m_platformAdapter;
-        private ulong pasteBodyId;
-        private LadderModeler m_ladderModeler;
-        private bool m_ShiftPasteMode;
-        private DeviceEntity[] copyFromInfos;
-        /// <summary>
-        /// Label cache in case copy-paste in same pou
-        /// </summary>
-        private Dictionary<string, CircuitElement> m_circuitElementCasheList;
 
         /// <summary>
         /// check inside an coil.

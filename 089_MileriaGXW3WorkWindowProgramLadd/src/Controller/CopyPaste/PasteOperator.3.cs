@@ -16,7 +16,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.History;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.UserControls.LadderGridView;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.UserControls.LadderGridView.LadderPartsView;
@@ -30,6 +30,7 @@ using Mileria.GXW3.Entity.Managed.Storage.GXW3Project.LadderBody;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.UserControls.LadderGridView.LadderPartsView.LadderBlockParts.LadderPartsCircuitView;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.UserControls.LadderGridView.LadderGridViewParts;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.UserControls.LadderGridView.LadderPartsView.LadderBlockParts.LadderPartsPouView;
+using PlatformAdapter = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.PlatformAdapter;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
 {

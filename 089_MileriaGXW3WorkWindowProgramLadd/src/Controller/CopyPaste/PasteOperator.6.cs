@@ -15,7 +15,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Cell;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+    using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
     using GModel = Model;
     using System;

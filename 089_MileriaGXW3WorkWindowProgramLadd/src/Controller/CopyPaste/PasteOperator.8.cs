@@ -14,7 +14,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Ce
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 

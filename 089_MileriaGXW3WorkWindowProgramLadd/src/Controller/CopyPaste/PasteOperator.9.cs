@@ -15,7 +15,7 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste

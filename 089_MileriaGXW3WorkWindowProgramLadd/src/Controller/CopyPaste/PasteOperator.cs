@@ -15,7 +15,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Data.Cell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation;
 using LanguageLibrary.Managed;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.Checker;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Common.Cell;
@@ -67,6 +67,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
 
         private Dictionary<Id, Tuple<bool, bool>> m_pasteWrapList = new Dictionary<Id, Tuple<bool, bool>>();
         private HashSet<Id> m_pastedIdList = new HashSet<Id>();
+        /// <summary>
+        /// Label cache in case copy-paste in same pou
+        /// </summary>
         private Dictionary<string, CircuitElement> m_circuitElementCasheList = new Dictionary<string, CircuitElement>();
 
         internal PasteOperator(ulong bodyId, LadderViewModel ladderViewModel, PlatformAdapter platformAdapter)
