@@ -208,7 +208,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
 		private void SetVariableInPouCell(string variablename, string variableNameForCheck, VariableType type, Id blockID, GridPos viewPos)
 		{
 			int num;
-			PouCompositeArgGrid pouCompArgGrid = PouCompositeCellOperator.GetPouCompositeArgGridByViewPos(blockID, viewPos, out num, this.m_ladderViewModel);
+			ArgGrid pouCompArgGrid = PouCompositeCellOperator.GetPouCompositeArgGridByViewPos(blockID, viewPos, out num, this.m_ladderViewModel);
 			// 置き換え先が入力／出力の場合のみ引数を使用
 			if (pouCompArgGrid is VariableArgGrid)
 			{
@@ -333,13 +333,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                     // blockId and viewPos are captured and passed by ref, so an inserted block
                     // updates the parameters themselves. The finally block then works on the block
                     // that actually received the paste.
-                    newProc = () => { InsertCircuitBlock(ref blockId, ref viewPos, deletePosTupleList, bShitPress, translateRequest); };
+                    newProc = () => { InsertCircuitBlock(ref blockId, ref viewPos, deletePosTupleList, bShitPress, translateRequest, copyPasteData as CopyPasteBlocks); };
 				}
 				else if (IsCellUnit(dataObject))
 				{
 					//回路要素単位の場合
 					copyPasteData = dataObject.GetData(typeof(CopyPasteCells).ToString());
-					newProc = () => { InsertCircuitWithRows(ref blockId, ref viewPos); };
+					newProc = () => { InsertCircuitWithRows(ref blockId, ref viewPos, copyPasteData as CopyPasteCells); };
 				}
 			
 				// If the data is neither block nor cell unit, newProc does nothing, but the body

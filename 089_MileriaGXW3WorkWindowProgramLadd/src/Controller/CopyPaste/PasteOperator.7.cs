@@ -299,7 +299,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                                 isCoil = (copyPasteCell as SingleCellCopyPasteCell).IsCoil;
                             }
 
-                            if (m_ladderModeler.CanCreateOverwriteSingleElement(blockId, viewPos, isCoil, copyPasteCell.IsVLineConnected) != CreateCircuitElementStatus.None)
+                            if (m_ladderModeler.CanCreateOverwriteSingleElement(blockId, viewPos, isCoil, copyPasteCell.IsVLineConnected) != LadderModeler.CreateElementPosition.DisableCreateElement)
                             {
                                 isCircuitArg = true;
                             }
@@ -318,7 +318,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                             commandLen = StringOperator.SplitString((copyPasteCell as CommandCellCopyPasteCell).Instruction).Length - 1;
                             isCoil = (copyPasteCell as CommandCellCopyPasteCell).IsCoil;
 
-                            if (m_ladderModeler.CanCreateOverwriteCommandElement(blockId, viewPos, commandLen, copyPasteCell.IsVLineConnected, isCoil) != CreateCircuitElementStatus.None)
+                            if (m_ladderModeler.CanCreateOverwriteCommandElement(blockId, viewPos, commandLen, copyPasteCell.IsVLineConnected, isCoil) != LadderModeler.CreateElementPosition.DisableCreateElement)
                             {
                                 isCircuitArg = true;
                             }
