@@ -9,7 +9,6 @@ using System;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Util;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mis = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
@@ -17,7 +16,6 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.Util;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 {

@@ -9,7 +9,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block.Element;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 {

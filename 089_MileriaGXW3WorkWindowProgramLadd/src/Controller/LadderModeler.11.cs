@@ -9,7 +9,6 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CellOperation;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
@@ -873,7 +872,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
         /// <param name="isCoil">コイルかどうか</param>
         /// <param name="isVLineConnected">垂直線でつながっているかどうか</param>
         /// <returns>true:作成可能、false:作成不可</returns>
-        internal CreateElementPosition CanCreateOverwriteSingleElement(Id blockID, GridPos viewPos, bool isCoil, bool isVLineConnected)
+        internal CreateElementPosition CanCreateOverwriteSingleElement(Id blockID, GridPos viewPos, bool isCoil = false, bool isVLineConnected = false)
         {
             if (!CanCreateElementCommon(blockID, viewPos))
             {

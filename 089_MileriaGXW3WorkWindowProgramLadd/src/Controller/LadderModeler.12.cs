@@ -4,38 +4,23 @@ using System.Linq;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Branch;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Symbol;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.PouStatement.Symbol;
-using Mileria.GXW3.Domain.Managed.Lang.Symbol.PouSymbol;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Global;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Exception.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Element;
-using SP = Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using GridPos = Mileria.GXW3.Domain.Managed.Grid.GridPos;
 using GridDim = Mileria.GXW3.Domain.Managed.Grid.GridDim;
-using Label = Mileria.GXW3.Domain.Managed.Lang.Symbol.Label;
 using Pou = Mileria.GXW3.Domain.Managed.Lang.Symbol.Pou.Pou;
 using DeviceCode = Mileria.GXW3.Domain.Managed.Lang.DeviceCode;
-using LabelInstanceData = Mileria.GXW3.Domain.Managed.Lang.LabelInstanceData;
-using StructureReference = Mileria.GXW3.Domain.Managed.Lang.StructureReference;
-using Mileria.GXW3.Domain.Managed.Lang.Symbol;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.PouStatement.Symbol.Pou;
 using static Mileria.GXW3.Domain.Managed.Lang.DataType;
-using Mileria.GXW3.Domain.Managed.Lang.Symbol.Structure;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.LadderCell;
-using Mileria.GXW3.Domain.Managed.Profile.Device;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 {

@@ -16,7 +16,6 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.Drawing;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
@@ -24,7 +23,6 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using FBCommon = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon.FlatGridGeometry;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Utility.Managed.ScrollableDialog;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.EditSupporter;
 using Mileria.GXW3.Controller.Checker.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller

@@ -91,7 +91,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
         /// <param name="isVLine">縦線／横線ﾌﾗｸ</param>
         /// <param name="isBind">ﾌﾞﾛｯｸ連結するか</param>
         /// <returns>回路ﾌﾞﾛｯｸ変更ありの場合は遷移先情報/変更無しの場合は自身</returns>
-        internal ShiftModelPos SetConnected(Id blockId, GridPos modelPos, bool isVLine,bool isBind)
+        internal ShiftModelPos SetConnected(Id blockId, GridPos modelPos, bool isVLine,bool isBind = false)
         {
             if (!isVLine)
             {
@@ -197,7 +197,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
         /// <param name="connectDirection">縦線入力の向き</param>
         /// <param name="isPaste">貼付け操作ならばtrue,入力操作ならば、false</param>
         /// <returns>接続要求先でﾌﾞﾛｯｸ要求もﾒﾓﾘ要求も伴わないならばtrue</returns>
-        internal bool WrapVLineConnectCheck(Id blockId, GridPos viewPos, ConnectDirection connectDirection, bool isPaste)
+        internal bool WrapVLineConnectCheck(Id blockId, GridPos viewPos, ConnectDirection connectDirection, bool isPaste = false)
         {
             Id blockIdFrom = blockId;
             GridPos targetViewPos = null;

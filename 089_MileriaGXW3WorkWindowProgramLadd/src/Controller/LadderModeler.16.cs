@@ -1,17 +1,16 @@
 using System.Runtime.InteropServices;
 
+using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.CellEditor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ViewCellToLadderCell;
 
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
@@ -62,7 +61,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
         /// <param name="viewPos">表示上の座標</param>
         /// <param name="vLine">線が横線か縦線かの区別 true:縦線,false:横線</param>
         /// <param name="IsDelete">削除時の判定か true:削除する false:削除しない</param>
-        protected void CanWriteLine(Id blockID, GridPos viewPos, bool vLine, bool IsDelete)
+        protected void CanWriteLine(Id blockID, GridPos viewPos, bool vLine, bool IsDelete = false)
         {
             // IST and statement cells are rejected before the line direction is considered, so
             // these messages do not depend on vLine.
@@ -190,7 +189,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
         /// 回路の変更が可能かを判断します。（ソートを行っていいか）
         /// </summary>
         /// <returns>回路の変更が可能な場合は true、不可な場合は false</returns>
-        internal bool CanChangeCircuit(Id blockID, GridPos viewPos, bool isPaste)
+        internal bool CanChangeCircuit(Id blockID, GridPos viewPos, bool isPaste = false)
         {
             // statement、PIStatement、ペアステートメント以外は貼り付け可能と考える。
             // 次が判定式です。
@@ -234,7 +233,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
         /// <param name="modelPos">コメントを追加するモデル上の座標情報</param>
         /// <param name="statement">挿入するコメント</param>
         /// <param name="updateBlock">Block更新を行うかどうか</param>
-        internal void UpdateNote(Id blockID, GridPos modelPos, Comment statement, bool updateBlock)
+        internal void UpdateNote(Id blockID, GridPos modelPos, Comment statement, bool updateBlock = true)
         {
             LadderCellBase cell = m_ladderViewModel.LadderModel.GetCell(blockID, modelPos);
 

@@ -3,6 +3,8 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using WinDrawing = System.Drawing;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using LadderViewCell = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 {
@@ -10,25 +12,15 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Presenter;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Document.ElementData.Preset;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Document.LaunchData;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Widget;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Widget.Content;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Widget.View;
     using System.Collections.Generic;
     using System.Linq;
     using System.Drawing;
     using System;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Util;
     using Mileria.GXW3.Domain.Managed.Grid;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
     using Mileria.GXW3.Utility.Managed.Translator.Lang;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.Spec.Block;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.Spec.LadderCell;
-    using Mileria.GXW3.Utility.Managed.Constant.Lang.Spec.Ladder.GridModel;
     internal partial class LadderModeler
     {
         #region　ラベルジャンプ

@@ -5,7 +5,6 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderArg;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
@@ -14,11 +13,8 @@ using CMN = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridMo
 using MODEL = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using LAV = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.LadderViewCellCommon;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.ValueObject;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.ValueObject.FcsBase;
 using Mileria.GXW3.Entity.Managed.Framework;
 using LD = Mileria.GXW3.Domain.Managed.Lang.Ladder;
-using COND = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Condition;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 {

@@ -14,12 +14,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
     using EntityManaged = Mileria.GXW3.Entity.Managed;
     using Utility = Mileria.GXW3.Utility.Managed;
 
-    using Mileria.GXW3.Domain.Managed.Lang.Abstraction.ViewModel;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Label;
     using Mileria.GXW3.Utility.Managed.Translator.Lang;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;

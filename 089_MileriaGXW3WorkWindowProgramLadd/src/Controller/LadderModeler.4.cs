@@ -5,7 +5,6 @@ using System.Linq;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using ControllerCommon = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 using GridModelCommon = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
-using ModelGrid = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Grid;
 
 using DomainModelGrid = Mileria.GXW3.Domain.Managed.Grid;
 using DomainModelLadder = Mileria.GXW3.Domain.Managed.Lang.Ladder;

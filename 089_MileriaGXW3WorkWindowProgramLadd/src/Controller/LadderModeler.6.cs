@@ -11,7 +11,6 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.StatementModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller

@@ -6,12 +6,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
     using System.Collections.Generic;
     using Mileria.GXW3.Domain.Managed.Grid;
     using Mileria.GXW3.Domain.Managed.Lang;
-    using Mileria.GXW3.Domain.Managed.Lang.GrammarTable;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Note;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Statement;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;

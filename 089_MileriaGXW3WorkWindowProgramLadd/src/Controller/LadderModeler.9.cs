@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Transaction;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Constants;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 {

@@ -355,7 +355,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
         /// <param name="strVariable"></param>
         /// <param name="note"></param>
         /// <param name="isPaste"></param>
-        internal virtual void CreatePouBlockVariable(Id blockID, GridPos viewPos, string strVariable, Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Note note, bool isPaste = false)
+        internal virtual void CreatePouBlockVariable(Id blockID, GridPos viewPos, string strVariable, Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Note note = null, bool isPaste = false)
         {
             //引数表の行が対象
             if (IsPouViewRow(m_ladderViewModel.LadderModel, blockID) == false)

@@ -8,7 +8,6 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Controller.Project.Managed.DataOperation;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
-using Mileria.GXW3.WorkWindow.Program.ZY.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
@@ -16,7 +15,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCe
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.WorkWindow.Program.ZY.Parameter;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 {

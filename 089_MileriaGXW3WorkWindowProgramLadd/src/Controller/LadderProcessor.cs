@@ -14,7 +14,6 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Extended;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
@@ -30,8 +29,6 @@ using GXW3EditorException = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Except
 using GridModelCommon = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using DataOperation = Mileria.GXW3.Controller.Project.Managed.DataOperation;
 using System.Drawing;
-using Mileria.GXW3.Domain.Managed.Common.IcsFunctions.LibraryParameter;
-using Mileria.GXW3.Domain.Managed.Common.ControlComponentInfo;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 {

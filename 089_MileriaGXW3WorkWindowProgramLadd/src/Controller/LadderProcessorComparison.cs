@@ -1,17 +1,8 @@
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.ElementModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.ValueExchanger;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.UndoRedo;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.MaintenenceModel;
-using Mileria.GXW3.WorkWindow.Program.Common.Editor;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Widget.ViewPageManager;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Widget.FloatingListEditor;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.MessageIF;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.WorkWindow.Program.Common.Editor.Exception;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller

@@ -13,8 +13,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
-using MFCMIFC80;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.RealDataInterface;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 {

@@ -1,6 +1,5 @@
 using System;
 
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.BlockWindow;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.Domain.Managed.Grid;

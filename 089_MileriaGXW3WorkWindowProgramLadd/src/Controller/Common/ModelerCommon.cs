@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.CircuitModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Common;
 

@@ -3,13 +3,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
     using Mileria.GXW3.Domain.Managed.Grid;
     using Mileria.GXW3.Domain.Managed.Lang;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Cell;
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Cell;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Ladder.CopyPaste;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;

@@ -1,12 +1,8 @@
 using System;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Unit;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Element;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ST.Attribute;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.BlockWindow;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
@@ -14,15 +10,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Block;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Cell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
-using Mileria.GXW3.Business.Helper.Managed.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.BlockWindow.TextBoxCtrl;
-using Mileria.GXW3.Business.Helper.Unit;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.AutoComplete;
-using Mileria.GXW3.Utility.Managed.Translator.Device;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
-using Mileria.GXW3.Controller.Monitor.Managed.Device;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
-using Mileria.GXW3.Entity.Managed.Common;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste {
     internal partial class PasteOperator {

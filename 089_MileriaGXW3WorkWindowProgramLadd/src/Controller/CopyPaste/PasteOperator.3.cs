@@ -17,19 +17,10 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.History;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.UserControls.LadderGridView;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.UserControls.LadderGridView.LadderPartsView;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.LadderSymbol;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Controller.Project.Managed.DataOperation;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Cell;
-using Mileria.GXW3.Entity.Managed.Storage.GXW3Project.LadderBody;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.UserControls.LadderGridView.LadderPartsView.LadderBlockParts.LadderPartsCircuitView;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.UserControls.LadderGridView.LadderGridViewParts;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.UserControls.LadderGridView.LadderPartsView.LadderBlockParts.LadderPartsPouView;
 using PlatformAdapter = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.PlatformAdapter;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste

@@ -1,32 +1,20 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using Mileria.GXW3.Domain.Managed.Equipment.Cpu;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Label;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-using Mileria.GXW3.Domain.Managed.ELadder.NetLabel;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Lang.Common;
-using Mileria.GXW3.Domain.Managed.Compile;
-using Mileria.GXW3.Domain.Managed.Review;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
-using Mileria.GXW3.Utility.Managed.Typer.Lang.Ladder;
-using Mileria.GXW3.Utility.Managed.Common.Lang;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.LineExchange;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.SelectModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.UndoRedo;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Cell;
 using GridMode = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.LadderSymbol;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
 {

@@ -8,7 +8,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
     using Mileria.GXW3.Entity.Managed;
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
     using Mileria.GXW3.Entity.Managed.Framework;
-    using Mileria.GXW3.Utility.Managed.CollectionUtility;
     using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data;

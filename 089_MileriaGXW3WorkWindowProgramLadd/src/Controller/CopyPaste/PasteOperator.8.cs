@@ -15,7 +15,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste

@@ -9,7 +9,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Writer;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Lang.ExceptionData;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data;
 using Id = Mileria.GXW3.Domain.Managed.Lang.Id;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
@@ -12,25 +11,15 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Cell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Data.Cell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation;
-using LanguageLibrary.Managed;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.Checker;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Common.Cell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.CircuitData;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.CircuitData.Cell;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.InputAssist.Item;
-using EditItem = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.InputAssist.Item;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.InputAssist;
-using LadderEditor.Properties;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
 {

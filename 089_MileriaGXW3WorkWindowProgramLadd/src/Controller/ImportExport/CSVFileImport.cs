@@ -24,6 +24,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts.Prog
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Mileria.GXW3.Standard.Managed.Globalization;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
 {

@@ -5,7 +5,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Ce
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.Domain.Managed.Grid;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderFragment;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Cell;
-using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Element;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Block {
     /// <summary>
