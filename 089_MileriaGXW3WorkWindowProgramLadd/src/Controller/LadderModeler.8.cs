@@ -70,7 +70,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 			}
 
 			//入力変数と出力変数が同じ段数の場合
-			Id nBlkId = m_ladderViewModel.LadderModel.GetNextBlockId(blockId, BlockType.ALL);
+			Id nBlkId = m_ladderViewModel.LadderModel.GetNextBlockId(blockId, GridModelCommon.BlockType.ALL);
 			
 			// 自動変換ブロックIDの場合移送修正公共関数を呼び出す。
 			try

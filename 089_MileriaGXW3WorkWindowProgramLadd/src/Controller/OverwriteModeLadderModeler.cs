@@ -729,7 +729,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 // The row index written here is not read afterwards.
                 int RowIndex = 0;
                 //get out arg row.
-                LadderCellBase cell = PouCompositeCellOperator.GetPouCompositeArgGridByModelPos(blockID, newModelPos, out RowIndex, m_ladderViewModel);
+                ArgGrid cell = PouCompositeCellOperator.GetPouCompositeArgGridByModelPos(blockID, newModelPos, out RowIndex, m_ladderViewModel);
                 // Variable argument grids take no vertical line: a non-first row gives
                 // CANT_WRITE_VLINE, the first row gives CIRCUIT_ELEMENT_UNEDITABLE.
                 if (cell as VariableArgGrid != null)
@@ -841,7 +841,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 }
                 int RowIndex = 0;
                 //get out arg row.
-                LadderCellBase cell = PouCompositeCellOperator.GetPouCompositeArgGridByViewPos(blockID, viewPos, out RowIndex, m_ladderViewModel);
+                ArgGrid cell = PouCompositeCellOperator.GetPouCompositeArgGridByViewPos(blockID, viewPos, out RowIndex, m_ladderViewModel);
                 if (cell as VariableArgGrid != null)
                 {
                     if (newModelPos.Row != 0)

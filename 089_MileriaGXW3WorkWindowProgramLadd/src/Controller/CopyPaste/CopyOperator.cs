@@ -770,7 +770,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                     bExist = false;
                     // BlockType.Empty is passed as the filter, and the result's Item2 is compared
                     // with the raw type values.
-                    var tuple = this.m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(searchBlockId, BlockType.Empty);
+                    var tuple = this.m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(searchBlockId, GridModelCommon.BlockType.Empty);
                     if (tuple != null)
                     {
                         if (2 == tuple.Item2
