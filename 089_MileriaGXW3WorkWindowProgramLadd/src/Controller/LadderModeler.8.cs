@@ -6,9 +6,7 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.Cell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderCell;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed;
@@ -72,7 +70,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 			}
 
 			//入力変数と出力変数が同じ段数の場合
-			Id nBlkId = m_ladderViewModel.LadderModel.GetNextBlockId(blockId, BlockType.ALL);
+			Id nBlkId = m_ladderViewModel.LadderModel.GetNextBlockId(blockId, GridModelCommon.BlockType.ALL);
 			
 			// 自動変換ブロックIDの場合移送修正公共関数を呼び出す。
 			try

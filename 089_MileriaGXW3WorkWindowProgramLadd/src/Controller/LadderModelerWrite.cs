@@ -8,15 +8,13 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Controller.Project.Managed.DataOperation;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
-using Mileria.GXW3.WorkWindow.Program.ZY.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.WorkWindow.Program.ZY.Parameter;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 {

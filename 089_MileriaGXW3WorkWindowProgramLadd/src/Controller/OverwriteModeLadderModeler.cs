@@ -12,9 +12,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
-using MFCMIFC80;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.RealDataInterface;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 {
@@ -731,7 +729,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 // The row index written here is not read afterwards.
                 int RowIndex = 0;
                 //get out arg row.
-                LadderCellBase cell = PouCompositeCellOperator.GetPouCompositeArgGridByModelPos(blockID, newModelPos, out RowIndex, m_ladderViewModel);
+                ArgGrid cell = PouCompositeCellOperator.GetPouCompositeArgGridByModelPos(blockID, newModelPos, out RowIndex, m_ladderViewModel);
                 // Variable argument grids take no vertical line: a non-first row gives
                 // CANT_WRITE_VLINE, the first row gives CIRCUIT_ELEMENT_UNEDITABLE.
                 if (cell as VariableArgGrid != null)
@@ -843,7 +841,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 }
                 int RowIndex = 0;
                 //get out arg row.
-                LadderCellBase cell = PouCompositeCellOperator.GetPouCompositeArgGridByViewPos(blockID, viewPos, out RowIndex, m_ladderViewModel);
+                ArgGrid cell = PouCompositeCellOperator.GetPouCompositeArgGridByViewPos(blockID, viewPos, out RowIndex, m_ladderViewModel);
                 if (cell as VariableArgGrid != null)
                 {
                     if (newModelPos.Row != 0)

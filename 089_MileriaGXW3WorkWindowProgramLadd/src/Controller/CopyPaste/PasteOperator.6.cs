@@ -8,14 +8,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
     using Mileria.GXW3.Entity.Managed;
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
     using Mileria.GXW3.Entity.Managed.Framework;
-    using Mileria.GXW3.Utility.Managed.CollectionUtility;
     using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Cell;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+    using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
     using GModel = Model;
     using System;

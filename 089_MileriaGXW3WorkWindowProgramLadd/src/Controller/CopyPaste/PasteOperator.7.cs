@@ -7,11 +7,8 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Cell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Layout;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Select;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.CopyPasteFormat;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
@@ -299,7 +296,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                                 isCoil = (copyPasteCell as SingleCellCopyPasteCell).IsCoil;
                             }
 
-                            if (m_ladderModeler.CanCreateOverwriteSingleElement(blockId, viewPos, isCoil, copyPasteCell.IsVLineConnected) != CreateCircuitElementStatus.None)
+                            if (m_ladderModeler.CanCreateOverwriteSingleElement(blockId, viewPos, isCoil, copyPasteCell.IsVLineConnected) != LadderModeler.CreateElementPosition.DisableCreateElement)
                             {
                                 isCircuitArg = true;
                             }
@@ -318,7 +315,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                             commandLen = StringOperator.SplitString((copyPasteCell as CommandCellCopyPasteCell).Instruction).Length - 1;
                             isCoil = (copyPasteCell as CommandCellCopyPasteCell).IsCoil;
 
-                            if (m_ladderModeler.CanCreateOverwriteCommandElement(blockId, viewPos, commandLen, copyPasteCell.IsVLineConnected, isCoil) != CreateCircuitElementStatus.None)
+                            if (m_ladderModeler.CanCreateOverwriteCommandElement(blockId, viewPos, commandLen, copyPasteCell.IsVLineConnected, isCoil) != LadderModeler.CreateElementPosition.DisableCreateElement)
                             {
                                 isCircuitArg = true;
                             }

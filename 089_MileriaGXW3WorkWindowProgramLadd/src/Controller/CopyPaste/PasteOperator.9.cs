@@ -9,13 +9,12 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Writer;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
