@@ -1,3 +1,4 @@
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache.PouDefineImage;
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {
   using System;

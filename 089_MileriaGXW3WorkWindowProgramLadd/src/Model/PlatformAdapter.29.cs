@@ -223,26 +223,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 
         //-------定数定義--------
         #region 定数定義
-        /// <summary>
-        /// TImer型
-        /// </summary>
-        private enum m_TimerType
-        {
-            /// <summary>
-            /// 積算Timer
-            /// </summary>
-            N = 0,
-
-            /// <summary>
-            /// 定周期Timer
-            /// </summary>
-            S,
-
-            /// <summary>
-            /// Counter
-            /// </summary>
-            C,
-        };
         #endregion
 
         #region クラス内共通定義

@@ -42,8 +42,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         public AbstractLabelDatabase m_labelDatabaseForIsDevice = null;
         public AbstractFunctionBlockDatabase FunctionBlockDatabase = null;
         public AbstractFunctionDatabase FunctionDatabase = null;
-        Consumer<Action> _concumer;
-        private List<Action> m_action = null;
         IDeviceServer m_deviceServer;
         internal IMonitorController MonitorController { get { return m_monitorController; } }
         private IMonitorController m_monitorController = null;
@@ -63,12 +61,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 
         private Dictionary<string, DYNAMIC_FB_INFO> m_MonitorFBInstanceInfo;
 
-        private Dictionary<Tuple<string, List<Type>, List<TypeInfo>>, List<MilArgSpec>> m_MilArgSpecCache;
 
-        private HashSet<InstructionDataList> m_InstListCacheForMonitor;
 
         // key : CpuID, value : ボディ単位の回路内命令・アーギュメント情報
-        private Dictionary<int, List<DbInstructionArgList>> m_InstructionArgListCasheForMonitor;
         private int m_CpuIdForMonitor;
 
         private const string m_szSingleQuotation = "'";
@@ -104,34 +99,23 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         private const int SUCCESS = 0;
 
         //書き込み命令データタイプ状態定義用文字列
-        private string m_writeBoolString;
 
         //書き込み命令データタイプ状態定義用文字列
-        private string m_writeOtherString;
 
         //表示倍率情報設定用
         private IZoomInfo m_ZoomInfo;
 
-        private int _dispScale;
 
         private bool m_bAutoScaling = false;
 
         private bool m_bColChange = false;
         private bool m_bLeftRightNotSync = false;
 
-        private EmulateUtility m_EmulateUtility;
 
         private IAutoCompleteController m_autoCompleteIF;
         private ulong m_elementID = 0;
 
-        /// <summary>
-        /// These text-editor strings are read from the string table once, when the instance is
-        /// constructed. An existing instance keeps the text it started with.
-        /// </summary>
-        private readonly string m_jumpFormat = StringTable.TEXT_EDITOR_INFO_STRING.GetLabelValue(LabelIds.TextEditorInfoString_JumpDefinition);
-        private readonly string m_jumpEndFormat = StringTable.TEXT_EDITOR_INFO_STRING.GetLabelValue(LabelIds.TextEditorInfoString_JumpEndDefinition);
 
-        private readonly string m_localProgramtab = StringTable.TEXT_EDITOR_INFO_STRING.GetLabelValue(LabelIds.TextEditorInfoString_LocalVariableListTab);
 
         public TranslatorContext TranslatorContext;
 
@@ -152,10 +136,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 
 
         //編集された情報の保有場所
-        private Dictionary<Tuple<string, VariableType>, Variable> m_UserStringToVariableCahse;
-        private Dictionary<string, Tuple<string, string, string>> m_TimerSymbolConvertDictionary;
 
-        private Dictionary<Variable, TypeInfo> m_VariableToTypeInfoCahse;
 
 
         private ICondDeviceTestController m_CondDeviceTest = null;
@@ -166,20 +147,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 
         private uint m_CondDeviceTestCRC { get; set; }
 
-        /// <summary>
-        /// タイマSymbol変換が必要なVariableType
-        /// </summary>
-        private HashSet<VariableType> m_timer;
 
         private ulong m_FunctionMode = 0;
 
-        /// <summary>
-        /// A fixed set of three VariableType values, built once per instance. Membership is tested
-        /// by value, so the order of the array does not matter.
-        /// </summary>
-        private readonly HashSet<VariableType> m_ObscureVariableTypeHashSet = new HashSet<VariableType>(new[] { 8, 4, 5 }.Select(i => (VariableType)i));
 
-        private string m_szOldFbInstanceNameString;
         internal string m_szFbInstanceNameString { get; set; }
 
         /// <summary>
@@ -200,7 +171,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         private const int m_iScopeGlobalGlobal = 1;
         private const int m_iNotScopeGlobalGlobal = 2;
 
-        private Mileria.GXW3.Entity.Managed.EntityProvider m_provider = null;
 
         private bool m_bStopConsumer = false;
 
@@ -225,25 +195,18 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         internal IncrementType m_continuePasteLabelPositionSetting;
 
         //回路エディター_次回路_ラダー
-        private readonly long Safety_Circuit_Mode;
 
         //回路エディター_次回路_ラダー
-        private readonly long Normal_Circuit_Mode;
 
         //SFCアクションエディタ、ラダー表示アクションブロック
-        private readonly long SfcAction_Mode;
 
         //SFCトランジションエディタ
-        private readonly long SfcTransition;
 
-        private Dictionary<string, Tuple<int, List<VariableType>, int>> m_exceptionalInstruction = new Dictionary<string, Tuple<int, List<VariableType>, int>>();
 
-        private Dictionary<CanRegisterCommentDeviceData, bool> m_CanRegCmntDic = new Dictionary<CanRegisterCommentDeviceData, bool>();
 
         protected const int SectionStatementMaxLength = 255;
 
         //[wallpad] 命令表示色CODE-B用フォントデータ取得用V2Sトランスレータ用
-        private readonly uint COLOR_FONT_DATA_ID = v2sConvertOption.COLOR_SETTING_FONT_STATE;
 
         private Mileria.GXW3.Entity.Managed.SignalHandler m_signalHandler = null;
 
@@ -251,14 +214,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         internal static readonly int PouType_Fb = 1;
         internal static readonly int PouType_Fun = 2;
 
-        private readonly int Ladder_ShortCut_ID;
-        private HashSet<string> m_monitorbleSequenceInstruction;
 
-        private readonly string AutoAssingedLocalPrefix;
-        private readonly string AutoAssingedChar;
-        private readonly string AutoAssingedModifiedS;
-        private readonly string AutoAssingedModifiedC;
-        private readonly string SafetyDevicePrefix;
 
         private UserStringToVariableTranslator m_us2v;
         private UserStringToVariableTranslator m_us2vForIsDevice;
@@ -267,8 +223,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         private UserStringToVariableTranslator m_us2vMon;
 
         private ulong m_monitoringBodyId;
-        private string m_monitoringPrgPouName;
-        private string m_monitoringInstanceName;
 
         private VariableToBackEndInputStringTranslator m_v2BEs;
         private DeviceToBackEndInputStringTranslatorOption m_optionForUs2BE;
@@ -307,7 +261,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         private const string prohibitionChars = "+-!#()`";
         private const char replaceNewChar = '_';
 
-        private Lazy<Dictionary<short, DataType>> m_deviceDataTypeMap;
 
         /// <summary>
         /// The mapping is many-to-one: several DataType keys share the values 2 and 3. It cannot be

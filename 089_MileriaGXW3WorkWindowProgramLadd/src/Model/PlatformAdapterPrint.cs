@@ -8,6 +8,7 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Print;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {

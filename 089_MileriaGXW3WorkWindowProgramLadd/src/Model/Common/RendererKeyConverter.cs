@@ -1,5 +1,5 @@
 using System;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.LadderViewCellCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.LadderViewCellCommon;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common

@@ -12,6 +12,7 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.EditModel;
 using Mileria.GXW3.Domain.Managed.Interfaces;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.COMMON;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 {

@@ -14,10 +14,12 @@ using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.EditorControl;
-using GridModelCommon=Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
+using GridModelCommon=Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using LadderCommon=Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.SerializationModel;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 {

@@ -11,8 +11,9 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Util.PreDefined;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using static Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using static Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DEV_LBL_DISP_TYPE;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 {

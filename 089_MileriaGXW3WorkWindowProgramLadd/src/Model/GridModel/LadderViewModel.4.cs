@@ -172,7 +172,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                 {
 
                     //View行から取得
-                    LadderCellBase cell = (LadderCellBase)((ViewLadderBlockDictionary)m_gridPosConverter.GetViewLadderBlockDictionary())[blockId].GetCell(
+                    LadderCellBase cell = (LadderCellBase)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(
                         new Model.Grid.GridPos(m_ViewColsWidth.Length - 1 - col, viewPos.Row));
 
                     // 命令の場合
@@ -194,7 +194,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                 bool isContainNoteCell = false;
                 for (int col = 0; col < m_ViewColsWidth.Length; col++)
                 {
-                    LadderCellBase cell = (LadderCellBase)((ViewLadderBlockDictionary)m_gridPosConverter.GetViewLadderBlockDictionary())[blockId].GetCell(
+                    LadderCellBase cell = (LadderCellBase)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(
                         new Model.Grid.GridPos(col, viewPos.Row));
 
                     // A row holding a comment cell follows the note-row rules.
@@ -232,7 +232,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             bool isContainNoteCell = false;
             for (int col = 0; col < m_ViewColsWidth.Length; col++)
             {
-                ViewCell.ViewCell cell = (ViewCell.ViewCell)((ViewLadderBlockDictionary)m_gridPosConverter.GetViewLadderBlockDictionary())[blockId].GetCell(
+                ViewCell.ViewCell cell = (ViewCell.ViewCell)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(
                     new Model.Grid.GridPos(col, viewPos.Row + 1));
 
                 // When the row below is a comment row, the bottom connection is taken from two
@@ -246,11 +246,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             if (isContainNoteCell == false)
             {
                 // 自身の下線が伸びているなら下のセルの線が伸びたかどうか
-                viewCell.IsConnectedToLeftBottom = IsVLineConnected(blockId, viewPos.Diff(0, 1), (ViewCell.ViewCell)((ViewLadderBlockDictionary)m_gridPosConverter.GetViewLadderBlockDictionary())[blockId].GetCell(viewPos.Diff(0, 1)));
+                viewCell.IsConnectedToLeftBottom = IsVLineConnected(blockId, viewPos.Diff(0, 1), (ViewCell.ViewCell)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(viewPos.Diff(0, 1)));
             }
             else
             {
-                viewCell.IsConnectedToLeftBottom = IsVLineConnected(blockId, viewPos.Diff(0, 2), (ViewCell.ViewCell)((ViewLadderBlockDictionary)m_gridPosConverter.GetViewLadderBlockDictionary())[blockId].GetCell(viewPos.Diff(0, 2)));
+                viewCell.IsConnectedToLeftBottom = IsVLineConnected(blockId, viewPos.Diff(0, 2), (ViewCell.ViewCell)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(viewPos.Diff(0, 2)));
             }
         }
 
@@ -267,7 +267,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             int pasteRow = 0;
             for (int col = 0; col < m_ViewColsWidth.Length; col++)
             {
-                LadderCellBase cell = (LadderCellBase)((ViewLadderBlockDictionary)m_gridPosConverter.GetViewLadderBlockDictionary())[blockId].GetCell(
+                LadderCellBase cell = (LadderCellBase)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(
                     new Model.Grid.GridPos(col, 0));
                 if (cell is DomainLadder.GridModel.LadderCell.PIStatementCell)
                 {
@@ -284,10 +284,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             }
             else
             {
-                viewCell.IsConnectedToLeftTop = IsVLineConnected(blockId, viewPos.Diff(0, 1), (ViewCell.ViewCell)((ViewLadderBlockDictionary)m_gridPosConverter.GetViewLadderBlockDictionary())[blockId].GetCell(viewPos.Diff(0, 1)));
+                viewCell.IsConnectedToLeftTop = IsVLineConnected(blockId, viewPos.Diff(0, 1), (ViewCell.ViewCell)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(viewPos.Diff(0, 1)));
                 // For other comment rows, both top and bottom copy the state of the row above, so
                 // the line runs through the comment unchanged.
-                viewCell.IsConnectedToLeftBottom = IsVLineConnected(blockId, viewPos.Diff(0, 1), (ViewCell.ViewCell)((ViewLadderBlockDictionary)m_gridPosConverter.GetViewLadderBlockDictionary())[blockId].GetCell(viewPos.Diff(0, 1)));
+                viewCell.IsConnectedToLeftBottom = IsVLineConnected(blockId, viewPos.Diff(0, 1), (ViewCell.ViewCell)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(viewPos.Diff(0, 1)));
             }
         }
         #endregion

@@ -6,6 +6,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell
 {

@@ -9,6 +9,7 @@ using Mileria.GXW3.Domain.Managed.Lang.Common;
 using Mileria.GXW3.Domain.Managed.Lang.Common.XmlOperation;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell
 {

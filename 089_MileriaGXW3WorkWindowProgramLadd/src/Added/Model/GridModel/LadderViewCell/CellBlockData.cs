@@ -1,0 +1,15 @@
+// Written from its callers in 089 (StepNoViewCell.Blockdata, LDOutlineCellData, LDOutlineCellRenderer, LDHtml).
+namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell
+{
+    /// <summary>
+    /// Where a row stands in a folded (outlined) block: outside one, its top, middle or end row, or the current one.
+    /// </summary>
+    public enum CellBlockData
+    {
+        NONE,
+        CURRENT,
+        TOP,
+        END,
+        MEDIUM,
+    }
+}
