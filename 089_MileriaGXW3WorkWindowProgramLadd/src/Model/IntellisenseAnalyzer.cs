@@ -3,25 +3,17 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 
-using Mileria.GXW3.Controller.Project.DataOperation.CollectData;
-using Mileria.GXW3.Domain.Managed.ConstantTable;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Settings;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Utility.Managed.ClipboardFormat.ClipboardFormat;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-using Mileria.GXW3.Utility.Managed.Lib.General;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
-using Mileria.GXW3.Utility.Managed.Utility;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Editor;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {

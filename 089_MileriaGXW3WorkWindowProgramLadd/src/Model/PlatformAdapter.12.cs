@@ -13,12 +13,9 @@ using ScanConditionTypes = Mileria.GXW3.Controller.Converter.Managed.Common.Scan
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController.Impl;
 using Mileria.GXW3.Controller.Library.Managed.UnitFBController;
 using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
-using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor.Impl;
-using Mileria.GXW3.Utility.Managed.Parameter.Impl;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using System;
 using System.Linq;

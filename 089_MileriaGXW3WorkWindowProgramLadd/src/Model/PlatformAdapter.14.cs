@@ -15,10 +15,8 @@ using TransFormBasic = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Trans
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Domain.Managed.Grid;
-using Mileria.GXW3.Domain.Managed.Label;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
-using Mileria.GXW3.Domain.Managed.Information.T2001;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using GXWEntityProvider = Mileria.GXW3.Entity.Managed.EntityProvider;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;

@@ -8,10 +8,7 @@ using Mileria.GXW3.Platform.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Window.TextEditor.Syntax;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Window.TextEditor.Syntax.ParserNode;
 
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model

@@ -7,7 +7,6 @@ using Mileria.GXW3.Controller.Library.Managed;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
@@ -17,8 +16,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 using Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer;
 using Mileria.GXW3.Exception.Managed;
 using MonitorValue = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.MonitorValue;
-using Mileria.GXW3.Controller.Monitor.Managed.StmAnalyzer;
-using Mileria.GXW3.Controller.Project.Managed.LanguageTranslator;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
 using Mileria.GXW3.Standard.Managed;
 

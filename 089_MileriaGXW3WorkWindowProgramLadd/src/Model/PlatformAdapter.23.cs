@@ -4,37 +4,23 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.LadderCircuitModel;
-using Mileria.GXW3.Entity.Managed.Base.Token;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Upload;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Utility.Managed.Translator.Id;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ActiveDocumentManager;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Define;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Ladder.Interface;
 using dc = Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.IDL.ProgramFormatDeviceComment;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Header;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.IDL;
-using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.IDL.ProgramFormatLabel;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Upload.Managed;
-using Mileria.GXW3.Upload.Managed.CompilerProgramCircuitParts;
-using Mileria.GXW3.Utility.Managed.Translator.Ladder;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {

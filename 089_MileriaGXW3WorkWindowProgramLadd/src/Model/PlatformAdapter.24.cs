@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using ShareDialog.Impl;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Entity.Managed;
@@ -18,10 +17,8 @@ using Mileria.GXW3.Utility.Managed;
 using System.Diagnostics;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation;
 using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
-using Mileria.GXW3.Controller.Project.Managed.XmlImportExport;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.WaveMonitor.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Mil;
@@ -25,13 +24,10 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Program;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
-using Mileria.GXW3.Utility.Managed.Store.Project;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Entity;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Util;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model {
     /// <summary>

@@ -17,7 +17,6 @@ using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions;
 using Mileria.GXW3.Standard.Managed.Globalization;
 
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 
 using Types = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 

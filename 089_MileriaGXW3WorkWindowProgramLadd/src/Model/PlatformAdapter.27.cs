@@ -23,7 +23,6 @@ using FrontEndControllerEnum = Mileria.GXW3.Controller.Converter.Managed;
 
 // FrontEndController
 using FrontEndController     = Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
-using ShareDialogImpl        = ShareDialog.Impl;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor;
 
 // Converter
@@ -67,12 +66,10 @@ using ExceptionProxy = Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Controller.Monitor.Managed;
-using Mileria.GXW3.Controller.Project.Managed.XmlImportExport;
 using Mileria.GXW3.Utility.Managed;
 using MonitorTargetInfo = Mileria.GXW3.Controller.Monitor.Managed.MonitorTargetInfo;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-using Mileria.GXW3.Utility.Managed.Editor.ErrorInfoOperation;
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {
     /// <summary>

@@ -15,12 +15,9 @@ using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Controller.Project.Managed.XmlImportExport;
 using Mileria.GXW3.Controller.RealTimeMonitor.Managed;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Storage;
@@ -33,12 +30,8 @@ using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Dlg;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 using Mileria.GXW3.Controller.WaveMonitor.Managed; //[CK013]
-using ShareDialog.Impl;
-using UnDefineLabelDialog;
-using Mileria.GXW3.Controller.Checker.Managed.Loader;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat; //[CK013]
 using LadderDebugObjectDeviceInfo = Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor.DeviceAccessInfo;
@@ -49,7 +42,6 @@ using Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Mil;
-using Mileria.GXW3.Domain.Managed.Mil.MilScriptParser;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model

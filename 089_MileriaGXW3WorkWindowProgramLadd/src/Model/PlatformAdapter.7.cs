@@ -5,10 +5,8 @@ using System.Linq;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Memory = Mileria.GXW3.Domain.Managed.Mem;
 using Mileria.GXW3.Domain.Managed.Mil;
-using Mileria.GXW3.Domain.Managed.Device;
 using LadderCore = Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.Domain.Managed.Lang.ST.PrjDoc;
 using MemberKind = Mileria.GXW3.Domain.Managed.Lang.TypeInfo.MemberKind;
 using Mileria.GXW3.Entity.Managed.Framework;
 using GenericException = Mileria.GXW3.Exception.Managed;
@@ -19,21 +17,12 @@ using ICheckerErrorInfo = Mileria.GXW3.Controller.Checker.Managed.CheckerControl
 using ServiceBus = Mileria.GXW3.ServiceBus.Managed;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.PropertyAndCrossRef;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.PropertyAndCrossRef.Impl;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.PropertyAndCrossRef.Param;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.RuleCheck.Impl;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.UndoRedoModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.UndoRedoModel.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception.Impl;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.Utility.Managed;
 using GlobalsCommon = Mileria.GXW3.Utility.Managed.Globals.Ladder.Common;
 using GlobalsLadder = Mileria.GXW3.Utility.Managed.Globals.Ladder;
-using Mileria.GXW3.Utility.Managed.PrjUtl;
-using Mileria.GXW3.Utility.Managed.Converter.RtxProject;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
 

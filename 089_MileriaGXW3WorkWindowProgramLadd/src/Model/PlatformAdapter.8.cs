@@ -5,58 +5,39 @@ using System.IO;
 
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Utility.Managed.Converter;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 
 
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Storage;
-using Mileria.GXW3.Entity.Managed.Utility;
 
 using Mileria.GXW3.HardwareInfo.Managed;
 
-using Mileria.GXW3.Information.Managed.MemoryMapInfo;
 
 using Mileria.GXW3.Controller;
-using Mileria.GXW3.Controller.Exception;
-using Mileria.GXW3.Controller.ExternalData.Managed.External;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 using Mileria.GXW3.Controller.Library.Managed.LibraryController;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
-using Mileria.GXW3.Controller.Offline.AutoComplete.Managed.AutoCompleteSingleController;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
-using Mileria.GXW3.Controller.Converter.Managed.BackEnd.Ladder;
 using Mileria.GXW3.Controller.Converter.Managed.SourcePositionInfo;
 using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
 using Mileria.GXW3.Controller.Checker.Managed;
-using Mileria.GXW3.Controller.Project.Managed.ConfigAccess;
-using Mileria.GXW3.Controller.Search.Managed;
 
 using Mileria.GXW3.Exception;
 
 using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Domain.Managed.Lang;
 
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Library;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.G3EditorCommon;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.DeviceServer;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.ObjCommentEditDialog;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Object.OutputVar;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Common.Dialog;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Dialog.LabelSearchReplaceDialog;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Dialog.LabelRegisterDialog;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Dialog.LabelRegisterCommentDialog;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {

@@ -1,12 +1,9 @@
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 
-using Mileria.GXW3.Domain.Managed.ProjectInfo;
 using PlMam = global::Mileria.GXW3.WorkWindow.Program.Ladder.Editor.MamLib;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 

@@ -5,13 +5,9 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.IlModel.LIOperand;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.EditModel;
-using Mileria.GXW3.Domain.Managed.Interfaces;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.COMMON;
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel

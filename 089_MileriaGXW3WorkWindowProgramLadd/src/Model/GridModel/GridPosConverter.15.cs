@@ -13,7 +13,6 @@ using ViewCell = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.L
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.EditorControl;
 using GridModelCommon=Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using LadderCommon=Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.SerializationModel;

@@ -8,7 +8,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel {
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.Operator;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
     using MDS = Mileria.GXW3.Domain.Managed.Lang.Ladder.SerializationModel.LadderCell;
 

@@ -8,7 +8,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCe
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
-using Mileria.GXW3.Domain.Managed.Lang.Util.PreDefined;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;

@@ -6,15 +6,9 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Parts;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Node;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Data.Parameter;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.SubBlock;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LabelPanel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.CenteringLabel;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 {

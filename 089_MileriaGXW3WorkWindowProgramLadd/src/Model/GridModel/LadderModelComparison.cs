@@ -6,8 +6,6 @@ using System.Windows.Media;
 
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Lang.VariableModel;
-using Mileria.GXW3.Domain.Managed.Lang.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;

@@ -5,12 +5,9 @@ using System.Windows.Forms;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.PropertyModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Grid.Cell;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;

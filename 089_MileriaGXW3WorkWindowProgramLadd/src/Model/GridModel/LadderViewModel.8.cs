@@ -9,11 +9,9 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.Block;
 using Mileria.GXW3.Controller.Converter.Managed.SourcePositionInfo;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.Controller.Converter.Managed;
-using Mileria.GXW3.Domain.Managed.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 

@@ -6,7 +6,6 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.MOE;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 {

@@ -4,15 +4,11 @@ using System.Linq;
 
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Lang.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderCellModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderParts;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.GridView;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 {

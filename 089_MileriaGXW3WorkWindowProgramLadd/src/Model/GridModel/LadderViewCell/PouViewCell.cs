@@ -3,7 +3,6 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Entity.Managed.QueryFramework;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Common;

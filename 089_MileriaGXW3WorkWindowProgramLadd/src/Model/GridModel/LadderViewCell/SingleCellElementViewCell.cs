@@ -5,8 +5,6 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Lang.Common;
-using Mileria.GXW3.Domain.Managed.Lang.Common.XmlOperation;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
