@@ -4,8 +4,6 @@ using UOMFB = Mileria.GXW3.Controller.Library.Managed;
 using FamilyUnitFBController = Mileria.GXW3.Controller.Library.Managed.UnitFBController;
 using WorkWindowCommon = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
-using MssPLC = Mileria.GXW3.Utility.Managed.Storage.UnitFB;
-using MssDevice = Mileria.GXW3.Utility.Managed.Storage.Device;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {

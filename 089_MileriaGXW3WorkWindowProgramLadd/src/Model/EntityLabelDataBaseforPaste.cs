@@ -7,8 +7,6 @@ using FamilyUnitFBController = Mileria.GXW3.Controller.Library.Managed.UnitFBCon
 using WorkWindowCommon = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using MssPLC = Mileria.GXW3.Utility.Managed.Storage.UnitFB;
-using MssDevice = Mileria.GXW3.Utility.Managed.Storage.Device;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {

@@ -34,6 +34,8 @@ using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
+using IWindowControl = Mileria.GXW3.Entity.Managed.Base.SystemInfo.IWindowControl;
+using ISfcBody = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ISfcBody;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {

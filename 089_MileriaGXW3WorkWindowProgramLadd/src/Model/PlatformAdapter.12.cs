@@ -9,7 +9,6 @@ using IProjectAndTreeViewBridge = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.T
 using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 using ProjectTypesWF = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.Types;
 using SystemInfoTypes = Mileria.GXW3.Entity.Managed.Base.SystemInfo.Types;
-using ScanConditionTypes = Mileria.GXW3.Controller.Converter.Managed.Common.ScanCondition.Types;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;

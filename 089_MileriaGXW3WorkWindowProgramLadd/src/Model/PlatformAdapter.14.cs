@@ -6,11 +6,8 @@ using System.Windows.Forms;
 using System.Linq;
 
 using C1FlaxGridControl = C1.Win.C1FlexGrid.C1FlexGrid;
-using CellNoteEnum = C1.Win.C1FlexGrid.CellNoteEnum;
 using ColumnCollection = C1.Win.C1FlexGrid.Column;
-using GXWEntityBase = Mileria.GXW3.Entity.Managed.EntityBase;
 using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using TransFormBasic = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.TransFormBasic;
 
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
@@ -25,7 +22,6 @@ using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.Entity.Managed.Framework;
 using GXWStringTableAccessor = Mileria.GXW3.Resource.StringTable.Managed.StringTableAccessor;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
-using GXWDataType = Mileria.GXW3.Utility.Managed.StaticConverter.DataType.DataType;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {

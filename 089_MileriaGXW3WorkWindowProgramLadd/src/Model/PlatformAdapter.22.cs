@@ -52,15 +52,11 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Domain.Managed;
-using StringArgLocaID = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.GXW3LadderEditorStringArg;
-using StringID = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.GXW3LadderEditorStringID;
 using Mileria.GXW3.ServiceBus;
 using MLI = Mileria.GXW3.Utility.Managed.Translator.Mil.Mnemonic;
 using MVT = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility.MonitorValueUtility;
-using ILDDataObject = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.DataObject.ILDDataObject;
 using Mileria.GXW3.Domain.Managed.Lang.Device;
 using System.Windows;
-using MV2 = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility.MonitorVariableUtility;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Device.Iterator;
 

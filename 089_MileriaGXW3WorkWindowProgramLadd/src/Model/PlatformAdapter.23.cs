@@ -13,7 +13,6 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
-using dc = Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.IDL.ProgramFormatDeviceComment;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.HardwareInfo.Managed;

@@ -9,14 +9,11 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 
 using ucomLang = Mileria.GXW3.Domain.Managed.Lang;
-using LadderInfo = Mileria.GXW3.Domain.Managed.Lang.LadderInfo;
 
 // Entity(Ladder)
 using ucomEntity             = Mileria.GXW3.Entity.Managed;
-using EntityLadder           = Mileria.GXW3.Entity.Managed.Ladder;
 using ucomEntityProject      = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using EntityFramework        = Mileria.GXW3.Entity.Managed.Framework;
-using BaseAttrib             = Mileria.GXW3.Entity.Managed.Framework.Attribute;
 
 // FrontEndControllerEnum
 using FrontEndControllerEnum = Mileria.GXW3.Controller.Converter.Managed;
@@ -30,7 +27,6 @@ using ConverterProxy         = Mileria.GXW3.Controller.Converter.Managed;
 
 // ReferenceData
 using ReferenceManager       = Mileria.GXW3.Controller.ReferenceData.Managed;
-using LabelInfo              = Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using ucomRefer              = Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 
 // ExternalDataController
@@ -38,8 +34,6 @@ using ExternalDataCtrl       = Mileria.GXW3.Controller.ExternalData.Managed;
 
 // Action
 using Action                 = Mileria.GXW3.Controller.Action.Managed;
-using Action2                = Mileria.GXW3.Controller.Action.Managed.EditController;
-using Action3                = Mileria.GXW3.Controller.Action.Managed.SearchController;
 
 // Utility
 using Utility                = Mileria.GXW3.Utility.Managed;
@@ -67,7 +61,6 @@ using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Utility.Managed;
-using MonitorTargetInfo = Mileria.GXW3.Controller.Monitor.Managed.MonitorTargetInfo;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model

@@ -10,7 +10,6 @@ using Label = Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using DeviceComment = Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 
 using TCS = Mileria.GXW3.Controller.Converter.Managed;
-using TCS_B2S = Mileria.GXW3.Controller.Converter.Managed.BitToStep;
 
 using Timer = System.Windows.Forms.Timer;
 
@@ -19,8 +18,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
-using PlLib = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Library;
-using PlMam = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.MamLib;
 
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
@@ -28,7 +25,6 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Mil;
-using _BaseEvent = Mileria.GXW3.Domain.Managed.ProjectInfo.Events.ObjectEvent._BaseEvent;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
 
@@ -52,10 +48,8 @@ using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 using Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
-using FIUpdate = Mileria.GXW3.Domain.Managed.ProjectInfo.Events.SetOfStructureEvent.ForInterruptUpdate;
 
 using StaticConverterDataType = Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
-using UserDefinedFunctions = global::Mileria.GXW3.Utility.Managed.UserDefinedFunctions;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;

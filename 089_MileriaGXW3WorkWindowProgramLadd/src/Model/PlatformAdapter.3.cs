@@ -8,14 +8,10 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 using DialogResult = System.Windows.Forms.DialogResult;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
-using Message = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Message;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Entity.Managed.Storage;
 using Mileria.GXW3.Entity.Managed.Framework;
-using FINS = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Parts.Model.FINS;
-using Block = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Parts.Model.Block;
-using CommentTarget = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.CommentTarget;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
@@ -28,11 +24,8 @@ using Mileria.GXW3.Utility.Managed.ClipboardFormat;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
 using Mileria.GXW3.Controller.Help.Managed.EManualController;
-using PagerManagerReferenceIO = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common.PagerManagerReferenceIO;
-using StyleSheetManager = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.StyleSheet.StyleSheetManager;
 using System.Web;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-using LibraryInputDialog = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.NetInputCassette.Library.LibraryInputDialog;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {

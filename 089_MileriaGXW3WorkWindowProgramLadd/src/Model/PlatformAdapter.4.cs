@@ -34,10 +34,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 using Mileria.GXW3.Controller.WaveMonitor.Managed; //[CK013]
 using Mileria.GXW3.Controller.PartsSelection.Managed;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat; //[CK013]
-using LadderDebugObjectDeviceInfo = Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor.DeviceAccessInfo;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
-using Condition = Mileria.GXW3.Entity.Managed.Framework.Entity.Condition;
-using MatchType = Mileria.GXW3.Entity.Managed.Framework.Entity.ConditionMatchType;
 using Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Domain.Managed.Lang;

@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using CommonDomain = Mileria.GXW3.Domain.Managed.Common;
 using LangDomain = Mileria.GXW3.Domain.Managed.Lang;
-using LocalLabelsDomain = Mileria.GXW3.Domain.Managed.Lang.LocalLabels;
 using CircuitModelDomain = Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Entity.Managed.Framework;
 using EntityBase = Mileria.GXW3.Entity.Managed.Base;
 using EntityStore = Mileria.GXW3.Entity.Managed.Storage;
-using EntityId = Mileria.GXW3.Entity.Managed.Framework.Id;
 using Mileria.GXW3.Exception;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
 

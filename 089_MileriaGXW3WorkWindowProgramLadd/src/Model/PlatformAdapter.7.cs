@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Mileria.GXW3.Domain.Managed.Lang;
-using Memory = Mileria.GXW3.Domain.Managed.Mem;
 using Mileria.GXW3.Domain.Managed.Mil;
 using LadderCore = Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
@@ -13,7 +12,6 @@ using GenericException = Mileria.GXW3.Exception.Managed;
 using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using ILibraryController = Mileria.GXW3.Controller.Library.Managed.LibraryController.ILibraryController;
-using ICheckerErrorInfo = Mileria.GXW3.Controller.Checker.Managed.CheckerController.ICheckerErrorInfo;
 using ServiceBus = Mileria.GXW3.ServiceBus.Managed;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
@@ -21,8 +19,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.Utility.Managed;
-using GlobalsCommon = Mileria.GXW3.Utility.Managed.Globals.Ladder.Common;
-using GlobalsLadder = Mileria.GXW3.Utility.Managed.Globals.Ladder;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
 

@@ -3,7 +3,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 
-using PlMam = global::Mileria.GXW3.WorkWindow.Program.Ladder.Editor.MamLib;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 

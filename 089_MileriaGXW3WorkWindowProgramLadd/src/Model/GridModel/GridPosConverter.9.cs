@@ -7,7 +7,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCe
 using CircuitModel = Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using GridCellModel = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using LGridModel = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
-using GridModelCommon = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModelCommon;
+using GridModelCommon = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using ExternalConditionInterface = Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.ExternalCondition;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Generic = System.Collections.Generic;
 using Mileria.GXW3.Domain.Managed.Lang;

@@ -5,7 +5,7 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
-using GridModelCommon = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridServices.GridModelCommon;
+using GridModelCommon = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Model = Mileria.GXW3.Domain.Managed;
 using DomainLadder = Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using ViewCell = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
@@ -26,7 +26,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
         /// <param name="ladderCell">セル情報</param>
         /// <param name="option"></param>
         /// <returns></returns>
-        internal ViewCell.ViewCell CreateLadderViewCell(Id blockId, Model.Grid.GridPos viewPos, LadderCellBase ladderCell, GetCellMethodOption option)
+        internal ViewCell.ViewCell CreateLadderViewCell(Id blockId, Mileria.GXW3.Domain.Managed.Grid.GridPos viewPos, LadderCellBase ladderCell, GetCellMethodOption option)
         {
             // ビューに渡すセル
             ViewCell.ViewCell viewCell = null;
@@ -156,7 +156,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
         /// <param name="blockId"></param>
         /// <param name="viewPos"></param>
         /// <param name="viewCell"></param>
-        private void SetVLineInfo(Id blockId, Model.Grid.GridPos viewPos, ViewCell.ViewCell viewCell)
+        private void SetVLineInfo(Id blockId, Mileria.GXW3.Domain.Managed.Grid.GridPos viewPos, ViewCell.ViewCell viewCell)
         {
             // The column one past the pointer area carries the left rail: both halves are always
             // connected, and the row is flagged when any cell in it is the MCR command.
@@ -173,7 +173,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 
                     //View行から取得
                     LadderCellBase cell = (LadderCellBase)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(
-                        new Model.Grid.GridPos(m_ViewColsWidth.Length - 1 - col, viewPos.Row));
+                        new Mileria.GXW3.Domain.Managed.Grid.GridPos(m_ViewColsWidth.Length - 1 - col, viewPos.Row));
 
                     // 命令の場合
                     if (cell is CommandViewCell)
@@ -195,7 +195,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                 for (int col = 0; col < m_ViewColsWidth.Length; col++)
                 {
                     LadderCellBase cell = (LadderCellBase)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(
-                        new Model.Grid.GridPos(col, viewPos.Row));
+                        new Mileria.GXW3.Domain.Managed.Grid.GridPos(col, viewPos.Row));
 
                     // A row holding a comment cell follows the note-row rules.
                     if (cell is NoteViewCell)
@@ -225,7 +225,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
         /// <param name="blockId"></param>
         /// <param name="viewPos"></param>
         /// <param name="viewCell"></param>
-        private void SetVLineInfoForNormalRow(Id blockId, Model.Grid.GridPos viewPos, ViewCell.ViewCell viewCell)
+        private void SetVLineInfoForNormalRow(Id blockId, Mileria.GXW3.Domain.Managed.Grid.GridPos viewPos, ViewCell.ViewCell viewCell)
         {
             // 上のセルの下線が伸びているなら自身の線が伸びたかどうか
             viewCell.IsConnectedToLeftTop = IsVLineConnected(blockId, viewPos, viewCell);
@@ -233,7 +233,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             for (int col = 0; col < m_ViewColsWidth.Length; col++)
             {
                 ViewCell.ViewCell cell = (ViewCell.ViewCell)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(
-                    new Model.Grid.GridPos(col, viewPos.Row + 1));
+                    new Mileria.GXW3.Domain.Managed.Grid.GridPos(col, viewPos.Row + 1));
 
                 // When the row below is a comment row, the bottom connection is taken from two
                 // rows down, skipping over the comment.
@@ -260,7 +260,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
         /// <param name="blockId"></param>
         /// <param name="viewPos"></param>
         /// <param name="viewCell"></param>
-        private void SetVLineInfoForNoteRow(Id blockId, Model.Grid.GridPos viewPos, ViewCell.ViewCell viewCell)
+        private void SetVLineInfoForNoteRow(Id blockId, Mileria.GXW3.Domain.Managed.Grid.GridPos viewPos, ViewCell.ViewCell viewCell)
         {
             // The comment row sits at row 0, or at row 1 when row 0 holds a PI statement, which
             // takes the first row. Only that row has no vertical line.
@@ -268,7 +268,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             for (int col = 0; col < m_ViewColsWidth.Length; col++)
             {
                 LadderCellBase cell = (LadderCellBase)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(
-                    new Model.Grid.GridPos(col, 0));
+                    new Mileria.GXW3.Domain.Managed.Grid.GridPos(col, 0));
                 if (cell is DomainLadder.GridModel.LadderCell.PIStatementCell)
                 {
 
@@ -301,9 +301,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
         /// <param name="viewPos"></param>
         /// <param name="vCell"></param>
         /// <returns></returns>
-        internal bool IsVLineConnected(Id blockId, Model.Grid.GridPos viewPos, ViewCell.ViewCell vCell = null)
+        internal bool IsVLineConnected(Id blockId, Mileria.GXW3.Domain.Managed.Grid.GridPos viewPos, ViewCell.ViewCell vCell = null)
         {
-            Tuple<Model.Grid.GridPos, Model.Grid.GridPos> pairPos
+            Tuple<Mileria.GXW3.Domain.Managed.Grid.GridPos, Mileria.GXW3.Domain.Managed.Grid.GridPos> pairPos
                 = m_gridPosConverter.GetComplementPos(blockId, viewPos);
 
             // Positions inside a complement span, such as widened cells, connect only from the
@@ -328,7 +328,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             // the vertical line belongs to the span, so it is reported as unconnected.
             if (IsMoveToRightCell(cell))
             {
-                pairPos = m_gridPosConverter.GetComplementPos(blockId, new Model.Grid.GridPos(viewPos.Col - 1, viewPos.Row));
+                pairPos = m_gridPosConverter.GetComplementPos(blockId, new Mileria.GXW3.Domain.Managed.Grid.GridPos(viewPos.Col - 1, viewPos.Row));
                 if (pairPos != null)
                 {
                     return false;

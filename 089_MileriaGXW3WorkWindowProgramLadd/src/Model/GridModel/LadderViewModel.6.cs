@@ -12,9 +12,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCe
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
-using ViewGridConst = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Util.GridConstants;
-using ModelGridConst = Mileria.GXW3.Domain.Managed.Grid.GridConstValue;
-using CompositInstanceInfo = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Util.CompositInstanceInfo;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 
 
