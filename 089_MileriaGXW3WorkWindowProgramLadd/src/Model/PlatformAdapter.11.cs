@@ -15,7 +15,7 @@ using Mileria.GXW3.Controller.RealTimeMonitor.Managed;
 using Mileria.GXW3.Controller.WaveMonitor.Managed;
 using Mileria.GXW3.Dialog.Label.UnDefineLabel;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Lang.Label;
+using static Mileria.GXW3.Domain.Managed.Lang.Label;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;

@@ -1,4 +1,3 @@
-using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache.PouDefineImage;
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {
   using System;

@@ -18,7 +18,7 @@ using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
+using static Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.Controller.RealTimeMonitor.Managed;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;

@@ -55,7 +55,7 @@ using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.ServiceBus;
 using MLI = Mileria.GXW3.Utility.Managed.Translator.Mil.Mnemonic;
 using MVT = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility.MonitorValueUtility;
-using Mileria.GXW3.Domain.Managed.Lang.Device;
+using static Mileria.GXW3.Domain.Managed.Lang.Device;
 using System.Windows;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Device.Iterator;

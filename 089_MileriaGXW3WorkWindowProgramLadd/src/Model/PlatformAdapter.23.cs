@@ -535,7 +535,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             {
                 throw new LDApplicationException(LDApplicationException.ErrorCode.INVALID_INSTRUCTION_OR_DEVICE_NAME);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // Rethrowing with "throw ex" resets the stack trace to this line. Exceptions not
                 // mapped above reach the caller unchanged in type.
@@ -563,7 +563,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 // whenever an exception is swallowed below.
                 return m_us2ce.CheckIsUseSystemStructure(szUserString, out bIsUseSystemStructure);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
 
             }
@@ -1197,7 +1197,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 return true;
 
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                // Failures still report true, so callers only learn the reason through msg, which
                // stays empty when an exception is caught.
@@ -1283,7 +1283,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 provider.ProvideService<Mileria.GXW3.Controller.Action.Managed.IFindReplaceAction>(out _serviceProvider);
                 _serviceProvider.ShowFindReplace(pageType, searchTextList, symbolType);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
         }
@@ -1303,7 +1303,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 provider.ProvideService<Mileria.GXW3.Controller.Action.Managed.IFindReplaceAction>(out _serviceProvider);
                 _serviceProvider.ShowAndSearchFindReplace(pageType, searchTextList, symbolType);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
         }
@@ -1325,7 +1325,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 // The search text is prefixed with CROSS_REF_ADD_INFO_DEVICE_NAME.
                 _serviceProvider.Search(CROSS_REF_ADD_INFO_DEVICE_NAME + searchText, crossRefOption);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
 
             }
@@ -1350,7 +1350,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 }
                 _serviceProvider.ShowDeviceMonitor(searchText);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
 
             }

@@ -16,7 +16,7 @@ using Mileria.GXW3.Controller.Help.Managed.EManualController;
 using Mileria.GXW3.Utility.Managed;
 using System.Diagnostics;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
+using static Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
 using Mileria.GXW3.Controller.Checker.Managed;

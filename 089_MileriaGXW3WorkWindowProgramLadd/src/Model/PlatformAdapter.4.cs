@@ -14,7 +14,7 @@ using Mileria.GXW3.Controller.Library.Managed.UnitFBController;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
+using static Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.Controller.RealTimeMonitor.Managed;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;

@@ -265,7 +265,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
                     id = (this.LabelInfo.LabelId as LabelId).ElementId;
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 this.LabelInfo = null;
                 SafetyType = DeviceLabelSafetyType.Normal;

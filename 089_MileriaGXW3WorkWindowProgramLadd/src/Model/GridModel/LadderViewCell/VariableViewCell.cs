@@ -292,7 +292,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
                         // None.
                         this.SafetyType = LadderViewCellCommon.SafetyTypeMappingDictionary.ContainsKey(LabelInfo.Mode) ? LadderViewCellCommon.SafetyTypeMappingDictionary[LabelInfo.Mode] : DeviceLabelSafetyType.Normal;
                     }
-                    catch (Exception)
+                    catch (System.Exception)
                     {
                         // システムラベルエラー時(FL,インデックスレジスタ,KnG,KnHG,JnG,JnIG,jK,jKG等)
                         this.LabelInfo = null;
