@@ -19,7 +19,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
   using Mileria.GXW3.Utility.Managed.Translator.Lang;
   using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
   using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache;
-  using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache.PouDefineImage;
+  using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache.PouDefineImage;
   using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
   using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 

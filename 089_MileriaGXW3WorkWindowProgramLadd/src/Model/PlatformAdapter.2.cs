@@ -17,6 +17,8 @@ using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
+using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
+using DeviceKind = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {

@@ -59,6 +59,7 @@ using static Mileria.GXW3.Domain.Managed.Lang.Device;
 using System.Windows;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Device.Iterator;
+using Device = Mileria.GXW3.Domain.Managed.Lang.Device;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {

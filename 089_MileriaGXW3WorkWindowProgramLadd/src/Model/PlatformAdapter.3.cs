@@ -26,6 +26,8 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
 using Mileria.GXW3.Controller.Help.Managed.EManualController;
 using System.Web;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
+using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
+using DeviceKind = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {

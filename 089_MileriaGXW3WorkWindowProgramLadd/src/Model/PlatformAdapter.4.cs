@@ -40,6 +40,8 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
+using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
+using DeviceKind = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {

@@ -26,6 +26,8 @@ using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.Con
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 using Variable = Mileria.GXW3.Domain.Managed.Lang.Variable;
 using Mileria.GXW3.Resource.StringTable.Managed;
+using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
+using DeviceKind = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model

@@ -104,7 +104,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                         {
                             // Takes the first PrintDataLadder descendant; an empty result list
                             // throws rather than reaching the null check below.
-                            IPrintDataLadder ladderPrint = (IPrintDataLadder)root.FindDescendants(Types.PrintDataLadder)[0];
+                            IPrintDataLadder ladderPrint = (IPrintDataLadder)root.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Print.Types.PrintDataLadder)[0];
                             if (ladderPrint != null)
                             {
                                 // オプション値を指定

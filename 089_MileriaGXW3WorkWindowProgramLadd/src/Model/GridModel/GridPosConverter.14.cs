@@ -12,6 +12,8 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.SerializationModel.LadderCell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
+using HiddenCell = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.HiddenCell;
+using DstCell = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.DstCell;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 {

@@ -19,6 +19,8 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.SerializationModel;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using HiddenCell = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.HiddenCell;
+using DstCell = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.DstCell;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 {
