@@ -616,7 +616,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             {
                 throw new LDSystemException(LDSystemException.ErrorCode.Environment_Error);
             }
-            element.GetColorFontData(this.COLOR_FONT_DATA_ID, ref data);
+            element.GetColorFontData(this.COLOR_FONT_DATA_ID, out data);
 
             // 11 is only a starting value; it is always overwritten by the point size that Font
             // derives from the LOGFONT, cut down to an integer.

@@ -60,10 +60,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
       try
       {
         // 対象の関数を探す
-        var rootFB = GetElementByRoot(RootName, ProjectInfo.Types.FbFunFolder)[0];
+        var rootFB = GetElementByRoot(RootName, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FbFunFolder)[0];
         // The first FUN POU whose name matches exactly is used. The method returns 0 when no name
         // matches, and any failure is reported as Environment_Error.
-        foreach (IElement i in rootFB.FindDescendants(ProjectInfo.Types.FunPou))
+        foreach (IElement i in rootFB.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FunPou))
         {
           if (funName == i.Name)
           {
@@ -579,7 +579,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
       if (1 == iSupportInfo)
       {
         //プロジェクトから情報を取得
-        System.Collections.Generic.IEnumerable<IElement> elements = (new GXWEntityProvider()).FindRoot(Project).FindDescendants(ProjectInfo.Types.ParameterCpuProgramSetting);
+        System.Collections.Generic.IEnumerable<IElement> elements = (new GXWEntityProvider()).FindRoot(Project).FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ParameterCpuProgramSetting);
 
         int iExPand = vHWInfoProvider.GetSupportInfo(1ul, 15910ul);
         foreach (var element in elements)
@@ -648,18 +648,18 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
     public int GetFunctionMode()
     {
 
-      ulong andActionMode = (ulong)ProjectInfo.FunctionMode.SfcAction & m_FunctionMode;
-      ulong andTransitionMode = (ulong)ProjectInfo.FunctionMode.SfcTransition & m_FunctionMode;
+      ulong andActionMode = (ulong)Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.FunctionMode.SfcAction & m_FunctionMode;
+      ulong andTransitionMode = (ulong)Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.FunctionMode.SfcTransition & m_FunctionMode;
       int functionMode = 0x80; //NoAction
       // Both masks are tested on their own, so when every action bit and every transition bit are
       // set, the transition value 0x280 wins because it is checked last. With neither fully set,
       // the result is 0x80.
-      if ((ulong)ProjectInfo.FunctionMode.SfcAction == andActionMode)
+      if ((ulong)Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.FunctionMode.SfcAction == andActionMode)
       {
         //All Actionのすべてのチェックボックスがオンの場合
         functionMode = 0x180;
       }
-      if ((ulong)ProjectInfo.FunctionMode.SfcTransition == andTransitionMode)
+      if ((ulong)Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.FunctionMode.SfcTransition == andTransitionMode)
       {
         //All Transitionのすべてのチェックボックスがオンの場合
         functionMode = 0x280;

@@ -523,7 +523,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             try
             {
                 CheckResults results = null;
-                int cpuId = PlatformAdapter.GetCpuId();
+                int cpuId = this.GetCpuId();
                 Variable variable = null;
 
                 if (!isLreal)
@@ -595,7 +595,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             try
             {
                 CheckResults results = null;
-                int cpuId = PlatformAdapter.GetCpuId();
+                int cpuId = this.GetCpuId();
                 Variable variable = null;
 
                 if (!isLreal)
@@ -654,9 +654,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             try
             {
                 CheckResults results = null;
-                int cpuId = PlatformAdapter.GetCpuId();
+                int cpuId = this.GetCpuId();
 
-                int functionMode = PlatformAdapter.GetFunctionMode();
+                int functionMode = this.GetFunctionMode();
 
                 if (IsSafetyProject())
                 {
@@ -714,7 +714,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 }
 
                 CheckResults results = null;
-                int cpuId = PlatformAdapter.GetCpuId();
+                int cpuId = this.GetCpuId();
 
                 Variable device2 = UserStringToVariable(device, VariableType.Unknown);
                 string back = VariableToBackEndInputString(device2);

@@ -87,7 +87,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             // must not be used after this method returns.
             using (EntityProvider entityProvider = new EntityProvider())
             {
-                IElement[] elements = entityProvider.FindRoot(this.Project).FindDescendants(Project.Types.ParameterCpuInfo);
+                IElement[] elements = entityProvider.FindRoot(PlatformAdapter.Project).FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ParameterCpuInfo);
                 Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IParameterInfo parameterInfo = null;
                 foreach (IElement element in elements)
                 {
@@ -114,7 +114,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 param2 = param as IGCParam_IntermediateParam_UInteger;
                 if (param2 != null)
                 {
-                    param2.GetUInteger(out uiGetValue);
+                    param2.GetUInteger(ref uiGetValue);
                 }
 
                 return uiGetValue;

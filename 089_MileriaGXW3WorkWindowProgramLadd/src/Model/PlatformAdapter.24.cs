@@ -680,7 +680,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                         // The step number is mapped from the file to the parts before a source
                         // position is looked up, and the entry is overwritten with the mapped step
                         // and file name.
-                        condDevControl.FileStepNoToPartsStepNo(stepNoBefore, stCondDevInfo[i].szFileName, ref partsStepNo, ref partFileName);
+                        condDevControl.FileStepNoToPartsStepNo(stepNoBefore, stCondDevInfo[i].szFileName, out partsStepNo, out partFileName);
                         stCondDevInfo[i].dwStepNo = (uint)partsStepNo;
                         stCondDevInfo[i].szFileName = partFileName;
 

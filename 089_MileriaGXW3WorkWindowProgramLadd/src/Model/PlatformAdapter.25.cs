@@ -424,7 +424,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model {
                             if (elemScale != nMasterScale) {
                                 List<int> zoomColwidth = new List<int>();
                                 List<int> allWidth = new List<int>();
-                                ldBody.GetColWidth(ref allWidth);
+                                ldBody.GetColWidth(out allWidth);
                                 // エレメントに列幅の情報が入っていない場合は、初期値をセットする。
                                 if (allWidth.Count == 0) {
                                     ldBody.SetColWidth(initColWidth);

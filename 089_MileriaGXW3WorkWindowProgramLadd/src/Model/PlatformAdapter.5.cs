@@ -71,7 +71,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             LocalSetSupportInfoPattern();
             // The plain context is used only when the root is the Project. Any other root gets a
             // context bound to that root name.
-            if (this.RootName == this.Project)
+            if (this.RootName == PlatformAdapter.Project)
             {
                 this.TranslatorContext = new Utility.Managed.Translator.Lang.EntityTranslatorContext();
             }
@@ -94,7 +94,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             // The paste database is always bound to the Project, not to RootName.
             Lang.Id headerId = GetHeaderId(this.m_elementID);
             Utility.Managed.Storage.Base.EntityAdapterFactory entityAdapterFactory = new Utility.Managed.Storage.Base.EntityAdapterFactory();
-            return new EntityLabelDataBaseforPaste(headerId, entityAdapterFactory, this.Project);
+            return new EntityLabelDataBaseforPaste(headerId, entityAdapterFactory, PlatformAdapter.Project);
         }
 
         /// <summary>
@@ -943,7 +943,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         {
             // Reads the first Ladder element under the User root. It throws if there is none, and
             // every dialog-setting accessor below relies on it being there.
-            return ((Entity.Managed.Framework.IElement)this.m_provider.FindRoot(this.User)).FindDescendants
+            return ((Entity.Managed.Framework.IElement)this.m_provider.FindRoot(PlatformAdapter.User)).FindDescendants
                 (Entity.Managed.Base.User.WorkWindow.Types.Ladder)[0] as Entity.Managed.Base.User.WorkWindow.ILadder;
         }
 
@@ -1063,14 +1063,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         internal Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid.FunctionBlockDef
         GetFunctionBlockDef(string dataName)
         {
-            return FunctionBlockDatabase.GetDefStringArg(dataName, this.Project);
+            return FunctionBlockDatabase.GetDefStringArg(dataName, PlatformAdapter.Project);
         }
 
         internal Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid.FunctionDef
         GetFunctionDef(string dataName)
         {
             Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid.FunctionDef result =
-                FunctionDatabase.GetDefStringArg(dataName, this.Project);
+                FunctionDatabase.GetDefStringArg(dataName, PlatformAdapter.Project);
 
             // A built-in instruction that isn't in the database yet is created on demand, then
             // looked up once more. If creation fails, the result stays null.
@@ -1078,7 +1078,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             {
                 //コードが無い場合、
                 //あらためて作成して再度コードを取得する
-                result = FunctionDatabase.GetDefStringArg(dataName, this.Project);
+                result = FunctionDatabase.GetDefStringArg(dataName, PlatformAdapter.Project);
             }
             return result;
         }

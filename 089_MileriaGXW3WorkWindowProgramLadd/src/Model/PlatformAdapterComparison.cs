@@ -414,7 +414,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 
                 ILdBody ldl = ld as ILdBody;
                 List<int> colWidthList = new List<int>();
-                ldl.GetColWidth(ref colWidthList);
+                ldl.GetColWidth(out colWidthList);
                 m_diccolWidthList.Add(LdBodyId, colWidthList);
             }
 

@@ -696,7 +696,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             {
                 string programName = GetProgramNameByBodyId(ldBodyId);
 
-                m_CpuProgramSetting.GetProgramNo(programName, ref pcParameterNo);
+                m_CpuProgramSetting.GetProgramNo(programName, out pcParameterNo);
             }
             else
             {

@@ -277,8 +277,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             // 更新種別判定
             switch (type)
             {
-                case GridModelCommon.UpdateType.ModifyBlock:
-                case GridModelCommon.UpdateType.RecoveryBlock:
+                case GridModelCommon.UpdateType.UPDATE:
+                case GridModelCommon.UpdateType.UNDO:
+                case GridModelCommon.UpdateType.REDO:
                     {
                         // Model内容がStatementならば処理を行う
                         if ((null == gridData) || (gridData is StatementGrid))
@@ -287,8 +288,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                         }
                     }
                     break;
-                case GridModelCommon.UpdateType.NewBlock:
-                case GridModelCommon.UpdateType.DeleteBlock:
+                case GridModelCommon.UpdateType.INSERT:
+                case GridModelCommon.UpdateType.DELETE:
                     {
                         return false;
                     }

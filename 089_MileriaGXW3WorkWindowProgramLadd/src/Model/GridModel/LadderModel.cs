@@ -1128,7 +1128,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                 {
                     bIsFoldBlock = true;
                 }
-                else if (((int)GridModelCommon.BlockType.SECTION_STATEMENT == type) || ((int)GridModelCommon.BlockType.STATEMENT) == type)
+                else if (((int)GridModelCommon.BlockType.SEC_STATEMENT == type) || ((int)GridModelCommon.BlockType.STATEMENT) == type)
                 {
                     bIsFoldBlock = true;
                 }
@@ -1160,7 +1160,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             }
 
             //ペア行に対して操作された場合、ペア行を削除する
-            if (((int)GridModelCommon.BlockType.SECTION_STATEMENT == GetLadderBlockType(blockId))
+            if (((int)GridModelCommon.BlockType.SEC_STATEMENT == GetLadderBlockType(blockId))
                 || ((int)GridModelCommon.BlockType.STATEMENT == GetLadderBlockType(blockId)))
             {
                 var translatorStrToId = new Utility.Managed.Translator.Lang.StringToIdTranslator(TranslatorContext);
@@ -2582,7 +2582,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             }
             else
             {
-                fbBlockID = this.GetPreviousBlockId(blockID, GridModelCommon.BlockType.FUNCTION_BLOCK);
+                fbBlockID = this.GetPreviousBlockId(blockID, GridModelCommon.BlockType.FB);
                 // 計算行の前がFunctionBlockの最終行の場合はAddで対応する
                 if ((fbBlockID != null) && (this.GetLadderBlock(fbBlockID) is Domain.Managed.Lang.Ladder.GridModel.Block.PouCompositeGrid) && (viewPos.Row == 0))
                 {

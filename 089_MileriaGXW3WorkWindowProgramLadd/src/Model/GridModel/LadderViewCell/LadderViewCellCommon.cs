@@ -223,6 +223,23 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
             /// Nullセル
             /// </summary>
             NullCellKey,
+            // Keys the callers of another version name (appended).
+            NoArgElement,
+            NoArgElement_Not,
+            NoArgElement_op,
+            MC,
+            MCR,
+            MCEND,
+            RSTCellKey,
+            SETCellKey,
+            ContactAVCellKey,
+            ContactANVCellKey,
+            ContactBVCellKey,
+            ContactBNVCellKey,
+            CoilOutCellKey,
+            CoilNOutCellKey,
+            SetOutCellKey,
+            ResetOutCellKey,
         }
         #endregion
 
