@@ -1266,7 +1266,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         internal void ShowFindReplace(int pageType, List<string> searchTextList)
         {
             // SymbolType.NONE is passed as the default symbol filter.
-            this.ShowFindReplace(pageType, searchTextList, (int)SymbolType.NONE);
+            this.ShowFindReplace(pageType, searchTextList, Mileria.GXW3.Controller.Action.Managed.SymbolType.SymbolBlank);
         }
 
         /// <summary>

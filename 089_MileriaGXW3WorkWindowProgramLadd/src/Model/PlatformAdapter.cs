@@ -28,6 +28,7 @@ using Variable = Mileria.GXW3.Domain.Managed.Lang.Variable;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
 using DeviceKind = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind;
+using GuidIdHandler = Mileria.GXW3.Utility.Managed.Storage.Base.GuidIdHandler;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
