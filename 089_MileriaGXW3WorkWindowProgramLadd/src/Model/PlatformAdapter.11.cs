@@ -212,7 +212,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             if (scopeBlockId != null && scopeBlockId.Equals(cuttentBlockId) && StatementString.StartsWith(EditorCommon.Section_Statement_Title))
             {
                 // 返り値は使わない。モードは変更しない。
-                int overwriteMode = this.GetOverwriteMode(entityId);
+                bool overwriteMode = this.GetOverwriteMode(entityId);
             }
         }
 

@@ -301,7 +301,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model {
             // current instance string differs from the cached one.
             if ("" == this.m_szOldFbInstanceNameString ||
                 this.m_szFbInstanceNameString != this.m_szOldFbInstanceNameString) {
-                string treeViewId;
+                ulong treeViewId;
 
                 treeViewId = TranslateProjectToTreeViewId(ldBodyId);
                 this.m_monitorController.GetFbInstance(treeViewId, ref instance);
@@ -350,7 +350,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model {
             // Same caching rule as the private overload; both share m_szOldFbInstanceNameString.
             if ("" == this.m_szOldFbInstanceNameString ||
                 this.m_szFbInstanceNameString != this.m_szOldFbInstanceNameString) {
-                string treeViewId;
+                ulong treeViewId;
 
                 treeViewId = TranslateProjectToTreeViewId(ldBodyId);
                 this.m_monitorController.GetFbInstance(treeViewId, ref instance);

@@ -232,7 +232,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                         }
 
                         // 戻り値
-                        return deviceAnalyzer.GetDeviceString(deviceCode, extensionCode, deviceNo, extensionDevice, isBit, bitPos);
+                        return deviceAnalyzer.GetDeviceString(deviceCode, extensionCode, (uint)deviceNo, extensionDevice, isBit, bitPos);
                     }
                 }
                 catch
@@ -368,7 +368,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 {
                     try
                     {
-                        ret = m_optionElement.get_BoolValue(keyName);
+                        ret = m_optionElement[keyName];
                     }
                     catch
                     {
@@ -392,7 +392,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 {
                     try
                     {
-                        m_optionElement.set_BoolValue(keyName, value);
+                        m_optionElement[keyName] = value;
                     }
                     catch (System.Exception)
                     {

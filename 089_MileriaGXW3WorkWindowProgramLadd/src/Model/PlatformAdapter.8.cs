@@ -779,7 +779,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                         Mileria.GXW3.ServiceBus.Managed.ServiceProvider provider = new Mileria.GXW3.ServiceBus.Managed.ServiceProvider();
                         provider.ProvideService<ILibraryController>(out libraryController);
 
-                        int iDataSourceType = libraryController.GetDataSourceTypeFromID(((Mileria.GXW3.Entity.Managed.Framework.IElement)elemDeclare).Id);
+                        Mileria.GXW3.Controller.Library.Managed.LibraryController.DataSourceType iDataSourceType = libraryController.GetDataSourceTypeFromID(((Mileria.GXW3.Entity.Managed.Framework.IElement)elemDeclare).Id);
                         int iDataAccessType = ((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IProjectData)elemDeclare).GetDataAccessType();
                         // A non-built-in label counts only if it has read-only access and comes
                         // from a user or sample library.

@@ -343,7 +343,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             {
                 HiddenCell hiddenCell = (HiddenCell)ladderCell;
                 // Recurses through HiddenBy until it reaches a cell that is not hidden.
-                return CanRegistrationLastCell(hiddenCell.HiddenBy);
+                return CanRegistrationLastCell((LadderCellBase)hiddenCell.HiddenBy);
             }
             else if ((ladderCell is EndCell)
                 || (ladderCell is SrcCell)
@@ -384,7 +384,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             else if (ladderCell is HiddenViewCell)
             {
                 HiddenViewCell hiddenCell = (HiddenViewCell)ladderCell;
-                return CanRegistrationLastCell(hiddenCell.HiddenBy);
+                return CanRegistrationLastCell((LadderCellBase)hiddenCell.HiddenBy);
             }
             else if ((ladderCell is EndViewCell)
                 || ((ladderCell is SrcViewCell) && wrapAdjust))
