@@ -70,5 +70,22 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             }
             return res;
         }
+
+        /// <summary>
+        /// Creates the tree-view statement end under the body (once the body's first statement
+        /// appears) and registers it in the project/tree-view bridge. The entity's statement end
+        /// carries no block id, so the END block's id is not stored on it.
+        /// </summary>
+        internal bool CreateTreeViewStatementEnd(ulong bodyId, Id endBlockId)
+        {
+            Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ILdBody ldBody = TranslateProjectToTreeView(bodyId);
+            IElement statementEnd = m_provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.Types.StatementEnd, string.Empty, ldBody);
+            if (statementEnd == null)
+            {
+                return false;
+            }
+            AddElementsToBridge(bodyId, statementEnd.Id);
+            return true;
+        }
     }
 }
