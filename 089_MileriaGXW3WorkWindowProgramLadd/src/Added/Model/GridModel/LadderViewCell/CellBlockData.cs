@@ -1,4 +1,4 @@
-// Written from its callers in 089 (StepNoViewCell.Blockdata, LDOutlineCellData, LDOutlineCellRenderer, LDHtml).
+// Written from its callers in 089 (StepNoViewCell.Blockdata, LDOutlineCellData, LDOutlineCellRenderer, LDHtml, LDEditorControl).
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell
 {
     /// <summary>
@@ -11,5 +11,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
         TOP,
         END,
         MEDIUM,
+        // Names LDEditorControl's fold check uses (another version's members, appended).
+        Up,
+        Center,
+        CenterPouOrIst,
     }
 }
