@@ -7,34 +7,20 @@ using System.Windows.Forms;
 using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.Converter.Managed;
-using Mileria.GXW3.Controller.Label.Managed;
 using Mileria.GXW3.Controller.Library.Managed;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Controller.Project.Managed.ProjectController;
 using Mileria.GXW3.Controller.RealTimeMonitor.Managed;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common.CommonItemDataController;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Observer;
-using Mileria.GXW3.Controller.ViewItem.Managed;
 using Mileria.GXW3.Controller.WaveMonitor.Managed;
-using Mileria.GXW3.Controller.WindowControl.Managed;
-using Mileria.GXW3.Dialog.Label.Common;
-using Mileria.GXW3.Dialog.Label.LabelEditor.ViewModel;
 using Mileria.GXW3.Dialog.Label.UnDefineLabel;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Lang.Editor;
-using Mileria.GXW3.Domain.Managed.Lang.Label;
+using static Mileria.GXW3.Domain.Managed.Lang.Label;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Frame;
-using Mileria.GXW3.Domain.Managed.Lang.ViewItem;
-using Mileria.GXW3.Domain.Managed.Varify;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.User;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Entity.Managed.Storage.Framework.Entity;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
@@ -45,23 +31,11 @@ using Mileria.GXW3.Utility.Managed.Program;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
-using Mileria.GXW3.WorkWindow.Dialog.MainWindow.Common.Const;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Constants;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Constants.Paste;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Constants.View;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Data;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Paste;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Dialog.LabelSearchDialog;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Form;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.LabelValidator;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Undo;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Util;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Environment;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Model;
+using IWindowControl = Mileria.GXW3.Entity.Managed.Base.SystemInfo.IWindowControl;
+using ISfcBody = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ISfcBody;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {
@@ -238,7 +212,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             if (scopeBlockId != null && scopeBlockId.Equals(cuttentBlockId) && StatementString.StartsWith(EditorCommon.Section_Statement_Title))
             {
                 // 返り値は使わない。モードは変更しない。
-                int overwriteMode = this.GetOverwriteMode(entityId);
+                bool overwriteMode = this.GetOverwriteMode(entityId);
             }
         }
 
@@ -642,7 +616,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             {
                 throw new LDSystemException(LDSystemException.ErrorCode.Environment_Error);
             }
-            element.GetColorFontData(this.COLOR_FONT_DATA_ID, ref data);
+            element.GetColorFontData(this.COLOR_FONT_DATA_ID, out data);
 
             // 11 is only a starting value; it is always overwritten by the point size that Font
             // derives from the LOGFONT, cut down to an integer.

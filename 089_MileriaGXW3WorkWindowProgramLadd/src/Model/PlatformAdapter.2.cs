@@ -5,24 +5,20 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Utility.Managed.StaticConverter.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Adaptor;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.ClipboardInfo;
-using Mileria.GXW3.WorkWindow.Program.Instruction;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.IO.Input;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
+using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
+using DeviceKind = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {

@@ -9,45 +9,21 @@ using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.Check.Managed;
 using Mileria.GXW3.Controller.Converter.Managed;
-using Mileria.GXW3.Controller.Converter.Managed.BackEnd;
-using Mileria.GXW3.Controller.Converter.Managed.BackEnd.Ladder;
-using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.InstructionInfo;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
-using Mileria.GXW3.Controller.Converter.Managed.MnemonicLadder;
-using Mileria.GXW3.Controller.Converter.Managed.MnemonicLadder.MnemonicCircuitModel;
 using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 using Mileria.GXW3.Controller.Help.Managed.EManualController;
-using Mileria.GXW3.Controller.Help.Managed.Handler.LDInstruction;
-using Mileria.GXW3.Controller.Help.Managed.InstructionList;
-using Mileria.GXW3.Controller.Help.Managed.Message;
-using Mileria.GXW3.Controller.History.Managed;
 using Mileria.GXW3.Controller.Library.Managed.LibraryController;
 using Mileria.GXW3.Controller.Library.Managed.UnitFBController;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
-using Mileria.GXW3.Controller.Offline.AutoComplete.Managed.Cell.Impl;
-using Mileria.GXW3.Controller.Offline.AutoComplete.Managed.CellContainer.Impl;
-using Mileria.GXW3.Controller.Offline.AutoComplete.Managed.Impl;
-using Mileria.GXW3.Controller.Offline.AutoComplete.Managed.Row;
-using Mileria.GXW3.Controller.Offline.AutoComplete.Managed.Row.Impl;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
-using Mileria.GXW3.Controller.PartsSelection.Managed.FDatabase;
-using Mileria.GXW3.Controller.Print.Managed.MPrintSetting;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Controller.Project.Managed.ProjectController.FamilyProject;
-using Mileria.GXW3.Controller.Project.Managed.ProjectController.FolderProject;
-using Mileria.GXW3.Controller.Project.Managed.ProjectEvent;
-using Mileria.GXW3.Controller.Project.Managed.ProjectParameter;
-using Mileria.GXW3.Controller.Project.Managed.DeviceMonitoringRangeSetting;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
-using Mileria.GXW3.Controller.ReferenceData.Managed.Label.ItemDataSource;
 using Mileria.GXW3.Controller.RealTimeMonitor.Managed;
 using Mileria.GXW3.Controller.SymbolPos.Managed;
-using Mileria.GXW3.Controller.SymbolPos.Managed.FileLoader;
 using Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
 using System.Text.RegularExpressions;
@@ -63,94 +39,27 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Storage;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Elements;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using Mileria.GXW3.Entity.Managed.Base.Props;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Props;
-using Mileria.GXW3.Domain.Managed.Lang.Interface;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Symbols;
-using Mileria.GXW3.Entity.Managed.Base.Handler;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.DataObject;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.UIElement;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Property.Fb.Misc;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.ParameterObject;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.ParameterObject.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.DesignSheet;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.DesignSheet.Editor;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Interface;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Validation;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Property.Parts;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Property.Property;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Property.Property.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewProperty.Fb.Arg;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewProperty.Fb.Arg.ST;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewProperty.Fb.Misc;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewProperty.Fb.Misc.Parse;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewProperty.Fb.Misc.ST;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewProperty.LabelDev.Dev;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewProperty.LabelDev.Label;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using LineType = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.EditorCommon.LineType;
 using DesigeSheetSymbol = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.CircuitSymbol;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Storage;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.MediatorFramework.DoubleClick;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Events;
-using Mileria.GXW3.Entity.Managed.Storage.Handler.ItemFileDataStore;
-using Mileria.GXW3.Entity.Managed.Framework.Props;
-using Mileria.GXW3.Entity.Managed.Framework.Props.Dictionary;
-using Mileria.GXW3.Entity.Managed.Storage.Handler;
-using Mileria.GXW3.Utility.Managed.Converter.DataType.Conversion;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Layout;
-using Mileria.GXW3.Controller.Offline.AutoComplete.Managed.Model;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Copy;
 using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.Constant.Managed.IPC;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.CopyWindow;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Undo;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Caret;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
-using Mileria.GXW3.Controller.Offline.AutoComplete.Managed.Model.File;
-using Mileria.GXW3.Entity.Managed.Base.SystemInfo.IPC;
-using Mileria.GXW3.Utility.Managed.Clipboard.ClipboardUtility;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Domain.Managed;
-using UnDefineLabel.Dialog.Impl;
-using ShareDialog.Dialog.Impl;
-using StringArgLocaID = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.GXW3LadderEditorStringArg;
-using StringID = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.GXW3LadderEditorStringID;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Elements.Pous;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Elements.ExternalDev;
 using Mileria.GXW3.ServiceBus;
 using MLI = Mileria.GXW3.Utility.Managed.Translator.Mil.Mnemonic;
-using Mileria.GXW3.Domain.Managed.Mil.Operator;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.CopyPart.internalData;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Address;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Dialog;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Interface.Model;
-using Mileria.Mil.FCRunTime;
-using Mileria.GXW3.Domain.Managed.Lang.Interface.Middle;
 using MVT = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility.MonitorValueUtility;
-using ILDDataObject = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.DataObject.ILDDataObject;
-using Mileria.GXW3.Domain.Managed.Lang.Device;
-using Mileria.GXW3.Entity.Managed.Storage.Handler.MXParameter;
-using Mileria.GXW3.Domain.Managed.Hardware;
-using Mileria.GXW3.Controller.Offline.AutoComplete.Managed.Cell;
+using static Mileria.GXW3.Domain.Managed.Lang.Device;
 using System.Windows;
-using Mileria.GXW3.Entity.Managed.Base.HardwareInfo;
-using MV2 = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility.MonitorVariableUtility;
-using Mileria.GXW3.Domain.Managed.Mil.Bits;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
-using Mileria.GXW3.Entity.Managed.Framework.ToolKit;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Elements.Hardware;
-using Mileria.GXW3.Constant.Managed;
 using Mileria.GXW3.Domain.Managed.Lang.Device.Iterator;
-using Mileria.GXW3.Controller.Checker.Managed.Model;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility.Token;
+using Device = Mileria.GXW3.Domain.Managed.Lang.Device;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {
@@ -614,7 +523,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             try
             {
                 CheckResults results = null;
-                int cpuId = PlatformAdapter.GetCpuId();
+                int cpuId = this.GetCpuId();
                 Variable variable = null;
 
                 if (!isLreal)
@@ -686,7 +595,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             try
             {
                 CheckResults results = null;
-                int cpuId = PlatformAdapter.GetCpuId();
+                int cpuId = this.GetCpuId();
                 Variable variable = null;
 
                 if (!isLreal)
@@ -745,9 +654,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             try
             {
                 CheckResults results = null;
-                int cpuId = PlatformAdapter.GetCpuId();
+                int cpuId = this.GetCpuId();
 
-                int functionMode = PlatformAdapter.GetFunctionMode();
+                int functionMode = this.GetFunctionMode();
 
                 if (IsSafetyProject())
                 {
@@ -805,7 +714,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 }
 
                 CheckResults results = null;
-                int cpuId = PlatformAdapter.GetCpuId();
+                int cpuId = this.GetCpuId();
 
                 Variable device2 = UserStringToVariable(device, VariableType.Unknown);
                 string back = VariableToBackEndInputString(device2);

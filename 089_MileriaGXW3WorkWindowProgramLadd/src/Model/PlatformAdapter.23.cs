@@ -4,37 +4,22 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.LadderCircuitModel;
-using Mileria.GXW3.Entity.Managed.Base.Token;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Upload;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Utility.Managed.Translator.Id;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ActiveDocumentManager;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Define;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Ladder.Interface;
-using dc = Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.IDL.ProgramFormatDeviceComment;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Header;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.IDL;
-using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.IDL.ProgramFormatLabel;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Upload.Managed;
-using Mileria.GXW3.Upload.Managed.CompilerProgramCircuitParts;
-using Mileria.GXW3.Utility.Managed.Translator.Ladder;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {
@@ -102,7 +87,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             // must not be used after this method returns.
             using (EntityProvider entityProvider = new EntityProvider())
             {
-                IElement[] elements = entityProvider.FindRoot(this.Project).FindDescendants(Project.Types.ParameterCpuInfo);
+                IElement[] elements = entityProvider.FindRoot(PlatformAdapter.Project).FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ParameterCpuInfo);
                 Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IParameterInfo parameterInfo = null;
                 foreach (IElement element in elements)
                 {
@@ -129,7 +114,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 param2 = param as IGCParam_IntermediateParam_UInteger;
                 if (param2 != null)
                 {
-                    param2.GetUInteger(out uiGetValue);
+                    param2.GetUInteger(ref uiGetValue);
                 }
 
                 return uiGetValue;
@@ -550,7 +535,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             {
                 throw new LDApplicationException(LDApplicationException.ErrorCode.INVALID_INSTRUCTION_OR_DEVICE_NAME);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // Rethrowing with "throw ex" resets the stack trace to this line. Exceptions not
                 // mapped above reach the caller unchanged in type.
@@ -578,7 +563,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 // whenever an exception is swallowed below.
                 return m_us2ce.CheckIsUseSystemStructure(szUserString, out bIsUseSystemStructure);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
 
             }
@@ -1212,7 +1197,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 return true;
 
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                // Failures still report true, so callers only learn the reason through msg, which
                // stays empty when an exception is caught.
@@ -1281,7 +1266,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         internal void ShowFindReplace(int pageType, List<string> searchTextList)
         {
             // SymbolType.NONE is passed as the default symbol filter.
-            this.ShowFindReplace(pageType, searchTextList, (int)SymbolType.NONE);
+            this.ShowFindReplace(pageType, searchTextList, Mileria.GXW3.Controller.Action.Managed.SymbolType.SymbolBlank);
         }
 
         /// <summary>
@@ -1298,7 +1283,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 provider.ProvideService<Mileria.GXW3.Controller.Action.Managed.IFindReplaceAction>(out _serviceProvider);
                 _serviceProvider.ShowFindReplace(pageType, searchTextList, symbolType);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
         }
@@ -1318,7 +1303,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 provider.ProvideService<Mileria.GXW3.Controller.Action.Managed.IFindReplaceAction>(out _serviceProvider);
                 _serviceProvider.ShowAndSearchFindReplace(pageType, searchTextList, symbolType);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
         }
@@ -1340,7 +1325,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 // The search text is prefixed with CROSS_REF_ADD_INFO_DEVICE_NAME.
                 _serviceProvider.Search(CROSS_REF_ADD_INFO_DEVICE_NAME + searchText, crossRefOption);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
 
             }
@@ -1365,7 +1350,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 }
                 _serviceProvider.ShowDeviceMonitor(searchText);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
 
             }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using ShareDialog.Impl;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Entity.Managed;
@@ -17,11 +16,9 @@ using Mileria.GXW3.Controller.Help.Managed.EManualController;
 using Mileria.GXW3.Utility.Managed;
 using System.Diagnostics;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
-using Mileria.GXW3.Controller.Project.Managed.XmlImportExport;
+using static Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.WaveMonitor.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
@@ -683,7 +680,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                         // The step number is mapped from the file to the parts before a source
                         // position is looked up, and the entry is overwritten with the mapped step
                         // and file name.
-                        condDevControl.FileStepNoToPartsStepNo(stepNoBefore, stCondDevInfo[i].szFileName, ref partsStepNo, ref partFileName);
+                        condDevControl.FileStepNoToPartsStepNo(stepNoBefore, stCondDevInfo[i].szFileName, out partsStepNo, out partFileName);
                         stCondDevInfo[i].dwStepNo = (uint)partsStepNo;
                         stCondDevInfo[i].szFileName = partFileName;
 

@@ -10,79 +10,46 @@ using Label = Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using DeviceComment = Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 
 using TCS = Mileria.GXW3.Controller.Converter.Managed;
-using TCS_B2S = Mileria.GXW3.Controller.Converter.Managed.BitToStep;
 
 using Timer = System.Windows.Forms.Timer;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ConvertModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.DeviceAnalyzerEx;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.DiffExtract;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
-using PlLib = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Library;
-using PlMam = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.MamLib;
 
-using Mileria.GXW3.Domain.Managed.Env;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.CircuitElements;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.Editor.Model;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Elements;
 using Mileria.GXW3.Domain.Managed.Mil;
-using Mileria.GXW3.Domain.Managed.ProjectInfo;
-using _BaseEvent = Mileria.GXW3.Domain.Managed.ProjectInfo.Events.ObjectEvent._BaseEvent;
-using Mileria.GXW3.Domain.Managed.Language;
-using Mileria.GXW3.Domain.Managed.FileAccessor;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 
-using Mileria.GXW3.Controller.Action.Managed.Support;
 using Mileria.GXW3.Controller.Converter.Managed;
-using Mileria.GXW3.Controller.Converter.Managed.BitToStep;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
 using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
 using Mileria.GXW3.Controller.Converter.Managed.SourcePositionInfo;
-using Mileria.GXW3.Controller.Editor.Managed;
 using Mileria.GXW3.Controller.Help.Managed.EManualController;
 using Mileria.GXW3.Controller.Library.Managed.LibraryController;
 using Mileria.GXW3.Controller.Library.Managed.UnitFBController;
 using Mileria.GXW3.Controller.Monitor.Managed;
-using Mileria.GXW3.Controller.Monitor.Managed.Log;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Controller.Project.Managed.ResultFileController;
-using Mileria.GXW3.Controller.Project.Managed.XmlImportExport;
-using Mileria.GXW3.Controller.PublicValidationCheck.Managed;
-using Mileria.GXW3.Controller.RealTimeMonitor.Managed.Out;
+using static Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
-using Mileria.GXW3.Controller.ReferenceData.Managed.Parameter;
-using Mileria.GXW3.Controller.Refresh.Managed;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
-using Mileria.GXW3.Controller.ProgramDescription.Managed;
-using Mileria.GXW3.Controller.ProgramDescription.Managed.GridModel;
-using Mileria.GXW3.Controller.ProgramDescription.Managed.ProgramDescriptionOpe;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer;
-using Mileria.GXW3.Controller.SymbolPos.Managed.PrimitiveServer;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
-using Mileria.GXW3.Controller.WaveMonitor.Managed.Out;
-using FIUpdate = Mileria.GXW3.Domain.Managed.ProjectInfo.Events.SetOfStructureEvent.ForInterruptUpdate;
 
 using StaticConverterDataType = Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
-using UserDefinedFunctions = global::Mileria.GXW3.Utility.Managed.UserDefinedFunctions;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
@@ -223,26 +190,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 
         //-------定数定義--------
         #region 定数定義
-        /// <summary>
-        /// TImer型
-        /// </summary>
-        private enum m_TimerType
-        {
-            /// <summary>
-            /// 積算Timer
-            /// </summary>
-            N = 0,
-
-            /// <summary>
-            /// 定周期Timer
-            /// </summary>
-            S,
-
-            /// <summary>
-            /// Counter
-            /// </summary>
-            C,
-        };
         #endregion
 
         #region クラス内共通定義

@@ -14,13 +14,10 @@ using Mileria.GXW3.Controller.Library.Managed.UnitFBController;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Controller.Project.Managed.XmlImportExport;
+using static Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.Controller.RealTimeMonitor.Managed;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Storage;
@@ -33,24 +30,18 @@ using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Dlg;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 using Mileria.GXW3.Controller.WaveMonitor.Managed; //[CK013]
-using ShareDialog.Impl;
-using UnDefineLabelDialog;
-using Mileria.GXW3.Controller.Checker.Managed.Loader;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat; //[CK013]
-using LadderDebugObjectDeviceInfo = Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor.DeviceAccessInfo;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
-using Condition = Mileria.GXW3.Entity.Managed.Framework.Entity.Condition;
-using MatchType = Mileria.GXW3.Entity.Managed.Framework.Entity.ConditionMatchType;
 using Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Mil;
-using Mileria.GXW3.Domain.Managed.Mil.MilScriptParser;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
+using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
+using DeviceKind = Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DeviceKind;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {

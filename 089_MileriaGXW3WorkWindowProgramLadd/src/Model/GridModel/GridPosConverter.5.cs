@@ -8,11 +8,11 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCe
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
-using Mileria.GXW3.Domain.Managed.Lang.Util.PreDefined;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using static Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using static Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DEV_LBL_DISP_TYPE;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 {
@@ -343,7 +343,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             {
                 HiddenCell hiddenCell = (HiddenCell)ladderCell;
                 // Recurses through HiddenBy until it reaches a cell that is not hidden.
-                return CanRegistrationLastCell(hiddenCell.HiddenBy);
+                return CanRegistrationLastCell((LadderCellBase)hiddenCell.HiddenBy);
             }
             else if ((ladderCell is EndCell)
                 || (ladderCell is SrcCell)
@@ -384,7 +384,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             else if (ladderCell is HiddenViewCell)
             {
                 HiddenViewCell hiddenCell = (HiddenViewCell)ladderCell;
-                return CanRegistrationLastCell(hiddenCell.HiddenBy);
+                return CanRegistrationLastCell((LadderCellBase)hiddenCell.HiddenBy);
             }
             else if ((ladderCell is EndViewCell)
                 || ((ladderCell is SrcViewCell) && wrapAdjust))

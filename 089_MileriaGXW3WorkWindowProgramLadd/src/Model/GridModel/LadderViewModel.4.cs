@@ -5,7 +5,7 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
-using GridModelCommon = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridServices.GridModelCommon;
+using GridModelCommon = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Model = Mileria.GXW3.Domain.Managed;
 using DomainLadder = Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using ViewCell = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
@@ -26,7 +26,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
         /// <param name="ladderCell">セル情報</param>
         /// <param name="option"></param>
         /// <returns></returns>
-        internal ViewCell.ViewCell CreateLadderViewCell(Id blockId, Model.Grid.GridPos viewPos, LadderCellBase ladderCell, GetCellMethodOption option)
+        internal ViewCell.ViewCell CreateLadderViewCell(Id blockId, Mileria.GXW3.Domain.Managed.Grid.GridPos viewPos, LadderCellBase ladderCell, GetCellMethodOption option)
         {
             // ビューに渡すセル
             ViewCell.ViewCell viewCell = null;
@@ -156,7 +156,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
         /// <param name="blockId"></param>
         /// <param name="viewPos"></param>
         /// <param name="viewCell"></param>
-        private void SetVLineInfo(Id blockId, Model.Grid.GridPos viewPos, ViewCell.ViewCell viewCell)
+        private void SetVLineInfo(Id blockId, Mileria.GXW3.Domain.Managed.Grid.GridPos viewPos, ViewCell.ViewCell viewCell)
         {
             // The column one past the pointer area carries the left rail: both halves are always
             // connected, and the row is flagged when any cell in it is the MCR command.
@@ -172,8 +172,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                 {
 
                     //View行から取得
-                    LadderCellBase cell = (LadderCellBase)((ViewLadderBlockDictionary)m_gridPosConverter.GetViewLadderBlockDictionary())[blockId].GetCell(
-                        new Model.Grid.GridPos(m_ViewColsWidth.Length - 1 - col, viewPos.Row));
+                    LadderCellBase cell = (LadderCellBase)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(
+                        new Mileria.GXW3.Domain.Managed.Grid.GridPos(m_ViewColsWidth.Length - 1 - col, viewPos.Row));
 
                     // 命令の場合
                     if (cell is CommandViewCell)
@@ -194,8 +194,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                 bool isContainNoteCell = false;
                 for (int col = 0; col < m_ViewColsWidth.Length; col++)
                 {
-                    LadderCellBase cell = (LadderCellBase)((ViewLadderBlockDictionary)m_gridPosConverter.GetViewLadderBlockDictionary())[blockId].GetCell(
-                        new Model.Grid.GridPos(col, viewPos.Row));
+                    LadderCellBase cell = (LadderCellBase)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(
+                        new Mileria.GXW3.Domain.Managed.Grid.GridPos(col, viewPos.Row));
 
                     // A row holding a comment cell follows the note-row rules.
                     if (cell is NoteViewCell)
@@ -225,15 +225,15 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
         /// <param name="blockId"></param>
         /// <param name="viewPos"></param>
         /// <param name="viewCell"></param>
-        private void SetVLineInfoForNormalRow(Id blockId, Model.Grid.GridPos viewPos, ViewCell.ViewCell viewCell)
+        private void SetVLineInfoForNormalRow(Id blockId, Mileria.GXW3.Domain.Managed.Grid.GridPos viewPos, ViewCell.ViewCell viewCell)
         {
             // 上のセルの下線が伸びているなら自身の線が伸びたかどうか
             viewCell.IsConnectedToLeftTop = IsVLineConnected(blockId, viewPos, viewCell);
             bool isContainNoteCell = false;
             for (int col = 0; col < m_ViewColsWidth.Length; col++)
             {
-                ViewCell.ViewCell cell = (ViewCell.ViewCell)((ViewLadderBlockDictionary)m_gridPosConverter.GetViewLadderBlockDictionary())[blockId].GetCell(
-                    new Model.Grid.GridPos(col, viewPos.Row + 1));
+                ViewCell.ViewCell cell = (ViewCell.ViewCell)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(
+                    new Mileria.GXW3.Domain.Managed.Grid.GridPos(col, viewPos.Row + 1));
 
                 // When the row below is a comment row, the bottom connection is taken from two
                 // rows down, skipping over the comment.
@@ -246,11 +246,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             if (isContainNoteCell == false)
             {
                 // 自身の下線が伸びているなら下のセルの線が伸びたかどうか
-                viewCell.IsConnectedToLeftBottom = IsVLineConnected(blockId, viewPos.Diff(0, 1), (ViewCell.ViewCell)((ViewLadderBlockDictionary)m_gridPosConverter.GetViewLadderBlockDictionary())[blockId].GetCell(viewPos.Diff(0, 1)));
+                viewCell.IsConnectedToLeftBottom = IsVLineConnected(blockId, viewPos.Diff(0, 1), (ViewCell.ViewCell)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(viewPos.Diff(0, 1)));
             }
             else
             {
-                viewCell.IsConnectedToLeftBottom = IsVLineConnected(blockId, viewPos.Diff(0, 2), (ViewCell.ViewCell)((ViewLadderBlockDictionary)m_gridPosConverter.GetViewLadderBlockDictionary())[blockId].GetCell(viewPos.Diff(0, 2)));
+                viewCell.IsConnectedToLeftBottom = IsVLineConnected(blockId, viewPos.Diff(0, 2), (ViewCell.ViewCell)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(viewPos.Diff(0, 2)));
             }
         }
 
@@ -260,15 +260,15 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
         /// <param name="blockId"></param>
         /// <param name="viewPos"></param>
         /// <param name="viewCell"></param>
-        private void SetVLineInfoForNoteRow(Id blockId, Model.Grid.GridPos viewPos, ViewCell.ViewCell viewCell)
+        private void SetVLineInfoForNoteRow(Id blockId, Mileria.GXW3.Domain.Managed.Grid.GridPos viewPos, ViewCell.ViewCell viewCell)
         {
             // The comment row sits at row 0, or at row 1 when row 0 holds a PI statement, which
             // takes the first row. Only that row has no vertical line.
             int pasteRow = 0;
             for (int col = 0; col < m_ViewColsWidth.Length; col++)
             {
-                LadderCellBase cell = (LadderCellBase)((ViewLadderBlockDictionary)m_gridPosConverter.GetViewLadderBlockDictionary())[blockId].GetCell(
-                    new Model.Grid.GridPos(col, 0));
+                LadderCellBase cell = (LadderCellBase)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(
+                    new Mileria.GXW3.Domain.Managed.Grid.GridPos(col, 0));
                 if (cell is DomainLadder.GridModel.LadderCell.PIStatementCell)
                 {
 
@@ -284,10 +284,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             }
             else
             {
-                viewCell.IsConnectedToLeftTop = IsVLineConnected(blockId, viewPos.Diff(0, 1), (ViewCell.ViewCell)((ViewLadderBlockDictionary)m_gridPosConverter.GetViewLadderBlockDictionary())[blockId].GetCell(viewPos.Diff(0, 1)));
+                viewCell.IsConnectedToLeftTop = IsVLineConnected(blockId, viewPos.Diff(0, 1), (ViewCell.ViewCell)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(viewPos.Diff(0, 1)));
                 // For other comment rows, both top and bottom copy the state of the row above, so
                 // the line runs through the comment unchanged.
-                viewCell.IsConnectedToLeftBottom = IsVLineConnected(blockId, viewPos.Diff(0, 1), (ViewCell.ViewCell)((ViewLadderBlockDictionary)m_gridPosConverter.GetViewLadderBlockDictionary())[blockId].GetCell(viewPos.Diff(0, 1)));
+                viewCell.IsConnectedToLeftBottom = IsVLineConnected(blockId, viewPos.Diff(0, 1), (ViewCell.ViewCell)m_gridPosConverter.GetViewLadderBlockDictionary()[blockId].GetCell(viewPos.Diff(0, 1)));
             }
         }
         #endregion
@@ -301,9 +301,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
         /// <param name="viewPos"></param>
         /// <param name="vCell"></param>
         /// <returns></returns>
-        internal bool IsVLineConnected(Id blockId, Model.Grid.GridPos viewPos, ViewCell.ViewCell vCell = null)
+        internal bool IsVLineConnected(Id blockId, Mileria.GXW3.Domain.Managed.Grid.GridPos viewPos, ViewCell.ViewCell vCell = null)
         {
-            Tuple<Model.Grid.GridPos, Model.Grid.GridPos> pairPos
+            Tuple<Mileria.GXW3.Domain.Managed.Grid.GridPos, Mileria.GXW3.Domain.Managed.Grid.GridPos> pairPos
                 = m_gridPosConverter.GetComplementPos(blockId, viewPos);
 
             // Positions inside a complement span, such as widened cells, connect only from the
@@ -328,7 +328,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             // the vertical line belongs to the span, so it is reported as unconnected.
             if (IsMoveToRightCell(cell))
             {
-                pairPos = m_gridPosConverter.GetComplementPos(blockId, new Model.Grid.GridPos(viewPos.Col - 1, viewPos.Row));
+                pairPos = m_gridPosConverter.GetComplementPos(blockId, new Mileria.GXW3.Domain.Managed.Grid.GridPos(viewPos.Col - 1, viewPos.Row));
                 if (pairPos != null)
                 {
                     return false;
