@@ -2,7 +2,6 @@ using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor

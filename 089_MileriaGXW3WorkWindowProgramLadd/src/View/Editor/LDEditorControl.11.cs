@@ -157,7 +157,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		/// <summary>
 		///  APIフック用メソッド。
 		/// </summary>
-		protected virtual void _ModelManager_CloseModel(UInt64 bodyId, Domain.Lang.Id viewId)
+		protected virtual void _ModelManager_CloseModel(UInt64 bodyId, Domain.Managed.Lang.Id viewId)
 		{
 			Model.GridModel.ModelManager.GetModelManager().CloseModel(bodyId, viewId);
 		}
@@ -205,7 +205,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		/// <summary>
 		/// APIフック用メソッド。
 		/// </summary>
-		protected virtual void _ModelManager_OpenModel(UInt64 bodyId, Domain.Lang.Id viewId, Model.PlatformAdapter platformAdapter, bool firstOpen)
+		protected virtual void _ModelManager_OpenModel(UInt64 bodyId, Domain.Managed.Lang.Id viewId, Model.PlatformAdapter platformAdapter, bool firstOpen)
 		{
 			Model.GridModel.ModelManager.GetModelManager().OpenModel(bodyId, viewId, platformAdapter, firstOpen);
 		}
@@ -241,16 +241,16 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 					// Loads from the row above the range through one row past it: Top 5, Bottom 7
 					// loads rows 4 to 8, a count of 7 - 5 + 2 = 4.
 					viewModel.LoadLadderBlock(range.Top - 1, range.Bottom - range.Top + 2);
-					Domain.Lang.Id blockIdStart = viewModel.GetLadderBlockID(range.Top - Common.LadderEditorDefine.ROW_OFFSET);
+					Domain.Managed.Lang.Id blockIdStart = viewModel.GetLadderBlockID(range.Top - Common.LadderEditorDefine.ROW_OFFSET);
 					double laddarPositionStart = viewModel.LadderModel.GetStoragePos(blockIdStart);
 					var posstart = Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.JumpInfoTransrator
-						.ToJumpInfoForIndexer(m_editorGridmodel.LdBodyId, blockIdStart, new Domain.Grid.GridPos(0, 0), laddarPositionStart);
+						.ToJumpInfoForIndexer(m_editorGridmodel.LdBodyId, blockIdStart, new Domain.Managed.Grid.GridPos(0, 0), laddarPositionStart);
 
-					Domain.Lang.Id blockIdEnd = viewModel.GetLadderBlockID(range.Bottom - Common.LadderEditorDefine.ROW_OFFSET);
+					Domain.Managed.Lang.Id blockIdEnd = viewModel.GetLadderBlockID(range.Bottom - Common.LadderEditorDefine.ROW_OFFSET);
 					double laddarPositionEnd = viewModel.LadderModel.GetStoragePos(blockIdEnd);
-					Domain.Grid.GridDim dim = viewModel.LadderModel.GetLadderBlock(blockIdEnd).Dimension;
+					Domain.Managed.Grid.GridDim dim = viewModel.LadderModel.GetLadderBlock(blockIdEnd).Dimension;
 					var posend = Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.JumpInfoTransrator
-						.ToJumpInfoForIndexer(m_editorGridmodel.LdBodyId, blockIdEnd, new Domain.Grid.GridPos(dim.ColSize + 1, dim.RowSize), laddarPositionEnd);
+						.ToJumpInfoForIndexer(m_editorGridmodel.LdBodyId, blockIdEnd, new Domain.Managed.Grid.GridPos(dim.ColSize + 1, dim.RowSize), laddarPositionEnd);
 					result.Add(System.Tuple.Create(posstart, posend));
 				}
 			}
@@ -266,14 +266,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 					// range covers.
 					for (int rowIndex = 1; rowIndex < ldeGridCtrl.RowCount; rowIndex++)
 					{
-						Domain.Lang.Id blockId = viewModel.GetLadderBlockID(rowIndex - Common.LadderEditorDefine.ROW_OFFSET);
+						Domain.Managed.Lang.Id blockId = viewModel.GetLadderBlockID(rowIndex - Common.LadderEditorDefine.ROW_OFFSET);
 						double laddarPositionStart = viewModel.LadderModel.GetStoragePos(blockId);
 						// 重複していると、forIndexerが変化してしまうので、SortedSet.
-						SortedSet<Domain.Grid.GridPos> sortedSet = new SortedSet<Domain.Grid.GridPos>(new GridPosColComparer());
+						SortedSet<Domain.Managed.Grid.GridPos> sortedSet = new SortedSet<Domain.Managed.Grid.GridPos>(new GridPosColComparer());
 						for (int col = range.Left; col <= range.Right; col++)
 						{
-							Domain.Grid.GridPos viewPos = ldeGridCtrl.GetGridPos(rowIndex, col, blockId);
-							Domain.Grid.GridPos modelPos = viewModel.ConvertToNormalModelPos(blockId, viewPos);
+							Domain.Managed.Grid.GridPos viewPos = ldeGridCtrl.GetGridPos(rowIndex, col, blockId);
+							Domain.Managed.Grid.GridPos modelPos = viewModel.ConvertToNormalModelPos(blockId, viewPos);
 							// Cells with no matching model position convert to (-1, -1) and are
 							// skipped. A row with only such cells adds no pair.
 							if (modelPos.IsPos(-1, -1))
@@ -287,9 +287,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 						{
 
 							var posstart = Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.JumpInfoTransrator
-								.ToJumpInfoForIndexer(m_editorGridmodel.LdBodyId, blockId, new Domain.Grid.GridPos(sortedSet.Min.Col, sortedSet.Min.Row), laddarPositionStart);
+								.ToJumpInfoForIndexer(m_editorGridmodel.LdBodyId, blockId, new Domain.Managed.Grid.GridPos(sortedSet.Min.Col, sortedSet.Min.Row), laddarPositionStart);
 							var posend = Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.JumpInfoTransrator
-								.ToJumpInfoForIndexer(m_editorGridmodel.LdBodyId, blockId, new Domain.Grid.GridPos(sortedSet.Max.Col, sortedSet.Max.Row), laddarPositionStart) + "Z";
+								.ToJumpInfoForIndexer(m_editorGridmodel.LdBodyId, blockId, new Domain.Managed.Grid.GridPos(sortedSet.Max.Col, sortedSet.Max.Row), laddarPositionStart) + "Z";
 							result.Add(System.Tuple.Create(posstart, posend));
 						}
 					}
@@ -303,14 +303,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 					viewModel.LoadLadderBlock(range.Top - 1, range.Bottom - range.Top + 2);
 					for (int rowIndex = range.Top; rowIndex <= range.Bottom; rowIndex++)
 					{
-						Domain.Lang.Id blockId = viewModel.GetLadderBlockID(rowIndex - Common.LadderEditorDefine.ROW_OFFSET);
+						Domain.Managed.Lang.Id blockId = viewModel.GetLadderBlockID(rowIndex - Common.LadderEditorDefine.ROW_OFFSET);
 						double laddarPositionStart = viewModel.LadderModel.GetStoragePos(blockId);
 						// 重複していると、forIndexerが変化してしまうので、SortedSet.
-						SortedSet<Domain.Grid.GridPos> sortedSet = new SortedSet<Domain.Grid.GridPos>(new GridPosColComparer());
+						SortedSet<Domain.Managed.Grid.GridPos> sortedSet = new SortedSet<Domain.Managed.Grid.GridPos>(new GridPosColComparer());
 						for (int col = range.Left; col <= range.Right; col++)
 						{
-							Domain.Grid.GridPos viewPos = ldeGridCtrl.GetGridPos(rowIndex, col, blockId);
-							Domain.Grid.GridPos modelPos = viewModel.ConvertToNormalModelPos(blockId, viewPos);
+							Domain.Managed.Grid.GridPos viewPos = ldeGridCtrl.GetGridPos(rowIndex, col, blockId);
+							Domain.Managed.Grid.GridPos modelPos = viewModel.ConvertToNormalModelPos(blockId, viewPos);
 							if (modelPos.IsPos(-1, -1))
 							{
 								continue;
@@ -322,9 +322,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 						{
 
 							var posstart = Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.JumpInfoTransrator
-								.ToJumpInfoForIndexer(m_editorGridmodel.LdBodyId, blockId, new Domain.Grid.GridPos(sortedSet.Min.Col, sortedSet.Min.Row), laddarPositionStart);
+								.ToJumpInfoForIndexer(m_editorGridmodel.LdBodyId, blockId, new Domain.Managed.Grid.GridPos(sortedSet.Min.Col, sortedSet.Min.Row), laddarPositionStart);
 							var posend = Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.JumpInfoTransrator
-								.ToJumpInfoForIndexer(m_editorGridmodel.LdBodyId, blockId, new Domain.Grid.GridPos(sortedSet.Max.Col, sortedSet.Max.Row), laddarPositionStart) + "Z";
+								.ToJumpInfoForIndexer(m_editorGridmodel.LdBodyId, blockId, new Domain.Managed.Grid.GridPos(sortedSet.Max.Col, sortedSet.Max.Row), laddarPositionStart) + "Z";
 							result.Add(System.Tuple.Create(posstart, posend));
 						}
 					}
@@ -336,7 +336,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 			if (result.Count == 0)
 			{
 				var empty = Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.JumpInfoTransrator
-					.ToJumpInfoForIndexer(m_editorGridmodel.LdBodyId, new Domain.Lang.GuidId(), new Domain.Grid.GridPos(-1, -1), 0);
+					.ToJumpInfoForIndexer(m_editorGridmodel.LdBodyId, new Domain.Managed.Lang.GuidId(), new Domain.Managed.Grid.GridPos(-1, -1), 0);
 				result.Add(System.Tuple.Create(empty, empty));
 			}
 			return result;
@@ -354,8 +354,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 				var ldeGridCtrl = m_splitterControl.ActivePane as LDEditorGridControl;
 				var viewModel = m_editorGridmodel.GetLadderViewModel(ldeGridCtrl.LDEditorGridControlID);
 
-				Domain.Lang.Id blockId = viewModel.GetLadderBlockID(ldeGridCtrl.CurrentCell.RowIndex - Common.LadderEditorDefine.ROW_OFFSET);
-				Domain.Grid.GridPos viewPos = ldeGridCtrl.GetGridPos(ldeGridCtrl.CurrentCell.RowIndex, ldeGridCtrl.CurrentCell.ColIndex, blockId);
+				Domain.Managed.Lang.Id blockId = viewModel.GetLadderBlockID(ldeGridCtrl.CurrentCell.RowIndex - Common.LadderEditorDefine.ROW_OFFSET);
+				Domain.Managed.Grid.GridPos viewPos = ldeGridCtrl.GetGridPos(ldeGridCtrl.CurrentCell.RowIndex, ldeGridCtrl.CurrentCell.ColIndex, blockId);
 				// For an inline-text cell the position comes from that cell's own editor, and the
 				// jump history still records the outer grid position first.
 				if (ldeGridCtrl[ldeGridCtrl.CurrentCell.RowIndex, ldeGridCtrl.CurrentCell.ColIndex].CellValue is ViewCell.IstViewCell)
@@ -373,7 +373,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 					// the model position is taken from, before the view is converted.
 					GetNotePiNotePIModelPos(ldeGridCtrl, ref viewPos, ldeGridCtrl.CurrentCell.RowIndex, ldeGridCtrl.CurrentCell.ColIndex, blockId, viewModel);
 					viewModel.LoadWithUnloadCash(ldeGridCtrl.CurrentCell.RowIndex - Common.LadderEditorDefine.ROW_OFFSET);
-					Domain.Grid.GridPos modelPos = viewModel.ConvertToNormalModelPosStep(blockId, viewPos);
+					Domain.Managed.Grid.GridPos modelPos = viewModel.ConvertToNormalModelPosStep(blockId, viewPos);
 					bool isBlocked = false;
 					// When the cursor has no model position, the row is scanned rightward for the
 					// first cell that has one. The position one column to the left of it is then
@@ -382,7 +382,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 					{
 						for (int col = viewPos.Col; col < ldeGridCtrl.ColCount - Common.LadderEditorDefine.COL_OFFSET; col++)
 						{
-							modelPos = viewModel.ConvertToNormalModelPosStep(blockId, new Domain.Grid.GridPos(col, viewPos.Row));
+							modelPos = viewModel.ConvertToNormalModelPosStep(blockId, new Domain.Managed.Grid.GridPos(col, viewPos.Row));
 							if (!modelPos.IsPos(-1, -1))
 							{
 								modelPos = modelPos.Diff(-1, 0);
@@ -394,7 +394,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 						{
 							// When no cell to the right has a model position, the position moves
 							// to column 0 of the next row.
-							modelPos = new Domain.Grid.GridPos(0, modelPos.Row + 1);
+							modelPos = new Domain.Managed.Grid.GridPos(0, modelPos.Row + 1);
 						}
 					}
 					double laddarPosition = viewModel.LadderModel.GetStoragePos(blockId);
@@ -412,24 +412,24 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 			}
 			return result;
 		}
-		private void GetNotePiNotePIModelPos(LDEditorGridControl control, ref Domain.Grid.GridPos pos, int rowIndex, int colIndex, Domain.Lang.Id currentBlockId, Model.GridModel.LadderViewModel viewModel)
+		private void GetNotePiNotePIModelPos(LDEditorGridControl control, ref Domain.Managed.Grid.GridPos pos, int rowIndex, int colIndex, Domain.Managed.Lang.Id currentBlockId, Model.GridModel.LadderViewModel viewModel)
         {
             if (control[rowIndex, colIndex].CellValue is ViewCell.NoteViewCell)
             {
                 int startColIndex = 0;
                 // The argument grid is looked up one row below the note, the row the note belongs
                 // to.
-                Domain.Lang.Ladder.GridModel.Block.ArgGrid argGrid = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.PouCompositeCellOperator.GetPouCompositeArgGridByViewPos(currentBlockId, new Domain.Grid.GridPos(pos.Col, pos.Row + 1), out startColIndex, viewModel);
+                Domain.Managed.Lang.Ladder.GridModel.Block.ArgGrid argGrid = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.PouCompositeCellOperator.GetPouCompositeArgGridByViewPos(currentBlockId, new Domain.Managed.Grid.GridPos(pos.Col, pos.Row + 1), out startColIndex, viewModel);
                 if ((argGrid != null &&
-                    argGrid is Domain.Lang.Ladder.GridModel.Block.VariableArgGrid) || control[rowIndex + 1, colIndex].CellValue is ViewCell.IstViewCell)
+                    argGrid is Domain.Managed.Lang.Ladder.GridModel.Block.VariableArgGrid) || control[rowIndex + 1, colIndex].CellValue is ViewCell.IstViewCell)
                 {
-                    pos = new Domain.Grid.GridPos(pos.Col, pos.Row + 1);
+                    pos = new Domain.Managed.Grid.GridPos(pos.Col, pos.Row + 1);
                 }
                 else
                 {
                     // A note that is not over a variable argument or an inline-text row maps to
                     // the right edge column of the next row.
-                    pos = new Domain.Grid.GridPos(m_editorGridmodel.GetColCount() - Common.LadderEditorDefine.COL_OFFSET, pos.Row + 1);
+                    pos = new Domain.Managed.Grid.GridPos(m_editorGridmodel.GetColCount() - Common.LadderEditorDefine.COL_OFFSET, pos.Row + 1);
                 }
             }
             else if (control[rowIndex, colIndex].CellValue is ViewCell.PIStatementViewCell)
@@ -462,21 +462,21 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 				}
 
 				var infoTable = CreateJumpInfoDictionary(jumpinfo);
-				Domain.Lang.Id blockId = null;
-				Domain.Grid.GridPos pos = null;
+				Domain.Managed.Lang.Id blockId = null;
+				Domain.Managed.Grid.GridPos pos = null;
 				Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.JumpInfoTransrator.ToGridPos(infoTable, out blockId, out pos);
 
 				var ldeGridCtrl = m_splitterControl.ActivePane as LDEditorGridControl;
 				var viewModel = m_editorGridmodel.GetLadderViewModel(ldeGridCtrl.LDEditorGridControlID);
 
-				Domain.Lang.Id currentblockId = viewModel.GetLadderBlockID(ldeGridCtrl.CurrentCell.RowIndex - Common.LadderEditorDefine.ROW_OFFSET);
-				Domain.Grid.GridPos currentViewPos = ldeGridCtrl.GetGridPos(ldeGridCtrl.CurrentCell.RowIndex, ldeGridCtrl.CurrentCell.ColIndex, currentblockId);
+				Domain.Managed.Lang.Id currentblockId = viewModel.GetLadderBlockID(ldeGridCtrl.CurrentCell.RowIndex - Common.LadderEditorDefine.ROW_OFFSET);
+				Domain.Managed.Grid.GridPos currentViewPos = ldeGridCtrl.GetGridPos(ldeGridCtrl.CurrentCell.RowIndex, ldeGridCtrl.CurrentCell.ColIndex, currentblockId);
 				// The view position is copied before the note and pointer shift, because
 				// view-position jump strings are compared against the unshifted position.
-				Domain.Grid.GridPos storeModelPos = new Domain.Grid.GridPos(currentViewPos.Col, currentViewPos.Row);
+				Domain.Managed.Grid.GridPos storeModelPos = new Domain.Managed.Grid.GridPos(currentViewPos.Col, currentViewPos.Row);
 				GetNotePiNotePIModelPos(ldeGridCtrl, ref currentViewPos, ldeGridCtrl.CurrentCell.RowIndex, ldeGridCtrl.CurrentCell.ColIndex, currentblockId, viewModel);
 				viewModel.LoadWithUnloadCash(ldeGridCtrl.CurrentCell.RowIndex - Common.LadderEditorDefine.ROW_OFFSET);
-				Domain.Grid.GridPos currentPos = viewModel.ConvertToNormalModelPosStep(currentblockId, currentViewPos);
+				Domain.Managed.Grid.GridPos currentPos = viewModel.ConvertToNormalModelPosStep(currentblockId, currentViewPos);
 
 				if (Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.JumpInfoTransrator.CheckIstJumpInfo(infoTable))
 				{

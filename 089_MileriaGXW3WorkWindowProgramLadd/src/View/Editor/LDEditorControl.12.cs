@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using Microsoft.VisualC.MFC;
 using Syncfusion.Windows.Forms.Grid;
-using Mileria.GXW3.Controller.Helper;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.Project.Managed;
 using Mileria.GXW3.Controller.ReferenceData.Managed;
@@ -20,12 +19,8 @@ using Mileria.GXW3.Entity.Managed.Storage;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.Log;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Action;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Undo;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.EditorMessageDialog;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
@@ -40,7 +35,6 @@ using Mileria.GXW3.Controller.Library.Managed.LibraryController;
 using Mileria.GXW3.Controller.Help.Managed.EManualController;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
 using Mileria.GXW3.Exception.Managed;
-using Mileria.GXW3.Domain.Managed.Logging;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
 

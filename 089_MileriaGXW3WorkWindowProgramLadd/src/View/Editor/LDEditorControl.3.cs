@@ -11,7 +11,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
@@ -231,30 +231,30 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                             // editor opens in, and the monitor status callback is registered once.
                             if (firstOpen)
                             {
-                                ProjectInfo.Project.ILdBody ldBody = m_editorGridmodel.PlatformAdapter.GetLdBodyElement(m_editorGridmodel.LdBodyId);
-                                if (ldBody != null && ldBody.Mode == ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_BACK_READ)
+                                Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody ldBody = m_editorGridmodel.PlatformAdapter.GetLdBodyElement(m_editorGridmodel.LdBodyId);
+                                if (ldBody != null && ldBody.Mode == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_BACK_READ)
                                 {
                                     // Whether back-read becomes screen-read or direct-read depends
                                     // on how the mode-combo indices are set up.
                                     if (DESABLE_MODE_INDEX == Read_Mode_Index)
                                     {
-                                        m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_SCREEN_READ);
+                                        m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_SCREEN_READ);
                                     }
                                     else
                                     {
-                                        m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_DIRECT_READ);
+                                        m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_DIRECT_READ);
                                     }
                                 }
-                                else if (ldBody != null && ldBody.Mode == ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_WRITE)
+                                else if (ldBody != null && ldBody.Mode == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_WRITE)
                                 {
                                     // A body saved in write mode is opened in screen-read mode.
-                                    m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_SCREEN_READ);
+                                    m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_SCREEN_READ);
                                 }
-                                else if (ldBody != null && ldBody.Mode == ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_DIRECT_READ)
+                                else if (ldBody != null && ldBody.Mode == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_DIRECT_READ)
                                 {
                                     if (DESABLE_MODE_INDEX == Read_Mode_Index)
                                     {
-                                        m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_SCREEN_READ);
+                                        m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_SCREEN_READ);
                                     }
                                 }
                                 else
@@ -264,7 +264,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                                     // the same.
                                     if (Write_Mode_Index == Read_Mode_Index)
                                     {
-                                        m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_DIRECT_READ);
+                                        m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_DIRECT_READ);
                                     }
                                 }
 

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Entity.Managed.Base.EntityInfo.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
@@ -12,14 +11,10 @@ using Microsoft.VisualC.MFC;
 using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.PartsCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Renderer.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.ViewInterface;
-using Syncfusion.Windows.Forms.Grid.Grouping;
 using Mileria.GXW3.ServiceBus;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor

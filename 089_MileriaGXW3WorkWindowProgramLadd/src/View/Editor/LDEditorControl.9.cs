@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using Mileria.Layer.PresentationObject;
 using Microsoft.VisualC.MFC;
-using Pair = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.LadderEditorDefine.Pair;
 using Ladd = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception.LDSystemException.ErrorCode;
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms;
@@ -18,7 +16,7 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using LadderCell = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
@@ -407,7 +405,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		/// </summary>
 		/// <param name="grid">編集ウィンドウ</param>
 		/// <param name="type">現在の状態タイプ</param>
-		public void SetState(LDEditorGridControl grid, Project.LD_MODE_TYPE type)
+		public void SetState(LDEditorGridControl grid, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE type)
 		{
 			this.SetState(grid, type, false);
 		}
@@ -419,7 +417,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		/// <param name="grid">編集ウィンドウ</param>
 		/// <param name="type">現在の状態タイプ</param>
 		/// <param name="isInitialize">プロジェクトを開いた直後かどうか。trueの場合は、プロジェクトを開いた直後。</param>
-		public virtual void SetState(LDEditorGridControl grid, Project.LD_MODE_TYPE type, bool isInitialize)
+		public virtual void SetState(LDEditorGridControl grid, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE type, bool isInitialize)
 		{
 
             try
@@ -427,7 +425,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 // Monitoring is stopped only when leaving an online mode. If the combo already
                 // showed offline read or write, there is nothing to stop.
                 bool isOtherMode = true;
-                if (Project.LD_MODE_TYPE.LD_MODE_OFFLINE_READ == type)
+                if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_OFFLINE_READ == type)
                 {
                     // The previous mode string is checked before SetOfflineReadState replaces it.
                     if (Write_Mode_Index == m_modeSelectionComboStringCollection.IndexOf(m_currentmodestring) || Read_Mode_Index == m_modeSelectionComboStringCollection.IndexOf(m_currentmodestring))
@@ -445,7 +443,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                         }
                     }
                 }
-                else if (Project.LD_MODE_TYPE.LD_MODE_OFFLINE_WRITE == type)
+                else if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_OFFLINE_WRITE == type)
                 {
                     if (Write_Mode_Index == m_modeSelectionComboStringCollection.IndexOf(m_currentmodestring) || Read_Mode_Index == m_modeSelectionComboStringCollection.IndexOf(m_currentmodestring))
                     {
@@ -461,7 +459,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                         }
                     }
                 }
-                else if (Project.LD_MODE_TYPE.LD_MODE_ONLINE_READ == type)
+                else if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_ONLINE_READ == type)
                 {
                     this.SetOnlineReadState(grid);
                     // Monitoring starts if it is already running on the platform, if this is a
@@ -472,7 +470,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                         this.StartMonitor();
                     }
                 }
-                else if (Project.LD_MODE_TYPE.LD_MODE_ONLINE_WRITE == type)
+                else if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_ONLINE_WRITE == type)
                 {
                     this.SetOnlineWriteState(grid);
                     if (m_editorGridmodel.PlatformAdapter.IsMonitoring(m_editorGridmodel.LdBodyId) || !isInitialize || (1 == m_splitterControl.RowCount) && (1 == m_splitterControl.ColumnCount))
@@ -688,12 +686,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		{
 			try
 			{
-				Project.LD_MODE_TYPE mode = m_editorGridmodel.PlatformAdapter.GetPrgMode(m_editorGridmodel.LdBodyId);
+				Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE mode = m_editorGridmodel.PlatformAdapter.GetPrgMode(m_editorGridmodel.LdBodyId);
 
 				// Only the two write modes count as editing. Any failure to read the mode counts
 				// as not editing.
-				if(Project.LD_MODE_TYPE.LD_MODE_OFFLINE_WRITE == mode
-				|| Project.LD_MODE_TYPE.LD_MODE_ONLINE_WRITE == mode)
+				if(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_OFFLINE_WRITE == mode
+				|| Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_ONLINE_WRITE == mode)
 				{
 					return true;
 				}

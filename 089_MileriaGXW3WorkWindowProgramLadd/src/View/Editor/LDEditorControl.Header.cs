@@ -15,102 +15,16 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
     /// </summary>
     public partial class LDEditorControl : UserControl, Microsoft.VisualC.MFC.ICommandTarget
     {
-        private StringCollection m_modeSelectionComboStringCollection;
-        protected string m_currentmodestring;
-        private readonly int Write_Mode_Index = 0;
-        protected readonly int COL_TITLECELL = LadderEditorDefine.Mede_Selection_Combo_Right;
-        protected readonly int ROW_TITLECELL = LadderEditorDefine.Edit_Mode_Column_Cell_Row + 1;
 
         #region プロパティ定義
 
-        /// <summary>
-        /// 編集グリッドモデルを取得します。
-        /// </summary>
-        protected LDEditorGridModel GridModel
-        {
-            get { return m_editorGridmodel; }
-        }
-        private LDEditorGridModel m_editorGridmodel;
-
-        /// <summary>
-        /// 編集とモニタコントロールコントロールを取得します。
-        /// </summary>
-        protected LDEditorGridControl GridControl
-        {
-            get { return m_ldEditorGridControl; }
-        }
         #endregion
 
         #region インデクサー定義
-        protected readonly int COL_POINTER_STATEMENT_CELL = LadderEditorDefine.COL_POINTER_STATEMENT_CELL;
-        protected readonly int COL_GRID_POINTER_STATEMENT_CELL = LadderEditorDefine.COL_GRID_POINTER_STATEMENT_CELL;
-        private int Read_Mode_Index = 1;
-        private int Monitor_Write_Mode_Index = 2;
-        private int Monitor_Read_Mode_Index = 3;
-        protected readonly int COL_PISTATEMENTCELL = LadderEditorDefine.COL_PISTATEMENTCELL;
-        protected readonly int COL_GRID_PISTATEMENTCELL = LadderEditorDefine.COL_GRID_PISTATEMENTCELL;
         #endregion
 
         #region 定数
-        /// <summary>ライトモードで選択状態で無い場合のセル下線の色</summary>
-        protected readonly Color COLOR_WRITEMODE_NOTSELECTED_BORDER_BOTTOM = Color.FromArgb(255, 152, 152);
 
-        /// <summary>ライトモードで選択状態の場合のセル下線の色</summary>
-        protected readonly Color COLOR_WRITEMODE_SELECTED_BORDER_BOTTOM = Color.FromArgb(255, 66, 30);
-
-        /// <summary>ライトモードで選択状態でない場合のセル上線の色</summary>
-        protected readonly Color COLOR_WRITEMODE_NOTSELECTED_BORDER_TOP = Color.FromArgb(255, 206, 162);
-
-        /// <summary>ライトモードで選択状態の場合のセル上線の色</summary>
-        protected readonly Color COLOR_WRITEMODE_SELECTED_BORDER_TOP = Color.FromArgb(255, 255, 159);
-
-
-        /// <summary>リードモードで選択状態でない場合のセル下線の色</summary>
-        protected readonly Color COLOR_READMODE_NOTSELECTED_BORDER_BOTTOM = Color.FromArgb(156, 156, 156);
-
-        /// <summary>リードモードで選択状態の場合のセル下線の色</summary>
-        protected readonly Color COLOR_READMODE_SELECTED_BORDER_BOTTOM = Color.FromArgb(72, 72, 72);
-
-        /// <summary>リードモードで選択状態でない場合のセル上線の色</summary>
-        protected readonly Color COLOR_READMODE_NOTSELECTED_BORDER_TOP = Color.FromArgb(191, 191, 191);
-
-        /// <summary>リードモードで選択状態の場合のセル上線の色</summary>
-        protected readonly Color COLOR_READMODE_SELECTED_BORDER_TOP = Color.FromArgb(240, 240, 240);
-
-        /// <summary>モニターライトモードで選択状態でない場合のセル下線の色</summary>
-        protected readonly Color COLOR_MONITORWRITEMODE_NOTSELECTED_BORDER_BOTTOM = Color.FromArgb(255, 152, 152);
-
-        /// <summary>モニターライトモードで選択状態の場合のセル下線の色</summary>
-        protected readonly Color COLOR_MONITORWRITEMODE_SELECTED_BORDER_BOTTOM = Color.FromArgb(255, 66, 30);
-
-        /// <summary>モニターライトモードで選択状態でない場合のセル上線の色</summary>
-        protected readonly Color COLOR_MONITORWRITEMODE_NOTSELECTED_BORDER_TOP = Color.FromArgb(255, 206, 162);
-
-        /// <summary>モニターライトモードで選択状態の場合のセル上線の色</summary>
-        protected readonly Color COLOR_MONITORWRITEMODE_SELECTED_BORDER_TOP = Color.FromArgb(255, 255, 159);
-
-
-
-        /// <summary>モニターリードモードでマウスにハイライトされ選択状態でない場合のセル下線の色</summary>
-        protected readonly Color COLOR_MONITORREADMODE_NOTSELECTED_BORDER_BOTTOM = Color.FromArgb(156, 156, 156);
-
-        /// <summary>モニターリードモードでマウスにハイライトされ選択状態の場合のセル下線の色</summary>
-        protected readonly Color COLOR_MONITORREADMODE_SELECTED_BORDER_BOTTOM = Color.FromArgb(72, 72, 72);
-
-
-
-        /// <summary>モニターリードモードでマウスにハイライトされ選択状態でない場合のセル上線の色</summary>
-        protected readonly Color COLOR_MONITORREADMODE_HIGHLIGHT_NOTSELECTED_BORDER_TOP = Color.FromArgb(191, 191, 191);
-
-        /// <summary>モニターリードモードでマウスにハイライトされ選択状態の場合のセル上線の色</summary>
-        protected readonly Color COLOR_MONITORREADMODE_HIGHLIGHT_SELECTED_BORDER_TOP = Color.FromArgb(240, 240, 240);
-
-
-        /// <summary>モニターリードモードでマウスにハイライトされていない選択状態でない場合のセル上線の色</summary>
-        protected readonly Color COLOR_MONITORREADMODE_NOTHIGHLIGHT_NOTSELECTED_BORDER_TOP = Color.FromArgb(191, 191, 191);
-
-        /// <summary>モニターリードモードでマウスにハイライトされていない選択状態の場合のセル上線の色</summary>
-        protected readonly Color COLOR_MONITORREADMODE_NOTHIGHLIGHT_SELECTED_BORDER_TOP = Color.FromArgb(191, 191, 191);
         #endregion
 
         /// <summary>

@@ -13,10 +13,7 @@ using System.Collections.Generic;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.FrontEnd;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Info;
 using System.Windows.Interop;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor

@@ -5,8 +5,7 @@ using System.Data;
 using System.Linq;
 
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Lang.Id;
-using Mileria.GXW3.Entity.Managed.Base.Common;
+using static Mileria.GXW3.Domain.Managed.Lang.Id;
 
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
@@ -20,15 +19,12 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Operation;
-using Mileria.GXW3.Entity.Managed.Base.PartsInfo;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Entity.Managed.Storage;
-using Mileria.GXW3.Utility.Managed.Translator.ProjectInfoTranslator;
 using Mileria.GXW3.Entity.Managed.Framework;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
@@ -1280,7 +1276,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         {
         }
 
-        public override void SetState(LDEditorGridControl grid, Project.LD_MODE_TYPE type, bool isInitialize)
+        public override void SetState(LDEditorGridControl grid, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE type, bool isInitialize)
         {
             try
             {

@@ -4,11 +4,7 @@ using System.Timers;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.Element;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
-using Mileria.GXW3.Domain.Managed.UniqueDomain;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Event;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Monitor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 

@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.Element.Base;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.IF;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.EditArgment.Utility;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 

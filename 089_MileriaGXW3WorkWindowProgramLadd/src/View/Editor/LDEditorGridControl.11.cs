@@ -12,12 +12,9 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.ViewCellInfo;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LineModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
 using Mileria.GXW3.Domain.Managed.Grid;
@@ -27,11 +24,8 @@ using Mileria.GXW3.Utility.Managed.ClipboardFormat;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Attribute = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Attribute;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Util;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.CellPartModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.CellPartModel.AttributeModel;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor

@@ -7,7 +7,6 @@ using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.Property;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
@@ -15,9 +14,8 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
-using Mileria.GXW3.WorkWindow.Program.ST.Common;
 using Mileria.GXW3.WorkWindow.Program.ST.View;
-using Mileria.GXW3.WorkWindow.Program.ST.View.StEditorControl;
+using static Mileria.GXW3.WorkWindow.Program.ST.View.StEditorControl;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 {

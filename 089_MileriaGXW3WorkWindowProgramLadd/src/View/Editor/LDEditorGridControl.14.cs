@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Syncfusion.Grid;
 using Syncfusion.Windows.Forms.Grid;
 
 using Mileria.GXW3.Controller.Action.Managed;
@@ -14,16 +13,11 @@ using Mileria.GXW3.Controller.Library.Managed.UnitFBController;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
-using Mileria.GXW3.Controller.Project.Managed.XmlImportExport;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using Mileria.GXW3.Controller.RealTimeMonitor.Managed;
 using Mileria.GXW3.Controller.WaveMonitor.Managed;
-using Mileria.GXW3.DataTypeConverter.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Entity.Managed.Framework.Types;
 using Mileria.GXW3.Entity.Managed.Storage;
-using Mileria.GXW3.Entity.Managed.Storage.Project;
-using Mileria.GXW3.Entity.Managed.Storage.ReferenceData;
 using Mileria.GXW3.Resource.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
@@ -34,14 +28,9 @@ using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.EditorController;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.ContentModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GranulationModel.ViewModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Dialog.CaeleumFindComponent.XSetting;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Dialog.FindMonitorResult;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Mileria.GXW3.Controller.Action.Managed;
 using Syncfusion.Windows.Forms.Grid;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Impl;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Controller.Project.Managed;
@@ -15,13 +14,9 @@ using Mileria.GXW3.Controller.Monitor.Managed;
 using System.Windows.Forms.VisualStyles;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Controller.Converter.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.View.Model.LadderArea.Command;
-using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment.Impl;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.View.Model.LadderArea.Command.Undoable;
 using Mileria.GXW3.Controller.Library.Managed.UnitFBController;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
-using Mileria.GXW3.Controller.Action.Managed.Data;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor

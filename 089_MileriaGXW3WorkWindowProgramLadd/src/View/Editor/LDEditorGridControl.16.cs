@@ -8,14 +8,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Logic;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Evaluation;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Figure;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Characteristic;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Plc;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Math;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Editor;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Hander;
 
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;

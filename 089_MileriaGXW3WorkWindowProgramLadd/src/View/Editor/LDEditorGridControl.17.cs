@@ -7,26 +7,18 @@ using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 
 
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.Property.DeviceAnalyzer;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.Property.Controller;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewItem;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CommandController;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Component;
 using Point = System.Drawing.Point;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Factory;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.CommandCtrl;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Converter;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Converter.Managed.SourcePositionInfo;
 using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.LadderEditorDefine;

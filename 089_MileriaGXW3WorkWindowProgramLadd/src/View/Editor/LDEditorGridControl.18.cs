@@ -7,12 +7,10 @@ using System.Windows.Forms;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.ParamFormModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
@@ -21,14 +19,8 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.IST.SEQ;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellProcessCommand.CellProcessor.SymbolUtils;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellProcessCommand.CellProcessor;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellProcessCommand.CellSVProcessor;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Listener;
 using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Acl;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
@@ -712,19 +704,19 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             // the time of that first call, and later mode changes are not picked up.
             if (m_dropTargetMap == null)
             {
-                string ldDataTypeName = Utility.Managed.ClipboardFormat.DataTypeName.Ld;
+                string ldDataTypeName = Mileria.GXW3.Utility.Managed.ClipboardFormat.DataTypeName.Ld;
                 int modeID = this.EditorGridModel.PlatformAdapter.GetFunctionMode();
                 if (384 == modeID)
                 {
-                    ldDataTypeName = Utility.Managed.ClipboardFormat.DataTypeName.Ld_Action;
+                    ldDataTypeName = Mileria.GXW3.Utility.Managed.ClipboardFormat.DataTypeName.Ld_Action;
                 }
                 else if (640 == modeID)
                 {
-                    ldDataTypeName = Utility.Managed.ClipboardFormat.DataTypeName.Ld_Transision;
+                    ldDataTypeName = Mileria.GXW3.Utility.Managed.ClipboardFormat.DataTypeName.Ld_Transision;
                 }
                 m_dropTargetMap = new Lazy<Dictionary<string, List<UInt64>>>(() => new Dictionary<string, List<UInt64>>() {
                     {ldDataTypeName , new List<UInt64>() { (UInt64)Mileria.GXW3.Entity.Managed.Base.ProjectInfo.DockingWindow.Types.PartsSelection}}//パーツ選択
-                    , { Utility.Managed.ClipboardFormat.DataTypeName.Base ,
+                    , { Mileria.GXW3.Utility.Managed.ClipboardFormat.DataTypeName.Base ,
                         new List<UInt64>() { (UInt64)Mileria.GXW3.Entity.Managed.Base.ProjectInfo.DockingWindow.Types.Navigation//ナビゲーションビュー
                                             ,(UInt64)Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LabelBase//ラベル
                                             ,(UInt64)Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.StBody//ST

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Controller.Project.Managed.XmlImportExport;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;

@@ -10,19 +10,9 @@ using Syncfusion.Windows.Forms.Grid;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Control.PesudoRelay;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.State;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.GridUtility;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.Cache;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.List;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Table;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Table.Define;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common.Converter;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common.Util;
 
 using ApplicationDefine = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ApplicationDefine;
 
@@ -38,24 +28,16 @@ using DomainGridPos = Mileria.GXW3.Domain.Managed.Grid.GridPos;
 
 using DomainGridCellRange = Mileria.GXW3.Domain.Managed.Grid.GridCellRange;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.ST.FrontEnd;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Control;
-using DialogInstructionName;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common.CommonIdentClass;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
-using Mileria.GXW3.WorkWindow.Program.Common.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Common;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat;
 using Mileria.GXW3.Entity.Managed.Storage;
-using Syncfusion.Grid;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Service;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using System.Diagnostics.CodeAnalysis;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common.Device;
 using Mileria.GXW3.Domain.Managed;
 
 #if LADDER_TEST
@@ -147,12 +129,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor {
         /// <summary>
         /// プログラム種別：照会○ 変更○
         /// </summary>
-        private readonly List<uint> ProgramTypeList = new List<uint>() {ProjectInfo.TreeView.Types.InitialProgram,
-                                                                              ProjectInfo.TreeView.Types.ScanProgram,
-                                                                              ProjectInfo.TreeView.Types.FixedScanProgram,
-                                                                              ProjectInfo.TreeView.Types.EventProgram,
-                                                                              ProjectInfo.TreeView.Types.StandbyProgram,
-                                                                              ProjectInfo.TreeView.Types.NoExecutionType};
+        private readonly List<uint> ProgramTypeList = new List<uint>() {Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.Types.InitialProgram,
+                                                                              Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.Types.ScanProgram,
+                                                                              Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.Types.FixedScanProgram,
+                                                                              Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.Types.EventProgram,
+                                                                              Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.Types.StandbyProgram,
+                                                                              Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.Types.NoExecutionType};
 
         #endregion
 

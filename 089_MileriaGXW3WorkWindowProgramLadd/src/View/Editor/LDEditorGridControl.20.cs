@@ -7,9 +7,6 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Drawing;
 
-using MfcInterOp80;
-using MfcInterOp80.CommonDialog;
-using MfcInterOp80.GraphicBasics;
 
 
 using Mileria.GXW3.Domain.Managed;
@@ -18,9 +15,6 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Ladder;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Ladder.LdCell;
-using Mileria.GXW3.Entity.Managed.Framework.BuildInfo.Xml;
 using Mileria.GXW3.Entity.Managed.Storage;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
@@ -28,21 +22,13 @@ using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ExternalIF;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Forms;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Calculator;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Calculator.LdBlockConverter;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderCell.IO;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.StatementInfo;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewModel;
 
 // LDEditorで使用する名前空間をusingで宣言する
 

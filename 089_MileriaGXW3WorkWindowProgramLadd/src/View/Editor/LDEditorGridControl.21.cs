@@ -7,19 +7,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor {
     using System.Drawing.Drawing2D;
     using Mileria.GXW3.Entity.Managed.Base;
     using Mileria.GXW3.Entity.Managed.Storage;
-    using Mileria.GXW3.WorkWindow.Program.Base.SC.Resource;
-    using Mileria.GXW3.WorkWindow.Program.Salad.Editor.Base;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.ExportUtil;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.GridControl;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.ImageClip;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.LDInstExIm;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.MainFrame;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.MaleTemplate;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.QueryProcess;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Resource;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.SearchJump;
     public partial class LDEditorGridControl : Syncfusion.Windows.Forms.Grid.GridControl, Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF.IGridControlAccesor {
         
         /// <summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Mileria.GXW3.Entity.Managed.Framework.Domain;
 using Mileria.GXW3.Standard;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
@@ -14,20 +13,13 @@ using System.Drawing.Imaging;
 using System.IO;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Cell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
-using Mileria.GXW3.Domain.Managed.Project.Filer;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block.Ist;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.CommandModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ApplicationLog;
-using Mileria.GXW3.WorkWindow.Program.ST.Editor;
-using Mileria.GXW3.WorkWindow.Program.ST.Editor.Touch.Utility;
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 {
     public partial class LDEditorGridControl : GridControl, IGridControlAccesor

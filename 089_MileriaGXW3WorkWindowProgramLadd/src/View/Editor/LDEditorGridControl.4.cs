@@ -9,8 +9,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Fb;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
@@ -20,34 +18,17 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Fb.Resolve;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Fb.PinOperation;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LdCell;
 
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ExternalData.LDInstruction;
 
-using Mileria.GXW3.ExternalData.Managed.LDmacro.Exception;
-using Mileria.GXW3.ExternalData.Managed.LDmacro.Common;
-using Mileria.GXW3.ExternalData.Managed.LDmacro.IF;
 using System.Text;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LdCell.Resolve;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Converter;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Fb.Control;
 using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.WorkWindow.Program.TCStEditor.Editor.Commands; // ShowSTCommand
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.Product;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LdCell.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Fb.FbControlInfo;
-using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat.Ladder;
-using Mileria.GXW3.Utility.Managed.Parameter.ReferenceData;
-using Mileria.GXW3.WorkWindow.Program.ST.StEditor.FoundationTypes;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
+using static Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.Controller.RealTimeMonitor.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Controller.WaveMonitor.Managed;

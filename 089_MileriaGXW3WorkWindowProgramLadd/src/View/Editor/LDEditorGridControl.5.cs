@@ -6,9 +6,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor {
    using System.Windows.Forms;
    using System.Drawing.Drawing2D;
 
-   using Syncfusion.Windows.Forms.ButtonAdv;
    using Syncfusion.Windows.Forms.Grid;
-   using Syncfusion.Drawing.Native;
    using System.Text;
 
    using Mileria.GXW3.Utility.Managed;
@@ -23,19 +21,15 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor {
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer;
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
-   using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Table;
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-   using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Cell;
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
 
    using Mileria.GXW3.Entity.Managed.Framework;
    using Mileria.GXW3.Entity.Managed.Base;
-   using Mileria.GXW3.Entity.Managed.Base.LdEditInterface;
-   using Mileria.GXW3.Entity.Managed.Base.OptionInfo;
    using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 #endregion

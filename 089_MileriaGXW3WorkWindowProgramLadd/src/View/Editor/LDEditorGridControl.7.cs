@@ -8,31 +8,19 @@ using System.Linq;
 using System.Windows.Forms;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Entity.Managed.Disp;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Entity.Managed.SdkContainer;
-using Mileria.GXW3.Entity.Managed.StDisp.Property;
-using Mileria.GXW3.Entity.Managed.StDisp.Style;
-using Mileria.GXW3.Entity.Managed.StDisp.Unit;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.I18n;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Core;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.ElementCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.GroupCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Util;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Util.MemorySupport;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Widget;
 using Syncfusion.Windows.Forms.Grid;
 using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using IPou = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPou;
@@ -335,8 +323,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 m_cancelGroupMenuItem.Visible = false;
 
                 // 回路タイプ、ファンクションボディではオンライン、デバッグ機能を使用できない。
-                if (ProjectInfo.Project.LD_MODE_TYPE.FUNCTION.Equals(this.GetEditMode()) ||
-                    ProjectInfo.Project.LD_MODE_TYPE.CIRCUIT_TYPE.Equals(this.GetEditMode()))
+                if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.FUNCTION.Equals(this.GetEditMode()) ||
+                    Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.CIRCUIT_TYPE.Equals(this.GetEditMode()))
                 { 
                     // The separator is hidden together with the two items, so no separator is left
                     // hanging in function and circuit-type bodies. Nothing here shows them again,
@@ -392,13 +380,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 m_FBPropertyManagementOfflineMenuItem.Enabled = isEditJP;
 
                 //[名称統一表示]
-                if (ProjectInfo.Project.DEV_LBL_DISP_TYPE.LBL_DISP_ONE.Equals(EditorGridModel.LdBodyOption.LabelDisplay))
+                if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DEV_LBL_DISP_TYPE.LBL_DISP_ONE.Equals(EditorGridModel.LdBodyOption.LabelDisplay))
                 {
                     // Only one of the three items is set to checked, and none is cleared here.
                     // Clearing the others relies on code outside this handler.
                     m_nameFormatOneCellMenuItem.Checked = true;
                 }
-                else if (ProjectInfo.Project.DEV_LBL_DISP_TYPE.LBL_DISP_JOINT.Equals(EditorGridModel.LdBodyOption.LabelDisplay))
+                else if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DEV_LBL_DISP_TYPE.LBL_DISP_JOINT.Equals(EditorGridModel.LdBodyOption.LabelDisplay))
                 {
                     m_nameFormatJointCellMenuItem.Checked = true;
                 }

@@ -7,21 +7,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderModelCell;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderModelCell.Option;
+    using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.DrawControl;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.DrawControl.DrawLine;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.DrawControl.DrawStringEditor;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Focus;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.Editor;
 
     /// <summary>
     /// LDエディタ　グリッドコントロールクラス
@@ -655,11 +648,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 
 
         #region プロパティ
-        /// <summary>
-        /// Almost every handler here dereferences this model without a null check, so it must be
-        /// set before events arrive.
-        /// </summary>
-        internal LDEditorGridModel EditorGridModel { get; set; }
 
         /// <summary>
         /// 行選択モードプロパティ

@@ -11,16 +11,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.Element;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.ElementConnector;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.UIState;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.DragAndDrop;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.External;
 
     public partial class LDEditorGridControl
     {
@@ -70,12 +65,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 }
                 else
                 {
-                    ProjectInfo.Option.FB_FUN_DClick_Action action = EditorGridModel.PlatformAdapter.LadderOptionAccessor.FBFUNDClickAction;
-                    if (action == ProjectInfo.Option.FB_FUN_DClick_Action.FB_FUN_DClick_POU)
+                    Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.FB_FUN_DClick_Action action = EditorGridModel.PlatformAdapter.LadderOptionAccessor.FBFUNDClickAction;
+                    if (action == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.FB_FUN_DClick_Action.FB_FUN_DClick_POU)
                     {
                         commandInfo = new CommandInfo(COMMAND_TYPE.FB_FUN_LeftDoubleClick_ShowEditor, new ShowEditorCommandParam(EDITOR_SHOW_TYPE.POU_PROGRAM));
                     }
-                    else if (ProjectInfo.Option.FB_FUN_DClick_Action.FB_FUN_DClick_DataDefinision == action)
+                    else if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.FB_FUN_DClick_Action.FB_FUN_DClick_DataDefinision == action)
                     {
                         commandInfo = new CommandInfo(COMMAND_TYPE.FB_FUN_LeftDoubleClick_ShowEditor, new ShowEditorCommandParam(EDITOR_SHOW_TYPE.LABEL_EDITOR));
                     }
@@ -94,9 +89,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 commandInfo = null;
 
                 // コメントを追加・変更可能な状態かを判定する
-                ProjectInfo.Project.LD_MODE_TYPE ldModeType = EditorGridModel.PlatformAdapter.GetPrgMode(EditorGridModel.LdBodyId);
+                Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE ldModeType = EditorGridModel.PlatformAdapter.GetPrgMode(EditorGridModel.LdBodyId);
                 // Comments can be added or changed only in comment-edit or watch mode.
-                if (ProjectInfo.Project.LD_MODE_TYPE.COMMENT_EDIT == ldModeType || ProjectInfo.Project.LD_MODE_TYPE.WATCH == ldModeType)
+                if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.COMMENT_EDIT == ldModeType || Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.WATCH == ldModeType)
                 {
                     // LDフォントカラーの設定によらず、有効となる注釈を設定した場合はインライン編集するように変更。
                     if (IsShowComment() && this.CurrentCell != null && EditorGridModel.IsCloseRow(this.CurrentCell.RowIndex + 1) == false)
@@ -314,11 +309,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         /// </summary>
         private void ShiftLeftDoubleClick()
         {
-            ProjectInfo.Project.LD_MODE_TYPE type;
+            Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE type;
             type = EditorGridModel.PlatformAdapter.GetPrgMode(EditorGridModel.LdBodyId);
             // Setting a live value is only allowed in monitor or watch mode; in any other mode,
             // Shift+double-click does nothing.
-            if (ProjectInfo.Project.LD_MODE_TYPE.MONITOR != type && ProjectInfo.Project.LD_MODE_TYPE.WATCH != type)
+            if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.MONITOR != type && Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.WATCH != type)
             {
                 return;
             }
@@ -364,7 +359,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         /// </summary>
         internal void InitializeEditorGridControl()
         {
-            if (ProjectInfo.Project.DEV_LBL_DISP_TYPE.LABEL == EditorGridModel.LdBodyOption.LabelDisplay)
+            if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DEV_LBL_DISP_TYPE.LABEL == EditorGridModel.LdBodyOption.LabelDisplay)
             {
                 this.m_nameFormatOneCellMenuItem.Checked = true;
             }

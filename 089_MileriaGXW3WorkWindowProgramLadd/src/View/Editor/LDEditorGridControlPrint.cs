@@ -5,20 +5,15 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Mileria.TextEditCtrl;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer;
 using Mileria.GXW3.Controller.Converter.Managed;
-using Mileria.GXW3.Entity.Managed.Base.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.ProgramEditor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts.ReferenceData;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.AutoComplete.Helper;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor

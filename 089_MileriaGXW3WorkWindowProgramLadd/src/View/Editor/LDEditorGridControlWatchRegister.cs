@@ -5,23 +5,18 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Mileria.TextEditCtrl;
-using Mileria.GXW3.Entity.Managed.Base.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.ProgramEditor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts.ReferenceData;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.AutoComplete.Helper;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.Controller.Converter.Managed.SourcePositionInfo;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CommandWorkerImpl;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor

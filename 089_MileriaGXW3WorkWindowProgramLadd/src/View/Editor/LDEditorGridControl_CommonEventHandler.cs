@@ -5,9 +5,6 @@ using System.IO;
 using System.Xml.Schema;
 using System.Linq;
 
-using DevExpress.XtraEditors;
-using DevExpress.LookAndFeel;
-using DevExpress.Utils.Menu;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -18,16 +15,12 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.View;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Instruction.Controls;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.MouseAction;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 
 using settingCellType = System.Collections.Generic.List<Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.CELL_TYPE>;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Provider;
 using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Entity.Managed;
@@ -38,14 +31,10 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Ist;
 using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts.Progress;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Proc;
-using GX_Works3.Package.Document.Managed_Force_fix;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Label.Partial;
 
 
 
@@ -168,7 +157,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         {
             bool retval = false;
             // Both the read mode and the result mode count as read-only for import.
-            if (Project.LD_MODE_TYPE.READ == GetEditMode() || Project.LD_MODE_TYPE.RESULT == GetEditMode())
+            if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.READ == GetEditMode() || Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.RESULT == GetEditMode())
             {
                 retval = true;
             }
@@ -304,7 +293,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         {
             using (EntityProvider entityProvider = new EntityProvider())
             {
-                Project.ILdBody LDBody = entityProvider.FindElement(ulLdBodyId) as Project.ILdBody;
+                Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody LDBody = entityProvider.FindElement(ulLdBodyId) as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody;
                 if (LDBody == null) { return; }
 
                 // Clearing the id detaches the body from its scope block for the multi-program
@@ -446,7 +435,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             // below, is swallowed and the dialog simply does not appear.
             try
             {
-                Project.IIstBlock curElem = null;       //選択セルのElement
+                Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IIstBlock curElem = null;       //選択セルのElement
                 //選択されているセルからカレントの行数
                 int iCurRowHeight = 0;
                       
@@ -522,7 +511,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         /// <param name="iCurRowHeight">選択しているセルの行表示行数</param>
         /// <param name="iRowHeight">選択行高さ</param>
         /// <returns>ture:選択セルがあるIST編集画面の行表示行数を取得できた；false：何らかのエラー</returns>
-        private bool GetCurrentIstEditorInfo(out Project.IIstBlock curElem, out int iCurRowHeight, out int iRowHeight)
+        private bool GetCurrentIstEditorInfo(out Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IIstBlock curElem, out int iCurRowHeight, out int iRowHeight)
         {
             bool retVal = false;
             curElem = null;
@@ -606,7 +595,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 IElement elem = EditorGridModel.PlatformAdapter.GetBodyElement(curIstBlockId);
                 // A cast to IIstBlock that returns null makes the next line throw; the caller's
                 // catch swallows this.
-                curElem = elem as Project.IIstBlock;
+                curElem = elem as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IIstBlock;
 
                 iCurRowHeight = curElem.GetRowHeight();
                 // Row pixel height comes from the editor control, while the total block height
@@ -713,7 +702,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         private void SetIstRowHeight_SelectedIstEditorOnly(int iAfterRowHeight)
         {
             //選択されているElementをかき集める
-            Dictionary<UInt64, Project.IIstBlock> elementList = new Dictionary<ulong, Project.IIstBlock>();
+            Dictionary<UInt64, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IIstBlock> elementList = new Dictionary<ulong, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IIstBlock>();
             foreach (GridRangeInfo rangeInfo in Selections.Ranges)
             {
                 //往々にして複数行を選択しているので
@@ -733,7 +722,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                         {
                             //IstBlockIdを取得
                             IElement elem = EditorGridModel.PlatformAdapter.GetBodyElement(tmpSelectedIstCell.IstBlockId);
-                            Project.IIstBlock curElem = elem as Project.IIstBlock;
+                            Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IIstBlock curElem = elem as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IIstBlock;
                             elementList.Add(curElem.ElemId, curElem);
                         }
                     }
@@ -743,9 +732,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 
             bool isUpdated = false;
             //変わっているものだけ変更
-            foreach (KeyValuePair<UInt64, Project.IIstBlock> hh in elementList)
+            foreach (KeyValuePair<UInt64, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IIstBlock> hh in elementList)
             {
-                Project.IIstBlock node = hh.Value;
+                Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IIstBlock node = hh.Value;
 
                 // Only blocks whose height actually changes are written, so an unchanged choice
                 // causes no model change and no redraw.
@@ -783,7 +772,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             //変わっているものだけ変更
             foreach (IElement istElem in istElemList)
             {
-                Project.IIstBlock block = istElem as Project.IIstBlock;
+                Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IIstBlock block = istElem as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IIstBlock;
                 if (block.GetRowHeight() != iAfterRowHeight)
                 {
                     //ブロック更新
@@ -820,13 +809,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 bool isUpdated = false;
                 // Assumes every element returned is an ILdBody; a different type would pass null
                 // to GetISTBlockElements.
-                Project.ILdBody ldBodyElem = ldElem as Project.ILdBody;
+                Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody ldBodyElem = ldElem as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody;
                 List<IElement> istBlocks = EditorGridModel.PlatformAdapter.GetISTBlockElements(ldBodyElem);
                 foreach (IElement istBlockElem in istBlocks)
                 {
-                    if (((Project.IIstBlock)istBlockElem).GetRowHeight() != iAfterRowHeight)
+                    if (((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IIstBlock)istBlockElem).GetRowHeight() != iAfterRowHeight)
                     {
-                        ((Project.IIstBlock)istBlockElem).SetRowHeight(iAfterRowHeight);
+                        ((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IIstBlock)istBlockElem).SetRowHeight(iAfterRowHeight);
                         isUpdated = true;
                     }
                 }
@@ -848,7 +837,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         /// <summary>プリントで使用する値を設定
         /// </summary>
         /// <param name="type">設定する値</param>
-        public void SetPrgModeAll(Project.LD_MODE_TYPE type)
+        public void SetPrgModeAll(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE type)
         {
             EditorGridModel.SetPrgModeAll(type);
         }

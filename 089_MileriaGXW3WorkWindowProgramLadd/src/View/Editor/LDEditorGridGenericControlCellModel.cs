@@ -1,6 +1,5 @@
 using System;
 using Syncfusion.Windows.Forms.Grid;
-using Mileria.GXW3.Entity.Managed.Base.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View;

@@ -7,26 +7,19 @@ using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Cell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.LineComment;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.StatementComment;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer;
 using Syncfusion.Windows.Forms.Grid;
 using Mediator = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Mediator;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using System.Drawing.Imaging;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.ContextMenu.Document;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.CommandModel.Document;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.PropertyModel;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ApplicationLog;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 {
@@ -390,8 +383,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE iPrgMode = m_editorGridModel.PlatformAdapter.GetPrgMode( m_editorGridModel.LdBodyId );        
             // In monitor modes the outline style follows the overwrite setting. In every other
             // mode the overwrite style is always used.
-            if ((Project.LD_MODE_TYPE.MONITOR == iPrgMode) || 
-                (Project.LD_MODE_TYPE.PROCEDURE_MONITOR == iPrgMode))
+            if ((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.MONITOR == iPrgMode) || 
+                (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.PROCEDURE_MONITOR == iPrgMode))
             {
                 m_editorGridModel.GetRenderer().DrawCurrentCellRect(g, r, m_editorGridModel.FontColor, m_editorGridModel.GetProcessor().IsOverwriteMode);
             }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
-using ShareDialog;
 using Syncfusion.Windows.Forms.Grid;
 using System.Windows.Forms;
 using Mileria.GXW3.Domain.Managed.Grid;
@@ -12,10 +11,8 @@ using System.Reflection;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor

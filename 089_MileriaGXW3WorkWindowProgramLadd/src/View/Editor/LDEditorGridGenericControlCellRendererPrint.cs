@@ -9,22 +9,12 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Grid;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Cell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.LineComment;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.StatementComment;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.ContextMenu.Document;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.CommandModel.Document;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.PropertyModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.CommandModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ApplicationLog;
-using Mileria.GXW3.WorkWindow.Program.ST.Editor;
-using Mileria.GXW3.WorkWindow.Program.ST.Editor.Touch.Utility;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor

@@ -1,4 +1,3 @@
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.ProgramEditor;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 {

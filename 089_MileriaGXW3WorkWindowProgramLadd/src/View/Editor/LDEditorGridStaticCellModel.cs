@@ -4,7 +4,6 @@ using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Model;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 

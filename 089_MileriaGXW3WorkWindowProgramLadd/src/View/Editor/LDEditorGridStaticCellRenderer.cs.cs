@@ -7,7 +7,6 @@ using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
 using DrawingGrid = Mileria.GXW3.Domain.Managed.Grid;
 
-using Mileria.GXW3.Domain.Managed.Converter;
 using ModelCommon = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
 using EnumType = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using ViewMode = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.LadderEditorDefine;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.View.Renderer;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.IF;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using System.Windows.Forms;

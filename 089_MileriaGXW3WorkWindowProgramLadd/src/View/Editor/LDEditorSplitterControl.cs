@@ -1,14 +1,9 @@
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.ManagedDomain.Lang.Ladder.GridModel.LadderCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.ManagedDomain.Lang.Ladder.GridModel.Block;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Domain.ViewBlock.ExtendedDrawing;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.ManagedDomain.Lang.Ladder;
 using System.Drawing;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor

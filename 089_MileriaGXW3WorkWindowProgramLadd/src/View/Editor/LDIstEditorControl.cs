@@ -13,12 +13,7 @@ using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception.StFA;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception.InfiFA;
 
-using Mileria.GXW3.WorkWindow.Program.ST.Model.Common;
-using Mileria.GXW3.WorkWindow.Program.ST.Presenter;
-using Mileria.GXW3.WorkWindow.Program.ST.View.Common;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using System.Collections.Generic;
 #endregion using namespace using
@@ -371,16 +366,16 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         /// </summary>
         /// <param name="mode">編集モード</param>
         /// <param name="isMonitoring">モニタリング中かどうか</param>
-        public virtual void SetLadderEditMode(Project.LD_MODE_TYPE mode, bool isMonitoring)
+        public virtual void SetLadderEditMode(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE mode, bool isMonitoring)
         {
             //グリッドモードを考慮したモードにする
-            if (mode == Project.LD_MODE_TYPE.DISP_DATA_EDIT)
+            if (mode == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.DISP_DATA_EDIT)
             {
                 //データの入力・変更・表示を行う
                 this.SetMode(EditorMode.MODE_EDITABLE, true);
                 this.SetMode(EditorMode.MODE_MONITOR, false);
             }
-            else if (mode == Project.LD_MODE_TYPE.DISP_DATA_EDIT_MONITOR)
+            else if (mode == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.DISP_DATA_EDIT_MONITOR)
             {
                 //データの入力・変更・表示を行う
                 //モニタ中はデータ表示のみ
@@ -395,13 +390,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                     this.SetMode(EditorMode.MODE_MONITOR, false);
                 }
             }
-            else if (mode == Project.LD_MODE_TYPE.READ_ONLY)
+            else if (mode == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.READ_ONLY)
             {
                 //データ参照のみ
                 this.SetMode(EditorMode.MODE_EDITABLE, false);
                 this.SetMode(EditorMode.MODE_MONITOR, false);
             }
-            else if (mode == Project.LD_MODE_TYPE.READ_ONLY_EDIT_MONITOR)
+            else if (mode == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.READ_ONLY_EDIT_MONITOR)
             {
                 //データ参照のみ
                 //モニタモードで表示時は、データ表示
