@@ -37,6 +37,7 @@ using Mileria.GXW3.Controller.PartsSelection.Managed;
 using Mileria.GXW3.Exception.Managed;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
+using LadderViewCell = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 
 #endregion
 

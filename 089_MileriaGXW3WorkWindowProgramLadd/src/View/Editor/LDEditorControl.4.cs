@@ -31,6 +31,7 @@ using Mileria.GXW3.Entity.Managed.Storage;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
 using Syncfusion.Windows.Forms.Grid;
+using LadderViewCell = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor

@@ -55,7 +55,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         protected IPrintDocument m_gxw3PrintDocument;
         /// <summary>印刷幅調整値</summary>
         protected const int COL_ADJUST_VALUE = 2;
-        public event CancelEventHandler Cancel;
+        public event Mileria.GXW3.Controller.Print.Managed.CancelEventHandler Cancel;
         internal bool IsCanceled
         {
             get { return this.m_bCancel; }
@@ -111,7 +111,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             gridControl = new LDEditorGridControlPrint();
             // A cancel raised on this control is also passed to the grid control, so a layout
             // already running can stop.
-            this.Cancel += new CancelEventHandler(gridControl.OnCancel);
+            this.Cancel += new Mileria.GXW3.Controller.Print.Managed.CancelEventHandler(gridControl.OnCancel);
 
             return gridControl;
         }

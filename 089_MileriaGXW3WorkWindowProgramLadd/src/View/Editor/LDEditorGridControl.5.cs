@@ -1,3 +1,4 @@
+using LadderViewCell = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor {
 #region Using
    using System;

@@ -15,6 +15,7 @@ using Mileria.GXW3.Controller.PartsSelection.Managed;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
+using LadderViewCell = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 {
