@@ -240,7 +240,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 				{
 					// Loads from the row above the range through one row past it: Top 5, Bottom 7
 					// loads rows 4 to 8, a count of 7 - 5 + 2 = 4.
-					viewModel.LoadLadderBlock(range.Top - 1, range.Bottom - range.Top + 2);
+					viewModel.LoadLadderBlock(range.Top - 1, range.Bottom - range.Top + 2, Model.GridModel.GridModelCommon.Direction.DOWN, false);
 					Domain.Managed.Lang.Id blockIdStart = viewModel.GetLadderBlockID(range.Top - Common.LadderEditorDefine.ROW_OFFSET);
 					double laddarPositionStart = viewModel.LadderModel.GetStoragePos(blockIdStart);
 					var posstart = Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder.JumpInfoTransrator
@@ -300,7 +300,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 				var selection = ldeGridCtrl.Selections.Ranges;
 				foreach (Syncfusion.Windows.Forms.Grid.GridRangeInfo range in selection)
 				{
-					viewModel.LoadLadderBlock(range.Top - 1, range.Bottom - range.Top + 2);
+					viewModel.LoadLadderBlock(range.Top - 1, range.Bottom - range.Top + 2, Model.GridModel.GridModelCommon.Direction.DOWN, false);
 					for (int rowIndex = range.Top; rowIndex <= range.Bottom; rowIndex++)
 					{
 						Domain.Managed.Lang.Id blockId = viewModel.GetLadderBlockID(rowIndex - Common.LadderEditorDefine.ROW_OFFSET);
@@ -406,7 +406,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 					}
 				}
 			}
-			catch (Exception)
+			catch (System.Exception)
 			{
 				return string.Empty;
 			}
@@ -561,7 +561,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 
 				return true;
 			}
-			catch (Exception)
+			catch (System.Exception)
 			{
 				return false;
 			}

@@ -38,6 +38,7 @@ using Mileria.GXW3.Exception.Managed;
 
 using Mileria.GXW3.Resource.StringTable.Managed;
 using LadderViewCell = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 
 #endregion
 
@@ -774,7 +775,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             Boolean bSim = false;
             Int32 CPUNo = 0;
             // The CPU number is returned too but is not used here.
-            simCtrlCPU.IsSimulation(ref bSim, ref CPUNo);
+            simCtrlCPU.IsSimulation(out bSim, out CPUNo);
 
             return bSim;
         }

@@ -39,6 +39,7 @@ using Mileria.GXW3.Controller.PartsSelection.Managed;
 using Syncfusion.Windows.Forms;
 using System.Linq;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
+using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Monitoring.Contents;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
@@ -105,7 +106,7 @@ public partial class LDEditorControl : System.Windows.Forms.UserControl, IComman
                     this.Changed(this, new EventArgs());
                     m_editorGridmodel.PlatformAdapter.m_szFbInstanceNameString = _fbInstanceName;
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     // Do nothing
                 }
@@ -129,7 +130,7 @@ public partial class LDEditorControl : System.Windows.Forms.UserControl, IComman
             {
                 this.Changed(this, new EventArgs());
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 // Do nothing
             }
@@ -211,7 +212,7 @@ public partial class LDEditorControl : System.Windows.Forms.UserControl, IComman
         bool isSimulation = false;
         int tmp = 0;
         // Only the flag is used. The second output is discarded.
-        simuCtrl.IsSystemSimulation(ref isSimulation, ref tmp);
+        simuCtrl.IsSystemSimulation(out isSimulation, out tmp);
 
         return isSimulation;
     }

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Microsoft.VisualC.MFC;
 using MELDEG = Mileria.GXW3.Domain.Managed;
-using MELCMD = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Command;
 using MELLDCMN = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using MELLDEDCMN = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using MELLDEXCEPT = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;

@@ -14,7 +14,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		/// <summary>
 		/// Supplies the identify-specific grid model in place of the base editor's model.
 		/// </summary>
-		protected override Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LDEditorGridModel _CreateInstance_LDEditorGridModel()
+		protected override LDEditorGridModel _CreateInstance_LDEditorGridModel()
 		{
 			return new Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LDEditorGridModelCheckIdentify();
 		}

@@ -530,7 +530,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         {
             LadderViewModel ldViewModel = this.GridModel.GetLadderViewModel(this.m_ldEditorGridControlComparison.LDEditorGridControlID);
 
-            ILadderModel ldModel = ldViewModel.LadderModel;
+            LadderModel ldModel = ldViewModel.LadderModel;
 
             LDEditorGridControl viewControl = this.m_ldEditorGridControlComparison;
 
@@ -739,7 +739,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 nHeight = this.GridModel.GetFunCellRowHeight(viewCell, hiddenViewCell.TopSpan, ldBlockRowCntCurBlock);
             }
 
-            nHeight += this.GridModel.GetMonitorPouCellRowHeight(iRow, viewCell, hiddenViewCell.TopSpan, ldBlockRowCntCurBlock, ldViewModel, this.Monitoring, bIsExistPIStatementRow);
+            nHeight += (int)this.GridModel.GetMonitorPouCellRowHeight(iRow, viewCell, hiddenViewCell.TopSpan, ldBlockRowCntCurBlock, ldViewModel, this.Monitoring, bIsExistPIStatementRow);
 
             return nHeight;
         }
@@ -1493,7 +1493,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 e.Size = this.GridModel.GetFunCellRowHeight(viewCell, hiddenViewCell.TopSpan, ldBlockRowCntCurBlock);
             }
 
-            e.Size += this.GridModel.GetMonitorPouCellRowHeight(e.Index, viewCell, hiddenViewCell.TopSpan, ldBlockRowCntCurBlock, ldViewModel, this.Monitoring, bIsExistPIStatementRow);
+            e.Size += (int)this.GridModel.GetMonitorPouCellRowHeight(e.Index, viewCell, hiddenViewCell.TopSpan, ldBlockRowCntCurBlock, ldViewModel, this.Monitoring, bIsExistPIStatementRow);
         }
 
         internal override void OnQueryColWidth(object sender, GridRowColSizeEventArgs e)

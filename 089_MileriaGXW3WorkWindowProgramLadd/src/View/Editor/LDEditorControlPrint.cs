@@ -288,10 +288,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             gridPd.GXW3PrintDocument = m_gxw3PrintDocument;
             //2010/11/05 External Watch expand end
 
-            MethodInfo miOnBeginPrint   = pdType.GetMethod("OnBeginPrint"   , BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, new Type[] { typeof(System.Drawing.Printing.PrintEventArgs) }, null);
-            MethodInfo miOnEndPrint     = pdType.GetMethod("OnEndPrint"     , BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, new Type[] { typeof(System.Drawing.Printing.PrintEventArgs) }, null);
-            MethodInfo miOnPrintPage    = pdType.GetMethod("OnPrintPage"    , BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, new Type[] { typeof(System.Drawing.Printing.PrintPageEventArgs) }, null);
-            MethodInfo miOnQueryPageSettings = pdType.GetMethod("OnQueryPageSettings"   , BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, new Type[] { typeof(System.Drawing.Printing.QueryPageSettingsEventArgs) }, null);
+            MethodInfo miOnBeginPrint   = typeof(PrintDocument).GetMethod("OnBeginPrint"   , BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, new Type[] { typeof(System.Drawing.Printing.PrintEventArgs) }, null);
+            MethodInfo miOnEndPrint     = typeof(PrintDocument).GetMethod("OnEndPrint"     , BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, new Type[] { typeof(System.Drawing.Printing.PrintEventArgs) }, null);
+            MethodInfo miOnPrintPage    = typeof(PrintDocument).GetMethod("OnPrintPage"    , BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, new Type[] { typeof(System.Drawing.Printing.PrintPageEventArgs) }, null);
+            MethodInfo miOnQueryPageSettings = typeof(PrintDocument).GetMethod("OnQueryPageSettings"   , BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, new Type[] { typeof(System.Drawing.Printing.QueryPageSettingsEventArgs) }, null);
             // Holds the begin arguments given to the active inner document. The cancel state is
             // copied through it between the wrapper and the inner document.
             PrintEventArgs eLastPrintEventArgs  = new PrintEventArgs();

@@ -23,7 +23,6 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Controller.Converter.Managed;
-using Attribute = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Attribute;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;

@@ -433,7 +433,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             int maxHeight = 0;
             int maxRowCount = 0;
             int marginHeight = 0;
-            CalcInputValueMinMax(rowHeight, ref minHeight, ref minRowCount, ref maxHeight, ref maxRowCount, ref marginHeight);
+            CalcInputValueMinMax(rowHeight, out minHeight, out minRowCount, out maxHeight, out maxRowCount, out marginHeight);
 
             int istLineCount = istEditorControl.IstLineCount();
             int row = currentIstRowHeight;
@@ -518,7 +518,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                             LDOutlineCellData outlineData = viewCellOutline as LDOutlineCellData;
                             // A folded row outside any fold block keeps its editor; inside a
                             // block, or with no outline data, the editor is recycled.
-                            if (FOLD_CELL_BLOCK.NONE != outlineData.CellBlock)
+                            if (CellBlockData.NONE != outlineData.CellBlock)
                             {
                                 istEditorControl.FinalizeEditor();
                                 RecycleIst(istEditorControl);

@@ -14,19 +14,12 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
 
-using ApplicationDefine = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ApplicationDefine;
 
-using EditorMessageResource = Mileria.GXW3.WorkWindow.Program.Ladder.EditorResource.MessageResource;
 
-using EditorData = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.EditorData;
-using ExceptionLog = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception.ExceptionLog;
-using ExceptionLogDefine = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception.ExceptionLogDefine;
 using LDEditorErrorMessage = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception.LDEditorErrorMessage;
 
-using EntGridPos = Mileria.GXW3.Entity.Managed.Storage.GridPos;
 using DomainGridPos = Mileria.GXW3.Domain.Managed.Grid.GridPos;
 
-using DomainGridCellRange = Mileria.GXW3.Domain.Managed.Grid.GridCellRange;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;

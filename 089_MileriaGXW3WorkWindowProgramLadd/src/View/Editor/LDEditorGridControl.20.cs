@@ -29,6 +29,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
+using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 
 // LDEditorで使用する名前空間をusingで宣言する
 
@@ -347,7 +348,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             Monitoring isTempMonitoring = (IsMonitoring() ? Monitoring.STARTED : Monitoring.STOPPED);
 
             e.Size +=
-                this.EditorGridModel.GetMonitorPouCellRowHeight(e.Index, rowCommentCell, hiddenViewCell.TopSpan, blocks,
+                (int)this.EditorGridModel.GetMonitorPouCellRowHeight(e.Index, rowCommentCell, hiddenViewCell.TopSpan, blocks,
                                                              ldViewModel, isTempMonitoring, bTopPouCell);
 
         }

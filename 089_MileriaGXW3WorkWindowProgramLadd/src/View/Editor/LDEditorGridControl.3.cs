@@ -13,7 +13,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
 using System.IO;
 using System.Reflection;
-using DispService = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Service;
 using Mileria.GXW3.ServiceBus;
 using Syncfusion.Windows.Forms.Grid;
 
@@ -421,9 +420,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 });
 
             // リンク用カーソルの読み込み。
-            if (null == this.m_linkCursor)
+            if (null == m_linkCursor)
             {
-                this.m_linkCursor = new System.Windows.Forms.Cursor(myAssembly.GetManifestResourceStream("Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Image.prg_lineins.cur"));
+                m_linkCursor = new System.Windows.Forms.Cursor(myAssembly.GetManifestResourceStream("Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Image.prg_lineins.cur"));
             }
 
             // 引数ピン追加_メニューのイベント追加。

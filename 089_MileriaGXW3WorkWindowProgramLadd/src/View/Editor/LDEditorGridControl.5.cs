@@ -77,7 +77,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor {
                }
                if (obj is LDOutlineCellData) {
                   LDOutlineCellData ol = (LDOutlineCellData)obj;
-                  if (OUTLINE_BLOCK.OPEN == ol.CellBlock) {
+                  if (CellBlockData.TOP == ol.CellBlock) {
                      return CreateOpenCloseOutLine(this.CurrentCell.RowIndex);
                   }
                }

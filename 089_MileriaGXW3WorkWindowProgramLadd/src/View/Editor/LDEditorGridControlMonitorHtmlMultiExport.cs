@@ -418,7 +418,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 if (systemEnvironment != null)
                 {
                     uint stepNo = 0;
-                    systemEnvironment.GetMonitorHTMLMultiExport_SplitStep(ref stepNo);
+                    systemEnvironment.GetMonitorHTMLMultiExport_SplitStep(out stepNo);
                     if (10 <= stepNo && 300 >= stepNo)
                     {
                         stepSize = stepNo;

@@ -20,7 +20,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 
-using settingCellType = System.Collections.Generic.List<Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.CELL_TYPE>;
 using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Entity.Managed;
@@ -219,12 +218,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             using (EntityProvider entityProvider = new EntityProvider())
             {
                 IRoot root = entityProvider.FindRoot("Project");
-                IElement[] descendantsArr = root.FindDescendants(Project.Types.FbPou);
+                IElement[] descendantsArr = root.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FbPou);
 
                 fbFunElement = SearchElement(dataType, descendantsArr);
                 if (fbFunElement == null)
                 {
-                    IElement[] descendantsArr2 = root.FindDescendants(Project.Types.FunPou);
+                    IElement[] descendantsArr2 = root.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FunPou);
                     fbFunElement = SearchElement(dataType, descendantsArr2);
                 }
             }
@@ -253,7 +252,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         private bool CheckCanDispHelp(IElement fbFunElement)
         {
             bool canOpen = false;
-            if (fbFunElement is Project.IFbPou || fbFunElement is Project.IFunPou)
+            if (fbFunElement is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IFbPou || fbFunElement is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IFunPou)
             {
                 ServiceProvider sp = new ServiceProvider();
                 Mileria.GXW3.Controller.Help.Managed.EManualController.IEManualController emController;
@@ -268,7 +267,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 
         private void DispHelpFileAndEManual(IElement fbFunElement)
         {
-            if (fbFunElement is Project.IFbPou || fbFunElement is Project.IFunPou)
+            if (fbFunElement is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IFbPou || fbFunElement is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IFunPou)
             {
                 ServiceProvider sp = new ServiceProvider();
                 Mileria.GXW3.Controller.Help.Managed.EManualController.IEManualController emController;
@@ -803,7 +802,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             // raised when the list is empty.
             List<UInt64> redrawList = new List<ulong>();
 
-            List<IElement> LdBodyList = EditorGridModel.PlatformAdapter.GetLdBodyElements();
+            IElement[] LdBodyList = EditorGridModel.PlatformAdapter.GetLdBodyElements();
             foreach (IElement ldElem in LdBodyList)
             {
                 bool isUpdated = false;
@@ -902,7 +901,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 // current function mode, to give context.
                 int functionMode = EditorGridModel.PlatformAdapter.GetFunctionMode();
                 UInt64 pouId = EditorGridModel.PlatformAdapter.GetLdBodyElement(EditorGridModel.LdBodyId).Parent.Id;
-                Project.IPou element = EditorGridModel.PlatformAdapter.GetPouElement(pouId);
+                Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPou element = EditorGridModel.PlatformAdapter.GetPouElement(pouId);
 
                 LDEditorErrorMessage.ShowErrorMessage(lae, element, functionMode);
             }
@@ -936,7 +935,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             {
                 int functionMode = EditorGridModel.PlatformAdapter.GetFunctionMode();
                 UInt64 pouId = EditorGridModel.PlatformAdapter.GetLdBodyElement(EditorGridModel.LdBodyId).Parent.Id;
-                Project.IPou element = EditorGridModel.PlatformAdapter.GetPouElement(pouId);
+                Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPou element = EditorGridModel.PlatformAdapter.GetPouElement(pouId);
 
                 LDEditorErrorMessage.ShowErrorMessage(lae, element, functionMode);
             }

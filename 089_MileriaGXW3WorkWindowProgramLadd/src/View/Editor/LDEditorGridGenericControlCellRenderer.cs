@@ -13,7 +13,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCe
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer;
 using Syncfusion.Windows.Forms.Grid;
-using Mediator = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Mediator;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using System.Drawing.Imaging;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;

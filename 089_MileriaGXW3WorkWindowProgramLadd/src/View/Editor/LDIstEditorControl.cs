@@ -323,7 +323,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 // running.
                 base.ShowDeviceMonitor();
             }
-            catch (Exception)
+            catch (System.Exception)
             { }
         }
         #endregion
