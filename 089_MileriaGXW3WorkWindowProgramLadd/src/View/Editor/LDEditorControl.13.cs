@@ -40,6 +40,7 @@ using Syncfusion.Windows.Forms;
 using System.Linq;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Monitoring.Contents;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
@@ -251,23 +252,23 @@ public partial class LDEditorControl : System.Windows.Forms.UserControl, IComman
             if (null != pou)
             {
                 IProgramFile rootPrgFile = null;
-                if (((Mileria.GXW3.Entity.Managed.Framework.IElement)pou).Parent is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IProgramFile)
+                if (((Mileria.GXW3.Entity.Managed.Framework.IElement)pou).Parent is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProgramFile)
                 {
-                    rootPrgFile = ((Mileria.GXW3.Entity.Managed.Framework.IElement)pou).Parent as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IProgramFile;
+                    rootPrgFile = ((Mileria.GXW3.Entity.Managed.Framework.IElement)pou).Parent as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProgramFile;
                 }
-                else if (((Mileria.GXW3.Entity.Managed.Framework.IElement)pou).Parent is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPrgUserFolder)
+                else if (((Mileria.GXW3.Entity.Managed.Framework.IElement)pou).Parent is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IPrgUserFolder)
                 {
-                    Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPrgUserFolder prgUserFolder = ((Mileria.GXW3.Entity.Managed.Framework.IElement)pou).Parent as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPrgUserFolder;
+                    Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IPrgUserFolder prgUserFolder = ((Mileria.GXW3.Entity.Managed.Framework.IElement)pou).Parent as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IPrgUserFolder;
                     // Walk up through nested user folders to the outermost one. Its parent should
                     // be the program file that holds the POU.
-                    while (((Mileria.GXW3.Entity.Managed.Framework.IElement)prgUserFolder).Parent is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPrgUserFolder)
+                    while (((Mileria.GXW3.Entity.Managed.Framework.IElement)prgUserFolder).Parent is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IPrgUserFolder)
                     {
-                        prgUserFolder = ((Mileria.GXW3.Entity.Managed.Framework.IElement)prgUserFolder).Parent as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPrgUserFolder;
+                        prgUserFolder = ((Mileria.GXW3.Entity.Managed.Framework.IElement)prgUserFolder).Parent as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IPrgUserFolder;
                     }
 
-                    if (((Mileria.GXW3.Entity.Managed.Framework.IElement)prgUserFolder).Parent is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IProgramFile)
+                    if (((Mileria.GXW3.Entity.Managed.Framework.IElement)prgUserFolder).Parent is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProgramFile)
                     {
-                        rootPrgFile = ((Mileria.GXW3.Entity.Managed.Framework.IElement)prgUserFolder).Parent as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IProgramFile;
+                        rootPrgFile = ((Mileria.GXW3.Entity.Managed.Framework.IElement)prgUserFolder).Parent as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProgramFile;
                     }
                 }
 
@@ -488,7 +489,7 @@ public partial class LDEditorControl : System.Windows.Forms.UserControl, IComman
         // turned into a step number.
         if (StringID.IDS_OPT_CHILD_PROJECT_SFC_EDITOR_ONEWINDOW == m_editorGridmodel.PlatformAdapter.SfcOptionAccessor.SfcActionTransitionWindowViewType)
         {
-            CurrentCellInfo currentCellInfo = m_editorGridmodel.PlatformAdapter.InitializeCondDevControl();
+            Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation.ICondDeviceTestController currentCellInfo = m_editorGridmodel.PlatformAdapter.InitializeCondDevControl();
             if (currentCellInfo.GetCurrentSfcActionObjectId(out stData.iActionObjectId))
             {
 

@@ -82,7 +82,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                     }
                 }
             }
-            else if (EditorGridModel.EditMode == DrawingMode.Normal)
+            else if (EditorGridModel.EditMode == LadderEditorDefine.EditorEditMode.Circuit)
             {
                 // Comment editing is tried first; if no case matches, commandInfo stays null and
                 // inline editing below takes over.

@@ -104,7 +104,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 this.OnOutlineCondDeviceTestCell(g, clientRectangle, rowIndex, colIndex, style);
 
             }
-            catch (System.Exception.LDSystemException e)
+            catch (Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception.LDSystemException e)
             {
                 // Only LDSystemException is reported here. Any other exception propagates out of
                 // the paint call.
