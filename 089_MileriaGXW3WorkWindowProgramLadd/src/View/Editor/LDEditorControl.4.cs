@@ -115,15 +115,15 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             #region Added/Deleted
 
             this.m_globalLabelAddedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementAdded(new CallBack(OnGlobalLabelCreated), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.GlobalLabelFolder);
-            // The deleted callbacks for global labels and FB/FUN listen for Events.Deleted, while
-            // device comments listen for Events.Removed.
-            this.m_globalLabelDeletedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementDelete(new CallBack(OnGlobalLabelDeleted), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.GlobalLabelFolder, Events.Deleted);
+            // The deleted callbacks for global labels, FB/FUN and device comments all listen for
+            // Events.Deleted.
+            this.m_globalLabelDeletedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementDelete(new CallBack(OnGlobalLabelDeleted), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.GlobalLabelFolder, Mileria.GXW3.Entity.Managed.Events.Deleted);
 
             this.m_funAddedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementAdded(new CallBack(OnFbFunCreated), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FbFunFolder);
-            this.m_funDeletedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementDelete(new CallBack(OnFbFunDeleted), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FbFunFolder, Events.Deleted);
+            this.m_funDeletedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementDelete(new CallBack(OnFbFunDeleted), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FbFunFolder, Mileria.GXW3.Entity.Managed.Events.Deleted);
 
             this.m_DeviceCommentAddedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementAdded(new CallBack(OnDeviceCommentCreated), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.DeviceCommentDataFolder);
-            this.m_DeviceCommentDeletedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementDelete(new CallBack(OnDeviceCommentDeleted), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.DeviceCommentDataFolder, Events.Removed);
+            this.m_DeviceCommentDeletedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementDelete(new CallBack(OnDeviceCommentDeleted), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.DeviceCommentDataFolder, Mileria.GXW3.Entity.Managed.Events.Deleted);
 
             #endregion
             #region Storage commit

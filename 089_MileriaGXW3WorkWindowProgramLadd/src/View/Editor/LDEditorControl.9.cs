@@ -745,7 +745,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             bool isOnlineMonitorDec = false;
 
             // オンライン表示で10進数表示が有効になっているならtrue
-            if(m_editorGridmodel.PlatformAdapter.LadderOptionAccessor.MonValueDispMode == Option.Monitor_Value.DEC)
+            if(m_editorGridmodel.PlatformAdapter.LadderOptionAccessor.MonValueDispMode == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Monitor_Value.Dec)
             {
                 isOnlineMonitorDec = true;
             }

@@ -16,7 +16,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		/// </summary>
 		protected override LDEditorGridModel _CreateInstance_LDEditorGridModel()
 		{
-			return new Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LDEditorGridModelCheckIdentify();
+			return new LDEditorGridModelCheckIdentify();
 		}
 
 		/// 

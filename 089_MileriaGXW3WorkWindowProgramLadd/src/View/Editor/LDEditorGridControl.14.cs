@@ -641,12 +641,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 if (null != exception.ErrorCode || -1 != exception.ErrorId)
                 {
                     // エラーIDが指定されている場合
-                    using (ExceptionHandler handler = new ExceptionHandler(exception))
-                    {
-                        // An error is reported only when an error code or an error ID is set. An
-                        // exception with neither is swallowed without any message.
-                        handler.Report();
-                    }
+                    // An error is reported only when an error code or an error ID is set. An
+                    // exception with neither is swallowed without any message.
+                    LDEditorErrorMessage.ShowErrorMessage(exception);
                 }
             }
         }

@@ -611,7 +611,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         {
             ResourceControllerFactory resourceControllerFactory = Singleton<ResourceControllerFactory>.Instance;
             // A new ResourceController is created on every call instead of being cached.
-            ResourceController resourceController = resourceControllerFactory.Create();
+            Mileria.GXW3.Resource.StringTable.Managed.StringTable resourceController = resourceControllerFactory.Create();
             string ladderConvertMenuItemText;
             if (true == writingByConverting)
             {

@@ -25,6 +25,7 @@ using Syncfusion.Windows.Forms.Grid;
 using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using IPou = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPou;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
+using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 {
