@@ -6,63 +6,41 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Ladder;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.Command;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Entity.Managed.Storage;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-using Mileria.GXW3.Domain.Managed.Lang.Visitor;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Config;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.CellTransferData;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Dialog;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Resource.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.Command;
 using System.Collections.Generic;
 using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using System.Text;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Dialog;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Controller.Checker.Managed;
-using DevExpress.XtraPrinting;
 using Mileria.GXW3.Controller.Project.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Dialog.ModifyLibraryName;
 using System.IO;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat;
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.Controller.ReferenceData.Managed.Label.Impl;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.LadderBlock;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Printing;
 using Mileria.GXW3.Controller.Help.Managed.EManualController;
 using Mileria.GXW3.HardwareInfo.Managed;
-using TextChangeController;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Control;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.Command.CommentFormBaseCommand;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.Attribute;
-using UnDefineLabelDialog.Impl;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
-using Mileria.GXW3.Entity.Managed.EntityManager;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
-using Mileria.GXW3.Utility.Managed.ConvertList;
-using Mileria.GXW3.Entity.Managed.Error.ErrorInfo;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
 using Syncfusion.Windows.Forms;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Impl;
 using System.Linq;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.MLDeviceInfo;
+using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Monitoring.Contents;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
@@ -129,7 +107,7 @@ public partial class LDEditorControl : System.Windows.Forms.UserControl, IComman
                     this.Changed(this, new EventArgs());
                     m_editorGridmodel.PlatformAdapter.m_szFbInstanceNameString = _fbInstanceName;
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     // Do nothing
                 }
@@ -153,7 +131,7 @@ public partial class LDEditorControl : System.Windows.Forms.UserControl, IComman
             {
                 this.Changed(this, new EventArgs());
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 // Do nothing
             }
@@ -235,7 +213,7 @@ public partial class LDEditorControl : System.Windows.Forms.UserControl, IComman
         bool isSimulation = false;
         int tmp = 0;
         // Only the flag is used. The second output is discarded.
-        simuCtrl.IsSystemSimulation(ref isSimulation, ref tmp);
+        simuCtrl.IsSystemSimulation(out isSimulation, out tmp);
 
         return isSimulation;
     }
@@ -274,23 +252,23 @@ public partial class LDEditorControl : System.Windows.Forms.UserControl, IComman
             if (null != pou)
             {
                 IProgramFile rootPrgFile = null;
-                if (((Mileria.GXW3.Entity.Managed.Framework.IElement)pou).Parent is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IProgramFile)
+                if (((Mileria.GXW3.Entity.Managed.Framework.IElement)pou).Parent is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProgramFile)
                 {
-                    rootPrgFile = ((Mileria.GXW3.Entity.Managed.Framework.IElement)pou).Parent as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IProgramFile;
+                    rootPrgFile = ((Mileria.GXW3.Entity.Managed.Framework.IElement)pou).Parent as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProgramFile;
                 }
-                else if (((Mileria.GXW3.Entity.Managed.Framework.IElement)pou).Parent is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPrgUserFolder)
+                else if (((Mileria.GXW3.Entity.Managed.Framework.IElement)pou).Parent is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IPrgUserFolder)
                 {
-                    Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPrgUserFolder prgUserFolder = ((Mileria.GXW3.Entity.Managed.Framework.IElement)pou).Parent as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPrgUserFolder;
+                    Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IPrgUserFolder prgUserFolder = ((Mileria.GXW3.Entity.Managed.Framework.IElement)pou).Parent as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IPrgUserFolder;
                     // Walk up through nested user folders to the outermost one. Its parent should
                     // be the program file that holds the POU.
-                    while (((Mileria.GXW3.Entity.Managed.Framework.IElement)prgUserFolder).Parent is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPrgUserFolder)
+                    while (((Mileria.GXW3.Entity.Managed.Framework.IElement)prgUserFolder).Parent is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IPrgUserFolder)
                     {
-                        prgUserFolder = ((Mileria.GXW3.Entity.Managed.Framework.IElement)prgUserFolder).Parent as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IPrgUserFolder;
+                        prgUserFolder = ((Mileria.GXW3.Entity.Managed.Framework.IElement)prgUserFolder).Parent as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IPrgUserFolder;
                     }
 
-                    if (((Mileria.GXW3.Entity.Managed.Framework.IElement)prgUserFolder).Parent is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IProgramFile)
+                    if (((Mileria.GXW3.Entity.Managed.Framework.IElement)prgUserFolder).Parent is Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProgramFile)
                     {
-                        rootPrgFile = ((Mileria.GXW3.Entity.Managed.Framework.IElement)prgUserFolder).Parent as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IProgramFile;
+                        rootPrgFile = ((Mileria.GXW3.Entity.Managed.Framework.IElement)prgUserFolder).Parent as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProgramFile;
                     }
                 }
 
@@ -511,7 +489,7 @@ public partial class LDEditorControl : System.Windows.Forms.UserControl, IComman
         // turned into a step number.
         if (StringID.IDS_OPT_CHILD_PROJECT_SFC_EDITOR_ONEWINDOW == m_editorGridmodel.PlatformAdapter.SfcOptionAccessor.SfcActionTransitionWindowViewType)
         {
-            CurrentCellInfo currentCellInfo = m_editorGridmodel.PlatformAdapter.InitializeCondDevControl();
+            Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation.ICondDeviceTestController currentCellInfo = m_editorGridmodel.PlatformAdapter.InitializeCondDevControl();
             if (currentCellInfo.GetCurrentSfcActionObjectId(out stData.iActionObjectId))
             {
 

@@ -15,52 +15,24 @@ using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Helper;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridControlPanel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.GridControlCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.View;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Element;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Element.IBlock;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Element.IBlock.ActionBox;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Element.IBlock.Comment;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Element.IBlock.Condition;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Element.IBlock.Label;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Element.IBlock.Statement;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Element.IBlock.Statement.LabelsStatement;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Element.PlacedBlockFinder.NullBlock;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Helper;
-using Mileria.GXW3.WorkWindow.ConstDef.ConstDef;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Standard.Managed;
 using WTimer = System.Threading.Timer;
 using System.Linq.Expressions;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.View;
 using Mileria.GXW3.Controller.RealTimeMonitor.Managed;
 using SIMonitorStatus = Mileria.GXW3.Entity.Managed.Base.SystemInfo.IMonitorStatusEventKeyValues;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
 using System.Collections.Concurrent;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.ViewModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.GridActionManager;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Element.IBlock.ConverterSetting;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.OuterDialog;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Entity.Managed.Storage;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.Option;
-using Mileria.GXW3.Controller.Offline.AutoComplete.Managed.Context;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.CommentCache;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.ConverterClass;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Element.Searcher;
 using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.Operation;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.StripPanel;
 using Syncfusion.Windows.Forms.Grid;
+using LadderViewCell = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 
-using Mileria.GXW3.WorkWindow.Program.Ladder.View.Element.SelectableCellElement;
-using Mileria.GXW3.WorkWindow.Program.Ladder.View.Element.SelectableCellElement.Comment;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 {
@@ -143,15 +115,15 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             #region Added/Deleted
 
             this.m_globalLabelAddedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementAdded(new CallBack(OnGlobalLabelCreated), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.GlobalLabelFolder);
-            // The deleted callbacks for global labels and FB/FUN listen for Events.Deleted, while
-            // device comments listen for Events.Removed.
-            this.m_globalLabelDeletedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementDelete(new CallBack(OnGlobalLabelDeleted), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.GlobalLabelFolder, Events.Deleted);
+            // The deleted callbacks for global labels, FB/FUN and device comments all listen for
+            // Events.Deleted.
+            this.m_globalLabelDeletedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementDelete(new CallBack(OnGlobalLabelDeleted), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.GlobalLabelFolder, Mileria.GXW3.Entity.Managed.Events.Deleted);
 
             this.m_funAddedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementAdded(new CallBack(OnFbFunCreated), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FbFunFolder);
-            this.m_funDeletedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementDelete(new CallBack(OnFbFunDeleted), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FbFunFolder, Events.Deleted);
+            this.m_funDeletedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementDelete(new CallBack(OnFbFunDeleted), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FbFunFolder, Mileria.GXW3.Entity.Managed.Events.Deleted);
 
             this.m_DeviceCommentAddedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementAdded(new CallBack(OnDeviceCommentCreated), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.DeviceCommentDataFolder);
-            this.m_DeviceCommentDeletedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementDelete(new CallBack(OnDeviceCommentDeleted), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.DeviceCommentDataFolder, Events.Removed);
+            this.m_DeviceCommentDeletedSlotId = this.m_editorGridmodel.PlatformAdapter.SetCallbackElementDelete(new CallBack(OnDeviceCommentDeleted), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.DeviceCommentDataFolder, Mileria.GXW3.Entity.Managed.Events.Deleted);
 
             #endregion
             #region Storage commit

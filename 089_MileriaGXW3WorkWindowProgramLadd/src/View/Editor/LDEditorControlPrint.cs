@@ -13,51 +13,18 @@ using System.Xml.Schema;
 using Mileria.GXW3.Controller.Print.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.FileType;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Library;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Name;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Print;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.CommonData.AllDeviceStartSetting;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.CommonData.DeviceSetting;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.CommonData.FixedScanExecutionType;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.CommonData.OnlineChangePartialBlock;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.ControlData.ControlData;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.ControlData.IoAssignmentSetting;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.ControlData.IoAssignmentSetting.ETHERNET;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.ControlData.OptionFunction;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.ControlData.PLCOperation;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.ControlData.PLCOperation.Associated;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.ControlData.PLCOperation.Error;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.ControlData.PLCOperation.Operation;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.ControlData.RasReliSetting;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.ControlData.RasReliSetting.Initial;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.ControlData.SaveSetting;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.ControlData.SaveSetting.Status;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.HardwareData.ExtensionBoard;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.HardwareData.ExtensionDevice;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.HardwareData.ExternalInputOutput;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.HardwareData.ModelSetting;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.HardwareData.ModuleInformation;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.HardwareData.MultipleCpu;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.HardwareData.OptionalModule;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.HardwareData.Param;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.HardwareData.SlotSetting;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.PLCParameterData.HardwareData.SlotSetting.NullSlotSetting;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.SfcData.Chart;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.SfcData.PreviewAndPrintSetting;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.PlatformAdapterPrint;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.PlatformAdapterPrint;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.View.CellRendererView;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.View.CellRendererView.BorderCell;
 using Syncfusion.Windows.Forms.Grid;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
@@ -88,7 +55,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         protected IPrintDocument m_gxw3PrintDocument;
         /// <summary>印刷幅調整値</summary>
         protected const int COL_ADJUST_VALUE = 2;
-        public event CancelEventHandler Cancel;
+        public event Mileria.GXW3.Controller.Print.Managed.CancelEventHandler Cancel;
         internal bool IsCanceled
         {
             get { return this.m_bCancel; }
@@ -144,7 +111,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             gridControl = new LDEditorGridControlPrint();
             // A cancel raised on this control is also passed to the grid control, so a layout
             // already running can stop.
-            this.Cancel += new CancelEventHandler(gridControl.OnCancel);
+            this.Cancel += new Mileria.GXW3.Controller.Print.Managed.CancelEventHandler(gridControl.OnCancel);
 
             return gridControl;
         }
@@ -321,10 +288,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             gridPd.GXW3PrintDocument = m_gxw3PrintDocument;
             //2010/11/05 External Watch expand end
 
-            MethodInfo miOnBeginPrint   = pdType.GetMethod("OnBeginPrint"   , BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, new Type[] { typeof(System.Drawing.Printing.PrintEventArgs) }, null);
-            MethodInfo miOnEndPrint     = pdType.GetMethod("OnEndPrint"     , BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, new Type[] { typeof(System.Drawing.Printing.PrintEventArgs) }, null);
-            MethodInfo miOnPrintPage    = pdType.GetMethod("OnPrintPage"    , BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, new Type[] { typeof(System.Drawing.Printing.PrintPageEventArgs) }, null);
-            MethodInfo miOnQueryPageSettings = pdType.GetMethod("OnQueryPageSettings"   , BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, new Type[] { typeof(System.Drawing.Printing.QueryPageSettingsEventArgs) }, null);
+            MethodInfo miOnBeginPrint   = typeof(PrintDocument).GetMethod("OnBeginPrint"   , BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, new Type[] { typeof(System.Drawing.Printing.PrintEventArgs) }, null);
+            MethodInfo miOnEndPrint     = typeof(PrintDocument).GetMethod("OnEndPrint"     , BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, new Type[] { typeof(System.Drawing.Printing.PrintEventArgs) }, null);
+            MethodInfo miOnPrintPage    = typeof(PrintDocument).GetMethod("OnPrintPage"    , BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, new Type[] { typeof(System.Drawing.Printing.PrintPageEventArgs) }, null);
+            MethodInfo miOnQueryPageSettings = typeof(PrintDocument).GetMethod("OnQueryPageSettings"   , BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, new Type[] { typeof(System.Drawing.Printing.QueryPageSettingsEventArgs) }, null);
             // Holds the begin arguments given to the active inner document. The cancel state is
             // copied through it between the wrapper and the inner document.
             PrintEventArgs eLastPrintEventArgs  = new PrintEventArgs();

@@ -7,7 +7,6 @@ using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.Property;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
@@ -15,9 +14,8 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
-using Mileria.GXW3.WorkWindow.Program.ST.Common;
 using Mileria.GXW3.WorkWindow.Program.ST.View;
-using Mileria.GXW3.WorkWindow.Program.ST.View.StEditorControl;
+using static Mileria.GXW3.WorkWindow.Program.ST.View.StEditorControl;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 {
@@ -435,7 +433,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             int maxHeight = 0;
             int maxRowCount = 0;
             int marginHeight = 0;
-            CalcInputValueMinMax(rowHeight, ref minHeight, ref minRowCount, ref maxHeight, ref maxRowCount, ref marginHeight);
+            CalcInputValueMinMax(rowHeight, out minHeight, out minRowCount, out maxHeight, out maxRowCount, out marginHeight);
 
             int istLineCount = istEditorControl.IstLineCount();
             int row = currentIstRowHeight;
@@ -520,7 +518,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                             LDOutlineCellData outlineData = viewCellOutline as LDOutlineCellData;
                             // A folded row outside any fold block keeps its editor; inside a
                             // block, or with no outline data, the editor is recycled.
-                            if (FOLD_CELL_BLOCK.NONE != outlineData.CellBlock)
+                            if (CellBlockData.NONE != outlineData.CellBlock)
                             {
                                 istEditorControl.FinalizeEditor();
                                 RecycleIst(istEditorControl);

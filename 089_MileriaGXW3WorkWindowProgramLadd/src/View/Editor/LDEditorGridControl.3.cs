@@ -9,15 +9,10 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Border;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Operation;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.StyleRegistry;
 using System.IO;
 using System.Reflection;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Geometry;
-using DispService = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Service;
 using Mileria.GXW3.ServiceBus;
 using Syncfusion.Windows.Forms.Grid;
 
@@ -425,9 +420,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 });
 
             // リンク用カーソルの読み込み。
-            if (null == this.m_linkCursor)
+            if (null == m_linkCursor)
             {
-                this.m_linkCursor = new System.Windows.Forms.Cursor(myAssembly.GetManifestResourceStream("Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Image.prg_lineins.cur"));
+                m_linkCursor = new System.Windows.Forms.Cursor(myAssembly.GetManifestResourceStream("Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Image.prg_lineins.cur"));
             }
 
             // 引数ピン追加_メニューのイベント追加。
@@ -616,7 +611,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         {
             ResourceControllerFactory resourceControllerFactory = Singleton<ResourceControllerFactory>.Instance;
             // A new ResourceController is created on every call instead of being cached.
-            ResourceController resourceController = resourceControllerFactory.Create();
+            Mileria.GXW3.Resource.StringTable.Managed.StringTable resourceController = resourceControllerFactory.Create();
             string ladderConvertMenuItemText;
             if (true == writingByConverting)
             {

@@ -1,3 +1,4 @@
+using LadderViewCell = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor {
 #region Using
    using System;
@@ -6,9 +7,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor {
    using System.Windows.Forms;
    using System.Drawing.Drawing2D;
 
-   using Syncfusion.Windows.Forms.ButtonAdv;
    using Syncfusion.Windows.Forms.Grid;
-   using Syncfusion.Drawing.Native;
    using System.Text;
 
    using Mileria.GXW3.Utility.Managed;
@@ -23,19 +22,15 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor {
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer;
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
-   using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Table;
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-   using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Cell;
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.IF;
 
    using Mileria.GXW3.Entity.Managed.Framework;
    using Mileria.GXW3.Entity.Managed.Base;
-   using Mileria.GXW3.Entity.Managed.Base.LdEditInterface;
-   using Mileria.GXW3.Entity.Managed.Base.OptionInfo;
    using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 #endregion
@@ -82,7 +77,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor {
                }
                if (obj is LDOutlineCellData) {
                   LDOutlineCellData ol = (LDOutlineCellData)obj;
-                  if (OUTLINE_BLOCK.OPEN == ol.CellBlock) {
+                  if (CellBlockData.TOP == ol.CellBlock) {
                      return CreateOpenCloseOutLine(this.CurrentCell.RowIndex);
                   }
                }

@@ -6,36 +6,28 @@ using System.Text;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Windows.Forms.Tools;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer;
 using Mileria.GXW3.Controller.Converter.Managed;
-using Mileria.GXW3.Domain.Managed.Exchange;
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.Entity.Managed.Base.Base;
 using Mileria.GXW3.Entity.Managed.Base.Product;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.ProgramEditor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Check;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Check.IdentifyCheck;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts.ReferenceData;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts.Progress;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
+using static Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
@@ -43,8 +35,6 @@ using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.AutoComplete.Helper;
-using Mileria.GXW3.Utility.Managed.Converter;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
@@ -427,7 +417,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 if (systemEnvironment != null)
                 {
                     uint stepNo = 0;
-                    systemEnvironment.GetMonitorHTMLMultiExport_SplitStep(ref stepNo);
+                    systemEnvironment.GetMonitorHTMLMultiExport_SplitStep(out stepNo);
                     if (10 <= stepNo && 300 >= stepNo)
                     {
                         stepSize = stepNo;

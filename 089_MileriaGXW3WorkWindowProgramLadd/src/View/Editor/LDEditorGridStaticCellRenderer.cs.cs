@@ -7,7 +7,6 @@ using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
 using DrawingGrid = Mileria.GXW3.Domain.Managed.Grid;
 
-using Mileria.GXW3.Domain.Managed.Converter;
 using ModelCommon = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
 using EnumType = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using ViewMode = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.LadderEditorDefine;
@@ -105,7 +104,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 this.OnOutlineCondDeviceTestCell(g, clientRectangle, rowIndex, colIndex, style);
 
             }
-            catch (Exception.LDSystemException e)
+            catch (Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception.LDSystemException e)
             {
                 // Only LDSystemException is reported here. Any other exception propagates out of
                 // the paint call.
