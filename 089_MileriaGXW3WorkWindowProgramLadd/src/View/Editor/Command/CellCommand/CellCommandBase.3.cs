@@ -25,8 +25,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
 {
     internal partial class CellCommandBase
     {
-        protected LadderProcessor m_ladderProcessor;
-        internal Dictionary<COMMAND_TYPE, DoRealCommand> m_methodMappingDictionary;
 
         #region "執行コマンド"
 

@@ -18,13 +18,11 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.SearchReplace;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellCommand
 {
     internal partial class CellCommandBase
     {
-        protected LadderProcessor m_ladderProcessor;
         /// <summary>
         /// オフモニファインド表示処理
         /// </summary>

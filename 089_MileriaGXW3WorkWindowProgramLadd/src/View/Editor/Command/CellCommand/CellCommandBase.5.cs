@@ -10,9 +10,8 @@ using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.RealTimeMonitor.Managed;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
-using Mileria.GXW3.Controller.HardwareInfo.Managed;
 using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
+using static Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
@@ -22,20 +21,8 @@ using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Adapter.Command;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Config;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderLogicMap;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LDEditorCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LDEditorGrid;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LDEditorGroup;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Symbol;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Component.Dialog;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Component.GridControl;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Component.Splitter;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Component.CellChangeCombo;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Component.LDGridControlPopupPanel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Memento;
@@ -47,7 +34,6 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.SupportTool;
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellCommand
 {
     /// <summary>
@@ -58,7 +44,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
         /// <summary>
         /// エディタの処理を担うクラス
         /// </summary>
-        protected LadderProcessor m_ladderProcessor = null;
         #region 履歴操作
         /// <summary>
         /// インライン編集ボックスにジャンプするコマンドの実行

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.PlatformAdapter;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.PlatformAdapter;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
@@ -18,7 +18,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
 {
     internal partial class CellCommandBase
     {
-        protected LadderProcessor m_ladderProcessor;
 
         /// <summary>
         /// Writes the monitored value of the selected cell. The parameter must be a

@@ -11,28 +11,17 @@ using UnDefineLabelDialog;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Storage;
-using View.Ladder.Editor.View.Editor.TextBox;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Lang.Configuration;
-using Mileria.GXW3.Domain.Managed.Grid.Coordinate;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.ViewHosting;
-using Mileria.GXW3.Domain.Managed.Grid.Span;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Edit;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.Domain.Managed.Matcher;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Offline;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
-using View.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Vue;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View;
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.CommonLogic.LineSearcher;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellCommand
@@ -40,7 +29,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
 	internal partial class CellCommandBase
     {
         #region 型宣言
-        protected LadderProcessor m_ladderProcessor;
         #endregion
 
 		#region クラスメソッド

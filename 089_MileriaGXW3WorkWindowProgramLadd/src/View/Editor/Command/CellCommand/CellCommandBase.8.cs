@@ -26,7 +26,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Memento;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
     using GXW3StringID = Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID;
-    using Mileria.GXW3.Entity.Managed.Design;
     /// <summary>
     /// CellCommandBaseクラス
     /// </summary>
@@ -41,7 +40,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
         /// <summary>エラーメッセージ</summary>
         protected static readonly string MESSAGE_UNDEFINED_FBFUN = Singleton<ResourceControllerFactory>.Instance.Create().GetString(GXW3StringID.ID_DLG_ERROR_DELETEFBCELL_012);
 
-        protected LadderProcessor m_ladderProcessor;
 
         /// <summary>
         /// 変更モードでラベル入力時の要素未定義チェック (id=2003107 or id=2003108)

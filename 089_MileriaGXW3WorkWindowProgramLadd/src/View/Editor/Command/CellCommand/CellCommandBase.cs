@@ -8,8 +8,6 @@ using Lad = Mileria.GXW3.WorkWindow.Program.Ladder.Editor;
 using Lays = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.LadderStepData;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Event;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.LadderStepData;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 

@@ -1,32 +1,18 @@
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Command;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Command.Dialog.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Command.PreProcessing;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.Dialog.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Service;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.DialogDataExchange.FC.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Memento;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.TransactedCommand;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Resources;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.DialogDataExchange.FC;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Event.Publisher;
 
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.Target;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
-using TextEditCtrl;
 using Mileria.GXW3.Controller.Converter.Managed.SourcePositionInfo;
 using Mileria.GXW3.Controller.Converter.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Dialog.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.TxtMsg;
 using Mileria.GXW3.Domain.Managed.Grid;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellCommand

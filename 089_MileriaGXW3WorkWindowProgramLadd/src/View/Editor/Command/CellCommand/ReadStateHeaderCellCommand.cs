@@ -6,7 +6,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
     using System.Collections.Generic;
 
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.CellElement;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
     using Mileria.GXW3.Domain.Managed.Grid;

@@ -13,7 +13,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.IF;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.PlatformAdapter;
 
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Grid;

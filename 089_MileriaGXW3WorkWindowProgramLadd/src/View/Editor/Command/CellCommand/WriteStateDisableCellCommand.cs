@@ -5,7 +5,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.CellElement;
 
     using EntityProject = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;

@@ -1,7 +1,6 @@
 using System;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.StatusSetting;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 
 

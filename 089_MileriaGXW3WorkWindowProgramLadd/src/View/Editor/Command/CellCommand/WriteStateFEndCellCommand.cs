@@ -1,6 +1,5 @@
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.StatusSetting;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 
 

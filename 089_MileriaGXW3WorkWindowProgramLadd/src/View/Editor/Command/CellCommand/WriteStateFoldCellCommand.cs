@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Domain.Managed.EntityAdapter;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Cell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
@@ -13,7 +11,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.IF;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Memento;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache.PouDefineImage;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache.PouDefineImage;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.Utility.Managed.Parameter;

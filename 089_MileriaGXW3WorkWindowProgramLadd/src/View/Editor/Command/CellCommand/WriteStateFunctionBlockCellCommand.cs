@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Domain.Managed.EntityAdapter;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
@@ -8,7 +7,6 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Memento;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.IF;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Memento;
@@ -16,10 +14,9 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.Controller.Managed.Global;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache.PouDefineImage;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache.PouDefineImage;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache.PouDefineImage;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache.PouDefineImage;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;

@@ -1,7 +1,6 @@
 using System;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Dialog;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Syncfusion.Windows.Forms.Grid;
 using System.Windows.Forms ;

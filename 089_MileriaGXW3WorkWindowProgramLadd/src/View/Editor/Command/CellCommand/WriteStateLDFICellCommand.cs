@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Dialog;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellCommand

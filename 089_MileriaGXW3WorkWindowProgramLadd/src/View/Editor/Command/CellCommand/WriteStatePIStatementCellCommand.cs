@@ -1,8 +1,6 @@
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.Statement;
-using Mileria.GXW3.Entity.Managed.Storage.Element;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
@@ -13,7 +11,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.IF;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Memento;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.SymbolPos;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellCommand

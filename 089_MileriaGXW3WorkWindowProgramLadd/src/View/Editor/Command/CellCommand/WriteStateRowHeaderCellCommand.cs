@@ -2,15 +2,11 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.Domain.Managed.Lang.LadderProgram;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Domain.Managed.Program;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.SelectedCells;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.LadderModel.RowColElement;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 
 

@@ -20,16 +20,13 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
 
 using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Controller.Checker.Managed;
-using Mileria.GXW3.Controller.Checker.Managed.Defined;
 using Mileria.GXW3.Controller.Converter.Managed;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
+using static Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.RealTimeMonitor.Managed;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.PrintManager;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Domain.Managed.Global;
 
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;

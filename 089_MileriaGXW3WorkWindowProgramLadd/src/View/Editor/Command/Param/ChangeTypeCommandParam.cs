@@ -1,7 +1,6 @@
 using System.Drawing;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.IF;
-using Mileria.GXW3.WorkWindow.Program.EditControl.Grid;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param
 {
