@@ -11,13 +11,7 @@ using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Storage;
 using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Syncfusion.Grid.Windows;
-using IEManual = Mileria.GXW3.Controller.Help.Managed.EManualController.Common.EManualInterfaceClass;
-using ISymbolSearch = Mileria.GXW3.Controller.SymbolPos.Common.ISymbolSearch;
 
-using INavigateBlockInfo = Mileria.GXW3.Offline.Program.Map.Utility.INavigateBlockInfo;
-using ANavigateBlockInfo = Mileria.GXW3.Offline.Program.Map.Utility.ANavigateBlockInfo;
-using NavigateBlockInfo = Mileria.GXW3.Offline.Program.Map.Utility.NavigateBlockInfo;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellCommand
 {

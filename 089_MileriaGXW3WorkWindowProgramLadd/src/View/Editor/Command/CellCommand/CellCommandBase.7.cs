@@ -7,7 +7,6 @@ using System.Data;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using C1.Win.C1FlexGrid;
-using UnDefineLabelDialog;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Storage;

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Com = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
-using Eve = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Event;
-using SYS = Mileria.GXW3.Utility.Managed.StaticConverter.SystemMessage;
 using Exc = Mileria.GXW3.Exception.Managed;
 using Lad = Mileria.GXW3.WorkWindow.Program.Ladder.Editor;
-using Lays = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.LadderStepData;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using C1.Win.C1FlexGrid;

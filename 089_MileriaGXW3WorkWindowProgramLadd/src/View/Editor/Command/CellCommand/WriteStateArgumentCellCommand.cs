@@ -388,7 +388,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                             List<MilArgSpec> argSpecList = param.PlatformAdapter.GetOperatorArgFromCPU(EditorCommon.ConvCommandName(param.PlatformAdapter.OperatorToUserString(argCell.Element.Operator)), argCell.Element.Args.Count);
 
                             // BIT（型が不定ならBITに合わせておく）
-                            DataType type = DataType.Bit;
+                            DataType type = DataType.VarType_Bool;
                             // The argument's data type defaults to Bit when the CPU gives no
                             // argument spec list or when the list is shorter than this argument's
                             // Offset.

@@ -979,7 +979,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
 
                             // An empty result skips the rebuild. With the current checks, a
                             // non-empty input does not come back empty.
-                            afterLabelDevice = CreateNewDevLabelName(afterLabelDevice, param.PlatformAdapter, param.PouId, DataType.Bit);
+                            afterLabelDevice = CreateNewDevLabelName(afterLabelDevice, param.PlatformAdapter, param.PouId, Mileria.GXW3.Domain.Managed.Lang.DataType.VarType_Bool);
                             
                             if (!String.IsNullOrEmpty(afterLabelDevice))
                             {
@@ -1146,7 +1146,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
 
         #endregion
 
-        protected String CreateNewDevLabelName(String devLabelName, PlatformAdapter adapter, UInt64 pouId, DataType type)
+        protected String CreateNewDevLabelName(String devLabelName, PlatformAdapter adapter, UInt64 pouId, Mileria.GXW3.Domain.Managed.Lang.DataType type)
         {
             String newLabelDeviceName = string.Empty;
             // An empty name is replaced by the placeholder text for an uneditable operand rather
@@ -1185,7 +1185,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
         /// <param name="pouId">POUID</param>
         /// <param name="adapter">プラットフォームアダプター</param>
         /// <param name="type">ラベルの型</param>
-        protected bool CheckEditLabel(string newLabelDeviceName, ulong pouId, PlatformAdapter adapter, DataType type)
+        protected bool CheckEditLabel(string newLabelDeviceName, ulong pouId, PlatformAdapter adapter, Mileria.GXW3.Domain.Managed.Lang.DataType type)
         {
             // 未定義ラベル編集領域表示されない設定の場合は終了
             if (!adapter.LadderOptionAccessor.ShowUndefinedLabelDialogOption)

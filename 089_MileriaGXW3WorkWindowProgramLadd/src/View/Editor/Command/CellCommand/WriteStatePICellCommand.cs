@@ -688,7 +688,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
 															inputDeviceLabelString,
 															editArgumentCommadParam.PlatformAdapter,
 															editArgumentCommadParam.PouId,
-															DataType.Bit);
+															DataType.VarType_Bool);
 
 							// An empty result from CreateNewDevLabelName means no usable device or
 							// label came back, so no pointer is created. The loop still goes on to

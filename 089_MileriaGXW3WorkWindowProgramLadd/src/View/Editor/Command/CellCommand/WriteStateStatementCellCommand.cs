@@ -22,9 +22,7 @@ using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.Converter.Managed;
 using static Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.RealTimeMonitor.Managed;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 

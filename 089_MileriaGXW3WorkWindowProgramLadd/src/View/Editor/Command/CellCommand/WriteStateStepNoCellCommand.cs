@@ -2,7 +2,6 @@ using Mileria.GXW3.Controller.Action.Managed;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.Converter.Managed;
 using static Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.RealTimeMonitor.Managed;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;

@@ -360,7 +360,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                         VariableType variableType = PouCompositeCellOperator.GetPouCompositeVariableType(cmdParam.CurrentBlockID,
                                                                                                          cmdParam.CurrentGridPos,
                                                                                                          cmdParam.PlatformAdapter, cmdParam.LadderViewModel);
-                        DataType assumptionDataType = cmdParam.PlatformAdapter.MilArgSpecToDomainType(new MilArgSpec(variableType, -1, MilArgType.AVARI));
+                        Mileria.GXW3.Domain.Managed.Lang.DataType assumptionDataType = cmdParam.PlatformAdapter.MilArgSpecToDomainType(new MilArgSpec(variableType, -1, MilArgType.AVARI));
 
                         // 新規ローカルラベルを登録
                         if (!cmdParam.PlatformAdapter.PrepareRegisterUndefinedLabel(ref checkStr))
