@@ -83,7 +83,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             for (int i = 0; i < registInfos.Count; i++)
             {
                 OffMonDeviceInfo work = new OffMonDeviceInfo();
-                work.DeviceType = registInfos[i].DataKind;
+                work.DeviceType = (EnumDeviceType)registInfos[i].DataKind;
                 work.DataName = registInfos[i].DataName;
                 work.DispDataType = registInfos[i].iDispDataType;
                 work.ElementID = registInfos[i].ElementID;

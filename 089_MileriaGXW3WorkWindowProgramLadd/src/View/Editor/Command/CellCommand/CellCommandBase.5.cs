@@ -383,8 +383,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 // element surfaces as a NullReferenceException and is reported as a programming
                 // error.
                 param.PlatformAdapter.GetLdBodyElement(param.LdBodyId).DevLblDispType
-                = DEV_LBL_DISP_TYPE.DEV_DISP;
-                param.ChangeDispLabel.SetLabelDispMode(DEV_LBL_DISP_TYPE.DEV_DISP);
+                = DEV_LBL_DISP_TYPE.ONE_CELL;
+                param.ChangeDispLabel.SetLabelDispMode(DEV_LBL_DISP_TYPE.ONE_CELL);
             }
             catch (NullReferenceException)
             {
@@ -411,8 +411,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 // Stores the comment-and-label display on the body, then refreshes the view with
                 // the same type.
                 param.PlatformAdapter.GetLdBodyElement(param.LdBodyId).DevLblDispType
-                = DEV_LBL_DISP_TYPE.CMT_LBL_DISP;
-                param.ChangeDispLabel.SetLabelDispMode(DEV_LBL_DISP_TYPE.CMT_LBL_DISP);
+                = DEV_LBL_DISP_TYPE.MERGED_CELL;
+                param.ChangeDispLabel.SetLabelDispMode(DEV_LBL_DISP_TYPE.MERGED_CELL);
             }
             catch (NullReferenceException)
             {
@@ -439,8 +439,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 // Stores the label line-break display on the body, then refreshes the view with
                 // the same type.
                 param.PlatformAdapter.GetLdBodyElement(param.LdBodyId).DevLblDispType
-                = DEV_LBL_DISP_TYPE.LBL_BREAK;
-                param.ChangeDispLabel.SetLabelDispMode(DEV_LBL_DISP_TYPE.LBL_BREAK);
+                = DEV_LBL_DISP_TYPE.CARRIAGE_RETURN;
+                param.ChangeDispLabel.SetLabelDispMode(DEV_LBL_DISP_TYPE.CARRIAGE_RETURN);
             }
             catch (NullReferenceException)
             {
@@ -529,7 +529,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             // The confirmation must come before SetPrgMode, because the check reads the current
             // mode, which has to still be monitor write for the prompt to appear.
             ShowRevertWritingByConvertingOptionConfirmDialog(param);
-            param.PlatformAdapter.SetPrgMode(param.LdBodyId, LD_MODE_TYPE.PRG_READ);
+            param.PlatformAdapter.SetPrgMode(param.LdBodyId, LD_MODE_TYPE.READ);
         }
         #endregion
 
@@ -550,7 +550,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             // The order matters as in the read mode change: the check must see the old mode before
             // it is overwritten.
             ShowRevertWritingByConvertingOptionConfirmDialog(param);
-            param.PlatformAdapter.SetPrgMode(param.LdBodyId, LD_MODE_TYPE.PRG_WRITE);
+            param.PlatformAdapter.SetPrgMode(param.LdBodyId, LD_MODE_TYPE.WRITE);
         }
         #endregion
 
@@ -608,7 +608,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
 
             // The order matters: the check must run while the old mode is still set.
             ShowRevertWritingByConvertingOptionConfirmDialog(param);
-            param.PlatformAdapter.SetPrgMode(param.LdBodyId, LD_MODE_TYPE.MON_READ);
+            param.PlatformAdapter.SetPrgMode(param.LdBodyId, LD_MODE_TYPE.MONITOR);
         }
         #endregion
 
@@ -703,7 +703,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                                 ST_PARAM_CPU_INFO cpuInfo = param.PlatformAdapter.GetCpuInfo();
                                 // A redundant CPU execution mode selects a different warning text;
                                 // every other mode gets the standard one.
-                                if (ST_PARAM_CPU_INFO.ExecMode.REDUNDANT != cpuInfo.iExecMode)
+                                if (ST_PARAM_CPU_INFO.ExecMode.Redundant != cpuInfo.iExecMode)
                                 {
                                     message = MESSAGE_ERROR_PRECHK_CHANGE_MONITORWRITEMODE;
                                 }

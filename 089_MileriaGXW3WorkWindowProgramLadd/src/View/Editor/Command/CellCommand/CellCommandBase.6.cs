@@ -51,7 +51,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
 
                     if (argumentCell.ShowType == Show_Device_Label_Type.Device)
                     {
-                        monInfo.DataKind = WatchDataKind.DEVICENAME;
+                        monInfo.DataKind = WatchDataKind.DEVICE;
                         monInfo.ElementID = param.PlatformAdapter.GetParentPouId(param.LdBodyId);
                         monInfo.DataName = argumentCell.DeviceName;
                         string argumentString = param.CmdViewCell.CommandName;
@@ -70,7 +70,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                         {
                             if (argumentCell.LabelInfo.LabelId is LabelId)
                             {
-                                monInfo.DataKind = WatchDataKind.LABELNAME;
+                                monInfo.DataKind = WatchDataKind.LABEL;
                                 monInfo.ElementID = (argumentCell.LabelInfo.LabelId as LabelId).ElementId;
                                 // The element ID first comes from the label info. An instance
                                 // label resolved from the cell variable, when one exists,
@@ -112,7 +112,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                     McNameViewCell mcCell = param.ViewCell as McNameViewCell;
                     if (mcCell.ShowType == Show_Device_Label_Type.Device)
                     {
-                        monInfo.DataKind = WatchDataKind.DEVICENAME;
+                        monInfo.DataKind = WatchDataKind.DEVICE;
                         monInfo.ElementID = param.PlatformAdapter.GetParentPouId(param.LdBodyId);
                         monInfo.DataName = mcCell.DeviceName;
                         // MC name and single-element cells showing a device use device type 1.
@@ -125,7 +125,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                         {
                             if (mcCell.LabelInfo.LabelId is LabelId)
                             {
-                                monInfo.DataKind = WatchDataKind.LABELNAME;
+                                monInfo.DataKind = WatchDataKind.LABEL;
                                 monInfo.ElementID = (mcCell.LabelInfo.LabelId as LabelId).ElementId;
                                 monInfo.DataName = mcCell.LabelName;
                                 DefinedLabel labelVariable = param.PlatformAdapter.GetInstanceLabel(param.ViewCell.Variable, false);
@@ -160,7 +160,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                     SingleCellElementViewCell singleCell = param.ViewCell as SingleCellElementViewCell;
                     if (singleCell.ShowType == Show_Device_Label_Type.Device)
                     {
-                        monInfo.DataKind = WatchDataKind.DEVICENAME;
+                        monInfo.DataKind = WatchDataKind.DEVICE;
                         monInfo.ElementID = param.PlatformAdapter.GetParentPouId(param.LdBodyId);
                         monInfo.DataName = singleCell.DeviceName;
                         deviceType = 1;
@@ -171,7 +171,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                         {
                             if (singleCell.LabelInfo.LabelId is LabelId)
                             {
-                                monInfo.DataKind = WatchDataKind.LABELNAME;
+                                monInfo.DataKind = WatchDataKind.LABEL;
                                 monInfo.ElementID = (singleCell.LabelInfo.LabelId as LabelId).ElementId;
                                 monInfo.DataName = singleCell.LabelName;
                                 DefinedLabel labelVariable = param.PlatformAdapter.GetInstanceLabel(param.ViewCell.Variable, false);
@@ -206,7 +206,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                     VariableViewCell variableCell = param.ViewCell as VariableViewCell;
                     if (variableCell.ShowType == Show_Device_Label_Type.Device)
                     {
-                        monInfo.DataKind = WatchDataKind.DEVICENAME;
+                        monInfo.DataKind = WatchDataKind.DEVICE;
                         monInfo.ElementID = param.PlatformAdapter.GetParentPouId(param.LdBodyId);
                         monInfo.DataName = variableCell.DeviceName;
                     }
@@ -216,7 +216,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                         {
                             if (variableCell.LabelInfo.LabelId is LabelId)
                             {
-                                monInfo.DataKind = WatchDataKind.LABELNAME;
+                                monInfo.DataKind = WatchDataKind.LABEL;
                                 monInfo.ElementID = (variableCell.LabelInfo.LabelId as LabelId).ElementId;
                                 monInfo.DataName = variableCell.LabelName;
                                 DefinedLabel labelVariable = param.PlatformAdapter.GetInstanceLabel(param.ViewCell.Variable, false);
@@ -428,7 +428,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             if (viewCell is FunctionBlockViewCell)
             {
                 FunctionBlockViewCell fbCell = viewCell as FunctionBlockViewCell;
-                PouDef def = param.PlatformAdapter.FunctionBlockDatabase.GetDef(fbCell.DataName, "Project");
+                Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid.PouDef def = param.PlatformAdapter.FunctionBlockDatabase.GetDef(fbCell.DataName, "Project");
 
                 // The warning shows when there is no project definition, or when UnmatchOnProject
                 // is false. Own-label editor show types skip the warning and continue with a POU
@@ -475,7 +475,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             else if (viewCell is FunctionViewCell)
             {
                 FunctionViewCell fbCell = viewCell as FunctionViewCell;
-                PouDef def = param.PlatformAdapter.FunctionDatabase.GetDef(fbCell.DataName, "Project");
+                Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid.PouDef def = param.PlatformAdapter.FunctionDatabase.GetDef(fbCell.DataName, "Project");
 
                 if (null == def || !fbCell.UnmatchOnProject)
                 {

@@ -314,7 +314,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 // this path does not filter out empty names.
                 if (variable is Mileria.GXW3.Domain.Managed.Lang.Device)
                 {
-                    elementInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DataType_Device;
+                    elementInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DEVICE;
                     elementInfo.DataName = param.PlatformAdapter.VariableToUserString(variable, false);
                     int FuncMode = param.PlatformAdapter.GetFunctionMode();
                     // Local devices, and function modes 0x180 and 0x280, are scoped to the parent
@@ -328,7 +328,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 }
                 else if (variable is Mileria.GXW3.Domain.Managed.Lang.Label)
                 {
-                    elementInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DataType_Label;
+                    elementInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.LABEL;
                     elementInfo.DataName = param.PlatformAdapter.VariableToUserString(variable, false);
                     // This assumes the label's Id is a LabelId; any other Id type makes the cast
                     // give null, and reading ElementId then throws.
@@ -338,7 +338,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 {
                     // Any variable that is neither a Device nor a Label is registered as a label;
                     // its ElementID stays 0 unless an instance label is found.
-                    elementInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DataType_Label;
+                    elementInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.LABEL;
                     elementInfo.DataName = param.PlatformAdapter.VariableToUserString(variable, false);
 
                     Mileria.GXW3.Domain.Managed.Lang.DefinedLabel instLabel = param.PlatformAdapter.GetInstanceLabel(variable, false);
@@ -367,7 +367,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
         {
             Mileria.GXW3.Controller.Action.Managed.ST_AUTO_REGIST_INFO watchInfo;
             watchInfo.DataName = string.Empty;
-            watchInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DataType_Device;
+            watchInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DEVICE;
             watchInfo.ElementID = 0;
 
             List<Mileria.GXW3.Controller.Action.Managed.ST_AUTO_REGIST_INFO> resultList = new List<Mileria.GXW3.Controller.Action.Managed.ST_AUTO_REGIST_INFO>();
@@ -502,13 +502,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
         {
             Mileria.GXW3.Controller.Action.Managed.ST_AUTO_REGIST_INFO watchInfo;
             watchInfo.DataName = string.Empty;
-            watchInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DataType_Device;
+            watchInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DEVICE;
             watchInfo.ElementID = 0;
             watchInfo.BodyElementID = param.LdBodyId;
             watchInfo.iDispDataType = 0;
             if (showType == Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.Show_Device_Label_Type.Label)
             {
-                watchInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DataType_Label;
+                watchInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.LABEL;
                 watchInfo.DataName = labelName;
                 if ((null != labelInfo) && (labelInfo.LabelId is Mileria.GXW3.Domain.Managed.Lang.LabelId))
                 {
@@ -534,7 +534,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 // CreateRegistWatchInfo drops it.
                 if (false == (variable is Mileria.GXW3.Domain.Managed.Lang.AbstractDevice) || variable is Mileria.GXW3.Domain.Managed.Lang.Device)
                 {
-                    watchInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DataType_Device;
+                    watchInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DEVICE;
                     watchInfo.DataName = deviceName;
                     int FuncMode = param.PlatformAdapter.GetFunctionMode();
                     // Same scoping rule as VariableToRegistWatchInfo: local devices, and function

@@ -66,11 +66,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             UInt64 elementID = 0;
             // A plain label registers under its own element ID only when the cell shows the label
             // name, not a device.
-            if (variable != null && variable is Label && Show_Device_Label_Type.Label == viewCell.ShowType)
+            if (variable != null && variable is Mileria.GXW3.Domain.Managed.Lang.Label && Show_Device_Label_Type.Label == viewCell.ShowType)
             {
-                elementID = ((variable as Label).Id as LabelId).ElementId;
+                elementID = ((variable as Mileria.GXW3.Domain.Managed.Lang.Label).Id as LabelId).ElementId;
                 info.DataName = viewCell.InstanceName;
-                info.DataKind = WatchDataKind.DATA_KIND_INFO_LABEL;
+                info.DataKind = WatchDataKind.LABEL;
                 info.ElementID = elementID;
                 info.BodyElementID = 0;
                 info.iDispDataType = 0;
@@ -80,9 +80,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             {
                 // On an M2G CPU an array element is registered through the element ID of the label
                 // that owns the array, so the whole array label is watched.
-                elementID = (((variable as ArrayMember).Array as Label).Id as LabelId).ElementId;
+                elementID = (((variable as ArrayMember).Array as Mileria.GXW3.Domain.Managed.Lang.Label).Id as LabelId).ElementId;
                 info.DataName = viewCell.InstanceName;
-                info.DataKind = WatchDataKind.DATA_KIND_INFO_LABEL;
+                info.DataKind = WatchDataKind.LABEL;
                 info.ElementID = elementID;
                 info.BodyElementID = 0;
                 info.iDispDataType = 0;
@@ -93,7 +93,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 // An undefined label still yields a label-kind entry, but with an empty name and
                 // element ID 0.
                 info.DataName = string.Empty;
-                info.DataKind = WatchDataKind.DATA_KIND_INFO_LABEL;
+                info.DataKind = WatchDataKind.LABEL;
                 info.ElementID = 0;
                 info.BodyElementID = 0;
                 info.iDispDataType = 0;
@@ -304,7 +304,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                     !string.IsNullOrEmpty(szInstancePath))
                 {
                     // 対象POUのlangtypeを取得
-                    uint wantBodyType = ((element as IPou).LangType == POU_LANG_TYPE.POU_LANG_FBD) ? EntityProject.Types.FbdBody : EntityProject.Types.Body;
+                    uint wantBodyType = ((element as IPou).LangType == POU_LANG_TYPE.FBD) ? EntityProject.Types.FbdBody : EntityProject.Types.Body;
                     // 対象のBodyを取得
                     IElement instanceElement = element.FindFirstChild(wantBodyType);
                     // インスタンスパスをタスクモニタ登録用の情報に設定
@@ -357,7 +357,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             // 個的事情報の再生成確認ダイアログ
             ShowRevertWritingByConvertingOptionConfirmDialogAllMode(cellCommandParam);
             (cellCommandParam.SplitterControl.ActivePane as LDEditorGridControl).
-                SetPrgModeAll(LD_MODE_TYPE.LDMT_READ);
+                SetPrgModeAll(LD_MODE_TYPE.READ);
         }
 
         /// <summary>
@@ -377,7 +377,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             // 個的事情報の再生成確認ダイアログ
             ShowRevertWritingByConvertingOptionConfirmDialogAllMode(cellCommandParam);
             (cellCommandParam.SplitterControl.ActivePane as LDEditorGridControl).
-                SetPrgModeAll(LD_MODE_TYPE.LDMT_WRITE);
+                SetPrgModeAll(LD_MODE_TYPE.WRITE);
         }
 
         /// <summary>
@@ -399,7 +399,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             // Unlike the OpenPrg variants, the mode is set through the platform adapter rather
             // than the active pane.
             cellCommandParam.PlatformAdapter.
-                SetPrgModeAll(LD_MODE_TYPE.LDMT_READ);
+                SetPrgModeAll(LD_MODE_TYPE.READ);
         }
 
         /// <summary>
@@ -418,7 +418,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             // 個的事情報の再生成確認ダイアログ
             ShowRevertWritingByConvertingOptionConfirmDialogAllMode(cellCommandParam);
             cellCommandParam.PlatformAdapter.
-                SetPrgModeAll(LD_MODE_TYPE.LDMT_WRITE);
+                SetPrgModeAll(LD_MODE_TYPE.WRITE);
         }
 
         /// <summary>

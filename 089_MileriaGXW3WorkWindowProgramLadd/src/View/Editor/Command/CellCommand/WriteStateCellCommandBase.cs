@@ -35,6 +35,7 @@ using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat;
 using SELECTED_ELEMENT_TYPE = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.LadderEditorDefine.SELECTED_ELEMENT_TYPE;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellCommand
