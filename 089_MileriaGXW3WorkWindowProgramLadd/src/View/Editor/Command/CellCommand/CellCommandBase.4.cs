@@ -18,13 +18,11 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.SearchReplace;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellCommand
 {
     internal partial class CellCommandBase
     {
-        protected LadderProcessor m_ladderProcessor;
         /// <summary>
         /// オフモニファインド表示処理
         /// </summary>
@@ -85,7 +83,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             for (int i = 0; i < registInfos.Count; i++)
             {
                 OffMonDeviceInfo work = new OffMonDeviceInfo();
-                work.DeviceType = registInfos[i].DataKind;
+                work.DeviceType = (EnumDeviceType)registInfos[i].DataKind;
                 work.DataName = registInfos[i].DataName;
                 work.DispDataType = registInfos[i].iDispDataType;
                 work.ElementID = registInfos[i].ElementID;

@@ -10,44 +10,27 @@ using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.RealTimeMonitor.Managed;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
-using Mileria.GXW3.Controller.HardwareInfo.Managed;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
+using static Mileria.GXW3.Controller.Print.Managed.PrintCtrl;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using Mileria.GXW3.Controller.PartsSelection.Managed;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 using Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
 using Mileria.GXW3.Controller.Converter.Managed;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
 using Mileria.GXW3.ServiceBus.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Adapter.Command;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Config;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderLogicMap;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LDEditorCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LDEditorGrid;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LDEditorGroup;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Symbol;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Component.Dialog;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Component.GridControl;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Component.Splitter;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Component.CellChangeCombo;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Component.LDGridControlPopupPanel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Memento;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.SupportTool;
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellCommand
 {
     /// <summary>
@@ -58,7 +41,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
         /// <summary>
         /// エディタの処理を担うクラス
         /// </summary>
-        protected LadderProcessor m_ladderProcessor = null;
         #region 履歴操作
         /// <summary>
         /// インライン編集ボックスにジャンプするコマンドの実行
@@ -401,8 +383,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 // element surfaces as a NullReferenceException and is reported as a programming
                 // error.
                 param.PlatformAdapter.GetLdBodyElement(param.LdBodyId).DevLblDispType
-                = DEV_LBL_DISP_TYPE.DEV_DISP;
-                param.ChangeDispLabel.SetLabelDispMode(DEV_LBL_DISP_TYPE.DEV_DISP);
+                = DEV_LBL_DISP_TYPE.ONE_CELL;
+                param.ChangeDispLabel.SetLabelDispMode(DEV_LBL_DISP_TYPE.ONE_CELL);
             }
             catch (NullReferenceException)
             {
@@ -429,8 +411,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 // Stores the comment-and-label display on the body, then refreshes the view with
                 // the same type.
                 param.PlatformAdapter.GetLdBodyElement(param.LdBodyId).DevLblDispType
-                = DEV_LBL_DISP_TYPE.CMT_LBL_DISP;
-                param.ChangeDispLabel.SetLabelDispMode(DEV_LBL_DISP_TYPE.CMT_LBL_DISP);
+                = DEV_LBL_DISP_TYPE.MERGED_CELL;
+                param.ChangeDispLabel.SetLabelDispMode(DEV_LBL_DISP_TYPE.MERGED_CELL);
             }
             catch (NullReferenceException)
             {
@@ -457,8 +439,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 // Stores the label line-break display on the body, then refreshes the view with
                 // the same type.
                 param.PlatformAdapter.GetLdBodyElement(param.LdBodyId).DevLblDispType
-                = DEV_LBL_DISP_TYPE.LBL_BREAK;
-                param.ChangeDispLabel.SetLabelDispMode(DEV_LBL_DISP_TYPE.LBL_BREAK);
+                = DEV_LBL_DISP_TYPE.CARRIAGE_RETURN;
+                param.ChangeDispLabel.SetLabelDispMode(DEV_LBL_DISP_TYPE.CARRIAGE_RETURN);
             }
             catch (NullReferenceException)
             {
@@ -547,7 +529,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             // The confirmation must come before SetPrgMode, because the check reads the current
             // mode, which has to still be monitor write for the prompt to appear.
             ShowRevertWritingByConvertingOptionConfirmDialog(param);
-            param.PlatformAdapter.SetPrgMode(param.LdBodyId, LD_MODE_TYPE.PRG_READ);
+            param.PlatformAdapter.SetPrgMode(param.LdBodyId, LD_MODE_TYPE.READ);
         }
         #endregion
 
@@ -568,7 +550,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             // The order matters as in the read mode change: the check must see the old mode before
             // it is overwritten.
             ShowRevertWritingByConvertingOptionConfirmDialog(param);
-            param.PlatformAdapter.SetPrgMode(param.LdBodyId, LD_MODE_TYPE.PRG_WRITE);
+            param.PlatformAdapter.SetPrgMode(param.LdBodyId, LD_MODE_TYPE.WRITE);
         }
         #endregion
 
@@ -626,7 +608,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
 
             // The order matters: the check must run while the old mode is still set.
             ShowRevertWritingByConvertingOptionConfirmDialog(param);
-            param.PlatformAdapter.SetPrgMode(param.LdBodyId, LD_MODE_TYPE.MON_READ);
+            param.PlatformAdapter.SetPrgMode(param.LdBodyId, LD_MODE_TYPE.MONITOR);
         }
         #endregion
 
@@ -721,7 +703,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                                 ST_PARAM_CPU_INFO cpuInfo = param.PlatformAdapter.GetCpuInfo();
                                 // A redundant CPU execution mode selects a different warning text;
                                 // every other mode gets the standard one.
-                                if (ST_PARAM_CPU_INFO.ExecMode.REDUNDANT != cpuInfo.iExecMode)
+                                if (ST_PARAM_CPU_INFO.ExecMode.Redundant != cpuInfo.iExecMode)
                                 {
                                     message = MESSAGE_ERROR_PRECHK_CHANGE_MONITORWRITEMODE;
                                 }

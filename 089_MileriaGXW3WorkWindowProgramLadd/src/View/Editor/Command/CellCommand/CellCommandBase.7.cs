@@ -7,32 +7,20 @@ using System.Data;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using C1.Win.C1FlexGrid;
-using UnDefineLabelDialog;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Storage;
-using View.Ladder.Editor.View.Editor.TextBox;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Lang.Configuration;
-using Mileria.GXW3.Domain.Managed.Grid.Coordinate;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.ViewHosting;
-using Mileria.GXW3.Domain.Managed.Grid.Span;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Edit;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.Domain.Managed.Matcher;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Offline;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
-using View.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Vue;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View;
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.CommonLogic.LineSearcher;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellCommand
@@ -40,7 +28,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
 	internal partial class CellCommandBase
     {
         #region 型宣言
-        protected LadderProcessor m_ladderProcessor;
         #endregion
 
 		#region クラスメソッド
@@ -327,7 +314,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 // this path does not filter out empty names.
                 if (variable is Mileria.GXW3.Domain.Managed.Lang.Device)
                 {
-                    elementInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DataType_Device;
+                    elementInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DEVICE;
                     elementInfo.DataName = param.PlatformAdapter.VariableToUserString(variable, false);
                     int FuncMode = param.PlatformAdapter.GetFunctionMode();
                     // Local devices, and function modes 0x180 and 0x280, are scoped to the parent
@@ -341,7 +328,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 }
                 else if (variable is Mileria.GXW3.Domain.Managed.Lang.Label)
                 {
-                    elementInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DataType_Label;
+                    elementInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.LABEL;
                     elementInfo.DataName = param.PlatformAdapter.VariableToUserString(variable, false);
                     // This assumes the label's Id is a LabelId; any other Id type makes the cast
                     // give null, and reading ElementId then throws.
@@ -351,7 +338,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 {
                     // Any variable that is neither a Device nor a Label is registered as a label;
                     // its ElementID stays 0 unless an instance label is found.
-                    elementInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DataType_Label;
+                    elementInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.LABEL;
                     elementInfo.DataName = param.PlatformAdapter.VariableToUserString(variable, false);
 
                     Mileria.GXW3.Domain.Managed.Lang.DefinedLabel instLabel = param.PlatformAdapter.GetInstanceLabel(variable, false);
@@ -380,7 +367,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
         {
             Mileria.GXW3.Controller.Action.Managed.ST_AUTO_REGIST_INFO watchInfo;
             watchInfo.DataName = string.Empty;
-            watchInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DataType_Device;
+            watchInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DEVICE;
             watchInfo.ElementID = 0;
 
             List<Mileria.GXW3.Controller.Action.Managed.ST_AUTO_REGIST_INFO> resultList = new List<Mileria.GXW3.Controller.Action.Managed.ST_AUTO_REGIST_INFO>();
@@ -515,13 +502,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
         {
             Mileria.GXW3.Controller.Action.Managed.ST_AUTO_REGIST_INFO watchInfo;
             watchInfo.DataName = string.Empty;
-            watchInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DataType_Device;
+            watchInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DEVICE;
             watchInfo.ElementID = 0;
             watchInfo.BodyElementID = param.LdBodyId;
             watchInfo.iDispDataType = 0;
             if (showType == Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.Show_Device_Label_Type.Label)
             {
-                watchInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DataType_Label;
+                watchInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.LABEL;
                 watchInfo.DataName = labelName;
                 if ((null != labelInfo) && (labelInfo.LabelId is Mileria.GXW3.Domain.Managed.Lang.LabelId))
                 {
@@ -547,7 +534,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 // CreateRegistWatchInfo drops it.
                 if (false == (variable is Mileria.GXW3.Domain.Managed.Lang.AbstractDevice) || variable is Mileria.GXW3.Domain.Managed.Lang.Device)
                 {
-                    watchInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DataType_Device;
+                    watchInfo.DataKind = Mileria.GXW3.Controller.Action.Managed.WatchDataKind.DEVICE;
                     watchInfo.DataName = deviceName;
                     int FuncMode = param.PlatformAdapter.GetFunctionMode();
                     // Same scoping rule as VariableToRegistWatchInfo: local devices, and function

@@ -17,6 +17,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Memento;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
+using DeviceAnalyzer = Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellCommand
 {
@@ -688,7 +689,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
 															inputDeviceLabelString,
 															editArgumentCommadParam.PlatformAdapter,
 															editArgumentCommadParam.PouId,
-															DataType.Bit);
+															DataType.VarType_Bool);
 
 							// An empty result from CreateNewDevLabelName means no usable device or
 							// label came back, so no pointer is created. The loop still goes on to

@@ -1,28 +1,16 @@
 using System;
 using System.Collections.Generic;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Command;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Command.Dialog.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.Dialog.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Event.Publisher;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Resources;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.DialogDataExchange.FC;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.DialogDataExchange.FC.Param;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.OutArgumentDialog;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.OutArgumentDialog.Params;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.OutputVariableLabelDefineDialog;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.OutputVariableLabelDefineDialog.Param;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.UndefinedLabel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.WriteVariableDialog;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.IF;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Memento;
@@ -33,7 +21,6 @@ using Mileria.GXW3.Domain.Managed.Mil;
 using Syncfusion.Windows.Forms.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.Domain.Managed.Lang.SfcNetwork;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Standard.Managed;
@@ -373,7 +360,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                         VariableType variableType = PouCompositeCellOperator.GetPouCompositeVariableType(cmdParam.CurrentBlockID,
                                                                                                          cmdParam.CurrentGridPos,
                                                                                                          cmdParam.PlatformAdapter, cmdParam.LadderViewModel);
-                        DataType assumptionDataType = cmdParam.PlatformAdapter.MilArgSpecToDomainType(new MilArgSpec(variableType, -1, MilArgType.AVARI));
+                        Mileria.GXW3.Domain.Managed.Lang.DataType assumptionDataType = cmdParam.PlatformAdapter.MilArgSpecToDomainType(new MilArgSpec(variableType, -1, MilArgType.AVARI));
 
                         // 新規ローカルラベルを登録
                         if (!cmdParam.PlatformAdapter.PrepareRegisterUndefinedLabel(ref checkStr))
