@@ -1,4 +1,3 @@
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.ContextInfo;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms;

@@ -1,5 +1,4 @@
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.AutoComplete;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker.Command;
 

@@ -16,7 +16,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.PlatformAdapter;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.PlatformAdapter;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
 using Mileria.GXW3.Entity.Managed.Framework;
 using ViewCellKey = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.LadderViewCellCommon.ViewCellKey;

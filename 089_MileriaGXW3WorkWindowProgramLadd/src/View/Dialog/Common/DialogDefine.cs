@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common {
     /// <summary>

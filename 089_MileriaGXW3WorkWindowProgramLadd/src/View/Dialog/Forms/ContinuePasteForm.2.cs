@@ -3,46 +3,24 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
-using Mileria.GXW3.Domain.Managed.Device;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Semantics;
-using Mileria.GXW3.Domain.Managed.Semantics.ProgramData;
-using Mileria.GXW3.WorkWindow.Program.Common.LaddderToStLdUtils;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.EditData;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Cell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Group;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Line;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.DeviceComment;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.DeviceList;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.ShortFullChange;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.ServiceBus;
 
 using GC = System.GC;
 using Color = System.Drawing.Color;
-using CResId = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.CResId;
 using System.ComponentModel;
-using Mileria.GXW3.Domain.Managed.Service;
-using Mileria.GXW3.Extension;
-using Mileria.GXW3.Extension.Managed;
-using Mileria.GXW3.ServiceBus.RequestService.session;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.WorkWindow.Program.Common.ProgramPareser;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.State;
-using Mileria.GXW3.Brands.UI;
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.Entity.Managed.Framework.exceptions;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using DC = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.CommonDefine;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
-using UnDefineLabelDialog.Impl;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
 {

@@ -7,9 +7,6 @@ using System.Drawing;
 
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Attrib;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.ProgramModel.Attrib;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.ProgramModel;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
 using ElementType = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation.ElementType;
@@ -19,18 +16,11 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Ce
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.ProgramModel.Cell;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.CircuitElement;
+using static Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.CircuitElement;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.Utility;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using C1FlexGridExtension = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.C1FlexGridExtension;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ReadWrite.XmlClipboard;
 
-using Req = Mileria.GXW3.Controller.SymbolPos.Managed.Common.Request;
-using Reply = Mileria.GXW3.Controller.SymbolPos.Managed.Common.Reply;
-using Mileria.GXW3.Controller.SymbolPos.Managed.Common;
 
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms

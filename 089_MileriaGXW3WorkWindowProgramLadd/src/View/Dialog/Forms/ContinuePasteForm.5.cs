@@ -12,7 +12,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Cell;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
-    using Mileria.GXW3.Controller.Common;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
     using Mileria.GXW3.Standard.Managed.Globalization;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;

@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.EntityModel;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 using System.Linq;
@@ -17,8 +16,6 @@ using System.Drawing;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Interface.ForConvert;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.EntityModel.LineEntity;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
 {
@@ -27,7 +24,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
     /// </summary>
     internal partial class ContinuePasteForm : Form
     {
-        private enum UnitType { Undefined, Cell, Block };
 
         /// <summary>
         /// 連続貼付画面で確定して作成されたラベルを、ラベル編集画面で開くかどうかを設定する

@@ -9,9 +9,7 @@ using System.Windows.Forms;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.DataElement;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Util;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
@@ -22,25 +20,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
 {
     internal partial class ContinuePasteForm : Form
     {
-        /// <summary>
-        /// Block mode allows only the downward paste direction.
-        /// </summary>
-        private enum UnitType
-        {
-            Rung,
-            Block
-        }
-        private enum ChkBox
-        {
-            ON,
-            OFF
-        }
         private UnitType Unit { get; set; }
-        /// <summary>
-        /// Each entity type maps to a method that gives the text of one grid cell for a column
-        /// index.
-        /// </summary>
-        private delegate string GetCellData(BasicDeviceEntity entity, int index);
         private Dictionary<System.Type, GetCellData> GetCellDataMethods { get; set; }
         private List<DeviceSymbol> DenyDeviceSymbol { get; set; }
         private uint CellCount { get; set; }

@@ -5,19 +5,10 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Controls;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Controls.EditPart.Base;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Controls.EditPart.Base.Rung;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Cell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Utility;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Controls.EditPart.LadderArea;
 using C1.Win.C1FlexGrid;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.DataProtection;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.ClipData;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Etc;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Calculator;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache.PouDefineImage;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache.PouDefineImage;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;

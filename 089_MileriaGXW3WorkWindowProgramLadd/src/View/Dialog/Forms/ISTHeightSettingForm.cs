@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Utility.Managed.ClipboardFormat;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.FunctionUtility;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.MDI.ViewModel;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using LadderModel = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;

@@ -11,7 +11,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Memento;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;

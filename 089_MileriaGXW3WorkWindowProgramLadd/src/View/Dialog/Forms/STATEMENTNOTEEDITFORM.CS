@@ -5,22 +5,15 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Line;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Note;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Statement;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.WorkWindow.Common.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts.Progress;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.GridViewer.Project.Find;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewModel.PositionScope;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms

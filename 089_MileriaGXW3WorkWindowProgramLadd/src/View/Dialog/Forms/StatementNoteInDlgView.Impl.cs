@@ -8,9 +8,7 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.Constants;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Command;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
 

@@ -13,7 +13,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
-using RunningHelper = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.EditorRunningHelper;
 using System.Data;
 using Mileria.GXW3.Controller.Offline.AutoComplete.Managed;
 using Mileria.GXW3.Domain.Managed.Lang;

@@ -15,7 +15,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
 	using Mileria.GXW3.Standard.Managed;
 	using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 	using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-	using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+	using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 	using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker;
 
 	using System.Windows.Forms;

@@ -2,7 +2,6 @@ using System.Text;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewController.Command.StepCommand;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
 {

@@ -8,8 +8,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.StatementNoteEdit;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.EditOperation;
 
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Utility;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.StatementNoteEdit;
 
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;

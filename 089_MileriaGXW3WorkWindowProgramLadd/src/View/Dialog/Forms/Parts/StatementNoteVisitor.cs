@@ -3,14 +3,8 @@ using System.Collections.Generic;
 
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
-using Mileria.GXW3.Entity.Managed.Device;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Managed.AdapterForNativeCode;
-using Mileria.GXW3.WorkWindow.Program.ST.Editor.Document;
-using Mileria.GXW3.WorkWindow.Program.ST.Editor.View.StEditor;
-using Mileria.GXW3.WorkWindow.Program.ST.Editor.ViewModel;
-using Mileria.GXW3.WorkWindow.Program.ST.Editor.ViewModel.Parts;
 using EditorForms =Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts {

@@ -9,7 +9,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
 	using Mileria.GXW3.Resource.StringTable.Managed;
 	using Mileria.GXW3.Standard.Managed;
 	using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;
-	using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+	using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 
 	/// <summary>
 	/// ラダー文ラダー注釈編集における、操作実行ビジター
