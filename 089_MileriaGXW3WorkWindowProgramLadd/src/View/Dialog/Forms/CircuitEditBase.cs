@@ -2546,7 +2546,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
         /// <param name="fbDefineName">FBそ定義名(ラベル)</param>
         /// <param name="labelType">FBインスタンス名のスコープ</param>
         /// <returns>判定結果</returns>
-        protected bool CheckFBInstanceName(string fbInstanceName, string fbDefineName, LabelScope labelType = LabelScope.LocalLabel)
+        protected bool CheckFBInstanceName(string fbInstanceName, string fbDefineName, LabelScope labelType = LabelScope.Local)
         {
             // 未入力判定
             if (string.IsNullOrEmpty(fbInstanceName))
