@@ -1457,6 +1457,28 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common
             return IsDynamic;
         }
 
+        /// <summary>
+        /// Writes each index of the array access back in the form the platform reads it as a
+        /// 16-bit index (a plain number becomes its K constant), so that the text made from the
+        /// access afterwards and the constant-index test see the same indices.
+        /// </summary>
+        private void ChangeIndicesText(ArrayMember arrayMember)
+        {
+            if (arrayMember == null || arrayMember.Indices == null)
+            {
+                return;
+            }
+            for (int i = 0; i < arrayMember.Indices.Length; i++)
+            {
+                string indexText = m_param.PlatformAdapter.VariableToUserString(arrayMember.Indices[i], false);
+                Variable index = m_param.PlatformAdapter.UserStringToVariable(indexText, VariableType.ANY16);
+                if (index != null)
+                {
+                    arrayMember.Indices[i] = index;
+                }
+            }
+        }
+
 		/// <summary>
 		/// ラベルからインデックスを抜いたもの
 		/// </summary>

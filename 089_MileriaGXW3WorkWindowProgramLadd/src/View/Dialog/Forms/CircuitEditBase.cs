@@ -1546,7 +1546,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                     ViewCommon.CellTypeInfomation cellTypeInfo = new ViewCommon.CellTypeInfomation(ViewCommon.CircuitSymbol.LD, Mileria.GXW3.Domain.Managed.Mil.MilCondType.Always);
                     List<Tuple<string, string>> argumentList = new List<Tuple<string, string>>();
                     argumentList.Add(new Tuple<string, string>(commandParam.Argument[0],string.Empty));
-                    m_instructionName = CircuitSymbol.LD.ToString();
+                    m_instructionName = ViewCommon.CircuitSymbol.LD.ToString();
                     // If building with the parsed element throws, creation is retried with a null
                     // element so the cell is made from text alone.
                     try
@@ -1569,7 +1569,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                 {
                     List<Tuple<string, string>> argumentList = new List<Tuple<string, string>>();
                     argumentList.Add(new Tuple<string, string>(commandParam.Argument[0], string.Empty));
-                    m_instructionName = CircuitSymbol.OUT.ToString();
+                    m_instructionName = ViewCommon.CircuitSymbol.OUT.ToString();
 
                     // MEMO: ヌルを持つ場合goto文を持つ場合
                     bool bNoteFlag = this.CheckEmptyNoteCell(argumentList, commandParam);

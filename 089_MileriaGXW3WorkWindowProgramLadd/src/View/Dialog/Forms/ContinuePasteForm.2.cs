@@ -537,7 +537,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                 // .F～.0
                 if (15 < intIncrementedValue || 0 > intIncrementedValue)
                 {
-                    if (modifiBase is Label || modifiBase is UndefinedLabel || modifiBase is ArrayMember || modifiBase is InstanceMember)
+                    if (modifiBase is Mileria.GXW3.Domain.Managed.Lang.Label || modifiBase is UndefinedLabel || modifiBase is ArrayMember || modifiBase is InstanceMember)
                     {
                         throw new LDApplicationException(LDApplicationException.ErrorCode.COMFIRM_CONTINUEPASTE_OUTOF_MEMBER);
                     }

@@ -221,12 +221,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             if (devEntity.HasError)
             {
                 m_grid.Rows[row].StyleNew.ForeColor = Color.Red;
-                m_grid.SetData(row, (int)eCol.After, m_ResMng.GetString(GXW3StringID.IDS_2002021));
+                m_grid.SetData(row, (int)Column.IncrementedValue, m_ResMng.GetString(GXW3StringID.IDS_2002021));
             }
             else
             {
-                m_grid.SetData(row, (int)eCol.After, devEntity.IncrementedValue);
-                m_grid.SetData(row, (int)eCol.IncrementNum, devEntity.IncrementNum);
+                m_grid.SetData(row, (int)Column.IncrementedValue, devEntity.IncrementedValue);
+                m_grid.SetData(row, (int)Column.IncrementNum, devEntity.IncrementNum);
                 m_grid.Rows[row].StyleNew.ForeColor = Color.Black;
             }
         }

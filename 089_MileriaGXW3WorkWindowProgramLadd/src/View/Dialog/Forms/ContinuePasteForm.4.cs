@@ -672,7 +672,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                     int numInc;
                     // A null cell value throws on ToString and becomes PROGRAMMING_ERROR instead
                     // of the invalid-increment error.
-                    if (false == int.TryParse(m_grid.GetData(i, (int)SpreadListColumnID.IncrementNumColumn).ToString(), out numInc))
+                    if (false == int.TryParse(m_grid.GetData(i, (int)Column.IncrementNum).ToString(), out numInc))
                     {
                         // The failing row index is stored in Data under typeof(int), so the
                         // handler can locate the offending row.

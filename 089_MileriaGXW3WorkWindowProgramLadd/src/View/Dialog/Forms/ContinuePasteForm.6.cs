@@ -172,7 +172,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             foreach (var entity in RootEntity.CompoundSubEntity)
             {
                 tempEntityDictionary.Add(EntityIndex, entity);
-                if (this.m_grid.GetData(EntityIndex, (int)ColType.POU).ToString().Equals(m_ResMng.GetString((GXW3StringID.IDMS_LADDER_SYMBOL_WITHOUT_MATCHING_LABEL))))
+                if (this.m_grid.GetData(EntityIndex, (int)Column.IncrementedValue).ToString().Equals(m_ResMng.GetString((GXW3StringID.IDMS_LADDER_SYMBOL_WITHOUT_MATCHING_LABEL))))
                 {
                     exception = new LDApplicationException(LDApplicationException.ErrorCode.FAILED_CONTINUEPASTE_FAILED_INCREMENT);
                 }
@@ -314,7 +314,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                             Variable incVarLabel = m_param.PlatformAdapter.UserStringToVariableNoCashe(entity.Value, VariableType.UNDEFINED_DEVICE_OR_COMPOUND);
                             if (this.m_grid.Rows[i].StyleNew.BackColor == this.LightPurpleColor)
                             {
-                                this.m_grid.SetData(i, (int)ColType.INCREMENTAL_NUM, this.m_BatchNumber);  // update grid
+                                this.m_grid.SetData(i, (int)Column.IncrementNum, this.m_BatchNumber);  // update grid
                                 UpdateChildIncrementNum(i, m_BatchNumber.ToString());
                                 subLineIndex++;
                             }
@@ -328,7 +328,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                                 catch (LDApplicationException exception)
                                 {
                                     this.HoldError(entity, exception.Code);
-                                    this.m_grid.SetData(i, (int)ColType.INCREMENTAL_NUM, this.m_BatchNumber);  // update grid
+                                    this.m_grid.SetData(i, (int)Column.IncrementNum, this.m_BatchNumber);  // update grid
                                 }
                                 this.UpdateGridRecord(i, entity);
                             }
@@ -558,7 +558,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
         /// <param name="e">イベント引数</param>
         private void labelViewCommentChk_CheckedChanged(object sender, EventArgs e)
         {
-            this.m_grid.Cols[(int)ColType.LABEL_COMMENT].Visible = this.labelViewCommentChk.Checked;
+            this.m_grid.Cols[(int)Column.Comment].Visible = this.labelViewCommentChk.Checked;
             this.m_grid.AutoSizeRows();
         }
 
@@ -619,9 +619,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             {
                 // Forces the cursor back to the increment column, because that is the only column
                 // meant to be selectable.
-                if ((int)ColType.INCREMENTAL_NUM != e.NewRange.c1)
+                if ((int)Column.IncrementNum != e.NewRange.c1)
                 {
-                    m_grid.Col = (int)ColType.INCREMENTAL_NUM;
+                    m_grid.Col = (int)Column.IncrementNum;
                 }
             }
             catch (System.Exception ex)
@@ -633,7 +633,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
         {
             try
             {
-                if ((int)ColType.INCREMENTAL_NUM == e.Col)
+                if ((int)Column.IncrementNum == e.Col)
                 {
                     OnlyNumbersTextBox editor = new OnlyNumbersTextBox();
                     // Increments may be negative, and their range matches the batch input dialog's
@@ -654,7 +654,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
         {
             try
             {
-                if ((int)ColType.INCREMENTAL_NUM == e.Col)
+                if ((int)Column.IncrementNum == e.Col)
                 {
                     (this.m_grid.Editor as OnlyNumbersTextBox).MaxLength = (int)INCREMENTNUM_MAX_INPUT_LENGTH;
                     // Cell selection applies only while the editor is open. OnGridCloseEdit
@@ -671,7 +671,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
         {
             try
             {
-                if ((int)ColType.INCREMENTAL_NUM == e.Col)
+                if ((int)Column.IncrementNum == e.Col)
                 {
                     this.m_grid.SelectionMode = SelectionModeEnum.CellRange;
                 }
@@ -686,7 +686,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
         {
             try
             {
-                if ((int)ColType.INCREMENTAL_NUM == e.Col)
+                if ((int)Column.IncrementNum == e.Col)
                 {
                     // Gainsboro rows are entity roots and purple rows are compound children. Rows
                     // of any other colour ignore the edit.

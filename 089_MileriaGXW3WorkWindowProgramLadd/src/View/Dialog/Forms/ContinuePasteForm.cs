@@ -218,22 +218,22 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
 
                 // ヘッダのセット
                 // データ型
-                m_grid[0, (int)Column.DataType] = m_ResMng.GetString(GXW3StringID.GXW3_00000061);
+                m_grid[0, (int)Column.Type] = m_ResMng.GetString(GXW3StringID.GXW3_00000061);
 
                 // コピー元
-                m_grid[0, (int)Column.CopyFrom] = m_ResMng.GetString(GXW3StringID.GXW3_00000062);
+                m_grid[0, (int)Column.FromValue] = m_ResMng.GetString(GXW3StringID.GXW3_00000062);
 
                 // コメント
                 m_grid[0, (int)Column.Comment] = m_ResMng.GetString(GXW3StringID.GXW3_00000109);
 
                 // ダミー
-                m_grid[0, (int)Column.Dummy] = String.Empty;
+                m_grid[0, (int)Column.Separator] = String.Empty;
 
                 // インクリメント対象
-                m_grid[0, (int)Column.AllowInc] = m_ResMng.GetString(GXW3StringID.GXW3_00000078);
+                m_grid[0, (int)Column.IncrementNum] = m_ResMng.GetString(GXW3StringID.GXW3_00000078);
 
                 // インクリメント後
-                m_grid[0, (int)Column.IncPreview] = m_ResMng.GetString(GXW3StringID.GXW3_00000079);
+                m_grid[0, (int)Column.IncrementedValue] = m_ResMng.GetString(GXW3StringID.GXW3_00000079);
 
                 // コメント列は折り返して表示
                 m_grid.Cols[(int)Column.Comment].StyleNew.WordWrap = true;

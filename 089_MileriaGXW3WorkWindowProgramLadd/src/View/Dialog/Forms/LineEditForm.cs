@@ -496,7 +496,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             {
                 LDEditorErrorMessage.ShowErrorMessage(LDApplicationException);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 ShowMessage(ex);
             }

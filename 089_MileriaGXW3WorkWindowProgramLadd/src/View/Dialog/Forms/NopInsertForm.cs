@@ -140,7 +140,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                     m_commonControl.AddNOPCount((int)inputNumber);
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 MessageBox.Show(m_resourceController.GetString(GXW3StringID.WORK_WINDOW_COMMON_SYSTEMERROR), m_resourceController.GetString(GXW3StringID.WORK_WINDOW_COMMON_ERROR), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
             }

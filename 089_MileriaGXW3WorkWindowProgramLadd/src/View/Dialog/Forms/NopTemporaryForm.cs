@@ -182,7 +182,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             // is placed after, and the next block ID is looked up from it.
             int count = Convert.ToInt32(nopParam.SourcePosList.Count);
             Id AfterId = nopParam.SourcePosList[count - 1].Item1;
-            Id NextId = nopParam.LadderViewModel.LadderModel.GetNextBlockId(AfterId, BlockType.Nop_Temporary);
+            Id NextId = nopParam.LadderViewModel.LadderModel.GetNextBlockId(AfterId, Model.GridModel.GridModelCommon.BlockType.Nop_Temporary);
             try{
                 m_param.Processor.SetNopTemporary(
                                 nopParam.SourcePosList,
@@ -320,7 +320,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                 // また、ラベル及びデバイスの最大長チェックを行う
                 retDialogResult = m_param.PlatformAdapter.ShowUnDefinedLabelDlgForNopTmp(m_param.PouID
                                                                                         , InDialogStatementNoteString
-                                                                                        , DataType.BIT
+                                                                                        , Mileria.GXW3.Domain.Managed.Lang.DataType.BIT
                                                                                         , IsFbOrFun());
             }
 

@@ -171,7 +171,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                 m_PiStatement = m_commonControl.GetPIStatement();
                 this.AcceptButton = this.okButton;
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 // The exception propagates unchanged, so construction fails and the dialog is not
                 // shown.
@@ -233,7 +233,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                     this.m_useDeviceCtrl.UpdateUseDevices();
                 }
             }
-            catch (Exception exc)
+            catch (System.Exception exc)
             {
                 // Errors are shown and swallowed, so a failed device refresh does not end editing.
                 ShowMessage(exc);
@@ -280,7 +280,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                     this.Close();
                 }
             }
-            catch (Exception exc)
+            catch (System.Exception exc)
             {
                 ShowMessage(exc);
             }

@@ -89,7 +89,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
         /// </summary>
         private void InitializeTabs()
         {
-            if (Project.POU_LANG_TYPE.SFC == m_param.PlatformAdapter.GetLangType(m_param.PouID))
+            if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.POU_LANG_TYPE.SFC == m_param.PlatformAdapter.GetLangType(m_param.PouID))
             {
                 m_tabControl.Controls.Remove(m_lineStatementTabPage);
                 m_tabControl.Controls.Remove(m_pStatementTabPage);
