@@ -348,7 +348,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker
         {
             // A pointer cell takes a statement-length note (up to 5000), while every other cell is
             // limited to 64 characters; one leading "*" is never counted.
-            if (this.m_command.ViewModel.GetCell(this.m_command.BlockId, this.m_command.ViewPos) is LadderViewCell.PointerViewCell)
+            if (this.m_command.ViewModel.GetCell(this.m_command.BlockId, this.m_command.ViewPos) is Model.GridModel.LadderViewCell.PointerViewCell)
             {
                 // ステートメント制限
                 string inputText = this.m_command.Note;

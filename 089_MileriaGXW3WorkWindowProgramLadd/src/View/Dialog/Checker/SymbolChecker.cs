@@ -368,7 +368,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker
                 // Built-in library functions are loaded on demand before the lookup, so a library
                 // function that has not been loaded is still found.
                 m_command.PlatAdapter.MakeBuildinLibOperation(FunNameString, PlatformAdapter.PouType_Fun);
-                FunctionDef functionDef = m_command.PlatAdapter.FunctionDatabase.GetDef(FunNameString, "Project");
+                Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid.FunctionDef functionDef = m_command.PlatAdapter.FunctionDatabase.GetDef(FunNameString, "Project");
                 if (null == functionDef)
                 {
                     throw new LDApplicationException(LDApplicationException.ErrorCode.UNDEFINED_FUNDEFINE_NAME);
