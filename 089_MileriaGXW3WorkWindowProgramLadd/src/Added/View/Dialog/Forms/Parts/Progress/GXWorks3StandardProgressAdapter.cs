@@ -79,24 +79,23 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts.
                 Invoke(form => form.Show());
                 return;
             }
-            using (ManualResetEvent opened = new ManualResetEvent(false))
+            // Not disposed here: the window's handlers may still signal it after Show returned.
+            ManualResetEvent opened = new ManualResetEvent(false);
+            m_thread = new Thread(() =>
             {
-                m_thread = new Thread(() =>
-                {
-                    ProgressWindow form = new ProgressWindow(m_ownerBounds);
-                    form.CancelPressed += (sender, e) => OnDialogResult(DialogResult.Cancel);
-                    form.Shown += (sender, e) => opened.Set();
-                    form.HandleDestroyed += (sender, e) => opened.Set();
-                    form.SetValues(this);
-                    m_form = form;
-                    Application.Run(form);
-                    m_form = null;
-                });
-                m_thread.IsBackground = true;
-                m_thread.SetApartmentState(ApartmentState.STA);
-                m_thread.Start();
-                opened.WaitOne();
-            }
+                ProgressWindow form = new ProgressWindow(m_ownerBounds);
+                form.CancelPressed += (sender, e) => OnDialogResult(DialogResult.Cancel);
+                form.Shown += (sender, e) => opened.Set();
+                form.HandleDestroyed += (sender, e) => opened.Set();
+                form.SetValues(this);
+                m_form = form;
+                Application.Run(form);
+                m_form = null;
+            });
+            m_thread.IsBackground = true;
+            m_thread.SetApartmentState(ApartmentState.STA);
+            m_thread.Start();
+            opened.WaitOne();
         }
 
         public override void Hide()
