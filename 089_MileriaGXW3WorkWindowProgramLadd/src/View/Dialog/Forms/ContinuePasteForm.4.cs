@@ -137,7 +137,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             LabelInfo labelInfo = m_param.PlatformAdapter.GetLabelInfo(label);
             uint scope = m_param.PlatformAdapter.GetLabelScope(labelInfo.DomainInfo.Type);
             // A scope other than global or local throws, and there is no default type for it.
-            if (scope == Project.Types.GlobalLabel)
+            if (scope == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.GlobalLabel)
             {
                 // Common is tested before Safety. Any other mode on a global label counts as a
                 // plain global label.
@@ -151,7 +151,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                 }
                 return ElementType.GlobalLabel;
             }
-            else if (scope == Project.Types.LocalLabel)
+            else if (scope == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LocalLabel)
             {
                 return ElementType.LocalLabel;
             }
@@ -214,7 +214,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             }
             try
             {
-                increment.Increment(ref var, addValue);
+                increment.Increment(ref var, addValue, false);
             }
             catch (LDApplicationException)
             {

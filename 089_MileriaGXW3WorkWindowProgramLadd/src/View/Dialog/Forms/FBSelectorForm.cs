@@ -106,7 +106,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                     memberLabel = base.m_param.PlatformAdapter.AddMemberLabelByName(LabelScope.Local, fbInstanceName,
                                                                                   new FunctionBlockTypeInfo(pouHeaderId),
                                                                                   AccessModifier.Public, "",
-                                                                                  Persistence.NonRetain);
+                                                                                  Persistence.Non);
                 }
                 else
                 {
@@ -119,7 +119,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                     memberLabel = base.m_param.PlatformAdapter.AddMemberLabel(labelInfo.DomainInfo.GetScope(), labelInfo.Name,
                                                                             new FunctionBlockTypeInfo(pouHeaderId),
                                                                             AccessModifier.Public, parentpouId,
-                                                                            Persistence.NonRetain);
+                                                                            Persistence.Non);
                 }
                 // The argument lists shown in the dialog travel with the definition, so the
                 // block's pins are rebuilt from the dialog state and not only from the definition.
