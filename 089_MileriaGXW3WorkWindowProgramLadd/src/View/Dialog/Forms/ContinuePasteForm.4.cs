@@ -5,31 +5,19 @@ using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.Sheet;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using Mileria.GXW3.Entity.Managed.Base.VolatileInfo;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Action;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Action.Operation.MenuOperation.CopyPaste;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Action.Operation.PropertyOperation.IncrementDecrementCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Cell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.Data.Type;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.PlatformAdapter;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Util.Offset.MoveOffset;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts.Progress;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts.SpreadList;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.LD;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.LD.State;
 using StandardDataGridView=Syncfusion.Windows.Forms.Grid;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
@@ -149,7 +137,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             LabelInfo labelInfo = m_param.PlatformAdapter.GetLabelInfo(label);
             uint scope = m_param.PlatformAdapter.GetLabelScope(labelInfo.DomainInfo.Type);
             // A scope other than global or local throws, and there is no default type for it.
-            if (scope == Project.Types.GlobalLabel)
+            if (scope == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.GlobalLabel)
             {
                 // Common is tested before Safety. Any other mode on a global label counts as a
                 // plain global label.
@@ -163,7 +151,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                 }
                 return ElementType.GlobalLabel;
             }
-            else if (scope == Project.Types.LocalLabel)
+            else if (scope == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LocalLabel)
             {
                 return ElementType.LocalLabel;
             }
@@ -226,7 +214,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             }
             try
             {
-                increment.Increment(ref var, addValue);
+                increment.Increment(ref var, addValue, false);
             }
             catch (LDApplicationException)
             {
@@ -684,7 +672,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                     int numInc;
                     // A null cell value throws on ToString and becomes PROGRAMMING_ERROR instead
                     // of the invalid-increment error.
-                    if (false == int.TryParse(m_grid.GetData(i, (int)SpreadListColumnID.IncrementNumColumn).ToString(), out numInc))
+                    if (false == int.TryParse(m_grid.GetData(i, (int)Column.IncrementNum).ToString(), out numInc))
                     {
                         // The failing row index is stored in Data under typeof(int), so the
                         // handler can locate the offending row.

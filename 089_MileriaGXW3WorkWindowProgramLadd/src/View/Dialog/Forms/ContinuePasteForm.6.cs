@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.EntityModel;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.ContinuePasteInformation;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common;
 using System.Linq;
@@ -17,8 +16,6 @@ using System.Drawing;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Interface.ForConvert;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.EntityModel.LineEntity;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
 {
@@ -27,7 +24,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
     /// </summary>
     internal partial class ContinuePasteForm : Form
     {
-        private enum UnitType { Undefined, Cell, Block };
 
         /// <summary>
         /// 連続貼付画面で確定して作成されたラベルを、ラベル編集画面で開くかどうかを設定する
@@ -176,7 +172,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             foreach (var entity in RootEntity.CompoundSubEntity)
             {
                 tempEntityDictionary.Add(EntityIndex, entity);
-                if (this.m_grid.GetData(EntityIndex, (int)ColType.POU).ToString().Equals(m_ResMng.GetString((GXW3StringID.IDMS_LADDER_SYMBOL_WITHOUT_MATCHING_LABEL))))
+                if (this.m_grid.GetData(EntityIndex, (int)Column.IncrementedValue).ToString().Equals(m_ResMng.GetString((GXW3StringID.IDMS_LADDER_SYMBOL_WITHOUT_MATCHING_LABEL))))
                 {
                     exception = new LDApplicationException(LDApplicationException.ErrorCode.FAILED_CONTINUEPASTE_FAILED_INCREMENT);
                 }
@@ -318,7 +314,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                             Variable incVarLabel = m_param.PlatformAdapter.UserStringToVariableNoCashe(entity.Value, VariableType.UNDEFINED_DEVICE_OR_COMPOUND);
                             if (this.m_grid.Rows[i].StyleNew.BackColor == this.LightPurpleColor)
                             {
-                                this.m_grid.SetData(i, (int)ColType.INCREMENTAL_NUM, this.m_BatchNumber);  // update grid
+                                this.m_grid.SetData(i, (int)Column.IncrementNum, this.m_BatchNumber);  // update grid
                                 UpdateChildIncrementNum(i, m_BatchNumber.ToString());
                                 subLineIndex++;
                             }
@@ -332,7 +328,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                                 catch (LDApplicationException exception)
                                 {
                                     this.HoldError(entity, exception.Code);
-                                    this.m_grid.SetData(i, (int)ColType.INCREMENTAL_NUM, this.m_BatchNumber);  // update grid
+                                    this.m_grid.SetData(i, (int)Column.IncrementNum, this.m_BatchNumber);  // update grid
                                 }
                                 this.UpdateGridRecord(i, entity);
                             }
@@ -562,7 +558,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
         /// <param name="e">イベント引数</param>
         private void labelViewCommentChk_CheckedChanged(object sender, EventArgs e)
         {
-            this.m_grid.Cols[(int)ColType.LABEL_COMMENT].Visible = this.labelViewCommentChk.Checked;
+            this.m_grid.Cols[(int)Column.Comment].Visible = this.labelViewCommentChk.Checked;
             this.m_grid.AutoSizeRows();
         }
 
@@ -623,9 +619,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             {
                 // Forces the cursor back to the increment column, because that is the only column
                 // meant to be selectable.
-                if ((int)ColType.INCREMENTAL_NUM != e.NewRange.c1)
+                if ((int)Column.IncrementNum != e.NewRange.c1)
                 {
-                    m_grid.Col = (int)ColType.INCREMENTAL_NUM;
+                    m_grid.Col = (int)Column.IncrementNum;
                 }
             }
             catch (System.Exception ex)
@@ -637,7 +633,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
         {
             try
             {
-                if ((int)ColType.INCREMENTAL_NUM == e.Col)
+                if ((int)Column.IncrementNum == e.Col)
                 {
                     OnlyNumbersTextBox editor = new OnlyNumbersTextBox();
                     // Increments may be negative, and their range matches the batch input dialog's
@@ -658,7 +654,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
         {
             try
             {
-                if ((int)ColType.INCREMENTAL_NUM == e.Col)
+                if ((int)Column.IncrementNum == e.Col)
                 {
                     (this.m_grid.Editor as OnlyNumbersTextBox).MaxLength = (int)INCREMENTNUM_MAX_INPUT_LENGTH;
                     // Cell selection applies only while the editor is open. OnGridCloseEdit
@@ -675,7 +671,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
         {
             try
             {
-                if ((int)ColType.INCREMENTAL_NUM == e.Col)
+                if ((int)Column.IncrementNum == e.Col)
                 {
                     this.m_grid.SelectionMode = SelectionModeEnum.CellRange;
                 }
@@ -690,7 +686,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
         {
             try
             {
-                if ((int)ColType.INCREMENTAL_NUM == e.Col)
+                if ((int)Column.IncrementNum == e.Col)
                 {
                     // Gainsboro rows are entity roots and purple rows are compound children. Rows
                     // of any other colour ignore the edit.

@@ -5,22 +5,15 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Line;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Note;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Statement;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.WorkWindow.Common.Managed;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
+using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common.Param;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts.Progress;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.GridViewer.Project.Find;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewModel;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.ViewModel.PositionScope;
 using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
@@ -96,7 +89,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
         /// </summary>
         private void InitializeTabs()
         {
-            if (Project.POU_LANG_TYPE.SFC == m_param.PlatformAdapter.GetLangType(m_param.PouID))
+            if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.POU_LANG_TYPE.SFC == m_param.PlatformAdapter.GetLangType(m_param.PouID))
             {
                 m_tabControl.Controls.Remove(m_lineStatementTabPage);
                 m_tabControl.Controls.Remove(m_pStatementTabPage);
