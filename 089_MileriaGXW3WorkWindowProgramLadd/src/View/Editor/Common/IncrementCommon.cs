@@ -573,7 +573,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common
             if (variable is ArrayMember)
             {
                 // インクリメント対象が添字を含む場合
-                if (incrementTarget == (Option.INCREMENT_TARGET.INCREMENT_TARGET_BASEVARIABLE) || Option.INCREMENT_TARGET.INCREMENT_TARGET_MODIFIER == incrementTarget)
+                if (incrementTarget == (Option.INCREMENT_TARGET.DEVICE_AND_INDICES) || Option.INCREMENT_TARGET.MODIFIER_AND_INDICES == incrementTarget)
                 {
                     int target = 0;
                     List<Variable> newIndexes = new List<Variable>();
@@ -607,7 +607,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common
                     //変数をコピーした時点ですでに参照型が何か変化してしまう   
                     variable = new ArrayMember((variable as ArrayMember).Array, newIndexes.ToArray());
                 }
-                else if (Option.INCREMENT_TARGET.INCREMENT_TARGET_ARRAYVARIABLE == incrementTarget || Option.INCREMENT_TARGET.INCREMENT_TARGET_MODIFIER_DEVICE == incrementTarget)
+                else if (Option.INCREMENT_TARGET.DEVICE_AND_BASELABEL == incrementTarget || Option.INCREMENT_TARGET.MODIFIER_AND_BASELABEL == incrementTarget)
                 {
 
                     if ((variable as ArrayMember).Array is CompoundVariable)
@@ -653,7 +653,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common
                    
                 }
                 // 修飾子がデバイスではない場合
-                else if ((incrementTarget == Option.INCREMENT_TARGET.INCREMENT_TARGET_ARRAYVARIABLE) || (incrementTarget == Option.INCREMENT_TARGET.INCREMENT_TARGET_BASEVARIABLE))
+                else if ((incrementTarget == Option.INCREMENT_TARGET.DEVICE_AND_BASELABEL) || (incrementTarget == Option.INCREMENT_TARGET.DEVICE_AND_INDICES))
                 {
                     if ((variable as ModifiedVariable).Base is CompoundVariable)
                     {
@@ -668,7 +668,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common
 
                     }
                 }
-                else if ((incrementTarget == Option.INCREMENT_TARGET.INCREMENT_TARGET_MODIFIER_DEVICE) || (incrementTarget == Option.INCREMENT_TARGET.INCREMENT_TARGET_MODIFIER))
+                else if ((incrementTarget == Option.INCREMENT_TARGET.MODIFIER_AND_BASELABEL) || (incrementTarget == Option.INCREMENT_TARGET.MODIFIER_AND_INDICES))
                 {
                     // The modifier is assumed to be a Device here; stepping may change its symbol,
                     // so the symbol is saved and put back afterwards.
@@ -1154,7 +1154,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common
                     ArgLabelInfo argLabelInfo = (labelInfo as ArgLabelInfo);
 
                     // 引数TableviewPanelのラベル
-                    if (argLabelInfo.DomainInfo.GetScope() == LabelScope.LOCAL)
+                    if (argLabelInfo.DomainInfo.GetScope() == LabelScope.Local)
                     {
                         Label labelResult = m_platformAdapter.AddLocalArgLabel(afterName, argLabelInfo.LabelType, argLabelInfo.IoMode, argLabelInfo.Persistence);
 
@@ -1187,7 +1187,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common
         private string IncrementLabel(string label, long value)
         {
             // An unknown position setting leaves the label unchanged, with no error.
-            if (m_IncrementPositionSetting == ContinuePasteInformation.IncrementType.NumberAtEndPartAfterSpaceMode)
+            if (m_IncrementPositionSetting == ContinuePasteInformation.IncrementType.EndWithUnderlineNumber)
             {
                 return IncrementLabelNameEndWithUnderlineNumber(label, value);
             }
@@ -1224,7 +1224,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common
             string num = tmpStr[tmpStr.Length - 1];
             bool isstrNum = false;
             // 装置設定が10進数の場合
-            if (Option.Increment_Rule_Value.INCREMENT_RULE_TYPE_10 == m_platformAdapter.LabelOptionAccessor.AutoNaminRule)
+            if (Option.Increment_Rule_Value.IncrementRuleDec == m_platformAdapter.LabelOptionAccessor.AutoNaminRule)
             {
                 // ラベルの末尾を10進数に変換できるかチェック
                 if (long.TryParse(num, out l))
@@ -1285,7 +1285,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common
                     string stringNumIncrement = numIncrement.ToString();
 
                     // 装置設定が16進数の場合
-                    if (Option.Increment_Rule_Value.INCREMENT_RULE_TYPE_16 == m_platformAdapter.LabelOptionAccessor.AutoNaminRule)
+                    if (Option.Increment_Rule_Value.IncrementRuleHex == m_platformAdapter.LabelOptionAccessor.AutoNaminRule)
                     {
                         // 16進数へ変換
                         stringNumIncrement = Convert.ToString(numIncrement, 16);
@@ -1329,7 +1329,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common
                     // mode becomes "Lamp_1A".
                     string stringNumIncrement = "";
                     // 装置設定が16進数の場合
-                    if (Option.Increment_Rule_Value.INCREMENT_RULE_TYPE_16 == m_platformAdapter.LabelOptionAccessor.AutoNaminRule)
+                    if (Option.Increment_Rule_Value.IncrementRuleHex == m_platformAdapter.LabelOptionAccessor.AutoNaminRule)
                     {
                         // 16進数へ変換
                         stringNumIncrement = Convert.ToString(value, 16);

@@ -837,7 +837,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
             m_labelLines = m_gridModel.Option.GetLabelLines(ldBody.DevLblDispType);
             // Only the normal monitor-line mode reserves a line. It adds one font height to the
             // image cell and counts in the comment offsets of OutputCss.
-            if (Monitor_Line_Value.Normal_Value == m_gridModel.Option.MonitorOption.MonitorLineDispMode)
+            if (Monitor_Line_Value.Allways_Show == m_gridModel.Option.MonitorOption.MonitorLineDispMode)
             {
                 m_monitorLine = 1;
                 m_normalCellSize.Height += m_monitorLine * m_fontSize;
@@ -976,7 +976,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
             if (isCheckIdentify)
             {
                 Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody ldBody = m_gridModel.PlatformAdapter.GetLdBodyElement(m_gridModel.LdBodyId);
-                IList<LadderBlock> ladderBlocks = ldBody.GetBlockItemsList(0, ldBody.GetBlockCount(string.Empty), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.SearchDirection.DOWN, true, null);
+                IList<LadderBlock> ladderBlocks = ldBody.GetBlockItemsList(0, ldBody.GetBlockCount(string.Empty), Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.SearchDirection.Forward, true, null);
 
                 foreach (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LadderBlock lbBlock in ladderBlocks)
                 {
@@ -1138,11 +1138,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                                 // CellValue, not from viewCell. For these three types the style
                                 // value must be the same cell type, or the cast throws.
                                 if (viewCell is PIStatementViewCell)
-                                    rendering.m_bShuhen = CommentStorageType.External == ((PIStatementViewCell)style.CellValue).StorageType;
+                                    rendering.m_bShuhen = CommentStorageType.Shuhen == ((PIStatementViewCell)style.CellValue).StorageType;
                                 else if (viewCell is StatementViewCell)
-                                    rendering.m_bShuhen = CommentStorageType.External == ((StatementViewCell)style.CellValue).StorageType;
+                                    rendering.m_bShuhen = CommentStorageType.Shuhen == ((StatementViewCell)style.CellValue).StorageType;
                                 else if (viewCell is NoteViewCell)
-                                    rendering.m_bShuhen = CommentStorageType.External == ((NoteViewCell)style.CellValue).StorageType;
+                                    rendering.m_bShuhen = CommentStorageType.Shuhen == ((NoteViewCell)style.CellValue).StorageType;
                                 if (tags[3].Attribute != null && tags[3].Attribute.Count != 0)
                                 {
                                     rendering.AddAttribute(tags[3].Attribute[0]);
@@ -2770,7 +2770,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                     new tagComment("comment", getCommentSingle),
                 });
 
-            m_dicTagPatternOfRenderKey.Add(LadderViewCellCommon.ViewCellKey.ARGCellKey,
+            m_dicTagPatternOfRenderKey.Add(LadderViewCellCommon.ViewCellKey.ArgumentCellKey,
                 new List<Tag>
                 {
                     new tagTd("ARG"),
@@ -2959,7 +2959,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
 
             m_dicTagPatternOfRenderKey.Add(LadderViewCellCommon.ViewCellKey.FoldCellKey, null);
 
-            m_dicTagPatternOfRenderKey.Add(LadderViewCellCommon.ViewCellKey.POINTERCellKey,
+            m_dicTagPatternOfRenderKey.Add(LadderViewCellCommon.ViewCellKey.PointerCellKey,
                 new List<Tag>
                 {
                     new tagTd("POINTER"),
@@ -3032,7 +3032,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                     null,
                 });
 
-            m_dicTagPatternOfRenderKey.Add(LadderViewCellCommon.ViewCellKey.COILCellKey,
+            m_dicTagPatternOfRenderKey.Add(LadderViewCellCommon.ViewCellKey.CoilCellKey,
                 new List<Tag>
                 {
                     new tagTd("COIL"),
@@ -3047,7 +3047,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                     new tagComment("comment", getCommentSingle),
                 });
 
-            m_dicTagPatternOfRenderKey.Add(LadderViewCellCommon.ViewCellKey.MCNESTNOCellKey,
+            m_dicTagPatternOfRenderKey.Add(LadderViewCellCommon.ViewCellKey.McNestNoKey,
                 new List<Tag>
                 {
                     new tagTd("MCNESTNO"),
@@ -3062,7 +3062,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                     new tagComment("comment", getCommentMcNest),
                 });
 
-            m_dicTagPatternOfRenderKey.Add(LadderViewCellCommon.ViewCellKey.MCNAMECellKey,
+            m_dicTagPatternOfRenderKey.Add(LadderViewCellCommon.ViewCellKey.McNameKey,
                 new List<Tag>
                 {
                     new tagTd("MCNAME"),

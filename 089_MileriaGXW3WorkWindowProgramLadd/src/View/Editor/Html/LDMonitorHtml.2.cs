@@ -85,7 +85,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                     LabelInfo labelInfo = this.m_gridModel.PlatformAdapter.GetLabelInfo(variable);
                     // labelInfo is dereferenced without a null check here, unlike the constant
                     // branch below, which tests it for null first.
-                    if (Persistence.PERSISTENCE_OFF == labelInfo.Persistence)
+                    if (Persistence.Constant == labelInfo.Persistence)
                     {
                         strMonitorValue = string.Empty;
                     }
@@ -98,15 +98,15 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                 }
             }
 
-            // An empty value means either a non-persistent label or a query that returned nothing.
-            // Only the non-persistent case yields a constant monitor entry; otherwise monInfo
+            // An empty value means either a constant label or a query that returned nothing.
+            // Only the constant case yields a constant monitor entry; otherwise monInfo
             // stays at its default and the cell shows no monitor value.
             if (string.IsNullOrEmpty(strMonitorValue))
             {
                 //---------------------------------------------------------
                 // 変数が定数値を持つ変数ならば、変数値取得を行う
                 LabelInfo labelInfo = this.m_gridModel.PlatformAdapter.GetLabelInfo(variable);
-                if (null != labelInfo && Persistence.PERSISTENCE_OFF == labelInfo.Persistence)
+                if (null != labelInfo && Persistence.Constant == labelInfo.Persistence)
                 {
                     VariableType varType = VariableType.VARIABLE_TYPE_INVALID;
                     varType = this.m_gridModel.PlatformAdapter.GetVariableType(variable);
@@ -189,7 +189,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                 if (!isExistInDic)
                 {
                     LabelInfo labelInfo = this.m_gridModel.PlatformAdapter.GetLabelInfo(variable);
-                    if (Persistence.PERSISTENCE_OFF == labelInfo.Persistence)
+                    if (Persistence.Constant == labelInfo.Persistence)
                     {
                         strMonitorValue = string.Empty;
                     }
@@ -206,7 +206,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
             {
                 // モニタ値が空の場合は、定数値モニタの処理
                 LabelInfo labelInfo = this.m_gridModel.PlatformAdapter.GetLabelInfo(variable);
-                if (null != labelInfo && Persistence.PERSISTENCE_OFF == labelInfo.Persistence)
+                if (null != labelInfo && Persistence.Constant == labelInfo.Persistence)
                 {
                     VariableType varType = VariableType.VARIABLE_TYPE_INVALID;
                     varType = this.m_gridModel.PlatformAdapter.GetVariableType(variable);
@@ -317,7 +317,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                 if (!isExistInDic)
                 {
                     LabelInfo labelInfo = this.m_gridModel.PlatformAdapter.GetLabelInfo(variable);
-                    if (Persistence.PERSISTENCE_OFF == labelInfo.Persistence)
+                    if (Persistence.Constant == labelInfo.Persistence)
                     {
                         strMonitorValue = string.Empty;
                     }
@@ -335,7 +335,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                 //---------------------------------------------------------
                 // 変数が定数値を持つ変数ならば、変数値取得を行う
                 LabelInfo labelInfo = this.m_gridModel.PlatformAdapter.GetLabelInfo(variable);
-                if (null != labelInfo && Persistence.PERSISTENCE_OFF == labelInfo.Persistence)
+                if (null != labelInfo && Persistence.Constant == labelInfo.Persistence)
                 {
                     VariableType varType = VariableType.VARIABLE_TYPE_INVALID;
                     varType = this.m_gridModel.PlatformAdapter.GetVariableType(variable);

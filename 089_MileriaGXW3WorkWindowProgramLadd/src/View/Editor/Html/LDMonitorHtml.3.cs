@@ -171,7 +171,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                                     myTag.AddAttribute(new Attribute("title", pouCell.InputVars[nInMarkCount].Comment));
                                     myTag.Contents = pouCell.InputVars[nInMarkCount].Comment;
                                 }
-                                myTag = GenerateMonitorFbMonValHtmlElement(ulLdBodyID, cell, pouCell.InputVars[nInMarkCount].LabelName, funInputTag, IoMode.Input, ref hashSavedDevice, ref dicSavedLabel, ref sbDeviceData);
+                                myTag = GenerateMonitorFbMonValHtmlElement(ulLdBodyID, cell, pouCell.InputVars[nInMarkCount].LabelName, funInputTag, IoMode.In, ref hashSavedDevice, ref dicSavedLabel, ref sbDeviceData);
                             }
                             if (nOutMarkCount < nOutlineCount)
                             {
@@ -188,7 +188,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                                     myTag.AddAttribute(new Attribute("title", pouCell.OutputVars[nOutMarkCount].Comment));
                                     myTag.Contents = pouCell.OutputVars[nOutMarkCount].Comment;
                                 }
-                                myTag = GenerateMonitorFbMonValHtmlElement(ulLdBodyID, cell, pouCell.OutputVars[nOutMarkCount].LabelName, funOutputTag, IoMode.Output, ref hashSavedDevice, ref dicSavedLabel, ref sbDeviceData);
+                                myTag = GenerateMonitorFbMonValHtmlElement(ulLdBodyID, cell, pouCell.OutputVars[nOutMarkCount].LabelName, funOutputTag, IoMode.Out, ref hashSavedDevice, ref dicSavedLabel, ref sbDeviceData);
                             }
                         }
 
@@ -388,15 +388,15 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
             {
                 // The vertical flag is read from the style's CellValue, not from cell, so the two
                 // must be the same kind of cell or the cast throws.
-                myTag.m_bShuhen = CommentStorageType.Vertical == ((PIStatementViewCell)style.CellValue).StorageType;
+                myTag.m_bShuhen = CommentStorageType.Shuhen == ((PIStatementViewCell)style.CellValue).StorageType;
 			}
             else if (cell is StatementViewCell)
             {
-                myTag.m_bShuhen = CommentStorageType.Vertical == ((StatementViewCell)style.CellValue).StorageType;
+                myTag.m_bShuhen = CommentStorageType.Shuhen == ((StatementViewCell)style.CellValue).StorageType;
 			}
 			else if (cell is NoteViewCell)
             {
-                myTag.m_bShuhen = CommentStorageType.Vertical == ((NoteViewCell)style.CellValue).StorageType;
+                myTag.m_bShuhen = CommentStorageType.Shuhen == ((NoteViewCell)style.CellValue).StorageType;
             }
 
             if (devTag.Attribute != null && 0 < devTag.Attribute.Count)
@@ -656,7 +656,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
 
                 myTag.AddAttribute(monvalueTag.Attribute[0]);
 
-                if (this.m_monValueDispMode == Monitor_Value.HEX)
+                if (this.m_monValueDispMode == Monitor_Value.Hex)
                 {
                     myTag.Contents = dwValue.ToString("X");
                 }
@@ -858,7 +858,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
             HtmlElement myTag = root;
 
             // In SIMPLE_HIDE mode no FB monitor values are emitted at all.
-            if (m_monitorLineDispMode == Monitor_Line_Value.SIMPLE_HIDE)
+            if (m_monitorLineDispMode == Monitor_Line_Value.Allways_UnShow)
             {
                 return myTag;
             }

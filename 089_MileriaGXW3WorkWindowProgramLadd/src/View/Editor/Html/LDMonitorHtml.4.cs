@@ -197,7 +197,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
             }
 
             // モニタリング表示が表示のみを選択していた場合
-            if (Monitor_Line_Value.Monitor_Line_Value_Display == m_monitorLineDispMode)
+            if (Monitor_Line_Value.Allways_UnShow == m_monitorLineDispMode)
             {
                 return false;
             }
@@ -621,7 +621,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
             }
 
             // モニタリング表示が表示のみを選択していた場合
-            if (Monitor_Line_Value.Monitor_Line_Value_Display == m_monitorLineDispMode)
+            if (Monitor_Line_Value.Allways_UnShow == m_monitorLineDispMode)
             {
                 return false;
             }

@@ -14,7 +14,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
 
         /// <summary>
         /// Emits a script assignment to globalConfig; isHexDisplay is true only when
-        /// m_monValueDispMode is Monitor_Value.HexaDecimal.
+        /// m_monValueDispMode is Monitor_Value.Hex.
         /// </summary>
         private StringBuilder OutputMonitorConfig()
         {
@@ -22,7 +22,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
 
             // bool.ToString() yields "True"/"False"; lowercasing gives the JavaScript literals
             // true/false. Doubled braces are literal braces in AppendFormat.
-            jsParam.AppendFormat("globalConfig = {{\r\n\tisHexDisplay: {0},\r\n}}\r\n", (m_monValueDispMode == Monitor_Value.HexaDecimal).ToString().ToLower(GXW3CultureInfo.CurrentCulture));
+            jsParam.AppendFormat("globalConfig = {{\r\n\tisHexDisplay: {0},\r\n}}\r\n", (m_monValueDispMode == Monitor_Value.Hex).ToString().ToLower(GXW3CultureInfo.CurrentCulture));
 
             return jsParam;
         }

@@ -278,7 +278,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                 },
                 {
                 // arg
-                (ViewCellKey.ARGCellKey), new List<Tag>()
+                (ViewCellKey.ArgumentCellKey), new List<Tag>()
                 {
                     new tagTd("ARG"),
                     new tagDiv("CenterLayout"),
@@ -691,7 +691,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                 },
                 {
                 // mcnestno
-                (ViewCellKey.MCNestNoCellKey), new List<Tag>()
+                (ViewCellKey.McNestNoKey), new List<Tag>()
                 {
                     new tagTd("MCNESTNO"),
                     new tagDiv("CenterLayout"),
@@ -712,7 +712,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                 },
                 {
                 // mcname
-                (ViewCellKey.MCNameCellKey), new List<Tag>()
+                (ViewCellKey.McNameKey), new List<Tag>()
                 {
                  new tagTd("MCNAME"),
                     new tagDiv("CenterLayout"),

@@ -611,7 +611,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts
 
                     // Monitor values take an extra row only when line-value display is on; the
                     // returned height moves the next variable down.
-                    if (ProjectInfo.Option.Monitor_Line_Value.Off != m_optionData.MonitorOption.MonitorLineDispMode)
+                    if (ProjectInfo.Option.Monitor_Line_Value.Allways_UnShow != m_optionData.MonitorOption.MonitorLineDispMode)
                     {
                         iTop += DrawPublicVarMonValue(graphics, stringformat, stringFont, i, new RectangleF(rects.Left, rect.Top + rect.Height, rects.Width + rect.Width, rect.Height));
                     }

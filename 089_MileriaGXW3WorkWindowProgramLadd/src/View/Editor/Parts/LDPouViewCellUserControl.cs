@@ -664,7 +664,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts
                             // Monitor values are drawn in every mode except Line, in a column
                             // m_centerPos - 6 wide. With the numbers above their top is 20 + (16 -
                             // 6) + 12 = 42.
-                            if (ProjectInfo.Option.Monitor_Line_Value.Line != this.m_optionData.MonitorOption.MonitorLineDispMode)
+                            if (ProjectInfo.Option.Monitor_Line_Value.Allways_UnShow != this.m_optionData.MonitorOption.MonitorLineDispMode)
                             {
                                 //デバイス名、値表示
                                 this.DrawArgumentMonValue(

@@ -259,7 +259,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
         /// <param name="bIsPIStatement">パルスON/OFF命令を含む命令か</param>
         /// <returns>行高</returns>
         internal override float GetMonitorPouCellRowHeight( LadderViewModel ladderViewModel, int rowIndex, ViewCell viewCell, int currentRow, int maxRow,
-            float lineHeight,Monitoring monitoring ,bool bIsPIStatement )
+            float lineHeight,Monitoring.Contents.Monitoring monitoring ,bool bIsPIStatement )
         {
             // The POU row height is also delegated unchanged. bIsPIStatement is forwarded so the
             // shared code can size rows that hold pulse instructions.

@@ -440,7 +440,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
             int cellHeight = 0;
 
             // モニタ行表示の場合、文字列の高さを行高さとする
-            if (Monitor_Line_Value.MonitorLineDisplayOn == m_optionData.MonitorOption.MonitorLineDispMode)
+            if (Monitor_Line_Value.Allways_Show == m_optionData.MonitorOption.MonitorLineDispMode)
             {
                 using (Font font = new Font(m_fontcolor.StringFontName, m_fontcolor.StringFontSize, m_fontcolor.StringFontStyle))
                 {
@@ -467,7 +467,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
         {
             // Collapsed mode gives 0. Any other mode gives at least one string line, and more if a
             // cell's monitor text needs it.
-            if (Monitor_Line_Value.MonitorLineCollapse == m_optionData.MonitorOption.MonitorLineDispMode)
+            if (Monitor_Line_Value.Allways_UnShow == m_optionData.MonitorOption.MonitorLineDispMode)
             {
                 return 0;
             }
@@ -563,7 +563,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
         /// </summary>
         /// <param name="rowIndex">開始行  MIN = 0< rowIndex</param>
         /// <returns>単行の高さ</returns>
-        internal virtual float GetMonitorPouCellRowHeight(LadderViewModel ladderViewModel, int rowIndex, ViewCell viewCell, int currentRow, int maxRow, float lineHeight, Monitoring monitoring, bool bIsPIStatement)
+        internal virtual float GetMonitorPouCellRowHeight(LadderViewModel ladderViewModel, int rowIndex, ViewCell viewCell, int currentRow, int maxRow, float lineHeight, Monitoring.Contents.Monitoring monitoring, bool bIsPIStatement)
         {
             // PIs-TNameが先頭に付く分の行数を算出
             int fixedRow = 0;
@@ -604,7 +604,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
 
 			// 返り値, 1行分以上あればlineHeight
 			if ((currentRow != fixedRow) &&
-			Monitor_Line_Value.MonitorLineDisplayOn == m_optionData.MonitorOption.MonitorLineDispMode)
+			Monitor_Line_Value.Allways_Show == m_optionData.MonitorOption.MonitorLineDispMode)
 			{
 				return lineHeight;
 			}
@@ -618,7 +618,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
         /// Returns 0 when the grid row maps to no ladder block or the cell is folded; otherwise
         /// subtracts the grid row offset and hands the block-relative row to the private overload.
         /// </summary>
-        protected int GetMonitorPouCellRowHeightImpl(LadderViewModel ladderViewModel, int rowIndex, ViewCell viewCell, int currentRow, int maxRow, float lineHeight, Monitoring monitoring, bool bIsPIStatement)
+        protected int GetMonitorPouCellRowHeightImpl(LadderViewModel ladderViewModel, int rowIndex, ViewCell viewCell, int currentRow, int maxRow, float lineHeight, Monitoring.Contents.Monitoring monitoring, bool bIsPIStatement)
         {
             int ladderBlockRowIndex = rowIndex - LadderEditorDefine.ROW_OFFSET;
             Id blockId = ladderViewModel.GetLadderBlockID(ladderBlockRowIndex);
@@ -637,7 +637,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
         /// </summary>
         /// <param name="gridRowIndex">ブロック行インデックス</param>
         /// <returns>単行の高さ</returns>
-        private int GetMonitorPouCellRowHeightImpl(LadderViewModel ladderViewModel, int gridRowIndex, Id blockId, int currentRow, int maxRow, float lineHeight, Monitoring monitoring, bool bIsPIStatement)
+        private int GetMonitorPouCellRowHeightImpl(LadderViewModel ladderViewModel, int gridRowIndex, Id blockId, int currentRow, int maxRow, float lineHeight, Monitoring.Contents.Monitoring monitoring, bool bIsPIStatement)
         {
             // Works in block-relative rows. When a PI statement adds a leading line, both the
             // block top and currentRow move down by one, so that added line is matched as the
@@ -676,10 +676,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
             {
                 // In collapsed monitor-line mode, every branch falls through to the final return
                 // of 0.
-                if (Monitor_Line_Value.MonitorLineCollapse != m_optionData.MonitorOption.MonitorLineDispMode)
+                if (Monitor_Line_Value.Allways_UnShow != m_optionData.MonitorOption.MonitorLineDispMode)
                 {
                     int publicVars = 0;
-                    if (monitoring == Monitoring.Running)
+                    if (monitoring == Monitoring.Contents.Monitoring.Running)
                     {
                         publicVars = viewCell.PublicVars.Count;
                     }
@@ -691,7 +691,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
             }
             else
             {
-                if (Monitor_Line_Value.MonitorLineCollapse != m_optionData.MonitorOption.MonitorLineDispMode)
+                if (Monitor_Line_Value.Allways_UnShow != m_optionData.MonitorOption.MonitorLineDispMode)
                 {
                     int cellHeight = 0;
                  

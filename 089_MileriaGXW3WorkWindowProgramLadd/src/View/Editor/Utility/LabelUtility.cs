@@ -50,10 +50,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility
 	        string result = string.Empty;
 	        switch(displayType)
 	        {
-	        case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.LabelNameDisplay_Value.NormalPriority :
+	        case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.LabelNameDisplay_Value.START_DISPLAY_SETTING :
 	            result = szDisplayString;
                     break;
-		case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.LabelNameDisplay_Value.LastPriority :
+		case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.LabelNameDisplay_Value.END_DISPLAY_SETTING :
 			// When the caller lacks the End flag the name is shown unchanged even though end
 			// priority was chosen.
 			if ( 0 != ( LabelNameDisplayOptionSupportInfo.End & dwLabelNameDisplayOptionSupportInfo ) )
@@ -65,7 +65,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility
 				result = szDisplayString;
 			}
 			break;
-		case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.LabelNameDisplay_Value.LabelMemberPriority :
+		case Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.LabelNameDisplay_Value.MEMBER_DISPLAY_SETTING :
 			// Likewise, without the Member flag the full name is returned.
 			if ( 0 != ( LabelNameDisplayOptionSupportInfo.Member & dwLabelNameDisplayOptionSupportInfo ) )
 			{

@@ -461,12 +461,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility
 			where T : System.IConvertible
 		{
 			string retHexString = null;
-			if (dispMode == Monitor_Value.DecimalValue) {
+			if (dispMode == Monitor_Value.Dec) {
 				// In decimal mode the value is formatted with "D". In any mode other than decimal
 				// or hex the result is null.
 				retHexString = string.Format("{0:D}", value);
 			}
-			else if (Monitor_Value.HexValue == dispMode) {
+			else if (Monitor_Value.Hex == dispMode) {
 				if (value is ushort || value is short) {
 					// Hex is padded to the full width of the type and prefixed with "H". For
 					// example, a short -1 gives "HFFFF".

@@ -1337,7 +1337,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Cel
         {
             // In line-value mode the monitor is shown through the symbol lines, so no value block
             // is drawn and the height is 0.
-            if (MonitorDispMode.MONITOR_LINE_VALUE == m_optionData.MonitorOption.MonitorLineDispMode)
+            if (MonitorDispMode.Allways_UnShow == m_optionData.MonitorOption.MonitorLineDispMode)
             {
                 return 0;
             }

@@ -266,7 +266,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Cel
         {
             // When the monitor line is set to show values on the line, no extra row height is
             // reserved for the value.
-            if (Monitor_Line_Value.LineValue == this.m_optionData.MonitorOption.MonitorLineDispMode)
+            if (Monitor_Line_Value.Allways_UnShow == this.m_optionData.MonitorOption.MonitorLineDispMode)
             {
                 return 0;
             }

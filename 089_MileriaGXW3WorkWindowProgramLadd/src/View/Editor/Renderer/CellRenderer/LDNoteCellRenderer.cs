@@ -42,7 +42,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Cel
             NoteViewCell cell = style.CellValue as NoteViewCell;
 
             // Object-stored comments get the overview label in front of the cell text.
-            if (CommentStorageType.Object == cell.StorageType)
+            if (CommentStorageType.Shuhen == cell.StorageType)
             {
                 strMessage += STATEMENT_SHUHEN; //追加总览信息。
             }

@@ -70,7 +70,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Cel
 
             // The prefix must go in before the cell text is appended below, or it would end up
             // after the text.
-            if (CommentStorageType.EmbeddedComment == viewCell.StorageType)
+            if (CommentStorageType.Shuhen == viewCell.StorageType)
             {
                 strTotalString += STATEMENT_SHUHEN;
             }

@@ -68,7 +68,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Cel
             StatementViewCell viewCell = style.CellValue as StatementViewCell;
 
             // The prefix must be added before the cell text is appended inside the try.
-            if (CommentStorageType.EmbeddedComment == viewCell.StorageType)
+            if (CommentStorageType.Shuhen == viewCell.StorageType)
             {
                 strTotalString += STATEMENT_SHUHEN;
             }

@@ -42,9 +42,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Mod
         /// </summary>
         internal LDEditorMonitorOptionData()
         {
-            // Monitor values start as device values, and the body starts outside monitor or test
+            // Monitor values start as decimal device values, and the body starts outside monitor or test
             // mode. MonitorLineDispMode is not set, so it keeps its enum default.
-            this.MonValueDispMode = Option.Monitor_Value.Device_Value;
+            this.MonValueDispMode = Option.Monitor_Value.Dec;
             this.IsMonitoringBody = false;
 
         }
