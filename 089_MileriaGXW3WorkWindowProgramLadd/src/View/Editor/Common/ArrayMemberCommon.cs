@@ -195,7 +195,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common
         /// <param name="variable">対象の添字</param>
         /// <param name="index">定数の値(定数でなければ -1)</param>
         /// <returns>整数の定数の場合 true </returns>
-        private static bool AnalizeIndecie( Variable variable, out long index )
+        internal static bool AnalizeIndecie( Variable variable, out long index )
         {
             index = -1;
             if ( variable is Const<short> ) { index = ( (Const<short>)variable ).Value; }
