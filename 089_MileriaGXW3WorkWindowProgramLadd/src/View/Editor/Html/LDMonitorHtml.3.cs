@@ -282,7 +282,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
             if (0 < imgTag.Attribute.Count)
             {
                 // Attributeを編集した状態で、属性値に付与する。
-                if (cell.IsFolding || (LadderViewCellCommon.ViewCellKey.Unknown != cell.RendererKey && cell.RendererKey != LadderViewCellCommon.ViewCellKey.LDICellKey && cell.RendererKey != LadderViewCellCommon.ViewCellKey.CoilCellKey
+                if (cell.IsFolding || (LadderViewCellCommon.ViewCellKey.NullCellKey != cell.RendererKey && cell.RendererKey != LadderViewCellCommon.ViewCellKey.LDICellKey && cell.RendererKey != LadderViewCellCommon.ViewCellKey.CoilCellKey
                     && cell.RendererKey != LadderViewCellCommon.ViewCellKey.McNestNoKey && cell.RendererKey != LadderViewCellCommon.ViewCellKey.McNameKey))
                 {
                     StringBuilder strBuil = new StringBuilder();
