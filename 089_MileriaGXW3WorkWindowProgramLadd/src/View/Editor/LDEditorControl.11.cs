@@ -665,18 +665,18 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 			}
 			switch (m_editorGridmodel.PlatformAdapter.LadderOptionAccessor.AutoRegistOnWatch)
 			{
-				case Entity.Managed.Base.ProjectInfo.Option.Auto_Regist_Watch_Value.NO_AUTOREGIST:
+				case Entity.Managed.Base.ProjectInfo.Option.Auto_Regist_Watch_Value.No_AutoWatch:
 					break;
-				case Entity.Managed.Base.ProjectInfo.Option.Auto_Regist_Watch_Value.WATCH1:
+				case Entity.Managed.Base.ProjectInfo.Option.Auto_Regist_Watch_Value.AutoWatch1:
 					DoCommand(EditorCommon.COMMAND_TYPE.AutoRegister_Watch1);
 					break;
-				case Entity.Managed.Base.ProjectInfo.Option.Auto_Regist_Watch_Value.WATCH2:
+				case Entity.Managed.Base.ProjectInfo.Option.Auto_Regist_Watch_Value.AutoWatch2:
 					DoCommand(EditorCommon.COMMAND_TYPE.AutoRegister_Watch2);
 					break;
-				case Entity.Managed.Base.ProjectInfo.Option.Auto_Regist_Watch_Value.WATCH3:
+				case Entity.Managed.Base.ProjectInfo.Option.Auto_Regist_Watch_Value.AutoWatch3:
 					DoCommand(EditorCommon.COMMAND_TYPE.AutoRegister_Watch3);
 					break;
-				case Entity.Managed.Base.ProjectInfo.Option.Auto_Regist_Watch_Value.WATCH4:
+				case Entity.Managed.Base.ProjectInfo.Option.Auto_Regist_Watch_Value.AutoWatch4:
 					DoCommand(EditorCommon.COMMAND_TYPE.AutoRegister_Watch4);
 					break;
 				default:

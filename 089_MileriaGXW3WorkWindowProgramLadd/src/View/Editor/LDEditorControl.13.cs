@@ -39,7 +39,6 @@ using Mileria.GXW3.Controller.PartsSelection.Managed;
 using Syncfusion.Windows.Forms;
 using System.Linq;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Monitoring.Contents;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
 
 

@@ -626,7 +626,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 // 60 px, subject to the rounding in CalculateSize.
                 int iDefColWidth = ScaleUtility.CalculateSize(m_editorGridmodel.GetDefaultColWidth(e.From + i), m_editorGridmodel.Scale);
 
-                if (m_editorGridmodel.PlatformAdapter.LadderOptionAccessor.ColumnWidthActionByMouse == ColumnWidthAction.ADJUST_WIDTH_EXTENDS_NOSCALE)
+                if (m_editorGridmodel.PlatformAdapter.LadderOptionAccessor.ColumnWidthActionByMouse == ColumnWidthAction.OPTIMIZE_COLUMN)
                 {
                     // A value of -1 asks for auto-fit: the header widths are computed and the
                     // resize is cancelled.

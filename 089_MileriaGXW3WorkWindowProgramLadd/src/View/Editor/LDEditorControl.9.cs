@@ -623,7 +623,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		{
 			// Each of these three checks returns true only for its own label display type, so at
 			// most one of them is true at a time.
-			if (Project.DEV_LBL_DISP_TYPE.DEV_LBL_DISP_ONE_CELL == m_editorGridmodel.LdBodyOption.LabelDisplay)
+			if (Project.DEV_LBL_DISP_TYPE.ONE_CELL == m_editorGridmodel.LdBodyOption.LabelDisplay)
 			{
 				return true;
 			}
@@ -637,7 +637,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		/// <returns>"true"選択可能、"false"選択不可</returns>
 		public bool GetCheckMergedCell()
 		{
-			if (Project.DEV_LBL_DISP_TYPE.DEV_LBL_DISP_MERGED_CELL == m_editorGridmodel.LdBodyOption.LabelDisplay)
+			if (Project.DEV_LBL_DISP_TYPE.MERGED_CELL == m_editorGridmodel.LdBodyOption.LabelDisplay)
 			{
 				return true;
 			}
@@ -651,7 +651,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		/// <returns>"true"選択可能、"false"選択不可</returns>
 		public bool GetCheckCRLFCell()
 		{
-			if (Project.DEV_LBL_DISP_TYPE.DEV_LBL_DISP_CRLF_CELL == m_editorGridmodel.LdBodyOption.LabelDisplay)
+			if (Project.DEV_LBL_DISP_TYPE.CARRIAGE_RETURN == m_editorGridmodel.LdBodyOption.LabelDisplay)
 			{
 				return true;
 			}

@@ -15,7 +15,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
 using System.Windows.Interop;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Monitoring.Contents;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 {

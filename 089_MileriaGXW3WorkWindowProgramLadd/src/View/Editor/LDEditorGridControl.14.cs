@@ -638,11 +638,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             catch (LDApplicationException exception)
             {
                 // アプリケーション例外発生
-                if (null != exception.ErrorCode || -1 != exception.ErrorId)
+                if (System.Enum.IsDefined(typeof(LDApplicationException.ErrorCode), exception.Code))
                 {
                     // エラーIDが指定されている場合
-                    // An error is reported only when an error code or an error ID is set. An
-                    // exception with neither is swallowed without any message.
+                    // An error is reported only when the exception carries a defined error code;
+                    // one without is swallowed without any message.
                     LDEditorErrorMessage.ShowErrorMessage(exception);
                 }
             }

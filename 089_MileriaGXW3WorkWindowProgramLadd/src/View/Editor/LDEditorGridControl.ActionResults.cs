@@ -66,11 +66,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 else
                 {
                     Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.FB_FUN_DClick_Action action = EditorGridModel.PlatformAdapter.LadderOptionAccessor.FBFUNDClickAction;
-                    if (action == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.FB_FUN_DClick_Action.FB_FUN_DClick_POU)
+                    if (action == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.FB_FUN_DClick_Action.OPEN_PRG_SEQUENCE)
                     {
                         commandInfo = new CommandInfo(COMMAND_TYPE.FB_FUN_LeftDoubleClick_ShowEditor, new ShowEditorCommandParam(EDITOR_SHOW_TYPE.POU_PROGRAM));
                     }
-                    else if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.FB_FUN_DClick_Action.FB_FUN_DClick_DataDefinision == action)
+                    else if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.FB_FUN_DClick_Action.OPEN_LABEL_EDITOR == action)
                     {
                         commandInfo = new CommandInfo(COMMAND_TYPE.FB_FUN_LeftDoubleClick_ShowEditor, new ShowEditorCommandParam(EDITOR_SHOW_TYPE.LABEL_EDITOR));
                     }

@@ -35,9 +35,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 			if( ret )
 			{
 				// 縦横スクロールバー消去
-				EditCtrl.HideScrollBar( ViewColumn.Column_0 );
+				EditCtrl.HideScrollBar( ViewColumn.MainView );
 				// エラーマーク消去
-				EditCtrl.SetErrorVisible( false, ViewColumn.Column_0 );
+				EditCtrl.SetErrorVisible( false, ViewColumn.MainView );
 			}
 			return ret;
 		}
@@ -48,7 +48,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		{
 			// Outline state is pushed back to the edit control before base cleanup runs, because
 			// the outline override below does nothing during initialization.
-			EditCtrl.SetShowOutline( IsShowOutline(), ViewColumn.Column_0 );
+			EditCtrl.SetShowOutline( IsShowOutline(), ViewColumn.MainView );
 			base.FinalizeEditor();
 		}
 

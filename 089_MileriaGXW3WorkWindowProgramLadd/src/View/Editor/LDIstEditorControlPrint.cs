@@ -27,7 +27,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 			bool ret = base.InitializeEditor( elementID );
 			if( ret )
 			{
-				EditCtrl.HideScrollBar( ViewColumn.Column_0  );
+				EditCtrl.HideScrollBar( ViewColumn.MainView  );
 			}
 			return ret;
 		}
@@ -36,7 +36,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		/// </summary>
 		public override void FinalizeEditor()
 		{
-			EditCtrl.SetShowOutline( IsShowOutline(), ViewColumn.Column_0 );
+			EditCtrl.SetShowOutline( IsShowOutline(), ViewColumn.MainView );
 			base.FinalizeEditor();
 		}
 		/// <summary>
@@ -93,7 +93,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 					EditCtrl.PrintSettingsWhitespaceLineEndsVisible = false;
 					EditCtrl.PrintSettingsWhitespaceSpacesVisible = false;
 					EditCtrl.PrintSettingsWhitespaceTabsVisible = false;
-					EditCtrl.PrintSettingsWordWrap = PrintWordWrapType.NoWrap;
+					EditCtrl.PrintSettingsWordWrap = PrintWordWrapType.None;
 					EditCtrl.PrintSettingsWordWrapGlyphVisible = false;
 					EditCtrl.PrintSettingsOutliningIndicatorsVisible = false;
 					EditCtrl.PrintSettingsExpandOutliningNodes =  false;
@@ -103,11 +103,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 					// 行番号の表示有無に応じて余白の幅を設定する
 					if ( !EditCtrl.PrintSettingsLineNumberMarginVisible )
 					{
-						EditCtrl.SetSelectionMarginWidth( ST.View.StEditorControlPrint.BODY_INDENT_BY_DISABLED_LINENUMBER, ViewColumn.Column_0 );
+						EditCtrl.SetSelectionMarginWidth( ST.View.StEditorControlPrint.BODY_INDENT_BY_DISABLED_LINENUMBER, ViewColumn.MainView );
 					}
 					else
 					{
-						EditCtrl.SetSelectionMarginWidth( ST.View.StEditorControlPrint.BODY_INDENT_BY_ENABLED_LINENUMBER, ViewColumn.Column_0 );
+						EditCtrl.SetSelectionMarginWidth( ST.View.StEditorControlPrint.BODY_INDENT_BY_ENABLED_LINENUMBER, ViewColumn.MainView );
 					}
 					// Settings are applied before the editor's BeginPrint runs so that its
 					// pagination sees them.
