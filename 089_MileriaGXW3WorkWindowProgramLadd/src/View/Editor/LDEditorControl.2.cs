@@ -415,7 +415,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 {
                     // In monitor mode without bit monitoring, moving focus is allowed even when
                     // the control has no row split.
-                    if(ctrl.OnMode(StEditorControl.EditorMode.MONITOR) &&
+                    if(ctrl.OnMode(StEditorControl.EditorMode.Monitoring) &&
                        !GetBitMonitorMode())
                     {
                         // 非表示行ありでも モニターモード時は 行単位で次分岐にフォーカス移動出来るようにする
@@ -560,7 +560,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 }
                 else
                 {
-                    if (ctrl.OnMode(StEditorControl.EditorMode.MONITOR) &&
+                    if (ctrl.OnMode(StEditorControl.EditorMode.Monitoring) &&
                        !GetBitMonitorMode())
                     {
                         // 非表示行ありでも モニターモード時は 行単位で次分岐にフォーカス移動出来るようにする

@@ -245,7 +245,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                                         m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_DIRECT_READ);
                                     }
                                 }
-                                else if (ldBody != null && ldBody.Mode == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_WRITE)
+                                else if (ldBody != null && ldBody.Mode == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.WRITE)
                                 {
                                     // A body saved in write mode is opened in screen-read mode.
                                     m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.MODE_TYPE_SCREEN_READ);

@@ -425,7 +425,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 // Monitoring is stopped only when leaving an online mode. If the combo already
                 // showed offline read or write, there is nothing to stop.
                 bool isOtherMode = true;
-                if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_OFFLINE_READ == type)
+                if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.READ == type)
                 {
                     // The previous mode string is checked before SetOfflineReadState replaces it.
                     if (Write_Mode_Index == m_modeSelectionComboStringCollection.IndexOf(m_currentmodestring) || Read_Mode_Index == m_modeSelectionComboStringCollection.IndexOf(m_currentmodestring))
@@ -443,7 +443,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                         }
                     }
                 }
-                else if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_OFFLINE_WRITE == type)
+                else if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.WRITE == type)
                 {
                     if (Write_Mode_Index == m_modeSelectionComboStringCollection.IndexOf(m_currentmodestring) || Read_Mode_Index == m_modeSelectionComboStringCollection.IndexOf(m_currentmodestring))
                     {
@@ -690,7 +690,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 
 				// Only the two write modes count as editing. Any failure to read the mode counts
 				// as not editing.
-				if(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_OFFLINE_WRITE == mode
+				if(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.WRITE == mode
 				|| Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_ONLINE_WRITE == mode)
 				{
 					return true;

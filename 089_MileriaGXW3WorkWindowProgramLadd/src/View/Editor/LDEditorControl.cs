@@ -550,13 +550,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             int modeIndex = m_modeSelectionComboStringCollection.IndexOf(m_currentmodestring);
             if (Monitor_Write_Mode_Index == modeIndex)
             {
-                SetState(m_editorGridControl, LD_MODE_TYPE.WRITE_MODE);
-                m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, LD_MODE_TYPE.WRITE_MODE);
+                SetState(m_editorGridControl, LD_MODE_TYPE.WRITE);
+                m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, LD_MODE_TYPE.WRITE);
             }
             if (Monitor_Read_Mode_Index == modeIndex)
             {
-                SetState(m_editorGridControl, LD_MODE_TYPE.READ_MODE);
-                m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, LD_MODE_TYPE.READ_MODE);
+                SetState(m_editorGridControl, LD_MODE_TYPE.READ);
+                m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, LD_MODE_TYPE.READ);
             }
         }
 

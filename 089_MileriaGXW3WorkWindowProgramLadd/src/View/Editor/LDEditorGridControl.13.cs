@@ -285,7 +285,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 istEditorControl.CreateControl();
                 istEditorControl.Name = IST_CONTROL_NAME + elementId.ToString();
                 // The inline flag is OR-ed into Mode so any mode bits already set stay in place.
-                istEditorControl.Mode |= EditorMode.LD_INLINE;
+                istEditorControl.Mode |= EditorMode.InlineSt;
                 istEditorControl.InitializeEditor(elementId);
                 istEditorControl.SetLadderColorFont();
                 istEditorControl.SetLadderOption();

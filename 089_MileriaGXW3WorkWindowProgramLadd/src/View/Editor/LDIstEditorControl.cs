@@ -372,42 +372,42 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             if (mode == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.DISP_DATA_EDIT)
             {
                 //データの入力・変更・表示を行う
-                this.SetMode(EditorMode.MODE_EDITABLE, true);
-                this.SetMode(EditorMode.MODE_MONITOR, false);
+                this.SetMode(EditorMode.ReadOnly, false);
+                this.SetMode(EditorMode.Monitoring, false);
             }
             else if (mode == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.DISP_DATA_EDIT_MONITOR)
             {
                 //データの入力・変更・表示を行う
                 //モニタ中はデータ表示のみ
-                this.SetMode(EditorMode.MODE_EDITABLE, true);
+                this.SetMode(EditorMode.ReadOnly, false);
 
                 if (isMonitoring)
                 {
-                    this.SetMode(EditorMode.MODE_MONITOR, true);
+                    this.SetMode(EditorMode.Monitoring, true);
                 }
                 else
                 {
-                    this.SetMode(EditorMode.MODE_MONITOR, false);
+                    this.SetMode(EditorMode.Monitoring, false);
                 }
             }
             else if (mode == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.READ_ONLY)
             {
                 //データ参照のみ
-                this.SetMode(EditorMode.MODE_EDITABLE, false);
-                this.SetMode(EditorMode.MODE_MONITOR, false);
+                this.SetMode(EditorMode.ReadOnly, true);
+                this.SetMode(EditorMode.Monitoring, false);
             }
             else if (mode == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.READ_ONLY_EDIT_MONITOR)
             {
                 //データ参照のみ
                 //モニタモードで表示時は、データ表示
-                this.SetMode(EditorMode.MODE_EDITABLE, false);
+                this.SetMode(EditorMode.ReadOnly, true);
                 if (isMonitoring == true)
                 {
-                    this.SetMode(EditorMode.MODE_MONITOR, true);
+                    this.SetMode(EditorMode.Monitoring, true);
                 }
                 else
                 {
-                    this.SetMode(EditorMode.MODE_MONITOR, false);
+                    this.SetMode(EditorMode.Monitoring, false);
                 }
             }
         }//SetLadderEditMode
@@ -455,26 +455,26 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         = new System.Collections.Generic.Dictionary<int, String>
         {
                 // 変換対象顔料。ドキュメントの部分がカスタマイズされレポートの文字と背景に反映される
-                { (int)ColorType.NormalText,       "NormalText"  },
-                { (int)ColorType.NormalBack,       "NormalBack"  },
-                { (int)ColorType.MonitorText,      "MonitorText" },
+                { (int)ColorTargetType.NormalText,       "NormalText"  },
+                { (int)ColorTargetType.NormalBack,       "NormalBack"  },
+                { (int)ColorTargetType.MonitorValue,      "MonitorText" },
                 // 以下はエディタには表示されない
-                { (int)ColorType.ErrorBack,        "ErrorBack"   },
-                { (int)ColorType.CommentText,      "DeviceText"  },
-                { (int)ColorType.IllegalHighlight, "DeviceText"  },
-                { (int)ColorType.ElementSeparator, "DeviceText"  },
-                { (int)ColorType.GlovalLabelText,  "GlovalLabelText" },
-                { (int)ColorType.LocalLabelText,   "LocalLabelText" },
-                { (int)ColorType.SafetyCommonGvlText,  "SafetyCommonGvlText" },
+                { (int)ColorTargetType.ErrorUnderline,        "ErrorBack"   },
+                { (int)ColorTargetType.Comment,      "DeviceText"  },
+                { (int)ColorTargetType.IllegalHighlight, "DeviceText"  },
+                { (int)ColorTargetType.ElementSeparator, "DeviceText"  },
+                { (int)ColorTargetType.GlobalLabel,  "GlovalLabelText" },
+                { (int)ColorTargetType.LocalLabel,   "LocalLabelText" },
+                { (int)ColorTargetType.StandardSafety,  "SafetyCommonGvlText" },
         };
 
         /// <summary>レポートのオプション情報マップ</summary>
         private static readonly System.Collections.Generic.Dictionary<int, String> m_ladderOptionMap
         = new System.Collections.Generic.Dictionary<int, String>
         {
-                { (int)LdOption.IndexType.Option_MonitorBuffer,             "MonitorBufferAndLinkMemory" },
-                { (int)LdOption.IndexType.Option_MonitorValueDisplayMode,   "MonitorValueDisplayMode" },
-                { (int)LdOption.IndexType.Option_AutoRegistOnWatch,         "AutoRegistOnWatch" },
+                { (int)Mileria.GXW3.WorkWindow.Program.ST.Model.Option.Type.MonitorBufferAndLinkMemory,             "MonitorBufferAndLinkMemory" },
+                { (int)Mileria.GXW3.WorkWindow.Program.ST.Model.Option.Type.MonitorValueDisplayMode,   "MonitorValueDisplayMode" },
+                { (int)Mileria.GXW3.WorkWindow.Program.ST.Model.Option.Type.AutoRegistOnWatch,         "AutoRegistOnWatch" },
         };
         #endregion メンバデータ
 
