@@ -46,7 +46,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 // ジャンプするための事前設定を行う
                 PrepareJumpProcess(jumpInfo);
 
-                if (JumpInfoTransrator.CheckPositionTypeValue(jumpInfo, JumpInfoTransrator.PositionType.Absolute))
+                if (JumpInfoTransrator.CheckPositionTypeValue(jumpInfo, JumpInfoTransrator.PositionType.AbsolutePos))
                 {
                     // 絶対位置指定のジャンプの場合は全梯子ブロックをロードしてからジャンプ情報を変換する
                     LadderViewModel viewModel = m_editorGridmodel.GetLadderViewModel(activePane.LDEditorGridControlID);

@@ -529,7 +529,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             {
                 bPreviousBlock = false;
 
-                System.Tuple<Domain.Managed.Lang.Id,int> objPreviousBlockIdAndType = objViewModel.LadderModel.GetPreviousBlockIdAndType(previousblockId, GridModelCommon.BlockType.TYPE_BLOCK_GROUP);
+                System.Tuple<Domain.Managed.Lang.Id,int> objPreviousBlockIdAndType = objViewModel.LadderModel.GetPreviousBlockIdAndType(previousblockId, GridModelCommon.BlockType.ALL);
                 if (null != objPreviousBlockIdAndType)
                 {
                     // Block types 2 and 4 chain to the block before them. The walk goes back until
@@ -574,7 +574,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             {
                 bFoward = false;
 
-                System.Tuple<Domain.Managed.Lang.Id, int> objForwardBlockIdAndType = objViewModel.LadderModel.GetNextBlockIdAndType(curblockId, GridModelCommon.BlockType.TYPE_BLOCK_GROUP);
+                System.Tuple<Domain.Managed.Lang.Id, int> objForwardBlockIdAndType = objViewModel.LadderModel.GetNextBlockIdAndType(curblockId, GridModelCommon.BlockType.ALL);
                 if (null != objForwardBlockIdAndType)
                 {
                     // The walk moves to the next block even when that block is not type 2 or 4.

@@ -324,7 +324,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         {
             if (PartsType.MLib == partsType
                 || PartsType.SLib == partsType
-                || PartsType.Instruction == partsType)
+                || PartsType.Operator == partsType)
             {
                 return true;
             }
