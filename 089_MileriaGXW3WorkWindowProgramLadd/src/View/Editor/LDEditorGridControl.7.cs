@@ -381,13 +381,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 m_FBPropertyManagementOfflineMenuItem.Enabled = isEditJP;
 
                 //[名称統一表示]
-                if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DEV_LBL_DISP_TYPE.LBL_DISP_ONE.Equals(EditorGridModel.LdBodyOption.LabelDisplay))
+                if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DEV_LBL_DISP_TYPE.ONE_CELL.Equals(EditorGridModel.LdBodyOption.LabelDisplay))
                 {
                     // Only one of the three items is set to checked, and none is cleared here.
                     // Clearing the others relies on code outside this handler.
                     m_nameFormatOneCellMenuItem.Checked = true;
                 }
-                else if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DEV_LBL_DISP_TYPE.LBL_DISP_JOINT.Equals(EditorGridModel.LdBodyOption.LabelDisplay))
+                else if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DEV_LBL_DISP_TYPE.MERGED_CELL.Equals(EditorGridModel.LdBodyOption.LabelDisplay))
                 {
                     m_nameFormatJointCellMenuItem.Checked = true;
                 }

@@ -359,7 +359,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         /// </summary>
         internal void InitializeEditorGridControl()
         {
-            if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DEV_LBL_DISP_TYPE.LABEL == EditorGridModel.LdBodyOption.LabelDisplay)
+            if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.DEV_LBL_DISP_TYPE.ONE_CELL == EditorGridModel.LdBodyOption.LabelDisplay)
             {
                 this.m_nameFormatOneCellMenuItem.Checked = true;
             }

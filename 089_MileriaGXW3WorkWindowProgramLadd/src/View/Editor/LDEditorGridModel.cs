@@ -915,7 +915,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 
                 using (Font font = new Font(m_fontcolor.StringFontName, m_fontcolor.StringFontSize, m_fontcolor.StringFontStyle))
                 {
-                    if (DEV_LBL_DISP_TYPE.DEV_LBL_DISP_TYPE_INSTANCE == LdBodyOption.LabelDisplay)
+                    if (DEV_LBL_DISP_TYPE.CARRIAGE_RETURN == LdBodyOption.LabelDisplay)
                     {
                         SizeF sizeMax = g.MeasureString(text,
                                 font, new SizeF(iWidth,
