@@ -425,7 +425,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 // Monitoring is stopped only when leaving an online mode. If the combo already
                 // showed offline read or write, there is nothing to stop.
                 bool isOtherMode = true;
-                if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_OFFLINE_READ == type)
+                if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.READ == type)
                 {
                     // The previous mode string is checked before SetOfflineReadState replaces it.
                     if (Write_Mode_Index == m_modeSelectionComboStringCollection.IndexOf(m_currentmodestring) || Read_Mode_Index == m_modeSelectionComboStringCollection.IndexOf(m_currentmodestring))
@@ -443,7 +443,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                         }
                     }
                 }
-                else if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_OFFLINE_WRITE == type)
+                else if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.WRITE == type)
                 {
                     if (Write_Mode_Index == m_modeSelectionComboStringCollection.IndexOf(m_currentmodestring) || Read_Mode_Index == m_modeSelectionComboStringCollection.IndexOf(m_currentmodestring))
                     {
@@ -623,7 +623,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		{
 			// Each of these three checks returns true only for its own label display type, so at
 			// most one of them is true at a time.
-			if (Project.DEV_LBL_DISP_TYPE.DEV_LBL_DISP_ONE_CELL == m_editorGridmodel.LdBodyOption.LabelDisplay)
+			if (Project.DEV_LBL_DISP_TYPE.ONE_CELL == m_editorGridmodel.LdBodyOption.LabelDisplay)
 			{
 				return true;
 			}
@@ -637,7 +637,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		/// <returns>"true"選択可能、"false"選択不可</returns>
 		public bool GetCheckMergedCell()
 		{
-			if (Project.DEV_LBL_DISP_TYPE.DEV_LBL_DISP_MERGED_CELL == m_editorGridmodel.LdBodyOption.LabelDisplay)
+			if (Project.DEV_LBL_DISP_TYPE.MERGED_CELL == m_editorGridmodel.LdBodyOption.LabelDisplay)
 			{
 				return true;
 			}
@@ -651,7 +651,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		/// <returns>"true"選択可能、"false"選択不可</returns>
 		public bool GetCheckCRLFCell()
 		{
-			if (Project.DEV_LBL_DISP_TYPE.DEV_LBL_DISP_CRLF_CELL == m_editorGridmodel.LdBodyOption.LabelDisplay)
+			if (Project.DEV_LBL_DISP_TYPE.CARRIAGE_RETURN == m_editorGridmodel.LdBodyOption.LabelDisplay)
 			{
 				return true;
 			}
@@ -690,7 +690,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 
 				// Only the two write modes count as editing. Any failure to read the mode counts
 				// as not editing.
-				if(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_OFFLINE_WRITE == mode
+				if(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.WRITE == mode
 				|| Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_ONLINE_WRITE == mode)
 				{
 					return true;
