@@ -5,7 +5,6 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Monitoring.Contents;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
 {
@@ -259,7 +258,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
         /// <param name="bIsPIStatement">パルスON/OFF命令を含む命令か</param>
         /// <returns>行高</returns>
         internal override float GetMonitorPouCellRowHeight( LadderViewModel ladderViewModel, int rowIndex, ViewCell viewCell, int currentRow, int maxRow,
-            float lineHeight,Monitoring.Contents.Monitoring monitoring ,bool bIsPIStatement )
+            float lineHeight,Monitoring monitoring ,bool bIsPIStatement )
         {
             // The POU row height is also delegated unchanged. bIsPIStatement is forwarded so the
             // shared code can size rows that hold pulse instructions.

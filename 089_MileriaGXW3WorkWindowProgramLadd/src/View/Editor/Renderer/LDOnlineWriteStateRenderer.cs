@@ -903,7 +903,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
         /// The POU cell row height is also passed through to the base implementation unchanged,
         /// with bIsPIStatement sent on as is.
         /// </summary>
-        override internal float GetMonitorPouCellRowHeight( LadderViewModel ladderViewModel, int rowIndex, ViewCell viewCell, int currentRow, int maxRow, float lineHeight, Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Monitoring.Contents.Monitoring monitoring, bool bIsPIStatement )
+        override internal float GetMonitorPouCellRowHeight( LadderViewModel ladderViewModel, int rowIndex, ViewCell viewCell, int currentRow, int maxRow, float lineHeight, Monitoring monitoring, bool bIsPIStatement )
         {
             // All arguments are passed through in the same order, so the base method's parameter
             // order must be kept.

@@ -16,7 +16,6 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Monitoring.Contents;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
 {
@@ -563,7 +562,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
         /// </summary>
         /// <param name="rowIndex">開始行  MIN = 0< rowIndex</param>
         /// <returns>単行の高さ</returns>
-        internal virtual float GetMonitorPouCellRowHeight(LadderViewModel ladderViewModel, int rowIndex, ViewCell viewCell, int currentRow, int maxRow, float lineHeight, Monitoring.Contents.Monitoring monitoring, bool bIsPIStatement)
+        internal virtual float GetMonitorPouCellRowHeight(LadderViewModel ladderViewModel, int rowIndex, ViewCell viewCell, int currentRow, int maxRow, float lineHeight, Monitoring monitoring, bool bIsPIStatement)
         {
             // PIs-TNameが先頭に付く分の行数を算出
             int fixedRow = 0;
@@ -618,7 +617,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
         /// Returns 0 when the grid row maps to no ladder block or the cell is folded; otherwise
         /// subtracts the grid row offset and hands the block-relative row to the private overload.
         /// </summary>
-        protected int GetMonitorPouCellRowHeightImpl(LadderViewModel ladderViewModel, int rowIndex, ViewCell viewCell, int currentRow, int maxRow, float lineHeight, Monitoring.Contents.Monitoring monitoring, bool bIsPIStatement)
+        protected int GetMonitorPouCellRowHeightImpl(LadderViewModel ladderViewModel, int rowIndex, ViewCell viewCell, int currentRow, int maxRow, float lineHeight, Monitoring monitoring, bool bIsPIStatement)
         {
             int ladderBlockRowIndex = rowIndex - LadderEditorDefine.ROW_OFFSET;
             Id blockId = ladderViewModel.GetLadderBlockID(ladderBlockRowIndex);
@@ -637,7 +636,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
         /// </summary>
         /// <param name="gridRowIndex">ブロック行インデックス</param>
         /// <returns>単行の高さ</returns>
-        private int GetMonitorPouCellRowHeightImpl(LadderViewModel ladderViewModel, int gridRowIndex, Id blockId, int currentRow, int maxRow, float lineHeight, Monitoring.Contents.Monitoring monitoring, bool bIsPIStatement)
+        private int GetMonitorPouCellRowHeightImpl(LadderViewModel ladderViewModel, int gridRowIndex, Id blockId, int currentRow, int maxRow, float lineHeight, Monitoring monitoring, bool bIsPIStatement)
         {
             // Works in block-relative rows. When a PI statement adds a leading line, both the
             // block top and currentRow move down by one, so that added line is matched as the
@@ -679,7 +678,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer
                 if (Monitor_Line_Value.Allways_UnShow != m_optionData.MonitorOption.MonitorLineDispMode)
                 {
                     int publicVars = 0;
-                    if (monitoring == Monitoring.Contents.Monitoring.Running)
+                    if (monitoring == Monitoring.Running)
                     {
                         publicVars = viewCell.PublicVars.Count;
                     }
