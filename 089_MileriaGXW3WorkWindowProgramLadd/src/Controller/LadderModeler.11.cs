@@ -397,9 +397,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             // false. Any other type returns true.
             int index = m_ladderViewModel.GetTotalRowCount();
             Id currentBlockID = m_ladderViewModel.GetLadderBlockID(index - 1);
-            Tuple<Id, int> prevInfo = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(currentBlockID, GridModelCommon.BlockType.MAXBLOCK);
+            Tuple<Id, int> prevInfo = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(currentBlockID, GridModelCommon.BlockType.ALL);
             if (GridModelCommon.BlockType.CIRCUIT == (GridModelCommon.BlockType)prevInfo.Item2 || // 回路
-                GridModelCommon.BlockType.EXT_CIRCUIT == (GridModelCommon.BlockType)prevInfo.Item2) // 拡張回路
+                GridModelCommon.BlockType.FB == (GridModelCommon.BlockType)prevInfo.Item2) // 拡張回路
             {
                 return false;
             }

@@ -16,7 +16,6 @@ using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Exception.Managed;
 using GridPos = Mileria.GXW3.Domain.Managed.Grid.GridPos;
 using GridDim = Mileria.GXW3.Domain.Managed.Grid.GridDim;
-using Pou = Mileria.GXW3.Domain.Managed.Lang.Symbol.Pou.Pou;
 using DeviceCode = Mileria.GXW3.Domain.Managed.Lang.DeviceCode;
 using static Mileria.GXW3.Domain.Managed.Lang.DataType;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller;

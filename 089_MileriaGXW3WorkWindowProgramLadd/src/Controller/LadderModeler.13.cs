@@ -108,7 +108,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             // throws or breaks on the first pass, so the loop never runs twice.
             while (retId != null)
             {
-                retId = m_ladderViewModel.LadderModel.GetPreviousBlockId(retId, GridModelCommon.BlockType.GRID);
+                retId = m_ladderViewModel.LadderModel.GetPreviousBlockId(retId, GridModelCommon.BlockType.ALL);
                 // With no preceding block the target stands alone: it is refreshed and its own id
                 // returned instead of null.
                 if (retId == null)
@@ -168,7 +168,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                     continue;
                 }
 
-                nextBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(targetBlockId, GridModelCommon.BlockType.GRID);
+                nextBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(targetBlockId, GridModelCommon.BlockType.ALL);
                 // Reaching the maximum block id means there is no further block, so binding stops.
                 if (IsMaxBlockID(nextBlockId))
                 {
@@ -222,12 +222,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 
         internal Result DoGenerateFBOperation(List<Tuple<Id, List<GridPos>>> copyPosTupleList, Progress progress, List<Tuple<Domain.Managed.Lang.Ladder.GridModel.Block.LadderBlockGrid, int>> copyBlockList, List<GenerateFBLocalLabelInfo> stGenerateFBData, ref ulong fbPouId, ref string fbInstanceName)
         {
-            Result generateFBChkResult = Result.FAILED;
+            Result generateFBChkResult = Result.SystemError;
             try
             {
                 if (progress == null)
                 {
-                    return Result.FAILED_CANCEL;
+                    return Result.Cancel;
                 }
                 // STの生成と同じ待機ダイアログを表示。
                 progress.BeginProcess(Mileria.GXW3.Standard.Managed.EPROGRESSTYPE.INDETERMINATED_PROGRESS, 
@@ -249,9 +249,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 // 正常にリストが取れなかったらここで終了する
                 if (checkResult == false || copyBlockList.Count == 0)
                 {
-                    // A failed check has already shown its own error, so it is reported as closed
-                    // by the user rather than as a plain failure.
-                    return Result.FAILED_CLOSED_BY_USER;
+                    // A failed check has already shown its own error, so it is reported as stopped
+                    // rather than as a plain failure.
+                    return Result.Stop;
                 }
 
                 // Over-range instructions only warn; generation goes on after the dialog, with one
@@ -290,7 +290,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             }
             catch
             {
-                // Any exception returns FAILED, or the adapter's result if it was already
+                // Any exception returns SystemError, or the adapter's result if it was already
                 // assigned; the progress dialog opened above is not closed on this path.
                 return generateFBChkResult;
             }

@@ -218,17 +218,17 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             //1命令ごとのチェック
             string instructionString = EditorCommon.ConvCommandName(this.m_platformAdapter.OperatorToUserString(commandCell.Element.Operator));
             // An out-of-range instruction does not stop the check. Its name is recorded once for
-            // the caller to report, and its operands are still added with NOT_GENERATE and data
+            // the caller to report, and its operands are still added with OutRangeVar and data
             // type 0.
             bool bIsOut = OverRangeInstructionChecker.CheckOverRangeInstruction(instructionString);
-            var generateKind = GenerateFBKind.GENERATE;
+            var generateKind = GenerateFBKind.Normal;
             if (bIsOut && !outRangeCommandString.Contains(instructionString))
             {
                 outRangeCommandString.Add(instructionString);
             }
             if (bIsOut)
             {
-                generateKind = GenerateFBKind.NOT_GENERATE;
+                generateKind = GenerateFBKind.OutRangeVar;
             }
 
             // Returns null when there are no arguments. The loop below then never indexes it.
@@ -260,7 +260,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                     }
                 }
 
-                if (generateKind == GenerateFBKind.GENERATE && m_platformAdapter.IsDevice(stVariable))
+                if (generateKind == GenerateFBKind.Normal && m_platformAdapter.IsDevice(stVariable))
                 {
                     // The tuple holds (variable, encoded data type, kind). It is stored in a
                     // HashSet, so the same device with the same type and kind counts only once

@@ -127,7 +127,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                     if (modelPos.Row == 0)
                     {
                         //同じﾌﾞﾛｯｸIDの前のﾌﾞﾛｯｸIDを取得
-                        Id blockIDPrev = this.m_ladderViewModel.LadderModel.GetPreviousBlockId(blockId, GridModelCommon.BlockType.MAIN);
+                        Id blockIDPrev = this.m_ladderViewModel.LadderModel.GetPreviousBlockId(blockId, GridModelCommon.BlockType.ALL);
                         // The row count is read before AdjustmentModel runs, so the cell checked
                         // is the last row as it was before the block grew.
                         int rowCount = this.m_ladderViewModel.LadderModel.GetLadderBlockRowCount(blockIDPrev);
@@ -218,7 +218,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 {
                     // ｶﾚﾝﾄﾌﾞﾛｯｸIDの次行
 
-                    blockIdFrom = m_ladderViewModel.LadderModel.GetNextBlockId(blockId, GridModelCommon.BlockType.MAIN);
+                    blockIdFrom = m_ladderViewModel.LadderModel.GetNextBlockId(blockId, GridModelCommon.BlockType.ALL);
                     // The target in the next block starts from row 0 with offset -1.
                     targetViewPos = GetNextViewPosToSkipUneditableCell(blockIdFrom, new GridPos(viewPos.Col, 0), GridModelCommon.Direction.DOWN, -1);
 
@@ -259,7 +259,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                     // 上向き縦線を記述する1行目
                     if (isHeadPos)
                     {// 目的点がブロック0行目ならブロック遷移要求
-                        blockIdFrom = m_ladderViewModel.LadderModel.GetPreviousBlockId(blockId, GridModelCommon.BlockType.MAIN);
+                        blockIdFrom = m_ladderViewModel.LadderModel.GetPreviousBlockId(blockId, GridModelCommon.BlockType.ALL);
 
                         // 一つ目のﾌﾞﾛｯｸか?
                         if (blockIdFrom == null)
@@ -508,7 +508,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                     GridPos newViewPos;
                     // Upward input on row 0 of the first block keeps its position, so the circuit
                     // does not move above the first block.
-                    if (0 == viewPos.Row && null == this.m_ladderViewModel.LadderModel.GetPreviousBlockId(blockID, GridModelCommon.BlockType.MAIN))
+                    if (0 == viewPos.Row && null == this.m_ladderViewModel.LadderModel.GetPreviousBlockId(blockID, GridModelCommon.BlockType.ALL))
                     {
                         // 上入力(落下禁止)
                         newViewPos = viewPos;

@@ -209,7 +209,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                         // Despite the variable name, this fetches the next circuit block id. The
                         // message is raised only if that id exists, its vertical wrap check fails,
                         // this block is a statement type and the cell is not a coil.
-                        Id prevblockid = m_ladderViewModel.LadderModel.GetNextBlockId(blockID, GridModelCommon.BlockType.Type_CircuitBlock);
+                        Id prevblockid = m_ladderViewModel.LadderModel.GetNextBlockId(blockID, GridModelCommon.BlockType.CIRCUIT);
                         if (prevblockid != null
                             && false == WrapVLineConnectCheck(prevblockid, viewPos, ConnectDirection.Up, isPaste)
                             && GridModelCommon.IsStatement((GridModelCommon.BlockType)m_ladderViewModel.LadderModel.GetLadderBlockType(blockID))
@@ -532,12 +532,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 
                 //先頭行なので一つ前のブロックに挿入回路で回路増設する
                 var blocktpltmp = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockID,
-                    GridModelCommon.BlockType.Type_CircuitBlock);
+                    GridModelCommon.BlockType.CIRCUIT);
                 
                 var blockID2 = blocktpltmp.Item1;
                 // The type is checked before the null id. A statement or NOP block above never
                 // takes a row, whether or not its id is null.
-                if ((int)GridModelCommon.BlockType.Type_StatementBlock == blocktpltmp.Item2 || (int)GridModelCommon.BlockType.Type_NopBlock == blocktpltmp.Item2)
+                if ((int)GridModelCommon.BlockType.STATEMENT == blocktpltmp.Item2 || (int)GridModelCommon.BlockType.NOP == blocktpltmp.Item2)
                 {
                     throw new LDApplicationException(LDApplicationException.ErrorCode.CIRCUIT_ELEMENT_UNEDITABLE);
                 }

@@ -48,7 +48,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 Tuple<Id, int> beforeblockInfo = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockId, GridModelCommon.BlockType.ALL);
                 while (beforeblockInfo.Item1 != null)
                 {
-                    if (beforeblockInfo.Item2 != (int)GridModelCommon.BlockType.STATEMENT && beforeblockInfo.Item2 != (int)GridModelCommon.BlockType.PROCEDURES)
+                    if (beforeblockInfo.Item2 != (int)GridModelCommon.BlockType.STATEMENT && beforeblockInfo.Item2 != (int)GridModelCommon.BlockType.SEC_STATEMENT)
                     {
                         break;
                     }
@@ -274,8 +274,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             int type = m_ladderViewModel.LadderModel.GetLadderBlockType(modifyBlockID);
             // 注釈は処理しない。注釈の直後の回路ブロックまで飛ばす
             if ((int)GridModelCommon.BlockType.CIRCUIT != type &&
-                (int)GridModelCommon.BlockType.FUNCTION != type &&
-                (int)GridModelCommon.BlockType.FUNCTION_BLOCK != type)
+                (int)GridModelCommon.BlockType.FUN != type &&
+                (int)GridModelCommon.BlockType.FB != type)
             {
                 // The modify marker may point at a statement or procedure block, which cannot hold
                 // a pointer, so the target moves to the next circuit, function or function block.
@@ -334,7 +334,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             // function block after the modify marker, the same block that SetNopTemporary chose.
             // It is cleared and the block is marked untranslated before the marker rows are
             // removed.
-            Id nextNopBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(modifyId, GridModelCommon.BlockType.CIRCUIT | GridModelCommon.BlockType.FUNCTION | GridModelCommon.BlockType.FUNCTION_BLOCK);
+            Id nextNopBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(modifyId, GridModelCommon.BlockType.CIRCUIT | GridModelCommon.BlockType.FUN | GridModelCommon.BlockType.FB);
             m_ladderViewModel.LadderModel.DeleteCell(nextNopBlockId, gPos, true);
             m_ladderViewModel.LadderModel.AddDeleteIndex(nextNopBlockId, gPos);
             m_ladderViewModel.LadderModel.SetTranslatedBlock(nextNopBlockId, false);
@@ -518,7 +518,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                     Tuple<Id, int> blockInfo = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(targetId, GridModelCommon.BlockType.ALL);
                     while (blockInfo.Item1 != null)
                     {
-                        if (blockInfo.Item2 == (int)GridModelCommon.BlockType.STATEMENT || blockInfo.Item2 == (int)GridModelCommon.BlockType.PROCEDURES)
+                        if (blockInfo.Item2 == (int)GridModelCommon.BlockType.STATEMENT || blockInfo.Item2 == (int)GridModelCommon.BlockType.SEC_STATEMENT)
                         {
                             // Statement blocks outside the loaded range are loaded one row at a
                             // time, so that the record lookup below can see them.

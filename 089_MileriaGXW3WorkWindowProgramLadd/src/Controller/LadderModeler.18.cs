@@ -40,12 +40,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             while (!roopFlag)
             {
                 Tuple<Id, int> tpPrevIdAndType = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockId
-                                                                                                         , CMN.BlockType.CircuitBlockType);
+                                                                                                         , CMN.BlockType.CIRCUIT);
                 if (tpPrevIdAndType != null)
                 {
                     // Statement blocks are deleted whether or not they are shown in the editor.
-                    if (((int)CMN.BlockType.StatementShowOnEditBlockType == tpPrevIdAndType.Item2)
-                        || ((int)CMN.BlockType.StatementUnshowOnEditBlockType == tpPrevIdAndType.Item2))
+                    if (((int)CMN.BlockType.STATEMENT == tpPrevIdAndType.Item2)
+                        || ((int)CMN.BlockType.SEC_STATEMENT == tpPrevIdAndType.Item2))
                     {
                         // 前がステートメントブロックだった場合、削除する
 
@@ -141,7 +141,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 // Only an upward line from the top row can reach the block above.
                 if (viewPos.Row == 0)
                 {
-                    Tuple<Id, int> tpIdAndType = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockId, CMN.BlockType.StatementShowOnEditBlockType);
+                    Tuple<Id, int> tpIdAndType = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockId, CMN.BlockType.STATEMENT);
                     if ((tpIdAndType != null) && (tpIdAndType.Item1 != null) && CMN.IsStatement((CMN.BlockType)tpIdAndType.Item2))
                     {
                         throw new LDApplicationException(LDApplicationException.ErrorCode.UNEDITABLE_VLINE_ERROR);
@@ -165,7 +165,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 // is refused when that block is a statement block and statements are hidden.
                 if (iRowCount == (viewPos.Row + 1))
                 {
-                    Tuple<Id, int> tpIdAndType = m_ladderViewModel.LadderModel.GetNextBlockIdAndType(blockId, CMN.BlockType.CircuitBlockType);
+                    Tuple<Id, int> tpIdAndType = m_ladderViewModel.LadderModel.GetNextBlockIdAndType(blockId, CMN.BlockType.CIRCUIT);
                     if ((tpIdAndType != null) && (tpIdAndType.Item1 != null) && (CMN.IsStatement((CMN.BlockType)tpIdAndType.Item2)) && !m_ladderViewModel.IsSectionStatementShow())
                     {
                         throw new LDApplicationException(LDApplicationException.ErrorCode.UNEDITABLE_VLINE_ERROR);

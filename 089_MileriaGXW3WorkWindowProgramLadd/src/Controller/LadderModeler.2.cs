@@ -65,7 +65,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 
             //入出力変数（入力もしくは出力）をcom定義に置き換え後の入出力引数に引き継ぐ　
             //置き換え対象の次ブロックIDを取得
-            Domain.Lang.Id nextBlockId = this.m_ladderViewModel.LadderModel.GetNextBlockId(blockId, GridModelCommon.BlockType.FBFunCall);
+            Domain.Lang.Id nextBlockId = this.m_ladderViewModel.LadderModel.GetNextBlockId(blockId, GridModelCommon.BlockType.FB | GridModelCommon.BlockType.FUN);
 
             //置き換え対象を削除 put!
             this.m_ladderViewModel.DeleteLadderBlock(blockId, true);

@@ -225,7 +225,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller {
 			// An MC connect row cannot take the insert, so it moves to the start of the next
 			// block, excluding NOP blocks.
 			if (IsMCConnectRow(blockID, viewRow)) {
-				blockID = m_ladderViewModel.LadderModel.GetNextBlockId(blockID, GridModelCommon.BlockType.WITHOUT_NOP);
+				blockID = m_ladderViewModel.LadderModel.GetNextBlockId(blockID, GridModelCommon.BlockType.ALL & ~GridModelCommon.BlockType.NOP);
 				viewRow = 0;
 			}
 			if (!CanInsertRow(blockID, viewRow)) {

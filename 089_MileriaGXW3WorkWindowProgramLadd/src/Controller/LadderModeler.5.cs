@@ -38,7 +38,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 // circuit blocks just before it.
                 for (int i = rowCount; 0 > i; i++)
                 {
-                    Id targetBlockID = m_ladderViewModel.LadderModel.GetPreviousBlockId(blockID, GridModelCommon.BlockType.CircuitBlock);
+                    Id targetBlockID = m_ladderViewModel.LadderModel.GetPreviousBlockId(blockID, GridModelCommon.BlockType.CIRCUIT);
                     // Any hidden or POU cell at the destination column in a block the line would
                     // cross stops the whole operation, before anything is changed.
                     if (IsHiddenViewCell(targetBlockID, destViewPos) || IsPouViewCell(targetBlockID, destViewPos))
@@ -55,7 +55,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 // steps forward one circuit block per positive row.
                 for (int i = rowCount; 0 < i; i--)
                 {
-                    blockID = m_ladderViewModel.LadderModel.GetNextBlockId(blockID, GridModelCommon.BlockType.CircuitBlock);
+                    blockID = m_ladderViewModel.LadderModel.GetNextBlockId(blockID, GridModelCommon.BlockType.CIRCUIT);
                 }
             }
             return;
@@ -263,7 +263,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 // comes first.
                 do
                 {
-                    blockID = m_ladderViewModel.LadderModel.GetNextBlockId(blockID, GridModelCommon.BlockType.AllBlock);
+                    blockID = m_ladderViewModel.LadderModel.GetNextBlockId(blockID, GridModelCommon.BlockType.ALL);
                     if (blockID == null || IsMaxBlockID(blockID))
                     {
                         return null;

@@ -212,7 +212,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             if (null != m_loadLastBlockId)
             {
                 //ラダーブロックを追加取得できなければ、何もしない
-                Id nextId = this.m_ladderViewModel.LadderModel.GetNextBlockId(m_loadLastBlockId, GridModelCommon.BlockType.LadderBlock);
+                Id nextId = this.m_ladderViewModel.LadderModel.GetNextBlockId(m_loadLastBlockId, GridModelCommon.BlockType.ALL);
                 // There are no further ladder blocks, so null is returned and the current view
                 // stays loaded.
                 if (null == nextId)
@@ -439,7 +439,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             if (rowCounter <= (modelPos.Row + 1))
             {
                 //ゴール切り替え用のブロックIDを次ので設定する
-                blockID = m_ladderViewModel.LadderModel.GetNextBlockId(blockID, GridModelCommon.BlockType.CircuitBlock);
+                blockID = m_ladderViewModel.LadderModel.GetNextBlockId(blockID, GridModelCommon.BlockType.CIRCUIT);
 
                 if (null == blockID)
                 {
@@ -468,12 +468,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 // bAddRow is set, a new circuit block is inserted to hold them.
                 if (IsMaxBlockID(blockID))
                 {
-                    Tuple<Id, int> preloadTuple = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockID, GridModelCommon.BlockType.CircuitBlock);
+                    Tuple<Id, int> preloadTuple = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockID, GridModelCommon.BlockType.CIRCUIT);
 
                     // 前段が終端ブロックであれば編集不可
-                    CheckExceptionBlockType(preloadTuple.Item2, (int)GridModelCommon.BlockType.StopBlock);
+                    CheckExceptionBlockType(preloadTuple.Item2, (int)GridModelCommon.BlockType.END);
                     // 前段がステートメントブロックであれば編集不可
-                    CheckExceptionBlockType(preloadTuple.Item2, (int)GridModelCommon.BlockType.StatementBlock);
+                    CheckExceptionBlockType(preloadTuple.Item2, (int)GridModelCommon.BlockType.STATEMENT);
 
                     if (bAddRow)
                     {
@@ -503,7 +503,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 
                 // next line
                 //ゴール切り替え用のブロックIDを次ので設定する
-                blockID = m_ladderViewModel.LadderModel.GetNextBlockId(blockID, GridModelCommon.BlockType.CircuitBlock);
+                blockID = m_ladderViewModel.LadderModel.GetNextBlockId(blockID, GridModelCommon.BlockType.CIRCUIT);
                 //ステートメントオーバーチェック
                 CheckStatementOver(blockID);
 
@@ -548,11 +548,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                                     new List<Tuple<Id, List<int>>>();
 
             //ロジカルブロック切り替え用のブロックIDを前のブロックで設定する
-            Tuple<Id, int> preloadTuple = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockID, GridModelCommon.BlockType.CircuitBlock);
+            Tuple<Id, int> preloadTuple = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockID, GridModelCommon.BlockType.CIRCUIT);
             Id preLoadId = preloadTuple.Item1;
             // The block above must not be a stop block or a statement block.
-            if (((int)GridModelCommon.BlockType.StopBlock == preloadTuple.Item2) ||
-                ((int)GridModelCommon.BlockType.StatementBlock == preloadTuple.Item2))
+            if (((int)GridModelCommon.BlockType.END == preloadTuple.Item2) ||
+                ((int)GridModelCommon.BlockType.STATEMENT == preloadTuple.Item2))
             {
                 throw new LDApplicationException(LDApplicationException.ErrorCode.CIRCUIT_ELEMENT_UNEDITABLE);
             }
@@ -604,7 +604,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 if (IsMaxBlockID(blockId))
                 {
                     //挿入するブロックは一つ前のブロック
-                    Id previousBlockId = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockId, GridModelCommon.BlockType.CircuitBlock).Item1;
+                    Id previousBlockId = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockId, GridModelCommon.BlockType.CIRCUIT).Item1;
 
                     // With no block before it, the final block itself takes the rows.
                     if (null == previousBlockId)
@@ -778,7 +778,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             }
             else
             {
-                nextId = m_ladderViewModel.LadderModel.GetNextBlockId(pasteDataPos.Item1, GridModelCommon.BlockType.LadderBlock);
+                nextId = m_ladderViewModel.LadderModel.GetNextBlockId(pasteDataPos.Item1, GridModelCommon.BlockType.ALL);
             }
 
             return new Tuple<Id, int>(nextId, startRow);

@@ -431,7 +431,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             // first because the insert is anchored on it once the old block is deleted.
             AdjustmentModel(m_ladderViewModel, blockId, null, false, false);
             FunctionBlockCompositeGrid functionBlockcomposite = targetLadder as FunctionBlockCompositeGrid;
-            Id nextBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(blockId, GridModelCommon.BlockType.PouCompositeGrid);
+            Id nextBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(blockId, GridModelCommon.BlockType.ALL);
 
             // 変換前のコンポジットブロックを削除
             m_ladderViewModel.DeleteLadderBlock(blockId, true);
@@ -479,7 +479,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 
             AdjustmentModel(m_ladderViewModel, blockId, null, false, false);
             FunctionCompositeGrid functionComposite = targetLadder as FunctionCompositeGrid;
-            Id nextBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(blockId, GridModelCommon.BlockType.PouCompositeGrid);
+            Id nextBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(blockId, GridModelCommon.BlockType.ALL);
 
             // 変換前のコンポジットブロックを削除
             m_ladderViewModel.DeleteLadderBlock(blockId, true);
@@ -523,7 +523,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             string FBName = functionBlockcomposite.FunctionBlockGrid.FunctionBlock.FunctionBlockDef.DataName;
             // The instance name comes from the view cell, not the model, and is parsed with any
             // type allowed.
-            Variable instance = m_platformAdapter.UserStringToVariable(functionBlock.InstanceName, VariableType.Any);
+            Variable instance = m_platformAdapter.UserStringToVariable(functionBlock.InstanceName, VariableType.ANY);
             FunctionBlockDef fbDef = m_platformAdapter.GetFunctionBlockDef(FBName);
             // If no definition exists under that name the block is left unchanged apart from the
             // earlier adjustment and an error is raised before deletion.
@@ -532,7 +532,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 throw new LDApplicationException(LDApplicationException.ErrorCode.Error_Not_Found_FbFun_Define);
             }
             FunctionBlockGrid FunctionBlockGrid = new FunctionBlockGrid(new FunctionBlock(fbDef, instance, true));
-            Id nextBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(blockId, GridModelCommon.BlockType.PouCompositeGrid);
+            Id nextBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(blockId, GridModelCommon.BlockType.ALL);
 
             // 変換前のコンポジットブロックを削除
             m_ladderViewModel.DeleteLadderBlock(blockId, true);

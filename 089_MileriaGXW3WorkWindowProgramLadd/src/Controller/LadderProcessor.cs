@@ -3723,7 +3723,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 
                         this.m_ladderViewModel.LadderModel.UpdateLadderBlock(loadBlockId, false, null);
 
-                        loadBlockId = this.m_ladderViewModel.LadderModel.GetNextBlockId(loadBlockId, GridModelCommon.BlockType.STMTS | GridModelCommon.BlockType.IST | GridModelCommon.BlockType.POU | GridModelCommon.BlockType.PIST | GridModelCommon.BlockType.END | GridModelCommon.BlockType.MCEN);
+                        loadBlockId = this.m_ladderViewModel.LadderModel.GetNextBlockId(loadBlockId, GridModelCommon.BlockType.CIRCUIT | GridModelCommon.BlockType.SEC_STATEMENT | GridModelCommon.BlockType.FB | GridModelCommon.BlockType.FUN | GridModelCommon.BlockType.END);
 
                         if (loadBlockId == null)
                         {
@@ -4596,7 +4596,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             {
                 // Only blocks of the listed kinds count as the previous block. With none, the
                 // range stays at the block's own top.
-                Id preBlockId = m_ladderViewModel.LadderModel.GetPreviousBlockId(blockId, GridModelCommon.BlockType.STMTS | GridModelCommon.BlockType.IST | GridModelCommon.BlockType.POU | GridModelCommon.BlockType.PIST | GridModelCommon.BlockType.END | GridModelCommon.BlockType.MCEN);
+                Id preBlockId = m_ladderViewModel.LadderModel.GetPreviousBlockId(blockId, GridModelCommon.BlockType.CIRCUIT | GridModelCommon.BlockType.SEC_STATEMENT | GridModelCommon.BlockType.FB | GridModelCommon.BlockType.FUN | GridModelCommon.BlockType.END);
 
                 if (preBlockId != null)
                 {
@@ -4640,11 +4640,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             Int32 topBlockType = m_ladderViewModel.LadderModel.GetLadderBlockType(editTopBlockId);
             var startTopCopyBlockRow = 0;
             var copyBlockRow = this.m_ladderViewModel.GetLadderBlockRow(deleteRowInfo.Last().Item1).Top;
-            if (topBlockType == (Int32)GridModelCommon.BlockType.STMTS
-             || topBlockType == (Int32)GridModelCommon.BlockType.PIST
-             || topBlockType == (Int32)GridModelCommon.BlockType.MCEN)
+            if (topBlockType == (Int32)GridModelCommon.BlockType.CIRCUIT
+             || topBlockType == (Int32)GridModelCommon.BlockType.SEC_STATEMENT)
             {
-                var topCopyBlock = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(deleteRowInfo.First().Item1, GridModelCommon.BlockType.STMTS | GridModelCommon.BlockType.PIST | GridModelCommon.BlockType.MCEN);
+                var topCopyBlock = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(deleteRowInfo.First().Item1, GridModelCommon.BlockType.CIRCUIT | GridModelCommon.BlockType.SEC_STATEMENT);
                 if (topCopyBlock != null)
                 {
                     startTopCopyBlockRow = this.m_ladderViewModel.GetLadderBlockRow(editTopBlockId).Bottom;
@@ -4685,7 +4684,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             }
             else if (ConnectDirection.Up == connectDirection)
             {
-                Id preBlockId = m_ladderViewModel.LadderModel.GetPreviousBlockId(blockId, GridModelCommon.BlockType.STMTS | GridModelCommon.BlockType.IST | GridModelCommon.BlockType.POU | GridModelCommon.BlockType.PIST | GridModelCommon.BlockType.END | GridModelCommon.BlockType.MCEN);
+                Id preBlockId = m_ladderViewModel.LadderModel.GetPreviousBlockId(blockId, GridModelCommon.BlockType.CIRCUIT | GridModelCommon.BlockType.SEC_STATEMENT | GridModelCommon.BlockType.FB | GridModelCommon.BlockType.FUN | GridModelCommon.BlockType.END);
 
                 if (preBlockId != null)
                 {
@@ -4780,8 +4779,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             // チェック処理
             switch (m_ladderModeler.DoGenerateFBOperation(copyPosTupleList, progress, copyBlockList, stGenerateFBData, ref newFbPouId, ref newFbInstanceName))
             {
-                case DataOperation.Result.WARNING_BREAK_INVALID:
-                case DataOperation.Result.WARNING_DATABASE_FULL:
+                case DataOperation.Result.Cancel:
+                case DataOperation.Result.Stop:
                     if (progress != null)
                     {
                         progress.Dispose();
@@ -4789,11 +4788,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                     }
                     return null;
 
-                case DataOperation.Result.ERROR:
-                case DataOperation.Result.ERROR_DATABASE_EXPAND_OVERFLOW:
-                case DataOperation.Result.ERROR_INVALID_CALLED_INSTANCE_NAME:
-                case DataOperation.Result.ERROR_INVALID_POU_SOURCE:
-                case DataOperation.Result.ERROR_NO_PROCESS_DATA:
+                case DataOperation.Result.SystemError:
+                case DataOperation.Result.ResistLabelError:
+                case DataOperation.Result.ResistFbInstanceError:
+                case DataOperation.Result.CreateFbError:
+                case DataOperation.Result.ParameterError:
                     Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception.LDEditorErrorMessage.ShowErrorMessage(new Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception.LDApplicationException(Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception.LDApplicationException.ErrorCode.GENERATE_FB_FAIL));
                     if (progress != null)
                     {
@@ -4802,7 +4801,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                     }
                     return null;
 
-                case DataOperation.Result.OK:
+                case DataOperation.Result.Success:
                 // Unknown results are treated as OK, and the edit goes ahead.
                 default:
                     break;

@@ -113,13 +113,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common
         }
 
         /// <summary>
-        /// Returns Unknown when there is no argument grid. An undefined label gives
-        /// VDeviceWithoutArg for a variable grid and Bit otherwise.
+        /// Returns NONE when there is no argument grid. An undefined label gives
+        /// VDeviceWithoutArg for a variable grid and BIT otherwise.
         /// </summary>
         internal static VariableType GetPouCompositeVariableType(Id blockId, GridPos viewPos,PlatformAdapter platformAdapter, LadderViewModel ladderViewModel)
         {
             // initial value set to UNKNOWN
-            VariableType variableType = VariableType.Unknown;
+            VariableType variableType = VariableType.NONE;
             int gridRow;
             var argGrid = GetPouCompositeArgGridByViewPos(blockId, viewPos, out gridRow, ladderViewModel);
             if (null != argGrid)
@@ -129,7 +129,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common
                     variableType = platformAdapter.GetVariableTypeWithSystemStruct(argGrid.Label);
                     // A bit type whose label is not a bool variable is reported as the
                     // special-label bit type.
-                    if ((VariableType.Bit == variableType) && (!platformAdapter.IsBoolVariable(argGrid.Label)))
+                    if ((VariableType.BIT == variableType) && (!platformAdapter.IsBoolVariable(argGrid.Label)))
                     {
                         variableType = VariableType.BitSpecialLabel_R31700;
                     }
@@ -140,7 +140,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common
                 }
                 else
                 {
-                    variableType = VariableType.Bit;
+                    variableType = VariableType.BIT;
                 }
             }
             return variableType;

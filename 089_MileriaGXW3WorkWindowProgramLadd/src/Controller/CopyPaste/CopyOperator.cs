@@ -768,9 +768,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                 do
                 {
                     bExist = false;
-                    // BlockType.Empty is passed as the filter, and the result's Item2 is compared
+                    // BlockType.ALL is passed as the filter, and the result's Item2 is compared
                     // with the raw type values.
-                    var tuple = this.m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(searchBlockId, GridModelCommon.BlockType.Empty);
+                    var tuple = this.m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(searchBlockId, GridModelCommon.BlockType.ALL);
                     if (tuple != null)
                     {
                         if (2 == tuple.Item2

@@ -96,7 +96,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                     foreach (Id blockIdAtPast in pastedIdList)
                     {
                         // 貼り付けたブロックの更新をModelに伝える
-                        m_ladderViewModel.UpdateDataCollection(blockIdAtPast);
+                        m_ladderViewModel.UpdateDataCollection(blockIdAtPast, false, null);
                     }
                 }
                 catch (LDApplicationException ldae)
@@ -309,7 +309,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                         if (this.m_ladderViewModel.LadderModel.GetLadderBlock(blockId) is EndBlockGrid
                             || this.m_ladderViewModel.LadderModel.CheckLastBlock(blockId))
                         {
-                            Id backBlockId = this.m_ladderViewModel.LadderModel.GetPreviousBlockId(blockId, GridModelCommon.BlockType.Statement);
+                            Id backBlockId = this.m_ladderViewModel.LadderModel.GetPreviousBlockId(blockId, GridModelCommon.BlockType.STATEMENT);
 
                             if (null != prevBlockInfo
                                 && backBlockId.Equals(prevBlockInfo.Item1))
@@ -499,7 +499,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
             if (m_ladderViewModel.GetLadderBlockRowCount(blockId) <= viewRow)
             {
                 // Ver2.1.4 フィードバック＃34 / 次に貼り付けするブロックは次のナビゲーション先のブロック。
-                return m_ladderViewModel.LadderModel.GetNextBlockId(blockId, GridModelCommon.BlockType.Data);
+                return m_ladderViewModel.LadderModel.GetNextBlockId(blockId, GridModelCommon.BlockType.ALL);
             }
 
             // A null result means the paste is still inside the current block.
@@ -523,14 +523,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
             if (!startId.Equals(pastedPosList[pastedPosList.Count - 1].Item1))
             {
                 // 次のブロックは最後に貼り付けたブロックの次のブロック
-                Id nextBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(pastedPosList[pastedPosList.Count - 1].Item1, GridModelCommon.BlockType.Data);
+                Id nextBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(pastedPosList[pastedPosList.Count - 1].Item1, GridModelCommon.BlockType.ALL);
 
                 // ステートメント表示時、ラダーコメントの1行下にST本体が来るのでスキップ処理
                 if (m_ladderViewModel.IsSectionStatementShow() && null == m_ladderViewModel.LadderModel.GetLadderBlock(nextBlockId))
                 {
-                    // When the next Data block is not a ladder block (statement view), the next
-                    // PointerGrid block is used instead.
-                    nextBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(pastedPosList[pastedPosList.Count - 1].Item1, GridModelCommon.BlockType.PointerGrid);
+                    // When the next block is not a ladder block (statement view), the next
+                    // circuit block is used instead.
+                    nextBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(pastedPosList[pastedPosList.Count - 1].Item1, GridModelCommon.BlockType.CIRCUIT);
                 }
 
                 // If the block after the last pasted one cannot be found, null is returned and no
@@ -581,13 +581,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                 else
                 {
                     // 次に貼り付けるブロック
-                    Id nextBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(blockId, GridModelCommon.BlockType.Data);
+                    Id nextBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(blockId, GridModelCommon.BlockType.ALL);
 
                     // ステートメント表示時、ラダーコメントの1行下にST本体が来るのでスキップ処理
                     if (m_ladderViewModel.IsSectionStatementShow() && null == m_ladderViewModel.LadderModel.GetLadderBlock(nextBlockId))
                     {
                         // Skips from the last pasted block, not from blockId.
-                        nextBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(pastedPosList[pastedPosList.Count - 1].Item1, GridModelCommon.BlockType.PointerGrid);
+                        nextBlockId = m_ladderViewModel.LadderModel.GetNextBlockId(pastedPosList[pastedPosList.Count - 1].Item1, GridModelCommon.BlockType.CIRCUIT);
                     }
 
                     if (null != nextBlockId)

@@ -131,7 +131,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
 
                             string insertInstanceName = copyPasteFBBlock.InstanceName;
 
-                            LabelScope insertInstanceScope = LabelScope.PLCLabel;    //インスタンス名のラベルスコープ
+                            LabelScope insertInstanceScope = LabelScope.Global;    //インスタンス名のラベルスコープ
 
                             bool insertInstanceWarningFlag = false;
 

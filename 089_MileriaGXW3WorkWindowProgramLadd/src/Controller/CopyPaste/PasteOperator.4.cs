@@ -295,7 +295,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                 }
                 m_ladderViewModel.UnloadLadderViewModel();
 
-                var prevblockId = m_ladderViewModel.LadderModel.GetPreviousBlockId(blockId, GridMode.BlockType.PLC);
+                var prevblockId = m_ladderViewModel.LadderModel.GetPreviousBlockId(blockId, GridMode.BlockType.ALL);
                 int shiftPos = 0;
 
                 // The previous PLC block is loaded as well, starting from its bottom row. shiftPos

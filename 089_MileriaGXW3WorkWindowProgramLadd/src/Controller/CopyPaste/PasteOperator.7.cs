@@ -532,7 +532,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                 Int32 prevLadderBlockRowCount = 0; // !直前ブロックの使われている行数
 
                 // 直前の ID を得る
-                Id prevblockId = m_ladderViewModel.LadderModel.GetPreviousBlockId(blockId, GridModelCommon.BlockType.UserDefined);
+                Id prevblockId = m_ladderViewModel.LadderModel.GetPreviousBlockId(blockId, GridModelCommon.BlockType.ALL);
 
                 // 直前のブロックが null 場合は未処理(初めての貼り付け)
                 if (prevblockId != null)
@@ -563,7 +563,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                             startRangeModelRow = m_ladderViewModel.GetLadderBlockRow(prevblockId).Top + m_viewPos.Row;
                             // 前のブロックを更新したので再設定
                             prevblockId = m_ladderViewModel.LadderModel.GetPreviousBlockId(blockId,
-                                                                                           GridModelCommon.BlockType.UserDefined);
+                                                                                           GridModelCommon.BlockType.ALL);
                         }
                         else
                         {

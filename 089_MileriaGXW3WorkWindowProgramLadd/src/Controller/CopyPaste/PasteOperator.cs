@@ -156,7 +156,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                     SetVariableElement(clipboard.ElementString, value, variablekind, blockId, viewPos);
                 }
             }
-            else if (PartsType.Instruction == partsType)
+            else if (PartsType.Operator == partsType)
             {
                 using (var clipboard = new CClipboardInstructionId())
                 {
@@ -411,7 +411,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                 Id HeaderId = m_platformAdapter.PouIdToHeaderId(fbDef.PouId);
 
                 string labelName = "";
-                if (LabelScope.LABELSCOPE_GLOBAL == param.LabelReferences)
+                if (LabelScope.Global == param.LabelReferences)
                 {
                     // LabelIndex is used as a one-based index here: index 1 selects the first
                     // global label entry. If it is 0 or past the list end, this indexing throws.
@@ -465,7 +465,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                 }
 
                 string labelName = "";
-                if (LabelScope.LABELSCOPE_GLOBAL == param.LabelReferences)
+                if (LabelScope.Global == param.LabelReferences)
                 {
                     // LabelIndex is used as a one-based index, as in SetFB. A value of 0 or one
                     // past the list throws here instead of reaching CreateFB.
