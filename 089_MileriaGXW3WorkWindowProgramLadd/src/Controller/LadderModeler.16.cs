@@ -532,7 +532,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 
                 //先頭行なので一つ前のブロックに挿入回路で回路増設する
                 var blocktpltmp = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockID,
-                    GridModelCommon.BlockType.CIRCUIT);
+                    GridModelCommon.BlockType.ALL);
                 
                 var blockID2 = blocktpltmp.Item1;
                 // The type is checked before the null id. A statement or NOP block above never

@@ -40,7 +40,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             while (!roopFlag)
             {
                 Tuple<Id, int> tpPrevIdAndType = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockId
-                                                                                                         , CMN.BlockType.CIRCUIT);
+                                                                                                         , CMN.BlockType.ALL);
                 if (tpPrevIdAndType != null)
                 {
                     // Statement blocks are deleted whether or not they are shown in the editor.
@@ -141,7 +141,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 // Only an upward line from the top row can reach the block above.
                 if (viewPos.Row == 0)
                 {
-                    Tuple<Id, int> tpIdAndType = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockId, CMN.BlockType.STATEMENT);
+                    Tuple<Id, int> tpIdAndType = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockId, CMN.BlockType.ALL);
                     if ((tpIdAndType != null) && (tpIdAndType.Item1 != null) && CMN.IsStatement((CMN.BlockType)tpIdAndType.Item2))
                     {
                         throw new LDApplicationException(LDApplicationException.ErrorCode.UNEDITABLE_VLINE_ERROR);
@@ -165,7 +165,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 // is refused when that block is a statement block and statements are hidden.
                 if (iRowCount == (viewPos.Row + 1))
                 {
-                    Tuple<Id, int> tpIdAndType = m_ladderViewModel.LadderModel.GetNextBlockIdAndType(blockId, CMN.BlockType.CIRCUIT);
+                    Tuple<Id, int> tpIdAndType = m_ladderViewModel.LadderModel.GetNextBlockIdAndType(blockId, CMN.BlockType.ALL);
                     if ((tpIdAndType != null) && (tpIdAndType.Item1 != null) && (CMN.IsStatement((CMN.BlockType)tpIdAndType.Item2)) && !m_ladderViewModel.IsSectionStatementShow())
                     {
                         throw new LDApplicationException(LDApplicationException.ErrorCode.UNEDITABLE_VLINE_ERROR);

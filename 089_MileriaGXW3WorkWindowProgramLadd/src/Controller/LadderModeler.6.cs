@@ -468,7 +468,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 // bAddRow is set, a new circuit block is inserted to hold them.
                 if (IsMaxBlockID(blockID))
                 {
-                    Tuple<Id, int> preloadTuple = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockID, GridModelCommon.BlockType.CIRCUIT);
+                    Tuple<Id, int> preloadTuple = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockID, GridModelCommon.BlockType.ALL);
 
                     // 前段が終端ブロックであれば編集不可
                     CheckExceptionBlockType(preloadTuple.Item2, (int)GridModelCommon.BlockType.END);
@@ -548,7 +548,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                                     new List<Tuple<Id, List<int>>>();
 
             //ロジカルブロック切り替え用のブロックIDを前のブロックで設定する
-            Tuple<Id, int> preloadTuple = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockID, GridModelCommon.BlockType.CIRCUIT);
+            Tuple<Id, int> preloadTuple = m_ladderViewModel.LadderModel.GetPreviousBlockIdAndType(blockID, GridModelCommon.BlockType.ALL);
             Id preLoadId = preloadTuple.Item1;
             // The block above must not be a stop block or a statement block.
             if (((int)GridModelCommon.BlockType.END == preloadTuple.Item2) ||
