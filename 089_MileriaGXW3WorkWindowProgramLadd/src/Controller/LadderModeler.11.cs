@@ -393,7 +393,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
         internal bool CheckPreviousBlockTypeForMaxBlock()
         {
             // The final block is looked up through the last view row, and then the type of the
-            // block before it. Circuit and extended circuit blocks forbid a line break and return
+            // block before it. Circuit and FB (extended circuit) blocks forbid a line break and return
             // false. Any other type returns true.
             int index = m_ladderViewModel.GetTotalRowCount();
             Id currentBlockID = m_ladderViewModel.GetLadderBlockID(index - 1);
