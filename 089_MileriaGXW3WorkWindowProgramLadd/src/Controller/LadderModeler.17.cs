@@ -246,13 +246,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
         {
             Statement startStatement = new Statement(new GuidId(),
                                                      m_szNopTmpStatementStart,
-                                                     CommentStorageType.NORMAL_COMMENT);
+                                                     CommentStorageType.Ittai);
 
             CreateNopTemporaryStatement(startBlockID, startStatement);
 
             Statement modifyStatement = new Statement(new GuidId(),
                                                      m_szNopTmpStatementModify,
-                                                     CommentStorageType.NORMAL_COMMENT);
+                                                     CommentStorageType.Ittai);
             CreateNopTemporaryStatement(modifyBlockID, modifyStatement);
 
             //終了ブロックの位置にNOPLFの回路ブロックを挿入する
@@ -265,11 +265,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 
             Statement endStatement = new Statement(new GuidId(),
                                                    m_szNopTmpStatementEnd,
-                                                   CommentStorageType.NORMAL_COMMENT);
+                                                   CommentStorageType.Ittai);
 
             CreateNopTemporaryStatement(endBlockID, endStatement);
 
-            Pointer jmpPositionPointer = new Pointer(m_platformAdapter.UserStringToVariable(jmpPointer, VariableType.LABEL));
+            Pointer jmpPositionPointer = new Pointer(m_platformAdapter.UserStringToVariable(jmpPointer, VariableType.POINTER));
             
             int type = m_ladderViewModel.LadderModel.GetLadderBlockType(modifyBlockID);
             // 注釈は処理しない。注釈の直後の回路ブロックまで飛ばす

@@ -470,7 +470,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             if (m_ladderViewModel.LadderModel.GetLadderBlock(blockID) is StatementGrid)
             {
                 // 「；～」のStatementはタイプ変更に対応しないため、既存は処理しないようにする
-                if (CommentStorageType.Local == (tempCell as StatementCell).Statement.StorageType &&
+                if (CommentStorageType.None == (tempCell as StatementCell).Statement.StorageType &&
                     (tempCell as StatementCell).Statement.Text.StartsWith(";"))
                 {
                     return;

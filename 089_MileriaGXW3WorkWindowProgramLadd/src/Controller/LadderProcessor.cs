@@ -2178,7 +2178,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 
             if (statement == null)// commentが無しでも処理は行う
             {
-                statement = new Statement(new GuidId(), string.Empty, Domain.Managed.Lang.CommentStorageType.CS_PLATFORM_CONVERTING);
+                statement = new Statement(new GuidId(), string.Empty, Domain.Managed.Lang.CommentStorageType.Ittai);
             }
 
             #endregion

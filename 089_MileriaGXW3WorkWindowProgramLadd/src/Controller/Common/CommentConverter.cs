@@ -8,15 +8,15 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common
 {
     /// <summary>
     /// Converts rung comment text to and from Note, PIStatement and Statement elements. A leading
-    /// "*" in the text marks the stamp storage type, and the "*" is not kept in the stored text.
+    /// "*" in the text marks the Shuhen (peripheral) storage type, and the "*" is not kept in the stored text.
     /// </summary>
     internal static class CommentConverter
     {
         private static string m_asterisk = "*";
 
         /// <summary>
-        /// Null or empty words give null, unless bFlag is set. In that case an empty CommentString
-        /// note is returned instead. Example: "*abc" gives text "abc" with CommentStamp.
+        /// Null or empty words give null, unless bFlag is set. In that case an empty Ittai
+        /// note is returned instead. Example: "*abc" gives text "abc" with Shuhen.
         /// </summary>
         internal static Note ConvertStringToNoteElement(string words, bool bFlag = false)
         {
@@ -28,14 +28,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common
             }
             else if(bFlag)
             {
-                retVal = new Note(string.Empty, CommentStorageType.CommentString);
+                retVal = new Note(string.Empty, CommentStorageType.Ittai);
             }
             return retVal;
         }
 
         /// <summary>
         /// Follows the same rules as ConvertStringToNoteElement: null for empty input unless bFlag
-        /// asks for an empty CommentString statement.
+        /// asks for an empty Ittai statement.
         /// </summary>
         internal static PIStatement ConvertStringToPIStatementElement(string words, bool bFlag = false)
         {
@@ -47,7 +47,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common
             }
             else if(bFlag)
             {
-                retVal = new PIStatement(string.Empty, CommentStorageType.CommentString);
+                retVal = new PIStatement(string.Empty, CommentStorageType.Ittai);
             }
             return retVal;
         }
@@ -101,31 +101,31 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common
         }
 
         /// <summary>
-        /// Toggles between stamp and string. Any value other than CommentStamp maps to
-        /// CommentStamp.
+        /// Toggles between Shuhen and Ittai. Any value other than Shuhen maps to
+        /// Shuhen.
         /// </summary>
         internal static CommentStorageType ChangeStorageType(CommentStorageType storageType)
         {
-            CommentStorageType retVal = CommentStorageType.CommentStamp;
-            if (CommentStorageType.CommentStamp == storageType)
+            CommentStorageType retVal = CommentStorageType.Shuhen;
+            if (CommentStorageType.Shuhen == storageType)
             {
-                retVal = CommentStorageType.CommentString;
+                retVal = CommentStorageType.Ittai;
             }
             return retVal;
         }
 
         /// <summary>
-        /// Only the first "*" is stripped. Example: "**x" becomes "*x" with CommentStamp, so a
+        /// Only the first "*" is stripped. Example: "**x" becomes "*x" with Shuhen, so a
         /// round trip gives "**x" back.
         /// </summary>
         private static Tuple<string, CommentStorageType> ConvertStatementToStorageType(string statement)
         {
             if (!string.IsNullOrEmpty(statement))
             {
-                var storageType = CommentStorageType.CommentString;
+                var storageType = CommentStorageType.Ittai;
                 if (statement.StartsWith(m_asterisk))
                 {
-                    storageType = CommentStorageType.CommentStamp;
+                    storageType = CommentStorageType.Shuhen;
                     statement = statement.Remove(0, 1);
                 }
                 return new Tuple<string, CommentStorageType>(statement, storageType);
@@ -134,7 +134,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common
         }
 
         /// <summary>
-        /// Empty text gives an empty string even for a stamp, so a stamp with no text loses its "*"
+        /// Empty text gives an empty string even for Shuhen, so a Shuhen statement with no text loses its "*"
         /// and reads back as null.
         /// </summary>
         private static string ConvertObjectToString(string commentString, CommentStorageType storageType)
@@ -143,7 +143,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common
             if (!string.IsNullOrEmpty(commentString))
             {
                 retVal = commentString;
-                if (CommentStorageType.CommentStamp == storageType)
+                if (CommentStorageType.Shuhen == storageType)
                 {
                     retVal = commentString.Insert(0, m_asterisk);
                 }

@@ -128,7 +128,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                 {
                     clipboard.Deserialize(commonClipBoardData);
                     Variable variable = m_platformAdapter.UserStringToVariable(clipboard.ElementString, VariableType.COMMON_PARTS_VARIABLE);
-                    VariableType variablekind = VariableType.LABEL;
+                    VariableType variablekind = VariableType.AnyLabel;
                     // If the string does not resolve to a defined label, it is treated as a
                     // device. Any other variable takes its type from the platform.
                     if (variable is UndefinedLabel)
