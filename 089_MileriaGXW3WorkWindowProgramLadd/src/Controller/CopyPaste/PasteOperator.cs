@@ -128,7 +128,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                 {
                     clipboard.Deserialize(commonClipBoardData);
                     Variable variable = m_platformAdapter.UserStringToVariable(clipboard.ElementString, VariableType.COMMON_PARTS_VARIABLE);
-                    VariableType variablekind = VariableType.LABEL;
+                    VariableType variablekind = VariableType.AnyLabel;
                     // If the string does not resolve to a defined label, it is treated as a
                     // device. Any other variable takes its type from the platform.
                     if (variable is UndefinedLabel)
@@ -156,7 +156,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                     SetVariableElement(clipboard.ElementString, value, variablekind, blockId, viewPos);
                 }
             }
-            else if (PartsType.Instruction == partsType)
+            else if (PartsType.Operator == partsType)
             {
                 using (var clipboard = new CClipboardInstructionId())
                 {
@@ -411,7 +411,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                 Id HeaderId = m_platformAdapter.PouIdToHeaderId(fbDef.PouId);
 
                 string labelName = "";
-                if (LabelScope.LABELSCOPE_GLOBAL == param.LabelReferences)
+                if (LabelScope.Global == param.LabelReferences)
                 {
                     // LabelIndex is used as a one-based index here: index 1 selects the first
                     // global label entry. If it is 0 or past the list end, this indexing throws.
@@ -465,7 +465,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                 }
 
                 string labelName = "";
-                if (LabelScope.LABELSCOPE_GLOBAL == param.LabelReferences)
+                if (LabelScope.Global == param.LabelReferences)
                 {
                     // LabelIndex is used as a one-based index, as in SetFB. A value of 0 or one
                     // past the list throws here instead of reaching CreateFB.
