@@ -80,7 +80,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog
             // The default storage target, Project, is stored on the first read for each program.
             if (!m_statementNoteEditCommentTypeDict.ContainsKey(progId))
             {//登録がなければ新規に登録
-                m_statementNoteEditCommentTypeDict.Add(progId, CommentStorageType.Project);
+                m_statementNoteEditCommentTypeDict.Add(progId, CommentStorageType.Ittai);
             }
             return m_statementNoteEditCommentTypeDict[progId];
         }

@@ -354,7 +354,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker
 
             foreach (String argu in command.Argument)
             {
-                variable = command.PlatAdapter.UserStringToVariable(argu, VariableType.None);
+                variable = command.PlatAdapter.UserStringToVariable(argu, VariableType.NONE);
                 // Fails when a non-device is reported as a keyword by KeyWordCheck, or when the
                 // argument cannot be turned into a variable at all.
                 if ((!command.PlatAdapter.IsDevice(argu) && (command.PlatAdapter.KeyWordCheck(0xFFFF, (int)Instruction.KeywordContactInputType.Device, argu) != 0)) ||

@@ -220,7 +220,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker
                     {
                         Variable varN = m_command.PlatAdapter.UserStringToVariable(
                             m_command.Argument[commandListCount].ToUpper(GXW3CultureInfo.CurrentCulture),
-                            VariableType.None);
+                            VariableType.NONE);
                         variable = m_command.PlatAdapter.VariableToBackEndInputString(varN);
                     }
                     else

@@ -358,7 +358,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker
             StatementNoteInDlgCheckResult retValue = StatementNoteInDlgCheckResult.Success;
             //コメントの種別が秒タイプの場合は　１行コメントで';'でスタートした文章を
 
-            if (commentType == CommentStorageType.STDType
+            if (commentType == CommentStorageType.Ittai
                 && statementNoteString.StartsWith(m_StatementNoteInDlgResouceManager.GetString(Resource.StringTable.Managed.GXW3StringID.ED0000522009)) == true)
             {
                 //エラーとする

@@ -204,7 +204,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker
             // This applies only inside a POU composite or FB cell, and only when the text is not
             // an "FB." or "FUN." reference. Those references are handled later by CheckFBCommand
             // and CheckFunCommand.
-            if ((VariableType.POU_COMPOSITE == pouVariableType || VariableType.FUNCTION_BLOCK == pouVariableType) &&
+            if ((VariableType.POU_COMPOSITE == pouVariableType || VariableType.FB == pouVariableType) &&
                 !IsFBDotString && !IsFunDotString)
             {
                 if (VariableType.POU_COMPOSITE == pouVariableType)
@@ -276,7 +276,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker
                     {
                         m_command.Symbol = CircuitSymbol.LD;
                     }
-                    else if (VariableType.FUNCTION_BLOCK == PouCompositeCellOperator.GetPouCompositeVariableType(m_command.BlockId, m_command.ViewPos, m_command.PlatAdapter, m_command.ViewModel))
+                    else if (VariableType.FB == PouCompositeCellOperator.GetPouCompositeVariableType(m_command.BlockId, m_command.ViewPos, m_command.PlatAdapter, m_command.ViewModel))
                     {
                         m_command.Symbol = CircuitSymbol.LD;
                     }
@@ -574,7 +574,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker
                 else if (PouCompositeVariableInOut.NONE != pouInOut)
                 {
                     VariableType vType = PouCompositeCellOperator.GetPouCompositeVariableType(m_command.BlockId, m_command.ViewPos, m_command.PlatAdapter, m_command.ViewModel);
-                    if (VariableType.FUNCTION_BLOCK == vType)
+                    if (VariableType.FB == vType)
                     {
                         result = ParserResult.HelpStart;
                     }

@@ -254,7 +254,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                     {
                         if (devEntities[i] != null)
                         {
-                            Variable varbiable = m_param.PlatformAdapter.UserStringToVariableNoCashe(devEntities[i].Value, VariableType.None);
+                            Variable varbiable = m_param.PlatformAdapter.UserStringToVariableNoCashe(devEntities[i].Value, VariableType.NONE);
 
                             //Additional target exception processing is performed.
                             var isException = false;

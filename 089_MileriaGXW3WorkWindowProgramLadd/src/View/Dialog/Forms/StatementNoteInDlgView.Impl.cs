@@ -315,7 +315,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             this.InitializeComponent();
 
             //データタイプを指定する
-            if (statementNoteDataType == CommentStorageType.AnnotationDataInSource)
+            if (statementNoteDataType == CommentStorageType.Ittai)
             {
                 // Only AnnotationDataInSource selects embedded storage.
                 RadioButtonIttai.Checked = true;
@@ -995,12 +995,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                     // data.
                     if (TextBoxStatementNote.Text.StartsWith("*"))
                     {
-                        m_StatementNoteDataType = CommentStorageType.TextDataInSource;
+                        m_StatementNoteDataType = CommentStorageType.Shuhen;
                     }
                     else
                     {
                          // 一体の場合
-                        m_StatementNoteDataType = CommentStorageType.AnnotationDataInSource;
+                        m_StatementNoteDataType = CommentStorageType.Ittai;
                     }
                 }
 
@@ -1008,7 +1008,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                 if (RadioButtonSyuuhen.Checked)
                 {
                     // 周辺の場合
-                    m_StatementNoteDataType = CommentStorageType.TextDataInSource;
+                    m_StatementNoteDataType = CommentStorageType.Shuhen;
                 }
                 // Peripheral always yields TextDataInSource. The result is also kept in
                 // m_StatementNoteDataType.

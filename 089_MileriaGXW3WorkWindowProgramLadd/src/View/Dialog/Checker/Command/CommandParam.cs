@@ -223,7 +223,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker.Comm
             this.Note = string.Empty;
             this.DeviceComment = string.Empty;
             this.InitialText = initialText;
-            varType = VariableType.None;
+            varType = VariableType.NONE;
         }
     }
 }

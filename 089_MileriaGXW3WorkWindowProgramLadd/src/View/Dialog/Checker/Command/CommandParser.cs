@@ -247,7 +247,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker.Comm
         {
             ParserResult rtn = ParserResult.Continue;
 
-            Variable variable = this.m_command.PlatAdapter.UserStringToVariable(words, VariableType.None);
+            Variable variable = this.m_command.PlatAdapter.UserStringToVariable(words, VariableType.NONE);
             // A device is taken only when the variable's text matches the token, ignoring case, so
             // tokens the adapter rewrote are kept as plain operands.
             if (variable is Device && (variable as Device).Text != null && string.Compare((variable as Device).Text, words, true, GXW3CultureInfo.CurrentCulture) == 0)

@@ -117,7 +117,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
             // Only typemark storage shows a marker; every other storage type leaves the type cell
             // empty.
             string typeString = string.Empty;
-            if (Mileria.GXW3.Domain.Managed.Lang.CommentStorageType.ByTypemark == item.Type)
+            if (Mileria.GXW3.Domain.Managed.Lang.CommentStorageType.Shuhen == item.Type)
             {
                 typeString = StatementNoteEditControl.Typemark;
             }

@@ -344,7 +344,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
             // Undoes the node flag that tree view sets on row 0.
             this.instructionView.Rows[0].IsNode = false;
             this.instructionView.Visible = true;
-            this.m_viewMode = InstructionEditDialogViewMode.Detail;
+            this.m_viewMode = InstructionEditDialogViewMode.DETAIL;
             this.m_setViewEventHandler = new SetViewDataEvent(this.SetDataDetailView);
         }
 
@@ -376,7 +376,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
             this.instructionView.Rows[0].IsNode = true;
             this.instructionView.ExtendLastCol = true;
             this.instructionView.Visible = true;
-            this.m_viewMode = InstructionEditDialogViewMode.Tree;
+            this.m_viewMode = InstructionEditDialogViewMode.TREE;
 
             this.detailButton.Checked = false;
             this.treeButton.Checked = true;
@@ -390,7 +390,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
             this.instlistView.Clear();
             this.instlistView.View = System.Windows.Forms.View.SmallIcon;
             this.instlistView.Visible = true;
-            this.m_viewMode = InstructionEditDialogViewMode.Simple;
+            this.m_viewMode = InstructionEditDialogViewMode.SIMPLE;
             this.m_setViewEventHandler = new SetViewDataEvent(this.SetDataSimpleView);
 
             this.detailButton.Checked = false;
@@ -453,7 +453,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
             // after the search, because searchListView uses it to require an exact name.
             if (true == this.m_initialStartUp)
             {
-                if (InstructionEditDialogViewMode.Simple == this.m_viewMode)
+                if (InstructionEditDialogViewMode.SIMPLE == this.m_viewMode)
                 {
                     // The list view shows the pulse form as its own item, so the pulse suffix is
                     // added here to match that item's text.
@@ -484,13 +484,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
             {
                 switch (m_viewMode)
                 {
-                    case InstructionEditDialogViewMode.Detail:
+                    case InstructionEditDialogViewMode.DETAIL:
                         this.InitialDispDetailView();
                         break;
-                    case InstructionEditDialogViewMode.Tree:
+                    case InstructionEditDialogViewMode.TREE:
                         this.InitialDispTreeView();
                         break;
-                    case InstructionEditDialogViewMode.Simple:
+                    case InstructionEditDialogViewMode.SIMPLE:
                         this.InitialDispSimpleView();
                         break;
                     default:
@@ -504,16 +504,16 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
         {
             switch (m_viewMode)
             {
-                case InstructionEditDialogViewMode.Detail:
+                case InstructionEditDialogViewMode.DETAIL:
                     this.SearchALLInstruction();
                     // The Title width depends on the scroll bar, which may appear or vanish with
                     // the new row count.
                     this.OnViewResize(this.instructionView, new EventArgs());
                     break;
-                case InstructionEditDialogViewMode.Tree:
+                case InstructionEditDialogViewMode.TREE:
                     this.SetDataTreeView(false, false);
                     break;
-                case InstructionEditDialogViewMode.Simple:
+                case InstructionEditDialogViewMode.SIMPLE:
                     // BeginUpdate and EndUpdate keep the list from repainting for every item
                     // added.
                     this.instlistView.BeginUpdate();
@@ -529,14 +529,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
         {
             switch (m_viewMode)
             {
-                case InstructionEditDialogViewMode.Detail:
+                case InstructionEditDialogViewMode.DETAIL:
                     this.SearchFilterInstruction();
                     this.OnViewResize(this.instructionView, new EventArgs());
                     break;
-                case InstructionEditDialogViewMode.Tree:
+                case InstructionEditDialogViewMode.TREE:
                     this.SetDataTreeView(true, false);
                     break;
-                case InstructionEditDialogViewMode.Simple:
+                case InstructionEditDialogViewMode.SIMPLE:
                     this.instlistView.BeginUpdate();
                     this.SearchFilterInstruction();
                     this.instlistView.EndUpdate();
@@ -548,7 +548,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
 
         private void ShowFavoriteInstruction()
         {
-            if (InstructionEditDialogViewMode.Tree == m_viewMode)
+            if (InstructionEditDialogViewMode.TREE == m_viewMode)
             {
                 this.SetDataTreeView(false, true);
             }
@@ -569,7 +569,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
             // the grid is searched on the ID column.
             switch (m_viewMode)
             {
-                case InstructionEditDialogViewMode.Detail:
+                case InstructionEditDialogViewMode.DETAIL:
                     {
                         var selectObject = this.instructionView[this.instructionView.RowSel, (int)ViewCol.Name] as string;
                         if (0 < m_InstructionTitle.Count() && m_InstructionTitle.ContainsKey(selectObject))
@@ -586,7 +586,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
                         }
                     }
                     break;
-                case InstructionEditDialogViewMode.Tree:
+                case InstructionEditDialogViewMode.TREE:
                     this.instructionView.Redraw = false;
                     this.instructionView.RowColChange -= OnSelChange;
 
@@ -870,7 +870,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
 
         private void RedrawTreeView()
         {
-            if (InstructionEditDialogViewMode.Tree == m_viewMode)
+            if (InstructionEditDialogViewMode.TREE == m_viewMode)
             {
                 m_LastSelectedRow = this.instructionView.RowSel;
             }
@@ -1337,7 +1337,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
 
                     }
                     // The list view has its own search; the other views search the grid.
-                    if (InstructionEditDialogViewMode.Simple == this.m_viewMode)
+                    if (InstructionEditDialogViewMode.SIMPLE == this.m_viewMode)
                     {
                         this.searchListView(searchItem);
                     }
@@ -1657,7 +1657,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
             // replaces the one shown. Tree rows are already one description each, so they are left
             // alone.
             if ((1 <= this.SelectArgumentCount) &&
-                (this.m_viewMode != InstructionEditDialogViewMode.Tree))
+                (this.m_viewMode != InstructionEditDialogViewMode.TREE))
             {
                 foreach (var observable in this.InstructionList.Cast<InstructionDataList>()
                 .Where(inst => inst.InstructionName == searchItem)
@@ -1747,12 +1747,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
             {
                 // Clicking the active button would toggle it off, so it is checked again; the
                 // three buttons work as one choice.
-                if (this.m_viewMode == InstructionEditDialogViewMode.Detail)
+                if (this.m_viewMode == InstructionEditDialogViewMode.DETAIL)
                 {
                     ((CheckBox)sender).Checked = true;
                     return;
                 }
-                this.m_viewMode = InstructionEditDialogViewMode.Detail;
+                this.m_viewMode = InstructionEditDialogViewMode.DETAIL;
                 this.treeButton.Checked = false;
                 this.simpleButton.Checked = false;
 
@@ -1779,12 +1779,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
         {
             try
             {
-                if (InstructionEditDialogViewMode.Tree == this.m_viewMode)
+                if (InstructionEditDialogViewMode.TREE == this.m_viewMode)
                 {
                     ((CheckBox)sender).Checked = true;
                     return;
                 }
-                this.m_viewMode = InstructionEditDialogViewMode.Tree;
+                this.m_viewMode = InstructionEditDialogViewMode.TREE;
                 this.detailButton.Checked = false;
                 this.simpleButton.Checked = false;
 
@@ -1807,12 +1807,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
         {
             try
             {
-                if (InstructionEditDialogViewMode.Simple == this.m_viewMode)
+                if (InstructionEditDialogViewMode.SIMPLE == this.m_viewMode)
                 {
                     ((CheckBox)sender).Checked = true;
                     return;
                 }
-                this.m_viewMode = InstructionEditDialogViewMode.Simple;
+                this.m_viewMode = InstructionEditDialogViewMode.SIMPLE;
                 this.detailButton.Checked = false;
                 this.treeButton.Checked = false;
 

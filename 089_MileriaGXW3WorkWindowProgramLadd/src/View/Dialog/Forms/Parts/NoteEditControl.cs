@@ -256,7 +256,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
 		/// 空のアイテムを作成します。
 		/// </summary>
 		/// <returns>作成された空のアイテム。</returns>
-		protected override StatementNoteEditControl.Item CreateEmptyItem(CommentStorageType type = CommentStorageType.Reference)
+		protected override StatementNoteEditControl.Item CreateEmptyItem(CommentStorageType type = CommentStorageType.Ittai)
 		{
 			return CreateNoteItem(null, string.Empty, type, null);
 		}

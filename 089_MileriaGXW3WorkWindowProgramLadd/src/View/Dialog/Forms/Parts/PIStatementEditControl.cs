@@ -116,7 +116,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
 				string statementStr = string.Empty;
 				bool isEmptyStatement = false;
 				// セルのステートメントコメント取得
-				if (CommentStorageType.Block != ptrCell.StatementStorageType)
+				if (CommentStorageType.None != ptrCell.StatementStorageType)
 				{
 					statementStr = ptrCell.StatementText;
 
@@ -139,7 +139,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
 					bool isShowJumpIcon = true;
 
 					// ブロックのコメントの場合は、非表示
-					if (CommentStorageType.Block == ptrCell.StatementStorageType)
+					if (CommentStorageType.None == ptrCell.StatementStorageType)
 					{
 						isShowJumpIcon = false;
 					}
@@ -227,7 +227,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
 		/// 空のアイテムを作成します。
 		/// </summary>
 		/// <returns>作成された空のアイテム。</returns>
-		protected override StatementNoteEditControl.Item CreateEmptyItem(CommentStorageType type = CommentStorageType.Reference)
+		protected override StatementNoteEditControl.Item CreateEmptyItem(CommentStorageType type = CommentStorageType.Ittai)
 		{
 			// Empty items use address 0.
 			return CreatePIStatementItem(null, string.Empty, type, 0);

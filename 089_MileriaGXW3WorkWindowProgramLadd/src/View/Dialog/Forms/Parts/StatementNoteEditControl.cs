@@ -339,14 +339,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
             // "abc", with type LocalComment. index + 1 turns the list index into a grid row.
             for (int index = 0; index < m_viewItems.Count; index++)
             {
-                if (!string.IsNullOrEmpty(m_viewItems[index].Statement) && m_viewItems[index].Type == CommentStorageType.Normal)
+                if (!string.IsNullOrEmpty(m_viewItems[index].Statement) && m_viewItems[index].Type == CommentStorageType.Ittai)
                 {
                     // Comparing Statement[0] as a string with Typemark matches only when Typemark
                     // is a single character.
                     if (m_viewItems[index].Statement[0].ToString().Equals(Typemark))
                     {
                         SetStatement(index + 1, m_viewItems[index].Statement.Remove(0, 1)); // 文頭のアスタリスク削除
-                        SetType(index + 1, CommentStorageType.LocalComment);
+                        SetType(index + 1, CommentStorageType.Shuhen);
                     }
                 }
             }
@@ -433,7 +433,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
         /// </summary>
         /// <param name="type">区分</param>
         /// <returns>空行の項目</returns>
-        protected abstract Item CreateEmptyItem(CommentStorageType type = CommentStorageType.Normal);
+        protected abstract Item CreateEmptyItem(CommentStorageType type = CommentStorageType.Ittai);
 
         /// <summary>
         /// カレント項目のジャンプ先を取得。
@@ -2228,7 +2228,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
             string statementNote = item.Statement;
 
             // 行頭文字がセミコロンから始まる場合はメッセージ出力
-            if (item.Type == CommentStorageType.Normal && DeleteTopSemicolon(ref statementNote))
+            if (item.Type == CommentStorageType.Ittai && DeleteTopSemicolon(ref statementNote))
             {
                 // 行頭のセミコロンを削除して表示します。
                 MessageBox.Show(m_stringTable.GetString(GXW3StringID.NoteEditWindow_Message_StatementNoteShow),
@@ -2300,7 +2300,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
             // 文頭記号がアスタリスクから始まっているか
             if (string.IsNullOrEmpty(statementNote)) { return false; }
             // Only Normal-type statements count, and an empty statement returns false.
-            if (statementNote[0].ToString().Equals(Typemark) && item.Type == CommentStorageType.Normal)
+            if (statementNote[0].ToString().Equals(Typemark) && item.Type == CommentStorageType.Ittai)
             {
                 return true;
             }

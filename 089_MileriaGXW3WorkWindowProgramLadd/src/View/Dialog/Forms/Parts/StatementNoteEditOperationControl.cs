@@ -360,15 +360,15 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
         {
             // Unknown is returned when neither storage radio button is checked; the designer
             // checks the PC option by default.
-            CommentStorageType commentType = CommentStorageType.Unknown;
+            CommentStorageType commentType = CommentStorageType.None;
 
             if (m_inPCRadioButton.Checked)
             {
-                commentType = CommentStorageType.InPC;
+                commentType = CommentStorageType.Ittai;
             }
             else if (m_inPeripheralRadioButton.Checked)
             {
-                commentType = CommentStorageType.InPeripheral;
+                commentType = CommentStorageType.Shuhen;
             }
 
             return commentType;
@@ -475,7 +475,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
             }
 
             // Any storage type other than InPeripheral, Unknown included, selects PC storage.
-            if (CommentStorageType.InPeripheral == commentType)
+            if (CommentStorageType.Shuhen == commentType)
             {
                 // プログラム保存
                 m_inPeripheralRadioButton.Checked = true;
@@ -525,14 +525,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
             {
                 // Unknown is passed on if neither storage radio button is checked, and the event
                 // is still raised.
-                CommentStorageType commenttype = CommentStorageType.Unknown;
+                CommentStorageType commenttype = CommentStorageType.None;
                 if (m_inPCRadioButton.Checked)
                 {
-                    commenttype = CommentStorageType.InPC;
+                    commenttype = CommentStorageType.Ittai;
                 }
                 else if (m_inPeripheralRadioButton.Checked)
                 {
-                    commenttype = CommentStorageType.InPeripheral;
+                    commenttype = CommentStorageType.Shuhen;
                 }
 
                 // Only the circuit button's Enabled is checked. IsMoveRadioButtonEnabled sets both
@@ -576,14 +576,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
             {
                 // Unknown is passed on if neither storage radio button is checked, and the event
                 // is still raised.
-                CommentStorageType commenttype = CommentStorageType.Unknown;
+                CommentStorageType commenttype = CommentStorageType.None;
                 if (m_inPCRadioButton.Checked)
                 {
-                    commenttype = CommentStorageType.InPC;
+                    commenttype = CommentStorageType.Ittai;
                 }
                 else if (m_inPeripheralRadioButton.Checked)
                 {
-                    commenttype = CommentStorageType.InPeripheral;
+                    commenttype = CommentStorageType.Shuhen;
                 }
 
                 // Same rules as the upward move. Disabled move radio buttons force a by-line move,
@@ -628,12 +628,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
                 if (m_inPCRadioButton.Checked)
                 {
                     this.ChangeCommentTypeButtonClicked(sender,
-                        new ChangeCommentTypeButtonClickedEventArgs(CommentStorageType.InPC));
+                        new ChangeCommentTypeButtonClickedEventArgs(CommentStorageType.Ittai));
                 }
                 else if (m_inPeripheralRadioButton.Checked)
                 {
                     this.ChangeCommentTypeButtonClicked(sender,
-                        new ChangeCommentTypeButtonClickedEventArgs(CommentStorageType.InPeripheral));
+                        new ChangeCommentTypeButtonClickedEventArgs(CommentStorageType.Shuhen));
                 }
             }
         }
@@ -665,12 +665,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
                 if (m_inPCRadioButton.Checked)
                 {
                     this.InsertRowButtonClicked(sender,
-                        new EditRowButtonClickedEventArgs(CommentStorageType.InPC));
+                        new EditRowButtonClickedEventArgs(CommentStorageType.Ittai));
                 }
                 else if (m_inPeripheralRadioButton.Checked)
                 {
                     this.InsertRowButtonClicked(sender,
-                        new EditRowButtonClickedEventArgs(CommentStorageType.InPeripheral));
+                        new EditRowButtonClickedEventArgs(CommentStorageType.Shuhen));
                 }
             }
         }
@@ -689,12 +689,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
                 if (m_inPCRadioButton.Checked)
                 {
                     this.AddRowButtonClicked(sender,
-                        new EditRowButtonClickedEventArgs(CommentStorageType.InPC));
+                        new EditRowButtonClickedEventArgs(CommentStorageType.Ittai));
                 }
                 else if (m_inPeripheralRadioButton.Checked)
                 {
                     this.AddRowButtonClicked(sender,
-                        new EditRowButtonClickedEventArgs(CommentStorageType.InPeripheral));
+                        new EditRowButtonClickedEventArgs(CommentStorageType.Shuhen));
                 }
             }
         }
