@@ -356,8 +356,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker
             {
                 variable = command.PlatAdapter.UserStringToVariable(argu, VariableType.NONE);
                 // Fails when a non-device is reported as a keyword by KeyWordCheck, or when the
-                // argument cannot be turned into a variable at all.
-                if ((!command.PlatAdapter.IsDevice(argu) && (command.PlatAdapter.KeyWordCheck(0xFFFF, (int)Instruction.KeywordContactInputType.Device, argu) != 0)) ||
+                // argument cannot be turned into a variable at all. Condition 2 is the device
+                // condition, as in the part's other keyword checks of an argument.
+                if ((!command.PlatAdapter.IsDevice(argu) && (command.PlatAdapter.KeyWordCheck(0xFFFF, 2, argu) != 0)) ||
                     (variable == null))
                 {
                     // 配列変数最大長の取得

@@ -437,10 +437,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker
                             }
                             string defineStr = null;
                             List<COLUMNID_LIST> columnIdList = new List<COLUMNID_LIST>();
-                            columnIdList.Add(COLUMNID_LIST.STATEMENT);
+                            columnIdList.Add(COLUMNID_LIST.COLUMNID_DATATYPE);
                             List<IColumnData> rowDataList = new List<IColumnData>();
                             row.GetColumnDataByColumnID(columnIdList, rowDataList);
-                            // The STATEMENT column holds the FB definition name of the instance.
+                            // The data type column holds the FB definition name of the instance.
                             // It stays null when the row has no data, in which case the fallback
                             // lookup below uses the typed name.
                             if (0 < rowDataList.Count)
@@ -519,7 +519,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker
                 }
                 string defineStr = null;
                 List<COLUMNID_LIST> columnIdList = new List<COLUMNID_LIST>();
-                columnIdList.Add(COLUMNID_LIST.STATEMENT);
+                columnIdList.Add(COLUMNID_LIST.COLUMNID_DATATYPE);
                 List<IColumnData> rowDataList = new List<IColumnData>();
                 row.GetColumnDataByColumnID(columnIdList, rowDataList);
                 if (0 < rowDataList.Count)

@@ -869,17 +869,18 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
                 m_autoCompleteIF.Register(this);
 
                 Dictionary<int, int> dic = new Dictionary<int, int>();
-                // A function POU offers variables with subtype 0 only. Any other POU also offers
-                // FB and function entries, with variable subtype 0 for an FB POU and -1 otherwise.
+                // The same data kinds as the ladder editor's argument box: a function POU offers its
+                // local labels, comment-assigned devices (subtype 0), instructions and functions. Any
+                // other POU also offers global labels, with subtype 0 for an FB POU and -1 otherwise.
                 if (m_platformAdapter.IsFunPou(m_elementID))
                 {
-                    dic.Add((int)AutoCompleteDataCategory.VARIABLE, 0);
-                    m_autoCompleteIF.CreateData((int)(AutoCompleteType.IntellisenseLabelDeviceComment | AutoCompleteType.IntellisenseKeyIdList), dic, m_elementID);
+                    dic.Add(AutoCompleteDataType.CommentAssignedDeviceAll, 0);
+                    m_autoCompleteIF.CreateData(AutoCompleteDataType.LDBuildinLib | AutoCompleteDataType.LocalLabel | AutoCompleteDataType.CommentAssignedDeviceAll | AutoCompleteDataType.FunctionInProject, dic, m_elementID);
                 }
                 else
                 {
-                    dic.Add((int)AutoCompleteDataCategory.VARIABLE, m_platformAdapter.IsFbPou(m_elementID) ? 0 : -1);
-                    m_autoCompleteIF.CreateData((int)(AutoCompleteType.IntellisenseLabelDeviceComment | AutoCompleteType.IntellisenseKeyIdList | AutoCompleteType.IntellisenseFb | AutoCompleteType.IntellisenseFunction), dic, m_elementID);
+                    dic.Add(AutoCompleteDataType.CommentAssignedDeviceAll, m_platformAdapter.IsFbPou(m_elementID) ? 0 : -1);
+                    m_autoCompleteIF.CreateData(AutoCompleteDataType.LDBuildinLib | AutoCompleteDataType.LocalLabel | AutoCompleteDataType.CommentAssignedDeviceAll | AutoCompleteDataType.FunctionInProject | AutoCompleteDataType.GlobalLabelInProject, dic, m_elementID);
                 }
             }
         }
@@ -937,15 +938,15 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
                     if ('@' == query[searchPos])
                     {
                         // @指定（コメント検索）
-                        DataType = (int)AutoCompleteDataCategory.COMMENT;
+                        DataType = AutoCompleteDataType.CommentAssignedDeviceLikeStructMember;
                         if (m_platformAdapter.IsFbPou(m_elementID)
                          || m_platformAdapter.IsFunPou(m_elementID))
                         {
-                            SubTypes[(int)AutoCompleteDataCategory.COMMENT] = 0;
+                            SubTypes[AutoCompleteDataType.CommentAssignedDeviceLikeStructMember] = 0;
                         }
                         else
                         {
-                            SubTypes[(int)AutoCompleteDataCategory.COMMENT] = -1;
+                            SubTypes[AutoCompleteDataType.CommentAssignedDeviceLikeStructMember] = -1;
                         }
                         ret = true;
                         // For an '@' search, the whole query, including the part before '@', is
@@ -956,7 +957,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
                     else
                     {
                         // 名前指定
-                        DataType = (int)AutoCompleteDataCategory.MEMBER;
+                        DataType = AutoCompleteDataType.FBStructMember;
                         // For example, the query "ab.cd" gives searchPos 2, nameAndDot "ab" and
                         // the filter "cd". The context is the element ID resolved for "ab".
                         string nameAndDot = query.Substring(0, searchPos);
@@ -981,11 +982,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
                     // .，@が文字列に含まれていないなら
                     if (m_platformAdapter.IsFunPou(m_elementID))
                     {
-                        DataType = (int)(AutoCompleteDataCategory.VARIABLE | AutoCompleteDataCategory.IntellisenseKeyIdList);
+                        DataType = AutoCompleteDataType.LocalLabel | AutoCompleteDataType.CommentAssignedDeviceAll;
                     }
                     else
                     {
-                        DataType = (int)(AutoCompleteDataCategory.VARIABLE | AutoCompleteDataCategory.IntellisenseKeyIdList | AutoCompleteDataCategory.IntellisenseFbId | AutoCompleteDataCategory.IntellisenseFunctionId);
+                        DataType = AutoCompleteDataType.LocalLabel | AutoCompleteDataType.CommentAssignedDeviceAll | AutoCompleteDataType.GlobalLabelInProject;
                     }
                     Filter = query;
                     Context = null;
@@ -998,11 +999,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
                 {
                     if (m_platformAdapter.IsFunPou(m_elementID))
                     {
-                        DataType = (int)(AutoCompleteDataCategory.VARIABLE | AutoCompleteDataCategory.IntellisenseKeyIdList);
+                        DataType = AutoCompleteDataType.LocalLabel | AutoCompleteDataType.CommentAssignedDeviceAll;
                     }
                     else
                     {
-                        DataType = (int)(AutoCompleteDataCategory.VARIABLE | AutoCompleteDataCategory.IntellisenseKeyIdList | AutoCompleteDataCategory.IntellisenseFbId | AutoCompleteDataCategory.IntellisenseFunctionId);
+                        DataType = AutoCompleteDataType.LocalLabel | AutoCompleteDataType.CommentAssignedDeviceAll | AutoCompleteDataType.GlobalLabelInProject;
                     }
                     Filter = "";
                     Context = null;
@@ -1388,14 +1389,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
                         e.Handled = true;
                         var currentRow = this.argeditView.Row;
                         var currentCol = this.argeditView.Col;
-                        this.AdditionAndSubtraction(sender as C1FlexGrid, new KeyEditEventArgs(currentRow, currentCol, e));
+                        this.AdditionAndSubtraction(sender as C1FlexGrid, new KeyEditEventArgs(currentRow, currentCol, e.KeyData));
                         break;
 
                     case Keys.Down:
                         e.Handled = true;
                         currentRow = this.argeditView.Row;
                         currentCol = this.argeditView.Col;
-                        this.AdditionAndSubtraction(sender as C1FlexGrid, new KeyEditEventArgs(currentRow, currentCol, e));
+                        this.AdditionAndSubtraction(sender as C1FlexGrid, new KeyEditEventArgs(currentRow, currentCol, e.KeyData));
                         break;
 
                     default:
