@@ -999,7 +999,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
 			}
 			if (this.m_naviDispRadioButton.Checked)
 			{
-				if (Convert.ToInt32(BlockType.Statement) == statementBlock.BlockType)
+				if (Convert.ToInt32(BlockType.STATEMENT) == statementBlock.BlockType)
 				{
 					result = true;
 				}

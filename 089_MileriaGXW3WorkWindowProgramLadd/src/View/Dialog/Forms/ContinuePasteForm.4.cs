@@ -536,7 +536,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                         progressAdapter.ProcessName = m_ResMng.GetString((GXW3StringID)2002029);
                     }, progressForm =>
                     {
-                        ret = m_param.Processor.ContinuePaste(m_param.BlockID, m_param.CellPos, m_ClipData, (PasteDirection)((0 == directionCbox.SelectedIndex) ? PasteDirection.Top_Down : PasteDirection.Down_Top), continueCount, DeviceList, m_param.ViewOriginator, progressForm);
+                        ret = m_param.Processor.ContinuePaste(m_param.BlockID, m_param.CellPos, m_ClipData, (PasteDirection)((0 == directionCbox.SelectedIndex) ? PasteDirection.Down : PasteDirection.Right), continueCount, DeviceList, m_param.ViewOriginator, progressForm);
                         //貼り付けに失敗した場合はエラーを表示する
                         if (ret.HasError)
                         {
@@ -556,7 +556,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                 }
                 else
                 {
-                    ret = m_param.Processor.ContinuePaste(m_param.BlockID, m_param.CellPos, m_ClipData, (PasteDirection)((0 == directionCbox.SelectedIndex) ? PasteDirection.Top_Down : PasteDirection.Down_Top), continueCount, DeviceList, m_param.ViewOriginator);
+                    ret = m_param.Processor.ContinuePaste(m_param.BlockID, m_param.CellPos, m_ClipData, (PasteDirection)((0 == directionCbox.SelectedIndex) ? PasteDirection.Down : PasteDirection.Right), continueCount, DeviceList, m_param.ViewOriginator);
                     //貼り付けに失敗した場合はエラーを表示する
                     if (ret.HasError)
                     {

@@ -98,8 +98,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             bool isSimulation = false;
             bool isAccessLevelUsers = false;
             var serviceProvider = new Mileria.GXW3.ServiceBus.Managed.ServiceProvider();
-            Controller.Online.Managed.OnlineOperation.CommonOperation.ISimulationController onlineOperationController;
-            serviceProvider.ProvideService<Controller.Online.Managed.OnlineOperation.CommonOperation.ISimulationController>(out onlineOperationController);
+            Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation.ISimulationController onlineOperationController;
+            serviceProvider.ProvideService<Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation.ISimulationController>(out onlineOperationController);
             // With no simulation controller available, IsSimulation stays false and the
             // access-level check decides.
             if( onlineOperationController != null ){
