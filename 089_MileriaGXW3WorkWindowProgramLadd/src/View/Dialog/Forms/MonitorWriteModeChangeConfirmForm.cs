@@ -104,7 +104,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             // access-level check decides.
             if( onlineOperationController != null ){
                 int mode = 0;
-                onlineOperationController.IsSimulation(ref isSimulation, ref mode);
+                onlineOperationController.IsSimulation(out isSimulation, out mode);
                 IsSimulation = isSimulation;
             }
             // The access level is checked only outside simulation, since simulation already forces

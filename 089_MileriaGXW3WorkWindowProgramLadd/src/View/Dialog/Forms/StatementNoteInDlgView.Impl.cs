@@ -317,7 +317,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             //データタイプを指定する
             if (statementNoteDataType == CommentStorageType.Ittai)
             {
-                // Only AnnotationDataInSource selects embedded storage.
+                // Only Ittai selects embedded storage.
                 RadioButtonIttai.Checked = true;
             }
             else
@@ -991,8 +991,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                 if (RadioButtonIttai.Checked)
                 {
                     // This tests for a literal leading * and does not call CheckInitialOfAster.
-                    // With embedded storage, a leading * gives text data and no * gives annotation
-                    // data.
+                    // With embedded storage, a leading * gives peripheral (Shuhen) storage and no *
+                    // gives embedded (Ittai) storage.
                     if (TextBoxStatementNote.Text.StartsWith("*"))
                     {
                         m_StatementNoteDataType = CommentStorageType.Shuhen;
@@ -1010,7 +1010,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                     // 周辺の場合
                     m_StatementNoteDataType = CommentStorageType.Shuhen;
                 }
-                // Peripheral always yields TextDataInSource. The result is also kept in
+                // Peripheral always yields Shuhen. The result is also kept in
                 // m_StatementNoteDataType.
                 return m_StatementNoteDataType;
             }

@@ -114,7 +114,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
         {
             m_grid[LineNo, StatementNoteEditControl.COL_INDEX] = LineNo.ToString();
 
-            // Only typemark storage shows a marker; every other storage type leaves the type cell
+            // Only peripheral (Shuhen) storage shows the typemark; every other storage type leaves the type cell
             // empty.
             string typeString = string.Empty;
             if (Mileria.GXW3.Domain.Managed.Lang.CommentStorageType.Shuhen == item.Type)

@@ -334,9 +334,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
         /// </summary>
         internal void AdjustCommentType()
         {
-            // Only Normal-type rows whose text starts with Typemark change, and only one leading
+            // Only Ittai-type rows whose text starts with Typemark change, and only one leading
             // Typemark is removed. Typemark twice followed by "abc" becomes Typemark followed by
-            // "abc", with type LocalComment. index + 1 turns the list index into a grid row.
+            // "abc", with type Shuhen. index + 1 turns the list index into a grid row.
             for (int index = 0; index < m_viewItems.Count; index++)
             {
                 if (!string.IsNullOrEmpty(m_viewItems[index].Statement) && m_viewItems[index].Type == CommentStorageType.Ittai)
@@ -2299,7 +2299,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
         {
             // 文頭記号がアスタリスクから始まっているか
             if (string.IsNullOrEmpty(statementNote)) { return false; }
-            // Only Normal-type statements count, and an empty statement returns false.
+            // Only Ittai-type statements count, and an empty statement returns false.
             if (statementNote[0].ToString().Equals(Typemark) && item.Type == CommentStorageType.Ittai)
             {
                 return true;

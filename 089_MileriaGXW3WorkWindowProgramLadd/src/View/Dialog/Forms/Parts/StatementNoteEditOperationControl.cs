@@ -41,7 +41,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
                 CommentStorageType commentType)
             {
                 this.MoveType = moveType;
-                // May be Unknown when neither storage radio button is checked at the time of the
+                // May be None when neither storage radio button is checked at the time of the
                 // move.
                 this.CommentType = commentType;
             }
@@ -358,7 +358,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
         /// <returns>コメントタイプ</returns>
         public CommentStorageType GetCommentType()
         {
-            // Unknown is returned when neither storage radio button is checked; the designer
+            // None is returned when neither storage radio button is checked; the designer
             // checks the PC option by default.
             CommentStorageType commentType = CommentStorageType.None;
 
@@ -474,7 +474,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
                 m_byRowRadioButton.Checked = true;
             }
 
-            // Any storage type other than InPeripheral, Unknown included, selects PC storage.
+            // Any storage type other than Shuhen (peripheral), None included, selects PC storage.
             if (CommentStorageType.Shuhen == commentType)
             {
                 // プログラム保存
@@ -523,7 +523,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
         {
             if (null != this.MoveUpButtonClicked)
             {
-                // Unknown is passed on if neither storage radio button is checked, and the event
+                // None is passed on if neither storage radio button is checked, and the event
                 // is still raised.
                 CommentStorageType commenttype = CommentStorageType.None;
                 if (m_inPCRadioButton.Checked)
@@ -574,7 +574,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
         {
             if (null != this.MoveDownButtonClicked)
             {
-                // Unknown is passed on if neither storage radio button is checked, and the event
+                // None is passed on if neither storage radio button is checked, and the event
                 // is still raised.
                 CommentStorageType commenttype = CommentStorageType.None;
                 if (m_inPCRadioButton.Checked)
@@ -624,7 +624,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
             if (null != this.ChangeCommentTypeButtonClicked)
             {
                 // Raises nothing when neither storage radio button is checked, so subscribers
-                // never receive Unknown from this button.
+                // never receive None from this button.
                 if (m_inPCRadioButton.Checked)
                 {
                     this.ChangeCommentTypeButtonClicked(sender,
