@@ -68,7 +68,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                     // either means a label with no number (treated as 0) or the row is skipped.
                     if (!int.TryParse(m_grid.GetData(i, 5).ToString(), out num))
                     {
-                        if (m_NoNumberLabelNameList.Contains(i) && incrementType != IncrementType.NO_INCREMENT)
+                        if (m_NoNumberLabelNameList.Contains(i) && incrementType != IncrementType.EndWithUnderlineNumber)
                         {
                             rootEntity.IncrementNum = 0;
                         }
@@ -83,7 +83,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                             continue;
                         }
                     }
-                    else if (rootEntity.compoundVariableIncrementNum.Count != 0 && incrementType != IncrementType.NO_INCREMENT)
+                    else if (rootEntity.compoundVariableIncrementNum.Count != 0 && incrementType != IncrementType.EndWithUnderlineNumber)
                     {
                         // Child rows follow their parent, so the child at position j of the
                         // compound list sits on grid row i + j + 1; an unset count for a label
@@ -96,13 +96,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                             }
                         }
                     }
-                    // Labels with no number cannot be incremented, so with any real increment type
-                    // their value is kept as is and the count cell is greyed out and locked; with
-                    // NO_INCREMENT the cell is reopened for editing unless the label is a
+                    // Labels with no number are numbered only by EndWithUnderlineNumber; under any other
+                    // setting their value is kept as is and the count cell is greyed out and locked; with
+                    // EndWithUnderlineNumber the cell is reopened for editing unless the label is a
                     // read-only global label.
                     if (m_NoNumberLabelNameList.Contains(i))
                     {
-                        if (incrementType != IncrementType.NO_INCREMENT)
+                        if (incrementType != IncrementType.EndWithUnderlineNumber)
                         {
                             rootEntity.IncrementedValue = rootEntity.Value;
                             this.ReleaseError(rootEntity);

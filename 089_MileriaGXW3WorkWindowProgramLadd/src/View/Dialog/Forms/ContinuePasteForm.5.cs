@@ -67,11 +67,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                         incremented = Increment(devEntity, iTmp);
 
                         // For labels and FB instances, an unchanged result is an error only when
-                        // the label increment setting is IncrementLabel. Under any other setting,
+                        // the label increment setting is EndWithUnderlineNumber, the one that numbers every label. Under any other setting,
                         // labels may stay the same across copies.
                         if ((iTmp != 0) && 
                             (incremented == devEntity.Value) && 
-                            (m_LabelIncrementTypeSetting == ContinuePasteInformation.IncrementType.IncrementLabel))
+                            (m_LabelIncrementTypeSetting == ContinuePasteInformation.IncrementType.EndWithUnderlineNumber))
                         {
                             throw new LDApplicationException(LDApplicationException.ErrorCode.FAILED_CONTINUEPASTE_FAILED_INCREMENT);
                         }

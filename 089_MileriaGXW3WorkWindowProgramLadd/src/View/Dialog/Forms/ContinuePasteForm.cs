@@ -371,7 +371,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             var incRange = m_grid.GetCellRange(index, (int)Column.IncrementNum);
             //ラベルエディターが保護モードならインクリメントは出来ないようにする
             //番号なしラベル名(stringTable用にStringID.GXW3_00000075)が来た場合
-            if (((m_NoNumberLabelNameList.Contains(index) && m_LabelIncrementTypeSetting != Controller.Common.ContinuePasteInformation.IncrementType.None) || (isProtectedLabelEditor)))
+            if (((m_NoNumberLabelNameList.Contains(index) && m_LabelIncrementTypeSetting != Controller.Common.ContinuePasteInformation.IncrementType.EndWithUnderlineNumber) || (isProtectedLabelEditor)))
             {
                 incRange.StyleNew.BackColor = Color.Gainsboro;
                 // Display None hides the increment value rather than clearing it, so
@@ -497,7 +497,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             var incRange = m_grid.GetCellRange(index, (int)Column.IncrementNum);
             //ラベルエディターが保護モードならインクリメントは出来ないようにする
             //番号なしラベル名(stringTable用にStringID.GXW3_00000075)が来た場合
-            if (((m_NoNumberLabelNameList.Contains(index) && m_LabelIncrementTypeSetting != Controller.Common.ContinuePasteInformation.IncrementType.None) || (isProtectedLabelEditor)))
+            if (((m_NoNumberLabelNameList.Contains(index) && m_LabelIncrementTypeSetting != Controller.Common.ContinuePasteInformation.IncrementType.EndWithUnderlineNumber) || (isProtectedLabelEditor)))
             {
                 incRange.StyleNew.BackColor = Color.Gainsboro;
                 incRange.StyleNew.Display = C1.Win.C1FlexGrid.DisplayEnum.None;
