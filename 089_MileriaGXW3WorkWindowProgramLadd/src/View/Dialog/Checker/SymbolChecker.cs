@@ -204,7 +204,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker
             // This applies only inside a POU composite or FB cell, and only when the text is not
             // an "FB." or "FUN." reference. Those references are handled later by CheckFBCommand
             // and CheckFunCommand.
-            if ((VariableType.POU_COMPOSITE == pouVariableType || VariableType.FUNCTION_BLOCK == pouVariableType) &&
+            if ((VariableType.POU_COMPOSITE == pouVariableType || VariableType.FB == pouVariableType) &&
                 !IsFBDotString && !IsFunDotString)
             {
                 if (VariableType.POU_COMPOSITE == pouVariableType)
@@ -276,7 +276,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker
                     {
                         m_command.Symbol = CircuitSymbol.LD;
                     }
-                    else if (VariableType.FUNCTION_BLOCK == PouCompositeCellOperator.GetPouCompositeVariableType(m_command.BlockId, m_command.ViewPos, m_command.PlatAdapter, m_command.ViewModel))
+                    else if (VariableType.FB == PouCompositeCellOperator.GetPouCompositeVariableType(m_command.BlockId, m_command.ViewPos, m_command.PlatAdapter, m_command.ViewModel))
                     {
                         m_command.Symbol = CircuitSymbol.LD;
                     }
@@ -437,10 +437,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker
                             }
                             string defineStr = null;
                             List<COLUMNID_LIST> columnIdList = new List<COLUMNID_LIST>();
-                            columnIdList.Add(COLUMNID_LIST.STATEMENT);
+                            columnIdList.Add(COLUMNID_LIST.COLUMNID_DATATYPE);
                             List<IColumnData> rowDataList = new List<IColumnData>();
                             row.GetColumnDataByColumnID(columnIdList, rowDataList);
-                            // The STATEMENT column holds the FB definition name of the instance.
+                            // The data type column holds the FB definition name of the instance.
                             // It stays null when the row has no data, in which case the fallback
                             // lookup below uses the typed name.
                             if (0 < rowDataList.Count)
@@ -519,7 +519,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker
                 }
                 string defineStr = null;
                 List<COLUMNID_LIST> columnIdList = new List<COLUMNID_LIST>();
-                columnIdList.Add(COLUMNID_LIST.STATEMENT);
+                columnIdList.Add(COLUMNID_LIST.COLUMNID_DATATYPE);
                 List<IColumnData> rowDataList = new List<IColumnData>();
                 row.GetColumnDataByColumnID(columnIdList, rowDataList);
                 if (0 < rowDataList.Count)
@@ -574,7 +574,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker
                 else if (PouCompositeVariableInOut.NONE != pouInOut)
                 {
                     VariableType vType = PouCompositeCellOperator.GetPouCompositeVariableType(m_command.BlockId, m_command.ViewPos, m_command.PlatAdapter, m_command.ViewModel);
-                    if (VariableType.FUNCTION_BLOCK == vType)
+                    if (VariableType.FB == vType)
                     {
                         result = ParserResult.HelpStart;
                     }

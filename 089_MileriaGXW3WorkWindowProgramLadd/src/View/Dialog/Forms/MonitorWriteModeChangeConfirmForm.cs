@@ -98,13 +98,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             bool isSimulation = false;
             bool isAccessLevelUsers = false;
             var serviceProvider = new Mileria.GXW3.ServiceBus.Managed.ServiceProvider();
-            Controller.Online.Managed.OnlineOperation.CommonOperation.ISimulationController onlineOperationController;
-            serviceProvider.ProvideService<Controller.Online.Managed.OnlineOperation.CommonOperation.ISimulationController>(out onlineOperationController);
+            Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation.ISimulationController onlineOperationController;
+            serviceProvider.ProvideService<Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation.ISimulationController>(out onlineOperationController);
             // With no simulation controller available, IsSimulation stays false and the
             // access-level check decides.
             if( onlineOperationController != null ){
                 int mode = 0;
-                onlineOperationController.IsSimulation(ref isSimulation, ref mode);
+                onlineOperationController.IsSimulation(out isSimulation, out mode);
                 IsSimulation = isSimulation;
             }
             // The access level is checked only outside simulation, since simulation already forces

@@ -315,9 +315,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             this.InitializeComponent();
 
             //データタイプを指定する
-            if (statementNoteDataType == CommentStorageType.AnnotationDataInSource)
+            if (statementNoteDataType == CommentStorageType.Ittai)
             {
-                // Only AnnotationDataInSource selects embedded storage.
+                // Only Ittai selects embedded storage.
                 RadioButtonIttai.Checked = true;
             }
             else
@@ -991,16 +991,16 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                 if (RadioButtonIttai.Checked)
                 {
                     // This tests for a literal leading * and does not call CheckInitialOfAster.
-                    // With embedded storage, a leading * gives text data and no * gives annotation
-                    // data.
+                    // With embedded storage, a leading * gives peripheral (Shuhen) storage and no *
+                    // gives embedded (Ittai) storage.
                     if (TextBoxStatementNote.Text.StartsWith("*"))
                     {
-                        m_StatementNoteDataType = CommentStorageType.TextDataInSource;
+                        m_StatementNoteDataType = CommentStorageType.Shuhen;
                     }
                     else
                     {
                          // 一体の場合
-                        m_StatementNoteDataType = CommentStorageType.AnnotationDataInSource;
+                        m_StatementNoteDataType = CommentStorageType.Ittai;
                     }
                 }
 
@@ -1008,9 +1008,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                 if (RadioButtonSyuuhen.Checked)
                 {
                     // 周辺の場合
-                    m_StatementNoteDataType = CommentStorageType.TextDataInSource;
+                    m_StatementNoteDataType = CommentStorageType.Shuhen;
                 }
-                // Peripheral always yields TextDataInSource. The result is also kept in
+                // Peripheral always yields Shuhen. The result is also kept in
                 // m_StatementNoteDataType.
                 return m_StatementNoteDataType;
             }
