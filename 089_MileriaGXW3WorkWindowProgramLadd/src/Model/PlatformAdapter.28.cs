@@ -1217,7 +1217,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// <summary>
         /// デバイスコメントのオプション制御クラス
         /// </summary>
-        internal class DeviceCommentOption : OptionBase
+        internal partial class DeviceCommentOption : OptionBase
         {
             public DeviceCommentOption(string szRootName)
                 : base(szRootName)

@@ -292,14 +292,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             List<string> searchStringList = GetSearchStringList(cellCommandParam);
             // The search defaults to normal contacts. It switches to coils only when the cursor is
             // on a single-cell element that is a coil.
-            int selectedIndex = (int)SearchDeviceDialogControl.DeviceType.NormalContact;
+            int selectedIndex = SymbolType.SymbolContact;
             ViewCell viewCell = cellCommandParam.LadderViewModel.GetCell(cellCommandParam.CurrentBlockID, cellCommandParam.CurrentGridPos);
             // カーソル位置の部品がコイルの場合はコイルを検索対象とする
             if (viewCell != null && 
                 viewCell is SingleCellElementViewCell &&
                 ((SingleCellElementViewCell)viewCell).Element.IsCoil)
             {
-                selectedIndex = (int)SearchDeviceDialogControl.DeviceType.Coil;
+                selectedIndex = SymbolType.SymbolCoil;
             }
             cellCommandParam.PlatformAdapter.ShowAndSearchFindReplace(2, searchStringList, selectedIndex);
         }

@@ -547,7 +547,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 throw new LDApplicationException(LDApplicationException.ErrorCode.Cant_Edit_Note);
             }
 
-            CommentStorageType storageType = CommentStorageType.Undefined;
+            CommentStorageType storageType = CommentStorageType.None;
             string noteText = string.Empty;
             // With no existing note, the dialog opens with an undefined storage type and empty
             // text.

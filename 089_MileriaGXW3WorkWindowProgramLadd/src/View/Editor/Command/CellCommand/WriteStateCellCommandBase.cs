@@ -254,7 +254,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                     //前の行とは、1行前のLDブロックの最終行のことを示す
                     if (true == isVLineConnected)
                     {
-                        Id ldBlockID = param.LadderViewModel.LadderModel.GetPreviousBlockId(param.CurrentBlockID, GridModelCommon.BlockType.LD);
+                        Id ldBlockID = param.LadderViewModel.LadderModel.GetPreviousBlockId(param.CurrentBlockID, GridModelCommon.BlockType.CIRCUIT);
                         // The first LD block has no previous block, so the neighbour check is
                         // skipped there.
                         if (null != ldBlockID)
@@ -485,7 +485,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 // and the device name is left unchanged.
                 if (String.Empty == singleViewCell.LabelName)
                 {
-                    Variable Variable = param.PlatformAdapter.UserStringToVariableNoCashe(singleViewCell.DeviceName, VariableType.DONT_CONSIDER);
+                    Variable Variable = param.PlatformAdapter.UserStringToVariableNoCashe(singleViewCell.DeviceName, VariableType.NONE);
                     if (Variable is CompoundVariable)
                     {
                         Variable = common.IncrementCompoundVariable(Variable, -1, true);
@@ -506,7 +506,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 else
                 {
                     // ラベル
-                    Variable Variable = param.PlatformAdapter.UserStringToVariableNoCashe(singleViewCell.LabelName, VariableType.DONT_CONSIDER);
+                    Variable Variable = param.PlatformAdapter.UserStringToVariableNoCashe(singleViewCell.LabelName, VariableType.NONE);
                     if (Variable is CompoundVariable)
                     {
                         Variable = common.IncrementCompoundVariable(Variable, -1, true);
@@ -579,7 +579,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 if (String.Empty == singleViewCell.LabelName)
                 {
                     //デバイスをインクリメント
-                    Variable Variable = param.PlatformAdapter.UserStringToVariableNoCashe(singleViewCell.DeviceName, VariableType.DONT_CONSIDER);
+                    Variable Variable = param.PlatformAdapter.UserStringToVariableNoCashe(singleViewCell.DeviceName, VariableType.NONE);
                     if (Variable is CompoundVariable)
                     {
                         Variable = common.IncrementCompoundVariable(Variable, 1, true);
@@ -599,7 +599,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 else
                 {
                     // ラベル
-                    Variable Variable = param.PlatformAdapter.UserStringToVariableNoCashe(singleViewCell.LabelName, VariableType.DONT_CONSIDER);
+                    Variable Variable = param.PlatformAdapter.UserStringToVariableNoCashe(singleViewCell.LabelName, VariableType.NONE);
                     if (Variable is CompoundVariable)
                     {
                         Variable = common.IncrementCompoundVariable(Variable, 1, true);
@@ -953,11 +953,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                                 throw new LDApplicationException(LDApplicationException.ErrorCode.CIRCUIT_ELEMENT_UNEDITABLE);
 
                             //ラベル登録デバイスチェック
-                            Variable inputLabelDevice = param.PlatformAdapter.UserStringToVariable(afterLabelDevice, VariableType.DONT_CONSIDER);
+                            Variable inputLabelDevice = param.PlatformAdapter.UserStringToVariable(afterLabelDevice, VariableType.NONE);
                             // && binds tighter than ||. The name fails if it is neither a device
                             // nor a usable keyword-free label, or if it cannot be parsed, is too
                             // long, or has a bad array index.
-                            if ((!param.PlatformAdapter.IsDevice(afterLabelDevice)) && param.PlatformAdapter.KeyWordCheck(ProjectInfo.LibraryID.INVALID_ID, PouType.Enum.FB_OR_LABEL_OR_FUN, afterLabelDevice) != OpErrCode.SUCCESS ||
+                            if ((!param.PlatformAdapter.IsDevice(afterLabelDevice)) && param.PlatformAdapter.KeyWordCheck(0xFFFF, 2, afterLabelDevice) != OpErrCode.SUCCESS ||
                                 inputLabelDevice == null || !param.PlatformAdapter.CheckInputLabelDeviceLength(afterLabelDevice) || !param.PlatformAdapter.CheckArrayNo(afterLabelDevice))
                             {
                                 uint maxLabelLength = param.PlatformAdapter.GetLabelMaxLength();
@@ -1161,7 +1161,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             {
                 //デバイスの場合
                 //Const<string> の場合
-                if (adapter.UserStringToVariable(devLabelName, VariableType.DONT_CONSIDER) is Const<string>)
+                if (adapter.UserStringToVariable(devLabelName, VariableType.NONE) is Const<string>)
                 {
                     newLabelDeviceName = devLabelName;
                 }
@@ -1201,7 +1201,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             }
 
             // ラベル有無のチェック
-            Variable newVariable = adapter.UserStringToVariable(newLabelDeviceName, VariableType.DONT_CONSIDER);
+            Variable newVariable = adapter.UserStringToVariable(newLabelDeviceName, VariableType.NONE);
 
             // 構造体メンバーラベル有無のチェック
             List<UndefinedLabel> list = new List<UndefinedLabel>();
@@ -1255,7 +1255,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 Variable deviceVariable = null;
                 if (!isConstDouble)
                 {
-                    deviceVariable = adapter.UserStringToVariable(labelDeviceName, VariableType.DONT_CONSIDER);
+                    deviceVariable = adapter.UserStringToVariable(labelDeviceName, VariableType.NONE);
                 }
                 else
                 {
@@ -1305,7 +1305,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             }
             else if (adapter.IsDefinedLabelForWritableComment(deviceLabelName))
             {
-                Variable targetLabel = adapter.UserStringToVariable(deviceLabelName, VariableType.DONT_CONSIDER);
+                Variable targetLabel = adapter.UserStringToVariable(deviceLabelName, VariableType.NONE);
                 // Compound variables need the dedicated setter, which also receives the original
                 // text of the name.
                 if (targetLabel is CompoundVariable)
@@ -2292,7 +2292,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             }
 
             Statement resultStatement = GetResultStatemendDialog(dParam,
-                CommentStorageType.CommentProgram,
+                CommentStorageType.Ittai,
                 string.Empty,
                 MAX_STATEMENT_STRING_LENGTH,
                 MAX_SECTION_STATEMENT_STRING_LENGTH,
@@ -2561,7 +2561,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             CommentStorageType defStrageType = strageType;
             // The IST dialog always edits with device storage. The caller's storage type is
             // restored on the note it returns.
-            strageType = CommentStorageType.CommentDevice;
+            strageType = CommentStorageType.Shuhen;
             using (Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.IstInDlgView dlg = new Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.IstInDlgView(dialogParam, strageType, szIstTitle, maxstringCount))
             {
                 DialogResult Result = dlg.ShowDialog();

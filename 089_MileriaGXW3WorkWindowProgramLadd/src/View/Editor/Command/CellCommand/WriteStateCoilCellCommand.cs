@@ -89,7 +89,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             }
             Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.SingleCellElementViewCell singleCellViewCell = viewCell as Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell.SingleCellElementViewCell;
 
-            Mileria.GXW3.Domain.Managed.Lang.CommentStorageType type = Mileria.GXW3.Domain.Managed.Lang.CommentStorageType.ExternalRef;
+            Mileria.GXW3.Domain.Managed.Lang.CommentStorageType type = Mileria.GXW3.Domain.Managed.Lang.CommentStorageType.None;
             string noteText = string.Empty;
             if (singleCellViewCell.Element.Note != null)
             {

@@ -52,7 +52,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
 
             string noteText = string.Empty;
 
-            Mileria.GXW3.Domain.Managed.Lang.CommentStorageType type = Mileria.GXW3.Domain.Managed.Lang.CommentStorageType.ExternalRef;
+            Mileria.GXW3.Domain.Managed.Lang.CommentStorageType type = Mileria.GXW3.Domain.Managed.Lang.CommentStorageType.None;
             if (cmdViewCell.Element.Note != null)
             {
                 type = (cmdViewCell.Element.Note as Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Comment).StorageType;

@@ -57,8 +57,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             EditCellCommandParam param = commandParam as EditCellCommandParam;
             // For a note, only the unit declaration and focus part dialog types reach the base
             // dialog; every other type is refused with a user-facing error.
-            if (Common.INITIAL_DLG_TYPE.UNIT_DECL == param.InitialDlgType ||
-                Common.INITIAL_DLG_TYPE.FOCUS_PART == param.InitialDlgType)
+            if (Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.INITIAL_DLG_TYPE.UNIT_DECL == param.InitialDlgType ||
+                Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.INITIAL_DLG_TYPE.FOCUS_PART == param.InitialDlgType)
             {
                 base.ShowCircuitDialog(commandParam);
             }
@@ -108,7 +108,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             // instead of the note's own storage type.
             if (param.LadderViewModel.GetCell(param.CurrentBlockID, new GridPos(param.CurrentGridPos.Col, param.CurrentGridPos.Row + 1)) is IstViewCell)
             {
-                note = GetResultIstDialog(newCommandParam, Mileria.GXW3.Domain.Managed.Lang.CommentStorageType.Unlatch, cell.Text, MAX_NOTE_STRING_LENGTH);
+                note = GetResultIstDialog(newCommandParam, Mileria.GXW3.Domain.Managed.Lang.CommentStorageType.Ittai, cell.Text, MAX_NOTE_STRING_LENGTH);
             }
             else
             {

@@ -931,7 +931,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
 
 			// With no existing note, the dialog starts as a note statement with empty text. An
 			// existing note brings its own storage type and text.
-			CommentStorageType type = CommentStorageType.NoteStatement;
+			CommentStorageType type = CommentStorageType.None;
 			string oldString = string.Empty;
 			if (null != pointer.Pointer.PIStatement)
 			{

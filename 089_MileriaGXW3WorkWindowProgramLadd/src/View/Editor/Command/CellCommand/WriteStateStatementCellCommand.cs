@@ -132,7 +132,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             // one character is skipped so a starred section heading is still recognised as a
             // section.
             bool isSectionStatement;
-            if (currentStatementViewCell.StorageType == CommentStorageType.Program && currentStatementViewCell.Text.StartsWith("*"))
+            if (currentStatementViewCell.StorageType == CommentStorageType.Ittai && currentStatementViewCell.Text.StartsWith("*"))
             {
                 isSectionStatement = currentStatementViewCell.Text.Substring(1).StartsWith(EditorCommon.Section_Statement_Title);
             }
@@ -244,7 +244,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
 
             // A program-stored statement whose converted text starts with ";" is left unchanged.
             // The method returns silently and nothing is created.
-            if (currentStatementViewCell.StorageType == CommentStorageType.Program && newStatement.Text.StartsWith(";"))
+            if (currentStatementViewCell.StorageType == CommentStorageType.Ittai && newStatement.Text.StartsWith(";"))
             {
                 //// Cancel Command
                 return;
@@ -366,7 +366,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
 
                     // Here a ";" prefix on a program-stored statement is an error, whereas
                     // ChangeSectionStatement treats the same prefix as a silent cancel.
-                    if (beforeStatementViewCell.StorageType == CommentStorageType.Program && afterStatement.StartsWith(";"))
+                    if (beforeStatementViewCell.StorageType == CommentStorageType.Ittai && afterStatement.StartsWith(";"))
                     {
                         throw new LDApplicationException(LDApplicationException.ErrorCode.Statement_Ittai_Start_With_Semicolon);
                     }

@@ -312,7 +312,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                         Variable variable = cmdParam.PlatformAdapter.UserStringToVariable(checkStr, VariableType.AVARIABLE);
 
                         // [OK]ボタンが有効化の判定
-                        if (!cmdParam.PlatformAdapter.IsDevice(checkStr) && (0 != cmdParam.PlatformAdapter.KeyWordCheck((uint)KeyWordType.VARIABLE, KeyConditionType.DEFIND, checkStr))
+                        if (!cmdParam.PlatformAdapter.IsDevice(checkStr) && (0 != cmdParam.PlatformAdapter.KeyWordCheck(0xFFFF, 2, checkStr))
                             || ((variable == null) || !cmdParam.PlatformAdapter.CheckInputLabelDeviceLength(checkStr) || !cmdParam.PlatformAdapter.CheckArrayNo(checkStr)))
                         {
                             // Reached when a non-device name fails the keyword check, or when the
@@ -360,7 +360,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                         VariableType variableType = PouCompositeCellOperator.GetPouCompositeVariableType(cmdParam.CurrentBlockID,
                                                                                                          cmdParam.CurrentGridPos,
                                                                                                          cmdParam.PlatformAdapter, cmdParam.LadderViewModel);
-                        Mileria.GXW3.Domain.Managed.Lang.DataType assumptionDataType = cmdParam.PlatformAdapter.MilArgSpecToDomainType(new MilArgSpec(variableType, -1, MilArgType.AVARI));
+                        Mileria.GXW3.Domain.Managed.Lang.DataType assumptionDataType = cmdParam.PlatformAdapter.MilArgSpecToDomainType(new MilArgSpec(variableType, -1, MilArgType.AbstVar));
 
                         // 新規ローカルラベルを登録
                         if (!cmdParam.PlatformAdapter.PrepareRegisterUndefinedLabel(ref checkStr))
@@ -698,7 +698,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             }
 
             // 注釈情報を取得する
-            CommentStorageType commentType = CommentStorageType.NEW;
+            CommentStorageType commentType = CommentStorageType.None;
             string oldComment = string.Empty;
             if (null != variableViewCell.Note)
             {

@@ -1,0 +1,84 @@
+// Written from its caller (WriteStateFunctionCellCommand: the FUN selector's image cache), the
+// function counterpart of GetFBDefineList: the project's FUN POUs, then the built-in functions;
+// and the device comment option's maximum comment length (comment edit form, checkers, SetNewComment).
+namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
+{
+  using System.Collections.Generic;
+  using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
+  using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+  using Mileria.GXW3.Entity.Managed.Framework;
+  using Mileria.GXW3.HardwareInfo.Managed;
+  using Mileria.GXW3.ServiceBus.Managed;
+  using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache.PouDefineImage;
+
+  public partial class PlatformAdapter
+  {
+    internal void GetFunDefineList(out List<PouDefineData> funDefineList)
+    {
+      funDefineList = new List<PouDefineData>();
+      IElement[] elements = this.GetElementByRoot(this.RootName, Types.FunPou);
+      List<string> instructionnames = new List<string>();
+
+      foreach (IElement element in elements)
+      {
+        FunctionDef funcdef = this.GetFunctionDef(element.Name);
+        funDefineList.Add(new PouDefineData(element.Id, element.Name, (element as IFunPou).Title, this.ConvertStringList(funcdef.Ins), this.ConvertStringList(funcdef.Outs)));
+        instructionnames.Add(element.Name);
+      }
+
+      ServiceProvider service = new ServiceProvider();
+      IHWInfoProvider ihwInfo;
+      service.ProvideService<IHWInfoProvider>(out ihwInfo);
+      List<DbIdTable> cpuList = new List<DbIdTable>();
+      ihwInfo.GetCpuID(out cpuList);
+
+      List<stBuildinInstructionData> instructiondatalist;
+      ihwInfo.GetBuildinInstructionData(out instructiondatalist);
+      foreach (stBuildinInstructionData instructiondata in instructiondatalist)
+      {
+        // Built-in functions usable in a program; a project FUN of the same name takes precedence.
+        if ((1 == (instructiondata.iProgramEnableFlg & 1))
+          && (PouType_Fun == instructiondata.iPouKind)
+          && !instructionnames.Contains(instructiondata.szInstructionName))
+        {
+          List<DbInstructionArgList> argList = new List<DbInstructionArgList>();
+          if (0L == ihwInfo.GetInstructionArgList(cpuList[0].iID, instructiondata.iInstructionID, true, out argList))
+          {
+            List<string> argIns = new List<string>();
+            List<string> argOuts = new List<string>();
+            if (instructiondata.szInstructionName.EndsWith("_E"))
+            {
+              argIns.Add("EN");
+              argOuts.Add("ENO");
+            }
+            foreach (DbInstructionArgList arg in argList)
+            {
+              if (VAR_INPUT == arg.szClassName)
+              {
+                argIns.Add(arg.szDataKind);
+              }
+              if (VAR_OUTPUT == arg.szClassName)
+              {
+                argOuts.Add(arg.szDataKind);
+              }
+            }
+            funDefineList.Add(new PouDefineData((ulong)instructiondata.iInstructionID, instructiondata.szInstructionName, "", argIns, argOuts));
+          }
+        }
+      }
+    }
+
+    internal partial class DeviceCommentOption
+    {
+      /// <summary>
+      /// デバイスコメントの最大文字数 (the device comment option's "MaxDevCmntLength", as the
+      /// device comment editor reads it; 1024 characters, the catalogue's comment limit of the
+      /// R series CPUs, when the option cannot be read)
+      /// </summary>
+      internal int MaxDevCmntLength
+      {
+        get { return GetIntValue("MaxDevCmntLength", 1024); }
+      }
+    }
+  }
+}
