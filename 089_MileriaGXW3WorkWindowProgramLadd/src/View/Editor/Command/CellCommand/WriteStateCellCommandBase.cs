@@ -2559,7 +2559,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             //IST置換はダイアログ上の格納先をデバイスとして扱い、
             //結果には元の格納先を設定する
             CommentStorageType defStrageType = strageType;
-            // The IST dialog always edits with device storage. The caller's storage type is
+            // The IST dialog always edits with peripheral (Shuhen) storage. The caller's storage type is
             // restored on the note it returns.
             strageType = CommentStorageType.Shuhen;
             using (Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.IstInDlgView dlg = new Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.IstInDlgView(dialogParam, strageType, szIstTitle, maxstringCount))

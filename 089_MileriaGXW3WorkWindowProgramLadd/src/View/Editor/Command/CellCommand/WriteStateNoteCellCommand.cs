@@ -104,7 +104,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             FollowCellDialogParam newCommandParam = new FollowCellDialogParam(m_ladderProcessor, param.LadderViewModel, param.PlatformAdapter, param.PouId, param.CurrentBlockID, param.CurrentGridPos, new MoveCursorOriginator(param.SplitterControl), param.CellRectangle, param.LadderProgramRectangle);
             Note note;
             // The cell directly below, one row down in the same column, decides which dialog
-            // opens. If it is an Ist cell, the Ist dialog is used with the unlatch storage type
+            // opens. If it is an Ist cell, the Ist dialog is used with the embedded (Ittai) storage type
             // instead of the note's own storage type.
             if (param.LadderViewModel.GetCell(param.CurrentBlockID, new GridPos(param.CurrentGridPos.Col, param.CurrentGridPos.Row + 1)) is IstViewCell)
             {

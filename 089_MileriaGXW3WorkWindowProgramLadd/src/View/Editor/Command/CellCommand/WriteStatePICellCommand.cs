@@ -929,7 +929,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
 											param.CellRectangle,
 											param.LadderProgramRectangle);
 
-			// With no existing note, the dialog starts as a note statement with empty text. An
+			// With no existing note, the dialog starts with no storage type (None) and empty text. An
 			// existing note brings its own storage type and text.
 			CommentStorageType type = CommentStorageType.None;
 			string oldString = string.Empty;
