@@ -68,17 +68,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
       }
     }
 
-    internal partial class DeviceCommentOption
-    {
-      /// <summary>
-      /// デバイスコメントの最大文字数 (the device comment option's "MaxDevCmntLength", as the
-      /// device comment editor reads it; 1024 characters, the catalogue's comment limit of the
-      /// R series CPUs, when the option cannot be read)
-      /// </summary>
-      internal int MaxDevCmntLength
-      {
-        get { return GetIntValue("MaxDevCmntLength", 1024); }
-      }
     }
   }
 }
