@@ -1,6 +1,5 @@
 // Written from its caller (WriteStateFunctionCellCommand: the FUN selector's image cache), the
-// function counterpart of GetFBDefineList: the project's FUN POUs, then the built-in functions;
-// and the device comment option's maximum comment length (comment edit form, checkers, SetNewComment).
+// function counterpart of GetFBDefineList: the project's FUN POUs, then the built-in functions.
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 {
   using System.Collections.Generic;
@@ -66,8 +65,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
           }
         }
       }
-    }
-
     }
   }
 }
