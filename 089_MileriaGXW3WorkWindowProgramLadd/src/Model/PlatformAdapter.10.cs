@@ -188,8 +188,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                                 // These long timer, long counter and long index devices report a
                                 // bit type for their contact, so they are compared as unsigned
                                 // double words instead.
-                                if(SymbolKind == DeviceSymbol._LTN || SymbolKind == DeviceSymbol._LCN
-                                || SymbolKind == DeviceSymbol._LZ
+                                if(SymbolKind == DeviceSymbol.LTN || SymbolKind == DeviceSymbol.LCN
+                                || SymbolKind == DeviceSymbol.LZ
                                 )
                                 {
                                     if (ti.Type == VariableType._V_BIT || ti.Type == VariableType._V_BIT_ARRAY || ti.Type == VariableType._V_BIT_STRING_ARRAY)

@@ -302,7 +302,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// </returns>
         public ulong GetArrayLabelMaxLength()
         {
-            return this.GetArrayLabelMaxLength(DataType.Bit);
+            return this.GetArrayLabelMaxLength(DataType.VarType_Bool);
         }
 
         /// <summary>

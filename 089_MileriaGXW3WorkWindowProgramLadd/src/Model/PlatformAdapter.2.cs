@@ -417,19 +417,19 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             // デバイス種別からデータ型を決定するディクショナリ
             m_deviceDataTypeMap = new Lazy<Dictionary<short, DataType>>(() => new Dictionary<short, DataType>()
             {
-                { DeviceKind.DeviceKindBit, DataType.DataType_Bit },
-                { DeviceKind.DeviceKindTimer, DataType.DataType_Timer },
-                { DeviceKind.DeviceKindCounter, DataType.DataType_Counter },
-                { DeviceKind.DeviceKindRetentiveTimer, DataType.DataType_RetentiveTimer },
-                { DeviceKind.DeviceKindLongTimer, DataType.DataType_LongTimer },
-                { DeviceKind.DeviceKindLongCounter, DataType.DataType_LongCounter },
-                { DeviceKind.DeviceKindLongRetentiveTimer, DataType.DataType_LongRetentiveTimer },
-                { DeviceKind.DeviceKindWord, DataType.DataType_Word },
-                { DeviceKind.DeviceKindWord_K, DataType.DataType_Word },
-                { DeviceKind.DeviceKindIndex, DataType.DataType_Word },
-                { DeviceKind.DeviceKindDoubleWord, DataType.DataType_DoubleWord },
-                { DeviceKind.DeviceKindLongIndex, DataType.DataType_DoubleWord },
-                { DeviceKind.DeviceKindQuadWord, DataType.DataType_DoubleWord },
+                { DeviceKind.DeviceKindBit, DataType.VarType_Bool },
+                { DeviceKind.DeviceKindTimer, DataType.VarType_Timer },
+                { DeviceKind.DeviceKindCounter, DataType.VarType_Counter },
+                { DeviceKind.DeviceKindRetentiveTimer, DataType.VarType_RetentiveTimer },
+                { DeviceKind.DeviceKindLongTimer, DataType.VarType_Ltimer },
+                { DeviceKind.DeviceKindLongCounter, DataType.VarType_Lcounter },
+                { DeviceKind.DeviceKindLongRetentiveTimer, DataType.VarType_LretentiveTimer },
+                { DeviceKind.DeviceKindWord, DataType.VarType_Word },
+                { DeviceKind.DeviceKindWord_K, DataType.VarType_Word },
+                { DeviceKind.DeviceKindIndex, DataType.VarType_Word },
+                { DeviceKind.DeviceKindDoubleWord, DataType.VarType_Dword },
+                { DeviceKind.DeviceKindLongIndex, DataType.VarType_Dword },
+                { DeviceKind.DeviceKindQuadWord, DataType.VarType_Dword },
             }, true);
 
             //[QP][QS]

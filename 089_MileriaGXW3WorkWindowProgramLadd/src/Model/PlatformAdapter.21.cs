@@ -56,7 +56,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 			}
 
 			// Labels with no persistence have no device assignment and are monitored as constants.
-			if (Persistence.None != varLabelInfo.Persistence)
+			if (Persistence.Non != varLabelInfo.Persistence)
 			{
 				string szVariableName = "";
 				GetNestStringFromVariable(instance, ref szVariableName);

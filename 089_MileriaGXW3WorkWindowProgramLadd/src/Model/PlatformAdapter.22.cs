@@ -194,12 +194,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             // an empty string.
             if (this.IsBoolVariable(var))
             {
-                if (IoMode.OUT == ioMode)
+                if (IoMode.Out == ioMode)
                 {
                     return ConvertTimerDeviceSub(assingedName, m_TimerType.C, type);
                 }
 
-                if (IoMode.IN == ioMode)
+                if (IoMode.In == ioMode)
                 {
                     return ConvertTimerDeviceSub(assingedName, m_TimerType.S, type);
                 }

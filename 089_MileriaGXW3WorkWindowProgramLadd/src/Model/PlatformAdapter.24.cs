@@ -812,7 +812,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 // Only labels with a device assignment return the label name. A ":" in the device
                 // name means a label-bound device; otherwise, constants are excluded. In every
                 // other case the result is empty.
-                if (labelInfo!=null && labelInfo.Persistence != Mileria.GXW3.Domain.Managed.Lang.Persistence.None)
+                if (labelInfo!=null && labelInfo.Persistence != Mileria.GXW3.Domain.Managed.Lang.Persistence.Non)
                 {
                     // VAR_OUTPUT V50000:Label得たら->SD0データ反映動作，初期値Label得たら-># F30 等
                     if (deviceName.Contains(":"))
@@ -829,7 +829,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             {
                 var ims = variable as Mileria.GXW3.Domain.Managed.Lang.InstanceMember;
                 Mileria.GXW3.Domain.Managed.Lang.LabelInfo lblInfo = GetLabelInfo(ims);
-                if (lblInfo!=null && lblInfo.Persistence != Mileria.GXW3.Domain.Managed.Lang.Persistence.None)
+                if (lblInfo!=null && lblInfo.Persistence != Mileria.GXW3.Domain.Managed.Lang.Persistence.Non)
                 {
                     // VAR_OUTPUT V50000:Label得たら->SD0データ反映動作，初期値Label得たら-># F30 等
                     if (deviceName.Contains(":"))
@@ -845,7 +845,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             {
                 var ims = variable as Mileria.GXW3.Domain.Managed.Lang.ArrayMember;
                 Mileria.GXW3.Domain.Managed.Lang.LabelInfo lblInfo = GetLabelInfo(ims);
-                if (lblInfo != null && lblInfo.Persistence != Mileria.GXW3.Domain.Managed.Lang.Persistence.None)
+                if (lblInfo != null && lblInfo.Persistence != Mileria.GXW3.Domain.Managed.Lang.Persistence.Non)
                 {
                     // VAR_OUTPUT V50000:Label得たら->SD0データ反映動作，初期値Label得たら-># F30 等
                     if (deviceName.Contains(":"))

@@ -525,7 +525,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// <returns>デバイスのデータタイプ</returns>
         public ucomLang::DataType GetDeviceDataType(string keyword)
         {
-            ucomLang::DataType type = ucomLang::DataType.Unknown;
+            ucomLang::DataType type = ucomLang::DataType.VarType_Unknown;
 
             using (ucomUtil.DeviceAnalyzer.CDeviceAnalyzerProxy proxy = new ucomUtil.DeviceAnalyzer.CDeviceAnalyzerProxy())
             {
@@ -535,7 +535,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                     // ビット指定デバイスか判定する
                     if (proxy.IsBitSpecified(keyword))
                     {
-                        type = ucomLang::DataType.Bit;
+                        type = ucomLang::DataType.VarType_Bool;
                         return type;
                     }
 
@@ -555,7 +555,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                         if (!m_deviceDataTypeMap.Value.TryGetValue(deviceKind, out type))
                         {
                             // 変換テーブルにない場合は、Unknownを返却する
-                            type = ucomLang::DataType.Unknown;
+                            type = ucomLang::DataType.VarType_Unknown;
                         }
                         return type;
                     }

@@ -259,19 +259,19 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             // this list has no entry, and an indexer lookup on it throws KeyNotFoundException.
             m_deviceDataTypeMap = new Lazy<Dictionary<short, DataType>>(() => new Dictionary<short, DataType>
             {
-                { DeviceKind.DeviceKindBit, DataType.Bit },
-                { DeviceKind.DeviceKindTimer, DataType.Timer },
-                { DeviceKind.DeviceKindCounter, DataType.Counter },
-                { DeviceKind.DeviceKindRetentiveTimer, DataType.RetentiveTimer },
-                { DeviceKind.DeviceKindLongTimer, DataType.LongTimer },
-                { DeviceKind.DeviceKindLongCounter, DataType.LongCounter },
-                { DeviceKind.DeviceKindLongRetentiveTimer, DataType.LongRetentiveTimer },
-                { DeviceKind.DeviceKindWord, DataType.Word },
-                { DeviceKind.DeviceKindWord_K, DataType.Word },
-                { DeviceKind.DeviceKindIndex, DataType.Word },
-                { DeviceKind.DeviceKindDoubleWord, DataType.DoubleWord },
-                { DeviceKind.DeviceKindLongIndex, DataType.DoubleWord },
-                { DeviceKind.DeviceKindQuadWord, DataType.DoubleWord }
+                { DeviceKind.DeviceKindBit, DataType.VarType_Bool },
+                { DeviceKind.DeviceKindTimer, DataType.VarType_Timer },
+                { DeviceKind.DeviceKindCounter, DataType.VarType_Counter },
+                { DeviceKind.DeviceKindRetentiveTimer, DataType.VarType_RetentiveTimer },
+                { DeviceKind.DeviceKindLongTimer, DataType.VarType_Ltimer },
+                { DeviceKind.DeviceKindLongCounter, DataType.VarType_Lcounter },
+                { DeviceKind.DeviceKindLongRetentiveTimer, DataType.VarType_LretentiveTimer },
+                { DeviceKind.DeviceKindWord, DataType.VarType_Word },
+                { DeviceKind.DeviceKindWord_K, DataType.VarType_Word },
+                { DeviceKind.DeviceKindIndex, DataType.VarType_Word },
+                { DeviceKind.DeviceKindDoubleWord, DataType.VarType_Dword },
+                { DeviceKind.DeviceKindLongIndex, DataType.VarType_Dword },
+                { DeviceKind.DeviceKindQuadWord, DataType.VarType_Dword }
             }, true);
 
             // This call runs only after every cache, table and format above has been assigned.

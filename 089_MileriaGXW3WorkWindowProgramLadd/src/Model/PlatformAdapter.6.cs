@@ -372,7 +372,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// 引数ti型のInstanceMemberかCompoundVariableの場合は例外をthrowする
         /// </summary>
         /// <param name="name"></param>
-        public LangDomain.Label AddLocalArgLabel(string name, LangDomain.TypeInfo ti, LangDomain.IoMode im, LangDomain.Persistence pt = LangDomain.Persistence.None)
+        public LangDomain.Label AddLocalArgLabel(string name, LangDomain.TypeInfo ti, LangDomain.IoMode im, LangDomain.Persistence pt = LangDomain.Persistence.Non)
         {
             // The label is always added to the database's current DomainId, whatever domain the
             // caller had in mind.
@@ -387,7 +387,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// 引数ti型のInstanceMemberかCompoundVariableの場合は例外をthrowする
         /// </summary>
         /// <param name="name"></param>
-        public LangDomain.Label AddLocalMemberLabel(string name, bool labelSetToLastRowFlag, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, LangDomain.Persistence pt = LangDomain.Persistence.None)
+        public LangDomain.Label AddLocalMemberLabel(string name, bool labelSetToLastRowFlag, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, LangDomain.Persistence pt = LangDomain.Persistence.Non)
         {
             try
             {
@@ -430,7 +430,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// <param name="ti"></param>
         /// <param name="am"></param>
         /// <param name="pt"></param>
-        public LangDomain.Label AddLocalFBInstance(string name, string fbDefineName, bool labelSetToLastRowFlag, ushort iArrayNum, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, LangDomain.Persistence pt = LangDomain.Persistence.None)
+        public LangDomain.Label AddLocalFBInstance(string name, string fbDefineName, bool labelSetToLastRowFlag, ushort iArrayNum, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, LangDomain.Persistence pt = LangDomain.Persistence.Non)
         {
             try
             {
@@ -471,7 +471,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// <param name="am"></param>
         /// <param name="pt"></param>
         /// <returns></returns>
-        public LangDomain.Label AddLocalMemberLabel(string name, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, LangDomain.Persistence pt = LangDomain.Persistence.None)
+        public LangDomain.Label AddLocalMemberLabel(string name, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, LangDomain.Persistence pt = LangDomain.Persistence.Non)
         {
             // The flag is fixed to false, so a storage system error surfaces as
             // NOT_EXISTS_FBINSTANCE_IN_LOCALLABEL.
@@ -486,7 +486,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// 引数ti型のInstanceMemberかCompoundVariableの場合は例外をthrowする
         /// </summary>
         /// <param name="name"></param>
-        public LangDomain.Label AddLocalMemberLabel(string name, bool labelSetToLastRowFlag, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, bool labelUpdate, LangDomain.Persistence pt = LangDomain.Persistence.None)
+        public LangDomain.Label AddLocalMemberLabel(string name, bool labelSetToLastRowFlag, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, bool labelUpdate, LangDomain.Persistence pt = LangDomain.Persistence.Non)
         {
             try
             {
@@ -524,7 +524,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// <param name="am"></param>
         /// <param name="pt"></param>
         /// <returns></returns>
-        public LangDomain.Label AddLocalMemberLabel(string name, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, bool labelUpdate, LangDomain.Persistence pt = LangDomain.Persistence.None)
+        public LangDomain.Label AddLocalMemberLabel(string name, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, bool labelUpdate, LangDomain.Persistence pt = LangDomain.Persistence.Non)
         {
             // The flag is fixed to false, so storage system errors map to the FB instance error
             // code.
@@ -540,7 +540,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// <param name="elementID">Global Labelのラベル名ではなく、IDを探索するよう変更したため増やした</param>
         /// <param name="pt"></param>
         /// <returns></returns>
-        public LangDomain.Label AddGlobalMemberLabel(string name, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, ulong elementID, LangDomain.Persistence pt = LangDomain.Persistence.None)
+        public LangDomain.Label AddGlobalMemberLabel(string name, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, ulong elementID, LangDomain.Persistence pt = LangDomain.Persistence.Non)
         {
             //Global Labelの親Rootが存在しない場合、Global Labelを作成できなようなので、ここではglobal labelが存在する前提で話を進める
             IElement[] pous = null;
@@ -623,7 +623,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// <param name="labelUpdate"></param>
         /// <param name="pt"></param>
         /// <returns></returns>
-        public LangDomain.Label AddGlobalMemberLabel(string name, bool labelSetToLastRowFlag, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, ulong elementID, bool labelUpdate, LangDomain.Persistence pt = LangDomain.Persistence.None)
+        public LangDomain.Label AddGlobalMemberLabel(string name, bool labelSetToLastRowFlag, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, ulong elementID, bool labelUpdate, LangDomain.Persistence pt = LangDomain.Persistence.Non)
         {
             //Global Labelの親Rootが存在しない場合、Global Labelを作成できなようなので、ここではglobal labelが存在する前提で話を進める
             IElement[] pous = null;
@@ -715,7 +715,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// <param name="labelUpdate"></param>
         /// <param name="pt"></param>
         /// <returns></returns>
-        public LangDomain.Label AddGlobalMemberLabel(string name, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, ulong elementID, bool labelUpdate, LangDomain.Persistence pt = LangDomain.Persistence.None)
+        public LangDomain.Label AddGlobalMemberLabel(string name, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, ulong elementID, bool labelUpdate, LangDomain.Persistence pt = LangDomain.Persistence.Non)
         {
             // The flag is fixed to false, so storage system errors map to
             // NOT_EXISTS_FBINSTANCE_IN_GLOBALLABEL.
@@ -728,7 +728,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// </summary>
         /// <remarks>
         /// </remarks>
-        public LangDomain.Label AddGlobalMemberLabelByName(string name, bool labelSetToLastRowFlag, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, string labelName, LangDomain.Persistence pt = LangDomain.Persistence.None)
+        public LangDomain.Label AddGlobalMemberLabelByName(string name, bool labelSetToLastRowFlag, LangDomain.TypeInfo ti, LangDomain.AccessModifier am, string labelName, LangDomain.Persistence pt = LangDomain.Persistence.Non)
         {
             IElement[] pous = null;
 

@@ -813,7 +813,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             if (labelinfo != null)
             {
                 if (labelinfo is Mileria.GXW3.Domain.Managed.Lang.ArgLabelInfo &&
-                    (labelinfo as Mileria.GXW3.Domain.Managed.Lang.ArgLabelInfo).IoMode == Mileria.GXW3.Domain.Managed.Lang.IoMode.VarInput)
+                    (labelinfo as Mileria.GXW3.Domain.Managed.Lang.ArgLabelInfo).IoMode == Mileria.GXW3.Domain.Managed.Lang.IoMode.In)
                 {
                     // VAR_INPUT変数はインクリメントしない。
                     result = true;
@@ -1222,7 +1222,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             else
             {
                 if (variable is Mileria.GXW3.Domain.Managed.Lang.Device &&
-                    Mileria.GXW3.Domain.Managed.Lang.DeviceSymbol.MC_MCR_NEST == (variable as Mileria.GXW3.Domain.Managed.Lang.Device).Symbol)
+                    Mileria.GXW3.Domain.Managed.Lang.DeviceSymbol.N == (variable as Mileria.GXW3.Domain.Managed.Lang.Device).Symbol)
                 {  
                     ret = true;
                 }

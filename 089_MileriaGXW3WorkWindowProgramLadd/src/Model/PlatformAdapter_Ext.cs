@@ -119,72 +119,72 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             // this list.
             Dictionary<Lang.VariableType, Lang.DataType> kvp = new Dictionary<Lang.VariableType, Lang.DataType>();
             kvp.Add(Lang.VariableType.BOOL, Lang.DataType.BIT);
-            kvp.Add(Lang.VariableType.INT, Lang.DataType.WORD_SIGNED);
-            kvp.Add(Lang.VariableType.DINT, Lang.DataType.DWORD_SIGNED);
-            kvp.Add(Lang.VariableType.WORD, Lang.DataType.WORD_UNSIGNED);
-            kvp.Add(Lang.VariableType.DWORD, Lang.DataType.DWORD_UNSIGNED);
-            kvp.Add(Lang.VariableType.REAL, Lang.DataType.FLOAT_SINGLE);
-            kvp.Add(Lang.VariableType.LREAL, Lang.DataType.FLOAT_DOUBLE);
-            kvp.Add(Lang.VariableType.TIME, Lang.DataType.TIME);
-            kvp.Add(Lang.VariableType.TIMER, Lang.DataType.TIMER);
-            kvp.Add(Lang.VariableType.COUNTER, Lang.DataType.COUNTER);
-            kvp.Add(Lang.VariableType.LTIMER, Lang.DataType.LONG_TIMER);
-            kvp.Add(Lang.VariableType.RETENTIVETIMER, Lang.DataType.RETENTIVE_TIMER);
-            kvp.Add(Lang.VariableType.LRETENTIVETIMER, Lang.DataType.LONG_RETENTIVE_TIMER);
-            kvp.Add(Lang.VariableType.LCOUNTER, Lang.DataType.LONG_COUNTER);
-            kvp.Add(Lang.VariableType.WSTRING, Lang.DataType.STRING_UNICODE);
-            kvp.Add(Lang.VariableType.POINTER, Lang.DataType.POINTER);
-            kvp.Add(Lang.VariableType.STRING, Lang.DataType.STRING);
+            kvp.Add(Lang.VariableType.INT, Lang.DataType.VarType_Int);
+            kvp.Add(Lang.VariableType.DINT, Lang.DataType.VarType_Dint);
+            kvp.Add(Lang.VariableType.WORD, Lang.DataType.VarType_Word);
+            kvp.Add(Lang.VariableType.DWORD, Lang.DataType.VarType_Dword);
+            kvp.Add(Lang.VariableType.REAL, Lang.DataType.VarType_Real);
+            kvp.Add(Lang.VariableType.LREAL, Lang.DataType.VarType_Lreal);
+            kvp.Add(Lang.VariableType.TIME, Lang.DataType.VarType_Time);
+            kvp.Add(Lang.VariableType.TIMER, Lang.DataType.VarType_Timer);
+            kvp.Add(Lang.VariableType.COUNTER, Lang.DataType.VarType_Counter);
+            kvp.Add(Lang.VariableType.LTIMER, Lang.DataType.VarType_Ltimer);
+            kvp.Add(Lang.VariableType.RETENTIVETIMER, Lang.DataType.VarType_RetentiveTimer);
+            kvp.Add(Lang.VariableType.LRETENTIVETIMER, Lang.DataType.VarType_LretentiveTimer);
+            kvp.Add(Lang.VariableType.LCOUNTER, Lang.DataType.VarType_Lcounter);
+            kvp.Add(Lang.VariableType.WSTRING, Lang.DataType.VarType_WString);
+            kvp.Add(Lang.VariableType.POINTER, Lang.DataType.VarType_Pointer);
+            kvp.Add(Lang.VariableType.STRING, Lang.DataType.VarType_String);
 
             // Generic ANY* types have no single concrete type, so each is pinned to one
             // representative; ANY and ANY_BIT_DEVICE become BIT, while ANY_NUM, ANY_INT,
             // ANY_DEVICE and ANY_ELEMENTARY become WORD_SIGNED.
             kvp.Add(Lang.VariableType.ANY, Lang.DataType.BIT);
             kvp.Add(Lang.VariableType.ANY_BOOL, Lang.DataType.BIT);
-            kvp.Add(Lang.VariableType.ANY_NUM, Lang.DataType.WORD_SIGNED);
-            kvp.Add(Lang.VariableType.ANY_TIME, Lang.DataType.TIME);
-            kvp.Add(Lang.VariableType.ANY_DATE, Lang.DataType.TIME);
-            kvp.Add(Lang.VariableType.ANY_TIMER, Lang.DataType.TIMER);
-            kvp.Add(Lang.VariableType.ANY_INT, Lang.DataType.WORD_SIGNED);
-            kvp.Add(Lang.VariableType.ANY_SINT, Lang.DataType.WORD_SIGNED);
-            kvp.Add(Lang.VariableType.ANY_DEVICE, Lang.DataType.WORD_SIGNED);
-            kvp.Add(Lang.VariableType.ANY_ELEMENTARY, Lang.DataType.WORD_SIGNED);
+            kvp.Add(Lang.VariableType.ANY_NUM, Lang.DataType.VarType_Int);
+            kvp.Add(Lang.VariableType.ANY_TIME, Lang.DataType.VarType_Time);
+            kvp.Add(Lang.VariableType.ANY_DATE, Lang.DataType.VarType_Time);
+            kvp.Add(Lang.VariableType.ANY_TIMER, Lang.DataType.VarType_Timer);
+            kvp.Add(Lang.VariableType.ANY_INT, Lang.DataType.VarType_Int);
+            kvp.Add(Lang.VariableType.ANY_SINT, Lang.DataType.VarType_Int);
+            kvp.Add(Lang.VariableType.ANY_DEVICE, Lang.DataType.VarType_Int);
+            kvp.Add(Lang.VariableType.ANY_ELEMENTARY, Lang.DataType.VarType_Int);
             kvp.Add(Lang.VariableType.ANY_BIT_DEVICE, Lang.DataType.BIT);
-            kvp.Add(Lang.VariableType.ANY16, Lang.DataType.WORD_SIGNED);
-            kvp.Add(Lang.VariableType.ANY16_S, Lang.DataType.WORD_SIGNED);
-            kvp.Add(Lang.VariableType.ANY16_U, Lang.DataType.WORD_UNSIGNED);
-            kvp.Add(Lang.VariableType.ANY_REAL, Lang.DataType.FLOAT_SINGLE);
-            kvp.Add(Lang.VariableType.ANY_LREAL, Lang.DataType.FLOAT_DOUBLE);
-            kvp.Add(Lang.VariableType.ANY_REAL_32, Lang.DataType.FLOAT_SINGLE);
+            kvp.Add(Lang.VariableType.ANY16, Lang.DataType.VarType_Int);
+            kvp.Add(Lang.VariableType.ANY16_S, Lang.DataType.VarType_Int);
+            kvp.Add(Lang.VariableType.ANY16_U, Lang.DataType.VarType_Word);
+            kvp.Add(Lang.VariableType.ANY_REAL, Lang.DataType.VarType_Real);
+            kvp.Add(Lang.VariableType.ANY_LREAL, Lang.DataType.VarType_Lreal);
+            kvp.Add(Lang.VariableType.ANY_REAL_32, Lang.DataType.VarType_Real);
             kvp.Add(Lang.VariableType.ANY_BIT, Lang.DataType.BIT);
-            kvp.Add(Lang.VariableType.ANY_NUM_16, Lang.DataType.WORD_SIGNED);
-            kvp.Add(Lang.VariableType.ANY_INT_16, Lang.DataType.WORD_SIGNED);
-            kvp.Add(Lang.VariableType.ANY_SINT_16, Lang.DataType.WORD_SIGNED);
-            kvp.Add(Lang.VariableType.ANY_BIT_16, Lang.DataType.WORD_UNSIGNED);
-            kvp.Add(Lang.VariableType.ANY_DINT_32, Lang.DataType.DWORD_SIGNED);
-            kvp.Add(Lang.VariableType.ANY_NUM_32, Lang.DataType.DWORD_SIGNED);
-            kvp.Add(Lang.VariableType.ANY_BIT_32, Lang.DataType.DWORD_UNSIGNED);
+            kvp.Add(Lang.VariableType.ANY_NUM_16, Lang.DataType.VarType_Int);
+            kvp.Add(Lang.VariableType.ANY_INT_16, Lang.DataType.VarType_Int);
+            kvp.Add(Lang.VariableType.ANY_SINT_16, Lang.DataType.VarType_Int);
+            kvp.Add(Lang.VariableType.ANY_BIT_16, Lang.DataType.VarType_Word);
+            kvp.Add(Lang.VariableType.ANY_DINT_32, Lang.DataType.VarType_Dint);
+            kvp.Add(Lang.VariableType.ANY_NUM_32, Lang.DataType.VarType_Dint);
+            kvp.Add(Lang.VariableType.ANY_BIT_32, Lang.DataType.VarType_Dword);
 
             // Array variants map to the type of one element, so for example ANY32_U_ARRAY yields
             // DWORD_UNSIGNED, the same as ANY_BIT_32.
-            kvp.Add(Lang.VariableType.ANY16_ARRAY, Lang.DataType.WORD_SIGNED);
-            kvp.Add(Lang.VariableType.ANY16_S_ARRAY, Lang.DataType.WORD_SIGNED);
-            kvp.Add(Lang.VariableType.ANY16_U_ARRAY, Lang.DataType.WORD_UNSIGNED);
-            kvp.Add(Lang.VariableType.ANY32_ARRAY, Lang.DataType.DWORD_SIGNED);
-            kvp.Add(Lang.VariableType.ANY32_S_ARRAY, Lang.DataType.DWORD_SIGNED);
-            kvp.Add(Lang.VariableType.ANY32_U_ARRAY, Lang.DataType.DWORD_UNSIGNED);
-            kvp.Add(Lang.VariableType.ANY_REAL_ARRAY, Lang.DataType.FLOAT_SINGLE);
-            kvp.Add(Lang.VariableType.ANY_REAL_32_ARRAY, Lang.DataType.FLOAT_SINGLE);
-            kvp.Add(Lang.VariableType.ANY_LREAL_ARRAY, Lang.DataType.FLOAT_DOUBLE);
-            kvp.Add(Lang.VariableType.ANY_TIME_ARRAY, Lang.DataType.TIME);
-            kvp.Add(Lang.VariableType.ANY_DATE_ARRAY, Lang.DataType.TIME);
-            kvp.Add(Lang.VariableType.ANY_TIMER_ARRAY, Lang.DataType.TIMER);
+            kvp.Add(Lang.VariableType.ANY16_ARRAY, Lang.DataType.VarType_Int);
+            kvp.Add(Lang.VariableType.ANY16_S_ARRAY, Lang.DataType.VarType_Int);
+            kvp.Add(Lang.VariableType.ANY16_U_ARRAY, Lang.DataType.VarType_Word);
+            kvp.Add(Lang.VariableType.ANY32_ARRAY, Lang.DataType.VarType_Dint);
+            kvp.Add(Lang.VariableType.ANY32_S_ARRAY, Lang.DataType.VarType_Dint);
+            kvp.Add(Lang.VariableType.ANY32_U_ARRAY, Lang.DataType.VarType_Dword);
+            kvp.Add(Lang.VariableType.ANY_REAL_ARRAY, Lang.DataType.VarType_Real);
+            kvp.Add(Lang.VariableType.ANY_REAL_32_ARRAY, Lang.DataType.VarType_Real);
+            kvp.Add(Lang.VariableType.ANY_LREAL_ARRAY, Lang.DataType.VarType_Lreal);
+            kvp.Add(Lang.VariableType.ANY_TIME_ARRAY, Lang.DataType.VarType_Time);
+            kvp.Add(Lang.VariableType.ANY_DATE_ARRAY, Lang.DataType.VarType_Time);
+            kvp.Add(Lang.VariableType.ANY_TIMER_ARRAY, Lang.DataType.VarType_Timer);
             kvp.Add(Lang.VariableType.ANY_BOOL_ARRAY, Lang.DataType.BIT);
 
             // Label and local-device arguments carry no type of their own here and are treated as
             // a signed word.
-            kvp.Add(Lang.VariableType.ANY_LABEL, Lang.DataType.WORD_SIGNED);
-            kvp.Add(Lang.VariableType.ANY_LOCAL_DEVICE, Lang.DataType.WORD_SIGNED);
+            kvp.Add(Lang.VariableType.ANY_LABEL, Lang.DataType.VarType_Int);
+            kvp.Add(Lang.VariableType.ANY_LOCAL_DEVICE, Lang.DataType.VarType_Int);
 
             Lang.DataType defaultType = Lang.DataType.BIT;
             // TryGetValue sets its out value to default(DataType) on a miss, so the BIT fallback

@@ -64,6 +64,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 
             /// <summary>すべて</summary>
             ALL = CIRCUIT | STATEMENT | SEC_STATEMENT | NOP | FB | END | FUN,
+
+            /// <summary>No block type: what the storage reports for a block it gives no kind</summary>
+            EMPTY = 0,
+
+            /// <summary>The blocks a NOP is put back before when a function's rows are deleted: every kind but NOP</summary>
+            FUNCTIONxDELETExVIEW = ALL & ~NOP,
         }
         #endregion ブロック種別 BlockType
 

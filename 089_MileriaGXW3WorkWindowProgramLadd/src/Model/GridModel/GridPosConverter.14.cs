@@ -13,6 +13,7 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.SerializationModel.LadderCell;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
 using HiddenCell = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.HiddenCell;
+using SerializationLadderCell = Mileria.GXW3.Domain.Managed.Lang.Ladder.SerializationModel.LadderCell;
 using DstCell = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.DstCell;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
@@ -289,9 +290,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                     // 見ている格子がラダー部の先頭列で、2つ前の要素が有効なセルなら、折り返しの経路 (Src/Dst) を入れる
                     if (GridModelCommon.PointerGridGeometry.ColSize == shiftTransList[j].Item1.Col % ViewColsWidth.Length && 2 <= startIndex && !(shiftTransList[startIndex - 2].Item3 is DummyViewCell) && !(shiftTransList[startIndex - 2].Item3 is BlankViewCell))
                     {
-                        Tuple<GridPos, GridPos, ViewCell> transInfoDst = new Tuple<GridPos, GridPos, ViewCell>(shiftTransList[j].Item1, shiftTransList[j].Item2, CreateViewCellInstance(new DstCell()));
+                        Tuple<GridPos, GridPos, ViewCell> transInfoDst = new Tuple<GridPos, GridPos, ViewCell>(shiftTransList[j].Item1, shiftTransList[j].Item2, CreateViewCellInstance(new SerializationLadderCell.DstCell()));
                         shiftTransList[j] = transInfoDst;
-                        Tuple<GridPos, GridPos, ViewCell> transInfoSrc = new Tuple<GridPos, GridPos, ViewCell>(shiftTransList[startIndex - 1].Item1, shiftTransList[startIndex - 1].Item2, CreateViewCellInstance(new SrcCell()));
+                        Tuple<GridPos, GridPos, ViewCell> transInfoSrc = new Tuple<GridPos, GridPos, ViewCell>(shiftTransList[startIndex - 1].Item1, shiftTransList[startIndex - 1].Item2, CreateViewCellInstance(new SerializationLadderCell.SrcCell()));
                         shiftTransList[startIndex - 1] = transInfoSrc;
                     }
                     else

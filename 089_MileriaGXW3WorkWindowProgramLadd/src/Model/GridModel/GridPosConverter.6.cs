@@ -11,6 +11,7 @@ using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCe
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using HiddenCell = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.HiddenCell;
 using DstCell = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.DstCell;
+using SrcCell = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.SrcCell;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 {

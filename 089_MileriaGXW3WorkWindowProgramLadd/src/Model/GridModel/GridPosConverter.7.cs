@@ -9,6 +9,7 @@ using Mileria.GXW3.Domain.Managed.Lang.Ladder.SerializationModel.LadderCell;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using HiddenCell = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.HiddenCell;
+using SerializationLadderCell = Mileria.GXW3.Domain.Managed.Lang.Ladder.SerializationModel.LadderCell;
 using DstCell = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.DstCell;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
@@ -319,14 +320,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                 }
                 else if (IsDstViewPos((transList[i].Item1)))
                 {
-                    LadderViewCell.ViewCell dstCell = CreateViewCellInstance(new DstCell());
+                    LadderViewCell.ViewCell dstCell = CreateViewCellInstance(new SerializationLadderCell.DstCell());
                     dstCell.IsConnectedToLeftTop = true;
                     dstCell.IsConnectedToLeftBottom = true;
                     value = Tuple.Create(transList[i].Item1, new GridPos(-1, -1), dstCell);
                 }
                 else if (IsSrcViewPos((transList[i].Item1)))
                 {
-                    LadderViewCell.ViewCell srcCell = CreateViewCellInstance(new SrcCell());
+                    LadderViewCell.ViewCell srcCell = CreateViewCellInstance(new SerializationLadderCell.SrcCell());
                     value = Tuple.Create(transList[i].Item1, new GridPos(-1, -1), srcCell);
                 }
                 else
@@ -421,7 +422,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                 else if (IsDstViewPos((transList[i].Item1)))
                 {
                     //  END命令
-                    LadderViewCell.ViewCell dstCell = CreateViewCellInstance(new DstCell());
+                    LadderViewCell.ViewCell dstCell = CreateViewCellInstance(new SerializationLadderCell.DstCell());
                     dstCell.IsConnectedToLeftTop = true;
                     dstCell.IsConnectedToLeftBottom = true;
                     value = Tuple.Create(transList[i].Item1, new GridPos(-1, -1), dstCell);
@@ -429,7 +430,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                 else if (IsSrcViewPos((transList[i].Item1)))
                 {
                     //  START命令
-                    LadderViewCell.ViewCell srcCell = CreateViewCellInstance(new SrcCell());
+                    LadderViewCell.ViewCell srcCell = CreateViewCellInstance(new SerializationLadderCell.SrcCell());
                     value = Tuple.Create(transList[i].Item1, new GridPos(-1, -1), srcCell);
                 }
                 else

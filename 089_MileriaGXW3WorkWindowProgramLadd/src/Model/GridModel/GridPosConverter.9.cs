@@ -76,7 +76,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             tempTransList.Clear();
 
             // タイトルコメントを描画するコメントセル
-            GridCellModel.NoteCell outNoteCell = new GridCellModel.NoteCell(new CircuitModel.Note(istCell.Title, Domain.Managed.Lang.CommentStorageType.Inline))
+            GridCellModel.NoteCell outNoteCell = new GridCellModel.NoteCell(new CircuitModel.Note(istCell.Title, Domain.Managed.Lang.CommentStorageType.Ittai))
                                                      {
                                                          Dimension = new GridDim(istCell.Dimension.ColSize, 1)
                                                      };

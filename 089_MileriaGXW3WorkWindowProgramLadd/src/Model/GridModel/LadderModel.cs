@@ -91,8 +91,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                 m_statementTreeController = new StatementTreeController(m_ldBody, bodyId, m_platformAdapter);
             }
             m_MCMCRRangeList = new MCMCRRangeList(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.McMcrMngKind.Merge, m_platformAdapter, m_ldBody.GetLadderStorage());
-            m_MCList = new MCMCRRangeList(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.McMcrMngKind.MC, m_platformAdapter, m_ldBody.GetLadderStorage());
-            m_MCRList = new MCMCRRangeList(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.McMcrMngKind.MCR, m_platformAdapter, m_ldBody.GetLadderStorage());
+            m_MCList = new MCMCRRangeList(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.McMcrMngKind.Mc, m_platformAdapter, m_ldBody.GetLadderStorage());
+            m_MCRList = new MCMCRRangeList(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.McMcrMngKind.Mcr, m_platformAdapter, m_ldBody.GetLadderStorage());
             this.TranslatorContext = new Mileria.GXW3.Utility.Managed.Translator.Lang.EntityTranslatorContext();
             m_nopCount = -1;
             if (firstOpen)
@@ -295,10 +295,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                 GridModelCommon.UpdateModelType updateModelType = GridModelCommon.UpdateModelType.ALL;
                 switch (modificationType)
                 {
-                    case Domain.Managed.Lang.ModificationType.BLOCK_INSERTED: // 行挿入
+                    case Domain.Managed.Lang.ModificationType.Insert: // 行挿入
                         updateModelType = GridModelCommon.UpdateModelType.MULTI;
                         break;
-                    case Domain.Managed.Lang.ModificationType.BLOCK_UPDATED: // メンバー変更
+                    case Domain.Managed.Lang.ModificationType.Update: // メンバー変更
                         updateModelType = GridModelCommon.UpdateModelType.SINGLE;
                         break;
                     default:
@@ -451,11 +451,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.SearchDirection dir = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.SearchDirection.BOTH;
             if (GridModelCommon.Direction.DOWN == direction)
             {
-                dir = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.SearchDirection.DOWN;
+                dir = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.SearchDirection.Forward;
             }
             else if (GridModelCommon.Direction.UP == direction)
             {
-                dir = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.SearchDirection.UP;
+                dir = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.SearchDirection.Backward;
             }
             List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LadderBlock> ladderBlocks = m_ldBody.GetBlockItemsList(
                 blockIndex, blockCount, dir, isStatementVisible, treeStatementScope);
@@ -512,7 +512,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
         {
             List<Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LadderBlock> ladderBlocks = m_ldBody.GetBlockItemsList(
                 blockIndex, blockCount,
-                Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.SearchDirection.DOWN, isStatementVisible, null);
+                Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.SearchDirection.Forward, isStatementVisible, null);
 
             List<Domain.Managed.Lang.Id> pouIds = new List<Mileria.GXW3.Domain.Managed.Lang.Id>();
             Utility.Managed.Translator.Lang.Ladder.ScriptToGridTranslator scriptToGrid =
@@ -988,7 +988,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             const String title = "[Title]";
             if (statement.Text.StartsWith(title))
             {
-                type = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.BlockType.SECTION_STATEMENT;
+                type = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.BlockType.SEC_STATEMENT;
             }
             return type;
         }
@@ -1046,7 +1046,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             Domain.Managed.Lang.Ladder.GridModel.Block.FunctionCompositeGrid ladderBlock =
                 new Domain.Managed.Lang.Ladder.GridModel.Block.FunctionCompositeGrid(m_platformAdapter.GenerateId(), function, viewColsWidth, m_platformAdapter.LabelDatabase);
 
-            InsertNewLadderBlock(blockId, ladderBlock, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.BlockType.FUNCTION);
+            InsertNewLadderBlock(blockId, ladderBlock, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.BlockType.FUN);
             SetCell(
                 ladderBlock.Id,
                 new Domain.Managed.Grid.GridPos(0, 0),
@@ -1063,7 +1063,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             Domain.Managed.Lang.Ladder.GridModel.Block.FunctionBlockCompositeGrid ladderBlock =
                 new Domain.Managed.Lang.Ladder.GridModel.Block.FunctionBlockCompositeGrid(m_platformAdapter.GenerateId(), functionBlock, viewColsWidth, m_platformAdapter.LabelDatabase);
 
-            InsertNewLadderBlock(blockId, ladderBlock, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.BlockType.FUNCTION_BLOCK, posIncr, iContinueCount, bFirstInContinuePaste);
+            InsertNewLadderBlock(blockId, ladderBlock, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.BlockType.FB, posIncr, iContinueCount, bFirstInContinuePaste);
             SetCell(
                 ladderBlock.Id,
                 new Domain.Managed.Grid.GridPos(0, 0),
@@ -2012,7 +2012,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             // The merged list is rebuilt from the MC list each time, then end positions are
             // assigned in two passes; this order matters because the nest pass reads ends set by
             // the first pass.
-            this.m_MCMCRRangeList.Copy(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.McMcrMngKind.MC);
+            this.m_MCMCRRangeList.Copy(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.McMcrMngKind.Mc);
             UpdateMCMCRRangeWithoutNest();
             UpdateMCMCRRangeWithNest();
         }

@@ -48,8 +48,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 			this.LDBody.SetCallLadderStorageChangeBlockList(new LadderStorageChangeCallBack(this.OnUpdateStorageBlockList));
 			this.LDBody.CreateTable();
 			m_MCMCRRangeList = new MCMCRRangeList(McMcrMngKind.BOTH, m_platformAdapter, this.LDBody.GetLadderStorage());
-			m_MCList = new MCMCRRangeList(McMcrMngKind.MC, m_platformAdapter, this.LDBody.GetLadderStorage());
-			m_MCRList = new MCMCRRangeList(McMcrMngKind.MCR, m_platformAdapter, this.LDBody.GetLadderStorage());
+			m_MCList = new MCMCRRangeList(McMcrMngKind.Mc, m_platformAdapter, this.LDBody.GetLadderStorage());
+			m_MCRList = new MCMCRRangeList(McMcrMngKind.Mcr, m_platformAdapter, this.LDBody.GetLadderStorage());
 			GetTranslatorContext = new RootSpecifiedEntityTranslatorContext(this.LDBody.RootName);
 
 			m_nopCount = -1;

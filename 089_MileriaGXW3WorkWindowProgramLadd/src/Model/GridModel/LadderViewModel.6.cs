@@ -267,7 +267,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 
       #region インラインファンクションブロック再帰対応
       // Each pin is monitored through the label "instance.pin", resolved again on every pass.
-      SetupFBArgMonitorValue(fbViewCell.InstanceName, fbViewCell.InputVars.Select(p => p.LabelName).ToList(), fbViewCell.InputMonValueList, IoMode.INPUT);
+      SetupFBArgMonitorValue(fbViewCell.InstanceName, fbViewCell.InputVars.Select(p => p.LabelName).ToList(), fbViewCell.InputMonValueList, IoMode.In);
       #endregion
 
       #endregion
@@ -284,7 +284,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
       }
 
       #region インラインファンクションブロック再帰対応
-      SetupFBArgMonitorValue(fbViewCell.InstanceName, fbViewCell.OutputVars.Select(p => p.LabelName).ToList(), fbViewCell.OutputMonValueList, IoMode.OUTPUT);
+      SetupFBArgMonitorValue(fbViewCell.InstanceName, fbViewCell.OutputVars.Select(p => p.LabelName).ToList(), fbViewCell.OutputMonValueList, IoMode.Out);
       #endregion
 
       #endregion
