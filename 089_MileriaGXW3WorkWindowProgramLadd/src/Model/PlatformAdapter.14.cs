@@ -739,7 +739,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
       {
         var root = m_provider.FindRoot(SystemInfo);
         var elements = root.FindDescendants(Mileria.GXW3.Entity.Managed.Base.SystemInfo.Types.MonitorStatus);
-        var slot = m_signalHandler.CreateSlot(callBack, Mileria.GXW3.Entity.Managed.Events.VALUE_CHANGED, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling);
+        var slot = m_signalHandler.CreateSlot(callBack, Mileria.GXW3.Entity.Managed.Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
         // Only the first MonitorStatus element gets the callback. The returned slot id must be
         // kept, because RemoveMonitorStatusCallBack needs it to disconnect.
         return elements[0].Connect(slot);
@@ -968,7 +968,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
       {
         var root = m_provider.FindRoot(User);
         var element = root.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.User.Functions.Types.Mainframe);
-        var slot = m_signalHandler.CreateSlot(callBack, Mileria.GXW3.Entity.Managed.Events.VALUE_CHANGED, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling);
+        var slot = m_signalHandler.CreateSlot(callBack, Mileria.GXW3.Entity.Managed.Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
         // The returned slot id must be passed to RemoveUserFunctionsMainframeCallBack to
         // disconnect this callback.
         return element.Connect(slot);

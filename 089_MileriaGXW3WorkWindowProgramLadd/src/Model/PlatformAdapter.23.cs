@@ -950,7 +950,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 // InitializeZoomInfo later pushes these stored values into the zoom info.
                 _dispScale = Scale;
                 AutoScaling = bAutoScaling;
-                slot = this.m_signalHandler.CreateSlot(callBack, Events.ZoomChanged, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling);
+                slot = this.m_signalHandler.CreateSlot(callBack, Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
 
                 // The returned slot id must be passed to DisconnectZoomInfo. A null zoom info
                 // throws a NullReferenceException here, and only OutOfMemoryException is

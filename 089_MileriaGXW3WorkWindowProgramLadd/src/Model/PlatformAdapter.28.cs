@@ -329,7 +329,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 {
                     // Registers for ObjectChanged signals on elements of the option entity. The
                     // returned id is the one RemoveCallBack expects.
-                    var slot = m_signalHandler.CreateSlot(callBack, Events.ObjectChanged, Mileria.GXW3.Entity.Managed.Framework.Types.Element);
+                    var slot = m_signalHandler.CreateSlot(callBack, Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.Element);
                     return m_optionElement.Connect(slot);
                 }
                 catch

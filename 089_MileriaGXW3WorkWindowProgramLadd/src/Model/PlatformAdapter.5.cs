@@ -871,8 +871,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             // The slot listens to Change events only, with NoBubbling.
             Entity.Managed.Framework.ISlot slot = m_signalHandler.CreateSlot(
                 callback,
-                Entity.Managed.Events.Change,
-                Entity.Managed.Framework.Types.NoBubbling);
+                Entity.Managed.Events.Updated,
+                Entity.Managed.Base.Types.NoBubbling);
             return ((Entity.Managed.Framework.IElement)comment).Connect(slot);
         }
 

@@ -179,7 +179,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 
         private bool m_bstackque = false;
 
-        internal LabelInfoCashe m_LabelInfoCashe = new LabelInfoCashe();
+        internal LabelInfoCashe m_LabelInfoCashe = new LabelInfoCashe(null);
 
         private const string User = "User";
         private const string Project = "Project";

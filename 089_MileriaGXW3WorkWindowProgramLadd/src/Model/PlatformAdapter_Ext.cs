@@ -281,7 +281,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 // An unknown elementId makes element null, and the NullReferenceException on
                 // Connect is reported as PROGRAMMING_ERROR.
                 IElement element = m_provider.FindElement(elementId);
-                ISlot slot = m_signalHandler.CreateSlot(callBack, Events.E_ElementChanged, Mileria.GXW3.Entity.Managed.Framework.Types.Element);
+                ISlot slot = m_signalHandler.CreateSlot(callBack, Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.Element);
 
                 // The returned slot id is what RemoveElementConnect needs later; the caller must
                 // keep it to disconnect.
@@ -328,8 +328,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 
                 ISlot slot
                         = m_signalHandler.CreateSlot(callBack,
-                        Events.E_ElementAdded,
-                        Mileria.GXW3.Entity.Managed.Framework.Types.Element);
+                        Events.Created,
+                        Mileria.GXW3.Entity.Managed.Base.Types.Element);
 
                 return targets[0].Connect(slot);
             }
@@ -348,7 +348,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// </summary>
         /// <returns>slot id</returns>
         /// <remarks>this function must call in constructor.</remarks>
-        internal UInt64 SetCallbackElementDelete(Mileria.GXW3.Entity.Managed.Framework.CallBack callBack, UInt32 types, Events EventType = Events.E_ElementDeleted )
+        internal UInt64 SetCallbackElementDelete(Mileria.GXW3.Entity.Managed.Framework.CallBack callBack, UInt32 types, Events EventType = Events.Deleted )
         {
             try
             {
@@ -359,7 +359,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 ISlot slot
                     = m_signalHandler.CreateSlot(callBack,
                         EventType,
-                    Mileria.GXW3.Entity.Managed.Framework.Types.Element);
+                    Mileria.GXW3.Entity.Managed.Base.Types.Element);
 
                 return targets[0].Connect(slot);
             }

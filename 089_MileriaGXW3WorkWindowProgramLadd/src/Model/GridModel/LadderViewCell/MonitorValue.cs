@@ -254,7 +254,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
         /// <returns>モニタ表示文字列</returns>
         public string ToDisplayString(Monitor_Value monitorOption)
         {
-            IDisplayTextable display = DisplayTextFactory.Create(this.VisualVariableType);
+            IMonitorTextConvertible display = DisplayTextFactory.Create(this.VisualVariableType);
             return display.ToDisplayText(this, monitorOption);
         }
     }
