@@ -95,7 +95,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 VariableType.Bit_K       
                 , VariableType.BitDevice       
                 , VariableType.BitSym       
-                , VariableType.Bool       
+                , VariableType.BOOL       
                 , VariableType.ByteType       
                 , VariableType.Char_K       
                 , VariableType.CounterDevice       

@@ -280,51 +280,51 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 
 			switch (type)
 			{
-				case VariableType.Bool:
+				case VariableType.BOOL:
 					rtn = 1;
 					break;
 
 				// Timers and counters are read as their one-word current value, the long forms as
 				// two words.
-				case VariableType.Int:
-				case VariableType.Timer:
-				case VariableType.Counter:
+				case VariableType.INT:
+				case VariableType.TIMER:
+				case VariableType.COUNTER:
 				case VariableType.Retentive_Timer:
 					rtn = 2;
 					break;
 
-				case VariableType.DInt:
-				case VariableType.Time:
+				case VariableType.DINT:
+				case VariableType.TIME:
 				case VariableType.Long_Timer:
 				case VariableType.Long_Counter:
 					rtn = 3;
 					break;
 
-				case VariableType.Real:
+				case VariableType.REAL:
 					rtn = 4;
 					break;
 
-				case VariableType.LReal:
+				case VariableType.LREAL:
 					rtn = 5;
 					break;
 
-				case VariableType.Byte:
+				case VariableType.BYTE:
 					rtn = 6;
 					break;
 
-				case VariableType.SInt:
+				case VariableType.SINT:
 					rtn = 7;
 					break;
 
-				case VariableType.UsInt:
+				case VariableType.USINT:
 					rtn = 8;
 					break;
 
-				case VariableType.String:
+				case VariableType.STRING:
 					rtn = 9;
 					break;
 
-				case VariableType.UInt:
+				case VariableType.UINT:
 					rtn = 10;
 					break;
 
@@ -519,7 +519,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 			VariableType type = monitorValue.VisualVariableType;
 			// Non-timer and non-counter types always clear the flag; the method returns true on
 			// every path.
-			if (VariableType.Timer != type && VariableType.Counter != type && VariableType.Retentive_Timer != type && VariableType.Time != type
+			if (VariableType.TIMER != type && VariableType.COUNTER != type && VariableType.Retentive_Timer != type && VariableType.TIME != type
 				 && VariableType.Long_Timer != type && VariableType.Long_Counter != type)
 			{
 				monitorValue.TCSCFlag = false;

@@ -89,16 +89,16 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             // asks for membership in this set.
             m_ObscureVariableTypeHashSet = new HashSet<VariableType>
             {
-                VariableType.Bit, VariableType.BitArray, VariableType.Word, VariableType.WordArray,
-                VariableType.DoubleWord, VariableType.DoubleWordArray, VariableType.Int, VariableType.IntArray,
-                VariableType.Dint, VariableType.DintArray, VariableType.Real, VariableType.RealArray,
-                VariableType.LReal, VariableType.LRealArray, VariableType.String, VariableType.StringArray,
-                VariableType.WString, VariableType.WStringArray, VariableType.Time, VariableType.DeviceWord,
-                VariableType.Any16, VariableType.Any16Unsigned, VariableType.Any32Signed, VariableType.Any32,
+                VariableType.BIT, VariableType.BitArray, VariableType.WORD, VariableType.WordArray,
+                VariableType.DoubleWord, VariableType.DoubleWordArray, VariableType.INT, VariableType.IntArray,
+                VariableType.DINT, VariableType.DintArray, VariableType.REAL, VariableType.RealArray,
+                VariableType.LREAL, VariableType.LRealArray, VariableType.STRING, VariableType.StringArray,
+                VariableType.WSTRING, VariableType.WStringArray, VariableType.TIME, VariableType.DeviceWord,
+                VariableType.ANY16, VariableType.Any16Unsigned, VariableType.Any32Signed, VariableType.ANY32,
                 VariableType.Any32Unsigned, VariableType.AnyReal, VariableType.AnyRealSingle, VariableType.AnyRealDouble,
                 VariableType.AnyString, VariableType.AnyStringSingle, VariableType.AnyDoubleWord, VariableType.AnyNum,
                 VariableType.AnyInt, VariableType.AnyBit, VariableType.AnyElementary, VariableType.AnyStructure,
-                VariableType.AnyArray, VariableType.Pointer, VariableType.Label, VariableType.FbInstance,
+                VariableType.AnyArray, VariableType.POINTER, VariableType.Label, VariableType.FbInstance,
                 VariableType.Constant, VariableType.ConstantBit, VariableType.ConstantWord, VariableType.ConstantDoubleWord,
                 VariableType.ConstantReal, VariableType.DeviceBitArray, VariableType.ModuleString, VariableType.BitOrWordDevice
             };
@@ -123,12 +123,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             // when the constructor runs, so the adapter cannot be built at all.
             m_exceptionalInstruction = new Dictionary<string, Tuple<int, List<VariableType>, int>>
             {
-                { "OUT__16", Tuple.Create(2, new List<VariableType> { VariableType.Any16, VariableType.Any16 }, 0) },
-                { "OUT__32", Tuple.Create(2, new List<VariableType> { VariableType.Any32, VariableType.Any32 }, 0) },
-                { "OUTH__16", Tuple.Create(2, new List<VariableType> { VariableType.Any16, VariableType.Any16 }, 0) },
-                { "OUTH__32", Tuple.Create(2, new List<VariableType> { VariableType.Any32, VariableType.Any32 }, 0) },
-                { "OUTHS__16", Tuple.Create(2, new List<VariableType> { VariableType.Any16, VariableType.Any16 }, 0) },
-                { "OUTHS__32", Tuple.Create(2, new List<VariableType> { VariableType.Any32, VariableType.Any32 }, 0) },
+                { "OUT__16", Tuple.Create(2, new List<VariableType> { VariableType.ANY16, VariableType.ANY16 }, 0) },
+                { "OUT__32", Tuple.Create(2, new List<VariableType> { VariableType.ANY32, VariableType.ANY32 }, 0) },
+                { "OUTH__16", Tuple.Create(2, new List<VariableType> { VariableType.ANY16, VariableType.ANY16 }, 0) },
+                { "OUTH__32", Tuple.Create(2, new List<VariableType> { VariableType.ANY32, VariableType.ANY32 }, 0) },
+                { "OUTHS__16", Tuple.Create(2, new List<VariableType> { VariableType.ANY16, VariableType.ANY16 }, 0) },
+                { "OUTHS__32", Tuple.Create(2, new List<VariableType> { VariableType.ANY32, VariableType.ANY32 }, 0) },
                 { "Z.ABRST1", Tuple.Create(3, new List<VariableType> { VariableType.ModuleString, VariableType.DeviceWord, VariableType.DeviceBitArray }, -1) },
                 { "Z.ABRST2", Tuple.Create(3, new List<VariableType> { VariableType.ModuleString, VariableType.DeviceWord, VariableType.DeviceBitArray }, -1) },
                 { "Z.ABRST3", Tuple.Create(3, new List<VariableType> { VariableType.ModuleString, VariableType.DeviceWord, VariableType.DeviceBitArray }, -1) },
@@ -221,8 +221,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             // covers plain, long and retentive forms alike.
             m_timer = new HashSet<VariableType>
             {
-                VariableType.RetentiveTimer, VariableType.LongRetentiveTimer, VariableType.Timer,
-                VariableType.LongTimer, VariableType.Counter, VariableType.LongCounter
+                VariableType.RETENTIVETIMER, VariableType.LONGRETENTIVETIMER, VariableType.TIMER,
+                VariableType.LONGTIMER, VariableType.COUNTER, VariableType.LONGCOUNTER
             };
 
             // Each base timer or counter symbol maps to three derived symbols, always in the order

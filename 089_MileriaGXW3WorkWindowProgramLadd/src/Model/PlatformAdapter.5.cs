@@ -676,10 +676,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 
             switch (variableType)
             {
-                case Lang.VariableType.Bit:
+                case Lang.VariableType.BIT:
                 case Lang.VariableType.Integer:
                 case Lang.VariableType.Binary:
-                case Lang.VariableType.String:
+                case Lang.VariableType.STRING:
                 case Lang.VariableType.Char:
                     {
                         bResult = true;
@@ -702,7 +702,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         {
             bool bResult = false;
 
-            if ((variableType == Lang.VariableType.Bit) ||
+            if ((variableType == Lang.VariableType.BIT) ||
                 (variableType == Lang.VariableType.Integer) ||
                 (variableType == Lang.VariableType.Binary) ||
                 (variableType == Lang.VariableType.Char))
@@ -724,7 +724,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         {
             bool bResult = false;
 
-            if ((variableType == Lang.VariableType.Bool) ||
+            if ((variableType == Lang.VariableType.BOOL) ||
                 (variableType == Lang.VariableType.State))
             {
                 bResult = true;
@@ -769,7 +769,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             {
                 Lang.VariableType variableType = typeInfo.Type;
 
-                if ((variableType == Lang.VariableType.Bool) ||
+                if ((variableType == Lang.VariableType.BOOL) ||
                     (variableType == Lang.VariableType.State))
                 {
                     //配列かどうか

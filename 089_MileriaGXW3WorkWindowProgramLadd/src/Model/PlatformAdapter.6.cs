@@ -90,7 +90,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// <param name="s"></param>
         /// <param name="vt"></param>
         /// <returns></returns>
-        public CircuitModelDomain.CircuitElementArg IdStringToVariableArg(string s, LangDomain.VariableType vt = LangDomain.VariableType.None)
+        public CircuitModelDomain.CircuitElementArg IdStringToVariableArg(string s, LangDomain.VariableType vt = LangDomain.VariableType.NONE)
         {
             // A null here means the string did not resolve to a variable, and the method then
             // returns null rather than a constant argument.

@@ -202,12 +202,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 {
                     case FBInstanceHandle.None:
                     case FBInstanceHandle.GetVariableForHasArrayFBInstanceName:
-                        fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName, VariableType.None); 
+                        fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName, VariableType.NONE); 
                         break;
                     case FBInstanceHandle.GetVariableForNotArrayFBInstanceName:
                         // A non-array instance name is addressed as element zero, so "[0]" is
                         // appended before lookup.
-                        fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName + "[0]", VariableType.None); 
+                        fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName + "[0]", VariableType.NONE); 
                         break;
                     case FBInstanceHandle.AddArrayFBInstance:
                             // The array instance is created under FBLabelName, then re-resolved
@@ -224,11 +224,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                                                             sLabelName);
                         if (fbInstanceDialogParam.FBVariable is ArrayMember)
                         {
-                            fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName, VariableType.None); 
+                            fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName, VariableType.NONE); 
                         }
                         else
                         {
-                            fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName + "[0]", VariableType.None); 
+                            fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName + "[0]", VariableType.NONE); 
                         }
                         break;
                 }
@@ -248,7 +248,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             if (!m_bIsM2GProject || 
                 FBInstanceHandle.AddDefineFBInstance == fbInstanceDialogParam.FBInstanceAction)
             {
-                fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName, VariableType.None);
+                fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName, VariableType.NONE);
 
                 if (fBInstance != null)
                 {
@@ -436,7 +436,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             // Any label-like variable counts as readable, including undefined labels and compound
             // variables; devices and constants do not.
             bool result = false;
-            Variable variable = UserStringToVariable(us, VariableType.None);
+            Variable variable = UserStringToVariable(us, VariableType.NONE);
             if (variable != null)
             {
                 if((variable is DefinedLabel || variable is UndefinedLabel || variable is CompoundVariable) )
@@ -457,7 +457,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         public bool IsDefinedLabelForWritableComment(string us)
         {
             bool result = false;
-            Variable variable = UserStringToVariable(us, VariableType.None);
+            Variable variable = UserStringToVariable(us, VariableType.NONE);
             // A comment is writable only when the label is not under a security lock, not from a
             // unit or sample library, and not in a read-only function mode.
             if (variable != null && !IsSecurityLabel(variable) && !IsUnitLabel(variable) && !IsSampleLibraryLabel(variable) && !IsReadOnlyLabelByFunctionMode(variable))

@@ -113,13 +113,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                             // 16-bit elements form the value; for example, Word[2] gives DWord.
                             if (obscureType == VariableType.LongBitString || obscureType == VariableType.SignedLongInteger || obscureType == VariableType.UnsignedLongInteger)
                             {
-                                if ((VariableType.Word == varType.Type && varType.Dimensions.Count() > 0 && varType.Dimensions[0].Size > 1))
+                                if ((VariableType.WORD == varType.Type && varType.Dimensions.Count() > 0 && varType.Dimensions[0].Size > 1))
                                 {
-                                    return VariableType.DWord;
+                                    return VariableType.DWORD;
                                 }
-                                else if ((VariableType.Int == varType.Type && varType.Dimensions.Count() > 0 && varType.Dimensions[0].Size > 1))
+                                else if ((VariableType.INT == varType.Type && varType.Dimensions.Count() > 0 && varType.Dimensions[0].Size > 1))
                                 {
-                                    return VariableType.DInt;
+                                    return VariableType.DINT;
                                 }
                             }
                             return varType.Type;
@@ -143,13 +143,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                         {
                             if (obscureType == VariableType.LongBitString || obscureType == VariableType.SignedLongInteger || obscureType == VariableType.UnsignedLongInteger)
                             {
-                                if (VariableType.Word == labelInfo.LabelType.Type && labelInfo.LabelType.Dimensions.Count() > 0 && labelInfo.LabelType.Dimensions[0].Size > 1)
+                                if (VariableType.WORD == labelInfo.LabelType.Type && labelInfo.LabelType.Dimensions.Count() > 0 && labelInfo.LabelType.Dimensions[0].Size > 1)
                                 {
-                                    return VariableType.DWord;
+                                    return VariableType.DWORD;
                                 }
-                                else if ((VariableType.Int == labelInfo.LabelType.Type && labelInfo.LabelType.Dimensions.Count() > 0 && labelInfo.LabelType.Dimensions[0].Size > 1))
+                                else if ((VariableType.INT == labelInfo.LabelType.Type && labelInfo.LabelType.Dimensions.Count() > 0 && labelInfo.LabelType.Dimensions[0].Size > 1))
                                 {
-                                    return VariableType.DInt;
+                                    return VariableType.DINT;
                                 }
                             }
                             return labelInfo.LabelType.Type;
@@ -162,120 +162,120 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             switch (obscureType)
             {
                 case VariableType.Any:
-                    return VariableType.Word;
+                    return VariableType.WORD;
                 case VariableType.AnyBit:
-                    return VariableType.Bool;
+                    return VariableType.BOOL;
                 case VariableType.AnyNumber:
-                    return VariableType.Word;
+                    return VariableType.WORD;
                 case VariableType.AnyString:
-                    return VariableType.String;
+                    return VariableType.STRING;
                 case VariableType.AnyStringSingle:
-                    return VariableType.String;
+                    return VariableType.STRING;
                 case VariableType.AnyStringDouble:
-                    return VariableType.WString;
+                    return VariableType.WSTRING;
                 case VariableType.AnyElementary:
-                    return VariableType.Word;
+                    return VariableType.WORD;
                 case VariableType.AnySimple:
-                    return VariableType.Word;
+                    return VariableType.WORD;
                 case VariableType.AnyInteger:
-                    return VariableType.Word;
+                    return VariableType.WORD;
                 case VariableType.AnyDerived:
-                    return VariableType.Word;
+                    return VariableType.WORD;
                 case VariableType.AnyBool:
-                    return VariableType.Bool;
+                    return VariableType.BOOL;
                 case VariableType.AnyStructure:
-                    return VariableType.Word;
+                    return VariableType.WORD;
                 case VariableType.AnyWord:
-                    return VariableType.Word;
+                    return VariableType.WORD;
                 case VariableType.AnyDWord:
-                    return VariableType.DWord;
+                    return VariableType.DWORD;
                 case VariableType.AnyReal:
-                    return VariableType.Real;
+                    return VariableType.REAL;
                 case VariableType.AnyReal64:
-                    return VariableType.LReal;
+                    return VariableType.LREAL;
                 case VariableType.AnyReal32:
-                    return VariableType.Real;
-                case VariableType.Bit:
-                    return VariableType.Bool;
+                    return VariableType.REAL;
+                case VariableType.BIT:
+                    return VariableType.BOOL;
                 case VariableType.BitWord:
-                    return VariableType.Word;
+                    return VariableType.WORD;
                 case VariableType.UnsignedInteger:
-                    return VariableType.Word;
+                    return VariableType.WORD;
                 case VariableType.BitString:
-                    return VariableType.Word;
+                    return VariableType.WORD;
                 case VariableType.SignedInteger:
-                    return VariableType.Int;
+                    return VariableType.INT;
                 case VariableType.UnsignedLongInteger:
-                    return VariableType.DWord;
+                    return VariableType.DWORD;
                 case VariableType.LongBitString:
-                    return VariableType.DWord;
+                    return VariableType.DWORD;
                 case VariableType.SignedLongInteger:
-                    return VariableType.DInt;
+                    return VariableType.DINT;
                 case VariableType.UnsignedDoubleLongInteger:
-                    return VariableType.LWord;
+                    return VariableType.LWORD;
                 case VariableType.DoubleLongBitString:
-                    return VariableType.LWord;
+                    return VariableType.LWORD;
                 case VariableType.SignedDoubleLongInteger:
-                    return VariableType.LInt;
+                    return VariableType.LINT;
                 case VariableType.ArrayBit:
-                    return VariableType.Word;
+                    return VariableType.WORD;
                 case VariableType.ArrayBitWord:
-                    return VariableType.Word;
+                    return VariableType.WORD;
                 case VariableType.ArrayUnsignedInteger:
-                    return VariableType.Word;
+                    return VariableType.WORD;
                 case VariableType.ArrayBitString:
-                    return VariableType.Word;
+                    return VariableType.WORD;
                 case VariableType.ArraySignedInteger:
-                    return VariableType.Int;
+                    return VariableType.INT;
                 case VariableType.ArrayUnsignedLongInteger:
-                    return VariableType.DWord;
+                    return VariableType.DWORD;
                 case VariableType.ArrayLongBitString:
-                    return VariableType.DWord;
+                    return VariableType.DWORD;
                 case VariableType.ArraySignedLongInteger:
-                    return VariableType.DInt;
+                    return VariableType.DINT;
                 case VariableType.ArrayUnsignedDoubleLongInteger:
-                    return VariableType.LWord;
+                    return VariableType.LWORD;
                 case VariableType.ArrayDoubleLongBitString:
-                    return VariableType.LWord;
+                    return VariableType.LWORD;
                 case VariableType.ArraySignedDoubleLongInteger:
-                    return VariableType.LInt;
+                    return VariableType.LINT;
                 case VariableType.ArrayAnyReal:
-                    return VariableType.Real;
+                    return VariableType.REAL;
                 case VariableType.ArrayAnyReal32:
-                    return VariableType.Real;
+                    return VariableType.REAL;
                 case VariableType.ArrayAnyReal64:
-                    return VariableType.LReal;
+                    return VariableType.LREAL;
                 case VariableType.ArrayAnyString:
-                    return VariableType.String;
+                    return VariableType.STRING;
                 case VariableType.ArrayAnyStringSingle:
-                    return VariableType.String;
+                    return VariableType.STRING;
                 case VariableType.ArrayAnyStringDouble:
-                    return VariableType.WString;
+                    return VariableType.WSTRING;
                 case VariableType.ArrayAnyBool:
-                    return VariableType.Bool;
+                    return VariableType.BOOL;
                 // These two cases cast Args[argIndex] without a type check and are not covered by
                 // any try block, so a non-variable argument throws here.
                 case VariableType.Any16OrString:
                     if (VariableTypeHelper.Accepts(GetTypeInfo((element.Args[argIndex] as CircuitElementVariableArg).Variable).Type, VariableType.UnsignedInteger))
                     {
-                        return VariableType.Word;
+                        return VariableType.WORD;
                     }
                     else
                     {
-                        return VariableType.String;
+                        return VariableType.STRING;
                     }
                 case VariableType.AnyBoolOrTime:
                     if (VariableTypeHelper.Accepts(GetTypeInfo((element.Args[argIndex] as CircuitElementVariableArg).Variable).Type, VariableType.AnyBool))
                     {
-                        return VariableType.Bool;
+                        return VariableType.BOOL;
                     }
                     else
                     {
-                        return VariableType.Time;
+                        return VariableType.TIME;
                     }
                 // Types not listed here fall back to Word.
                 default:
-                    return VariableType.Word;
+                    return VariableType.WORD;
             }
         }
 
@@ -571,7 +571,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                         }
                         else
                         {
-                            ArgSpecList[i].Type = VariableType.Bool;
+                            ArgSpecList[i].Type = VariableType.BOOL;
                         }
                     }
                 }
