@@ -886,8 +886,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                     }
                     catch
                     {
-                        // NotRegist is used when the ladder option is not available.
-                        return Auto_Regist_Watch_Value.NotRegist;
+                        // No_AutoWatch is used when the ladder option is not available.
+                        return Auto_Regist_Watch_Value.No_AutoWatch;
                     }
                 }
             }
@@ -1232,6 +1232,15 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             {
                 // No accessors are defined; the element is only resolved.
                 m_optionElement = GetOptionElement("DeviceComment");
+            }
+
+            /// <summary>
+            /// デバイスコメントの最大文字数
+            /// </summary>
+            internal int MaxDevCmntLength
+            {
+                // 0 is returned when the option is missing, as for the other option values.
+                get { return GetIntValue("MaxDevCmntLength", 0); }
             }
         }
 
