@@ -496,10 +496,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                     {
                         foreach (var rowData in rowDataList)
                         {
-                            var columnData = GetColumnData(rowData, COLUMNID_LIST.INDICATION_STRING);
+                            var columnData = GetColumnData(rowData, COLUMNID_LIST.COLUMNID_LABELNAME);
                             if (columnData != null && name.Equals(columnData.ColumnStringValue))
                             {
-                                var columnData2 = GetColumnData(rowData, COLUMNID_LIST.DATA_TYPE);
+                                var columnData2 = GetColumnData(rowData, COLUMNID_LIST.COLUMNID_DATATYPE);
                                 // A member with the right name but a data type ID other than 11
                                 // ends the search with false; later rows are not checked.
                                 if (11 != columnData2.ColumnLongValue)
@@ -692,7 +692,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             {
                 get
                 {
-                    IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.INDICATION_STRING);
+                    IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.COLUMNID_LABELNAME);
                     if (columnData != null)
                     {
                         return columnData.ColumnStringValue;
@@ -708,7 +708,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             {
                 get
                 {
-                    IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.DATA_TYPE);
+                    IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.COLUMNID_DATATYPE);
 
                     string dataType = "";
                     // The DATA_TYPE column is used without a null check, so every row read here
@@ -774,7 +774,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             {
                 get
                 {
-                    IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.AREA);
+                    IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.COLUMNID_CLASS);
                     if (columnData != null)
                     {
                         return columnData.ColumnStringValue;
@@ -790,7 +790,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             {
                 get
                 {
-                    IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.DEFAULT);
+                    IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.CONSTANT);
                     if (columnData != null)
                     {
                         return columnData.ColumnStringValue;
@@ -806,7 +806,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             {
                 get
                 {
-                    IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.ALIS_NAME);
+                    IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.COLUMNID_NEW_NAME);
                     if (columnData != null)
                     {
                         return columnData.ColumnStringValue;
@@ -822,7 +822,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             {
                 get
                 {
-                    IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.ASSIGMENT);
+                    IColumnData columnData = GetColumnData(m_rowData, COLUMNID_LIST.ADR);
                     if (columnData != null)
                     {
                         return columnData.ColumnStringValue;

@@ -820,7 +820,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 }
                 // EN and ENO are excluded whatever their I/O mode. VAR_INPUT arguments are
                 // excluded too.
-                if (Mileria.GXW3.Domain.Managed.Lang.Pou.IsEnoId(labelinfo.LabelId) || Mileria.GXW3.Domain.Managed.Lang.Pou.IsEnId(labelinfo.LabelId))
+                if (Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid.Pou.IsEnoId(labelinfo.LabelId) || Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid.Pou.IsEnId(labelinfo.LabelId))
                 {
                     //ENO,ENはインクリメントしない
                     result = true;

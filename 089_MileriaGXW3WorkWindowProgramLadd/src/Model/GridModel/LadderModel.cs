@@ -2469,11 +2469,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                 // Rows above the argument are counted as the taller side of each earlier
                 // input/output pair, plus note rows of earlier output arguments when notes are
                 // shown; a missing label gives index -1 and the loop adds nothing.
-                argIdx = pouBlock.InGrids.FindIndex(arg => ((Mileria.GXW3.Domain.Managed.Lang.ILabel)arg.Label).Equals(argGrid.Label));
+                argIdx = pouBlock.InGrids.FindIndex(arg => ((Mileria.GXW3.Domain.Managed.Lang.Label)arg.Label).Equals(argGrid.Label));
             }
             else
             {
-                argIdx = pouBlock.OutGrids.FindIndex(arg => ((Mileria.GXW3.Domain.Managed.Lang.ILabel)arg.Label).Equals(argGrid.Label));
+                argIdx = pouBlock.OutGrids.FindIndex(arg => ((Mileria.GXW3.Domain.Managed.Lang.Label)arg.Label).Equals(argGrid.Label));
             }
 
             for (int i = 0; i < argIdx; i++)
