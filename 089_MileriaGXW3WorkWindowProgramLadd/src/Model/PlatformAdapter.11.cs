@@ -545,12 +545,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 
             if (!string.IsNullOrEmpty(label))
             {
-                LabelChecker.CanRegisterLabelResult result = LabelChecker.CanRegisterLabelResult.OK;
+                LabelChecker.CanRegisterLabelResult result = LabelChecker.CanRegisterLabelResult.none;
                 using (LabelChecker checker = new LabelChecker(m_elementID))
                 {
                     checker.CanRegisterLabel(label, out result);
                 }
-                return result == LabelChecker.CanRegisterLabelResult.OK;
+                return result == LabelChecker.CanRegisterLabelResult.none;
             }
             else
             {
