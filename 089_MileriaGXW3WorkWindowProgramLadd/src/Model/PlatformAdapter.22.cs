@@ -44,7 +44,6 @@ using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Symbols;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using LineType = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.EditorCommon.LineType;
 using DesigeSheetSymbol = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common.CircuitSymbol;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Entity.Managed.Base.SystemInfo;
@@ -58,7 +57,6 @@ using MVT = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility.Mo
 using static Mileria.GXW3.Domain.Managed.Lang.Device;
 using System.Windows;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
-using Mileria.GXW3.Domain.Managed.Lang.Device.Iterator;
 using Device = Mileria.GXW3.Domain.Managed.Lang.Device;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model

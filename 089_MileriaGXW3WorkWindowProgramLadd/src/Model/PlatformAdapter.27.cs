@@ -44,7 +44,6 @@ using ucomTransl             = Mileria.GXW3.Utility.Managed.Translator;
 using DataOperation          = Mileria.GXW3.Controller.Project.Managed.DataOperation;
 
 // ExternalDataController
-using ExternalDataController = Mileria.GXW3.Controller.ExternalData.Managed.GXDataMaintenance;
 
 // PLCFormat
 using PLCFormat              = Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;

@@ -6,7 +6,6 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Mil;
 using LadderCore = Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using MemberKind = Mileria.GXW3.Domain.Managed.Lang.TypeInfo.MemberKind;
 using Mileria.GXW3.Entity.Managed.Framework;
 using GenericException = Mileria.GXW3.Exception.Managed;
 using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
