@@ -1214,7 +1214,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         {
             using (var myAnalyzer = new Mileria.GXW3.Utility.Managed.DeviceAnalyzer.CDeviceAnalyzerProxy())
             {
-                if (myAnalyzer.IsLocalDeviceEx(szDevice))
+                if (myAnalyzer.IsLocalDevice(szDevice))
                 {
                     return true;
                 }

@@ -138,7 +138,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 				)
 		{
 			//対応情報を取得
-			return m_labelReferenceDataCtrl.SeeAssignedDeviceFromCache(labelName, elementId);
+			return m_labelReferenceDataCtrl.SeeAssignedDevice(labelName, elementId);
 		}
 
         /// <summary>ラベルのFBラベル種類を取得する
