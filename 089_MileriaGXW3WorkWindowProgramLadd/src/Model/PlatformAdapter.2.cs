@@ -339,17 +339,17 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 
             // Each key is a DeviceSymbol name made by ToString, not an enum value, so lookups must
             // use the same spelling. Each value always holds, in order, the contact symbol name,
-            // the coil symbol name and the current value symbol name. For example, the TimerSym
-            // key maps to TimerContact, TimerCoil and TimerCurrentValue. The six keys match the
+            // the coil symbol name and the current value symbol name. For example, the T
+            // key maps to TC, TS and TN. The six keys match the
             // six kinds in m_timer, so a new timer kind needs an entry in both. A duplicate key
             // throws ArgumentException here, inside the constructor.
             m_TimerSymbolConvertDictionary = new Dictionary<String, Tuple<String, String, String>>() {
                 {   
-                    DeviceSymbol.TimerSym.ToString(),   
+                    DeviceSymbol.T.ToString(),   
                         new Tuple<String, String, String>(
-                        DeviceSymbol.TimerContact.ToString(),
-                        DeviceSymbol.TimerCoil.ToString(),
-                        DeviceSymbol.TimerCurrentValue.ToString())}
+                        DeviceSymbol.TC.ToString(),
+                        DeviceSymbol.TS.ToString(),
+                        DeviceSymbol.TN.ToString())}
                    
                 ,   
             {   
@@ -361,19 +361,19 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                  
                 ,   
             {   
-                    DeviceSymbol.LongTimerSym.ToString(),   
+                    DeviceSymbol.LT.ToString(),   
                         new Tuple<String, String, String>(
-                        DeviceSymbol.LongTimerContact.ToString(),
-                        DeviceSymbol.LongTimerCoil.ToString(),
-                        DeviceSymbol.LongTimerCurrentValue.ToString())}
+                        DeviceSymbol.LTC.ToString(),
+                        DeviceSymbol.LTS.ToString(),
+                        DeviceSymbol.LTN.ToString())}
                  
                 ,   
             {   
-                    DeviceSymbol.RetentiveTimerSym.ToString(),   
+                    DeviceSymbol.ST.ToString(),   
                         new Tuple<String, String, String>(
-                        DeviceSymbol.RetentiveTimerContact.ToString(),
-                        DeviceSymbol.RetentiveTimerCoil.ToString(),
-                        DeviceSymbol.RetentiveTimerCurrentValue.ToString())}
+                        DeviceSymbol.STC.ToString(),
+                        DeviceSymbol.STS.ToString(),
+                        DeviceSymbol.STN.ToString())}
                   
                 ,   
             {   
@@ -385,11 +385,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                     
                 ,   
             {   
-                    DeviceSymbol.LongRetentiveTimerSym.ToString(),   
+                    DeviceSymbol.LST.ToString(),   
                         new Tuple<String, String, String>(
-                        DeviceSymbol.LongRetentiveTimerContact.ToString(),
-                        DeviceSymbol.LongRetentiveTimerCoil.ToString(),
-                    DeviceSymbol.LongRetentiveTimerCurrentValue.ToString())}
+                        DeviceSymbol.LSTC.ToString(),
+                        DeviceSymbol.LSTS.ToString(),
+                    DeviceSymbol.LSTN.ToString())}
                     
                 };
 
