@@ -68,8 +68,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             /// <summary>No block type: what the storage reports for a block it gives no kind</summary>
             EMPTY = 0,
 
+            /// <summary>Every kind but NOP</summary>
+            WITHOUT_NOP = ALL & ~NOP,
+
             /// <summary>The blocks a NOP is put back before when a function's rows are deleted: every kind but NOP</summary>
-            FUNCTIONxDELETExVIEW = ALL & ~NOP,
+            FUNCTIONxDELETExVIEW = WITHOUT_NOP,
         }
         #endregion ブロック種別 BlockType
 
