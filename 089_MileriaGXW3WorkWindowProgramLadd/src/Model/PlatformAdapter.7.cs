@@ -6,7 +6,6 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Mil;
 using LadderCore = Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using MemberKind = Mileria.GXW3.Domain.Managed.Lang.TypeInfo.MemberKind;
 using Mileria.GXW3.Entity.Managed.Framework;
 using GenericException = Mileria.GXW3.Exception.Managed;
 using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
@@ -202,12 +201,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 {
                     case FBInstanceHandle.None:
                     case FBInstanceHandle.GetVariableForHasArrayFBInstanceName:
-                        fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName, VariableType.None); 
+                        fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName, VariableType.NONE); 
                         break;
                     case FBInstanceHandle.GetVariableForNotArrayFBInstanceName:
                         // A non-array instance name is addressed as element zero, so "[0]" is
                         // appended before lookup.
-                        fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName + "[0]", VariableType.None); 
+                        fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName + "[0]", VariableType.NONE); 
                         break;
                     case FBInstanceHandle.AddArrayFBInstance:
                             // The array instance is created under FBLabelName, then re-resolved
@@ -224,11 +223,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                                                             sLabelName);
                         if (fbInstanceDialogParam.FBVariable is ArrayMember)
                         {
-                            fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName, VariableType.None); 
+                            fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName, VariableType.NONE); 
                         }
                         else
                         {
-                            fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName + "[0]", VariableType.None); 
+                            fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName + "[0]", VariableType.NONE); 
                         }
                         break;
                 }
@@ -248,7 +247,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             if (!m_bIsM2GProject || 
                 FBInstanceHandle.AddDefineFBInstance == fbInstanceDialogParam.FBInstanceAction)
             {
-                fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName, VariableType.None);
+                fBInstance = UserStringToVariableNoCashe(fbInstanceDialogParam.FBInstanceName, VariableType.NONE);
 
                 if (fBInstance != null)
                 {
@@ -436,7 +435,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             // Any label-like variable counts as readable, including undefined labels and compound
             // variables; devices and constants do not.
             bool result = false;
-            Variable variable = UserStringToVariable(us, VariableType.None);
+            Variable variable = UserStringToVariable(us, VariableType.NONE);
             if (variable != null)
             {
                 if((variable is DefinedLabel || variable is UndefinedLabel || variable is CompoundVariable) )
@@ -457,7 +456,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         public bool IsDefinedLabelForWritableComment(string us)
         {
             bool result = false;
-            Variable variable = UserStringToVariable(us, VariableType.None);
+            Variable variable = UserStringToVariable(us, VariableType.NONE);
             // A comment is writable only when the label is not under a security lock, not from a
             // unit or sample library, and not in a read-only function mode.
             if (variable != null && !IsSecurityLabel(variable) && !IsUnitLabel(variable) && !IsSampleLibraryLabel(variable) && !IsReadOnlyLabelByFunctionMode(variable))

@@ -138,7 +138,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 				)
 		{
 			//対応情報を取得
-			return m_labelReferenceDataCtrl.SeeAssignedDeviceFromCache(labelName, elementId);
+			return m_labelReferenceDataCtrl.SeeAssignedDevice(labelName, elementId);
 		}
 
         /// <summary>ラベルのFBラベル種類を取得する
@@ -813,14 +813,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             if (labelinfo != null)
             {
                 if (labelinfo is Mileria.GXW3.Domain.Managed.Lang.ArgLabelInfo &&
-                    (labelinfo as Mileria.GXW3.Domain.Managed.Lang.ArgLabelInfo).IoMode == Mileria.GXW3.Domain.Managed.Lang.IoMode.VarInput)
+                    (labelinfo as Mileria.GXW3.Domain.Managed.Lang.ArgLabelInfo).IoMode == Mileria.GXW3.Domain.Managed.Lang.IoMode.In)
                 {
                     // VAR_INPUT変数はインクリメントしない。
                     result = true;
                 }
                 // EN and ENO are excluded whatever their I/O mode. VAR_INPUT arguments are
                 // excluded too.
-                if (Mileria.GXW3.Domain.Managed.Lang.Pou.IsEnoId(labelinfo.LabelId) || Mileria.GXW3.Domain.Managed.Lang.Pou.IsEnId(labelinfo.LabelId))
+                if (Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid.Pou.IsEnoId(labelinfo.LabelId) || Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid.Pou.IsEnId(labelinfo.LabelId))
                 {
                     //ENO,ENはインクリメントしない
                     result = true;
@@ -1222,7 +1222,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             else
             {
                 if (variable is Mileria.GXW3.Domain.Managed.Lang.Device &&
-                    Mileria.GXW3.Domain.Managed.Lang.DeviceSymbol.MC_MCR_NEST == (variable as Mileria.GXW3.Domain.Managed.Lang.Device).Symbol)
+                    Mileria.GXW3.Domain.Managed.Lang.DeviceSymbol.N == (variable as Mileria.GXW3.Domain.Managed.Lang.Device).Symbol)
                 {  
                     ret = true;
                 }
