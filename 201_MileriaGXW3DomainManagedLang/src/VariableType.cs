@@ -227,7 +227,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         StringDoubleByte16ArrayAdhoc, StringDoubleByte32ArrayAdhoc, StringDuringOperationArray,
         // The ladder editor's (089) instruction-argument/operand kinds of another version, named as its callers name them.
         Label, Unknown, BitSpecialLabel_R31700, VDeviceWithoutArg, POINT_TO_DATA, SOURCE, Device,
-        BasicMemory, COMMON_PARTS_VARIABLE, LABEL, DEVICE, Undefined, DUMMY, TN, TS, CN, CS, SBL, SBS,
+        BasicMemory, COMMON_PARTS_VARIABLE, LABEL, DEVICE, DUMMY, TN, TS, CN, CS, SBL, SBS,
         STRING_1_WORD_DEVICE, EMPTY, UNSIGNED_WORD, UNSIGNED_DWORD, USER_DEFINED, UNDEFINED, NULL, Bit_K,
         BitDevice, BitSym, Char_K, CounterDevice, CounterSym, Double_K, ExtendedBit_K,
         ExtendedCounterDevice, ExtendedCounterSym, ExtendedRetentiveTimerDevice, ExtendedTimerDevice,

@@ -354,7 +354,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         /// <param name="input">See above</param>
         /// <param name="define">Type to compare agains</param>
         /// <returns></returns>
-        public static bool Accepts(VariableType input, VariableType define)
+        public static bool Accepts(this VariableType input, VariableType define)
         {
             // Decides whether a value of type input may be passed where define is declared. The
             // relation is one-way. Accepts(ANY_SIGNED, ANY_INT) is true because ANY_INT holds the

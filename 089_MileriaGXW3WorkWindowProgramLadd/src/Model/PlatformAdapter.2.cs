@@ -96,12 +96,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 , VariableType.BitDevice       
                 , VariableType.BitSym       
                 , VariableType.BOOL       
-                , VariableType.ByteType       
+                , VariableType.BYTE       
                 , VariableType.Char_K       
                 , VariableType.CounterDevice       
                 , VariableType.CounterSym       
                 , VariableType.Double_K       
-                , VariableType.DWordType       
+                , VariableType.DWORD       
                 , VariableType.ExtendedBit_K       
                 , VariableType.ExtendedCounterDevice       
                 , VariableType.ExtendedCounterSym       
@@ -127,18 +127,18 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 , VariableType.LongDevice       
                 , VariableType.LongRetentiveTimerDevice       
                 , VariableType.LongTimerDevice       
-                , VariableType.REALType       
+                , VariableType.REAL       
                 , VariableType.RetentiveTimerDevice       
                 , VariableType.SByteType       
                 , VariableType.Short_K       
                 , VariableType.ShortDevice       
                 , VariableType.String_K       
-                , VariableType.StringType       
+                , VariableType.STRING       
                 , VariableType.TimerDevice       
                 , VariableType.USByteType       
                 , VariableType.UShortType       
                 , VariableType.WordDevice       
-                , VariableType.WordType       
+                , VariableType.WORD       
                 , VariableType.WordSym       
             
             };

@@ -289,14 +289,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 				case VariableType.INT:
 				case VariableType.TIMER:
 				case VariableType.COUNTER:
-				case VariableType.Retentive_Timer:
+				case VariableType.RETENTIVETIMER:
 					rtn = 2;
 					break;
 
 				case VariableType.DINT:
 				case VariableType.TIME:
-				case VariableType.Long_Timer:
-				case VariableType.Long_Counter:
+				case VariableType.LONGTIMER:
+				case VariableType.LONGCOUNTER:
 					rtn = 3;
 					break;
 
@@ -519,8 +519,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 			VariableType type = monitorValue.VisualVariableType;
 			// Non-timer and non-counter types always clear the flag; the method returns true on
 			// every path.
-			if (VariableType.TIMER != type && VariableType.COUNTER != type && VariableType.Retentive_Timer != type && VariableType.TIME != type
-				 && VariableType.Long_Timer != type && VariableType.Long_Counter != type)
+			if (VariableType.TIMER != type && VariableType.COUNTER != type && VariableType.RETENTIVETIMER != type && VariableType.TIME != type
+				 && VariableType.LONGTIMER != type && VariableType.LONGCOUNTER != type)
 			{
 				monitorValue.TCSCFlag = false;
 				return true;

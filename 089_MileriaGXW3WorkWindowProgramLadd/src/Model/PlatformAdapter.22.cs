@@ -530,7 +530,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 }
                 else
                 {
-                    variable = UserStringToVariable(device, VariableType.Lreal64);
+                    variable = UserStringToVariable(device, VariableType.LREAL);
                 }
 
                 string back = string.Empty;
@@ -602,7 +602,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 }
                 else
                 {
-                    variable = UserStringToVariable(device, VariableType.Lreal64);
+                    variable = UserStringToVariable(device, VariableType.LREAL);
                 }
 
                 string back = string.Empty;

@@ -89,16 +89,16 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             // asks for membership in this set.
             m_ObscureVariableTypeHashSet = new HashSet<VariableType>
             {
-                VariableType.BIT, VariableType.BitArray, VariableType.WORD, VariableType.WordArray,
-                VariableType.DoubleWord, VariableType.DoubleWordArray, VariableType.INT, VariableType.IntArray,
-                VariableType.DINT, VariableType.DintArray, VariableType.REAL, VariableType.RealArray,
-                VariableType.LREAL, VariableType.LRealArray, VariableType.STRING, VariableType.StringArray,
-                VariableType.WSTRING, VariableType.WStringArray, VariableType.TIME, VariableType.DeviceWord,
-                VariableType.ANY16, VariableType.Any16Unsigned, VariableType.Any32Signed, VariableType.ANY32,
-                VariableType.Any32Unsigned, VariableType.AnyReal, VariableType.AnyRealSingle, VariableType.AnyRealDouble,
-                VariableType.AnyString, VariableType.AnyStringSingle, VariableType.AnyDoubleWord, VariableType.AnyNum,
-                VariableType.AnyInt, VariableType.AnyBit, VariableType.AnyElementary, VariableType.AnyStructure,
-                VariableType.AnyArray, VariableType.POINTER, VariableType.Label, VariableType.FbInstance,
+                VariableType.BIT, VariableType.BIT_ARRAY, VariableType.WORD, VariableType.WordArray,
+                VariableType.DWORD, VariableType.DoubleWordArray, VariableType.INT, VariableType.INT_ARRAY,
+                VariableType.DINT, VariableType.DINT_ARRAY, VariableType.REAL, VariableType.REAL_ARRAY,
+                VariableType.LREAL, VariableType.LREAL_ARRAY, VariableType.STRING, VariableType.STRING_ARRAY,
+                VariableType.WSTRING, VariableType.WSTRING_ARRAY, VariableType.TIME, VariableType.DeviceWord,
+                VariableType.ANY16, VariableType.ANY16_U, VariableType.ANY32_S, VariableType.ANY32,
+                VariableType.ANY32_U, VariableType.ANY_REAL, VariableType.ANYREAL_32, VariableType.ANYREAL_64,
+                VariableType.ANY_STRING, VariableType.ANYSTRING_SINGLE, VariableType.AnyDoubleWord, VariableType.ANY_NUM,
+                VariableType.ANY_INT, VariableType.ANY_BIT, VariableType.ANY_ELEMENTARY, VariableType.ANY_STRUCT,
+                VariableType.ANY_ARRAY, VariableType.POINTER, VariableType.Label, VariableType.FbInstance,
                 VariableType.Constant, VariableType.ConstantBit, VariableType.ConstantWord, VariableType.ConstantDoubleWord,
                 VariableType.ConstantReal, VariableType.DeviceBitArray, VariableType.ModuleString, VariableType.BitOrWordDevice
             };
@@ -198,7 +198,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 { "ZP.WFWRITE", Tuple.Create(4, new List<VariableType> { VariableType.ModuleString, VariableType.DeviceWord, VariableType.DeviceWord, VariableType.DeviceBitArray }, -1) },
                 { "ZP.WMSEND", Tuple.Create(4, new List<VariableType> { VariableType.ModuleString, VariableType.DeviceWord, VariableType.DeviceWord, VariableType.DeviceBitArray }, -1) },
                 { "ZP.YCHECK", Tuple.Create(2, new List<VariableType> { VariableType.ModuleString, VariableType.DeviceWord }, -1) },
-                { "DHSCS", Tuple.Create(3, new List<VariableType> { VariableType.Any32Signed, VariableType.Any32Signed, VariableType.BitOrWordDevice }, -1) }
+                { "DHSCS", Tuple.Create(3, new List<VariableType> { VariableType.ANY32_S, VariableType.ANY32_S, VariableType.BitOrWordDevice }, -1) }
             };
 
             // This cache starts empty and is keyed by CanRegisterCommentDeviceData, so hits depend

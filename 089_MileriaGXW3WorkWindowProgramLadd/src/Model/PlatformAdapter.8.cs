@@ -1160,7 +1160,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         {
             // Only these seven scalar types can be monitored as constants. All other types,
             // including strings and structures, cannot.
-            if ((type == Mileria.GXW3.Domain.Managed.Lang.VariableType.Boolean) ||
+            if ((type == Mileria.GXW3.Domain.Managed.Lang.VariableType.BOOL) ||
                 (type == Mileria.GXW3.Domain.Managed.Lang.VariableType.SignedWord) ||
                 (type == Mileria.GXW3.Domain.Managed.Lang.VariableType.UnsignedWord) ||
                 (type == Mileria.GXW3.Domain.Managed.Lang.VariableType.Float) ||

@@ -161,39 +161,39 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 
             switch (obscureType)
             {
-                case VariableType.Any:
+                case VariableType.ANY:
                     return VariableType.WORD;
-                case VariableType.AnyBit:
+                case VariableType.ANY_BIT:
                     return VariableType.BOOL;
-                case VariableType.AnyNumber:
+                case VariableType.ANY_NUM:
                     return VariableType.WORD;
-                case VariableType.AnyString:
+                case VariableType.ANY_STRING:
                     return VariableType.STRING;
-                case VariableType.AnyStringSingle:
+                case VariableType.ANYSTRING_SINGLE:
                     return VariableType.STRING;
-                case VariableType.AnyStringDouble:
+                case VariableType.ANYSTRING_DOUBLE:
                     return VariableType.WSTRING;
-                case VariableType.AnyElementary:
+                case VariableType.ANY_ELEMENTARY:
                     return VariableType.WORD;
-                case VariableType.AnySimple:
+                case VariableType.ANY_SIMPLE:
                     return VariableType.WORD;
-                case VariableType.AnyInteger:
+                case VariableType.ANY_INT:
                     return VariableType.WORD;
-                case VariableType.AnyDerived:
+                case VariableType.ANY_DERIVED:
                     return VariableType.WORD;
-                case VariableType.AnyBool:
+                case VariableType.ANY_BOOL:
                     return VariableType.BOOL;
-                case VariableType.AnyStructure:
+                case VariableType.ANY_STRUCT:
                     return VariableType.WORD;
                 case VariableType.AnyWord:
                     return VariableType.WORD;
                 case VariableType.AnyDWord:
                     return VariableType.DWORD;
-                case VariableType.AnyReal:
+                case VariableType.ANY_REAL:
                     return VariableType.REAL;
-                case VariableType.AnyReal64:
+                case VariableType.ANYREAL_64:
                     return VariableType.LREAL;
-                case VariableType.AnyReal32:
+                case VariableType.ANYREAL_32:
                     return VariableType.REAL;
                 case VariableType.BIT:
                     return VariableType.BOOL;
@@ -239,23 +239,23 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                     return VariableType.LWORD;
                 case VariableType.ArraySignedDoubleLongInteger:
                     return VariableType.LINT;
-                case VariableType.ArrayAnyReal:
+                case VariableType.ANY_REAL_ARRAY:
                     return VariableType.REAL;
-                case VariableType.ArrayAnyReal32:
+                case VariableType.ANY_REAL_32_ARRAY:
                     return VariableType.REAL;
-                case VariableType.ArrayAnyReal64:
+                case VariableType.ANY_REAL_64_ARRAY:
                     return VariableType.LREAL;
-                case VariableType.ArrayAnyString:
+                case VariableType.ANY_STRING_ARRAY:
                     return VariableType.STRING;
-                case VariableType.ArrayAnyStringSingle:
+                case VariableType.ANYSTRING_SINGLE_ARRAY:
                     return VariableType.STRING;
-                case VariableType.ArrayAnyStringDouble:
+                case VariableType.ANYSTRING_DOUBLE_ARRAY:
                     return VariableType.WSTRING;
                 case VariableType.ArrayAnyBool:
                     return VariableType.BOOL;
                 // These two cases cast Args[argIndex] without a type check and are not covered by
                 // any try block, so a non-variable argument throws here.
-                case VariableType.Any16OrString:
+                case VariableType.ANY16_OR_STRING_SINGLE:
                     if (VariableTypeHelper.Accepts(GetTypeInfo((element.Args[argIndex] as CircuitElementVariableArg).Variable).Type, VariableType.UnsignedInteger))
                     {
                         return VariableType.WORD;
@@ -265,7 +265,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                         return VariableType.STRING;
                     }
                 case VariableType.AnyBoolOrTime:
-                    if (VariableTypeHelper.Accepts(GetTypeInfo((element.Args[argIndex] as CircuitElementVariableArg).Variable).Type, VariableType.AnyBool))
+                    if (VariableTypeHelper.Accepts(GetTypeInfo((element.Args[argIndex] as CircuitElementVariableArg).Variable).Type, VariableType.ANY_BOOL))
                     {
                         return VariableType.BOOL;
                     }
@@ -540,7 +540,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                             }
                             else if (modifierVariable is DotsConst)
                             {
-                                ArgSpecList[i].Type = VariableType.AnyBool;
+                                ArgSpecList[i].Type = VariableType.ANY_BOOL;
                             }
                             else if ((modifierVariable as AbstractDevice).Symbol == DeviceSymbol.Z)
                             {
@@ -557,7 +557,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                                 }
                                 else
                                 {
-                                    ArgSpecList[i].Type = VariableType.AnyBool;
+                                    ArgSpecList[i].Type = VariableType.ANY_BOOL;
                                 }
                             }
                             else

@@ -128,10 +128,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             kvp.Add(Lang.VariableType.TIME, Lang.DataType.VarType_Time);
             kvp.Add(Lang.VariableType.TIMER, Lang.DataType.VarType_Timer);
             kvp.Add(Lang.VariableType.COUNTER, Lang.DataType.VarType_Counter);
-            kvp.Add(Lang.VariableType.LTIMER, Lang.DataType.VarType_Ltimer);
+            kvp.Add(Lang.VariableType.LONGTIMER, Lang.DataType.VarType_Ltimer);
             kvp.Add(Lang.VariableType.RETENTIVETIMER, Lang.DataType.VarType_RetentiveTimer);
-            kvp.Add(Lang.VariableType.LRETENTIVETIMER, Lang.DataType.VarType_LretentiveTimer);
-            kvp.Add(Lang.VariableType.LCOUNTER, Lang.DataType.VarType_Lcounter);
+            kvp.Add(Lang.VariableType.LONGRETENTIVETIMER, Lang.DataType.VarType_LretentiveTimer);
+            kvp.Add(Lang.VariableType.LONGCOUNTER, Lang.DataType.VarType_Lcounter);
             kvp.Add(Lang.VariableType.WSTRING, Lang.DataType.VarType_WString);
             kvp.Add(Lang.VariableType.POINTER, Lang.DataType.VarType_Pointer);
             kvp.Add(Lang.VariableType.STRING, Lang.DataType.VarType_String);
@@ -154,8 +154,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             kvp.Add(Lang.VariableType.ANY16_S, Lang.DataType.VarType_Int);
             kvp.Add(Lang.VariableType.ANY16_U, Lang.DataType.VarType_Word);
             kvp.Add(Lang.VariableType.ANY_REAL, Lang.DataType.VarType_Real);
-            kvp.Add(Lang.VariableType.ANY_LREAL, Lang.DataType.VarType_Lreal);
-            kvp.Add(Lang.VariableType.ANY_REAL_32, Lang.DataType.VarType_Real);
+            kvp.Add(Lang.VariableType.ANYREAL_64, Lang.DataType.VarType_Lreal);
+            kvp.Add(Lang.VariableType.ANYREAL_32, Lang.DataType.VarType_Real);
             kvp.Add(Lang.VariableType.ANY_BIT, Lang.DataType.BIT);
             kvp.Add(Lang.VariableType.ANY_NUM_16, Lang.DataType.VarType_Int);
             kvp.Add(Lang.VariableType.ANY_INT_16, Lang.DataType.VarType_Int);
@@ -175,7 +175,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             kvp.Add(Lang.VariableType.ANY32_U_ARRAY, Lang.DataType.VarType_Dword);
             kvp.Add(Lang.VariableType.ANY_REAL_ARRAY, Lang.DataType.VarType_Real);
             kvp.Add(Lang.VariableType.ANY_REAL_32_ARRAY, Lang.DataType.VarType_Real);
-            kvp.Add(Lang.VariableType.ANY_LREAL_ARRAY, Lang.DataType.VarType_Lreal);
+            kvp.Add(Lang.VariableType.ANY_REAL_64_ARRAY, Lang.DataType.VarType_Lreal);
             kvp.Add(Lang.VariableType.ANY_TIME_ARRAY, Lang.DataType.VarType_Time);
             kvp.Add(Lang.VariableType.ANY_DATE_ARRAY, Lang.DataType.VarType_Time);
             kvp.Add(Lang.VariableType.ANY_TIMER_ARRAY, Lang.DataType.VarType_Timer);
@@ -183,7 +183,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 
             // Label and local-device arguments carry no type of their own here and are treated as
             // a signed word.
-            kvp.Add(Lang.VariableType.ANY_LABEL, Lang.DataType.VarType_Int);
+            kvp.Add(Lang.VariableType.AnyLabel, Lang.DataType.VarType_Int);
             kvp.Add(Lang.VariableType.ANY_LOCAL_DEVICE, Lang.DataType.VarType_Int);
 
             Lang.DataType defaultType = Lang.DataType.BIT;

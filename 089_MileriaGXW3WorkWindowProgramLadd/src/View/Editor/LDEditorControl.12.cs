@@ -656,7 +656,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                     ctStCondDevTReg.strLabelDeviceList = labelDeviceList;
 
                     VariableType varType = this.m_editorGridmodel.PlatformAdapter.GetVariableTypeWithSystemStruct(VariableCell.Variable);
-                    ctStCondDevTReg.iDataType = this.m_editorGridmodel.PlatformAdapter.ConvertDataTypeForCondDeviceTest(varType, VariableType.Word);
+                    ctStCondDevTReg.iDataType = this.m_editorGridmodel.PlatformAdapter.ConvertDataTypeForCondDeviceTest(varType, VariableType.WORD);
                 }
 
                 //演算処理の実行タイミングの設定

@@ -156,7 +156,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
                 }
                 else
                 {
-                    return new ArgDisplayInfo(VariableType.Undefined.ToString(), (e as UndefinedLabel).Name, string.Empty);
+                    return new ArgDisplayInfo(VariableType.UNDEFINED.ToString(), (e as UndefinedLabel).Name, string.Empty);
                 }
             }).ToList();
             this.OutputVars = cell.FunctionBlock.FunctionBlockDef.Outs.Select(e =>
@@ -168,7 +168,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
                 }
                 else
                 {
-                    return new ArgDisplayInfo(VariableType.Undefined.ToString(), (e as UndefinedLabel).Name, string.Empty);
+                    return new ArgDisplayInfo(VariableType.UNDEFINED.ToString(), (e as UndefinedLabel).Name, string.Empty);
                 }
             }).ToList();
 

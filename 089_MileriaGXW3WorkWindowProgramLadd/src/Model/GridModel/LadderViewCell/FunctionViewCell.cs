@@ -65,7 +65,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
                 }
                 else
                 {
-                    return new ArgDisplayInfo(VariableType.Undefined.ToString(), (e as UndefinedLabel).Name, string.Empty);
+                    return new ArgDisplayInfo(VariableType.UNDEFINED.ToString(), (e as UndefinedLabel).Name, string.Empty);
                 }
             }).ToList();
             this.OutputVars = cell.Function.FunctionDef.Outs.Select(e =>
@@ -84,7 +84,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
                 }
                 else if (l == null)
                 {
-                    return new ArgDisplayInfo(VariableType.Undefined.ToString(), (e as UndefinedLabel).Name, string.Empty);
+                    return new ArgDisplayInfo(VariableType.UNDEFINED.ToString(), (e as UndefinedLabel).Name, string.Empty);
                 }
                 else
                 {

@@ -191,7 +191,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
             {
                 // Hidden whenever there is no device data or the type is Undefined, whatever the
                 // stored flag says.
-                if (DeviceData == null || VariableType.Undefined == this.VisualVariableType)
+                if (DeviceData == null || VariableType.UNDEFINED == this.VisualVariableType)
                 {
                     return false;
                 }
@@ -219,7 +219,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
             { (VariableType)67, 3 },
             { (VariableType)0, 0 },
             { (VariableType)82, 0 }, { (VariableType)84, 0 }, { (VariableType)85, 0 },
-            { VariableType.Undefined, 0 },
+            { VariableType.UNDEFINED, 0 },
             };
 
         /// <summary>
@@ -238,7 +238,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
             this.DeviceData = null;
             // Keeps the last three device values.
             Snapshots = new SnapShot<IDeviceValue>(3);
-            this.VisualVariableType = VariableType.Undefined;
+            this.VisualVariableType = VariableType.UNDEFINED;
             this.IsConstLabel = false;
 
             this.m_Showable = true;

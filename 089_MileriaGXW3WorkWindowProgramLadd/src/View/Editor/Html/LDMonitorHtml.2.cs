@@ -108,7 +108,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                 LabelInfo labelInfo = this.m_gridModel.PlatformAdapter.GetLabelInfo(variable);
                 if (null != labelInfo && Persistence.Constant == labelInfo.Persistence)
                 {
-                    VariableType varType = VariableType.VARIABLE_TYPE_INVALID;
+                    VariableType varType = VariableType.INVALID;
                     varType = this.m_gridModel.PlatformAdapter.GetVariableType(variable);
                     this.ConvertToWebServerType(varType, varType, out strDataType, out strDispFormat);
 
@@ -124,7 +124,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
             }
 
             bool bIsMonitorTimerDev = false;
-            VariableType varTypeTimerDev = VariableType.VARIABLE_TYPE_INVALID;
+            VariableType varTypeTimerDev = VariableType.INVALID;
 
             // タイマーデバイスを置換する処理はここで行う
             strMonitorValue = this.m_gridModel.PlatformAdapter.ConvertTimerDevice(viewCell.Element, variable, strMonitorValue, intOffset, out bIsMonitorTimerDev, out varTypeTimerDev);
@@ -208,7 +208,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                 LabelInfo labelInfo = this.m_gridModel.PlatformAdapter.GetLabelInfo(variable);
                 if (null != labelInfo && Persistence.Constant == labelInfo.Persistence)
                 {
-                    VariableType varType = VariableType.VARIABLE_TYPE_INVALID;
+                    VariableType varType = VariableType.INVALID;
                     varType = this.m_gridModel.PlatformAdapter.GetVariableType(variable);
                     this.ConvertToWebServerType(varType, varType, out strDataType, out strDispFormat);
 
@@ -337,7 +337,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                 LabelInfo labelInfo = this.m_gridModel.PlatformAdapter.GetLabelInfo(variable);
                 if (null != labelInfo && Persistence.Constant == labelInfo.Persistence)
                 {
-                    VariableType varType = VariableType.VARIABLE_TYPE_INVALID;
+                    VariableType varType = VariableType.INVALID;
                     varType = this.m_gridModel.PlatformAdapter.GetVariableType(variable);
                     this.ConvertToWebServerType(varType, varType, out strDataType, out strDispFormat);
 
@@ -354,7 +354,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
 
             // タイマーデバイスを置換し、その後、モニターすべきか を調べる。
             bool bIsMonitorTimerDev = false;
-            VariableType varTypeTimerDev = VariableType.VARIABLE_TYPE_INVALID;
+            VariableType varTypeTimerDev = VariableType.INVALID;
             strMonitorValue = this.m_gridModel.PlatformAdapter.ConvertTimerDevice(elementCell.Element, variable, strMonitorValue, intOffset, out bIsMonitorTimerDev, out varTypeTimerDev);
 
             // The visibility check runs after timer conversion, because it is given the converted

@@ -270,8 +270,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
             {
                 // Bit-like types return here at once, so the constant-type switch below never
                 // overrides them.
-                case VariableType.Bit:                          //  Bit型
-                case VariableType.BitArray:                     //  Bit型配列
+                case VariableType.BIT:                          //  Bit型
+                case VariableType.BIT_ARRAY:                     //  Bit型配列
                 case VariableType.Coil:                         //  コイル
                 case VariableType.FB_INSTANCE:                  //  FBインスタンス
                 case VariableType.TransitionEnd:                //  遷移終端
@@ -281,53 +281,53 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                 // The request type gives the transfer width and the display type how the value is
                 // shown, so a double is fetched as a quad word and shown as a double.
                 case VariableType.Double:                       //  倍精度実数型
-                case VariableType.LReal:                        //  倍精度実数型
-                case VariableType.LRealArray:                   //  倍精度実数型配列
+                case VariableType.LREAL:                        //  倍精度実数型
+                case VariableType.LREAL_ARRAY:                   //  倍精度実数型配列
                     szRequestType = m_typeQWord;
                     szDisplayType = m_typeDouble;
                     break;
                 case VariableType.Int64:                        //  int64_t
                 case VariableType.Int64Array:                   //  int64_t配列
-                case VariableType.LInt:                         //  long int
+                case VariableType.LINT:                         //  long int
                     szRequestType = m_typeQWord;
                     szDisplayType = m_typeQWord;
                     break;
                 case VariableType.BitString64:                  //  ビット列64
                 case VariableType.BitString64Array:             //  ビット列64配列
-                case VariableType.LWord:                        //  倍長ビット列型
+                case VariableType.LWORD:                        //  倍長ビット列型
                 case VariableType.LWordArray:                   //  倍長ビット列型配列
                 case VariableType.UInt64:                       //  uint64_t
                 case VariableType.UInt64Array:                  //  uint64_t配列
-                case VariableType.ULInt:                        //  unsigned long int
+                case VariableType.ULINT:                        //  unsigned long int
                 case VariableType.ULIntArray:                   //  unsigned long int配列     
                     szRequestType = m_typeQWord;
                     szDisplayType = m_typeUQWord;
                     break;
                 case VariableType.Single:                       //  単精度実数
-                case VariableType.Real:                         //  単精度実数
-                case VariableType.RealArray:                    //  単精度実数型配列
+                case VariableType.REAL:                         //  単精度実数
+                case VariableType.REAL_ARRAY:                    //  単精度実数型配列
                     szRequestType = m_typeDWord;
                     szDisplayType = m_typeSingle;
                     break;
                 case VariableType.Int32:                        //  int32_t
                 case VariableType.Int32Array:                   //  int32_t配列
-                case VariableType.Dint:                         //  int型
+                case VariableType.DINT:                         //  int型
                     szRequestType = m_typeDWord;
                     szDisplayType = m_typeDWord;
                     break;
                 case VariableType.BitString32:                  //  ビット列32
                 case VariableType.BitString32Array:             //  ビット列32配列
-                case VariableType.DWord:                        //  32ビット型
+                case VariableType.DWORD:                        //  32ビット型
                 case VariableType.DWordArray:                   //  32ビット型配列
                 case VariableType.UInt32:                       //  uint32_t
                 case VariableType.UInt32Array:                  //  uint32_t配列
-                case VariableType.UDint:                        //  unsigned int型
+                case VariableType.UDINT:                        //  unsigned int型
                 case VariableType.UDintArray:                   //  unsigned int型配列
                     szRequestType = m_typeDWord;
                     szDisplayType = m_typeUDWord;
                     break;
                 case VariableType.Int16:                        //  int16_t
-                case VariableType.Word:                         //  16ビット型
+                case VariableType.WORD:                         //  16ビット型
                     szRequestType = m_typeWord;
                     szDisplayType = m_typeWord;
                     break;
@@ -337,12 +337,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                 case VariableType.BitString8Array:              //  ビット列8配列
                 case VariableType.ByteArray:                    //  8ビット型配列
                 case VariableType.Char:
-                case VariableType.String:                       //  文字列型
+                case VariableType.STRING:                       //  文字列型
                 case VariableType.UInt16:                       //  uint16_t
                 case VariableType.UInt16Array:                  //  uint16_t配列
                 case VariableType.UInt8:                        //  uint8_t
                 case VariableType.UInt8Array:                   //  uint8_t配列
-                case VariableType.USInt:                        //  unsigned short int
+                case VariableType.USINT:                        //  unsigned short int
                 case VariableType.UsintArray:                   //  unsigned short int配列
                     szRequestType = m_typeWord;
                     szDisplayType = m_typeUWord;

@@ -329,7 +329,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts
             float height = 0.0f;
 
             // BOOLはシンボルにてモニタ描画0または1は表示なし
-            if ((VariableType.Bool == monValue.VisualVariableType))
+            if ((VariableType.BOOL == monValue.VisualVariableType))
             {
                 // BOOL values are drawn as a centred square symbol rather than text, one text line
                 // tall.

@@ -219,7 +219,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility
         {
             switch (type)
             {
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.Bit:
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.BIT:
                 case Mileria.GXW3.Domain.Managed.Lang.VariableType.DisplayValue:
                 case Mileria.GXW3.Domain.Managed.Lang.VariableType.Special:
                     {
@@ -250,7 +250,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility
                         return BitConverter.ToUInt32(value.AsDWord().Bytes, 0);
                     }
                 case Mileria.GXW3.Domain.Managed.Lang.VariableType.SInt64:
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.Pointer:
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.POINTER:
                     {
                         return BitConverter.ToInt64(value.AsQWord().Bytes, 0);
                     }
@@ -260,7 +260,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility
                         return BitConverter.ToUInt64(value.AsQWord().Bytes, 0);
                     }
                 case Mileria.GXW3.Domain.Managed.Lang.VariableType.Float:
-                case Mileria.GXW3.Domain.Managed.Lang.VariableType.String:
+                case Mileria.GXW3.Domain.Managed.Lang.VariableType.STRING:
                     {
                         // Reads the first four bytes as an IEEE single; the value must supply at
                         // least four bytes or BitConverter throws ArgumentException.
