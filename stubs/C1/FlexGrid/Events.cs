@@ -49,6 +49,7 @@ namespace C1.Win.C1FlexGrid
     public class KeyEditEventArgs : KeyEventArgs
     {
         public KeyEditEventArgs(int row, int col, Keys keyData) : base(keyData) { Row = row; Col = col; }
+        public KeyEditEventArgs(int row, int col, KeyEventArgs e) : base(e.KeyData) { Row = row; Col = col; }
         public int Row { get; }
         public int Col { get; }
     }

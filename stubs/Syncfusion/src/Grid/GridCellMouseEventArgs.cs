@@ -11,6 +11,8 @@ namespace Syncfusion.Windows.Forms.Grid
         public int ColIndex { get; }
         public MouseEventArgs MouseEventArgs { get; }
         public bool Cancel { get; set; }
+        /// <summary>The cell button under the mouse; null when none.</summary>
+        public GridCellButton CellButton { get; set; }
     }
 
     public delegate void GridCellMouseEventHandler(object sender, GridCellMouseEventArgs e);

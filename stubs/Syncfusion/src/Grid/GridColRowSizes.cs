@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace Syncfusion.Windows.Forms.Grid
 {
     /// <summary>The columns' widths by column index.</summary>
-    public class GridColWidthsIndexer
+    public partial class GridColWidthsIndexer
     {
         private readonly GridControl m_grid;
         internal GridColWidthsIndexer(GridControl grid) { m_grid = grid; }

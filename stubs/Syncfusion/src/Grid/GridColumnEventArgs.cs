@@ -2,6 +2,7 @@
 // of current-cell activation and of column hiding/resizing that the suite's monitor and comment grids
 // override, and the Syncfusion.ComponentModel base they share. Only the members called.
 using System;
+using System.Drawing;
 using Syncfusion.ComponentModel;
 
 namespace Syncfusion.ComponentModel
@@ -45,6 +46,10 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         public GridResizingColumnsEventArgs(GridRangeInfo columns) { Columns = columns; }
         public GridRangeInfo Columns { get; }
+        /// <summary>The mouse position while dragging, in client coordinates.</summary>
+        public Point Point { get; set; }
+        /// <summary>The width the drag gives the column; -1 when not known.</summary>
+        public int Width { get; set; } = -1;
     }
 
     public partial class GridRangeInfo

@@ -12,6 +12,9 @@ namespace Syncfusion.Windows.Forms
     public class ScrollWindowEventArgs : EventArgs
     {
         public ScrollWindowEventArgs(int xAmount, int yAmount, Rectangle updateRect) { XAmount = xAmount; YAmount = yAmount; UpdateRect = updateRect; }
+        public ScrollWindowEventArgs(int xAmount, int yAmount, Rectangle scrollRect, Rectangle clipRect, Rectangle updateRect) : this(xAmount, yAmount, updateRect) { ScrollRect = scrollRect; ClipRect = clipRect; }
+        public Rectangle ScrollRect { get; }
+        public Rectangle ClipRect { get; }
         public int XAmount { get; }
         public int YAmount { get; }
         public Rectangle UpdateRect { get; }

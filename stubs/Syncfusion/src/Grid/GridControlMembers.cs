@@ -162,7 +162,7 @@ namespace Syncfusion.Windows.Forms.Grid
     /// <summary>Cell models by cell type name.</summary>
     public class GridCellModelCollection : Dictionary<string, GridCellModelBase> { }
 
-    public class GridViewLayout
+    public partial class GridViewLayout
     {
         private readonly GridControl m_grid;
         internal GridViewLayout(GridControl grid) { m_grid = grid; }

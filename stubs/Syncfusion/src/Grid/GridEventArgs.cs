@@ -48,6 +48,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridSelectionChangingEventArgs(GridRangeInfo range, bool selecting) { Range = range; Selecting = selecting; }
         public GridRangeInfo Range { get; set; }
         public bool Selecting { get; }
+        public GridSelectionReason Reason { get; set; }
     }
 
     /// <summary>The current cell is about to move to RowIndex/ColIndex; Cancel keeps it.</summary>

@@ -42,7 +42,7 @@ namespace Syncfusion.Windows.Forms.Grid
     public partial class GridCellRendererBase
     {
         /// <summary>The client rectangle of the cell in the current view.</summary>
-        protected Rectangle GetCellBoundsCore(int rowIndex, int colIndex)
+        public Rectangle GetCellBoundsCore(int rowIndex, int colIndex)
         {
             GridControl grid = Grid as GridControl;
             return grid == null ? Rectangle.Empty : grid.RangeInfoToRectangle(GridRangeInfo.Cell(rowIndex, colIndex));
