@@ -42,6 +42,8 @@ namespace Syncfusion.Windows.Forms
         public DynamicSplitBars SplitBars { get; set; }
         public bool ThemesEnabled { get; set; }
         public Control ActivePane { get; set; }
+        /// <summary>The pane that has (or last had) the focus; same as ActivePane.</summary>
+        public Control ActiveControl { get => ActivePane; set => ActivePane = value; }
 
         public event SplitterPaneEventHandler PaneCreated;
         public event SplitterPaneEventHandler PaneClosing;

@@ -37,7 +37,11 @@ namespace Syncfusion.Windows.Forms.Grid
         private GridColWidthsIndexer m_colWidths;
         private GridRowHeightsIndexer m_rowHeights;
 
-        public GridColWidthsIndexer ColWidths => m_colWidths ?? (m_colWidths = new GridColWidthsIndexer(this));
+        public GridModelRowColSizeIndexer ColWidths
+        {
+            get => m_colWidths ?? (m_colWidths = new GridColWidthsIndexer(this));
+            set { if (value != null && value != ColWidths) for (int c = 0; c <= ColCount; c++) ColWidths[c] = value[c]; }
+        }
         public GridRowHeightsIndexer RowHeights => m_rowHeights ?? (m_rowHeights = new GridRowHeightsIndexer(this));
 
         /// <summary>The smallest width, in pixels, a column can be resized to.</summary>

@@ -13,7 +13,7 @@ using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms
 {
-    public enum GridVisualStyles { SystemTheme, Office2007Blue, Office2007Silver, Office2007Black, Office2010Blue, Metro, Office2003 }
+    public enum GridVisualStyles { SystemTheme, Office2007Blue, Office2007Silver, Office2007Black, Office2010Blue, Metro, Office2003, Office2010Black }
 
     /// <summary>Scrollable control base; the static flag is a process-wide setting.</summary>
     public partial class ScrollControl : Control
@@ -42,7 +42,7 @@ namespace Syncfusion.Windows.Forms.Grid
 {
     [Flags] public enum GridSelectionFlags { None = 0, Row = 1, Column = 2, Table = 4, Cell = 8, Multiple = 16, Shift = 32, Keyboard = 64, MixRangeType = 128, AlphaBlend = 256, Any = Row | Column | Table | Cell | Multiple | Shift | Keyboard }
     [Flags] public enum GridControllerOptions { None = 0, ClickCells = 1, DragColumnHeader = 2, ResizeCells = 4, SelectCells = 8, OleDataSource = 16, OleDropTarget = 32, All = 63, DragSelectRowOrColumn = 64, ExcelLikeSelection = 128 }
-    public enum GridBorderStyle { None, Solid, Dotted, Dashed, FixedDottedSkipFirstRowColumn, SolidTriple, GrayDash, ThickInset, DoubleSolid }
+    public enum GridBorderStyle { None, Solid, Dotted, Dashed, FixedDottedSkipFirstRowColumn, SolidTriple, GrayDash, ThickInset, DoubleSolid, Medium }
     public enum GridDirectionType { None, Right, Left, Up, Down }
     public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SerializeIntoCode, SerializeIntoResource, Disabled, SerializeAll, IncludeValues }
     public enum GridShowCurrentCellBorder { AlwaysVisible, HideAlways, GrayWhenLostFocus, WindowsDefault, WhenGridActive }

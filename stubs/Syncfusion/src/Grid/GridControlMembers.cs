@@ -27,7 +27,7 @@ namespace Syncfusion.Windows.Forms
 namespace Syncfusion.Windows.Forms.Grid
 {
     public enum GridRangeInfoType { Empty, Cells, Rows, Cols, Table }
-    [Flags] public enum GridSetCurrentCellOptions { None = 0, SetFocus = 1, ScrollInView = 2, SetMultipleSelection = 4, MoveSelection = 8 }
+    [Flags] public enum GridSetCurrentCellOptions { None = 0, SetFocus = 1, ScrollInView = 2, SetMultipleSelection = 4, MoveSelection = 8, SelectCell = 16, ForceSetCurrentCellAction = 32 }
     public enum GridCellActivateAction { None, SetCurrent, SelectAll, ClickOnCell, DblClickOnCell, PositionCaret }
     public enum GridCellAppearance { Flat, Raised, Sunken }
 
@@ -368,6 +368,10 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         private readonly GridControlBase m_grid;
         public GridPrintDocument(GridControlBase grid) { m_grid = grid; }
+        public GridPrintDocument(GridControlBase grid, bool printPreview) : this(grid) { IsPrintPreview = printPreview; }
+        public bool IsPrintPreview { get; }
+        /// <summary>The area of the page to print into; empty for the page's margins.</summary>
+        public Rectangle CustomBounds { get; set; }
 
         protected override void OnPrintPage(PrintPageEventArgs e)
         {

@@ -182,17 +182,29 @@ namespace Syncfusion.Windows.Forms.Grid
         }
     }
 
-    public partial class GridColWidthsIndexer
+    /// <summary>Sizes of rows or columns by index.</summary>
+    public abstract class GridModelRowColSizeIndexer
     {
-        /// <summary>The summed width of columns from..to.</summary>
+        public int this[int index] { get => GetSize(index); set => SetSizeCore(index, value); }
+
+        protected abstract int GetSize(int index);
+        protected abstract void SetSizeCore(int index, int size);
+
+        /// <summary>The summed size of from..to.</summary>
         public int GetTotal(int from, int to)
         {
             int total = 0;
-            for (int c = from; c <= to; c++) total += this[c];
+            for (int i = from; i <= to; i++) total += GetSize(i);
             return total;
         }
 
-        public void SetSize(int index, int size) { this[index] = size; }
+        public void SetSize(int index, int size) { SetSizeCore(index, size); }
+    }
+
+    public partial class GridColWidthsIndexer : GridModelRowColSizeIndexer
+    {
+        protected override int GetSize(int index) => m_grid.ColWidthEntries.WidthOf(index);
+        protected override void SetSizeCore(int index, int size) { m_grid.ColWidthEntries[index].Width = size; m_grid.Invalidate(); }
     }
 
     public class GridViewLayoutRanges { }
@@ -239,6 +251,7 @@ namespace Syncfusion.Windows.Forms.Grid
     public partial class GridProperties
     {
         public bool CenterHorizontal { get; set; }
+        public Color BackgroundColor { get; set; } = SystemColors.AppWorkspace;
         public bool CenterVertical { get; set; }
         /// <summary>0 prints down then across; 1 across then down.</summary>
         public int PageOrder { get; set; }
@@ -290,6 +303,14 @@ namespace Syncfusion.Windows.Forms.Grid
         /// <summary>The cell's client area: its bounds less its text margins.</summary>
         public Rectangle GetCellClientRectangle(int rowIndex, int colIndex, GridStyleInfo style) => RemoveMargins(GetCellBoundsCore(rowIndex, colIndex), style);
 
+        /// <summary>The client area, less the cell's buttons when <paramref name="excludeButtons"/>.</summary>
+        public Rectangle GetCellClientRectangle(int rowIndex, int colIndex, GridStyleInfo style, bool excludeButtons)
+        {
+            Rectangle r = GetCellClientRectangle(rowIndex, colIndex, style);
+            if (excludeButtons && Model != null) r.Width = Math.Max(0, r.Width - Model.ButtonBarSize.Width);
+            return r;
+        }
+
         /// <summary>The renderer is about to draw or edit the cell (rowIndex, colIndex).</summary>
         protected virtual void OnInitialize(int rowIndex, int colIndex) { }
 
@@ -326,6 +347,9 @@ namespace Syncfusion.Windows.Forms.Grid
     public class GridComboBoxCellRenderer : GridTextBoxCellRenderer
     {
         public GridComboBoxCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel) { }
+
+        /// <summary>The drop-down list of the choices.</summary>
+        public ListBox ListBoxPart { get; } = new ListBox();
     }
 
     /// <summary>A cell that shows a control of its own (GridStyleInfo.Control).</summary>
@@ -394,6 +418,12 @@ namespace Syncfusion.Windows.Forms.Grid
 
         /// <summary>The current cell of the grid this view is.</summary>
         public GridCurrentCell CurrentCell => (this as GridControl)?.CurrentCell;
+        public GridSelections Selections => (this as GridControl)?.Model.Selections;
+        public int DefaultRowHeight { get => (this as GridControl)?.DefaultRowHeight ?? 0; set { if (this is GridControl g) g.DefaultRowHeight = value; } }
+        public GridCellRendererBase GetCellRenderer(int rowIndex, int colIndex) => (this as GridControl)?.GetCellRenderer(rowIndex, colIndex);
+        public int GetColWidth(int colIndex) => (this as GridControl)?.ColWidths[colIndex] ?? 0;
+        /// <summary>True while the grid or a control in it has the focus.</summary>
+        public bool IsActiveControl => ContainsFocus;
 
         /// <summary>True when the cell is in the part of the grid on screen.</summary>
         public bool IsVisibleCell(int rowIndex, int colIndex)
