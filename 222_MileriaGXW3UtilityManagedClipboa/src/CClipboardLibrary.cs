@@ -4,7 +4,7 @@ using NativeFormat = Mileria.GXW3.Utility.Native.ClipboardFormat;
 
 namespace Mileria.GXW3.Utility.Managed.ClipboardFormat
 {
-    public unsafe class CClipboardLibrary : IDisposable
+    public unsafe partial class CClipboardLibrary : IDisposable
     {
         private NativeFormat.CClipboardLibrary* m_nativeClipboardLibrary;
 

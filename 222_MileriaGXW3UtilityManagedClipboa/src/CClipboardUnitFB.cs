@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Utility.Managed.ClipboardFormat
     /// <summary>
     ///   ネイティブBクラス CClipboardUnitFB
     /// </summary>
-    public unsafe class CClipboardUnitFB : IDisposable
+    public unsafe partial class CClipboardUnitFB : IDisposable
     {
         private NativeFormat.CClipboardUnitFB* m_nativeClipboardUnitFB;
 

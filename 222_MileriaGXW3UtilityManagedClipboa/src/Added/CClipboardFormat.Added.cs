@@ -105,6 +105,9 @@ namespace Mileria.GXW3.Utility.Managed.ClipboardFormat
     {
         /// <summary>Parts picked out of a window (devices, labels ...), one element id each.</summary>
         public const uint ToPartsSelection = 1;
+
+        /// <summary>Cells dragged out of the ladder editor to be kept as a favourite.</summary>
+        public const uint ToFavorite = 2;
     }
 
     /// <summary>The kind of part an element id record names.</summary>
@@ -127,6 +130,12 @@ namespace Mileria.GXW3.Utility.Managed.ClipboardFormat
         public const uint Library_Fun = 12;
         public const uint Library_MotionControl_Fb = 13;
         public const uint Library_MotionControl_Fun = 14;
+
+        // The parts the ladder editor takes and puts on the clipboard besides those: an instruction
+        // (by its id and name) and a process's FB and function, numbered on from the last.
+        public const uint Instruction = 15;
+        public const uint Process_Fb = 16;
+        public const uint Process_Fun = 17;
     }
 
     /// <summary>The clipboard format names the records are put under.</summary>
@@ -139,5 +148,8 @@ namespace Mileria.GXW3.Utility.Managed.ClipboardFormat
         public const string St = "Mileria.GXW3.ClipboardFormat.St";
         public const string St_Action = "Mileria.GXW3.ClipboardFormat.St_Action";
         public const string St_Transision = "Mileria.GXW3.ClipboardFormat.St_Transision";
+
+        /// <summary>The record of cells dragged out to be kept as a favourite.</summary>
+        public const string Favorite = "Mileria.GXW3.ClipboardFormat.Favorite";
     }
 }
