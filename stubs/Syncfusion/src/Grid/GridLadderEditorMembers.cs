@@ -14,8 +14,12 @@ namespace Syncfusion.Windows.Forms
 {
     public delegate void ScrollWindowEventHandler(object sender, ScrollWindowEventArgs e);
 
+}
+
+namespace Syncfusion.Windows.Forms.Grid
+{
     /// <summary>A grid's scroll bar; InnerScrollBar is the control that really scrolls (a splitter's shared bar).</summary>
-    public class ScrollBarWrapper
+    public class GridScrollBarWrapper
     {
         private int m_value;
         public Control InnerScrollBar { get; set; }
@@ -26,10 +30,7 @@ namespace Syncfusion.Windows.Forms
             set { if (InnerScrollBar is ScrollBar bar) bar.Value = Math.Max(bar.Minimum, Math.Min(bar.Maximum, value)); else m_value = value; }
         }
     }
-}
 
-namespace Syncfusion.Windows.Forms.Grid
-{
     public enum GridSelectionReason { Unknown, SetCurrentCell, MouseDown, MouseMove, MouseUp, KeyPressed, SelectRange, ArrowKey, ClearSelection }
     public enum GridDropDownStyle { Editable, Exclusive, AutoComplete }
     public enum GridRefreshCurrentCellBehavior { None, RefreshAll, StickToGridCell }
@@ -446,8 +447,8 @@ namespace Syncfusion.Windows.Forms.Grid
 
         public event ScrollWindowEventHandler WindowScrolled;
 
-        public ScrollBarWrapper VScrollBar { get; } = new ScrollBarWrapper();
-        public ScrollBarWrapper HScrollBar { get; } = new ScrollBarWrapper();
+        public GridScrollBarWrapper VScrollBar { get; } = new GridScrollBarWrapper();
+        public GridScrollBarWrapper HScrollBar { get; } = new GridScrollBarWrapper();
 
         public GridPrintInfo PrintInfo { get; } = new GridPrintInfo();
         public bool PrintingMode { get; set; }
