@@ -54,6 +54,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
         UInt64 GetTreeViewElementId(UInt64 projectElementId);
         /// <summary>The project element a navigation tree element shows, 0 when none.</summary>
         UInt64 GetProjectElementId(UInt64 treeViewElementId);
+        /// <summary>Ties a project element and the tree element showing it; DeleteElements unties them.</summary>
+        void AddElements(UInt64 projectElementId, UInt64 treeViewElementId);
+        void DeleteElements(UInt64 projectElementId, UInt64 treeViewElementId);
     }
 
     /// <summary>A folder of the navigation tree, its items in the order the tree shows them.</summary>

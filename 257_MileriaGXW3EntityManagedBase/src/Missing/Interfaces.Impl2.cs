@@ -144,6 +144,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
 
     public interface IStatementBody : Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IStatement
     {
+        /// <summary>The ladder block the statement stands on, as an id string; and where it sorts among the body's statements.</summary>
+        string BlockId { get; set; }
+        double SortIndex { get; set; }
     }
 
     public interface IStatementEnd : Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IStatement

@@ -284,7 +284,10 @@ namespace Syncfusion.Windows.Forms.Grid
         /// <summary>The text in a cell's editor changed.</summary>
         public event GridCellEventHandler ActiveTextChanged;
 
-        protected void RaiseActiveTextChanged(int rowIndex, int colIndex) => ActiveTextChanged?.Invoke(this, new GridCellEventArgs(rowIndex, colIndex));
+        internal void RaiseActiveTextChanged(int rowIndex, int colIndex) => ActiveTextChanged?.Invoke(this, new GridCellEventArgs(rowIndex, colIndex));
+
+        /// <summary>The text being typed in the cell when it is the one edited, else its text.</summary>
+        public string GetActiveText(int rowIndex, int colIndex) => GetFormattedOrActiveTextAt(rowIndex, colIndex, Model?.Grid?[rowIndex, colIndex]);
     }
 
     public partial class GridCellRendererBase : IDisposable
@@ -347,7 +350,10 @@ namespace Syncfusion.Windows.Forms.Grid
 
     public class GridComboBoxCellRenderer : GridTextBoxCellRenderer
     {
-        public GridComboBoxCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel) { }
+        public GridComboBoxCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel)
+        {
+            TextBox.TextChanged += (s, e) => { if (IsEditing) cellModel?.RaiseActiveTextChanged(RowIndex, ColIndex); };
+        }
 
         /// <summary>The drop-down list of the choices.</summary>
         public ListBox ListBoxPart { get; } = new ListBox();
@@ -495,6 +501,9 @@ namespace Syncfusion.Windows.Forms.Grid
         }
 
         public GridControl ActiveGridView => this;
+
+        /// <summary>Redraws the cells of the range.</summary>
+        public void RefreshRange(GridRangeInfo range) { InvalidateRange(range); Update(); }
         public GridCoveredRanges CoveredRanges => m_coveredRanges ?? (m_coveredRanges = new GridCoveredRanges(this));
         public GridModelHideRowColsIndexer HideCols => Model.HideCols;
 

@@ -18,9 +18,10 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.SerializationModel.LadderCell
     /// <summary>The nest-number cell of an MC/MCR range row.</summary>
     public class McNestNoCell : LadderCellBase
     {
-        public McNestNoCell(CircuitElementArg nest) { Nest = nest; }
+        public McNestNoCell(CircuitElementArg nest) { Arg = nest; }
 
-        public CircuitElementArg Nest { get; }
+        /// <summary>The MC instruction's nest argument.</summary>
+        public CircuitElementArg Arg { get; }
 
         /// <summary>The nest as the user reads it (e.g. "N0").</summary>
         public string name;
@@ -29,9 +30,10 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.SerializationModel.LadderCell
     /// <summary>The name cell of an MC/MCR range row (the contact the range is switched by).</summary>
     public class McNameCell : LadderCellBase
     {
-        public McNameCell(CircuitElementArg name) { Name = name; }
+        public McNameCell(CircuitElementArg name) { Arg = name; }
 
-        public CircuitElementArg Name { get; }
+        /// <summary>The MC instruction's contact argument.</summary>
+        public CircuitElementArg Arg { get; }
 
         /// <summary>The name as the user reads it.</summary>
         public string name;

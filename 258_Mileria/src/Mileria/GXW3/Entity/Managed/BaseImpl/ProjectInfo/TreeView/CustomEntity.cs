@@ -148,6 +148,17 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.TreeView
     public class StatementBody
         : Statement, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IStatementBody
     {
+        public virtual string BlockId
+        {
+            get { return GetValue<string>("BlockId", string.Empty); }
+            set { SetValue("BlockId", value); }
+        }
+
+        public virtual double SortIndex
+        {
+            get { return GetValue("SortIndex", 0.0); }
+            set { SetValue("SortIndex", value); }
+        }
     }
 
     /// <summary>

@@ -24,6 +24,18 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.TreeView
             SetValue("TreeViewElementId|" + projectElementId, treeViewElementId);
             SetValue("ProjectElementId|" + treeViewElementId, projectElementId);
         }
+
+        public virtual void AddElements(ulong projectElementId, ulong treeViewElementId)
+        {
+            SetElementIds(projectElementId, treeViewElementId);
+        }
+
+        /// <summary>Unties the pair; a tie of either element to another one stays.</summary>
+        public virtual void DeleteElements(ulong projectElementId, ulong treeViewElementId)
+        {
+            if (GetTreeViewElementId(projectElementId) == treeViewElementId) SetValue("TreeViewElementId|" + projectElementId, 0ul);
+            if (GetProjectElementId(treeViewElementId) == projectElementId) SetValue("ProjectElementId|" + treeViewElementId, 0ul);
+        }
     }
 
     /// <summary>The navigation tree's folder of global labels.</summary>
