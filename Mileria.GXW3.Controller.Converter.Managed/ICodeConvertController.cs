@@ -18,5 +18,16 @@ namespace Mileria.GXW3.Controller.Converter.Managed
 
         /// <summary>Checks the converted library FB file and repairs it; true when it had to be repaired.</summary>
         bool RepairSLibFbFile();
+
+        // The ladder editor's questions before it converts or changes to monitor (write) mode.
+
+        /// <summary>True when the project's users are managed by access level (the write-mode change is then confirmed per user).</summary>
+        bool IsAccessLevelUsers();
+
+        /// <summary>The number of the program file's POUs whose code was read from the PLC and still waits for conversion.</summary>
+        int LocalReadPCodeBeforeConvertPouCount(ulong programFileId);
+
+        /// <summary>Checks that the program file (id, element type, name) can change to monitor (write) mode; false when it cannot.</summary>
+        bool PreCheckMonitorWriteModeChange(ulong programFileId, ulong elementType, string name);
     }
 }

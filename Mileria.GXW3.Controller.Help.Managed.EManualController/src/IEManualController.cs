@@ -34,5 +34,9 @@ namespace Mileria.GXW3.Controller.Help.Managed.EManualController
 
         /// <summary>Opens the help file, else the e-Manual page, of the FB/function POU elementId.</summary>
         void DispHelpFileAndEManual(ulong elementId);
+
+        /// <summary>The ladder editor's F1 on an instruction with a device ("instruction device"): opens the help narrowed to both; false with strErrMsg when it cannot.</summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        bool DispHelpRefinement(string strKeyword, out string strErrMsg);
     }
 }
