@@ -1,0 +1,9 @@
+// The navigation tree's item of a ladder body (TreeView.ILdBody), whose children are the body's
+// statement items; no part held its class.
+namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.TreeView
+{
+    public class LdBody
+        : TreeViewItem, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ILdBody
+    {
+    }
+}
