@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace Syncfusion.Windows.Forms.Grid
 {
     /// <summary>The columns' widths by column index.</summary>
-    public class GridColWidthsIndexer
+    public partial class GridColWidthsIndexer
     {
         private readonly GridControl m_grid;
         internal GridColWidthsIndexer(GridControl grid) { m_grid = grid; }
@@ -37,7 +37,11 @@ namespace Syncfusion.Windows.Forms.Grid
         private GridColWidthsIndexer m_colWidths;
         private GridRowHeightsIndexer m_rowHeights;
 
-        public GridColWidthsIndexer ColWidths => m_colWidths ?? (m_colWidths = new GridColWidthsIndexer(this));
+        public GridModelRowColSizeIndexer ColWidths
+        {
+            get => m_colWidths ?? (m_colWidths = new GridColWidthsIndexer(this));
+            set { if (value != null && value != ColWidths) for (int c = 0; c <= ColCount; c++) ColWidths[c] = value[c]; }
+        }
         public GridRowHeightsIndexer RowHeights => m_rowHeights ?? (m_rowHeights = new GridRowHeightsIndexer(this));
 
         /// <summary>The smallest width, in pixels, a column can be resized to.</summary>
