@@ -82,8 +82,33 @@ namespace C1.Win.C1FlexGrid
 
         public new Util.BaseControls.BorderStyleEnum BorderStyle { get { return borderStyle; } set { borderStyle = value; Invalidate(); } }
 
-        /// <summary>The control editing the current cell, or null when no cell is being edited.</summary>
-        public Control Editor => editor;
+        /// <summary>The control editing the current cell, or null when no cell is being edited. Set while a
+        /// cell is being edited (e.g. in StartEdit), it takes the place of the grid's own editor.</summary>
+        public Control Editor
+        {
+            get { return editor; }
+            set
+            {
+                if (editor == null || value == null || value == editor) return;
+                var replaced = editor;
+                value.Font = replaced.Font;
+                replaced.KeyPress -= Editor_KeyPress;
+                replaced.KeyDown -= Editor_KeyDown;
+                replaced.KeyUp -= Editor_KeyUp;
+                Controls.Remove(replaced);
+                if (!(EffectiveStyle(editRow, editCol).Editor is Control)) replaced.Dispose();
+                editor = value;
+                if (!(value is IC1EmbeddedEditor)) value.Text = GetDataDisplay(editRow, editCol);
+                value.KeyPress += Editor_KeyPress;
+                value.KeyDown += Editor_KeyDown;
+                value.KeyUp += Editor_KeyUp;
+                var rect = GetCellRect(editRow, editCol);
+                if (value is IC1EmbeddedEditor embedded) embedded.C1EditorUpdateBounds(rect); else value.Bounds = rect;
+                if (!Controls.Contains(value)) Controls.Add(value);
+                value.Visible = true;
+                value.Focus();
+            }
+        }
 
         public int Row { get { return row; } set { Select(value, col < 0 ? Cols.Fixed : col); } }
         public int Col { get { return col; } set { Select(row < 0 ? Rows.Fixed : row, value); } }

@@ -114,7 +114,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common
             Device,
             FBInstance,
             WrapSymbol,
-            Number
+            Number,
+            // Named by the continuous paste dialog among the kinds it captions; appended so that no earlier value moves.
+            Element
         }
         internal enum PasteDirection
         {

@@ -73,6 +73,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 
             /// <summary>The blocks a NOP is put back before when a function's rows are deleted: every kind but NOP</summary>
             FUNCTIONxDELETExVIEW = WITHOUT_NOP,
+
+            /// <summary>The blocks a temporary NOP section ends before: the kinds the section's blocks are walked through (no NOP, no statement)</summary>
+            Nop_Temporary = CIRCUIT | SEC_STATEMENT | FB | FUN | END,
         }
         #endregion ブロック種別 BlockType
 
