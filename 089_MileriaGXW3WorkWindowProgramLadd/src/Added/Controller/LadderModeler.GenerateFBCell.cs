@@ -52,7 +52,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                     continue;
                 }
                 int dataType = m_platformAdapter.IsDevice(operand) ? m_platformAdapter.EncodeVariableType(argType) : 0;
-                variableList.Add(new System.Tuple<Variable, int, int>(operand, dataType, (int)GenerateFBKind.GENERATE));
+                variableList.Add(new System.Tuple<Variable, int, int>(operand, dataType, (int)GenerateFBKind.Normal));
                 if (LadderEditorDefine.CopyLimitForGenerateFB < variableList.Count)
                 {
                     return false;

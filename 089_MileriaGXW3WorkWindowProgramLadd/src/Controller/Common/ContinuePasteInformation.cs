@@ -114,7 +114,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.Common
             Device,
             FBInstance,
             WrapSymbol,
-            Number
+            Number,
+            Element
         }
         internal enum PasteDirection
         {
