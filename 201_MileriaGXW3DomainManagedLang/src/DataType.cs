@@ -332,5 +332,8 @@ namespace Mileria.GXW3.Domain.Managed.Lang
 		AnyIntegral,
 		AnyTimeArray,
 		DoubleWordDevice,
+		// The data type the ladder editor (089) hands the undefined-label dialog when a label's type
+		// is not yet known; numbered on from the last one above.
+		Indetermined,
 	}
 }

@@ -113,6 +113,14 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         // Named by the conditional device test dialogs (023): system structure members, bit-specific word devices and other devices of their device lists.
         TM, CM, ZM, ZRN, GM, GN, LTM, LCM, A, XA, XG, SZ, SA, Q, SQ, SP, BA, SPB,
         // Named by the ladder converter front end (123).
-        DI, AnalogInputModuleBufferMemory
-    }
+        DI, AnalogInputModuleBufferMemory,
+		// Named by the ladder editor (089): the extended timers' symbols, the ladder's device kinds
+		// (float index registers, file register, counters, coils, constants, CPU and local devices)
+		// and the enumerated device symbols it checks; numbered on from the last one above.
+		ExtendedTimerSym, ExtendedTimerContact, ExtendedTimerCoil, ExtendedTimerCurrentValue,
+		ExtendedRetentiveTimerSym, ExtendedRetentiveTimerContact, ExtendedRetentiveTimerCoil, ExtendedRetentiveTimerCurrentValue,
+		ZF, ZZF, LZF, FR, CTH, CTC, CTRH, K, H, CR, E, Coil, CONSTDEVICE, CPU, Local,
+		DeviceSymbolEnum, DeviceSymbolEnum2, DeviceSymbolEnum3, DeviceSymbolEnum4, DeviceSymbolEnum5,
+		DeviceSymbolEnum6, DeviceSymbolEnum7, DeviceSymbolEnum8, DeviceSymbolEnum9, DeviceSymbolEnum10, EnumNum0Device,
+	}
 }

@@ -24,5 +24,18 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         WSTRING,
         WSTRING_ARRAY,
         UNKNOWN,
+        // The label domains the ladder editor (089) sorts labels by (global/local of the user and the
+        // libraries, POU kinds, ladder, configuration), numbered on from the last one above.
+        UserGlobal,
+        UserLocal,
+        LibraryGlobal,
+        LibraryUnitFuncBlockLocal,
+        LibraryInterruptLocal,
+        LibraryPou,
+        ProjectPou,
+        LibraryInlinePou,
+        ProjectInlinePou,
+        Ladder,
+        ProjectConfiguration,
     }
 }

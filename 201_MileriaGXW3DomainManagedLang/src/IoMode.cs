@@ -14,5 +14,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         InOut,
         Return,
 #pragma warning restore 1591
+        // A public variable of a function block, as the ladder editor's monitor (089) names it; numbered on from Return.
+        PublicVar,
     }
 }

@@ -25,5 +25,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         Restore,
         // Named by the ladder converter front end (123) after it rewrites a whole ladder.
         All,
+        // No modification: what the ladder editor's statement view (089) compares against.
+        kNone,
     }
 }

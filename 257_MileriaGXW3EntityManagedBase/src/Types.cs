@@ -980,6 +980,21 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
     /// AddonParameterのルールIdに対する分類ID
     /// </summary>
     public static uint AddonParameter = 0x021020a1;
+
+    /// <summary>No rule: the type the ladder editor (089) meets for a name that is no element.</summary>
+    public static uint Undefined = 0;
+
+    /// <summary>A sequence (SFC) POU: the function modes of its bodies as the ladder editor (089)
+    /// compares them with the body's (all actions, all transitions, neither).</summary>
+    public struct SeqPou
+    {
+      public enum FunctionMode
+      {
+        NoAction = 0x80,
+        ActionQualifierAddressMode = 0x180,
+        TransitionAddressMode = 0x280,
+      }
+    }
   };
 
 }

@@ -129,6 +129,9 @@ namespace Mileria.GXW3.HardwareInfo.Managed
     {
         DEVICE_MONITORABLE_PRG = 0x01,
         Device = 0x02,
+        // Named by the ladder editor (089): monitorable as a register, monitorable at all; new bits.
+        Register = 0x04,
+        Monitorable = 0x08,
     }
 
     /// <summary>Results of CanSetDeviceMemory.</summary>

@@ -46,6 +46,10 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
         public static uint DeviceInitialValue = 0x0210402b;
         public static uint DeviceInitialValueFolder = 0x02104029;
         public static uint UnregisteredProgram = 0x0210404f;
+        /// <summary>The statement items under a ladder body's tree item, and the item closing them
+        /// (the ladder editor's statement tree, 089).</summary>
+        public static uint StatementBody = 0x021040c7;
+        public static uint StatementEnd = 0x021040c9;
     }
 
     public interface IProjectAndTreeViewBridge : IElement

@@ -6,11 +6,12 @@ using Mileria.GXW3.Entity.Managed.Framework;
 
 namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
 {
-    /// <summary>Called after the ladder storage of a body changed.</summary>
-    public delegate void LadderStorageChangeCallBack(ulong elementId);
+    /// <summary>Called after the ladder storage of a body changed: the body, the block changed
+    /// (null for a batch of blocks) and how it changed.</summary>
+    public delegate void LadderStorageChangeCallBack(ulong elementId, Id blockId, ModificationType modificationType);
 
     /// <summary>Called when the ladder storage of a body commits its changes.</summary>
-    public delegate void LadderStorageCommitCallBack(ulong elementId);
+    public delegate void LadderStorageCommitCallBack();
 
     /// <summary>The kind of master-control range a ladder storage keeps (MC, MCR and their inner MC).</summary>
     public enum McMcrMngKind
@@ -18,6 +19,10 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         Mc,
         Mcr,
         Mci,
+        // The ladder editor's MC/MCR range lists (089): none chosen yet, the merged and both lists.
+        Undefined,
+        Merge,
+        BOTH,
     }
 
     /// <summary>The direction blocks are read from a ladder body.</summary>
@@ -25,6 +30,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
     {
         Forward,
         Backward,
+        // The ladder editor's reads (089): both ways, and from the index given on.
+        BOTH,
+        AfterIndex,
     }
 
     /// <summary>The variable group of a label row.</summary>
@@ -70,6 +78,49 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         MONITOR,
         LD_READONLYMODE,
         LD_READONLYMODE_FOR_SYSTEM,
+        // The modes of another version the ladder editor (089) sets and tests: input modes (simple,
+        // ST, PI, ladder kinds), read modes, online/monitor edit modes, the print/comparison views'
+        // modes, and the row states its renderers draw; numbered on from the last one above.
+        SIMPLE,
+        LMT_ST,
+        OFFLN_MON,
+        O_S_MON,
+        MODE_TYPE_BACK_READ,
+        MODE_TYPE_SCREEN_READ,
+        MODE_TYPE_DIRECT_READ,
+        MONITOR_RECOVERY,
+        EDIT,
+        Offline,
+        OnlineEdit,
+        OnlineEdit_Monitor,
+        LD_MODE_ONLINE_READ,
+        LD_MODE_ONLINE_WRITE,
+        MONITOR_READ_MODE,
+        MONITOR_WRITE_MODE,
+        ST,
+        PI,
+        MELSEC,
+        MELSEC_ST,
+        UNKNOWN,
+        MONITOR_READONLY,
+        LD,
+        ROUND_LD,
+        LD_MODE_TYPE_LADDER_SIMULATOR,
+        FUNCTION,
+        CIRCUIT_TYPE,
+        WATCH,
+        COMMENT_EDIT,
+        RESULT,
+        PROCEDURE_MONITOR,
+        RISS,
+        MIX,
+        RISM,
+        DISP_DATA_EDIT,
+        DISP_DATA_EDIT_MONITOR,
+        READ_ONLY_EDIT_MONITOR,
+        DELETE,
+        RETRIEVAL_EDIT,
+        RETRIEVAL_VIEW_EDIT,
     }
 
     /// <summary>How label names are shown in a ladder body.</summary>

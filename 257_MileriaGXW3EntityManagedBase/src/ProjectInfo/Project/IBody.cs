@@ -132,6 +132,14 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
 		/// Max value.
 		/// </summary>
 		DEV_LBL_DISP_MAX = 4,
+		// What a body's label display shows, as the ladder editor (089) sets and tests it; numbered on
+		// from the last one above.
+		LABEL = 5,
+		COMMENT = 6,
+		ALL = 7,
+		DISP_BOTH = 8,
+		DEVNAME_COMMENT = 9,
+		DEV_LBL_DISP_TYPE_IO = 10,
 	}
 
 	/// <summary>

@@ -43,5 +43,7 @@ namespace Mileria.GXW3.Domain.Managed.Mil
 		USER = 16,
 		/// <summary>Abstract variable argument of a generic (ANY) operator form.</summary>
 		AbstVar = 17,
+		// An argument that takes an address (not a pointer), as the ladder editor's circuit edit (089) names it.
+		Address = 18,
 	}
 }

@@ -43,5 +43,25 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation
 
         /// <summary>zalvitor_req_cam</summary>
         LoggingFileType_Zalvitor_Req_Cam = 12,
+        // The logging file kinds of another version the ladder editor (089) tells apart before it
+        // opens the wave monitor: the PLC (and Z) formats by common/local data, and the
+        // keep-and-log, auto and wide-auto files; numbered on from the last one above.
+        kPLC_Format = 13,
+        kPLC_Format_Common_And_Local = 14,
+        kPLC_Format_Common_Only = 15,
+        kPLC_Format_Local_Only = 16,
+        kPLC_ZFormat = 17,
+        kPLC_ZFormat_Common_And_Local = 18,
+        kPLC_ZFormat_Common_Only = 19,
+        kPLC_ZFormat_Local_Only = 20,
+        LoggingFileKeepAndLog = 21,
+        LoggingFileKeepAndWideAuto12B = 22,
+        LoggingFileKeepAndWideAuto16B = 23,
+        LoggingFileKeepAndWideAuto12W = 24,
+        LoggingFileKeepAndWideAuto16W = 25,
+        LoggingFileAuto12B = 26,
+        LoggingFileAuto16B = 27,
+        LoggingFileAuto12W = 28,
+        LoggingFileAuto16W = 29,
     }
 }
