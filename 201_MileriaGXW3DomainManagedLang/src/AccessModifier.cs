@@ -12,5 +12,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         // Names another version of the label storage (220) uses, appended so that no earlier value moves: new members, numbered on from the last one above.
         VALUE,
         REFERENCE,
+        // The access the ladder editor (089) gives an FB instance it adds: it updates the label; appended.
+        Update,
     }
 }

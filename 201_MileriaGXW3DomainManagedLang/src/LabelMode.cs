@@ -18,5 +18,10 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         // Timer and counter current value labels, named by the conditional device test (023).
         TimerPV,
         CounterPV,
+        // The label modes of a project with safety enabled, as the ladder editor (089) maps them to its
+        // device label safety types (normal, safety, safety common); numbered on from the last one above.
+        EnableSafety,
+        EnableSafety_Safety,
+        EnableSafety_SafetyCommon,
     }
 }

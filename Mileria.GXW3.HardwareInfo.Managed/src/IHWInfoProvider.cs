@@ -50,6 +50,9 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         /// <summary>The device's first number and number of points.</summary>
         int GetDeviceRange(byte devCode, byte extCode, out ulong startNo, out ulong count);
 
+        /// <summary>The device's first number and number of points in the given model (the ladder editor, 089, names it by id).</summary>
+        int GetDeviceRange(int cpuId, byte devCode, byte extCode, out ulong startNo, out ulong count);
+
         /// <summary>One of the DeviceEditableFlag values.</summary>
         int CanSetDeviceMemory(byte devCode, byte extCode, uint extNo);
 

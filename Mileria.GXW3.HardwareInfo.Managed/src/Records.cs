@@ -6,6 +6,8 @@ namespace Mileria.GXW3.HardwareInfo.Managed
     public struct DbIdTable
     {
         public int iID;
+        /// <summary>The name of what the id stands for (a model's, a device's), as the ladder editor (089) lists it.</summary>
+        public string szName;
     }
 
     /// <summary>A model's capacities.</summary>
@@ -81,6 +83,8 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         public int iDataTypeID;
         public string szDataType;
         public string szComment;
+        /// <summary>The devices the argument takes (their ids and names), as the ladder editor (089) lists them.</summary>
+        public List<DbIdTable> stDBTable = new List<DbIdTable>();
     }
 
     /// <summary>A built-in instruction as the ladder editor's instruction list shows it.</summary>

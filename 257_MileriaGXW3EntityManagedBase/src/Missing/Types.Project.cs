@@ -284,8 +284,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         object IndexingData { get; }
         /// <summary>The project's work folder, where the body's ST file lies.</summary>
         string GetWorkAreaPath();
-        /// <summary>The body's program text.</summary>
-        string ProgramSource { get; }
+        /// <summary>The body's program text (the ladder editor, 089, writes an IST block's text back).</summary>
+        string ProgramSource { get; set; }
         void ChangeSecurityInfo();
         string GetStFileName();
         string GetPasswordForCrypt();

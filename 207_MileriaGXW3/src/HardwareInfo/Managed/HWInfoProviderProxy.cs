@@ -210,6 +210,30 @@ namespace Mileria.GXW3.HardwareInfo.Managed
             return 0;
         }
 
+        /// <summary>
+        /// The range in the model of the id given. A model or device the catalogue lacks gives its
+        /// error code (the callers go on without a range), not an exception.
+        /// </summary>
+        public virtual int GetDeviceRange(int cpuId, byte devCode, byte extCode, out ulong startNo, out ulong count)
+        {
+            startNo = 0;
+            count = 0;
+            CpuModel cpu;
+            int result = HWInfoCatalogue.GetCpu(_native.Handle, cpuId, out cpu);
+            if (result != 0)
+            {
+                return result;
+            }
+            DeviceModel device = cpu.FindDevice(devCode, extCode);
+            if (device == null)
+            {
+                return HWInfoCatalogue.NotFound;
+            }
+            startNo = device.FirstNo;
+            count = device.MaxPoints;
+            return 0;
+        }
+
         public virtual int CanSetDeviceMemory(byte devCode, byte extCode, uint extNo)
         {
             DeviceModel device = ProjectCpu().FindDevice(devCode, extCode);
@@ -675,6 +699,7 @@ namespace Mileria.GXW3.HardwareInfo.Managed
             {
                 DbIdTable id;
                 id.iID = cpu.Id;
+                id.szName = cpu.Name;
                 table.Add(id);
             }
             return table;

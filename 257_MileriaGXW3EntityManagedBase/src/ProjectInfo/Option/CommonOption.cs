@@ -135,6 +135,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option
         /// 16 base.
         /// </summary>
         Hex,
+        // Named by the ladder editor's option reads (089); numbered on from the last one above.
+        Binary,
     }
 
     /// <summary>
@@ -154,6 +156,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option
         /// Show monitor status.
         /// </summary>
         Show_Mon_Sta,
+        // Named by the ladder editor's option reads (089); numbered on from the last one above.
+        NonSpecificColor,
     }
 
     /// <summary>
@@ -200,7 +204,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option
         /// OPEN_LABEL_EDITOR.
         /// </summary>
         OPEN_LABEL_EDITOR,
-	}
+        // Named by the ladder editor's option reads (089): a double click opens the property dialog.
+        Displaying_PropertyDialog,
+    }
 
 	/// <summary>
     /// INCREMENT_TARGET.
@@ -223,6 +229,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option
         /// MODIFIER_AND_BASELABEL.
         /// </summary>
         MODIFIER_AND_BASELABEL,
+        // Named by the ladder editor's option reads (089): the line and row numbers are incremented.
+        LINE_AND_ROW_NUMBER,
     }
 
     /// <summary>
@@ -253,7 +261,10 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option
         /// OPTIMIZE_COLUMN.
         /// </summary>
         OPTIMIZE_COLUMN,
-	}
+        // Named by the ladder editor's option reads (089): a click changes a column's width while
+        // column widths are adjusted by hand.
+        ChangeColumnWidthByClickingWhenManualColumnWidthAdjust,
+    }
     #endregion // LADDER
     #region Increment Rule > Increment Rule
     /// <summary>
@@ -269,6 +280,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option
         /// IncrementRuleHex
         /// </summary>
         IncrementRuleHex,
+        // Named by the ladder editor's option reads (089): only the number is incremented.
+        NumberOnly,
     }
     #endregion // STYLE
     #region INTELLICOMMON > LADDER
@@ -314,6 +327,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option
         /// Member.
         /// </summary>
         MEMBER_DISPLAY_SETTING = 2,
+        // Named by the ladder editor's option reads (089): the label name is not output.
+        NoOutput = 3,
     }
     #endregion // LABEL
     #region Create next index1

@@ -406,7 +406,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
 		REGISTRATION_OBJ,
 		// The auto-complete label reference's (147) alias-name column, appended.
 		COLUMNID_NEW_NAME,
-    }
+		// The string length column the ladder editor (089) reads of a label row, appended.
+		COLUMN_STRING_LENGTH,
+	}
 
 	/// <summary>
     /// ColumnData key for FBD I/O pin monitor event.

@@ -41,6 +41,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         public static uint Safety = 0x00000002;
         public static uint Duplex = 0x00000004;
         public static uint Instrumentation = 0x00000008;
+        // The safety master mode the ladder editor (089) sets with Safety; the next free bit.
+        public static uint SafetyMaster = 0x00000010;
         public static uint SystemData = 0x01000000;
         public static uint DiagramIST = 0x02000000;
 

@@ -108,6 +108,28 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block
 		}
 		public List<ArgGrid> RawInGrids = new List<ArgGrid>();
 		public List<ArgGrid> OutGrids = new List<ArgGrid>();
+		/// <summary>
+		/// Where each OUT argument starts in the block (the ladder editor, 089, adjusts the argument
+		/// circuits from these): the argument's first row, laid out as GetOutArgGrid reads it (each
+		/// IN/OUT pair takes the taller of the two), at OutNameCol for a circuit block argument and
+		/// OutValueCol for a variable.
+		/// </summary>
+		public Dictionary<ArgGrid, GridPos> OutGridPositions {
+			get {
+				var positions = new Dictionary<ArgGrid, GridPos>();
+				int accRow = 1;
+				for (int i = 0; i < OutGrids.Count; i++) {
+					ArgGrid outGrid = OutGrids[i];
+					int col = (outGrid is CircuitBlockArgGrid) ? Geometry.OutNameCol : Geometry.OutValueCol;
+					positions[outGrid] = new GridPos(col, accRow);
+					int rowSize = outGrid.Dimension.RowSize;
+					if (i < InGrids.Count)
+						rowSize = System.Math.Max(rowSize, InGrids[i].Dimension.RowSize);
+					accRow += rowSize;
+				}
+				return positions;
+			}
+		}
 		protected Dictionary<Variable, ArgGrid> InGridMap = new Dictionary<Variable, ArgGrid>();
 		protected Dictionary<Variable, ArgGrid> OutGridMap = new Dictionary<Variable, ArgGrid>();
 		public Pointer Pointer {

@@ -32,7 +32,12 @@ namespace Mileria.GXW3.Entity.Managed.Framework
 
         public ulong Id => Node?.Id ?? 0;
         public ulong TraceabilityId => Id;
-        public string Name => Node?.Name ?? "";
+        /// <summary>The element's name; the ladder editor (089) renames its statement tree items.</summary>
+        public string Name
+        {
+            get { return Node?.Name ?? ""; }
+            set { var n = Node; if (n != null) n.Name = value; }
+        }
         public uint Type => Node?.Type ?? 0;
         public IElement Parent => EntityProvider.Wrap(Db.Parent(Node));
         public ulong ElemId => Id;

@@ -26,7 +26,7 @@ namespace Mileria.GXW3.Entity.Managed.Framework
         ulong TraceabilityId { get; }
 
         // Name
-        string Name { get; }
+        string Name { get; set; }
 
         // Type
         uint Type { get; }

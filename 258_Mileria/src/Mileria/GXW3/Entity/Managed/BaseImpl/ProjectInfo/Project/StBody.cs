@@ -36,6 +36,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual string ProgramSource
         {
             get { return GetStStorage().GetProgramSource(); }
+            set { GetStStorage().SetProgramSource(value); }
         }
 
         /// <summary>The indexing data of the body's text, as its ST storage keeps it.</summary>
