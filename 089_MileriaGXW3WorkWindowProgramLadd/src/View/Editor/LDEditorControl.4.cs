@@ -408,7 +408,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                         {
                         } else
                         {
-                            body.Mode = (LD_MODE_TYPE.READ_ONLY == body.Mode) ? LD_MODE_TYPE.MONITOR_RECOVERY : LD_MODE_TYPE.MONITOR;
+                            body.Mode = (LD_MODE_TYPE.LD_READONLYMODE == body.Mode) ? LD_MODE_TYPE.MONITOR_RECOVERY : LD_MODE_TYPE.MONITOR;
                         }
                     }
                 }

@@ -705,7 +705,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                                     m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, LD_MODE_TYPE.OnlineEdit);
 
                                 }
-                                else if (LD_MODE_TYPE.Monitor == m_editorGridmodel.PlatformAdapter.GetPrgMode(m_editorGridmodel.LdBodyId))
+                                else if (LD_MODE_TYPE.MONITOR == m_editorGridmodel.PlatformAdapter.GetPrgMode(m_editorGridmodel.LdBodyId))
                                 {
                                     m_editorGridmodel.PlatformAdapter.SetPrgMode(m_editorGridmodel.LdBodyId, LD_MODE_TYPE.OnlineEdit_Monitor);
                                 }
@@ -729,7 +729,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                                     //OFFLINE_WRITE_STATEメッセージ送信
                                     SetOfflineWriteState(activeEditorControl);
                                 }
-                                else if (LD_MODE_TYPE.Monitor == m_editorGridmodel.PlatformAdapter.GetPrgMode(m_editorGridmodel.LdBodyId))
+                                else if (LD_MODE_TYPE.MONITOR == m_editorGridmodel.PlatformAdapter.GetPrgMode(m_editorGridmodel.LdBodyId))
                                 {
                                     //ONLINE_WRITE_STATEメッセージ送信
                                     SetOnlineWriteState(activeEditorControl);

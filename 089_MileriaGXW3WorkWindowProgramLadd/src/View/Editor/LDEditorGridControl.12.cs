@@ -760,7 +760,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 			bool isCopyable = IsCopyable();
 			// Cut also changes the program, so it is refused in both read-only modes even when
 			// copy is allowed.
-			if (LD_MODE_TYPE.READONLY == GetEditMode() ||
+			if (LD_MODE_TYPE.LD_READONLYMODE == GetEditMode() ||
 				LD_MODE_TYPE.MONITOR_READONLY == GetEditMode()) {
 				isCopyable = false;
 			}

@@ -438,7 +438,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                                 // other value is treated as a programming error.
                                 switch (type)
                                 {
-                                    case LoggingFileType.kUnknown:
+                                    case LoggingFileType.LoggingFileType_Unknown:
                                         break;
 
                                     case LoggingFileType.kPLC_Format:

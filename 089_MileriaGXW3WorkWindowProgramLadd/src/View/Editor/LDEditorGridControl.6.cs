@@ -86,7 +86,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                     // Each menu is paired with the call that sets its item states, and the two
                     // must stay together.
                     if (IsIstFocused()
-                        && (Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_TYPE_MONITOR == GetEditMode()
+                        && (Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.MONITOR == GetEditMode()
                             || Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_TYPE_LADDER_SIMULATOR == GetEditMode()))
                     {
                         // モニタ中またはシミュレータ中であるとき

@@ -390,7 +390,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                     this.SetMode(EditorMode.Monitoring, false);
                 }
             }
-            else if (mode == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.READ_ONLY)
+            else if (mode == Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_READONLYMODE)
             {
                 //データ参照のみ
                 this.SetMode(EditorMode.ReadOnly, true);

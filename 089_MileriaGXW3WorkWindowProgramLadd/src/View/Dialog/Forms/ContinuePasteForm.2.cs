@@ -393,7 +393,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                 // among the parent's children, where the index does not count sub-entities added
                 // before blockVarChildStartIndex. For example, with 3 existing sub-entities and an
                 // offset of 1, the device just added gets index 3 - 1 - 1 = 1.
-                if (var is Device && (var as Device).Symbol != DeviceSymbol.Coil && (var as Device).Symbol != DeviceSymbol.CONST)
+                if (var is Device && (var as Device).Symbol != DeviceSymbol.Coil && (var as Device).Symbol != DeviceSymbol.CONSTDEVICE)
                 {
                     int index = parentEntity.CompoundSubEntity.Count - blockVarChildStartIndex - 1;
                     UpdateChildDeviceIncrementNumber(entity, parentEntity, parentVariable, var, index, entity.IncrementNum.ToString());

@@ -976,7 +976,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common
                 afterName = add.ToString();
             }
             else if (DeviceSymbol.T == ((var as AbstractDevice).Symbol) || DeviceSymbol.ST == ((var as AbstractDevice).Symbol) ||
-   DeviceSymbol.C == ((var as AbstractDevice).Symbol) || DeviceSymbol.TR == ((var as AbstractDevice).Symbol) ||
+   DeviceSymbol.C == ((var as AbstractDevice).Symbol) || DeviceSymbol.SfcTR == ((var as AbstractDevice).Symbol) ||
    DeviceSymbol.CR == ((var as AbstractDevice).Symbol) || DeviceSymbol.E == ((var as AbstractDevice).Symbol))
             {
                 if (beforeName.StartsWith("K"))

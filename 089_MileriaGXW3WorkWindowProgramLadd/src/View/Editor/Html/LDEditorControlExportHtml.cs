@@ -149,9 +149,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
 				#region インテリジェント接点モードでないかの確認
 				// Read and write modes are both rejected, so export runs only in the other editing
 				// modes.
-				if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_READ ==
+				if (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.READ ==
 					ldBodyEntity.Mode ||
-					Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.LD_MODE_WRITE ==
+					Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LD_MODE_TYPE.WRITE ==
 					ldBodyEntity.Mode)
 				{
 					throw new LDApplicationException(LDApplicationException.ErrorCode.FAULT_EXPORT_HTML_MONITORED);

@@ -565,7 +565,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             // write mode on this body, mode change is enabled and the option is currently on. The
             // dialog is evaluated last, so it only appears when all three hold. Declining keeps
             // the option, and the mode change still goes ahead.
-            if (LD_MODE_TYPE.MON_WRITE == param.PlatformAdapter.GetPrgMode(param.LdBodyId) &&
+            if (LD_MODE_TYPE.MONITOR_WRITE_MODE == param.PlatformAdapter.GetPrgMode(param.LdBodyId) &&
                 param.PlatformAdapter.LadderOptionAccessor.Enable_Mode_Change &&
                 param.PlatformAdapter.CommonOptionAccessor.WritingByConverting &&
                 DialogResult.Yes == LDEditorErrorMessage.ShowOKCancelDialog(GXW3StringID.Ladder_Message_002106, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1))
@@ -728,7 +728,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 }
             }
             //モニタライトスキャンに変更
-            param.PlatformAdapter.SetPrgMode(param.LdBodyId, LD_MODE_TYPE.MON_WRITE);
+            param.PlatformAdapter.SetPrgMode(param.LdBodyId, LD_MODE_TYPE.MONITOR_WRITE_MODE);
         }
         #endregion
         #endregion

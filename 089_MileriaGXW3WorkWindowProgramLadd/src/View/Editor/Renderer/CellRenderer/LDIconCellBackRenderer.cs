@@ -234,7 +234,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Cel
                     result.AddRange(COLOR_READMODE_NOTHIGHLIGHT_NOTSELECTED);
                 }
             }
-            else if (Project.LD_MODE_TYPE.WRITE_MONITOR == editMode)
+            else if (Project.LD_MODE_TYPE.MONITOR_WRITE_MODE == editMode)
             {
                 if (isHighLight)
                 {
@@ -245,7 +245,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Cel
                     result.AddRange(COLOR_MONITORWRITEMODE_NOTHIGHLIGHT_NOTSELECTED);
                 }
             }
-            else if (Project.LD_MODE_TYPE.READ_MONITOR == editMode)
+            else if (Project.LD_MODE_TYPE.MONITOR_READ_MODE == editMode)
             {
                 if (isHighLight)
                 {
