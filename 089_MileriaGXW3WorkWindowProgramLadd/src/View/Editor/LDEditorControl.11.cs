@@ -258,7 +258,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 			{
 				// A column selection takes in every row, so every block shown in the grid is
 				// loaded once before the loop.
-				viewModel.LoadLadderBlock(0, ldeGridCtrl.GridCellsRange.Height);
+				viewModel.LoadLadderBlock(0, ldeGridCtrl.GridCellsRange.Height, Model.GridModel.GridModelCommon.Direction.DOWN, false);
 				var selection = ldeGridCtrl.Selections.Ranges;
 				foreach (Syncfusion.Windows.Forms.Grid.GridRangeInfo range in selection)
 				{

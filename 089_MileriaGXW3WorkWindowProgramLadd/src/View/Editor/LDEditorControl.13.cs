@@ -739,7 +739,7 @@ public partial class LDEditorControl : System.Windows.Forms.UserControl, IComman
     /// </returns>
     public virtual bool MovePos()
     {
-        ILdBody ldBody = m_editorGridmodel.PlatformAdapter.GetLdBodyElement(m_editorGridmodel.LdBodyId);
+        Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody ldBody = m_editorGridmodel.PlatformAdapter.GetLdBodyElement(m_editorGridmodel.LdBodyId);
 
         int cursorRow = ldBody.GetCursorRow();
         int cursorCol = ldBody.GetCursorCol();
@@ -778,7 +778,7 @@ public partial class LDEditorControl : System.Windows.Forms.UserControl, IComman
     /// </summary>
     public virtual void SavePos()
     {
-        ILdBody ldBody = m_editorGridmodel.PlatformAdapter.GetLdBodyElement(m_editorGridmodel.LdBodyId);
+        Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody ldBody = m_editorGridmodel.PlatformAdapter.GetLdBodyElement(m_editorGridmodel.LdBodyId);
         // The cursor row, the cursor column and the top row are saved together, and MovePos reads
         // all three back.
         ldBody.SetCursorRow(m_editorGridControl.CurrentCell.RowIndex);

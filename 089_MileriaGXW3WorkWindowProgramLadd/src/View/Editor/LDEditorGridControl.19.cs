@@ -459,7 +459,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 
                     if (!isInUnregisteredProgram)
                     {
-                        ILdBody ldBody = entityProvider.FindElement(bodyElement.ElemId) as ILdBody;
+                        Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody ldBody = entityProvider.FindElement(bodyElement.ElemId) as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody;
                         if (null == ldBody)
                         {
                             // A body that is not an ILdBody stops the whole search with false,
@@ -469,8 +469,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                         
                         // SFC action and transition bodies are ladder bodies too, but they are
                         // left out of the export.
-                        if (( ( (ILdBody)ldBody ).FunctionMode & FunctionMode.SfcAction ) != FunctionMode.SfcAction &&
-                            ( ( (ILdBody)ldBody ).FunctionMode & FunctionMode.SfcTransition ) != FunctionMode.SfcTransition ) 
+                        if (( ( (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody)ldBody ).FunctionMode & FunctionMode.SfcAction ) != FunctionMode.SfcAction &&
+                            ( ( (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody)ldBody ).FunctionMode & FunctionMode.SfcTransition ) != FunctionMode.SfcTransition ) 
                         {	
                             IProjectData front = bodyElement as IProjectData;
                             if (null == front)
@@ -741,7 +741,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         {
             Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewModel ladershareddata = this.EditorGridModel.GetLadderViewModel(this.LDEditorGridControlID);
 
-            ILdBody ldBodyElement = this.EditorGridModel.PlatformAdapter.GetLdBodyElement(this.EditorGridModel.LdBodyId);//connection1
+            Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody ldBodyElement = this.EditorGridModel.PlatformAdapter.GetLdBodyElement(this.EditorGridModel.LdBodyId);//connection1
 
             // A program that is not compiled cannot be exported; the user is told and nothing is
             // written.
@@ -766,7 +766,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         private LadderEditorDefine.ProcessResult PreCheckMultiExport(string szPouName, string szTargetPath, ref GXWorks3StandardProgressAdapter progressDialog)
         {
             Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewModel ladershareddata = this.EditorGridModel.GetLadderViewModel(this.LDEditorGridControlID);
-            ILdBody ldBodyElement = this.EditorGridModel.PlatformAdapter.GetLdBodyElement(this.EditorGridModel.LdBodyId);//connection1
+            Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody ldBodyElement = this.EditorGridModel.PlatformAdapter.GetLdBodyElement(this.EditorGridModel.LdBodyId);//connection1
 
             // During multi-export, Yes means skip this program and go on (Continue); No stops the
             // whole run (Failed).

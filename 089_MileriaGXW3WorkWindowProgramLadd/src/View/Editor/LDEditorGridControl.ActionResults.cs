@@ -404,7 +404,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                     if (commandInfo.CommandParam is DeleteCommandParam && 1 < ((DeleteCommandParam)commandInfo.CommandParam).DeleteElementInfo.Count)
                     {
                         LadderViewModel viewModel = EditorGridModel.GetLadderViewModel(LDEditorGridControlID);
-                        viewModel.LoadLadderBlock(0, viewModel.GetTotalRowCount(), Model.GridModel.GridModelCommon.Direction.DOWN, false, false);
+                        viewModel.LoadLadderBlock(0, viewModel.GetTotalRowCount(), Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon.Direction.DOWN, false, false);
                     }
                     // 指定したコマンドを発行する。
                     this.m_stateComandBase.DoCommand(type, commandInfo.CommandType, commandInfo.CommandParam);

@@ -21,12 +21,12 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         public event GridCellMouseEventHandler CellMouseDown;
 
-        /// <summary>Raises CellMouseDown when the press is over a cell.</summary>
+        /// <summary>Hands a press over a cell to OnCellMouseDown.</summary>
         internal void RaiseCellMouseDown(MouseEventArgs e)
         {
-            if (CellMouseDown != null && PointToRowCol(e.Location, out int row, out int col))
+            if (PointToRowCol(e.Location, out int row, out int col))
             {
-                CellMouseDown(this, new GridCellMouseEventArgs(row, col, e));
+                OnCellMouseDown(new GridCellMouseEventArgs(row, col, e));
             }
         }
     }

@@ -48,7 +48,7 @@ namespace Syncfusion.Windows.Forms.Grid
         protected virtual void OnQueryColCount(GridRowColCountEventArgs e) { }
         protected virtual void OnQueryColWidth(GridRowColSizeEventArgs e) { }
         protected virtual void OnQueryRowHeight(GridRowColSizeEventArgs e) { }
-        protected virtual void OnTopRowChanged(GridRowColIndexChangedEventArgs e) { }
+        protected virtual void OnTopRowChanged(GridRowColIndexChangedEventArgs e) { RaiseTopRowChangedEvent(e); }
         protected virtual void OnSelectionChanging(GridSelectionChangingEventArgs e) { }
         protected virtual void OnCurrentCellMoving(GridCurrentCellMovingEventArgs e) { }
         protected virtual void OnCurrentCellMoved(GridCurrentCellMovedEventArgs e) { }

@@ -241,9 +241,6 @@ namespace Syncfusion.Windows.Forms.Grid
 
     public partial class GridControl
     {
-        /// <summary>The first column shown (kept; the stand-in grid does not scroll sideways).</summary>
-        public int LeftColIndex { get; set; } = 1;
-
         public bool PointToRowCol(Point pt, out int rowIndex, out int colIndex, int allowOutside)
         {
             return PointToRowCol(pt, out rowIndex, out colIndex);

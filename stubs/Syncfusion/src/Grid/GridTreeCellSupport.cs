@@ -36,7 +36,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
     public partial class GridModel
     {
-        public int RowCount => Grid == null ? 0 : Grid.RowCount;
+        public int RowCount { get => Grid == null ? 0 : Grid.RowCount; set { if (Grid != null) Grid.RowCount = value; } }
     }
 
     public partial class GridCellRendererBase

@@ -76,6 +76,8 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
             Target_Note,
             Target_Statement,
             VariableCellForCondition,
+            // The whole-ladder target the ladder editor compares a jump position against.
+            ALLLADDER,
         }
 
         public static readonly string StartIndex_str = @"StartIndex=";
@@ -161,7 +163,8 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
             { TargetKey.Target_FBInstanceName, @"Target_FBInstanceName=1" },
             { TargetKey.Target_Note, @"Target_Note=1" },
             { TargetKey.Target_Statement, @"Target_Statement=1" },
-            { TargetKey.VariableCellForCondition, @"VariableCellForCondition=1" }
+            { TargetKey.VariableCellForCondition, @"VariableCellForCondition=1" },
+            { TargetKey.ALLLADDER, @"ALLLADDER=1" }
         };
     }
 }
