@@ -199,5 +199,10 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
         ///   ComparisonInvalidBack text background color for comparing view.
         /// </summary>
         ComparisonInvalidBack = 108,
+
+        // Targets the ladder editor's inline ST (IST) colours name (another version's members,
+        // appended): a highlighted illegal element and the separator between elements.
+        IllegalHighlight,
+        ElementSeparator,
     }
 }

@@ -169,7 +169,10 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
             ReadOnly = 0x1,
             Monitoring = 0x2,
             Offline = 0x4,
-            InlineSt = 0x8
+            InlineSt = 0x8,
+            // Comment editing (another version's member, appended): the ladder editor's comparison
+            // view of an inline ST turns it off.
+            Comment = 0x10
         }
 
         #endregion  Member

@@ -428,7 +428,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 SkipPrintMessageInfo skipMsginfo = null;
                 skipMsginfo = new SkipPrintMessageInfo();
 
-                skipMsginfo.enumEventType = PRINT_EVENT_TYPE.PRINT_EVENT_TYPE_LD_PRINTRANGE;
+                skipMsginfo.enumEventType = PRINT_EVENT_TYPE.ERROR_RANGE;
 
                 m_gxw3PrintDocument.SkipPrintMessageInfo = skipMsginfo;
 

@@ -454,7 +454,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 				if (null == lDOutlineCellData) {
 					return false;
 				}
-				if (PouCompositeCell.CELL_BLOCK.BLUE_PARTS == lDOutlineCellData.CellBlock) {
+				if (CellBlockData.BLUE_PARTS == lDOutlineCellData.CellBlock) {
 					return true;
 				}
 			}

@@ -284,8 +284,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         public void RefreshIstControl()
         {
             // スクロールバーとスプリットバーの表示状態を更新する
-            this.EditCtrl.RefreshScrollBar(ViewColumn.Data);
-            this.EditCtrl.RefreshScrollBar(ViewColumn.Comment);
+            this.EditCtrl.RefreshScrollBar(ViewColumn.MainView);
+            this.EditCtrl.RefreshScrollBar(ViewColumn.SubView);
             this.EditCtrl.RefreshSplitBar();
         }
 

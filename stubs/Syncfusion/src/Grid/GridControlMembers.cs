@@ -364,7 +364,7 @@ namespace Syncfusion.Windows.Forms.Grid
     }
 
     /// <summary>Prints the grid as it is shown.</summary>
-    public class GridPrintDocument : PrintDocument
+    public partial class GridPrintDocument : PrintDocument
     {
         private readonly GridControlBase m_grid;
         public GridPrintDocument(GridControlBase grid) { m_grid = grid; }

@@ -15,5 +15,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
         Up,
         Center,
         CenterPouOrIst,
+        // The outline cell that holds the blue-parts (plus) icon, which LDEditorGridControl's icon hit test checks.
+        BLUE_PARTS,
     }
 }
