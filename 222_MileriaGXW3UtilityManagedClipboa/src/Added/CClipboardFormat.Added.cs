@@ -149,6 +149,11 @@ namespace Mileria.GXW3.Utility.Managed.ClipboardFormat
         public const string St_Action = "Mileria.GXW3.ClipboardFormat.St_Action";
         public const string St_Transision = "Mileria.GXW3.ClipboardFormat.St_Transision";
 
+        /// <summary>The ladder editor's records: of a ladder body, an SFC action, an SFC transition.</summary>
+        public const string Ld = "Mileria.GXW3.ClipboardFormat.Ld";
+        public const string Ld_Action = "Mileria.GXW3.ClipboardFormat.Ld_Action";
+        public const string Ld_Transision = "Mileria.GXW3.ClipboardFormat.Ld_Transision";
+
         /// <summary>The record of cells dragged out to be kept as a favourite.</summary>
         public const string Favorite = "Mileria.GXW3.ClipboardFormat.Favorite";
     }
