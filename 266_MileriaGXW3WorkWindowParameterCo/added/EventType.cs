@@ -118,5 +118,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         EventType_ChangeReferenceTable = 81,
         EventType_ItemClear = 82,
         EventType_TempItemMove = 83,
+        /// <summary>The boot file setting editor (269) fires this once its edited values are checked and registered.</summary>
+        OnChangedEndEdit = 84,
     };
 }

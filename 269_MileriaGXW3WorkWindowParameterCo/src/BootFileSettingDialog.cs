@@ -123,7 +123,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			{
 				// Rows with a fixed type or no type at all cannot be edited as text. Their type is
 				// changed only through the chooser.
-				if( IsFixedDataName( m_BootFileList[ iIndex ].dwDataType ) || (Byte)enuBOOTFILE_DATA_TYPE.BOOTFILE_DATA_TYPE_INVALID == m_BootFileList[ iIndex ].dwDataType )
+				if( IsFixedDataName( m_BootFileList[ iIndex ].dwDataType ) || (Byte)KindIndex.None == m_BootFileList[ iIndex ].dwDataType )
 				{
 					// 固定（DataNameがFAWファイルの情報/OSドライバ/ブータブルドライバ/Bootkey情報/COPする情報）は編集不可。
 					e.Cancel = true;
@@ -526,8 +526,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 			switch( bootFile.dwDataType )
 			{
-				case (Byte)enuBOOTFILE_DATA_TYPE.BOOTFILE_DATA_TYPE_PROTOCOLUIT:
-				case (Byte)enuBOOTFILE_DATA_TYPE.BOOTFILE_DATA_TYPE_SYSTEMOBJECT:
+				case (Byte)KindIndex.ProtocolParameter:
+				case (Byte)KindIndex.ExUnitParameter:
 					// プロトコルユニット/システムオブジェクトファイル
 
 					if( 0 > iProtocolUnitKindIndex )
@@ -561,7 +561,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				default:
 
 					// With no type, the raw file name is shown.
-					if( (byte)enuBOOTFILE_DATA_TYPE.BOOTFILE_DATA_TYPE_INVALID == bootFile.dwDataType )
+					if( (byte)KindIndex.None == bootFile.dwDataType )
 					{
 						szDisplayDataName = string.Empty;
 
@@ -623,8 +623,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			return ( kindIndex == (UInt32)enuBOOTFILE_DATA_TYPE.BOOTFILE_DATA_TYPE_FAW ||
 				(UInt32)enuBOOTFILE_DATA_TYPE.BOOTFILE_DATA_TYPE_OS == kindIndex ||
 				(UInt32)enuBOOTFILE_DATA_TYPE.BOOTFILE_DATA_TYPE_BOOTOS == kindIndex ||
-				(UInt32)enuBOOTFILE_DATA_TYPE.BOOTFILE_DATA_TYPE_PROTOCOLUIT == kindIndex ||
-				(UInt32)enuBOOTFILE_DATA_TYPE.BOOTFILE_DATA_TYPE_SYSTEMOBJECT == kindIndex ||
+				(UInt32)KindIndex.ProtocolParameter == kindIndex ||
+				(UInt32)KindIndex.ExUnitParameter == kindIndex ||
 				(UInt32)enuBOOTFILE_DATA_TYPE.BOOTFILE_DATA_TYPE_BOOTSTOPKEY == kindIndex ||
 				(UInt32)enuBOOTFILE_DATA_TYPE.BOOTFILE_DATA_TYPE_BOOTSTARTKEY == kindIndex ||
 				(UInt32)enuBOOTFILE_DATA_TYPE.BOOTFILE_DATA_TYPE_COPY == kindIndex );
@@ -666,7 +666,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			{
 				// DataTypeNameに対するBlank
 				case (int)FlexGridColmunIndex.DataTypeName:
-					m_BootFileList[ iIndex ].dwDataType = (Byte)enuBOOTFILE_DATA_TYPE.BOOTFILE_DATA_TYPE_INVALID;
+					m_BootFileList[ iIndex ].dwDataType = (Byte)KindIndex.None;
 					break;
 
 				// FileName/Pathに対するBlank

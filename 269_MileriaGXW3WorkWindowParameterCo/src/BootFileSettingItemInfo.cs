@@ -15,6 +15,7 @@ using Mileria.GXW3.Controller.Preprocessor.CallGraphOperator.Managed;
 using Mileria.GXW3.Controller.Settings.Managed;
 using System.Data;
 using Mileria.GXW3.Resource.StringTable.Managed;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {
@@ -627,7 +628,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 var addCallTree =
                     new ST_PARAM_BOOTFILE_SETTING()
                     {
-                        dwDataType = (uint)DataType.KindIndex.CallTreeInfo,
+                        dwDataType = (uint)KindIndex.ReconstructionInfo,
                         szFileName = "CallTreeInfo"
                     };
                 addCallTree.szExtName = AddExtension(addCallTree.dwDataType);
@@ -639,7 +640,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 var addSourceInfo =
                     new ST_PARAM_BOOTFILE_SETTING()
                     {
-                        dwDataType = (uint)DataType.KindIndex.CallTreeInfo,
+                        dwDataType = (uint)KindIndex.ReconstructionInfo,
                         szFileName = "SourceInfo"
                     };
                 addSourceInfo.szExtName = AddExtension(addSourceInfo.dwDataType);
@@ -675,9 +676,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             foreach (ST_PARAM_BOOTFILE_SETTING bootFile in bootFileList)
             {
                 // プログラム、SFC、DEVCOMの何れかが指定されている場合、ソース情報の登録を行う。
-                if ((((uint)DataType.KindIndex.ProgramBody == bootFile.dwDataType)
-                    || ((uint)DataType.KindIndex.FBBody == bootFile.dwDataType)
-                    || ((uint)DataType.KindIndex.DevComment == bootFile.dwDataType)))
+                if ((((uint)KindIndex.ProgramFile == bootFile.dwDataType)
+                    || ((uint)KindIndex.FBFile == bootFile.dwDataType)
+                    || ((uint)KindIndex.DeviceComment == bootFile.dwDataType)))
                 {
                     return true;
                 }
@@ -757,7 +758,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             uint ioNo = System.Convert.ToUInt32(workio[0], 16);
-            if (((uint)DataType.KindIndex.UexPointer) == kindIndex)
+            if (((uint)KindIndex.ExUnitParameter) == kindIndex)
             {
                 if (1 == m_iRetSupport)
                 {
@@ -775,7 +776,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     szResult = DataNameList[treeItemIndex] + (ioNo / 16).ToString("X3") + "01";
                 }
             }
-            else if (((uint)DataType.KindIndex.ProtocolPointer) == kindIndex)
+            else if (((uint)KindIndex.ProtocolParameter) == kindIndex)
             {
                 if (1 == m_iRetSupport)
                 {
@@ -1057,7 +1058,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // 先頭のエラーを取得
                 iRow = checkList[0];
                 // 異常入力の場合，列番号のみ異常を表す値を返す
-                iCol = (int)EnViewColumn.FILENAME;
+                iCol = (int)FlexGridColmunIndex.FileNamePath;
             }
             return bRet;
         }

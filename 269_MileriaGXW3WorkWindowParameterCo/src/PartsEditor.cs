@@ -387,7 +387,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.m_CheckerAccessor.ClearResults();
 
             // Element rebuild start
-            if(EntityAccessor.OperateElement(EntityAccessor.REBUILD_START, this.m_llElementID, this.m_szChildElementName, false) == false)
+            if(EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_POINT, this.m_llElementID, this.m_szChildElementName, false) == false)
             {
                 return false;
             }
@@ -397,7 +397,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 // A failed register rolls the open rebuild back, so no rebuild is left pending
                 // when this returns false. No error marks are refreshed on this path.
-                EntityAccessor.OperateElement(EntityAccessor.REBUILD_ROLLBACK, this.m_llElementID, this.m_szChildElementName, false);
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_RESTORE, this.m_llElementID, this.m_szChildElementName, false);
                 return false;
             }
 
@@ -407,12 +407,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (isCheckOk)
             {
                 // Element rebuild end
-                EntityAccessor.OperateElement(EntityAccessor.REBUILD_COMMIT, this.m_llElementID, this.m_szChildElementName, false);
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, this.m_llElementID, this.m_szChildElementName, false);
             }
             else
             {
                 // Element rebuild rollback
-                EntityAccessor.OperateElement(EntityAccessor.REBUILD_ROLLBACK, this.m_llElementID, this.m_szChildElementName, false);
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_RESTORE, this.m_llElementID, this.m_szChildElementName, false);
             }
 
             // This runs after both commit and rollback, so the marks are also refreshed when the
@@ -436,7 +436,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.ItemInfo.ItemErrorInfoClear();
 
             // Element rebuild start
-            if(EntityAccessor.OperateElement(EntityAccessor.REBUILD_START, this.m_llElementID, this.m_szChildElementName, false) == false)
+            if(EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_POINT, this.m_llElementID, this.m_szChildElementName, false) == false)
             {
                 return false;
             }
@@ -444,7 +444,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // Register edittingvalue
             if(this.ItemInfo.RegistEditValue(bootFileList) == false)
             {
-                EntityAccessor.OperateElement(EntityAccessor.REBUILD_ROLLBACK, this.m_llElementID, this.m_szChildElementName, false);
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_RESTORE, this.m_llElementID, this.m_szChildElementName, false);
                 return false;
             }
 
@@ -460,12 +460,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     // Modified is fired only when the values differ from the old ones, so an
                     // unchanged list raises no event.
-                    this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.Modified, EventParam.Empty);
+                    this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.UpdateData, EventParam.None);
                 }
             }
 
             // Element rebuild rollback
-            EntityAccessor.OperateElement(EntityAccessor.REBUILD_ROLLBACK, this.m_llElementID, this.m_szChildElementName, false);
+            EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_RESTORE, this.m_llElementID, this.m_szChildElementName, false);
 
             // With false, an error shows the message but fires no SearchError event.
             ChangeErrorItems(false);
@@ -524,7 +524,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     args.dwParam1 = checkResultList[0].dwChkNodeID;
                     args.dwParam2 = checkResultList[0].dwSubInfo;
                     args.bParam1  = true; // call SetErrorInfo when node moves
-                    this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.SearchError, args);
+                    this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.JumpCell, args);
                 }
                 // Pop up error message
                 this.m_CheckerAccessor.ShowErrorMessage();
