@@ -5,9 +5,16 @@ using System.Collections.Generic;
 
 namespace Mileria.GXW3.Utility.Managed.Parameter
 {
-    /// <summary>One event history filter setting.</summary>
+    /// <summary>One event history filter setting (as 269's event history filter editor reads and writes it).</summary>
     public class ST_PARAM_EVENTHISTORYFILTER_SETTING
     {
+        /// <summary>The module's start I/O number (4095: no module specified).</summary>
+        public uint XYNo;
+        /// <summary>The first and last event code of the range (-1: none).</summary>
+        public int StartEventCode;
+        public int EndEventCode;
+        /// <summary>The excluded event codes (-1: an empty entry).</summary>
+        public List<int> ExcludeEventCodes = new List<int>();
     }
 
     /// <summary>Intermediate holder of the event history filter setting list passed to and from the parameter engine.</summary>

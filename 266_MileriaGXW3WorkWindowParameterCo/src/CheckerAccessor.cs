@@ -11,7 +11,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
     /// Wraps the parameter checker controller and keeps the results it returns in three lists:
     /// errors, warnings, and rounding notices, which the Show and Get methods read back.
     /// </summary>
-    public class CheckerAccessor
+    public partial class CheckerAccessor
     {
         private ICheckerController m_IParameterChecker;
         private CheckResultsParam m_CheckResults;

@@ -275,6 +275,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             // 267's simple parameter editor's kinds:
             ClickFromAbroad,
             InitializeFromError,
+            // 269's event history filter editor's kind: a jump that checks the values again.
+            JumpCheck,
         }
     }
 

@@ -348,7 +348,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // 要素を読み取りモードにする
             if (!EntityAccessor.OperateElement(
-                  (uint)ST_SDCL_OPERATED_CLASS.EN_OPERATED_REFERENCE, m_llElementID, m_szChildElementName, false))
+                  (uint)EntityAccessor.ElementAccessType.SAVE_POINT, m_llElementID, m_szChildElementName, false))
             {
                 // The element was not opened, so no delete operation is needed on this path.
                 return false;
@@ -359,7 +359,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 // 要素の操作終了
                 EntityAccessor.OperateElement(
-                            (uint)ST_SDCL_OPERATED_CLASS.EN_OPERATED_DELETE, m_llElementID, m_szChildElementName, false);
+                            (uint)EntityAccessor.ElementAccessType.SAVE_RESTORE, m_llElementID, m_szChildElementName, false);
 
                 // Registration failed after the element was opened in reference mode, so it is
                 // closed before returning.
@@ -382,7 +382,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // Functions操作終了
             EntityAccessor.OperateElement(
-                (uint)ST_SDCL_OPERATED_CLASS.EN_OPERATED_DELETE, m_llElementID, m_szChildElementName, false);
+                (uint)EntityAccessor.ElementAccessType.SAVE_RESTORE, m_llElementID, m_szChildElementName, false);
 
             //　エラー背景色変更
             this.ChangeErrorItems(m_CheckerAccessor, true);
@@ -585,7 +585,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 e.dwParam3 = checkResultList[0].dwSubInfo2;
 
                 e.bParam1 = true;
-                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.CHANGE_ERROR_PARAMETER, e);
+                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.ErrorOccurred, e);
             }
 
         } // ChangeErrorItems

@@ -324,7 +324,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
                 UpdateForm();
                 m_EventTransferInstance.FireEvent<EventParam>(
-                        m_llElementID, EventType.UpdateVerifyBtn, EventParam.Default);
+                        m_llElementID, EventType.NotifyCheckEditValueResult, EventParam.None);
             }
 
             return bResult;
@@ -385,12 +385,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     UpdateForm();
 
                     m_EventTransferInstance.FireEvent<EventParam>(
-                            m_llElementID, EventType.UpdateVerifyBtn, EventParam.Default);
+                            m_llElementID, EventType.NotifyCheckEditValueResult, EventParam.None);
                 }
             }
             // The category update is sent even when no cell was found.
             m_EventTransferInstance.FireEvent<UInt16>(
-                m_llElementID, EventType.UpdateCategory, m_wCategoryID);
+                m_llElementID, EventType.SetCategory, m_wCategoryID);
         }
         /// <summary>
         /// データステータスを確認
@@ -496,7 +496,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             m_EventTransferInstance.FireEvent<EventParam>(
-                            m_llElementID, EventType.UpdateModify, EventParam.Default);
+                            m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
         }
 
         /// <summary>
@@ -629,9 +629,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 UpdateForm();
 
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.ExecuteOperation, operation);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
                 m_EventTransferInstance.FireEvent<EventParam>(
-                            m_llElementID, EventType.UpdateModify, EventParam.Default);
+                            m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
         }
 
@@ -787,7 +787,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             int iValue = -1;
             int iErrorPos = -1;
-            if (false == m_ItemController.CheckInputString_EventCode(EventCode, out iValue, out iErrorPos))
+            if (false == m_ItemController.CheckInputString_EventCode(EventCode, ref iValue, ref iErrorPos))
             {
                 return false;
             }
@@ -808,7 +808,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             int iValue = -1;
             // The whole text is validated as a single start-address value.
-            if (false == m_ItemController.CheckInputString_StratXY(StartXY, out iValue))
+            if (false == m_ItemController.CheckInputString_StratXY(StartXY, ref iValue))
             {
                 return false;
             }
@@ -839,7 +839,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     int iErrorPos = -1;
                     // One bad segment fails the whole list. Codes read before it stay in the list,
                     // but every caller discards the list when the result is false.
-                    if (false == m_ItemController.CheckInputString_EventCode(buffer, out iErrorPos, out iValue))
+                    if (false == m_ItemController.CheckInputString_EventCode(buffer, ref iErrorPos, ref iValue))
                     {
                         bret = false;
                         break;
@@ -951,7 +951,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if ( Parameter != null)
             {
                 bool bValidity = false;
-                if (ParamErr.Success == Parameter.GetCondition(out bValidity))
+                if (ParamErr.Success == Parameter.GetCondition(ref bValidity))
                 {
                     m_ItemController.EventCodeFilterValidity = bValidity;
                 }
@@ -1023,11 +1023,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 //開始Ｘ－Ｙは入力文の全てがエラーインデックス
                 if (2 == e.Col)
                 {
-                    bCheck = m_ItemController.CheckInputString_StratXY(text, out iErrorPos);
+                    bCheck = m_ItemController.CheckInputString_StratXY(text, ref iErrorPos);
                 }
                 else
                 {
-                    bCheck = m_ItemController.CheckInputString_EventCode(text, out iErrorPos, out iValue);
+                    bCheck = m_ItemController.CheckInputString_EventCode(text, ref iErrorPos, ref iValue);
                 }
 
                 // Valid text is stored at once and recorded as its own single-edit operation.
@@ -1041,7 +1041,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         operation.EditorControl = this;
                         operation.AddData(editData);
                         m_EventTransferInstance.FireEvent<OperationData>(
-                                    m_llElementID, EventType.ExecuteOperation, operation);
+                                    m_llElementID, EventType.RegistOperationData, operation);
                     }
                 }
                 else
@@ -1105,7 +1105,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             UpdateForm();
             m_EventTransferInstance.FireEvent<EventParam>(
-                        m_llElementID, EventType.UpdateModify, EventParam.Default);
+                        m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
         }
 
         /// <summary>
@@ -1164,7 +1164,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             m_EventTransferInstance.FireEvent<String>(
-                        m_llElementID, EventType.PropertyUpdateDesc,
+                        m_llElementID, EventType.UpdateGuidance,
                         m_ItemController.ItemInfo.GetDescription(e.NewRange.TopRow, e.NewRange.LeftCol));
         }
 
@@ -1290,7 +1290,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 //見栄えの為左下角をメニュー表示位置に選択
                 Point point = new Point(rect.Left, rect.Bottom);
                 m_EventTransferInstance.FireEvent<Point>(
-                            m_llElementID, EventType.ShowShortcutMenu, point);
+                            m_llElementID, EventType.ShowContextMenu, point);
             }
         }
         /// <summary>
@@ -1309,7 +1309,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     //クリック座標(xy)からスクリーン座標に変換してメニュー表示を選択
                     Point point = FlexGrid.PointToScreen(new Point(e.X, e.Y));
                     m_EventTransferInstance.FireEvent<Point>(
-                                m_llElementID, EventType.ShowShortcutMenu, point);
+                                m_llElementID, EventType.ShowContextMenu, point);
                 }
             }
         }
@@ -1407,9 +1407,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 operation.AddData(editData);
                 UpdateForm();
                 m_EventTransferInstance.FireEvent<OperationData>(
-                        m_llElementID, EventType.ExecuteOperation, operation);
+                        m_llElementID, EventType.RegistOperationData, operation);
                 m_EventTransferInstance.FireEvent<EventParam>(
-                            m_llElementID, EventType.UpdateModify, EventParam.Default);
+                            m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
                 
                 //EventFilterSettingの描画の一部が出て来ない為広げる
                 FlexGrid.AutoSizeCol(7);
@@ -1424,7 +1424,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         private void FlexGrid_OnGotFocus(object sender, EventArgs e)
         {
             m_EventTransferInstance.FireEvent<String>(
-                        m_llElementID, EventType.PropertyUpdateDesc,
+                        m_llElementID, EventType.UpdateGuidance,
                         m_ItemController.ItemInfo.GetDescription(FlexGrid.CursorCell.TopRow, FlexGrid.CursorCell.LeftCol));
         }
         #endregion //イベントハンドラー ----------------------------------------
@@ -1880,9 +1880,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < operation.Count)
             {
                 UpdateForm();
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.ExecuteOperation, operation);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
                 m_EventTransferInstance.FireEvent<EventParam>(
-                            m_llElementID, EventType.UpdateModify, EventParam.Default);
+                            m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
         }
 
@@ -1899,9 +1899,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 UpdateForm();
 
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.ExecuteOperation, operation);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
                 m_EventTransferInstance.FireEvent<EventParam>(
-                            m_llElementID, EventType.UpdateModify, EventParam.Default);
+                            m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
         }
 

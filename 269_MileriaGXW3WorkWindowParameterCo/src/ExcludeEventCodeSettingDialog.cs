@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Globalization;
 using C1.Win.C1FlexGrid;
+using Mileria.GXW3.Resource.StringTable.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {
@@ -176,11 +177,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             m_CellStyleDef = new Dictionary<CellType, CellStyleDef>()
             {
-                { CellType.NORMAL, new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Default) },
-                { CellType.DEFAULT, new CellStyleDef(ColorDefine.ForeColor_Default, ColorDefine.BackColor_Default) },
-                { CellType.MASK, new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Mask) },
-                { CellType.ERROR, new CellStyleDef(ColorDefine.ForeColor_Error, ColorDefine.BackColor_Error) },
-                { CellType.TOTAL, new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Total) }
+                { CellType.Normal, new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Default) },
+                { CellType.Default, new CellStyleDef(ColorDefine.ForeColor_Default, ColorDefine.BackColor_Default) },
+                { CellType.Mask, new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Mask) },
+                { CellType.Error, new CellStyleDef(ColorDefine.ForeColor_Error, ColorDefine.BackColor_Error) },
+                { CellType.Total, new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Total) }
             };
         }
 
@@ -189,9 +190,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             //フォームウィンドウ表示名
             this.m_szArrayFormCap[(int)FormCapType.Title] = StringResource.Instance.GetString(StringID.IDS_TITEL_EXCLUDE_EVENTCODE_SETTING);
-            this.m_szArrayFormCap[(int)FormCapType.Ok] = StringResource.Instance.GetString(Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_BUTTON_OK);
-            this.m_szArrayFormCap[(int)FormCapType.Cancel] = StringResource.Instance.GetString(Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_BUTTON_CANCEL);
-            this.m_szArrayFormCap[(int)FormCapType.AppTitle] = StringResource.Instance.GetString(Controller.Parameter.Managed.SDCL.StringID.IDS_APP_TITLE);
+            this.m_szArrayFormCap[(int)FormCapType.Ok] = StringResource.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_BUTTON_OK);
+            this.m_szArrayFormCap[(int)FormCapType.Cancel] = StringResource.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_BUTTON_CANCEL);
+            this.m_szArrayFormCap[(int)FormCapType.AppTitle] = StringResource.Instance.GetString(GXW3StringID.IDS_COMMON_APPNAME);
 
             //グリッドヘッダ項目表示名
             this.m_szArrayGridHeder[(int)ExcludeEventCodeSettingDialog_ColType.No] = StringResource.Instance.GetString(StringID.IDS_GRID_HEADER_EXCLUDE_EVENTCODE_NO);
@@ -365,7 +366,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // 背景色を戻す
-            SetCellStyle(e.Row, (int)ExcludeEventCodeSettingDialog_ColType.FilterEventCode, (UInt16)CellType.NORMAL);
+            SetCellStyle(e.Row, (int)ExcludeEventCodeSettingDialog_ColType.FilterEventCode, (UInt16)CellType.Normal);
 
         }
 
@@ -477,7 +478,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             //大文字に変換
             targetTextBox.Text = text.ToUpper(GXW3CultureInfo.CurrentCulture);
-            SetMaskedTextBoxColor(targetTextBox, CellType.NORMAL);
+            SetMaskedTextBoxColor(targetTextBox, CellType.Normal);
         }
 
         //
@@ -538,8 +539,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             textBeginEventCode.ShortcutsEnabled = false;
             textEndEventCode.ShortcutsEnabled = false;
 
-            SetMaskedTextBoxColor(textBeginEventCode, CellType.NORMAL);
-            SetMaskedTextBoxColor(textEndEventCode, CellType.NORMAL);
+            SetMaskedTextBoxColor(textBeginEventCode, CellType.Normal);
+            SetMaskedTextBoxColor(textEndEventCode, CellType.Normal);
          
             // Must run after the rows are added, because both calls write into the value rows.
             InitialString();
@@ -661,7 +662,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // 文字列をデフォルトに戻し背景色をデフォルト色にする
             this.FlexGrid[iRow, (int)ExcludeEventCodeSettingDialog_ColType.FilterEventCode] = string.Empty; ;
-            SetCellStyle(iRow, (int)ExcludeEventCodeSettingDialog_ColType.FilterEventCode, (UInt16)CellType.DEFAULT);
+            SetCellStyle(iRow, (int)ExcludeEventCodeSettingDialog_ColType.FilterEventCode, (UInt16)CellType.Default);
         }
 
         /******************************************************************/
@@ -820,13 +821,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     this.textBeginEventCode.Focus();
                     this.textBeginEventCode.Select();
-                    SetMaskedTextBoxColor(textBeginEventCode, CellType.ERROR);
+                    SetMaskedTextBoxColor(textBeginEventCode, CellType.Error);
                 }
                 else
                 {
                     this.textEndEventCode.Focus();
                     this.textEndEventCode.Select();
-                    SetMaskedTextBoxColor(textEndEventCode, CellType.ERROR);
+                    SetMaskedTextBoxColor(textEndEventCode, CellType.Error);
                 }
                 
             }
@@ -853,7 +854,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 this.textEndEventCode.Focus();
                 this.textEndEventCode.Select();
 
-                SetMaskedTextBoxColor(textEndEventCode, CellType.ERROR);
+                SetMaskedTextBoxColor(textEndEventCode, CellType.Error);
 
                 return false;
             }
@@ -898,7 +899,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                                     //メッセージ表示用に文字列を保持
                                     wrongText = baseText;
                                     //背景色変更
-                                    SetCellStyle(targetRow, (int)ExcludeEventCodeSettingDialog_ColType.FilterEventCode, (UInt16)CellType.ERROR);
+                                    SetCellStyle(targetRow, (int)ExcludeEventCodeSettingDialog_ColType.FilterEventCode, (UInt16)CellType.Error);
                                     bCheck = false;
                                     break;
                                 }
@@ -946,7 +947,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // 該当のテキストボックスにフォーカスを合わせる
                 this.textBeginEventCode.Focus();
                 this.textBeginEventCode.Select();
-                SetMaskedTextBoxColor(textBeginEventCode, CellType.ERROR);
+                SetMaskedTextBoxColor(textBeginEventCode, CellType.Error);
                 return false;
             }
 
@@ -974,7 +975,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             }
 
                             //範囲になかったら、セルを赤くする
-                            SetCellStyle(row, (int)ExcludeEventCodeSettingDialog_ColType.FilterEventCode, (UInt16)CellType.ERROR);
+                            SetCellStyle(row, (int)ExcludeEventCodeSettingDialog_ColType.FilterEventCode, (UInt16)CellType.Error);
                             bCheck = false;
                         }
                     }
@@ -998,12 +999,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             for (int row = (int)ExcludeEventCodeSettingDialog_RowType.Value; row < m_RowMaxCount; row++)
             {
                 // 背景色を戻す 
-                SetCellStyle(row, (int)ExcludeEventCodeSettingDialog_ColType.FilterEventCode, (UInt16)CellType.NORMAL);
+                SetCellStyle(row, (int)ExcludeEventCodeSettingDialog_ColType.FilterEventCode, (UInt16)CellType.Normal);
             }
 
             // 背景色を戻す
-            SetMaskedTextBoxColor(textBeginEventCode, CellType.NORMAL);
-            SetMaskedTextBoxColor(textEndEventCode, CellType.NORMAL);
+            SetMaskedTextBoxColor(textBeginEventCode, CellType.Normal);
+            SetMaskedTextBoxColor(textEndEventCode, CellType.Normal);
 
             //フォーム入力値整合性チェック
             if (true == CheckEditValue())

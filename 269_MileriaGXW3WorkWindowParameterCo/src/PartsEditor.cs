@@ -524,7 +524,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     args.dwParam1 = checkResultList[0].dwChkNodeID;
                     args.dwParam2 = checkResultList[0].dwSubInfo;
                     args.bParam1  = true; // call SetErrorInfo when node moves
-                    this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.JumpCell, args);
+                    this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.ErrorOccurred, args);
                 }
                 // Pop up error message
                 this.m_CheckerAccessor.ShowErrorMessage();

@@ -1,0 +1,26 @@
+// Stand-in for the C1 FlexGrid grid control: the members 269's event history filter editor uses
+// (a selection's column test, the cell rectangle after scrolling the cell into view, and the
+// flag that sizes columns to bound data: this grid holds no bound data, so it only keeps it).
+using System.Drawing;
+
+namespace C1.Win.C1FlexGrid
+{
+    public partial class C1FlexGrid
+    {
+        public bool AutoResize { get; set; }
+
+        public Rectangle GetCellRect(int r, int c, bool show)
+        {
+            if (show)
+            {
+                ShowCell(r, c);
+            }
+            return GetCellRect(r, c);
+        }
+    }
+
+    public partial struct CellRange
+    {
+        public bool ContainsCol(int col) => col >= c1 && col <= c2;
+    }
+}
