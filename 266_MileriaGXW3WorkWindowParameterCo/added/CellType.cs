@@ -14,5 +14,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         MaxVariable = 6,
         Nomal = Normal,
         Masked = Mask,
+        /// <summary>A safety program's cell (269's FB file selection).</summary>
+        SafetyMark = 7,
     }
 }

@@ -394,7 +394,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // bParam1 true marks the highlight as a recorded error.
                 args.bParam1 = true;   //registed error
 
-                this.m_EventTransferInstance.FireEvent<ParamEventArgs>(this.m_llElementID, EventType.HighlightControl, args);
+                this.m_EventTransferInstance.FireEvent<ParamEventArgs>(this.m_llElementID, EventType.ErrorOccurred, args);
                 this.m_CheckerAccessor.ShowErrorMessage();
             }
             else if (this.m_CheckerAccessor.IsWarning())

@@ -467,7 +467,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // Element rebuild rollback
             EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_RESTORE, this.m_llElementID, this.m_szChildElementName, false);
 
-            // With false, an error shows the message but fires no SearchError event.
+            // With false, an error shows the message but fires no ErrorOccurred event.
             ChangeErrorItems(false);
 
             return isCheckOk;

@@ -172,7 +172,7 @@ namespace Mileria
                             {
                                 bool bResult = true;
                                 // Both branches refresh the form. Only the registering branch
-                                // reports ECT_PARAMETER_CHANGED to the host.
+                                // reports OnChangedEndEdit to the host.
                                 if ( bCheckOnly )
                                 {
                                     bResult = m_ItemController.CheckEditValue( Checker );
@@ -184,8 +184,8 @@ namespace Mileria
                                     bResult = m_ItemController.CheckAndRegistEditValue();
                                     // Form update
                                     UpdateForm();
-                                    // Fire event ECT_PARAMETER_CHANGED
-                                    m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.ECT_PARAMETER_CHANGED, 0 );
+                                    // Fire event OnChangedEndEdit
+                                    m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.OnChangedEndEdit, 0 );
                                 }
                                 return ( bResult );
                             }
@@ -222,17 +222,17 @@ namespace Mileria
                                 // the caption row, so item 0 maps to grid row 1.
                                 FlexGrid.Select( ( int )args.dwParam2 + 1, ( int )args.dwParam3 + 1 );
                                 FlexGrid.Focus();
-                                if ( args.JumpType == ParamEventArgs.JumpTypes.ELEMENT_JUMP )       // Jump between elements
+                                if ( args.JumpType == ParamEventArgs.JumpTypes.JumpCheck )       // Jump between elements
                                 {
                                     // Only a jump between elements runs the value check and
                                     // reports a parameter change. Any jump changes the image.
                                     m_ItemController.CheckEditValue();
                                     // Form update
                                     UpdateForm();
-                                    // Fire event ECT_PARAMETER_CHANGED
-                                    m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.ECT_PARAMETER_CHANGED, 0 );
+                                    // Fire event OnChangedEndEdit
+                                    m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.OnChangedEndEdit, 0 );
                                 }
-                                m_EventTransferInstance.FireEvent<ushort>( m_llElementID, EventType.ECT_CHANGE_IMAGE, m_wCategoryID );
+                                m_EventTransferInstance.FireEvent<ushort>( m_llElementID, EventType.SetCategory, m_wCategoryID );
                             }
 
                             /// <summary>Data status confirmation</summary>
@@ -276,8 +276,8 @@ namespace Mileria
                                     FlexGrid.Select( operation[ operation.Count - 1 ].Row, operation[ operation.Count - 1 ].Col );
                                     FlexGrid.Focus();
                                 }
-                                // Fire event ECT_EDIT_OPERATION
-                                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.ECT_EDIT_OPERATION, 0 );
+                                // Fire event UpdateTreeStatus
+                                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.UpdateTreeStatus, 0 );
                             }
 
                             /// <summary>Implement Copy by right click menu</summary>
@@ -377,10 +377,10 @@ namespace Mileria
                                 {
                                     // Form update
                                     UpdateForm();
-                                    // Fire event ECT_SET_OPERATION
-                                    m_EventTransferInstance.FireEvent<OperationData>( m_llElementID, EventType.ECT_SET_OPERATION, operation );
-                                    // Fire event ECT_EDIT_OPERATION
-                                    m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.ECT_EDIT_OPERATION, 0 );
+                                    // Fire event RegistOperationData
+                                    m_EventTransferInstance.FireEvent<OperationData>( m_llElementID, EventType.RegistOperationData, operation );
+                                    // Fire event UpdateTreeStatus
+                                    m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.UpdateTreeStatus, 0 );
                                 }
                             }
 
@@ -539,12 +539,12 @@ namespace Mileria
                                 if ( editData.IsEditting() )
                                 {
                                     // Only the undo record is sent here. The redraw and
-                                    // ECT_EDIT_OPERATION come from AfterEdit.
+                                    // UpdateTreeStatus come from AfterEdit.
                                     OperationData operation = new OperationData();
                                     operation.EditorControl = this;
                                     operation.AddData( editData );
-                                    // Fire event ECT_SET_OPERATION
-                                    m_EventTransferInstance.FireEvent<OperationData>( m_llElementID, EventType.ECT_SET_OPERATION, operation );
+                                    // Fire event RegistOperationData
+                                    m_EventTransferInstance.FireEvent<OperationData>( m_llElementID, EventType.RegistOperationData, operation );
                                 }
                             }
 
@@ -592,8 +592,8 @@ namespace Mileria
                                 if ( ( e.Col < FlexGrid.Cols.Fixed ) || ( e.Row < FlexGrid.Rows.Fixed ) ) { return; }
                                 // Form update
                                 UpdateForm();
-                                // Fire event ECT_EDIT_OPERATION
-                                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.ECT_EDIT_OPERATION, 0 );
+                                // Fire event UpdateTreeStatus
+                                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.UpdateTreeStatus, 0 );
                             }
 
                             /// <summary>Edit invalidation event handling</summary>
@@ -601,7 +601,7 @@ namespace Mileria
                             /// <param name="e">event data</param>
                             private void FlexGrid_LeaveEdit( object sender, C1.Win.C1FlexGrid.RowColEventArgs e )
                             {
-                                // Leaving the editor runs the same redraw and ECT_EDIT_OPERATION
+                                // Leaving the editor runs the same redraw and UpdateTreeStatus
                                 // notification as a completed edit.
                                 FlexGrid_AfterEdit( sender, e );
                             }
@@ -638,7 +638,7 @@ namespace Mileria
                                 // Multi-row selections send no description. Only a single selected
                                 // row does.
                                 if ( !FlexGrid_CheckDoCellEvent( e ) ) { return; }
-                                m_EventTransferInstance.FireEvent<string>( m_llElementID, EventType.ECT_CELL_ENTERED, m_ItemController.ItemInfo.GetDescription() );
+                                m_EventTransferInstance.FireEvent<string>( m_llElementID, EventType.UpdateGuidance, m_ItemController.ItemInfo.GetDescription() );
                             }
 
                             /// <summary>Judgment of callability of event when selection row is changed (Column check)</summary>
@@ -700,7 +700,7 @@ namespace Mileria
                                     rect = FlexGrid.RectangleToScreen( rect );
                                     System.Drawing.Point stPoint = new System.Drawing.Point( rect.Left, rect.Bottom );
                                     // Event delivery
-                                    m_EventTransferInstance.FireEvent<System.Drawing.Point>( m_llElementID, EventType.ECT_OPEN_POPUPMENU, stPoint );
+                                    m_EventTransferInstance.FireEvent<System.Drawing.Point>( m_llElementID, EventType.ShowContextMenu, stPoint );
                                 }
                             }
 
@@ -734,7 +734,7 @@ namespace Mileria
                                     {
                                         System.Drawing.Point stPoint = FlexGrid.PointToScreen( new System.Drawing.Point( e.X, e.Y ) );
                                         // Event delivery
-                                        m_EventTransferInstance.FireEvent<System.Drawing.Point>( m_llElementID, EventType.ECT_OPEN_POPUPMENU, stPoint );
+                                        m_EventTransferInstance.FireEvent<System.Drawing.Point>( m_llElementID, EventType.ShowContextMenu, stPoint );
                                     }
                                 }
                             }
@@ -767,7 +767,7 @@ namespace Mileria
                             {
                                 // Each time the grid gains focus, the item description is sent to
                                 // the host.
-                                m_EventTransferInstance.FireEvent<string>( m_llElementID, EventType.ECT_CELL_ENTERED, m_ItemController.ItemInfo.GetDescription() );
+                                m_EventTransferInstance.FireEvent<string>( m_llElementID, EventType.UpdateGuidance, m_ItemController.ItemInfo.GetDescription() );
                             }
                             /*************************************************************************************
                             *  Local function
@@ -783,7 +783,7 @@ namespace Mileria
                                     this.ContextMenu = new  System.Windows.Forms.ContextMenu();
                                     // Empty menus replace any inherited context menus on the
                                     // control and the grid. The popup is requested from the host
-                                    // via ECT_OPEN_POPUPMENU instead.
+                                    // via ShowContextMenu instead.
                                     System.Windows.Forms.Control Control = ( System.Windows.Forms.Control )FlexGrid;
                                     Control.ContextMenu = new System.Windows.Forms.ContextMenu();
                                     // Row setting
@@ -900,7 +900,7 @@ namespace Mileria
                                             FlexGrid[ Row.Index, 2 ] = szStringValue;
 
                                             // Cell background color
-                                            ushort wCellType = ( ushort )( CellType.CT_DISABLED );
+                                            ushort wCellType = ( ushort )( CellType.Readonly );
 
                                             // Only the hidden-or-shown Safe column (1) is
                                             // recoloured: safety colour when the stored name
@@ -908,7 +908,7 @@ namespace Mileria
                                             // colour.
                                             if ( Mileria.GXW3.WorkWindow.Parameter.Common.EntityAccessor.IsSafetyProgramMode( szStringValue, true ) )
                                             {
-                                                wCellType = CellType.CT_SAFETY;
+                                                wCellType = ( ushort )CellType.SafetyMark;
                                             }
 
                                             SetCellStyle( Row.Index, 1, wCellType );
@@ -934,42 +934,42 @@ namespace Mileria
                                 switch ( wCellType )
                                 {
                                     // Parameter color (normal state, unset)
-                                    case CellType.CT_NONE:
+                                    case ( ushort )CellType.Normal:
                                         {
                                             style.ForeColor = ColorDefine.ForeColor_Black;
                                             style.BackColor = ColorDefine.BackColor_Default;
                                         }
                                         break;
                                     // Default color
-                                    case CellType.CT_DEFAULT_VALUE:
+                                    case ( ushort )CellType.Default:
                                         {
                                             style.ForeColor = ColorDefine.ForeColor_Default;
                                             style.BackColor = ColorDefine.BackColor_Default;
                                         }
                                         break;
                                     // change color
-                                    case CellType.CT_CHANGED:
+                                    case ( ushort )CellType.Mask:
                                         {
                                             style.ForeColor = ColorDefine.ForeColor_Black;
                                             style.BackColor = ColorDefine.BackColor_Mask;
                                         }
                                         break;
                                     // Protection impossible color
-                                    case CellType.CT_DISABLED:
+                                    case ( ushort )CellType.Readonly:
                                         {
                                             style.ForeColor = ColorDefine.ForeColor_Black;
                                             style.BackColor = ColorDefine.BackColor_Control;
                                         }
                                         break;
                                     // Error color
-                                    case CellType.CT_ERROR:
+                                    case ( ushort )CellType.Error:
                                         {
                                             style.ForeColor = ColorDefine.ForeColor_Error;
                                             style.BackColor = ColorDefine.BackColor_Error;
                                         }
                                         break;
                                     // Safety color
-                                    case CellType.CT_SAFETY:
+                                    case ( ushort )CellType.SafetyMark:
                                         {
                                             style.ForeColor = ColorDefine.ForeColor_Default;
                                             style.BackColor = ColorDefine.BackColor_Safety;
@@ -1005,10 +1005,10 @@ namespace Mileria
                                 {
                                     // Form update
                                     UpdateForm();
-                                    // Fire event ECT_SET_OPERATION
-                                    m_EventTransferInstance.FireEvent<OperationData>( m_llElementID, EventType.ECT_SET_OPERATION, operation );
-                                    // Fire event ECT_EDIT_OPERATION
-                                    m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.ECT_EDIT_OPERATION, 0 );
+                                    // Fire event RegistOperationData
+                                    m_EventTransferInstance.FireEvent<OperationData>( m_llElementID, EventType.RegistOperationData, operation );
+                                    // Fire event UpdateTreeStatus
+                                    m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.UpdateTreeStatus, 0 );
                                 }
                             }
 
@@ -1056,10 +1056,10 @@ namespace Mileria
                                     {
                                         // Form update
                                         UpdateForm();
-                                        // Fire event ECT_SET_OPERATION
-                                        m_EventTransferInstance.FireEvent<OperationData>( m_llElementID, EventType.ECT_SET_OPERATION, operation );
-                                        // Fire event ECT_EDIT_OPERATION
-                                        m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.ECT_EDIT_OPERATION, 0 );
+                                        // Fire event RegistOperationData
+                                        m_EventTransferInstance.FireEvent<OperationData>( m_llElementID, EventType.RegistOperationData, operation );
+                                        // Fire event UpdateTreeStatus
+                                        m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.UpdateTreeStatus, 0 );
                                     }
                                 }
                             }
