@@ -194,7 +194,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 //チェック+正常な場合登録
                 bRet = m_ItemController.CheckAndRegistEditValue();
                 // エラー情報通知
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENT_DIALOG_TEXTCHANGED, EventParam.NONE);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.OnChangedEndEdit, EventParam.None);
             }
 
             return bRet;
@@ -271,7 +271,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             m_ItemController.RestoreEditOperation(OperationData);
 
             // 設定ダイアログ反映時、項目に対するエラー表示は消したいので、値更新チェック通知。
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENT_DIALOG_SELECT_CHANGE, EventParam.NONE);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.NotifyCheckEditValueResult, EventParam.None);
         }
 
         /// <summary>

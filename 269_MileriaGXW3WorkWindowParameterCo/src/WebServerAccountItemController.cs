@@ -320,11 +320,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 operation.AddData(edit);
 
                 //CommandExecuterに保存
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.PartsEditValueChanged, operation);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
 
                 // An error recheck is requested after the value change is recorded, so the check
                 // sees the new values.
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.PartsEditChangeValueByErroCheck, null);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.NotifyCheckEditValueResult, EventParam.None);
 
                 // On OK the method returns here, so the Cancel branch below only handles a
                 // cancelled dialog.
@@ -335,7 +335,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 // Cancel still triggers an error recheck, but no value change is sent; any other
                 // result, such as Abort, triggers neither.
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.PartsEditChangeValueByErroCheck, null);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.NotifyCheckEditValueResult, EventParam.None);
             }
 		}
 
@@ -445,7 +445,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				pea.dwParam2 = errorInfo[0].dwSubInfo;
 				pea.dwParam3 = errorInfo[0].dwSubInfo2;
 				pea.bParam1	 = true;
-				m_EventTransferInstance.FireEvent( m_llElementID, EventType.PartsEditJumpCursorByError, pea );
+				m_EventTransferInstance.FireEvent( m_llElementID, EventType.ErrorOccurred, pea );
 			}
         }
 
@@ -522,7 +522,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			
 			// The begin-editing operation must be matched by the close operation on every path
 			// after it succeeds, including the failure path below.
-			if( !EntityAccessor.OperateElement( (uint)EntityCommonConstants.eTP_Operation.TP_OP_BEGIN_EDITING_AT_OPEN_LINKAGED_WINDOW,
+			if( !EntityAccessor.OperateElement( (uint)EntityAccessor.ElementAccessType.SAVE_POINT,
                 m_llElementID, m_szChildElementName,false ) )
 			{
 				return false;
@@ -530,7 +530,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             if (!RegistNodeEdittingValue(ref m_CheckerAcs))
             {
-                EntityAccessor.OperateElement((uint)EntityCommonConstants.eTP_Operation.TP_OP_CLOSE_LINKAGED_WINDOW,
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_RESTORE,
                                               m_llElementID, m_szChildElementName,false);
                 return false;
             }
@@ -544,7 +544,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 ret = CheckEditValue(ref m_CheckerAcs);
             }
 
-            EntityAccessor.OperateElement((uint)EntityCommonConstants.eTP_Operation.TP_OP_CLOSE_LINKAGED_WINDOW,
+            EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_RESTORE,
                                           m_llElementID, m_szChildElementName,false);
 
             // Error display is refreshed after the close operation, with focus moved to the first

@@ -305,13 +305,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // when it differs from default.
             if (IsError())
             {
-                return (ushort)ITEM_STATUS.ERROR;
+                return (ushort)EnErrStatus.ERROR;
             }
             else if (!IsDefaultValue())
             {
-                return (ushort)ITEM_STATUS.VALUE_CHANGE;
+                return (ushort)EnErrStatus.WARNING;
             }
-            return (ushort)ITEM_STATUS.DEFAULT;
+            return (ushort)EnErrStatus.NORMAL;
         }
 
         /// <summary>
