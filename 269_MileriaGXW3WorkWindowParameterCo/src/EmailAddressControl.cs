@@ -212,7 +212,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 this.UpdateForm();
                 // APPLY_VALUE is sent whatever bRet is, so listeners also hear about a failed
                 // check.
-                this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.APPLY_VALUE , 0);
+                this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.OnChangedEndEdit , 0);
             }
 
             return bRet;
@@ -263,11 +263,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // 値の設定を行う
                 this.m_ItemController.CheckEditValue();
                 this.UpdateForm();
-                this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.APPLY_VALUE, 0);
+                this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.OnChangedEndEdit, 0);
             }
 
             // カテゴリ切替総通知
-            this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.NOTICE_SECTION_CHANGED, this.m_wCategoryID);        // ナビゲータ部カテゴリスイッチ通知
+            this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.SetCategory, this.m_wCategoryID);        // ナビゲータ部カテゴリスイッチ通知
         }
 
         /// <summary>
@@ -331,7 +331,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             //>─────────────────────────────────────
             // 編集状態ON
             //──────────────────────────────────────<
-            this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.SET_MODIFIED, 0);
+            this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.UpdateTreeStatus, 0);
         }
 
         /// <summary>
@@ -466,8 +466,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < operation.Count)
             {
                 this.UpdateForm();
-                this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.REGIST_OPERATION, operation);
-                this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.SET_MODIFIED, 0);
+                this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.RegistOperationData, operation);
+                this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.UpdateTreeStatus, 0);
             }
         }
 
@@ -707,7 +707,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 OperationData oData = new OperationData();
                 oData.EditorControl = this;
                 oData.AddData(data);
-                this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.REGIST_OPERATION, oData);
+                this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.RegistOperationData, oData);
             }
         }
 
@@ -765,7 +765,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             this.UpdateForm();
-            this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.SET_MODIFIED, 0);
+            this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.UpdateTreeStatus, 0);
         }
 
         /// <summary>
@@ -844,7 +844,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             //>─────────────────────────────────────
             // セルが切り替わったので、ステータスバーの表示を切り替える
             //──────────────────────────────────────<
-            this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.CHANGE_STATUSBAR, this.m_ItemController.ItemInfo.GetDescription());
+            this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.UpdateGuidance, this.m_ItemController.ItemInfo.GetDescription());
         }
 
         /// <summary>
@@ -935,7 +935,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 Rectangle posRect = this.FlexGrid.GetCellRect(this.FlexGrid.Row, this.FlexGrid.Col, true);
                 posRect = this.FlexGrid.RectangleToScreen(posRect);
                 Point pos = new Point(posRect.Left, posRect.Bottom);
-                this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.POPUPMENU, pos);
+                this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.ShowContextMenu, pos);
             }
         }
 
@@ -969,7 +969,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 if (0 < info.Row)
                 {
                     Point pos = this.FlexGrid.PointToScreen(new Point(e.X, e.Y));
-                    this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.POPUPMENU, pos);
+                    this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.ShowContextMenu, pos);
                 }
             }
         }
@@ -985,7 +985,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // セル遷移の際に切り替わったわけではないが、タブ移動の時はタブ先のコントロールで
             // 表示を切り替える事ができないので、ここでやる必要があった。
             //──────────────────────────────────────<
-            this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.CHANGE_STATUSBAR, this.m_ItemController.ItemInfo.GetDescription());
+            this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.UpdateGuidance, this.m_ItemController.ItemInfo.GetDescription());
         }
         #endregion
         #endregion
@@ -1124,27 +1124,27 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             switch (wCellType)
             {
-                case CellType.Unconnected:										                // 未接続(入力可能)
+                case (ushort)CellType.Normal:										                // 未接続(入力可能)
                     style.ForeColor = ColorDefine.ForeColor_Black;
                     style.BackColor = ColorDefine.BackColor_Default;
                     break;
-                case CellType.EditOk:											                // 編集済みセル（赤字）
+                case (ushort)CellType.Default:											                // 編集済みセル（赤字）
                     style.ForeColor = ColorDefine.ForeColor_Default;
                     style.BackColor = ColorDefine.BackColor_Default;
                     break;
-                case CellType.Connected:										                        // 接続中(入力不可能)
+                case (ushort)CellType.Mask:										                        // 接続中(入力不可能)
                     style.ForeColor = ColorDefine.ForeColor_Black;
                     style.BackColor = ColorDefine.BackColor_Mask;
                     break;
-                case CellType.DisabledItem:										                // 無効セル(入力不可能)
+                case (ushort)CellType.Readonly:										                // 無効セル(入力不可能)
                     style.ForeColor = ColorDefine.ForeColor_Black;
                     style.BackColor = ColorDefine.BackColor_Control;
                     break;
-                case CellType.DataError:                                                        // 設定値誤り
+                case (ushort)CellType.Error:                                                        // 設定値誤り
                     style.ForeColor = ColorDefine.ForeColor_Error;
                     style.BackColor = ColorDefine.BackColor_Error;
                     break;
-                case CellType.AdvancedMode:                                                     // アドバンスドなセル（未接続の文字=青色）
+                case (ushort)CellType.SafetyMark:                                                     // アドバンスドなセル（未接続の文字=青色）
                     style.ForeColor = ColorDefine.ForeColor_Default;
                     style.BackColor = ColorDefine.BackColor_Safety;
                     break;
@@ -1181,8 +1181,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < operation.Count)
             {
                 this.UpdateForm();
-                this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.REGIST_OPERATION, operation);
-                this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.SET_MODIFIED, 0);
+                this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.RegistOperationData, operation);
+                this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.UpdateTreeStatus, 0);
             }
         }
         /// <summary>

@@ -391,7 +391,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 args.dwParam1 = errorResultList[0].dwChkNodeID;
                 args.dwParam2 = errorResultList[0].dwSubInfo;
                 args.bParam1 = true;
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ErrorParameterMove, args);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ErrorOccurred, args);
                 m_CheckerAccessor.ShowErrorMessage();
                 return;
             }

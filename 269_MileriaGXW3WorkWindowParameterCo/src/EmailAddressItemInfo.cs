@@ -321,15 +321,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // Non-default means any address is non-empty.
             if (IsError())
             {
-                return (ushort)EntryColor.Red;
+                return (ushort)EnErrStatus.ERROR;
             }
 
             if (!IsDefaultValue())
             {
-                return (ushort)EntryColor.Blue;
+                return (ushort)EnErrStatus.WARNING;
             }
 
-            return (ushort)EntryColor.Black;
+            return (ushort)EnErrStatus.NORMAL;
         }
 
         /// <summary>
