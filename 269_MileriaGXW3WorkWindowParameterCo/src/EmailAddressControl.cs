@@ -201,7 +201,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool bRet = true;
             if (bCheckOnly  == true)
             {
-                // In check-only mode nothing is registered and APPLY_VALUE is not sent. Both
+                // In check-only mode nothing is registered and OnChangedEndEdit is not sent. Both
                 // branches refresh the grid so that it shows the values after the check.
                 bRet = this.m_ItemController.CheckEditValue(Checker);
                 this.UpdateForm();
@@ -210,7 +210,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 bRet = this.m_ItemController.CheckAndRegistEditValue();
                 this.UpdateForm();
-                // APPLY_VALUE is sent whatever bRet is, so listeners also hear about a failed
+                // OnChangedEndEdit is sent whatever bRet is, so listeners also hear about a failed
                 // check.
                 this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.OnChangedEndEdit , 0);
             }
@@ -318,7 +318,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.UpdateForm();
 
             // The grid moves to the last entry's cell. With an empty operation the selection stays
-            // where it is, but SET_MODIFIED below still fires.
+            // where it is, but UpdateTreeStatus below still fires.
             if(0 < operation.Count)
             {
                 //>─────────────────────────────────────
@@ -775,7 +775,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="e">イベント引数</param>
         private void FlexGrid_LeaveEdit(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
         {
-            // LeaveEdit repeats the AfterEdit work, so UpdateForm and SET_MODIFIED can run twice
+            // LeaveEdit repeats the AfterEdit work, so UpdateForm and UpdateTreeStatus can run twice
             // for one edit. Both are expected to be harmless when repeated.
             this.FlexGrid_AfterEdit(sender, e);
         }
