@@ -219,7 +219,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             m_ItemController.RestoreEditOperation(operation);
             // The undo changes data, so the file is marked modified after the restore. This runs
             // only if RestoreEditOperation returns without throwing.
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.SET_FILE_MODIFIED, EventParam.SET_FILE_MODIFIED);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
         }
         /// <summary>
         /// コピー

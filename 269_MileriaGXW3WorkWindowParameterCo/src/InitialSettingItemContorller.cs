@@ -376,8 +376,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 							operation.EditGroup = m_wGroupID;
 							// The new values reach the screen through the undo/redo event handler.
 							// For that reason nothing here writes them to the view directly.
-							EventTransfer.Instance.FireEvent<OperationData>(m_llElementID, EventType.RedoUndoEventhandler, operation);
-							EventTransfer.Instance.FireEvent<Mileria.GXW3.WorkWindow.Parameter.Common.EventParam>(m_llElementID, Mileria.GXW3.WorkWindow.Parameter.Common.EventType.SwitchParameter, EventParam.SwitchParameterNoneParam);
+							EventTransfer.Instance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
+							EventTransfer.Instance.FireEvent<Mileria.GXW3.WorkWindow.Parameter.Common.EventParam>(m_llElementID, Mileria.GXW3.WorkWindow.Parameter.Common.EventType.UpdateTreeStatus, EventParam.None);
 						}
 
 						break;
@@ -846,8 +846,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 		/// <param name="flexGrid">flexGrid</param>
 		protected void InitializeFlexGridState(ref C1.Win.C1FlexGrid.C1FlexGrid flexGrid)
 		{
-			// FitToPage scales the whole grid onto the page width.
-			flexGrid.PrintParameters.PrintGridFlags = C1.Win.C1FlexGrid.PrintGridFlags.FitToPage;
+			// FitToPageWidth scales the whole grid onto the page width.
+			flexGrid.PrintParameters.PrintGridFlags = C1.Win.C1FlexGrid.PrintGridFlags.FitToPageWidth;
 
 			Dictionary<int, string> hoZentai = new Dictionary<int, string>();
 
