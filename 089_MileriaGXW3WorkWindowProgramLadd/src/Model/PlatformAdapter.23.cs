@@ -1320,7 +1320,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 Mileria.GXW3.Controller.Action.Managed.ICrossReferenceAction _serviceProvider = null;
                 provider.ProvideService<Mileria.GXW3.Controller.Action.Managed.ICrossReferenceAction>(out _serviceProvider);
                 Mileria.GXW3.Controller.Action.Managed.CrossRefOption crossRefOption = new Mileria.GXW3.Controller.Action.Managed.CrossRefOption();
-                crossRefOption.Type = Mileria.GXW3.Controller.Action.Managed.SearchType.SEARCH_DEVICE_HEAD;
+                crossRefOption.Type = Mileria.GXW3.Controller.Action.Managed.SearchType.CrossReferenceSearch;
                 crossRefOption.IsActivateWindow = true;
                 // The search text is prefixed with CROSS_REF_ADD_INFO_DEVICE_NAME.
                 _serviceProvider.Search(CROSS_REF_ADD_INFO_DEVICE_NAME + searchText, crossRefOption);

@@ -46,7 +46,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 	         serviceProvider.ProvideService(out crossRefAction);
 
 	         CrossRefOption option = new CrossRefOption();
-	         option.Type = SearchType.Normal;
+	         option.Type = SearchType.CrossReferenceSearch;
 	         option.IsActivateWindow = true; // クロスリファレンスのタブを表示する
 
 	         // Entries are joined with "\r". Each entry holds the device prefix and name, followed
@@ -151,7 +151,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 	         serviceProvider.ProvideService(out crossRefAction);
 
 	         CrossRefOption option = new CrossRefOption();
-	         option.Type = SearchType.Auto;
+	         option.Type = SearchType.AutoSynchro;
 	         option.IsActivateWindow = false; // Auto CrossReferenceは 自動登録のため、明示的スルーアウィンドウは禁止する！！
 	         crossRefAction.Search(CROSS_REF_ADD_INFO_DEVICE_NAME + searchText, option);
 	      }
@@ -174,7 +174,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             serviceProvider.ProvideService(out crossRefAction);
 
             CrossRefOption option = new CrossRefOption();
-            option.Type = SearchType.Auto;
+            option.Type = SearchType.AutoSynchro;
             option.IsActivateWindow = false; //明示的スルーアウィンドウは禁止する！！
 
             // The string is built the same way as in ShowCrossRefMulti, but as an Auto search that

@@ -702,7 +702,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         internal IElement GetIstBlockElement(ulong bodyId, string storage)
         {
             IElement istBlock = null;
-            ILdBody ldBody = GetLdBodyElement(bodyId);
+            Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody ldBody = GetLdBodyElement(bodyId);
             if (ldBody != null)
             {
                 istBlock = ldBody.FindChild(storage);
@@ -712,14 +712,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 
         public List<IElement> GetISTBlockElements(ulong bodyId)
         {
-            ILdBody ldBody = GetLdBodyElement(bodyId);
+            Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody ldBody = GetLdBodyElement(bodyId);
             return GetISTBlockElements(ldBody);
         }
 
         /// <summary>
         /// Elements marked as deleted are left out; a null body gives an empty list.
         /// </summary>
-        public List<IElement> GetISTBlockElements(ILdBody ldBody)
+        public List<IElement> GetISTBlockElements(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody ldBody)
         {
             List<IElement> elements = new List<IElement>();
             if (ldBody != null)
@@ -768,7 +768,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             for (int i = 0; i < Elements.Length; i++)
             {
 
-                ILdBody lDBody = Elements[i] as ILdBody;
+                Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody lDBody = Elements[i] as Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody;
                 if (LD_MODE_TYPE.WRITE == lDBody.Mode)
                 {
                     bRet = true;

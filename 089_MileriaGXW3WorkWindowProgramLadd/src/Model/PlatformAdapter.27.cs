@@ -541,7 +541,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                     // 間接デバイスか判定する
                     if (proxy.IsIndirect(keyword))
                     {
-                        type = ucomLang::DataType.DeviceByIndirect;
+                        type = ucomLang::DataType.WordDeviceIndirect;
                         return type;
                     }
 

@@ -467,7 +467,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         }
 
         /// <summary>
-        /// Each spec is built with -1 and MilArgType.Unknown, so only the variable type from Item2
+        /// Each spec is built with -1 and MilArgType.None, so only the variable type from Item2
         /// carries any information.
         /// </summary>
         internal List<MilArgSpec> GetOperatorArgForExceptionalInstruction(CircuitElement element)
@@ -479,7 +479,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             }
             foreach (VariableType vt in m_exceptionalInstruction[element.Operator.Text].Item2)
             {
-                operatorArg.Add(new MilArgSpec(vt, -1, MilArgType.Unknown));
+                operatorArg.Add(new MilArgSpec(vt, -1, MilArgType.None));
             }
             return operatorArg;
         }

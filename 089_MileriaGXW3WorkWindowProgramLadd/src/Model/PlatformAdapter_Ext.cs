@@ -260,7 +260,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         {
             // If the id does not resolve, ldBody may be null and PopJumpInfo then throws
             // NullReferenceException; nothing here catches it.
-            ILdBody ldBody = TranslateProjectToTreeView(ldBodyId);
+            Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ILdBody ldBody = TranslateProjectToTreeView(ldBodyId);
             Dictionary<string, string> jumpInfoDictionary = new Dictionary<string, string>();
             // Fills the dictionary that the caller owns, so the caller receives a new dictionary
             // each time.

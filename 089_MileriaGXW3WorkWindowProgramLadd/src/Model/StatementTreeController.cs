@@ -24,7 +24,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// Body whose outline statements this controller keeps in step with the model.
         /// </summary>
         private UInt64 m_bodyId;
-        private ILdBody m_ldBody;
+        private Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody m_ldBody;
 
         /// <summary>
         /// BlockId -> TreeViewName, NewPos
@@ -49,7 +49,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// <summary>
         /// StatementTreeControllerのコンストラクタ
         /// </summary>
-        internal StatementTreeController(ILdBody ldBody, UInt64 bodyId, PlatformAdapter platformAdapter)
+        internal StatementTreeController(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILdBody ldBody, UInt64 bodyId, PlatformAdapter platformAdapter)
         {
             m_ldBody = ldBody;
             m_bodyId = bodyId;

@@ -301,7 +301,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
       }
 
       #region インラインファンクションブロック再帰対応
-      SetupFBArgMonitorValue(fbViewCell.InstanceName, fbViewCell.PublicVars.Select(p => p.LabelName).ToList(), fbViewCell.PublicVarsMonValueList, IoMode.PUBLIC);
+      SetupFBArgMonitorValue(fbViewCell.InstanceName, fbViewCell.PublicVars.Select(p => p.LabelName).ToList(), fbViewCell.PublicVarsMonValueList, IoMode.PublicVar);
       #endregion
 
       #endregion
