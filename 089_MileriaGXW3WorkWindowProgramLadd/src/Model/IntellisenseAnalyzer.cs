@@ -275,7 +275,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             foreach (ulong labelId in labelIdList)
             {
                 IRowData rowData = null;
-                iLabelDataController.SeeLabelInfoByLabelName(labelId, name, ref rowData, false, "Project");   //	外部データを参照する必要はない筈
+                iLabelDataController.SeeLabelInfoByLabelName(labelId, name, ref rowData, "Project");
                 // A row number of -1 marks a name that is not in this label list.
                 if (rowData != null && rowData.RowNo != -1)
                 {

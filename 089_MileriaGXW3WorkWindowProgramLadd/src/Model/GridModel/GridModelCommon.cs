@@ -73,6 +73,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 
             /// <summary>The blocks a NOP is put back before when a function's rows are deleted: every kind but NOP</summary>
             FUNCTIONxDELETExVIEW = WITHOUT_NOP,
+
+            /// <summary>The blocks a temporary NOP range is walked over by (the NOP temporary dialog's next block): every kind but statements and NOPs</summary>
+            Nop_Temporary = CIRCUIT | SEC_STATEMENT | FB | END | FUN,
         }
         #endregion ブロック種別 BlockType
 

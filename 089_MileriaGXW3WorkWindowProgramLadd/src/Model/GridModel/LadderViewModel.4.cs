@@ -346,7 +346,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
         /// <param name="direction">スクロール方向 GridModelCommon.Direction.UP:下から上 GridModelCommon.Direction.DOWN:上から下</param>
         /// <param name="bUseBlockRowInfo">Blockの行情報取得</param>
         /// <returns>変更されたブロック</returns>
-        public GridModelCommon.BlockRowInfo[] LoadLadderBlock(int topRow, int rowCount, GridModelCommon.Direction direction, bool bUseBlockRowInfo, bool reload = false)
+        public GridModelCommon.BlockRowInfo[] LoadLadderBlock(int topRow, int rowCount, GridModelCommon.Direction direction = GridModelCommon.Direction.DOWN, bool bUseBlockRowInfo = false, bool reload = false)
         {
             // Save the notify-reservation state first so every return path can put it back after
             // reserving with true during the load.
