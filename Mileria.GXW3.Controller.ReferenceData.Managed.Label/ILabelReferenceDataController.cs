@@ -10,7 +10,7 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
     /// up label rows by name and the alias of a structure member, in the project tree named by the
     /// root name.
     /// </summary>
-    public interface ILabelReferenceDataController : IService
+    public partial interface ILabelReferenceDataController : IService
     {
         void SeeLabelInfoByLabelName(ulong LabelID, string szLabelName, ref IRowData lpRowData, string szRootName = null);
 
