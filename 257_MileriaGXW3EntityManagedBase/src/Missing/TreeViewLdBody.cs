@@ -4,5 +4,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
 {
     public interface ILdBody : Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.ITreeViewItem
     {
+        /// <summary>Hands the jump position left on the item for the body's editor (key/value pairs) into
+        /// jumpInfo and clears it, so each jump is taken once (the ladder editor's GetJumpInfo).</summary>
+        void PopJumpInfo(System.Collections.Generic.Dictionary<string, string> jumpInfo);
     }
 }
