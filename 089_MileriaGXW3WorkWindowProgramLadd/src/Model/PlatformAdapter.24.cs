@@ -522,7 +522,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 			{
 				// The returned slot id must later be passed to RemoveChgActiveWindowConnect to
 				// disconnect.
-				ISlot slot = m_signalHandler.CreateSlot(callBack, Events.Signal_2000050, Mileria.GXW3.Entity.Managed.Base.SystemInfo.Types.WindowControl);
+				ISlot slot = m_signalHandler.CreateSlot(callBack, Events.Updated, Mileria.GXW3.Entity.Managed.Base.SystemInfo.Types.WindowControl);
 
 				// コネクト登録
 				return GetWindowControl().Connect(slot);
