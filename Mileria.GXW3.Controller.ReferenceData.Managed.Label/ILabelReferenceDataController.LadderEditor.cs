@@ -23,5 +23,11 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
         /// FB's local labels (elementFBlocalId, 0 for none), then in the global labels; empty when none holds it.
         /// </summary>
         string SeeAssignedDeviceForLadderFBMonitor(string labelName, ulong elementId, ulong elementFBlocalId);
+
+        /// <summary>
+        /// The comment the label instanceName of the label list LabelID shows when comment is typed
+        /// for it (the comment edit dialog's preview): the typed comment, else the label's own.
+        /// </summary>
+        string SeeAssignedComment(ulong LabelID, string instanceName, string comment);
     }
 }

@@ -759,9 +759,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 int result = InstructionCheck(instruction, out deviceType);
                 // Only unknown or unavailable instructions and bad names reject the input. Any
                 // other error code still counts as enterable.
-                if (ErrorCode.INVALID_INSTRUCTION_OR_DEVICE_NAME == result ||
-                    ErrorCode.UndefinedInst == result ||
-                    ErrorCode.UnavailableInst == result)
+                if ((int)CheckLibrary.ErrorCode.INVALID_INSTRUCTION_OR_DEVICE_NAME == result ||
+                    (int)CheckLibrary.ErrorCode.UndefinedInst == result ||
+                    (int)CheckLibrary.ErrorCode.UnavailableInst == result)
                 {
                     return false;
                 }

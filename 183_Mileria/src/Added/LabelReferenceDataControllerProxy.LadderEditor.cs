@@ -74,5 +74,11 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.Label
             }
             return device ?? string.Empty;
         }
+
+        /// <summary>The typed comment, else the comment the label list holds for the label.</summary>
+        public virtual string SeeAssignedComment(ulong LabelID, string instanceName, string comment)
+        {
+            return string.IsNullOrEmpty(comment) ? SeeAssignedComment(LabelID, instanceName) : comment;
+        }
     }
 }

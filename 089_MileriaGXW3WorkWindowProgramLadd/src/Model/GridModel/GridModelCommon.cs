@@ -76,6 +76,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 
             /// <summary>The blocks a temporary NOP range is walked over by (the NOP temporary dialog's next block): every kind but statements and NOPs</summary>
             Nop_Temporary = CIRCUIT | SEC_STATEMENT | FB | END | FUN,
+
+            /// <summary>FBD block (another version's kind, named by the statement/note dialog's check; this version's storage gives no block this kind)</summary>
+            FBD = 1 << 7,
         }
         #endregion ブロック種別 BlockType
 
