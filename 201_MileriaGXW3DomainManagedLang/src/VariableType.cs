@@ -290,6 +290,22 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         INT_SIGNED64_X2, INT_UNSIGNED64_X2, INT_SIGNED64, NSTRING, NWSTRING, FX5_COUNTER_ST_16,
         FX5_INT_BIT16_ST_16, FX5_POINTER_ST_16, FX5_INT_BIT32_ST_32, FX5_REAL_ST_32, FX5_INT_BIT64_ST_64,
         ENUM_16, FX5_STRING_ST, FX5_WSTRING_ST, STRING_REF, FX5_ANS_STRING_ST,
+        // The CSV/XML import and export (220's ImportExport) of another version: the instruction names and
+        // operand kinds its FB/FUN lists hold and the label type names it reads; appended so that no earlier
+        // value moves.
+        LD, 局部变量, 全局变量, 固定扫描, 常数, 模块类型, 构造体, 原始位积, MOV, 有符号常数, 函数类型, 分配EDIT变量, 文字, 自由模块, 基本变量, 位指定, 分配变量名,
+        PLCFormatStack, PLCFormatIndex, PLCFormatCmdString, HEX小数点, 文字转换, 浮動小数点, 文字转换2, 范围7, 范围8, 原始词积,
+        DMOV, 双字有符号常数, 双字无符号常数, EMOV, EDMOV, STRMOV, 字符串常数, STRMOV_WS, 宽字符串常数, MOVE_BIT, MOVE_S, MOVE_WS,
+        MOVE除, DMOV_BIT, DMOV_S, 输出分配, DMOV_WS, 功能块, DMOV除, EMOV_BIT, EMOV_DP, EMOV_S, EMOV_WS, EMOV除,
+        EDMOV_BIT, EDMOV_DP, EDMOV_S, EDMOV除, STRMOV_BIT, STRMOV_S, TimerArray, UnsignedLong,
+        RetentiveTimerArray, CounterArray, LongTimerArray, LongRetentiveTimerArray, LongCounterArray, Long,
+        SingleFloatArray, UnsignedDoubleWordArray, SingleFloat, StructureArray, DoubleFloatArray,
+        LongArray, StringArray, SystemLabel, DoubleFloat, UnicodeString, UnsignedWordArray, TimeArray,
+        PointerArray, UnicodeStringArray, FunctionBlock, AnyType, FunctionBlockArray, SystemStructure,
+        DoubleWord, UnsignedLongArray, SafetyBitArray, SafetyWord, SafetyBit, SafetyTimerArray,
+        SafetyCounterArray, SafetyDoubleWordArray, SafetySingleFloat, SafetyUnsignedDoubleWord,
+        SafetyWordArray, SafetyDoubleFloat, SafetyTimer, SafetyCounter, SafetyUnsignedWord,
+        SafetyDoubleWord, SafetyTime, TZ, LabelBit, LabelB, LabelSerial, LabelW, ConstDouble,
 #pragma warning restore 1591
     }
 }

@@ -25,5 +25,11 @@ namespace Mileria.GXW3.HardwareInfo.Managed
             DISABLE = 0,
             ENABLE = 1
         }
+
+        /// <summary>A model's series (PcClass.ucPcSeries), numbered as the project's PcSeries numbers them.</summary>
+        public enum PCSeries : byte
+        {
+            LH = 12
+        }
     }
 }

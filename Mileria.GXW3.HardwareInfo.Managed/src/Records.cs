@@ -53,6 +53,8 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         /// <summary>The instruction's POU type (function, function block).</summary>
         public int iInstructionType;
         public int iPouKind;
+        /// <summary>The instruction's class id in the catalogue (10001 for the generic FBs/FUNs the CSV import checks).</summary>
+        public int iInstructionClass;
         public int iReturnValueTypeId;
         /// <summary>The kinds of program the instruction may be used in (a mask).</summary>
         public int iProgramEnableFlg;
@@ -85,6 +87,11 @@ namespace Mileria.GXW3.HardwareInfo.Managed
         public string szComment;
         /// <summary>The devices the argument takes (their ids and names), as the ladder editor (089) lists them.</summary>
         public List<DbIdTable> stDBTable = new List<DbIdTable>();
+        /// <summary>How the argument is passed, as the CSV import (220) reads it: even (0, 2, 4) an input,
+        /// odd (1, 3, 5) an output, 3 and 5 the return value.</summary>
+        public int iArgCtrlType;
+        /// <summary>The argument's id (its name as the instruction declares it, EN/ENO for the special ones).</summary>
+        public string szInstructionArgId;
     }
 
     /// <summary>A built-in instruction as the ladder editor's instruction list shows it.</summary>
@@ -104,6 +111,8 @@ namespace Mileria.GXW3.HardwareInfo.Managed
     public class stBuildinFbArgData
     {
         public int iInstructionId;
+        /// <summary>The instruction's name.</summary>
+        public string szName;
         public List<DbInstructionArgList> stInstructionArgList;
     }
 
@@ -111,6 +120,8 @@ namespace Mileria.GXW3.HardwareInfo.Managed
     public class stBuildinFunArgData
     {
         public int iInstructionId;
+        /// <summary>The instruction's name.</summary>
+        public string szName;
         public List<DbInstructionArgList> stInstructionArgList;
     }
 

@@ -4,18 +4,14 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport
     using System.Windows;
     using Mileria.GXW3.Domain.Managed;
     using Mileria.GXW3.Domain.Managed.Lang;
-    using Mileria.GXW3.Domain.Managed.Lang.Instruction;
     using Mileria.GXW3.Domain.Managed.Mil;
     using Mileria.GXW3.Entity.Managed;
     using Mileria.GXW3.Entity.Managed.Base;
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-    using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.DataComponent;
-    using Mileria.GXW3.Controller.ExternalData.Managed.PouManager;
     using Mileria.GXW3.Utility.Managed.Translator.Parser;
     using Mileria.GXW3.Exception.Managed;
     using Mileria.GXW3.Controller.Checker.Managed;
     using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
-    using Mileria.GXW3.Utility.Managed.HardInfo;
     using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
     using Mileria.GXW3.Controller.Project.Managed;
     using Mileria.GXW3.Standard.Managed.Globalization;

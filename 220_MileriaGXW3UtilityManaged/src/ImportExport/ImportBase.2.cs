@@ -11,8 +11,6 @@ using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.User;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.Device.Label;
-using Mileria.GXW3.Entity.Managed.Base.Device.Comment;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Controller.ReferenceData.Managed;
 using Mileria.GXW3.Controller.ExternalData.Managed;

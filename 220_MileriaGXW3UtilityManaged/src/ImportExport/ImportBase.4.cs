@@ -41,7 +41,7 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport
         protected List<DevPointBlock_3401> GetProjectDeviceRangeTable()
         {
             ST_PARAM_CPU_INFO stCPUInfo = null;
-            IProject oProject = entityProvider.FindFirstElement(Types.Project) as IProject;
+            IProject oProject = entityProvider.FindFirstElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.Project) as IProject;
             stCPUInfo = new ST_PARAM_CPU_INFO(oProject.PCType, oProject.ExecMode);
 
             List<byte> pData = new List<byte>();

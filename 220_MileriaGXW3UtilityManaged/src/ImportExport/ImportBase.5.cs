@@ -207,7 +207,7 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport
 										nextInstruction = SplitWith(nextInstruction, ';').First();
 										List<string> nextInstructionElement = SplitWith(nextInstruction, ' ');
 										MilLoaContactOperatorArg milLoaContactOperatorArg = us2mo.Translate(nextInstructionElement.First().ToUpper(GXW3CultureInfo.CurrentCulture), nextInstructionElement.Count - 1) as MilLoaContactOperatorArg;
-										if (milLoaContactOperatorArg == null || milLoaContactOperatorArg.LoaType != MilLoaType.LoaDef)
+										if (milLoaContactOperatorArg == null || milLoaContactOperatorArg.LoaType != MilLoaType.LD)
 										{
 											if (!result.Contains(ImportErrorCode.Error_FbFun_InputGrid_Label_Multi_Used))
 											{
@@ -367,7 +367,7 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport
 									{
 										List<string> deviceList = new List<string>();
 										ImportErrorCode errocode = GetCoilMilOperatorForLdTrue(blockList, i + 1, deviceList);
-										if (errocode != ImportErrorCode.OK)
+										if (errocode != ImportErrorCode.Success)
 										{
 											if (!result.Contains(errocode))
 											{
@@ -413,7 +413,7 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport
 										i++;
 										deviceList = new List<string>();
 										errocode = GetCoilMilOperatorForLdTrue(blockList, i + 1, deviceList);
-										if (errocode != ImportErrorCode.OK)
+										if (errocode != ImportErrorCode.Success)
 										{
 											if (!result.Contains(errocode))
 											{

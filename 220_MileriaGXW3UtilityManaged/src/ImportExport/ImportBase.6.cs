@@ -4,14 +4,10 @@ using Mileria.GXW3.Controller.PartsSelection.Managed;
 using Mileria.GXW3.Controller.ReferenceData.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.DataModel;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.PositionModel;
-using Mileria.GXW3.Domain.Managed.Lang.Sourcecode.DataModel;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Resource.StringTable.Managed;
-using Mileria.GXW3.Utility.Managed.Debug;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
@@ -202,8 +198,8 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport
                     nextLine = SplitWith(nextLine, ';').First();
                     List<string> nextLineInstructionList = SplitWith(nextLine, ' ');
                     MilLoaContactOperatorArg mod = us2mo.Translate(nextLineInstructionList.First().ToUpper(GXW3CultureInfo.CurrentCulture), (nextLineInstructionList.Count - 1)) as MilLoaContactOperatorArg;
-                    // Any next line that is not a LOA XIC contact flags the label as multi-used.
-                    if (mod == null || mod.LoaType != MilLoaType.XIC)
+                    // Any next line that is not a LOA LD contact flags the label as multi-used.
+                    if (mod == null || mod.LoaType != MilLoaType.LD)
                     {
                         if (!errorCodeList.Contains(ImportErrorCode.Error_FbFun_InputGrid_Label_Multi_Used))
                         {
@@ -366,7 +362,7 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport
                     {
                         List<string> coilList = new List<string>();
                         ImportErrorCode error = GetCoilMilOperatorForLdTrue(blockList, (i + 1), coilList);
-                        if (error != ImportErrorCode.NoError)
+                        if (error != ImportErrorCode.Success)
                         {
                             if (!errorCodeList.Contains(error))
                             {
@@ -402,7 +398,7 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport
                         // A second coil right after the first, under the same LD TRUE, also counts
                         // as multi-use of the output.
                         ImportErrorCode secondError = GetCoilMilOperatorForLdTrue(blockList, (i + 1), coilList);
-                        if (secondError != ImportErrorCode.NoError)
+                        if (secondError != ImportErrorCode.Success)
                         {
                             if (!errorCodeList.Contains(secondError))
                             {

@@ -6,12 +6,10 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport {
 
     using Mileria.GXW3.Domain.Managed;
     using Mileria.GXW3.Domain.Managed.Lang;
-    using Mileria.GXW3.Domain.Managed.Lang.Instruction;
     using Mileria.GXW3.Domain.Managed.Mil;
     using Mileria.GXW3.Entity.Managed;
     using Mileria.GXW3.Entity.Managed.Base;
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-    using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.DataComponent;
     using Mileria.GXW3.Entity.Managed.Framework;
     using Mileria.GXW3.Exception.Managed;
     using Mileria.GXW3.Controller.Checker.Managed;
@@ -22,6 +20,8 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport {
     using Mileria.GXW3.Utility.Managed.Translator.Lang;
     using Mileria.GXW3.Utility.Managed.Translator.Mil;
     using Mileria.GXW3.Utility.Managed.Translator.Parser;
+    using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
+    using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
     /// <summary>
     /// Class used for import 

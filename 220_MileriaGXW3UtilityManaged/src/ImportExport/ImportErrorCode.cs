@@ -97,5 +97,6 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport
         /// it.
         /// </summary>
         Unknown,
+        Error_FbFun_Note_In_OutputGrid,		// A note (comment) written in an FB/FUN's output grid; added at the end
     }
 }

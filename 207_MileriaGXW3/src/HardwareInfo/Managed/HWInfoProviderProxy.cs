@@ -453,6 +453,7 @@ namespace Mileria.GXW3.HardwareInfo.Managed
                     szTitle = inst.Title,
                     iInstructionType = inst.Type,
                     iPouKind = inst.PouKind,
+                    iInstructionClass = inst.ClassId,
                     iReturnValueTypeId = inst.ReturnType,
                     iProgramEnableFlg = inst.ProgramEnable,
                     bPulse = inst.Pulse,
@@ -556,7 +557,7 @@ namespace Mileria.GXW3.HardwareInfo.Managed
             {
                 List<DbInstructionArgList> args;
                 GetInstructionArgList(cpuId, inst.Id, true, out args);
-                list.Add(new stBuildinFbArgData { iInstructionId = inst.Id, stInstructionArgList = args });
+                list.Add(new stBuildinFbArgData { iInstructionId = inst.Id, szName = inst.Name, stInstructionArgList = args });
             }
             return 0;
         }
@@ -569,7 +570,7 @@ namespace Mileria.GXW3.HardwareInfo.Managed
             {
                 List<DbInstructionArgList> args;
                 GetInstructionArgList(cpuId, inst.Id, true, out args);
-                list.Add(new stBuildinFunArgData { iInstructionId = inst.Id, stInstructionArgList = args });
+                list.Add(new stBuildinFunArgData { iInstructionId = inst.Id, szName = inst.Name, stInstructionArgList = args });
             }
             return 0;
         }

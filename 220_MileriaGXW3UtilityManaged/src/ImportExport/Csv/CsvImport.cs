@@ -3,24 +3,15 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.ReferenceData;
 using Mileria.GXW3.Controller.Action.Managed;
-using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Algorithm.Ladder;
-using Mileria.GXW3.Controller.Converter.Managed.SourcePositionInfo.Instruction;
 using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController;
-using Mileria.GXW3.Controller.Project.Managed.DataOperationController.RequiredInformation;
 using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
 using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Entity.Managed.Base.Product;
 using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.Utility.Managed.ExDataConverter;
-using Mileria.GXW3.Utility.Managed.Resource;
 using Mileria.GXW3.Utility.Managed.StaticConverter.DataType;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTranslatorImpl;
-using Mileria.GXW3.Utility.Managed.UtilityCtrl;
-using Syncfusion.Grid;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SystemMonitor;
@@ -863,7 +854,7 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport.Csv
                 // never match.
                 bool sameCpuType = (prjPcClass.FX == prjSelectPcClass.FX) &&
                                                    (prjPcClass.Process == prjSelectPcClass.Process) &&
-                                                   ((prjPcClass.LH == (prjSelectPcClass.ucPcSeries == (byte)HardwareInfoConst.PCSeries.LH))) &&
+                                                   ((prjPcClass.LH == (prjSelectPcClass.ucPcSeries == (byte)HardwareInfoConstant.PCSeries.LH))) &&
                                                    (prjPcClass.MX == false);
                 if (bConvertGxw2 == false || sameCpuType == false)
                 {

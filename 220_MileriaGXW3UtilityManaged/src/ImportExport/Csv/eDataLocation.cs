@@ -12,5 +12,6 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport.Csv
         InstructionCol,		///< 命令
         DeviceCol,			///< デバイス
         SelfCol,			///< 自系列
+        Plc,				// data read from the PLC; added at the end
     }
 }

@@ -2,21 +2,14 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport.Xml
 {
     using System.Xml;
 
-    using Mileria.GXW3.ExternalData.Managed.XmlUtility;
     using Mileria.GXW3.Domain.Managed;
     using Mileria.GXW3.Domain.Managed.Lang;
-    using Mileria.GXW3.Domain.Managed.Lang.Instruction;
-    using Mileria.GXW3.ExternalData.Managed;
-    using Mileria.GXW3.ExternalData.Managed.Project;
     using Mileria.GXW3.Entity.Managed;
     using Mileria.GXW3.Entity.Managed.Base;
-    using Mileria.GXW3.Entity.Managed.Base.DeviceInfo;
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-    using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.DataComponent;
     using Mileria.GXW3.Exception.Managed;
     using Mileria.GXW3.Controller.Checker.Managed;
     using Mileria.GXW3.Controller.Converter.Managed.FrontEnd;
-    using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.RelayLadder;
     using Mileria.GXW3.Controller.Converter.Managed.StepInfo;
     using Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment;
     using Mileria.GXW3.Controller.ReferenceData.Managed.Label;
