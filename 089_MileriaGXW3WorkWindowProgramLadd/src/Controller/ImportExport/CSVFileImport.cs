@@ -127,7 +127,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
                         }
                         UpdatePorgress(ProcessStatus.File_Read, GXW3StringID.READ_FILE);
     
-                        List<string> formatedInstructionList = FormatInstructions(importer, instructionList, CircuitFormatInstructionType.START, ref isCancel);
+                        List<string> formatedInstructionList = FormatInstructions(importer, instructionList, CircuitFormatInstructionType.Normal, ref isCancel);
                         if (formatedInstructionList.Count == 0)
                         {
                             if (isCancel)
@@ -291,7 +291,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
             List<string> codeList = new List<string>();
             List<string> noteList = new List<string>();
 
-            if (CircuitFormatInstructionType.START == formatType)
+            if (CircuitFormatInstructionType.Normal == formatType)
             {
                 // check the circuit has only one End instruction or not
                 // retuen false when it has more than one End instruction. 
@@ -342,7 +342,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
                 }
 
                 // judge error or not 
-                if (CircuitFormatInstructionType.START == formatType)
+                if (CircuitFormatInstructionType.Normal == formatType)
                 {
                     //FBI(未対応)
                     if (instruction.IsFbFunBlockStart())
@@ -378,7 +378,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
                         List<List<ImportInstruction>> instructionList_fbFunBlock = importer.GetFbFunBlock(instructionList, ref instructionIndex);
                         if (instructionList_fbFunBlock.Count == 0)
                         {
-                            m_outputWindow.CreateReportItem(ImportErrorCode.WRONG_FB_BLOCK, instruction.StartLine);
+                            m_outputWindow.CreateReportItem(ImportErrorCode.Error_FbFun_Invalid_Block, instruction.StartLine);
                             if (m_outputWindow.IsErrorCountOver())
                             {
                                 codeList.Clear();
@@ -398,7 +398,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
                         }
                         
                         // FB_GET
-                        List<string> fbFunGetData = FormatInstructions(importer, instructionList_fbFunBlock[0], CircuitFormatInstructionType.FB_FUN_GET, ref bCancel);
+                        List<string> fbFunGetData = FormatInstructions(importer, instructionList_fbFunBlock[0], CircuitFormatInstructionType.InputGrid, ref bCancel);
                         if (fbFunGetData.Count == 0)
                         {
                             codeList.Clear();
@@ -410,7 +410,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
                             fbFunCode.Add(singleInstruction.Instruction);
                         }
                         // FB_SET
-                        List<string> fbFunSetData = FormatInstructions(importer, instructionList_fbFunBlock[2], CircuitFormatInstructionType.FB_FUN_SET, ref bCancel);
+                        List<string> fbFunSetData = FormatInstructions(importer, instructionList_fbFunBlock[2], CircuitFormatInstructionType.OutputGrid, ref bCancel);
                         if (fbFunSetData.Count == 0)
                         {
                             codeList.Clear();
@@ -436,10 +436,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
                                 }
                             }
 
-                            // After the individual block errors comes one INVALID_INSTRUCTION
+                            // After the individual block errors comes one Error_Command_Invalid_Instruction
                             // entry for the block start line. The block's code is dropped, and at
                             // most one error statement takes its place.
-                            m_outputWindow.CreateReportItem(ImportErrorCode.INVALID_INSTRUCTION, instruction.StartLine);
+                            m_outputWindow.CreateReportItem(ImportErrorCode.Error_Command_Invalid_Instruction, instruction.StartLine);
 
                             if (m_outputWindow.IsErrorCountOver())
                             {
@@ -465,7 +465,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
                     {
                         // A block end that does not follow a block start means the block structure
                         // is broken.
-                        m_outputWindow.CreateReportItem(ImportErrorCode.WRONG_FB_BLOCK, instruction.StartLine);
+                        m_outputWindow.CreateReportItem(ImportErrorCode.Error_FbFun_Invalid_Block, instruction.StartLine);
                         if (m_outputWindow.IsErrorCountOver())
                         {
                             codeList.Clear();
@@ -479,7 +479,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
                 if (instruction.IsFbCall() || instruction.IsFunCall() || instruction.IsInputOutputParam())
                 {
                     //FBI(未対応)
-                    this.m_outputWindow.CreateReportItem(ImportErrorCode.WRONG_FB_BLOCK, instruction.StartLine);
+                    this.m_outputWindow.CreateReportItem(ImportErrorCode.Error_FbFun_Invalid_Block, instruction.StartLine);
                     if (m_outputWindow.IsErrorCountOver())
                     {
                         codeList.Clear();
@@ -491,7 +491,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
                 else if (instruction.IsSTBInstruction())
                 {
                     ImportErrorCode ret = importer.SetStbNumber(instruction);
-                    if (ret != ImportErrorCode.Correct)
+                    if (ret != ImportErrorCode.Success)
                     {
                         this.m_outputWindow.CreateReportItem(ret, instruction.StartLine);
                         if (m_outputWindow.IsErrorCountOver())
@@ -521,12 +521,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
                         if (instruction.HasNote)
                         {
                             string tempNote = instruction.Note;
-                            // The check is run with only the note filled in; here an EmptyNote
-                            // result is treated as a note that is too long, so it is reported as
-                            // MAXNOTELENGTH and the note is cut to MaxNoteLength.
-                            if (ImportErrorCode.EmptyNote == importer.CheckInstruction(string.Empty, string.Empty, string.Empty, string.Empty, tempNote, codeList))
+                            // The check is run with only the note filled in; a note that is too
+                            // long (for either code list) is reported and cut to MaxNoteLength.
+                            ImportErrorCode noteErr = importer.CheckInstruction(string.Empty, string.Empty, string.Empty, string.Empty, tempNote, codeList);
+                            if (ImportErrorCode.Warning_Note_Length_Over == noteErr || ImportErrorCode.Warning_Note_Length_Over_GXW2 == noteErr)
                             {
-                                this.m_outputWindow.CreateReportItem(ImportErrorCode.MAXNOTELENGTH, instruction.StartLine);
+                                this.m_outputWindow.CreateReportItem(noteErr, instruction.StartLine);
                                 if (m_outputWindow.IsErrorCountOver())
                                 {
                                     codeList.Clear();
@@ -561,7 +561,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
                 }
                 else if (instruction.HasStatement)
                 {
-                    List<ImportErrorCode> ignoredErrorCode = new List<ImportErrorCode>() { ImportErrorCode.STR_OVTIME, ImportErrorCode.EmptyStatement, ImportErrorCode.MAXSTATEMENTLENGTH };
+                    List<ImportErrorCode> ignoredErrorCode = new List<ImportErrorCode>() { ImportErrorCode.Warning_Statement_Section_Length_Over, ImportErrorCode.Warning_Statement_Length_Over_GXW2, ImportErrorCode.Warning_Statement_Length_Over };
                     for (int i = 0; i < instruction.Statement.Count; i++)
                     {
                         string tmpStr = instruction.Statement[i];
@@ -579,16 +579,16 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
                                 return codeList;
                             }
                             int maxlen = importer.MaxStatementLength;
-                            if (ImportErrorCode.STR_OVTIME == chkerr)
+                            if (ImportErrorCode.Warning_Statement_Section_Length_Over == chkerr)
                             {
-                                // STR_OVTIME marks a section statement, which has its own length
+                                // This code marks a section statement, which has its own length
                                 // limit that differs from the ordinary statement limit.
                                 maxlen = importer.MaxSectionStatemengLength;
                             }
                             tmpStr = importer.AdjustStatementNoteLength(tmpStr, maxlen);
                             chkerr = importer.CheckInstruction(tmpStr, string.Empty, string.Empty, string.Empty, string.Empty, codeList);
                         }
-                        if (chkerr == ImportErrorCode.Correct)
+                        if (chkerr == ImportErrorCode.Success)
                         {
                             codeList.Add(tmpStr);
                         }
@@ -606,7 +606,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
                 }
                 else if (importer.IsPointer(instruction.Instruction))
                 {
-                    List<ImportErrorCode> ignoredErrorCode = new List<ImportErrorCode>() { ImportErrorCode.EmptyStatement, ImportErrorCode.MAXSTATEMENTLENGTH };
+                    List<ImportErrorCode> ignoredErrorCode = new List<ImportErrorCode>() { ImportErrorCode.Warning_Statement_Length_Over_GXW2, ImportErrorCode.Warning_Statement_Length_Over };
 
                     string statement = instruction.Instruction;
                     string strPINote = instruction.PIStatement;
@@ -666,11 +666,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
 
                             //入力エラーチェック
                             //直せない入力エラーはエラー表示
-                            chkerr = ImportErrorCode.Correct;
+                            chkerr = ImportErrorCode.Success;
                         }
                     }
 
-                    if (chkerr == ImportErrorCode.Correct)
+                    if (chkerr == ImportErrorCode.Success)
                     {
                         codeList.Add(statement + strPINote);
                     }
@@ -688,7 +688,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
                 {
                     // convert to Ladder
                     // chk instruction,if wrong,insert errorStatement
-                    List<ImportErrorCode> ignoredErrorCode = new List<ImportErrorCode>() { ImportErrorCode.EmptyNote, ImportErrorCode.NOTE_LENGTH_OVER };
+                    List<ImportErrorCode> ignoredErrorCode = new List<ImportErrorCode>() { ImportErrorCode.Warning_Note_Length_Over_GXW2, ImportErrorCode.Warning_Note_Length_Over };
 
                     string normalCode = instruction.Instruction;
 
@@ -704,7 +704,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
                         // In the FB_GET part of a generic-function block, only the last operand of
                         // an OUT or move instruction gets the apostrophe prefix before it is
                         // converted.
-                        if (this.m_isFormatGenericFun && index == instruction.Device.Count() && CircuitFormatInstructionType.FB_FUN_GET == formatType && this.IsOutOrMoveCommand(instruction.Instruction))
+                        if (this.m_isFormatGenericFun && index == instruction.Device.Count() && CircuitFormatInstructionType.InputGrid == formatType && this.IsOutOrMoveCommand(instruction.Instruction))
                         {
                             string addChar = "'" + device;
                             normalCode = normalCode + " " + importer.GetConvertDeviceString(addChar, ref isFormatDeviceAValueErr, instruction.Instruction.Trim(), formatType, out formatDevice);
@@ -753,14 +753,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
                     string checkCode = normalCode;
 
                     // MOVE命令はDMOV命令としてチェックする
-                    if ((CircuitFormatInstructionType.FB_FUN_GET == formatType || CircuitFormatInstructionType.FB_FUN_SET == formatType) && checkCode.StartsWith("MOVE ", StringComparison.InvariantCultureIgnoreCase))
+                    if ((CircuitFormatInstructionType.InputGrid == formatType || CircuitFormatInstructionType.OutputGrid == formatType) && checkCode.StartsWith("MOVE ", StringComparison.InvariantCultureIgnoreCase))
                     {
                         checkCode = "DMOV " + checkCode.Substring("MOVE ".Length);
                     }
 
                     ImportErrorCode chkerr = importer.CheckInstruction(string.Empty, string.Empty, string.Empty, checkCode, note, codeList);
 
-                    if (chkerr == ImportErrorCode.Correct)
+                    if (chkerr == ImportErrorCode.Success)
                     {
                         // The formatted device layout takes the place of the raw text only after
                         // the check passes; if the check fails, the error statement keeps the raw
@@ -782,10 +782,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
 
                         // Maximum String lenght Over ,cutted NOTE
                         note = importer.AdjustStatementNoteLength(note, importer.MaxNoteLength);
-                        chkerr = ImportErrorCode.Correct;
+                        chkerr = ImportErrorCode.Success;
                     }
 
-                    if (chkerr == ImportErrorCode.Correct)
+                    if (chkerr == ImportErrorCode.Success)
                     {
                         // add the instruction to temporary List
                         codeList.Add(normalCode + note);
@@ -813,13 +813,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
                 }
                 // The END row itself is still formatted and added; only the rows after it are
                 // affected.
-                if (CircuitFormatInstructionType.START == formatType && instruction.IsEndStep)
+                if (CircuitFormatInstructionType.Normal == formatType && instruction.IsEndStep)
                 {
                     isfoundEnd = true;
                 }
             }
 
-            if (CircuitFormatInstructionType.START == formatType)
+            if (CircuitFormatInstructionType.Normal == formatType)
             {
                 // Check if STB data is empty
                 if(noteList.Count == 0)
@@ -868,7 +868,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
             // the two calls must stay in this order with the same list.
             if (!importer.ConvertProgram(listCode, oldPouMilBlock))
             {
-                m_outputWindow.CreateReportItem(ImportErrorCode.CONVERT_FAILED, 0);
+                m_outputWindow.CreateReportItem(ImportErrorCode.Error_Invalid_Circuit, 0);
                 importer.RollbackLadderImport();
                 return false;
             }
@@ -886,7 +886,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
 
             if (!importer.TranslateBackward(oldPouMilBlock))
             {
-                m_outputWindow.CreateReportItem(ImportErrorCode.CONVERT_FAILED, 0);
+                m_outputWindow.CreateReportItem(ImportErrorCode.Error_Invalid_Circuit, 0);
                 importer.RollbackLadderImport();
                 return false;
             }

@@ -30,7 +30,7 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport.Csv
     /// <summary>
     /// CSV取込みクラス
     /// </summary>
-    public class CsvImport : ImportBase
+    public partial class CsvImport : ImportBase
     {
 
         /// <summary>
