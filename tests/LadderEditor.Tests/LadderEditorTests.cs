@@ -1,13 +1,26 @@
 using System;
 using System.Reflection;
+using Mileria.GXW3.WorkWindow.Program.Ladder.Plugin;
 using Xunit;
 
 namespace LadderEditor.Tests
 {
-    // The ladder editor's instruction line entry (089's StringOperator, internal): the words of a
-    // typed line, a quoted string kept whole, an unclosed quote refused.
-    public class InstructionLineTests
+    // The ladder editor (089): its plug-in window, and its instruction line entry (StringOperator,
+    // internal): the words of a typed line, a quoted string kept whole, an unclosed quote refused.
+    public class LadderEditorTests
     {
+        // The Window menu's ladder window opens empty when no project with a ladder body is open.
+        [Fact]
+        public void WindowStaysEmptyWithNoProjectOpen()
+        {
+            using (var window = new LadderEditorProxy())
+            {
+                Assert.False(window.Initialized);
+                Assert.Empty(window.Controls);
+                Assert.Null(window.Editor);
+            }
+        }
+
         private static string[] Split(string line)
         {
             Type type = Type.GetType("Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.StringOperator, Mileria.GXW3.WorkWindow.Program.Ladder.Editor", true);
