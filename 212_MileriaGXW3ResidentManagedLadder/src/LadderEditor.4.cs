@@ -5,21 +5,13 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Resident.Managed.Base;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Value;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Platform;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Exception.Managed;
-using Mileria.GXW3.Domain.Managed.Dependency.DependencyLabelInterface;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
-using Mileria.GXW3.Domain.Managed.Dependency.DependResult;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Domain.Managed;
-using Mileria.GXW3.Domain.Managed.Label;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.BuildProject.Project;
-using Mileria.GXW3.Utility.Managed.Label.LabelProxy;
-using Mileria.GXW3.Domain.Managed.Dependency;
 
 namespace Mileria.GXW3.Resident.Managed.LadderEditor
 {

@@ -1,5 +1,6 @@
 /// <summary>ラダーエディタ常駐機能クラスファイル</summary>
 using System;
+using Mileria.GXW3.Resident.Managed.Base;
 using System.Collections.Generic;
 using System.Diagnostics;
 using Mileria.GXW3.Entity.Managed;

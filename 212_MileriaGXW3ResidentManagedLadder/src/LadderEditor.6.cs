@@ -8,12 +8,9 @@ using System.Windows.Forms;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base;
-using Mileria.GXW3.Entity.Managed.Base.StructDataTypeInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LabelDatabaseData;
 using Mileria.GXW3.Resident.Managed.Base;
-using Mileria.GXW3.Resident.Managed.Base.Conspiler;
 
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder;
@@ -22,12 +19,8 @@ using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-using Mileria.GXW3.Domain.Managed.Base.Projects;
-using Domain_Base = Mileria.GXW3.Domain.Managed.Base;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Utility.Managed.Dialog;
 using Mileria.GXW3.Utility.Managed.Label;
-using Mileria.GXW3.Utility.Managed.Access;
 
 namespace Mileria.GXW3.Resident.Managed.LadderEditor
 {

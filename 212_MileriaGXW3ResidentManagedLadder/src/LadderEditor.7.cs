@@ -8,48 +8,18 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
     using Mileria.GXW3.Domain.Managed.Lang;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Table;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Attributes.Style;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Box;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Box.BoxType;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Box.BoxType.BaseType;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Edge;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.JaggyEdge;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Node;
     using Mileria.GXW3.Entity.Managed;
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-    using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ReactorTypes;
     using Mileria.GXW3.Entity.Managed.Framework;
     using Mileria.GXW3.Exception.Managed;
-    using Mileria.GXW3.Framework.Generic;
     using Mileria.GXW3.Resident.Managed.Base;
     using Mileria.GXW3.Standard.Managed.Globalization;
     using Mileria.GXW3.Utility.Managed;
-    using Mileria.GXW3.Utility.Managed.ErrorProcess;
-    using Mileria.GXW3.Utility.Managed.FrameworkUtility;
-    using Mileria.GXW3.Utility.Managed.LabelUtility;
-    using Mileria.GXW3.Utility.Managed.ScriptValidate;
     using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
-    using Mileria.GXW3.Utility.Managed.TranslatorAdapter.Lang.Ladder;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.API;
     using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Box.Box;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Box.Box.BoxType;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Box.Box.BoxType.BaseType;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.DependencyService;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.DependencyService.Collections;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.DependencyService.Collections.InfluenceColumn;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Grid.Edge.DEdge;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Grid.Edge.Facet;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Grid.Edge.IEdge.BaseEdge;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Grid.JaggyEdge;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Grid.JaggyEdge.JaggyEdgeType;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Grid.LadderCell;
-    using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Grid.Node;
-    using Mileria.GXW3.WorkWindows.Program.Ladder.Editor.Command;
 
     /// <summary>
     ///  ラダープログラムを編集するリソースクラス

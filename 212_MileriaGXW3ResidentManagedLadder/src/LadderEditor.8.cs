@@ -1,4 +1,5 @@
 using System;
+using Mileria.GXW3.Resident.Managed.Base;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Mileria.GXW3.Domain.Managed;
@@ -12,19 +13,13 @@ using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.User;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
-using Mileria.GXW3.Entity.Managed.Factory;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Standard.Managed.Globalization;
-using Mileria.GXW3.Utility.Managed.Label.Proxy;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
-using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.Defines;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility;
-using LadderEditor.Tree;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Cell;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
-using LadderEditor.Operation;
 using System.Linq;
 using Types = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 

@@ -10,7 +10,6 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using ProjectAssistants = Mileria.GXW3.Utility.Managed.Storage.Base;
 using Option = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
-using LabelProxy = Mileria.GXW3.Utility.Managed.Label.Proxy;
 using Mileria.GXW3.Entity.Managed.Framework;
 
 namespace Mileria.GXW3.Resident.Managed.LadderEditor

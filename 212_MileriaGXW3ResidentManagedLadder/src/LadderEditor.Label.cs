@@ -7,43 +7,19 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor {
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
     using Mileria.GXW3.Entity.Managed.Framework;
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
-    using Mileria.GXW3.Entity.Managed.MSEnvironment;
-    using Mileria.GXW3.Entity.Managed.ProjectGate;
-    using Mileria.GXW3.Entity.Managed.Label;
-    using Mileria.GXW3.Entity.Managed.Operation.Label;
-    using Mileria.GXW3.Entity.Managed.Convert;
-    using Mileria.GXW3.Utility.Managed.View;
     using Mileria.GXW3.Entity.Managed;
-    using Mileria.GXW3.Entity.Managed.SnapshotArgs;
-    using Mileria.GXW3.Entity.Managed.Base.GridModels.Ladder;
-    using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.POU;
-    using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Base;
-    using Mileria.GXW3.Entity.Managed.Base.Label;
-    using Mileria.GXW3.Entity.Managed.Base.Types;
     using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
     using Mileria.GXW3.Entity.Managed.Base;
-    using Mileria.GXW3.Utility.Managed.Translator.Primitive;
     using Mileria.GXW3.Utility.Managed.Translator.Lang;
 
     using Mileria.GXW3.Domain.Managed;
     using Mileria.GXW3.Domain.Managed.Lang;
-    using Mileria.GXW3.Domain.Managed.Lang.LabelRegistration;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
     using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Cell;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Connection;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Line;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.LdGridStorage;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block.Factory;
-    using Mileria.GXW3.Domain.Managed.Lang.Ladder.LadderGridBuilder;
 
-    using Mileria.GXW3.Utility.Managed.Builder.Storage;
     using Mileria.GXW3.Utility.Managed.Label;
-    using Mileria.GXW3.Utility.Managed.Builder.Lang.Ladder;
     using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
-    using Mileria.GXW3.Utility.Managed.Label.Proxy;
 
-    using Mileria.GXW3.Entity.Managed.Base.Language;
 
     using Mileria.GXW3.Resident.Managed.Base;
 

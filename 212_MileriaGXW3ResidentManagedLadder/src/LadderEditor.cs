@@ -1,27 +1,17 @@
 using System;
 using System.Collections.Generic;
 using Mileria.GXW3.AppEnvironment.Managed;
-using Mileria.Standard.Generic.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Entity.Managed;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.ProjectBase;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.User;
-using Mileria.GXW3.Entity.Managed.Info;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Domain.Managed.Pou;
 using Mileria.GXW3.Utility.Managed.Label;
-using Mileria.GXW3.Utility.Managed.PlcSetting;
 using Mileria.GXW3.Resident.Managed.Base;
-using Mileria.GXW3.Resident.Managed.LadderEditor.Spg;
-using Mileria.GXW3.Resident.Managed.LadderEditor.LabelUsageCache;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Monitor;
 using Mileria.GXW3.Utility.Managed;
-using Mileria.GXW3.Utility.Managed.Ladder;
 using Version = Mileria.GXW3.AppEnvironment.Managed.Version;
 
 namespace Mileria.GXW3.Resident.Managed.LadderEditor
