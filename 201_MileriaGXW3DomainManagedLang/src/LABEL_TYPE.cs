@@ -23,5 +23,12 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         LABEL_STRING,
         LABEL_STRING_ARRAY,
         LABEL_STRING_POINTER,
+        // The label kinds the resident ladder editor (212) sorts a POU's related labels by, appended.
+        GLOBAL_EVENT_LABEL,
+        GLOBAL_CONDUCTOR_LABEL,
+        GLOBAL_STRUCTURE_MEMBER,
+        STRUCTURE_DATA,
+        POSITIONING_TABLE,
+        DLL_INSTANCE_NUMBER,
     }
 }

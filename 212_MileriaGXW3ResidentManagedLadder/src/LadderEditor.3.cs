@@ -71,7 +71,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
 
                         if (null != function)
                         {
-                            isBlocking = (function.LangType == ProjectInfo.Project.POU_LANG_TYPE.POU_LANG_TYPE_SFC);
+                            isBlocking = (function.LangType == ProjectInfo.Project.POU_LANG_TYPE.SFC);
 
                             if (isBlocking==true)
                             {
@@ -514,7 +514,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
 
                         if (null != function)
                         {
-                            isBlocking = (function.LangType == ProjectInfo.Project.POU_LANG_TYPE.POU_LANG_TYPE_SFC);
+                            isBlocking = (function.LangType == ProjectInfo.Project.POU_LANG_TYPE.SFC);
                             if (isBlocking==true)
                             {
                                 funFlg = true;

@@ -1,4 +1,5 @@
 using System;
+using static Module1;
 using System.Collections.Generic;
 using System.Linq;
 using Mileria.GXW3.Entity.Managed.Framework;
@@ -332,7 +333,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
             // Looked up before the filters below. It throws if the body's parent has no local
             // label container.
             ILocalLabel iLL = this.GetLocalLabel(ldBody);
-            if (iBoolean == labelIdsByType.TryGetValue(LABEL_TYPE.LOCAL_LABEL, out TempHashIdSet))
+            if (iBoolean == labelIdsByType.TryGetValue(LABEL_TYPE.LOCAL, out TempHashIdSet))
             {
                 foreach (var item in TempHashIdSet)
                 {
@@ -511,7 +512,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
         {
             bool iBollean = true;
             //類型判斷
-            if (labelType == LABEL_TYPE.LOCAL_LABEL)
+            if (labelType == LABEL_TYPE.LOCAL)
             {
                 return 1;
             }

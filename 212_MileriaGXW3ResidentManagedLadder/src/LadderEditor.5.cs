@@ -1,5 +1,6 @@
 /// <summary>ラダーエディタ常駐機能クラスファイル</summary>
 using System;
+using static Module1;
 using Mileria.GXW3.Resident.Managed.Base;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -27,11 +28,11 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
         {
             // 返却用リスト
             Dictionary<LABEL_TYPE, HashSet<LabelId>> outList = new Dictionary<LABEL_TYPE, HashSet<LabelId>>();
-            outList.Add(LABEL_TYPE.GLOBAL_VARIABLE_LABEL, new HashSet<LabelId>());
+            outList.Add(LABEL_TYPE.GLOBAL, new HashSet<LabelId>());
             outList.Add(LABEL_TYPE.GLOBAL_EVENT_LABEL, new HashSet<LabelId>());
             outList.Add(LABEL_TYPE.GLOBAL_CONDUCTOR_LABEL, new HashSet<LabelId>());
             outList.Add(LABEL_TYPE.GLOBAL_STRUCTURE_MEMBER, new HashSet<LabelId>());
-            outList.Add(LABEL_TYPE.LOCAL_LABEL, new HashSet<LabelId>());
+            outList.Add(LABEL_TYPE.LOCAL, new HashSet<LabelId>());
 
             aliasRecords = null;
 

@@ -260,7 +260,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
             IPou pou = ldBody.Parent as IPou;
 
             // POUが取得できない又は、プログラム言語がラダーでない場合、ファンクションブロックの宣言セクションを更新しない
-            if ((null != pou) && (POU_LANG_TYPE.POU_LANG_LD == pou.LangType))
+            if ((null != pou) && (POU_LANG_TYPE.LD == pou.LangType))
             {
                 // The SFC update only receives the POU id mapped to this ladder body's id;
                 // non-ladder POUs and bodies with no POU parent skip it.

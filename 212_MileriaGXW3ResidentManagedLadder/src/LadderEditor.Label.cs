@@ -34,7 +34,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor {
         private bool OnReplaceEvent(IGlobalLabel element, SignalArgs args, Dictionary<int, LabelEventInfo> eventInfos, bool isFollowup, bool isDeleteInclude, bool bImportCreateLabel) {
 
             ILadderOption ladderOp = this.m_LadderOption;
-            FollowupLabel_Value enFollowupLabelValue = FollowupLabel_Value.Off;
+            FollowupLabel_Value enFollowupLabelValue = FollowupLabel_Value.Followup_Off;
             if (null != ladderOp) {
                 enFollowupLabelValue = ladderOp.GetFollowupLabelValue;
             }
@@ -56,7 +56,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor {
 
             //ラベル情報置換対象ラベルのIdリストを作成（サービス登録抹消対象）
             if (GetUseSameLabelName() &&
-                (FollowupLabel_Value.On == enFollowupLabelValue) &&
+                (FollowupLabel_Value.Followup_On == enFollowupLabelValue) &&
                 GetAllLdLocalLabelNamesExceptFUN(ref labelRegistry)) {
 
                 foreach (KeyValuePair<int, LabelEventInfo> eventInfo in eventInfos) {

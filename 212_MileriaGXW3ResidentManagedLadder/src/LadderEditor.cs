@@ -262,70 +262,70 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
             // 【ラダーボディ：生成完了通知】
             // シグナルに登録
             m_Slots.Add(m_ProjectRoot.Connect(m_SignalHandler.CreateSlot(new CallBack(this.OnEntityCreatedEvent),
-                (Events)Events.eStorageCreated, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LdBody)));
+                (Events)Events.Created, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LdBody)));
 
             // 【コンパイル関連：更新完了通知】
             // シグナルに登録
             m_Slots.Add(m_ProjectRoot.Connect(m_SignalHandler.CreateSlot(new CallBack(this.OnEntityUpdatedEvent),
-                (Events)Events.eElementUpdated, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.CompilableData)));
+                (Events)Events.Updated, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.CompilableData)));
 
             // 【コンパイル関連：削除完了通知】
             // シグナルに登録
             m_Slots.Add(m_ProjectRoot.Connect(m_SignalHandler.CreateSlot(new CallBack(this.OnEntityDeletedEvent),
-                (Events)Events.eElementDeleted, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.CompilableData)));
+                (Events)Events.Deleted, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.CompilableData)));
 
             // 【エディットオプション：編集完了通知】
             // シグナルに登録
             m_Slots.Add(m_ProjectRoot.Connect(m_SignalHandler.CreateSlot(new CallBack(this.OnCommonOptionEntityUpdatedEvent),
-                (Events)Events.eElementUpdated, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption)));
+                (Events)Events.Updated, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption)));
 
             // 【エディットオプション：編集完了通知】
             // シグナルに登録
             m_Slots.Add(m_ProjectRoot.Connect(m_SignalHandler.CreateSlot(new CallBack(this.OnOptionEntityUpdatedEvent),
-                (Events)Events.eElementUpdated, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.Option)));
+                (Events)Events.Updated, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.Option)));
 
             // 【ラダーオプション：編集完了通知】
             // シグナルに登録
             m_Slots.Add(m_ProjectRoot.Connect(m_SignalHandler.CreateSlot(new CallBack(this.OnLadderOptionEntityUpdatedEvent),
-                (Events)Events.eElementUpdated, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.LadderOption)));
+                (Events)Events.Updated, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.LadderOption)));
 
             // 【コンパイル関連：変換(修正)完了通知】
             // シグナルに登録
             m_Slots.Add(m_ProjectRoot.Connect(m_SignalHandler.CreateSlot(new CallBack(this.OnEntityUpdatedEvent),
-                (Events)Events.eElementUpdated, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ConvertData)));
+                (Events)Events.Updated, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ConvertData)));
 
             // 【ファンクションブロック：編集完了事前通知】
             // シグナルに登録
             m_Slots.Add(m_ProjectRoot.Connect(m_SignalHandler.CreateSlot(new CallBack(this.OnEntityUpdatingEvent),
-                (Events)Events.eElementUpdating, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FbPou)));
+                (Events)Events.Updating, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FbPou)));
 
             // 【ファンクション：編集完了事前通知】
             // シグナルに登録
             m_Slots.Add(m_ProjectRoot.Connect(m_SignalHandler.CreateSlot(new CallBack(this.OnEntityUpdatingEvent),
-                (Events)Events.eElementUpdating, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FunPou)));
+                (Events)Events.Updating, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FunPou)));
 
             // 【コンパイル関連：削除完了事前通知】
             // シグナルに登録
             m_Slots.Add(m_ProjectRoot.Connect(m_SignalHandler.CreateSlot(new CallBack(this.OnEntityDeletingEvent),
-                (Events)Events.eElementDeleting, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LdBody)));
+                (Events)Events.Deleting, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LdBody)));
 
             // Global Label Deleting callback
             m_Slots.Add(m_ProjectRoot.Connect(m_SignalHandler.CreateSlot(new CallBack(this.OnEntityDeletingEvent),
-                (Events)Events.eElementDeleting, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.GlobalLabel)));
+                (Events)Events.Deleting, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.GlobalLabel)));
 
             // Structure Data Deleting callback
             m_Slots.Add(m_ProjectRoot.Connect(m_SignalHandler.CreateSlot(new CallBack(this.OnEntityDeletingEvent),
-                (Events)Events.eElementDeleting, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.StructureData)));
+                (Events)Events.Deleting, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.StructureData)));
 
             // Local Label Deleting callback
             m_Slots.Add(m_ProjectRoot.Connect(m_SignalHandler.CreateSlot(new CallBack(this.OnEntityDeletingEvent),
-                (Events)Events.eElementDeleting, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LocalLabel)));
+                (Events)Events.Deleting, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LocalLabel)));
 
 
             // The ladder option gets a pre-update (Updating) signal in addition to the post-update
             // one registered above.
             m_Slots.Add(m_ProjectRoot.Connect(m_SignalHandler.CreateSlot(new CallBack(this.OnOptionEntityUpdatingEvent),
-                (Events)Events.eElementUpdating, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.LadderOption)));
+                (Events)Events.Updating, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.LadderOption)));
 
             // Setting LadderStorageChangeCallback
             IElement[] ladders = m_ProjectRoot.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LdBody);
@@ -415,7 +415,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
                 || flag == colIds.Contains(COLUMNID_LIST.COLUMNID_INSTANCE)
                 || flag == colIds.Contains(COLUMNID_LIST.COLUMNID_SYM)
                 || flag == colIds.Contains(COLUMNID_LIST.COLUMNID_L)
-                || flag == colIds.Contains(COLUMNID_LIST.COLUMNID_DATA_TYPE))
+                || flag == colIds.Contains(COLUMNID_LIST.COLUMNID_DATATYPE))
             {
                 return true;
             }

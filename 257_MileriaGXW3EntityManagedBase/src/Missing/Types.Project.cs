@@ -33,6 +33,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         // The ladder editor's reads (089): both ways, and from the index given on.
         BOTH,
         AfterIndex,
+        // The resident ladder editor's (212) search, appended.
+        SearchByMIU,
     }
 
     /// <summary>The variable group of a label row.</summary>

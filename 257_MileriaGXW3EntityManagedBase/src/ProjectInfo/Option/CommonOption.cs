@@ -246,6 +246,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option
         /// Off.
         /// </summary>
         Followup_Off,
+        // The resident ladder editor (212): follow up every label change unconditionally, appended.
+        Followup,
     }
 
      /// <summary>

@@ -408,6 +408,14 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
 		COLUMNID_NEW_NAME,
 		// The string length column the ladder editor (089) reads of a label row, appended.
 		COLUMN_STRING_LENGTH,
+		// The columns the resident ladder editor (212) checks before updating a grid model, appended.
+		COLUMNID_COIL,
+		COLUMNID_CONTACT,
+		COLUMNID_CONTACT_U,
+		COLUMNID_HORZ_LINE,
+		COLUMNID_INSTANCE,
+		COLUMNID_SYM,
+		COLUMNID_L,
 	}
 
 	/// <summary>
