@@ -360,15 +360,15 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
                 // become false.
                 if (element is IFbPou)
                 {
-                    return (OnFbRenamedEvent(element, args));
+                    return (OnFbRenamedEvent((IFbPou)element, args));
                 }
                 else if (element is IFunPou)
                 {
-                    return (OnFunRenamedEvent(element, args));
+                    return (OnFunRenamedEvent((IFunPou)element, args));
                 }
                 else if (element is IPrgPou)
                 {
-                    return (OnPrgRenamedEvent(element, args));
+                    return (OnPrgRenamedEvent((IPrgPou)element, args));
                 }
 
                 return (true);

@@ -65,7 +65,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
                         // Only FB-type blocks are collected; other blocks that use the same name
                         // are left alone. A ladder body with several FB blocks gets one list
                         // holding all of their IDs.
-                        if (block.BlockType == BlockType.FB)
+                        if (block.BlockType == (int)BlockType.FB)
                         {
                             // DeleteRequest is keyed by ladder body ID, so the first FB block in a
                             // body creates the list and later blocks append to it.

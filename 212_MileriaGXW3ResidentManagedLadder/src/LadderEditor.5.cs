@@ -51,7 +51,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
             }
 
             // ラベルの実定義の情報を取得
-            if (!localLabelsElement.GetRelatedSources(ref labelIds))
+            if (!localLabelsElement.GetRelatedSources(out labelIds))
             {
                 return outList;
             }
@@ -88,7 +88,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
                 // If the alias lookup fails, the result holds only the real definitions gathered
                 // above. The caller still gets a non-null aliasRecords list, which may be partly
                 // filled.
-                if (!localLabelsElement.GetAllAliasLabelIds(ref aliasRecords))
+                if (!localLabelsElement.GetAllAliasLabelIds(out aliasRecords))
                 {
                     return outList;
                 }
@@ -337,7 +337,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
                                 if (null != preBlockProc2)
                                 {
                                     //ブロック毎の処理が必要な時に使用
-                                    preBlockProc2(element, args, ldBody, aptp, gridBlock);
+                                    preBlockProc2(element, args, ldBody, aptp, (PouCompositeGrid)gridBlock);
                                     m_bChanged = true;
                                 }
                                 #region グリッドオブジェクト→スクリプト

@@ -158,7 +158,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
                                         {
                                             if (null != prepouCompositeBlockProcHandler)
                                             {
-                                                prepouCompositeBlockProcHandler(who, what, body, platformAdapter, gridBlock);
+                                                prepouCompositeBlockProcHandler(who, what, body, platformAdapter, (PouCompositeGrid)gridBlock);
 
                                                 m_bChanged = true;
                                             }

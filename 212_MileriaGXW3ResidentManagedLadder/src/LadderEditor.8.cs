@@ -518,7 +518,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
             plcLists = new PcReadWriteItemDataList();
             // The list object is created here and then filled in by the call, so ItemDataList can
             // still come back null.
-            plcTree.GetPlcReadInformation(ref plcLists);
+            plcTree.GetPlcReadInformation(out plcLists);
 
             if (null == plcLists.ItemDataList)
             {

@@ -50,8 +50,8 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
         private void ResetRowSize(IElement element)
         {
             Option.ILadderOption ladderOption = element as Option.ILadderOption;
-            bool isStatementMode = ladderOption.get_BoolValue("ShowStatement");
-            bool isCommentsMode = ladderOption.get_BoolValue("ShowNote");
+            bool isStatementMode = ladderOption["ShowStatement"];
+            bool isCommentsMode = ladderOption["ShowNote"];
             int adaptModeCount = ladderOption.ContactCount;
             var translatorContext = new Mileria.GXW3.Utility.Managed.Translator.Lang.EntityTranslatorContext();
             var entityAdapterFactory = new ProjectAssistants.EntityAdapterFactory();
@@ -79,7 +79,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
                         LadderBlock itemLadderBlockGrid = ladderBlockValueTupleList[i];
                         string schemaName = PROJECT_ROOT_NAME;
                         string ladderBlockString = itemLadderBlockGrid.Data;
-                        PouId itemPouId = itemLadderBlockGrid.Id;
+                        Mileria.GXW3.Domain.Managed.Lang.Id itemPouId = itemLadderBlockGrid.Id;
                         var ladderGrid = scriptToGridTranslator.Translate(itemPouId, ladderBlockString, schemaName);
                         var value = ladderGrid.Dimension.RowSize;
                         // The stored height is the translated grid's own rows plus the extra rows

@@ -543,7 +543,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor {
             List<PreDeletePouInfo> list = new List<PreDeletePouInfo>();
 
             // Takes the first local label under the POU. This throws if the POU has none.
-            ILocalLabel localLabel = ((IElement)funPou).FindDescendants( Types.LocalLabel )[0] as ILocalLabel;
+            ILocalLabel localLabel = ((IElement)funPou).FindDescendants( Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LocalLabel )[0] as ILocalLabel;
             PreDeletePouInfo preDeletePouInfo = new PreDeletePouInfo( ((IElement)funPou).Id, ((IElement)localLabel).Id );
             list.Add(preDeletePouInfo);
 
@@ -556,7 +556,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor {
                     // Other blocks that use the name are ignored.
                     foreach (LadderBlock ladderBlock in ldBody.GetBlocksInUseFunctionName( ((IElement)funPou).Name ) ) {
 
-                        if (ladderBlock.BlockType == Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block.BlockType.Function ) {
+                        if (ladderBlock.BlockType == (int)Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.BlockType.FUN ) {
                             // The first block of a body creates its list, and later blocks are
                             // appended to it. A body without matching blocks gets no entry.
                             if (!preDeletePouInfo.DeleteRequest.ContainsKey(((IElement)ldBody).Id)) {

@@ -51,7 +51,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor {
                 // with one Close.
                 m_LdBody.Open();
             }
-            catch (Exception) {
+            catch (System.Exception) {
                 // 開く際に例外が起こっても何もしない
             }
         }
