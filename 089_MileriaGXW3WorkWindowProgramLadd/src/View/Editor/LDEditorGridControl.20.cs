@@ -345,7 +345,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             }
 
             // PouCellの高さを計算
-            Monitoring isTempMonitoring = (IsMonitoring() ? Monitoring.STARTED : Monitoring.STOPPED);
+            Monitoring isTempMonitoring = (IsMonitoring() ? Monitoring.Running : Monitoring.Stop);
 
             e.Size +=
                 (int)this.EditorGridModel.GetMonitorPouCellRowHeight(e.Index, rowCommentCell, hiddenViewCell.TopSpan, blocks,

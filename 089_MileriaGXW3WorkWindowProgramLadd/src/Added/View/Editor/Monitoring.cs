@@ -1,5 +1,5 @@
 // Written from its callers: LDEditorControl's monitoring flag (Off until first started, Running/Stop
-// as StartMonitor/StopMonitor set it) and the grid's row height query, which passes STARTED/STOPPED
+// as StartMonitor/StopMonitor set it) and the grid's row height query, which passes Running or Stop
 // to renderers that test for Running.
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 {
@@ -14,9 +14,5 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         Running = 1,
         /// <summary>Monitoring was stopped.</summary>
         Stop = 2,
-        /// <summary>Running, as the grid's row height query names it.</summary>
-        STARTED = Running,
-        /// <summary>Stopped, as the grid's row height query names it.</summary>
-        STOPPED = Stop,
     }
 }
