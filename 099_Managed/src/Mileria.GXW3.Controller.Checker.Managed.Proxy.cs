@@ -378,7 +378,7 @@ internal partial class Module1
     /// The regions may overlap, and the return value is always p0.
     /// </summary>
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static unsafe void* memmove(void* p0, void* p1, uint p2) => CppRuntime.Checker.CheckerCrt.MemMove(p0, p1, p2);
+    internal static unsafe void* memmove(void* p0, void* p1, uint p2) => CppRuntimeAll::CppRuntime.Crt.MemMove(p0, p1, p2);
     
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static void _invalid_parameter_noinfo()
@@ -389,7 +389,7 @@ internal partial class Module1
     /// another thread.
     /// </summary>
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static unsafe int* _errno() => CppRuntime.Checker.CheckerCrt.Errno();
+    internal static unsafe int* _errno() => CppRuntimeAll::CppRuntime.Crt.Errno();
     
     /// <summary>
     /// Only memory from calloc or another CRT allocator may go here. A block from the heap calls

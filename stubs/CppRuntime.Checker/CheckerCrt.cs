@@ -1,9 +1,9 @@
 // Stand-in for the C runtime, C++ runtime and Win32 functions that 099's Module1 declares as direct
 // calls (DllImport with no library): memory and heap blocks on the process heap (Marshal), C string
-// routines on zero-terminated bytes, BSTRs (4-byte byte-length prefix), errno and the current
-// exception per thread, the "C" locale's day and month names, and the runtime's throws as .NET
-// exceptions. Windows-only services (window classes, module handles) answer as on a process that
-// registered none.
+// routines on zero-terminated bytes, BSTRs (4-byte byte-length prefix), the current exception per
+// thread (errno and memmove are CppRuntime.Crt's), the "C" locale's day and month names, and the
+// runtime's throws as .NET exceptions. Windows-only services (window classes, module handles)
+// answer as on a process that registered none.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -14,7 +14,6 @@ namespace CppRuntime.Checker
 {
     public static unsafe class CheckerCrt
     {
-        [ThreadStatic] private static IntPtr t_errno;
         [ThreadStatic] private static IntPtr t_exceptionSlots;
         private static readonly Dictionary<IntPtr, uint> s_heapSizes = new Dictionary<IntPtr, uint>();
         private static IntPtr s_days;
@@ -44,20 +43,6 @@ namespace CppRuntime.Checker
             return total > int.MaxValue ? null : New((uint)total);
         }
 
-        public static void* MemMove(void* destination, void* source, uint count)
-        {
-            Buffer.MemoryCopy(source, destination, count, count);
-            return destination;
-        }
-
-        public static int* Errno()
-        {
-            if (t_errno == IntPtr.Zero)
-            {
-                t_errno = (IntPtr)New(4u);
-            }
-            return (int*)t_errno;
-        }
 
         /// <summary>The thread's current exception (slot 0) and its context (slot 1).</summary>
         public static void** ExceptionSlot(int index)

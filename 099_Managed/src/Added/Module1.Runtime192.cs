@@ -1,3 +1,4 @@
+extern alias CppRuntimeAll;
 using CppRuntime.Checker;
 
 // The runtime helpers 192's Module1 piece calls that the decompiler left out, written from their
@@ -123,7 +124,7 @@ internal partial class Module1
     internal static unsafe sbyte* jbx(sbyte* first, sbyte* last, sbyte* dest)
     {
         uint count = (uint)(last - first);
-        CheckerCrt.MemMove(dest - count, first, count);
+        CppRuntimeAll::CppRuntime.Crt.MemMove(dest - count, first, count);
         return dest - count;
     }
 
