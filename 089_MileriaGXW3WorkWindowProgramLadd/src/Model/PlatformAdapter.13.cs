@@ -149,6 +149,15 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         instructionnames.Add(element.Name);
       }
 
+      AddBuildinPouDefineList(fBDefineList, instructionnames, PouType_Fb);
+    }
+
+    /// <summary>
+    /// Appends the built-in instructions of the POU kind (PouType_Fb, PouType_Fun) that no project POU
+    /// in instructionnames shares a name with, with their EN/ENO and argument data kinds.
+    /// </summary>
+    private void AddBuildinPouDefineList(List<PouDefineData> defineList, List<string> instructionnames, int pouKind)
+    {
       ServiceProvider service = new ServiceProvider();
 
       IHWInfoProvider ihwInfo;
@@ -160,9 +169,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
       ihwInfo.GetBuildinInstructionData(out instructiondatalist);
       foreach (stBuildinInstructionData instructiondata in instructiondatalist)
       {
-        // Only instructions with bit 0 of the program-enable flag set and POU kind 1 are listed.
+        // Only instructions with bit 0 of the program-enable flag set and the given POU kind are listed.
         if ((1 == (instructiondata.iProgramEnableFlg & 1))
-          && (1 == instructiondata.iPouKind))
+          && (pouKind == instructiondata.iPouKind))
         {
           List<DbInstructionArgList> argList = new List<DbInstructionArgList>();
           // Argument lists come from the first CPU entry only, so cpuList must hold at least one
@@ -188,13 +197,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 argOuts.Add(arg.szDataKind);
               }
             }
-            // A project FB with the same name takes precedence, so a built-in instruction is added
-            // only when no project FB shares its name. Built-ins always follow the project FBs in
+            // A project POU with the same name takes precedence, so a built-in instruction is added
+            // only when no project POU shares its name. Built-ins always follow the project POUs in
             // the list.
             if (!instructionnames.Contains(instructiondata.szInstructionName))
             {
               PouDefineData pouDefineData = new PouDefineData((ulong)instructiondata.iInstructionID, instructiondata.szInstructionName, "", argIns, argOuts);
-              fBDefineList.Add(pouDefineData);
+              defineList.Add(pouDefineData);
             }
           }
         }

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.HardwareInfo.Managed;
-using Mileria.GXW3.ServiceBus.Managed;
 using static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Cache.PouDefineImage;
 
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
@@ -31,49 +29,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 instructionnames.Add(element.Name);
             }
 
-            ServiceProvider service = new ServiceProvider();
-
-            IHWInfoProvider ihwInfo;
-            service.ProvideService<IHWInfoProvider>(out ihwInfo);
-            List<DbIdTable> cpuList = new List<DbIdTable>();
-            ihwInfo.GetCpuID(out cpuList);
-
-            List<stBuildinInstructionData> instructiondatalist;
-            ihwInfo.GetBuildinInstructionData(out instructiondatalist);
-            foreach (stBuildinInstructionData instructiondata in instructiondatalist)
-            {
-                // Built-in functions are the program-enabled instructions of the function POU kind.
-                if ((1 == (instructiondata.iProgramEnableFlg & 1))
-                  && (PouType_Fun == instructiondata.iPouKind))
-                {
-                    List<DbInstructionArgList> argList = new List<DbInstructionArgList>();
-                    if (0L == ihwInfo.GetInstructionArgList(cpuList[0].iID, instructiondata.iInstructionID, true, out argList))
-                    {
-                        List<string> argIns = new List<string>();
-                        List<string> argOuts = new List<string>();
-                        if (instructiondata.szInstructionName.EndsWith("_E"))
-                        {
-                            argIns.Add("EN");
-                            argOuts.Add("ENO");
-                        }
-                        foreach (DbInstructionArgList arg in argList)
-                        {
-                            if (VAR_INPUT == arg.szClassName)
-                            {
-                                argIns.Add(arg.szDataKind);
-                            }
-                            if (VAR_OUTPUT == arg.szClassName)
-                            {
-                                argOuts.Add(arg.szDataKind);
-                            }
-                        }
-                        if (!instructionnames.Contains(instructiondata.szInstructionName))
-                        {
-                            funDefineList.Add(new PouDefineData((ulong)instructiondata.iInstructionID, instructiondata.szInstructionName, "", argIns, argOuts));
-                        }
-                    }
-                }
-            }
+            AddBuildinPouDefineList(funDefineList, instructionnames, PouType_Fun);
         }
     }
 }
