@@ -14,7 +14,7 @@ using Mileria.GXW3.Standard.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {
-    public class RoutingControl : UserControl, IPartsEditorControl
+    public partial class RoutingControl : UserControl, IPartsEditorControl
     {
         #region メンバ変数
         private System.ComponentModel.IContainer components = null;
@@ -94,7 +94,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             FlexGrid_BeginUpdate();
             // While this flag is set, AfterSelChange returns early, so the Select below neither
-            // styles the row header nor fires ShowParamName. BeforeSelChange does not check this
+            // styles the row header nor fires UpdateGuidance. BeforeSelChange does not check this
             // flag.
             m_bInitialUpdate = true;
 
@@ -200,9 +200,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 bRet = m_ItemController.CheckAndRegistEditValue();
                 UpdateForm();
 
-                // Only the check-and-register path sends FocusMove. The check-only path just
+                // Only the check-and-register path sends OnChangedEndEdit. The check-only path just
                 // redraws.
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.FocusMove, (EventParam)0);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.OnChangedEndEdit, (EventParam)0);
             }
 
             return bRet;
@@ -249,7 +249,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             // Data rows start after the two header rows, so a converted index of 0 selects grid
             // row 2. If either conversion is negative, nothing is selected, but the jump check and
-            // ShowParamInfo still run.
+            // SetCategory still run.
             int i = m_ItemController.ItemInfo.ConvRegistIndexToRowIndex((int)args.dwParam2);
             int j = m_ItemController.ItemInfo.ConvErrorPosToColIndex((int)args.dwParam3);
 
@@ -259,15 +259,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 FlexGrid.Focus();
             }
 
-            if (ParamEventArgs.JumpTypes.Check == args.JumpType)
+            if (ParamEventArgs.JumpTypes.JumpCheck == args.JumpType)
             {
                 //ジャンプ時チェック
                 m_ItemController.CheckEditValue();
                 UpdateForm();
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.FocusMove, (EventParam)0);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.OnChangedEndEdit, (EventParam)0);
             }
 
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ShowParamInfo, m_wCategoryID);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.SetCategory, m_wCategoryID);
         }
 
         /// <summary>
@@ -325,7 +325,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 FlexGrid.Focus();
             }
 
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, EventParam.None);
         }
 
         /// <summary>
@@ -462,9 +462,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // actually changed.
                 UpdateForm();
 
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.AddOperation, operation);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
 
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, EventParam.None);
             }
         }
 
@@ -652,7 +652,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     operation.EditorControl = this;
                     operation.AddData(editData);
 
-                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.AddOperation, operation);
+                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
                 }
             }
 
@@ -711,7 +711,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             UpdateForm();
 
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, EventParam.None);
 
             return;
         }
@@ -770,13 +770,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // Selections spanning more than one row still get the header highlight but do not fire
-            // ShowParamName.
+            // UpdateGuidance.
             if (!FlexGrid_CheckDoCellEvent(e))
             {
                 return;
             }
 
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ShowParamName, m_ItemController.ItemInfo.Description);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, m_ItemController.ItemInfo.Description);
         }
 
         /// <summary>
@@ -930,7 +930,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 Point pnt = new Point(rctPosition.Left, rctPosition.Bottom);
                 // The Apps key opens the menu at the bottom-left corner of the current cell, in
                 // screen coordinates, which is where a right click would put it.
-                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowMenu, pnt);
+                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowContextMenu, pnt);
             }
 
         }
@@ -963,9 +963,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 FlexGrid.HitTest(e.X, e.Y);
 
                 // Mouse coordinates are converted to screen coordinates before being sent with
-                // ShowMenu.
+                // ShowContextMenu.
                 Point pnt = FlexGrid.PointToScreen(new Point(e.X, e.Y));
-                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowMenu, pnt);
+                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowContextMenu, pnt);
             }
         }
 
@@ -976,7 +976,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="e">メインウィンドウイベント引数</param>
         private void FlexGrid_GotFocus(object sender, EventArgs e)
         {
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ShowParamName, m_ItemController.ItemInfo.Description);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, m_ItemController.ItemInfo.Description);
         }
 
         #endregion
@@ -993,7 +993,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 // コンテキストメニューを非表示にする
                 this.ContextMenu = new ContextMenu();
-                // Both the control and the grid get empty context menus, so only the ShowMenu
+                // Both the control and the grid get empty context menus, so only the ShowContextMenu
                 // event supplies a menu.
                 FlexGrid.ContextMenu = new ContextMenu();
                 
@@ -1256,9 +1256,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 UpdateForm();
 
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.AddOperation, operation);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
 
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, EventParam.None);
             }
         }
         #endregion

@@ -255,7 +255,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // Every path after a successful start must call PARAM_OPERATE_END so the element
             // operation is not left open.
-            if (!EntityAccessor.OperateElement(ST_PARAM_OPELEMENT.PARAM_OPERATE_START, m_llElementID, m_szChildElementName, false))
+            if (!EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_POINT, m_llElementID, m_szChildElementName, false))
             {
                 return false;
             }
@@ -265,7 +265,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 // Registration failed, so the operation is closed before returning without
                 // refreshing error marks.
-                EntityAccessor.OperateElement(ST_PARAM_OPELEMENT.PARAM_OPERATE_END, m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
                 return false;
             }
             // チェック
@@ -276,7 +276,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 bChkEdit = CheckAllItemInfo();
             }
             // The operation is closed before error items are refreshed and messages are shown.
-            EntityAccessor.OperateElement(ST_PARAM_OPELEMENT.PARAM_OPERATE_END, m_llElementID, m_szChildElementName, false);
+            EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
             // エラー登録されたエラーの内容を確認し本エディタのエラー変更をおこなう。
             ChangeErrorItems(m_CheckerAccessor, true, true);
             return bChkEdit;
@@ -369,17 +369,17 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // チェック結果情報のクリア
             m_CheckerAccessor.ClearResults();
 
-            if (!EntityAccessor.OperateElement(ST_PARAM_OPELEMENT.PARAM_OPERATE_START, m_llElementID, m_szChildElementName, false))
+            if (!EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_POINT, m_llElementID, m_szChildElementName, false))
             {
                 // End is also sent when start fails, so no half-started operation is left behind.
-                EntityAccessor.OperateElement(ST_PARAM_OPELEMENT.PARAM_OPERATE_END, m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
                 return false;
             }
 
             // 入力値を登録
             if (!ItemInfo.RegistEditValue(iRow, iCol, szPasteString))
             {
-                EntityAccessor.OperateElement(ST_PARAM_OPELEMENT.PARAM_OPERATE_END, m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
                 return false;
             }
 
@@ -395,7 +395,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             //要素操作を終了する
-            EntityAccessor.OperateElement(ST_PARAM_OPELEMENT.PARAM_OPERATE_END, m_llElementID, m_szChildElementName, false);
+            EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
 
             // The message is shown only for a non-empty entry, so clearing a cell never pops up an
             // error.
@@ -421,16 +421,16 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // チェック結果情報のクリア
             m_CheckerAccessor.ClearResults();
 
-            if (!EntityAccessor.OperateElement(ST_PARAM_OPELEMENT.PARAM_OPERATE_START, m_llElementID, m_szChildElementName, false))
+            if (!EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_POINT, m_llElementID, m_szChildElementName, false))
             {
-                EntityAccessor.OperateElement(ST_PARAM_OPELEMENT.PARAM_OPERATE_END, m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
                 return false;
             }
 
             // 入力値を登録
             if (!ItemInfo.RegistEditValue(iRow, iCol, szPasteString))
             {
-                EntityAccessor.OperateElement(ST_PARAM_OPELEMENT.PARAM_OPERATE_END, m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
                 return false;
             }
 
@@ -444,7 +444,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             //要素操作を終了する
-            EntityAccessor.OperateElement(ST_PARAM_OPELEMENT.PARAM_OPERATE_END, m_llElementID, m_szChildElementName, false);
+            EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
 
             // ErrorCounter is only ever incremented here, so after the first message later paste
             // errors show none until a caller resets it to zero.
@@ -546,7 +546,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 OutEventArgs.bParam1 = true;
 
                 // エラー追加イベント通知
-                m_EventTransferInstance.FireEvent<ParamEventArgs>(m_llElementID, EventType.TYPE_SETTED_ERROR, OutEventArgs);
+                m_EventTransferInstance.FireEvent<ParamEventArgs>(m_llElementID, EventType.ErrorOccurred, OutEventArgs);
 
                 if (isDispMessage)
                 {

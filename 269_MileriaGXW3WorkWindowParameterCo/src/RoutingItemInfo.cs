@@ -5,7 +5,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     /// <summary>
     /// データ中継機能情報を管理する
     /// </summary>
-    public class RoutingItemInfo
+    public partial class RoutingItemInfo
     {
         #region データメンバ
 

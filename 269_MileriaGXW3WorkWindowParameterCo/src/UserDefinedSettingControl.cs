@@ -244,7 +244,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // 選択のカテゴリイベントを発行
-            m_EventTransferInstance.FireEvent<ushort>(m_llElementID, EventType.ACTIVE_TABPAGE, m_wCategoryID);
+            m_EventTransferInstance.FireEvent<ushort>(m_llElementID, EventType.SetCategory, m_wCategoryID);
         }
         /// <summary>
         /// パラメータ状態取得処理
@@ -297,7 +297,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             //ApplyEnableControlがFalseのパーツエディタ部が変更された場合
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.CHANGE_TREEVIEW_COLOR, 0);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
         }
         /// <summary>
         /// コピー可能判断
@@ -431,10 +431,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
                 // The undo entry is pushed only when at least one cell really changed, so a paste
                 // that alters nothing leaves no empty undo step.
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.UNDO_REDO_PUSH, operation);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
 
                 //ApplyEnableControlがFalseのパーツエディタ部が変更された場合
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.CHANGE_TREEVIEW_COLOR, 0);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
             }
         }
         /// <summary>
@@ -609,7 +609,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 Operation.EditorControl = this;
                 Operation.AddData(EditData);
 
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.UNDO_REDO_PUSH, Operation);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, Operation);
             }
 
 
@@ -675,7 +675,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             UpdateForm();
 
             //ApplyEnableControlがFalseのパーツエディタ部が変更された場合
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.CHANGE_TREEVIEW_COLOR, 0);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
         }
         /// <summary>
         /// 編集終了後のイベントハンドラ
@@ -739,7 +739,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return;
             }
 
-            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.DESCRIPTION, Description);
+            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, Description);
 
         }
         /// <summary>
@@ -888,7 +888,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 Point point = new Point(rect.Left, rect.Bottom);
 
                 // 配線コンテキストメニューイベント
-                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.CONTEXTMENU_OPEN, point);
+                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowContextMenu, point);
             }
         }
         /// <summary>
@@ -922,7 +922,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 Point point = FlexGrid.PointToScreen(new Point(e.X, e.Y));
 
                 // 配線コンテキストメニューイベント
-                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.CONTEXTMENU_OPEN, point);
+                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowContextMenu, point);
             }
         }
         /// <summary>
@@ -932,7 +932,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="e">イベント引数</param>
         private void FlexGrid_GotFocus(object sender, EventArgs e)
         {
-            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.DESCRIPTION, Description);
+            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, Description);
         }
         /// <summary>
         /// 値変更時の処理
@@ -1061,10 +1061,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if(0 < operation.Count)
             {
                 UpdateForm();
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.UNDO_REDO_PUSH, operation);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
 
                 //ApplyEnableControlがFalseのパーツエディタ部が変更された場合
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.CHANGE_TREEVIEW_COLOR, 0);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
             }
         }
         #endregion

@@ -212,13 +212,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <returns>データ編集状態ステータス</returns>
         public UInt16 CheckDataStatus()
         {
-            UInt16 Ret = (UInt16)DataEditStatus.Valid;
+            UInt16 Ret = (UInt16)EnErrStatus.NORMAL;
 
             // Only two states are reported here: Valid when every value equals the default,
             // otherwise Modified.
             if (IsDefaultValue() == false)
             {    // 変更時
-                Ret = (UInt16)DataEditStatus.Modified;
+                Ret = (UInt16)EnErrStatus.WARNING;
             }
 
             return Ret;
