@@ -29,7 +29,7 @@ namespace Parameter.Tests
             var project = provider.CreateRoot("", Path.GetTempPath(), "Project");
             provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption, "CommonOption", project);
             var element = (IElement)provider.CreateElement(Types.ParameterInfo, "Parameter", project);
-            Db.SetValue(Db.Get(element.Id), "UnitName", "R16CPU");
+            Db.SetValue(Db.Get(element.Id), "UnitName", "CPU");
             Db.SetValue(Db.Get(element.Id), "OpenCpuInfo", new ST_PARAM_CPU_INFO(2));
             return (IParameterInfo)element;
         }
