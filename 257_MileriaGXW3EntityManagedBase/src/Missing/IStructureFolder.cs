@@ -4,5 +4,10 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
 {
     public interface IStructureFolder : IProjectData
     {
+        /// <summary>True when the folder holds at least one structure definition.</summary>
+        bool ExistsCurrentDataTypes { get; }
+
+        /// <summary>True when a label or structure member of the project is declared with the named data type.</summary>
+        bool IsUsedDataType(string dataTypeName);
     }
 }
