@@ -479,7 +479,9 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
                     var colIds = new HashSet<COLUMNID_LIST>(eventInfo.EventCols);
                     for (int i = 0; i < eventInfo.EventTypes.Count && !isDeleted; ++i)
                     {
-                        int followupType = isFollowup ? eventInfo.FollowupTypes[i] : LabelEventInfo.FOLLOW_OFF;
+                        // Each event follows its own follow-up type (a body that takes a renamed
+                        // global label's same-name local label sets its type to FOLLOW_ON).
+                        int followupType = eventInfo.FollowupTypes[i];
                         bool isMustDelete = false;
                         LadderBlockGrid converted = this.LabelInterconversion(blockModel, eventInfo.LabelID, colIds,
                             eventInfo.BeforeNames[i], eventInfo.AfterNames[i], eventInfo.EventTypes[i], adapter, false,
@@ -509,8 +511,8 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
         }
 
         /// <summary>
-        /// One label event on one block: each cell's label reference is followed by the cell
-        /// kind's conversion. An FB call whose instance is the deleted label (ENTITY_DELETE) sets
+        /// One label event on one block: with FOLLOW_ON or DATANAME_CLEAR, each cell's label
+        /// reference is followed by the cell kind's conversion. An FB call whose instance is the deleted label (ENTITY_DELETE) sets
         /// isMustDelete; an FB call shown as undefined whose instance label is created becomes a
         /// defined FB call. The block when a cell matched, else null.
         /// </summary>
@@ -522,6 +524,13 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
                 && null != adapter.GetLabel(fbComposite.FunctionBlock.Instance, labelId))
             {
                 isMustDelete = true;
+                return null;
+            }
+
+            // Only following (FOLLOW_ON) and clearing the name (DATANAME_CLEAR) rewrite cells; the
+            // other types leave the block as it is.
+            if (LabelEventInfo.FOLLOW_ON != followupType && LabelEventInfo.DATANAME_CLEAR != followupType)
+            {
                 return null;
             }
 
@@ -539,8 +548,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
                     }
                     else if (cell is FunctionBlockCell)
                     {
-                        matched = (LabelEventInfo.FOLLOW_OFF != followupType && LabelEventInfo.ENTITY_DELETE != followupType)
-                            && this.FbInstanceArrayInterconversion((FunctionBlockCell)cell, labelId, colIds, beforeLabelName, afterLabelName, eventType, adapter, isTraceabilityID, bImportCreateLabel);
+                        matched = this.FbInstanceArrayInterconversion((FunctionBlockCell)cell, labelId, colIds, beforeLabelName, afterLabelName, eventType, adapter, isTraceabilityID, bImportCreateLabel);
                     }
                     else if (cell is VariableCell)
                     {
