@@ -281,11 +281,11 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 // Check CPU Type 
                 if (gxw2CpuName.Trim().StartsWith(CPU_TYPE_FX_PREFIX))
                 {
-                    ImportCommon.CpuType = CpuType.FX;
+                    ImportCommon.CpuType = CpuType.FX5U;
                 }
                 else
                 {
-                    ImportCommon.CpuType = CpuType.RSeries;
+                    ImportCommon.CpuType = CpuType.R120;
                 }
 
                 foreach (IlMilNetwork ilMilNetwork in ilMilNetworkList)
@@ -412,7 +412,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 {
                     logger.Write(StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_CANCELED), false);
                     logger.SetMainType(ProjectElementType.Project);
-                    logger.Write(LogType.WARN, 0, StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_CANCELED), false);
+                    logger.Write(LogType.Warning, 0, StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_CANCELED), false);
                 }
 
                 logger.UpdateOutputWindow();
@@ -603,18 +603,18 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             //// MELSEC_XML_CONVERTER_RETURNED
             if ((xmlLog & XmlImportErrors.XIE_ERR_MELSEC_XML_CONVERTER_RETURNED) != 0)
             {
-                logger.Write(LogType.WARN, 0, StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_PARSER_ERROR1), false);
+                logger.Write(LogType.Warning, 0, StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_PARSER_ERROR1), false);
             }
 
             // A result other than success after a user cancel is not written as an error.
             if (!progressDialog.CancelButtonPressed && ret != ResultCode.IMP_SUCCESS)
             {
-                logger.Write(LogType.ERROR, 0, StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_PARSER_ERROR2) + ret.ToString(), true);
-                logger.Write(LogType.ERROR, 0, StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_PARSER_ERROR3) + xmlLog.ToString("G"), true);
+                logger.Write(LogType.Error, 0, StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_PARSER_ERROR2) + ret.ToString(), true);
+                logger.Write(LogType.Error, 0, StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_PARSER_ERROR3) + xmlLog.ToString("G"), true);
 
                 // Write the process interrupt log for the project.
                 logger.SetMainType(ProjectElementType.Project);
-                logger.Write(LogType.ERROR, 0, StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_PARSER_INTERRUPT), false);
+                logger.Write(LogType.Error, 0, StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_PARSER_INTERRUPT), false);
                 result = false;
             }
 

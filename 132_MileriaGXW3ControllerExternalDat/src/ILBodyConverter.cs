@@ -267,11 +267,11 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                             break;
                         }
                     case BaseObject.ObjType.LD:
-                        ConvertLd(variable, BoxSignalConf.NON_NEGATED);
+                        ConvertLd(variable, BoxSignalConf.Normal);
 
                         break;
                     case BaseObject.ObjType.LDN:
-                        ConvertLd(variable, BoxSignalConf.NEGATED);
+                        ConvertLd(variable, BoxSignalConf.Negation);
 
                         break;
                     case BaseObject.ObjType.OUT:
@@ -436,17 +436,17 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 BoxSignalConf signalConf = GetSignalConfFromStack();
                 // This push is consumed by the negation step, if one is made. The second push
                 // below leaves NON_NEGATED for whatever reads the stored result next.
-                stackSignalConf.Push(BoxSignalConf.NON_NEGATED);
+                stackSignalConf.Push(BoxSignalConf.Normal);
 
-                if ((BaseObject.ObjType.STN != varObject.Type && signalConf == BoxSignalConf.NEGATED)
-                    || (BaseObject.ObjType.STN == varObject.Type && signalConf == BoxSignalConf.NON_NEGATED))
+                if ((BaseObject.ObjType.STN != varObject.Type && signalConf == BoxSignalConf.Negation)
+                    || (BaseObject.ObjType.STN == varObject.Type && signalConf == BoxSignalConf.Normal))
                 {
                     CreateNegation(false);
                 }
 
                 AdjustPositionForOutput();
                 stackBox.Push(AddVariableBox(x, y + 4, BoxType.VarOut, varObject.VariableList[0]));
-                stackSignalConf.Push(BoxSignalConf.NON_NEGATED);
+                stackSignalConf.Push(BoxSignalConf.Normal);
                 GenerateUnhandledVariableWarnings(varObject.VariableList, 1, varObject.Type.ToString(), 1);
             }
         }
@@ -499,21 +499,21 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 }
 
                 BoxSignalConf signalConf = GetSignalConfFromStack();
-                stackSignalConf.Push(BoxSignalConf.NON_NEGATED);
+                stackSignalConf.Push(BoxSignalConf.Normal);
 
                 // A conditional jump or return fires on the true value. An explicit NOT is needed
                 // when the instruction's condition sense and the incoming signal state disagree.
-                if ((BaseObject.ObjType.JMPC == varObject.Type && signalConf == BoxSignalConf.NEGATED)
-                    || (BaseObject.ObjType.JMPCN == varObject.Type && signalConf == BoxSignalConf.NON_NEGATED)
-                    || (BaseObject.ObjType.RETC == varObject.Type && signalConf == BoxSignalConf.NEGATED)
-                    || (BaseObject.ObjType.RETCN == varObject.Type && signalConf == BoxSignalConf.NON_NEGATED))
+                if ((BaseObject.ObjType.JMPC == varObject.Type && signalConf == BoxSignalConf.Negation)
+                    || (BaseObject.ObjType.JMPCN == varObject.Type && signalConf == BoxSignalConf.Normal)
+                    || (BaseObject.ObjType.RETC == varObject.Type && signalConf == BoxSignalConf.Negation)
+                    || (BaseObject.ObjType.RETCN == varObject.Type && signalConf == BoxSignalConf.Normal))
                 {
                     CreateNegation(true);
                     // When the NOT absorbed an existing negation, the signal is plain again. The
                     // NOT box becomes the value left on the stack for the following instructions.
-                    if (signalConf == BoxSignalConf.NEGATED)
+                    if (signalConf == BoxSignalConf.Negation)
                     {
-                        signalConf = BoxSignalConf.NON_NEGATED;
+                        signalConf = BoxSignalConf.Normal;
                         connectedBox = PeekConnectBox();
                         xPos = x;
                     }
@@ -564,10 +564,10 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             BoxSignalConf signalConf = GetSignalConfFromStack();
             // The jump must fire when the call is to be skipped. That is the inverse of CALC's
             // condition, hence a NOT exactly when the signal is already in the "call" sense.
-            if ((BaseObject.ObjType.CALCN == baseObject.Type && signalConf == BoxSignalConf.NEGATED)
-                || (BaseObject.ObjType.CALC == baseObject.Type && signalConf == BoxSignalConf.NON_NEGATED))
+            if ((BaseObject.ObjType.CALCN == baseObject.Type && signalConf == BoxSignalConf.Negation)
+                || (BaseObject.ObjType.CALC == baseObject.Type && signalConf == BoxSignalConf.Normal))
             {
-                stackSignalConf.Push(BoxSignalConf.NON_NEGATED);
+                stackSignalConf.Push(BoxSignalConf.Normal);
                 CreateNegation(true);
                 // After the NOT for CALN, the recorded temporary source is taken again so that it
                 // points past the negation.
@@ -650,7 +650,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             CombineWithPreviousNetwork();
             // Peek only: AddOperatorBox reads the signal states itself.
             BoxSignalConf signalConf = GetSignalConfFromStack(false);
-            AddOperatorBox(null, baseObject.Type == BaseObject.ObjType.ANB ? "AND" : "OR", signalConf == BoxSignalConf.NEGATED);
+            AddOperatorBox(null, baseObject.Type == BaseObject.ObjType.ANB ? "AND" : "OR", signalConf == BoxSignalConf.Negation);
         }
 
         private void ConvertTimerCounterFunction(Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Variable varObject)
@@ -723,7 +723,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             if (operatorObject != null && operatorObject.VariableList != null && operatorObject.VariableList.Count == 1)
             {
                 stackBox.Push(AddVariableBox(x, y + 4, BoxType.VarIn, operatorObject.VariableList[0]));
-                stackSignalConf.Push(BoxSignalConf.NON_NEGATED);
+                stackSignalConf.Push(BoxSignalConf.Normal);
             }
         }
 
@@ -827,7 +827,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     Pin outputPin = box.Pins.FirstOrDefault(pin => pin.PinType == PinType.Output);
                     if (outputPin != null)
                     {
-                        outputPin.SignalConf = BoxSignalConf.NEGATED;
+                        outputPin.SignalConf = BoxSignalConf.Negation;
                         return;
                     }
                 }
@@ -929,7 +929,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 BoxSignalConf signalConf = GetSignalConfFromStack();
                 stackSignalConf.Push(signalConf);
 
-                if (signalConf == BoxSignalConf.NON_NEGATED)
+                if (signalConf == BoxSignalConf.Normal)
                 {
                     return string.Compare(connectedBox.Name, "TRUE", StringComparison.OrdinalIgnoreCase) == 0
                         || string.CompareOrdinal(connectedBox.Name, "1") == 0
@@ -1205,13 +1205,13 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             // The next element starts right of the inputs and the box, on the grid.
             x = RoundUpToNextGridWidth(x + maxInputWidth + funWidth);
             stackBox.Push(box);
-            stackSignalConf.Push(BoxSignalConf.NON_NEGATED);
+            stackSignalConf.Push(BoxSignalConf.Normal);
             return box.Left;
         }
 
         private void CreateInputs(Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Function function, Mileria.GXW3.Utility.Managed.IlConverter.GidMLibSlib.Xml.XmlBlock libFun, List<Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Variable> unhandledVariables, bool isAlwaysTrueFunction, ref int inVarCount, ref int varIndex, ref LdFbdBox box, ref int maxInputWidth)
         {
-            BoxSignalConf signalConf = BoxSignalConf.NON_NEGATED;
+            BoxSignalConf signalConf = BoxSignalConf.Normal;
             int variableCount = (function.VariableList == null) ? 0 : function.VariableList.Count;
 
             foreach (XmlBlockVariable inputVariable in libFun.InputVariables)
@@ -1247,7 +1247,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     {
                         manager.SetProcessStatus(LogType.Warning, string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.STR_BODY_CONVERSION_WARNING_UNCONNECTED_PIN), libFun.TypeName, inputVariable.FormalParameter), NetworkLinePosition, box.LocalId);
                     }
-                    signalConf = BoxSignalConf.NON_NEGATED;
+                    signalConf = BoxSignalConf.Normal;
                 }
 
                 // The first input of an always-true function is a literal TRUE instead of the
@@ -1294,7 +1294,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 outVarCount++;
                 // Every output gets a pin. The first output pin stays unconnected here; its
                 // consumer is found later through the stack.
-                AddPin(ref box, -1, outputVariable.FormalParameter, PinType.Output, BoxSignalConf.NON_NEGATED, outputVariable.Hidden, "");
+                AddPin(ref box, -1, outputVariable.FormalParameter, PinType.Output, BoxSignalConf.Normal, outputVariable.Hidden, "");
 
                 int assignedIndex = (function.Type == BaseObject.ObjType.FUNC_DERIVATIVE && libFun.BodyInformation != null) ? GetAssignedVar(libFun, inVarCount + outVarCount) : varIndex;
 
@@ -1472,7 +1472,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
                     foreach (Pin pin in userFunFbPinList)
                     {
-                        libFun.AddVariable(pin.Name, pin.PinType == PinType.Input ? VariableClass.VAR_INPUT : VariableClass.VAR_OUTPUT, false, pin.Hidden, false);
+                        libFun.AddVariable(pin.Name, pin.PinType == PinType.Input ? VariableClass.VarInput : VariableClass.VarOutput, false, pin.Hidden, false);
                     }
                 }
             }
@@ -1496,10 +1496,10 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     // the stack, plus one hidden output named after the function.
                     for (int i = 1; i <= function.VariableList.Count + 1; i++)
                     {
-                        libFun.AddVariable("IN" + i.ToString(), VariableClass.VAR_INPUT, false, false, false);
+                        libFun.AddVariable("IN" + i.ToString(), VariableClass.VarInput, false, false, false);
                     }
                 }
-                libFun.AddVariable(function.TypeName, VariableClass.VAR_OUTPUT, false, true, false);
+                libFun.AddVariable(function.TypeName, VariableClass.VarOutput, false, true, false);
 
             }
             return libFun;
@@ -1621,14 +1621,14 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             boxOperator.LocalId = localId++;
             stackBox.Push(boxOperator);
             boxOperator.RefLocalId = -1;
-            stackSignalConf.Push(BoxSignalConf.NON_NEGATED);
+            stackSignalConf.Push(BoxSignalConf.Normal);
 
             networkList.Last().NetworkBody.Add(boxOperator);
             x = RoundUpToNextGridWidth(boxOperator.Right);
             return boxOperator.Left;
         }
 
-        private void AddPin(ref LdFbdBox box, int connectedObjId, string name, PinType pinType, BoxSignalConf signalConf = BoxSignalConf.NON_NEGATED, bool hidden = false, string formalParameter = "")
+        private void AddPin(ref LdFbdBox box, int connectedObjId, string name, PinType pinType, BoxSignalConf signalConf = BoxSignalConf.Normal, bool hidden = false, string formalParameter = "")
         {
             Pin pin = new Pin
             {
@@ -1672,7 +1672,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             // above a variable source.
             int tempSecBoxTop = connectedBox.Top - (IsVar(connectedBox) ? 4 : 0);
 
-            BoxSignalConf signalConf = secondParamIsNegated ? BoxSignalConf.NEGATED : BoxSignalConf.NON_NEGATED;
+            BoxSignalConf signalConf = secondParamIsNegated ? BoxSignalConf.Negation : BoxSignalConf.Normal;
 
             if (varList == null || varList.Count == 0)
             {
@@ -1702,10 +1702,10 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     connectedBoxRight = Math.Max(connectedBoxRight, connectedBox.Right);
                     connectionNo++;
                     // Only the first operand (IN2) carries the N negation.
-                    signalConf = BoxSignalConf.NON_NEGATED;
+                    signalConf = BoxSignalConf.Normal;
                 }
             }
-            AddPin(ref box, -1, box.FunctionType, PinType.Output, BoxSignalConf.NON_NEGATED, true, "");
+            AddPin(ref box, -1, box.FunctionType, PinType.Output, BoxSignalConf.Normal, true, "");
             x = RoundUpToNextGridWidth(connectedBoxRight);
             box.Left = x + 1;
             box.Right = box.Left + 13;
@@ -1932,7 +1932,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 List<Pin> pinList = PinList.GetGxw3FunctionPinList(functionTypeName);
                 foreach (Pin pin in pinList)
                 {
-                    overrideFun.AddVariable(pin.Name, pin.PinType == PinType.Input ? VariableClass.VAR_INPUT : VariableClass.VAR_OUTPUT, false, pin.Hidden, false);
+                    overrideFun.AddVariable(pin.Name, pin.PinType == PinType.Input ? VariableClass.VarInput : VariableClass.VarOutput, false, pin.Hidden, false);
                 }
             }
             return overrideFun;
@@ -2170,7 +2170,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             {
                 return removeFromStack ? stackSignalConf.Pop() : stackSignalConf.Peek();
             }
-            return BoxSignalConf.NON_NEGATED;
+            return BoxSignalConf.Normal;
         }
         private int GetNetworkBottom()
         {

@@ -95,7 +95,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             
             if(!silent)
             {
-                SetProcessStatus(LogType.Information, Singleton<StringResource>.Instance.GetString(GXW3StringID.GIDProgramConverter_250_EOF), content.Count);
+                SetProcessStatus(LogType.Info, Singleton<StringResource>.Instance.GetString(GXW3StringID.GIDProgramConverter_250_EOF), content.Count);
             }
             return false;
         }
@@ -120,7 +120,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
             if (!silent)
             {
-                SetProcessStatus(LogType.Information, Singleton<StringResource>.Instance.GetString(GXW3StringID.GIDProgramConverter_250_EOF), content.Count);
+                SetProcessStatus(LogType.Info, Singleton<StringResource>.Instance.GetString(GXW3StringID.GIDProgramConverter_250_EOF), content.Count);
             }
             return false;
         }

@@ -60,7 +60,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 }
                 else
                 {
-                    SetProcessStatus(LogType.ERROR, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_ObjectError));
+                    SetProcessStatus(LogType.Error, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_ObjectError));
                     continueImport = false;
                 }
             }
@@ -73,7 +73,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 }
                 else
                 {
-                    SetProcessStatus(LogType.ERROR, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_ObjectError));
+                    SetProcessStatus(LogType.Error, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_ObjectError));
                     continueImport = false;
                 }
             }
@@ -110,7 +110,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 }
                 else
                 {
-                    SetProcessStatus(LogType.ERROR, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_ObjectError));
+                    SetProcessStatus(LogType.Error, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_ObjectError));
                     continueImport = false;
                 }
             }
@@ -122,7 +122,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             if (ret && line != "END_BODY")
             {
                 if (continueImport)
-                    SetProcessStatus(LogType.WARNING, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_DataWarning));
+                    SetProcessStatus(LogType.Warning, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_DataWarning));
                 ret = SkipToLine("END_BODY", out line);
             }
             
@@ -186,7 +186,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
             if (bRet && line != "END_WORKSPACE")
             {
-                SetProcessStatus(LogType.WARNING, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_DataWarning));
+                SetProcessStatus(LogType.Warning, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_DataWarning));
                 bRet = SkipToLine("END_WORKSPACE", out line);
             }
 
@@ -238,7 +238,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
                     if (bRet && line != "END_NET_WORK")
                     {
-                        SetProcessStatus(LogType.WARNING, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_DataWarning));
+                        SetProcessStatus(LogType.Warning, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_DataWarning));
                         bRet = SkipToLine("END_NET_WORK", out line);
                     }
 
@@ -249,7 +249,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 }
                 else
                 {
-                    SetProcessStatus(LogType.ERROR, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_ObjectError));
+                    SetProcessStatus(LogType.Error, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_ObjectError));
                     continueImport = false;
                 }
 
@@ -426,7 +426,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
             if (bRet && line != "END_NETWORK_BODY")
             {
-                SetProcessStatus(LogType.WARNING, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_DataWarning));
+                SetProcessStatus(LogType.Warning, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_DataWarning));
                 bRet = SkipToLine("END_NETWORK_BODY", out line);
             }
             return bRet;
@@ -493,7 +493,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             if (bRet)
                 networkBody.Add(box);
             else
-                SetProcessStatus(LogType.WARNING, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_DataWarning));
+                SetProcessStatus(LogType.Warning, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_DataWarning));
         }
 
         private static bool ImportBoxSignalConfiguration(string signalConf, LdFbdBox box)
@@ -515,7 +515,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     box.SignalConf = BoxSignalConf.REVERSE;
                     break;
                 default:
-                    box.SignalConf = BoxSignalConf.NORMAL;
+                    box.SignalConf = BoxSignalConf.Normal;
                     break;
             }
 
@@ -532,7 +532,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 Pin _pin = new Pin();
 
                 //The first character shows if the pin is an input or an output --> its offset from 'A' is even for an input and odd for an output
-                _pin.PinType = ((((ushort)pin.ElementAt(0)) - 'A') & 0x1) == 0x1 ? PinType.OUTPUT : PinType.INPUT; //odd is an output; even is an input
+                _pin.PinType = ((((ushort)pin.ElementAt(0)) - 'A') & 0x1) == 0x1 ? PinType.Output : PinType.Input; //odd is an output; even is an input
                 _pin.Name = pin.Remove(0, 1);
                 var EPIndex = _pin.Name.IndexOf('|'); //cut off trailing "external pin" marker
                 if (-1 != EPIndex)
@@ -542,7 +542,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 // past the end of the string stay NORMAL.
                 _pin.SignalConf = signalConf.Length > signalConfIndex && signalConf[signalConfIndex] != '0'
                                     ? BoxSignalConf.NONBLOCKING
-                                    : BoxSignalConf.NORMAL;
+                                    : BoxSignalConf.Normal;
 
                 // The index moves on per non-empty pin, so the flags line up with pins only when
                 // the pin string has no empty entries between separators.
@@ -568,7 +568,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 boxName = boxName.Replace("\u008F\u0090", "\r\n");
                 boxName = boxName.Replace("\u008D", ",");
                 if (RemoveControlChar(ref boxName, true, true, false))
-                    SetProcessStatus(LogType.WARNING, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Ld_CommentInvalidCharacter), box.LinePosition, box.LocalId);
+                    SetProcessStatus(LogType.Warning, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Ld_CommentInvalidCharacter), box.LinePosition, box.LocalId);
             }
             else
             {
@@ -673,7 +673,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             if (bRet)
                 networkBody.Add(line);
             else
-                SetProcessStatus(LogType.WARNING, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_DataWarning));
+                SetProcessStatus(LogType.Warning, StringResource.Instance.GetString(GXW3StringID.ImportMsg_Def_DataWarning));
         }
 
         //==================================================================================================================================================================

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.DataModel;
 using Mileria.GXW3.Utility.Managed.GIDProgramConverter;
 
 namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter

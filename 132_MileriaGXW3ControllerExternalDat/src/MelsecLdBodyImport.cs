@@ -7,30 +7,18 @@ using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
-using Mileria.GXW3.Domain.Managed.ModuleObject;
 using Mileria.GXW3.Domain.Managed.Grid;
-using Mileria.GXW3.Domain.Managed.Ladder;
 using Mileria.GXW3.Domain.Managed.Mil;
-using Mileria.GXW3.Domain.Managed.Pou;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.Labmda.Managed;
 using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Utility.Managed.GIDProgramConverter;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
-using Mileria.GXW3.WorkWindow.Program.Ladder.ViewModel;
-using Mileria.GXW3.Domain.Utility;
 using Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser;
-using Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.CommandParser;
-using Mileria.GXW3.Domain.Managed.Lang.EasyStatement;
-using Mileria.GXW3.Domain.Managed.Lang.StructuredStatement;
-using Mileria.GXW3.Domain.Managed.Lang.FbdSfc.Pins;
-using Mileria.GXW3.Domain.Managed.Lang.Ladder.Grid;
-using PointerType = Mileria.GXW3.Domain.Managed.Lang.PointerType;
 
 namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 {

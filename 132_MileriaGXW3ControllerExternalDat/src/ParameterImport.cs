@@ -7,10 +7,7 @@ using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.GIDProgramConverter;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
-using Mileria.GXW3.Domain.Utility;
 using Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser;
-using Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.CommandParser;
-using Mileria.GXW3.Domain.Utility.Version;
 using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.Controller.ExternalData.Managed.PLCOpenXMLConverter;
 
@@ -26,7 +23,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
             // current status.
             SetProgressLoggerMainType(ProjectElementType.Parameter);
-            SetProcessStatus(LogType.Information, StringResource.Instance.GetString(GXW3StringID.STRID_1000220));
+            SetProcessStatus(LogType.Info, StringResource.Instance.GetString(GXW3StringID.STRID_1000220));
 
             string line;
             while (result && !isFinish && (result = GetNextLine(out line, true, false)) && line != "END_PARAMETER_SECTION")

@@ -104,7 +104,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
                     default:
                         // If the line starts with anything else than FUNCTION, FUNCTION_BLOCK or PROGRAM
-                        this.SetProcessStatus(LogType.ERROR, Singleton<StringResource>.Instance.GetString(GXW3StringID.INFO_00000313));  // Progam shall be implemented with PROGRAM, FUNCTION or FUNCTION_BLOCK keywords.
+                        this.SetProcessStatus(LogType.Error, Singleton<StringResource>.Instance.GetString(GXW3StringID.INFO_00000313));  // Progam shall be implemented with PROGRAM, FUNCTION or FUNCTION_BLOCK keywords.
                         // endPou stays empty, so no end keyword can be searched for later.
                         result = false;     // Won't find the end pou keyword
                         break;
@@ -120,7 +120,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     }
                     else
                     {
-                        this.SetProcessStatus(LogType.ERROR, Singleton<StringResource>.Instance.GetString(GXW3StringID.INFO_00000314)); // missing name in the POU declaration.
+                        this.SetProcessStatus(LogType.Error, Singleton<StringResource>.Instance.GetString(GXW3StringID.INFO_00000314)); // missing name in the POU declaration.
                         // result stays true, so the checks below still run, but the POU is never
                         // added and the rest of it is skipped up to the end keyword.
                         importPou = false;  // No name -> No pou
@@ -131,7 +131,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 if (pous.Where(p => string.Equals(p.Name, pou.Name, StringComparison.OrdinalIgnoreCase)).Any())
                 {
                     this.SetDoNotCheckElement();
-                    this.SetProcessStatus(LogType.ERROR, Singleton<StringResource>.Instance.GetString(GXW3StringID.INFO_00000354)); // cannot be imported. Pou with same name already exists.
+                    this.SetProcessStatus(LogType.Error, Singleton<StringResource>.Instance.GetString(GXW3StringID.INFO_00000354)); // cannot be imported. Pou with same name already exists.
                     // From here on the flag means the end keyword was already consumed by the skip
                     // below.
                     isUnnamedPou = true;
@@ -156,7 +156,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                         // only a warning is logged, so the function is still imported.
                         if (!Variable.CheckStringType(returnType))
                         {
-                            this.SetProcessStatus(LogType.WARNING, string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.INFO_00000231), pou.Name, returnType));   // *** converted to DFLT for Return Type of ***.
+                            this.SetProcessStatus(LogType.Warning, string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.INFO_00000231), pou.Name, returnType));   // *** converted to DFLT for Return Type of ***.
                         }
                         else
                         {
@@ -228,7 +228,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                             default:
                                 // indicate that language of the POU body is not supported.
                                 importPou = false;
-                                this.SetProcessStatus(LogType.WARNING, Singleton<StringResource>.Instance.GetString(GXW3StringID.INFO_00000200)); // Language of Pou body is unknown
+                                this.SetProcessStatus(LogType.Warning, Singleton<StringResource>.Instance.GetString(GXW3StringID.INFO_00000200)); // Language of Pou body is unknown
                                 break;
                         }
 
@@ -257,7 +257,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             {
                 if (importPou)
                 {
-                    this.SetProcessStatus(LogType.WARNING, Singleton<StringResource>.Instance.GetString(GXW3StringID.INFO_00000200)); // Language of Pou body is unknown
+                    this.SetProcessStatus(LogType.Warning, Singleton<StringResource>.Instance.GetString(GXW3StringID.INFO_00000200)); // Language of Pou body is unknown
                 }
                 result = this.SkipToLine(endPou, out this.line, false, false);
             }
@@ -428,7 +428,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             }
             else
             {
-                this.SetProcessStatus(LogType.WARNING, string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.INFO_00000216), pou.Name)); // *** in SFC is not supported.
+                this.SetProcessStatus(LogType.Warning, string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.INFO_00000216), pou.Name)); // *** in SFC is not supported.
             }
 
             return result;

@@ -25,7 +25,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
         public bool Export(Project projectData, string tempFilePath, ShareStandardProgressAdapter progressDialog)
         {
             bool success = true;
-            this.WriteLog(LogType.Information, Singleton<StringResource>.Instance.GetString(GXW3StringID.STR_EXPORT_START));
+            this.WriteLog(LogType.Info, Singleton<StringResource>.Instance.GetString(GXW3StringID.STR_EXPORT_START));
             try
             {
                 // Each SFC action and transition is exported as its own element, so it is counted
@@ -145,7 +145,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
             // The end message is always written, on both success and failure, so every start entry
             // in the log has a matching end entry.
-            this.WriteLog(LogType.Information, Singleton<StringResource>.Instance.GetString(GXW3StringID.STR_EXPORT_END));
+            this.WriteLog(LogType.Info, Singleton<StringResource>.Instance.GetString(GXW3StringID.STR_EXPORT_END));
             return success;
         }
 

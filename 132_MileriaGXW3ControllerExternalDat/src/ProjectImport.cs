@@ -201,7 +201,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
             if (ret)
             {
-                this.SetProcessStatus(LogType.Information, Mileria.GXW3.Standard.Managed.Singleton<StringResource>.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.GXW3_Str_a0080a5e_6a57_4095_bb01_31276e48a3e8));
+                this.SetProcessStatus(LogType.Info, Mileria.GXW3.Standard.Managed.Singleton<StringResource>.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.GXW3_Str_a0080a5e_6a57_4095_bb01_31276e48a3e8));
 
                 // The global variable reader keeps its own line counter, which must start from
                 // zero for each file.
@@ -284,7 +284,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             }
             else
             {
-                this.SetProcessStatus(LogType.Information, Mileria.GXW3.Standard.Managed.Singleton<StringResource>.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.GXW3_Str_f094fcdf_4fcb_4cd5_aa12_6224bf7e3ecd));
+                this.SetProcessStatus(LogType.Info, Mileria.GXW3.Standard.Managed.Singleton<StringResource>.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.GXW3_Str_f094fcdf_4fcb_4cd5_aa12_6224bf7e3ecd));
             }
 
             // A library's unpacked temporary file is encrypted whether or not the import
@@ -1024,8 +1024,8 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                             // Maps the POU kind to its log category. Anything other than PRG or FB
                             // is logged as a function.
                             var objectType = pou.PouType == PouType.PRG ?
-                              ProjectElementType.PRG : pou.PouType == PouType.FB ?
-                              ProjectElementType.FB : ProjectElementType.FUN;
+                              ProjectElementType.Program : pou.PouType == PouType.FB ?
+                              ProjectElementType.FunctionBlock : ProjectElementType.Function;
 
                             progressLogger.ChangeJumpDataMainName(objectType, oldName, newName);
 

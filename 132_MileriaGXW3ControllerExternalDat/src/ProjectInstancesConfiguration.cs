@@ -166,7 +166,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                         {
                             if (!XmlExportUtility.CheckComment(task.Comment, 5120u))
                             {
-                                manager.ProgressLogger.Write(LogType.MyWarning, task.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000251));
+                                manager.ProgressLogger.Write(LogType.Warning, task.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000251));
                             }
 
                             // タスクを読み込んで、アレイに追加する
@@ -180,7 +180,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     else
                     {
                         // 進捗ログ用
-                        manager.ProgressLogger.Write(LogType.MyError, task.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000359));
+                        manager.ProgressLogger.Write(LogType.Error, task.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000359));
                         break;
                     }
                 }
@@ -211,13 +211,13 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                         // 進捗ログ用無視
                         manager.ProgressLogger.SetDoNotCheckElement();
                         // 進捗ログ用
-                        manager.ProgressLogger.Write(LogType.MyError, task.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000362));
+                        manager.ProgressLogger.Write(LogType.Error, task.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000362));
                         break;
                     case 0x500E0001:
                         // 進捗ログ用無視
                         manager.ProgressLogger.SetDoNotCheckElement();
                         // 進捗ログ用
-                        manager.ProgressLogger.Write(LogType.MyError, task.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000360));
+                        manager.ProgressLogger.Write(LogType.Error, task.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000360));
                         break;
                     case 0x500E0002:
                     case 0x500E0004:
@@ -258,7 +258,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 // コメントの検査
                 if (!XmlExportUtility.CheckComment(gvl.Comment, 5120u))
                 {
-                    manager.ProgressLogger.Write(LogType.MyWarning, gvl.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000249));
+                    manager.ProgressLogger.Write(LogType.Warning, gvl.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000249));
                 }
 
                 manager.SetProgressLoggerSubName(StringResource.Instance.GetString(GXW3StringID.MessageString_1000416));
@@ -266,7 +266,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 if (0 < gvl.GlobalVars.Count)
                 {
                     manager.RefreshProgress();
-                    manager.SetProcessStatus(LogType.MyInformation, StringResource.Instance.GetString(GXW3StringID.INFO_MSG_000003));
+                    manager.SetProcessStatus(LogType.Info, StringResource.Instance.GetString(GXW3StringID.INFO_MSG_000003));
 
                     List<varListPlainVariable> varGlobalList = new List<varListPlainVariable>();
                     List<varListPlainVariable> varGlobalConstantList = new List<varListPlainVariable>();
@@ -366,7 +366,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     return;
                 }
 
-                manager.SetProgressLoggerMainType(gVar.DTV ? ProjectElementType.DTV_GVL : ProjectElementType.GV_GVL);
+                manager.SetProgressLoggerMainType(gVar.DTV ? ProjectElementType.DTV_GVL : ProjectElementType.GVL);
 
                 if ((!gVar.DTV && ((20480 > (varGlobalList.Count + varGlobalConstantList.Count)))) ||
                     (gVar.DTV && (20480 > varGlobalDtvList.Count)))
@@ -417,7 +417,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 else
                 {
                     // 進捗ログ用
-                    manager.ProgressLogger.Write(LogType.MyError, gvl.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000349));
+                    manager.ProgressLogger.Write(LogType.Error, gvl.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000349));
                     break;
                 }
             }
@@ -549,7 +549,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             // プログレスログ用
             manager.SetProgressLoggerMainType(ProjectElementType.Task);
             manager.SetProgressLoggerMainName(task.Name);
-            manager.SetProcessStatus(LogType.MyInformation, string.Format(StringResource.Instance.GetString(GXW3StringID.INFO_MSG_000004), task.Name));
+            manager.SetProcessStatus(LogType.Info, string.Format(StringResource.Instance.GetString(GXW3StringID.INFO_MSG_000004), task.Name));
 
             // タスク名
             this.name = task.Name;
@@ -598,7 +598,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
             foreach (TaskData pou in nonExisting)
             {
-                manager.SetProcessStatus(LogType.MyWarning, string.Format(StringResource.Instance.GetString(GXW3StringID.MessageString_1000256), pou.Name));
+                manager.SetProcessStatus(LogType.Warning, string.Format(StringResource.Instance.GetString(GXW3StringID.MessageString_1000256), pou.Name));
             }
 
             if (0 < task.TaskData.Count)
@@ -735,7 +735,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
                             if (!XmlExportUtility.CheckComment(sdt.Comment, 5120u))
                             {
-                                manager.ProgressLogger.Write(LogType.MyWarning, sdt.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000252));
+                                manager.ProgressLogger.Write(LogType.Warning, sdt.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000252));
                             }
 
                             manager.SetProgressLoggerSubName(StringResource.Instance.GetString(GXW3StringID.MessageString_1000416));
@@ -751,7 +751,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     else
                     {
                         // 進捗ログ用
-                        manager.ProgressLogger.Write(LogType.MyError, sdt.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000355));
+                        manager.ProgressLogger.Write(LogType.Error, sdt.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000355));
                         break;
                     }
                 }
@@ -817,7 +817,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
                             if (!XmlExportUtility.CheckComment(pou.Comment, 5120u))
                             {
-                                manager.ProgressLogger.Write(LogType.MyWarning, pou.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000253));
+                                manager.ProgressLogger.Write(LogType.Warning, pou.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000253));
                             }
 
                             manager.SetProgressLoggerSubName(StringResource.Instance.GetString(GXW3StringID.MessageString_1000416));
@@ -852,12 +852,12 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                         // 重複の回避
                         if (0 == prgCounter)
                         {
-                            manager.ProgressLogger.Write(LogType.MyError, pou.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000351));
+                            manager.ProgressLogger.Write(LogType.Error, pou.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000351));
                             --prgCounter;
                         }
                         if (0 == funfbCounter)
                         {
-                            manager.ProgressLogger.Write(LogType.MyError, pou.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000352));
+                            manager.ProgressLogger.Write(LogType.Error, pou.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000352));
                             --funfbCounter;
                         }
 
@@ -896,14 +896,14 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                         // 進捗ログ用無視
                         manager.ProgressLogger.SetDoNotCheckElement();
                         // 進捗ログ用
-                        manager.ProgressLogger.Write(LogType.MyError, sdt.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000362));
+                        manager.ProgressLogger.Write(LogType.Error, sdt.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000362));
                         break;
 
                     case 0x500E0001:
                         // 進捗ログ用無視
                         manager.ProgressLogger.SetDoNotCheckElement();
                         // 進捗ログ用
-                        manager.ProgressLogger.Write(LogType.MyError, sdt.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000357));
+                        manager.ProgressLogger.Write(LogType.Error, sdt.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000357));
                         break;
 
                     // その他
@@ -946,13 +946,13 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                         // 進捗ログ用無視
                         manager.ProgressLogger.SetDoNotCheckElement();
                         // 進捗ログ用
-                        manager.ProgressLogger.Write(LogType.MyError, pou.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000362));
+                        manager.ProgressLogger.Write(LogType.Error, pou.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000362));
                         break;
                     case 0x500E0001:
                         // 進捗ログ用無視
                         manager.ProgressLogger.SetDoNotCheckElement();
                         // 進捗ログ用
-                        manager.ProgressLogger.Write(LogType.MyError, pou.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000353));
+                        manager.ProgressLogger.Write(LogType.Error, pou.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000353));
                         break;
                     // その他
                     default:
@@ -1073,7 +1073,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
         public void Serialize(XmlExportManager manager, StructuredDataType sdt)
         {
             manager.RefreshProgress();
-            manager.SetProcessStatus(LogType.MyInformation, string.Format(StringResource.Instance.GetString(GXW3StringID.INFO_MSG_000005), sdt.Name));
+            manager.SetProcessStatus(LogType.Info, string.Format(StringResource.Instance.GetString(GXW3StringID.INFO_MSG_000005), sdt.Name));
 
             // dataTypeに入る要素設定
             // タグ名
@@ -1121,7 +1121,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 else
                 {
                     // 進捗ログ用
-                    manager.ProgressLogger.Write(LogType.MyError, v.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000356));
+                    manager.ProgressLogger.Write(LogType.Error, v.LinePosition, StringResource.Instance.GetString(GXW3StringID.MessageString_1000356));
                     break;
                 }
             }

@@ -144,7 +144,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                             }
                             else
                             {
-                                SetProcessStatus(LogType.ERROR,
+                                SetProcessStatus(LogType.Error,
                                     StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000311));
                                 this.continueImport = false;
                             }
@@ -174,7 +174,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                             }
                             else
                             {
-                                SetProcessStatus(LogType.ERROR,
+                                SetProcessStatus(LogType.Error,
                                     StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000312));
                                 // A nameless ACTION block is skipped as a whole so its body lines
                                 // are not read as section headers.
@@ -192,7 +192,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                         default:
                             // An unknown header is only warned about. The loop goes on, so one
                             // stray line does not end the body.
-                            SetProcessStatus(LogType.WARNING,
+                            SetProcessStatus(LogType.Warning,
                                 StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000200));
                             break;
                     }
@@ -216,7 +216,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 {
                     if (continueImport)
                     {
-                        SetProcessStatus(LogType.WARNING,
+                        SetProcessStatus(LogType.Warning,
                             StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000200));
                     }
                     result = SkipToLine("END_BODY", out this.line, false, false);
@@ -333,7 +333,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             // Anything left over before END_STEP is warned about once and skipped.
             if (result && this.line != "END_STEP")
             {
-                SetProcessStatus(LogType.WARNING,
+                SetProcessStatus(LogType.Warning,
                     StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000200));
                 result = SkipToLine("END_STEP", out this.line, false, false);
             }
@@ -365,7 +365,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 {
                     // A non-"%" line inside the comment is warned about and dropped, and reading
                     // goes on.
-                    SetProcessStatus(LogType.WARNING,
+                    SetProcessStatus(LogType.Warning,
                         StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000200));
                 }
             }
@@ -397,7 +397,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 // still moves on to the next line.
                 if (stepDataParts.Count() == 0)
                 {
-                    SetProcessStatus(LogType.WARNING,
+                    SetProcessStatus(LogType.Warning,
                         string.Format(
                         StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000205),
                         sfcStep.Id), LineIndex, sfcStep.Id);
@@ -419,7 +419,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                         }
                         else
                         {
-                            SetProcessStatus(LogType.WARNING,
+                            SetProcessStatus(LogType.Warning,
                                 string.Format(
                                 StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000214),
                                 sfcAction.Name), LineIndex, sfcStep.Id);
@@ -521,7 +521,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
             if (result && this.line != "END_TRANSITION")
             {
-                SetProcessStatus(LogType.WARNING,
+                SetProcessStatus(LogType.Warning,
                     StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000200));
                 result = SkipToLine("END_TRANSITION", out this.line, false, false);
             }
@@ -618,7 +618,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 }
                 else
                 {
-                    SetProcessStatus(LogType.WARNING,
+                    SetProcessStatus(LogType.Warning,
                          string.Format(StringResource.Instance.GetString(
                          Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000207), name));
 
@@ -628,7 +628,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
             if (result && this.line != "END_ACTION")
             {
-                SetProcessStatus(LogType.WARNING,
+                SetProcessStatus(LogType.Warning,
                           StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000200));
                 result = SkipToLine("END_ACTION", out this.line, false, false);
             }
@@ -665,7 +665,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     result = ImportIlMilActionTransitionBody(name, isAction ? importActions : importTransitions);
                     break;
                 default:
-                    SetProcessStatus(LogType.WARNING,
+                    SetProcessStatus(LogType.Warning,
                         StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000200));
                     break;
             }
@@ -791,7 +791,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 // import goes on with it.
                 if (0 < objName.Count() && objName[0] == "*000")
                 {
-                    SetProcessStatus(LogType.ERROR,
+                    SetProcessStatus(LogType.Error,
                         StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000317));
 
                     sfcConnect.IsValid = false;
@@ -821,7 +821,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                             sfcConnect.Type = ConnectType.Jump;
                             break;
                         default:
-                            SetProcessStatus(LogType.ERROR,
+                            SetProcessStatus(LogType.Error,
                                 string.Format(
                                 StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000316),
                                 sfcConnect.Id));
@@ -918,7 +918,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
             if (result && this.line != "END_CONNECT")
             {
-                SetProcessStatus(LogType.WARNING,
+                SetProcessStatus(LogType.Warning,
                   StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000200));
                 result = SkipToLine("END_CONNECT", out this.line, false, false);
             }
@@ -946,7 +946,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 {
                     msg = StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000315);
                 }
-                SetProcessStatus(LogType.ERROR, msg);
+                SetProcessStatus(LogType.Error, msg);
 
                 return false;
             }
@@ -993,7 +993,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                             msg = StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000322);
                         }
                     }
-                    SetProcessStatus(LogType.ERROR, msg);
+                    SetProcessStatus(LogType.Error, msg);
                 }
                 return false;
             }

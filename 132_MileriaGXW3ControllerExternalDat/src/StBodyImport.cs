@@ -65,7 +65,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                             // text is still used, with a warning.
                             if (ImportCommon.RemoveControlChar(ref content, true, true, false))
                             {
-                                SetProcessStatus(LogType.WARNING,
+                                SetProcessStatus(LogType.Warning,
                                      StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000219), pos, -1);
                             }
 
@@ -75,7 +75,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     }
                     else
                     {
-                        SetProcessStatus(LogType.ERROR,
+                        SetProcessStatus(LogType.Error,
                             StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000311));
                         canImportBody = false;
                     }
@@ -87,7 +87,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     // still skipped.
                     if (canImportBody)
                     {
-                        SetProcessStatus(LogType.WARNING,
+                        SetProcessStatus(LogType.Warning,
                             StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.ID_1000200));
                     }
                     result = SkipToLine("END_BODY", out line, false, false);

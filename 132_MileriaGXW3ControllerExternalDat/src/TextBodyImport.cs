@@ -79,7 +79,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             {
                 // The reported line number is derived from the carriage returns after the failing
                 // position (see CalculateLineNumber).
-                SetProcessStatus(Utility.Managed.GIDProgramConverter.LogType.ERROR, string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.SID1000214), IECAddress), CalculateLineNumber(line, startPos), -1);
+                SetProcessStatus(Utility.Managed.GIDProgramConverter.LogType.Error, string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.SID1000214), IECAddress), CalculateLineNumber(line, startPos), -1);
                 // On failure the text is left unchanged. Advancing by one prevents the same '%'
                 // from being found again and looping forever.
                 startPos = startPos + 1;

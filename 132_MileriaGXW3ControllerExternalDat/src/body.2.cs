@@ -171,7 +171,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     networkIndex++;
                     if (entry.NetType == NetworkType.FBD)
                     {
-                        manager.SetProcessStatus(LogType.WARNING, string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.StrId_1000346), networkIndex, pou.Name), entry.LinePosition, -1);
+                        manager.SetProcessStatus(LogType.Warning, string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.StrId_1000346), networkIndex, pou.Name), entry.LinePosition, -1);
                         continue;
                     }
 
@@ -257,7 +257,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     break;
             }
 
-            manager.SetProcessStatus(LogType.WARNING, string.Format(status, networkNumber, parser.Result.Line, parser.Result.Column), linePosition, refId);
+            manager.SetProcessStatus(LogType.Warning, string.Format(status, networkNumber, parser.Result.Line, parser.Result.Column), linePosition, refId);
         }
 
         /// <summary>
@@ -361,7 +361,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
                     if (!isAllowedFunction)
                     {
-                        manager.SetProcessStatus(LogType.ERROR, string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.StrId_1000232), func.FunctionType), func.LinePosition, func.LocalId);
+                        manager.SetProcessStatus(LogType.Error, string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.StrId_1000232), func.FunctionType), func.LinePosition, func.LocalId);
                     }
                 }
             }

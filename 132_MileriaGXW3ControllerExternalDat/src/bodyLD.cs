@@ -114,7 +114,7 @@ public class bodyLD {
             if (connectedPins.Count() > 0) box.Pins = box.Pins.Except(connectedPins).ToList();
         }
         // 反転付きのRETURN/JUMPの前にNOTファンクションを挿入し、反転を解除する
-        foreach (LdFbdBox jump in network.NetworkBody.OfType<LdFbdBox>().Where(box => (box.Type == BoxType.Return || box.Type == BoxType.Jump) && box.SignalConf == BoxSignalConf.Negative).ToList())
+        foreach (LdFbdBox jump in network.NetworkBody.OfType<LdFbdBox>().Where(box => (box.Type == BoxType.Return || box.Type == BoxType.Jump) && box.SignalConf == BoxSignalConf.Negation).ToList())
         {
             LdFbdBox notNode = new LdFbdBox();
             notNode.Type = BoxType.F;
@@ -209,12 +209,12 @@ public class bodyLD {
             heightSpecified = true,
             width = (decimal)(element.Right - element.Left),
             widthSpecified = true,
-            negated = element.SignalConf == BoxSignalConf.Negative || element.SignalConf == BoxSignalConf.NegaPositive || element.SignalConf == BoxSignalConf.NegaNegative,
+            negated = element.SignalConf == BoxSignalConf.Negation || element.SignalConf == BoxSignalConf.NegaPositive || element.SignalConf == BoxSignalConf.NegaNegative,
             edge = element.SignalConf == BoxSignalConf.Normal ? edgeModifierType.none :
-                   element.SignalConf == BoxSignalConf.Negative ? edgeModifierType.none :
-                   element.SignalConf == BoxSignalConf.Positive ? edgeModifierType.rising :
+                   element.SignalConf == BoxSignalConf.Negation ? edgeModifierType.none :
+                   element.SignalConf == BoxSignalConf.RisingEdge ? edgeModifierType.rising :
                    element.SignalConf == BoxSignalConf.NegaPositive ? edgeModifierType.rising :
-                   element.SignalConf == BoxSignalConf.NegativeEdge ? edgeModifierType.falling :
+                   element.SignalConf == BoxSignalConf.FallingEdge ? edgeModifierType.falling :
                    element.SignalConf == BoxSignalConf.NegaNegative ? edgeModifierType.falling :
                    edgeModifierType.none,
             position = new position { x = (decimal)element.Left, y = (decimal)element.Top },
@@ -237,7 +237,7 @@ public class bodyLD {
             heightSpecified = true,
             width = (decimal)(element.Right - element.Left),
             widthSpecified = true,
-            negated = element.SignalConf == BoxSignalConf.Negative,
+            negated = element.SignalConf == BoxSignalConf.Negation,
             storage = element.SignalConf == BoxSignalConf.Set ? storageModifierType.set :
                       element.SignalConf == BoxSignalConf.Reset ? storageModifierType.reset :
                       storageModifierType.none,
@@ -328,7 +328,7 @@ public class bodyLD {
             position = new position { x = (decimal)element.Left, y = (decimal)element.Top },
             connectionPointIn = new connectionPointIn()
         };
-        if (element.SignalConf == BoxSignalConf.Negative)
+        if (element.SignalConf == BoxSignalConf.Negation)
         {
             // Negativeに対する反転は拡張アドデータの ElemConf に出力する。
             ldFbdElemConf elemConf = new ldFbdElemConf()
@@ -360,7 +360,7 @@ public class bodyLD {
             label = element.Name,
             connectionPointIn = new connectionPointIn()
         };
-        if (element.SignalConf == BoxSignalConf.Negative)
+        if (element.SignalConf == BoxSignalConf.Negation)
         {
             // Negativeに対する反転は拡張アドデータの ElemConf に出力する。
             ldFbdElemConf elemConf = new ldFbdElemConf()
@@ -429,7 +429,7 @@ public class bodyLD {
             }
             if (pin.PinType == PinType.BothIOFb) { // 入出力ピンのY相対座標を次へ進める
                 blockInOutHeight++;
-                if (pin.SignalConf == BoxSignalConf.Negative) manager.ProgressLogger.Write(LogType.Warning, element.LinePosition, string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.MSG_DEBUG_XML_0226), pin.Name, bodyBlock.instanceName));
+                if (pin.SignalConf == BoxSignalConf.Negation) manager.ProgressLogger.Write(LogType.Warning, element.LinePosition, string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.MSG_DEBUG_XML_0226), pin.Name, bodyBlock.instanceName));
             }
 
             // 入力変数
@@ -440,7 +440,7 @@ public class bodyLD {
                     formalParameter = pin.Name,
                     connectionPointIn = connectionPointIn,
                     hidden = pin.Hidden,
-                    negated = pin.SignalConf == BoxSignalConf.Negative
+                    negated = pin.SignalConf == BoxSignalConf.Negation
                 });
             }
             // 出力変数
@@ -451,7 +451,7 @@ public class bodyLD {
                     formalParameter = pin.Name,
                     connectionPointOut = connectionPointOut,
                     hidden = pin.Hidden,
-                    negated = pin.SignalConf == BoxSignalConf.Negative
+                    negated = pin.SignalConf == BoxSignalConf.Negation
                 });
             }
             // 入出力変数
@@ -463,7 +463,7 @@ public class bodyLD {
                     connectionPointIn = connectionPointIn,
                     connectionPointOut = connectionPointOut,
                     hidden = pin.Hidden,
-                    negated = pin.SignalConf == BoxSignalConf.Negative
+                    negated = pin.SignalConf == BoxSignalConf.Negation
                 });
             }
         }
@@ -585,7 +585,7 @@ public class bodyLD {
     private static addDataData[] ConvertPinSignalConf(XmlExportManager manager, Pin pin)
     {
         // 反転ピンは拡張アドデータに反転を出力する
-        if (pin.SignalConf == BoxSignalConf.Negative)
+        if (pin.SignalConf == BoxSignalConf.Negation)
         {
             ConnectPtConf cpc = new ConnectPtConf()
             {

@@ -7,7 +7,6 @@ using Fun = Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block.PouComposite
 using vType = Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;	//ビューセルの名前空間を別名定義
 using Mileria.GXW3.Domain.Managed;
 using Mileria.GXW3.Domain.Managed.Grid;
-using Mileria.GXW3.Domain.Managed.WorkWindow.Program.GridModel;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 
 namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
@@ -91,9 +90,9 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
             int inputPinsCount = 0;
             int outputPinsCount = 0;
-            List<Mileria.GXW3.Utility.Managed.GIDProgramConverter.Pin> pinsIn = box.Pins.Where(pin => pin.PinType == Mileria.GXW3.Utility.Managed.GIDProgramConverter.PinType.INPUT).ToList();
-            List<Mileria.GXW3.Utility.Managed.GIDProgramConverter.Pin> pinsOut = box.Pins.Where(pin => pin.PinType == Mileria.GXW3.Utility.Managed.GIDProgramConverter.PinType.OUTPUT).ToList();
-            List<Mileria.GXW3.Utility.Managed.GIDProgramConverter.Pin> pinsPublic = box.Pins.Where(pin => pin.PinType == Mileria.GXW3.Utility.Managed.GIDProgramConverter.PinType.PUBLIC).ToList();
+            List<Mileria.GXW3.Utility.Managed.GIDProgramConverter.Pin> pinsIn = box.Pins.Where(pin => pin.PinType == Mileria.GXW3.Utility.Managed.GIDProgramConverter.PinType.Input).ToList();
+            List<Mileria.GXW3.Utility.Managed.GIDProgramConverter.Pin> pinsOut = box.Pins.Where(pin => pin.PinType == Mileria.GXW3.Utility.Managed.GIDProgramConverter.PinType.Output).ToList();
+            List<Mileria.GXW3.Utility.Managed.GIDProgramConverter.Pin> pinsPublic = box.Pins.Where(pin => pin.PinType == Mileria.GXW3.Utility.Managed.GIDProgramConverter.PinType.Public).ToList();
 
             foreach (Tuple<Fun, Fun> arg in ladderBlock.RowsPinsConnectionMap())
             {
@@ -156,9 +155,9 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             ladderBlock.RowsPinsConnectionMap();
             int inputPinsCount = 0;
             int outputPinsCount = 0;
-            List<Mileria.GXW3.Utility.Managed.GIDProgramConverter.Pin> pinsIn = box.Pins.Where(pin => pin.PinType == Mileria.GXW3.Utility.Managed.GIDProgramConverter.PinType.INPUT).ToList();
-            List<Mileria.GXW3.Utility.Managed.GIDProgramConverter.Pin> pinsOut = box.Pins.Where(pin => pin.PinType == Mileria.GXW3.Utility.Managed.GIDProgramConverter.PinType.OUTPUT).ToList();
-            List<Mileria.GXW3.Utility.Managed.GIDProgramConverter.Pin> pinsPublic = box.Pins.Where(pin => pin.PinType == Mileria.GXW3.Utility.Managed.GIDProgramConverter.PinType.PUBLIC).ToList();
+            List<Mileria.GXW3.Utility.Managed.GIDProgramConverter.Pin> pinsIn = box.Pins.Where(pin => pin.PinType == Mileria.GXW3.Utility.Managed.GIDProgramConverter.PinType.Input).ToList();
+            List<Mileria.GXW3.Utility.Managed.GIDProgramConverter.Pin> pinsOut = box.Pins.Where(pin => pin.PinType == Mileria.GXW3.Utility.Managed.GIDProgramConverter.PinType.Output).ToList();
+            List<Mileria.GXW3.Utility.Managed.GIDProgramConverter.Pin> pinsPublic = box.Pins.Where(pin => pin.PinType == Mileria.GXW3.Utility.Managed.GIDProgramConverter.PinType.Public).ToList();
 
             foreach (Tuple<Fun, Fun> arg in ladderBlock.RowsPinsConnectionMap())
             {

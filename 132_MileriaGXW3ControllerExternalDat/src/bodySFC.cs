@@ -67,7 +67,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
         public void ReadContent(XmlExportManager manager, SfcBody body) {
             // SFC構造作成
             if (!BuildStructure(manager, body)) {
-                manager.ProgressLogger.Write(LogType.ERROR, body.LinePosition,
+                manager.ProgressLogger.Write(LogType.Error, body.LinePosition,
                     Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_GIDSFCDIAGNOSIS_SFCBODY));
                 return;
             }
@@ -171,7 +171,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
                 if (stepOfJump != null && tranOfJump != null)
                 {
                     stepOfJump.Jumps.Remove(jump);
-                    manager.ProgressLogger.Write(LogType.WARNING, jump.LinePosition,
+                    manager.ProgressLogger.Write(LogType.Warning, jump.LinePosition,
                         string.Format(
                             Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_CSJUMPBEFORE),
                             jump.Name, tranOfJump.Name, stepOfJump.Name));
@@ -261,7 +261,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
             // 2つ目以降の初期ステップは通常ステップにする
             foreach (SfcStep step in body.Elements.OfType<SfcStep>().Skip(1).Where(s => s.Type == StepType.InitialStep).ToList()) {
                 step.Type = StepType.NormalStep;
-                manager.ProgressLogger.Write(LogType.WARNING, step.LinePosition,
+                manager.ProgressLogger.Write(LogType.Warning, step.LinePosition,
                     string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_GIDDIAGNOSIS_MULTIPLE_INITIAL_STEPS), step.Id), false, step.Id);
             }
 
@@ -294,7 +294,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
                     }
 
                     if (firstStep.Type != StepType.EntryStep) {
-                        manager.ProgressLogger.Write(LogType.WARNING, firstStep.LinePosition,
+                        manager.ProgressLogger.Write(LogType.Warning, firstStep.LinePosition,
                             string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_GIDDIAGNOSIS_INVALID_ENTRY_STEP), firstStep.Name, macroStep.Name), false, macroStep.Id);
                     }
 
@@ -377,7 +377,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
             foreach (var label in body.Elements.OfType<SfcConnect>().Where(obj => obj.Type == ConnectType.JumpLabel).GroupBy(label => label.Name.ToLowerInvariant()).Select(group => group.First()).ToList()) {
                 IList<SfcConnect> dupLabels = body.Elements.OfType<SfcConnect>().Where(obj => obj.Type == ConnectType.JumpLabel && obj.Name.Equals(label.Name, StringComparison.OrdinalIgnoreCase) && obj.StepId != label.StepId).ToList();
                 if (dupLabels.Any()) {
-                    manager.ProgressLogger.Write(LogType.WARNING, label.LinePosition, string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_GIDDIAGNOSIS_DUPLICATE_JUMP_LABELS), label.Name), false, label.StepId);
+                    manager.ProgressLogger.Write(LogType.Warning, label.LinePosition, string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_GIDDIAGNOSIS_DUPLICATE_JUMP_LABELS), label.Name), false, label.StepId);
                     labelsToDelete.AddRange(dupLabels);
                 }
             }
@@ -431,7 +431,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
                         body.Elements.Remove(connect);
                         body.Elements.Insert(body.Elements.Count, jumpStep);
 
-                        manager.ProgressLogger.Write(LogType.INFO, connectLPos, string.Format(
+                        manager.ProgressLogger.Write(LogType.Info, connectLPos, string.Format(
                                 Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_GIDCONVERT_MSG_INSERT_END), jumpStep.Name), false, -1);
                     }
                     else {
@@ -461,7 +461,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
                             body.Elements.Remove(connect);
                         }
 
-                        manager.ProgressLogger.Write(LogType.INFO, tran.LinePosition, string.Format(
+                        manager.ProgressLogger.Write(LogType.Info, tran.LinePosition, string.Format(
                             Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_GIDCONVERT_MSG_ADD_END), endStep.Name), false, -1);
                     }
                 }
@@ -469,7 +469,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
 
             int invalidStepCount = body.Elements.OfType<SfcStep>().Where(obj => (obj.Type == StepType.NormalStep || obj.Type == StepType.MacroStep) && (obj.FromConnections.Count == 0 || obj.ToConnections.Count == 0)).Count();
             if ((body.Elements.OfType<SfcTransition>().Where(obj => obj.FromConnections.Count == 0).Count() + invalidStepCount) > 0) {
-                manager.ProgressLogger.Write(LogType.ERROR, body.LinePosition, Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_GIDDIAGNOSIS_INVALID_CONNECTION), false);
+                manager.ProgressLogger.Write(LogType.Error, body.LinePosition, Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_GIDDIAGNOSIS_INVALID_CONNECTION), false);
                 retVal = false;
             }
 
@@ -576,13 +576,13 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
         private bool CheckLimits(XmlExportManager manager, SfcBody body) {
             // ステップ数制限
             if (body.Elements.OfType<SfcStep>().Where(step => step.Type != StepType.EndStep).Count() > 512) {
-                manager.ProgressLogger.Write(LogType.WARNING, body.LinePosition,
+                manager.ProgressLogger.Write(LogType.Warning, body.LinePosition,
                     Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_GIDDIAGNOSIS_INVALID_NUMBER_OF_STEPS));
             }
 
             // トランジション数制限
             if (body.Elements.OfType<SfcTransition>().Count() > 512) {
-                manager.ProgressLogger.Write(LogType.WARNING, body.LinePosition,
+                manager.ProgressLogger.Write(LogType.Warning, body.LinePosition,
                     Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_GIDDIAGNOSIS_INVALID_NUMBER_OF_TRANS));
             }
 
@@ -590,7 +590,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
             foreach (var group in body.Elements.OfType<SfcAction>().GroupBy(obj => obj.RefLocalId).Select(group => new { stepId = group.Key, actionCount = group.Count() }).Where(group => group.actionCount > 4).ToList()) {
                 SfcStep invalidStep = body.Elements.OfType<SfcStep>().Where(obj => obj.Id == group.stepId).FirstOrDefault();
                 if (invalidStep != null) {
-                    manager.ProgressLogger.Write(LogType.WARNING, invalidStep.LinePosition, string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_GIDDIAGNOSIS_INVALID_NUMBER_OF_ACTIONS), invalidStep.Name), false, invalidStep.Id);
+                    manager.ProgressLogger.Write(LogType.Warning, invalidStep.LinePosition, string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_GIDDIAGNOSIS_INVALID_NUMBER_OF_ACTIONS), invalidStep.Name), false, invalidStep.Id);
                 }
             }
 
@@ -606,7 +606,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
                 int firstDuplicateId = duplIds.First();
                 var element = body.Elements.First(e => e.Id == firstDuplicateId);
 
-                manager.ProgressLogger.Write(LogType.ERROR, element.LinePosition,
+                manager.ProgressLogger.Write(LogType.Error, element.LinePosition,
                     string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_GIDCONVERT_DUPLICATED_ELEMENT), firstDuplicateId), false, firstDuplicateId);
                 return false;
             }
@@ -623,7 +623,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
                         .Where(g => g.Count() > 1).Select(g => g.Key)) {
                 var element = body.Elements.OfType<SfcStep>().First(e => e.Name == name);
 
-                manager.ProgressLogger.Write(LogType.WARNING, element.LinePosition,
+                manager.ProgressLogger.Write(LogType.Warning, element.LinePosition,
                     string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_GIDCONVERT_DUPLICATED_STEPNAME), name), false, element.Id);
             }
 
@@ -637,7 +637,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
 
             foreach (var label in body.Elements.OfType<SfcConnect>().Where(connect => connect.Type == ConnectType.JumpLabel).ToList()) {
                 if (!body.Elements.OfType<SfcConnect>().Any(connect => connect.Type == ConnectType.Jump && connect.Name.Equals(label.Name, StringComparison.OrdinalIgnoreCase))) {
-                    manager.ProgressLogger.Write(LogType.WARNING, label.LinePosition,
+                    manager.ProgressLogger.Write(LogType.Warning, label.LinePosition,
                         string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_GIDCONVERT_LABEL_WITHOUT_JUMP), label.Name));
                     connectsToRemove.Add(label);
                 }

@@ -35,7 +35,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
             manager.SetProgressLoggerSubType(ProjectElementType.Body);
             manager.SetProgressLoggerSubName(pou.Name);
 
-            manager.SetProcessStatus(Utility.Managed.GIDProgramConverter.LogType.Progress, string.Format(
+            manager.SetProcessStatus(Utility.Managed.GIDProgramConverter.LogType.Status, string.Format(
                 Standard.Managed.Singleton<Resource.StringTable.Managed.StringResource>.Instance.GetString(Resource.StringTable.Managed.GXW3StringID.PROMPT_MESSAGE_CONVERT_POU_01),
                 pou.Name));
 

@@ -1,4 +1,3 @@
-using Mileria.GXW3.API;
 
 namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
     using System;

@@ -13,6 +13,11 @@ namespace Mileria.GXW3.Utility.Managed.GIDProgramConverter
         FallingEdge,
         RisingEdge,
         FallingCloseEdge,
-        RisingCloseEdge
+        RisingCloseEdge,
+        NegaPositive,
+        NegaNegative,
+        NONBLOCKING,
+        EXTERNAL,
+        REVERSE
     }
 }

@@ -15,6 +15,8 @@ namespace Mileria.GXW3.Utility.Managed.GIDProgramConverter
         Info,
         Warning,
         Error,
-        Status
+        Status,
+        Message,
+        NONE
     }
 }

@@ -9,6 +9,8 @@ namespace Mileria.GXW3.Utility.Managed.GIDProgramConverter
         Input,
         InputOutput,
         Output,
-        Public
+        Public,
+        OutFb,
+        BothIOFb
     }
 }
