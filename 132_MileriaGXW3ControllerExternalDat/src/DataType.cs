@@ -43,28 +43,28 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
             }
             switch ((DataType)typeId)
             {
-                case DataType.BitType:
+                case DataType.VarType_Bool:
                     SetItem(new object(), ItemChoiceType1.BOOL);
                     break;
-                case DataType.WordType:
+                case DataType.VarType_Word:
                     SetItem(new object(), ItemChoiceType1.WORD);
                     break;
-                case DataType.DWordType:
+                case DataType.VarType_Dword:
                     SetItem(new object(), ItemChoiceType1.DWORD);
                     break;
-                case DataType.ShortType:
+                case DataType.VarType_Int:
                     SetItem(new object(), ItemChoiceType1.INT);
                     break;
-                case DataType.LongIntType:
+                case DataType.VarType_Dint:
                     SetItem(new object(), ItemChoiceType1.DINT);
                     break;
-                case DataType.FloatType:
+                case DataType.VarType_Real:
                     SetItem(new object(), ItemChoiceType1.REAL);
                     break;
-                case DataType.TimeType:
+                case DataType.VarType_Time:
                     SetItem(new object(), ItemChoiceType1.TIME);
                     break;
-                case DataType.StringType:
+                case DataType.VarType_String:
                     SetItem
                         (
                             new dataTypeString()
