@@ -212,7 +212,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                             // type and label set below apply to the network that follows, not to
                             // the one just added.
                             networkStart = networkEnd + bodyObj.Length;
-                            if (bodyObj.Type == Gxw2IlBodyObject.ObjectType.LABEL)
+                            if (bodyObj.Type == Gxw2IlBodyObject.ObjectType.Label)
                             {
                                 // Store the label of following network
                                 label = Xml.Substring(networkEnd, bodyObj.Length);
@@ -315,7 +315,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
                         // A parse failure does not stop the conversion; the raw body is shown as
                         // an error network and the method still returns true.
-                        if (IlMilParserBase.ParserResult.ParserResultType.OK != parser.Result.ResultType || null == parser.Root)
+                        if (IlMilParserBase.ParserResult.ParserResultType.Ok != parser.Result.ResultType || null == parser.Root)
                         {
                             // Display the error body in the fbd/ld network if the parse is failure
                             converter.CreateErrorIndicationNetwork(ilMilNetwork.NetworkBody, ref fbdNetworkList);

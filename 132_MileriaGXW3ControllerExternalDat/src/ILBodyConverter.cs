@@ -112,7 +112,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
         private FunctionBlock CreateErrorFunction(string errorText)
         {
-            FunctionBlock errorFunction = new FunctionBlock(BaseObject.ObjType.FUNC_BLOCK, 0)
+            FunctionBlock errorFunction = new FunctionBlock(BaseObject.ObjType.FunctionBlock, 0)
             {
                 TypeName = Singleton<StringResource>.Instance.GetString(GXW3StringID.STR_BODY_CONVERSION_ERROR),
                 CommentList = new List<string>()
@@ -312,11 +312,11 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                         xPos = x;
                         break;
 
-                    case BaseObject.ObjType.FUNC_BLOCK:
+                    case BaseObject.ObjType.FunctionBlock:
                         ConvertFunctionBlock(baseObject);
                         break;
 
-                    case BaseObject.ObjType.FUNC:
+                    case BaseObject.ObjType.Function:
                         xPos = AddFunctionBox(baseObject as Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Function);
                         break;
 
@@ -333,7 +333,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                         AddVariableBox(x, y + 4, BoxType.VarIn, variable);
                         break;
 
-                    case BaseObject.ObjType.NEST_START:
+                    case BaseObject.ObjType.NestStartOperator:
                         ConvertNestStartOperator(baseObject as Operator);
                         break;
 
@@ -706,7 +706,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
         {
             // The operator's comments, successors and operands are carried over, so the function
             // box takes its place in the flow unchanged.
-            Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Function function = new Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Function(BaseObject.ObjType.FUNC, operatorObject.Line)
+            Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Function function = new Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Function(BaseObject.ObjType.Function, operatorObject.Line)
             {
                 TypeName = functionName,
                 CommentList = operatorObject.CommentList,
@@ -833,7 +833,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 }
             }
 
-            Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Function notFunction = new Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Function(BaseObject.ObjType.FUNC, 0)
+            Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Function notFunction = new Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Function(BaseObject.ObjType.Function, 0)
             {
                 TypeName = notFunctionName
             };
@@ -1003,7 +1003,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
         /// </summary>
         private void InsertMEP(Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Function function)
         {
-            Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Function mepFunction = new Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Function(BaseObject.ObjType.FUNC, 0)
+            Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Function mepFunction = new Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Function(BaseObject.ObjType.Function, 0)
             {
                 TypeName = "MEP_M",
                 CommentList = function.CommentList,
@@ -1093,7 +1093,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     // STC/CLC set or reset the fixed carry device SM700 through SET_M/RST_M.
                     function.TypeName = function.TypeName == "STC_M" ? "SET_M" : "RST_M";
                     function.VariableList = new List<Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Variable>();
-                    function.VariableList.Add(new Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Variable(BaseObject.ObjType.VARIABLE, 0) { Label = "SM700" });
+                    function.VariableList.Add(new Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Variable(BaseObject.ObjType.Variable, 0) { Label = "SM700" });
                     leftPosition = AddFunctionBox(function);
                     break;
 
@@ -1229,12 +1229,12 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 {
                     if (2 == inVarCount && ILConverterData.dictAddedFixedSecondParamFunctions.ContainsKey(function.TypeName))
                     {
-                        manager.SetProcessStatus(LogType.Warning, string.Format(commonString.GetCommonString(CommonStringId.AddParameter), libFun.TypeName, function.TypeName, inputVariable.FormalParameter), NetworkLinePosition, localId);
+                        manager.SetProcessStatus(LogType.Warning, string.Format(commonString.GetCommonString(CommonStringId.IDS_COMMON_WARN_FUNCTION_PARAM_ADD), libFun.TypeName, function.TypeName, inputVariable.FormalParameter), NetworkLinePosition, localId);
                         connectedBox = AddVariableBox(x, y + 4 * inVarCount, BoxType.VarIn, ILConverterData.dictAddedFixedSecondParamFunctions[function.TypeName]);
                     }
                     else if (!manager.IsGidImport && 2 == inVarCount && Gxw2LdFbdBodyImportData.dictAddedFixedSecondParamFunctionsGxw2.ContainsKey(function.TypeName))
                     {
-                        manager.SetProcessStatus(LogType.Warning, string.Format(commonString.GetCommonString(CommonStringId.AddParameter), libFun.TypeName, function.TypeName, inputVariable.FormalParameter), NetworkLinePosition, localId);
+                        manager.SetProcessStatus(LogType.Warning, string.Format(commonString.GetCommonString(CommonStringId.IDS_COMMON_WARN_FUNCTION_PARAM_ADD), libFun.TypeName, function.TypeName, inputVariable.FormalParameter), NetworkLinePosition, localId);
                         connectedBox = AddVariableBox(x, y + 4 * inVarCount, BoxType.VarIn, Gxw2LdFbdBodyImportData.dictAddedFixedSecondParamFunctionsGxw2[function.TypeName]);
                     }
                     else if (assignedIndex < variableCount && assignedIndex > -1)
@@ -1314,9 +1314,9 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                                 // The box is pushed so the VarOut's GetConnectBox wires the output
                                 // to it.
                                 stackBox.Push(box);
-                                Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Variable fixedVariable = new Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Variable(BaseObject.ObjType.VARIABLE, 0) { Label = convertTable.szVarNameGxw3 };
+                                Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Variable fixedVariable = new Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Variable(BaseObject.ObjType.Variable, 0) { Label = convertTable.szVarNameGxw3 };
                                 outputBoxList.Add(AddVariableBox(x, y + 4 * outVarCount, BoxType.VarOut, fixedVariable, outputVariable.FormalParameter));
-                                manager.SetProcessStatus(LogType.Warning, string.Format(commonString.GetCommonString(CommonStringId.AddParameter), libFun.TypeName, function.TypeName, fixedVariable.Label), NetworkLinePosition, box.LocalId);
+                                manager.SetProcessStatus(LogType.Warning, string.Format(commonString.GetCommonString(CommonStringId.IDS_COMMON_WARN_FUNCTION_PARAM_ADD), libFun.TypeName, function.TypeName, fixedVariable.Label), NetworkLinePosition, box.LocalId);
                                 break;
                             }
                         }
@@ -1347,7 +1347,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                             {
                                 stackBox.Push(box);
                                 outputBoxList.Add(AddVariableBox(x, y + 4 * outVarCount, BoxType.VarOut, function.VariableList[0], outputVariable.FormalParameter));
-                                manager.SetProcessStatus(LogType.Warning, string.Format(commonString.GetCommonString(CommonStringId.CopyParameter), libFun.TypeName, outputVariable.FormalParameter), NetworkLinePosition, box.LocalId);
+                                manager.SetProcessStatus(LogType.Warning, string.Format(commonString.GetCommonString(CommonStringId.IDS_COMMON_WARN_FUNCTION_PARAM_COPY), libFun.TypeName, outputVariable.FormalParameter), NetworkLinePosition, box.LocalId);
                                 continue;
                             }
                         }
@@ -1384,7 +1384,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     // warning.
                     if (function.VariableList.Count > swapParam.swapFrom && function.VariableList.Count > swapParam.swapTo)
                     {
-                        manager.SetProcessStatus(LogType.Warning, string.Format(commonString.GetCommonString(CommonStringId.SwapParameter), swapParam.swapFrom + 1, swapParam.swapTo + 1, typeName, function.TypeName), NetworkLinePosition, refId);
+                        manager.SetProcessStatus(LogType.Warning, string.Format(commonString.GetCommonString(CommonStringId.IDS_COMMON_WARN_FUNCTION_PARAM_SWAP), swapParam.swapFrom + 1, swapParam.swapTo + 1, typeName, function.TypeName), NetworkLinePosition, refId);
 
                         Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Variable swapVariable = function.VariableList[swapParam.swapFrom];
                         function.VariableList[swapParam.swapFrom] = function.VariableList[swapParam.swapTo];
@@ -2306,7 +2306,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             }
             else
             {
-                localLabel.Add(localLabel.DomainId, variable.Name, new SimpleTypeInfo(VariableType.Bool, null));
+                localLabel.Add(localLabel.DomainId, variable.Name, new SimpleTypeInfo(VariableType.BOOL, null));
             }
         }
 

@@ -68,7 +68,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             {
                 parentPou = ((IElement)ldBody).Parent as IPou;
             }
-            if (null != parentPou && POU_LANG_TYPE.RllLd == parentPou.LangType)
+            if (null != parentPou && POU_LANG_TYPE.LD == parentPou.LangType)
             {
                 rowSizeList = new List<LdRowSize>();
             }

@@ -159,8 +159,8 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     manager.GidLibraryReader.ImportLibs(cpuType);
                 }
 
-                IlMilParserBase ilParser = IlMilParserBase.CreateParser(IlMilParserBase.ParserType.GxwIl, null);
-                IlMilParserBase milParser = IlMilParserBase.CreateParser(IlMilParserBase.ParserType.Gxw2Mil, manager.GidLibraryReader);
+                IlMilParserBase ilParser = IlMilParserBase.CreateParser(IlMilParserBase.ParserType.IL, null);
+                IlMilParserBase milParser = IlMilParserBase.CreateParser(IlMilParserBase.ParserType.MIL, manager.GidLibraryReader);
 
                 IlMilParserBase parser = null;
                 ILBodyConverter ilBodyConverter = new ILBodyConverter(manager, pou, null);
@@ -207,7 +207,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                         {
                             parser.Parse(tr);
 
-                            if (IlMilParserBase.ParserResult.ParserResultType.Success == parser.Result.ResultType && null != parser.Root)
+                            if (IlMilParserBase.ParserResult.ParserResultType.Ok == parser.Result.ResultType && null != parser.Root)
                             {
                                 ilBodyConverter.ConvertIlToFbdNetwork(parser.Root, ref networkList);
                             }

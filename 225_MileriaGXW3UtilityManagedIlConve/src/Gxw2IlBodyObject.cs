@@ -23,7 +23,11 @@ namespace Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser
             /// <summary>
             /// GXW2 IL本文MELSEC(*_)オブジェクト
             /// </summary>
-            MELSEC_END
+            MELSEC_END,
+            /// <summary>
+            /// A subroutine marker (another version's body object kind; this parser makes none).
+            /// </summary>
+            SUBROUTINE
         }
 
         /// <summary>

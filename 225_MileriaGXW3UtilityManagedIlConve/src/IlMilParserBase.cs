@@ -37,7 +37,11 @@ namespace Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser
                 SyntaxError,
                 LexicalError,
                 GroupError,
-                InternalError
+                InternalError,
+                UnhandledParserException,
+                UnhandledBuilderException,
+                ParserFailure,
+                BuilderFailure
             }
 
             public ParserResultType ResultType = ParserResultType.Ok;

@@ -51,7 +51,14 @@ namespace Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects
             IecAddress,
             MilIdentifier,
             MilFunction,
-            Ignore
+            Ignore,
+            EMPTY_OBJ,
+            NilInstruction,
+            FUNC_DERIVATIVE,
+            LCOMMENT,
+            B_COMMENT,
+            INPUT_VARIABLE,
+            EXFUNC_START
         };
 
         private ObjType _type;

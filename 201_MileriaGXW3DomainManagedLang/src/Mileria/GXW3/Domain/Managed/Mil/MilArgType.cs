@@ -45,5 +45,17 @@ namespace Mileria.GXW3.Domain.Managed.Mil
 		AbstVar = 17,
 		// An argument that takes an address (not a pointer), as the ladder editor's circuit edit (089) names it.
 		Address = 18,
+		// Argument kinds of the GID ladder import (132), appended.
+		I = 19,
+		W = 20,
+		SD = 21,
+		SW = 22,
+		P = 23,
+		Label = 24,
+		Deci = 25,
+		Hex = 26,
+		Float = 27,
+		String = 28,
+		EString = 29,
 	}
 }
