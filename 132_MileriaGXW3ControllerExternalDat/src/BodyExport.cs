@@ -3,6 +3,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
     using System;
     using System.Text;
     using System.Xml;
+    using Mileria.GXW3.Controller.Project.Managed.XmlImportExport;
 
     using Mileria.GXW3.Utility.Managed.GIDProgramConverter;
     using Mileria.GXW3.Dialog.Share.Managed.ShareDialog;
@@ -31,7 +32,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 // applies to a single body. It still looks up the CPU type of the open project.
                 var exportManager = new XmlExportManager(false)
                 {                    
-                    XmlResult = ResultCode.Success,
+                    XmlResult = ResultCode.eSUCCESS,
                     ProjectData = new Project(),
                     ProgressLogger = progressLogger,
                     IsGidImport = false,
@@ -71,7 +72,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                         exportManager.BodySerializer.Serialize(exportManager.Writer, bodyInstance);
                         exportManager.Writer.WriteEndDocument();
 
-                        if (exportManager.XmlResult != ResultCode.Success)
+                        if (exportManager.XmlResult != ResultCode.eSUCCESS)
                         {
                             success = false;
                         }

@@ -607,7 +607,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             }
 
             // A result other than success after a user cancel is not written as an error.
-            if (!progressDialog.CancelButtonPressed && ret != ResultCode.IMP_SUCCESS)
+            if (!progressDialog.CancelButtonPressed && ret != ResultCode.eSUCCESS)
             {
                 logger.Write(LogType.Error, 0, StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_PARSER_ERROR2) + ret.ToString(), true);
                 logger.Write(LogType.Error, 0, StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_PARSER_ERROR3) + xmlLog.ToString("G"), true);

@@ -216,7 +216,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     if (item.SuccessorList != null)
                     {
                         // Successors are pushed reversed so they are converted in source order.
-                        foreach (BaseObject instruction in item.SuccessorList.Reverse())
+                        foreach (BaseObject instruction in Enumerable.Reverse(item.SuccessorList))
                         {
                             stackInstruction.Push(instruction);
                         }
@@ -1472,7 +1472,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
                     foreach (Pin pin in userFunFbPinList)
                     {
-                        libFun.AddVariable(pin.Name, pin.PinType == PinType.Input ? VariableClass.VarInput : VariableClass.VarOutput, false, pin.Hidden, false);
+                        libFun.AddVariable(pin.Name, pin.PinType == PinType.Input ? Mileria.GXW3.Utility.Managed.IlConverter.GidMLibSlib.VariableClass.VarInput : Mileria.GXW3.Utility.Managed.IlConverter.GidMLibSlib.VariableClass.VarOutput, false, pin.Hidden, false);
                     }
                 }
             }
@@ -1496,10 +1496,10 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     // the stack, plus one hidden output named after the function.
                     for (int i = 1; i <= function.VariableList.Count + 1; i++)
                     {
-                        libFun.AddVariable("IN" + i.ToString(), VariableClass.VarInput, false, false, false);
+                        libFun.AddVariable("IN" + i.ToString(), Mileria.GXW3.Utility.Managed.IlConverter.GidMLibSlib.VariableClass.VarInput, false, false, false);
                     }
                 }
-                libFun.AddVariable(function.TypeName, VariableClass.VarOutput, false, true, false);
+                libFun.AddVariable(function.TypeName, Mileria.GXW3.Utility.Managed.IlConverter.GidMLibSlib.VariableClass.VarOutput, false, true, false);
 
             }
             return libFun;
@@ -1932,7 +1932,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 List<Pin> pinList = PinList.GetGxw3FunctionPinList(functionTypeName);
                 foreach (Pin pin in pinList)
                 {
-                    overrideFun.AddVariable(pin.Name, pin.PinType == PinType.Input ? VariableClass.VarInput : VariableClass.VarOutput, false, pin.Hidden, false);
+                    overrideFun.AddVariable(pin.Name, pin.PinType == PinType.Input ? Mileria.GXW3.Utility.Managed.IlConverter.GidMLibSlib.VariableClass.VarInput : Mileria.GXW3.Utility.Managed.IlConverter.GidMLibSlib.VariableClass.VarOutput, false, pin.Hidden, false);
                 }
             }
             return overrideFun;
@@ -2048,7 +2048,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     if (fbFun != null)
                     {
                         Mileria.GXW3.Utility.Managed.IlConverter.GidMLibSlib.Xml.XmlBlock xmlDest = new XmlBlock() { TypeName = fbFun.Name };
-                        Mileria.GXW3.Domain.Managed.Lang.PouDef pouDef = null;
+                        Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid.PouDef pouDef = null;
                         Mileria.GXW3.Utility.Managed.Storage.Base.EntityAdapterFactory entityAdapterFactory = new Mileria.GXW3.Utility.Managed.Storage.Base.EntityAdapterFactory();
                         if (PouType.FB == pouType)
                         {

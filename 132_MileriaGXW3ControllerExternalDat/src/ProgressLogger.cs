@@ -17,9 +17,8 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
     using Mileria.GXW3.Utility.Managed;
     using Mileria.GXW3.Utility.Managed.GIDProgramConverter;
 
-    using GXW3App;
 
-    using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+    using EntityProject = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
     /// <summary>
     /// GIDProgram変換失敗時のログを回収するためのクラス
@@ -155,7 +154,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
         /// <param name="debug">デバック出力する/しないの切り替え</param>
         /// <param name="refId">Referenceを表すデータエレメント</param>
         /// <returns>出力成功か否か</returns>
-        public bool Write(LogType type, int lineNumber, string statusMsg, bool debug, int refId = -1)
+        public bool Write(LogType type, int lineNumber, string statusMsg, bool debug = false, int refId = -1)
         {
             string strLog = statusMsg;
 
@@ -426,7 +425,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             IElement[] poues = null;
             IElement[] datas = null;
             IElement[] files = null;
-            IElement[] globalLabels = ((IElement)root).FindDescendants(Project.Types.GlobalLabel);
+            IElement[] globalLabels = ((IElement)root).FindDescendants(EntityProject.Types.GlobalLabel);
             IGlobalLabel globalVars = null;
             IGlobalLabel globalDtvs = null;
             if (null != globalLabels)
@@ -473,7 +472,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                                 // needs it, and reused for the rest of the loop.
                                 if (null == datas)
                                 {
-                                    datas = ((IElement)root).FindDescendants(Project.Types.StructureData);
+                                    datas = ((IElement)root).FindDescendants(EntityProject.Types.StructureData);
                                 }
 
                                 if (null != datas)
@@ -499,7 +498,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                             {
                                 if (null == poues)
                                 {
-                                    poues = ((IElement)root).FindDescendants(Project.Types.Pou);
+                                    poues = ((IElement)root).FindDescendants(EntityProject.Types.Pou);
                                 }
 
                                 if (null != poues)
@@ -531,14 +530,14 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                                                         // Action it is replaced by the Body named after the
                                                         // sub name, which may be null. For Body it is
                                                         // replaced only when such a named Body exists.
-                                                        IElement elementBody = pou.LangType == POU_LANG_TYPE.SFC ? ((IElement)pou).FindDescendants(Project.Types.SfcBody).FirstOrDefault() : ((IElement)pou).FindDescendants(Project.Types.Body).FirstOrDefault();
+                                                        IElement elementBody = pou.LangType == POU_LANG_TYPE.SFC ? ((IElement)pou).FindDescendants(EntityProject.Types.SfcBody).FirstOrDefault() : ((IElement)pou).FindDescendants(EntityProject.Types.Body).FirstOrDefault();
                                                         if (ProjectElementType.Transition == entry.JumpData.SubType || ProjectElementType.Action == entry.JumpData.SubType)
                                                         {
-                                                            elementBody = element.FindDescendants(Project.Types.Body).FirstOrDefault(elem => string.Equals(elem.Name, entry.JumpData.SubName, StringComparison.InvariantCultureIgnoreCase));
+                                                            elementBody = element.FindDescendants(EntityProject.Types.Body).FirstOrDefault(elem => string.Equals(elem.Name, entry.JumpData.SubName, StringComparison.InvariantCultureIgnoreCase));
                                                         }
                                                         else
                                                         {
-                                                            IElement sfcElement = ((IElement)pou).FindDescendants(Project.Types.Body).FirstOrDefault(elem => string.Equals(elem.Name, entry.JumpData.SubName, StringComparison.InvariantCultureIgnoreCase));
+                                                            IElement sfcElement = ((IElement)pou).FindDescendants(EntityProject.Types.Body).FirstOrDefault(elem => string.Equals(elem.Name, entry.JumpData.SubName, StringComparison.InvariantCultureIgnoreCase));
                                                             if (null != sfcElement)
                                                             {
                                                                 elementBody = sfcElement;
@@ -569,7 +568,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                             {
                                 if (null == files)
                                 {
-                                    files = ((IElement)root).FindDescendants(Project.Types.ProgramFile);
+                                    files = ((IElement)root).FindDescendants(EntityProject.Types.ProgramFile);
                                 }
 
                                 if (null != files)

@@ -3,6 +3,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
     using System;
     using System.Text;
     using System.Xml;
+    using ResultCode = Mileria.GXW3.Controller.Project.Managed.XmlImportExport.ResultCode;
 
     using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
     using Mileria.GXW3.Utility.Managed.GIDProgramConverter;
@@ -37,7 +38,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 // variable lists, so the bar moves from the dialog's current value up to 20.
                 var exportManager = new XmlExportManager()
                 {                    
-                    XmlResult = ResultCode.Success,
+                    XmlResult = ResultCode.eSUCCESS,
                     ProjectData = projectData,
                     ProgressLogger = progressLogger,
                     ProgressDialog = progressDialog,
@@ -83,7 +84,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                             projectInstance.Serialize(exportManager);
                             exportManager.Writer.WriteEndDocument();
 
-                            if (exportManager.XmlResult != ResultCode.Success)
+                            if (exportManager.XmlResult != ResultCode.eSUCCESS)
                             {
                                 success = false;
                             }

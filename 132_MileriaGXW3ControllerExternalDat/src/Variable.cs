@@ -155,7 +155,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                                 {
                                     lower = int.Parse(sections[0]);
                                 }
-                                catch (Exception e)
+                                catch (System.Exception e)
                                 {
                                     if (e is FormatException || e is OverflowException)
                                     {
@@ -169,7 +169,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                                     {
                                         upper = int.Parse(sections[1]);
                                     }
-                                    catch (Exception e)
+                                    catch (System.Exception e)
                                     {
                                         if (e is FormatException || e is OverflowException)
                                         {

@@ -4,6 +4,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
     using System.Collections.Generic;
     using System.Windows.Forms;
     using System.Xml;
+    using Mileria.GXW3.Controller.Project.Managed.XmlImportExport;
     using System.Xml.Serialization;
 
     using Mileria.GXW3.Controller.Checker.Managed;

@@ -97,13 +97,13 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             foreach (Tuple<Fun, Fun> arg in ladderBlock.RowsPinsConnectionMap())
             {
                 bodyMLD2CBFunctionBlockParameterInformations functionBlockParameterInformations = new bodyMLD2CBFunctionBlockParameterInformations();
-                if (arg.Item1 == Fun.ARGUMENT_VARIABLE)
+                if (arg.Item1 == Fun.Note)
                 {
                     functionBlockParameterInformations.prop = "note";
                 }
 
                 List<Object> FunctionBlockParameterInformationsFormalParamters = new List<Object>();
-                if (arg.Item1 == Fun.INPUT_PIN)
+                if (arg.Item1 == Fun.Label)
                 {
                     FunctionBlockParameterInformationsFormalParamters.Add(new bodyMLD2CBFunctionBlockParameterInformationsFormalParamter()
                     {
@@ -112,7 +112,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     });
                 }
 
-                if (arg.Item2 == Fun.INPUT_PIN)
+                if (arg.Item2 == Fun.Label)
                 {
                     FunctionBlockParameterInformationsFormalParamters.Add(new bodyMLD2CBFunctionBlockParameterInformationsFormalParamter()
                     {
@@ -162,13 +162,13 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             foreach (Tuple<Fun, Fun> arg in ladderBlock.RowsPinsConnectionMap())
             {
                 bodyMLD2CBFunctionBlockParameterInformations functionParameterInformations = new bodyMLD2CBFunctionBlockParameterInformations();
-                if (arg.Item1 == Fun.ARGUMENT_VARIABLE)
+                if (arg.Item1 == Fun.Note)
                 {
                     functionParameterInformations.prop = "note";
                 }
 
                 List<Object> FunctionParameterInformationsFormalParamters = new List<Object>();
-                if (arg.Item1 == Fun.INPUT_PIN)
+                if (arg.Item1 == Fun.Label)
                 {
                     FunctionParameterInformationsFormalParamters.Add(new bodyMLD2CBFunctionBlockParameterInformationsFormalParamter()
                     {
@@ -177,7 +177,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     });
                 }
 
-                if (arg.Item2 == Fun.INPUT_PIN)
+                if (arg.Item2 == Fun.Label)
                 {
                     FunctionParameterInformationsFormalParamters.Add(new bodyMLD2CBFunctionBlockParameterInformationsFormalParamter()
                     {

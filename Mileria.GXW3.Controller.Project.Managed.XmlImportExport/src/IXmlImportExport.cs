@@ -1,6 +1,7 @@
 // Written from its callers (the ladder editor's XML export, LDEditorGridControl.XmlExport): the
 // service that writes project data to an XML file, provided by the service bus.
 using System.Collections.Generic;
+using Mileria.GXW3.Dialog.Share.Managed.ShareDialog;
 using Mileria.GXW3.ServiceBus.Managed;
 
 namespace Mileria.GXW3.Controller.Project.Managed.XmlImportExport
@@ -18,5 +19,14 @@ namespace Mileria.GXW3.Controller.Project.Managed.XmlImportExport
         /// messages) the flags ask for; eSUCCESS when the file was written.
         /// </summary>
         ResultCode ExportObjectUI(string filePath, List<ulong> exportDataIds, bool includeSubData, bool silent, bool showCompletion, int option);
+
+        /// <summary>
+        /// Reads the XML file into the open project as the flags and mode ask, adding to errors
+        /// what went wrong; eSUCCESS when it was read (the GID program converter's import).
+        /// </summary>
+        ResultCode Import(string filePath, XmlImportFlags flags, XmlImportModes mode, ref XmlImportErrors errors, bool showCompletion);
+
+        /// <summary>The progress dialog the next import reports to (null for none).</summary>
+        void SetProgressDialog(ShareStandardProgressAdapter progressDialog);
     }
 }

@@ -121,3 +121,16 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
         Simultaneous,
     }
 }
+
+namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
+{
+    /// <summary>A box's compatibility (LdFbdBox.Compatibility; no member is named by the part).</summary>
+    public enum BoxCompatibility
+    {
+    }
+
+    /// <summary>A box's editor mode (LdFbdBox.EditorMode; no member is named by the part).</summary>
+    public enum EditorMode
+    {
+    }
+}

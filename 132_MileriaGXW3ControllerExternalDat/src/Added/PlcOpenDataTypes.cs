@@ -91,6 +91,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
     public class varListPlain
     {
         [XmlElement("variable")] public varListPlainVariable[] variable { get; set; }
+        public System.Xml.XmlElement documentation { get; set; }
     }
 
     /// <summary>The access variables of a configuration or resource.</summary>
