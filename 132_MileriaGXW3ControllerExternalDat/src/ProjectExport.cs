@@ -3,6 +3,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
     using System;
     using System.Text;
     using System.Xml;
+    using ResultCode = Mileria.GXW3.Controller.Project.Managed.XmlImportExport.ResultCode;
 
     using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
     using Mileria.GXW3.Utility.Managed.GIDProgramConverter;
@@ -25,7 +26,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
         public bool Export(Project projectData, string tempFilePath, ShareStandardProgressAdapter progressDialog)
         {
             bool success = true;
-            this.WriteLog(LogType.Information, Singleton<StringResource>.Instance.GetString(GXW3StringID.STR_EXPORT_START));
+            this.WriteLog(LogType.Info, Singleton<StringResource>.Instance.GetString(GXW3StringID.STR_EXPORT_START));
             try
             {
                 // Each SFC action and transition is exported as its own element, so it is counted
@@ -37,7 +38,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 // variable lists, so the bar moves from the dialog's current value up to 20.
                 var exportManager = new XmlExportManager()
                 {                    
-                    XmlResult = ResultCode.Success,
+                    XmlResult = ResultCode.eSUCCESS,
                     ProjectData = projectData,
                     ProgressLogger = progressLogger,
                     ProgressDialog = progressDialog,
@@ -83,7 +84,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                             projectInstance.Serialize(exportManager);
                             exportManager.Writer.WriteEndDocument();
 
-                            if (exportManager.XmlResult != ResultCode.Success)
+                            if (exportManager.XmlResult != ResultCode.eSUCCESS)
                             {
                                 success = false;
                             }
@@ -145,7 +146,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
 
             // The end message is always written, on both success and failure, so every start entry
             // in the log has a matching end entry.
-            this.WriteLog(LogType.Information, Singleton<StringResource>.Instance.GetString(GXW3StringID.STR_EXPORT_END));
+            this.WriteLog(LogType.Info, Singleton<StringResource>.Instance.GetString(GXW3StringID.STR_EXPORT_END));
             return success;
         }
 
