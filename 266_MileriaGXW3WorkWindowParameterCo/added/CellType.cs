@@ -16,5 +16,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         Masked = Mask,
         /// <summary>A safety program's cell (269's FB file selection).</summary>
         SafetyMark = 7,
+        /// <summary>A cell showing its default value (269's tracking device range).</summary>
+        DefaultValue = 8,
+        /// <summary>A cell whose value is accepted with a warning (269's tracking device range).</summary>
+        Warning = 9,
+        /// <summary>A cell with nothing to set (269's global device range).</summary>
+        Disable = 10,
+        /// <summary>An empty cell (269's latch setting).</summary>
+        Empty = 11,
     }
 }

@@ -120,5 +120,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         EventType_TempItemMove = 83,
         /// <summary>The boot file setting editor (269) fires this once its edited values are checked and registered.</summary>
         OnChangedEndEdit = 84,
+        /// <summary>The latch configuration graph (269) takes the latch device total from this event.</summary>
+        EVENT_LATCH_CONFIG_GRAPH_CHANGE_VALUE_LATCHDEV_HITOTAL = 85,
     };
 }

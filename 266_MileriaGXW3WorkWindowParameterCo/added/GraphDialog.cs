@@ -11,7 +11,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
     {
     }
 
-    public class GraphDialog : Form
+    public partial class GraphDialog : Form
     {
         /// <summary>The data handed in by the last SetData.</summary>
         protected GraphDTO m_GraphData = new GraphDTO();
@@ -20,16 +20,19 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         public void Initializ()
         {
             SetString();
+            m_OutputInfoList.Clear();
+            SetOutputInfo();
         }
 
         /// <summary>Takes the data to show; false when there is none.</summary>
         public virtual bool SetData(GraphDTO data)
         {
-            if (data == null)
+            if (data == null || !PreSetData(data))
             {
                 return false;
             }
             m_GraphData = data;
+            ShowOutputs(data);
             return true;
         }
 

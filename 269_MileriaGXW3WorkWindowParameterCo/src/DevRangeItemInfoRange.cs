@@ -194,7 +194,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			// that empty string is what gets stored.
 			this.TryParse( szString, iCol, false, ref szReviceString );
 
-			if( 1 == this.PatternType.Pattern )
+			if( 1 == PatternType.Pattern )
 			{
 				// パターンタイプ(0:CC、1:CPU)
 				uint dwDevPoint = 0;

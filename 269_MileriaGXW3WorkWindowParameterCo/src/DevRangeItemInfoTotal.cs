@@ -84,7 +84,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 			// The latch total is shown only when the pattern is 1; for any other pattern, column 7
 			// reads the general array, which stays 0.
-			if( ( 1 == this.PatternType.Pattern ) && (
+			if( ( 1 == PatternType.Pattern ) && (
 				( 7 == iCol ) ) )	// ラッチ1補足デバイスのとき
 			{
 				dSize = (double)( m_dwLatchTotalValue[iCol] / 1024.0 );

@@ -122,7 +122,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 { CellType.Disable, new CellStyleDef(ColorDefine.ForeColor_Default, ColorDefine.BackColor_Default) },
                 { CellType.Mask, new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Mask) },
                 { CellType.Error, new CellStyleDef(ColorDefine.ForeColor_Error, ColorDefine.BackColor_Error) },
-                { CellType.ReadOnly, new CellStyleDef(ColorDefine.ForeColor_Black, DevColor.BackColor_ReadOnly) },
+                { CellType.Readonly, new CellStyleDef(ColorDefine.ForeColor_Black, DevColor.BackColor_ReadOnly) },
             };
         }
 
@@ -830,11 +830,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             cellStyle.TextAlign = TextAlignEnum.RightTop;
             SetCellStyleObject(CellType.Error, ref cellStyle);
 
-            styleName = GlobalDevColType.DevPoint.ToString() + CellType.ReadOnly.ToString();
+            styleName = GlobalDevColType.DevPoint.ToString() + CellType.Readonly.ToString();
             cellStyle = FlexGrid.Styles.Add(styleName);
             cellStyle.DataType = typeof(string);
             cellStyle.TextAlign = TextAlignEnum.RightTop;
-            SetCellStyleObject(CellType.ReadOnly, ref cellStyle);
+            SetCellStyleObject(CellType.Readonly, ref cellStyle);
         }
 
         /// <summary>
@@ -898,7 +898,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             ushort cellType = (ushort)CellType.Normal;
             if (!CanInputCell(iCol))
             {
-                cellType = (ushort)CellType.ReadOnly;
+                cellType = (ushort)CellType.Readonly;
             }
 
             GlobalDevEdittingDataEx data = GetFlexGridEdittingData(iRow, m_BlockNoIndex);
@@ -1441,7 +1441,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.FlexGrid.ColumnInfo = "10,2,0,0,0,90,Columns:";
             this.FlexGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.FlexGrid.DrawMode = DrawModeEnum.OwnerDraw;
-            this.FlexGrid.EditOptions = EditFlags.CycleOnDoubleClick | EditFlags.UseMnemonicKeys | EditFlags.ExitOnLeftRightKeys | EditFlags.EditOnRequest;
+            this.FlexGrid.EditOptions = EditFlags.CycleOnDoubleClick | EditFlags.UseMnemonic | EditFlags.ExitOnLeftRightKeys | EditFlags.EditOnRequest;
             this.FlexGrid.GotFocus += new System.EventHandler(this.FlexGrid_GotFocus);
             this.FlexGrid.KeyActionEnterEx = KeyActionEnum.MoveAcross;
             this.FlexGrid.Location = new System.Drawing.Point(4, 4);
@@ -2343,7 +2343,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         case GlobalDevColType.DevLast:
                             // An end number must sit on the last number of a unit, hence Unit-1.
                             // The subtraction of 1 in the rounding formula lands on it.
-                            targetVal = Device.Unit - 1;
+                            targetVal = (uint)(Device.Unit - 1);
                             subVal = 1;
                             notifyFormat = Device.Format;
                             targetName = StringResource.Instance.GetString(GXW3StringID.IDS_GLOBALDEVRANGEDIALOG_REVISELASTNO);

@@ -30,7 +30,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         public PrintDocument GetPrintDocument(ref ST_DISP_PATTERNINFO stDispPatternInfo)
         {
             // 表示しているデバイスセッティング設定テーブル
-            string szDeviceSettingString = StringResource.Instance.GetString(GXW3StringID.STRID_PARAM_S_82005) + stDispPatternInfo.iCurrentDispIndex.ToString();
+            string szDeviceSettingString = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource.Instance.GetString(GXW3StringID.STRID_PARAM_S_82005) + stDispPatternInfo.iCurrentDispIndex.ToString();
             // Grid layout is set before the document is returned, so the print pages reflect the
             // fitted widths, row heights and header font set below.
             this.InitializeFlexGridState(ref this.FlexGrid);      // FlexGridのプロパティ初期化

@@ -161,26 +161,26 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			{
 				// Blue background with an empty capacity note means the label area is shown as a
 				// number and included in usage.
-				axGraphDTO.Add((UInt32)GraphData.BackgroundColor, LatchConfigrationCommonFXV.BgColorType.Blue);
-				axGraphDTO.Add((UInt32)GraphData.Capacity, string.Empty);
-				axGraphDTO.Add((UInt32)GraphData.LatchLabelArea, m_ullLatchLabelArea);
+				axGraphDTO.Add((UInt32)LatchConfigrationCommonFXV.DataID.LatchLabelAreaGray, LatchConfigrationCommonFXV.BgColorType.Blue);
+				axGraphDTO.Add((UInt32)LatchConfigrationCommonFXV.DataID.Note, string.Empty);
+				axGraphDTO.Add((UInt32)LatchConfigrationCommonFXV.DataID.LatchLabelArea, m_ullLatchLabelArea);
 			}
 			else
 			{
 				// Gray background: the capacity column shows the separate-allocation note, and the
 				// label area is shown as "--" because UsedCapacity leaves it out.
-				axGraphDTO.Add((UInt32)GraphData.BackgroundColor, LatchConfigrationCommonFXV.BgColorType.Gray);
-				axGraphDTO.Add((UInt32)GraphData.Capacity, m_szNote);
-				axGraphDTO.Add((UInt32)GraphData.LatchLabelArea, "--");
+				axGraphDTO.Add((UInt32)LatchConfigrationCommonFXV.DataID.LatchLabelAreaGray, LatchConfigrationCommonFXV.BgColorType.Gray);
+				axGraphDTO.Add((UInt32)LatchConfigrationCommonFXV.DataID.Note, m_szNote);
+				axGraphDTO.Add((UInt32)LatchConfigrationCommonFXV.DataID.LatchLabelArea, "--");
 			}
-			axGraphDTO.Add((UInt32)GraphData.LatchDevHiTotal, m_dbLatchDevHiTotal);
+			axGraphDTO.Add((UInt32)LatchConfigrationCommonFXV.DataID.LatchDevHiTotal, m_dbLatchDevHiTotal);
 
-			axGraphDTO.Add((UInt32)GraphData.UsedCapacity, UsedCapacity);
-			axGraphDTO.Add((UInt32)GraphData.AreaCapacity, m_ullAreaCapa);
+			axGraphDTO.Add((UInt32)LatchConfigrationCommonFXV.DataID.UsedCapaValue, UsedCapacity);
+			axGraphDTO.Add((UInt32)LatchConfigrationCommonFXV.DataID.AreaCapaValue, m_ullAreaCapa);
 
 			// Usage equal to capacity still counts as fitting. Only a strictly larger value turns
 			// the text red.
-			axGraphDTO.Add((UInt32)GraphData.ForegroundColor, (UsedCapacity<=m_ullAreaCapa) ? LatchConfigrationCommonFXV.FgColorType.Black : LatchConfigrationCommonFXV.FgColorType.Red);
+			axGraphDTO.Add((UInt32)LatchConfigrationCommonFXV.DataID.Color_UsedCapacity, (UsedCapacity<=m_ullAreaCapa) ? LatchConfigrationCommonFXV.FgColorType.Normal : LatchConfigrationCommonFXV.FgColorType.Error);
 
 			return axGraphDTO;
 		}

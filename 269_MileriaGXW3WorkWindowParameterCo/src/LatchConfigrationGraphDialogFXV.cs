@@ -202,7 +202,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
                 return String.Format(ValueFormat, uiData, m_UnitKW);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 return String.Empty;
             }
@@ -232,7 +232,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     break;
                 }
             }
-            catch (Exception) {}
+            catch (System.Exception) {}
             
             return foreColor;
         }
@@ -263,7 +263,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
 
             }
-            catch (Exception) {}
+            catch (System.Exception) {}
             
             return backColor;
         }

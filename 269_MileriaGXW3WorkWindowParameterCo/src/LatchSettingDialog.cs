@@ -93,11 +93,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         private void InitialCellStyle()
         {
             m_CellStyleDef = new Dictionary<Mileria.GXW3.WorkWindow.Parameter.Common.CellType, CellStyleDef>() {
-                {Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellProperty_Normal,        new CellStyleDef(Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.ForeColor_Black,   Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.BackColor_Default)},
-                {Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellProperty_Empty,         new CellStyleDef(Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.ForeColor_Default, Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.BackColor_Default)},
-                {Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellProperty_Mask,          new CellStyleDef(Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.ForeColor_Black,   Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.BackColor_Mask)},
-                {Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellProperty_Error,         new CellStyleDef(Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.ForeColor_Error,   Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.BackColor_Error)},
-                {Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellProperty_ReadOnly,      new CellStyleDef(Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.ForeColor_Black,   DevColor.BackColor_ReadOnly)},
+                {Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Normal,        new CellStyleDef(Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.ForeColor_Black,   Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.BackColor_Default)},
+                {Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Empty,         new CellStyleDef(Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.ForeColor_Default, Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.BackColor_Default)},
+                {Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Mask,          new CellStyleDef(Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.ForeColor_Black,   Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.BackColor_Mask)},
+                {Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Error,         new CellStyleDef(Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.ForeColor_Error,   Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.BackColor_Error)},
+                {Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Readonly,      new CellStyleDef(Mileria.GXW3.WorkWindow.Parameter.Common.ColorDefine.ForeColor_Black,   DevColor.BackColor_ReadOnly)},
             };
         }
         private void InitialString()
@@ -1020,10 +1020,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>
         private void UpdateFlexGridCell(int iRow, int iCol, C1.Win.C1FlexGrid.C1FlexGrid flexGrid)
         {
-            ushort wCellType = (ushort)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellProperty_Normal   ;
+            ushort wCellType = (ushort)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Normal   ;
             if (false == CanInputCell(iCol))
             {
-                wCellType = (ushort)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellProperty_ReadOnly ;
+                wCellType = (ushort)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Readonly ;
             }
 
             LatchRangeDataEx flexData = (LatchRangeDataEx)flexGrid.Rows[iRow].UserData;
@@ -1032,7 +1032,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // チェック不具合があった場合、変更
                 if (LatchRangeDataEx.ErrorCode.Nothing != flexData.CombinationErrorStatus)
                 {
-                    wCellType = (ushort)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellProperty_Error;
+                    wCellType = (ushort)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Error;
                 }
                 // Total errors colour cells only in pattern 1. Combination errors always colour
                 // them.
@@ -1040,7 +1040,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                       && (LatchRangeDataEx.ErrorCode.Nothing != flexData.TotalErrorCode)
                    )
                 {
-                    wCellType = (ushort)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellProperty_Error;
+                    wCellType = (ushort)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Error;
                 }
             }
 

@@ -345,7 +345,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // Only an exact scale of 10 is shown as decimal. Any other value, not just 16, is
                 // shown as hex.
                 RadixType eRadixType = (LatchValidRangeCommon.NumericalScale10 == m_DeviceRecord[dwDevCode].lNumericalScale) ?
-                    RadixType.Digits : RadixType.Hex;
+                    RadixType.DEC : RadixType.HEX;
 
 				// Capacity is the point count times the unit. For example, 32 * 16 = 512. The
 				// product is UInt32 and can wrap.

@@ -127,7 +127,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 {CellType.Default, new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Default)},
                 {CellType.DefaultValue, new CellStyleDef(ColorDefine.ForeColor_Default, ColorDefine.BackColor_Default)},
-                {CellType.ReadOnly, new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Mask)},
+                {CellType.Readonly, new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Mask)},
                 {CellType.Error, new CellStyleDef(ColorDefine.ForeColor_Error, ColorDefine.BackColor_Error)},
                 {CellType.Total, new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Total)},
                 {CellType.Warning, new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Warning)},

@@ -10981,5 +10981,7 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
         IDS_MSG_INJUSTICE_TARGET_RANGE = 1501010762,
         SID_TEXT_EMAIL_ADDRESS_INPUT = 1501010763,
         SID_TEXT_MAIL_PASTE_ERROR = 1501010764,
+        // The parts editor's latch setting dialog.
+        IDS_LATCH_LABEL_HISPEED_TOTAL = 1501010950,
     }
 }

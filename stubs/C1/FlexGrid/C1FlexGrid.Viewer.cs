@@ -136,7 +136,7 @@ namespace C1.Win.C1FlexGrid
                 var area = BodyArea(new Rectangle(page.Bounds.Left + page.Margins.Left, page.Bounds.Top + page.Margins.Top,
                     page.Bounds.Width - page.Margins.Left - page.Margins.Right, page.Bounds.Height - page.Margins.Top - page.Margins.Bottom));
                 int pages = 0;
-                for (int r = 0; r < grid.Rows.Count; pages++) r = grid.PrintRows(null, area, r, PrintGridFlags == PrintGridFlags.FitToPageWidth);
+                for (int r = 0; r < grid.Rows.Count; pages++) r = grid.PrintRows(null, area, r, (PrintGridFlags & PrintGridFlags.FitToPageWidth) != 0);
                 return Math.Max(1, pages);
             }
         }
@@ -146,7 +146,7 @@ namespace C1.Win.C1FlexGrid
 
         private void OnPrintPage(object sender, PrintPageEventArgs e)
         {
-            nextRow = grid.PrintRows(e.Graphics, BodyArea(e.MarginBounds), nextRow, PrintGridFlags == PrintGridFlags.FitToPageWidth);
+            nextRow = grid.PrintRows(e.Graphics, BodyArea(e.MarginBounds), nextRow, (PrintGridFlags & PrintGridFlags.FitToPageWidth) != 0);
             if (!string.IsNullOrEmpty(Footer))
                 TextRenderer.DrawText(e.Graphics, Footer, grid.Font, new Rectangle(e.MarginBounds.Left, e.MarginBounds.Bottom - grid.Font.Height, e.MarginBounds.Width, grid.Font.Height), grid.ForeColor);
             e.HasMorePages = nextRow < grid.Rows.Count;
