@@ -676,22 +676,22 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // The value is written inside a begin/abort pair, so the check sees it but it is
             // always rolled back.
-            if (!EntityAccessor.OperateElement((UInt32)(EntityAccessor.OPERATE_ELEMENT.OED_BEGIN), m_llElementID, m_szChildElementName, false))
+            if (!EntityAccessor.OperateElement((UInt32)(EntityAccessor.ElementAccessType.SAVE_POINT), m_llElementID, m_szChildElementName, false))
             {
-                EntityAccessor.OperateElement((UInt32)(EntityAccessor.OPERATE_ELEMENT.OED_ABORT), m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement((UInt32)(EntityAccessor.ElementAccessType.SAVE_RESTORE), m_llElementID, m_szChildElementName, false);
 
                 return false;
             }
 
             if (!ItemInfo.RegistEditValue(szDefinedValueString))
             {
-                EntityAccessor.OperateElement((UInt32)(EntityAccessor.OPERATE_ELEMENT.OED_ABORT), m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement((UInt32)(EntityAccessor.ElementAccessType.SAVE_RESTORE), m_llElementID, m_szChildElementName, false);
                 return false;
             }
 
             bool bRet = m_CheckerAccessor.CheckSimpleParameter(ItemInfo.NodeID, m_llElementID, m_szChildElementName);
 
-            EntityAccessor.OperateElement((UInt32)(EntityAccessor.OPERATE_ELEMENT.OED_ABORT), m_llElementID, m_szChildElementName, false);
+            EntityAccessor.OperateElement((UInt32)(EntityAccessor.ElementAccessType.SAVE_RESTORE), m_llElementID, m_szChildElementName, false);
 
             if (m_CheckerAccessor.IsError())
             {
@@ -792,7 +792,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             CollectNodeItemInfo(ref RegistItemInfoList);
 
             // Blockの接続
-            if (!EntityAccessor.OperateElement((UInt32)(EntityAccessor.OPERATE_ELEMENT.OED_BEGIN), m_llElementID, m_szChildElementName, false))
+            if (!EntityAccessor.OperateElement((UInt32)(EntityAccessor.ElementAccessType.SAVE_POINT), m_llElementID, m_szChildElementName, false))
             {
                 return false;
             }
@@ -800,17 +800,17 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // The file register element is opened too, because RegistNodeEdittingValue writes the
             // file register nodes.
-            if (!EntityAccessor.OperateElement((UInt32)(EntityAccessor.OPERATE_ELEMENT.OED_BEGIN), m_llElementID, m_szFileRegElementName, false))
+            if (!EntityAccessor.OperateElement((UInt32)(EntityAccessor.ElementAccessType.SAVE_POINT), m_llElementID, m_szFileRegElementName, false))
             {
-                EntityAccessor.OperateElement((UInt32)(EntityAccessor.OPERATE_ELEMENT.OED_ABORT), m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement((UInt32)(EntityAccessor.ElementAccessType.SAVE_RESTORE), m_llElementID, m_szChildElementName, false);
 
                 return false;
             }
 
             if (!RegistNodeEdittingValue(RegistItemInfoList))
             {
-                EntityAccessor.OperateElement((UInt32)(EntityAccessor.OPERATE_ELEMENT.OED_ABORT), m_llElementID, m_szFileRegElementName, false);
-                EntityAccessor.OperateElement((UInt32)(EntityAccessor.OPERATE_ELEMENT.OED_ABORT), m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement((UInt32)(EntityAccessor.ElementAccessType.SAVE_RESTORE), m_llElementID, m_szFileRegElementName, false);
+                EntityAccessor.OperateElement((UInt32)(EntityAccessor.ElementAccessType.SAVE_RESTORE), m_llElementID, m_szChildElementName, false);
                 return false;
             }
 
@@ -845,8 +845,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             // Both elements are always rolled back: this pass only checks values and leaves the
             // committed values unchanged.
-            EntityAccessor.OperateElement((UInt32)(EntityAccessor.OPERATE_ELEMENT.OED_ABORT), m_llElementID, m_szFileRegElementName, false);
-            EntityAccessor.OperateElement((UInt32)(EntityAccessor.OPERATE_ELEMENT.OED_ABORT), m_llElementID, m_szChildElementName, false);
+            EntityAccessor.OperateElement((UInt32)(EntityAccessor.ElementAccessType.SAVE_RESTORE), m_llElementID, m_szFileRegElementName, false);
+            EntityAccessor.OperateElement((UInt32)(EntityAccessor.ElementAccessType.SAVE_RESTORE), m_llElementID, m_szChildElementName, false);
             ChangeErrorItems(RegistItemInfoList);
 
             return bRet;
@@ -1092,22 +1092,22 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
             }
 
-            if (false == EntityAccessor.OperateElement((UInt32)(EntityAccessor.OPERATE_ELEMENT.OED_BEGIN), m_llElementID, m_szChildElementName, false))
+            if (false == EntityAccessor.OperateElement((UInt32)(EntityAccessor.ElementAccessType.SAVE_POINT), m_llElementID, m_szChildElementName, false))
             {
-                EntityAccessor.OperateElement((UInt32)(EntityAccessor.OPERATE_ELEMENT.OED_ABORT), m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement((UInt32)(EntityAccessor.ElementAccessType.SAVE_RESTORE), m_llElementID, m_szChildElementName, false);
 
                 return false;
             }
 
             if (false == ItemInfo.RegistEditValue(szPasteString))
             {
-                EntityAccessor.OperateElement((UInt32)(EntityAccessor.OPERATE_ELEMENT.OED_ABORT), m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement((UInt32)(EntityAccessor.ElementAccessType.SAVE_RESTORE), m_llElementID, m_szChildElementName, false);
                 return false;
             }
 
             bool bRet = m_CheckerAccessor.CheckSimpleParameter(ItemInfo.NodeID, m_llElementID, m_szChildElementName);
 
-            EntityAccessor.OperateElement((UInt32)(EntityAccessor.OPERATE_ELEMENT.OED_ABORT), m_llElementID, m_szChildElementName, false);
+            EntityAccessor.OperateElement((UInt32)(EntityAccessor.ElementAccessType.SAVE_RESTORE), m_llElementID, m_szChildElementName, false);
 
             return bRet;
         }
@@ -1786,7 +1786,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 m_dwSRAMCapacity = 0;
             }
-            else if(entityAccessor.GetEditingValue_UInteger(m_dwSRAMCapaNodeID, ref m_dwSRAMCapacity) != (UInt32)CGCParamResult.PARAM_OK)
+            else if(entityAccessor.GetEditingValue_UInteger(m_dwSRAMCapaNodeID, ref m_dwSRAMCapacity) != ParamErr.Success)
             {
                 return false;
             }
@@ -1803,34 +1803,34 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return false;
             }
 
-            if (entityAccessor.GetEditingValue_UInteger(NID.PCDev_Device_Capa, ref m_dwDeviceCapacity) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.GetEditingValue_UInteger(NID.PCDev_Device_Capa, ref m_dwDeviceCapacity) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.GetEditingValue_UInteger(NID.PCDev_Label_Capa, ref m_dwLabelCapacity) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.GetEditingValue_UInteger(NID.PCDev_Label_Capa, ref m_dwLabelCapacity) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.GetEditingValue_UInteger(NID.PCDev_LatchLabel_Capa, ref m_dwLatchLabelCapacity) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.GetEditingValue_UInteger(NID.PCDev_LatchLabel_Capa, ref m_dwLatchLabelCapacity) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.GetEditingValue_UInteger(NID.PCDev_FileStore_Capa, ref m_dwFileStoreCapacity) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.GetEditingValue_UInteger(NID.PCDev_FileStore_Capa, ref m_dwFileStoreCapacity) != ParamErr.Success)
             {
                 return false;
             }
 
             if (IsExistenceItem(DisplayType.DT_SAFETYDEVICE))
             {
-                if (entityAccessor.GetEditingValue_UInteger(NID.PCDev_SafetyDeviceLabel_Capa, ref m_dwSafetyDevLblCapacity) != (UInt32)CGCParamResult.PARAM_OK)
+                if (entityAccessor.GetEditingValue_UInteger(NID.PCDev_SafetyDeviceLabel_Capa, ref m_dwSafetyDevLblCapacity) != ParamErr.Success)
                 {
                     return false;
                 }
-                if (entityAccessor.GetEditingValue_UInteger(NID.PCDev_SafetyDevice_Capa, ref m_dwSafetyDeviceCapacity) != (UInt32)CGCParamResult.PARAM_OK)
+                if (entityAccessor.GetEditingValue_UInteger(NID.PCDev_SafetyDevice_Capa, ref m_dwSafetyDeviceCapacity) != ParamErr.Success)
                 {
                     return false;
                 }
-                if (entityAccessor.GetEditingValue_UInteger(NID.PCDev_SafetyLabel_Capa, ref m_dwSafetyLabelCapacity) != (UInt32)CGCParamResult.PARAM_OK)
+                if (entityAccessor.GetEditingValue_UInteger(NID.PCDev_SafetyLabel_Capa, ref m_dwSafetyLabelCapacity) != ParamErr.Success)
                 {
                     return false;
                 }
@@ -1848,31 +1848,31 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return false;
             }
 
-            if (entityAccessor.GetEditingValue_UInteger(2205, ref m_dwItemOptionBattery) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.GetEditingValue_UInteger(2205, ref m_dwItemOptionBattery) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.GetEditingValue_UInteger(2209, ref m_dwDeviceCapacityHI) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.GetEditingValue_UInteger(2209, ref m_dwDeviceCapacityHI) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.GetEditingValue_UInteger(2210, ref m_dwDeviceCapacityLO) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.GetEditingValue_UInteger(2210, ref m_dwDeviceCapacityLO) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.GetEditingValue_UInteger(1004, ref m_dwLatchLabelArea) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.GetEditingValue_UInteger(1004, ref m_dwLatchLabelArea) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.GetEditingValue_UInteger(2101, ref m_dwDeviceIndexRegZ) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.GetEditingValue_UInteger(2101, ref m_dwDeviceIndexRegZ) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.GetEditingValue_UInteger(2104, ref m_dwDeviceIndexRegLZ) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.GetEditingValue_UInteger(2104, ref m_dwDeviceIndexRegLZ) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.GetEditingValue_Boolean(2208, ref m_dwItemLatchLaArea) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.GetEditingValue_Boolean(2208, ref m_dwItemLatchLaArea) != ParamErr.Success)
             {
                 return false;
             }
@@ -1889,15 +1889,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return false;
             }
 
-            if (entityAccessor.GetEditingValue_UInteger(m_dwFileRegModeNodeID, ref m_dwFileRegisterMode) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.GetEditingValue_UInteger(m_dwFileRegModeNodeID, ref m_dwFileRegisterMode) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.GetEditingValue_Boolean(m_dwFileRegCapaValidityNodeID, ref m_bFileRegisterCapacityValidity) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.GetEditingValue_Boolean(m_dwFileRegCapaValidityNodeID, ref m_bFileRegisterCapacityValidity) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.GetEditingValue_UInteger(m_dwFileRegCapaNodeID, ref m_dwFileRegisterCapacity) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.GetEditingValue_UInteger(m_dwFileRegCapaNodeID, ref m_dwFileRegisterCapacity) != ParamErr.Success)
             {
                 return false;
             }
@@ -1917,15 +1917,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return false;
             }
 
-            if (entityAccessor.SetEditingValue_UInteger(m_dwFileRegModeNodeID, ref m_dwFileRegisterMode) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.SetEditingValue_UInteger(m_dwFileRegModeNodeID, ref m_dwFileRegisterMode) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.SetEditingValue_Boolean(m_dwFileRegCapaValidityNodeID, ref m_bFileRegisterCapacityValidity) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.SetEditingValue_Boolean(m_dwFileRegCapaValidityNodeID, ref m_bFileRegisterCapacityValidity) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.SetEditingValue_UInteger(m_dwFileRegCapaNodeID, ref m_dwFileRegisterCapacity) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.SetEditingValue_UInteger(m_dwFileRegCapaNodeID, ref m_dwFileRegisterCapacity) != ParamErr.Success)
             {
                 return false;
             }
@@ -2044,34 +2044,34 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return false;
             }
 
-            if (entityAccessor.SetEditingValue_UInteger(1002, ref m_dwDeviceCapacity) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.SetEditingValue_UInteger(1002, ref m_dwDeviceCapacity) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.SetEditingValue_UInteger(1003, ref m_dwLabelCapacity) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.SetEditingValue_UInteger(1003, ref m_dwLabelCapacity) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.SetEditingValue_UInteger(1004, ref m_dwLatchLabelCapacity) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.SetEditingValue_UInteger(1004, ref m_dwLatchLabelCapacity) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.SetEditingValue_UInteger(1006, ref m_dwFileStoreCapacity) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.SetEditingValue_UInteger(1006, ref m_dwFileStoreCapacity) != ParamErr.Success)
             {
                 return false;
             }
 
             if (IsExistenceItem(DisplayType.DT_SAFETYDEVICE))
             {
-                if (entityAccessor.SetEditingValue_UInteger(NID.PCDev_SafetyDeviceLabel_Capa, ref m_dwSafetyDevLblCapacity) != (UInt32)CGCParamResult.PARAM_OK)
+                if (entityAccessor.SetEditingValue_UInteger(NID.PCDev_SafetyDeviceLabel_Capa, ref m_dwSafetyDevLblCapacity) != ParamErr.Success)
                 {
                     return false;
                 }
-                if (entityAccessor.SetEditingValue_UInteger(NID.PCDev_SafetyDevice_Capa, ref m_dwSafetyDeviceCapacity) != (UInt32)CGCParamResult.PARAM_OK)
+                if (entityAccessor.SetEditingValue_UInteger(NID.PCDev_SafetyDevice_Capa, ref m_dwSafetyDeviceCapacity) != ParamErr.Success)
                 {
                     return false;
                 }
-                if (entityAccessor.SetEditingValue_UInteger(NID.PCDev_SafetyLabel_Capa, ref m_dwSafetyLabelCapacity) != (UInt32)CGCParamResult.PARAM_OK)
+                if (entityAccessor.SetEditingValue_UInteger(NID.PCDev_SafetyLabel_Capa, ref m_dwSafetyLabelCapacity) != ParamErr.Success)
                 {
                     return false;
                 }
@@ -2092,31 +2092,31 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return false;
             }
 
-            if (entityAccessor.SetEditingValue_UInteger(2205, ref m_dwItemOptionBattery) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.SetEditingValue_UInteger(2205, ref m_dwItemOptionBattery) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.SetEditingValue_UInteger(2209, ref m_dwDeviceCapacityHI) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.SetEditingValue_UInteger(2209, ref m_dwDeviceCapacityHI) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.SetEditingValue_UInteger(2210, ref m_dwDeviceCapacityLO) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.SetEditingValue_UInteger(2210, ref m_dwDeviceCapacityLO) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.SetEditingValue_UInteger(1004, ref m_dwLatchLabelArea) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.SetEditingValue_UInteger(1004, ref m_dwLatchLabelArea) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.SetEditingValue_UInteger(2101, ref m_dwDeviceIndexRegZ) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.SetEditingValue_UInteger(2101, ref m_dwDeviceIndexRegZ) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.SetEditingValue_UInteger(2104, ref m_dwDeviceIndexRegLZ) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.SetEditingValue_UInteger(2104, ref m_dwDeviceIndexRegLZ) != ParamErr.Success)
             {
                 return false;
             }
-            if (entityAccessor.SetEditingValue_Boolean(2208, ref m_dwItemLatchLaArea) != (UInt32)CGCParamResult.PARAM_OK)
+            if (entityAccessor.SetEditingValue_Boolean(2208, ref m_dwItemLatchLaArea) != ParamErr.Success)
             {
                 return false;
             }
@@ -2158,7 +2158,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             List<ST_PARAM_DEVWRITEPROHIBITION> DevWriteProhibitionList = new List<ST_PARAM_DEVWRITEPROHIBITION>();
-            if (m_DevWriteProhibitionEntityAccessor.GetEditingValue_DevWriteProhibitionList(m_DevWriteProhibitionNodeID, ref DevWriteProhibitionList) != (UInt32)CGCParamResult.PARAM_OK)
+            if (m_DevWriteProhibitionEntityAccessor.GetEditingValue_DevWriteProhibitionList(m_DevWriteProhibitionNodeID, ref DevWriteProhibitionList) != ParamErr.Success)
             {
                 return false;
             }
@@ -2259,7 +2259,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 // The whole list replaces the node value. Rows with bRegist false are left out,
                 // which removes them.
-                if (m_DevWriteProhibitionEntityAccessor.SetEditingValue_DevWriteProhibitionList(m_DevWriteProhibitionNodeID, ref DevWriteProhibitionList) != (UInt32)CGCParamResult.PARAM_OK)
+                if (m_DevWriteProhibitionEntityAccessor.SetEditingValue_DevWriteProhibitionList(m_DevWriteProhibitionNodeID, ref DevWriteProhibitionList) != ParamErr.Success)
                 {
                     bRet = false;
                 }
@@ -2532,7 +2532,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             List<ST_PARAM_DEVRANGE> LatchRangeList = new List<ST_PARAM_DEVRANGE>();
-            if (m_LatchRangeEntityAccessor.GetEditingValue_DevRangeList(m_dwLatchRangeNodeID, ref LatchRangeList) != (UInt32)CGCParamResult.PARAM_OK)
+            if (m_LatchRangeEntityAccessor.GetEditingValue_DevRangeList(m_dwLatchRangeNodeID, ref LatchRangeList) != ParamErr.Success)
             {
                 return false;
             }
@@ -2650,7 +2650,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             List<ST_PARAM_DEVRANGE> LatchRangeList = new List<ST_PARAM_DEVRANGE>();
-            if (m_LatchRangeEntityAccessor.GetEditingValue_DevRangeList(m_dwLatchRangeNodeID, ref LatchRangeList) != (UInt32)CGCParamResult.PARAM_OK)
+            if (m_LatchRangeEntityAccessor.GetEditingValue_DevRangeList(m_dwLatchRangeNodeID, ref LatchRangeList) != ParamErr.Success)
             {
                 return false;
             }
@@ -2970,7 +2970,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 List<ST_PARAM_DEVRANGE> DevRangeListTemp = new List<ST_PARAM_DEVRANGE>();
                 // Pattern 1 reads the stored list first, so codes 39 and 48 that this editor does
                 // not hold are kept or dropped correctly.
-                if (m_LatchRangeEntityAccessor.GetEditingValue_DevRangeList(m_dwLatchRangeNodeID, ref DevRangeListTemp) != (UInt32)CGCParamResult.PARAM_OK)
+                if (m_LatchRangeEntityAccessor.GetEditingValue_DevRangeList(m_dwLatchRangeNodeID, ref DevRangeListTemp) != ParamErr.Success)
                 {
                     return false;
                 }
@@ -3018,12 +3018,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     // Pattern 1 with any other item ID writes nothing and fails.
                     return false;
                 }
-                if (m_LatchRangeEntityAccessor.SetEditingValue_DevRangeList(m_dwLatchRangeNodeID, ref DevRangeList) != (UInt32)CGCParamResult.PARAM_OK)
+                if (m_LatchRangeEntityAccessor.SetEditingValue_DevRangeList(m_dwLatchRangeNodeID, ref DevRangeList) != ParamErr.Success)
                 {
                     bRet = false;
                 }
             }
-            else if (m_LatchRangeEntityAccessor.SetEditingValue_DevRangeList(m_dwLatchRangeNodeID, ref DevRangeList) != (UInt32)CGCParamResult.PARAM_OK)
+            else if (m_LatchRangeEntityAccessor.SetEditingValue_DevRangeList(m_dwLatchRangeNodeID, ref DevRangeList) != ParamErr.Success)
             {
                 bRet = false;
             }
@@ -3230,7 +3230,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             foreach (UInt32 dwNodeID in m_LocalDevNodeID)
             {
                 List<ST_PARAM_DEVRANGE> resultList = new List<ST_PARAM_DEVRANGE>();
-                if (m_LocalDevEntityAccessor.GetEditingValue_DevRangeList(dwNodeID, ref resultList) != (UInt32)CGCParamResult.PARAM_OK)
+                if (m_LocalDevEntityAccessor.GetEditingValue_DevRangeList(dwNodeID, ref resultList) != ParamErr.Success)
                 {
                     return false;
                 }
@@ -3353,7 +3353,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     // A copy is passed because the setter takes the list by ref.
                     List<ST_PARAM_DEVRANGE> DevRangeList = new List<ST_PARAM_DEVRANGE>(LocalDevRangeList[dwNodeID]);
-                    if (m_LocalDevEntityAccessor.SetEditingValue_DevRangeList(dwNodeID, ref DevRangeList) != (UInt32)CGCParamResult.PARAM_OK)
+                    if (m_LocalDevEntityAccessor.SetEditingValue_DevRangeList(dwNodeID, ref DevRangeList) != ParamErr.Success)
                     {
                         bRet = false;
                         break;

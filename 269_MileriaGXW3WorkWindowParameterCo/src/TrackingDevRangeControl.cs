@@ -328,7 +328,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool bRet = true;
 
             // A check-only call shows the results without storing them. The full path also stores
-            // the values and then notifies the host with CheckResult.
+            // the values and then notifies the host with UpdateTreeStatus.
             if (bCheckOnly)
             {
                 bRet = m_ItemController.CheckEditValue(Checker, false, true);
@@ -338,7 +338,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 bRet = m_ItemController.CheckAndRegistEditValue();
                 UpdateForm();
-                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.CheckResult, EventParam.Normal);
+                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
 
             return bRet;
@@ -391,15 +391,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // The check is re-run only on a direct jump; every jump selects the target cell, if it
-            // maps to a row, and raises ParameterChange with the category.
-            if (args.JumpType == ParamEventArgs.JumpTypes.Direct)
+            // maps to a row, and raises SetCategory with the category.
+            if (args.JumpType == ParamEventArgs.JumpTypes.JumpCheck)
             {
                 m_ItemController.CheckEditValue();
                 UpdateForm();
-                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.CheckResult, EventParam.Normal);
+                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
 
-            m_EventTransferInstance.FireEvent<ushort>(this.m_llElementID, EventType.ParameterChange, this.m_wCategoryID);
+            m_EventTransferInstance.FireEvent<ushort>(this.m_llElementID, EventType.SetCategory, this.m_wCategoryID);
         }
 
         /// <summary>
@@ -450,7 +450,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // EditValue状態を維持できない場合は、以前のチェック結果に戻す
-            m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.CheckCanceled, EventParam.Normal);
+            m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
         }
 
         /// <summary>
@@ -597,10 +597,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdateForm();
 
                 // イベント発火
-                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.CallHistory, Operation);
+                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.RegistOperationData, Operation);
 
                 // EditValue状態を維持できない場合は、以前のチェック結果に戻す
-                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.CheckCanceled, EventParam.Normal);
+                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
         }
 
@@ -709,7 +709,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if(FlexGrid.Focus() && !m_bOpened)
             {
                 m_bOpened = true;
-                this.m_ItemController.CheckTrackingBlockSize();
+                this.m_ItemController.CheckTrackingBlockSize(false);
                 UpdateForm(true);
             }
         }
@@ -818,7 +818,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 operation.EditorControl = this;
                 operation.AddData(EditData);
 
-                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.CallHistory, operation);
+                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.RegistOperationData, operation);
             }
         }
 
@@ -871,7 +871,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             UpdateForm();
-            m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.CheckCanceled, EventParam.Normal);
+            m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
         }
 
         /// <summary>
@@ -923,7 +923,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 this.FlexGrid.Rows[e.NewRange.TopRow].StyleFixedNew.Font = new Font(System.Windows.Forms.Control.DefaultFont, FontStyle.Italic | FontStyle.Bold);
             }
 
-            // CursorMoved is sent only for selections within a single row; a multi-row selection
+            // UpdateGuidance is sent only for selections within a single row; a multi-row selection
             // sends nothing.
             if (!FlexGrid_CheckDoCellEvent(e))
             {
@@ -932,7 +932,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             m_EventTransferInstance.FireEvent(
                 this.m_llElementID,
-                EventType.CursorMoved,
+                EventType.UpdateGuidance,
                 m_ItemController.ItemInfo.Description[e.NewRange.LeftCol - 1]);
         }
 
@@ -1029,7 +1029,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
                 Point ConvPoint = new Point(Reacttmp.Left, Reacttmp.Bottom);
 
-                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.Apps, ConvPoint);
+                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.ShowContextMenu, ConvPoint);
             }
             #endregion
         }
@@ -1065,7 +1065,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     Point ConvPoint = FlexGrid.PointToScreen(new Point(e.X, e.Y));
 
-                    m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.Apps, ConvPoint);
+                    m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.ShowContextMenu, ConvPoint);
                 }
             }
         }
@@ -1133,8 +1133,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     UpdateForm();
 
                     // イベント発火
-                    m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.CallHistory, operation);
-                    m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.CheckCanceled, EventParam.Normal);
+                    m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.RegistOperationData, operation);
+                    m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
                 }
             }
         }
@@ -1148,7 +1148,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             // The same column-minus-one mapping applies; this assumes the current column is a data
             // column when focus arrives.
-            m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.CursorMoved, m_ItemController.ItemInfo.Description[FlexGrid.Col - 1]);
+            m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.UpdateGuidance, m_ItemController.ItemInfo.Description[FlexGrid.Col - 1]);
         }
 
         /// <summary>
@@ -1607,8 +1607,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdateForm();
 
                 // 操作履歴と比較結果をクリア
-                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.CallHistory, operation);
-                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.CheckCanceled, EventParam.Normal);
+                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.RegistOperationData, operation);
+                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
         }
 

@@ -17,7 +17,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 	/// <summary>
 	/// TRACKING DEVRANGE SETTINGコントローラー
 	/// </summary>
-	public class TrackingDevRangeController
+	public partial class TrackingDevRangeController
     {
         #region メンバー変数
 
@@ -90,12 +90,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // Maps each tracking-area size check result to the grid column that holds that size,
             // so a checker error can be traced back to the column the user edited.
             // GetErrorPosition and CheckErrorResult both read this table.
-            m_ErrorCode.Add((uint)ENDIAN_CHECK_RESULT.TRACKING_SETTING_RESULT_INVALID_TOTAL_SIZE, (int)ERR_POSITION.ERR_POS_TOTAL_SIZE);
-            m_ErrorCode.Add((uint)ENDIAN_CHECK_RESULT.TRACKING_SETTING_RESULT_INVALID_GLOBALDEVICE_SIZE, (int)ERR_POSITION.ERR_POS_GLOBALDEVSIZE);
-            m_ErrorCode.Add((uint)ENDIAN_CHECK_RESULT.TRACKING_SETTING_RESULT_INVALID_GLOBALLABEL_SIZE, (int)ERR_POSITION.ERR_POS_GLOBALLABELSIZE);
-            m_ErrorCode.Add((uint)ENDIAN_CHECK_RESULT.TRACKING_SETTING_RESULT_INVALID_LOCALDEVICE_SIZE, (int)ERR_POSITION.ERR_POS_LOCALDEVICESIZE);
-            m_ErrorCode.Add((uint)ENDIAN_CHECK_RESULT.TRACKING_SETTING_RESULT_INVALID_LOCALLABEL_SIZE, (int)ERR_POSITION.ERR_POS_LOCALLABELSIZE);
-            m_ErrorCode.Add((uint)ENDIAN_CHECK_RESULT.TRACKING_SETTING_RESULT_INVALID_REFLABEL_SIZE, (int)ERR_POSITION.ERR_POS_UNITLABELSIZE);
+            m_ErrorCode.Add((uint)ENDIAN_CHECK_RESULT.TRACKING_SETTING_RESULT_INVALID_TOTAL_SIZE, (int)TrackingDevRange_ErrorCode.ErrPos_BlockSize);
+            m_ErrorCode.Add((uint)ENDIAN_CHECK_RESULT.TRACKING_SETTING_RESULT_INVALID_GLOBALDEVICE_SIZE, (int)TrackingDevRange_ErrorCode.ErrPos_GlobalDev);
+            m_ErrorCode.Add((uint)ENDIAN_CHECK_RESULT.TRACKING_SETTING_RESULT_INVALID_GLOBALLABEL_SIZE, (int)TrackingDevRange_ErrorCode.ErrPos_GlobalLabel);
+            m_ErrorCode.Add((uint)ENDIAN_CHECK_RESULT.TRACKING_SETTING_RESULT_INVALID_LOCALDEVICE_SIZE, (int)TrackingDevRange_ErrorCode.ErrPos_LocalDev);
+            m_ErrorCode.Add((uint)ENDIAN_CHECK_RESULT.TRACKING_SETTING_RESULT_INVALID_LOCALLABEL_SIZE, (int)TrackingDevRange_ErrorCode.ErrPos_LocalLabel);
+            m_ErrorCode.Add((uint)ENDIAN_CHECK_RESULT.TRACKING_SETTING_RESULT_INVALID_REFLABEL_SIZE, (int)TrackingDevRange_ErrorCode.ErrPos_UnitLabelEx);
         }
         /// <summary>
         /// GlobalDevRangeDialog を削除する
@@ -585,7 +585,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 args.bParam1 = true;                // エラーチェック
 
                 // Editorに表示するエラーチェックイベントを発火
-                m_EventTransferInstance.FireEvent<ParamEventArgs>(this.m_llElementID, EventType.ID_EVENT_DETAIL_CHECKPARAM, args);
+                m_EventTransferInstance.FireEvent<ParamEventArgs>(this.m_llElementID, EventType.ErrorOccurred, args);
 
                 // エラー情報を表示するかどうか
                 if (isDispMessage)
@@ -696,8 +696,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             else
             {
-                // Codes that are not in the table map to ERR_POS_NONE instead of throwing.
-                errPosition = (int)ERR_POSITION.ERR_POS_NONE;
+                // Codes that are not in the table map to column 0 instead of throwing.
+                errPosition = 0;
             }
             return errPosition;
         }
@@ -856,7 +856,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             foreach(ST_PARAM_CHECKRESULT stCheckResult in CheckResultList)
             {
                 // The indexer throws KeyNotFoundException if dwSubInfo2 is not one of the six
-                // codes in m_ErrorCode, unlike GetErrorPosition, which falls back to ERR_POS_NONE.
+                // codes in m_ErrorCode, unlike GetErrorPosition, which falls back to column 0.
                 if(m_ErrorCode[stCheckResult.dwSubInfo2] == (int)col)
                 {
                     ret = false;

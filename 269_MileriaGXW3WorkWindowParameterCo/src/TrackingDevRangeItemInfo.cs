@@ -14,7 +14,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     /// read-only block size. One list entry exists for every block up to MaxBlockSize, registered
     /// or not.
     /// </summary>
-    public class TrackingDevRangeItemInfo
+    public partial class TrackingDevRangeItemInfo
     {
         private EntityAccessor m_EntityAccessor;
         private ST_PARAM_WNDINFO_TRACKINGSETTING_ITEM m_stWndStructInfo;
