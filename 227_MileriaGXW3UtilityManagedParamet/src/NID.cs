@@ -3458,5 +3458,7 @@ namespace Mileria.GXW3.Utility.Managed.Parameter
         // * 予備マスタ局情報設定データ転送機能
         public static uint MNET_MasterStationShiftSettingData = 5695;
         // * 予備マスタ局情報設定データ転送機能
+        /// <summary>The device high-speed area, the one below the low-speed area (NID_DevArea_LO, 2210).</summary>
+        public static uint A_Device_DeviceHIArea = 2209;
     }
 }

@@ -5,5 +5,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
     {
         Display_NA = 0,
         Display_Default = 1,
+        /// <summary>A safety device's range (269's device range editor).</summary>
+        DT_SAFETYDEVICE = 2,
     }
 }

@@ -122,5 +122,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         OnChangedEndEdit = 84,
         /// <summary>The latch configuration graph (269) takes the latch device total from this event.</summary>
         EVENT_LATCH_CONFIG_GRAPH_CHANGE_VALUE_LATCHDEV_HITOTAL = 85,
+        /// <summary>Sets the device range editor's (269) device and latch begin numbers for the high-speed area.</summary>
+        SetDeviceAreaToHiSpeed = 86,
     };
 }

@@ -78,5 +78,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         /// <summary>　アイコン画像で背景色表示させる場合の透明色</summary>
         public readonly static Color Icon_TransparentColor = Color.Magenta;
         #endregion
+        /// <summary>The width of a header cell's border line (269's device range grid).</summary>
+        public readonly static float Boder_Width = 1f;
     }
 }

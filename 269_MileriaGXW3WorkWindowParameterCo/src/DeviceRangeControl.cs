@@ -23,7 +23,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     /// <summary>
     /// デバイスレンジ操作ユーザコントロール
     /// </summary>
-    public class DeviceRangeControl : 
+    public partial class DeviceRangeControl : 
         UserControl, IPartsEditorMultiLinkControl, IInitializeControlDeviceLink, ISimpleSettingRangeControlDeviceLink
     {
         /// <summary>スピードグラフ（高速領域）</summary>
@@ -349,20 +349,20 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 #region FXV専用
                 if (1 == PatternType.Pattern)
                 {
-                    m_EventTransferInstance.SetNotify(this.m_llElementID, NID.A_Device_OptionBattery,
+                    m_EventTransferInstance.SetNotify(this.m_llElementID, NID.Option_Battery_Setting,
                                                 new EventFuncParamArgs(this.UpdateOptionBattery));
                     m_EventTransferInstance.SetNotify(this.m_llElementID, NID.A_Device_DeviceHIArea,
                                                 new EventFuncParamArgs(this.UpdateDeviceHIArea));
-                    m_EventTransferInstance.SetNotify(this.m_llElementID, NID.A_Device_DeviceLOArea,
+                    m_EventTransferInstance.SetNotify(this.m_llElementID, NID.NID_DevArea_LO,
                                                 new EventFuncParamArgs(this.UpdateDeviceLOArea));
-                    m_EventTransferInstance.SetNotify(this.m_llElementID, NID.Latch_Latch1SetOption,
+                    m_EventTransferInstance.SetNotify(this.m_llElementID, NID.PCDev_LatchLabel_Capa,
                                                 new EventFuncParamArgs(this.UpdateLatchLabelArea));
 
-                    m_EventTransferInstance.SetNotify(this.m_llElementID, NID.A_Device_DeviceIndexRegZ,
+                    m_EventTransferInstance.SetNotify(this.m_llElementID, NID.DevIndexReg_Z_Range,
                                                 new EventFuncParamArgs(this.UpdateDeviceIndexRegZ));
-                    m_EventTransferInstance.SetNotify(this.m_llElementID, NID.A_Device_DeviceIndexRegLZ,
+                    m_EventTransferInstance.SetNotify(this.m_llElementID, NID.DevIndexReg_LZ_Range,
                                                 new EventFuncParamArgs(this.UpdateDeviceIndexRegLZ));
-                    m_EventTransferInstance.SetNotify(this.m_llElementID, NID.A_Device_LatchLabelSetting,
+                    m_EventTransferInstance.SetNotify(this.m_llElementID, LatchConfigrationCommonFXV.NID_Latch_LaArea,
                                                 new EventFuncParamArgs(this.UpdateLatchLaArea));
                     // The high-speed area preset is hooked up only for item 6109.
                     if (6109 == wItemID)
@@ -491,8 +491,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 bRet = m_ItemController.CheckAllEditValue();
                 UpdateForm();
                 EventParam evparam = new EventParam();
-                evparam.pContext = null;
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ParamUpdated, evparam);
+                evparam = EventParam.None;
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, evparam);
             }
 
             return bRet;
@@ -565,29 +565,29 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             FlexGrid.Focus();
-            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateDesc, item.GetDescription());
+            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, item.GetDescription());
 
-            // A pop jump also re-checks the values and shows them again, so the errors are current
+            // A checking jump also re-checks the values and shows them again, so the errors are current
             // when the cell is reached.
-            if (ParamEventArgs.JumpTypes.Pop == args.JumpType)
+            if (ParamEventArgs.JumpTypes.JumpCheck == args.JumpType)
             {
                 m_ItemController.CheckEditValue();
             }
-            if (args.bParam1 || (ParamEventArgs.JumpTypes.Pop == args.JumpType))
+            if (args.bParam1 || (ParamEventArgs.JumpTypes.JumpCheck == args.JumpType))
             {
                 UpdateForm();
             }
 
-            if (ParamEventArgs.JumpTypes.Pop == args.JumpType)
+            if (ParamEventArgs.JumpTypes.JumpCheck == args.JumpType)
             {
                 EventParam evparam = new EventParam();
-                evparam.pContext = null;
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ParamUpdated, evparam);
+                evparam = EventParam.None;
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, evparam);
             }
 
             // The category is reported last, after selection and focus, so the category view
             // follows the newly selected cell.
-            m_EventTransferInstance.FireEvent<ushort>(m_llElementID, EventType.SelectCategory, m_wCategoryID);
+            m_EventTransferInstance.FireEvent<ushort>(m_llElementID, EventType.SetCategory, m_wCategoryID);
         }
 
         /// <summary> 親に存在する子設定項目に対して、設定状態がエラー、未設定、標準値、
@@ -618,11 +618,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 OperationData OpData = new OperationData();
                 OpData.EditorControl = this;
                 OpData.AddData(editting);
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.AddEditOperation, OpData);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, OpData);
             }
 
             UpdateForm();
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ParamModified, new EventParam());
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, new EventParam());
         }
 
         /// <summary>
@@ -656,7 +656,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                                 operation[operation.Count - 1].Row, operation[operation.Count - 1].Col);
                 FlexGrid.Focus();
             }
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ParamModified, new EventParam());
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, new EventParam());
         }
 
         /// <summary>
@@ -841,8 +841,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < Operation.Count)
             {
                 UpdateForm();
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.AddEditOperation, Operation);
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ParamModified, new EventParam());
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, Operation);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, new EventParam());
             }
         }
 
@@ -992,7 +992,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 OperationData OpData = new OperationData();
                 OpData.EditorControl = this;
                 OpData.AddData(editting);
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.AddEditOperation, OpData);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, OpData);
             }
         }
 
@@ -1116,7 +1116,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 OperationData OpData = new OperationData();
                 OpData.EditorControl = this;
                 OpData.AddData(editting);
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.AddEditOperation, OpData);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, OpData);
             }
         }
 
@@ -1169,8 +1169,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             UpdateForm();
             EventParam evparam = new EventParam();
-            evparam.pContext = null;
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ParamModified, evparam);
+            evparam = EventParam.None;
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, evparam);
         }
 
         private void FlexGrid_LeaveEdit(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
@@ -1227,7 +1227,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             DevRangeItemInfo item = m_ItemController.GetItemInfo((uint)FlexGrid.Rows[e.NewRange.TopRow].UserData);
 
-            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateDesc, item.GetDescription());
+            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, item.GetDescription());
 
             // The header switches between the device layout and the other layout according to the
             // selected row's item.
@@ -1345,7 +1345,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // coordinates.
                 Rectangle itemRect = FlexGrid.GetCellRect(FlexGrid.Selection.r1, FlexGrid.Selection.c1);
                 Rectangle rectWin = FlexGrid.RectangleToScreen(itemRect);
-                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.KeyMenu, new Point(rectWin.Left, rectWin.Bottom));
+                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowContextMenu, new Point(rectWin.Left, rectWin.Bottom));
             }
         }
 
@@ -1354,7 +1354,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (MouseButtons.Right == e.Button)
             {
                 Point menuPoint = FlexGrid.PointToScreen(new System.Drawing.Point(e.X, e.Y));
-                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.KeyMenu, menuPoint);
+                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowContextMenu, menuPoint);
             }
         }
 
@@ -1423,19 +1423,19 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     {
                         foreach (ParameterItemInfo item in BaseItemInfo)
                         {
-                            if (item.NodeID == NID.A_Device_OptionBattery)
+                            if (item.NodeID == NID.Option_Battery_Setting)
                             {
                                 uint WkOptionBattery = 0;
                                 item.GetValueSelectID(ref WkOptionBattery);
                                 deviceInfo.OptionBattery = WkOptionBattery;
                             }
-                            else if (NID.A_Device_LatchLabelSetting == item.NodeID)
+                            else if (LatchConfigrationCommonFXV.NID_Latch_LaArea == item.NodeID)
                             {
                                 uint WkLatchLabelSetType = 0;
                                 item.GetValueSelectID(ref WkLatchLabelSetType);
                                 deviceInfo.LatchLabelSetType = WkLatchLabelSetType;
                             }
-                            if (item.NodeID == NID.Latch_Latch1SetOption)
+                            if (item.NodeID == NID.PCDev_LatchLabel_Capa)
                             {
                                 deviceInfo.LatchLabelValue = item.GetClipString();
                             }
@@ -1458,18 +1458,18 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 OperationData OpData = new OperationData();
                 OpData.EditorControl = this;
                 OpData.AddData(editting);
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.AddEditOperation, OpData);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, OpData);
             }
 
             UpdateForm();
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ParamModified, new EventParam());
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, new EventParam());
         }
 
         private void FlexGrid_GotFocus(object sender, EventArgs e)
         {
             DevRangeItemInfo item = m_ItemController.GetItemInfo((uint)FlexGrid.Rows[FlexGrid.Selection.TopRow].UserData);
 
-            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateDesc, item.GetDescription());
+            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, item.GetDescription());
         }
         #endregion
 
@@ -1924,20 +1924,20 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="iCol"></param>
         private void UpdateFlexGridCell(DevRangeItemInfo ItemInfo, int iCol)
         {
-            ushort wCellType = (ushort)FlexGridCell.Normal;
+            ushort wCellType = (ushort)CellType.Normal;
             // The cell state is picked by priority: error beats read-only, and read-only beats the
             // standard-value colouring.
             if (ItemInfo.IsError(iCol))
             {
-                wCellType = (ushort)FlexGridCell.Error;
+                wCellType = (ushort)CellType.Error;
             }
             else if (ItemInfo.IsReadOnlyCol(iCol))
             {
-                wCellType = (ushort)FlexGridCell.ReadOnly;
+                wCellType = (ushort)CellType.Readonly;
             }
             else if (ItemInfo.IsDefaultValue(iCol))
             {
-                wCellType = (ushort)FlexGridCell.AttentionDefault;
+                wCellType = (ushort)CellType.DefaultValue;
             }
             // The style is applied before the text, so the cell always shows the new colour
             // together with its new value.
@@ -1983,24 +1983,24 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
             }
 
-            ushort wCellType = (ushort)FlexGridCell.Normal;
+            ushort wCellType = (ushort)CellType.Normal;
             // When iPatternDeviceLatch is 2, latch cells are always shown read-only, whatever
             // their error state.
             if (2 == PatternType.iPatternDeviceLatch)
             {
-                wCellType = (ushort)FlexGridCell.ReadOnly;
+                wCellType = (ushort)CellType.Readonly;
             }
             else if (bReadOnly)
             {
-                wCellType = (ushort)FlexGridCell.ReadOnly;
+                wCellType = (ushort)CellType.Readonly;
             }
             else if (bError)
             {
-                wCellType = (ushort)FlexGridCell.Error;
+                wCellType = (ushort)CellType.Error;
             }
             else if (!bRemain)
             {
-                wCellType = (ushort)FlexGridCell.AttentionDefault;
+                wCellType = (ushort)CellType.DefaultValue;
             }
             SetCellStyle(ItemInfo.DispRow, iCol, wCellType);
 
@@ -2093,31 +2093,31 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             switch (wCellType)
             {
-                case (ushort)FlexGridCell.Normal:
+                case (ushort)CellType.Normal:
                 {
                     style.ForeColor = ColorDefine.ForeColor_Black;
                     style.BackColor = ColorDefine.BackColor_Default;
                     break;
                 }
-                case (ushort)FlexGridCell.AttentionDefault:
+                case (ushort)CellType.DefaultValue:
                 {
                     style.ForeColor = ColorDefine.ForeColor_Default;
                     style.BackColor = ColorDefine.BackColor_Default;
                     break;
                 }
-                case (ushort)FlexGridCell.Readback:
+                case (ushort)CellType.Mask:
                 {
                     style.ForeColor = ColorDefine.ForeColor_Black;
                     style.BackColor = ColorDefine.BackColor_Mask;
                     break;
                 }
-                case (ushort)FlexGridCell.Error:
+                case (ushort)CellType.Error:
                 {
                     style.ForeColor = ColorDefine.ForeColor_Error;
                     style.BackColor = ColorDefine.BackColor_Error;
                     break;
                 }
-                case (ushort)FlexGridCell.ReadOnly:
+                case (ushort)CellType.Readonly:
                 {
                     style.ForeColor = ColorDefine.ForeColor_Black;
                     style.BackColor = DevColor.BackColor_ReadOnly;
@@ -2174,8 +2174,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < Operation.Count)
             {
                 UpdateForm();
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.AddEditOperation, Operation);
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ParamModified, new EventParam());
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, Operation);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, new EventParam());
             }
         }
 

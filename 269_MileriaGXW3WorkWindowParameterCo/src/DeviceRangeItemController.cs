@@ -1276,7 +1276,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // errors.
                 UInt32 u32Result2 = itemInfo.LatchDeviceTotal;
                 // ラッチデバイスの総合計点数を通知する
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVT_SIMPLESETTING_UPDATE_LDEVICE_USEPOINT, u32Result2);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENT_LATCH_CONFIG_GRAPH_CHANGE_VALUE_LATCHDEV_HITOTAL, u32Result2);
             }
         }
         /// <summary>
@@ -2009,7 +2009,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 paramEventArgs.dwParam3 = CheckResultList[0].dwSubInfo2;
                 paramEventArgs.dwParam4 = CheckResultList[0].dwSubInfo3;
                 paramEventArgs.bParam1 = true;
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVT_CHANGE_ERROR_NODEID, paramEventArgs);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ErrorOccurred, paramEventArgs);
                 m_CheckerAccessor.ShowErrorMessage();
             }
         }
