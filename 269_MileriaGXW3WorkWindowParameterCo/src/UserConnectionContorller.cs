@@ -221,8 +221,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             m_ulUserConnect.Clear();
 
             m_bModified = true;
-            EventTransfer.Instance.FireEvent(m_llElementID, EventType.OperationDataChanged, operation);
-            EventTransfer.Instance.FireEvent(m_llElementID, EventType.DefaultValueRestored, new EventParam());
+            EventTransfer.Instance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
+            EventTransfer.Instance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, new EventParam());
 
             return true;
         }
@@ -306,7 +306,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <returns>戻り値</returns>
         public ushort CheckDataStatus(bool bSubWnd = false)
         {
-            return (ushort)(IsDefaultValue(bSubWnd) ? EnumDataStatus.DATASTATUS_DEFAULT : EnumDataStatus.DATASTATUS_NOTDEFAULT);
+            return (ushort)(IsDefaultValue(bSubWnd) ? EnErrStatus.NORMAL : EnErrStatus.WARNING);
         }
 
         /// <summary>
@@ -363,8 +363,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             operation.AddData(edittingData);
                             operation.EditorControl = UserConnectionDataContorl;
                             operation.EditGroup = m_wGroupID;
-                            EventTransfer.Instance.FireEvent(m_llElementID, EventType.OperationDataChanged, operation);
-                            EventTransfer.Instance.FireEvent(m_llElementID, EventType.ParameterChanged, new EventParam());
+                            EventTransfer.Instance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
+                            EventTransfer.Instance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, new EventParam());
                         }
                         break;
 
@@ -426,12 +426,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // The out parameter replaces the list created in Initialize. It must hold at least
             // dwRegistMaxCount values, or the loop below throws.
             ret = m_EntityAccessor.GetEditingValue_UIntegerList((uint)NID.ENET_UserConnList, out m_stUserConnectgDataList);
-            if (ret != (uint)State.SUCCEEDED)
+            if (ret != ParamErr.Success)
             {
                 return false;
             }
             ret = m_EntityAccessor.GetEditingValue_ConnectionSetting((uint)NID.ENET_ConnectionSetting, ref m_ConnectionSettingList);
-            if (ret != (uint)State.SUCCEEDED)
+            if (ret != ParamErr.Success)
             {
                 return false;
             }
@@ -440,7 +440,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 m_ulUserConnect[iCount].ulUserConnect = m_stUserConnectgDataList[iCount];
                 // Only CutModeB is shown with its own text; any other stored value is displayed as
                 // the current-connection text.
-                m_UserConnectionDataList[iCount].szSwitchingRequest = (m_stUserConnectgDataList[iCount] == (uint)enumSwitchingRequest.CutModeB) ? StringResource.Instance.GetString(GXW3StringID.ID_82209)
+                m_UserConnectionDataList[iCount].szSwitchingRequest = (m_stUserConnectgDataList[iCount] == (uint)SwitchingRequest.Issue) ? StringResource.Instance.GetString(GXW3StringID.ID_82209)
                                                                                                                                                  : StringResource.Instance.GetString(GXW3StringID.ID_82208);
             }
             return true;
@@ -535,7 +535,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     // Matches the display text against the string resource; any text other than
                     // the CutModeB text is mapped to ResetModeR. The list must have at least as
                     // many entries as the view list.
-                    m_stUserConnectUndoRedoList[iCount].ulUserConnect = (uint)((ststUserConnectionDataList[iCount].szSwitchingRequest == StringResource.Instance.GetString(GXW3StringID.ID_82209)) ? (uint)enumSwitchingRequest.CutModeB : (uint)enumSwitchingRequest.ResetModeR);
+                    m_stUserConnectUndoRedoList[iCount].ulUserConnect = (uint)((ststUserConnectionDataList[iCount].szSwitchingRequest == StringResource.Instance.GetString(GXW3StringID.ID_82209)) ? (uint)SwitchingRequest.Issue : (uint)SwitchingRequest.No_Issue);
                 }
             }
         }

@@ -194,7 +194,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             m_ItemController.RestoreEditOperation(operation);
             // ParameterChanged fires after the controller has replaced its data, so listeners see
             // the restored values.
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ParameterChanged, new EventParam());
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, new EventParam());
         }
 
         /// <summary>

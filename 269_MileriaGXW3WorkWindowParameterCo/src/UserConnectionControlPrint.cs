@@ -12,7 +12,6 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     using Mileria.GXW3.HardwareInfo.Managed;
     using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
     using Mileria.GXW3.Utility.Managed.Parameter;
-    using PlatformProvider = Mileria.GXW3.EditorBridge.PlatformProviderProxy;
 
     /// <summary>
     /// Print variant of the user connection control that builds its controller as the print

@@ -13,7 +13,6 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     using Mileria.GXW3.HardwareInfo.Managed;
     using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
     using Mileria.GXW3.Utility.Managed.Parameter;
-    using VirtualCASMessageDEL=Mileria.GXW3.VirtualCASMessageDEL;
     using Mileria.GXW3.Utility.Managed;
 
 
