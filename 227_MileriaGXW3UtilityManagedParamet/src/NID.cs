@@ -3458,5 +3458,16 @@ namespace Mileria.GXW3.Utility.Managed.Parameter
         // * 予備マスタ局情報設定データ転送機能
         public static uint MNET_MasterStationShiftSettingData = 5695;
         // * 予備マスタ局情報設定データ転送機能
+
+        /// <summary>
+        /// The CC-Link IE Field Basic configuration data (the configuration editor's bytes) the
+        /// network composition editor (269, another version) reads and writes: after the BNET_ nodes, 6171 to 6174.
+        /// </summary>
+        public static uint CCIEFieldBasic_Setting_Picture_Data = 6175;
+        /// <summary>
+        /// The subnet mask of the built-in Ethernet port the network composition editor (269, another
+        /// version) takes from its parent screen; a number no node uses.
+        /// </summary>
+        public static uint NetParameter_DefaultRouter_SubnetMask1 = 6110;
     }
 }

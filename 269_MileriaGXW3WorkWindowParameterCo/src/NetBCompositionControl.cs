@@ -450,10 +450,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // An error from the last check takes priority over the default/has-data state.
             if (m_bError)
             {
-                return ((ushort)GUISettingDataPallet.ParamDataStatus.NG);
+                return ((ushort)EnErrStatus.ERROR);
             }
             // デフォルト値チェック
-            return (ushort)(this.IsDefaultValue(bSubWnd) ? GUISettingDataPallet.ParamDataStatus.NoData : GUISettingDataPallet.ParamDataStatus.HasData);
+            return (ushort)(this.IsDefaultValue(bSubWnd) ? EnErrStatus.NORMAL : EnErrStatus.WARNING);
         }
 
         /// <summary>
@@ -546,8 +546,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         operation.AddData(data);
                         operation.EditorControl = this;
                         operation.EditGroup = m_wGroupID;
-                        m_EventTransferInstance.FireEvent(m_llElementID, Mileria.GXW3.WorkWindow.Parameter.Common.EventType.EVENTTYPE_INFORMVALUECHANGE_OPERATIONDATA, operation);
-                        m_EventTransferInstance.FireEvent(m_llElementID, Mileria.GXW3.WorkWindow.Parameter.Common.EventType.EVENTTYPE_INFORM_CHANGED_SELECTION, new EventParam());
+                        m_EventTransferInstance.FireEvent(m_llElementID, Mileria.GXW3.WorkWindow.Parameter.Common.EventType.RegistOperationData, operation);
+                        m_EventTransferInstance.FireEvent(m_llElementID, Mileria.GXW3.WorkWindow.Parameter.Common.EventType.UpdateTreeStatus, new EventParam());
                     }
                     break;
 
@@ -648,7 +648,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 SimpleControl.JumpCursorByNode((uint)Mileria.GXW3.Utility.Managed.Parameter.NID.BNET_CCIEFieldBasic_Setting);      // ItemIndex は Make ファイルに登録されているのでここでは使われない
             }
 
-            m_EventTransferInstance.FireEvent(m_llElementID, Mileria.GXW3.WorkWindow.Parameter.Common.EventType.EVENTTYPE_INFORM_CHANGED_SELECTION, new EventParam());
+            m_EventTransferInstance.FireEvent(m_llElementID, Mileria.GXW3.WorkWindow.Parameter.Common.EventType.UpdateTreeStatus, new EventParam());
         }
 
         /// <summary>
@@ -748,7 +748,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // IPアドレスの取得
-            ParameterItemInfoIPAdress refSourceIPAddrItemInfo = ParentSimpleParameter.GetItemInfo_NodeID((uint)Mileria.GXW3.Utility.Managed.Parameter.NID.BNET_HostAddress) as ParameterItemInfoIPAdress;
+            ParameterItemInfoIPAdress refSourceIPAddrItemInfo = ParentSimpleParameter.GetItemInfo_NodeID((uint)Mileria.GXW3.Utility.Managed.Parameter.NID.ENET_OwnNode_IpAddress) as ParameterItemInfoIPAdress;
             if (refSourceIPAddrItemInfo == null)
             {
                 return false;
@@ -1079,7 +1079,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         private void FireItemChangedEvent()
         {
             ItemChangeEventArgs Arg = new ItemChangeEventArgs();
-            Arg.ItemChangeType = ItemChangeEventArgs.ItemChangeTypes.BNETCompositionChanged;
+            Arg.ItemChangeType = ItemChangeEventArgs.ItemChangeTypes.CCIEF_Basic_NetBSetting;
 
             //変更後のデータを生成する
             List<byte> CompoUnitArrayList = new List<byte>();
@@ -1112,7 +1112,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             Arg.SetBinaryData(ref _CompoUnitArray, _length);
 
-            m_EventTransferInstance.FireEvent(m_llElementID, Mileria.GXW3.WorkWindow.Parameter.Common.EventType.EVENTTYPE_INFORMITEMSIZECHANGED, Arg);
+            m_EventTransferInstance.FireEvent(m_llElementID, Mileria.GXW3.WorkWindow.Parameter.Common.EventType.ItemChanged, Arg);
         }
 
         /// <summary>
@@ -1177,21 +1177,21 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // 占有点数
-            if (m_EntityAccessor.GetEditingValue_UInteger((uint)Mileria.GXW3.Utility.Managed.Parameter.NID.NetParameter_Head_OccupyPoints, 
+            if (m_EntityAccessor.GetEditingValue_UInteger((uint)Mileria.GXW3.Utility.Managed.Parameter.NID.IOL_OccupationPoint, 
                                                    ref stMsfParam.dwOccupationPoint) != 0)
             {
                 return false;
             }
             
             // 基点
-            if (m_EntityAccessor.GetEditingValue_UInteger((uint)Mileria.GXW3.Utility.Managed.Parameter.NID.NetParameter_Head_HeadXYNo,
+            if (m_EntityAccessor.GetEditingValue_UInteger((uint)Mileria.GXW3.Utility.Managed.Parameter.NID.IOL_BaseNo,
                                                    ref stMsfParam.dwBaseNo) != 0)
             {
                 return false;
             }
 
             // 設置位置                                    
-            if (m_EntityAccessor.GetEditingValue_UInteger((uint)Mileria.GXW3.Utility.Managed.Parameter.NID.NetParameter_Head_SlotPosition,
+            if (m_EntityAccessor.GetEditingValue_UInteger((uint)Mileria.GXW3.Utility.Managed.Parameter.NID.IOL_SlotPosition,
                                                    ref stMsfParam.dwSlotPosition) != 0)
             {
                 return false;
