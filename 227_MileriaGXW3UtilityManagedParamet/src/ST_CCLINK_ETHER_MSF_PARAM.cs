@@ -47,5 +47,8 @@ namespace Mileria.GXW3.Utility.Managed.Parameter
         public uint dwStationNo;
         public uint dwIPAddress;
         public uint dwPortNo;
+        /// <summary>The station number setting and the CPU type 269's Ethernet network composition editor hands the configuration editor.</summary>
+        public uint dwStationNumberSettings;
+        public int iPCType;
     }
 }

@@ -644,13 +644,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     operationData.EditorControl = this;
                     operationData.EditGroup = m_wGroupID;
                     // 操作履歴登録
-                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENT_ADD_OPERATION, operationData);
+                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operationData);
 
                     //再描画依頼通知
                     m_EventTransferInstance.FireEvent(
                         m_llElementID
-                        , EventType.EVENT_UPDATE_PARAM
-                        , (EventParam)EventParam.PARAME_EVENT_ALL
+                        , EventType.UpdateData
+                        , (EventParam)EventParam.None
                         );
 
                     SimpleParameterControl spcParentControl = m_ParentControl as SimpleParameterControl;
@@ -734,8 +734,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // 再描画依頼通知
             m_EventTransferInstance.FireEvent(
                 m_llElementID
-                , EventType.EVENT_UPDATE_PARAM
-                , (EventParam)EventParam.PARAME_EVENT_ALL
+                , EventType.UpdateData
+                , (EventParam)EventParam.None
                 );
         }
         /// <summary>
