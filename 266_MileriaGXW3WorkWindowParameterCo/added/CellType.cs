@@ -16,5 +16,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         Masked = Mask,
         /// <summary>A safety program's cell (269's FB file selection).</summary>
         SafetyMark = 7,
+        /// <summary>The network link refresh editor's (269) cells: a value at its default, a combo cell, a text cell.</summary>
+        NonDefault = 8,
+        ComboBox = 9,
+        TextBox = 10,
     }
 }

@@ -120,5 +120,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         EventType_TempItemMove = 83,
         /// <summary>The boot file setting editor (269) fires this once its edited values are checked and registered.</summary>
         OnChangedEndEdit = 84,
+        /// <summary>The network link refresh editor (269) answers this with the check of all its rows (ParamEventArgs.bParam1).</summary>
+        Check_AllEditValue = 85,
     };
 }

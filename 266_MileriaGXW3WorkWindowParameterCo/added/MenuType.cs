@@ -58,5 +58,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             RemotePointAssigmentMethod = 43,
             Dev_AssignmentMethod_SB = 44,
             PointAssignmentMethod_SB = 45,
+            /// <summary>The network link refresh editor's (269) refresh batch setting.</summary>
+            RefreshBatchSetting = 46,
     };
 }

@@ -189,7 +189,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdateForm();
 
                 // パーツエディタの編集状態を更新するために通知を行います。
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.Edited, EventParam.Nothing);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
         }
 
@@ -296,12 +296,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // control.
                 if (!m_bIsCCIEFBasicRefreshSetting)
                 {
-                    m_EventTransferInstance.SetControl(m_llElementID, MenuType.DevAssignMethodLast, this);
-                    m_EventTransferInstance.SetControl(m_llElementID, MenuType.DevAssignMethodPoint, this);
-                    m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.DevAssignMethodLast, new EventFuncParamArgs(OnUpdateDevAssignMethodLast));
-                    m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.DevAssignMethodPoint, new EventFuncParamArgs(OnUpdateDevAssignMethodPoint));
-                    m_EventTransferInstance.SetHandler(m_llElementID, MenuType.DevAssignMethodLast, new EventFuncVoid(OnDevAssignMethodLast));
-                    m_EventTransferInstance.SetHandler(m_llElementID, MenuType.DevAssignMethodPoint, new EventFuncVoid(OnDevAssignMethodPoint));
+                    m_EventTransferInstance.SetControl(m_llElementID, MenuType.NetRefreshDevAssignType_Last, this);
+                    m_EventTransferInstance.SetControl(m_llElementID, MenuType.NetRefreshDevAssignType_Point, this);
+                    m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.NetRefreshDevAssignType_Last, new EventFuncParamArgs(OnUpdateDevAssignMethodLast));
+                    m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.NetRefreshDevAssignType_Point, new EventFuncParamArgs(OnUpdateDevAssignMethodPoint));
+                    m_EventTransferInstance.SetHandler(m_llElementID, MenuType.NetRefreshDevAssignType_Last, new EventFuncVoid(OnDevAssignMethodLast));
+                    m_EventTransferInstance.SetHandler(m_llElementID, MenuType.NetRefreshDevAssignType_Point, new EventFuncVoid(OnDevAssignMethodPoint));
                     m_EventTransferInstance.SetNotify(m_llElementID, ParameterUtil.NID.MNET_LinkPointExtend, new EventFuncParamArgs(UpdateLinkPointExtend));
                     m_EventTransferInstance.SetControl(m_llElementID, MenuType.RefreshBatchSetting, this);
                     m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.RefreshBatchSetting, new EventFuncParamArgs(OnUpdateRefreshBatchSetting));
@@ -379,7 +379,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 bRet = m_ItemController.CheckAllEditValue();
                 UpdateForm();
 
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeViewText, EventParam.Nothing);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
 
             return bRet;
@@ -442,7 +442,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             FlexGrid.Select(Info.DispRow, iCol, true);
             FlexGrid.Focus();
 
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ShowDescription, Info.GetDescription(iCol));
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, Info.GetDescription(iCol));
 
             // The caller asks for a redraw by setting bParam1.
             if (args.bParam1 == true)
@@ -452,16 +452,16 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // A check jump re-validates, redraws and refreshes the tree text so the error marks
             // match the selected cell.
-            if (args.JumpType == ParamEventArgs.JumpTypes.Check)
+            if (args.JumpType == ParamEventArgs.JumpTypes.JumpCheck)
             {
                 m_ItemController.CheckEditValue();
                 UpdateForm();
 
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeViewText, EventParam.Nothing);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
 
             // Fired last, after the selection and description are in place.
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.SwitchCategory, m_wCategoryID);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.SetCategory, m_wCategoryID);
         }
 
         /// <summary>
@@ -524,7 +524,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // Fired even when the operation is empty.
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.Edited, EventParam.Nothing);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
         }
 
         /// <summary>
@@ -742,7 +742,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdateForm();
 
                 m_EventTransferInstance.FireEvent(m_llElementID, EventType.Paste, operation);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.Edited, EventParam.Nothing);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
         }
 
@@ -1020,7 +1020,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             UpdateForm();
 
             // パーツエディタの編集状態を更新するために通知をおこないます。
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.Edited, EventParam.Nothing);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
         }
 
         /// <summary>
@@ -1089,7 +1089,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             if (5 != e.NewRange.LeftCol)
             {
-                EventTransfer.Instance.FireEvent(m_llElementID, EventType.ShowDescription, m_ItemController[(int)FlexGrid.Rows[e.NewRange.TopRow].UserData].GetDescription(e.NewRange.LeftCol));
+                EventTransfer.Instance.FireEvent(m_llElementID, EventType.UpdateGuidance, m_ItemController[(int)FlexGrid.Rows[e.NewRange.TopRow].UserData].GetDescription(e.NewRange.LeftCol));
             }
         }
 
@@ -1538,7 +1538,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     style.ForeColor = ColorDefine.ForeColor_Error;
                     style.BackColor = ColorDefine.BackColor_Error;
                     break;
-                case CellType.ReadOnly:
+                case CellType.Readonly:
                     style.ForeColor = ColorDefine.ForeColor_Black;
                     style.BackColor = ColorDefine.BackColor_Mask;
                     break;
@@ -1565,7 +1565,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             else if (ItemInfo.IsReadOnlyCol(iCol))
             {
-                wCellType = CellType.ReadOnly;
+                wCellType = CellType.Readonly;
             }
             else if (ItemInfo.IsDefaultValue(iCol, null))
             {
@@ -1612,7 +1612,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 m_EventTransferInstance.FireEvent(m_llElementID, EventType.Paste, operation);
 
                 // パーツエディタの編集状態を更新するために通知をおこないます。
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.Edited, EventParam.Nothing);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
         }
 

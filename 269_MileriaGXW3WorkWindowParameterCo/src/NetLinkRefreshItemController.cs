@@ -1013,7 +1013,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     // The edits are applied through the interlocked operation event rather than
                     // being written directly, so they go through the editor's shared operation
                     // handling.
-                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.ReqOperationInterlock, operationData);
+                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operationData);
                     return true;
                 }
             }
@@ -1042,7 +1042,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 Args.bParam1 = true;
                 Args.iParam1 = CheckResultArray[0].iErrorCode;
 
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ValidationEnd, Args);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ErrorOccurred, Args);
                 m_CheckerAccessor.ShowErrorMessage();
             }
         }

@@ -369,7 +369,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // The controller pattern is refreshed from the hardware support info on every call,
             // because the checks below depend on NetLinkRefreshControl.m_iPattern.
             new ServiceBus.Managed.ServiceProvider().ProvideService( out provider );
-            HardwareInfo.Managed.SupportInfo stSupport = provider.GetSupportInfo( (uint) PARAM_HW_PRODUCT_INFO.SUPPORT_NETWORK_PARAMETER,
+            int stSupport = provider.GetSupportInfo( (uint) PARAM_HW_PRODUCT_INFO.SUPPORT_NETWORK_PARAMETER,
                                                                                                     (uint) PARAM_HW_NETWORK_SUPPORT_PARAMETER.BODY_UNIT_EXISTED_NETWORK);
             PatternType.Pattern = stSupport;
 

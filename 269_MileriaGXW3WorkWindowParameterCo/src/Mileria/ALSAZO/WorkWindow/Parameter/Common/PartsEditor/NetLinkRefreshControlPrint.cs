@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using C1.Win.C1FlexGrid;
 
-namespace Mileria.ALSAZO.WorkWindow.Parameter.Common.PartsEditor
+namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {
     /// <summary>
     /// 印刷編集に関するコントロールです
