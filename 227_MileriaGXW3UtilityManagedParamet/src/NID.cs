@@ -3460,7 +3460,7 @@ namespace Mileria.GXW3.Utility.Managed.Parameter
         // * 予備マスタ局情報設定データ転送機能
 
         /// <summary>
-        /// The CC-Link IE Field Basic configuration data (the configuration editor's bytes) the
+        /// The field basic network configuration data (the configuration editor's bytes) the
         /// network composition editor (269, another version) reads and writes: after the BNET_ nodes, 6171 to 6174.
         /// </summary>
         public static uint CCIEFieldBasic_Setting_Picture_Data = 6175;

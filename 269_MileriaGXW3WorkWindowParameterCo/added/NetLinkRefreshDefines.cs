@@ -95,7 +95,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         }
     }
 
-    /// <summary>The CC-Link function (the CNET_Mode node's value): numbered here, as no part holds the table.</summary>
+    /// <summary>The link function (the CNET_Mode node's value): numbered here, as no part holds the table.</summary>
     public enum CCLinkMode : uint
     {
         Master = 0,

@@ -13,7 +13,7 @@ using Db = Mileria.GXW3.Entity.Native.Database;
 
 namespace Parameter.Tests
 {
-    /// <summary>The network composition parts editors (269): CC-Link IE Field Basic (NetB) and Ethernet (NetE).</summary>
+    /// <summary>The network composition parts editors (269): field basic network (NetB) and Ethernet (NetE).</summary>
     public class NetCompositionTests
     {
         static NetCompositionTests()

@@ -1,4 +1,4 @@
-// Stand-in for the outside CC-Link IE Field Basic configuration editor the proxy opens (DoModal)
+// Stand-in for the outside field basic network configuration editor the proxy opens (DoModal)
 // and for its check of the configuration data's version: a plain dialog over the editor parameter,
 // the stations (number, occupied stations, group) and the link scan setting of each group, edited
 // in place. Overwrite (1) keeps the edits, Cancel (0) leaves the parameter as it was. The
