@@ -24,5 +24,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         Disable = 10,
         /// <summary>An empty cell (269's latch setting).</summary>
         Empty = 11,
+        /// <summary>The network link refresh editor's (269) cells: a value at its default, a combo cell, a text cell.</summary>
+        NonDefault = 12,
+        ComboBox = 13,
+        TextBox = 14,
     }
 }

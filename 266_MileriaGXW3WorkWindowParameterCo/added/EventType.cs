@@ -124,5 +124,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         EVENT_LATCH_CONFIG_GRAPH_CHANGE_VALUE_LATCHDEV_HITOTAL = 85,
         /// <summary>Sets the device range editor's (269) device and latch begin numbers for the high-speed area.</summary>
         SetDeviceAreaToHiSpeed = 86,
+        /// <summary>The network link refresh editor (269) answers this with the check of all its rows (ParamEventArgs.bParam1).</summary>
+        Check_AllEditValue = 87,
     };
 }
