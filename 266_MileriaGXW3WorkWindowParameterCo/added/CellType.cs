@@ -16,5 +16,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         Masked = Mask,
         /// <summary>A safety program's cell (269's FB file selection).</summary>
         SafetyMark = 7,
+        /// <summary>The program setting editor's (269) row number column and its played-back cells.</summary>
+        Header = 8,
+        Playback = 9,
     }
 }

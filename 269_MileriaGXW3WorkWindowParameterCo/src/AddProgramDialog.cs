@@ -10,6 +10,7 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
+using Types = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.Types;
 using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
 
 

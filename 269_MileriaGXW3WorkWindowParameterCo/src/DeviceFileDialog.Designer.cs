@@ -26,7 +26,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.FlexGrid.ColumnInfo = "10,2,0,0,0,90,Columns:";
             this.FlexGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.FlexGrid.DrawMode = C1.Win.C1FlexGrid.DrawModeEnum.OwnerDraw;
-            this.FlexGrid.EditOptions = C1.Win.C1FlexGrid.EditFlags.CycleOnDoubleClick | C1.Win.C1FlexGrid.EditFlags.MultiCheck | C1.Win.C1FlexGrid.EditFlags.UseMnemonicKeys | C1.Win.C1FlexGrid.EditFlags.ExitOnLeftRightKeys | C1.Win.C1FlexGrid.EditFlags.EditOnRequest;
+            this.FlexGrid.EditOptions = C1.Win.C1FlexGrid.EditFlags.CycleOnDoubleClick | C1.Win.C1FlexGrid.EditFlags.MultiCheck | C1.Win.C1FlexGrid.EditFlags.UseMnemonic | C1.Win.C1FlexGrid.EditFlags.ExitOnLeftRightKeys | C1.Win.C1FlexGrid.EditFlags.EditOnRequest;
             this.FlexGrid.GotFocus += new System.EventHandler(this.FlexGrid_GotFocus);
             this.FlexGrid.KeyActionEnterEx = C1.Win.C1FlexGrid.KeyActionEnum.MoveDown;
             this.FlexGrid.Location = new System.Drawing.Point(4, 4);

@@ -278,9 +278,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             this.m_CellStyleDef = new Dictionary<CellType, CellStyleDef>()
 			{
-				{CellType.No,				   new CellStyleDef(ColorDefine.ForeColor_Black,   ColorDefine.BackColor_Default)},
-				{CellType.ChangePoint,		   new CellStyleDef(ColorDefine.ForeColor_Default, ColorDefine.BackColor_Default)},
-				{CellType.Default,			   new CellStyleDef(ColorDefine.ForeColor_Black,   ColorDefine.BackColor_Mask)},
+				{CellType.Normal,				   new CellStyleDef(ColorDefine.ForeColor_Black,   ColorDefine.BackColor_Default)},
+				{CellType.Default,		   new CellStyleDef(ColorDefine.ForeColor_Default, ColorDefine.BackColor_Default)},
+				{CellType.Mask,			   new CellStyleDef(ColorDefine.ForeColor_Black,   ColorDefine.BackColor_Mask)},
 				{CellType.Error,			   new CellStyleDef(ColorDefine.ForeColor_Error,   ColorDefine.BackColor_Error)},
 				{CellType.Total,		       new CellStyleDef(ColorDefine.ForeColor_Black,   ColorDefine.BackColor_Total)},
                 {CellType.SafetyMark,		   new CellStyleDef(ColorDefine.ForeColor_Default, ColorDefine.BackColor_Safety)}
@@ -395,12 +395,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     if (ColType.RegisterUse == iCol)
                     {
                         // When an execution core can be chosen, device retention is locked by
-                        // giving the cell the Default (mask) colours; IsCellValidity reads those
+                        // giving the cell the Mask colours; IsCellValidity reads those
                         // colours to refuse editing.
                         if (this.m_bCanExecutionCore)
                         {
                             // 編集不可
-                            wDefaultCheck = (ushort)CellType.Default;
+                            wDefaultCheck = (ushort)CellType.Mask;
                         }
                     }
                     if (ColType.FileRegister == iCol || ColType.DeviceIni == iCol)
@@ -410,11 +410,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         if (EntityAccessor.IsSafetyProgramMode(this.m_stSettingInfoList[iLoop].szProgramName, false))
                         {
                             // 編集不可
-                            wDefaultCheck = (ushort)CellType.Default;
+                            wDefaultCheck = (ushort)CellType.Mask;
                         }
                     }
                     // The colours set here are also the edit lock: IsCellValidity treats a cell as
-                    // editable only when its colours differ from CellType.Default.
+                    // editable only when its colours differ from CellType.Mask.
                     this.SetCellStyle(iRow, iCol, wDefaultCheck);
                 }
             }
@@ -474,7 +474,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         private void FlexGrid_StartEdit(object sender, RowColEventArgs e)
         {
             // Whether a cell may be edited is decided from its colours, not from a separate flag,
-            // so any style change that copies the Default colours also locks the cell.
+            // so any style change that copies the Mask colours also locks the cell.
             if (!this.IsCellValidity(e.Row, e.Col))
             {
                 //編集不可能セルは編集キャンセル
@@ -910,7 +910,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     szDefaultData = this.m_stDefaultDataString.FileUse;             // ここが同じでないと困る
                     break;
                 // For other columns the default is "", so only an empty cell matches and gets
-                // ChangePoint.
+                // the Default colours.
                 default:
                     break;
             }
@@ -928,13 +928,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <returns>合致度</returns>
         private ushort IsDefaultString(string szCheckData, string szDefaultData)
         {
-            // The naming is reversed: text equal to the default gets ChangePoint colours, and any
-            // other text gets the CellType.No colours, which are the highlight.
-            ushort wResult = (ushort)CellType.No;
+            // Text equal to the default gets the Default colours, and any
+            // other text gets the CellType.Normal colours, which are the highlight.
+            ushort wResult = (ushort)CellType.Normal;
 
             if (szDefaultData == szCheckData)
             {
-                wResult = (ushort)CellType.ChangePoint;
+                wResult = (ushort)CellType.Default;
             }
             return wResult;
         }
@@ -961,12 +961,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     break;
             }
 
-            // A reset value always equals the default, so the cell gets ChangePoint colours
+            // A reset value always equals the default, so the cell gets Default colours
             // directly without calling DefaultCheck.
             if (true == flg)
             {
                 //色変え処理
-                SetCellStyle(iRow, iCol, (ushort)CellType.ChangePoint);
+                SetCellStyle(iRow, iCol, (ushort)CellType.Default);
             }
         }
 
@@ -988,11 +988,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             // If the Default entry is missing from the table, every cell is treated as not
             // editable.
-            if (!this.m_CellStyleDef.TryGetValue(CellType.Default, out tmpCellStyleDef))
+            if (!this.m_CellStyleDef.TryGetValue(CellType.Mask, out tmpCellStyleDef))
             {
                 return bResult;
             }
-            // A cell is editable only when its fore or back colour differs from the Default (mask)
+            // A cell is editable only when its fore or back colour differs from the Mask
             // entry.
             if (tmpCellStyleDef.ForeColor != tmpStyle.ForeColor || tmpCellStyleDef.BackColor != tmpStyle.BackColor)
             {

@@ -317,11 +317,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             this.m_CellStyleDef = new Dictionary<CellType, CellStyleDef>()
             {
-                {CellType.NotEditCell       , new CellStyleDef(ColorDefine.ForeColor_Black ,ColorDefine.BackColor_Default)},
-                {CellType.EditableCell      , new CellStyleDef(ColorDefine.ForeColor_Default ,ColorDefine.BackColor_Default)},
-                {CellType.DisableEdit       , new CellStyleDef(ColorDefine.ForeColor_Black ,ColorDefine.BackColor_Mask)},
-                {CellType.InputError        , new CellStyleDef(ColorDefine.ForeColor_Error ,ColorDefine.BackColor_Error)},
-                {CellType.TotalCell         , new CellStyleDef(ColorDefine.ForeColor_Black ,ColorDefine.BackColor_Total)},
+                {CellType.Normal       , new CellStyleDef(ColorDefine.ForeColor_Black ,ColorDefine.BackColor_Default)},
+                {CellType.Default      , new CellStyleDef(ColorDefine.ForeColor_Default ,ColorDefine.BackColor_Default)},
+                {CellType.Mask       , new CellStyleDef(ColorDefine.ForeColor_Black ,ColorDefine.BackColor_Mask)},
+                {CellType.Error        , new CellStyleDef(ColorDefine.ForeColor_Error ,ColorDefine.BackColor_Error)},
+                {CellType.Total         , new CellStyleDef(ColorDefine.ForeColor_Black ,ColorDefine.BackColor_Total)},
             };
         }
 
@@ -434,7 +434,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     string szPointDevice="I";
                     FlexGrid[(ushort)RowType.Cycle, (ushort)ColType.Setting] = szPointDevice + wPointDevice;
-                    SetCellStyle((int)RowType.Cycle, (int)ColType.Setting, (ushort)CellType.NotEditCell);
+                    SetCellStyle((int)RowType.Cycle, (int)ColType.Setting, (ushort)CellType.Normal);
                     // FixedCycleInterrupt maps a point number to a key in m_RelationList. The
                     // interval text is shown only when that key is present.
                     uint pointKey = ProgramFixedCycleInterrupt.FixedCycleInterrupt[wPointDevice];
@@ -473,7 +473,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
                     string szPointDevice = "I";
                     FlexGrid[(ushort)RowType.Cycle, (ushort)ColType.Setting] = szPointDevice + index.ToString();
-                    SetCellStyle((int)RowType.Cycle, (int)ColType.Setting, (ushort)CellType.NotEditCell);
+                    SetCellStyle((int)RowType.Cycle, (int)ColType.Setting, (ushort)CellType.Normal);
                     uint pointKey = ProgramFixedCycleInterrupt.FixedCycleInterrupt[index];
                     if (ProgramFixedCycleInterrupt.m_RelationList.ContainsKey(pointKey))
                     {
@@ -488,7 +488,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
                 // The interval row only displays the configured value. The TotalCell style also
                 // turns off editing for the whole row.
-                SetCellStyle((int)RowType.Unit, (int)ColType.Setting, (ushort)CellType.TotalCell);
+                SetCellStyle((int)RowType.Unit, (int)ColType.Setting, (ushort)CellType.Total);
 
             }
             else
@@ -498,12 +498,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 if (UnitType.s == this.m_stSettingInfoList[this.m_iIndex].wFixedCycleUnit)
                 {
                     FlexGrid[(ushort)RowType.Unit, (ushort)ColType.Setting] = m_stUnitString.s;
-                    SetCellStyle((int)RowType.Unit, (int)ColType.Setting, (ushort)CellType.NotEditCell);
+                    SetCellStyle((int)RowType.Unit, (int)ColType.Setting, (ushort)CellType.Normal);
                 }
                 else
                 {
                     FlexGrid[(ushort)RowType.Unit, (ushort)ColType.Setting] = m_stUnitString.ms;
-                    SetCellStyle((int)RowType.Unit, (int)ColType.Setting, (ushort)CellType.EditableCell);
+                    SetCellStyle((int)RowType.Unit, (int)ColType.Setting, (ushort)CellType.Default);
                 }
 
                 // A cycle of 0 is treated as unset and shown as an empty cell.
@@ -642,7 +642,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     m_szBackUpString = szTriggerCode;
                 }
-                SetCellStyle((int)RowType.Cycle, (int)ColType.Setting, (ushort)CellType.NotEditCell);
+                SetCellStyle((int)RowType.Cycle, (int)ColType.Setting, (ushort)CellType.Normal);
             }
         }
 
@@ -727,7 +727,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
                 // The interval row is restyled as display-only after every edit, because the call
                 // above may have reset its style.
-                SetCellStyle((int)RowType.Unit, (ushort)ColType.Setting, (ushort)CellType.TotalCell);
+                SetCellStyle((int)RowType.Unit, (ushort)ColType.Setting, (ushort)CellType.Total);
             }
         }
 
@@ -1100,7 +1100,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             SetCellStyleObject((CellType)wCellType, ref cellStyle);
             FlexGrid.SetCellStyle(iRow, iCol, cellStyle);
 
-            if ((ushort)CellType.TotalCell == wCellType)
+            if ((ushort)CellType.Total == wCellType)
             {
                 // TotalCell disables editing for the whole row, not just this cell.
                 FlexGrid.Rows[iRow].AllowEditing = false;
@@ -1402,7 +1402,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 // A row reset to its default becomes editable again, even if it was styled
                 // otherwise before.
-                SetCellStyle(iRow, (ushort)ColType.Setting, (ushort)CellType.EditableCell);
+                SetCellStyle(iRow, (ushort)ColType.Setting, (ushort)CellType.Default);
             }
         }
         #region ボタン関係
@@ -1460,7 +1460,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         // error. Nothing from this click is written.
                         FlexGrid.Focus();
                         FlexGrid.Select((ushort)RowType.Cycle, (ushort)ColType.Setting);
-                        SetCellStyle((ushort)RowType.Cycle, (ushort)ColType.Setting, (ushort)CellType.InputError);
+                        SetCellStyle((ushort)RowType.Cycle, (ushort)ColType.Setting, (ushort)CellType.Error);
                         return;
                     }
                 }
@@ -1489,7 +1489,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         DispErrMsg(uiErr);
                         FlexGrid.Focus();
                         FlexGrid.Select((ushort)RowType.Cycle, (ushort)ColType.Setting);
-                        SetCellStyle((ushort)RowType.Cycle, (ushort)ColType.Setting, (ushort)CellType.InputError);
+                        SetCellStyle((ushort)RowType.Cycle, (ushort)ColType.Setting, (ushort)CellType.Error);
                         return;
                     }
                 }

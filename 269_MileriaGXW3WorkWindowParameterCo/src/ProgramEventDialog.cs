@@ -127,10 +127,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 new Dictionary<CellType, CellStyleDef>
                 {
                     {CellType.Normal,new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Default)},
-                    {CellType.Input,new CellStyleDef(ColorDefine.ForeColor_Default, ColorDefine.BackColor_Default)},
+                    {CellType.Default,new CellStyleDef(ColorDefine.ForeColor_Default, ColorDefine.BackColor_Default)},
                     {CellType.Mask,new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Mask)},
                     {CellType.Error,new CellStyleDef(ColorDefine.ForeColor_Error, ColorDefine.BackColor_Error)},
-                    {CellType.Grayout,new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Total)}
+                    {CellType.Total,new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Total)}
 
                 };
         }
@@ -907,7 +907,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             FlexGrid.SetCellStyle(iRow, iCol, cellStyle);
 
             // 編集可否判定
-            if ((int)CellType.Grayout == wCellType)
+            if ((int)CellType.Total == wCellType)
             {
                 FlexGrid.Rows[iRow].AllowEditing = false;
             }
@@ -971,7 +971,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>
         private void CellStyleChangeBitDevice()
         {
-            // The numbers are CellType values: 0 Normal, 1 Input, 4 Grayout, as implied by the
+            // The numbers are CellType values: 0 Normal, 1 Default, 4 Total, as implied by the
             // dictionary order and the Error comparison.
             SetCellStyle((int)RowType.TriggerType, (int)ColType.Setting, 1);
             SetCellStyle((int)RowType.Interrupt, (int)ColType.Setting, 4);
@@ -1673,7 +1673,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // A cell whose value equals its row default is drawn as Input. Any other value is
             // Normal, which makes changes from the defaults stand out.
             if (szDefaultData == szCheckData)
-            { wCheckResult = (int)CellType.Input; }
+            { wCheckResult = (int)CellType.Default; }
             return wCheckResult;
         }
 
@@ -1731,7 +1731,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             if (bSetSucceed)
-            {SetCellStyle(iRow, (int)ColType.Setting, (int)CellType.Input); }
+            {SetCellStyle(iRow, (int)ColType.Setting, (int)CellType.Default); }
         }
 
 

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -261,7 +261,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
             } else {
                 bResult = m_ItemController.CheckAndRegistEditValue();
                 UpdateForm();
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.kOperationComplete, 0);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.OnChangedEndEdit, 0);
             }
             return bResult;
         }
@@ -303,13 +303,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
                 FlexGrid.Select(iSelectRow + 2, m_ItemController.GetErrorPosition(args.dwParam3));
                 FlexGrid.Focus();
             }
-            if (ParamEventArgs.JumpTypes.kJumpAndCheck == args.JumpType) {
+            if (ParamEventArgs.JumpTypes.JumpCheck == args.JumpType) {
                 m_ItemController.CheckEditValue();
                 UpdateForm();
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.kOperationComplete, 0);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.OnChangedEndEdit, 0);
             }
 
-            m_EventTransferInstance.FireEvent<ushort>(m_llElementID, EventType.kLinkLinkLinkSettingError, m_wCategoryID);
+            m_EventTransferInstance.FireEvent<ushort>(m_llElementID, EventType.SetCategory, m_wCategoryID);
         }
 
         /// <summary>
@@ -348,7 +348,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
                 FlexGrid.Select(operation[operation.Count - 1].Row, operation[operation.Count - 1].Col);
                 FlexGrid.Focus();
             }
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.kStatusChange, 0);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
         }
 
         /// <summary>
@@ -451,8 +451,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
             // Nothing is refreshed or recorded when no pasted value changed anything.
             if (0 < operation.Count) {
                 UpdateForm();
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.kFegPrgOpe, operation);
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.kStatusChange, 0);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
             }
         }
 
@@ -690,7 +690,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
                     OperationData operation = new OperationData();
                     operation.EditorControl = this;
                     operation.AddData(editdata);
-                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.kFegPrgOpe, operation);
+                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
                     // NotifyChange is called here because this path returns before AfterEdit. In
                     // that case UpdateForm, which also calls it, does not run for this edit.
                     m_ItemController.ItemInfo.NotifyChange();
@@ -720,7 +720,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
                 OperationData operation = new OperationData();
                 operation.EditorControl = this;
                 operation.AddData(editdata);
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.kFegPrgOpe, operation);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
             }
         }
 
@@ -758,7 +758,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
                 return;
             }
             UpdateForm();
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.kStatusChange, 0);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
         }
 
         // LeaveEdit
@@ -784,7 +784,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
             }
 
             // イベント発行により、コメントを表示する。
-            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.kCprCellClicked, m_ItemController.ItemInfo.Description);
+            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, m_ItemController.ItemInfo.Description);
         }
 
         /// <summary>
@@ -840,7 +840,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
                 Rectangle rect = FlexGrid.GetCellRect(FlexGrid.Row, FlexGrid.Col, true);
                 rect = FlexGrid.RectangleToScreen(rect);
                 Point CursolPosition = new Point(rect.Left, rect.Bottom);
-                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.kFegPrgShortcut, CursolPosition);
+                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowContextMenu, CursolPosition);
             }
         }
 
@@ -861,7 +861,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
                 // second header row.
                 if (0 < hit.Row) {
                     Point CursolPosition = FlexGrid.PointToScreen(new Point(e.X, e.Y));
-                    m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.kFegPrgShortcut, CursolPosition);
+                    m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowContextMenu, CursolPosition);
                 }
             }
         }
@@ -904,14 +904,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
 
                 operation.AddData(edittingData);
                 UpdateForm();
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.kFegPrgOpe, operation);
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.kStatusChange, 0);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
             }
         }
 
         // GOT_FOCUSのデリゲート
         private void FlexGrid_GotFocus(object sender, System.EventArgs e) {
-            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.kCprCellClicked, m_ItemController.ItemInfo.Description);
+            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, m_ItemController.ItemInfo.Description);
         }
 
         private void FlexGrid_MouseDoubleClick(object sender, MouseEventArgs e) {
@@ -954,8 +954,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
 
                         operation.AddData(edittingData);
                         UpdateForm();
-                        m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.kFegPrgOpe, operation);
-                        m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.kStatusChange, 0);
+                        m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
+                        m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
                     }
                 }
             }
@@ -1142,17 +1142,17 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
         }
 
         private void BuildFlexGridRow(int iRow) {
-            SetCellStyle(m_ItemController.ItemInfo, iRow, 0, (ushort)CellType.cell_header, string.Empty);
-            SetCellStyle(m_ItemController.ItemInfo, iRow, 1, (ushort)CellType.cell_hiddenData, string.Empty);
+            SetCellStyle(m_ItemController.ItemInfo, iRow, 0, (ushort)CellType.Header, string.Empty);
+            SetCellStyle(m_ItemController.ItemInfo, iRow, 1, (ushort)CellType.Readonly, string.Empty);
 
-            SetCellStyle(m_ItemController.ItemInfo, iRow, 2, (ushort)CellType.cell_defalutvalue, string.Empty);
-            SetCellStyle(m_ItemController.ItemInfo, iRow, 3, (ushort)CellType.cell_defalutvalue, string.Empty);
-            SetCellStyle(m_ItemController.ItemInfo, iRow, 4, (ushort)CellType.cell_defalutvalue, string.Empty);
-            SetCellStyle(m_ItemController.ItemInfo, iRow, 5, (ushort)CellType.cell_defalutvalue, string.Empty);
-            SetCellStyle(m_ItemController.ItemInfo, iRow, 6, (ushort)CellType.cell_defalutvalue, string.Empty);
-            SetCellStyle(m_ItemController.ItemInfo, iRow, 7, (ushort)CellType.cell_defalutvalue, string.Empty);
-            SetCellStyle(m_ItemController.ItemInfo, iRow, 8, (ushort)CellType.cell_defalutvalue, string.Empty);
-            SetCellStyle(m_ItemController.ItemInfo, iRow, 9, (ushort)CellType.cell_defalutvalue, string.Empty);
+            SetCellStyle(m_ItemController.ItemInfo, iRow, 2, (ushort)CellType.Default, string.Empty);
+            SetCellStyle(m_ItemController.ItemInfo, iRow, 3, (ushort)CellType.Default, string.Empty);
+            SetCellStyle(m_ItemController.ItemInfo, iRow, 4, (ushort)CellType.Default, string.Empty);
+            SetCellStyle(m_ItemController.ItemInfo, iRow, 5, (ushort)CellType.Default, string.Empty);
+            SetCellStyle(m_ItemController.ItemInfo, iRow, 6, (ushort)CellType.Default, string.Empty);
+            SetCellStyle(m_ItemController.ItemInfo, iRow, 7, (ushort)CellType.Default, string.Empty);
+            SetCellStyle(m_ItemController.ItemInfo, iRow, 8, (ushort)CellType.Default, string.Empty);
+            SetCellStyle(m_ItemController.ItemInfo, iRow, 9, (ushort)CellType.Default, string.Empty);
         }
 
         #endregion
@@ -1238,7 +1238,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
             }
             // The style name joins column, cell type and combo list with tabs, so each distinct
             // combination is built once and then shared by every cell that needs it. For example,
-            // column 6 as an error cell with a core list gives "6\tcell_Error\t<list>". If a new
+            // column 6 as an error cell with a core list gives "6\tError\t<list>". If a new
             // property is added to the style, it must also be added to this key, or cells will
             // reuse a style built for other settings.
             string strStyle = iCol.ToString() + "\t" + ((CellType)wCellType).ToString() + "\t" + suffix;
@@ -1311,30 +1311,30 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
                     break;
             }
             switch (wCellType) {
-                case (ushort)CellType.cell:
+                case (ushort)CellType.Normal:
                     cs.ForeColor = ColorDefine.ForeColor_Black;
                     cs.BackColor = ColorDefine.BackColor_Default;
                     break;
-                case (ushort)CellType.cell_defalutvalue:
+                case (ushort)CellType.Default:
                     cs.ForeColor = ColorDefine.ForeColor_Default;
                     cs.BackColor = ColorDefine.BackColor_Default;
                     break;
-                case (ushort)CellType.cell_notEdit:
+                case (ushort)CellType.Mask:
                     cs.ForeColor = ColorDefine.ForeColor_Black;
                     cs.BackColor = ColorDefine.BackColor_Mask;
                     break;
-                case (ushort)CellType.cell_Error:
+                case (ushort)CellType.Error:
                     cs.ForeColor = ColorDefine.ForeColor_Error;
                     cs.BackColor = ColorDefine.BackColor_Error;
                     break;
-                case (ushort)CellType.cell_playback:
+                case (ushort)CellType.Playback:
                     cs.ForeColor = ColorDefine.ForeColor_Black;
                     cs.BackColor = ColorDefine.BackColor_Mask;
                     break;
-                case (ushort)CellType.cell_hiddenData:
+                case (ushort)CellType.Readonly:
                     cs.BackColor = ColorDefine.BackColor_Control;
                     break;
-                case (ushort)CellType.cell_Safety:
+                case (ushort)CellType.SafetyMark:
                     cs.BackColor = ColorDefine.BackColor_Safety;
                     break;
             }
@@ -1342,24 +1342,24 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
         }
 
         private ushort GetCellType(ProgramSettingItemInfo ItemInfo, int iRow, int iCol) {
-            ushort wCellType = (ushort)CellType.cell;
+            ushort wCellType = (ushort)CellType.Normal;
             if (true == ItemInfo.IsError(iRow, iCol)) {
-                wCellType = (ushort)CellType.cell_Error;
+                wCellType = (ushort)CellType.Error;
             } else if (1 == iCol) {
                 //safety project
-                wCellType = (ushort)CellType.cell_hiddenData;
+                wCellType = (ushort)CellType.Readonly;
                 string szProgramName = string.Empty;
                 m_ItemController.ItemInfo.GetValueString(iRow, 2, ref szProgramName);
                 if (EntityAccessor.IsSafetyProgramMode(szProgramName, false)) {
-                    wCellType = (ushort)CellType.cell_Safety;
+                    wCellType = (ushort)CellType.SafetyMark;
                     // This is a side effect of computing a cell type. A safety program's type is
                     // forced to a fixed string every time column 1 is refreshed.
                     m_ItemController.ItemInfo.SetValueString(iRow, 3, StringResource.Instance.GetString(GXW3StringID.SID_ProgramSetting_0020));
                 }
             } else if (ItemInfo.IsReadOnlyCol(iRow, iCol)) {
-                wCellType = (ushort)CellType.cell_notEdit;
+                wCellType = (ushort)CellType.Mask;
             } else if (true == ItemInfo.IsDefaultValue(iRow, iCol)) {
-                wCellType = (ushort)CellType.cell_defalutvalue;
+                wCellType = (ushort)CellType.Default;
             }
             return wCellType;
         }
@@ -1398,8 +1398,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
             }
             if (0 < operation.Count) {
                 UpdateForm();
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.kFegPrgOpe, operation);
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.kStatusChange, 0);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
             }
         }
 
@@ -1408,8 +1408,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
             operation.EditorControl = this;
             operation.AddData(edittingData);
             UpdateForm();
-            m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.kFegPrgOpe, operation);
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.kStatusChange, 0);
+            m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
         }
 
         #endregion

@@ -793,7 +793,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     return true;
                 }
 
-                Mileria.GXW3.Entity.Managed.Framework.IElement iElement = ((Mileria.GXW3.Entity.Managed.Framework.IElement)iRoot).FindFirstDescendant(ProjectInfo.Project.Types.ParameterOwnCpuInfo);
+                Mileria.GXW3.Entity.Managed.Framework.IElement iElement = ((Mileria.GXW3.Entity.Managed.Framework.IElement)iRoot).FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ParameterOwnCpuInfo);
                 if (iElement == null)
                 {
                     return true;

@@ -562,7 +562,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     ucUseLocalDevInit = 0,
                     wPointDevice = (ushort)0,
                     szCycleInterval = string.Empty,
-                    ucBothExecSetting = (ushort)0,
+                    ucBothExecSetting = (byte)0,
                     dwPriority = 0,
                     wExecutionCore = (ushort)0
                 };
@@ -635,8 +635,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // to the defaults.
                 if (ProgramMode == (int)SUPPORT_INFO.SUPPORT)
                 {
-                    if (prog.wExecType != (ushort)SCANTYPE_INFO.FIXED
-                     && prog.wExecType != (ushort)SCANTYPE_INFO.EVENT)
+                    if (prog.wExecType != (ushort)ProgramExecType.FixedCycle
+                     && prog.wExecType != (ushort)ProgramExecType.Event)
                     {
                         //実行型が固定周期,イベント以外の場合は初期値に戻しておく
                         //If the execution type is other than fixed cycle / event, return it to the initial value
@@ -649,7 +649,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
                 else
                 {
-                    if (prog.wExecType != (ushort)SCANTYPE_INFO.EVENT)
+                    if (prog.wExecType != (ushort)ProgramExecType.Event)
                     {
                         //実行型がイベント以外の場合は初期値に戻しておく
                         //If the execution type is other than event, restore it to the initial value
@@ -768,8 +768,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         };
 
                     // 固定周期だった場合
-                    if (EntityAccessor.EXECTYPE_INT_FIXEDCYCLE == m_szEditValueList[iIndex].wExecType ||
-                        EntityAccessor.EXECTYPE_INT_EVENT == m_szEditValueList[iIndex].wExecType)
+                    if (ProgramExecType.FixedCycle == m_szEditValueList[iIndex].wExecType ||
+                        ProgramExecType.Event == m_szEditValueList[iIndex].wExecType)
                     {
                         // 実行型情報を退避
                         funcSetBeforeData((List<object>)this.RestoreDefaultValue(iRow, PartsEditorDefine.ColmunNumberExecInfo).BeforeListData);
@@ -779,8 +779,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     {
                         // Switching to fixed cycle or event resets the both-exec setting, which
                         // cannot be edited for those types.
-                        if (EntityAccessor.EXECTYPE_INT_FIXEDCYCLE == ExecTypeValue ||
-                            EntityAccessor.EXECTYPE_INT_EVENT == ExecTypeValue)
+                        if (ProgramExecType.FixedCycle == ExecTypeValue ||
+                            ProgramExecType.Event == ExecTypeValue)
                         {
 
                             funcSetBeforeData((List<object>)this.RestoreDefaultValue(iRow, PartsEditorDefine.ColmunNumberBothExec).BeforeListData);
@@ -931,8 +931,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 if (PartsEditorDefine.ColmunNumberMaster == iCol && ConvRowToIndex(iRow, out iIndex))
                 {
                     // 固定周期だった場合
-                    if (EntityAccessor.EXECTYPE_INT_FIXEDCYCLE == m_szEditValueList[iIndex].wExecType ||
-                        EntityAccessor.EXECTYPE_INT_EVENT == m_szEditValueList[iIndex].wExecType)
+                    if (ProgramExecType.FixedCycle == m_szEditValueList[iIndex].wExecType ||
+                        ProgramExecType.Event == m_szEditValueList[iIndex].wExecType)
                     {
                         // 実行型情報のみ初期化にする
                         this.SetmEditValueData(iRow, PartsEditorDefine.ColmunNumberExecInfo, DefaultValue);
@@ -1235,7 +1235,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         // Execution details can be edited only for named rows of fixed-cycle or
                         // event type.
                         bReadOnly = (DefaultValue.szProgramName == m_szEditValueList[iIndex].szProgramName)
-                                 || ((EntityAccessor.EXECTYPE_INT_FIXEDCYCLE != m_szEditValueList[iIndex].wExecType) && (EntityAccessor.EXECTYPE_INT_EVENT != m_szEditValueList[iIndex].wExecType));
+                                 || ((ProgramExecType.FixedCycle != m_szEditValueList[iIndex].wExecType) && (ProgramExecType.Event != m_szEditValueList[iIndex].wExecType));
                     }
                     break;
                 case PartsEditorDefine.ColmunNumberPriority:
@@ -1257,8 +1257,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     // when a row switches to those types.
                     bReadOnly = (CanBothExec == false)
                              || (DefaultValue.szProgramName == m_szEditValueList[iIndex].szProgramName)
-                             || (m_szEditValueList[iIndex].wExecType == EntityAccessor.EXECTYPE_INT_FIXEDCYCLE)
-                             || (m_szEditValueList[iIndex].wExecType == EntityAccessor.EXECTYPE_INT_EVENT);
+                             || (m_szEditValueList[iIndex].wExecType == ProgramExecType.FixedCycle)
+                             || (m_szEditValueList[iIndex].wExecType == ProgramExecType.Event);
                     break;
                 default:
                     break;
@@ -1364,11 +1364,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             string sz = string.Empty;
             // Only fixed-cycle and event rows have execution details to show. For every other
             // execution type this returns an empty string.
-            if (EntityAccessor.EXECTYPE_INT_FIXEDCYCLE == m_szEditValueList[index].wExecType)
+            if (ProgramExecType.FixedCycle == m_szEditValueList[index].wExecType)
             {
                 sz = GetmEditValueDataExecInfoFixedCycle(index, iCol);
             }
-            else if (EntityAccessor.EXECTYPE_INT_EVENT == m_szEditValueList[index].wExecType)
+            else if (ProgramExecType.Event == m_szEditValueList[index].wExecType)
             {
                 sz = GetmEditValueDataExecInfoEvent(index, iCol);
             }
@@ -1433,7 +1433,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // add the clear or not-clear text depending on bExecMode, then the device or the time.
             switch (event_param.wCondExec)
             {
-            case (int)EVENT_COMBO_TYPE_INT.ON:
+            case (int)ProgramTrigger.BitDataOn:
                 sz = m_StringDispData_BitON;
                 if (event_param.bExecMode)
                 {
@@ -1445,11 +1445,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
                 sz += event_param.szLabelDevice;
                 break;
-            case (int)EVENT_COMBO_TYPE_INT.INTERUPT:
+            case (int)ProgramTrigger.Interrupt:
                 sz = m_StringDispData_Interrupt;
                 sz += event_param.szLabelDevice;
                 break;
-            case (int)EVENT_COMBO_TYPE_INT.COURSETIME:
+            case (int)ProgramTrigger.CourseTime:
                 sz = m_StringDispData_Coursetime;
                 if (event_param.bExecMode)
                 {
@@ -1472,7 +1472,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         break;
                 }
                 break;
-            case (int)EVENT_COMBO_TYPE_INT.NETCOMCYCLESYNC:
+            case (int)ProgramTrigger.NetComCycleSync:
                 sz = m_StringDispData_NetComCycleSync;
                 // Mode 4 is the only mode that shows a number. Modes 0, 1 and 2 show only their
                 // sync text, and any other mode shows just the base string.
@@ -1540,7 +1540,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                       {
                           switch (m_szEditValueList[iIndex].wExecType)
                           {
-                              case (ushort)SCANTYPE_INFO.FIXED:
+                              case (ushort)ProgramExecType.FixedCycle:
                                   m_szEditValueList[iIndex].dwPriority = 28;
                                   break;
                               default:
@@ -1554,7 +1554,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                       // Execution info only drives priority here. The event details themselves are
                       // written elsewhere, before this call.
                       if (!CanPriority) break;
-                      if (m_szEditValueList[iIndex].wExecType == (ushort)SCANTYPE_INFO.EVENT)
+                      if (m_szEditValueList[iIndex].wExecType == (ushort)ProgramExecType.Event)
                       {
                           var eventParam = m_szEditValueList[iIndex].stEventData;
                           ushort execCond = eventParam.wCondExec;
@@ -1562,11 +1562,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                           {
                               // An interrupt event takes its priority from the edited interrupt
                               // list or from the per-pointer default.
-                              case (ushort)EVENT_COMBO_TYPE_INT.INTERUPT:
+                              case (ushort)ProgramTrigger.Interrupt:
                                   string szLabelDevice = m_szEditValueList[iIndex].stEventData.szLabelDevice;
                                   this.SetmEditEventTypePriority(iIndex, szLabelDevice);
                                   break;
-                              case (ushort)EVENT_COMBO_TYPE_INT.NETCOMCYCLESYNC:
+                              case (ushort)ProgramTrigger.NetComCycleSync:
                                   m_szEditValueList[iIndex].dwPriority = 10;
                                   break;
                               default:
@@ -1633,7 +1633,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         {
                             // A fixed-cycle row keeps its current priority when its execution type
                             // is copied in, so the value from data is ignored.
-                            case (ushort)SCANTYPE_INFO.FIXED:
+                            case (ushort)ProgramExecType.FixedCycle:
                                 // 固定周期の場合はプライオリティを更新しない
                                 break;
                             default:
@@ -1667,7 +1667,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             m_szEditValueList[iIndex].stEventData.wCourseTimeUnit = data.stEventData.wCourseTimeUnit;
                             switch (m_szEditValueList[iIndex].wExecType)
                             {
-                                case (ushort)SCANTYPE_INFO.FIXED:
+                                case (ushort)ProgramExecType.FixedCycle:
                                     // 固定周期の場合はプライオリティを更新しない
                                     break;
                                 default:
@@ -1871,33 +1871,33 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     switch (iCol)
                     {
                         case PartsEditorDefine.ColmunNumberName: // プログラム名
-                            resultFind += erroInfo.Find(data => data == (uint)ItemError_ProgramSetting.PROGRAM_NAME);
+                            resultFind += erroInfo.Find(data => data == ProgramSetting_ErrorCode.ErrPos_PrgSetting_PrgName);
                             break;
                         case PartsEditorDefine.ColmunNumberMaster:
-                            resultFind += erroInfo.Find(data => data == (uint)ItemError_ProgramSetting.MASTER_AND_PRIORITY);
+                            resultFind += erroInfo.Find(data => data == ProgramSetting_ErrorCode.ErrPos_PrgSetting_ExecType);
                             break;
                         case PartsEditorDefine.ColmunNumberExecInfo:
-                            resultFind += erroInfo.Find(data => data == (uint)ItemError_ProgramSetting.EXECINFO_INTERVAL_TIMER);
-                            resultFind += erroInfo.Find(data => data == (uint)ItemError_ProgramSetting.EXECINFO_FORMAT);
-                            resultFind += erroInfo.Find(data => data == (uint)ItemError_ProgramSetting.EXECINFO_MODULE_SPACE);
-                            resultFind += erroInfo.Find(data => data == (uint)ItemError_ProgramSetting.EXECINFO_MODULE_ADDRESS);
-                            resultFind += erroInfo.Find(data => data == (uint)ItemError_ProgramSetting.EXECINFO_SELFCPU);
-                            resultFind += erroInfo.Find(data => data == (uint)ItemError_ProgramSetting.EXECINFO_BUFFER_SIZE);
-                            resultFind += erroInfo.Find(data => data == (uint)ItemError_ProgramSetting.EXECINFO_SHARED_SPACE);
+                            resultFind += erroInfo.Find(data => data == ProgramSetting_ErrorCode.ErrPos_PrgSetting_FixedCycle);
+                            resultFind += erroInfo.Find(data => data == ProgramSetting_ErrorCode.ErrPos_PrgSetting_ExecMode);
+                            resultFind += erroInfo.Find(data => data == ProgramSetting_ErrorCode.ErrPos_PrgSetting_Event_ExecCond);
+                            resultFind += erroInfo.Find(data => data == ProgramSetting_ErrorCode.ErrPos_PrgSetting_Event_ExecBitDev);
+                            resultFind += erroInfo.Find(data => data == ProgramSetting_ErrorCode.ErrPos_PrgSetting_Event_Interrupt);
+                            resultFind += erroInfo.Find(data => data == ProgramSetting_ErrorCode.ErrPos_PrgSetting_Event_CourseTime);
+                            resultFind += erroInfo.Find(data => data == ProgramSetting_ErrorCode.ErrPos_PrgSetting_Event_NetComCycleSync);
                             break;
                         case PartsEditorDefine.ColmunNumberExecutionCore:
-                            resultFind = erroInfo.Find(data => data == (uint)ItemError_ProgramSetting.EXECUTION_CORE);
+                            resultFind = erroInfo.Find(data => data == ProgramSetting_ErrorCode.ErrPos_PrgSetting_ExecutionCore);
                             break;
                         case PartsEditorDefine.ColmunNumberDataCommInfo:
-                            resultFind = erroInfo.Find(data => data == (uint)ItemError_ProgramSetting.REFRESH_GROUP);
+                            resultFind = erroInfo.Find(data => data == ProgramSetting_ErrorCode.ErrPos_PrgSetting_RefGroupNo);
                             break;
                         case PartsEditorDefine.ColmunNumberUseLocalDev:
-                            resultFind += erroInfo.Find(data => data == (uint)ItemError_ProgramSetting.LOCAL_DEVICE_INIT);
-                            resultFind += erroInfo.Find(data => data == (uint)ItemError_ProgramSetting.FILE_REGISTER);
-                            resultFind += erroInfo.Find(data => data == (uint)ItemError_ProgramSetting.LOCAL_DEVICE);
+                            resultFind += erroInfo.Find(data => data == ProgramSetting_ErrorCode.ErrPos_PrgSetting_UsedLDevInit);
+                            resultFind += erroInfo.Find(data => data == ProgramSetting_ErrorCode.ErrPos_PrgSetting_UsedFileReg);
+                            resultFind += erroInfo.Find(data => data == ProgramSetting_ErrorCode.ErrPos_PrgSetting_UsedLDev);
                             break;
                         case PartsEditorDefine.ColmunNumberBothExec:
-                            resultFind += erroInfo.Find(data => data == (uint)ItemError_ProgramSetting.BOTH_EXEC);
+                            resultFind += erroInfo.Find(data => data == ProgramSetting_ErrorCode.ErrPos_PrgSetting_BothExecSetting);
                             break;
                     }
                     bError = 0 < resultFind;
@@ -1978,7 +1978,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (ConvRowToIndex(iRow, out iIndex))
             {
                 // 固定スキャン以外の場合は初期値に戻しておく
-                if (EntityAccessor.EXECTYPE_INT_FIXEDCYCLE != m_szEditValueList[iIndex].wExecType)
+                if (ProgramExecType.FixedCycle != m_szEditValueList[iIndex].wExecType)
                 {
                     m_szEditValueList[iIndex].wPointDevice = DefaultValue.wPointDevice;
                     m_szEditValueList[iIndex].szCycleInterval = DefaultValue.szCycleInterval;
@@ -2033,18 +2033,18 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             int iIndex = 0;
             if (!ConvRowToIndex(iRow, out iIndex)) return false;
 
-            if (m_szEditValueList[iIndex].wExecType == (ushort)SCANTYPE_INFO.FIXED)
+            if (m_szEditValueList[iIndex].wExecType == (ushort)ProgramExecType.FixedCycle)
             {
                 return true;
             }
-            else if (m_szEditValueList[iIndex].wExecType == (ushort)SCANTYPE_INFO.EVENT)
+            else if (m_szEditValueList[iIndex].wExecType == (ushort)ProgramExecType.Event)
             {
                 var eventSetting = m_szEditValueList[iIndex].stEventData;
-                if (eventSetting.wCondExec == (ushort)EVENT_COMBO_TYPE_INT.INTERUPT)
+                if (eventSetting.wCondExec == (ushort)ProgramTrigger.Interrupt)
                 {
                     return true;
                 }
-                else if (eventSetting.wCondExec == (ushort)EVENT_COMBO_TYPE_INT.NETCOMCYCLESYNC)
+                else if (eventSetting.wCondExec == (ushort)ProgramTrigger.NetComCycleSync)
                 {
                     return true;
                 }
@@ -2096,7 +2096,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             ushort execType = m_szEditValueList[iIndex].wExecType;
-            if (execType == (ushort)SCANTYPE_INFO.FIXED)
+            if (execType == (ushort)ProgramExecType.FixedCycle)
             {
                 // A fixed-cycle priority of 0 is shown as an empty cell.
                 if (m_szEditValueList[iIndex].dwPriority != 0)
@@ -2104,12 +2104,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     sz = m_szEditValueList[iIndex].dwPriority.ToString();
                 }
             }
-            else if (execType == (ushort)SCANTYPE_INFO.EVENT)
+            else if (execType == (ushort)ProgramExecType.Event)
             {
                 ushort execCond = m_szEditValueList[iIndex].stEventData.wCondExec;
                 // A network-cycle-sync event shows its stored priority directly, even when it is
                 // 0.
-                if (execCond == (ushort)EVENT_COMBO_TYPE_INT.NETCOMCYCLESYNC)
+                if (execCond == (ushort)ProgramTrigger.NetComCycleSync)
                 {
                     sz = m_szEditValueList[iIndex].dwPriority.ToString();
                 }
@@ -2161,13 +2161,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             ushort execType  = programSetting.wExecType;
             switch (execType)
             {
-                case (ushort)SCANTYPE_INFO.FIXED:
+                case (ushort)ProgramExecType.FixedCycle:
                     return true;
 
-                case (ushort)SCANTYPE_INFO.EVENT:
+                case (ushort)ProgramExecType.Event:
                     switch (programSetting.stEventData.wCondExec)
                     {
-                        case (ushort)EVENT_COMBO_TYPE_INT.INTERUPT:
+                        case (ushort)ProgramTrigger.Interrupt:
                         {
                             uint deviceNo;
                             // Uses the same label parsing as GetPriorityValueString, so the same
@@ -2181,7 +2181,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             return false;
                         }
 
-                        case (ushort)EVENT_COMBO_TYPE_INT.NETCOMCYCLESYNC:
+                        case (ushort)ProgramTrigger.NetComCycleSync:
                             return true;
                     }
                 break;
