@@ -34,6 +34,9 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
             // target cell of the host's side and finds the host by the host target text it starts
             // with: the host unit's text is the host target's.
             { (int)GXW3StringID.MSGID_33021, nameof(GXW3StringID.IDD_SPECIALSETTING_TARGET_HOST) },
+            // The program setting editor (269) fills each refresh group's number into its data
+            // communication choice's text, and tells the choices apart by those texts.
+            { (int)GXW3StringID._ID_XW_32623_PRGSET_DAYACOMM_COMBO_x, nameof(GXW3StringID._ID_XW_32623_PRGSET_DAYACOMM_COMBO_x) + " {0}" },
         };
 
         /// <summary>

@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using Mileria.GXW3.Entity.Managed;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.Entity.Managed.Framework;
+using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
+using Mileria.GXW3.HardwareInfo.Native;
+using Mileria.GXW3.Utility.Managed.Parameter;
+using Mileria.GXW3.WorkWindow.Parameter.Common;
+using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
+using Xunit;
+using Db = Mileria.GXW3.Entity.Native.Database;
+
+namespace Parameter.Tests
+{
+    /// <summary>The program setting parts editor (269) as a parameter window's link row loads it.</summary>
+    public class ProgramSettingTests
+    {
+        static ProgramSettingTests()
+        {
+            new PartsEditorTests();
+        }
+
+        // The programs run in their rows' order: Down moves the selected program one row down,
+        // and registering writes the named programs in the new order, leaving out the empty rows.
+        [Fact]
+        public void Down_moves_the_program_after_the_next_and_registering_keeps_that_order()
+        {
+            const uint node = 3601;
+            ParameterDataEngine.Put(null, "GetWndInfo_ProgramSetting", new ST_PARAM_WNDINFO_PRGSETTING_ITEM
+            {
+                dwNodeID = node, dwProgramFileMaxNum = 4, szItemName = "Program setting",
+            });
+            ParameterDataEngine.Put(null, "GetWndInfo_SimpleItem", new List<ST_PARAM_WNDINFO_SIMPLE_ITEM>(), "", "");
+            using (var provider = new EntityProvider())
+            using (var host = new Form())
+            {
+                var project = provider.CreateRoot("", Path.GetTempPath(), "Project");
+                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption, "CommonOption", project);
+                provider.CreateElement(Types.Project, "Project", project);
+                var element = (IElement)provider.CreateElement(Types.ParameterInfo, "Parameter", project);
+                Db.SetValue(Db.Get(element.Id), "UnitName", "R16CPU");
+                Db.SetValue(Db.Get(element.Id), "OpenCpuInfo", new ST_PARAM_CPU_INFO(2));
+                foreach (string child in new[] { "ProgramSettings", "PcSystemSettings", "CpuOtherSettings", "DeviceSettings" })
+                {
+                    provider.CreateElement(Types.ParameterInfo, child, element);
+                }
+                var programs = (IParameterInfo)element.FindChild("ProgramSettings");
+                var stored = new CGCParam_IntermediateParam_ProgramSetting();
+                stored.AddData(new ST_PARAM_PROGRAMSETTING { szProgramName = "MAIN", wExecType = 1 });
+                stored.AddData(new ST_PARAM_PROGRAMSETTING { szProgramName = "SUB", wExecType = 1 });
+                programs.SetParameterData(node, stored);
+
+                var editor = CommonFunction.CreatePartsEditorObject(new ST_PARTSEDITOR_INFO
+                {
+                    szDllName = "\\WorkWindowPlugin\\ParameterCommon\\Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.dll",
+                    szClassName = typeof(ProgramSettingControl).FullName,
+                }, EventTransfer.Instance);
+                host.Controls.Add(editor);
+                var parts = (IPartsEditorControl)editor;
+                Assert.True(parts.InitializeControl(element.Id, "ProgramSettings", 1, 1));
+
+                var grid = (C1.Win.C1FlexGrid.C1FlexGrid)editor.Controls.Find("FlexGrid", true)[0];
+                Assert.Equal("MAIN", grid.GetDataDisplay(2, 2));
+                host.Show();
+                grid.Select(2, 2);
+                ((Button)editor.Controls.Find("Down", true)[0]).PerformClick();
+                Assert.Equal("SUB", grid.GetDataDisplay(2, 2));
+                Assert.Equal("MAIN", grid.GetDataDisplay(3, 2));
+
+                var checker = new CheckerAccessor();
+                Assert.True(checker.ConnectChecker());
+                Assert.True(parts.RegistEditValue(checker));
+                var written = new CGCParam_IntermediateParam_ProgramSetting();
+                Assert.Equal(0u, programs.GetParameterData(node, written));
+                uint count = 0;
+                written.GetListSize(ref count);
+                var names = new List<string>();
+                for (uint i = 0; i < count; i++)
+                {
+                    var row = new ST_PARAM_PROGRAMSETTING();
+                    written.GetAtData(i, ref row);
+                    names.Add(row.szProgramName);
+                }
+                Assert.Equal(new[] { "SUB", "MAIN" }, names);
+            }
+        }
+    }
+}
