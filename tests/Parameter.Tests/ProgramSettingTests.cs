@@ -14,7 +14,7 @@ using Db = Mileria.GXW3.Entity.Native.Database;
 
 namespace Parameter.Tests
 {
-    /// <summary>The program setting parts editor (269) as a parameter window's link row loads it.</summary>
+    /// <summary>The program setting parts editor (269) as a parameter window's link row (266) loads it.</summary>
     public class ProgramSettingTests
     {
         static ProgramSettingTests()
@@ -52,14 +52,20 @@ namespace Parameter.Tests
                 stored.AddData(new ST_PARAM_PROGRAMSETTING { szProgramName = "SUB", wExecType = 1 });
                 programs.SetParameterData(node, stored);
 
-                var editor = CommonFunction.CreatePartsEditorObject(new ST_PARTSEDITOR_INFO
+                // The window's link row: the parameter data names the editor of its editor type.
+                ParameterDataEngine.Put(null, "GetWndInfo_PartsEditor", new List<ST_PARAM_PARTSEDITOR_INFO>
                 {
-                    szDllName = "\\WorkWindowPlugin\\ParameterCommon\\Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.dll",
-                    szClassName = typeof(ProgramSettingControl).FullName,
-                }, EventTransfer.Instance);
-                host.Controls.Add(editor);
+                    new ST_PARAM_PARTSEDITOR_INFO { dwEditorType = 7, szDllName = "Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.dll", szClassName = typeof(ProgramSettingControl).FullName },
+                });
+                var row = new ParameterItemInfoLink(EventTransfer.Instance);
+                row.SetWndStructInfo(new ST_PARAM_WNDINFO_SIMPLE_ITEM { wGroupID = 1, wCategoryID = 1, szElementName = "ProgramSettings", dwEditorType = 7, stItemComboInfo = new List<ST_PARAM_WNDINFO_COMBO>() });
+                row.SetContainer(host);
+                Assert.True(row.InitializeEntityAccessor(element.Id));
+                Assert.True(row.InitializeItem());
+                var editor = row.LinkEditor;
+                Assert.IsType<ProgramSettingControl>(editor);
                 var parts = (IPartsEditorControl)editor;
-                Assert.True(parts.InitializeControl(element.Id, "ProgramSettings", 1, 1));
+                editor.Visible = true;
 
                 var grid = (C1.Win.C1FlexGrid.C1FlexGrid)editor.Controls.Find("FlexGrid", true)[0];
                 Assert.Equal("MAIN", grid.GetDataDisplay(2, 2));
@@ -79,9 +85,9 @@ namespace Parameter.Tests
                 var names = new List<string>();
                 for (uint i = 0; i < count; i++)
                 {
-                    var row = new ST_PARAM_PROGRAMSETTING();
-                    written.GetAtData(i, ref row);
-                    names.Add(row.szProgramName);
+                    var program = new ST_PARAM_PROGRAMSETTING();
+                    written.GetAtData(i, ref program);
+                    names.Add(program.szProgramName);
                 }
                 Assert.Equal(new[] { "SUB", "MAIN" }, names);
             }
