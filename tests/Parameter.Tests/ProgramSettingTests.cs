@@ -27,12 +27,14 @@ namespace Parameter.Tests
         [Fact]
         public void Down_moves_the_program_after_the_next_and_registering_keeps_that_order()
         {
+            // A CPU type of its own, so that the tables put here and the other tests' stay apart.
+            const int cpuType = 9;
             const uint node = 3601;
-            ParameterDataEngine.Put(null, "GetWndInfo_ProgramSetting", new ST_PARAM_WNDINFO_PRGSETTING_ITEM
+            ParameterDataEngine.Put(cpuType, "GetWndInfo_ProgramSetting", new ST_PARAM_WNDINFO_PRGSETTING_ITEM
             {
                 dwNodeID = node, dwProgramFileMaxNum = 4, szItemName = "Program setting",
             });
-            ParameterDataEngine.Put(null, "GetWndInfo_SimpleItem", new List<ST_PARAM_WNDINFO_SIMPLE_ITEM>(), "", "");
+            ParameterDataEngine.Put(cpuType, "GetWndInfo_SimpleItem", new List<ST_PARAM_WNDINFO_SIMPLE_ITEM>(), "", "");
             using (var provider = new EntityProvider())
             using (var host = new Form())
             {
@@ -41,7 +43,7 @@ namespace Parameter.Tests
                 provider.CreateElement(Types.Project, "Project", project);
                 var element = (IElement)provider.CreateElement(Types.ParameterInfo, "Parameter", project);
                 Db.SetValue(Db.Get(element.Id), "UnitName", "R16CPU");
-                Db.SetValue(Db.Get(element.Id), "OpenCpuInfo", new ST_PARAM_CPU_INFO(2));
+                Db.SetValue(Db.Get(element.Id), "OpenCpuInfo", new ST_PARAM_CPU_INFO(cpuType));
                 foreach (string child in new[] { "ProgramSettings", "PcSystemSettings", "CpuOtherSettings", "DeviceSettings" })
                 {
                     provider.CreateElement(Types.ParameterInfo, child, element);
@@ -53,7 +55,7 @@ namespace Parameter.Tests
                 programs.SetParameterData(node, stored);
 
                 // The window's link row: the parameter data names the editor of its editor type.
-                ParameterDataEngine.Put(null, "GetWndInfo_PartsEditor", new List<ST_PARAM_PARTSEDITOR_INFO>
+                ParameterDataEngine.Put(cpuType, "GetWndInfo_PartsEditor", new List<ST_PARAM_PARTSEDITOR_INFO>
                 {
                     new ST_PARAM_PARTSEDITOR_INFO { dwEditorType = 7, szDllName = "Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.dll", szClassName = typeof(ProgramSettingControl).FullName },
                 });
