@@ -26,6 +26,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.SuspendLayout();
 
             this.splitContainer.Dock = DockStyle.Fill;
+            // The dialogs give the grid's panel its height (SplitterDistance); a taller dialog
+            // gives the room to the guidance and buttons below it.
+            this.splitContainer.FixedPanel = FixedPanel.Panel1;
             this.splitContainer.Orientation = Orientation.Horizontal;
             this.splitContainer.Size = new Size(600, 400);
             this.splitContainer.SplitterDistance = 260;
