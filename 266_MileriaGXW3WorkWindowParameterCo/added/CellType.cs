@@ -28,5 +28,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         NonDefault = 12,
         ComboBox = 13,
         TextBox = 14,
+        /// <summary>The program setting editor's (269) row number column and its played-back cells.</summary>
+        Header = 15,
+        Playback = 16,
     }
 }
