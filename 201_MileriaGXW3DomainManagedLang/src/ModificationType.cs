@@ -27,5 +27,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         All,
         // No modification: what the ladder editor's statement view (089) compares against.
         kNone,
+        // A block's row count changed (the ladder storage, 203), appended.
+        RowSizeChanged,
     }
 }

@@ -5,11 +5,9 @@ using System.Data;
 using System.Globalization;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Domain.Managed.Lang;
-using Mileria.GXW3.Entity.Managed.Base.ElementInfo;
-using Mileria.GXW3.Utility.Managed.DX;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
 
-using Mileria.GXW3.Entity.Managed.Framework.ProjectInfo;
+using Project = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 
 namespace Mileria.GXW3.Entity.Managed.Storage
 {
@@ -554,8 +552,8 @@ namespace Mileria.GXW3.Entity.Managed.Storage
                 {
                     // Instruction and Branch blocks both count as statement blocks here; every
                     // other type stays in the cache.
-                    if (v.m_blockType == (int)Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.BlockType.Instruction
-                        || v.m_blockType == (int)Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.BlockType.Branch)
+                    if (v.m_blockType == (int)Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.BlockType.STATEMENT
+                        || v.m_blockType == (int)Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.BlockType.SEC_STATEMENT)
                     {
                         removeObject.Add(v.m_pos);
                     }

@@ -8,19 +8,13 @@ using System.Xml.Serialization;
 
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Edit;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Exception.Managed;
 using Mileria.GXW3.Standard.Managed.Globalization;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
-using Mileria.GXW3.Utility.Managed.Storage.Base.BlockStorage;
-using Mileria.GXW3.Utility.Managed.Storage.Base.BlockStorage.Block;
-using Mileria.GXW3.Utility.Managed.Storage.Base.OrderedBlockStorage.Block;
-using Mileria.GXW3.Utility.Managed.Storage.Base.TransactionExcuter;
-using Mileria.GXW3.Utility.Managed.Storage.Base.WordBlockHolder.Block;
+using static Mileria.GXW3.Utility.Managed.Storage.Base.BlockStorage;
+using static Mileria.GXW3.Utility.Managed.Storage.Base.BlockStorage.Block;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
-using Mileria.Cs.CSharp;
-using Mileria.GXW3.ServiceBus.Managed.Background;
 
 //! @namespace Mileria.GXW3.Entity.Managed.Storage
 namespace Mileria.GXW3.Entity.Managed.Storage
@@ -180,8 +174,8 @@ namespace Mileria.GXW3.Entity.Managed.Storage
             // The walk stops at the next Section or at the End block, so the result is the section
             // id followed by its statements in storage order; a section with no statements yields
             // a list holding only its own id.
-            while (((int)BlockType.EndBlock != LadderBlock.BlockType) &&
-                   ((int)BlockType.Section != LadderBlock.BlockType))
+            while (((int)BlockType.END != LadderBlock.BlockType) &&
+                   ((int)BlockType.SEC_STATEMENT != LadderBlock.BlockType))
             {
                 statementBlockOfSectionId.Add(LadderBlock.Id);
                 LadderBlock = GetLadderBlock(m_orderedBlockStorage.GetNextBlockId(m_tableDef, LadderBlock.Id, ""));
@@ -252,7 +246,7 @@ namespace Mileria.GXW3.Entity.Managed.Storage
 
                     // The query text has no leading select keyword; SelectRaw is given the column
                     // list onward.
-                    string str = columns + " from " + m_tableDef.TableName + " where blocktype=" + Convert.ToInt32(BlockType.EndBlock);
+                    string str = columns + " from " + m_tableDef.TableName + " where blocktype=" + Convert.ToInt32(BlockType.END);
                     TableDef tmpTableDef = tmpTableDef = new TableDef(m_tableDef.TableName, new TableDef.ItemDef[] { });
                     tmpTableDef.Cols.Add(new TableDef.ItemDef(NopTmpId, "ID", false, false));
                     tmpTableDef.Cols.AddRange(m_tableDef.Cols);
@@ -461,11 +455,11 @@ namespace Mileria.GXW3.Entity.Managed.Storage
             }
 
             //指定した行数が取得方向が前の場合に指定した行数を 取得方向に移動した位置になるように計算する
-            if (SearchDirection.Forward == direction)
+            if (SearchDirection.Backward == direction)
             {
-                // Searching forward moves the start back by count rows and reads up to the given
-                // index; for example index 10 and count 4 gives start 7 and count 4, covering rows
-                // 7 through 10.
+                // Searching backward (toward the top, the editor's UP) moves the start back by
+                // count rows and reads up to the given index; for example index 10 and count 4
+                // gives start 7 and count 4, covering rows 7 through 10.
                 int val = index - count;
                 if (val < 0)
                 {
@@ -647,22 +641,22 @@ namespace Mileria.GXW3.Entity.Managed.Storage
             // UpdownLabel, AddOutput, CrLf and End blocks are always matched; Statement and
             // Section are matched only when statements are visible, and Section alone when a tree
             // scope is active.
-            if ((int)BlockType.UpdownLabel == data.m_blockType ||
-                (int)BlockType.AddOutput == data.m_blockType ||
-                (int)BlockType.CrLf == data.m_blockType ||
-                (int)BlockType.EndBlock == data.m_blockType)
+            if ((int)BlockType.CIRCUIT == data.m_blockType ||
+                (int)BlockType.FB == data.m_blockType ||
+                (int)BlockType.FUN == data.m_blockType ||
+                (int)BlockType.END == data.m_blockType)
             {
                 // 常に表示
                 isMatch = true;
             }
             else if (isStatementVisible)
             {
-                if ((int)BlockType.Statement == data.m_blockType || (int)BlockType.Section == data.m_blockType)
+                if ((int)BlockType.STATEMENT == data.m_blockType || (int)BlockType.SEC_STATEMENT == data.m_blockType)
                 {
                     isMatch = true;
                 }
             }
-            else if ((null != treeStatementScope) && (treeStatementScope.Item1) && ((int)BlockType.Section == data.m_blockType))
+            else if ((null != treeStatementScope) && (treeStatementScope.Item1) && ((int)BlockType.SEC_STATEMENT == data.m_blockType))
             {
                 isMatch = true;
             }
@@ -710,21 +704,21 @@ namespace Mileria.GXW3.Entity.Managed.Storage
 
             // 処理結果の決定
             string statement = " where " + tableName + "blocktype in (" +
-                                Convert.ToInt32(BlockType.UpdownLabel) + ", " +
-                                Convert.ToInt32(BlockType.AddOutput) + ", " +
-                                Convert.ToInt32(BlockType.CrLf)+", "+
-                                Convert.ToInt32(BlockType.EndBlock);
+                                Convert.ToInt32(BlockType.CIRCUIT) + ", " +
+                                Convert.ToInt32(BlockType.FB) + ", " +
+                                Convert.ToInt32(BlockType.FUN)+", "+
+                                Convert.ToInt32(BlockType.END);
             // This must stay in step with IsMatchWhereCondition so that the SQL filter and the
             // in-memory filter select the same blocks.
             if (isStatementVisible)
             {
                 // Statement一覧表示
-                statement += ", " + Convert.ToInt32(BlockType.Statement) + ", " + Convert.ToInt32(BlockType.Section);
+                statement += ", " + Convert.ToInt32(BlockType.STATEMENT) + ", " + Convert.ToInt32(BlockType.SEC_STATEMENT);
             }
             else if ((null != treeStatementScope) && (treeStatementScope.Item1))
             {
                 // メモリ上のtreeがあるが、stetement一覧非表示状況なので、Sectionだけ表示可能なlistの形とする
-                statement += ", " + Convert.ToInt32(BlockType.Section);
+                statement += ", " + Convert.ToInt32(BlockType.SEC_STATEMENT);
             }
             // tableName is placed directly in front of each column name, so it must be empty or
             // end with a qualifier such as "t.".
@@ -821,7 +815,7 @@ namespace Mileria.GXW3.Entity.Managed.Storage
                     tmpTableDef.Cols.AddRange(m_tableDef.Cols);
 
                     string str = "id from " + m_tableDef.TableName
-                                + " where (blocktype=" + Convert.ToInt32(BlockType.Statement) + " or blocktype=" + Convert.ToInt32(BlockType.Section) + ")";
+                                + " where (blocktype=" + Convert.ToInt32(BlockType.STATEMENT) + " or blocktype=" + Convert.ToInt32(BlockType.SEC_STATEMENT) + ")";
 
                     // The extra condition is appended as given, so it must begin with a space, as
                     // " order by pos" does.

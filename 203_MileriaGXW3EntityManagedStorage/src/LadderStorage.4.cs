@@ -102,38 +102,38 @@ namespace Mileria.GXW3.Entity.Managed.Storage
             }
             // Otherwise each storage block type matches only when its own flag is set in the
             // selection mask. Several flags may be combined to accept several types at once.
-            if (data.m_blockType == Convert.ToInt32(BlockType.kBlockTypeRung) &&
-                (BlockSelectionType.kBlockTypeRung & type) != 0)
+            if (data.m_blockType == Convert.ToInt32(BlockType.CIRCUIT) &&
+                (BlockSelectionType.CIRCUIT & type) != 0)
             {
                 return true;
             }
-            if (data.m_blockType == Convert.ToInt32(BlockType.kBlockTypeState) &&
-                (BlockSelectionType.kBlockTypeState & type) != 0)
+            if (data.m_blockType == Convert.ToInt32(BlockType.STATEMENT) &&
+                (BlockSelectionType.STATEMENT & type) != 0)
             {
                 return true;
             }
-            if (data.m_blockType == Convert.ToInt32(BlockType.kBlockTypeCoil) &&
-                (BlockSelectionType.kBlockTypeCoil & type) != 0)
+            if (data.m_blockType == Convert.ToInt32(BlockType.SEC_STATEMENT) &&
+                (BlockSelectionType.SEC_STATEMENT & type) != 0)
             {
                 return true;
             }
-            if (data.m_blockType == Convert.ToInt32(BlockType.kBlockTypeSymbolMacroCall) &&
-                (BlockSelectionType.kBlockTypeSymbolMacroCall & type) != 0)
+            if (data.m_blockType == Convert.ToInt32(BlockType.NOP) &&
+                (BlockSelectionType.NOP & type) != 0)
             {
                 return true;
             }
-            if (data.m_blockType == Convert.ToInt32(BlockType.kBlockTypeSymbolHalconRe) &&
-                (BlockSelectionType.kBlockTypeSymbolHalconRe & type) != 0)
+            if (data.m_blockType == Convert.ToInt32(BlockType.FB) &&
+                (BlockSelectionType.FB & type) != 0)
             {
                 return true;
             }
-            if (data.m_blockType == Convert.ToInt32(BlockType.kBlockTypeSymbolHalconMo) &&
-                (BlockSelectionType.kBlockTypeSymbolHalconMo & type) != 0)
+            if (data.m_blockType == Convert.ToInt32(BlockType.END) &&
+                (BlockSelectionType.END & type) != 0)
             {
                 return true;
             }
-            if (data.m_blockType == Convert.ToInt32(BlockType.kBlockTypeSymbolHalconM) &&
-                (BlockSelectionType.kBlockTypeSymbolHalconM & type) != 0)
+            if (data.m_blockType == Convert.ToInt32(BlockType.FUN) &&
+                (BlockSelectionType.FUN & type) != 0)
             {
                 return true;
             }
@@ -191,26 +191,26 @@ namespace Mileria.GXW3.Entity.Managed.Storage
                 // throws, and the catch below rewraps it as UnexpectedException.
                 switch ((BlockType)storageBlockType)
                 {
-                    case BlockType.kBlockTypeRung:
-                        blockType = BlockSelectionType.kBlockTypeRung;
+                    case BlockType.CIRCUIT:
+                        blockType = BlockSelectionType.CIRCUIT;
                         break;
-                    case BlockType.kBlockTypeState:
-                        blockType = BlockSelectionType.kBlockTypeState;
+                    case BlockType.STATEMENT:
+                        blockType = BlockSelectionType.STATEMENT;
                         break;
-                    case BlockType.kBlockTypeCoil:
-                        blockType = BlockSelectionType.kBlockTypeCoil;
+                    case BlockType.SEC_STATEMENT:
+                        blockType = BlockSelectionType.SEC_STATEMENT;
                         break;
-                    case BlockType.kBlockTypeSymbolMacroCall:
-                        blockType = BlockSelectionType.kBlockTypeSymbolMacroCall;
+                    case BlockType.NOP:
+                        blockType = BlockSelectionType.NOP;
                         break;
-                    case BlockType.kBlockTypeSymbolHalconRe:
-                        blockType = BlockSelectionType.kBlockTypeSymbolHalconRe;
+                    case BlockType.FB:
+                        blockType = BlockSelectionType.FB;
                         break;
-                    case BlockType.kBlockTypeSymbolHalconMo:
-                        blockType = BlockSelectionType.kBlockTypeSymbolHalconMo;
+                    case BlockType.END:
+                        blockType = BlockSelectionType.END;
                         break;
-                    case BlockType.kBlockTypeSymbolHalconM:
-                        blockType = BlockSelectionType.kBlockTypeSymbolHalconM;
+                    case BlockType.FUN:
+                        blockType = BlockSelectionType.FUN;
                         break;
                     default:
                         throw new LadderStorageException { Code = LadderStorageException.ErrorCode.UnexpectedException };
@@ -513,10 +513,10 @@ namespace Mileria.GXW3.Entity.Managed.Storage
 
                 var queryResultList = SelectRaw(mcMcrFilter, selectRawQuery) as List<BlockStorage.Block.BlockItems>;
 
-                List<McMcrRangBlockData> mcMcrRangBlockDataList = new List<McMcrRangBlockData>();
+                List<McMcrRangeRecord> mcMcrRangBlockDataList = new List<McMcrRangeRecord>();
                 foreach (var item in queryResultList)
                 {
-                    var mcmcrItem = new McMcrRangBlockData();
+                    var mcmcrItem = new McMcrRangeRecord();
 
                     Mileria.GXW3.Domain.Managed.Lang.Id startBlockId = (Mileria.GXW3.Domain.Managed.Lang.Id)item.GetItemValue(McMcrStartBlockIDColumn);
                     Mileria.GXW3.Domain.Managed.Grid.GridPos startPos = new Mileria.GXW3.Domain.Managed.Grid.GridPos((int)item.GetItemValue(McMcrStartGridPosColColumn), (int)item.GetItemValue(McMcrStartGridPosRowColumn));

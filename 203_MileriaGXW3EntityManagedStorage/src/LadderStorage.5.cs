@@ -2,10 +2,8 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.ServiceBus.Managed.Background.EventBus;
 using Mileria.GXW3.Utility.Managed.Storage;
 using Mileria.GXW3.Utility.Managed.Storage.Base;
-using Mileria.GXW3.Utility.Managed.Storage.Util;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using System;
 using System.Collections;
@@ -95,7 +93,7 @@ namespace Mileria.GXW3.Entity.Managed.Storage
          Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.BlockSelectionType selectBlockType =
             (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.BlockSelectionType)totalBlockType;
 
-         if (BlockSelectionType.AllBlock == selectBlockType)
+         if (BlockSelectionType.ALL == selectBlockType)
          {
             condition = string.Empty;
          }
@@ -107,78 +105,78 @@ namespace Mileria.GXW3.Entity.Managed.Storage
             condition = " (";
 
             // block type Ladder
-            if ((((int)selectBlockType) & (int)(BlockSelectionType.Ladder)) != 0)
+            if ((((int)selectBlockType) & (int)(BlockSelectionType.CIRCUIT)) != 0)
             {
-               condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.Ladder).ToString();
-               if (BlockSelectionType.Ladder != selectBlockType)
+               condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.CIRCUIT).ToString();
+               if (BlockSelectionType.CIRCUIT != selectBlockType)
                {
                   condition += " or";
                }
-               selectBlockType = selectBlockType & (~Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.BlockSelectionType.Ladder);
+               selectBlockType = selectBlockType & (~Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.BlockSelectionType.CIRCUIT);
             }
 
             // block type Subroutine
-            if ((((int)selectBlockType) & (int)(BlockSelectionType.Subroutine)) != 0)
+            if ((((int)selectBlockType) & (int)(BlockSelectionType.STATEMENT)) != 0)
             {
-               condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.Subroutine).ToString();
-               if (BlockSelectionType.Subroutine != selectBlockType)
+               condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.STATEMENT).ToString();
+               if (BlockSelectionType.STATEMENT != selectBlockType)
                {
                   condition += " or";
                }
-               selectBlockType = selectBlockType & (~BlockSelectionType.Subroutine);
+               selectBlockType = selectBlockType & (~BlockSelectionType.STATEMENT);
             }
 
             // block type Interrupt
-            if ((((int)selectBlockType) & (int)(BlockSelectionType.Interrupt)) != 0)
+            if ((((int)selectBlockType) & (int)(BlockSelectionType.SEC_STATEMENT)) != 0)
             {
-               condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.Interrupt).ToString();
-               if (BlockSelectionType.Interrupt != selectBlockType)
+               condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.SEC_STATEMENT).ToString();
+               if (BlockSelectionType.SEC_STATEMENT != selectBlockType)
                {
                   condition += " or";
                }
-               selectBlockType = selectBlockType & (~BlockSelectionType.Interrupt);
+               selectBlockType = selectBlockType & (~BlockSelectionType.SEC_STATEMENT);
             }
 
             // block type FunctionTop
-            if ((((int)selectBlockType) & (int)(BlockSelectionType.FunctionTop)) != 0)
+            if ((((int)selectBlockType) & (int)(BlockSelectionType.NOP)) != 0)
             {
-               condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.FunctionTop).ToString();
-               if (BlockSelectionType.FunctionTop != selectBlockType)
+               condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.NOP).ToString();
+               if (BlockSelectionType.NOP != selectBlockType)
                {
                   condition += " or";
                }
-               selectBlockType = selectBlockType & (~BlockSelectionType.FunctionTop);
+               selectBlockType = selectBlockType & (~BlockSelectionType.NOP);
             }
 
             // block type InitialLogic
-            if ((((int)selectBlockType) & (int)(BlockSelectionType.InitialLogic)) != 0)
+            if ((((int)selectBlockType) & (int)(BlockSelectionType.FB)) != 0)
             {
-               condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.InitialLogic).ToString();
-               if (BlockSelectionType.InitialLogic != selectBlockType)
+               condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.FB).ToString();
+               if (BlockSelectionType.FB != selectBlockType)
                {
                   condition += " or";
                }
-               selectBlockType = selectBlockType & (~BlockSelectionType.InitialLogic);
+               selectBlockType = selectBlockType & (~BlockSelectionType.FB);
             }
 
             // block type PowerOnLabel
-            if ((((int)selectBlockType) & (int)(BlockSelectionType.PowerOnLabel)) != 0)
+            if ((((int)selectBlockType) & (int)(BlockSelectionType.END)) != 0)
             {
-               condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.PowerOnLabel).ToString();
-               if (BlockSelectionType.PowerOnLabel != selectBlockType)
+               condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.END).ToString();
+               if (BlockSelectionType.END != selectBlockType)
                {
                   condition += " or";
                }
-               selectBlockType = selectBlockType & (~BlockSelectionType.PowerOnLabel);
+               selectBlockType = selectBlockType & (~BlockSelectionType.END);
             }
 
             // block type SchedulingRoutine
-            if ((((int)selectBlockType) & (int)(BlockSelectionType.SchedulingRoutine)) != 0)
+            if ((((int)selectBlockType) & (int)(BlockSelectionType.FUN)) != 0)
             {
                // SchedulingRoutine is checked last and never adds " or". If only flags outside
                // this list remain after an earlier term, the condition ends in a dangling " or".
-               condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.SchedulingRoutine).ToString();
-               selectBlockType = selectBlockType & (~BlockSelectionType.SchedulingRoutine);
+               condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.FUN).ToString();
+               selectBlockType = selectBlockType & (~BlockSelectionType.FUN);
             }
 
             condition += " )";
@@ -458,15 +456,6 @@ namespace Mileria.GXW3.Entity.Managed.Storage
          }
       }
 
-      /// <summary>
-      /// Alias; the in-memory searches and the position code read the same sorted list as the
-      /// comparison data.
-      /// </summary>
-      private SortedList<double, LadderBlockData> m_ladderBlockData
-      {
-         get { return m_ladderBlockDataComparison; }
-      }
-
       public double GetRenumberPos()
       {
          return m_renumberPos;
@@ -709,7 +698,7 @@ namespace Mileria.GXW3.Entity.Managed.Storage
                                " from " +
                                m_foldBlockTable;
 
-               foreach (BlockStorage.Block foldItemId in (SelectRaw(blockTableDef, column) as List<BlockStorage.Block>))
+               foreach (BlockStorage.Block.BlockItems foldItemId in (SelectRaw(blockTableDef, column) as List<BlockStorage.Block.BlockItems>))
                {
                   var foldBlockId = foldItemId.Items.First() as BlockStorage.Block.IdBlockItem;
                   retlist.Add(foldBlockId.Value);
@@ -761,9 +750,9 @@ namespace Mileria.GXW3.Entity.Managed.Storage
          // トリガ作成
          this.m_LadderBlockDeleteTriggerDef = new BlockStorage.TriggerDef(
             m_LadderBlockDeleteTriggerName,
-            BlockStorage.TriggerDef.TriggerType.Temporary,
+            BlockStorage.TriggerDef.TriggerType.Delete,
             BlockStorage.TriggerDef.TriggerTiming.Before,
-            BlockStorage.TriggerDef.FireInterval.Delete,
+            BlockStorage.TriggerDef.FireInterval.ForEachRow,
             this.m_tableDef,
             condition,
             actions

@@ -37,7 +37,7 @@ namespace Mileria.GXW3.Entity.Managed.Storage
         /// Block data kept in memory and keyed by the double position value, so iteration follows
         /// the block order.
         /// </summary>
-        private SortedList<double, LadderBlockData> m_ladderBlockData;
+        private SortedList<double, LadderBlockData> _m_ladderBlockData;
         private SortedList<double, LadderBlockData> m_ladderBlockDataComparison;
 
         /// <summary>

@@ -183,6 +183,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
 		// Named by the ladder converter front end (123), appended at the end.
 		Program,
 		AlwaysCheck,
+		// Named by the ladder storage (203) for the type no block has, appended at the end.
+		AllBlock,
 	}
 
     /// <summary>
@@ -210,6 +212,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
         /// added here as well, or ALL will not select it.
         /// </summary>
         ALL = 0x007F,
+        // Named by the ladder storage (203) as the value before a block type is chosen, appended.
+        kBlockTypeNone,
     }
 
 

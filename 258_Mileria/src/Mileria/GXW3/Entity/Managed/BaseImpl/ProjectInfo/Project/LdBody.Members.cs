@@ -1,7 +1,13 @@
 // The members of LdBody whose bodies were native code: each keeps its value on the element in
 // the project database (Entity.Native stand-in), under the name its Get/Set pair shares; those
-// that ILadderStorage declares (Open, DeleteBlock, Undo, Redo) go to the ladder storage as the
-// members of LdBody.cs do.
+// that ILadderStorage declares (Open, DeleteBlock, Undo, Redo, InsertBlock) go to the ladder
+// storage (203's LadderStorage, made by GetLadderStorage) as the members of LdBody.cs do.
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.Entity.Managed.Framework;
+using Mileria.GXW3.Entity.Managed.Storage;
+using Mileria.GXW3.Utility.Managed.Storage.Base;
+using Mileria.GXW3.Utility.Managed.Translator.Lang;
+
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 {
     partial class LdBody
@@ -22,21 +28,25 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void CallDeleteSectionStatementsEvent(global::System.Collections.Generic.List<global::Mileria.GXW3.Domain.Managed.Lang.Id> blockIds)
         {
-            // Left plain: the ladder storage work it stands for is no ILadderStorage member, and
-            // 203's LadderStorage class is left out of its project (its pieces lack 47 members).
+            // The blocks were deleted while the storage held their notices: the statement
+            // listeners of the body's ladder storage are told of each deletion now.
+            var callBack = GetLadderStorage().GetCallLadderStorageChangeForStatement();
+            if (null == callBack) return;
+            foreach (var blockId in blockIds)
+            {
+                callBack(Id, blockId, global::Mileria.GXW3.Domain.Managed.Lang.ModificationType.Delete);
+            }
         }
 
         public virtual bool ChangeSecurityInfo()
         {
-            // Left plain: the ladder storage work it stands for is no ILadderStorage member, and
-            // 203's LadderStorage class is left out of its project (its pieces lack 47 members).
+            // Left plain: no ladder storage work stands behind it (no ILadderStorage member does it).
             return default(bool);
         }
 
         public virtual void CreateMement()
         {
-            // Left plain: the ladder storage work it stands for is no ILadderStorage member, and
-            // 203's LadderStorage class is left out of its project (its pieces lack 47 members).
+            // Left plain: no ladder storage work stands behind it (no ILadderStorage member does it).
         }
 
         public virtual void DeleteBlock(global::Mileria.GXW3.Domain.Managed.Lang.Id blockId)
@@ -125,18 +135,42 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             return result;
         }
 
+        /// <summary>
+        /// The body's ladder storage: one handed to the element (under "LadderStorage") is used as
+        /// it is; else the body makes its own, over the SQLite block storage of its database file.
+        /// </summary>
         public virtual global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILadderStorage GetLadderStorage()
         {
             string key = "LadderStorage";
             var result = GetValue(key, default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ILadderStorage));
-            return result;
+            if (null != result)
+            {
+                return result;
+            }
+            if (null == m_lpLadderStorage)
+            {
+                m_blockStorage = new EntityProviderDbBlockStorage(new EntityTranslatorContext());
+                m_lpLadderStorage = new LadderStorage(m_blockStorage, Id);
+            }
+            return m_lpLadderStorage;
         }
 
+        /// <summary>
+        /// The full path of the body's ladder database: a file named after the element (kept in
+        /// "LdDBFileName") in the project's work folder.
+        /// </summary>
         public virtual string GetLdDBFileName()
         {
             string key = "LdDBFileName";
-            var result = GetValue(key, "");
-            return result;
+            string name = GetValue(key, "");
+            if ("" == name)
+            {
+                name = Id.ToString("X16") + ".db";
+                SetValue(key, name);
+            }
+            IElement root = this;
+            while (null != root.Parent) root = root.Parent;
+            return global::System.IO.Path.Combine((root as IRoot)?.WorkAreaPath ?? "", name);
         }
 
         public virtual int GetTopRow()
@@ -148,15 +182,15 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void InitializeIndexer()
         {
-            // Left plain: the ladder storage work it stands for is no ILadderStorage member, and
-            // 203's LadderStorage class is left out of its project (its pieces lack 47 members).
+            // Left plain: no ladder storage work stands behind it (no ILadderStorage member does it).
         }
 
         public virtual global::System.Tuple<bool, double> InsertBlock(global::Mileria.GXW3.Domain.Managed.Lang.Id blockId, global::Mileria.GXW3.Domain.Managed.Lang.Id prevBlockId, int blockCount, bool monitorMode, bool simulationMode, int rowCount, int remainingRowCount, bool writing)
         {
-            // Left plain: the ladder storage work it stands for is no ILadderStorage member, and
-            // 203's LadderStorage class is left out of its project (its pieces lack 47 members).
-            return default(global::System.Tuple<bool, double>);
+            // The editor (089) calls it as the storage's insert: the target block, the new block's
+            // id, its type, translated, conversion target, position step, paste count and whether
+            // it is the first of a continued paste.
+            return GetLadderStorage().InsertBlock(blockId, prevBlockId, (BlockType)blockCount, monitorMode, simulationMode, rowCount, remainingRowCount, writing);
         }
 
         public virtual bool IsUpdateWrapCircuit()
@@ -187,8 +221,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void NotifyReplace()
         {
-            // Left plain: the ladder storage work it stands for is no ILadderStorage member, and
-            // 203's LadderStorage class is left out of its project (its pieces lack 47 members).
+            // Left plain: no ladder storage work stands behind it (no ILadderStorage member does it).
         }
 
         public virtual void Open(bool startTransaction)
@@ -204,8 +237,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void RebuildSectionStatementInNavigation()
         {
-            // Left plain: the ladder storage work it stands for is no ILadderStorage member, and
-            // 203's LadderStorage class is left out of its project (its pieces lack 47 members).
+            // Left plain: no ladder storage work stands behind it (no ILadderStorage member does it).
         }
 
         public virtual void Redo(int selectMode)
@@ -215,8 +247,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void SaveSelectionBlock()
         {
-            // Left plain: the ladder storage work it stands for is no ILadderStorage member, and
-            // 203's LadderStorage class is left out of its project (its pieces lack 47 members).
+            // Left plain: no ladder storage work stands behind it (no ILadderStorage member does it).
         }
 
         public virtual string ScopeBlockId
