@@ -13,9 +13,9 @@ namespace Mileria.GXW3.Entity.Managed.Storage
     {
         public static BlockStorage.TableDef GetIstTableDef()
         {
-            return new BlockStorage.TableDef("IstBlocks",
+            return OrderedBlockStorage.CreateDef(new BlockStorage.TableDef("IstBlocks",
                 new BlockStorage.TableDef.ItemDef("Version", "INTEGER"),
-                new BlockStorage.TableDef.ItemDef("StringBlob", "BLOB"));
+                new BlockStorage.TableDef.ItemDef("StringBlob", "BLOB")));
         }
     }
 }
