@@ -638,9 +638,9 @@ namespace Mileria.GXW3.Entity.Managed.Storage
         private bool IsMatchWhereCondition(LadderBlockData data, bool isStatementVisible, Tuple<bool, double, double> treeStatementScope)
         {
             bool isMatch = false;
-            // UpdownLabel, AddOutput, CrLf and End blocks are always matched; Statement and
-            // Section are matched only when statements are visible, and Section alone when a tree
-            // scope is active.
+            // Circuit, FB, FUN and END blocks are always matched; statements and section
+            // statements are matched only when statements are visible, and section statements
+            // alone when a tree scope is active.
             if ((int)BlockType.CIRCUIT == data.m_blockType ||
                 (int)BlockType.FB == data.m_blockType ||
                 (int)BlockType.FUN == data.m_blockType ||

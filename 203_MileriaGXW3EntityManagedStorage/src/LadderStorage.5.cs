@@ -85,7 +85,7 @@ namespace Mileria.GXW3.Entity.Managed.Storage
 
       /// <summary>
       /// Builds a block-type filter from BlockSelectionType flags, such as " ( blocktype=a or
-      /// blocktype=b )". AllBlock gives an empty string, so no filter is applied.
+      /// blocktype=b )". ALL gives an empty string, so no filter is applied.
       /// </summary>
       private string SetConditionForGetBlockId(int totalBlockType)
       {
@@ -104,7 +104,7 @@ namespace Mileria.GXW3.Entity.Managed.Storage
             // is when more flags are still set.
             condition = " (";
 
-            // block type Ladder
+            // block type CIRCUIT
             if ((((int)selectBlockType) & (int)(BlockSelectionType.CIRCUIT)) != 0)
             {
                condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.CIRCUIT).ToString();
@@ -115,7 +115,7 @@ namespace Mileria.GXW3.Entity.Managed.Storage
                selectBlockType = selectBlockType & (~Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.BlockSelectionType.CIRCUIT);
             }
 
-            // block type Subroutine
+            // block type STATEMENT
             if ((((int)selectBlockType) & (int)(BlockSelectionType.STATEMENT)) != 0)
             {
                condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.STATEMENT).ToString();
@@ -126,7 +126,7 @@ namespace Mileria.GXW3.Entity.Managed.Storage
                selectBlockType = selectBlockType & (~BlockSelectionType.STATEMENT);
             }
 
-            // block type Interrupt
+            // block type SEC_STATEMENT
             if ((((int)selectBlockType) & (int)(BlockSelectionType.SEC_STATEMENT)) != 0)
             {
                condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.SEC_STATEMENT).ToString();
@@ -137,7 +137,7 @@ namespace Mileria.GXW3.Entity.Managed.Storage
                selectBlockType = selectBlockType & (~BlockSelectionType.SEC_STATEMENT);
             }
 
-            // block type FunctionTop
+            // block type NOP
             if ((((int)selectBlockType) & (int)(BlockSelectionType.NOP)) != 0)
             {
                condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.NOP).ToString();
@@ -148,7 +148,7 @@ namespace Mileria.GXW3.Entity.Managed.Storage
                selectBlockType = selectBlockType & (~BlockSelectionType.NOP);
             }
 
-            // block type InitialLogic
+            // block type FB
             if ((((int)selectBlockType) & (int)(BlockSelectionType.FB)) != 0)
             {
                condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.FB).ToString();
@@ -159,7 +159,7 @@ namespace Mileria.GXW3.Entity.Managed.Storage
                selectBlockType = selectBlockType & (~BlockSelectionType.FB);
             }
 
-            // block type PowerOnLabel
+            // block type END
             if ((((int)selectBlockType) & (int)(BlockSelectionType.END)) != 0)
             {
                condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.END).ToString();
@@ -170,10 +170,10 @@ namespace Mileria.GXW3.Entity.Managed.Storage
                selectBlockType = selectBlockType & (~BlockSelectionType.END);
             }
 
-            // block type SchedulingRoutine
+            // block type FUN
             if ((((int)selectBlockType) & (int)(BlockSelectionType.FUN)) != 0)
             {
-               // SchedulingRoutine is checked last and never adds " or". If only flags outside
+               // FUN is checked last and never adds " or". If only flags outside
                // this list remain after an earlier term, the condition ends in a dangling " or".
                condition += " " + OrderedBlockStorage.ToTarget(LadderStorage.BlockTypeColumn) + "=" + Convert.ToInt32(BlockType.FUN).ToString();
                selectBlockType = selectBlockType & (~BlockSelectionType.FUN);
