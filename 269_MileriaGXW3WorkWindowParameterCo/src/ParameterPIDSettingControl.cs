@@ -73,9 +73,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (llElementID != 0)
             {
                 m_llElementID = llElementID;
-                m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.REQUEST_PARAMETER_DATA, new EventFuncParamArgs(ActiveParameter));
-                m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.REQUEST_PARAMETER_GRID_FOCUS, new EventFuncVoid(SetFocusFlexGrid));
-                m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.REQUEST_PARAMETER_UPDATE, new EventFuncVoid(UpdateGrid));
+                m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.ActiveParameter, new EventFuncParamArgs(ActiveParameter));
+                m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.SetFocusFlexGrid, new EventFuncVoid(SetFocusFlexGrid));
+                m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateGrid, new EventFuncVoid(UpdateGrid));
 
                 if (false == m_ItemController.Initialize(llElementID, szItemID))
                 {
@@ -201,29 +201,29 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // events go out without an item ID; otherwise they are routed with that ID.
                 if (m_szItemID.Equals(""))
                 {
-                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.SET_CATEGORY_ID, m_ItemController.GetItemInfo_ItemID((uint)FlexGrid.GetUserData(e.NewRange.TopRow, e.NewRange.LeftCol)).CategoryID);
-                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.SET_DESCRIPTION, szDescriptionText);
-                    // The reserve-ID event is sent only when IsOutputLog is exactly 1.
-                    if (1 == IsOutputLog)
+                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.ChangeCategoryStatus, m_ItemController.GetItemInfo_ItemID((uint)FlexGrid.GetUserData(e.NewRange.TopRow, e.NewRange.LeftCol)).CategoryID);
+                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, szDescriptionText);
+                    // The reserve-ID event is sent only when ie (the support flag the channel editor reads) is exactly 1.
+                    if (1 == ie)
                     {
                         ParamEventArgs paramArgs = new ParamEventArgs();
                         // In the whole-element case the selected item's own ID goes into the log
                         // event; in the other branch the control's item ID is used instead.
                         paramArgs.dwParam1 = m_ItemController.GetItemInfo_ItemID((uint)FlexGrid.GetUserData(e.NewRange.TopRow, e.NewRange.LeftCol)).ItemID;
                         paramArgs.String = GetParameterItemController().GetUnitKind();
-                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.SET_DESCRIPTION_WITH_RESERVE_ID, paramArgs);
+                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.SetCommunicationCHNum, paramArgs);
                     }
                 }
                 else
                 {
-                    m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.SET_CATEGORY_ID, m_ItemController.GetItemInfo_ItemID((uint)FlexGrid.GetUserData(e.NewRange.TopRow, e.NewRange.LeftCol)).CategoryID);
-                    m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.SET_DESCRIPTION, szDescriptionText);
-                    if (1 == IsOutputLog)
+                    m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.ChangeCategoryStatus, m_ItemController.GetItemInfo_ItemID((uint)FlexGrid.GetUserData(e.NewRange.TopRow, e.NewRange.LeftCol)).CategoryID);
+                    m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateGuidance, szDescriptionText);
+                    if (1 == ie)
                     {
                         ParamEventArgs paramArgs = new ParamEventArgs();
                         paramArgs.dwParam1 = Convert.ToUInt32(m_szItemID);
                         paramArgs.String = GetParameterItemController().GetUnitKind();
-                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.SET_DESCRIPTION_WITH_RESERVE_ID, paramArgs);
+                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.SetCommunicationCHNum, paramArgs);
                     }
                 }
             }
@@ -691,24 +691,24 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             szDescriptionText = m_ItemController.GetItemInfo_ItemID(dwItemID).GetDescription();
             if (m_szItemID.Equals(""))
             {
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.SET_DESCRIPTION, szDescriptionText);
-                if (1 == IsOutputLog)
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, szDescriptionText);
+                if (1 == ie)
                 {
                     ParamEventArgs paramArgs = new ParamEventArgs();
                     paramArgs.dwParam1 = dwItemID;
                     paramArgs.String = GetParameterItemController().GetUnitKind();
-                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.SET_DESCRIPTION_WITH_RESERVE_ID, paramArgs);
+                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.SetCommunicationCHNum, paramArgs);
                 }
             }
             else
             {
-                m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.SET_DESCRIPTION, szDescriptionText);
-                if (1 == IsOutputLog)
+                m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateGuidance, szDescriptionText);
+                if (1 == ie)
                 {
                     ParamEventArgs paramArgs = new ParamEventArgs();
                     paramArgs.dwParam1 = Convert.ToUInt32(m_szItemID);
                     paramArgs.String = GetParameterItemController().GetUnitKind();
-                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.SET_DESCRIPTION_WITH_RESERVE_ID, paramArgs);
+                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.SetCommunicationCHNum, paramArgs);
                 }
             }
             this.FlexGrid.AfterSelChange += new RangeEventHandler(ParameterGrid_AfterSelChange);
@@ -728,7 +728,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // is returned.
             if (true == bRet)
             {
-                // An early return here skips UpdateGrid and the SET_PARAMETER_DATA event.
+                // An early return here skips UpdateGrid and the NotifyCheckEditValueResult event.
                 if (false == m_ItemController.RegistDefaultInvalidItem())
                     return false;
 
@@ -738,11 +738,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             UpdateGrid();
             if (m_szItemID.Equals(""))
             {
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.SET_PARAMETER_DATA, (EventParam)0);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.NotifyCheckEditValueResult, (EventParam)0);
             }
             else
             {
-                m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.SET_PARAMETER_DATA, (EventParam)0);
+                m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.NotifyCheckEditValueResult, (EventParam)0);
             }
             return bRet;
         }

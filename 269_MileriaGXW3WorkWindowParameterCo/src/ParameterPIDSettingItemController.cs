@@ -107,11 +107,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool bRet = true;
 
             // 要素単位の編集を開始
-            if (!Mileria.GXW3.WorkWindow.Parameter.Common.EntityAccessor.OperateElement((uint)Mileria.GXW3.WorkWindow.Parameter.Common.NM_OperateElement.enContainer, m_llElementID, ""))
+            if (!Mileria.GXW3.WorkWindow.Parameter.Common.EntityAccessor.OperateElement((uint)Mileria.GXW3.WorkWindow.Parameter.Common.EntityAccessor.ElementAccessType.SAVE_POINT, m_llElementID, ""))
             {
                 // If the container cannot be opened, the element edit is rolled back and nothing
                 // is written.
-                Mileria.GXW3.WorkWindow.Parameter.Common.EntityAccessor.OperateElement((uint)Mileria.GXW3.WorkWindow.Parameter.Common.NM_OperateElement.enRollBack, m_llElementID);
+                Mileria.GXW3.WorkWindow.Parameter.Common.EntityAccessor.OperateElement((uint)Mileria.GXW3.WorkWindow.Parameter.Common.EntityAccessor.ElementAccessType.SAVE_RESTORE, m_llElementID, "");
                 return false;
             }
 
@@ -137,7 +137,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // 要素単位の編集を終了
-            Mileria.GXW3.WorkWindow.Parameter.Common.EntityAccessor.OperateElement((uint)Mileria.GXW3.WorkWindow.Parameter.Common.NM_OperateElement.enCommit, m_llElementID);
+            Mileria.GXW3.WorkWindow.Parameter.Common.EntityAccessor.OperateElement((uint)Mileria.GXW3.WorkWindow.Parameter.Common.EntityAccessor.ElementAccessType.SAVE, m_llElementID, "");
 
             return bRet;
         }
@@ -203,7 +203,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     // A nonzero link type hands the unlinked IDs to an event listener and does not
                     // change validity here.
-                    this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.RetrieveVailidCtrlItem, unlinkedIdList);
+                    this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.EventType_ChangeReferenceTable, unlinkedIdList);
                 }
                 #endregion
                 #region 連結エディタ
