@@ -226,7 +226,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             m_ItemController.ShowSubWindow();
             // Once the sub-window returns, a default-value change event is raised so other panes
             // refresh their state.
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.デフォルト値変更のイベントタイプ, EventParam.HasErrorOk);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
         }
 
         #region コピー&ペースト機能

@@ -5,10 +5,11 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using StringID = Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {
+    using StringID = Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID;
+
     public class ST_VIEW_EDEVICE : Utility.Managed.Parameter.ST_PARAM_EDEVICE
     {
         public String UnitkindName;

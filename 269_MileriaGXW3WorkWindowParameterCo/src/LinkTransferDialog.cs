@@ -186,7 +186,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Default)
                 },
                 {
-                    CellType.ForeignKeyNotDefined,
+                    CellType.Default,
                     new CellStyleDef(ColorDefine.ForeColor_Default, ColorDefine.BackColor_Default)
                 },
                 {
@@ -198,7 +198,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     new CellStyleDef(ColorDefine.ForeColor_Error, ColorDefine.BackColor_Error)
                 },
                 {
-                    CellType.ForbidEdit,
+                    CellType.Readonly,
                     new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Control)
                 },
             };

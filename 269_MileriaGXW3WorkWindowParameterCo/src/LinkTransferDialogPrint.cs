@@ -25,7 +25,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
         protected override void AdJustRestoreString()
         {
-            StringResource instance = StringResource.Instance;
+            StringTableAccessor instance = StringResource.Instance;
             base.SrcLabel.Text = instance.GetString(GXW3StringID.ID_00009d98);
             base.DstLabel.Text = instance.GetString(GXW3StringID.ID_00009d99);
         }

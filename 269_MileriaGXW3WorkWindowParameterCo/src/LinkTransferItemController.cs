@@ -292,8 +292,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return false;
             }
             this.UpdateLinkTransferSettingData();
-            this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llUnitParameterElementID, EventType.RefreshSectionCenterPanel, 0);
-            this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llUnitParameterElementID, EventType.RefreshErrorDataToSectionHeader, 0);
+            this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llUnitParameterElementID, EventType.UpdateGrid, 0);
+            this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llUnitParameterElementID, EventType.UpdateTreeStatus, 0);
             return true;
         }
 
@@ -346,7 +346,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 this.m_signalHandler = new SignalHandler();
                 IElement elem = provider.FindElement(this.m_llLinkTransferElementID);
-                ISlot slot = this.m_signalHandler.CreateSlot(new CallBack(this.LinkTransferUpdated), Events.Updated, Mileria.GXW3.Entity.Managed.Framework.Types.NoBubbling);
+                ISlot slot = this.m_signalHandler.CreateSlot(new CallBack(this.LinkTransferUpdated), Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
                 this.m_slotID = elem.Connect(slot);
             }
         }

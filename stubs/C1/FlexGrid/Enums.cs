@@ -25,7 +25,7 @@ namespace C1.Win.C1FlexGrid
     }
 
     [Flags]
-    public enum EditFlags { None = 0, AutoEdit = 1, AutoSearch = 2, MultiCheck = 4, CycleOnDoubleClick = 8, UseNumericEditor = 16, DelayedCommit = 32, ExitOnLeftRightKeys = 64, EnterOnKeyPress = 128, Default = 90, CycleOnTab = 256, UseMnemonic = 512, EditOnRequest = 1024, ClearSelectedRange = 2048, EditOnFocus = 4096, EditOnKeyDown = 8192, EditOnPaste = 16384, AdvancedKeys = 32768, Standard = Default, StartOnClick = 65536, ReadOnlyEdit = 131072, AutoSearchDelay = 262144, SelAllOnTab = 524288, KeyDown = 1048576, RaiseClickOnOpen = 2097152, All = 4194303, KeepSel = 4194304, DropDownEdit = 8388608 }
+    public enum EditFlags { None = 0, AutoEdit = 1, AutoSearch = 2, MultiCheck = 4, CycleOnDoubleClick = 8, UseNumericEditor = 16, DelayedCommit = 32, ExitOnLeftRightKeys = 64, EnterOnKeyPress = 128, Default = 90, CycleOnTab = 256, UseMnemonic = 512, EditOnRequest = 1024, ClearSelectedRange = 2048, EditOnFocus = 4096, EditOnKeyDown = 8192, EditOnPaste = 16384, AdvancedKeys = 32768, Standard = Default, StartOnClick = 65536, ReadOnlyEdit = 131072, AutoSearchDelay = 262144, SelAllOnTab = 524288, KeyDown = 1048576, RaiseClickOnOpen = 2097152, All = 4194303, KeepSel = 4194304, DropDownEdit = 8388608, MultilineContent = 16777216 }
 
     [Flags]
     public enum AutoSizeFlags { None = 0, IgnoreHidden = 1, IgnoreMerged = 2, SameSize = 4 }

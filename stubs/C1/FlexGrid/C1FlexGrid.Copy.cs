@@ -1,0 +1,50 @@
+// Stand-in for ComponentOne's C1FlexGrid (continued): clearing a block of cells, copying the
+// selected cells to the clipboard as tab-separated text, and a row's place among the scrollable
+// rows of an unbound grid (Row.DataIndex, -1 for a fixed row).
+using System.Text;
+using System.Windows.Forms;
+
+namespace C1.Win.C1FlexGrid
+{
+    public partial class C1FlexGrid
+    {
+        /// <summary>Empties what the flags name in the cells from (r1, c1) to (r2, c2).</summary>
+        public void Clear(ClearFlags flags, int r1, int c1, int r2, int c2)
+        {
+            for (int r = r1; r <= r2 && r < Rows.Count; r++)
+            {
+                for (int c = c1; c <= c2; c++)
+                {
+                    if ((flags & ClearFlags.Content) != 0) { Rows[r].Data.Remove(c); Rows[r].CellImages.Remove(c); }
+                    if ((flags & ClearFlags.Style) != 0) Rows[r].CellStyles.Remove(c);
+                    if ((flags & ClearFlags.UserData) != 0) Rows[r].CellUserData.Remove(c);
+                }
+            }
+            Invalidate();
+        }
+
+        /// <summary>Puts the shown text of the selected cells on the clipboard, a line per row, tabs between cells.</summary>
+        public void Copy()
+        {
+            CellRange sel = Selection;
+            if (sel.r1 < 0 || sel.c1 < 0) return;
+            var text = new StringBuilder();
+            for (int r = sel.r1; r <= sel.r2; r++)
+            {
+                for (int c = sel.c1; c <= sel.c2; c++)
+                {
+                    if (c > sel.c1) text.Append('\t');
+                    text.Append(GetDataDisplay(r, c));
+                }
+                text.Append("\r\n");
+            }
+            Clipboard.SetText(text.ToString());
+        }
+    }
+
+    public partial class Row
+    {
+        /// <summary>The row's number among the scrollable rows; -1 for a fixed row.</summary>
+        public int DataIndex => Index < Grid.Rows.Fixed ? -1 : Index - Grid.Rows.Fixed;
+    }
+}
