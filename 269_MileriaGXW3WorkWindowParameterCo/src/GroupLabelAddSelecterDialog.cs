@@ -252,10 +252,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 IElement root = (IElement)entity.FindRoot("Project");
                 IElement groupFolder = root.FindFirstDescendant(
-                    ProjectInfo.Project.Types.FbFunFolder);
+                    Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FbFunFolder);
 
                 // 実体はFBファイル
-                foreach (IElement element in groupFolder.FindChildren(ProjectInfo.Project.Types.FbFile))
+                foreach (IElement element in groupFolder.FindChildren(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.FbFile))
                 {
                     // Only names are copied, because the provider is disposed when the using block
                     // ends.

@@ -15,7 +15,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     /// Grid editor for numbered group labels: a header row, then one row per label slot, with a
     /// number column, a safety protect column and a contents column.
     /// </summary>
-    public class GroupLabelSettingControl : UserControl, IPartsEditorControl
+    public partial class GroupLabelSettingControl : UserControl, IPartsEditorControl
     {
         private ulong m_llElementID;
         private string m_szChildElementName;
@@ -131,7 +131,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 bResult = m_ItemController.CheckAndRegistEditValue();
                 UpdateForm();
                 // パラメータチェック実行
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.PARAMETERCHECK, (EventParam)0);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.OnChangedEndEdit, (EventParam)0);
             }
             return bResult;
         }
@@ -154,15 +154,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             FlexGrid.Select((int)args.dwParam2 + 1, (int)args.dwParam3 + 1);
             FlexGrid.Focus();
             // Only a simple-check jump re-runs the check. The category notice is always sent.
-            if (args.JumpType == ParamEventArgs.JumpTypes.SIMPLE_CHECK)
+            if (args.JumpType == ParamEventArgs.JumpTypes.JumpCheck)
             {
                 m_ItemController.CheckEditValue();
                 UpdateForm();
                 // パラメータチェック実行
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.PARAMETERCHECK, (EventParam)0);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.OnChangedEndEdit, (EventParam)0);
             }
             // 選択カテゴリー通知
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.SELECTCATEGORY, m_wCategoryID);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.SetCategory, m_wCategoryID);
         }
         ///<summary>編集中データの状態確認を行う。</summary>
         ///<returns>編集中データをチェックした結果。</returns>
@@ -201,7 +201,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 FlexGrid.Select( operation[ operation.Count - 1 ].Row , operation[ operation.Count - 1 ].Col );
                 FlexGrid.Focus();
             }
-            m_EventTransferInstance.FireEvent( m_llElementID, EventType.EDITPARAMETER, (EventParam)0 );
+            m_EventTransferInstance.FireEvent( m_llElementID, EventType.ItemChanged, (EventParam)0 );
         }
         public bool CanCopy()
         {
@@ -300,8 +300,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < operation.Count)
             {
                 UpdateForm();
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EDITOPERATION, operation);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EDITPARAMETER, (EventParam)0);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, (EventParam)0);
             }
             #endregion
         }
@@ -452,7 +452,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 OperationData operation = new OperationData();
                 operation.EditorControl = this;
                 operation.AddData(EditData);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EDITOPERATION, operation);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
             }
         }
         /// <summary>
@@ -497,7 +497,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return;
             }
             UpdateForm();
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.EDITPARAMETER, (EventParam)0);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, (EventParam)0);
         }
         private void FlexGrid_LeaveEdit(object sender, RowColEventArgs e)
         {
@@ -536,7 +536,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 return;
             }
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ITEMDESCRIPTION, m_ItemController.ItemInfo.GetDescription());
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, m_ItemController.ItemInfo.GetDescription());
         }
         /// <summary>
         /// FlexGrid_OnSelChange() が表示上での"TopRow,LeftCol"をコールする前に
@@ -611,7 +611,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 Rectangle rect = FlexGrid.GetCellRect(FlexGrid.Row, FlexGrid.Col, true);
                 rect = FlexGrid.RectangleToScreen(rect);
                 Point point = new Point(rect.Left, rect.Bottom);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.POPUPMENU, point);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ShowContextMenu, point);
             }
         }
         private void FlexGrid_KeyDown(object sender, KeyEventArgs e)
@@ -638,7 +638,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 if (0 < hit.Row)
                 {
                     Point point = FlexGrid.PointToScreen(new Point(e.X, e.Y));
-                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.POPUPMENU, point);
+                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.ShowContextMenu, point);
                 }
             }
             return;
@@ -670,7 +670,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         private void FlexGrid_GotFocus(object sender, EventArgs e)
         {
 
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ITEMDESCRIPTION, m_ItemController.ItemInfo.GetDescription());
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, m_ItemController.ItemInfo.GetDescription());
         }
 
         #region FlexGrid表示制御処理
@@ -873,8 +873,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < operation.Count)
             {
                 UpdateForm();
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EDITOPERATION, operation);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EDITPARAMETER, (EventParam)0);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, (EventParam)0);
             }
         }
         /// <summary>
@@ -921,8 +921,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < operation.Count)
             {
                 UpdateForm();
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EDITOPERATION, operation);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EDITPARAMETER, (EventParam)0);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, (EventParam)0);
             }
             return;
         }

@@ -98,10 +98,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // The checker reads the entity's edited values, so the edit values are written inside
             // a temporary transaction. The transaction is removed on every path after it opens,
             // including when the write fails.
-            if( !EntityAccessor.OperateElement( EntityAccessor.EntityWorkFlag.AddTransaction, m_llElementID, m_szChildElementName ) ) return false;
+            if( !EntityAccessor.OperateElement( (uint)EntityAccessor.ElementAccessType.SAVE_POINT, m_llElementID, m_szChildElementName ) ) return false;
             if (!RegistNodeEdittingValue())
             {
-                EntityAccessor.OperateElement( EntityAccessor.EntityWorkFlag.RemoveTransaction, m_llElementID, m_szChildElementName );
+                EntityAccessor.OperateElement( (uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName );
 				return false;
             }
 
@@ -109,7 +109,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // CheckEditValue.
             bool bRet = m_CheckerAccessor.CheckSimpleParameter(ItemInfo.NodeID, m_llElementID, m_szChildElementName);
 
-            EntityAccessor.OperateElement( EntityAccessor.EntityWorkFlag.RemoveTransaction, m_llElementID, m_szChildElementName );
+            EntityAccessor.OperateElement( (uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName );
 
             // The error state is read after the transaction is removed, so the message is shown
             // without the temporary transaction still open. A checker error makes the method
@@ -213,17 +213,17 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             m_CheckerAccessor.ClearResults();
 
-            if (!EntityAccessor.OperateElement(EntityAccessor.EntityWorkFlag.AddTransaction, m_llElementID, m_szChildElementName)) return false;
+            if (!EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_POINT, m_llElementID, m_szChildElementName)) return false;
             if (!ItemInfo.RegistEditValue())
             {
-                EntityAccessor.OperateElement(EntityAccessor.EntityWorkFlag.RemoveTransaction, m_llElementID, m_szChildElementName);
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName);
                 return false;
             }
 
             //Rev1.01 チェックし続ける
             bool bRet = CheckEditValue(m_CheckerAccessor);
 
-            EntityAccessor.OperateElement(EntityAccessor.EntityWorkFlag.RemoveTransaction, m_llElementID, m_szChildElementName);
+            EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName);
 
             // ここでエラーをクリアしない 
             // （このﾒｿｯﾄﾞはﾌｧｲﾙを開いたときに起動しエラーを探索する。
@@ -284,16 +284,16 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // Same temporary-transaction pattern as CheckInputString. The transaction is removed
             // on both the success path and the failure path.
-            if( !EntityAccessor.OperateElement( EntityAccessor.EntityWorkFlag.AddTransaction, m_llElementID, m_szChildElementName ) ) return false;
+            if( !EntityAccessor.OperateElement( (uint)EntityAccessor.ElementAccessType.SAVE_POINT, m_llElementID, m_szChildElementName ) ) return false;
 		    if( !ItemInfo.RegistEditValue() )
 		    {
-                EntityAccessor.OperateElement( EntityAccessor.EntityWorkFlag.RemoveTransaction, m_llElementID, m_szChildElementName );
+                EntityAccessor.OperateElement( (uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName );
 		        return false;
 		    }
 
 		    bool bRet = m_CheckerAccessor.CheckSimpleParameter( ItemInfo.NodeID, m_llElementID, m_szChildElementName );
 
-            EntityAccessor.OperateElement( EntityAccessor.EntityWorkFlag.RemoveTransaction, m_llElementID, m_szChildElementName );
+            EntityAccessor.OperateElement( (uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName );
 
 // ここでエラーをクリアしない 
 // （このﾒｿｯﾄﾞはコピー&ペーストの時に起動するのでエラーを探索する。エラーがあった場合このﾒｿｯﾄﾞを抜けた後UIでエラー状態をUIに返しカウントする。
@@ -333,7 +333,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				// 引数の整理（GXW051803_Review
 				eParam.dwParam2 = errorStateList[0].dwSubInfo;
 				eParam.bParam1  = true;
-				m_EventTransferInstance.FireEvent(m_llElementID ,EventType.SETACTIVEPARAMETER, eParam);
+				m_EventTransferInstance.FireEvent(m_llElementID ,EventType.ActiveParameter, eParam);
 				//----------------------------------------------------------------------
 
 				m_CheckerAccessor.ShowErrorMessage();

@@ -316,15 +316,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (IsError())
             {
                 // エラーだったら、エラーを返し
-                return (byte)S_STATUS.ERROR;
+                return (byte)EnErrStatus.ERROR;
             }
 
 			if ( !IsDefaultValue( -1 ) )
 			{
-				return (byte)S_STATUS.EDIT;
+				return (byte)EnErrStatus.WARNING;
 			}
 
-			return (byte)S_STATUS.NORMAL;
+			return (byte)EnErrStatus.NORMAL;
 		}
 
 		/// <summary>
