@@ -190,7 +190,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             foreach (EdittingData EditData in operation)
             {
                 // Undo and redo replay: GetPasteString picks the before or after text according to
-                // IsUndo. The replay is not recorded again as an operation; only EDITPARAMETER is
+                // IsUndo. The replay is not recorded again as an operation; only ItemChanged is
                 // fired.
                 m_ItemController.ItemInfo.SetValueString(EditData.Row, EditData.GetPasteString( operation.IsUndo ));
             }
