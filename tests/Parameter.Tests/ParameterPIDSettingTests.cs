@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using System.IO;
+using Mileria.GXW3.Entity.Managed;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.Entity.Managed.Framework;
+using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
+using Mileria.GXW3.Utility.Managed.Parameter;
+using Mileria.GXW3.WorkWindow.Parameter.Common;
+using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
+using Xunit;
+using Db = Mileria.GXW3.Entity.Native.Database;
+
+namespace Parameter.Tests
+{
+    /// <summary>
+    /// The PID setting parts editor's item controller (269), over channel items of a parameter
+    /// element as the channel editor builds them.
+    /// </summary>
+    public class ParameterPIDSettingTests
+    {
+        static ParameterPIDSettingTests()
+        {
+            new PartsEditorTests();
+        }
+
+        // When the settings are applied, an item made invalid that still holds a value other than
+        // its default is set back to the default and written; a valid item keeps its value.
+        [Fact]
+        public void Invalid_items_with_a_changed_value_are_written_back_as_their_default()
+        {
+            const uint invalidNode = 0x7A01, validNode = 0x7A02;
+            using (var provider = new EntityProvider())
+            {
+                var project = provider.CreateRoot("", Path.GetTempPath(), "Project");
+                var element = (IElement)provider.CreateElement(Types.ParameterInfo, "Parameter", project);
+                Db.SetValue(Db.Get(element.Id), "UnitName", "CPU");
+                Db.SetValue(Db.Get(element.Id), "OpenCpuInfo", new ST_PARAM_CPU_INFO(2));
+                var parameter = (IParameterInfo)element;
+                foreach (var node in new[] { invalidNode, validNode })
+                {
+                    var value = new CGCParam_IntermediateParam_UInteger();
+                    value.SetUInteger(7);
+                    parameter.SetParameterData(node, value);
+                }
+
+                var controller = new ParameterPIDSettingItemController(EventTransfer.Instance);
+                Assert.True(controller.Initialize(element.Id, ""), "initialize");
+                foreach (var item in new[] { new { Id = 1u, Node = invalidNode }, new { Id = 2u, Node = validNode } })
+                {
+                    var info = ParameterChannelItemInfo.CreateItemInfo(new ST_PARAM_WNDINFO_CHANNEL_ITEM
+                    {
+                        dwItemID = item.Id, dwNodeID = item.Node, wItemType = TYPE.ITEM_TYPE_UINTEGER, szDefaultValue = "0",
+                        szUnitKind = "", szItemName = "", szDescription = "", szElementName = "", szItemUnitStr = "",
+                        stItemComboInfo = new List<ST_PARAM_WNDINFO_COMBO>(), dwDescriptionRefItemIDList = new List<uint>(), szDescriptionInputTypeList = new List<string>(),
+                    }, element.Id, null, EventTransfer.Instance);
+                    Assert.NotNull(info);
+                    controller.Add(info);
+                }
+                // The invalid item holds an edited 7 (not its default 0).
+                controller[0].SetValueString("7");
+                controller[0].ItemValid = false;
+
+                Assert.True(controller.RegistDefaultInvalidItem());
+
+                uint invalid = 99, valid = 99;
+                var read = new CGCParam_IntermediateParam_UInteger();
+                parameter.GetParameterData(invalidNode, read);
+                read.GetUInteger(ref invalid);
+                read = new CGCParam_IntermediateParam_UInteger();
+                parameter.GetParameterData(validNode, read);
+                read.GetUInteger(ref valid);
+                Assert.Equal(new uint[] { 0, 7 }, new[] { invalid, valid });
+            }
+        }
+    }
+}
