@@ -289,7 +289,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             m_ItemController.RestoreEditOperation(OperationData);
 
             // 全パラメータを更新させるために、無効なイベントパラメータを使用しイベントを発火させる
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateItems, EventParam.UpdateAllParameters);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateData, EventParam.None);
         }
 
         /// <summary>

@@ -577,10 +577,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     opeData.EditGroup = m_wGroupID;
 
                     // 編集中であることを通知
-                    EventTransfer.Instance.FireEvent<OperationData>(m_llElementID, EventType.ADD_UNDO_STACK, (OperationData)opeData );
+                    EventTransfer.Instance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, (OperationData)opeData );
 
                     // 再描画要求
-                    EventTransfer.Instance.FireEvent<EventParam>(m_llElementID, EventType.REDRAW, (EventParam)0 );
+                    EventTransfer.Instance.FireEvent<EventParam>(m_llElementID, EventType.UpdateGrid, (EventParam)0 );
                 }
             }
             finally
@@ -619,7 +619,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     spCtrl.JumpCursorByNode((uint)NODEID.UNIT_CCIE_FIELD_SAFETY_SETTING);
                 }
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.REDRAW, (EventParam)0);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateGrid, (EventParam)0);
             }
         }
 
@@ -630,7 +630,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         public virtual bool IsStationTypeMaster()
         {
             // マスタかどうか判定
-            if (STATION_KIND.STATION_KIND_MASTER == (STATION_KIND)m_CCIEFPram.dwStationKind)
+            if ((uint)SafetyCommunicationControllerSettingsStationType.Master == m_CCIEFPram.dwStationKind)
             {
                 return true;
             }
@@ -1323,7 +1323,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             foreach (SafetyCommunicationItemInfo Data in EdittingData)
             {
                 // リモートIOまたは, 未設定の場合には対象外
-                if(((ushort)STATION_TYPE.STATION_TYPE_REMOTE_IO == Data.m_wStationType) ||
+                if(((ushort)SafetyCommunicationStationType.RemoteDevice == Data.m_wStationType) ||
                    ushort.MaxValue == Data.m_wStationType)
                 {
                     continue;
@@ -1346,7 +1346,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             foreach (SafetyCommunicationSelectItemInfo itemInfo in itemInfoList)
             {
                 // リモートIOまたは, 未設定の場合には対象外
-                if (((ushort)STATION_TYPE.STATION_TYPE_REMOTE_IO == itemInfo.m_StationType) ||
+                if (((ushort)SafetyCommunicationStationType.RemoteDevice == itemInfo.m_StationType) ||
                    ushort.MaxValue == itemInfo.m_StationType)
                 {
                     continue;

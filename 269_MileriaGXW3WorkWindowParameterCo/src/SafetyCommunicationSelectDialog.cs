@@ -302,10 +302,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 		{
 			// A read-only column gets the mask background, and any other column gets the default
 			// background.
-			ushort cellType = (ushort)CellType.CELL_TYPE_ENABLED;
+			ushort cellType = (ushort)CellType.Normal;
 			if (itemInfo.IsReadOnlyCol(iCol) == true)
 			{
-				cellType = (ushort)CellType.CELL_TYPE_READONLY;
+				cellType = (ushort)CellType.Readonly;
 			}
 			SetCellStyle(itemInfo.DispRow, iCol, cellType);
 		}
@@ -330,11 +330,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			switch (wCellType)
 			{
 				// For any other cell type the colours stay as they were.
-				case (UInt16)CellType.CELL_TYPE_ENABLED:
+				case (UInt16)CellType.Normal:
 					cellStyle.ForeColor = ColorDefine.ForeColor_Black;
 					cellStyle.BackColor = ColorDefine.BackColor_Default;
 					break;
-				case (UInt16)CellType.CELL_TYPE_READONLY:
+				case (UInt16)CellType.Readonly:
 					cellStyle.ForeColor = ColorDefine.ForeColor_Black;
 					cellStyle.BackColor = ColorDefine.BackColor_Mask;
 					break;
@@ -347,8 +347,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 		{
 			m_cellStyleDef = new Dictionary<CellType, CellStyleDef>()
 			{
-				{ CellType.CELL_TYPE_ENABLED,	new CellStyleDef(ColorDefine.ForeColor_Black,	ColorDefine.BackColor_Default) },
-				{ CellType.CELL_TYPE_READONLY,	new CellStyleDef(ColorDefine.ForeColor_Black,	ColorDefine.BackColor_Control) }
+				{ CellType.Normal,	new CellStyleDef(ColorDefine.ForeColor_Black,	ColorDefine.BackColor_Default) },
+				{ CellType.Readonly,	new CellStyleDef(ColorDefine.ForeColor_Black,	ColorDefine.BackColor_Control) }
 			};
 		}
 		/// <summary>

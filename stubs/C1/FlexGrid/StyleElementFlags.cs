@@ -1,0 +1,29 @@
+// Stand-in for the C1 FlexGrid grid control (C1.Win.C1FlexGrid), which NuGet does not serve: the
+// style elements a cell style sets itself (rather than taking from its parent), as
+// CellStyle.DefinedElements reports them.
+using System;
+
+namespace C1.Win.C1FlexGrid
+{
+    [Flags]
+    public enum StyleElementFlags
+    {
+        None = 0,
+        Font = 1,
+        BackColor = 2,
+        ForeColor = 4,
+        TextAlign = 8,
+        ComboList = 16,
+    }
+
+    public partial class CellStyle
+    {
+        /// <summary>The elements this style sets itself; a combo list counts once it holds items.</summary>
+        public StyleElementFlags DefinedElements =>
+            (font != null ? StyleElementFlags.Font : 0)
+            | (backColor.HasValue ? StyleElementFlags.BackColor : 0)
+            | (foreColor.HasValue ? StyleElementFlags.ForeColor : 0)
+            | (textAlign.HasValue ? StyleElementFlags.TextAlign : 0)
+            | (!string.IsNullOrEmpty(ComboList) ? StyleElementFlags.ComboList : 0);
+    }
+}
