@@ -68,7 +68,6 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return false;
             }
             m_wndInfo = stWndInfo;
-            m_wndInfo.Set();
             m_deviceRangeDictionary = deviceRangeList;
             m_CCIEF = CCIEF;
             m_RemoteIOSettingList = remoteIOSettingList;
@@ -173,7 +172,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             string text = Convert.ToString(FlexGrid[e.Row, e.Col]);
             switch (e.Col)
             {
-                case SafetyCommunicationColType.CommunicationTarget: itemInfo.SetCommunicationTarget(text, m_CCIEF.dwNetworkNo); break;
+                case SafetyCommunicationColType.CommunicationTarget:
+                    // true: the master picks the partner station from its network's stations.
+                    if (itemInfo.SetCommunicationTarget(text, m_CCIEF.dwNetworkNo))
+                    {
+                        ShowSafetyCommunicationDialog(e.Row);
+                    }
+                    break;
                 case SafetyCommunicationColType.NetworkNo: itemInfo.SetNetworksNo(text); break;
                 case SafetyCommunicationColType.StationNo: itemInfo.SetStationNo(text); break;
                 case SafetyCommunicationColType.StationType: itemInfo.SetStationType(text); break;
@@ -195,6 +200,27 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             m_bModified = true;
             UpdateFlexGridRow(itemInfo);
+        }
+
+        /// <summary>Sets a row to the station chosen in the station selection dialog.</summary>
+        protected virtual void ShowSafetyCommunicationDialog(int row)
+        {
+            List<SafetyCommunicationSelectItemInfo> itemInfoList = new List<SafetyCommunicationSelectItemInfo>();
+            CreateSafetyCommunicationSelectItemInfoList(ref itemInfoList);
+            using (SafetyCommunicationSelectDialog dialog = new SafetyCommunicationSelectDialog())
+            {
+                if (!dialog.Initialize(itemInfoList, m_CCIEF) || DialogResult.OK != dialog.ShowDialog(this))
+                {
+                    return;
+                }
+                List<SafetyCommunicationSelectItemInfo> selected = new List<SafetyCommunicationSelectItemInfo>();
+                dialog.GetSelectItemInfo(ref selected);
+                SafetyCommunicationItemInfo itemInfo = FlexGrid.Rows[row].UserData as SafetyCommunicationItemInfo;
+                if (selected.Count > 0 && itemInfo != null)
+                {
+                    itemInfo.CreateSelectedData(selected[0], m_CCIEF.dwNetworkNo);
+                }
+            }
         }
 
         /// <summary>Closes with OK only when the editor's check passes over the rows in use.</summary>

@@ -210,7 +210,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             dwRegistMaxCount = 120;
 
             // 通信先リストコンボ表示要素
-            stCommunicationTarget.Add(CreateCombo(StringResource.Instance.GetString(GXW3StringID.MY_STRING_1050), (uint)ST_PARAM_ENUMCMB_CommunicationTarget.PARAM_CMB_ID_CommunicationTargetType_HOST));
+            stCommunicationTarget.Add(CreateCombo(StringResource.Instance.GetString(GXW3StringID.CCIEF_CB_4_3_1), (uint)ST_PARAM_ENUMCMB_CommunicationTarget.PARAM_CMB_ID_CommunicationTargetType_HOST));
 
             // CPUへの開局要求コンボ表示要素
             stOpenType.Add(CreateCombo("Active", (uint)ST_PARAM_ENUMCMB_CommunicationOpenType.PARAM_CMB_ID_COMMUNICATIONOPENTYPE_ACTIVE));
