@@ -112,7 +112,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             CellStyle FanOutLimitStyleTmp = flexGrid.GetCellStyle(iRow, iCol);
             // Only cells whose own style defines a combo list are changed, so styles that lack one
             // are left untouched.
-            if ((FanOutLimitStyleTmp.DefinedElements & CellStyleEnum.ComboList) == CellStyleEnum.ComboList)
+            if ((FanOutLimitStyleTmp.DefinedElements & StyleElementFlags.ComboList) == StyleElementFlags.ComboList)
             {
                 FanOutLimitStyleTmp.ComboList = string.Empty;
                 flexGrid.SetCellStyle(iRow, iCol, FanOutLimitStyleTmp);
