@@ -629,6 +629,18 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             }
             return true;
         }
+
+        /// <summary>
+        /// An octet's position in the four-entry address lists the parameters hold (269's IP
+        /// filter dialog indexes them by it).
+        /// </summary>
+        public enum IPAddressOctet
+        {
+            FirstOctet = 0,
+            SecondOctet = 1,
+            ThirdOctet = 2,
+            FourthOctet = 3,
+        }
     }
     /// <summary>
     /// [クラス継承：親クラス=ParameterItemInfoComboUInt] コンボボックスの設定値を同期するクラス

@@ -105,8 +105,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			m_CellStyleDef = new Dictionary<CellType, CellStyleDef>()
 				{
 					{CellType.Normal, new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Default)},
-					{CellType.Disable, new CellStyleDef(ColorDefine.ForeColor_Default, ColorDefine.BackColor_Default)},
-					{CellType.MaskedBox, new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Mask)},
+					{CellType.Default, new CellStyleDef(ColorDefine.ForeColor_Default, ColorDefine.BackColor_Default)},
+					{CellType.Mask, new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Mask)},
 					{CellType.Error, new CellStyleDef(ColorDefine.ForeColor_Error, ColorDefine.BackColor_Error)},
 					{CellType.Total, new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Total)},
 				};
@@ -118,26 +118,26 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 		private void InitializeResource()
 		{
 			// タイトル表示文言
-			m_szArrayFormCap[FormCapType.Title] = StringResource.Instance.GetString((uint)GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_IPFILTER_TITLE);                             // パケットフィルタ(IPアドレス(v4))
-			m_szArrayFormCap[FormCapType.Ok] = StringResource.Instance.GetString((uint)StringID.IDS_COMMON_BUTTON_OK);                      // OK
-			m_szArrayFormCap[FormCapType.Cancel] = StringResource.Instance.GetString((uint)StringID.IDS_COMMON_BUTTON_CANCEL);              // キャンセル
-			m_szArrayFormCap[FormCapType.AppTitle] = StringResource.Instance.GetString((uint)GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_APP_TITLE_MESSAGE);
+			m_szArrayFormCap[FormCapType.Title] = StringResource.Instance.GetString(GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_IPFILTER_TITLE);                             // パケットフィルタ(IPアドレス(v4))
+			m_szArrayFormCap[FormCapType.Ok] = StringResource.Instance.GetString((GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_COMMON_BUTTON_OK);                      // OK
+			m_szArrayFormCap[FormCapType.Cancel] = StringResource.Instance.GetString((GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_COMMON_BUTTON_CANCEL);              // キャンセル
+			m_szArrayFormCap[FormCapType.AppTitle] = StringResource.Instance.GetString(GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_APP_TITLE_MESSAGE);
 
       // グリッド見出し
-			m_szArrayGridHeder[IPFilterSettingDialog_ColType.No] = StringResource.Instance.GetString((uint)GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_IPFILTER_COLUMN_NO);  // No.
-			m_szArrayGridHeder[IPFilterSettingDialog_ColType.FilterIp] = StringResource.Instance.GetString((uint)GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_IPFILTER_COLUMN_FILTERIP); // ふるIPアドレス(v4)
+			m_szArrayGridHeder[IPFilterSettingDialog_ColType.No] = StringResource.Instance.GetString(GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_IPFILTER_COLUMN_NO);  // No.
+			m_szArrayGridHeder[IPFilterSettingDialog_ColType.FilterIp] = StringResource.Instance.GetString(GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_IPFILTER_COLUMN_FILTERIP); // ふるIPアドレス(v4)
 
 			// ラベル表示文言
-			m_szArrayLabel[LabelType.TargetIp] = StringResource.Instance.GetString((uint)GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_IPFILTER_LABEL_TARGETIP);     // 対象IPアドレス(v4)
+			m_szArrayLabel[LabelType.TargetIp] = StringResource.Instance.GetString(GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_IPFILTER_LABEL_TARGETIP);     // 対象IPアドレス(v4)
 			// Separator shown between the begin and end boxes.
 			m_szArrayLabel[LabelType.Hyphen] = "~";
 
 			// エラーメッセージ表示文言
-			m_szArrayMsg[(int)ErrorValue.RangeOverVal] = StringResource.Instance.GetString((uint)GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_COMMON_OUTRANGE_ERROR);          // 1～65535の範囲で入力してください。
-			m_szArrayMsg[(int)ErrorValue.RangeOverValEx] = StringResource.Instance.GetString((uint)GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_COMMON_OUTRANGE_ERROR);        // 1～65535の10進数の範囲で入力してください。
-			m_szArrayMsg[(int)ErrorValue.Duplication] = StringResource.Instance.GetString((uint)GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_COMMON_POINT_OVERLAP_ERROR);   // 該当項目は、既に入力されています。
-			m_szArrayMsg[(int)ErrorValue.ParamOver] = StringResource.Instance.GetString((uint)GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_COMMON_APPROPRIATE_VALUE_ERROR);       // 対象IPアドレスの指定が不正です。
-			m_szArrayMsg[(int)ErrorValue.ParamUnder] = StringResource.Instance.GetString((uint)GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_COMMON_APPROPRIATE_RANGE_ERROR);   // 対象IPアドレスの値が正しくありません。
+			m_szArrayMsg[(int)ErrorValue.RangeOverVal] = StringResource.Instance.GetString(GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_COMMON_OUTRANGE_ERROR);          // 1～65535の範囲で入力してください。
+			m_szArrayMsg[(int)ErrorValue.RangeOverValEx] = StringResource.Instance.GetString(GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_COMMON_OUTRANGE_ERROR);        // 1～65535の10進数の範囲で入力してください。
+			m_szArrayMsg[(int)ErrorValue.Duplication] = StringResource.Instance.GetString(GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_COMMON_POINT_OVERLAP_ERROR);   // 該当項目は、既に入力されています。
+			m_szArrayMsg[(int)ErrorValue.ParamOver] = StringResource.Instance.GetString(GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_COMMON_APPROPRIATE_VALUE_ERROR);       // 対象IPアドレスの指定が不正です。
+			m_szArrayMsg[(int)ErrorValue.ParamUnder] = StringResource.Instance.GetString(GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_COMMON_APPROPRIATE_RANGE_ERROR);   // 対象IPアドレスの値が正しくありません。
 		}
 
 		/// <summary>
@@ -571,9 +571,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			}
 
 			FlexGrid[iRow, IPFilterSettingDialog_ColType.FilterIp] = IPAddressControl.EmptyIPAddress;
-			// A cleared cell keeps the Disable colors until its next validated edit resets it to
+			// A cleared cell keeps the Default colors until its next validated edit resets it to
 			// Normal.
-			SetCellStyle(iRow, IPFilterSettingDialog_ColType.FilterIp, (ushort)CellType.Disable);
+			SetCellStyle(iRow, IPFilterSettingDialog_ColType.FilterIp, (ushort)CellType.Default);
 		}
 
 		/// <summary>

@@ -13,6 +13,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     using Mileria.GXW3.Standard.Managed;
     using Mileria.GXW3.Utility.Managed.Parameter;
     using Mileria.GXW3.WorkWindow.Parameter.Common;
+    using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
 
     public class NetEIPFilterControl : UserControl, IPartsEditorControl
     {
@@ -100,12 +101,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             BuildForm();
             InitializeSpecifyRangeChkBox();
             UpdateForm();
-            m_EventTransferInstance.SetControl(m_llElementID, MenuType.InputIPAddrHexType10, (Control) this);
-            m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.InputIPAddrHexType10, new EventFuncParamArgs(OnUpdateInputIPAddrHexType10));
-            m_EventTransferInstance.SetHandler(m_llElementID, MenuType.InputIPAddrHexType10, new EventFuncVoid(OnInputIPAddrHexType10));
-            m_EventTransferInstance.SetControl(m_llElementID, MenuType.InputIPAddrHexType16, (Control) this);
-            m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.InputIPAddrHexType16, new EventFuncParamArgs(OnUpdateInputIPAddrHexType16));
-            m_EventTransferInstance.SetHandler(m_llElementID, MenuType.InputIPAddrHexType16, new EventFuncVoid(OnInputIPAddrHexType16));
+            m_EventTransferInstance.SetControl(m_llElementID, MenuType.NetIPFilter_IP_InputHexType10, (Control) this);
+            m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.NetIPFilter_IP_InputHexType10, new EventFuncParamArgs(OnUpdateInputIPAddrHexType10));
+            m_EventTransferInstance.SetHandler(m_llElementID, MenuType.NetIPFilter_IP_InputHexType10, new EventFuncVoid(OnInputIPAddrHexType10));
+            m_EventTransferInstance.SetControl(m_llElementID, MenuType.NetIPFilter_IP_InputHexType16, (Control) this);
+            m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.NetIPFilter_IP_InputHexType16, new EventFuncParamArgs(OnUpdateInputIPAddrHexType16));
+            m_EventTransferInstance.SetHandler(m_llElementID, MenuType.NetIPFilter_IP_InputHexType16, new EventFuncVoid(OnInputIPAddrHexType16));
             m_EventTransferInstance.SetNotify(m_llElementID, m_ItemController.ParentNodeID, new EventFuncParamArgs(UpdatedIPFilterValidity));
             if (m_ItemController.IsSupportWarningCheckUnit())
             {
@@ -222,7 +223,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
             }
             UpdateForm();
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ErrorCheck, EventParam.Success);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             return flag;
         }
 
@@ -260,10 +261,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     m_ItemController.CheckEditValue();
                     UpdateForm();
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ErrorCheck, EventParam.Success);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
                 }
             }
-            m_EventTransferInstance.FireEvent<ushort>(m_llElementID, EventType.ShowInput, m_wCategoryID);
+            m_EventTransferInstance.FireEvent<ushort>(m_llElementID, EventType.SetCategory, m_wCategoryID);
         }
 
         public ushort CheckDataStatus(bool bSubWnd = false)
@@ -337,7 +338,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // Leaves the cursor on the cell of the last entry.
                 FlexGrid.Select(operation[operation.Count - 1].Row, operation[operation.Count - 1].Col);
             }
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EditChange, EventParam.Success);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, EventParam.None);
         }
 
         public bool CanCopy()
@@ -438,8 +439,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 if (0 < operation.Count)
                 {
                     UpdateForm();
-                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RequestEditData, operation);
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EditChange, EventParam.Success);
+                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, EventParam.None);
                 }
             }
         }
@@ -654,7 +655,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     BaseNumber baseNumber = BaseNumber.Decimal;
                     if (1 == m_ItemController.ItemInfo.CardinalNumber)
                     {
-                        baseNumber = BaseNumber.Hexadecimal;
+                        baseNumber = BaseNumber.Hex;
                     }
                     m_ItemController.UpdatedIPAddress(IPAddress.ToValue(s, baseNumber));
                 }
@@ -718,8 +719,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>
         private void ChangeIPAddrHexType()
         {
-            BaseNumber newBaseNumber = (m_ItemController.ItemInfo.CardinalNumber == 0) ? BaseNumber.Decimal : BaseNumber.Hexadecimal;
-            BaseNumber oldBaseNumber = (newBaseNumber == BaseNumber.Decimal) ? BaseNumber.Hexadecimal : BaseNumber.Decimal;
+            BaseNumber newBaseNumber = (m_ItemController.ItemInfo.CardinalNumber == 0) ? BaseNumber.Decimal : BaseNumber.Hex;
+            BaseNumber oldBaseNumber = (newBaseNumber == BaseNumber.Decimal) ? BaseNumber.Hex : BaseNumber.Decimal;
             for (int row = 1; row < FlexGrid.Rows.Count; row++)
             {
                 string text = ChangeIPAddressString(FlexGrid[row, 2], newBaseNumber, oldBaseNumber);
@@ -779,7 +780,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     if ((2 == e.Col) || (4 == e.Col))
                     {
-                        BaseNumber baseNumber = (m_ItemController.ItemInfo.CardinalNumber == 0) ? BaseNumber.Decimal : BaseNumber.Hexadecimal;
+                        BaseNumber baseNumber = (m_ItemController.ItemInfo.CardinalNumber == 0) ? BaseNumber.Decimal : BaseNumber.Hex;
                         CellStyle style = FlexGrid.GetCellStyle(e.Row, e.Col);
                         style.Editor = new IPAddressControl(IPAddress.TypeNomal, baseNumber);
                         FlexGrid.SetCellStyle(e.Row, e.Col, style);
@@ -805,7 +806,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 string data = FlexGrid.Editor.Text;
                 if (1 == m_ItemController.ItemInfo.CardinalNumber)
                 {
-                    data = ChangeIPAddressString(data, BaseNumber.Decimal, BaseNumber.Hexadecimal);
+                    data = ChangeIPAddressString(data, BaseNumber.Decimal, BaseNumber.Hex);
                 }
                 int errorCode = -1;
                 if (m_ItemController.CheckInputString(data, ref errorCode))
@@ -818,7 +819,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             EditorControl = this
                         };
                         operation.AddData(editData);
-                        m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RequestEditData, operation);
+                        m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
                     }
                 }
                 else
@@ -869,7 +870,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (!IsFixedCell(e.Row, e.Col))
             {
                 UpdateForm();
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EditChange, EventParam.Success);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, EventParam.None);
             }
         }
 
@@ -915,7 +916,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     EventTransfer transfer = m_EventTransferInstance;
                     ulong num2 = m_llElementID;
-                    EventType showGuide = EventType.ShowGuide;
+                    EventType showGuide = EventType.UpdateGuidance;
                     NetEIPFilterItemInfo itemInfo = m_ItemController.ItemInfo;
                     newRange = e.NewRange;
                     int topRow = newRange.TopRow;
@@ -1015,7 +1016,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 Rectangle cellRect = FlexGrid.GetCellRect(FlexGrid.Row, FlexGrid.Col, true);
                 cellRect = FlexGrid.RectangleToScreen(cellRect);
                 Point position = new Point(cellRect.Left, cellRect.Bottom);
-                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowPullDown, position);
+                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowContextMenu, position);
             }
         }
 
@@ -1031,7 +1032,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 if (0 < info.Row)
                 {
                     Point pos = FlexGrid.PointToScreen(new Point(e.X, e.Y));
-                    m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowPullDown, pos);
+                    m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowContextMenu, pos);
                 }
             }
         }
@@ -1096,8 +1097,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     data.AfterListData.Add(m_ItemController.ItemInfo.GetAllValue());
                     operation.AddData(data);
                     UpdateForm();
-                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RequestEditData, operation);
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EditChange, EventParam.Success);
+                    m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, EventParam.None);
                     FlexGrid.AutoSizeCol(5);
                 }
             }
@@ -1105,7 +1106,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
         private void FlexGrid_OnGotFocus(object sender, EventArgs e)
         {
-            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.ShowGuide, m_ItemController.ItemInfo.GetDescription(FlexGrid.CursorCell.TopRow, FlexGrid.CursorCell.LeftCol));
+            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, m_ItemController.ItemInfo.GetDescription(FlexGrid.CursorCell.TopRow, FlexGrid.CursorCell.LeftCol));
         }
 
         /// <summary>
@@ -1310,7 +1311,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     result = string.Empty;
                     for (int i = 0; i < strArray.Length; i++)
                     {
-                        result = result + ChangeIPAddressString(strArray[i], BaseNumber.Hexadecimal, BaseNumber.Decimal);
+                        result = result + ChangeIPAddressString(strArray[i], BaseNumber.Hex, BaseNumber.Decimal);
                         result = result + ((i < (strArray.Length - 1)) ? ";" : "");
                     }
                     if (5 == iCol)
@@ -1435,8 +1436,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < operation.Count)
             {
                 UpdateForm();
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RequestEditData, operation);
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EditChange, EventParam.Success);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, EventParam.None);
             }
         }
 
@@ -1449,8 +1450,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < operation.Count)
             {
                 UpdateForm();
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RequestEditData, operation);
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EditChange, EventParam.Success);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, EventParam.None);
             }
         }
 
@@ -1704,13 +1705,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 m_ItemController.ItemInfo.AccessMode = accessMode;
                 m_ItemController.ItemInfo.Modified = true;
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EditChange, EventParam.Success);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, EventParam.None);
             }
         }
 
         private void comboBox_OnGotFocus(object sender, EventArgs e)
         {
-            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.ShowGuide, m_ItemController.ItemInfo.GetAccessModeDescription());
+            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, m_ItemController.ItemInfo.GetAccessModeDescription());
         }
 
         protected override void Dispose(bool disposing)

@@ -419,7 +419,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 arg.dwParam3 = list[0].dwSubInfo2;
                 arg.bParam1 = true;
                 m_EventTransferInstance.FireEvent<Mileria.GXW3.WorkWindow.Parameter.Common.ParamEventArgs>(
-                    m_llElementID, Mileria.GXW3.WorkWindow.Parameter.Common.EventType.ChangeActiveRadioButton, arg);
+                    m_llElementID, Mileria.GXW3.WorkWindow.Parameter.Common.EventType.JumpCell, arg);
             }
         }
         /// <summary>
