@@ -143,5 +143,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         NoError = 0,
         WrongBitDeviceUnit = 1,
         WrongUnit = 2,
+        /// <summary>Any other rejected input (269's IP address relation editor).</summary>
+        OtherError = 3,
     }
 }

@@ -112,15 +112,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // Handlers are registered only after the grid is built and filled. Each base menu
                 // gets a control, an update callback and an execute callback keyed by
                 // m_llElementID.
-                m_EventTransferInstance.SetControl(m_llElementID,MenuType.CMD_INPUT_IPADDR_HEX_TYPE_10,this);
-                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID,MenuType.CMD_INPUT_IPADDR_HEX_TYPE_10,
+                m_EventTransferInstance.SetControl(m_llElementID,MenuType.IpAddress_InputHexType10,this);
+                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID,MenuType.IpAddress_InputHexType10,
                     new EventFuncParamArgs(OnUpdateInputIPAddrHexType10));
-                m_EventTransferInstance.SetHandler(m_llElementID,MenuType.CMD_INPUT_IPADDR_HEX_TYPE_10,
+                m_EventTransferInstance.SetHandler(m_llElementID,MenuType.IpAddress_InputHexType10,
                     new EventFuncVoid(OnInputIPAddrHexType10));
-                m_EventTransferInstance.SetControl(m_llElementID,MenuType.CMD_INPUT_IPADDR_HEX_TYPE_16,this);
-                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID,MenuType.CMD_INPUT_IPADDR_HEX_TYPE_16,
+                m_EventTransferInstance.SetControl(m_llElementID,MenuType.IpAddress_InputHexType16,this);
+                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID,MenuType.IpAddress_InputHexType16,
                     new EventFuncParamArgs(OnUpdateInputIPAddrHexType16));
-                m_EventTransferInstance.SetHandler(m_llElementID,MenuType.CMD_INPUT_IPADDR_HEX_TYPE_16,
+                m_EventTransferInstance.SetHandler(m_llElementID,MenuType.IpAddress_InputHexType16,
                     new EventFuncVoid(OnInputIPAddrHexType16));
                 
                 m_EventTransferInstance.SetNotify(m_llElementID, m_ItemController.ParentNodeID, 
@@ -193,7 +193,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdateForm();
 
                 // チェックされたことを通知する。
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EDIT_CHECKED, 0);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
             return bFinalResult;
         }
@@ -259,17 +259,17 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             
             // Re-checking happens only for error jumps whose position was resolved.
             // SELECTED_ELEMENT below is fired in every case.
-            if ((true==bRet) && (ParamEventArgs.JumpTypes.ENM_JUMPTYPE_ERROR == args.JumpType))
+            if ((true==bRet) && (ParamEventArgs.JumpTypes.Error == args.JumpType))
             {
                 m_ItemController.CheckEditValue();
                 UpdateForm();
                 
                 // チェックされたことを通知する。
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EDIT_CHECKED, 0);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
             
             // 要素選択を通知する。(強調表示)
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.SELECTED_ELEMENT, m_wCategoryID);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.SetCategory, m_wCategoryID);
         }
         
         /// <summary>
@@ -313,9 +313,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             foreach(EdittingData data in operation)
             {
-                // Undo/redo values are always written back as hexadecimal, whatever base is
+                // Undo/redo values are always written back as decimal, whatever base is
                 // currently displayed. Paste and edit pass null instead.
-                m_ItemController.ItemInfo.SetValueString(data.Row, data.Col, data.GetPasteString(operation.IsUndo), BaseNumber.ENM_HEXADECIMAL);
+                m_ItemController.ItemInfo.SetValueString(data.Row, data.Col, data.GetPasteString(operation.IsUndo), BaseNumber.Decimal);
             }
 
             // 表示と編集を更新する。
@@ -330,7 +330,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             
             // パターン名が更新されたことを通知する。
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.PATTERNNAME_UPDATED,0);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, EventParam.None);
                       
         }
         
@@ -462,10 +462,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdateForm();
                 
                 // 編集されたことを通知する。
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.MODIFIED, operation);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
                 
                 // パターン名を通知する。
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.PATTERNNAME_UPDATED, 0);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, EventParam.None);
             }
 
             return ;
@@ -556,10 +556,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
         public void OnUpdateInputIPAddrHexType10(ParamEventArgs arg)
         {
-            // Bit 0x1 is always set. Bit 0x2 is added only when the displayed base is hexadecimal.
+            // Bit 0x1 is always set. Bit 0x2 is added only when the displayed base is decimal.
             uint param = 1;
 
-            if( BaseNumber.ENM_HEXADECIMAL == m_ItemController.ItemInfo.DispBaseNumber )
+            if( BaseNumber.Decimal == m_ItemController.ItemInfo.DispBaseNumber )
             {
                 param |= 2;
             }
@@ -571,21 +571,21 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         public void OnInputIPAddrHexType10()
         {
             // The base is set before the editor is replaced and UpdateForm runs, so both the new
-            // editor and the redrawn cells use hexadecimal.
-            m_ItemController.ItemInfo.DispBaseNumber = BaseNumber.ENM_HEXADECIMAL;
+            // editor and the redrawn cells use decimal.
+            m_ItemController.ItemInfo.DispBaseNumber = BaseNumber.Decimal;
             FlexGrid.Cols[3].Editor.Dispose();
             FlexGrid.Cols[3].Editor = null;
-            FlexGrid.Cols[3].Editor = new IPAddressControl(IPAddress.TypeNomal, BaseNumber.ENM_HEXADECIMAL);
+            FlexGrid.Cols[3].Editor = new IPAddressControl(IPAddress.TypeNomal, BaseNumber.Decimal);
             UpdateForm();
             
         }
         
         public void OnUpdateInputIPAddrHexType16(ParamEventArgs arg)
         {
-            // Bit 0x1 is always set. Bit 0x2 is added only when the displayed base is octadecimal.
+            // Bit 0x1 is always set. Bit 0x2 is added only when the displayed base is hexadecimal.
             uint param = 1;
 
-            if( BaseNumber.ENM_OCTADECIMAL == m_ItemController.ItemInfo.DispBaseNumber )
+            if( BaseNumber.Hex == m_ItemController.ItemInfo.DispBaseNumber )
             {
                 param |= 2;
             }
@@ -597,12 +597,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         public void OnInputIPAddrHexType16()
         {
             // The base is set before the editor is replaced and UpdateForm runs, so both the new
-            // editor and the redrawn cells use the octadecimal setting.
-            m_ItemController.ItemInfo.DispBaseNumber = BaseNumber.ENM_OCTADECIMAL;
+            // editor and the redrawn cells use hexadecimal.
+            m_ItemController.ItemInfo.DispBaseNumber = BaseNumber.Hex;
             
             FlexGrid.Cols[3].Editor.Dispose();
             FlexGrid.Cols[3].Editor = null;
-            FlexGrid.Cols[3].Editor = new IPAddressControl(IPAddress.TypeNomal, BaseNumber.ENM_OCTADECIMAL);
+            FlexGrid.Cols[3].Editor = new IPAddressControl(IPAddress.TypeNomal, BaseNumber.Hex);
             UpdateForm();
         }
         
@@ -669,7 +669,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 OperationData operation = new OperationData();
                 operation.EditorControl = this;
                 operation.AddData(edittingData);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.MODIFIED,operation);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData,operation);
             }
         }
         
@@ -712,7 +712,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             UpdateForm();
             
             // パターン名が更新されたことを通知する。
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.PATTERNNAME_UPDATED, 0);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, EventParam.None);
         }
         
         private void FlexGrid_LeaveEdit(object sender, RowColEventArgs e)
@@ -762,7 +762,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return ;
             }
             
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UPDATE_DESCRIPTION,m_ItemController.ItemInfo.GetDescription(e.NewRange.c1) );
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance,m_ItemController.ItemInfo.GetDescription(e.NewRange.c1) );
 
             return ;
         }
@@ -855,7 +855,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // cell, in screen coordinates.
                 Rectangle rc = FlexGrid.GetCellRect(FlexGrid.Selection.r1, FlexGrid.Selection.c1);
                 Rectangle rcScreen = FlexGrid.RectangleToScreen(rc);
-                m_EventTransferInstance.FireEvent(m_llElementID,EventType.POP_INPUT_MANU,new Point(rcScreen.Left,rcScreen.Bottom) );
+                m_EventTransferInstance.FireEvent(m_llElementID,EventType.ShowContextMenu,new Point(rcScreen.Left,rcScreen.Bottom) );
             }
         }
 
@@ -865,7 +865,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 // Right-click opens the input menu at the cursor, converted to screen coordinates.
                 Point ptPopupScreen = FlexGrid.PointToScreen(new Point(e.X,e.Y));
-                m_EventTransferInstance.FireEvent(m_llElementID,EventType.POP_INPUT_MANU,ptPopupScreen );
+                m_EventTransferInstance.FireEvent(m_llElementID,EventType.ShowContextMenu,ptPopupScreen );
             }
         }
         
@@ -932,7 +932,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
                 
                 //IPアドレス設定
-                FlexGrid.Cols[3].Editor = new IPAddressControl(1, BaseNumber.ENM_HEXADECIMAL);
+                FlexGrid.Cols[3].Editor = new IPAddressControl(1, BaseNumber.Decimal);
                 
                 // Column 0 holds only the row number and is never edited.
                 FlexGrid.Cols[0].AllowEditing = false;
@@ -1024,11 +1024,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             if( m_ItemController.ItemInfo.IsError(iRow, iCol) )
             {
-                cellType = CellType.ERROR;
+                cellType = CellType.Error;
             }
             else
             {
-                cellType = CellType.NORMAL;
+                cellType = CellType.Normal;
             }
 
             SetCellStyle(iRow, iCol, cellType);
@@ -1044,12 +1044,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // Other CellType values keep the style's current colours.
             switch (enumCellType)
             {
-                case CellType.NORMAL:
+                case CellType.Normal:
                     cellstyle.ForeColor = ColorDefine.ForeColor_Black;
                     cellstyle.BackColor = ColorDefine.BackColor_Default;
                     break;
 
-                case CellType.ERROR:
+                case CellType.Error:
                     cellstyle.ForeColor = ColorDefine.ForeColor_Error;
                     cellstyle.BackColor = ColorDefine.BackColor_Error;
                     break;
@@ -1077,10 +1077,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 UpdateForm();
                 // 編集されたことを通知する。
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.MODIFIED,operation);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData,operation);
                 
                 // パターン名を通知する。
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.PATTERNNAME_UPDATED, 0);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, EventParam.None);
             }
 
             return ;

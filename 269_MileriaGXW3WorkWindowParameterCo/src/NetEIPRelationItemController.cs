@@ -172,18 +172,18 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         public bool CheckAndRegistEditValue()
         {
             m_CheckerAccessor.ClearResults();
-            if ( !EntityAccessor.OperateElement( (int)OperateType.Update, m_llElementID, m_szChildElementName, false ) )
+            if ( !EntityAccessor.OperateElement( (uint)EntityAccessor.ElementAccessType.SAVE_POINT, m_llElementID, m_szChildElementName, false ) )
             {
                 return false;
             }
-            if ( ItemInfo.SetEntityIPRelationInfo_Type() != Mileria.GXW3.Entity.Managed.Base.ErrorCode.PM_SUCCESS )
+            if ( ItemInfo.SetEntityIPRelationInfo_Type() != ParamErr.Success )
             {
-                EntityAccessor.OperateElement( (int)OperateType.UnUpdate, m_llElementID, m_szChildElementName, false );
+                EntityAccessor.OperateElement( (uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false );
                 return false;
             }
             if ( !RegistNodeEdittingValue( m_CheckerAccessor ) )
             {
-                EntityAccessor.OperateElement( (int)OperateType.UnUpdate, m_llElementID, m_szChildElementName, false );
+                EntityAccessor.OperateElement( (uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false );
                 return false;
             }
             // A value check runs only when registering left no error in the shared checker.
@@ -192,7 +192,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 bResult = CheckEditValue( m_CheckerAccessor );
             }
-            EntityAccessor.OperateElement( (int)OperateType.UnUpdate, m_llElementID, m_szChildElementName, false );
+            EntityAccessor.OperateElement( (uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false );
             // This runs after UnUpdate, so the error report is raised with the element already out
             // of update mode.
             ChangeErrorItems();
@@ -267,7 +267,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 args.dwParam2 = errorList[ 0 ].dwSubInfo;
                 args.dwParam3 = errorList[ 0 ].dwSubInfo2;
                 args.bParam1 = true;
-                m_EventTransferInstance.FireEvent<ParamEventArgs>( m_llElementID, EventType.ImplementationCheck, args );
+                m_EventTransferInstance.FireEvent<ParamEventArgs>( m_llElementID, EventType.ErrorOccurred, args );
                 m_CheckerAccessor.ShowErrorMessage();
             }
         }

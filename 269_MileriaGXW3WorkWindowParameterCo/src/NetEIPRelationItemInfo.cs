@@ -658,7 +658,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     break;
             }
 
-            return InputErrCode.ErrCode_Normal;
+            return InputErrCode.NoError;
         }
         #endregion
 
@@ -704,7 +704,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     // data index or display row, because empty rows are absent from
                     // m_EditValueMap. AnalysisCellPosition maps that position back, so both loops
                     // must walk the map in the same key order.
-                    checker.MakeUIError( (uint)ErrorType.ERROR_TYPE_ERROR, (uint)this.NodeID, (uint)iRow, (uint)iErrCols[ 0 ] );
+                    checker.MakeUIError( (uint)CheckerAccessor.ErrorNo.ParameterInputDataAllow, (uint)this.NodeID, (uint)iRow, (uint)iErrCols[ 0 ] );
                 }
 
                 iRow++;

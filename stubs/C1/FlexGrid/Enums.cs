@@ -16,7 +16,7 @@ namespace C1.Win.C1FlexGrid
     public enum FocusRectEnum { None, Light, Heavy, Solid, Inset, Raised }
     public enum ShowButtonsEnum { WithFocus, Always, Never, Editable, WhenEditing }
     public enum ShowThemedHeadersEnum { None = 0, Columns = 1, Rows = 2, Both = 3 }
-    public enum PrintGridFlags { ActualSize = 0, FitToPageWidth = 2 }
+    public enum PrintGridFlags { ActualSize = 0, FitToPageWidth = 2, ExtendLastCol = 4 }
     public enum HitTestTypeEnum { None, Cell, ColumnHeader, RowHeader, TopLeft, EditButton }
     public enum TextAlignEnum
     {

@@ -59,6 +59,8 @@ namespace C1.Win.C1FlexGrid
     public class Column : RowCol
     {
         internal Column(C1FlexGrid grid) : base(grid) { }
+        /// <summary>The editor for the column's cells (kept in the column's style).</summary>
+        public System.Windows.Forms.Control Editor { get { return StyleNew.Editor; } set { StyleNew.Editor = value; } }
 
         public override int Index => Grid.Cols.IndexOf(this);
         /// <summary>The column's index, -1 once it is no longer in the grid.</summary>
