@@ -305,7 +305,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdateForm();
 
                 // エラーステータスの更新を通知
-                this.m_EventTransferInstance.FireEvent(m_llElementID, EventType.ERRORINFO_UPDATE, EventParam.DEFAULT);
+                this.m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
 
             return bNullStatus;
@@ -367,7 +367,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.FlexGrid.Focus();
 
             // ジャンプ先のセルから開いた場合にジャンプ元のセルの値をチェックする
-            if ((bResult == true) && (args.JumpType == ParamEventArgs.JumpTypes.NARROW))
+            if ((bResult == true) && (args.JumpType == ParamEventArgs.JumpTypes.JumpCheck))
             {
                 // チェック
                 m_ItemController.CheckEditValue();
@@ -376,11 +376,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdateForm();
 
                 // エラーステータスの更新を通知
-                this.m_EventTransferInstance.FireEvent(m_llElementID, EventType.ERRORINFO_UPDATE, EventParam.DEFAULT);
+                this.m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
 
             // カテゴリのリストを更新させるイベントを通知
-            this.m_EventTransferInstance.FireEvent(m_llElementID, EventType.EDITTING_UPDATE, this.m_wCategoryID);
+            this.m_EventTransferInstance.FireEvent(m_llElementID, EventType.SetCategory, this.m_wCategoryID);
         }
 
         /// <summary>
@@ -436,7 +436,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // 編集されていることを通知
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.VALUE_EDITTING, EventParam.DEFAULT);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, EventParam.None);
         }
 
         /// <summary>
@@ -550,10 +550,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdateForm();
 
                 // Undo、Redo用操作情報を通知する
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.VALUE_OPERATION, operation);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
 
                 // 編集されていることを通知
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.VALUE_EDITTING, EventParam.DEFAULT);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, EventParam.None);
             }
         }
 
@@ -714,7 +714,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 OperationData data = new OperationData();
                 data.EditorControl = this;
                 data.AddData(result);
-                this.m_EventTransferInstance.FireEvent(m_llElementID, EventType.VALUE_OPERATION, data);
+                this.m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, data);
             }
         }
         #endregion FlexGridイベント
@@ -770,7 +770,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             UpdateForm();
 
             // 編集されていることを通知
-            this.m_EventTransferInstance.FireEvent(m_llElementID, EventType.VALUE_EDITTING, EventParam.DEFAULT);
+            this.m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, EventParam.None);
         }
 
         /// <summary>
@@ -834,7 +834,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // The description shown depends only on the first selected column, not on the row.
-            this.m_EventTransferInstance.FireEvent(m_llElementID, EventType.SELECTCELL_UPDATE,
+            this.m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance,
                                         m_ItemController.ItemInfo.GetDescription(e.NewRange.c1));
         }
 
@@ -977,7 +977,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // The menu is anchored at the bottom-left corner, in screen coordinates, of the
                 // top-left cell of the selection.
                 this.m_EventTransferInstance.FireEvent(m_llElementID,
-                                            EventType.SHOW_CONTEXT_MENU, new Point(rectScr.Left, rectScr.Bottom));
+                                            EventType.ShowContextMenu, new Point(rectScr.Left, rectScr.Bottom));
             }
         }
 
@@ -993,7 +993,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // マウスの右クリックの場合
                 // メニュー表示指示イベントを通知する
                 Point screenPoint = this.FlexGrid.PointToScreen(new Point(e.X, e.Y));
-                this.m_EventTransferInstance.FireEvent(m_llElementID, EventType.SHOW_CONTEXT_MENU, screenPoint);
+                this.m_EventTransferInstance.FireEvent(m_llElementID, EventType.ShowContextMenu, screenPoint);
             }
         }
         #region 内部関数
@@ -1186,7 +1186,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             if (m_ItemController.ItemInfo.IsReadOnlyCol(iCol) == false)
                             {
                                 bool bError = m_ItemController.ItemInfo.IsError(row.Index, iCol);
-                                SetCellStyle(row.Index, iCol, bError ? CellType.ERROR : CellType.NORMAL);
+                                SetCellStyle(row.Index, iCol, bError ? CellType.Error : CellType.Normal);
                             }
                         }
                     }
@@ -1212,15 +1212,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             C1.Win.C1FlexGrid.CellStyle stCenter = this.FlexGrid.GetCellStyle(iRow, iCol);
             switch (cellType)
             {
-                case CellType.NORMAL:
+                case CellType.Normal:
                     stCenter.ForeColor = ColorDefine.ForeColor_Black;
                     stCenter.BackColor = ColorDefine.BackColor_Default;
                     break;
-                case CellType.READONLY:
+                case CellType.Readonly:
                     stCenter.ForeColor = ColorDefine.ForeColor_Black;
                     stCenter.BackColor = ColorDefine.BackColor_Control;
                     break;
-                case CellType.ERROR:
+                case CellType.Error:
                     stCenter.ForeColor = ColorDefine.ForeColor_Error;
                     stCenter.BackColor = ColorDefine.BackColor_Error;
                     break;
@@ -1249,10 +1249,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdateForm();
 
                 // Undo、Redo用操作情報を通知する
-                this.m_EventTransferInstance.FireEvent(m_llElementID, EventType.VALUE_OPERATION, data);
+                this.m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, data);
 
                 // 編集されていることを通知
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.VALUE_EDITTING, EventParam.DEFAULT);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, EventParam.None);
             }
         }
 

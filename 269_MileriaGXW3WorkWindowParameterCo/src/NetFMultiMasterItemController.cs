@@ -258,7 +258,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 args.dwParam2 = CheckResultList[0].dwSubInfo;
                 args.dwParam3 = CheckResultList[0].dwSubInfo2;
                 args.bParam1 = true;
-                m_EventTransferInstance.FireEvent<ParamEventArgs>( m_llElementID, EventType.SetCursol, args );
+                m_EventTransferInstance.FireEvent<ParamEventArgs>( m_llElementID, EventType.ErrorOccurred, args );
                 m_CheckerAccessor.ShowErrorMessage();
             }
         }

@@ -172,7 +172,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             //編集対象情報を取得
             uint result = m_EntityAccessor.GetEditingValue_MultiMaster(NodeID, ref EditValueList);
             // On failure the rows keep their empty defaults and the caller receives false.
-            if (result != (uint)GXW3ErrorCode.ERRCD_SUCCEED)
+            if (result != ParamErr.Success)
             {
                 return false;
             }
@@ -196,7 +196,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             //編集対象情報に登録する
             uint result = m_EntityAccessor.SetEditingValue_MultiMaster(NodeID, ref EditValueList);
-            if (result != (uint)GXW3ErrorCode.ERRCD_SUCCEED)
+            if (result != ParamErr.Success)
             {
                 return false;
             }
