@@ -85,6 +85,17 @@ namespace Mileria.GXW3.Utility.Managed.Parameter
     /// <summary>One MQTT connection setting.</summary>
     public class ST_PARAM_MQTT_CONNECTION_SETTING
     {
+        // The members 269's MQTT connection setting editor reads and writes.
+        public ushort wConnectionNo;
+        /// <summary>How the server is named: by IP address or by host name (a combo item ID).</summary>
+        public uint dwServerMethod;
+        public uint dwServerIPAddress;
+        public string szServerHost;
+        public uint dwServerPortNo;
+        public string szClientID;
+        public string szUserName;
+        public string szPassword;
+        public bool bServerAuthenticationCheck;
     }
 
     /// <summary>Intermediate holder of the MQTT connection setting list passed to and from the parameter engine.</summary>

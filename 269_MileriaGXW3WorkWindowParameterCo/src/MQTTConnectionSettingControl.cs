@@ -153,21 +153,21 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 												  new EventFuncParamArgs(UpdatedConnectionSetting));
 				
 				//PreferenceのIPアドレス表示形式(10進数)
-				m_EventTransferInstance.SetControl(llElementID, MenuType.MSG18_Preference_Parameter_InputIPAddrHexType10, this);
+				m_EventTransferInstance.SetControl(llElementID, MenuType.IpAddress_InputHexType10, this);
 				m_EventTransferInstance.SetHandlerOnUpdate(llElementID,
-														   MenuType.MSG18_Preference_Parameter_InputIPAddrHexType10,
+														   MenuType.IpAddress_InputHexType10,
 														   new EventFuncParamArgs(OnUpdateInputIPAddrHexType10));
 				m_EventTransferInstance.SetHandler(llElementID,
-												   MenuType.MSG18_Preference_Parameter_InputIPAddrHexType10,
+												   MenuType.IpAddress_InputHexType10,
 												   new EventFuncVoid(OnInputIPAddrHexType10) );
 
 				//PreferenceのIPアドレス表示形式(16進数)
-				m_EventTransferInstance.SetControl(llElementID, MenuType.MSG18_Preference_Parameter_InputIPAddrHexType16, this);
+				m_EventTransferInstance.SetControl(llElementID, MenuType.IpAddress_InputHexType16, this);
 				m_EventTransferInstance.SetHandlerOnUpdate(llElementID,
-														   MenuType.MSG18_Preference_Parameter_InputIPAddrHexType16,
+														   MenuType.IpAddress_InputHexType16,
 														   new EventFuncParamArgs(OnUpdateInputIPAddrHexType16));
 				m_EventTransferInstance.SetHandler(llElementID,
-												   MenuType.MSG18_Preference_Parameter_InputIPAddrHexType16,
+												   MenuType.IpAddress_InputHexType16,
 												   new EventFuncVoid(OnInputIPAddrHexType16) );
 				
  
@@ -215,9 +215,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				result = m_ItemController.CheckAllEditValue();
 				UpdateForm();
 
-				// Only the full check raises ViewData_Update. A check-only pass just refreshes the
+				// Only the full check raises UpdateTreeStatus. A check-only pass just refreshes the
 				// cells.
-				m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ViewData_Update, 0);
+				m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
 			}
 
 			return (result);
@@ -264,16 +264,16 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			}
 
 
-			if ( args.JumpType == ParamEventArgs.JumpTypes.JumpPath)
+			if ( args.JumpType == ParamEventArgs.JumpTypes.JumpCheck)
 			{
 				m_ItemController.CheckEditValue();
 				UpdateForm();
 
-				m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ViewData_Update, 0);
+				m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
 			}
 
 			//	状態表示＆カテゴリ毎のToolBar更新
-			m_EventTransferInstance.FireEvent<ushort>(m_llElementID, EventType.SelectCategory, m_wCategoryID);
+			m_EventTransferInstance.FireEvent<ushort>(m_llElementID, EventType.SetCategory, m_wCategoryID);
 		}
 
 		public ushort CheckDataStatus(bool bSubWnd = false)
@@ -318,7 +318,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				FlexGrid.Focus();
 			}
 
-			m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateToolButton, 0);
+			m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, EventParam.None);
 		}
 
 		public bool CanCopy()
@@ -474,8 +474,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			if (operation.Count > 0)
 			{
 				UpdateForm();
-				m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.Operation, operation);
-				m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateToolButton, 0);
+				m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
+				m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, EventParam.None);
 			}
 		}
 
@@ -576,7 +576,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			// FlexGrid_AfterEdit.
 			if (operation.Count > 0)
 			{
-				m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.Operation, operation);
+				m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
 			}
 		}
 
@@ -695,7 +695,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			m_ItemController.ChangeValiableItem(SwitchRelayItemInfo.SetNo, SwitchRelayItemInfo.ItemID);
 			UpdateForm();
 
-			m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateToolButton, 0);
+			m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, EventParam.None);
 
 			//リンクスパーク更新
 			UpdateLinkConnection(SwitchRelayItemInfo.ItemID);
@@ -759,7 +759,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				if (e.NewRange.LeftCol != 0)
 				{
 					// ステータスバー更新
-					 EventTransfer.Instance.FireEvent<string>(m_llElementID, EventType.StatusBar_DispMsg2,
+					 EventTransfer.Instance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance,
 						m_ItemController.GetItemInfo_ItemID(
 																(uint)FlexGrid.Rows[e.NewRange.TopRow].UserData,
 																(ushort)e.NewRange.LeftCol).GetDescription());
@@ -829,7 +829,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				rcRect = FlexGrid.RectangleToScreen(rcRect);
 
 				System.Drawing.Point point = new System.Drawing.Point(rcRect.Left, rcRect.Bottom);
-				m_EventTransferInstance.FireEvent<System.Drawing.Point>(m_llElementID, EventType.ContextMenu, point);
+				m_EventTransferInstance.FireEvent<System.Drawing.Point>(m_llElementID, EventType.ShowContextMenu, point);
 			}
 		}
 
@@ -838,7 +838,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			if (System.Windows.Forms.MouseButtons.Right == e.Button)
 			{
 				System.Drawing.Point point = FlexGrid.PointToScreen(new System.Drawing.Point(e.X, e.Y));
-				m_EventTransferInstance.FireEvent<System.Drawing.Point>(m_llElementID, EventType.ContextMenu, point);
+				m_EventTransferInstance.FireEvent<System.Drawing.Point>(m_llElementID, EventType.ShowContextMenu, point);
 			}
 		}
 		
@@ -847,7 +847,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			if (FlexGrid.CursorCell.LeftCol != 0)
 			{
 				// ステータスバー更新
-				EventTransfer.Instance.FireEvent<string>(m_llElementID, EventType.StatusBar_DispMsg2,
+				EventTransfer.Instance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance,
 					m_ItemController.GetItemInfo_ItemID(
 															(uint)FlexGrid.Rows[FlexGrid.CursorCell.TopRow].UserData,
 															(ushort)FlexGrid.CursorCell.LeftCol).GetDescription());
@@ -1248,8 +1248,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			if (ope.Count > 0)
 			{
 				UpdateForm();
-				m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.Operation, ope);
-				m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateToolButton, 0);
+				m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, ope);
+				m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, EventParam.None);
 			}
 		}
 
@@ -1304,7 +1304,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			// The link list is asked to refresh for this item together with the module kind name.
 			LinkConnectionInfo.dwParam1 = dwItemID;
 			LinkConnectionInfo.String = szKindName;
-			m_EventTransferInstance.FireEvent<ParamEventArgs>(m_llElementID, EventType.UpdateLinkConnectionList, LinkConnectionInfo);
+			m_EventTransferInstance.FireEvent<ParamEventArgs>(m_llElementID, EventType.UpdateLinkConnection, LinkConnectionInfo);
 		}
 
         #region 通信設定の更新通知受け取り

@@ -626,7 +626,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 eventArgs.bParam1 = true;
                 eventArgs.iParam1 = CheckResultList[0].iErrorCode;
 
-                m_EventTransferInstance.FireEvent<ParamEventArgs>(m_llElementID, EventType.ParamErrorChange, eventArgs);
+                m_EventTransferInstance.FireEvent<ParamEventArgs>(m_llElementID, EventType.ErrorOccurred, eventArgs);
                 m_CheckerAccessor.ShowErrorMessage();
             }
         }

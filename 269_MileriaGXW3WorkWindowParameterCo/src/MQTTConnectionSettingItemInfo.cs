@@ -25,7 +25,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             m_bValid = true;
 
-            m_IPAddrBaseNum = BaseNumber.DEC;
+            m_IPAddrBaseNum = BaseNumber.Decimal;
         }
         #endregion
 
@@ -146,7 +146,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 // The edit value is held in decimal dotted form and reformatted in the current
                 // display base only on the way out.
-                szString = Mileria.GXW3.WorkWindow.Parameter.Common.IPAddress.Parse(m_szEditValue, BaseNumber.DEC).ToString(m_IPAddrBaseNum);
+                szString = Mileria.GXW3.WorkWindow.Parameter.Common.IPAddress.Parse(m_szEditValue, BaseNumber.Decimal).ToString(m_IPAddrBaseNum);
             }
             else
             {
@@ -308,7 +308,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     case (uint)MQTTConnectionSetting.ParameterPartComponentType.MQTT_PORTNUMBER:
                     case (uint)MQTTConnectionSetting.ParameterPartComponentType.MQTT_CLIENT_ID:
                         {
-                            wError = (uint)CheckerErrorKind.CHECK_NG_INPUT_NONE;
+                            wError = (uint)CheckerAccessor.ErrorNo.ParameterInputDataAllow;
                         }
                         break;
                     case (uint)MQTTConnectionSetting.ParameterPartComponentType.MQTT_ADDRESS:
@@ -390,12 +390,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool bRet = true;
 
             // Empty text counts as missing only when it differs from the default, so an item whose
-            // default is empty never reports CHECK_NG_UNINPUT.
+            // default is empty never reports the empty-input error.
             if ((false == this.IsDefaultValue())
                     && (string.Empty == this.m_szEditValue))
             {
                 //未入力であればエラーを出力
-                checker.MakeUIError((uint)CheckerErrorKind.CHECK_NG_UNINPUT, this.ItemID, this.SetNo, (uint)this.DispCol);
+                checker.MakeUIError((uint)CheckerAccessor.ErrorNo.ParameterInputDataAllow, this.ItemID, this.SetNo, (uint)this.DispCol);
                 bRet = false;
             }
             return bRet;
@@ -453,7 +453,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         }
                         // An empty address is stored as 0; otherwise the decimal dotted text is
                         // converted to its numeric value.
-                        uint wIPAddress = Mileria.GXW3.WorkWindow.Parameter.Common.IPAddress.EmptyParse(m_szEditValue, Mileria.GXW3.WorkWindow.Parameter.Common.IPAddress.TypeNomal) ? 0 : Mileria.GXW3.WorkWindow.Parameter.Common.IPAddress.ToValue(m_szEditValue, BaseNumber.DEC);
+                        uint wIPAddress = Mileria.GXW3.WorkWindow.Parameter.Common.IPAddress.EmptyParse(m_szEditValue, Mileria.GXW3.WorkWindow.Parameter.Common.IPAddress.TypeNomal) ? 0 : Mileria.GXW3.WorkWindow.Parameter.Common.IPAddress.ToValue(m_szEditValue, BaseNumber.Decimal);
                         stMQTTConnectionSetting.dwServerIPAddress = wIPAddress;
                     }
                     break;
