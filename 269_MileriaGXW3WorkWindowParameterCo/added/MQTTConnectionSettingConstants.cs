@@ -1,7 +1,9 @@
 // Missing from this assembly's files: the names the MQTT connection setting editor reads its
 // window information by. The item IDs and item kinds are the values the parameter data's MQTT
-// window information gives each row (numbered here in the order the editor registers the items:
-// the server method before the host and address that depend on it); the connection methods are
+// window information gives each row: the item controller names the server method 721, the item it
+// enables at the method's default (the IP address, the default method) 722 and the one it enables
+// otherwise (the host name) 723, and a value title row kind 1; the other items follow on from
+// 724 in the order the editor registers them; the connection methods are
 // the server method combo's item IDs, numbered from 0 as the editor's other combo (the
 // authentication setting) is; the check results are the codes TryParse hands to
 // CheckerAccessor.MakeUIError (13: a value out of range).
@@ -11,14 +13,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     {
         public enum ParameterPartComponentType : uint
         {
-            MQTT_SERVER_METHOD = 1,
-            MQTT_SERVER_HOST = 2,
-            MQTT_ADDRESS = 3,
-            MQTT_PORTNUMBER = 4,
-            MQTT_CLIENT_ID = 5,
-            MQTT_USER_NAME = 6,
-            MQTT_PASS_WORD = 7,
-            MQTT_AUTHENTICATION_SETTINGS = 8,
+            MQTT_SERVER_METHOD = 721,
+            MQTT_ADDRESS = 722,
+            MQTT_SERVER_HOST = 723,
+            MQTT_PORTNUMBER = 724,
+            MQTT_CLIENT_ID = 725,
+            MQTT_USER_NAME = 726,
+            MQTT_PASS_WORD = 727,
+            MQTT_AUTHENTICATION_SETTINGS = 728,
         }
 
         public enum ConnectionMethodItemID : uint
