@@ -27,4 +27,10 @@ namespace C1.Win.C1FlexGrid
             | (textAlign.HasValue ? StyleElementFlags.TextAlign : 0)
             | (!string.IsNullOrEmpty(ComboList) ? StyleElementFlags.ComboList : 0);
     }
+
+    public partial class C1FlexGrid
+    {
+        /// <summary>Fits the column to its content with extraSpace pixels more (269's MQTT editor printout).</summary>
+        public void AutoSizeCol(int c, int extraSpace) => AutoSizeCols(0, c, Rows.Count - 1, c, extraSpace, AutoSizeFlags.None);
+    }
 }
