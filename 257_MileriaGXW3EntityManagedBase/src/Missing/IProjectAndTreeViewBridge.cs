@@ -50,6 +50,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
         /// (the ladder editor's statement tree, 089).</summary>
         public static uint StatementBody = 0x021040c7;
         public static uint StatementEnd = 0x021040c9;
+        /// <summary>The navigation tree's ladder body item (the project's ladder body is 0x0210201b).</summary>
+        public static uint LdBody = 0x0210401b;
     }
 
     public interface IProjectAndTreeViewBridge : IElement
