@@ -592,7 +592,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             if (data.useSystemFont)
             {
                 data.useSystemFont = false;
-                using (var font = Font.FromLogFont(data.font))
+                using (var font = data.font.ToFont())
                 {
                     data.font.lfFaceName = font.Name;
                 }
@@ -621,7 +621,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             // 11 is only a starting value; it is always overwritten by the point size that Font
             // derives from the LOGFONT, cut down to an integer.
             int defaultFontSize = 11;
-            using (var font = Font.FromLogFont(data.font))
+            using (var font = data.font.ToFont())
             {
                 defaultFontSize = (int)font.Size;
             }

@@ -190,7 +190,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 LadderBase.Command.Param.SetFontSizeCommandParam paramFontSize = (LadderBase.Command.Param.SetFontSizeCommandParam)param;
                 // The font built from the log-font data is disposed at once. Only its size is
                 // kept, as the current font size.
-                using (Font font = Font.FromLogFont(this.EditorGridModel.PlatformAdapter.GetColorFontData().font))
+                using (Font font = this.EditorGridModel.PlatformAdapter.GetColorFontData().font.ToFont())
                 {
                     paramFontSize.CurrentFontSize = font.Size;
                 }

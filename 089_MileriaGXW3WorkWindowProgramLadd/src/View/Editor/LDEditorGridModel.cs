@@ -552,7 +552,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                     return;
                 }
                 // Fontの測定
-                using (Font font = System.Drawing.Font.FromLogFont(colorFont.font))
+                using (Font font = colorFont.font.ToFont())
                 {
                     this.m_fontcolor.StringFontName = font.Name;
                     this.m_fontcolor.StringFontStyle = font.Style;
@@ -1116,7 +1116,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                     return;
                 }
                 // Fontの測定
-                using (Font font = System.Drawing.Font.FromLogFont(colorFont.font))
+                using (Font font = colorFont.font.ToFont())
                 {
                     FontColor.StringFontName = font.Name;
                     FontColor.StringFontStyle = font.Style;
@@ -1169,7 +1169,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                     return 0;
                 }
 
-                using (Font font = System.Drawing.Font.FromLogFont(colorFont.font))
+                using (Font font = colorFont.font.ToFont())
                 {
                     return font.Size;
                 }

@@ -129,7 +129,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 this.m_modelManeger = ModelManagerComparison.GetModelManagerComparison();
 
                 //フォントに関する情報を更新する
-                using (Font f = Font.FromLogFont(this.PlatformAdapter.GetColorFontData().font))
+                using (Font f = this.PlatformAdapter.GetColorFontData().font.ToFont())
                 {
                     this.FontColor.StringFontName = f.Name;
                     this.FontColor.StringFontStyle = f.Style;

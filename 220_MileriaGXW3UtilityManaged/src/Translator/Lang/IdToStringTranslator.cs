@@ -102,6 +102,9 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
                     return new PouId(ToElement(context, ParseULong(parts, 1, id)));
                 case "_iid":
                     return new IntId(ParseInt(parts, 1, id));
+                case "":
+                    // No id: the ladder editor stores a cleared scope block as an empty string.
+                    return null;
                 default:
                     throw new FormatException("not an id string: " + id);
             }

@@ -707,7 +707,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             }
 
             //行ごと
-            using (Font font = Font.FromLogFont(m_param.PlatformAdapter.GetColorFontData().font))
+            using (Font font = m_param.PlatformAdapter.GetColorFontData().font.ToFont())
             {
                 // A new Font is created because the one from the log font is disposed when the
                 // using block ends.
