@@ -6,7 +6,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Globalization;
 using System.Windows.Forms;
 using Mileria.GXW3.Utility.Managed.Parameter;
 
@@ -20,45 +19,28 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
         /// <summary>Edits the stations and link scans of the parameter; 1 when they are to be written, else 0.</summary>
         public int DoModal(ST_CCIEF_BASIC_MSF_PARAM stMsfParam, ST_CCIEF_BASIC_CONFIG_EDITOR_PARAM stConfigParam)
         {
-            DataGridView stations = Grid(new Point(12, 12), "StNo", "OccupationCnt", "Group");
+            DataGridView stations = ConfigEditorDialog.Grid(new Point(12, 12), new Size(530, 170), new[] { "StNo", "OccupationCnt", "Group" });
             foreach (ST_PARAM_NET_BASIC_COMPOSITION station in stConfigParam.stBasicNetSettings)
             {
                 stations.Rows[stations.Rows.Add(station.dwStNo, station.dwOccupationCnt, station.dwGroup)].Tag = station;
             }
-            DataGridView linkScans = Grid(new Point(12, 190), "Group", "LinkScanMode", "LinkScanTime", "CyclicAnswerWaitTime", "TimeoutRetry");
+            DataGridView linkScans = ConfigEditorDialog.Grid(new Point(12, 190), new Size(530, 170), new[] { "Group", "LinkScanMode", "LinkScanTime", "CyclicAnswerWaitTime", "TimeoutRetry" });
             foreach (ST_PARAM_NET_BASIC_LINK_SCAN scan in stConfigParam.stLinkScanSettings)
             {
                 linkScans.Rows.Add(scan.wGroup, scan.wLinkScanMode, scan.dwLinkScanTime, scan.dwCyclicAnswerWaitTime, scan.dwTimeoutRetry);
             }
-            using (Form dialog = new Form())
+            List<ST_PARAM_NET_BASIC_COMPOSITION> settings = null;
+            List<uint[]> scanRows = null;
+            Func<bool> accept = () =>
             {
-                Button overwrite = new Button { Text = "Overwrite", Location = new Point(386, 370), Size = new Size(75, 23) };
-                Button cancel = new Button { Text = "Cancel", Location = new Point(467, 370), Size = new Size(75, 23), DialogResult = DialogResult.Cancel };
-                List<uint[]> stationRows = null;
-                List<uint[]> scanRows = null;
-                overwrite.Click += (s, e) =>
+                List<uint[]> stationRows = Rows(stations);
+                scanRows = stationRows == null ? null : Rows(linkScans);
+                if (scanRows == null)
                 {
-                    stationRows = Rows(stations);
-                    scanRows = stationRows == null ? null : Rows(linkScans);
-                    if (scanRows != null)
-                    {
-                        dialog.DialogResult = DialogResult.OK;
-                    }
-                };
-                dialog.Text = stMsfParam.szDeviceName;
-                dialog.ClientSize = new Size(554, 405);
-                dialog.Controls.AddRange(new Control[] { stations, linkScans, overwrite, cancel });
-                dialog.AcceptButton = overwrite;
-                dialog.CancelButton = cancel;
-                dialog.MinimizeBox = dialog.MaximizeBox = false;
-                dialog.ShowInTaskbar = false;
-                dialog.StartPosition = FormStartPosition.CenterParent;
-                if (dialog.ShowDialog() != DialogResult.OK)
-                {
-                    return ConfigCancel;
+                    return false;
                 }
                 // A station kept from the parameter keeps its other settings (reserved station, IP address).
-                List<ST_PARAM_NET_BASIC_COMPOSITION> settings = new List<ST_PARAM_NET_BASIC_COMPOSITION>();
+                settings = new List<ST_PARAM_NET_BASIC_COMPOSITION>();
                 for (int i = 0; i < stationRows.Count; i++)
                 {
                     ST_PARAM_NET_BASIC_COMPOSITION station = stations.Rows[i].Tag as ST_PARAM_NET_BASIC_COMPOSITION ?? new ST_PARAM_NET_BASIC_COMPOSITION();
@@ -67,29 +49,24 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
                     station.dwGroup = stationRows[i][2];
                     settings.Add(station);
                 }
-                stConfigParam.stBasicNetSettings = settings;
-                stConfigParam.stLinkScanSettings = scanRows.ConvertAll(v => new ST_PARAM_NET_BASIC_LINK_SCAN
-                {
-                    wGroup = (ushort)v[0], wLinkScanMode = (ushort)v[1], dwLinkScanTime = v[2], dwCyclicAnswerWaitTime = v[3], dwTimeoutRetry = v[4],
-                });
-                return ConfigOverwrite;
+                return true;
+            };
+            if (!ConfigEditorDialog.Show(stMsfParam.szDeviceName, new Size(554, 405), "Overwrite", accept, stations, linkScans))
+            {
+                return ConfigCancel;
             }
+            stConfigParam.stBasicNetSettings = settings;
+            stConfigParam.stLinkScanSettings = scanRows.ConvertAll(v => new ST_PARAM_NET_BASIC_LINK_SCAN
+            {
+                wGroup = (ushort)v[0], wLinkScanMode = (ushort)v[1], dwLinkScanTime = v[2], dwCyclicAnswerWaitTime = v[3], dwTimeoutRetry = v[4],
+            });
+            return ConfigOverwrite;
         }
 
         /// <summary>Every size and version of the configuration data is supported (result 0): the stand-in keeps the bytes as they are.</summary>
         public void CheckVersionForConfigData(uint dwConfigDataSize, uint dwConfigDataVersion, ref uint dwResult)
         {
             dwResult = 0;
-        }
-
-        private static DataGridView Grid(Point location, params string[] columns)
-        {
-            DataGridView grid = new DataGridView { Location = location, Size = new Size(530, 170), AllowUserToAddRows = true };
-            foreach (string column in columns)
-            {
-                grid.Columns.Add(column, column);
-            }
-            return grid;
         }
 
         /// <summary>The grid's rows as numbers (an empty cell is 0); null, with a message, when a cell is no number.</summary>
@@ -102,16 +79,10 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
                 {
                     continue;
                 }
-                uint[] values = new uint[grid.Columns.Count];
-                for (int col = 0; col < values.Length; col++)
+                uint[] values = ConfigEditorDialog.Numbers(row, grid.Columns.Count);
+                if (values == null)
                 {
-                    string text = Convert.ToString(row.Cells[col].Value, CultureInfo.InvariantCulture);
-                    if (!uint.TryParse(string.IsNullOrEmpty(text) ? "0" : text, NumberStyles.Integer, CultureInfo.InvariantCulture, out values[col]))
-                    {
-                        grid.CurrentCell = row.Cells[col];
-                        MessageBox.Show(grid.FindForm(), grid.Columns[col].HeaderText, grid.FindForm().Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        return null;
-                    }
+                    return null;
                 }
                 rows.Add(values);
             }

@@ -38,47 +38,21 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
         /// <summary>Edits the connections of the parameter; 1 (OK) when they are to be written, else 2 (Cancel).</summary>
         public int DoModal(uint dwConfigMode, ST_ETHER_MSF_PARAM stMsfParam, ST_ETHER_CONFIG_EDITOR_PARAM stConfigParam)
         {
-            DataGridView grid = new DataGridView { Location = new Point(12, 12), Size = new Size(760, 340) };
-            foreach (string column in s_Columns)
-            {
-                grid.Columns.Add(column, column);
-            }
+            DataGridView grid = ConfigEditorDialog.Grid(new Point(12, 12), new Size(760, 340), s_Columns);
             foreach (ST_PARAM_CONNECTION_SETTING c in stConfigParam.stConnectionSettings)
             {
                 grid.Rows[grid.Rows.Add(c.dwConnectionNo, c.wProtocolType, c.wOpenType, c.wFixedBuffSendReceive, c.wCommunicateStep, c.dwOwnNodePortNo, c.dwOtherEquipPortNo, c.szComment)].Tag = c;
             }
-            using (Form dialog = new Form())
+            List<ST_PARAM_CONNECTION_SETTING> connections = null;
+            if (!ConfigEditorDialog.Show(stMsfParam.szDeviceName, new Size(784, 397), "OK", () => (connections = Connections(grid)) != null, grid))
             {
-                Button ok = new Button { Text = "OK", Location = new Point(616, 362), Size = new Size(75, 23) };
-                Button cancel = new Button { Text = "Cancel", Location = new Point(697, 362), Size = new Size(75, 23), DialogResult = DialogResult.Cancel };
-                List<ST_PARAM_CONNECTION_SETTING> connections = null;
-                ok.Click += (s, e) =>
-                {
-                    connections = Connections(grid);
-                    if (connections != null)
-                    {
-                        dialog.DialogResult = DialogResult.OK;
-                    }
-                };
-                dialog.Text = stMsfParam.szDeviceName;
-                dialog.ClientSize = new Size(784, 397);
-                dialog.Controls.AddRange(new Control[] { grid, ok, cancel });
-                dialog.AcceptButton = ok;
-                dialog.CancelButton = cancel;
-                dialog.MinimizeBox = dialog.MaximizeBox = false;
-                dialog.ShowInTaskbar = false;
-                dialog.StartPosition = FormStartPosition.CenterParent;
-                if (dialog.ShowDialog() != DialogResult.OK)
-                {
-                    return SubWindowCancel;
-                }
-                stConfigParam.stConnectionSettings = connections;
-                stConfigParam.ucConfigData = ConfigData(connections);
-                stConfigParam.dwConfigDataVersion = ConfigDataVersion;
-                return SubWindowOK;
+                return SubWindowCancel;
             }
+            stConfigParam.stConnectionSettings = connections;
+            stConfigParam.ucConfigData = ConfigData(connections);
+            stConfigParam.dwConfigDataVersion = ConfigDataVersion;
+            return SubWindowOK;
         }
-
         /// <summary>0 for no data (version 0) or the stand-in's own version, else 1 (unsupported).</summary>
         public void CheckVersionForConfigData(uint dwConfigDataSize, uint dwConfigDataVersion, ref uint dwResult)
         {
@@ -118,16 +92,10 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
                 {
                     continue;
                 }
-                uint[] values = new uint[s_Columns.Length - 1];
-                for (int col = 0; col < values.Length; col++)
+                uint[] values = ConfigEditorDialog.Numbers(row, s_Columns.Length - 1);
+                if (values == null)
                 {
-                    string text = Convert.ToString(row.Cells[col].Value, CultureInfo.InvariantCulture);
-                    if (!uint.TryParse(string.IsNullOrEmpty(text) ? "0" : text, NumberStyles.Integer, CultureInfo.InvariantCulture, out values[col]))
-                    {
-                        grid.CurrentCell = row.Cells[col];
-                        MessageBox.Show(grid.FindForm(), s_Columns[col], grid.FindForm().Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        return null;
-                    }
+                    return null;
                 }
                 ST_PARAM_CONNECTION_SETTING c = row.Tag as ST_PARAM_CONNECTION_SETTING ?? new ST_PARAM_CONNECTION_SETTING();
                 c.dwConnectionNo = values[0];
