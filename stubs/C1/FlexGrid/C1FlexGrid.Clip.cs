@@ -10,17 +10,7 @@ namespace C1.Win.C1FlexGrid
             {
                 int r1 = System.Math.Min(Row, RowSel < 0 ? Row : RowSel), r2 = System.Math.Max(Row, RowSel);
                 int c1 = System.Math.Min(Col, ColSel), c2 = System.Math.Max(Col, ColSel);
-                var text = new System.Text.StringBuilder();
-                for (int r = r1; r >= 0 && r <= r2; r++)
-                {
-                    if (r > r1) text.Append('\r');
-                    for (int c = c1; c >= 0 && c <= c2; c++)
-                    {
-                        if (c > c1) text.Append('\t');
-                        text.Append(GetDataDisplay(r, c));
-                    }
-                }
-                return text.ToString();
+                return CellsText(r1, c1, r2, c2, "\r");
             }
         }
     }

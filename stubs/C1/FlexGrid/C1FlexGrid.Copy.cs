@@ -30,17 +30,23 @@ namespace C1.Win.C1FlexGrid
             int r1 = System.Math.Min(sel.r1, sel.r2), r2 = System.Math.Max(sel.r1, sel.r2);
             int c1 = System.Math.Min(sel.c1, sel.c2), c2 = System.Math.Max(sel.c1, sel.c2);
             if (r1 < 0 || c1 < 0) return;
+            Clipboard.SetText(CellsText(r1, c1, r2, c2, "\r\n") + "\r\n");
+        }
+
+        /// <summary>The shown text of the cells from (r1, c1) to (r2, c2): tabs between cells, rowSeparator between rows.</summary>
+        private string CellsText(int r1, int c1, int r2, int c2, string rowSeparator)
+        {
             var text = new StringBuilder();
-            for (int r = r1; r <= r2; r++)
+            for (int r = r1; r >= 0 && r <= r2; r++)
             {
-                for (int c = c1; c <= c2; c++)
+                if (r > r1) text.Append(rowSeparator);
+                for (int c = c1; c >= 0 && c <= c2; c++)
                 {
                     if (c > c1) text.Append('\t');
                     text.Append(GetDataDisplay(r, c));
                 }
-                text.Append("\r\n");
             }
-            Clipboard.SetText(text.ToString());
+            return text.ToString();
         }
     }
 
