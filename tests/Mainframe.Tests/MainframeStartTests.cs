@@ -34,7 +34,22 @@ namespace Mainframe.Tests
             base.OnShown(e);
             var offered = MdiParent.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Select(m => m.Text + ": " + string.Join(",", m.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)));
             File.WriteAllLines(Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "shown.txt"), offered);
-            MdiParent.Close();
+            // The preloader goes on providing the listed services after this screen shows, and
+            // closing the main window stops it: the window closes once the bus has provided the
+            // data operation service (or after 30 s), so that a slow machine saves the same list.
+            string provided = Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "provided.config");
+            DateTime until = DateTime.Now.AddSeconds(30);
+            var wait = new System.Windows.Forms.Timer { Interval = 100 };
+            wait.Tick += (sender, args) =>
+            {
+                new ServiceProvider().SavePreloadList(provided);
+                if (File.ReadAllText(provided).Contains("IDataOperation") || DateTime.Now > until)
+                {
+                    wait.Stop();
+                    MdiParent.Close();
+                }
+            };
+            wait.Start();
         }
     }
 
