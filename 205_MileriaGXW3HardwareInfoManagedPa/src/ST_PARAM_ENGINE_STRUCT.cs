@@ -92,6 +92,8 @@ namespace Mileria.GXW3.HardwareInfo.Managed.ParameterData
         ///     項目ID
         /// </summary>
         public uint dwItemID;
+        /// <summary>The item ID no combo item holds.</summary>
+        public const uint InvalidComboItemID = 0xFFFFFFFF;
     };
 
 

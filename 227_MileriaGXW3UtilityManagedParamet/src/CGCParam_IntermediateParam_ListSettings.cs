@@ -50,6 +50,53 @@ namespace Mileria.GXW3.Utility.Managed.Parameter
     /// <summary>One BACnet object setting.</summary>
     public class ST_PARAM_BACNET_OBJECT_SETTING
     {
+        // The members 269's BACnet object setting editor reads and writes: the object kind
+        // (BACnetObjectType), the row's set number, its instance number and name, and the
+        // settings of its kind (only the one of the object kind is used).
+        public uint dwBACnetObjectType;
+        public ushort wSetNo;
+        public uint dwInstanceNo;
+        public string szObjectName;
+        public ST_PARAM_BACNET_ACCUMULATOR_OBJECT stAccumulatorObjectSetting;
+        public ST_PARAM_BACNET_ANALOG_OBJECT stAnalogObjectSetting;
+        public ST_PARAM_BACNET_BINARY_OBJECT stBinaryObjectSetting;
+        public ST_PARAM_BACNET_MULTISTATE_OBJECT stMultistateObjectSetting;
+    }
+
+    /// <summary>An Accumulator object's settings (units select 10: the units typed as a number).</summary>
+    public struct ST_PARAM_BACNET_ACCUMULATOR_OBJECT
+    {
+        public uint dwScale;
+        public uint dwUnitsSelect;
+        public uint dwUnits;
+        public uint dwMaxPresValue;
+    }
+
+    /// <summary>An analog input, output or value object's settings.</summary>
+    public struct ST_PARAM_BACNET_ANALOG_OBJECT
+    {
+        public uint dwUnitsSelect;
+        public uint dwUnits;
+        public float fRelinquishDefault;
+    }
+
+    /// <summary>A binary input, output or value object's settings.</summary>
+    public struct ST_PARAM_BACNET_BINARY_OBJECT
+    {
+        public ushort wPolarity;
+        public string szInactiveText;
+        public string szActiveText;
+        public uint dwMinimumOffTime;
+        public uint dwMinimumOnTime;
+        public ushort wRelinquishDefault;
+    }
+
+    /// <summary>A multi-state input or output object's settings.</summary>
+    public struct ST_PARAM_BACNET_MULTISTATE_OBJECT
+    {
+        public uint dwNumberOfStates;
+        public string szStateText;
+        public uint dwRelinquishDefault;
     }
 
     /// <summary>Intermediate holder of the BACnet object setting list passed to and from the parameter engine.</summary>

@@ -217,7 +217,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool bResult = true;
 
             // With bCheckOnly the given Checker is used and no error-count event is raised.
-            // Otherwise the controller checks on its own, and CHANGE_ERROR_NUM is raised after the
+            // Otherwise the controller checks on its own, and UpdateTreeStatus is raised after the
             // grid is redrawn.
             if (bCheckOnly)
             {
@@ -228,7 +228,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 bResult = this.m_ItemController.CheckAllEditValue();
                 UpdateForm();
-                this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.CHANGE_ERROR_NUM, EventParam.DEFAULT);
+                this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
 
             return bResult;
@@ -282,17 +282,17 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdateForm();
             }
 
-            if (ParamEventArgs.JumpTypes.ERROR == args.JumpType)
+            if (ParamEventArgs.JumpTypes.Error == args.JumpType)
             {
                 // For an error jump every value is checked again, the grid redrawn and the error
                 // count event raised.
                 this.m_ItemController.CheckEditValue();
                 UpdateForm();
-                this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.CHANGE_ERROR_NUM, EventParam.DEFAULT);
+                this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
 
             // 選択状態を変更
-            this.m_EventTransferInstance.FireEvent<ushort>(this.m_llElementID, EventType.CHANGE_ACTIVE_ITEM, this.m_wCategoryID);
+            this.m_EventTransferInstance.FireEvent<ushort>(this.m_llElementID, EventType.SetCategory, this.m_wCategoryID);
         }
 
         /// <summary>
@@ -348,9 +348,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 this.FlexGrid.Focus();
             }
 
-            // Only FIRE_EDIT_CHANGED is raised here, not FIRE_OPERATE_DATA, so replaying an undo
+            // Only ItemChanged is raised here, not RegistOperationData, so replaying an undo
             // or redo records no new operation.
-            this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.FIRE_EDIT_CHANGED, EventParam.DEFAULT);
+            this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.ItemChanged, EventParam.None);
         }
 
         /// <summary>
@@ -531,13 +531,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 MessageBox.Show(StringResource.Instance.GetString(GXW3StringID.ID_20012), szTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
-            // When nothing changed there is no redraw and no event. FIRE_OPERATE_DATA carries the
-            // undo record, and FIRE_EDIT_CHANGED follows it.
+            // When nothing changed there is no redraw and no event. RegistOperationData carries the
+            // undo record, and ItemChanged follows it.
             if (0 < OperationData.Count)
             {
                 UpdateForm();
-                this.m_EventTransferInstance.FireEvent<OperationData>(this.m_llElementID, EventType.FIRE_OPERATE_DATA, OperationData);
-                this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.FIRE_EDIT_CHANGED, EventParam.DEFAULT);
+                this.m_EventTransferInstance.FireEvent<OperationData>(this.m_llElementID, EventType.RegistOperationData, OperationData);
+                this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.ItemChanged, EventParam.None);
             }
         }
 
@@ -618,8 +618,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 FlexGrid.KeyActionEnterEx = KeyActionEnum.None;
                 return;
             }
-            // The value is written to the item here, and only FIRE_OPERATE_DATA is raised to
-            // record the undo step. The redraw and FIRE_EDIT_CHANGED come from FlexGrid_AfterEdit.
+            // The value is written to the item here, and only RegistOperationData is raised to
+            // record the undo step. The redraw and ItemChanged come from FlexGrid_AfterEdit.
             List<EdittingData> EditData = ItemInfo.SetValueString(e.Col, szString);
 
             OperationData OperationData = new OperationData();
@@ -635,7 +635,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             if (0 < OperationData.Count)
             {
-                this.m_EventTransferInstance.FireEvent<OperationData>(this.m_llElementID, EventType.FIRE_OPERATE_DATA, OperationData);
+                this.m_EventTransferInstance.FireEvent<OperationData>(this.m_llElementID, EventType.RegistOperationData, OperationData);
             }
         }
 
@@ -691,7 +691,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             UpdateForm();
-            this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.FIRE_EDIT_CHANGED, EventParam.DEFAULT);
+            this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.ItemChanged, EventParam.None);
         }
 
         /// <summary>
@@ -769,7 +769,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 if (0 != e.NewRange.LeftCol)
                 {
                     // Column 0 is the row-number column and has no description.
-                    EventTransfer.Instance.FireEvent<string>(this.m_llElementID, EventType.CHANGE_PARAM_DESCRIPTION, this.m_ItemController[(int)this.FlexGrid.Rows[e.NewRange.TopRow].UserData].GetDescription(e.NewRange.LeftCol));
+                    EventTransfer.Instance.FireEvent<string>(this.m_llElementID, EventType.UpdateGuidance, this.m_ItemController[(int)this.FlexGrid.Rows[e.NewRange.TopRow].UserData].GetDescription(e.NewRange.LeftCol));
                 }
             }
         }
@@ -844,7 +844,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 rect = this.FlexGrid.RectangleToScreen(rect);
                 Point point = new Point(rect.Left, rect.Bottom);
 
-                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.DISP_CONTEXT_MENU, point);
+                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.ShowContextMenu, point);
             }
         }
 
@@ -858,7 +858,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (MouseButtons.Right == e.Button)
             {
                 Point point = this.FlexGrid.PointToScreen(new Point(e.X, e.Y));
-                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.DISP_CONTEXT_MENU, point);
+                m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.ShowContextMenu, point);
             }
         }
 
@@ -873,7 +873,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (this.FlexGrid.CursorCell.LeftCol != 0)
             {
                 //説明文の送信処理
-                EventTransfer.Instance.FireEvent<string>(this.m_llElementID, EventType.CHANGE_PARAM_DESCRIPTION, this.m_ItemController[(int)this.FlexGrid.Rows[this.FlexGrid.CursorCell.TopRow].UserData].GetDescription(this.FlexGrid.CursorCell.LeftCol));
+                EventTransfer.Instance.FireEvent<string>(this.m_llElementID, EventType.UpdateGuidance, this.m_ItemController[(int)this.FlexGrid.Rows[this.FlexGrid.CursorCell.TopRow].UserData].GetDescription(this.FlexGrid.CursorCell.LeftCol));
             }
         }
         #endregion
@@ -1197,8 +1197,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < OperationData.Count)
             {
                 UpdateForm();
-                this.m_EventTransferInstance.FireEvent<OperationData>(this.m_llElementID, EventType.FIRE_OPERATE_DATA, OperationData);
-                this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.FIRE_EDIT_CHANGED, EventParam.DEFAULT);
+                this.m_EventTransferInstance.FireEvent<OperationData>(this.m_llElementID, EventType.RegistOperationData, OperationData);
+                this.m_EventTransferInstance.FireEvent<EventParam>(this.m_llElementID, EventType.ItemChanged, EventParam.None);
             }
         }
 
@@ -1311,7 +1311,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.FlexGrid.ColumnInfo = "11,1,0,0,0,90,Columns:";
             this.FlexGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.FlexGrid.DrawMode = C1.Win.C1FlexGrid.DrawModeEnum.OwnerDraw;
-            this.FlexGrid.EditOptions = ((C1.Win.C1FlexGrid.EditFlags)(((((C1.Win.C1FlexGrid.EditFlags.CycleOnDoubleClick | C1.Win.C1FlexGrid.EditFlags.MultiLine) | C1.Win.C1FlexGrid.EditFlags.UseMnemonic) | C1.Win.C1FlexGrid.EditFlags.ExitOnLeftRightKeys) | C1.Win.C1FlexGrid.EditFlags.UseNumericEditor)));
+            this.FlexGrid.EditOptions = ((C1.Win.C1FlexGrid.EditFlags)(((((C1.Win.C1FlexGrid.EditFlags.CycleOnDoubleClick | C1.Win.C1FlexGrid.EditFlags.MultilineContent) | C1.Win.C1FlexGrid.EditFlags.UseMnemonic) | C1.Win.C1FlexGrid.EditFlags.ExitOnLeftRightKeys) | C1.Win.C1FlexGrid.EditFlags.UseNumericEditor)));
             this.FlexGrid.KeyActionEnterEx = C1.Win.C1FlexGrid.KeyActionEnum.MoveAcross;
             this.FlexGrid.Location = new System.Drawing.Point(4, 52);
             this.FlexGrid.Name = "FlexGrid";

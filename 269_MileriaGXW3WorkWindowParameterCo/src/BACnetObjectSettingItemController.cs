@@ -315,10 +315,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // The element has to be in text edit mode before edit values are registered; every
-            // later exit path ends that mode with EOR_TEXT_DELETE.
-            if (!EntityAccessor.OperateElement((UInt32)Mileria.GXW3.Controller.Parameter.Managed.SDCL.ELEMENT_OPERATION_RESULT.EOR_TEXT_EDIT_MODE, m_llElementID, m_szChildElementName, false))
+            // later exit path ends that mode with CancelSetup.
+            if (!EntityAccessor.OperateElement(SetupOperationType.OpenSetupParameter, m_llElementID, m_szChildElementName, false))
             {
-                EntityAccessor.OperateElement((UInt32)Mileria.GXW3.Controller.Parameter.Managed.SDCL.ELEMENT_OPERATION_RESULT.EOR_TEXT_DELETE, m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement(SetupOperationType.CancelSetup, m_llElementID, m_szChildElementName, false);
                 return false;
             }
 
@@ -334,7 +334,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bResult = RegistNodeEdittingValue(m_CheckerAccessor, curent.SetNo);
             if (!bResult)
             {
-                EntityAccessor.OperateElement((UInt32)Mileria.GXW3.Controller.Parameter.Managed.SDCL.ELEMENT_OPERATION_RESULT.EOR_TEXT_DELETE, m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement(SetupOperationType.CancelSetup, m_llElementID, m_szChildElementName, false);
                 return false;
             }
 
@@ -356,7 +356,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // input; see CheckErrorResult.
                 bResult = CheckErrorResult(iCol);
             }
-            EntityAccessor.OperateElement((UInt32)Mileria.GXW3.Controller.Parameter.Managed.SDCL.ELEMENT_OPERATION_RESULT.EOR_TEXT_DELETE, m_llElementID, m_szChildElementName, false);
+            EntityAccessor.OperateElement(SetupOperationType.CancelSetup, m_llElementID, m_szChildElementName, false);
 
             // チェック前の値に戻す。
             curent.SetValueString(iCol, szTemp);
@@ -420,7 +420,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             m_CheckerAccessor.ClearResults();
 
             // EntityAccessor側に編集データを登録する。
-            if (!EntityAccessor.OperateElement((UInt32)Mileria.GXW3.Controller.Parameter.Managed.SDCL.ELEMENT_OPERATION_RESULT.EOR_TEXT_EDIT_MODE, m_llElementID, m_szChildElementName, false))
+            if (!EntityAccessor.OperateElement(SetupOperationType.OpenSetupParameter, m_llElementID, m_szChildElementName, false))
             {
                 return false;
             }
@@ -441,7 +441,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // parameter checks.
             if (!RegistNodeEdittingValue(m_CheckerAccessor))
             {
-                EntityAccessor.OperateElement((UInt32)Mileria.GXW3.Controller.Parameter.Managed.SDCL.ELEMENT_OPERATION_RESULT.EOR_TEXT_DELETE, m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement(SetupOperationType.CancelSetup, m_llElementID, m_szChildElementName, false);
                 return false;
             }
 
@@ -466,7 +466,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     bResult = false;
                 }
             }
-            EntityAccessor.OperateElement((UInt32)Mileria.GXW3.Controller.Parameter.Managed.SDCL.ELEMENT_OPERATION_RESULT.EOR_TEXT_DELETE, m_llElementID, m_szChildElementName, false);
+            EntityAccessor.OperateElement(SetupOperationType.CancelSetup, m_llElementID, m_szChildElementName, false);
 
             // Runs after edit mode has ended, so it updates the row error flags and may fire the
             // error jump event.
@@ -628,7 +628,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 ItemArgs.dwParam3 = stList[0].dwSubInfo2;				// ColumnNo
                 ItemArgs.bParam1 = true;                                // 項目単位のエラー
                 ItemArgs.iParam1 = stList[0].iErrorCode;				// Error種別
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.PARAMEDISPSYNCJUMP, ItemArgs);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ErrorOccurred, ItemArgs);
 
                 m_CheckerAccessor.ShowErrorMessage();
             }

@@ -505,7 +505,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     if (string.Empty == m_szEditValue[iLoop - 1])
                     {
-                        checker.MakeUIError((uint)GXW3Checker.GXW3_CHK_ERRCODE_NO_INPUT_UIERROR_ADDESS, NodeID, SetNo, (uint)iLoop);
+                        checker.MakeUIError((uint)CheckerAccessor.ErrorNo.ParameterInputDataAllow, NodeID, SetNo, (uint)iLoop);
                         bResult = false;
                     }
                 }
@@ -515,7 +515,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     {
                         if (5 == iLoop && string.Empty == m_szEditValue[iLoop - 1])
                         {
-                            checker.MakeUIError((uint)GXW3Checker.GXW3_CHK_ERRCODE_NO_INPUT_UIERROR_ADDESS, NodeID, SetNo, (uint)iLoop);
+                            checker.MakeUIError((uint)CheckerAccessor.ErrorNo.ParameterInputDataAllow, NodeID, SetNo, (uint)iLoop);
                             bResult = false;
                         }
                     }
@@ -525,7 +525,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     {
                         if (4 == iLoop && string.Empty == m_szEditValue[iLoop - 1])
                         {
-                            checker.MakeUIError((uint)GXW3Checker.GXW3_CHK_ERRCODE_NO_INPUT_UIERROR_ADDESS, NodeID, SetNo, (uint)iLoop);
+                            checker.MakeUIError((uint)CheckerAccessor.ErrorNo.ParameterInputDataAllow, NodeID, SetNo, (uint)iLoop);
                             bResult = false;
                         }
                     }
