@@ -10,6 +10,16 @@ namespace Mileria.GXW3.Controller.Project.Managed.XmlImportExport
     public enum ResultCode
     {
         eSUCCESS = 0,
+        /// <summary>The file could not be read or is no PLCopen XML project.</summary>
+        eERR_FILE_FORMAT = 1,
+        /// <summary>No project is open to import into or export from.</summary>
+        eERR_NO_PROJECT = 2,
+        /// <summary>None of the given ids names a POU of the open project.</summary>
+        eERR_NO_DATA = 3,
+        /// <summary>The file could not be written.</summary>
+        eERR_FILE_WRITE = 4,
+        /// <summary>The user pressed the progress dialog's cancel button.</summary>
+        eCANCELED = 5,
     }
 
     public interface IXmlImportExport : IService

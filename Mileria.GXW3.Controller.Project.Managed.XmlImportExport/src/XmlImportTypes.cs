@@ -25,5 +25,7 @@ namespace Mileria.GXW3.Controller.Project.Managed.XmlImportExport
     {
         /// <summary>The data the converter wrote came back with a problem.</summary>
         XIE_ERR_MELSEC_XML_CONVERTER_RETURNED = 1,
+        /// <summary>A POU of a name the project already holds was kept, the file's one skipped.</summary>
+        XIE_ERR_SAME_NAME_SKIPPED = 2,
     }
 }

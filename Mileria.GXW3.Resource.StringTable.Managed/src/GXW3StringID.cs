@@ -10983,5 +10983,9 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
         SID_TEXT_MAIL_PASTE_ERROR = 1501010764,
         // The parts editor's latch setting dialog.
         IDS_LATCH_LABEL_HISPEED_TOTAL = 1501010950,
+        // The project XML import/export service's messages.
+        IDS_XML_IMPORT_COMPLETED = 1501011400,
+        IDS_XML_EXPORT_COMPLETED = 1501011401,
+        IDS_XML_EXPORT_FAILED = 1501011402,
     }
 }
