@@ -4,6 +4,7 @@ using Xunit;
 
 namespace ExternalData.Tests
 {
+    [Collection("OpenProject")]
     public class GIDProgramConverterTests
     {
         [Fact]
