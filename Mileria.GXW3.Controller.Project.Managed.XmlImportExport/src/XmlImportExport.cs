@@ -178,11 +178,15 @@ namespace Mileria.GXW3.Controller.Project.Managed.XmlImportExport
                 {
                     return XmlImportErrors.XIE_ERR_SAME_NAME_SKIPPED;
                 }
-                IElement old = program ? existing.Parent : existing;
-                provider.DeleteElement(ref old);
+                provider.DeleteElement(ref existing);
             }
-            // A program is a program file of the POU's name holding the program block.
-            IElement parent = program ? provider.CreateElement(Types.ProgramFile, data.Name, folder) : folder;
+            // A program is a program block in the program file of its name.
+            IElement parent = folder;
+            if (program)
+            {
+                parent = folder.FindChildren(Types.ProgramFile).FirstOrDefault(e => e.Name == data.Name)
+                    ?? provider.CreateElement(Types.ProgramFile, data.Name, folder);
+            }
             IPou pou = (IPou)provider.CreateElement(pouType, data.Name, parent);
 
             ILabelBase labels = (ILabelBase)provider.CreateElement(Types.LocalLabel, "LocalLabel", pou);
