@@ -141,7 +141,7 @@ namespace ExternalData.Tests
             WithProject((provider, project, dir) =>
             {
                 string file = Path.Combine(dir, "not.xml");
-                File.WriteAllText(file, "CPU_TYPE := FX3U");
+                File.WriteAllText(file, "PARAMETER_SECTION");
                 XmlImportErrors errors;
                 Assert.Equal(ResultCode.eERR_FILE_FORMAT, Import(file, out errors));
                 File.WriteAllText(file, "<project xmlns=\"urn:other\"><types><pous><pou name=\"A\" pouType=\"program\" /></pous></types></project>");
