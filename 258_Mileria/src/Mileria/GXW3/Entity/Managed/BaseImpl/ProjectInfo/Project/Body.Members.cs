@@ -1,5 +1,10 @@
 // The members of Body whose bodies were native code: each keeps its value on the element in
 // the project database (Entity.Native stand-in), under the name its Get/Set pair shares.
+using Mileria.GXW3.Entity.Managed.Framework;
+using Mileria.GXW3.Utility.Managed.Storage.Base;
+using Mileria.GXW3.Utility.Managed.Storage.Mil;
+using Mileria.GXW3.Utility.Managed.Translator.Lang;
+
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 {
     partial class Body
@@ -58,18 +63,35 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             set { SetValue("FontSize", value); }
         }
 
+        /// <summary>
+        /// The full path of the body's MIL database: a file named after the element (kept in
+        /// "MilDBFileName") in the project's work folder.
+        /// </summary>
         public virtual string GetMilDBFullPath()
         {
-            string key = "MilDBFullPath";
-            var result = GetValue(key, "");
-            return result;
+            string name = MilDBFileName;
+            if ("" == name)
+            {
+                name = Id.ToString("X16") + ".mil.db";
+                SetValue("MilDBFileName", name);
+            }
+            IElement root = this;
+            while (null != root.Parent) root = root.Parent;
+            return global::System.IO.Path.Combine((root as IRoot)?.WorkAreaPath ?? "", name);
         }
 
+        /// <summary>
+        /// The body's MIL storage (220's MilStorage), made on first use over the SQLite block
+        /// storage that GetMilDBFullPath's file is opened in.
+        /// </summary>
         public virtual global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IMilStorage GetMilStorage()
         {
-            string key = "MilStorage";
-            var result = GetValue(key, default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IMilStorage));
-            return result;
+            if (null == m_milStorage)
+            {
+                m_milBlockStorage = new EntityProviderDbBlockStorage(new EntityTranslatorContext());
+                m_milStorage = new MilStorage(m_milBlockStorage);
+            }
+            return m_milStorage;
         }
 
         public virtual uint GetProgramDbCrc()

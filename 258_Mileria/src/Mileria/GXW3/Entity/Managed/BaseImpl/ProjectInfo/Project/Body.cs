@@ -10,7 +10,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
     public partial class Body : CompilableData,IBody
     {
         /// <summary>
-        /// Both storages start null and are left to later code to set.
+        /// Both storages start null; GetMilStorage makes them on first use.
         /// </summary>
         protected DbBlockStorage m_milBlockStorage;
         protected MilStorage m_milStorage;

@@ -173,6 +173,12 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             return global::System.IO.Path.Combine((root as IRoot)?.WorkAreaPath ?? "", name);
         }
 
+        /// <summary>The ladder database is the program database whose CRC the ladder storage checks.</summary>
+        protected override string GetProgramDbFullPath()
+        {
+            return GetLdDBFileName();
+        }
+
         public virtual int GetTopRow()
         {
             string key = "TopRow";
