@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
@@ -14,10 +12,11 @@ using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
+using Mileria.GXW3.Utility.Managed.Translator.Lang;
+using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Mileria.GXW3.Utility.Managed.Translator.Mil;
 using Mileria.GXW3.ServiceBus.Managed;
 using Xunit;
-using Database = Mileria.GXW3.Entity.Native.Database;
 using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 
 namespace Converter.Tests
@@ -26,32 +25,6 @@ namespace Converter.Tests
     /// ladder block into MIL.</summary>
     public class LadderFrontEndTests
     {
-        /// <summary>A body's ladder or MIL storage as the project engine hands it over; the front
-        /// end only binds it to the body's root here.</summary>
-        class Storage : RealProxy, System.Runtime.Remoting.IRemotingTypeInfo
-        {
-            readonly Type m_type;
-
-            public Storage(Type type) : base(type)
-            {
-                m_type = type;
-            }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                if (call.MethodName != "ChangeTranslatorContextByRoot")
-                {
-                    throw new NotSupportedException(call.MethodName);
-                }
-                return new ReturnMessage(null, null, 0, call.LogicalCallContext, call);
-            }
-
-            public string TypeName { get; set; }
-
-            public bool CanCastTo(Type fromType, object o) { return fromType == m_type; }
-        }
-
         static ulong Body(EntityProvider provider)
         {
             string dir = Path.Combine(Path.GetTempPath(), "LdFe" + Guid.NewGuid().ToString("N"));
@@ -61,9 +34,13 @@ namespace Converter.Tests
             IElement pou = provider.CreateElement(ProjectTypes.PrgPou, "MAIN", root);
             provider.CreateElement(ProjectTypes.LocalLabel, "Label", pou);
             IElement body = provider.CreateElement(ProjectTypes.LdBody, "Body", pou);
-            Database.SetValue(Database.Get(body.Id), "LadderStorage", new Storage(typeof(ILadderStorage)).GetTransparentProxy());
-            Database.SetValue(Database.Get(body.Id), "MilStorage", new Storage(typeof(IMilStorage)).GetTransparentProxy());
             return body.Id;
+        }
+
+        /// <summary>Each MIL command as its operator (with the contact's load type) and variables.</summary>
+        static string[] Commands(MilSequence mil)
+        {
+            return mil.Elements.OfType<MilCommand>().Select(c => c.Operator.Operator + ((c.Operator is MilLoaContactOperatorArg) ? "/" + (c.Operator as MilLoaContactOperatorArg).LoaType : "") + " " + string.Join(",", c.Args.OfType<MilVariableArg>().Select(a => a.Variable.ToString()))).ToArray();
         }
 
         static CircuitElement Element(CircuitElementOperatorArg op, DeviceSymbol symbol, int address)
@@ -108,8 +85,93 @@ namespace Converter.Tests
                 }
 
                 Assert.NotNull(mil);
-                var commands = mil.Elements.OfType<MilCommand>().Select(c => c.Operator.Operator + ((c.Operator is MilLoaContactOperatorArg) ? "/" + (c.Operator as MilLoaContactOperatorArg).LoaType : "") + " " + string.Join(",", c.Args.OfType<MilVariableArg>().Select(a => a.Variable.ToString()))).ToList();
-                Assert.Equal(new[] { "A/LD Dev[X,0]", "A/OR Dev[X,1]", "B/AND Dev[X,2]", "OUT Dev[Y,0]" }, commands.ToArray());
+                Assert.Equal(new[] { "A/LD Dev[X,0]", "A/OR Dev[X,1]", "B/AND Dev[X,2]", "OUT Dev[Y,0]" }, Commands(mil));
+            }
+        }
+
+        /// <summary>A program body, initialized (its ladder and MIL start with the END row), and
+        /// the MIL the front end makes of a circuit X0 driving Y0.</summary>
+        static ILdBody ProgramBody(EntityProvider provider, LadderFrontEnd frontEnd, out Id circuitId, out MilSequence circuit)
+        {
+            var body = (ILdBody)provider.FindElement(Body(provider));
+            body.InitializeLadderStorage();
+            var grid = new CircuitBlockGrid(new GuidId());
+            grid.SetCell(new GridPos(1, 0), new SingleCellElementCell(Element(Contact("a"), DeviceSymbol.X, 0)));
+            grid.SetCell(new GridPos(2, 0), new SingleCellElementCell(Element(new CircuitElementCoilOperatorArg("OUT", MilCondType.Always, new MilArgSpec(VariableType.ANY_BOOL, -1, MilArgType.D)), DeviceSymbol.Y, 0)));
+            Mnemonic.AddUserCommand(new MilCoilOperatorArg(MilOperator.OUT, MilCondType.Always, new MilArgSpec(VariableType.ANY_BOOL, -1, MilArgType.D)), "OUT", 1);
+            try
+            {
+                object adapter = null;
+                circuit = frontEnd.GetMilBlockFromBlock(body.Id, grid.Id, grid, ref adapter, true);
+            }
+            finally
+            {
+                Mnemonic.ClearUserCommand();
+            }
+            circuitId = grid.Id;
+            return body;
+        }
+
+        /// <summary>The body's MIL blocks as its storage reads them back, in position order.</summary>
+        static List<MilBlock> StoredMil(ILdBody body)
+        {
+            IMilStorage mil = body.GetMilStorage();
+            mil.Open(body.GetMilDBFullPath());
+            try
+            {
+                return mil.GetBlocks(0, 10);
+            }
+            finally
+            {
+                mil.Close();
+            }
+        }
+
+        // A run-write session of the converter over a program body: the prepared body hands out
+        // its MIL storage, the circuit's MIL is stored before the END row the body was seeded
+        // with, and after the commit the storage reads the circuit back first, then the END row.
+        [Fact]
+        public void MilStoredInPreparedBodyIsReadBackInPositionOrder()
+        {
+            using (var provider = new EntityProvider())
+            {
+                var frontEnd = new LadderFrontEnd();
+                Id circuitId;
+                MilSequence circuit;
+                ILdBody body = ProgramBody(provider, frontEnd, out circuitId, out circuit);
+                Id end = StoredMil(body).Single().BlockId;
+
+                Assert.True(frontEnd.PrepareStorage(body.Id));
+                IMilStorage mil = frontEnd.GetMilStorage(body.Id);
+                mil.Insert(circuitId, circuit, mil.GetBlockPos(end) / 2);
+                Assert.True(frontEnd.CommitStorage(body.Id));
+
+                List<MilBlock> blocks = StoredMil(body);
+                Assert.Equal(new[] { circuitId, end }, blocks.Select(b => b.BlockId).ToArray());
+                Assert.Equal(new[] { "A/LD Dev[X,0]", "OUT Dev[Y,0]" }, Commands(blocks[0].Mil));
+                Assert.Equal(new[] { "mlTransCopy " }, Commands(blocks[1].Mil));
+            }
+        }
+
+        // A run-write that is rolled back: the MIL stored after the body was prepared is gone, and
+        // the body is named as rolled back.
+        [Fact]
+        public void RolledBackRunWriteLeavesTheMilAsPrepared()
+        {
+            using (var provider = new EntityProvider())
+            {
+                var frontEnd = new LadderFrontEnd();
+                Id circuitId;
+                MilSequence circuit;
+                ILdBody body = ProgramBody(provider, frontEnd, out circuitId, out circuit);
+                Id end = StoredMil(body).Single().BlockId;
+
+                Assert.True(frontEnd.PrepareStorage(body.Id));
+                frontEnd.GetMilStorage(body.Id).Insert(circuitId, circuit, 1);
+                Assert.Equal(new[] { "MAIN Zoom(Body)" }, frontEnd.RollbackStorage().ToArray());
+
+                Assert.Equal(new[] { end }, StoredMil(body).Select(b => b.BlockId).ToArray());
+                Assert.Null(frontEnd.GetMilStorage(body.Id));
             }
         }
 
