@@ -34,9 +34,6 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Mil
         /// <summary>The stored blocks by Id while the cache is on; null until first read.</summary>
         private Dictionary<Id, MilBlock> m_milCache;
 
-        /// <summary>Set between StartConvertParts and FinishConvertParts (or the last Close).</summary>
-        private bool m_convertingParts;
-
         public MilStorage(DbBlockStorage blockStorage)
         {
             GuidIdHandler.ActivateGenerator();
@@ -76,7 +73,6 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Mil
                 {
                     m_orderedBlockStorage.Close();
                     m_OpenCounter = 0;
-                    m_convertingParts = false;
                     m_milCache = null;
                 }
             }
@@ -112,12 +108,13 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Mil
         }
 
         /// <summary>
-        /// Stores the block under its Id, marked as a conversion target. During a parts conversion
-        /// (StartConvertParts) a block already stored under the Id is replaced.
+        /// Stores the block under its Id, marked as a conversion target. A block already stored
+        /// under the Id is replaced: the ST converter stores its body's main block again on each
+        /// translation, and the ladder converter stores an error block over the one it updates.
         /// </summary>
         public void Insert(Id id, MilSequence mil, double pos)
         {
-            if (m_convertingParts && null != m_orderedBlockStorage.GetBlock(m_tableDef, id))
+            if (null != m_orderedBlockStorage.GetBlock(m_tableDef, id))
             {
                 m_orderedBlockStorage.Delete(m_tableDef, id);
             }
@@ -232,15 +229,17 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Mil
             m_milCache = null;
         }
 
+        /// <summary>
+        /// A parts conversion needs no mode of its own here: the blocks it stores again replace
+        /// those under the same Id (Insert), and its changes are kept by Commit or left by Close.
+        /// </summary>
         public bool StartConvertParts()
         {
-            m_convertingParts = true;
             return true;
         }
 
         public bool FinishConvertParts()
         {
-            m_convertingParts = false;
             return true;
         }
 
