@@ -38,6 +38,14 @@ namespace Mileria.GXW3.Controller.Settings.Managed
     /// <summary>EtherNet/IP configuration unit controller service.</summary>
     public interface IEIPConfigUnitController : IService
     {
+        /// <summary>Selects the unit (by its traceability ID) the calls below act on.</summary>
+        void SetUnitId(ulong unitId);
+
+        /// <summary>Whether the unit's configuration can be read for an auto-refresh batch; why not in reason.</summary>
+        bool CheckExecuteForRefreshConfig(out AUTO_REFRESH_EIP_CHECK_RESULT reason);
+
+        /// <summary>The unit's auto-refresh connections: those to the network unit and those to the CPU.</summary>
+        bool GetAutoRefreshConnectionData(out System.Collections.Generic.List<IEIPAutoRefreshConnectionData> toNetwork, out System.Collections.Generic.List<IEIPAutoRefreshConnectionData> toCpu);
     }
 
     /// <summary>Label value backup controller service.</summary>

@@ -38,6 +38,12 @@ namespace Mileria.GXW3.Utility.Managed.Parameter
         /// コントロールユニットからシンプルCPUユニットへのハンドシェイク
         /// </summary>
         public static ushort AUTO_REF_SETTING_HANDSHAKE_UNIT_TO_CPU = 1;
+
+        /// <summary>
+        /// The auto refresh editor's setting rows of one transfer direction: its item indexes run
+        /// 0-255 to the network unit and 256-511 to the CPU.
+        /// </summary>
+        public static int MAX_AUTO_REFLASH_SETTING_ROW = 256;
     };
 
     /// <summary>

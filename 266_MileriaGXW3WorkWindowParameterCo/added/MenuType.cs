@@ -60,5 +60,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             PointAssignmentMethod_SB = 45,
             /// <summary>The network link refresh editor's (269) refresh batch setting.</summary>
             RefreshBatchSetting = 46,
+            /// <summary>The auto refresh editor's (269) assignment by end and by points, its setting data batch and its point batch.</summary>
+            MENUTYPE_PARTS_EDIT_AUTO_REFRESH_PARAMETER = 47,
+            MENUTYPE_PARTS_EDIT_AUTO_REFRESH_POINT = 48,
+            MENUTYPE_PARTS_EDIT_BATCH_PARAMETER = 49,
+            MENUTYPE_PARTS_EDIT_BATCH_POINT = 50,
     };
 }

@@ -407,7 +407,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             m_EventTransferInstance.FireHandlerOnUpdate(m_llElementID, MenuType.MENUTYPE_PARTS_EDIT_BATCH_PARAMETER, stUpdateEvent);
             m_EventTransferInstance.FireHandlerOnUpdate(m_llElementID, MenuType.MENUTYPE_PARTS_EDIT_BATCH_POINT, stUpdateEvent);
 
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_SET_EDITFLAG, 0);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
 
         }
 
@@ -428,7 +428,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             
             m_ItemController.RestoreDefaultValue(ref OperationData);
 
-            EventTransfer.Instance.FireEvent<EventParam>(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_CLEAR_ERROR_PAGE, 0);
+            EventTransfer.Instance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
 
             // The caller's operation data is emptied after the item controller has restored the
             // defaults.
@@ -480,7 +480,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 bReflect = m_ItemController.CheckAllEditValue();
                 UpdateForm();
                 //分散状況ビューページの変更
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_CHANGE_COMMON_ERROR_PAGE, 0);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
             }
             return bReflect;
         }
@@ -526,12 +526,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 comboBox_Refresh.Select();
                 comboBox_Refresh.Focus();
 
-                if (ParamEventArgs.JumpTypes.DoFixCheck == args.JumpType)
+                if (ParamEventArgs.JumpTypes.JumpCheck == args.JumpType)
                 {
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_CHANGE_COMMON_ERROR_PAGE, 0);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
                 }
 
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_CHANGE_COMMON_EDIT_PAGE, m_wCategoryID);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.SetCategory, m_wCategoryID);
                 return;
             }
             else
@@ -551,7 +551,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
                 FlexGrid.Focus();
 
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_SET_DESCRIPTION, ItemInfo.GetDescription(dwErrColNo));
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, ItemInfo.GetDescription(dwErrColNo));
 
                 // bParam1 requests a full redraw before any fix check runs.
                 if (args.bParam1)
@@ -559,14 +559,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     UpdateForm();
                 }
 
-                if (ParamEventArgs.JumpTypes.DoFixCheck == args.JumpType)
+                if (ParamEventArgs.JumpTypes.JumpCheck == args.JumpType)
                 {
                     m_ItemController.CheckEditValue();
                     UpdateForm();
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_CHANGE_COMMON_ERROR_PAGE, 0);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
                 }
 
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_CHANGE_COMMON_EDIT_PAGE, m_wCategoryID);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.SetCategory, m_wCategoryID);
 
             }
         }
@@ -631,7 +631,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
             }
 
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_SET_EDITFLAG, 0);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
         }
 
         /// <summary>
@@ -650,7 +650,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return;
             }
             string szDescription = m_ItemController[(int)FlexGrid.Rows[iRow].UserData].GetDescription(iCol);
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_SET_DESCRIPTION, szDescription);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, szDescription);
         }
 
         /// <summary>
@@ -709,7 +709,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // ignored and nothing is copied.
                 Clipboard.SetDataObject(szClipText);
             }
-            catch (Exception)
+            catch (System.Exception)
             { }
         }
 
@@ -776,7 +776,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
                 szClipText = ClipBoard.GetText();
             }
-            catch(Exception)
+            catch(System.Exception)
             { 
                 return;
             }
@@ -850,8 +850,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 UpdateForm(RowList);
                 UpdateDispPoint();
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_EDITTING, Operation);
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_SET_EDITFLAG, 0);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, Operation);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
             }
         }
 
@@ -965,7 +965,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < Operation.Count)
             {
                 // Only a real change is passed on as an operation, for undo and redo.
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_EDITTING, Operation);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, Operation);
             }
         }
 
@@ -1017,7 +1017,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             RowList.Add(e.Row);
             UpdateForm(RowList);
             UpdateDispPoint();
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_SET_EDITFLAG, 0);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
         }
 
         private void FlexGrid_LeaveEdit(object sender, RowColEventArgs e)
@@ -1075,7 +1075,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             if (2 <= e.NewRange.LeftCol)
             {
-                EventTransfer.Instance.FireEvent(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_SET_DESCRIPTION, m_ItemController[(Int32)FlexGrid.Rows[e.NewRange.TopRow].UserData].GetDescription(e.NewRange.LeftCol));
+                EventTransfer.Instance.FireEvent(m_llElementID, EventType.UpdateGuidance, m_ItemController[(Int32)FlexGrid.Rows[e.NewRange.TopRow].UserData].GetDescription(e.NewRange.LeftCol));
             }
         }
 
@@ -1133,7 +1133,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 rts = this.FlexGrid.RectangleToScreen(rts);
                 System.Drawing.Point pt = new Point(rts.Left, rts.Bottom);
 
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_SHOW_CONTEXTMENU, pt);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ShowContextMenu, pt);
             }
         }
 
@@ -1150,7 +1150,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 //コンテキストメニュー表示指示
                 System.Drawing.Point pt = FlexGrid.PointToScreen(new System.Drawing.Point(e.X, e.Y));
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_SHOW_CONTEXTMENU, pt);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ShowContextMenu, pt);
             }
 
          }
@@ -1274,8 +1274,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 UpdateForm(RowList);
                 UpdateDispPoint();
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_EDITTING, Operation);
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_SET_EDITFLAG, 0);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, Operation);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
             }
         }
 
@@ -1409,8 +1409,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < Operation.Count)
             {
                 bUpdate = true;
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_EDITTING, Operation);
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_SET_EDITFLAG, 0);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, Operation);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
             }
 
             // The grid is redrawn when the assign method was switched or any value changed.
@@ -1695,8 +1695,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 UpdateForm(RowList);
                 UpdateDispPoint();
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_EDITTING, Operation);
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENTTYPE_PARTS_EDIT_SET_EDITFLAG, 0);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, Operation);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
             }
         }
 

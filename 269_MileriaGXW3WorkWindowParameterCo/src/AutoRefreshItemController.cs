@@ -650,13 +650,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             if (bError)
             {
-                return (UInt16)EditCtrlPropKind.PARAMEDIT_CTRLPROP_ERROR;
+                return (UInt16)DataStatus.EDITITEM_INVALID;
             }
             else if (bModified)
             {
-                return (UInt16)EditCtrlPropKind.PARAMEDIT_CTRLPROP_MODIFY;
+                return (UInt16)DataStatus.EDITITEM_ORIGINAL;
             }
-            return (UInt16)EditCtrlPropKind.PARAMEDIT_CTRLPROP_FREE;
+            return (UInt16)DataStatus.EDITITEM_NONE_INPUT;
         }
 
         public Boolean IsIncludeNodeID(UInt32 dwNodeID)
@@ -1005,7 +1005,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 EventArgs.bParam1 = true;
                 EventArgs.iParam1 = CheckResultList[0].iErrorCode;
 
-                m_EventTransferInstance.FireEvent<ParamEventArgs>(m_llElementID, EventType.CLICK_LISTVIEW, EventArgs);
+                m_EventTransferInstance.FireEvent<ParamEventArgs>(m_llElementID, EventType.ActiveParameter, EventArgs);
                 m_CheckerAccessor.ShowErrorMessage();
             }
         }

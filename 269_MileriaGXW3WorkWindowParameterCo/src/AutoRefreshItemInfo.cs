@@ -10,7 +10,7 @@ using Mileria.GXW3.HardwareInfo.Managed;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {
-    public class AutoRefreshItemInfo : AutoRefreshAttribute
+    public partial class AutoRefreshItemInfo : AutoRefreshAttribute
     {
         /// <summary>
         /// 表示文字列を取得します。

@@ -48,6 +48,11 @@ namespace C1.Win.C1FlexGrid
             Select(range);
         }
 
+        public void Select(int r1, int c1, int r2, int c2, bool show)
+        {
+            Select(r1, c1, r2, c2);
+        }
+
         /// <summary>Scrolls the row into view (the top row when it lies above the view).</summary>
         public void ShowCell(int r, int c)
         {

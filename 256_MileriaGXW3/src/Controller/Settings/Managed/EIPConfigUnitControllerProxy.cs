@@ -15,7 +15,7 @@ namespace Mileria.GXW3.Controller.Settings.Managed
     /// Managed face of the EIP configuration unit service. Every member forwards to the owned
     /// version record, so this proxy holds no state of its own.
     /// </summary>
-    public class EIPConfigUnitControllerProxy : IEIPConfigUnitController, IServiceProxy, IDisposable
+    public partial class EIPConfigUnitControllerProxy : IEIPConfigUnitController, IServiceProxy, IDisposable
     {
         // 字段
         private readonly ServiceVersionRecord m_native = new ServiceVersionRecord();
