@@ -1,23 +1,13 @@
 // Missing from this assembly's files: the names the BACnet object setting editor reads its window
-// information and input checks by (values chosen). One input kind numbering serves the attribute's
-// GetInputType (INPUT_TYPE), the item info's TryParse (BACnetAttribInputType) and the control's
-// grid (BACInputType, whose cells the control aligns by kind: 1 and 3 and 4 right, 2 left, others
-// as the row header): 1 an unsigned number, 2 free text, 3 a choice of the item's combo list, 4 a
-// real number. The item kinds are the values the parameter data's BACnet window information gives
+// information and input checks by (values chosen). One input kind numbering, the parts editors'
+// INPUT_TYPE (AutoRefreshDefines.cs), serves the attribute's GetInputType, the item info's TryParse
+// (BACnetAttribInputType) and the control's grid (BACInputType, whose cells the control aligns by
+// kind: 1 and 3 and 4 right, 2 left, others as the row header): TYPE_WORD an unsigned number,
+// TYPE_NO free text, TYPE_COMBO a choice of the item's combo list, TYPE_ERR a real number. The item kinds are the values the parameter data's BACnet window information gives
 // each setting item (dwItemType; 7 a combo whose default is a combo item ID, as InitializeItem
 // reads it). The check results are the codes TryParse hands to CheckerAccessor.MakeUIError.
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {
-    /// <summary>The input kinds GetInputType maps the item kinds to.</summary>
-    public enum INPUT_TYPE
-    {
-        TYPE_WORD = 1,
-        TYPE_NO = 2,
-        TYPE_COMBO = 3,
-        /// <summary>The fourth kind: the real-number cells (relinquish default).</summary>
-        TYPE_ERR = 4,
-    }
-
     /// <summary>The input kinds TryParse checks a typed value by.</summary>
     public enum BACnetAttribInputType
     {
