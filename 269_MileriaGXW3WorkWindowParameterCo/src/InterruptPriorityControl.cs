@@ -380,7 +380,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				// チェックと登録
 				result = m_ItemController.CheckAndRegistEditValue();
 				UpdateForm();
-				m_EventTransferInstance.FireEvent(m_llElementID, EventType.FIRE_DEVICEPRINT, (EventParam)0);
+				m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, (EventParam)0);
 
 			}
 
@@ -459,15 +459,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 			// Values are re-checked only when the jump comes from a check result; a tree selection
 			// only moves the cursor.
-			if (ParamEventArgs.JumpTypes.CHECK_JUMP == args.JumpType)		// チェック結果移動の時だけ
+			if (ParamEventArgs.JumpTypes.Error == args.JumpType)		// チェック結果移動の時だけ
 			{
 				m_ItemController.CheckEditValue();
 				UpdateForm();
-				m_EventTransferInstance.FireEvent(m_llElementID, EventType.FIRE_DEVICEPRINT, (EventParam)0);
+				m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, (EventParam)0);
 			}
 
 			// The category selection notice is sent on every activation.
-			m_EventTransferInstance.FireEvent(m_llElementID, EventType.SELCHANGE, m_wCategoryID);
+			m_EventTransferInstance.FireEvent(m_llElementID, EventType.SetCategory, m_wCategoryID);
 		}
 
 		#endregion
@@ -542,7 +542,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				// The last cell in the operation gets the focus.
 				FlexGrid.Select(operation[operation.Count - 1].Row, operation[operation.Count - 1].Col);
 				FlexGrid.Focus();
-				m_EventTransferInstance.FireEvent(m_llElementID, EventType.FIELD_CHANGE, (EventParam)0);
+				m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, (EventParam)0);
 				// 通知先404 UpdateProgramSetting(ParentCtrl、子画面）に通知
 				m_ItemController.ItemInfo.NotifyChange(EdittingList);
 			}
@@ -682,8 +682,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			if (0 < operation.Count)
 			{
 				UpdateForm();
-				m_EventTransferInstance.FireEvent(m_llElementID, EventType.ADD_OPERATION, operation);
-				m_EventTransferInstance.FireEvent(m_llElementID, EventType.FIELD_CHANGE, (EventParam)0);
+				m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
+				m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, (EventParam)0);
 			}
 		}
 
@@ -900,7 +900,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				OperationData operation = new OperationData();
 				operation.EditorControl = m_ParentCtrl;
 				operation.AddData(EditData);
-				m_EventTransferInstance.FireEvent(m_llElementID, EventType.ADD_OPERATION, operation);
+				m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
 
 				// 通知先404 UpdateProgramSetting(ParentCtrl、子画面）に通知
 				m_ItemController.ItemInfo.NotifyChange(EdittingList);
@@ -961,7 +961,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			}
 
 			UpdateForm();
-			m_EventTransferInstance.FireEvent(m_llElementID, EventType.FIELD_CHANGE, (EventParam)0);
+			m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, (EventParam)0);
 		}
 
 		///****************************************************************************
@@ -1020,7 +1020,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			{
 				return;
 			}
-			m_EventTransferInstance.FireEvent(m_llElementID, EventType.DESCRIPTION, m_ItemController.ItemInfo.GetDescription(e.NewRange.TopRow));
+			m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, m_ItemController.ItemInfo.GetDescription(e.NewRange.TopRow));
 		}
 
 
@@ -1112,7 +1112,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 				cellRectangle = FlexGrid.RectangleToScreen(cellRectangle);
 				Point menuPosition = new Point(cellRectangle.Left, cellRectangle.Bottom);
-				m_EventTransferInstance.FireEvent(m_llElementID, EventType.FIRE_CONTEXTMENU, menuPosition);
+				m_EventTransferInstance.FireEvent(m_llElementID, EventType.ShowContextMenu, menuPosition);
 			}
 		}
 
@@ -1145,7 +1145,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				FlexGrid.HitTest(e.X, e.Y);
 				// A right click opens the menu at the mouse position, given in screen coordinates.
 				Point menuPosition = FlexGrid.PointToScreen(new Point(e.X, e.Y));
-				m_EventTransferInstance.FireEvent(m_llElementID, EventType.FIRE_CONTEXTMENU, menuPosition);
+				m_EventTransferInstance.FireEvent(m_llElementID, EventType.ShowContextMenu, menuPosition);
 			}
 		}
 
@@ -1157,7 +1157,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 		private void FlexGrid_GotFocus(object sender, EventArgs e)
 		{
 			// The description shown follows the cursor row when the grid gets focus.
-			m_EventTransferInstance.FireEvent(m_llElementID, EventType.DESCRIPTION, m_ItemController.ItemInfo.GetDescription(FlexGrid.CursorCell.TopRow));
+			m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, m_ItemController.ItemInfo.GetDescription(FlexGrid.CursorCell.TopRow));
 		}
 
 		#endregion
@@ -1237,10 +1237,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 		private void BuildFlexGridRow(InterruptPriorityItemInfo ItemInfo, int iRow)
 		{
 			// プログラム名
-			SetCellStyle(ItemInfo, iRow, (int)COL_INDEX.NODE_ID, CellType.READ_ONLY, string.Empty);
+			SetCellStyle(ItemInfo, iRow, (int)COL_INDEX.NODE_ID, CellType.Readonly, string.Empty);
 
 			// 優先度
-			SetCellStyle(ItemInfo, iRow, (int)COL_INDEX.VALUE, CellType.DEFAULT, string.Empty);
+			SetCellStyle(ItemInfo, iRow, (int)COL_INDEX.VALUE, CellType.Default, string.Empty);
 		}
 
 		#endregion
@@ -1266,24 +1266,24 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 					if (0 != rowItem.Index)
 					{
 						//現在の列のセルタイプ
-						CellType cellType = CellType.READ_ONLY;
+						CellType cellType = CellType.Readonly;
 
 						// Every data row is read-only while the unit switch is off. Otherwise a
 						// row shows as default, user input or error.
 						if (false == m_ItemController.ItemInfo.EnabledFromUnit)
 						{
 							//単位切替ボタンＯＦＦなので入力不許可にする。
-							cellType = CellType.READ_ONLY;
+							cellType = CellType.Readonly;
 						}
 						else
 						{
 							//現在の値がデフォルト値
-							cellType = (m_ItemController.ItemInfo.IsDefaultValue(rowItem.Index)) ? CellType.DEFAULT : CellType.USER_INPUT;
+							cellType = (m_ItemController.ItemInfo.IsDefaultValue(rowItem.Index)) ? CellType.Default : CellType.Normal;
 
 							//エラー判定
-							if (cellType == CellType.USER_INPUT)
+							if (cellType == CellType.Normal)
 							{
-								cellType = (m_ItemController.ItemInfo.IsError(rowItem.Index, (int)COL_INDEX.NODE_ID)) ? CellType.ERROR : CellType.USER_INPUT;
+								cellType = (m_ItemController.ItemInfo.IsError(rowItem.Index, (int)COL_INDEX.NODE_ID)) ? CellType.Error : CellType.Normal;
 							}
 						}
 
@@ -1294,7 +1294,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 						FlexGrid[rowItem.Index, (int)COL_INDEX.VALUE] = str;
 
 						// プログラム値をセットする
-						SetCellStyle(m_ItemController.ItemInfo, rowItem.Index, (int)COL_INDEX.NODE_ID, CellType.READ_ONLY, string.Empty);
+						SetCellStyle(m_ItemController.ItemInfo, rowItem.Index, (int)COL_INDEX.NODE_ID, CellType.Readonly, string.Empty);
 						FlexGrid[rowItem.Index, (int)COL_INDEX.NODE_ID] = m_ItemController.ItemInfo.GetProgramNameText(rowItem.Index);
 					}
 				}
@@ -1359,27 +1359,27 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 				switch (wCellType)
 				{
-					case CellType.USER_INPUT:
+					case CellType.Normal:
 						cellStyle.ForeColor = ColorDefine.ForeColor_Black;
 						cellStyle.BackColor = ColorDefine.BackColor_Default;
 						break;
 
-					case CellType.DEFAULT:
+					case CellType.Default:
 						cellStyle.ForeColor = ColorDefine.ForeColor_Default;
 						cellStyle.BackColor = ColorDefine.BackColor_Default;
 						break;
 
-					case CellType.READ_ONLY:
+					case CellType.Readonly:
 						cellStyle.ForeColor = ColorDefine.ForeColor_Black;
 						cellStyle.BackColor = ColorDefine.BackColor_Mask;
 						break;
 
-					case CellType.FIXED:
+					case CellType.Header:
 						cellStyle.ForeColor = ColorDefine.ForeColor_Black;
 						cellStyle.BackColor = ColorDefine.BackColor_Control;
 						break;
 
-					case CellType.ERROR:
+					case CellType.Error:
 						cellStyle.ForeColor = ColorDefine.ForeColor_Error;
 						cellStyle.BackColor = ColorDefine.BackColor_Error;
 						break;
@@ -1409,8 +1409,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			if (0 < operation.Count)
 			{
 				UpdateForm();
-				m_EventTransferInstance.FireEvent(m_llElementID, EventType.ADD_OPERATION, operation);
-				m_EventTransferInstance.FireEvent(m_llElementID, EventType.FIELD_CHANGE, (EventParam)0);
+				m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
+				m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, (EventParam)0);
 			}
 		}
 
@@ -1425,7 +1425,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 		{
 			m_ItemController.ItemInfo.EnabledFromUnit = bValue;
 			UpdateForm();
-			m_EventTransferInstance.FireEvent(m_llElementID, EventType.FIELD_CHANGE, (EventParam)0);
+			m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, (EventParam)0);
 		}
 
 		#endregion 

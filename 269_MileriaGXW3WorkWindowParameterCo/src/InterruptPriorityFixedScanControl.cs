@@ -296,7 +296,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdateForm();
 
                 // 値チェック後のイベント発行
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.AFTER_CHECK, default(EventParam));
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, default(EventParam));
             }
             return result;
         }
@@ -372,18 +372,18 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             FlexGrid.Focus();
 
-            if (ParamEventArgs.JumpTypes.PATTERN_ERROR == args.JumpType)
+            if (ParamEventArgs.JumpTypes.Error == args.JumpType)
             {
                 // パレットをチェックしていない場合は、チェックしなければならない。
                 m_ItemController.CheckEditValue();
                 UpdateForm();
 
                 // 値チェック後のイベント発行
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.AFTER_CHECK, default(EventParam));
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, default(EventParam));
             }
 
             // カテゴリファンクションへ現在行を通知
-            m_EventTransferInstance.FireEvent<ushort>(m_llElementID, EventType.PASS_CATEGORY, m_wCategoryID);
+            m_EventTransferInstance.FireEvent<ushort>(m_llElementID, EventType.SetCategory, m_wCategoryID);
         }
 
         /// <summary>
@@ -456,7 +456,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 FlexGrid.Select(operation[operation.Count - 1].Row, operation[operation.Count - 1].Col);
                 FlexGrid.Focus();
                 // パラメータ編集情報に変更通知(現在確定データとの比較を行うため)
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.VALUE_CHANGED, default(EventParam));
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, default(EventParam));
 
                 // リストを分解する(ループ中はやっては駄目)
                 m_ItemController.DivideItem(LocalBuffer);
@@ -587,9 +587,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < operation.Count)
             {
                 UpdateForm();
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.ADD_OPERATION, operation);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
                 // パラメータ編集情報に変更通知(現在確定データとの比較を行うため)
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.VALUE_CHANGED, default(EventParam));
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, default(EventParam));
             }
         }
 
@@ -739,7 +739,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 operation.LinkNodeID = m_ItemController[0].NodeID;
                 //!< 編集中扱いにするために、編集結果を「共通編集情報」にしまう
                 m_EventTransferInstance.FireEvent<CooperateOperationArgs>(
-                    m_llElementID, EventType.ADD_COOPERATION_OPERATION, operation);
+                    m_llElementID, EventType.AddCooperateNodeOperationData, operation);
 
 
                 // アイテムコントローラから編集結果にアクセスし、
@@ -836,7 +836,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     operation.AddData(editdata);
                     // 再編集用情報の記録
                     m_EventTransferInstance.FireEvent<OperationData>(m_llElementID,
-                     EventType.ADD_OPERATION, operation);
+                     EventType.RegistOperationData, operation);
 
                     // パラメータ編集情報に変更通知(現在確定データとの比較を行うため)
                     //※※※UpdateIntervalの場合はここには来ない。
@@ -889,7 +889,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             UpdateForm();
 
             // パラメータ編集情報に変更通知(現在確定データとの比較を行うため)
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.VALUE_CHANGED, default(EventParam));
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, default(EventParam));
         }
 
         /// <summary>
@@ -958,7 +958,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 = (InterruptPriorityFixedScanItemInfo)m_ItemController.GetItemInfo((uint)FlexGrid.Rows[e.NewRange.TopRow].UserData);
 
             // 選択セルイベント発行
-            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.SELECT_CELL, info.GetDescription());
+            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, info.GetDescription());
             return;
         }
 
@@ -995,7 +995,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
                 Point point = new Point(rect.Left, rect.Bottom);
                 m_EventTransferInstance.FireEvent<Point>(m_llElementID,
-                     EventType.SHOW_CONTEXTMENU, point);
+                     EventType.ShowContextMenu, point);
             }
         }
 
@@ -1020,7 +1020,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 FlexGrid.HitTest(e.X, e.Y);
                 Point point = FlexGrid.PointToScreen(new Point(e.X, e.Y));
                 m_EventTransferInstance.FireEvent<Point>(m_llElementID,
-                     EventType.SHOW_CONTEXTMENU, point);
+                     EventType.ShowContextMenu, point);
             }
         }
 
@@ -1035,7 +1035,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 = (InterruptPriorityFixedScanItemInfo)m_ItemController.GetItemInfo((uint)FlexGrid.Rows[FlexGrid.Selection.TopRow].UserData);
 
             // 選択セルイベント発行
-            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.SELECT_CELL, info.GetDescription());
+            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, info.GetDescription());
             return;
         }
 
@@ -1137,9 +1137,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </remarks>
         private void BuildFlexGridRow(InterruptPriorityFixedScanItemInfo ItemInfo, int iRow)
         {
-            SetCellStyle(ItemInfo, iRow, 0, CellType.HeaderCell, string.Empty);
-            SetCellStyle(ItemInfo, iRow, 1, CellType.READ_ONLY, string.Empty);
-            SetCellStyle(ItemInfo, iRow, 2, CellType.GENERAL, string.Empty);
+            SetCellStyle(ItemInfo, iRow, 0, CellType.Header, string.Empty);
+            SetCellStyle(ItemInfo, iRow, 1, CellType.Readonly, string.Empty);
+            SetCellStyle(ItemInfo, iRow, 2, CellType.Normal, string.Empty);
         }
 
         /// <summary>
@@ -1155,7 +1155,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             //行の整理
             try
             {
-                CellType NewCellType = CellType.DEFAULT;
+                CellType NewCellType = CellType.Default;
 
                 foreach (Row grow in FlexGrid.Rows)
                 {
@@ -1166,14 +1166,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
                         FlexGrid[grow.Index, 0] = ItemInfo.ItemName;
 
-                        SetCellStyle(ItemInfo, grow.Index, 1, CellType.READ_ONLY, string.Empty);   // 周期
+                        SetCellStyle(ItemInfo, grow.Index, 1, CellType.Readonly, string.Empty);   // 周期
 
                         FlexGrid[grow.Index, 1] = ItemInfo.Interval;
                         
                         NewCellType = SetCellType(ItemInfo);
                         SetCellStyle(ItemInfo, grow.Index, 2, NewCellType, string.Empty); // プルダウン
 
-                        if (CellType.MASK_COMBO == NewCellType) // 置き場の無い文字はセットしない
+                        if (CellType.Mask == NewCellType) // 置き場の無い文字はセットしない
                         {
                             FlexGrid[grow.Index, 2] = string.Empty;
                         }
@@ -1253,28 +1253,28 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             //セルタイプに応じたスタイル設定
             switch (wCellType)
             {
-                case CellType.DEFAULT:
+                case CellType.Default:
                     newStyle.ForeColor = ColorDefine.ForeColor_Black;
                     newStyle.BackColor = ColorDefine.BackColor_Default;
                     break;
-                case CellType.GENERAL:
+                case CellType.Normal:
                     newStyle.ForeColor = ColorDefine.ForeColor_Default;
                     newStyle.BackColor = ColorDefine.BackColor_Default;
                     break;
-                case CellType.READ_ONLY:
+                case CellType.Readonly:
                     newStyle.ForeColor = ColorDefine.ForeColor_Black;
                     newStyle.BackColor = ColorDefine.BackColor_Mask;
                     break;
-                case CellType.MASK_COMBO:
+                case CellType.Mask:
                     newStyle.ForeColor = ColorDefine.ForeColor_Black;
                     newStyle.BackColor = ColorDefine.BackColor_Mask;
                     newStyle.ComboList = null;
                     break;
-                case CellType.ERROR:
+                case CellType.Error:
                     newStyle.ForeColor = ColorDefine.ForeColor_Error;
                     newStyle.BackColor = ColorDefine.BackColor_Error;
                     break;
-                case CellType.HeaderCell:
+                case CellType.Header:
                     newStyle.BackColor = ColorDefine.BackColor_Control;
                     break;
             }
@@ -1294,29 +1294,29 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // 各チェックボックス項目が無効になる場合は編集不可
             if (!itemInfo.ItemValid)
             {
-                return CellType.READ_ONLY; // 使用不可
+                return CellType.Readonly; // 使用不可
             }
 
             // エラー中ならエラーを表示
             if (itemInfo.IsError())
             {
-                return CellType.ERROR; // エラー
+                return CellType.Error; // エラー
             }
 
             // 各ノード部でのノードマイナス（-）項目が無効になる場合は編集不可
             if (0 == itemInfo.ItemLevel)
             {
-                return CellType.MASK_COMBO;
+                return CellType.Mask;
             }
 
             // 初期値なら標準書体
             if (itemInfo.IsDefaultValue())
             {
-                return CellType.GENERAL; // 通常表示
+                return CellType.Normal; // 通常表示
             }
 
             // それ以外－編集あり
-            return CellType.DEFAULT; // 編集中表示
+            return CellType.Default; // 編集中表示
         }
 
         /// <summary>
@@ -1361,10 +1361,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 UpdateForm();
                 m_EventTransferInstance.FireEvent<OperationData>(m_llElementID
-                                                        , EventType.ADD_OPERATION
+                                                        , EventType.RegistOperationData
                                                         , operation);
                 // パラメータ編集情報に変更通知(現在確定データとの比較を行うため)
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.VALUE_CHANGED, default(EventParam));
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, default(EventParam));
                 // リストを分解する(ループ中はやっては駄目)
                 m_ItemController.DivideItem(LocalBuffer);
             }
@@ -1445,10 +1445,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdateForm();
                 // 再編集用情報の記録
                 m_EventTransferInstance.FireEvent<OperationData>(m_llElementID
-                    , EventType.ADD_OPERATION
+                    , EventType.RegistOperationData
                     , operation);
                 // パラメータ編集情報に変更通知(現在確定データとの比較を行うため)
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.VALUE_CHANGED, default(EventParam));
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.ItemChanged, default(EventParam));
 
                 // リストを分解する(ループ中はやっては駄目)
                 m_ItemController.DivideItem(LocalBuffer);
@@ -1520,7 +1520,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.FlexGrid.EditOptions = C1.Win.C1FlexGrid.EditFlags.CycleOnDoubleClick
                 | C1.Win.C1FlexGrid.EditFlags.MultiCheck
                 | C1.Win.C1FlexGrid.EditFlags.DelayedCommit
-                | C1.Win.C1FlexGrid.EditFlags.UseMnemonicKeys
+                | C1.Win.C1FlexGrid.EditFlags.UseMnemonic
                 | C1.Win.C1FlexGrid.EditFlags.EditOnRequest;
             this.FlexGrid.ExtendLastCol = true;
             this.FlexGrid.KeyActionEnterEx = KeyActionEnum.MoveAcross;

@@ -1006,7 +1006,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 e.bParam1 = true;    // スポットスクロールであることのフラグ
 
                 m_EventTransferInstance.FireEvent<ParamEventArgs>(m_llElementID, 
-                                                                  Mileria.GXW3.WorkWindow.Parameter.Common.EventType.SPOTSCROLL, 
+                                                                  Mileria.GXW3.WorkWindow.Parameter.Common.EventType.ErrorOccurred, 
                                                                   e);
                 m_CheckerAccessor.ShowErrorMessage();
             }

@@ -346,7 +346,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 args.dwParam3 = CheckResultList[0].dwSubInfo2;			// Group Info(lower4byte)
                 args.dwParam4 = CheckResultList[0].dwSubInfo3;			// List Number
                 args.bParam1 = true;									// True:Error False:Normal
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.eParamEvent_CheckError, args);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ErrorOccurred, args);
 
                 m_CheckerAccessor.ShowErrorMessage();
             }

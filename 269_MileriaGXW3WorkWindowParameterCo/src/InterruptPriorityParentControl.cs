@@ -350,7 +350,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 if (!bCheckOnly)
                 {
                     m_EventTransferInstance.FireEvent(m_llElementID,
-                        EventType.UNDO_REDO_REFRESH, 0);
+                        EventType.ItemChanged, EventParam.None);
                 }
             }
 
@@ -536,7 +536,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (null != restoreControl)
             {
                 restoreControl.Focus();
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RESTORE_EDIT_CONTROL, 0);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ItemChanged, EventParam.None);
             }
         }
 
@@ -712,7 +712,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // Notifies the host of the edit before the history entry is recorded.
             m_EventTransferInstance.FireEvent(
-                m_llElementID, EventType.RESTORE_EDIT_CONTROL, 0);
+                m_llElementID, EventType.ItemChanged, EventParam.None);
 
             OperationData parentOperationData = new OperationData();
             parentOperationData.EditorControl = this;
@@ -727,7 +727,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             parentOperationData.AddData(parentEdittingData);
 
             m_EventTransferInstance.FireEvent(
-                m_llElementID, EventType.OPERATION_DATA_RESISTANCE, parentOperationData);
+                m_llElementID, EventType.RegistOperationData, parentOperationData);
         }
         #endregion
 

@@ -169,7 +169,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             m_CheckerAccessor.ClearResults();
 
             // チェック開始
-            if (!EntityAccessor.OperateElement((uint)EntityAccessor.ElementType.ET_BeginCheck,
+            if (!EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_POINT,
                 m_llElementID, m_szChildElementName, false))
             {
                 return false;
@@ -179,7 +179,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (!m_ItemInfo.RegistEditValue())
             {
                 // 編集中のノードを編集終了
-                EntityAccessor.OperateElement((uint)EntityAccessor.ElementType.ET_EndEdit,
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE,
                     m_llElementID, m_szChildElementName, false);
 
                 return false;
@@ -189,7 +189,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool result = CheckEditValue(m_CheckerAccessor);
 
             // チェック終了
-            EntityAccessor.OperateElement((uint)EntityAccessor.ElementType.ET_EndEdit,
+            EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE,
                 m_llElementID, m_szChildElementName, false);
 
             return result;

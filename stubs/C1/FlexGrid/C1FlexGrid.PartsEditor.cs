@@ -49,7 +49,7 @@ namespace C1.Win.C1FlexGrid
         /// <summary>Drops every setting of this style, so it shows what its parent style shows.</summary>
         public void Clear()
         {
-            backColor = null; foreColor = null; font = null; textAlign = null; wordWrap = null;
+            backColor = null; foreColor = null; font = null; textAlign = null; wordWrap = null; margins = null;
             Format = ""; DataType = null; DataMap = null; ComboList = ""; Editor = null;
         }
     }

@@ -385,7 +385,7 @@ namespace C1.Win.C1FlexGrid
             else
                 using (var brush = new SolidBrush(back)) g.FillRectangle(brush, rect);
             DrawCellImageAndBorder(g, r, c, rect, style);
-            var textRect = Rectangle.Inflate(rect, -2, 0);
+            var textRect = style.TextRect(rect);
             if (style.ComboList == "..." && !IsCellFixed(r, c) && ShowsButton(r, c))
             {
                 var button = CellButtonRect(rect);
