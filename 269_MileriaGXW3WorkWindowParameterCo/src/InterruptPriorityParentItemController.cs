@@ -179,7 +179,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (!m_ItemInfo.RegistEditValue())
             {
                 // 編集中のノードを編集終了
-                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE,
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_RESTORE,
                     m_llElementID, m_szChildElementName, false);
 
                 return false;
@@ -189,7 +189,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool result = CheckEditValue(m_CheckerAccessor);
 
             // チェック終了
-            EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE,
+            EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_RESTORE,
                 m_llElementID, m_szChildElementName, false);
 
             return result;
