@@ -50,13 +50,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     }
 
     /// <summary>
-    /// The item info's TryParse kinds, in the attribute's input kind numbers: TYPE_NO the refresh
-    /// use combo (empty is refused), TYPE_COMBO the device combo, TYPE_WORD a number.
+    /// The parts editors' input kinds, in the attribute's input kind numbers: for the auto refresh
+    /// editor TYPE_NO the device combo (empty is refused), TYPE_COMBO the refresh use combo,
+    /// TYPE_WORD a number; for the BACnet object setting TYPE_NO free text (the kind its grid
+    /// aligns left by number, 2) and TYPE_COMBO a combo list.
     /// </summary>
     public enum INPUT_TYPE
     {
-        TYPE_NO = CommonParameterConstants.PARAM_INPUT_COMBO_DLG,
-        TYPE_COMBO = CommonParameterConstants.PARAM_INPUT_COMBO,
+        TYPE_COMBO = CommonParameterConstants.PARAM_INPUT_COMBO_DLG,
+        TYPE_NO = CommonParameterConstants.PARAM_INPUT_COMBO,
         TYPE_WORD = CommonParameterConstants.PARAM_INPUT_EDIT,
         /// <summary>The BACnet object setting's real-number cells (relinquish default).</summary>
         TYPE_ERR = 4,
