@@ -93,13 +93,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             string szSelection = " |";
             switch ( iCol )
             {
-                case (int)RowElement.Device:
+                case NetInterruptColType.DevCode:
                     foreach ( ST_PARAM_WNDINFO_COMBO stInfo in m_stWndInfo.stDeviceCombo )
                     {
                         szSelection = szSelection + stInfo.szItemName + "|";
                     }
                     break;
-                case (int)RowElement.Detect:
+                case NetInterruptColType.Detect:
                     // For a channel device, only the first detect method is offered. An empty
                     // string is returned for scan finished or for no device, which hides the list.
                     if ( IsChannel( szDevCode ) )
@@ -118,7 +118,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         szSelection = "";
                     }
                     break;
-                case (int)RowElement.Interrupt:
+                case NetInterruptColType.Interrupt:
                     if ( IsBitDevice( szDevCode ) )
                     {
                         foreach ( ST_PARAM_WNDINFO_COMBO stInfo in m_stWndInfo.stCondBit )

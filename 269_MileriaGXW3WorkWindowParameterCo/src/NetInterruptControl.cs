@@ -250,12 +250,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // CARD_SPEED_ERROR.
                 if (NetInterruptParaData.SETTINGTYPE_CARD_SPEED_ERROR != m_ItemController.SettingType)
                 {
-                    m_EventTransferInstance.SetControl(m_llElementID, MenuType.WordDevInputFormatDec, this);
-                    m_EventTransferInstance.SetControl(m_llElementID, MenuType.WordDevInputFormatHex, this);
-                    m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.WordDevInputFormatDec, new EventFuncParamArgs(this.OnUpdateWordDevInputFormatDec));
-                    m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.WordDevInputFormatHex, new EventFuncParamArgs(this.OnUpdateWordDevInputFormatHex));
-                    m_EventTransferInstance.SetHandler(m_llElementID, MenuType.WordDevInputFormatDec, new EventFuncVoid(this.OnWordDevInputFormatDec));
-                    m_EventTransferInstance.SetHandler(m_llElementID, MenuType.WordDevInputFormatHex, new EventFuncVoid(this.OnWordDevInputFormatHex));
+                    m_EventTransferInstance.SetControl(m_llElementID, MenuType.NetInterruptWordDevInputType_Dec, this);
+                    m_EventTransferInstance.SetControl(m_llElementID, MenuType.NetInterruptWordDevInputType_Hex, this);
+                    m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.NetInterruptWordDevInputType_Dec, new EventFuncParamArgs(this.OnUpdateWordDevInputFormatDec));
+                    m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.NetInterruptWordDevInputType_Hex, new EventFuncParamArgs(this.OnUpdateWordDevInputFormatHex));
+                    m_EventTransferInstance.SetHandler(m_llElementID, MenuType.NetInterruptWordDevInputType_Dec, new EventFuncVoid(this.OnWordDevInputFormatDec));
+                    m_EventTransferInstance.SetHandler(m_llElementID, MenuType.NetInterruptWordDevInputType_Hex, new EventFuncVoid(this.OnWordDevInputFormatHex));
                 }
             }
             finally
@@ -316,7 +316,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // and refreshes the grid.
                 bResult = m_ItemController.CheckAllEditValue();
                 UpdateForm();
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.CommonEvent, 0);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
             }
             return bResult;
         }
@@ -369,7 +369,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             NetInterruptItemInfo ItemInfo = m_ItemController[iRow];
             FlexGrid.Select(ItemInfo.DispRow, iCol, true);
             FlexGrid.Focus();
-            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.StatusChanged, ItemInfo.GetDescription(iCol));
+            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, ItemInfo.GetDescription(iCol));
 
             if (args.bParam1)
             {
@@ -378,14 +378,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // A jump from the helper re-runs the check, so error colors and the common state
             // follow the jump.
-            if (ParamEventArgs.JumpTypes.JumpType_HelperParameter == args.JumpType)
+            if (ParamEventArgs.JumpTypes.JumpCheck == args.JumpType)
             {
                 m_ItemController.CheckEditValue();
                 UpdateForm();
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.CommonEvent, 0);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
             }
             // This fires on every jump, carrying the category ID passed at initialization.
-            m_EventTransferInstance.FireEvent<ushort>(m_llElementID, EventType.BinaryChanged, m_wCategoryID);
+            m_EventTransferInstance.FireEvent<ushort>(m_llElementID, EventType.SetCategory, m_wCategoryID);
         }
 
         /// <summary>
@@ -445,7 +445,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 FlexGrid.Focus();
             }
 
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.RestoreUpdatedOperation, 0);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
         }
 
         /// <summary>
@@ -616,8 +616,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < operation.Count)
             {
                 UpdateForm();
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.PushOperation, operation);
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.RestoreUpdatedOperation, 0);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
             }
         }
 
@@ -731,7 +731,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // Only the undo entry is pushed here. The grid refresh happens in FlexGrid_AfterEdit.
             if (0 < operation.Count)
             {
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.PushOperation, operation);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
             }
         }
 
@@ -777,7 +777,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             UpdateForm();
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.RestoreUpdatedOperation, 0);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
         }
 
         private void FlexGrid_LeaveEdit(object sender, RowColEventArgs e)
@@ -826,7 +826,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {//Rowの選択が1行のときはステータスバーに情報表示
                     if (null != FlexGrid.Rows[e.NewRange.TopRow].UserData)
                     {
-                        m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.StatusChanged,
+                        m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance,
                             m_ItemController[(int)FlexGrid.Rows[e.NewRange.TopRow].UserData].GetDescription(e.NewRange.LeftCol));
                     }
                 }
@@ -854,7 +854,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             NetInterruptItemInfo ItemInfo = m_ItemController[(int)FlexGrid.Rows[e.Row].UserData];
-            if ((int)CellInputType.Input_Numeric == ItemInfo.GetInputType(e.Col))
+            if (NetInterruptInputType.Number == ItemInfo.GetInputType(e.Col))
             {
                 // In numeric cells, digits are always accepted. Other characters are rejected when
                 // the radix is 10, and otherwise only a-f and A-F pass. Example: with radix 16,
@@ -895,7 +895,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 Rectangle CellRect = FlexGrid.GetCellRect(FlexGrid.Row, FlexGrid.Col, true);
                 CellRect = FlexGrid.RectangleToScreen(CellRect);
                 Point ContextMenuPoint = new Point(CellRect.Left, CellRect.Bottom);
-                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.FlexGridContextMenu, ContextMenuPoint);
+                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowContextMenu, ContextMenuPoint);
             }
         }
 
@@ -905,7 +905,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (MouseButtons.Right == e.Button)
             {
                 Point ContextMenuPoint = FlexGrid.PointToScreen(new Point(e.X, e.Y));
-                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.FlexGridContextMenu, ContextMenuPoint);
+                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowContextMenu, ContextMenuPoint);
             }
         }
 
@@ -951,22 +951,22 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         CellStyle Style = FlexGrid.Styles.Add("");
                         switch (ItemInfo.GetInputType(iCol))
                         {
-                            case (int)CellInputType.Input_Option:
+                            case NetInterruptInputType.Combo:
                                 Style.ComboList = ItemInfo.GetComboSelection(iCol);
                                 Style.DataType = typeof(string);
                                 Style.TextAlign = TextAlignEnum.LeftCenter;
                                 break;
-                            case (int)CellInputType.Input_String:
+                            case NetInterruptInputType.String:
                                 Style.DataType = typeof(string);
                                 Style.TextAlign = TextAlignEnum.LeftCenter;
                                 break;
-                            case (int)CellInputType.Input_Numeric:
+                            case NetInterruptInputType.Number:
                                 Style.DataType = typeof(string);
                                 Style.TextAlign = TextAlignEnum.RightCenter;
                                 break;
                             // Only read-only cells are filled here. Editable cells get their text
                             // from the UpdateForm call that follows BuildForm.
-                            case (int)CellInputType.Input_ReadOnly:
+                            case NetInterruptInputType.Header:
                             default:
                                 Style.DataType = typeof(string);
                                 Style.TextAlign = TextAlignEnum.CenterCenter;
@@ -1104,11 +1104,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // Error takes precedence over read-only, and a cell that is neither gets 0.
             if (ItemInfo.IsError(iCol))
             {
-                CellType = 3;
+                CellType = (ushort)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Error;
             }
             else if (ItemInfo.IsReadOnlyCol(iCol))
             {
-                CellType = 4;
+                CellType = (ushort)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Mask;
             }
             SetCellStyle(ItemInfo.DispRow, iCol, CellType);
 
@@ -1148,19 +1148,19 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             switch (wCellType)
             {
-                case (int)CellTypeDefine.NORMAL:
+                case (int)CellType.Normal:
                     {
                         cellStyle.ForeColor = ColorDefine.ForeColor_Black;
                         cellStyle.BackColor = ColorDefine.BackColor_Default;
                         break;
                     }
-                case (int)CellTypeDefine.ERROR:
+                case (int)CellType.Error:
                     {
                         cellStyle.ForeColor = ColorDefine.ForeColor_Error;
                         cellStyle.BackColor = ColorDefine.BackColor_Error;
                         break;
                     }
-                case (int)CellTypeDefine.MASK:
+                case (int)CellType.Mask:
                     {
                         cellStyle.ForeColor = ColorDefine.ForeColor_Black;
                         cellStyle.BackColor = ColorDefine.BackColor_Mask;
@@ -1203,8 +1203,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < operation.Count)
             {
                 UpdateForm();
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.PushOperation, operation);
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.RestoreUpdatedOperation, 0);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, operation);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, 0);
             }
         }
 

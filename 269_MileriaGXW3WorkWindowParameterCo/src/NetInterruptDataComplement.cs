@@ -336,5 +336,21 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             return 0;
         }
+
+        /// <summary>The result codes of an input check (NetInterruptItemInfo.TryParse), handed to
+        /// CheckerAccessor.MakeUIError: 13 its range error (ComParamRange), 2 its general input error
+        /// (NoParamErr, the code CheckValidity returns).</summary>
+        public enum GROUP_NIC_CHECK_RESULT_CODE : uint
+        {
+            SET_VALUE_RESULT_GENERAL = 2,
+            SET_VALUE_RESULT_RANGE = 13,
+        }
+
+        /// <summary>The setting type whose rows need neither the interrupt condition nor the
+        /// comparison data (NetInterruptSettingType.Ethernet: ExsistSetting asks neither of it).</summary>
+        public enum GROUP_NIC_DETATA_TYPE : uint
+        {
+            DETATATYPE_FATHER = NetInterruptSettingType.Ethernet,
+        }
     }
 }

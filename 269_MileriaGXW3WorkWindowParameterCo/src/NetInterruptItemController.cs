@@ -252,7 +252,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 // Only fields 1 to 7 are reset, and only the ones that actually changed go into
                 // the undo history.
-                EdittingData[] EdittingDataList = ItemInfo.RestoreDefaultValue_Range(1, 7);
+                List<EdittingData> EdittingDataList = ItemInfo.RestoreDefaultValue_Range(1, 7);
 
                 foreach (EdittingData Data in EdittingDataList)
                 {
@@ -666,7 +666,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 e.bParam1 = true;
                 e.iParam1 = listCheckResult[0].iErrorCode;
                 m_EventTransferInstance.FireEvent<ParamEventArgs>(m_llElementID,
-                                                                        Mileria.GXW3.WorkWindow.Parameter.Common.EventType.SetFocus,
+                                                                        Mileria.GXW3.WorkWindow.Parameter.Common.EventType.ActiveParameter,
                                                                         e);
                 m_CheckerAccessor.ShowErrorMessage();
             }

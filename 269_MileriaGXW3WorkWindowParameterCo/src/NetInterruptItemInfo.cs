@@ -210,9 +210,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 NetInterruptDataComplement cCompliteData = new NetInterruptDataComplement(this, m_wWordInputType, m_szEditValue);
                 cCompliteData.SetData(szReviceString, iCol);
 
-                // Columns 1 up to GROUP_NIC_COL_MAX - 1 are refreshed from the complement result.
+                // Columns 1 up to NetInterruptColType.Max - 1 are refreshed from the complement result.
                 // Column 0, the "SI nn" label, is never rewritten here.
-                for(int i = 1; i <= (int)NetInterruptDataComplement.GROUP_NIC_COL_INDEX.GROUP_NIC_COL_MAX - 1; i++)
+                for(int i = 1; i <= NetInterruptColType.Max - 1; i++)
                 {
                     m_szEditValue[i] = cCompliteData.GetCompliteString(i);
                 }
@@ -236,7 +236,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // Column 0 is skipped because it is derived from DataIndex and is not edited by the
             // user.
             List<EdittingData> listEditData = new List<EdittingData>();
-            for (int i = 1; i <= (int)NetInterruptDataComplement.GROUP_NIC_COL_INDEX.GROUP_NIC_COL_MAX - 1; i++)
+            for (int i = 1; i <= NetInterruptColType.Max - 1; i++)
             {
                 if (szOldEditValue[i] != m_szEditValue[i])
                 {
@@ -276,7 +276,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 NetInterruptDataComplement cCompliteData = new NetInterruptDataComplement(this, m_wWordInputType, m_szEditValue);
                 cCompliteData.SetData("", iCol);
 
-                for(int i = 1; i <= (int)NetInterruptDataComplement.GROUP_NIC_COL_INDEX.GROUP_NIC_COL_MAX - 1; i++)
+                for(int i = 1; i <= NetInterruptColType.Max - 1; i++)
                 {
                     m_szEditValue[i] = cCompliteData.GetCompliteString(i);
                 }
@@ -320,7 +320,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         // in the range are judged against the updated row.
                         NetInterruptDataComplement cCompliteData = new NetInterruptDataComplement(this, m_wWordInputType, m_szEditValue);
                         cCompliteData.SetData(m_szEditValue[i], i);
-                        for (int j = 1; j <= (int)NetInterruptDataComplement.GROUP_NIC_COL_INDEX.GROUP_NIC_COL_MAX - 1; j++)
+                        for (int j = 1; j <= NetInterruptColType.Max - 1; j++)
                         {
                             m_szEditValue[j] = cCompliteData.GetCompliteString(j);
                         }
@@ -329,7 +329,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // Undo情報を作成
-            for (int i = 1; i <= (int)NetInterruptDataComplement.GROUP_NIC_COL_INDEX.GROUP_NIC_COL_MAX - 1; i++)
+            for (int i = 1; i <= NetInterruptColType.Max - 1; i++)
             {
                 if (szBeforeEditValue[i] != m_szEditValue[i])
                 {
@@ -359,7 +359,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 // Column 0 always holds the "SI nn" label once DataIndex is set, so it is left out
                 // when deciding whether the whole row is empty.
-                for (int i = 1; i < (int)NetInterruptDataComplement.GROUP_NIC_COL_INDEX.GROUP_NIC_COL_MAX; i++)
+                for (int i = 1; i < NetInterruptColType.Max; i++)
                 {
                     if (!String.IsNullOrEmpty(m_szEditValue[i]))
                     {
@@ -521,13 +521,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool bReadOnly = false;
             switch((int)iCol)
             {
-                case (int)NetInterruptDataComplement.GROUP_NIC_COL_INDEX.GROUP_NIC_COL_NO:
+                case NetInterruptColType.SINo:
                     bReadOnly = true;
                     break;
-                case (int)NetInterruptDataComplement.GROUP_NIC_COL_INDEX.GROUP_NIC_COL_X_Y:
+                case NetInterruptColType.DevCode:
                     bReadOnly = false;
                     break;
-                case (int)NetInterruptDataComplement.GROUP_NIC_COL_INDEX.GROUP_NIC_COL_ADDRRESS:
+                case NetInterruptColType.DevNo:
                     // The address, detect type and motion columns stay locked until a condition
                     // device is chosen, and stay locked when column 1 holds the scan-finished
                     // value.
@@ -537,21 +537,21 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         bReadOnly = true;
                     }
                     break;
-                case (int)NetInterruptDataComplement.GROUP_NIC_COL_INDEX.GROUP_NIC_COL_DETATATYPE:
+                case NetInterruptColType.Detect:
                     if((IsDevComboEmpty(m_szEditValue[1]))
                     || (IsScanFinished(m_szEditValue[1])))
                     {
                         bReadOnly = true;
                     }
                     break;
-                case (int)NetInterruptDataComplement.GROUP_NIC_COL_INDEX.GROUP_NIC_COL_MOTION:
+                case NetInterruptColType.Interrupt:
                     if((IsDevComboEmpty(m_szEditValue[1]))
                     || (IsScanFinished(m_szEditValue[1])))
                     {
                         bReadOnly = true;
                     }
                     break;
-                case (int)NetInterruptDataComplement.GROUP_NIC_COL_INDEX.GROUP_NIC_COL_CHECK_DATA:
+                case NetInterruptColType.Value:
                     // Comparison data is editable only when column 1 holds a word device.
                     if((IsDevComboEmpty(m_szEditValue[1]))
                     || (!IsWordDevice(m_szEditValue[1])))
@@ -559,13 +559,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         bReadOnly = true;
                     }
                     break;
-                case (int)NetInterruptDataComplement.GROUP_NIC_COL_INDEX.GROUP_NIC_COL_PROG_NAME:
+                case NetInterruptColType.IDevice:
                     if(IsDevComboEmpty(m_szEditValue[1]))
                     {
                         bReadOnly = true;
                     }
                     break;
-                case (int)NetInterruptDataComplement.GROUP_NIC_COL_INDEX.GROUP_NIC_COL_COMMENT:
+                case NetInterruptColType.Comment:
                     // A maximum comment length of zero turns off comment entry completely,
                     // whatever the device.
                     if(0 == this.WndInfo.dwCommentMaxLen)
@@ -689,11 +689,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if(!cCompliteData.ExsistSetting)
             {
                 // 項目ごとに存在チェック
-                for(int i = 1; i < (int)NetInterruptDataComplement.GROUP_NIC_COL_INDEX.GROUP_NIC_COL_MAX; i++)
+                for(int i = 1; i < NetInterruptColType.Max; i++)
                 {
                     // 動作と比較データは設定種別によっては無視する
-                    if ((((UInt32)NetInterruptDataComplement.GROUP_NIC_DETATA_TYPE.DETATATYPE_FATHER == SettingType) && (((int)NetInterruptDataComplement.GROUP_NIC_COL_INDEX.GROUP_NIC_COL_MOTION == i) 
-                        || ((int)NetInterruptDataComplement.GROUP_NIC_COL_INDEX.GROUP_NIC_COL_CHECK_DATA == i))))
+                    if ((((UInt32)NetInterruptDataComplement.GROUP_NIC_DETATA_TYPE.DETATATYPE_FATHER == SettingType) && ((NetInterruptColType.Interrupt == i) 
+                        || (NetInterruptColType.Value == i))))
                     {
                         continue;
                     }
