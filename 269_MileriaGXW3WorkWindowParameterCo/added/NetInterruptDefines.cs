@@ -1,14 +1,14 @@
 // Missing from this assembly's files: the names the network interrupt editor (NetInterruptControl)
-// reads its item controller's setting type, the CC-Link mode and the helper's jump code under,
+// reads its item controller's setting type, the unit's mode and the helper's jump code under,
 // written from that control's callers.
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {
     /// <summary>
     /// The setting types the control builds its grid by, as the item controller sets them
     /// (BuildItemInfoArray) and as the rows group them (NetInterruptDataComplement.ExsistSetting):
-    /// the hardware setting is the CC-Link IE unit's (it alone follows the link point extend), the
-    /// card speed error kind the Ethernet unit's (no interrupt condition, no comparison data), the
-    /// monitor and graph kinds the CC-Link units' (a scan finished row).
+    /// the hardware setting is the CCIEField type's (it alone follows the link point extend), the
+    /// card speed error kind the Ethernet type's (no interrupt condition, no comparison data), the
+    /// monitor and graph kinds the CCLink and L_CCLink types' (a scan finished row).
     /// </summary>
     internal static class NetInterruptParaData
     {
@@ -22,7 +22,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     internal static class NetDataSetting
     {
         /// <summary>
-        /// The CC-Link modes (the CNET_Mode node's value) in which the L series CC-Link unit's
+        /// The modes (the CNET_Mode node's value) in which the L_CCLink setting type's
         /// interrupt settings go back to their defaults; numbered here, as no part holds the table
         /// (0 is the mode a new node reads, which keeps them; 9 is the value the control takes as
         /// no mode).

@@ -15,7 +15,8 @@ namespace Parameter.Tests
 {
     /// <summary>
     /// The network interrupt parts editor (269), created from the parts editor dll by class name as
-    /// a parameter window's link item places it, over a CC-Link IE field unit's parameter element.
+    /// a parameter window's link item places it, over a network unit's parameter element (setting
+    /// type 1, the CCIEField type).
     /// </summary>
     public class NetInterruptTests
     {
