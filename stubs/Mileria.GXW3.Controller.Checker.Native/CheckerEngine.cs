@@ -2,7 +2,8 @@
 // CheckerControllerProxy). A native service object handed to the proxy is registered under a
 // handle. The engine checks label names by the naming rules (letters, digits and underscores, no
 // leading digit, no reserved word), answers which names are reserved words and keeps the tag FB reference labels registered with it in
-// memory. Every other check of the real engine (devices, instructions, parameters, project data
+// memory. Its message table is not in the first commit: a parameter error's message is its code
+// in words, as the string table shows an ID it holds no text for. Every other check of the real engine (devices, instructions, parameters, project data
 // against the project database) is not in the stand-in: it answers the native "failed process".
 using System;
 using System.Collections.Generic;
@@ -123,6 +124,12 @@ namespace Mileria.GXW3.Controller.Checker.Native
             {
                 return s_tagFbRefLabels.Count != 0;
             }
+        }
+
+        /// <summary>The message of a parameter check's error code.</summary>
+        public static string ParamErrMessage(int code)
+        {
+            return "Parameter error " + code;
         }
     }
 }

@@ -1,8 +1,8 @@
 // The members of the checker controller proxy the decompiler lost (ICheckerController's checks but
 // CheckIntelliOneUnitForIQ): each runs like that one, under the proxy's lock and call trace, on the
 // native checker service, whose framework errors become the mapped messages. The label name checks
-// run on the checker engine stand-in; the checks it does not hold fail as the native "failed
-// process" does.
+// and a parameter error's message run on the checker engine stand-in; the checks it does not hold
+// fail as the native "failed process" does.
 using System;
 using System.Collections.Generic;
 using Mileria.GXW3.ServiceBus.Managed;
@@ -214,7 +214,7 @@ namespace Mileria.GXW3.Controller.Checker.Managed
 
         public virtual void GetParamErrMessage(int iErrCode, out string szMessage)
         {
-			throw NotInEngine("GetParamErrMessage");
+			szMessage = Invoke("GetParamErrMessage(System.Int32 , System.String&)", () => this._native.ParamErrMessage(iErrCode));
         }
 
         public virtual void CheckIntelliSelectPart(ulong ullElementId, int iRefreshMode, List<ST_INTELLIPARAM_CHECK> stTargetParam, out List<ST_INTELLIPARAM_CHECK> stResultParam)

@@ -85,6 +85,12 @@ internal sealed class cs : IDisposable
         }
     }
 
+    public string ParamErrMessage(int errorCode)
+    {
+        Session();
+        return CheckerEngine.ParamErrMessage(errorCode);
+    }
+
     public bool IsTagFbRefLabelName(string labelName)
     {
         Session();
