@@ -1,12 +1,23 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
+using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.Utility.Managed.Translator.Lang;
+using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
+using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
+using Syncfusion.Windows.Forms.Grid;
 using Xunit;
 using OptionTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types;
 using SystemInfoTypes = Mileria.GXW3.Entity.Managed.Base.SystemInfo.Types;
@@ -26,8 +37,11 @@ namespace LadderEditor.Tests
             }
         }
 
-        [Fact]
-        public void OpensOverAnFbBodyWithARowPerBlock()
+        /// <summary>
+        /// Opens the editor over an FB body whose seeded circuit holds the contact "a X0" and the
+        /// coil "Y0" and hands its grid to <paramref name="check"/>.
+        /// </summary>
+        static void WithEditorOverAnFbBody(Action<LDEditorGridControl> check)
         {
             // The project, user and system elements the native host makes before it opens an
             // editor: options, comment and label folders, the tree bridge, colour/font, monitor
@@ -62,22 +76,32 @@ namespace LadderEditor.Tests
                 provider.CreateElement(Types.LocalLabel, "LocalLabel", pou);
                 var body = (ILdBody)provider.CreateElement(Types.LdBody, "Body", pou);
                 body.InitializeLadderStorage();
+                // The body's display scale (100 %), which the editor sizes its symbols by.
+                body.DispScale = 100;
                 var bridge = (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProjectAndTreeViewBridge)provider.CreateElement(TreeTypes.ProjectAndTreeViewBridge, "Bridge", project);
                 bridge.AddElements(body.Id, provider.CreateElement(TreeTypes.LdBody, "Body", project).Id);
 
-                // The body's seeded circuit, another circuit and the END block.
+                // The body's seeded circuit, another circuit and the END block; the seeded circuit
+                // gets a contact and a coil, saved as the editor saves a block.
                 body.Open();
                 var seeded = body.GetBlockItemsList(0, 10, SearchDirection.Forward, true, null).Single();
                 body.InsertBlock(seeded.Id, new GuidId(), (int)BlockType.END, true, true, -1, -1, false);
                 body.InsertBlock(seeded.Id, new GuidId(), (int)BlockType.CIRCUIT, true, true, -1, -1, false);
+                var circuit = new CircuitBlockGrid(seeded.Id);
+                var bit = new MilArgSpec(VariableType.ANY_BOOL, -1, MilArgType.None);
+                circuit.SetCell(new GridPos(1, 0), new SingleCellElementCell(new CircuitElement(
+                    new CircuitElementContactOperatorArg(CircuitElementContactOperatorArg.AContactOperator, MilCondType.Always, bit), new CircuitElementVariableArg(new Device(DeviceSymbol.X, 0)))));
+                circuit.SetCell(new GridPos(2, 0), new SingleCellElementCell(new CircuitElement(
+                    new CircuitElementCoilOperatorArg(CircuitElementCoilOperatorArg.CoilOperator, MilCondType.Always, bit), new CircuitElementVariableArg(new Device(DeviceSymbol.Y, 0)))));
+                body.UpdateBlock(seeded.Id, new GridToScriptTranslator(new EntityTranslatorContext()).Translate(circuit), false, false);
                 body.Commit();
                 body.Close();
 
                 try
                 {
-                    var control = new LDEditorControl();
+                    var control = new LDEditorControl { Size = new Size(1000, 700) };
                     control.IntializeEditor(body.Id, true);
-                    Assert.Equal(3, Descendants(control).OfType<LDEditorGridControl>().First().RowCount);
+                    check(Descendants(control).OfType<LDEditorGridControl>().First());
                 }
                 finally
                 {
@@ -86,6 +110,37 @@ namespace LadderEditor.Tests
                     provider.DeleteElement(ref sys);
                 }
             }
+        }
+
+        [Fact]
+        public void OpensOverAnFbBodyWithARowPerBlock()
+        {
+            WithEditorOverAnFbBody(grid => Assert.Equal(3, grid.RowCount));
+        }
+
+        static bool Dark(Color c) => c.R + c.G + c.B < 200;
+
+        /// <summary>
+        /// The grid paints a block's elements through the editor's cell renderers: the rung runs as
+        /// a line across the cell right of the contact, and the contact's bars cross it.
+        /// </summary>
+        [Fact]
+        public void PaintsTheContactOfABlockOnItsRung()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                var cells = from r in Enumerable.Range(1, grid.RowCount) from c in Enumerable.Range(1, grid.ColCount) select new Point(c, r);
+                Point contact = cells.First(p => grid[p.Y, p.X].CellValue is SingleCellElementViewCell);
+                using (var bmp = new Bitmap(grid.Width, grid.Height))
+                {
+                    grid.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
+                    Rectangle line = grid.RangeInfoToRectangle(GridRangeInfo.Cell(contact.Y, contact.X + 1));
+                    int rung = Enumerable.Range(line.Top + 1, line.Height - 2).FirstOrDefault(y => Enumerable.Range(line.Left + 2, line.Width - 4).All(x => Dark(bmp.GetPixel(x, y))));
+                    Assert.NotEqual(0, rung);
+                    Rectangle cell = grid.RangeInfoToRectangle(GridRangeInfo.Cell(contact.Y, contact.X));
+                    Assert.Contains(Enumerable.Range(cell.Left, cell.Width), x => Dark(bmp.GetPixel(x, rung - 4)) && Dark(bmp.GetPixel(x, rung + 4)));
+                }
+            });
         }
     }
 }
