@@ -23,7 +23,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
         protected void AddButton(GridCellButton button) { m_buttons.Add(button); }
 
-        /// <summary>Draws the cell: lays out the buttons, draws the face, then each button.</summary>
+        /// <summary>Draws the cell: lays out the buttons, draws the face, then each button (OnDrawCellButton).</summary>
         public void Draw(Graphics g, Rectangle cellRectangle, int rowIndex, int colIndex, GridStyleInfo style)
         {
             var buttonsBounds = new Rectangle[m_buttons.Count];
@@ -32,7 +32,7 @@ namespace Syncfusion.Windows.Forms.Grid
             for (int i = 0; i < m_buttons.Count; i++)
             {
                 m_buttons[i].Bounds = buttonsBounds[i];
-                if (!buttonsBounds[i].IsEmpty) m_buttons[i].Draw(g, rowIndex, colIndex, false, style);
+                if (!buttonsBounds[i].IsEmpty) OnDrawCellButton(m_buttons[i], g, rowIndex, colIndex, false, style);
             }
         }
 

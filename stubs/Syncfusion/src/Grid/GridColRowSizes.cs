@@ -18,7 +18,7 @@ namespace Syncfusion.Windows.Forms.Grid
         }
     }
 
-    /// <summary>The rows' heights by row index; a row never set is DefaultRowHeight high.</summary>
+    /// <summary>The rows' heights by row index; a row never set has its RowHeightEntries height, else DefaultRowHeight.</summary>
     public partial class GridRowHeightsIndexer
     {
         private readonly GridControl m_grid;
@@ -27,7 +27,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
         public int this[int rowIndex]
         {
-            get { int h; return m_heights.TryGetValue(rowIndex, out h) ? h : m_grid.DefaultRowHeight; }
+            get { int h; return m_heights.TryGetValue(rowIndex, out h) ? h : m_grid.RowHeightEntries.Find(e => e.RowIndex == rowIndex)?.Height ?? m_grid.DefaultRowHeight; }
             set { m_heights[rowIndex] = value; m_grid.Invalidate(); }
         }
     }

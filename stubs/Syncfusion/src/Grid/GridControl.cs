@@ -397,7 +397,7 @@ namespace Syncfusion.Windows.Forms.Grid
         /// <summary>The cell under a point, or false when none.</summary>
         public bool PointToRowCol(Point pt, out int row, out int col)
         {
-            row = pt.Y < DefaultRowHeight ? 0 : m_topRow + (pt.Y - DefaultRowHeight) / DefaultRowHeight;
+            row = RowAt(pt.Y);
             col = -1;
             for (int c = Properties.RowHeaders ? 0 : 1; c <= ColCount; c++)
             {
@@ -414,12 +414,14 @@ namespace Syncfusion.Windows.Forms.Grid
             g.Clear(SystemColors.Window);
             int y = 0;
             var rows = new List<int> { 0 };
-            for (int r = m_topRow; r <= RowCount && (rows.Count) * DefaultRowHeight < ClientSize.Height; r++) rows.Add(r);
+            for (int r = m_topRow, bottom = RowHeightOf(0); r <= RowCount && bottom < ClientSize.Height; r++) { rows.Add(r); bottom += RowHeightOf(r); }
             foreach (int r in rows)
             {
+                int height = RowHeightOf(r);
+                if (height == 0) continue;
                 for (int c = Properties.RowHeaders ? 0 : 1; c <= ColCount; c++)
                 {
-                    var rect = new Rectangle(ColLeft(c), y, ColWidthEntries.WidthOf(c), DefaultRowHeight);
+                    var rect = new Rectangle(ColLeft(c), y, ColWidthEntries.WidthOf(c), height);
                     if (rect.Width <= 0) continue;
                     GridStyleInfo style = this[r, c];
                     Color back = (r == 0 || c == 0) ? SystemColors.Control : (Selections.Contains(r, c) ? SystemColors.Highlight : (style.BackColor.IsEmpty ? SystemColors.Window : style.BackColor));
@@ -440,7 +442,7 @@ namespace Syncfusion.Windows.Forms.Grid
                         g.DrawRectangle(Pens.Black, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
                     }
                 }
-                y += DefaultRowHeight;
+                y += height;
             }
         }
 

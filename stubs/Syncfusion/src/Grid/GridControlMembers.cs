@@ -349,8 +349,8 @@ namespace Syncfusion.Windows.Forms.Grid
         /// <summary>The client rectangle the range takes in the current view.</summary>
         public Rectangle RangeInfoToRectangle(GridRangeInfo range)
         {
-            int top = range.IsCols || range.IsTable ? 0 : DefaultRowHeight * (1 + range.Top - m_topRow);
-            int bottom = range.IsCols || range.IsTable ? ClientSize.Height : DefaultRowHeight * (2 + range.Bottom - m_topRow);
+            int top = range.IsCols || range.IsTable ? 0 : RowTop(range.Top);
+            int bottom = range.IsCols || range.IsTable ? ClientSize.Height : RowTop(range.Bottom) + RowHeightOf(range.Bottom);
             int left = range.IsRows || range.IsTable ? 0 : ColLeft(range.Left);
             int right = range.IsRows || range.IsTable ? ClientSize.Width : ColLeft(range.Right) + ColWidthEntries.WidthOf(range.Right);
             return Rectangle.FromLTRB(left, Math.Max(0, top), right, bottom);

@@ -331,8 +331,9 @@ namespace Syncfusion.Windows.Forms.Grid
         protected virtual void Dispose(bool disposing) { }
     }
 
-    public partial class GridStaticCellRenderer
+    public partial class GridCellRendererBase
     {
+        /// <summary>Draws one of the cell's buttons.</summary>
         protected virtual void OnDrawCellButton(GridCellButton button, Graphics g, int rowIndex, int colIndex, bool bActive, GridStyleInfo style)
         {
             button.Draw(g, rowIndex, colIndex, bActive, style);
