@@ -82,10 +82,11 @@ namespace LadderEditor.Tests
                 bridge.AddElements(body.Id, provider.CreateElement(TreeTypes.LdBody, "Body", project).Id);
 
                 // The body's seeded circuit, another circuit and the END block; the seeded circuit
-                // gets a contact and a coil, saved as the editor saves a block.
+                // gets a contact and a coil and the END block its END, saved as the editor saves them.
                 body.Open();
                 var seeded = body.GetBlockItemsList(0, 10, SearchDirection.Forward, true, null).Single();
-                body.InsertBlock(seeded.Id, new GuidId(), (int)BlockType.END, true, true, -1, -1, false);
+                var end = new GuidId();
+                body.InsertBlock(seeded.Id, end, (int)BlockType.END, true, true, -1, -1, false);
                 body.InsertBlock(seeded.Id, new GuidId(), (int)BlockType.CIRCUIT, true, true, -1, -1, false);
                 var circuit = new CircuitBlockGrid(seeded.Id);
                 var bit = new MilArgSpec(VariableType.ANY_BOOL, -1, MilArgType.None);
@@ -93,7 +94,9 @@ namespace LadderEditor.Tests
                     new CircuitElementContactOperatorArg(CircuitElementContactOperatorArg.AContactOperator, MilCondType.Always, bit), new CircuitElementVariableArg(new Device(DeviceSymbol.X, 0)))));
                 circuit.SetCell(new GridPos(2, 0), new SingleCellElementCell(new CircuitElement(
                     new CircuitElementCoilOperatorArg(CircuitElementCoilOperatorArg.CoilOperator, MilCondType.Always, bit), new CircuitElementVariableArg(new Device(DeviceSymbol.Y, 0)))));
-                body.UpdateBlock(seeded.Id, new GridToScriptTranslator(new EntityTranslatorContext()).Translate(circuit), false, false);
+                var script = new GridToScriptTranslator(new EntityTranslatorContext());
+                body.UpdateBlock(seeded.Id, script.Translate(circuit), false, false);
+                body.UpdateBlock(end, script.Translate(new EndBlockGrid(end, EndCellType.End, new GridDim(9, 1))), false, false);
                 body.Commit();
                 body.Close();
 

@@ -422,6 +422,13 @@ namespace Syncfusion.Windows.Forms.Grid
                 for (int c = Properties.RowHeaders ? 0 : 1; c <= ColCount; c++)
                 {
                     var rect = new Rectangle(ColLeft(c), y, ColWidthEntries.WidthOf(c), height);
+                    if (CoveredRanges.Find(r, c, out GridRangeInfo covered))
+                    {
+                        // A covered block is drawn once, as one cell, from its top-left cell in view.
+                        if (r != Math.Max(covered.Top, r == 0 ? 0 : m_topRow) || c != covered.Left) continue;
+                        Rectangle whole = RangeInfoToRectangle(covered);
+                        rect = Rectangle.FromLTRB(whole.Left, y, whole.Right, Math.Max(y, whole.Bottom));
+                    }
                     if (rect.Width <= 0) continue;
                     GridStyleInfo style = this[r, c];
                     Color back = (r == 0 || c == 0) ? SystemColors.Control : (Selections.Contains(r, c) ? SystemColors.Highlight : (style.BackColor.IsEmpty ? SystemColors.Window : style.BackColor));
