@@ -397,7 +397,7 @@ namespace Syncfusion.Windows.Forms.Grid
         /// <summary>The cell under a point, or false when none.</summary>
         public bool PointToRowCol(Point pt, out int row, out int col)
         {
-            row = pt.Y < DefaultRowHeight ? 0 : m_topRow + (pt.Y - DefaultRowHeight) / DefaultRowHeight;
+            row = RowAt(pt.Y);
             col = -1;
             for (int c = Properties.RowHeaders ? 0 : 1; c <= ColCount; c++)
             {
@@ -414,12 +414,21 @@ namespace Syncfusion.Windows.Forms.Grid
             g.Clear(SystemColors.Window);
             int y = 0;
             var rows = new List<int> { 0 };
-            for (int r = m_topRow; r <= RowCount && (rows.Count) * DefaultRowHeight < ClientSize.Height; r++) rows.Add(r);
+            for (int r = m_topRow, bottom = RowHeightOf(0); r <= RowCount && bottom < ClientSize.Height; r++) { rows.Add(r); bottom += RowHeightOf(r); }
             foreach (int r in rows)
             {
+                int height = RowHeightOf(r);
+                if (height == 0) continue;
                 for (int c = Properties.RowHeaders ? 0 : 1; c <= ColCount; c++)
                 {
-                    var rect = new Rectangle(ColLeft(c), y, ColWidthEntries.WidthOf(c), DefaultRowHeight);
+                    var rect = new Rectangle(ColLeft(c), y, ColWidthEntries.WidthOf(c), height);
+                    if (CoveredRanges.Find(r, c, out GridRangeInfo covered))
+                    {
+                        // A covered block is drawn once, as one cell, from its top-left cell in view.
+                        if (r != Math.Max(covered.Top, r == 0 ? 0 : m_topRow) || c != covered.Left) continue;
+                        Rectangle whole = RangeInfoToRectangle(covered);
+                        rect = Rectangle.FromLTRB(whole.Left, y, whole.Right, Math.Max(y, whole.Bottom));
+                    }
                     if (rect.Width <= 0) continue;
                     GridStyleInfo style = this[r, c];
                     Color back = (r == 0 || c == 0) ? SystemColors.Control : (Selections.Contains(r, c) ? SystemColors.Highlight : (style.BackColor.IsEmpty ? SystemColors.Window : style.BackColor));
@@ -440,7 +449,7 @@ namespace Syncfusion.Windows.Forms.Grid
                         g.DrawRectangle(Pens.Black, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
                     }
                 }
-                y += DefaultRowHeight;
+                y += height;
             }
         }
 
