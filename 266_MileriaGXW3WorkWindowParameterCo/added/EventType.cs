@@ -126,5 +126,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         SetDeviceAreaToHiSpeed = 86,
         /// <summary>The network link refresh editor (269) answers this with the check of all its rows (ParamEventArgs.bParam1).</summary>
         Check_AllEditValue = 87,
+        /// <summary>The multi-CPU refresh editor (309) fires this with its category ID after a jump, for the window to mark that category's title.</summary>
+        EPD_UPDATEWNDSTRUCT = 88,
     };
 }

@@ -145,5 +145,22 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         WrongUnit = 2,
         /// <summary>Any other rejected input (269's IP address relation editor).</summary>
         OtherError = 3,
+        /// <summary>The multi-CPU refresh setting's (309) input results: nothing to change, a row
+        /// or column out of range, a word count that is no number, a device number too large, a data
+        /// error, a device that is no device, no word count with a start device, the count or start
+        /// missing, the area over its size, rows set out of order, start above end or of another type.</summary>
+        NoChange = 4,
+        IndexRangeError = 5,
+        MustBeDevWord = 6,
+        DeviceNoError = 7,
+        DataErr = 8,
+        DeviceLabelError = 9,
+        DevWordZero = 10,
+        SetDev = 11,
+        ReflexTopDev = 12,
+        OutOfRange = 13,
+        NonOrderIndex = 14,
+        TopLastPointRevError = 15,
+        TopLastDeviceTypeError = 16,
     }
 }

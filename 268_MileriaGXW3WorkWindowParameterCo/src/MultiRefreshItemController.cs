@@ -19,7 +19,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <summary>チェックアクセサ</summary>
         private CheckerAccessor m_CheckerAccessor;
         /// <summary>機器設定アイテム情報</summary>
-        private DeviceSettingsItemInfo DeviceSettingsItemInfo { get; set; }
+        private Common.DeviceSettingsItemInfo DeviceSettingsItemInfo { get; set; }
 
         /// <summary>
         ///  エラー位置組み合わせ変換用ディクショナリ
@@ -45,7 +45,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             m_szChildElementName = "";
             m_CheckerAccessor = new CheckerAccessor();
             ItemInfo = new MultiRefreshItemInfo();
-            this.DeviceSettingsItemInfo = new DeviceSettingsItemInfo();
+            this.DeviceSettingsItemInfo = new Common.DeviceSettingsItemInfo();
             m_ErrorCode = new Dictionary<uint, uint>();
             // Maps a grid column to the error position reported by the checker: column 2 is the
             // point count, columns 3 and 4 are the start and end device.
@@ -70,7 +70,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // The copied item info is bound to the copied element ID and child name so it reads
             // and writes the same element as the source.
             ItemInfo.InitializeEntityAccessor(m_llElementID, m_szChildElementName);
-            this.DeviceSettingsItemInfo = new DeviceSettingsItemInfo(src.DeviceSettingsItemInfo);
+            this.DeviceSettingsItemInfo = new Common.DeviceSettingsItemInfo(src.DeviceSettingsItemInfo);
             m_EventTransferInstance = src.m_EventTransferInstance;
             m_ErrorCode = new Dictionary<uint, uint>();
             foreach (KeyValuePair<uint, uint> kvp in src.m_ErrorCode)
@@ -454,7 +454,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {   // 編集値の登録NGの判定
                 ShowErrorMessage(resultCode, ItemInfo.CategoryLabel, valueEx.szTopDevice);
             }
-            else if (resultCode != InputErrCode.None && resultCode != InputErrCode.DevWordZero)
+            else if (resultCode != InputErrCode.NoError && resultCode != InputErrCode.DevWordZero)
             {   // 編集値の登録NG
                 // The element opened above is closed before returning on a hard input error, so
                 // the set stays paired.
@@ -855,7 +855,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 e.dwParam3 = results[0].dwSubInfo2;
                 e.bParam1 = true;
 
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ChangedError, e);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ErrorOccurred, e);
             }
         }
         /// <summary>
@@ -887,6 +887,23 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             // An errorInfo left at its default has error code 0, which means no matching error.
             return (errorInfo.iErrorCode == 0);
+        }
+
+        /// <summary>
+        /// Row markers from here up name the grid's header, CPU node and total rows (RowItem);
+        /// a data row's marker is its record index, below it.
+        /// </summary>
+        public const int BasicCheckerStart = (int)RowItem.Header;
+
+        /// <summary>
+        /// The refresh setting window's layout (node IDs, record count, columns, texts) from the
+        /// parameter data of the element's CPU.
+        /// </summary>
+        private bool GetMutiRefreshSetting(out ST_PARAM_WNDINFO_MULTIREFRESH_ITEM stMultiRefreshSetting)
+        {
+            stMultiRefreshSetting = new ST_PARAM_WNDINFO_MULTIREFRESH_ITEM();
+            ParameterDataAccessor accessor = new ParameterDataAccessor();
+            return accessor.ConnectParameterData(m_llElementID) && accessor.GetWndInfo_MultiRefreshSetting(out stMultiRefreshSetting);
         }
 
         /// <summary>

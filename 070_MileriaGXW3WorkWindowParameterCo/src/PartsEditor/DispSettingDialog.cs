@@ -150,19 +150,19 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             m_CellStyleDef = new Dictionary<CellType, CellStyleDef>
             {
-                {CellType.None, new CellStyleDef(ColorDefine.ForeColor_Black,ColorDefine.BackColor_Default)},
-                {CellType.DataFirstDef, new CellStyleDef(ColorDefine.ForeColor_Default,ColorDefine.BackColor_Default)},
-                {CellType.DataSelect, new CellStyleDef(ColorDefine.ForeColor_Black,ColorDefine.BackColor_Mask)},
-                {CellType.DataError, new CellStyleDef(ColorDefine.ForeColor_Error, ColorDefine.BackColor_Error)},
-                {CellType.DataTotalValue, new CellStyleDef(ColorDefine.ForeColor_Black,ColorDefine.BackColor_Total)}
+                {CellType.Normal, new CellStyleDef(ColorDefine.ForeColor_Black,ColorDefine.BackColor_Default)},
+                {CellType.Default, new CellStyleDef(ColorDefine.ForeColor_Default,ColorDefine.BackColor_Default)},
+                {CellType.Mask, new CellStyleDef(ColorDefine.ForeColor_Black,ColorDefine.BackColor_Mask)},
+                {CellType.Error, new CellStyleDef(ColorDefine.ForeColor_Error, ColorDefine.BackColor_Error)},
+                {CellType.Total, new CellStyleDef(ColorDefine.ForeColor_Black,ColorDefine.BackColor_Total)}
             };
         }
 
         private void InitializeResource()
         {
             m_szArrayFormCap[FormCapType.Title] = StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_DISP_SETTING_TITLE);
-            m_szArrayFormCap[FormCapType.Ok] = StringResource.Instance.GetString(Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_BUTTON_OK);
-            m_szArrayFormCap[FormCapType.Cancel] = StringResource.Instance.GetString(Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_BUTTON_CANCEL);
+            m_szArrayFormCap[FormCapType.Ok] = StringResource.Instance.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_BUTTON_OK);
+            m_szArrayFormCap[FormCapType.Cancel] = StringResource.Instance.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_BUTTON_CANCEL);
             m_szArrayFormCap[FormCapType.AppTitle] = StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_DEVICE_ANALYZER_APP);
 
             m_szArrayGridHeder[ColType.Item] = StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_DISP_SETTING_ITEM_COL);
@@ -196,12 +196,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
         private void InitialData()
         {
-            // Yes is styled with CellType.None. No goes through DefaultCheck, which returns 1 for
+            // Yes is styled with CellType.Normal. No goes through DefaultCheck, which returns 1 for
             // No because No is the default.
             if (m_bShowMemoryOffset)
             {
                 FlexGrid[RowType.MemorryOffset, ColType.Setting] = m_stMemorryOffsetString.Yes;
-                SetCellStyle(RowType.MemorryOffset, ColType.Setting, (ushort)CellType.None);
+                SetCellStyle(RowType.MemorryOffset, ColType.Setting, (ushort)CellType.Normal);
             }
             else
             {
@@ -656,7 +656,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             | C1.Win.C1FlexGrid.EditFlags.EditOnDblClickOrSelChar) 
             | C1.Win.C1FlexGrid.EditFlags.ClickOnceCheck) 
             | C1.Win.C1FlexGrid.EditFlags.NumericKeysOnEditorBtn) 
-            | C1.Win.C1FlexGrid.EditFlags.KeepSelMode)));
+            | C1.Win.C1FlexGrid.EditFlags.KeepSel)));
             this.FlexGrid.KeyActionEnterEx = ((C1.Win.C1FlexGrid.KeyActionEnum)(C1.Win.C1FlexGrid.KeyActionEnum.MoveDown));
             this.FlexGrid.Location = new System.Drawing.Point(4, 4);
             this.FlexGrid.Name = "FlexGrid";

@@ -12,6 +12,7 @@ using Mileria.GXW3.ServiceBus;
 using Mileria.GXW3.Controller.Checker.Managed;
 using Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {
@@ -180,7 +181,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 ParamEventArgs e = new ParamEventArgs();
                 // The event fills e.Object with the parent. Anything that is not a MultiCpuEditor
                 // leaves m_multiEditor null, and the lookup is tried again on the next call.
-                m_EventTransferInstance.FireEvent(ElementID, EventType.GetParentControl, e);
+                m_EventTransferInstance.FireEvent(ElementID, EventType.GetParent, e);
                 m_multiEditor = e.Object as MultiCpuEditor;
             }
 
@@ -303,7 +304,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (m_multiEditor == null)
             {
                 ParamEventArgs e = new ParamEventArgs();
-                m_EventTransferInstance.FireEvent(ElementID, EventType.GetParentControl, e);
+                m_EventTransferInstance.FireEvent(ElementID, EventType.GetParent, e);
                 m_multiEditor = e.Object as MultiCpuEditor;
             }
 

@@ -14,6 +14,7 @@ using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Entity.Managed.Base.Product;
+using Types = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {

@@ -207,7 +207,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             UInt32 dwOwnCpuNo = 0;
 
-            Mileria.GXW3.Entity.Managed.EntityAccessor entityAccess = new Mileria.GXW3.Entity.Managed.EntityAccessor();
+            EntityAccessor entityAccess = new EntityAccessor();
             // Returns 0 when the settings entity cannot be connected. The read below leaves 0 in
             // place if it finds nothing.
             if ( !entityAccess.ConnectEntity( llElementID, "CpuOtherSettings" ) )
@@ -310,7 +310,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdateForm();
 
                 // ノードの表示状態
-                ((C1.Win.C1FlexGrid.C1FlexGridBase)FlexGrid).Tree.Show( 0 );
+                FlexGrid.Tree.Show( 0 );
                 
                 // The device range notifications are bound to this element ID. Each one forwards
                 // the new value to the controller.
@@ -367,8 +367,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // reset.
             if ( 0 < operation.Count )
             {
-                m_EventTransferInstance.FireEvent<OperationData>( m_llElementID, EventType.EDIT_CHANGED, operation );
-                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.EPD_TREESTATUSMODIFIED, ( EventParam )0 );
+                m_EventTransferInstance.FireEvent<OperationData>( m_llElementID, EventType.RegistOperationData, operation );
+                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.UpdateTreeStatus, ( EventParam )0 );
             }
 
             return true;
@@ -429,7 +429,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 bResult = m_ItemController.CheckAndRegistEditValue();
                 UpdateForm();
 
-                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.EPD_REFLESH_STATUS_TREE, ( EventParam )0 );
+                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.UpdateTreeStatus, ( EventParam )0 );
             }
 
             return bResult;
@@ -502,7 +502,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             int iContentRecCount = ( 2 + (int)m_ItemController.ItemInfo.RecordCount );
             int iNodeNo = ( int )( args.dwParam1 - m_ItemController.ItemInfo.NodeID );
             // ノードを展開して表示する
-            ((C1.Win.C1FlexGrid.C1FlexGridBase)FlexGrid).Rows[ iContentRecCount * iNodeNo + 2 ].Node.Expanded = true;
+            FlexGrid.Rows[ iContentRecCount * iNodeNo + 2 ].Node.Expanded = true;
 
             // 対象列を存在する列に変換
             MultiRefresh_DevColType wTargetCol = MultiRefresh_DevColType.All;
@@ -530,7 +530,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // エラージャンプ時に再チェック
-            if ( args.JumpType == ParamEventArgs.JumpTypes.JumpError )
+            if ( args.JumpType == ParamEventArgs.JumpTypes.Error )
             {
                 // The check runs again so that the error flags searched below reflect the current
                 // values, not those from the last check.
@@ -572,14 +572,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // window-structure event below is still fired in every case.
             if ( -1 != iTargetRow && MultiRefresh_DevColType.All != wTargetCol )
             {
-                ((C1.Win.C1FlexGrid.C1FlexGridBase)FlexGrid).Select( iTargetRow, (int)wTargetCol, true );
+                FlexGrid.Select( iTargetRow, (int)wTargetCol, true );
                 ((Control)FlexGrid).Focus();
 
-                if ( args.JumpType == ParamEventArgs.JumpTypes.JumpError )
+                if ( args.JumpType == ParamEventArgs.JumpTypes.Error )
                 {
                     UpdateForm();
                     // ツリーにて更新チェックを行う
-                    m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.EPD_REFLESH_STATUS_TREE, ( EventParam )0 );
+                    m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.UpdateTreeStatus, ( EventParam )0 );
                 }
             }
 
@@ -657,7 +657,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 FlexGrid.Focus();
             }
 
-            m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.EPD_TREESTATUSMODIFIED, ( EventParam )0 );
+            m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.UpdateTreeStatus, ( EventParam )0 );
         }
 
         /// <summary>
@@ -808,14 +808,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // 再描画を実施
                 UpdateForm();
 
-                m_EventTransferInstance.FireEvent<OperationData>( m_llElementID, EventType.EDIT_CHANGED, operation );
-                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.EPD_TREESTATUSMODIFIED, ( EventParam )0 );
+                m_EventTransferInstance.FireEvent<OperationData>( m_llElementID, EventType.RegistOperationData, operation );
+                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.UpdateTreeStatus, ( EventParam )0 );
             }
             else
             {
                 if ( m_ItemController.CheckerError )
                 {
-                    m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.EPD_TREESTATUSMODIFIED, ( EventParam )0 );
+                    m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.UpdateTreeStatus, ( EventParam )0 );
                 }
             }
         }
@@ -1010,7 +1010,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         private void ButtonShowMemoryOffset_GotFocus( object sender, EventArgs e )
         {
             string stringDescription = m_ItemController.DescriptionDisplaySetting;
-            m_EventTransferInstance.FireEvent<string>( m_llElementID, EventType.EPD_DISP_GRID_DESCRIPTION, stringDescription );
+            m_EventTransferInstance.FireEvent<string>( m_llElementID, EventType.UpdateGuidance, stringDescription );
         }
 
         /// <summary>
@@ -1099,7 +1099,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         private void ButtonShowMemoryImage_GotFocus( object sender, EventArgs e )
         {
             string stringDescription = m_ItemController.DescriptionDisplayMemoryAssign;
-            m_EventTransferInstance.FireEvent<string>( m_llElementID, EventType.EPD_DISP_GRID_DESCRIPTION, stringDescription );
+            m_EventTransferInstance.FireEvent<string>( m_llElementID, EventType.UpdateGuidance, stringDescription );
         }
 
         #endregion
@@ -1219,7 +1219,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 operation.EditorControl = this;
                 operation.AddData( EditDataRow );
 
-                m_EventTransferInstance.FireEvent<OperationData>( m_llElementID, EventType.EDIT_CHANGED, operation );
+                m_EventTransferInstance.FireEvent<OperationData>( m_llElementID, EventType.RegistOperationData, operation );
             }
         }
 
@@ -1277,7 +1277,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             UpdateForm();
 
             // ツリーにて更新チェックを行う
-            m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.EPD_TREESTATUSMODIFIED, ( EventParam )0 );
+            m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.UpdateTreeStatus, ( EventParam )0 );
         }
 
         /// <summary>
@@ -1333,7 +1333,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return;
             }
 
-            m_EventTransferInstance.FireEvent<string>( m_llElementID, EventType.EPD_DISP_GRID_DESCRIPTION
+            m_EventTransferInstance.FireEvent<string>( m_llElementID, EventType.UpdateGuidance
                                                      , m_ItemController.ItemInfo.GetDescription( e.NewRange.TopRow, e.NewRange.LeftCol ) );
         }
         
@@ -1373,8 +1373,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if ( !m_bShowMemoryOffset )
             {
                 // While the offset columns are hidden, a selection that lands on them is ignored.
-                if ( ( int )( MultiRefresh_DevColType.OffsetBegin ) <= e.NewRange.LeftCol
-                  && e.NewRange.LeftCol <= ( int )( MultiRefresh_DevColType.OffsetLast ) )
+                if ( ( int )( MultiRefresh_DevColType.MemOffsetBegin ) <= e.NewRange.LeftCol
+                  && e.NewRange.LeftCol <= ( int )( MultiRefresh_DevColType.MemOffsetLast ) )
                 {
                     return false;
                 }
@@ -1523,21 +1523,21 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 // The clipboard keys are sent as editor events rather than calling Copy or Paste
                 // here. The comparison is exact, so Ctrl+Shift+C does not match.
-                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.EDIT_COPY, ( EventParam )0 );
+                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.Copy, ( EventParam )0 );
                 return;
             }
 
             // Ctrl + V		貼り付け
             if ( ( Keys.V | Keys.Control ) == e.KeyData )
             {
-                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.EDIT_PASTE, ( EventParam )0 );
+                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.Paste, ( EventParam )0 );
                 return;
             }
 
             // Ctrl + X		切り取り
             if ( ( Keys.X | Keys.Control ) == e.KeyData )
             {
-                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.EDIT_CUT, ( EventParam )0 );
+                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.Cut, ( EventParam )0 );
                 return;
             }
 
@@ -1547,7 +1547,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // The menu opens at the bottom-left corner of the selection's top-left cell.
                 Rectangle rect = FlexGrid.GetCellRect( FlexGrid.Selection.r1, FlexGrid.Selection.c1 );
                 Rectangle rectToScreen = FlexGrid.RectangleToScreen( rect );
-                m_EventTransferInstance.FireEvent<Point>( m_llElementID, EventType.EDIT_CONTEXTMENU, new Point( rectToScreen.Left, rectToScreen.Bottom ) );
+                m_EventTransferInstance.FireEvent<Point>( m_llElementID, EventType.ShowContextMenu, new Point( rectToScreen.Left, rectToScreen.Bottom ) );
                 return;
             }
         }
@@ -1565,7 +1565,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 if ( 0 < info.Row )
                 {
                     Point pt = FlexGrid.PointToScreen( new Point( e.X, e.Y ) );
-                    m_EventTransferInstance.FireEvent<Point>( m_llElementID, EventType.EDIT_CONTEXTMENU, pt );
+                    m_EventTransferInstance.FireEvent<Point>( m_llElementID, EventType.ShowContextMenu, pt );
                     return;
                 }
             }
@@ -1597,7 +1597,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>		
         private void FlexGrid_GotFocus( object sender, EventArgs e )
         {
-            m_EventTransferInstance.FireEvent<string>( m_llElementID, EventType.EPD_DISP_GRID_DESCRIPTION
+            m_EventTransferInstance.FireEvent<string>( m_llElementID, EventType.UpdateGuidance
                                                      , m_ItemController.ItemInfo.GetDescription( FlexGrid.CursorCell.TopRow, FlexGrid.CursorCell.LeftCol ) );
         }
 
@@ -1708,7 +1708,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // entry of UnitBegin + CPU index.
                 FlexGridMerge( TargetRow.Index, 0, TargetRow.Index, 1, m_stringUnitNoArray[ i ], C1.Win.C1FlexGrid.TextAlignEnum.LeftTop,
                                 GetRowDiscriptionColor( i, UnitCount ), "" );
-                m_ItemController.ItemInfo.RowItemList.Add( ( int )MultiRefresh_RowItemType.UnitBegin + i );
+                m_ItemController.ItemInfo.RowItemList.Add( ( int )RowItem.Header + i );
 
                 // 使用できない色に変更する
                 FlexGridMerge( TargetRow.Index, 2, TargetRow.Index, 6, "", C1.Win.C1FlexGrid.TextAlignEnum.LeftCenter,
@@ -1734,7 +1734,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 FlexGridMerge( TargetRow.Index, 4, TargetRow.Index, 4, "", C1.Win.C1FlexGrid.TextAlignEnum.LeftCenter, ColorDefine.BackColor_Control, "" );
                 FlexGridMerge( TargetRow.Index, 5, TargetRow.Index, 5, "", C1.Win.C1FlexGrid.TextAlignEnum.LeftCenter, ColorDefine.BackColor_Control, "" );
                 FlexGridMerge( TargetRow.Index, 6, TargetRow.Index, 6, "", C1.Win.C1FlexGrid.TextAlignEnum.LeftCenter, ColorDefine.BackColor_Control, "" );
-                m_ItemController.ItemInfo.RowItemList.Add( ( int )MultiRefresh_RowItemType.UnitMarginBegin + i );
+                m_ItemController.ItemInfo.RowItemList.Add( ( int )RowItem.Total + i );
 
                 // Data rows are numbered globally across CPUs. With RecordCount 32, CPU index 1
                 // starts at record 32, so its row j gets DataAreaBegin + 32 + j.
@@ -1770,7 +1770,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // Column 0 shows the 1-based record number within the CPU block.
                 TargetRow.TextAlign = C1.Win.C1FlexGrid.TextAlignEnum.RightCenter;
 
-                m_ItemController.ItemInfo.RowItemList.Add( ( int )MultiRefresh_RowItemType.DataAreaBegin + ( AddData + i ) );
+                m_ItemController.ItemInfo.RowItemList.Add( ( int )RowItem.Data + ( AddData + i ) );
 
                 // 編集可能な項目は特別な色にしておく
                 SetInitialStyle( TargetRow.Index );
@@ -1965,8 +1965,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             UpdateFlexGridCell( iRow, ( int )MultiRefresh_DevColType.DevWord );
             UpdateFlexGridCell( iRow, ( int )MultiRefresh_DevColType.DevTop );
             UpdateFlexGridCell( iRow, ( int )MultiRefresh_DevColType.DevLast );
-            UpdateMemoryOffset( iRow, ( int )MultiRefresh_DevColType.OffsetBegin );
-            UpdateMemoryOffset( iRow, ( int )MultiRefresh_DevColType.OffsetLast );
+            UpdateMemoryOffset( iRow, ( int )MultiRefresh_DevColType.MemOffsetBegin );
+            UpdateMemoryOffset( iRow, ( int )MultiRefresh_DevColType.MemOffsetLast );
         }
         
         /// <summary>
@@ -1977,14 +1977,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         private void UpdateFlexGridCell( int iRow, int iCol )
         {
             // セルの種別を取得
-            CellType cellType = CellType.defaultWrite;
+            CellType cellType = CellType.Normal;
             // The computed column of the current mode gets the mask colour. The two input columns
             // are shown in error colour when flagged.
             if ( m_ItemController.DevInputType )
             {
                 if ( ( int )( MultiRefresh_DevColType.DevLast ) == iCol )
                 {
-                    cellType = CellType.defaultMask;
+                    cellType = CellType.Mask;
                 }
                 else if ( ( int )( MultiRefresh_DevColType.DevTop ) == iCol )
                 {
@@ -2005,7 +2005,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 if ( ( int )( MultiRefresh_DevColType.DevWord ) == iCol )
                 {
-                    cellType = CellType.defaultMask;
+                    cellType = CellType.Mask;
                 }
                 else if ( ( int )( MultiRefresh_DevColType.DevLast ) == iCol )
                 {
@@ -2047,23 +2047,23 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             switch ( wCellType )
             {
-                case CellType.defaultWrite:
+                case CellType.Normal:
                     targetStyle.ForeColor = ColorDefine.ForeColor_Black;
                     targetStyle.BackColor = ColorDefine.BackColor_Default;
                     break;
 
-                case CellType.defaultReadOnly:
+                case CellType.Disable:
                     // ここが無効状態の設定
                     targetStyle.ForeColor = ColorDefine.ForeColor_Default;
                     targetStyle.BackColor = ColorDefine.BackColor_Default;
                     break;
 
-                case CellType.defaultMask:
+                case CellType.Mask:
                     targetStyle.ForeColor = ColorDefine.ForeColor_Black;
                     targetStyle.BackColor = ColorDefine.BackColor_Mask;
                     break;
 
-                case CellType.reference:
+                case CellType.Readonly:
                     targetStyle.ForeColor = ColorDefine.ForeColor_Black;
                     targetStyle.BackColor = ColorDefine.BackColor_Control;
                     break;
@@ -2090,11 +2090,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             string strTempValue = string.Empty;
             // Both offset cells are refreshed on each call.
-            m_ItemController.ItemInfo.GetValueString( iRow, ( int )( MultiRefresh_DevColType.OffsetBegin ), ref strTempValue );
-            FlexGrid[ iRow, ( int )( MultiRefresh_DevColType.OffsetBegin ) ] = strTempValue;
+            m_ItemController.ItemInfo.GetValueString( iRow, ( int )( MultiRefresh_DevColType.MemOffsetBegin ), ref strTempValue );
+            FlexGrid[ iRow, ( int )( MultiRefresh_DevColType.MemOffsetBegin ) ] = strTempValue;
             strTempValue = string.Empty;
-            m_ItemController.ItemInfo.GetValueString( iRow, ( int )( MultiRefresh_DevColType.OffsetLast ), ref strTempValue );
-            FlexGrid[ iRow, ( int )( MultiRefresh_DevColType.OffsetLast ) ] = strTempValue;
+            m_ItemController.ItemInfo.GetValueString( iRow, ( int )( MultiRefresh_DevColType.MemOffsetLast ), ref strTempValue );
+            FlexGrid[ iRow, ( int )( MultiRefresh_DevColType.MemOffsetLast ) ] = strTempValue;
         }
 
         /// <summary>
@@ -2120,16 +2120,16 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>
         protected void ChangeMemoryOffset()
         {
-            FlexGrid.Cols[ ( int )( MultiRefresh_DevColType.OffsetBegin ) ].Visible = m_bShowMemoryOffset;
-            FlexGrid.Cols[ ( int )( MultiRefresh_DevColType.OffsetLast ) ].Visible = m_bShowMemoryOffset;
+            FlexGrid.Cols[ ( int )( MultiRefresh_DevColType.MemOffsetBegin ) ].Visible = m_bShowMemoryOffset;
+            FlexGrid.Cols[ ( int )( MultiRefresh_DevColType.MemOffsetLast ) ].Visible = m_bShowMemoryOffset;
             ButtonShowMemoryOffset.ImageIndex = ( m_bShowMemoryOffset ) ? 1 : 0;
 
             if ( !m_bShowMemoryOffset )
             {
                 // If the cursor sits in an offset column that is being hidden, it moves to the
                 // last-device column of the same row so it never rests on a hidden cell.
-                if ( ( int )( MultiRefresh_DevColType.OffsetBegin ) <= FlexGrid.CursorCell.LeftCol
-                  && FlexGrid.CursorCell.LeftCol <= ( int )( MultiRefresh_DevColType.OffsetLast ) )
+                if ( ( int )( MultiRefresh_DevColType.MemOffsetBegin ) <= FlexGrid.CursorCell.LeftCol
+                  && FlexGrid.CursorCell.LeftCol <= ( int )( MultiRefresh_DevColType.MemOffsetLast ) )
                 {
                     FlexGrid.Select( FlexGrid.Row, ( int )( MultiRefresh_DevColType.DevLast ) );
                 }
@@ -2152,8 +2152,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 UpdateForm();
 
-                m_EventTransferInstance.FireEvent<OperationData>( m_llElementID, EventType.EDIT_CHANGED, operation );
-                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.EPD_TREESTATUSMODIFIED, ( EventParam )0 );
+                m_EventTransferInstance.FireEvent<OperationData>( m_llElementID, EventType.RegistOperationData, operation );
+                m_EventTransferInstance.FireEvent<EventParam>( m_llElementID, EventType.UpdateTreeStatus, ( EventParam )0 );
             }
         }
 
@@ -2168,7 +2168,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             m_ItemController.ItemInfo.RowItemList.RemoveAll( n => true );
             BuildForm();
             UpdateForm();
-            ((C1.Win.C1FlexGrid.C1FlexGridBase)FlexGrid).Tree.Show( 0 );
+            FlexGrid.Tree.Show( 0 );
         }
         #endregion
 
@@ -2284,7 +2284,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.FlexGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.FlexGrid.DrawMode = C1.Win.C1FlexGrid.DrawModeEnum.OwnerDraw;
             this.FlexGrid.EditOptions = C1.Win.C1FlexGrid.EditFlags.CycleOnDoubleClick
-                                      | C1.Win.C1FlexGrid.EditFlags.MultiLine
+                                      | C1.Win.C1FlexGrid.EditFlags.MultilineContent
                                       | C1.Win.C1FlexGrid.EditFlags.UseNumericEditor
                                       | C1.Win.C1FlexGrid.EditFlags.DelayedCommit
                                       | C1.Win.C1FlexGrid.EditFlags.EditOnRequest;

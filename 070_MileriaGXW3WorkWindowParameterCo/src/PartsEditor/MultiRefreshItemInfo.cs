@@ -208,9 +208,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             get
             {
                 if (CategoryID.End == this.CategoryID)
-                    return Mileria.GXW3.Entity.Managed.Framework.StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_SCDFC_BOARD);
+                    return StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_SCDFC_BOARD);
 
-                return Mileria.GXW3.Entity.Managed.Framework.StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_SCDFC_BASE);
+                return StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_SCDFC_BASE);
             }
         }
 
@@ -300,7 +300,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>
         private void InitializeEditValueEx(Mileria.GXW3.Utility.Managed.Parameter.ST_PARAM_MULTICPU_REFLESH param, ref ST_PARAM_MULTICPU_REFLESH_EX valueEx)
         {
-            InputErrCode errCode = InputErrCode.OK;
+            InputErrCode errCode = InputErrCode.NoError;
             string szNormalizedString = string.Empty;
             UInt64 devNo = 0;
             string szDeviceType = string.Empty;
@@ -352,7 +352,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         UInt32 dwDeviceLastNo = 0;
 
                         errCode = this.CreateLastDevice(param.szTopDevice, param.dwDevicePoint, out szLastDevice, out dwDeviceLastNo);
-                        if (errCode == InputErrCode.OK)
+                        if (errCode == InputErrCode.NoError)
                         {
                             valueEx.szLastDeviceType = szDeviceType;
                             valueEx.szLastDevice = szLastDevice;
@@ -426,10 +426,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             case (int)MultiRefresh_DevColType.DevLast:
                 szString = this.EditValueListEx[iIndex].szLastDevice;
                 break;
-            case (int)MultiRefresh_DevColType.MemoryOffsetTop:
+            case (int)MultiRefresh_DevColType.MemOffsetBegin:
                 szString = this.EditValueListEx[iIndex].szMemoryOffSetTop;
                 break;
-            case (int)MultiRefresh_DevColType.MemoryOffsetLast:
+            case (int)MultiRefresh_DevColType.MemOffsetLast:
                 szString = this.EditValueListEx[iIndex].szMemoryOffSetLast;
                 break;
             default:
@@ -520,7 +520,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>
         private InputErrCode UpdateDevicePoint(ref ST_PARAM_MULTICPU_REFLESH_EX valueEx)
         {
-            InputErrCode errCode = InputErrCode.OK;
+            InputErrCode errCode = InputErrCode.NoError;
 
             if (string.IsNullOrEmpty(valueEx.szTopDevice) || string.IsNullOrEmpty(valueEx.szLastDevice))
             {
@@ -562,7 +562,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>
         public InputErrCode CheckPasteStringBeforeChecker(PasteRowData pasteRowData)
         {
-            InputErrCode errCode = InputErrCode.OK;
+            InputErrCode errCode = InputErrCode.NoError;
 
             int iIndex = 0;
             if (!ConvRowToIndex(pasteRowData.Row, out iIndex))
@@ -580,7 +580,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     string szBeforeString = string.Empty;
                     errCode = this.SetValueString(ref copyValueEx, (MultiRefresh_DevColType)colData.Col, colData.PasteString, out szBeforeString);
                     // Warnings and NoChange count as success when pasting.
-                    if (errCode != InputErrCode.OK && errCode != InputErrCode.NoChange && !IsWarning(errCode))
+                    if (errCode != InputErrCode.NoError && errCode != InputErrCode.NoChange && !IsWarning(errCode))
                     {
                         if (beforeEdit == null)
                         {
@@ -592,7 +592,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         {
                             copyValueEx = new ST_PARAM_MULTICPU_REFLESH_EX(this.EditValueListEx[iIndex]);
                             errCode = this.SetValueString(ref copyValueEx, (MultiRefresh_DevColType)colData.Col, colData.PasteString, out szBeforeString);
-                            if (errCode != InputErrCode.OK && errCode != InputErrCode.NoChange && !IsWarning(errCode))
+                            if (errCode != InputErrCode.NoError && errCode != InputErrCode.NoChange && !IsWarning(errCode))
                             {
                                 colData.AllowPaste = false;
                                 colData.ErrInput = errCode;
@@ -606,10 +606,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     }
                     else
                     {
-                        if ((beforeEdit != null) && beforeEdit.ErrInput != InputErrCode.OK && !IsWarning(errCode))
+                        if ((beforeEdit != null) && beforeEdit.ErrInput != InputErrCode.NoError && !IsWarning(errCode))
                         {
                             beforeEdit.AllowPaste = true;
-                            beforeEdit.ErrInput = InputErrCode.OK;
+                            beforeEdit.ErrInput = InputErrCode.NoError;
                             beforeEdit = null;
                         }
                     }
@@ -660,7 +660,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         private InputErrCode InputDevLabelWord(ref ST_PARAM_MULTICPU_REFLESH_EX valueEx, string szInputString, out string szBeforeString)
         {
             InputErrCode errCode = InputErrCode.IndexRangeError;
-            InputErrCode wordWarning = InputErrCode.OK;
+            InputErrCode wordWarning = InputErrCode.NoError;
             szBeforeString = valueEx.szDeviceWord;
             UInt32 dwDevWord = 0;
 
@@ -674,7 +674,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             else if ((dwDevWord % this.DeviceWordBoundary) != 0)
             {
-                wordWarning = InputErrCode.AdjustOddnumberWord;
+                wordWarning = InputErrCode.WrongUnit;
                 dwDevWord = (dwDevWord / this.DeviceWordBoundary + 1) * this.DeviceWordBoundary;
             }
 
@@ -688,9 +688,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // rounding warning was raised.
             if (InputReturnCode.WrongBitDeviceUnit == checkResult)
             {
-                if (wordWarning == InputErrCode.OK)
+                if (wordWarning == InputErrCode.NoError)
                 {
-                    wordWarning = InputErrCode.AdjustForTop16bit;
+                    wordWarning = InputErrCode.WrongBitDeviceUnit;
                 }
                 checkResult = InputReturnCode.Bit;
             }
@@ -726,7 +726,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // A successful input returns the pending warning, if any, so that a warning is never
             // hidden by OK. A real error always replaces the warning.
-            return (errCode == InputErrCode.OK) ? wordWarning : errCode;
+            return (errCode == InputErrCode.NoError) ? wordWarning : errCode;
         }
 
         /// <summary>
@@ -735,7 +735,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>
         private InputErrCode InputDevLabelWordForPointTop(ref ST_PARAM_MULTICPU_REFLESH_EX valueEx, UInt32 devWord)
         {
-            InputErrCode errCode = InputErrCode.OK;
+            InputErrCode errCode = InputErrCode.NoError;
 
             if (devWord == 0)
             {
@@ -755,11 +755,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
         private InputErrCode InputDevLabelWordForTopLast(ref ST_PARAM_MULTICPU_REFLESH_EX valueEx, UInt32 devWord)
         {
-            InputErrCode errCode = InputErrCode.OK;
+            InputErrCode errCode = InputErrCode.NoError;
 
             UInt32 devirpt = 0;
             errCode = ConvertWordToDevPoint(valueEx.szLastDeviceType, devWord, out devirpt);
-            if (errCode != InputErrCode.OK)
+            if (errCode != InputErrCode.NoError)
             {
                 return errCode;
             }
@@ -767,7 +767,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             string szTopDevice = string.Empty;
             UInt32 dwTopDeviceNo = 0;
             errCode = this.CreateTopDevice(valueEx.szLastDevice, devirpt, out szTopDevice, out dwTopDeviceNo);
-            if (errCode == InputErrCode.OK)
+            if (errCode == InputErrCode.NoError)
             {
                 string beforeString = string.Empty;
                 errCode = this.InputTopDevLabel(ref valueEx, szTopDevice, out beforeString);
@@ -784,13 +784,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>
         private InputErrCode InputDeviceWord(ref ST_PARAM_MULTICPU_REFLESH_EX valueEx, string szTopDevice, string szDeviceType, UInt32 devWord)
         {
-            InputErrCode errCode = InputErrCode.OK;
+            InputErrCode errCode = InputErrCode.NoError;
 
             valueEx.dwDeviceWord = devWord;
 
             UInt32 devirpt = 0;
             errCode = ConvertWordToDevPoint(szDeviceType, devWord, out devirpt);
-            if (errCode != InputErrCode.OK)
+            if (errCode != InputErrCode.NoError)
             {
                 return errCode;
             }
@@ -798,10 +798,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             string szLastDevice = string.Empty;
             UInt32 dwLastDeviceNo = 0;
             errCode = this.CreateLastDevice(szTopDevice, devirpt, out szLastDevice, out dwLastDeviceNo);
-            if (errCode == InputErrCode.OK)
+            if (errCode == InputErrCode.NoError)
             {
                 errCode = this.CheckDeviceNoRange(szDeviceType, dwLastDeviceNo);
-                if (errCode == InputErrCode.OK)
+                if (errCode == InputErrCode.NoError)
                 {
                     string beforeString = string.Empty;
                     errCode = this.InputLastDevLabel(ref valueEx, szLastDevice, out beforeString);
@@ -817,7 +817,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>
         private InputErrCode CreateTopDevice(string szLastDevice, UInt32 devPoint, out string szTopDevice, out UInt32 dwTopDeviceNo)
         {
-            InputErrCode errCode = InputErrCode.OK;
+            InputErrCode errCode = InputErrCode.NoError;
 
             szTopDevice = string.Empty;
             dwTopDeviceNo = 0;
@@ -853,7 +853,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>
         private InputErrCode CreateLastDevice(string szTopDevice, UInt32 devPoint, out string szLastDevice, out UInt32 dwLastDeviceNo)
         {
-            InputErrCode errCode = InputErrCode.OK;
+            InputErrCode errCode = InputErrCode.NoError;
 
             szLastDevice = string.Empty;
             dwLastDeviceNo = 0;
@@ -884,7 +884,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         private InputErrCode InputTopDevLabel(ref ST_PARAM_MULTICPU_REFLESH_EX valueEx, string szInputString, out string szBeforeString)
         {
             InputErrCode errCode = InputErrCode.IndexRangeError;
-            InputErrCode bitWarning = InputErrCode.OK;
+            InputErrCode bitWarning = InputErrCode.NoError;
             szBeforeString = valueEx.szTopDevice;
             UInt64 devNo = 0;
             string szDeviceType = string.Empty;
@@ -902,7 +902,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UInt32 increament = (UInt32)((((UInt64)(devNo / 16) + 1) * 16) - devNo);
                 szDevice = this.m_deviceAnalyzer.IncreaseDeviceNo(szDevice, increament);
                 devNo = this.m_deviceAnalyzer.GetDeviceNo(szDevice);
-                bitWarning = InputErrCode.AdjustForTop16bit;
+                bitWarning = InputErrCode.WrongBitDeviceUnit;
             }
 
             switch (checkResult)
@@ -932,7 +932,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 break;
             }
 
-            return (errCode == InputErrCode.OK) ? bitWarning : errCode;
+            return (errCode == InputErrCode.NoError) ? bitWarning : errCode;
         }
 
         /// <summary>
@@ -942,10 +942,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>
         private InputErrCode InputTopDeviceForPointTop(ref ST_PARAM_MULTICPU_REFLESH_EX valueEx, UInt64 devNo, string szDeviceType, string szNormalizedDevice)
         {
-            InputErrCode errCode = InputErrCode.OK;
+            InputErrCode errCode = InputErrCode.NoError;
             
             errCode = this.CheckDeviceNoRange(szDeviceType, devNo);
-            if (errCode != InputErrCode.OK)
+            if (errCode != InputErrCode.NoError)
             {
                 return errCode;
             }
@@ -954,7 +954,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // The point count must be recalculated from the stored word count, because the new
             // device type may have a different bit width.
             errCode = ConvertWordToDevPoint(szDeviceType, valueEx.dwDeviceWord, out devirpt);
-            if (errCode != InputErrCode.OK)
+            if (errCode != InputErrCode.NoError)
             {
                 return errCode;
             }
@@ -969,7 +969,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < valueEx.dwDevicePoint)
             {
                 errCode = CreateLastDevice(szNormalizedDevice, valueEx.dwDevicePoint, out szLastDevice, out dwLastDeviceNo);
-                if (errCode == InputErrCode.OK)
+                if (errCode == InputErrCode.NoError)
                 {
                     valueEx.szLastDevice = szLastDevice;
                     valueEx.szLastDeviceType = szDeviceType;
@@ -999,10 +999,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
         private InputErrCode InputTopDeviceForTopLast(ref ST_PARAM_MULTICPU_REFLESH_EX valueEx, UInt64 devNo, string szDeviceType, string szNormalizedDevice)
         {
-            InputErrCode errCode = InputErrCode.OK;
+            InputErrCode errCode = InputErrCode.NoError;
 
             errCode = this.CheckDeviceNoRange(szDeviceType, devNo);
-            if (errCode != InputErrCode.OK)
+            if (errCode != InputErrCode.NoError)
             {
                 return errCode;
             }
@@ -1021,7 +1021,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 valueEx.dwDevicePoint = 0;
                 valueEx.dwDeviceWord = 0;
-                errCode = InputErrCode.OK;
+                errCode = InputErrCode.NoError;
             }
 
             return errCode;
@@ -1036,7 +1036,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         private InputErrCode InputLastDevLabel(ref ST_PARAM_MULTICPU_REFLESH_EX valueEx, string szInputString, out string szBeforeString)
         {
             InputErrCode errCode = InputErrCode.IndexRangeError;
-            InputErrCode bitWarning = InputErrCode.OK;
+            InputErrCode bitWarning = InputErrCode.NoError;
             szBeforeString = valueEx.szLastDevice;
             UInt64 devNo = 0;
             string szDeviceType = string.Empty;
@@ -1045,9 +1045,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             if (InputReturnCode.WrongBitDeviceUnit == checkResult)
             {
-                if (bitWarning == InputErrCode.OK)
+                if (bitWarning == InputErrCode.NoError)
                 {
-                    bitWarning = InputErrCode.AdjustForTop16bit;
+                    bitWarning = InputErrCode.WrongBitDeviceUnit;
                 }
                 checkResult = InputReturnCode.Bit;
             }
@@ -1072,14 +1072,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 break;
             }
 
-            return (errCode == InputErrCode.OK) ? bitWarning : errCode;
+            return (errCode == InputErrCode.NoError) ? bitWarning : errCode;
         }
 
         private InputErrCode InputLastDevice(ref ST_PARAM_MULTICPU_REFLESH_EX valueEx, UInt64 devNo, string szDeviceType, string szNormalizedDevice)
         {
-            InputErrCode errCode = InputErrCode.OK;
+            InputErrCode errCode = InputErrCode.NoError;
             errCode = this.CheckDeviceNoRange(szDeviceType, devNo);
-            if (errCode != InputErrCode.OK)
+            if (errCode != InputErrCode.NoError)
             {
                 return errCode;
             }
@@ -1288,10 +1288,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="iRow">行番号</param>
         /// <param name="iCol">列番号</param>
         /// <param name="szEditValue">編集値</param>
-        /// <returns>InputErrCode.処理失敗(IndexRangeError) InputErrCode.OK:登録成功</returns>
+        /// <returns>InputErrCode.処理失敗(IndexRangeError) InputErrCode.NoError:登録成功</returns>
         public InputErrCode RegistEditValue(int iRow, int iCol, string szEditValue, ref ST_PARAM_MULTICPU_REFLESH_EX valueEx)
         {
-            InputErrCode errCode = InputErrCode.OK;
+            InputErrCode errCode = InputErrCode.NoError;
             int listIndex = 0;
 
             if (!ConvRowToIndex(iRow, out listIndex))
@@ -1311,7 +1311,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             string szBeforeString = string.Empty;
             errCode = this.SetValueString(ref valueEx, (MultiRefresh_DevColType)iCol, szEditValue, out szBeforeString);
             // Warnings still go on to registration. Note that NoChange stops here and is returned.
-            if (errCode != InputErrCode.OK && !IsWarning(errCode))
+            if (errCode != InputErrCode.NoError && !IsWarning(errCode))
             {
                 return errCode;
             }
@@ -1649,7 +1649,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return InputErrCode.DeviceNoError;
             }
 
-            return InputErrCode.OK;
+            return InputErrCode.NoError;
         }
 
         /// <summary>
@@ -1832,15 +1832,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             if (this.IsError(-1))
             {
-                return (ushort)Mileria.GXW3.Utility.Managed.Parameter.enumParamSubWndStatus.eParamSubWndStatus_Error;
+                return (ushort)EnErrStatus.ERROR;
             }
             else if (!this.IsDefaultValue(-1))
             {
-                return (ushort)Mileria.GXW3.Utility.Managed.Parameter.enumParamSubWndStatus.eParamSubWndStatus_Setting;
+                return (ushort)EnErrStatus.WARNING;
             }
             else
             {
-                return (ushort)Mileria.GXW3.Utility.Managed.Parameter.enumParamSubWndStatus.eParamSubWndStatus_None;
+                return (ushort)EnErrStatus.NORMAL;
             }
         }
 
@@ -2093,7 +2093,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             dwDevPoint = (UInt32)dev_point;
-            return (dev_point <= UInt32.MaxValue) ? InputErrCode.OK : InputErrCode.DeviceNoError;
+            return (dev_point <= UInt32.MaxValue) ? InputErrCode.NoError : InputErrCode.DeviceNoError;
         }
 
         /// <summary>
@@ -2178,7 +2178,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>
         private bool IsWarning(InputErrCode errCode)
         {
-            return (errCode == InputErrCode.AdjustForTop16bit || errCode == InputErrCode.AdjustOddnumberWord);
+            return (errCode == InputErrCode.WrongBitDeviceUnit || errCode == InputErrCode.WrongUnit);
         }
     }
 

@@ -279,6 +279,7 @@ namespace C1.Win.C1FlexGrid
         public int Add(CellRange range) { ranges.Add(range); return ranges.Count - 1; }
         public void Clear() => ranges.Clear();
         public void RemoveAt(int index) => ranges.RemoveAt(index);
+        public void Insert(int index, CellRange range) => ranges.Insert(index, range);
         internal bool TryFind(int row, int col, out CellRange found)
         {
             foreach (var r in ranges) if (r.Contains(row, col)) { found = r; return true; }
