@@ -37,7 +37,7 @@ namespace SystemParameter.Tests
         /// <summary>What the parameter data engine answers for the dialog's pages: their groups and
         /// rows, the simple parameter editor and the synchronization unit selection as parts
         /// editors, and the I/O assignment window's layout.</summary>
-        static void PutEngineTables()
+        internal static void PutEngineTables()
         {
             string folder = Path.Combine(Application.StartupPath, "WorkWindowPlugin", "ParameterCommon");
             Directory.CreateDirectory(folder);
@@ -73,7 +73,7 @@ namespace SystemParameter.Tests
             }
         }
 
-        static ST_PARAM_WNDINFO_SIMPLE_ITEM Row(ushort group, uint item, uint node, string name, ushort type = 0x0003, uint editor = 0)
+        internal static ST_PARAM_WNDINFO_SIMPLE_ITEM Row(ushort group, uint item, uint node, string name, ushort type = 0x0003, uint editor = 0)
         {
             var row = new ST_PARAM_WNDINFO_SIMPLE_ITEM();
             row.Clear();
@@ -86,7 +86,7 @@ namespace SystemParameter.Tests
             return row;
         }
 
-        static void SetUInt(IElement e, uint node, uint value)
+        internal static void SetUInt(IElement e, uint node, uint value)
         {
             var data = new CGCParam_IntermediateParam_UInteger();
             data.SetUInteger(value);
@@ -98,7 +98,7 @@ namespace SystemParameter.Tests
         /// an R08CPU alone on the main base: no base settings, the CPU in slot 0 (I/O 0x3E00), no
         /// empty slots, one CPU, and the CPU's slot error modes.
         /// </summary>
-        static IElement CreateProject(EntityProvider provider)
+        internal static IElement CreateProject(EntityProvider provider)
         {
             var project = provider.CreateRoot("", Path.GetTempPath(), "Project");
             provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption, "CommonOption", project);
@@ -208,7 +208,7 @@ namespace SystemParameter.Tests
             }
         }
 
-        static IEnumerable<Control> Descendants(Control parent)
+        internal static IEnumerable<Control> Descendants(Control parent)
         {
             foreach (Control child in parent.Controls)
             {
