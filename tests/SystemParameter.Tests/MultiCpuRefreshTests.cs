@@ -13,6 +13,7 @@ using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor;
 using Xunit;
+using Types = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 
 namespace SystemParameter.Tests
 {
@@ -105,6 +106,49 @@ namespace SystemParameter.Tests
                     results = Check(check, out ok);
                     Assert.Equal(periodic, ok);
                     host.Close();
+                }
+            }
+        }
+
+        // The refresh setting as the memory configuration check's END setting button opens it on
+        // CPU 2, after writing the areas in words: each CPU's total row shows its refresh points
+        // over what its area leaves past the system area (2048 words); OK hands the edited
+        // setting to the check.
+        [Fact]
+        public void RefreshSettingShowsEachCpusPointsOverItsAreaPastTheSystemArea()
+        {
+            using (var provider = new EntityProvider())
+            {
+                var system = OpenProject(provider, true);
+                var multiCpu = system.FindChild("MultiCpuSettings");
+                SystemParameterDialogTests.SetUInt(multiCpu, 0x3330, 8192);
+                SystemParameterDialogTests.SetUInt(multiCpu, 0x3331, 4096);
+                var ownCpu = provider.FindRoot("Project").FindFirstDescendant(Types.ParameterOwnCpuInfo);
+                provider.CreateElement(Types.ParameterInfo, "DeviceSettings", ownCpu);
+                var cpuOther = (IParameterInfo)ownCpu.FindChild("CpuOtherSettings");
+                var cpu1 = new CGCParam_IntermediateParam_MultiCpuReflesh();
+                cpu1.AddData(new ST_PARAM_MULTICPU_REFLESH { dwDevicePoint = 48, szTopDevice = "" });
+                Assert.Equal(0u, cpuOther.SetParameterData(NID.CpuSetting_MultiRefleshDev_END_1, cpu1));
+                Assert.Equal(0u, cpuOther.SetParameterData(NID.CpuSetting_MultiRefleshDev_END_1 + 1, new CGCParam_IntermediateParam_MultiCpuReflesh()));
+                var window = new ST_PARAM_WNDINFO_MULTIREFRESH_ITEM();
+                window.Clear();
+                window.dwNodeID_END = NID.CpuSetting_MultiRefleshDev_END_1;
+                window.dwNodeID_I45 = NID.CpuSetting_MultiRefleshDev_I45_1;
+                window.dwRecordCount = 4;
+                window.dwSerialNoMax = 4;
+                window.dwHeaderColWidth = 90;
+                ParameterDataEngine.Put(null, "GetWndInfo_MultiRefreshSetting", window);
+                var check = new MemConfCheckControl(EventTransfer.Instance);
+                using (var dialog = new MultiRefreshSettingDialog(check, EventTransfer.Instance) { SelectCPUNo = 2 })
+                {
+                    Assert.True(dialog.InitializeMultiRefreshControl(ownCpu.Id, "CpuOtherSettings", 9, 101));
+                    var grid = (C1.Win.C1FlexGrid.C1FlexGrid)dialog.MultiRefreshControl.MainGrid;
+                    Assert.Equal("48/6144", grid[3, 2]);
+                    Assert.Equal("0/2048", grid[9, 2]);
+                    dialog.Show();
+                    SystemParameterDialogTests.Descendants(dialog).OfType<Button>().Single(b => b.Name == "OK").PerformClick();
+                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                    Assert.Same(dialog.MultiRefreshControl.ItemController, check.EndRefreshController);
                 }
             }
         }

@@ -179,9 +179,12 @@ namespace C1.Win.C1FlexGrid
                 try { value = Convert.ChangeType(value, type, CultureInfo.CurrentCulture); }
                 catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException) { return false; }
             }
+            // A value written again unchanged raises no change (a change handler may write the
+            // cell back, as the multi-CPU refresh editor's does).
+            bool changed = !Equals(GetData(r, c), value);
             Rows[r].Data[c] = value;
             Invalidate();
-            OnCellChanged(r, c);
+            if (changed) OnCellChanged(r, c);
             return true;
         }
 
