@@ -2265,6 +2265,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.ButtonShowMemoryOffset = new System.Windows.Forms.Button();
             this.ButtonShowMemoryImage = new System.Windows.Forms.Button();
             this.ImageList = new System.Windows.Forms.ImageList( this.components );
+            // The designer image list's two pictures (offset columns hidden, shown) are not in the
+            // first commit: plain placeholders, so the offset button's image index finds one.
+            this.ImageList.Images.Add( new System.Drawing.Bitmap( 16, 16 ) );
+            this.ImageList.Images.Add( new System.Drawing.Bitmap( 16, 16 ) );
             this.TableLayoutPanelFixedErea = new System.Windows.Forms.TableLayoutPanel();
             this.TableLayoutPanelFlexGridErea = new System.Windows.Forms.TableLayoutPanel();
             ( ( System.ComponentModel.ISupportInitialize )( this.FlexGrid ) ).BeginInit();
