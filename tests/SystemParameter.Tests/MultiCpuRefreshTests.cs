@@ -110,47 +110,99 @@ namespace SystemParameter.Tests
             }
         }
 
-        // The refresh setting as the memory configuration check's END setting button opens it on
-        // CPU 2, after writing the areas in words: each CPU's total row shows its refresh points
-        // over what its area leaves past the system area (2048 words); OK hands the edited
-        // setting to the check.
+        /// <summary>
+        /// The refresh setting as the memory configuration check's END setting button opens it on
+        /// CPU 2, after writing the areas in words (8192 and 4096): CPU 1 refreshes 48 points
+        /// (one row with no start device), CPU 2 nothing; four rows a CPU.
+        /// </summary>
+        static MultiRefreshSettingDialog OpenRefreshSetting(EntityProvider provider, MemConfCheckControl check, out IParameterInfo cpuOther)
+        {
+            var system = OpenProject(provider, true);
+            var multiCpu = system.FindChild("MultiCpuSettings");
+            SystemParameterDialogTests.SetUInt(multiCpu, 0x3330, 8192);
+            SystemParameterDialogTests.SetUInt(multiCpu, 0x3331, 4096);
+            var ownCpu = provider.FindRoot("Project").FindFirstDescendant(Types.ParameterOwnCpuInfo);
+            provider.CreateElement(Types.ParameterInfo, "DeviceSettings", ownCpu);
+            cpuOther = (IParameterInfo)ownCpu.FindChild("CpuOtherSettings");
+            var cpu1 = new CGCParam_IntermediateParam_MultiCpuReflesh();
+            cpu1.AddData(new ST_PARAM_MULTICPU_REFLESH { dwDevicePoint = 48, szTopDevice = "" });
+            Assert.Equal(0u, cpuOther.SetParameterData(NID.CpuSetting_MultiRefleshDev_END_1, cpu1));
+            Assert.Equal(0u, cpuOther.SetParameterData(NID.CpuSetting_MultiRefleshDev_END_1 + 1, new CGCParam_IntermediateParam_MultiCpuReflesh()));
+            var window = new ST_PARAM_WNDINFO_MULTIREFRESH_ITEM();
+            window.Clear();
+            window.dwNodeID_END = NID.CpuSetting_MultiRefleshDev_END_1;
+            window.dwNodeID_I45 = NID.CpuSetting_MultiRefleshDev_I45_1;
+            window.dwRecordCount = 4;
+            window.dwSerialNoMax = 4;
+            window.dwHeaderColWidth = 90;
+            ParameterDataEngine.Put(null, "GetWndInfo_MultiRefreshSetting", window);
+
+            var dialog = new MultiRefreshSettingDialog(check, EventTransfer.Instance) { SelectCPUNo = 2 };
+            Assert.True(dialog.InitializeMultiRefreshControl(ownCpu.Id, "CpuOtherSettings", 9, 101));
+            return dialog;
+        }
+
+        // Each CPU's total row shows its refresh points over what its area leaves past the system
+        // area (2048 words); OK hands the edited setting to the check.
         [Fact]
         public void RefreshSettingShowsEachCpusPointsOverItsAreaPastTheSystemArea()
         {
             using (var provider = new EntityProvider())
             {
-                var system = OpenProject(provider, true);
-                var multiCpu = system.FindChild("MultiCpuSettings");
-                SystemParameterDialogTests.SetUInt(multiCpu, 0x3330, 8192);
-                SystemParameterDialogTests.SetUInt(multiCpu, 0x3331, 4096);
-                var ownCpu = provider.FindRoot("Project").FindFirstDescendant(Types.ParameterOwnCpuInfo);
-                provider.CreateElement(Types.ParameterInfo, "DeviceSettings", ownCpu);
-                var cpuOther = (IParameterInfo)ownCpu.FindChild("CpuOtherSettings");
-                var cpu1 = new CGCParam_IntermediateParam_MultiCpuReflesh();
-                cpu1.AddData(new ST_PARAM_MULTICPU_REFLESH { dwDevicePoint = 48, szTopDevice = "" });
-                Assert.Equal(0u, cpuOther.SetParameterData(NID.CpuSetting_MultiRefleshDev_END_1, cpu1));
-                Assert.Equal(0u, cpuOther.SetParameterData(NID.CpuSetting_MultiRefleshDev_END_1 + 1, new CGCParam_IntermediateParam_MultiCpuReflesh()));
-                var window = new ST_PARAM_WNDINFO_MULTIREFRESH_ITEM();
-                window.Clear();
-                window.dwNodeID_END = NID.CpuSetting_MultiRefleshDev_END_1;
-                window.dwNodeID_I45 = NID.CpuSetting_MultiRefleshDev_I45_1;
-                window.dwRecordCount = 4;
-                window.dwSerialNoMax = 4;
-                window.dwHeaderColWidth = 90;
-                ParameterDataEngine.Put(null, "GetWndInfo_MultiRefreshSetting", window);
                 var check = new MemConfCheckControl(EventTransfer.Instance);
-                using (var dialog = new MultiRefreshSettingDialog(check, EventTransfer.Instance) { SelectCPUNo = 2 })
+                IParameterInfo cpuOther;
+                using (var dialog = OpenRefreshSetting(provider, check, out cpuOther))
                 {
-                    Assert.True(dialog.InitializeMultiRefreshControl(ownCpu.Id, "CpuOtherSettings", 9, 101));
                     var grid = (C1.Win.C1FlexGrid.C1FlexGrid)dialog.MultiRefreshControl.MainGrid;
                     Assert.Equal("48/6144", grid[3, 2]);
                     Assert.Equal("0/2048", grid[9, 2]);
+
                     dialog.Show();
                     SystemParameterDialogTests.Descendants(dialog).OfType<Button>().Single(b => b.Name == "OK").PerformClick();
                     Assert.Equal(DialogResult.OK, dialog.DialogResult);
                     Assert.Same(dialog.MultiRefreshControl.ItemController, check.EndRefreshController);
                 }
             }
+        }
+
+        // A point count typed on a row without a start device: an odd count is rounded up to whole
+        // words with a warning and stored as the CPU's refresh row; text that is no count is
+        // refused and stores nothing.
+        [Fact]
+        public void RefreshRowCountIsRoundedToWholeWordsAndStored()
+        {
+            using (var provider = new EntityProvider())
+            {
+                IParameterInfo cpuOther;
+                using (var dialog = OpenRefreshSetting(provider, new MemConfCheckControl(EventTransfer.Instance), out cpuOther))
+                {
+                    var info = dialog.MultiRefreshControl.ItemController.ItemInfo;
+                    ST_PARAM_MULTICPU_REFLESH_EX value = null;
+                    Assert.Equal(InputErrCode.MustBeDevWord, info.RegistEditValue(10, (int)MultiRefresh_DevColType.DevWord, "many", ref value));
+                    Assert.Empty(Stored(cpuOther, NID.CpuSetting_MultiRefleshDev_END_1 + 1));
+
+                    value = null;
+                    Assert.Equal(InputErrCode.WrongUnit, info.RegistEditValue(10, (int)MultiRefresh_DevColType.DevWord, "3", ref value));
+                    Assert.Equal(new uint[] { 4 }, Stored(cpuOther, NID.CpuSetting_MultiRefleshDev_END_1 + 1));
+                }
+            }
+        }
+
+        /// <summary>The point counts of the refresh rows stored under the node.</summary>
+        static uint[] Stored(IParameterInfo cpuOther, uint node)
+        {
+            var data = new CGCParam_IntermediateParam_MultiCpuReflesh();
+            Assert.Equal(0u, cpuOther.GetParameterData(node, data));
+            uint count = 0;
+            data.GetListSize(ref count);
+            var points = new uint[count];
+            for (uint i = 0; i < count; i++)
+            {
+                var row = new ST_PARAM_MULTICPU_REFLESH();
+                data.GetAtData(i, ref row);
+                points[i] = row.dwDevicePoint;
+            }
+            return points;
         }
     }
 }
