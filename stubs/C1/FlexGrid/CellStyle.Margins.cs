@@ -1,5 +1,6 @@
 // Stand-in for the C1 FlexGrid grid control (C1.Win.C1FlexGrid), which NuGet does not serve: the
-// space a cell style leaves between the cell's edges and its text.
+// space a cell style leaves between the cell's edges and its text (set per column style by the
+// interrupt priority grids and the multi-CPU refresh editor).
 using System.Drawing;
 using System.Drawing.Printing;
 
