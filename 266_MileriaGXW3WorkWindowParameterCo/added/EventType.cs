@@ -128,5 +128,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         Check_AllEditValue = 87,
         /// <summary>The multi-CPU refresh editor (309) fires this with its category ID after a jump, for the window to mark that category's title.</summary>
         EPD_UPDATEWNDSTRUCT = 88,
+        /// <summary>The simple device communication editor (269) fires this before an import overwrites its settings.</summary>
+        BeginChangeData = 89,
     };
 }

@@ -236,7 +236,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 if (m_ItemController.GetAnotherPortElementID(m_llElementID, ref slotID, ref devType, ref devNum) == true)
                 {
                     IElement element = ep.FindElement(slotID);
-                    ISlot hSlot = m_signalHandler.CreateSlot(new CallBack(SimDevCommExtDevDataUpdated), Mileria.GXW3.Entity.Managed.Framework.Events.ENTITY_EVENT_SLOT_UPDATED, Types.NoBubbling);
+                    ISlot hSlot = m_signalHandler.CreateSlot(new CallBack(SimDevCommExtDevDataUpdated), Mileria.GXW3.Entity.Managed.Events.Updated, Mileria.GXW3.Entity.Managed.Base.Types.NoBubbling);
                     m_slotID = element.Connect(hSlot);
                 }
             }
@@ -566,7 +566,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return;
             }
             string szDescription = m_ItemController[iRow].GetDescription(iCol);
-            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateDescription, szDescription);
+            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, szDescription);
         }
 
         /// <summary>
@@ -926,7 +926,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // Mouse coordinates are converted to screen coordinates because the menu is shown
                 // by the receiver of the ShowMenu event.
                 Point clickPoint = FlexGrid.PointToScreen(new Point(e.X, e.Y));
-                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowMenu, clickPoint);
+                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowContextMenu, clickPoint);
             }
         }
 
@@ -981,7 +981,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 Rectangle rect = FlexGrid.GetCellRect(FlexGrid.Selection.r1, FlexGrid.Selection.c1);
                 Rectangle displayrect = FlexGrid.RectangleToScreen(rect);
 
-                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowMenu, new Point(displayrect.Left, displayrect.Bottom));
+                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowContextMenu, new Point(displayrect.Left, displayrect.Bottom));
             }
         }
 

@@ -330,7 +330,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool bEnable = false;
             // If the availability flag cannot be read, this returns false and leaves the list
             // untouched.
-            if ( (uint)EntityAccessorError.EAE_NONE != EntityAccessor.GetEditingValue_Boolean(NID.ENET_SimpleDevComm_Availability, ref bEnable))
+            if ( ParamErr.Success != EntityAccessor.GetEditingValue_Boolean(NID.ENET_SimpleDevComm_Availability, ref bEnable))
             {
                 return false;
             }
@@ -341,7 +341,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
 
                 uint uiSettingNumbeOfList = 0;
-                if ((uint)EntityAccessorError.EAE_NONE != EntityAccessor.GetEditingValue_SimpleDevCommExtDev(NID.ENET_SimpleDevComm_SettingLink, ref ExternalDevSettingData, ref uiSettingNumbeOfList))
+                if (ParamErr.Success != EntityAccessor.GetEditingValue_SimpleDevCommExtDev(NID.ENET_SimpleDevComm_SettingLink, ref ExternalDevSettingData, ref uiSettingNumbeOfList))
                 {
                     return false;
                 }
@@ -563,7 +563,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                                      0 );
 
             // 64bitレジスタの時は16ポイント分
-            if ((int)DeviceKind.DeviceKind_64BitsRegister == CDeviceAnalyzerProxy.GetDeviceKind(szDeviceName))
+            if ((int)DeviceKind.DeviceKindQuadWord == CDeviceAnalyzerProxy.GetDeviceKind(szDeviceName))
             {
                 // A 64-bit register counts as 16 points here, so its range ends at dwDevNo + 15.
                 uiDevicePoint = 16;

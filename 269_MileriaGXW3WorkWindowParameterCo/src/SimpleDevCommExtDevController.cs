@@ -250,12 +250,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 SetColSize();
 
                 // イベント登録
-                m_EventTransferInstance.SetControl(m_llElementID, MenuType.InputIPAddrHexType10, this);
-                m_EventTransferInstance.SetControl(m_llElementID, MenuType.InputIPAddrHexType16, this);
-                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.InputIPAddrHexType10, new EventFuncParamArgs(OnUpdateInputIPAddrHexType10));
-                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.InputIPAddrHexType16, new EventFuncParamArgs(OnUpdateInputIPAddrHexType16));
-                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.InputIPAddrHexType10, new EventFuncVoid(OnInputIPAddrHexType10));
-                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.InputIPAddrHexType16, new EventFuncVoid(OnInputIPAddrHexType16));
+                m_EventTransferInstance.SetControl(m_llElementID, MenuType.IpAddress_InputHexType10, this);
+                m_EventTransferInstance.SetControl(m_llElementID, MenuType.IpAddress_InputHexType16, this);
+                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.IpAddress_InputHexType10, new EventFuncParamArgs(OnUpdateInputIPAddrHexType10));
+                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.IpAddress_InputHexType16, new EventFuncParamArgs(OnUpdateInputIPAddrHexType16));
+                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.IpAddress_InputHexType10, new EventFuncVoid(OnInputIPAddrHexType10));
+                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.IpAddress_InputHexType16, new EventFuncVoid(OnInputIPAddrHexType16));
 
                 //CallBack登録
                 m_EventTransferInstance.SetNotify(m_llElementID, NID.ENET_OwnNode_IpAddress, UpdateOwnNodeIpAddress);
@@ -377,7 +377,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             // The IP editor created here always uses decimal. StartEdit and
                             // UpdataIPAddrCellStyle replace it with one that uses the current
                             // radix.
-                            cStyle.Editor = new IPAddressControl(IPAddress.TypeNomal, BaseNumber.Number10);
+                            cStyle.Editor = new IPAddressControl(IPAddress.TypeNomal, BaseNumber.Decimal);
                             break;
                         default:
                             cStyle.DataType = typeof(String);
@@ -782,8 +782,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 UpdateForm(RowList);
 
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.Modified, operationData);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.Update, EventParam.EventParam0);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operationData);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
                 m_ItemController.NotifyChange();
 
             }
@@ -807,7 +807,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return;
             }
             string szDescription = m_ItemController[iRow].GetDescription(iCol);
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.Description, szDescription);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, szDescription);
         }
 
         /// <summary>
@@ -903,7 +903,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 bRet = m_ItemController.CheckAllEditValue();
                 UpdateForm();
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.CheckEditValueRequest, EventParam.EventParam0);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.NotifyCheckEditValueResult, EventParam.None);
             }
 
             return bRet;
@@ -964,11 +964,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     //下位通信開始待ち時間の場合
                     LatencyTimeValue.Select();
                     LatencyTimeValue.Focus();
-                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.Description, m_ItemController.LatencyTimeDescription);
+                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, m_ItemController.LatencyTimeDescription);
 
-                    if (ParamEventArgs.JumpTypes.jtAlarm == args.JumpType)
+                    if (ParamEventArgs.JumpTypes.Error == args.JumpType)
                     {
-                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.CheckEditValueRequest, EventParam.EventParam0);
+                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.NotifyCheckEditValueResult, EventParam.None);
                     }
                 }
                 else
@@ -1011,17 +1011,17 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
                     // An alarm jump runs the check once more, so the target cell is drawn in its
                     // error colours.
-                    if (ParamEventArgs.JumpTypes.jtAlarm == args.JumpType)
+                    if (ParamEventArgs.JumpTypes.Error == args.JumpType)
                     {
                         // エラー検証確認状態としても表示する
                         m_ItemController.CheckEditValue();
     
                         UpdateForm();
-                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.CheckEditValueRequest, EventParam.EventParam0);
+                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.NotifyCheckEditValueResult, EventParam.None);
                     }
                 }
                 // グループの新しいページに表示を切り替える
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.SelectPage, m_wCategoryID);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.SetCategory, m_wCategoryID);
             }
             finally
             {
@@ -1106,7 +1106,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // Update fires even when the operation holds no edits.
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.Update, EventParam.EventParam0);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
         }
 
         /// <summary>
@@ -1467,8 +1467,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < operationData.Count)
             {
                 UpdateForm(RowList);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.Modified, operationData);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.Update, EventParam.EventParam0);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operationData);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
                 m_ItemController.NotifyChange();
             }
         }
@@ -1618,11 +1618,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     }
                     if (0 < operationData.Count)
                     {
-                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.Modified, operationData);
+                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operationData);
                         List<int> RowList = new List<int>();
                         RowList.Add(iRow);
                         UpdateForm(RowList);
-                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.Update, EventParam.EventParam0);
+                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
                         m_ItemController.NotifyChange();
                     }
                 }
@@ -1644,7 +1644,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 // The client point is converted to screen coordinates for the shared context menu.
                 System.Drawing.Point ptMenu = FlexGrid.PointToScreen(new System.Drawing.Point(e.X, e.Y));
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ContextMenu, ptMenu);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ShowContextMenu, ptMenu);
             }
         }
 
@@ -1712,7 +1712,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // therefore replaced by the stored value.
             m_ItemController.NotifyChange();
             UpdateForm(RowList);
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.Update, EventParam.EventParam0);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
         }
 
         /// <summary>
@@ -1822,7 +1822,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     // A Modified event carrying an undo record is raised only for real changes.
                     if (0 < operationData.Count)
                     {
-                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.Modified, operationData);
+                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operationData);
                         m_ItemController.NotifyChange();
                     }
                     return;
@@ -1872,7 +1872,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             if (0 < operationData.Count)
             {
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.Modified, operationData);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operationData);
                 m_ItemController.NotifyChange();
             }
         }
@@ -1931,7 +1931,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // first selected cell.
                 Rectangle rectCell = FlexGrid.GetCellRect(FlexGrid.Selection.r1, FlexGrid.Selection.c1);
                 Rectangle ptMenu = FlexGrid.RectangleToScreen(rectCell);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ContextMenu, new System.Drawing.Point(ptMenu.Left, ptMenu.Bottom));
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ShowContextMenu, new System.Drawing.Point(ptMenu.Left, ptMenu.Bottom));
             }
         }
 
@@ -1944,7 +1944,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         private void LatencyTimeTextBox_GotFocus(object sender, EventArgs args)
         {
             // The wait-time box shows its own description when it gains focus.
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.Description, m_ItemController.LatencyTimeDescription);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, m_ItemController.LatencyTimeDescription);
         }
 
         /// <summary>
@@ -1969,7 +1969,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 LatencyTime.Validated += LatencyTimeTextBox_Validated;
                 if (bResult)
                 {
-                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.Update, EventParam.EventParam0);
+                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
                 }
             }
         }
@@ -1991,7 +1991,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             LatencyTimeValue.Text = LatencyTimeString;
             if (bResult)
             {
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.Update, EventParam.EventParam0);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
         }
 
@@ -2006,7 +2006,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             uint dwWork = (uint)EditMenuStatus.Normal;
             // The menu entry is shown checked only when IP addresses are currently shown in
             // decimal.
-            dwWork |= BaseNumber.Number10 == m_ItemController.BaseNumberIPAddress ? (uint)(EditMenuStatus.Check) : 0;
+            dwWork |= BaseNumber.Decimal == m_ItemController.BaseNumberIPAddress ? (uint)(EditMenuStatus.Check) : 0;
             arg.dwParam1 = dwWork;
         }
 
@@ -2015,10 +2015,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>
         public void OnInputIPAddrHexType10()
         {
-            m_ItemController.BaseNumberIPAddress = BaseNumber.Number10;
+            m_ItemController.BaseNumberIPAddress = BaseNumber.Decimal;
             // The editors are rebuilt and all rows redrawn, so every IP address is shown again in
             // the new radix.
-            UpdataIPAddrCellStyle(BaseNumber.Number10);
+            UpdataIPAddrCellStyle(BaseNumber.Decimal);
             UpdateForm();
         }
 
@@ -2033,7 +2033,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             uint dwWork = (uint)EditMenuStatus.Normal;
             // The menu entry is shown checked only when IP addresses are currently shown in
             // hexadecimal.
-            dwWork |= BaseNumber.Number16 == m_ItemController.BaseNumberIPAddress ? (uint)(EditMenuStatus.Check) : 0;
+            dwWork |= BaseNumber.Hex == m_ItemController.BaseNumberIPAddress ? (uint)(EditMenuStatus.Check) : 0;
             arg.dwParam1 = dwWork;
         }
 
@@ -2042,8 +2042,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>
         public void OnInputIPAddrHexType16()
         {
-            m_ItemController.BaseNumberIPAddress = BaseNumber.Number16;
-            UpdataIPAddrCellStyle(BaseNumber.Number16);
+            m_ItemController.BaseNumberIPAddress = BaseNumber.Hex;
+            UpdataIPAddrCellStyle(BaseNumber.Hex);
             UpdateForm();
         }
 
@@ -2148,7 +2148,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             // BeginChangeData is announced before the bulk overwrite, and Update
                             // and NotifyChange only after it, so listeners never see a
                             // half-imported table.
-                            EventTransfer.Instance.FireEvent<EventParam>(m_llElementID, EventType.BeginChangeData, EventParam.EventParam0);
+                            EventTransfer.Instance.FireEvent<EventParam>(m_llElementID, EventType.BeginChangeData, EventParam.None);
 
                             //プログレス表示
                             using (new Progress(EPROGRESSTYPE.TYPE1, StringResource.Instance.GetString((GXW3StringID)StringID.IDS_COMMON_PROGRESS_WAITE_MESSAGE)))
@@ -2161,7 +2161,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
                             UpdateForm();
 
-                            EventTransfer.Instance.FireEvent(m_llElementID, EventType.Update, EventParam.EventParam0);
+                            EventTransfer.Instance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
                             m_ItemController.NotifyChange();
                         }
                     }

@@ -103,7 +103,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             m_stWndInfo = new ST_PARAM_WNDINFO_SIMPLE_DEV_COMM();
             m_stWndInfo.Clear();
 
-            m_BaseNumber = BaseNumber.DECIMAL;
+            m_BaseNumber = BaseNumber.Decimal;
             m_dwLatencyTime = 0;
             m_bLatencyTimeModified = false;
             m_bItemCountModified = false;
@@ -200,13 +200,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             if (m_EntityAccessor.GetEditingValue_Boolean(
                                     NID.ENET_SimpleDevComm_Availability,
-                                    ref m_bSimpleDevCommAvailability) != (uint)NODE_RESULT_ID.OK)
+                                    ref m_bSimpleDevCommAvailability) != ParamErr.Success)
             {
                 return false;
             }
             if (m_EntityAccessor.GetEditingValue_UInteger(
                                     NID.ENET_SimpleDevComm_ResourceSetting,
-                                    ref m_dwResourceSetting) != (uint)NODE_RESULT_ID.OK)
+                                    ref m_dwResourceSetting) != ParamErr.Success)
             {
                 return false;
             }
@@ -245,7 +245,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (m_EntityAccessor.GetEditingValue_SimpleDevCommExtDev(m_stWndInfo.dwNodeID,
                                     ref stExternalDevice,
                                     ref m_dwLatencyTime) 
-                != (uint)NODE_RESULT_ID.OK)
+                != ParamErr.Success)
             {
                 return false;
             }
@@ -368,7 +368,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             UInt32 dwEntityData = 0;
 
-            if (m_EntityAccessor.GetEditingValue_UInteger(NID.ENET_OwnNode_IpAddress, ref dwEntityData) != (uint)NODE_RESULT_ID.OK)
+            if (m_EntityAccessor.GetEditingValue_UInteger(NID.ENET_OwnNode_IpAddress, ref dwEntityData) != ParamErr.Success)
             {
                 return false;
             }
@@ -378,11 +378,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 if (m_dwPortNo == 1)
                 {
-                    dwEntityData = IPAddress.ToValue("192 . 168 . 3 . 40", BaseNumber.DECIMAL);
+                    dwEntityData = IPAddress.ToValue("192 . 168 . 3 . 40", BaseNumber.Decimal);
                 }
                 else if (m_dwPortNo == 2)
                 {
-                    dwEntityData = IPAddress.ToValue("192 . 168 . 4 . 40", BaseNumber.DECIMAL);
+                    dwEntityData = IPAddress.ToValue("192 . 168 . 4 . 40", BaseNumber.Decimal);
                 }
                 else
                 {
@@ -397,7 +397,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 dwEntityData = 0;
 
-                if (m_EntityAccessor.GetEditingValue_UInteger(NID.ENET_SystemB_IpAddress, ref dwEntityData) != (UInt32)NODE_RESULT_ID.OK)
+                if (m_EntityAccessor.GetEditingValue_UInteger(NID.ENET_SystemB_IpAddress, ref dwEntityData) != ParamErr.Success)
                 {
                     return false;
                 }
@@ -405,11 +405,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     if (m_dwPortNo == 1)
                     {
-                        dwEntityData = IPAddress.ToValue("192 . 168 . 3 . 42", BaseNumber.DECIMAL);
+                        dwEntityData = IPAddress.ToValue("192 . 168 . 3 . 42", BaseNumber.Decimal);
                     }
                     else if (m_dwPortNo == 2)
                     {
-                        dwEntityData = IPAddress.ToValue("192 . 168 . 4 . 42", BaseNumber.DECIMAL);
+                        dwEntityData = IPAddress.ToValue("192 . 168 . 4 . 42", BaseNumber.Decimal);
                     }
                     else
                     {
@@ -419,7 +419,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 m_dwIPAddressSystemB = dwEntityData;
 
                 Boolean bIpAddressSetting = false;
-                if (m_EntityAccessor.GetEditingValue_Boolean(NID.ENET_ControlUnit_IpAddress_Setting, ref bIpAddressSetting) != (UInt32)NODE_RESULT_ID.OK)
+                if (m_EntityAccessor.GetEditingValue_Boolean(NID.ENET_ControlUnit_IpAddress_Setting, ref bIpAddressSetting) != ParamErr.Success)
                 {
                     return false;
                 }
@@ -429,7 +429,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     dwEntityData = 0;
 
-                    if (m_EntityAccessor.GetEditingValue_UInteger(NID.ENET_ControlUnit_IpAddress, ref dwEntityData) != (UInt32)NODE_RESULT_ID.OK)
+                    if (m_EntityAccessor.GetEditingValue_UInteger(NID.ENET_ControlUnit_IpAddress, ref dwEntityData) != ParamErr.Success)
                     {
                         return false;
                     }
@@ -593,14 +593,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // Availability is forced to true before checking so that RegistNodeEdittingValue
             // collects the device rows for validation.
             bool bValue = true;
-            if (m_EntityAccessor.SetEditingValue_Boolean(NID.ENET_SimpleDevComm_Availability, ref bValue) != (uint)NODE_RESULT_ID.OK)
+            if (m_EntityAccessor.SetEditingValue_Boolean(NID.ENET_SimpleDevComm_Availability, ref bValue) != ParamErr.Success)
             {
                 EntityAccessor.OperateElement(2, m_llElementID, m_szChildElementName, false);
                 return false;
             }
 
             UInt32 dwValue = m_dwResourceSetting;
-            if (m_EntityAccessor.SetEditingValue_UInteger(NID.ENET_SimpleDevComm_ResourceSetting, ref dwValue) != (uint)NODE_RESULT_ID.OK)
+            if (m_EntityAccessor.SetEditingValue_UInteger(NID.ENET_SimpleDevComm_ResourceSetting, ref dwValue) != ParamErr.Success)
             {
                 EntityAccessor.OperateElement(2, m_llElementID, m_szChildElementName, false);
                 return false;
@@ -660,13 +660,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         public bool CheckInIPAddressSetting()
         {
             bool bDemandChange = true;
-            if (m_EntityAccessor.SetEditingValue_Boolean(6116, ref bDemandChange) != (uint)NODE_RESULT_ID.OK)
+            if (m_EntityAccessor.SetEditingValue_Boolean(6116, ref bDemandChange) != ParamErr.Success)
             {
                 return false;
             }
 
             UInt32 dwValue = m_dwHostIPAddress;
-            if (m_EntityAccessor.SetEditingValue_UInteger(6103, ref dwValue) != (uint)NODE_RESULT_ID.OK)
+            if (m_EntityAccessor.SetEditingValue_UInteger(6103, ref dwValue) != ParamErr.Success)
             {
                 return false;
             }
@@ -674,20 +674,20 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (IsNoRedundantSetting() == false)
             {
                 dwValue = m_dwIPAddressSystemB;
-                if (m_EntityAccessor.SetEditingValue_UInteger(6611, ref dwValue) != (uint)NODE_RESULT_ID.OK)
+                if (m_EntityAccessor.SetEditingValue_UInteger(6611, ref dwValue) != ParamErr.Success)
                 {
                     return false;
                 }
                 if (m_bControlUnitIPAddressSetting)
                 {
                     bool bDemandChangeCpuIPAddress = true;
-                    if (m_EntityAccessor.SetEditingValue_Boolean(6660, ref bDemandChangeCpuIPAddress) != (uint)NODE_RESULT_ID.OK)
+                    if (m_EntityAccessor.SetEditingValue_Boolean(6660, ref bDemandChangeCpuIPAddress) != ParamErr.Success)
                     {
                         return false;
                     }
 
                     dwValue = m_dwControlUnitIPAddress;
-                    if (m_EntityAccessor.SetEditingValue_UInteger(6631, ref m_dwControlUnitIPAddress) != (uint)NODE_RESULT_ID.OK)
+                    if (m_EntityAccessor.SetEditingValue_UInteger(6631, ref m_dwControlUnitIPAddress) != ParamErr.Success)
                     {
                         return false;
                     }
@@ -719,7 +719,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 param.bParam1 = true;
                 param.iParam1 = CheckResultInfoList[0].iErrorCode;
 
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ERR_SET_GRID_EVENT, param);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.JumpCell, param);
 
                 m_CheckerAccessor.ShowErrorMessage();
             }
@@ -884,7 +884,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool bflag = false;
             if (m_EntityAccessor.GetEditingValue_Boolean(
                                 NID.ENET_SimpleDevComm_Availability,
-                                ref bflag) != (uint)NODE_RESULT_ID.OK)
+                                ref bflag) != ParamErr.Success)
             {
                 return false;
             }
@@ -927,7 +927,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 if (m_EntityAccessor.SetEditingValue_SimpleDevCommExtDev(m_stWndInfo.dwNodeID,
                                                                        ref stExternalDevDataList,
                                                                        m_dwLatencyTime)
-                    != (uint)NODE_RESULT_ID.OK)
+                    != ParamErr.Success)
                 {
                     bRet = false;
                 }
@@ -1172,7 +1172,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         return;
                     }
 
-                    dwValue = IPAddress.ToValue(strValue, BaseNumber.DECIMAL);
+                    dwValue = IPAddress.ToValue(strValue, BaseNumber.Decimal);
                 }
                 else
                 {
@@ -1214,7 +1214,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         return;
                     }
 
-                    dwValue = IPAddress.ToValue(strValue, BaseNumber.DECIMAL);
+                    dwValue = IPAddress.ToValue(strValue, BaseNumber.Decimal);
                 }
                 else
                 {
@@ -1785,8 +1785,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // ハッシュ値比較
             // 格納順に依存するため前方から数値取得
-            UInt64 uiHashRead = BitConverter.ToUInt64(byteHashCodeAdd.Reverse().ToArray(), 0);
-            UInt64 uiHashActual = BitConverter.ToUInt64(byteHashCode.Reverse().ToArray(), 0);
+            UInt64 uiHashRead = BitConverter.ToUInt64(Enumerable.Reverse(byteHashCodeAdd).ToArray(), 0);
+            UInt64 uiHashActual = BitConverter.ToUInt64(Enumerable.Reverse(byteHashCode).ToArray(), 0);
 
             if (uiHashRead != uiHashActual)
             {

@@ -11,7 +11,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     /// <summary>
     /// 外部機器情報アイテム格納クラス
     /// </summary>
-    class SimpleDevCommExtDevItemInfo : SimpleDevCommExtDevAttribute
+    partial class SimpleDevCommExtDevItemInfo : SimpleDevCommExtDevAttribute
     {
         #region インスタンス変数
 
@@ -66,7 +66,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // IP addresses are held as display text in this base; IPAddressBaseNumber converts the
             // stored text whenever the base changes.
-            m_BaseNumber = BaseNumber.DECIMAL;
+            m_BaseNumber = BaseNumber.Decimal;
 
             m_bIsSetting = false;
 
@@ -788,7 +788,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             // ペースト
                             if (bPaste)
                             {
-                                _szIPAddress = IPAddress.Parse(szString, BaseNumber.DECIMAL);
+                                _szIPAddress = IPAddress.Parse(szString, BaseNumber.Decimal);
                             }
                             else
                             {

@@ -761,7 +761,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     szDeviceString = m_deviceAnalyzer.GetDeviceString(
                         DeviceCodeG,
                         Mileria.GXW3.Utility.Managed.DeviceAnalyzer.DevicePCode.DevicePCode_EXTU,
-                        netNo,
+                        checked((uint)netNo),
                         ioNo,
                         false,
                         0);
@@ -780,7 +780,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     stDeviceName.dwExtNo = m_deviceAnalyzer.GetExtendedDeviceNo(szDeviceString);
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 //変換できない場合はエラー(ウォッチと違うのはG中継モジュールArmの仕様)
                 stDeviceName.ucDevCode = 0;
@@ -817,7 +817,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // conversion failure from an empty name.
                 szDeviceName = m_deviceAnalyzer.GetDeviceString(stDeviceName.ucDevCode,
                     stDeviceName.ucExtCode,
-                    (ulong)stDeviceName.dwDevNo,
+                    stDeviceName.dwDevNo,
                     stDeviceName.dwExtNo,
                     false,
                     0);
@@ -909,7 +909,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
                     szTargetDevStr = m_deviceAnalyzer.GetDeviceString(stDeviceName.ucDevCode,
                         stDeviceName.ucExtCode,
-                        (ulong)stDeviceName.dwDevNo,
+                        stDeviceName.dwDevNo,
                         stDeviceName.dwExtNo,
                         false,
                         0);

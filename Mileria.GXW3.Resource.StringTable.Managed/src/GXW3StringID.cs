@@ -10987,5 +10987,9 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
         IDS_XML_IMPORT_COMPLETED = 1501011400,
         IDS_XML_EXPORT_COMPLETED = 1501011401,
         IDS_XML_EXPORT_FAILED = 1501011402,
+        // The simple device communication editor's export dialog.
+        IDS_SIMPLEDEVCOMM_EXPORT_TITLE = 1501011600,
+        IDS_SIMPLEDEVCOMM_EXPORT_START_NO = 1501011601,
+        IDS_SIMPLEDEVCOMM_EXPORT_END_NO = 1501011602,
     }
 }
