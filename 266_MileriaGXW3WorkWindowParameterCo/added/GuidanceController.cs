@@ -52,5 +52,21 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             m_CurrentLinks = links;
             return links.Count > 0;
         }
+
+        /// <summary>
+        /// Shows the item of the given ID in the parameter window of the element (the high-speed
+        /// I/O editor's input response time question): the window's editor takes it as an
+        /// activation of that item.
+        /// </summary>
+        public static void JumpGuidanceView(uint dwItemID, Mileria.GXW3.Entity.Managed.Framework.IElement element)
+        {
+            if (element == null)
+            {
+                return;
+            }
+            ParamEventArgs args = new ParamEventArgs();
+            args.dwParam1 = dwItemID;
+            EventTransfer.Instance.FireEvent(element.Id, EventType.ActiveParameter, args);
+        }
     }
 }

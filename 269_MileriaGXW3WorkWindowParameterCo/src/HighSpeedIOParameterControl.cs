@@ -1110,7 +1110,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                                 {
                                     // Sub-items are indented with m_SubTitleSpace because this
                                     // layout has no tree levels.
-                                    xSpaceStr = this.m_SubTitleSpace + xItemName;
+                                    xSpaceStr = m_SubTitleSpace + xItemName;
                                 }
 
                                 xTreeRow = this.FlexGrid.AddItem(xSpaceStr, ItemInfo.DispRow);
@@ -1320,7 +1320,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // IOアイテムのエレメントID取得
             IElement xRootElement = (IElement)new EntityProvider().FindRoot("Project");
-            IElement xIOElement = xRootElement.FindFirstDescendant(ProjectInfo.Project.Types.HighSpeedIO).FindChild("InputAnswerTime");
+            IElement xIOElement = xRootElement.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.HighSpeedIO).FindChild("InputAnswerTime");
 
             if (null == xIOElement)
             {
@@ -1441,14 +1441,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 m_EventTransferInstance.FireEvent(m_llElementID,
                     Convert.ToUInt32(ItemIDGenInterPulseCatch),
-                    EventType.RepeatHighSpeedIO11001,
+                    EventType.SetRepeatStatusInterrupt,
                     "HighSpeedIO11001");
             }
             else
             {
                 m_EventTransferInstance.FireEvent(m_llElementID,
                     Convert.ToUInt32(ItemIDGenInterPulseCatch),
-                    EventType.UpdateHighSpeedIO11001,
+                    EventType.ClearRepeatStatusInterrupt,
                     "HighSpeedIO11001");
             }
             
@@ -1456,14 +1456,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 m_EventTransferInstance.FireEvent(m_llElementID,
                     Convert.ToUInt32(ItemIDHighSpeedCounter),
-                    EventType.RepeatHighSpeedIO12001,
+                    EventType.SetRepeatStatusCounter,
                     "HighSpeedIO12001");
             }
             else
             {
                 m_EventTransferInstance.FireEvent(m_llElementID,
                     Convert.ToUInt32(ItemIDHighSpeedCounter),
-                    EventType.UpdateHighSpeedIO12001,
+                    EventType.ClearRepeatStatusCounter,
                     "HighSpeedIO12001");
             }
             
@@ -1471,14 +1471,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 m_EventTransferInstance.FireEvent(m_llElementID,
                     Convert.ToUInt32(ItemIDIPulseWidthMeas),
-                    EventType.RepeatHighSpeedIO13001,
+                    EventType.SetRepeatStatusPulseMeasure,
                     "HighSpeedIO13001");
             }
             else
             {
                 m_EventTransferInstance.FireEvent(m_llElementID,
                     Convert.ToUInt32(ItemIDIPulseWidthMeas),
-                    EventType.UpdateHighSpeedIO13001,
+                    EventType.ClearRepeatStatusPulseMeasure,
                     "HighSpeedIO13001");
             }
            
@@ -1486,14 +1486,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 m_EventTransferInstance.FireEvent(m_llElementID,
                     Convert.ToUInt32(ItemIDPositioning),
-                    EventType.RepeatHighSpeedIO21001,
+                    EventType.SetRepeatStatusPosition,
                     "HighSpeedIO21001");
             }
             else
             {
                 m_EventTransferInstance.FireEvent(m_llElementID,
                     Convert.ToUInt32(ItemIDPositioning),
-                    EventType.UpdateHighSpeedIO21001,
+                    EventType.ClearRepeatStatusPosition,
                     "HighSpeedIO21001");
             }
 
@@ -1502,14 +1502,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 m_EventTransferInstance.FireEvent(m_llElementID,
                     Convert.ToUInt32(ItemIDPositioning),
-                    EventType.RepeatOutputHighSpeedIO21001,
+                    EventType.SetOutputRepeatStatusPosition,
                     "HighSpeedIO21001");
             }
             else
             {
                 m_EventTransferInstance.FireEvent(m_llElementID,
                     Convert.ToUInt32(ItemIDPositioning),
-                    EventType.UpdateOutputHighSpeedIO21001,
+                    EventType.ClearOutputRepeatStatusPosition,
                     "HighSpeedIO21001");
             }
 
@@ -1518,14 +1518,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 m_EventTransferInstance.FireEvent(m_llElementID,
                     Convert.ToUInt32(ItemIDOPulseWidthMeas),
-                    EventType.RepeatHighSpeedIO22001,
+                    EventType.SetOutputRepeatStatusPWMOutput,
                     "HighSpeedIO22001");
             }
             else
             {
                 m_EventTransferInstance.FireEvent(m_llElementID,
                     Convert.ToUInt32(ItemIDOPulseWidthMeas),
-                    EventType.UpdateHighSpeedIO22001,
+                    EventType.ClearOutputRepeatStatusPWMOutput,
                     "HighSpeedIO22001");
             }
         }
@@ -2433,7 +2433,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 IElement xUnitPath = null;
                 if (null != xProjectRoot)
                 {
-                    xUnitPath = ((IElement)xProjectRoot).FindFirstDescendant(ProjectInfo.Project.Types.HighSpeedIO).FindChild("InputAnswerTime");
+                    xUnitPath = ((IElement)xProjectRoot).FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.HighSpeedIO).FindChild("InputAnswerTime");
                 }
                 if (null == xUnitPath)
                 {
@@ -2721,7 +2721,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.FlexGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.FlexGrid.DrawMode = C1.Win.C1FlexGrid.DrawModeEnum.OwnerDraw;
             this.FlexGrid.EditOptions = ((C1.Win.C1FlexGrid.EditFlags)(((((C1.Win.C1FlexGrid.EditFlags.CycleOnDoubleClick | C1.Win.C1FlexGrid.EditFlags.MultiCheck)
-            | C1.Win.C1FlexGrid.EditFlags.UseMnemonics)
+            | C1.Win.C1FlexGrid.EditFlags.UseMnemonic)
             | C1.Win.C1FlexGrid.EditFlags.ExitOnLeftRightKeys)
             | C1.Win.C1FlexGrid.EditFlags.EditOnRequest)));
             this.FlexGrid.ExtendLastCol = false;

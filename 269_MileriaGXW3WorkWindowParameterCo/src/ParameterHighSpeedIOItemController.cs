@@ -1645,13 +1645,13 @@ private const uint OffsetInterruptDevc2ToControlSys = 6;
             uint swCheck = 0;
             if (m_bAddHighSpeedIO)
             {
-                swCheck = BuiltInArray.GetInteger(GetBuiltInUnitArray((ushort)BuiltInArrayIndexForAddInput.BIIHSI802_NG_C2),
+                swCheck = BuiltInArray.GetInteger(GetBuiltInUnitArray((ushort)ItemBuiltInUnitKind.ItemBuiltInUnitKind_AddPLSWInputRepeatCheckMatrix),
                     swIndex,
                     swCheckIndex);
             }
             else
             {
-                swCheck = BuiltInArray.GetInteger(GetBuiltInUnitArray((ushort)BuiltInArrayIndex.BIIHSI801_NG_C2_BIIHSI802_NG_C16),
+                swCheck = BuiltInArray.GetInteger(GetBuiltInUnitArray((ushort)ItemBuiltInUnitKind.ItemBuiltInUnitKind_InputRepeatCheckMatrix),
                     swIndex,
                     swCheckIndex);
             }
@@ -1671,13 +1671,13 @@ private const uint OffsetInterruptDevc2ToControlSys = 6;
             uint swCheck = 0;
             if (m_bAddHighSpeedIO)
             {
-                swCheck = BuiltInArray.GetInteger(GetBuiltInUnitArray((ushort)BuiltInArrayIndexForAddOutput.BIIHSO803_NG_C2),
+                swCheck = BuiltInArray.GetInteger(GetBuiltInUnitArray((ushort)ItemBuiltInUnitKind.ItemBuiltInUnitKind_AddPLSWOutputRepeatCheckMatrix),
                     swIndex,
                     swCheckIndex);
             }
             else
             {
-                swCheck = BuiltInArray.GetInteger(GetBuiltInUnitArray((ushort)BuiltInArrayIndex.BIIHSI804_NG_C2_BIIHSO903_NG_C16),
+                swCheck = BuiltInArray.GetInteger(GetBuiltInUnitArray((ushort)ItemBuiltInUnitKind.ItemBuiltInUnitKind_OutputRepeatCheckMatrix),
                     swIndex,
                     swCheckIndex);
             }

@@ -19,13 +19,25 @@ namespace C1.Win.C1FlexGrid
 
     public partial class CellStyle
     {
-        /// <summary>The elements this style sets itself; a combo list counts once it holds items.</summary>
-        public StyleElementFlags DefinedElements =>
-            (font != null ? StyleElementFlags.Font : 0)
-            | (backColor.HasValue ? StyleElementFlags.BackColor : 0)
-            | (foreColor.HasValue ? StyleElementFlags.ForeColor : 0)
-            | (textAlign.HasValue ? StyleElementFlags.TextAlign : 0)
-            | (!string.IsNullOrEmpty(ComboList) ? StyleElementFlags.ComboList : 0);
+        /// <summary>The elements this style sets itself; a combo list counts once it holds items.
+        /// Setting it drops the elements left out (269's high-speed I/O editor drops a combo list).</summary>
+        public StyleElementFlags DefinedElements
+        {
+            get =>
+                (font != null ? StyleElementFlags.Font : 0)
+                | (backColor.HasValue ? StyleElementFlags.BackColor : 0)
+                | (foreColor.HasValue ? StyleElementFlags.ForeColor : 0)
+                | (textAlign.HasValue ? StyleElementFlags.TextAlign : 0)
+                | (!string.IsNullOrEmpty(ComboList) ? StyleElementFlags.ComboList : 0);
+            set
+            {
+                if ((value & StyleElementFlags.Font) == 0) font = null;
+                if ((value & StyleElementFlags.BackColor) == 0) backColor = null;
+                if ((value & StyleElementFlags.ForeColor) == 0) foreColor = null;
+                if ((value & StyleElementFlags.TextAlign) == 0) textAlign = null;
+                if ((value & StyleElementFlags.ComboList) == 0) ComboList = null;
+            }
+        }
     }
 
     public partial class C1FlexGrid
