@@ -128,5 +128,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         Check_AllEditValue = 87,
         /// <summary>The multi-CPU refresh editor (309) fires this with its category ID after a jump, for the window to mark that category's title.</summary>
         EPD_UPDATEWNDSTRUCT = 88,
+        /// <summary>The events 269's high-speed I/O setting dialog parts (ParamHighSpeedIODlgPartsCtrl) set and fire.</summary>
+        DefinitionChanged = 89,
+        EVENT_TYPE_PROP_CHANGED = 90,
+        OperationStackChange = 91,
+        EndEditOperation = 92,
     };
 }

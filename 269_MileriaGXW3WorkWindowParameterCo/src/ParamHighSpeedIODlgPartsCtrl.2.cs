@@ -21,7 +21,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="e">イベント引数</param>
         public override void ParameterGrid_BeforeSelChange(object sender, RangeEventArgs e)
         {
-            CellRange range = null;
+            CellRange range;
             range = e.OldRange;
             // The old selection can be -1 or lie beyond the current row and column counts, for
             // example after the grid was rebuilt. Only valid cells are restyled.

@@ -155,7 +155,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             // Captions are set only for the count item in group 3. In every other case the columns
             // keep whatever Clear left.
-            if (this.ItemIDCount == m_szItemID)
+            if (ItemIDCount == m_szItemID)
             {
                 if (3 == m_GroupID)
                 {
@@ -261,7 +261,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return;
             }
 
-            if (this.ItemIDCount == m_szItemID)
+            if (ItemIDCount == m_szItemID)
             {
                 // The output-data item is looked up by ID. A missing item would throw on the next
                 // line.
@@ -276,7 +276,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     ItemInfo.SetValueString(Combo.SelectedItem.ToString());
                     // The property-changed event is fired before the point list is rebuilt, so
                     // listeners see the new output-data value first.
-                    m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.EVENT_TYPE_PROP_CHANGED, (EventParam)AllGroupLineType.LINE_TYPE_NULL);
+                    m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.EVENT_TYPE_PROP_CHANGED, EventParam.None);
 
                     // データ制御>位置決め点数の箇所に増設する
                     CmbPointNum.Items.Clear();
@@ -319,7 +319,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return;
             }
 
-            if (this.ItemIDCount == m_szItemID)
+            if (ItemIDCount == m_szItemID)
             {
                 ParameterChannelItemInfo ItemInfo = GetParameterItemController().GetItemInfo_ItemID(31001);
                 string strTempCombo = "";
@@ -329,7 +329,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 if (strTempCombo != Combo.SelectedItem.ToString())
                 {
                     ItemInfo.SetValueString(Combo.SelectedItem.ToString());
-                    m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.EVENT_TYPE_PROP_CHANGED, (EventParam)AllGroupLineType.LINE_TYPE_NULL);
+                    m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.EVENT_TYPE_PROP_CHANGED, EventParam.None);
                     GetParameterItemController().ChangeValiableItem();
                 }
             }
@@ -347,7 +347,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return;
             }
 
-            if (this.ItemIDCount == m_szItemID)
+            if (ItemIDCount == m_szItemID)
             {
                 ParameterChannelItemInfo ItemInfo = GetParameterItemController().GetItemInfo_ItemID(ItemIDPointNum);
                 string strTempCombo = "";
@@ -357,7 +357,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 if (strTempCombo != Combo.SelectedItem.ToString())
                 {
                     ItemInfo.SetValueString(Combo.SelectedItem.ToString());
-                    m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.EVENT_TYPE_PROP_CHANGED, (EventParam)AllGroupLineType.LINE_TYPE_NULL);
+                    m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.EVENT_TYPE_PROP_CHANGED, EventParam.None);
                     GetParameterItemController().ChangeValiableItem();
                 }
             }
@@ -370,7 +370,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             // Descriptions are routed only for the count item in group 3, the only layout where
             // these combo boxes are filled.
-            if ((this.ItemIDCount == m_szItemID ) && (3 == m_GroupID))
+            if ((ItemIDCount == m_szItemID ) && (3 == m_GroupID))
             {
                 ParameterChannelItemInfo ItemInfo = null;
                 // パラメータ説明欄設定
@@ -399,7 +399,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
                 // The item description goes out with the focus-changed event so the parameter
                 // description panel can show it.
-                m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.EVENT_TYPE_FOCUS_CHANGED, ItemInfo.GetDescription());
+                m_EventTransferInstance.FireEvent(m_llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateGuidance, ItemInfo.GetDescription());
             }
         }
 
@@ -483,14 +483,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             // The count item in group 3 returns 1. The position item in groups 2 to 5 returns 2,
             // and every other case returns 0.
-            if (this.ItemIDCount == m_szItemID)
+            if (ItemIDCount == m_szItemID)
             {
                 if (3 == m_GroupID)
                 {
                     return 1;
                 }
             }
-            if (this.ItemIDPos == m_szItemID)
+            if (ItemIDPos == m_szItemID)
             {
                 if (2 == m_GroupID)
                 {
@@ -526,7 +526,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.FlexGrid.Redraw = false;
 
             // 表示情報を現在の選択グループに合わせて再設定
-            if (this.ItemIDCount == m_szItemID)
+            if (ItemIDCount == m_szItemID)
             {
                 // For the count item, groups 1 and 6 use the high-speed-counter display
                 // information. All other groups use the common one.
@@ -562,7 +562,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // The position item in every group except 1 uses the horizontal layout plus
             // device-number and table-data handling.
-            if ((this.ItemIDPos == m_szItemID)
+            if ((ItemIDPos == m_szItemID)
                 && (1 != m_GroupID))
             {
                 //First,BuildGrid で描画
@@ -607,18 +607,18 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 //機番号を更新した後、再度初期化操作項目を表示する。
                 DeviceInitOperateSet();
             }
-            else if(this.ItemIDCount == m_szItemID 
+            else if(ItemIDCount == m_szItemID 
                 && 2 == m_GroupID)
             {
                 BuildGridHorizontal();
             }
-            else if(this.ItemIDCount == m_szItemID 
+            else if(ItemIDCount == m_szItemID 
                 && 3 == m_GroupID)
             {
 
                 BuildGridPonitHorizontal();
             }
-            else if (this.ItemIDCount == m_szItemID 
+            else if (ItemIDCount == m_szItemID 
                 && 4 == m_GroupID)
             {
                     // Index 37 of the node list is read directly. A shorter list throws here.
@@ -642,7 +642,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         BuildGridLong(99);
                     }
             }
-            else if(this.ItemIDPulse == m_szItemID 
+            else if(ItemIDPulse == m_szItemID 
                 && 1 == m_GroupID)
             {
                 // The pulse item in group 1 has its own layout. Every remaining combination falls
@@ -658,7 +658,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             UpdateGrid();
             
             // ３．位置決め制御グループ3の場合、表示枠の以下の条件かで、機番号を再表示する。
-            if (this.ItemIDCount == m_szItemID 
+            if (ItemIDCount == m_szItemID 
                 && 3 == m_GroupID)
             {
                 // ３．１。ポイント出力軸番号
@@ -689,12 +689,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             // Tree-style titles are used only in group 1 of the count and position items. All
             // other layouts show flat titles.
-            if (this.ItemIDCount == m_szItemID
+            if (ItemIDCount == m_szItemID
                 && 1 == m_GroupID)
             {
                 m_bShowTreeTitle = true;
             }
-            else if(this.ItemIDPos == m_szItemID
+            else if(ItemIDPos == m_szItemID
                 && 1 == m_GroupID)
             {
                 m_bShowTreeTitle = true;
@@ -766,7 +766,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // m_wParallelCount - 1.
             for (int wCol = 1; wCol < m_wParallelCount; wCol++)
             {
-                if (this.ItemIDCount == m_szItemID 
+                if (ItemIDCount == m_szItemID 
                     &&  4 == m_GroupID)
                 {
                     // ﾊｲ&ﾛﾝｸﾞｶｳﾝﾀ量1～4軸指定両側かつロングの場合表示するタイトルネームが異なる
@@ -812,7 +812,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                                 }
                                 else
                                 {
-                                    szTitleName = this.m_SubTitleSpace + ItemInfo.ItemName;
+                                    szTitleName = m_SubTitleSpace + ItemInfo.ItemName;
                                 }
                                 parentRow = this.FlexGrid.AddItem(szTitleName, ItemInfo.DispRow);
                                 this.FlexGrid.SetUserData(ItemInfo.DispRow, 0, ItemInfo.ItemID);

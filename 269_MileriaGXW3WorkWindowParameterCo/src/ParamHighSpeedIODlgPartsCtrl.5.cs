@@ -571,7 +571,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdateGrid();
                 // イベント発行
                 m_EventTransferInstance.FireEvent<OperationData>(m_llElementID,
-                    Convert.ToUInt32(m_szItemID), EventType.RegistOperation, operationData);
+                    Convert.ToUInt32(m_szItemID), EventType.RegistOperationData, operationData);
                 m_EventTransferInstance.FireEvent<EventParam>(m_llElementID,
                     Convert.ToUInt32(m_szItemID), EventType.OperationStackChange, 0);
             }
