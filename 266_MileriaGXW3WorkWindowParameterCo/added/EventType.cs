@@ -133,5 +133,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         EVENT_TYPE_PROP_CHANGED = 90,
         OperationStackChange = 91,
         EndEditOperation = 92,
+        /// <summary>The events 269's high-speed I/O sub window editor (ParamHighSpeedIOSubDialogEditorControl) sets and fires.</summary>
+        CLOSE_HSIOSUBWINDOW = 93,
+        HIDE_HSIOSUBWINDOW = 94,
+        UPDATE_HSSUBWINDOW = 95,
+        DISABLED_HSIOEDITERWND = 96,
     };
 }
