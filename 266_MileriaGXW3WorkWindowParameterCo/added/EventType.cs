@@ -130,5 +130,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         EPD_UPDATEWNDSTRUCT = 88,
         /// <summary>The simple device communication editor (269) fires this before an import overwrites its settings.</summary>
         BeginChangeData = 89,
+        /// <summary>The events 269's high-speed I/O setting dialog parts (ParamHighSpeedIODlgPartsCtrl) set and fire.</summary>
+        DefinitionChanged = 90,
+        EVENT_TYPE_PROP_CHANGED = 91,
+        OperationStackChange = 92,
+        EndEditOperation = 93,
+        /// <summary>The events 269's high-speed I/O sub window editor (ParamHighSpeedIOSubDialogEditorControl) sets and fires.</summary>
+        CLOSE_HSIOSUBWINDOW = 94,
+        HIDE_HSIOSUBWINDOW = 95,
+        UPDATE_HSSUBWINDOW = 96,
+        DISABLED_HSIOEDITERWND = 97,
     };
 }
