@@ -128,5 +128,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         Check_AllEditValue = 87,
         /// <summary>The multi-CPU refresh editor (309) fires this with its category ID after a jump, for the window to mark that category's title.</summary>
         EPD_UPDATEWNDSTRUCT = 88,
+        /// <summary>The IE field network composition editor (269, NetCCLinkIEFieldControl): asked before a batch stores system data (ParamEventArgs.Object the node IDs; Cancel vetoes), fired after it swaps the unit configuration, and asked whether the configuration editor may open (ParamEventArgs.bParam1).</summary>
+        EVENTTYPE_REGIST_OPERATIONDATA = 89,
+        EVENTTYPE_NOTIFY_CHANGEUNITCONFIG = 90,
+        EVENTTYPE_CONFIRM_MNETTRANSFERSETTING = 91,
     };
 }

@@ -272,7 +272,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 						// step is dropped, so callers see an empty operation and store nothing.
 						operation.Clear();
 						Modified = true;
-						m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_STATUS_CHANGED, 0);
+						m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, 0);
 					}
 				}
 			}
@@ -313,7 +313,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				// This path always reports success to the caller, even when the entity write was
 				// rolled back.
 				bRet = CheckAndRegistEditValue();
-				m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_CHECK_RESULTPARAM, 0);
+				m_EventTransferInstance.FireEvent(m_llElementID, EventType.NotifyCheckEditValueResult, 0);
 			}
 
 			return bRet;
@@ -382,10 +382,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 		{
 			if (m_bError)
 			{
-				return (ushort)EntityCheckStatus.INVALID;
+				return (ushort)EnErrStatus.ERROR;
 			}
 
-			return (ushort)(IsDefaultValue(bSubWnd) ? EntityCheckStatus.DEFAULT : EntityCheckStatus.AVAILABLEDATA);
+			return (ushort)(IsDefaultValue(bSubWnd) ? EnErrStatus.NORMAL : EnErrStatus.WARNING);
 		}
 		
 		
@@ -402,7 +402,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			// 入出力アドレスを取得できない場合
 			if (INVALID_IOLADDRESS == m_stMsfParam.dwXYNo)
 			{
-				MessageBox.Show(StringResource.Instance.GetString(GXW3StringResourceTable.STR_StartFailedParameter_CCIEF), StringResource.Instance.GetString(GXW3StringResourceTable.DefMessageCaption), MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show(StringResource.Instance.GetString(GXW3StringID.STR_StartFailedParameter_CCIEF), StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_COMMON_APP_NAME), MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return;
 			}
 
@@ -453,8 +453,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 					}
 					OperationData operation = new OperationData();
 					StoreEditOperation(operation, stNewMsfParam, newPictureData);
-					m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_STORE_OPERATIONDATA, operation);
-					m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_STATUS_CHANGED, 0);
+					m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
+					m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, 0);
 				}
 				// この時点で元情報を書き換える必要あり
 				// エディットフラグが折れていたらエディットフラグをたてる
@@ -469,7 +469,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 						// ここで強制的に構成ウィンドウ表示要求をだす。[IsDefaultValueの判定に影響してしまうため。]
 	                    EventTransfer.Instance.FireEvent(m_llElementID, EventType.EVENTTYPE_NOTIFY_CHANGEUNITCONFIG, 0);
 						Modified = true;
-						m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_STATUS_CHANGED, 0);
+						m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, 0);
 					}
 	            }
 				// The element is refreshed from the current values whether or not anything changed
@@ -551,7 +551,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			{
 				cellRange.JumpCursorByNode(NID.MNET_Composition_Setting);
 			}
-			m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_STATUS_CHANGED, 0);
+			m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, 0);
 		}
 
 		public void Copy()
@@ -730,8 +730,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			{
 				// [10000]確認
 				// [40065]ネットワーク構成設定はすべて削除されます。よろしいですか
-				string exp = StringResource.Instance.GetString(GXW3StringResourceTable.STR_NetCCLinkIEFieldSetting_Edited_SubMasterSetting);
-				string caption = StringResource.Instance.GetString(GXW3StringResourceTable.DefMessageCaption);
+				string exp = StringResource.Instance.GetString(GXW3StringID.STR_NetCCLinkIEFieldSetting_Edited_SubMasterSetting);
+				string caption = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_COMMON_APP_NAME);
 				if (DialogResult.No == MessageBox.Show(exp, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2))
 				{
 					args.Cancel = true;
@@ -767,8 +767,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				// デフォルト状態かは、編集中と保存済みパラメータをチェックする
 				if(!m_OwnChangedConnectSysSet && !IsDefaultValue())
 				{
-					string szCaption = StringResource.Instance.GetString(GXW3StringResourceTable.DefMessageCaption);
-					MessageBox.Show(StringResource.Instance.GetString(GXW3StringResourceTable.STR_ConfirmChangeConnectSysSet_CCIEF), szCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					string szCaption = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_COMMON_APP_NAME);
+					MessageBox.Show(StringResource.Instance.GetString(GXW3StringID.STR_ConfirmChangeConnectSysSet_CCIEF), szCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 					args.Cancel = true;
 				}
 			}
@@ -902,8 +902,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			RestoreDefaultValue(ref operation);
 			if (0 < operation.Count)
 			{
-				m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_STORE_OPERATIONDATA, operation);
-				m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_STATUS_CHANGED, 0);
+				m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
+				m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, 0);
 			}
 		}
 
@@ -942,8 +942,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			{
 				// [10000]確認
 				// [40067]機種が違います。 編集画面が開かれているモジュールで、通信構成設定を行っていた場合は、正常に通信ができないことがあります。
-				string szCaption = StringResource.Instance.GetString(GXW3StringResourceTable.DefMessageCaption);
-				MessageBox.Show(StringResource.Instance.GetString(GXW3StringResourceTable.STR_NetCCLinkIEFieldSetting_DifferentDeviceTypes), szCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				string szCaption = StringResource.Instance.GetString(GXW3StringID.IDS_PARAM_COMMON_APP_NAME);
+				MessageBox.Show(StringResource.Instance.GetString(GXW3StringID.STR_NetCCLinkIEFieldSetting_DifferentDeviceTypes), szCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 				m_PictureData.Clear();
 				m_stMsfParam.dwConfigDataVersion = 0;
 				Modified = true;
@@ -1033,7 +1033,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 		private bool CheckAndRegistEditValue()
 		{
 			//----- グループオペレート開始
-			if(!EntityAccessor.OperateElement((uint)EntityAccessor.Operate.OperateGroupBegin, m_llElementID, m_szChildElementName, false))
+			if(!EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_POINT, m_llElementID, m_szChildElementName, false))
 			{
 				return false;
 			}
@@ -1043,11 +1043,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			//----- グループオペレート終了（成否でROLLBAK or COMMIT）
 			if (0 == dwRet)
 			{
-				EntityAccessor.OperateElement((uint)EntityAccessor.Operate.OperateGroupEndCommit, m_llElementID, m_szChildElementName, false);
+				EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
 			}
 			else
 			{
-				EntityAccessor.OperateElement((uint)EntityAccessor.Operate.OperateGroupEndRollback, m_llElementID, m_szChildElementName, false);
+				EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_RESTORE, m_llElementID, m_szChildElementName, false);
 			}
 
 			return true;

@@ -285,7 +285,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // lot 1 the printed count is 80.
             incDevNoNum = (refreshCount - (refreshHeadCount + refreshTailCount)) * linkDeviceInfo.wLot / tarLinkDevInfo.wLot;
 
-            return string.Format(StringResource.Instance.GetString((GXW3StringID)84026), incDevNoStr, incDevNoNum);
+            return string.Format(Mileria.GXW3.Resource.StringTable.Managed.StringResource.Instance.GetString((GXW3StringID)84026), incDevNoStr, incDevNoNum);
         }
 
 

@@ -10987,5 +10987,10 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
         IDS_XML_IMPORT_COMPLETED = 1501011400,
         IDS_XML_EXPORT_COMPLETED = 1501011401,
         IDS_XML_EXPORT_FAILED = 1501011402,
+        // The IE field network composition editor's messages (NetCCLinkIEFieldControl) (the comments give 40065 and 40067).
+        STR_NetCCLinkIEFieldSetting_Edited_SubMasterSetting = 40065,
+        STR_NetCCLinkIEFieldSetting_DifferentDeviceTypes = 40067,
+        STR_StartFailedParameter_CCIEF = 1501011750,
+        STR_ConfirmChangeConnectSysSet_CCIEF = 1501011751,
     }
 }
