@@ -23,6 +23,10 @@ namespace Mileria.GXW3.Utility.Managed.Parameter
         public uint dwOccupiedSlaveNum;
         public uint dwCyclicSettingEX;
         public List<ST_PARAM_NETCCLINKSETTING> stNetCCLinkSetting;
+        /// <summary>The CPU's own number, the number of units made and the standby master's station number 269's master unit network editor (NetCCLinkControl) reads and writes.</summary>
+        public uint dwCpuSelfNo;
+        public uint dwTotalUnitCount;
+        public uint dwStandbyMasterStationNumber;
     }
 
     /// <summary>The CC-Link configuration editor's input: the MSF parameter and the configuration data.</summary>
@@ -30,6 +34,8 @@ namespace Mileria.GXW3.Utility.Managed.Parameter
     {
         public ST_CCLINK_MSF_PARAM stMsfParam;
         public List<byte> ucConfigData;
+        /// <summary>The configuration data's version (269's NetCCLinkControl).</summary>
+        public uint dwConfigDataVersion;
     }
 
     /// <summary>The Ethernet unit's MSF parameter.</summary>

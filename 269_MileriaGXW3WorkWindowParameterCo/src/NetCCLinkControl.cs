@@ -488,10 +488,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         operation.AddData(EditData);
                         operation.EditorControl = this;
                         operation.EditGroup = m_wGroupID;
-                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.ITEM_CHANGED, operation);
+                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
                         // ITEM_CHANGED carries the undo operation. ACTIVE_EDITOR then follows with
                         // empty parameters.
-                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.ACTIVE_EDITOR, default(EventParam));
+                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateData, default(EventParam));
                     }
                     break;
             }
@@ -537,7 +537,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 ParentParamControl.JumpCursorByNode(7011);
             }
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ACTIVE_EDITOR, default(EventParam));
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateData, default(EventParam));
         }
 
         public void Copy()
@@ -777,7 +777,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         private void FireItemChangedEvent()
         {
             ItemChangeEventArgs e = new ItemChangeEventArgs();
-            e.ItemChangeType = ItemChangeEventArgs.ItemChangeTypes.Clicked;
+            e.ItemChangeType = ItemChangeEventArgs.ItemChangeTypes.CCLnk_CCLinkSetting;
 
             //バイナリ作成
             List<byte> intdatalist = new List<byte>();
@@ -818,7 +818,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             uint size = (uint)intdatalist.Count;
             e.SetBinaryData(ref bin, size);
 
-            this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.ITEM_CHANGING, e);
+            this.m_EventTransferInstance.FireEvent(this.m_llElementID, EventType.ItemChanged, e);
         }
 
         private EdittingData CreateEdittingData(ref ST_CCLINK_CONFIG_EDITOR_PARAM before, ref ST_CCLINK_CONFIG_EDITOR_PARAM after)

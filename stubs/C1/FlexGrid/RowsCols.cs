@@ -66,7 +66,7 @@ namespace C1.Win.C1FlexGrid
         /// <summary>The column's index, -1 once it is no longer in the grid.</summary>
         public int SafeIndex => Grid.Cols.IndexOf(this);
         public int Width { get; set; } = -1;
-        public int WidthDisplay => Width < 0 ? Grid.Cols.DefaultSize : Width;
+        public int WidthDisplay { get { return Width < 0 ? Grid.Cols.DefaultSize : Width; } set { Width = value; } }
         public TextAlignEnum TextAlign { get { return StyleNew.TextAlign; } set { StyleNew.TextAlign = value; } }
         public TextAlignEnum TextAlignFixed { get { return StyleFixedNew.TextAlign; } set { StyleFixedNew.TextAlign = value; } }
         public string Format { get { return StyleNew.Format; } set { StyleNew.Format = value; } }
