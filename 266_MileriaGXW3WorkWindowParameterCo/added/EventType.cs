@@ -132,5 +132,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         EVENTTYPE_REGIST_OPERATIONDATA = 89,
         EVENTTYPE_NOTIFY_CHANGEUNITCONFIG = 90,
         EVENTTYPE_CONFIRM_MNETTRANSFERSETTING = 91,
+        /// <summary>The IE nexus network composition editor (269, NetCCLinkIENexusControl) answers this with its safety communication's interval and cyclic time (a List of uint it fills).</summary>
+        PARAMETER_GET_SAFETY_COM_INTERVAL_AND_CYCLICTIME = 92,
     };
 }

@@ -7,6 +7,7 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
+using ProjectInfo = Mileria.GXW3.Entity.Managed.Base.ProjectInfo;
 using Mileria.GXW3.Dialog.UnitConfig.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Resource.StringTable.Managed;
@@ -288,11 +289,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             m_EventTransferInstance.SetNotify(m_llElementID, NID.MNET_StationNo_Switch, new EventFuncParamArgs(UpdatedMNETStationNo_Switch));
 
             //レジストで局番と自局のパラメータ選択が変わったら、エントリー設定が変わったよを送信
-            m_EventTransferInstance.SetEvent(m_llElementID, EventType.PARAMETER_COPYPASTE_NOTIFY_REGIST_OPERATION, new EventFuncParamArgs(NotifyRegistOperationData));
+            m_EventTransferInstance.SetEvent(m_llElementID, EventType.EVENTTYPE_REGIST_OPERATIONDATA, new EventFuncParamArgs(NotifyRegistOperationData));
 
             // 入力値_16進表示 のイベントハンドラを設定する
-            m_EventTransferInstance.SetHandler(m_llElementID, MenuType.PARAMETER_INPUT_HEX_10, new EventFuncVoid(this.OnInputIPAddrHexType10));
-            m_EventTransferInstance.SetHandler(m_llElementID, MenuType.PARAMETER_INPUT_HEX_16, new EventFuncVoid(this.OnInputIPAddrHexType16));
+            m_EventTransferInstance.SetHandler(m_llElementID, MenuType.IpAddress_InputHexType10, new EventFuncVoid(this.OnInputIPAddrHexType10));
+            m_EventTransferInstance.SetHandler(m_llElementID, MenuType.IpAddress_InputHexType16, new EventFuncVoid(this.OnInputIPAddrHexType16));
 
             // 安全通信間隔と周期時間取得
             m_EventTransferInstance.SetEvent(m_llElementID, EventType.PARAMETER_GET_SAFETY_COM_INTERVAL_AND_CYCLICTIME, new EventFuncUInt32List(GetSafetyComIntervalAndCyclicTime));
@@ -430,12 +431,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         }
 
                         // 行削除イベント発行
-                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.WORKWINDOW_ROWDELETING, default(EventParam));
+                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.EVENTTYPE_NOTIFY_CHANGEUNITCONFIG, default(EventParam));
                         // Once a new editing directory has been created, the undo entries gathered
                         // so far are discarded.
                         operation.Clear();
                         Modified = true;
-                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.WORKWINDOW_EDIT, default(EventParam));
+                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, default(EventParam));
                     }
                 }
             }
@@ -501,7 +502,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // Registration is followed by the apply event whatever the registration result is.
                 bRet = CheckAndRegistEditValue();
 
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.WORKWINDOW_APPLY, default(EventParam));
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.NotifyCheckEditValueResult, default(EventParam));
             }
 
             return bRet;
@@ -656,8 +657,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     OperationData operation = new OperationData();
                     StoreEditOperation(operation, stParam, pictureData);
 
-                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.WORKWINDOW_COPY, operation);
-                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.WORKWINDOW_EDIT, default(EventParam));
+                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
+                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, default(EventParam));
                 }
 
                 using (EntityProvider entityProvider = new EntityProvider())
@@ -669,9 +670,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     parameterMelunitInfo.IsEditedDir(ref bDirExists);
                     if (bDirExists)
                     {
-                        EventTransfer.Instance.FireEvent(m_llElementID, EventType.WORKWINDOW_ROWDELETING, default(EventParam));
+                        EventTransfer.Instance.FireEvent(m_llElementID, EventType.EVENTTYPE_NOTIFY_CHANGEUNITCONFIG, default(EventParam));
                         Modified = true;
-                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.WORKWINDOW_EDIT, default(EventParam));
+                        m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, default(EventParam));
                     }
                 }
 
@@ -777,7 +778,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 parent.JumpCursorByNode(NID.MNET_Composition_Setting);
             }
 
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.WORKWINDOW_EDIT, default(EventParam));
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, default(EventParam));
         }
 
         public void Copy()
@@ -1055,7 +1056,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // IPアドレスがデフォルト値のときは10進として変換する
                 if ("192 . 168 .   3 . 253" .Equals(text))
                 {
-                    m_stMsfParam.dwIPAddress = IPAddress.ToValue("192 . 168 .   3 . 253", BaseNumber.dec);
+                    m_stMsfParam.dwIPAddress = IPAddress.ToValue("192 . 168 .   3 . 253", BaseNumber.Decimal);
                     return;
                 }
 
@@ -1265,7 +1266,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         }
                         string value1 = "";
                         value1 = parameterItemInfo_IPAdress_IPAddress.DefaultValue;
-                        m_stMsfParam.dwIPAddress = IPAddress.ToValue(value1, BaseNumber.dec);
+                        m_stMsfParam.dwIPAddress = IPAddress.ToValue(value1, BaseNumber.Decimal);
 
                         ParameterItemInfoIPAdress parameterItemInfo_IPAdress_SubnetMask = simpleParameterControl.GetItemInfo_NodeID(NID.MNET_Port1_SubnetMask) as ParameterItemInfoIPAdress;
                         if (parameterItemInfo_IPAdress_SubnetMask == null)
@@ -1277,7 +1278,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         value2 = parameterItemInfo_IPAdress_SubnetMask.DefaultValue;
                         // 空白からfalseが戻ってきたら0をセットする
                         bool bEmpty = IPAddress.EmptyParse(value2, 0x01);
-                        m_stMsfParam.dwSubnetMask = bEmpty ? 0 : IPAddress.ToValue(value2, BaseNumber.dec);
+                        m_stMsfParam.dwSubnetMask = bEmpty ? 0 : IPAddress.ToValue(value2, BaseNumber.Decimal);
 
                         ParameterItemInfoIPAdress parameterItemInfo_IPAdress_DefaultGateway = simpleParameterControl.GetItemInfo_NodeID(NID.MNET_Port1_DefaultGateway) as ParameterItemInfoIPAdress;
                         if (parameterItemInfo_IPAdress_DefaultGateway == null)
@@ -1288,7 +1289,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         string value3 = "";
                         value3 = parameterItemInfo_IPAdress_DefaultGateway.DefaultValue;
                         bool bEmptyGateway = IPAddress.EmptyParse(value3, 0x01);
-                        m_stMsfParam.dwDefaultGateway = bEmptyGateway ? 0 : IPAddress.ToValue(value3, BaseNumber.dec);
+                        m_stMsfParam.dwDefaultGateway = bEmptyGateway ? 0 : IPAddress.ToValue(value3, BaseNumber.Decimal);
                     }
                     else
                     {
@@ -1332,25 +1333,25 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         public void OnInputIPAddrHexType10()
         {
             // 10進表示が選択されていれば、何もしない
-            if (BaseNumber.dec == m_bnIpAddressBaseNumber)
+            if (BaseNumber.Decimal == m_bnIpAddressBaseNumber)
             {
                 return;
             }
 
             // IPアドレスを10進表示に変更
-            m_bnIpAddressBaseNumber = BaseNumber.dec;
+            m_bnIpAddressBaseNumber = BaseNumber.Decimal;
         }
 
         public void OnInputIPAddrHexType16()
         {
             // 16進表示が選択されていれば、何もしない
-            if (BaseNumber.hex == m_bnIpAddressBaseNumber)
+            if (BaseNumber.Hex == m_bnIpAddressBaseNumber)
             {
                 return;
             }
 
             // IPアドレスを16進表示に変更
-            m_bnIpAddressBaseNumber = BaseNumber.hex;
+            m_bnIpAddressBaseNumber = BaseNumber.Hex;
         }
 
         /// <summary>
@@ -1365,8 +1366,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // Data that is already at default produces no undo step.
             if (0 < operation.Count)
             {
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.WORKWINDOW_COPY, operation);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.WORKWINDOW_EDIT, default(EventParam));
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, default(EventParam));
             }
         }
 

@@ -1,12 +1,8 @@
 // Stand-in for the outside IE field network configuration editor the proxy opens (DoModal),
-// its check of the configuration data's version and its printout table: a plain dialog over the
-// stations of the composition list (station number, station type, RX/RY and RWw/RWr points), edited
-// in place. OverWrite (6) hands back a copy with the edits, Cancel (2) leaves the parameter as it
-// was. The configuration data bytes are carried through unchanged, so every version is supported.
+// its check of the configuration data's version and its printout table: the stations of the
+// composition list edited in place (CompositionListEditor). OverWrite (6) hands back a copy with
+// the edits, Cancel (2) leaves the parameter as it was. The configuration data bytes are carried through unchanged, so every version is supported.
 using System.Collections.Generic;
-using System.Drawing;
-using System.Reflection;
-using System.Windows.Forms;
 using Mileria.GXW3.Utility.Managed.Parameter;
 
 namespace Mileria.GXW3.Dialog.UnitConfig.Managed
@@ -17,42 +13,12 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
         {
             outParam = inParam;
             outConfigData = inConfigData;
-            DataGridView stations = ConfigEditorDialog.Grid(new Point(12, 12), new Size(530, 250), new[] { "StNo", "StationType", "RXPoint", "RWwPoint" });
-            foreach (ST_PARAM_NETCCOMPOSITION station in inParam.stNetCompositionList)
-            {
-                stations.Rows[stations.Rows.Add(station.dwStNo, station.dwStationType, station.dwRXPoint, station.dwRWwPoint)].Tag = station;
-            }
-            List<ST_PARAM_NETCCOMPOSITION> list = null;
-            System.Func<bool> accept = () =>
-            {
-                List<ST_PARAM_NETCCOMPOSITION> rows = new List<ST_PARAM_NETCCOMPOSITION>();
-                foreach (DataGridViewRow row in stations.Rows)
-                {
-                    if (row.IsNewRow)
-                    {
-                        continue;
-                    }
-                    uint[] v = ConfigEditorDialog.Numbers(row, 4);
-                    if (v == null)
-                    {
-                        return false;
-                    }
-                    // A station kept from the parameter keeps its other settings.
-                    ST_PARAM_NETCCOMPOSITION station = row.Tag is ST_PARAM_NETCCOMPOSITION old ? Copy(old) : new ST_PARAM_NETCCOMPOSITION();
-                    station.dwStNo = v[0];
-                    station.dwStationType = v[1];
-                    station.dwRXPoint = station.dwLocalRYPoint = v[2];
-                    station.dwRWwPoint = station.dwRWrPoint = v[3];
-                    rows.Add(station);
-                }
-                list = rows;
-                return true;
-            };
-            if (!ConfigEditorDialog.Show(inParam.sName, new Size(554, 310), "OK", accept, stations))
+            List<ST_PARAM_NETCCOMPOSITION> list = CompositionListEditor.Edit(inParam.sName, inParam.stNetCompositionList);
+            if (list == null)
             {
                 return Cancel;
             }
-            outParam = Copy(inParam);
+            outParam = CompositionListEditor.Copy(inParam);
             outParam.stNetCompositionList = list;
             outParam.stLinkRefreshList = new List<ST_PARAM_LINKREFLESH_SETTING>(inParam.stLinkRefreshList);
             outConfigData = new List<byte>(inConfigData);
@@ -95,16 +61,6 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
         private static string Range(uint start, uint points, bool first)
         {
             return points == 0 ? "" : (first ? start : start + points - 1).ToString("X");
-        }
-
-        private static T Copy<T>(T source) where T : new()
-        {
-            T copy = new T();
-            foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
-            {
-                field.SetValue(copy, field.GetValue(source));
-            }
-            return copy;
         }
     }
 }
