@@ -140,5 +140,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         HIDE_HSIOSUBWINDOW = 95,
         UPDATE_HSSUBWINDOW = 96,
         DISABLED_HSIOEDITERWND = 97,
+        /// <summary>The IE field network composition editor (269, NetCCLinkIEFieldControl): asked before a batch stores system data (ParamEventArgs.Object the node IDs; Cancel vetoes), fired after it swaps the unit configuration, and asked whether the configuration editor may open (ParamEventArgs.bParam1).</summary>
+        EVENTTYPE_REGIST_OPERATIONDATA = 98,
+        EVENTTYPE_NOTIFY_CHANGEUNITCONFIG = 99,
+        EVENTTYPE_CONFIRM_MNETTRANSFERSETTING = 100,
+        /// <summary>The IE nexus network composition editor (269, NetCCLinkIENexusControl) answers this with its safety communication's interval and cyclic time (a List of uint it fills).</summary>
+        PARAMETER_GET_SAFETY_COM_INTERVAL_AND_CYCLICTIME = 101,
     };
 }

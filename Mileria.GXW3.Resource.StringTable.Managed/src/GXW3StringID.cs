@@ -10991,5 +10991,10 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
         IDS_SIMPLEDEVCOMM_EXPORT_TITLE = 1501011600,
         IDS_SIMPLEDEVCOMM_EXPORT_START_NO = 1501011601,
         IDS_SIMPLEDEVCOMM_EXPORT_END_NO = 1501011602,
+        // The IE field network composition editor's messages (NetCCLinkIEFieldControl) (the comments give 40065 and 40067).
+        STR_NetCCLinkIEFieldSetting_Edited_SubMasterSetting = 40065,
+        STR_NetCCLinkIEFieldSetting_DifferentDeviceTypes = 40067,
+        STR_StartFailedParameter_CCIEF = 1501011750,
+        STR_ConfirmChangeConnectSysSet_CCIEF = 1501011751,
     }
 }
