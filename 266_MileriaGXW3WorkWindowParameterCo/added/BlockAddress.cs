@@ -15,6 +15,40 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
     {
         private readonly uint?[] m_Parts = new uint?[BlockAddressControl.AeraCount];
 
+        public BlockAddress()
+        {
+        }
+
+        /// <summary>From its 64-bit value: the block number in the high half, the address in the low half.</summary>
+        public BlockAddress(ulong ullValue)
+            : this((uint)(ullValue >> 32), (uint)(ullValue & 0xFFFFFFFF))
+        {
+        }
+
+        public BlockAddress(uint? dwBlockNo, uint? dwAddress)
+        {
+            BlockNo = dwBlockNo;
+            Address = dwAddress;
+        }
+
+        /// <summary>The 64-bit value (an unset part counts 0).</summary>
+        public static ulong ToValue(BlockAddress blockAddress)
+        {
+            return ((ulong)blockAddress.BlockNo.GetValueOrDefault() << 32) | blockAddress.Address.GetValueOrDefault();
+        }
+
+        public static ulong ToValue(string szText, BaseNumber baseNum)
+        {
+            return ToValue(Parse(szText, baseNum));
+        }
+
+        /// <summary>Whether the text holds neither part (the empty block address).</summary>
+        public static bool EmptyParse(string szText)
+        {
+            BlockAddress blockAddress = Parse(szText, BaseNumber.Hex);
+            return !blockAddress.BlockNo.HasValue && !blockAddress.Address.HasValue;
+        }
+
         public uint? BlockNo
         {
             get { return m_Parts[BlockAddressControl.AreaBlockNo]; }
@@ -31,7 +65,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         /// Reads "block.address" in the given base. A part that is empty or not a number in that
         /// base stays unset.
         /// </summary>
-        public static BlockAddress Parse(string szText, BaseNumber baseNum)
+        public static BlockAddress Parse(string szText, BaseNumber baseNum = BaseNumber.Decimal)
         {
             var result = new BlockAddress();
             string[] parts = (szText ?? string.Empty).Split('.');

@@ -162,5 +162,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         NonOrderIndex = 14,
         TopLastPointRevError = 15,
         TopLastDeviceTypeError = 16,
+        /// <summary>The simple CPU communication editor's (269) device checks: a bit range that is not
+        /// whole words, a block address off its unit, device points out of their range.</summary>
+        NG_INPUT_UNIT_STANDARD = 17,
+        NG_INPUT_UNIT_DIGIT = 18,
+        NG_DEV_POINT_RANGE = 19,
     }
 }

@@ -208,7 +208,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // check before the modulo below.
             if (0 == dwUnit)
             {
-                return (uint)InputErrCode.NG_INPUT_UNIT;
+                return (uint)InputErrCode.WrongUnit;
             }
 
             uint dwCommTarget = GetTargetUnitKindValue(szCommTarget);
@@ -237,11 +237,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 if (0 != (dwDevTopNo % dwUnit))
                 {
-                    wRef = (uint)InputErrCode.NG_INPUT_UNIT;
+                    wRef = (uint)InputErrCode.WrongUnit;
                 }
 
                 // NGの場合
-                if ((uint)InputErrCode.NG_INPUT_UNIT == wRef)
+                if ((uint)InputErrCode.WrongUnit == wRef)
                 {
                     szReviceUnit = dwUnit.ToString();
 
@@ -318,7 +318,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             uint dwLot = GetDeviceLot(szDeviceCode, stDevInfo);
             if (0 == dwUnit)
             {
-                return (uint)InputErrCode.NG_INPUT_UNIT;
+                return (uint)InputErrCode.WrongUnit;
             }
 
             uint dwCommTarget = GetTargetUnitKindValue(szCommTarget);
@@ -351,11 +351,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 dwDevLastNo++;
                 if (0 != (dwDevLastNo % dwUnit))
                 {
-                    wRef = (uint)InputErrCode.NG_INPUT_UNIT;
+                    wRef = (uint)InputErrCode.WrongUnit;
                 }
 
                 // NGの場合
-                if ((uint)InputErrCode.NG_INPUT_UNIT == wRef)
+                if ((uint)InputErrCode.WrongUnit == wRef)
                 {
                     szReviceUnit = dwUnit.ToString();
 
@@ -587,7 +587,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
                 else
                 {
-                    return (uint)InputErrCode.NG_INPUT_UNIT;
+                    return (uint)InputErrCode.WrongUnit;
                 }
             }
 
@@ -1847,11 +1847,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         ulong ullValue = 0;
                         if (16 == stOutDev.dwRadix)
                         {
-                            ullValue = BlockAddress.ToValue(szDevAddr, BaseNumber.HEXADECIMAL);
+                            ullValue = BlockAddress.ToValue(szDevAddr, BaseNumber.Hex);
                         }
                         else if (10 == stOutDev.dwRadix)
                         {
-                            ullValue = BlockAddress.ToValue(szDevAddr, BaseNumber.DECIMAL);
+                            ullValue = BlockAddress.ToValue(szDevAddr, BaseNumber.Decimal);
                         }
 
                         if (16 == stBlockAddressDevInfo.iUtilityDataRadix)
@@ -2572,7 +2572,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             wRef = (uint)CheckTopShiftDevice(stTopShiftDevInfo, dwDevTopNo, dwUnit, true, ref dwTopShiftValue);
 
             // トップシフトチェックNG?
-            if ((uint)InputErrCode.NG_INPUT_UNIT == wRef)
+            if ((uint)InputErrCode.WrongUnit == wRef)
             {
                 // トップシフト補正を行う
                 dwDevTopNo = ReviceTopShiftDeviceNo(stTopShiftDevInfo, dwDevTopNo, dwUnit, true, dwTopShiftValue, ref szReviceUnit);
@@ -2668,7 +2668,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             wRef = (uint)CheckTopShiftDevice(stTopShiftDevInfo, dwDevLastNo, dwUnit, false, ref dwTopShiftValue);
 
             // トップシフトチェックNG?
-            if ((uint)InputErrCode.NG_INPUT_UNIT == wRef)
+            if ((uint)InputErrCode.WrongUnit == wRef)
             {
                 // トップシフト補正を行う
                 dwDevLastNo = ReviceTopShiftDeviceNo(stTopShiftDevInfo, dwDevLastNo, dwUnit, false, dwTopShiftValue, ref szReviceUnit);
@@ -2778,14 +2778,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 if (dwBase % dwUnit != 0)
                 {
-                    return InputErrCode.NG_INPUT_UNIT;
+                    return InputErrCode.WrongUnit;
                 }
             }
             else
             {
                 if ((dwBase + 1) % dwUnit != 0)
                 {
-                    return InputErrCode.NG_INPUT_UNIT;
+                    return InputErrCode.WrongUnit;
                 }
             }
 
@@ -3020,8 +3020,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // The address part and the block number are checked against their own ranges. The unit
             // applies only to the address part.
             ST_PARAM_CHECK_SIMPLECPU_BLOCK_ADDRESS_RANGE stBlockAddressRange = stBlockAddressDevInfo.stAddressRangeRange;
-            if ((blockAddrress.AddressRange < stBlockAddressRange.range.dwMin)
-                || (blockAddrress.AddressRange > stBlockAddressRange.range.dwMax))
+            if ((blockAddrress.Address < stBlockAddressRange.range.dwMin)
+                || (blockAddrress.Address > stBlockAddressRange.range.dwMax))
             {
                 return InputErrCode.NG_DEV_POINT_RANGE;
             }
@@ -3036,14 +3036,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // 入力単位のチェック
             if (bTopDevice)
             {
-                if (blockAddrress.AddressRange % dwUnit != 0)
+                if (blockAddrress.Address % dwUnit != 0)
                 {
                     return InputErrCode.NG_INPUT_UNIT_DIGIT;
                 }
             }
             else
             {
-                if ((blockAddrress.AddressRange + 1) % dwUnit != 0)
+                if ((blockAddrress.Address + 1) % dwUnit != 0)
                 {
                     return InputErrCode.NG_INPUT_UNIT_DIGIT;
                 }
@@ -3058,7 +3058,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         private ulong ReviceBlockAddressDeviceNo(ST_PARAM_CHECK_SIMPLECPU_BLOCK_ADDRESS_DEVINFO stBlockAddressDevInfo, ulong ullDeviceNo, uint dwUnit, bool bTopDevice, ref string szReviceUnit)
         {
             BlockAddress stBlockAddress = new BlockAddress(ullDeviceNo);
-            uint dwTempNo = (uint)stBlockAddress.AddressRange;
+            uint dwTempNo = (uint)stBlockAddress.Address;
 
             ST_PARAM_CHECK_SIMPLECPU_BLOCK_ADDRESS_RANGE stAddressRange = stBlockAddressDevInfo.stAddressRangeRange;
             szReviceUnit = String.Format("{0} {1}", stAddressRange.dwDigit.ToString(), dwUnit.ToString());
@@ -3090,7 +3090,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // Overflow of the address part carries into the block number, using the range width as
             // the divisor. For example, with an address range 0..999 and start address 990 with 20
             // points, the result is 1009. That gives a carry of 1 and an address of 9.
-            uint dwTempNo = (uint)blockAddress.AddressRange + dwPoint - 1;
+            uint dwTempNo = (uint)blockAddress.Address + dwPoint - 1;
 
             if (dwTempNo < stBlockAddressDevInfo.stAddressRangeRange.range.dwMin)
             {
@@ -3137,7 +3137,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // Points equal the block difference × address width, plus the address difference + 1,
             // then converted by lot and factor. For example, with width 1000, going from block 3
             // address 990 to block 4 address 9 gives 1×1000 + (9−990) + 1 = 20.
-            dwPoint = (uint)(((tmpLast.BlockNo - tmpTop.BlockNo) * dwDigitValue + (tmpLast.AddressRange - tmpTop.AddressRange) + 1) * dwDevLot / dwDevCategoryLot);
+            dwPoint = (uint)(((tmpLast.BlockNo - tmpTop.BlockNo) * dwDigitValue + (tmpLast.Address - tmpTop.Address) + 1) * dwDevLot / dwDevCategoryLot);
 
             return true;
         }
@@ -3243,21 +3243,21 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             GetDeviceInfo(szDeviceCode, stDevInfo, ref devInfo);
 
             BlockAddress blockAddress = new BlockAddress(ullDeviceAddress);
-            BaseNumber eBaseNumber = BaseNumber.DECIMAL;
+            BaseNumber eBaseNumber = BaseNumber.Decimal;
 
             // Block addresses are written in hexadecimal only for radix 16 devices; every other
             // radix is decimal.
             if (10 == devInfo.dwRadix)
             {
-                eBaseNumber = BaseNumber.DECIMAL;
+                eBaseNumber = BaseNumber.Decimal;
             }
             else if (16 == devInfo.dwRadix)
             {
-                eBaseNumber = BaseNumber.HEXADECIMAL;
+                eBaseNumber = BaseNumber.Hex;
             }
             else
             {
-                eBaseNumber = BaseNumber.DECIMAL;
+                eBaseNumber = BaseNumber.Decimal;
             }
 
             return blockAddress.ToString(eBaseNumber);
@@ -3275,19 +3275,19 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             ST_PARAM_WNDINFO_SIMPLECPUCOMM_DEVINFO devInfo = new ST_PARAM_WNDINFO_SIMPLECPUCOMM_DEVINFO();
             GetDeviceInfo(szDeviceCode, stDevInfo, ref devInfo);
 
-            BaseNumber eBaseNumber = BaseNumber.DECIMAL;
+            BaseNumber eBaseNumber = BaseNumber.Decimal;
 
             if (10 == devInfo.dwRadix)
             {
-                eBaseNumber = BaseNumber.DECIMAL;
+                eBaseNumber = BaseNumber.Decimal;
             }
             else if (16 == devInfo.dwRadix)
             {
-                eBaseNumber = BaseNumber.HEXADECIMAL;
+                eBaseNumber = BaseNumber.Hex;
             }
             else
             {
-                eBaseNumber = BaseNumber.DECIMAL;
+                eBaseNumber = BaseNumber.Decimal;
             }
 
             return BlockAddress.ToValue(szDeviceAddress, eBaseNumber);

@@ -304,19 +304,19 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 FlexGrid.Cols[23].Width = 150;
 
                 //イベントハンドラ登録
-                m_EventTransferInstance.SetControl(m_llElementID, MenuType.DEVASSIGN_METHOD_LAST, this);
-                m_EventTransferInstance.SetControl(m_llElementID, MenuType.DEVASSIGN_METHOD_POINT, this);
-                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.DEVASSIGN_METHOD_LAST, new EventFuncParamArgs(OnUpdateDevAssignMethodLast));
-                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.DEVASSIGN_METHOD_POINT, new EventFuncParamArgs(OnUpdateDevAssignMethodPoint));
-                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.DEVASSIGN_METHOD_LAST, new EventFuncVoid(OnDevAssignMethodLast));
-                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.DEVASSIGN_METHOD_POINT, new EventFuncVoid(OnDevAssignMethodPoint));
+                m_EventTransferInstance.SetControl(m_llElementID, MenuType.LocalDevInputType_Last, this);
+                m_EventTransferInstance.SetControl(m_llElementID, MenuType.LocalDevInputType_Point, this);
+                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.LocalDevInputType_Last, new EventFuncParamArgs(OnUpdateDevAssignMethodLast));
+                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.LocalDevInputType_Point, new EventFuncParamArgs(OnUpdateDevAssignMethodPoint));
+                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.LocalDevInputType_Last, new EventFuncVoid(OnDevAssignMethodLast));
+                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.LocalDevInputType_Point, new EventFuncVoid(OnDevAssignMethodPoint));
 
-                m_EventTransferInstance.SetControl(m_llElementID, MenuType.IPADDRESS_DEC, this);
-                m_EventTransferInstance.SetControl(m_llElementID, MenuType.IPADDRESS_HEX, this);
-                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.IPADDRESS_DEC, new EventFuncParamArgs(OnUpdateInputIPAddrHexType10));
-                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.IPADDRESS_HEX, new EventFuncParamArgs(OnUpdateInputIPAddrHexType16));
-                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.IPADDRESS_DEC, new EventFuncVoid(OnInputIPAddrHexType10));
-                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.IPADDRESS_HEX, new EventFuncVoid(OnInputIPAddrHexType16));
+                m_EventTransferInstance.SetControl(m_llElementID, MenuType.IpAddress_InputHexType10, this);
+                m_EventTransferInstance.SetControl(m_llElementID, MenuType.IpAddress_InputHexType16, this);
+                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.IpAddress_InputHexType10, new EventFuncParamArgs(OnUpdateInputIPAddrHexType10));
+                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.IpAddress_InputHexType16, new EventFuncParamArgs(OnUpdateInputIPAddrHexType16));
+                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.IpAddress_InputHexType10, new EventFuncVoid(OnInputIPAddrHexType10));
+                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.IpAddress_InputHexType16, new EventFuncVoid(OnInputIPAddrHexType16));
 
                 //デバイスアナライザからの通知受信設定
                 m_EventTransferInstance.SetNotify(m_llElementID, NID.ENET_OwnNode_IpAddress, UpdateOwnNodeIpAddress);
@@ -431,13 +431,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     {
                         // Input types with no case here keep DefaultCell colours until the first
                         // UpdateForm recomputes the type through GetCellType.
-                        CellType wCellType = CellType.DefaultCell;
+                        CellType wCellType = CellType.Default;
 
                         switch (ItemInfo.GetInputType(iCol))
                         {
                             case InputType_String:
                                 {
-                                    wCellType = CellType.StringCell;
+                                    wCellType = CellType.TextBox;
                                     string szTemp = string.Empty;
                                     ItemInfo.GetValueString(ref szTemp, iCol);
                                     FlexGrid[ItemInfo.DispRow, iCol] = szTemp;
@@ -454,7 +454,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
                             case InputType_CheckBox:
                                 {
-                                    wCellType = CellType.MaskCell;
+                                    wCellType = CellType.Mask;
                                     FlexGrid[ItemInfo.DispRow, iCol] = StringResource.Instance.GetString(GXW3StringID.SID_GXW3_CommonString_StringPatern_IOSettingMask);
                                 }
                                 break;
@@ -796,35 +796,35 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // from the input-type step.
             switch (wCellType)
             {
-                case CellType.Edittable:
+                case CellType.Normal:
                     {
                         cellStyle.ForeColor = ColorDefine.ForeColor_Black;
                         cellStyle.BackColor = ColorDefine.BackColor_Default;
                     }
                     break;
 
-                case CellType.DefaultCell:
+                case CellType.Default:
                     {
                         cellStyle.ForeColor = ColorDefine.ForeColor_Default;
                         cellStyle.BackColor = ColorDefine.BackColor_Default;
                     }
                     break;
 
-                case CellType.ErrorCell:
+                case CellType.Error:
                     {
                         cellStyle.ForeColor = ColorDefine.ForeColor_Error;
                         cellStyle.BackColor = ColorDefine.BackColor_Error;
                     }
                     break;
 
-                case CellType.ReadOnly:
+                case CellType.Readonly:
                     {
                         cellStyle.ForeColor = ColorDefine.ForeColor_Black;
                         cellStyle.BackColor = ColorDefine.BackColor_Mask;
                     }
                     break;
 
-                case CellType.MaskCell:
+                case CellType.Mask:
                     {
                         cellStyle.BackColor = ColorDefine.BackColor_Mask;
                     }
@@ -848,18 +848,18 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             // Priority order: an error beats read-only, and read-only beats default. A read-only
             // cell in error is therefore drawn in error colours.
-            CellType wCellType = CellType.Edittable;
+            CellType wCellType = CellType.Normal;
             if (ItemInfo.IsError(iCol))
             {
-                wCellType = CellType.ErrorCell;
+                wCellType = CellType.Error;
             }
             else if (ItemInfo.IsReadOnlyCol(iCol))
             {
-                wCellType = CellType.ReadOnly;
+                wCellType = CellType.Readonly;
             }
             else if (ItemInfo.IsDefaultValue(iCol))
             {
-                wCellType = CellType.DefaultCell;
+                wCellType = CellType.Default;
             }
 
             return wCellType;
@@ -914,8 +914,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdateForm(RowList);
 
                 //  GXW更新通知
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.EVENT_OPERATION_DATA, ChangeData);
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENT_WINDOW_MODIFIED, EventParam.Null);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, ChangeData);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
 
                 // CursorCell.TopRow must be a data row here, because its UserData is cast to int.
                 UpdataDescription((int)(FlexGrid.Rows[FlexGrid.CursorCell.TopRow].UserData), FlexGrid.Col);
@@ -1208,7 +1208,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 bRet = m_ItemController.CheckAllEditValue();
                 UpdateForm();
 
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENT_EDIT_ERROR, EventParam.Null);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.NotifyCheckEditValueResult, EventParam.None);
             }
             return bRet;
         }
@@ -1256,12 +1256,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     CommStartWaitTimeValue.Select();
                     CommStartWaitTimeValue.Focus();
 
-                    m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.EVENT_UPDATE_DESCRIPTION, m_ItemController.CommStartWaitTimeDescription);
+                    m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, m_ItemController.CommStartWaitTimeDescription);
                     m_szPreDescription = m_ItemController.CommStartWaitTimeDescription;
 
-                    if (ParamEventArgs.JumpTypes.Jump == args.JumpType)
+                    if (ParamEventArgs.JumpTypes.JumpCheck == args.JumpType)
                     {
-                        m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENT_EDIT_ERROR, EventParam.Null);
+                        m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.NotifyCheckEditValueResult, EventParam.None);
                     }
                 }
                 else
@@ -1301,18 +1301,18 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     }
 
                     //  jump。パラメータチェーック実行、修正リスト更新
-                    if (ParamEventArgs.JumpTypes.Jump == args.JumpType)
+                    if (ParamEventArgs.JumpTypes.JumpCheck == args.JumpType)
                     {
                         // A jump rechecks every value and refreshes the grid, so error colours and
                         // the error list match the current data.
                         m_ItemController.CheckEditValue();
                         UpdateForm();
 
-                        m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENT_EDIT_ERROR, EventParam.Null);
+                        m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.NotifyCheckEditValueResult, EventParam.None);
                     }
                 }
 
-                m_EventTransferInstance.FireEvent<ushort>(m_llElementID, EventType.EVENT_ACTIVATE_PARAMETER, m_wCategoryID);
+                m_EventTransferInstance.FireEvent<ushort>(m_llElementID, EventType.SetCategory, m_wCategoryID);
             }
             finally
             {
@@ -1391,7 +1391,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdataDescription((int)(FlexGrid.Rows[FlexGrid.CursorCell.TopRow].UserData), FlexGrid.Col);
             }
 
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENT_WINDOW_MODIFIED, EventParam.Null);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
         }
 
         public void DoRestoreEditOperation(OperationData operation, EdittingData EditInfo)
@@ -1698,8 +1698,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 UpdataDescription((int)(FlexGrid.Rows[FlexGrid.CursorCell.TopRow].UserData), FlexGrid.Col);
 
                 //  GXW更新通知
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.EVENT_OPERATION_DATA, ChangeDataList);
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENT_WINDOW_MODIFIED, EventParam.Null);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, ChangeDataList);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
 
             return;
@@ -2045,7 +2045,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     if (0 < ChangeData.Count)
                     {
                         // GXWに通知
-                        m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.EVENT_OPERATION_DATA, ChangeData);
+                        m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, ChangeData);
                     }
                 }
             }
@@ -2056,7 +2056,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // セル内容更新
             UpdateForm(RowList);
 
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENT_WINDOW_MODIFIED, EventParam.Null);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
 
             // The row is redrawn and the window is marked modified even when the dialog was
             // cancelled.
@@ -2073,7 +2073,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (MouseButtons.Right == e.Button)
             {
                 Point BasePoint = FlexGrid.PointToScreen(new Point(e.X, e.Y));
-                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.EVENT_WINDOW_CONTEXTMENU, BasePoint);
+                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowContextMenu, BasePoint);
             }
         }
         /// <summary>
@@ -2125,7 +2125,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             UpdateForm(RowList);
 
             // GXWに変更を通知
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENT_WINDOW_MODIFIED, EventParam.Null);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
 
             // The description depends on the unit kind, so it is refreshed only when a column that
             // can change the target or destination type is edited.
@@ -2222,7 +2222,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // share a description sends nothing.
             if (m_szPreDescription != szDescription)
             {
-                m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.EVENT_UPDATE_DESCRIPTION, szDescription);
+                m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, szDescription);
                 m_szPreDescription = szDescription;
             }
         }
@@ -2270,7 +2270,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < ChangeData.Count)
             {
                 // GXWに通知
-                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.EVENT_OPERATION_DATA, ChangeData);
+                m_EventTransferInstance.FireEvent<OperationData>(m_llElementID, EventType.RegistOperationData, ChangeData);
             }
         }
         /// <summary>
@@ -2338,7 +2338,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 Rectangle RectangeTemp = FlexGrid.GetCellRect(FlexGrid.Selection.r1,
                                                               FlexGrid.Selection.c1);
                 Rectangle ScreenRect = FlexGrid.RectangleToScreen(RectangeTemp);
-                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.EVENT_WINDOW_CONTEXTMENU,
+                m_EventTransferInstance.FireEvent<Point>(m_llElementID, EventType.ShowContextMenu,
                                                           new Point(ScreenRect.Left, ScreenRect.Bottom));
             }
         }
@@ -2350,7 +2350,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="args">EventArgs</param>
         private void CommStartWaitTimeTextBox_GotFocus(object sender, EventArgs args)
         {
-            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.EVENT_UPDATE_DESCRIPTION, m_ItemController.CommStartWaitTimeDescription);
+            m_EventTransferInstance.FireEvent<string>(m_llElementID, EventType.UpdateGuidance, m_ItemController.CommStartWaitTimeDescription);
             m_szPreDescription = m_ItemController.CommStartWaitTimeDescription;
         }
         /// <summary>
@@ -2373,7 +2373,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // The window is marked modified only when the stored wait time actually changed.
                 if (bChanged)
                 {
-                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENT_WINDOW_MODIFIED, EventParam.Null);
+                    m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
                 }
             }
         }
@@ -2390,7 +2390,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             if (bChanged)
             {
-                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENT_WINDOW_MODIFIED, EventParam.Null);
+                m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
             }
         }
 
@@ -2510,7 +2510,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // is marked modified.
             m_ItemController.UpdateFirstCommSetting(FirstCommSetting_CheckBox.Checked);
 
-            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.EVENT_WINDOW_MODIFIED, EventParam.Null);
+            m_EventTransferInstance.FireEvent<EventParam>(m_llElementID, EventType.UpdateTreeStatus, EventParam.None);
         }
         #endregion
     }

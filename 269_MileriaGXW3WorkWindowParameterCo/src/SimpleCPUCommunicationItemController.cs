@@ -277,10 +277,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     switch (m_dwSimpleCPUType)
                     {
                         case 1:
-                            uLocalIPAddress = IPAddress.ToValue("192 . 168 . 3 . 251", BaseNumber.BaseNum_Hex);
+                            uLocalIPAddress = IPAddress.ToValue("192 . 168 . 3 . 251", BaseNumber.Hex);
                             break;
                         default:
-                            uLocalIPAddress = IPAddress.ToValue("192 . 168 . 3 . 250", BaseNumber.BaseNum_Hex);
+                            uLocalIPAddress = IPAddress.ToValue("192 . 168 . 3 . 250", BaseNumber.Hex);
                             break;
                     }
                 }
@@ -289,10 +289,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     switch (m_dwPortNo)
                     {
                         case 1:
-                            uLocalIPAddress = IPAddress.ToValue("192 . 168 . 3 . 40", BaseNumber.BaseNum_Hex);
+                            uLocalIPAddress = IPAddress.ToValue("192 . 168 . 3 . 40", BaseNumber.Hex);
                             break;
                         case 2:
-                            uLocalIPAddress = IPAddress.ToValue("192 . 168 . 4 . 40", BaseNumber.BaseNum_Hex);
+                            uLocalIPAddress = IPAddress.ToValue("192 . 168 . 4 . 40", BaseNumber.Hex);
                             break;
                         default:
                             return false;
@@ -300,7 +300,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
                 else
                 {
-                    uLocalIPAddress = IPAddress.ToValue("192 . 168 . 3 . 39", BaseNumber.BaseNum_Hex);
+                    uLocalIPAddress = IPAddress.ToValue("192 . 168 . 3 . 39", BaseNumber.Hex);
                 }
             }
             m_dwHostIPAddress = uLocalIPAddress;
@@ -323,10 +323,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         switch (m_dwPortNo)
                         {
                             case 1:
-                                uSystemBIPAddress = IPAddress.ToValue("192 . 168 . 3 . 42", BaseNumber.BaseNum_Hex);
+                                uSystemBIPAddress = IPAddress.ToValue("192 . 168 . 3 . 42", BaseNumber.Hex);
                                 break;
                             case 2:
-                                uSystemBIPAddress = IPAddress.ToValue("192 . 168 . 4 . 42", BaseNumber.BaseNum_Hex);
+                                uSystemBIPAddress = IPAddress.ToValue("192 . 168 . 4 . 42", BaseNumber.Hex);
                                 break;
                             default:
                                 return false;
@@ -334,7 +334,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     }
                     else
                     {
-                        uSystemBIPAddress = IPAddress.ToValue("192 . 168 . 3 . 41", BaseNumber.BaseNum_Hex);
+                        uSystemBIPAddress = IPAddress.ToValue("192 . 168 . 3 . 41", BaseNumber.Hex);
                     }
                 }
                 m_dwIPAddressSystemB = uSystemBIPAddress;
@@ -487,7 +487,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 var cpuInfo = IParameterMELSECNETUnitInfo.GetOpenCpuInfo();
                 // A CPU that is not running redundant never has a redundant setting. Only
                 // redundant CPUs ask the hardware info provider.
-                if (ST_PARAM_CPU_INFO.ExecMode.REDUNDANT != cpuInfo.iExecMode)
+                if (ST_PARAM_CPU_INFO.ExecMode.Redundant != cpuInfo.iExecMode)
                     return true;
                 IHWInfoProvider HWInfoProvider;
                 new Mileria.GXW3.ServiceBus.Managed.ServiceProvider().ProvideService(out HWInfoProvider);
@@ -684,7 +684,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 Args.dwParam3 = ErrorInfoList[0].dwSubInfo2;
                 Args.bParam1 = true;
                 Args.iParam1 = ErrorInfoList[0].iErrorCode;
-                this.m_EventTransferInstance.FireEvent<ParamEventArgs>(this.m_llElementID, EventType.ERROR_INFO_UPDATE, Args);
+                this.m_EventTransferInstance.FireEvent<ParamEventArgs>(this.m_llElementID, EventType.ErrorOccurred, Args);
                 m_CheckerAccessor.ShowErrorMessage();
             }
         }
@@ -735,7 +735,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     {
                         szIPAddressText = "192 . 168 . 3 . 39";
                     }
-                    dwIPAddress = IPAddress.ToValue(szIPAddressText, BaseNumber.BaseNum_Hex);
+                    dwIPAddress = IPAddress.ToValue(szIPAddressText, BaseNumber.Hex);
                 }
                 else
                 {
@@ -786,7 +786,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     {
                         szIPAddressText = "192 . 168 . 3 . 41";
                     }
-                    dwIPAddress = IPAddress.ToValue(szIPAddressText, BaseNumber.BaseNum_Hex);
+                    dwIPAddress = IPAddress.ToValue(szIPAddressText, BaseNumber.Hex);
                 }
                 else
                 {

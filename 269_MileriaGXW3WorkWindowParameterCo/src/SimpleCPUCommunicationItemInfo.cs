@@ -17,7 +17,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 	/// <summary>
 	/// 簡易CPU間通信設定のセルデータ情報クラス
 	/// </summary>
-	class SimpleCPUCommunicationItemInfo : SimpleCPUCommunicationAttribute
+	partial class SimpleCPUCommunicationItemInfo : SimpleCPUCommunicationAttribute
 	{
 		#region 各プロパティ定義
 
@@ -201,7 +201,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			SetError(false);
 
 			// IPアドレスの基数を10進数で初期化
-			m_IPAddrRadix = BaseNumber.TypeDecimal;
+			m_IPAddrRadix = BaseNumber.Decimal;
 			// ホスト側IPアドレスの設定
 			if (1 == m_iPattern)
 			{	// QnUDVCPU専用用途の場合
@@ -1217,7 +1217,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			// that is either a device number or a block address.
 			ushort type = GetInputType(iCol);
 
-			if (CellType.IPAddressDevice == type)
+			if (SimpleCPUInputType.Device == type)
 			{	// IPアドレス(デバイス)の場合
 				// Blank input is accepted as no error, and szReviceString is left unchanged.
 				if (string.IsNullOrWhiteSpace(szString))
@@ -1267,7 +1267,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 					string szErrWordDeviceCode = string.Empty;
 					string szErrWordDeviceNo = string.Empty;
 
-					dwError = dataComplement.CheckValidity(szString, iCol, ref szErrWordDeviceCode, ref szErrWordDeviceNo, CellType.IPAddressDevice);
+					dwError = dataComplement.CheckValidity(szString, iCol, ref szErrWordDeviceCode, ref szErrWordDeviceNo, SimpleCPUInputType.Device);
 				
 					if (dwError != (uint)SimpleCPUCommunicationCheckEnum.NoError)
 					{
@@ -1355,7 +1355,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 					}
 				}
 			}
-			else if (CellType.Number == type)
+			else if (SimpleCPUInputType.Number == type)
 			{
 				if (string.IsNullOrWhiteSpace(szString))
 				{
@@ -1389,11 +1389,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 					}
 				}
 			}
-			else if (CellType.Text == type)
+			else if (SimpleCPUInputType.Comment == type)
 			{
 				szReviceString = szString;
 			}
-			else if (CellType.DeviceBlockAddress == type)
+			else if (SimpleCPUInputType.BlockAddress == type)
 			{
 				// 「ー」にする時は「ー」を返すだけとして処理する
 				if (BlockAddress.EmptyParse(szString))
@@ -1418,7 +1418,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 					string szErrWordDeviceCode = string.Empty;
 					string szErrDeviceBlockAddress = string.Empty;
 
-					dwError = dataComplement.CheckValidity(szString, iCol, ref szErrWordDeviceCode, ref szErrDeviceBlockAddress, CellType.DeviceBlockAddress);
+					dwError = dataComplement.CheckValidity(szString, iCol, ref szErrWordDeviceCode, ref szErrDeviceBlockAddress, SimpleCPUInputType.BlockAddress);
 
 					if (dwError != (uint)SimpleCPUCommunicationCheckEnum.NoError)
 					{
@@ -1544,8 +1544,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			}
 			else
 			{
-				if (dwIpAddress > IPAddress.ToValue("223 . 255 . 255 . 254", BaseNumber.TypeDecimal) ||
-						dwIpAddress < IPAddress.ToValue("0 . 0 . 0 . 1", BaseNumber.TypeDecimal))
+				if (dwIpAddress > IPAddress.ToValue("223 . 255 . 255 . 254", BaseNumber.Decimal) ||
+						dwIpAddress < IPAddress.ToValue("0 . 0 . 0 . 1", BaseNumber.Decimal))
 				{
 					return false;
 				}
@@ -1581,7 +1581,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 						}
 
 						// ポートボックス入力可否状態を判定する
-						if (SimCPUMaskPortNoType.Mask == typeTarget.dwMaskPortNo || (SimCPUMaskPortNoType.UDP == typeTarget.dwMaskPortNo && (uint)SimpleCPUProtocolType.UDP == dwProtocolType))
+						if (SimCPUMaskPortNoType.Mask == typeTarget.dwMaskPortNo || (SimCPUMaskPortNoType.UDP == typeTarget.dwMaskPortNo && (uint)SimCPUProtocolType.UDP == dwProtocolType))
 						{   // ターゲットとプロトコルモードによる編集値制御が有効な場合
 							if (!string.IsNullOrEmpty(typeTarget.szDefaultPortNo))
 							{   //ターゲットにN/Aが含まれていない場合

@@ -263,7 +263,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         {
                             // Picking a valid read or write pattern resets the row to defaults:
                             // same-interval communication with a timeout of 100.
-                            m_szEditString[2] = (m_Attribute.GetCommSettingTypeString((uint)CommSettingType.SAME_INTERVAL));
+                            m_szEditString[2] = (m_Attribute.GetCommSettingTypeString((uint)SimpleCPUCommunicateCommSettingType.FixedIntrvl));
                             // An invalid code in column 1 falls to the else branches below, which
                             // clear the dependent columns just as an empty entry does.
                             m_szEditString[3] = 100.ToString(); //タイムアウト
@@ -412,7 +412,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             m_szEditString[3] = (string.Empty); //タイムアウト
                             m_szEditString[26] = (string.Empty);
                         }
-                        else if ((uint)CommSettingType.SAME_INTERVAL == m_Attribute.GetCommSettingTypeValue(m_szEditString[2]))
+                        else if ((uint)SimpleCPUCommunicateCommSettingType.FixedIntrvl == m_Attribute.GetCommSettingTypeValue(m_szEditString[2]))
                         {
                             m_szEditString[3] = 100.ToString(); //タイムアウト
                             m_szEditString[26] = 30.ToString();

@@ -10987,5 +10987,7 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
         IDS_XML_IMPORT_COMPLETED = 1501011400,
         IDS_XML_EXPORT_COMPLETED = 1501011401,
         IDS_XML_EXPORT_FAILED = 1501011402,
+        // The simple CPU communication editor's target with no connection.
+        SID_SIMPLECPU_TARGET_NOT_CONNECT = 1501011550,
     }
 }
