@@ -111,5 +111,33 @@ namespace Parameter.Tests
                 }
             }
         }
+    
+        // A fixed interval under 10 ms is refused as typed (the checker records the row's error),
+        // 10 ms is taken; a timeout under 10 ms is refused the same way.
+        [Fact]
+        public void An_interval_or_timeout_under_10_ms_is_refused()
+        {
+            var stored = new ST_PARAM_SIM_CPU_COMM_SETTING { dwSettingNo = 1, dwConnectPattern = 1, dwCommTiming = 1, dwCommInterval = 100 };
+            stored.stDstTransTarget.dwTransUnitKind = 1;
+            stored.stDstTransTarget.TransIPAddress = new List<ushort> { 192, 168, 3, 40 };
+            using (var provider = new EntityProvider())
+            {
+                var editor = CreateEditor(CreatePort(provider, stored));
+                using ((System.IDisposable)editor)
+                {
+                    object controller = ToolDialogHost.Field<object>(editor, "m_ItemController");
+                    var check = controller.GetType().GetMethod("CheckAndChangeInputString");
+                    var checker = ToolDialogHost.Field<CheckerAccessor>(controller, "m_CheckerAccessor");
+                    System.Func<int, string, bool> typed = (col, text) => (bool)check.Invoke(controller, new object[] { 0, col, false, text });
+
+                    Assert.False(typed(3, "9"));
+                    Assert.True(checker.IsError());
+                    Assert.True(typed(3, "10"));
+                    Assert.False(checker.IsError());
+                    Assert.False(typed(24, "9"));
+                    Assert.True(typed(24, "10"));
+                }
+            }
+        }
     }
 }
