@@ -111,7 +111,7 @@ namespace Parameter.Tests
                 }
             }
         }
-    
+
         // A fixed interval under 10 ms is refused as typed (the checker records the row's error),
         // 10 ms is taken; a timeout under 10 ms is refused the same way.
         [Fact]
