@@ -17,7 +17,6 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     {
         private readonly ST_PARAM_WNDINFO_SIMPLECPUCOMM m_stWndInfo;
         private readonly BaseNumber m_Radix;
-        private readonly uint m_dwSimCPUType;
         private readonly SimpleCPUCommunicateTarget m_Target = new SimpleCPUCommunicateTarget();
         private readonly ComboBox m_cmbTarget = new ComboBox();
         private readonly TextBox m_txtIPAddress = new TextBox();
@@ -41,7 +40,6 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             m_stWndInfo = stWndInfo;
             m_Radix = radix;
-            m_dwSimCPUType = dwSimCPUType;
             m_Target.Initialize(orgTarget.UnitKind, orgTarget.IPAddressValue, orgTarget.ProtocolType, orgTarget.PortNo, orgTarget.HostPortNo, orgTarget.Option);
 
             string[] labels = { "CommunicationTarget", "IPAddress", "Protocol", "PortNo", "HostPortNo" };
