@@ -10996,5 +10996,7 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
         STR_NetCCLinkIEFieldSetting_DifferentDeviceTypes = 40067,
         STR_StartFailedParameter_CCIEF = 1501011750,
         STR_ConfirmChangeConnectSysSet_CCIEF = 1501011751,
+        // The simple CPU communication editor's target with no connection.
+        SID_SIMPLECPU_TARGET_NOT_CONNECT = 1501011550,
     }
 }
