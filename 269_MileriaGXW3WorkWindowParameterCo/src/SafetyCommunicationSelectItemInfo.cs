@@ -20,7 +20,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     /// <summary>
     /// 安全通信機能 共有する情報クラス 
     /// </summary>
-    public class SafetyCommunicationSelectItemInfo
+    public partial class SafetyCommunicationSelectItemInfo
     {
         /// <summary>
         /// 選択フラグ

@@ -154,7 +154,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         public void OnInputIPAddrHexType16()
         {
             //ホストIPアドレスの表示形式が「16進」に切り替わった
-            m_bnHostIpAddress = BaseNumber.Hexadecimal;
+            m_bnHostIpAddress = BaseNumber.Hex;
         }
 
         /// <summary>

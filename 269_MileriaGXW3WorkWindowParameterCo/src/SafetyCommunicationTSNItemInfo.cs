@@ -13,7 +13,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     /// <summary>
     /// 安全通信設定(CC-IE TSN)の1行分の管理クラス
     /// </summary>
-    public class SafetyCommunicationTSNItemInfo : SafetyCommunicationItemInfo
+    public partial class SafetyCommunicationTSNItemInfo : SafetyCommunicationItemInfo
     {
         #region インスタンス変数
 

@@ -193,7 +193,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             break;
                         case SafetyCommunicationTSNSelectItemInfo.INPUT_TYPE_IPADDRESS:
                             // IP address cells are edited through an IPAddressControl in decimal.
-                            cellStyle.Editor = new IPAddressControl( IPAddress.TypeNomal, BaseNumber.BASE10 );
+                            cellStyle.Editor = new IPAddressControl( IPAddress.TypeNomal, BaseNumber.Decimal );
                             break;
                         default:
                             break;

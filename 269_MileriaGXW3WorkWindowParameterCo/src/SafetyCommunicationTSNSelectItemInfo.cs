@@ -11,7 +11,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     /// <summary>
     /// 安全通信局の一覧情報
     /// </summary>
-    public class SafetyCommunicationTSNSelectItemInfo : SafetyCommunicationSelectItemInfo
+    public partial class SafetyCommunicationTSNSelectItemInfo : SafetyCommunicationSelectItemInfo
     {
         /// <summary>
         /// Keyed error details; IsError needs Clear to have created the dictionary first, or it
@@ -43,7 +43,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             base.Clear();
             // Defaults are an empty IP address, a connection count of 1 and a safety protocol
             // version of 0x02. The S data size starts at ushort.MaxValue.
-            this.m_IPAdress = IPAddress.Parse( IPAddressControl.EmptyIPAddress, BaseNumber.BASE10 );
+            this.m_IPAdress = IPAddress.Parse( IPAddressControl.EmptyIPAddress, BaseNumber.Decimal );
             this.m_ConnectionCount       = 1;
             this.m_ucSafetyProtocolVersion  = 0x02;
             this.m_wSDataSize            = ushort.MaxValue;
@@ -140,7 +140,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="dispStr"></param>
         public void GetIPAddress( ref String dispStr )
         {
-            dispStr = m_IPAdress.ToString( BaseNumber.BASE10 );
+            dispStr = m_IPAdress.ToString( BaseNumber.Decimal );
         }
 
         public void GetConnectionCount( ref String dispStr )
