@@ -3471,5 +3471,10 @@ namespace Mileria.GXW3.Utility.Managed.Parameter
         /// version) takes from its parent screen; a number no node uses.
         /// </summary>
         public static uint NetParameter_DefaultRouter_SubnetMask1 = 6110;
+        /// <summary>
+        /// A network unit's data link network start number, which the safety communication TSN
+        /// station selection reads when it imports a station from another project; a number no node uses.
+        /// </summary>
+        public static uint MELSECNET_DataLink_NetworkStartNo = 5029;
     }
 }

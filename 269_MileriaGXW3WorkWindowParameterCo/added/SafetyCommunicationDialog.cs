@@ -20,6 +20,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool Check(ref List<SafetyCommunicationItemInfo> CheckData, bool inputPoint, out bool error);
         }
 
+        /// <summary>The empty text (a new row's and a new style's name).</summary>
+        public const string STR_NULL = "";
+
         /// <summary>Rows above the first setting row (SafetyCommunicationItemInfo numbers rows from DispRow - 3 + 1).</summary>
         protected const int FixedRowCount = 3;
 

@@ -16,6 +16,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 	public class SafetyCommunicationSelectDialog : System.Windows.Forms.Form
 	{
 		#region define
+		/// <summary>The backspace key's character (the number cells' key filters let it through).</summary>
+		protected const char chrBackspace = '\b';
 		/// <summary>
 		/// セルのスタイル管理クラス
 		/// </summary>

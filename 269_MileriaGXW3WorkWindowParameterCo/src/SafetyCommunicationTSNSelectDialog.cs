@@ -577,11 +577,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         protected override void UpdateFlexGridCell( SafetyCommunicationSelectItemInfo itemInfo, int iCol )
         {
             // Editable cells get the EditBlue style; read-only cells get the ReadOnly style.
-            UInt16 sytleKind = SafetyCommunicationTSNSelectDialog.CellStyleKind.EditBlue;
+            UInt16 sytleKind = (UInt16)CellType.Normal;
 
             if( itemInfo.IsReadOnlyCol( iCol ) )
             {
-                sytleKind = SafetyCommunicationTSNSelectDialog.CellStyleKind.ReadOnly;
+                sytleKind = (UInt16)CellType.Readonly;
             }
 
             SetCellStyle( itemInfo.DispRow, iCol, sytleKind );
@@ -691,7 +691,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 ReferenceProject.ParamErr err = refProject.GetTypeElementList(
                                                 Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.ParameterMELSECNETUnitInfo,
                                                 out elementArray );
-                if( ReferenceProject.ParamErr.None != err || null == elementArray )
+                if( ReferenceProject.ParamErr.Success != err || null == elementArray )
                 {
                     return ImportResult.Logical;
                 }
@@ -723,7 +723,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     {
                         continue;
                     }
-                    refProject.GetParameterValue( paramInfo, (uint)Mileria.GXW3.Utility.Managed.Parameter.NID.MELSECNET_GroupNo, out dwNetWorkNo );    // ネットワークグループNo.
+                    refProject.GetParameterValue( paramInfo, (uint)Mileria.GXW3.Utility.Managed.Parameter.NID.MNET_GroupNo, out dwNetWorkNo );    // ネットワークグループNo.
                     // The group number has to equal this station's network number.
                     if( m_CCIEN.dwNetworkNo != dwNetWorkNo )
                     {
@@ -732,7 +732,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     // 設定情報取得
                     Mileria.GXW3.Utility.Managed.Parameter.CGCParam_IntermediateParam_SafetyCommunicationSetting safetyCommunicationSettingObj
                             = new Mileria.GXW3.Utility.Managed.Parameter.CGCParam_IntermediateParam_SafetyCommunicationSetting();
-                    paramInfo.GetParameterData( (uint)Mileria.GXW3.Utility.Managed.Parameter.NID.MELSECNET_SafetyCommunicationSetting,
+                    paramInfo.GetParameterData( (uint)Mileria.GXW3.Utility.Managed.Parameter.NID.MNET_SafetyCommunication_Setting,
                            (Mileria.GXW3.Utility.Managed.Parameter.IGCParam_IntermediateParam)safetyCommunicationSettingObj );
                     if( null == safetyCommunicationSettingObj )
                     {

@@ -110,6 +110,8 @@ namespace C1.Win.C1FlexGrid
         public int IndexOf(T item) => Items.IndexOf(item);
 
         public T Add() { var item = Create(); Items.Add(item); Grid.OnLayoutChanged(); return item; }
+        /// <summary>Adds <paramref name="count"/> rows or columns at the end.</summary>
+        public void Add(int count) { Count = Count + count; Grid.OnLayoutChanged(); }
         public T Insert(int index) { var item = Create(); Items.Insert(index, item); Grid.OnLayoutChanged(); return item; }
         public void Remove(int index) { Items.RemoveAt(index); Grid.OnLayoutChanged(); }
         public void RemoveRange(int index, int count) { Items.RemoveRange(index, count); Grid.OnLayoutChanged(); }
