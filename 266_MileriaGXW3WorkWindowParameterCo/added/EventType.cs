@@ -128,5 +128,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         Check_AllEditValue = 87,
         /// <summary>The multi-CPU refresh editor (309) fires this with its category ID after a jump, for the window to mark that category's title.</summary>
         EPD_UPDATEWNDSTRUCT = 88,
+        /// <summary>The safety communication TSN editor (269) asks its network's host station number and station kind with this (a list the answer fills with the two).</summary>
+        GetHostStationNoAndStationKind = 89,
     };
 }

@@ -2,12 +2,20 @@
 // communication editor (SafetyCommunicationItemController) opens, written from its callers: the
 // controller hands it the editing list, window information, device ranges, network parameters and
 // itself as the checker (SetData), shows it, and reads the rows back (GetData) when it closes with
-// OK and IsModified. The print variant (SafetyCommunicationDialogPrint) prints its grid.
+// OK and IsModified. The print variant (SafetyCommunicationDialogPrint) prints its grid. Its grid
+// members are the ones its TSN and SIL2 variants override and call (SetupFlexGrid,
+// BuildFixedGridHeader, SetupHeader, the Update* column writers, UpdateFlexGridCell, SetCellStyle,
+// EdittingDataUpdate, CheckProcess, UpdateError, ...): the base runs the same steps over its own 21
+// columns (No. and SafetyCommunicationColType's 20), which the variants extend.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Domain.Managed.Parameter;
+using Mileria.GXW3.Resource.StringTable.Managed;
+using Mileria.GXW3.Standard.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
@@ -26,9 +34,26 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <summary>Rows above the first setting row (SafetyCommunicationItemInfo numbers rows from DispRow - 3 + 1).</summary>
         protected const int FixedRowCount = 3;
 
+        /// <summary>No. and the 20 setting columns of SafetyCommunicationColType; the TSN and SIL2 variants add theirs.</summary>
+        protected const int BaseColCount = SafetyCommunicationColType.SafetyProtocolVersion + 1;
+
+        /// <summary>SetCellStyle's cell states (as UpdateFlexGridCell passes them).</summary>
+        protected const ushort CellNormal = 0;
+        protected const ushort CellError = 3;
+        protected const ushort CellReadOnly = 4;
+
         public C1FlexGridEx FlexGrid = new C1FlexGridEx();
         protected Button OKButton = new Button();
-        protected Button CancelButton_ = new Button();
+        protected Button Cancel = new Button();
+        protected Button DefaultButton = new Button();
+
+        /// <summary>The link interval and cyclic time the TSN variant works out (shown by it alone).</summary>
+        protected Label IntervalLabel = new Label();
+        protected Label IntervalValue = new Label();
+        protected Label IntervalUnitLabel = new Label();
+        protected Label CyclicTimeLabel = new Label();
+        protected Label CyclicTimeValue = new Label();
+        protected Label CyclicTimeUnitLabel = new Label();
 
         protected ST_PARAM_WNDINFO_SAFETYCOMMUNICATION m_wndInfo;
         protected Dictionary<uint, Tuple<uint, uint>> m_deviceRangeDictionary;
@@ -46,18 +71,34 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             FlexGrid.Dock = DockStyle.Fill;
             FlexGrid.Rows.Fixed = FixedRowCount;
             FlexGrid.Cols.Fixed = 1;
+            FlexGrid.Cols.Count = BaseColCount;
             FlexGrid.AfterEdit += FlexGrid_AfterEdit;
+            FlexGrid.StartEdit += (s, e) => FlexGrid_StartEdit(s, e);
+            FlexGrid.KeyPressEdit += (s, e) => FlexGrid_KeyPressEdit(s, e);
+            FlexGrid.KeyDown += FlexGrid_KeyDown;
             OKButton.Text = "OK";
             OKButton.Click += (s, e) => OK_Click(s, e);
-            CancelButton_.Text = "Cancel";
-            CancelButton_.DialogResult = DialogResult.Cancel;
+            Cancel.Text = "Cancel";
+            Cancel.DialogResult = DialogResult.Cancel;
+            DefaultButton.Text = "Default";
+            DefaultButton.Click += (s, e) => Default_Click(s, e);
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32, FlowDirection = FlowDirection.RightToLeft };
-            buttons.Controls.Add(CancelButton_);
+            buttons.Controls.Add(Cancel);
             buttons.Controls.Add(OKButton);
+            buttons.Controls.Add(DefaultButton);
+            FlowLayoutPanel times = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 24 };
+            IntervalUnitLabel.Text = CyclicTimeUnitLabel.Text = "us";
+            foreach (Label label in new[] { IntervalLabel, IntervalValue, IntervalUnitLabel, CyclicTimeLabel, CyclicTimeValue, CyclicTimeUnitLabel })
+            {
+                label.AutoSize = true;
+                label.Visible = false;
+                times.Controls.Add(label);
+            }
             Controls.Add(FlexGrid);
+            Controls.Add(times);
             Controls.Add(buttons);
-            CancelButton = CancelButton_;
-            ClientSize = new System.Drawing.Size(960, 480);
+            CancelButton = Cancel;
+            ClientSize = new Size(960, 480);
             StartPosition = FormStartPosition.CenterParent;
         }
 
@@ -78,6 +119,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             m_bCanSetSafetyProtocolVersion = bCanSetSafetyProtocolVersion;
             m_SafetyInfoArray = safetyInfoArray;
             Initialize(itemInfoList);
+            foreach (SafetyCommunicationItemInfo itemInfo in RowItems())
+            {
+                itemInfo.Modified = false;
+            }
             m_bModified = false;
             return true;
         }
@@ -95,9 +140,23 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
         }
 
+        /// <summary>A cell was edited or a row reset (its entry marked modified) since SetData.</summary>
         public bool IsModified()
         {
-            return m_bModified;
+            return m_bModified || RowItems().Any(itemInfo => itemInfo.Modified);
+        }
+
+        /// <summary>Every row's entry, in grid order.</summary>
+        protected IEnumerable<SafetyCommunicationItemInfo> RowItems()
+        {
+            foreach (Row row in FlexGrid.Rows)
+            {
+                SafetyCommunicationItemInfo itemInfo = row.UserData as SafetyCommunicationItemInfo;
+                if (itemInfo != null)
+                {
+                    yield return itemInfo;
+                }
+            }
         }
 
         /// <summary>The stations of the network composition a row can be set to.</summary>
@@ -120,42 +179,207 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
         }
 
-        /// <summary>One grid row per registrable entry: the given entries first, then empty ones.</summary>
+        /// <summary>
+        /// One grid row per registrable entry (SetupFlexGrid), the given entries in the first rows,
+        /// then every row shown.
+        /// </summary>
         protected virtual void Initialize(List<SafetyCommunicationItemInfo> itemInfoList)
         {
-            List<string> header = new List<string>();
-            new SafetyCommunicationItemInfo(m_wndInfo, m_deviceRangeDictionary, m_CCIEF, m_bCanSetSafetyProtocolVersion, m_SafetyInfoArray).GetFieldTextData(ref header);
-            FlexGrid.Cols.Count = header.Count;
             FlexGrid.Rows.Count = FixedRowCount;
+            SetupFlexGrid();
+            for (int i = 0; i < itemInfoList.Count && FixedRowCount + i < FlexGrid.Rows.Count; i++)
+            {
+                itemInfoList[i].DispRow = FixedRowCount + i;
+                FlexGrid.Rows[FixedRowCount + i].UserData = itemInfoList[i];
+            }
+            SetupSafetyProtocolVersionCol();
+            UpdateForm();
+        }
+
+        /// <summary>The header rows, then one row and one empty entry per registrable entry, each cell styled by its input kind.</summary>
+        protected virtual void SetupFlexGrid()
+        {
+            BuildFixedGridHeader();
             for (int i = 0; i < m_wndInfo.dwRegistMaxCount; i++)
             {
-                Row row = FlexGrid.Rows.Add();
-                SafetyCommunicationItemInfo itemInfo = i < itemInfoList.Count ? itemInfoList[i]
-                    : new SafetyCommunicationItemInfo(m_wndInfo, m_deviceRangeDictionary, m_CCIEF, m_bCanSetSafetyProtocolVersion, m_SafetyInfoArray);
+                Row row = FlexGrid.AddItem(STR_NULL);
+                SafetyCommunicationItemInfo itemInfo = new SafetyCommunicationItemInfo(m_wndInfo, m_deviceRangeDictionary, m_CCIEF, m_bCanSetSafetyProtocolVersion, m_SafetyInfoArray);
                 itemInfo.DispRow = row.Index;
                 row.UserData = itemInfo;
-                for (int col = 1; col < FlexGrid.Cols.Count; col++)
+                for (int col = 0; col < BaseColCount; col++)
                 {
-                    if (itemInfo.GetInputType(col) == 1)
+                    CellStyle cellStyle = FlexGrid.Styles.Add(STR_NULL);
+                    cellStyle.DataType = typeof(string);
+                    switch (itemInfo.GetInputType(col))
                     {
-                        CellStyle cellStyle = FlexGrid.Styles.Add("SafetyCommunication" + row.Index + "_" + col);
-                        cellStyle.ComboList = itemInfo.GetComboSelection(col);
-                        FlexGrid.SetCellStyle(row.Index, col, cellStyle);
-                        ChangeComboBoxCellStyle(ref FlexGrid, row.Index, col);
+                        case SafetyCommunicationInputType.Combo:
+                            cellStyle.ComboList = itemInfo.GetComboSelection(col);
+                            cellStyle.TextAlign = TextAlignEnum.LeftTop;
+                            break;
+                        case SafetyCommunicationInputType.Number:
+                            cellStyle.TextAlign = TextAlignEnum.RightTop;
+                            break;
+                        case SafetyCommunicationInputType.String:
+                            cellStyle.TextAlign = TextAlignEnum.LeftTop;
+                            break;
+                        default:
+                            SetupHeader(i, itemInfo, col, cellStyle);
+                            break;
                     }
+                    FlexGrid.SetCellStyle(row.Index, col, cellStyle);
                 }
+            }
+        }
+
+        /// <summary>The header rows: their texts.</summary>
+        protected virtual void BuildFixedGridHeader()
+        {
+            InitializeFlexGridFixedRowString();
+        }
+
+        /// <summary>The header rows' texts (the base grid names its number column).</summary>
+        protected virtual void InitializeFlexGridFixedRowString()
+        {
+            FlexGrid[0, 0] = "No.";
+        }
+
+        /// <summary>Joins a header block into one cell with the given alignment.</summary>
+        protected void FlexGridMergeHeader(int row1, int col1, int row2, int col2, TextAlignEnum align)
+        {
+            CellRange range = FlexGrid.GetCellRange(row1, col1, row2, col2);
+            FlexGrid.MergedRanges.Add(range);
+            range.StyleNew.TextAlign = align;
+        }
+
+        /// <summary>A cell that takes no input: the number column shows the row's number (from 1), the rest stay empty.</summary>
+        protected virtual void SetupHeader(int index, SafetyCommunicationItemInfo itemInfo, int iCol, CellStyle cellStyle)
+        {
+            cellStyle.DataType = typeof(string);
+            cellStyle.TextAlign = TextAlignEnum.CenterTop;
+            if (0 == iCol)
+            {
+                cellStyle.BackColor = ColorDefine.BackColor_Control;
+                FlexGrid[itemInfo.DispRow, iCol] = (index + 1).ToString();
+            }
+            else
+            {
+                FlexGrid[itemInfo.DispRow, iCol] = STR_NULL;
+            }
+        }
+
+        /// <summary>The safety protocol version column shows only where the version can be set.</summary>
+        protected virtual void SetupSafetyProtocolVersionCol()
+        {
+            FlexGrid.Cols[SafetyCommunicationColType.SafetyProtocolVersion].Visible = m_bCanSetSafetyProtocolVersion;
+        }
+
+        /// <summary>Shows every row's entry.</summary>
+        protected void UpdateForm()
+        {
+            foreach (SafetyCommunicationItemInfo itemInfo in RowItems().ToList())
+            {
                 UpdateFlexGridRow(itemInfo);
             }
         }
 
-        /// <summary>Shows an entry's values in its row.</summary>
+        /// <summary>Shows an entry's values in its row, column by column.</summary>
         protected virtual void UpdateFlexGridRow(SafetyCommunicationItemInfo itemInfo)
         {
-            List<string> text = new List<string>();
-            itemInfo.GetFieldTextData(ref text);
-            for (int col = 0; col < text.Count && col < FlexGrid.Cols.Count; col++)
+            UpdateCommunicationTarget(itemInfo);
+            UpdateNetworkNo(itemInfo);
+            UpdateStationNo(itemInfo);
+            UpdateStaionType(itemInfo);
+            UpdateUnitName(itemInfo);
+            UpdateCommunicationDestination(itemInfo);
+            UpdateOpenType(itemInfo);
+            UpdateTransmissionIntervalMonitoringTime(itemInfo);
+            UpdateSafetyRefreshMonitoringTime(itemInfo);
+            UpdateReceiveUnitDevice(itemInfo);
+            UpdateReceivePoint(itemInfo);
+            UpdateReceiveUnitIONo(itemInfo);
+            UpdateReceiveEndIONo(itemInfo);
+            UpdateSendUnitDevice(itemInfo);
+            UpdateSendPoint(itemInfo);
+            UpdateSendUnitIONo(itemInfo);
+            UpdateSendEndIONo(itemInfo);
+            UpdateHeader(itemInfo);
+            UpdateCell(itemInfo, SafetyCommunicationColType.SafetyProtocolVersion, itemInfo.GetSafetyProtocolVersion);
+        }
+
+        private delegate void TextGetter(ref string text);
+
+        /// <summary>Styles a cell by its state and writes the entry's text into it.</summary>
+        private void UpdateCell(SafetyCommunicationItemInfo itemInfo, int col, TextGetter getText)
+        {
+            UpdateFlexGridCell(itemInfo, col);
+            string text = STR_NULL;
+            getText(ref text);
+            FlexGrid[itemInfo.DispRow, col] = text;
+        }
+
+        protected virtual void UpdateCommunicationTarget(SafetyCommunicationItemInfo itemInfo) { UpdateCell(itemInfo, SafetyCommunicationColType.CommunicationTarget, itemInfo.GetCommunicationTarget); }
+        protected virtual void UpdateNetworkNo(SafetyCommunicationItemInfo itemInfo) { UpdateCell(itemInfo, SafetyCommunicationColType.NetworkNo, itemInfo.GetNetworkNo); }
+        protected virtual void UpdateStationNo(SafetyCommunicationItemInfo itemInfo) { UpdateCell(itemInfo, SafetyCommunicationColType.StationNo, itemInfo.GetStationNo); }
+        protected virtual void UpdateStaionType(SafetyCommunicationItemInfo itemInfo) { UpdateCell(itemInfo, SafetyCommunicationColType.StationType, itemInfo.GetStationType); }
+        protected virtual void UpdateUnitName(SafetyCommunicationItemInfo itemInfo) { UpdateCell(itemInfo, SafetyCommunicationColType.UnitName, itemInfo.GetUnitName); }
+        protected virtual void UpdateCommunicationDestination(SafetyCommunicationItemInfo itemInfo) { UpdateCell(itemInfo, SafetyCommunicationColType.CommunicationDestination, itemInfo.GetCommunicationDestination); }
+        protected virtual void UpdateOpenType(SafetyCommunicationItemInfo itemInfo) { UpdateCell(itemInfo, SafetyCommunicationColType.OpenType, itemInfo.GetOpenType); }
+        protected virtual void UpdateTransmissionIntervalMonitoringTime(SafetyCommunicationItemInfo itemInfo) { UpdateCell(itemInfo, SafetyCommunicationColType.TransmissionIntervalMonitoringTime, itemInfo.GetTransmissionIntervalMonitoringTime); }
+        protected virtual void UpdateSafetyRefreshMonitoringTime(SafetyCommunicationItemInfo itemInfo) { UpdateCell(itemInfo, SafetyCommunicationColType.SafetyRefreshMonitoringTime, itemInfo.GetSafetyRefreshMonitoringTime); }
+        protected virtual void UpdateReceiveUnitDevice(SafetyCommunicationItemInfo itemInfo) { UpdateCell(itemInfo, SafetyCommunicationColType.ReceiveUnitDevice, itemInfo.GetReceiveUnitDevice); }
+        protected virtual void UpdateReceivePoint(SafetyCommunicationItemInfo itemInfo) { UpdateCell(itemInfo, SafetyCommunicationColType.ReceivePoint, itemInfo.GetReceivePoint); }
+        protected virtual void UpdateReceiveUnitIONo(SafetyCommunicationItemInfo itemInfo) { UpdateCell(itemInfo, SafetyCommunicationColType.ReceiveUnitIONo, itemInfo.GetReceiveUnitIONo); }
+        protected virtual void UpdateReceiveEndIONo(SafetyCommunicationItemInfo itemInfo) { UpdateCell(itemInfo, SafetyCommunicationColType.ReceiveEndIONo, itemInfo.GetReceiveEndIONo); }
+        protected virtual void UpdateSendUnitDevice(SafetyCommunicationItemInfo itemInfo) { UpdateCell(itemInfo, SafetyCommunicationColType.SendUnitDevice, itemInfo.GetSendUnitDevice); }
+        protected virtual void UpdateSendPoint(SafetyCommunicationItemInfo itemInfo) { UpdateCell(itemInfo, SafetyCommunicationColType.SendPoint, itemInfo.GetSendPoint); }
+        protected virtual void UpdateSendUnitIONo(SafetyCommunicationItemInfo itemInfo) { UpdateCell(itemInfo, SafetyCommunicationColType.SendUnitIONo, itemInfo.GetSendUnitIONo); }
+        protected virtual void UpdateSendEndIONo(SafetyCommunicationItemInfo itemInfo) { UpdateCell(itemInfo, SafetyCommunicationColType.SendEndIONo, itemInfo.GetSendEndIONo); }
+
+        /// <summary>The arrow columns between the settings and the devices.</summary>
+        protected virtual void UpdateHeader(SafetyCommunicationItemInfo itemInfo)
+        {
+            UpdateFlexGridCell(itemInfo, SafetyCommunicationColType.ReceiveTarget);
+            UpdateFlexGridCell(itemInfo, SafetyCommunicationColType.SendTarget);
+        }
+
+        /// <summary>A cell's state: read-only before an error, an error before normal.</summary>
+        protected virtual void UpdateFlexGridCell(SafetyCommunicationItemInfo itemInfo, int iCol)
+        {
+            ushort state = CellNormal;
+            if (itemInfo.IsReadOnlyCol(iCol, m_inputPoint))
             {
-                FlexGrid[itemInfo.DispRow, col] = text[col];
+                state = CellReadOnly;
+            }
+            else if (itemInfo.ErrorInfos.ContainsKey(iCol))
+            {
+                state = CellError;
+            }
+            SetCellStyle(itemInfo.DispRow, iCol, state);
+            ChangeComboBoxCellStyle(ref FlexGrid, itemInfo.DispRow, iCol);
+        }
+
+        /// <summary>Colours a cell by its state (CellNormal, CellError, CellReadOnly).</summary>
+        protected void SetCellStyle(int row, int col, ushort state)
+        {
+            CellStyle cellStyle = FlexGrid.GetCellStyle(row, col);
+            if (cellStyle == null)
+            {
+                return;
+            }
+            switch (state)
+            {
+                case CellError:
+                    cellStyle.ForeColor = ColorDefine.ForeColor_Error;
+                    cellStyle.BackColor = ColorDefine.BackColor_Error;
+                    break;
+                case CellReadOnly:
+                    cellStyle.ForeColor = ColorDefine.ForeColor_Black;
+                    cellStyle.BackColor = ColorDefine.BackColor_Mask;
+                    break;
+                default:
+                    cellStyle.ForeColor = ColorDefine.ForeColor_Black;
+                    cellStyle.BackColor = ColorDefine.BackColor_Default;
+                    break;
             }
         }
 
@@ -164,7 +388,55 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
         }
 
-        /// <summary>Hands an edited cell's text to the row's entry, column by column, and shows the result.</summary>
+        /// <summary>A setting cell of a row that holds an entry.</summary>
+        protected bool IsValidityCell(int row, int col)
+        {
+            return row >= FlexGrid.Rows.Fixed && row < FlexGrid.Rows.Count && col >= FlexGrid.Cols.Fixed && col < FlexGrid.Cols.Count
+                && FlexGrid.Rows[row].UserData is SafetyCommunicationItemInfo;
+        }
+
+        /// <summary>A pasted value lands on a setting cell of a row that holds an entry.</summary>
+        protected bool CheckAllowPaste(PasteData paste)
+        {
+            return IsValidityCell(paste.Row, paste.Col);
+        }
+
+        /// <summary>Orders selectable stations by their station number.</summary>
+        protected static int CompareStationNo(SafetyCommunicationSelectItemInfo x, SafetyCommunicationSelectItemInfo y)
+        {
+            return x.m_StationNo.CompareTo(y.m_StationNo);
+        }
+
+        /// <summary>A read-only cell is not edited.</summary>
+        protected virtual void FlexGrid_StartEdit(object sender, RowColEventArgs e)
+        {
+            if (!IsValidityCell(e.Row, e.Col))
+            {
+                return;
+            }
+            SafetyCommunicationItemInfo itemInfo = (SafetyCommunicationItemInfo)FlexGrid.Rows[e.Row].UserData;
+            if (itemInfo.IsReadOnlyCol(e.Col, m_inputPoint))
+            {
+                e.Cancel = true;
+            }
+        }
+
+        /// <summary>A number cell takes digits and the editing keys only.</summary>
+        protected virtual void FlexGrid_KeyPressEdit(object sender, KeyPressEditEventArgs e)
+        {
+            SafetyCommunicationItemInfo itemInfo = FlexGrid.Rows[e.Row].UserData as SafetyCommunicationItemInfo;
+            if (itemInfo == null || SafetyCommunicationInputType.Number != itemInfo.GetInputType(e.Col))
+            {
+                return;
+            }
+            if (char.IsControl(e.KeyChar) || ('0' <= e.KeyChar && '9' >= e.KeyChar))
+            {
+                return;
+            }
+            e.Handled = true;
+        }
+
+        /// <summary>Hands an edited cell's text to the row's entry and shows the rows.</summary>
         protected virtual void FlexGrid_AfterEdit(object sender, RowColEventArgs e)
         {
             SafetyCommunicationItemInfo itemInfo = FlexGrid.Rows[e.Row].UserData as SafetyCommunicationItemInfo;
@@ -172,37 +444,60 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 return;
             }
-            string text = Convert.ToString(FlexGrid[e.Row, e.Col]);
-            switch (e.Col)
+            if (EdittingDataUpdate(e.Row, e.Col, Convert.ToString(FlexGrid[e.Row, e.Col])))
+            {
+                m_bModified = true;
+                UpdateForm();
+            }
+        }
+
+        /// <summary>Ctrl+V pastes the clipboard's text over the selection.</summary>
+        private void FlexGrid_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Control && Keys.V == e.KeyCode)
+            {
+                Paste_Click(sender, e);
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>Hands a cell's text to the row's entry, column by column; false when the column takes none.</summary>
+        protected virtual bool EdittingDataUpdate(int row, int col, string edittingData)
+        {
+            SafetyCommunicationItemInfo itemInfo = FlexGrid.Rows[row].UserData as SafetyCommunicationItemInfo;
+            if (itemInfo == null)
+            {
+                return false;
+            }
+            switch (col)
             {
                 case SafetyCommunicationColType.CommunicationTarget:
                     // true: the master picks the partner station from its network's stations.
-                    if (itemInfo.SetCommunicationTarget(text, m_CCIEF.dwNetworkNo))
+                    if (itemInfo.SetCommunicationTarget(edittingData, m_CCIEF.dwNetworkNo))
                     {
-                        ShowSafetyCommunicationDialog(e.Row);
+                        ShowSafetyCommunicationDialog(row);
                     }
                     break;
-                case SafetyCommunicationColType.NetworkNo: itemInfo.SetNetworksNo(text); break;
-                case SafetyCommunicationColType.StationNo: itemInfo.SetStationNo(text); break;
-                case SafetyCommunicationColType.StationType: itemInfo.SetStationType(text); break;
-                case SafetyCommunicationColType.UnitName: itemInfo.SetUnitName(text); break;
-                case SafetyCommunicationColType.CommunicationDestination: itemInfo.SetCommunicationDestination(text); break;
-                case SafetyCommunicationColType.OpenType: itemInfo.SetOpenType(text); break;
-                case SafetyCommunicationColType.TransmissionIntervalMonitoringTime: itemInfo.SetTransmissionIntervalMonitoringTime(text); break;
-                case SafetyCommunicationColType.SafetyRefreshMonitoringTime: itemInfo.SetSafetyRefreshMonitoringTime(text); break;
-                case SafetyCommunicationColType.ReceiveUnitDevice: itemInfo.SetReceiveUnitDevice(text); break;
-                case SafetyCommunicationColType.ReceivePoint: itemInfo.SetReceivePoint(text, m_inputPoint); break;
-                case SafetyCommunicationColType.ReceiveUnitIONo: itemInfo.SetReceiveUnitIONo(text, m_inputPoint); break;
-                case SafetyCommunicationColType.ReceiveEndIONo: itemInfo.SetReceiveEndIONo(text, m_inputPoint); break;
-                case SafetyCommunicationColType.SendUnitDevice: itemInfo.SetSendUnitDevice(text); break;
-                case SafetyCommunicationColType.SendPoint: itemInfo.SetSendPoint(text, m_inputPoint); break;
-                case SafetyCommunicationColType.SendUnitIONo: itemInfo.SetSendUnitIONo(text, m_inputPoint); break;
-                case SafetyCommunicationColType.SendEndIONo: itemInfo.SetSendEndIONo(text, m_inputPoint); break;
-                case SafetyCommunicationColType.SafetyProtocolVersion: itemInfo.SetSafetyProtocolVersion(text); break;
-                default: return;
+                case SafetyCommunicationColType.NetworkNo: itemInfo.SetNetworksNo(edittingData); break;
+                case SafetyCommunicationColType.StationNo: itemInfo.SetStationNo(edittingData); break;
+                case SafetyCommunicationColType.StationType: itemInfo.SetStationType(edittingData); break;
+                case SafetyCommunicationColType.UnitName: itemInfo.SetUnitName(edittingData); break;
+                case SafetyCommunicationColType.CommunicationDestination: itemInfo.SetCommunicationDestination(edittingData); break;
+                case SafetyCommunicationColType.OpenType: itemInfo.SetOpenType(edittingData); break;
+                case SafetyCommunicationColType.TransmissionIntervalMonitoringTime: itemInfo.SetTransmissionIntervalMonitoringTime(edittingData); break;
+                case SafetyCommunicationColType.SafetyRefreshMonitoringTime: itemInfo.SetSafetyRefreshMonitoringTime(edittingData); break;
+                case SafetyCommunicationColType.ReceiveUnitDevice: itemInfo.SetReceiveUnitDevice(edittingData); break;
+                case SafetyCommunicationColType.ReceivePoint: itemInfo.SetReceivePoint(edittingData, m_inputPoint); break;
+                case SafetyCommunicationColType.ReceiveUnitIONo: itemInfo.SetReceiveUnitIONo(edittingData, m_inputPoint); break;
+                case SafetyCommunicationColType.ReceiveEndIONo: itemInfo.SetReceiveEndIONo(edittingData, m_inputPoint); break;
+                case SafetyCommunicationColType.SendUnitDevice: itemInfo.SetSendUnitDevice(edittingData); break;
+                case SafetyCommunicationColType.SendPoint: itemInfo.SetSendPoint(edittingData, m_inputPoint); break;
+                case SafetyCommunicationColType.SendUnitIONo: itemInfo.SetSendUnitIONo(edittingData, m_inputPoint); break;
+                case SafetyCommunicationColType.SendEndIONo: itemInfo.SetSendEndIONo(edittingData, m_inputPoint); break;
+                case SafetyCommunicationColType.SafetyProtocolVersion: itemInfo.SetSafetyProtocolVersion(edittingData); break;
+                default: return false;
             }
-            m_bModified = true;
-            UpdateFlexGridRow(itemInfo);
+            return true;
         }
 
         /// <summary>Sets a row to the station chosen in the station selection dialog.</summary>
@@ -218,21 +513,142 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
                 List<SafetyCommunicationSelectItemInfo> selected = new List<SafetyCommunicationSelectItemInfo>();
                 dialog.GetSelectItemInfo(ref selected);
-                SafetyCommunicationItemInfo itemInfo = FlexGrid.Rows[row].UserData as SafetyCommunicationItemInfo;
-                if (selected.Count > 0 && itemInfo != null)
+                if (selected.Count > 0)
                 {
-                    itemInfo.CreateSelectedData(selected[0], m_CCIEF.dwNetworkNo);
+                    CreateSelectedData(row, selected[0]);
                 }
             }
+        }
+
+        /// <summary>Sets the row's entry to a chosen station; false when the row holds no entry.</summary>
+        protected virtual bool CreateSelectedData(int row, SafetyCommunicationSelectItemInfo itemInfo)
+        {
+            SafetyCommunicationItemInfo rowItemInfo = FlexGrid.Rows[row].UserData as SafetyCommunicationItemInfo;
+            if (rowItemInfo == null)
+            {
+                return false;
+            }
+            rowItemInfo.CreateSelectedData(itemInfo, m_CCIEF.dwNetworkNo);
+            return true;
+        }
+
+        /// <summary>After a confirmation every row's entry is reset.</summary>
+        protected virtual void Default_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show(StringResource.Instance.GetString(GXW3StringID._STID_CONFIRM_STARTDEFAULTSETTING_SAFE_COMM), StringResource.Instance.GetString(GXW3StringID._STID_TITLE_INFORMATION), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+            {
+                return;
+            }
+            foreach (SafetyCommunicationItemInfo itemInfo in RowItems())
+            {
+                itemInfo.Clear();
+                itemInfo.Modified = true;
+            }
+            UpdateForm();
+        }
+
+        /// <summary>Pastes the clipboard's text (tab/line separated) over the selection, cell by cell, skipping read-only cells.</summary>
+        protected virtual void Paste_Click(object sender, EventArgs e)
+        {
+            string text;
+            try
+            {
+                if (!ClipBoard.ContainsText())
+                {
+                    return;
+                }
+                text = ClipBoard.GetText().Replace("\n", string.Empty);
+            }
+            catch
+            {
+                return;
+            }
+            List<PasteData> pasteList = new List<PasteData>();
+            CommonFunction.CalcPasteRange(text, new Point(FlexGrid.Selection.c1, FlexGrid.Selection.r1), new Point(FlexGrid.Selection.c2, FlexGrid.Selection.r2), ref pasteList);
+            foreach (PasteData paste in pasteList)
+            {
+                if (CheckAllowPaste(paste) && !((SafetyCommunicationItemInfo)FlexGrid.Rows[paste.Row].UserData).IsReadOnlyCol(paste.Col, m_inputPoint)
+                    && EdittingDataUpdate(paste.Row, paste.Col, paste.PasteString))
+                {
+                    m_bModified = true;
+                }
+            }
+            UpdateForm();
+        }
+
+        /// <summary>The rows as text lines: the header's, then each row's fields.</summary>
+        protected virtual void CreateCsvData(ref List<List<string>> CsvData)
+        {
+            CsvData.Clear();
+            List<string> header = new List<string>();
+            for (int col = 0; col < FlexGrid.Cols.Count; col++)
+            {
+                header.Add(Convert.ToString(FlexGrid[0, col]));
+            }
+            CsvData.Add(header);
+            foreach (SafetyCommunicationItemInfo itemInfo in RowItems())
+            {
+                List<string> line = new List<string>();
+                itemInfo.GetFieldTextData(ref line);
+                CsvData.Add(line);
+            }
+        }
+
+        /// <summary>
+        /// Runs the editor's check over the rows in use (their old errors cleared); false when the
+        /// check could not run. bError: a row has an error, shown with UpdateError.
+        /// </summary>
+        protected virtual bool CheckProcess(out bool bError)
+        {
+            bError = false;
+            if (null == m_checker)
+            {
+                return true;
+            }
+            ClearGridErr();
+            List<SafetyCommunicationItemInfo> itemInfoList = new List<SafetyCommunicationItemInfo>();
+            GetData(ref itemInfoList);
+            if (!m_checker.Check(ref itemInfoList, m_inputPoint, out bError))
+            {
+                return false;
+            }
+            UpdateForm();
+            if (bError)
+            {
+                UpdateError(itemInfoList.Find(itemInfo => itemInfo.IsError));
+            }
+            return true;
+        }
+
+        /// <summary>Selects the first error's cell and shows its message.</summary>
+        protected virtual void UpdateError(SafetyCommunicationItemInfo FirstErrData)
+        {
+            if (FirstErrData == null || 0 == FirstErrData.ErrorInfos.Count)
+            {
+                return;
+            }
+            KeyValuePair<int, Tuple<int, string>> error = FirstErrData.ErrorInfos.First();
+            FlexGrid.ShowCell(FirstErrData.DispRow, error.Key);
+            FlexGrid.Select(FirstErrData.DispRow, error.Key);
+            FlexGrid.Focus();
+            MessageBox.Show(error.Value.Item2, StringResource.Instance.GetString(GXW3StringID._STID_TITLE_INFORMATION), MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>Clears every row's errors and shows the rows.</summary>
+        protected virtual void ClearGridErr()
+        {
+            foreach (SafetyCommunicationItemInfo itemInfo in RowItems())
+            {
+                itemInfo.ErrorInfos.Clear();
+            }
+            UpdateForm();
         }
 
         /// <summary>Closes with OK only when the editor's check passes over the rows in use.</summary>
         protected virtual void OK_Click(object sender, EventArgs e)
         {
-            List<SafetyCommunicationItemInfo> itemInfoList = new List<SafetyCommunicationItemInfo>();
-            GetData(ref itemInfoList);
             bool bError;
-            if (!m_checker.Check(ref itemInfoList, m_inputPoint, out bError) || bError)
+            if (!CheckProcess(out bError) || bError)
             {
                 return;
             }

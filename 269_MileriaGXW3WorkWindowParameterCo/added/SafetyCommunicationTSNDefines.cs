@@ -133,3 +133,27 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         }
     }
 }
+
+namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
+{
+    /// <summary>A TSN network composition station's type (ST_PARAM_NETCCOMPOSITION.dwStationType), as the base selection item numbers it.</summary>
+    public enum EST_SAFETY_COMMUNICATION_STATION_TYPE : uint
+    {
+        MASTER = SafetyCommunicationControllerSettingsStationType.Master,
+        SLAVE = SafetyCommunicationControllerSettingsStationType.Slave,
+    }
+
+    /// <summary>The partner a TSN station selection offers: the master (a safety CPU) or a remote station.</summary>
+    public enum EST_SAFETY_COMMUNICATION_TARGET_TSN : ushort
+    {
+        MASTER = SafetyCommunicationTSNItemInfo.StationType.SAFETY_CPU,
+        REMOTE = SafetyCommunicationTSNItemInfo.StationType.NC_EIP_SLAVE,
+    }
+
+    /// <summary>Whether the partner opens the connection at start-up (the open type combo's items).</summary>
+    public enum EST_SAFETY_COMMUNICATION_OPEN_TYPE : ushort
+    {
+        OPEN_AT_STARTUP = ST_PARAM_ENUMCMB_CommunicationOpenType.PARAM_CMB_ID_COMMUNICATIONOPENTYPE_ACTIVE,
+        NOT_OPEN_AT_STARTUP = ST_PARAM_ENUMCMB_CommunicationOpenType.PARAM_CMB_ID_COMMUNICATIONOPENTYPE_PASSIVE,
+    }
+}

@@ -105,8 +105,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // Decimal and hex IP address input modes are registered under m_llElementID, while
             // notifications above use the llElementID argument.
-            m_EventTransferInstance.SetHandler(m_llElementID, (MenuType)(ToolMenu.TOOL_INPUT_IPADDR_HEX_TYPE10), new EventFuncVoid(OnInputIPAddrHexType10));
-            m_EventTransferInstance.SetHandler(m_llElementID, (MenuType)(ToolMenu.TOOL_INPUT_IPADDR_HEX_TYPE16), new EventFuncVoid(OnInputIPAddrHexType16));
+            m_EventTransferInstance.SetHandler(m_llElementID, MenuType.Modify_InputIPAddrHexType10, new EventFuncVoid(OnInputIPAddrHexType10));
+            m_EventTransferInstance.SetHandler(m_llElementID, MenuType.Modify_InputIPAddrHexType16, new EventFuncVoid(OnInputIPAddrHexType16));
             return (true);
         }
 

@@ -545,23 +545,23 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 					switch (itemInfo.GetInputType(col))
 					{
-						case SafetyCommunicationInputType.COMBO:
+						case SafetyCommunicationInputType.Combo:
 							cellStyle.ComboList = itemInfo.GetComboSelection(col);
 							cellStyle.DataType = typeof(System.String);
 							cellStyle.TextAlign = TextAlignEnum.LeftTop;
 							break;
 
-						case SafetyCommunicationInputType.NORMAL:
+						case SafetyCommunicationInputType.Number:
 							cellStyle.DataType = typeof(System.String);
 							cellStyle.TextAlign = TextAlignEnum.RightTop;
 							break;
 
-						case SafetyCommunicationInputType.HEADER:
+						case SafetyCommunicationInputType.String:
 							cellStyle.DataType = typeof(System.String);
 							cellStyle.TextAlign = TextAlignEnum.LeftTop;
 							break;
 
-						case SafetyCommunicationInputType.ABLE_TO_INPUT_IPADDRESS:
+						case SafetyCommunicationInputType.IPAddress:
 							cellStyle.Editor = new IPAddressControl(IPAddress.TypeNomal, BaseNumber.Decimal);
 							cellStyle.DataType = typeof(System.String);
 							cellStyle.TextAlign = TextAlignEnum.CenterTop;
