@@ -146,5 +146,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         EVENTTYPE_CONFIRM_MNETTRANSFERSETTING = 100,
         /// <summary>The IE nexus network composition editor (269, NetCCLinkIENexusControl) answers this with its safety communication's interval and cyclic time (a List of uint it fills).</summary>
         PARAMETER_GET_SAFETY_COM_INTERVAL_AND_CYCLICTIME = 101,
+        /// <summary>The safety communication TSN editor (269) asks its network's host station number and station kind with this (a list the answer fills with the two).</summary>
+        GetHostStationNoAndStationKind = 102,
     };
 }

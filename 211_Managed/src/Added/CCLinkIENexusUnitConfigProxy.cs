@@ -3,7 +3,10 @@
 // configuration data's version and its answer of the safety communication's interval and cyclic
 // time. The stand-in edits the connected devices' list (CompositionListEditor); OK (6) hands back a
 // copy with the edits, Cancel (2) leaves the parameter as it was. The configuration data bytes are
-// carried through unchanged, so every version is supported.
+// carried through unchanged, so every version is supported. For 269's safety communication TSN
+// editor (SafetyCommunicationTSNItemController) it also stands in for the TSN configuration engine,
+// which reads a composition's safety members back from the picture data: it hands back the
+// composition as given (its safety members unchanged) and no remote I/O settings.
 using System.Collections.Generic;
 using Mileria.GXW3.Utility.Managed.Parameter;
 
@@ -41,6 +44,20 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
             interval = param.dwIntervalValue;
             cyclicTime = param.dwCyclicTime;
             return true;
+        }
+
+        /// <summary>
+        /// The composition with its safety members as the picture data holds them; false when there
+        /// is no picture data to read.
+        /// </summary>
+        public bool GetNetCompositionSafetyMembersFromMSFParameter(ST_CCIE_NEXUS_MSF_PARAM parameter, List<byte> pictureData,
+            out ST_CCIE_NEXUS_MSF_PARAM result, out List<byte> remoteIOSettingList, ulong reserved)
+        {
+            result = new ST_CCIE_NEXUS_MSF_PARAM();
+            result.sName = parameter.sName;
+            result.stNexusCompositionList = new List<ST_PARAM_NETCCOMPOSITION>(parameter.stNexusCompositionList);
+            remoteIOSettingList = new List<byte>();
+            return pictureData != null && pictureData.Count > 0;
         }
     }
 }
