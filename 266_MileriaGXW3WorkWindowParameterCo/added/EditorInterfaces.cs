@@ -94,11 +94,21 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
     /// <summary>One device range edited in the device/label memory area editor.</summary>
     public interface IDevRangeItemInfoRange
     {
+        uint DevCode { get; }
+        string DevName { get; }
+        uint DevPoint { get; }
+        double InputUnit { get; }
+        ushort LotPoint { get; }
+        ushort Radix { get; }
     }
 
     /// <summary>One latch range of a device.</summary>
     public interface ILatchRangeData
     {
+        uint DeviceCode { get; set; }
+        uint DevBeginNo { get; set; }
+        uint DevPoint { get; set; }
+        bool LatchAttr { get; set; }
     }
 
     /// <summary>The device/label memory area editor reached from a simple-setting link.</summary>

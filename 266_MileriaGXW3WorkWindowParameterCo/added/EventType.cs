@@ -128,5 +128,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         Check_AllEditValue = 87,
         /// <summary>The multi-CPU refresh editor (309) fires this with its category ID after a jump, for the window to mark that category's title.</summary>
         EPD_UPDATEWNDSTRUCT = 88,
+        /// <summary>The device/label memory area editors (269): the accessor fires this once its edited values are written to the model.</summary>
+        UpdateModelData = 89,
+        /// <summary>The device/label memory area accessor (269) fires this at the connected element with the label device area switch, for the recommended sizes to be set.</summary>
+        DeviceLabelChangeFixedValueSet = 90,
+        /// <summary>The device/label memory area editor (FXV, 269) fires this when an import (RestoreEditOperation) has run.</summary>
+        RestoreOperationCompleted = 91,
     };
 }

@@ -11,15 +11,21 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 {
     public partial class GraphDialog
     {
+        /// <summary>Turns a data value into the text of its label.</summary>
+        public delegate string FormatFunction(object data);
+
+        /// <summary>Turns a data value into a colour of its label.</summary>
+        public delegate Color ColorFunction(object data);
+
         /// <summary>Where one data value is shown: the label, its text and its colours.</summary>
         public class OutputInfo
         {
             public Control Target;
-            public Func<object, string> Format;
-            public Func<object, Color> BackColor;
-            public Func<object, Color> ForeColor;
+            public FormatFunction Format;
+            public ColorFunction BackColor;
+            public ColorFunction ForeColor;
 
-            public OutputInfo(Control target, Func<object, string> format, Func<object, Color> backColor, Func<object, Color> foreColor)
+            public OutputInfo(Control target, FormatFunction format, ColorFunction backColor = null, ColorFunction foreColor = null)
             {
                 Target = target;
                 Format = format;

@@ -248,7 +248,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             ParameterItemInfo ItemInfo;
             // バッテリバックアップ指定
-            if (targetData.OptionBattery.Changed != AdjustChangedType.NoChanged)
+            if (targetData.OptionBattery.Changed != AdjustChangedType.NoChange)
             {
                 ItemInfo = m_SimpleParamCtrl.GetParameterItemController().GetItemInfo_ItemID(6101);
                 
@@ -266,7 +266,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 m_SimpleParamCtrl.GetParameterItemController().ChangeValiableItem(6101);
             }
             // ラッチラベルエリアのサイズ指定
-            if (targetData.LatchLabelAreaType.Changed != AdjustChangedType.NoChanged)
+            if (targetData.LatchLabelAreaType.Changed != AdjustChangedType.NoChange)
             {
                 ItemInfo = m_SimpleParamCtrl.GetParameterItemController().GetItemInfo_ItemID(6113);
                 
@@ -280,7 +280,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
             }
             // ラベルに使用するデバイスエリアの指定
-            if (targetData.LabelUseDeviceAreaType.Changed != AdjustChangedType.NoChanged)
+            if (targetData.LabelUseDeviceAreaType.Changed != AdjustChangedType.NoChange)
             {
                 ItemInfo = m_SimpleParamCtrl.GetParameterItemController().GetItemInfo_ItemID(6103);
                 
@@ -294,7 +294,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
             }
             // ラベルエリアのサイズ
-            if (targetData.LabelDataCollection.LabelAreaSize.Changed != AdjustChangedType.NoChanged)
+            if (targetData.LabelDataCollection.LabelAreaSize.Changed != AdjustChangedType.NoChange)
             {
                 ItemInfo = m_SimpleParamCtrl.GetParameterItemController().GetItemInfo_ItemID(6104);
 
@@ -303,7 +303,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             }
             // ラッチラベルエリアのサイズ
-            if (targetData.LabelDataCollection.LatchLabelAreaSize.Changed != AdjustChangedType.NoChanged)
+            if (targetData.LabelDataCollection.LatchLabelAreaSize.Changed != AdjustChangedType.NoChange)
             {
                 ItemInfo = m_SimpleParamCtrl.GetParameterItemController().GetItemInfo_ItemID(6105);
                 string szValue = FormatUnit_KW(targetData.LabelDataCollection.LatchLabelAreaSize.Value);
@@ -312,14 +312,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // 上位デバイスエリアのサイズ
-            if (targetData.HighDeviceDataCollection.DeviceAreaSize.Changed != AdjustChangedType.NoChanged)
+            if (targetData.HighDeviceDataCollection.DeviceAreaSize.Changed != AdjustChangedType.NoChange)
             {
                 ItemInfo = m_SimpleParamCtrl.GetParameterItemController().GetItemInfo_ItemID(6106);
                 string szValue = FormatUnit_KW(targetData.HighDeviceDataCollection.DeviceAreaSize.Value);
                 ItemInfo.SetValueString(szValue);
             }
             // 下位デバイスエリアのサイズ
-            if (targetData.LowDeviceDataCollection.DeviceAreaSize.Changed != AdjustChangedType.NoChanged)
+            if (targetData.LowDeviceDataCollection.DeviceAreaSize.Changed != AdjustChangedType.NoChange)
             {
                 ItemInfo = m_SimpleParamCtrl.GetParameterItemController().GetItemInfo_ItemID(6107);
                 string szValue = FormatUnit_KW(targetData.LowDeviceDataCollection.DeviceAreaSize.Value);
@@ -340,7 +340,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             SetDeviceParamData(LoItemInfoLink, targetData.LowDeviceDataCollection.DeviceDetailList);
 
             // Fired once after all items are written, so listeners see a consistent set of values.
-            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.NoParam);
+            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.None);
 
             return true;
 
@@ -405,7 +405,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // sees the reset value as well.
             m_SimpleParamCtrl.GetParameterItemController().ChangeValiableItem(6101);
 
-            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.NoParam);
+            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.None);
 
             return true;
 
@@ -434,7 +434,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 ItemInfo.SetValueString(CombLatchAreaBattery);
             }
 
-            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.NoParam);
+            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.None);
 
             return true;
 
@@ -464,7 +464,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 ItemInfo.SetValueString(LoArea);
             }
-            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.NoParam);
+            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.None);
 
             return true;
         }
@@ -497,7 +497,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 ItemInfo.ItemError = false;
             }
             
-            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.NoParam);
+            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.None);
 
             return true;
         }
@@ -527,7 +527,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 ItemInfo.ItemError = false;
             }
             
-            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.NoParam);
+            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.None);
 
             return true;
         }
@@ -556,7 +556,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 ItemInfo.ItemError = false;
             }
 
-            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.NoParam);
+            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.None);
 
             return true;
         }
@@ -586,7 +586,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 ItemInfo.ItemError = false;
             }
 
-            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.NoParam);
+            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.None);
 
             return true;
         }
@@ -606,7 +606,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             CollectAllParamData(ref targetData);
 
             // モデルデータに変更があったイベント
-            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.NoParam);
+            m_EventTransferInstance.FireEvent(m_ullElementID, EventType.UpdateModelData, EventParam.None);
 
             return true;
         }
@@ -626,7 +626,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             for (int i = 0; i < devDataList.Count; i++)
             {
                 //デバイス点数の設定
-                if (devDataList[i].DevicePoint.Changed != AdjustChangedType.NoChanged)
+                if (devDataList[i].DevicePoint.Changed != AdjustChangedType.NoChange)
                 {
                     ItemInfoLink.SetValueDevicePoint(devDataList[i].DeviceCode, devDataList[i].DevicePoint.Value);
                 }
@@ -650,7 +650,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
             
                 // ラッチグループの変更があったかどうか
-                if (devDataList[i].LatchDetailList.Changed != AdjustChangedType.NoChanged)
+                if (devDataList[i].LatchDetailList.Changed != AdjustChangedType.NoChange)
                 {
                     bLatchDevice = true;
                 }
@@ -874,7 +874,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // the factor of 1024.
                 return ullValue * 1024;
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 return ullValue = 0;
             }
@@ -891,7 +891,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
                 return ullValue;
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 return ullValue = 0;
             }
@@ -919,7 +919,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
                 return string.Format("{0}", temp);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 return string.Empty;
             }
@@ -947,7 +947,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return temp.ToString("F1", Mileria.GXW3.Standard.Managed.Globalization.NumberFormat.DefaultInfo);
 
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 return string.Empty;
             }

@@ -567,13 +567,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             switch (type)
             {
-                case AdjustChangedType.NON_CHNAGED:
+                case AdjustChangedType.NoChange:
                     retColor = ConfirmDialogDefine.DefaultLabelColor;
                     break;
-                case AdjustChangedType.UP_CHANGED:
+                case AdjustChangedType.InCrease:
                     retColor = ConfirmDialogDefine.UpChangedColor;
                     break;
-                case AdjustChangedType.DOWN_CHANGED:
+                case AdjustChangedType.DeCrease:
                     retColor = ConfirmDialogDefine.DownChangedColor;
                     break;
             }

@@ -292,7 +292,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             else
             {
-                string strCaption = StringResource.Instance.GetString(GXW3StringID.ID_10000);	// 警告
+                strCaption = StringResource.Instance.GetString(GXW3StringID.ID_10000);	// 警告
                 MessageBox.Show(StringResource.Instance.GetString(GXW3StringID.ID_82361), strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);	// Controllerへアクセスでけん
             }
 
@@ -363,7 +363,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             else
             {
-                string strCaption = StringResource.Instance.GetString(GXW3StringID.ID_10000);	// 警告
+                strCaption = StringResource.Instance.GetString(GXW3StringID.ID_10000);	// 警告
                 MessageBox.Show(StringResource.Instance.GetString(GXW3StringID.ID_82361), strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);	// Controllerへアクセスでけん
             }
 

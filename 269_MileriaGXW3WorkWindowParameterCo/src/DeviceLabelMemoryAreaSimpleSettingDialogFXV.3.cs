@@ -293,12 +293,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				// labels.
 				if( m_currentDevLabData.LabelUseDeviceAreaType.Value == 0 )
 				{
-					if( m_currentDevLabData.LabelDataCollection.LabelAreaSize.Changed != AdjustChangedType.NonChange )
+					if( m_currentDevLabData.LabelDataCollection.LabelAreaSize.Changed != AdjustChangedType.NoChange )
 					{
 						bDefault = false;
 					}
 
-					if( m_currentDevLabData.LabelDataCollection.LatchLabelAreaSize.Changed != AdjustChangedType.NonChange )
+					if( m_currentDevLabData.LabelDataCollection.LatchLabelAreaSize.Changed != AdjustChangedType.NoChange )
 					{
 						bDefault = false;
 					}
@@ -316,12 +316,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			{
 				if( 1 == m_currentDevLabData.LabelUseDeviceAreaType.Value )
 				{
-					if( m_currentDevLabData.LabelDataCollection.LabelAreaSize.Changed != AdjustChangedType.NonChange )
+					if( m_currentDevLabData.LabelDataCollection.LabelAreaSize.Changed != AdjustChangedType.NoChange )
 					{
 						bDefault = false;
 					}
 
-					if( m_currentDevLabData.LabelDataCollection.LatchLabelAreaSize.Changed != AdjustChangedType.NonChange )
+					if( m_currentDevLabData.LabelDataCollection.LatchLabelAreaSize.Changed != AdjustChangedType.NoChange )
 					{
 						bDefault = false;
 					}

@@ -323,8 +323,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return;
             }
 
-            UInt32 dwLabelOldSize = m_currentDevLabData.LabelDataCollection.LabelAreaSize.Value;
-            UInt32 dwLatchLabelOldSize = m_currentDevLabData.LabelDataCollection.LatchLabelAreaSize.Value;
+            UInt64 dwLabelOldSize = m_currentDevLabData.LabelDataCollection.LabelAreaSize.Value;
+            UInt64 dwLatchLabelOldSize = m_currentDevLabData.LabelDataCollection.LatchLabelAreaSize.Value;
             // The threshold is a percentage. For example, threshold 20 with a label area of 10240
             // gives dbLabelVal 2048, and an adjust runs only when the free label amount is below
             // 2048.

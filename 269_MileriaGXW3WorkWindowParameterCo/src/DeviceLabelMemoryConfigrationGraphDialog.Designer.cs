@@ -677,32 +677,32 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         protected override void SetOutputInfo()
         {
             //空き容量の値は必ずセットする
-            this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.ValueGroup.TotalCapacity, new OutputInfo(this.TotalCapacityValue, new FormatFunction(FormatUnit_KW), null, null));
+            this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.TotalCapacity, new OutputInfo(this.TotalCapacityValue, new FormatFunction(FormatUnit_KW), null, null));
 
             //使用容量の値は必ずセット
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.ValueGroup.UsedCapacity, new OutputInfo(this.UsedCapacityValue, new FormatFunction(FormatUnit_KW), null, null));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.UsedCapacity, new OutputInfo(this.UsedCapacityValue, new FormatFunction(FormatUnit_KW), null, null));
 
             //機能拡張(SRAM有り)かどうか調べる
             if ((3 != this.m_iPattern) && (this.SRAMCapacityValue != null))
             {
                 //SRAM使用容量値の出力設定
-                this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.ValueGroup.SRAMUsedCapacity, new OutputInfo(this.SRAMCapacityValue, new FormatFunction(FormatUnit_MB), null, null));
+                this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.SRAMCapacity, new OutputInfo(this.SRAMCapacityValue, new FormatFunction(FormatUnit_MB), null, null));
             }
             
             //デバイスメモリ容量値の出力設定
-            this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.ValueGroup.DeviceCapacity, new OutputInfo(this.DeviceCapacityValue, new FormatFunction(FormatUnit_KW), null, null));
+            this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.DeviceCapacity, new OutputInfo(this.DeviceCapacityValue, new FormatFunction(FormatUnit_KW), null, null));
             
             //ラベルメモリ容量値の出力設定
-            this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.ValueGroup.LabelCapacity, new OutputInfo(this.LabelCapacityValue, new FormatFunction(FormatUnit_KW), null, null));
+            this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.LabelCapacity, new OutputInfo(this.LabelCapacityValue, new FormatFunction(FormatUnit_KW), null, null));
             
             //ラッチラベルメモリ容量値の出力設定
-            this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.ValueGroup.LatchLabelCapacity, new OutputInfo(this.LatchLabelCapacityValue, new FormatFunction(FormatUnit_KW), null, null));
+            this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.LatchLabelCapacity, new OutputInfo(this.LatchLabelCapacityValue, new FormatFunction(FormatUnit_KW), null, null));
             
             //ファイル格納エリア容量値の出力設定
-            this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.ValueGroup.FileStoreCapacity, new OutputInfo(this.FileStoreCapacityValue, new FormatFunction(FormatUnit_KW), null, null));
+            this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.FileStoreCapacity, new OutputInfo(this.FileStoreCapacityValue, new FormatFunction(FormatUnit_KW), null, null));
             
             //使用容量値の背景色と文字色更新出力する
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.ValueGroup.TotalUsedCapacity, new OutputInfo(this.UsedCapacityValue, null, null, new ColorFunction(SetForeColor)));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.Color_UsedCapacity, new OutputInfo(this.UsedCapacityValue, null, null, new ColorFunction(SetForeColor)));
         }
         
         /// <summary>
@@ -724,7 +724,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 //書式に従って表示する
                 format = string.Format(ValueFormat, convertedValue, m_UnitKW);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
 
@@ -750,7 +750,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 //書式に従って表示する
                 format = string.Format(ValueFormat, convertedValue, m_UnitMB);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
 

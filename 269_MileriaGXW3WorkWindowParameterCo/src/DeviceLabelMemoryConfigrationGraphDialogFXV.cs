@@ -76,32 +76,32 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             // Each key pairs one display label with a formatter, a back-colour function or a
             // fore-colour function; the two panels use matching Hi and Lo index values.
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.HiSpeedDevice,				new OutputInfo(HiDeviceValue,			FormatUnit_KW ));
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.HiSpeedLabel,				new OutputInfo(HiLabelValue,			FormatUnit_KW ));
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.HiSpeedLatchLabel,			new OutputInfo(HiLatchLabelValue,		FormatUnit_KW ));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.DevCapaHi,				new OutputInfo(HiDeviceValue,			FormatUnit_KW ));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.LabelAreaHi,				new OutputInfo(HiLabelValue,			FormatUnit_KW ));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.LatchLabelAreaHi,			new OutputInfo(HiLatchLabelValue,		FormatUnit_KW ));
             // Colour-only entries pass null for the formatter, so these area labels keep the text
             // set in SetString and only their background changes with the data.
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.HiSpeedLabelCapacityGroup,	new OutputInfo(HiLabelCapacityGroup,	null,		 new ColorFunction(SetBackColor)  ));
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.HiSpeedLabelCapacityArea,	new OutputInfo(HiLabelCapacityArea,		null,		 new ColorFunction(SetBackColor)  ));
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.HiSpeedLatchLabelCapacityArea, new OutputInfo(HiLatchLabelCapacityArea, null,		 new ColorFunction(SetBackColor)  ));
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.HiSpeedUsedCapacity,		new OutputInfo(HiUsedCapacityValue,		FormatUnit_KW ));
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.HiSpeedAreaCapacity,		new OutputInfo(HiAreaCapacityValue,		FormatUnit_KW ));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.LabelAreaGroupHiGray,	new OutputInfo(HiLabelCapacityGroup,	null,		 new ColorFunction(SetBackColor)  ));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.LabelAreaHiGray,	new OutputInfo(HiLabelCapacityArea,		null,		 new ColorFunction(SetBackColor)  ));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.LatchLabelAreaHiGray, new OutputInfo(HiLatchLabelCapacityArea, null,		 new ColorFunction(SetBackColor)  ));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.UsedCapaHi,		new OutputInfo(HiUsedCapacityValue,		FormatUnit_KW ));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.AreaCapaHi,		new OutputInfo(HiAreaCapacityValue,		FormatUnit_KW ));
             // Uses the same label as the used-capacity entry above but only supplies a fore-colour
             // function, so the text comes from that entry and only the colour comes from this one;
             // the red colour marks the over-capacity case.
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.HiSpeedUsedCapacityErr,	new OutputInfo(HiUsedCapacityValue,		null,		null, new ColorFunction(SetForeColor)));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.Color_UsedCapacityHi,	new OutputInfo(HiUsedCapacityValue,		null,		null, new ColorFunction(SetForeColor)));
 
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.LoSpeedDevice,				new OutputInfo(LoDeviceValue,			FormatUnit_KW ));
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.LoSpeedLabel,				new OutputInfo(LoLabelValue,			FormatUnit_KW ));
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.LoSpeedLatchLabel,			new OutputInfo(LoLatchLabelValue,		FormatUnit_KW ));
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.LoSpeedLabelCapacityGroup,	new OutputInfo(LoLabelCapacityGroup,	null,		 new ColorFunction(SetBackColor)  ));
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.LoSpeedLabelCapacityArea,	new OutputInfo(LoLabelCapacityArea,		null,		 new ColorFunction(SetBackColor)  ));
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.LoSpeedLatchLabelCapacityArea, new OutputInfo(LoLatchLabelCapacityArea, null,		 new ColorFunction(SetBackColor)  ));
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.LoSpeedUsedCapacity,		new OutputInfo(LoUsedCapacityValue,		FormatUnit_KW ));
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.LoSpeedAreaCapacity,		new OutputInfo(LoAreaCapacityValue,		FormatUnit_KW ));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.DevCapaLo,				new OutputInfo(LoDeviceValue,			FormatUnit_KW ));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.LabelAreaLo,				new OutputInfo(LoLabelValue,			FormatUnit_KW ));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.LatchLabelAreaLo,			new OutputInfo(LoLatchLabelValue,		FormatUnit_KW ));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.LabelAreaGroupLoGray,	new OutputInfo(LoLabelCapacityGroup,	null,		 new ColorFunction(SetBackColor)  ));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.LabelAreaLoGray,	new OutputInfo(LoLabelCapacityArea,		null,		 new ColorFunction(SetBackColor)  ));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.LatchLabelAreaLoGray, new OutputInfo(LoLatchLabelCapacityArea, null,		 new ColorFunction(SetBackColor)  ));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.UsedCapaLo,		new OutputInfo(LoUsedCapacityValue,		FormatUnit_KW ));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.AreaCapaLo,		new OutputInfo(LoAreaCapacityValue,		FormatUnit_KW ));
             // Shares LoUsedCapacityValue with the entry above in the same way: that entry sets the
             // text, this one sets only the fore colour.
-            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.Index.LoSpeedUsedCapacityErr,		new OutputInfo(LoUsedCapacityValue,		null,		null, new ColorFunction(SetForeColor)));
+            m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.Color_UsedCapacityLo,		new OutputInfo(LoUsedCapacityValue,		null,		null, new ColorFunction(SetForeColor)));
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 value   = (ulong)CommonFunction.Ceiling(value / 1024.0, 0);
                 return string.Format(ValueFormat ,value ,m_UnitKW);
             }
-            catch(Exception)
+            catch(System.Exception)
             {
             }
             // Reached when the cast fails, including for null, so the value label shows nothing
@@ -159,7 +159,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 case DeviceLabelMemoryConfigrationCommonFXV.FgColorType.Error :		color = Color.Red;		break;
                 }
             }
-            catch(Exception)
+            catch(System.Exception)
             {
             }
             return color;
@@ -190,7 +190,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 case DeviceLabelMemoryConfigrationCommonFXV.BgColorType.Gray :		color = DeviceLabelMemoryConfigrationCommonFXV.ColorBg_Invaild;				break;
                 }
             }
-            catch(Exception)
+            catch(System.Exception)
             {
             }
             return color;

@@ -186,7 +186,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         // cleared.
                         m_stEndDeviceName.dwDevNo = checked(m_stEndDeviceName.dwDevNo + (dwWordLength - 1));
                     }
-                    catch (Exception)
+                    catch (System.Exception)
                     {
                         // オーバーフロー上限を超えた場合
                         textBox_End.Text = string.Empty;

@@ -514,56 +514,56 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 			// パラメータから独立した情報
 			// kW単位
-			this.m_OutputInfoList.Add((uint)ItemKind.DeviceCapacity,
+			this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.DeviceCapacity,
 									  new Mileria.GXW3.WorkWindow.Parameter.Common.GraphDialog.OutputInfo(this.DeviceCapacityValue, FormatUnit_KW, null, null));
 
 			// Each value label is registered under its own ItemKind key. Only label-and-value rows
 			// get entries, because name-only group labels have nothing to output.
-			this.m_OutputInfoList.Add((uint)ItemKind.LabelCapacity,
+			this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.LabelCapacity,
 									  new Mileria.GXW3.WorkWindow.Parameter.Common.GraphDialog.OutputInfo(this.LabelCapacityValue, FormatUnit_KW, null, null));
 
-			this.m_OutputInfoList.Add((uint)ItemKind.LatchLabelCapacity,
+			this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.LatchLabelCapacity,
 									  new Mileria.GXW3.WorkWindow.Parameter.Common.GraphDialog.OutputInfo(this.LatchLabelCapacityValue, FormatUnit_KW, null, null));
 
-			this.m_OutputInfoList.Add((uint)ItemKind.FileStoreCapacity,
+			this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.FileStoreCapacity,
 									  new Mileria.GXW3.WorkWindow.Parameter.Common.GraphDialog.OutputInfo(this.FileStoreCapacityValue, FormatUnit_KW, null, null));
 
-			this.m_OutputInfoList.Add((uint)ItemKind.SafetyDeviceCapacity,
+			this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.SafetyDeviceCapacity,
 									  new Mileria.GXW3.WorkWindow.Parameter.Common.GraphDialog.OutputInfo(this.SafetyDeviceCapacityValue, FormatUnit_KW, null, null));
 
-			this.m_OutputInfoList.Add((uint)ItemKind.SafetyLocalDevCapacity,
+			this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.SafetyLocalDevCapacity,
 									  new Mileria.GXW3.WorkWindow.Parameter.Common.GraphDialog.OutputInfo(this.SafetyLocalDevCapacityValue, FormatUnit_KW, null, null));
 
-			this.m_OutputInfoList.Add((uint)ItemKind.SafetyLabelCapacity,
+			this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.SafetyLabelCapacity,
 									  new Mileria.GXW3.WorkWindow.Parameter.Common.GraphDialog.OutputInfo(this.SafetyLabelCapacityValue, FormatUnit_KW, null, null));
 
-			this.m_OutputInfoList.Add((uint)ItemKind.SafetySharedLabelCapacity,
+			this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.SafetySharedCapacity,
 									  new Mileria.GXW3.WorkWindow.Parameter.Common.GraphDialog.OutputInfo(this.SafetySharedLabelCapacityValue, FormatUnit_KW, null, null));
 
-			this.m_OutputInfoList.Add((uint)ItemKind.UsedCapacity,
+			this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.UsedCapacity,
 									  new Mileria.GXW3.WorkWindow.Parameter.Common.GraphDialog.OutputInfo(this.UsedCapacityValue, FormatUnit_KW, null, null));
 
-			this.m_OutputInfoList.Add((uint)ItemKind.TotalCapacity,
+			this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.TotalCapacity,
 									  new Mileria.GXW3.WorkWindow.Parameter.Common.GraphDialog.OutputInfo(this.TotalCapacityValue, FormatUnit_KW, null, null));
 
 			// MB単位
-			this.m_OutputInfoList.Add((uint)ItemKind.SRAMCapacity,
+			this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.SRAMCapacity,
 									  new Mileria.GXW3.WorkWindow.Parameter.Common.GraphDialog.OutputInfo(this.SRAMCapacityValue, FormatUnit_MB, null, null));
 
 			// パラメータに依存する出力情報
-			this.m_OutputInfoList.Add((uint)ItemKind.UsedCapacityColor,
+			this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.Color_UsedCapacity,
 									  new Mileria.GXW3.WorkWindow.Parameter.Common.GraphDialog.OutputInfo(this.UsedCapacityValue, null, null, SetForeColor));
 
 			// The colour entries reuse value labels already registered above, under separate
 			// ...Color keys. One label can therefore receive both text and a fore colour. The
 			// formatter slot is null because these entries only set colour.
-			this.m_OutputInfoList.Add((uint)ItemKind.SafetyDeviceCapacityColor,
+			this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.Color_SafetyDeviceCapacity,
 									  new Mileria.GXW3.WorkWindow.Parameter.Common.GraphDialog.OutputInfo(this.SafetyDeviceCapacityValue, null, null, SetForeColor));
 
-			this.m_OutputInfoList.Add((uint)ItemKind.SafetyLocalDevCapacityColor,
+			this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.Color_SafetyLocalDevCapacity,
 									  new Mileria.GXW3.WorkWindow.Parameter.Common.GraphDialog.OutputInfo(this.SafetyLocalDevCapacityValue, null, null, SetForeColor));
 
-			this.m_OutputInfoList.Add((uint)ItemKind.SafetyLabelCapacityColor,
+			this.m_OutputInfoList.Add((uint)DeviceLabelMemoryConfigrationCommon.DataID.Color_SafetyLabelCapacity,
 									  new Mileria.GXW3.WorkWindow.Parameter.Common.GraphDialog.OutputInfo(this.SafetyLabelCapacityValue, null, null, SetForeColor));
 		}
 
@@ -589,7 +589,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				// formatting, or the format string is null and the call ends in the catch.
 				return string.Format(this.ValueFormat, input, this.m_UnitKW);
 			}
-			catch (Exception)
+			catch (System.Exception)
 			{
 				// 例外発生時は空文字を返却する
 				return string.Empty;
@@ -617,7 +617,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 				return string.Format(this.ValueFormat, input, this.m_UnitMB);
 			}
-			catch (Exception)
+			catch (System.Exception)
 			{
 				// 例外発生時は空文字を返却する
 				return string.Empty;
@@ -652,7 +652,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 						break;
 				}
 			}
-			catch (Exception)
+			catch (System.Exception)
 			{
 			}
 
