@@ -199,7 +199,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 StartProtocolComboBox.Focus();
                 //プロトコルNoが不正です。
                 string ErrorTitle = StringResource.Instance.GetString(GXW3StringID.IDS_MSGBOX_ERROR);
-                MessageBox.Show(m_SimpleDevCommFunctionData.GetErrorMessage(6),ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(m_SimpleDevCommFunctionData.GetErrorMessage(6, ""),ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
             }
             return true;
@@ -215,7 +215,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 ReceptionResultDevice.Focus();
                 //デバイスを入力してください。
-                string szErrMsg = m_SimpleDevCommFunctionData.GetErrorMessage(1);
+                string szErrMsg = m_SimpleDevCommFunctionData.GetErrorMessage(1, "");
                 string ErrorTitle = StringResource.Instance.GetString(GXW3StringID.IDS_MSGBOX_ERROR);
                 MessageBox.Show(szErrMsg, ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
@@ -267,7 +267,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 DeviceBox.Focus();
                 //デバイスを確認してください。
-                string szErrMsg = m_SimpleDevCommFunctionData.GetErrorMessage(2);
+                string szErrMsg = m_SimpleDevCommFunctionData.GetErrorMessage(2, "");
                 string ErrorTitle = StringResource.Instance.GetString(GXW3StringID.IDS_MSGBOX_ERROR);
                 MessageBox.Show(szErrMsg, ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
@@ -291,7 +291,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 != wErrorCode)
             {
                 DeviceBox.Focus();
-                string szErrMsg = m_SimpleDevCommFunctionData.GetErrorMessage(wErrorCode);
+                string szErrMsg = m_SimpleDevCommFunctionData.GetErrorMessage(wErrorCode, "");
                 string ErrorTitle = StringResource.Instance.GetString(GXW3StringID.IDS_MSGBOX_ERROR);
                 MessageBox.Show(szErrMsg, ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
@@ -318,7 +318,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 != wErrorCode)
             {
                 DeviceBox.Focus();
-                string szErrMsg = m_SimpleDevCommFunctionData.GetErrorMessage(wErrorCode);
+                string szErrMsg = m_SimpleDevCommFunctionData.GetErrorMessage(wErrorCode, "");
                 string ErrorTitle = StringResource.Instance.GetString(GXW3StringID.IDS_MSGBOX_ERROR);
                 MessageBox.Show(szErrMsg, ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
