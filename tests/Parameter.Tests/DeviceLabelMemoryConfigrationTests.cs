@@ -123,5 +123,35 @@ namespace Parameter.Tests
                 }
             }
         }
+
+        // The FXV editor counts the labels and latch labels in the high speed area when the latch
+        // device area is set there: 8K of devices with 3K and 2K of labels overrun its 12K (red),
+        // its label rows take their colours, and the low speed area's label rows turn grey.
+        [Fact]
+        public void FXV_labels_count_in_the_high_speed_area_when_set_there()
+        {
+            using (var provider = new EntityProvider())
+            {
+                var cpu = CreateCpu(provider);
+                Put(cpu, DeviceLabelMemoryConfigrationCommonFXV.NID_DevArea_HI, 8 * 1024);
+                Put(cpu, DeviceLabelMemoryConfigrationCommonFXV.NID_DevArea_LO, 4 * 1024);
+                Put(cpu, DeviceLabelMemoryConfigrationCommonFXV.NID_PCDev_Label_Capa, 3 * 1024);
+                Put(cpu, DeviceLabelMemoryConfigrationCommonFXV.NID_PCDev_LatchLabel_Capa, 2 * 1024);
+                var inHi = new CGCParam_IntermediateParam_Bool();
+                inHi.SetCondition(true);
+                cpu.SetParameterData(DeviceLabelMemoryConfigrationCommonFXV.NID_Latch_DevArea_Set, inHi);
+                using (var editor = CreateEditor(((IElement)cpu).Id, "DeviceLabelMemoryConfigrationControlFXV"))
+                {
+                    GraphDialog dialog;
+                    var data = Show(editor, out dialog);
+                    Assert.Equal(13 * 1024ul, (ulong)data[(uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.UsedCapaHi]);
+                    Assert.Equal(4 * 1024ul, (ulong)data[(uint)DeviceLabelMemoryConfigrationCommonFXV.DataID.UsedCapaLo]);
+                    Assert.Equal(Color.Red, ToolDialogHost.Field<Label>(dialog, "HiUsedCapacityValue").ForeColor);
+                    Assert.Equal(Color.Black, ToolDialogHost.Field<Label>(dialog, "LoUsedCapacityValue").ForeColor);
+                    Assert.Equal(DeviceLabelMemoryConfigrationCommonFXV.ColorBg_LabelAreaCapa, ToolDialogHost.Field<Label>(dialog, "HiLabelCapacityArea").BackColor);
+                    Assert.Equal(DeviceLabelMemoryConfigrationCommonFXV.ColorBg_Invaild, ToolDialogHost.Field<Label>(dialog, "LoLabelCapacityArea").BackColor);
+                }
+            }
+        }
     }
 }
