@@ -148,5 +148,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         PARAMETER_GET_SAFETY_COM_INTERVAL_AND_CYCLICTIME = 101,
         /// <summary>The safety communication TSN editor (269) asks its network's host station number and station kind with this (a list the answer fills with the two).</summary>
         GetHostStationNoAndStationKind = 102,
+        /// <summary>The device/label memory area editors (269): the accessor fires this once its edited values are written to the model.</summary>
+        UpdateModelData = 103,
+        /// <summary>The device/label memory area accessor (269) fires this at the connected element with the label device area switch, for the recommended sizes to be set.</summary>
+        DeviceLabelChangeFixedValueSet = 104,
+        /// <summary>The device/label memory area editor (FXV, 269) fires this when an import (RestoreEditOperation) has run.</summary>
+        RestoreOperationCompleted = 105,
     };
 }
