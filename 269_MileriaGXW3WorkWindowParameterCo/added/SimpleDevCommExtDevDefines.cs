@@ -125,10 +125,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         ElementNo = SimpleDevCommDevListColType.ElementNo,
         ElementName = SimpleDevCommDevListColType.ElementName,
     }
+}
 
-    static partial class ParameterConstant
+namespace Mileria.GXW3.Domain.Managed.Parameter
+{
+    public static partial class ParameterConstant
     {
         /// <summary>The device list grid's column count.</summary>
-        public const int MELSEC_DEVICELIST_COLMAX = SimpleDevCommDevListColType.Max;
+        public const int MELSEC_DEVICELIST_COLMAX = Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.SimpleDevCommDevListColType.Max;
     }
 }

@@ -1,3 +1,4 @@
+using Mileria.GXW3.Domain.Managed.Parameter;
 using Mileria.GXW3.Resource.StringTable.Managed;
 using Mileria.GXW3.Utility.Managed.DeviceAnalyzer;
 using Mileria.GXW3.Utility.Managed.Parameter;
