@@ -644,7 +644,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.FlexGrid.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FlexGrid_KeyUp);
             this.FlexGrid.Font = new System.Drawing.Font("MS Shell Dlg 2", 9F);
             this.FlexGrid.KeyActionEnterEx = C1.Win.C1FlexGrid.KeyActionEnum.MoveDown;
-            this.FlexGrid.KeyActionEnterMoveDown = Mileria.GXW3.WorkWindow.Parameter.Common.C1FlexGridEx.KeyActionMoveDownEnum.Down1Cell;
+            this.FlexGrid.KeyActionEnterMoveDown = Mileria.GXW3.WorkWindow.Parameter.Common.C1FlexGridEx.KeyActionMoveDownEnum.MoveDown;
             // 
             // ButtonOK
             // 

@@ -11,7 +11,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     /// <summary>
     /// エレメント設定ダイアログクラス
     /// </summary>
-    public class ElementGeneralDialog : Mileria.GXW3.WorkWindow.Settings.PrtclSettingChildDialogShortcutsMenu
+    public class ElementGeneralDialog : Mileria.GXW3.WorkWindow.Parameter.Common.PrtclSettingChildDialogShortcutsMenu
     {
         #region [Enum]
         /// <summary>
