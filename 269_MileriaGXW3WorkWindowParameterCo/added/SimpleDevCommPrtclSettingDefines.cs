@@ -19,3 +19,18 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         public const byte PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x34 = 0x34;
     }
 }
+
+namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
+{
+    /// <summary>
+    /// The fixed data element's frame types (ElementGeneralDialog; the protocol setting dialog
+    /// opens it for 0x16 to 0x18): 0x16 as the frame type selection hands a new fixed data element
+    /// (no code type yet), 0x17 ASCII text, 0x18 hexadecimal bytes.
+    /// </summary>
+    public enum COMM_FRAME_KIND : byte
+    {
+        ANY = 0x16,
+        ASCII = 0x17,
+        HEX = 0x18,
+    }
+}

@@ -183,10 +183,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             string szMsg = string.Empty;
             switch (bytePacketType)
             {
-                case (byte)PACKET_KIND.SEND://送信パケット
+                case (byte)ST_PARAM_SIM_DEV_COMM_PACKET_TYPE.PACKET_TYPE_SEND://送信パケット
                     szMsg = StringResource.Instance.GetString(Resource.StringTable.Managed.GXW3StringID.S_85084);
                     break;
-                case (byte)PACKET_KIND.RESEND:	//再送信パケット
+                case (byte)ST_PARAM_SIM_DEV_COMM_PACKET_TYPE.PACKET_TYPE_RECEIVE:	//再送信パケット
                     szMsg = StringResource.Instance.GetString(Resource.StringTable.Managed.GXW3StringID.S_85085);
                     break;
                 default:
