@@ -185,7 +185,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             //コピー前のチェック
             ProtocolSettingErrCode enErrCode = CheckBeforeCopy(CopyDataType.PACKET);
-            if (enErrCode != ProtocolSettingErrCode.NONE)
+            if (enErrCode != ProtocolSettingErrCode.Success)
             {
                 ShowErrMessage(enErrCode);
                 return;
@@ -224,7 +224,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             //コピー前のチェック
             ProtocolSettingErrCode enErrCode = CheckBeforeCopy(CopyDataType.ELEMENT);
-            if (enErrCode != ProtocolSettingErrCode.NONE)
+            if (enErrCode != ProtocolSettingErrCode.Success)
             {
                 ShowErrMessage(enErrCode);
                 return;
@@ -349,7 +349,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			}
 
 			// セルオプション設定
-			SetCellOptionForProtocol(iPacketProtocolRowIndex, false);
+			SetCellOptionForProtocol(iPacketProtocolRowIndex, false, 0);
 
 			// 表示データ関連の上部情報更新(RS-232, 全プロトコル数、全パケット数、データ領域使用率)
 			int iProtocolNum = 0;
@@ -397,7 +397,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 			// ペースト前のチェック
             ProtocolSettingErrCode enErrCode = CheckBeforeOverWritePasteElement();
-			if (enErrCode != ProtocolSettingErrCode.NONE)
+			if (enErrCode != ProtocolSettingErrCode.Success)
 			{
 				ShowErrMessage(enErrCode);
 				return;
@@ -426,7 +426,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			int iPacketRowNum = GetRowLines(iFirstRow, 7);
 
 			// セルオプション設定
-			SetCellOptionForProtocol(iPacketProtocolRowIndex, false);
+			SetCellOptionForProtocol(iPacketProtocolRowIndex, false, 0);
 
 			// 表示データ関連の上部情報更新(RS-232, 全プロトコル数、全パケット数、データ領域使用率)
 			int iProtocolNum = 0;
@@ -464,7 +464,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // ペースト前のチェック
             ProtocolSettingErrCode enErrCode = CheckBeforeAddReceivePacket();
-            if (enErrCode != ProtocolSettingErrCode.NONE)
+            if (enErrCode != ProtocolSettingErrCode.Success)
             {
                 ShowErrMessage(enErrCode);
                 return;
@@ -517,7 +517,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             UpdatePacketNo(iPacketProtocolRowIndex);
 
             // セルオプション設定
-            SetCellOptionForProtocol(iPacketProtocolRowIndex, false);
+            SetCellOptionForProtocol(iPacketProtocolRowIndex, false, 0);
 
             // セルを再選択する
             dataGridViewProtocol.CurrentCell = dataGridViewProtocol[7, iPacketProtocolRowIndex + iProtocolPacketRowNum];
@@ -561,7 +561,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 			// ペースト前のチェック
             ProtocolSettingErrCode enErrCode = CheckBeforeNewDataPasteElement();
-			if (enErrCode != ProtocolSettingErrCode.NONE)
+			if (enErrCode != ProtocolSettingErrCode.Success)
 			{
 				ShowErrMessage(enErrCode);
 				return;
@@ -585,7 +585,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			UpddateElementNo(iFirstRow, iElementNo);
 
 			// セルオプション設定
-			SetCellOptionForProtocol(iPacketProtocolRowNum, false);
+			SetCellOptionForProtocol(iPacketProtocolRowNum, false, 0);
 
 			// セルを再選択する
 			dataGridViewProtocol.CurrentCell = dataGridViewProtocol[9, iFirstRow + iPacketRowNum];
@@ -633,7 +633,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 			// 削除前のチェック
 			ProtocolSettingErrCode enErrCode = CheckBeforeDeletePacket();
-			if (enErrCode != ProtocolSettingErrCode.NONE)
+			if (enErrCode != ProtocolSettingErrCode.Success)
 			{
 				ShowErrMessage(enErrCode);
 				return;
@@ -654,7 +654,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			UpdatePacketNo(iPacketProtocolRowIndex);
 
 			// セルオプション設定
-			SetCellOptionForProtocol(iPacketProtocolRowIndex, false);
+			SetCellOptionForProtocol(iPacketProtocolRowIndex, false, 0);
 
 			// 表示データ関連の上部情報更新(RS-232, 全プロトコル数、全パケット数、データ領域使用率)
 			int iProtocolNum = 0;
@@ -699,7 +699,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 			// 削除前のチェック
 			ProtocolSettingErrCode enErrCode = CheckBeforeDeleteElement();
-			if (enErrCode != ProtocolSettingErrCode.NONE)
+			if (enErrCode != ProtocolSettingErrCode.Success)
 			{
 				ShowErrMessage(enErrCode);
 				return;
@@ -721,7 +721,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			UpddateElementNo(iSendReceiveRow, iPacketRowNum);
 
 			// セルオプション設定
-			SetCellOptionForProtocol(iPacketProtocolRowIndex, false);
+			SetCellOptionForProtocol(iPacketProtocolRowIndex, false, 0);
 
 			// 表示データ関連の上部情報更新(RS-232, 全プロトコル数、全パケット数、データ領域使用率)
 			int iProtocolNum = 0;
@@ -874,7 +874,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			{
 				// セルオプション設定
 				int iPacketProtocolRowIndex = GetProtocolNoRowIndex(iTargetRow);
-				SetCellOptionForProtocol(iPacketProtocolRowIndex, false);
+				SetCellOptionForProtocol(iPacketProtocolRowIndex, false, 0);
 			}
 			return bEditResult;
 		}
@@ -935,7 +935,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			}
 
 			// 表示データ関連の情報更新(パケット数、データ領域使用率)
-			SetCellOptionForProtocol(iTargetRow, false);
+			SetCellOptionForProtocol(iTargetRow, false, 0);
 			int iProtocolNum = 0;
 			int iPacketNum = 0;
 			int iDataAreaUseRate = 0;
@@ -1105,7 +1105,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             UpdatePacketNo(iProtocolRowIndex);
 
 			// セルオプション設定
-			SetCellOptionForProtocol(iProtocolRowIndex, false);
+			SetCellOptionForProtocol(iProtocolRowIndex, false, 0);
 
             // 削除イベントを有効にする
             dataGridViewProtocol.CurrentCellChanged += new EventHandler(OnProtocolCurrentCellChanged);

@@ -766,7 +766,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     sNormalize = devdevAnalyzer.Normalize(szValue);
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
 
                 }
@@ -849,7 +849,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             iErrColIndex = -1;
             ConnectionSetting connectionSetting = null;
             DataTable table = (DataTable)dataGridViewProtocol.DataSource;
-            ST_PROTOCOL_NO_ROW_NO[] ProtocolNoList = GetProtocolNoList();
+            List<ST_PROTOCOL_NO_ROW_NO> ProtocolNoList = GetProtocolNoList();
             foreach (ST_PROTOCOL_NO_ROW_NO Noinfo in ProtocolNoList)
             {
                 // 受信のときのみ
@@ -884,7 +884,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             iErrRowIndex = -1;
             iErrColIndex = -1;
             int maxProtocolNum = m_Function.GetMaxProtocolNum(m_iResourceSetting);
-            ST_PROTOCOL_NO_ROW_NO[] ProtocolNoList = GetProtocolNoList();
+            List<ST_PROTOCOL_NO_ROW_NO> ProtocolNoList = GetProtocolNoList();
             foreach (ST_PROTOCOL_NO_ROW_NO Noinfo in ProtocolNoList)
             {
                 // Only the upper bound is checked here; the first protocol over the limit is

@@ -257,11 +257,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     DataRow dr = dtProViewErrList.NewRow();
 
                     dr[0] = ERR_INFO_ITEM_NONE == ErrPacketInfo.iProtocolNo ? "-" : ErrPacketInfo.iProtocolNo.ToString();
-                    if ( ErrPacketInfo.iPacketType == ExternalDeviceCommPacketType.PKT_TYPE_SND )
+                    if ( ErrPacketInfo.iPacketType == (int)ST_PARAM_SIM_DEV_COMM_PACKET_TYPE.PACKET_TYPE_SEND )
                     {
                         dr[1] = PktSpace;
                     }
-                    else if ( ExternalDeviceCommPacketType.PKT_TYPE_RCV == ErrPacketInfo.iPacketType )
+                    else if ( (int)ST_PARAM_SIM_DEV_COMM_PACKET_TYPE.PACKET_TYPE_RECEIVE == ErrPacketInfo.iPacketType )
                     {
                         dr[1] = PktString + ErrPacketInfo.iPacketNo.ToString() + PktKey;
                     }
@@ -386,7 +386,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
                 // Receive packets are numbered from 1 again only when no packet has been seen yet
                 // in this protocol. Packets after that keep counting up across send and receive.
-                if ((0 == iPacketTypeSave) && (ExternalDeviceCommPacketType.PKT_TYPE_RCV == PacketType.bytePacketType))
+                if ((0 == iPacketTypeSave) && ((int)ST_PARAM_SIM_DEV_COMM_PACKET_TYPE.PACKET_TYPE_RECEIVE == PacketType.bytePacketType))
                 {
                     iPacketNoCnt = 1;
                 }
@@ -426,7 +426,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             //Num DevCode Device, 全般
             CheckAllDeviceInPacket(ErrInfoBase, iPacketStartRow, iPacketEndRow, ref ErrList);
             //受信場合は可変要素合計データサイズをチェック
-            if (ExternalDeviceCommPacketType.PKT_TYPE_RCV == ErrInfoBase.iPacketType)
+            if ((int)ST_PARAM_SIM_DEV_COMM_PACKET_TYPE.PACKET_TYPE_RECEIVE == ErrInfoBase.iPacketType)
             {
                 CheckVariableTotalDataSize(ErrInfoBase, iPacketStartRow, iPacketEndRow, ref ErrList);
             }
@@ -444,7 +444,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // 可変長要素
-            if (ExternalDeviceCommPacketType.PKT_TYPE_RCV == ErrInfoBase.iPacketType)
+            if ((int)ST_PARAM_SIM_DEV_COMM_PACKET_TYPE.PACKET_TYPE_RECEIVE == ErrInfoBase.iPacketType)
             {
                 CheckVariableLengthElement(ErrInfoBase, iPacketStartRow, iPacketEndRow, ref ErrList);
             }

@@ -1,0 +1,9 @@
+// Missing from the first commit: the protocol setting dialog's constants its pieces use.
+namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
+{
+    public partial class SimpleDevCommPrtclSettingDlg
+    {
+        /// <summary>An error list entry's protocol, packet or element that does not apply (shown as "-").</summary>
+        private const int ERR_INFO_ITEM_NONE = -1;
+    }
+}
