@@ -5,5 +5,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     {
         /// <summary>An error list entry's protocol, packet or element that does not apply (shown as "-").</summary>
         private const int ERR_INFO_ITEM_NONE = -1;
+
+        /// <summary>A packet's element count limit (the element dialogs' ranges run to element 32).</summary>
+        private enum MaxElementNum
+        {
+            ELEMENT_MAX = 32,
+        }
     }
 }

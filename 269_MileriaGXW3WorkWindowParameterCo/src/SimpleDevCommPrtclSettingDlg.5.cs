@@ -14,10 +14,8 @@ using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Utility.Managed.SimpleDevComm;
 
 using Object = System.Object;
-using ObjectStateType = Mileria.GXW3.Controller.DataOperation.Forms.DataOperationController.ObjectStateType;
-using ProcessType = Mileria.GXW3.Controller.DataOperation.Forms.DataOperationController.ProcessType;
-using GXW3IDMD = Mileria.GXW3.StringResource.StringID.GXW3IDMD;
-using GXW3ID = Mileria.GXW3.StringResource.StringID.GXW3ID;
+using GXW3IDMD = Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID;
+using GXW3ID = Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID;
 using Mileria.GXW3.Utility.Managed;
 using Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel;
 using Mileria.GXW3.Standard.Managed;
@@ -403,7 +401,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // no header is found above, the row is treated as lying under a send packet.
             for (int i = index - 1; i >= 0; --i)
             {
-                wParent = (ExternalDeviceCommPacketType)(drs[i])[(int)GridKeyIndex.PROTOCOL];
+                wParent = (ExternalDeviceCommPacketType)(drs[i])[(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_TYPE_INSTANCE];
                 if (wParent != null && wParent.bFlg)
                 {
                     IsSendPacket0 = (wParent.bytePacketType == 0);
@@ -422,7 +420,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 //選択行の下
                 for (int i = index + 1; i < drs.Count(); ++i)
                 {
-                    wParent = (ExternalDeviceCommPacketType)(drs[i])[(int)GridKeyIndex.PROTOCOL];
+                    wParent = (ExternalDeviceCommPacketType)(drs[i])[(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_TYPE_INSTANCE];
                     if (wParent != null && wParent.bFlg)
                     {
                         IsUnderSendPacket0 = (wParent.bytePacketType == 0);
@@ -452,14 +450,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // A header row selected for deletion is refused when the next row is another header,
             // or when no row follows, because the packet would then be left with no element.
-            ExternalDeviceCommPacketType wParent = (ExternalDeviceCommPacketType)(drs[index])[(int)GridKeyIndex.PROTOCOL];
+            ExternalDeviceCommPacketType wParent = (ExternalDeviceCommPacketType)(drs[index])[(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_TYPE_INSTANCE];
             if (wParent != null && wParent.bFlg)
             {
                 bool IsUnderSendPacket0 = true;
 
                 if (drs.Count() > (index + (int)1))
                 {
-                    wParent = (ExternalDeviceCommPacketType)(drs[index + (int)1])[(int)GridKeyIndex.PROTOCOL];
+                    wParent = (ExternalDeviceCommPacketType)(drs[index + (int)1])[(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_TYPE_INSTANCE];
                     IsUnderSendPacket0 = (wParent != null && wParent.bFlg);
                 }
 
@@ -500,7 +498,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 int cellIndex = 0;
                 if (CopyDataType.PACKET == Type)
                 {
-                    cellIndex = (int)GridKeyIndex.PACKET_TYPE;
+                    cellIndex = (int)DATA_GRID_VIEW_PROTOCOL_COL.SEND_RECEIVE;
                 }
                 // Column 0 measures the whole protocol block, and the packet-type column measures
                 // only the packet block. The start row is taken to be the selected row.
@@ -510,7 +508,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // other than 0). A single empty row blocks the copy.
                 for (int i = selectRowIndex; i < (selectRowIndex + tmpRowCount); ++i)
                 {
-                    ExternalDeviceCommPacketElement drElement = (ExternalDeviceCommPacketElement)dtUserData.Rows[i][(int)GridKeyIndex.ELEMENT];
+                    ExternalDeviceCommPacketElement drElement = (ExternalDeviceCommPacketElement)dtUserData.Rows[i][(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_ELEMENT_INSTANCE];
 
                     if (drElement == null || 0 == drElement.byteFrameType)
                     {
@@ -520,7 +518,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             else if (CopyDataType.ELEMENT == Type)
             {
-                ExternalDeviceCommPacketElement drElement = (ExternalDeviceCommPacketElement)dtUserData.Rows[selectRowIndex][(int)GridKeyIndex.ELEMENT];
+                ExternalDeviceCommPacketElement drElement = (ExternalDeviceCommPacketElement)dtUserData.Rows[selectRowIndex][(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_ELEMENT_INSTANCE];
 
                 if (drElement == null || 0 == drElement.byteFrameType)
                 {
@@ -559,12 +557,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 int iRowIndex = GetSendReceiveRowIndex(dataGridViewProtocol.CurrentCell.RowIndex);
                 if (-1 != iRowIndex)
                 {
-                    ExternalDeviceCommPacketElement Element = (ExternalDeviceCommPacketElement)m_CopyData.CopyRows[0][(int)GridKeyIndex.ELEMENT];
+                    ExternalDeviceCommPacketElement Element = (ExternalDeviceCommPacketElement)m_CopyData.CopyRows[0][(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_ELEMENT_INSTANCE];
                     // Frame type 0x60 is refused when pasted into a send packet (header
                     // bytePacketType 0).
                     if (Element != null && 0x60 == Element.byteFrameType)
                     {
-                        ExternalDeviceCommPacketType data = (ExternalDeviceCommPacketType)dataGridViewProtocol[(int)GridKeyIndex.PROTOCOL, iRowIndex].Value;
+                        ExternalDeviceCommPacketType data = (ExternalDeviceCommPacketType)dataGridViewProtocol[(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_TYPE_INSTANCE, iRowIndex].Value;
                         if (data != null && data.bFlg && 0 == data.bytePacketType)
                         {
                             //選択行の送受信パケットが送信パケット
@@ -572,7 +570,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         }
                     }
 
-                    int tmpRowCount = GetRowLines(iRowIndex, (int)GridKeyIndex.PACKET_TYPE);
+                    int tmpRowCount = GetRowLines(iRowIndex, (int)DATA_GRID_VIEW_PROTOCOL_COL.SEND_RECEIVE);
                     // The row being overwritten is left out of the packet's current size, so only
                     // the pasted element's length replaces it.
                     UInt32 packetDataLen = GetPacketDataLength(iRowIndex, tmpRowCount, dataGridViewProtocol.CurrentCell.RowIndex);
@@ -585,9 +583,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         return ProtocolSettingErrCode.PasteElement_SizeOverInPacket;
                     }
                     Byte FrameType = GetFrameType(m_CopyData.CopyRows[0]);
-                    if ((int)ElementType.SEND_SIMPLECSUM == FrameType
-                        || (int)ElementType.SEND_CRCCCITT == FrameType
-                        || (int)ElementType.VERIFIED_RECEPTION == FrameType)
+                    if ((int)FRAME_TYPE.MISS_CHECK_CODE_0x30 == FrameType
+                        || (int)FRAME_TYPE.MISS_CHECK_CODE_0x31 == FrameType
+                        || (int)FRAME_TYPE.MISS_CHECK_CODE_0x34 == FrameType)
                     {
                         // These frame types may not be added when the packet already holds another
                         // such element. The overwritten row is excluded from the search so it can
@@ -605,14 +603,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         private UInt32 GetDataLength(DataRow dr)
         {
             UInt32 byteDataLength = 0;
-            ExternalDeviceCommPacketElement element = (ExternalDeviceCommPacketElement)dr[(int)GridKeyIndex.ELEMENT];
+            ExternalDeviceCommPacketElement element = (ExternalDeviceCommPacketElement)dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_ELEMENT_INSTANCE];
             if (element != null && 0 != element.byteFrameType)
             {
                 switch (element.byteFrameType)
                 {
-                    case (Byte)FrameType.WORD_DEVICE_READREQUEST:
-                    case (Byte)FrameType.WORD_DEVICE_READREQUEST_RESPONSE:
-                    case (Byte)FrameType.WORD_DEVICE_WRITEREQUEST:
+                    case (Byte)FRAME_TYPE.FIXED_DATA_0x16:
+                    case (Byte)FRAME_TYPE.FIXED_DATA_0x17:
+                    case (Byte)FRAME_TYPE.FIXED_DATA_0x18:
                         {
                             // For these frame types the length is the raw byte count. Other types
                             // parse the bytes into their structure, and a parse failure counts as
@@ -620,7 +618,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             byteDataLength = (UInt32)element.byteDataArray.Count();
                             break;
                         }
-                    case (Byte)FrameType.REGISTER_VALUED_READREQUEST:
+                    case (Byte)FRAME_TYPE.LENGTH_0x20:
                         {
                             ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x20 ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x20 = new ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x20();
                             if (true == ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x20.SetByteDataList(element.byteDataArray.ToArray()))
@@ -629,7 +627,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             }
                             break;
                         }
-                    case (Byte)FrameType.REGISTER_VALUED_READREQUEST_RESPONSE:
+                    case (Byte)FRAME_TYPE.LENGTH_0x21:
                         {
                             ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x21 ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x21 = new ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x21();
                             if (true == ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x21.SetByteDataList(element.byteDataArray.ToArray()))
@@ -638,8 +636,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             }
                             break;
                         }
-                    case (Byte)FrameType.DIRECT_DEVICE_READREQUEST_RESPONSE:
-                    case (Byte)FrameType.DIRECT_DEVICE_WRITEREQUEST:
+                    case (Byte)FRAME_TYPE.NO_CONVERT_VARIABLE_0x41:
+                    case (Byte)FRAME_TYPE.NO_CONVERT_VARIABLE_0x49:
                         {
                             ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x41_0x49 ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x41_0x49 = new ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x41_0x49();
                             if (true == ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x41_0x49.SetByteDataList(element.byteDataArray.ToArray()))
@@ -648,7 +646,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             }
                             break;
                         }
-                    case (Byte)FrameType.TEXT_DATA:
+                    case (Byte)FRAME_TYPE.RECEIVE_NO_MATCH_0x60:
                         {
                             ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x60 ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x60 = new ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x60();
                             if (true == ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x60.SetByteDataList(element.byteDataArray.ToArray()))
@@ -657,8 +655,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             }
                             break;
                         }
-                    case (Byte)FrameType.FIXED_LENGTH_HEXADECIMAL_DATA_CONVERSION_SR:
-                    case (Byte)FrameType.FIXED_LENGTH_HEXADECIMAL_DATA_CONVERSION_SI:
+                    case (Byte)FRAME_TYPE.CONVERT_VARIABLE_0x51:
+                    case (Byte)FRAME_TYPE.CONVERT_VARIABLE_0x59:
                         {
                             ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x51_0x59 ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x51_0x59 = new ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x51_0x59();
                             if (true == ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x51_0x59.SetByteDataList(element.byteDataArray.ToArray()))
@@ -667,8 +665,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             }
                             break;
                         }
-                    case (Byte)FrameType.SEND_SIMPLECSUM:
-                    case (Byte)FrameType.SEND_CRCCCITT:
+                    case (Byte)FRAME_TYPE.MISS_CHECK_CODE_0x30:
+                    case (Byte)FRAME_TYPE.MISS_CHECK_CODE_0x31:
                         {
                             ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x30_0x31 ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x30_0x31 = new ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x30_0x31();
                             if (true == ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x30_0x31.SetByteDataList(element.byteDataArray.ToArray()))
@@ -677,7 +675,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             }
                             break;
                         }
-                    case (Byte)FrameType.VERIFIED_RECEPTION:
+                    case (Byte)FRAME_TYPE.MISS_CHECK_CODE_0x34:
                     {
                             ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x34 ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x34 = new ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x34();
                             if (true == ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x34.SetByteDataList(element.byteDataArray.ToArray()))
@@ -759,7 +757,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             //プロトコル設定をもとに必要な受信パケット数を算出
             int iMaxReceivePacketNum = 0;
-            string strMaxReceivePacketNum = (string)dataGridViewProtocol[(int)GridKeyIndex.RESPONSE_MODE, iProtRowIndex].Value;
+            string strMaxReceivePacketNum = (string)dataGridViewProtocol[(int)DATA_GRID_VIEW_PROTOCOL_COL.COMMUNICATION_TYPE, iProtRowIndex].Value;
             // Response mode "1" allows 16 receive packets and "2" allows 17. Mode "0" allows no
             // receive packets at all, and any other value leaves the limit at 0, so every add
             // fails.
@@ -814,10 +812,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     return ProtocolSettingErrCode.ElementAdd_ElementNum;
                 }
 
-                ExternalDeviceCommPacketElement Element = (ExternalDeviceCommPacketElement)m_CopyData.CopyRows[0][(int)GridKeyIndex.ELEMENT];
+                ExternalDeviceCommPacketElement Element = (ExternalDeviceCommPacketElement)m_CopyData.CopyRows[0][(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_ELEMENT_INSTANCE];
                 if (Element != null && 0x60 == Element.byteFrameType)
                 {
-                    ExternalDeviceCommPacketType data = (ExternalDeviceCommPacketType)dataGridViewProtocol[(int)GridKeyIndex.PROTOCOL, iRowIndex].Value;
+                    ExternalDeviceCommPacketType data = (ExternalDeviceCommPacketType)dataGridViewProtocol[(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_TYPE_INSTANCE, iRowIndex].Value;
                     if (data != null && data.bFlg && 0 == data.bytePacketType)
                     {
                         //選択行の送受信パケットが送信パケット
@@ -825,7 +823,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     }
                 }
 
-                int tmpRowCount = GetRowLines(iRowIndex, (int)GridKeyIndex.PACKET_TYPE);
+                int tmpRowCount = GetRowLines(iRowIndex, (int)DATA_GRID_VIEW_PROTOCOL_COL.SEND_RECEIVE);
                 // No row is excluded here, because the pasted element is added to the packet
                 // rather than replacing a row.
                 UInt32 packetDataLen = GetPacketDataLength(iRowIndex, tmpRowCount, -1);
@@ -837,9 +835,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     return ProtocolSettingErrCode.PasteElement_SizeOverInPacket;
                 }
                 Byte FrameType = GetFrameType(m_CopyData.CopyRows[0]);
-                if ((int)ElementType.SEND_SIMPLECSUM == FrameType
-                    || (int)ElementType.SEND_CRCCCITT == FrameType
-                    || (int)ElementType.VERIFIED_RECEPTION == FrameType)
+                if ((int)FRAME_TYPE.MISS_CHECK_CODE_0x30 == FrameType
+                    || (int)FRAME_TYPE.MISS_CHECK_CODE_0x31 == FrameType
+                    || (int)FRAME_TYPE.MISS_CHECK_CODE_0x34 == FrameType)
                 {
                     if (true == GetPacketExistMissCheckCodeElement(iRowIndex, (iRowIndex + tmpRowCount - 1), -1))
                     {
@@ -861,7 +859,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             int tmpRowCount = 0;
-            tmpRowCount = GetRowLines(iRowIndex, (int)GridKeyIndex.PACKET_TYPE);
+            tmpRowCount = GetRowLines(iRowIndex, (int)DATA_GRID_VIEW_PROTOCOL_COL.SEND_RECEIVE);
             // The element count before adding must be below ELEMENT_MAX, so that the count after
             // adding stays within it.
             if ((int)MaxElementNum.ELEMENT_MAX <= tmpRowCount)
@@ -875,7 +873,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             //選択行(Ｒ列・Ｖ列・Ｓ列=>Ｓ列)の空白有無確認
             for (int i = iRowIndex; i < (iRowIndex + tmpRowCount); ++i)
             {
-                ExternalDeviceCommPacketElement drElement = (ExternalDeviceCommPacketElement)dtUserData.Rows[i][(int)GridKeyIndex.ELEMENT];
+                ExternalDeviceCommPacketElement drElement = (ExternalDeviceCommPacketElement)dtUserData.Rows[i][(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_ELEMENT_INSTANCE];
 
                 if (drElement == null || 0 == drElement.byteFrameType)
                 {

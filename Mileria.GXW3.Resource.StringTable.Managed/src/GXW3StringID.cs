@@ -10987,5 +10987,16 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
         IDS_XML_IMPORT_COMPLETED = 1501011400,
         IDS_XML_EXPORT_COMPLETED = 1501011401,
         IDS_XML_EXPORT_FAILED = 1501011402,
+        // The simple device communication protocol setting dialog's grid menu items.
+        ID85046 = 1501011650,
+        ID85047 = 1501011651,
+        ID85048 = 1501011652,
+        ID85049 = 1501011653,
+        ID85050 = 1501011654,
+        ID85051 = 1501011655,
+        ID85052 = 1501011656,
+        ID85129 = 1501011657,
+        ID85168 = 1501011658,
+        ID85169 = 1501011659,
     }
 }
