@@ -24,13 +24,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {
     /// <summary>
     /// The fixed data element's frame types (ElementGeneralDialog; the protocol setting dialog
-    /// opens it for 0x16 to 0x18): 0x16 as the frame type selection hands a new fixed data element
-    /// (no code type yet), 0x17 ASCII text, 0x18 hexadecimal bytes.
+    /// opens it for 0x16 to 0x18): text 0x16 and hexadecimal 0x18, as the SDCL import stores a
+    /// static data element entered as text or as hex; 0x17, the one left, is the element with no
+    /// code type chosen yet.
     /// </summary>
     public enum COMM_FRAME_KIND : byte
     {
-        ANY = 0x16,
-        ASCII = 0x17,
+        ASCII = 0x16,
+        ANY = 0x17,
         HEX = 0x18,
     }
 }

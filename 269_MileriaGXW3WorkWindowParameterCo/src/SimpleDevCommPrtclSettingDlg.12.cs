@@ -442,7 +442,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     if (type.bytePacketType == (int)ST_PARAM_SIM_DEV_COMM_PACKET_TYPE.PACKET_TYPE_SEND)
                     {
                         iTxCount++;
-                        if (((int)ST_PARAM_SIM_DEV_COMM_SENDRECEIVE.SENDRECEIVE_PACKET_TX == iSendReceive)
+                        if (((int)ST_PARAM_SIM_DEV_COMM_PACKET_TYPE.PACKET_TYPE_SEND == iSendReceive)
                                    && ((iTxCount == iPacketNo) || ((int)DefineStringManager_Common.INDEX_INVALID == iPacketNo)))
                         {
                             iSendReceiveRow = iProtocolRow + i;
@@ -458,7 +458,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     else if (type.bytePacketType == (int)ST_PARAM_SIM_DEV_COMM_PACKET_TYPE.PACKET_TYPE_RECEIVE)
                     {
                         iRxCount++;
-                        if ((int)ST_PARAM_SIM_DEV_COMM_SENDRECEIVE.SENDRECEIVE_PACKET_RX == iSendReceive)
+                        if ((int)ST_PARAM_SIM_DEV_COMM_PACKET_TYPE.PACKET_TYPE_RECEIVE == iSendReceive)
                         {
                             if ((iRxCount == iPacketNo) || ((int)DefineStringManager_Common.INDEX_INVALID == iPacketNo))
                             {
@@ -506,7 +506,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             switch (stElementData.byteFrameType)
             {
                 // フレーム挿入データ
-                case (byte)ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE.ELEMENT_TYPE_DATA:
+                case (byte)FRAME_TYPE.FIXED_DATA_0x16:
                     // Each byte is shown as the character with the same code, with the length in
                     // bytes in front. Example: the bytes 0x41 0x42 appear as a 2-byte prefix
                     // followed by "AB".
@@ -518,7 +518,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     break;
 
                 // フレーム挿入コード
-                case (byte)ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE.ELEMENT_TYPE_CODE:
+                case (byte)FRAME_TYPE.FIXED_DATA_0x18:
                     // The bytes are shown as hex digits without separators. Example: the bytes
                     // 0x0D 0x0A give "0D0A".
                     szDisp = BitConverter.ToString(stElementData.byteDataArray.ToArray());
@@ -528,7 +528,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     break;
 
                 // チェックサム
-                case (byte)ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE.ELEMENT_TYPE_CHECKSUM:
+                case (byte)FRAME_TYPE.LENGTH_0x20:
                     ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x20 checkSum = new ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x20();
                     checkSum.SetByteDataList(stElementData.byteDataArray.ToArray());
 
@@ -583,8 +583,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     break;
 
                 // デバイス・デバイス
-                case (byte)ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE.ELEMENT_TYPE_DEVICE_DEVICE:
-                case (byte)ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE.ELEMENT_TYPE_DEVICE_DEVICE_SWAP:
+                case (byte)FRAME_TYPE.NO_CONVERT_VARIABLE_0x41:
+                case (byte)FRAME_TYPE.NO_CONVERT_VARIABLE_0x49:
                     string szDeviceDisp = CreateDeviceColString(stElementData);
 
                     ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x41_0x49 stElement = new ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x41_0x49();
@@ -627,7 +627,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     break;
 
                 // フレーム挿入コード可変長
-                case (byte)ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE.ELEMENT_TYPE_CODE_VARIABLE:
+                case (byte)FRAME_TYPE.RECEIVE_NO_MATCH_0x60:
                     ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x60 variable = new ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x60();
                     variable.SetByteDataList(stElementData.byteDataArray.ToArray());
                     // A data length of 0 is shown as variable length rather than as 0 bytes.
@@ -643,11 +643,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     break;
 
                 // フレーム挿入計算
-                case (byte)ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE.ELEMENT_TYPE_CALCULATION_SUM:
-                case (byte)ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE.ELEMENT_TYPE_CALCULATION_EX_SUM:
+                case (byte)FRAME_TYPE.MISS_CHECK_CODE_0x30:
+                case (byte)FRAME_TYPE.MISS_CHECK_CODE_0x31:
                     Dictionary<int, string> dicFrameType = new Dictionary<int, string>() { 
-                    {(int)ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE.ELEMENT_TYPE_CALCULATION_SUM, m_szIDS_PARAM_SIMPLE_DEV_COMM_SUMMARY_FRAMETYPE_30},
-                    {(int)ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE.ELEMENT_TYPE_CALCULATION_EX_SUM, m_szIDS_PARAM_SIMPLE_DEV_COMM_SUMMARY_FRAMETYPE_31}
+                    {(int)FRAME_TYPE.MISS_CHECK_CODE_0x30, m_szIDS_PARAM_SIMPLE_DEV_COMM_SUMMARY_FRAMETYPE_30},
+                    {(int)FRAME_TYPE.MISS_CHECK_CODE_0x31, m_szIDS_PARAM_SIMPLE_DEV_COMM_SUMMARY_FRAMETYPE_31}
                     };
 
                     Dictionary<byte, string> dicCodeType = new Dictionary<byte, string>() { 
@@ -707,7 +707,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     break;
 
                 // フレーム挿入CRC
-                case (byte)ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE.ELEMENT_TYPE_CALCULATION_CRC:
+                case (byte)FRAME_TYPE.MISS_CHECK_CODE_0x34:
                     ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x34 crc = new ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE_0x34();
                     crc.SetByteDataList(stElementData.byteDataArray.ToArray());
                     szDisp = m_szIDS_PARAM_SIMPLE_DEV_COMM_SUMMARY_BRACKET_START;
@@ -719,7 +719,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 
                 // 演算
-                case (byte)ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE.ELEMENT_TYPE_CALCULATION:
+                case (byte)FRAME_TYPE.LENGTH_0x21:
                     Dictionary<byte, string> dicCalcCodeType = new Dictionary<byte, string>() { 
                     {(byte)CommonDefinition.ST_PARAM_SIM_DEV_COMM_CODE_TYPE.ASCII_HEX, m_szIDS_PARAM_SIMPLE_DEV_COMM_SUMMARY_ASCII_HEX},
                     {(byte)CommonDefinition.ST_PARAM_SIM_DEV_COMM_CODE_TYPE.ASCII_DEC, m_szIDS_PARAM_SIMPLE_DEV_COMM_SUMMARY_ASCII_DEC},
@@ -777,8 +777,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     break;
 
                 // 数値の文字列変換
-                case (byte)ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE.ELEMENT_TYPE_CONV_NOT:
-                case (byte)ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT_TYPE.ELEMENT_TYPE_CONV_NOA:
+                case (byte)FRAME_TYPE.CONVERT_VARIABLE_0x51:
+                case (byte)FRAME_TYPE.CONVERT_VARIABLE_0x59:
 
                     // "{0}" is the fallback pattern when the packet type is neither send nor
                     // receive, so the base is shown on its own as "10" or "16".
