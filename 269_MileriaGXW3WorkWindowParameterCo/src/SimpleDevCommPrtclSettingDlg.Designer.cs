@@ -99,7 +99,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             int nRet = 0;
             // Update Error List 
-            if (false == int.TryParse(dataGridViewProtocol.Rows[iProtocolRow].Cells[(int)PROTOCOL_COL.PROTOCOL_NO].Value.ToString(), out nRet))
+            if (false == int.TryParse(dataGridViewProtocol.Rows[iProtocolRow].Cells[(int)DATA_GRID_VIEW_PROTOCOL_COL.PROTOCOL_NO].Value.ToString(), out nRet))
             {
                 nRet = -1;
             }
@@ -124,32 +124,32 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             DataTable dt = (DataTable)dataGridViewProtocol.DataSource;
             DataRow dr = dt.NewRow();   // create one block for addition
-            dr[((int)PROTOCOL_COL.PROTOCOL_NO)] = "";
-            dr[((int)PROTOCOL_COL.NEXT_REV_NO)] = "";
-            dr[((int)PROTOCOL_COL.RESPONSE_REV_NO)] = "";
-            dr[((int)PROTOCOL_COL.RESPONSE_SEND_NO)] = "";
-            dr[((int)PROTOCOL_COL.PRIORITY)] = "";
-            dr[((int)PROTOCOL_COL.HEAD_SEND_NO)] = "";
-            dr[((int)PROTOCOL_COL.TAIL_SEND_NO)] = "";
-            dr[((int)PROTOCOL_COL.PACKET_NO)] = StringResource.Instance.GetString(GXW3StringID.ID_85028);
-            dr[((int)PROTOCOL_COL.REV_NO)] = StringResource.Instance.GetString(GXW3StringID.ID_85131) + iPacketCount;
-            dr[((int)PROTOCOL_COL.ITEM_NUM)] = "1";
-            dr[((int)PROTOCOL_COL.TITLE)] = StringResource.Instance.GetString(GXW3StringID.ID_85132);
-            dr[((int)PROTOCOL_COL.FRAME_TYPE)] = "";
-            dr[((int)PROTOCOL_COL.ELEM_MEMO)] = "";
-            dr[((int)PROTOCOL_COL.PCT_CNT_CONNECTION_SETTING)] = new ConnectionSetting();
-            dr[((int)PROTOCOL_COL.PACKET_ELEMENT_DATA)] = new ExternalDeviceCommPacketElement();
+            dr[((int)DATA_GRID_VIEW_PROTOCOL_COL.PROTOCOL_NO)] = "";
+            dr[((int)DATA_GRID_VIEW_PROTOCOL_COL.PROTOCOL_NAME)] = "";
+            dr[((int)DATA_GRID_VIEW_PROTOCOL_COL.TRIGGER)] = "";
+            dr[((int)DATA_GRID_VIEW_PROTOCOL_COL.INTERVAL)] = "";
+            dr[((int)DATA_GRID_VIEW_PROTOCOL_COL.COMMUNICATION_TYPE)] = "";
+            dr[((int)DATA_GRID_VIEW_PROTOCOL_COL.RECEIVE_COMPARISON_RESULT)] = "";
+            dr[((int)DATA_GRID_VIEW_PROTOCOL_COL.COMMUNICATION_SET)] = "";
+            dr[((int)DATA_GRID_VIEW_PROTOCOL_COL.SEND_RECEIVE)] = StringResource.Instance.GetString(GXW3StringID.ID_85028);
+            dr[((int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_NAME)] = StringResource.Instance.GetString(GXW3StringID.ID_85131) + iPacketCount;
+            dr[((int)DATA_GRID_VIEW_PROTOCOL_COL.ELEMENT_NO)] = "1";
+            dr[((int)DATA_GRID_VIEW_PROTOCOL_COL.FRAME_TYPE)] = StringResource.Instance.GetString(GXW3StringID.ID_85132);
+            dr[((int)DATA_GRID_VIEW_PROTOCOL_COL.ELEMENT_NAME)] = "";
+            dr[((int)DATA_GRID_VIEW_PROTOCOL_COL.DEVICE)] = "";
+            dr[((int)DATA_GRID_VIEW_PROTOCOL_COL.COMMUNICATION_SET_INSTANCE)] = new ConnectionSetting();
+            dr[((int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_ELEMENT_INSTANCE)] = new ExternalDeviceCommPacketElement();
             ExternalDeviceCommPacketType ST_Packet = new ExternalDeviceCommPacketType();
             ST_Packet.bFlg = true;
-            ST_Packet.bytePacketType = (byte)EXTERNAL_DEVICE_COMM_PACKET_TYPE.RECEPTION;
-            dr[((int)PROTOCOL_COL.PACKET_TYPE_DATA)] = ST_Packet;
+            ST_Packet.bytePacketType = (byte)ST_PARAM_SIM_DEV_COMM_PACKET_TYPE.PACKET_TYPE_RECEIVE;
+            dr[((int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_TYPE_INSTANCE)] = ST_Packet;
 
             dt.Rows.InsertAt(dr, iRow); // Add message
 	        // Set background color
-            dataGridViewProtocol.Rows[iRow].Cells[(int)PROTOCOL_COL.ELEM_MEMO].Style.BackColor = System.Drawing.Color.Gray;
+            dataGridViewProtocol.Rows[iRow].Cells[(int)DATA_GRID_VIEW_PROTOCOL_COL.DEVICE].Style.BackColor = System.Drawing.Color.Gray;
 
 			// Update Grid environment setting (CTC-1167)
-			dataGridViewProtocol.Rows[iRow].Cells[(int)PROTOCOL_COL.FRAME_TYPE].Style.Font = 
+			dataGridViewProtocol.Rows[iRow].Cells[(int)DATA_GRID_VIEW_PROTOCOL_COL.ELEMENT_NAME].Style.Font = 
 				new System.Drawing.Font(dataGridViewProtocol.DefaultCellStyle.Font, System.Drawing.FontStyle.Regular);
 
             return true;
@@ -165,30 +165,30 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             DataTable dt = (DataTable)dataGridViewProtocol.DataSource;
             DataRow dr = dt.NewRow();
-            dr[(int)PROTOCOL_COL.PROTOCOL_NO] = "";
-            dr[(int)PROTOCOL_COL.NEXT_REV_NO] = "";
-            dr[(int)PROTOCOL_COL.RESPONSE_REV_NO] = "";
-            dr[(int)PROTOCOL_COL.RESPONSE_SEND_NO] = "";
-            dr[(int)PROTOCOL_COL.PRIORITY] = "";
-            dr[(int)PROTOCOL_COL.HEAD_SEND_NO] = "";
-            dr[(int)PROTOCOL_COL.TAIL_SEND_NO] = "";
-            dr[(int)PROTOCOL_COL.PCT_CNT_CONNECTION_SETTING] = new ConnectionSetting();	//External device communication setting
-      	    dr[(int)PROTOCOL_COL.PACKET_TYPE_DATA] = new ExternalDeviceCommPacketType();
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.PROTOCOL_NO] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.PROTOCOL_NAME] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.TRIGGER] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.INTERVAL] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.COMMUNICATION_TYPE] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.RECEIVE_COMPARISON_RESULT] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.COMMUNICATION_SET] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.COMMUNICATION_SET_INSTANCE] = new ConnectionSetting();	//External device communication setting
+      	    dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_TYPE_INSTANCE] = new ExternalDeviceCommPacketType();
 
 			dt.Rows.InsertAt(dr, iRow); // Add message
-			dt.Rows[iRow][(int)PROTOCOL_COL.ITEM_NUM] = AddRow[(int)PROTOCOL_COL.ITEM_NUM];
-			dt.Rows[iRow][(int)PROTOCOL_COL.TITLE] = AddRow[(int)PROTOCOL_COL.TITLE];
-			dt.Rows[iRow][(int)PROTOCOL_COL.FRAME_TYPE] = AddRow[(int)PROTOCOL_COL.FRAME_TYPE];
-			dt.Rows[iRow][(int)PROTOCOL_COL.ELEM_MEMO] = AddRow[(int)PROTOCOL_COL.ELEM_MEMO];
+			dt.Rows[iRow][(int)DATA_GRID_VIEW_PROTOCOL_COL.ELEMENT_NO] = AddRow[(int)DATA_GRID_VIEW_PROTOCOL_COL.ELEMENT_NO];
+			dt.Rows[iRow][(int)DATA_GRID_VIEW_PROTOCOL_COL.FRAME_TYPE] = AddRow[(int)DATA_GRID_VIEW_PROTOCOL_COL.FRAME_TYPE];
+			dt.Rows[iRow][(int)DATA_GRID_VIEW_PROTOCOL_COL.ELEMENT_NAME] = AddRow[(int)DATA_GRID_VIEW_PROTOCOL_COL.ELEMENT_NAME];
+			dt.Rows[iRow][(int)DATA_GRID_VIEW_PROTOCOL_COL.DEVICE] = AddRow[(int)DATA_GRID_VIEW_PROTOCOL_COL.DEVICE];
 
             // Element Info Update 
-            ExternalDeviceCommPacketElement element = (ExternalDeviceCommPacketElement)AddRow[(int)PROTOCOL_COL.PACKET_ELEMENT_DATA];
-			dt.Rows[iRow][(int)PROTOCOL_COL.PACKET_ELEMENT_DATA] = new ExternalDeviceCommPacketElement(element);
+            ExternalDeviceCommPacketElement element = (ExternalDeviceCommPacketElement)AddRow[(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_ELEMENT_INSTANCE];
+			dt.Rows[iRow][(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_ELEMENT_INSTANCE] = new ExternalDeviceCommPacketElement(element);
 
             // Set background color
-            dataGridViewProtocol.Rows[iRow].Cells[(int)PROTOCOL_COL.ELEM_MEMO].Style.BackColor = System.Drawing.Color.Gray;
+            dataGridViewProtocol.Rows[iRow].Cells[(int)DATA_GRID_VIEW_PROTOCOL_COL.DEVICE].Style.BackColor = System.Drawing.Color.Gray;
 			// Update Grid environment setting (CTC-1167)
-			dataGridViewProtocol.Rows[iRow].Cells[(int)PROTOCOL_COL.FRAME_TYPE].Style.Font = 
+			dataGridViewProtocol.Rows[iRow].Cells[(int)DATA_GRID_VIEW_PROTOCOL_COL.ELEMENT_NAME].Style.Font = 
 				new System.Drawing.Font(dataGridViewProtocol.DefaultCellStyle.Font, System.Drawing.FontStyle.Regular);
         }
 
@@ -200,26 +200,26 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             DataTable dt = (DataTable)dataGridViewProtocol.DataSource;
             DataRow dr = dt.NewRow();   // create datarow for addition
-            dr[(int)PROTOCOL_COL.PROTOCOL_NO] = "";
-            dr[(int)PROTOCOL_COL.NEXT_REV_NO] = "";
-            dr[(int)PROTOCOL_COL.RESPONSE_REV_NO] = "";
-            dr[(int)PROTOCOL_COL.RESPONSE_SEND_NO] = "";
-            dr[(int)PROTOCOL_COL.PRIORITY] = "";
-            dr[(int)PROTOCOL_COL.HEAD_SEND_NO] = "";
-            dr[(int)PROTOCOL_COL.TAIL_SEND_NO] = "";
-            dr[(int)PROTOCOL_COL.PACKET_NO] = "";
-            dr[(int)PROTOCOL_COL.REV_NO] = "";
-            dr[(int)PROTOCOL_COL.ITEM_NUM] = "1";
-            dr[(int)PROTOCOL_COL.TITLE] = "1";
-            dr[(int)PROTOCOL_COL.FRAME_TYPE] = "";
-            dr[(int)PROTOCOL_COL.ELEM_MEMO] = "";
-            dr[(int)PROTOCOL_COL.PCT_CNT_CONNECTION_SETTING] = new ConnectionSetting();	//External device communication setting
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.PROTOCOL_NO] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.PROTOCOL_NAME] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.TRIGGER] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.INTERVAL] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.COMMUNICATION_TYPE] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.RECEIVE_COMPARISON_RESULT] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.COMMUNICATION_SET] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.SEND_RECEIVE] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_NAME] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.ELEMENT_NO] = "1";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.FRAME_TYPE] = "1";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.ELEMENT_NAME] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.DEVICE] = "";
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.COMMUNICATION_SET_INSTANCE] = new ConnectionSetting();	//External device communication setting
 
             // Element Info Update 
             ExternalDeviceCommPacketElement element = new ExternalDeviceCommPacketElement();
-            dr[(int)PROTOCOL_COL.PACKET_ELEMENT_DATA] = element;
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_ELEMENT_INSTANCE] = element;
             ExternalDeviceCommPacketType type = new ExternalDeviceCommPacketType();
-            dr[(int)PROTOCOL_COL.PACKET_TYPE_DATA] = type;
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_TYPE_INSTANCE] = type;
             return dr;
         }
 
@@ -245,7 +245,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			{
 				return false;
 			}
-			if (false == int.TryParse(dt.Rows[iProtocolNoRowIndex][(int)PROTOCOL_COL.PROTOCOL_NO].ToString(), out iProtocolNo))
+			if (false == int.TryParse(dt.Rows[iProtocolNoRowIndex][(int)DATA_GRID_VIEW_PROTOCOL_COL.PROTOCOL_NO].ToString(), out iProtocolNo))
 			{
 				iProtocolNo = -1;
 				return false;
@@ -256,19 +256,19 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			{
 				return false;
 			}
-			ExternalDeviceCommPacketType packetType = (ExternalDeviceCommPacketType)dt.Rows[iSendReceiveRowIndex][(int)PROTOCOL_COL.PACKET_TYPE_DATA];
+			ExternalDeviceCommPacketType packetType = (ExternalDeviceCommPacketType)dt.Rows[iSendReceiveRowIndex][(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_TYPE_INSTANCE];
 			if (packetType.bFlg == true)
 			{
-				if (packetType.bytePacketType == (byte)EXTERNAL_DEVICE_COMM_PACKET_TYPE.SEND)
+				if (packetType.bytePacketType == (byte)ST_PARAM_SIM_DEV_COMM_PACKET_TYPE.PACKET_TYPE_SEND)
 				{
-					iSendReceive = (byte)EXTERNAL_DEVICE_COMM_PACKET_TYPE.SEND;
+					iSendReceive = (byte)ST_PARAM_SIM_DEV_COMM_PACKET_TYPE.PACKET_TYPE_SEND;
 					iPacketNo = 1;
 				}
-				else if (packetType.bytePacketType == (byte)EXTERNAL_DEVICE_COMM_PACKET_TYPE.RECEPTION)
+				else if (packetType.bytePacketType == (byte)ST_PARAM_SIM_DEV_COMM_PACKET_TYPE.PACKET_TYPE_RECEIVE)
 				{
-					iSendReceive = (byte)EXTERNAL_DEVICE_COMM_PACKET_TYPE.RECEPTION;
+					iSendReceive = (byte)ST_PARAM_SIM_DEV_COMM_PACKET_TYPE.PACKET_TYPE_RECEIVE;
 					if (false == int.TryParse(
-						Regex.Replace(dt.Rows[iSendReceiveRowIndex][(int)PROTOCOL_COL.PACKET_NO].ToString(), "[^0-9]", ""), out iPacketNo))
+						Regex.Replace(dt.Rows[iSendReceiveRowIndex][(int)DATA_GRID_VIEW_PROTOCOL_COL.SEND_RECEIVE].ToString(), "[^0-9]", ""), out iPacketNo))
 					{
 						iPacketNo = -1;
 						return false;
@@ -280,7 +280,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				return false;
 			}
 			// Obtain Element No
-			if (false == int.TryParse(Regex.Replace(dt.Rows[iRow][(int)PROTOCOL_COL.ITEM_NUM].ToString(), "[^0-9]", ""), out iElementNo))
+			if (false == int.TryParse(Regex.Replace(dt.Rows[iRow][(int)DATA_GRID_VIEW_PROTOCOL_COL.ELEMENT_NO].ToString(), "[^0-9]", ""), out iElementNo))
 			{
 				iElementNo = -1;
 				return false;
@@ -342,9 +342,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             DataTable dt = (DataTable)dataGridViewProtocol.DataSource;
             DataRow dr = dt.Rows[iRow];
 
-            dr[(int)PROTOCOL_COL.TITLE] = this.TableSearchName(stElementData.byteFrameType, stElementData.byteDataArray);
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.FRAME_TYPE] = this.TableSearchName(stElementData.byteFrameType, stElementData.byteDataArray);
 
-            dr[(int)PROTOCOL_COL.FRAME_TYPE] = stElementData.szElementName; //Element name
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.ELEMENT_NAME] = stElementData.szElementName; //Element name
 
             Mileria.GXW3.Utility.Managed.Parameter.ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT stElementTmp = new Mileria.GXW3.Utility.Managed.Parameter.ST_PARAM_SIM_DEV_COMM_PACKET_ELEMENT();
             stElementTmp.szElementName = stElementData.szElementName;
@@ -353,7 +353,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // Create copy of the element byte data
             stElementTmp.byteDataArray.AddRange( stElementData.byteDataArray );
             // Element memo 
-            dr[(int)PROTOCOL_COL.ELEM_MEMO] = this.CreateElementString(stElementTmp, ePacketType);
+            dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.DEVICE] = this.CreateElementString(stElementTmp, ePacketType);
         }
 
         /// <summary>
@@ -377,7 +377,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             byte byPacketType = 0;
             if (0 <= iSendReceiveRow)
             {
-                ExternalDeviceCommPacketType packetType = (ExternalDeviceCommPacketType)dtData.Rows[iSendReceiveRow][(int)PROTOCOL_COL.PACKET_TYPE_DATA];
+                ExternalDeviceCommPacketType packetType = (ExternalDeviceCommPacketType)dtData.Rows[iSendReceiveRow][(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_TYPE_INSTANCE];
                 if (packetType.bFlg == true)
                 {
                     byPacketType = packetType.bytePacketType;
@@ -389,7 +389,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // Create New Element row data
             DataRow AddRow = this.CreateNewElementRowData();
             // Create new element 
-            ExternalDeviceCommPacketElement element = ((ExternalDeviceCommPacketElement)AddRow[(int)PROTOCOL_COL.PACKET_ELEMENT_DATA]);
+            ExternalDeviceCommPacketElement element = ((ExternalDeviceCommPacketElement)AddRow[(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_ELEMENT_INSTANCE]);
 
             // Obtain Frame Type at Element and select by the dialog. 
             bool blSelected = false;  // Is frame type selected?
@@ -443,7 +443,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             int nRet = 0;
             // Update Error List 
-            if (false == int.TryParse(dataGridViewProtocol.Rows[iProtocolRow].Cells[(int)PROTOCOL_COL.PROTOCOL_NO].Value.ToString(), out nRet))
+            if (false == int.TryParse(dataGridViewProtocol.Rows[iProtocolRow].Cells[(int)DATA_GRID_VIEW_PROTOCOL_COL.PROTOCOL_NO].Value.ToString(), out nRet))
             {
                 nRet = -1;
             }
@@ -489,7 +489,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <returns>Current Frame Type</returns>
         private byte GetFrameType(DataRow dr)
         {
-            ExternalDeviceCommPacketElement element = (ExternalDeviceCommPacketElement)dr[(int)PROTOCOL_COL.PACKET_ELEMENT_DATA];
+            ExternalDeviceCommPacketElement element = (ExternalDeviceCommPacketElement)dr[(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_ELEMENT_INSTANCE];
             if (null == element)
             {
                 return 0;
@@ -543,7 +543,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             for (int idx = iPacketStartRow; idx <= iPacketEndRow; idx++)
             {
-                Elementdata = (ExternalDeviceCommPacketElement)dtData.Rows[idx][(int)PROTOCOL_COL.PACKET_ELEMENT_DATA];
+                Elementdata = (ExternalDeviceCommPacketElement)dtData.Rows[idx][(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_ELEMENT_INSTANCE];
                 if (Elementdata != null && ValidFrameTypeList.Contains(Elementdata.byteFrameType))
                 {
                     byte ucCalculatedRangeStart = 1;
@@ -615,7 +615,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             for (int idx = iPacketStartRow; idx <= iPacketEndRow; idx++)
             {
-                Elementdata = (ExternalDeviceCommPacketElement)dtData.Rows[idx][(int)PROTOCOL_COL.PACKET_ELEMENT_DATA];
+                Elementdata = (ExternalDeviceCommPacketElement)dtData.Rows[idx][(int)DATA_GRID_VIEW_PROTOCOL_COL.PACKET_ELEMENT_INSTANCE];
                 if (Elementdata != null && ValidFrameTypeList.Contains(Elementdata.byteFrameType))
                 {
                     byte ucCalculateRangeEnd = 1;
