@@ -10998,5 +10998,16 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
         STR_ConfirmChangeConnectSysSet_CCIEF = 1501011751,
         // The simple CPU communication editor's target with no connection.
         SID_SIMPLECPU_TARGET_NOT_CONNECT = 1501011550,
+        // The simple device communication protocol setting dialog's grid menu items.
+        ID85046 = 1501011650,
+        ID85047 = 1501011651,
+        ID85048 = 1501011652,
+        ID85049 = 1501011653,
+        ID85050 = 1501011654,
+        ID85051 = 1501011655,
+        ID85052 = 1501011656,
+        ID85129 = 1501011657,
+        ID85168 = 1501011658,
+        ID85169 = 1501011659,
     }
 }
