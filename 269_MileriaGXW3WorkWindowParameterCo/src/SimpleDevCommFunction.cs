@@ -7,7 +7,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     /// <summary>
     /// 簡易MELSECNET/共有メモリ交信コマンドのコントロールデータ設定エディターの共通処理機能集。
     /// </summary>
-    public class SimpleDevCommFunction
+    public partial class SimpleDevCommFunction
     {
         #region 出力のXML属性リスト
 
