@@ -568,6 +568,37 @@ namespace Mileria.GXW3.WorkWindow.Comparison
             return ret;
         }
 
+        /// <summary>
+        /// The element types the comparer table lists, in its order (the comparison controller
+        /// walks the projects by them).
+        /// </summary>
+        internal List<uint> FindTargetTypes()
+        {
+            uint resultType = 0;
+            string comparerKey = null, controlCreatorKey = null;
+            // Opens the table beside this dll, as FindResultRelation does.
+            FindResultRelation(0, "comparison", ref resultType, ref comparerKey, ref controlCreatorKey);
+            List<uint> types = new List<uint>();
+            Context context = new Context();
+            try
+            {
+                if (this._connection.Prepare("SELECT target_type FROM comparison", ref context))
+                {
+                    int value;
+                    while (this._connection.HasNextResultRow(ref context) && this._connection.GetResult(ref context, 0, out value))
+                    {
+                        types.Add((uint)value);
+                    }
+                    this._connection.Finalize(ref context);
+                }
+            }
+            finally
+            {
+                context.Dispose();
+            }
+            return types;
+        }
+
         internal void RemoveElement(IElement e)
         {
             this._eProvider.DeleteElement(ref e);

@@ -18,5 +18,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.Comparison
         public static uint LdResult = 0x0900000a;
 
         public static uint StResult = 0x0900000c;
+
+        /// <summary>The top result of a project comparison: the summary of every compared item.</summary>
+        public static uint SummaryResult = 0x0900000e;
     }
 }
