@@ -48,7 +48,9 @@ namespace Mileria.GXW3.WorkWindow.Comparison
                 }
                 IRoot results = provider.FindRoot(ResultRootName) ?? provider.CreateRoot("", Path.GetTempPath(), ResultRootName);
 
-                ISummaryResult summary = (ISummaryResult)provider.CreateElement(Types.SummaryResult, srcRootName + "/" + destRootName, results);
+                // The result tree hangs under the window pass (the frame's navigator walks up to it).
+                IWorkWindowPass pass = (IWorkWindowPass)provider.CreateElement(Types.ComparisonPassType, "Comparison", results);
+                ISummaryResult summary = (ISummaryResult)provider.CreateElement(Types.SummaryResult, srcRootName + "/" + destRootName, pass);
                 summary.SrcId = src.Id;
                 summary.DestId = dest.Id;
                 summary.SrcLabel = srcRootName;
@@ -57,45 +59,57 @@ namespace Mileria.GXW3.WorkWindow.Comparison
                 summary.ControlCreatorKey = SummaryCreatorKey;
                 summary.VerifyType = VerifyType.Project;
 
+                // Outer elements first: a listed element's comparer compares what it holds.
+                List<uint> types = frame.FindTargetTypes();
                 List<IElement> listed = new List<IElement>();
-                foreach (uint type in frame.FindTargetTypes())
+                List<IElement> destElements = Outermost(dest, types);
+                foreach (IElement s in Outermost(src, types))
                 {
-                    List<IElement> destElements = new List<IElement>(Unlisted(dest.FindDescendants(type, false), listed));
-                    foreach (IElement s in Unlisted(src.FindDescendants(type, false), listed))
-                    {
-                        IElement d = destElements.Find(e => string.Equals(e.Name, s.Name, StringComparison.OrdinalIgnoreCase));
-                        destElements.Remove(d);
-                        AddRow(summary, frame, texts, type, s, d);
-                        listed.Add(s);
-                        if (d != null) listed.Add(d);
-                    }
-                    foreach (IElement d in destElements)
-                    {
-                        AddRow(summary, frame, texts, type, null, d);
-                        listed.Add(d);
-                    }
+                    if (Inside(s, listed)) continue;
+                    IElement d = destElements.Find(e => e.Type == s.Type && !Inside(e, listed) && string.Equals(e.Name, s.Name, StringComparison.OrdinalIgnoreCase));
+                    AddRow(summary, frame, texts, s.Type, s, d);
+                    listed.Add(s);
+                    if (d != null) listed.Add(d);
+                }
+                foreach (IElement d in destElements)
+                {
+                    if (Inside(d, listed)) continue;
+                    AddRow(summary, frame, texts, d.Type, null, d);
+                    listed.Add(d);
                 }
                 summary.CompareResult = Summary(summary.ResultList);
 
-                IWorkWindowPass pass = (IWorkWindowPass)provider.CreateElement(Types.ComparisonPassType, "Comparison", results);
                 pass.EntryId = summary.Id;
                 pass.FrameTitle = (int)Resource.StringTable.Managed.GXW3StringID.IDS_COMMON_COMPARISON_SUMMARY_TITLE;
                 return pass.Id;
             }
         }
 
-        /// <summary>The elements not inside an element already listed (its comparer compares them).</summary>
-        static IEnumerable<IElement> Unlisted(IElement[] elements, List<IElement> listed)
+        /// <summary>The root's elements of the listed types, the outer ones first, each depth in the table's order.</summary>
+        static List<IElement> Outermost(IRoot root, List<uint> types)
         {
-            foreach (IElement e in elements)
+            List<Tuple<int, int, IElement>> found = new List<Tuple<int, int, IElement>>();
+            for (int i = 0; i < types.Count; i++)
             {
-                bool inside = false;
-                for (IElement p = e; p != null && !inside; p = p.Parent)
+                foreach (IElement e in root.FindDescendants(types[i], false))
                 {
-                    inside = listed.Exists(l => l.Id == p.Id);
+                    int depth = 0;
+                    for (IElement p = e.Parent; p != null; p = p.Parent) depth++;
+                    found.Add(Tuple.Create(depth, i, e));
                 }
-                if (!inside) yield return e;
             }
+            found.Sort((a, b) => a.Item1 != b.Item1 ? a.Item1.CompareTo(b.Item1) : a.Item2.CompareTo(b.Item2));
+            return found.ConvertAll(t => t.Item3);
+        }
+
+        /// <summary>Whether the element is listed or lies inside a listed element.</summary>
+        static bool Inside(IElement e, List<IElement> listed)
+        {
+            for (IElement p = e; p != null; p = p.Parent)
+            {
+                if (listed.Exists(l => l.Id == p.Id)) return true;
+            }
+            return false;
         }
 
         static void AddRow(ISummaryResult summary, FrameAbstraction frame, SummaryAbstraction texts, uint type, IElement src, IElement dest)

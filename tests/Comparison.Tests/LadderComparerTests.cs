@@ -23,7 +23,7 @@ namespace Comparison.Tests
         const ulong Missing = 0xFFFFFFFFE0UL;
 
         /// <summary>A ladder body's block storage as the project engine keeps it: its blocks in order.</summary>
-        class LadderStorage : RealProxy, System.Runtime.Remoting.IRemotingTypeInfo
+        internal class LadderStorage : RealProxy, System.Runtime.Remoting.IRemotingTypeInfo
         {
             readonly List<LadderBlock> m_blocks = new List<LadderBlock>();
 
@@ -54,7 +54,7 @@ namespace Comparison.Tests
             public bool CanCastTo(Type fromType, object o) { return fromType == typeof(ILadderStorage); }
         }
 
-        static ulong Body(EntityProvider provider, IElement parent, string name, params string[] blocks)
+        internal static ulong Body(EntityProvider provider, IElement parent, string name, params string[] blocks)
         {
             IElement body = provider.CreateElement(ProjectTypes.LdBody, name, parent);
             // The project engine hands each ladder body its block storage.

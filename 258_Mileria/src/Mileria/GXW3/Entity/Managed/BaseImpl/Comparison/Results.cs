@@ -67,14 +67,16 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.Comparison
 
         public int GetCount() { return Rows.Count; }
         public Dictionary<string, string> At(int i) { return Rows[i]; }
-        public void RemoveAt(int i) { Rows.RemoveAt(i); }
-        public void RemoveKeyAt(int i, string key) { Rows[i].Remove(key); }
+        // A row number no row has (the -1 of a search that found none) changes nothing.
+        public void RemoveAt(int i) { if (i >= 0 && i < Rows.Count) Rows.RemoveAt(i); }
+        public void RemoveKeyAt(int i, string key) { if (i >= 0 && i < Rows.Count) Rows[i].Remove(key); }
         public void ItemClear() { Rows.Clear(); }
 
         /// <summary>Writes a cell; a row number one past the end adds the row.</summary>
         public void SetItem(int listNum, string key, string v)
         {
             var rows = Rows;
+            if (listNum < 0) return;
             while (rows.Count <= listNum) rows.Add(new Dictionary<string, string>());
             rows[listNum][key] = v;
         }
