@@ -97,14 +97,11 @@ namespace Comparison.Tests
                     Assert.Equal("IDS_COMMON_COMPARISON_SUMMARY_RESULT_DIFF", list.ListViewItemCache[1].SubItems[4].Text);
                     Assert.Equal("IDS_COMMON_COMPARISON_SUMMARY_RESULT_COMMON", list.ListViewItemCache[0].SubItems[4].Text);
 
+                    // COMPARISON_RUN_SHOT=<file.png> saves a screenshot of the window (X display).
                     string shot = Environment.GetEnvironmentVariable("COMPARISON_RUN_SHOT");
                     if (!string.IsNullOrEmpty(shot))
                     {
-                        using (var bmp = new System.Drawing.Bitmap(form.Width, form.Height))
-                        {
-                            form.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, form.Width, form.Height));
-                            bmp.Save(shot);
-                        }
+                        System.Diagnostics.Process.Start("import", "-window root " + shot).WaitForExit();
                     }
                 }
                 frame.Dispose();
