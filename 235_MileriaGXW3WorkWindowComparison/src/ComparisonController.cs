@@ -1,7 +1,7 @@
 // The project comparison run (the first commit holds none; the window opens its result through a
 // window pass): it walks two projects by the element types Comparison.db lists, compares each pair
 // with the comparer the table names, keeps the rows in a summary result and hands the window the
-// pass to it. Under its key on the bus it is also the summary result's comparer.
+// pass to it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,11 +18,8 @@ namespace Mileria.GXW3.WorkWindow.Comparison
 {
     using Status = global::Mileria.GXW3.Controller.Comparison.Managed.Status;
 
-    public class ComparisonController : IComparer, IService
+    public class ComparisonController
     {
-        /// <summary>The controller's key on the bus: the summary result's comparer.</summary>
-        public const string Key = "Mileria.GXW3.WorkWindow.Comparison.IComparisonController";
-
         /// <summary>The creator of the summary page (116's summary list).</summary>
         public const string SummaryCreatorKey = "Mileria.GXW3.WorkWindow.Comparison.ISummaryControlCreator";
 
@@ -55,7 +52,6 @@ namespace Mileria.GXW3.WorkWindow.Comparison
                 summary.DestId = dest.Id;
                 summary.SrcLabel = srcRootName;
                 summary.DestLabel = destRootName;
-                summary.ComparerKey = Key;
                 summary.ControlCreatorKey = SummaryCreatorKey;
                 summary.VerifyType = VerifyType.Project;
 
@@ -156,38 +152,6 @@ namespace Mileria.GXW3.WorkWindow.Comparison
                 }
             }
             return Status.Success;
-        }
-
-        /// <summary>Compares the two project roots again: 3 when every listed pair is the same, else 0.</summary>
-        public int CompareSimple(ulong lhs, ulong rhs, object info)
-        {
-            using (EntityProvider provider = new EntityProvider())
-            {
-                IElement src = provider.FindElement(lhs), dest = provider.FindElement(rhs);
-                if (src == null || dest == null) return Status.Failure;
-                ulong passId = Execute(src.Name, dest.Name);
-                IWorkWindowPass pass = provider.FindElement(passId) as IWorkWindowPass;
-                return ((IBaseResult)provider.FindElement(pass.EntryId)).CompareResult;
-            }
-        }
-
-        /// <summary>The summary result's status as its run left it (the summary page draws its rows).</summary>
-        public int CompareDetail(ulong id)
-        {
-            using (EntityProvider provider = new EntityProvider())
-            {
-                IBaseResult result = provider.FindElement(id) as IBaseResult;
-                return result == null ? Status.Failure : result.CompareResult;
-            }
-        }
-
-        public void PrepareForCompare(ulong id, object info)
-        {
-        }
-
-        public bool HasChildPage()
-        {
-            return true;
         }
 
         /// <summary>The element types of the run's own elements.</summary>

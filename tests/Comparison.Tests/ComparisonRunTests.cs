@@ -62,49 +62,58 @@ namespace Comparison.Tests
             using (var provider = new EntityProvider())
             {
                 // The open project's common option decides whether programs are compared (106).
-                IElement open = provider.FindRoot("Project") ?? provider.CreateRoot("", Path.GetTempPath(), "Project");
-                if (open.FindDescendants(OptionTypes.OptionFolder).Length == 0)
+                // The option folder is removed afterwards: other tests read the open project too.
+                IElement open = provider.FindRoot("Project");
+                bool created = open == null;
+                if (created) open = provider.CreateRoot("", Path.GetTempPath(), "Project");
+                IElement options = provider.CreateElement(OptionTypes.OptionFolder, "Option", open);
+                provider.CreateElement(OptionTypes.CommonOption, "Common", options);
+                try
                 {
-                    provider.CreateElement(OptionTypes.CommonOption, "Common", provider.CreateElement(OptionTypes.OptionFolder, "Option", open));
-                }
-                Project(provider, "RunSrc", "LD X0", "OUT Y0");
-                Project(provider, "RunDst", "LD X0", "OUT Y1");
+                    Project(provider, "RunSrc", "LD X0", "OUT Y0");
+                    Project(provider, "RunDst", "LD X0", "OUT Y1");
 
-                ulong passId = new ComparisonController().Execute("RunSrc", "RunDst");
-                var pass = (IWorkWindowPass)provider.FindElement(passId);
-                var summary = (IListResult)provider.FindElement(pass.EntryId);
-                IListType rows = summary.ResultList;
-                Assert.Equal(2, rows.GetCount());
-                Assert.Equal(new[] { "Global", "3" }, new[] { rows.At(0)["SrcDataName"], rows.At(0)["ResultStatus"] });
-                Assert.Equal(new[] { "MAIN", "0" }, new[] { rows.At(1)["DstDataName"], rows.At(1)["ResultStatus"] });
-                Assert.Equal(0, summary.CompareResult);
+                    ulong passId = new ComparisonController().Execute("RunSrc", "RunDst");
+                    var pass = (IWorkWindowPass)provider.FindElement(passId);
+                    var summary = (IListResult)provider.FindElement(pass.EntryId);
+                    IListType rows = summary.ResultList;
+                    Assert.Equal(2, rows.GetCount());
+                    Assert.Equal(new[] { "Global", "3" }, new[] { rows.At(0)["SrcDataName"], rows.At(0)["ResultStatus"] });
+                    Assert.Equal(new[] { "MAIN", "0" }, new[] { rows.At(1)["DstDataName"], rows.At(1)["ResultStatus"] });
+                    Assert.Equal(0, summary.CompareResult);
 
-                var frame = new FrameControl();
-                frame.Initialize();
-                var view = (FramePresentation)frame.Presentation;
-                using (var form = new Form { Width = 900, Height = 400 })
-                {
-                    view.Dock = DockStyle.Fill;
-                    form.Controls.Add(view);
-                    frame.InitialUpdate(passId);
-                    form.Show();
-                    Application.DoEvents();
-
-                    Assert.Equal(1, view.TabControl.TabPages.Count);
-                    var list = ((ListPresentation)view.TabControl.TabPages[0].Controls[0]).ListView;
-                    Assert.Equal(2, list.VirtualListSize);
-                    Assert.Equal("MAIN", list.ListViewItemCache[1].SubItems[2].Text);
-                    Assert.Equal("IDS_COMMON_COMPARISON_SUMMARY_RESULT_DIFF", list.ListViewItemCache[1].SubItems[4].Text);
-                    Assert.Equal("IDS_COMMON_COMPARISON_SUMMARY_RESULT_COMMON", list.ListViewItemCache[0].SubItems[4].Text);
-
-                    // COMPARISON_RUN_SHOT=<file.png> saves a screenshot of the window (X display).
-                    string shot = Environment.GetEnvironmentVariable("COMPARISON_RUN_SHOT");
-                    if (!string.IsNullOrEmpty(shot))
+                    var frame = new FrameControl();
+                    frame.Initialize();
+                    var view = (FramePresentation)frame.Presentation;
+                    using (var form = new Form { Width = 900, Height = 400 })
                     {
-                        System.Diagnostics.Process.Start("import", "-window root " + shot).WaitForExit();
+                        view.Dock = DockStyle.Fill;
+                        form.Controls.Add(view);
+                        frame.InitialUpdate(passId);
+                        form.Show();
+                        Application.DoEvents();
+
+                        Assert.Equal(1, view.TabControl.TabPages.Count);
+                        var list = ((ListPresentation)view.TabControl.TabPages[0].Controls[0]).ListView;
+                        Assert.Equal(2, list.VirtualListSize);
+                        Assert.Equal("MAIN", list.ListViewItemCache[1].SubItems[2].Text);
+                        Assert.Equal("IDS_COMMON_COMPARISON_SUMMARY_RESULT_DIFF", list.ListViewItemCache[1].SubItems[4].Text);
+                        Assert.Equal("IDS_COMMON_COMPARISON_SUMMARY_RESULT_COMMON", list.ListViewItemCache[0].SubItems[4].Text);
+
+                        // COMPARISON_RUN_SHOT=<file.png> saves a screenshot of the window (X display).
+                        string shot = Environment.GetEnvironmentVariable("COMPARISON_RUN_SHOT");
+                        if (!string.IsNullOrEmpty(shot))
+                        {
+                            System.Diagnostics.Process.Start("import", "-window root " + shot).WaitForExit();
+                        }
                     }
+                    frame.Dispose();
                 }
-                frame.Dispose();
+                finally
+                {
+                    IElement remove = created ? open : options;
+                    provider.DeleteElement(ref remove);
+                }
             }
         }
 
