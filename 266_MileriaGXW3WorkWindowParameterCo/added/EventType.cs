@@ -154,5 +154,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         DeviceLabelChangeFixedValueSet = 104,
         /// <summary>The device/label memory area editor (FXV, 269) fires this when an import (RestoreEditOperation) has run.</summary>
         RestoreOperationCompleted = 105,
+        /// <summary>The high-speed I/O dialog editor (269, ParamHighSpeedIODialogEditorControl): the counter selection it sends at close, the interpolation update it fires, the sub window it opens for every high-speed I/O, the counter method switch it handles and the error item it selects.</summary>
+        HighSpeedIOSwitchSelection = 120,
+        UpdateInterpolateString = 121,
+        HighSpeedIOShowSubWindow = 122,
+        SwitchingHighSpeedCounter = 123,
+        SelectParameterErrorItem = 124,
     };
 }

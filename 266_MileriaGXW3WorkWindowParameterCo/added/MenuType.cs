@@ -65,5 +65,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             MENUTYPE_PARTS_EDIT_AUTO_REFRESH_POINT = 48,
             MENUTYPE_PARTS_EDIT_BATCH_PARAMETER = 49,
             MENUTYPE_PARTS_EDIT_BATCH_POINT = 50,
+            /// <summary>The high-speed I/O dialog editor's (269) interpolation format menus (string/dot form, single, double and quadruple).</summary>
+            ModInterpolateString = 51,
+            ModInterpolateString2 = 52,
+            ModInterpolateString4 = 53,
+            ModInterpolateDot = 54,
+            ModInterpolateDot2 = 55,
+            ModInterpolateDot4 = 56,
     };
 }

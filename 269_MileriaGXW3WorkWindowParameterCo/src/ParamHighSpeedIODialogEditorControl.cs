@@ -514,7 +514,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             m_EventTransferInstance.SetEvent(llDataElementID, m_iItemID, EventType.UpdateGuidance, new EventFuncString(UpdateGuidance));
             m_EventTransferInstance.SetEvent(llDataElementID, m_iItemID, EventType.ChangeTreeSelection, new EventFuncUInt16(ChangeTreeSelection));
             m_EventTransferInstance.SetEvent(llDataElementID, m_iItemID, EventType.Reinitialize, new EventFuncVoid(Reinitialize));
-            m_EventTransferInstance.SetEvent(llDataElementID, m_iItemID, EventType.UpdateParameterTreeStatus, new EventFuncVoid(UpdateParameterTreeStatus));
+            m_EventTransferInstance.SetEvent(llDataElementID, m_iItemID, EventType.UpdateTreeStatus, new EventFuncVoid(UpdateParameterTreeStatus));
             m_EventTransferInstance.SetEvent(llDataElementID, m_iItemID, EventType.ShowContextMenu, new EventFuncPoint(this.ShowContextMenu));
             m_EventTransferInstance.SetEvent(llDataElementID, m_iItemID, EventType.RegistOperationData, new EventFuncOPData(RegistOperationData));
             m_EventTransferInstance.SetEvent(llDataElementID, m_iItemID, EventType.ClearOperationData, new EventFuncVoid(ClearOperationData));

@@ -11,7 +11,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
     /// <summary>
     /// パラメータ項目編集情報基本クラス
     /// </summary>
-    public class ParameterChannelItemInfo : IParameterItemInfo
+    public partial class ParameterChannelItemInfo : IParameterItemInfo
     {
         #region メンバー変数
         /// <summary>

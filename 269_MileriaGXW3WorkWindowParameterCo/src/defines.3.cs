@@ -633,6 +633,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         bool ShowSubWindow(ushort wFunctionID, IOCheckMap IOCheckLibrary, bool bButtonClick, bool bGuidanceflg = false);
         bool ShowSubWindow(ushort wFunctionID, bool bButtonClick);
         bool InitializeControl(ulong llElementID, uint dwItemID, ushort wFunctionID, IOCheckMap IOCheckLibrary);
+        bool InitializeControl(ulong llElementID, string szItemID);
         bool SwitchingShowSubWindow(ushort wFunctionID, bool bShowBaseEditor = true);
 
         void SetFocusInputConfirm();

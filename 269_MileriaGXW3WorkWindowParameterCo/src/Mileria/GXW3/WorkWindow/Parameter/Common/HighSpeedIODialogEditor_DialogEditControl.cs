@@ -168,7 +168,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 		/// <returns>処理が正常終了したか</returns>
 		public virtual int Terminate()
 		{
-			((PartsEditor.IBaseEditorControl)m_BaseEditorCtrl).TerminateControl();
+			((IBaseEditorControl)m_BaseEditorCtrl).TerminateControl();
 			// The editor is terminated before events are cleared, then its host text box is
 			// emptied and disposed, so nothing may use FlexGrid_PosCtrl after this call.
 			ClearEvent();
@@ -203,7 +203,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 		public virtual bool PreprocessForCloseWindow()
 		{
 			Boolean bRet = true;
-			if(!((PartsEditor.IBaseEditorControl)m_BaseEditorCtrl).IsModified()){
+			if(!((IBaseEditorControl)m_BaseEditorCtrl).IsModified()){
 				return true;
 			}
 			string caption = StringResource.Instance.GetString(GXW3StringID.PALMENU_MESSAGE_TITLE);
@@ -222,7 +222,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 		/// <returns>true / false</returns>
 		public virtual bool PreprocessForCopyData()
 		{
-			if(!((PartsEditor.IBaseEditorControl)m_BaseEditorCtrl).IsModified()){
+			if(!((IBaseEditorControl)m_BaseEditorCtrl).IsModified()){
 				return true;
 			}
 			string caption = StringResource.Instance.GetString(GXW3StringID.PALMENU_MESSAGE_TITLE);
@@ -275,12 +275,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 					}
 				}
 
-				PartsEditor.IBaseEditorControl baseEditorControl = m_BaseEditorCtrl as PartsEditor.IBaseEditorControl;
+				IBaseEditorControl baseEditorControl = m_BaseEditorCtrl as IBaseEditorControl;
 				if (baseEditorControl != null) {
 					baseEditorControl.ActiveParameter(ev);
 				}
-			}catch(Exception){
-				MessageBox.Show(StringResource.Instance.GetString(GXW3StringID.MPALMENU_ERROR_0000013), StringResource.Instance.GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME), 
+			}catch(System.Exception){
+				MessageBox.Show(StringResource.Instance.GetString(GXW3StringID.MPALMENU_ERROR_0000013), StringResource.Instance.GetString(GXW3StringID.IDS_COMMON_APPNAME), 
 								MessageBoxButtons.OK, MessageBoxIcon.Information, 
 								MessageBoxDefaultButton.Button1);
 			}
@@ -368,7 +368,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 			if (OtherControl_EditOperation(EditOperationType.Copy)){
 				return;
 			}
-			((PartsEditor.IBaseEditorControl)this.m_BaseEditorCtrl).Copy();			
+			((IBaseEditorControl)this.m_BaseEditorCtrl).Copy();			
 		}
 
 		/// <summary>
@@ -390,7 +390,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 			if (OtherControl_EditOperation(EditOperationType.Cut)){
 				return;
 			}
-			((PartsEditor.IBaseEditorControl)this.m_BaseEditorCtrl).Cut();
+			((IBaseEditorControl)this.m_BaseEditorCtrl).Cut();
 		}
 
 		/// <summary>
@@ -412,7 +412,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 			if (OtherControl_EditOperation(EditOperationType.Paste)){
 				return;
 			}
-			((PartsEditor.IBaseEditorControl)this.m_BaseEditorCtrl).Paste();
+			((IBaseEditorControl)this.m_BaseEditorCtrl).Paste();
 		}
 		#endregion
 
@@ -460,7 +460,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 			
 			// Defaults are restored for the active group only, and only after Yes.
 			if (DialogResult.Yes == dr) {
-				((PartsEditor.IBaseEditorControl)this.m_BaseEditorCtrl).RestoreDefaultValue((int)m_stActiveGroup.wGroupID);
+				((IBaseEditorControl)this.m_BaseEditorCtrl).RestoreDefaultValue(m_stActiveGroup.wGroupID);
 			}
 			
 			return ;
@@ -472,7 +472,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 		protected virtual void OnCheckButton()
 		{
 			// The success message appears only when the editor reports no error.
-			if(((PartsEditor.IBaseEditorControl)this.m_BaseEditorCtrl).CheckEditValue((int)m_stActiveGroup.wGroupID)){
+			if(((IBaseEditorControl)this.m_BaseEditorCtrl).CheckEditValue(m_stActiveGroup.wGroupID)){
 				string caption = StringResource.Instance.GetString(GXW3StringID.PALMENU_MESSAGE_TITLE);
 
 				MessageBox.Show(StringResource.Instance.GetString(GXW3StringID.PALMENU_MESSAGE_CHECK_NOERROR), caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -489,7 +489,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 			// Only after a successful apply is the application notified, the tree status refreshed
 			// and the undo history cleared, so edits made before OK can no longer be undone. On
 			// failure nothing else changes.
-			bRet = ((PartsEditor.IBaseEditorControl)this.m_BaseEditorCtrl).ApplyEditValue();
+			bRet = ((IBaseEditorControl)this.m_BaseEditorCtrl).ApplyEditValue();
 			if (bRet) {
 				NotifyApplicationEventHandler(this, new EventArgs());
 				UpdateData();
@@ -546,7 +546,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 				return;
 			}
 
-			((PartsEditor.IBaseEditorControl)this.m_BaseEditorCtrl).RestoreEditOperation(OperationData);
+			((IBaseEditorControl)this.m_BaseEditorCtrl).RestoreEditOperation(OperationData);
 		}
 		#endregion
 
@@ -556,7 +556,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 		///	</summary>
 		/// <param name="args">ParamEventArgs</param>
 		public virtual void ActiveParameter(ParamEventArgs args) {
-			((PartsEditor.IBaseEditorControl)this.m_BaseEditorCtrl).ActiveParameter(args);
+			((IBaseEditorControl)this.m_BaseEditorCtrl).ActiveParameter(args);
 		}
 		#endregion
 
@@ -1150,7 +1150,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 		/// </summary>
 		protected void UpdateData()
 		{
-			var BaseEditorCtrl = (PartsEditor.IBaseEditorControl)this.m_BaseEditorCtrl;
+			var BaseEditorCtrl = (IBaseEditorControl)this.m_BaseEditorCtrl;
 			UpdateParameterTreeStatus();
 		}
 		
@@ -1214,18 +1214,18 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 			m_EventTransferInstance.AddMenuHandler(llDataElementID);
 			// All handlers are bound to this data element ID before InitializeControl runs at the
 			// end of this method.
-			m_EventTransferInstance.SetEvent(llDataElementID, CommonFunction.EventType.EventTypeUpdateData, new EventFuncVoid(UpdateData));
-			m_EventTransferInstance.SetEvent(llDataElementID, CommonFunction.EventType.EventTypeUpdateGuidance, new EventFuncString(UpdateGuidance));
-			m_EventTransferInstance.SetEvent(llDataElementID, CommonFunction.EventType.EventTypeUpdateTree, new EventFuncUInt16(ChangeTreeSelection));
-			m_EventTransferInstance.SetEvent(llDataElementID, CommonFunction.EventType.EventTypeReinitialize, new EventFuncVoid(Reinitialize));
-			m_EventTransferInstance.SetEvent(llDataElementID, CommonFunction.EventType.EventTypeUpdateStatus, new EventFuncVoid(UpdateParameterTreeStatus));
-			m_EventTransferInstance.SetEvent(llDataElementID, CommonFunction.EventType.EventTypeShowContextMenu, new EventFuncPoint(ShowContextMenu));
-			m_EventTransferInstance.SetEvent(llDataElementID, CommonFunction.EventType.EventTypeRegistOperationData, new EventFuncOPData(RegistOperationData));
-			m_EventTransferInstance.SetEvent(llDataElementID, CommonFunction.EventType.EventTypeClearOperationData, new EventFuncVoid(ClearOperationData));
-			m_EventTransferInstance.SetEvent(llDataElementID, CommonFunction.EventType.EventTypeUpdateParameterTree, new EventFuncUInt32List(UpdateParameterTree));
-			m_EventTransferInstance.SetEvent(llDataElementID, CommonFunction.EventType.EventTypeActiveParameter, new EventFuncParamArgs(ActiveParameter));
+			m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateData, new EventFuncVoid(UpdateData));
+			m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateGuidance, new EventFuncString(UpdateGuidance));
+			m_EventTransferInstance.SetEvent(llDataElementID, EventType.ChgTreeSelection, new EventFuncUInt16(ChangeTreeSelection));
+			m_EventTransferInstance.SetEvent(llDataElementID, EventType.Reinitialize, new EventFuncVoid(Reinitialize));
+			m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateTreeStatus, new EventFuncVoid(UpdateParameterTreeStatus));
+			m_EventTransferInstance.SetEvent(llDataElementID, EventType.ShowContextMenu, new EventFuncPoint(ShowContextMenu));
+			m_EventTransferInstance.SetEvent(llDataElementID, EventType.RegistOperationData, new EventFuncOPData(RegistOperationData));
+			m_EventTransferInstance.SetEvent(llDataElementID, EventType.ClearOperationData, new EventFuncVoid(ClearOperationData));
+			m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateParameterTree, new EventFuncUInt32List(UpdateParameterTree));
+			m_EventTransferInstance.SetEvent(llDataElementID, EventType.ActiveParameter, new EventFuncParamArgs(ActiveParameter));
 
-			((PartsEditor.IBaseEditorControl)m_BaseEditorCtrl).InitializeControl(llDataElementID);
+			((IBaseEditorControl)m_BaseEditorCtrl).InitializeControl(llDataElementID);
 
 			return true;
 		}
@@ -1423,7 +1423,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 		/// <returns>カテゴリのステータス</returns>
 		protected virtual ushort CheckCategoryStatus(ushort wCategoryID)
 		{
-			var Editctrl = (PartsEditor.IBaseEditorControl)m_BaseEditorCtrl;
+			var Editctrl = (IBaseEditorControl)m_BaseEditorCtrl;
 			return Editctrl.CheckCategoryStatus(wCategoryID);
 		}
 
@@ -1643,7 +1643,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 		{
 			List<ParameterItemInfo> fList;
 
-			if ((this.m_BaseEditorCtrl as PartsEditor.IBaseEditorControl).GetParameterInfo(out fList)){
+			if ((this.m_BaseEditorCtrl as IBaseEditorControl).GetParameterInfo(out fList)){
 				foreach(ParameterItemInfo p in fList){
 					// IndexOf here is case-sensitive. A name match is preferred over a description
 					// match, and each item is listed at most once, showing the text that matched.
@@ -1669,7 +1669,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 			// idx must be an index of the current result list, since only those are keys of
 			// m_SearchInfo.
 			ParameterItemInfo info = (ParameterItemInfo)m_SearchInfo[idx];
-			var EditorCtrl = (PartsEditor.IBaseEditorControl)m_BaseEditorCtrl;
+			var EditorCtrl = (IBaseEditorControl)m_BaseEditorCtrl;
 			EditorCtrl.SwitchingShowGroup(info.GroupID, true);
 			EditorCtrl.JumpCursor(info.ItemID);
 		}
