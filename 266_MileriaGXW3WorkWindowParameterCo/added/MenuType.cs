@@ -65,5 +65,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             MENUTYPE_PARTS_EDIT_AUTO_REFRESH_POINT = 48,
             MENUTYPE_PARTS_EDIT_BATCH_PARAMETER = 49,
             MENUTYPE_PARTS_EDIT_BATCH_POINT = 50,
+            /// <summary>The Modbus device editor's (269) next input format and next decimal point, in the remote group, the FP parameter category and elsewhere.</summary>
+            OnInputFormatLast_InRemoteData = 51,
+            OnInputFormatLast_InFpParameter = 52,
+            OnInputFormatLast_InParameter = 53,
+            OnInputFormatPoint_InRemoteData = 54,
+            OnInputFormatPoint_InFpParameter = 55,
+            OnInputFormatPoint_InParameter = 56,
     };
 }

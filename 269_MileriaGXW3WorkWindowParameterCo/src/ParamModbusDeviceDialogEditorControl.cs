@@ -271,47 +271,47 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             m_EventTransferInstance.AddMenuHandler(llDataElementID, m_iItemID);
 
 			// イベント登録
-            m_EventTransferInstance.SetEvent(eLlDataElementID: llDataElementID,
-                                            wItemID: m_iItemID,
-                                        eEventType: EventType.UPDATE_DATA,
-                                         EventFunc: new EventFuncVoid(UpdateData));
-            m_EventTransferInstance.SetEvent(eLlDataElementID: llDataElementID,
-                                            wItemID: m_iItemID,
-                                        eEventType: EventType.UPDATE_GUIDANCE,
-                                         EventFunc: new EventFuncString(UpdateGuidance));
-            m_EventTransferInstance.SetEvent(eLlDataElementID: llDataElementID,
-                                            wItemID: m_iItemID,
-                                        eEventType: EventType.CHANGE_TREE_SELECTION,
-                                         EventFunc: new EventFuncUInt16(ChangeTreeSelection));
-            m_EventTransferInstance.SetEvent(eLlDataElementID: llDataElementID,
-                                            wItemID: m_iItemID,
-                                        eEventType: EventType.REINITIALIZE,
-                                         EventFunc: new EventFuncVoid(Reinitialize));
-            m_EventTransferInstance.SetEvent(eLlDataElementID: llDataElementID,
-                                            wItemID: m_iItemID,
-                                        eEventType: EventType.UPDATE_PARAMETER_TREE_STATE,
-                                         EventFunc: new EventFuncVoid(UpdateParameterTreeStatus));
-            m_EventTransferInstance.SetEvent(eLlDataElementID: llDataElementID,
-                                            wItemID: m_iItemID,
-                                        eEventType: EventType.SHOW_CONTEXT_MENU,
-                                         EventFunc: new EventFuncPoint(ShowContextMenu));
-            m_EventTransferInstance.SetEvent(eLlDataElementID: llDataElementID,
-                                            wItemID: m_iItemID,
-                                        eEventType: EventType.REGIST_OPERATION_DATA,
-                                         EventFunc: new EventFuncOPData(RegistOperationData));
-            m_EventTransferInstance.SetEvent(eLlDataElementID: llDataElementID,
-                                            wItemID: m_iItemID,
-                                        eEventType: EventType.UPDATE_PARAMETER_TREE,
-                                         EventFunc: new EventFuncUInt32List(UpdateParameterTree));
-            m_EventTransferInstance.SetEvent(eLlDataElementID: llDataElementID,
-                                            wItemID: m_iItemID,
-                                        eEventType: EventType.ACTIVE_PARAMETER,
-                                         EventFunc: new EventFuncParamArgs(ActiveParameter));
+            m_EventTransferInstance.SetEvent(llDataElementID,
+                                            m_iItemID,
+                                        EventType.UpdateData,
+                                         new EventFuncVoid(UpdateData));
+            m_EventTransferInstance.SetEvent(llDataElementID,
+                                            m_iItemID,
+                                        EventType.UpdateGuidance,
+                                         new EventFuncString(UpdateGuidance));
+            m_EventTransferInstance.SetEvent(llDataElementID,
+                                            m_iItemID,
+                                        EventType.ChangeTreeSelection,
+                                         new EventFuncUInt16(ChangeTreeSelection));
+            m_EventTransferInstance.SetEvent(llDataElementID,
+                                            m_iItemID,
+                                        EventType.Reinitialize,
+                                         new EventFuncVoid(Reinitialize));
+            m_EventTransferInstance.SetEvent(llDataElementID,
+                                            m_iItemID,
+                                        EventType.UpdateTreeStatus,
+                                         new EventFuncVoid(UpdateParameterTreeStatus));
+            m_EventTransferInstance.SetEvent(llDataElementID,
+                                            m_iItemID,
+                                        EventType.ShowContextMenu,
+                                         new EventFuncPoint(ShowContextMenu));
+            m_EventTransferInstance.SetEvent(llDataElementID,
+                                            m_iItemID,
+                                        EventType.RegistOperationData,
+                                         new EventFuncOPData(RegistOperationData));
+            m_EventTransferInstance.SetEvent(llDataElementID,
+                                            m_iItemID,
+                                        EventType.UpdateParameterTree,
+                                         new EventFuncUInt32List(UpdateParameterTree));
+            m_EventTransferInstance.SetEvent(llDataElementID,
+                                            m_iItemID,
+                                        EventType.ActiveParameter,
+                                         new EventFuncParamArgs(ActiveParameter));
 
 			IBaseChannelEditorControl BaseChannelEditorControl = m_BaseEditorCtrl as IBaseChannelEditorControl;
 			BaseChannelEditorControl.SetDialogContexMenu(this);
             // The editor's own initialization result becomes the result of this method.
-            return BaseChannelEditorControl.InitializeControl(llDataElementID, Convert.ToString(m_iItemID));
+            return ((ChannelParameterControl)m_BaseEditorCtrl).InitializeControl(llDataElementID, Convert.ToString(m_iItemID));
 		}
 
 		/// <summary>
@@ -371,7 +371,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			//コントロールの更新
 			BaseChannelEditorControl.UpdateGrid();
 
-			(m_EventTransferInstance as EventTransfer).FireEvent(m_llDataElementID, m_iItemID, EventType.UPDATE_DATA, EventParam.NONE);
+			(m_EventTransferInstance as EventTransfer).FireEvent(m_llDataElementID, m_iItemID, EventType.UpdateData, EventParam.None);
 
 			return true;
 		}
@@ -445,7 +445,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				{
 					// When registration fails the pending entity operation is aborted, and the
 					// error marks and grid are left unchanged.
-					EntityAccessor.OperateElement((uint)EntityOperation.ABORT, m_llDataElementID, String.Empty, false);
+					EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_RESTORE, m_llDataElementID, String.Empty, false);
 					return false;
 				}
 
@@ -592,13 +592,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 			if (bDefaultError)
 			{
-				return (ushort)eInputErrStatus.DETECT;
+				return StateCode.DATA_STATUS_NG;
 			}
 			if( bNonDefaultItem )
 			{
-				return (ushort)eInputDataOtherDefState.NONDEF;
+				return StateCode.DATA_STATUS_EDIT;
 			}
-			return (ushort)eErrState.NONE;
+			return StateCode.DATA_STATUS_DEFAULT;
 		}
 
 		/// <summary>
@@ -739,7 +739,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				// data until ApplyEditValue clears it.
 				m_bModified = true;
 
-				(m_EventTransferInstance as EventTransfer).FireEvent(m_llDataElementID, EventType.UPDATE_DATA, EventParam.NONE);
+				(m_EventTransferInstance as EventTransfer).FireEvent(m_llDataElementID, EventType.UpdateData, EventParam.None);
 
 				// DialogResult OK is set only on success. ShowSubWindow uses it to decide between
 				// keeping the edits and restoring the snapshot.
@@ -888,7 +888,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 				ChannelParamCtrl.UpdateGrid();
 
-				(m_EventTransferInstance as EventTransfer).FireEvent(m_llDataElementID, Convert.ToUInt32(m_iItemID), EventType.UPDATE_DATA, EventParam.NONE);
+				(m_EventTransferInstance as EventTransfer).FireEvent(m_llDataElementID, Convert.ToUInt32(m_iItemID), EventType.UpdateData, EventParam.None);
 			}
 			// The dialog is only hidden, not disposed, so it can be shown again. Terminate
 			// disposes it.
@@ -1058,7 +1058,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				// The bracket order is reserve, set the flag, execute, run the check, reserve
 				// again, write back the saved flag, execute. Every failed write after a
 				// reservation aborts that reservation before returning.
-				if (!EntityAccessor.OperateElement((uint)EntityOperation.RESERVE_START, m_llDataElementID, m_szChildElementName, false))
+				if (!EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_POINT, m_llDataElementID, m_szChildElementName, false))
 				{
 					return;
 				}
@@ -1067,18 +1067,18 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				bool bFlg = true;
                 if (0 != EditEntity.SetEditingValue_Boolean((uint)MultipleElements.MOL_ENTITY_UPDATE_STATUS_FLAG, ref bFlg))  // MOL_STATEは"MOL_ENTITY_UPDATE_STATUS_FLAG"
 				{
-					EntityAccessor.OperateElement((uint)EntityOperation.ABORT, m_llDataElementID, m_szChildElementName, false);
+					EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_RESTORE, m_llDataElementID, m_szChildElementName, false);
 					return;
 				}
 
 				// Window更新終了 実行
-				EntityAccessor.OperateElement((uint)EntityOperation.RESERVE_EXECUTE, m_llDataElementID, m_szChildElementName, false);
+				EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llDataElementID, m_szChildElementName, false);
 
 				// Check処理を別途実行
 				OnCheckButton();
 
 				// ユニット情報更新(バイナリ作成)前に()Window更新再開
-				if (!EntityAccessor.OperateElement((uint)EntityOperation.RESERVE_START, m_llDataElementID, m_szChildElementName, false))
+				if (!EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_POINT, m_llDataElementID, m_szChildElementName, false))
 				{
 					return;//ワークエリアの書き換えが再開できなかった場合終了
 				}
@@ -1087,12 +1087,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // set above.
                 if (0 != EditEntity.SetEditingValue_Boolean((uint)MultipleElements.MOL_ENTITY_UPDATE_STATUS_FLAG, ref bEntityUpdateFlag))  // MOL_STATEは"MOL_ENTITY_UPDATE_STATUS_FLAG"
 				{
-					EntityAccessor.OperateElement((uint)EntityOperation.ABORT, m_llDataElementID, m_szChildElementName, false);
+					EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_RESTORE, m_llDataElementID, m_szChildElementName, false);
 					return;
 				}
 
 				// Reserve終了 実行
-				EntityAccessor.OperateElement((uint)EntityOperation.RESERVE_EXECUTE, m_llDataElementID, m_szChildElementName, false);
+				EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llDataElementID, m_szChildElementName, false);
 			}
 			else
 			{
@@ -1118,7 +1118,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			// Same bracket as OnCheck, wrapped around OnOKButton instead.
 			if (!bEntityUpdateFlag)
 			{
-				if (!EntityAccessor.OperateElement((uint)EntityOperation.RESERVE_START, m_llDataElementID, m_szChildElementName, false))
+				if (!EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_POINT, m_llDataElementID, m_szChildElementName, false))
 				{
 					return;
 				}
@@ -1127,18 +1127,18 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				bool bFlg = true;
                 if (0 != EditEntity.SetEditingValue_Boolean((uint)MultipleElements.MOL_ENTITY_UPDATE_STATUS_FLAG, ref bFlg))  // MOL_STATEは"MOL_ENTITY_UPDATE_STATUS_FLAG"
 				{
-					EntityAccessor.OperateElement((uint)EntityOperation.ABORT, m_llDataElementID, m_szChildElementName, false);
+					EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_RESTORE, m_llDataElementID, m_szChildElementName, false);
 					return;
 				}
 
 				// Window更新終了 実行
-				EntityAccessor.OperateElement((uint)EntityOperation.RESERVE_EXECUTE, m_llDataElementID, m_szChildElementName, false);
+				EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llDataElementID, m_szChildElementName, false);
 
 				// ＯＫ処理
 				OnOKButton();
 
 				// ユニット情報更新(バイナリ作成)前に()Window更新再開
-				if (!EntityAccessor.OperateElement((uint)EntityOperation.RESERVE_START, m_llDataElementID, m_szChildElementName, false))
+				if (!EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_POINT, m_llDataElementID, m_szChildElementName, false))
 				{
 					return;//ワークエリアの書き換えが再開できなかった場合終了
 				}
@@ -1147,12 +1147,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // updates.
                 if (0 != EditEntity.SetEditingValue_Boolean((uint)MultipleElements.MOL_ENTITY_UPDATE_STATUS_FLAG, ref bEntityUpdateFlag))  // MOL_STATEは"MOL_ENTITY_UPDATE_STATUS_FLAG"
 				{
-					EntityAccessor.OperateElement((uint)EntityOperation.ABORT, m_llDataElementID, m_szChildElementName, false);
+					EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_RESTORE, m_llDataElementID, m_szChildElementName, false);
 					return;
 				}
 
 				// Reserve終了 実行
-				EntityAccessor.OperateElement((uint)EntityOperation.RESERVE_EXECUTE, m_llDataElementID, m_szChildElementName, false);
+				EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llDataElementID, m_szChildElementName, false);
 			}
 			else
 			{

@@ -305,7 +305,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
                 // Without a hosted editor the jump is silently dropped.
                 if (null != ibec) { ibec.ActiveParameter(e); }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
 
                 // Any parse failure shows the invalid-input message, and the editor is not
@@ -1231,13 +1231,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             m_EventTransferInstance.AddEventLibrary( llDataElementID );
             m_EventTransferInstance.AddNotifyNode( llDataElementID );
             m_EventTransferInstance.AddMenuHandler( llDataElementID );
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.Update , new EventFuncVoid(UpdateData));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateData, new EventFuncVoid(UpdateData));
             m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateGuidance , new EventFuncString(UpdateGuidance));
             m_EventTransferInstance.SetEvent(llDataElementID, EventType.ChangeTreeSelection , new EventFuncUInt16(ChangeTreeSelection));
             m_EventTransferInstance.SetEvent(llDataElementID, EventType.Reinitialize, new EventFuncVoid(Reinitialize));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateParameterTreeStatus , new EventFuncVoid(UpdateParameterTreeStatus));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateTreeStatus, new EventFuncVoid(UpdateParameterTreeStatus));
             m_EventTransferInstance.SetEvent(llDataElementID, EventType.ShowContextMenu , new EventFuncPoint(ShowContextMenu));
-            m_EventTransferInstance.SetEvent(llDataElementID, EventType.RegistOPData , new EventFuncOPData(RegistOperationData));
+            m_EventTransferInstance.SetEvent(llDataElementID, EventType.RegistOperationData, new EventFuncOPData(RegistOperationData));
             m_EventTransferInstance.SetEvent(llDataElementID, EventType.UpdateParameterTree , new EventFuncUInt32List(UpdateParameterTree));
             m_EventTransferInstance.SetEvent(llDataElementID, EventType.ActiveParameter , new EventFuncParamArgs(ActiveParameter));
 
