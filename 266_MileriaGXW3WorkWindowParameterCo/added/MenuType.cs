@@ -72,5 +72,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             ModInterpolateDot = 54,
             ModInterpolateDot2 = 55,
             ModInterpolateDot4 = 56,
+            /// <summary>The Modbus device editor's (269) next input format and next decimal point, in the remote group, the FP parameter category and elsewhere.</summary>
+            OnInputFormatLast_InRemoteData = 57,
+            OnInputFormatLast_InFpParameter = 58,
+            OnInputFormatLast_InParameter = 59,
+            OnInputFormatPoint_InRemoteData = 60,
+            OnInputFormatPoint_InFpParameter = 61,
+            OnInputFormatPoint_InParameter = 62,
     };
 }
