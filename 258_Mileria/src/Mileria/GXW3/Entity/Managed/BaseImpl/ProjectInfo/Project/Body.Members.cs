@@ -75,9 +75,15 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
                 name = Id.ToString("X16") + ".mil.db";
                 SetValue("MilDBFileName", name);
             }
+            return global::System.IO.Path.Combine(GetWorkAreaPath(), name);
+        }
+
+        /// <summary>The work folder of the project root the body is under ("" when it has none).</summary>
+        public virtual string GetWorkAreaPath()
+        {
             IElement root = this;
             while (null != root.Parent) root = root.Parent;
-            return global::System.IO.Path.Combine((root as IRoot)?.WorkAreaPath ?? "", name);
+            return (root as IRoot)?.WorkAreaPath ?? "";
         }
 
         /// <summary>

@@ -168,9 +168,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
                 name = Id.ToString("X16") + ".db";
                 SetValue(key, name);
             }
-            IElement root = this;
-            while (null != root.Parent) root = root.Parent;
-            return global::System.IO.Path.Combine((root as IRoot)?.WorkAreaPath ?? "", name);
+            return global::System.IO.Path.Combine(GetWorkAreaPath(), name);
         }
 
         /// <summary>The ladder database is the program database whose CRC the ladder storage checks.</summary>

@@ -26,13 +26,6 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             return m_stStorage;
         }
 
-        public virtual string GetWorkAreaPath()
-        {
-            IElement e = this;
-            while (null != e.Parent) e = e.Parent;
-            return (e as IRoot)?.WorkAreaPath ?? "";
-        }
-
         public virtual string ProgramSource
         {
             get { return GetStStorage().GetProgramSource(); }
