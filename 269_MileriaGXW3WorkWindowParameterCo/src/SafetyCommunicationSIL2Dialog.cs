@@ -195,7 +195,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     CellStyle cellStyle = FlexGrid.Styles.Add("");
                     switch (itemInfo.GetInputType((int)j))
                     {
-                        case (int)InputTypeID.InputTypeCombo:
+                        case (int)SafetyCommunicationInputType.Combo:
                             {
                                 //コンボボックスをセットする
                                 cellStyle.ComboList = itemInfo.GetComboSelection(j);
@@ -204,7 +204,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                                 break;
                             }
 
-                        case (int)InputTypeID.InputTypeText:
+                        case (int)SafetyCommunicationInputType.Number:
                             {
                                 //コンボボックスをセットしない
                                 cellStyle.DataType = typeof(string);
@@ -212,14 +212,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                                 break;
                             }
 
-                        case (int)InputTypeID.InputTypeLabel:
+                        case (int)SafetyCommunicationInputType.String:
                             {
                                 cellStyle.DataType = typeof(string);
                                 cellStyle.TextAlign = TextAlignEnum.LeftTop;
                                 break;
                             }
 
-                        case (int)InputTypeID.InputTypeNone:
+                        case (int)SafetyCommunicationInputType.Header:
                         default:
                             {
                                 // 編集不可とし、ヘッダを設定する
@@ -351,10 +351,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </param>
         private void UpdateBaseNo(Common.PartsEditor.SafetyCommunicationSIL2ItemInfo itemInfo)
         {
-            UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ItemInfo.COLUMN_BASE_NO);
+            UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ColType.BaseNo);
             string buffer = "";
             itemInfo.GetBaseNo(ref buffer);
-            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ItemInfo.COLUMN_BASE_NO] = buffer;
+            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ColType.BaseNo] = buffer;
         }
         /// <summary>
         /// スロットNoセル更新
@@ -362,10 +362,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="itemInfo">情報</param>
         private void UpdateSlotNo(Common.PartsEditor.SafetyCommunicationSIL2ItemInfo itemInfo)
         {
-            UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ItemInfo.COLUMN_SLOT_NO);
+            UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ColType.SlotNo);
             string buffer = "";
             itemInfo.GetSlotNo(ref buffer);
-            FlexGrid[itemInfo.DispRow, (int)SafetyCommunicationSIL2ItemInfo.COLUMN_SLOT_NO] = buffer;
+            FlexGrid[itemInfo.DispRow, (int)SafetyCommunicationSIL2ColType.SlotNo] = buffer;
         }
         /// <summary>
         /// ユニット名を表示する
@@ -373,10 +373,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="itemInfo">情報</param>
         protected override void UpdateUnitName(SafetyCommunicationItemInfo itemInfo)
         {
-            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ItemInfo.COLUMN_UNIT_NAME);
+            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ColType.UnitName);
             string buffer = "";
             itemInfo.GetUnitName(ref buffer);
-            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ItemInfo.COLUMN_UNIT_NAME] = buffer;
+            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ColType.UnitName] = buffer;
         }
 
         /// <summary>
@@ -385,10 +385,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="itemInfo">情報</param>
         protected override void UpdateCommunicationDestination(SafetyCommunicationItemInfo itemInfo)
         {
-            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ItemInfo.COLUMN_COMMUNICATION_DESTINATION);
+            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ColType.CommunicationDestination);
             string buffer = "";
             itemInfo.GetCommunicationDestination(ref buffer);
-            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ItemInfo.COLUMN_COMMUNICATION_DESTINATION] = buffer;
+            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ColType.CommunicationDestination] = buffer;
         }
 
         /// <summary>
@@ -397,10 +397,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="itemInfo">情報</param>
         protected override void UpdateOpenType(SafetyCommunicationItemInfo itemInfo)
         {
-            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ItemInfo.COLUMN_OPEN_TYPE);
+            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ColType.OpenType);
             string buffer = "";
             itemInfo.GetOpenType(ref buffer);
-            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ItemInfo.COLUMN_OPEN_TYPE] = buffer;
+            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ColType.OpenType] = buffer;
         }
 
         /// <summary>
@@ -409,10 +409,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="itemInfo">情報</param>
         protected override void UpdateTransmissionIntervalMonitoringTime(SafetyCommunicationItemInfo itemInfo)
         {
-            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ItemInfo.COLUMN_TRANSMISSION_INTERVAL_MONITORING_TIME);
+            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ColType.TransmissionIntervalMonitoringTime);
             string buffer = "";
             itemInfo.GetTransmissionIntervalMonitoringTime(ref buffer);
-            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ItemInfo.COLUMN_TRANSMISSION_INTERVAL_MONITORING_TIME] = buffer;
+            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ColType.TransmissionIntervalMonitoringTime] = buffer;
         }
 
         /// <summary>
@@ -421,10 +421,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="itemInfo">情報</param>
         protected override void UpdateSafetyRefreshMonitoringTime(SafetyCommunicationItemInfo itemInfo)
         {
-            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ItemInfo.COLUMN_SAFTY_REFERSH_MONITORING_TIME);
+            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ColType.SafetyRefreshMonitoringTime);
             string buffer = "";
             itemInfo.GetSafetyRefreshMonitoringTime(ref buffer);
-            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ItemInfo.COLUMN_SAFTY_REFERSH_MONITORING_TIME] = buffer;
+            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ColType.SafetyRefreshMonitoringTime] = buffer;
         }
 
         /// <summary>
@@ -433,10 +433,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="itemInfo">情報</param>
         protected override void UpdateReceiveUnitDevice(SafetyCommunicationItemInfo itemInfo)
         {
-            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ItemInfo.COLUMN_RECEIVE_UNIT_DEVICE);
+            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ColType.ReceiveUnitDevice);
             string buffer = "";
             itemInfo.GetReceiveUnitDevice(ref buffer);
-            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ItemInfo.COLUMN_RECEIVE_UNIT_DEVICE] = buffer;
+            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ColType.ReceiveUnitDevice] = buffer;
         }
 
         /// <summary>
@@ -445,10 +445,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="itemInfo">情報</param>
         protected override void UpdateReceivePoint(SafetyCommunicationItemInfo itemInfo)
         {
-            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ItemInfo.COLUMN_RECEIVE_POINT);
+            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ColType.ReceivePoint);
             string buffer = "";
             itemInfo.GetReceivePoint(ref buffer);
-            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ItemInfo.COLUMN_RECEIVE_POINT] = buffer;
+            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ColType.ReceivePoint] = buffer;
         }
 
         /// <summary>
@@ -457,10 +457,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="itemInfo">情報</param>
         protected override void UpdateReceiveUnitIONo(SafetyCommunicationItemInfo itemInfo)
         {
-            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ItemInfo.COLUMN_RECEIVE_UNIT_IONO);
+            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ColType.ReceiveUnitIONo);
             string buffer = "";
             itemInfo.GetReceiveUnitIONo(ref buffer);
-            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ItemInfo.COLUMN_RECEIVE_UNIT_IONO] = buffer;
+            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ColType.ReceiveUnitIONo] = buffer;
         }
 
         /// <summary>
@@ -469,10 +469,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="itemInfo">情報</param>
         protected override void UpdateReceiveEndIONo(SafetyCommunicationItemInfo itemInfo)
         {
-            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ItemInfo.COLUMN_RECEIVE_END_IONO);
+            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ColType.ReceiveEndIONo);
             string buffer = "";
             itemInfo.GetReceiveEndIONo(ref buffer);
-            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ItemInfo.COLUMN_RECEIVE_END_IONO] = buffer;
+            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ColType.ReceiveEndIONo] = buffer;
         }
 
         /// <summary>
@@ -481,10 +481,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="itemInfo">情報</param>
         protected override void UpdateSendUnitDevice(SafetyCommunicationItemInfo itemInfo)
         {
-            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ItemInfo.COLUMN_SEND_UNIT_DEVICE);
+            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ColType.SendUnitDevice);
             string buffer = "";
             itemInfo.GetSendUnitDevice(ref buffer);
-            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ItemInfo.COLUMN_SEND_UNIT_DEVICE] = buffer;
+            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ColType.SendUnitDevice] = buffer;
         }
 
         /// <summary>
@@ -493,10 +493,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="itemInfo">情報</param>
         protected override void UpdateSendPoint(SafetyCommunicationItemInfo itemInfo)
         {
-            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ItemInfo.COLUMN_SEND_POINT);
+            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ColType.SendPoint);
             string buffer = "";
             itemInfo.GetSendPoint(ref buffer);
-            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ItemInfo.COLUMN_SEND_POINT] = buffer;
+            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ColType.SendPoint] = buffer;
         }
 
         /// <summary>
@@ -505,10 +505,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="itemInfo">情報</param>
         protected override void UpdateSendUnitIONo(SafetyCommunicationItemInfo itemInfo)
         {
-            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ItemInfo.COLUMN_SEND_UNIT_IONO);
+            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ColType.SendUnitIONo);
             string buffer = "";
             itemInfo.GetSendUnitIONo(ref buffer);
-            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ItemInfo.COLUMN_SEND_UNIT_IONO] = buffer;
+            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ColType.SendUnitIONo] = buffer;
         }
 
         /// <summary>
@@ -517,10 +517,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="itemInfo">情報</param>
         protected override void UpdateSendEndIONo(SafetyCommunicationItemInfo itemInfo)
         {
-            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ItemInfo.COLUMN_SEND_END_IONO);
+            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ColType.SendEndIONo);
             string buffer = "";
             itemInfo.GetSendEndIONo(ref buffer);
-            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ItemInfo.COLUMN_SEND_END_IONO] = buffer;
+            FlexGrid[itemInfo.DispRow, SafetyCommunicationSIL2ColType.SendEndIONo] = buffer;
         }
 
         /// <summary>
@@ -531,8 +531,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             // The two header columns are refreshed for style only; their text was set once in
             // SetupHeader.
-            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ItemInfo.COLUMN_HEADER_1);
-            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ItemInfo.COLUMN_HEADER_2);
+            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ColType.ReceiveTarget);
+            this.UpdateFlexGridCell(itemInfo, SafetyCommunicationSIL2ColType.SendTarget);
         }
 
         /// <summary>
@@ -556,82 +556,82 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             switch(col)
             {
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_COMMUNICATION_TARGET:
+                case SafetyCommunicationSIL2ColType.CommunicationTarget:
                     // 通信先
                     if (itemInfo.SetCommunicationTarget(edittingData, m_CCIEF.dwNetworkNo))
                     {
                         ShowSafetyCommunicationDialog(itemInfo.DispRow);
                     }
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_NETWORK_NO:
+                case SafetyCommunicationSIL2ColType.NetworkNo:
                     // ネットワーク番号
                     itemInfo.SetNetworksNo(edittingData);
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_STATION_NO:
+                case SafetyCommunicationSIL2ColType.StationNo:
                     // 局番
                     itemInfo.SetStationNo(edittingData);
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_STATION_TYPE:
+                case SafetyCommunicationSIL2ColType.StationType:
                     // 局種類
                     itemInfo.SetStationType(edittingData);
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_BASE_NO:
+                case SafetyCommunicationSIL2ColType.BaseNo:
                     // ベースNo
                     itemInfo.SetBaseNo(edittingData);
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_SLOT_NO:
+                case SafetyCommunicationSIL2ColType.SlotNo:
                     // スロットNo
                     (itemInfo).SetSlotNo(edittingData);
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_UNIT_NAME:
+                case SafetyCommunicationSIL2ColType.UnitName:
                     // リモートI/Oユニットのみ使用
                     itemInfo.SetUnitName(edittingData);
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_COMMUNICATION_DESTINATION:
+                case SafetyCommunicationSIL2ColType.CommunicationDestination:
                     // 通信先機器
                     itemInfo.SetCommunicationDestination(edittingData);
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_OPEN_TYPE:
+                case SafetyCommunicationSIL2ColType.OpenType:
                     // オープン方式
                     itemInfo.SetOpenType(edittingData);
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_TRANSMISSION_INTERVAL_MONITORING_TIME:
+                case SafetyCommunicationSIL2ColType.TransmissionIntervalMonitoringTime:
                     // 伝送間隔監視時間
                     itemInfo.SetTransmissionIntervalMonitoringTime(edittingData);
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_SAFTY_REFERSH_MONITORING_TIME:
+                case SafetyCommunicationSIL2ColType.SafetyRefreshMonitoringTime:
                     // 安全リフレッシュ監視時間
                     itemInfo.SetSafetyRefreshMonitoringTime(edittingData);
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_RECEIVE_UNIT_DEVICE:
+                case SafetyCommunicationSIL2ColType.ReceiveUnitDevice:
                     // 受信側ユニットのデバイス
                     itemInfo.SetReceiveUnitDevice(edittingData);
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_RECEIVE_POINT:
+                case SafetyCommunicationSIL2ColType.ReceivePoint:
                     // 受信側ユニットの先頭軸番号
                     itemInfo.SetReceivePoint(edittingData, m_inputPoint);
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_RECEIVE_UNIT_IONO:
+                case SafetyCommunicationSIL2ColType.ReceiveUnitIONo:
                     // 受信側ユニットのユニット番号
                     itemInfo.SetReceiveUnitIONo(edittingData, m_inputPoint);
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_RECEIVE_END_IONO:
+                case SafetyCommunicationSIL2ColType.ReceiveEndIONo:
                     // 受信側ユニットのユニット終端No
                     itemInfo.SetReceiveEndIONo(edittingData, m_inputPoint);
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_SEND_UNIT_DEVICE:
+                case SafetyCommunicationSIL2ColType.SendUnitDevice:
                     // 送信側ユニットのデバイス
                     itemInfo.SetSendUnitDevice(edittingData);
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_SEND_POINT:
+                case SafetyCommunicationSIL2ColType.SendPoint:
                     // 送信側ユニットの先頭軸番号
                     itemInfo.SetSendPoint(edittingData, m_inputPoint);
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_SEND_UNIT_IONO:
+                case SafetyCommunicationSIL2ColType.SendUnitIONo:
                     // 送信側ユニットのユニット番号
                     itemInfo.SetSendUnitIONo(edittingData, m_inputPoint);
                     break;
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_SEND_END_IONO:
+                case SafetyCommunicationSIL2ColType.SendEndIONo:
                     // 送信側ユニットのユニット終端No
                     itemInfo.SetSendEndIONo(edittingData, m_inputPoint);
                     break;
@@ -652,12 +652,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             switch (e.Col)
             {
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_NETWORK_NO:
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_STATION_NO:
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_TRANSMISSION_INTERVAL_MONITORING_TIME:
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_SAFTY_REFERSH_MONITORING_TIME:
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_RECEIVE_POINT:
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_SEND_POINT:
+                case SafetyCommunicationSIL2ColType.NetworkNo:
+                case SafetyCommunicationSIL2ColType.StationNo:
+                case SafetyCommunicationSIL2ColType.TransmissionIntervalMonitoringTime:
+                case SafetyCommunicationSIL2ColType.SafetyRefreshMonitoringTime:
+                case SafetyCommunicationSIL2ColType.ReceivePoint:
+                case SafetyCommunicationSIL2ColType.SendPoint:
                     {
                         // Bell, Enter and Backspace stay allowed beside digits, so editing and
                         // confirming still work after the filter.
@@ -670,8 +670,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         }
 
                         //監視時間の場合は「.」を許可する。
-                        if (SafetyCommunicationSIL2ItemInfo.COLUMN_TRANSMISSION_INTERVAL_MONITORING_TIME == e.Col
-                            || SafetyCommunicationSIL2ItemInfo.COLUMN_SAFTY_REFERSH_MONITORING_TIME == e.Col)
+                        if (SafetyCommunicationSIL2ColType.TransmissionIntervalMonitoringTime == e.Col
+                            || SafetyCommunicationSIL2ColType.SafetyRefreshMonitoringTime == e.Col)
                         {
                             if ('.' == e.KeyChar)
                             {
@@ -680,10 +680,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         }
                         break;
                     }
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_RECEIVE_UNIT_IONO:
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_RECEIVE_END_IONO:
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_SEND_UNIT_IONO:
-                case SafetyCommunicationSIL2ItemInfo.COLUMN_SEND_END_IONO:
+                case SafetyCommunicationSIL2ColType.ReceiveUnitIONo:
+                case SafetyCommunicationSIL2ColType.ReceiveEndIONo:
+                case SafetyCommunicationSIL2ColType.SendUnitIONo:
+                case SafetyCommunicationSIL2ColType.SendEndIONo:
                     {
                         SafetyCommunicationItemInfo itemInfo = (SafetyCommunicationItemInfo)FlexGrid.Rows[e.Row].UserData;
                         // The I/O number columns follow the radix of the row: "X" allows
@@ -820,7 +820,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
                 // 選択した情報リストを取得
                 List<SafetyCommunicationSelectItemInfo> selectItemList = new List<SafetyCommunicationSelectItemInfo>();
-                dialog.GetSelectItemInfo(out selectItemList);
+                dialog.GetSelectItemInfo(ref selectItemList);
 
                 // 選択した情報が0件ならば終了
                 if (0 == selectItemList.Count)
@@ -982,8 +982,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             // Hiding the column and setting its width to zero keeps it out of view in this dialog,
             // which has no safety protocol version input.
-            FlexGrid.Cols[SafetyCommunicationSIL2ItemInfo.COLUMN_SAFTY_PROTOCOLVERSION].Visible = false;
-            FlexGrid.Cols[SafetyCommunicationSIL2ItemInfo.COLUMN_SAFTY_PROTOCOLVERSION].Width = 0;
+            FlexGrid.Cols[SafetyCommunicationSIL2ColType.SafetyProtocolVersion].Visible = false;
+            FlexGrid.Cols[SafetyCommunicationSIL2ColType.SafetyProtocolVersion].Width = 0;
         }
     }
 }

@@ -104,94 +104,94 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         public override ushort GetInputType(int col)
         {
             // 1:コンボ、2:数字のみ、3:エディットコンボ、
-            ushort inputType = (ushort)InputTypes.NOINPUT;
+            ushort inputType = (ushort)SafetyCommunicationInputType.Header;
 
             switch (col)
             {
-                case (int)SafetyCommunicationColumn.STRING_NUMBER:
+                case (int)SafetyCommunicationSIL2ColType.No:
                     // 行 なし
                     break;
-                case (int)SafetyCommunicationColumn.COMMUNICATION_PARTNER:
+                case (int)SafetyCommunicationSIL2ColType.CommunicationTarget:
                     // 通信相手
-                    inputType = (ushort)InputTypes.COMBO;
+                    inputType = (ushort)SafetyCommunicationInputType.Combo;
                     break;
-                case (int)SafetyCommunicationColumn.NETWORK_NO:
+                case (int)SafetyCommunicationSIL2ColType.NetworkNo:
                     // ネットワーク番号
-                    inputType = (ushort)InputTypes.NUMBER;
+                    inputType = (ushort)SafetyCommunicationInputType.Number;
                     break;
-                case (int)SafetyCommunicationColumn.STATION_NO:
+                case (int)SafetyCommunicationSIL2ColType.StationNo:
                     // 局番
-                    inputType = (ushort)InputTypes.NUMBER;
+                    inputType = (ushort)SafetyCommunicationInputType.Number;
                     break;
-                case (int)SafetyCommunicationColumn.STATION_TYPE:
+                case (int)SafetyCommunicationSIL2ColType.StationType:
                     // 局種別
-                    inputType = (ushort)InputTypes.NONE;
+                    inputType = (ushort)SafetyCommunicationInputType.String;
                     break;
-                case (int)SafetyCommunicationColumn.BASE_NO:
+                case (int)SafetyCommunicationSIL2ColType.BaseNo:
                     // 親機局番号・形名占有局番号(Q00J/Q00の場合はマルチCPU中の自CPU No.)
-                    inputType = (ushort)InputTypes.NONE;
+                    inputType = (ushort)SafetyCommunicationInputType.String;
                     break;
-                case (int)SafetyCommunicationColumn.SLOT_NO:
+                case (int)SafetyCommunicationSIL2ColType.SlotNo:
                     // スロット番号(Q00J/Q00の場合はマルチCPUスロットNo.)
-                    inputType = (ushort)InputTypes.NUMBER;
+                    inputType = (ushort)SafetyCommunicationInputType.Number;
                     break;
-                case (int)SafetyCommunicationColumn.UNIT_NAME:
+                case (int)SafetyCommunicationSIL2ColType.UnitName:
                     // ユニット名称
-                    inputType = (ushort)InputTypes.NONE;
+                    inputType = (ushort)SafetyCommunicationInputType.String;
                     break;
-                case (int)SafetyCommunicationColumn.COMMUNICATION_DESTINATION:
+                case (int)SafetyCommunicationSIL2ColType.CommunicationDestination:
                     // 通信先CPU
-                    inputType = (ushort)InputTypes.COMBO;
+                    inputType = (ushort)SafetyCommunicationInputType.Combo;
                     break;
-                case (int)SafetyCommunicationColumn.OPEN_TYPE:
+                case (int)SafetyCommunicationSIL2ColType.OpenType:
                     // Open種類
-                    inputType = (ushort)InputTypes.COMBO;
+                    inputType = (ushort)SafetyCommunicationInputType.Combo;
                     break;
-                case (int)SafetyCommunicationColumn.TRANSMISSION_INTERVAL_MONITORING_TIME:
+                case (int)SafetyCommunicationSIL2ColType.TransmissionIntervalMonitoringTime:
                     // 伝送間隔監視時間
-                    inputType = (ushort)InputTypes.NUMBER;
+                    inputType = (ushort)SafetyCommunicationInputType.Number;
                     break;
-                case (int)SafetyCommunicationColumn.SAFETY_REFRESH_MONITORING_TIME:
+                case (int)SafetyCommunicationSIL2ColType.SafetyRefreshMonitoringTime:
                     // 安全リフレッシュ監視時間
-                    inputType = (ushort)InputTypes.NUMBER;
+                    inputType = (ushort)SafetyCommunicationInputType.Number;
                     break;
-                case (int)SafetyCommunicationColumn.RECEIVE_STATION_CPU:
+                case (int)SafetyCommunicationSIL2ColType.ReceiveTarget:
                     // 受信側(局・CPU)
                     break;
-                case (int)SafetyCommunicationColumn.RECEIVE_CPU:
+                case (int)SafetyCommunicationSIL2ColType.ReceiveUnitDevice:
                     // 受信側CPU
-                    inputType = (ushort)InputTypes.COMBO;
+                    inputType = (ushort)SafetyCommunicationInputType.Combo;
                     break;
-                case (int)SafetyCommunicationColumn.RECEIVE_START_IO:
+                case (int)SafetyCommunicationSIL2ColType.ReceivePoint:
                     // 受信側先頭I/O No. (10進)
-                    inputType = (ushort)InputTypes.NUMBER;
+                    inputType = (ushort)SafetyCommunicationInputType.Number;
                     break;
-                case (int)SafetyCommunicationColumn.RECEIVE_LAST_IO:
+                case (int)SafetyCommunicationSIL2ColType.ReceiveUnitIONo:
                     // 受信側最終I/O No. (10進)
-                    inputType = (ushort)InputTypes.NUMBER;
+                    inputType = (ushort)SafetyCommunicationInputType.Number;
                     break;
-                case (int)SafetyCommunicationColumn.RECEIVE_STATION_CPU_END:
+                case (int)SafetyCommunicationSIL2ColType.ReceiveEndIONo:
                     // 受信側(局・CPU)
-                    inputType = (ushort)InputTypes.NUMBER;
+                    inputType = (ushort)SafetyCommunicationInputType.Number;
                     break;
-                case (int)SafetyCommunicationColumn.SEND_STATION_CPU:
+                case (int)SafetyCommunicationSIL2ColType.SendTarget:
                     // 送信側(局・CPU)
                     break;
-                case (int)SafetyCommunicationColumn.SEND_CPU:
+                case (int)SafetyCommunicationSIL2ColType.SendUnitDevice:
                     // 送信側CPU
-                    inputType = (ushort)InputTypes.COMBO;
+                    inputType = (ushort)SafetyCommunicationInputType.Combo;
                     break;
-                case (int)SafetyCommunicationColumn.SEND_START_IO:
+                case (int)SafetyCommunicationSIL2ColType.SendPoint:
                     // 送信側先頭I/O No. (10進)
-                    inputType = (ushort)InputTypes.NUMBER;
+                    inputType = (ushort)SafetyCommunicationInputType.Number;
                     break;
-                case (int)SafetyCommunicationColumn.SEND_LAST_IO:
+                case (int)SafetyCommunicationSIL2ColType.SendUnitIONo:
                     // 送信側最終I/O No. (10進)
-                    inputType = (ushort)InputTypes.NUMBER;
+                    inputType = (ushort)SafetyCommunicationInputType.Number;
                     break;
-                case (int)SafetyCommunicationColumn.SEND_STATION_CPU_END:
+                case (int)SafetyCommunicationSIL2ColType.SendEndIONo:
                     // 送信側(局・CPU)
-                    inputType = (ushort)InputTypes.NUMBER;
+                    inputType = (ushort)SafetyCommunicationInputType.Number;
                     break;
                 default:
                     // 上要素に上記以外は存在しないため
@@ -212,7 +212,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             switch (col)
             {
-                case (int)SafetyCommunicationColumn.COMMUNICATION_PARTNER:
+                case (int)SafetyCommunicationSIL2ColType.CommunicationTarget:
                     // 通信相手
                     combo += " |";
                     // Partner choices are listed only for station types 0 and 4; otherwise the
@@ -225,7 +225,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         }
                     }
                     break;
-                case (int)SafetyCommunicationColumn.COMMUNICATION_DESTINATION:
+                case (int)SafetyCommunicationSIL2ColType.CommunicationDestination:
                     // 通信先CPU
                     combo += " |";
                     foreach (ST_PARAM_WNDINFO_COMBO tempCombo in m_stWndInfo.stCommunicationDestination)
@@ -233,14 +233,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         combo += tempCombo.szItemName + "|";
                     }
                     break;
-                case (int)SafetyCommunicationColumn.OPEN_TYPE:
+                case (int)SafetyCommunicationSIL2ColType.OpenType:
                     // Open種類
                     foreach (ST_PARAM_WNDINFO_COMBO tempCombo in m_stWndInfo.stOpenType)
                     {
                         combo += tempCombo.szItemName + "|";
                     }
                     break;
-                case (int)SafetyCommunicationColumn.RECEIVE_CPU:
+                case (int)SafetyCommunicationSIL2ColType.ReceiveUnitDevice:
                     // 受信側CPU
                     combo += " |";
                     foreach (ST_PARAM_WNDINFO_COMBO tempCombo in m_stWndInfo.stRecieveDev)
@@ -248,7 +248,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         combo += tempCombo.szItemName + "|";
                     }
                     break;
-                case (int)SafetyCommunicationColumn.SEND_CPU:
+                case (int)SafetyCommunicationSIL2ColType.SendUnitDevice:
                     // 送信側CPU
                     combo += " |";
                     foreach (ST_PARAM_WNDINFO_COMBO tempCombo in m_stWndInfo.stSendDev)
@@ -275,91 +275,91 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             switch (col)
             {
-                case (int)SafetyCommunicationColumn.STRING_NUMBER:
+                case (int)SafetyCommunicationSIL2ColType.No:
                     // 行 なし
                     readOnly = true;
                     break;
-                case (int)SafetyCommunicationColumn.COMMUNICATION_PARTNER:
+                case (int)SafetyCommunicationSIL2ColType.CommunicationTarget:
                     // 通信相手
                     readOnly = false;
                     break;
-                case (int)SafetyCommunicationColumn.NETWORK_NO:
+                case (int)SafetyCommunicationSIL2ColType.NetworkNo:
                     // ネットワーク番号
                     readOnly = IsReadOnlyNetworkNo();
                     break;
-                case (int)SafetyCommunicationColumn.STATION_NO:
+                case (int)SafetyCommunicationSIL2ColType.StationNo:
                     // 局番
                     readOnly = IsReadOnlyStationNo();
                     break;
-                case (int)SafetyCommunicationColumn.STATION_TYPE:
+                case (int)SafetyCommunicationSIL2ColType.StationType:
                     // 局種別
                     readOnly = true;
                     break;
-                case (int)SafetyCommunicationColumn.BASE_NO:
+                case (int)SafetyCommunicationSIL2ColType.BaseNo:
                     // 親機局番号・形名占有局番号(Q00J/Q00の場合はマルチCPU中の自CPU No.)
                     readOnly = true;
                     break;
-                case (int)SafetyCommunicationColumn.SLOT_NO:
+                case (int)SafetyCommunicationSIL2ColType.SlotNo:
                     // スロット番号(Q00J/Q00の場合はマルチCPUスロットNo.)
                     readOnly = true;
                     break;
-                case (int)SafetyCommunicationColumn.UNIT_NAME:
+                case (int)SafetyCommunicationSIL2ColType.UnitName:
                     // ユニット名称
                     readOnly = true;
                     break;
-                case (int)SafetyCommunicationColumn.COMMUNICATION_DESTINATION:
+                case (int)SafetyCommunicationSIL2ColType.CommunicationDestination:
                     // 通信先CPU
                     readOnly = IsReadOnlyCommunicationDestination();
                     break;
-                case (int)SafetyCommunicationColumn.OPEN_TYPE:
+                case (int)SafetyCommunicationSIL2ColType.OpenType:
                     // Open種類
                     readOnly = IsReadOnlyOpenType();
                     break;
-                case (int)SafetyCommunicationColumn.TRANSMISSION_INTERVAL_MONITORING_TIME:
+                case (int)SafetyCommunicationSIL2ColType.TransmissionIntervalMonitoringTime:
                     // 伝送間隔監視時間
                     readOnly = IsReadOnlyTransmissionIntervalMonitoringTime();
                     break;
-                case (int)SafetyCommunicationColumn.SAFETY_REFRESH_MONITORING_TIME:
+                case (int)SafetyCommunicationSIL2ColType.SafetyRefreshMonitoringTime:
                     // 安全リフレッシュ監視時間
                     readOnly = IsReadOnlySafetyRefreshMonitoringTime();
                     break;
-                case (int)SafetyCommunicationColumn.RECEIVE_STATION_CPU:
+                case (int)SafetyCommunicationSIL2ColType.ReceiveTarget:
                     // 受信側(局・CPU)
                     readOnly = true;
                     break;
-                case (int)SafetyCommunicationColumn.RECEIVE_CPU:
+                case (int)SafetyCommunicationSIL2ColType.ReceiveUnitDevice:
                     // 受信側CPU
                     readOnly = IsReadOnlyReceiveUnitDevice();
                     break;
-                case (int)SafetyCommunicationColumn.RECEIVE_START_IO:
+                case (int)SafetyCommunicationSIL2ColType.ReceivePoint:
                     // 受信側先頭I/O No. (10進)
                     readOnly = IsReadOnlyReceivePoint(inputPoint);
                     break;
-                case (int)SafetyCommunicationColumn.RECEIVE_LAST_IO:
+                case (int)SafetyCommunicationSIL2ColType.ReceiveUnitIONo:
                     // 受信側最終I/O No. (10進)
                     readOnly = IsReadOnlyReceiveReceiveUnitIO();
                     break;
-                case (int)SafetyCommunicationColumn.RECEIVE_STATION_CPU_END:
+                case (int)SafetyCommunicationSIL2ColType.ReceiveEndIONo:
                     // 受信側(局・CPU)
                     readOnly = IsReadOnlyReceiveReceiveEndIO(inputPoint);
                     break;
-                case (int)SafetyCommunicationColumn.SEND_STATION_CPU:
+                case (int)SafetyCommunicationSIL2ColType.SendTarget:
                     // 送信側(局・CPU)
                     readOnly = true;
                     break;
-                case (int)SafetyCommunicationColumn.SEND_CPU:
+                case (int)SafetyCommunicationSIL2ColType.SendUnitDevice:
                     // 送信側CPU
                     readOnly = IsReadOnlySendUnitDevice();
                     break;
-                case (int)SafetyCommunicationColumn.SEND_START_IO:
+                case (int)SafetyCommunicationSIL2ColType.SendPoint:
                     // 送信側先頭I/O No. (10進)
                     readOnly = IsReadOnlySendPoint(inputPoint);
                     break;
-                case (int)SafetyCommunicationColumn.SEND_LAST_IO:
+                case (int)SafetyCommunicationSIL2ColType.SendUnitIONo:
                     // 送信側最終I/O No. (10進)
                     readOnly = IsReadOnlySendSendUnitIO();
                     break;
-                case (int)SafetyCommunicationColumn.SEND_STATION_CPU_END:
+                case (int)SafetyCommunicationSIL2ColType.SendEndIONo:
                     // 送信側(局・CPU)
                     readOnly = IsReadOnlySendSendEndIO(inputPoint);
                     break;
@@ -379,7 +379,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             // A safety module's station number comes from the selected station data, so it is not
             // edited by hand.
-            if (StationType.STATION_TYPE_CCIEF_SAFETY_MODULE == m_wStationType)
+            if (SafetyCommunicationStationType.RemoteDevice == m_wStationType)
             {
                 return true;
             }
@@ -591,16 +591,16 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             ST_PARAM_EDEVICE device = new ST_PARAM_EDEVICE();
             switch (col)
             {
-                case (int)SafetyCommunicationColumn.RECEIVE_START_IO:
+                case (int)SafetyCommunicationSIL2ColType.ReceivePoint:
                 // All three I/O columns on each side take their radix from that side's device;
                 // other columns pass an empty device structure.
-                case (int)SafetyCommunicationColumn.RECEIVE_LAST_IO:
-                case (int)SafetyCommunicationColumn.RECEIVE_STATION_CPU_END:
+                case (int)SafetyCommunicationSIL2ColType.ReceiveUnitIONo:
+                case (int)SafetyCommunicationSIL2ColType.ReceiveEndIONo:
                     device = m_stReceiveUnitDevice;
                     break;
-                case (int)SafetyCommunicationColumn.SEND_START_IO:
-                case (int)SafetyCommunicationColumn.SEND_LAST_IO:
-                case (int)SafetyCommunicationColumn.SEND_STATION_CPU_END:
+                case (int)SafetyCommunicationSIL2ColType.SendPoint:
+                case (int)SafetyCommunicationSIL2ColType.SendUnitIONo:
+                case (int)SafetyCommunicationSIL2ColType.SendEndIONo:
                     device = m_stSendUnitDevice;
                     break;
                 default:
@@ -621,28 +621,28 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             uint maxLength = 0;
             switch (col)
             {
-                case (int)SafetyCommunicationColumn.NETWORK_NO:
+                case (int)SafetyCommunicationSIL2ColType.NetworkNo:
                     // ネットワーク番号
                     maxLength = 3;
                     break;
-                case (int)SafetyCommunicationColumn.STATION_NO:
+                case (int)SafetyCommunicationSIL2ColType.StationNo:
                     // 局番
                     maxLength = 3;
                     break;
-                case (int)SafetyCommunicationColumn.TRANSMISSION_INTERVAL_MONITORING_TIME:
+                case (int)SafetyCommunicationSIL2ColType.TransmissionIntervalMonitoringTime:
                     // 伝送間隔監視時間
                     maxLength = 6;
                     break;
-                case (int)SafetyCommunicationColumn.SAFETY_REFRESH_MONITORING_TIME:
+                case (int)SafetyCommunicationSIL2ColType.SafetyRefreshMonitoringTime:
                     // 安全リフレッシュ監視時間
                     maxLength = 6;
                     break;
-                case (int)SafetyCommunicationColumn.RECEIVE_START_IO:
-                case (int)SafetyCommunicationColumn.RECEIVE_LAST_IO:
-                case (int)SafetyCommunicationColumn.RECEIVE_STATION_CPU_END:
-                case (int)SafetyCommunicationColumn.SEND_START_IO:
-                case (int)SafetyCommunicationColumn.SEND_LAST_IO:
-                case (int)SafetyCommunicationColumn.SEND_STATION_CPU_END:
+                case (int)SafetyCommunicationSIL2ColType.ReceivePoint:
+                case (int)SafetyCommunicationSIL2ColType.ReceiveUnitIONo:
+                case (int)SafetyCommunicationSIL2ColType.ReceiveEndIONo:
+                case (int)SafetyCommunicationSIL2ColType.SendPoint:
+                case (int)SafetyCommunicationSIL2ColType.SendUnitIONo:
+                case (int)SafetyCommunicationSIL2ColType.SendEndIONo:
                     maxLength = 6;
                     break;
                 default:
@@ -749,7 +749,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // The base number is shown only for a safety module station, and only when the key is
             // one of the listed base numbers.
-            if (StationType.STATION_TYPE_CCIEF_SAFETY_MODULE == m_wStationType)
+            if (SafetyCommunicationStationType.RemoteDevice == m_wStationType)
             {
                 szDispStr = m_BaseNoDictionary[m_wBaseNo];
                 return;
@@ -764,7 +764,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="szDispStr">ディスプレイ文字列</param>
         public void GetSlotNo(ref string szDispStr)
         {
-            if (StationType.STATION_TYPE_CCIEF_SAFETY_MODULE == m_wStationType)
+            if (SafetyCommunicationStationType.RemoteDevice == m_wStationType)
             {
                 szDispStr = m_wSlotNo.ToString();
                 return;
@@ -818,7 +818,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // 有効局の場合は、変更不可
-            if ((ushort)CommunicationPartner.OTHER_MASTER == target)
+            if ((ushort)SafetyCommunicationCommunicationTarget.SameNetwork == target)
             {
                 if ((0 == m_UnitStationType) || ((4 == m_UnitStationType)))
                 {
@@ -854,7 +854,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 // An empty entry is treated as choosing ELVIVIA connection. This indexer throws if
                 // the open type dictionary has no entry for that key.
-                editData = m_OpenTypeDictionary[(ushort)OpenType.ELVIVIA_Connection];
+                editData = m_OpenTypeDictionary[(ushort)SafetyCommunicationOpenType.Active];
             }
 
             // 同じ値は変更しない
@@ -866,7 +866,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // Choosing SLMP zeroes the safety refresh time and the vendor identity fields. Only a
             // later switch from SLMP back to ELVIVIA connection restores the 3000000 default;
             // switching from SLMP to any other type leaves the time at 0.
-            if ((ushort)OpenType.SLMP == GetKeyByValue(m_OpenTypeDictionary, editData))
+            if ((ushort)SafetyCommunicationOpenType.Passive == GetKeyByValue(m_OpenTypeDictionary, editData))
             {
                 // 安全リフレッシュ監視時間(次通知SLMP交信から端局の安全シーケンスプログラム処理へ、
                 // 切り替え時にクリアする安全通信データが擬似的に受信完了が取れた状態になるまでの監視時間)
@@ -881,7 +881,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // This test reads m_wOpenType before it is overwritten below, so it sees the old type.
             // Moving the assignment above this line would make the restore never happen.
-            if ((ushort)OpenType.SLMP == m_wOpenType && GetKeyByValue(m_OpenTypeDictionary, editData) == (ushort)OpenType.ELVIVIA_Connection)
+            if ((ushort)SafetyCommunicationOpenType.Passive == m_wOpenType && GetKeyByValue(m_OpenTypeDictionary, editData) == (ushort)SafetyCommunicationOpenType.Active)
             {
 
                 m_dwSafetyRefreshMonitoringTime = 3000000; // 安全リフレッシュ監視時間(次通知SLMP交信から端局の安全シーケンスプログラム処理へ、
@@ -984,7 +984,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // GetKeyByValue's result for text that is not in the dictionary is stored as it
             // stands; GetBaseNo then shows an empty cell for any key it cannot find.
-            DevColumn target = (DevColumn)GetKeyByValue(m_BaseNoDictionary, editData);
+            ushort target = GetKeyByValue(m_BaseNoDictionary, editData);
 
             // Base number and slot number updates deliberately leave Modified alone, unlike the
             // other setters here.
@@ -1061,7 +1061,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 // Hex devices are zero-padded to the column's maximum length, 6 digits, so device
                 // number 0x1F0 shows as "0001F0".
-                szDispStr = m_stReceiveUnitDevice.dwDevNo.ToString(string.Format("X{0}", GetMaxLength((int)SafetyCommunicationColumn.RECEIVE_LAST_IO)));
+                szDispStr = m_stReceiveUnitDevice.dwDevNo.ToString(string.Format("X{0}", GetMaxLength((int)SafetyCommunicationSIL2ColType.ReceiveUnitIONo)));
                 return;
             }
 
@@ -1092,7 +1092,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             if ("X" == m_DevInfo.GetDevRadix(m_stReceiveUnitDevice))
             {
-                szDispStr = m_dwReceiveEndIONo.ToString(string.Format("X{0}", GetMaxLength((int)SafetyCommunicationColumn.RECEIVE_STATION_CPU_END)));
+                szDispStr = m_dwReceiveEndIONo.ToString(string.Format("X{0}", GetMaxLength((int)SafetyCommunicationSIL2ColType.ReceiveEndIONo)));
                 return;
             }
 
@@ -1137,7 +1137,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             if ("X" == m_DevInfo.GetDevRadix(m_stSendUnitDevice))
             {
-                szDispStr = m_stSendUnitDevice.dwDevNo.ToString(string.Format("X{0}", GetMaxLength((int)SafetyCommunicationColumn.SEND_LAST_IO)));
+                szDispStr = m_stSendUnitDevice.dwDevNo.ToString(string.Format("X{0}", GetMaxLength((int)SafetyCommunicationSIL2ColType.SendUnitIONo)));
                 return;
             }
 
@@ -1167,7 +1167,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             if ("X" == m_DevInfo.GetDevRadix(m_stSendUnitDevice))
             {
-                szDispStr = m_dwSendEndIONo.ToString(string.Format("X{0}", GetMaxLength((int)SafetyCommunicationColumn.SEND_STATION_CPU_END)));
+                szDispStr = m_dwSendEndIONo.ToString(string.Format("X{0}", GetMaxLength((int)SafetyCommunicationSIL2ColType.SendEndIONo)));
                 return;
             }
 
@@ -1185,69 +1185,69 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             switch (errPos)
             {
-                case (uint)ErrPositionDefine.ERR_POS_COMMUNICATION_TARGET_NO:
+                case (uint)SafetyCommunicationColType.ErrPos_CommunicationTarget:
                     // 通信相手
-                    safetyComCol = (int)SafetyCommunicationColumn.COMMUNICATION_PARTNER;
+                    safetyComCol = (int)SafetyCommunicationSIL2ColType.CommunicationTarget;
                     break;
-                case (uint)ErrPositionDefine.ERR_POS_NETWORK_NO:
+                case (uint)SafetyCommunicationColType.ErrPos_NetworkNo:
                     // ネットワーク番号
-                    safetyComCol = (int)SafetyCommunicationColumn.NETWORK_NO;
+                    safetyComCol = (int)SafetyCommunicationSIL2ColType.NetworkNo;
                     break;
-                case (uint)ErrPositionDefine.ERR_POS_STATION_NO:
+                case (uint)SafetyCommunicationColType.ErrPos_StationNo:
                     // 局番
-                    safetyComCol = (int)SafetyCommunicationColumn.STATION_NO;
+                    safetyComCol = (int)SafetyCommunicationSIL2ColType.StationNo;
                     break;
-                case (uint)ErrPositionDefine.ERR_POS_COMMUNICATION_DESTINATION:
+                case (uint)SafetyCommunicationColType.ErrPos_CommunicationDestination:
                     // 通信先CPU
-                    safetyComCol = (int)SafetyCommunicationColumn.COMMUNICATION_DESTINATION;
+                    safetyComCol = (int)SafetyCommunicationSIL2ColType.CommunicationDestination;
                     break;
-                case (uint)ErrPositionDefine.ERR_POS_OPEN_TYPE:
+                case (uint)SafetyCommunicationColType.ErrPos_OpenType:
                     // Open種類
-                    safetyComCol = (int)SafetyCommunicationColumn.OPEN_TYPE;
+                    safetyComCol = (int)SafetyCommunicationSIL2ColType.OpenType;
                     break;
-                case (uint)ErrPositionDefine.ERR_POS_TRANSMISSION_INTERVAL_MONITORING_TIME:
+                case (uint)SafetyCommunicationColType.ErrPos_TransmissionIntervalMonitoringTime:
                     // 伝送間隔監視時間
-                    safetyComCol = (int)SafetyCommunicationColumn.TRANSMISSION_INTERVAL_MONITORING_TIME;
+                    safetyComCol = (int)SafetyCommunicationSIL2ColType.TransmissionIntervalMonitoringTime;
                     break;
-                case (uint)ErrPositionDefine.ERR_POS_SAFETY_REFRESH_MONITORING_TIME:
+                case (uint)SafetyCommunicationColType.ErrPos_SafetyRefreshMonitoringTime:
                     // 安全リフレッシュ監視時間
-                    safetyComCol = (int)SafetyCommunicationColumn.SAFETY_REFRESH_MONITORING_TIME;
+                    safetyComCol = (int)SafetyCommunicationSIL2ColType.SafetyRefreshMonitoringTime;
                     break;
-                case (uint)ErrPositionDefine.ERR_POS_RECEIVE_CPU_NO:
+                case (uint)SafetyCommunicationColType.ErrPos_ReceiveUnitDevice:
                     // 受信側CPU
-                    safetyComCol = (int)SafetyCommunicationColumn.RECEIVE_CPU;
+                    safetyComCol = (int)SafetyCommunicationSIL2ColType.ReceiveUnitDevice;
                     break;
-                case (uint)ErrPositionDefine.ERR_POS_RECEIVE_START_IO_NO:
+                case (uint)SafetyCommunicationColType.ErrPos_ReceivePoint:
                     // 受信側先頭I/O No.
-                    safetyComCol = (int)SafetyCommunicationColumn.RECEIVE_START_IO;
+                    safetyComCol = (int)SafetyCommunicationSIL2ColType.ReceivePoint;
                     break;
 
                 // kxスレーブ対応：受信側最終I/O No.
-                case (uint)ErrPositionDefine.ERR_POS_RECEIVE_END_IO_NO:
+                case (uint)SafetyCommunicationColType.ErrPos_ReceiveUnitNo:
                     // 受信側最終I/O No.
-                    safetyComCol = (int)SafetyCommunicationColumn.RECEIVE_LAST_IO;
+                    safetyComCol = (int)SafetyCommunicationSIL2ColType.ReceiveUnitIONo;
                     break;
-                case (uint)ErrPositionDefine.ERR_POS_RECEIVE_POINT:
+                case (uint)SafetyCommunicationColType.ErrPos_ReceiveEndNo:
                     // 受信側(局・CPU)
-                    safetyComCol = (int)SafetyCommunicationColumn.RECEIVE_STATION_CPU_END;
+                    safetyComCol = (int)SafetyCommunicationSIL2ColType.ReceiveEndIONo;
                     break;
-                case (uint)ErrPositionDefine.ERR_POS_SEND_CPU_NO:
+                case (uint)SafetyCommunicationColType.ErrPos_SendUnitDevice:
                     // 送信側CPU
-                    safetyComCol = (int)SafetyCommunicationColumn.SEND_CPU;
+                    safetyComCol = (int)SafetyCommunicationSIL2ColType.SendUnitDevice;
                     break;
-                case (uint)ErrPositionDefine.ERR_POS_SEND_START_IO_NO:
+                case (uint)SafetyCommunicationColType.ErrPos_SendPoint:
                     // 送信側先頭I/O No.
-                    safetyComCol = (int)SafetyCommunicationColumn.SEND_START_IO;
+                    safetyComCol = (int)SafetyCommunicationSIL2ColType.SendPoint;
                     break;
 
                 // kxスレーブ対応：送信側最終I/O No.
-                case (uint)ErrPositionDefine.ERR_POS_SEND_END_IO_NO:
+                case (uint)SafetyCommunicationColType.ErrPos_SendUnitNo:
                     // 送信側最終I/O No.
-                    safetyComCol = (int)SafetyCommunicationColumn.SEND_LAST_IO;
+                    safetyComCol = (int)SafetyCommunicationSIL2ColType.SendUnitIONo;
                     break;
-                case (uint)ErrPositionDefine.ERR_POS_SEND_POINT:
+                case (uint)SafetyCommunicationColType.ErrPos_SendEndNo:
                     // 送信側(局・CPU)
-                    safetyComCol = (int)SafetyCommunicationColumn.SEND_STATION_CPU_END;
+                    safetyComCol = (int)SafetyCommunicationSIL2ColType.SendEndIONo;
                     break;
                 // Error position 0 maps to column -1, which IsReadOnlyCol treats as read-only, so
                 // the method returns false. An unknown position leaves safetyComCol as the caller
@@ -1309,7 +1309,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             SafetyCommunicationSIL2SelectItemInfo sil2Info = itemInfo as SafetyCommunicationSIL2SelectItemInfo;
 
             // SIL2固有項目情報セット
-            if (StationType.STATION_TYPE_CCIEF_SAFETY_MODULE != sil2Info.m_StationType)
+            if (SafetyCommunicationStationType.RemoteDevice != sil2Info.m_StationType)
             {
                 // ParameterAccessor側からの条件で、「CCIEFBasic安全局の情報」の形名が「CCIEFBasic安全局」でなければreturn
                 return;
@@ -1416,9 +1416,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 m_CommunicationDictionary = new Dictionary<ushort, string>
                 {
                     // 有効マスター
-                    {(ushort)CommunicationPartner.OTHER_MASTER, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71050_OtherMaster)},
+                    {(ushort)SafetyCommunicationCommunicationTarget.SameNetwork, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71050_OtherMaster)},
                     // ブランク
-                    {(ushort)CommunicationPartner.BLANK, " "}
+                    {(ushort)SafetyCommunicationCommunicationTarget.None, " "}
                 };
             }
         }
@@ -1432,14 +1432,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // resources.
             m_BaseNoDictionary = new Dictionary<ushort, string>
             {
-                {(ushort)DevColumn.SERVICE_NO, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71113_ServiceNo)},     //サービス
-                {(ushort)DevColumn.SLOT_NO0, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71114_SlotNo0)},	        //スロット 0
-                {(ushort)DevColumn.SLOT_NO1, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71115_SlotNo1)},	        //スロット 1
-                {(ushort)DevColumn.SLOT_NO2, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71116_SlotNo2)},	        //スロット 2
-                {(ushort)DevColumn.SLOT_NO3, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71117_SlotNo3)},	        //スロット 3
-                {(ushort)DevColumn.SLOT_NO4, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71118_SlotNo4)},	        //スロット 4
-                {(ushort)DevColumn.SLOT_NO5, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71119_SlotNo5)},	        //スロット 5
-                {(ushort)DevColumn.SLOT_NO6, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71120_SlotNo6)},	        //スロット 6
+                {(ushort)SafetyCommunicationBaseNo.MAIN, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71113_ServiceNo)},     //サービス
+                {(ushort)SafetyCommunicationBaseNo.Extension1, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71114_SlotNo0)},	        //スロット 0
+                {(ushort)SafetyCommunicationBaseNo.Extension2, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71115_SlotNo1)},	        //スロット 1
+                {(ushort)SafetyCommunicationBaseNo.Extension3, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71116_SlotNo2)},	        //スロット 2
+                {(ushort)SafetyCommunicationBaseNo.Extension4, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71117_SlotNo3)},	        //スロット 3
+                {(ushort)SafetyCommunicationBaseNo.Extension5, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71118_SlotNo4)},	        //スロット 4
+                {(ushort)SafetyCommunicationBaseNo.Extension6, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71119_SlotNo5)},	        //スロット 5
+                {(ushort)SafetyCommunicationBaseNo.Extension7, StringResource.Instance.GetString(GXW3StringID.GXW3StringID_71120_SlotNo6)},	        //スロット 6
             };
 
         }

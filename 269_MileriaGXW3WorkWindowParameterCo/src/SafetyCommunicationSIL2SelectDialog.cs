@@ -94,20 +94,20 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 flexrow.UserData = itemInfo;
 
                 //固定列設定
-                for (int col = (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.SelectCol; col <= (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.UnitNameCol; col++)//0～5
+                for (int col = (int)SafetyCommunicationSIL2SelectColType.IsSelect; col <= (int)SafetyCommunicationSIL2SelectColType.UnitName; col++)//0～5
                 {
                     CellStyle style = FlexGrid.Styles.Add("");
                     switch (itemInfo.GetInputType(col))
                     {
-                        case (ushort)EnumInputColType.CheckBox:
+                        case (ushort)SafetyCommunicationInputType.CheckBox:
                             style.DataType = typeof(System.Boolean);
                             style.ImageAlign = ImageAlignEnum.CenterCenter;
                             break;
-                        case (ushort)EnumInputColType.Textbox:
+                        case (ushort)SafetyCommunicationInputType.Number:
                             style.DataType = typeof(System.String);
                             style.TextAlign = TextAlignEnum.RightTop;
                             break;
-                        case (ushort)EnumInputColType.TextboxReadOnly:
+                        case (ushort)SafetyCommunicationInputType.String:
                             style.DataType = typeof(System.String);
                             style.TextAlign = TextAlignEnum.LeftTop;
                             break;
@@ -122,13 +122,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         protected override void BuildFixedGridHeader()
         {
 
-            FlexGrid[0, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.StationNoCol] = StringResource.Instance.GetString(Resource.StringTable.Managed.GXW3StringID.STR_II_ID_71013);//装置NO.
-            FlexGrid[0, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.StationTypeCol] = StringResource.Instance.GetString(Resource.StringTable.Managed.GXW3StringID.STR_II_ID_71014);//装置種別
-            FlexGrid[0, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.BaseNoCol] = StringResource.Instance.GetString(Resource.StringTable.Managed.GXW3StringID.STR_II_ID_72027);//ベースNo.
-            FlexGrid[0, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.SlotNoCol] = StringResource.Instance.GetString(Resource.StringTable.Managed.GXW3StringID.STR_II_ID_72028);//ベーススロットNo.
-            FlexGrid[0, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.UnitNameCol] = StringResource.Instance.GetString(Resource.StringTable.Managed.GXW3StringID.STR_II_ID_71016);//ユニット名
-            FlexGrid.GetCellRange(0, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.StationNoCol,
-                0, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.UnitNameCol).StyleNew.TextAlign = TextAlignEnum.CenterTop;
+            FlexGrid[0, (int)SafetyCommunicationSIL2SelectColType.StationNo] = StringResource.Instance.GetString(Resource.StringTable.Managed.GXW3StringID.STR_II_ID_71013);//装置NO.
+            FlexGrid[0, (int)SafetyCommunicationSIL2SelectColType.StationType] = StringResource.Instance.GetString(Resource.StringTable.Managed.GXW3StringID.STR_II_ID_71014);//装置種別
+            FlexGrid[0, (int)SafetyCommunicationSIL2SelectColType.BaseNo] = StringResource.Instance.GetString(Resource.StringTable.Managed.GXW3StringID.STR_II_ID_72027);//ベースNo.
+            FlexGrid[0, (int)SafetyCommunicationSIL2SelectColType.BaseSlotNo] = StringResource.Instance.GetString(Resource.StringTable.Managed.GXW3StringID.STR_II_ID_72028);//ベーススロットNo.
+            FlexGrid[0, (int)SafetyCommunicationSIL2SelectColType.UnitName] = StringResource.Instance.GetString(Resource.StringTable.Managed.GXW3StringID.STR_II_ID_71016);//ユニット名
+            FlexGrid.GetCellRange(0, (int)SafetyCommunicationSIL2SelectColType.StationNo,
+                0, (int)SafetyCommunicationSIL2SelectColType.UnitName).StyleNew.TextAlign = TextAlignEnum.CenterTop;
         }
 
         /// <summary>
@@ -159,26 +159,26 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
         protected override void UpdateIsSelect(SafetyCommunicationSelectItemInfo itemInfo)
         {
-            UpdateFlexGridCell(itemInfo, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.SelectCol);
+            UpdateFlexGridCell(itemInfo, (int)SafetyCommunicationSIL2SelectColType.IsSelect);
             bool dispStr = false;
             itemInfo.GetIsSelect(ref dispStr);
-            FlexGrid[itemInfo.DispRow, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.SelectCol] = dispStr;
+            FlexGrid[itemInfo.DispRow, (int)SafetyCommunicationSIL2SelectColType.IsSelect] = dispStr;
         }
 
         protected override void UpdateStationNo(SafetyCommunicationSelectItemInfo itemInfo)
         {
-            UpdateFlexGridCell(itemInfo, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.StationNoCol);
+            UpdateFlexGridCell(itemInfo, (int)SafetyCommunicationSIL2SelectColType.StationNo);
             string dispStr = String.Empty;
             itemInfo.GetStationNo(ref dispStr);
-            FlexGrid[itemInfo.DispRow, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.StationNoCol] = dispStr;
+            FlexGrid[itemInfo.DispRow, (int)SafetyCommunicationSIL2SelectColType.StationNo] = dispStr;
         }
 
         protected override void UpdateStationType(SafetyCommunicationSelectItemInfo itemInfo)
         {
-            UpdateFlexGridCell(itemInfo, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.StationTypeCol);
+            UpdateFlexGridCell(itemInfo, (int)SafetyCommunicationSIL2SelectColType.StationType);
             string dispStr = String.Empty;
             itemInfo.GetStationType(ref dispStr);
-            FlexGrid[itemInfo.DispRow, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.StationTypeCol] = dispStr;
+            FlexGrid[itemInfo.DispRow, (int)SafetyCommunicationSIL2SelectColType.StationType] = dispStr;
         }
 
         /// <summary>
@@ -187,7 +187,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// </summary>
         virtual protected void UpdateBaseNo(SafetyCommunicationSelectItemInfo itemInfo)
         {
-            UpdateFlexGridCell(itemInfo, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.BaseNoCol);
+            UpdateFlexGridCell(itemInfo, (int)SafetyCommunicationSIL2SelectColType.BaseNo);
             string dispStr = String.Empty;
             SafetyCommunicationSIL2SelectItemInfo SafetyCommunicationSIL2SelectItemInfo = itemInfo as SafetyCommunicationSIL2SelectItemInfo;
             if (SafetyCommunicationSIL2SelectItemInfo != null)
@@ -195,12 +195,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 SafetyCommunicationSIL2SelectItemInfo.GetBaseNo(ref dispStr);
             }
 
-            FlexGrid[itemInfo.DispRow, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.BaseNoCol] = dispStr;
+            FlexGrid[itemInfo.DispRow, (int)SafetyCommunicationSIL2SelectColType.BaseNo] = dispStr;
         }
 
         virtual protected void UpdateSlotNo(SafetyCommunicationSelectItemInfo itemInfo)
         {
-            UpdateFlexGridCell(itemInfo, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.SlotNoCol);
+            UpdateFlexGridCell(itemInfo, (int)SafetyCommunicationSIL2SelectColType.BaseSlotNo);
             string dispStr = String.Empty;
             SafetyCommunicationSIL2SelectItemInfo SafetyCommunicationSIL2SelectItemInfo = itemInfo as SafetyCommunicationSIL2SelectItemInfo;
             if (SafetyCommunicationSIL2SelectItemInfo != null)
@@ -208,15 +208,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 SafetyCommunicationSIL2SelectItemInfo.GetBaseSlotNo(ref dispStr);
             }
 
-            FlexGrid[itemInfo.DispRow, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.SlotNoCol] = dispStr;
+            FlexGrid[itemInfo.DispRow, (int)SafetyCommunicationSIL2SelectColType.BaseSlotNo] = dispStr;
         }
 
         protected override void UpdateUnitName(SafetyCommunicationSelectItemInfo itemInfo)
         {
-            UpdateFlexGridCell(itemInfo, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.UnitNameCol);
+            UpdateFlexGridCell(itemInfo, (int)SafetyCommunicationSIL2SelectColType.UnitName);
             string dispStr = String.Empty;
             itemInfo.GetUnitName(ref dispStr);
-            FlexGrid[itemInfo.DispRow, (int)Settings.Parameter.PartsEditor.SafetyCommunicationConstants.SelectItemCol.UnitNameCol] = dispStr;
+            FlexGrid[itemInfo.DispRow, (int)SafetyCommunicationSIL2SelectColType.UnitName] = dispStr;
         }
 
 		    private void LoadOtherProject_Click(object sender, EventArgs e)
@@ -288,7 +288,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
                 //プロジェクトからSIL2のユニットスロット情報を取得する
                 List<SIL2UnitSlotInfo> clsSIL2UnitSlotInfoList;
-                if (remortHeadProject.GetSIL2UnitSlotInfo(out clsSIL2UnitSlotInfoList) != ReferenceProject.ParamErr.OK ||
+                if (remortHeadProject.GetSIL2UnitSlotInfo(out clsSIL2UnitSlotInfoList) != ReferenceProject.ParamErr.Success ||
                     0 >= clsSIL2UnitSlotInfoList.Count)
                 {
                     //安全通信設定を行っていないユニットファイルは取り込み対象外となります。
@@ -306,8 +306,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 uint wStationNo = UInt32.MaxValue;
                 // These calls run in this order and stop at the first failure, so wStationNo stays
                 // UInt32.MaxValue if the network number read fails.
-                if (remortHeadProject.GetHeadUnitNetworkNo(out wHeadNetworkNo) != ReferenceProject.ParamErr.OK ||
-                    remortHeadProject.GetHeadUnitStationNo(out wStationNo) != ReferenceProject.ParamErr.OK ||
+                if (remortHeadProject.GetHeadUnitNetworkNo(out wHeadNetworkNo) != ReferenceProject.ParamErr.Success ||
+                    remortHeadProject.GetHeadUnitStationNo(out wStationNo) != ReferenceProject.ParamErr.Success ||
                     !remortHeadProject.CheckBaseInfoTargetProject())
                 {
                     //取り込み元ユニットとCC-IEFのネットワーク（若しくはファイルアクセスエラー)が異なっています。取込みを行なうことはできません。
@@ -380,7 +380,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         // Every imported unit gets the head unit's station and network number, not
                         // a per-unit value.
                         detailInfo.m_StationNo = wStationNo;
-                        detailInfo.m_StationType = (ushort)EnumStationType.SLAVE2;
+                        detailInfo.m_StationType = (ushort)SafetyCommunicationStationType.RemoteDevice;
                         detailInfo.m_UnitName = info.szUnitName;
                         // Vendor code, name code and technical version are looked up using the
                         // unit code cast down to ushort; any higher bits of dwUnitCode are
@@ -388,7 +388,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         detailInfo.m_wVendorCode = hwInfoAccessor.GetVendorCode((ushort)info.dwUnitCode);
                         detailInfo.m_dwVendorUnitNameCode = hwInfoAccessor.GetVendorUnitNameCode((ushort)info.dwUnitCode);
                         detailInfo.m_wUnitTechnicalVersion = hwInfoAccessor.GetUnitTechnicalVersion((ushort)info.dwUnitCode);
-                        detailInfo.m_OpenType = (UInt16)EnumOpenType.INPUT;//オープン種別は入力で決め打ち
+                        detailInfo.m_OpenType = (UInt16)SafetyCommunicationValue.OpenTypeDefault;//オープン種別は入力で決め打ち
                         // The unit here is microseconds according to the existing note: 400000
                         // gives 400 ms.
                         detailInfo.m_TransmissionIntervalMonitoringTime = 400000;//伝送間隔監視時間は400msで決め打ち

@@ -56,17 +56,17 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             switch (col)
             {
-                case (int)SafetyCommunicationConstants.SelectItemCol.SelectCol://選択
-                    return (int)EnumInputColType.CheckBox;
-                case (int)SafetyCommunicationConstants.SelectItemCol.StationNoCol://装置NO.
-                    return (int)EnumInputColType.Textbox;
-                case (int)SafetyCommunicationConstants.SelectItemCol.StationTypeCol://装置種別
-                case (int)SafetyCommunicationConstants.SelectItemCol.BaseNoCol://ベースNo.
-                case (int)SafetyCommunicationConstants.SelectItemCol.SlotNoCol://ベーススロットNo.
-                case (int)SafetyCommunicationConstants.SelectItemCol.UnitNameCol://ユニット名称
-                    return (int)EnumInputColType.TextboxReadOnly;
+                case (int)SafetyCommunicationSIL2SelectColType.IsSelect://選択
+                    return (int)SafetyCommunicationInputType.CheckBox;
+                case (int)SafetyCommunicationSIL2SelectColType.StationNo://装置NO.
+                    return (int)SafetyCommunicationInputType.Number;
+                case (int)SafetyCommunicationSIL2SelectColType.StationType://装置種別
+                case (int)SafetyCommunicationSIL2SelectColType.BaseNo://ベースNo.
+                case (int)SafetyCommunicationSIL2SelectColType.BaseSlotNo://ベーススロットNo.
+                case (int)SafetyCommunicationSIL2SelectColType.UnitName://ユニット名称
+                    return (int)SafetyCommunicationInputType.String;
                 default:
-                    return (int)EnumInputColType.None;
+                    return (int)SafetyCommunicationInputType.Header;
             }
         }
 
@@ -81,19 +81,19 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             switch (col)
             {
                 // 選択する
-                case (int)SafetyCommunicationConstants.SelectItemCol.SelectCol:
+                case (int)SafetyCommunicationSIL2SelectColType.IsSelect:
                     isReadOnly = false;
                     break;
                 // 装置NO.
-                case (int)SafetyCommunicationConstants.SelectItemCol.StationNoCol:
+                case (int)SafetyCommunicationSIL2SelectColType.StationNo:
                 // 装置種別
-                case (int)SafetyCommunicationConstants.SelectItemCol.StationTypeCol:
+                case (int)SafetyCommunicationSIL2SelectColType.StationType:
                 // ベースNo.
-                case (int)SafetyCommunicationConstants.SelectItemCol.BaseNoCol:
+                case (int)SafetyCommunicationSIL2SelectColType.BaseNo:
                 // ベーススロットNo.
-                case (int)SafetyCommunicationConstants.SelectItemCol.SlotNoCol:
+                case (int)SafetyCommunicationSIL2SelectColType.BaseSlotNo:
                 // ユニット名称
-                case (int)SafetyCommunicationConstants.SelectItemCol.UnitNameCol:
+                case (int)SafetyCommunicationSIL2SelectColType.UnitName:
                     isReadOnly = true;
                     break;
                 default:
