@@ -3476,5 +3476,13 @@ namespace Mileria.GXW3.Utility.Managed.Parameter
         /// station selection reads when it imports a station from another project; a number no node uses.
         /// </summary>
         public static uint MELSECNET_DataLink_NetworkStartNo = 5029;
+        /// <summary>
+        /// The field network composition editor's window info items (not nodes): the station count
+        /// box and the grid as its item controller names them (ITEM_ID_STA_COUNT, ITEM_ID_BASE_GRID),
+        /// and the display item combo (a chosen ID between them).
+        /// </summary>
+        public static uint MNET_NETCC_SETCOUNT = 4096;
+        public static uint MNET_TYPE_DISPLAYINFO = 8192;
+        public static uint MNET_COMPOSITION_INFO_SET = 16384;
     }
 }

@@ -80,9 +80,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             m_CellStyleDef = new System.Collections.Generic.Dictionary<CellType, CellStyleDef>()
             {
-                {CellType.CellDefault,new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Default)},
-                {CellType.CellReadOnly,new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Mask)},
-                {CellType.CellError,new CellStyleDef(ColorDefine.ForeColor_Error, ColorDefine.BackColor_Error)}
+                {CellType.Default,new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Default)},
+                {CellType.Readonly,new CellStyleDef(ColorDefine.ForeColor_Black, ColorDefine.BackColor_Mask)},
+                {CellType.Error,new CellStyleDef(ColorDefine.ForeColor_Error, ColorDefine.BackColor_Error)}
             };
         }
         
@@ -238,12 +238,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             if (NetCCompositionCompareKind.IsNetCComposition(m_wModuleFuncKindValue, m_wCategoryID))
             {
-                m_EventTransferInstance.SetControl(m_llElementID, MenuType.MenuNetCCompLastDevAssign, this);
-                m_EventTransferInstance.SetControl(m_llElementID, MenuType.MenuNetCCompPointDevAssign, this);
-                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.MenuNetCCompLastDevAssign, new EventFuncParamArgs(OnUpdateDevAssignMethodLast));
-                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.MenuNetCCompPointDevAssign, new EventFuncParamArgs(OnUpdateDevAssignMethodPoint));
-                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.MenuNetCCompLastDevAssign, new EventFuncVoid(OnDevAssignMethodLast));
-                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.MenuNetCCompPointDevAssign, new EventFuncVoid(OnDevAssignMethodPoint));
+                m_EventTransferInstance.SetControl(m_llElementID, MenuType.NetCompositionDevAssignType_Last, this);
+                m_EventTransferInstance.SetControl(m_llElementID, MenuType.NetCompositionDevAssignType_Point, this);
+                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.NetCompositionDevAssignType_Last, new EventFuncParamArgs(OnUpdateDevAssignMethodLast));
+                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.NetCompositionDevAssignType_Point, new EventFuncParamArgs(OnUpdateDevAssignMethodPoint));
+                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.NetCompositionDevAssignType_Last, new EventFuncVoid(OnDevAssignMethodLast));
+                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.NetCompositionDevAssignType_Point, new EventFuncVoid(OnDevAssignMethodPoint));
 
                 m_EventTransferInstance.SetNotify(m_llElementID, NID.MNET_LinkPointExtend, new EventFuncParamArgs(UpdateLinkPointExtend));
             }
@@ -254,12 +254,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // Two handlers are registered for the same notification: the reference update
                 // (when bParam1 is false) and the grid refresh (when bParam1 is true).
                 m_EventTransferInstance.SetNotify(m_llElementID, NID.MNET_Composition_Setting, new EventFuncParamArgs(UpdateGridData));
-                m_EventTransferInstance.SetControl(m_llElementID, MenuType.MenuNetCCompLocalDevAssign, this);
-                m_EventTransferInstance.SetControl(m_llElementID, MenuType.MenuNetCCompRemoteDevAssign, this);
-                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.MenuNetCCompLocalDevAssign, new EventFuncParamArgs(OnUpdateDevAssignMethodLast));
-                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.MenuNetCCompRemoteDevAssign, new EventFuncParamArgs(OnUpdateDevAssignMethodPoint));
-                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.MenuNetCCompLocalDevAssign, new EventFuncVoid(OnDevAssignMethodLast));
-                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.MenuNetCCompRemoteDevAssign, new EventFuncVoid(OnDevAssignMethodPoint));
+                m_EventTransferInstance.SetControl(m_llElementID, MenuType.StaInherentSetDevAssignType_Last, this);
+                m_EventTransferInstance.SetControl(m_llElementID, MenuType.StaInherentSetDevAssignType_Point, this);
+                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.StaInherentSetDevAssignType_Last, new EventFuncParamArgs(OnUpdateDevAssignMethodLast));
+                m_EventTransferInstance.SetHandlerOnUpdate(m_llElementID, MenuType.StaInherentSetDevAssignType_Point, new EventFuncParamArgs(OnUpdateDevAssignMethodPoint));
+                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.StaInherentSetDevAssignType_Last, new EventFuncVoid(OnDevAssignMethodLast));
+                m_EventTransferInstance.SetHandler(m_llElementID, MenuType.StaInherentSetDevAssignType_Point, new EventFuncVoid(OnDevAssignMethodPoint));
             }
         }
 
@@ -269,21 +269,21 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // there are the ones removed.
             if (NetCCompositionCompareKind.IsNetCComposition(m_wModuleFuncKindValue, m_wCategoryID))
             {
-                m_EventTransferInstance.ResetControl(m_llElementID, MenuType.MenuNetCCompLastDevAssign);
-                m_EventTransferInstance.ResetControl(m_llElementID, MenuType.MenuNetCCompPointDevAssign);
-                m_EventTransferInstance.ResetHandlerOnUpdate(m_llElementID, MenuType.MenuNetCCompLastDevAssign);
-                m_EventTransferInstance.ResetHandlerOnUpdate(m_llElementID, MenuType.MenuNetCCompPointDevAssign);
-                m_EventTransferInstance.ResetHandler(m_llElementID, MenuType.MenuNetCCompLastDevAssign);
-                m_EventTransferInstance.ResetHandler(m_llElementID, MenuType.MenuNetCCompPointDevAssign);
+                m_EventTransferInstance.ResetControl(m_llElementID, MenuType.NetCompositionDevAssignType_Last);
+                m_EventTransferInstance.ResetControl(m_llElementID, MenuType.NetCompositionDevAssignType_Point);
+                m_EventTransferInstance.ResetHandlerOnUpdate(m_llElementID, MenuType.NetCompositionDevAssignType_Last);
+                m_EventTransferInstance.ResetHandlerOnUpdate(m_llElementID, MenuType.NetCompositionDevAssignType_Point);
+                m_EventTransferInstance.ResetHandler(m_llElementID, MenuType.NetCompositionDevAssignType_Last);
+                m_EventTransferInstance.ResetHandler(m_llElementID, MenuType.NetCompositionDevAssignType_Point);
             }
             else
             {
-                m_EventTransferInstance.ResetControl(m_llElementID, MenuType.MenuNetCCompLocalDevAssign);
-                m_EventTransferInstance.ResetControl(m_llElementID, MenuType.MenuNetCCompRemoteDevAssign);
-                m_EventTransferInstance.ResetHandlerOnUpdate(m_llElementID, MenuType.MenuNetCCompLocalDevAssign);
-                m_EventTransferInstance.ResetHandlerOnUpdate(m_llElementID, MenuType.MenuNetCCompRemoteDevAssign);
-                m_EventTransferInstance.ResetHandler(m_llElementID, MenuType.MenuNetCCompLocalDevAssign);
-                m_EventTransferInstance.ResetHandler(m_llElementID, MenuType.MenuNetCCompRemoteDevAssign);
+                m_EventTransferInstance.ResetControl(m_llElementID, MenuType.StaInherentSetDevAssignType_Last);
+                m_EventTransferInstance.ResetControl(m_llElementID, MenuType.StaInherentSetDevAssignType_Point);
+                m_EventTransferInstance.ResetHandlerOnUpdate(m_llElementID, MenuType.StaInherentSetDevAssignType_Last);
+                m_EventTransferInstance.ResetHandlerOnUpdate(m_llElementID, MenuType.StaInherentSetDevAssignType_Point);
+                m_EventTransferInstance.ResetHandler(m_llElementID, MenuType.StaInherentSetDevAssignType_Last);
+                m_EventTransferInstance.ResetHandler(m_llElementID, MenuType.StaInherentSetDevAssignType_Point);
             }
         }
 
@@ -297,7 +297,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 m_ItemController.RestoreDefaultValue(ref OperationData);
                 BuildForm();
                 UpdateForm();
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ParamTargetChanged, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateParameterTree, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
                 OperationData.Clear();
             }
             finally
@@ -333,7 +333,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 bRet = m_ItemController.CheckAllEditValue();
                 UpdateForm();
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.DataChanged, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateData, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
             }
 
             return bRet;
@@ -398,24 +398,24 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
                 FlexGrid.Focus();
 
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.NoticeStatusText, ItemNetCC.GetDescription(col));
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, ItemNetCC.GetDescription(col));
 
-                if (ParamEventArgs.JumpTypes.ErrorCheck == args.JumpType)
+                if (ParamEventArgs.JumpTypes.JumpCheck == args.JumpType)
                 {
                     m_ItemController.CheckEditValue();
                 }
 
-                if (args.bParam1 || (ParamEventArgs.JumpTypes.ErrorCheck == args.JumpType))
+                if (args.bParam1 || (ParamEventArgs.JumpTypes.JumpCheck == args.JumpType))
                 {
                     UpdateForm();
                 }
 
-                if (ParamEventArgs.JumpTypes.ErrorCheck == args.JumpType)
+                if (ParamEventArgs.JumpTypes.JumpCheck == args.JumpType)
                 {
-                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.DataChanged, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
+                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateData, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
                 }
 
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.NoticeMainTreeActive, m_wCategoryID);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.SetCategory, m_wCategoryID);
             }
             finally
             {
@@ -475,7 +475,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
         
             FlexGrid.Focus();
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ActiveBaseWindow, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
         }
 
         public bool CanCopy()
@@ -639,8 +639,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     ItemInfoGrid.NotifyUpdate();
                 }
 
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegisterEditOperation, operation);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ActiveBaseWindow, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
             }
         }
         
@@ -735,13 +735,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             case ((int)DevAssignMethod.WORD_COL): break;
                             case ((int)DevAssignMethod.ALL_COL):
                                 {
-                                    style = GetCellStyle(iColCount, CellType.CellDefault);
+                                    style = GetCellStyle(iColCount, CellType.Default);
                                     FlexGrid.SetCellStyle(row, iColCount, style);
                                     break;
                                 }
 
                             case 0:
-                                style = GetCellStyle(iColCount, CellType.CellReadOnly);
+                                style = GetCellStyle(iColCount, CellType.Readonly);
                                 FlexGrid.SetCellStyle(row, iColCount, style);
                                 break;
 
@@ -787,127 +787,127 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
             }
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellDefault)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellDefault.ToString();
+            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Default)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Default.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
             cell.TextAlign = TextAlignEnum.RightCenter;
             cell.BackColor = ColorDefine.BackColor_Control;
             cell.Border.Color = ColorDefine.BackColor_Control;
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellSta)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellDefault.ToString();
+            strCellStyleKey = ((int)(NetCCompositionStyleColumn.CellSta)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Default.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
             cell.TextAlign = TextAlignEnum.LeftCenter;
             cell.BackColor = ColorDefine.BackColor_Control;
             cell.Border.Color = ColorDefine.BackColor_Control;
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellStationType)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellDefault.ToString();
+            strCellStyleKey = ((int)(NetCCompositionStyleColumn.CellStationType)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Default.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
             cell.TextAlign = TextAlignEnum.RightCenter;
-            SetCellStyleObject(CellType.CellDefault, ref cell);
+            SetCellStyleObject(CellType.Default, ref cell);
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellModuleType)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellDefault.ToString();
+            strCellStyleKey = ((int)(NetCCompositionStyleColumn.CellModuleType)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Default.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
-            SetCellStyleComboList((int)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellModuleType, ref cell, dic);
+            SetCellStyleComboList((int)NetCCompositionStyleColumn.CellModuleType, ref cell, dic);
             cell.TextAlign = TextAlignEnum.LeftCenter;
-            SetCellStyleObject(CellType.CellDefault, ref cell);
+            SetCellStyleObject(CellType.Default, ref cell);
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellPointAssignMethod)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellDefault.ToString();
+            strCellStyleKey = ((int)(NetCCompositionStyleColumn.CellPointAssignMethod)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Default.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
-            SetCellStyleComboList((int)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellPointAssignMethod, ref cell, dic);
+            SetCellStyleComboList((int)NetCCompositionStyleColumn.CellPointAssignMethod, ref cell, dic);
             cell.TextAlign = TextAlignEnum.LeftCenter;
-            SetCellStyleObject(CellType.CellDefault, ref cell);
+            SetCellStyleObject(CellType.Default, ref cell);
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellUnitSecureAssignMethod)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellDefault.ToString();
+            strCellStyleKey = ((int)(NetCCompositionStyleColumn.CellUnitSecureAssignMethod)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Default.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
-            SetCellStyleComboList((int)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellUnitSecureAssignMethod, ref cell, dic);
+            SetCellStyleComboList((int)NetCCompositionStyleColumn.CellUnitSecureAssignMethod, ref cell, dic);
             cell.TextAlign = TextAlignEnum.LeftCenter;
-            SetCellStyleObject(CellType.CellDefault, ref cell);
+            SetCellStyleObject(CellType.Default, ref cell);
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellNumberHexCreator)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellDefault.ToString();
+            strCellStyleKey = ((int)(NetCCompositionStyleColumn.CellNumberHexCreator)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Default.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
             cell.ComboList = "|...";
             cell.TextAlign = TextAlignEnum.LeftCenter;
-            SetCellStyleObject(CellType.CellDefault, ref cell);
+            SetCellStyleObject(CellType.Default, ref cell);
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellSta)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellReadOnly.ToString();
+            strCellStyleKey = ((int)(NetCCompositionStyleColumn.CellSta)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Readonly.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
             cell.TextAlign = TextAlignEnum.LeftCenter;
-            SetCellStyleObject(CellType.CellReadOnly, ref cell);
+            SetCellStyleObject(CellType.Readonly, ref cell);
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellStationType)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellReadOnly.ToString();
+            strCellStyleKey = ((int)(NetCCompositionStyleColumn.CellStationType)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Readonly.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
             cell.TextAlign = TextAlignEnum.RightCenter;
-            SetCellStyleObject(CellType.CellReadOnly, ref cell);
+            SetCellStyleObject(CellType.Readonly, ref cell);
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellModuleType)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellReadOnly.ToString();
+            strCellStyleKey = ((int)(NetCCompositionStyleColumn.CellModuleType)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Readonly.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
-            SetCellStyleComboList((int)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellModuleType, ref cell, dic);
+            SetCellStyleComboList((int)NetCCompositionStyleColumn.CellModuleType, ref cell, dic);
             cell.TextAlign = TextAlignEnum.LeftCenter;
-            SetCellStyleObject(CellType.CellReadOnly, ref cell);
+            SetCellStyleObject(CellType.Readonly, ref cell);
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellPointAssignMethod)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellReadOnly.ToString();
+            strCellStyleKey = ((int)(NetCCompositionStyleColumn.CellPointAssignMethod)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Readonly.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
-            SetCellStyleComboList((int)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellPointAssignMethod, ref cell, dic);
+            SetCellStyleComboList((int)NetCCompositionStyleColumn.CellPointAssignMethod, ref cell, dic);
             cell.TextAlign = TextAlignEnum.LeftCenter;
-            SetCellStyleObject(CellType.CellReadOnly, ref cell);
+            SetCellStyleObject(CellType.Readonly, ref cell);
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellUnitSecureAssignMethod)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellReadOnly.ToString();
+            strCellStyleKey = ((int)(NetCCompositionStyleColumn.CellUnitSecureAssignMethod)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Readonly.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
-            SetCellStyleComboList((int)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellUnitSecureAssignMethod, ref cell, dic);
+            SetCellStyleComboList((int)NetCCompositionStyleColumn.CellUnitSecureAssignMethod, ref cell, dic);
             cell.TextAlign = TextAlignEnum.LeftCenter;
-            SetCellStyleObject(CellType.CellReadOnly, ref cell);
+            SetCellStyleObject(CellType.Readonly, ref cell);
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellNumberHexCreator)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellReadOnly.ToString();
+            strCellStyleKey = ((int)(NetCCompositionStyleColumn.CellNumberHexCreator)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Readonly.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
             cell.ComboList = "|...";
             cell.TextAlign = TextAlignEnum.LeftCenter;
-            SetCellStyleObject(CellType.CellReadOnly, ref cell);
+            SetCellStyleObject(CellType.Readonly, ref cell);
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellStationType)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellError.ToString();
+            strCellStyleKey = ((int)(NetCCompositionStyleColumn.CellStationType)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Error.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
             cell.TextAlign = TextAlignEnum.RightCenter;
-            SetCellStyleObject(CellType.CellError, ref cell);
+            SetCellStyleObject(CellType.Error, ref cell);
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellModuleType)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellError.ToString();
+            strCellStyleKey = ((int)(NetCCompositionStyleColumn.CellModuleType)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Error.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
-            SetCellStyleComboList((int)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellModuleType, ref cell, dic);
+            SetCellStyleComboList((int)NetCCompositionStyleColumn.CellModuleType, ref cell, dic);
             cell.TextAlign = TextAlignEnum.LeftCenter;
-            SetCellStyleObject(CellType.CellError, ref cell);
+            SetCellStyleObject(CellType.Error, ref cell);
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellPointAssignMethod)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellError.ToString();
+            strCellStyleKey = ((int)(NetCCompositionStyleColumn.CellPointAssignMethod)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Error.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
-            SetCellStyleComboList((int)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellPointAssignMethod, ref cell, dic);
+            SetCellStyleComboList((int)NetCCompositionStyleColumn.CellPointAssignMethod, ref cell, dic);
             cell.TextAlign = TextAlignEnum.LeftCenter;
-            SetCellStyleObject(CellType.CellError, ref cell);
+            SetCellStyleObject(CellType.Error, ref cell);
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellUnitSecureAssignMethod)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellError.ToString();
+            strCellStyleKey = ((int)(NetCCompositionStyleColumn.CellUnitSecureAssignMethod)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Error.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
-            SetCellStyleComboList((int)Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellUnitSecureAssignMethod, ref cell, dic);
+            SetCellStyleComboList((int)NetCCompositionStyleColumn.CellUnitSecureAssignMethod, ref cell, dic);
             cell.TextAlign = TextAlignEnum.LeftCenter;
-            SetCellStyleObject(CellType.CellError, ref cell);
+            SetCellStyleObject(CellType.Error, ref cell);
 
-            strCellStyleKey = ((int)(Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellNumberHexCreator)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.CellError.ToString();
+            strCellStyleKey = ((int)(NetCCompositionStyleColumn.CellNumberHexCreator)).ToString() + Mileria.GXW3.WorkWindow.Parameter.Common.CellType.Error.ToString();
             cell = FlexGrid.Styles.Add(strCellStyleKey);
             cell.DataType = typeof(String);
             cell.ComboList = "|...";
             cell.TextAlign = TextAlignEnum.LeftCenter;
-            SetCellStyleObject(CellType.CellError, ref cell);
+            SetCellStyleObject(CellType.Error, ref cell);
         }
 
         private void SetCellStyleObject(CellType cellType, ref CellStyle cellStyle)
@@ -950,7 +950,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // Style keys are the column (or base) index followed by the CellType name, for example
-            // "2CellReadOnly". They must match the keys CreateCellStyle builds from the numeric
+            // "2Readonly". They must match the keys CreateCellStyle builds from the numeric
             // CellType value plus the name.
             return FlexGrid.Styles[baseid.ToString() + type.ToString()];
         }
@@ -1074,23 +1074,23 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     ItemInfo.GetNetCCompositionColMaskPattern(iColCount, ref iMask);
 
-                    CellType type = CellType.CellDefault;
+                    CellType type = CellType.Default;
                     if (ItemInfo.IsError(iDataRowCount, iColCount))
                     {
-                        type = CellType.CellError;
+                        type = CellType.Error;
                     }
                     // I-f2942 ( Chg BitData_Disp )
                     else if ((iSelAssignMethod == iMask) || (((int)DevAssignMethod.ALL_COL) == iMask))
                     {
-                        type = CellType.CellDefault;
+                        type = CellType.Default;
                     }
                     else if (((int)DevAssignMethod.INVALID_COL) == iMask)
                     {
-                        type = CellType.CellDefault;
+                        type = CellType.Default;
                     }
                     else
                     {
-                        type = CellType.CellReadOnly;
+                        type = CellType.Readonly;
                     }
 
                     style = GetCellStyle(iColCount, type);
@@ -1130,10 +1130,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 case EditValueStatus.DEL_RIGIST:
                     break;
                 case EditValueStatus.READ_ONLY:
-                    ItemStyle = GetCellStyle(iCol, CellType.CellReadOnly);
+                    ItemStyle = GetCellStyle(iCol, CellType.Readonly);
                     break;
                 case EditValueStatus.ERROR_VALUE:
-                    ItemStyle = GetCellStyle(iCol, CellType.CellError);
+                    ItemStyle = GetCellStyle(iCol, CellType.Error);
                     break;
             }
 
@@ -1254,7 +1254,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         private void MakeFixedDspItem()
         {
             // Deals with "Total No. of Stations"
-            if (NetCCompositionCompareKind.CompareFuncKind(m_wModuleFuncKindValue, (ushort)ModuleFuncKind.NetCC_DataLink))
+            if (NetCCompositionCompareKind.CompareFuncKind(m_wModuleFuncKindValue, UnitFuncKindValue.NetCC_DataLink))
             {
                 staCountStatic.Text = StringResource.Instance.GetString(GXW3StringID.CMN_Label_TotalNumberOfStations_For_MELSECNET_H);
             }
@@ -1395,8 +1395,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < operation.Count)
             {
                 UpdateForm();
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegisterEditOperation, operation);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ActiveBaseWindow, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
                 if (null != GridInfo)
                 {
                     GridInfo.NotifyUpdate();
@@ -1423,7 +1423,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 lastCol = (int)CompositionColIndex.COLUMN_LY2;
                 for (int iColCount = START_READ_ONLY_COL; iColCount <= lastCol; iColCount++)
                 {
-                    style = GetCellStyle(iColCount, CellType.CellReadOnly);
+                    style = GetCellStyle(iColCount, CellType.Readonly);
                     // GetIOMaster1Value returns a 1-based station number, with 0 meaning no I/O
                     // master. Station 1 therefore lands on grid row 1 + 4 - 1 = 4, the first data
                     // row.
@@ -1440,7 +1440,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
                 for (int iColCount = START_READ_ONLY_COL; iColCount <= lastCol; iColCount++)
                 {
-                    style = GetCellStyle(iColCount, CellType.CellReadOnly);
+                    style = GetCellStyle(iColCount, CellType.Readonly);
                     range = FlexGrid.GetCellRange((int)updateRow + FIRST_DISPLAY_CELL - 1, iColCount);
                     range.Style = style;
                 }
@@ -1613,7 +1613,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 OperationData operation = new OperationData();
                 operation.EditorControl = this;
                 operation.AddData(data);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegisterEditOperation, operation);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
 
                 NetCCompositionItemInfoGrid infoGrid = info as NetCCompositionItemInfoGrid;
                 if (null != infoGrid)
@@ -1662,7 +1662,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             UpdateForm();
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ActiveBaseWindow, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
         }
 
         private void FlexGrid_LeaveEdit(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
@@ -1681,7 +1681,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 Rectangle cellRect = FlexGrid.GetCellRect(FlexGrid.Selection.r1, FlexGrid.Selection.c1);
                 Rectangle screenRect = FlexGrid.RectangleToScreen(cellRect);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.OpenContextMenu, new Point(screenRect.Left, screenRect.Bottom));
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ShowContextMenu, new Point(screenRect.Left, screenRect.Bottom));
             }
         }
 
@@ -1691,7 +1691,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 Point MenuPos = FlexGrid.PointToScreen(new Point(e.X, e.Y));
 
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.OpenContextMenu, MenuPos);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ShowContextMenu, MenuPos);
             }
         }
 
@@ -1739,7 +1739,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 string szDesp = "";
                 szDesp = m_ItemController.GetItemInfo(NID.MNET_COMPOSITION_INFO_SET).GetDescription(range.LeftCol);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.NoticeStatusText, szDesp);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, szDesp);
             }
         }
 
@@ -1842,7 +1842,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             string Description = "";
 
             Description = m_ItemController.GetItemInfo(NID.MNET_NETCC_SETCOUNT).GetDescription(0);
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.NoticeStatusText, Description);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, Description);
         }
 
         private void CheckAndUpdateRowCount()
@@ -1891,7 +1891,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     itemEbx.SetValueString(editValue);
                     itemInfo.UpdateNetCCompositionSetCount(editValue);
                     itemInfo.NotifyUpdate();
-                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.ParamTargetChanged, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
+                    m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateParameterTree, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
                 }
             }
 
@@ -1902,14 +1902,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             UpdateAssignMaskStatus();
             UpdateFlexGridColDspStatus();
             UpdateStaKind();
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ActiveBaseWindow, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
         }
 
         private void FlexGrid_OnGotFocus(Object sender, EventArgs e)
         {
             CellRange cellRange = this.FlexGrid.Selection;
             string szDesp = m_ItemController.GetItemInfo(NID.MNET_COMPOSITION_INFO_SET).GetDescription(cellRange.LeftCol);
-            m_EventTransferInstance.FireEvent(m_llElementID, EventType.NoticeStatusText, szDesp);
+            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateGuidance, szDesp);
         }
 
         private void UpdateRowCount(string szEditValue)
@@ -2081,7 +2081,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 NetCCompositionItemInfoComboBox itemComb = (NetCCompositionItemInfoComboBox)m_ItemController.GetItemInfo(NID.MNET_TYPE_DISPLAYINFO);
                 // The low-speed setting is offered only when the module lacks the slow-link
                 // function kind, the display change type is 1 and the YB view is selected.
-                dialog.LowSpeedSetting = (!NetCCompositionCompareKind.CompareFuncKind(m_wModuleFuncKindValue, (ushort)ModuleFuncKind.NetCC_SlowLinkSetting)) && 1 == itemComb.DispChangeType && GetSelDispItem() == (int)DevAssignMethod.DISP_YB;
+                dialog.LowSpeedSetting = (!NetCCompositionCompareKind.CompareFuncKind(m_wModuleFuncKindValue, UnitFuncKindValue.NetCC_SlowLinkSetting)) && 1 == itemComb.DispChangeType && GetSelDispItem() == (int)DevAssignMethod.DISP_YB;
                 dialog.DispChangeType = itemComb.DispChangeType;
                 dialog.ShowDialog();
             }
@@ -2117,8 +2117,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (0 < operation.Count)
             {
                 UpdateFlexGridCell();
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegisterEditOperation, operation);
-                m_EventTransferInstance.FireEvent(m_llElementID, EventType.ActiveBaseWindow, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
+                m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
                 itemInfo.NotifyUpdate();
             }
         }
@@ -2362,8 +2362,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         if (0 < operation.Count)
                         {
                             UpdateFlexGridCell();
-                            m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegisterEditOperation, operation);
-                            m_EventTransferInstance.FireEvent(m_llElementID, EventType.ActiveBaseWindow, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
+                            m_EventTransferInstance.FireEvent(m_llElementID, EventType.RegistOperationData, operation);
+                            m_EventTransferInstance.FireEvent(m_llElementID, EventType.UpdateTreeStatus, (Mileria.GXW3.WorkWindow.Parameter.Common.EventParam)(0));
                         }
                     }
                 }
@@ -2481,7 +2481,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.FlexGrid.ColumnInfo = "44,1,0,0,0,90,Columns:";
             this.FlexGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.FlexGrid.DrawMode = C1.Win.C1FlexGrid.DrawModeEnum.OwnerDraw;
-            this.FlexGrid.EditOptions = C1.Win.C1FlexGrid.EditFlags.CycleOnDoubleClick | C1.Win.C1FlexGrid.EditFlags.MultiCheck | C1.Win.C1FlexGrid.EditFlags.UseMnemonicKeys | C1.Win.C1FlexGrid.EditFlags.DelayedCommit | C1.Win.C1FlexGrid.EditFlags.EditOnRequest;
+            this.FlexGrid.EditOptions = C1.Win.C1FlexGrid.EditFlags.CycleOnDoubleClick | C1.Win.C1FlexGrid.EditFlags.MultiCheck | C1.Win.C1FlexGrid.EditFlags.UseMnemonic | C1.Win.C1FlexGrid.EditFlags.DelayedCommit | C1.Win.C1FlexGrid.EditFlags.EditOnRequest;
             this.FlexGrid.KeyActionEnterEx = C1.Win.C1FlexGrid.KeyActionEnum.MoveAcross;
             this.FlexGrid.Location = new System.Drawing.Point(4, 52);
             this.FlexGrid.Name = "FlexGrid";

@@ -468,16 +468,16 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             //要素のオープン
-            if (!EntityAccessor.OperateElement((uint)EntityAccessor.ELEMENT_OPERATION.OPEN, m_llElementID, m_szChildElementName, false))
+            if (!EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_POINT, m_llElementID, m_szChildElementName, false))
             {
-                EntityAccessor.OperateElement((uint)EntityAccessor.ELEMENT_OPERATION.CLOSE, m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
                 return false;
             }
 
             //編集値を一時領域にセットする
             if (!ItemInfo.RegistEditValue(szInputString, iStaIndex, iCol))
             {
-                EntityAccessor.OperateElement((uint)EntityAccessor.ELEMENT_OPERATION.CLOSE, m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
                 return false;
             }
 
@@ -485,7 +485,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool bRt = m_CheckerAccessor.CheckSimpleParameter(ItemInfo.NodeID, m_llElementID, m_szChildElementName);
 
             //要素のクローズ
-            EntityAccessor.OperateElement((uint)EntityAccessor.ELEMENT_OPERATION.CLOSE, m_llElementID, m_szChildElementName, false);
+            EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
 
             //エラーチェック
             if (m_CheckerAccessor.IsError())
@@ -558,7 +558,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // registration.
             CollectNodeItemInfo(ref ItemInfoList);
             //要素のオープン
-            if (!EntityAccessor.OperateElement((uint)EntityAccessor.ELEMENT_OPERATION.OPEN, m_llElementID, m_szChildElementName, false))
+            if (!EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_POINT, m_llElementID, m_szChildElementName, false))
             {
                 return false;
             }
@@ -571,12 +571,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 || !RegistNodeEdittingValue(ItemInfoList, m_CheckerAccessor)
                 || !RegistRefNetCCompositionEditValue()) // 局インキー
             {
-                EntityAccessor.OperateElement((uint)EntityAccessor.ELEMENT_OPERATION.CLOSE, m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
                 return false;
             }
             if (!EntityAccessor.RegistLinkPointExtend(this.m_llElementID, m_szChildElementName, ref m_bLinkPointExtend) ) // 863019
             {
-                EntityAccessor.OperateElement((uint)EntityAccessor.ELEMENT_OPERATION.CLOSE, m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
                 return false;
             }
 
@@ -608,7 +608,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             //要素のクローズ
-            EntityAccessor.OperateElement((uint)EntityAccessor.ELEMENT_OPERATION.CLOSE, m_llElementID, m_szChildElementName, false);
+            EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
 
             // エラー取得とエラー表示処理
             List<ST_PARAM_CHECKRESULT> CheckResultList = new List<ST_PARAM_CHECKRESULT>();
@@ -626,7 +626,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 args.iParam1 = CheckResultList[0].iErrorCode;
                 // The event carries the node, the station index, the column and the error code of
                 // the first error, so the screen can jump to that cell.
-                m_EventTransferInstance.FireEvent<ParamEventArgs>(m_llElementID, EventType.FIRE_ERROR_PHASE, args);
+                m_EventTransferInstance.FireEvent<ParamEventArgs>(m_llElementID, EventType.ErrorOccurred, args);
                 m_CheckerAccessor.ShowErrorMessage();
             }
             else
@@ -1092,16 +1092,16 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             //要素のオープン
-            if (!EntityAccessor.OperateElement((uint)EntityAccessor.ELEMENT_OPERATION.OPEN, m_llElementID, m_szChildElementName, false))
+            if (!EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE_POINT, m_llElementID, m_szChildElementName, false))
             {
-                EntityAccessor.OperateElement((uint)EntityAccessor.ELEMENT_OPERATION.CLOSE, m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
                 return false;
             }
 
             //編集値を一時領域にセットする
             if (!ItemInfo.RegistEditValue(szPasteString,iStaIndex, iCol))
             {
-                EntityAccessor.OperateElement((uint)EntityAccessor.ELEMENT_OPERATION.CLOSE, m_llElementID, m_szChildElementName, false);
+                EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
                 return false;
             }
 
@@ -1109,7 +1109,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool bRt = m_CheckerAccessor.CheckSimpleParameter(ItemInfo.NodeID, m_llElementID, m_szChildElementName);
 
             //要素のクローズ
-            EntityAccessor.OperateElement((uint)EntityAccessor.ELEMENT_OPERATION.CLOSE, m_llElementID, m_szChildElementName, false);
+            EntityAccessor.OperateElement((uint)EntityAccessor.ElementAccessType.SAVE, m_llElementID, m_szChildElementName, false);
 
             //エラーチェック
             if (m_CheckerAccessor.IsError())

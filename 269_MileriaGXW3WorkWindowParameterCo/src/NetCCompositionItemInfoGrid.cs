@@ -8,6 +8,7 @@ using Mileria.GXW3.WorkWindow.Parameter.Common;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Mileria.GXW3.Standard.Managed.Globalization;
+using static Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.NetCCompositionIndex;
 
 namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 {
