@@ -37,6 +37,10 @@ namespace Mileria.GXW3.Resource.StringTable.Managed
             // The program setting editor (269) fills each refresh group's number into its data
             // communication choice's text, and tells the choices apart by those texts.
             { (int)GXW3StringID._ID_XW_32623_PRGSET_DAYACOMM_COMBO_x, nameof(GXW3StringID._ID_XW_32623_PRGSET_DAYACOMM_COMBO_x) + " {0}" },
+            // The default column widths of the PVD windows' grids (242 motion system, 240 add-on
+            // parameter), in pixels, which their entity accessors parse.
+            { (int)GXW3StringID.GXW3_PVD_MOTION_SYSTEM_GRID_WIDTH, "100" },
+            { (int)GXW3StringID.IDS_PARAM_ADDONPARAM_CAP_DEFAULT_COLUMN_WIDTH, "100" },
         };
 
         /// <summary>

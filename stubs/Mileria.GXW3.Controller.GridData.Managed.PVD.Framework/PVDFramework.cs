@@ -1,7 +1,10 @@
 // Stand-in for the PVD grid-data engine (the maker's engine behind IPVDFramework, which reads the
-// PVD parameter definitions of a plug-in and keeps their cell data). Here it has no parameter
-// definitions: the root has no groups and no columns, and the cells hold what the work window
-// writes (EditString, SetPluginParameter, Paste), which it reads back, with undo/redo of those edits.
+// PVD parameter definitions of a plug-in and keeps their cell data). The definitions, read by the
+// engine from files not in the first commit, are kept in process memory per plug-in name (Define,
+// which the host fills): one root group a declaration, its items as one level of rows and its
+// instances as columns; a plug-in with none defined has no groups and no columns. The cells hold
+// what the work window writes (EditString, SetPluginParameter, Paste), which it reads back, with
+// undo/redo of those edits.
 using System.Collections.Generic;
 
 namespace Mileria.GXW3.Controller.GridData.Managed.PVD.Framework
@@ -13,6 +16,37 @@ namespace Mileria.GXW3.Controller.GridData.Managed.PVD.Framework
 		private readonly Stack<Dictionary<long, string>> m_redo = new Stack<Dictionary<long, string>>();
 		private List<string> m_clipboard = new List<string>();
 		private long m_modifyNo;
+		private Declaration m_tree;
+
+		private class Declaration
+		{
+			public string Name, Title;
+			public List<string> Columns, Items;
+		}
+
+		private static readonly Dictionary<string, List<Declaration>> s_definitions = new Dictionary<string, List<Declaration>>();
+
+		/// <summary>Defines a declaration of the plug-in's parameters: its title, its instances (the
+		/// columns) and its items (the rows); a declaration defined again is replaced.</summary>
+		public static void Define(string pluginName, string declName, string title, IList<string> columns, params string[] items)
+		{
+			lock (s_definitions)
+			{
+				List<Declaration> decls;
+				if (!s_definitions.TryGetValue(pluginName, out decls)) s_definitions[pluginName] = decls = new List<Declaration>();
+				decls.RemoveAll(d => d.Name == declName);
+				decls.Add(new Declaration { Name = declName, Title = title, Columns = new List<string>(columns), Items = new List<string>(items) });
+			}
+		}
+
+		private List<Declaration> Declarations()
+		{
+			lock (s_definitions)
+			{
+				List<Declaration> decls;
+				return s_definitions.TryGetValue(PluginName ?? "", out decls) ? new List<Declaration>(decls) : new List<Declaration>();
+			}
+		}
 
 		public PVDFramework(string pluginName, ulong topElementId, bool autoSave)
 		{
@@ -64,7 +98,16 @@ namespace Mileria.GXW3.Controller.GridData.Managed.PVD.Framework
 			return Result.Succeed;
 		}
 
-		public Result Create(FunctionId_Create id, CArguments args) { return Result.Succeed; }
+		public Result Create(FunctionId_Create id, CArguments args)
+		{
+			if (id == FunctionId_Create.TreeInfo)
+			{
+				string declName = string.Empty;
+				args.Get(CArguments.ArgumentId_String.DeclarationName, ref declName);
+				m_tree = Declarations().Find(d => d.Name == declName);
+			}
+			return Result.Succeed;
+		}
 
 		public Result Edit(FunctionId_Edit id, CArguments args)
 		{
@@ -143,6 +186,27 @@ namespace Mileria.GXW3.Controller.GridData.Managed.PVD.Framework
 					args.Set(CArguments.ArgumentId_IntArray.RowNo, rows);
 					args.Set(CArguments.ArgumentId_IntArray.ColNo, cols);
 					args.Set(id == FunctionId_Get.CellValueList ? CArguments.ArgumentId_StringArray.Value : CArguments.ArgumentId_StringArray.DispValue, texts);
+					break;
+				case FunctionId_Get.RootInfo:
+					List<Declaration> decls = Declarations();
+					args.Set(CArguments.ArgumentId_IntArray.RowNo, decls.ConvertAll(d => 1L));
+					args.Set(CArguments.ArgumentId_IntArray.TreeIndex, decls.ConvertAll(d => 1L));
+					args.Set(CArguments.ArgumentId_IntArray.HiddenFlag, decls.ConvertAll(d => 0L));
+					args.Set(CArguments.ArgumentId_StringArray.DeclarationName, decls.ConvertAll(d => d.Name));
+					args.Set(CArguments.ArgumentId_StringArray.Title, decls.ConvertAll(d => d.Title));
+					args.Set(CArguments.ArgumentId_StringArray.IconPath, decls.ConvertAll(d => string.Empty));
+					break;
+				case FunctionId_Get.TreeInfo:
+					List<string> items = m_tree == null ? new List<string>() : m_tree.Items;
+					List<long> rowNos = new List<long>();
+					for (int i = 0; i < items.Count; ++i) rowNos.Add(i + 1);
+					args.Set(CArguments.ArgumentId_IntArray.RowNo, rowNos);
+					args.Set(CArguments.ArgumentId_IntArray.TreeIndex, items.ConvertAll(t => 1L));
+					args.Set(CArguments.ArgumentId_IntArray.ParentFlag, items.ConvertAll(t => 0L));
+					args.Set(CArguments.ArgumentId_StringArray.Title, new List<string>(items));
+					break;
+				case FunctionId_Get.ColInfo:
+					args.Set(CArguments.ArgumentId_StringArray.ColumnTitle, m_tree == null ? new List<string>() : new List<string>(m_tree.Columns));
 					break;
 				case FunctionId_Get.ModifyNo:
 					args.Set(CArguments.ArgumentId_Int.ModifyNo, m_modifyNo);

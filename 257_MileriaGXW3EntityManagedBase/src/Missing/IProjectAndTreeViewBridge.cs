@@ -30,6 +30,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
         public static uint UserFolder = 0x0210404b;
         /// <summary>The navigation tree's axis item (the project's axis data is 0x021020bb).</summary>
         public static uint Axis = 0x021040bb;
+        /// <summary>The navigation tree's axis folder, its axes in display order (the project's is 0x021020b9).</summary>
+        public static uint AxisFolder = 0x021040b9;
         /// <summary>The navigation tree's local device comment folder and items (the project's are 0x02102039, 0x0210200d).</summary>
         public static uint LocalDeviceCommentFolder = 0x02104039;
         public static uint LocalDeviceComment = 0x0210400d;
@@ -52,6 +54,10 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView
         public static uint StatementEnd = 0x021040c9;
         /// <summary>The navigation tree's ladder body item (the project's ladder body is 0x0210201b).</summary>
         public static uint LdBody = 0x0210401b;
+        /// <summary>The navigation tree's motion system parameter and add-on parameter items, which
+        /// open the PVD windows 242 and 240 (the project's elements are 0x021020a9, 0x021020a1).</summary>
+        public static uint MotionSystemParameter = 0x021040cb;
+        public static uint AddonParameter = 0x021040cd;
     }
 
     public interface IProjectAndTreeViewBridge : IElement
