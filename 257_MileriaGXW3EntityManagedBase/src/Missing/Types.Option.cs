@@ -22,6 +22,9 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option
 
         /// <summary>The device comment editor's option (the option folder's "DeviceComment" child).</summary>
         public static uint DeviceCommentOption = 0x0220a00e;
+
+        /// <summary>The ST editor's option (the option folder's "St" child, 258's StOption).</summary>
+        public static uint StOption = 0x0220a012;
     }
 }
 
