@@ -72,7 +72,8 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
         public const string specialRelay = "SM";
         public const string specialRegister = "SD";
         private const int WM_USER = 0x0400;
-        private const int WM_SHOW_JUMP_DESTNOTFOUND = WM_USER + 1;
+        // WM_APP + 1: under Mono, WM_USER + 1 is the mouse-enter message every control receives.
+        private const int WM_SHOW_JUMP_DESTNOTFOUND = 0x8000 + 1;
         #endregion
 
         #region Designer member variables
