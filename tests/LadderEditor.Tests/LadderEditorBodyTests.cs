@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Mileria.GXW3.Dialog.Label.UnDefineLabel;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
@@ -15,6 +17,7 @@ using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Utility.Managed.Translator.Lang;
 using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
+using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewCell;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor;
 using Syncfusion.Windows.Forms.Grid;
@@ -54,6 +57,7 @@ namespace LadderEditor.Tests
                 var colorFont = (Mileria.GXW3.Entity.Managed.Base.User.IColorFontInfo)provider.CreateElement(UserTypes.ColorFontInfo, "ColorFontInfo", user);
                 colorFont.SetColorFontData(new Mileria.GXW3.Entity.Managed.Base.User.ColorFontData { dwFunctionID = 1, font = new Mileria.GXW3.Entity.Managed.Base.User.LOGFONT { lfHeight = -13, lfWeight = 400, lfFaceName = "DejaVu Sans" } });
                 provider.CreateElement(UserTypes.CultureInfo, "CultureInfo", user);
+                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Functions.Types.UnDefineLabelSetDlg, "UnDefineLabelSetDlg", user);
                 provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Functions.Types.Mainframe, "Mainframe", user);
                 IElement sys = provider.CreateRoot("", dir, "SystemInfo");
                 provider.CreateElement(SystemInfoTypes.MonitorStatus, "MonitorStatus", sys);
@@ -80,6 +84,11 @@ namespace LadderEditor.Tests
                 body.DispScale = 100;
                 var bridge = (Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.IProjectAndTreeViewBridge)provider.CreateElement(TreeTypes.ProjectAndTreeViewBridge, "Bridge", project);
                 bridge.AddElements(body.Id, provider.CreateElement(TreeTypes.LdBody, "Body", project).Id);
+                // The tree's global label folder, listing the global label "Limit".
+                var globals = (Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.TreeView.GlobalLabelFolder)provider.CreateElement(TreeTypes.GlobalLabelFolder, "Global Label", project);
+                var limit = provider.CreateElement(TreeTypes.UserFolder, "Limit", globals);
+                bridge.AddElements(provider.CreateElement(Types.GlobalLabel, "Limit", project.FindFirstDescendant(Types.GlobalLabelFolder)).Id, limit.Id);
+                globals.SetSortIdList(new List<ulong> { limit.Id });
 
                 // The body's seeded circuit, another circuit and the END block; the seeded circuit
                 // gets a contact and a coil and the END block its END, saved as the editor saves them.
@@ -119,6 +128,63 @@ namespace LadderEditor.Tests
         public void OpensOverAnFbBodyWithARowPerBlock()
         {
             WithEditorOverAnFbBody(grid => Assert.Equal(3, grid.RowCount));
+        }
+
+        /// <summary>
+        /// An operand label no one defined goes from the editor's platform adapter to the
+        /// undefined-label dialog (318), as the editor's instruction entry hands it on once the
+        /// line is parsed (parsing needs the ST grammar table, not in the first commit): over the
+        /// FB body it opens for the label with the operand's data type and offers the FB's local
+        /// labels, then the global labels.
+        /// </summary>
+        [Fact]
+        public void AnUndefinedOperandLabelIsOfferedForRegistration()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                string name = null, type = null;
+                string[] offered = null;
+                var others = new List<string>();
+                // The dialog is modal: a timer records and cancels it, and cancels whatever else
+                // opens (a message box would hang the run).
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                        {
+                            if (form is UnDefinedLabelSetDlg dialog)
+                            {
+                                name = dialog.GetUndefinedLabelName;
+                                type = dialog.Controls.Find("m_DataTypeTextBox", true)[0].Text;
+                                offered = ((ComboBox)dialog.Controls.Find("m_LabelDataSelectionComboBox", true)[0]).Items.Cast<string>().ToArray();
+                            }
+                            else
+                            {
+                                others.Add(form.GetType().Name + ": " + form.Text);
+                            }
+                            form.DialogResult = DialogResult.Cancel;
+                        }
+                    };
+                    timer.Start();
+                    var model = grid.GetType().GetProperty("EditorGridModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
+                    var adapter = (PlatformAdapter)model.GetType().GetProperty("PlatformAdapter").GetValue(model);
+                    var show = typeof(PlatformAdapter).GetMethod("ShowUnDefinedLabelDlg", BindingFlags.NonPublic | BindingFlags.Instance, null,
+                        new[] { typeof(ulong), typeof(string), typeof(MilArgSpec), typeof(bool).MakeByRefType(), typeof(string).MakeByRefType(), typeof(string) }, null);
+                    ulong pouId;
+                    using (var provider = new EntityProvider())
+                    {
+                        pouId = provider.FindRoot("Project").FindFirstDescendant(Types.FbPou).Id;
+                    }
+                    Assert.Equal(DialogResult.Cancel, show.Invoke(adapter, new object[] { pouId, "Speed", MilArgSpec.INT, false, "", "" }));
+                }
+                Assert.Empty(others);
+                Assert.Equal("Speed", name);
+                Assert.Equal("INT", type);
+                Assert.Equal(2, offered.Length);
+                Assert.EndsWith("(FB1)", offered[0]);
+                Assert.EndsWith("(Limit)", offered[1]);
+            });
         }
 
         static bool Dark(Color c) => c.R + c.G + c.B < 200;

@@ -98,6 +98,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                     OpenManual();
                     return;
                 }
+                // As the instruction form does: the labels the line names and no one defined are
+                // offered for registration (318) before the line is entered; a line without
+                // operands names none.
+                if (ParserResult.ErrorRet != result && 0 < commandParam.Argument.Count
+                    && m_param.PlatformAdapter.LadderOptionAccessor.ShowUndefinedLabelDialogOption)
+                {
+                    ShowUndefineLabelDialog(commandParam.Instruction, commandParam.Argument, commandParam.varType);
+                }
                 if (ParserResult.ErrorRet == result || !EntryCircuitElement(result, commandParam))
                 {
                     m_inputTextBox.Focus();
