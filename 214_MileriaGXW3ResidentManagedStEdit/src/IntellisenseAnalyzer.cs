@@ -202,6 +202,20 @@ namespace Mileria.GXW3.Resident.Managed.StEditor
         #endregion
 
         LabelType m_fbLabelType = LabelType.Undefine;
+
+        /// <summary>
+        /// コンストラクタ: the device analyzer, the label cache and the two services the lookups
+        /// use, as the ST work window's analyzer has them.
+        /// </summary>
+        public IntellisenseAnalyzer()
+        {
+            m_deviceAnalyzer = new CDeviceAnalyzerProxy();
+            m_labelCache = new LabelReferenceCache();
+            Mileria.GXW3.ServiceBus.Managed.ServiceProvider sp = new Mileria.GXW3.ServiceBus.Managed.ServiceProvider();
+            sp.ProvideService(out m_buildinLibController);
+            sp.ProvideService(out m_hwInfoProvider);
+        }
+
         /// <summary>
         /// 初期化
         /// </summary>
