@@ -268,8 +268,12 @@ namespace Mileria.GXW3.Entity.Native
             List<Slot> hit;
             lock (_sync)
             {
+                // A slot connected to an element hears the element and every element below it.
+                var path = new HashSet<ulong> { n.Id };
+                Node a;
+                for (ulong p = n.ParentId; p != 0 && path.Add(p) && _nodes.TryGetValue(p, out a); p = a.ParentId) { }
                 hit = _slots.Values.Where(s => s.Event == ev
-                    && (s.Element == 0 || s.Element == n.Id || s.Element == n.ParentId)
+                    && (s.Element == 0 || path.Contains(s.Element))
                     && (s.Type == 0 || s.Type == n.Type)).ToList();
             }
             bool ok = true;
