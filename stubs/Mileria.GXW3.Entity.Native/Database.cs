@@ -263,6 +263,9 @@ namespace Mileria.GXW3.Entity.Native
             }
         }
 
+        /// <summary>Whether an element type derives from another; set by the managed layer, which knows the classes.</summary>
+        public static Func<uint, uint, bool> Derives;
+
         static bool Raise(Node n, Events ev)
         {
             List<Slot> hit;
@@ -273,9 +276,11 @@ namespace Mileria.GXW3.Entity.Native
                 Node a;
                 for (ulong p = n.ParentId; p != 0 && path.Add(p) && _nodes.TryGetValue(p, out a); p = a.ParentId) { }
                 hit = _slots.Values.Where(s => s.Event == ev
-                    && (s.Element == 0 || path.Contains(s.Element))
-                    && (s.Type == 0 || s.Type == n.Type)).ToList();
+                    && (s.Element == 0 || path.Contains(s.Element))).ToList();
             }
+            // Of the type it names or one derived from it (as the managed layer's classes derive).
+            var derives = Derives;
+            hit = hit.Where(s => s.Type == 0 || s.Type == n.Type || (derives != null && derives(n.Type, s.Type))).ToList();
             bool ok = true;
             foreach (var s in hit)
             {

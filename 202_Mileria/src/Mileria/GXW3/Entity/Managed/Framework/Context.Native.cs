@@ -201,6 +201,8 @@ namespace Mileria.GXW3.Entity.Managed.Framework
             _eraseCallbacks = new Dictionary<string, Action<ulong>>();
             _notifyDetachList = new List<string>();
             _app = AppDomain.CurrentDomain.BaseDirectory;
+            // A slot connected for a type hears the elements of the types derived from it.
+            Db.Derives = IsDerived;
         }
 
         unsafe void Release()
