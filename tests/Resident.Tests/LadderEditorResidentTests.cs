@@ -1,4 +1,5 @@
 using System.IO;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Resident.Managed.Base;
@@ -38,6 +39,39 @@ namespace Resident.Tests
             }
             Assert.True(resident.InitializeResident());
             Assert.True(resident.FinalizeResident());
+        }
+
+        // Started, the resident hears a ladder body created anywhere in the project (it connects
+        // to the project root) and makes its ladder database.
+        [Fact]
+        public void StartedResidentMakesTheDatabaseOfALadderBodyCreatedInTheProject()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            using (var provider = new EntityProvider())
+            {
+                IElement project = provider.CreateRoot("", dir, "Project");
+                IElement options = provider.CreateElement(OptionTypes.OptionFolder, "Option", project);
+                provider.CreateElement(OptionTypes.CommonOption, "Common", options);
+                provider.CreateElement(OptionTypes.LadderOption, "Ladder", options);
+                IElement prj = provider.CreateElement(Types.Project, "Project", project);
+
+                IService service;
+                Assert.True(new ServiceProvider().ProvideService(out service, Key));
+                var resident = Assert.IsAssignableFrom<IResident>(service);
+                Assert.True(resident.InitializeResident());
+                try
+                {
+                    IElement pou = provider.CreateElement(Types.PrgPou, "MAIN", prj);
+                    var body = (Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project.LdBody)provider.CreateElement(Types.LdBody, "Body", pou);
+                    Assert.True(File.Exists(body.GetLdDBFileName()));
+                }
+                finally
+                {
+                    Assert.True(resident.FinalizeResident());
+                    provider.DeleteElement(ref project);
+                }
+            }
         }
     }
 }
