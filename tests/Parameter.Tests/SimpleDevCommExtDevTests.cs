@@ -98,12 +98,6 @@ namespace Parameter.Tests
                     Assert.NotEqual(0u, LocalPortCheck(items[1], "1024"));
                     Assert.NotEqual(0u, LocalPortCheck(items[1], "5000"));
                     Assert.Equal(0u, LocalPortCheck(items[1], "4999"));
-                    editor.Size = new System.Drawing.Size(1200, 300);
-                    using (var bmp = new System.Drawing.Bitmap(1200, 300))
-                    {
-                        editor.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, 1200, 300));
-                        bmp.Save(Path.Combine(Path.GetTempPath(), "SimpleDevCommExtDev.png"));
-                    }
                 }
             }
         }
