@@ -1,61 +1,25 @@
-// The add-on parameter's plug-in window (no plug-in view for it is in the first commit): the
-// suite's main window opens it through DialogProvider from ChildFrame.config.
-// It edits the open project's add-on parameter element, as its navigation tree item opens
-// it; with no project (or no such element) open, or when the editor can't start, the editor's
-// frame stays empty.
+// The add-on parameter's plug-in window (no plug-in view for it is in the first commit): it edits
+// the open project's add-on parameter element, as its navigation tree item opens it.
 using System.Linq;
-using System.Windows.Forms;
-using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
-using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView;
-using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.ServiceBus.Managed.Dialog;
 using Mileria.GXW3.WorkWindow.PVDParameter.AddonParameter.Editor;
+using Mileria.GXW3.WorkWindow.PVDParameter.Common;
 using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
-using TreeTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.Types;
 
 namespace Mileria.GXW3.WorkWindow.PVDParameter.AddonParameter.Plugin
 {
-    public class AddonParameterEditorProxy : Form, IDialogProviderProxy
+    public class AddonParameterEditorProxy : PVDEditorPluginWindow
     {
-        private readonly AddonParameterControl m_Control = new AddonParameterControl();
-
-        public AddonParameterEditorProxy()
+        public AddonParameterEditorProxy() : this(new AddonParameterControl())
         {
-            Text = "AddonParameter";
-            m_Control.Dock = DockStyle.Fill;
-            Controls.Add(m_Control);
-
-            IElement element = null;
-            ulong item = 0;
-            using (EntityProvider provider = new EntityProvider())
-            {
-                IElement project = provider.FindRoot("Project");
-                if (project != null)
-                {
-                    element = project.FindDescendants(ProjectTypes.AddonParameter).FirstOrDefault(e => e is IAddonParameter);
-                    IProjectAndTreeViewBridge bridge = project.FindFirstDescendant(TreeTypes.ProjectAndTreeViewBridge) as IProjectAndTreeViewBridge;
-                    item = (element == null || bridge == null) ? 0 : bridge.GetTreeViewElementId(element.Id);
-                }
-            }
-            if (item != 0)
-            {
-                // The plug-in view starts the editor on the element and its tree item, the
-                // element being its own top element.
-                try
-                {
-                    Initialized = m_Control.Initialize(element.Id, item, item, element.Id);
-                }
-                catch (System.Exception)
-                {
-                    Initialized = false;
-                }
-            }
         }
 
-        /// <summary>True when the editor started on the open project's add-on parameter.</summary>
-        public bool Initialized { get; private set; }
+        private AddonParameterEditorProxy(AddonParameterControl editor)
+            : base(editor, "AddonParameter", project => project.FindDescendants(ProjectTypes.AddonParameter).FirstOrDefault(e => e is IAddonParameter), e => e)
+        {
+            Editor = editor;
+        }
 
-        public AddonParameterControl Editor => m_Control;
+        public AddonParameterControl Editor { get; }
     }
 }
