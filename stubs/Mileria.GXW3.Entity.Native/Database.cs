@@ -266,6 +266,28 @@ namespace Mileria.GXW3.Entity.Native
         /// <summary>Whether an element type derives from another; set by the managed layer, which knows the classes.</summary>
         public static Func<uint, uint, bool> Derives;
 
+        // Each pair's answer, asked once: the managed lookup loads and scans assemblies, and every
+        // change raised passes here.
+        static readonly Dictionary<ulong, bool> _derived = new Dictionary<ulong, bool>();
+
+        static bool IsDerived(uint type, uint baseType)
+        {
+            var derives = Derives;
+            if (derives == null) return false;
+            ulong key = ((ulong)type << 32) | baseType;
+            bool d;
+            lock (_derived)
+            {
+                if (_derived.TryGetValue(key, out d)) return d;
+            }
+            d = derives(type, baseType);
+            lock (_derived)
+            {
+                _derived[key] = d;
+            }
+            return d;
+        }
+
         static bool Raise(Node n, Events ev)
         {
             List<Slot> hit;
@@ -279,8 +301,7 @@ namespace Mileria.GXW3.Entity.Native
                     && (s.Element == 0 || path.Contains(s.Element))).ToList();
             }
             // Of the type it names or one derived from it (as the managed layer's classes derive).
-            var derives = Derives;
-            hit = hit.Where(s => s.Type == 0 || s.Type == n.Type || (derives != null && derives(n.Type, s.Type))).ToList();
+            hit = hit.Where(s => s.Type == 0 || s.Type == n.Type || IsDerived(n.Type, s.Type)).ToList();
             bool ok = true;
             foreach (var s in hit)
             {
