@@ -27,7 +27,9 @@ namespace Mileria.SOLNORIA.Parser.CIP
         internal FieldBase(int number, string stringValue)
         {
             m_number = number;
-            m_stringValue = stringValue;
+            // A quoted field ("text") holds the text between its quotes.
+            m_stringValue = stringValue != null && stringValue.Length > 1 && stringValue[0] == '"' && stringValue[stringValue.Length - 1] == '"'
+                ? stringValue.Substring(1, stringValue.Length - 2) : stringValue;
         }
 
         ~FieldBase()

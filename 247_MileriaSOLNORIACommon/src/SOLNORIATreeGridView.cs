@@ -38,7 +38,8 @@ namespace Mileria.SOLNORIA.Common
                 return;
             }
             SOLNORIATreeGridNode cBefore = cNode.PreviousInTree();
-            int iIndex = cBefore == null ? 0 : cBefore.LastDescendant().Index + 1;
+            // A first child follows its parent's own row (the parent's last child is this node).
+            int iIndex = cBefore == null ? 0 : (cBefore == cNode.ParentNode ? cBefore : cBefore.LastDescendant()).Index + 1;
             Rows.Insert(iIndex, cNode);
             cNode.Visible = cNode.ParentNode == null || (cNode.ParentNode.Visible && cNode.ParentNode.IsExpanded);
             int iChild = iIndex;

@@ -503,8 +503,8 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 // Gets the default font setting.
                 Font defaultFont = this.m_cRichTextBox.SelectionFont;
 
-                // create bold style font.
-                using (Font font = new Font(defaultFont.FontFamily, defaultFont.Size, defaultFont.Style | FontStyle.Bold))
+                // create bold style font (not disposed: Mono's text box keeps drawing its runs with it).
+                Font font = new Font(defaultFont.FontFamily, defaultFont.Size, defaultFont.Style | FontStyle.Bold);
                 {
                     /////////////////////////////////////////////////////////
                     // VendName

@@ -43,7 +43,7 @@ namespace SOLNORIA.Tests
                     Assert.Equal(ParseState.Normal, parser.Parse());
                     Assert.Equal((ushort)0x1A2B, parser.DeviceSection.VendCode.Field.Value);
                     Assert.Equal((byte)3, parser.DeviceSection.MajRev.Field.Value);
-                    Assert.Equal("\"IO Unit\"", parser.DeviceSection.ProdName.Field.Value);
+                    Assert.Equal("IO Unit", parser.DeviceSection.ProdName.Field.Value);
                 }
             }
             finally
