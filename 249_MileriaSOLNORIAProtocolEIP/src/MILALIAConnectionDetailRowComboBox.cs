@@ -98,7 +98,9 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             // The list is bound by reference, so items added later by subclasses appear without
             // rebinding.
             cComboBoxcell.DataSource = cComboboxItemList;
-            cDataGridViewRow.Cells[VALUE_INDEX] = cComboBoxcell;
+            // Mono's cell indexer inserts (the row would get a fourth cell), so the text cell is taken out first.
+            cDataGridViewRow.Cells.RemoveAt(VALUE_INDEX);
+            cDataGridViewRow.Cells.Insert(VALUE_INDEX, cComboBoxcell);
         }
         #endregion  // Constructor
 
