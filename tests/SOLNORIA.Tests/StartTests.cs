@@ -1,10 +1,15 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
+using System.Xml.Linq;
+using Mileria.SOLNORIA.Common;
+using Mileria.SOLNORIA.Protocol.EIP;
 using Mileria.SOLNORIA.Parser.CIP;
 using Xunit;
 
@@ -160,6 +165,91 @@ namespace SOLNORIA.Tests
                     }
                     Directory.Delete(work, true);
                 }
+            }
+        }
+
+        private static object Call(object target, string name, params object[] args)
+        {
+            return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
+                args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
+        }
+
+        [Fact]
+        public void AConnectionAddedToThePlacedUnitIsSavedAndReadBack()
+        {
+            string projectDir;
+            string work = CopyExample(out projectDir);
+            string startFiles = Path.Combine(work, "startfiles");
+            Directory.CreateDirectory(startFiles);
+            foreach (string file in Directory.GetFiles(projectDir))
+            {
+                File.Copy(file, Path.Combine(startFiles, Path.GetFileName(file)));
+            }
+            string cwd = Directory.GetCurrentDirectory();
+            Assembly eip = typeof(MILALIACoreCtrl).Assembly;
+            try
+            {
+                // The editor as SOLNORIAEIP.exe starts it: registry and ProgramData of the example.
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(work, "registry"));
+                Directory.SetCurrentDirectory(work);
+                SOLNORIACommandLine commandLine = new SOLNORIACommandLine();
+                Assert.Equal(SOLNORIAReturnCode.SUCCESS, commandLine.Parse(new[] { "SOLNORIAEIP.exe", projectDir, "en", "0" }));
+                MILALIACoreCtrl core = new MILALIACoreCtrl(commandLine);
+                Assert.Equal(SOLNORIAReturnCode.SUCCESS, core.Initialize(null));
+                MILALIAUnitCatalogDataCtrl catalog = (MILALIAUnitCatalogDataCtrl)core.cUnitCatalogDataCtrl;
+                MILALIAConfigurationSettingDataCtrl config = (MILALIAConfigurationSettingDataCtrl)core.cConfigurationSettingDataCtrl;
+
+                // Place the example unit, as the catalog's "add unit" does.
+                MILALIAUnitCatalogData unit;
+                Assert.Equal(SOLNORIAReturnCode.SUCCESS, catalog.GetOneUnitCatalogData(0x1A2B, 12, 7, 3, out unit));
+                Assert.Equal(SOLNORIAReturnCode.SUCCESS, config.AddNewLocalStation(unit, null, 1));
+                MILALIALocalStationBindingAdapter station = config.cStationBindingAdapterList.OfType<MILALIALocalStationBindingAdapter>().Single();
+
+                // Add the unit's EDS connection 1 in the connection editor's way: edit a copy, apply it.
+                object connections = config.GetType().GetProperty("cConnectionListCtrl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(config);
+                Type stationType = eip.GetType("Mileria.SOLNORIA.Protocol.EIP.IMNCEIPStationAdapterForConnectionSetting", true);
+                IList stations = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(stationType));
+                foreach (object adapter in config.cStationBindingAdapterList)
+                {
+                    stations.Add(adapter);
+                }
+                Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)Call(connections, "BeginEdit", stations));
+                object setting = eip.GetType("Mileria.SOLNORIA.Protocol.EIP.MILALIAConnectionEnableParamSettings", true).GetField("ScannerClass1Instance").GetValue(null);
+                Type scanList = eip.GetType("Mileria.SOLNORIA.Protocol.EIP.ParamDefine.MILALIAScanListType", true);
+                object item = Activator.CreateInstance(eip.GetType("Mileria.SOLNORIA.Protocol.EIP.MILALIAConnectionItem", true),
+                    Enum.ToObject(scanList, 0), station, 1, setting, "Exclusive Owner");
+                object[] create = { catalog, item, null };
+                MethodInfo createConnection = connections.GetType().GetMethod("CreateConnection");
+                Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)createConnection.Invoke(connections, create));
+                Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)Call(connections, "AddConnection", create[2]));
+                Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)Call(connections, "ApplyCopyToMaster"));
+                Call(connections, "EndEdit");
+                Assert.Equal(SOLNORIAReturnCode.SUCCESS, core.Save());
+                core.Terminate();
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
+            try
+            {
+                // The suite reads the saved configuration back with EIP_REFRESHCONFIG.
+                foreach (string file in Directory.GetFiles(startFiles))
+                {
+                    File.Copy(file, Path.Combine(projectDir, Path.GetFileName(file)), true);
+                }
+                using (Process process = Start(work, "\"" + projectDir + "\" en 0 EIP_REFRESHCONFIG 0 \"\" \"\""))
+                {
+                    Assert.True(process.WaitForExit(120000));
+                    Assert.Equal(0, process.ExitCode);
+                }
+                XDocument refresh = XDocument.Load(Path.Combine(projectDir, "AutoRefreshConnectionData.xml"));
+                Assert.Equal(new[] { "1:2" }, refresh.Root.Element("O2TList").Elements().Select(e => e.Element("ConnectionNo").Value + ":" + e.Element("DataSize").Value));
+                Assert.Equal(new[] { "1:4" }, refresh.Root.Element("T2OList").Elements().Select(e => e.Element("ConnectionNo").Value + ":" + e.Element("DataSize").Value));
+            }
+            finally
+            {
+                Directory.Delete(work, true);
             }
         }
 
