@@ -224,8 +224,8 @@ namespace SOLNORIA.Tests
                 Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)Call(connections, "AddConnection", create[2]));
                 Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)Call(connections, "ApplyCopyToMaster"));
                 Call(connections, "EndEdit");
+                // (No Terminate: it would store the unshown editor's catalog width in the user's registry.)
                 Assert.Equal(SOLNORIAReturnCode.SUCCESS, core.Save());
-                core.Terminate();
             }
             finally
             {
