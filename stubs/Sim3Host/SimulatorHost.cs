@@ -1,6 +1,6 @@
 // Stand-in for the simulator host process (the simulated controllers the simulator I/O programs
 // talk to). It keeps the started systems, their CPUs and device values in this process; when the
-// environment variable SIM3_HOST_STATE names a file, the state is read from it on first use and
+// environment variable SIM3_HOST_STATE names a file, the state is read from it on each use and
 // written back after each change, so separate program runs share one simulator as they would the
 // real host.
 using System;
@@ -40,7 +40,7 @@ namespace Sim3Host
         {
             get
             {
-                if (_systems == null)
+                if (_systems == null || !string.IsNullOrEmpty(StatePath))
                 {
                     _systems = new SortedDictionary<int, SimSystem>();
                     Load();
@@ -78,6 +78,7 @@ namespace Sim3Host
             {
                 SimSystem s = new SimSystem { No = (byte)sys, Config = config ?? "" };
                 Systems[sys] = s;
+                Save();
                 return s;
             }
         }
@@ -89,6 +90,7 @@ namespace Sim3Host
             {
                 SimCpu c = new SimCpu { CpuType = cpuType };
                 Systems[sys].Cpus[cpu] = c;
+                Save();
                 return c;
             }
         }
@@ -116,7 +118,7 @@ namespace Sim3Host
             StringBuilder sb = new StringBuilder();
             lock (_lock)
             {
-                foreach (SimSystem s in Systems.Values)
+                foreach (SimSystem s in (_systems ?? Systems).Values)
                 {
                     sb.AppendFormat("SYS\t{0}\t{1}\t{2}\n", s.No, s.Mode, s.Config);
                     foreach (KeyValuePair<int, SimCpu> c in s.Cpus)

@@ -62,7 +62,8 @@ public struct ISim3IOSysCompiler
                 continue;
             }
             Match m = Line.Match(lines[i]);
-            if (!m.Success)
+            int value;
+            if (!m.Success || !int.TryParse(m.Groups[3].Value, out value))
             {
                 errors.Add(new[] { i + 1, lines[i].Length - lines[i].TrimStart().Length + 1, 1 });
                 continue;
@@ -113,16 +114,21 @@ public struct ISim3IOSysExecutor
         {
             return false;
         }
+        bool changed = false;
         foreach (string rule in impl.Program)
         {
             string[] f = rule.Split('\t');
-            int cond;
-            if (cpu.Devices.TryGetValue(f[0], out cond) && cond != 0)
+            int cond, old;
+            if (cpu.Devices.TryGetValue(f[0], out cond) && cond != 0 && !(cpu.Devices.TryGetValue(f[1], out old) && old == int.Parse(f[2])))
             {
                 cpu.Devices[f[1]] = int.Parse(f[2]);
+                changed = true;
             }
         }
-        SimulatorHost.Save();
+        if (changed)
+        {
+            SimulatorHost.Save();
+        }
         return true;
     }
 
