@@ -69,7 +69,7 @@ namespace Simulator.Tests
             Assert.DoesNotContain("Line5", File.ReadAllText(state));
         }
 
-        private static int Run(string home, string state, params string[] args)
+        internal static int Run(string home, string state, params string[] args)
         {
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Program.Location + "\" " + string.Join(" ", args)) { UseShellExecute = false };
             psi.EnvironmentVariables["HOME"] = home;

@@ -1,6 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Sim3Host;
 using Xunit;
@@ -63,6 +65,40 @@ namespace Simulator.Tests
             ui.Do(w, w.Close);
             Assert.True(ui.Join());
             SimulatorHost.StopSystem(3);
+        }
+
+        /// <summary>The simulator is one host for both programs: 078 run beside the running I/O system
+        /// removes the CPU's project, and the I/O system neither reads the old project nor writes it back.</summary>
+        [Fact]
+        public void ADisconnectMadeWhileTheIOSystemRunsStays()
+        {
+            string home = Path.Combine(Path.GetTempPath(), "sim3-home-" + Guid.NewGuid().ToString("N"));
+            string state = Path.Combine(home, "sim3.txt");
+            Directory.CreateDirectory(home);
+            File.WriteAllText(state, "SYS\t1\t1\tB|0|\nCPU\t1\t1\t4801\t0\tLine1\nDEV\t1\t1\tX0\t1\n");
+            Environment.SetEnvironmentVariable("SIM3_HOST_STATE", state);
+            try
+            {
+                Ui ui = Ui.Main(Program, "--sys", "1", "--cpu", "1", "--gx3", ProjectFile());
+                Form w = ui.WaitForm("Sim3IOSystem");
+                ui.Do(w, () =>
+                {
+                    w.Controls.OfType<TextBox>().Single().Text = "X0 -> Y10 = 5";
+                    w.Controls.OfType<Button>().Single(b => b.Text == "Start").PerformClick();
+                });
+                Assert.Equal(5, SimulatorHost.GetCpu(1, 1).Devices["Y10"]);
+                Assert.Equal(0, ConnectionSettingTests.Run(home, state, "--disconnect", "--sys", "1", "--cpu", "1"));
+                Thread.Sleep(300);
+                Assert.Equal("", SimulatorHost.GetCpu(1, 1).ProjectName);
+                Assert.DoesNotContain("Line1", File.ReadAllText(state));
+                ui.Do(w, w.Close);
+                Assert.True(ui.Join());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("SIM3_HOST_STATE", null);
+                SimulatorHost.Reset();
+            }
         }
     }
 }
