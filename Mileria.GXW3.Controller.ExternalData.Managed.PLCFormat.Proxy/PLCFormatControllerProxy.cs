@@ -11,7 +11,9 @@
 //   0x3403           read/write cache (RD) and label cache capacities in K words (32-bit);
 //   0x3405 / 0x5A05  local device points: 12 bytes an entry (device code, unit, points, first
 //                    device) from LocalDev_RangeList / SafetyLocalDev_RangeList.
-// Other blocks, and the program, header and memory dump conversions, are not made here.
+// The CPU, safety CPU and system parameter files (ElementID 0: the open project's) hold these blocks
+// after a header, as the memory operation dialog (246) takes them for the parameter CRCs of a label
+// memory backup. Other blocks, and the program and memory dump conversions, are not made here.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -118,6 +120,78 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat
             return true;
         }
 
+        /// <summary>The open project's CPU parameter file: the header, then the CPU parameter blocks
+        /// made here; false with no device settings.</summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool GetPLCData_CPU(ulong ElementID, ST_PARAM_CPU_INFO stCpuInfo, List<byte> ucBlockArray)
+        {
+            return AddFile(ucBlockArray, stCpuInfo, GetPLCData_CPU, PLC_CPU_BLOCKNO.PARAM_INTERNAL_COIL_RANGE,
+                           PLC_CPU_BLOCKNO.PARAM_DATA_TABLE_SIZE, PLC_CPU_BLOCKNO.PARAM_REAL_TABLE_SIZE, PLC_CPU_BLOCKNO.PARAM_DEFINEDLOCAL_SIZE);
+        }
+
+        /// <summary>The open project's safety CPU parameter file, as GetPLCData_CPU.</summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool GetPLCData_SafetyCPU(ulong ElementID, ST_PARAM_CPU_INFO stCpuInfo, List<byte> ucBlockArray)
+        {
+            return AddFile(ucBlockArray, stCpuInfo, GetPLCData_SafetyCPU, PLC_CPU_BLOCKNO.PARAM_SM_INTERNAL_COIL_RANGE, PLC_CPU_BLOCKNO.PARAM_SM_DEFINEDLOCAL_SIZE);
+        }
+
+        /// <summary>The open project's system parameter file: the header alone (no system parameter
+        /// block is made here); false with no project open.</summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool GetPLCData_System(ulong ElementID, ST_PARAM_CPU_INFO stCpuInfo, List<byte> ucBlockArray)
+        {
+            return AddFile(ucBlockArray, stCpuInfo, null);
+        }
+
+        /// <summary>Strips a file's header: its length is at bytes 2-3 (little-endian).</summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool TrimHeaderData(List<byte> lpbinaryList)
+        {
+            if (lpbinaryList.Count < 4 || lpbinaryList.Count < (lpbinaryList[2] | lpbinaryList[3] << 8))
+            {
+                return false;
+            }
+            lpbinaryList.RemoveRange(0, lpbinaryList[2] | lpbinaryList[3] << 8);
+            return true;
+        }
+
+        /// <summary>Appends the CRC-32 (IEEE) of the data as its footer, little-endian; the CRC-64 and
+        /// the mirrored form are not made here.</summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool SetProgramAttachInfoCrc(List<byte> ucBlockArray, bool isCRC32, bool bFileFooter, bool bMirror)
+        {
+            if (!isCRC32)
+            {
+                return false;
+            }
+            uint crc = 0xFFFFFFFF;
+            foreach (byte b in ucBlockArray)
+            {
+                crc ^= b;
+                for (int i = 0; i < 8; i++) crc = (crc >> 1) ^ (0xEDB88320 & (uint)-(int)(crc & 1));
+            }
+            ucBlockArray.AddRange(BitConverter.GetBytes(~crc));
+            return true;
+        }
+
+        /// <summary>A file: its header (identification 0, length 8 at bytes 2-3, the end mark), then
+        /// the blocks; false when no block is made, or for a block-less file with no project open.</summary>
+        private static bool AddFile(List<byte> ucBlockArray, ST_PARAM_CPU_INFO stCpuInfo, Func<ST_PARAM_CPU_INFO, ushort, List<byte>, bool> getBlock, params PLC_CPU_BLOCKNO[] blocks)
+        {
+            List<byte> file = new List<byte> { 0, 0, 8, 0, 0xFF, 0xFF, 0xFF, 0xFF };
+            bool made = getBlock == null && new EntityProvider().FindRoot("Project") != null;
+            foreach (PLC_CPU_BLOCKNO block in blocks)
+            {
+                made |= getBlock(stCpuInfo, (ushort)block, file);
+            }
+            if (made)
+            {
+                ucBlockArray.AddRange(file);
+            }
+            return made;
+        }
+
         /// <summary>The entry count (16-bit, then two reserved bytes) and an entry a range: device
         /// code and unit (16-bit each), points (32-bit) and, for local devices, the first device.</summary>
         private static void AddPoints(List<byte> data, List<ST_PARAM_DEVRANGE> ranges, bool withTop)
@@ -200,19 +274,14 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat
         #endregion
 
         #region not made here
-        // The program, function block and header conversions, the element-ID forms of the parameter
-        // blocks and the memory dump settings: the PLC's file formats for them are not written.
-        public bool TrimHeaderData(List<byte> lpbinaryList) { throw new NotSupportedException(); }
+        // The program and function block conversions, the safety unit's parameters, the header and
+        // the memory dump settings: the PLC's file formats for them are not written.
         public bool GetBlockPasswordList(ulong ElementID, List<Tuple<string, List<byte>, byte>> vecPasswdInfo, string szRootName) { throw new NotSupportedException(); }
         public bool GetPLCData_Program(ulong ElementID, string FileName, List<byte> ucBinaryData, bool bMemCardFlg) { throw new NotSupportedException(); }
         public bool ConvertZoomStepToFileStep(ulong ullPouId, int iTargetSfcStepNo, int iActionObjectId, ref uint ulStartStep, ref uint ulEndStep) { throw new NotSupportedException(); }
         public bool GetMeasurementTargetStepNumber(ulong ullPouId, int iTargetSfcStepNo, ref uint ulStartStep, ref uint ulEndStep) { throw new NotSupportedException(); }
         public bool GetPLCData_FBFile(ulong ElementID, string FileName, List<byte> ucBinaryData, bool bMemCardFlg) { throw new NotSupportedException(); }
-        public bool GetPLCData_CPU(ulong ElementID, ST_PARAM_CPU_INFO stCpuInfo, List<byte> ucBlockArray) { throw new NotSupportedException(); }
-        public bool GetPLCData_SafetyCPU(ulong ElementID, ST_PARAM_CPU_INFO stCpuInfo, List<byte> ucBlockArray) { throw new NotSupportedException(); }
-        public bool GetPLCData_System(ulong ElementID, ST_PARAM_CPU_INFO stCpuInfo, List<byte> ucBlockArray) { throw new NotSupportedException(); }
         public bool GetPLCData_SafetyUnit(ulong ElementID, ST_PARAM_CPU_INFO stCpuInfo, List<byte> ucBlockArray) { throw new NotSupportedException(); }
-        public bool SetProgramAttachInfoCrc(List<byte> ucBlockArray, bool isCRC32, bool bFileFooter, bool bMirror) { throw new NotSupportedException(); }
         public bool SetPLCData_MemoryDump(ulong ElementID, List<byte> ucBinaryData, List<string> programFileNames, List<string> fileRegisterNames) { throw new NotSupportedException(); }
         public bool SetPLCData_MemoryDump(ulong ElementID, List<byte> ucBinaryData) { throw new NotSupportedException(); }
         public bool SetPLCData_MemoryDumpForLocalDevice(ulong ElementID, string szProgramFileName, List<byte> ucBinaryData) { throw new NotSupportedException(); }

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using Mileria.GXW3.Controller.ExternalData.Managed.PLCFormat;
 using Mileria.GXW3.Controller.Monitor.Managed;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.CommonOperation;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
@@ -12,9 +13,9 @@ using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeChg;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
 using Mileria.GXW3.Entity.Managed.Framework;
-using Mileria.GXW3.HardwareInfo.Native;
 using Mileria.GXW3.Labels.Native;
 using Mileria.GXW3.ServiceBus.Managed;
+using Mileria.GXW3.Utility.Managed.Parameter;
 using ShareDialog = Mileria.GXW3.Dialog.Share.Managed.ShareDialog;
 using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 using ICompilableData = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ICompilableData;
@@ -149,15 +150,29 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
             return programs.OfType<ICompilableData>().All(program => program.CompiledFlag);
         }
 
-        /// <summary>The CRCs of the project's CPU, system and safety CPU parameters; 0 on success.</summary>
+        /// <summary>The CRCs of the project's CPU, system and, in a safety project, safety CPU
+        /// parameters, made in the PLC's format by the PLC format controller; 0 on success.</summary>
         private uint GetCpuSystemParameterCRC_FromProject(ref ulong ulCpuCRC, ref ulong ulSystemCRC, ref ulong ulSafetyCpuCRC)
         {
-            uint cpu, system, safetyCpu;
-            ParameterCrcs.Get(out cpu, out system, out safetyCpu);
-            ulCpuCRC = cpu;
-            ulSystemCRC = system;
-            ulSafetyCpuCRC = safetyCpu;
-            return 0;
+            IPLCFormatController formatCtrl;
+            new ServiceProvider().ProvideService<IPLCFormatController>(out formatCtrl);
+            int iPCType = 0;
+            int iExecMode = 0;
+            if (formatCtrl == null || !this.GetPCTypeAndExecModeFromProject(ref iPCType, ref iExecMode))
+            {
+                return 1;
+            }
+            ST_PARAM_CPU_INFO stCpuInfo = new ST_PARAM_CPU_INFO(iPCType, iExecMode);
+            uint uiErrorCode = this.GetCpuSystemParameterCRC_FromProject_Sub(formatCtrl.GetPLCData_CPU, formatCtrl, stCpuInfo, ref ulCpuCRC);
+            if (uiErrorCode == 0)
+            {
+                uiErrorCode = this.GetCpuSystemParameterCRC_FromProject_Sub(formatCtrl.GetPLCData_System, formatCtrl, stCpuInfo, ref ulSystemCRC);
+            }
+            if (uiErrorCode == 0 && this.IsSafetyProject())
+            {
+                uiErrorCode = this.GetCpuSystemParameterCRC_FromProject_Sub(formatCtrl.GetPLCData_SafetyCPU, formatCtrl, stCpuInfo, ref ulSafetyCpuCRC);
+            }
+            return uiErrorCode;
         }
 
         /// <summary>Stops every monitor; hashMonitor gets the monitored windows so ReStartMonitor can start them again.</summary>

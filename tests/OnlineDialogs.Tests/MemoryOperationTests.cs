@@ -1,13 +1,20 @@
+using System.IO;
+using System.Reflection;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.MemoryOperation;
 using Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed;
+using Mileria.GXW3.Entity.Managed;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.ServiceBus.Managed;
+using Mileria.GXW3.Utility.Managed.Parameter;
 using Xunit;
 
 namespace OnlineDialogs.Tests
 {
     // 246 over its memory operation controller: the dialog reads each memory's capacity from the
     // controller's drive for that memory, and a title change writes the SD card's title it then
-    // shows; an operation the controller was not initialized for fails.
+    // shows; an operation the controller was not initialized for fails. A label memory backup
+    // records the CRC of the project's CPU parameters as they are.
     public class MemoryOperationTests
     {
         [Fact]
@@ -35,6 +42,42 @@ namespace OnlineDialogs.Tests
             controller.SetTitleCancel();
             Assert.NotEqual(0, controller.SetTitleExcute(2, "LINE-B"));
             Assert.Equal("LINE-A", control.GetSDCardTitle());
+        }
+
+        [Fact]
+        public void LabelBackupRecordsAnotherCpuCrcOnceTheCpuParameterChanged()
+        {
+            SuiteRegistry.Ensure();
+            using (var provider = new EntityProvider())
+            {
+                IElement root = provider.FindRoot("Project") ?? provider.CreateRoot("", Path.GetTempPath(), "Project");
+                IElement project = (IElement)provider.CreateElement(Types.Project, "Project", root);
+                IElement settings = (IElement)provider.CreateElement(Types.ParameterInfo, "DeviceSettings", root);
+                try
+                {
+                    // The CRCs the backup (ReadLabelMemory) takes before it reads the labels.
+                    MethodInfo crcs = typeof(MemoryOperationControl).GetMethod("GetCpuSystemParameterCRC_FromProject", BindingFlags.Instance | BindingFlags.NonPublic);
+                    var control = new MemoryOperationControl();
+                    ulong[] before = { 0, 0, 0 }, after = { 0, 0, 0 };
+                    foreach (var pair in new[] { System.Tuple.Create(8192u, before), System.Tuple.Create(16384u, after) })
+                    {
+                        var list = new CGCParam_IntermediateParam_DevRangeList();
+                        list.AddDevRange(new ST_PARAM_DEVRANGE { dwDevCode = 0x01, dwDevRangePoint = pair.Item1 });   // M
+                        Assert.Equal(0u, ((IParameterInfo)settings).SetParameterData(NID.DevRangeList, list));
+                        object[] args = { 0UL, 0UL, 0UL };
+                        Assert.Equal(0u, crcs.Invoke(control, args));
+                        for (int i = 0; i < 3; i++) pair.Item2[i] = (ulong)args[i];
+                    }
+                    Assert.NotEqual(0UL, before[0]);
+                    Assert.NotEqual(before[0], after[0]);
+                    Assert.Equal(before[1], after[1]);
+                }
+                finally
+                {
+                    provider.DeleteElement(ref settings);
+                    provider.DeleteElement(ref project);
+                }
+            }
         }
     }
 }
