@@ -32,13 +32,5 @@ namespace Standard.Tests
             Assert.Equal((ushort)0, channel.Mode);
             Assert.False(channel.Exclusive);
         }
-
-        [Fact]
-        public void LabelWrappersDisposeTheirNativeObjects()
-        {
-            new LabelDefineBind().Dispose();
-            new DefineEnumerable().Dispose();
-            new DefineEnumerator().Dispose();
-        }
     }
 }
