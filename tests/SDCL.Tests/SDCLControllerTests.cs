@@ -191,6 +191,20 @@ namespace SDCL.Tests
         }
 
         [Fact]
+        public void ALibraryWithAByteSwapTheControllerCannotReadIsRefused()
+        {
+            // The schema takes only the byte swaps the protocol reader knows: "None" is refused at
+            // registration instead of failing the protocols' read later.
+            string folder = NewLibraryFolder();
+            WriteLibrary(Path.Combine(folder, "Lib", "scale.sdcl"), Library.Replace("<ByteSwap>2ByteSwapping<", "<ByteSwap>None<"));
+
+            int boxes;
+            Assert.False(CountingBoxes(() => Controller().RegistLibraryAutomaticary(), out boxes));
+            Assert.Equal(1, boxes);
+            Assert.False(File.Exists(Path.Combine(folder, "P001.sdcl")));
+        }
+
+        [Fact]
         public void AnOlderLibraryDoesNotReplaceTheInstalledOneWhenTheSuiteVersionChanges()
         {
             string folder = NewLibraryFolder();
