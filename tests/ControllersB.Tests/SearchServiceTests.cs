@@ -47,7 +47,8 @@ namespace ControllersB.Tests
         }
 
         // The device list service, asked as the device comment editor asks it (POU ids), gives the
-        // numbers of the devices of one kind that the POUs' bodies use.
+        // numbers of the devices of one kind that the POUs' bodies use (not those named only in
+        // comments or strings).
         [Fact]
         public void DeviceListFromTheBusGivesTheUsedDeviceNumbersOfOneKind()
         {
@@ -60,7 +61,7 @@ namespace ControllersB.Tests
                     var project = provider.CreateRoot("", dir, "DeviceListTest");
                     var pou = provider.CreateElement(Types.PrgPou, "MAIN", project);
                     var body = (IStBody)provider.CreateElement(Types.StBody, "Body", pou);
-                    body.GetStStorage().SetProgramSource("M0 := M12;\nY10 := M0 AND D5 > 0;\n");
+                    body.GetStStorage().SetProgramSource("M0 := M12; (* spare M999 *)\nY10 := M0 AND D5 > 0; // M77\ntxt := 'A M55 $' M56 B';\n");
 
                     IDeviceListGenerator generator;
                     Assert.True(new ServiceProvider().ProvideService(out generator));

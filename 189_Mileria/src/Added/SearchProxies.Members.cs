@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
@@ -303,14 +304,20 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Search
 
     /// <summary>
     /// The device list: the devices of one kind (deviceString, e.g. "M") that the ST program text
-    /// of the POUs or bodies asked for names, by number. (The native symbol index the list comes
-    /// from is not here; the ST text is read instead, so devices of LD bodies are not listed.)
+    /// of the POUs or bodies asked for names outside its comments and strings, by number. (The
+    /// native symbol index the list comes from is not here; the ST text is read instead, so devices
+    /// of LD bodies are not listed.)
     /// </summary>
     public partial class DeviceListGeneratorProxy
     {
         public DeviceListGeneratorProxy() { _native = new DeviceListServiceInfo(); }
 
         private static readonly char[] Separators = " \t\r\n,;:=()[]+-*/<>&|^.".ToCharArray();
+
+        /// <summary>The comments and strings of ST text as the ST editor's lexer (305's STLexer) reads
+        /// them: (* *), /* */ and // to the line end; '...' and "..." (escapes $$, $' and $") end at
+        /// their quote or the line end.</summary>
+        private static readonly Regex CommentsAndStrings = new Regex(@"\(\*[\s\S]*?(\*\)|$)|/\*[\s\S]*?(\*/|$)|//[^\n]*|'(\$[$']|[^'\n])*['\n]?|""(\$[$""]|[^""\n])*[""\n]?");
 
         private static SortedDictionary<long, string> UsedDevices(string deviceString, List<ulong> prgPouList)
         {
@@ -333,7 +340,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Search
                         {
                             continue;
                         }
-                        foreach (string word in (stBody.ProgramSource ?? string.Empty).Split(Separators, StringSplitOptions.RemoveEmptyEntries))
+                        foreach (string word in CommentsAndStrings.Replace(stBody.ProgramSource ?? string.Empty, " ").Split(Separators, StringSplitOptions.RemoveEmptyEntries))
                         {
                             Entity.Native.DeviceName name = Entity.Native.DeviceNameAnalyzer.Analyze(word);
                             if (name != null && name.Symbol == deviceString && !used.ContainsKey(name.Number))
