@@ -20,6 +20,7 @@ namespace Mileria.GXW3.Mainframe
         [STAThread]
         static void Main()
         {
+            User32.User32Bridge.Install();
             Application.EnableVisualStyles();
             InnerPreloader preloader = InnerPreloader.Instance;
             // The user settings root the work windows read their colours, fonts and culture from.

@@ -55,6 +55,31 @@ namespace Mainframe.Tests
 
     public class MainframeStartTests
     {
+        /// <summary>Starts the suite with its user data under data and waits for it to end well.</summary>
+        internal static void Run(string data)
+        {
+            string dir = Path.GetDirectoryName(typeof(MainframeStartTests).Assembly.Location);
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "Mileria.GXW3.Mainframe.exe") + "\"") { UseShellExecute = false };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            start.EnvironmentVariables["XDG_DATA_HOME"] = data;
+            // The preloader's other work (its type loading) still runs on its own thread while
+            // the main window draws, and Mono's libgdiplus is not safe for that: should the
+            // process abort natively (exit 134 or 139), the run is started again, up to three
+            // times; any other outcome counts.
+            for (int attempt = 1; ; attempt++)
+            {
+                using (Process process = Process.Start(start))
+                {
+                    bool exited = process.WaitForExit(60000);
+                    if (!exited) process.Kill();
+                    Assert.True(exited);
+                    if (attempt < 3 && (process.ExitCode == 134 || process.ExitCode == 139)) continue;
+                    Assert.Equal(0, process.ExitCode);
+                    break;
+                }
+            }
+        }
+
         [Fact]
         public void StartOpensListedServiceScreenAndSavesTheLoadedLists()
         {
@@ -68,26 +93,7 @@ namespace Mainframe.Tests
                 // its native engine (177).
                 File.WriteAllText(Path.Combine(lists, "Service.config"),
                     "<Services><Service Key=\"Mainframe.Tests.ISampleScreen\" /><Service Key=\"Mainframe.Tests.IMissing\" /><Service Key=\"Mileria.GXW3.Controller.Project.Managed.DataOperation.IDataOperation\" /></Services>");
-                string dir = Path.GetDirectoryName(typeof(MainframeStartTests).Assembly.Location);
-                var start = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "Mileria.GXW3.Mainframe.exe") + "\"") { UseShellExecute = false };
-                start.EnvironmentVariables["MONO_IOMAP"] = "all";
-                start.EnvironmentVariables["XDG_DATA_HOME"] = data;
-                // The preloader's other work (its type loading) still runs on its own thread while
-                // the main window draws, and Mono's libgdiplus is not safe for that: should the
-                // process abort natively (exit 134 or 139), the run is started again, up to three
-                // times; any other outcome counts.
-                for (int attempt = 1; ; attempt++)
-                {
-                    using (Process process = Process.Start(start))
-                    {
-                        bool exited = process.WaitForExit(60000);
-                        if (!exited) process.Kill();
-                        Assert.True(exited);
-                        if (attempt < 3 && (process.ExitCode == 134 || process.ExitCode == 139)) continue;
-                        Assert.Equal(0, process.ExitCode);
-                        break;
-                    }
-                }
+                Run(data);
 
                 Assert.Equal(new[] { "&Window: IProfileDataListEditor,IServiceAccountSettingDialog,IPresetLDlg,IPLCProgressDiag,IPLCOverWriteDiag,IModValForcedONOFF,IDataTypeSelection,IIntelliADFreeOpeFuncDlg,IAutoTuningDlgQ64TC,ITraceAxisDlg,ITranslationTableDlg,IPositioningMonitorDlg,IPositioningTestDlg,IMemoryCardDialog,IBinaryWatch,IComparisonFrame,IOffsetGainADDlgTypeR,IOffsetGainDADlgTypeR,IOffsetGainTIDlgTypeR,IOffsetGainADADlgTypeL,IOffsetGainDADlgTypeL,IOffsetGainDGDlg,IOffsetGainADDlgUnitTypeFXV,IOffsetGainDADlgUnitTypeFXV,ITempTurningDlgTypeFXV,ITempTurningDlg,IBuiltInMonitorDlg,IMotionSystemParameterEditor,IAddonParameterEditor,IAxisEditor,IBuiltInUnitParameterEditor,IIntelliSensor2InputRangeDlg,IIntelliSensorCompUnitErrDetailDlg,ISensorCompUnitErrDetailDlgTypeFXV,ISensorCompUnitErrDetailDlgTypeL,IDeviceMemoryEditor,IMultiCommentLoaderDialog,IABSystemSettingDlg,IDuplexOperationDlg,IDevBuffMonitor,IUnitdiagnostics,ICondDeviceTest,IConsistencyCheck,IMakeWaveformDlgTypeR,IDeviceCommentEditor,IEventHistory,IAddOnManagement,ISystemParameterDialog,ISystemMonitor,INetworkLabelEditor,IPLCDataOperation,ITagFbSettingEditor,ISTEditor,ILadderEditor", "&Service: Mainframe.Tests.ISampleScreen,Mainframe.Tests.IMissing,Mileria.GXW3.Controller.Project.Managed.DataOperation.IDataOperation" }, File.ReadAllLines(Path.Combine(data, "shown.txt")));
                 string services = File.ReadAllText(Path.Combine(lists, "Service.config"));
