@@ -6,6 +6,8 @@ using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
 using UserTypes = Mileria.GXW3.Entity.Managed.Base.User.Types;
 using ProductTypes = Mileria.GXW3.Entity.Managed.Base.Product.Types;
+using FunctionTypes = Mileria.GXW3.Entity.Managed.Base.User.Functions.Types;
+using SystemInfoTypes = Mileria.GXW3.Entity.Managed.Base.SystemInfo.Types;
 
 using Mileria.GXW3.Mainframe.GXWorks3Loader;
 
@@ -14,13 +16,18 @@ namespace Mileria.GXW3.Mainframe
     static class Program
     {
         /// <summary>
-        /// Runs the main window, starting the preloader in the background once it shows, then stops the preloader
-        /// and saves the lists it loaded to the user's local data folder.
+        /// Opens the project file (the argument, else the one in the user's local data folder; a
+        /// new project when it does not exist yet) and runs the main window, starting the preloader
+        /// in the background once it shows; when it closes, saves the project back to its file,
+        /// stops the preloader and saves the lists it loaded to the user's local data folder.
         /// </summary>
         [STAThread]
-        static void Main()
+        static void Main(string[] args)
         {
             Application.EnableVisualStyles();
+            // Opened first, so that its elements keep their saved ids.
+            string file = args.Length > 0 ? Path.GetFullPath(args[0]) : ProjectStart.DefaultFile;
+            ProjectStart.Open(file);
             InnerPreloader preloader = InnerPreloader.Instance;
             // The user settings root the work windows read their colours, fonts and culture from.
             using (EntityProvider provider = new EntityProvider())
@@ -29,8 +36,18 @@ namespace Mileria.GXW3.Mainframe
                 {
                     string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MELVIRIX", "SWnDN-GPPW3");
                     IRoot user = provider.CreateRoot("", dir, "User");
-                    provider.CreateElement(UserTypes.ColorFontInfo, "ColorFontInfo", user);
+                    var colorFont = (Mileria.GXW3.Entity.Managed.Base.User.IColorFontInfo)provider.CreateElement(UserTypes.ColorFontInfo, "ColorFontInfo", user);
+                    // The fonts of the ladder editor (1), the device comment editor (6) and the device memory windows (7).
+                    foreach (uint function in new uint[] { 1, 6, 7 })
+                    {
+                        colorFont.SetColorFontData(new Mileria.GXW3.Entity.Managed.Base.User.ColorFontData { dwFunctionID = function, font = new Mileria.GXW3.Entity.Managed.Base.User.LOGFONT { lfHeight = -13, lfWeight = 400, lfFaceName = "DejaVu Sans" } });
+                    }
                     provider.CreateElement(UserTypes.CultureInfo, "CultureInfo", user);
+                    // The mainframe and undefined-label dialog settings the editors read, and the PLC
+                    // data operation settings the ST resident (214) listens to.
+                    provider.CreateElement(FunctionTypes.Mainframe, "Mainframe", user);
+                    provider.CreateElement(FunctionTypes.UnDefineLabelSetDlg, "UnDefineLabelSetDlg", user);
+                    provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.Types.OnlineOperationPLCDataOperation, "PLCDataOperation", user);
                 }
                 // The product root: the suite's environment (installation folder and version).
                 if (provider.FindRoot("Product") == null)
@@ -39,17 +56,24 @@ namespace Mileria.GXW3.Mainframe
                     provider.CreateElement(ProductTypes.SystemEnvironment, "SystemEnvironment", product);
                 }
                 // The system information root: the suite's state (its system status), which services
-                // such as the auto-complete controller (147) listen to from their creation.
+                // such as the auto-complete controller (147) listen to from their creation, and the
+                // monitor status, zoom, window control and status bar the editors read.
                 if (provider.FindRoot("SystemInfo") == null)
                 {
                     IRoot systemInfo = provider.CreateRoot("", "", "SystemInfo");
-                    provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.SystemInfo.Types.SystemStatus, "SystemStatus", systemInfo);
+                    provider.CreateElement(SystemInfoTypes.SystemStatus, "SystemStatus", systemInfo);
+                    provider.CreateElement(SystemInfoTypes.MonitorStatus, "MonitorStatus", systemInfo);
+                    provider.CreateElement(SystemInfoTypes.ZoomInfo, "ZoomInfo", systemInfo);
+                    provider.CreateElement(SystemInfoTypes.WindowControl, "WindowControl", systemInfo);
+                    provider.CreateElement(SystemInfoTypes.StatusBarInfo, "StatusBarInfo", systemInfo);
                 }
             }
+            ProjectStart.StartResidents();
             // The preloader starts once the main window shows, so that the services it provides
             // (some of them windows) are created on the main window's thread.
             MainFrame main = new MainFrame();
             main.Shown += (sender, e) => preloader.Start();
+            main.FormClosed += (sender, e) => ProjectStart.Save(file);
             Application.Run(main);
             preloader.CancelWait();
             preloader.SavePreloadList();

@@ -357,7 +357,11 @@ namespace Mileria.GXW3.Entity.Native
             root.Unsaved = false;
         }
 
-        /// <summary>Reads a root written by Save, under new ids, in place of a root of that name.</summary>
+        /// <summary>
+        /// Reads a root written by Save in place of a root of that name. Its elements keep their
+        /// saved ids (values such as the tree bridge's name elements by id) when this process has
+        /// handed none of them out yet, as in a start that opens the file first; else new ids.
+        /// </summary>
         public static Node Load(string path)
         {
             List<Node> all;
@@ -368,17 +372,20 @@ namespace Mileria.GXW3.Entity.Native
             lock (_sync)
             {
                 var map = new Dictionary<ulong, ulong>();
+                bool keep = all.Skip(1).All(n => n.Id > _nextId);
                 var root = CreateRoot(all[0].Name, all[0].WorkAreaPath);
                 map[all[0].Id] = root.Id;
                 root.Values = all[0].Values;
                 foreach (var n in all.Skip(1))
                 {
+                    if (keep) _nextId = n.Id;
                     var c = NewNode(n.Name, n.Type, _nodes[map[n.ParentId]]);
                     c.Values = n.Values;
                     c.Version = n.Version;
                     c.ModifiedDate = n.ModifiedDate;
                     map[n.Id] = c.Id;
                 }
+                if (keep) _nextId = all.Max(n => n.Id) + 1;
                 root.Unsaved = false;
                 return root;
             }

@@ -839,8 +839,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
                     // 行END(ラダー)
                     var id = IdGenerator.Instance.Generate();
                     // The two flags are the reverse of the FUN/FB insert (true,false here,
-                    // false,true there), which separates the END row from the circuit row.
-                    GetLadderStorage().InsertBlock(null, id, BlockType.CIRCUIT, true, false, -1, -1, false);
+                    // false,true there), which separates the END row from the circuit row; the
+                    // row is stored as the END block, the block the editor looks for.
+                    GetLadderStorage().InsertBlock(null, id, BlockType.END, true, false, -1, -1, false);
                     var gridDim = new Mileria.GXW3.Domain.Managed.Grid.GridDim(1, 1);
                     var endBlockGrid = new Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block.EndBlockGrid(id, Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.EndCellType.End, gridDim);
                     var text = new GridToScriptTranslator(new EntityTranslatorContext()).Translate(endBlockGrid);
