@@ -53,8 +53,103 @@ namespace Mainframe.Tests
         }
     }
 
+    // A screen service the start's preloader creates (listed like the sample screen). Run inside
+    // the started program over the project it opened: a project without the program SUB gets one
+    // (the first start); else the Window menu's ladder window is opened and what it shows is
+    // noted (the next start). Either way the main window is closed then, which saves the project.
+    public interface IProjectScreen : IService { }
+    public class ProjectScreen : Form, IProjectScreen
+    {
+        public ProjectScreen()
+        {
+            new Thread(() =>
+            {
+                while (Application.OpenForms.Count == 0) Thread.Sleep(100);
+                Form main = Application.OpenForms[0];
+                main.BeginInvoke((Action)(() =>
+                {
+                    var lines = new System.Collections.Generic.List<string>();
+                    using (var provider = new Mileria.GXW3.Entity.Managed.EntityProvider())
+                    {
+                        var project = provider.FindRoot("Project");
+                        var programs = project.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.PrgPou);
+                        lines.Add(string.Join(",", programs.Select(p => p.Name)));
+                        if (programs.All(p => p.Name != "SUB"))
+                        {
+                            provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.PrgPou, "SUB", programs[0].Parent);
+                        }
+                        else
+                        {
+                            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First().DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "ILadderEditor").PerformClick();
+                            Form ladder = main.MdiChildren.Single();
+                            var body = project.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LdBody);
+                            lines.Add(ladder.GetType().Name + " " + ladder.GetType().GetProperty("Initialized").GetValue(ladder) + " " + body.Parent.Name);
+                        }
+                    }
+                    File.WriteAllLines(Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "project.txt"), lines);
+                    main.Close();
+                }));
+            }) { IsBackground = true }.Start();
+        }
+    }
+
     public class MainframeStartTests
     {
+        // Starts the suite (retried on a native abort of Mono's libgdiplus, as below) and waits for it to end.
+        static void Run(ProcessStartInfo start)
+        {
+            for (int attempt = 1; ; attempt++)
+            {
+                using (Process process = Process.Start(start))
+                {
+                    bool exited = process.WaitForExit(60000);
+                    if (!exited) process.Kill();
+                    Assert.True(exited);
+                    if (attempt < 3 && (process.ExitCode == 134 || process.ExitCode == 139)) continue;
+                    Assert.Equal(0, process.ExitCode);
+                    return;
+                }
+            }
+        }
+
+        // The first start, with no argument, makes a new project in the user's local data folder
+        // and saves it there on close; started again with that file, it opens it with its
+        // programs (SUB, added in the first start, among them), and the Window menu's ladder
+        // window opens over its ladder body.
+        [Fact]
+        public void AProjectSavedOnCloseOpensAgainAndTheLadderWindowOpensOverItsBody()
+        {
+            string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string lists = Path.Combine(data, "MELVIRIX", "SWnDN-GPPW3");
+            Directory.CreateDirectory(lists);
+            try
+            {
+                File.WriteAllText(Path.Combine(lists, "Service.config"), "<Services><Service Key=\"Mainframe.Tests.IProjectScreen\" /></Services>");
+                string dir = Path.GetDirectoryName(typeof(MainframeStartTests).Assembly.Location);
+                string exe = Path.Combine(dir, "Mileria.GXW3.Mainframe.exe");
+                // The ladder window's plug-in where the main window's dialog provider looks for it.
+                File.Copy(Path.Combine(dir, "LadderEditorPlugin.Proxy.dll"), Path.Combine(dir, "DialogPlugin", "LadderEditorPlugin.Proxy.dll"), true);
+                var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false };
+                start.EnvironmentVariables["MONO_IOMAP"] = "all";
+                start.EnvironmentVariables["XDG_DATA_HOME"] = data;
+                Run(start);
+                string file = Path.Combine(lists, "Project.gx3");
+                Assert.Equal(new[] { "MAIN,ST" }, File.ReadAllLines(Path.Combine(data, "project.txt")));
+                Assert.True(File.Exists(file));
+
+                // The child frame list the first start saved holds only what its preloader reached
+                // before the window closed: the next start reads the installed one.
+                File.Delete(Path.Combine(lists, "ChildFrame.config"));
+                start.Arguments += " \"" + file + "\"";
+                Run(start);
+                Assert.Equal(new[] { "MAIN,ST,SUB", "LadderEditorProxy True MAIN" }, File.ReadAllLines(Path.Combine(data, "project.txt")));
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+
         [Fact]
         public void StartOpensListedServiceScreenAndSavesTheLoadedLists()
         {
