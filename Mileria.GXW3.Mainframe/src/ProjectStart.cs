@@ -55,8 +55,10 @@ namespace Mileria.GXW3.Mainframe
             Db.SetValue(Db.Get(prj.Id), "PCType", 0x4802);
             Db.SetValue(Db.Get(prj.Id), "PCSeries", 1);
             Db.SetValue(Db.Get(prj.Id), "PCTypeString", "R08SFCPU");
-            IElement units = provider.CreateElement(Types.ParameterUnitFolder, "ParameterUnitFolder", project);
-            IElement cpus = provider.CreateElement(Types.ParameterInfo, "ParameterCpuFolder", units);
+            // The CPU parameter folder with the own CPU info, and the system parameter folder. (No
+            // unit folder: its type number is also the rotary cutter profile's, which the profile
+            // data list reads every element of that number as.)
+            IElement cpus = provider.CreateElement(Types.ParameterInfo, "ParameterCpuFolder", project);
             Db.SetValue(Db.Get(provider.CreateElement(Types.ParameterOwnCpuInfo, "ParameterOwnCpuInfo", cpus).Id), "UnitName", "R08SFCPU");
             provider.CreateElement(Types.ParameterSystemFolder, "ParameterSystemFolder", project);
             IElement options = provider.CreateElement(OptionTypes.OptionFolder, "Option", project);
@@ -100,6 +102,8 @@ namespace Mileria.GXW3.Mainframe
                 }
             }
             provider.CreateElement(Types.FbFunFolder, "FB/FUN", project);
+            // The unit FB library, which the ST editor's auto-complete listens to.
+            provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.Library.Types.UnitFB, "UnitFB", project);
             provider.CreateElement(Types.StructureFolder, "Structured Data Types", project);
             return project;
         }
