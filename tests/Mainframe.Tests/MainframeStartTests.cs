@@ -53,13 +53,53 @@ namespace Mainframe.Tests
         }
     }
 
+    // A screen service the start's preloader creates (listed like the sample screen). Run inside
+    // the started program over the project it opened: a project without the program SUB gets one
+    // (the first start); else the Window menu's ladder window is opened and what it shows is
+    // noted (the next start). Either way the main window is closed then, which saves the project.
+    public interface IProjectScreen : IService { }
+    public class ProjectScreen : Form, IProjectScreen
+    {
+        public ProjectScreen()
+        {
+            new Thread(() =>
+            {
+                while (Application.OpenForms.Count == 0) Thread.Sleep(100);
+                Form main = Application.OpenForms[0];
+                main.BeginInvoke((Action)(() =>
+                {
+                    var lines = new System.Collections.Generic.List<string>();
+                    using (var provider = new Mileria.GXW3.Entity.Managed.EntityProvider())
+                    {
+                        var project = provider.FindRoot("Project");
+                        var programs = project.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.PrgPou);
+                        lines.Add(string.Join(",", programs.Select(p => p.Name)));
+                        if (programs.All(p => p.Name != "SUB"))
+                        {
+                            provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.PrgPou, "SUB", programs[0].Parent);
+                        }
+                        else
+                        {
+                            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First().DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "ILadderEditor").PerformClick();
+                            Form ladder = main.MdiChildren.Single();
+                            var body = project.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LdBody);
+                            lines.Add(ladder.GetType().Name + " " + ladder.GetType().GetProperty("Initialized").GetValue(ladder) + " " + body.Parent.Name);
+                        }
+                    }
+                    File.WriteAllLines(Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "project.txt"), lines);
+                    main.Close();
+                }));
+            }) { IsBackground = true }.Start();
+        }
+    }
+
     public class MainframeStartTests
     {
-        /// <summary>Starts the suite with its user data under data and waits for it to end well.</summary>
-        internal static void Run(string data)
+        /// <summary>Starts the suite (on project, if given) with its user data under data and waits for it to end well.</summary>
+        internal static void Run(string data, string project = null)
         {
             string dir = Path.GetDirectoryName(typeof(MainframeStartTests).Assembly.Location);
-            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "Mileria.GXW3.Mainframe.exe") + "\"") { UseShellExecute = false };
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "Mileria.GXW3.Mainframe.exe") + "\"" + (project == null ? "" : " \"" + project + "\"")) { UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             start.EnvironmentVariables["XDG_DATA_HOME"] = data;
             // The preloader's other work (its type loading) still runs on its own thread while
@@ -77,6 +117,36 @@ namespace Mainframe.Tests
                     Assert.Equal(0, process.ExitCode);
                     break;
                 }
+            }
+        }
+
+        // The first start, with no argument, makes a new project in the user's local data folder
+        // and saves it there on close; started again with that file, it opens it with its
+        // programs (SUB, added in the first start, among them), and the Window menu's ladder
+        // window opens over its ladder body.
+        [Fact]
+        public void AProjectSavedOnCloseOpensAgainAndTheLadderWindowOpensOverItsBody()
+        {
+            string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string lists = Path.Combine(data, "MELVIRIX", "SWnDN-GPPW3");
+            Directory.CreateDirectory(lists);
+            try
+            {
+                File.WriteAllText(Path.Combine(lists, "Service.config"), "<Services><Service Key=\"Mainframe.Tests.IProjectScreen\" /></Services>");
+                Run(data);
+                string file = Path.Combine(lists, "Project.gx3");
+                Assert.Equal(new[] { "MAIN,ST" }, File.ReadAllLines(Path.Combine(data, "project.txt")));
+                Assert.True(File.Exists(file));
+
+                // The child frame list the first start saved holds only what its preloader reached
+                // before the window closed: the next start reads the installed one.
+                File.Delete(Path.Combine(lists, "ChildFrame.config"));
+                Run(data, file);
+                Assert.Equal(new[] { "MAIN,ST,SUB", "LadderEditorProxy True MAIN" }, File.ReadAllLines(Path.Combine(data, "project.txt")));
+            }
+            finally
+            {
+                Directory.Delete(data, true);
             }
         }
 
