@@ -55,6 +55,19 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Plugin
         /// <summary>The editor control the window hosts, null when no ladder body is open.</summary>
         public LDEditorControl Editor => m_Control;
 
+        /// <summary>
+        /// The editor keeps its edits in the body's open transaction until the host commits them
+        /// when it saves the project; the suite saves on close, so the window commits them then.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (Initialized)
+            {
+                m_Control.Commit();
+            }
+            base.OnFormClosing(e);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && m_Control != null)

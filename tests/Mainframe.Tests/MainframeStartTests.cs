@@ -4,7 +4,16 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Mileria.GXW3.Domain.Managed.Grid;
+using Mileria.GXW3.Domain.Managed.Lang;
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
+using Mileria.GXW3.Domain.Managed.Mil;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.ServiceBus.Managed;
+using Mileria.GXW3.Utility.Managed.Translator.Lang;
+using Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder;
 using Xunit;
 
 namespace Mainframe.Tests
@@ -54,9 +63,9 @@ namespace Mainframe.Tests
     }
 
     // A screen service the start's preloader creates (listed like the sample screen). Run inside
-    // the started program over the project it opened: a project without the program SUB gets one
-    // (the first start); else the Window menu's ladder window is opened and what it shows is
-    // noted (the next start). Either way the main window is closed then, which saves the project.
+    // the started program over the project it opened, with the Window menu's ladder window open:
+    // a project without the program SUB gets one and a line in the ladder body (the first start);
+    // else what the ladder window shows is noted (the next start). Either way the main window is closed then, which saves the project.
     public interface IProjectScreen : IService { }
     public class ProjectScreen : Form, IProjectScreen
     {
@@ -74,16 +83,25 @@ namespace Mainframe.Tests
                         var project = provider.FindRoot("Project");
                         var programs = project.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.PrgPou);
                         lines.Add(string.Join(",", programs.Select(p => p.Name)));
+                        main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First().DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "ILadderEditor").PerformClick();
+                        Form ladder = main.MdiChildren.Single();
+                        var body = (ILdBody)project.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LdBody);
                         if (programs.All(p => p.Name != "SUB"))
                         {
                             provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.PrgPou, "SUB", programs[0].Parent);
+                            // A line (contact X0, coil Y0) written into the body the ladder window
+                            // holds open, as its entry writes one, left for the save to commit.
+                            var line = new GuidId();
+                            body.InsertBlock(body.GetBlockItemsList(0, 10, SearchDirection.Forward, true, null).Single().Id, line, (int)BlockType.CIRCUIT, true, true, -1, -1, false);
+                            var circuit = new CircuitBlockGrid(line);
+                            var bit = new MilArgSpec(VariableType.ANY_BOOL, -1, MilArgType.None);
+                            circuit.SetCell(new GridPos(1, 0), new SingleCellElementCell(new CircuitElement(new CircuitElementContactOperatorArg(CircuitElementContactOperatorArg.AContactOperator, MilCondType.Always, bit), new CircuitElementVariableArg(new Device(DeviceSymbol.X, 0)))));
+                            circuit.SetCell(new GridPos(2, 0), new SingleCellElementCell(new CircuitElement(new CircuitElementCoilOperatorArg(CircuitElementCoilOperatorArg.CoilOperator, MilCondType.Always, bit), new CircuitElementVariableArg(new Device(DeviceSymbol.Y, 0)))));
+                            body.UpdateBlock(line, new GridToScriptTranslator(new EntityTranslatorContext()).Translate(circuit), false, false);
                         }
                         else
                         {
-                            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First().DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "ILadderEditor").PerformClick();
-                            Form ladder = main.MdiChildren.Single();
-                            var body = project.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LdBody);
-                            lines.Add(ladder.GetType().Name + " " + ladder.GetType().GetProperty("Initialized").GetValue(ladder) + " " + body.Parent.Name);
+                            lines.Add(ladder.GetType().Name + " " + ladder.GetType().GetProperty("Initialized").GetValue(ladder) + " " + body.Parent.Name + " " + body.GetBlockCount(string.Empty));
                         }
                     }
                     File.WriteAllLines(Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "project.txt"), lines);
@@ -123,7 +141,7 @@ namespace Mainframe.Tests
         // The first start, with no argument, makes a new project in the user's local data folder
         // and saves it there on close; started again with that file, it opens it with its
         // programs (SUB, added in the first start, among them), and the Window menu's ladder
-        // window opens over its ladder body.
+        // window opens over its ladder body, with the line written in it in the first start.
         [Fact]
         public void AProjectSavedOnCloseOpensAgainAndTheLadderWindowOpensOverItsBody()
         {
@@ -142,7 +160,7 @@ namespace Mainframe.Tests
                 // before the window closed: the next start reads the installed one.
                 File.Delete(Path.Combine(lists, "ChildFrame.config"));
                 Run(data, file);
-                Assert.Equal(new[] { "MAIN,ST,SUB", "LadderEditorProxy True MAIN" }, File.ReadAllLines(Path.Combine(data, "project.txt")));
+                Assert.Equal(new[] { "MAIN,ST,SUB", "LadderEditorProxy True MAIN 2" }, File.ReadAllLines(Path.Combine(data, "project.txt")));
             }
             finally
             {
