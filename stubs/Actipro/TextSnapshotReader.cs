@@ -37,7 +37,8 @@ namespace ActiproSoftware.Text.Implementation
         }
         private int IndexBefore { get { for (int i = tokens.Count - 1; i >= 0; i--) if (tokens[i].StartOffset < offset) return i; return -1; } }
 
-        public IToken Token { get { int i = Index; return i < 0 ? null : tokens[i]; } }
+        /// <summary>The token holding the offset; at the end of the snapshot the last one (an empty default token when it has none).</summary>
+        public IToken Token { get { int i = Index; return i >= 0 ? tokens[i] : offset < snapshot.Length ? null : tokens.Count > 0 ? tokens[tokens.Count - 1] : new Lexing.Implementation.SimpleToken(offset, 0, 0, "Default", null); } }
         public string TokenText { get { var t = Token; return t == null ? "" : snapshot.GetSubstring(t.StartOffset, t.Length); } }
         public ITextSnapshotLine SnapshotLine => snapshot.Lines[snapshot.OffsetToPosition(offset).Line];
         public bool IsAtSnapshotStart => offset == 0;

@@ -109,5 +109,25 @@ namespace Controls.Tests
             language.GetMouseHoverQuickInfo(editor, elsewhere.StartOffset, ref target, ref elsewhere);
             Assert.Empty(messages);
         }
+
+        // The ST editor asks for the identifier at the caret whenever it loses focus (its cross
+        // reference): at the end of the text it is the last one; an empty body (a new program's)
+        // has none.
+        [Fact]
+        public void IdentifierAtTheCaretIsTheLastOneAtTheEndAndNoneInAnEmptyBody()
+        {
+            using (var control = new TextEditCtrl())
+            {
+                foreach (string text in new[] { "count := done", "" })
+                {
+                    control.SetDocumentHolder(Open(text, 3), ViewColumn.Left);
+                    control.MoveCaret(0, text.Length, ViewColumn.Left);
+                    string token = "";
+                    int offset = 0;
+                    Assert.Equal(text != "", control.GetSelectedIdentifierToken(false, ref token, ref offset));
+                    Assert.Equal(text == "" ? "" : "done", token);
+                }
+            }
+        }
     }
 }
