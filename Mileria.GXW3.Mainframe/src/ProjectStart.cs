@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
+using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
+using Mileria.GXW3.HardwareInfo.Native;
+using Mileria.GXW3.Controller.Project.Native.DataOperation;
 using Mileria.GXW3.Resident.Managed.Base;
 using Mileria.GXW3.ServiceBus.Managed;
 using Db = Mileria.GXW3.Entity.Native.Database;
@@ -36,11 +40,20 @@ namespace Mileria.GXW3.Mainframe
         /// </summary>
         public static IRoot Open(string file)
         {
+            PutParameterTables();
             string work = WorkFolder(file);
             Directory.CreateDirectory(work);
             using (EntityProvider provider = new EntityProvider())
             {
-                return File.Exists(file) ? provider.CreateRoot(file, work, "Project") : CreateNew(provider, work);
+                IRoot project = File.Exists(file) ? provider.CreateRoot(file, work, "Project") : CreateNew(provider, work);
+                // What the engine sets on the memory card parameter when the project opens (a
+                // saved file holds neither): the open CPU and the parameter's data.
+                var card = (IParameterInfo)project.FindFirstDescendant(Types.ParameterMemoryCard);
+                Db.SetValue(Db.Get(((IElement)card).Id), "OpenCpuInfo", new Mileria.GXW3.Utility.Managed.Parameter.ST_PARAM_CPU_INFO(1));
+                var boot = new Mileria.GXW3.Utility.Managed.Parameter.CGCParam_IntermediateParam_UInteger();
+                boot.SetUInteger(0);
+                card.SetParameterData(MemoryCardBootNode, boot);
+                return project;
             }
         }
 
@@ -60,6 +73,8 @@ namespace Mileria.GXW3.Mainframe
             // data list reads every element of that number as.)
             IElement cpus = provider.CreateElement(Types.ParameterInfo, "ParameterCpuFolder", project);
             Db.SetValue(Db.Get(provider.CreateElement(Types.ParameterOwnCpuInfo, "ParameterOwnCpuInfo", cpus).Id), "UnitName", "R08SFCPU");
+            // The CPU's memory card parameter, which the memory card dialog (244) edits.
+            Db.SetValue(Db.Get(provider.CreateElement(Types.ParameterMemoryCard, "ParameterMemoryCard", cpus).Id), "UnitName", "R08SFCPU");
             provider.CreateElement(Types.ParameterSystemFolder, "ParameterSystemFolder", project);
             IElement options = provider.CreateElement(OptionTypes.OptionFolder, "Option", project);
             provider.CreateElement(OptionTypes.CommonOption, "Common", options);
@@ -106,6 +121,32 @@ namespace Mileria.GXW3.Mainframe
             provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.Library.Types.UnitFB, "UnitFB", project);
             provider.CreateElement(Types.StructureFolder, "Structured Data Types", project);
             return project;
+        }
+
+        /// <summary>The memory card parameter's one item (its boot operation) and node.</summary>
+        const uint MemoryCardBootNode = 1;
+
+        /// <summary>
+        /// The screen tables of the memory card parameter in the parameter data engine, as the
+        /// installed engine holds them: its group, shown by the simple parameter editor (267).
+        /// </summary>
+        static void PutParameterTables()
+        {
+            ParameterDataEngine.Put(null, "GetWndInfo_Group", new List<ST_PARAM_WNDINFO_GROUP>
+            {
+                new ST_PARAM_WNDINFO_GROUP { wGroupID = 1, wCategoryID = 1, szItemName = "Boot setting", dwJumpItemID = MemoryCardBootNode },
+            }, "R08SFCPU", "MemoryCard");
+            var row = new ST_PARAM_WNDINFO_SIMPLE_ITEM();
+            row.Clear();
+            row.wGroupID = 1;
+            row.dwItemID = row.dwNodeID = MemoryCardBootNode;
+            row.szItemName = "Boot operation";
+            row.wItemType = 0x0003;
+            DataOperationEngine.Put("GetParameterDataSimpleItemInfoByOption", new List<ST_PARAM_WNDINFO_SIMPLE_ITEM> { row }, "R08SFCPU", "");
+            ParameterDataEngine.Put(null, "GetWndInfo_PartsEditor", new List<ST_PARAM_PARTSEDITOR_INFO>
+            {
+                new ST_PARAM_PARTSEDITOR_INFO { dwEditorType = 1, szDllName = "Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.dll", szClassName = "Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.SimpleParameterControl" },
+            });
         }
 
         /// <summary>Starts the residents (212, 213, 214) over the open project, as the project open command does.</summary>

@@ -55,7 +55,7 @@ namespace Mainframe.Tests
 
     // A screen service the start's preloader creates (listed like the sample screen). Run inside
     // the started program over the project it opened: a project without the program SUB gets one
-    // (the first start); else the Window menu's ladder window is opened and what it shows is
+    // (the first start); else the Window menu's memory card dialog and ladder window are opened and what they show is
     // noted (the next start). Either way the main window is closed then, which saves the project.
     public interface IProjectScreen : IService { }
     public class ProjectScreen : Form, IProjectScreen
@@ -80,6 +80,17 @@ namespace Mainframe.Tests
                         }
                         else
                         {
+                            // The memory card dialog (modal): its groups are noted, and Cancel closes it.
+                            var cancel = new System.Windows.Forms.Timer { Interval = 500 };
+                            cancel.Tick += (s, a) =>
+                            {
+                                cancel.Stop();
+                                Form card = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "MemoryCardForm");
+                                lines.Add(string.Join(",", ((TreeView)card.Controls.Find("TreeView_Parameter", true).Single()).Nodes.Cast<TreeNode>().Select(n => n.Text)));
+                                card.CancelButton.PerformClick();
+                            };
+                            cancel.Start();
+                            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First().DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "IMemoryCardDialog").PerformClick();
                             main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First().DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "ILadderEditor").PerformClick();
                             Form ladder = main.MdiChildren.Single();
                             var body = project.FindFirstDescendant(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LdBody);
@@ -123,7 +134,7 @@ namespace Mainframe.Tests
         // The first start, with no argument, makes a new project in the user's local data folder
         // and saves it there on close; started again with that file, it opens it with its
         // programs (SUB, added in the first start, among them), and the Window menu's ladder
-        // window opens over its ladder body.
+        // window opens over its ladder body, its memory card dialog over the memory card parameter.
         [Fact]
         public void AProjectSavedOnCloseOpensAgainAndTheLadderWindowOpensOverItsBody()
         {
@@ -142,7 +153,7 @@ namespace Mainframe.Tests
                 // before the window closed: the next start reads the installed one.
                 File.Delete(Path.Combine(lists, "ChildFrame.config"));
                 Run(data, file);
-                Assert.Equal(new[] { "MAIN,ST,SUB", "LadderEditorProxy True MAIN" }, File.ReadAllLines(Path.Combine(data, "project.txt")));
+                Assert.Equal(new[] { "MAIN,ST,SUB", "Boot setting", "LadderEditorProxy True MAIN" }, File.ReadAllLines(Path.Combine(data, "project.txt")));
             }
             finally
             {
