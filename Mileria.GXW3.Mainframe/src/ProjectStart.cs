@@ -65,7 +65,8 @@ namespace Mileria.GXW3.Mainframe
             provider.CreateElement(OptionTypes.CommonOption, "Common", options);
             ((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.IOption)provider.CreateElement(OptionTypes.LadderOption, "Ladder", options))["ActiveCircuitEditMode"] = true;
             provider.CreateElement(OptionTypes.LabelOption, "Label", options);
-            provider.CreateElement(OptionTypes.DeviceCommentOption, "DeviceComment", options);
+            // The device comment option with the longest comment the editor keeps (the comment columns' 1024 characters).
+            Db.SetValue(Db.Get(provider.CreateElement(OptionTypes.DeviceCommentOption, "DeviceComment", options).Id), "MaxDevCmntLength", 1024);
             provider.CreateElement(OptionTypes.StOption, "St", options);
             provider.CreateElement(OptionTypes.Option, "Sfc", options);
             provider.CreateElement(Types.ConvertData, "ConvertData", project);

@@ -16,7 +16,8 @@ namespace Syncfusion.Windows.Forms.Grid
 
         public GridControlBase Grid { get; }
         public GridCellModelBase Model { get; }
-        public Control Control => Grid;
+        /// <summary>The control the cell is edited in: the grid itself for cells edited without one.</summary>
+        public virtual Control Control => Grid;
         public GridCurrentCell CurrentCell => (Grid as GridControl)?.CurrentCell;
         public bool IsEditing => CurrentCell != null && CurrentCell.IsEditing;
         protected IList<GridCellButton> Buttons => m_buttons;
@@ -114,10 +115,61 @@ namespace Syncfusion.Windows.Forms.Grid
                 {
                     m_textBox = new GridOriginalTextBoxControl { BorderStyle = BorderStyle.None, Visible = false };
                     m_textBox.LostFocus += TextBoxLostFocus;
+                    m_textBox.TextChanged += (s, e) => { if (IsEditing) CurrentCell.IsModified = true; };
+                    m_textBox.KeyDown += (s, e) => (Grid as GridControl)?.RaiseControlKeyDown(e);
                     Grid.Controls.Add(m_textBox);
                 }
                 return m_textBox;
             }
+        }
+
+        public override Control Control => TextBox;
+
+        /// <summary>Lays the TextBox over the current cell with the cell's text and font, and focuses it.</summary>
+        protected override void OnBeginEdit()
+        {
+            if (DisableTextBox) return;
+            int row = CurrentCell.RowIndex, col = CurrentCell.ColIndex;
+            GridStyleInfo style = Grid.GetViewStyleInfo(row, col);
+            TextBox.Font = style.GdipFont;
+            TextBox.MaxLength = style.MaxLength > 0 ? style.MaxLength : 32767;
+            TextBox.Text = style.Text;
+            TextBox.Bounds = GetCellLayout(row, col, style).TextRectangle;
+            TextBox.Visible = true;
+            TextBox.BringToFront();
+            TextBox.Focus();
+            CurrentCell.HasControlFocus = true;
+        }
+
+        /// <summary>Takes the TextBox away once editing has ended, the focus back on the grid.</summary>
+        internal void HideTextBox()
+        {
+            if (m_textBox == null || !m_textBox.Visible) return;
+            CurrentCell.HasControlFocus = false;
+            if (m_textBox.Focused) Grid.Focus();
+            m_textBox.Visible = false;
+        }
+
+        /// <summary>A character typed on the current cell starts editing it with that character; F2 with its text.</summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (IsEditing || char.IsControl(e.KeyChar) || DisableTextBox || !CurrentCell.BeginEdit()) return;
+            ControlText = e.KeyChar.ToString();
+            TextBox.Select(TextBox.TextLength, 0);
+            e.Handled = true;
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.F2 || IsEditing || DisableTextBox || !CurrentCell.BeginEdit()) return;
+            TextBox.Select(TextBox.TextLength, 0);
+            e.Handled = true;
+        }
+
+        /// <summary>A double-click on the current cell starts editing it.</summary>
+        protected override void OnDoubleClick(int rowIndex, int colIndex, MouseEventArgs e)
+        {
+            if (!IsEditing && !DisableTextBox) CurrentCell.BeginEdit();
         }
 
         /// <summary>True while the cell draws as text only (no TextBox to type in).</summary>

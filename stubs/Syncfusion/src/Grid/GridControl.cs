@@ -353,7 +353,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
         public override GridStyleInfo GetViewStyleInfo(int rowIndex, int colIndex) => this[rowIndex, colIndex];
 
-        /// <summary>The cell as drawn: its stored contents, then what QueryCellInfo says.</summary>
+        /// <summary>The cell as drawn: its stored contents, then what QueryCellInfo says, with the model of its type.</summary>
         public GridStyleInfo this[int rowIndex, int colIndex]
         {
             get
@@ -364,6 +364,8 @@ namespace Syncfusion.Windows.Forms.Grid
                 var args = new GridQueryCellInfoEventArgs(rowIndex, colIndex, style);
                 RaiseQueryCellInfo(args);
                 QueryCellInfo?.Invoke(this, args);
+                // The cell model is the one of the cell's type.
+                if (style.CellType != null && CellModels.TryGetValue(style.CellType, out GridCellModelBase model)) style.CellModel = model;
                 return style;
             }
         }
@@ -463,7 +465,11 @@ namespace Syncfusion.Windows.Forms.Grid
                 if (ClickCellButton(e.Location, row, col)) return;
                 MouseDownInCell(e, row, col);
                 Selections.Clear();
-                CurrentCell.Activate(row, Math.Max(1, col));
+                GridCellActivateAction edit = ActivateCurrentCellBehavior;
+                if (CurrentCell.Activate(row, Math.Max(1, col)) && (edit == GridCellActivateAction.SelectAll || edit == GridCellActivateAction.ClickOnCell || edit == GridCellActivateAction.PositionCaret))
+                {
+                    CurrentCell.BeginEdit(edit == GridCellActivateAction.SelectAll);
+                }
             }
         }
 
@@ -475,6 +481,7 @@ namespace Syncfusion.Windows.Forms.Grid
                 var args = new GridCellClickEventArgs(row, col, e);
                 RaiseCellDoubleClick(args);
                 CellDoubleClick?.Invoke(this, args);
+                if (row == CurrentCell.RowIndex && col == CurrentCell.ColIndex && ActivateCurrentCellBehavior != GridCellActivateAction.None) CurrentCell.Renderer?.RaiseDoubleClick(row, col, e);
             }
         }
 
@@ -510,10 +517,24 @@ namespace Syncfusion.Windows.Forms.Grid
                 || (key == Keys.Tab && WantTabKey) || (key == Keys.Escape && WantEscapeKey) || base.IsInputKey(keyData);
         }
 
+        /// <summary>Characters typed on the grid are its own (they start editing the current cell), not menu mnemonics.</summary>
+        protected override bool IsInputChar(char charCode) => true;
+
+        /// <summary>A key in the current cell's TextBox: the grid's key handlers see it first; Enter ends the edit, Escape cancels it.</summary>
+        internal void RaiseControlKeyDown(KeyEventArgs e)
+        {
+            RaiseCurrentCellKeyDown(e);
+            CurrentCellKeyDown?.Invoke(this, e);
+            if (e.Handled || (e.KeyCode != Keys.Return && e.KeyCode != Keys.Escape)) return;
+            if (e.KeyCode == Keys.Escape) CurrentCell.CancelEdit(); else CurrentCell.EndEdit();
+            e.Handled = true;
+        }
+
         protected override void OnKeyDown(KeyEventArgs e)
         {
             RaiseCurrentCellKeyDown(e);
             CurrentCellKeyDown?.Invoke(this, e);
+            if (!e.Handled && CurrentCell.HasCurrentCell) CurrentCell.Renderer?.RaiseKeyDown(e);
             if (!e.Handled)
             {
                 if (e.KeyData == (Keys.Control | Keys.C))

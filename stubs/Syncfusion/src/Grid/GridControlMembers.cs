@@ -219,7 +219,11 @@ namespace Syncfusion.Windows.Forms.Grid
     }
 
     /// <summary>The TextBox the current cell is edited in.</summary>
-    public class GridOriginalTextBoxControl : TextBox { }
+    public class GridOriginalTextBoxControl : TextBox
+    {
+        /// <summary>Enter and Escape reach the grid's key handlers rather than the form's buttons.</summary>
+        protected override bool IsInputKey(Keys keyData) => (keyData & Keys.KeyCode) == Keys.Return || (keyData & Keys.KeyCode) == Keys.Escape || base.IsInputKey(keyData);
+    }
 
     public partial class GridCurrentCellControlKeyMessageEventArgs
     {

@@ -624,7 +624,8 @@ namespace Syncfusion.Windows.Forms.Grid
         }
 
         protected virtual void OnCellClick(GridCellClickEventArgs e) { }
-        public virtual void OnCurrentCellKeyPress(KeyPressEventArgs e) { }
+        /// <summary>A character typed on the current cell goes to its renderer (a text cell starts editing).</summary>
+        public virtual void OnCurrentCellKeyPress(KeyPressEventArgs e) { if (!e.Handled) CurrentCell.Renderer?.RaiseKeyPress(e); }
 
         internal void RaiseCellMouseMove(MouseEventArgs e)
         {
