@@ -150,7 +150,7 @@ namespace Syncfusion.Windows.Forms.Grid
             m_textBox.Visible = false;
         }
 
-        /// <summary>A character typed on the current cell starts editing it with that character; F2 with its text.</summary>
+        /// <summary>A character typed on the current cell starts editing it with that character.</summary>
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             if (IsEditing || char.IsControl(e.KeyChar) || DisableTextBox || !CurrentCell.BeginEdit()) return;
@@ -159,6 +159,7 @@ namespace Syncfusion.Windows.Forms.Grid
             e.Handled = true;
         }
 
+        /// <summary>F2 starts editing the current cell with its text, the caret at the end.</summary>
         protected override void OnKeyDown(KeyEventArgs e)
         {
             if (e.KeyCode != Keys.F2 || IsEditing || DisableTextBox || !CurrentCell.BeginEdit()) return;
