@@ -4821,7 +4821,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             // 
             // Column_Check
             // 
-            this.Column_Check.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            // Flat, as Mono's check box cell refuses Popup (the two draw alike).
+            this.Column_Check.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.Column_Check.HeaderText = "Column_Check";
             this.Column_Check.Name = "Column_Check";
             this.Column_Check.Resizable = System.Windows.Forms.DataGridViewTriState.False;

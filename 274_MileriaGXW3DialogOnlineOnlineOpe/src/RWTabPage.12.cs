@@ -840,9 +840,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             DataGridViewDisableButtonCell cell = new DataGridViewDisableButtonCell();
 
             // With UseColumnTextForButtonValue set, the grid shows the column's text rather than
-            // this Value.
-            cell.UseColumnTextForButtonValue = true;
+            // this Value (set first: Mono's cell reads its column's text on the set, and a new
+            // cell has no column yet).
             cell.Value = m_pcReadWriteCtrl.GetString(GXW3StringID.STRID_GXW3_0002_000005);    // "詳細"
+            cell.UseColumnTextForButtonValue = true;
             cell.ReadOnly = false ;
             cell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
             cell.Style.BackColor = Color.LightGray;

@@ -68,14 +68,17 @@ namespace Mileria.GXW3.Mainframe
             Db.SetValue(Db.Get(prj.Id), "PCType", 0x4802);
             Db.SetValue(Db.Get(prj.Id), "PCSeries", 1);
             Db.SetValue(Db.Get(prj.Id), "PCTypeString", "R08SFCPU");
-            // The CPU parameter folder with the own CPU info, and the system parameter folder. (No
-            // unit folder: its type number is also the rotary cutter profile's, which the profile
-            // data list reads every element of that number as.)
+            // The CPU parameter folder with the own CPU info. (No unit folder: its type number is
+            // also the rotary cutter profile's, which the profile data list reads every element of
+            // that number as. No system parameter folder either: the system parameter dialog finds
+            // the CPU under the unit folder and the engine's pages for it, and with no folder it
+            // shows nothing.)
             IElement cpus = provider.CreateElement(Types.ParameterInfo, "ParameterCpuFolder", project);
             Db.SetValue(Db.Get(provider.CreateElement(Types.ParameterOwnCpuInfo, "ParameterOwnCpuInfo", cpus).Id), "UnitName", "R08SFCPU");
+            // The CPU's device settings (the PLC format controller makes the CPU parameter blocks of them).
+            provider.CreateElement(Types.ParameterInfo, "DeviceSettings", cpus);
             // The CPU's memory card parameter, which the memory card dialog (244) edits.
             Db.SetValue(Db.Get(provider.CreateElement(Types.ParameterMemoryCard, "ParameterMemoryCard", cpus).Id), "UnitName", "R08SFCPU");
-            provider.CreateElement(Types.ParameterSystemFolder, "ParameterSystemFolder", project);
             IElement options = provider.CreateElement(OptionTypes.OptionFolder, "Option", project);
             provider.CreateElement(OptionTypes.CommonOption, "Common", options);
             ((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.IOption)provider.CreateElement(OptionTypes.LadderOption, "Ladder", options))["ActiveCircuitEditMode"] = true;
@@ -118,6 +121,8 @@ namespace Mileria.GXW3.Mainframe
                 }
             }
             provider.CreateElement(Types.FbFunFolder, "FB/FUN", project);
+            // The functions folder, where the online operation dialogs keep their settings.
+            provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.Types.FunctionsFolder, "Functions", project);
             // The unit FB library, which the ST editor's auto-complete listens to.
             provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.Library.Types.UnitFB, "UnitFB", project);
             provider.CreateElement(Types.StructureFolder, "Structured Data Types", project);

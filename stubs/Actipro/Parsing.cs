@@ -138,9 +138,11 @@ namespace ActiproSoftware.Text.Parsing.Implementation
             while (true)
             {
                 IParseRequest next;
+                // gate before queue, as WaitForParse takes them (the other order deadlocks with it)
+                lock (gate)
                 lock (queue)
                 {
-                    if (queue.Count == 0) { lock (gate) { running--; Monitor.PulseAll(gate); } return; }
+                    if (queue.Count == 0) { running--; Monitor.PulseAll(gate); return; }
                     next = queue[0];
                     queue.RemoveAt(0);
                     CurrentParseRequest = next;

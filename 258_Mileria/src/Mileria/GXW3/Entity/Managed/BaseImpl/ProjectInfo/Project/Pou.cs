@@ -152,8 +152,27 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         }
     }
 
-    /// <summary>A program file of the project, the same element as the navigation tree's program file.</summary>
-    public class ProgramFile : TreeView.ProgramFile
+    /// <summary>
+    /// A program file of the project, the same element as the navigation tree's program file; it
+    /// is compiled as a whole (the PLC data operations read its compiled flag), its usage values
+    /// kept as CompilableData keeps them.
+    /// </summary>
+    public class ProgramFile : TreeView.ProgramFile, ICompilableData
     {
+        public virtual bool IsUsedFbFunPou() { return GetValue("UsedFbFunPou", default(bool)); }
+
+        public virtual bool IsUsedFbFunPou_SupportedSafety() { return GetValue("UsedFbFunPou_SupportedSafety", default(bool)); }
+
+        public virtual bool IsUsedFbFunPouByTarget(System.Collections.Generic.List<ulong> listTarget)
+        {
+            foreach (var v in GetValue("UsedFbFunPouByTarget", new System.Collections.Generic.List<ulong>())) listTarget.Add(v);
+            return GetValue<object>("UsedFbFunPouByTarget", null) != null;
+        }
+
+        public virtual bool UnusedByOtherFlag
+        {
+            get { return GetValue("UnusedByOtherFlag", default(bool)); }
+            set { SetValue("UnusedByOtherFlag", value); }
+        }
     }
 }

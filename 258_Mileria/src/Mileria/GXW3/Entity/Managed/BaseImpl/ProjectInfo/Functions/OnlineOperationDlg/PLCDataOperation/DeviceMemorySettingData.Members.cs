@@ -20,7 +20,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
         public virtual void GetDeviceMemoryData(string szDevMemName, out global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.DeviceMemoryItemDataList DeviceMemoryInfo)
         {
             string key = "DeviceMemoryData|" + szDevMemName;
-            DeviceMemoryInfo = GetValue(key, default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.DeviceMemoryItemDataList));
+            // With none stored, an empty list (the dialog reads its items at once).
+            DeviceMemoryInfo = GetValue(key, default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.DeviceMemoryItemDataList))
+                ?? new global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.DeviceMemoryItemDataList { ItemDataList = new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.DeviceMemoryItemData>() };
         }
 
         public virtual void GetPCDevMemName(out string DevMemName)

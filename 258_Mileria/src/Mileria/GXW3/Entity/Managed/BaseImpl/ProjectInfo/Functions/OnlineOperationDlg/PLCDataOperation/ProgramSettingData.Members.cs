@@ -7,7 +7,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
         public virtual void GetProgramData(int iKind, out global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.ProgramItemDataList ProgramInfo)
         {
             string key = "ProgramData|" + iKind;
-            ProgramInfo = GetValue(key, default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.ProgramItemDataList));
+            // With none stored, an empty list (the dialog reads its items at once).
+            ProgramInfo = GetValue(key, default(global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.ProgramItemDataList))
+                ?? new global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.ProgramItemDataList { ItemDataList = new global::System.Collections.Generic.List<global::Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.ProgramItemData>() };
         }
 
         public virtual bool GetUnsavedStateFlag()
