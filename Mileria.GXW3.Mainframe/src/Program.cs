@@ -38,17 +38,19 @@ namespace Mileria.GXW3.Mainframe
                     string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MELVIRIX", "SWnDN-GPPW3");
                     IRoot user = provider.CreateRoot("", dir, "User");
                     var colorFont = (Mileria.GXW3.Entity.Managed.Base.User.IColorFontInfo)provider.CreateElement(UserTypes.ColorFontInfo, "ColorFontInfo", user);
-                    // The fonts of the ladder editor (1), the device comment editor (6) and the device memory windows (7).
-                    foreach (uint function in new uint[] { 1, 6, 7 })
+                    // The fonts of the ladder editor (1), the device comment editor (6), the device memory windows (7) and the binary watch (9).
+                    foreach (uint function in new uint[] { 1, 6, 7, 9 })
                     {
                         colorFont.SetColorFontData(new Mileria.GXW3.Entity.Managed.Base.User.ColorFontData { dwFunctionID = function, font = new Mileria.GXW3.Entity.Managed.Base.User.LOGFONT { lfHeight = -13, lfWeight = 400, lfFaceName = "DejaVu Sans" } });
                     }
                     provider.CreateElement(UserTypes.CultureInfo, "CultureInfo", user);
-                    // The mainframe and undefined-label dialog settings the editors read, and the PLC
-                    // data operation settings the ST resident (214) listens to.
+                    // The mainframe and undefined-label dialog settings the editors read, the PLC
+                    // data operation settings the ST resident (214) listens to, and the binary watch's
+                    // registered labels (010).
                     provider.CreateElement(FunctionTypes.Mainframe, "Mainframe", user);
                     provider.CreateElement(FunctionTypes.UnDefineLabelSetDlg, "UnDefineLabelSetDlg", user);
                     provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.Types.OnlineOperationPLCDataOperation, "PLCDataOperation", user);
+                    provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg.Types.BinaryWatch, "BinaryWatch", user);
                 }
                 // The product root: the suite's environment (installation folder and version).
                 if (provider.FindRoot("Product") == null)
