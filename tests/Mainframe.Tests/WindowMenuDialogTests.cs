@@ -8,14 +8,16 @@ using Xunit;
 
 namespace Mainframe.Tests
 {
-    // Run inside the started program: opens the forced ON/OFF dialog (251) from the Window menu,
-    // closes it, notes what happened (errors, the close message the main window received) and
-    // closes the main window.
+    // Run inside the started program: opens the forced ON/OFF dialog (251) and then the binary
+    // watch (010) from the Window menu, closes each, notes what happened (errors, the close message
+    // the main window received) and closes the main window.
     public interface IDialogCloser : IService { }
     public class DialogCloser : Form, IDialogCloser, IMessageFilter
     {
         readonly string _log = Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "closed.txt");
+        readonly string[][] _dialogs = { new[] { "IModValForcedONOFF", "ModValForcedONOFF" }, new[] { "IBinaryWatch", "BinaryWatchDialog" } };
         IntPtr _dialog;
+        string _name;
 
         public DialogCloser()
         {
@@ -29,7 +31,7 @@ namespace Mainframe.Tests
 
         public bool PreFilterMessage(ref Message m)
         {
-            if (m.Msg == 0x850C) File.AppendAllText(_log, "main window got 0x850C from " + (m.WParam == _dialog ? "the dialog" : "another window") + " to " + Control.FromHandle(m.HWnd)?.GetType().Name + "\n");
+            if (m.Msg == 0x850C) File.AppendAllText(_log, "main window got 0x850C from " + (m.WParam == _dialog ? _name : "another window") + " to " + Control.FromHandle(m.HWnd)?.GetType().Name + "\n");
             return false;
         }
 
@@ -39,21 +41,30 @@ namespace Mainframe.Tests
             Application.ThreadException += (s, a) => File.AppendAllText(_log, a.Exception.GetType().Name + ": " + a.Exception.Message + "\n");
             Application.AddMessageFilter(this);
             Form main = MdiParent;
-            ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "IModValForcedONOFF").PerformClick();
-            Form dialog = Application.OpenForms.Cast<Form>().First(f => f.GetType().Name == "ModValForcedONOFF");
-            _dialog = dialog.Handle;
+            Form dialog = null;
             int step = 0;
             var timer = new System.Windows.Forms.Timer { Interval = 500 };
             timer.Tick += (sender, args) =>
             {
-                if (step++ == 0)
+                if (step % 2 == 1)
                 {
                     dialog.Close();
-                    return;
                 }
-                timer.Stop();
-                File.AppendAllText(_log, "disposed " + dialog.IsDisposed + "\n");
-                main.Close();
+                else
+                {
+                    if (dialog != null) File.AppendAllText(_log, _name + " disposed " + dialog.IsDisposed + "\n");
+                    if (step / 2 == _dialogs.Length)
+                    {
+                        timer.Stop();
+                        main.Close();
+                        return;
+                    }
+                    _name = _dialogs[step / 2][1];
+                    ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems.Cast<ToolStripItem>().First(i => i.Text == _dialogs[step / 2][0]).PerformClick();
+                    dialog = Application.OpenForms.Cast<Form>().First(f => f.GetType().Name == _name);
+                    _dialog = dialog.Handle;
+                }
+                step++;
             };
             timer.Start();
         }
@@ -62,7 +73,7 @@ namespace Mainframe.Tests
     public class WindowMenuDialogTests
     {
         [Fact]
-        public void ForcedOnOffDialogFromWindowMenuClosesAndNotifiesMainWindow()
+        public void DialogsFromWindowMenuCloseAndNotifyMainWindow()
         {
             string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             string lists = Path.Combine(data, "MELVIRIX", "SWnDN-GPPW3");
@@ -74,7 +85,7 @@ namespace Mainframe.Tests
                 File.WriteAllText(Path.Combine(lists, "Service.config"), installed.Replace("</Services>", "<Service Key=\"Mainframe.Tests.IDialogCloser\" /></Services>"));
                 MainframeStartTests.Run(data);
                 // The same message is posted when the dialog loses activation.
-                Assert.Equal(new[] { "main window got 0x850C from the dialog to MainFrame", "disposed True" }, File.ReadAllLines(Path.Combine(data, "closed.txt")).Distinct());
+                Assert.Equal(new[] { "main window got 0x850C from ModValForcedONOFF to MainFrame", "ModValForcedONOFF disposed True", "main window got 0x850C from BinaryWatchDialog to MainFrame", "BinaryWatchDialog disposed True" }, File.ReadAllLines(Path.Combine(data, "closed.txt")).Distinct());
             }
             finally
             {
