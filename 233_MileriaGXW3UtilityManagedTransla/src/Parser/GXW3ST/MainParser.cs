@@ -382,9 +382,9 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Parser
             }
             deviceConverter.ConvertToken(token.Location, tokenQueue);
 
-            SymbolTerminal SYMBOL_KW_LPAR = parser.Symbols.Get((int)SymbolConstants.SYMBOL_LPARAN) as SymbolTerminal;
-            // Places the inserted LPAR right after the device text, on the same line. For example,
-            // text of length 3 at column 10 gives column 13.
+            SymbolTerminal SYMBOL_KW_LPAR = parser.Symbols.Get((int)SymbolConstants.SYMBOL_EndOfDeviceSpec) as SymbolTerminal;
+            // Places the inserted EndOfDeviceSpec right after the device text, on the same line. For
+            // example, text of length 3 at column 10 gives column 13.
             Location newLocation = new Location(token.Location.Position + token.Text.Length, token.Location.LineNr, token.Location.ColumnNr + token.Text.Length);
 
             TerminalToken t = new TerminalToken(SYMBOL_KW_LPAR, "", newLocation);
