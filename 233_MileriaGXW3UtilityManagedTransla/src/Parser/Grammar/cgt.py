@@ -3,7 +3,7 @@
 from the .grm sources beside it:  python3 cgt.py <in.grm> <out.cgt>
 
 It reads the line-based .grm format (%name, %case-insensitive, %start, %set, %terminal, %whitespace,
-%nonterminal, %eof, %error directives and `Lhs ::= symbols` rules, `|` lines continuing the last Lhs),
+%commentline, %nonterminal, %eof, %error directives and `Lhs ::= symbols` rules, `|` lines continuing the last Lhs),
 builds one DFA over the scanned terminals (regex -> NFA -> DFA over character sets) and LALR(1) tables,
 and writes them as a CGT v1 file (the format stubs/com.calitha.goldparser/CGTReader.cs reads).
 Symbols and rules are numbered in the order they are declared. Grammar errors end the run with exit
@@ -13,7 +13,7 @@ import struct
 import sys
 from collections import deque
 
-NONTERMINAL, TERMINAL, WHITESPACE, EOF, ERROR = 0, 1, 2, 3, 7
+NONTERMINAL, TERMINAL, WHITESPACE, EOF, COMMENTLINE, ERROR = 0, 1, 2, 3, 6, 7
 SHIFT, REDUCE, GOTO, ACCEPT = 1, 2, 3, 4
 
 
@@ -219,12 +219,13 @@ class Grammar:
                         raise GrammarError(where + 'duplicate symbol name %r' % arg)
                     else:
                         self.symbols[0 if word == '%eof' else 1][0] = arg
-                elif word in ('%set', '%terminal', '%whitespace'):
+                elif word in ('%set', '%terminal', '%whitespace', '%commentline'):
                     rest = strip_comment(rest).strip()
                     if not arg:
                         raise GrammarError(where + word + ' needs a name')
-                    if not rest and word == '%terminal':
-                        self.declare(arg, TERMINAL, None, where)
+                    kind = {'%terminal': TERMINAL, '%whitespace': WHITESPACE, '%commentline': COMMENTLINE}.get(word)
+                    if not rest and kind in (TERMINAL, COMMENTLINE):  # virtual: never scanned
+                        self.declare(arg, kind, None, where)
                         continue
                     if not rest.startswith('=') or not rest[1:].strip():
                         raise GrammarError(where + word + ' %s: "= pattern" expected' % arg)
@@ -234,7 +235,7 @@ class Grammar:
                             raise GrammarError(where + 'set %s defined twice' % arg)
                         self.sets[arg] = self.set_expr(toks, where)
                     else:
-                        self.declare(arg, TERMINAL if word == '%terminal' else WHITESPACE, (toks, where), where)
+                        self.declare(arg, kind, (toks, where), where)
                 else:
                     raise GrammarError(where + 'unknown directive ' + word)
                 continue
