@@ -202,12 +202,14 @@ class Grammar:
             if line.startswith('%'):
                 parts = line.split(None, 2)
                 word = parts[0]
+                if word not in ('%set', '%terminal', '%whitespace', '%commentline'):  # no quotes: a plain '#' cut
+                    parts = line.split('#')[0].split(None, 2)
                 arg = parts[1] if len(parts) > 1 else ''
                 rest = parts[2] if len(parts) > 2 else ''
-                if word == '%case-insensitive':
+                if word == '%case-insensitive' and not arg:
                     self.case_insensitive = True
                 elif word in ('%name', '%start', '%eof', '%error', '%nonterminal'):
-                    if not arg or arg.startswith('#') or rest.split('#')[0].strip():
+                    if not arg or rest:
                         raise GrammarError(where + word + ' takes one name')
                     if word == '%name':
                         self.name = arg
