@@ -71,19 +71,19 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Parser
         {
             switch((SymbolConstants)token.Symbol.Id) {
                 case SymbolConstants.SYMBOL_BitSpec_HexDigit:
-                    this.pre_tokenizer.SeparateToken(token, 1, 2, (int)SymbolConstants.SYMBOL_IntLiteral);
+                    this.pre_tokenizer.SeparateToken(token, 1, 2, (int)SymbolConstants.SYMBOL_HexDigit);
                     return null;
                 case SymbolConstants.SYMBOL_DeviceNameH_HexDigit1:
-                    this.pre_tokenizer.SeparateToken(token, 1, 8, (int)SymbolConstants.SYMBOL_IntLiteral);
+                    this.pre_tokenizer.SeparateToken(token, 1, 8, (int)SymbolConstants.SYMBOL_HexDigit);
                     return null;
                 case SymbolConstants.SYMBOL_DeviceNameH_HexDigit2:
-                    this.pre_tokenizer.SeparateToken(token, 2, 8, (int)SymbolConstants.SYMBOL_IntLiteral);
+                    this.pre_tokenizer.SeparateToken(token, 2, 8, (int)SymbolConstants.SYMBOL_HexDigit);
                     return null;
                 case SymbolConstants.SYMBOL_DeviceNameH_HexDigit3:
-                    this.pre_tokenizer.SeparateToken(token, 3, 8, (int)SymbolConstants.SYMBOL_IntLiteral);
+                    this.pre_tokenizer.SeparateToken(token, 3, 8, (int)SymbolConstants.SYMBOL_HexDigit);
                     return null;
                 case SymbolConstants.SYMBOL_IntelliDevice_HexDigit:
-                    this.pre_tokenizer.SeparateToken(token, 1, 23, (int)SymbolConstants.SYMBOL_IntLiteral);
+                    this.pre_tokenizer.SeparateToken(token, 1, 23, (int)SymbolConstants.SYMBOL_HexDigit);
                     return null;
                 case SymbolConstants.SYMBOL_KetaSpec_IntLiteral:
                     this.pre_tokenizer.SeparateToken(token, 1, 27, (int)SymbolConstants.SYMBOL_IntLiteral);
@@ -92,7 +92,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Parser
                     this.pre_tokenizer.SeparateToken(token, 1, 21, (int)SymbolConstants.SYMBOL_IntLiteral);
                     return null;
                 case SymbolConstants.SYMBOL_HexDevice_HexDigit:
-                    this.pre_tokenizer.SeparateToken(token, 1, 13, (int)SymbolConstants.SYMBOL_IntLiteral);
+                    this.pre_tokenizer.SeparateToken(token, 1, 13, (int)SymbolConstants.SYMBOL_HexDigit);
                     return null;
                 case SymbolConstants.SYMBOL_RealDevice_RealNumber:
                     this.pre_tokenizer.SeparateToken(token, 1, 31, (int)SymbolConstants.SYMBOL_RealNumber);
