@@ -10,14 +10,15 @@ using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictionary
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Model;
 using Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Parser.GXW3ST;
 using Xunit;
+using UserStringToVariableTranslator = Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTranslatorImpl.UserStringToVariableTranslator;
 using StTranslator = Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTranslatorImpl.ParseTreeTranslator.ParseTreeTranslator;
 
 namespace Translator.Tests
 {
     /// <summary>
-    /// 232's parse-tree translator on the tree the ST grammar gives for "D100.5" (built here, the
-    /// grammar tables being absent), then 232's analyzer and code generation as its
-    /// UserStringToVariableTranslator chains them.
+    /// 232's parse-tree translator on the tree the ST grammar gives for "D100.5" (built here), then
+    /// 232's analyzer and code generation as its UserStringToVariableTranslator chains them; and
+    /// that translator itself on the generated grammar tables.
     /// </summary>
     public class VariableParseTreeTests
     {
@@ -74,6 +75,22 @@ namespace Translator.Tests
             Assert.Equal(DeviceSymbol.D, d.Symbol);
             Assert.Equal(100, d.Address);
             Assert.Equal(5, Assert.IsType<DotsConst>(variable.Modifier).Value);
+        }
+
+        [Fact]
+        public void UserStringToVariableTranslator_TranslatesLadderOperands()
+        {
+            var translator = new UserStringToVariableTranslator(null, new CompileOption());
+
+            var x0 = Assert.IsType<Device>(translator.Translate("X0"));
+            Assert.Equal(DeviceSymbol.X, x0.Symbol);
+            Assert.Equal(0, x0.Address);
+
+            var bit = Assert.IsType<ModifiedVariable>(translator.Translate("D100.5"));
+            var d = Assert.IsType<Device>(bit.Base);
+            Assert.Equal(DeviceSymbol.D, d.Symbol);
+            Assert.Equal(100, d.Address);
+            Assert.Equal(5, Assert.IsType<DotsConst>(bit.Modifier).Value);
         }
     }
 }
