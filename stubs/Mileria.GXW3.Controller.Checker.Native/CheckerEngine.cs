@@ -3,8 +3,11 @@
 // handle. The engine checks label names by the naming rules (letters, digits and underscores, no
 // leading digit, no reserved word), answers which names are reserved words and keeps the tag FB reference labels registered with it in
 // memory. Its message table is not in the first commit: a parameter error's message is its code
-// in words, as the string table shows an ID it holds no text for. Every other check of the real engine (devices, instructions, parameters, project data
-// against the project database) is not in the stand-in: it answers the native "failed process".
+// in words, as the string table shows an ID it holds no text for. It holds no CPU device memory
+// setting and no instruction table: a device's range check and an instruction line's check pass,
+// and a checked word is of no known kind. Every other check of the real engine (parameters,
+// project data against the project database) is not in the stand-in: it answers the native
+// "failed process".
 using System;
 using System.Collections.Generic;
 
@@ -124,6 +127,30 @@ namespace Mileria.GXW3.Controller.Checker.Native
             {
                 return s_tagFbRefLabels.Count != 0;
             }
+        }
+
+        /// <summary>
+        /// The error code of a device's range check: the engine holds no CPU device memory
+        /// setting, so every device the translator made is in range (0).
+        /// </summary>
+        public static int DeviceError(string device)
+        {
+            return NoError;
+        }
+
+        /// <summary>
+        /// The error code of an instruction line's check: the engine holds no instruction table of
+        /// the CPU, so every line passes (0).
+        /// </summary>
+        public static int InstructionError(string line)
+        {
+            return NoError;
+        }
+
+        /// <summary>The kind of a checked text: without the instruction table, none (0).</summary>
+        public static int InstructionKind(string line)
+        {
+            return 0;
         }
 
         /// <summary>The message of a parameter check's error code.</summary>

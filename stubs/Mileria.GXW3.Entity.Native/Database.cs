@@ -211,6 +211,12 @@ namespace Mileria.GXW3.Entity.Native
         /// <summary>Stores a value on an element, raising Updating (which may veto) and Updated.</summary>
         public static bool SetValue(Node n, string key, object value)
         {
+            lock (_sync)
+            {
+                // Writing the value a column already holds changes nothing, so nothing is signalled.
+                object old;
+                if (n.Values.TryGetValue(key, out old) && Equals(old, value)) return true;
+            }
             if (!Raise(n, Events.Updating)) return false;
             lock (_sync)
             {

@@ -3,7 +3,9 @@
 // call Dispatch. Posted and sent messages go through Mono's own message queue and window
 // procedures (its internal XplatUI), so the receiving window handles them and a sent message
 // returns what that window answers. Handle zero, which Mono's Process.MainWindowHandle reports,
-// stands for the process's main window (its first open form).
+// stands for the process's main window (its first open form). gdi32's CreateRectRgn and
+// DeleteObject, which libgdiplus (Mono's gdi32) lacks, are mapped there too: their regions live
+// in this process until deleted.
 using System;
 using System.IO;
 using System.Reflection;
@@ -37,6 +39,8 @@ namespace User32
             }
             string bridge = Path.Combine(Path.GetDirectoryName(typeof(User32Bridge).Assembly.Location), "libuser32.so");
             mono_dllmap_insert(IntPtr.Zero, "i:user32.dll", null, bridge, null);
+            mono_dllmap_insert(IntPtr.Zero, "i:gdi32.dll", "CreateRectRgn", bridge, "CreateRectRgn");
+            mono_dllmap_insert(IntPtr.Zero, "i:gdi32.dll", "DeleteObject", bridge, "DeleteObject");
             User32SetDispatch(Dispatcher);
         }
 
@@ -106,6 +110,41 @@ namespace User32
                         Form form = Control.FromHandle(a) as Form;
                         form?.Activate();
                         return form != null ? (IntPtr)1 : IntPtr.Zero;
+                    case 12: // IsIconic
+                        Form iconic = Control.FromHandle(a) as Form;
+                        return iconic != null && iconic.WindowState == FormWindowState.Minimized ? (IntPtr)1 : IntPtr.Zero;
+                    case 13: // GetWindow: GW_HWNDFIRST (0) and GW_HWNDNEXT (2) over the siblings, top of the Z-order first
+                        Control sibling = Control.FromHandle(a);
+                        if (sibling == null || sibling.Parent == null)
+                        {
+                            // A top-level window: the stand-in keeps no Z-order of the desktop, so it comes first alone.
+                            return sibling != null && (int)b == 0 ? a : IntPtr.Zero;
+                        }
+                        Control.ControlCollection siblings = sibling.Parent.Controls;
+                        int next = (int)b == 0 ? 0 : (int)b == 2 ? siblings.GetChildIndex(sibling) + 1 : siblings.Count;
+                        return next < siblings.Count ? siblings[next].Handle : IntPtr.Zero;
+                    case 14: // GetWindowLong: GWL_STYLE (-16) and GWL_EXSTYLE (-20), the window's creation parameters
+                        Control styled = Control.FromHandle(a);
+                        if (styled == null)
+                        {
+                            return IntPtr.Zero;
+                        }
+                        var cp = (CreateParams)typeof(Control).GetProperty("CreateParams", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(styled, null);
+                        return (IntPtr)((int)b == -16 ? cp.Style : (int)b == -20 ? cp.ExStyle : 0);
+                    case 15: // GetWindowRgn: no window here keeps a GDI region, so ERROR (0) and callers use its rectangle
+                        return IntPtr.Zero;
+                    case 16: // CreateRectRgn
+                        IntPtr region = (IntPtr)(++lastRegion);
+                        Regions[region] = new System.Drawing.Region(System.Drawing.Rectangle.FromLTRB((int)a, (int)b, (int)c, (int)d));
+                        return region;
+                    case 17: // DeleteObject
+                        if (Regions.TryGetValue(a, out System.Drawing.Region deleted))
+                        {
+                            deleted.Dispose();
+                            Regions.Remove(a);
+                            return (IntPtr)1;
+                        }
+                        return IntPtr.Zero;
                 }
             }
             catch (Exception e)
@@ -115,6 +154,10 @@ namespace User32
             }
             return IntPtr.Zero;
         }
+
+        /// <summary>The regions CreateRectRgn made, by their handles, until DeleteObject.</summary>
+        static readonly System.Collections.Generic.Dictionary<IntPtr, System.Drawing.Region> Regions = new System.Collections.Generic.Dictionary<IntPtr, System.Drawing.Region>();
+        static int lastRegion;
 
         /// <summary>A window of this process, zero standing for the main window; zero when there is none.</summary>
         static IntPtr Window(IntPtr hWnd)

@@ -59,7 +59,9 @@ namespace Mileria.GXW3.Controller.Checker.Managed
 
         public virtual void DeviceCheck(int cpu, string dev, bool bSafety, out CheckResults res)
         {
-			throw NotInEngine("DeviceCheck");
+			CheckResults result = new CheckResults();
+			Invoke("DeviceCheck(System.Int32 , System.String , System.Boolean , Mileria.GXW3.Controller.Checker.Managed.CheckResults&)", () => { this._native.DeviceCheck(dev, result); return true; });
+			res = result;
         }
 
         public virtual void SfcDeviceCheck(uint itemId, string dev, out CheckResults res)
@@ -84,7 +86,9 @@ namespace Mileria.GXW3.Controller.Checker.Managed
 
         public virtual void InstructionCheck(int cpu, string dev, int intFunctionMode, out int kind, out CheckResults res)
         {
-			throw NotInEngine("InstructionCheck");
+			CheckResults result = new CheckResults();
+			kind = Invoke("InstructionCheck(System.Int32 , System.String , System.Int32 , System.Int32& , Mileria.GXW3.Controller.Checker.Managed.CheckResults&)", () => this._native.InstructionCheck(dev, result));
+			res = result;
         }
 
         public virtual void KeywordCheck(int iCpuType, int iKeywordType, int iProhibitionType, uint uiElementType, string szTarget, out CheckResults cCheckResults)

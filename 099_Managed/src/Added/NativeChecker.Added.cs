@@ -85,6 +85,33 @@ internal sealed class cs : IDisposable
         }
     }
 
+    public void DeviceCheck(string device, CheckResults result)
+    {
+        Session();
+        int error = CheckerEngine.DeviceError(device);
+        if (error != CheckerEngine.NoError)
+        {
+            result.AddErrorCode(error);
+            result.AddErrMessageArgument(device);
+        }
+    }
+
+    /// <summary>
+    /// The kind of an instruction line or of one of its words; its result always holds the check's
+    /// code, 0 when it passed, as the ladder editor reads the first code.
+    /// </summary>
+    public int InstructionCheck(string target, CheckResults result)
+    {
+        Session();
+        int error = CheckerEngine.InstructionError(target);
+        result.AddErrorCode(error);
+        if (error != CheckerEngine.NoError)
+        {
+            result.AddErrMessageArgument(target);
+        }
+        return CheckerEngine.InstructionKind(target);
+    }
+
     public string ParamErrMessage(int errorCode)
     {
         Session();
