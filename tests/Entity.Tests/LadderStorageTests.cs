@@ -10,8 +10,8 @@ namespace Entity.Tests
     public class LadderStorageTests
     {
         // A ladder body as the ladder editor (089) uses it: the body's storage (203) is seeded with
-        // its first circuit, a block inserted before it through the body reads back first, in
-        // position order, and undo and redo take the insert back and bring it again.
+        // its first circuit, a block inserted before it and written through the body reads back
+        // first, in position order, and undo and redo take the insert back and bring it again.
         [Fact]
         public void LdBodyBlocksInsertedThroughItsStorageReadBackInOrderWithUndoAndRedo()
         {
@@ -32,7 +32,7 @@ namespace Entity.Tests
                     body.CreateCheckpoint();
                     Id added = new GuidId();
                     body.InsertBlock(seeded, added, (int)BlockType.CIRCUIT, true, true, -1, -1, false);
-                    body.GetLadderStorage().UpdateBlock(added, "added", 2, 255, true, true);
+                    body.UpdateBlock(added, "added", 2, 255, true, true);
 
                     var blocks = body.GetBlockItemsList(0, 10, SearchDirection.Forward, true, null);
                     Assert.Equal(new[] { added, seeded }, blocks.Select(b => b.Id));

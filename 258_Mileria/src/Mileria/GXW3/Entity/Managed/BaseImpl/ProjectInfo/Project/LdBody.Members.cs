@@ -1,7 +1,7 @@
 // The members of LdBody whose bodies were native code: each keeps its value on the element in
 // the project database (Entity.Native stand-in), under the name its Get/Set pair shares; those
-// that ILadderStorage declares (Open, DeleteBlock, Undo, Redo, InsertBlock) go to the ladder
-// storage (203's LadderStorage, made by GetLadderStorage) as the members of LdBody.cs do.
+// that ILadderStorage declares (Open, DeleteBlock, Undo, Redo, InsertBlock, UpdateBlock) go to
+// the ladder storage (203's LadderStorage, made by GetLadderStorage) as the members of LdBody.cs do.
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
 using Mileria.GXW3.Entity.Managed.Storage;
@@ -309,13 +309,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public virtual void UpdateBlock(global::Mileria.GXW3.Domain.Managed.Lang.Id blockId, string milCodeString, int noProcessingCount, int remainingRowCount, bool monitorMode, bool simulationMode)
         {
-            string key = "Block";
-            bool ok0 = SetValue(key + "#0", blockId);
-            bool ok1 = SetValue(key + "#1", milCodeString);
-            bool ok2 = SetValue(key + "#2", noProcessingCount);
-            bool ok3 = SetValue(key + "#3", remainingRowCount);
-            bool ok4 = SetValue(key + "#4", monitorMode);
-            bool ok5 = SetValue(key + "#5", simulationMode);
+            // The editor (089) calls it as the storage's update: the block's script, its row
+            // count, its type (255 keeps the stored one), translated and conversion target.
+            GetLadderStorage().UpdateBlock(blockId, milCodeString, noProcessingCount, remainingRowCount, monitorMode, simulationMode);
         }
 
         public virtual void UpdateContactCountIndexer()
