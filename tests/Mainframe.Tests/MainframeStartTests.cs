@@ -64,7 +64,7 @@ namespace Mainframe.Tests
 
     // A screen service the start's preloader creates (listed like the sample screen). Run inside
     // the started program over the project it opened, with the Window menu's ladder window open:
-    // a project without the program SUB gets one and a line in the ladder body (the first start);
+    // a project without the program SUB gets one and a line typed into the ladder window (the first start);
     // else the Window menu's memory card dialog is opened and what it and the ladder window show
     // is noted (the next start). Either way the main window is closed then, which saves the project.
     public interface IProjectScreen : IService { }
@@ -90,15 +90,20 @@ namespace Mainframe.Tests
                         if (programs.All(p => p.Name != "SUB"))
                         {
                             provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.PrgPou, "SUB", programs[0].Parent);
-                            // A line (contact X0, coil Y0) written into the body the ladder window
-                            // holds open, as its entry writes one, left for the save to commit.
-                            var line = new GuidId();
-                            body.InsertBlock(body.GetBlockItemsList(0, 10, SearchDirection.Forward, true, null).Single().Id, line, (int)BlockType.CIRCUIT, true, true, -1, -1, false);
-                            var circuit = new CircuitBlockGrid(line);
-                            var bit = new MilArgSpec(VariableType.ANY_BOOL, -1, MilArgType.None);
-                            circuit.SetCell(new GridPos(1, 0), new SingleCellElementCell(new CircuitElement(new CircuitElementContactOperatorArg(CircuitElementContactOperatorArg.AContactOperator, MilCondType.Always, bit), new CircuitElementVariableArg(new Device(DeviceSymbol.X, 0)))));
-                            circuit.SetCell(new GridPos(2, 0), new SingleCellElementCell(new CircuitElement(new CircuitElementCoilOperatorArg(CircuitElementCoilOperatorArg.CoilOperator, MilCondType.Always, bit), new CircuitElementVariableArg(new Device(DeviceSymbol.Y, 0)))));
-                            body.UpdateBlock(line, new GridToScriptTranslator(new EntityTranslatorContext()).Translate(circuit), false, false);
+                            // A line typed on the ladder window's first cell: its first key opens
+                            // the easy input box, where the line is completed and entered with OK.
+                            var enter = new System.Windows.Forms.Timer { Interval = 300 };
+                            enter.Tick += (s, a) =>
+                            {
+                                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "EasySearchForm");
+                                if (box == null) return;
+                                enter.Stop();
+                                box.Controls.OfType<TextBox>().Single().Text = "LD X0";
+                                ((Button)box.AcceptButton).PerformClick();
+                            };
+                            enter.Start();
+                            Control grid = MainframeStartTests.Descendants(ladder).First(c => c.GetType().Name == "LDEditorGridControl");
+                            grid.GetType().GetMethod("OnCurrentCellKeyPress").Invoke(grid, new object[] { new KeyPressEventArgs('L') });
                         }
                         else
                         {
@@ -114,6 +119,9 @@ namespace Mainframe.Tests
                             cancel.Start();
                             main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First().DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "IMemoryCardDialog").PerformClick();
                             lines.Add(ladder.GetType().Name + " " + ladder.GetType().GetProperty("Initialized").GetValue(ladder) + " " + body.Parent.Name + " " + body.GetBlockCount(string.Empty));
+                            LadderBlock line = body.GetBlockItemsList(0, 10, SearchDirection.Forward, true, null).First(b => b.BlockType == (int)BlockType.CIRCUIT);
+                            var circuit = (CircuitBlockGrid)new ScriptToGridTranslator(null, null, null, new EntityTranslatorContext()).Translate(line.Id, line.Data, "MAIN");
+                            lines.Add(string.Join(",", circuit.FlatGrid.Cells.Values.OfType<ElementCell>().Select(c => new CircuitElementToUserStringTranslator(null).Translate(c.Element))));
                         }
                     }
                     File.WriteAllLines(Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "project.txt"), lines);
@@ -125,6 +133,11 @@ namespace Mainframe.Tests
 
     public class MainframeStartTests
     {
+        internal static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
         /// <summary>Starts the suite (on project, if given) with its user data under data and waits for it to end well.</summary>
         internal static void Run(string data, string project = null)
         {
@@ -153,7 +166,7 @@ namespace Mainframe.Tests
         // The first start, with no argument, makes a new project in the user's local data folder
         // and saves it there on close; started again with that file, it opens it with its
         // programs (SUB, added in the first start, among them), and the Window menu's ladder
-        // window opens over its ladder body, with the line written in it in the first start, its
+        // window opens over its ladder body, with the line typed into its entry box in the first start (LD X0), its
         // memory card dialog over the memory card parameter.
         [Fact]
         public void AProjectSavedOnCloseOpensAgainAndTheLadderWindowOpensOverItsBody()
@@ -173,7 +186,7 @@ namespace Mainframe.Tests
                 // before the window closed: the next start reads the installed one.
                 File.Delete(Path.Combine(lists, "ChildFrame.config"));
                 Run(data, file);
-                Assert.Equal(new[] { "MAIN,ST,SUB", "Boot setting", "LadderEditorProxy True MAIN 2" }, File.ReadAllLines(Path.Combine(data, "project.txt")));
+                Assert.Equal(new[] { "MAIN,ST,SUB", "Boot setting", "LadderEditorProxy True MAIN 2", "LD X0" }, File.ReadAllLines(Path.Combine(data, "project.txt")));
             }
             finally
             {
