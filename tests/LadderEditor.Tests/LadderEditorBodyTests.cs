@@ -133,7 +133,7 @@ namespace LadderEditor.Tests
         /// <summary>
         /// An operand label no one defined goes from the editor's platform adapter to the
         /// undefined-label dialog (318), as the editor's instruction entry hands it on once the
-        /// line is parsed (parsing needs the ST grammar table, not in the first commit): over the
+        /// line is parsed: over the
         /// FB body it opens for the label with the operand's data type and offers the FB's local
         /// labels, then the global labels.
         /// </summary>

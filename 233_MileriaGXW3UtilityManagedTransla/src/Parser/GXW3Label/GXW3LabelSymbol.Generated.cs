@@ -42,8 +42,8 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Parser
 		/// </summary>
 		SYMBOL__END_OF_TABLE                         =    18,
 
-		// Named by Parser but absent from this table version (its .cgt is not shipped): ids past
-		// the end, so no symbol of this table is taken for them.
+		// Named by Parser but absent from the generated list: ids past the end mark, where
+		// GXW3_Label.grm declares them.
 		SYMBOL_IntLiteral2                           =    19,
 		SYMBOL_RQ                                    =    20,
 	}

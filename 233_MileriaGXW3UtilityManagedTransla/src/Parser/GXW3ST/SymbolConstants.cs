@@ -395,8 +395,8 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Parser
         /// </summary>
         SYMBOL__END_OF_TABLE = 324,
 
-        // Named by MainParser and LookAheadParser but absent from this table version (its .cgt is
-        // not shipped): ids past the end, so no symbol of this table is taken for them.
+        // Named by MainParser and LookAheadParser but absent from the generated list: ids past
+        // the end mark, where GXW3ST.grm declares them.
         SYMBOL_Comment = 325,
         SYMBOL_CaseListVirtual = 326,
         SYMBOL_CaseStatmentVirtual = 327,
