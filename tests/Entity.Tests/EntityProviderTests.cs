@@ -63,9 +63,12 @@ namespace Entity.Tests
                     provider.CreateElement(PouType, "MAIN", root);
                     var file = Path.Combine(dir, "SaveTest.gx3");
                     Assert.True(provider.SaveElement(file, root));
+                    // Read before the load, which removes the root it replaces (its wrapper then
+                    // reads freed memory).
+                    ulong savedId = root.Id;
 
                     var loaded = provider.CreateRoot(file, dir, "SaveTest");
-                    Assert.NotEqual(root.Id, loaded.Id);
+                    Assert.NotEqual(savedId, loaded.Id);
                     Assert.Equal("MAIN", loaded.FindFirstChild(PouType).Name);
                     Assert.False(loaded.RootUnsavedFlag);
                 }
