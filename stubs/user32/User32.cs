@@ -4,8 +4,8 @@
 // procedures (its internal XplatUI), so the receiving window handles them and a sent message
 // returns what that window answers. Handle zero, which Mono's Process.MainWindowHandle reports,
 // stands for the process's main window (its first open form). gdi32's CreateRectRgn and
-// DeleteObject, which libgdiplus (Mono's gdi32) lacks, are mapped there too: their regions live
-// in this process until deleted.
+// DeleteObject, which libgdiplus (Mono's gdi32) lacks, are mapped there too: a region is its
+// rectangle, kept by its handle until deleted.
 using System;
 using System.IO;
 using System.Reflection;
@@ -135,16 +135,10 @@ namespace User32
                         return IntPtr.Zero;
                     case 16: // CreateRectRgn
                         IntPtr region = (IntPtr)(++lastRegion);
-                        Regions[region] = new System.Drawing.Region(System.Drawing.Rectangle.FromLTRB((int)a, (int)b, (int)c, (int)d));
+                        Regions[region] = System.Drawing.Rectangle.FromLTRB((int)a, (int)b, (int)c, (int)d);
                         return region;
                     case 17: // DeleteObject
-                        if (Regions.TryGetValue(a, out System.Drawing.Region deleted))
-                        {
-                            deleted.Dispose();
-                            Regions.Remove(a);
-                            return (IntPtr)1;
-                        }
-                        return IntPtr.Zero;
+                        return Regions.Remove(a) ? (IntPtr)1 : IntPtr.Zero;
                 }
             }
             catch (Exception e)
@@ -155,8 +149,8 @@ namespace User32
             return IntPtr.Zero;
         }
 
-        /// <summary>The regions CreateRectRgn made, by their handles, until DeleteObject.</summary>
-        static readonly System.Collections.Generic.Dictionary<IntPtr, System.Drawing.Region> Regions = new System.Collections.Generic.Dictionary<IntPtr, System.Drawing.Region>();
+        /// <summary>The rectangles CreateRectRgn made regions of, by their handles, until DeleteObject.</summary>
+        static readonly System.Collections.Generic.Dictionary<IntPtr, System.Drawing.Rectangle> Regions = new System.Collections.Generic.Dictionary<IntPtr, System.Drawing.Rectangle>();
         static int lastRegion;
 
         /// <summary>A window of this process, zero standing for the main window; zero when there is none.</summary>
