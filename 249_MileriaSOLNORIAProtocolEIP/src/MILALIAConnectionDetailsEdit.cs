@@ -1724,6 +1724,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             resources.ApplyResources(this.ValueColumn, "ValueColumn");
             this.ValueColumn.Name = "ValueColumn";
             this.ValueColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.ValueColumn.CellTemplate = new MILALIAParsingTextBoxCell();
             // 
             // UnitColumn
             // 

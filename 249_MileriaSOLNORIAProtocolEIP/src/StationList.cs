@@ -189,6 +189,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             m_ColumnIPAddress.Width = 100;                 // 幅
             m_ColumnIPAddress.MinimumWidth = 2;            // 最小幅
             m_ColumnIPAddress.DefaultCellStyle = cColumnStyle;
+            m_ColumnIPAddress.CellTemplate = new MILALIAParsingTextBoxCell();
             #endregion 
 
             #region ☆予約ステーション☆

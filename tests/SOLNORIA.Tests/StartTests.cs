@@ -174,6 +174,58 @@ namespace SOLNORIA.Tests
                 args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
         }
 
+        /// <summary>Mono reads MONO_REGISTRY_PATH once a process: the editors made in it share the registry of one example copy, kept.</summary>
+        private static readonly Lazy<string> SharedRegistry = new Lazy<string>(() =>
+        {
+            string projectDir;
+            return Path.Combine(CopyExample(out projectDir), "registry");
+        });
+
+        /// <summary>
+        /// The editor as SOLNORIAEIP.exe starts it on the copied example (its working directory becomes
+        /// the copy), the example unit placed and its EDS connection 1 added to the connection
+        /// editor's copy of the connection list, which is returned.
+        /// </summary>
+        private static object AddConnectionToPlacedUnit(string work, string projectDir, out MILALIACoreCtrl core, out object connection)
+        {
+            Assembly eip = typeof(MILALIACoreCtrl).Assembly;
+            // The editor as SOLNORIAEIP.exe starts it: registry and ProgramData of the example.
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", SharedRegistry.Value);
+            Directory.SetCurrentDirectory(work);
+            SOLNORIACommandLine commandLine = new SOLNORIACommandLine();
+            Assert.Equal(SOLNORIAReturnCode.SUCCESS, commandLine.Parse(new[] { "SOLNORIAEIP.exe", projectDir, "en", "0" }));
+            core = new MILALIACoreCtrl(commandLine);
+            Assert.Equal(SOLNORIAReturnCode.SUCCESS, core.Initialize(null));
+            MILALIAUnitCatalogDataCtrl catalog = (MILALIAUnitCatalogDataCtrl)core.cUnitCatalogDataCtrl;
+            MILALIAConfigurationSettingDataCtrl config = (MILALIAConfigurationSettingDataCtrl)core.cConfigurationSettingDataCtrl;
+
+            // Place the example unit, as the catalog's "add unit" does.
+            MILALIAUnitCatalogData unit;
+            Assert.Equal(SOLNORIAReturnCode.SUCCESS, catalog.GetOneUnitCatalogData(0x1A2B, 12, 7, 3, out unit));
+            Assert.Equal(SOLNORIAReturnCode.SUCCESS, config.AddNewLocalStation(unit, null, 1));
+            MILALIALocalStationBindingAdapter station = config.cStationBindingAdapterList.OfType<MILALIALocalStationBindingAdapter>().Single();
+
+            // Add the unit's EDS connection 1 in the connection editor's way: edit a copy, apply it.
+            object connections = config.GetType().GetProperty("cConnectionListCtrl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(config);
+            Type stationType = eip.GetType("Mileria.SOLNORIA.Protocol.EIP.IMNCEIPStationAdapterForConnectionSetting", true);
+            IList stations = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(stationType));
+            foreach (object adapter in config.cStationBindingAdapterList)
+            {
+                stations.Add(adapter);
+            }
+            Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)Call(connections, "BeginEdit", stations));
+            object setting = eip.GetType("Mileria.SOLNORIA.Protocol.EIP.MILALIAConnectionEnableParamSettings", true).GetField("ScannerClass1Instance").GetValue(null);
+            Type scanList = eip.GetType("Mileria.SOLNORIA.Protocol.EIP.ParamDefine.MILALIAScanListType", true);
+            object item = Activator.CreateInstance(eip.GetType("Mileria.SOLNORIA.Protocol.EIP.MILALIAConnectionItem", true),
+                Enum.ToObject(scanList, 0), station, 1, setting, "Exclusive Owner");
+            object[] create = { catalog, item, null };
+            MethodInfo createConnection = connections.GetType().GetMethod("CreateConnection");
+            Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)createConnection.Invoke(connections, create));
+            Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)Call(connections, "AddConnection", create[2]));
+            connection = create[2];
+            return connections;
+        }
+
         [Fact]
         public void AConnectionAddedToThePlacedUnitIsSavedAndReadBack()
         {
@@ -186,42 +238,11 @@ namespace SOLNORIA.Tests
                 File.Copy(file, Path.Combine(startFiles, Path.GetFileName(file)));
             }
             string cwd = Directory.GetCurrentDirectory();
-            Assembly eip = typeof(MILALIACoreCtrl).Assembly;
             try
             {
-                // The editor as SOLNORIAEIP.exe starts it: registry and ProgramData of the example.
-                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(work, "registry"));
-                Directory.SetCurrentDirectory(work);
-                SOLNORIACommandLine commandLine = new SOLNORIACommandLine();
-                Assert.Equal(SOLNORIAReturnCode.SUCCESS, commandLine.Parse(new[] { "SOLNORIAEIP.exe", projectDir, "en", "0" }));
-                MILALIACoreCtrl core = new MILALIACoreCtrl(commandLine);
-                Assert.Equal(SOLNORIAReturnCode.SUCCESS, core.Initialize(null));
-                MILALIAUnitCatalogDataCtrl catalog = (MILALIAUnitCatalogDataCtrl)core.cUnitCatalogDataCtrl;
-                MILALIAConfigurationSettingDataCtrl config = (MILALIAConfigurationSettingDataCtrl)core.cConfigurationSettingDataCtrl;
-
-                // Place the example unit, as the catalog's "add unit" does.
-                MILALIAUnitCatalogData unit;
-                Assert.Equal(SOLNORIAReturnCode.SUCCESS, catalog.GetOneUnitCatalogData(0x1A2B, 12, 7, 3, out unit));
-                Assert.Equal(SOLNORIAReturnCode.SUCCESS, config.AddNewLocalStation(unit, null, 1));
-                MILALIALocalStationBindingAdapter station = config.cStationBindingAdapterList.OfType<MILALIALocalStationBindingAdapter>().Single();
-
-                // Add the unit's EDS connection 1 in the connection editor's way: edit a copy, apply it.
-                object connections = config.GetType().GetProperty("cConnectionListCtrl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(config);
-                Type stationType = eip.GetType("Mileria.SOLNORIA.Protocol.EIP.IMNCEIPStationAdapterForConnectionSetting", true);
-                IList stations = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(stationType));
-                foreach (object adapter in config.cStationBindingAdapterList)
-                {
-                    stations.Add(adapter);
-                }
-                Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)Call(connections, "BeginEdit", stations));
-                object setting = eip.GetType("Mileria.SOLNORIA.Protocol.EIP.MILALIAConnectionEnableParamSettings", true).GetField("ScannerClass1Instance").GetValue(null);
-                Type scanList = eip.GetType("Mileria.SOLNORIA.Protocol.EIP.ParamDefine.MILALIAScanListType", true);
-                object item = Activator.CreateInstance(eip.GetType("Mileria.SOLNORIA.Protocol.EIP.MILALIAConnectionItem", true),
-                    Enum.ToObject(scanList, 0), station, 1, setting, "Exclusive Owner");
-                object[] create = { catalog, item, null };
-                MethodInfo createConnection = connections.GetType().GetMethod("CreateConnection");
-                Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)createConnection.Invoke(connections, create));
-                Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)Call(connections, "AddConnection", create[2]));
+                MILALIACoreCtrl core;
+                object connection;
+                object connections = AddConnectionToPlacedUnit(work, projectDir, out core, out connection);
                 Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)Call(connections, "ApplyCopyToMaster"));
                 Call(connections, "EndEdit");
                 // (No Terminate: it would store the unshown editor's catalog width in the user's registry.)
@@ -249,6 +270,56 @@ namespace SOLNORIA.Tests
             }
             finally
             {
+                Directory.Delete(work, true);
+            }
+        }
+
+        [Fact]
+        public void AnRpiOutOfRangeTypedIntoTheConnectionEditorIsRefusedWithItsMessage()
+        {
+            string projectDir;
+            string work = CopyExample(out projectDir);
+            string cwd = Directory.GetCurrentDirectory();
+            try
+            {
+                MILALIACoreCtrl core;
+                object connection;
+                object connections = AddConnectionToPlacedUnit(work, projectDir, out core, out connection);
+                using (System.Windows.Forms.Form owner = new System.Windows.Forms.Form())
+                using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    // The connection editor's detail pane, showing the added connection (RPI 10000).
+                    System.Windows.Forms.Control details = (System.Windows.Forms.Control)Activator.CreateInstance(
+                        typeof(MILALIACoreCtrl).Assembly.GetType("Mileria.SOLNORIA.Protocol.EIP.MILALIAConnectionDetailsEdit", true));
+                    Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)Call(details, "Initialize", core, core.cUnitCatalogDataCtrl, connections, owner));
+                    owner.Controls.Add(details);
+                    owner.Show();
+                    Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)Call(details, "Update", connection, true));
+                    System.Windows.Forms.DataGridView grid = (System.Windows.Forms.DataGridView)details.Controls.Find("m_cConnectionDetailsDataGridView", true).Single();
+
+                    // 700 typed into the RPI cell (its range starts at 1000), committed as Enter does.
+                    grid.CurrentCell = grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Single(r => r.Tag?.GetType().Name == "MILALIAConnectionDetailRowRPI_3").Cells[1];
+                    Assert.True(grid.BeginEdit(true));
+                    grid.EditingControl.Text = "700";
+                    List<string> messages = new List<string>();
+                    closer.Tick += (s, e) =>
+                    {
+                        foreach (System.Windows.Forms.Form box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f != owner).ToList())
+                        {
+                            messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                            box.Close();
+                        }
+                    };
+                    closer.Start();
+                    grid.EndEdit();
+                    Assert.Equal(new[] { "MSTSTRING_00060001" }, messages);
+                    Assert.Equal("10000", grid.CurrentCell.Value);
+                    Assert.Equal(10000u, (uint)connection.GetType().GetProperty("uiOT_RPI").GetValue(connection));
+                }
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
                 Directory.Delete(work, true);
             }
         }
