@@ -153,6 +153,43 @@ namespace Converter.Tests
             }
         }
 
+        // A new program body's END row comes back from its seeded MIL; X0 driving Y0 saved before it
+        // as the ladder editor saves a block (three columns wide): forward translation stores the
+        // circuit's MIL and the END row's, and backward translation rebuilds both rows from them.
+        [Fact]
+        public void BodyTranslatesForwardAndBackKeepingItsEndRow()
+        {
+            using (var provider = new EntityProvider())
+            {
+                var body = (ILdBody)provider.FindElement(Body(provider));
+                body.InitializeLadderStorage();
+                var frontEnd = new LadderFrontEnd();
+                Assert.True(frontEnd.TranslateBackward(body.Id));
+                body.Open();
+                Id end = body.GetBlockItemsList(0, 10, SearchDirection.Forward, true, null).Single().Id;
+                var grid = new CircuitBlockGrid(new GuidId(), 3);
+                grid.SetCell(new GridPos(1, 0), new SingleCellElementCell(Element(Contact("a"), DeviceSymbol.X, 0)));
+                grid.SetCell(new GridPos(2, 0), new SingleCellElementCell(Element(new CircuitElementCoilOperatorArg("OUT", MilCondType.Always, new MilArgSpec(VariableType.ANY_BOOL, -1, MilArgType.D)), DeviceSymbol.Y, 0)));
+                body.InsertBlock(end, grid.Id, (int)BlockType.CIRCUIT, true, true, -1, -1, false);
+                body.UpdateBlock(grid.Id, new GridToScriptTranslator(new EntityTranslatorContext()).Translate(grid), true, false);
+                body.Commit();
+                body.Close();
+
+                Assert.True(frontEnd.Translate(body.Id));
+                List<MilBlock> blocks = StoredMil(body);
+                Assert.Equal(new[] { grid.Id, end }, blocks.Select(b => b.BlockId).ToArray());
+                Assert.Equal(new[] { "A/LD Dev[X,0]", "OUT Dev[Y,0]" }, Commands(blocks[0].Mil));
+                Assert.Equal(new[] { "END " }, Commands(blocks[1].Mil));
+
+                Assert.True(frontEnd.TranslateBackward(body.Id));
+                body.Open();
+                var rows = body.GetBlockItemsList(0, 10, SearchDirection.Forward, true, null);
+                body.Close();
+                Assert.Equal(new[] { grid.Id, end }, rows.Select(b => b.Id).ToArray());
+                Assert.Equal((int)BlockType.END, rows[1].BlockType);
+            }
+        }
+
         // A run-write that is rolled back: the MIL stored after the body was prepared is gone, and
         // the body is named as rolled back.
         [Fact]

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
@@ -19,7 +20,9 @@ namespace OpcUa.Tests
             using (var provider = new EntityProvider())
             {
                 var project = provider.FindRoot("Project") ?? provider.CreateRoot("", Path.GetTempPath(), "Project");
-                provider.CreateElement(Types.GlobalLabel, "GlobalLabel", project);
+                var globalLabel = (ILabelBase)provider.CreateElement(Types.GlobalLabel, "GlobalLabel", project);
+                // A WORD with no initial value or device: its row holds neither column.
+                globalLabel.AddNewRow(VARTYPE_GROUP.V_SIMPLE, ClassTypeID.Var_Global, (int)DataType.VarType_Word, "Speed", "", "");
                 var folder = provider.CreateElement(Types.ProgramFolder, "Program", project);
                 var file = provider.CreateElement(Types.ProgramFile, "MAIN", folder);
                 var pou = provider.CreateElement(Types.PrgPou, "ProgPou", file);
@@ -34,6 +37,8 @@ namespace OpcUa.Tests
                 Assert.Equal(("ProgPou", AddressSpaceObjectType.LocalLabelList, "MAIN"), (program.ItemName, program.ObjectType, program.Resource));
                 var globals = controller.AddressSpaceData[1].ChildObjects.Single();
                 Assert.Equal(("GlobalLabel", AddressSpaceObjectType.GlobalLabelList), (globals.ItemName, globals.ObjectType));
+                var speed = globals.ChildObjects.Single();
+                Assert.Equal(("Speed", AddressSpaceObjectType.GlobalLabel, DataType.VarType_Word, false), (speed.ItemName, speed.ObjectType, speed.DataType, speed.IsAddressManuallyAssigned));
             }
         }
     }

@@ -46,6 +46,15 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                 results = new ResultSet();
             }
             BlockId = g.Id;
+            if (g is EndBlockGrid)
+            {
+                // The END row is a block of the END coil alone, as the tree-to-grid translator
+                // reads an END row back.
+                var end = new CircuitBlockNode { CircuitBlock = { Id = g.Id } };
+                end.SourceLocation = new AbsoluteLadderLocation(new PouLocation(new PouId(PlatformAdapter.BodyId)), new BlockLocation(g.Id), new LadderGridLocation(new GridPos(0, 0)));
+                end.Children.Add(new LadderTreeElementNode(new CircuitElement(new CircuitElementCoilOperatorArg("END", Mileria.GXW3.Domain.Managed.Mil.MilCondType.Always))) { SourceLocation = end.SourceLocation });
+                return end;
+            }
             int errors = results.ErrorCount;
             try
             {

@@ -395,11 +395,12 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Parser
         /// </summary>
         SYMBOL__END_OF_TABLE = 324,
 
-        // Named by MainParser and LookAheadParser but absent from the generated list: ids past
-        // the end mark, where GXW3ST.grm declares them.
+        // Named by MainParser but absent from the generated list: an id past the end mark, where
+        // GXW3ST.grm declares it.
         SYMBOL_Comment = 325,
-        SYMBOL_CaseListVirtual = 326,
-        SYMBOL_CaseStatmentVirtual = 327,
-        SYMBOL_CaseListStatmentHead = 328,
+        // MainParser's and LookAheadParser's names for the CASE separators and the case list.
+        SYMBOL_CaseListVirtual = SYMBOL_StartOfCaseElem,
+        SYMBOL_CaseStatmentVirtual = SYMBOL_StartOfStmtInCase,
+        SYMBOL_CaseListStatmentHead = SYMBOL_CaseList_,
     };
 }

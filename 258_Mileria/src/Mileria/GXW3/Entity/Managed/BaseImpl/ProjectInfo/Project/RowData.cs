@@ -55,9 +55,17 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 
         public void SetString(COLUMNID_LIST columnId, string value) { _strings[(int)columnId] = value ?? ""; }
 
+        /// <summary>Every column from COLUMNID_CLASS to the last one the row holds, in column ID
+        /// order (so a column's place is its ID less COLUMNID_CLASS); one it does not hold is empty
+        /// text.</summary>
         public void GetColumnData(List<IColumnData> columnDataList)
         {
-            GetColumnDataByColumnID(_strings.Keys.Concat(_longs.Keys).Distinct().OrderBy(k => k).Select(k => (COLUMNID_LIST)k).ToList(), columnDataList);
+            int last = _strings.Keys.Concat(_longs.Keys).DefaultIfEmpty(0).Max();
+            for (int id = (int)COLUMNID_LIST.COLUMNID_CLASS; id <= last; id++)
+            {
+                if (_strings.ContainsKey(id) || _longs.ContainsKey(id)) GetColumnDataByColumnID(new List<COLUMNID_LIST> { (COLUMNID_LIST)id }, columnDataList);
+                else columnDataList.Add(new ColumnData { LabelID = LabelID, RowID = RowID, LabelType = (int)LabelType, ColumnID = id, ColumnStringValue = "" });
+            }
         }
 
         public void GetColumnDataByColumnID(List<COLUMNID_LIST> columnIds, List<IColumnData> columnDataList)
