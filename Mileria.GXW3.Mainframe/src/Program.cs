@@ -38,10 +38,27 @@ namespace Mileria.GXW3.Mainframe
                     string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MELVIRIX", "SWnDN-GPPW3");
                     IRoot user = provider.CreateRoot("", dir, "User");
                     var colorFont = (Mileria.GXW3.Entity.Managed.Base.User.IColorFontInfo)provider.CreateElement(UserTypes.ColorFontInfo, "ColorFontInfo", user);
-                    // The fonts of the ladder editor (1), the device comment editor (6), the device memory windows (7) and the binary watch (9).
-                    foreach (uint function in new uint[] { 1, 6, 7, 9 })
+                    // The colours the ST editor (4) and the comparison (8) read by their keys, as Win32
+                    // COLORREFs (0x00BBGGRR): dark text on white, keywords blue, comments green, errors red.
+                    var colors = new System.Collections.Generic.Dictionary<uint, System.Collections.Generic.Dictionary<string, uint>>
                     {
-                        colorFont.SetColorFontData(new Mileria.GXW3.Entity.Managed.Base.User.ColorFontData { dwFunctionID = function, font = new Mileria.GXW3.Entity.Managed.Base.User.LOGFONT { lfHeight = -13, lfWeight = 400, lfFaceName = "DejaVu Sans" } });
+                        { 4, new System.Collections.Generic.Dictionary<string, uint> { { "NormalText", 0x000000 }, { "NormalBack", 0xFFFFFF }, { "Keyword", 0xFF0000 }, { "Operator", 0x000000 },
+                            { "Comment", 0x008000 }, { "Constant", 0x000080 }, { "StringConstant", 0x000080 }, { "ErrorBack", 0x0000FF }, { "MonitorText", 0x808000 },
+                            { "JumpDestination", 0x0080FF }, { "DeviceText", 0x800080 }, { "GlobalVariable", 0x800000 }, { "LocalVariable", 0x000000 }, { "StandardSafetyVariable", 0x004080 },
+                            { "LineNumberText", 0x808080 }, { "CollapseText", 0x808080 }, { "Outline", 0x808080 }, { "CurrentLineHighlight", 0xF0F0F0 }, { "BracketHighlightText", 0x000000 },
+                            { "BracketHighlightBack", 0xC0C0C0 }, { "LineModificationMarkingUnsaved", 0x00FFFF }, { "IncrementalSearchHighlight", 0x00FFFF } } },
+                        { 8, new System.Collections.Generic.Dictionary<string, uint> { { "NormalText", 0x000000 }, { "NormalBack", 0xFFFFFF }, { "DiffText", 0x0000FF }, { "DiffBack", 0xCCFFFF },
+                            { "DiffSrc", 0xFF0000 }, { "SrcBack", 0xFFEEDD }, { "DiffDes", 0x008000 }, { "DestBack", 0xDDFFDD }, { "InvalidBack", 0xC0C0C0 } } },
+                    };
+                    // The fonts of the ladder editor (1), the ST editor (4), the device comment editor (6), the device memory windows (7), the comparison (8) and the binary watch (9).
+                    foreach (uint function in new uint[] { 1, 4, 6, 7, 8, 9 })
+                    {
+                        var data = new Mileria.GXW3.Entity.Managed.Base.User.ColorFontData { dwFunctionID = function, font = new Mileria.GXW3.Entity.Managed.Base.User.LOGFONT { lfHeight = -13, lfWeight = 400, lfFaceName = "DejaVu Sans" } };
+                        if (colors.ContainsKey(function))
+                        {
+                            foreach (var color in colors[function]) data.colorItemList.Add(new Mileria.GXW3.Entity.Managed.Base.User.ColorItem { szKey = color.Key, color = color.Value });
+                        }
+                        colorFont.SetColorFontData(data);
                     }
                     provider.CreateElement(UserTypes.CultureInfo, "CultureInfo", user);
                     // The mainframe and undefined-label dialog settings the editors read, the PLC

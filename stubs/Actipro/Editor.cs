@@ -602,6 +602,9 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
             return base.IsInputKey(keyData);
         }
 
+        // Every character is text to type, none a mnemonic of the form's menus.
+        protected override bool IsInputChar(char charCode) => true;
+
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);

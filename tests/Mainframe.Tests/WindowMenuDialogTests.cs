@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Mileria.GXW3.ServiceBus.Managed;
@@ -70,6 +71,47 @@ namespace Mainframe.Tests
         }
     }
 
+    // Run inside the started program: opens the Window menu's ST window, posts the character S (the
+    // mnemonic of the main menu's Service) to its editor as a key typed there would, notes the
+    // editor's text and closes the main window.
+    public interface ISTTyping : IService { }
+    public class STTyping : Form, ISTTyping
+    {
+        [DllImport("user32.dll")]
+        static extern bool PostMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
+
+        public STTyping()
+        {
+            new Thread(() =>
+            {
+                while (Application.OpenForms.Count == 0) Thread.Sleep(100);
+                Form main = Application.OpenForms[0];
+                main.BeginInvoke((Action)(() =>
+                {
+                    ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "ISTEditor").PerformClick();
+                    Control editor = null;
+                    var type = new System.Windows.Forms.Timer { Interval = 500 };
+                    type.Tick += (s, a) =>
+                    {
+                        if (editor == null)
+                        {
+                            // Once the editor shows, S (WM_CHAR) is posted to it.
+                            editor = MainframeStartTests.Descendants(main).FirstOrDefault(c => c.GetType().Name == "TextEditImpl" && c.Visible);
+                            if (editor != null) PostMessage(editor.Handle, 0x0102, (IntPtr)'S', IntPtr.Zero);
+                            return;
+                        }
+                        type.Stop();
+                        object document = editor.GetType().GetProperty("Document").GetValue(editor);
+                        object snapshot = document.GetType().GetProperty("CurrentSnapshot").GetValue(document);
+                        File.WriteAllText(Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "typed.txt"), (string)snapshot.GetType().GetProperty("Text").GetValue(snapshot));
+                        main.Close();
+                    };
+                    type.Start();
+                }));
+            }) { IsBackground = true }.Start();
+        }
+    }
+
     public class WindowMenuDialogTests
     {
         [Fact]
@@ -86,6 +128,26 @@ namespace Mainframe.Tests
                 MainframeStartTests.Run(data);
                 // The same message is posted when the dialog loses activation.
                 Assert.Equal(new[] { "main window got 0x850C from ModValForcedONOFF to MainFrame", "ModValForcedONOFF disposed True", "main window got 0x850C from BinaryWatchDialog to MainFrame", "BinaryWatchDialog disposed True" }, File.ReadAllLines(Path.Combine(data, "closed.txt")).Distinct());
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+
+        // A letter typed into the ST window goes into its text (over the selected line of the new
+        // project's body), not to the main menu whose mnemonic it is.
+        [Fact]
+        public void LetterTypedIntoTheStWindowReachesItsText()
+        {
+            string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string lists = Path.Combine(data, "MELVIRIX", "SWnDN-GPPW3");
+            Directory.CreateDirectory(lists);
+            try
+            {
+                File.WriteAllText(Path.Combine(lists, "Service.config"), "<Services><Service Key=\"Mainframe.Tests.ISTTyping\" /></Services>");
+                MainframeStartTests.Run(data);
+                Assert.Equal("S", File.ReadAllText(Path.Combine(data, "typed.txt")));
             }
             finally
             {
