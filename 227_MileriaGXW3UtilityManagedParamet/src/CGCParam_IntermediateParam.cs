@@ -6,6 +6,7 @@ using Mileria.GXW3.Utility.Constant;
 namespace Mileria.GXW3.Utility.Managed.Parameter
 {
 	/// <summary>中間パラメータ生成／破棄処理クラス</summary>
+	[Serializable]
 	public class CGCParam_IntermediateParam : IGCParam_IntermediateParam
 	{
 		/// <summary>IntermediateType格納変数</summary>
@@ -392,6 +393,7 @@ namespace Mileria.GXW3.Utility.Managed.Parameter
 	}
 
 	/// <summary>UInt値情報格納クラス</summary>
+	[Serializable]
 	public class CGCParam_IntermediateParam_UInteger : CGCParam_IntermediateParam, IGCParam_IntermediateParam_UInteger
 	{
 		/// <summary>int値情報</summary>

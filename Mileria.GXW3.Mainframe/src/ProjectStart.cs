@@ -46,13 +46,18 @@ namespace Mileria.GXW3.Mainframe
             using (EntityProvider provider = new EntityProvider())
             {
                 IRoot project = File.Exists(file) ? provider.CreateRoot(file, work, "Project") : CreateNew(provider, work);
-                // What the engine sets on the memory card parameter when the project opens (a
-                // saved file holds neither): the open CPU and the parameter's data.
+                // What the engine sets on the memory card parameter when the project opens: the
+                // open CPU (a saved file does not hold it) and, in a project with none, the
+                // parameter's data.
                 var card = (IParameterInfo)project.FindFirstDescendant(Types.ParameterMemoryCard);
                 Db.SetValue(Db.Get(((IElement)card).Id), "OpenCpuInfo", new Mileria.GXW3.Utility.Managed.Parameter.ST_PARAM_CPU_INFO(1));
-                var boot = new Mileria.GXW3.Utility.Managed.Parameter.CGCParam_IntermediateParam_UInteger();
-                boot.SetUInteger(0);
-                card.SetParameterData(MemoryCardBootNode, boot);
+                Mileria.GXW3.Utility.Managed.Parameter.IGCParam_IntermediateParam held;
+                if (card.GetParameterData(MemoryCardBootNode, out held) != 0)
+                {
+                    var boot = new Mileria.GXW3.Utility.Managed.Parameter.CGCParam_IntermediateParam_UInteger();
+                    boot.SetUInteger(0);
+                    card.SetParameterData(MemoryCardBootNode, boot);
+                }
                 return project;
             }
         }

@@ -5,7 +5,8 @@
 // memory. Its message table is not in the first commit: a parameter error's message is its code
 // in words, as the string table shows an ID it holds no text for. It holds no CPU device memory
 // setting and no instruction table: a device's range check and an instruction line's check pass,
-// and a checked word is of no known kind. Every other check of the real engine (parameters,
+// and a checked word is of no known kind. A parameter node's check runs on the node's value and
+// item in the proxy (099's cs). Every other check of the real engine (other parameter checks,
 // project data against the project database) is not in the stand-in: it answers the native
 // "failed process".
 using System;

@@ -64,9 +64,10 @@ namespace Mainframe.Tests
 
     // A screen service the start's preloader creates (listed like the sample screen). Run inside
     // the started program over the project it opened, with the Window menu's ladder window open:
-    // a project without the program SUB gets one and a line typed into the ladder window (the first start);
-    // else the Window menu's memory card dialog is opened and what it and the ladder window show
-    // is noted (the next start). Either way the main window is closed then, which saves the project.
+    // a project without the program SUB gets one, a line typed into the ladder window and 1 entered
+    // as the memory card dialog's value with OK (the first start); else the Window menu's memory
+    // card dialog is opened and what it and the ladder window show is noted (the next start).
+    // Either way the main window is closed then, which saves the project.
     public interface IProjectScreen : IService { }
     public class ProjectScreen : Form, IProjectScreen
     {
@@ -104,16 +105,31 @@ namespace Mainframe.Tests
                             enter.Start();
                             Control grid = MainframeStartTests.Descendants(ladder).First(c => c.GetType().Name == "LDEditorGridControl");
                             grid.GetType().GetMethod("OnCurrentCellKeyPress").Invoke(grid, new object[] { new KeyPressEventArgs('L') });
+                            // The memory card dialog (modal): its value cell edited to 1 (ended as Enter ends it) and OK.
+                            var ok = new System.Windows.Forms.Timer { Interval = 500 };
+                            ok.Tick += (s, a) =>
+                            {
+                                ok.Stop();
+                                Form card = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "MemoryCardForm");
+                                var values = MainframeStartTests.Descendants(card).OfType<C1.Win.C1FlexGrid.C1FlexGrid>().Single();
+                                values.StartEditing(1, 1);
+                                values.Editor.Text = "1";
+                                values.FinishEditing(false);
+                                ((Button)card.AcceptButton).PerformClick();
+                            };
+                            ok.Start();
+                            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First().DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "IMemoryCardDialog").PerformClick();
                         }
                         else
                         {
-                            // The memory card dialog (modal): its groups are noted, and Cancel closes it.
+                            // The memory card dialog (modal): its groups and value are noted, and Cancel closes it.
                             var cancel = new System.Windows.Forms.Timer { Interval = 500 };
                             cancel.Tick += (s, a) =>
                             {
                                 cancel.Stop();
                                 Form card = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "MemoryCardForm");
                                 lines.Add(string.Join(",", ((TreeView)card.Controls.Find("TreeView_Parameter", true).Single()).Nodes.Cast<TreeNode>().Select(n => n.Text)));
+                                lines.Add(MainframeStartTests.Descendants(card).OfType<C1.Win.C1FlexGrid.C1FlexGrid>().Single().GetDataDisplay(1, 1));
                                 card.CancelButton.PerformClick();
                             };
                             cancel.Start();
@@ -167,7 +183,7 @@ namespace Mainframe.Tests
         // and saves it there on close; started again with that file, it opens it with its
         // programs (SUB, added in the first start, among them), and the Window menu's ladder
         // window opens over its ladder body, with the line typed into its entry box in the first start (LD X0), its
-        // memory card dialog over the memory card parameter.
+        // memory card dialog over the memory card parameter, with the value set with OK in the first start (1).
         [Fact]
         public void AProjectSavedOnCloseOpensAgainAndTheLadderWindowOpensOverItsBody()
         {
@@ -186,7 +202,7 @@ namespace Mainframe.Tests
                 // before the window closed: the next start reads the installed one.
                 File.Delete(Path.Combine(lists, "ChildFrame.config"));
                 Run(data, file);
-                Assert.Equal(new[] { "MAIN,ST,SUB", "Boot setting", "LadderEditorProxy True MAIN 2", "LD X0" }, File.ReadAllLines(Path.Combine(data, "project.txt")));
+                Assert.Equal(new[] { "MAIN,ST,SUB", "Boot setting", "1", "LadderEditorProxy True MAIN 2", "LD X0" }, File.ReadAllLines(Path.Combine(data, "project.txt")));
             }
             finally
             {

@@ -1,8 +1,9 @@
 // The members of the checker controller proxy the decompiler lost (ICheckerController's checks but
 // CheckIntelliOneUnitForIQ): each runs like that one, under the proxy's lock and call trace, on the
 // native checker service, whose framework errors become the mapped messages. The label name checks
-// and a parameter error's message run on the checker engine stand-in; the checks it does not hold
-// fail as the native "failed process" does.
+// and a parameter error's message run on the checker engine stand-in, a parameter node's checks on
+// the node's value and item (cs.CheckParameter); the checks it does not hold fail as the native
+// "failed process" does.
 using System;
 using System.Collections.Generic;
 using Mileria.GXW3.ServiceBus.Managed;
@@ -193,7 +194,9 @@ namespace Mileria.GXW3.Controller.Checker.Managed
 
         public virtual void CheckSimpleParameter(long llUnitInstID, uint dwNodeID, out CheckResultsParam CheckResult)
         {
-			throw NotInEngine("CheckSimpleParameter");
+			CheckResultsParam result = new CheckResultsParam();
+			Invoke("CheckSimpleParameter(System.Int64 , System.UInt32 , Mileria.GXW3.Controller.Checker.Managed.CheckResultsParam&)", () => { this._native.CheckParameter(llUnitInstID, dwNodeID, false, result); return true; });
+			CheckResult = result;
         }
 
         public virtual void CheckSimpleParameterFXV(long llUnitInstID, uint dwNodeID, uint dwValueIndex, out CheckResultsParam CheckResult)
@@ -203,12 +206,15 @@ namespace Mileria.GXW3.Controller.Checker.Managed
 
         public virtual void CheckSimpleParameterForce(long llUnitInstID, uint dwNodeID, out CheckResultsParam CheckResult)
         {
-			throw NotInEngine("CheckSimpleParameterForce");
+			// The tables hold no node's on/off setting: the forced check is the simple one.
+			CheckSimpleParameter(llUnitInstID, dwNodeID, out CheckResult);
         }
 
         public virtual void CheckMultipleParameter(long llUnitInstID, uint dwNodeID, out CheckResultsParam CheckResult)
         {
-			throw NotInEngine("CheckMultipleParameter");
+			CheckResultsParam result = new CheckResultsParam();
+			Invoke("CheckMultipleParameter(System.Int64 , System.UInt32 , Mileria.GXW3.Controller.Checker.Managed.CheckResultsParam&)", () => { this._native.CheckParameter(llUnitInstID, dwNodeID, true, result); return true; });
+			CheckResult = result;
         }
 
         public virtual void CheckMultipleIntelliParameter(ulong ullUnitInstID, string szLabelString, List<ST_INTELLIPARAM_CHECK> stIntelliParamCheckList, ref List<ST_INTELLIPARAM_CHECK> stIntelliParamCheckResult, bool bInput)

@@ -4,11 +4,17 @@
 // and the service error the native side raises (ServiceException, App).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using Mileria.GXW3.Controller.Checker.Managed;
 using CheckerEngine = Mileria.GXW3.Controller.Checker.Native.CheckerEngine;
 using Mileria.GXW3.ServiceBus.Managed;
 using Version = Mileria.GXW3.AppEnvironment.Managed.Version;
+using Mileria.GXW3.Entity.Managed;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.Controller.Project.Managed.DataOperation;
+using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
+using Mileria.GXW3.Utility.Managed.Parameter;
 
 /// <summary>The proxy's native checker service: a session on the checker engine.</summary>
 internal sealed class cs : IDisposable
@@ -110,6 +116,51 @@ internal sealed class cs : IDisposable
             result.AddErrMessageArgument(target);
         }
         return CheckerEngine.InstructionKind(target);
+    }
+
+    /// <summary>
+    /// The check of a parameter node: the value the parameter of the unit tree holds for it (none:
+    /// the native "failed process") against the node's item in the unit's item table (the data
+    /// operation service's). A number item's value not of its sign, or not among the item's
+    /// choices where it lists any, is an error result; an item with no rule gives none. The
+    /// tables hold no rule between nodes: the check of several nodes (multiple) gives none.
+    /// </summary>
+    public void CheckParameter(long unitInstId, uint nodeId, bool multiple, CheckResultsParam result)
+    {
+        Session();
+        IGCParam_IntermediateParam value = null;
+        IParameterInfo parameter;
+        IDataOperation items;
+        List<ST_PARAM_WNDINFO_SIMPLE_ITEM> table = null;
+        using (EntityProvider provider = new EntityProvider())
+        {
+            parameter = provider.FindRoot("Project")?.FindDescendants(Types.ParameterInfo, true).OfType<IParameterInfo>()
+                .FirstOrDefault(p => p.GetIntParamTreeID() == unitInstId && p.GetParameterData(nodeId, out value) == 0);
+        }
+        if (parameter == null || !new ServiceProvider().ProvideService(out items))
+        {
+            throw new ServiceException(App.GetFrameworkErrorModuleID(), CheckerEngine.FailedProcess);
+        }
+        items.GetParameterDataSimpleItemInfoByOption(parameter.GetUnitName(), parameter.GetModuleKindStr() + parameter.GetFuncKindStr(), out table);
+        int index = multiple || table == null ? -1 : table.FindIndex(i => i.dwNodeID == nodeId);
+        if (index < 0)
+        {
+            return;
+        }
+        ST_PARAM_WNDINFO_SIMPLE_ITEM item = table[index];
+        uint unsigned = 0;
+        int signed = 0;
+        long? number = value is IGCParam_IntermediateParam_UInteger held && held.GetUInteger(ref unsigned) == 0 ? unsigned
+            : value is IGCParam_IntermediateParam_Integer heldSigned && heldSigned.GetInteger(ref signed) == 0 ? signed : (long?)null;
+        // The codes the parameter editors give such input (CheckerAccessor.MakeUIError): out of the
+        // type's range (an unsigned item, 0x0003, or a signed one, 0x0002), and out of range.
+        int error = (item.wItemType == 0x0003 && !(value is IGCParam_IntermediateParam_UInteger)) || (item.wItemType == 0x0002 && !(value is IGCParam_IntermediateParam_Integer)) ? 8258
+            : number != null && item.stItemComboInfo != null && item.stItemComboInfo.Count > 0 && item.stItemComboInfo.All(c => c.dwItemID != number) ? 8214
+            : CheckerEngine.NoError;
+        if (error != CheckerEngine.NoError)
+        {
+            result.AddResultInfo(new ST_PARAM_CHECKRESULT { iErrorCode = error, dwChkNodeID = nodeId, szErrMessage = CheckerEngine.ParamErrMessage(error) });
+        }
     }
 
     public string ParamErrMessage(int errorCode)

@@ -570,6 +570,10 @@ namespace C1.Win.C1FlexGrid
             editor.KeyPress += Editor_KeyPress;
             editor.KeyDown += Editor_KeyDown;
             editor.KeyUp += Editor_KeyUp;
+            // The editor takes Enter (it ends the edit, not the form's accept button) and keeps its
+            // value when the focus goes to another control (a click on a button of the form).
+            editor.PreviewKeyDown += Editor_PreviewKeyDown;
+            editor.Leave += Editor_Leave;
             SetupEditor?.Invoke(this, new RowColEventArgs(r, c));
             var rect = GetCellRect(r, c);
             if (editor is IC1EmbeddedEditor embedded) embedded.C1EditorUpdateBounds(rect); else editor.Bounds = rect;
@@ -600,6 +604,8 @@ namespace C1.Win.C1FlexGrid
             closing.KeyPress -= Editor_KeyPress;
             closing.KeyDown -= Editor_KeyDown;
             closing.KeyUp -= Editor_KeyUp;
+            closing.PreviewKeyDown -= Editor_PreviewKeyDown;
+            closing.Leave -= Editor_Leave;
             Controls.Remove(closing);
             if (!(EffectiveStyle(r, c).Editor is Control)) closing.Dispose();
             if (!cancel) AfterEdit?.Invoke(this, new RowColEventArgs(r, c));
@@ -640,6 +646,10 @@ namespace C1.Win.C1FlexGrid
                 FinishEditing(e.KeyCode == Keys.Escape);
             }
         }
+
+        private void Editor_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e) => e.IsInputKey |= e.KeyCode == Keys.Enter;
+
+        private void Editor_Leave(object sender, EventArgs e) => FinishEditing(false);
 
         private void Editor_KeyUp(object sender, KeyEventArgs e) => OnKeyUpEdit(new KeyEditEventArgs(editRow, editCol, e.KeyData));
 

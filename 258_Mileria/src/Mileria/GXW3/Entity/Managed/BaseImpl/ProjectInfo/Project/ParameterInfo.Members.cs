@@ -1,15 +1,31 @@
 // The members of ParameterInfo whose bodies were native code: each keeps its value on the element in
 // the project database (Entity.Native stand-in), under the name its Get/Set pair shares.
+using System.Linq;
+
 namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 {
     partial class ParameterInfo
     {
+        /// <summary>Each element's nodes' data as its open setup began, which a cancelled setup (2) goes back to.</summary>
+        static readonly System.Collections.Generic.Dictionary<ulong, System.Collections.Generic.Dictionary<string, object>> s_setupStart = new System.Collections.Generic.Dictionary<ulong, System.Collections.Generic.Dictionary<string, object>>();
+
         public virtual uint EndSetupParameterData(uint DataFixationMod)
         {
             bool open = GetValue("SetupParameterData", false);
             SetValue("SetupParameterData", false);
             SetValue("DataFixationMod", DataFixationMod);
+            System.Collections.Generic.Dictionary<string, object> start;
+            if (open && DataFixationMod == 2 && s_setupStart.TryGetValue(Id, out start))
+            {
+                foreach (string key in NodeDataKeys().Union(start.Keys).ToList())
+                    SetValue(key, start.ContainsKey(key) ? start[key] : null);
+            }
             return open ? 0u : 1u;
+        }
+
+        System.Collections.Generic.IEnumerable<string> NodeDataKeys()
+        {
+            return global::Mileria.GXW3.Entity.Native.Database.Get(Id).Values.Keys.Where(k => k.StartsWith("ParameterData|", System.StringComparison.Ordinal));
         }
 
         public virtual uint GetBaseNo()
@@ -194,6 +210,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
         public virtual uint StartSetupParameterData()
         {
             SetValue("SetupParameterData", true);
+            s_setupStart[Id] = NodeDataKeys().ToDictionary(k => k, k => GetValue<object>(k, null));
             return 0;
         }
     }
