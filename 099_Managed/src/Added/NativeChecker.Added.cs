@@ -141,8 +141,12 @@ internal sealed class cs : IDisposable
         {
             throw new ServiceException(App.GetFrameworkErrorModuleID(), CheckerEngine.FailedProcess);
         }
+        if (multiple)
+        {
+            return;
+        }
         items.GetParameterDataSimpleItemInfoByOption(parameter.GetUnitName(), parameter.GetModuleKindStr() + parameter.GetFuncKindStr(), out table);
-        int index = multiple || table == null ? -1 : table.FindIndex(i => i.dwNodeID == nodeId);
+        int index = table == null ? -1 : table.FindIndex(i => i.dwNodeID == nodeId);
         if (index < 0)
         {
             return;

@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
 {
     partial class ParameterInfo
     {
-        /// <summary>Each element's nodes' data as its open setup began, which a cancelled setup (2) goes back to.</summary>
+        /// <summary>Each element's nodes' data as its open setup began, which a cancelled setup (2) goes back to; kept until the setup ends.</summary>
         static readonly System.Collections.Generic.Dictionary<ulong, System.Collections.Generic.Dictionary<string, object>> s_setupStart = new System.Collections.Generic.Dictionary<ulong, System.Collections.Generic.Dictionary<string, object>>();
 
         public virtual uint EndSetupParameterData(uint DataFixationMod)
@@ -15,7 +15,9 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             SetValue("SetupParameterData", false);
             SetValue("DataFixationMod", DataFixationMod);
             System.Collections.Generic.Dictionary<string, object> start;
-            if (open && DataFixationMod == 2 && s_setupStart.TryGetValue(Id, out start))
+            bool started = s_setupStart.TryGetValue(Id, out start);
+            s_setupStart.Remove(Id);
+            if (open && DataFixationMod == 2 && started)
             {
                 foreach (string key in NodeDataKeys().Union(start.Keys).ToList())
                     SetValue(key, start.ContainsKey(key) ? start[key] : null);
