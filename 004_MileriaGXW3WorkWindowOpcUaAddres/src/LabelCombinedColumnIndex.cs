@@ -11,7 +11,8 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor
         Class = COLUMNID_LIST.COLUMNID_CLASS - COLUMNID_LIST.COLUMNID_CLASS,
         LabelName = COLUMNID_LIST.COLUMNID_LABELNAME - COLUMNID_LIST.COLUMNID_CLASS,
         DataType = COLUMNID_LIST.COLUMNID_DATATYPE - COLUMNID_LIST.COLUMNID_CLASS,
-        InitialValue = COLUMNID_LIST.COLUMNID_INIT_VALUE - COLUMNID_LIST.COLUMNID_CLASS,
+        // Read for constants only: a constant's value is in the default value column (254 compares it there).
+        InitialValue = COLUMNID_LIST.COLUMNID_DEFAULT_VALUE - COLUMNID_LIST.COLUMNID_CLASS,
         DeviceAddress = COLUMNID_LIST.COLUMNID_MELSEC_DEVICE - COLUMNID_LIST.COLUMNID_CLASS,
     }
 }

@@ -23,6 +23,8 @@ namespace OpcUa.Tests
                 var globalLabel = (ILabelBase)provider.CreateElement(Types.GlobalLabel, "GlobalLabel", project);
                 // A WORD with no initial value or device: its row holds neither column.
                 globalLabel.AddNewRow(VARTYPE_GROUP.V_SIMPLE, ClassTypeID.Var_Global, (int)DataType.VarType_Word, "Speed", "", "");
+                // A WORD constant as 318's undefined label dialog registers it: its value is AddNewRow's last argument.
+                globalLabel.AddNewRow(VARTYPE_GROUP.V_SIMPLE, ClassTypeID.Var_Global_Constant, (int)DataType.VarType_Word, "Limit", "", "5");
                 var folder = provider.CreateElement(Types.ProgramFolder, "Program", project);
                 var file = provider.CreateElement(Types.ProgramFile, "MAIN", folder);
                 var pou = provider.CreateElement(Types.PrgPou, "ProgPou", file);
@@ -37,8 +39,10 @@ namespace OpcUa.Tests
                 Assert.Equal(("ProgPou", AddressSpaceObjectType.LocalLabelList, "MAIN"), (program.ItemName, program.ObjectType, program.Resource));
                 var globals = controller.AddressSpaceData[1].ChildObjects.Single();
                 Assert.Equal(("GlobalLabel", AddressSpaceObjectType.GlobalLabelList), (globals.ItemName, globals.ObjectType));
-                var speed = globals.ChildObjects.Single();
+                var speed = globals.ChildObjects[0];
                 Assert.Equal(("Speed", AddressSpaceObjectType.GlobalLabel, DataType.VarType_Word, false), (speed.ItemName, speed.ObjectType, speed.DataType, speed.IsAddressManuallyAssigned));
+                var limit = globals.ChildObjects[1];
+                Assert.Equal(("Limit", AddressSpaceObjectType.GlobalLabelConst, "5"), (limit.ItemName, limit.ObjectType, limit.Constant));
             }
         }
     }

@@ -141,12 +141,13 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             return DetailPasteRow(lVarType, eClassTypeID, lDataTypeID, szLabelName, szComment, szDefaultValue, rows.Count == 0 ? 0 : (int)rows.Max(r => r.RowNo) + 1);
         }
 
-        /// <summary>A new row at a row number with its class, data type, name, comment and default value.</summary>
+        /// <summary>A new row at a row number with its class (its number, and its ClassTypeName text such as VAR_GLOBAL_CONSTANT), data type, name, comment and default value.</summary>
         public virtual int DetailPasteRow(VARTYPE_GROUP lVarType, ClassTypeID eClassTypeID, int lDataTypeID, string szLabelName, string szComment, string szDefaultValue, int lRowNo)
         {
             var rows = Rows;
             var row = Insert(rows, NextRowId(rows), lRowNo, (int)lVarType);
             row.SetColumn(new ColumnData { ColumnID = (int)COLUMNID_LIST.COLUMNID_CLASS, ColumnLongValue = (int)eClassTypeID, ValueType = true });
+            row.SetString(COLUMNID_LIST.COLUMNID_CLASS, typeof(ClassTypeName).GetField(eClassTypeID + "_Str")?.GetValue(null) as string);
             row.SetColumn(new ColumnData { ColumnID = (int)COLUMNID_LIST.COLUMNID_DATATYPE, ColumnLongValue = lDataTypeID, ValueType = true });
             row.SetString(COLUMNID_LIST.COLUMNID_LABELNAME, szLabelName);
             row.SetString(COLUMNID_LIST.COLUMNID_COMMENT1, szComment);
