@@ -50,10 +50,11 @@ namespace Mileria.GXW3.Mainframe
                         { 8, new System.Collections.Generic.Dictionary<string, uint> { { "NormalText", 0x000000 }, { "NormalBack", 0xFFFFFF }, { "DiffText", 0x0000FF }, { "DiffBack", 0xCCFFFF },
                             { "DiffSrc", 0xFF0000 }, { "SrcBack", 0xFFEEDD }, { "DiffDes", 0x008000 }, { "DestBack", 0xDDFFDD }, { "InvalidBack", 0xC0C0C0 } } },
                     };
-                    // The fonts of the ladder editor (1), the ST editor (4), the device comment editor (6), the device memory windows (7), the comparison (8) and the binary watch (9).
+                    // The fonts of the ladder editor (1), the ST editor (4), the device comment editor (6), the device memory windows (7), the comparison (8) and the binary watch (9);
+                    // the ST editor's is fixed-width (Courier New, or the face fontconfig gives for it), as it sets its text in columns.
                     foreach (uint function in new uint[] { 1, 4, 6, 7, 8, 9 })
                     {
-                        var data = new Mileria.GXW3.Entity.Managed.Base.User.ColorFontData { dwFunctionID = function, font = new Mileria.GXW3.Entity.Managed.Base.User.LOGFONT { lfHeight = -13, lfWeight = 400, lfFaceName = "DejaVu Sans" } };
+                        var data = new Mileria.GXW3.Entity.Managed.Base.User.ColorFontData { dwFunctionID = function, font = new Mileria.GXW3.Entity.Managed.Base.User.LOGFONT { lfHeight = -13, lfWeight = 400, lfFaceName = function == 4 ? "Courier New" : "DejaVu Sans" } };
                         if (colors.ContainsKey(function))
                         {
                             foreach (var color in colors[function]) data.colorItemList.Add(new Mileria.GXW3.Entity.Managed.Base.User.ColorItem { szKey = color.Key, color = color.Value });

@@ -2,7 +2,7 @@
 // control, drawn on a plain Windows Forms control. It shows an editor document's lines with a line
 // number margin, colours each token by its classification through the highlighting style registry,
 // and edits the document from the keyboard (characters, Enter, Backspace, Delete, arrows, Home/End,
-// Ctrl+Z/Y) and the mouse (caret placement, wheel scrolling).
+// Ctrl+Z/Y) and the mouse (caret placement, wheel scrolling); it scrolls down and sideways to keep the caret in view.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -272,7 +272,7 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
         public ITextSnapshot CurrentSnapshot => editor.Document?.CurrentSnapshot ?? new EditorDocument().CurrentSnapshot;
         public IHighlightingStyleRegistry HighlightingStyleRegistry => editor.HighlightingStyleRegistry;
         public IScrollState ScrollState => this;
-        public int HorizontalAmount => 0;
+        public int HorizontalAmount { get; set; }
         public int FirstVisibleLine { get; set; }
         public IEditorViewScroller Scroller => this;
         public void ScrollToLine(int line) { FirstVisibleLine = Math.Max(0, Math.Min(line, CurrentSnapshot.Lines.Count - 1)); editor.Invalidate(); }
@@ -304,7 +304,7 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
         public TextBounds GetCharacterBounds(TextPosition position)
         {
             var line = CurrentSnapshot.Lines[Math.Max(0, Math.Min(position.Line, CurrentSnapshot.Lines.Count - 1))];
-            int x = editor.TextLeft + editor.MeasureText(line.Text.Substring(0, Math.Min(position.Character, line.Length)));
+            int x = editor.TextLeft - HorizontalAmount + editor.MeasureText(line.Text.Substring(0, Math.Min(position.Character, line.Length)));
             return new TextBounds(x, (line.Index - FirstVisibleLine) * editor.LineHeight, editor.CharWidth, editor.LineHeight);
         }
         public ITextSnapshotReader GetReader() => CurrentSnapshot.GetReader(Selection.CaretOffset);
@@ -452,7 +452,7 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
 
         // ---- layout ----
         internal int LineHeight => Font.Height + 2;
-        /// <summary>The text is laid out in columns of the font's average character width (tabs are four columns).</summary>
+        /// <summary>The text is laid out in columns of the font's widest letter (M; a fixed-width font's own spacing; tabs are four columns).</summary>
         internal int CharWidth => Math.Max(1, TextRenderer.MeasureText("MMMMMMMMMM", Font, Size.Empty, TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix).Width / 10);
         internal int MeasureText(string text) => string.IsNullOrEmpty(text) ? 0 : text.Replace("\t", "    ").Length * CharWidth;
         internal int LineNumberWidth => IsLineNumberMarginVisible ? Math.Max(LineNumberMarginMinWidth, MeasureText(((document?.CurrentSnapshot.Lines.Count ?? 1)).ToString()) + 8) : 0;
@@ -464,7 +464,7 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
             int lineIndex = Math.Max(0, Math.Min(view.FirstVisibleLine + location.Y / LineHeight, snapshot.Lines.Count - 1));
             var line = snapshot.Lines[lineIndex];
             int ch = 0;
-            while (ch < line.Length && TextLeft + MeasureText(line.Text.Substring(0, ch + 1)) - CharWidth / 2 < location.X) ch++;
+            while (ch < line.Length && TextLeft - view.HorizontalAmount + MeasureText(line.Text.Substring(0, ch + 1)) - CharWidth / 2 < location.X) ch++;
             var pos = new TextPosition(lineIndex, ch);
             return new HitTestResult
             {
@@ -479,6 +479,8 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
             int visible = Math.Max(1, ClientSize.Height / LineHeight);
             if (line < view.FirstVisibleLine) view.FirstVisibleLine = line;
             else if (line >= view.FirstVisibleLine + visible) view.FirstVisibleLine = line - visible + 1;
+            int x = view.GetCharacterBounds(view.Selection.CaretPosition).X - TextLeft + view.HorizontalAmount;
+            view.HorizontalAmount = Math.Min(x, Math.Max(view.HorizontalAmount, x - Math.Max(0, ClientSize.Width - TextLeft - CharWidth)));
         }
 
         // ---- painting ----
@@ -496,6 +498,7 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
                 g.FillRectangle(marginBrush, 0, 0, TextLeft - 4, ClientSize.Height);
             var context = new ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Implementation.TextViewDrawContext(g, new Rectangle(TextLeft, 0, Math.Max(0, ClientSize.Width - TextLeft), ClientSize.Height));
             EnsureDocumentServices();
+            g.SetClip(context.TextAreaBounds);
             foreach (var manager in adornmentManagers) { manager.Refresh(); manager.Draw(context); }
             var visible = new NormalizedTextSnapshotRangeCollection(view.VisibleViewLines.Select(l => new TextSnapshotRange(snapshot, l.TextRange)).ToList());
             int sel1 = view.Selection.FirstOffset, sel2 = view.Selection.LastOffset;
@@ -507,20 +510,22 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor
             {
                 var line = vl.Line;
                 int y = vl.Bounds.Y;
+                g.ResetClip();
                 if (IsIndicatorMarginVisible)
                     foreach (var tagger in document.Properties.Values.OfType<ITagger<IIndicatorTag>>().ToList())
                         foreach (var tag in tagger.GetTags(new NormalizedTextSnapshotRangeCollection(new TextSnapshotRange(snapshot, line.TextRange)), null))
                             tag.Tag.DrawGlyph(context, vl, tag, new Rectangle(0, y, IndicatorMarginWidth, LineHeight));
                 if (numberWidth > 0)
                     TextRenderer.DrawText(g, numbers != null ? numbers.GetLineNumberText(vl) : (line.Index + 1).ToString(), Font, new Rectangle(left, y, numberWidth - 4, LineHeight), numberColor, TextFormatFlags.Right | TextFormatFlags.NoPadding);
+                g.SetClip(context.TextAreaBounds);
                 if (sel2 > sel1 && sel1 <= line.EndOffset && sel2 >= line.StartOffset)
                 {
                     int a = Math.Max(sel1, line.StartOffset) - line.StartOffset, b = Math.Min(sel2, line.EndOffset) - line.StartOffset;
-                    int x1 = TextLeft + MeasureText(line.Text.Substring(0, a)), x2 = TextLeft + MeasureText(line.Text.Substring(0, b)) + (sel2 > line.EndOffset ? CharWidth : 0);
+                    int x1 = TextLeft - view.HorizontalAmount + MeasureText(line.Text.Substring(0, a)), x2 = TextLeft - view.HorizontalAmount + MeasureText(line.Text.Substring(0, b)) + (sel2 > line.EndOffset ? CharWidth : 0);
                     g.FillRectangle(SystemBrushes.Highlight, x1, y, Math.Max(1, x2 - x1), LineHeight);
                 }
                 // the line's text run by run, each token in its classification's colour
-                int x = TextLeft, offset = line.StartOffset;
+                int x = TextLeft - view.HorizontalAmount, offset = line.StartOffset;
                 foreach (var token in tokens.Where(t => t.EndOffset > line.StartOffset && t.StartOffset < line.EndOffset))
                 {
                     if (token.StartOffset > offset) { x = DrawRun(g, snapshot.GetSubstring(offset, token.StartOffset - offset), x, y, plain); offset = token.StartOffset; }

@@ -319,7 +319,7 @@ namespace ActiproSoftware.UI.WinForms.Controls.SyntaxEditor.Adornments.Implement
                     {
                         var first = View.SyntaxEditor.ActiveView.GetCharacterBounds(View.CurrentSnapshot.OffsetToPosition(Math.Max(tag.SnapshotRange.StartOffset, line.StartOffset)));
                         var last = View.SyntaxEditor.ActiveView.GetCharacterBounds(View.CurrentSnapshot.OffsetToPosition(Math.Min(tag.SnapshotRange.EndOffset, line.EndOffset)));
-                        AddAdornment(AdornmentChangeReason.TagsChanged, line, tag, new TextBounds(first.X - line.Bounds.X, first.Y, Math.Max(1, last.X - first.X), first.Height));
+                        AddAdornment(AdornmentChangeReason.TagsChanged, line, tag, new TextBounds(first.X - line.Bounds.X + View.ScrollState.HorizontalAmount, first.Y, Math.Max(1, last.X - first.X), first.Height));
                     }
             }
         }

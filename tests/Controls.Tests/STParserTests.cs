@@ -129,5 +129,18 @@ namespace Controls.Tests
                 }
             }
         }
+
+        // End on a line wider than the editor scrolls it sideways: the caret's character bounds lie inside the editor.
+        [Fact]
+        public void EndOnALineWiderThanTheEditorKeepsTheCaretInside()
+        {
+            using (var editor = new SyntaxEditor { Size = new System.Drawing.Size(300, 100) })
+            {
+                editor.Document.SetText("IF X0 THEN Y0 := TRUE; Y2 := X1; Y3 := X2; Y4 := X3; Y5 := X4; Y6 := X5; Y7 := X6; END_IF; Y1 := ;");
+                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(editor, new object[] { new KeyEventArgs(Keys.End) });
+                var caret = editor.ActiveView.GetCharacterBounds(editor.ActiveView.Selection.CaretPosition);
+                Assert.True(editor.ClientRectangle.Contains(caret.Rect), caret.Rect + " in " + editor.ClientRectangle);
+            }
+        }
     }
 }
