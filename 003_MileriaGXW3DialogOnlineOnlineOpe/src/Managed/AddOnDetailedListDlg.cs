@@ -290,7 +290,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
             newImageColorMap.NewColor = Color.DarkGray;
 
             // Draws the checkbox into a 16x16 off-screen bitmap so the remap table below can
-            // recolor it. The bitmap is not disposed here.
+            // recolor it. The bitmap is disposed once it has been drawn.
             Bitmap Image = new Bitmap(16, 16, e.Graphics);
             using(Graphics g = Graphics.FromImage(Image))
             {
@@ -309,6 +309,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
             int y = e.CellBounds.Y + e.CellBounds.Height / 2 - 8;
             e.Graphics.DrawImage(Image, new Rectangle(x, y, 16, 16), 0, 0, 16, 16, GraphicsUnit.Pixel, imageAttrib);
             imageAttrib.Dispose();
+            Image.Dispose();
             // Marks the cell as painted, so the grid does not draw its own checkbox over this one.
             e.Handled = true;
 

@@ -930,6 +930,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
 
                 //破棄
                 attr.Dispose();
+                image.Dispose();
 
                 // Handled stops the grid from painting the default content over the custom image.
                 e.Handled = true;
