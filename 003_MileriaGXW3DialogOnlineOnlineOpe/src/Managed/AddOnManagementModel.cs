@@ -720,7 +720,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
             int cluster = GetClusterSize();
             // The unit reports free space in clusters. This converts it to kilobytes, rounding
             // down: 100 free clusters give 100*4096/1024 = 400 KB.
-            m_UnitFreeSpace = (freeClusterNum * cluster) / 1024; // Kbyte Size
+            m_UnitFreeSpace = (int)(((long)freeClusterNum * cluster) / 1024); // Kbyte Size
             m_UnitFreeSpaceFlag = true;
 
             return retVal;
