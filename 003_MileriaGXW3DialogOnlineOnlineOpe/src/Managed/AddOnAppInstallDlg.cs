@@ -299,7 +299,13 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
                     RefreshDisplay();
                 }
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message,
+                    m_stringTable.GetString(GXW3StringID.IDS_ATTENTION_TITLE),
+                    System.Windows.Forms.MessageBoxButtons.OK,
+                    System.Windows.Forms.MessageBoxIcon.Information);
+            }
         }
 
         /// <summary>

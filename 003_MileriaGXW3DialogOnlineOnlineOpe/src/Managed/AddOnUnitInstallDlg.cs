@@ -401,7 +401,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
                         // インストールリストに新しいモノが含まれていたら使用しない
                         foreach (UnitAddOnLibraryInstallDataInfo tmp in InformationAddOnList)
                         {
-                            if (tmp.Info.Name == unitaddon.Info.Name)
+                            if (tmp.Select && tmp.Info.Name == unitaddon.Info.Name)
                             {
                                 EeCombinationInfo.NotUse = true;
                                 break;
@@ -718,8 +718,14 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
                     }
                 }
             }
-            catch
+            catch (System.Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(
+                    ex.Message,
+                    m_stringTable.GetString((GXW3StringID)3000001),
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Asterisk
+                    );
             }
         }
 
@@ -827,8 +833,14 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
                         );
                 }
             }
-            catch
+            catch (System.Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(
+                    ex.Message,
+                    m_stringTable.GetString((GXW3StringID)3000001),
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Asterisk
+                    );
             }
         }
 
@@ -970,8 +982,14 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed
                         );
                 }
             }
-            catch
+            catch (System.Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(
+                    ex.Message,
+                    m_stringTable.GetString((GXW3StringID)3000001),
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Asterisk
+                    );
             }
         }
         
