@@ -498,8 +498,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed {
             }
 
             // Order: media add-ons, free space, user confirmation, then required and conflicting
-            // add-ons, and only then the change on the unit. Any exception is swallowed and the
-            // dialog stays open with no message.
+            // add-ons, and only then the change on the unit. Any exception is shown in a message
+            // box and the dialog stays open.
             try {
                 if (this.IsInvalidImpossibleAddon()) {
                     return;
@@ -563,7 +563,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.AddOnManagement.Managed {
                     }
                 }
             } 
-            catch {
+            catch (System.Exception ex) {
+                System.Windows.Forms.MessageBox.Show(ex.Message, m_stringTable.GetString((Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID)StringID.IDS_MESSAGEBOX_TITLE),
+                                                        System.Windows.Forms.MessageBoxButtons.OK,
+                                                        System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 
