@@ -64,12 +64,11 @@ namespace Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor
 
         public static string ConvertEscapeSequences(string toBeConverted)
         {
-            // Hex escapes are replaced first, so "$24" becomes "$" and that result is not escaped
-            // again. Example: "$41" becomes "A".
-            toBeConverted = Regex.Replace(toBeConverted, "[$][0-9a-fA-F]{2}", match => ConvertHexEscapeSequenceToCharacter(match.Value));
+            // Hex and single-character escapes are replaced in one pass, so "$24" becomes "$" and
+            // that result is not escaped again. Example: "$41" becomes "A".
             // Single-character escapes are matched without regard to case, so "$n" and "$N" both
             // become a line feed.
-            toBeConverted = Regex.Replace(toBeConverted, "[$][$'\"lLNnPpRrTt]{1}", match => ConvertEscapeSequenceToCharacter(match.Value));
+            toBeConverted = Regex.Replace(toBeConverted, "[$](?:[0-9a-fA-F]{2}|[$'\"lLNnPpRrTt])", match => match.Value.Length == 3 ? ConvertHexEscapeSequenceToCharacter(match.Value) : ConvertEscapeSequenceToCharacter(match.Value));
 
             return toBeConverted;
         }
