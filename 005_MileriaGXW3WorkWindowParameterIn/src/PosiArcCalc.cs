@@ -804,7 +804,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
         private void CalcPointOfTangency(ref double dX, ref double dY, double dNx, double dNy, double dLineA)
         {
             double a = dLineA;
-            double b = -dNy + dLineA + dLineA * dNx;
+            double b = -dNy + dLineA * dNx;
 
             // 接点ＡＸをdXに格納
             dX = -1.0 * a * b / (a * a + 1.0);
