@@ -261,6 +261,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
                 // 始点、中継点１、中継点２、終点の合計を算出
                 nOAZ = this.m_dwAddrX1 + this.m_dwAddrX2;
                 nFZ = this.m_dwAddrY1 + this.m_dwAddrY2;
+                if (IsABSCtrl(this.m_iPosiDataNo))
+                {
+                    // With an absolute first move the sum is the absolute end point; tangent A is added.
+                    nOAZ += dwAddrX1;
+                    nFZ += dwAddrY1;
+                }
                 // 円弧中継点２と終点の合計が始点、中継点１、中継点２、終点の合計と一致しない場合
                 if (nOAZ != dwAddrX1 + dwAddrX2 + dwAddrX3)
                 {

@@ -266,6 +266,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 				// moves must keep.
 				iSumXInc = this.m_dwAddrX1 + this.m_dwAddrX2;
 				iSumYInc = this.m_dwAddrY1 + this.m_dwAddrY2;
+				if(this.IsABSCtrl(this.m_iPosiDataNo))
+				{
+					// With an absolute first move the sum is the absolute end point; the first
+					// tangent is added so the check below compares it with tangent 2 plus the
+					// remaining move.
+					iSumXInc += dwAddrX1;
+					iSumYInc += dwAddrY1;
+				}
 				// Rounding each increment can drift the total by a unit or two; the difference is
 				// put on the second move. For example, if the original increments sum to 200 and
 				// the new ones to 201, dwAddrX2 is reduced by 1.
@@ -746,7 +754,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
             double dA = dLineA;
             // This is the intercept of the perpendicular through the center. The result is the
             // foot of the perpendicular from the center onto y=a*x, which is the tangent point.
-            double dB = -1 * dNy + dLineA + dLineA * dNx;
+            double dB = -1 * dNy + dLineA * dNx;
 
             dX = -1 * dA * dB / (dA * dA + 1);
             dY = -1 * dA * dA * dB / (dA * dA + 1) + dB;
