@@ -992,7 +992,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.A
             // The setting columns map to channel indexes starting at 0, so the column minus
             // COLUMN_CHANNEL_START gives the index.
             int iIndex = NewCol - COLUMN_CHANNEL_START;
-            if ((iIndex < 0) || (this.m_astBufferMemoryDataAry.Count < iIndex)) {
+            if ((iIndex < 0) || (this.m_astBufferMemoryDataAry.Count <= iIndex)) {
                 return;
             }
             string szSpecStr, szMinVal, szMaxVal;
@@ -1140,7 +1140,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.A
         /// <param name="bChangeMade">whether the value was changed</param>
         protected override void EditModeGridAutoTuningSetting(int lCol, int lRow, short sMode, bool bChangeMade) {
             int iIndex = lCol - COLUMN_CHANNEL_START;
-            if ((iIndex < 0) || (this.m_astBufferMemoryDataAry.Count < iIndex)) {
+            if ((iIndex < 0) || (this.m_astBufferMemoryDataAry.Count <= iIndex)) {
                 ASSERT(false);
                 return;
             }
@@ -1317,7 +1317,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.A
         /// <param name="sSelChange">selected index</param>
         protected override void ComboCloseUpGridAutoTuningSetting(int lCol, int lRow, short sSelChange) {
             int iIndex = lCol - COLUMN_CHANNEL_START;
-            if ((iIndex < 0) || (this.m_astBufferMemoryDataAry.Count < iIndex)) {
+            if ((iIndex < 0) || (this.m_astBufferMemoryDataAry.Count <= iIndex)) {
                 return;
             }
 
