@@ -221,8 +221,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.A
 
         /// <summary>
         /// Created lazily by GetCabClient and released by DeleteCabClient. Every public wrapper
-        /// calls GetCabClient first, so it may be non-null here even when its initialization
-        /// failed.
+        /// calls GetCabClient first, and a client whose initialization failed is released again,
+        /// so it stays null.
         /// </summary>
         private Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.UnitToolCommonOperationController.IUnitToolCommonOperationController m_dzClient;
 
@@ -297,7 +297,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.A
         public bool ShowUnitSelectDlg(string title, Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.UnitToolCommonOperationController.ST_GD2COMUIINTELLITOOL_UNITCODETYPE[] filterAry, ref int ioAddress, ref ushort unitCode, ref string unitName)
         {
             // The return code is ignored here. If Initialize or SetInitialParameter failed,
-            // m_dzClient stays non-null and the dialog is still shown.
+            // m_dzClient is null and the method returns false.
             GetCabClient();
             if (m_dzClient == null)
             {
@@ -622,8 +622,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.A
         /// <returns></returns>
         private uint GetCabClient()
         {
-            // The client is created only once. Later calls do nothing and always return SUCCESS,
-            // even if the first initialization failed.
+            // The client is created only once. Later calls do nothing and return SUCCESS. A client
+            // whose initialization failed is released, so the next call tries again.
             if (m_dzClient == null)
             {
                 m_dzClient = new  Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.UnitToolCommonOperationController.UnitToolCommonOperationControllerProxy();
@@ -637,6 +637,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.A
                 if (!m_dzClient.Initialize())
                 {
                     ASSERT(false);
+                    DeleteCabClient();
                     return FAIL;
                 }
                 int dwRet = 0;
@@ -646,12 +647,14 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.A
                     if (dwRet != 0)
                     {
                         ASSERT(false);
+                        DeleteCabClient();
                         return FAIL;
                     }
                 }
                 else
                 {
                     ASSERT(false);
+                    DeleteCabClient();
                     return FAIL;
                 }
             }
