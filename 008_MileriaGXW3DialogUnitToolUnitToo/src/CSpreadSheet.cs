@@ -767,7 +767,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.A
 
 		private void dataGridView_Paint(object sender, PaintEventArgs e)
 		{
-			foreach(DISPLAY_PAINT_TITLE arg in m_tblPaintTitle)
+			foreach(DISPLAY_PAINT_TITLE arg in m_tblPaintTitle ?? new List<DISPLAY_PAINT_TITLE>())
 			{
 				Rectangle rect1 = GetCellDisplayRectangle(GetCol(arg.x1), GetRow(arg.y1), false);
 				Rectangle rect2 = GetCellDisplayRectangle(GetCol(arg.x2), GetRow(arg.y2), false);
