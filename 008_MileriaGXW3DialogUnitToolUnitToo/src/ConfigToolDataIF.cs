@@ -219,14 +219,15 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.A
             {
                 uint bRetCode = m_lpgd2DataMng.DeleteCabClient((int)(GD2ConfigCabGroupType.GD2COMUI_CABGRPTYPE_IOUNIT), m_lpcgd2CabIF);
                 ASSERT(bRetCode == 0);
+                m_lpcgd2CabIF = null;
             }
 
             if (dwRetCode != 0)
             {
                 return dwRetCode;
             }
-            // After the delete above m_lpcgd2CabIF still holds the old reference, so it is deleted
-            // again here before being cleared.
+            // Any client still held at this point is released and cleared before the working
+            // client is fetched.
             if (m_lpcgd2CabIF != null)
             {
                 m_lpgd2DataMng.DeleteCabClient(m_lCabType, m_lpcgd2CabIF);
