@@ -108,9 +108,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.A
 			int idx = src.FindOneOf( t );
 
 			if ( -1 == idx )
-				return "";
+				return src;
 
-			return src.Substring( 0, idx + 1 );
+			return src.Substring( 0, idx );
 		}
 
 		public static void Format( this string src, string fmt, int val, ref string dst )
