@@ -310,11 +310,11 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.A
             m_lpcgd2DataMng = new CGD2DataMng();
             m_dataIF = new ConfigToolDataIF(m_lpcgd2DataMng, 0);
 
-            // The timer starts enabled, so ticks reach OnTimer before StartMonitor runs; with the
-            // base UpdateMonitorTimerEvent returning true it keeps rescheduling itself.
+            // The timer starts disabled, so ticks reach OnTimer only after StartMonitorTimer
+            // starts it while monitoring is active.
             m_timer = new System.Windows.Forms.Timer();
             m_timer.Interval = m_iIntervalTime;
-            m_timer.Enabled = true;
+            m_timer.Enabled = false;
             m_timer.Tick += new EventHandler(OnTimer);
         }
 
