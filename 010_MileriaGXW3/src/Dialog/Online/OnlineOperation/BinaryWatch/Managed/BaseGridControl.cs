@@ -69,7 +69,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
 
         #region Dispose
         /// <summary>
-        /// Only components is released here; the flag makes later calls do nothing, including the
+        /// components and the base grid are released here; the flag makes later calls do nothing, including the
         /// finalizer after an explicit Dispose.
         /// </summary>
         protected override void Dispose(bool disposing)
@@ -84,6 +84,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
                     }
                 }
 
+                base.Dispose(disposing);
                 this.m_bDisposed = true;
             }
         }
