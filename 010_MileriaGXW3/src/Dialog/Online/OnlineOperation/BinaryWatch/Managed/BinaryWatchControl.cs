@@ -134,7 +134,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
                 }
                 else
                 {
-                    Initialize();
+                    if (!Initialize())
+                    {
+                        Dispose(true);
+                        return false;
+                    }
 
                     IntPtr hWnd = IntPtr.Zero;
                     // A zero handle means the system monitor controller could not be obtained. The
