@@ -123,7 +123,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
         protected virtual string ByteArrayToNumber(byte[] byteArray, int bitOffset)
         {
             // The data is shifted so the value starts on a byte boundary. Offsets of 8 or more
-            // also drop the first byte, so index 0 of the result is the first byte of the value.
+            // also drop the whole bytes before it, so index 0 of the result is the first byte of the value.
             byteArray = GetBitShiftedByteArray(byteArray, bitOffset);
             string resultCellValue = string.Empty;
             try
@@ -141,13 +141,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
                 }
                 else if (DisplayTypeBinaryData.INT32 == Mapper.DisplayType.DataType)
                 {
-                    // Here and for UINT32 and FLOAT the start index is bitOffset / 8, while the
-                    // other types read from 0 of the shifted array.
-                    resultCellValue = BitConverter.ToInt32(byteArray, bitOffset / 8).ToString(Mapper.Format);
+                    // Like the other types, this reads from 0 of the shifted array.
+                    resultCellValue = BitConverter.ToInt32(byteArray, 0).ToString(Mapper.Format);
                 }
                 else if (DisplayTypeBinaryData.UINT32 == Mapper.DisplayType.DataType)
                 {
-                    resultCellValue = BitConverter.ToUInt32(byteArray, bitOffset / 8).ToString(Mapper.Format);
+                    resultCellValue = BitConverter.ToUInt32(byteArray, 0).ToString(Mapper.Format);
                 }
                 else if (DisplayTypeBinaryData.INT64 == Mapper.DisplayType.DataType)
                 {
@@ -159,7 +158,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
                 }
                 else if (DisplayTypeBinaryData.FLOAT == Mapper.DisplayType.DataType)
                 {
-                    resultCellValue = BitConverter.ToSingle(byteArray, bitOffset / 8).ToString(Mapper.Format, Mapper.NumberFormat);
+                    resultCellValue = BitConverter.ToSingle(byteArray, 0).ToString(Mapper.Format, Mapper.NumberFormat);
                 }
                 else if (DisplayTypeBinaryData.DOUBLE == Mapper.DisplayType.DataType)
                 {
@@ -232,10 +231,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
         /// <returns>取得結果</returns>
         protected byte[] GetBitShiftedByteArray(byte[] byteArray, int shiftCnt)
         {
-            // Only one whole byte is skipped, so shifts of 16 or more drop just the first byte and
-            // then shift by the remainder. For example, shift 20 skips byte 0 and then shifts by
-            // 4.
-            int index = 8 > shiftCnt ? 0 : 1;
+            // Whole bytes are skipped first and the remainder is then shifted. For example,
+            // shift 20 skips bytes 0 and 1 and then shifts by 4.
+            int index = shiftCnt / 8;
             shiftCnt %= 8;
             List<byte> memoryList = new List<byte>();
 
