@@ -1008,12 +1008,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
                 if (DisplayType.BitOrderType == DisplayTypeBinaryData.LSB)
                 {
                     // LSB
-                    colIndex = wordNumber;
+                    colIndex = wordNumber / CellWords;
                 }
                 else
                 {
                     // MSB
-                    colIndex = LineWords - wordNumber - 1;
+                    colIndex = ColCount - wordNumber / CellWords - 1;
                 }
             }
             else
