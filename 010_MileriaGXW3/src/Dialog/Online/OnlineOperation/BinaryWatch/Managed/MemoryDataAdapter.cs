@@ -376,6 +376,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
                     lastIndex = LZSubcheck;
                 }
 
+                if (-1 == lastIndex)
+                {
+                    return false;
+                }
                 string lastZ = assignedName.Substring(lastIndex, wholeLength - lastIndex);
                 string headString = assignedName.Substring(0, lastIndex);
 
