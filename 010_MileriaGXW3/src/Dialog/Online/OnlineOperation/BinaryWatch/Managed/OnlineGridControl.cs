@@ -357,7 +357,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
 			// モニタ中でない場合
 			if (OnlineController.IsMonitor == false)
 			{
-				result = true;
+				result = false;
 				showMsg = false;
 			}
 			else if (eventRow == 0)
