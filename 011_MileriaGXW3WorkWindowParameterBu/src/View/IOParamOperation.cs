@@ -19,8 +19,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.View
         public Dictionary<string, int> GetParamValuesFromISpecialToolInput(
                     Dictionary<string, List<string>> input)
         {
-            // Filled in dialog order. If any step throws, the entries added so far are still
-            // returned, so the caller may receive a partial dictionary without any error.
+            // Filled in dialog order. If any step throws, the exception is passed on to the
+            // caller and no partial dictionary is returned.
             var outputDic = new Dictionary<string, int>();
 
             string controlKey = null;
@@ -245,7 +245,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInFuncSettingL.View
             }
             catch (Exception)
             {
-                // do nothing
+                throw;
             }
 
             return outputDic;
