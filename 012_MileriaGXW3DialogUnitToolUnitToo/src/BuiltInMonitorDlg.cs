@@ -30,7 +30,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
         /// </summary>
         private const int DZ_MONITOR_IO_HEIGHT = 18; //!< 各行の高さ [pixel]
         // 入出力監視データ
-        private const int DZ_MONITOR_IO_INSELFUNC_MAX = 6;    //!< 入力信号機能選択データの最大
+        private const int DZ_MONITOR_IO_INSELFUNC_MAX = 5;    //!< 入力信号機能選択データの最大
         /// <summary>
         /// Equals the length of each m_IOMonitorOutSignalFunction table. Codes 0 to 4 pick an
         /// entry; others show not used.
@@ -67,8 +67,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
         /// </summary>
         private bool m_MonitorThreadClosing = false; //!< 終了中
         /// <summary>
-        /// Set by the monitor thread before it calls Close, so FormClosing does not wait on that
-        /// thread.
+        /// Set by the monitor update before it calls Close, so FormClosing does not wait on the
+        /// monitor thread.
         /// </summary>
         private bool m_MonitorThreadAborting = false; //!< 強制終了中
         /// <summary>
@@ -881,7 +881,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
             /* 監視スレッド停止 */
             m_MonitorThreadEnabled = false;
             m_MonitorThreadClosing = true;
-            // Join is skipped when the monitor thread itself started the close. Otherwise
+            // Join is skipped when the monitor update itself started the close. Otherwise
             // FormClosing waits up to MonitorThreadJoinTime for the loop to see the closing flag.
             // The reference is cleared only once the thread has ended, so a thread still alive is
             // left for Dispose to abort.
@@ -911,7 +911,19 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
                 // paths), the loop keeps running but skips reads.
                 if (true == m_MonitorThreadEnabled)
                 {
-                    OnTimerForMonitorData(null, null);
+                    // The update runs on the UI thread. The flags are checked again there, because
+                    // a handler may have paused updates or the form may be closing by then.
+                    IAsyncResult ar = BeginInvoke((MethodInvoker)delegate
+                    {
+                        if ((true == m_MonitorThreadEnabled) && (false == m_MonitorThreadClosing))
+                        {
+                            OnTimerForMonitorData(null, null);
+                        }
+                    });
+                    while ((false == ar.IsCompleted) && (false == m_MonitorThreadClosing))
+                    {
+                        ar.AsyncWaitHandle.WaitOne(MonitorIntervalTime);
+                    }
                 }
             }
 
@@ -926,8 +938,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
             if (false == m_DataCtrl.GetSystemMonitorDeviceValue())
             {
                 DispErrorMessage(BuiltInMonitorCabIF.ERROR_RESULT.ERROR);
-                // Set before Close so that FormClosing skips the Join. This thread is still inside
-                // Close, so waiting for it to end would only run out the timeout.
+                // Set before Close so that FormClosing skips the Join. The monitor thread waits for
+                // this update and then ends on the closing flag.
                 m_MonitorThreadAborting = true; // 強制終了中にする
 
                 Close();
