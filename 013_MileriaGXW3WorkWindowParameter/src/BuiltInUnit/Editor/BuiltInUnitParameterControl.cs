@@ -756,9 +756,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInUnit.Editor
         /// </summary>
         public void SubWindowClose()
         {
-            // This compares the combined unit and station kind. It is stricter than the
-            // unit-kind-only check in Initialize.
-            if ("HighSpeedIO" == m_szUnitKind + m_szStationKind)
+            // This compares the unit kind only, the same as the check in Initialize.
+            if ("HighSpeedIO" == m_szUnitKind)
             {
                 // HighSpeed Coordinate Mapping 画面毎に分けて編集が可能のため、データベースに登録しない。
                 m_EventTransferInstance.FireEvent<UInt16>(m_llDataElementID, Convert.ToUInt32(Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.FunctionID.THIS_PARTSEDITOR), EventType.GetHighSpeedCoordinateMapping, 0);
