@@ -164,7 +164,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInUnit.Editor
                 // The master document only forwards events; each group's editor document does the
                 // real drawing, so its protected OnBeginPrint is invoked directly to run its own
                 // handlers with the master's event args.
-                miOnBeginPrint.Invoke(pdActive, new object[] { e });
+                if (pdActive != null)
+                {
+                    miOnBeginPrint.Invoke(pdActive, new object[] { e });
+                }
 
                 // These args are kept so that OnEndPrint and OnBeginPrint of later chained
                 // documents, which run inside PrintPage with no PrintEventArgs of their own,
@@ -186,7 +189,6 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInUnit.Editor
                 // list means the editor reported new names for this page.
                 stDispPatternInfo.szOptionList.Clear();
                 stDispPatternInfo.szSubItemNameList.Clear();
-                szOptionList.Clear();
 
                 if (pdActive != null)
                 {
@@ -225,6 +227,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInUnit.Editor
                         if (false == e.HasMorePages)
                         {
                             szSubItemNameList.Clear(); // クリアする。
+                            szOptionList.Clear();
                             // When the active document has no more pages it is ended here rather
                             // than in EndPrint, and pdActive is cleared so the master's EndPrint
                             // does not end it twice.
