@@ -96,6 +96,15 @@ namespace C1.Win.C1SplitContainer
 			}
 		}
 
+		public override void OnMouseMove(System.EventArgs e)
+		{
+			base.OnMouseMove(e);
+			if (this.dragging && Control.MouseButtons == MouseButtons.Left)
+			{
+				this.DragTo(this.GetSplitContainer().PointToClient(Control.MousePosition));
+			}
+		}
+
 		public override void OnMouseUp(MouseEventArgs e)
 		{
 			base.OnMouseUp(e);
