@@ -604,14 +604,16 @@ namespace C1.Win.C1Themes.Shared
                 }
             }
             
+            // The brush made for the previous bounds is released before it is replaced.
+            InternalDispose();
+
             if (_background == null)
             {
                 _brush = null;
             }
             else
             {
-                // The brush made for the previous bounds is replaced here without being disposed,
-                // and a null result is stored when the area has zero width or height.
+                // A null result is stored when the area has zero width or height.
                 _brush = _background.CreateBrush(bounds);
             }
 
