@@ -220,8 +220,9 @@ namespace C1.Win.C1Themes.Shared
 			{
 				// A metafile is first turned into a Bitmap and the bitmap is drawn through the
 				// clip instead.
+				Image bitmap = null;
 				if (image is Metafile)
-					image = new Bitmap(image);
+					image = bitmap = new Bitmap(image);
 
 				// The previous clip is saved and restored so the narrowing to rect affects only
 				// this draw.
@@ -229,6 +230,8 @@ namespace C1.Win.C1Themes.Shared
 				g.IntersectClip(rect);
 				g.DrawImage(image, scaledRect);
 				g.Clip = clip;
+				if (bitmap != null)
+					bitmap.Dispose();
 			}
 		}
 	}
