@@ -72,8 +72,8 @@ namespace Framework.Html
 			{	//Ooops.. it's in the cache.
 				return ret;
 			}
-			url = url.ToLower();
-			if(url.StartsWith("res://"))
+			string lowerUrl = url.ToLower();
+			if(lowerUrl.StartsWith("res://"))
 			{
 				using(Stream s = ResourceLoader.GetStream(url.Substring(6)))
 				{
@@ -83,8 +83,8 @@ namespace Framework.Html
 					}
 				}
 			}
-			if(url.StartsWith("www."))url="http://"+url;
-			if(remote && url.StartsWith("http://"))
+			if(lowerUrl.StartsWith("www."))url="http://"+url;
+			if(remote && (url.StartsWith("http://") || lowerUrl.StartsWith("http://")))
 			{
 				WebRequest request = System.Net.WebRequest.Create(url);
 				using(WebResponse webResponse = request.GetResponse())
@@ -130,7 +130,8 @@ namespace Framework.Html
 				using(WebResponse webResponse = request.GetResponse())
 				using(Stream stream = webResponse.GetResponseStream())
 				{
-					ret = Drawing.Image.FromStream(stream);
+					using(Drawing.Image img = Drawing.Image.FromStream(stream))
+						ret = new Drawing.Bitmap(img);
 					cache[url] = ret;
 					return ret;
 				}
