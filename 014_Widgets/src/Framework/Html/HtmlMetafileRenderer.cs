@@ -53,10 +53,10 @@ namespace Framework.Html
 		}
 
         /// <summary>
-        /// ContentHeight returns the box Width and ContentWidth returns the box Height.
+        /// ContentHeight returns the box Height and ContentWidth returns the box Width.
         /// </summary>
-        public float ContentHeight { get { return m_box.Width; } }
-        public float ContentWidth { get { return m_box.Height; } }
+        public float ContentHeight { get { return m_box.Height; } }
+        public float ContentWidth { get { return m_box.Width; } }
 
         public Image RenderToImage(RectangleF rect, int top, out int maxTop)
         {

@@ -182,7 +182,7 @@ namespace Widgets.Framework
             int next = 0;
             Image image = this.MetafileRenderer.RenderToImage(bounds, start, out next);
             graphics.DrawImage(image, bounds);
-            if (next < this.MetafileRenderer.ContentWidth())
+            if (next < this.MetafileRenderer.ContentHeight)
             {
                 return next;
             }
