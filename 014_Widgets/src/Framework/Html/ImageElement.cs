@@ -76,6 +76,7 @@ namespace Framework.Html
 			private ImageElement img;
 			private string src;
 			private string path;
+			private System.Threading.SynchronizationContext context;
 			public ImageLoader(ImageElement img,string src,string path)
 			{
 				this.img = img;
@@ -84,6 +85,7 @@ namespace Framework.Html
 			}
 			public void Start()
 			{
+				this.context = System.Threading.SynchronizationContext.Current;
 				System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(ThreadBody));
 				t.Start();
 			}
@@ -91,7 +93,11 @@ namespace Framework.Html
 			{
 				try
 				{
-					this.img.SetImage(ContentLoader.LoadImage(this.path,this.src,true));
+					Drawing.Image loaded = ContentLoader.LoadImage(this.path,this.src,true);
+					if(this.context!=null)
+						this.context.Post(delegate(object state){ try { this.img.SetImage((Drawing.Image)state); } catch(Exception){} }, loaded);
+					else
+						this.img.SetImage(loaded);
 				}
 				catch(Exception){}
 			}
