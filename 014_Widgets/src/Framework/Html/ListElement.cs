@@ -36,6 +36,8 @@ namespace Framework.Html
 
 		private BulletStyle st = BulletStyle.Square;
 		private int start = 1;
+		private BulletStyle builtSt;
+		private int builtStart;
 		public ListElement(BulletStyle st)
 		{
 			this.st = st;
@@ -181,7 +183,7 @@ namespace Framework.Html
 					len++;
 				}
 			}
-			if(inds != len)
+			if(inds != len || this.builtSt != this.st || this.builtStart != this.start)
 			{
 				for(int i=0; i<this.Children.Count && inds>0; i++)
 				{
@@ -198,6 +200,8 @@ namespace Framework.Html
 					ind.SetState(VisualElement.ElementState.WidthFixed,false);
 					this.Children.Add(ind);
 				}
+				this.builtSt = this.st;
+				this.builtStart = this.start;
 			}
 			return len;
 		}
