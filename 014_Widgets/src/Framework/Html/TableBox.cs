@@ -103,7 +103,7 @@ namespace Framework.Html
                 }
                 else
                 {
-                    if (hp.IsClosingInline())
+                    if (hp.IsClosingInline)
                     {
                         // Only a closing tag that matches "table" is consumed; any other closing
                         // tag is left for the parent.
