@@ -148,8 +148,8 @@ namespace Widgets.Framework
 
         
         /// <summary>
-        /// Creates the per-instance state on first use, but only for untagged instances. Tagged
-        /// instances have no state here, and each getter then returns its built-in default.
+        /// Creates the per-instance state on first use. Until then each getter returns its
+        /// built-in default.
         /// </summary>
         private StyleState State
         {
@@ -157,10 +157,7 @@ namespace Widgets.Framework
             {
                 if (null == this.state)
                 {
-                    if (null == this.tag)
-                    {
-                        this.state = new StyleState(this);
-                    }
+                    this.state = new StyleState(this);
                 }
                 return this.state;
             }
@@ -2032,7 +2029,7 @@ namespace Widgets.Framework
                         {
                             Matrix transform = gr.Transform;
                             matrix.RotateAt(180f, new Point(bounds.X + (bounds.Width / 2), bounds.Y + (bounds.Height / 2)));
-                            gr.Transform = matrix;
+                            gr.MultiplyTransform(matrix);
                             this.DrawRotatedText(style, gr, element, text, font, bounds);
                             gr.Transform = transform;
                         }
@@ -2433,7 +2430,7 @@ namespace Widgets.Framework
         private static Image LoadImage(byte[] data)
         {
             int index = 0;
-            if ((data[0] == 0x15) && (data[1] == 0x1c) && (data.Length >= 80))
+            if ((data.Length >= 80) && (data[0] == 0x15) && (data[1] == 0x1c))
             {
                 index = 0x4e;
                 if ((data[index] != 0x42) || (data[index + 1] != 0x4d))
@@ -2458,9 +2455,9 @@ namespace Widgets.Framework
             Image image = null;
             try
             {
+                // The stream stays open for the lifetime of the image.
                 MemoryStream stream = new MemoryStream(data, index, data.Length - index);
                 image = Image.FromStream(stream);
-                stream.Dispose();
             }
             catch
             {
