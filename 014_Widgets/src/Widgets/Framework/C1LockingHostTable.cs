@@ -250,8 +250,15 @@ namespace Widgets.Framework
 				}
 				if (Columns.Count > 0)
 				{
-					Rectangle last = Rows.Last.Bounds;
-					r.Width = last.Right - r.X + Spacing;
+					int right = 0;
+					foreach (Column col in Columns)
+					{
+						if (col.IsVisible)
+						{
+							right = Math.Max(right, col.Bounds.Right);
+						}
+					}
+					r.Width = right + Spacing;
 				}
 				r = ResolvedContext.GetOuterRectangle(r);
 				ApplySizeValue(r.Size);
@@ -394,10 +401,6 @@ namespace Widgets.Framework
 		{
 			// First make every cell visible, then hide those under a span, so cells freed by a
 			// smaller span come back.
-			if (!hasSpans)
-			{
-				return;
-			}
 			for (int i = 0; i < Rows.Count; i++)
 			{
 				foreach (VisualElement item in Rows[i].Children)
@@ -407,6 +410,10 @@ namespace Widgets.Framework
 						item.SetVisible(true);
 					}
 				}
+			}
+			if (!hasSpans)
+			{
+				return;
 			}
 			for (int i = 0; i < Rows.Count; i++)
 			{
