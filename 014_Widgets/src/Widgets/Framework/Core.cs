@@ -57,9 +57,9 @@ namespace Widgets.Framework
 
 		public void Interval(int value)
 		{
-			// Negative values are clamped to 0. A running timer picks up the new interval
+			// Values below 1 are clamped to 1. A running timer picks up the new interval
 			// immediately.
-			interval = Math.Max(0, value);
+			interval = Math.Max(1, value);
 			if (timer != null)
 			{
 				timer.Interval = interval;
@@ -231,7 +231,10 @@ namespace Widgets.Framework
 					this.Children().RemoveAt(imageIndex);
 				}
 				imageIndex = value;
-				this.Children().Insert(value, new CheckBoxItem.CheckBoxItemCell());
+				if (value >= 0)
+				{
+					this.Children().Insert(value, new CheckBoxItem.CheckBoxItemCell());
+				}
 			}
 		}
 
@@ -1316,7 +1319,7 @@ namespace Widgets.Framework
 							base.Paint(graphics);
 						}
 					}
-					if (offset.Y > viewport.Height() - this.CurrentItem().Height())
+					if (this.CurrentItem() != null && offset.Y > viewport.Height() - this.CurrentItem().Height())
 					{
 						next.SetVisible(true);
 						next.SetEnabled(true);
@@ -1341,7 +1344,7 @@ namespace Widgets.Framework
 							base.Paint(graphics);
 						}
 					}
-					if (offset.X > viewport.Width() - this.CurrentItem().Width())
+					if (this.CurrentItem() != null && offset.X > viewport.Width() - this.CurrentItem().Width())
 					{
 						next.SetVisible(true);
 						next.SetEnabled(true);
