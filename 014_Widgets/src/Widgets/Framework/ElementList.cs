@@ -145,7 +145,11 @@ namespace Widgets.Framework
 		/// </summary>
 		public override void RemoveAt(int index)
 		{
-			this.GetAt(index).SetParent(null);
+			VisualElement co = this.GetAt(index);
+			if (co != null)
+			{
+				co.SetParent(null);
+			}
 			base.RemoveAt(index);
 			this.OnChanged();
 		}
@@ -189,7 +193,10 @@ namespace Widgets.Framework
 			// Children are detached before the list is emptied.
 			foreach (VisualElement child in this)
 			{
-				child.SetParent(null);
+				if (child != null)
+				{
+					child.SetParent(null);
+				}
 			}
 			base.Clear();
 			this.OnChanged();
