@@ -188,8 +188,9 @@ namespace Widgets.Framework
 		{
 			// Throws FormatException if data is not valid Base-64.
 			byte[] serialised = Convert.FromBase64String(data);
-			using (MemoryStream stream = new MemoryStream(serialised))
-				return (Image)Image.FromStream(stream);
+			// The stream must stay open for the lifetime of the image.
+			MemoryStream stream = new MemoryStream(serialised);
+			return (Image)Image.FromStream(stream);
 		}
 	}
 }
