@@ -1128,17 +1128,17 @@ namespace Widgets.Framework
 			/// <summary>
 			/// Event handler.
 			/// </summary>
-			public override void OnMouseClick(MouseEventArgs e)
+			public override void OnMouseMove(EventArgs e)
 			{
 				// Verifies whether the thumb is being dragged with the left mouse button.
-				if ((e.Button & MouseButtons.Left) != 0)
+				if ((Control.MouseButtons & MouseButtons.Left) != 0)
 				{
 					ScrollBar bar = this.Parent() as ScrollBar;
-					// The drag position is applied from the left-button check in the click
+					// The drag position is applied from the left-button check in the move
 					// handler, using the start recorded on mouse down.
 					bar.DragThumb();
 				}
-				base.OnMouseClick(e);
+				base.OnMouseMove(e);
 			}
 
 			/// <summary>
