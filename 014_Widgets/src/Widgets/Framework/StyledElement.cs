@@ -63,7 +63,7 @@ namespace Widgets.Framework
             StyledElement clone = (StyledElement)base.Clone();
             // The clone gets its own copy of the content rather than sharing it. Going through
             // SetStyle also notifies the clone's tab area when the clone is checked.
-            clone.SetStyle(this.GetStyle().Clone());
+            clone.SetStyle(this.GetStyle() == null ? null : this.GetStyle().Clone());
             return clone;
         }
     }
