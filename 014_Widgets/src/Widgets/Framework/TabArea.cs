@@ -92,7 +92,7 @@ namespace Widgets.Framework
 		public void ClearTabs()
 		{
 			this.TabStrip().Children().Clear();
-			this.Tabs().Clear();
+			this.TabBody().Children().Clear();
 		}
 
 		/// <summary>
