@@ -572,9 +572,10 @@ namespace Widgets.Framework
 			{
 				BrushFactory style = ResolvedContext;
 				Thickness spacing = style.Spacing;
-				// Only the Bottom side of spacing, border and padding is added to the content
+				// The Left and Right sides of spacing, border and padding are added to the content
 				// width.
-				return spacing.Bottom + style.BorderWidth.Bottom + style.Padding.Bottom + BrushFactory.GetContentWidth(this);
+				return spacing.Left + spacing.Right + style.BorderWidth.Left + style.BorderWidth.Right +
+					style.Padding.Left + style.Padding.Right + BrushFactory.GetContentWidth(this);
 			}
 		}
 
