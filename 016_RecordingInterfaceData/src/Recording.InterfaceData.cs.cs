@@ -263,13 +263,13 @@ namespace Recording.InterfaceData
     public class EntityDataForCamera
     {
         /// <summary>
-        /// Getter-only members are set only through the constructor.
+        /// Caption and Culture have no public setter; callers set them through the constructor.
         /// </summary>
         [DataMember]
-        public string Caption { get; }
+        public string Caption { get; private set; }
 
         [DataMember]
-        public string Culture { get; }
+        public string Culture { get; private set; }
 
         [DataMember]
         public CameraRecorderUnitParam UnitParam { get; set; }
