@@ -45,10 +45,10 @@ namespace Recording.InterfaceData
         internal List<CameraRecorderUnitInfo> GetCameraRecorderUnitList(ushort hostStationNumber)
         {
             var masterUnitList = new List<CameraRecorderUnitInfo>();
-            // GetMasterRecorderUnit can return null, and the next line then throws; a host station
-            // without a recorder or master unit is not handled here.
+            // GetMasterRecorderUnit can return null when a host station has no recorder or master
+            // unit; then only slave units are listed.
             var masterUnit = GetMasterRecorderUnit(hostStationNumber);
-            if (masterUnit.IsCameraRecorderUnit) { masterUnitList.Add((CameraRecorderUnitInfo)masterUnit); }
+            if (masterUnit != null && masterUnit.IsCameraRecorderUnit) { masterUnitList.Add((CameraRecorderUnitInfo)masterUnit); }
             var crUnitList = UnitInfos.Where((w) => w.IsControlledByHostStation(hostStationNumber)).OrderBy((unit) => unit.SlotNumber)
                 .Where((w) => w.IsCameraRecorderUnit && ((CameraRecorderUnitInfo)w).UnitParam.MasterSlave == MasterSlaveSetting.Slave).ToList();
 
