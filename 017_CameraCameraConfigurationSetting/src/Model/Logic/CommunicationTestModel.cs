@@ -109,6 +109,7 @@ namespace Camera.CameraConfigurationSetting.Model.Logic
             }
 
             ExecuteResult result = new ExecuteResult();
+            bool exclusiveFlagSet = false;
 
             try
             {
@@ -160,6 +161,8 @@ namespace Camera.CameraConfigurationSetting.Model.Logic
                     result.Result = ComResult.ComError;
                     return result;
                 }
+
+                exclusiveFlagSet = true;
 
                 // 通信試験:モードの設定
                 ushort actionCommand = 2;
@@ -253,6 +256,8 @@ namespace Camera.CameraConfigurationSetting.Model.Logic
                     return result;
                 }
 
+                exclusiveFlagSet = false;
+
                 // The polling result replaces the working result, so a RetryError or a
                 // RunningStatus other than 2 reaches the caller as is. Only RunningStatus 2 counts
                 // as a successful camera connection.
@@ -289,6 +294,23 @@ namespace Camera.CameraConfigurationSetting.Model.Logic
             catch (Exception)
             {
                 result.Result = ComResult.ComError;
+            }
+            finally
+            {
+                // 共通カバーフラグが実行中のまま残っている場合は解除する
+                if (exclusiveFlagSet)
+                {
+                    this.DeviceWrite(
+                        2,
+                        PlatformRepository.GetDeviceString(
+                            44001,
+                            ApplicationDataHolder.GetInstance().StartIO)
+                        + "\0"
+                        + PlatformRepository.GetDeviceString(
+                            44000,
+                            ApplicationDataHolder.GetInstance().StartIO),
+                        new ushort[] { 0, 0 });
+                }
             }
 
             return result;

@@ -189,6 +189,7 @@ namespace Camera.CameraConfigurationSetting.Model.Logic
             
             bool readBusy = false;
             bool writeBusy = false;
+            bool stateBusy = false;
 
             try
             {
@@ -236,6 +237,7 @@ namespace Camera.CameraConfigurationSetting.Model.Logic
                     {
                         return ret;
                     }
+                    stateBusy = true;
 
                     //GOTのIPアドレスより１オクテット分（上位２バイト）、２オクテット（上位２バイト）、３オクテット（下位２バイト）、４オクテット（下位２バイト）を抽出
                     IPAddressForConvert iPAddressForConvert;
@@ -364,6 +366,7 @@ namespace Camera.CameraConfigurationSetting.Model.Logic
                     {
                         return ret;
                     }
+                    stateBusy = false;
 
                     // A retry timeout returns here, after the reset, so Judge is never examined
                     // for it.
@@ -409,6 +412,13 @@ namespace Camera.CameraConfigurationSetting.Model.Logic
                     if (readBusy)
                     {
                         m_platformRepository.DeviceReadClose();
+                    }
+                    // SD44001 and SD44000 left at Running after an early return or exception are
+                    // set back to 未実行, so later tests are not refused.
+                    if (stateBusy)
+                    {
+                        WriteDevice(1, 44001, new ushort[] { (ushort)gotComState.Nothing });
+                        WriteDevice(1, 44000, new ushort[] { (ushort)gotComState.Nothing });
                     }
                 }
             }
