@@ -139,6 +139,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         /// <param name="e"></param>
         protected override void OnTextChanged(System.EventArgs e)
         {
+            base.OnTextChanged(e);
+
             // Auto-jump needs both a full box and the caret at its end; editing a middle digit of
             // a full part must not move focus.
             if (this.MaxLength > this.TextLength)
@@ -152,8 +154,6 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
                 return;
             }
 
-            // base.OnTextChanged is not called here, so TextChanged subscribers are not notified
-            // by this box.
             GotoNextOctet();
         }
 

@@ -124,6 +124,8 @@ namespace Camera.CameraConfigurationSetting.ViewController.CustomControls
         /// <param name="e"></param>
         protected override void OnTextChanged(EventArgs e)
         {
+            base.OnTextChanged(e);
+
             // 最大値になる前に末尾以外でInsertで文字入力された場合、最大値になっても次のテキストボックスに移動する処理
 
             if (this.MaxLength > this.TextLength)
