@@ -117,6 +117,10 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
 				m_gridFontInfo = null;
 			}
 			m_gridFontInfo = new Syncfusion.Windows.Forms.Grid.GridFontInfo(fontInfo.Font);
+			foreach (object style in this.BaseStylesMap)
+			{
+				((Syncfusion.Windows.Forms.Grid.GridBaseStyle)style).StyleInfo.Font = m_gridFontInfo;
+			}
 
 			ApplyDefaultRowHight();
 			
