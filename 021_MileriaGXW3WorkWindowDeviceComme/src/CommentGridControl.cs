@@ -1002,8 +1002,8 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor {
             }
             Selections.Clear();
 
-            // When bSplitterApplyFilter is false the device counts as changed without a
-            // comparison. This resets the expand state and the multi-line state.
+            // When bSplitterApplyFilter is false (a pane copied from another) the device counts as
+            // unchanged; the copying pane then takes the expand and multi-line state from its source.
             bool device_Changed = bSplitterApplyFilter;
             if (bSplitterApplyFilter) {
                 device_Changed = (null == m_deviceInfo || !m_deviceInfo.Device.CodeSet.Equals(deviceInfo.Device.CodeSet));
@@ -1888,6 +1888,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor {
 
                     string cmt;
                     if((int)ColTypeIndex.HeaderDeviceName == i) {
+                        retVal = true;
                         cmt = new DeviceNameCellValue(m_deviceInfo.BitCount, m_dataAdapter.GetDeviceString(commentData.Device), commentData.Device.NoSet).ToString();
                         deviceList.Add(cmt);
                     } else {
@@ -3224,10 +3225,10 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor {
                     trimPasteData = trimPasteData.Replace("\"\"", "\"");
                 }
             }
-            // The cut uses the original pasteData, not the unquoted text, so a quoted cell that is
-            // over the limit keeps its leading quote.
+            // The cut uses the unquoted text, so a quoted cell that is over the limit is stored
+            // without its quotes.
             if (m_cmtLength < trimPasteData.Length) { // コメント長を超える分は削る
-                trimPasteData = pasteData.Substring(0, m_cmtLength);
+                trimPasteData = trimPasteData.Substring(0, m_cmtLength);
             }
             return trimPasteData;
         }
