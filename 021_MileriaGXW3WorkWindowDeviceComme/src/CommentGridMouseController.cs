@@ -160,6 +160,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
 					{
 						m_srcRange = base.Grid.CurrentCell.RangeInfo;
 					}
+					m_dstRange = m_srcRange;
 					// Translucent window tracks the target range on screen during the drag.
 					m_dragWindow = new DragWindow();
 					m_dragWindow.Opacity = 0.2;
