@@ -126,6 +126,10 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
                     {
                         m_colorFontInfoIF.Disconnect(m_slotColorFontInfoId);
                     }
+                    if ((null != m_optionIF) && (0 < m_slotOptionId))
+                    {
+                        m_optionIF.Disconnect(m_slotOptionId);
+                    }
                     if ((null != m_commonOptionIF) && (0 < m_slotCommonOptionId))
                     {
                         m_commonOptionIF.Disconnect(m_slotCommonOptionId);
@@ -968,8 +972,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
                 return false;
             }
 
-            // Relies on m_deviceAnalyzer already existing. DeviceNormalize creates it on the
-            // nameCheck true path, but with nameCheck false it must come from an earlier call.
+            // m_deviceAnalyzer exists here: DeviceNormalize or GetDeviceCode created it.
             bool isLocalWindow = m_deviceAnalyzer.IsLocalDevice(deviceInfo.DeviceString);
             deviceInfo.Device = new DeviceSet();
             deviceInfo.Device.CodeSet = new DeviceCodeSet(cmtCode, cmtExCode, cmtExDevNo, isLocalWindow);
@@ -1039,6 +1042,9 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
         // デバイスコードを取得する
         private bool GetDeviceCode(string deviceString, ref byte devCode, ref byte extCode)
         {
+            // 解析用オブジェクトが未生成であれば生成する
+            if (null == m_deviceAnalyzer) m_deviceAnalyzer = new CDeviceAnalyzerProxy();
+
             try
             {
                 m_deviceAnalyzer.GetDeviceCode(deviceString, out devCode, out extCode);
