@@ -346,7 +346,7 @@ namespace Mileria.GXW3.Dialog.Comment.SettingDialog.Managed
 
             // 言語一覧の設定
             string currentLanguageCode = dataAdapter.GetCurrentCultureName();
-            foreach (var lang in m_languages)
+            foreach (var lang in m_languages.ToArray())
             {
                 string title = null;
                 int cmtNo = 0;
@@ -357,6 +357,10 @@ namespace Mileria.GXW3.Dialog.Comment.SettingDialog.Managed
                     lang.Title = title;
                     lang.CmtNo = cmtNo;
                     LanguageListBox.Items.Add(title, lang.Language == currentLanguageCode);
+                }
+                else
+                {
+                    m_languages.Remove(lang);
                 }
             }
 

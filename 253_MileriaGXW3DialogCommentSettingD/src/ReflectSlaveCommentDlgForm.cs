@@ -107,7 +107,7 @@ namespace Mileria.GXW3.Dialog.Comment.SettingDialog.Managed
 
             #region {mission[M7062]:MultiComment}
             string currentLanguage = this.m_dataAdapter.GetCurrentCultureName();
-            foreach (LanguageInfo li in m_languages)
+            foreach (LanguageInfo li in m_languages.ToArray())
             {
                 string title = null;
                 int cmtNo = 0;
@@ -118,6 +118,10 @@ namespace Mileria.GXW3.Dialog.Comment.SettingDialog.Managed
                     // The language matching the current UI culture starts checked. Languages whose
                     // title cannot be resolved are left out of the list.
                     LanguageListBox.Items.Add(title, li.Language == currentLanguage);
+                }
+                else
+                {
+                    m_languages.Remove(li);
                 }
             }
             #endregion
@@ -158,7 +162,7 @@ namespace Mileria.GXW3.Dialog.Comment.SettingDialog.Managed
 
             #region {mission[M7062]:MultiComment}
             string currentLanguage = this.m_dataAdapter.GetCurrentCultureName();
-            foreach (LanguageInfo li in m_languages)
+            foreach (LanguageInfo li in m_languages.ToArray())
             {
                 string title = null;
                 int cmtNo = 0;
@@ -167,6 +171,10 @@ namespace Mileria.GXW3.Dialog.Comment.SettingDialog.Managed
                     li.Title = title;
                     li.CmtNo = cmtNo;
                     LanguageListBox.Items.Add(title, li.Language == currentLanguage);
+                }
+                else
+                {
+                    m_languages.Remove(li);
                 }
             }
             #endregion
@@ -537,8 +545,8 @@ namespace Mileria.GXW3.Dialog.Comment.SettingDialog.Managed
             {
                 if (LanguageListBox.GetItemChecked(i))
                 {
-                    // The list box index is used directly as an index into m_languages. Items were
-                    // added in m_languages order, one per language whose title lookup succeeded.
+                    // The list box index is used directly as an index into m_languages. Languages
+                    // whose title lookup failed were removed, so both hold the same entries in order.
                     string title = m_languages[i].Language;
                     languages.Add(m_languages[i].CmtNo, title);
                 }

@@ -227,7 +227,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor.SampleComment
             }
 
             string currentLanguage = dataAdapter.GetCurrentCultureName();
-            foreach (LanguageInfo pair in m_languages)
+            foreach (LanguageInfo pair in m_languages.ToArray())
             {
                 string key = null;
                 int cmtNo = 0;
@@ -238,6 +238,10 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor.SampleComment
                     // Only languages the adapter knows a title for are listed. The current UI
                     // culture starts checked.
                     LanguageListBox.Items.Add(key, pair.Language == currentLanguage);
+                }
+                else
+                {
+                    m_languages.Remove(pair);
                 }
             }
 
