@@ -951,7 +951,7 @@ public class CondDeviceTestConfirm : Form
 			            	// by the single byte 0x7C ('|'), which SaveFile writes. For example,
 			            	// "AB" is stored as 41 00 42 00 7C. Bytes after the last separator
 			            	// never form a record and are dropped.
-			            	if ('|' != data)
+			            	if ('|' != data || (iDataCount % 2) != 0)
 			            	{
 			            		bUnicode[iDataCount] = data;
 			            		iDataCount++;
