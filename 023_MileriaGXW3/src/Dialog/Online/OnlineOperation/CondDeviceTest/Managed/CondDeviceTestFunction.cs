@@ -5203,6 +5203,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                 // share the SfcAction bit.
                 IsActionTransitionBodyExist(sfcPrgPou, stZoomData.szActionName, FunctionMode.SfcAction, out body);
                 ILdBody cSfcLdBody = body as ILdBody;
+                if (null == cSfcLdBody)
+                {
+                    return iStepSize;
+                }
 
                 IStepInfoController cStepInfo = null;
                 ServiceProvider provider = new ServiceProvider();
