@@ -819,11 +819,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
                 {
                     m_ComboDataType.Text = m_stDisplayData.strDataType;
                 }
-                else
+                else if (0 < m_ComboDataType.Items.Count)
                 {
                     // Here GetDataTypeList gave no initial type, so the first entry is selected.
-                    // SelectedIndex = 0 throws ArgumentOutOfRangeException if the rebuilt list is
-                    // empty.
+                    // When the rebuilt list is empty, nothing is selected.
                     m_ComboDataType.SelectedIndex = 0;
                 }
 
@@ -927,10 +926,13 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.CondDeviceTest.Managed
             m_stDisplayData.strLabelDevice = m_ComboLabelDevice.Text;
             // 入力内容で、取得できるぜんぶのデータ型
             UpdateDataTypeCombo(m_stDisplayData.strPouName, m_stDisplayData.strLabelDevice);
-            // This throws if GetDataTypeList returned an empty list. Selecting the first type also
+            // Nothing is selected if GetDataTypeList returned an empty list. Selecting the first type also
             // raises m_ComboDataType_SelectedIndexChanged, which switches the view and refreshes
             // the Set button.
-            m_ComboDataType.SelectedIndex = 0;
+            if (0 < m_ComboDataType.Items.Count)
+            {
+                m_ComboDataType.SelectedIndex = 0;
+            }
         }
 
         /// <summary>
