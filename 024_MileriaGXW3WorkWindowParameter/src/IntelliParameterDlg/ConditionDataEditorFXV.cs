@@ -139,7 +139,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
             this.delButton.Text = StringResource.Instance.GetString(GXW3StringID.STRID_CONDEDITOR_PARAM_DELETE);
             this.editButton.Text = StringResource.Instance.GetString(GXW3StringID.STRID_CONDEDITOR_PARAM_DATAEDIT);
 
-            return true;
+            return retBool;
         }
 
         /// <summary>
@@ -366,11 +366,16 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
                 return false;
             }
 
-            // The active axis is read only from "IN14"; the "ActivateAxis" name in InputKey2 is
-            // not consulted, so a dictionary without "IN14" returns false here. Its first item
+            // The active axis is read from "IN14" or, failing that, from "ActivateAxis"; a
+            // dictionary with neither returns false here. Its first item
             // must parse as an int.
             if(szInputDataDic.ContainsKey(InputKey1[13])){
                 retBool = int.TryParse(szInputDataDic[InputKey1[13]][0],out m_iActivateAxis);
+                if(!retBool){
+                    return false;
+                }
+            } else if(szInputDataDic.ContainsKey(InputKey2[13])){
+                retBool = int.TryParse(szInputDataDic[InputKey2[13]][0],out m_iActivateAxis);
                 if(!retBool){
                     return false;
                 }
@@ -387,9 +392,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
             
             foreach (List<string> str in iOperator)
             {
-                // An empty list, or an empty target or operation string below, leaves the slot
-                // empty.
-                if (1 > str.Count)
+                // A list with fewer than two items, or an empty target or operation string below,
+                // leaves the slot empty.
+                if (2 > str.Count)
                 {   //入力なしなら閉じる
                     paramCounter++;
                     continue;
