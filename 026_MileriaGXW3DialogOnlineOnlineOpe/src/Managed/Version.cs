@@ -97,7 +97,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.ConsistencyCheck.Managed
         {
             bool ret = false;
 
-            if (a.GetMajorVersion() == b.GetMajorVersion())
+            if (ReferenceEquals(a, null) || ReferenceEquals(b, null))
+            {
+                ret = ReferenceEquals(a, b);
+            }
+            else if (a.GetMajorVersion() == b.GetMajorVersion())
             {
                 if (a.GetMinorVersion() == b.GetMinorVersion())
                 {
