@@ -407,8 +407,12 @@ namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.Da
             if (DiagramPropertyName.IsCollapsed == evtArgs.PropertyName)
             {
                 // After a collapse, nodes that became hidden are dropped from the selection. The
-                // active element is left untouched.
+                // active element is cleared only when no selected node remains.
                 SelectNodes = SelectNodes.Where(node => (node as Node).Visible).ToList();
+                if (!SelectNodes.Any() && null != ActiveNode)
+                {
+                    ActiveNode = null;
+                }
             }
         }
 
