@@ -99,7 +99,7 @@ namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.Da
                     // transform must be applied before its path bounds mean anything on screen.
                     this.MultiplyTransformOfParentNode(grfx, selectTool.ActiveNode);
                 }
-                catch (StackOverflowException)
+                catch (InvalidOperationException)
                 {
                     //デストラクトされたノードを描画しようとした場合に無限ループに陥る可能性あるため例外キャッチし,最後にRestoreを行う
                     grfx.Restore(currentState);
@@ -148,12 +148,24 @@ namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.Da
             {
                 return;
             }
-            // The recursion goes to the root first, so the matrices are multiplied outermost-first
+            var chain = new List<Node>();
+            var visited = new HashSet<Node>();
+            for (Node current = node; current != null; current = current.Parent as Node)
+            {
+                if (!visited.Add(current))
+                {
+                    throw new InvalidOperationException();
+                }
+                chain.Add(current);
+            }
+            // The chain is applied from the root first, so the matrices are multiplied outermost-first
             // and innermost-last. Reversing this order would place nested nodes wrongly.
-            this.MultiplyTransformOfParentNode(grfx, node.Parent as Node);
-            Matrix nodeMatrix = node.GetTransformations();
+            for (int i = chain.Count - 1; i >= 0; i--)
+            {
+                Matrix nodeMatrix = chain[i].GetTransformations();
 
-            grfx.MultiplyTransform(nodeMatrix);
+                grfx.MultiplyTransform(nodeMatrix);
+            }
         }
 
         /// <summary>

@@ -51,7 +51,7 @@ namespace Mileria.GXW3.DockingWindow.Guidance.GuidanceControl.View.Flow.SyncFusi
                 // as the active node, even when it sits inside nested groups.
                 this.MultiplyTransformOfParentNode(grfx, selectTool.ActiveNode);
 	        }
-	        catch (System.StackOverflowException)
+	        catch (System.InvalidOperationException)
 	        {
                 grfx.Restore(graphicsState);
                 return;
@@ -89,12 +89,23 @@ namespace Mileria.GXW3.DockingWindow.Guidance.GuidanceControl.View.Flow.SyncFusi
             {
                 return;
             }
-            // 再帰呼出し
-            this.MultiplyTransformOfParentNode(grfx, node.Parent as Node);
+            var chain = new System.Collections.Generic.List<Node>();
+            var visited = new System.Collections.Generic.HashSet<Node>();
+            for (Node current = node; current != null; current = current.Parent as Node)
+            {
+                if (!visited.Add(current))
+                {
+                    throw new System.InvalidOperationException();
+                }
+                chain.Add(current);
+            }
 
             // 変換を適用
-            Matrix mat = node.GetTransformations();
-            grfx.MultiplyTransform(mat);
+            for (int i = chain.Count - 1; i >= 0; i--)
+            {
+                Matrix mat = chain[i].GetTransformations();
+                grfx.MultiplyTransform(mat);
+            }
         }
         /// <summary>
         /// 指定したノード矩形が表示される様、DiagramViewをスクロールさせます。
