@@ -34,8 +34,8 @@ namespace Mileria.GXW3.DockingWindow.DataFlow.DataFlowControl.DataFlowDiagram.Da
             m_icon.LineStyle.LineWidth = BlockConstants.VariableLineWidth;
             base.AppendChild(m_icon);
             // The label box starts where the icon ends. With an extension width of 100 and an icon
-            // width of 20, the box is 80 wide at x = 20 and as tall as the icon.
-            Syncfusion.Windows.Forms.Diagram.Rectangle rectangle = new Syncfusion.Windows.Forms.Diagram.Rectangle(BlockConstants.ExtentionIconSize.Width, 0f, BlockConstants.ExtensionSize.Width - BlockConstants.ExtentionIconSize.Width, BlockConstants.ExtentionIconSize.Height);
+            // width of 20, the box is 80 wide at x + 20 and as tall as the icon.
+            Syncfusion.Windows.Forms.Diagram.Rectangle rectangle = new Syncfusion.Windows.Forms.Diagram.Rectangle(x + BlockConstants.ExtentionIconSize.Width, y, BlockConstants.ExtensionSize.Width - BlockConstants.ExtentionIconSize.Width, BlockConstants.ExtentionIconSize.Height);
             rectangle.FillStyle.Color = BlockConstants.VariableFillColor;
             rectangle.LineStyle.LineColor = BlockConstants.VariableLineColor;
             rectangle.LineStyle.LineWidth = BlockConstants.VariableLineWidth;
