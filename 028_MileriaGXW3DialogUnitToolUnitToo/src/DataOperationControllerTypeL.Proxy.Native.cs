@@ -17,6 +17,12 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.D
 			return IsCreateModule();
 		}
 
+		/// <summary>Releases the module CreateModule loaded.</summary>
+		private void ReleaseModule()
+		{
+			m_hModule = IntPtr.Zero;
+		}
+
 		public bool CreateDeviceMemory(string szDevMemName)
 		{
 			return CreateModule() && DataOperation.CreateDeviceMemory(szDevMemName);

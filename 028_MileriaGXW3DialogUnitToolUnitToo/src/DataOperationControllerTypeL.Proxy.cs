@@ -54,6 +54,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.D
 		/// <returns>なし。</returns>
 		protected virtual void Dispose(bool bManaged)
 		{
+			ReleaseModule();
 		}
 
 		/// <summary>破棄処理を行う</summary>
