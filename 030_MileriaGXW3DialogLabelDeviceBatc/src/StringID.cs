@@ -42,7 +42,7 @@ namespace Mileria.GXW3.Dialog.Label.DeviceBatchAssignment
 		/// <summary>ワード</summary>
 		public const GXW3StringID IDS_ROW_WORD = (GXW3StringID)12009;
         /// <summary>ポインタ</summary>
-        public const GXW3StringID IDS_ROW_POINTER = (GXW3StringID)120010;
+        public const GXW3StringID IDS_ROW_POINTER = (GXW3StringID)12010;
 
 		/// <summary>タイマ</summary>
 		public const GXW3StringID IDS_ROW_TIMER = (GXW3StringID)12011;
