@@ -193,11 +193,11 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                 }
                 else if (ProjectInfo.Project.DisplayTypeData.DataType32Bit == Mapper.DisplayType.DataType)
                 {
-                    result = BitConverter.ToInt32(byteArray, bitOffset / 8).ToString(this.Mapper.Format);
+                    result = BitConverter.ToInt32(byteArray, 0).ToString(this.Mapper.Format);
                 }
                 else if (ProjectInfo.Project.DisplayTypeData.DataTypeU32Bit == Mapper.DisplayType.DataType)
                 {
-                    result = BitConverter.ToUInt32(byteArray, bitOffset / 8).ToString(this.Mapper.Format);
+                    result = BitConverter.ToUInt32(byteArray, 0).ToString(this.Mapper.Format);
                 }
                 else if (ProjectInfo.Project.DisplayTypeData.DataType64Bit == Mapper.DisplayType.DataType)
                 {
@@ -209,7 +209,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                 }
                 else if (ProjectInfo.Project.DisplayTypeData.DataType32Real == Mapper.DisplayType.DataType)
                 {
-                    result = BitConverter.ToSingle(byteArray, bitOffset / 8).ToString(this.Mapper.Format, this.Mapper.NumberFormat);
+                    result = BitConverter.ToSingle(byteArray, 0).ToString(this.Mapper.Format, this.Mapper.NumberFormat);
                 }
                 else if (ProjectInfo.Project.DisplayTypeData.DataType64Real == Mapper.DisplayType.DataType)
                 {
