@@ -446,11 +446,13 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory {
                 int rightIndex = rangeList[ rangeList.Count - 1 ].Right - 1;
 
                 ulong devNumStart = 0;
-                CnvToDeviceNo( topIndex, leftIndex, out devNumStart );
+                if ( !CnvToDeviceNo( topIndex, leftIndex, out devNumStart ) ) {
+                    CnvToDeviceNo( topIndex, leftIndex + 1, out devNumStart );
+                }
                 ulong devNumEnd = 0;
                 CnvToDeviceNo( bottomIndex, rightIndex, out devNumEnd );
 
-                words = ( uint )( devNumEnd - devNumStart + 1 ) * this.DeviceBitCount / this.BitsOfWord;
+                words = ( uint )( ( ( devNumEnd + 1 ) * this.DeviceBitCount - 1 ) / this.BitsOfWord - devNumStart * this.DeviceBitCount / this.BitsOfWord + 1 );
             }
             else {
                 words = ( uint )this.CellWords;
