@@ -340,7 +340,8 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory.InputText
                 return;
             }
             if ((DeviceKind.DeviceKindLongCounter == m_deviceInfo.DeviceKind) ||
-                (DeviceKind.DeviceKindLongTimer == m_deviceInfo.DeviceKind))
+                (DeviceKind.DeviceKindLongTimer == m_deviceInfo.DeviceKind) ||
+                (DeviceKind.DeviceKindLongRetentiveTimer == m_deviceInfo.DeviceKind))
             {
                 wExDeviceType = ZAJ_TIMERTYPE_LC_CUR_DEVDATA;
                 return;
