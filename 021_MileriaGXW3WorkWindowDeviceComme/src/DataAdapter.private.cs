@@ -199,9 +199,9 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
         // 表示倍率情報を取得する
         private IZoomInfo GetZoomInfo()
         {
-            // The element is looked up once and then cached. If the SystemInfo root is missing,
-            // null is returned and the lookup is retried on the next call. Assumes at least one
-            // ZoomInfo element exists under that root.
+            // The element is looked up once and then cached. If the SystemInfo root or its
+            // ZoomInfo element is missing, null is returned and the lookup is retried on the next
+            // call.
             if (m_zoomInfo != null)
             {
                 return m_zoomInfo;
@@ -213,7 +213,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Comment.Editor
                 if (root != null)
                 {
                     IElement[] elements = root.FindDescendants(Mileria.GXW3.Entity.Managed.Base.SystemInfo.Types.ZoomInfo);
-                    m_zoomInfo = elements[0] as IZoomInfo;
+                    m_zoomInfo = elements.Length != 0 ? elements[0] as IZoomInfo : null;
                 }
             }
 

@@ -462,7 +462,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                     IElement[] element = root.FindDescendants(SystemInfo.Types.ZoomInfo);
                     // Only the first ZoomInfo element is used. It is null when that element is not
                     // an IZoomInfo.
-                    m_zoomInfo = element[0] as IZoomInfo;
+                    m_zoomInfo = element.Length != 0 ? element[0] as IZoomInfo : null;
                 }
             }
             return m_zoomInfo;

@@ -1140,9 +1140,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 if (root != null)
                 {
                     IElement[] elem = root.FindDescendants(Mileria.GXW3.Entity.Managed.Base.SystemInfo.Types.ZoomInfo);
-                    // An empty descendant list throws IndexOutOfRangeException, which the catch
-                    // below does not handle.
-                    m_ZoomInfo = elem[0] as IZoomInfo;
+                    m_ZoomInfo = elem.Length != 0 ? elem[0] as IZoomInfo : null;
                 }
 
                 return m_ZoomInfo;

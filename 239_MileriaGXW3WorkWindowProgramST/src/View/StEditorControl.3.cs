@@ -522,9 +522,8 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                 if (null != root)
                 {
                     IElement[] elements = root.FindDescendants(SystemInfo.Types.ZoomInfo);
-                    // Assumes the system info root holds at least one zoom info element; the first
-                    // one is used.
-                    m_zoomInfo = elements[0] as IZoomInfo;
+                    // The first zoom info element is used; none gives null.
+                    m_zoomInfo = elements.Length != 0 ? elements[0] as IZoomInfo : null;
                 }
             }
 
