@@ -1167,10 +1167,10 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
 
         protected void QueryNumberCellInfo(GridQueryCellInfoEventArgs e)
         {
-            // Only the first row of each DataTypeWords group, counted from the top visible row,
-            // shows the number. Example: with 2 words and TopRowIndex 1, rows 1, 3, 5 are filled
+            // Only the first row of each DataTypeWords group, counted from the first data row,
+            // shows the number. Example: with 2 words, rows 1, 3, 5 are filled
             // and rows 2, 4 are disabled.
-            if (((e.RowIndex - this.TopRowIndex) % Mapper.DataTypeWords) != 0)
+            if (((e.RowIndex - 1) % Mapper.DataTypeWords) != 0)
             {
                 this.QueryDisabledCellInfo(e);
                 return;

@@ -1128,10 +1128,10 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
         protected void QueryNumberCellInfo(GridQueryCellInfoEventArgs e)
         {
             // A value in the number column spans DataTypeWords rows, so only the first row of each
-            // group is editable. For example, with a 32-bit type (2 words), rows at offsets 0, 2,
-            // 4 from TopRowIndex are active and the rows between them are disabled. The grouping
-            // is counted from TopRowIndex, not from row 1.
-            if (0 != (e.RowIndex - this.TopRowIndex) % this.Mapper.DataTypeWords)
+            // group is editable. For example, with a 32-bit type (2 words), rows 1, 3, 5 are
+            // active and the rows between them are disabled. The grouping is counted from row 1,
+            // so it does not shift when the grid scrolls.
+            if (0 != (e.RowIndex - 1) % this.Mapper.DataTypeWords)
             {
                 QueryDisabledCellInfo(e);
                 return;
