@@ -337,7 +337,7 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
             {
                 // With no saved name, the grid follows whatever the combo selected from the
                 // adapter's saved id.
-                grid.DeviceCommentId = (ulong)filterDeviceCommentCombo.SelectedValue;
+                grid.DeviceCommentId = (null != filterDeviceCommentCombo.SelectedValue) ? (ulong)filterDeviceCommentCombo.SelectedValue : 0;
             }
 
 
@@ -605,7 +605,23 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                 // A hex address is turned into decimal digits for the device string, so "1F"
                 // becomes 31 and the name ends in \G31. The box itself keeps the hex text, and
                 // that text is what goes into the history.
-                Address = System.Convert.ToInt32(AddressComboBox.Text, 16).ToString("D");
+                try
+                {
+                    Address = System.Convert.ToInt32(AddressComboBox.Text, 16).ToString("D");
+                }
+                catch (System.OverflowException)
+                {
+                    // A value beyond 32 bits, such as a nine-digit entry taken from the history,
+                    // is reported as an invalid input.
+                    System.Windows.Forms.MessageBox.Show(
+                        m_controller.OnlineDataAdapter.GetString(Resource.StringTable.Managed.GXW3StringID.WrkWin_Monitor_DeviceBufferMemory_1),
+                        m_controller.OnlineDataAdapter.GetString(Resource.Common.StringID.IDS_COMMON_APPNAME),
+                        System.Windows.Forms.MessageBoxButtons.OK,
+                        System.Windows.Forms.MessageBoxIcon.Information);
+                    AddressComboBox.SelectAll();
+                    AddressComboBox.Focus();
+                    return;
+                }
             }
 
             // 入力ユニット値の最終桁による判定
@@ -1544,6 +1560,14 @@ namespace Mileria.GXW3.WorkWindow.Monitor.DeviceBufferMemory
                 // 監視中だったら、監視停止 再開を行う
                 if (m_controller.IsMonitor)
                 {
+                    // In buffer memory mode the unit and address boxes are applied again. That
+                    // handler stops, applies and restarts monitoring by itself.
+                    if (BufferNameLabel.Checked)
+                    {
+                        UnitComboBox_KeyDown_Enter(sender, null);
+                        m_controller.OnlineDataAdapter.ReadTCSetting(m_controller.GetTopDeviceName(), m_controller.ProgramRefIFId);
+                        return;
+                    }
                     m_controller.StopMonitor();
                     // Monitoring restarts only after the device name has been applied again with
                     // the new program reference. If that fails, monitoring stays stopped.
