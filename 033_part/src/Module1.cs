@@ -2026,10 +2026,10 @@ internal partial class Module1
 						catch (OutOfMemoryException)
 						{
 							// If the doubling reallocation runs out of memory, the fallback asks
-							// only for 8 more bytes, yet the capacity is raised by 4 slots. Slot
-							// count and byte size must stay consistent with the `*4` used
+							// only for 16 more bytes, matching the 4 slots the capacity is raised
+							// by. Slot count and byte size must stay consistent with the `*4` used
 							// everywhere else.
-							IntPtr block = Marshal.ReAllocHGlobal(new IntPtr((void*)begin), new IntPtr((int)(*__pexit_list_size * 4u) + 8));
+							IntPtr block = Marshal.ReAllocHGlobal(new IntPtr((void*)begin), new IntPtr((int)(*__pexit_list_size * 4u) + 16));
 							// End is rebased by the same offset the block moved, so it keeps
 							// pointing just past the last registered entry.
 							end = (delegate*<void>*)((nint)block.ToPointer() - (nint)begin + (nint)end);
