@@ -602,12 +602,12 @@ namespace GalleRex.Elvivia
                     wSetDataWork[i] = wSetData[lSetNo + i];
                 }
 
-                // On failure, the helper's raw result code (0) is returned as the UInt32. A write
+                // On failure, the helper's result code is mapped to the public codes. A write
                 // that fails partway leaves the earlier chunks already written.
                 lWriteSuccessNum = SetSystemArea(lIONumber, lAddress, lLoopCnt, wSetDataWork);
                 if (lWriteSuccessNum != (Int32)ExecResult.SUCCESS)
                 {
-                    return ((UInt32)lWriteSuccessNum);
+                    return (((Int32)ExecResult.ERROR) == lWriteSuccessNum ? Error : Success);
                 }
 
                 // A partial chunk is always the last one, so the loop ends here without another
@@ -1094,6 +1094,7 @@ namespace GalleRex.Elvivia
                 
                 // The first poll of each block comes after 10 ms.
                 System.Threading.Thread.Sleep((Int32)RetryWaiteTime.INTERVAL_TIME);
+                nLoopCnt = 0;
 
                 while (true)
                 {
@@ -1108,8 +1109,8 @@ namespace GalleRex.Elvivia
                         break;
                     }
 
-                    // nLoopCnt is never reset between blocks. The 3-poll budget is shared across
-                    // all 32 blocks, so slow completions add up towards TIMEOUT.
+                    // nLoopCnt is reset for each block, so every block gets its own 3-poll
+                    // budget.
                     nLoopCnt++;
                     if ((Int32)RetryWaiteTime.SHORT_RETRY_COUNT <= nLoopCnt)
                     {
@@ -1349,6 +1350,7 @@ namespace GalleRex.Elvivia
                 lWriteWord = 0;
                 do
                 {
+                    lRetryCnt = 0;
                     lRetCode = IsUnitConnected(lIONumber, lIOStationNo, ref wConnect);
                     if (lRetCode != ((Int32)ExecResult.SUCCESS))
                     {
@@ -1386,8 +1388,8 @@ namespace GalleRex.Elvivia
                         {
                             break;
                         }
-                        // lRetryCnt carries over from the 0x0040 poll and from earlier blocks. The
-                        // 3-poll budget covers the whole call, not each block.
+                        // lRetryCnt is reset at the start of each block, so the 3-poll budget
+                        // applies to each block.
                         lRetryCnt++;
                         if ((Int32)RetryWaiteTime.SHORT_RETRY_COUNT <= lRetryCnt)
                         {
@@ -1774,7 +1776,7 @@ namespace GalleRex.Elvivia
                         return (((Int32)ExecResult.ERROR) == lRetCode ? Error : Success);
                     }
                     
-                    // The poll counter is reset for each block here, unlike in GetCommentData.
+                    // The poll counter is reset for each block here, as in GetCommentData.
                     lWriteSuccessNum = 0;
                     System.Threading.Thread.Sleep((Int32)RetryWaiteTime.INTERVAL_TIME_ON_LONG_WAIT);
                     while (true)
@@ -1901,12 +1903,10 @@ namespace GalleRex.Elvivia
                 return Success;
             }
 
-            // From here on a failing helper's raw code (0) is returned directly rather than
-            // through the Error mapping.
             ulRet = (UInt32)SetSpecialCommand(lIONumber, (Int32)SpecialCommandID.SETTRIGLOGA);
             if (ulRet != ((Int32)ExecResult.SUCCESS) )
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
             
             // The condition words go in after the command code and before the request flag, like
@@ -1914,13 +1914,13 @@ namespace GalleRex.Elvivia
             ulRet = (UInt32)SetSystemArea(lIONumber, (Int32)SystemAreaAddress.TRIG_START_CONDITION, (Int32)DefineNumber.TRIG_CONDITION_SIZ, wSetData);
             if (ulRet != ((Int32)ExecResult.SUCCESS) )
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
             
             ulRet = (UInt32)SetSpecialCommandState(lIONumber, (Int32)SpecialCommandState.SPECIAL_COMMAND_REQ);
             if (ulRet != ((Int32)ExecResult.SUCCESS))
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
 
             System.Threading.Thread.Sleep((Int32)RetryWaiteTime.INTERVAL_TIME_ON_LONG_WAIT);
@@ -1957,13 +1957,13 @@ namespace GalleRex.Elvivia
            
             if (((Int32)ExecResult.SUCCESS) != ulRet)
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
 
             ulRet = (UInt32)GetSpecialCommandResult(lIONumber, ref lComResult);
             if (((Int32)ExecResult.SUCCESS) != ulRet)
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
             
             if (0 != lComResult)
@@ -2056,13 +2056,13 @@ namespace GalleRex.Elvivia
             ulRet = (UInt32)SetSpecialCommand(lIONumber, (Int32)SpecialCommandID.GETTRIGLOGA);
             if (ulRet != ((Int32)ExecResult.SUCCESS) )
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
             
             ulRet = (UInt32)SetSpecialCommandState(lIONumber, (Int32)SpecialCommandState.SPECIAL_COMMAND_REQ);
             if (ulRet != ((Int32)ExecResult.SUCCESS) )
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
 
             System.Threading.Thread.Sleep((Int32)RetryWaiteTime.INTERVAL_TIME_ON_LONG_WAIT);
@@ -2096,13 +2096,13 @@ namespace GalleRex.Elvivia
             }
             if (((Int32)ExecResult.SUCCESS) != ulRet)
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
 
             ulRet = (UInt32)GetSpecialCommandResult( lIONumber, ref lComResult);
             if (((Int32)ExecResult.SUCCESS) != ulRet)
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
             
             if (0 != lComResult)
@@ -2210,13 +2210,13 @@ namespace GalleRex.Elvivia
             ulRet = (UInt32)SetSpecialCommand(lIONumber, (Int32)SpecialCommandID.STARTTRIGLOGA);
             if (ulRet != ((Int32)ExecResult.SUCCESS) )
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
             
             ulRet = (UInt32)SetSpecialCommandState(lIONumber, (Int32)SpecialCommandState.SPECIAL_COMMAND_REQ);
             if (ulRet != ((Int32)ExecResult.SUCCESS) )
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
 
             System.Threading.Thread.Sleep((Int32)RetryWaiteTime.INTERVAL_TIME_ON_LONG_WAIT);
@@ -2251,13 +2251,13 @@ namespace GalleRex.Elvivia
             
             if (((Int32)ExecResult.SUCCESS) != ulRet)
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
 
             ulRet = (UInt32)GetSpecialCommandResult(lIONumber, ref lComResult);
             if (((Int32)ExecResult.SUCCESS) != ulRet)
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
             
             if (0 != lComResult)
@@ -2347,13 +2347,13 @@ namespace GalleRex.Elvivia
             ulRet = (UInt32)SetSpecialCommand(lIONumber, (Int32)SpecialCommandID.STOPTRIGLOGA);
             if (ulRet != ((Int32)ExecResult.SUCCESS))
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
             
             ulRet = (UInt32)SetSpecialCommandState(lIONumber, (Int32)SpecialCommandState.SPECIAL_COMMAND_REQ);
             if (ulRet != ((Int32)ExecResult.SUCCESS) )
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
             
             System.Threading.Thread.Sleep((Int32)RetryWaiteTime.INTERVAL_TIME_ON_LONG_WAIT);
@@ -2387,13 +2387,13 @@ namespace GalleRex.Elvivia
             }
             if (((Int32)ExecResult.SUCCESS) != ulRet)
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
 
             ulRet = (UInt32)GetSpecialCommandResult(lIONumber, ref lComResult);
             if (((Int32)ExecResult.SUCCESS) != ulRet)
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
             
             if (0 != lComResult)
@@ -2486,19 +2486,19 @@ namespace GalleRex.Elvivia
             ulRet = (UInt32)SetSpecialCommand(lIONumber, (Int32)SpecialCommandID.DELETETRIGLOGA);
             if (ulRet != ((Int32)ExecResult.SUCCESS) )
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
             
             ulRet = (UInt32)SetSystemArea(lIONumber, (Int32)SystemAreaAddress.FROM_ADDRESS_ERASE, (Int32)DefineNumber.ONE_SYSTEM_AREA_WORD_SIZE, wFlashRomFlg);
             if (ulRet != ((Int32)ExecResult.SUCCESS))
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
             
             ulRet = (UInt32)SetSpecialCommandState(lIONumber, (Int32)SpecialCommandState.SPECIAL_COMMAND_REQ);
             if (ulRet != ((Int32)ExecResult.SUCCESS) )
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
 
             System.Threading.Thread.Sleep((Int32)RetryWaiteTime.INTERVAL_TIME_ON_LONG_WAIT);
@@ -2532,13 +2532,13 @@ namespace GalleRex.Elvivia
             }
             if (((Int32)ExecResult.SUCCESS) != ulRet)
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
 
             ulRet = (UInt32)GetSpecialCommandResult(lIONumber, ref lComResult);
             if (((Int32)ExecResult.SUCCESS) != ulRet)
             {
-                return (UInt32)ulRet;
+                return (((Int32)ExecResult.ERROR) == ulRet ? Error : Success);
             }
             if (0 != lComResult)
             {
