@@ -216,7 +216,7 @@ namespace EnvSetting
             // The selection moves only when swapLine actually swapped the rows.
             if (swapLine(row, row - 1))
             {
-                datagrid[datagrid.CurrentCellAddress.X, row - 1].Selected = true;
+                datagrid.CurrentCell = datagrid[datagrid.CurrentCellAddress.X, row - 1];
             }
         }
 
@@ -229,7 +229,7 @@ namespace EnvSetting
             }
             if (swapLine(row, row + 1))
             {
-                datagrid[datagrid.CurrentCellAddress.X, row + 1].Selected = true;
+                datagrid.CurrentCell = datagrid[datagrid.CurrentCellAddress.X, row + 1];
             }
         }
 
