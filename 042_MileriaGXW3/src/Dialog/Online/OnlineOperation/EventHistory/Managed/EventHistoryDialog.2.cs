@@ -195,7 +195,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
                     szDS = szDS.Replace("'", "''");
 
                     // Is it CPU1?
-                    if (-1 == iCondition[i])
+                    if (0 == iCondition[i])
                     {
                         string szCh1 = this.EscapeFilterTargetColmnName(m_cEventHistoryCtl.GetString(GXW3StringID.EventHistory_ID_Commitstatus_ColumnName));
                         string szCh2 = this.EscapeFilterTargetColmnName(m_cEventHistoryCtl.GetString(GXW3StringID.EventHistory_ID_PortName_ColumnName));
