@@ -457,7 +457,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
             {
                 dataGridViewHistory.Rows[0].Selected = true;
             }
-            else if (m_iSelectRow <= cDispList.Count)
+            else if (m_iSelectRow < cDispList.Count)
             {
                 dataGridViewHistory.Rows[m_iSelectRow].Selected = true;
             }
