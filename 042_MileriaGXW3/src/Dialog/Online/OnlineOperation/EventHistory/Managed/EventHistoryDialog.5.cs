@@ -83,6 +83,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
                     // becomes "a\tb\t" and a line break.
                     destString = Regex.Replace(destString, "\x3cTR\x3e(?<HTML_TR>[^\x3c]*)\x3c/TR\x3e", "${HTML_TR}\r\n", RegexOptions.Singleline);
                     destString = Regex.Replace(destString, @"\<[^>]+\>", "", RegexOptions.Singleline);
+                    destString = System.Net.WebUtility.HtmlDecode(destString);
 
                     newClipboard = new DataObject(DataFormats.Text, destString);
                     newClipboard.SetData(DataFormats.Html, ms);
