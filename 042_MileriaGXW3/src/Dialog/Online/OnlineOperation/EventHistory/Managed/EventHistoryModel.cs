@@ -1271,6 +1271,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
                             }
                             m_uiEventNum = 0;
                             bRet = false;
+                            piPcCommOpe.EventHistoryClose();
+                            piPcCommOpe.ReleasePCCommOperation();
+                            pIRedundantCtrl.SetConnectionData(ref ConnectData);
                             return bRet;
                         }
                     }
