@@ -713,7 +713,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Fbd.TagFbSetting.Editor
                 # endregion グリッドスタイル
 
                 this.AllowDragging = AllowDraggingEnum.None;
-                this.KeyActionEnter = KeyActionEnum.MoveAcross;
+                this.KeyActionEnter = KeyActionEnum.None;
                 this.KeyActionTab = KeyActionEnum.MoveAcross;
 
                 // Default limit: only rows 1 to 100 take input and get an address.
