@@ -189,11 +189,19 @@ namespace Recording.Plugin
             WaitForSingleObject(handleMutex, INFINITE);
 
             // 必要に応じて再度プロキシをインスタンス化
-            InitDNavi();
-
-            if (null == pcEasyFunctionOperationLite)
+            try
             {
-                pcEasyFunctionOperationLite = dNaviLite.GetDNavi_PcEasyFunctionProxy();
+                InitDNavi();
+
+                if (null == pcEasyFunctionOperationLite)
+                {
+                    pcEasyFunctionOperationLite = dNaviLite.GetDNavi_PcEasyFunctionProxy();
+                }
+            }
+            catch
+            {
+                ReleaseMutex(handleMutex);
+                throw;
             }
             uint tmpUInt1 = 0;
             model = string.Empty;
@@ -233,11 +241,19 @@ namespace Recording.Plugin
             WaitForSingleObject(handleMutex, INFINITE);
 
             // 必要に応じて再度プロキシをインスタンス化
-            InitDNavi();
-
-            if (null == pcEasyFunctionOperationLite)
+            try
             {
-                pcEasyFunctionOperationLite = dNaviLite.GetDNavi_PcEasyFunctionProxy();
+                InitDNavi();
+
+                if (null == pcEasyFunctionOperationLite)
+                {
+                    pcEasyFunctionOperationLite = dNaviLite.GetDNavi_PcEasyFunctionProxy();
+                }
+            }
+            catch
+            {
+                ReleaseMutex(handleMutex);
+                throw;
             }
             int formatType = 0;
             tmpCpuNumber = 0;
@@ -269,11 +285,19 @@ namespace Recording.Plugin
             WaitForSingleObject(handleMutex, INFINITE);
 
             // 必要に応じて再度プロキシをインスタンス化
-            InitDNavi();
-
-            if (null == pcCommOperationLite)
+            try
             {
-                pcCommOperationLite = dNaviLite.GetDNavi_PcCommOperationProxy();
+                InitDNavi();
+
+                if (null == pcCommOperationLite)
+                {
+                    pcCommOperationLite = dNaviLite.GetDNavi_PcCommOperationProxy();
+                }
+            }
+            catch
+            {
+                ReleaseMutex(handleMutex);
+                throw;
             }
 
             int tmpSize = 0;
@@ -318,15 +342,23 @@ namespace Recording.Plugin
             WaitForSingleObject(handleMutex, INFINITE);
 
             // 必要に応じて再度プロキシをインスタンス化
-            InitDNavi();
-
-            if (null == this.pcHighSpeedOperationLite)
-            {
-                this.pcHighSpeedOperationLite = this.dNaviLite.GetDNavi_PcHighSpeedOperationProxy();
-            }
-
             int ret;
-            ret = this.pcHighSpeedOperationLite.DeviceAllReadOpen();
+            try
+            {
+                InitDNavi();
+
+                if (null == this.pcHighSpeedOperationLite)
+                {
+                    this.pcHighSpeedOperationLite = this.dNaviLite.GetDNavi_PcHighSpeedOperationProxy();
+                }
+
+                ret = this.pcHighSpeedOperationLite.DeviceAllReadOpen();
+            }
+            catch
+            {
+                ReleaseMutex(handleMutex);
+                throw;
+            }
             if (PLUGIN_SUCCESS != ret)
             {
                 buffer = null;
@@ -529,12 +561,6 @@ namespace Recording.Plugin
                 return false;
             }
 
-            ret = fileOperationLite.Close();
-            if (PLUGIN_SUCCESS != ret)
-            {
-                return false;
-            }
-
             data = new byte[BUFFER_SIZE];
 
             // read/send
@@ -545,10 +571,22 @@ namespace Recording.Plugin
                 {
                     Array.Resize<byte>(ref data, restSize);
                 }
+                int readSize = 0;
+                if (PLUGIN_SUCCESS != fileOperationLite.Read(ref data, data.Length, ref readSize))
+                {
+                    fileOperationLite.Close();
+                    return false;
+                }
                 if (false == callback(data))
                 {
                     break;
                 }
+            }
+
+            ret = fileOperationLite.Close();
+            if (PLUGIN_SUCCESS != ret)
+            {
+                return false;
             }
 
             return true;
@@ -664,12 +702,20 @@ namespace Recording.Plugin
             WaitForSingleObject(handleMutex, INFINITE);
 
             // 必要に応じて再度プロキシをインスタンス化
-            InitDNavi();
-
-            if (null == pcHighSpeedOperationLite)
+            try
             {
-                // PC高速動作機能ユーティリティライブラリのインスタンス生成
-                pcHighSpeedOperationLite = dNaviLite.GetDNavi_PcHighSpeedOperationProxy();
+                InitDNavi();
+
+                if (null == pcHighSpeedOperationLite)
+                {
+                    // PC高速動作機能ユーティリティライブラリのインスタンス生成
+                    pcHighSpeedOperationLite = dNaviLite.GetDNavi_PcHighSpeedOperationProxy();
+                }
+            }
+            catch
+            {
+                ReleaseMutex(handleMutex);
+                throw;
             }
 
             dataSize = 0;
