@@ -948,6 +948,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                 // アクセス時のエラーの時はリトライして止まるようにするが、５秒以上かかると動作が遅くなり、
                 // 一部動作が鈍くなるように見えるので、条件付で、５秒打ち切りにする。
                 int iRetryCount = 0;
+                int iCurValueRetryCount = 0;
 
                 //プロット変数
                 uiErrCode = 0;
@@ -985,9 +986,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                 while (true)
                 {
                     // The retry rules depend on the error code. ESMON_NO_GET_CURVALUE waits one
-                    // monitor cycle and retries with no limit. ESCOMM_NOOPEN_ERR retries up to 10
+                    // monitor cycle and retries for up to five seconds. ESCOMM_NOOPEN_ERR retries up to 10
                     // times at 500 ms. Any other error retries 5 times at 500 ms before giving up.
-                    // After its 10 tries, ESCOMM_NOOPEN_ERR falls into that last branch.
+                    // After their limits, ESMON_NO_GET_CURVALUE and ESCOMM_NOOPEN_ERR fall into that last branch.
                     bRet = m_UnitToolCtrl.MMRandomDeviceGetValue(
                         ref ulBitLength,
                         ref ulWordLength,
@@ -1009,9 +1010,10 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                     m_UnitToolCtrl.GetLastError(ref uiErrCode);
 
                     //もう一回モニタリングしなおすエラーかを調べる
-                    if (PresetLMgr.ESMON_NO_GET_CURVALUE == uiErrCode)
+                    if (PresetLMgr.ESMON_NO_GET_CURVALUE == uiErrCode && iCurValueRetryCount < 5000 / PresetLMgr.MONITOR_CYCLE_TIME)
                     {
                         System.Threading.Thread.Sleep(PresetLMgr.MONITOR_CYCLE_TIME);
+                        iCurValueRetryCount++;
                     }
                     else if (PresetLMgr.ESCOMM_NOOPEN_ERR == uiErrCode && iRetryCount < 10)
                     {
