@@ -152,7 +152,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
 			if ( true == m_PresetMgr.UnitEquipCheck() )
 			{
 				//入力値をチェックする 小数点は認めない
-				if ( Regex.IsMatch( m_textBox_PresetValue.Text, @"^-?\d{1,10}$" ) != true )
+				if ( Regex.IsMatch( m_textBox_PresetValue.Text, @"^-?[0-9]{1,10}$" ) != true )
 				{
 					m_bErrorFlg = true;
 				}
