@@ -489,6 +489,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
                 // DZ-クライアントDLL
                 if( !this.m_dzClient.Initialize() ) {
                     ShowErrorMessage( GXW3StringID.IDS_COMMON_CREATEINSTANCE_ERROR );
+                    DisposeDzClient();
                     return;
                 }
 
@@ -497,11 +498,13 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
                 if( this.m_dzClient.SetInitialParameter( ref errcode ) ) {
                     if( 0 != errcode ) {
                         ShowErrorMessage( GXW3StringID.IDS_COMMON_CREATEINSTANCE_ERROR );
+                        DisposeDzClient();
                         return;
                     }
                 }
                 else {
                     ShowErrorMessage( GXW3StringID.IDS_COMMON_CREATEINSTANCE_ERROR );
+                    DisposeDzClient();
                     return;
                 }
             }
@@ -1567,6 +1570,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
             int errorno = 0;
             if( !m_dzClient.GetSystemMonitorDataOpenForX( ref errorno ) ) {
                 ShowErrorMessage( GXW3StringID.IDS_COMMON_CREATEINSTANCE_ERROR );
+                Open();
                 return false;
             }
 

@@ -248,6 +248,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 
 				if (!m_dzClient.Initialize()){
 					ShowErrorMessage(GXW3StringID.IDS_NAVI_ERROR_060);
+					DisposeDzClient();
 					return;
 				}
 
@@ -258,12 +259,14 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 					if (0 != errorCode)
 					{
 						ShowErrorMessage(GXW3StringID.IDS_NAVI_ERROR_060);
+						DisposeDzClient();
 						return;
 					}
 				}
 				else
 				{
 					ShowErrorMessage(GXW3StringID.IDS_NAVI_ERROR_060);
+					DisposeDzClient();
 					return;
 				}
 			}

@@ -91,6 +91,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
                 if (false == m_dzClient.Initialize())
                 {
                     ShowErrorMessage((GXW3StringID)StringID.IDS_ERR_WRITE_INVALID);
+                    DisposeDzClient();
                     return;
                 }
 
@@ -100,12 +101,14 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
                     if (nRet != 0)
                     {
                         ShowErrorMessage((GXW3StringID)StringID.IDS_ERR_WRITE_INVALID);
+                        DisposeDzClient();
                         return;
                     }
                 }
                 else
                 {
                     ShowErrorMessage((GXW3StringID)StringID.IDS_ERR_WRITE_INVALID);
+                    DisposeDzClient();
                     return;
                 }
             }

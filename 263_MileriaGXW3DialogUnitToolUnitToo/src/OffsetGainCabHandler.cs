@@ -584,6 +584,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
                 if (false == m_dzClient.Initialize())
                 {
                     ShowErrorMessage(GXW3StringID.IDS_MOD_UNITOPE_ERR_INIT);
+                    DisposeDzClient();
                     return;
                 }
 
@@ -593,12 +594,14 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
                     if (0 != error)
                     {
                         ShowErrorMessage(GXW3StringID.IDS_MOD_UNITOPE_ERR_INIT);
+                        DisposeDzClient();
                         return;
                     }
                 }
                 else
                 {
                     ShowErrorMessage(GXW3StringID.IDS_MOD_UNITOPE_ERR_INIT);
+                    DisposeDzClient();
                     return;
                 }
             }

@@ -792,11 +792,12 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
             // Initialize fails below, so DisposeDzClient still releases it.
             m_disposed = false;
 
-            // If initialization fails, only a message is shown and m_dzClient stays set. Callers
-            // that test for null alone will still go on to use this client.
+            // If initialization fails, a message is shown and the client is released, so the next
+            // call tries again.
             if (!m_dzClient.Initialize())
             {
                 ShowErrorMessage(MSG_ID_CONNECT_ERROR);
+                DisposeDzClient();
                 return;
             }
 
@@ -805,6 +806,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
             if (!m_dzClient.SetInitialParameter(ref errorCode) || errorCode != 0)
             {
                 ShowErrorMessage(MSG_ID_CONNECT_ERROR);
+                DisposeDzClient();
             }
         }
 

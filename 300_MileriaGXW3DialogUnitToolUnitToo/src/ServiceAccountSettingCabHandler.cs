@@ -837,6 +837,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
                 if (!m_dzClient.Initialize())
                 {
                     ShowErrorMessage(GXW3StringID.IDS_FILEACCESSFAILURE);
+                    m_dzClient = null;
                     return;
                 }
 
@@ -850,12 +851,14 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
                     {
                         //リモートマネージクライアントなしの場合 
                         ShowErrorMessage(GXW3StringID.IDS_FILEACCESSFAILURE);
+                        m_dzClient = null;
                         return;
                     }
                 }
                 else
                 {
                     ShowErrorMessage(GXW3StringID.IDS_FILEACCESSFAILURE);
+                    m_dzClient = null;
                     return;
                 }
             }

@@ -906,6 +906,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 if (!m_dzClient.Initialize())
                 {
                     ShowErrorMessage(GXW3StringID.IDS_COMMON_MANAGEDATE_ERROR);
+                    Dispose();
                     return;
                 }
 
@@ -916,12 +917,14 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                     if (dnaviError != 0)
                     {
                         ShowErrorMessage(GXW3StringID.IDS_COMMON_MANAGEDATE_ERROR);
+                        Dispose();
                         return;
                     }
                 }
                 else
                 {
                     ShowErrorMessage(GXW3StringID.IDS_COMMON_MANAGEDATE_ERROR);
+                    Dispose();
                     return;
                 }
             }

@@ -896,6 +896,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 if (!m_dzClient.Initialize())
                 {
                     ShowErrorMessage(GXW3StringID.IDS_COMMON_MANAGEDATE_ERROR);
+                    Dispose();
                     return;
                 }
 
@@ -906,12 +907,14 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                     if (dnaviError != 0)
                     {
                         ShowErrorMessage(GXW3StringID.IDS_COMMON_MANAGEDATE_ERROR);
+                        Dispose();
                         return;
                     }
                 }
                 else
                 {
                     ShowErrorMessage(GXW3StringID.IDS_COMMON_MANAGEDATE_ERROR);
+                    Dispose();
                     return;
                 }
             }
