@@ -341,6 +341,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
                                 MessageBoxIcon.Asterisk);
                 m_adjustComboBox.SelectAll();
                 m_adjustComboBox.Focus();
+                StartErrorWatch(5000);
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
                 return;
             }
