@@ -163,10 +163,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 
 				return false;
 			}
-			// This branch repeats the FAILURE test above, which has already returned, so the
-			// message and restart here never run and every other result takes the reset path
-			// below.
-			if ( OffsetGainCabHandler.OFFSETGAIN_RESULT.OFFSETGAIN_RESULT_FAILURE == retVal )
+			// A timeout shows a message and restarts polling without resetting the error display,
+			// and every other result takes the reset path below.
+			if ( OffsetGainCabHandler.OFFSETGAIN_RESULT.OFFSETGAIN_RESULT_TIMEOUT == retVal )
 			{
 				MessageBox.Show( m_stringTable.GetString( (GXW3StringID)GXW3StringTable_E.ID_UnitTool_OffsetGain_Info_Message_0013 ), m_stringTable.GetString( (GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME ), MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
 
