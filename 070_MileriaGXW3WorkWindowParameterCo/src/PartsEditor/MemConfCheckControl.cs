@@ -196,7 +196,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     m_EndRefreshController = ctl.ItemController;
 
                     // Size the record list to the number of CPUs in the multi-CPU layout.
-                    m_EndRefreshController.ItemInfo.AddDataRecord(m_multiEditor.GetIOAssignmentInfo().GetMultiCpuNum());
+                    if (m_multiEditor != null)
+                    {
+                        m_EndRefreshController.ItemInfo.AddDataRecord(m_multiEditor.GetIOAssignmentInfo().GetMultiCpuNum());
+                    }
                 }
             }
 
@@ -226,7 +229,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     ctl.InitializeControl(ProjectID, "CpuOtherSettings", 9, MultiRefreshI45ID);
                     m_I45RefreshController = ctl.ItemController;
 
-                    m_I45RefreshController.ItemInfo.AddDataRecord(m_multiEditor.GetIOAssignmentInfo().GetMultiCpuNum());
+                    if (m_multiEditor != null)
+                    {
+                        m_I45RefreshController.ItemInfo.AddDataRecord(m_multiEditor.GetIOAssignmentInfo().GetMultiCpuNum());
+                    }
                 }
             }
 
