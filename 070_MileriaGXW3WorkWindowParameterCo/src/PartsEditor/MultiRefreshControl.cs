@@ -1658,9 +1658,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             // 列設定の結合
             FlexGridMergeHeader( true, 0, 0, 1, 1, C1.Win.C1FlexGrid.TextAlignEnum.CenterCenter, m_stringArray[ 1 ] );
-            // Row 0 merges the offset caption over columns 2 to 4 and the CPU-device caption over
+            // Row 0 merges the CPU-device caption over columns 2 to 4 and the offset caption over
             // columns 5 and 6. Row 1 holds the per-column captions.
-            FlexGridMergeHeader( true, 0, 2, 0, 4, C1.Win.C1FlexGrid.TextAlignEnum.CenterCenter, m_stringArray[ 7 ] );
+            FlexGridMergeHeader( true, 0, 2, 0, 4, C1.Win.C1FlexGrid.TextAlignEnum.CenterCenter, m_stringArray[ 8 ] );
             FlexGrid[ 1, 2 ] = m_stringArray[ 2 ];
             FlexGrid.Cols[ 2 ].TextAlignFixed = C1.Win.C1FlexGrid.TextAlignEnum.CenterTop;
             FlexGrid.Cols[ 2 ].Width = m_ItemController.ItemInfo.HeaderColWidth;
@@ -1674,7 +1674,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             FlexGrid.Cols[ 4 ].Width = m_ItemController.ItemInfo.HeaderColWidth;
             
             // 列設定の結合
-            FlexGridMergeHeader( true, 0, 5, 0, 6, C1.Win.C1FlexGrid.TextAlignEnum.CenterTop, m_stringArray[ 8 ] );
+            FlexGridMergeHeader( true, 0, 5, 0, 6, C1.Win.C1FlexGrid.TextAlignEnum.CenterTop, m_stringArray[ 7 ] );
             FlexGrid[ 1, 5 ] = m_stringArray[ 5 ];
             FlexGrid.Cols[ 5 ].TextAlignFixed = C1.Win.C1FlexGrid.TextAlignEnum.CenterTop;
             FlexGrid.Cols[ 5 ].Width = m_ItemController.ItemInfo.HeaderColWidth;
