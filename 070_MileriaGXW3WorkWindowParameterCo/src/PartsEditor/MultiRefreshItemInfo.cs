@@ -1317,10 +1317,21 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
 
             // 初期値以外の場合登録
-            if (!this.IsDefaultValue(valueEx, false))
+            for (int cpu = 0; cpu < this.CpuCount; ++cpu)
             {
-                setValues.Add((Mileria.GXW3.Utility.Managed.Parameter.ST_PARAM_MULTICPU_REFLESH)valueEx);
-                this.RegistIndex.Add((int)GetCpuIndex(listIndex), listIndex);
+                for (int param = 0; param < this.RecordCount; ++param)
+                {
+                    int index = param + cpu * (int)this.RecordCount;
+                    ST_PARAM_MULTICPU_REFLESH_EX rowValue = (index == listIndex) ? valueEx : this.EditValueListEx[index];
+                    if (!this.IsDefaultValue(rowValue, false))
+                    {
+                        if (index == listIndex)
+                        {
+                            setValues.Add((Mileria.GXW3.Utility.Managed.Parameter.ST_PARAM_MULTICPU_REFLESH)rowValue);
+                        }
+                        this.RegistIndex.Add(cpu, index);
+                    }
+                }
             }
 
             UInt32 entityResult = m_EntityAccessor.SetEditingValue_MultiRefresh(this.NodeID + GetCpuIndex(listIndex), ref setValues);
