@@ -1057,13 +1057,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
           {
             this.typeCombo.SelectedIndex = 5;
           }
-          else if (2500 <= m_selectedNum && 2529 >= m_selectedNum)
+          else if (2500 <= m_selectedNum && 2529 >= m_selectedNum &&
+            m_resourceMgr.GetString(GXW3StringID.UNIT_CPU) != m_unitName)
           {
             this.typeCombo.SelectedIndex = 6;
           }
           else if (45057 <= m_selectedNum && 45186 >= m_selectedNum)
           {
-            this.typeCombo.SelectedIndex = 7;
+            this.typeCombo.SelectedIndex = this.typeCombo.Items.Count - 1;
           }
           else
           {
