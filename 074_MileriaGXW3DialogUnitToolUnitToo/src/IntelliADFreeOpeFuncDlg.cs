@@ -570,11 +570,12 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.F
                     // Open Create 読み込みモード
                     try
                     {
-                        // FileMode.Open with default access opens the file for read and write. A
-                        // read-only file therefore lands in the catch below.
+                        // FileMode.Open with read access only, so a read-only file can still be
+                        // loaded.
                         objFileStream = new FileStream(
                             objOpenFile.FileName,
-                            FileMode.Open);
+                            FileMode.Open,
+                            FileAccess.Read);
                     }
                     catch(System.Exception)
                     {
