@@ -221,7 +221,8 @@ namespace Mileria.GXW3.DockingWindow.Guidance.GuidanceControl.View.Flow.SyncFusi
 
             // Rounds up the total height divided by the one-line height. Example: 37 / 15 = 2.47
             // becomes 3 lines.
-            return (int)Math.Ceiling(GetStringHeight(text, drawWidth) / this.OneStrHeight);
+            float oneStrHeight = this.OneStrHeight;
+            return (int)Math.Ceiling(GetStringHeight(text, drawWidth) / oneStrHeight);
         }
         #endregion privateメソッド
     }   //end of class
