@@ -45,12 +45,11 @@ namespace Mileria.GXW3.DockingWindow.Guidance.GuidanceControl.View.Flow.SyncFusi
                         // 全文を見て超過していれば，"..." を加える
                         m_label.Text += "...";
                         // 最大幅を一文字分ずつ減らして一番近づける
-                        while (maxWidth < size.Width)
+                        while (maxWidth < size.Width && m_label.Text.Length > 3)
                         {
                             // Length minus 4 is the last real character before the three dots, so
                             // the "..." suffix stays while the text shrinks. If the text shrinks
-                            // to just "..." and that still doesn't fit, Remove gets a negative
-                            // index and throws.
+                            // to just "..." and that still doesn't fit, the loop stops there.
                             m_label.Text = m_label.Text.Remove(m_label.Text.Length - 4, 1);
                             size = g.MeasureString(m_label.Text, font);
                         }
