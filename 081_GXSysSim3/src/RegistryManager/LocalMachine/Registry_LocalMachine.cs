@@ -89,8 +89,8 @@ namespace RegistryManager.LocalMachine
         private RegistryKey _myKey;
         public Gxw3Section()
         {
-            // Left null when the key is absent; GetInstallPath and GetVersion do not check for
-            // that and will throw.
+            // Left null when the key is absent; GetInstallPath and GetVersion check for
+            // that and return an empty string.
             _myKey = OpenSubKey(_my_key);
         }
         # endregion
@@ -102,6 +102,10 @@ namespace RegistryManager.LocalMachine
         /// </summary>
         public string GetInstallPath()
         {
+            if (_myKey == null)
+            {
+                return "";
+            }
             RegistryKey rk = _myKey.OpenSubKey(_current_version_key);
             if (rk == null)
             {
@@ -121,6 +125,10 @@ namespace RegistryManager.LocalMachine
         /// </summary>
         public string GetVersion()
         {
+            if (_myKey == null)
+            {
+                return "";
+            }
             RegistryKey rk = _myKey.OpenSubKey(_current_version_key);
             if (rk == null)
             {
