@@ -477,15 +477,15 @@ namespace Mileria.GXW3.Platform.Managed
     public struct ST_SKIP_RANGE
     {
         public string szFileName;
-        public System.ValueType stStartStepName;
-        public System.ValueType stEndStepName;
+        public ST_STEPNAME stStartStepName;
+        public ST_STEPNAME stEndStepName;
     }
 
     [StructLayout(LayoutKind.Sequential)]
     public struct ST_BREAK_POINT
     {
         public string szFileName;
-        public System.ValueType stStepName;
+        public ST_STEPNAME stStepName;
         public byte bCondition;
         public ushort usLoop;
     }
@@ -494,8 +494,8 @@ namespace Mileria.GXW3.Platform.Managed
     public struct ST_STEPRUN_DATA
     {
         public string szFileName;
-        public System.ValueType stStartStepName;
-        public System.ValueType stEndStepName;
+        public ST_STEPNAME stStartStepName;
+        public ST_STEPNAME stEndStepName;
     }
 
     [StructLayout(LayoutKind.Sequential)]
@@ -507,7 +507,7 @@ namespace Mileria.GXW3.Platform.Managed
 
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128)]
         public string szFileName;
-        public System.ValueType stStepName;
+        public ST_STEPNAME stStepName;
         public int lIndex;
     }
     #endregion
@@ -1078,7 +1078,7 @@ namespace Mileria.GXW3.Platform.Managed
         public ushort usInfoNumber;
         public uint ulReadSize;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 65535)]
-        public System.Collections.Generic.List<byte> bInfoData;
+        public byte[] bInfoData;
     }
 
     [StructLayout(LayoutKind.Sequential)]

@@ -301,7 +301,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PerformanceMonitor.Managed
             }
             for (int i = 0; i < infos.Count && i < lReadCount; i++)
             {
-                List<byte> data = infos[i].bInfoData ?? new List<byte>();
+                List<byte> data = new List<byte>(infos[i].bInfoData ?? new byte[0]);
                 int size = (int)Math.Min(infos[i].ulReadSize, (uint)data.Count);
                 m_InfoData[(InfoNumber)infos[i].usInfoNumber] = data.GetRange(0, size);
             }
