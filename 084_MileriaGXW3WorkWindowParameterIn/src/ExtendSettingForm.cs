@@ -292,6 +292,10 @@ using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
             {
                 //ユニットラベル無しの場合は、リストにユニットラベルが無いためインデックスをずらす
                 RefreshComboboxSelectIndex--;
+                if (0 > RefreshComboboxSelectIndex)
+                {
+                    RefreshComboboxSelectIndex = 0;
+                }
             }
 
             IHWInfoProvider hwInfoProvider;
@@ -352,7 +356,7 @@ using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
             }
             else
             {
-                UpdateDispRefreshItem(RefreshComboboxSelectIndex);
+                UpdateDispRefreshItem(InteliModuleAutoRefreshUIData.GetRefreshModeCtlInfoByRefreshType(m_CommandHandler.ExecGetAutoRefreshUIData().GetRefreshType()).iComboSelectIndex);
             }
 
             m_CommandHandler.ExecCreateUsedDeviceDic();
@@ -399,6 +403,10 @@ using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
                 if (!CheckRDDevice())
                 {
                     RefreshComboboxSelectIndex--;
+                }
+                if (0 > RefreshComboboxSelectIndex)
+                {
+                    RefreshComboboxSelectIndex = 0;
                 }
                 comboBoxRefreshMode.SelectedIndex = RefreshComboboxSelectIndex;
                 return;
