@@ -477,7 +477,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 				foreach (IntelliParameterItemData setDefaultItem in setDefaultItemList)
 				{
 					System.Drawing.Point p = new Point(item.Col, setDefaultItem.RowIndex);
-					relatedItemList.Add(p, setDefaultItem);
+					if (relatedItemList.ContainsKey(p) == false)
+					{
+						relatedItemList.Add(p, setDefaultItem);
+					}
 				}
 			}
 
