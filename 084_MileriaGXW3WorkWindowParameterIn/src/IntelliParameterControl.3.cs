@@ -282,6 +282,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                                         this.m_ExtendMenuForAutoRef.UpdateOccupiedPointsCtl(m_CommandHandlerForAutoRef.ExecGetOcupiedPoint(true));
 
                                         this.UpdateCellStyle(targetItemData, iRow, iCol, iTargetChannel, szformatedValue);
+                                        this.AddIntelliOperationData(iRow, iCol, sOldValue, szformatedValue);
                                         m_ProjectDataAccessIF.UpdateModifiedDate();
                                     }
                                     else
@@ -314,13 +315,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                                     this.m_ExtendMenuForAutoRef.UpdateOccupiedPointsCtl(m_CommandHandlerForAutoRef.ExecGetOcupiedPoint(true));
                                     
                                     this.UpdateCellStyle(targetItemData, iRow, iCol, iTargetChannel, szformatedValue);
+                                    this.AddIntelliOperationData(iRow, iCol, sOldValue, szformatedValue);
                                     m_ProjectDataAccessIF.UpdateModifiedDate();
                                 }
                             }
-
-                            // The undo step is recorded whenever the device format was valid, even
-                            // if ValidateInputedDevice rejected the value.
-                            this.AddIntelliOperationData(iRow, iCol, sOldValue, szformatedValue);
                         }
                         else if ("" != szformatedValue)
                         {
@@ -360,12 +358,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 
                                 // 占有点数再計算及び再表示
                                 this.m_ExtendMenuForAutoRef.UpdateOccupiedPointsCtl(m_CommandHandlerForAutoRef.ExecGetOcupiedPoint(true));
+
+                                this.UpdateCellStyle(targetItemData, iRow, iCol, iTargetChannel, szformatedValue);
+                                this.AddIntelliOperationData(iRow, iCol, sOldValue, szformatedValue);
+                                m_ProjectDataAccessIF.UpdateModifiedDate();
                             }
-                            // A blank device is always recorded as an edit, even when the blank
-                            // check fails.
-                            this.UpdateCellStyle(targetItemData, iRow, iCol, iTargetChannel, szformatedValue);
-                            this.AddIntelliOperationData(iRow, iCol, sOldValue, szformatedValue);
-                            m_ProjectDataAccessIF.UpdateModifiedDate();
                         }
                     }
 
