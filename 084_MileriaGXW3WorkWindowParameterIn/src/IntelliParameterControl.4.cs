@@ -1103,8 +1103,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             int iChannelAxis = CreateChannelNoForActiveCell(iCol, iRow);
 
             bool ret = ItemData.GetEngUnit(iChannelAxis, ref stUnit);
-            // GetData may return null for an unset cell, in which case ToString throws.
-            string szResult = this.ParameterGrid.GetData(iRow, iCol).ToString();
+            // GetData may return null for an unset cell, which is read as an empty string.
+            string szResult = Convert.ToString(this.ParameterGrid.GetData(iRow, iCol));
 
             var ignoreDevAssignItems = new List< string >( new []{
                             "COMMON_P_SafetyRefIOAddress",
