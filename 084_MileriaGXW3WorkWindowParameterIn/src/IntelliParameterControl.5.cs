@@ -546,14 +546,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                         channel = (iCol - ParameterGrid.Cols.Fixed) / (m_iAddRange + 1);
                     }
 
-                    // Returns at the first cell with no matching item, so the cells after it get
-                    // no default, the undo entry is not recorded, and the special tool defaults
-                    // are not applied.
+                    // A cell with no matching item is skipped, and the remaining cells are still
+                    // processed.
                     uint itemID = this.CreateItemIDForActiveCell(iCol, iRow);
                     IntelliParameterItemData itemData = new IntelliParameterItemData();
                     if (!m_ParameterData.GetIntelliParameterItemSelectItemID(ref itemData, itemID))
                     {
-                        return;
+                        continue;
                     }
 
                     // UNDO/REDO情報取得
@@ -604,8 +603,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 m_UndoInfoCtrl.AddOperationData(operation);
             }
 
-            // Special tool settings are reset after the grid loop, and only when the loop reaches
-            // its end.
+            // Special tool settings are reset after the grid loop.
             m_ToolControl.SetDefaultValueForSpecialToolSetting();
         }
 
