@@ -365,6 +365,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             {
                 foreach (IntelliParameterConditionData conditionData in conditionDataList)
                 {
+                    TempData = new Dictionary<List<string>, List<ConditionItem>>();
                     for (int i_channel = 0; i_channel < effectItemData.GetChannelDataCount(); i_channel++)
                     {
                         SetNewCondition(channel, dataType, i_channel, effectItemData, conditionData, TempData, iEditorType);
@@ -1226,27 +1227,27 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 					// Sign-extend by setting every bit above the data size. With 16 bits, ~((1 <<
 					// 16) - 1) sets all bits above bit 15, and combined with 32768 the result is
 					// -32768.
-					llreturnValue |= ~((1L << (int)usDataSize) - 1);
+					llreturnValue |= (usDataSize < 64) ? ~((1L << (int)usDataSize) - 1) : 0L;
 				}
 			}
 			else
 			{
 				// For the maximum, build the all-ones value for the data size. With 16 bits, (1 <<
 				// 16) - 1 = 65535, which is the unsigned maximum.
-				llreturnValue <<= (int)usDataSize;
+				llreturnValue = (usDataSize < 64) ? (llreturnValue << (int)usDataSize) : 0L;
 	            llreturnValue -= 1;
 
 				if(true == bSigneFlg)
 				{
 					// A signed type keeps only the bits below the sign bit. With 16 bits, 65535 &
 					// ((1 << 15) - 1) = 32767.
-					llreturnValue &= ((1 << ((int)usDataSize - 1)) - 1);
+					llreturnValue &= ((1L << ((int)usDataSize - 1)) - 1);
 				}
 			
 			}
             // The limit is returned as a decimal string so callers can drop it straight into an
             // empty range bound.
-            uValue.Setstring(llreturnValue.ToString());
+            uValue.Setstring(bSigneFlg ? llreturnValue.ToString() : ((ulong)llreturnValue).ToString());
 		}
 
 

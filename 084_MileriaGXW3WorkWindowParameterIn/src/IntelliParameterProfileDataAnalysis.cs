@@ -1394,7 +1394,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 }
                 else
                 {
-                    Int64 iZoroFillUp = -1;
+                    Int64 iZoroFillUp = (dwSize < 64) ? -1 : 0;
                     iZoroFillUp >>= (int)dwSize;
                     iZoroFillUp <<= (int)dwSize;
                     iTmpDigit |= iZoroFillUp;
@@ -1405,12 +1405,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             {
                 // For 16 bits the maximum is (1<<16)-1 = 65535. For a signed INT it is then masked
                 // with (1<<15)-1, which gives 32767.
-                iTmpDigit = (iTmpDigit << (int)dwSize) - 1;
+                iTmpDigit = ((dwSize < 64) ? (iTmpDigit << (int)dwSize) : 0) - 1;
                 if (bCheck)
                 {
-                    iTmpDigit = (iTmpDigit) & ((1 << ((int)dwSize - 1)) - 1L);
+                    iTmpDigit = (iTmpDigit) & ((1L << ((int)dwSize - 1)) - 1L);
                 }
-                szValue = iTmpDigit.ToString();
+                szValue = bCheck ? iTmpDigit.ToString() : ((UInt64)iTmpDigit).ToString();
             }
         }
 
