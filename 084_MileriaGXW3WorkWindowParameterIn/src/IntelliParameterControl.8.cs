@@ -233,9 +233,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                                 bExeFlag = true;//フラグを立てる
                             }
 
-                            // The after value is read with the column offset j as the channel, not
-                            // with iCreateChannelNo.
-                            CurrentItem.GetParameterData(j, ref szAfterString);
+                            // The after value is read from the cell's channel, iCreateChannelNo.
+                            CurrentItem.GetParameterData(iCreateChannelNo, ref szAfterString);
                         }
                         else if (m_stActiveGroup.dwEditorType == 1)
                         {
