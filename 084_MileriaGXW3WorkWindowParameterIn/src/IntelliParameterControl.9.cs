@@ -162,10 +162,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 IntelliParameterItemData itemData = new IntelliParameterItemData();
                 if (!m_ParameterData.GetIntelliParameterItemSelectItemID(ref itemData, uiItemID))
                 {
-                    // If any target cell has no item, the whole paste stops here. Cells already
-                    // written by earlier iterations stay in memory and in the project, but no undo
-                    // entry, redraw or error message is produced for them.
-                    return;
+                    // A target cell that has no item is skipped, and the paste carries on with
+                    // the remaining cells.
+                    continue;
                 }
 
                 int iChannel = CreateChannelNoForActiveCell(col, row);
