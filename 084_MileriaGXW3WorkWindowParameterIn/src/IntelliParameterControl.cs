@@ -25,8 +25,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
         {
             this.ParameterGrid.BeginUpdate();
 
-            // m_IsInitalize stays true for the whole load. Every early return clears it; the
-            // BeginUpdate above is not matched by EndUpdate on those paths.
+            // m_IsInitalize stays true for the whole load. Every early return clears it and
+            // ends the update started above.
             this.m_IsInitalize = true;
 
             // フラグの宣言
@@ -39,6 +39,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             if (!bHaveData)
             {
                 this.m_IsInitalize = false;
+                this.ParameterGrid.EndUpdate();
                 return false;
             }
 
@@ -48,6 +49,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             if (pstGroupArray.Count == 0)
             {
                 this.m_IsInitalize = false;
+                this.ParameterGrid.EndUpdate();
                 return false;
             }
 
@@ -85,6 +87,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             if (!bHaveData)
             {
                 this.m_IsInitalize = false;
+                this.ParameterGrid.EndUpdate();
                 return false;
             }
 
@@ -156,8 +159,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                     wLastGourpID = stGroupInfo.wGroupID;
                 }
             }
-            // Tree nodes are indexed by wGroupID - 1, so a group ID of 0 gives index -1 and
-            // throws; node order must match group IDs starting at 1.
+            // Tree nodes are indexed by wGroupID - 1; group 0 has no node and keeps the default
+            // colors. Node order must match group IDs starting at 1.
+            if (m_stActiveGroup.wGroupID == 0)
+            {
+                return;
+            }
             if (this.TreeView_Parameter.Nodes[m_stActiveGroup.wGroupID - 1].IsExpanded)
             {
                 SetCategoryColorSelectPattern(m_stActiveGroup.wCategoryID, Group_ColorPattern.Disable);
@@ -657,8 +664,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 
                 if (dataType.IndexOf(szDefine_DataType_Const, StringComparison.Ordinal) != -1)
                 {
-                    // Rowを１個戻して、行を追加しないようにする
-                    ParameterGrid.Rows.Count--;
+                    // The row is kept but hidden, so later rows still match their item IDs
+                    ParameterGrid.Rows[iTotalHeight + i].Visible = false;
                     continue;
                 }
 
@@ -1054,7 +1061,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                         channelDataCnt = 0;
                         inpFrmt = InputFormat.Format_NA;
                         // 該当領域のRowが存在していない場合は終了
-                        if (ParameterGrid.Rows.Count < iHorizontal + i)
+                        if (ParameterGrid.Rows.Count <= iHorizontal + i)
                         {
                             break;
                         }
