@@ -484,11 +484,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             this.m_strCategoryName = ItemData.GetCategoryName();
             this.m_strDataType = ItemData.GetDataType();
 
-            this.m_IntelliChannelData.Clear();
-            // After this line both objects hold the same channel list instance, so later
-            // per-channel edits through either object show up in the other. The Clear() above also
-            // empties only this object's previous list.
-            this.m_IntelliChannelData = ItemData.m_IntelliChannelData;
+            this.m_IntelliChannelData = new List<IntelliParameterChannelData>();
+            // This object gets its own channel list holding the source's channel entries, so
+            // adding or clearing channels on one object leaves the other's list intact.
+            this.m_IntelliChannelData.AddRange(ItemData.m_IntelliChannelData);
             // The UI attribute dictionary is shared by reference in the same way, unlike
             // SetUIAttributeAll, which copies entries.
             this.m_mapUIAttribute = ItemData.GetUIAttributeAll();
@@ -541,15 +540,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 return;
             }
 
-            // An empty label or part on the incoming item is contained in every string, so it
-            // matches any existing entry on that side.
             foreach (IntelliParameterItemData item in this.m_AffedtedItemList)
             {
-                // Duplicates here are found by substring containment, not equality, so an existing
-                // item labelled "AlarmLimit" in part "Common" blocks adding "Alarm" in "Common".
-                // This differs from AddEffectItem and AddSetDefaultItem, which compare whole
-                // strings.
-                if (item.GetLabelName().IndexOf(itemData.GetLabelName()) != -1 && item.GetPartLabel().IndexOf(itemData.GetPartLabel()) != -1)
+                // Duplicates are matched by exact label and part name, as in AddEffectItem and
+                // AddSetDefaultItem.
+                if (item.GetLabelName() == itemData.GetLabelName() && item.GetPartLabel() == itemData.GetPartLabel())
                 {
                     return;
                 }
