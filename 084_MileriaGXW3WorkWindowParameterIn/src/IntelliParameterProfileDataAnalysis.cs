@@ -2220,8 +2220,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                     // block section label is matched by its leading characters.
                     if ((int)wChannelNumList[i] != vecParallelSectionPart.Count)
                     {
-                        szRetLabel = szRetLabel.Substring(0, szParallelSectionList[i].Length);
-                        if (szRetLabel == szParallelSectionList[i])
+                        if (szRetLabel.StartsWith(szParallelSectionList[i], StringComparison.Ordinal))
                         {
                             ParameterData.SetChannelInfo(szParallelSectionList[i], vecInfoMationSection.GetSectionComment());
                         }
@@ -3002,8 +3001,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             }
 
             ClrMSF_Profile_ItemInfo pRetInfomationItemList = methodElem.Get((uint)EMSFDEF_PROFILE_ITEMTYPE.EMSFDEF_PROFILE_ITEMTYPE_TARGET);
-            // This throws if the method element has no TARGET item.
-            if (pRetInfomationItemList.CheckDataType() != MSFDEF_PROFILE_DATATYPE_MULTIPLE)
+            // A method element without a TARGET item is skipped.
+            if (pRetInfomationItemList == null || pRetInfomationItemList.CheckDataType() != MSFDEF_PROFILE_DATATYPE_MULTIPLE)
             {
                 return;
             }
