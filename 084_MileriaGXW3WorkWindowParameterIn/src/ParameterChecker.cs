@@ -131,7 +131,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
       if (string.IsNullOrEmpty(formatedValue))
       {
         // まだ入力していない下位番目のユニットがあればチェック終了
-        for (int iLoop1 = iChannelAxis; iLoop1 < ItemData.GetChannelDataCount() - 1; iLoop1++)
+        for (int iLoop1 = iChannelAxis + 1; iLoop1 < ItemData.GetChannelDataCount() - 1; iLoop1++)
         {
           ItemData.GetParameterData(iLoop1, ref szTemp);
           if (false == string.IsNullOrEmpty(szTemp))
@@ -657,7 +657,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
       }
 
       // パラメータのチェック
-      icheckerController.CheckIntelliSelectPart(m_GetElementID.Invoke(), m_ParameterData.GetAutoRefreshUIData().GetRefreshType(), stTargetParam, out stResultParam);
+      List<ST_INTELLIPARAM_CHECK> stResult;
+      icheckerController.CheckIntelliSelectPart(m_GetElementID.Invoke(), m_ParameterData.GetAutoRefreshUIData().GetRefreshType(), stTargetParam, out stResult);
+      if (stResult != null)
+      {
+        stResultParam.AddRange(stResult);
+      }
     }
 
     /// <summary>
