@@ -155,7 +155,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                         // skips the tool entirely and the image index stays aligned with the
                         // items.
                         listIcon.Images.Add( Image.FromFile( icon_path + item.strBitmapName ) );
-                        SpecialToolList.Items.Add( item.strListName, index );
+                        SpecialToolList.Items.Add( item.strListName, index ).Tag = item;
                         index++;
                     }
                     catch( System.Exception )
@@ -192,9 +192,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
             string szDllName = "";
             if( m_ParameterData.m_stToolInfoDic.ContainsKey( m_wGroupID ) )
             {
-                // The selected list index is used to index the group's tool list under m_wGroupID.
-                // That field comes from SetActiveGroupInfo, not from DisplayToolListView.
-                stDialogInfo = m_ParameterData.m_stToolInfoDic[m_wGroupID][this.SpecialToolList.SelectedItems[0].Index];
+                // The tool stored on the selected list item by DisplayToolListView is used.
+                // The group check uses m_wGroupID, which comes from SetActiveGroupInfo.
+                stDialogInfo = (ST_SPECIALTOOL)this.SpecialToolList.SelectedItems[0].Tag;
                 szDllName = stDialogInfo.strDllName;
             }
             // Tools without a DLL name do nothing.
@@ -294,7 +294,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                     {
                         for( int i = this.m_Control.ParameterGrid.Cols.Fixed; i < this.m_Control.ParameterGrid.Cols.Count; i++ )
                         {
-                            szResultList.Add( (string)this.m_Control.ParameterGrid[i, this.m_Control.ParameterGrid.Col] );
+                            szResultList.Add( (string)this.m_Control.ParameterGrid[this.m_Control.ParameterGrid.Row, i] );
                         }
                         szResultDic.Add( categoryLabel, szResultList );
                     }
