@@ -109,7 +109,7 @@ namespace Parameter.Tests
                          (GXW3StringID.StringID_30008, ""));
 
         [Fact]
-        public void TwoChannel_OK_hands_back_the_use_codes_and_the_channel_addresses_in_hex()
+        public void TwoChannel_OK_hands_back_the_use_codes_and_the_channel_addresses_in_decimal()
         {
             using (var dialog = new IPAddressSetting12())
             {
@@ -123,10 +123,10 @@ namespace Parameter.Tests
                 var output = tool.GetOutputData();
                 Assert.Equal("0", output[names.GetString(GXW3StringID.StringID_30100)][0]);
                 Assert.Equal("0", output[names.GetString(GXW3StringID.StringID_30104)][0]);
-                // The dialog shows and hands back addresses in hex (its base is fixed in the constructor).
-                Assert.Equal("C0.A8.03.27", output[names.GetString(GXW3StringID.StringID_30101)][0]);
-                Assert.Equal("FF.FF.FF.00", output[names.GetString(GXW3StringID.StringID_30102)][0]);
-                Assert.Equal("0A.01.02.03", output[names.GetString(GXW3StringID.StringID_30105)][0]);
+                // The dialog hands back addresses in the decimal notation it reads them in.
+                Assert.Equal("192.168.3.39", output[names.GetString(GXW3StringID.StringID_30101)][0]);
+                Assert.Equal("255.255.255.0", output[names.GetString(GXW3StringID.StringID_30102)][0]);
+                Assert.Equal("10.1.2.3", output[names.GetString(GXW3StringID.StringID_30105)][0]);
             }
         }
 

@@ -456,7 +456,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
         public IPAddressSetting12()
         {
             m_szBackUpString = string.Empty;
-            m_baseNumber = BaseNumber.Hex;
+            m_baseNumber = BaseNumber.Dec;
             m_RowMaxCount = 10;
             m_szIpAddress1 = string.Empty;
             m_szSubNetMask1 = string.Empty;
