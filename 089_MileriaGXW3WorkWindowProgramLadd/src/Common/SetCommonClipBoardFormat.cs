@@ -102,10 +102,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common
                         {
                             List<byte[]> baryList = new List<byte[]>();
 
-                            // This assigns instead of OR-ing. An IST cell that yields no entries
-                            // clears success recorded by earlier cells, and an IST cell that
+                            // The result is OR-ed in. An IST cell that yields no entries keeps
+                            // success recorded by earlier cells, and an IST cell that
                             // yields entries sets it even if earlier cells gave nothing.
-                            isSuccess = SetClipBoardIst(viewCell, bodyId, ref baryList);
+                            isSuccess |= SetClipBoardIst(viewCell, bodyId, ref baryList);
                             foreach (byte[] strArray in baryList)
                             {
                                 clipformat.AddBinary(strArray);
