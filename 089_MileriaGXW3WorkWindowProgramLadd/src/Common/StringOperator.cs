@@ -43,10 +43,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common
                 {
                     buffer = bufStr.Split( delimiters );
                 }
-                // Searches for the closing quote from just after the opening one, accepting either
-                // quote kind. Adding one makes it an exclusive end, so a missing closing quote
+                // Searches for the closing quote from just after the opening one, accepting only
+                // the same quote kind. Adding one makes it an exclusive end, so a missing closing quote
                 // gives 0.
-                int lastQuotIndex = GetStringQuotIndex( target, quotIndex + 1 ) + 1;
+                int lastQuotIndex = GetFirstIndex( target, quotIndex + 1, target.Substring( quotIndex, 1 ) ) + 1;
 
                 if ( lastQuotIndex == 0 )
                 {
