@@ -347,9 +347,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
             {
                 // Try-Finallyで復元する必要がある
                 // 貼り付けたブロックの行番号更新
+                // If the first iteration ends before anything is added, m_pastedIdList is empty
+                // and there is nothing to reload.
+                if (0 < this.m_pastedIdList.Count)
+                {
                 int top = this.m_ladderViewModel.GetLadderBlockRow(this.m_pastedIdList.First()).Top;
-                // If the first iteration fails before anything is added, m_pastedIdList is empty
-                // and First()/Last() throw, hiding the original exception.
                 int bottom = this.m_ladderViewModel.GetLadderBlockRow(this.m_pastedIdList.Last()).Bottom;
 
                 // 貼り付けたブロックをロードする
@@ -374,6 +376,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
 
                 // Paired with the LoadLadderBlock call above.
                 this.m_ladderModeler.UnloadLadderBlock();
+                }
             }
 
             // Also reached after a comment-cell paste has already returned pastedInfo from inside
