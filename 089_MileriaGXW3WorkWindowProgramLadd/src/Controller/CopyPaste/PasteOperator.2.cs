@@ -43,7 +43,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
 										GridPos viewPos)
 		{
 			ViewCell viewCell = m_ladderViewModel.GetCell(blockID, viewPos);
-			if (viewCell.IsUnEditable && viewCell.IsBroken)
+			if (viewCell.IsUnEditable || viewCell.IsBroken)
 			{
 				throw new LDApplicationException(LDApplicationException.ErrorCode.CIRCUIT_ELEMENT_UNEDITABLE);
 			}
