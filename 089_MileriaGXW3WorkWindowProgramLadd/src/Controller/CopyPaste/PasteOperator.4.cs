@@ -175,7 +175,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
                 // Moves startRow past any rows the argument span has beyond the copied rows.
                 rangeRowCount += currentRangeRowLength;
                 if (startRow < (rangeRowCount + 1)) {
-                    startRow += currentRangeRowLength - 1;
+                    startRow = rangeRowCount + 1;
                 }
             }
         }
