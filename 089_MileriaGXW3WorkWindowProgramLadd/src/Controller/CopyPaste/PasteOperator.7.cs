@@ -400,17 +400,18 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
         private Int32 GetWrapCount(GridPos viewPos, Int32 modelRowCount)
         {
             Int32 iWrapCount = 0;
+            Int32 rowLimit = modelRowCount;
             while (true)
             {
                 iWrapCount++;
-                // The row limit doubles on each pass instead of growing by the original count. For
-                // example, with modelRowCount 10 and row 25, the checks are against 9, then 19,
-                // then 39, giving 3.
-                if (viewPos.Row <= modelRowCount - 1)
+                // The row limit grows by the original count on each pass. For example, with
+                // modelRowCount 10 and row 25, the checks are against 9, then 19, then 29,
+                // giving 3. A count of zero or less gives 1.
+                if (viewPos.Row <= rowLimit - 1 || modelRowCount <= 0)
                 {
                     break;
                 }
-                modelRowCount += modelRowCount;
+                rowLimit += modelRowCount;
             }
 
             return iWrapCount;
