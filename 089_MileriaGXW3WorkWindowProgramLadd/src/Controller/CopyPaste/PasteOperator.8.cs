@@ -214,6 +214,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste
 
                 foreach (int modelRow in tList.Item2)
                 {
+                    if (copyPasteCells.LadderViewCellList.Count <= listCount)
+                        break;
                     CopyPasteCell[] copyPaste = copyPasteCells.LadderViewCellList.ElementAt(listCount);   // 1行
                     GridPos modelGridPos = m_ladderModeler.ConvertToModelPosition(tList.Item1, new GridPos(viewPos.Col, modelRow));
                     int lnCnt = 0;
