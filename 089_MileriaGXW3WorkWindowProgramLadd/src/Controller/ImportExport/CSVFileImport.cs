@@ -941,7 +941,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.ImportExport
 			}
             SetOnlyRebuildAll();
 			//Gridを先頭に設定
-			(this.m_SplitterControl.ActiveControl as LDEditorGridControl).CurrentCell.MoveTo(LadderEditorDefine.ROW_OFFSET, LadderEditorDefine.COL_POINTER_CELL, GridSetCurrentCellOptions.ScrollInView);
+			LDEditorGridControl activeGrid = this.m_SplitterControl.ActiveControl as LDEditorGridControl;
+			if (null != activeGrid)
+			{
+				activeGrid.CurrentCell.MoveTo(LadderEditorDefine.ROW_OFFSET, LadderEditorDefine.COL_POINTER_CELL, GridSetCurrentCellOptions.ScrollInView);
+			}
 		}
 
         /// <summary>
