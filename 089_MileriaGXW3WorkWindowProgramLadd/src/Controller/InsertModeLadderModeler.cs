@@ -418,7 +418,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                                 for (int i = createEditCircuitCellPos.Col; i < (this.TotalColCount - Mis.PointerGridGeometry.ColSize); ++i)
                                 {
                                     LadderCellBase ladderCellBase = m_ladderViewModel.LadderModel.GetCell(blockID, new GridPos(i, createEditCircuitCellPos.Row));
-                                    if (ladderCellBase != null || ladderCellBase is BlankCell)
+                                    if (ladderCellBase == null || ladderCellBase is BlankCell)
                                     {
                                         // The rest of the row up to the wrap point is filled with
                                         // horizontal lines, so the circuit keeps going into the
