@@ -206,7 +206,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                     if (bWithoutVLine)
                     {
                         // Do not push HLine when crossing the blank 
-                        if (targetBlockCell is BlankCell || targetBlockCell is HLineCell && canCrossing == true)
+                        if ((targetBlockCell is BlankCell || targetBlockCell is HLineCell) && canCrossing == true)
                         {
                             continue;
                         }
