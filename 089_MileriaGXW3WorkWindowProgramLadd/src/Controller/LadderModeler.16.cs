@@ -458,7 +458,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             // position stands in for it, so that a row index is still available.
             if (modelPos.IsPos(-1, -1))
             {
-                modelPos = m_ladderViewModel.GetComplementPos(blockID, viewPos).Item2;
+                var tpl = m_ladderViewModel.GetComplementPos(blockID, viewPos);
+                if (tpl == null) { modelPos = new GridPos(0, 0); }
+                else modelPos = tpl.Item2;
             }
 
             // 行数変更ロジック、Block単位で行う
