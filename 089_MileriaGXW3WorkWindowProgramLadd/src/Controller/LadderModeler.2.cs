@@ -527,7 +527,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 {
                     EntityFW.IElement bodyElement = provider.FindElement(this.m_bodyId);
                     // Only IST children flagged as deleted are removed from the body.
-                    foreach (EntityFW.IElement element in bodyElement.FindChildren(EntityBase.ProjectInfo.Project.Types.Body))
+                    foreach (EntityFW.IElement element in bodyElement.FindChildren(EntityBase.ProjectInfo.Project.Types.IstBlock).ToList())
                     {
                         if (element is EntityBase.ProjectInfo.Project.IIstBlock &&
                             (element as EntityBase.ProjectInfo.Project.IIstBlock).Deleted)
