@@ -4002,7 +4002,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             {
                 String operation = m_resourceController.GetString(GXW3StringID.ID_LDLEDITOR_EDIT_PASTE);
 
-                EditOperation(operation, originator, () =>
+                EditOperation(operation, originators, () =>
                 {
                     // The paste operator fills this set. It is unique by id, so each changed block
                     // is translated once.
@@ -4810,7 +4810,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
 
             #endregion
 
+            bool pasteFailed = false;
+
             // 編集操作の開始
+            try
+            {
             EditOperation(operation, originator, () =>
             {
                 try
@@ -4821,10 +4825,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 }
                 catch
                 {
-                    // The error is shown and swallowed, so EditOperation sees success and the
-                    // restore point stays. fbBlockId stays null, and that null return is the only
-                    // sign of failure for the caller.
+                    // The error is shown and passed on, so EditOperation rolls the edit back.
+                    // fbBlockId stays null, and that null return is the only sign of failure for
+                    // the caller.
+                    pasteFailed = true;
                     Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception.LDEditorErrorMessage.ShowErrorMessage(new Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception.LDApplicationException(Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Exception.LDApplicationException.ErrorCode.GENERATE_FB_FAIL));
+                    throw;
                 }
                 finally
                 {
@@ -4835,6 +4841,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                     }
                 }
             });
+            }
+            catch
+            {
+                if (!pasteFailed)
+                {
+                    throw;
+                }
+            }
 
             return fbBlockId;
         }
