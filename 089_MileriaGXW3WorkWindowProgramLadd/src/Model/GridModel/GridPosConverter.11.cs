@@ -182,11 +182,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 
         private int AdjustUnitCellColSizeForTurnUpCommandCellOnMiddle(CircuitBlockGrid circuitBlock,int transCol, GridPos modelPos, Entity.Managed.Base.ProjectInfo.Project.DEV_LBL_DISP_TYPE dspType)
         {
-            // This starts at zero and is only ever clamped. The result is therefore either 0 or
-            // ViewColsWidth.Length - transCol - 1, depending on how wide the next argument is.
-            // With a width of 11, transCol 6 and a last argument 5 units wide, 5 > 5 is false and
-            // 0 is returned. With 6 units, 4 is returned.
-            int unitCellColSize = 0;
+            // This starts at the width of the current argument and is only ever clamped. The
+            // result is therefore either that width or ViewColsWidth.Length - transCol - 1,
+            // depending on how wide the next argument is.
+            int unitCellColSize = GetUnitCount( GetLadderCell( circuitBlock, modelPos ), transCol, dspType );
             LadderCell.LadderCellBase ladderCell = GetLadderCell(circuitBlock, new GridPos(modelPos.Col + 1, modelPos.Row));
             if ( ladderCell is LadderCell.ArgumentCell )
             {
