@@ -46,8 +46,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                 // call. Source and destination connectors draw from separate sets, so a source and
                 // a destination can get the same number. Each one is written as "K" plus the
                 // number.
-                for (ushort operatorNumber = 0; operatorNumber <= ushort.MaxValue; operatorNumber++) // N0-N65535
+                for (int number = 0; number <= ushort.MaxValue; number++) // N0-N65535
                 {
+                    ushort operatorNumber = (ushort)number;
                     if (ladderCell.Item4 is SrcViewCell)
                     {
                         if (usedOperators.Contains(operatorNumber) || tmpHold.Contains(operatorNumber)) // The number being used now
@@ -74,6 +75,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                             ((DstCell)modelCell).Number = operatorNumber;
                             break;
                         }
+                    }
+                    else
+                    {
+                        break;
                     }
                 }
                 // Every cell in the list is registered, whether it is a connector or not.
@@ -119,6 +124,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                                 // viewRow takes the Col of the view position, which is the value
                                 // the dummy test below checks.
                                 viewRow = transDictionary[modelRow][tempViewMaxCol].Item1.Col;
+                            }
+                            else
+                            {
+                                break;
                             }
                             GridPos modelPos = transDictionary[modelRow][tempViewMaxCol].Item2;
                             if (!(transDictionary[modelRow][tempViewMaxCol].Item3 is DummyViewCell)) // first is not dummyViewCell
@@ -255,7 +264,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                         }
                         // This checks whether the cell just right of the line's model start is
                         // connected. It lets an unmapped start still produce a fill-in.
-                        bool isConnected = grid.IsConnected(new GridPos(item.Item1.Col + 1, item.Item1.Row));
+                        bool isConnected = (item.Item1 != null) && grid.IsConnected(new GridPos(item.Item1.Col + 1, item.Item1.Row));
                         GridPos endViewGridPos = ConvertToViewPos(blockId, item.Item2);
                         if (CanAddComplementDictionary(startViewGridPos, endViewGridPos, viewPos, modelPos, viewCell, isConnected))
                         {
