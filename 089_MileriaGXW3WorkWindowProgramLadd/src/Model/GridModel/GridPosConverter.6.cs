@@ -552,7 +552,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 
                     transList.Add(Tuple.Create(new GridPos(m_flatGridGeometry.PouOutArgStartCol + i, transPos.Row), pos, (LadderViewCell.ViewCell)varCell));
                 }
-                else if (m_flatGridGeometry.PouOutArgStartCol + unitCellColSize - 1 > m_flatGridGeometry.PouOutArgStartCol + i)
+                else if (m_flatGridGeometry.PouOutArgStartCol + unitCellColSize > m_flatGridGeometry.PouOutArgStartCol + i)
                 {
                     HiddenCell hiddenCell = new HiddenCell(ladderCell);
                     var hidennViewCell = this.CreateViewCellInstance(hiddenCell) as LadderViewCell.HiddenViewCell;
