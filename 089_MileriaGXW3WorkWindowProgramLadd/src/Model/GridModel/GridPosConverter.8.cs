@@ -224,7 +224,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
                 // Here spans come from the column index itself, since cells are built one at a
                 // time rather than in a loop with a running counter.
                 hiddenCell.RightSpan = ViewColsWidth.Length - viewPos.Col - 1;
-                hiddenCell.LeftSpan = viewPos.Col - GridModelCommon.PointerGridGeometry.ColSize + 2;
+                hiddenCell.LeftSpan = viewPos.Col - GridModelCommon.PointerGridGeometry.ColSize;
                 viewCell = hiddenCell;
             }
             return viewCell;
