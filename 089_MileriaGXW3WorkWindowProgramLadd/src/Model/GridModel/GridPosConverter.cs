@@ -448,6 +448,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 
       if (!m_transDictionary.ContainsKey(ladderBlock.Id))
       {
+        // A rebuild starts without the wrap cells and overflow cache of an earlier build.
+        this.m_AutomaticWrapViewDictionary.Remove(ladderBlock.Id);
+        this.m_overFlowCellCash.Remove(ladderBlock.Id);
         // 表示の行数分ループ
         for (int lineNo = 0; lineNo < transRowSize; lineNo++)
         {
