@@ -606,7 +606,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 			{
 				LadderCellBase cell = (LadderCellBase)fg.GetCell(new GridPos(col, 0));
 
-				if (cell is PIStatementCell)
+				if (cell is PIStatementViewCell)
 				{
 					pistatementOffset = 1;
 					break;
