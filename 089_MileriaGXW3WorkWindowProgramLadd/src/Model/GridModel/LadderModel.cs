@@ -523,9 +523,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             {
                 // Column count is read from the text between "dim=" and the next "x"; a failed
                 // parse leaves 0, which excludes the block.
-                int i = ladderBlock.Data.IndexOf("dim=") + 4;
-                int x = ladderBlock.Data.IndexOf("x", i) - i;
-                String szColSize = ladderBlock.Data.Substring(i, x);
+                int d = ladderBlock.Data.IndexOf("dim=");
+                int i = d + 4;
+                int x = (d < 0) ? -1 : ladderBlock.Data.IndexOf("x", i) - i;
+                String szColSize = (x < 0) ? String.Empty : ladderBlock.Data.Substring(i, x);
 
                 int colsize = 0;
                 int.TryParse(szColSize, out colsize);
@@ -995,9 +996,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 
         public Domain.Managed.Lang.Id InsertNewNOPLadderBlock(Domain.Managed.Lang.Id blockId, Domain.Managed.Lang.Ladder.CircuitModel.FixedNumberNop addNop, Domain.Managed.Grid.GridDim dim)
         {
-            // The cached NOP count grows even if it was -1, so an uncounted cache can become
-            // non-negative with a wrong value.
-            this.m_nopCount += addNop.Number;
+            // The cached NOP count grows only once it has been counted; -1 stays so the next
+            // GetNOPCount recounts.
+            if (this.m_nopCount >= 0)
+            {
+                this.m_nopCount += addNop.Number;
+            }
 
             if (blockId != null)
             {
