@@ -57,8 +57,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
 		public CommandViewCell(CommandCell cell, PlatformAdapter pad)
 			: base(cell.Element, 0)
 		{
+			ModelCell = cell;
 			RendererKey = LadderViewCellCommon.ViewCellKey.CommandCellKey;
-			// This constructor fills in the command name but leaves ModelCell unset, unlike the
+			// This constructor also fills in the command name, unlike the
 			// one taking only the cell.
 			CommandName = pad.OperatorToUserString(cell.Element.Operator);
 			ArgumentCount = cell.Element.Args.Count;
