@@ -28,8 +28,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
         public NoArgElementViewCell(CommandCell cell)
             : base(((ElementCell)cell).Element, 0)
         {
-            // Only this overload links the view cell back to its model cell; the PlatformAdapter
-            // overload leaves ModelCell unset.
+            // Links the view cell back to its model cell, as the PlatformAdapter overload also does.
             ModelCell = cell;
             base.RendererKey = RendererKeyConverter.ToRendererKey(((ElementCell)cell).Element.Operator);
             this.Operator = ((ElementCell)cell).Element.Operator.Text;
@@ -42,6 +41,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
         public NoArgElementViewCell(CommandCell cell,PlatformAdapter pad)
                 : base(((ElementCell)cell).Element, 0)
         {
+            ModelCell = cell;
             // The renderer is chosen from the operator itself, so two cells with the same operator
             // draw the same way whatever their arguments.
             base.RendererKey = RendererKeyConverter.ToRendererKey(((ElementCell)cell).Element.Operator);
