@@ -150,6 +150,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
         /// <param name="bodyId">変数が割当てられているPOU ID</param>
         public PointerViewCell(PointerCell cell, UInt64 bodyId, PlatformAdapter pad)
         {
+            ModelCell = cell;
             base.RendererKey = LadderViewCellCommon.ViewCellKey.PointerCellKey;
             LabelName = String.Empty;
             // Set while m_deviceNameStatus is still at its default, so only the backing field is
