@@ -27,6 +27,41 @@ namespace IntelliParameter.Tests
         }
 
         [Fact]
+        public void RoundsASlopedCornerWithTheRadius()
+        {
+            // (0,0) -> (100,100) -> (200,0), radius 20: the legs meet at a right angle, so each
+            // tangent point lies 20 from the corner along its leg.
+            int x1 = 0, y1 = 0, x2 = 0, y2 = 0, ax = 0, ay = 0, x3 = 0, y3 = 0;
+            new PosiArcCalc(Corner(), 1, Axis1, 20, 0, 0, 100, 100, 200, 0).Calc(ref x1, ref y1, ref x2, ref y2, ref ax, ref ay, ref x3, ref y3);
+            Assert.Equal(new[] { 86, 86, 114, 86, 100, 92, 200, 0 }, new[] { x1, y1, x2, y2, ax, ay, x3, y3 });
+
+            // The same corner as relative L-series data: the outputs are offsets.
+            PosiUnitDataL data = new PosiUnitDataL();
+            data.SetPosiData(Axis1, 1, 11, 2, 1);
+            data.SetPosiData(Axis1, 2, 11, 2, 1);
+            new PosiArcCalcL(data, 1, Axis1, 20, 0, 0, 100, 100, 100, -100).Calc(ref x1, ref y1, ref x2, ref y2, ref ax, ref ay, ref x3, ref y3);
+            Assert.Equal(new[] { 86, 86, 28, 0, 14, 6, 86, -86 }, new[] { x1, y1, x2, y2, ax, ay, x3, y3 });
+        }
+
+        [Fact]
+        public void AnAbsoluteFirstMoveKeepsTheArcAbsoluteBeforeARelativeSecond()
+        {
+            // Data 1 absolute to (100,0), data 2 relative (0,100): the arc ends at (100,20), the
+            // rest is the offset (0,80) from there.
+            int x1 = 0, y1 = 0, x2 = 0, y2 = 0, ax = 0, ay = 0, x3 = 0, y3 = 0;
+            PosiUnitData data = Corner();
+            data.SetPosiData(Axis1, 2, 11, 2, 1);
+            new PosiArcCalc(data, 1, Axis1, 20, 0, 0, 100, 0, 0, 100).Calc(ref x1, ref y1, ref x2, ref y2, ref ax, ref ay, ref x3, ref y3);
+            Assert.Equal(new[] { 80, 0, 100, 20, 94, 6, 0, 80 }, new[] { x1, y1, x2, y2, ax, ay, x3, y3 });
+
+            PosiUnitDataL dataL = new PosiUnitDataL();
+            dataL.SetPosiData(Axis1, 1, 10, 2, 1);
+            dataL.SetPosiData(Axis1, 2, 11, 2, 1);
+            new PosiArcCalcL(dataL, 1, Axis1, 20, 0, 0, 100, 0, 0, 100).Calc(ref x1, ref y1, ref x2, ref y2, ref ax, ref ay, ref x3, ref y3);
+            Assert.Equal(new[] { 80, 0, 100, 20, 94, 6, 0, 80 }, new[] { x1, y1, x2, y2, ax, ay, x3, y3 });
+        }
+
+        [Fact]
         public void RefusesDataThatCannotTakeAnArc()
         {
             int x1 = 0, y1 = 0, x2 = 0, y2 = 0, ax = 0, ay = 0, x3 = 0, y3 = 0;
