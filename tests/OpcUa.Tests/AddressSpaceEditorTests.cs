@@ -58,6 +58,15 @@ namespace OpcUa.Tests
         }
 
         [Fact]
+        public void StringConstantEscapesAreDecodedOnce()
+        {
+            var convert = typeof(UexData).Assembly.GetType("Mileria.GXW3.WorkWindow.OpcUa.AddressSpace.AddressSpaceEditor.AddressSpaceEditorUtility").GetMethod("ConvertEscapeSequences");
+            Assert.Equal("$41", convert.Invoke(null, new object[] { "$$41" }));
+            Assert.Equal("$N", convert.Invoke(null, new object[] { "$24N" }));
+            Assert.Equal("A\n'", convert.Invoke(null, new object[] { "$41$n$'" }));
+        }
+
+        [Fact]
         public void UexFileCrcIsTheMirroredZeroSeededCrc32()
         {
             byte[] data = Encoding.ASCII.GetBytes("123456789");
