@@ -43,6 +43,12 @@ namespace LadderEditor.Tests
         }
 
         [Fact]
+        public void QuotedStringKeepsTheOtherQuoteKind()
+        {
+            Assert.Equal(new[] { "$MOV", "\"It's\"", "D0" }, Split("$MOV \"It's\" D0"));
+        }
+
+        [Fact]
         public void UnclosedQuoteIsRefused()
         {
             Exception e = Assert.ThrowsAny<Exception>(() => Split("$MOV \"A B D0"));
