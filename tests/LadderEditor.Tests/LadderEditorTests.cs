@@ -54,5 +54,16 @@ namespace LadderEditor.Tests
             Exception e = Assert.ThrowsAny<Exception>(() => Split("$MOV \"A B D0"));
             Assert.Equal("LDApplicationException", e.GetType().Name);
         }
+
+        // A paste row in a block of 10 rows: rows 0-9 are the first block height, 30-39 the fourth.
+        [Fact]
+        public void WrapCountGrowsByTheBlockRowCount()
+        {
+            Type type = Type.GetType("Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.CopyPaste.PasteOperator, Mileria.GXW3.WorkWindow.Program.Ladder.Editor", true);
+            object paste = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(type);
+            MethodInfo count = type.GetMethod("GetWrapCount", BindingFlags.Instance | BindingFlags.NonPublic);
+            Assert.Equal(1, count.Invoke(paste, new object[] { new Mileria.GXW3.Domain.Managed.Grid.GridPos(1, 9), 10 }));
+            Assert.Equal(4, count.Invoke(paste, new object[] { new Mileria.GXW3.Domain.Managed.Grid.GridPos(1, 35), 10 }));
+        }
     }
 }
