@@ -130,6 +130,21 @@ namespace DeviceBufferMonitor.Tests
             }
         }
 
+        // A 32-bit value of a device that starts at bit 8 of its word is read from that bit: the
+        // words 0x1200, 0x5634, 0x0078 hold 0x78563412 from bit 8 on.
+        [Fact]
+        public void ThirtyTwoBitValueIsReadFromTheDevicesBitOffset()
+        {
+            var display = new DisplayTypeData { DispType = DisplayTypeData.DispTypeWord, DataType = DisplayTypeData.DataType32Bit, HexType = DisplayTypeData.HexType16 };
+            var converter = new CellDeviceDataConverter { Mapper = new CellDeviceMapper(display) };
+            var data = new DeviceMemoryData
+            {
+                Device = new DeviceSet(new DeviceCodeSet(0x0d, 0, 0), new DeviceNoSet(0, 9), 16),
+                MemData = new List<ushort> { 0x1200, 0x5634, 0x0078 },
+            };
+            Assert.Equal("78563412", converter.MemoryDataToNumber(data));
+        }
+
         // DEVICE_MEMORY_HOLD keeps the window up that many seconds (for a screenshot).
         static void Hold()
         {
