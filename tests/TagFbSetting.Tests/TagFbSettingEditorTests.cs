@@ -100,6 +100,31 @@ namespace TagFbSetting.Tests
             }
         }
 
+        // Enter on a cell that is not being edited moves the cursor one column right, once.
+        [Fact]
+        public void EnterMovesTheCursorOneColumnRight()
+        {
+            using (var form = new Form { Width = 1000, Height = 500 })
+            using (var view = new FormViewControl { Dock = DockStyle.Fill })
+            {
+                var controller = new Controller();
+                form.Controls.Add(view);
+                Assert.True(view.InitializeEditor(controller));
+                form.Show();
+                var grid = Find<SettingGridControl>(view);
+                controller.Editor.RequestUpdateMaxTagFB(4);
+                controller.Editor.RequestUpdateData(new List<TagFbExtendRowModel> { Row(1, "TIC01", "PID_LOOP") });
+                Application.DoEvents();
+                grid.Select(1, 1);
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                typeof(Control).GetMethod("OnKeyDown", flags).Invoke(grid, new object[] { new KeyEventArgs(Keys.Enter) });
+                typeof(Control).GetMethod("OnKeyPress", flags).Invoke(grid, new object[] { new KeyPressEventArgs('\r') });
+                Assert.Equal(1, grid.Row);
+                Assert.Equal(2, grid.Col);
+                view.FinalizeEditor();
+            }
+        }
+
         // The Window menu's window opens empty when no project with a tag FB setting is open.
         [Fact]
         public void WindowStaysEmptyWithNoProjectOpen()
