@@ -47,5 +47,18 @@ namespace Recording.Tests
 			Assert.True(back[1].IsControlledByHostStation(1));
 			Assert.Equal(UnitInfo.NoneSettingIONumber, back[1].IONumber);
 		}
+
+		[Fact]
+		public void EntityDataForCameraGoesThroughSerialization()
+		{
+			var serializer = new DataContractSerializer(typeof(EntityDataForCamera));
+			var stream = new MemoryStream();
+			serializer.WriteObject(stream, new EntityDataForCamera("Project", "en-US", new CameraRecorderUnitParam()));
+			stream.Position = 0;
+			var back = (EntityDataForCamera)serializer.ReadObject(stream);
+
+			Assert.Equal("Project", back.Caption);
+			Assert.Equal("en-US", back.Culture);
+		}
 	}
 }
