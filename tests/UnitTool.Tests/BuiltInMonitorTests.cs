@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.BuiltInMonitorTypeL;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup;
+using Mileria.GXW3.Resource.StringTable.Managed;
 using Xunit;
 
 namespace UnitTool.Tests
@@ -31,6 +32,16 @@ namespace UnitTool.Tests
             Assert.Equal(new[] { 1, 2, 3, 4 }, monitor.GetIOMonitorInItemNameList().Take(4));
             Assert.Equal(new[] { 5, 0xA, 0, 0 }, monitor.GetIOMonitorInDetailSettingList().Take(4));
             monitor.Dispose();
+        }
+
+        [Fact]
+        public void AnInputFunctionCodePastTheOptionsShowsNotUsed()
+        {
+            using (BuiltInMonitorDlg dlg = new BuiltInMonitorDlg())
+            {
+                Assert.Equal(new[] { GXW3StringID.IDS_TH_STOP, GXW3StringID.IDS_TH_NOT_USED },
+                    dlg.SetIOMonitorInItemNameList(new[] { 4, 5 }));
+            }
         }
 
         [Fact]
