@@ -239,7 +239,7 @@ namespace Recording.Platform
 
         /// <summary>Device lists are comma or newline separated names ("D100,M0").</summary>
         private static IEnumerable<string> Names(string list, ulong count)
-            => (list ?? string.Empty).Split(new[] { ',', '\n', '\r', '\t' }, StringSplitOptions.RemoveEmptyEntries).Take((int)count);
+            => (list ?? string.Empty).Split(new[] { ',', '\n', '\r', '\t', '\0' }, StringSplitOptions.RemoveEmptyEntries).Take((int)count);
 
         private IEnumerable<ulong> ReadDevices(string list, ulong count)
         {

@@ -64,5 +64,31 @@ namespace Recording.Tests
 				File.Delete(file);
 			}
 		}
+
+		/// <summary>A communication test that fails after taking the unit's exclusive flag (here on an address with no octets) gives the flag back, so the next test runs.</summary>
+		[Fact]
+		public void FailedCommunicationTestDoesNotLeaveTheExclusiveFlagSet()
+		{
+			var file = Path.Combine(Path.GetTempPath(), "camera-" + System.Guid.NewGuid().ToString("N") + ".prm");
+			var project = new ProjectStandIn();
+			project.CameraData[0x40] = new EntityDataForCamera("Project", "en-US",
+				new CameraRecorderUnitParam { MasterSlave = MasterSlaveSetting.Master, RecordingBufferForCamera = new Dictionary<int, int>() });
+			try
+			{
+				var facade = new ModelFacade();
+				using (new CameraSettingModel(facade, project, new ControllerStandIn(), file, 0x40))
+				{
+					var defines = new Dictionary<string, Dictionary<int, string>>();
+					Assert.Equal(CommunicationTestModel.ComResult.ComError,
+						new CommunicationTestModel("", "user", "pass", 80, SettingID.Camera1).ExecuteCommunicationTest(defines, facade).Result);
+					Assert.NotEqual(CommunicationTestModel.ComResult.Running,
+						new CommunicationTestModel("192.168.3.30", "user", "pass", 80, SettingID.Camera1).ExecuteCommunicationTest(defines, facade).Result);
+				}
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
 	}
 }
