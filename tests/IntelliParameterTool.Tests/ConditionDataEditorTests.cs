@@ -101,5 +101,23 @@ namespace IntelliParameterTool.Tests
             Assert.Equal(new[] { "1", "1", "100", "5", "0" }, output["IN2"].ToArray());
             Assert.Equal(new[] { "", "", "", "", "" }, output["IN3"].ToArray());
         }
+
+        /// <summary>The entries under the second key set (Prm1 to Prm10, TOPXY, UnitName, Prm11, ActivateAxis) are read; an entry of one item counts as empty.</summary>
+        [Fact]
+        public void ReadsTheSecondKeySetAndTakesAOneItemEntryAsEmpty()
+        {
+            Dictionary<string, List<string>> input = new Dictionary<string, List<string>>();
+            input.Add("Prm1", new List<string> { "5", "16", "0", "3", "0" });
+            input.Add("Prm2", new List<string> { "5" });
+            for (int i = 3; i <= 10; i++) input.Add("Prm" + i, new List<string>());
+            input.Add("TOPXY", new List<string> { "U0" });
+            input.Add("UnitName", new List<string> { "FX5-SF" });
+            input.Add("Prm11", new List<string> { "1" });
+            input.Add("ActivateAxis", new List<string> { "1" });
+            using (var editor = new Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg.ConditionDataEditorFXV())
+            {
+                Assert.True(editor.AnalysisInputData(input));
+            }
+        }
     }
 }
