@@ -146,5 +146,25 @@ namespace DeviceComment.Tests
                 }
             }
         }
+
+        // A quoted multi-line cell longer than the comment limit (1024) is pasted as its unquoted
+        // text cut to the limit.
+        [Fact]
+        public void AQuotedMultiLineCellOverTheLimitIsPastedWithoutItsQuotes()
+        {
+            using (var provider = new EntityProvider())
+            {
+                CreateProject(provider);
+                using (var window = new DeviceCommentEditorProxy())
+                {
+                    window.Show();
+                    Application.DoEvents();
+                    var grid = Find<Mileria.GXW3.WorkWindow.Device.Comment.Editor.CommentGridControl>(window);
+                    string text = "Line 1\n" + new string('b', 1100);
+                    var trim = grid.GetType().GetMethod("TrimPasteData", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    Assert.Equal(text.Substring(0, 1024), trim.Invoke(grid, new object[] { "\"" + text + "\"" }));
+                }
+            }
+        }
     }
 }
