@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.WorkWindow.Parameter.IntelliParameter;
 using Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg;
+using Mileria.GXW3.Resource.StringTable.Managed;
 using Xunit;
 
 namespace IntelliParameterTool.Tests
@@ -86,6 +87,39 @@ namespace IntelliParameterTool.Tests
             Assert.Equal("1000", number);
             Assert.True(marked);
             Assert.Equal(new[] { "17384" }, new List<List<string>>(access.GetOutputData().Values)[0].ToArray());
+        }
+
+        [Fact]
+        public void SelectsTheLastKindForACpuUnitsUserFrame()
+        {
+            Dictionary<string, List<string>> input = Input(true);
+            using (FrameNumberEditor probe = new FrameNumberEditor())
+            {
+                List<string> keys = Field<List<string>>(probe, "m_paraKey");
+                input[keys[1]] = new List<string> { Field<StringTable>(probe, "m_resourceMgr").GetString(GXW3StringID.UNIT_CPU) };
+                input[keys[3]] = new List<string> { "45057" };
+            }
+            int selected = -1, count = 0;
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        timer.Stop();
+                        // A failed open shows an error box instead; closing it ends the call.
+                        if (f.GetType().Name != "FrameNumberEditor") { f.Close(); return; }
+                        selected = Field<ComboBox>(f, "typeCombo").SelectedIndex;
+                        count = Field<ComboBox>(f, "typeCombo").Items.Count;
+                        Field<Button>(f, "cancelButton").PerformClick();
+                        return;
+                    }
+                };
+                timer.Start();
+                Connected().OpenDialog(input);
+            }
+
+            Assert.Equal(new[] { 6, 7 }, new[] { selected, count });
         }
 
         [Fact]
