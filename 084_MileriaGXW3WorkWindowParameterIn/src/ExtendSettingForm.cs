@@ -287,7 +287,8 @@ using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
                 comboBoxRefreshMode.Items.Add(comboInfo);
             }
 
-            int RefreshComboboxSelectIndex = InteliModuleAutoRefreshUIData.GetRefreshModeCtlInfoByRefreshType(m_CommandHandler.ExecGetAutoRefreshUIData().GetRefreshType()).iComboSelectIndex;
+            int refreshModeIndex = InteliModuleAutoRefreshUIData.GetRefreshModeCtlInfoByRefreshType(m_CommandHandler.ExecGetAutoRefreshUIData().GetRefreshType()).iComboSelectIndex;
+            int RefreshComboboxSelectIndex = refreshModeIndex;
             if (!bUseUnitLabel)
             {
                 //ユニットラベル無しの場合は、リストにユニットラベルが無いためインデックスをずらす
@@ -356,7 +357,7 @@ using StringResource = Mileria.GXW3.WorkWindow.Parameter.Common.StringResource;
             }
             else
             {
-                UpdateDispRefreshItem(InteliModuleAutoRefreshUIData.GetRefreshModeCtlInfoByRefreshType(m_CommandHandler.ExecGetAutoRefreshUIData().GetRefreshType()).iComboSelectIndex);
+                UpdateDispRefreshItem(refreshModeIndex);
             }
 
             m_CommandHandler.ExecCreateUsedDeviceDic();
