@@ -156,6 +156,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
         public VariableViewCell(VariableCell cell)
         {
             this.ModelCell = cell;
+            m_VariableCell = cell;
             this.RendererKey = LadderViewCellCommon.ViewCellKey.VariableCellKey;
         }
 
@@ -297,9 +298,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderVi
                         // システムラベルエラー時(FL,インデックスレジスタ,KnG,KnHG,JnG,JnIG,jK,jKG等)
                         this.LabelInfo = null;
                         this.LabelName = string.Empty;
-                        // Status may already be FromLabel with LabelInfo now null; because the
-                        // status is not reset here, a later DeviceName read dereferences the null
-                        // LabelInfo.
+                        // Status may already be FromLabel with LabelInfo now null, so it is reset
+                        // to Normal before the name is cleared.
+                        m_deviceNameStatus = DevinceNameStatus.Normal;
                         this.DeviceName = string.Empty;
                         this.Comment = string.Empty;
                         this.CommentType = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.LocalLabel;
