@@ -24,8 +24,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
         /// <returns></returns>
         internal List<BlockId> LoadNewLadderBlock(List<BlockId> loadNewBlockIdList)
         {
-            loadNewBlockIdList.OrderBy(val => this.GetLadderBlockRow(val).Top);
-            // The start index comes from the first id in the list as it stands. That many blocks
+            loadNewBlockIdList = loadNewBlockIdList.OrderBy(val => this.GetLadderBlockRow(val).Top).ToList();
+            // The start index comes from the topmost id in the sorted list. That many blocks
             // are then selected downward from it, with statement visibility and scope position
             // applied.
             var targetIndex = m_ladderModel.GetLadderBlockIndex(loadNewBlockIdList[0], this.IsStatementVisible, this.m_scopePos);
