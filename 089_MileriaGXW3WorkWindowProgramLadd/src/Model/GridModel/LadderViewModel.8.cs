@@ -390,13 +390,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
             if (0 != loadLadderBlockIdList.Count)
             {
                 // Top座標が小さい（上にある）ラダーブロックから順に並び替えして
-                loadLadderBlockIdList
+                loadLadderBlockIdList = loadLadderBlockIdList
                 .OrderBy(
                      val =>
                      {
                          return GetLadderBlockRow(val).Top;
                      }
-                 );
+                 ).ToList();
 
                 // ラダーモデルがロードすべきラダーブロックとして登録する
                 // BlockGridRowInfoを取るようにしたら以下で必要な分ロードするけど、元々ラダーブロック番号で管理している
