@@ -244,7 +244,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                     {
                         bodyType = Types.FbdBody; 
                     }
-                    funId = fbFun.FindChildren(bodyType)[0].Id;
+                    funId = fbFun != null ? fbFun.FindChildren(bodyType)[0].Id : 0;
                 }
             }
 
