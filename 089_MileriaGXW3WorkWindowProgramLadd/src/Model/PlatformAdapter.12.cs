@@ -545,11 +545,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         internal IBody GetBodyElementByPouId(ulong pouId, bool isThrowException)
         {
             IBody body = null;
-            // The lookup uses m_elementID with a separate provider disposed at the end of the
-            // block, not the pouId argument.
+            // The body is looked up as the first Body child of the unit named by pouId.
             using (EntityProvider entityProvider = new EntityProvider())
             {
-                IElement target = entityProvider.FindElement(m_elementID);
+                IElement pouElement = entityProvider.FindElement(pouId);
+                IElement target = (pouElement != null) ? pouElement.FindFirstChild(ProjectTypes.Body) : null;
                 if (target is IBody)
                 {
                     body = target as IBody;
@@ -620,14 +620,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             IPrgPou pouElement = null;
 
             IElement[] arrPouElement = rootElement.FindDescendants(ProjectTypes.PrgPou);
-            // If no program unit matches, the last one examined is returned, or null when none
-            // exist.
+            // If no program unit matches, null is returned.
             foreach (IElement iElement in arrPouElement)
             {
-                pouElement = iElement as IPrgPou;
-                if (pouElement != null
-                && pouElement.Name.Equals(name))
+                IPrgPou candidate = iElement as IPrgPou;
+                if (candidate != null
+                && candidate.Name.Equals(name))
                 {
+                    pouElement = candidate;
                     break;
                 }
             }
