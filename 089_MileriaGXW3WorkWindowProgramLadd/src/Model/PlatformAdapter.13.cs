@@ -417,6 +417,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
     /// <returns>ステップ番号</returns>
     internal int GetMilStepNo(ulong pouId, Id blockId, LadderBlockGrid grid, GridPos pos, bool EntityNoChange)
     {
+      Dictionary<Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.IstCell, GridDim> istDims = new Dictionary<Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.IstCell, GridDim>();
       try
       {
         int iStepNo = -1;
@@ -440,9 +441,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
               {
                 istDim = new GridDim(cell.Dimension.ColSize, cell.Dimension.RowSize);
               }
-              // IstCell sizes are forced to 1x1 before the step lookup and put back after it. Only
-              // the first IstCell's original size is kept in istDim, so every IstCell is restored
-              // to that one size.
+              // IstCell sizes are forced to 1x1 before the step lookup and put back after it. Each
+              // IstCell's original size is kept in istDims, so every IstCell gets its own size back.
+              istDims[(Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.IstCell)cell] = new GridDim(cell.Dimension.ColSize, cell.Dimension.RowSize);
               cell.Dimension = new GridDim(1, 1);
             }
           }
@@ -488,9 +489,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
           {
             if (cell is Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.IstCell)
             {
-              // Puts back the IstCell size saved before the lookup. This relies on istDim having
-              // been set earlier, which happens whenever the grid holds at least one IstCell.
-              cell.Dimension = new GridDim(istDim.ColSize, istDim.RowSize);
+              // Puts back the IstCell size saved before the lookup for this cell.
+              GridDim savedDim = istDims[(Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.IstCell)cell];
+              cell.Dimension = new GridDim(savedDim.ColSize, savedDim.RowSize);
             }
           }
         }
@@ -499,6 +500,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
       }
       catch
       {
+        foreach (KeyValuePair<Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.IstCell, GridDim> savedIst in istDims)
+        {
+          savedIst.Key.Dimension = new GridDim(savedIst.Value.ColSize, savedIst.Value.RowSize);
+        }
         return -1;
       }
     }
