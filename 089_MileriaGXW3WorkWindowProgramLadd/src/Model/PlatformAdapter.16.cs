@@ -157,7 +157,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                     {
                         // The stored set is cleared on failure, so the next call starts again from
                         // scratch.
-                        m_monitaringDeviceList.Clear();
+                        m_MonitorDynamicDeviceList.Clear();
                         throw new LDApplicationException(LDApplicationException.ErrorCode.CANT_MONITOR_VALUE);
                     }
                 }
