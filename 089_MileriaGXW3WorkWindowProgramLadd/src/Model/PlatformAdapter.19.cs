@@ -364,17 +364,17 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                                     uint dataOffset = (uint)labelOffsetList[i];
 									// Scaling applies only when the label name does not contain
 									// AutoAssingedChar. In that case the raw offset is multiplied
-									// by 4 for DoubleWord and LWord, and by 2 for LReal. For
-									// example, a DoubleWord offset of 3 becomes 12 and an LReal
-									// offset of 3 becomes 6.
+									// by 4 for LReal and LWord, and by 2 for DoubleWord. For
+									// example, a DoubleWord offset of 3 becomes 6 and an LReal
+									// offset of 3 becomes 12.
 									if (-1 == stDynamicLabelInfo0.szName.IndexOf(AutoAssingedChar))
 									{
                                         //int配列のオフセット加算
-                                        if (VariableType.cDoubleWord == vt || VariableType.cLWord == vt)
+                                        if (VariableType.cLReal == vt || VariableType.cLWord == vt)
                                         {
                                             dataOffset = (uint)(dataOffset * 4);
                                         }
-                                        else if (VariableType.cLReal == vt)
+                                        else if (VariableType.cDoubleWord == vt)
                                         {
                                             dataOffset = (uint)(dataOffset * 2);
                                         }
