@@ -138,9 +138,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                         InstanceMember tempArrayMember = tempArray.Array as InstanceMember;
                         if (tempArrayMember.Member is DefinedLabel)
                         {
-                            // Unlike the defined-label branch, the type is taken from the instance
-                            // block, not from the array member.
-                            LabelInfo labelInfo = this.GetLabelInfo(tempArrayMember.Block);
+                            // As in the defined-label branch, the type is taken from the whole
+                            // array member expression.
+                            LabelInfo labelInfo = this.GetLabelInfo((Variable)tempArray);
                             if (labelInfo != null)
                             {
                                 if (VariableType.SYSTEM_STRUCT == labelInfo.VariableType)
