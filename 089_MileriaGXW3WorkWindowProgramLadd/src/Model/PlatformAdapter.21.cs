@@ -463,12 +463,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 				STDYNAMIC_LABEL_INFOEX dynamicLabel = new STDYNAMIC_LABEL_INFOEX();
 				InitializeStDynamicLabelInfoEX(ref dynamicLabel);
 				dynamicLabel.szName = devList[i];
-				dynamicLabel.ulDataType = 4;
+				dynamicLabel.ulDataType = 2;
 				dynamicLabel.lNest = dynamicLabelInfo.lNest + 1;
-				dynamicLabel.stNestElement = dynamicLabelInfo.stNestElement;
-				// Every generated entry shares the parent's nest list, so each pass of the loop
-				// appends one more copy of the same structure element to that one list; with three
-				// devices the list grows by three.
+				dynamicLabel.stNestElement = new List<STDEVICESTRUCTURE_INFO>(dynamicLabelInfo.stNestElement);
+				// Every generated entry gets its own copy of the parent's nest list, so each one
+				// holds the parent's elements plus exactly one copy of the structure element.
 				dynamicLabel.stNestElement.Add(stdDevStructureInfo);
 				infos.Add(dynamicLabel);
 			}
