@@ -703,10 +703,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             try
             {
                 Variable variable = UserStringToVariable(device, VariableType.Unknown);
-                // Any translatable string returns true here. The checker below therefore only runs
-                // when translation gives null, and then the backend string is built from a null
-                // variable.
-                if (variable != null || variable is AbstractDevice)
+                // A string that does not translate to a device returns true here. The checker
+                // below therefore only runs for devices.
+                if (variable == null || !(variable is AbstractDevice))
                 {
                     return true;
                 }
@@ -719,6 +718,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 
                 bool isSafetyPou = IsSafetyPou();            
                 m_checker.DeviceCheck(cpuId, back, isSafetyPou, out results);
+
+                if (0 == results.GetSize())
+                {
+                    return true;
+                }
 
                 // Only a bit-range error counts as out of range; every other error code still
                 // passes.
