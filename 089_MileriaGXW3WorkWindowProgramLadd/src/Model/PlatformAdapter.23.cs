@@ -352,9 +352,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                     {
                         //数値だけの場合
                         string[] numbers = arrayString.Split(new char[] { ',' });
-                        // This loop does not stop at an untranslatable label, so a later valid
-                        // label overwrites the false result. "A[X,1]" is rejected only if the last
-                        // entry fails.
+                        // This loop stops at the first untranslatable label, so "A[X,1]" is
+                        // rejected when X fails to translate.
                         for (int j = 0; j < numbers.Length; ++j)
                         {
                             long num;
@@ -373,7 +372,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                                 Variable variable = UserStringToVariableNoCashe(numbers[j], VariableType.NONE);
                                 if (variable == null)
                                 {
-                                    returnValueIsOK = false;
+                                    return false;
                                 }
                                 else
                                 {
