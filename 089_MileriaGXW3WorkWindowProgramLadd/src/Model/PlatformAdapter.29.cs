@@ -571,6 +571,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
         /// </summary>
         public SearchResultRecord()
         {
+            HitArgs = new List<string>();
         }
 
         /// <summary>
