@@ -762,7 +762,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 // On a match, the element at the same index supplies the POU id.
                 if (pouName != labelName)
                 {
-                    pouName = pous[i + 1].Name;
+                    if (i + 1 < pous.Count())
+                    {
+                        pouName = pous[i + 1].Name;
+                    }
                 }
                 else
                 {
