@@ -461,6 +461,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Checker
                                 {
                                     throw new LDApplicationException(LDApplicationException.ErrorCode.UNDEFINED_FBDEFINE_NAME);
                                 }
+                                defineStr = FBNameString;
                             }
 
                             if (SfcProgramFunctionMode == m_FunctionMode)
