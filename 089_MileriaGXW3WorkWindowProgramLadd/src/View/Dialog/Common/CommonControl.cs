@@ -1425,6 +1425,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common
                 stVariable = (variable as InstanceMember).Member;
                 ret = m_param.PlatformAdapter.VariableToUserString(stVariable, false);
                 ret = this.RemoveModifier(ret, ref stVariable);
+                ret = m_param.PlatformAdapter.VariableToUserString(variable, false);
             }
             return ret;
         }
