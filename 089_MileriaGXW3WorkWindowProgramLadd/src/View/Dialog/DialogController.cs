@@ -213,6 +213,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog
                 bool isOtherLadderJump = false; //他ラダージャンプするか？
                 bool isDialogClosed = false;    //ダイアログが閉じられたか？
 
+                DialogType shownDialogType = m_DialogContext.DialogType;
                 Mileria.GXW3.Domain.Managed.Lang.Id jumpBlockId = null;
                 Mileria.GXW3.Domain.Managed.Grid.GridPos jumpGridPos = null;
                 
@@ -313,7 +314,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog
                         // sees a null adapter.
                         platformAdaptor.JumpRequestToJumpController(jumpPosLabelEditor);
                     }
-                    if (DialogType.EasySearchDialog == dialogType)
+                    if (DialogType.EasySearchDialog == shownDialogType)
                     {
                         if (isDialogClosed)
                         {// ダイアログが閉じられた場合
