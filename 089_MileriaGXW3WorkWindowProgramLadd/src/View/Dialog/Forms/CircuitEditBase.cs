@@ -1899,8 +1899,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                 throw new LDSystemException(LDSystemException.ErrorCode.PROGRAMMING_ERROR);
             }
 
-            // One data instance is shared by every entry; if ArgumentCellData is a reference type
-            // all entries show the last argument.
+            // A fresh data instance is made for each argument so entries never share values.
             ArgumentCellData data = new ArgumentCellData();
             data.argString = string.Empty;
 
@@ -1913,6 +1912,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             {
                 // 引数セルの情報を取得するための処理
                 ArgumentViewCell argCell = m_commonControl.GetLadderViewCellArg(i) as ArgumentViewCell;
+
+                data = new ArgumentCellData();
+                data.argString = string.Empty;
 
                 if (argCell == null)
                 {
@@ -1966,18 +1968,17 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
         /// <returns>引数表示編集表示項目</returns>
         private ArrayList GetArgumentData(ArrayList argList, HashSet<CommandArgument> argeditDetail)
         {
-            // Counts every detail including ArgNumber 0, so hashCount is the position in the set,
-            // not the argument number.
+            // Counts only details with ArgNumber above 0, so hashCount is the row position in the
+            // argument list, not the argument number.
             int hashCount = -1;
             ArrayList result = new ArrayList();
 
             foreach (var arg in argeditDetail)
             {
-                hashCount++;
-                
                 // 命令・ファミリエリアの表示を防ぐために、引数1以上のデータを処理する
                 if (0 < arg.ArgNumber)
                 {
+                    hashCount++;
                     // 表示項目格納用
                     ArgEditControl.ArgEditData argData = new ArgEditControl.ArgEditData();
 
