@@ -681,7 +681,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                     {
                         m_showPreviewArea.Width = viewCol + 3;
                         m_labelPreview.Width = viewCol - 1;
-                        movePosSize += 3;
+                        movePosSize += viewCol - m_previewAreaWidthMinSize + 3;
                     }
                     else
                     {
@@ -794,7 +794,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                     return;
                 }
                 //選択範囲に編集不能行があれば切り取るのは禁止
-                for (int row = m_commentEditView.Row; row <= m_commentEditView.RowSel; row++)
+                for (int row = Math.Min(m_commentEditView.Row, m_commentEditView.RowSel); row <= Math.Max(m_commentEditView.Row, m_commentEditView.RowSel); row++)
                 {
                     // Cut is refused as a whole if any row in the selection is not editable.
                     if (!IsEditableRow(row - 1))
@@ -821,7 +821,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             string cell = string.Empty;
 
             //行
-            for (int i = m_commentEditView.Row; i <= m_commentEditView.RowSel; i++)
+            int topRow = Math.Min(m_commentEditView.Row, m_commentEditView.RowSel);
+            int bottomRow = Math.Max(m_commentEditView.Row, m_commentEditView.RowSel);
+            for (int i = topRow; i <= bottomRow; i++)
             {
                 //列
                 for (int j = m_commentEditView.Col; j <= m_commentEditView.ColSel; j++)
@@ -854,7 +856,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                 }
 
                 //文末に改行追加
-                if (i != m_commentEditView.RowSel)
+                if (i != bottomRow)
                 {
                     copyStr = copyStr + "\r\n";
                 }
