@@ -23,6 +23,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
             FireCursorPostionChanged(eventArgs);
         }
 
+        protected override void OnKeyUp(KeyEventArgs eventArgs)
+        {
+            base.OnKeyUp(eventArgs);
+
+            FireCursorPostionChanged(eventArgs);
+        }
+
         protected override void OnTextChanged(EventArgs eventArgs)
         {
             base.OnTextChanged(eventArgs);
