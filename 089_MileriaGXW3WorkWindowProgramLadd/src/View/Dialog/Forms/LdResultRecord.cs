@@ -5,11 +5,16 @@ using Mileria.GXW3.Controller.SymbolPos.Managed.Search;
 namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
 {
     /// <summary>
-    /// Mutable record with no validation, so any property may be null. Only this class can assign
+    /// Mutable record with no validation, so any property other than HitArgs may be null. Only this class can assign
     /// HitArgs.
     /// </summary>
     public class LdResultRecord : IResultRecord
     {
+        public LdResultRecord()
+        {
+            HitArgs = new List<string>();
+        }
+
         public string SearchFor { get; set; }
         public string ReplaceWith { get; set; }
         public UInt64 SearchForElementId { get; set; }
