@@ -594,7 +594,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
                     // restored afterwards because every other search relies on them.
                     this.m_CheckUndefinedEventHandler = new CheckUndefinedViewRow(this.CheckUndefinedInstructionID);
                     this.m_CheckMatchdataEventHandler = new CheckMatchdataViewRow(this.CheckMatchdataInstructionID);
-                    this.searchData(intsructID.ToString(), false, (int)this.instructionView.Rows.Fixed, this.instructionView.Rows.Count, false);
+                    this.searchData(intsructID.ToString(), false, (int)this.instructionView.Rows.Fixed, this.instructionView.Rows.Count - 1, false);
                     this.RedrawTreeView();
                     this.m_CheckUndefinedEventHandler = new CheckUndefinedViewRow(this.CheckUndefinedInstruction);
                     this.m_CheckMatchdataEventHandler = new CheckMatchdataViewRow(this.CheckMatchdataInstruction);
@@ -1120,6 +1120,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
                             {
                                 this.instructionView.SetCellCheck(row, (int)ViewCol.Pulse, CheckEnum.Unchecked);
                             }
+                            this.OnSelChange(this.instructionView, new EventArgs());
                         }
                         e.Handled = true;
                     }
