@@ -532,9 +532,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
             // 回路ブロックが余ったらCopyを無視して行をそのままPasteしていく
             if (statements.Count > posInCopy)
             {
-                // posInCopy is a line index but is passed where PasteRowsToBlock expects a block
-                // index under the root.
-                var pasteRows = this.PasteRowsToBlock(posInCopy, commentType, statements.Skip(posInCopy));
+                // Leftover lines start at the block after the last one pasted; posInRoot is that
+                // block index under the root.
+                var pasteRows = this.PasteRowsToBlock(posInRoot, commentType, statements.Skip(posInCopy));
                 getPasteRows += pasteRows;
                 count += pasteRows;
             }
