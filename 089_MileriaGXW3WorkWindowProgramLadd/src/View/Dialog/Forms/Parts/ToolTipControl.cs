@@ -91,6 +91,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
                     Controls.Add(newLabel);
 
                     // 表示し直し⇒再Layout
+                    ResumeLayout(false);
                     PerformLayout();
 
                     labelIndex++;
@@ -344,12 +345,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms.Parts
         protected override void WndProc(ref Message m)
         {
             const int WM_MOUSEACTIVATE = 0x21;
+            const int MA_NOACTIVATE = 3;
 
-            // Mouse activation is answered here with a zero result and is not passed to the base
+            // Mouse activation is answered here with a no-activate result and is not passed to the base
             // form.
             if (m.Msg == WM_MOUSEACTIVATE)
             {
-                m.Result = IntPtr.Zero;
+                m.Result = (IntPtr)MA_NOACTIVATE;
                 return;
             }
 
