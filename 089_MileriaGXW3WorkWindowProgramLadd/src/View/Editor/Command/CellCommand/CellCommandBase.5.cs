@@ -725,6 +725,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                         //ＯＫを押したときはObjectにパラメータをわたす。
                         dialog.ApplyOption();
                     }
+                    else
+                    {
+                        return;
+                    }
                 }
             }
             //モニタライトスキャンに変更
