@@ -80,6 +80,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 currentDevice,
                 eDIT_ARGMENT,
                 0);
+
+            // An unchanged or cancelled edit leaves the wrap symbol as it is.
+            if (param.EditArgmentCommand.getLabelDeviceString() == currentArgment)
+            {
+                return;
+            }
             
             using (WaitCursor waitCursor = new WaitCursor())
             {

@@ -79,15 +79,18 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             #region デバイス文字列が変更されていたら、アクションを作成する。
             using (new WaitCursor())
             {
-                // The operator is written and the wrap-symbol action is created even when the
-                // string is unchanged, unlike IncDecWrap, which first compares the old and new
-                // values.
-                srcCell.Operator = param.EditArgmentCommand.getLabelDeviceString();
-                m_ladderProcessor.CreateWrapSymbol(
-                           param.CurrentBlockID,
-                           param.CurrentGridPos,
-                           new MoveCursorOriginator(param.SplitterControl),
-                           srcCell.Operator);
+                // As in IncDecWrap, the operator is written and the wrap-symbol action is created
+                // only when the new string differs from the old value.
+                string newString = param.EditArgmentCommand.getLabelDeviceString();
+                if (newString != currentString)
+                {
+                    srcCell.Operator = newString;
+                    m_ladderProcessor.CreateWrapSymbol(
+                               param.CurrentBlockID,
+                               param.CurrentGridPos,
+                               new MoveCursorOriginator(param.SplitterControl),
+                               srcCell.Operator);
+                }
             }
             #endregion //デバイス文字列が変更されていたら、アクションを作成する。
         }
