@@ -291,7 +291,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                 editArgmentStatus = GetEditString(viewCell.LabelName, viewCell.DeviceName, viewCell.CommentType, viewCell.SafetyType, out tmpOrginalStr);
 
                 // [ローカルラベル/デバイス名]
-                cmdParam.EditArgmentCommand.EditDeviceLabelName(tmpOrginalStr, originalComment, editArgmentStatus);
+                cmdParam.EditArgmentCommand.EditDeviceLabelName(tmpOrginalStr, originalComment, editArgmentStatus | EDIT_ARGMENT.Pou_Variable);
                 result = cmdParam.EditArgmentCommand.GetEditResult();
 
                 // 編集後ローカルラベル/デバイス名
