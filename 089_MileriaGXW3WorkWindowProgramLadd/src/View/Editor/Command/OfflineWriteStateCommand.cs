@@ -82,7 +82,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command
 			// EGPセル
 			m_commandMappingDictionary.Add(CELL_TYPE.EGPCell, new WriteStateEGPCellCommand(m_ladderProcessor));
 			// EGFセル
-			m_commandMappingDictionary.Add(CELL_TYPE.EGFCell, new WriteStateEGPCellCommand(m_ladderProcessor));
+			m_commandMappingDictionary.Add(CELL_TYPE.EGFCell, new WriteStateEGFCellCommand(m_ladderProcessor));
 			// 変数セル
 			m_commandMappingDictionary.Add(CELL_TYPE.VariableCell, new WriteStateVariableCellCommand(m_ladderProcessor));
 			// 編集無効セル
