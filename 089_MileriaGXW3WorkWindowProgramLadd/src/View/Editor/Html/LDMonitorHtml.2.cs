@@ -435,11 +435,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                 throw new LDApplicationException(LDApplicationException.ErrorCode.FAULT_SAVE_MONITOR_HTML);
             }
 
-            // There is no return after this branch, so a disable-edit cell is also processed by
-            // the folding or normal path below. Both paths write to outputPath plus the extension.
+            // A disable-edit cell is drawn here and returns without taking the folding or normal
+            // path below. Both paths write to outputPath plus the extension.
             if (cell is DisableEditViewCell)
             {
                 DrawDisableEditViewCellMonitorImage(outputPath, cell, drawRect);
+                return;
             }
 
             // Folded cells have no bit states, so a single image is saved under the base name plus
