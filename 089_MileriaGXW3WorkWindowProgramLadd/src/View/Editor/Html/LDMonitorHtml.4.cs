@@ -932,8 +932,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
                 // example, with a top point of (10, 0), a bottom point of (0, 20) and
                 // monRect.Right = 8, the Y value is 20 * (8 - 10) / (0 - 10) + 0 = 4. invWidth
                 // must not be zero, or the divisor is zero.
-                intersectionPointTLR.Y = (bottomLinelt.Y - topLinert.Y) * (monRect.Right - topLinert.X) / (bottomLinelt.X - topLinert.X) + topLinert.Y;
-                intersectionPointBLL.Y = (bottomLinelt.Y - topLinert.Y) * (monRect.Left - topLinert.X) / (bottomLinelt.X - topLinert.X) + topLinert.Y;
+                intersectionPointTLR.Y = (bottomLinelt.Y - topLinert.Y) * (intersectionPointTLR.X - topLinert.X) / (bottomLinelt.X - topLinert.X) + topLinert.Y;
+                intersectionPointBLL.Y = (bottomLinelt.Y - topLinert.Y) * (intersectionPointBLL.X - topLinert.X) / (bottomLinelt.X - topLinert.X) + topLinert.Y;
 
                 // Draws only the part of the slash that lies over the filled monitor rectangle, in
                 // the XOR colour, so it stays visible on the ON fill.
