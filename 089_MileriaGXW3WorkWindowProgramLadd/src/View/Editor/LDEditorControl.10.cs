@@ -595,6 +595,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             if (m_splitterControl!=null&&IsAutoSize())
             {
                 LDEditorGridControl activeGrid = m_splitterControl.ActivePane as LDEditorGridControl;
+                if (null == activeGrid)
+                {
+                    return;
+                }
 
                 // フラクションコントロールを使用するとGetZoomFitRateメソッドが無限リピートほかの理由でフリーズするという症状が発生したが、
                 // Math.Floorを使用することで回避できた（理由は調査しましたがよくわかりません）。
@@ -720,7 +724,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         public void ChangeZoomScale()
         {
             // Applies the stored display scale only when the zoom info was refreshed.
-            if (m_editorGridmodel.PlatformAdapter.UpdateZoomInfo())
+            if (m_editorGridmodel.PlatformAdapter.UpdateZoomInfo() && m_splitterControl.ActivePane is LDEditorGridControl)
             {
                 (m_splitterControl.ActivePane as LDEditorGridControl).DoChangeZoomScale(m_editorGridmodel.PlatformAdapter.GetZoomInfo().DispScale);
             }
