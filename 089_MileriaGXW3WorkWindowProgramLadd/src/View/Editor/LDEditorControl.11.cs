@@ -213,6 +213,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		public void OnHelp()
 		{
 			var grid = m_splitterControl.ActivePane as LDEditorGridControl;
+			if (grid == null)
+			{
+				return;
+			}
             grid.OnHelp();
 		}
 
