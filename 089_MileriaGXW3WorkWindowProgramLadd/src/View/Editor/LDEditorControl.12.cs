@@ -519,6 +519,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                                 // advanced for them.
                                 if (cellArg != null)
                                 {
+                                    labelDevice = string.Empty;
                                     Variable Variable = (elementCell.Element.Args[i - 1] as Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.CircuitElementVariableArg).Variable;
                                     string DeiveLabel = this.m_editorGridmodel.PlatformAdapter.GetDeviceLabelName(cellArg, Variable);
                                     if (Variable is Device || Variable is BlockVariable)
@@ -572,9 +573,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 
                                     // If the targeted slot has no usable label, num moves to the
                                     // next slot, so the first labelled argument at or after the
-                                    // cursor becomes the current one. labelDevice keeps its last
-                                    // value across iterations, so a label found earlier also
-                                    // counts here.
+                                    // cursor becomes the current one. labelDevice is cleared for
+                                    // each argument, so only this slot's own label counts here.
                                     if (num == i)
                                     {
                                         if (string.Empty != labelDevice)
