@@ -172,9 +172,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 )
             {
 
-                // The pane is cast without a null check. The code assumes the active pane is
-                // always a ladder grid once ActiveControl is set.
+                // The active pane may not be a ladder grid; in that case there is nothing to cache.
                 LDEditorGridControl grid = this.m_splitterControl.ActivePane as LDEditorGridControl;
+                if (null == grid)
+                {
+                    return;
+                }
                 LadderViewModel activeLadderViewModel = this.m_editorGridmodel.GetLadderViewModel(grid.LDEditorGridControlID);
                 // Blocks are selected for wrapping over the whole body, from 0 to the block count,
                 // using the current statement visibility.
