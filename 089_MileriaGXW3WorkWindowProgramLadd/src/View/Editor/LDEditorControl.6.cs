@@ -63,18 +63,19 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 if (e is IFunPou)
                 {
                     // The indexer throws KeyNotFoundException for an id that was never connected,
-                    // which the catch reports as false. The entry is not removed here, so the id
-                    // stays in the dictionary and is disconnected again by RemoveALLCallBack when
-                    // the editor closes.
+                    // which the catch reports as false. The entry is removed after disconnection,
+                    // so RemoveALLCallBack does not disconnect it again when the editor closes.
                     ulong id = m_funSlotIdDictionary[e.Id];
                     m_editorGridmodel.PlatformAdapter.RemoveElementConnect(id, e.Id);
+                    m_funSlotIdDictionary.Remove(e.Id);
                 }
                 else if (e is IFbPou)
                 {
                     // Same rule as for functions: an unknown FB id fails through the catch, and
-                    // the slot id entry is left in the dictionary after disconnection.
+                    // the slot id entry is removed from the dictionary after disconnection.
                     ulong id = m_fbSlotIdDictionary[e.Id];
                     m_editorGridmodel.PlatformAdapter.RemoveElementConnect(id, e.Id);
+                    m_fbSlotIdDictionary.Remove(e.Id);
                 }
                 return true;
             }
