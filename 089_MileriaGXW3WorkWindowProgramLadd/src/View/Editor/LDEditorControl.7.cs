@@ -228,7 +228,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             BlockGridRowInfo rowInfo = ldViewModel.GetLadderBlockRow(blockId);
 
             // Get offset for currenrow is NOTE/PI/STATEMENT or not.
-            int totalOffset = GetNotePiStatementRow(ldViewModel, rowInfo, control, focusBlockId);
+            int totalOffset = GetNotePiStatementRow(ldViewModel, rowInfo, control, blockId);
 
             // Display 'X' for some specific rows.
             if(CellBlockData.NONE == stepNoCell.Blockdata && 1 < ldViewModel.GetLadderBlockRowCount(blockId) - totalOffset)
