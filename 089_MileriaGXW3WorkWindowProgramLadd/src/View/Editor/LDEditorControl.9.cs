@@ -205,9 +205,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		/// <returns>"true"選択可能、"false"選択不可</returns>
 		public bool IsUpdatePouDefine()
 		{
-			// Unlike the checks around it, this method has no try/catch and assumes the active
-			// pane is an LDEditorGridControl with a current cell.
+			// Unlike the checks around it, this method has no try/catch and assumes a ladder grid
+			// pane has a current cell.
 			LDEditorGridControl ldEditGridControl = this.m_splitterControl.ActivePane as LDEditorGridControl;
+			if (null == ldEditGridControl)
+			{
+				return false;
+			}
 
 			ViewCell currentViewCell = ldEditGridControl[ldEditGridControl.CurrentCell.RowIndex, ldEditGridControl.CurrentCell.ColIndex].CellValue as ViewCell;
 			// Only a function or FB cell that still matches its definition in the project enables
