@@ -341,9 +341,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 
                         for (int i = 1; i <= argCount; i++)
                         {
-                            // Add throws if an argument cell was already coloured by an earlier
-                            // entry.
-                            m_ColorDifference.Add(m_OldPosToNewPos[new GridPos(oldPos.Col + i, oldPos.Row)], backColor);
+                            // An argument cell already coloured by an earlier entry is
+                            // overwritten.
+                            m_ColorDifference[m_OldPosToNewPos[new GridPos(oldPos.Col + i, oldPos.Row)]] = backColor;
                         }
                     }
 
