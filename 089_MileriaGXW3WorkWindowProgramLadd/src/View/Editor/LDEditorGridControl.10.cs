@@ -113,15 +113,15 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         {
             List<ViewCell> viewList = new List<ViewCell>();
 
-            // Only cell and column ranges yield ViewCells. Row, table and other range types give
+            // Only cell and row ranges yield ViewCells. Column, table and other range types give
             // an empty list.
             if (GridRangeInfoType.Cells == activeRange.RangeType)
             {
                 viewList = GetSelectedViewListForClipFormat(activeRange, activeRange.Left, activeRange.Right);
             }
-            else if (GridRangeInfoType.Cols == activeRange.RangeType)
+            else if (GridRangeInfoType.Rows == activeRange.RangeType)
             {
-                // A column selection is widened to the whole row width, from COL_POINTER_CELL
+                // A row selection is widened to the whole row width, from COL_POINTER_CELL
                 // through ColCount. The range's own Left and Right are not used.
                 viewList = GetSelectedViewListForClipFormat(activeRange, LadderEditorDefine.COL_POINTER_CELL, this.ColCount);
             }
