@@ -637,8 +637,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 			{
 				if (null == EditorGridModel)
 				{
-					// A missing model is reported as a system error, which also stops monitoring
-					// in the handler below.
+					// A missing model is reported as a system error; with no model there is no body
+					// whose monitoring the handler below could stop.
 					throw new LDSystemException(LDSystemException.ErrorCode.OUT_OF_MEMORY_ERROR);
 				}
 
@@ -663,7 +663,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 				LDEditorErrorMessage.ShowErrorMessage(sex);
 				// A system error stops monitoring for this body so the callback does not report it
 				// again on every interval.
-				EditorGridModel.PlatformAdapter.StopMonitor(EditorGridModel.LdBodyId);
+				if (null != EditorGridModel)
+				{
+					EditorGridModel.PlatformAdapter.StopMonitor(EditorGridModel.LdBodyId);
+				}
 			}
 			catch (LDApplicationException)
 			{
