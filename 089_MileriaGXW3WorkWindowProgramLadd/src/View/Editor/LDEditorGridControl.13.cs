@@ -470,7 +470,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         /// </summary>
         private void DisposeHideIstControl()
         {
-            foreach (Control control in this.Controls)
+            foreach (Control control in this.Controls.Cast<Control>().ToList())
             {
                 if (control is LDIstEditorControl)
                 {
