@@ -411,11 +411,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                                 //登録エントリを追加
                                 IRealTimeMonitor monitor = null;
                                 ServiceProvider provider = new ServiceProvider();
-                                // The result of ProvideService is stored in ret but not tested.
-                                // Execute is called on monitor whether or not the service was
-                                // provided.
+                                // The result of ProvideService is stored in ret, and Execute is
+                                // called only when the service was provided.
                                 bool ret = provider.ProvideService<IRealTimeMonitor>(out monitor);
-                                monitor.Execute(listInfo);
+                                if (ret)
+                                {
+                                    monitor.Execute(listInfo);
+                                }
                             }
                             control.IsActiveWindow = isActiveWindow;
                             break;
@@ -490,10 +492,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 
                                 //登録エントリを追加
                                 IWaveMonitor monitor = null;
-                                // The return value is ignored here as well, and Execute runs on
-                                // whatever monitor comes back.
-                                provider.ProvideService<IWaveMonitor>(out monitor);
-                                monitor.Execute(listInfo);
+                                // Execute runs only when the wave monitor service was provided.
+                                if (provider.ProvideService<IWaveMonitor>(out monitor))
+                                {
+                                    monitor.Execute(listInfo);
+                                }
                             }
                             control.IsActiveWindow = isActiveWindow;
                             break;

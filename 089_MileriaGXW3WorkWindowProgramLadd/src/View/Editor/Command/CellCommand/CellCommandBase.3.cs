@@ -599,10 +599,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
             // リアルタイムモニタ。
             ServiceProvider serv = new ServiceProvider();
             Mileria.GXW3.Controller.RealTimeMonitor.Managed.IRealTimeMonitor realTimeMonitor;
-            // The return value of ProvideService is ignored here as well. Execute runs on whatever
-            // the out parameter holds.
-            serv.ProvideService<Mileria.GXW3.Controller.RealTimeMonitor.Managed.IRealTimeMonitor>(out realTimeMonitor);
-            realTimeMonitor.Execute(registInfoList);
+            // Execute runs only when the real-time monitor service was provided.
+            if (serv.ProvideService<Mileria.GXW3.Controller.RealTimeMonitor.Managed.IRealTimeMonitor>(out realTimeMonitor))
+            {
+                realTimeMonitor.Execute(registInfoList);
+            }
         }
 
         /// <summary>
@@ -699,11 +700,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
 
             // ウェーブモニタ。
             Mileria.GXW3.Controller.WaveMonitor.Managed.IWaveMonitor waveMonitor;
-            // The ServiceProvider created for the logging check is reused here. The result of
-            // ProvideService is not tested, so Execute assumes the wave monitor service is always
-            // available.
-            serv.ProvideService<IWaveMonitor>(out waveMonitor);
-            waveMonitor.Execute(registInfoList);
+            // The ServiceProvider created for the logging check is reused here. Execute runs only
+            // when the wave monitor service was provided.
+            if (serv.ProvideService<IWaveMonitor>(out waveMonitor))
+            {
+                waveMonitor.Execute(registInfoList);
+            }
         }
         #endregion
         
