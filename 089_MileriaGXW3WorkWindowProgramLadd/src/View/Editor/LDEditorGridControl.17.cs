@@ -222,10 +222,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             m_ConvertMenuItem.Enabled = true;
             m_ISTConvertMenuItem.Enabled = true;
             m_IstMonConvertMenuItem.Enabled = true;
-            // offMonController is the out variable from ProvideService; this line reads it even
-            // when ProvideService returned false, unlike the other convert checks, which call
+            // offMonController is the out variable from ProvideService; this line reads it only
+            // when it was obtained, unlike the other convert checks, which call
             // IsOfflineMonitoring().
-            if (offMonController.IsOfflineMonitoring() && EditorGridModel.PlatformAdapter.CommonOptionAccessor.WritingByConverting)
+            if (offMonController != null && offMonController.IsOfflineMonitoring() && EditorGridModel.PlatformAdapter.CommonOptionAccessor.WritingByConverting)
             {
             	m_LDConvertMenuItem.Enabled = false;
             	m_ConvertMenuItem.Enabled = false;
