@@ -232,6 +232,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 int num = 1;
                 int size = ldBodyIdList.Count();
 
+                m_progressDialogRet = DialogResult.None;
                 progressDialog.Minimum = 0;
                 progressDialog.Maximum = 1;
                 progressDialog.Value = 0;
