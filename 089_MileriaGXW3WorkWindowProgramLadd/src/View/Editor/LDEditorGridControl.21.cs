@@ -2287,6 +2287,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor {
             this.m_contextIstMonitorMenu.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
             this.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
     }
 }
