@@ -85,7 +85,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor {
             //FB or FUNCTION or FB_INSTANCE
             if ((obj is FunctionBlockViewCell) || (obj is FunctionViewCell)) {
                cmdInfo = new CommandInfo(COMMAND_TYPE.FB_FUN_LeftDoubleClick_ShowEditor, new ShowEditorCommandParam(EDITOR_SHOW_TYPE.POU_PROGRAM));
-            } else if (LadderEditorDefine.EditorEditMode.Statement == EditorGridModel.EditMode) {
+            } else if ((LadderEditorDefine.EditorEditMode.Statement != EditorGridModel.EditMode) &&
+                       (LadderEditorDefine.EditorEditMode.Note != EditorGridModel.EditMode) &&
+                       (LadderEditorDefine.EditorEditMode.Comment != EditorGridModel.EditMode)) {
                //Line is Statement Cell
                if ((CELL_TYPE.NoteCell == cellType) && (this[this.CurrentCell.RowIndex + 1, this.CurrentCell.ColIndex].CellValue is IstViewCell)) {
                   cmdInfo = CommandInfoProvider.GetInstance().GetCommandInfo(COMMAND_TYPE.Edit_Note);
