@@ -154,7 +154,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                         // Each selected cell is grouped under the ladder block that owns its row,
                         // so the delete command gets one entry per block with block-relative
                         // positions.
-                        Id blockId = EditorGridModel.GetLadderViewModel(LDEditorGridControlID).GetLadderBlockID(row - LadderEditorDefine.COL_OFFSET);
+                        Id blockId = EditorGridModel.GetLadderViewModel(LDEditorGridControlID).GetLadderBlockID(row - LadderEditorDefine.ROW_OFFSET);
                         for (int col = range.Left; col <= range.Right; col++)
                         {
                             GridPos gridPos = GetGridPos(row, col, blockId);
