@@ -291,12 +291,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                     break;
                 }
 
-                // After a cancel, blRet is false but the loop goes on to the next split; only an
-                // export or path failure ends it with break.
+                // After a cancel, blRet is false and the loop ends with break, as it does on an
+                // export or path failure.
                 if (DialogResult.Cancel == m_progressDialogRet)
                 {
                     ShowErrorMessage(GXW3StringID._9000007, null);
                     blRet = false;
+                    break;
                 }
 
                 if (blRet)
