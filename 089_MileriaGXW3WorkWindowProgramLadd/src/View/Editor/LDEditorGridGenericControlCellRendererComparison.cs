@@ -355,6 +355,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                         }
 
                         g.Clip = cRegion;
+                        backImage.Dispose();
                     }
                 }
             }
