@@ -159,6 +159,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                         g.IntersectClip(clientRectangle);
                         g.DrawImage(image, clientRectangle);
                         g.Clip = oldClip;
+                        image.Dispose();
                     }
                 }
             }
