@@ -913,6 +913,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
                 Graphics g = control.CreateGraphics();
                 float width = 0;
 
+                using (g)
                 using (Font font = new Font(m_fontcolor.StringFontName, m_fontcolor.StringFontSize, m_fontcolor.StringFontStyle))
                 {
                     if (DEV_LBL_DISP_TYPE.CARRIAGE_RETURN == LdBodyOption.LabelDisplay)
@@ -1002,7 +1003,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             // Under auto-scaling, StringFontSize already includes Scale, so this uses the unscaled
             // size from the user's font instead. The row-number column then does not follow the
             // zoom. GetDefaultFontSize returns 0 when no user font exists.
-            if (this.PlatformAdapter.LadderOptionAccessor.AutoScaleFontSize)
+            if (this.PlatformAdapter.LadderOptionAccessor.AutoScaleFontSize && 0 < this.GetDefaultFontSize())
             {
                 using (Font font = new Font(this.FontColor.StringFontName,
                                               this.GetDefaultFontSize(),

@@ -347,10 +347,10 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
             int iColWidth = 0;
 
             //フォントサイズ自動調整の場合
-            if (this.PlatformAdapter.LadderOptionAccessor.AutoScaleFontSize)
+            if (this.PlatformAdapter.LadderOptionAccessor.AutoScaleFontSize && 0 < this.GetDefaultFontSize())
             {
                 // With auto-scaling, the default font size is used rather than the stored font
-                // size.
+                // size, unless there is no user font (GetDefaultFontSize returns 0).
                 using (Font boldFont = new Font(this.FontColor.StringFontName, this.GetDefaultFontSize(),
                     this.FontColor.StringFontStyle | FontStyle.Bold))
                 {

@@ -797,7 +797,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Html
             m_fontName = m_gridModel.FontColor.StringFontName;
 
             // デフォルトフォントの高さを取得します。
-            if (m_gridModel.PlatformAdapter.LadderOptionAccessor.AutoScaleFontSize == false)
+            if (m_gridModel.PlatformAdapter.LadderOptionAccessor.AutoScaleFontSize == false || 0 >= m_gridModel.GetDefaultFontSize())
             {
                 using (Font stdFont = new Font(m_fontName, m_gridModel.FontColor.StringFontSize, m_gridModel.FontColor.StringFontStyle))
                 {
