@@ -856,8 +856,13 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Parts
         /// <param name="e"></param>
         public virtual void OnMouseRightButtonClicked(object sender, MouseEventArgs e)
         {
-            // This is wired to MouseClick, so it runs for any mouse button. A menu set from
-            // outside takes precedence over the control's own menu.
+            // This is wired to MouseClick, so it runs for any mouse button and returns unless the
+            // right button was clicked. A menu set from outside takes precedence over the
+            // control's own menu.
+            if (e.Button != MouseButtons.Right)
+            {
+                return;
+            }
             if (this.LadderGridContextMenuStrip != null)
             {
                 this.LadderGridContextMenuStrip.Show(Cursor.Position);
