@@ -41,7 +41,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Renderer.Mod
             DeviceColor = Color.Black;
             // Takes the name and size from the Windows Forms default control font, so the starting
             // text follows the system font rather than a fixed face.
-            StringFontName = System.Windows.Forms.Control.DefaultFont.SystemFontName;
+            StringFontName = System.Windows.Forms.Control.DefaultFont.Name;
             StringFontSize = System.Windows.Forms.Control.DefaultFont.Size;
             StringFontStyle = FontStyle.Regular;
             LocalLabelColor = Color.DeepPink;
