@@ -682,9 +682,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility
 				case VariableType.FX5_REAL_ST_32:
 					return bTCSCFlag ? DeviceDataType.BIT : DeviceDataType.DWORD;
 				case VariableType.FX5_INT_BIT64_ST_64:
-					// The 64-bit structured type maps to DWORD, not QWORD, when it is not treated
+					// The 64-bit structured type maps to QWORD when it is not treated
 					// as a bit.
-					return bTCSCFlag ? DeviceDataType.BIT : DeviceDataType.DWORD;
+					return bTCSCFlag ? DeviceDataType.BIT : DeviceDataType.QWORD;
 				case VariableType.ENUM_16:
 					return DeviceDataType.WORD;
 				default:
