@@ -606,12 +606,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
                     }
                     catch (Exception)
                     {
-                        m_drawToDragStart.Dispose();
-                        m_drawToDragStart = null;
+                        m_drawToGraph.Dispose();
+                        m_drawToGraph = null;
                         System.GC.Collect();
                         System.GC.WaitForPendingFinalizers();
                         System.GC.Collect();
-                        m_drawToDragStart = Graphics.FromImage(m_graphBitmap);
+                        m_drawToGraph = Graphics.FromImage(m_graphBitmap);
                         continue;
                     }
                     break;
@@ -788,7 +788,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
                         System.GC.Collect();
                         System.GC.WaitForPendingFinalizers();
                         System.GC.Collect();
-                        m_drawToDragStart = Graphics.FromImage(m_graphBitmap);
+                        m_drawToDragStart = Graphics.FromImage(m_graphWhenDragStart);
                         continue;
                     }
                     break;
@@ -982,7 +982,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
                         System.GC.Collect();
                         System.GC.WaitForPendingFinalizers();
                         System.GC.Collect();
-                        m_drawToGraph = Graphics.FromImage(m_graphWhenDragStart);
+                        m_drawToGraph = Graphics.FromImage(m_graphBitmap);
                         continue;
                     }
                     break;
