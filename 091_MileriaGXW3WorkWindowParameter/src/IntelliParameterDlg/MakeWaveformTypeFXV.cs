@@ -924,7 +924,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 
             // 「IN100」にチャンネル数を設定する
             string channelNoStr = String.Format("{0}{1:d}", PARAM_PREFIX, (int)PARAM_NUM.PARAM_CH_NUM_NUM);
-            int channelNoInt = MakeWaveformCommon.CHANNEL_4CH;
+            int channelNoInt = this.CHANNEL_MAX;
             List<string> channelNoList = new List<String>();
             channelNoList.Add(channelNoInt.ToString());
             m_OutputParamData.Add(channelNoStr, channelNoList);
