@@ -323,6 +323,29 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
             catch
             {
                 retVal = 0xFFFF05u;
+                if (overWriteMode)
+                {
+                    // 書き込み中の例外ならファイルを閉じてバックアップファイルを元に戻す
+                    try
+                    {
+                        if (writer != null)
+                        {
+                            BinaryWriter openWriter = writer;
+                            writer = null;
+                            openWriter.Close();
+                        }
+                    }
+                    catch
+                    {
+                    }
+                    try
+                    {
+                        MakeWaveformCommon.ChangeBackupFileStatus(filePath, ref backupName, false, fileBackUp, true);
+                    }
+                    catch
+                    {
+                    }
+                }
             }
             finally
             {

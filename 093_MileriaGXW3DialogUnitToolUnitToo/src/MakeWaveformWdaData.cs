@@ -414,6 +414,23 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
             catch
             {
                 rtn = 0xFFFF05u;
+                if (overWriteMode && string.Empty != backUpFileName)
+                {
+                    // 書き込み中の例外ならファイルを閉じてバックアップファイルを元に戻す
+                    try
+                    {
+                        if (writeSteram != null)
+                        {
+                            BinaryWriter openWriter = writeSteram;
+                            writeSteram = null;
+                            openWriter.Close();
+                        }
+                    }
+                    catch
+                    {
+                    }
+                    MakeWaveformCommon.ChangeBackupFileStatus(filePath, ref backUpFileName, false, strToday, true);
+                }
             }
             finally
             {
