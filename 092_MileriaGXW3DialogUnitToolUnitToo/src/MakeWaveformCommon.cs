@@ -326,9 +326,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
                     return MakeWaveformCommon.WF_DATA_ERROR_FILE_OPEN;
                 }
 
-                // A missing file needs no backup or restore, so this counts as success. In that
-                // case bkFilePath is left unchanged.
-                if (System.IO.File.Exists(filePath) == false)
+                // A missing file needs no backup, so this counts as success. In that case
+                // bkFilePath is left unchanged. A restore still runs when the backup exists.
+                if (System.IO.File.Exists(filePath) == false && (true == backupFlag || false == err || System.IO.File.Exists(bkFilePath) == false))
                 {
                     return MakeWaveformCommon.SUCCESS;
                 }

@@ -238,7 +238,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
                 }
 
                 // ファイルが無ければ処理不要
-                if (false == File.Exists(filePath))
+                if (false == File.Exists(filePath) && (true == backupFlag || false == err || false == File.Exists(bkFilePath)))
                 {
                     return MakeWaveformCommon.SUCCESS;
                 }
@@ -770,6 +770,15 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
                     // 波形ポイント格納開始アドレス
                     aa = _chSettingData.wfPtStartAddress;
                     if (MakeWaveformCommon.SUCCESS != CheckSettingData(MakeWaveformCommon.ENUM_WF_CHSETTING_CONTENTS.CONTENTS_CH_WFPTSTARTADDRESS, (int)aa, (ushort)i))
+                    {
+                        // CSVエラー
+                        KGY_RTN = MakeWaveformCommon.WF_DATA_ERROR_DATA_CSV;
+
+                        break;
+                    }
+
+                    // 波形ポイント範囲がデータ数内か
+                    if (wfCSVData.Count < (aa - MakeWaveformCommon.WF_STARTADDR_MIN) + _chSettingData.wFPtSize)
                     {
                         // CSVエラー
                         KGY_RTN = MakeWaveformCommon.WF_DATA_ERROR_DATA_CSV;

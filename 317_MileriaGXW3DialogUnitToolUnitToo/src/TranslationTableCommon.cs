@@ -479,10 +479,10 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                     return WF_DATA_ERROR_FILE_OPEN; // 名称無し
                 }
                 // ファイルが存在しない
-                if (false == File.Exists(filePath))
+                if (false == File.Exists(filePath) && (backupFlag || !err || false == File.Exists(bkFilePath)))
                 {
                     // A missing file is not an error. There is nothing to back up, and in this
-                    // case bkFilePath is left unchanged.
+                    // case bkFilePath is left unchanged. A restore still runs when the backup exists.
                     return SUCCESS;
                 }
                 if (backupFlag)
