@@ -375,9 +375,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
             string exStr = System.IO.Path.GetExtension(orgName);
             string tmpFileName = "";
 
-            // The comparison is case-sensitive. In .wdn mode "DATA.WDN" does not match and becomes
-            // "DATA.WDN" plus ".wdn".
-            if(extensionStr != exStr)
+            // The comparison ignores case. In .wdn mode "DATA.WDN" matches and becomes "DATA".
+            if(!string.Equals(extensionStr, exStr, StringComparison.OrdinalIgnoreCase))
             {
                 // ファイル名に拡張子がない場合(ex.****)
                 tmpFileName = Path.GetFileName(orgName);            

@@ -371,7 +371,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
              string result = "";
 
             //拡張子部分を除去した名前を取得
-            if (extensionStr != orgNameExt)
+            if (!string.Equals(extensionStr, orgNameExt, StringComparison.OrdinalIgnoreCase))
             {
                 // Without the expected extension the whole file name is the base name.
                 result = Path.GetFileName(orgName);
