@@ -417,8 +417,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 				szInputList			= szInputDataDic[szKey];
 				m_bSettingFlg		= false;
 				// The section number is 1-based: target 3 reads index 2, and this test needs at
-				// least four entries for it.
-				if( szInputList.Count > m_iChangeTarget && m_iChangeTarget > 0 ){
+				// least three entries for it.
+				if( szInputList.Count >= m_iChangeTarget && m_iChangeTarget > 0 ){
 					int dSelectDATA	= 0;
 					if( int.TryParse( szInputList[m_iChangeTarget-1], out dSelectDATA ) ){
 						// The set button is enabled only for these selection values; any other
@@ -532,7 +532,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 
 			// m_iChangeTarget is at least 1 here because the set button is enabled only when
 			// AnalysisInputData found it positive.
-			if( m_iChangeTarget < m_szSelectMCodeData.Count ){
+			if( m_iChangeTarget <= m_szSelectMCodeData.Count ){
 				m_szSelectMCodeData[m_iChangeTarget-1]		= szMCode;
 			}
 
