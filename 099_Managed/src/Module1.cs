@@ -1239,13 +1239,18 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// A new GCHandle is allocated every time, and any handle already stored is overwritten without
-	/// being freed.
+	/// A new GCHandle is allocated every time, and any handle already stored is freed once the new
+	/// one is in place.
 	/// </summary>
 	internal static unsafe GcRoot* GcRoot_Assign(GcRoot* self, object _ptr)
 	{
+		int previous = *(int*)self;
 		global::System.IntPtr handle = (global::System.IntPtr)GCHandle.Alloc(_ptr);
 		*(int*)self = (int)handle.ToPointer();
+		if (previous != 0)
+		{
+			GCHandle.FromIntPtr(new global::System.IntPtr(previous)).Free();
+		}
 		return self;
 	}
 
