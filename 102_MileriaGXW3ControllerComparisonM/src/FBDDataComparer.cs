@@ -450,7 +450,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.FBD
         private void RemoveProcessSystemCodeForPouHeader<T>(string[] removeCode, bool isTopSystemTrue, ref List<T> targetList)
         {
             //削除対象のコード文字列が存在しない場合
-            if (targetList.Count < removeCode.Count())
+            if (targetList.Count < removeCode.Count() + (isTopSystemTrue ? 1 : 0))
             {
                 targetList.Clear();
 
@@ -480,7 +480,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.FBD
         private void RemoveProcessSystemCodeForPouFooter<T>(string[] removeCode, bool islastSystemTrue, ref List<T> targetList)
         {
             //削除対象のコード文字列が存在しない場合
-            if (targetList.Count <= removeCode.Count())
+            if (targetList.Count < removeCode.Count() + (islastSystemTrue ? 2 : 1))
             {
                 targetList.Clear();
 
