@@ -297,7 +297,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Ladder
                                                      false);
                 srcLBlockGrid = GetLadderBlockGrid(srcLdBody, srcLabelDB, srcLadderBlockData);
 
-                destLabelDB = new EntityLabelDatabase(m_factory.GetHeaderId(srcLdBody.ElemId), m_factory,
+                destLabelDB = new EntityLabelDatabase(m_factory.GetHeaderId(destLdBody.ElemId), m_factory,
                                                       destLdBody.RootName, false);
                 destLBlockGrid = GetLadderBlockGrid(destLdBody, destLabelDB, destLadderBlockData);
 
@@ -950,6 +950,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Ladder
                                     dupCount = step;
                                     step++;
                                 }
+                                blkIndex++;
                             }
                             else
                             {
