@@ -106,7 +106,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.ProgramFbFunFile
 					IElement dstObject = prov.FindElement(element["DestElementId"].ToULong());
 
 					// いずれかの型名称が異なる場合は未比較とする
-					if (srcObject.Name != dstObject.Name)
+					if (null == srcObject || null == dstObject || srcObject.Name != dstObject.Name)
 					{
 						return (int)Status.Information;
 					}
@@ -242,7 +242,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.ProgramFbFunFile
 				// a type that derives from more than one key from being collected twice.
 				if (prov.IsDerived(m_SrcElement.Type, pair.Key))
 				{
-					m_SrcPous.AddRange(m_SrcElement.FindDescendants(pair.Value.Item1).Where(item => (item.Type == Project.Types.PrgPou)));
+					m_SrcPous.AddRange(m_SrcElement.FindDescendants(pair.Value.Item1).Where(item => (item.Type == pair.Value.Item1)));
 					m_SrcLabels.AddRange(m_SrcElement.FindDescendants(pair.Value.Item2).Where(item => (item.Type == Project.Types.LocalLabel)));
 					break;
 				}
@@ -252,7 +252,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.ProgramFbFunFile
 			{
 				if (prov.IsDerived(m_DstElement.Type, pair.Key))
 				{
-					m_DstPous.AddRange(m_DstElement.FindDescendants(pair.Value.Item1).Where(item => (item.Type == Project.Types.PrgPou)));
+					m_DstPous.AddRange(m_DstElement.FindDescendants(pair.Value.Item1).Where(item => (item.Type == pair.Value.Item1)));
 					m_DstLabels.AddRange(m_DstElement.FindDescendants(pair.Value.Item2).Where(item => (item.Type == Project.Types.LocalLabel)));
 					break;
 				}
