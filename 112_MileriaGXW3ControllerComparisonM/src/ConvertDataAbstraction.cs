@@ -420,7 +420,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.ConvertData
                 if (root != null)
                 {
                     var arr = root.FindDescendants(ProjectInfo.Project.Types.Project);
-                    if (arr != null)
+                    if (arr != null && arr.Length > 0)
                     {
                         var project = arr[0] as ProjectInfo.Project.IProject;
                         if (ProjectInfo.Project.PcSeries.M2GSeries == project.PCSeries)
