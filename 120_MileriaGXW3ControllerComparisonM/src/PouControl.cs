@@ -37,12 +37,12 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Creators.Pou
         /// </summary>
         public override bool CanNextPageTransition(int no)
         {
-            // If the key is absent, TryGetValue sets value to null, so the Equals call below would
-            // then throw.
+            // If the key is absent, TryGetValue sets value to null, so value is checked for null
+            // before the Equals call below.
             string value = "";
             base._abstraction.ResultList.At(no).TryGetValue("TypeStringId", out value);
 
-            if(value.Equals(StringID.IDS_COMMON_DATA_TYPE_BODY_EXECUTE_ORDER.ToString()) == true)
+            if(value != null && value.Equals(StringID.IDS_COMMON_DATA_TYPE_BODY_EXECUTE_ORDER.ToString()) == true)
             {
                 return false;
             }
