@@ -43,16 +43,20 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                     buffer.Elements.Add(element);
                 }
             }
+            if (buffer.Elements.Count > 0)
+            {
+                resultTemp.Add(buffer);
+            }
 
             //　モデリング上、有効な回路判定
             //　ブロック先頭でない区切りは直前のブロックに連結する
             List<MilSequence> result = new List<MilSequence>();
-            // Assumes the first piece is a head; if it is not, bodyBuffer is still null here and
-            // the merge below throws.
+            // When the first piece is not a head, it starts its own block since there is no
+            // preceding block to join.
             MilSequence bodyBuffer = null;
             foreach (MilSequence mtemp in resultTemp)
             {
-                if (isHead(mtemp))
+                if (isHead(mtemp) || bodyBuffer == null)
                 {
                     bodyBuffer = mtemp;
                     result.Add(bodyBuffer);
