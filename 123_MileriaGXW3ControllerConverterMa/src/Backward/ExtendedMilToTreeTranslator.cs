@@ -418,8 +418,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                 if ((milElem is MilAnnotation) && (milElem as MilAnnotation).Key.Equals(MilDef.NoteTag))
                 {
                     // When the sequence ends with a note tag, the command to rewrite sits just
-                    // before it. The rewrite below still writes to Elements.Last(), so it only
-                    // changes a command that is itself the last element.
+                    // before it, and the rewrite below writes to that command.
                     milElem = node.Elements.ElementAt(node.Elements.Count() - 2);
                 }
 
@@ -433,13 +432,13 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                         {
                             //ラベル名を文字列化
                             string label = this.PlatformAdapter.LabelDatabase.GetLabelName((indexVariable as InstanceMember).Member as DefinedLabel);
-                            (((node.Elements.Last()) as MilCommand).Args[0] as MilVariableArg).Variable = new UndefinedLabel(label);
+                            ((milElem as MilCommand).Args[0] as MilVariableArg).Variable = new UndefinedLabel(label);
                         }
                         else if (indexVariable is Label)
                         {
                             //ラベル名を文字列化
                             string label = this.PlatformAdapter.LabelDatabase.GetLabelName(indexVariable as DefinedLabel);
-                            (((node.Elements.Last()) as MilCommand).Args[0] as MilVariableArg).Variable = new UndefinedLabel(label);
+                            ((milElem as MilCommand).Args[0] as MilVariableArg).Variable = new UndefinedLabel(label);
                         }
                     }
                     //格納命令（PUT命令）
@@ -450,13 +449,13 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                         {
                             //ラベル名を文字列化
                             string label = this.PlatformAdapter.LabelDatabase.GetLabelName((indexVariable as InstanceMember).Member as DefinedLabel);
-                            (((node.Elements.Last()) as MilCommand).Args[1] as MilVariableArg).Variable = new UndefinedLabel(label);
+                            ((milElem as MilCommand).Args[1] as MilVariableArg).Variable = new UndefinedLabel(label);
                         }
                         else if (indexVariable is Label)
                         {
                             //ラベル名を文字列化
                             string label = this.PlatformAdapter.LabelDatabase.GetLabelName(indexVariable as DefinedLabel);
-                            (((node.Elements.Last()) as MilCommand).Args[1] as MilVariableArg).Variable = new UndefinedLabel(label);
+                            ((milElem as MilCommand).Args[1] as MilVariableArg).Variable = new UndefinedLabel(label);
                         }
                     }
                 }
@@ -490,13 +489,13 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
                         {
                             //ラベル名を文字列化
                             string label = this.PlatformAdapter.LabelDatabase.GetLabelName((indexVariable as InstanceMember).Member as DefinedLabel);
-                            (((node.Elements.Last()) as MilCommand).Args[0] as MilVariableArg).Variable = new UndefinedLabel(label);
+                            ((milElem as MilCommand).Args[0] as MilVariableArg).Variable = new UndefinedLabel(label);
                         }
                         else if (indexVariable is Label)
                         {
                             //ラベル名を文字列化
                             string label = this.PlatformAdapter.LabelDatabase.GetLabelName(indexVariable as DefinedLabel);
-                            (((node.Elements.Last()) as MilCommand).Args[0] as MilVariableArg).Variable = new UndefinedLabel(label);
+                            ((milElem as MilCommand).Args[0] as MilVariableArg).Variable = new UndefinedLabel(label);
                         }
                     }
                 }
