@@ -201,6 +201,11 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Backward
             // invoke-pointer command is found. The argument blocks are read separately below.
             FunctionBlockCompositeNode fbNode = TranslateFunctionBlockExceptInOut(id, mil);
 
+            if (null == fbNode || null == fbNode.FunctionBlockNode) {
+                Checker.OnTranslationChecker.RecordNotAcceptable(results);
+                throw new TranslationFatalErrorException(results);
+            }
+
 			// ArgBlock毎にMILを分割
             FunctionBlockArgBlockDivider divider = new FunctionBlockArgBlockDivider();
             divider.Divide(mil);
