@@ -214,15 +214,14 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
                                     // 途中終了フラグ
                                     bool mid = false;
 
-                                    // Unlike the other scans, the output rows try the downward
-                                    // search only when the cell itself is not connected, not when
-                                    // the upward search fails.
+                                    // As in the other scans, the output rows try the downward
+                                    // search when the upward search finds no closed circuit.
                                     if (outGrid.IsConnected(new GridPos(col, row)))
                                     {
                                         // 縦のブロックをチェックする
                                         mid = CheckCircuitClosedUp(outGrid, new GridPos(col, row));
                                     }
-                                    else if (outGrid.IsConnected(new GridPos(col, row + 1)))
+                                    if ((!mid) && outGrid.IsConnected(new GridPos(col, row + 1)))
                                     {
                                         // 縦のブロックをチェックする
                                         mid = CheckCircuitClosedDown(outGrid, new GridPos(col, row));
