@@ -185,10 +185,12 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Checker
                     TypeInfo ti = new TypeInfoUtil().GetTypeInfo(((InstanceMember)cloneTemp).Block, PlatformAdapter.LabelDatabase);
                     string member = PlatformAdapter.VariableToUserString(((InstanceMember)cloneTemp).Member);
                     // Members S, C and N of a system structure instance are never treated as
-                    // undefined; the copy is dropped so the check falls back to the original
-                    // argument.
+                    // undefined; the copy is dropped and no error is recorded for the argument.
                     if (ti is SystemStructTypeInfo && (("S" == member) || ("C" == member) || ("N" == member)))
+                    {
                         cloneTemp = null; //undefinedとして処理しないように
+                        return;
+                    }
                 }
             }
 
