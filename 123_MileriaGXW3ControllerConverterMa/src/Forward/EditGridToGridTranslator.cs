@@ -108,7 +108,12 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
 			// Vertical line process
 			if (grid.IsConnected(pos))
 			{
+				int rowSize = newGrid.Dimension.RowSize;
 				this.SetVLinePos(ref newGrid, pos, fixInfo, ref isFirstCell, ref srcCellInfoQue);
+				if (fixInfo != null && newGrid.Dimension.RowSize > rowSize)
+				{
+					this.ShiftPosList(posList, pos.Diff(fixInfo.Item1, fixInfo.Item2).Row);
+				}
 				isFirstCell = false;
 			}
 
@@ -277,6 +282,16 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
 			newGrid.Connected = newConnected;
 			srcCellInfoQue = newQue;
 			newGrid.Dimension = new GridDim(newGrid.Dimension.ColSize, newGrid.Dimension.RowSize + 1);
+		}
+
+		private void ShiftPosList(Dictionary<GridPos, GridPos> posList, int targetRow)
+		{
+			List<KeyValuePair<GridPos, GridPos>> pairs = new List<KeyValuePair<GridPos, GridPos>>(posList);
+			posList.Clear();
+			foreach (KeyValuePair<GridPos, GridPos> pair in pairs)
+			{
+				posList[pair.Key.Row >= targetRow ? pair.Key.Diff(0, 1) : pair.Key] = pair.Value;
+			}
 		}
 
 		private Dictionary<GridPos, Cell> InsertCell(ref FlatGrid newGrid, int targetRow)
