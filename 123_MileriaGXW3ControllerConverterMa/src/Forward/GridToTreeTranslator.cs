@@ -80,6 +80,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
         public LadderTreeNode TranslateCore(
             LadderBlockGrid g, IEditableResultSet results)
         {
+            BlockId = g.Id;
             if (g is StatementGrid)
             {
                 return TranslateStatement(g as StatementGrid, results);
@@ -243,9 +244,8 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                 }
             }
 
-            // The function node is built from a fresh Function on the same definition, not from f,
-            // so it does not carry the ExtendableInArgCount set above.
-            var fcs = new FunctionCompositeNode(g.Id, new FunctionNode(new Function(fd)), fc);
+            // The function node is built from f, so it carries the ExtendableInArgCount set above.
+            var fcs = new FunctionCompositeNode(g.Id, new FunctionNode(f), fc);
 
             fcs.SourceLocation =  new AbsoluteLadderLocation(
                 new PouLocation(new PouId(PlatformAdapter.BodyId)),
@@ -671,8 +671,11 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                     }
                     else
                     {
-                        i0.LadderTreeNode.Properties[RowPropertyKey] = Convert.ToString(i0.Row);
-                        n.InsertChildBefore(i0.LadderTreeNode, null);
+                        var cb = new CircuitBlockNode();
+                        i0.LadderTreeNode.Properties.Remove(RowPropertyKey);
+                        cb.Children.Add(i0.LadderTreeNode);
+                        cb.Properties[RowPropertyKey] = Convert.ToString(i0.Row);
+                        n.InsertChildBefore(cb, null);
                     }
                 }
                 else
