@@ -614,7 +614,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                 // When the batch ends on a block whose fate depends on the next block, more blocks
                 // are loaded. These are an empty or pointer-only circuit block, or a block of type
                 // 1 or 2. Loading stops once iLimit blocks have been read.
-                if ((loadedBlockList.Count <= counter)
+                if ((loadedBlockList.Count <= counter) && (null != omitInfo.Last)
                     && (((0 == omitInfo.Last.Value.Item2) && (omitInfo.Last.Value.Item3 != true))
                     || (1 == omitInfo.Last.Value.Item2)
                     || (2 == omitInfo.Last.Value.Item2))
