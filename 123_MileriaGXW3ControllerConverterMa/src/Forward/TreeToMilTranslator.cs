@@ -108,6 +108,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                     var tElem = cs as LadderTreeElementNode;
                     if(tElem.CircuitElement == null)
                     {
+                        m_milPairTreeList = new List<object>();
                         m_milPairTreeList.Add(tElem);
                         // An element node without a circuit element becomes a single NOP coil with
                         // no arguments, so it still yields exactly one instruction.
@@ -281,7 +282,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
             }
             catch
             {
-
+                results.RecordError(LadderFrontEndErrorCode.NotAcceptable, null, true, false, fbcs.SourceLocation);
             }
 
             FreeTempMilAnnotation(bEnEno, vTmp, mil);
@@ -557,7 +558,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward
                     // Outside the default "Project" root, the element is looked up again by its
                     // traceability id under that root. The name then comes from the element
                     // registered there.
-                    if (("Project" != rootName))
+                    if (("Project" != rootName) && (null != element))
                     {
                         element = EntityProvider.FindElement(element.TraceabilityId, rootName);
                     }
