@@ -75,7 +75,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder
             }
             catch(NotOutOfMemoryException)
             {                
-                return true;
+                return false;
             }
             catch
             {
