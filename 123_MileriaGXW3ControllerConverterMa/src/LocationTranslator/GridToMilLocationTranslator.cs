@@ -277,10 +277,13 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.LocationTran
         /// <returns>Mil行位置リスト</returns>
         public List<Tuple<string, List<int>>> GetMilPosByBlockIdString(string blockIdString, List<string> scriptGridLocationList = null)
         {
-            // Unlike GetMilPosByBlockId, a missing block is not checked here, so a null script is
-            // handed straight to GetMilPosByGridScript.
+            // As in GetMilPosByBlockId, a block that is not in storage gives null instead of a list.
             var blockId = new GuidId(blockIdString);
             string scriptSrc = GetLadderBlockScript(blockId);
+            if (scriptSrc == null)
+            {
+                return null;
+            }
 
             return GetMilPosByGridScript(scriptSrc, scriptGridLocationList);
         }
