@@ -212,7 +212,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.LocationTran
                         // start and the last row. Example: with 20 elements and an offset of 3,
                         // Number 14 shifts to 17 and is kept, while Number 17 shifts to 20, past
                         // the end, and is dropped.
-                        IEnumerable<MilLocation> seekMilLoc = exploreRst.Where(e => (((e.Number + outmilIndexOffset) >= CountOfMilElements - outmilIndexOffset - 1) && !((e.Number + outmilIndexOffset) > CountOfMilElements - 1)));
+                        IEnumerable<MilLocation> seekMilLoc = exploreRst.Where(e => (((e.Number + outmilIndexOffset) >= CountOfMilElements - outmilIndexOffset) && !((e.Number + outmilIndexOffset) > CountOfMilElements - 1)));
 
                         if (0 < seekMilLoc.Count())
                         {
@@ -392,7 +392,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.LocationTran
                 }
                 else
                 {
-                    if (seekListInp.Count != 0)
+                    if (seekListInp.Count != 0 && !once)
                     {
                         //探索用リストが残っていて1つ目が0の場合
                         //回路行の0(回路)InargなのでこれにマッチするMILを取ってくる
