@@ -828,12 +828,12 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd
                 //配列サイズチェック
                 int cnt = info.LabelType.Dimensions.Count();
 
-                // The total here is the sum of the dimension sizes, not their product, so a 3x4
-                // array counts as 7 against the minimum required.
-                Int64 iTotalSize = 0;
+                // The total here is the product of the dimension sizes, so a 3x4
+                // array counts as 12 against the minimum required.
+                Int64 iTotalSize = (0 == cnt) ? 0 : 1;
                 for (int i = 0; i < cnt; i++)
                 {
-                    iTotalSize += info.LabelType.Dimensions[i].Size;
+                    iTotalSize *= info.LabelType.Dimensions[i].Size;
                 }
                 // A minimum of -1 means the operand has no minimum element count, and then the
                 // size check is skipped.
