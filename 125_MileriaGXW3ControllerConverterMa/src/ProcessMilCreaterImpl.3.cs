@@ -655,9 +655,9 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Process
                     variable = new KConst16S((short)ad);
                     break;
                 case DeviceSymbol.KL:
-                    // The number is narrowed to 16 bits before being widened to 32, so only values
-                    // that fit in a short keep their value.
-                    variable = new KConst32S((Int32)(Int16)ad);
+                    // The number is narrowed to 32 bits, so values that fit in an int keep their
+                    // value.
+                    variable = new KConst32S((Int32)ad);
                     break;
                 case DeviceSymbol.H:
                     variable = new HConst16U((UInt16)ad);
