@@ -33,6 +33,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Process
         private static Dictionary<string, ProcessPartsInfoData> m_processFbDic = null;      // キー：ファンクションブロック名 バリュー：ファンクションブロック情報
         private static List<TagDataRefStructureInfo> m_tagRefStructList = null;             // タグタイプと対応ラべル。型はラベル型のみ
         private IPartsSelectionController m_iPartsSelectionController;
+        private static readonly object s_processFbDicLock = new object();
         private enum ProgramFileType
         {
             PROGRAM = 0,
@@ -62,7 +63,10 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Process
             // The tag type list is built only once per process while it is non-empty. An empty or
             // missing result is retried on the next construction.
             MakeTagRefStructList();
-            m_processFbDic = new Dictionary<string, ProcessPartsInfoData>(StringComparer.OrdinalIgnoreCase);
+            lock (s_processFbDicLock)
+            {
+                m_processFbDic = new Dictionary<string, ProcessPartsInfoData>(StringComparer.OrdinalIgnoreCase);
+            }
         }
 
         public bool CanUseUserTagFb()
@@ -209,7 +213,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Process
         /// <returns>タグタイプ、ラベル型にも関わらずラベル名に利当たらなかった場合はnull</returns>
         private string GetTagRefStructLabelTagType(string variable)
         {
-            if (string.IsNullOrEmpty(variable))
+            if (string.IsNullOrEmpty(variable) || m_tagRefStructList == null)
             {
                 return null;
             }
@@ -290,10 +294,13 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Process
 
             // Keys ignore case, so "Pid" and "PID" share one cache entry. A null entry is cached
             // too, which prevents repeated selector calls for unknown types.
-            if (m_processFbDic.ContainsKey(fbDataType))
+            lock (s_processFbDicLock)
             {
-                // キャッシュから対象の製品FBの情報を参照して戻る
-                return m_processFbDic[fbDataType];
+                if (m_processFbDic.ContainsKey(fbDataType))
+                {
+                    // キャッシュから対象の製品FBの情報を参照して戻る
+                    return m_processFbDic[fbDataType];
+                }
             }
 
             if (m_iPartsSelectionController == null)
@@ -313,10 +320,10 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Process
             }
 
             // 多重登録防止
-            lock (m_processFbDic)
+            lock (s_processFbDicLock)
             {
                 // 取得した情報をキャッシュした後で戻る
-                m_processFbDic.Add(fbDataType, item);
+                m_processFbDic[fbDataType] = item;
             }
 
             return item;
