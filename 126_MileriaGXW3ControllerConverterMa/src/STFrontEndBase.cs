@@ -404,7 +404,10 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST
             {
                 // Closes the ST storage on every return path, including the early false returns
                 // inside the try.
-                stStorage.Close();
+                if (stStorage != null)
+                {
+                    stStorage.Close();
+                }
             }
 
             return true;
