@@ -223,11 +223,11 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.Optim
 
         public Operand Perform(FunctionCall expr, Operand[] arg)
         {
-            foreach (var obj in expr.Paramater.List)
+            for (int i = 0; i < expr.Paramater.List.Count; i++)
             {
-                // Arguments are visited but any replacement node they return is not stored back
+                // Arguments are visited and any replacement node they return is stored back
                 // into the parameter list.
-                obj.OptimizeExpr(this);
+                expr.Paramater.List[i] = expr.Paramater.List[i].OptimizeExpr(this);
             }
             return expr;
         }
