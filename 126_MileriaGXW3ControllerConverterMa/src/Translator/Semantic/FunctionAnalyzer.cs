@@ -815,7 +815,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.Seman
                     {
 
                         var func = GetFunction(expr.Function);
-                        if (!IsBuiltinFunction(func))
+                        if (func != null && !IsBuiltinFunction(func))
                         {
                             SemanticError.WarningTypedFunctionCall(expr);
                         }
