@@ -86,6 +86,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     }
                     catch (InvalidOperationException ex)
                     {
+                        success = false;
                         if (ex.InnerException != null)
                             throw ex.InnerException;
                     }
