@@ -432,6 +432,12 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                     logger.Write(StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_CONVERSION_INTERRUPTION) + @" Out of memory", true);
                     isSucceeded = false;
                 }
+                else
+                {
+                    logger.Write(StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_UNEXPECTED), false);
+                    logger.Write(StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_CONVERSION_INTERRUPTION) + @" " + e.Message, true);
+                    isSucceeded = false;
+                }
             }
             catch (System.Exception e)
             {
@@ -513,6 +519,10 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             {
                 // When the exception originated in an out of memory exception.
                 if (e.InnerException as System.OutOfMemoryException != null)
+                {
+                    success = false;
+                }
+                else
                 {
                     success = false;
                 }
