@@ -1091,7 +1091,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 case "STC_M":
                 case "CLC_M":
                     // STC/CLC set or reset the fixed carry device SM700 through SET_M/RST_M.
-                    function.TypeName = function.TypeName == "STC_M" ? "SET_M" : "RST_M";
+                    function.TypeName = functionName == "STC_M" ? "SET_M" : "RST_M";
                     function.VariableList = new List<Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Variable>();
                     function.VariableList.Add(new Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects.Variable(BaseObject.ObjType.Variable, 0) { Label = "SM700" });
                     leftPosition = AddFunctionBox(function);
@@ -2196,7 +2196,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             if ((comment != null) && comment.EndsWith("*)"))
             {
                 int drop = (comment.Length > 2 && char.IsWhiteSpace(comment[comment.Length - 3]) && comment[comment.Length - 3] != '\t') ? 3 : 2;
-                chomped = chomped.Substring(0, chomped.Length - drop);
+                chomped = chomped.Substring(0, Math.Max(0, chomped.Length - drop));
             }
             return chomped;
         }
