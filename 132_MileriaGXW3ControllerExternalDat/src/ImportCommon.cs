@@ -439,9 +439,8 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
         {
             if (success)
             {
-                // String.Replace changes every occurrence of IECAddress in the line, not only the
-                // one found at startPos.
-                line = line.Replace(IECAddress, MELSECAddress);
+                // Only the occurrence of IECAddress found at startPos is changed.
+                line = line.Substring(0, startPos) + MELSECAddress + line.Substring(startPos + IECAddress.Length);
             }
             else
             {
