@@ -40,9 +40,12 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 }
             }
 
-            // Reading always goes on to the section end marker, so the next reader starts after
-            // this section even when CPU_TYPE was found early.
-            result &= SkipToLine("END_PARAMETER_SECTION", out line, false, false);
+            // When CPU_TYPE was found early, reading goes on to the section end marker, so the
+            // next reader starts after this section.
+            if (isFinish)
+            {
+                result &= SkipToLine("END_PARAMETER_SECTION", out line, false, false);
+            }
 
             return result;
         }
