@@ -102,6 +102,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                             // message.
                             if (ex.InnerException != null)
                                 throw ex.InnerException;
+                            throw;
                         }
                         catch(Exception ex)
                         {
