@@ -907,6 +907,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                         }
 
                         this.importElements.Add(sfcConnect);
+                        isFirst = false;
                     }
                 }
 
