@@ -293,6 +293,10 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
                         }
                     }
 
+                    if (!body.Elements.Contains(firstStep)) {
+                        return false;
+                    }
+
                     if (firstStep.Type != StepType.EntryStep) {
                         manager.ProgressLogger.Write(LogType.Warning, firstStep.LinePosition,
                             string.Format(Singleton<StringResource>.Instance.GetString(GXW3StringID.ID_GIDDIAGNOSIS_INVALID_ENTRY_STEP), firstStep.Name, macroStep.Name), false, macroStep.Id);
@@ -312,6 +316,9 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
 
                     // マクロ内の出口ステップへ接続を付け替える
                     SfcStep exitStep = body.Elements.OfType<SfcStep>().Where(obj => obj.Type == StepType.ExitStep && obj.ParentName == macroStep.Name).FirstOrDefault();
+                    if (exitStep == null) {
+                        return false;
+                    }
                     exitStep.Type = StepType.NormalStep;
 
                     foreach (var tran in body.Elements.OfType<SfcTransition>().Where(obj => obj.ParentName == "*" && obj.FromConnections.Any(con => con.Id == macroStep.Id)).ToList()) {
