@@ -144,6 +144,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
                         break;
                     case ItemChoiceType1.TIME:
                         if (value.StartsWith("T#") == false) {
+                            result = false;
                             break;
                         }
 
@@ -185,6 +186,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter {
                     case ItemChoiceType1.@string:
                         if (value.StartsWith("'") == false
                             || value.EndsWith("'") == false) {
+                            result = false;
                             break;
                         }
 
