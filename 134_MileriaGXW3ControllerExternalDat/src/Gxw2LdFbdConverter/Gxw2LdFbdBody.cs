@@ -1011,7 +1011,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.PLCOpenXMLConverter.Gxw2L
                 {
                     // FromType of IN and OUT if it is variable box, to the variable box to change to either IN or OUT
                     boxMove.m_pins.Clear();
-                    boxMove.AddPin(new Gxw2LdFbdPin((moveInfo.moveToType == Gxw2LdFbdParamDirection.In) ? 0 : width, 2, (moveInfo.moveToType == Gxw2LdFbdParamDirection.In) ? Gxw2LdFbdPinDirection.Out : Gxw2LdFbdPinDirection.In, Gxw2LdFbdPinFlags.Void));
+                    boxMove.AddPin(new Gxw2LdFbdPin((moveInfo.moveToType == Gxw2LdFbdParamDirection.In) ? width : 0, 2, (moveInfo.moveToType == Gxw2LdFbdParamDirection.In) ? Gxw2LdFbdPinDirection.Out : Gxw2LdFbdPinDirection.In, Gxw2LdFbdPinFlags.Void));
                 }
                 lineDrawn = true;
             }
@@ -1175,6 +1175,10 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.PLCOpenXMLConverter.Gxw2L
             foreach (var convertVar in convertVars)
             {
                 AddElement(convertVar.Key);
+            }
+            foreach (var convertCmdName in convertCmdNames)
+            {
+                convertCmdName.Key.m_typeName = convertCmdName.Value;
             }
             return retVar;
         }
