@@ -445,6 +445,10 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.ProgramConverter
                             }
                             elem = elem.Parent;
                         }
+                        if (elem == null)
+                        {
+                            return;
+                        }
                         ldb = elem.FindFirstDescendant(Types.LocalLabel) as ILocalLabel;
                     }
                     // Events are held during the bulk add and fired once at the end. An exception
