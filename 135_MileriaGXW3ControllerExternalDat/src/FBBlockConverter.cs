@@ -478,7 +478,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.ProgramConverter
                 itemStrAryAry.ForEach(delegate(List<string> itemStrAry)
                 {
                     int listCnt = 0;
-                    itemStrAry.ForEach(delegate(string itemStr)
+                    new List<string>(itemStrAry).ForEach(delegate(string itemStr)
                     {
                         // The first item of each instruction is the instruction name and is never
                         // rewritten.
