@@ -325,7 +325,7 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.ProgramConverter
                                         delegate(List<string> itemStrAry)
                                         {
                                             int listCnt = 0;
-                                            itemStrAry.ForEach(
+                                            new List<string>(itemStrAry).ForEach(
                                                 delegate(string itemStr)
                                                 {
                                                     if(listCnt == 0)
