@@ -1086,9 +1086,11 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.ProgramConverter
             using (EntityProvider provider = new EntityProvider())
             {
                 ISystemStatus sysinfo = provider.FindFirstElement(Entity.Managed.Base.SystemInfo.Types.SystemStatus) as ISystemStatus;
-                // Parsing is suspended while the IST blocks are created and resumed afterwards. An
-                // exception in between would leave it suspended.
+                // Parsing is suspended while the IST blocks are created and resumed afterwards,
+                // also when an exception occurs in between.
                 sysinfo.RequestToSuspendParseProcess();
+                try
+                {
 
 
                 Dictionary<long, string> stNo2STData = GetSTBData(szListCode);
@@ -1119,7 +1121,11 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.ProgramConverter
                     }
                 }
 
-                sysinfo.RequestToResumeParseProcess();
+                }
+                finally
+                {
+                    sysinfo.RequestToResumeParseProcess();
+                }
             }
         }
 
