@@ -627,7 +627,7 @@ public partial class SystemLabelController : ISystemLabelController, IService, I
                 ClearSystemStructInfoCache();
                 UpdateSystemStructTreeView();
             }
-            if (retResult == SystemLabelResult.SYNCH_AUTO_CONNECTION_ERROR)
+            if (retResult == SystemLabelResult.CONNECTION_ERROR)
             {   // 自動同期ダイアログで接続エラー
                 lock (lockObj)
                 {
