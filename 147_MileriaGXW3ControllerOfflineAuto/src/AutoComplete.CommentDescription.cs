@@ -99,6 +99,7 @@ namespace Mileria.GXW3.Controller.Offline.AutoComplete.Managed
 						m_slotIdStructureLabelDeleted = ((IElement)root).Connect(m_sigHandler.CreateSlot(LabelUpdated, Events.Deleted, Project.Types.StructureData));
 					}
 					m_dataTable.Clear();
+					PouId = NotElementId;
 					List<IElement> elemList = new List<IElement>();
 					IElement programFolder = ep.FindFirstElement(Project.Types.ProgramFolder);
 					elemList.AddRange(programFolder.FindDescendants(Project.Types.LocalLabel));
