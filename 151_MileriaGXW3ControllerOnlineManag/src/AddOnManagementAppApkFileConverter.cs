@@ -208,6 +208,8 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
                 ApkInfoJsonModel.CAddons _targetAddon = null;
                 foreach (var name in addonNames)
                 {
+                    _projectAddon = null;
+                    _targetAddon = null;
                     // プロジェクトアドオン取得
                     foreach (var addon in projectInfo.Addons)
                     {
