@@ -164,8 +164,8 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
                         addon.TypeInfo.Add(str);
                         break;
                     case "HelpText":
-                        // For HelpText the culture name is read from Data3, whereas Function text
-                        // reads it from Data4.
+                        // For HelpText the culture name is read from Data3, as it is for Function
+                        // text.
                         _GenerateHelpText(data, CsvCol.Data3, addon.HelpText);
                         break;
                     case "Version":
@@ -336,9 +336,9 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
                     model.Version = array[(int)CsvCol.Data4];
                     break;
                 case "Text":
-                    // Text rows pass Data4 as the culture column, so the text itself is also taken
+                    // Text rows pass Data3 as the culture column, and the text itself is taken
                     // from Data4.
-                    _GenerateHelpText(array, CsvCol.Data4, model.Text);
+                    _GenerateHelpText(array, CsvCol.Data3, model.Text);
                     break;
                 default:
                     break;
