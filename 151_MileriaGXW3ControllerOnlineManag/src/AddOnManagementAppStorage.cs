@@ -794,7 +794,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
       mcLibrary = null;
       McPart mcPart;
       // Lookup uses the environment-wide index, so the project name does not affect the result.
-      if(!_mcParts.TryGetValue(mcPartsName, out mcPart))
+      if(_mcParts == null || !_mcParts.TryGetValue(mcPartsName, out mcPart))
       {
         return false;
       }
