@@ -560,7 +560,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
                 foreach (var item in dataInfoList)
                 {
                     var addonInfo = projAddon.AddonInfo.Addons.Find(i => i.Name == item.AddOnName);
-                    if (string.Empty == addonInfo.Name)
+                    if (addonInfo == null || string.Empty == addonInfo.Name)
                     {
                         item.Success = false;
                         continue;
@@ -628,13 +628,13 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
                 foreach (var item in dataInfoList)
                 {
                     var addonInfo = projAddon.AddonInfo.Addons.Find(i => i.Name == item);
-                    if (string.Empty == addonInfo.Name)
+                    if (addonInfo == null || string.Empty == addonInfo.Name)
                     {
                         continue;
                     }
 
                     var addonSnapInfo = snapShot.Addons.Find(i => i.Name == item);
-                    if (addonInfo.Path != addonSnapInfo.Path)
+                    if (addonSnapInfo != null && addonInfo.Path != addonSnapInfo.Path)
                     {
                         if (string.Empty != addonInfo.Path)
                         {
