@@ -489,12 +489,12 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
                 initializeAction(informationAddOnForm);
                 informationAddOnForm.Show();
                 // An exception from either delegate is caught below. The dialog is then reset to 0
-                // and hidden, and the caller receives the iRet value at that point, which is 0 if
-                // progressFunc threw.
+                // and hidden, and the caller receives -1.
                 iRet = progressFunc(informationAddOnForm);
             }
             catch
             {
+                iRet = -1;
                 informationAddOnForm.Value = 0;
                 informationAddOnForm.Hide();
             }
