@@ -90,7 +90,8 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
             }
             catch (System.Exception)
             {
-                // 呼び出し元で例外を一箇所で からられているので何もしない
+                // 例外発生時はエラーとして扱う
+                iRet = -1;
             }
             finally
             {
