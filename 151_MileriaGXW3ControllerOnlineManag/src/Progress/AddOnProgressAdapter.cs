@@ -369,14 +369,14 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.AddOnManagement
 
                     // 値をフォーム上に反映
                     m_form.Title = m_title;
-                    // Goes through the property so the stored value is reapplied; no handle exists
-                    // yet, so only the field is set.
-                    VisibleCancelButton = m_VisibleCancel;
+                    // The stored value is set on the form directly because no handle exists yet.
+                    m_form.VisibleCancelButton = m_VisibleCancel;
                     m_form.Minimum = m_minimum;
                     m_form.Maximum = m_maximum;
                     m_form.Value = m_value;
                     m_form.ProcessName = m_processName;
                     m_form.ExecuteName = m_executeName;
+                    m_form.EnabledCancelButton = m_EnabledCancel;
 
                     // フォームの開く位置（中央） 
                     m_form.StartPosition = FormStartPosition.CenterScreen;
