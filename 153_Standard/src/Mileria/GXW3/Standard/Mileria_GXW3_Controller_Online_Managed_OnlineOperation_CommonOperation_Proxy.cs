@@ -860,7 +860,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
         /// <summary>
         /// Owned by this holder and released only when disposing is true.
         /// </summary>
-        private readonly NativeTable m_native;
+        private readonly NativeTable m_native = new NativeTable();
         private Version _instVersion;
         private Version _minAppVersion;
         private Version _maxAppVersion;
