@@ -1092,7 +1092,7 @@ namespace Mileria.GXW3.Controller.Print.Managed {
 
             if (m_pdBackupPrinterSetting != null) {
                 m_pdBackupPrinterSetting.Dispose();
-                m_pdBackupPrinterSetting = null;
+                m_pdBackupPrinterSetting = new System.Drawing.Printing.PrintDocument();
             }
 
             this.m_fHeadLeftMM = 0;
