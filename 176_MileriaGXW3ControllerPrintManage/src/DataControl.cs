@@ -71,7 +71,8 @@ namespace Mileria.GXW3.Controller.Print.Managed
 
                 return item;
             }
-            else if (blockGrid is CircuitBlockGrid || blockGrid is PouCompositeGrid)
+            else if (blockGrid is CircuitBlockGrid || blockGrid is PouCompositeGrid
+                     || (blockGrid is EndBlockGrid && 0 < m_itemsWork.Count && !(m_itemsWork.Last() is StepItem)))
             {
                 // -1 stays as the step number when no lookup succeeds, so a circuit with unknown
                 // position still produces a step item.
@@ -552,7 +553,17 @@ namespace Mileria.GXW3.Controller.Print.Managed
 
                 if (ldBlock == null)
                 {
-                    // This early return skips the restore below, so IstCells keep the 1x1 size.
+                    // The saved IstCell size is put back before this early return.
+                    if (grid is CircuitBlockGrid)
+                    {
+                        foreach (LadderCellBase cell in (grid as CircuitBlockGrid).FlatGrid.Cells.Values)
+                        {
+                            if (cell is IstCell && istDim != null)
+                            {
+                                cell.Dimension = new GridDim(istDim.ColSize, istDim.RowSize);
+                            }
+                        }
+                    }
                     return stepNo;
                 }
                 var adapterFac = new EntityAdapterFactory();
