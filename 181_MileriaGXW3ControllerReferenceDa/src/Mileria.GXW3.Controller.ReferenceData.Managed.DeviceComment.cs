@@ -176,10 +176,10 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment
     /// </summary>
     public class AccessAuthority
     {
-        private static readonly uint ReadWrite  = 0;
-        private static readonly uint WriteOnly  = 1;
-        private static readonly uint ReadOnly   = 2;
-        private static readonly uint None       = 3;
+        public static readonly uint ReadWrite  = 0;
+        public static readonly uint WriteOnly  = 1;
+        public static readonly uint ReadOnly   = 2;
+        public static readonly uint None       = 3;
     };
 
     public interface IDeviceCommentReferDataController : IService
