@@ -52,7 +52,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed
             var text = symbolPosition.Split('\t').Where(str => str.StartsWith("PI=")).FirstOrDefault();
             if (text == null)
             {
-                // An empty PI makes ParsePi return a position with Row, Column and Length all 0.
+                // An empty PI makes ParsePi return a position with Row and Column -1 and Length 0.
                 return string.Empty;
             }
 
@@ -94,6 +94,12 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed
             }
 
             MultilineTextPosition result = new MultilineTextPosition();
+            if (dic.Count == 0)
+            {
+                // アドレスが無い場合は、アドレス無しを示す-1とする
+                result.Row = -1;
+                result.Column = -1;
+            }
 
             string value = null;
 
