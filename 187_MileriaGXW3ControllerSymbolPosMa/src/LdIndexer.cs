@@ -1533,7 +1533,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             string instanceName = translater.Translate(variable);
 
             string jumpSearchWord = this.CreateJumpPos(ldBodyId, blockId, modelPos, storagePos);
-            return this.CreateGlobalLabel(instanceName, ldBodyId, jumpSearchWord, instanceName, usedType, range, this.GetAccessTypeFromUsedType(usedType), 0);
+            return this.CreateGlobalLabel(instanceName, ldBodyId, jumpSearchWord, instanceName, usedType, range, -1, this.GetAccessTypeFromUsedType(usedType));
         }
 
         /// <summary>
