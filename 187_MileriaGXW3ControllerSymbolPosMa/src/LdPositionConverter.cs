@@ -306,8 +306,9 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                 }
 
                 // 渡されたボディ要素取得。取得できなければ戻る。
+                m_bodyIdForCache = 0;
                 m_ildBody = this.GetLdBodyElement(pi);
-                // Returning here leaves m_bodyIdForCache at the old id while m_ildBody is null, so
+                // Returning here leaves m_bodyIdForCache cleared while m_ildBody is null, so
                 // the next call retries the lookup.
                 if (null == m_ildBody)
                 {
@@ -331,6 +332,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 
                 // 前回配置ブロックIDクリア
                 m_blockId = null;
+                m_ldParent = null;
             }
 
             // Any exception below, including a null m_block from GetLadderBlock, turns into an
@@ -435,7 +437,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                             int milID = locations[0].Item2[0].Number;
 
                             // ボディIDが異なる場合は、親情報を取得
-                            if (m_bodyIdForCache != pi)
+                            if (m_bodyIdForCache != pi || null == m_ldParent)
                             {
                                 // 親情報をPOUのレベルまで取得
                                 m_ldParent = m_ildBody;
