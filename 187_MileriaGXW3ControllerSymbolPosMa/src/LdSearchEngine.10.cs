@@ -221,9 +221,9 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                     // target is written before any later source is read. Enumerating the live
                     // dictionary while changing it would throw.
                     flatGrid.Cells[targetGridPos] = flatGrid.Cells[pair.Key];
-                    // The diff is recorded at the removal column offset by DiffPos with a negative
-                    // count, once for each moved cell.
-                    SetDiff(col + DiffPos.Col, row + DiffPos.Row, -colCount, ref IndexDiff);
+                    // The diff is recorded at each moved cell's own column offset by DiffPos with
+                    // a negative count, once for each moved cell.
+                    SetDiff(pair.Key.Col + DiffPos.Col, row + DiffPos.Row, -colCount, ref IndexDiff);
                 }
                 flatGrid.Cells.Remove(pair.Key);
             }
