@@ -56,6 +56,9 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 
           this.InitResultInfo( ref info );
           info.SetIstStartPos( string.Empty );
+          info.SetHideCellPosX(-1);
+          info.SetHideCellPosY(-1);
+          info.SetHideCellSide(LadderSearchDefine.HideCellSide_None);
 
           // for MIL Statementtyped PouBlock
           if ( ladderBlockGrid1 is PouCompositeGrid && (ladderBlockGrid1 as PouCompositeGrid).OutGrids.Count() != 0 )
