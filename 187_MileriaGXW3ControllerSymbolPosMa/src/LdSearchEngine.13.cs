@@ -327,9 +327,9 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
         {
             if (cell != null)
             {
-                // Here, unlike the POU check, an empty searchPosList alone does not mean "search
-                // everything". Both lists must be empty, or the position must be listed.
-                if (searchPosList.Count == 0 && errorPosList.Count == 0 || searchPosList.Contains(Tuple.Create(blockId, pos)))
+                // As in the POU check, an empty searchPosList means "search everything".
+                // Otherwise the position must be listed.
+                if (searchPosList.Count == 0 || searchPosList.Contains(Tuple.Create(blockId, pos)))
                 {
                     if (!errorPosList.Contains(Tuple.Create(blockId, pos)))
                     {
