@@ -88,7 +88,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                 if (!CaseSensitive)
                 {
                     searchValue = searchValue.ToUpper(GXW3CultureInfo.CurrentCulture);
-                    searchString.ToUpper(GXW3CultureInfo.CurrentCulture);
+                    searchString = searchString.ToUpper(GXW3CultureInfo.CurrentCulture);
                 }
 
                 if (-1 == searchString.IndexOf(' '))
@@ -105,7 +105,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                     if (-1 == resInde)
                     {
                         resultInfo.SetSearchTargetString(retArg);
-                        resPoint = retArg.IndexOf(searchString);
+                        resPoint = (CaseSensitive ? retArg : retArg.ToUpper(GXW3CultureInfo.CurrentCulture)).IndexOf(searchString);
                         // A hit must begin inside this cell's own argument; one that starts in a
                         // later argument belongs to that later cell's search. For example, with
                         // argument "D0" of length 2, a hit at 3 in "D0 K10" is dropped.
@@ -260,7 +260,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                 if (!CaseSensitive)
                 {
                     searchValue = searchValue.ToUpper(GXW3CultureInfo.CurrentCulture);
-                    searchString.ToUpper(GXW3CultureInfo.CurrentCulture);
+                    searchString = searchString.ToUpper(GXW3CultureInfo.CurrentCulture);
                 }
                 if (-1 == searchString.IndexOf(' '))
                 {
@@ -271,7 +271,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                     if (-1 == resInde)
                     {
                         resultInfo.SetSearchTargetString(retArg);
-                        resPoint = retArg.IndexOf(searchString);
+                        resPoint = (CaseSensitive ? retArg : retArg.ToUpper(GXW3CultureInfo.CurrentCulture)).IndexOf(searchString);
                         if (resPoint >= searchValue.Length)
                         {
                             resPoint = -1;
@@ -664,6 +664,8 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                         m_currentSectionStatementNumInProject = this.GetSectionStatementNumInProject();
                     }
 
+                    bool oldTitleRemoved = false;
+                    int savedStatementNum = m_currentSectionStatementNumInProject;
                     // セクション名称の検査(既存セクション名称リストを調査)
                     if (myCell.Text.StartsWith("[Title]"))
                     {
@@ -671,6 +673,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                         // The old title is removed and uncounted before the new text is checked,
                         // so replacing one title with another does not count against the limits
                         // twice.
+                        oldTitleRemoved = m_sectionstatementList.Contains(myCell.Text);
                         m_sectionstatementList.Remove(myCell.Text);
                         // デクリメント前にチェックしておく
                         if (-1 != m_currentSectionStatementNumInProject)
@@ -689,6 +692,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                             resultInfo.SetErrorDescription(this.m_erroMsg_SectionStatement_in_SFC);
                             resultInfo.SetNotFound(true);
                             resultInfo.SetStartIndex(errStIndex);
+                            RestoreOldSectionTitle(myCell.Text, oldTitleRemoved, savedStatementNum);
                             return;
                         }
 
@@ -699,6 +703,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                             resultInfo.SetErrorDescription(string.Format(this.m_errMsg_Over_Max_Statement_In_Pou, MaxSectionStatementInPou));
                             resultInfo.SetNotFound(true);
                             resultInfo.SetStartIndex(errStIndex);
+                            RestoreOldSectionTitle(myCell.Text, oldTitleRemoved, savedStatementNum);
                             return;
                         }
                         // セクション名称無しの場合はエラー
@@ -708,6 +713,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                             resultInfo.SetErrorDescription(this.m_errMsg_None_SectionStatement_Name);
                             resultInfo.SetNotFound(true);
                             resultInfo.SetStartIndex(errStIndex);
+                            RestoreOldSectionTitle(myCell.Text, oldTitleRemoved, savedStatementNum);
                             return;
                         }
                         // セクション名称に改行が含まれる場合はエラー
@@ -717,6 +723,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                             resultInfo.SetErrorDescription(this.m_errMsg_None_SectionStatement_in_CRLF);
                             resultInfo.SetNotFound(true);
                             resultInfo.SetStartIndex(errStIndex);
+                            RestoreOldSectionTitle(myCell.Text, oldTitleRemoved, savedStatementNum);
                             return;
                         }
                         // プロジェクトの累計を超る場合はエラー
@@ -726,12 +733,14 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                             resultInfo.SetErrorDescription(string.Format(this.m_errMsg_Over_Max_Statement_In_Project, MaxSectionStatementInProject));
                             resultInfo.SetNotFound(true);
                             resultInfo.SetStartIndex(errStIndex);
+                            RestoreOldSectionTitle(myCell.Text, oldTitleRemoved, savedStatementNum);
                             return;
                         }
                         // セクション名称が最大文字数を超える場合はエラー
                         if (!CheckSectionStatementMaxLength(statementArg, resultInfo))
                         {
                             resultInfo.SetStartIndex(errStIndex);
+                            RestoreOldSectionTitle(myCell.Text, oldTitleRemoved, savedStatementNum);
                             return;
                         }
                         // The new title is registered only after it has passed every check, so the
@@ -752,6 +761,15 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                     }
                 }
             }
+        }
+
+        private void RestoreOldSectionTitle(string oldTitle, bool removed, int savedNum)
+        {
+            if (removed)
+            {
+                m_sectionstatementList.Add(oldTitle);
+            }
+            m_currentSectionStatementNumInProject = savedNum;
         }
 
         /// <summary>
