@@ -974,7 +974,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
 			if ((targetLength == searchStringLength)
 				&& (startIndex == searchStringLength))
 			{
-				searchIndex = cmpInfo.IndexOf(target, oldString, startIndex, compOptions);
+				searchIndex = cmpInfo.IndexOf(target, oldString, 0, compOptions);
 				if (searchIndex == 0)
 				{
 					target = newString;
