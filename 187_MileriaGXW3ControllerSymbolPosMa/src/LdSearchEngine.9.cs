@@ -37,6 +37,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             // The current search direction is saved here and restored in the finally block,
             // because the replace loop below forces it to forward.
             int backup = base.SearchDirection;
+            bool inTransaction = false;
             if (null == results)
             {
                 return;
@@ -60,6 +61,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                 // Block updates are grouped into one event transaction, closed after every changed
                 // block has been written back.
                 iLdBody.GetLadderStorage().BeginEventTransaction();
+                inTransaction = true;
 
                 Dictionary<Id, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LadderBlock> replacedBlock = new Dictionary<Id, Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.LadderBlock>();
 
@@ -258,6 +260,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                 }
                 // Indexing runs after the transaction ends, so it sees the updated blocks.
                 iLdBody.GetLadderStorage().EndEventTransaction();
+                inTransaction = false;
 
                 if (Indexer_Remake_count > replacedBlock.Count)
                 {
@@ -292,6 +295,10 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
             }
             finally
             {
+                if (inTransaction)
+                {
+                    iLdBody.GetLadderStorage().EndEventTransaction();
+                }
                 // iLdBody is null here when PreReplace failed before filling it.
                 if (null != iLdBody)
                 {
