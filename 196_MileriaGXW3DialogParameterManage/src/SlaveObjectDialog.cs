@@ -174,7 +174,16 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.SlaveObjectDialog
             if (DialogResult.OK == rslt)
             {
                 string szFilePath = saveFileDialog.FileName;
-                CreateCSV(szFilePath);
+                try
+                {
+                    CreateCSV(szFilePath);
+                }
+                catch (System.Exception)
+                {
+                    String szMsg = m_stringTable.GetString(StringID.IDS_ERRMSG_SLAVEOBJECT_EXCEPTION);
+                    String szCaption = m_stringTable.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME);
+                    MessageBox.Show(szMsg, szCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
             }
             this.Activate();
         }
