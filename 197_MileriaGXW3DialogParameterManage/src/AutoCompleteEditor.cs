@@ -345,9 +345,8 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.TargetRefDialog
 
                 if (match.Success)
                 {
-                    // Group 1 does not exist in this pattern, so its value is an empty string and
-                    // the right-hand text is not kept.
-                    restRightCanidate = match.Groups[1].Value;
+                    // The right-hand text is kept from the first delimiter onward.
+                    restRightCanidate = restRightCanidate.Substring(match.Index);
                 }
                 else
                 {
