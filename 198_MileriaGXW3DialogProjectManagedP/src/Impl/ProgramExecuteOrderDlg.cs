@@ -922,7 +922,7 @@ namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Impl
 
                 //移動したデータ行を選択しておく
                 dgvProgramExecuteOrder.CurrentCell =
-                    dgvProgramExecuteOrder[dgvProgramExecuteOrder.CurrentCell.ColumnIndex,
+                    dgvProgramExecuteOrder[(null != dgvProgramExecuteOrder.CurrentCell) ? dgvProgramExecuteOrder.CurrentCell.ColumnIndex : DATACOL_ORDER,
                     targetRow];
 
                 //移動先行を一つ下にずらす
