@@ -640,10 +640,10 @@ namespace Mileria.GXW3.Dialog.Project.Managed.ProgramExecuteOrderDlg.Impl
             var rowIndex = dgvProgramExecuteOrder.Rows.Count - 1;
             // Every cell of the total row is painted in the header color, so it reads as a footer
             // and not as a program row.
-            dgvProgramExecuteOrder.Rows[rowIndex].Cells.AsParallel().Cast<DataGridViewCell>().ForAll(elem => 
+            foreach (DataGridViewCell elem in dgvProgramExecuteOrder.Rows[rowIndex].Cells)
             {
                 elem.Style.BackColor = this.COLOR_HEADER;
-            });
+            }
             // The "Total" label goes into column index 4, which is also the phase column, just to
             // the left of the timing columns.
             this.DataTable.Rows[rowIndex][DATACOL_TOTAL] = StringTable.GetString(GXW3StringID.IDS_PROGRAMEXECUTEORDER_TOTAL);
