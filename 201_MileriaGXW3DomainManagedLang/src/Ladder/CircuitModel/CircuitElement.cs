@@ -192,6 +192,17 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel
             Text = p;
         }
 
+        public override int GetHashCode()
+        {
+            return Text == null ? 0 : Text.GetHashCode();
+        }
+
+        public override bool Equals(object obj)
+        {
+            CircuitElementStringArg cesarg = obj as CircuitElementStringArg;
+            return (cesarg != null && String.Equals(Text, cesarg.Text));
+        }
+
         public override string ToString()
         {
             return "s(" + Text + ")";
