@@ -80,12 +80,14 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid
         /// Same search as the three-argument overload, but it handles a branch that holds an
         /// UndefinedLabel while the caller passes a Label. In that case the Label is first replaced
         /// by an UndefinedLabel carrying its database name, so the two compare by name. The
-        /// replaced label is then kept for the rest of the scan.
+        /// replacement applies only to the branch being compared.
         /// </summary>
         public AndCircuitCompositeNode GetInChild(Variable label, string szRootName, uint uiArgNo, AbstractLabelDatabase db)
         {
+            Variable origLabel = label;
             foreach (LadderTreeNode ch in Children)
             {
+                label = origLabel;
                 if (ch is AndCircuitCompositeNode)
                 {
                     AndCircuitCompositeNode ac = ch as AndCircuitCompositeNode;
@@ -183,9 +185,11 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel.Grid
         public AndCircuitCompositeNode GetOutChild(Variable label, string szRootName, uint uiArgNo, AbstractLabelDatabase db)
         {
             bool bFunEnd = false;     // ファンクションで閉じているかどうか
+            Variable origLabel = label;
 
             foreach (LadderTreeNode ch in Children)
             {
+                label = origLabel;
                 if (ch is FunctionBlockNode || ch is FunctionNode)
                 {
                     bFunEnd = true;
