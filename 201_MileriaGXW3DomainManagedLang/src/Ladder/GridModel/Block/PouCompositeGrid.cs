@@ -381,7 +381,7 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block
 			int inGridIndex = 0;
 			int ioGridIndex = 0;
 
-			foreach( ArgGrid currentArg in RawInGrids )
+			foreach( ArgGrid currentArg in InGrids )
 			{
 				if( accRow + currentArg.Dimension.RowSize > reqPos.Row ) {
 					if( currentArg is CircuitBlockArgGrid ) {
@@ -841,7 +841,9 @@ namespace Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block
 							}
 						} 
 					}
-					noteRowList.Add( false );
+					if( noteRowList.Count == j ) {
+						noteRowList.Add( false );
+					}
 				}
 			}
 
