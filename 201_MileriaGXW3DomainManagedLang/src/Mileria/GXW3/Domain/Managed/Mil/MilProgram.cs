@@ -32,9 +32,16 @@ namespace Mileria.GXW3.Domain.Managed.Mil
         /// <returns>HashCode</returns>
         public override int GetHashCode()
         {
-            // This is the hash of the list instance, not of its contents. Two sequences that are
-            // equal by Equals can therefore hash differently.
-            return Elements.GetHashCode();
+            // The hash is built from the elements in order, consistent with Equals.
+            unchecked
+            {
+                int hash = 17;
+                foreach (var e in Elements)
+                {
+                    hash = hash * 31 + (e?.GetHashCode() ?? 0);
+                }
+                return hash;
+            }
         }
 
         /// <summary>
@@ -240,9 +247,16 @@ namespace Mileria.GXW3.Domain.Managed.Mil
         /// <returns>HashCode</returns>
         public override int GetHashCode()
         {
-            // This is the hash of the list instance, so equal commands usually hash differently.
-            // These commands are not reliable as hash keys.
-            return Args.GetHashCode();
+            // The hash is built from the arguments in order, consistent with Equals.
+            unchecked
+            {
+                int hash = 17;
+                foreach (var a in Args)
+                {
+                    hash = hash * 31 + (a?.GetHashCode() ?? 0);
+                }
+                return hash;
+            }
         }
 
         /// <summary>
