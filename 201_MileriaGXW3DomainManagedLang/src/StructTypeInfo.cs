@@ -28,5 +28,23 @@ namespace Mileria.GXW3.Domain.Managed.Lang
             // With no range the type has zero dimensions, so IsArray returns false.
             this.StructId = structId;
         }
+
+        /// <summary>
+        /// equals, also comparing struct id.
+        /// </summary>
+        /// <param name="obj"></param>
+        /// <returns></returns>
+        public override bool Equals(object obj) {
+            StructTypeInfo other = obj as StructTypeInfo;
+            return other != null && base.Equals(obj) && object.Equals(this.StructId, other.StructId);
+        }
+
+        /// <summary>
+        /// hash code.
+        /// </summary>
+        /// <returns></returns>
+        public override int GetHashCode() {
+            return base.GetHashCode();
+        }
     }
 }

@@ -19,8 +19,8 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         public SystemStructTypeInfo(Id structId, VariableType type, IndexRange[] range = null)
             : base(structId, range)
         {
-            // Equality comes from TypeInfo, which compares only Type and dimensions. StructId and
-            // SystemStructType are not part of it.
+            // Equality comes from StructTypeInfo, which compares Type, dimensions and StructId.
+            // SystemStructType is not part of it.
             this.SystemStructType = type;
         }
     }
