@@ -187,6 +187,46 @@ namespace LadderEditor.Tests
             });
         }
 
+        static PlatformAdapter AdapterOf(LDEditorGridControl grid)
+        {
+            var model = grid.GetType().GetProperty("EditorGridModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
+            return (PlatformAdapter)model.GetType().GetProperty("PlatformAdapter").GetValue(model);
+        }
+
+        static object Call(object target, string name, params object[] args)
+        {
+            try
+            {
+                return target.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        /// <summary>
+        /// Blocks handed to the view model in any order load from the topmost one down: given the
+        /// second circuit before the first, the two circuits load, not the second and END.
+        /// </summary>
+        [Fact]
+        public void NewBlocksLoadFromTheTopmostOne()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                var model = grid.GetType().GetProperty("EditorGridModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
+                var viewModel = model.GetType().GetMethod("GetLadderViewModel").Invoke(model, new[] { grid.GetType().GetProperty("LDEditorGridControlID", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid) });
+                List<Id> blocks;
+                using (var provider = new EntityProvider())
+                {
+                    var body = (ILdBody)provider.FindRoot("Project").FindFirstDescendant(Types.LdBody);
+                    blocks = body.GetBlockItemsList(0, 10, SearchDirection.Forward, true, null).Select(b => b.Id).ToList();
+                }
+                var loaded = (List<Id>)Call(viewModel, "LoadNewLadderBlock", new List<Id> { blocks[1], blocks[0] });
+                Assert.Equal(new[] { blocks[0], blocks[1] }, loaded);
+            });
+        }
+
         static bool Dark(Color c) => c.R + c.G + c.B < 200;
 
         /// <summary>
