@@ -227,6 +227,16 @@ namespace LadderEditor.Tests
             });
         }
 
+        /// <summary>
+        /// The bit check of a continuous paste's next device passes a device the checker finds no
+        /// error in.
+        /// </summary>
+        [Fact]
+        public void ADeviceWithoutCheckErrorPassesTheBitCheck()
+        {
+            WithEditorOverAnFbBody(grid => Assert.True((bool)Call(AdapterOf(grid), "IsDeviceBitInRange", "D1")));
+        }
+
         static bool Dark(Color c) => c.R + c.G + c.B < 200;
 
         /// <summary>
