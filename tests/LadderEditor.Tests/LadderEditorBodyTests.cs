@@ -237,6 +237,28 @@ namespace LadderEditor.Tests
             WithEditorOverAnFbBody(grid => Assert.True((bool)Call(AdapterOf(grid), "IsDeviceBitInRange", "D1")));
         }
 
+        /// <summary>
+        /// A string label monitored through its device D0 over 3 words gives one one-word (INT)
+        /// entry per word, each one nest level deeper with its own one-element nest list.
+        /// </summary>
+        [Fact]
+        public void AMonitoredStringGivesOneWordEntryPerWord()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                var label = new Mileria.GXW3.Controller.Monitor.Managed.STDYNAMIC_LABEL_INFOEX { szName = "D0", stNestElement = new List<Mileria.GXW3.Controller.Monitor.Managed.STDEVICESTRUCTURE_INFO>() };
+                var value = new MonitorValue { VisualVariableType = VariableType.STRING, AddressLength = 6 };
+                var entries = (List<Mileria.GXW3.Controller.Monitor.Managed.STDYNAMIC_LABEL_INFOEX>)Call(AdapterOf(grid), "GetShiftedStDynamicLabelInfoEXForString", label, value, new List<uint> { 0 });
+                Assert.Equal(new[] { "D0", "D1", "D2" }, entries.Select(e => e.szName));
+                Assert.All(entries, e =>
+                {
+                    Assert.Equal(2u, e.ulDataType);
+                    Assert.Equal(1, e.lNest);
+                    Assert.Single(e.stNestElement);
+                });
+            });
+        }
+
         static bool Dark(Color c) => c.R + c.G + c.B < 200;
 
         /// <summary>
