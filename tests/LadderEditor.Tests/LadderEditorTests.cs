@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Mileria.GXW3.WorkWindow.Program.Ladder.Plugin;
 using Xunit;
@@ -53,6 +55,43 @@ namespace LadderEditor.Tests
         {
             Exception e = Assert.ThrowsAny<Exception>(() => Split("$MOV \"A B D0"));
             Assert.Equal("LDApplicationException", e.GetType().Name);
+        }
+
+        // The instruction edit dialog's argument list, rebuilt after another instruction is picked:
+        // the argument table of an instruction also lists argument 0 (the instruction area), and
+        // each argument row keeps the device typed on its own row before.
+        [Fact]
+        public void ArgumentRowsKeepTheirDevicesWhenTheInstructionChanges()
+        {
+            Func<string, Type> editorType = name => Type.GetType("Mileria.GXW3.WorkWindow.Program.Ladder.Editor." + name + ", Mileria.GXW3.WorkWindow.Program.Ladder.Editor", true);
+            Type formType = editorType("View.Dialog.Forms.CircuitEditBase");
+            Type argType = editorType("Model.CommandArgument");
+            Type rowType = editorType("View.Dialog.Forms.Parts.ArgEditControl+ArgEditData");
+
+            object form = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(formType);
+            FieldInfo cells = formType.GetField("m_dyArgumentData", BindingFlags.Instance | BindingFlags.NonPublic);
+            cells.SetValue(form, Activator.CreateInstance(cells.FieldType));
+
+            var table = Activator.CreateInstance(typeof(HashSet<>).MakeGenericType(argType));
+            foreach (int number in new[] { 0, 1, 2 })
+            {
+                object arg = Activator.CreateInstance(argType);
+                argType.GetProperty("ArgNumber", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(arg, number);
+                argType.GetProperty("DataKind", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(arg, "ANY16");
+                table.GetType().GetMethod("Add").Invoke(table, new[] { arg });
+            }
+            var before = new System.Collections.ArrayList();
+            foreach (string device in new[] { "D0", "D1" })
+            {
+                object row = Activator.CreateInstance(rowType);
+                rowType.GetProperty("DeviceLabel").SetValue(row, device);
+                before.Add(row);
+            }
+
+            MethodInfo rebuild = formType.GetMethod("GetArgumentData", BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new[] { typeof(System.Collections.ArrayList), table.GetType() }, null);
+            var after = (System.Collections.ArrayList)rebuild.Invoke(form, new[] { before, table });
+            Assert.Equal(new[] { "D0", "D1" }, after.Cast<object>().Select(row => (string)rowType.GetProperty("DeviceLabel").GetValue(row)));
         }
 
         // A paste row in a block of 10 rows: rows 0-9 are the first block height, 30-39 the fourth.
