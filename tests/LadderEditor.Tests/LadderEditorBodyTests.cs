@@ -259,6 +259,45 @@ namespace LadderEditor.Tests
             });
         }
 
+        /// <summary>
+        /// Switching the editor to monitor write mode asks first; the confirmation dismissed with
+        /// Escape (its only way to cancel) leaves the body in the mode it was in.
+        /// </summary>
+        [Fact]
+        public void CancelledMonitorWriteConfirmationKeepsTheMode()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                var model = grid.GetType().GetProperty("EditorGridModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
+                var adapter = (PlatformAdapter)model.GetType().GetProperty("PlatformAdapter").GetValue(model);
+                var getMode = typeof(PlatformAdapter).GetMethod("GetPrgMode", BindingFlags.NonPublic | BindingFlags.Instance);
+                ulong bodyId;
+                using (var provider = new EntityProvider())
+                {
+                    bodyId = provider.FindRoot("Project").FindFirstDescendant(Types.LdBody).Id;
+                }
+                object before = getMode.Invoke(adapter, new object[] { bodyId });
+                var shown = new List<string>();
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                        {
+                            shown.Add(form.GetType().Name);
+                            form.DialogResult = DialogResult.Cancel;
+                        }
+                    };
+                    timer.Start();
+                    var editor = grid.Parent;
+                    while (!(editor is LDEditorControl)) editor = editor.Parent;
+                    ((LDEditorControl)editor).DoCommand(Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.COMMAND_TYPE.CHANGE_MONWRITE_MODE_COMMAND);
+                }
+                Assert.Equal(new[] { "MonitorWriteModeChangeConfirmForm" }, shown);
+                Assert.Equal(before, getMode.Invoke(adapter, new object[] { bodyId }));
+            });
+        }
+
         static bool Dark(Color c) => c.R + c.G + c.B < 200;
 
         /// <summary>
