@@ -322,5 +322,27 @@ namespace LadderEditor.Tests
                 }
             });
         }
+
+        static Point ContactCell(LDEditorGridControl grid)
+        {
+            var cells = from r in Enumerable.Range(1, grid.RowCount) from c in Enumerable.Range(1, grid.ColCount) select new Point(c, r);
+            return cells.First(p => grid[p.Y, p.X].CellValue is SingleCellElementViewCell);
+        }
+
+        /// <summary>
+        /// A whole-row selection hands the cells of its rows on (to device registration and the
+        /// drag's parts format), as a cell selection does.
+        /// </summary>
+        [Fact]
+        public void AWholeRowSelectionYieldsTheCellsOfItsRow()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                int row = ContactCell(grid).Y;
+                var list = (System.Collections.IList)typeof(LDEditorGridControl).GetMethod("GetSelectedViewList", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { GridRangeInfo.Rows(row, row) });
+                Assert.Contains(list.Cast<object>(), v => v is SingleCellElementViewCell);
+            });
+        }
     }
 }
