@@ -344,5 +344,26 @@ namespace LadderEditor.Tests
                 Assert.Contains(list.Cast<object>(), v => v is SingleCellElementViewCell);
             });
         }
+
+        /// <summary>
+        /// An FB that is deleted and then created again (as an undo does) is connected to the
+        /// editor again.
+        /// </summary>
+        [Fact]
+        public void AnFbDeletedAndCreatedAgainIsConnectedAgain()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                var control = (LDEditorControl)grid.Parent.Parent;
+                IElement fb;
+                using (var provider = new EntityProvider())
+                {
+                    fb = provider.FindRoot("Project").FindFirstDescendant(Types.FbPou);
+                }
+                control.OnFbFunCreated(fb, null);
+                Assert.True(control.OnFbFunDeleted(fb, null));
+                Assert.True(control.OnFbFunCreated(fb, null));
+            });
+        }
     }
 }
