@@ -365,5 +365,22 @@ namespace LadderEditor.Tests
                 Assert.True(control.OnFbFunCreated(fb, null));
             });
         }
+
+        /// <summary>
+        /// The wave monitor command on a contact does not throw when no wave monitor service is
+        /// there to take the entries.
+        /// </summary>
+        [Fact]
+        public void WaveMonitorCommandWithoutTheServiceDoesNotThrow()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                Point contact = ContactCell(grid);
+                grid.CurrentCell.MoveTo(contact.Y, contact.X);
+                Type commandType = Type.GetType("Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.COMMAND_TYPE, Mileria.GXW3.WorkWindow.Program.Ladder.Editor", true);
+                MethodInfo doCommand = typeof(LDEditorGridControl).GetMethod("DoCommand", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { commandType }, null);
+                doCommand.Invoke(grid, new[] { Enum.Parse(commandType, "WAVEMONITOR_COMMAND") });
+            });
+        }
     }
 }
