@@ -298,6 +298,25 @@ namespace LadderEditor.Tests
             });
         }
 
+        /// <summary>
+        /// Enter on a contact in circuit mode, the mode the editor opens in, asks for the circuit
+        /// input dialog.
+        /// </summary>
+        [Fact]
+        public void EnterOnAContactInCircuitModeAsksForTheCircuitDialog()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                var cells = from r in Enumerable.Range(1, grid.RowCount) from c in Enumerable.Range(1, grid.ColCount) select new Point(c, r);
+                Point contact = cells.First(p => grid[p.Y, p.X].CellValue is SingleCellElementViewCell);
+                grid.CurrentCell.MoveTo(contact.Y, contact.X);
+                object info = typeof(LDEditorGridControl).GetMethod("GetOtherKeyCommandInfo", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new KeyEventArgs(Keys.Return) });
+                Assert.NotNull(info);
+                Assert.Equal("Show_Circuit_Dialog_Command", info.GetType().GetProperty("CommandType").GetValue(info).ToString());
+            });
+        }
+
         static bool Dark(Color c) => c.R + c.G + c.B < 200;
 
         /// <summary>
