@@ -104,5 +104,15 @@ namespace LadderEditor.Tests
             Assert.Equal(1, count.Invoke(paste, new object[] { new Mileria.GXW3.Domain.Managed.Grid.GridPos(1, 9), 10 }));
             Assert.Equal(4, count.Invoke(paste, new object[] { new Mileria.GXW3.Domain.Managed.Grid.GridPos(1, 35), 10 }));
         }
+
+        // A 64-bit structured member (not read as a bit) is monitored as a 64-bit device, so its
+        // upper half is read too.
+        [Fact]
+        public void A64BitStructuredMemberIsMonitoredAsAQuadWord()
+        {
+            Type type = Type.GetType("Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Utility.MonitorValueUtility, Mileria.GXW3.WorkWindow.Program.Ladder.Editor", true);
+            MethodInfo kind = type.GetMethod("VariableTypeToDeviceKind", BindingFlags.Static | BindingFlags.NonPublic);
+            Assert.Equal("QWORD", kind.Invoke(null, new object[] { Mileria.GXW3.Domain.Managed.Lang.VariableType.FX5_INT_BIT64_ST_64, false }).ToString());
+        }
     }
 }
