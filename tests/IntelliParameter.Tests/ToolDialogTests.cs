@@ -72,6 +72,24 @@ namespace IntelliParameter.Tests
         }
 
         [Fact]
+        public void MCodeCommentEditorSetsTheCodeOfTheLastSection()
+        {
+            using (MCodeCommentEditorFXV dlg = new MCodeCommentEditorFXV())
+            {
+                // Section 2 of two: its selection (1) allows a code, and Set writes the chosen code there.
+                Assert.True(dlg.Initialize(Input("P_TOPXY", "0010", "UnitName", "FX5-40SSC", "MCode", "1,2", "MCodeComment", "clamp,release",
+                    "SelectData", "0,1", "SelectMCode", "0,0", "P_SECTION_NUM", "2")));
+                dlg.Show();
+                Application.DoEvents();
+                Field<C1FlexGrid>(dlg, "mainGrid").Select(2, 1);
+                Assert.True(Field<Button>(dlg, "setButton").Enabled);
+                Field<Button>(dlg, "setButton").PerformClick();
+
+                Assert.Equal(new[] { "0", "2" }, dlg.GetOutputData()["SelectMCode"].ToArray());
+            }
+        }
+
+        [Fact]
         public void EIPCTStartsTheToolItsRegistryEntryNames()
         {
             // Mono keeps the registry in files: a folder of this test's own. The tool's file name
