@@ -117,6 +117,41 @@ namespace Comparison.Tests
             }
         }
 
+        // An FB file whose ladder differs is listed as different, as a program file is.
+        [Fact]
+        public void RunListsTheDifferingFbFile()
+        {
+            using (var provider = new EntityProvider())
+            {
+                IElement open = provider.FindRoot("Project");
+                bool created = open == null;
+                if (created) open = provider.CreateRoot("", Path.GetTempPath(), "Project");
+                IElement options = provider.CreateElement(OptionTypes.OptionFolder, "Option", open);
+                provider.CreateElement(OptionTypes.CommonOption, "Common", options);
+                try
+                {
+                    foreach (var side in new[] { Tuple.Create("RunFbSrc", "OUT Y0"), Tuple.Create("RunFbDst", "OUT Y1") })
+                    {
+                        IElement root = provider.CreateRoot("", Path.GetTempPath(), side.Item1);
+                        IElement file = provider.CreateElement(ProjectTypes.FbFile, "FB1", root);
+                        IElement pou = provider.CreateElement(ProjectTypes.FbPou, "FB1", file);
+                        LadderComparerTests.Body(provider, pou, "FB1", "LD X0", side.Item2);
+                    }
+
+                    ulong passId = new ComparisonController().Execute("RunFbSrc", "RunFbDst");
+                    var pass = (IWorkWindowPass)provider.FindElement(passId);
+                    IListType rows = ((IListResult)provider.FindElement(pass.EntryId)).ResultList;
+                    Assert.Equal(1, rows.GetCount());
+                    Assert.Equal(new[] { "FB1", "0" }, new[] { rows.At(0)["DstDataName"], rows.At(0)["ResultStatus"] });
+                }
+                finally
+                {
+                    IElement remove = created ? open : options;
+                    provider.DeleteElement(ref remove);
+                }
+            }
+        }
+
         // A destination project that is not open makes no run: no pass, no result.
         [Fact]
         public void RunWithoutTheDestinationProjectMakesNoResult()
