@@ -3,11 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder;
+using Mileria.GXW3.Controller.Converter.Managed.FrontEnd.Ladder.Forward;
 using Mileria.GXW3.Domain.Managed.Grid;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.CircuitModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell;
+using Mileria.GXW3.Domain.Managed.Lang.Ladder.TreeModel;
 using Mileria.GXW3.Domain.Managed.Mil;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
@@ -209,6 +211,32 @@ namespace Converter.Tests
 
                 Assert.Equal(new[] { end }, StoredMil(body).Select(b => b.BlockId).ToArray());
                 Assert.Null(frontEnd.GetMilStorage(body.Id));
+            }
+        }
+
+        // Two rungs side by side in one block, the lower one an output straight off the bus with
+        // pointer P0 on its row: the block reads as two rung blocks, the pointer on the second.
+        [Fact]
+        public void PointerOnRungOfALoneOutputGoesToItsBlock()
+        {
+            using (var provider = new EntityProvider())
+            {
+                ulong body = Body(provider);
+                var grid = new CircuitBlockGrid(new GuidId(), 3);
+                grid.SetCell(new GridPos(1, 0), new SingleCellElementCell(Element(Contact("a"), DeviceSymbol.X, 0)));
+                grid.SetCell(new GridPos(2, 0), new SingleCellElementCell(Element(new CircuitElementCoilOperatorArg("OUT", MilCondType.Always, new MilArgSpec(VariableType.ANY_BOOL, -1, MilArgType.D)), DeviceSymbol.Y, 0)));
+                var p0 = new Pointer(new Device(DeviceSymbol.P, 0));
+                grid.SetCell(new GridPos(0, 1), new PointerCell(p0));
+                grid.SetCell(new GridPos(1, 1), new HLineCell());
+                grid.SetCell(new GridPos(2, 1), new SingleCellElementCell(Element(new CircuitElementCoilOperatorArg("OUT", MilCondType.Always, new MilArgSpec(VariableType.ANY_BOOL, -1, MilArgType.D)), DeviceSymbol.Y, 1)));
+                var pad = new PlatformAdapter(body, new Mileria.GXW3.Utility.Managed.Storage.Base.EntityAdapterFactory(), "Project");
+
+                var tree = new GridToTreeTranslator(pad).Translate(grid) as Circuit;
+
+                Assert.NotNull(tree);
+                Assert.Equal(2, tree.Children.Count);
+                Assert.Null((tree.Children[0] as CircuitBlockNode).CircuitBlock.Pointer);
+                Assert.Same(p0, (tree.Children[1] as CircuitBlockNode).CircuitBlock.Pointer);
             }
         }
 
