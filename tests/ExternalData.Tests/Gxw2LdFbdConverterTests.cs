@@ -112,6 +112,19 @@ namespace ExternalData.Tests
         }
 
         [Fact]
+        public void InstructionTableRenamesTheInstruction()
+        {
+            // GXW2's LOADR is GXW3's ERREAD.
+            string xml = Pou("<block localId='0' width='4' height='4' typeName='LOADR'><position x='2' y='0'/>"
+                + "<inputVariables/><outputVariables><variable formalParameter='ENO'><connectionPointOut><relPosition x='4' y='2'/></connectionPointOut></variable></outputVariables>"
+                + "</block>", 4, "");
+
+            Assert.True(new Gxw2LdFbdPouBodyConverter().ConvertPouBody(ref xml, 1));
+
+            Assert.Equal("ERREAD", (string)XElement.Parse(xml).Element("LD").Element("block").Attribute("typeName"));
+        }
+
+        [Fact]
         public void GidImportRenamesChangedFunctionsAndRecordsThem()
         {
             string xml = Pou("<block localId='0' width='4' height='4' typeName='ROR'><position x='2' y='0'/>"
