@@ -59,6 +59,33 @@ namespace AutoComplete.Tests
                 Assert.True(created);
             }
         }
+
+        // 147: after the list of all programs' labels was asked for, asking again for a program's
+        // own labels gives that program's labels only.
+        [Fact]
+        public void ProgramsOwnLabelsFollowTheListOfAllLabels()
+        {
+            using (var provider = new EntityProvider())
+            {
+                IElement local = BuildProgram(provider);
+                IElement project = (IElement)provider.FindRoot("Project");
+                IElement programs = provider.CreateElement(ProjectTypes.ProgramFolder, "Program", project);
+                provider.CreateElement(ProjectTypes.FbFunFolder, "FB/FUN", project);
+                provider.CreateElement(ProjectTypes.StructureFolder, "Structure", project);
+                IElement sub = provider.CreateElement(ProjectTypes.LocalLabel, "SUB_LOCAL", provider.CreateElement(ProjectTypes.PrgPou, "SUB", programs));
+                ((ILabelBase)sub).AddNewRowToLast(VARTYPE_GROUP.V_SIMPLE, ClassTypeID.Var, (int)DataType.VarType_Bool, "MOTOR_STOP", "", "");
+                IAutoCompleteController controller;
+                Assert.True(new ServiceProvider().ProvideService(out controller));
+
+                controller.CreateData(AutoCompleteDataType.LocalLabel, null, local.Id);
+                controller.CreateData(AutoCompleteDataType.LocalLabel, null, null);
+                controller.CreateData(AutoCompleteDataType.LocalLabel, null, local.Id);
+                bool created = false;
+                List<string> names = controller.PrepareDataForOpenIF(AutoCompleteDataType.LocalLabel, null, null, "motor", false, ref created);
+
+                Assert.Equal(new[] { "MOTOR_ON", "MOTOR_SPEED" }, names);
+            }
+        }
     }
 
     public class AutoCompleteDialogTests
