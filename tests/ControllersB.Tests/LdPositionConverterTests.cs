@@ -121,5 +121,24 @@ namespace ControllersB.Tests
                 Assert.Equal(string.Empty, converter.Convert(JumpInfoTransrator.ToJumpInfoForIndexer(pou, block.Id, new GridPos(1, 0), 1.0)));
             }
         }
+
+        // A position outside any ladder body between two positions of the same body does not
+        // leave the body closed: the second one shows its step again.
+        [Fact]
+        public void ConverterShowsTheStepAgainAfterAPositionOutsideALadderBody()
+        {
+            IPositionConverter converter = Converter();
+            using (var provider = new EntityProvider())
+            {
+                LadderBlock first = ContactBlock(true);
+                LadderBlock second = ContactBlock(true);
+                ulong body = Body(provider, first, second);
+                ulong pou = provider.FindElement(body).Parent.Id;
+
+                Assert.Equal("IDS_SYMBOLPOS_LD_DISPLAY_POS", converter.Convert(JumpInfoTransrator.ToJumpInfoForIndexer(body, first.Id, new GridPos(1, 0), 1.0)));
+                Assert.Equal(string.Empty, converter.Convert(JumpInfoTransrator.ToJumpInfoForIndexer(pou, first.Id, new GridPos(1, 0), 1.0)));
+                Assert.Equal("IDS_SYMBOLPOS_LD_DISPLAY_POS", converter.Convert(JumpInfoTransrator.ToJumpInfoForIndexer(body, second.Id, new GridPos(1, 0), 2.0)));
+            }
+        }
     }
 }
