@@ -242,8 +242,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 				var selection = ldeGridCtrl.Selections.Ranges;
 				foreach (Syncfusion.Windows.Forms.Grid.GridRangeInfo range in selection)
 				{
-					// Loads from the row above the range through one row past it: Top 5, Bottom 7
-					// loads rows 4 to 8, a count of 7 - 5 + 2 = 4.
+					// Loads the range's rows through one row past it: Top 5, Bottom 7 (model rows 4
+					// to 6, after the header row) loads model rows 4 to 7, a count of 7 - 5 + 2 = 4.
 					viewModel.LoadLadderBlock(range.Top - 1, range.Bottom - range.Top + 2, Model.GridModel.GridModelCommon.Direction.DOWN, false);
 					Domain.Managed.Lang.Id blockIdStart = viewModel.GetLadderBlockID(range.Top - Common.LadderEditorDefine.ROW_OFFSET);
 					double laddarPositionStart = viewModel.LadderModel.GetStoragePos(blockIdStart);

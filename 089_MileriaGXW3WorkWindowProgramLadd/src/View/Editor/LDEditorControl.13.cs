@@ -363,9 +363,10 @@ public partial class LDEditorControl : System.Windows.Forms.UserControl, IComman
         bool isMutipleSelections = ((1 == editorGrid.Selections.Count) ? false : true);
         bool isLastBlock = false;
 
-        // Load the selected rows plus one row above and one below (Top - 1, height + 2), so the
-        // blocks at both edges of the range are in the model before their IDs are looked up. For
-        // example, rows 10 to 12 load 5 rows starting at row 9.
+        // Load the selected rows and one row past them (grid row Top is model row Top - 1, after
+        // the header row; Bottom - Top + 2 rows), so the blocks at both edges of the range are in
+        // the model before their IDs are looked up. For example, grid rows 10 to 12
+        // load 4 rows starting at model row 9.
         viewModel.LoadLadderBlock(range.Top - 1, range.Bottom - range.Top + 2, GridModelCommon.Direction.DOWN, false, false);
 
         if (1 == editorGrid.Selections.Ranges.ActiveRange.Height)

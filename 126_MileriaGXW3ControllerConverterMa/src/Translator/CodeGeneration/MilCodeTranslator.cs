@@ -1929,7 +1929,8 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.CodeG
 		/// <summary>
 		/// Sizes the BOOL array returned by the named bit-array functions as Range(0, n). When "n"
 		/// is absent or not an integer literal, it is 0 and the default is used: 16 for the INT
-		/// group, 32 for the DINT and copy group. With n = 8 the range is 0..8.
+		/// group, 32 for the DINT and copy group. Range takes the first index and the element count, so
+		/// with n = 8 the range is 0..7.
 		/// </summary>
 		private DataType GetReturnArrayDataType(FunctionCall expr, MilOperandFunction func)
 		{
