@@ -187,6 +187,136 @@ namespace LadderEditor.Tests
             });
         }
 
+        static PlatformAdapter AdapterOf(LDEditorGridControl grid)
+        {
+            var model = grid.GetType().GetProperty("EditorGridModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
+            return (PlatformAdapter)model.GetType().GetProperty("PlatformAdapter").GetValue(model);
+        }
+
+        static object Call(object target, string name, params object[] args)
+        {
+            try
+            {
+                return target.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        /// <summary>
+        /// Blocks handed to the view model in any order load from the topmost one down: given the
+        /// second circuit before the first, the two circuits load, not the second and END.
+        /// </summary>
+        [Fact]
+        public void NewBlocksLoadFromTheTopmostOne()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                var model = grid.GetType().GetProperty("EditorGridModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
+                var viewModel = model.GetType().GetMethod("GetLadderViewModel").Invoke(model, new[] { grid.GetType().GetProperty("LDEditorGridControlID", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid) });
+                List<Id> blocks;
+                using (var provider = new EntityProvider())
+                {
+                    var body = (ILdBody)provider.FindRoot("Project").FindFirstDescendant(Types.LdBody);
+                    blocks = body.GetBlockItemsList(0, 10, SearchDirection.Forward, true, null).Select(b => b.Id).ToList();
+                }
+                var loaded = (List<Id>)Call(viewModel, "LoadNewLadderBlock", new List<Id> { blocks[1], blocks[0] });
+                Assert.Equal(new[] { blocks[0], blocks[1] }, loaded);
+            });
+        }
+
+        /// <summary>
+        /// The bit check of a continuous paste's next device passes a device the checker finds no
+        /// error in.
+        /// </summary>
+        [Fact]
+        public void ADeviceWithoutCheckErrorPassesTheBitCheck()
+        {
+            WithEditorOverAnFbBody(grid => Assert.True((bool)Call(AdapterOf(grid), "IsDeviceBitInRange", "D1")));
+        }
+
+        /// <summary>
+        /// A string label monitored through its device D0 over 3 words gives one one-word (INT)
+        /// entry per word, each one nest level deeper with its own one-element nest list.
+        /// </summary>
+        [Fact]
+        public void AMonitoredStringGivesOneWordEntryPerWord()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                var label = new Mileria.GXW3.Controller.Monitor.Managed.STDYNAMIC_LABEL_INFOEX { szName = "D0", stNestElement = new List<Mileria.GXW3.Controller.Monitor.Managed.STDEVICESTRUCTURE_INFO>() };
+                var value = new MonitorValue { VisualVariableType = VariableType.STRING, AddressLength = 6 };
+                var entries = (List<Mileria.GXW3.Controller.Monitor.Managed.STDYNAMIC_LABEL_INFOEX>)Call(AdapterOf(grid), "GetShiftedStDynamicLabelInfoEXForString", label, value, new List<uint> { 0 });
+                Assert.Equal(new[] { "D0", "D1", "D2" }, entries.Select(e => e.szName));
+                Assert.All(entries, e =>
+                {
+                    Assert.Equal(2u, e.ulDataType);
+                    Assert.Equal(1, e.lNest);
+                    Assert.Single(e.stNestElement);
+                });
+            });
+        }
+
+        /// <summary>
+        /// Switching the editor to monitor write mode asks first; the confirmation dismissed with
+        /// Escape (its only way to cancel) leaves the body in the mode it was in.
+        /// </summary>
+        [Fact]
+        public void CancelledMonitorWriteConfirmationKeepsTheMode()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                var model = grid.GetType().GetProperty("EditorGridModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
+                var adapter = (PlatformAdapter)model.GetType().GetProperty("PlatformAdapter").GetValue(model);
+                var getMode = typeof(PlatformAdapter).GetMethod("GetPrgMode", BindingFlags.NonPublic | BindingFlags.Instance);
+                ulong bodyId;
+                using (var provider = new EntityProvider())
+                {
+                    bodyId = provider.FindRoot("Project").FindFirstDescendant(Types.LdBody).Id;
+                }
+                object before = getMode.Invoke(adapter, new object[] { bodyId });
+                var shown = new List<string>();
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                        {
+                            shown.Add(form.GetType().Name);
+                            form.DialogResult = DialogResult.Cancel;
+                        }
+                    };
+                    timer.Start();
+                    var editor = grid.Parent;
+                    while (!(editor is LDEditorControl)) editor = editor.Parent;
+                    ((LDEditorControl)editor).DoCommand(Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.COMMAND_TYPE.CHANGE_MONWRITE_MODE_COMMAND);
+                }
+                Assert.Equal(new[] { "MonitorWriteModeChangeConfirmForm" }, shown);
+                Assert.Equal(before, getMode.Invoke(adapter, new object[] { bodyId }));
+            });
+        }
+
+        /// <summary>
+        /// Enter on a contact in circuit mode, the mode the editor opens in, asks for the circuit
+        /// input dialog.
+        /// </summary>
+        [Fact]
+        public void EnterOnAContactInCircuitModeAsksForTheCircuitDialog()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                var cells = from r in Enumerable.Range(1, grid.RowCount) from c in Enumerable.Range(1, grid.ColCount) select new Point(c, r);
+                Point contact = cells.First(p => grid[p.Y, p.X].CellValue is SingleCellElementViewCell);
+                grid.CurrentCell.MoveTo(contact.Y, contact.X);
+                object info = typeof(LDEditorGridControl).GetMethod("GetOtherKeyCommandInfo", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new KeyEventArgs(Keys.Return) });
+                Assert.NotNull(info);
+                Assert.Equal("Show_Circuit_Dialog_Command", info.GetType().GetProperty("CommandType").GetValue(info).ToString());
+            });
+        }
+
         static bool Dark(Color c) => c.R + c.G + c.B < 200;
 
         /// <summary>
@@ -209,6 +339,66 @@ namespace LadderEditor.Tests
                     Rectangle cell = grid.RangeInfoToRectangle(GridRangeInfo.Cell(contact.Y, contact.X));
                     Assert.Contains(Enumerable.Range(cell.Left, cell.Width), x => Dark(bmp.GetPixel(x, rung - 4)) && Dark(bmp.GetPixel(x, rung + 4)));
                 }
+            });
+        }
+
+        static Point ContactCell(LDEditorGridControl grid)
+        {
+            var cells = from r in Enumerable.Range(1, grid.RowCount) from c in Enumerable.Range(1, grid.ColCount) select new Point(c, r);
+            return cells.First(p => grid[p.Y, p.X].CellValue is SingleCellElementViewCell);
+        }
+
+        /// <summary>
+        /// A whole-row selection hands the cells of its rows on (to device registration and the
+        /// drag's parts format), as a cell selection does.
+        /// </summary>
+        [Fact]
+        public void AWholeRowSelectionYieldsTheCellsOfItsRow()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                int row = ContactCell(grid).Y;
+                var list = (System.Collections.IList)typeof(LDEditorGridControl).GetMethod("GetSelectedViewList", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { GridRangeInfo.Rows(row, row) });
+                Assert.Contains(list.Cast<object>(), v => v is SingleCellElementViewCell);
+            });
+        }
+
+        /// <summary>
+        /// An FB that is deleted and then created again (as an undo does) is connected to the
+        /// editor again.
+        /// </summary>
+        [Fact]
+        public void AnFbDeletedAndCreatedAgainIsConnectedAgain()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                var control = (LDEditorControl)grid.Parent.Parent;
+                IElement fb;
+                using (var provider = new EntityProvider())
+                {
+                    fb = provider.FindRoot("Project").FindFirstDescendant(Types.FbPou);
+                }
+                control.OnFbFunCreated(fb, null);
+                Assert.True(control.OnFbFunDeleted(fb, null));
+                Assert.True(control.OnFbFunCreated(fb, null));
+            });
+        }
+
+        /// <summary>
+        /// The wave monitor command on a contact does not throw when no wave monitor service is
+        /// there to take the entries.
+        /// </summary>
+        [Fact]
+        public void WaveMonitorCommandWithoutTheServiceDoesNotThrow()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                Point contact = ContactCell(grid);
+                grid.CurrentCell.MoveTo(contact.Y, contact.X);
+                Type commandType = Type.GetType("Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Common.COMMAND_TYPE, Mileria.GXW3.WorkWindow.Program.Ladder.Editor", true);
+                MethodInfo doCommand = typeof(LDEditorGridControl).GetMethod("DoCommand", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { commandType }, null);
+                doCommand.Invoke(grid, new[] { Enum.Parse(commandType, "WAVEMONITOR_COMMAND") });
             });
         }
     }
