@@ -326,25 +326,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
                 if (overWriteMode)
                 {
                     // 書き込み中の例外ならファイルを閉じてバックアップファイルを元に戻す
-                    try
-                    {
-                        if (writer != null)
-                        {
-                            BinaryWriter openWriter = writer;
-                            writer = null;
-                            openWriter.Close();
-                        }
-                    }
-                    catch
-                    {
-                    }
-                    try
-                    {
-                        MakeWaveformCommon.ChangeBackupFileStatus(filePath, ref backupName, false, fileBackUp, true);
-                    }
-                    catch
-                    {
-                    }
+                    MakeWaveformCommon.CloseAndRestoreBackup(ref writer, filePath, ref backupName, fileBackUp);
                 }
             }
             finally

@@ -307,6 +307,30 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
             return KGY_RTN;
         }
 
+        /// <summary>
+        /// 書き込み中の例外ならファイルを閉じてバックアップファイルを元に戻します。
+        /// </summary>
+        /// <param name="writer">開いている書き込みストリーム。閉じたあと null になります</param>
+        /// <param name="filePath"></param>
+        /// <param name="bkFilePath"></param>
+        /// <param name="bkFileFormat"></param>
+        public static void CloseAndRestoreBackup(ref BinaryWriter writer, string filePath, ref string bkFilePath, string bkFileFormat)
+        {
+            try
+            {
+                if (writer != null)
+                {
+                    BinaryWriter openWriter = writer;
+                    writer = null;
+                    openWriter.Close();
+                }
+            }
+            catch
+            {
+            }
+            ChangeBackupFileStatus(filePath, ref bkFilePath, false, bkFileFormat, true);
+        }
+
         //=============================================================================
         // CSVデータから波形ポイント情報を作成する
         //=============================================================================

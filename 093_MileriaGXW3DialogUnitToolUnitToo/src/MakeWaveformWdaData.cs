@@ -417,19 +417,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.M
                 if (overWriteMode && string.Empty != backUpFileName)
                 {
                     // 書き込み中の例外ならファイルを閉じてバックアップファイルを元に戻す
-                    try
-                    {
-                        if (writeSteram != null)
-                        {
-                            BinaryWriter openWriter = writeSteram;
-                            writeSteram = null;
-                            openWriter.Close();
-                        }
-                    }
-                    catch
-                    {
-                    }
-                    MakeWaveformCommon.ChangeBackupFileStatus(filePath, ref backUpFileName, false, strToday, true);
+                    MakeWaveformCommon.CloseAndRestoreBackup(ref writeSteram, filePath, ref backUpFileName, strToday);
                 }
             }
             finally

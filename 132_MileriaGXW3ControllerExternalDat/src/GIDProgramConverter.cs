@@ -423,21 +423,13 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
                 logger.Write(StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_CONVERSION_INTERRUPTION) + @" Out of memory", true);
                 isSucceeded = false;
             }
-            catch (System.InvalidOperationException e)
+            catch (System.InvalidOperationException e) when (e.InnerException is System.OutOfMemoryException)
             {
-                // When the exception originated in an out of memory exception.
-                if (e.InnerException as System.OutOfMemoryException != null)
-                {
-                    logger.Write(StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_OUTOFMEMORY), false);
-                    logger.Write(StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_CONVERSION_INTERRUPTION) + @" Out of memory", true);
-                    isSucceeded = false;
-                }
-                else
-                {
-                    logger.Write(StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_UNEXPECTED), false);
-                    logger.Write(StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_CONVERSION_INTERRUPTION) + @" " + e.Message, true);
-                    isSucceeded = false;
-                }
+                // The exception originated in an out of memory exception; any other one is
+                // reported as unexpected below.
+                logger.Write(StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_OUTOFMEMORY), false);
+                logger.Write(StringResource.Instance.GetString(GXW3StringID.IDS_EXT_CONVERTER_CONVERSION_INTERRUPTION) + @" Out of memory", true);
+                isSucceeded = false;
             }
             catch (System.Exception e)
             {
@@ -515,20 +507,10 @@ namespace Mileria.GXW3.Controller.ExternalData.Managed.GIDProgramConverter
             {
                 success = false;
             }
-            catch (System.InvalidOperationException e)
-            {
-                // When the exception originated in an out of memory exception.
-                if (e.InnerException as System.OutOfMemoryException != null)
-                {
-                    success = false;
-                }
-                else
-                {
-                    success = false;
-                }
-            }
             catch (System.Exception)
             {
+                // Any other exception, one wrapped in an InvalidOperationException too, fails the
+                // export the same way.
                 success = false;
             }
 

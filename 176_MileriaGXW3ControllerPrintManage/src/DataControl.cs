@@ -554,16 +554,7 @@ namespace Mileria.GXW3.Controller.Print.Managed
                 if (ldBlock == null)
                 {
                     // The saved IstCell size is put back before this early return.
-                    if (grid is CircuitBlockGrid)
-                    {
-                        foreach (LadderCellBase cell in (grid as CircuitBlockGrid).FlatGrid.Cells.Values)
-                        {
-                            if (cell is IstCell && istDim != null)
-                            {
-                                cell.Dimension = new GridDim(istDim.ColSize, istDim.RowSize);
-                            }
-                        }
-                    }
+                    RestoreIstCells(grid, istDim);
                     return stepNo;
                 }
                 var adapterFac = new EntityAdapterFactory();
@@ -607,16 +598,7 @@ namespace Mileria.GXW3.Controller.Print.Managed
                 }
 
                 //退避した変倍・自動拡張情報をIstCellに戻す。
-                if (grid is CircuitBlockGrid)
-                {
-                    foreach (LadderCellBase cell in (grid as CircuitBlockGrid).FlatGrid.Cells.Values)
-                    {
-                        if (cell is IstCell && istDim != null)
-                        {
-                            cell.Dimension = new GridDim(istDim.ColSize, istDim.RowSize);
-                        }
-                    }
-                }
+                RestoreIstCells(grid, istDim);
             }
             catch
             {
@@ -624,6 +606,23 @@ namespace Mileria.GXW3.Controller.Print.Managed
             }
 
             return stepNo;
+        }
+
+        /// <summary>
+        /// 退避した変倍・自動拡張情報をIstCellに戻す。
+        /// </summary>
+        private static void RestoreIstCells(LadderBlockGrid grid, GridDim istDim)
+        {
+            if (grid is CircuitBlockGrid)
+            {
+                foreach (LadderCellBase cell in (grid as CircuitBlockGrid).FlatGrid.Cells.Values)
+                {
+                    if (cell is IstCell && istDim != null)
+                    {
+                        cell.Dimension = new GridDim(istDim.ColSize, istDim.RowSize);
+                    }
+                }
+            }
         }
 
         private Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.IBody GetBodyElementByPouId(ulong pouId)

@@ -429,20 +429,15 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
 
         ulong ulBodyId = this.GetBodyElementByPouId(pouId).Id;
 
-        GridDim istDim = null;
-
         if (grid is Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block.CircuitBlockGrid)
         {
           foreach (var cell in (grid as Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block.CircuitBlockGrid).FlatGrid.Cells.Values)
           {
             if (cell is Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.IstCell)
             {
-              if (istDim == null)
-              {
-                istDim = new GridDim(cell.Dimension.ColSize, cell.Dimension.RowSize);
-              }
-              // IstCell sizes are forced to 1x1 before the step lookup and put back after it. Each
-              // IstCell's original size is kept in istDims, so every IstCell gets its own size back.
+              // IstCell sizes are forced to 1x1 before the step lookup and put back after it (in
+              // finally). Each IstCell's original size is kept in istDims, so every IstCell gets its
+              // own size back.
               istDims[(Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.IstCell)cell] = new GridDim(cell.Dimension.ColSize, cell.Dimension.RowSize);
               cell.Dimension = new GridDim(1, 1);
             }
@@ -483,28 +478,19 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
           m_stepInfo.GetMilStepSizeEntityNoChange(pouId, ulBodyId, (GuidId)blockId, newgrid, new LadderGridLocation(pos), ref iStepNo, EntityNoChange);
         }
 
-        if (grid is Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block.CircuitBlockGrid)
-        {
-          foreach (var cell in (grid as Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block.CircuitBlockGrid).FlatGrid.Cells.Values)
-          {
-            if (cell is Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.IstCell)
-            {
-              // Puts back the IstCell size saved before the lookup for this cell.
-              GridDim savedDim = istDims[(Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.IstCell)cell];
-              cell.Dimension = new GridDim(savedDim.ColSize, savedDim.RowSize);
-            }
-          }
-        }
-
         return iStepNo;
       }
       catch
       {
+        return -1;
+      }
+      finally
+      {
+        // Puts back each IstCell size saved before the lookup.
         foreach (KeyValuePair<Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.LadderCell.IstCell, GridDim> savedIst in istDims)
         {
           savedIst.Key.Dimension = new GridDim(savedIst.Value.ColSize, savedIst.Value.RowSize);
         }
-        return -1;
       }
     }
 

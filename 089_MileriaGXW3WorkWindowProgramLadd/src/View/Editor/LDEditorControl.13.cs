@@ -365,8 +365,8 @@ public partial class LDEditorControl : System.Windows.Forms.UserControl, IComman
 
         // Load the selected rows and one row past them (grid row Top is model row Top - 1, after
         // the header row; Bottom - Top + 2 rows), so the blocks at both edges of the range are in
-        // the model before their IDs are looked up. For example, grid rows 10 to 12
-        // load 4 rows starting at model row 9.
+        // the model before their IDs are looked up. For example, grid rows 10 to 12 load 4 rows
+        // starting at model row 9.
         viewModel.LoadLadderBlock(range.Top - 1, range.Bottom - range.Top + 2, GridModelCommon.Direction.DOWN, false, false);
 
         if (1 == editorGrid.Selections.Ranges.ActiveRange.Height)

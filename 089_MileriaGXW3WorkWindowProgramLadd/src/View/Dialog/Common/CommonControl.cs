@@ -1422,9 +1422,9 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Common
             {
                 // The member is returned through stVariable so the caller can tell apart two
                 // accesses whose reduced strings match but whose members differ.
+                // The member's own reduction only sets stVariable; the whole access is returned.
                 stVariable = (variable as InstanceMember).Member;
-                ret = m_param.PlatformAdapter.VariableToUserString(stVariable, false);
-                ret = this.RemoveModifier(ret, ref stVariable);
+                this.RemoveModifier(m_param.PlatformAdapter.VariableToUserString(stVariable, false), ref stVariable);
                 ret = m_param.PlatformAdapter.VariableToUserString(variable, false);
             }
             return ret;

@@ -1899,10 +1899,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                 throw new LDSystemException(LDSystemException.ErrorCode.PROGRAMMING_ERROR);
             }
 
-            // A fresh data instance is made for each argument so entries never share values.
-            ArgumentCellData data = new ArgumentCellData();
-            data.argString = string.Empty;
-
             m_instructionName = EditorCommon.ConvCommandName(commandCell.CommandName);
 
             m_argumentCount = commandCell.ArgumentCount;
@@ -1913,7 +1909,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Dialog.Forms
                 // 引数セルの情報を取得するための処理
                 ArgumentViewCell argCell = m_commonControl.GetLadderViewCellArg(i) as ArgumentViewCell;
 
-                data = new ArgumentCellData();
+                // A fresh data instance is made for each argument so entries never share values.
+                ArgumentCellData data = new ArgumentCellData();
                 data.argString = string.Empty;
 
                 if (argCell == null)
