@@ -32,9 +32,10 @@ namespace Mileria.GXW3.Domain.Managed.Lang
         /// <returns></returns>
         public virtual object Clone()
         {
-            // The clone is a fresh Variable, so the current VariableType is not copied and the
-            // clone starts at NONE.
-            return new Variable();
+            // The clone is a fresh Variable that carries the current VariableType.
+            Variable clone = new Variable();
+            clone.vt = this.vt;
+            return clone;
         }
     }
 }
