@@ -453,12 +453,28 @@ namespace Mileria.GXW3.Entity.Managed.Framework
         public void AttachEraseCallback(string key, Action<ulong> callback)
         {
             // Dictionary.Add throws ArgumentException if the key is already attached.
-            _eraseCallbacks.Add(key, callback);
+            _lock.EnterWriteLock();
+            try
+            {
+                _eraseCallbacks.Add(key, callback);
+            }
+            finally
+            {
+                _lock.ExitWriteLock();
+            }
         }
 
         public void DetachEraseCallback(string key)
         {
-            _eraseCallbacks.Remove(key);
+            _lock.EnterWriteLock();
+            try
+            {
+                _eraseCallbacks.Remove(key);
+            }
+            finally
+            {
+                _lock.ExitWriteLock();
+            }
         }
 
         /// <summary>
