@@ -671,6 +671,9 @@ namespace Mileria.GXW3.Entity.Managed.Storage
                         strReader = null;
                     }
                 }
+                // Line breaks in text are written as character references, so the result stays on one line.
+                strBuilder.Replace("\r", "&#xD;");
+                strBuilder.Replace("\n", "&#xA;");
                 // The tab-led tokens stand for whole runs of serialized markup, so this pass has
                 // to run on the writer's finished text. The table is applied top to bottom. Its
                 // first entry turns every existing tab into "\tz", so no later token can be
@@ -1275,7 +1278,13 @@ namespace Mileria.GXW3.Entity.Managed.Storage
                 }
 
                 // if changes have been made
-                SetWorkSheetData(m_modifiedProgram);
+                string encryptPassword = string.Empty;
+                string encryptSalt = string.Empty;
+                if (!GetEncryptionPasswordAndSalt(out encryptPassword, out encryptSalt))
+                {
+                    return false;
+                }
+                SetWorkSheetData(m_modifiedProgram, encryptPassword, encryptSalt);
                 // Cleared once SetWorkSheetData returns. If it throws, the edit stays pending for
                 // the next Save.
                 m_modifiedProgram = null;
@@ -1597,12 +1606,12 @@ namespace Mileria.GXW3.Entity.Managed.Storage
             string szBlockId = m_blockStorage.FindFirstBlockId(m_defWorkSheetTable);
             string crpytData = string.Empty;
             // Encryption is used only with a non-empty password and non-empty text; empty text is
-            // stored as it is. If encryption fails, nothing is written and the check code is not
-            // touched.
+            // stored as it is. If encryption fails, nothing is written, the check code is not
+            // touched and an exception is thrown.
             if (!string.IsNullOrEmpty(encryptPassword) && !string.IsNullOrEmpty(xml)
                 && !Crypto.EncryptData(xml, encryptPassword, encryptSalt, ref crpytData))
             {
-                return;
+                throw new DiagramStorageException(PlcReadWrite.SystemError);
             }
             m_blockStorage.ImportBlockItemData(m_defWorkSheetTable, m_defWorkSheetTable.Cols.First(), szBlockId, !string.IsNullOrEmpty(crpytData) ? crpytData : xml);
             m_blockStorage.Commit();
