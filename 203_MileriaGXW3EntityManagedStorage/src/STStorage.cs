@@ -1233,7 +1233,10 @@ namespace Mileria.GXW3.Entity.Managed.Storage
                     stBlock.Data = loadData;
 
                     //書戻し
-                    this.LocalRestoreBlock(stBlock);
+                    if (!this.LocalRestoreBlock(stBlock))
+                    {
+                        return false;
+                    }
                     Sr.Close();
                 }
             }
