@@ -363,10 +363,17 @@ namespace Mileria.GXW3.HardwareInfo.Managed.ParameterData
             this.dwLinkRegisterAddress = src.dwLinkRegisterAddress;
             this.dwStsWAddress = src.dwStsWAddress;
 
-            // Copies only the outer list. Each PDOMAPPING element is copied as a struct, but its
-            // stMappingEntry field still points to the same inner list as the source. A null
-            // source list throws ArgumentNullException.
+            // Copies the outer list, then gives each PDOMAPPING element its own copy of its
+            // stMappingEntry list so the copy is independent. A null source list throws
+            // ArgumentNullException.
             this.stPDOMapping = new List<ST_PARAM_WNDINFO_NETCOMPOSITION_PDOMAPPING>(src.stPDOMapping);
+            for (int i = 0; i < this.stPDOMapping.Count; i++)
+            {
+                if (this.stPDOMapping[i].stMappingEntry != null)
+                {
+                    this.stPDOMapping[i] = new ST_PARAM_WNDINFO_NETCOMPOSITION_PDOMAPPING(this.stPDOMapping[i]);
+                }
+            }
         }
 
         /// <summary>
