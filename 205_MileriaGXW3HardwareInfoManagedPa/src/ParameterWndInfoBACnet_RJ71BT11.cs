@@ -46,13 +46,13 @@ namespace Mileria.GXW3.HardwareInfo.Managed.ParameterData
         }
 
         /// <summary>
-        /// Clear leaves szObjectName unchanged while resetting every other field. A cleared item
-        /// can therefore still carry the previous object name, and a default instance keeps it
-        /// null.
+        /// Clear resets every field, including szObjectName, so a cleared item carries no
+        /// previous object name.
         /// </summary>
         public void Clear()
         {
             this.dwItemType = 0;
+            this.szObjectName = string.Empty;
             this.szItemName = string.Empty;
             this.szDescription = string.Empty;
             this.szDefaultValue = string.Empty;
