@@ -111,6 +111,7 @@ namespace msclr.interop
                     disposable.Dispose();
                 }
             }
+            this._clean_up_list.Clear();
         }
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
