@@ -75,14 +75,17 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
             int targetPos = this.FindPos(targetString);
             if (targetPos != -1)
             {
-                // eventCols is not trimmed here, so after a delete its indexes can differ from the
-                // other lists.
+                // eventCols is not trimmed: it holds the row's changed columns, not one entry per
+                // event.
                 this.eventTypes.RemoveAt(targetPos);
                 this.beforeNames.RemoveAt(targetPos);
                 this.afterNames.RemoveAt(targetPos);
                 this.beforeDataTypeNames.RemoveAt(targetPos);
                 this.afterDataTypeNames.RemoveAt(targetPos);
-                this.followupTypes.RemoveAt(targetPos);
+                if (targetPos < this.followupTypes.Count)
+                {
+                    this.followupTypes.RemoveAt(targetPos);
+                }
             }
 
         }
