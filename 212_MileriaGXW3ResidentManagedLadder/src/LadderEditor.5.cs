@@ -367,6 +367,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
                                 strInsertReverseBlockData = @"SC;" + ScleenPositionStr + ";" + afterId + ";" + afterExpressionScript;
                                 ldBody.AddIndexing(strInsertReverseBlockData);
                                 #endregion インデックス登録
+                                bool bChangedSaved = m_bChanged;
                                 if (typeof(IFunPou).IsInstanceOfType(ldBody.Parent))
                                 {
                                     //自分より親が関数の場合は関数を再帰的に呼ぶ
@@ -402,6 +403,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
                                     }
                                     ldBody.GetLadderStorage().SetStopRebuildView(true);
                                 }
+                                m_bChanged = bChangedSaved;
                             }
                             #endregion 関数コンポジットブロックは関数利用箇所の変更を行う
                         }
