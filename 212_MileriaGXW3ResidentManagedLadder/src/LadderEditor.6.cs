@@ -202,6 +202,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
                                 if (bResult == bDefinedNextBlock
                                     && true == typeof(IFbPou).IsInstanceOfType(body.Parent))
                                 {
+                                    bool bChangedBeforeParent = m_bChanged;
                                     if (false == UpdatePouDependencyBlocks((IFbPou)body.Parent,
                                                default(PrePouBlockProc),
                                                default(PrePouBlockProc),
@@ -215,6 +216,7 @@ namespace Mileria.GXW3.Resident.Managed.LadderEditor
                                         body.Commit();
                                         return false;
                                     }
+                                    m_bChanged = bChangedBeforeParent;
                                 }
                             }
 
