@@ -37,11 +37,11 @@ namespace Mileria.GXW3.Standard.Managed
         }
 
         public Task<T> Take(CancellationToken token) {
-            // An item is dequeued inside a task started here, after the lock is released, so the
-            // queue can be empty by the time that task runs.
+            // An item is dequeued while the lock is held, so the queue cannot change between the
+            // count check and the dequeue.
             lock (_collection) { 
                 if (_collection.Count > 0)
-                    return Task.Factory.StartNew(() => _collection.Dequeue());
+                    return Task.FromResult(_collection.Dequeue());
                 var ret = new TaskCompletionSource<T>();
                 _waiting.Enqueue(ret);
                 return ret.Task;
