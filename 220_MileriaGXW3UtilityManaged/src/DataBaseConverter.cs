@@ -807,7 +807,7 @@ namespace Mileria.GXW3.Utility.Managed
               }
 
             default:
-              connection.BindNull( ref context, parameter );
+              connection.Bind( ref context, parameter, field.m_value );
               break;
           }
         }
