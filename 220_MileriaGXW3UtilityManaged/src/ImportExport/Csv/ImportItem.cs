@@ -763,7 +763,10 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport.Csv
                     {
                         // Tokens are passed through m_getConstDeviceString only when
                         // m_bGXW3CodeList is false.
-                        if (m_bGXW3CodeList)
+                        if (string.IsNullOrWhiteSpace(szTmp))
+                        {
+                        }
+                        else if (m_bGXW3CodeList)
                         {
                             arrDevice.Add(szTmp.Trim());
                         }
