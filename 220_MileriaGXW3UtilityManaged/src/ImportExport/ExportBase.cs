@@ -55,9 +55,10 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport
         public bool Initialize(IBody body)
         {
             if (body == null) return false;
+            if (body.Id != m_elementId) m_LabelDatabase = null;
             m_elementId = body.Id;
-            // Creating the translator here also forces the label database to load for the new id,
-            // though a database cached for an earlier id is kept.
+            // Creating the translator here also forces the label database to load for the new id;
+            // a database cached for an earlier id is dropped first.
             m_us2vTran = new UserStringToVariableTranslator(LabelDatabase);
             return true;
         }
