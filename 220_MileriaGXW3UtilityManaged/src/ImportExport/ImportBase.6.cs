@@ -153,8 +153,7 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport
                     //Check label
                     if (instructionList.Last().StartsWith("'"))
                     {
-                        if (inputGridDic.Any(o => o.Key.Equals(instructionList.Last().Substring(1), StringComparison.OrdinalIgnoreCase) &&
-                            o.Value.Equals(instructionList.First(), StringComparison.OrdinalIgnoreCase)))
+                        if (inputGridDic.Any(o => o.Key.Equals(instructionList.Last().Substring(1), StringComparison.OrdinalIgnoreCase)))
                         {
                             if (!errorCodeList.Contains(ImportErrorCode.Error_FbFun_InputGrid_Label_Multi_Used))
                             {
@@ -163,8 +162,8 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport
                             continue;
                         }
                         // Keys are compared case-insensitively here, but Dictionary.Add is
-                        // case-sensitive. The same label with a different instruction adds a new
-                        // key, and the same label with a different case would throw.
+                        // case-sensitive. The same label in any case is caught above, so Add never
+                        // meets an existing key.
                         inputGridDic.Add(instructionList.Last().Substring(1), instructionList.First());
                     }
                     //Check label type
@@ -381,8 +380,7 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport
                         }
                         //Block.0 LD TRUE  / OTU 'Block.15 -> Used out
                         //!(Block.0 LD TRUE  / OTU Block.15) -> (Block.0 LD TRUE  / OTU Block.15)
-                        if (outputGridDic.Any(o => o.Key.Equals(coilList[1].Substring(1), StringComparison.OrdinalIgnoreCase) &&
-                            o.Value.Equals(coilList.First(), StringComparison.OrdinalIgnoreCase)))
+                        if (outputGridDic.Any(o => o.Key.Equals(coilList[1].Substring(1), StringComparison.OrdinalIgnoreCase)))
                         {
                             if (!errorCodeList.Contains(ImportErrorCode.Error_FbFun_OutputGrid_Label_Multi_Used))
                             {
@@ -556,8 +554,8 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport
             int paramterCount = inputOuputDic.Count + returnValueDic.Count;
 
             //One EN, One ENO
-            if (inputOuputDic.Any(o => o.Key.StartsWith("EN", StringComparison.OrdinalIgnoreCase)) ||
-                returnValueDic.Any(o => o.Key.StartsWith("ENO", StringComparison.OrdinalIgnoreCase)))
+            if (inputOuputDic.Count(o => o.Key.StartsWith("EN", StringComparison.OrdinalIgnoreCase)) > 1 ||
+                returnValueDic.Count(o => o.Key.StartsWith("ENO", StringComparison.OrdinalIgnoreCase)) > 1)
             {
                 if (!errorCodeList.Contains(ImportErrorCode.Error_FbFun_EnEno_Invalid))
                 {
