@@ -71,7 +71,7 @@ namespace Mileria.GXW3.Utility.Managed.ProcessXml
                         {
                             // Each entry becomes an XSLT parameter keyed by its name and namespace
                             // URI.
-                            argList.AddParam(node.szAttributeName, node.szAttributeNamespace, node.szAttributeValue);
+                            argList.AddParam(node.szAttributeName, node.szAttributeNamespace ?? string.Empty, node.szAttributeValue);
                         }
                     }
 
