@@ -718,6 +718,10 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerEventHistory
 
             ClrMSF_Profile_SectionInfo u64ClrMSF_Profile_Section = m_ProfileData.Get(szSectionLabel);
             List<ClrMSF_Profile_PartInfo> itemList = new List<ClrMSF_Profile_PartInfo>();
+            if (null == u64ClrMSF_Profile_Section)
+            {
+                return true;
+            }
             u64ClrMSF_Profile_Section.Get(MSFDEF_PROFILE_DATATYPE_REF_STRUCT_ELEM_ADDRESS, itemList);
 
             List<ClrMSF_Profile_ItemInfo> itemList2 = new List<ClrMSF_Profile_ItemInfo>();
@@ -1033,6 +1037,10 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerEventHistory
 
             ClrMSF_Profile_SectionInfo u64ClrMSF_Profile_Section = m_ProfileData.Get(szSectionLabel);
             List<ClrMSF_Profile_PartInfo> itemList = new List<ClrMSF_Profile_PartInfo>();
+            if (null == u64ClrMSF_Profile_Section)
+            {
+                return true;
+            }
             u64ClrMSF_Profile_Section.Get(MSFDEF_PROFILE_DATATYPE_REF_STRUCT_ELEM_ADDRESS, itemList);
 
             foreach (ClrMSF_Profile_PartInfo u64ClrMSF_Profile_Part in itemList)
@@ -1247,9 +1255,11 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerEventHistory
             }
 
             string str = "";
-            GetStringData(infoPtr, ref str);
-            // If the item is not a string or is "NA", str stays "" and Convert.ToUInt16 throws
-            // FormatException; a value above 65535 throws OverflowException.
+            if (!GetStringData(infoPtr, ref str) || "" == str)
+            {
+                return false;
+            }
+            // A value above 65535 throws OverflowException.
             usProperCodeFromProfile = Convert.ToUInt16(str);
 
             return true;
@@ -1308,8 +1318,10 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerEventHistory
                 // REAL =アドレスの32 ビット分を占めます。
                 // 1 REAL = 4 バイトに相当します。
                 case szProfile_DataType_LREAL:
+                case szProfile_DataType_BIN64:
                     iByteSize = 8;
                     break;
+                case szProfile_DataType_REAL:
                 case szProfile_DataType_DWORD:
                 case szProfile_DataType_UINT32:
                 case szProfile_DataType_INT32:
@@ -1749,11 +1761,10 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerEventHistory
                                                                     if (null != tmpItemInfo4)
                                                                     {
                                                                         ClrMSF_Profile_PartInfo workCodeRange = tmpItemInfo4.GetEnumData();
-                                                                        if (null == workCodeRange)
-                                                                        { continue; }
 
                                                                         List<ClrMSF_Profile_ElemInfo> workInfoList = new List<ClrMSF_Profile_ElemInfo>();
-                                                                        workCodeRange.Get(workInfoList);
+                                                                        if (null != workCodeRange)
+                                                                        { workCodeRange.Get(workInfoList); }
 
                                                                         foreach (ClrMSF_Profile_ElemInfo tmpWorkCodeRange in workInfoList)
                                                                         {
@@ -1884,6 +1895,10 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerEventHistory
             String szMethodLabel = "DiagnosticInfoCommand";
 
             ClrMSF_Profile_SectionInfo u64ClrMSF_Profile_Section = m_ProfileData.Get(szSectionLabel);
+            if (null == u64ClrMSF_Profile_Section)
+            {
+                return true;
+            }
             List<ClrMSF_Profile_PartInfo> itemList = new List<ClrMSF_Profile_PartInfo>();
             u64ClrMSF_Profile_Section.Get(MSFDEF_PROFILE_DATATYPE_REF_TARGET_ITEM, itemList);
 
@@ -2016,6 +2031,10 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerEventHistory
             String szSectionLabel = "HardwareSec";
 
             ClrMSF_Profile_SectionInfo u64ClrMSF_Profile_Section = m_ProfileData.Get(szSectionLabel);
+            if (null == u64ClrMSF_Profile_Section)
+            {
+                return true;
+            }
             List<ClrMSF_Profile_PartInfo> itemList = new List<ClrMSF_Profile_PartInfo>();
             u64ClrMSF_Profile_Section.Get(MSFDEF_PROFILE_DATATYPE_REF_TARGET_ITEM, itemList);
 
