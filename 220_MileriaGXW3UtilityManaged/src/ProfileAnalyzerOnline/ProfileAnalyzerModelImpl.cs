@@ -3152,7 +3152,8 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerOnline
                 {
                     return bSuccess;
                 }
-                long iFlag = (long)key.GetValue(lpValueName);
+                long iFlag = Convert.ToInt64(key.GetValue(lpValueName));
+                lpData = iFlag;
                 if (iFlag != 0)
                 {
                     bSuccess = true;
