@@ -981,8 +981,12 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerOnline
             //目詰まり情報のファイル
             string szTargetSec = "HardwareSec";
             string targetPart = "DiagnosticMethod";
-            // Unlike the error-list method, this one has no null check on the section.
+            // As in the error-list method, a profile without the section returns true.
             ClrMSF_Profile_SectionInfo pSecInfo = m_ProfileData.Get(szTargetSec);
+            if (pSecInfo == null)
+            {
+                return true;
+            }
 
             List<ClrMSF_Profile_PartInfo> partData = new List<ClrMSF_Profile_PartInfo>();
             pSecInfo.Get(MSFDEF_PROFILE_DATATYPE_REF_STRUCT_ELEM_ADDRESS, partData);
@@ -1110,6 +1114,7 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerOnline
                                                             stInfo.szDevice = "";
                                                             stInfo.iOffset = iOffset;
                                                             stInfo.iUseSize = iUseSize;
+                                                            GetMinIncFromProfile(itemRefElemInfo, ref stInfo.minIncValue);
 
                                                             stInfo.szTargetLED = szTarName;
                                                             // The DataType is copied only for LED and switch
@@ -1548,6 +1553,10 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerOnline
                                                                             stInfo.szDevice += "." + szTmp[1];
                                                                         }
                                                                     }
+                                                                    else
+                                                                    {
+                                                                        stInfo.szDevice = szDeviceSave;
+                                                                    }
 
                                                                     // Only non-BOOL members take the mask. A BOOL member
                                                                     // keeps the mask left in stInfo by the previous
@@ -1654,6 +1663,7 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerOnline
 
                                                             foreach (ClrMSF_Profile_ElemInfo innerDevElem in structInnerList)
                                                             {
+                                                                tmpDispString = new List<ST_DEVICE_DISPSTRING>();
                                                                 ClrMSF_Profile_ItemInfo innerNameInfo = innerDevElem.Get((uint)EMSFDEF_PROFILE_ITEMTYPE.EMSFDEF_PROFILE_ITEMTYPE_NAME);
                                                                 if (innerNameInfo != null)
                                                                 {
@@ -1714,8 +1724,8 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerOnline
                                                                 stInfo.usMaskPattern = pattern;
 
                                                                 // One entry is added per struct member. All of them
-                                                                // share stInfo's name and device, and tmpDispString
-                                                                // keeps growing across members.
+                                                                // share stInfo's name and device, and each member
+                                                                // gets its own tmpDispString.
                                                                 stUnitInfoList.Add(stInfo);
 
                                                             }
@@ -1789,6 +1799,18 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerOnline
 
                                                                 //デバイスとマスクパターンを分離して、保存する
                                                                 MakeMaskPattern(devicestring, ref pattern, ref iMaskRange);
+                                                                // As in the branch without an enum, only a mask type takes its device and
+                                                                // mask from the bit suffix; a BOOL device keeps its suffix.
+                                                                bool bSign = false;
+                                                                string szCnvDataType = "";
+                                                                string szDspStyle = "D";
+                                                                if (IsMaskDevTyped(stInfo.szDataType, ref szCnvDataType, ref szDspStyle, ref bSign, ref iMaskRange))
+                                                                {
+                                                                    int iBitRangeStart = 0;
+                                                                    ChangeDeviceStringToTargetDevice(stInfo.szDevice, stInfo.szDataType, ref devicestring, ref pattern, ref iBitRangeStart);
+                                                                    stInfo.szDevice = devicestring;
+                                                                    stInfo.iBitRangeStart = iBitRangeStart;
+                                                                }
 
                                                                 stInfo.usMaskPattern = pattern;
 
@@ -2193,10 +2215,10 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerOnline
                 string szTargetStr = szDevice.Substring( iCutPosi + 1 );
                 szTargetDevice = szDevice.Remove( iCutPosi );
 
-                // The bit part is read as decimal. Text that is not a number, or that does not fit
+                // The bit part is read as hex. Text that is not a hex number, or that does not fit
                 // in Int16, makes Convert throw out of this method, because nothing here catches
                 // it.
-                int bType = System.Convert.ToInt16( szTargetStr );
+                int bType = System.Convert.ToInt16( szTargetStr, 16 );
 
                 int wStartInt = 0;
                 usWordMask = 0;	//クリアしておいて
@@ -2410,7 +2432,7 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerOnline
                     //レジストリーキー
                     else if (-1 != szLabel.IndexOf(szAidTool_RegistKey))
                     {
-                        tempST.szRegistoryPath = itemTmp.GetStringData();
+                        tempST.szRegistoryKey = itemTmp.GetStringData();
                     }
                     //ツールパス
                     else if (-1 != szLabel.IndexOf(szAidTool_ExePath))
@@ -2530,6 +2552,10 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerOnline
             string szTargetSec = "HardwareSec";
             string targetAllPartLabel = "DiagnosticInfoCommand";
             ClrMSF_Profile_SectionInfo pSecInfo = m_ProfileData.Get( szTargetSec );
+            if (pSecInfo == null)
+            {
+                return true;
+            }
             List<ClrMSF_Profile_PartInfo> partData = new List<ClrMSF_Profile_PartInfo>();
             pSecInfo.Get( MSFDEF_PROFILE_DATATYPE_REF_TARGET_ITEM, partData );
 
@@ -2665,6 +2691,10 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzerOnline
             stAnalysisInfo.iLevel = 0;
             string szTargetSec = "HardwareSec";
             ClrMSF_Profile_SectionInfo pSecInfo = m_ProfileData.Get(szTargetSec);
+            if (pSecInfo == null)
+            {
+                return true;
+            }
 
             List<ClrMSF_Profile_PartInfo> partData = new List<ClrMSF_Profile_PartInfo>();
             pSecInfo.Get(MSFDEF_PROFILE_DATATYPE_REF_TARGET_ITEM, partData);

@@ -629,8 +629,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
             stUnitInfo.stDispStringList = new List<ST_DEVICE_DISPSTRING>();
 
             string szTaregtSectionLabel = "HardwareSec";
-            // Unlike the other readers, a missing HardwareSec is not checked here and throws.
+            // As in the other readers, a profile without HardwareSec gives an empty list.
             ClrMSF_Profile_SectionInfo SecInfo = m_ProfileData.Get(szTaregtSectionLabel);
+            if (null == SecInfo)
+            {
+                return true;
+            }
             List<ClrMSF_Profile_PartInfo> Partlist = new List<ClrMSF_Profile_PartInfo>();
             SecInfo.Get(MSFDEF_PROFILE_DATATYPE_REF_STRUCT_ELEM_ADDRESS, Partlist);
             List<ClrMSF_Profile_ItemInfo> ItemInfoList = new List<ClrMSF_Profile_ItemInfo>();
@@ -737,6 +741,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                                     tmpUnitInfo.szDevice = "";
                                     tmpUnitInfo.iOffset = iStoreLEDOffset;
                                     tmpUnitInfo.iUseSize = iWordSize;
+                                    GetMinIncFromProfile(ElemInfoTarget, ref tmpUnitInfo.minIncValue);
                                     tmpUnitInfo.szTargetLED = szTargetLED;
                                     // Only LED and switch rows keep a data type; rows under Others
                                     // keep the type from the template.
@@ -1125,6 +1130,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                                                                                     tmpUnitInfo.szDevice += "." + spVal[1];
                                                                                 }
                                                                             }
+                                                                            else
+                                                                            {
+                                                                                tmpUnitInfo.szDevice = szDev;
+                                                                            }
                                                                             if (szDataType != szProfile_DataType_BOOL)
                                                                             {
                                                                                 tmpUnitInfo.usMaskPattern = usMaskPattern;
@@ -1230,12 +1239,13 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                                                             string szValue = "";
                                                             foreach (var infoTemp in tempInfoList)
                                                             {
+                                                                tempStringDispStringList = new List<ST_DEVICE_DISPSTRING>();
                                                                 ClrMSF_Profile_ItemInfo iTempElemItemName2 = infoTemp.Get((uint)EMSFDEF_PROFILE_ITEMTYPE.EMSFDEF_PROFILE_ITEMTYPE_NAME);
                                                                 if (null != iTempElemItemName2)
                                                                 {
                                                                     // The member name and type are read but not stored
-                                                                    // here; only enum entries and the mask from the last
-                                                                    // member's value end up in the rows.
+                                                                    // here; each member's row gets its own enum entries
+                                                                    // and the mask from its value.
                                                                     iTempElemItemName2.GetStringData();
                                                                 }
                                                                 ClrMSF_Profile_ItemInfo iTempElemItemDataType2 = infoTemp.Get((uint)EMSFDEF_PROFILE_ITEMTYPE.EMSFDEF_PROFILE_ITEMTYPE_DATATYPE);
@@ -1356,6 +1366,19 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                                                                     {
                                                                         int iBitRangeStart = 0;
                                                                         MakeMaskPattern(szValue, ref usMaskPattern, ref iBitRangeStart);
+                                                                        // As in the branch without an enum, only a mask type takes
+                                                                        // its device and mask from the bit suffix.
+                                                                        bool bIsMinus = false;
+                                                                        string szCnvDataType = "";
+                                                                        string szDspStyle = "D";
+                                                                        int iBitRange = 0;
+                                                                        if (IsMaskDevTyped(tmpUnitInfo.szDataType, ref szCnvDataType, ref szDspStyle, ref bIsMinus, ref iBitRange))
+                                                                        {
+                                                                            string szTargetDevice = "";
+                                                                            ChangeDeviceStringToTargetDevice(tmpUnitInfo.szDevice, tmpUnitInfo.szDataType, ref szTargetDevice, ref usMaskPattern, ref iBitRangeStart);
+                                                                            tmpUnitInfo.szDevice = szTargetDevice;
+                                                                            tmpUnitInfo.iBitRangeStart = iBitRangeStart;
+                                                                        }
                                                                         tmpUnitInfo.usMaskPattern = usMaskPattern;
                                                                         stUnitInfoList.Add(tmpUnitInfo);
                                                                     }
@@ -1771,9 +1794,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 string szTmpEndNum = szDevice.Substring(iStartPosition + 1);
                 szTargetDevice = szDevice.Remove(iStartPosition);
 
-                // The bit position after the dot is read as a decimal Int16; text that is not a
+                // The bit position after the dot is read as a hex Int16; text that is not a hex
                 // number throws here, as this method has no catch.
-                int iEndPositionTmp = Convert.ToInt16(szTmpEndNum);
+                int iEndPositionTmp = Convert.ToInt16(szTmpEndNum, 16);
 
                 iEndPosition = 0;//変換後の終端ビット位置
 
@@ -1994,6 +2017,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
             string szTaregtSectionLabel = "HardwareSec";
             string szTaregtPartLabel = "DiagnosticInfoCommand";
             ClrMSF_Profile_SectionInfo SecInfo = m_ProfileData.Get(szTaregtSectionLabel);
+            if (null == SecInfo)
+            {
+                return true;
+            }
             List<ClrMSF_Profile_PartInfo> PartInfoList = new List<ClrMSF_Profile_PartInfo>();
             SecInfo.Get(MSFDEF_PROFILE_DATATYPE_REF_TARGET_ITEM, PartInfoList);
             List<ClrMSF_Profile_ItemInfo> ItemInfoList = new List<ClrMSF_Profile_ItemInfo>();
@@ -2098,6 +2125,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
             tmpstAnalysisInfo.iLevel = 0;
             string szTaregtSectionLabel = "HardwareSec";//エレメントから情報を取得する
             ClrMSF_Profile_SectionInfo SecInfo = m_ProfileData.Get(szTaregtSectionLabel);
+            if (null == SecInfo)
+            {
+                return true;
+            }
             List<ClrMSF_Profile_PartInfo> PartInfoList = new List<ClrMSF_Profile_PartInfo>();
             SecInfo.Get(MSFDEF_PROFILE_DATATYPE_REF_TARGET_ITEM, PartInfoList);
             List<ClrMSF_Profile_ItemInfo> ItemInfoList = new List<ClrMSF_Profile_ItemInfo>();
