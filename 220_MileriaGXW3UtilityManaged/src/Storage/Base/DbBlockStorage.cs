@@ -1434,6 +1434,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                     {
                         // version not found, use backward compatiblity
                         reader.BaseStream.Seek(offset, SeekOrigin.Begin);
+                        reader.DiscardBufferedData();
 
                         string strDummy = "";
                         while ((strDummy = reader.ReadLine()) != null)
