@@ -223,8 +223,8 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 List<Block.BlockItem> item = new List<Block.BlockItem>();
                 int paramNumber = 0;
 
-                // A column whose ColType is not one of the four listed is skipped without
-                // consuming an index. The following columns then read one position earlier.
+                // A column whose ColType is not one of the four listed is skipped, but still
+                // consumes an index, so the following columns keep their positions.
                 foreach (TableDef.ItemDef col in def.Cols) {
                     switch (col.ColType) {
                         case "TEXT":
@@ -241,6 +241,10 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
 
                         case "INTEGER":
                             item.Add(new Block.IntegerBlockItem(col.ColName, Connection.GetIntResult(paramNumber++)));
+                            break;
+
+                        default:
+                            paramNumber++;
                             break;
                     }
                 }
@@ -298,7 +302,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                         }
 
                         // The index advances for every column, including unknown types. Positions
-                        // therefore stay aligned with def.Cols here, unlike in GetBlock().
+                        // therefore stay aligned with def.Cols here, as in GetBlock().
                         paramNumber++;
                     }
 
