@@ -256,6 +256,10 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 using (new ReadWriteLock(m_rwLock, WriteLock))
                 {
                     List<BlockStorage.Block.BlockItem> updatedItems = ReadBlockItems(def);
+                    if (updatedItems == null)
+                    {
+                        return;
+                    }
 
                     // Only columns already in the file are replaced, and they keep the file's
                     // order. Items whose name is not in the file are dropped.
@@ -394,6 +398,10 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 using (new ReadWriteLock(m_rwLock, WriteLock))
                 {
                     List<BlockStorage.Block.BlockItem> items = ReadBlockItems(defTable);
+                    if (items == null)
+                    {
+                        return;
+                    }
 
                     for (int index = 0; index < items.Count; index++)
                     {
@@ -422,12 +430,12 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 {
                     object res = ReadBlockItems(defTable).Single(item => item.Name == defItem.ColName).GetValue();
                     // The id is stored as an Id and turned back into text. Every other column is
-                    // cast to string and is expected to hold a string value.
+                    // turned into text with ToString.
                     if (defItem.ColName == "id")
                     {
                         return m_idToStringTranslator.Translate((Id)res);
                     }
-                    return ((string)res);
+                    return (res == null ? null : res.ToString());
                 }
             }
             catch (Exception)
