@@ -970,7 +970,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang {
         public const string LSTC  = "LSTC";
 
         /// LSTS
-        public const string LSTS  = "LSTS,";
+        public const string LSTS  = "LSTS";
 
         /// LSTN
         public const string LSTN  = "LSTN";
@@ -991,7 +991,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang {
         public const string N  = "N";
 
         /// U
-        public const string U  = "U,";
+        public const string U  = "U";
 
         /// J
         public const string J  = "J";
