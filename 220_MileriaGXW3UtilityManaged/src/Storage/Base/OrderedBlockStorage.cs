@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Mileria.GXW3.Utility.Managed.Storage.Base
 {
@@ -463,7 +464,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             def.CheckColumn(PosColumn);
             var block = ((DbBlockStorage)m_BlockStorage).GetBlock(def, id);
             // The pos value is turned into text here and placed straight into the SQL.
-            string strCondition = " where pos < " + block.GetItemValue(PosColumn);
+            string strCondition = " where pos < " + Convert.ToString(block.GetItemValue(PosColumn), CultureInfo.InvariantCulture);
             return ((DbBlockStorage)m_BlockStorage).GetBlockCount(def, strCondition);
         }
 
