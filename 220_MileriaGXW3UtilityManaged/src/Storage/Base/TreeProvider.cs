@@ -118,7 +118,7 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
             this._detachTrees.Remove(id);
             tree.Dispose();
 
-            if (0 == this._trees.Count
+            if ((null == this._trees || 0 == this._trees.Count)
                 && 0 == this._detachTrees.Count)
             {
                 // This runs only once no live or detached tree remains. The name passed must match
