@@ -67,8 +67,8 @@ namespace Mileria.GXW3.Utility.Managed.Translator
             {
                 string str = "";
                 // This reads up to the ":" after the count. An empty pool has no such ":", so
-                // parsing it runs past the end of the input.
-                while (s.Current != Structure.Sep[0])
+                // the count ends at the end of the input.
+                while (!s.IsEnd && s.Current != Structure.Sep[0])
                     str += s.CurrentAndInc().ToString();
                 int n;
                 if (!int.TryParse(str, out n))
@@ -203,11 +203,11 @@ namespace Mileria.GXW3.Utility.Managed.Translator
             {
                 if (s.IsEnd)
                     return;
-                while (s.Current != Structure.ObjectIn[0] && s.Current != Structure.Sep[0] && s.Current != Structure.ObjectOut[0])
+                while (s.Current != Structure.ObjectIn[0] && s.Current != Structure.Sep[0] && s.Current != Structure.ObjectOut[0] && s.Current != Structure.ListOut[0])
                     Name += s.CurrentAndInc();
                 // A leaf at the end of a list or object leaves the closing mark for that list or
                 // object to consume.
-                if (s.Current == Structure.ObjectOut[0])
+                if (s.Current == Structure.ObjectOut[0] || s.Current == Structure.ListOut[0])
                     return;
                 if (s.Current == Structure.Sep[0])
                 {
@@ -244,11 +244,10 @@ namespace Mileria.GXW3.Utility.Managed.Translator
 
             public override void Resolve(StringBag bag)
             {
-                // A node with no name has nothing pooled, and its properties are not resolved
-                // either. This keeps the pop order the same as it was when generating.
-                if (Name == null)
-                    return;
-                Name = bag.Pop(Name);
+                // A node with no name has nothing pooled for its name, but its properties are
+                // still resolved. This keeps the pop order the same as it was when generating.
+                if (Name != null)
+                    Name = bag.Pop(Name);
                 Props.ForEach(prop => prop.Resolve(bag));
             }
 
