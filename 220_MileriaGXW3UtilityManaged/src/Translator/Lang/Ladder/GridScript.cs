@@ -189,21 +189,21 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
             }
 
             /// <summary>
-            /// The name runs up to '{', ':' or '}'. A bare name followed by ':' consumes that ':'.
-            /// A bare name followed by '}' leaves the '}' for the enclosing object to consume.
+            /// The name runs up to '{', ':', '}' or ']'. A bare name followed by ':' consumes that ':'.
+            /// A bare name followed by '}' or ']' leaves it for the enclosing object or list to consume.
             /// </summary>
             public override void Parse(PositionedString s)
             {
                 for (;;)
                 {
-                    if (s.Current == '{' || s.Current == ':' || s.Current == '}')
+                    if (s.Current == '{' || s.Current == ':' || s.Current == '}' || s.Current == ']')
                     {
                         break;
                     }
                     Name += s.CurrentAndInc();
                 }
 
-                if (s.Current == '}')
+                if (s.Current == '}' || s.Current == ']')
                     return;
 
                 if (s.Current == ':')
