@@ -415,7 +415,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
         #region コントローラから呼び出される処理（機種依存）
         #region 飛び先情報の処理
         /// <summary>
-        /// Splits on tab and then on the first '='. A segment with no '=' makes Substring throw, a
+        /// Splits on tab and then on the first '='. A segment with no '=' is skipped, a
         /// repeated key makes Add throw, and a null input throws.
         /// </summary>
         public static Dictionary<string, string> CreateJumpInfoDictionary(string jumpInfo)
@@ -428,6 +428,10 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.Ladder
             {
                 //Info位置
                 int iPos = jumps.IndexOf(equal);
+                if (iPos < 0)
+                {
+                    continue;
+                }
                 // Only the first '=' splits the pair, so the value keeps any later '=' characters.
                 // This is how the nested PI value such as "BlockID=...,Row=..." survives.
                 jumpInfos.Add( jumps.Substring(0,iPos), jumps.Substring(iPos + 1, (jumps.Length - iPos - 1)));
