@@ -70,11 +70,10 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang
         }
 
         /// <summary>
-        /// The key is built from float.ToString(), so values that print the same under the current
-        /// culture share an entry.
+        /// The key is built from the float's bit pattern, so only identical values share an entry.
         /// </summary>
         public EnConst32 GetEnConst32( float value, string displayString = "" ) {
-            var key = new Key( "EnConst32", value, displayString );
+            var key = new Key( "EnConst32", BitConverter.ToInt32( BitConverter.GetBytes( value ), 0 ), displayString );
             if ( ! VariablePool.ContainsKey( key ) ) {
                 VariablePool.Add( key, new EnConst32( value ) { Text = displayString } );
             }
