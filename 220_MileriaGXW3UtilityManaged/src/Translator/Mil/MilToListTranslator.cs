@@ -507,9 +507,8 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                         PouId pouid = (PouId)funBlockTypeInfo.PouId;
                         ILocalLabel localLabel = m_eProvider.FindElement(pouid.ElementId) as ILocalLabel;
                         // Outside the "Project" root the FB definition is re-resolved through its
-                        // traceability id. localLabel is dereferenced here before the null check
-                        // below.
-                        if ("Project" != rootName)
+                        // traceability id, when the definition was found.
+                        if ("Project" != rootName && null != localLabel)
                         {
                             localLabel = m_eProvider.FindElement(localLabel.TraceabilityId, rootName) as ILocalLabel;
                         }
@@ -909,8 +908,8 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                     PouId pouId = ((StructTypeInfo)typeInfo).StructId as PouId;
                     IElement structElem = m_eProvider.FindElement(pouId.ElementId);
                     // Outside the "Project" root the struct is resolved again by traceability id.
-                    // structElem is dereferenced here before the null check below.
-                    if ("Project" != rootName)
+                    // This is done only when structElem was found.
+                    if ("Project" != rootName && null != structElem)
                     {
                         structElem = m_eProvider.FindElement(structElem.TraceabilityId, rootName);
                     }
@@ -1103,7 +1102,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                     {
                         PouId pouid = (PouId)funBlockTypeInfo.PouId;
                         ILocalLabel localLabel = m_eProvider.FindElement(pouid.ElementId) as ILocalLabel;
-                        if ("Project" != rootName)
+                        if ("Project" != rootName && null != localLabel)
                         {
                             localLabel = m_eProvider.FindElement(localLabel.TraceabilityId, rootName) as ILocalLabel;
                         }
@@ -1269,12 +1268,11 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
                         int wPINopEnd = Mil.Elements.FindIndex(p => (p is MilCommand && (p as MilCommand).Operator.Operator.Equals(MilOperator.PiNop)));
                         // Insert comes before RemoveAt on purpose: wPIStart is found before
                         // wPINopEnd only if the start annotation precedes the PINOP, so inserting
-                        // at wPIStart + 1 shifts the PINOP one place right. RemoveAt(wPINopEnd)
-                        // then removes whatever now sits at the old PINOP index, which is the
-                        // element just before it after the shift, unless the PINOP was already
+                        // at wPIStart + 1 shifts the PINOP one place right. The removal index is
+                        // therefore advanced by one in that case, unless the PINOP was already
                         // before the start annotation.
                         Mil.Elements.Insert(wPIStart + 1, checkElement);
-                        Mil.Elements.RemoveAt(wPINopEnd);
+                        Mil.Elements.RemoveAt(wPINopEnd < wPIStart ? wPINopEnd : wPINopEnd + 1);
                         isMoved = true;
                     }
                 }
