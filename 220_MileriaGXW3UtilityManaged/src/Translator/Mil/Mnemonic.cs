@@ -440,10 +440,17 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Mil
 
             int val = 0;
             // The decimal TryParse gates every base, so binary and octal text must also be valid
-            // decimal digits; "8#19" passes the gate and then throws in Convert.ToInt32.
+            // decimal digits; "8#19" passes the gate and is then rejected by Convert.ToInt32.
             if (int.TryParse(var, out val))
             {
-                number = Convert.ToInt32(var, fromBase);
+                try
+                {
+                    number = Convert.ToInt32(var, fromBase);
+                }
+                catch (FormatException)
+                {
+                    return false;
+                }
                 return true;
             }
             return false;
