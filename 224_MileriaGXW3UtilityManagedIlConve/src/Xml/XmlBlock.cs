@@ -373,7 +373,7 @@ namespace Mileria.GXW3.Utility.Managed.IlConverter.GidMLibSlib.Xml
                 // For an extensible function the start index is moved on by 2, for example 3
                 // becomes 5. For a function that is not extensible it stays at
                 // ExtendableInArgStartNo.
-                attributeExtendableFrom = def.ExtendableInArgStartNo + (this.IsExtensible ? 2 : 0);
+                attributeExtendableFrom = def.ExtendableInArgStartNo + (this.isExtensible ? 2 : 0);
 
                 // VarInput
                 this.AddVariables(labelDatabase, def.Ins, ClassTypeID.Var_Input, attributeExtendableFrom);
