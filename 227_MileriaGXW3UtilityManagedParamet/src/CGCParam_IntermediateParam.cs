@@ -502,8 +502,8 @@ namespace Mileria.GXW3.Utility.Managed.Parameter
 		/// <returns>Default判定結果</returns>
 		public bool IsDefault(bool bDefdw)
 		{
-			// The argument is not read; the result depends only on the two fields.
-			return ((0 == dwDevPoint && 0xFFFFFFFF == dwTopDevNo) ? true : false);
+			// bDefdw selects the extended default top number 0xFFFFFFFF instead of 0xFFFF.
+			return ((0 == dwDevPoint && (bDefdw ? 0xFFFFFFFF : 0xFFFF) == dwTopDevNo) ? true : false);
 		}
 
 		/// <summary>ラストデバイス番号取得処理</summary>
