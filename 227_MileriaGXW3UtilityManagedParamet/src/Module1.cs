@@ -543,9 +543,11 @@ internal class Module1
     [SpecialName()]
     internal static unsafe CComVariant* _operator_assign(CComVariant* _This, CComVariant* varSrc)
     {
-        *(short*)_This = 0; //VT_EMPTY
-        // VariantCopy clears the destination before copying. With the type tag just set to
-        // VT_EMPTY, that clear has nothing to release.
+        if (_This == varSrc)
+        {
+            return _This;
+        }
+        // VariantCopy clears the destination before copying, which releases its current content.
         int num = VariantCopy((tagVARIANT*)_This, (tagVARIANT*)varSrc);
         // On failure the destination becomes VT_ERROR with the HRESULT stored at offset 8, and
         // only then is the exception raised. Callers that catch it therefore find a valid variant
