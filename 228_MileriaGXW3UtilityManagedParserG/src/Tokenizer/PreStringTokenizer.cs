@@ -73,9 +73,16 @@ namespace Mileria.GXW3.Utility.Managed.Parser.GoldParserLibrary.Tokenizer
         public void SeparateTokenSuffix(TerminalToken token, int size, int tokenId1, int tokenId2)
         {
             // The given size counts from the end. Example: "abc12" with size 2 gives "abc" and
-            // "12". A size equal to the length leaves the first part at zero size, which means the
-            // whole text.
+            // "12". A size equal to the length leaves the first part empty and the second part
+            // takes the whole text.
             int size1 = token.Text.Length - size;
+            if (size1 == 0)
+            {
+                Location location = new Location(token.Location.Position, token.Location.LineNr, token.Location.ColumnNr);
+                InsertToken(new TerminalToken(symbols.Get(tokenId1) as SymbolTerminal, "", location));
+                SubstringToken(token, 0, 0, tokenId2);
+                return;
+            }
             SeparateToken(token, size1, tokenId1, tokenId2);
         }
 
