@@ -89,11 +89,11 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzer
 				throw;
 			}
 			CMSF_Profile_ItemInfo* pNewLastSelectedItem = Module1.ddo(m_Native, ptr);
-			if (false == (null == ptr))
+			if (false == (null == ptr) && null != eleminfo)
 			{
-				// This wrapper is discarded at once and Delete is never called on it, so the
-				// element allocated above is not released here.
-				new ClrMSF_Profile_ElemInfo().SetNative(ptr);
+				// The caller's wrapper takes the element allocated above, so it is not released here.
+				// A caller may pass null (EventHistoryProfileDataAnalysis does).
+				eleminfo.SetNative(ptr);
 			}
 			ClrMSF_Profile_ItemInfo result;
 			if (null == pNewLastSelectedItem)
