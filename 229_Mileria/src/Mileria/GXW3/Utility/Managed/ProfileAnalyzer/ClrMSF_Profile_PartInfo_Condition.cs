@@ -91,10 +91,7 @@ namespace Mileria.GXW3.Utility.Managed.ProfileAnalyzer
 		}
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (!disposing)
-			{
-				ReleaseNative();
-			}
+			ReleaseNative();
 		}
 		public void Dispose()
 		{
