@@ -458,9 +458,9 @@ internal partial class Module1
                         }
                         catch (OutOfMemoryException)
                         {
-                            // If the larger block cannot be had, the table grows by only eight
+                            // If the larger block cannot be had, the table grows by only sixteen
                             // bytes while the size count goes up by four.
-                            IntPtr fallbackBlock = Marshal.ReAllocHGlobal(new IntPtr((void*)begin), new IntPtr((int)(*__pexit_list_size * 4 + 8)));
+                            IntPtr fallbackBlock = Marshal.ReAllocHGlobal(new IntPtr((void*)begin), new IntPtr((int)(*__pexit_list_size * 4 + 16)));
                             // The end pointer is moved by the same offset as the block so it keeps
                             // pointing past the last used entry.
                             end = (delegate*<void>*)((byte*)fallbackBlock.ToPointer() - (byte*)begin + (byte*)end);
