@@ -116,7 +116,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Lang.UserStringToVariableTrans
             variable.Variable = variable.Variable.AnalyzeExpr(this);
 
             // 型指示があれば変数の型を決める
-            if (null != arg[0].Type)
+            if (arg.Length > 0 && null != arg[0].Type)
             {
                 src = arg[0].Type;
                 // The hint is applied before DetermineOperand so the variable's type is fixed from
