@@ -522,7 +522,7 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
 
             private void SetOutputParamaterType(Paramater param)
             {
-                if (param.Class == LabelClass.VAR_OUTPUT)
+                if (param.Class != LabelClass.VAR_OUTPUT)
                 {
                     return;
                 }
