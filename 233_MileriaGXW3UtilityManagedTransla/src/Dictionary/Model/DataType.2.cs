@@ -181,9 +181,8 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
         }
 
         public override int GetHashCode() {
-            // ArraySpec contributes its array reference hash, whereas Equals compares dimension
-            // sizes element by element.
-            return base.GetHashCode() ^ ArrayType.GetHashCode() ^ ArraySpec.GetHashCode();
+            // ArraySpec contributes its length and dimension sizes, matching what Equals compares.
+            return base.GetHashCode() ^ ArrayType.GetHashCode() ^ ArraySpec.Aggregate(ArraySpec.Length, (h, r) => h * 31 + r.Size.GetHashCode());
         }
 
         public override bool Equals(object obj) {
@@ -210,9 +209,9 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
             var that = obj as DataTypeArray;
             ret = ArrayType.Compare(that.ArrayType);
             if (ret != 0) return ret;
-            // This length difference is overwritten by the loop, and the loop indexes
-            // that.ArraySpec by this array's length.
+            // Arrays with different dimension counts are ordered by that count first.
             ret = ArraySpec.Length - that.ArraySpec.Length;
+            if (ret != 0) return ret;
             for (var i = 0; i < ArraySpec.Length; i++) {
                 ret = ArraySpec[i].Compare(that.ArraySpec[i]);
                 if (ret != 0) return ret;
