@@ -43,10 +43,10 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Dictio
 
     public override DataType SelectDataType(DataType type) {
 
-      // Returns null when the type's own class equals the wanted class, so a caller gets null for
+      // Returns the type itself when its own class equals the wanted class, so a caller gets
       // a type that already fits.
       if (type.TypeClass == this.classId) {
-        return null;
+        return type;
       }
 
       return type.SelectDataType(this);
