@@ -909,11 +909,12 @@ namespace Mileria.GXW3.Utility.Managed.Translator.Parser.CommonTranslator.Semant
                             result.Append(firstChar);
                             break;
                         default:
-                            // Any other escape is read as four hex digits giving a code point. For
+                            // Any other escape is read as up to four hex digits giving a code point. For
                             // example, "$0041" gives "A" and the rest of the segment follows it.
-                            string hex = target.Substring(0, 4);
+                            int hexLength = Math.Min(4, target.Length);
+                            string hex = target.Substring(0, hexLength);
                             result.Append(ToUnicode(hex));
-                            backStr = target.Substring(4);
+                            backStr = target.Substring(hexLength);
                             break;
                     }
                     result.Append(backStr);
