@@ -1013,6 +1013,10 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
             if ((int)InputTypeCategory.INPUT_TYPE_TABLE != m_sInputType &&
                 (int)InputTypeCategory.INPUT_TYPE_CURVE != m_sInputType &&
                 (int)PointModeCategory.POINT_MODE_CAM_POINT != m_iPointMode) {
+                if (MouseButtons.Left == e.Button) {
+                    this.Capture = false;
+                    m_bMouseDown = false;
+                }
                 return;
             }
 
