@@ -146,10 +146,10 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
                 m_isUpdating = false;
 
                 // The curve flag decides whether the min/max group starts folded or unfolded. The
-                // unfold call after it then repositions the group against the current stroke group
-                // width.
+                // call after it then repositions the group for that state against the current
+                // stroke group width.
                 UpdateDetailButton();  // 折れ線ボタンの状態を更新
-                CamWnd1CycleMinMaxUnfoldChange();
+                CamWnd1CycleMinMaxLocationChange();
 
                 // m_bCurDetailGB_Show has already been set by the fold or unfold layout calls
                 // above, so the flag written here matches what is on screen.
@@ -319,8 +319,8 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
             objFlexGridData.InitColInf();
 
             // グラフ描画更新
-            m_Graph.SetXScale(m_InOutUnit.GetUnitOutText(false), m_InOutUnit.d1Cycle, 0.0);
-            m_Graph.SetYScale(m_InOutUnit.GetUnitInText(false), m_InOutUnit.dStroke);
+            m_Graph.SetXScale(m_InOutUnit.GetUnitInText(false), m_InOutUnit.d1Cycle, 0.0);
+            m_Graph.SetYScale(m_InOutUnit.GetUnitOutText(false), m_InOutUnit.dStroke);
             Update1CyceLimitGroup();
 
             // ブレーク解除
@@ -750,8 +750,11 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
         /// </summary>
         private void CamWnd1CycleMinMaxTextBox_KeyDown(object sender, KeyEventArgs e)
         {
-            // Every key press re-reads both limit boxes, not only Enter.
-            SetLimitValue();
+            // Only Enter re-reads both limit boxes.
+            if (e.KeyCode == Keys.Return)
+            {
+                SetLimitValue();
+            }
         }
 
         private void CamWnd1CycleMinMaxTextBox_Leave(object sender, System.EventArgs e)
