@@ -1340,9 +1340,12 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
                     break;
 
                 case 204:
-                    // If parsing fails, d1Cycle stays 0 and 0 is still written as the cycle time.
+                    // The cycle time is written only when the text parses as a number.
                     bRet = double.TryParse(CamWnd1CycleTimeTB.Text, out d1Cycle);
-                    m_dataAccessor.Set1CycleTime(d1Cycle);
+                    if (bRet)
+                    {
+                        m_dataAccessor.Set1CycleTime(d1Cycle);
+                    }
                     break;
 
                 case 203:
@@ -2302,7 +2305,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
             else
             {
                 splitContainer1.Width = panelBase.Width - (CAM_WND_MARGIN * 2);
-                splitContainer3.SplitterDistance = panelBase.Width + (CAM_WND_MARGIN * 2);
+                splitContainer3.SplitterDistance = splitContainer1.Width - (CAM_WND_MARGIN * 2);
             }
 
             if (Height < CAM_WND_MIN_HEIGHTH)
