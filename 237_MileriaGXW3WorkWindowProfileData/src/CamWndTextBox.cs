@@ -213,7 +213,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
 			else
 			{
 				// Make a comparison between the valid value
-				if (this.m_bShowMessages && TexBoxCheckMode.none != this.ckMode)
+				if (TexBoxCheckMode.none != this.ckMode)
 				{
 					if (TexBoxCheckMode.minmax == this.ckMode)
 					{
@@ -248,7 +248,10 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
 						if(isError)
 						{
 							this.Text = this.m_szBeforeText;
-							ProfileDataMngMessageBox.ShowRangErrorMsg(this.dValMin, this.dValMax, 1e-15, 1e-15, -1);
+							if (this.m_bShowMessages)
+							{
+								ProfileDataMngMessageBox.ShowRangErrorMsg(this.dValMin, this.dValMax, 1e-15, 1e-15, -1);
+							}
 							// When a mismatch value is entered
 							bRes = false;
 						}
@@ -381,7 +384,8 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
 					{
 						if ((focusControl != null) && (this.Name != focusControl.Name))
 						{
-							if (((decimal)dTmp < (decimal)dMinValue) || ((decimal)dTmp > (decimal)dMaxValue))
+							if (((double)decimal.MaxValue <= dTmp) || ((double)decimal.MinValue >= dTmp)
+								|| ((decimal)dTmp < (decimal)dMinValue) || ((decimal)dTmp > (decimal)dMaxValue))
 							{
 								this.Text = m_szBeforeText;
 								return;
