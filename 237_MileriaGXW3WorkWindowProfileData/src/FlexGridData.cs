@@ -428,6 +428,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
                 // カムファンクション　コンボリスト
                 szCombListString = m_CamFunInfo.GetComboListString();
                 m_flexGrid.Cols[4].ComboList = szCombListString;
+                m_flexGrid.Cols[4].Visible = true;
 
                 // 速度
                 // 加速度
@@ -2633,7 +2634,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
             {
                 if (Data.Count < iMaxPatle1)
                 {
-                    for (int i = 0; i < iMaxPatle1 - Data.Count; i++)
+                    while (Data.Count < iMaxPatle1)
                     {
                         Data.Add(string.Empty);
                     }
@@ -3421,7 +3422,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
             {
                 if (Data.Count < iMaxPatle1)
                 {
-                    for (int i = 0; i < iMaxPatle1 - Data.Count; i++)
+                    while (Data.Count < iMaxPatle1)
                     {
                         Data.Add(string.Empty);
                     }
