@@ -143,7 +143,7 @@ namespace Mileria
 						/// <param name="isReadOnly"></param>
 						public void SetReadOnly(bool isReadOnly)
 						{
-							m_bIsReadOnly = true;
+							m_bIsReadOnly = isReadOnly;
 							SetEditorGridReadOnly();
 						}
 
