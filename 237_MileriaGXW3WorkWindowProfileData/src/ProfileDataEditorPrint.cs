@@ -213,6 +213,10 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
                 // same setup as the caller's document.
                 document.BeginPrint += delegate(object sender, PrintEventArgs e)
                 {
+                    m_bIsGraphPrintDone = false;
+                    strOriginalHeadder = m_optPrint.IsPrintGraph
+                        ? m_resourceControllerPathDataPrint.GetString(GXW3StringID.STR_CP4007)
+                        : m_resourceControllerPathDataPrint.GetString(GXW3StringID.STR_CP4008);
                     pdActive = m_ctrlActive.GetFlexGridPrintDocument();
                     pdActive.DefaultPageSettings = ((PrintDocument)mucPrintDocument).DefaultPageSettings;
                     pdActive.DocumentName = ((PrintDocument)mucPrintDocument).DocumentName;
