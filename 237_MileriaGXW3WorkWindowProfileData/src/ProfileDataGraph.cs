@@ -1077,8 +1077,10 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
             if (this.m_bIsCtrlKeyDown)  // Ctrl + Wheel
             {
                 // 現在の拡大率を取得
-                int iComboIdx_H = (int.Parse(CmbHorz.Text) / GRAPH_MIN_RATIO) - 1;
-                int iYudama_H   = ((int.Parse(CmbHorz.Text) % GRAPH_MIN_RATIO) > 0) ? 1 : 0;
+                int iTextRatio_H;
+                if (!int.TryParse(CmbHorz.Text, out iTextRatio_H)) iTextRatio_H = m_iHRatio;
+                int iComboIdx_H = (iTextRatio_H / GRAPH_MIN_RATIO) - 1;
+                int iYudama_H   = ((iTextRatio_H % GRAPH_MIN_RATIO) > 0) ? 1 : 0;
 
                 if (iComboIdx_H >= CmbHorz.Items.Count)
                 {
@@ -1089,8 +1091,10 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
                     iComboIdx_H = 0;
                 }
 
-                int iComboIdx_V = (int.Parse(CmbVert.Text) / GRAPH_MIN_RATIO) - 1;
-                int iYudama_V   = ((int.Parse(CmbVert.Text) % GRAPH_MIN_RATIO) > 0) ? 1 : 0;
+                int iTextRatio_V;
+                if (!int.TryParse(CmbVert.Text, out iTextRatio_V)) iTextRatio_V = m_iVRatio;
+                int iComboIdx_V = (iTextRatio_V / GRAPH_MIN_RATIO) - 1;
+                int iYudama_V   = ((iTextRatio_V % GRAPH_MIN_RATIO) > 0) ? 1 : 0;
 
                 if (iComboIdx_V >= CmbVert.Items.Count)
                 {
