@@ -149,7 +149,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileData.Editor
                             // Integer and decimal digits together are capped at 15, the precision
                             // a double keeps. With 3 integer digits, at most 12 decimal digits are
                             // counted.
-                            int limitLen = 15 - iIntLen;
+                            int limitLen = Math.Max(0, 15 - iIntLen);
                             if (arrNumber[1].Length > limitLen)
                             {
                                 arrNumber[1] = arrNumber[1].Substring(0, limitLen);
