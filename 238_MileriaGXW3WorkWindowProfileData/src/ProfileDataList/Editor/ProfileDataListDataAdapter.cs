@@ -883,7 +883,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                 {
                     Project.IOperateProfileData camData = (Project.IOperateProfileData)Elem;
                     Project.IReferenceLabelParameter referenceLabel = (Project.IReferenceLabelParameter)Elem;
-                    if (camData.Id == stItem.ulElementPrjID)
+                    if (null != camData && camData.Id == stItem.ulElementPrjID)
                     {
                         camData.Title = szComment;
                         referenceLabel.UpdateLabelComment(szComment);
@@ -896,7 +896,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                 {
                     Project.IOperateProfileData camData = (Project.IOperateProfileData)Elem;
                     Project.IReferenceLabelParameter referenceLabel = (Project.IReferenceLabelParameter)Elem;
-                    if (camData.Id == stItem.ulElementPrjID)
+                    if (null != camData && camData.Id == stItem.ulElementPrjID)
                     {
                         camData.Title = szComment;
                         referenceLabel.UpdateLabelComment(szComment);
@@ -1025,6 +1025,10 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                     {
                         foreach (var item in innerList)
                         {
+                            if (null == item)
+                            {
+                                continue;
+                            }
                             // The same record variable is cleared and refilled for each element
                             // before it is added to the list.
                             stElemId.Clear();
