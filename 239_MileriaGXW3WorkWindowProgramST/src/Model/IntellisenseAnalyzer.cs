@@ -1069,15 +1069,15 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
         }
 
         /// <summary>
-        /// The new reference links the previous one as Parent and copies its type, Undefine for the
-        /// first segment. Returns true when the walk must stop.
+        /// The new reference links the previous one as Parent and gets the type determined for this
+        /// row, starting from the previous one's type (Undefine for the first segment). Returns
+        /// true when the walk must stop.
         /// </summary>
         private Boolean DetermineLabel(IRowData rowData, ulong scopeLabelId, ref LabelReference labelRef)
         {
             Boolean isEnd = false;
 
             var labelType = labelRef != null ? labelRef.LabelType : LabelType.Undefine;
-            labelRef = new LabelReference(rowData, labelType, m_hwInfoProvider, labelRef);
 
             if (scopeLabelId == m_localLabelId)
             {
@@ -1087,6 +1087,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
             {
                 isEnd = DetermineLabelTypeOutLocalScope(rowData, scopeLabelId, ref labelType);
             }
+            labelRef = new LabelReference(rowData, labelType, m_hwInfoProvider, labelRef);
 
             return isEnd;
         }
@@ -2491,7 +2492,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Model
                 // Only the subscript captures are rewritten, each at its index in the original
                 // text. In "a[16#10,2#11]" the subscript at index 8 is replaced before the one at
                 // index 2.
-                foreach (var capture in match.Groups.Cast<Group>().Where(g => 0 < g.Index).SelectMany(g => g.Captures.Cast<Capture>(), (g, c) => c).Reverse())
+                foreach (var capture in match.Groups.Cast<Group>().Where(g => 0 < g.Index).SelectMany(g => g.Captures.Cast<Capture>(), (g, c) => c).OrderByDescending(c => c.Index))
                 {
                     dynamic v = MatchConstInteger(capture.Value);
                     // With dynamic array monitoring, a subscript naming a label with an integer
