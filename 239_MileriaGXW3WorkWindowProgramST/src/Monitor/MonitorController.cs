@@ -425,7 +425,10 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
                             m_editor.UpdateInstancePath(instancePath);
                             // Monitor addresses depend on the FB instance, so cached monitors are
                             // dropped after the instance path changes.
-                            m_monitorMap.Clear();
+                            lock (m_Obj)
+                            {
+                                m_monitorMap.Clear();
+                            }
                         }
                     }
                 }
@@ -1779,6 +1782,10 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
             for (int i = 0; addresses.Count > i; i++)
             {
                 STDYNAMIC_LABEL_INFOEX labelInfo = variable.DynamicLabelInfo;
+                if (labelInfo.stNestElement != null)
+                {
+                    labelInfo.stNestElement = new List<STDEVICESTRUCTURE_INFO>(labelInfo.stNestElement);
+                }
                 labelInfo.szName = addresses[i];
                 // Element names are converted the same way as plain addresses. This adds the SFC
                 // block and program qualifiers, and an empty name stays empty.
@@ -1836,17 +1843,17 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
                 }
                 // The SFC block number and the program number become part of each address. This is
                 // why UpdateMonitorValue forces re-registration whenever either of them changes.
-                address = m_editor.Analyzer.AppendSfcBlockNo(address, m_sfcBlockNo);
+                string qualifiedAddress = m_editor.Analyzer.AppendSfcBlockNo(address, m_sfcBlockNo);
                 // Local devices are qualified as "programNo<TAB>address", for example "3\tD100"
                 // when the program number is 3. A program number of uint.MaxValue means none was
                 // found, and 0 is also left unqualified.
                 if (variable.IsLocal && uint.MaxValue != m_programNo && m_programNo != 0)
                 {
-                    addresses.Add(m_programNo.ToString() + "\t" + address);
+                    addresses.Add(m_programNo.ToString() + "\t" + qualifiedAddress);
                 }
                 else
                 {
-                    addresses.Add(address);
+                    addresses.Add(qualifiedAddress);
                 }
             }
             return addresses;
