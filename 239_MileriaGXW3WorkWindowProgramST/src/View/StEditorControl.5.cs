@@ -414,8 +414,8 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                     else if (!beingComment)
                     {
                         // カーソル前部分、カーソル後部分を取得して選択文字列を手作りする
-                        string strLeft = currentRowText.Substring(0, this.textEditCtrl.GetCurrentCol(Mileria.TextEditCtrl.ViewColumn.Left) - 1);
-                        string strRight = currentRowText.Substring(this.textEditCtrl.GetCurrentCol(Mileria.TextEditCtrl.ViewColumn.Left) - 1);
+                        string strLeft = currentRowText.Substring(0, this.textEditCtrl.GetCurrentCol(focusViewColumn) - 1);
+                        string strRight = currentRowText.Substring(this.textEditCtrl.GetCurrentCol(focusViewColumn) - 1);
 
                         // The left pattern is anchored at the end of the text before the caret,
                         // and the right pattern at the start of the text after it. Together they
