@@ -223,10 +223,14 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
                         {
                             int nEndPosition = 0; // 終了位置に渡す引数
                             int nEndDrawLength = 0; // 終了位置に渡す引数
-                            // The return value is ignored, so an end line past the text leaves
-                            // nEndDrawLength at zero and the selection length can be zero or
-                            // negative.
-                            this.EditCtrl.LineToChar((int)optionPrint.PrintRangeEndNo - 1, ref nEndPosition, ref nEndDrawLength);
+                            // An end line past the text falls back to the last line that exists,
+                            // down to the start line at most.
+                            int nEndLineNo = (int)optionPrint.PrintRangeEndNo - 1;
+                            while ((this.EditCtrl.LineToChar(nEndLineNo, ref nEndPosition, ref nEndDrawLength) == false) &&
+                                (nEndLineNo > (int)optionPrint.PrintRangeStartNo - 1))
+                            {
+                                nEndLineNo--;
+                            }
 
                             // 選択状態として印刷をする
                             this.EditCtrl.SelectRange(nStartPosition, nEndDrawLength - nStartPosition + 1);
@@ -267,6 +271,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.View
 
                 if (e.Cancel == false)
                 {
+                    m_bCancel = false;
                     // Parsing runs in the background; printing before it finishes would use stale
                     // editor content. Each wait is capped at the timeout, and DoEvents lets the
                     // Cancel handler run so m_bCancel can stop the loop.
