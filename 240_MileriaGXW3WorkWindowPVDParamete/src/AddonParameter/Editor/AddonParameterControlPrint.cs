@@ -203,8 +203,11 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.AddonParameter.Editor
                     new PrintEventHandler(
                         (sender, e) =>
                         {
-                            miOnBeginPrint.Invoke(
-                                pdActive, new object[] { e });
+                            if (null != pdActive)
+                            {
+                                miOnBeginPrint.Invoke(
+                                    pdActive, new object[] { e });
+                            }
                             eLastPrintEventArgs = e;
                         });
 
