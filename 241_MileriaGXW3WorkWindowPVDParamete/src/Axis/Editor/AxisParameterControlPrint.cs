@@ -184,7 +184,10 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Axis.Editor
                 pdPrintDocument.BeginPrint += new PrintEventHandler(
                         (sender, e) =>
                         {
-                            methodOnBeginPrint.Invoke(ActivePrintDocument, new Object[] { e });
+                            if (null != ActivePrintDocument)
+                            {
+                                methodOnBeginPrint.Invoke(ActivePrintDocument, new Object[] { e });
+                            }
                             // The outer print's event args are kept so that every later inner
                             // BeginPrint and EndPrint shares one Cancel flag with the outer job.
                             lastPrintEventArgs = e;
