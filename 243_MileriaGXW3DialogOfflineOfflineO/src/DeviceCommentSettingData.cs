@@ -204,10 +204,9 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                     }
                     else if (IsOct(row))
                     {
-                        // Convert.ToUInt64(string) reads base 10, and unlike the other branches it
-                        // throws on text that does not parse. For example "17" is stored as 17,
-                        // not as 15.
-                        num = Convert.ToUInt64(value.ToString());
+                        // Read in base 8; like the other branches, text that does not parse leaves
+                        // num at 0. For example "17" is stored as 15.
+                        TryParseOct(value.ToString(), out num);
                     }
                     else
                     {
@@ -410,6 +409,29 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                 }
             }
             return false;
+        }
+
+        /// <summary>
+        /// 8進文字列を数値に変換する
+        /// </summary>
+        private static bool TryParseOct(string text, out UInt64 num)
+        {
+            num = 0;
+            string s = (text == null) ? string.Empty : text.Trim();
+            if (0 == s.Length)
+            {
+                return false;
+            }
+            foreach (char c in s)
+            {
+                if (c < '0' || c > '7' || num > (UInt64.MaxValue >> 3))
+                {
+                    num = 0;
+                    return false;
+                }
+                num = (num << 3) | (UInt64)(c - '0');
+            }
+            return true;
         }
 
 
@@ -837,10 +859,17 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                         return GXW3StringID.IDS_OFFLINE_DLG_MEMORYCAPACITY_ERR_INPUTENDDEVICE;
                     }
 
+                    if (last.NoSet.DevNo < first.NoSet.DevNo)
+                    {
+                        rowIndex = deviceRangeList.Count;
+                        colIndex = 2;
+                        return GXW3StringID.IDS_OFFLINE_DLG_MEMORYCAPACITY_ERR_INPUTENDDEVICE;
+                    }
+
                     DeviceRange deviceRange = new DeviceRange();
                     deviceRange.Device = first;
                     // Both ends are inclusive. For example first 10 and last 19 give size 10; a
-                    // last number below the first would wrap the unsigned subtraction.
+                    // last number below the first is refused above.
                     deviceRange.Size = last.NoSet.DevNo - first.NoSet.DevNo + 1;
                     deviceRangeList.Add(deviceRange);
                 }
