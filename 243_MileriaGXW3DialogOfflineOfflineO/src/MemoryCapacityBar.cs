@@ -180,9 +180,9 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
             }
         }
         /// <summary>
-        /// Recomputes the bar widths and Error from the three capacities, then repaints the used
-        /// bar. A negative request goes to UpdateViewForRateDown instead, and that path leaves
-        /// Error as it was.
+        /// Recomputes the bar widths and Error from the three capacities, then repaints the
+        /// request and used bars. A negative request goes to UpdateViewForRateDown instead, and
+        /// that path leaves Error as it was.
         /// </summary>
         public void UpdateView()
         {
@@ -262,6 +262,19 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
             {
                 color1 = m_NormalColor1;
                 color2 = m_NormalColor2;
+            }
+
+            // The request bar gets the request colours; the used bar is drawn over its left part.
+            if (RequestCapacityBarLabel.Width != 0)
+            {
+                Bitmap bitmap = new Bitmap(RequestCapacityBarLabel.Width, RequestCapacityBarLabel.Height);
+                Graphics graphics = Graphics.FromImage(bitmap);
+                System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(
+                    graphics.VisibleClipBounds, m_NormalRequestColor1, m_NormalRequestColor2, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
+                graphics.FillRectangle(brush, graphics.VisibleClipBounds);
+                brush.Dispose();
+                graphics.Dispose();
+                RequestCapacityBarLabel.Image = bitmap;
             }
 
             // Labelに与えるImageの幅が0の場合はnullのImageが与えられ

@@ -320,6 +320,18 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
             // 使的容量Barの長さは「全使用量」Barの長さ
             this.RequestCapacityBarLabel.Width = iRequestTotalLength;
 
+            if (0 != this.RequestCapacityBarLabel.Width)     // labelの大きさ有る場合
+            {
+                // 要求量部の画像を作って増設時の色を塗る
+                Bitmap requestImage = new Bitmap(this.RequestCapacityBarLabel.Width, this.RequestCapacityBarLabel.Height);
+                Graphics rg = Graphics.FromImage(requestImage);
+                System.Drawing.Drawing2D.LinearGradientBrush rflb = new System.Drawing.Drawing2D.LinearGradientBrush(rg.VisibleClipBounds, m_NormalRequestColor1, m_NormalRequestColor2, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
+                rg.FillRectangle(rflb, rg.VisibleClipBounds);
+                rflb.Dispose();
+                rg.Dispose();
+                this.RequestCapacityBarLabel.Image = requestImage;
+            }
+
             // Error判断で、Bar Colorを決め
             Color c1;
             Color c2;
