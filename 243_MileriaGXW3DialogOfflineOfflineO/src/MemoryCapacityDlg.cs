@@ -1148,7 +1148,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 
             // Entering the Write tab reruns the file size calculation. That path asks for
             // confirmation first when the file size menu is checked.
-            if ((int)Mode.Write == (int)this.GetCurrentRWTabPage.TabMode)
+            if (null != this.GetCurrentRWTabPage && (int)Mode.Write == (int)this.GetCurrentRWTabPage.TabMode)
             {
                 this.ToolStripMenuItem_FileSize_Click(sender, e);
             }
