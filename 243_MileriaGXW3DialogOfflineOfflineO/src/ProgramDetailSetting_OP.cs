@@ -673,11 +673,11 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
             for (int iLoop = 0; iLoop < TreeItem.Nodes.Count; iLoop++)
             {
                 int iKind;
-                // Column 3 is filled only in modes 1 and 10. In every other mode the kind is taken
-                // as 4.
+                // Column 3 is filled only in modes 1 and 10. In every other mode the kind is worked
+                // out from the tree node, as DispItem does.
                 if (null == m_Grid.Rows[iLoop].Cells[3].Value)
                 {
-                    iKind = 4; //ラダー
+                    iKind = (null != TreeItem.Nodes[iLoop].Cells[3].Value) ? 2 : 4; //構造化ラダー or ラダー
                 }
                 else
                 {
