@@ -454,9 +454,10 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                     if (bCheck)
                     {
                         // The column holding the item's membership flag is 9 by default and 10 on
-                        // the Write tab; the cast to bool throws if that cell is null.
+                        // the Write and MemCardWrite tabs; the cast to bool throws if that cell is null.
                         int iBelongCountIndex = 9;
-                        if (tabMode.Write == TabMode)
+                        if (tabMode.Write == TabMode ||
+                            tabMode.MemCardWrite == TabMode)
                         {
                             iBelongCountIndex = 10;
                         }
@@ -511,7 +512,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                     CurrentNode.Cells[nIndex].Value = bCheck;
 
                     int iBelongCountIndex = 9;
-                    // Unlike the single-file case, MemCardWrite also uses column 10 here.
+                    // As in the single-file case, MemCardWrite also uses column 10 here.
                     if (tabMode.Write == TabMode ||
                         tabMode.MemCardWrite == TabMode)
                     {
