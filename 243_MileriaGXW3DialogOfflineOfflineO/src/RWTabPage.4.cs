@@ -91,6 +91,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                                 UInt64 macrosz = 0;
                                 UInt64 RunStep = 0;
                                 UInt64 commentsz = 0;
+                                RequestCapacity = 0;
 
                                 // Program groups (images 4 and 15) match on both file name and
                                 // kind. The data entry is skipped unless it is this exact row.
@@ -138,7 +139,11 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                                     }
                                 }
                                 // プログラム系以外
-                                else if (m_pcReadWriteCtrl.GetString(GXW3StringID.SID_13XX_18) != (string)node.Nodes[iFileCount].Cells[8].Value)
+                                // Other groups match on the file name. The system file group
+                                // (image 6) does not, since its entries carry the CPU and system
+                                // labels rather than the row names.
+                                else if ((6 == GridData.Nodes[0].Nodes[ItemCount].ImageIndex || data.FileName == (string)node.Nodes[iFileCount].Cells[1].Value) &&
+                                    m_pcReadWriteCtrl.GetString(GXW3StringID.SID_13XX_18) != (string)node.Nodes[iFileCount].Cells[8].Value)
                                 {
                                     // Only the first output, macrosz, is used here. It is rounded
                                     // on drive 0 like the program sizes.
