@@ -447,6 +447,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
                 ResultRec.X += 15;
                 ResultRec.Y += 8;
                 e.Graphics.DrawImage(bm, ResultRec);
+                bm.Dispose();
 
                 // Paint the parts of the cell that the DataGridView hasn't painted yet.
                 DataGridViewPaintParts NewParts = e.PaintParts & (~(parts));
