@@ -275,6 +275,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
             this.Controls.Add(this.button_OK);
             this.Controls.Add(this.SlaveUnitDetailSettingTab);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SlaveUnitDetailSetting_FormClosing);
+            ((System.ComponentModel.ISupportInitialize)(this.m_Grid)).EndInit();
             this.groupBox_TargetDevice.ResumeLayout(false);
             this.groupBox_TargetDevice.PerformLayout();
             this.ResumeLayout(false);
