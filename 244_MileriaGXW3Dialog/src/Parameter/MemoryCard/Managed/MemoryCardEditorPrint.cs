@@ -202,7 +202,6 @@ namespace Mileria.GXW3.Dialog.Parameter.MemoryCard.Managed
                 // Cleared before every page so header lists never carry over from the previous
                 // inner document.
                 stDispPatternInfo.szSubItemNameList.Clear();
-                szOptionList.Clear();
 
                 if (pdActive != null)
                 {
@@ -219,6 +218,7 @@ namespace Mileria.GXW3.Dialog.Parameter.MemoryCard.Managed
                         // The current inner document is finished, so its sub-item header no longer
                         // applies.
                         szSubItemNameList.Clear();
+                        szOptionList.Clear();
                         // 最終印刷ページまで行った場合、ここで
                         // active分の PrintDocument で実施した
                         // OnEndPrint的なものを実行する
@@ -315,6 +315,7 @@ namespace Mileria.GXW3.Dialog.Parameter.MemoryCard.Managed
                                         // group was found, so the job ends after the last group.
                                         if (e.HasMorePages)
                                         {
+                                            m_iDetailItemIndex = 0;
                                             DisplayParameterData(lastGroupId);
                                             ctrl = (IBaseEditorControl)m_BaseEditorCtrl;
                                             int index = 0;
