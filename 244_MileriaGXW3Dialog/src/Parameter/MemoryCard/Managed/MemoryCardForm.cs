@@ -98,6 +98,7 @@ namespace Mileria.GXW3.Dialog.Parameter.MemoryCard.Managed
             {
                 return;
             }
+            this.DialogResult = DialogResult.OK;
             this.Close();
         }
 
