@@ -569,10 +569,10 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                 , device.BitWidth);
             memoryData.MemSize = words;
             // A size that is not a whole number of cells is rounded up to the next multiple of
-            // DeviceWords. For example, 3 words with 2-word devices become 4.
-            if ((long)memoryData.MemSize % CellWords != 0)
+            // CellWords. For example, 3 words with 2-word cells become 4.
+            if (0 != CellWords && (long)memoryData.MemSize % CellWords != 0)
             {
-                memoryData.MemSize += (uint)(DeviceWords - (int)memoryData.MemSize % DeviceWords);
+                memoryData.MemSize += (uint)(CellWords - (int)memoryData.MemSize % CellWords);
             }
             if (null != memData)
             {
@@ -713,7 +713,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                         {
                             if (CellWords < DeviceWords)
                             {
-                                int wordIndex = colIndex % DeviceWords;
+                                int wordIndex = colIndex % (DeviceWords / CellWords);
                                 if (DisplayTypeData.BitOrderTypeF0 == DisplayType.BitOrderType)   // 逆順
                                 {
                                     // Reversed order counts words from the high end of the device.
