@@ -378,9 +378,9 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
             {
                 return false;
             }
-            // deviceName is the raw entered name, not the normalized string. The table check
-            // searches the raw text for the entry's name.
-            if (!this.checkDeviceCode(devCode, extCode, deviceName))
+            // The normalized string is passed, so the table check searches it for the entry's
+            // name.
+            if (!this.checkDeviceCode(devCode, extCode, deviceInfo.DeviceString))
             {
                 return false;
             }
