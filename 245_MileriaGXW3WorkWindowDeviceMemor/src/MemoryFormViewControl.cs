@@ -665,11 +665,16 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
         /// <returns></returns>
         private MemoryFormViewControl.ForcusPane GetCurrentFocusedPane()
         {
-            // The front pane wins if both panes somehow report an active control. None means
-            // neither has focus, and FocusTargetPane then does nothing.
+            // The back pane counts as current while it holds the focus; otherwise the front pane
+            // wins if both panes report an active control. None means neither has focus, and
+            // FocusTargetPane then does nothing.
             MemoryFormViewControl.ForcusPane	currentFocus = MemoryFormViewControl.ForcusPane.None;
             
-            if (this.frontMemoryPane.ActiveControl != null)
+            if (this.backMemoryPane.ContainsFocus)
+            {
+                currentFocus = MemoryFormViewControl.ForcusPane.BackMemoryPane;
+            }
+            else if (this.frontMemoryPane.ActiveControl != null)
             {
                 currentFocus = MemoryFormViewControl.ForcusPane.FrontMemoryPane;
             }
