@@ -156,7 +156,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
             }
             else
             {
-                return (grid.CanEditCut() && grid.EditCut());
+                return (!IsReadonlyDevice() && grid.CanEditCut() && grid.EditCut());
             }
         }
 
@@ -182,7 +182,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
             }
             else
             {
-                return (grid.CanEditPaste() && grid.EditPaste());
+                return (!IsReadonlyDevice() && grid.CanEditPaste() && grid.EditPaste());
             }
         }
 
