@@ -324,6 +324,10 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                     {
                         // 最終行が、選択終了行より後なら、選択している行の最終デバイスを求める
                         validMaxDevNo = (ulong)(((long)this.m_rowIndexToInitRangeRowMap[rowIndex].initRange.Device.NoSet.DevNo + this.m_rowIndexToInitRangeRowMap[rowIndex].initRange.DeviceSize - 1) * this.DeviceBitCount) / this.BitsOfWord;
+                        if (32 == this.DeviceBitCount)
+                        {
+                            ++validMaxDevNo;
+                        }
                     }
                     else
                     {
@@ -398,6 +402,10 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                     }
 
                     devNoLastDevice = (ulong)(((long)this.m_rowIndexToInitRangeRowMap[rowIndex].initRange.Device.NoSet.DevNo + this.m_rowIndexToInitRangeRowMap[rowIndex].initRange.DeviceSize - 1)* this.DeviceBitCount) / this.BitsOfWord;
+                    if (32 == this.DeviceBitCount)
+                    {
+                        ++devNoLastDevice;
+                    }
 
                     // The last block is cut short so that the total never exceeds words. For
                     // example, words = 10 with 4 already copied and a range 8 words long leaves a
@@ -550,6 +558,11 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 
                 foreach (KeyValuePair<ulong, short> kvPair in tempForSort)
                 {
+                    if (kvPair.Key > lastDevice.Device.NoSet.DevNo)
+                    {
+                        break;
+                    }
+
                     if (null == firstDevice)
                     {
                         // A null firstDevice means the previous piece is closed, so the next piece
