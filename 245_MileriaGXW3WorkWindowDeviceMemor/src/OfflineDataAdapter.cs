@@ -650,7 +650,12 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 				}
 				// Mask bits keep their current value. Only the zero bits of the mask take the fill
 				// value.
-				memoryData.Add(GetMaskedValue(codeSet, from, mask, (UInt16)value));
+				DeviceMemoryData firstMemoryData = GetMaskedValue(codeSet, from, mask, (UInt16)value);
+				if (null == firstMemoryData)
+				{
+					return new List<DeviceMemoryData>();
+				}
+				memoryData.Add(firstMemoryData);
 				if (from.DevNo != to.DevNo)
 				{
 					// The last partial word is built now but appended after the middle block. This
@@ -658,6 +663,10 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 					DeviceNoSet m = new DeviceNoSet(to.DevNo, 1);
 					mask = (UInt16)~((1 << to.BitNo) - 1);
 					maskedMemoryData = GetMaskedValue(codeSet, m, mask, (UInt16)value);
+					if (null == maskedMemoryData)
+					{
+						return new List<DeviceMemoryData>();
+					}
 					to = new DeviceNoSet((to.DevNo - 1), 0);
 				}
 				// The middle block starts after the first partial word. If no whole words remain,
@@ -712,7 +721,10 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
 			memoryData.MemSize = 1;	// ビット操作なので１固定
 			memoryData.BitSize = GetMaskedBits(mask);
 			memoryData.MemData = new List<UInt16>((int)memoryData.MemSize);
-			GetValue(memoryData);
+			if (!GetValue(memoryData) || 0 == memoryData.MemData.Count)
+			{
+				return null;
+			}
 			memoryData.MemData[0] &= mask;		// マスク部のクリア
 			memoryData.MemData[0] |= (UInt16)(value & ~mask);	// マスク部のセット
 			return memoryData;
