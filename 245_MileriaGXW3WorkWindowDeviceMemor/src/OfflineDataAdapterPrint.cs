@@ -175,8 +175,8 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                         // Converts a bit range to word units with the point count rounded up. For
                         // example, DevNo 40 with 20 points becomes word 2 with 2 words.
                         case 1:
+                            uiPoint = 0 < uiPoint ? (uint)((info.Device.NoSet.DevNo % 16 + uiPoint + 15) / 16) : 0;
                             info.Device.NoSet = new DeviceNoSet(info.Device.NoSet.DevNo / 16, 0);
-                            uiPoint = (uiPoint + 15) / 16;
                             break;
                         case 32:
                             info.Device.NoSet = new DeviceNoSet(info.Device.NoSet.DevNo * 2, 0);
