@@ -25,6 +25,11 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
         protected int isShowTextCol = 0;
 
         /// <summary>
+        /// クリップボード書き込み結果
+        /// </summary>
+        private bool m_clipboardWritten = false;
+
+        /// <summary>
         /// コンポーネント
         /// </summary>
         protected System.ComponentModel.IContainer components;
@@ -1452,7 +1457,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
             }
 
             this.MemoryDataToClipboard( memoryDataList );
-            return true;
+            return this.m_clipboardWritten;
         }
 
         /// <summary>
@@ -1787,6 +1792,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
         /// <param name="memoryDataList">デバイスメモリ情報リスト</param>
         protected void MemoryDataToClipboard( List<DeviceMemoryData> memoryDataList )
         {
+            this.m_clipboardWritten = false;
             MemoryDataToCellValueDelegate func = null;
             if (Project.DisplayTypeData.DataType16Bit == this.Mapper.DisplayType.DataType)
             {
@@ -1857,6 +1863,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
             try
             {
                 Mileria.GXW3.Standard.Managed.ClipBoard.SetDataObject( sb.ToString() );
+                this.m_clipboardWritten = true;
             }
             catch (System.Runtime.InteropServices.ExternalException)
             {
@@ -1930,8 +1937,9 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
             string[] lines = text.Split( new string[] { "\r\n" }, StringSplitOptions.None );
             for (int idx = 0; idx < lines.Length; idx++)
             {
-                // An empty line that is not the last one adds ColCount zero words, so the blank
-                // row keeps the same width as a grid row. The empty piece after a trailing CRLF is
+                // An empty line that is not the last one adds one grid row of zero words (ColCount
+                // values of DataTypeWords words each), so the blank row keeps the same width as a
+                // grid row. The empty piece after a trailing CRLF is
                 // the last element and adds nothing, so text that ends in a newline does not gain
                 // an extra zero row.
                 if (string.IsNullOrEmpty( lines[idx] ))
@@ -1941,7 +1949,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                     //ただし、１行の場合は何もしない（粘性貼り付けは他の部分で行う）
                     if (idx < lines.Length - 1)
                     {
-                        for (int cnt = 0; cnt < this.Mapper.ColCount; cnt++)
+                        for (int cnt = 0; cnt < this.Mapper.ColCount * this.Mapper.DataTypeWords; cnt++)
                         {
                             words.Add( 0 );
                         }
