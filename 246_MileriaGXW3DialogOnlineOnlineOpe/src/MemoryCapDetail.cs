@@ -99,6 +99,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
                     this.BackColor = Color.White;
                     this.MemoryNameLabel.BackColor = Color.White;
                     this.MemoryNameLabel.ForeColor = Color.Black;
+                    this.memoryCapacity1.SelectColor = false;
+                    this.memoryCapacityDtl1.SelectColor = false;
+                    this.memoryCapacityDtl2.SelectColor = false;
+                    this.memoryCapacityDtl3.SelectColor = false;
+                    this.memoryCapacityDtl4.SelectColor = false;
                     this.m_NormalColor1 = Color.Lime;
                     this.m_NormalColor2 = Color.Black;
                     this.m_ErrorColor1 = Color.Violet;
