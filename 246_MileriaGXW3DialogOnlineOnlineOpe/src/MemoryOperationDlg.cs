@@ -1507,14 +1507,14 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed
         {
             try
             {
-                // The anchor is the lowest selected index over all five slots, not just the
-                // current view, and it stays 0 when none is selected. Example: with slot 1
-                // selected, Shift-click on 2 selects 1 to 2. With nothing selected, Shift-click on
-                // 2 selects 0 to 2.
+                // The anchor is the lowest selected index among the CPU view's slots, and it is
+                // the first slot shown (0 on the M2G series, else 1) when none is selected.
+                // Example: with slot 1 selected, Shift-click on 2 selects 1 to 2. With nothing
+                // selected, Shift-click on 2 selects 0 to 2 on the M2G series and 1 to 2 elsewhere.
                 int nIndexTarget = (int)((MemoryCapacity)sender).Tag;
-                int nIndexStart = 0;
+                int nIndexStart = (ProjectInfo.Project.PcSeries.M2GSeries == m_MemoryOperationCtl.GetCpuSeries()) ? 0 : 1;
                 int nIndexEnd = 0;
-                for (int i = 0; i < selectMemoryCapacityArray.Length; ++i)
+                for (int i = 0; i < CPUMemoryCount; ++i)
                 {
                     if (selectMemoryCapacityArray[i].SelectColor)
                     {
