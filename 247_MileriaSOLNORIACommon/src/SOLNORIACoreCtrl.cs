@@ -442,10 +442,10 @@ namespace Mileria.SOLNORIA.Common
                             // deleted always finishes first.
                             if (cProgressParam.bIsCanceled)
                             {
-                                // On cancel, SUCCESS comes back only if nothing was deleted; once
-                                // any profile was removed the result is CANCEL. For example,
-                                // cancelling after 2 successes and 1 failure returns CANCEL.
-                                return 0 == iSuccessCount ? SOLNORIAReturnCode.SUCCESS : SOLNORIAReturnCode.CANCEL;
+                                // On cancel, CANCEL comes back only if nothing was deleted; once
+                                // any profile was removed the result is SUCCESS. For example,
+                                // cancelling after 2 successes and 1 failure returns SUCCESS.
+                                return 0 == iSuccessCount ? SOLNORIAReturnCode.CANCEL : SOLNORIAReturnCode.SUCCESS;
                             }
 
                             // Progress dialog display call
