@@ -234,7 +234,19 @@ namespace Mileria.SOLNORIA.Common
         {
             try
             {
-                SOLNORIARangeValue[] cRangeValueList = GetRanbeValueList( cTargetRangeList );
+                // Each input is first merged into disjoint elements, so that only one element per
+                // input can be open at any point of the sweep.
+                SOLNORIARange[] cNormalizedRangeList = new SOLNORIARange[ cTargetRangeList.Length ];
+                for ( int index = 0; index < cTargetRangeList.Length; index++ )
+                {
+                    cNormalizedRangeList[ index ] = new SOLNORIARange( strFormat );
+                    UInt32 uiNormalizeRet = Marge( GetRanbeValueList( new SOLNORIARange[] { cTargetRangeList[ index ] } ), 1, cNormalizedRangeList[ index ].cRangeElementList, strFormat );
+                    if ( SOLNORIAReturnCode.SUCCESS != uiNormalizeRet )
+                    {
+                        return uiNormalizeRet;
+                    }
+                }
+                SOLNORIARangeValue[] cRangeValueList = GetRanbeValueList( cNormalizedRangeList );
                 return Marge( cRangeValueList, cTargetRangeList.Count(), cResultRangeElemenetList, strFormat );
             }
             catch
