@@ -175,9 +175,12 @@ namespace Mileria.SOLNORIA.Protocol.EIP
         {
             try
             {
-                // Every newly added row gets the shared context menu. Only the first index of the
-                // added block is handled.
-                cStationList.Rows[e.RowIndex].ContextMenuStrip = m_ContextMenuStrip;
+                // Every newly added row gets the shared context menu. Each row of the added
+                // block is handled.
+                for (int i = e.RowIndex; i < e.RowIndex + e.RowCount; i++)
+                {
+                    cStationList.Rows[i].ContextMenuStrip = m_ContextMenuStrip;
+                }
             }
             catch
             {
