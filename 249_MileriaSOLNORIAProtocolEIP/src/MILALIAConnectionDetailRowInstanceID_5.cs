@@ -177,7 +177,11 @@ namespace Mileria.SOLNORIA.Protocol.EIP
         private uint OnConnectionNoCellValueChanged()
         {
             // This handler reads the stored application type, not a new one, and dereferences
-            // cCurrentConnectionData, so it must not fire before Attach has stored non-null data.
+            // cCurrentConnectionData, so it does nothing while no data is attached.
+            if (null == cCurrentConnectionData)
+            {
+                return SOLNORIAReturnCode.SUCCESS;
+            }
             return this.OnLocalInstanceIDChanged(cCurrentConnectionData.byteApplicationType);
         }
 
@@ -199,6 +203,10 @@ namespace Mileria.SOLNORIA.Protocol.EIP
         /// <returns>実行結果</returns>
         private uint OnAppTypeCellValueChanged()
         {
+            if (null == cCurrentConnectionData)
+            {
+                return SOLNORIAReturnCode.SUCCESS;
+            }
             return this.OnLocalInstanceIDChanged(cCurrentConnectionData.byteApplicationType);
         }
 
