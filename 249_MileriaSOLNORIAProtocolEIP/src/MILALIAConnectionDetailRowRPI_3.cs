@@ -392,7 +392,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                             return SOLNORIAReturnCode.SYSTEM_ERROR;
                         }
 
-                        bResult = true;
+                        bResult = m_cRange.IsInRange(uiData);
                     }
                     else
                     {
