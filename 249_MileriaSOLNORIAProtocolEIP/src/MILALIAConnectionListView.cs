@@ -2362,7 +2362,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     cRow.Cells[1].Value = string.Format(SOLNORIACultureInfo.CurrentCulture, strScanListType);
 
                     // [コネクション名]列
-                    cRow.Cells[2].Value = string.Format(SOLNORIACultureInfo.CurrentCulture, stConnectionData.strComment);
+                    cRow.Cells[2].Value = stConnectionData.strComment;
 
                     // [基本機器]列
                     if (stConnectionData.cOwnerStation.bIsModule)
@@ -2468,7 +2468,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     cRow.Cells[3].Value = strPPS;
 
                     // [コネクション名]列  : Cell[4]
-                    cRow.Cells[4].Value = string.Format(SOLNORIACultureInfo.CurrentCulture, cConnectionData.strComment);
+                    cRow.Cells[4].Value = cConnectionData.strComment;
 
                     // Tagの設定
                     cRow.Tag = cConnectionData;
@@ -3687,7 +3687,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 cAddRow.Cells[1].Value = string.Format(SOLNORIACultureInfo.CurrentCulture,strScanListType);
 
                 // [コネクション名]列
-                cAddRow.Cells[2].Value = string.Format(SOLNORIACultureInfo.CurrentCulture, cMILALIAConnectionData.strComment);
+                cAddRow.Cells[2].Value = cMILALIAConnectionData.strComment;
 
                 // [基本機器]列
                 if (cMILALIAConnectionData.cOwnerStation.bIsModule)
@@ -3791,7 +3791,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 cAddRow.Cells[3].Value = strPPS;
 
                 // [コネクション名]列
-                cAddRow.Cells[4].Value = string.Format(SOLNORIACultureInfo.CurrentCulture, cMILALIAConnectionData.strComment);
+                cAddRow.Cells[4].Value = cMILALIAConnectionData.strComment;
 
                 // 情報をTagに設定
                 cAddRow.Tag = cMILALIAConnectionData;
@@ -4430,7 +4430,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     // Only cells 0 (number) and 2 (name) depend on the edit. The remaining cells
                     // stay as they are.
                     m_cConnectionDataGridView.Rows[iSelectMatchIndex].Cells[0].Value = string.Format(SOLNORIACultureInfo.CurrentCulture, cConnectionData.usConnectionNo.ToString(CONNECTION_NO_FORMAT, SOLNORIACultureInfo.CurrentCulture));
-                    m_cConnectionDataGridView.Rows[iSelectMatchIndex].Cells[2].Value = string.Format(SOLNORIACultureInfo.CurrentCulture, cConnectionData.strComment);
+                    m_cConnectionDataGridView.Rows[iSelectMatchIndex].Cells[2].Value = cConnectionData.strComment;
                 }
                 else
                 {
@@ -4444,7 +4444,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     cTempRow.Cells[1].Value = string.Format(SOLNORIACultureInfo.CurrentCulture, m_cConnectionDataGridView.Rows[iSelectMatchIndex].Cells[1].Value.ToString());
 
                     // [コネクション名]列
-                    cTempRow.Cells[2].Value = string.Format(SOLNORIACultureInfo.CurrentCulture, cConnectionData.strComment);
+                    cTempRow.Cells[2].Value = cConnectionData.strComment;
 
                     // [基本機器]列
                     if (cConnectionData.cOwnerStation.bIsModule)
@@ -4590,7 +4590,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 if (false == bFuncIsSort)
                 {
                     m_cConnectionPPSDataGridView.Rows[iSelectMatchIndex].Cells[0].Value = string.Format(SOLNORIACultureInfo.CurrentCulture, cConnectionData.usConnectionNo.ToString(CONNECTION_NO_FORMAT, SOLNORIACultureInfo.CurrentCulture));
-                    m_cConnectionPPSDataGridView.Rows[iSelectMatchIndex].Cells[4].Value = string.Format(SOLNORIACultureInfo.CurrentCulture, cConnectionData.strComment);
+                    m_cConnectionPPSDataGridView.Rows[iSelectMatchIndex].Cells[4].Value = cConnectionData.strComment;
 
                     // PPS is recomputed even when the row stays in place, since the edit may
                     // change the rate.
@@ -4616,7 +4616,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     cTempRow.Cells[3].Value = strRefreshIndexPPS;
 
                     // [コネクション名]列
-                    cTempRow.Cells[4].Value = string.Format(SOLNORIACultureInfo.CurrentCulture, cConnectionData.strComment);
+                    cTempRow.Cells[4].Value = cConnectionData.strComment;
 
                     // The old row's values were read above. It is removed only now.
                     m_cConnectionPPSDataGridView.Rows[iSelectMatchIndex].Dispose();
