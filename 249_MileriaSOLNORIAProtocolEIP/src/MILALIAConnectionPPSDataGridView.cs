@@ -80,7 +80,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             // 
             // m_ColumnPPS
             // 
-            this.m_ColumnPPS.DataPropertyName = "ColumnConnectionType";
+            this.m_ColumnPPS.DataPropertyName = "ColumnPPS";
             this.m_ColumnPPS.HeaderText = Mileria.SOLNORIA.Protocol.EIP.Properties.Resources.CONNECTION_GRIDCOLUMN_PPS;
             this.m_ColumnPPS.Width = 80;
             this.m_ColumnPPS.MinimumWidth = 2;
