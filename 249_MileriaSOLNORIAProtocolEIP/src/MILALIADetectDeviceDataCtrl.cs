@@ -76,7 +76,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
 							return task.Result;
 						}
 
-						cDetectDeviceDataList = progressParam.cDetectDeviceDataList;
+						cDetectDeviceDataList = progressParam.cDetectDeviceDataList ?? cDetectDeviceDataList;
 					}
 				}
 			}
