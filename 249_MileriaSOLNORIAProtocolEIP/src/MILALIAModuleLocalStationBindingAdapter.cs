@@ -166,10 +166,10 @@ namespace Mileria.SOLNORIA.Protocol.EIP
         {
             get
             {
-                // With catalog data present this reads DeviceInfo directly and throws for an
-                // unconnected slot whose DeviceInfo is null. Without catalog data a null readout
+                // With catalog data present this reads DeviceInfo and returns the default value for
+                // an unconnected slot whose DeviceInfo is null. Without catalog data a null readout
                 // cast to ushort throws InvalidOperationException.
-                return (cUnitCatalogData != null) ? cUnitCatalogData.DeviceInfo.VendCode : (ushort)m_cModuleLocalStationData.usVendCodeReadout;
+                return (cUnitCatalogData != null) ? ((cUnitCatalogData.DeviceInfo != null) ? cUnitCatalogData.DeviceInfo.VendCode : default(ushort)) : (ushort)m_cModuleLocalStationData.usVendCodeReadout;
             }
         }
 
@@ -180,7 +180,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
         {
             get
             {
-                return (cUnitCatalogData != null) ? cUnitCatalogData.DeviceInfo.ProdType : (ushort)m_cModuleLocalStationData.usProdTypeReadout;
+                return (cUnitCatalogData != null) ? ((cUnitCatalogData.DeviceInfo != null) ? cUnitCatalogData.DeviceInfo.ProdType : default(ushort)) : (ushort)m_cModuleLocalStationData.usProdTypeReadout;
             }
         }
 
@@ -191,7 +191,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
         {
             get
             {
-                return (cUnitCatalogData != null) ? cUnitCatalogData.DeviceInfo.ProdCode : (ushort)m_cModuleLocalStationData.usProdCodeReadout;
+                return (cUnitCatalogData != null) ? ((cUnitCatalogData.DeviceInfo != null) ? cUnitCatalogData.DeviceInfo.ProdCode : default(ushort)) : (ushort)m_cModuleLocalStationData.usProdCodeReadout;
             }
         }
 

@@ -610,7 +610,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 // values set.
                 if (null != cUnitCatalogData)
                 {
-                    return cUnitCatalogData.DeviceInfo.VendCode;
+                    return (cUnitCatalogData.DeviceInfo != null) ? cUnitCatalogData.DeviceInfo.VendCode : default(ushort);
                 }
                 else
                 {
@@ -626,7 +626,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             {
                 if (null != cUnitCatalogData)
                 {
-                    return cUnitCatalogData.DeviceInfo.ProdType;
+                    return (cUnitCatalogData.DeviceInfo != null) ? cUnitCatalogData.DeviceInfo.ProdType : default(ushort);
                 }
                 else
                 {
@@ -642,7 +642,7 @@ namespace Mileria.SOLNORIA.Protocol.EIP
             {
                 if (null != cUnitCatalogData)
                 {
-                    return cUnitCatalogData.DeviceInfo.ProdCode;
+                    return (cUnitCatalogData.DeviceInfo != null) ? cUnitCatalogData.DeviceInfo.ProdCode : default(ushort);
                 }
                 else
                 {
