@@ -35,8 +35,16 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 {
                     // Opened and closed empty only to make sure the file exists; its contents are
                     // not written here.
-                    using (var fs2 = new FileStream(cUEPData.EditChgPath, FileMode.OpenOrCreate, FileAccess.Write))
+                    try
                     {
+                        using (var fs2 = new FileStream(cUEPData.EditChgPath, FileMode.OpenOrCreate, FileAccess.Write))
+                        {
+                        }
+                    }
+                    catch
+                    {
+                        // The parameter file is already complete, so it is kept.
+                        return SOLNORIAReturnCode.SYSTEM_ERROR;
                     }
                 }
             }
@@ -45,8 +53,8 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                 uiRCode = SOLNORIAReturnCode.SYSTEM_ERROR;
             }
 
-            // Only SYSTEM_ERROR removes the file; other failure codes from the write leave the
-            // partial file in place.
+            // Only SYSTEM_ERROR from the parameter write removes the file; other failure codes
+            // from the write leave the partial file in place.
             if ((uint)SOLNORIAReturnCode.SYSTEM_ERROR == uiRCode)
             {
                 DeleteFile(cUEPData.FilePath);
