@@ -896,7 +896,7 @@ namespace Mileria.GXW3.Dialog.Comment.SettingDialog.Managed
                     // Reverses the SI display text built in UpdateIntelliListView. "20 H" gives
                     // "20", which is reformatted as "0020" and parsed as hex to 0x20 (32), the key
                     // used to find the UnitInfo.
-                    string strIoTmp = listViewItem.SubItems[0].Text.Substring(0, 2);
+                    string strIoTmp = listViewItem.SubItems[0].Text.Substring(0, listViewItem.SubItems[0].Text.IndexOf(' '));
                     strIoTmp = string.Format("{0:X4}", int.Parse(strIoTmp, NumberStyles.HexNumber));
                     ulong.TryParse(strIoTmp, NumberStyles.HexNumber, NumberFormatInfo.InvariantInfo, out uiIoNo);   /// ← "FF"→16発に変換して判定するように修正
                 }
