@@ -375,7 +375,12 @@ namespace Mileria.GXW3.Dialog.Comment.SettingDialog.Managed
                 }
                 
                 // Save all CmtTitle (mix display and undisplayed)
-                item.CmtTitle = this[row, (int)ColTypeIndex.CommentTitle].CellValue.ToString();
+                string title = System.Convert.ToString(this[row, (int)ColTypeIndex.CommentTitle].CellValue);
+                // A cleared (empty) title keeps the previously stored title
+                if (!string.IsNullOrEmpty(title))
+                {
+                    item.CmtTitle = title;
+                }
                 row++;
             }
             // The whole settings object, including Enabled, is handed back to the adapter after
