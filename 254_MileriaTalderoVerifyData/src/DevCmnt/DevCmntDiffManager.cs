@@ -223,7 +223,8 @@ namespace Mileria.Taldero.VerifyData.DevCmnt
                 if (deviceList[i].CommentList != null && deviceList[i].CommentList.Count != 0)
                 {
                     DevCmntIF deviceCommentInfo = new DevCmntIF();
-                    deviceCommentInfo.OrderIndex = i + orderIndex;
+                    DevCmntIF existingInfo;
+                    deviceCommentInfo.OrderIndex = projectIF.DicDevice.TryGetValue(deviceList[i].Name, out existingInfo) ? existingInfo.OrderIndex : orderIndex++;
 
                     //DicDevCmnt = (device comment number : Device comment character string) Dictionary
                     deviceCommentInfo.DicDevCmnt = 
