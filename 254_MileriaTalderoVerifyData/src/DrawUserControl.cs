@@ -1287,7 +1287,10 @@ namespace Mileria.Taldero.VerifyData
                                     // BitmapHeight pixels are saved.
                                     using (Bitmap reSized = new Bitmap(drawingRegion, (int)(this.pageInfo.BitmapWidth * scalingFactor), (int)(this.pageInfo.BitmapHeight * scalingFactor)))
                                     {
-                                        reSized.Clone(new Rectangle(0, 0, this.pageInfo.BitmapWidth, this.pageInfo.BitmapHeight), PixelFormat.Undefined).Save(Path.Combine(path, fileName + "_" + pageNum.ToString() + ".png"), ImageFormat.Png);
+                                        using (Bitmap clipped = reSized.Clone(new Rectangle(0, 0, this.pageInfo.BitmapWidth, this.pageInfo.BitmapHeight), PixelFormat.Undefined))
+                                        {
+                                            clipped.Save(Path.Combine(path, fileName + "_" + pageNum.ToString() + ".png"), ImageFormat.Png);
+                                        }
                                     }
                                 }
                                 else
