@@ -46,6 +46,7 @@ namespace Mileria.Taldero.VerifyData.LCS
         {
             // This finds the longest contiguous run of equal items, not a gapped subsequence. The
             // start and length go in Result.
+            this.Result = new CompResult(0, 0, 0);
             for (var srcIndex = 0; srcIndex < srcList.Count; srcIndex++)
             {
                 // Once the best run found is longer than what remains of the source, no later
@@ -85,7 +86,7 @@ namespace Mileria.Taldero.VerifyData.LCS
                 }
             }
 
-            // It always returns 0. Empty lists leave Result unchanged.
+            // It always returns 0. Empty lists leave Result at zero.
             return 0;
         }
 
