@@ -3008,7 +3008,7 @@ namespace Mileria.Taldero.VerifyData.Label
                 // Blank rows fill every missing line number before this variable. With a previous
                 // line of 2 and a current line of 5, the gap is 2 and blank rows for lines 3 and 4
                 // are inserted.
-                int gap = SrcProjectIf.VariableList[srcindex].LineNumber - prevLineNumber - 1;
+                int gap = Math.Max(0, SrcProjectIf.VariableList[srcindex].LineNumber - prevLineNumber - 1);
                 for (int insertindex = 0; insertindex < gap; insertindex++)
                 {
                     VariableIF newBlank = new VariableIF();
@@ -3037,7 +3037,7 @@ namespace Mileria.Taldero.VerifyData.Label
                 // This pass does the same gap filling for the destination list. With a previous
                 // line of 0 and a first variable on line 3, blank rows for lines 1 and 2 are
                 // inserted.
-                int gap = DstProjectIf.VariableList[dstindex].LineNumber - prevLineNumber - 1;
+                int gap = Math.Max(0, DstProjectIf.VariableList[dstindex].LineNumber - prevLineNumber - 1);
                 for (int insertindex = 0; insertindex < gap; insertindex++)
                 {
                     VariableIF newBlank = new VariableIF();
