@@ -1170,7 +1170,7 @@ namespace Mileria.Taldero.VerifyData.Ladder {
 					++tableLineIdx; // Src側Tr
 					// tableLineIdx を行に設定する
 					((LadderElement)srcTr).TableLineNo = tableLineIdx;
-					((LadderElement)dstTr).TableLineNo = tableLineIdx;
+					((LadderElement)dstTr).TableLineNo = tableLineIdx + 1;
 					++srcDisplayRowNo; // Src側Tr
 					// DisplayRowNo を行に設定する
 					((LadderElement)srcTr).DisplayRowNo = srcDisplayRowNo;
@@ -1183,7 +1183,7 @@ namespace Mileria.Taldero.VerifyData.Ladder {
 					AlignedSrcRows.Add(srcTr);
 					AlignedDestRows.Add(blankTr1);
 					// tableLineIdx を行に設定する
-					((LadderElement)blankTr1).TableLineNo = tableLineIdx;
+					((LadderElement)blankTr1).TableLineNo = tableLineIdx - 1;
 					// ブランク行を作成
 					blankTr1 = ElementCreator.CreateBlankLineElement(dstTr, srcTbl);
 					AlignedSrcRows.Add(blankTr1);
@@ -1747,13 +1747,13 @@ namespace Mileria.Taldero.VerifyData.Ladder {
 					}
 
 					// The scan stops early at a full match. For argument rows, the two label
-					// checks add 2 to what can be counted, so a full match means sameTdNum + 2
-					// equals allTdNum. For public-variable rows the extra check adds 1.
+					// checks add 2 to what can be counted, so a full match means sameTdNum
+					// equals allTdNum + 2. For public-variable rows the extra check adds 1.
 					if ((!(srcTr.ClassType == ClassType.TrFbFunArg || srcTr.ClassType == ClassType.TrFbVarPublic) && allTdNum == sameTdNum) ||
-					   (srcTr.ClassType == ClassType.TrFbFunArg && allTdNum == sameTdNum + 2)) {
+					   (srcTr.ClassType == ClassType.TrFbFunArg && sameTdNum == allTdNum + 2)) {
 						break;
 					}
-					if (srcTr.ClassType == ClassType.TrFbVarPublic && allTdNum == sameTdNum + 1) {
+					if (srcTr.ClassType == ClassType.TrFbVarPublic && sameTdNum == allTdNum + 1) {
 						break;
 					}
 				}
