@@ -190,7 +190,7 @@ namespace Mileria.Taldero.VerifyData
                             var count = (ulong)lines.Count;//マージ行数の総和 0 ~ 
                             var rows = oldS.CompSide == CompSideKind.Source ? ladderDiff.AlignedSrcRows : ladderDiff.AlignedDestRows;
                             var firstAlignedS = rows.Count > oldS.TableLineNo ? rows[oldS.TableLineNo] as LadderElement : null;
-                            var firstAlignedD = firstAlignedS.Pair != null ? firstAlignedS.Pair as LadderElement : null;
+                            var firstAlignedD = (firstAlignedS != null && firstAlignedS.Pair != null) ? firstAlignedS.Pair as LadderElement : null;
 
                             // Subtracting the merged row count shifts the following row's position
                             // back by the rows the delete removes, so it matches the same row in
