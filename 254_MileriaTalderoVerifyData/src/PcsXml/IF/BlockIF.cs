@@ -408,7 +408,7 @@ namespace Mileria.Taldero.VerifyData.PcsXml.IF
                     }
 
                     // Both the localId and the formal name must match. A variable whose LocalId
-                    // was never assigned matches nothing and is left out.
+                    // was never assigned matches nothing and is placed after the matched ones.
                     VariableIF targetVariable = variableList.FirstOrDefault(param => param.LocalId == paramInfo.LocalId && param.FormalParameter == paramInfo.FormalParameter);
 
                     if ( targetVariable != null )
@@ -421,6 +421,7 @@ namespace Mileria.Taldero.VerifyData.PcsXml.IF
 
                 paramInfos = paramInfos.Except(sortedParamInfos).ToList();
             }
+            sortedVariableList.AddRange(variableList);
             return sortedVariableList;
         }
         /// <summary>
