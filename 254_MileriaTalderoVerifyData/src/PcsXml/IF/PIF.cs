@@ -41,8 +41,8 @@ namespace Mileria.Taldero.VerifyData.PcsXml.IF
             }
             else
             {
-                // Strong must be set here; a p with neither text nor strong throws.
-                if (Strong.Strongs != null)
+                // A p with neither text nor strong yields an empty string.
+                if (Strong != null && Strong.Strongs != null)
                 {
                     // Only the nested strong elements are read, one level deep; text placed
                     // directly in the outer strong is not.
@@ -74,7 +74,7 @@ namespace Mileria.Taldero.VerifyData.PcsXml.IF
             }
             else
             {
-                if (Strong.Strongs != null)
+                if (Strong != null && Strong.Strongs != null)
                 {
                     foreach (var str in Strong.Strongs)
                     {
