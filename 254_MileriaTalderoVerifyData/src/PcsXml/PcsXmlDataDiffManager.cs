@@ -2114,6 +2114,10 @@ namespace Mileria.Taldero.VerifyData.PcsXml
                     return false;
                 }
             }
+            else if (0 < network.Parts.Count)
+            {
+                return false;
+            }
             //全部品の照合
             for (int i = 0; i < network.Parts.Count; i++)
             {
