@@ -150,11 +150,11 @@ namespace Mileria.Taldero.VerifyData.PcsXmlDraw
                     diffColor = Mileria.Taldero.Entity.IniFileEntity.Instance.AddColor;
                     diffDescription = DiffSymbolAdd;
                     break;
-                // Present only on the source side: drawn with the delete colour, and this case
-                // also assigns the "*ADD" tag.
+                // Present only on the source side: drawn with the delete colour and the "*DEL"
+                // tag.
                 case DiffTypeKind.SourceOnly:
                     diffColor = Mileria.Taldero.Entity.IniFileEntity.Instance.DelColor;
-                    diffDescription = DiffSymbolAdd;
+                    diffDescription = DiffSymbolDelete;
                     break;
                 // Present on both sides but different: drawn with the diff colour and "*CHG".
                 case DiffTypeKind.UnMatch:
