@@ -858,10 +858,11 @@ namespace Mileria.Taldero.VerifyData
                     focusNetwork = PcsXmlImageManager.FocusNetwork;
                 }
 
-                // This rectangle is used only for the visibility test. It is scaled but has no
-                // scroll offset, unlike the test for drawing networks above.
+                // This rectangle is used only for the visibility test. It is scaled and scrolled
+                // like the test for drawing networks above.
                 RectangleF rect = new RectangleF(
-                    focusNetwork.X * ImageManager.BaseScale, focusNetwork.Y * ImageManager.BaseScale,
+                    (focusNetwork.X * ImageManager.BaseScale - ImageManager.DrawOffset.X) - ImageManager.ViewMargin.Width,
+                    (focusNetwork.Y * ImageManager.BaseScale - ImageManager.DrawOffset.Y) - ImageManager.ViewMargin.Height,
                     focusNetwork.Width * ImageManager.BaseScale, focusNetwork.Height * ImageManager.BaseScale);
                 if (viewRect.IntersectsWith(rect) == true)
                 {
