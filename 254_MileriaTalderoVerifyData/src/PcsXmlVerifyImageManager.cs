@@ -79,16 +79,16 @@ namespace Mileria.Taldero.VerifyData
             if (0 < PcsXmlDiff.SourceNetworks.Count)
             {
                 // Width is the rightmost block edge and height is the lowest bottom of a network
-                // number label, taking the larger of the two sides so both views fit in one page
-                // size.
+                // number label or block body, taking the larger of the two sides so both views fit
+                // in one page size.
                 srcWidth = PcsXmlDiff.SourceNetworks.Max(s => s.X + s.Width);
-                srcHeight = PcsXmlDiff.SourceNetworks.Max(s => s.NetworkNo.Position.Y + s.NetworkNo.Height);
+                srcHeight = PcsXmlDiff.SourceNetworks.Max(s => Math.Max(s.NetworkNo.Position.Y + s.NetworkNo.Height, s.Y + s.Height));
             }
 
             if (0 < PcsXmlDiff.DestinationNetworks.Count)
             {
                 dstWidth = PcsXmlDiff.DestinationNetworks.Max(s => s.X + s.Width);
-                dstHeight = PcsXmlDiff.DestinationNetworks.Max(s => s.NetworkNo.Position.Y + s.NetworkNo.Height);
+                dstHeight = PcsXmlDiff.DestinationNetworks.Max(s => Math.Max(s.NetworkNo.Position.Y + s.NetworkNo.Height, s.Y + s.Height));
             }
 
             float width = Math.Max(srcWidth, dstWidth);
