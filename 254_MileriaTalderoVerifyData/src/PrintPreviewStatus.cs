@@ -82,11 +82,11 @@ namespace Mileria.Taldero.VerifyData
         /// </summary>
         internal void UnInitialize ()
         {
-            // This sets exactly the same state as Initialize, with IsPrintPreview also left true.
+            // This sets every flag off, including IsPrintPreview.
             this.WaitingCancel = false;
             this.IsPrinting = false;
             this.IsPreparingPreviewJump = false;
-            this.IsPrintPreview = true;
+            this.IsPrintPreview = false;
             this.IsInterruptedPreview = false;
         }
     }
