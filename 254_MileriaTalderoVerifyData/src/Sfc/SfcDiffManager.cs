@@ -644,10 +644,9 @@ namespace Mileria.Taldero.VerifyData.Sfc
                             }
                         }
 
-                        // The condition input is checked even when the first connection check
-                        // matched. If it also matches, AppendNetwork runs again on the same
-                        // network, and that network is added to mergeNetworkList.
-                        if (null != trans.Condition && null != trans.Condition.ConnectionPointIn && null != trans.Condition.ConnectionPointIn.Connections)
+                        // The condition input is checked only when this network does not
+                        // already hold the transition, so a network is never merged into itself.
+                        if (appendNetwork != network && null != trans.Condition && null != trans.Condition.ConnectionPointIn && null != trans.Condition.ConnectionPointIn.Connections)
                         {
                             Boolean refFlag = false;
                             foreach (ConnectionIF connection in trans.Condition.ConnectionPointIn.Connections)
