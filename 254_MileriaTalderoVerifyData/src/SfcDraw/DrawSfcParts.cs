@@ -60,7 +60,7 @@ namespace Mileria.Taldero.VerifyData.SfcDraw
                     break;
                 case DiffTypeKind.SourceOnly:
                     diffColor = Mileria.Taldero.Entity.IniFileEntity.Instance.DelColor;
-                    diffSymbol = DiffSymbolAdd;
+                    diffSymbol = DiffSymbolDelete;
                     break;
                 case DiffTypeKind.Blank:
                     diffColor = Mileria.Taldero.Entity.IniFileEntity.Instance.BlankColor;
