@@ -138,6 +138,7 @@ namespace Mileria.Taldero.VerifyData
 				{
 					foreach (ConnectionPointInIF connectionPoint in convergence.ConnectionPointIns)
 					{
+						if (connectionPoint.Connections == null) continue;
 						foreach (ConnectionIF connection in connectionPoint.Connections)
 						{
 							foreach (PositionIF pos in connection.Positions)
@@ -177,6 +178,7 @@ namespace Mileria.Taldero.VerifyData
 				{
 					foreach (ConnectionPointInIF connectionPoint in convergence.ConnectionPointIns)
 					{
+						if (connectionPoint.Connections == null) continue;
 						foreach (ConnectionIF connection in connectionPoint.Connections)
 						{
 							foreach (PositionIF pos in connection.Positions)
