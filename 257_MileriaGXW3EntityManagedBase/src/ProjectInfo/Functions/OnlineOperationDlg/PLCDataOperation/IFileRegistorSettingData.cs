@@ -53,7 +53,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperation
 
 		/// <span class="brief"><para>Get read mode.</para></span>
 		///<param name="ModeStr">Read mode</param>
-		void GetReadModeString(string ModeStr);
+		void GetReadModeString(out string ModeStr);
 
 		/// <span class="brief"><para>Clear RangeRWInfo vector.</para></span>
 		void ClearRangeRWSettingData();
@@ -63,8 +63,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperation
 		/// device memory flag. Set it through SetUnsavedStateFlag after calling
 		/// SetFileRegistorData. Both get and set take an iMode along with the data name, so data
 		/// stored under one mode is not found when it is read back under another. GetReadModeString
-		/// takes its string by value and returns nothing through it, while GetWriteModeString uses
-		/// an out parameter.
+		/// and GetWriteModeString both return their string through an out parameter.
 		/// </summary>
 		[return:MarshalAs(UnmanagedType.U1)]
 		bool GetUnsavedStateFlag();
