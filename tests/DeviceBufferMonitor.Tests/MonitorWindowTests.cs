@@ -82,7 +82,7 @@ namespace DeviceBufferMonitor.Tests
                     // A device past the words read gets none.
                     var d103 = new DeviceMemoryData { Device = adapter.GetDeviceSet("D103"), MemSize = 1 };
                     adapter.GetValue(d103);
-                    Assert.Null(d103.MemData);
+                    Assert.Empty(d103.MemData);
                 }
             }
         }

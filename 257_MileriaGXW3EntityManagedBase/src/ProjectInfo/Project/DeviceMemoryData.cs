@@ -70,7 +70,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
             set { m_ulBitSize = value; }
         }
 
-        private List<UInt16> m_oMemData;
+        private List<UInt16> m_oMemData = new List<UInt16>();
         public List<UInt16> MemData
         {
             get { return m_oMemData; }
