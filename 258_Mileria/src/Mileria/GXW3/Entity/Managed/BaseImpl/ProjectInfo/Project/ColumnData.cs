@@ -34,7 +34,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             _labelType = myself._labelType;
             _columnId = myself._columnId;
             _longValue = myself._longValue;
-            _strValue = string.Copy(myself._strValue);
+            _strValue = myself._strValue == null ? null : string.Copy(myself._strValue);
             _valueType = myself._valueType;
         }
 
