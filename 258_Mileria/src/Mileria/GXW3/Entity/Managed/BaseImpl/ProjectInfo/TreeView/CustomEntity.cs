@@ -529,8 +529,10 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.WindowControl
 
             var applyEntity = outItem.Device;
             CnvToManaged((_STDEVICE*)inItem, out applyEntity);
+            outItem.Device = applyEntity;
             var applyEntity2 = outItem.MemSize;
             CnvToManaged((uint)inItem->MemSize, out applyEntity2);
+            outItem.MemSize = applyEntity2;
             chpp(&inItem->MemData, outItem.MemData);
         }
         /// <summary>
