@@ -12,7 +12,7 @@ internal partial class Module1
 {
 	internal unsafe static bool StorageAdapterReleaseExportedFile(StorageAdapter *self)
 	{
-		fco *storage = (fco *)((byte *)self - 12);
+		fco *storage = (fco *)((byte *)self + 8);
 		// With no storage attached, no file is released and the result is false.
 		if (null == PeekLadderStorage(storage))
 		{
