@@ -1770,8 +1770,8 @@ internal partial class Module1
         byte entB = *((byte*)a + 6);
         byte souB = *((byte*)stSrc + 6);
         int result;
-        if (entB != souB)
-            result = (int)entB;
+        if (entB < (uint)souB)
+            result = 1;
         else
             result = 0;
             
