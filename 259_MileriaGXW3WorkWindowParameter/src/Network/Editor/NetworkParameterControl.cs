@@ -793,6 +793,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Network.Editor
                                             ctrl = owner.BaseEditorCtrl;
                                             int iDetailItemIndex = 0;
                                             pdActive = ctrl.PrintDocument(true, ref iDetailItemIndex, ref stDispPatternInfo);
+                                            owner.m_iDetailItemIndex = iDetailItemIndex;
 
                                             owner.miOnBeginPrint.Invoke(pdActive, new object[] { eLastPrintEventArgs });
                                             e.Cancel = eLastPrintEventArgs.Cancel;
