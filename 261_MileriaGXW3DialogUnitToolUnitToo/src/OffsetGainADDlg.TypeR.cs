@@ -291,6 +291,11 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
                         this.m_bOGSetRangeEnableFlg = true;
                         // disableになっているコンボボックスを選択状態にします
                         bErrChk = m_handler.GetOGSetRangeSelect(ref dOGSetRangeValue);
+                        if (!bErrChk)
+                        {
+                            MessageBox.Show(m_stringTable.GetString( GXW3StringID.IDS_01006_OFFSET_SET_INITIALIZE_RESULT_FAILURE), m_stringTable.GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            return false;
+                        }
                         this.SettingCombobox(dOGSetRangeValue);
                         break;
                 }
