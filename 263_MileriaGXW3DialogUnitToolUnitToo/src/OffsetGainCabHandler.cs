@@ -1281,6 +1281,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
                 result = m_dzClient.SetSpecialUnitReadArea((int)startIO, (int)address, (int)size, (int)offset);
                 if (true == result)
                 {
+                    errorCode = 0;
                     break;
                 }
                 else
@@ -1523,9 +1524,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
             // bytes, or 16 entries, are scanned.
             for (uint n = MAX_FMINFO_SIZE, m = regOffset; m < n; m += REG_INFO_SIZE)
             {
-                // Stops once the offset passes the returned data length. An entry with a unit code
-                // of 0 is treated as empty.
-                if (regCount < m)
+                // Stops once the fields read from the entry would pass the returned data length. An
+                // entry with a unit code of 0 is treated as empty.
+                if (regCount < m + 4)
                 {
                     break;
                 }
