@@ -2895,8 +2895,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 
             for (UInt32 pos = startPos; pos < endPos; pos += ANALOG_ADP_SIZE * 2)
             {
-                // The scan stops once pos lies past the returned data size.
-                if (dataSize < pos)
+                // The scan stops once the 4 bytes read at pos do not fit in the returned data size.
+                if (dataSize < pos + 4)
                 {
                     break;
                 }
