@@ -197,7 +197,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
                     // i runs from 1 to 7, giving the seven weekday items at indices 0 to 6.
                     for (uint i = DateSettingDialog.Def_Monday; i <= DateSettingDialog.Def_Sunday; i++)
                     {
-                        this.ListBoxDate.Items.Add(i.ToString() + szDateName);
+                        this.ListBoxDate.Items.Add(this.m_WeekInfoMap[i] + szDateName);
                     }
                     break;
             }
