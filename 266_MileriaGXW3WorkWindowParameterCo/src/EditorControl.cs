@@ -603,10 +603,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 		private void toolStripCollapse_Click(object sender, System.EventArgs e)
 		{
 			// Collapsing hides child nodes, so a selected child is replaced by its top-level
-			// parent. Only one level is walked up, which matches the two-level tree built here. A
-			// null selection would throw here.
+			// parent. Only one level is walked up, which matches the two-level tree built here. With
+			// no selection the tree is only collapsed.
 			TreeNode SelectNode = TreeView_Parameter.SelectedNode;
 			TreeView_Parameter.CollapseAll();
+			if (SelectNode == null)
+			{
+				return;
+			}
 			if (SelectNode.Level != 0)
 			{
 				SelectNode = SelectNode.Parent;
@@ -1306,7 +1310,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
                             // The new link starts after the existing text plus the one space added
                             // below.
                             iLinkStart = linkLabelConnection.Text.Length +1; //0 origin for arrays
-                            iLinkEnd = iLinkStart + strPartsLinkText.Length;
+                            iLinkEnd = strPartsLinkText.Length;
                             strPartsLinkText = " " + strPartsLinkText;
                         }
                         linkLabelConnection.Text += strPartsLinkText;
