@@ -36,14 +36,23 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 		{
 			// The fields are only updated when the search succeeds. A failed connect keeps the
 			// previous element.
+			IParameterInfo oldElement = m_IParameterElement;
 			m_IParameterElement = SearchElement(llElementID, szChildElementName);
 			if (m_IParameterElement == null) return false;
 
 			m_llElementID = llElementID;
 			m_szChildElementName = szChildElementName;
 
-			// Slot IDs from an earlier connection belong to the old element, so the list is reset
-			// here. Handlers must be registered again after reconnecting.
+			// Slot IDs from an earlier connection belong to the old element, so they are
+			// disconnected from it and the list is reset here. Handlers must be registered again
+			// after reconnecting.
+			if (oldElement != null)
+			{
+				foreach (ulong slotId in m_slotIdList)
+				{
+					oldElement.Disconnect(slotId);
+				}
+			}
 			m_slotIdList.Clear();
 
 			return true;
