@@ -520,12 +520,18 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         }
 
         /// <summary>
-        /// refreshDeviceList is passed by value and is the target of the out argument. The list the
-        /// caller passed in is not the one the service fills.
+        /// The service fills a separate list, whose entries are then appended to the list the
+        /// caller passed in. That list is not cleared first.
         /// </summary>
         public bool GetRefreshDeviceInfo(List<ParameterDataInfo.ST_PARAM_WNDINFO_DEVINFO> refreshDeviceList, string szUnitKind = "")
         {
-            return m_IParameterData.GetRefreshDeviceInfo(out refreshDeviceList, szUnitKind);
+            List<ParameterDataInfo.ST_PARAM_WNDINFO_DEVINFO> stDeviceList;
+            bool bRet = m_IParameterData.GetRefreshDeviceInfo(out stDeviceList, szUnitKind);
+            if (refreshDeviceList != null && stDeviceList != null)
+            {
+                refreshDeviceList.AddRange(stDeviceList);
+            }
+            return bRet;
         }
 
         /// <summary>
