@@ -251,7 +251,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             CGCParam_IntermediateParam_TimeSpan idata = args.IntParam as CGCParam_IntermediateParam_TimeSpan;
             if( idata != null )
             {
-                // The time-span payload is rescaled by ConvertDouble before it is cached, unlike
+                // The time-span payload is passed through ConvertDouble before it is cached, unlike
                 // the unsigned-integer handlers.
                 idata.GetTimeSpan( ref m_dbCommuCycleFree );
                 m_dbCommuCycleFree = ConvertDouble( m_dbCommuCycleFree, Unit );
@@ -293,13 +293,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         }
 
         /// <summary>
-        /// Multiplies by unit twice in decimal; for example 1.5 with unit 1000 gives 1500000.
+        /// Passes the value through decimal and keeps it in base units, matching the initial read.
         /// </summary>
         private double ConvertDouble( double dbTargetVal, double unit )
         {
             decimal dec = (decimal)dbTargetVal;
-            decimal unitDec = (decimal)unit;
-            return (double)( dec * unitDec * unitDec );
+            return (double)dec;
         }
 
         private void CalcCommuCycleTran()
