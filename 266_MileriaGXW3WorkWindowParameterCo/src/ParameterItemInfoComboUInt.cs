@@ -991,12 +991,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 					// These nodes go through SetValueString so that the default passes the same
 					// prompts and reinitialization. For 7028 and 5033 the result is marked
 					// Validate = false.
-					if (7028 == this.NodeID || 7004 == this.NodeID
-                        || 5033 == this.NodeID)
+					if (-1 != iAfterComboIndex && (7028 == this.NodeID || 7004 == this.NodeID
+                        || 5033 == this.NodeID))
 					{
 						string szValue = "";
-						// iAfterComboIndex is -1 when the default is not an option. In that case
-						// indexing here throws.
+						// A default that is not an option skips this block and takes the plain
+						// path below.
 						szValue = ComboInfo[iAfterComboIndex].szItemName;
 						editteddata = SetValueString(szValue);
                         if (7028 == this.NodeID || 5033 == this.NodeID)
@@ -1007,8 +1007,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 					}
 
                     //シンプル機器交信設定の資源割り当て有無、ユニット動作モード
-                    if (NID.ENET_SimpleDevComm_ResourceSetting == NodeID ||
-                        NID.NETCOMMON_UnitActionMode == NodeID)
+                    if (-1 != iAfterComboIndex && (NID.ENET_SimpleDevComm_ResourceSetting == NodeID ||
+                        NID.NETCOMMON_UnitActionMode == NodeID))
                     {
                         string szValue = "";
                         szValue = ComboInfo[iAfterComboIndex].szItemName;
@@ -1026,7 +1026,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 					// Plain path: the default is assigned without prompts. Modified was already
 					// set above.
 					m_dwEditValue = m_dwDefaultValue;
-					NotifyChange(ComboInfo[iAfterComboIndex].dwItemID);
+					NotifyChange(m_dwDefaultValue);
 				}
             }
 
