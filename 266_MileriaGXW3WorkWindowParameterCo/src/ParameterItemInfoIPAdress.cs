@@ -174,7 +174,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 				Modified = true;
 
 				// 通知処理
-				NotifyChange(szString);
+				NotifyChange(m_szEditValue);
 			}
 
 			return ResultData;
