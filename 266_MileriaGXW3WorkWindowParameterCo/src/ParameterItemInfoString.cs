@@ -215,9 +215,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 					return false;
 				}
 			}
+			else if (false == RegistSetting(true))
+			{
+				return false;
+			}
 
-			// RegistSetting(true) is never called here, so a non-empty value does not mark the
-			// setting valid.
+			// A non-empty value marks the setting valid before it is written.
 			uint uiResult = m_EntityAccessor.SetEditingValue_String(NodeID, ref szValue);
 			if (uiResult != 0)
 			{
