@@ -412,7 +412,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 					out dTemp))
 				{
 					// 実数単位から整数単位に変換する
-					dTemp /= this.Unit;
+					dTemp *= this.Unit;
 				}
 
 				// 受け渡し用のデータをエンティティから取得
