@@ -365,7 +365,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
                 }
 
                 // 単位補正(1倍 or 10の整数倍)
-                dwSetValue = ( uint )( dwSetValue * Unit );
+                double dScaledValue = ( double )dwSetValue * Unit;
+                if( dScaledValue > System.UInt32.MaxValue )
+                {
+                    return false;
+                }
+                dwSetValue = ( uint )dScaledValue;
 
                 uint dwRet = m_EntityAccessor.SetEditingValue_UInteger( NodeID, ref dwSetValue );
                 if( dwRet != 0 )
@@ -389,7 +394,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         private bool NotifyBeforeChange( string szValue )
         {
             bool bRet = true;
-            if( ( IsValidSetting() ) && ( m_EventTransferInstance.IsRegistNode( m_EntityAccessor.ConnectElementID, SetNodeID ) ) )
+            if( ( IsValidSetting() ) && ( m_EventTransferInstance.IsRegistBeforeNode( m_EntityAccessor.ConnectElementID, SetNodeID ) ) )
             {
                 ParamEventArgs args = m_EntityAccessor.CreateIntParamData_Boolean( !string.IsNullOrEmpty( szValue ) );
 

@@ -205,7 +205,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             }
 
             // 単位補正(1倍)
-            dwSetValue = ( uint )( dwSetValue * Unit );
+            double dScaledValue = ( double )dwSetValue * Unit;
+            if( dScaledValue > System.UInt32.MaxValue )
+            {
+                return false;
+            }
+            dwSetValue = ( uint )dScaledValue;
 
             uint dwRet = m_EntityAccessor.SetEditingValue_UIntegerMultRange( NodeID, ref dwSetValue );
             if( dwRet != 0 )
@@ -225,7 +230,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         {
             bool bRet = true;
             if( ( IsValidSetting() ) && 
-                ( m_EventTransferInstance.IsRegistNode( m_EntityAccessor.ConnectElementID, SetNodeID ) ) )
+                ( m_EventTransferInstance.IsRegistBeforeNode( m_EntityAccessor.ConnectElementID, SetNodeID ) ) )
             {
                 ParamEventArgs args = m_EntityAccessor.CreateIntParamData_Boolean( !string.IsNullOrEmpty( szValue ) );
 
