@@ -343,9 +343,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
                 }
                 else if (int.TryParse(szOctet, dwNumberFormat, CultureInfo.InvariantCulture, out iOctet[iIndex]) == false)
                 {
-                    // Parsing stops at the first unparsable part. TryParse has already written 0
-                    // into that slot, and later slots keep their initial 0, so "1.x.3.4" gives 1,
-                    // 0, 0, 0 rather than InvalidOctet.
+                    // Parsing stops at the first unparsable part. That slot and all later slots
+                    // are marked InvalidOctet, so "1.x.3.4" gives 1 followed by three InvalidOctet.
+                    for (int iRest = iIndex; iRest < IPAddress.OctetCount; iRest++)
+                    {
+                        iOctet[iRest] = InvalidOctet;
+                    }
                     break;
                 }
 
@@ -586,7 +589,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
         public Int32 Compare(UInt32 Ip)
         {
 
-            IPAddress cmpIp = new IPAddress(IPAddress.TypeNomal, Ip);
+            IPAddress cmpIp = new IPAddress((int)(Ip >> 24), (int)((Ip >> 16) & 0xFF), (int)((Ip >> 8) & 0xFF), (int)(Ip & 0xFF));
             return this.Compare(cmpIp);
         }
 
