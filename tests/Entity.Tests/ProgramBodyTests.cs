@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
@@ -40,6 +41,29 @@ namespace Entity.Tests
             finally
             {
                 Directory.Delete(dir, true);
+            }
+        }
+
+        // A diagram program whose comment spans two lines, exported (its source is written on one
+        // line of the export file) and read back as the import reads that line.
+        [Fact]
+        public void DiagramCommentOnTwoLinesComesBackWholeAfterExportAndImport()
+        {
+            string restored = DiagramExportProbe.ExportLineThenImport(
+                "<?xml version=\"1.0\"?><body><comment><content>line one\nline two</content></comment></body>");
+            Assert.Contains("line one" + Environment.NewLine + "line two", restored);
+        }
+
+        private class DiagramExportProbe : Mileria.GXW3.Entity.Managed.Storage.DiagramStorage
+        {
+            private DiagramExportProbe() : base(null, null, 0) { }
+
+            public static string ExportLineThenImport(string xml)
+            {
+                var compressor = new DiagramProgramSourceCompressor();
+                string line = new StringReader(compressor.Compress(xml) + "\r\n").ReadLine();
+                compressor.ImportKeyWordList(compressor.ExportKeyWordList());
+                return compressor.DeCompress(line);
             }
         }
     }
