@@ -76,5 +76,16 @@ namespace Translator.Tests
             Assert.Equal(1, errors.ErrorCount);
             Assert.Same(ModelDataType.ERROR, checkedOperand.Type);
         }
+
+        [Fact]
+        public void StringLiteral_EndingInTwoDigitHexEscape_IsDecoded()
+        {
+            var analyzer = new LiteralAnalyzer(new SemanticError(new ResultSet()), new CompileOption()) { doAnalyzeStringEscape = true };
+            var literal = new StringLiteral { Symbol = "'A$41'" };
+
+            analyzer.Analyze(literal);
+
+            Assert.Equal("AA", literal.String);
+        }
     }
 }
