@@ -1520,6 +1520,8 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                     true);
             }
 
+            m_memoryDataCache = null;
+
             return isSuccess;
         }
 
