@@ -227,11 +227,11 @@ namespace Mileria.GXW3.Dialog.Comment.SettingDialog.Managed
                     if (null != project)
                     {
                         List<UInt64> GlobalDevCommentArray = new List<UInt64>();
-                        // With more than one element, the output follows the tree view order of
+                        // With more than one local element, the output follows the tree view order of
                         // the local comment folder. Elements whose IDs are absent from that order
-                        // are not added. With zero or one element, or an empty order, the project
-                        // order is used as is.
-                        if (1 < ElementList.Count())
+                        // are not added. For global elements, with zero or one element, or an empty
+                        // order, the project order is used as is.
+                        if (1 < ElementList.Count() && TreeItemKind.LocalDeviceComment == Kind)
                         {
                             var elementArray = (GetProjectSortArray());
                             foreach (IElement i in elementArray)
