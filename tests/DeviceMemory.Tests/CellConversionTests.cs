@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.WorkWindow.Device.Memory.Editor;
 using Xunit;
@@ -51,6 +52,22 @@ namespace DeviceMemory.Tests
             Assert.True(int16.NumberToMemoryData("", data));
             Assert.Equal(new ushort[] { 0 }, data.MemData);
             Assert.Equal(new List<ushort> { 0 }, int16.NumberToMemoryDataInt16("x1"));
+        }
+
+        // Pasting two values into an initial-value range of two 32-bit devices writes all four
+        // words: the last device keeps its upper word, so no value shifts.
+        [Fact]
+        public void PasteIntoInitialValueRangeOf32BitDevicesWritesEveryWord()
+        {
+            var code = new DeviceCodeSet(0x56, 0, 0);   // LCN, a 32-bit device
+            var mapper = new OfflineCellDeviceMapper(new DisplayTypeData { DispType = DisplayTypeData.DispTypeWord, DataType = DisplayTypeData.DataType16Bit, HexType = DisplayTypeData.HexType10 })
+            {
+                DeviceBitCount = 32,
+                DeviceCode = code,
+                InitRangeList = new List<DeviceInitRange> { new DeviceInitRange { Device = new DeviceSet(code, new DeviceNoSet(0, 0), 32), DeviceSize = 2 } },
+            };
+            var blocks = mapper.CreateMemoryData(new DeviceSet(code, new DeviceNoSet(0, 0), 32), 0, 0, 4, new List<ushort> { 1, 2, 3, 4 });
+            Assert.Equal(new ushort[] { 1, 2, 3, 4 }, blocks.SelectMany(b => b.MemData));
         }
     }
 }
