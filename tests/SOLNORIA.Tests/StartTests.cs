@@ -324,6 +324,44 @@ namespace SOLNORIA.Tests
             }
         }
 
+        [Fact]
+        public void AConnectionWhoseNameHasABraceIsListedUnderThatName()
+        {
+            string projectDir;
+            string work = CopyExample(out projectDir);
+            string cwd = Directory.GetCurrentDirectory();
+            try
+            {
+                MILALIACoreCtrl core;
+                object connection;
+                object connections = AddConnectionToPlacedUnit(work, projectDir, out core, out connection);
+                connection.GetType().GetProperty("strComment").SetValue(connection, "Conveyor {1}");
+                Assembly eip = typeof(MILALIACoreCtrl).Assembly;
+                MILALIAConfigurationSettingDataCtrl config = (MILALIAConfigurationSettingDataCtrl)core.cConfigurationSettingDataCtrl;
+                IList stations = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(
+                    eip.GetType("Mileria.SOLNORIA.Protocol.EIP.IMNCEIPStationAdapterForConnectionSetting", true)));
+                foreach (object adapter in config.cStationBindingAdapterList)
+                {
+                    stations.Add(adapter);
+                }
+                // The connection list view, as the connection editor opens it.
+                Type viewType = eip.GetType("Mileria.SOLNORIA.Protocol.EIP.MILALIAConnectionListView", true);
+                using (System.Windows.Forms.Control view = (System.Windows.Forms.Control)Activator.CreateInstance(viewType))
+                {
+                    Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)viewType.GetMethod("Initialize").Invoke(view,
+                        new object[] { connections, core.cUnitCatalogDataCtrl, null, core, stations, stations[0] }));
+                    Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)Call(view, "Load"));
+                    System.Windows.Forms.DataGridView grid = (System.Windows.Forms.DataGridView)view.Controls.Find("m_cConnectionDataGridView", true).Single();
+                    Assert.Equal("Conveyor {1}", grid.Rows[0].Cells[2].Value);
+                }
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+                Directory.Delete(work, true);
+            }
+        }
+
         private static class X11
         {
             [DllImport("libX11.so.6")]
