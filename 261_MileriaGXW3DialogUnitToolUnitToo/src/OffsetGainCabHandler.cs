@@ -1835,7 +1835,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 
 					if (!Write(OFFSETGAIN_DEVICE_RW_DATATYPE.OFFSETGAIN_DEVICE_RW_WORD, addr, val))
 					{
-						break;
+						return retVal;
 					}
 
 					addr = GetDeviceAddr(OFFSETGAIN_DEVICE_TYPE.OFFSETGAIN_DEVICE_U, 0x1025 + i * 2);
@@ -1850,7 +1850,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 
 					if (!Write(OFFSETGAIN_DEVICE_RW_DATATYPE.OFFSETGAIN_DEVICE_RW_WORD, addr, val))
 					{
-						break;
+						return retVal;
 					}
 				}
 			}
@@ -1884,7 +1884,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 
 						if (!Write(OFFSETGAIN_DEVICE_RW_DATATYPE.OFFSETGAIN_DEVICE_RW_WORD, addr, (uint)arysOffsetTempVal[i]))
 						{
-							break;
+							return retVal;
 						}
 					}
 					if (gainCh != 0)
@@ -1893,7 +1893,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 
 						if (!Write(OFFSETGAIN_DEVICE_RW_DATATYPE.OFFSETGAIN_DEVICE_RW_WORD, addr, (uint)arysGainTempVal[i]))
 						{
-							break;
+							return retVal;
 						}
 					}
 				}
@@ -1912,7 +1912,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 
 						if (!Write(OFFSETGAIN_DEVICE_RW_DATATYPE.OFFSETGAIN_DEVICE_RW_WORD, addr, (uint)arysOffsetTempVal[i]))
 						{
-							break;
+							return retVal;
 						}
 					}
 					if (gainCh != 0)
@@ -1921,7 +1921,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 
 						if (!Write(OFFSETGAIN_DEVICE_RW_DATATYPE.OFFSETGAIN_DEVICE_RW_WORD, addr, (uint)arysGainTempVal[i]))
 						{
-							break;
+							return retVal;
 						}
 					}
 				}
