@@ -22,5 +22,15 @@ namespace Parameter.Tests
             Assert.True(IPAddress.EmptyParse(" . . 3 . 5", IPAddress.TypeNetWork));
             Assert.False(IPAddress.EmptyParse("1.2.3", LengthFlg.HardAddress)); // not four parts
         }
+
+        [Fact]
+        public void A_range_check_accepts_addresses_above_zero_and_refuses_a_mistyped_part()
+        {
+            // A range starting at 0 (0.0.0.0) lies below every address.
+            Assert.Equal(IPAddress.CmpResult.Over, IPAddress.Parse("10.0.0.1").Compare(0u));
+            Assert.Equal(IPAddress.CmpResult.Equal, IPAddress.Parse("0.0.0.0").Compare(0u));
+            // A letter in one part leaves no valid address behind.
+            Assert.False(IPAddress.Parse("1.x.3.4").CheckOctetValue());
+        }
     }
 }
