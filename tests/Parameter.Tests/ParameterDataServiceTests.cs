@@ -70,5 +70,21 @@ namespace Parameter.Tests
             Assert.True(data.GetSpecialNodeID("Latch", out ids));
             Assert.Equal(new uint[] { 10 }, ids);
         }
+
+        [Fact]
+        public void Refresh_devices_fill_the_list_the_screen_hands_in()
+        {
+            ParameterDataEngine.Put(null, "GetRefreshDeviceInfo", new List<ST_PARAM_WNDINFO_DEVINFO>
+            {
+                new ST_PARAM_WNDINFO_DEVINFO { szDevName = "RX", dwDevCode = 0x9C },
+            }, "RJ71GF11-T2");
+
+            var accessor = new ParameterDataAccessor();
+            Assert.True(accessor.ConnectParameterData(0x7A5902));
+            var devices = new List<ST_PARAM_WNDINFO_DEVINFO>();
+            Assert.True(accessor.GetRefreshDeviceInfo(devices, "RJ71GF11-T2"));
+
+            Assert.Equal("RX", Assert.Single(devices).szDevName);
+        }
     }
 }
