@@ -14,6 +14,7 @@ namespace UtilityStorage.Tests
     {
         readonly string _dir = Path.Combine(Path.GetTempPath(), "g25-" + Guid.NewGuid().ToString("N"));
         readonly TableDef _def = new TableDef("Steps", new TableDef.ItemDef("Name", "TEXT"), new TableDef.ItemDef("Count", "INTEGER"));
+        readonly TableDef _noteDef = new TableDef("Notes", new TableDef.ItemDef("Note", "VARCHAR"), new TableDef.ItemDef("Count", "INTEGER"));
 
         public DbBlockStorageTests()
         {
@@ -27,12 +28,17 @@ namespace UtilityStorage.Tests
 
         string Write(string name)
         {
+            return Write(name, _def, new Block.TextBlockItem("Name", "it's"));
+        }
+
+        string Write(string name, TableDef def, Block.BlockItem first)
+        {
             string file = Path.Combine(_dir, name + ".db");
             using (var storage = new EntityProviderDbBlockStorage(new MockTranslatorContext()))
             {
                 storage.Open(file);
-                storage.CreateTable(_def);
-                storage.Insert(_def, new Block(new IntId(7), new Block.TextBlockItem("Name", "it's"), new Block.IntegerBlockItem("Count", 3)));
+                storage.CreateTable(def);
+                storage.Insert(def, new Block(new IntId(7), first, new Block.IntegerBlockItem("Count", 3)));
                 storage.Commit();
                 storage.Close();
             }
@@ -78,6 +84,14 @@ namespace UtilityStorage.Tests
             Assert.True(new DataBaseConverter().XmlToDb(xml, copy));
 
             Assert.Equal("it's", Read(copy, _def, new IntId(7)).GetItemValue("Name"));
+        }
+
+        [Fact]
+        public void ColumnOfAnotherTypeKeepsTheNextColumnInPlace()
+        {
+            string file = Write("note", _noteDef, new Block.TextBlockItem("Note", "first"));
+
+            Assert.Equal(3, Read(file, _noteDef, new IntId(7)).GetItemValue("Count"));
         }
     }
 }
