@@ -93,5 +93,19 @@ namespace UtilityStorage.Tests
 
             Assert.Equal(3, Read(file, _noteDef, new IntId(7)).GetItemValue("Count"));
         }
+
+        [Fact]
+        public void ColumnOfAnotherTypeKeepsItsTextThroughXmlAndBack()
+        {
+            string file = Write("notesrc", _noteDef, new Block.TextBlockItem("Note", "first"));
+            string xml = Path.Combine(_dir, "notesrc.xml");
+            string copy = Path.Combine(_dir, "notecopy.db");
+
+            Assert.True(new DataBaseConverter().DbToXml(file, xml));
+            Assert.True(new DataBaseConverter().XmlToDb(xml, copy));
+
+            var textDef = new TableDef("Notes", new TableDef.ItemDef("Note", "TEXT"), new TableDef.ItemDef("Count", "INTEGER"));
+            Assert.Equal("first", Read(copy, textDef, new IntId(7)).GetItemValue("Note"));
+        }
     }
 }
