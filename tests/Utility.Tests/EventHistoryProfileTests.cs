@@ -25,5 +25,15 @@ namespace Utility.Tests
             Assert.Equal(new[] { "CPU unit", "Power unit" }, units.ConvertAll(u => u.szName));
             analysis.DeleteNativeProfileAnalysis();
         }
+
+        [Fact]
+        public void ProfileWithoutHardwareSectionGivesNoJumpTargets()
+        {
+            var jumps = new List<EventHistoryProfileDataAnalysis.ST_JUMPDISPINFO>();
+            var analysis = new EventHistoryProfileDataAnalysis("/profiles/no_hardware.xml");
+            Assert.True(analysis.GetAnalysisJumpInfo(ref jumps));
+            Assert.Empty(jumps);
+            analysis.DeleteNativeProfileAnalysis();
+        }
     }
 }
