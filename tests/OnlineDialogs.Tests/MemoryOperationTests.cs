@@ -79,5 +79,41 @@ namespace OnlineDialogs.Tests
                 }
             }
         }
+
+        // Outside the M2G series the program memory slot is hidden and cannot be clicked. With
+        // every memory deselected, a Shift-click on the device memory selects from the first shown
+        // slot; the hidden program memory stays out of the selection that Initialize would clear.
+        [Fact]
+        public void ShiftClickWithNothingSelectedLeavesTheHiddenProgramMemoryOut()
+        {
+            SuiteRegistry.Ensure();
+            using (var provider = new EntityProvider())
+            {
+                IElement root = provider.FindRoot("Project") ?? provider.CreateRoot("", Path.GetTempPath(), "Project");
+                IElement project = (IElement)provider.CreateElement(Types.Project, "Project", root);
+                try
+                {
+                    Assert.NotEqual(PcSeries.M2GSeries, ((IProject)project).PCSeries);
+                    using (var dialog = new MemoryOperationDlg())
+                    {
+                        dialog.InitializeSetControll(new MemoryOperationControl());
+                        var slots = (MemoryCapacity[])typeof(MemoryOperationDlg).GetField("selectMemoryCapacityArray", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                        foreach (MemoryCapacity slot in slots) slot.SelectColor = false;
+
+                        MethodInfo keyDown = typeof(MemoryOperationDlg).GetMethod("MemoryOperationDlg_PreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                        MethodInfo click = typeof(MemoryOperationDlg).GetMethod("SelectMemoryCapacity_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                        keyDown.Invoke(dialog, new object[] { dialog, new System.Windows.Forms.PreviewKeyDownEventArgs(System.Windows.Forms.Keys.ShiftKey | System.Windows.Forms.Keys.Shift) });
+                        click.Invoke(dialog, new object[] { slots[(int)MemoryOperationDlg.MemoryIndex.DeviceMemory], System.EventArgs.Empty });
+
+                        Assert.False(slots[(int)MemoryOperationDlg.MemoryIndex.ProgramMemory].SelectColor);
+                        Assert.True(slots[(int)MemoryOperationDlg.MemoryIndex.DeviceMemory].SelectColor);
+                    }
+                }
+                finally
+                {
+                    provider.DeleteElement(ref project);
+                }
+            }
+        }
     }
 }
