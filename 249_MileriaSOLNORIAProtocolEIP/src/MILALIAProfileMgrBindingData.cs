@@ -492,9 +492,11 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                     // If this call fails, eStatus keeps the Deletable value set above.
                     if (SOLNORIAReturnCode.SUCCESS == cCoreCtrl.IsDeletableUnit(cCatalogData, out bIsPreInstallUnit, out bIsDeletable))
                     {
-                        // Preinstalled and deletable gives PreInstall_Deletable; not preinstalled
-                        // but deletable gives PreInstall_NotDelete; any pair where the deletable
-                        // flag is false gives Deletable, as the branches stand.
+                        // IsDeletableUnit gives the deletable flag first and the preinstalled flag
+                        // second, so bIsPreInstallUnit holds "deletable" and bIsDeletable
+                        // "preinstalled": preinstalled and deletable gives PreInstall_Deletable;
+                        // preinstalled but not deletable gives PreInstall_NotDelete; a unit that
+                        // is not preinstalled gives Deletable.
                         if (bIsPreInstallUnit && bIsDeletable)
                         {
                             // 戻り値：初期登録につき削除可能の場合

@@ -112,8 +112,8 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             *(int*)((byte*)stDevice + 16) = device.BitWidth;
         }
         /// <summary>
-        /// DevNoHigh is written to offset 0 and DevNoLow to offset 4. CnvToManaged reads offset 0
-        /// back as the low value, so both directions must change together.
+        /// DevNoHigh is written to offset 0 and DevNoLow to offset 4, the pairing CnvToManaged
+        /// reads back, so both directions must change together.
         /// </summary>
         private unsafe void CnvToNative(DeviceNoSet noSet, Native.Base.ProjectInfo.Project._STDEVICENOSET* stNoSet)
         {
@@ -193,8 +193,8 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project
             outItem = new DeviceSet(codeSet_, noSet_, (*(int*)((byte*)inItem + 16)));
         }
         /// <summary>
-        /// Offset 0 is read as DevNoLow and offset 4 as DevNoHigh, which is the opposite of the
-        /// pairing CnvToNative uses when writing.
+        /// Offset 0 goes to the constructor's first parameter, DevNoHigh, and offset 4 to DevNoLow
+        /// (the local names say the reverse), the same pairing CnvToNative uses when writing.
         /// </summary>
         private unsafe void CnvToManaged(Native.Base.ProjectInfo.Project._STDEVICENOSET* inItem, out DeviceNoSet outItem)
         {
