@@ -1631,7 +1631,10 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 				{
 					addr = GetDeviceAddr(OFFSETGAIN_DEVICE_TYPE.OFFSETGAIN_DEVICE_U, 0x1044 + i);
 
-					Read(OFFSETGAIN_DEVICE_RW_DATATYPE.OFFSETGAIN_DEVICE_RW_WORD, addr, ref tempVal);
+					if (!Read(OFFSETGAIN_DEVICE_RW_DATATYPE.OFFSETGAIN_DEVICE_RW_WORD, addr, ref tempVal))
+					{
+						return false;
+					}
 
 					//アドレス設定;
 					tempVal = tempVal << (int)i;
@@ -1832,7 +1835,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 
 					if (!Write(OFFSETGAIN_DEVICE_RW_DATATYPE.OFFSETGAIN_DEVICE_RW_WORD, addr, val))
 					{
-						break;
+						return retVal;
 					}
 
 					addr = GetDeviceAddr(OFFSETGAIN_DEVICE_TYPE.OFFSETGAIN_DEVICE_U, 0x1025 + i * 2);
@@ -1847,7 +1850,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 
 					if (!Write(OFFSETGAIN_DEVICE_RW_DATATYPE.OFFSETGAIN_DEVICE_RW_WORD, addr, val))
 					{
-						break;
+						return retVal;
 					}
 				}
 			}
@@ -1881,7 +1884,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 
 						if (!Write(OFFSETGAIN_DEVICE_RW_DATATYPE.OFFSETGAIN_DEVICE_RW_WORD, addr, (uint)arysOffsetTempVal[i]))
 						{
-							break;
+							return retVal;
 						}
 					}
 					if (gainCh != 0)
@@ -1890,7 +1893,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 
 						if (!Write(OFFSETGAIN_DEVICE_RW_DATATYPE.OFFSETGAIN_DEVICE_RW_WORD, addr, (uint)arysGainTempVal[i]))
 						{
-							break;
+							return retVal;
 						}
 					}
 				}
@@ -1909,7 +1912,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 
 						if (!Write(OFFSETGAIN_DEVICE_RW_DATATYPE.OFFSETGAIN_DEVICE_RW_WORD, addr, (uint)arysOffsetTempVal[i]))
 						{
-							break;
+							return retVal;
 						}
 					}
 					if (gainCh != 0)
@@ -1918,7 +1921,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.O
 
 						if (!Write(OFFSETGAIN_DEVICE_RW_DATATYPE.OFFSETGAIN_DEVICE_RW_WORD, addr, (uint)arysGainTempVal[i]))
 						{
-							break;
+							return retVal;
 						}
 					}
 				}
