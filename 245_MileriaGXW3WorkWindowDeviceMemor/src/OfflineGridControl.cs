@@ -25,11 +25,6 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
         protected int isShowTextCol = 0;
 
         /// <summary>
-        /// クリップボード書き込み結果
-        /// </summary>
-        private bool m_clipboardWritten = false;
-
-        /// <summary>
         /// コンポーネント
         /// </summary>
         protected System.ComponentModel.IContainer components;
@@ -1456,8 +1451,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
                 return ret;
             }
 
-            this.MemoryDataToClipboard( memoryDataList );
-            return this.m_clipboardWritten;
+            return this.MemoryDataToClipboard( memoryDataList );
         }
 
         /// <summary>
@@ -1790,9 +1784,9 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
         /// メモリ形式→デバイスメモリ情報
         /// </summary>
         /// <param name="memoryDataList">デバイスメモリ情報リスト</param>
-        protected void MemoryDataToClipboard( List<DeviceMemoryData> memoryDataList )
+        /// <returns>true when the text was put on the clipboard</returns>
+        protected bool MemoryDataToClipboard( List<DeviceMemoryData> memoryDataList )
         {
-            this.m_clipboardWritten = false;
             MemoryDataToCellValueDelegate func = null;
             if (Project.DisplayTypeData.DataType16Bit == this.Mapper.DisplayType.DataType)
             {
@@ -1830,7 +1824,7 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
             {
                 // For a data type with no matching converter, nothing is written and the clipboard
                 // keeps its old contents.
-                return;
+                return false;
             }
 
             StringBuilder sb = new StringBuilder();
@@ -1863,13 +1857,13 @@ namespace Mileria.GXW3.WorkWindow.Device.Memory.Editor
             try
             {
                 Mileria.GXW3.Standard.Managed.ClipBoard.SetDataObject( sb.ToString() );
-                this.m_clipboardWritten = true;
             }
             catch (System.Runtime.InteropServices.ExternalException)
             {
                 //例外は発生させない
-                return;
+                return false;
             }
+            return true;
         }
 
         /// <summary>

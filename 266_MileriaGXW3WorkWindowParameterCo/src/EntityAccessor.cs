@@ -36,23 +36,20 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 		{
 			// The fields are only updated when the search succeeds. A failed connect keeps the
 			// previous element.
-			IParameterInfo oldElement = m_IParameterElement;
-			m_IParameterElement = SearchElement(llElementID, szChildElementName);
+			IParameterInfo newElement = SearchElement(llElementID, szChildElementName);
+			// Slot IDs from an earlier connection belong to the old element, so once the new one
+			// is found they are disconnected from it, and the list is reset below. Handlers must
+			// be registered again after reconnecting.
+			if (newElement != null && m_IParameterElement != null)
+			{
+				RemoveEventHandler();
+			}
+			m_IParameterElement = newElement;
 			if (m_IParameterElement == null) return false;
 
 			m_llElementID = llElementID;
 			m_szChildElementName = szChildElementName;
 
-			// Slot IDs from an earlier connection belong to the old element, so they are
-			// disconnected from it and the list is reset here. Handlers must be registered again
-			// after reconnecting.
-			if (oldElement != null)
-			{
-				foreach (ulong slotId in m_slotIdList)
-				{
-					oldElement.Disconnect(slotId);
-				}
-			}
 			m_slotIdList.Clear();
 
 			return true;

@@ -42,9 +42,7 @@ namespace Taldero.Tests
 
         private static string WriteDevCmnt(string devices)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "taldero-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string path = Path.Combine(dir, "devcmnt.xml");
+            string path = LadderDiffTests.TempPath("devcmnt.xml");
             File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-16\"?>"
                 + "<project xmlns=\"http://www.plcopen.org/xml/tc6_0201\"><addData>"
                 + "<data name=\"http://www.gallerex.com/xml/projectDeviceCommentLists\" handleUnknown=\"discard\">"

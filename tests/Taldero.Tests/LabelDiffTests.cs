@@ -36,9 +36,7 @@ namespace Taldero.Tests
 
         private static string WriteLabels(string variables)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "taldero-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string path = Path.Combine(dir, "label.xml");
+            string path = LadderDiffTests.TempPath("label.xml");
             File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-16\"?>"
                 + "<project xmlns=\"http://www.plcopen.org/xml/tc6_0201\"><instances><configurations>"
                 + "<configuration name=\"Config\"><globalVars name=\"Global\">" + variables

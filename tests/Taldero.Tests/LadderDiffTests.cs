@@ -15,11 +15,17 @@ namespace Taldero.Tests
         /// <summary>The diff deletes its input files when the settings say so: it works on copies.</summary>
         internal static string CopyExample(string name)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "taldero-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string path = Path.Combine(dir, name);
+            string path = TempPath(name);
             File.Copy(Path.Combine(AppContext.BaseDirectory, "examples", name), path);
             return path;
+        }
+
+        /// <summary>A path of the given name in a new folder of its own.</summary>
+        internal static string TempPath(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "taldero-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, name);
         }
 
         private static string Describe(IHtmlElement tr)

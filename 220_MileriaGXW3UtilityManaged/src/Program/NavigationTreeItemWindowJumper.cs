@@ -394,11 +394,12 @@ namespace Mileria.GXW3.Utility.Managed.Program
                 }
 
                 // ブリッジから対象のエレメントIDでTreeView上のエレメントIDを取得し、ウィンドウをOpenする
-                ulong treeViewElementId = (entityProvider.FindRoot("Project").FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.Types.ProjectAndTreeViewBridge)[0] as IProjectAndTreeViewBridge).GetTreeViewElementId(windowElement.ElemId);
+                IProjectAndTreeViewBridge bridge = entityProvider.FindRoot("Project").FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.TreeView.Types.ProjectAndTreeViewBridge)[0] as IProjectAndTreeViewBridge;
+                ulong treeViewElementId = bridge.GetTreeViewElementId(windowElement.ElemId);
                 string systemElementName = "SystemInfo";       // SystemInfoを取りたいだけなので定数で。
                 // Both arguments are tree view ids; the POU element id is mapped through the bridge
                 // before ShowTiled receives it.
-                return (entityProvider.FindRoot(systemElementName).FindDescendants(Mileria.GXW3.Entity.Managed.Base.SystemInfo.Types.WindowControl)[0] as IWindowControl).ShowTiled(GetProjectAndTreeViewBridge().GetTreeViewElementId(pouElementId), treeViewElementId, false);
+                return (entityProvider.FindRoot(systemElementName).FindDescendants(Mileria.GXW3.Entity.Managed.Base.SystemInfo.Types.WindowControl)[0] as IWindowControl).ShowTiled(bridge.GetTreeViewElementId(pouElementId), treeViewElementId, false);
             }
         }
 
