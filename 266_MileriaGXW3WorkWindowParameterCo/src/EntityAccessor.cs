@@ -34,8 +34,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 		#region ConnectEntity
 		public bool ConnectEntity(ulong llElementID, String szChildElementName)
 		{
-			// The fields are only updated when the search succeeds. A failed connect keeps the
-			// previous element.
+			// The ID and name fields are only updated when the search succeeds. A failed connect
+			// leaves no element connected.
 			IParameterInfo newElement = SearchElement(llElementID, szChildElementName);
 			// Slot IDs from an earlier connection belong to the old element, so once the new one
 			// is found they are disconnected from it, and the list is reset below. Handlers must
