@@ -268,8 +268,7 @@ namespace LadderEditor.Tests
         {
             WithEditorOverAnFbBody(grid =>
             {
-                var model = grid.GetType().GetProperty("EditorGridModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
-                var adapter = (PlatformAdapter)model.GetType().GetProperty("PlatformAdapter").GetValue(model);
+                var adapter = AdapterOf(grid);
                 var getMode = typeof(PlatformAdapter).GetMethod("GetPrgMode", BindingFlags.NonPublic | BindingFlags.Instance);
                 ulong bodyId;
                 using (var provider = new EntityProvider())
@@ -307,8 +306,7 @@ namespace LadderEditor.Tests
         {
             WithEditorOverAnFbBody(grid =>
             {
-                var cells = from r in Enumerable.Range(1, grid.RowCount) from c in Enumerable.Range(1, grid.ColCount) select new Point(c, r);
-                Point contact = cells.First(p => grid[p.Y, p.X].CellValue is SingleCellElementViewCell);
+                Point contact = ContactCell(grid);
                 grid.CurrentCell.MoveTo(contact.Y, contact.X);
                 object info = typeof(LDEditorGridControl).GetMethod("GetOtherKeyCommandInfo", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(grid, new object[] { new KeyEventArgs(Keys.Return) });
