@@ -150,7 +150,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 			IParameterInfo elem;
 			using (EntityProvider entityProvider = new EntityProvider())
 			{
-				IElement elemContainer = entityProvider.FindRoot(this.RootName).FindFirstDescendant(type);
+				IRoot root = entityProvider.FindRoot(this.RootName);
+				IElement elemContainer = (root == null) ? null : root.FindFirstDescendant(type);
 				if (elemContainer == null)
 				{
 					return null;
@@ -341,7 +342,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 			using (EntityProvider entityProvider = new EntityProvider())
 			{
 				IRoot root = entityProvider.FindRoot(this.RootName);
-				ElementList = root.FindDescendants(type);
+				ElementList = (root == null) ? null : root.FindDescendants(type);
 				// Logical only when the lookup returns null. An empty array is still Success.
 				if (ElementList == null)
 				{
