@@ -1082,8 +1082,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.SimpleSetting.DeviceLabel
             // The margin widens each range when there are fewer than 100 device points, so that
             // one point covers several slots. With DevicePoint 20 the margin is 5, and a single
             // point at address 3 marks slots 15 through 20. At 100 points or more the margin stays
-            // 0. A DevicePoint of 0 takes this branch and divides by zero.
-            if (100 > DevicePoint)
+            // 0, as it does for a DevicePoint of 0.
+            if (DevicePoint > 0 && 100 > DevicePoint)
             {
                 dwMargin = 100 / DevicePoint;
             }
