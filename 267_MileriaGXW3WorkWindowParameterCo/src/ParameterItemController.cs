@@ -1080,11 +1080,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 var msg = new StringBuilder();
                 foreach (ParameterItemInfo ItemInfo in CheckList)
                 {
-                    // result ends up holding only the last item's PostRegistAndCheck outcome,
-                    // because each call overwrites it.
-                    result = ItemInfo.PostRegistAndCheck();
+                    // result becomes false if any item's PostRegistAndCheck fails.
+                    bool itemResult = ItemInfo.PostRegistAndCheck();
+                    if (!itemResult)
+                    {
+                        result = false;
+                    }
                     //パスワード変更判定
-                    if (result && dic.ContainsKey(ItemInfo.NodeID) && ItemInfo.PwdChanged)
+                    if (itemResult && dic.ContainsKey(ItemInfo.NodeID) && ItemInfo.PwdChanged)
                     {
                         msg.Append(StringResource.Instance.GetString(dic[ItemInfo.NodeID]));
                         ItemInfo.PwdChanged = false;
@@ -1160,7 +1163,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 foreach (ParameterItemInfo ItemInfo in CheckList)
                 {
-                    result = ItemInfo.PostRegistAndCheck();
+                    if (!ItemInfo.PostRegistAndCheck())
+                    {
+                        result = false;
+                    }
                 }
             }
             // The capacity check always ends the edit without committing, even when it succeeds.
