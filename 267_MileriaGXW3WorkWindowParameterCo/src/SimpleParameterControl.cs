@@ -185,19 +185,19 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     {
                         // EthernetPort, EthernetBasic and EthernetIP are distinct kinds, so at
                         // most one connection-setting handler is registered.
-                        m_EventTransferInstance.SetNotify(llElementID, NID.ENET_ConnectionSetting, new EventFuncParamArgs(UpdatedConnectionSetting));
+                        m_EventTransferInstance.SetNotify(m_llElementID, NID.ENET_ConnectionSetting, new EventFuncParamArgs(UpdatedConnectionSetting));
                     }
 
                     // プログラム容量設定
-                    m_EventTransferInstance.SetNotify(llElementID, NID.ProgramSetting_ProgramCapacity, new EventFuncParamArgs(UpdateProgramCapacitySetting));
+                    m_EventTransferInstance.SetNotify(m_llElementID, NID.ProgramSetting_ProgramCapacity, new EventFuncParamArgs(UpdateProgramCapacitySetting));
 
                     // リンク先入力支援ビューへ移動のメニュー
-                    m_EventTransferInstance.SetEvent(llElementID, EventType.JumpLinkConnection, new EventFuncParamArgs(this.JumpLinkConnection));
+                    m_EventTransferInstance.SetEvent(m_llElementID, EventType.JumpLinkConnection, new EventFuncParamArgs(this.JumpLinkConnection));
 
                     if ("EthernetBasic" == strModuleKind ||
                         "EthernetIP" == strModuleKind)
                     {
-                        m_EventTransferInstance.SetNotify(llElementID, NID.ENET_ConnectionSetting, new EventFuncParamArgs(UpdatedConnectionSettingForEthernet));
+                        m_EventTransferInstance.SetNotify(m_llElementID, NID.ENET_ConnectionSetting, new EventFuncParamArgs(UpdatedConnectionSettingForEthernet));
                     }
                 }
                 else
@@ -213,7 +213,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     if ("RJ71EN71" == strModuleKind ||
                         "ENCPUEther" == strModuleKind)
                     {
-                        m_EventTransferInstance.SetNotify(llElementID, NID.ENET_ConnectionSetting, new EventFuncParamArgs(UpdatedConnectionSetting));
+                        m_EventTransferInstance.SetNotify(m_llElementID, NID.ENET_ConnectionSetting, new EventFuncParamArgs(UpdatedConnectionSetting));
                     }
                 }
             }
