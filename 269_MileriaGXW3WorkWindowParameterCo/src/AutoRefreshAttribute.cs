@@ -521,11 +521,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             bool bRet = true;
 
-            // A device whose input unit is 0 makes this modulo throw DivideByZeroException.
+            // A device whose input unit is 0 has no multiple to check against, so it passes.
             uint dwDevTopNo = GetDevAddrValue(szDevCode, szDevTopNo);
             uint dwInputUnit = GetInputUnit(szDevCode);
             //入力単位の倍数かをチェック
-            if (dwDevTopNo % dwInputUnit != 0)
+            if (dwInputUnit != 0 && dwDevTopNo % dwInputUnit != 0)
             {
                 bRet = false;
             }
@@ -568,7 +568,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             uint dwDevBtmNo = GetDevAddrValue(szDevCode, szDevBtmNo) + 1;
             uint dwInputUnit = GetInputUnit(szDevCode);
             //入力単位の倍数かをチェック
-            if (dwDevBtmNo % dwInputUnit != 0)
+            if (dwInputUnit != 0 && dwDevBtmNo % dwInputUnit != 0)
             {
                 bRet = false;
             }
@@ -617,7 +617,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 bRet = false;
             }
 
-            if (wDevPoint % wInputUnit != 0)
+            if (wInputUnit != 0 && wDevPoint % wInputUnit != 0)
             {
                 bRet = false;
             }

@@ -413,8 +413,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             ST_PARAM_WNDINFO_DEVINFO stDevInfo =
                m_stWndInfo.stDevInfo.Find(delegate(ST_PARAM_WNDINFO_DEVINFO info) { return (szDevCode == info.szDevName); });
 
-            // A missing device gives 0 here, which makes the modulo in the CheckInputUnit methods
-            // throw.
+            // A missing device gives 0 here, which the CheckInputUnit methods let pass.
             return stDevInfo.wInputUnit;
         }
 
@@ -924,9 +923,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             uint dwValueUnit = GetInputUnit(szDevCode);
 
             // The column value must be a whole multiple of the unit from the device table. For
-            // example, with unit 16, top number 20 fails and is raised to 32. A unit of zero would
-            // throw on the modulo.
-            if ((dwValue % dwValueUnit) != 0)
+            // example, with unit 16, top number 20 fails and is raised to 32. A unit of zero has
+            // no multiple to check against, so it passes.
+            if (dwValueUnit != 0 && (dwValue % dwValueUnit) != 0)
             {
                 bret = false;
             }
@@ -971,7 +970,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             //入力単位対象の値
             uint dwValueUnit = GetInputUnit(szDevCode);
 
-            if ((dwValue % dwValueUnit) != 0)
+            if (dwValueUnit != 0 && (dwValue % dwValueUnit) != 0)
             {
                 bret = false;
             }
@@ -1018,7 +1017,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 bret = false;
             }
-            if ((dwValue % dwValueUnit) != 0)
+            if (dwValueUnit != 0 && (dwValue % dwValueUnit) != 0)
             {
                 bret = false;
             }
