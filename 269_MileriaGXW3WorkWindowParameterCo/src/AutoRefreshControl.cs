@@ -1367,6 +1367,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     continue;
                 }
 
+                szPoint = string.Empty;
                 if (ItemInfo.IsToNetWorkUnit)
                 {
                     //オートリフレッシュコネクションデータより取得
