@@ -166,13 +166,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             uint dwReturnComboID = ST_PARAM_WNDINFO_COMBO.InvalidComboItemID;
             // Unlike the column-based methods, iItemType is used directly as the item index, with
             // no shift by one.
-            ST_PARAM_WNDINFO_COMBO stWndCombo = m_stWndInfo.stObjectSettingItem[iItemType].stItemComboInfo.Find(delegate(ST_PARAM_WNDINFO_COMBO info)
+            int iComboIndex = m_stWndInfo.stObjectSettingItem[iItemType].stItemComboInfo.FindIndex(delegate(ST_PARAM_WNDINFO_COMBO info)
             {
                 return szCom == info.szItemName;
             });
-            // The ID taken is from whatever Find returns, including when no entry matches the
-            // name.
-            dwReturnComboID = stWndCombo.dwItemID;
+            // When no entry matches the name, the invalid combo ID is kept.
+            if (iComboIndex >= 0)
+            {
+                dwReturnComboID = m_stWndInfo.stObjectSettingItem[iItemType].stItemComboInfo[iComboIndex].dwItemID;
+            }
             return dwReturnComboID;
         }
 
