@@ -511,7 +511,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     continue;
                 }
 
-                List<EdittingData> EditData = ItemInfo.SetValueString(Data.Col, Data.PasteString);
+                List<EdittingData> EditData = ItemInfo.SetValueString(Data.Col, szString);
 
                 foreach (EdittingData Data_Loop in EditData)
                 {
