@@ -691,9 +691,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
               || (BACnetObjectType.BACnet_ObjectType_AnalogValue == BACnetObjectSetType))
             {
                 float fValue = 0;
-                // This parses with the current culture, while the display text uses
-                // NumberFormat.DefaultInfo.
-                float.TryParse(m_szEditValue[4], out fValue);
+                // This parses with NumberFormat.DefaultInfo, the same format the display text
+                // uses.
+                float.TryParse(m_szEditValue[4], System.Globalization.NumberStyles.Float, NumberFormat.DefaultInfo, out fValue);
                 stBACnetObjectSetting.stAnalogObjectSetting.fRelinquishDefault = fValue;
             }
         }
