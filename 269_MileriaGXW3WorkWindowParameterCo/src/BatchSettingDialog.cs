@@ -407,7 +407,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.FlexGrid.Cols[1].Width = (this.FlexGrid.Width - this.FlexGrid.Cols[0].Width) / 2;
 
             //w̍TCY퓙{Ɛݒ
-            this.FlexGrid.Rows[0].Height = this.FlexGrid.Rows[0].HeightDisplay * 2;
+            this.FlexGrid.Rows[0].Height = this.FlexGrid.Rows.DefaultSize * 2;
 
         }
 
@@ -463,7 +463,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.FlexGrid.Cols[4].Width = this.FlexGrid.Cols[1].Width - 4;
 
             //w̍TCY퓙{Ɛݒ
-            this.FlexGrid.Rows[0].Height = this.FlexGrid.Rows[0].HeightDisplay * 2;
+            this.FlexGrid.Rows[0].Height = this.FlexGrid.Rows.DefaultSize * 2;
 
         }
 
@@ -488,7 +488,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             this.FlexGrid.AutoSizeCol(0);
 
             //w̍TCY퓙{Ɛݒ
-            this.FlexGrid.Rows[0].Height = this.FlexGrid.Rows[0].HeightDisplay * 2;
+            this.FlexGrid.Rows[0].Height = this.FlexGrid.Rows.DefaultSize * 2;
         }
 
         /// <summary>
