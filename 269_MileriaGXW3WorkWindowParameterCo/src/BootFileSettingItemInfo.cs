@@ -281,7 +281,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     // 項目単体を指定
                     List<uint> itemInfo = m_ItemErrorInfo[(uint)iEditIndex];
                     // リストから指定データ検索
-                    int nIndex = 0;
+                    int nIndex = -1;
                     switch (iCol)
                     {
                         case 1:
@@ -1115,10 +1115,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     //項目判定
                     if (ret)
                     {
-                        // This looks up by the grid index rather than by editIndex as the column
-                        // branch does, so the two branches can read different rows when empty rows
-                        // precede this one.
-                        bRet = 0 < m_ItemErrorInfo[(uint)index].Count;
+                        // This looks up by editIndex as the column branch does, so both branches
+                        // read the same written entry.
+                        bRet = 0 < m_ItemErrorInfo[(uint)editIndex].Count;
                     }
                 }
                 else
