@@ -284,6 +284,20 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 				editData.Col = iCol;
 				editData.Row = this.DispRow;
+				if( -1 == iCol )
+				{
+					// The record names column 2, whose strings it holds, so undo replays a real column.
+					editData.Col = 2;
+					editData.BeforeString = m_szEditValue[2];
+					editData.AfterString = m_szDefaultValue[2];
+					foreach( int i in new int[] { 2, 4, 5, 6, 9, 10, 11 } )
+					{
+						m_szEditValue[i] = m_szDefaultValue[i];
+					}
+					NotifyChange( m_szEditValue[2], iCol );
+					return editData;
+				}
+
 				editData.BeforeString = m_szEditValue[iCol];
 				editData.AfterString = m_szDefaultValue[iCol];
 
