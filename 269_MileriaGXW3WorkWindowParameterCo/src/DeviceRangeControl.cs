@@ -780,6 +780,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     break;
                 }
 
+                // Columns past the last grid column are skipped for this row.
+                if (pnPasteData.Col >= this.FlexGrid.Cols.Count)
+                {
+                    continue;
+                }
+
                 if (null != this.FlexGrid.Rows[pnPasteData.Row].UserData)
                 {
                     DevRangeItemInfo item = m_ItemController.GetItemInfo((uint)this.FlexGrid.Rows[pnPasteData.Row].UserData);
