@@ -1259,8 +1259,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // Example: 13312 / 1024 = 13, which is over the limit.
                 Double fLatch = (Double)(iLatchSummaryealLabel / (Double)1024);
                 // デバイスレンジ・ラベルレンジ設定のラッチ容量合計＞12k
-                itemInfo.SetError(fLatch > 12, 7);
-                itemInfo.SetError(fLatch > 12, 8);
+                itemInfo.SetError(fLatch > 12 || itemInfo.LatchDeviceTotal > GetAreaCapacity(7), 7);
+                itemInfo.SetError(fLatch > 12 || itemInfo.LatchDeviceTotal > GetAreaCapacity(7), 8);
             }
             else if (m_DeviceItemID == 6111)
             {
@@ -2269,6 +2269,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 List<ST_PARAM_CHECKRESULT> CheckResultList = new List<ST_PARAM_CHECKRESULT>();
                 Checker.GetErrorInfoList(ref CheckResultList);
                 ChangeErrorStatus(CheckResultList);
+
+                bRet = false;
             }
 
             return bRet;
