@@ -58,7 +58,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             for (int count = index2; count >= 2; count--)
             {
                 //FlexGridのデバイスファイルの値取得
-                if (!String.IsNullOrWhiteSpace(flexGrid.GetData(index2, 2).ToString()))
+                if (!String.IsNullOrWhiteSpace(System.Convert.ToString(flexGrid.GetData(index2, 2))))
                 {
                     break;
                 }

@@ -54,8 +54,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // row 0 is never tested. If all rows are blank, iAfter ends at 0.
             for (; 1 <= iAfter; --iAfter)
             {
-                // GetData must not return null here, because ToString is called on it directly.
-                if (!string.IsNullOrWhiteSpace(flexGrid.GetData(iAfter, 1).ToString()))
+                // GetData returns null for a cell never filled; such a cell counts as blank.
+                if (!string.IsNullOrWhiteSpace(System.Convert.ToString(flexGrid.GetData(iAfter, 1))))
                 {
                     break;
                 }

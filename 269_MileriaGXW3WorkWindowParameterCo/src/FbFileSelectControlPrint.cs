@@ -56,7 +56,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // row 0 are removed.
             for (; iLastDataRow >= (1); --iLastDataRow)
             {
-                if (false == string.IsNullOrWhiteSpace(flexGrid.GetData(iLastDataRow, Grid.FbFileSelectGrid.ColumnIndex.index_2).ToString()))
+                if (false == string.IsNullOrWhiteSpace(System.Convert.ToString(flexGrid.GetData(iLastDataRow, Grid.FbFileSelectGrid.ColumnIndex.index_2))))
                 {
                     break;
                 }
