@@ -256,7 +256,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             m_CheckerAccessor.ClearResults();
 
             // The order is: open the element, enable mail, register the list, check, then close.
-            // An early return after the open still leaves the element open.
+            // Every early return after the open closes the element again.
             if (!EntityAccessor.OperateElement(0, m_llElementID, m_szChildElementName, false)) return false;
 
             // 機能の有効化対応
@@ -266,7 +266,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // Saving an address list forces the mail validity flag to true whenever
                 // BuildItemInfoArray has run.
                 uint ret = m_EntityAccessor.SetEditingValue_Boolean(NID.ENET_Email_Validity, ref bValue);
-                if (ret != 0) return false;
+                if (ret != 0)
+                {
+                    EntityAccessor.OperateElement(2, m_llElementID, m_szChildElementName, false);
+                    return false;
+                }
             }
 
             bool bRetCode = ItemInfo.RegistEditValue();
