@@ -1303,10 +1303,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         }
                         else
                         {
-                            // XY and event codes are returned in decimal here, while
-                            // SetEditValueData reads hex, so SetValue's compare and undo text use
-                            // decimal and a round trip through SetEditValueData reads them as hex.
-                            szResult = this.m_szEditValueList[iListIndex].XYNo.ToString();
+                            // XY and event codes are returned in hex here, the same base that
+                            // SetEditValueData reads, so SetValue's compare and undo text match it.
+                            szResult = this.m_szEditValueList[iListIndex].XYNo.ToString("x");
                         }
                         break;
                     }
@@ -1318,7 +1317,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         }
                         else
                         {
-                            szResult = this.m_szEditValueList[iListIndex].StartEventCode.ToString();
+                            szResult = this.m_szEditValueList[iListIndex].StartEventCode.ToString("x");
                         }
                         break;
                     }
@@ -1330,7 +1329,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         }
                         else
                         {
-                            szResult = this.m_szEditValueList[iListIndex].EndEventCode.ToString();
+                            szResult = this.m_szEditValueList[iListIndex].EndEventCode.ToString("x");
                         }
                         break;
                     }
@@ -1569,12 +1568,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             int iRowIndex;
             bool bConvRow = this.ConvRowToIndex(iRow, out iRowIndex);
             // Error rows are keyed by their position in m_CheckIndexList, not by list index, so a
-            // row absent from that list is never reported as in error, even at item level.
+            // row absent from that list is never reported as in error.
             int iRowNo = this.m_CheckIndexList.IndexOf((short)iRowIndex);
-            // This also returns false for the item-level query (iRow -1), since ConvRowToIndex
-            // gives index -2 and that is never in the list, so m_bItemError is only reported when
-            // the list happens to contain it.
-            if (0 > iRowNo)
+            // The item-level query (iRow -1) skips this lookup and reports m_bItemError.
+            if ((-1 != iRow) && (0 > iRowNo))
             {
                 return false;
             }

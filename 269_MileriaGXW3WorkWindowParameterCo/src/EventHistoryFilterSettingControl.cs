@@ -1695,13 +1695,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 itemInfo.GetValueString(iRow, iCol, ref strItemValue);
 
-                // Stored values are decimal strings and are shown in hex. For example, "255" shows
-                // as "FF" in columns 4 and 6, and as "00FF" in column 2. Column 7 is shown as
-                // returned.
+                // Values come back as hex text and are shown in upper case. For example, "ff"
+                // shows as "FF" in columns 4 and 6, and as "00FF" in column 2. Column 7 is shown
+                // as returned.
                 if (!string.IsNullOrEmpty(strItemValue) && 7 != iCol)
                 {
                     //値をuintにキャストして16進数変換
-                    UInt32 uiHex = System.Convert.ToUInt32(strItemValue);
+                    UInt32 uiHex = System.Convert.ToUInt32(strItemValue, 16);
                     string strConvValue = string.Empty;
                     //開始Ｘ－Ｙの場合はPadLeftを使用し4桁までを0でパッティングした値、イベントエリア番号・イベントCD毎では最低1桁表示するだけ
                     if (2 == iCol)
