@@ -410,8 +410,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 GlobalDevEdittingDataEx beforeData = new GlobalDevEdittingDataEx(data);
                 if (!EditDataUpdate(data, e.Row, e.Col, FlexGrid.Editor.Text))
                 {
-                    // A device name that is not accepted resets the row to the blank device, so
-                    // its contribution is replaced by an empty row.
+                    // A device name that is not accepted leaves the row's device in place, so the
+                    // totals follow the row's current state.
                     if (GlobalDevColType.DevName == e.Col)
                     {
                         // The error message needs the typed name, which the row itself does not
@@ -421,9 +421,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         DispError(errorData);
                         FlexGrid.ComboBoxEditor.SelectedIndex = 0;
 
-                        GlobalDevEdittingDataEx emptyData = new GlobalDevEdittingDataEx();
-                        emptyData.Initial(m_DevNameList, m_DevCodeList);
-                        UpdateDevice(beforeData, emptyData);
+                        UpdateDevice(beforeData, data);
                     }
                     else
                     {
@@ -1250,10 +1248,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                                 afterData.DispGridData(FlexGrid, rowData.Row, colData.Col, m_DevInputType);
                             }
                         }
+                        // Totals are updated only when the row was stored.
+                        UpdateDevice(beforeData, afterData);
                     }
-                    // Totals are updated even if nothing was stored. afterData may be null then,
-                    // and UpdateDevice ignores null.
-                    UpdateDevice(beforeData, afterData);
                 }
             }
 
