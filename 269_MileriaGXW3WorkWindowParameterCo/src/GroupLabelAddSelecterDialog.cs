@@ -180,10 +180,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             int iReturn = 0;
 
-            // Covers both an all-empty list (-1) and a list whose only entry is at index 0. Adding
+            // Covers an all-empty list (-1). Adding
             // starts at the selected row, so the needed length is count + row - 1, e.g. 3 labels
             // at row 6 need 8.
-            if (iLastIndex <= 0)
+            if (iLastIndex < 0)
             {
                 // かたっばしから入力されていた場合
                 iReturn = nodeValueListCnt + iSelectRow - 1;
