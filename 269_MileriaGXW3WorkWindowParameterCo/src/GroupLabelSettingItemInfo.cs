@@ -243,7 +243,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             else 
             {
                 // デフォルトの場合
-                if (DefaultValue == m_szEditValueList[iRow - 1])
+                Int32 dwListRow;
+                if (!ConvRowToIndex(iRow, out dwListRow) || DefaultValue == m_szEditValueList[dwListRow])
                 {
                     bRet = true;
                 }
