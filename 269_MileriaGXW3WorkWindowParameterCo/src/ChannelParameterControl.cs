@@ -2003,6 +2003,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 if (0 < e.OldRange.TopRow)
                 {
+                    if (null == FlexGrid.GetUserData(e.OldRange.TopRow, e.OldRange.LeftCol))
+                    {
+                        return;
+                    }
                     if (0 == GetParameterItemController().GetItemInfo_ItemID((UInt32)FlexGrid.GetUserData(e.OldRange.TopRow, e.OldRange.LeftCol)).ItemLevel)
                     {
                         FlexGrid.Rows[e.OldRange.TopRow].StyleFixedNew.Font = new Font(DefaultFont, FontStyle.Bold);
@@ -2762,6 +2766,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return;  // 固定部分は対象外
             }
 
+            if (null == FlexGrid.GetUserData(htiResult.Row, htiResult.Column))
+            {
+                return;
+            }
             ParameterChannelItemInfo ItemInfo = GetParameterItemController().GetItemInfo_ItemID((UInt32)FlexGrid.GetUserData(htiResult.Row, htiResult.Column));
 
             if (TreeTitleHave == m_TreeTitleType && TYPE.ITEM_TYPE_NO == ItemInfo.ItemType)

@@ -754,8 +754,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 if (0 < e.OldRange.TopRow)
                 {
                     // Without a tree, the level comes from the item whose ID is stored in the
-                    // cell's user data. That cell must hold an item ID, or the cast to uint
-                    // throws.
+                    // cell's user data; a cell without an item ID is left as it is.
+                    if (null == this.FlexGrid.GetUserData(e.OldRange.TopRow, e.OldRange.LeftCol))
+                    {
+                        return;
+                    }
                     ParameterChannelItemInfo xItemInfo = this.GetParameterItemController().GetItemInfo_ItemID((uint)(this.FlexGrid.GetUserData(e.OldRange.TopRow, e.OldRange.LeftCol)));
                     if (0 == xItemInfo.ItemLevel)
                     {
@@ -858,8 +861,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return;
             }
 
-            // The hit cell must carry an item ID. A click on an empty data cell would make the
-            // cast throw.
+            // The hit cell must carry an item ID; a click on an empty data cell does nothing.
+            if (null == this.FlexGrid.GetUserData(xHit.Row, xHit.Column))
+            {
+                return;
+            }
             ParameterChannelItemInfo xItemInfo
                 = this.GetParameterItemController().GetItemInfo_ItemID((uint)(this.FlexGrid.GetUserData(xHit.Row, xHit.Column)));
 
