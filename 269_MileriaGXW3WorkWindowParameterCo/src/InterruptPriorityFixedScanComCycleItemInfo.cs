@@ -125,9 +125,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     return false;
                 }
-                // This is integer division, so the fraction is lost, e.g. 250 becomes 2 and not
-                // 2.5; the free setting below keeps its fraction.
-                communicationCycleValue = commCycleValue / 100;
+                // The fraction is kept, e.g. 250 becomes 2.5, as in the free setting below.
+                communicationCycleValue = commCycleValue / 100.0;
             }
             else
             {
