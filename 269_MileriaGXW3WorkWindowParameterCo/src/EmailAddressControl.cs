@@ -531,7 +531,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool bAllow = true;
             //範囲外になか
             if (PasteData.Row >= this.FlexGrid.Rows.Count ||
-                this.Top == PasteData.Row)
+                this.FlexGrid.Rows.Fixed > PasteData.Row)
             {
                 bAllow = false;
             }

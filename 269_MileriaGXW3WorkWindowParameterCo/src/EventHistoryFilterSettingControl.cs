@@ -877,7 +877,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         private Boolean IsValidRow(PasteData pasteData)
         {
             if ((FlexGrid.Rows.Count <= pasteData.Row)
-                || (Top == pasteData.Row))
+                || (FlexGrid.Rows.Fixed > pasteData.Row))
             {
                 return false;
             }

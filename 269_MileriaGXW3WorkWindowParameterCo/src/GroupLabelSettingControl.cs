@@ -347,7 +347,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool AllowBool = true;
 
             // A row at or beyond Rows.Count has no item to take the value.
-            if (PasteData.Row >= FlexGrid.Rows.Count || this.Top == PasteData.Row)
+            if (PasteData.Row >= FlexGrid.Rows.Count || FlexGrid.Rows.Fixed > PasteData.Row)
             {
                 AllowBool = false;
             }

@@ -734,7 +734,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 		{
 			bool result = true;
 
-			if (PasteData.Row >= FlexGrid.Rows.Count || this.Top == PasteData.Row)
+			if (PasteData.Row >= FlexGrid.Rows.Count || FlexGrid.Rows.Fixed > PasteData.Row)
 			{
 				result = false;
 			}

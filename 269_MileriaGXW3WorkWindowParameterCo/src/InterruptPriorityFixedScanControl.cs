@@ -650,7 +650,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool bReturn = true;
 
             if (PasteData.Row >= FlexGrid.Rows.Count
-                || this.Top == PasteData.Row)
+                || FlexGrid.Rows.Fixed > PasteData.Row)
             {
                 bReturn = false;
             }

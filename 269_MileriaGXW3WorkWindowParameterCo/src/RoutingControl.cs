@@ -507,7 +507,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 bAllow = false;
             }
 
-            if (this.Top == PasteData.Row)
+            if (FlexGrid.Rows.Fixed > PasteData.Row)
             {//ﾄｯﾌﾟﾒｯｾｰｼﾞ行ならば、貼り付けない
                 bAllow = false;
             }

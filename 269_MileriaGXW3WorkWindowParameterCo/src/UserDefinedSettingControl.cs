@@ -475,7 +475,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool bRet = true;
 
             //貼り付ける行が下限値を超えていたらNG
-            if (PasteData.Row >= FlexGrid.Rows.Count || this.Top == PasteData.Row)
+            if (PasteData.Row >= FlexGrid.Rows.Count || FlexGrid.Rows.Fixed > PasteData.Row)
             {
                 bRet = false;
             }

@@ -425,7 +425,7 @@ namespace Mileria
                             {
                                 bool bResult = true;
                                 // A row index equal to or past Rows.Count lies below the last row.
-                                if ( ( PasteData.Row >= FlexGrid.Rows.Count ) || ( this.Top == PasteData.Row ) )
+                                if ( ( PasteData.Row >= FlexGrid.Rows.Count ) || ( FlexGrid.Rows.Fixed > PasteData.Row ) )
                                 {
                                     bResult = false;
                                 }
