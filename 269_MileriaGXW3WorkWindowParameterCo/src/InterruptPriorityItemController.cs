@@ -266,17 +266,19 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             uint ret = ItemInfo.TryParse(szPasteString, false, ref szPasteString);
             // The message box and counter increment are skipped once ErrorCounter is nonzero, so
-            // only the first failure pops up a dialog; after that, a parse failure falls through
-            // and the raw string is still registered and checked.
-            if ((ret != 0u) && (ErrorCounter == 0))
+            // only the first failure pops up a dialog; every parse failure still returns false.
+            if (ret != 0u)
             {
                 m_CheckerAccessor.MakeUIError(ret, 0, 0, 0);
-                string szCaption = StringResource.Instance.GetString(GXW3StringID.Error);
-                MessageBox.Show(StringResource.Instance.GetString(GXW3StringID.Information_0012),
-                                szCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                // ErrorCounter is never reset in this class; the owner must reset it to let a
-                // later paste show the message again.
-                ErrorCounter++;
+                if (ErrorCounter == 0)
+                {
+                    string szCaption = StringResource.Instance.GetString(GXW3StringID.Error);
+                    MessageBox.Show(StringResource.Instance.GetString(GXW3StringID.Information_0012),
+                                    szCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    // ErrorCounter is never reset in this class; the owner must reset it to let a
+                    // later paste show the message again.
+                    ErrorCounter++;
+                }
                 return false;
             }
 
