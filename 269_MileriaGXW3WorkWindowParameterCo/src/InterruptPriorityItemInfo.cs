@@ -243,6 +243,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     // The stored priority is checked by its text against the combo item names.
                     // Even when it is not in the list, it is still loaded, so the row shows the
                     // stored value with its error flag set.
+                    SetComboListNo(index + 1);
                     string CheckValue = getValue.dwPriority.ToString();
                     int nIndex = this.ComboInfo.FindIndex((ST_PARAM_WNDINFO_COMBO stComboInfo) =>
                     {
