@@ -1492,11 +1492,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
             }
 
-            if (m_LatchRangeDeviceL != null)
-            {
-                // 合計値を更新
-                m_dwLatchTotalValue = (UInt32)(iUseWordPos + Mileria.GXW3.WorkWindow.Parameter.Common.CommonFunction.Ceiling(((double)iUseBitPos / 2), 0));
-            }
+            // 合計値を更新
+            m_dwLatchTotalValue = (UInt32)(iUseWordPos + Mileria.GXW3.WorkWindow.Parameter.Common.CommonFunction.Ceiling(((double)iUseBitPos / 2), 0));
     
             // KByte
             double dTmpTotalValue = 0 ;
