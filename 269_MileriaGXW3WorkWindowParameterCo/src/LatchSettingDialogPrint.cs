@@ -127,9 +127,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // 空きでない行を探る処理
             for (; iIndex >= 0; iIndex--)
             {
-                // GetData returning null for a cell would make ToString throw, so every row
-                // scanned must hold a value in column 1.
-                if (!(string.IsNullOrWhiteSpace(flexGrid.GetData(iIndex, 1).ToString())))
+                // A cell for which GetData returns null is treated as blank, so such rows
+                // count as empty.
+                if (!(string.IsNullOrWhiteSpace(System.Convert.ToString(flexGrid.GetData(iIndex, 1)))))
                 {
                     break;
                 }
