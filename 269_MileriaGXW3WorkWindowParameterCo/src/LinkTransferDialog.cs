@@ -287,17 +287,18 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         //ネットワークユニット数のチェック(メッセージ表示)
         protected bool _CheckUnitCount( int iUnitCount ,bool bShowMsg)
         {
-            // Two or more distinct units pass, and a message is still shown when bShowMsg is set.
+            // Two or more distinct units pass without a message.
             // Fewer units fail after their own message.
-            if( 2 <= iUnitCount )
+            if( 1 == iUnitCount )
             {
                 if(bShowMsg)
                 {
                     MessageBox.Show( StringResource.Instance.GetString( GXW3StringID.IDS_LINK_TRANSFER_WND_MESSAGE_ONE_UNIT ),
                                         StringResource.Instance.GetString( GXW3StringID.IDS_FORM_COMMON_MESSAGEBOX_TITLE ), MessageBoxButtons.OK,MessageBoxIcon.Information );
                 }
+                return false;
             }
-            else
+            else if( 2 > iUnitCount )
             {
                 if(bShowMsg)
                 {
@@ -1153,6 +1154,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 // shown by UpdateCellStyle below.
                 if (bChangeUnit)
                 {
+                    //リンクポイント拡張取得
+                    EntityAccessor.GetLinkPointExtendByIONumber(this.SrcUnitCur.IONo, ref this.SrcUnitCur.LinkPointExtend);
+                    EntityAccessor.GetLinkPointExtendByIONumber(this.DstUnitCur.IONo, ref this.DstUnitCur.LinkPointExtend);
+
                     //FlexGrid更新
                     this.ShowFlexGridData(this.SrcUnitCur, this.DstUnitCur);
                 }
@@ -1178,10 +1183,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         if (null != subErrData)
                         {
                             // ErrorInfos is keyed by grid column, with the message in Item2. The
-                            // first key in an input column of the current form is taken, so errors
-                            // on non-input columns are not selected.
+                            // first key in an input column of the current form is taken; errors
+                            // on non-input columns are selected only when no input column has one.
                             KeyValuePair<int, Tuple<int, string>> MaxErr =
                                 subErrData.ErrorInfos.FirstOrDefault(val => this.CanInputCell(val.Key));
+                            if (null == MaxErr.Value)
+                            {
+                                MaxErr = subErrData.ErrorInfos.FirstOrDefault();
+                            }
 
                             iRow = row.Index;
                             iCol = MaxErr.Key;
