@@ -203,9 +203,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             }
             Dictionary<NetworkUnitInfo, List<NetworkUnitInfo>> dropDownList = new Dictionary<NetworkUnitInfo, List<NetworkUnitInfo>>();
             dropDownList = base.GetDropDownList();
+            this.m_PrintUnitInfoList.Clear();
             this._MakePrintUnitListSubPrintSource(m_bIsPrintSrcUnitSetting, dropDownList);
-            // Entries are only ever added to m_PrintUnitInfoList and never cleared, so a second
-            // call appends to the pairs of the first. A pair where both the source and the
+            // m_PrintUnitInfoList is cleared before the passes, so each call starts from an
+            // empty list. A pair where both the source and the
             // destination match is added twice, once by each pass.
             this._MakePrintUnitListSubPrintDist(m_bIsPrintDstUnitSetting, dropDownList);
             if (this.m_PrintUnitInfoList.Count == 0)
