@@ -443,10 +443,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				if (SwitchRelayItemInfo == null || SwitchRelayItemInfo.IsReadOnlyCol())
 					continue;
 				
-				// An invalid item ends the whole paste at once, before the message box and before
-				// any operation event or refresh.
+				// An invalid item is skipped, and the rest of the paste carries on.
 				if (SwitchRelayItemInfo.ItemValid == false)
-					return;
+					continue;
 
 				string str = data.PasteString;
 				if(m_ItemController.CheckInputString((uint)FlexGrid.Rows[data.Row].UserData, (ushort)data.Col, false, ref str) == false)
@@ -594,7 +593,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 												(uint)FlexGrid.Rows[e.Row].UserData, (ushort)e.Col);
 					
 					//パスワード
-					if (36u == SwitchRelayItemInfo.ItemType || 37u == SwitchRelayItemInfo.ItemType)
+					if (SwitchRelayItemInfo != null && (36u == SwitchRelayItemInfo.ItemType || 37u == SwitchRelayItemInfo.ItemType))
 					{
 						// Types 36 and 37 are drawn as one '*' per character, so only the length
 						// shows.
