@@ -400,10 +400,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 if (m_EntityAccessor.SetEditingValue_Boolean(NID.ENET_MQTT_Validity, ref m_bIsMQTTConnectionSet) != 0)
                 {
+                    EntityAccessor.OperateElement(OPERATION_TYPE_REFUSE, m_llElementID, m_szChildElementName);
                     return false;
                 }
                 if (m_EntityAccessor.SetEditingValue_Boolean(NID.ENET_DNS_Use, ref m_bDNSUsed) != 0)
                 {
+                    EntityAccessor.OperateElement(OPERATION_TYPE_REFUSE, m_llElementID, m_szChildElementName);
                     return false;
                 }
             }
