@@ -163,7 +163,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             string szReviceString = string.Empty;
             //入力値をチェック。
-            TryParse(szString, false, ref szReviceString);
+            uint wError = TryParse(szString, false, ref szReviceString);
+            if ((uint)CheckerErrorKind.CHECK_NG_OUT_OF_RANGE == wError)
+            {
+                return eData;
+            }
 
             if ((uint)SettingItemType.SEL_EDIT == this.ItemType
                 || (uint)SettingItemType.XOR_SEL_BOX == this.ItemType)
