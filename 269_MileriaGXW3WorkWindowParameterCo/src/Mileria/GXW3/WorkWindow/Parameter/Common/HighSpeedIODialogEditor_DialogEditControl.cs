@@ -579,7 +579,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 			var SelectedNode = TreeView_Parameter.SelectedNode;
 			TreeView_Parameter.CollapseAll();
 			// After CollapseAll a selected child is hidden, so the selection moves to its parent.
-			if (SelectedNode.Level != TopLevel) {
+			if (SelectedNode != null && SelectedNode.Level != TopLevel) {
 				SelectedNode = SelectedNode.Parent;	
 			}
 			TreeView_Parameter.SelectedNode = SelectedNode;
@@ -615,12 +615,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 
 						ChildInstance.ImageIndex = 0;
 						ChildInstance.SelectedImageIndex = 0;
+						ChildInstance.Tag = stGroupInfo.wGroupID;
 						ParentInstance.Nodes.Add(ChildInstance);
 					}
 					else {
-						// Nodes built here get no Tag, whereas DisplayParameterGroup stores the
-						// group ID in Tag, which ChangeGroupIDToGroupIndex reads.
+						// As in DisplayParameterGroup, the group ID is stored in Tag, which
+						// ChangeGroupIDToGroupIndex reads.
 						ParentInstance = new TreeNode();
+						ParentInstance.Tag = stGroupInfo.wGroupID;
 						ParentInstance.Text = stGroupInfo.strCategoryLabel;
 						ParentInstance.ImageIndex = stGroupInfo.iIconImageIndex;
 						ParentInstance.SelectedImageIndex = stGroupInfo.iIconImageIndex;
