@@ -988,7 +988,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 			//Get child tree index
 			if(TreeView_Parameter.SelectedNode.Parent != null)
 			{
-				ChildTreeIndex = TreeView_Parameter.SelectedNode.Parent.Index+1;
+				ChildTreeIndex = int.Parse(TreeView_Parameter.SelectedNode.Parent.Name);
 			}
 
 			//Change active group are the same info

@@ -880,11 +880,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 			wName = TreeView_Parameter.SelectedNode.Text;
 
 			if (TreeView_Parameter.SelectedNode.Parent != null) {
-				// For a child node, the target group ID is the parent's position plus one, which
-				// assumes group IDs equal 1-based top-level positions. For a top-level node
-				// wTarget stays 0, so the first entry with a matching label is taken whatever its
-				// group.
-				wTarget = TreeView_Parameter.SelectedNode.Parent.Index + GroupIDIdxOffset;
+				// For a child node, the target group ID is the one stored in the parent's Tag. For a
+				// top-level node wTarget stays 0, so the first entry with a matching label is taken
+				// whatever its group.
+				wTarget = Convert.ToInt32(TreeView_Parameter.SelectedNode.Parent.Tag);
 			}
 				
 			foreach (var stInfo in GroupInfo) {

@@ -884,7 +884,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             // category IDs within a group are consecutive and the header comes first. For example,
             // header 5 with children 6 and 7 makes 6 active. If no such category exists,
             // m_stActiveGroup stays as it is.
-            if (wCategoryIndex == No1CategoryIdx && this.TreeView_Parameter.Nodes[wGroupID - GroupIDIdxOffset].Nodes.Count != NoGroupArray)
+            if (wCategoryIndex == No1CategoryIdx && this.TreeView_Parameter.SelectedNode.Nodes.Count != NoGroupArray)
             {
                 GetCategoryInfo((ushort)(m_stActiveGroup.wCategoryID + CategoryIDIdxOffset), ref m_stActiveGroup);
             }
@@ -907,9 +907,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             strSelectNode = this.TreeView_Parameter.SelectedNode.Text;
             if (this.TreeView_Parameter.SelectedNode.Parent != null)
             {
-                // A child's group ID is its parent's position plus one, the same mapping the
-                // colour setters use in reverse.
-                iSelectNodeParent = this.TreeView_Parameter.SelectedNode.Parent.Index + GroupIDIdxOffset;
+                // A child's group ID is taken from the entry whose label matches its parent, and
+                // falls back to the parent's position plus one when no entry matches.
+                string strParentNode = this.TreeView_Parameter.SelectedNode.Parent.Text;
+                int iParentEntry = stGroupList.FindIndex(delegate(ST_PARAMETER_GROUP Group) { return strParentNode == Group.strCategoryLabel; });
+                iSelectNodeParent = (iParentEntry != -1) ? stGroupList[iParentEntry].wGroupID : this.TreeView_Parameter.SelectedNode.Parent.Index + GroupIDIdxOffset;
             }
 
             foreach (var stGroup in stGroupList)
