@@ -273,12 +273,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 CopyConfigData(ref stBeforeData.ucConfigData, ref m_ucBasicConfigData);
                 stBeforeData.dwConfigDataVersion = m_dwBasicConfigDataVersion;
 
-                // The "after" state records empty lists and version 0 rather than the default link
-                // scan rows. Undoing restores the full "before" snapshot, but a redo applies empty
-                // link scan settings.
+                // The "after" state records empty lists and version 0 together with the default link
+                // scan rows. Undoing restores the full "before" snapshot, and a redo applies the
+                // default link scan settings.
                 ST_CCIEF_BASIC_CONFIG_EDITOR_PARAM stAfterData = new ST_CCIEF_BASIC_CONFIG_EDITOR_PARAM();
                 stAfterData.stBasicNetSettings = new List<ST_PARAM_NET_BASIC_COMPOSITION>();
                 stAfterData.stLinkScanSettings = new List<ST_PARAM_NET_BASIC_LINK_SCAN>();
+                CopyBasicLinkScanSettingList(ref stAfterData.stLinkScanSettings, ref m_LinkScanDefault);
                 stAfterData.ucConfigData = new List<Byte>();
                 stAfterData.dwConfigDataVersion = 0;
                 operation.AddData(CreateEdittingData(ref stBeforeData, ref stAfterData));
