@@ -838,7 +838,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
 			// 子局かつパラメータ設定から版
 			// 子局の時、パラメータ設定から版の子局番は親局設定で使われている子局局番を変更できない
-			if ((CCIEField_StationType.SubMaster == m_stMsfParam.dwStationKind) && (CCIEField_SubMasterSetting.Self == m_stMsfParam.dwParameterSelect))
+			if ((CCIEField_StationType.SubMaster == m_stMsfParam.dwStationKind) && (CCIEField_SubMasterSetting.Master == m_stMsfParam.dwParameterSelect))
 			{
 				uint dwValue = m_stMsfParam.dwStationNo;
 				CGCParam_IntermediateParam_UInteger param = args.IntParam as CGCParam_IntermediateParam_UInteger;
