@@ -2863,6 +2863,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 						MessageBox.Show(szMsgBody, szMsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
 						szTmpString = szDataStart;
 					}
+					else
+					{
+						break;
+					}
 				}
 				szReviceString = szTmpString.ToUpper(GXW3CultureInfo.CurrentCulture);
 			}
