@@ -1044,9 +1044,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 return 2;
             }
-            // IsDefaultValue with no arguments checks only the module checkbox of every row, so a
-            // row with only codes entered still gives status 0.
-            if (!this.IsDefaultValue())
+            // Every column of every row is compared, so a row with only codes entered gives 1.
+            if (!this.IsDefaultValueAll())
             {
                 return 1;
             }

@@ -1177,7 +1177,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 return 2;
             }
-            else if ( !IsDefaultValue() )
+            else if ( !IsDefaultValue() || !IsDefaultValueAll() )
             {
                 return 1;
             }
