@@ -31,7 +31,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // is blank.
             for ( ; nLastRow >= 2; nLastRow-- )
             {
-                if ( !string.IsNullOrWhiteSpace( flexGrid.GetData( nLastRow, 1 ).ToString() ) )
+                if ( !string.IsNullOrWhiteSpace( flexGrid.GetData( nLastRow, 1 )?.ToString() ) )
                 {
                     break;
                 }
