@@ -288,9 +288,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // 文字列入力なしの場合
             if (string.IsNullOrEmpty(szString))
             {
-                // Clearing a cell to empty does not fill EditData and does not set Modified, even
-                // though the stored value was cleared.
-                return false;
+                // Clearing a cell to empty is recorded as an edit with an empty value.
+                szString = string.Empty;
             }
 
             // 編集情報を作成
