@@ -618,8 +618,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     int index = m_stWndInfo.stDevInfo.FindIndex(delegate(ST_PARAM_WNDINFO_DEVINFO info) { return (dwDevCode == info.dwDevCode); });
                     // A second entry may share the same device code. When index is -1, the search
-                    // starts at 0 and the indexer in the branches below would throw.
+                    // starts at 0 and finds nothing, so an empty name is returned.
                     int indexExtend = m_stWndInfo.stDevInfo.FindIndex(index + 1, delegate(ST_PARAM_WNDINFO_DEVINFO info) { return (dwDevCode == info.dwDevCode); });
+                    if (-1 == index)
+                    {//該当なし
+                        return "";
+                    }
                     if (-1 != index && -1 == indexExtend)
                     {//一つしかない
                         return m_stWndInfo.stDevInfo[index].szDevName;
@@ -637,6 +641,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {//L先頭を優先
                     int index = m_stWndInfo.stDevInfo.FindIndex(delegate(ST_PARAM_WNDINFO_DEVINFO info) { return (dwDevCode == info.dwDevCode); });
                     int indexExtend = m_stWndInfo.stDevInfo.FindIndex(index + 1, delegate(ST_PARAM_WNDINFO_DEVINFO info) { return (dwDevCode == info.dwDevCode); });
+                    if (-1 == index)
+                    {//該当なし
+                        return "";
+                    }
                     if (-1 != index&& -1 == indexExtend)
                     {//一つしかない
                         return m_stWndInfo.stDevInfo[index].szDevName;
