@@ -74,13 +74,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // Backspaceキーはそのまま通す
             if (0x08 == e.KeyChar)
             {
-                // Backspace is let through so that digits can be deleted even though every other
-                // non-digit is blocked.
+                // Backspace is let through so that digits can be deleted even though other typed
+                // non-digits are blocked.
                 return;
             }
 
             // 入力した文字コードに対し、数値以外の文字の場合は、無効にする。
-            if ((e.KeyChar < '0') || (e.KeyChar > '9'))
+            if (((e.KeyChar < '0') || (e.KeyChar > '9')) && (0x01 != e.KeyChar) && (0x03 != e.KeyChar) && (0x16 != e.KeyChar) && (0x18 != e.KeyChar))
             {
                 // Setting Handled stops the text box from taking the character; this only covers
                 // typed keys, and pasting is handled in WndProc.
