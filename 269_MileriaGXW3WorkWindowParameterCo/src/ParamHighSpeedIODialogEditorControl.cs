@@ -221,7 +221,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 this.SubDialogButton2.Visible = false;
             }
 
-            return true;
+            return bResult;
         }
 
         /// <summary>
@@ -1104,8 +1104,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 // When the repeat status check is true, the user must confirm. The default button
                 // is Cancel, and any answer except OK keeps the dialog open.
-                bRet = BaseEditorCtrl.CheckRepeatStatus();
-                if (bRet)
+                if (BaseEditorCtrl.CheckRepeatStatus())
                 {
                     string strCaption = StringResource.Instance.GetString(GXW3StringID._SID_COMMON_APPNAME_);
                     DialogResult res = MessageBox.Show(
