@@ -208,9 +208,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             bk.BeginPrint += delegate(Object sender, PrintEventArgs e)
             {
-                // pdActive is not null-checked here, unlike the other handlers, so BeginPrint
-                // assumes a first group was found.
-                miOnBeginPrint.Invoke(pdActive, new object[] { e });
+                // pdActive is null-checked here, like the other handlers, so BeginPrint
+                // does nothing when no inner document is active.
+                if (null != pdActive)
+                {
+                    miOnBeginPrint.Invoke(pdActive, new object[] { e });
+                }
                 eLastPrintEventArgs = e;
             };
 
