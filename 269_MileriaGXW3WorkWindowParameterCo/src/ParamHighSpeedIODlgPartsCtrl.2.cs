@@ -189,14 +189,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             Mileria.GXW3.WorkWindow.Parameter.Common.C1FlexGridEx cell = this.FlexGrid;
             HitTestInfo custCell = cell.HitTest(e.X, e.Y);
-            if (custCell.Row < cell.Rows.Fixed)
+            if (custCell.Row < cell.Rows.Fixed
+                || null == cell.GetUserData(custCell.Row, custCell.Column))
             {
                 // リターン
                 return;
             }
 
-            // The clicked cell is assumed to hold an item ID. A data cell without user data would
-            // throw on the cast.
+            // The clicked cell holds an item ID. Cells without user data returned above.
             ParameterChannelItemInfo item =
                                    this.GetParameterItemController().
                                    GetItemInfo_ItemID((uint)cell.GetUserData(custCell.Row, (int)(custCell.Column)));
