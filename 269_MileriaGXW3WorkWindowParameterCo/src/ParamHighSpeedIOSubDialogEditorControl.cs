@@ -132,9 +132,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             bool bRet = true;
             m_bButtonClick = bButtonClick;
-            // This switches on the stored m_wFunctionID, not on the wFunctionID argument. Only
+            // This switches on the wFunctionID argument. Only
             // input and output check are accepted here; the counter functions return false.
-            switch ( m_wFunctionID )
+            switch ( wFunctionID )
             {
                 //入力確認
                 case 0 :
@@ -148,6 +148,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 default:
                     return false;
             }
+            m_wFunctionID = wFunctionID;
             return bRet;
         }
 
