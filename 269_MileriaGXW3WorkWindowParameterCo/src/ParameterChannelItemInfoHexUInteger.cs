@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Forms;
 using Mileria.GXW3.WorkWindow.Parameter.Common;
@@ -151,7 +152,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
         /// <summary>
         /// Empty input becomes "0" only when IsValidSetting is false. Input longer than eight
-        /// characters returns status 2. Other input leaves szReviceString as given.
+        /// characters or text that is not hex returns status 2. Other input is written to
+        /// szReviceString as lower-case hex without leading zeros.
         /// </summary>
         public override uint TryParse(string szString, ref string szReviceString, bool bMessage = false)
         {
@@ -176,11 +178,20 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 }
                 else
                 {
-                    // The trimmed result is never written back to szReviceString.
                     szTargetString = szTargetString.TrimStart(new char[]
                     {
                         '0'
                     });
+                    uint num3 = 0u;
+                    bool flag4 = !uint.TryParse(szString, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out num3);
+                    if (flag4)
+                    {
+                        result = 2u;
+                    }
+                    else
+                    {
+                        szReviceString = Convert.ToString((long)((ulong)num3), 16);
+                    }
                 }
             }
             return result;
