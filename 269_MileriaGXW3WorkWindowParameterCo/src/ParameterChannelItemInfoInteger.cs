@@ -37,9 +37,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 bool flag3 = this.IsDecimalItem();
                 if (flag3)
                 {
-                    // The division happens in integer arithmetic before the cast to double, so the
-                    // fraction is lost. With 1234 and Unit 100 this gives 12.00, not 12.34.
-                    num2 = (double)(num / base.Unit);
+                    // The division happens in floating point, so the fraction is kept. With 1234
+                    // and Unit 100 this gives 12.34.
+                    num2 = (double)num / base.Unit;
                     // "F" plus DecPlace sets how many decimals are shown. DecPlace 2 turns 12 into
                     // "12.00".
                     this.m_szDefaultValue = num2.ToString("F" + base.DecPlace, NumberFormat.DefaultInfo);
@@ -75,7 +75,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 bool flag6 = this.IsDecimalItem();
                 if (flag6)
                 {
-                    num4 = (double)(num3 / base.Unit);
+                    num4 = (double)num3 / base.Unit;
                     this.m_szEditValue = num4.ToString("F" + base.DecPlace, NumberFormat.DefaultInfo);
                 }
                 else
@@ -299,9 +299,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         result = false;
                         return result;
                     }
-                    // The cast truncates toward zero, so 1.239 with Unit 100 stores 123. A product
-                    // outside the int range produces an undefined result.
-                    num2 = (int)(num3 * base.Unit);
+                    // The product is rounded to the nearest integer, so 1.239 with Unit 100 stores
+                    // 124. A product outside the int range produces an undefined result.
+                    num2 = (int)System.Math.Round(num3 * base.Unit);
                 }
                 else
                 {
