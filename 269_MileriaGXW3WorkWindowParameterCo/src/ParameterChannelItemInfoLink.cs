@@ -170,28 +170,28 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             IPartsEditorControl partsEditorControl = (IPartsEditorControl)this.m_PartsEditorCtrl;
             bool flag = partsEditorControl == null;
             // With no sub-editor, the apply counts as successful.
-            return !flag || partsEditorControl.ApplyEditValue();
+            return flag || partsEditorControl.ApplyEditValue();
         }
 
         public override bool RegistEditValue()
         {
             IPartsEditorControl partsEditorControl = (IPartsEditorControl)this.m_PartsEditorCtrl;
             bool flag = partsEditorControl == null;
-            return !flag || partsEditorControl.RegistEditValue(this.m_CheckerAccessor);
+            return flag || partsEditorControl.RegistEditValue(this.m_CheckerAccessor);
         }
 
         public override bool IsDefaultValue()
         {
             IPartsEditorControl partsEditorControl = (IPartsEditorControl)this.m_PartsEditorCtrl;
             bool flag = partsEditorControl == null;
-            return !flag || partsEditorControl.IsDefaultValue(false);
+            return flag || partsEditorControl.IsDefaultValue(false);
         }
 
         public override bool CheckEditValue(bool bCheckOnly)
         {
             IPartsEditorControl partsEditorControl = (IPartsEditorControl)this.m_PartsEditorCtrl;
             bool flag = partsEditorControl == null;
-            return !flag || partsEditorControl.CheckEditValue(bCheckOnly, this.m_CheckerAccessor);
+            return flag || partsEditorControl.CheckEditValue(bCheckOnly, this.m_CheckerAccessor);
         }
 
         public override bool IsModified()

@@ -90,7 +90,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool flag = partsEditorControl == null;
             // Passes true where the base Link class passes false, so the sub-editor runs its check
             // in sub-window mode.
-            return !flag || partsEditorControl.IsDefaultValue(true);
+            return flag || partsEditorControl.IsDefaultValue(true);
         }
 
         public override ushort CheckDataStatus()
