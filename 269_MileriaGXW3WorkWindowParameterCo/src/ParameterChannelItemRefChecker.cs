@@ -238,7 +238,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 return false;
             }
 
-            if ((Int64)dwValueIndex > Count)
+            if ((Int64)dwValueIndex > base[dwNodeID].Count)
             {
                 return false;
             }
@@ -342,7 +342,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             // Only this unit kind runs the positioning-mode checks. Every other kind reaches the
             // else branch and passes.
-            if (m_szUnitKind == "HighSpeedIO21001")
+            if (m_szUnitKind == "HighSpeedIO12001")
             {
                 // The device check is skipped when the controller reports GetAddHighSpeed as true.
                 if (m_ItemController.GetAddHighSpeed() == false)
