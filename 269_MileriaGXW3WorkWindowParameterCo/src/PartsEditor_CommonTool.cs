@@ -762,9 +762,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     // Both terms are checked, so begin 0xFFFFFFF0 plus 0x20 points overflows and
                     // returns false, and a zero point count with begin 0 underflows the minus one.
                     uint value = checked(ValBeginNo + ValPoint - 1);
-                    // Unlike SetData, the end number is stored here in decimal whatever the radix,
-                    // so a hex range rewritten by this check loses its radix formatting.
-                    m_szLastNo = value.ToString();
+                    // As in SetData, the end number is stored here in the current radix in upper
+                    // case.
+                    m_szLastNo = Convert.ToString((long)value, m_wRadix).ToUpper(Mileria.GXW3.Standard.Managed.Globalization.GXW3CultureInfo.CurrentCulture);
                 }
             }
             catch (OverflowException)   //  数値表現オーバーフローの検知
