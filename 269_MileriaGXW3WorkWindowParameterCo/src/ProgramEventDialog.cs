@@ -1127,9 +1127,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 cs1.ComboList = m_stNetComCycleSyncUnitString.ns + '|' + m_stNetComCycleSyncUnitString.ms;
                 cs2.ComboList = string.Empty;
 
-                // This puts the ns unit in the cell, but m_dwExecutionCycleMinInput is not updated
-                // here. It still holds whichever step was last selected or loaded.
+                // This puts the ns unit in the cell, and m_dwExecutionCycleMinInput is set to the
+                // ns step to match it.
                 FlexGrid[(int)RowType.NetComCycleSyncUnit, (int)ColType.Setting] = m_stNetComCycleSyncUnitString.ns;
+                m_dwExecutionCycleMinInput = m_stWndStructInfo.dwExecutionCycleMinInputns;
                 FlexGrid[(int)RowType.ExecutionCycle, (int)ColType.Setting] = m_stDefaultDataString.Input;
 
                 SetCellStyle((int)RowType.NetComCycleSyncUnit, (int)ColType.Setting, 1);
@@ -1159,9 +1160,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // ネットワーク内部中継時の周期同期設定単位が「μｓ」なら実行時に利用する（値）変える
             if (m_stNetComCycleSyncUnitString.ms.Equals(szNetComCycleSync))
             {
-                // The step value is taken as is from the window info. A zero here would make the
-                // remainder check in CheckInputExecutionCycle divide by zero, so the user option
-                // is offered only when at least one step value is non-zero.
+                // The step value is taken as is from the window info. A zero here means the
+                // remainder check in CheckInputExecutionCycle does no rounding.
                 m_dwExecutionCycleMinInput = m_stWndStructInfo.dwExecutionCycleMinInputms;
             }
             // ネットワーク内部中継時の周期同期設定単位が「ｎｓ」なら実行時に利用する（値）変える
@@ -1281,7 +1281,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                  // Example with a minimum of 125 and an input of 300: 300 / 125 = 2, and 2 * 125 +
                  // 125 = 375. The rounded value is kept in dwValue, shown in the message box and
                  // written back to the grid by the caller.
-                 if ( dwValue % m_dwExecutionCycleMinInput != 0)
+                 if (0 != m_dwExecutionCycleMinInput && dwValue % m_dwExecutionCycleMinInput != 0)
                  {
                      dwValue = (dwValue / m_dwExecutionCycleMinInput) * m_dwExecutionCycleMinInput + m_dwExecutionCycleMinInput;
                      bInputError = true;
