@@ -179,6 +179,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
                 FlexGrid.AutoSizeCol(7);
                 FlexGrid.AutoSizeCol(8);
                 FlexGrid.AutoSizeCol(9);
+                FlexGrid.AutoSizeRows();
                 SetUpSafetyCol();
 
                 // Registers one change notification for each device range node in
@@ -213,8 +214,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
             m_stringArray_Grid[2] = StringResource.Instance.GetString(GXW3StringID.SID_ProgramSetting_0004);	//Program Name
             m_stringArray_Grid[3] = StringResource.Instance.GetString(GXW3StringID.SID_ProgramSetting_0005);//Type
             m_stringArray_Grid[4] = StringResource.Instance.GetString(GXW3StringID.SID_ProgramSetting_0006);//Device Label Names
-            m_stringArray_Grid[5] = StringResource.Instance.GetString(GXW3StringID.SID_ProgramSetting_0027);//Scan/Execution Core
-            m_stringArray_Grid[6] = StringResource.Instance.GetString(GXW3StringID.SID_ProgramSetting_0028);//Priority/Sync pattern A
+            m_stringArray_Grid[5] = StringResource.Instance.GetString(GXW3StringID.SID_ProgramSetting_0028);//Priority/Sync pattern A
+            m_stringArray_Grid[6] = StringResource.Instance.GetString(GXW3StringID.SID_ProgramSetting_0027);//Scan/Execution Core
             m_stringArray_Grid[7] = StringResource.Instance.GetString(GXW3StringID.SID_ProgramSetting_0007);//Data Communication
             m_stringArray_Grid[8] = StringResource.Instance.GetString(GXW3StringID.SID_ProgramSetting_0008);//Annotations
             m_stringArray_Grid[10] = StringResource.Instance.GetString(GXW3StringID.SID_ProgramSetting_0009);//Common Parameter
