@@ -200,7 +200,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor {
                     // count, and points already used by network labels are taken off. Example:
                     // last number 511 → 512 points, minus 100 used → minimum 412. A device no
                     // station uses stays at -1 and gives 0 when nothing is used.
-                    stWindowInfo.dwRefreshPointMin = (UInt32)(MaxPointList[stDevInfo.szDevName] + 1 - dwUsedPoint);
+                    stWindowInfo.dwRefreshPointMin = (UInt32)Math.Max(0L, MaxPointList[stDevInfo.szDevName] + 1 - (long)dwUsedPoint);
                     // Rows with a minimum of 0 start unchecked, and their edit value starts at the
                     // input unit instead of 0.
                     stWindowInfo.bCheckBox = stWindowInfo.dwRefreshPointMin == 0 ? false : true;
