@@ -60,9 +60,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // remain.
             for (iRow = flexGrid.Rows.Count - 1; 2 <= iRow; --iRow)
             {
-                // A null cell value would throw on ToString, so every scanned row needs a non-null
-                // value in this column.
-                if (!string.IsNullOrWhiteSpace(flexGrid.GetData(iRow, (int)eColumnInfo.WARNING_COUNT).ToString()))
+                // A null cell value is treated as empty text, so rows never set in this column
+                // count as unused.
+                if (!string.IsNullOrWhiteSpace(System.Convert.ToString(flexGrid.GetData(iRow, (int)eColumnInfo.WARNING_COUNT))))
                 {
                     break;
                 }
