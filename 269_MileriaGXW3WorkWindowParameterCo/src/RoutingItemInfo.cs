@@ -293,7 +293,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         }
                         else if (125 == EditValueList[iIndex].dwRelayStationNo)
                         {
-                            bstrBeforeText = "0";
+                            bstrBeforeText = 125u.ToString();
                         }
                         else
                         {
