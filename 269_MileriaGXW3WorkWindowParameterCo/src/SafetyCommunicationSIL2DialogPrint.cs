@@ -52,7 +52,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // blank; rows 0 to 3 are never removed, even when empty.
             for (; iRowFrom > 3; iRowFrom--)
             {
-                if (!string.IsNullOrWhiteSpace(flexGrid.GetData(iRowFrom, 1).ToString()))
+                if (!string.IsNullOrWhiteSpace(System.Convert.ToString(flexGrid.GetData(iRowFrom, 1))))
                 {
                     break;
                 }
