@@ -357,9 +357,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     Row row = FlexGrid.Rows[i];
                     if (null != row.UserData)
                     {
-                        // If the UserData is not an SIL2 item, the "as" cast gives null and null
-                        // is added to the list; SetItemInfo then stores it as that row's UserData.
-                        SafetyCommunicationSIL2SelectItemInfo itemInfo = row.UserData as SafetyCommunicationSIL2SelectItemInfo;
+                        // Base items that are not SIL2 items are kept as they are; SetItemInfo
+                        // then stores each item as that row's UserData.
+                        SafetyCommunicationSelectItemInfo itemInfo = row.UserData as SafetyCommunicationSelectItemInfo;
                         itemInfoList.Add(itemInfo);
                     }
                 }
