@@ -149,11 +149,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 		/// </summary>
 		protected virtual void BuildFixedGridHeader()
 		{
-            FlexGrid[0, 1] = StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_SAFETY_COMMUNICATION_COL_SELECT);
-            FlexGrid[0, 2] = StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_SAFETY_COMMUNICATION_COL_STATION_NO);
+            FlexGrid[0, 0] = StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_SAFETY_COMMUNICATION_COL_SELECT);
+            FlexGrid[0, 1] = StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_SAFETY_COMMUNICATION_COL_STATION_NO);
             FlexGrid[0, 3] = StringResource.Instance.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.IDS_SAFETY_COMMUNICATION_COL_MODULE_NAME);
 
-            FlexGrid.GetCellRange(0, 1, 0, 3).StyleNew.TextAlign = TextAlignEnum.CenterTop;
+            FlexGrid.GetCellRange(0, 0, 0, 3).StyleNew.TextAlign = TextAlignEnum.CenterTop;
         }
 		/// <summary>
 		/// FlexGridの表示設定を行います。
