@@ -1030,6 +1030,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 				{
 					// 読み取り専用でないセルのエラーを表示対象とする
 					KeyValuePair<int, Tuple<int, string>> errArea = itemInfo.ErrorInfos.FirstOrDefault(val => !itemInfo.IsReadOnlyCol(val.Key, m_inputPoint));
+					if (null == errArea.Value)
+					{
+						// Only read-only cells hold errors: the first of them is shown.
+						errArea = itemInfo.ErrorInfos.FirstOrDefault();
+					}
 
 					row = flexGridRow.Index;
 					col = errArea.Key;
