@@ -62,7 +62,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // 空白部分のRow行数を取得する
             for (; nTmpGridRowLast > 3; --nTmpGridRowLast)
             {
-                string strText = flexGrid.GetData(nTmpGridRowLast, 1).ToString();
+                string strText = Convert.ToString(flexGrid.GetData(nTmpGridRowLast, 1));
 
                 if (!string.IsNullOrWhiteSpace(strText))
                 {
