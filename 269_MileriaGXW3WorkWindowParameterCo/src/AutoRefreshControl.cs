@@ -826,7 +826,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 else
                 {
                     RowList.Add(Data.Row);
-                    EdittingDataUtility.MergeEdittingList(ref EditDataList, ItemInfo.SetValueString(Data.PasteString, Data.Col));
+                    EdittingDataUtility.MergeEdittingList(ref EditDataList, ItemInfo.SetValueString(szData, Data.Col));
                 }
             }
 

@@ -456,7 +456,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 					continue;
 				}
 				
-				EdittingData edit = SwitchRelayItemInfo.SetValueString(data.PasteString);
+				EdittingData edit = SwitchRelayItemInfo.SetValueString(str);
 				if (edit.IsEditting())
 				{
 					operation.AddData(edit);

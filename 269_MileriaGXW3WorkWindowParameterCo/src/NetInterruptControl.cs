@@ -589,7 +589,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                     }
                     else
                     {
-                        EdittingDataUtility.MergeEdittingList(ref EdittingDataList, ItemInfo.SetValueString(PasteData.PasteString, PasteData.Col, false, 0));
+                        EdittingDataUtility.MergeEdittingList(ref EdittingDataList, ItemInfo.SetValueString(szValue, PasteData.Col, false, 0));
                     }
                 }
             }

@@ -1667,7 +1667,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         continue;
                     }
 
-                    ChangeList = ItemInfo.SetValueString(data.PasteString, data.Col, m_ItemController.SimCPUType);
+                    ChangeList = ItemInfo.SetValueString(szPaste, data.Col, m_ItemController.SimCPUType);
 
                     RowList.Add(RowDic[data.Row]);
                 }

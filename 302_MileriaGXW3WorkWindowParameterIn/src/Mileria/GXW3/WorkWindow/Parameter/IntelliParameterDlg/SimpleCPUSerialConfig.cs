@@ -1843,7 +1843,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
                         continue;
                     }
 
-                    editInfoList = itemInfo.SetValueString(paste.PasteString, paste.Col);
+                    editInfoList = itemInfo.SetValueString(szValue, paste.Col);
                     rowList.Add(dispToIndexRow[paste.Row]);
                 }
 
