@@ -494,7 +494,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             string szRecieveResult = string.Empty;;
 
             // 簡易交信データの1番～32番までを取得
-            for (uint ucSettingNo = 0; ucSettingNo < ExternalDevSettingData.Count; ucSettingNo++ )
+            for (uint ucSettingNo = 0; 0 < ExternalDevSettingData.Count && ucSettingNo < ExternalDevSettingData[ExternalDevSettingData.Count - 1].wSettingNumber; ucSettingNo++ )
             {
                 stExternalDev = new ST_PARAM_SIM_DEV_COMM_EXTERNAL_DEVICE();
                 // Entries are expected in ascending wSettingNumber order, starting at 1. Slot n
