@@ -427,7 +427,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             bool bIsFound = false;
 
             // マニュファクチュアラが無い場合はエラー：当然カテゴリは無い      
-            if ( string.IsNullOrWhiteSpace(szManufacturer) || string.IsNullOrWhiteSpace(szCategory) )
+            if ( m_stLibraryInfo == null || m_stUserSettingProductInfo == null || string.IsNullOrWhiteSpace(szManufacturer) || string.IsNullOrWhiteSpace(szCategory) )
             {
                 return bIsFound;
             }
