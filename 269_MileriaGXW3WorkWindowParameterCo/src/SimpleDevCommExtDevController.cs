@@ -1440,7 +1440,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                         {
                             // The edits of every cell are merged into one list, so the whole paste
                             // becomes a single undo step.
-                            EdittingDataUtility.MergeEdittingList(ref OldEdittingDataList, itemInfo.SetValueString(pasteData.PasteString, pasteData.Col, true));
+                            EdittingDataUtility.MergeEdittingList(ref OldEdittingDataList, itemInfo.SetValueString(szInputString, pasteData.Col, true));
                             RowList.Add(iVisibleToIndexList[pasteData.Row]);
                         }
                     }
