@@ -84,7 +84,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 			// Only cells whose own style defines a combo list are changed; testing DefinedElements
 			// keeps a combo list inherited from a row, column or default style from being cleared
 			// here.
-			if ( ( ( int )objCellStyle.DefinedElements & ( int )C1.Win.C1FlexGrid.StyleElementFlags.ComboList ) == ( int )C1.Win.C1FlexGrid.StyleElementFlags.ComboList )
+			if ( objCellStyle != null && ( ( int )objCellStyle.DefinedElements & ( int )C1.Win.C1FlexGrid.StyleElementFlags.ComboList ) == ( int )C1.Win.C1FlexGrid.StyleElementFlags.ComboList )
 			{
 				// An empty combo list makes the cell a plain text cell, so the printed grid draws
 				// no drop-down button.
