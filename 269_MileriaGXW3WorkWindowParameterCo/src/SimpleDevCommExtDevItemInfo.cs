@@ -273,7 +273,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             else
             {
                 // 入力されている場合は通常通り値を表示する
-                this.m_szEditValue[(int)SimpleDevCommExtDevItemList.COL_ExtDevInfo_EXT_DEV_IPADDR] = IPAddress.Parse(stExternalDevSetting.wIPAddress).ToString();
+                this.m_szEditValue[(int)SimpleDevCommExtDevItemList.COL_ExtDevInfo_EXT_DEV_IPADDR] = IPAddress.Parse(stExternalDevSetting.wIPAddress).ToString(m_BaseNumber);
             }
 
             // Port 0 in the entity means "not entered" and is shown as an empty cell;
@@ -1001,9 +1001,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         {
             if ((int)WidgetType.WDT_TEXTBOX_IP == GetInputType(iCol))
             {
-                // Tests every column with IsDefaultValue(), not only iCol, so an IP cell gives
-                // empty clipboard text only when the whole row is at defaults.
-                if (IsDefaultValue())
+                // Tests only iCol with IsDefaultValue(iCol), so an empty or placeholder IP cell
+                // gives empty clipboard text.
+                if (IsDefaultValue(iCol))
                 {
                     return string.Empty;
                 }
