@@ -189,7 +189,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <summary>
         /// 簡易MELSEC/共有メモリのノードID
         /// </summary>
-        private static ulong m_llElementID;
+        private ulong m_llElementID;
         /// <summary>
         /// デバイス解析オブジェクト
         /// </summary>
@@ -226,8 +226,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <param name="lElementID"></param>
         public SimpleDevCommFunction(ulong lElementID)
         {
-            // This field is static, so constructing another instance replaces the element ID used
-            // by every instance, including calls to GetPortNo on older ones.
+            // Each instance keeps its own element ID, which GetPortNo and GetIONo use.
             m_llElementID = lElementID;
             // The I/O number is read once, here. Later changes to the unit's mounting or I/O
             // setting are not seen until a new instance is created.
@@ -1033,8 +1032,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
 
             using (Mileria.GXW3.Entity.Managed.EntityProvider entityProvider = new Mileria.GXW3.Entity.Managed.EntityProvider())
             {
-                // This uses the static element ID, which is the one from the most recently
-                // constructed instance.
+                // This uses the element ID given to this instance's constructor.
                 Mileria.GXW3.Entity.Managed.Framework.IElement ProjectInfo = entityProvider.FindElement(m_llElementID);
 
                 if (null == ProjectInfo)
