@@ -514,12 +514,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 for (int j = i + 1; j < LengthList.Count; j++)
                 {
-                    // Two length ranges pass if they are disjoint (bOverlap1) or j's range is
-                    // nested inside i's (bOverlap2). Any other arrangement is a partial overlap.
+                    // Two length ranges pass if they are disjoint (bOverlap1) or one range is
+                    // nested inside the other (bOverlap2). Any other arrangement is a partial overlap.
                     // For example, ranges 2..5 and 4..8 are flagged, while 2..8 and 4..5 are not.
                     // Only the one found later (j) is reported.
                     bool bOverlap1 = ((LengthList[i].Item3 < LengthList[j].Item2) || (LengthList[j].Item3 < LengthList[i].Item2));
-                    bool bOverlap2 = ((LengthList[i].Item2 <= LengthList[j].Item2) && (LengthList[j].Item3 <= LengthList[i].Item3));
+                    bool bOverlap2 = (((LengthList[i].Item2 <= LengthList[j].Item2) && (LengthList[j].Item3 <= LengthList[i].Item3)) ||
+                                      ((LengthList[j].Item2 <= LengthList[i].Item2) && (LengthList[i].Item3 <= LengthList[j].Item3)));
                     if (false == (bOverlap1 || bOverlap2))
                     {
                         AddErrList(ErrInfoBase.iProtocolNo, ErrInfoBase.iPacketType, ErrInfoBase.iPacketNo, LengthList[j].Item1, iErr, iPacketStartRow + LengthList[j].Item1 - 1, ref ErrList);
