@@ -510,11 +510,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             else
             {
                 // トリガが周期要求に変更された場合に、間隔の初期値を設定する
-                drtable[iEditedRow][3] = DATA_GRID_VIEW_PROTOCOL_COL_INTERVAL_DEFAULT;
+                drtable[iEditedRow][3] = (1 == ucTrigger) ? (object)DATA_GRID_VIEW_PROTOCOL_COL_INTERVAL_DEFAULT : "";
                 if (testItem != null)
                 {
-                    // Any non-zero trigger gets the default interval and a monitoring time at
-                    // error of 30. This is the same 30 that ExecuteAddProtocol sets.
+                    // Any non-zero trigger gets a monitoring time at error of 30, and only
+                    // trigger 1 gets the default interval. This is the same 30 that ExecuteAddProtocol sets.
                     testItem.m_wMonitoringTimeAtError = 30;
                 }
             }
