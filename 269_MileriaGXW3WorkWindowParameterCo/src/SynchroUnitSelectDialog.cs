@@ -1689,9 +1689,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 Modified = false;
             }
 
-            // The return value comes from UpdateSynchroDataToUnitData alone, which runs whatever
-            // bResult was.
-            bResult = UpdateSynchroDataToUnitData();
+            // UpdateSynchroDataToUnitData runs whatever bResult was, and the return value is true
+            // only when every step succeeded.
+            bResult &= UpdateSynchroDataToUnitData();
             return bResult;
         }
 
@@ -1702,9 +1702,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 return true;
             }
-            // A list that is not the default is replaced by SynchroUnitListClear, which leaves
-            // only index 0 synchronized. Only the list changes here, not the grid.
-            SynchroUnitListClear();
+            // A list that is not the default is rebuilt by SynchroUnitListDefault, which
+            // synchronizes the control CPUs and own built-in functions. Only the list changes
+            // here, not the grid.
+            SynchroUnitListDefault();
             return true;
         }
 
