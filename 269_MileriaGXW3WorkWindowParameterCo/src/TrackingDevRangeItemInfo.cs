@@ -1255,6 +1255,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         /// <returns>チェック結果</returns>
         public bool IsError(int iRow = -1, int iCol = -1)
         {
+            if (-1 == iRow)
+            {
+                return this.m_bItemError;
+            }
+
             bool ret = false;
             int iIndex = 0;
             if (!this.ConvRowToIndex(iRow, out iIndex))
