@@ -147,10 +147,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 stUserConnectionData.szSwitchingRequest = szCurrentConnection;
                 m_UserConnectionDataList.Add(stUserConnectionData);
                 // ST_PARAM_USERCONNECT_VIEW is a class here, since LoadstUserConnectionDataData
-                // later assigns into list items. If so, the current, default and undo lists start
-                // out holding the same object, so changing a field in one list shows in the others
+                // later assigns into list items. If so, the current and undo lists start
+                // out holding the same object, so changing a field in one list shows in the other
                 // until the list is rebuilt with copies.
-                m_UserConnectionDefaultDataList.Add(stUserConnectionData);
+                ST_PARAM_USERCONNECT_VIEW stDefaultData = new ST_PARAM_USERCONNECT_VIEW();
+                stDefaultData.szSwitchingRequest = szCurrentConnection;
+                m_UserConnectionDefaultDataList.Add(stDefaultData);
                 m_UndoRedoDataList.Add(stUserConnectionData);
                 m_stUserConnectDefaultDataList.Add(0);
 
@@ -384,11 +386,18 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 // The first element of the paste list holds the entire list for this operation.
                 // For a restore to defaults it is a numeric list, so the cast gives null and the
-                // saved pre-reset view is used in its place.
+                // saved pre-reset view is used for undo, and the default view for redo.
                 List<ST_PARAM_USERCONNECT_VIEW> Pasteobject = (EdittingData.GetPasteList(operation.IsUndo) as List<Object>)[0] as List<ST_PARAM_USERCONNECT_VIEW>;
                 if (Pasteobject == null)
                 {
-                    CopyUserConnectView(ref Pasteobject, ref m_UndoRedoDataList);
+                    if (operation.IsUndo)
+                    {
+                        CopyUserConnectView(ref Pasteobject, ref m_UndoRedoDataList);
+                    }
+                    else
+                    {
+                        CopyUserConnectView(ref Pasteobject, ref m_UserConnectionDefaultDataList);
+                    }
                 }
 
                 // Rebuilds the numeric values from the display text before the view list is
