@@ -59,6 +59,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // than m_ulUserConnect and m_stUserConnectViewDataList, or the indexer will fail.
             int lIndex = 0;
 
+            m_stUserConnectViewDataList = stUserConnectviewSettingDataList;
+
             foreach (ST_PARAM_USERCONNECT_UINTEGERLIST userConnectTemp in userconnectDataList)
             {
                 m_ulUserConnect[lIndex].ulUserConnect = userConnectTemp.ulUserConnect;
