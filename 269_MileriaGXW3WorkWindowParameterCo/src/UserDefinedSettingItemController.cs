@@ -148,10 +148,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         public OperationData RestoreDefaultValue(int iRow1 = -1, int iRow2 = -1)
         {
             // With no arguments the whole range 1..ItemCount is restored. With only iRow1 given,
-            // iEnd falls back to ItemCount, so rows run from iRow1 to the last row. With ItemCount
+            // iEnd falls back to iRow1, so only that row is restored. With ItemCount
             // 0 the loop does not run.
             int iStart = (iRow1 == -1) ? 1 : iRow1;
-            int iEnd = (iRow2 == -1) ? 1 + ItemCount - 1 : iRow2;
+            int iEnd = (iRow2 == -1) ? ((iRow1 == -1) ? 1 + ItemCount - 1 : iRow1) : iRow2;
             OperationData OperationData = new OperationData();
 
             for (int i = iStart; i <= iEnd; i++)
