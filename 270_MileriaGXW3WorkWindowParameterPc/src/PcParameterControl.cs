@@ -505,11 +505,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Pc.Editor
 
 			printDocument.PrintPage += delegate(object sender, PrintPageEventArgs e)
 			{
-				// These lists are cleared on every page so each page's sub-items and options come
-				// only from the current inner document.
+				// The pattern lists are cleared on every page so each page's sub-items and options
+				// come only from the current inner document.
 				stDispPatternInfo.szOptionList.Clear();
 				stDispPatternInfo.szSubItemNameList.Clear();
-				szOptionList.Clear();
 
 				if (pdActive != null)
 				{
@@ -565,9 +564,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Pc.Editor
 					// group.
 					if ((eLastPrintEventArgs.Cancel == false) && (e.HasMorePages == false))
 					{
-						// Sub-item names are cleared when an inner document ends, so the next
-						// document starts its header fresh.
+						// Sub-item names and options are cleared when an inner document ends, so
+						// the next document starts its header fresh.
 						szSubItemNameList.Clear();
+						szOptionList.Clear();
 
 						miOnEndPrint.Invoke(pdActive, new Object[] { eLastPrintEventArgs });
 						e.Cancel = eLastPrintEventArgs.Cancel;
@@ -653,6 +653,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Pc.Editor
 											// PrintDocument(true, ...) so the new document is
 											// built from that group.
 											DisplayParameterData(wGroupID);
+											m_iDetailItemIndex = 0;
 
 											ctrlBaseEditor = (IBaseEditorControl)this.m_BaseEditorCtrl;
 											Int32 i = 0;

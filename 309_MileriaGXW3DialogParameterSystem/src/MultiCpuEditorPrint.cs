@@ -151,12 +151,10 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 
             systemPrintDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(delegate(object sender, System.Drawing.Printing.PrintPageEventArgs e)
             {
-                // Option and sub-item lists are rebuilt per page, so the header of one page never
-                // carries over the options of the previous page.
+                // The header's options and sub-item names are cleared only when an inner document
+                // ends, so they stay in the header for every page of that document.
                 stDispPatternInfo.szOptionList.Clear();
                 stDispPatternInfo.szSubItemNameList.Clear();
-
-                szOptionList.Clear();
 
                 if (pdActive != null)
                 {
@@ -171,6 +169,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                     if ((!e.Cancel) && (!e.HasMorePages))
                     {
                         szSubItemNameList.Clear();
+                        szOptionList.Clear();
 
                         miOnEndPrint.Invoke(pdActive, new object[] { eLastPrintEventArgs });
 
@@ -210,8 +209,8 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                                 {
                                     strOriginalHedder = stCurrentGroup.strCategoryLabel;
 
-                                    // Sub-item names stay until the inner document ends. Options
-                                    // are cleared on every page.
+                                    // Sub-item names and options stay until the inner document
+                                    // ends.
                                     if (0 < stDispPatternInfo.szSubItemNameList.Count)
                                     {
                                         foreach (string szSubItemName in stDispPatternInfo.szSubItemNameList)
@@ -279,12 +278,13 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                                             // The editor has to show the new group's data before
                                             // it can produce that group's print document.
                                             DisplayParameterData(wGroupID);
+                                            m_iDetailItemIndex = 0;
 
                                             baseEditorCtrl = (IBaseEditorControl)m_BaseEditorCtrl;
                                             int ii = 0;
 
-                                            // A new group starts at detail item 0 and uses a local
-                                            // index. m_iDetailItemIndex is not touched here.
+                                            // A new group starts at detail item 0, and so does
+                                            // m_iDetailItemIndex for its detail documents.
                                             pdActive = baseEditorCtrl.PrintDocument(true, ref ii, ref stDispPatternInfo);
 
                                             miOnBeginPrint.Invoke(pdActive, new object[] { eLastPrintEventArgs });

@@ -177,12 +177,10 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 
             pdDoc.PrintPage += ((sender, e) =>
         {
-            // The page lists are refilled on each page so header lines never carry over from the
-            // page before.
+            // The header's options and sub-item names are cleared only when an inner document
+            // ends, so they stay in the header for every page of that document.
             stDispPatternInfo.szOptionList.Clear();
             stDispPatternInfo.szSubItemNameList.Clear();
-
-            szOptionList.Clear();
 
             if (pdActive != null)
             {
@@ -197,6 +195,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                 if (e.Cancel == false && e.HasMorePages == false)
                 {
                     szSubItemNameList.Clear();
+                    szOptionList.Clear();
 
                     // End of the page
                     miOnEndPrint.Invoke(pdActive, new object[] { eLastPrintEventArgs });
@@ -292,6 +291,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                                     {
                                         // Load the editor used for the next group into memory, in order to print 
                                         DisplayParameterData(wGroupID);
+                                        m_iDetailItemIndex = 0;
                                         ctrl = (IBaseEditorControl)(object)m_BaseEditorCtrl;
                                         int iDetailItemIndexRet = 0;
                                         // A fresh local index is used, so the next group starts

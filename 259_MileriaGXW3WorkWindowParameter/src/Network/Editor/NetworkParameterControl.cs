@@ -670,11 +670,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Network.Editor
 
             internal void OnPrintPage(object sender, PrintPageEventArgs e)
             {
-                // Options are cleared on every page. Sub-item names are cleared only when an inner
-                // document ends, so they stay in the header for every page of the same document.
+                // The header's options and sub-item names are cleared only when an inner document
+                // ends, so they stay in the header for every page of the same document.
                 stDispPatternInfo.szOptionList.Clear();
                 stDispPatternInfo.szSubItemNameList.Clear();
-                owner.szOptionList.Clear();
 
                 if (pdActive != null)
                 {
@@ -688,6 +687,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Network.Editor
                         if (!e.HasMorePages)
                         {
                             owner.szSubItemNameList.Clear();
+                            owner.szOptionList.Clear();
                             owner.miOnEndPrint.Invoke(pdActive, new object[] { eLastPrintEventArgs });
                             e.Cancel = eLastPrintEventArgs.Cancel;
                             pdActive = null;
