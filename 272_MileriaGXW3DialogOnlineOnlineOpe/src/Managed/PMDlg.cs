@@ -557,7 +557,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PerformanceMonitor.Managed
                 }
                 else
                 {
-                    this.m_ProgramDetailDataGridView.Rows.Add();
+                    int iNewRowIndex = this.m_ProgramDetailDataGridView.Rows.Add();
                     // iCoreItems matches the six columns, so each list must hold at least six
                     // entries.
                     for (int i = 0; i < iCoreItems; i++)
@@ -568,11 +568,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PerformanceMonitor.Managed
                             // "9"; as numbers, 9 comes first. Convert.ToInt64 throws on text that
                             // is not a whole number.
                             long iCurrentTime = System.Convert.ToInt64(lstPrgDetailList[iColumnIndex]);
-                            this.m_ProgramDetailDataGridView.Rows[idxRowIndex].Cells[i].Value = iCurrentTime;
+                            this.m_ProgramDetailDataGridView.Rows[iNewRowIndex].Cells[i].Value = iCurrentTime;
                         }
                         else
                         {
-                            this.m_ProgramDetailDataGridView.Rows[idxRowIndex].Cells[i].Value = lstPrgDetailList[iColumnIndex];
+                            this.m_ProgramDetailDataGridView.Rows[iNewRowIndex].Cells[i].Value = lstPrgDetailList[iColumnIndex];
                         }
 
                         iColumnIndex++;
@@ -1290,6 +1290,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PerformanceMonitor.Managed
             // Switching tabs moves the selection in both grids back to the first cell.
             this.m_SelectedCellProgramDetail = new Tuple<int, int>(0, 0);
             this.m_SelectedCellENDProcess = new Tuple<int, int>(0, 0);
+            ExtractTabInformationWithTargetCore();
             this.SetTabCurrentCell();
             return;
         }
