@@ -289,7 +289,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
                 if (this.m_errorID == GXW3StringID.INVALID_DATA)
                 {
-                    String deviceType = dgv.Rows[iRowIndex].Cells[this.column_DeviceName.Index].FormattedValue.ToString();
+                    String deviceType = this.model.NormalizeDeviceType(szFormattedValue.ToString());
                     String first = dgv.Rows[iRowIndex].Cells[this.column_FirstDeviceNumber.Index].FormattedValue.ToString();
                     String last = dgv.Rows[iRowIndex].Cells[this.column_LastDeviceNumber.Index].FormattedValue.ToString();
 
