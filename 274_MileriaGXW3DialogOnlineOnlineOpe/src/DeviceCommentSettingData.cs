@@ -827,6 +827,14 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 						return GXW3StringID.InvalidEndDevNoInput;
 					}
 
+					// 終了番号が開始番号より小さいか？
+					if (lastDev.NoSet.DevNo < firstDev.NoSet.DevNo)
+					{
+						rowIndex = devRangeList.Count;
+						colIndex = 2;
+						return GXW3StringID.InvalidEndDevNoInput;
+					}
+
 					DeviceRange devRange = new DeviceRange();
 					devRange.Device = firstDev;
 					// The size is inclusive of both ends. For example, first 10 and last 19 give
