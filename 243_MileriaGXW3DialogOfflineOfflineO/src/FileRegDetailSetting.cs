@@ -327,8 +327,8 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 
             try
             {
-                // Empty text, or digits beyond the UInt64 range, parse as 0.
-                UInt64.TryParse(textBox_DevStratNo.Text, out ulZRDeviceStartNo);
+                // Empty text, or digits beyond the UInt64 range, throw and reach the catch below.
+                ulZRDeviceStartNo = UInt64.Parse(textBox_DevStratNo.Text);
                 // A start equal to the maximum passes; only a larger value is rejected.
                 if (ulZRDeviceMaxNo < ulZRDeviceStartNo)
                 {
@@ -344,7 +344,7 @@ namespace Mileria.GXW3.Dialog.Offline.OfflineOperation.MemoryCapacity.Managed
 
             try
             {
-                UInt64.TryParse(textBox_DevEndNo.Text, out ulZRDeviceEndNo);
+                ulZRDeviceEndNo = UInt64.Parse(textBox_DevEndNo.Text);
                 if (ulZRDeviceMaxNo < ulZRDeviceEndNo)
                 {
                     MessageBox.Show(MemoryCapacityMessage.Instance.GetString(GXW3StringID.IDS_USE_LIMIT_ERR), MemoryCapacityMessage.Instance.GetString((GXW3StringID)StringID.IDS_COMMON_APPNAME), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -381,9 +381,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
             try
             {
-                // TryParse leaves 0 for text that does not parse, such as an empty box or a number
-                // too large for ulong, so such input is checked as 0.
-                ulong.TryParse(this.textBox_DevStratNo.Text, out ulDev_S);
+                // Parse throws for text that does not parse, such as an empty box or a number
+                // too large for ulong, so such input reaches the catch below.
+                ulDev_S = ulong.Parse(this.textBox_DevStratNo.Text);
                 // 先頭デバイス チェック
                 if (ulMaxNumber < ulDev_S)
                 {
@@ -399,7 +399,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
             try
             {
-                ulong.TryParse(this.textBox_DevEndNo.Text, out ulDev__E);
+                ulDev__E = ulong.Parse(this.textBox_DevEndNo.Text);
                 if (ulMaxNumber < ulDev__E)
                 {
                     MessageBox.Show(PLCDataOperationMessage.Instance.GetString(GXW3StringID.IDS_MESSAGEBOX_DEVICE_INPUT_RANGE), PLCDataOperationMessage.Instance.GetString((GXW3StringID)Mileria.GXW3.Resource.Common.StringID.IDS_COMMON_APPNAME), MessageBoxButtons.OK, MessageBoxIcon.Information);
