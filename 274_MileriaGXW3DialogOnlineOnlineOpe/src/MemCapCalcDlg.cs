@@ -661,25 +661,24 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 case Unit.KiloByte: // キロバイト
 
                     // The part before the point is whole kilobytes. The digits after it are the
-                    // leading digits of the byte remainder, e.g. 1536 bytes gives 1 and remainder
-                    // 512, shown as "1.51".
+                    // hundredths of a kilobyte in the byte remainder, truncated, e.g. 1536 bytes
+                    // gives 1 and remainder 512, shown as "1.5".
                     ulBackSize = ulSize / KILOBYTE_PER_BYTE;
-                    ulLastSize = ulSize % KILOBYTE_PER_BYTE;
-                    // Remainders of 100 or more keep two digits. A remainder of 10..99 keeps none,
-                    // so 1034 bytes shows "1". A single nonzero digit keeps one, so 1029 bytes
-                    // shows "1.5".
-                    if (2 < ulLastSize.ToString().Length)
+                    ulLastSize = ulSize % KILOBYTE_PER_BYTE * 100 / KILOBYTE_PER_BYTE;
+                    // Two digits are kept when the second is nonzero, one when only the first is
+                    // nonzero, and none when both are zero, so 1029 bytes shows "1".
+                    if (0 != ulLastSize % 10)
                     {
                         usable = 2;
                     }
                     // 最後が0でない場合は小数点考慮
-                    else if (1 == ulLastSize.ToString().Length && 0 != ulLastSize)
+                    else if (0 != ulLastSize)
                     {
                         usable = 1;
                     }
                     if (0 < usable)
                     {
-                        szResult = ulBackSize.ToString() + "." + ulLastSize.ToString().Substring(0, usable);
+                        szResult = ulBackSize.ToString() + "." + ulLastSize.ToString("00").Substring(0, usable);
                     }
                     else
                     {
@@ -873,7 +872,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         private void OnGidCellClick(object sender, DataGridViewCellEventArgs e)
         {
             //コントロールキーが押されたかどうか調べる
-            if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
+            if ((Control.ModifierKeys & Keys.Control) == Keys.Control && 0 <= e.RowIndex && 0 <= e.ColumnIndex)
             {
                 // With Ctrl held, the clicked cell replaces the whole selection instead of adding
                 // to it.
