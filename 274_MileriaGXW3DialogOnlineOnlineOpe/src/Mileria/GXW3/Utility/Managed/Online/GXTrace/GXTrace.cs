@@ -12,6 +12,7 @@ namespace Mileria.GXW3.Utility.Managed.Online.GXTrace {
 		const string keyName = @"Software\MELVIRIX\SWnDN-GPPW3\GXTrace";
 		static internal HashSet<string> prefixList = null;
 		static internal string traceFile = null;
+		static internal readonly object traceLock = new object();
 		static GXTraceCommon()
 		{
 			using (RegistryKey gxTraceKey = Registry.CurrentUser.OpenSubKey(keyName)) {
@@ -53,6 +54,7 @@ namespace Mileria.GXW3.Utility.Managed.Online.GXTrace {
 					@"\MITSUBISHI\SWnDN-GPPW3\GXTrace\" +
 					"trace(C#)_{0}.txt"
 					, DateTime.Now.ToString("yyyyMMddHHmmss"));
+				Directory.CreateDirectory(Path.GetDirectoryName(retFile));
 				using (StreamWriter sw = new StreamWriter(retFile, true, Encoding.UTF8)) {
 					sw.WriteLine("[PrefixList]");
 					foreach( string pre in prefixList) {
@@ -115,6 +117,7 @@ namespace Mileria.GXW3.Utility.Managed.Online.GXTrace {
 			string traceText = string.Format("{0} [{1}][0x{2:X8}]{3}", DateTime.Now.ToString("hh:mm:ss.ff"), Prefix, TheadID, text);
 			// The file is reopened and closed for every line, so nothing stays buffered if the
 			// process ends abruptly.
+			lock (GXTraceCommon.traceLock)
 			using (StreamWriter sw = new StreamWriter(GXTraceCommon.traceFile, true, Encoding.UTF8)) {
 				using (TextWriter writer = TextWriter.Synchronized(sw)) {
 					writer.WriteLine(traceText);
