@@ -913,9 +913,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                                 bCheck = false;
                                 break;
                             }
-                            // Each poll that still shows a stop waits 10 ms. After more than 500
+                            // Each poll that does not yet show run waits 10 ms. After more than 500
                             // such polls, about 5 seconds, the wait gives up.
-                            if (CpuStatus == 0)
+                            if (CpuStatus != 1)
                             {
                                 roopCounter++;
                                 System.Threading.Thread.Sleep(10);
