@@ -82,9 +82,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                     IElement projectDlgData = projectFunctionFolder.FindFirstChild(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.Types.OnlineOperationDlgFolder);
                     if (projectDlgData == null)
                     {
-                        // If the project folder is missing, a new one is created under the user
+                        // If the project folder is missing, a new one is created under the project
                         // functions folder obtained above.
-                        projectDlgData = ep.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.Types.OnlineOperationDlgFolder, "OnlineOperationDlgFolder", functionFolder);
+                        projectDlgData = ep.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperationDlg.Types.OnlineOperationDlgFolder, "OnlineOperationDlgFolder", projectFunctionFolder);
                     }
 
                     if (projectDlgData != null)
