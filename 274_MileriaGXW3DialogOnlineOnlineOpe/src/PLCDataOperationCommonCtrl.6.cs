@@ -663,7 +663,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             bool ret = false;
 
             // CRC機能対応CPU
-            if ((WorkDeviceNo99[7] & 0x10) != 0)
+            if (8 <= WorkDeviceNo99.Count && (WorkDeviceNo99[7] & 0x10) != 0)
             {
                 ret = true;
             }
@@ -757,7 +757,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 //取得する(自CPU搭載の場合は0を設定)
                 for (int i = 0; i < mountHeadIoNo.Count; i++)
                 {
-                    UnitExtensionParamBaseKindList.Add(mountHeadIoNo[i], baseKindList[i]);
+                    UnitExtensionParamBaseKindList[mountHeadIoNo[i]] = baseKindList[i];
                 }
 
             }

@@ -196,8 +196,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// <returns>true:レコーダユニット書込み可能、false:レコーダユニット書込み不可</returns>
         private bool CheckRecorderUnitWrite()
         {
-            // Reads bit 4 (mask 16) of byte 7 of WorkDeviceNo99. Index 7 must exist.
-            return ((WorkDeviceNo99[7] & 16) != 0) ? true : false;
+            // Reads bit 4 (mask 16) of byte 7 of WorkDeviceNo99. With fewer than 8 words the
+            // result is false.
+            return (8 <= WorkDeviceNo99.Count && (WorkDeviceNo99[7] & 16) != 0) ? true : false;
         }
         /// <summary>
         /// プロジェクト内に、データ記録ユニットが存在するかどうかを返します。
