@@ -664,8 +664,13 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                         // An early return here still runs the finally block, so the reading flag
                         // is cleared with this code and the suspend is resumed. The lines after
                         // the try block do not run, so the new-read and range-read flags set on
-                        // the controller stay set.
-                        if (uiRet != 0u) { return uiRet; }
+                        // the controller are cleared here before returning.
+                        if (uiRet != 0u)
+                        {
+                            plcCtrl.SetNewReadFlg(false);
+                            plcCtrl.SetRangeReadFlg(false);
+                            return uiRet;
+                        }
 
                         //PC読込本処理
                         uiRet = plcCtrl.PLCRead();
