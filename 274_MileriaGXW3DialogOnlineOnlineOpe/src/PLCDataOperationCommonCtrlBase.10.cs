@@ -211,7 +211,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
         /// <summary>
         /// Requests STOP and polls the CPU state until it reads 1, or until more than 500 polls
-        /// have returned 0, 10 ms apart, about 5 s in all.
+        /// have returned another state, 10 ms apart, about 5 s in all.
         /// </summary>
         bool WaitCPUStateStop(ref IPLCDataOperationWriteController lpvPCReadWriteCtrl, bool duplexFlg, ref IRedundantController redundantCtrl)
         {
@@ -282,9 +282,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                         break;
                     }
 
-                    // Only a state of 0 counts towards the timeout and sleeps; any other state
-                    // other than 1 spins with no delay and no limit.
-                    if (nState == 0)
+                    // Any state other than 1 counts towards the timeout and sleeps.
+                    if (nState != 1)
                     {
                         nWaitCount++;
                         System.Threading.Thread.Sleep(10);
