@@ -120,10 +120,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             {
                 if (true == IsIncludeFtpClientSettingParam())
                 {
-                    // With fewer than 6 words reported for the paired controller, its bits are not
+                    // With fewer than 7 words reported for the paired controller, its bits are not
                     // read. A reason is always added here, even when the host bit is set. Host bit
                     // clear gives the "both" message; host bit set gives the "old" message.
-                    if (WorkDeviceNo99ForRedundant.Count < 6)
+                    if (WorkDeviceNo99ForRedundant.Count < 7)
                     {
                         if (0 == (WorkDeviceNo99[6] & 1))
                         {
@@ -175,7 +175,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 {
                     // Same rule as the FTP client block above. DNS uses the same word 6 bit 0, so
                     // both settings pass or fail together for a given controller pair.
-                    if (WorkDeviceNo99ForRedundant.Count < 6)
+                    if (WorkDeviceNo99ForRedundant.Count < 7)
                     {
                         if (0 == (WorkDeviceNo99[6] & 1))
                         {
@@ -459,9 +459,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 if (true == IsIncludeCyclicData_ReceiptionWaitting())
                 {
                     // Same fallback as the FTP block. When the paired controller reports fewer
-                    // than 6 words, a reason is always added, chosen from the host's word 6 bit
+                    // than 7 words, a reason is always added, chosen from the host's word 6 bit
                     // 512 alone.
-                    if (WorkDeviceNo99ForRedundant.Count < 6)
+                    if (WorkDeviceNo99ForRedundant.Count < 7)
                     {
                         if (0 == (WorkDeviceNo99[6] & 512))
                         {
