@@ -80,6 +80,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
         private bool m_boSupportSymInfo;
 
+        private bool m_boDuplexProject;
+
         private IContainer components = null;
         private DataGridViewEx RestoreOptionGrid;
         private Label DetailTableLbl;
@@ -110,6 +112,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         {
             m_ulElementID = p_ulElemID;
             m_szUnitName = p_szUnitName;
+            m_boDuplexProject = p_boDuplexProject;
 
             IHWInfoProvider t_HwInfoProvider;
             (new ServiceProvider()).ProvideService<IHWInfoProvider>(out t_HwInfoProvider);
@@ -406,7 +409,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                             = t.Value.boIncludeSymInfo && _supportSymInfo() ? (int)SelectionDataComboBoxIndex.includedcomboindex : (int)SelectionDataComboBoxIndex.excludedcomboindex;
                         //set quick launch to default value
                         RestoreOptionGrid.Rows[(int)GridDataRowIndex.resetconfirmrowindex].Cells[(int)SelectionDataColumnIndex.confirmcolumn].Value
-                            = t.Value.boWithoutReset ? (int)ConfirmComboboxIndex.withoutresetcomboindex : (int)ConfirmComboboxIndex.withresetcomboindex;
+                            = t.Value.boWithoutReset && !m_boDuplexProject ? (int)ConfirmComboboxIndex.withoutresetcomboindex : (int)ConfirmComboboxIndex.withresetcomboindex;
                     }
                 }
             }
