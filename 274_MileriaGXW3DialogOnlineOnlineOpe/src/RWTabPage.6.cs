@@ -70,8 +70,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
             int iDriveNo = GetDriveNoForCapacityDtl(iCount);
 
-            // The data-memory list is always read for drive 0 here, whatever iDriveNo is.
-            ReadPLCFileTreeViewData fileListOnDataMemory = GetPLCFileListEx(0, plcFileList);
+            // The data-memory list is read for the drive worked out from iCount.
+            ReadPLCFileTreeViewData fileListOnDataMemory = GetPLCFileListEx(iDriveNo, plcFileList);
             // For the program tab with iCount 1, or for iCount 5, only the first checked row with
             // image 5, 16 or 36 counts, and the result is the size of the call tree plus source
             // info.
@@ -276,6 +276,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                           && (4 == fileData[j].DriveNo))
                         {
                             ulong ulTargetTotalSize = 0;
+                            lResult = 0;
                             if (1 == RetPattern)
                             {
                                 ulTargetTotalSize = fileData[j].StepSize;
@@ -316,8 +317,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                                 }
 
                                 // Program deletion frees space, so the size goes in negative; a
-                                // zero target size leaves lResult holding the previous file's
-                                // value, which is then rounded and added again.
+                                // zero target size leaves lResult at zero.
                                 lResult = 0 - lResult;
                             }
                             RequestCapacityTotal += this.RequestCapacityClasterSize(0, lResult, lClusterSize);
@@ -334,6 +334,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         private long CalcDeleteCapacityForProgramMemoryM2G(long lClusterSize, List<ReadPLCFileData> fileListOnPrgMemory)
         {
             bool bCalcSourceInfo = true;
+            bool bPrgMemCounted = false;
             long lFileCapacity = 0;
             long RequestCapacityTotal = 0;
             List<PcReadWriteItemData> fileData = new List<PcReadWriteItemData>();
@@ -353,6 +354,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                         // and type 8, so checking either one counts both.
                         if ((8 == iImageIndex) || (7 == iImageIndex))
                         {
+                            if (true == bPrgMemCounted)
+                            {
+                                continue;
+                            }
+                            bPrgMemCounted = true;
                             for (int k = 0; k < fileListOnPrgMemory.Count; k++)
                             {
                                 if ((7 == fileListOnPrgMemory[k].usFileType) || (8 == fileListOnPrgMemory[k].usFileType))
