@@ -278,7 +278,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 ServiceProvider serviceProvider = new ServiceProvider();
                 serviceProvider.ProvideService(out CallGraphOperator);
 
-                foreach (Mileria.GXW3.Entity.Managed.Framework.IElement item in elemFiles)
+                foreach (Mileria.GXW3.Entity.Managed.Framework.IElement item in elemFiles ?? new Mileria.GXW3.Entity.Managed.Framework.IElement[0])
                 {
                     if (item.Name == szName &&
                         false == ((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.ICompilableData)item).CompiledFlag)
@@ -391,7 +391,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 using (EntityProvider entityProvider = new EntityProvider())
                 {
                     IRoot project = (IRoot)entityProvider.FindRoot("Project");
-                    foreach (IElement elembase in project.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.StructureData))
+                    foreach (IElement elembase in project.FindDescendants(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types.StructureData) ?? new IElement[0])
                     {
                         // @を含まない場合
                         if (-1 == elembase.Name.IndexOf('@'))
