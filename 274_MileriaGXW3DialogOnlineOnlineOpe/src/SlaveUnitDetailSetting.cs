@@ -247,13 +247,17 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 string[] resplitX = szValueX.Split('.');
                 string[] resplitY = szValueY.Split('.');
 
-                for (int icnt = 0; icnt < resplitX.Count(); icnt++)
+                for (int icnt = 0; icnt < Math.Min(resplitX.Count(), resplitY.Count()); icnt++)
                 {
                     int.TryParse(resplitX[icnt], out iValueX);
                     int.TryParse(resplitY[icnt], out iValueY);
                     iRetValue = iValueX - iValueY;
                     if (0 != iRetValue)
                     {   break; }
+                }
+                if (0 == iRetValue)
+                {
+                    iRetValue = resplitX.Count() - resplitY.Count();
                 }
                 
                 return iRetValue;
