@@ -61,7 +61,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
          ~TabPageMemCard()
         {
-            this.Dispose(true);
+            this.Dispose(false);
         }
 
         /// <summary>
