@@ -51,7 +51,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
         ~TabPageMemCardRead()
         {
-            Dispose(true);
+            Dispose(false);
         }
 
         public override void Dispose()

@@ -84,7 +84,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         /// </summary>
         ~TabPageMemCardWrite()
         {
-            Dispose(true);
+            Dispose(false);
         }
 
         /// <summary>
