@@ -1138,9 +1138,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
             if (m_pcReadWriteCtrl.IsSpecifyFileRegister())
             {
                 string szFileRegisterName = m_pcReadWriteCtrl.GetSpecifiedFileRegisterName();
-                // This prefix filter keeps only FileRegstor items. In the value-2 branch, those
-                // items are then given to the extended file register folder.
-                var fileRegisterDevices = list.Where(elem => elem.FileName.ToUpper(GXW3CultureInfo.CurrentCulture).StartsWith(szFileRegisterName.ToUpper(GXW3CultureInfo.CurrentCulture)) && (TreeItemKind.FileRegstor == elem.Kind));
+                // This prefix filter keeps only items of the kind the folder below shows:
+                // ExFileRegister for the value 2, FileRegstor otherwise.
+                var fileRegisterDevices = list.Where(elem => elem.FileName.ToUpper(GXW3CultureInfo.CurrentCulture).StartsWith(szFileRegisterName.ToUpper(GXW3CultureInfo.CurrentCulture)) && ((2 == IntSD ? TreeItemKind.ExFileRegister : TreeItemKind.FileRegstor) == elem.Kind));
 
                 if (0 == IntSD || 4 == IntSD || 5 == IntSD)
                 {
