@@ -43,6 +43,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
     private String szSelectedItemCombo;
 
+    /// <summary>
+    /// True once the not-write item has been removed from cmb_SourceInfo.
+    /// </summary>
+    private bool m_bNotWriteItemRemoved = false;
+
     #region TabPageインスタンス取得
 
     /// <summary>
@@ -235,13 +240,18 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
     /// </summary>
     protected override void ResourceDefinition()
     {
-      // Items are replaced by index, so this must run before
-      // UpdateDisplayComboSymbolicInfoWriteMode removes any item; after a removal the indexes
-      // shift. The mode lookups compare these localized texts.
+      // Items are replaced by index, taking into account the items that
+      // UpdateDisplayComboSymbolicInfoWriteMode removed. The mode lookups compare these localized texts.
       groupBox_SymbolicInfo.Text = m_pcReadWriteCtrl.GetString(GXW3StringID.STRING_ID_PLCW_2000640);
       cmb_SourceInfo.Items[0] = m_pcReadWriteCtrl.GetString(GXW3StringID.STRING_ID_PLCW_2000643);
-      cmb_SourceInfo.Items[1] = m_pcReadWriteCtrl.GetString(GXW3StringID.STRING_ID_PLCW_2000644);
-      cmb_SourceInfo.Items[2] = m_pcReadWriteCtrl.GetString(GXW3StringID.STRING_ID_PLCW_2000645);
+      if (cmb_SourceInfo.Items.Count > 1)
+      {
+        cmb_SourceInfo.Items[1] = m_pcReadWriteCtrl.GetString(m_bNotWriteItemRemoved ? GXW3StringID.STRING_ID_PLCW_2000645 : GXW3StringID.STRING_ID_PLCW_2000644);
+      }
+      if (cmb_SourceInfo.Items.Count > 2)
+      {
+        cmb_SourceInfo.Items[2] = m_pcReadWriteCtrl.GetString(GXW3StringID.STRING_ID_PLCW_2000645);
+      }
 
       base.ResourceDefinition();
     }
@@ -313,6 +323,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
         {
           // Q00JCPU/Q00CPU/Q01CPU/L02CPU-P/L02CPU/L26CPU-BT/L26CPU-PBT/L26CPU/L10ROBTCPU/L10ROBCPU/L06CPU/L06CPU-P/L26CPU-P/L10ROCPU/LCPU
           cmb_SourceInfo.Items.Remove(m_pcReadWriteCtrl.GetString(GXW3StringID.STRING_ID_PLCW_2000644));
+          m_bNotWriteItemRemoved = true;
         }
       }
     }
