@@ -387,7 +387,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCProgress.Managed
             m_calledCreateShow = true;
 
             // 親ウィンドウをセット
-            this.Owner = (System.Windows.Forms.Form)System.Windows.Forms.Control.FromHandle(ownerHandle);
+            this.Owner = System.Windows.Forms.Control.FromHandle(ownerHandle) as System.Windows.Forms.Form;
 
             // An owner that is not a WinForms Form in this process cannot be set as Owner; a
             // wrapper around the raw handle is then passed to ResetData so the dialog can be
