@@ -285,14 +285,17 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
             }
             else
             {
-                // This path leaves out slot 0, so unit info is not part of this monitor request.
+                // All three slots are combined here too, so GetMonitorDataRowCol can split the
+                // result in the same slot order.
                 var addresses = new List<List<ST_DEVICE_ADDRESS>>
                                     {
+                                        m_partsAddress[0],
                                         m_partsAddress[1],
                                         m_partsAddress[2]
                                     };
                 var comDatas = new List<ST_MONITOR_COM_DATA>
                                     {
+                                        m_partsComData[0],
                                         m_partsComData[1],
                                         m_partsComData[2]
                                     };
