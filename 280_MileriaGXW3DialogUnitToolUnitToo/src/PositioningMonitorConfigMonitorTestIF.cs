@@ -2382,7 +2382,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                 if (!(status = m_dzClient.GetProgress(ref progress, false, ref bomMode)))
                 {
                     dllMonitorCode = System.Convert.ToInt32(m_dzClient.GetLastError(ref lastCabError));
-                    if (NO_BREAK_ERR_NO((ulong)dllMonitorCode))
+                    if (NO_BREAK_ERR_NO(lastCabError))
                     {
                         System.Threading.Thread.Sleep(0);
                         continue;

@@ -2192,7 +2192,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                     tlsFlg = m_dzClient.GetLastError(ref CabErrorCode);
                     flag = Convert.ToInt32(tlsFlg);
                     // ビジー中であるか
-                    if (NO_BREAK_ERR_NO((ulong)flag))
+                    if (NO_BREAK_ERR_NO(CabErrorCode))
                     {
 						System.Threading.Thread.Sleep(0);
                         continue;
