@@ -1175,9 +1175,9 @@ namespace Mileria.GXW3.WorkWindow.ProgramStructure.Control.Diagram.ProgStructSyn
                 if (memberData.GroupName != string.Empty)
                 {
                     // A new group rectangle is created only for the first member of a group name;
-                    // this test uses Contains while the lookup below uses exact equality.
+                    // this test uses the same exact equality as the lookup below.
                     if (!this.m_expansionStatusList.Any() ||
-                        this.m_expansionStatusList.FindIndex(x => x.Text.Contains(memberData.GroupName)) == -1)
+                        this.m_expansionStatusList.FindIndex(x => x.Text == memberData.GroupName) == -1)
                     {
                         // Each new group replaces m_plusMinusNode, so only the node made for the
                         // last new group is kept and it toggles every group at once.
