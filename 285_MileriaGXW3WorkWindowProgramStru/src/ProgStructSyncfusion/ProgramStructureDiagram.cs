@@ -1148,10 +1148,16 @@ namespace Mileria.GXW3.WorkWindow.ProgramStructure.Control.Diagram.ProgStructSyn
                     }
                     else
                     {
-                        // Here the first selected node is taken as the parent without the type and
-                        // containment checks done for a double-click. A null result would fail on
-                        // the next line.
-                        ProgramStructureBlock programStructureBlock = selectTool.SelectNodes[0] as ProgramStructureBlock;
+                        // Here the first selected node is taken as the parent without the
+                        // containment check done for a double-click. A null result ends without
+                        // starting an edit.
+                        ProgramStructureBlock programStructureBlock = null != selectTool.SelectNodes && selectTool.SelectNodes.Count > 0 ? selectTool.SelectNodes[0] as ProgramStructureBlock : null;
+                        if (null == programStructureBlock)
+                        {
+                            m_editDataAccessor = null;
+                            m_beforeText = string.Empty;
+                            return;
+                        }
 
                         m_editParentNode = programStructureBlock;
                         point = new PointF(m_editParentNode.BoundingRectangle.X, m_editParentNode.BoundingRectangle.Y + activeNode.BoundingRectangle.Location.Y - TextEditorConstants.Height - TextEditorConstants.AdjustHightCursor);
