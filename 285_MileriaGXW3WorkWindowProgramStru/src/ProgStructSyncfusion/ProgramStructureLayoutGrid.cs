@@ -57,7 +57,7 @@ namespace Mileria.GXW3.WorkWindow.ProgramStructure.Control.Diagram.ProgStructSyn
                         }
 
                         // 背景描画
-                        grfx.DrawImage(image, rectGrid.X, rectGrid.Y);
+                        grfx.DrawImage(image, rectGrid.X, rectGrid.Y, rectGrid.Width, rectGrid.Height);
                     }
                 }
             }
