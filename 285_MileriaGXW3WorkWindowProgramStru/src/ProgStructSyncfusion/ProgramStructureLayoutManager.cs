@@ -505,6 +505,7 @@ namespace Mileria.GXW3.WorkWindow.ProgramStructure.Control.Diagram.ProgStructSyn
             // This runs before Filtering is set, so the full layout list is built. Only that
             // list's column-0 roots that are still visible become the roots of the filtered
             // layout.
+            Filtering = false;
             CreateAutoLayoutDataListFromNode();
             Filtering = true;
             this.m_visibleDataListForFilter.Clear();
@@ -937,7 +938,10 @@ namespace Mileria.GXW3.WorkWindow.ProgramStructure.Control.Diagram.ProgStructSyn
                         n => n.Node.Visible &&
                              ReferenceEquals(data, n.GetProgramStructureBlockData()));
 
-                    pstructNodes.Add(data, node);
+                    if (node != null)
+                    {
+                        pstructNodes.Add(data, node);
+                    }
                 }
             }
             // Each column keeps its own running top, so blocks stack downward within their column
