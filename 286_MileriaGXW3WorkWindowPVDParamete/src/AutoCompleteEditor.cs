@@ -149,9 +149,8 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
             // "Arr[Idx" becomes "Idx".
             for (open = token.LastIndexOf("["); 0 <= open; open = token.LastIndexOf("["))
             {
-                // This uses the first ']' together with the last '['. It only matches a pair when
-                // the brackets are not nested or repeated.
-                int close = token.IndexOf("]");
+                // The last '[' and the first ']' after it always form an innermost pair.
+                int close = token.IndexOf("]", open);
                 if (0 <= close)
                 {
                     token = token.Remove(open, (close - open) + 1);
@@ -334,10 +333,9 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
                 Match m = rgbefPos.Match(sep);
                 if (true == m.Success)
                 {
-                    // The pattern has no capture group, so Groups[1] is always empty and sep ends
-                    // up as "". The text after the caret is therefore dropped when Text is
-                    // replaced below.
-                    sep = m.Groups[1].Value;
+                    // The text from the first separator after the caret onward is kept and put
+                    // back after the inserted name below.
+                    sep = sep.Substring(m.Index);
                 }
                 else
                 {
