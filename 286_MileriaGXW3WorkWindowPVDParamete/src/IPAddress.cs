@@ -181,10 +181,14 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
                 }
                 else
                 {
-                    // On a failed parse the loop stops; the failing slot is already set to 0 by
-                    // TryParse and later slots stay 0, so bad text yields zeros, not InvalidOctet.
+                    // On a failed parse the failing slot and all later slots are set to
+                    // InvalidOctet and the loop stops.
                     if (false == int.TryParse(s, nStyle, CultureInfo.InvariantCulture, out arrIntOctet[iIndex]))
                     {
+                        for (; iIndex < OctetCount; iIndex++)
+                        {
+                            arrIntOctet[iIndex] = InvalidOctet;
+                        }
                         break;
                     }
                 }
@@ -281,9 +285,11 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
         public static uint ToValue(string szString, BaseNumber Base = BaseNumber.Decimal)
         {
             IPAddress ipAddress = IPAddress.Parse(szString, Base);
-            // Empty or negative octets are not masked here, so they spill into higher bytes,
-            // unlike ToUInt32.
-            return (uint)(ipAddress.Octet4 + (ipAddress.Octet3 << 8) + (ipAddress.Octet2 << 16) + (ipAddress.Octet1 << 24));
+            // Empty octets count as 0 here, matching the constructor, unlike ToUInt32.
+            return (uint)((EmptyOctet == ipAddress.Octet4 ? 0 : ipAddress.Octet4)
+                + ((EmptyOctet == ipAddress.Octet3 ? 0 : ipAddress.Octet3) << 8)
+                + ((EmptyOctet == ipAddress.Octet2 ? 0 : ipAddress.Octet2) << 16)
+                + ((EmptyOctet == ipAddress.Octet1 ? 0 : ipAddress.Octet1) << 24));
         }
 
         /// <summary>
