@@ -150,6 +150,8 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
 
         protected override void OnTextChanged(EventArgs e)
         {
+            base.OnTextChanged(e);
+
             // Nothing happens until the box is full.
             if (MaxLength > TextLength)
             {
