@@ -627,11 +627,11 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
                         GetBaseDevice(instance.iPos, device.iPos, out stBaseDevice);
                         
                         List<UInt64> lstEditorVal = new List<UInt64>();
-                        eResult = _convTextToBinary( device.szEditorValue,stBaseDevice.dwType,stBaseDevice.dwType, ref lstEditorVal);
+                        eResult = _convTextToBinary( device.szEditorValue,stBaseDevice.dwType,stBaseDevice.dwSize, ref lstEditorVal);
                         if (ReturnCode.Succeed == eResult)
                         {
                             List<UInt64> lstReadVal = new List<UInt64>();
-                            eResult = _convTextToBinary(device.szReadValue, stBaseDevice.dwType, stBaseDevice.dwType, ref lstReadVal);
+                            eResult = _convTextToBinary(device.szReadValue, stBaseDevice.dwType, stBaseDevice.dwSize, ref lstReadVal);
                             if(ReturnCode.Succeed == eResult)
                             {
                                 // 上書き禁止違反
@@ -1023,7 +1023,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
 				string szToken = inStr;
 
 				// 「T#*D*H*M*S*MS」の状態の様に「#」以降の文字が来ているかのトークンを作成
-				if (!("T#" != szToken.Substring(0, 2)) && !("t#" != szToken.Substring(0, 2)))
+				if (!("T#" != szToken.Substring(0, 2)) || !("t#" != szToken.Substring(0, 2)))
 				{
 					szToken = szToken.Substring(2);
 
