@@ -333,7 +333,10 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
 
             IElement element = null;
 
-            ConvertElement(llTreeViewElementID, false, ref element);
+            if (ConvertElement(llTreeViewElementID, false, ref element) != ReturnCode.Succeed || element == null)
+            {
+                return bRet;
+            }
 
             using (EntityProvider fProvider = new EntityProvider())
             {

@@ -2176,7 +2176,10 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
 
             IElement element = null;
             // ツリービュー内の対象エレメントを抽出
-            PVDCommonFunction.ConvertElement(lTreeViewElementID, false, ref element);
+            if (ReturnCode.Succeed != PVDCommonFunction.ConvertElement(lTreeViewElementID, false, ref element) || null == element)
+            {
+                return bRet;
+            }
 
             using (EntityProvider mgr = new EntityProvider())
             {
