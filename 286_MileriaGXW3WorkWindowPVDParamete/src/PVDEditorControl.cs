@@ -1939,7 +1939,13 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
                         sameCount = sameName[stGroupInfo.strCategoryLabel];
                     }
 
-                    SearchTreeNode(TreeView_Parameter.Nodes, stGroupInfo.dwCategoryID, ref sameCount);
+                    TreeNode StatusNode = SearchTreeNode(TreeView_Parameter.Nodes, stGroupInfo.dwCategoryID, ref sameCount);
+                    if (null != StatusNode)
+                    {
+                        TREENODE_CATEGORY_TAG stStatusTag = (TREENODE_CATEGORY_TAG)StatusNode.Tag;
+                        stStatusTag.iStatusType = CheckCategoryStatus(stGroupInfo.dwCategoryID);
+                        StatusNode.Tag = stStatusTag;
+                    }
                 }
             }
 
