@@ -115,7 +115,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
                 // written.
                 if (!device.IsNotSet())
                 {
-                    if(Offset >= 0)
+                    if(DevNo >= device.Address)
                     {
                         return ReturnCode.Succeed;
                     }
