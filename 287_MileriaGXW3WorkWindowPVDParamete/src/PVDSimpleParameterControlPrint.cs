@@ -262,8 +262,8 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common.PVDPartsEditor
             // グリッドにデータを読み込む。
             List<Tuple<int, int>> updateGridTargetRow = new List<Tuple<int, int> >();
             bool AddTargetFlag = false;
-            // 表示行のループ
-            for (int irow = FlexGrid.TopRow; irow <= iLastRow; irow++)
+            // 行のループ
+            for (int irow = FlexGrid.Rows.Fixed; irow <= iLastRow; irow++)
             {
                 // Only leaf node rows count. Runs of adjacent expanded leaves merge into one
                 // range, and a collapsed leaf closes the run. For example, expanded leaves 3, 4
@@ -308,7 +308,7 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common.PVDPartsEditor
                 foreach(Tuple<int, int> Row in updateGridTargetRow)
                 {
                     // Loading stops at the first range the update reports as failed.
-                    if (false == _updateGridProc( Row.Item1, FlexGrid.LeftCol, Row.Item2, iLastCol ) )
+                    if (false == _updateGridProc( Row.Item1, FlexGrid.Cols.Fixed, Row.Item2, iLastCol ) )
                     {
                         break;
                     }
