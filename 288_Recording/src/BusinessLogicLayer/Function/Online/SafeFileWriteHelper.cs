@@ -66,7 +66,7 @@ namespace Recording.BusinessLogicLayer.Function.Online
                 {
                     // A partly created destination is removed first, so the backup can be moved
                     // back onto a free path.
-                    if (Directory.Exists(dstPath))
+                    if (dstPathExists && Directory.Exists(dstPath))
                     {
                         Directory.Delete(dstPath, true);
                     }
