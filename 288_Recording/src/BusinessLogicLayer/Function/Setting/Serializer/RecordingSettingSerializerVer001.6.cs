@@ -355,9 +355,9 @@ namespace Recording.BusinessLogicLayer.Function.Setting.Serializer
                     br.ReadUInt32(); //ブロックサイズ
                     UInt16 saveDestination = br.ReadUInt16(); //保存先
 
-                    // Only destination 1 carries host, user, password and path fields. For any
-                    // other value, only the destination itself is applied.
-                    if (saveDestination == 1)
+                    // Every destination other than the recording computer carries host, user,
+                    // password and path fields. Otherwise only the destination itself is applied.
+                    if ((SavePathSetting.SaveDestinationType)saveDestination != SavePathSetting.SaveDestinationType.RecordingComputer)
                     {
                         UInt16 length = br.ReadUInt16();
                         // Each length prefix counts UTF-16 characters, so the byte count is twice
