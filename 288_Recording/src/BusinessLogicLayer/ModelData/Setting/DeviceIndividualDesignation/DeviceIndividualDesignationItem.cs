@@ -162,9 +162,9 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.DeviceIndividualDesigna
         /// <returns>妥当性検証結果が妥当であればtrue、そうでなければfalse。</returns>
         public bool ValidatePoint(uint value, ValidateMode validateMode, bool isSafetyCycleTime, out ValidatePointErrorId errorId)
         {
-            // Without a start device there is nothing to count from, so every mode rejects the
+            // Without a start device there is nothing to count from, so user input rejects the
             // point.
-            if (this.Range.StartDevice == null)
+            if (this.Range.StartDevice == null && validateMode == ValidateMode.UserInput)
             {
                 errorId = ValidatePointErrorId.NotInputtable;
                 return false;
