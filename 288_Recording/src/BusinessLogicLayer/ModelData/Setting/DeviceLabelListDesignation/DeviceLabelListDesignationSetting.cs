@@ -119,17 +119,20 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.DeviceLabelListDesignat
         /// </summary>
         public void ChangeSetting(InterfaceData.DeviceLabelListDesignationSetting setting)
         {
-            // The new list has no SettingChanged subscriber, so later edits through it no longer
-            // mark the total size stale.
+            // A program number that has no entry created at construction throws
+            // KeyNotFoundException before anything is changed.
+            if (setting.LocalLabelSampledProgramNumbers.Any(number => !this.localLabelInfoDictionary.ContainsKey(number)))
+                throw new KeyNotFoundException();
+            // The new list is subscribed so that later edits through it mark the total size stale.
             DeviceBinaryInfoList = DeviceLabelListConverter.ConvertToDeviceBinaryInfoList(setting.DeviceInfosInProgram, setting.DeviceInfosInParameter);
+            DeviceBinaryInfoList.SettingChanged += SettingChanged;
 
             // 選択するローカルラベルの一度リセットする
             this.localLabelInfoDictionary.Values.ToList().ForEach(localLabelInfo => localLabelInfo.ChangeSample(false));
             // ローカルラベル取得対象として現在選択されているプログラムNoのみ取得対象にする。
             foreach (ushort localLabelSampledProgramNumber in setting.LocalLabelSampledProgramNumbers)
             {
-                // A program number that has no entry created at construction throws
-                // KeyNotFoundException. Local labels already reset stay reset in that case.
+                // Every program number was checked above to have an entry.
                 this.localLabelInfoDictionary[localLabelSampledProgramNumber].ChangeSample(true);
             }
             SampleGlobalLabel = setting.SampleGlobalLabel;
