@@ -630,6 +630,8 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping
 
                 this.mappingBinary[lastEffectiveBlock] = lastBlock;
             }
+
+            this.isSizeCalculated = false;
         }
 
         #endregion
@@ -689,7 +691,7 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping
             // 先頭削除点数算出
             int startBitPositionFromLSB = 0x01 << 0;
             int startTarget = this.mappingBinary[0] & startBitPositionFromLSB;
-            if (startTarget != 0)
+            if (startTarget != 0 && this.validRange.LowerBound > this.startDeviceNo)
             {
                 // The head is counted only when block 0 is set, since only block 0 can start below
                 // the lower bound.
@@ -706,7 +708,11 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping
             {
                 // The tail is counted only when the last real block is set, since only it can
                 // reach past the upper bound.
-                collectionEffectivePoints += (uint)(this.startDeviceNo + this.deviceSpecification.CollectionPointUnit * this.numberOfDeviceBlocks - this.validRange.UpperBound - 1);
+                long tailPoints = (long)this.startDeviceNo + ((long)this.deviceSpecification.CollectionPointUnit * this.numberOfDeviceBlocks) - (long)this.validRange.UpperBound.Value - 1;
+                if (tailPoints > 0)
+                {
+                    collectionEffectivePoints += (uint)tailPoints;
+                }
             }
 
             return collectionEffectivePoints;
