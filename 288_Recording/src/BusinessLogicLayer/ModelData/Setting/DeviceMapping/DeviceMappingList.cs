@@ -134,18 +134,16 @@ namespace Recording.BusinessLogicLayer.ModelData.Setting.DeviceMapping {
 
         public void ReplaceMappingBinary(DeviceLocation startLocation, List<byte> mappingBinary) {
             // The kind is converted the same way as when adding, so the replaced data lands on the
-            // converted device's item; if the converted kind is not supported, the location gets a
-            // null device.
-            if (DeviceMappingDefinition.ConversionTableFromCollectionTargetToDeviceMapping.TryGetValue(startLocation.DeviceInfo.Specification.Kind, out var value)) {
-                DeviceDefinition.Instance.SupportDeviceDictionaryInTotalByDeviceKind.TryGetValue(value, out var value2);
+            // converted device's item; if the converted kind is not supported, the original device
+            // is kept.
+            if (DeviceMappingDefinition.ConversionTableFromCollectionTargetToDeviceMapping.TryGetValue(startLocation.DeviceInfo.Specification.Kind, out var value) && DeviceDefinition.Instance.SupportDeviceDictionaryInTotalByDeviceKind.TryGetValue(value, out var value2)) {
                 startLocation = new DeviceLocation(startLocation.DeviceNo, startLocation.ExtensionNo, value2);
             }
             GetDeviceMappingItem(startLocation.DeviceInfo).ReplaceMappingBinary(startLocation, mappingBinary);
         }
 
         public void ReplaceEndDevice(DeviceLocation startLocation, List<uint> endDevice) {
-            if (DeviceMappingDefinition.ConversionTableFromCollectionTargetToDeviceMapping.TryGetValue(startLocation.DeviceInfo.Specification.Kind, out var value)) {
-                DeviceDefinition.Instance.SupportDeviceDictionaryInTotalByDeviceKind.TryGetValue(value, out var value2);
+            if (DeviceMappingDefinition.ConversionTableFromCollectionTargetToDeviceMapping.TryGetValue(startLocation.DeviceInfo.Specification.Kind, out var value) && DeviceDefinition.Instance.SupportDeviceDictionaryInTotalByDeviceKind.TryGetValue(value, out var value2)) {
                 startLocation = new DeviceLocation(startLocation.DeviceNo, startLocation.ExtensionNo, value2);
             }
             GetDeviceMappingItem(startLocation.DeviceInfo).ReplaceEndDevice(startLocation, endDevice);
