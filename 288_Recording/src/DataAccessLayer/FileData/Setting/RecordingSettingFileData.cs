@@ -1239,8 +1239,8 @@ namespace Recording.DataAccessLayer.FileData.Setting
                         // This uses the stored CompressedSettingHeader block, which holds the
                         // header bytes left over by SplitAllBlockData or set through SetBlockData.
                         // Those bytes are written back as headerBlockData around a freshly joined
-                        // CompressedSetting child, so a CompressedSettingHeader block must have
-                        // been stored first.
+                        // CompressedSetting child. When no such block is stored, no header bytes
+                        // are written.
                         BlockInfo headerBlockInfo;
                         blockInfoDictionary.TryGetValue(BlockType.CompressedSettingHeader, out headerBlockInfo);
 
@@ -1250,7 +1250,7 @@ namespace Recording.DataAccessLayer.FileData.Setting
                         };
 
                         // This is the only join padded to a 4-byte multiple.
-                        var blockInfo = JoinBlockData(blockType, blockInfoList, headerBlockInfo.BlockData, calcCRCDelegate, adjustSizeFlag: true);
+                        var blockInfo = JoinBlockData(blockType, blockInfoList, headerBlockInfo?.BlockData, calcCRCDelegate, adjustSizeFlag: true);
                         return blockInfo;
                     }
 
