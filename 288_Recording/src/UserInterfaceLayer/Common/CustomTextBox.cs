@@ -112,7 +112,7 @@ namespace Recording.UserInterfaceLayer.Common
         {
             // WM_PASTE is intercepted so each pasted character goes through the same TextChanging
             // check as a typed one; returning without calling base stops the default paste.
-            if (m.Msg == WM_PASTE)
+            if (m.Msg == WM_PASTE && !this.ReadOnly)
             {
                 string text = Clipboard.GetText();
                 // When the clipboard holds no text, the message falls through to base.WndProc and
@@ -142,7 +142,7 @@ namespace Recording.UserInterfaceLayer.Common
                                 KeyChar = keyChar
                             };
                             this.OnTextChanging(args);
-                            if (!args.Cancel)
+                            if (!args.Cancel && this.GetNextString(keyChar).Length <= this.MaxLength)
                             {
                                 // Setting Text resets the caret, so the old start is restored plus
                                 // one to keep later pasted characters in order. Pasting "ab" at
