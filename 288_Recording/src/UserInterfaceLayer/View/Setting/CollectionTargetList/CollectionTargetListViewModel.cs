@@ -37,12 +37,14 @@ namespace Recording.UserInterfaceLayer.View.Setting.CollectionTargetList
         }
 
         /// <summary>
-        /// Adds rows to the existing lists without clearing them first, so assigning Model more
-        /// than once appends duplicate rows.
+        /// Clears the existing lists and rebuilds their rows from the current Model.
         /// </summary>
         private void Refresh()
         {
             if (this.Model == null) return;
+
+            this.LabelList.Clear();
+            this.DeviceList.Clear();
 
             foreach (CollectionTargetLabelSizeInfo label in this.Model.CollectionTargetLabelSizeList)
             {
