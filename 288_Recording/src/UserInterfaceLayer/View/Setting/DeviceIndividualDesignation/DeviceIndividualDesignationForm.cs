@@ -1194,6 +1194,7 @@ namespace Recording.UserInterfaceLayer.View.Setting.DeviceIndividualDesignation
         {
             // CellFormatting is raised each time a cell is drawn. The style comes from the cache
             // instead of being built on each call.
+            if (0 > e.RowIndex || 0 > e.ColumnIndex) return;
             this.RefreshCellStyle(e.RowIndex, e.ColumnIndex);
         }
 
