@@ -721,7 +721,7 @@ namespace Recording.UserInterfaceLayer.View.Setting.DeviceIndividualDesignation
         /// </summary>
         private void RefreshDeviceTypeStyle()
         {
-            DeviceTypeStyle = currentDevice.Style;
+            DeviceTypeStyle = currentDevice?.Style ?? DeviceTypeStyle;
         }
 
         /// <summary>
@@ -848,7 +848,7 @@ namespace Recording.UserInterfaceLayer.View.Setting.DeviceIndividualDesignation
                 EndDevice = modelEndDevice?.ToString() ?? string.Empty;
                 // Text values are set before styles, because the style refreshes expect the fields
                 // to show the current range already.
-                var point = Model.Range.Point;
+                var point = Model.Range?.Point ?? 0u;
                 // A point count of 0 is shown as an empty field.
                 RefreshPointText(point);
                 RefreshCollectRange();
