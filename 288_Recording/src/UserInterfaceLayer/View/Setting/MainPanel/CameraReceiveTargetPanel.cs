@@ -713,6 +713,11 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
         {
             for (var i = 0; i < CameraReceiveTargetGridView.RowCount; i++)
             {
+                if (CameraReceiveTargetGridView.Rows[i].Cells[(int)GridColumn.CameraReceiveTarget].ReadOnly)
+                {
+                    continue;
+                }
+
                 CameraReceiveTargetGridView.Rows[i].Cells[(int)GridColumn.CameraReceiveTarget].Value = true;
             }
 
