@@ -279,7 +279,7 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
                 // now.
                 var sourceRow =
                     dataGridView.Rows.Cast<DataGridViewRow>().ToList()
-                        .Find(row => row.Tag == rowObject.Tag);
+                        .Find(row => object.Equals(row.Tag, rowObject.Tag));
                 // The DataGridView indexer takes column first, then row. For a row target,
                 // selectCellIndex picks the column. For a column target, it picks the row.
                 dataGridView.CurrentCell = dataGridView[selectCellIndex, sourceRow.Index];
@@ -291,7 +291,7 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
             {
                 var sourceColumn =
                     dataGridView.Columns.Cast<DataGridViewColumn>().ToList()
-                        .Find(column => column.Tag == columnObject.Tag);
+                        .Find(column => object.Equals(column.Tag, columnObject.Tag));
                 dataGridView.CurrentCell = dataGridView[sourceColumn.Index, selectCellIndex];
             }
         }
