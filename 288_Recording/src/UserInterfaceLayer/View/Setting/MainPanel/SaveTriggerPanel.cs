@@ -629,10 +629,11 @@ namespace Recording.UserInterfaceLayer.View.Setting.MainPanel
                 return;
             }
             cell.Value = (ushort)tempSaveTrigger.TimeoutTimeUnitValue;
-            // After a rejected change the open editor is committed so the restored unit replaces
-            // what the user picked.
+            // After a rejected change the open editor is reloaded from the cell and committed so
+            // the restored unit replaces what the user picked.
             if (dataGridView.IsCurrentCellInEditMode)
             {
+                dataGridView.RefreshEdit();
                 dataGridView.EndEdit(DataGridViewDataErrorContexts.Commit);
             }
         }
