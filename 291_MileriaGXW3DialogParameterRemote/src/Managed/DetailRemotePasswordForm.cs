@@ -919,6 +919,21 @@ namespace Mileria.GXW3.Dialog.Parameter.RemotePassword.Managed
 			}
 
 			SetGridCheckStatusFXV(userTableData, sysTableData, connectionMax, unitType);
+
+			bool allSerialOn = true;
+			for (int i = 0; i < serialTableData.Length; i++)
+			{
+				if (serialTableData[i] == 0)
+				{
+					serialGrid.SetCellCheck((i + 1), ColSerialConnection, CheckEnum.Unchecked);
+					allSerialOn = false;
+				}
+				else
+				{
+					serialGrid.SetCellCheck((i + 1), ColSerialConnection, CheckEnum.Checked);
+				}
+			}
+			this.checkBoxSerialConnection.Checked = allSerialOn;
 		}
         /// <summary>
         /// Lays out the form, then sets each row from its bit. A port check box starts checked and
@@ -1218,6 +1233,7 @@ namespace Mileria.GXW3.Dialog.Parameter.RemotePassword.Managed
 
 			if (m_unitType == (int)UnitType.CpuUnit)
 			{
+				GetSerialGridCheckStatusFXV(serialConnectionArry);
 				// Places serialConnectionArry in user bits 0 to 15 and shifts the grid's user bits
 				// up by 16, the reverse of ConvertUserConnToSerialForCPUFXV. Through ref, it
 				// replaces userConnectionArry with a new array.
@@ -1403,6 +1419,14 @@ namespace Mileria.GXW3.Dialog.Parameter.RemotePassword.Managed
 
 		}
 
+
+		private void GetSerialGridCheckStatusFXV(uint[] serialConnection)
+		{
+			for (int i = 0; i < serialConnection.Length; i++)
+			{
+				serialConnection[i] = (serialGrid.GetCellCheck((i + 1), ColSerialConnection) == CheckEnum.Checked) ? 1u : 0u;
+			}
+		}
 
 		//接続台数監視外のユーザー接続をシステム接続へ移す
 		private void ConvertUserConnToSysConnForCPU(ref uint[] userConnection, ref uint[] sysConnection)
@@ -1616,6 +1640,7 @@ namespace Mileria.GXW3.Dialog.Parameter.RemotePassword.Managed
 			// systemConnectionValue is replaced by m_systemConnection here as well, so hidden bits
 			// are counted.
 			GetGridCheckStatusFXV(ref userConnectionValue, ref systemConnectionValue);
+			GetSerialGridCheckStatusFXV(serialConnectionValue);
 
 			// ethernet接続数
 			for (int i = 0; i < userConnectionValue.Length; i++)
