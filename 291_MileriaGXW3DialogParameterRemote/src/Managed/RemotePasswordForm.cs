@@ -2343,7 +2343,10 @@ namespace Mileria.GXW3.Dialog.Parameter.RemotePassword.Managed
 			SetGridDataToParameterDataSettings();
 
 			// Set Data to IPC
-			SetParameterData();
+			if (!SetParameterData())
+			{
+				return;
+			}
 
 			// Close form
 			Close();
@@ -2426,7 +2429,10 @@ namespace Mileria.GXW3.Dialog.Parameter.RemotePassword.Managed
 			SetGridDataToParameterDataSettingsFXV();
 
 			// Set Data to IPC
-			SetParameterData();
+			if (!SetParameterData())
+			{
+				return;
+			}
 
 			// Close form
 			Close();
