@@ -100,7 +100,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SafetyModeChange.Managed
 		/// <returns></returns>
 		public DialogResult ShowSelectDialog(GXW3StringID id, MessageBoxButtons buttons = MessageBoxButtons.YesNo, MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1)
 		{
-			return ShowSelectDialog(GetString(id), MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button2);
+			return ShowSelectDialog(GetString(id), buttons, defaultButton);
 		}
 
 		/// <summary>
