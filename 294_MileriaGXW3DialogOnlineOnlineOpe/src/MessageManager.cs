@@ -202,7 +202,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SafetyUnitOperation.Managed
             else
             {
 				// SIL3ユニットかどうか
-				if (true == bIsSIL3)
+				if ((true == bIsSIL3) && m_SIL3ProgressStringID.ContainsKey(command))
 				{
                     // The first string is used as a format string with the second string as its
                     // argument. Only the title depends on SIL3.
