@@ -53,5 +53,18 @@ namespace OnlineDialogs.Tests
                 }
             }
         }
+
+        [Fact]
+        public void ASil3UnitsDisableProgressTakesTheSharedTitle()
+        {
+            // The SIL3 titles have no entry for disabling; the progress window falls back to the
+            // shared one.
+            SuiteRegistry.Ensure();
+            string title = null, text = null, sil3Title = null, sil3Text = null;
+            MessageManager.Instance.GetProgressTitleString(CommandType.Invalid, ref title, ref text, false);
+            MessageManager.Instance.GetProgressTitleString(CommandType.Invalid, ref sil3Title, ref sil3Text, true);
+            Assert.Equal(title, sil3Title);
+            Assert.Equal(text, sil3Text);
+        }
     }
 }
