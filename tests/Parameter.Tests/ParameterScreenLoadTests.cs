@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Mileria.GXW3.Dialog.Parameter.MemoryCard.Managed;
@@ -7,8 +8,10 @@ using Mileria.GXW3.Dialog.Parameter.RemotePassword.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.Entity.Managed.Framework;
+using Mileria.GXW3.HardwareInfo.Managed;
 using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.HardwareInfo.Native;
+using Mileria.GXW3.ServiceBus.Managed;
 using Mileria.GXW3.Utility.Managed.Parameter;
 using Xunit;
 using Db = Mileria.GXW3.Entity.Native.Database;
@@ -139,6 +142,48 @@ namespace Parameter.Tests
                 Assert.Equal("", grid[4, 1]);
                 Assert.Contains("|Ethernet unit", grid.Cols[1].ComboList);
                 dialog.Dispose();
+            }
+        }
+
+        // On a model with serial remote password settings (support 11950), the detail dialog of a
+        // CPU shows the serial ports from user bits 0 to 3 and writes them back there, with the
+        // user connections from bit 16 on.
+        [Fact]
+        public void Remote_password_detail_dialog_keeps_a_CPUs_serial_ports()
+        {
+            const BindingFlags F = BindingFlags.NonPublic | BindingFlags.Instance;
+            IHWInfoProvider hwInfo;
+            Assert.True(new ServiceProvider().ProvideService(out hwInfo));
+            object cpu = hwInfo.GetType().GetMethod("ProjectCpu", F).Invoke(hwInfo, null);
+            var support = (Dictionary<ulong, int>)cpu.GetType().GetField("Support", F).GetValue(cpu);
+            ulong serialRemotePassword = (1UL << 32) | 11950;
+            support[serialRemotePassword] = 1;
+            try
+            {
+                var unit = new DetailRemotePasswordForm.ST_UNIT_PRAM
+                {
+                    paramInfo = new DetailRemotePasswordForm.ST_PARAM_INFO
+                    {
+                        // Serial ports 1 and 3; user connections 1 and 2.
+                        paramConnectionNo = new List<uint> { 0x5, 0x3, 0, 0, 0, 0, 0, 0 },
+                        SystemConnection = new List<uint> { 0, 0 },
+                    },
+                };
+                using (var form = new DetailRemotePasswordForm())
+                {
+                    form.SetParameterFXV(unit, 16, 0);
+                    var serial = ToolDialogHost.Field<C1FlexGrid>(form, "serialGrid");
+                    Assert.Equal(CheckEnum.Checked, serial.GetCellCheck(1, 0));
+                    Assert.Equal(CheckEnum.Unchecked, serial.GetCellCheck(2, 0));
+                    Assert.Equal(CheckEnum.Checked, serial.GetCellCheck(3, 0));
+                    form.GetParameterFXV(ref unit);
+                }
+                Assert.Equal(0x5u, unit.paramInfo.paramConnectionNo[0]);
+                Assert.Equal(0x3u, unit.paramInfo.paramConnectionNo[1]);
+            }
+            finally
+            {
+                support.Remove(serialRemotePassword);
             }
         }
     }
