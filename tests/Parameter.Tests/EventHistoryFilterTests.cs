@@ -70,5 +70,53 @@ namespace Parameter.Tests
                 Assert.Equal(0x3u, first.XYNo);
             }
         }
+
+        // Event codes are typed in hex; undoing an edit of a range's start code puts back the
+        // code it replaced, shown in hex as before.
+        [Fact]
+        public void Undoing_a_start_event_code_edit_restores_the_previous_code()
+        {
+            const uint node = 0x3D00, validityNode = 0x3D01;
+            ParameterDataEngine.Put(null, "GetWndInfo_EventFilterSetting", new ST_PARAM_WNDINFO_EVENTFILTERSETTING_ITEM
+            {
+                dwNodeID = node, dwParentNodeID = validityNode, dwEventHistoryFilterMaxNum = 4,
+                dwEventCodeMin = 0, dwEventCodeMax = 0xFFFF,
+            });
+            using (var provider = new EntityProvider())
+            {
+                var project = provider.CreateRoot("", Path.GetTempPath(), "Project");
+                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption, "CommonOption", project);
+                var element = (IElement)provider.CreateElement(Types.ParameterInfo, "Parameter", project);
+                Db.SetValue(Db.Get(element.Id), "UnitName", "R16CPU");
+                Db.SetValue(Db.Get(element.Id), "OpenCpuInfo", new ST_PARAM_CPU_INFO(2));
+                var parameter = (IParameterInfo)element;
+                var validity = new CGCParam_IntermediateParam_Bool();
+                validity.SetCondition(false);
+                parameter.SetParameterData(validityNode, validity);
+                var stored = new CGCParam_IntermediateParam_EventHistoryFilterSetting();
+                var row = new ST_PARAM_EVENTHISTORYFILTER_SETTING { XYNo = 4095, StartEventCode = 0x20, EndEventCode = 0x30 };
+                for (int i = 0; i < 32; i++)
+                {
+                    row.ExcludeEventCodes.Add(-1);
+                }
+                stored.AddData(row);
+                parameter.SetParameterData(node, stored);
+
+                using (var editor = new EventHistoryFilterSettingControl(EventTransfer.Instance))
+                {
+                    Assert.True(editor.InitializeControl(element.Id, "", 1, 1));
+                    var grid = (C1.Win.C1FlexGrid.C1FlexGrid)editor.Controls.Find("FlexGrid", true)[0];
+                    Assert.Equal("20", grid.GetDataDisplay(1, 4));
+                    var info = ToolDialogHost.Field<EventHistoryFilterController>(editor, "m_ItemController").ItemInfo;
+
+                    var operation = new OperationData();
+                    operation.Add(info.SetValue(1, 4, "10"));
+                    Assert.Equal(0x10, info.GetAllValue()[0].StartEventCode);
+                    editor.RestoreEditOperation(operation);
+                    Assert.Equal(0x20, info.GetAllValue()[0].StartEventCode);
+                    Assert.Equal("20", grid.GetDataDisplay(1, 4));
+                }
+            }
+        }
     }
 }
