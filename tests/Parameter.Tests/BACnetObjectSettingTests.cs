@@ -117,6 +117,32 @@ namespace Parameter.Tests
             });
         }
 
+        // The relinquish default is shown with a '.' decimal point whatever the user's culture,
+        // and registering reads it back the same way, also where ',' is the decimal separator.
+        [Fact]
+        public void The_relinquish_default_registers_unchanged_under_a_comma_decimal_culture()
+        {
+            WithEditor((editor, controller, parameter) =>
+            {
+                var saved = System.Threading.Thread.CurrentThread.CurrentCulture;
+                try
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                    Assert.True(editor.RegistEditValue(new CheckerAccessor()));
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = saved;
+                }
+
+                var written = new CGCParam_IntermediateParam_BACnetObjectSetting();
+                Assert.Equal(0u, parameter.GetParameterData(NID.ENET_BACnet_AnalogOutputObjectSetting, written));
+                ST_PARAM_BACNET_OBJECT_SETTING row = null;
+                written.GetBACnetObjectSettingListAt(0, ref row);
+                Assert.Equal(2.5f, row.stAnalogObjectSetting.fRelinquishDefault);
+            });
+        }
+
         // The typed value checks: a relinquish default too small for a normal real number and a
         // word cell's letters are refused (13: out of range), a real number is taken in its fixed
         // form; an analog object's units left empty are refused (10: a required entry left empty).
