@@ -34,5 +34,22 @@ namespace Parameter.Tests
             }
             Assert.Equal(new[] { "RWr", "32", "00100", "0011F" }, shown);
         }
+
+        // A stored row whose link device the unit's window information does not list (an unused
+        // row) reads with an empty device name.
+        [Fact]
+        public void Row_with_an_unlisted_link_device_reads_with_an_empty_name()
+        {
+            var wndInfo = new ST_PARAM_WNDINFO_LINKREFRESH();
+            wndInfo.Clear();
+            wndInfo.stDevInfo.Add(new ST_PARAM_WNDINFO_DEVINFO { szDevName = "RWr", dwDevCode = 0x24, wRadix = 16 });
+            var row = new NetLinkRefreshItemInfo(0, EventTransfer.Instance) { WndInfo = wndInfo, SettingType = 2 };
+
+            Assert.True(row.InitializeItem(new ST_PARAM_LINKREFLESH_SETTING(), 1));
+
+            string text = null;
+            row.GetValueString(ref text, 1);
+            Assert.Equal("", text);
+        }
     }
 }
