@@ -70,5 +70,45 @@ namespace Parameter.Tests
                 }
             }
         }
+
+        // A start address typed into a row without a range makes the editor report its data as
+        // changed (1) rather than default (0), for the parameter tree's colour.
+        [Fact]
+        public void Typed_start_address_marks_the_data_changed()
+        {
+            ParameterDataEngine.Put(null, "GetWndInfo_IPFilter", new ST_PARAM_WNDINFO_IPFILTER_ITEM
+            {
+                dwNodeID = new uint[] { 0x4A10, 0x4A11 },
+                dwParentNodeID = 0x4A12,
+                dwIpAddressMin = 0x01000001,
+                dwIpAddressMax = 0xDFFFFFFE,
+            }, "NetUnit");
+            using (var provider = new EntityProvider())
+            {
+                var project = provider.CreateRoot("", Path.GetTempPath(), "Project");
+                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption, "CommonOption", project);
+                var element = (IElement)provider.CreateElement(Types.ParameterInfo, "Parameter", project);
+                Db.SetValue(Db.Get(element.Id), "UnitName", "NetUnit");
+                Db.SetValue(Db.Get(element.Id), "ModuleKindStr", "NetUnit");
+                Db.SetValue(Db.Get(element.Id), "OpenCpuInfo", new ST_PARAM_CPU_INFO(2));
+                var parameter = (IParameterInfo)element;
+                var flag = new CGCParam_IntermediateParam_Bool();
+                flag.SetCondition(true);
+                parameter.SetParameterData(0x4A11, flag);
+                parameter.SetParameterData(0x4A12, flag);
+                parameter.SetParameterData(0x4A10, new CGCParam_IntermediateParam_IPFilterSetting());
+
+                using (var editor = new NetEIPFilterControl(EventTransfer.Instance))
+                {
+                    Assert.True(editor.InitializeControl(element.Id, "", 1, 1), "initialize");
+                    var controller = ToolDialogHost.Field<NetEIPFilterController>(editor, "m_ItemController");
+                    Assert.Equal(0, editor.CheckDataStatus());
+
+                    controller.ItemInfo.SetValue(1, 2, IPAddress.Parse("192.168.3.40"));
+
+                    Assert.Equal(1, editor.CheckDataStatus());
+                }
+            }
+        }
     }
 }
