@@ -72,5 +72,40 @@ namespace Parameter.Tests
                 Assert.Equal(new uint[] { 0, 7 }, new[] { invalid, valid });
             }
         }
+
+        // A decimal item shows the stored value divided by its unit; a typed 0.29 with unit 100
+        // and two decimals is stored as 29, the nearest step, not one step lower.
+        [Fact]
+        public void A_typed_decimal_value_is_stored_as_its_nearest_unit_step()
+        {
+            const uint node = 0x7A03;
+            using (var provider = new EntityProvider())
+            {
+                var project = provider.CreateRoot("", Path.GetTempPath(), "Project");
+                var element = (IElement)provider.CreateElement(Types.ParameterInfo, "Parameter", project);
+                Db.SetValue(Db.Get(element.Id), "UnitName", "CPU");
+                Db.SetValue(Db.Get(element.Id), "OpenCpuInfo", new ST_PARAM_CPU_INFO(2));
+                var parameter = (IParameterInfo)element;
+                var value = new CGCParam_IntermediateParam_Integer();
+                value.SetInteger(0);
+                parameter.SetParameterData(node, value);
+
+                var info = ParameterChannelItemInfo.CreateItemInfo(new ST_PARAM_WNDINFO_CHANNEL_ITEM
+                {
+                    dwItemID = 1, dwNodeID = node, wItemType = TYPE.ITEM_TYPE_INTEGER, szDefaultValue = "0", dbItemUnit = 100, wItemDecPlace = 2,
+                    szUnitKind = "", szItemName = "", szDescription = "", szElementName = "", szItemUnitStr = "",
+                    stItemComboInfo = new List<ST_PARAM_WNDINFO_COMBO>(), dwDescriptionRefItemIDList = new List<uint>(), szDescriptionInputTypeList = new List<string>(),
+                }, element.Id, null, EventTransfer.Instance);
+                Assert.NotNull(info);
+                info.SetValueString("0.29");
+                Assert.True(info.RegistEditValue());
+
+                int stored = -1;
+                var read = new CGCParam_IntermediateParam_Integer();
+                parameter.GetParameterData(node, read);
+                read.GetInteger(ref stored);
+                Assert.Equal(29, stored);
+            }
+        }
     }
 }
