@@ -84,6 +84,20 @@ namespace Parameter.Tests
             }
         }
 
+        // A stored relay station code of 125 shows as 0; changing it records 0 as the text
+        // before, so undoing the change stores 125 again rather than an unset code.
+        [Fact]
+        public void Undoing_a_change_of_a_station_code_shown_as_0_stores_125_again()
+        {
+            var info = new RoutingItemInfo();
+            info.EditValueList.Add(new ST_PARAM_ROUTINGSETTING { dwRelayNetworkNo = 2, dwRelayStationNo = 125, dwTransferNetworkNo = 5 });
+
+            EdittingData edit = info.SetValueString(2, 2, "7");
+            info.SetValueString(edit.Row, edit.Col, edit.GetPasteString(true));
+
+            Assert.Equal(125u, info.EditValueList[0].dwRelayStationNo);
+        }
+
         // The values show as hexadecimal; one typed in lower case registers as its hexadecimal
         // value and an empty one as 0.
         [Fact]
