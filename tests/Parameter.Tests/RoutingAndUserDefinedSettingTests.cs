@@ -84,6 +84,37 @@ namespace Parameter.Tests
             }
         }
 
+        // A channel grid's link item hands registering to the sub-editor it holds, so the
+        // routing records edited there are written.
+        [Fact]
+        public void A_channel_link_item_registers_the_records_of_its_routing_editor()
+        {
+            const uint node = 0x3E01;
+            ParameterDataEngine.Put(null, "GetWndInfo_Routing", new ST_PARAM_WNDINFO_ROUTING_ITEM { dwNodeID = node, dwRecordCount = 4, szDescriptionNo = "" });
+            using (var provider = new EntityProvider())
+            {
+                var parameter = CreateParameterElement(provider);
+                parameter.SetParameterData(node, new CGCParam_IntermediateParam_RoutingSetting());
+                var editor = CreateEditor("RoutingControl");
+                using ((System.IDisposable)editor)
+                {
+                    Assert.True(editor.InitializeControl(((IElement)parameter).Id, "", 1, 1), "initialize");
+                    editor.RestoreEditOperation(Redo(
+                        new EdittingData { Row = 2, Col = 1, AfterString = "3" },
+                        new EdittingData { Row = 2, Col = 2, AfterString = "4" },
+                        new EdittingData { Row = 2, Col = 4, AfterString = "6" }));
+                    var link = new ParameterChannelItemInfoLink(EventTransfer.Instance) { LinkEditor = (System.Windows.Forms.UserControl)editor };
+                    link.SetCheckerAccessor(new CheckerAccessor());
+                    Assert.True(link.RegistEditValue());
+                }
+                var written = new CGCParam_IntermediateParam_RoutingSetting();
+                Assert.Equal(0u, parameter.GetParameterData(node, written));
+                uint count = 0;
+                written.GetListSize(ref count);
+                Assert.Equal(1u, count);
+            }
+        }
+
         // A stored relay station code of 125 shows as 0; changing it records 0 as the text
         // before, so undoing the change stores 125 again rather than an unset code.
         [Fact]
