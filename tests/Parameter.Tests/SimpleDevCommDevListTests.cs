@@ -83,6 +83,50 @@ namespace Parameter.Tests
             }
         }
 
+        // The external device editor stores only the settings in use, so a valid setting 2
+        // without a setting 1 is the list's only entry; its devices are listed all the same.
+        [Fact]
+        public void Setting_stored_after_an_unused_number_is_listed()
+        {
+            var device = new ST_PARAM_SIM_DEV_COMM_EXTERNAL_DEVICE { wSettingNumber = 2, bValidity = true };
+            device.stProtocolArray.Add(SendProtocol(1, 100, 2));    // D100
+
+            using (var provider = new EntityProvider())
+            {
+                var project = provider.CreateRoot("", Path.GetTempPath(), "Project");
+                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption, "CommonOption", project);
+                var element = (IElement)provider.CreateElement(Types.ParameterMELSECNETUnitInfo, "Port1", project);
+                Db.SetValue(Db.Get(element.Id), "UnitName", "EtherUnit");
+                Db.SetValue(Db.Get(element.Id), "ModuleKindStr", "EtherUnit");
+                Db.SetValue(Db.Get(element.Id), "OpenCpuInfo", new ST_PARAM_CPU_INFO(2));
+                Db.SetValue(Db.Get(element.Id), "PortNo", (byte)1);
+                var parameter = (IParameterInfo)element;
+                var flag = new CGCParam_IntermediateParam_Bool();
+                flag.SetCondition(true);
+                parameter.SetParameterData(NID.ENET_SimpleDevComm_Availability, flag);
+                var settings = new CGCParam_IntermediateParam_SimpleDevComm();
+                settings.AddData(device);
+                parameter.SetParameterData(NID.ENET_SimpleDevComm_SettingLink, settings);
+
+                var info = new ST_PARTSEDITOR_INFO
+                {
+                    szDllName = "\\WorkWindowPlugin\\ParameterCommon\\Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.dll",
+                    szClassName = "Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.SimpleDevCommDevListController",
+                };
+                var editor = (SimpleDevCommDevListController)CommonFunction.CreatePartsEditorObject(info, EventTransfer.Instance);
+                using (editor)
+                {
+                    Assert.True(editor.InitializeControl(element.Id, "", 1, 1), "initialize");
+                    var grid = ToolDialogHost.Field<C1FlexGridEx>(editor, "FlexGrid");
+                    ToolDialogHost.Field<Button>(editor, "button_Updata").PerformClick();
+                    var protocols = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed)
+                        .Where(r => Convert.ToString(grid[r, 8 /* element No. */]) != "")
+                        .Select(r => Convert.ToString(grid[r, 4 /* protocol No. */]));
+                    Assert.Equal(new[] { "1" }, protocols);
+                }
+            }
+        }
+
         /// <summary>A send-only protocol whose send packet writes byteLength bytes from D(no).</summary>
         private static ST_PARAM_SIM_DEV_COMM_PROTOCOL SendProtocol(ushort protocolNo, uint no, ushort byteLength)
         {
