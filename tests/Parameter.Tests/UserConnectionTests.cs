@@ -74,5 +74,54 @@ namespace Parameter.Tests
                 Assert.Equal("", grid.GetDataDisplay(3, 3));
             }
         }
+
+        // Restoring the defaults, undoing and redoing it registers every slot's default (0)
+        // again, not the values from before the restore.
+        [Fact]
+        public void Redone_default_restore_registers_the_defaults()
+        {
+            ParameterDataEngine.Put(null, "GetWndInfo_UserConnect", new ST_PARAM_WNDINFO_USERCONNECT
+            {
+                dwNodeID = NID.ENET_UserConnList, dwRegistMaxCount = 3,
+                stSwitchingRequest = new List<ST_PARAM_WNDINFO_COMBO>(),
+                stCommunicateStep = new List<ST_PARAM_WNDINFO_COMBO>(),
+                stProtocolType = new List<ST_PARAM_WNDINFO_COMBO>(),
+                stFixedBuffSendReceive = new List<ST_PARAM_WNDINFO_COMBO>(),
+                stConfirmExist = new List<ST_PARAM_WNDINFO_COMBO>(),
+            }, "");
+            using (var provider = new EntityProvider())
+            using (var editor = new UserConnectionControl(EventTransfer.Instance))
+            {
+                var project = provider.CreateRoot("", Path.GetTempPath(), "Project");
+                var element = (IElement)provider.CreateElement(Types.ParameterInfo, "Parameter", project);
+                Db.SetValue(Db.Get(element.Id), "UnitName", "R16CPU");
+                Db.SetValue(Db.Get(element.Id), "OpenCpuInfo", new ST_PARAM_CPU_INFO(2));
+                var parameter = (IParameterInfo)element;
+                var slots = new CGCParam_IntermediateParam_UIntegerList();
+                foreach (uint value in new uint[] { 0, 1, 0 })
+                {
+                    slots.AddData(value);
+                }
+                parameter.SetParameterData(NID.ENET_UserConnList, slots);
+                parameter.SetParameterData(NID.ENET_ConnectionSetting, new CGCParam_IntermediateParam_ConnectionSetting());
+                Assert.True(editor.InitializeControl(element.Id, "", 1, 1));
+
+                var operation = new OperationData();
+                Assert.True(editor.RestoreDefaultValue(ref operation));
+                editor.RestoreEditOperation(operation);
+                operation.IsUndo = false;
+                editor.RestoreEditOperation(operation);
+                Assert.True(editor.RegistEditValue(null));
+
+                var written = new CGCParam_IntermediateParam_UIntegerList();
+                parameter.GetParameterData(NID.ENET_UserConnList, written);
+                var values = new uint[3];
+                for (uint i = 0; i < 3; i++)
+                {
+                    written.GetAtData(i, ref values[i]);
+                }
+                Assert.Equal(new uint[] { 0, 0, 0 }, values);
+            }
+        }
     }
 }
