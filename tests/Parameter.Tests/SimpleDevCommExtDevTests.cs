@@ -102,6 +102,73 @@ namespace Parameter.Tests
             }
         }
 
+        // With the addresses shown in hex, a row set again from a stored setting (as pasting rows
+        // does) still gives back the stored address for the entity.
+        [Fact]
+        public void Row_set_again_while_addresses_show_in_hex_keeps_its_address()
+        {
+            var wndInfo = new ST_PARAM_WNDINFO_SIMPLE_DEV_COMM();
+            wndInfo.Clear();
+            wndInfo.dwNodeID = NID.ENET_SimpleDevComm_SettingLink;
+            wndInfo.dwRegistMaxNormal = 4;
+            wndInfo.dwRegistMaxExpansionOne = 8;
+            wndInfo.stLatencyTimeRange.Add(new ST_PARAM_WNDINFO_SIMPLE_DEV_COMM_RANGE { dwMinValue = 0, dwMaxValue = 1000 });
+            wndInfo.stIPAddressRange.Add(new ST_PARAM_WNDINFO_SIMPLE_DEV_COMM_RANGE { dwMinValue = 1, dwMaxValue = 0xDFFFFFFE });
+            wndInfo.stLocalPortNoRange.Add(new ST_PARAM_WNDINFO_SIMPLE_DEV_COMM_RANGE { dwMinValue = 1025, dwMaxValue = 4999 });
+            wndInfo.stRemotePortNoRange.Add(new ST_PARAM_WNDINFO_SIMPLE_DEV_COMM_RANGE { dwMinValue = 1, dwMaxValue = 65534 });
+            wndInfo.stSettingMethodCombo.Add(new ST_PARAM_WNDINFO_COMBO { szItemName = "Direct", dwItemID = 0 });
+            wndInfo.stTransportProtocolCombo.Add(new ST_PARAM_WNDINFO_COMBO { szItemName = "TCP", dwItemID = 0 });
+            ParameterDataEngine.Put(null, "GetWndInfo_SimpleDevComm", wndInfo, "EtherUnit");
+
+            using (var provider = new EntityProvider())
+            {
+                var project = provider.CreateRoot("", Path.GetTempPath(), "Project");
+                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption, "CommonOption", project);
+                var element = (IElement)provider.CreateElement(Types.ParameterMELSECNETUnitInfo, "Port1", project);
+                Db.SetValue(Db.Get(element.Id), "UnitName", "EtherUnit");
+                Db.SetValue(Db.Get(element.Id), "ModuleKindStr", "EtherUnit");
+                Db.SetValue(Db.Get(element.Id), "OpenCpuInfo", new ST_PARAM_CPU_INFO(2));
+                Db.SetValue(Db.Get(element.Id), "PortNo", (byte)1);
+                var parameter = (IParameterInfo)element;
+                var flag = new CGCParam_IntermediateParam_Bool();
+                flag.SetCondition(false);
+                parameter.SetParameterData(NID.ENET_SimpleDevComm_Availability, flag);
+                var resource = new CGCParam_IntermediateParam_UInteger();
+                resource.SetUInteger(0);
+                parameter.SetParameterData(NID.ENET_SimpleDevComm_ResourceSetting, resource);
+                var ownNode = new CGCParam_IntermediateParam_UInteger();
+                ownNode.SetUInteger(0x7F000001);
+                parameter.SetParameterData(NID.ENET_OwnNode_IpAddress, ownNode);
+                parameter.SetParameterData(NID.ENET_SimpleDevComm_SettingLink, new CGCParam_IntermediateParam_SimpleDevComm());
+
+                var info = new ST_PARTSEDITOR_INFO
+                {
+                    szDllName = "\\WorkWindowPlugin\\ParameterCommon\\Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.dll",
+                    szClassName = "Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor.SimpleDevCommExtDevController",
+                };
+                var editor = (SimpleDevCommExtDevController)CommonFunction.CreatePartsEditorObject(info, EventTransfer.Instance);
+                using (editor)
+                {
+                    Assert.True(editor.InitializeControl(element.Id, "", 1, 1), "initialize");
+                    editor.OnInputIPAddrHexType16();
+                    var item = ToolDialogHost.Field<System.Collections.IList>(editor, "m_ItemController")[0];
+                    var device = new ST_PARAM_SIM_DEV_COMM_EXTERNAL_DEVICE
+                    {
+                        wSettingNumber = 1,
+                        bValidity = true,
+                        wIPAddress = new List<ushort> { 192, 168, 3, 10 },
+                        wLocalPortNumber = 2000,
+                        wRemotePortNumber = 3000,
+                    };
+                    Assert.True((bool)item.GetType().GetMethod("InitializeItem").Invoke(item, new object[] { device, 0u }));
+
+                    var args = new object[] { new ST_PARAM_SIM_DEV_COMM_EXTERNAL_DEVICE(), -1 };
+                    Assert.True((bool)item.GetType().GetMethod("CreateEntityData").Invoke(item, args), "converted");
+                    Assert.Equal(new ushort[] { 192, 168, 3, 10 }, ((ST_PARAM_SIM_DEV_COMM_EXTERNAL_DEVICE)args[0]).wIPAddress);
+                }
+            }
+        }
+
         private static int DispRow(object item) => (int)item.GetType().GetProperty("DispRow").GetValue(item);
 
         /// <summary>The row item's input check of a local port number text (0: accepted).</summary>
