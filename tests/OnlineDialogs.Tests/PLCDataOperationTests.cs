@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed;
@@ -115,6 +116,18 @@ namespace OnlineDialogs.Tests
                 return false;
             });
             Assert.True(memoryOperationShown);
+        }
+
+        [Fact]
+        public void MemoryCapacityCalculationShowsKilobytesWithTheirFraction()
+        {
+            // 1536 bytes are one and a half kilobytes.
+            using (var dialog = new MemCapCalcDlg())
+            {
+                Type columns = typeof(MemCapCalcDlg).GetNestedType("ColumnIndex", BindingFlags.NonPublic);
+                MethodInfo sizeText = typeof(MemCapCalcDlg).GetMethod("GetSizeString", BindingFlags.Instance | BindingFlags.NonPublic);
+                Assert.Equal("1.5", sizeText.Invoke(dialog, new object[] { Enum.Parse(columns, "FileSize"), 1536UL, 0u }));
+            }
         }
     }
 }
