@@ -129,5 +129,15 @@ namespace OnlineDialogs.Tests
                 Assert.Equal("1.5", sizeText.Invoke(dialog, new object[] { Enum.Parse(columns, "FileSize"), 1536UL, 0u }));
             }
         }
+
+        [Fact]
+        public void SlaveUnitsSortWhenOneHasNoIpAddress()
+        {
+            // A slave unit whose address is still 0.0.0.0 beside one that shows no address.
+            Type comparer = typeof(SlaveUnitDetailSetting).GetNestedType("GridViewComparer", BindingFlags.NonPublic);
+            object sorter = Activator.CreateInstance(comparer, 0, SortOrder.Ascending, 0);
+            MethodInfo compare = comparer.GetMethod("CompareIPAddress", BindingFlags.Instance | BindingFlags.NonPublic);
+            Assert.True((int)compare.Invoke(sorter, new object[] { "0.0.0.0", "" }) > 0);
+        }
     }
 }
