@@ -23,5 +23,23 @@ namespace Recording.Tests
 			Assert.Equal(64L, binary.Size);
 		}
 
+		/// <summary>After the label list dialog's result is applied, an edit of the device list asks for the total size again.</summary>
+		[Fact]
+		public void DeviceListEditAfterTheDialogMarksTheTotalSizeStale()
+		{
+			EntityDataHolder.Instance.LoadEntityData(new ProjectStandIn());
+			var setting = new DeviceLabelListDesignationSetting();
+			setting.ChangeSetting(new Recording.InterfaceData.DeviceLabelListDesignationSetting
+			{
+				LocalLabelSampledProgramNumbers = new List<ushort>(),
+				DeviceInfosInProgram = new Dictionary<ushort, List<DeviceInfo>>(),
+				DeviceInfosInParameter = new Dictionary<ushort, List<DeviceInfo>>(),
+			});
+			setting.ChangeTotalSize(64);
+
+			setting.DeviceBinaryInfoList.RestoreDefault();
+
+			Assert.True(setting.UpdatingTotalSizeRequired);
+		}
 	}
 }
