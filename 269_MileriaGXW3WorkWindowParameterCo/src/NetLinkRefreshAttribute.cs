@@ -413,8 +413,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             ST_PARAM_WNDINFO_DEVINFO stDevInfo =
                m_stWndInfo.stDevInfo.Find(delegate(ST_PARAM_WNDINFO_DEVINFO info) { return (szDevCode == info.szDevName); });
 
-            // A missing device gives 0 here, which makes the modulo in the CheckInputUnit methods
-            // throw.
+            // A missing device gives 0 here, which the CheckInputUnit methods let pass.
             return stDevInfo.wInputUnit;
         }
 
@@ -619,8 +618,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {
                     int index = m_stWndInfo.stDevInfo.FindIndex(delegate(ST_PARAM_WNDINFO_DEVINFO info) { return (dwDevCode == info.dwDevCode); });
                     // A second entry may share the same device code. When index is -1, the search
-                    // starts at 0 and the indexer in the branches below would throw.
+                    // starts at 0 and finds nothing, so an empty name is returned.
                     int indexExtend = m_stWndInfo.stDevInfo.FindIndex(index + 1, delegate(ST_PARAM_WNDINFO_DEVINFO info) { return (dwDevCode == info.dwDevCode); });
+                    if (-1 == index)
+                    {//該当なし
+                        return "";
+                    }
                     if (-1 != index && -1 == indexExtend)
                     {//一つしかない
                         return m_stWndInfo.stDevInfo[index].szDevName;
@@ -638,6 +641,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 {//L先頭を優先
                     int index = m_stWndInfo.stDevInfo.FindIndex(delegate(ST_PARAM_WNDINFO_DEVINFO info) { return (dwDevCode == info.dwDevCode); });
                     int indexExtend = m_stWndInfo.stDevInfo.FindIndex(index + 1, delegate(ST_PARAM_WNDINFO_DEVINFO info) { return (dwDevCode == info.dwDevCode); });
+                    if (-1 == index)
+                    {//該当なし
+                        return "";
+                    }
                     if (-1 != index&& -1 == indexExtend)
                     {//一つしかない
                         return m_stWndInfo.stDevInfo[index].szDevName;
@@ -924,9 +931,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             uint dwValueUnit = GetInputUnit(szDevCode);
 
             // The column value must be a whole multiple of the unit from the device table. For
-            // example, with unit 16, top number 20 fails and is raised to 32. A unit of zero would
-            // throw on the modulo.
-            if ((dwValue % dwValueUnit) != 0)
+            // example, with unit 16, top number 20 fails and is raised to 32. A unit of zero has
+            // no multiple to check against, so it passes.
+            if (dwValueUnit != 0 && (dwValue % dwValueUnit) != 0)
             {
                 bret = false;
             }
@@ -971,7 +978,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             //入力単位対象の値
             uint dwValueUnit = GetInputUnit(szDevCode);
 
-            if ((dwValue % dwValueUnit) != 0)
+            if (dwValueUnit != 0 && (dwValue % dwValueUnit) != 0)
             {
                 bret = false;
             }
@@ -1018,7 +1025,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             {
                 bret = false;
             }
-            if ((dwValue % dwValueUnit) != 0)
+            if (dwValueUnit != 0 && (dwValue % dwValueUnit) != 0)
             {
                 bret = false;
             }

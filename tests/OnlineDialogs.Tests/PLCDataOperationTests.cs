@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Mileria.GXW3.Controller.Online.Managed.OnlineOperation.PLCDataOperation;
 using Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed;
@@ -115,6 +116,28 @@ namespace OnlineDialogs.Tests
                 return false;
             });
             Assert.True(memoryOperationShown);
+        }
+
+        [Fact]
+        public void MemoryCapacityCalculationShowsKilobytesWithTheirFraction()
+        {
+            // 1536 bytes are one and a half kilobytes.
+            using (var dialog = new MemCapCalcDlg())
+            {
+                Type columns = typeof(MemCapCalcDlg).GetNestedType("ColumnIndex", BindingFlags.NonPublic);
+                MethodInfo sizeText = typeof(MemCapCalcDlg).GetMethod("GetSizeString", BindingFlags.Instance | BindingFlags.NonPublic);
+                Assert.Equal("1.5", sizeText.Invoke(dialog, new object[] { Enum.Parse(columns, "FileSize"), 1536UL, 0u }));
+            }
+        }
+
+        [Fact]
+        public void SlaveUnitsSortWhenOneHasNoIpAddress()
+        {
+            // A slave unit whose address is still 0.0.0.0 beside one that shows no address.
+            Type comparer = typeof(SlaveUnitDetailSetting).GetNestedType("GridViewComparer", BindingFlags.NonPublic);
+            object sorter = Activator.CreateInstance(comparer, 0, SortOrder.Ascending, 0);
+            MethodInfo compare = comparer.GetMethod("CompareIPAddress", BindingFlags.Instance | BindingFlags.NonPublic);
+            Assert.True((int)compare.Invoke(sorter, new object[] { "0.0.0.0", "" }) > 0);
         }
     }
 }

@@ -579,7 +579,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 			var SelectedNode = TreeView_Parameter.SelectedNode;
 			TreeView_Parameter.CollapseAll();
 			// After CollapseAll a selected child is hidden, so the selection moves to its parent.
-			if (SelectedNode.Level != TopLevel) {
+			if (SelectedNode != null && SelectedNode.Level != TopLevel) {
 				SelectedNode = SelectedNode.Parent;	
 			}
 			TreeView_Parameter.SelectedNode = SelectedNode;
@@ -615,12 +615,14 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 
 						ChildInstance.ImageIndex = 0;
 						ChildInstance.SelectedImageIndex = 0;
+						ChildInstance.Tag = stGroupInfo.wGroupID;
 						ParentInstance.Nodes.Add(ChildInstance);
 					}
 					else {
-						// Nodes built here get no Tag, whereas DisplayParameterGroup stores the
-						// group ID in Tag, which ChangeGroupIDToGroupIndex reads.
+						// As in DisplayParameterGroup, the group ID is stored in Tag, which
+						// ChangeGroupIDToGroupIndex reads.
 						ParentInstance = new TreeNode();
+						ParentInstance.Tag = stGroupInfo.wGroupID;
 						ParentInstance.Text = stGroupInfo.strCategoryLabel;
 						ParentInstance.ImageIndex = stGroupInfo.iIconImageIndex;
 						ParentInstance.SelectedImageIndex = stGroupInfo.iIconImageIndex;
@@ -878,11 +880,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
 			wName = TreeView_Parameter.SelectedNode.Text;
 
 			if (TreeView_Parameter.SelectedNode.Parent != null) {
-				// For a child node, the target group ID is the parent's position plus one, which
-				// assumes group IDs equal 1-based top-level positions. For a top-level node
-				// wTarget stays 0, so the first entry with a matching label is taken whatever its
-				// group.
-				wTarget = TreeView_Parameter.SelectedNode.Parent.Index + GroupIDIdxOffset;
+				// For a child node, the target group ID is the one stored in the parent's Tag. For a
+				// top-level node wTarget stays 0, so the first entry with a matching label is taken
+				// whatever its group.
+				wTarget = Convert.ToInt32(TreeView_Parameter.SelectedNode.Parent.Tag);
 			}
 				
 			foreach (var stInfo in GroupInfo) {
