@@ -617,13 +617,12 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 if (m_bIsRemoteHeadDeviceTransfer)//リモート局ヘッドデバイス間接指定フラグ ONのときだけ通る
                 {
                     int index = m_stWndInfo.stDevInfo.FindIndex(delegate(ST_PARAM_WNDINFO_DEVINFO info) { return (dwDevCode == info.dwDevCode); });
-                    // A second entry may share the same device code. When index is -1, the search
-                    // starts at 0 and finds nothing, so an empty name is returned.
-                    int indexExtend = m_stWndInfo.stDevInfo.FindIndex(index + 1, delegate(ST_PARAM_WNDINFO_DEVINFO info) { return (dwDevCode == info.dwDevCode); });
                     if (-1 == index)
                     {//該当なし
                         return "";
                     }
+                    // A second entry may share the same device code.
+                    int indexExtend = m_stWndInfo.stDevInfo.FindIndex(index + 1, delegate(ST_PARAM_WNDINFO_DEVINFO info) { return (dwDevCode == info.dwDevCode); });
                     if (-1 != index && -1 == indexExtend)
                     {//一つしかない
                         return m_stWndInfo.stDevInfo[index].szDevName;
@@ -640,11 +639,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                 else
                 {//L先頭を優先
                     int index = m_stWndInfo.stDevInfo.FindIndex(delegate(ST_PARAM_WNDINFO_DEVINFO info) { return (dwDevCode == info.dwDevCode); });
-                    int indexExtend = m_stWndInfo.stDevInfo.FindIndex(index + 1, delegate(ST_PARAM_WNDINFO_DEVINFO info) { return (dwDevCode == info.dwDevCode); });
                     if (-1 == index)
                     {//該当なし
                         return "";
                     }
+                    int indexExtend = m_stWndInfo.stDevInfo.FindIndex(index + 1, delegate(ST_PARAM_WNDINFO_DEVINFO info) { return (dwDevCode == info.dwDevCode); });
                     if (-1 != index&& -1 == indexExtend)
                     {//一つしかない
                         return m_stWndInfo.stDevInfo[index].szDevName;

@@ -114,7 +114,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             // Terminate runs before Dispose so the control can finish its own cleanup first.
             if (flag)
             {
-                if (this.m_PartsEditorCtrl is IChannelPartsEditorControl) ((IChannelPartsEditorControl)this.m_PartsEditorCtrl).Terminate();
+                (this.m_PartsEditorCtrl as IChannelPartsEditorControl)?.Terminate();
                 this.m_PartsEditorCtrl.Dispose();
                 this.m_PartsEditorCtrl = null;
                 this.m_GCHandle.Free();
