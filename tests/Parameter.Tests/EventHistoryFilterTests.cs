@@ -84,12 +84,8 @@ namespace Parameter.Tests
             });
             using (var provider = new EntityProvider())
             {
-                var project = provider.CreateRoot("", Path.GetTempPath(), "Project");
-                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption, "CommonOption", project);
-                var element = (IElement)provider.CreateElement(Types.ParameterInfo, "Parameter", project);
-                Db.SetValue(Db.Get(element.Id), "UnitName", "R16CPU");
-                Db.SetValue(Db.Get(element.Id), "OpenCpuInfo", new ST_PARAM_CPU_INFO(2));
-                var parameter = (IParameterInfo)element;
+                var parameter = ParameterScreenLoadTests.CreateParameterElement(provider, "R16CPU", new ST_PARAM_CPU_INFO(2));
+                var element = (IElement)parameter;
                 var validity = new CGCParam_IntermediateParam_Bool();
                 validity.SetCondition(false);
                 parameter.SetParameterData(validityNode, validity);

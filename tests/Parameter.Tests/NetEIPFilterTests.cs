@@ -85,13 +85,9 @@ namespace Parameter.Tests
             }, "NetUnit");
             using (var provider = new EntityProvider())
             {
-                var project = provider.CreateRoot("", Path.GetTempPath(), "Project");
-                provider.CreateElement(Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.Types.CommonOption, "CommonOption", project);
-                var element = (IElement)provider.CreateElement(Types.ParameterInfo, "Parameter", project);
-                Db.SetValue(Db.Get(element.Id), "UnitName", "NetUnit");
+                var parameter = ParameterScreenLoadTests.CreateParameterElement(provider, "NetUnit", new ST_PARAM_CPU_INFO(2));
+                var element = (IElement)parameter;
                 Db.SetValue(Db.Get(element.Id), "ModuleKindStr", "NetUnit");
-                Db.SetValue(Db.Get(element.Id), "OpenCpuInfo", new ST_PARAM_CPU_INFO(2));
-                var parameter = (IParameterInfo)element;
                 var flag = new CGCParam_IntermediateParam_Bool();
                 flag.SetCondition(true);
                 parameter.SetParameterData(0x4A11, flag);

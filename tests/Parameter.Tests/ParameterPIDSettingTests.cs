@@ -81,11 +81,8 @@ namespace Parameter.Tests
             const uint node = 0x7A03;
             using (var provider = new EntityProvider())
             {
-                var project = provider.CreateRoot("", Path.GetTempPath(), "Project");
-                var element = (IElement)provider.CreateElement(Types.ParameterInfo, "Parameter", project);
-                Db.SetValue(Db.Get(element.Id), "UnitName", "CPU");
-                Db.SetValue(Db.Get(element.Id), "OpenCpuInfo", new ST_PARAM_CPU_INFO(2));
-                var parameter = (IParameterInfo)element;
+                var parameter = ParameterScreenLoadTests.CreateParameterElement(provider, "CPU", new ST_PARAM_CPU_INFO(2));
+                var element = (IElement)parameter;
                 var value = new CGCParam_IntermediateParam_Integer();
                 value.SetInteger(0);
                 parameter.SetParameterData(node, value);

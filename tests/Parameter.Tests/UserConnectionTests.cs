@@ -92,11 +92,8 @@ namespace Parameter.Tests
             using (var provider = new EntityProvider())
             using (var editor = new UserConnectionControl(EventTransfer.Instance))
             {
-                var project = provider.CreateRoot("", Path.GetTempPath(), "Project");
-                var element = (IElement)provider.CreateElement(Types.ParameterInfo, "Parameter", project);
-                Db.SetValue(Db.Get(element.Id), "UnitName", "R16CPU");
-                Db.SetValue(Db.Get(element.Id), "OpenCpuInfo", new ST_PARAM_CPU_INFO(2));
-                var parameter = (IParameterInfo)element;
+                var parameter = ParameterScreenLoadTests.CreateParameterElement(provider, "R16CPU", new ST_PARAM_CPU_INFO(2));
+                var element = (IElement)parameter;
                 var slots = new CGCParam_IntermediateParam_UIntegerList();
                 foreach (uint value in new uint[] { 0, 1, 0 })
                 {
