@@ -46,8 +46,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SafetyUnitOperation.Managed
         Dictionary<UInt32, UnitItemData> m_UnitInfo = new Dictionary<UInt32, UnitItemData>();
         /// <summary>
         /// Keyed by unit name, head I/O divided by 0x10, base number and slot number, so the lookup
-        /// tuple built from a module must use the same scaling. It is never cleared, so calling
-        /// Initialize twice in SIL3 mode makes Add throw on a repeated key.
+        /// tuple built from a module must use the same scaling. It is cleared at each Initialize,
+        /// so CRCs from an earlier load do not remain.
         /// </summary>
         Dictionary<Tuple<string,UInt32,UInt32,UInt32>, string> m_SafetyIOUnitCRC = new Dictionary<Tuple<string,UInt32,UInt32,UInt32>, string>();
 
@@ -64,6 +64,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SafetyUnitOperation.Managed
             // Clearing first means an empty project or early return leaves no units from a
             // previous call.
             m_UnitInfo.Clear();
+            m_SafetyIOUnitCRC.Clear();
             m_bIsSIL3 = bIsSIL3;
 
             if (!m_bIsSIL3)
