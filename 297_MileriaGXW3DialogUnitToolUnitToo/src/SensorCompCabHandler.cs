@@ -145,10 +145,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
             // offset 0 is compared with GetAdpNo().
             for (uint i = 0; i < maxForCount; i += unitSize)
             {
-                // bufferLen is checked against the record's start only, so a reply shorter than
-                // 128 bytes ends the scan; a reply that ends inside a record would make ToUInt16
-                // throw.
-                if (bufferLen < i) // カバリッジ対応
+                // bufferLen is checked against the record's end, so a reply shorter than
+                // 128 bytes ends the scan before an incomplete record is read.
+                if (bufferLen < i + unitSize) // カバリッジ対応
                 {
                     break;
                 }
