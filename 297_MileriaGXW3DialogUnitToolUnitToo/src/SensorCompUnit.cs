@@ -787,6 +787,11 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
 
         public SENSORCOMP_RESULT_TYPE ExecSensorCompensation(int chNo, int compensationValue)
         {
+            //補正種類を1点に設定
+            if (!SetCompensationKind(chNo, SensorCompUnitDB.COMPRNSATION_KIND.POINT1))
+            {
+                return SENSORCOMP_RESULT_TYPE.ERROR;
+            }
             //誤差補正値をライト
             if (!WriteBufferMemoryData(m_unitDB.Compensation[chNo], compensationValue))
             {
