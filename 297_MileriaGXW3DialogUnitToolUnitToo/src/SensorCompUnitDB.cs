@@ -168,17 +168,17 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
 
         /// <summary>
         /// 設定・操作モード状態フラグ
-        /// 設定値変更要求・設定値バックアップ実行状態フラグ
+        /// エラーフラグ
         /// 設定値変更完了・設定値バックアップ完了フラグ
         /// </summary>
         private readonly ST_SENCEORCOMP_IO_INFO[] SENCEORCOMP_IO_INFO_LIST =
             {
                 // 設定・操作モード状態フラグ
                 new ST_SENCEORCOMP_IO_INFO() {signalType = SIGNAL_TYPE.SIGNAL_X, bitAddr = 1},
-                // 設定値変更要求・設定値バックアップ実行状態フラグ
-                new ST_SENCEORCOMP_IO_INFO() {signalType = SIGNAL_TYPE.SIGNAL_X, bitAddr = 2},
                 // エラーフラグ
                 new ST_SENCEORCOMP_IO_INFO() {signalType = SIGNAL_TYPE.SIGNAL_X, bitAddr = 8},
+                // 設定値バックアップ完了フラグ
+                new ST_SENCEORCOMP_IO_INFO() {signalType = SIGNAL_TYPE.SIGNAL_X, bitAddr = 11},
                 // 設定値変更完了・設定値バックアップ完了フラグ
                 new ST_SENCEORCOMP_IO_INFO() {signalType = SIGNAL_TYPE.SIGNAL_X, bitAddr = 11},
                 // 設定・操作モード切替要求
