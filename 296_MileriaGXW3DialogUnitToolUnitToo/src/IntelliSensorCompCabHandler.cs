@@ -398,8 +398,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
                 }
 
                 // Once retrying stops, only the errors listed in CheckMonCondError count as
-                // failures. Any other code is returned as success, with whatever gMarray holds.
-                if (false == isRetry && false == CheckMonCondError(lastError))
+                // success, with whatever gMarray holds. Any other code is returned as a failure.
+                if (false == isRetry && true == CheckMonCondError(lastError))
                 {
                     isRes = true;
                 }
@@ -419,8 +419,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
         }
 
         /// <summary>
-        /// Returns true for the error codes that ReadRandomDeviceData treats as real communication
-        /// or condition failures.
+        /// Returns true for the communication or condition error codes that ReadRandomDeviceData
+        /// tolerates as success.
         /// </summary>
         public bool CheckMonCondError(ulong dwDNaviError)
         {

@@ -527,7 +527,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
             }
 
             // 取得に失敗した場合、エラーのチェック.
-            if (!bRet && !CheckMonCondError(retVal))
+            if (!bRet && CheckMonCondError(retVal))
             {
                 bRet = true;
             }
