@@ -295,10 +295,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
                 }
 			}
 
-            // Any failure code not listed in CheckMonCondError is treated as success, and the
-            // zero-filled word buffer is handed back as the read values. This includes giving up
-            // after repeated not-open errors.
-            if (!bResult && !CheckMonCondError(nRecvError))
+            // Only the failure codes listed in CheckMonCondError count as success. Any other
+            // code, including giving up after repeated not-open errors, is reported as a failure.
+            if (!bResult && CheckMonCondError(nRecvError))
             {
                 bResult = true;
             }
@@ -314,8 +313,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
         }
 
         /// <summary>
-        /// Returns true for communication or condition failures. These failures make
-        /// ReadRandomDeviceData report an error and show the message.
+        /// Returns true for communication or condition errors that occur while monitoring.
+        /// ReadRandomDeviceData tolerates these and reports success.
         /// </summary>
         public bool CheckMonCondError(ulong dwDNaviError)
         {
