@@ -191,6 +191,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
         /// <returns>true:半角英数字/半角記号 false:半角英数字/半角記号以外</returns>
         public bool IsHalfCharNumberWithSymbolEx(string data)
         {
+            // 前後の半角空白取り消し
+            data = data.Trim(' ');
+
             // 半角英数字/半角記号の完全一致の文字列パターンを表したRegexオブジェクト
             Regex regex = new Regex("^[a-zA-Z0-9!\"#$%&'()\\*\\+\\-\\./:;<=>?@\\[\\\\\\]^`_{}~]+$");
 
