@@ -564,10 +564,12 @@ namespace Mileria.GXW3.Dialog.Share.Managed.ShareDialog
 
             // Reading Handle makes sure the window handle exists. Invoke needs that handle to
             // marshal disposeGrid onto the thread that owns the form.
-            this.Handle.ToInt32();
-            // The grid is torn down through Invoke so that it is disposed on the UI thread, even
-            // when Dispose runs from the finalizer.
-            Invoke(new gridDisposingDelegate(disposeGrid));
+            if (disposing && !IsDisposed)
+            {
+                this.Handle.ToInt32();
+                // The grid is torn down through Invoke so that it is disposed on the UI thread.
+                Invoke(new gridDisposingDelegate(disposeGrid));
+            }
 
             base.Dispose(disposing);
         }
