@@ -311,11 +311,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Intelli.SimpleCPUSerialConfig
             if (devInfo.ExcludeDeviceRange != null)
             {
                 var topNo = this.GetDeviceAddressValue(szDeviceTopNo, devInfo);
-                // An empty or null end parses to 0, so with no end entered, lastNo is 0 in the
-                // checks below.
+                // An empty or null end parses to 0, so with no end entered, lastNo is 0 and is
+                // not checked as an endpoint below.
                 var lastNo = this.GetDeviceAddressValue(szDeviceLastNo, devInfo);
 
-                if (!devInfo.DeviceRange.Valid(topNo) || !devInfo.DeviceRange.Valid(lastNo))
+                if (!devInfo.DeviceRange.Valid(topNo) || (!string.IsNullOrEmpty(szDeviceLastNo) && !devInfo.DeviceRange.Valid(lastNo)))
                 {
                     dwErrorCode = InputErrorCode.RangeOverVal;
                     return false;
@@ -325,7 +325,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Intelli.SimpleCPUSerialConfig
                 {
                     // Either endpoint inside an excluded range overwrites any earlier error code
                     // with RangeOverVal.
-                    if (range.Valid(topNo) || range.Valid(lastNo))
+                    if (range.Valid(topNo) || (!string.IsNullOrEmpty(szDeviceLastNo) && range.Valid(lastNo)))
                     {
                         dwErrorCode = InputErrorCode.RangeOverVal;
                         return false;
