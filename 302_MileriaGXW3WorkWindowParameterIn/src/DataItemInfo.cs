@@ -446,7 +446,10 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Intelli.SimpleCPUSerialConfig
                 if (iPOS_CONNECT_PATTERN == iCol)
                 {
                     // パターン種別が変更された場合は交信先設定を初期化
-                    m_commTarget.Clear();
+                    CommTargetSetting clearedTarget = new CommTargetSetting();
+                    clearedTarget.Initialize(m_commTarget);
+                    clearedTarget.Clear();
+                    m_commTarget = clearedTarget;
                 }
 
                 // Every column from the pattern to the comment is reloaded from the complement
@@ -535,8 +538,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Intelli.SimpleCPUSerialConfig
         {
             List<EdittingData> editDataList = new List<EdittingData>();
 
-            CommTargetSetting oldTarget = new CommTargetSetting();
-            oldTarget.Initialize(m_commTarget);
+            // The target is replaced by a copy before the defaults clear it, so an earlier undo
+            // entry that holds the current object keeps its values.
+            CommTargetSetting oldTarget = m_commTarget;
+            m_commTarget = new CommTargetSetting();
+            m_commTarget.Initialize(oldTarget);
 
             string[] szOldEditValue = new string[COLMAX];
             m_szEditValue.CopyTo(szOldEditValue, 0);
