@@ -1047,18 +1047,19 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameterDlg
 				// 解の公式 g(-b+-sqrt(d))/(2a)
 				double dThetaP = ( -dB + Math.Sqrt( d ) ) / ( 2.0 * dA );
 				double dThetaM = ( -dB - Math.Sqrt( d ) ) / ( 2.0 * dA );
-				if ( 0 < dThetaP )
+				// The smaller root is preferred; the larger one leaves a trough below zero speed.
+				if ( 0 < dThetaM )
 				{
-					dS1LastSpeed = dCurrentSpeed + dThetaP;
-					dS1RealAccDecTime = dAccTime * dThetaP / dLimitSpeed;
-					dS3RealAccDecTime = dDecTime * ( dThetaP + dCurrentSpeed - dLastSpeed ) / dLimitSpeed;
+					dS1LastSpeed = dCurrentSpeed - dThetaM;
+					dS1RealAccDecTime = dDecTime * dThetaM / dLimitSpeed;
+					dS3RealAccDecTime = dAccTime * ( dThetaM - dCurrentSpeed + dLastSpeed ) / dLimitSpeed;
 					ans = true;
 				}
-				else if ( 0 < dThetaM )
+				else if ( 0 < dThetaP )
 				{
-					dS1LastSpeed = dCurrentSpeed + dThetaM;
-					dS1RealAccDecTime = dAccTime * dThetaM / dLimitSpeed;
-					dS3RealAccDecTime = dDecTime * ( dThetaM + dCurrentSpeed - dLastSpeed ) / dLimitSpeed;
+					dS1LastSpeed = dCurrentSpeed - dThetaP;
+					dS1RealAccDecTime = dDecTime * dThetaP / dLimitSpeed;
+					dS3RealAccDecTime = dAccTime * ( dThetaP - dCurrentSpeed + dLastSpeed ) / dLimitSpeed;
 					ans = true;
 				}
 			}
