@@ -113,6 +113,8 @@ namespace Mileria.TextEditCtrl.STLanguage.Parser
                             break;
                         }
                     }
+                    // A run that reaches the end of text is still a plain run.
+                    tokenkey = 0;
                 }
                 if (-2 != tokenkey)
                 {
@@ -122,7 +124,7 @@ namespace Mileria.TextEditCtrl.STLanguage.Parser
                 {
                     // No tokens matched so back up and return no match
                     reader.ReadReverse();
-                    // Reached when the scan hits the end of text without finding a token.
+                    // A plain run is returned above, even when it reaches the end of text.
                     return MergableLexerResult.NoMatch;
                 }
 
