@@ -318,11 +318,11 @@ namespace Mileria.TextEditCtrl.STLanguage.Parser
 
             // トークンが見つかっているならテンプレートを追加する
             // Add template if token found
-            if (hitTokenFlag || templateStr != null)
+            if (hitTokenFlag && templateStr != null)
             {
                 var options = new TextChangeOptions { Source = editor.ActiveView };
                 // This throws if SetToUpper was never assigned. If the host answered Found with an
-                // error, templateStr stays null and this line throws too.
+                // error, templateStr stays null and this branch is not entered.
                 editor.Document.ReplaceText(TextChangeTypes.InsertCodeSnippetTemplate, templateTextRange, templateStr.Replace("?ST_TEMPL_TOKEN?", ToUpper(foundToken)), options);
             }
             else
