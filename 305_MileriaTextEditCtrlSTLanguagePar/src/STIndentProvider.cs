@@ -61,8 +61,11 @@ namespace Mileria.TextEditCtrl.STLanguage.Parser
             // skipped to reach the keyword that decides the indent.
             ITextSnapshotReader stream = snapshotOffset.Snapshot.GetReader(snapshotOffset.Line.StartOffset);
 
-            while (stream.Token.Id == STReservedWordsTokenTypes.WhiteSpace)
-                stream.GoToNextToken();
+            while (stream.Token != null && stream.Token.Id == STReservedWordsTokenTypes.WhiteSpace)
+                if (!stream.GoToNextToken())
+                    break;
+            if (stream.Token == null)
+                return defaultAmount;
 
             // The keyword only counts once the caret is at or past its end, so the line is
             // realigned right after the keyword is fully typed, not while the caret sits inside or
@@ -240,7 +243,7 @@ namespace Mileria.TextEditCtrl.STLanguage.Parser
         {
             // One entry per snapshot line holds (indent amount, token id of the first
             // non-whitespace token). Lines that are blank or whose first token lies on another
-            // line get (0, 0).
+            // line get (0, -1).
             var ret = new Tuple<int, int>[e.NewSnapshot.Lines.Count];
             ITextSnapshotReader stream = new STAutoFomatReader(e.NewSnapshot, e.NewSnapshot.GetReader(0).BufferReader);
             STDynamicSyntaxLanguage lang = stream.Language as STDynamicSyntaxLanguage;
@@ -256,7 +259,7 @@ namespace Mileria.TextEditCtrl.STLanguage.Parser
                 if (result && stream.SnapshotLine.Index == i)
                     ret[i] = new Tuple<int, int>(line.IndentAmount, stream.Token.Id);
                 else
-                    ret[i] = new Tuple<int, int>(0, 0);
+                    ret[i] = new Tuple<int, int>(0, -1);
             }
             return ret;
         }
@@ -280,10 +283,13 @@ namespace Mileria.TextEditCtrl.STLanguage.Parser
                 int indentAmount = lineInfo[i].Item1;
                 if (i != 0)
                 {
-                    indentAmount = lineInfo[i - 1].Item1;
+                    int prev = i - 1;
+                    while (prev > 0 && prev < iStartRow && lineInfo[prev].Item2 == -1)
+                        prev--;
+                    indentAmount = lineInfo[prev].Item1;
                     // A line following an opener is indented one tab more than that opener's line;
                     // otherwise it copies the previous line's indent.
-                    if (this.IsStartTag(lineInfo[i - 1].Item2))
+                    if (this.IsStartTag(lineInfo[prev].Item2))
                     {
                         indentAmount += tabSize;
                     }
