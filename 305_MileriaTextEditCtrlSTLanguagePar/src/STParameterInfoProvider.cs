@@ -145,7 +145,7 @@ namespace Mileria.TextEditCtrl.STLanguage.Parser
                     int num2 = index;
                     // This reads as "index differs from the stored value, or none is stored"; only
                     // then is the popup refreshed.
-                    if (!(((parameterIndex.GetValueOrDefault() == num2) && parameterIndex.HasValue) ? false : true))
+                    if ((((parameterIndex.GetValueOrDefault() == num2) && parameterIndex.HasValue) ? false : true))
                     {
                         contentProvider.ParameterIndex = new int?(index);
                         session.Refresh();
@@ -227,7 +227,7 @@ namespace Mileria.TextEditCtrl.STLanguage.Parser
                 int index = this.CalcParameterIndex(view.SyntaxEditor, contentProvider.GetValidTextRange(view.CurrentSnapshot));
                 int? parameterIndex = contentProvider.ParameterIndex;
                 int num2 = index;
-                if (!(((parameterIndex.GetValueOrDefault() == num2) && parameterIndex.HasValue) ? false : true))
+                if ((((parameterIndex.GetValueOrDefault() == num2) && parameterIndex.HasValue) ? false : true))
                 {
                     contentProvider.ParameterIndex = new int?(index);
                     session.Refresh();
