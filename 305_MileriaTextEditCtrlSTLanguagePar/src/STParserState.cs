@@ -221,7 +221,7 @@ namespace Mileria.TextEditCtrl.STLanguage.Parser {
         private void AddLabelSpanIndicator(VariableData varData, List<Tuple<UInt64, int>> relations) {
             DocumentEx doc = varData.Document;
             // Spans are recorded only while the document syncs with labels.
-            if (!doc.AutoSyncWithLabel) {
+            if (!doc.AutoSyncWithLabel || relations == null) {
                 return;
             }
             SortedList<TextRange, Tuple<string, UInt64, int>> swLnos = doc.LabelSpanIndicator;
