@@ -26,6 +26,7 @@ namespace Mileria.TextEditCtrl.STLanguage.Parser
         private ITextSnapshot EditSnapshot;
         private ITextSnapshot PreviousSnapshot;
         private WeakEventListener<STTokenTagger, EventArgs> documentParseDataChangedWeakEventListener;
+        private readonly object classificationLock = new object();
 
         /// <summary>
 		/// Returns an enumerable list of non overlapping <see cref="TagSnapshotRange{T}" /> objects for the specified range.
@@ -117,7 +118,7 @@ namespace Mileria.TextEditCtrl.STLanguage.Parser
                 return;
             TextPosition position = document.CurrentSnapshot.OffsetToPosition(range.StartOffset);
             int line = position.Line;
-            lock (EditClassificationTypeList)
+            lock (classificationLock)
             {
                 if (!EditClassificationTypeList.ContainsKey(line))
                 {
@@ -140,7 +141,7 @@ namespace Mileria.TextEditCtrl.STLanguage.Parser
         }
         public IClassificationType GetClassification(ITextSnapshot snapshot, TextRange range)
         {
-            lock (EditClassificationTypeList)
+            lock (classificationLock)
             {
                 Dictionary<int, List<Tuple<TextRange, IClassificationType>>> lineAndTypesDictionary = PreviousClassificationTypeList != null ? PreviousClassificationTypeList : EditClassificationTypeList;
                 ITextSnapshot subSnapshot = PreviousClassificationTypeList != null ? PreviousSnapshot : EditSnapshot;
@@ -197,7 +198,7 @@ namespace Mileria.TextEditCtrl.STLanguage.Parser
         /// <param name="newSnapshot">new snapshot</param>
         public void PrepareParse(ITextSnapshot newSnapshot)
         {
-            lock (EditClassificationTypeList)
+            lock (classificationLock)
             {
                 if (int.MaxValue != lastPreviousClassificationOffset && lastPreviousClassificationOffset != 0)
                 {
@@ -213,7 +214,7 @@ namespace Mileria.TextEditCtrl.STLanguage.Parser
 
         public void ClearSemanticHighlight()
         {
-            lock (EditClassificationTypeList)
+            lock (classificationLock)
             {
                 this.PreviousSnapshot = null;
                 this.PreviousClassificationTypeList = null;
@@ -228,7 +229,7 @@ namespace Mileria.TextEditCtrl.STLanguage.Parser
         /// <param name="e">An <see cref="EventArgs"/> that contains the event data.</param>
         private void OnDocumentParseDataChanged(object sender, EventArgs e)
         {
-            lock (EditClassificationTypeList)
+            lock (classificationLock)
             {
                 ActiproSoftware.Text.Parsing.ParseDataPropertyChangedEventArgs parseDataChanged = e as ActiproSoftware.Text.Parsing.ParseDataPropertyChangedEventArgs;
                 if (parseDataChanged != null && parseDataChanged.NewValue != null)
