@@ -999,6 +999,9 @@ namespace Mileria.Svn.Managed
                             logs = null;
                             break;
                         }
+
+                        //ログ取得成功
+                        break;
                     }
                     catch (SvnException exSVN)
                     {
@@ -1296,7 +1299,7 @@ namespace Mileria.Svn.Managed
             //ファイルを書き込む前に既存のデータをバックアップする
             if (System.IO.File.Exists(path))
             {
-                System.IO.File.Copy(path, backupPath);
+                System.IO.File.Copy(path, backupPath, true);
             }
             else
             {
