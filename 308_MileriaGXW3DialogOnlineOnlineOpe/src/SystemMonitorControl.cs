@@ -3419,6 +3419,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                 iResult = cDNaviHighSpeed.GetSystemInformationData(1105u, ref iDataSize, ref usData);
                 if (iResult != 0)
                 {
+                    cDNaviHighSpeed.ReleasePCHighSpeedOperation();
                     return false;
                 }
 
@@ -3426,6 +3427,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
 
                 // 管理情報の取得を行う
                 iResult = cDNaviHighSpeed.GetSystemInformationData(1105u, ref iDataSize, ref usData);
+                cDNaviHighSpeed.ReleasePCHighSpeedOperation();
                 if (iResult != 0)
                 {
                     return false;
@@ -3470,6 +3472,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     if (retCode != 0)
                     {
                         cDNavi.ShowNaviErrorMessage(ref ul);
+                        cDNaviHSPC.ReleasePCHighSpeedOperation();
                         return false;
                     }
 
@@ -3479,6 +3482,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     if (retCode != 0)
                     {
                         cDNavi.ShowNaviErrorMessage(ref ul);
+                        cDNaviHSPC.ReleasePCHighSpeedOperation();
                         return false;
                     }
 
