@@ -227,7 +227,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                             // 正常なエンドカバー（L6EC）
                             image = m_profileImageList.GetBlockCloneImage(4, Series_L_Unit_EndCover);
                         }
-                        else if (2 == systemMonitorData.BaseDetailArray[baseNo].lEndCoverInfo)
+                        else
                         {
                             // 異常なエンドカバー（L6EC-ET）
                             image = m_profileImageList.GetBlockCloneImage(4, Series_L_Unit_EndCover_Err);
