@@ -255,7 +255,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             m_BackupBaseDispState[1] = BaseDispState.NoInstalling;
 
             STSYSMONITORDATA stSystemMonitorData = m_SystemMonitorCtl.GetLocalSystemMonitorData();
-            if (true == m_SystemMonitorCtl.GetLocalDuplexExtensionInfoFlag())
+            if ((true == m_SystemMonitorCtl.GetLocalDuplexExtensionInfoFlag())
+                && (null != stSystemMonitorData) && (iLocalBaseMaxNumber <= stSystemMonitorData.BaseDetailArray.Count))
             {
                 // GetCsStatus is read for index 1 only; marking proceeds only when it reports
                 // Control.
@@ -275,8 +276,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                             stDummyBaseInfo.bBaseEquip = false;
                             stDummyBaseInfo.stCpuSlotDetail = new STCPUSLOTDETAIL();
                             stDummyBaseInfo.stCpuSlotDetail.bUnitEquip = false;
-                            // This indexes live data by the local maximum without checking its
-                            // count; it depends on the live array being at least as long.
+                            // This indexes live data by the local maximum; the live array was
+                            // checked above to be at least as long.
                             stDummyBaseInfo.usBaseErr = stSystemMonitorData.BaseDetailArray[iBaseIndex].usBaseErr;
 
                             m_BackupSystemMonitorData.BaseDetailArray[iBaseIndex] = stDummyBaseInfo;
@@ -319,7 +320,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
             }
 
             STSYSMONITORDATA stSystemMonitorData = m_SystemMonitorCtl.GetLocalSystemMonitorData();
-            // Unlike the method above, the live data is checked for null and for the same count
+            // The live data is checked for null and for the same count
             // before it is indexed.
             if ((null != stSystemMonitorData) && (iLocalBaseMaxNumber == stSystemMonitorData.BaseDetailArray.Count))
             {
