@@ -989,14 +989,6 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                             else
                                 if ((true == st.BaseDetailArray[iBaseNo].bBranchUnit) && (iUnitNo == st.BaseDetailArray[iBaseNo].wBranchSlot))
                                 {
-                                    if ((int)TP_EXP_INFO.NO_BRANCH_UNIT == st.BaseDetailArray[iBaseNo].lBranchInfo) // 分岐ユニットが不要なCPUユニットの時は、表示しない
-                                    {
-                                        // This continue bypasses the iUnitNo++ at the end of the
-                                        // loop, so the slot counter does not advance for a branch
-                                        // position that needs no branch unit.
-                                        continue;
-                                    }
-
                                     UnitInfoListData stUnitInfoListData1 = new UnitInfoListData();
                                     stUnitInfoListData1.Initialize(iBaseNo, 0);
                                     stUnitInfoListData1.szUnitName = Series_L_Unit_BranchUnit;
@@ -1009,7 +1001,12 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                                     // 型式
                                     stUnitInfoListData1.szUnitKind = GetDisplayDataByUnitKind((ushort)TP_UNIT_TYPE.EXP_EXTENSION_ERR);
 
-                                    m_list.Add(stUnitInfoListData1);
+                                    // A branch position that needs no branch unit still takes a slot
+                                    // number but has no entry of its own, so only the row is left out.
+                                    if ((int)TP_EXP_INFO.NO_BRANCH_UNIT != st.BaseDetailArray[iBaseNo].lBranchInfo) // 分岐ユニットが不要なCPUユニットの時は、表示しない
+                                    {
+                                        m_list.Add(stUnitInfoListData1);
+                                    }
 
                                     iUnitNo++;
 
