@@ -566,7 +566,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SystemMonitor.Managed
                     stMsfParam.dwOccupiedSlaveNum = 3;
                     break;
             }
-            stMsfParam.dwCyclicSettingEX = (uint) (((data(0x62) >> 10) & 0x600) + 1);
+            stMsfParam.dwCyclicSettingEX = (uint) (((data(0x62) & 0x600) >> 9) + 1);
             // The tests run in order, and the first match wins. Value 2 at index 0x60 gives mode
             // 5, whatever index 0x149 holds. Other combinations leave the mode unchanged.
             if (((data(0x60) == 0) && (data(0x149) == 0)))
