@@ -601,7 +601,17 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             case RedundantGroupInfo.GroupSettingON:		// 有り
                 {
                     // This pairs with the next key even if either entry was already paired with a
-                    // third. That third entry keeps its old link.
+                    // third. That third entry has its old link cleared.
+                    uint oldXYPair = m_RedundantGroupInfoList[xyNo].PairXYNo;
+                    uint oldNextPair = m_RedundantGroupInfoList[pairXYNo].PairXYNo;
+                    if( oldXYPair != pairXYNo && m_RedundantGroupInfoList.ContainsKey( oldXYPair ) )
+                    {
+                        m_RedundantGroupInfoList[oldXYPair].PairXYNo = RedundantGroupInfo.InvalidXYNo;
+                    }
+                    if( oldNextPair != xyNo && m_RedundantGroupInfoList.ContainsKey( oldNextPair ) )
+                    {
+                        m_RedundantGroupInfoList[oldNextPair].PairXYNo = RedundantGroupInfo.InvalidXYNo;
+                    }
                     m_RedundantGroupInfoList[xyNo].PairXYNo = m_RedundantGroupInfoList[pairXYNo].XYNo;
                     m_RedundantGroupInfoList[pairXYNo].PairXYNo = m_RedundantGroupInfoList[xyNo].XYNo;
                     break;
@@ -637,10 +647,11 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                 return true;
             }
             EdittingData edittingData;
-            // Ungrouping goes through the entry and the next key. If the entry is the upper half
-            // of a pair, its partner is the previous key, and that partner keeps its link.
+            // Ungrouping goes through the lower key of the pair and the key after it. If the entry
+            // is the upper half of a pair, its partner is the previous key, which is used instead.
+            uint groupHeadXYNo = ( m_RedundantGroupInfoList[xyNo].PairXYNo < xyNo ) ? m_RedundantGroupInfoList[xyNo].PairXYNo : xyNo;
             if( !m_RedundantGroupInfoList[xyNo].IsDefaultValue()
-                && !RestoreDefaultValue( xyNo ,out edittingData ) )
+                && !RestoreDefaultValue( groupHeadXYNo ,out edittingData ) )
             {
                 return false;
             }
@@ -993,7 +1004,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
 		public void BackUpSlotData()
 		{
 			// 新たにバックアップデータを上書きする
-			m_SlotInfoListBK = new SortedDictionary<int, SortedDictionary<int, ST_PARAM_SLOTINFO>>( m_SlotInfoList );
+			m_SlotInfoListBK = new SortedDictionary<int, SortedDictionary<int, ST_PARAM_SLOTINFO>>( m_SlotInfoList.ToDictionary( e => e.Key, e => new SortedDictionary<int, ST_PARAM_SLOTINFO>( e.Value ) ) );
 		}
 
         /// <summary>
