@@ -265,7 +265,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             int row = info.Row;
             int col = info.Column;
 
-            if (row < ParameterGrid.Rows.Fixed)
+            if (row < ParameterGrid.Rows.Fixed || col < 0)
             {
                 return;
             }
@@ -836,9 +836,9 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                 // (0,0), an item at row 1, column 2 lands at row 5, column 4.
                 int iPasteCol = cellRange.c1 + (oneData.Col - listPasteData[0].Col);
                 int iPasteRow = cellRange.r1 + (oneData.Row - listPasteData[0].Row);
-                if (oneData.Row <  ParameterGrid.Rows.Count &&
-                    oneData.Col < ParameterGrid.Cols.Count &&
-                    oneData.Col < ParameterGrid.Cols.Count  &&
+                if (iPasteRow <  ParameterGrid.Rows.Count &&
+                    iPasteCol < ParameterGrid.Cols.Count &&
+                    iPasteCol < ParameterGrid.Cols.Count  &&
                     !ParameterGrid.Rows[iPasteRow].IsNode)
                 {
                     // In the base group, name, power and cable are set only through the type
