@@ -231,10 +231,9 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                         szTmp = "";
                         uint uiRes = 0;
                         ST_PARAM_SLOTINFO stSlotInfo = new ST_PARAM_SLOTINFO();
-                        // The slot number is read from the grid's current state, not from the CPU
-                        // row in the list, so every restored CPU row is registered with the same
-                        // slot number.
-                        GetSlotNoFromGrid(stSlotInfo);
+                        // The slot number is read from the restored CPU row's slot text, one-based
+                        // as when the slot data is stored.
+                        stSlotInfo.dwSlotNo = (uint)SystemParameterStatic.GetSlotNoFromStringData(GetSlotNoValue((int)CpuRowList[i])) + 1;
 
                         if (null != ParameterGrid.GetData((int)CpuRowList[i], 4))
                         {
