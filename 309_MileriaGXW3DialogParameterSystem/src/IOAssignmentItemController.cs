@@ -1297,7 +1297,15 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             IcommunicationServiceProxy.DeleteDNavi(iStationNo, iNetWorkNo + iCount);
 
             //CPU番号
+            if ((0 != iResult) || (null == torData) || (0 == torData.Length))
+            {
+                return 0;
+            }
             int iCpuNo = torData[0] >> 0x0C;
+            if (iCpuNo >= torData.Length)
+            {
+                return 0;
+            }
             int iCpuSlotNo = torData[iCpuNo];
 
             return iCpuSlotNo;
