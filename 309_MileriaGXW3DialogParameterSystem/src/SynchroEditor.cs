@@ -525,7 +525,7 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             ParameterItemInfo item;
             item = ((SimpleParameterControl)(object)m_BaseEditorCtrl).GetItemInfo_NodeID(NID_Synchro_Select_Unit);
             // ブロックコピー時エラーメッセージのため
-            if (item != null)
+            if (item != null && m_childDialog != null)
             {
                 if (!m_bSynchroSettings)
                 {
