@@ -834,6 +834,10 @@ namespace Mileria.GXW3.Dialog.Program.TCEdit.Managed
                 for (int ii = 0; ii < m_PouIdListList[m_CMB_DATANAME.SelectedIndex].Count; ++ii)
                 {
                     ulong ldId              = m_PouIdListList[m_CMB_DATANAME.SelectedIndex][ii].ldID;
+                    if (0 == ldId)
+                    {
+                        continue;
+                    }
                     // Every ladder body of the selected program is checked; one read-only body
                     // blocks the whole replace, and the user is told so before any confirmation.
                     LD_MODE_TYPE ldMode     = ((provider.FindElement(ldId)) as ILdBody).Mode;
