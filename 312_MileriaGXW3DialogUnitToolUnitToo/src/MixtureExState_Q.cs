@@ -1329,8 +1329,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 m_UpperOutputLimiter.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
                 m_UpperOutputLimiter.szVariableName = "UpperOutputLimiter";
 
-                // No variable name is assigned to this entry, unlike every other entry in the
-                // constructor.
+                // Lower output limit at U43, with the same unit and step as the upper limit.
                 m_LowerOutputLimiter.category = ENUM_PARAM_GROUP.PARAM_GROUP_LIMITOR;
                 m_LowerOutputLimiter.szParamName = objStrTable.GetString(GXW3StringID.STR_LOWER_OUTPUT_LIMITER);
                 m_LowerOutputLimiter.data_Type = ENUM_PARAM_DATATYPE.DATATYPE_WORD_SIGNED;
@@ -1343,6 +1342,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 m_LowerOutputLimiter.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_FALSE;
                 m_LowerOutputLimiter.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_MONITOR;
                 m_LowerOutputLimiter.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
+                m_LowerOutputLimiter.szVariableName = "LowerOutputLimiter";
 
                 m_OutChangeLimiter.category = ENUM_PARAM_GROUP.PARAM_GROUP_LIMITOR;
                 m_OutChangeLimiter.szParamName = objStrTable.GetString(GXW3StringID.STR_OUTCHANGE_LIMITER);
