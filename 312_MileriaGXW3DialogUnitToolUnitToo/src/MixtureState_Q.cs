@@ -1218,6 +1218,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 m_LowerOutputLimiter.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_MONITOR;
                 m_LowerOutputLimiter.protWay
                                     = ENUM_PROT_WAY.PROT_WAY_NORMAL;
+                m_LowerOutputLimiter.szVariableName = "LowerOutputLimiter";
                 //===========【T:OutChangeLimiter】==========
                 m_OutChangeLimiter.category
                                         = ENUM_PARAM_GROUP.PARAM_GROUP_LIMITOR;
