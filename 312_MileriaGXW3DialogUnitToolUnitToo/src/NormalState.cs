@@ -1261,7 +1261,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 m_MoveMode_Status.commflg = ENUM_COMMON_DATA_FLG.COMMON_DATA_FLG_TRUE;
                 m_MoveMode_Status.chart_Type = ENUM_CHART_TYPE.PROT_TYPE_IOSIGNAL;
                 m_MoveMode_Status.protWay = ENUM_PROT_WAY.PROT_WAY_NORMAL;
-                m_MoveMode_Status.szVariableName = "MoveMode_Order";
+                m_MoveMode_Status.szVariableName = "MoveMode_Status";
                 //AT operation signal
                 m_AT_Order.category = ENUM_PARAM_GROUP.PARAM_GROUP_CTRL_ORDER;
                 m_AT_Order.szParamName = accessor.GetString(Mileria.GXW3.Resource.StringTable.Managed.GXW3StringID.TempTurning_Param_ParamName_AT_Order);

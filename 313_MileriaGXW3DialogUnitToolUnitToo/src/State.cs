@@ -625,9 +625,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 			m_MoveMode_Status_Control_Order.m_commflg = COMMON_DATA_FLG.TRUE;											
 			m_MoveMode_Status_Control_Order.m_chart_Type = CHART_TYPE.IOSIGNAL;
 			m_MoveMode_Status_Control_Order.m_protWay = PROT_WAY.NORMAL;
-			// This shares the variable name "MoveMode_Order" with the command entry above, so the
-			// two cannot be told apart by variable name.
-			m_MoveMode_Status_Control_Order.m_szVariableName = "MoveMode_Order";	
+			m_MoveMode_Status_Control_Order.m_szVariableName = "MoveMode_Status";	
 			m_MoveMode_Status_Control_Order.m_index = INDEX.CO_SetOprModeStatus;
             #endregion
 
