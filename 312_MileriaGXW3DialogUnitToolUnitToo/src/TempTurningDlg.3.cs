@@ -362,9 +362,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         if (m_handller.GetIsQMode() && stDataList.ParamData.szParamName == m_stringTable.GetString(StringID.IDS_TEMP_TURNING_PANEL_NORENEDJI_COLON))
                         {
                             data = (ushort)(1 << ((stDataList.iCH - 1) * 4));
-                            // This branch reads from usWordValList[iWordIndexCount], not from
-                            // iWordSepIndex as the non-Q path above does.
-                            stDataList.ParamData.ParamValue = (int)(usWordValList[iWordIndexCount] & data) >> ((stDataList.iCH - 1) * 4);
+                            // This branch reads from usWordValList[iWordSepIndex], as the
+                            // non-Q path above does.
+                            stDataList.ParamData.ParamValue = (int)(usWordValList[iWordSepIndex] & data) >> ((stDataList.iCH - 1) * 4);
                         }
                     }
                     // Every WORD_SEPALATE_BIT entry advances the word index, including entries
