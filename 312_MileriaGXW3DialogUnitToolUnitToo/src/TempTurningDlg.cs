@@ -810,7 +810,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             chart.Series[0].Points.Add(dataPoint2);
 
 
-            // Only the monitor chart gets a second dummy series. After this block the first dummy
+            // Only the monitor chart gets a second dummy series. After this block the second dummy
             // series is on the primary (left) Y axis.
             if (Targetchart == ENUM_TARGET_GRID_KIND.TARGET_GRID_KIND_MONITOR)
             {
@@ -823,8 +823,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 series2.XValueType = ChartValueType.DateTime;
 
                 // 左軸表示
-                series1.YAxisType = AxisType.Primary;
-                series1.ChartType = SeriesChartType.Line;
+                series2.YAxisType = AxisType.Primary;
+                series2.ChartType = SeriesChartType.Line;
 
                 chart.Series.Add(series2);
 
@@ -835,11 +835,11 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 // Dtaポイントの値の設定
                 dataPoint3.SetValueXY(m_ProtStart_DateTime, 0);
                 dataPoint3.IsEmpty = true;// 表示しない
-                chart.Series[0].Points.Add(dataPoint3);
+                chart.Series[1].Points.Add(dataPoint3);
 
                 dataPoint4.SetValueXY(m_ProtStart_DateTime + span, 1);
                 dataPoint4.IsEmpty = true;// 表示しない
-                chart.Series[0].Points.Add(dataPoint4);
+                chart.Series[1].Points.Add(dataPoint4);
             }
 
             return true;

@@ -605,8 +605,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 SeriesDummy2.XAxisType = System.Windows.Forms.DataVisualization.Charting.AxisType.Primary;	// 第一軸
                 SeriesDummy2.XValueType = System.Windows.Forms.DataVisualization.Charting.ChartValueType.DateTime;
                 
-                SeriesDummy.YAxisType = System.Windows.Forms.DataVisualization.Charting.AxisType.Primary;	// 第一軸
-                SeriesDummy.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;	// ライン
+                SeriesDummy2.YAxisType = System.Windows.Forms.DataVisualization.Charting.AxisType.Primary;	// 第一軸
+                SeriesDummy2.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;	// ライン
                 
                 chart.Series.Add(SeriesDummy2);
                 // Emptyデータ設定
@@ -615,11 +615,11 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 
                 DataDummy2.SetValueXY(this.m_ProtStart_DateTime, 0); 
                 DataDummy2.IsEmpty = true;
-                chart.Series[0].Points.Add(DataDummy2);
+                chart.Series[1].Points.Add(DataDummy2);
 
                 DataDummyEnd2.SetValueXY(this.m_ProtStart_DateTime + Span1S, 1);
                 DataDummyEnd2.IsEmpty = true;
-                chart.Series[0].Points.Add(DataDummyEnd2);
+                chart.Series[1].Points.Add(DataDummyEnd2);
             }
             #endregion
 
