@@ -22,7 +22,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         private bool KeyCheck(ref object sender, ref KeyPressEventArgs e)
         {
 
-            TextBox tmp_textBox = sender as TextBox;
+            Control tmp_textBox = sender as Control;
 
             // コントロールキーは当然OK
             if (Char.IsControl(e.KeyChar) == true)
