@@ -96,7 +96,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                                 }
 
                                 szTemp = (string)c1FlexGrid[iSelectRowIndex, iSelectColIndex];
-                                if( ENUM_ENG_UNIT.ENG_UNIT_NONE != Data.ParamData.Data_EngUnit )
+                                if( ENUM_ENG_UNIT.ENG_UNIT_NONE != Data.ParamData.Data_EngUnit && !string.IsNullOrEmpty( szUnit ) )
                                 {
                                     // The unit text is stripped so the number can be parsed. For
                                     // example, "12.5s" becomes "12.5". With ENG_UNIT_NONE the cell
@@ -119,8 +119,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                                     // 10^Data_MinInc, and the cast truncates toward zero. For
                                     // example, 12.57 with Data_MinInc 1 gives 125, and 12.5 with
                                     // Data_MinInc 0 gives 12.
-                                    writedata = (int)(_value * Math.Pow(10, (int)Data.ParamData.Data_MinInc) );
-                                    iMask     = (int)(_value * Math.Pow(10, (int)Data.ParamData.Data_MinInc) );
+                                    writedata = (int)Math.Round(_value * Math.Pow(10, (int)Data.ParamData.Data_MinInc), 6 );
+                                    iMask     = (int)Math.Round(_value * Math.Pow(10, (int)Data.ParamData.Data_MinInc), 6 );
                                     // 最大最小チェック
                                     if( CheckLimitMaxMinForDataWriter( Data.ParamData.Data_Type, writedata) )
                                     {

@@ -281,7 +281,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 
                         // グリッドから値の取得と単位を取り除く
                         szSetval = (string) c1Grid[iSelectRowIndex, iSelectColIndex];
-                        if (value.ParamData.Data_EngUnit != ENG_UNIT.STRING)
+                        if (value.ParamData.Data_EngUnit != ENG_UNIT.STRING && !string.IsNullOrEmpty(szUnit))
                         {
                             szSetval = szSetval.Replace(szUnit, "");
                         }
@@ -296,8 +296,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         // Scales by the minimum increment, then truncates toward zero. For
                         // example, "25.5℃" with Data_MinInc 1 becomes 25.5 × 10 = 255. With
                         // Data_MinInc 2, an entry of 1.239 becomes 123.
-                        word_data = (int) (dSetval * Math.Pow(10, (int) value.ParamData.Data_MinInc));
-                        word_u_data = (int) (dSetval * Math.Pow(10, (int) value.ParamData.Data_MinInc));
+                        word_data = (int) Math.Round(dSetval * Math.Pow(10, (int) value.ParamData.Data_MinInc), 6);
+                        word_u_data = (int) Math.Round(dSetval * Math.Pow(10, (int) value.ParamData.Data_MinInc), 6);
                     }
                 else
                     {
