@@ -469,10 +469,10 @@ namespace Mileria.TextEditCtrl
 
 					foreach (KeyValuePair<int, string> b in before) {
 						string syncStatus = null;
-						// after[b.Key] throws KeyNotFoundException when a label id in before is
-						// missing from after. Only labels whose check value is exactly "1" and
-						// whose new text is not empty are synced.
-						if (after != null && !String.IsNullOrEmpty(after[b.Key]) &&
+						string afterText;
+						// A label id in before that is missing from after is skipped. Only labels
+						// whose check value is exactly "1" and whose new text is not empty are synced.
+						if (after != null && after.TryGetValue(b.Key, out afterText) && !String.IsNullOrEmpty(afterText) &&
 							autoSyncCheck != null &&
 							autoSyncCheck.TryGetValue(b.Key, out syncStatus) && "1" == syncStatus)
 						{
