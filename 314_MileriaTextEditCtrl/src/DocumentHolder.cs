@@ -192,10 +192,13 @@ namespace Mileria.TextEditCtrl
         protected void Intervene_SyntaxLanguageLoading(object sender, ActiproSoftware.Text.SyntaxLanguageChangedEventArgs e)
         {
             // Handlers are attached to the new language on every language change; a new language
-            // that does not implement ILanguage makes the cast yield null and the next line throw.
+            // that does not implement ILanguage, or no language at all, is skipped.
             ILanguage document = (e.NewLanguage as ILanguage);
-            document.QueryDeviceOrLabel += this.Intervene_QueryDeviceOrLabel;
-            document.QueryArgumentList += this.Intervene_QueryArgumentList;
+            if (null != document)
+            {
+                document.QueryDeviceOrLabel += this.Intervene_QueryDeviceOrLabel;
+                document.QueryArgumentList += this.Intervene_QueryArgumentList;
+            }
         }
 
 
