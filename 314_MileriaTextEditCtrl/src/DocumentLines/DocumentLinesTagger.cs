@@ -30,9 +30,9 @@ namespace Mileria.TextEditCtrl.DocumentLines {
         public string GetLargestLineNumberText() {
             string max = String.Empty;
             foreach (var item in tagList) {
-                // Throws if a tag has only a back colour set, since its CustomLineNumber is still
+                // Skips a tag that has only a back colour set, since its CustomLineNumber is still
                 // null.
-                if (max.Length < item.Value.CustomLineNumber.Length) {
+                if (item.Value.CustomLineNumber != null && max.Length < item.Value.CustomLineNumber.Length) {
                     max = item.Value.CustomLineNumber;
                 }
             }
