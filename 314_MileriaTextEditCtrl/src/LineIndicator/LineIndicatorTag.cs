@@ -69,7 +69,10 @@ namespace Mileria.TextEditCtrl.LineIndicator
             Rectangle srcRect =  new Rectangle((int)idx * width, 0, width, height);
 
             // Clone creates a new bitmap on every draw.
-            context.DrawImage(new Point(drawRect.X, drawRect.Y), m_image.Clone(srcRect, m_image.PixelFormat));
+            using (Bitmap frame = m_image.Clone(srcRect, m_image.PixelFormat))
+            {
+                context.DrawImage(new Point(drawRect.X, drawRect.Y), frame);
+            }
         }
         #endregion
     }
