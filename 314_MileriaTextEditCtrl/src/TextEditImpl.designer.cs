@@ -289,8 +289,10 @@ namespace Mileria.TextEditCtrl {
 				}
 
 				//初期状態に戻す。
-				this.AreLineModificationMarksVisible = value.DocumentEx.LineModificationMarkingEnabled;
-				this.Document = value.DocumentEx;
+				if (value != null) {
+					this.AreLineModificationMarksVisible = value.DocumentEx.LineModificationMarkingEnabled;
+					this.Document = value.DocumentEx;
+				}
 			}
 		}
 
