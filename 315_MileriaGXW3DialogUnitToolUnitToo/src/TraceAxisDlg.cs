@@ -1468,6 +1468,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 this.m_uiBlinkWndID = null;
                 if (hwnd != null)
                 {
+                    hwnd.Visible = true;
                     hwnd.Invalidate();
                 }
             }
