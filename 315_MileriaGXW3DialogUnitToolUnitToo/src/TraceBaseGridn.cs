@@ -85,7 +85,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             CellRange range = this.GetCellRange(lStartRow, lStartCol, lEndRow, lEndCol);
             // Only the font is copied from the "Bold" style, so other style settings on the range
             // remain; bBold is not read, so the font always becomes bold.
-            range.Style.Font = this.Styles["Bold"].Font;
+            range.StyleNew.Font = this.Styles["Bold"].Font;
         }
 
         public void SetCellsForeColor(int lStartRow, int lStartCol, int lEndRow, int lEndCol, System.Drawing.Color dwColor)
@@ -108,7 +108,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 
             // Only the fore colour is copied onto the range style, so alignment or bold already
             // set on those cells is kept.
-            range.Style.ForeColor = style.ForeColor;
+            range.StyleNew.ForeColor = style.ForeColor;
         }
 
         public void SetBkColor(int lRow, int lCol, Color dwColor)
