@@ -633,7 +633,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         }
                         else
                         {
-                            ExtensionMethods.PostMessage(m_lpTargetWnd, 0x0409, m_dwLastCabErrorCode);
+                            errorCode = m_dwLastCabErrorCode;
+                            ExtensionMethods.PostMessage(m_lpTargetWnd, 0x0409, errorCode);
                         }
                     }
                     return errorCode;
