@@ -842,10 +842,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 if (bResult)
                 {
                     uint dwResult = Readw(ref lpwData, wSize, ref lReadSize);
-                    if (dwResult == SUCCESS)
-                    {
-                        bResult = true;
-                    }
+                    bResult = (dwResult == SUCCESS);
                 }
             }
             return bResult;
