@@ -51,7 +51,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 
         /// <summary>
         /// Creates the client only once and returns 0 when it already exists. On a failed setup the
-        /// half-made client stays in the field, so IsOpen still reports true.
+        /// half-made client is released, so the next call tries again.
         /// </summary>
         public uint GetCabClient()
         {
@@ -60,6 +60,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 this.m_lpDZClient = new UnitToolCommonOperationControllerProxy();
                 if (!this.m_lpDZClient.Initialize())
                 {
+                    this.DeleteCabClient(ref this.m_lpDZClient);
                     return 1;
                 }
                 // SetInitialParameter must both return true and leave this out value at 0; either
@@ -69,11 +70,13 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 {
                     if (num != 0)
                     {
+                        this.DeleteCabClient(ref this.m_lpDZClient);
                         return 1;
                     }
                 }
                 else
                 {
+                    this.DeleteCabClient(ref this.m_lpDZClient);
                     return 1;
                 }
             }
@@ -449,8 +452,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         }
 
         /// <summary>
-        /// These getters create the client lazily. Once one exists, even a failed one, they pass
-        /// its values through.
+        /// These getters create the client lazily. Once one exists, they pass its values through.
         /// </summary>
         public string GetUnitName()
         {
