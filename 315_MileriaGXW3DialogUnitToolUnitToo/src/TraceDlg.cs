@@ -143,9 +143,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             Font fontDialog = null;
             fontDialog = this.GetFont();
             this.m_logFontDefault = fontDialog;
-            // The default font field holds the dialog's own Font object, not a copy. The bold font
+            // The default font field holds a copy of the dialog's Font object. The bold font
             // is a new Font built from it. TraceDlg_Dispose releases both fields.
-            this.m_cFontDefault = this.m_logFontDefault;
+            this.m_cFontDefault = (Font)this.m_logFontDefault.Clone();
 
             this.m_logFontBold = fontDialog;
             this.m_logFontBold = new Font(this.m_logFontBold, FontStyle.Bold);
@@ -278,7 +278,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 
         /// <summary>
         /// The early return inside the CPU RUN branch is the only path that leaves a trace running.
-        /// It is taken only when the user answers 1 and the mode check and restart both succeed.
+        /// It is taken only when the user answers Retry (4) and the mode check and restart both succeed.
         /// Every other code, including a declined restart, falls through to stop the thread and
         /// mark the dialog idle.
         /// </summary>
@@ -305,7 +305,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 // Confirm RUN state
                 int retUserSelect = ExtensionMethods.AfxMessageBox(
                     this.LoadString((GXW3StringID)StringID.IDS_CPU_STATUS_RUN), this.m_MessageTitle, 530u);
-                if (retUserSelect == 1)
+                if (retUserSelect == 4)
                 {
                     // check
                     if (this.IsSimulation())
