@@ -818,14 +818,14 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 }
             }
 
+            // Return to the original magnification and display size
+            m_dExXInSize = dExXInSize;
+            m_dExYInSize = dExYInSize;
+            m_mfcImageSizeInSide.Width = tmpInSizeW;
+            m_mfcImageSizeInSide.Height = tmpInSizeH;
+
             if (nRes == ComWrap.RESULT_SUCCESS)
             {
-                // Return to the original magnification and display size
-                m_dExXInSize = dExXInSize;
-                m_dExYInSize = dExYInSize;
-                m_mfcImageSizeInSide.Width = tmpInSizeW;
-                m_mfcImageSizeInSide.Height = tmpInSizeH;
-
                 // Calculate the space if necessary to display the time label
                 int cySpace = 0;
                 if (bUseTimeLabel)
@@ -1007,20 +1007,20 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         // With bSetPos set, the vertical bar starts at the bottom (max - page),
                         // while the horizontal bar starts at 0.
                         si.nMax = m_mfcImageSizeInSide.Height;
-                        si.nPage = (uint)(m_mfcImageSizeOutside.Height - m_mfcFrameSize.Width);
+                        si.nPage = (uint)(m_mfcImageSizeOutside.Height - m_mfcFrameSize.Height);
                         if (bSetPos)
                         {
                             si.nPos = (int)(si.nMax - si.nPage);
                         }
                         if (si.nPos > si.nMax)
                         {
-                            si.nPos = m_mfcImageSizeOutside.Height - m_mfcFrameSize.Width;
+                            si.nPos = m_mfcImageSizeOutside.Height - m_mfcFrameSize.Height;
                         }
                     }
                     else
                     {
                         si.nMax = m_mfcImageSizeInSide.Width;
-                        si.nPage = (uint)(m_mfcImageSizeOutside.Width - m_mfcFrameSize.Height);
+                        si.nPage = (uint)(m_mfcImageSizeOutside.Width - m_mfcFrameSize.Width);
                         if (bSetPos)
                         {
                             si.nPos = 0;
