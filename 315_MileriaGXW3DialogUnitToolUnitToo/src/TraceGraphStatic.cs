@@ -1025,7 +1025,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         // In wave mode, each visible line gets a circle where it crosses guide 0
                         // and a triangle where it crosses guide 1. The marker bitmaps are picked
                         // by nDataID from m_stDrawGuid, whose colours match the defaults AddLine
-                        // gives IDs 0-3. Lines past the fourth list entry get no markers.
+                        // gives IDs 0-3. Lines with an ID of 4 or more get no markers.
                         case INTELLITRACE_GUIDLINE_TYPE.INTELLITRACE_GUIDLINE_TYPE_WAVE:
 
                             for (int i2 = 0; i2 < this.m_lpstLineDataAry.GetCount(); ++i2)
@@ -1036,7 +1036,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                                 TraceStr.ST_INTELLITRACE_GRAPH_LINE p2 = this.m_lpstLineDataAry.GetAt(i2);
 
                                 ASSERT(p2 != null);
-                                if (i2 >= this.m_stDrawGuid.Length)
+                                if (p2.nDataID >= this.m_stDrawGuid.Length)
                                 {
                                     continue;
                                 }
@@ -1572,7 +1572,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                             if (unRet == 0)
                             {
                                 // The line is added before CalcLineInfoNext. If that call fails, p
-                                // stays set and is disposed at the end while still in the list.
+                                // is taken out of the list again and disposed at the end.
                                 this.m_lpstLineDataAry.Add(p);
                                 unRet = CalcLineInfoNext(p);
                                 if (unRet == 0)
@@ -1580,6 +1580,10 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                                     CalcLineDrawRange();
                                     MoveGuideline(true);
                                     p = null;
+                                }
+                                else
+                                {
+                                    this.m_lpstLineDataAry.Remove(p);
                                 }
                             }
                         }
@@ -1772,18 +1776,18 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
         /// </summary>
         protected void MoveGuideline(bool bInitializePos = false)
         {
-            TraceStr.ST_INTELLITRACE_GUIDELINE guidlineC = this.m_stGuidLine.GetAt(0);
-            TraceStr.ST_INTELLITRACE_GUIDELINE guidlineD = this.m_stGuidLine.GetAt(1);
-            TraceStr.ST_INTELLITRACE_GUIDELINE guidlineA = this.m_stGuidLine.GetAt(2);
-            TraceStr.ST_INTELLITRACE_GUIDELINE guidlineB = this.m_stGuidLine.GetAt(3);
-            long nX, nY;
-
             // Initialize also calls this in NONE mode, where the list holds fewer than four
             // guides.
             if (4 != this.m_stGuidLine.GetCount())
             {
                 return;
             }
+
+            TraceStr.ST_INTELLITRACE_GUIDELINE guidlineC = this.m_stGuidLine.GetAt(0);
+            TraceStr.ST_INTELLITRACE_GUIDELINE guidlineD = this.m_stGuidLine.GetAt(1);
+            TraceStr.ST_INTELLITRACE_GUIDELINE guidlineA = this.m_stGuidLine.GetAt(2);
+            TraceStr.ST_INTELLITRACE_GUIDELINE guidlineB = this.m_stGuidLine.GetAt(3);
+            long nX, nY;
 
             if (m_stXRange.n64Max == 0)
             {
@@ -2066,10 +2070,10 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 
                 CalcLineDrawRange();
                 MoveGuideline();
-                CallDelegateParentUpdateGrid();
                 if (unRet == 0)
                 {
                     unRet = ReDrawInside();
+                    CallDelegateParentUpdateGrid();
                     if (unRet == 0)
                     {
                         bRet = true;
