@@ -792,7 +792,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                         numArray[2] = 0;
                         ushort.TryParse(szAxis1.Mid(num2, 1), out numArray[2]);
                         numArray[3] = 0;
-                        ushort.TryParse(szAxis1.Substring(szAxis1.Length - 2), out numArray[3]);
+                        ushort.TryParse(szAxis1.Substring(szAxis1.Length - 1), out numArray[3]);
                         break;
                     }
                 case 4:
