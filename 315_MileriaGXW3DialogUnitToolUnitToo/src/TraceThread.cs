@@ -370,9 +370,12 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             UInt32 dwExitCode
             )
         {
-            // Disposing the task does not stop the running thread, so the work keeps running after
-            // this call.
-            cls.Dispose();
+            // The task is disposed only once it has completed; this call does not stop the
+            // running thread, so the work keeps running after this call.
+            if (cls.IsCompleted)
+            {
+                cls.Dispose();
+            }
         }
 
         /*=========================================================================
@@ -594,7 +597,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             {
                 if (bKill)
                 {
-                    // TerminateThread only disposes the task, so the join still reports false and
+                    // TerminateThread does not stop the thread, so the join still reports false and
                     // the thread may still be running.
                     TerminateThread(m_lpThread, 1);
                 }
