@@ -548,6 +548,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 {
                     // エラーコードによる文字列を取得し、エラー表示
                     ShowMessage(GetErrStr(retCode));
+                    Cursor.Current = Cursors.Default;
+                    return DialogResult.Cancel;
                 }
                 else
                 {
