@@ -1001,8 +1001,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 this.comboVert.Items.Clear();
                 for (int i = 0; i < patternStringList.Count; i++)
                 {
-                    this.comboHoriz.Items.Add((Object)patternStringList[i]);
-                    this.comboVert.Items.Add((Object)patternStringList[i]);
+                    // Index i gives factor i + 1, shown as a percentage (index 0 is 100).
+                    this.comboHoriz.Items.Add((Object)((i + 1) * 100).ToString(NumberFormat.DefaultInfo));
+                    this.comboVert.Items.Add((Object)((i + 1) * 100).ToString(NumberFormat.DefaultInfo));
                 }
 
                 this.delTermToolStripMenuItem.Text = prrm.GetString(GXW3StringID.DTBLPTLab_delTerm_Menu);
