@@ -412,6 +412,12 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 // Any exception during backup, writing or restore is reported as the single export
                 // error code, with no further detail.
                 result = WF_EXPORT_FILE_ERROR;
+
+                //上書きモードがTRUEの場合はBACKUPファイルを元のファイル名に戻す
+                if ((overWriteMode) && (String.Empty != backupFileName))
+                {
+                    TranslationTableCommon.ChangeBackupFileStatus(filePath, ref backupFileName, false, comment, true);
+                }
             }
 
             return result;
