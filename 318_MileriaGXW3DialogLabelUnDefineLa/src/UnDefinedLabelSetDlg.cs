@@ -238,7 +238,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
                         checkResult = CheckResult.SUCCESS;
                     }
 
-                    if (checkResult == CheckResult.SUCCESS)
+                    if (LabelEditorSetting != null && LabelEditorSetting.Count() > 0)
                     {
                         Mileria.GXW3.Entity.Managed.Base.User.Functions.IUnDefineLabelSetDlg dlg = LabelEditorSetting[0] as Mileria.GXW3.Entity.Managed.Base.User.Functions.IUnDefineLabelSetDlg;
                         m_LabelEditorViewFlagCheckBox.Checked = dlg.GetLabelEditorShowFlag();
@@ -1120,7 +1120,7 @@ namespace Mileria.GXW3.Dialog.Label.UnDefineLabel
 
                         // The two check boxes are saved back to the user settings only when
                         // registration succeeded, so the next dialog opens with the same choices.
-                        if (checkResult == CheckResult.SUCCESS)
+                        if (LabelEditorSetting != null && LabelEditorSetting.Count() > 0)
                         {
                             Mileria.GXW3.Entity.Managed.Base.User.Functions.IUnDefineLabelSetDlg dlg = LabelEditorSetting[0] as Mileria.GXW3.Entity.Managed.Base.User.Functions.IUnDefineLabelSetDlg;
                             dlg.SetLabelEditorShowFlag(m_LabelEditorViewFlagCheckBox.Checked);
