@@ -303,7 +303,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 m_UnitDiagnosticsModel.GetMonitorStatus(ref bMonitorStatus);
                 if (bMonitorStatus)
                 {
-                    m_UnitdiagnosticsDlg.Btn_Click(false);
+                    m_UnitdiagnosticsDlg.Btn_Click(true);
                     m_UnitDiagnosticsModel.bConvetingMonitorStop = true;
                 }
             }
