@@ -488,7 +488,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
             szFbCallTreeInstancePath = m_stFbCallTreeInfoList[iFbCallTreeIndex].szInstancePath;
 
             //FBｺｰﾙﾂﾘｰのｲﾝｽﾀﾝｽが見つからないとき、空文字
-            if ((m_stFbCallTreeInfoList.Count >= iCylinderSearchIdx) &&
+            if ((m_stFbCallTreeInfoList.Count > iCylinderSearchIdx) &&
                 (0 == m_stFbCallTreeInfoList[iCylinderSearchIdx].usFbInstanceInfo))
             {
                 // When the caller of the selected entry sits in the main program (instance info
@@ -1106,9 +1106,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 {
                     usCharDeviceValue[0] = 16;
                 }
-                // Codes are taken from positions 2 up to the clamped count. A count of 0 or 1
-                // gives an empty list, and the caller then builds no profile rows.
-                for (ushort i = 1; i < usCharDeviceValue[0]; i++)
+                // Codes are taken from position 1 on, one per unit up to the clamped count. A
+                // count of 0 gives an empty list, and the caller then builds no profile rows.
+                for (ushort i = 0; i < usCharDeviceValue[0]; i++)
                 {
                     usExUnitCodeList.Add(usCharDeviceValue[i + 1]);
                 }
