@@ -611,7 +611,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
         {
             UInt16 usTmp = 0;
             // Bit 15 (0x8000) of the slot's word marks the unit as mounted.
-            if (m_iSlotNo < usData.Length)
+            if (((1 == m_iRetSupport) ? m_iSlotNo * 2 : m_iSlotNo) < usData.Length)
             {
                 // When m_iRetSupport is 1, each slot takes two words, so slot n is read at index
                 // n*2. Otherwise slot n is read at index n.
