@@ -955,11 +955,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
       IDNavi_PcMonOperationLiteProxy monOperationLiteProxy = (IDNavi_PcMonOperationLiteProxy) null;
       monOperationLiteProxy = this.GetUnitDiagnosticsDNavi().GetDNavi_PcMonOperationProxy();
       int errorCode = monOperationLiteProxy.MMRandomDeviceStart(uiBitLength, uiWordLength, uiDWordLength, uiQWordLength, szBitDevice, szWordDevice, szDWordDevice, szQWordDeivce);
-      // A failure with bDispErrorMessage false still returns true. Callers that suppress messages
-      // cannot tell from the result that the start failed.
-      if (errorCode != 0 && bDispErrorMessage)
+      // A failure returns false. The message is shown only when bDispErrorMessage is set.
+      if (errorCode != 0)
       {
-        errorCode = this.ShowNaviErrorMessageMainthread();
+        if (bDispErrorMessage)
+          errorCode = this.ShowNaviErrorMessageMainthread();
         result = false;
       }
       monOperationLiteProxy.ReleaseMonOperation();
