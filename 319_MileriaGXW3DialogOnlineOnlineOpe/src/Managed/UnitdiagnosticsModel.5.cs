@@ -315,11 +315,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 {
                     return bReturn;
                 }
-                // The unboxing cast works only when the value is stored as a QWORD. A missing
-                // value gives null, and the unboxing cast throws NullReferenceException. A DWORD
-                // boxes as int, and the cast throws InvalidCastException. Either exception
-                // propagates after the finally block closes the key.
-                long valueObj = (long)subKey.GetValue(lpValueName);
+                // The value is converted to a 64-bit integer. A missing value counts as zero, and
+                // both DWORD and QWORD values are accepted. A value that cannot be converted throws,
+                // and the exception propagates after the finally block closes the key.
+                long valueObj = Convert.ToInt64(subKey.GetValue(lpValueName));
                 if (0 != valueObj)
                 {
                     bReturn = true;
@@ -562,10 +561,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                     }
                     else
                     {
-                        // Unlike the iRunState == 1 branch, indexes 1 and 2 here are not
-                        // bounds-checked. A list shorter than three entries throws
-                        // ArgumentOutOfRangeException.
-                        if (null != stTmpErrorList[nErrorCounts].szDetailStringList[1])
+                        // As in the iRunState == 1 branch, indexes 1 and 2 are read only when
+                        // the list is long enough.
+                        if ((1 < stTmpErrorList[nErrorCounts].szDetailStringList.Count)
+                           && (null != stTmpErrorList[nErrorCounts].szDetailStringList[1]))
                         {
                             szDetail02 = stTmpErrorList[nErrorCounts].szDetailStringList[1];
                             //CSVファイルには1項目1行で書くための改行を消す。
@@ -586,7 +585,8 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                     }
                     else
                     {
-                        if (null != stTmpErrorList[nErrorCounts].szDetailStringList[2])
+                        if ((2 < stTmpErrorList[nErrorCounts].szDetailStringList.Count)
+                           && (null != stTmpErrorList[nErrorCounts].szDetailStringList[2]))
                         {
                             szDetail03 = stTmpErrorList[nErrorCounts].szDetailStringList[2];
                             //CSVファイルには1項目1行で書くための改行を消す。
@@ -933,7 +933,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                                         }
                                         else
                                         {
-                                            devData = localDataList[iDataReadCounter];
+                                            devData = localDataList[iDataReadCounter - 1];
                                             iDataReadCounter++;
                                             bIsChkStringByteFirst = false;
                                         }
