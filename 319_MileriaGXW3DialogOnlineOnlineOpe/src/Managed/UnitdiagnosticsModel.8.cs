@@ -925,7 +925,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
             {
                 if (IsErrorClearOnDevice())
                 {
-                    DeleteCurrentErrorForLUnit();
+                    blRet = DeleteCurrentErrorForLUnit();
                 }
                 else
                 {
