@@ -977,18 +977,22 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
 
                 // 接続確認用DNavi作成
                 checkDNavi = commService.CreateDNavi(m_iDNaviMainNum, m_iDNaviSubNum + iSubNoOffset);
-                // If either object is missing, the method returns before the check DNavi is
-                // deleted, so that DNavi is left registered.
+                // If either object is missing, the check DNavi is deleted and the method returns.
                 if (checkDNavi == null || m_IDNaviServer == null)
                 {
+                    if (checkDNavi != null)
+                    {
+                        commService.DeleteDNavi(m_iDNaviMainNum, m_iDNaviSubNum + iSubNoOffset);
+                    }
                     return false;
                 }
 
-                // If the connection check fails, the check DNavi created above is not deleted,
-                // because the method returns first.
+                // If the connection check fails, the check DNavi created above is deleted before
+                // the method returns.
                 bRet = CheckConnect(checkDNavi);
                 if (!bRet)
                 {
+                    commService.DeleteDNavi(m_iDNaviMainNum, m_iDNaviSubNum + iSubNoOffset);
                     return false;
                 }
 
@@ -1021,6 +1025,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                     {
                         if (bCpuUnit)
                         {
+                            commService.DeleteDNavi(m_iDNaviMainNum, m_iDNaviSubNum + iSubNoOffset);
                             // In hidden automation mode, the refusal is reported as an error code
                             // rather than a message.
                             if (IsOpenIFHiddenMode())
@@ -1058,6 +1063,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
                 }
                 else
                 {
+                    commService.DeleteDNavi(m_iDNaviMainNum, m_iDNaviSubNum + iSubNoOffset);
                     return false;
                 }
 
