@@ -62,9 +62,9 @@ namespace syroBex.Navigator.Config.Data
             this.Offset = src.Offset;
             this.m_ConnectionsLimit = src.ConnectionsLimit;
             this.PositionType = src.PositionType;
-            // The type list is shared by reference, so a change through the clone is seen by the
-            // source as well.
-            this.ConnectTypeInfo = src.ConnectTypeInfo;
+            // The type list is copied, so a change through the clone is not seen by the
+            // source.
+            this.ConnectTypeInfo = src.ConnectTypeInfo == null ? null : new List<string>(src.ConnectTypeInfo);
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace syroBex.Navigator.Config.Data
         /// <returns>インスタンス</returns>
         public virtual object Clone()
         {
-            // Goes through the copy constructor, so the connection-type list stays shared with
+            // Goes through the copy constructor, so the connection-type list is copied from
             // this instance.
             return new ConnectionPointLayout(this);
         }
