@@ -276,6 +276,7 @@ namespace syroBex.Navigator.Config.Data
 
             // The manager reference is shared with the source, while the SCObject is deep-cloned.
             this.m_DataManager = src.m_DataManager;
+            this.m_uiAutoCCLType = src.m_uiAutoCCLType;
 
             if (src.m_SCObject != null)
             {
