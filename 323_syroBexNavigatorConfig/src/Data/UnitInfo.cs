@@ -340,9 +340,8 @@ namespace syroBex.Navigator.Config.Data
             // copies.
             this.SetUnitInfo(unit);
             this.m_UnitDispBitmapNo = unit.UnitDispBitmapNo;
-            // This reads through the getter, so a clone picks up the 24 offset and adds it again
-            // on each copy when FrameDispName is not empty.
-            this.m_UnitDispPadding = unit.UnitDispPadding;
+            // This copies the stored padding, so the 24 offset from the getter is not copied.
+            this.m_UnitDispPadding = unit.m_UnitDispPadding;
             this.m_UnitDispHorizontalAlignment = unit.UnitDispHorizontalAlignment;
             this.m_UnitDispVerticalAlignment = unit.UnitDispVerticalAlignment;
             this.m_UnitDispFontColor = unit.UnitDispFontColor;
@@ -385,9 +384,8 @@ namespace syroBex.Navigator.Config.Data
             base.SetUnitInfo(unit);
 
             this.m_UnitDispBitmapNo = unit.UnitDispBitmapNo;
-            // The padding is read through the virtual getter, which adds the frame-name offset to
-            // the copied value.
-            this.m_UnitDispPadding = unit.UnitDispPadding;
+            // The stored padding is copied, without the frame-name offset added by the getter.
+            this.m_UnitDispPadding = unit.m_UnitDispPadding;
             this.m_UnitDispHorizontalAlignment = unit.UnitDispHorizontalAlignment;
             this.m_UnitDispVerticalAlignment = unit.UnitDispVerticalAlignment;
             this.m_UnitDispFontColor = unit.UnitDispFontColor;
