@@ -223,6 +223,8 @@ namespace syroBex.Navigator.Config.MSFData
             m_uiSlotOccupation = src.m_uiSlotOccupation;
             m_uiCpuErrorMode = src.m_uiCpuErrorMode;
             m_bOwn = src.m_bOwn;
+            m_bStandbyUnit = src.m_bStandbyUnit;
+            m_ulRedundantObjectID = src.m_ulRedundantObjectID;
         }
 
         /// <summary>
