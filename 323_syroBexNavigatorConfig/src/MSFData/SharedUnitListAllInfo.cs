@@ -850,8 +850,12 @@ namespace syroBex.Navigator.Config.MSFData
         /// @note .
         public SharedUnitInfo GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType SharedInfoType)
         {
-            // Throws NullReferenceException when the unit info list was never assigned. This
+            // Returns null when the unit info list was never assigned. This
             // happens with the default constructor, or with a copy of an object that had no list.
+            if (this.stUnitInfoArray == null)
+            {
+                return null;
+            }
             foreach (SharedUnitInfo unitInfo in this.stUnitInfoArray)
             {
                 // The first entry with a matching type wins. Any later entries of the same type
