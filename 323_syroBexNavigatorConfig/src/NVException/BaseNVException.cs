@@ -73,7 +73,7 @@ namespace syroBex.Navigator.Config.NVException
         {
             // Reads the reload flag. It starts as false, and no constructor shown here changes it.
             get { return this.m_bReload; }
-            set { this.m_bReload = false; }
+            set { this.m_bReload = value; }
         }
 
 
