@@ -1305,7 +1305,7 @@ namespace syroBex.Navigator.Config.Utility
     /// <summary>アイコンのハンドル</summary> 
     public IntPtr hIcon;  // icon handle
     /// <summary>アイコンリストのインデックス値を格納するバッファへのポインタ</summary>
-    public IntPtr iIcon;  // icon index
+    public int iIcon;  // icon index
     /// <summary>ファイル属性</summary>
     public uint dwAttributes;  //Shell file attributes
     /// <summary>ファイルの表示名</summary>
