@@ -580,9 +580,12 @@ namespace syroBex.Navigator.Config.Utility
                 if (errData.SourceProfileQnX != null)
                 { 
                     source = GetProfileObjectTypeString(errData.SourceProfileQnX.BaseType, errData.SourceProfileQnX.CommIFTypeID);
-                    // Reads DestinationProfileQnX.BaseType here, so a source profile with no
-                    // destination profile throws NullReferenceException.
-                    baseunit = GetBaseObjectTypeString(errData.SourceProfileQnX.BaseType, errData.SourceProfileQnX.CommIFTypeID, errData.NetworkType, errData.DestinationProfileQnX.BaseType);
+                    // The base list needs DestinationProfileQnX.BaseType, so it stays empty when
+                    // there is no destination profile.
+                    if (errData.DestinationProfileQnX != null)
+                    {
+                        baseunit = GetBaseObjectTypeString(errData.SourceProfileQnX.BaseType, errData.SourceProfileQnX.CommIFTypeID, errData.NetworkType, errData.DestinationProfileQnX.BaseType);
+                    }
                 }
                 else
                 {
