@@ -319,16 +319,16 @@ namespace syroBex.Navigator.ConfigBase
             }
 
             //コピー対象ノード再追加処理。
+            HashSet<Node> seenNodes = new HashSet<Node>();
             for (int i = 0; i < temp.Count; i++)
             {
                 Node node = temp[i];
                 if (node != null)
                 {
-                    // Nodes that are already selected are removed so the selection gets no
-                    // duplicates; i is stepped back so the element that moves into the freed slot
-                    // is not skipped. temp can still hold duplicates of nodes that are not
-                    // selected.
-                    if (nodes.Contains(node))
+                    // Nodes that are already selected, or already seen earlier in temp, are
+                    // removed so the selection gets no duplicates; i is stepped back so the
+                    // element that moves into the freed slot is not skipped.
+                    if (nodes.Contains(node) || !seenNodes.Add(node))
                     {
                         temp.Remove(node);
                         i--;
