@@ -578,6 +578,7 @@ namespace syroBex.Navigator.ConfigBase
             catch ( ExternalNotifyException e )
             {
                 TraceLog.LogPrint( e );
+                m_UndoRedoManager.End( FunctionType.Paste );
                 return;
             }
 
