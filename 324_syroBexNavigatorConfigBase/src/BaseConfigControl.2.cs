@@ -33,6 +33,7 @@ namespace syroBex.Navigator.ConfigBase {
             configModel.CopyMode = false;
             configModel.UpdateNodeCollection.Clear();
             configDiagram.Controller.OnDragDrop(e);
+            bool undoOpen = false;
             try {
                 // The controller left no nodes to place, so there is nothing to add. The outer
                 // finally still hides the tooltip and clears the drag state.
@@ -106,6 +107,7 @@ namespace syroBex.Navigator.ConfigBase {
                         // inside this block.
                         configModel.BeginUpdate();
                         m_UndoRedoManager.Begin();
+                        undoOpen = true;
 
                         SetPinPoint(selectNodeCollection);
                         NodeCollection auto = null;
@@ -341,6 +343,7 @@ namespace syroBex.Navigator.ConfigBase {
 
                     // Undo recording is closed with an undefined function type once the drop has
                     // completed.
+                    undoOpen = false;
                     m_UndoRedoManager.End( FunctionType.UNDEFINE );
                 } catch (ExternalNotifyException exception) {
                     TraceLog.LogPrint(exception);
@@ -355,6 +358,13 @@ namespace syroBex.Navigator.ConfigBase {
                 PointF ptPosition = new PointF(configDiagram.Controller.MouseLocation.X, configDiagram.Controller.MouseLocation.Y);
                 ShowToolTip(ptPosition, false);
                 ClearDragDrop();
+                if (undoOpen) {
+                    try {
+                        m_UndoRedoManager.End(FunctionType.UNDEFINE);
+                    } catch (ExternalNotifyException exception) {
+                        TraceLog.LogPrint(exception);
+                    }
+                }
             }
         }
 
