@@ -141,11 +141,16 @@ namespace syroBex.Navigator.ConfigBase
 						|| node.PinPoint.X + translate.Width - node.Size.Width / 2 < 0
 						|| node.PinPoint.Y + translate.Height + node.Size.Height / 2 > schemeArea.Height)
 					{
-						// An out-of-range node returns false, but nodes before it in the list have
-						// already been translated and stay moved, and nodeMove is not yet
-						// de-duplicated.
+						// An out-of-range node returns false before any node has been translated,
+						// and nodeMove is not yet de-duplicated.
 						return false;
 					}
+				}
+			}
+			foreach (Node node in result)
+			{
+				if (node != baseNode && !(node is BaseText))
+				{
 					node.Translate(translate.Width, translate.Height);
 				}
 			}

@@ -177,13 +177,18 @@ namespace syroBex.Navigator.ConfigBase
                     if ((node.PinPoint.X + translate.Width + node.Size.Width / 2 + 8) <= limitY.Width && (node.PinPoint.X + translate.Width - node.Size.Width / 2 - 8) >= 0 && (node.PinPoint.Y + translate.Height + node.Size.Height / 2) <= limitY.Height)
                     {
                         //基板が最大値にかからなかったらOK
-                        node.Translate(translate.Width, translate.Height);
                         continue;
                     }
-                    // The method stops at the first node that does not fit. Nodes already
-                    // translated keep their new position, and the cleared selection is not
-                    // restored.
+                    // The method stops at the first node that does not fit, before any node is
+                    // translated, and the cleared selection is not restored.
                     return false;
+                }
+            }
+            foreach (Node node in nodeMove)
+            {
+                if (node != nodeMove.First && !(node is BaseText))
+                {
+                    node.Translate(translate.Width, translate.Height);
                 }
             }
             configDiagram.Controller.SelectionList.AddRange(nodeMove);
