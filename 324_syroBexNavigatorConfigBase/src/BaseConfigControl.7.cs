@@ -247,15 +247,21 @@ namespace syroBex.Navigator.ConfigBase
                     //プロパティ変更
                     Node node = evtArgs.TextNode as Node;
                     // Begin and End bracket ModifyObjects as one undo step, recorded as
-                    // FunctionType.Paste. If ModifyObjects throws, End is never reached and the
-                    // step stays open.
+                    // FunctionType.Paste. End is reached even if ModifyObjects throws, so the
+                    // step is always closed.
                     if (node != null)
                     {
                         m_UndoRedoManager.Begin();
-                        NodeCollection nodes = new NodeCollection();
-                        nodes.Add(node);
-                        this.ModifyObjects(nodes);
-                        m_UndoRedoManager.End(ConfigData.FunctionType.Paste);
+                        try
+                        {
+                            NodeCollection nodes = new NodeCollection();
+                            nodes.Add(node);
+                            this.ModifyObjects(nodes);
+                        }
+                        finally
+                        {
+                            m_UndoRedoManager.End(ConfigData.FunctionType.Paste);
+                        }
 
                         // コピー編集による不具合修正
                         this.configModel.UpdateNodeCollection.Clear();
