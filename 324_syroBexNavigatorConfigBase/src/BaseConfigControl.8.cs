@@ -766,6 +766,12 @@ namespace syroBex.Navigator.ConfigBase
                 fromNode = connectInfo.NextFromNode;//次のFromNode
                 toNode = connectInfo.NextToNode;//次のToNode
             }
+            // 切断の場合
+            else if (status == ConnectType.DisConnect)
+            {
+                fromNode = connectInfo.PrevFromNode;//前回のFromNode
+                toNode = connectInfo.PrevToNode;//前回のToNode
+            }
 
             Node updateNode = null;
             if (fromNode != null)

@@ -272,12 +272,16 @@ namespace syroBex.Navigator.ConfigBase
             Node cFromNode = null;
             Node toNode = null;
 
-            // On disconnect the end nodes stay null, so only the cable itself is searched and
-            // collected.
+            // On disconnect the previous end nodes are searched and collected with the cable.
             if (status == ConnectType.Connect)
             {
                 cFromNode = connectInfo.NextFromNode;
                 toNode = connectInfo.NextToNode;
+            }
+            else if (status == ConnectType.DisConnect)
+            {
+                cFromNode = connectInfo.PrevFromNode;
+                toNode = connectInfo.PrevToNode;
             }
 
 
