@@ -274,8 +274,8 @@ namespace syroBex.Navigator.ConfigBase
 
         /// <summary>
         /// Checks the far ends of every cable connected to the shape, skipping the end that is the
-        /// shape itself. The loop keeps running after a true result, so a later cable can set the
-        /// flag back to false.
+        /// shape itself. The loop stops after a true result, so a later cable cannot set the flag
+        /// back to false.
         /// </summary>
         protected virtual bool IsClearBuffer(IBaseShapeIF partsUpdateShape)
         {
@@ -287,6 +287,8 @@ namespace syroBex.Navigator.ConfigBase
                 SCObject buffObject = null;
                 foreach (Node node in shapeConnectNodes)
                 {
+                    if (isFlag == true)
+                        break;
                     scNetWorkCable = ((IBaseShapeIF)node).BizService.PartsAttributes.GetObject() as SCNetworkCable;
                     if (scNetWorkCable != null)
                     {
