@@ -518,8 +518,11 @@ namespace syroBex.Navigator.ConfigBase
                 }
                 // The active tool is aborted and detached before the nodes are rebuilt, so no tool
                 // is left holding references to nodes that are about to be disposed.
-                configDiagram.Controller.ActiveTool.Abort();
-                configDiagram.Controller.ActiveTool.DeactivateTool();
+                if (configDiagram.Controller.ActiveTool != null)
+                {
+                    configDiagram.Controller.ActiveTool.Abort();
+                    configDiagram.Controller.ActiveTool.DeactivateTool();
+                }
                 configDiagram.Controller.ActiveTool = null;
                 // The selection is copied before CreateNode runs, because CreateNode clears the
                 // selection and disposes every node.

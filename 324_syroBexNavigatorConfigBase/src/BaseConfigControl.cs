@@ -640,7 +640,7 @@ namespace syroBex.Navigator.ConfigBase
                 // Select and Move are the idle tools and are left alone. Any other tool is aborted
                 // and deactivated, and the active tool is cleared, so a half-drawn shape is
                 // discarded.
-                if (!(configDiagram.Controller.ActiveTool is SelectTool) && !(configDiagram.Controller.ActiveTool is MoveTool))
+                if (null != configDiagram.Controller.ActiveTool && !(configDiagram.Controller.ActiveTool is SelectTool) && !(configDiagram.Controller.ActiveTool is MoveTool))
                 {
                     Tool activeTool = configDiagram.Controller.ActiveTool;
                     activeTool.Abort();

@@ -837,8 +837,11 @@ namespace syroBex.Navigator.ConfigBase
 					throw new ExternalNotifyParameterException();
 					}
 
-				((Diagram)configDiagram).Controller.ActiveTool.Abort();
-				((Diagram)configDiagram).Controller.ActiveTool.DeactivateTool();
+				if (((Diagram)configDiagram).Controller.ActiveTool != null)
+					{
+					((Diagram)configDiagram).Controller.ActiveTool.Abort();
+					((Diagram)configDiagram).Controller.ActiveTool.DeactivateTool();
+					}
 				((Diagram)configDiagram).Controller.ActiveTool = null;
 
 				// ノードの新規追加で選択状態が変わるので、選択状態を保持

@@ -57,8 +57,11 @@ namespace syroBex.Navigator.FXVUnitConfig
                 {
                     throw new ExternalNotifyParameterException();
                 }
-                ((Syncfusion.Windows.Forms.Diagram.Controls.Diagram)this.configDiagram).Controller.ActiveTool.Abort();
-                ((Syncfusion.Windows.Forms.Diagram.Controls.Diagram)this.configDiagram).Controller.ActiveTool.DeactivateTool();
+                if (((Syncfusion.Windows.Forms.Diagram.Controls.Diagram)this.configDiagram).Controller.ActiveTool != null)
+                {
+                    ((Syncfusion.Windows.Forms.Diagram.Controls.Diagram)this.configDiagram).Controller.ActiveTool.Abort();
+                    ((Syncfusion.Windows.Forms.Diagram.Controls.Diagram)this.configDiagram).Controller.ActiveTool.DeactivateTool();
+                }
                 ((Syncfusion.Windows.Forms.Diagram.Controls.Diagram)this.configDiagram).Controller.ActiveTool = null;
 
                 //選択されていたノードを保存
