@@ -38,7 +38,7 @@ namespace syroBex.Navigator.ConfigBase {
                         checkNode = text.Pair;
                     }
 
-                    if (IsTrinity(checkNode)) {
+                    if (IsTrinity(checkNode) && !selectNodes.Contains(checkNode)) {
                         selectNodes.Add(checkNode);
                         var addNodes = new BaseUtilities().GetTrinityNodes(checkNode, false);
                         selectNodes.AddRange(addNodes);
