@@ -259,12 +259,13 @@ namespace syroBex.Navigator.ConfigBase
             m_UndoRedoManager.Begin();
             try
             {
-                // When ApplyObjectData raises ExternalNotifyException, the method returns before
-                // End is called on the undo manager.
+                // When ApplyObjectData raises ExternalNotifyException, the undo transaction is
+                // closed and the method returns.
                 ApplyObjectData(pasteNodes, false);
             }
             catch (ExternalNotifyException)
             {
+                m_UndoRedoManager.End(FunctionType.Paste);
                 return;
             }
 
