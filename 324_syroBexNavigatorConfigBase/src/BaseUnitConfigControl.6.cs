@@ -469,10 +469,9 @@ namespace syroBex.Navigator.ConfigBase
 						if (!partsUpdateShape.BizService.PartsAttributes.ObjectID.Equals(scCable.ObjectID1))
 							{
 							GetObjectForObjectID(scCable.ObjectID1, out scObjTemp);
-							// ret is not reset between cables, so once any cable qualifies the
-							// later ones are tested only at their second end; the result is true
-							// when a qualifying end is found.
-							ret = IsTargetClearBuffer(scObjTemp, scCable);
+							// ret is not reset between cables, so once any cable qualifies it
+							// stays true; the result is true when a qualifying end is found.
+							ret = IsTargetClearBuffer(scObjTemp, scCable) || ret;
 							}
 						if (!ret)
 							{
