@@ -748,7 +748,8 @@ namespace syroBex.Navigator.ConfigBase
             {
                 // The select and move tools are the default tools and are left active. Any other
                 // tool is aborted, deactivated and cleared, and the view is redrawn.
-                if(((Diagram)this.configDiagram).Controller.ActiveTool is SelectTool == false
+                if(((Diagram)this.configDiagram).Controller.ActiveTool != null
+                    && ((Diagram)this.configDiagram).Controller.ActiveTool is SelectTool == false
                     && ((Diagram)this.configDiagram).Controller.ActiveTool is MoveTool == false)
                 {
                     Tool activeTool = ((Diagram)this.configDiagram).Controller.ActiveTool;
