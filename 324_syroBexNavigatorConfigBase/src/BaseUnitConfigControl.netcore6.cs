@@ -707,8 +707,8 @@ namespace syroBex.Navigator.ConfigBase
             }
 
             // 接続変更があったケーブルに接続されている機器を取得する
-            SCObject previousFromNodeObj = (connector.PrevTailConnectionPoint as IBaseShapeIF).BizService.PartsAttributes.GetObject();
-            SCObject previousToNodeObj = (connector.PrevHeadConnectionPoint as IBaseShapeIF).BizService.PartsAttributes.GetObject();
+            SCObject previousFromNodeObj = (connector.PrevFromNode as IBaseShapeIF).BizService.PartsAttributes.GetObject();
+            SCObject previousToNodeObj = (connector.PrevToNode as IBaseShapeIF).BizService.PartsAttributes.GetObject();
 
             // Disconnect resets the affected points to GP, the same default that
             // UpdateGeneralUnitBusConnect treats as unset.
@@ -722,7 +722,7 @@ namespace syroBex.Navigator.ConfigBase
                 {
                     foreach (BaseConnectionPoint becaUseConPoint in becaUsedConPointCollection)
                     {
-                        updateNode = UpdateConnectPointType(connector.PrevTailConnectionPoint, updataConnectType);
+                        updateNode = UpdateConnectPointType(becaUseConPoint, updataConnectType);
                         updataRequestCollection.Add(updateNode);
                     }
                 }
@@ -736,11 +736,11 @@ namespace syroBex.Navigator.ConfigBase
                 {
                     foreach (BaseConnectionPoint becaUseConPoint in becaUsedConPointCollection)
                     {
-                        updateNode = UpdateConnectPointType(connector.PrevTailConnectionPoint, updataConnectType);
+                        updateNode = UpdateConnectPointType(becaUseConPoint, updataConnectType);
                         updataRequestCollection.Add(updateNode);
                     }
                 }
-                updateNode = UpdateConnectPointType(connector.PrevTailConnectionPoint, updataConnectType);
+                updateNode = UpdateConnectPointType(connector.PrevHeadConnectionPoint, updataConnectType);
                 updataRequestCollection.Add(updateNode);
             }
 
