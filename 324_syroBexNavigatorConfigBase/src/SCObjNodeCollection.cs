@@ -429,6 +429,11 @@ namespace syroBex.Navigator.ConfigBase
 			// looks inside groups.
 			foreach( Node n in this )
 			{
+				// Text nodes and groups are not compared.
+				if( n is syroBex.Navigator.DiagramCommon.SyncfusionWrap.BaseText || n is syroBex.Navigator.DiagramCommon.SyncfusionWrap.BaseGroup )
+				{
+					continue;
+				}
 				if( comparer.Compare( n, node ) == 0 )
 				{
 					isExist = true;
