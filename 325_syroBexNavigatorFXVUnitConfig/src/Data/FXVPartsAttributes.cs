@@ -185,13 +185,13 @@ namespace syroBex.Navigator.FXVUnitConfig.Data {
             }
             //PLCパラメータ
             if( src.m_ParameterValueList != null ) {
-                // The parameter and label lists are shared by reference, not copied, so edits to a
-                // list through the clone also show in the source.
-                m_ParameterValueList = src.m_ParameterValueList;
+                // The parameter and label lists are copied into new lists, so adding or removing
+                // entries through the clone does not change the source.
+                m_ParameterValueList = new List<ParameterValue>( src.m_ParameterValueList );
             }
             //Localパラメータ
             if( src.m_eCADLabelInfoChannelList != null ) {
-                m_eCADLabelInfoChannelList = src.m_eCADLabelInfoChannelList;
+                m_eCADLabelInfoChannelList = new List<ECADLabelInfoChannel>( src.m_eCADLabelInfoChannelList );
             }
             //ユニット管理キー
             UnitKey = src.UnitKey;
