@@ -260,7 +260,11 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
                 // Any read or decode failure is swallowed, and the path is simply not cached, so
                 // GetBitmap(string) returns null for it.
                 FileStream stream = new FileStream(graphicsFilePath, FileMode.Open, FileAccess.Read);
-                Bitmap bitmap = (Bitmap)Bitmap.FromStream(stream);
+                Bitmap bitmap;
+                using (Image image = Bitmap.FromStream(stream))
+                {
+                    bitmap = new Bitmap(image);
+                }
                 stream.Close();
                 //Add the read bmp to the list.
                 BitmapImage.Add(graphicsFilePath, bitmap);
