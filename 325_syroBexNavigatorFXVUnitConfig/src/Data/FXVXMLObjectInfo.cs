@@ -150,9 +150,9 @@ namespace syroBex.Navigator.FXVUnitConfig.Data
                     {
                         string strWidth = FXVXMLSerializable.SplitToListForTag(lstValue[0], TAG_WIDTH)[0];
                         string strHeight = FXVXMLSerializable.SplitToListForTag(lstValue[0], TAG_HEIGHT)[0];
-                        // Width and Height go through Convert.ToInt32, so text such as "12.5"
-                        // throws instead of giving a fractional size.
-                        SizeF p = new SizeF(Convert.ToInt32(strWidth), Convert.ToInt32(strHeight));
+                        // Width and Height go through Convert.ToSingle, so text such as "12.5"
+                        // gives a fractional size.
+                        SizeF p = new SizeF(Convert.ToSingle(strWidth), Convert.ToSingle(strHeight));
                         pi.SetValue(this, p, null);
                     }
                     else if (TYPE_FXV_XMLCOLORINFO.Equals(type))
