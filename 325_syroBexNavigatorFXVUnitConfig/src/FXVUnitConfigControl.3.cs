@@ -893,7 +893,7 @@ namespace syroBex.Navigator.FXVUnitConfig
                         scConnectObject = scPairNetworkObject;
                         pointIndex = scCableObject.PointIndex2;
                     }
-                    SCParameterUnit param = scConnectObject.GetParameterInfo(ParameterType.PARAMETER_TYPE_OPTION, pointIndex) as SCParameterUnit;
+                    SCParameterUnit param = scConnectObject == null ? null : scConnectObject.GetParameterInfo(ParameterType.PARAMETER_TYPE_OPTION, pointIndex) as SCParameterUnit;
                     if (param != null)
                     {
                         if (param.RelatioinObjectID != 0 ||

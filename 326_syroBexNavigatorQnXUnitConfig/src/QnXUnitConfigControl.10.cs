@@ -406,7 +406,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                         scObjectTyep = pointIndex2Object;
                         shPointIndex = scCableObject.PointIndex2;
                     }
-                    SCParameterUnit scPuUnit = scObjectTyep.GetParameterInfo(ParameterType.PUUnit, shPointIndex) as SCParameterUnit;
+                    SCParameterUnit scPuUnit = scObjectTyep == null ? null : scObjectTyep.GetParameterInfo(ParameterType.PUUnit, shPointIndex) as SCParameterUnit;
                     // A non-zero relation ID on the PU parameter at that point index means the
                     // unit is linked, so its buffer must be cleared.
                     if(scPuUnit != null && 0 != scPuUnit.RelatioinObjectID )
