@@ -261,6 +261,11 @@ namespace syroBex.Navigator.FXVUnitConfig
                     continue;
                 }
 
+                if (((IBaseShapeIF)pasteNode).BizService == null)
+                {
+                    continue;
+                }
+
                 SCObject scObject = ((IBaseShapeIF)pasteNode).BizService.PartsAttributes.SCObject;
                 UnitKey unitKey = new UnitKey();
                 unitKey.Series = scObject.UnitSeries;
@@ -721,6 +726,7 @@ namespace syroBex.Navigator.FXVUnitConfig
 			catch (ExternalNotifyException er)
 			{
 				TraceLog.LogPrint(er);
+				m_UndoRedoManager.End(FunctionType.None);
 				return; // ユニットが異常な場合は配置しない。
 			}
 
