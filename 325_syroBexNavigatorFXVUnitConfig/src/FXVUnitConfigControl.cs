@@ -398,7 +398,7 @@ namespace syroBex.Navigator.FXVUnitConfig {
         }
         key.VendorCode = (int)profPara.VendorCode;
         key.VendorCodeType = (int)profPara.VendorCodeType;
-        key.UnitConfigurationID = profPara.UnitConfigurationComment;
+        key.UnitConfigurationID = profPara.UnitConfigurationID;
         key.UnitVersion = profPara.UnitVersion;
         key.FormName = profPara.FormName;
 
