@@ -15,7 +15,14 @@ namespace syroBex.Navigator.FXVUnitConfig
             // Equal draw orders are broken by ObjectID, giving a deterministic order.
             if (result == 0)
             {
-                result = ConvertCompareResult(objA.ObjectID, objB.ObjectID);
+                if (objA == null || objB == null)
+                {
+                    result = (objA == null ? 1 : 0) - (objB == null ? 1 : 0);
+                }
+                else
+                {
+                    result = ConvertCompareResult(objA.ObjectID, objB.ObjectID);
+                }
             }
 
             return result;
