@@ -176,15 +176,15 @@ namespace syroBex.Navigator.QnXUnitConfig.Data {
 
             UnitKey = src.UnitKey;
             if (src.m_ParameterValueList != null) {
-                // The parameter list and the label list are shared by reference, so a change to a
-                // list on the copy also shows on the source. When the source list is null, the
-                // copy keeps its own new empty list.
-                m_ParameterValueList = src.m_ParameterValueList;
+                // The parameter list and the label list are copied into new lists, so adding or
+                // removing entries on the copy does not change the source. When the source list is
+                // null, the copy keeps its own new empty list.
+                m_ParameterValueList = new List<ParameterValue>(src.m_ParameterValueList);
             }
             UnitFileKey = src.UnitFileKey;
 
             if (src.m_eCADLabelInfoChannelList != null) {
-                m_eCADLabelInfoChannelList = src.m_eCADLabelInfoChannelList;
+                m_eCADLabelInfoChannelList = new List<ECADLabelInfoChannel>(src.m_eCADLabelInfoChannelList);
             }
         }
 
