@@ -242,7 +242,11 @@ namespace syroBex.Navigator.QnXUnitConfig.Data
                 // Read errors are swallowed, so a missing or invalid file leaves no cache entry
                 // and GetBitmap returns null for that path.
                 FileStream st = new FileStream(graphicsFilePath, FileMode.Open, FileAccess.Read);
-                Bitmap bmp = (Bitmap)Image.FromStream(st);
+                Bitmap bmp;
+                using (Image img = Image.FromStream(st))
+                {
+                    bmp = new Bitmap(img);
+                }
                 // The stream is closed right after decoding; an exception before this line leaves
                 // it open until it is collected.
                 st.Close();
