@@ -74,9 +74,9 @@ namespace syroBex.Navigator.QnXUnitConfig.Data
                     {
                         string width = XMLSerializable.SplitToListForTag(pvalue[0], TAG_WIDTH)[0];
                         string height = XMLSerializable.SplitToListForTag(pvalue[0], TAG_HEIGHT)[0];
-                        // Width and height go through Convert.ToInt32, so fractional text such as
-                        // "12.5" throws a FormatException instead of giving a float.
-                        SizeF size = new SizeF(Convert.ToInt32(width), Convert.ToInt32(height));
+                        // Width and height go through Convert.ToSingle, so fractional text such as
+                        // "12.5" gives a float.
+                        SizeF size = new SizeF(Convert.ToSingle(width), Convert.ToSingle(height));
 
                         p.SetValue(this, size, null);
                     }
