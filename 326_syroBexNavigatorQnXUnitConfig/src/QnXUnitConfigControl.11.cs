@@ -227,7 +227,8 @@ namespace syroBex.Navigator.QnXUnitConfig {
 			try {
 				this.ApplyObjectDataForCopy(pasteNodes, false, objCounters);
 			} catch (ExternalNotifyException) {
-				// エラー発生したアンドゥには影響しない
+				// The undo step opened above is closed before the paste is abandoned.
+				this.m_UndoRedoManager.End(FunctionType.CONFIG_EDIT);
 				return;
 			}
 
