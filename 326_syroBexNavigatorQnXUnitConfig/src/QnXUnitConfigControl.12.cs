@@ -473,6 +473,10 @@ namespace syroBex.Navigator.QnXUnitConfig
 
 			foreach (Node node in delNodes)
 			{
+				if (node is BaseText)
+				{
+					continue;
+				}
 				// For a base unit, every mounted board is detached. Only the first connection of
 				// each slot is examined.
 				if (((IBaseShapeIF)node).BizService.PartsAttributes.GetObject() is SCBaseUnit)
@@ -556,10 +560,14 @@ namespace syroBex.Navigator.QnXUnitConfig
 
 			//接続しているベースユニットのオブジェクトを検索
 			Node targetNode = null;
-			// Returns the first node with a matching ObjectID, or null when none matches. Every
-			// node is cast to IBaseShapeIF without a check.
+			// Returns the first node with a matching ObjectID, or null when none matches. Text
+			// labels are skipped.
 			foreach (Node node in nodes)
 			{
+				if (node is BaseText)
+				{
+					continue;
+				}
 				SCObject wkobj = ((IBaseShapeIF)node).BizService.PartsAttributes.GetObject();	//PRQA S 3804	//仕様内不具合により検出される誤検出のため抑止
 				if (uiUnitObjID == wkobj.ObjectID)
 				{
