@@ -61,8 +61,6 @@ namespace syroBex.Navigator.QnXUnitConfig
             }
 
             uint sID = 0;
-            // slotIndex is reused as the position inside the allocatable slot list, so it has to
-            // start again at zero for the second pass.
             slotIndex = 0;
             foreach (BaseSlot slot in slots)
             {
@@ -114,9 +112,9 @@ namespace syroBex.Navigator.QnXUnitConfig
 
                             if (scUnit != null)
                             {
-                                int slotIndexSub = bitmap.Slots.IndexOf(slot);
+                                int slotIndexSub = bitmap.Slots.IndexOf(slot) - ((QnXPartsBaseUnit)bitmap.BizService).GetFirstCPUAllocatableSlotIndex();
 
-                                SCParameterUnit parameter = scUnit.GetParameterInfo(ParameterType.MSF_MODULE, slotIndex) as SCParameterUnit;
+                                SCParameterUnit parameter = scUnit.GetParameterInfo(ParameterType.MSF_MODULE, slotIndexSub) as SCParameterUnit;
                                 if (parameter != null)
                                 {
                                     parameter.ManagementCPUNo = iCpuNumber;
@@ -308,7 +306,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                 unitKey.VendorCode = (int)scProfile.VendorCode;
                 unitKey.VendorCodeType = (int)scProfile.VendorCodeType;
 
-                unitKey.UnitConfigurationID = scProfile.UnitConfigurationComment;
+                unitKey.UnitConfigurationID = scProfile.UnitConfigurationID;
 
                 unitKey.UnitVersion = scProfile.UnitVersion;
                 unitKey.FormName = scProfile.FormName;
@@ -502,7 +500,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                             // For base units, only connectors on ports beyond the new connector
                             // count are removed. connector holds the last connector seen on this
                             // port.
-                            if (currentProfile.NumOfConnector < (sCount - 1))
+                            if (currentProfile.NumOfConnector <= (sCount - 1))
                             {
                                 deleteNode.Add(connector);
                             }
