@@ -77,11 +77,11 @@ namespace syroBex.Navigator.QnXUnitConfig
                         // extension.
                         if (((IBaseShapeIF)connectNode).BizService is QnXPartsExBaseUnit)
                         {
-                            ((IBaseConnectorIF)lineNode).TailPossibleConnection = AllocateLocation;
+                            ((IBaseConnectorIF)lineNode).HeadPossibleConnection = AllocateLocation;
                             // The possible connection is set before each TryConnect so the
                             // connector knows which point each end is meant to join.
                             AllocateLocation.TryConnect(iEndPointContainer.HeadEndPoint);
-                            ((IBaseConnectorIF)lineNode).HeadPossibleConnection = ((QnXModel)configModel).BaseUnitPoint;
+                            ((IBaseConnectorIF)lineNode).TailPossibleConnection = ((QnXModel)configModel).BaseUnitPoint;
                             ((QnXModel)configModel).BaseUnitPoint.TryConnect(iEndPointContainer.TailEndPoint);
                         }
                         else if (((IBaseShapeIF)connectNode).BizService is QnXPartsBaseUnit)
@@ -428,8 +428,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                             // 強調Slotへドロップしたユニットが強調Slotへ直接再接続した場合は、接続処理はSKIP
                             ngState = false;
                         }
-                    }
-                    else if (pointCheck)
+                        else if (pointCheck)
                     {
                         //現在のSlotからの再接続と判定するには、差分０では不足
                         QnXBaseUnitBitmap qXBitmap = qnXmodel.EmphasisSlot.Container as QnXBaseUnitBitmap;
@@ -443,6 +442,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                         {
                             ngState = false;
                         }
+                    }
                     }
                     if (ngState)
                     {
