@@ -317,6 +317,7 @@ namespace syroBex.Navigator.QnXUnitConfig
             // selection is not a single replaceable unit.
             int iResult = (int)MessageData.RESULT.NORMAL;
             bool bIsChange = true;
+            bool bInUpdate = false;
             try
             {
                 //選択状態のオブジェクトの取得
@@ -412,6 +413,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                 // Model updates are batched from here until EndUpdate further down. The delete and
                 // the re-add happen inside this batch.
                 this.configModel.BeginUpdate();
+                bInUpdate = true;
 
                 // 挿入位置に使用するスロット情報をバックアップする。
                 int beforeZorder = node.ZOrder;
@@ -605,6 +607,7 @@ namespace syroBex.Navigator.QnXUnitConfig
                 // instances.
                 pNode = this.GetRealNodeByObjectID(objectID, this.configModel.Nodes);
 
+                bInUpdate = false;
                 this.configModel.EndUpdate();
 
                 // This flag is set outside this method. The network configuration window is
@@ -642,6 +645,10 @@ namespace syroBex.Navigator.QnXUnitConfig
             }
             finally
             {
+                if (bInUpdate)
+                {
+                    this.configModel.EndUpdate();
+                }
                 // The diagram is refreshed on every exit path, including the early returns and
                 // exceptions.
                 this.Refresh();
