@@ -425,10 +425,9 @@ namespace syroBex.Navigator.QnXUnitConfig {
                     var insertUnitIndexPairItem = insertUnitIndexPair[insertUnitIndexPairIndex];
                     this.GetRealSlotIndex(renewlyCreatedNode as QnXBaseUnitBitmap, insertUnitIndexPairItem, out realSlotIndex);
                     insertUnitIndexPairIndex = insertUnitIndexPairIndex + 1;
-                    // A slot index greater than the slot count is skipped as unplaceable. An index
-                    // equal to the count matches no slot in the loop below, so nothing is
-                    // connected and no failure is flagged.
-                    if (((QnXBaseUnitBitmap)(renewlyCreatedNode)).Slots.Count < realSlotIndex) {
+                    // A slot index equal to or greater than the slot count is skipped as
+                    // unplaceable and flagged as a failure.
+                    if (((QnXBaseUnitBitmap)(renewlyCreatedNode)).Slots.Count <= realSlotIndex) {
                         bNoToConectSlot = true;
                         continue;
                     }
@@ -481,6 +480,7 @@ namespace syroBex.Navigator.QnXUnitConfig {
                 // threw if the code was not W_NONE, so the reused value is W_NONE here.
                 OnReloadAllObjectsEvent(e);
                 if (e.ErrorCode != (int)ConfigCommonUserErrorCode.W_NONE) {
+                    configModel.EndUpdate();
                     TraceLog.LogOutput(e.ErrorCode, TraceType.TRACE_ALL);
                     throw new ExternalNotifyException(e.ErrorCode, 24859);
                 }
