@@ -424,11 +424,12 @@ namespace syroBex.Navigator.QnXUnitConfig
                 if (processedNodes.Contains(node))
                 {
                     // Removing while indexing shifts later items down, so the index is stepped
-                    // back to avoid skipping the next node. Control still falls through to the
-                    // branches below for the removed node.
+                    // back to avoid skipping the next node. The removed node is then skipped.
                     sortedNodes.Remove(node);
 
                     --var;
+
+                    continue;
                 }
 
                 // フォームなら子部品（図形、通常スロット）を順に追加
