@@ -249,12 +249,15 @@ namespace syroBex.Navigator.FXVUnitConfig {
 					return;
 				}
 
+				bool bUndoBegun = false;
 				try {
 					// The inner finally pairs EndUpdate with BeginUpdate on every return path. The
-					// undo step is ended only on the success path further down.
+					// undo step is ended after EndUpdate, on the success path further down or in
+					// the finally below otherwise.
 					try {
 						this.configModel.BeginUpdate();
 						this.m_UndoRedoManager.Begin();
+						bUndoBegun = true;
 
 						SetPinPoint(nodes);
 						NodeCollection orgNodeCol = null;
@@ -349,11 +352,16 @@ namespace syroBex.Navigator.FXVUnitConfig {
 					}
 					this.DropTextAction(nodes.First);
 					SetSelectObject(this.configDiagram.Controller.SelectionList);
+					bUndoBegun = false;
 					this.m_UndoRedoManager.End();
 
 				} catch (NVException.ExternalNotifyException ex) {
 					ConfigUtility.TraceLog.LogPrint(ex);
 					this.DataManager.ErrorMessageManager.ShowExceptionMessage(ex, 25604);
+				} finally {
+					if (bUndoBegun) {
+						this.m_UndoRedoManager.End();
+					}
 				}
 				this.Refresh();
 			} finally {

@@ -227,6 +227,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 					}
 					return;
 				}
+				bool bUndoBegun = false;
 				try
 				{
 					UnitResult unitResult = default(UnitResult);
@@ -234,10 +235,11 @@ namespace syroBex.Navigator.QnXUnitConfig
 					try
 					{
 						// BeginUpdate is matched by EndUpdate in the inner finally.
-						// m_UndoRedoManager.End runs only on the success path further down, after
-						// EndUpdate.
+						// m_UndoRedoManager.End runs after EndUpdate, on the success path further
+						// down or in the outer finally otherwise.
 						configModel.BeginUpdate();
 						m_UndoRedoManager.Begin();
+						bUndoBegun = true;
 						SetPinPoint(tempNodeCollection);
 						ConnectionPoint connectionPoint = null;
 						NodeCollection nodeCollection = null;
@@ -513,12 +515,20 @@ namespace syroBex.Navigator.QnXUnitConfig
 					UpdateRedundantInfoToNode();
 					ProcessRedundantMoveOrder();
 					SetSelectObject(configDiagram.Controller.SelectionList);
+					bUndoBegun = false;
 					m_UndoRedoManager.End();
 				}
 				catch (ExternalNotifyException ex2)
 				{
 					TraceLog.LogPrint(ex2);
 					base.DataManager.ErrorMessageManager.ShowExceptionMessage(ex2, 25604, 1);
+				}
+				finally
+				{
+					if (bUndoBegun)
+					{
+						m_UndoRedoManager.End();
+					}
 				}
 				Refresh();
 			}
