@@ -178,7 +178,7 @@ namespace syroBex.Navigator.QnXUnitConfig
             uint firstId = ((0 < neighbOrList.Count) ? neighbOrList[0] : 0);
             // The walk follows only the first neighbor of the base, so a base with several cables
             // yields one chain.
-            while (0U < firstId)
+            while (0U < firstId && firstId != this.baseUnitId && !this.exbaseIdList.Contains(firstId))
             {
                 this.exbaseIdList.Add(firstId);
                 // Each extension base records the ID it hangs from, the base itself for the first
