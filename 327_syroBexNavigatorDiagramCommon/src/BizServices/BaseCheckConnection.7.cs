@@ -156,6 +156,10 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
             //SCObjectから接続しているUnitのObjectIDを取得
             ((BaseModel)Model).UserControlDiagram.GetConnectObject(fromID, out networkCableObject);
+            if (null == networkCableObject)
+            {
+                return bIsOptionBase;
+            }
 
             // ユニットオブジェクトIDを取得する
             if (0 != ((SCNetworkCable)networkCableObject).ConnectUnitObjectID)

@@ -250,6 +250,10 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             //バスケーブルの情報を取得
             SCObject scFirstNetwork;
             ((QnXModel)Model).UserControlDiagram.GetConnectObject(uiFirstNetwork, out scFirstNetwork);
+            if (scFirstNetwork == null)
+            {
+                return bIsQSeries;
+            }
             //接続先が格納されている項目を設定
             if (((SCNetworkCable)scFirstNetwork).ConnectUnitObjectID != 0)
             {
