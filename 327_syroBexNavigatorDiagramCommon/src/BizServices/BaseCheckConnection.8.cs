@@ -44,13 +44,11 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                     iSetErrorCodes = (int)CNDErr.C_SE_ERR_3401; 
                     bCanConnection = false;
 
-                    // The presence test keys on the source part's ObjectID, while the entry added
-                    // below is keyed on the destination's ObjectID, so the two keys differ
-                    // whenever the parts differ.
-                    if (!m_MessageDictionary.ContainsKey(bizPartsFrom.PartsAttributes.GetObject().ObjectID))
+                    // The presence test and the entry added below are both keyed on the
+                    // destination part's ObjectID.
+                    if (!m_MessageDictionary.ContainsKey(bizPartsTo.PartsAttributes.GetObject().ObjectID))
                     {
-                        // Dictionary.Add throws if the destination ObjectID is already a key,
-                        // which the test above does not rule out.
+                        // Only added when the destination ObjectID is not yet a key.
                         m_MessageDictionary.Add(
                             bizPartsTo.PartsAttributes.GetObject().ObjectID,
                             res.ResourceMessage);
@@ -369,9 +367,9 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                         else
                         {
                             // Without both ports, the link is allowed only when the two port
-                            // indexes match. fromPort is dereferenced here even though this branch
-                            // is also reached when it is null.
-                            if (fromPort.Container.Ports.IndexOf(fromPort) == toPort.Container.Ports.IndexOf(toPort))//fromポートとトポートを比較
+                            // indexes match. A missing fromPort gives the same error code as a
+                            // mismatch.
+                            if (fromPort != null && fromPort.Container.Ports.IndexOf(fromPort) == toPort.Container.Ports.IndexOf(toPort))//fromポートとトポートを比較
                             {
                                 iSetErrorCodes = (int)CNDErr.NORMAL;
                                 bCanConnection = true;
