@@ -92,7 +92,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 throw new ArgumentNullException();
             }
 
-            int ret = 1;
+            int ret = 0;
 
             NodeCollection nodeToList = new NodeCollection();
             // When the target sits in a group, every member of that group is checked against the
@@ -110,7 +110,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             //멤버 노드의 유닛정보 리스트화
             NodeCollection toGroupChildren = GetNodeCollectionGroupChildren(nodeToList);
             List<UnitSpecificInfo> toNodeUnitInfoList = GetUnitInfoFromNode(toGroupChildren, false);
-            // An empty list on either side means no units are involved, so 1 is returned without
+            // An empty list on either side means no units are involved, so 0 is returned without
             // calling the join API.
             if (toNodeUnitInfoList.Count == 0)
             {
