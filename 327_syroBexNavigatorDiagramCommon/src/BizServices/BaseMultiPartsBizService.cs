@@ -51,7 +51,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                                 foreach (var temp in ((BaseGroup)node).Nodes)
                                 {
                                     var simpleNode = (Node)temp;
-                                    var selectedBizUnit = node as IBaseShapeIF;
+                                    var selectedBizUnit = simpleNode as IBaseShapeIF;
                                     if (selectedBizUnit != null)
                                     {
                                         unitList = selectedBizUnit.BizService.PartsAttributes.SpecificUnitInfo.ConnectedUnitList;
