@@ -361,9 +361,9 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
             info.AddValue("PartsAttributes", PartsAttributes);
             info.AddValue("ConnectionInfo", ConnectionInfo);
-            // This stores LabelString through the getter, so the ID suffix is saved too. The
+            // This stores the raw label text without the ID suffix. The
             // serialization constructor reads it back into m_strLabelString unchanged.
-            info.AddValue("LabelString", LabelString);
+            info.AddValue("LabelString", m_strLabelString);
         }//ISerializable.GetObjectData()
         #endregion
 
@@ -909,13 +909,13 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 {
                     if ((evtArgs.NodeAffected) is BaseText)
                     {
-                        // When sent to the front, the pair node is given a fixed Z order of 0 or
-                        // 1.
-                        node.ZOrder = 0;
+                        // When sent to the front, the pair node is placed next to the moved
+                        // node so the label stays above the shape.
+                        node.ZOrder = evtArgs.ZOrder - 1;
                     }
                     else
                     {
-                        pair.ZOrder = 1;
+                        pair.ZOrder = evtArgs.ZOrder;
                     }
                 }
             }
