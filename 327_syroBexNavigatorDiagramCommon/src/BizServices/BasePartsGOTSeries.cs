@@ -383,7 +383,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
         /// </summary>
         private void EditListPositionIndex()
         {
-            // Gives a connection point position to the first channel that has an interface (IF not
+            // Gives a connection point position to each channel that has an interface (IF not
             // 0) but no position yet (0). It picks the smallest position from 1 to CHArray.Count
             // that no channel with an interface already holds. For example, with four channels
             // where positions 1 and 3 are taken, the new channel gets 2. The channel being placed
@@ -424,9 +424,8 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                         }
                     }
                     paraCH.ConnectPointPos = newPoisi;
-                    // Only one channel is placed per call. Any other unplaced channels stay at 0
-                    // until the next call.
-                    return;
+                    // Every unplaced channel is placed in the same call, in array order.
+                    continue;
                 }
             }
         }

@@ -405,9 +405,8 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     // If every position is taken, the channel keeps the value set by the last
                     // search that found a gap, or 1 if none did.
                     ch.ConnectPointPos = uiNewIndex;
-                    // Only one unplaced channel is fixed per call; the others are fixed on later
-                    // calls.
-                    return;
+                    // Every unplaced channel is fixed in the same call, in list order.
+                    continue;
                 }
             }
         }
