@@ -360,9 +360,8 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 
             PartsAttributes = (PartsAttributes)biz.PartsAttributes.Clone();
             ConnectionInfo = new List<LogicalCheckResult>();
-            // This copies the getter's value, so the copy's stored label already includes the ID
-            // suffix.
-            LabelString = biz.LabelString;
+            // This copies the stored label text, which does not include the ID suffix.
+            LabelString = biz.m_strLabelString;
         }
 
         /// <summary>
@@ -445,9 +444,8 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             // 接続点情報をシリアライズ
             info.AddValue("ConnectionInfo", this.ConnectionInfo);
 
-            // This serialises the getter's value, which includes the ID suffix when ShowObjectID
-            // is on and the ID is not 0.
-            info.AddValue("LabelString", this.LabelString);
+            // This serialises the stored label text, which does not include the ID suffix.
+            info.AddValue("LabelString", this.m_strLabelString);
         }
 
         /// <summary>
@@ -1261,9 +1259,10 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             if (null == autoConnetablePoint)
             {
                 // The network-type fallback runs only when the shape has no parent or no
-                // connection-point property. It keeps the portIndex value left by the first loop.
+                // connection-point property. It counts ports from the first one.
                 if ((null == ShapeNode.Parent) || (null == conPoint))
                 {
+                    portIndex = 0;
                     foreach (List<NetworkType> Nt in this.PartsAttributes.GetConnectableNetworkTypes())
                     {
                         // Only the first network type in each entry is compared.
