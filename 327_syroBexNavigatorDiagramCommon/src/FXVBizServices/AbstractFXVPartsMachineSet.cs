@@ -77,10 +77,8 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                 // ポートがネットワーク線と繋がっているかチェック
                 if (connectionPoint.Connections.Count > 0)
                 {
-                    // index counts ports, yet it also selects which connection of this port is
-                    // read. For the third port (index 2), Connections[2] is read even when that
-                    // port has fewer connections.
-                    Node node = connectionPoint.Connections[index].Container;
+                    // index counts ports; the first connection of this port is read.
+                    Node node = connectionPoint.Connections[0].Container;
 
                     // 空きポートの色を再設定
                     if (node != null &&
