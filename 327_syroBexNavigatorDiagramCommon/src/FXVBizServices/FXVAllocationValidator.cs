@@ -254,7 +254,7 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
         private LogicalCheckErrorData CheckAllocation(NodeCollection addNodes)
         {
             AllocateErrorData errorData = new AllocateErrorData();
-            errorData.ErrorCode = 1;
+            errorData.ErrorCode = 0;
             errorData.CheckType = LogicalCheckErrorData.LogicalCheckType.Allocation;
 
             #region IO割付の数のチェック
@@ -267,8 +267,8 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 
             foreach (Node node in addNodes)
             {
-                // ErrorCode is reset to 0 for each node, so the initial value of 1 survives only
-                // when there are no nodes.
+                // ErrorCode is reset to 0 for each node, and it also starts at 0 so an empty
+                // set of nodes passes.
                 errorData.ErrorCode = 0;
                 baseFigure = node as IBaseShapeIF;
                 if (baseFigure == null)
