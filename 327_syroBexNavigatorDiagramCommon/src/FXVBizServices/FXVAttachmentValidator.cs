@@ -1318,7 +1318,11 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
           return subeSeriesName;
         }
       }
-      subeSeriesName = (((IBaseShapeIF)checkUnitNode).BizService.PartsAttributes.GetProfileInfo() as ProfileFXVConfigUnitInfo).SubSeriesName;
+      ProfileFXVConfigUnitInfo cpuProfile = ((IBaseShapeIF)checkUnitNode).BizService.PartsAttributes.GetProfileInfo() as ProfileFXVConfigUnitInfo;
+      if (cpuProfile != null)
+      {
+        subeSeriesName = cpuProfile.SubSeriesName;
+      }
 
       return subeSeriesName;
     }
