@@ -1256,12 +1256,12 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 			{
 				if(((IFXVUserControlDiagram)this.m_Model.UserControlDiagram).CheckUnitConnect(iCheckNumber, cableObject.NetworkType, cableObject.ObjectID, fromEx, toEx, out result) != (int)PrjConstValue.CALL_FLAG.OK || result == null || result.ResultCode != (uint)PrjConstValue.OBJECT_OK.USABLE)
 				{
-					if((uint)PrjMessageID.ErrorType.ERRNO_CONNECT_POINT_CC_LINK == result.ResultCode)
+					if(result != null && (uint)PrjMessageID.ErrorType.ERRNO_CONNECT_POINT_CC_LINK == result.ResultCode)
 					{
 						// The CC-Link point error is reported to the caller as a point mismatch.
 						result.ResultCode = (uint)PrjMessageID.ErrorType.ERRNO_CONNECT_POINT_UNMATCH;
 					}
-					else if((uint)PrjMessageID.ErrorType.ERRNO_GOT_CONNECT_POINT_AVAIL == result.ResultCode)
+					else if(result != null && (uint)PrjMessageID.ErrorType.ERRNO_GOT_CONNECT_POINT_AVAIL == result.ResultCode)
 					{
 						// The second message argument is appended again so the message format gets
 						// the extra argument it expects.
