@@ -96,11 +96,11 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             // UNIT情報文字列作成
             this.CreateUnitLabelstring();
 
-            // 色を変更する
-            this.ChangeColor();
-
             // ポジションインデックス編集
             this.EditListPositionIndex();
+
+            // 色を変更する
+            this.ChangeColor();
 
             // 接続点リストを作成
             this.CreateListConnectionPoint();

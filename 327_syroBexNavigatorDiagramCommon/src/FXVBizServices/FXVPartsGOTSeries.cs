@@ -304,11 +304,11 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
             // position.
             this.CreateConnectionPointLayout();
             this.CreateUnitLabelstring();
+            // Positions are assigned before colouring and before the list is built, so each
+            // channel has a port and each entry's PointIndex reflects the assigned port.
+            this.EditListPositionIndex();
             this.ChangeColor();
 
-            // Positions are assigned before the list is built, so each entry's PointIndex reflects
-            // the assigned port.
-            this.EditListPositionIndex();
             this.CreateListConnectionPoint();
 
             BaseBitmap bitmap = this.ShapeNode as BaseBitmap;
@@ -908,9 +908,8 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
                         }
 
                         paramCh.ConnectPointPos = uiEditPort;
-                        // Only the first unplaced channel gets a position on each call. Any others
-                        // keep position 0 until a later call.
-                        break;
+                        // Every unplaced channel gets a position on each call, in list order.
+                        continue;
                     }
                 }
             }

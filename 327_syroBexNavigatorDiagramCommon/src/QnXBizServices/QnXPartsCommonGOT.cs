@@ -83,11 +83,11 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             // ユニットラベル情報を作成
             this.CreateUnitLabelstring();
 
-            // 色を変更
-            this.ChangeColor();
-
             // 並び順調整を行う
             this.EditListPositionIndex();
+
+            // 色を変更
+            this.ChangeColor();
 
             // Offsetを作成し取得する
             this.CreateListConnectionPoint();
