@@ -79,7 +79,10 @@ namespace syroBex.Navigator.DiagramCommon.FXVBizServices
 			Config.Data.UnitInfo unitDataOfStartAndStop=this.PartsAttributes.SpecificUnitInfo as Config.Data.UnitInfo;
 
 			BaseBitmapImage bmp = this.ShapeNode as BaseBitmapImage;
-			bmp.IsRenderHighQuality = true;
+			if ( bmp != null )
+			{
+				bmp.IsRenderHighQuality = true;
+			}
 			// kl[͎ʕsq|[g
 			this.ShapeNode.DrawPorts = true;
 
