@@ -354,9 +354,9 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			// A fresh connection list is made here. Copying it from the source would bring in part
 			// data that refers back to the source and create a circular reference.
 			this.ConnectionInfo = new List<LogicalCheckResult>();		//注意：パーツ情報を自分を参照していて循環参照するので新規に生成する
-			// The source's LabelString already carries its object ID suffix, and that suffixed
-			// text becomes this object's base label.
-			this.LabelString = biz.LabelString;
+			// The source's base label, without its object ID suffix, becomes this object's base
+			// label.
+			this.m_strLabelString = biz.m_strLabelString;
 		}
 
 		/// <summary>
@@ -427,11 +427,11 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			{
 				throw new ArgumentNullException();
 			}
-			// The label is saved through LabelString, which has the object ID suffix appended.
-			// Reading it back stores that suffixed text as the base label.
+			// The base label is saved without the object ID suffix, so reading it back restores
+			// the same base label.
 			info.AddValue("PartsAttributes", this.PartsAttributes);
 			info.AddValue("ConnectionInfo", this.ConnectionInfo);
-			info.AddValue("LabelString", this.LabelString);
+			info.AddValue("LabelString", this.m_strLabelString);
 
 			return;
 		}
@@ -1227,9 +1227,9 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			{
 				if (null == ShapeNode.Parent || null == wConnectionPoint)
 				{
-					// Here iIndex counts one entry per list of connectable types. When the
-					// connection point property is missing, the loop above never ran, so counting
-					// starts at port 0 and each list matches the port of the same index.
+					// Here iIndex counts one entry per list of connectable types. Counting
+					// starts again at port 0, so each list matches the port of the same index.
+					iIndex = 0;
 					foreach (List<NetworkType> connectableNetworkTypes in this.PartsAttributes.GetConnectableNetworkTypes())
 					{
 						if (connectableNetworkTypes.Count > 0)
