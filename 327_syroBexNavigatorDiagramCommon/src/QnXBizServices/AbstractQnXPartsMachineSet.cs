@@ -59,9 +59,8 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 objItemPoint.LineStyle.LineColor = objPointColor.Color;
                 if (0 < objItemPoint.Connections.Count)
                 {
-                    // This reads the connection at index iCnt of the port, not the first one, so
-                    // for the third port it looks at its third connection.
-                    Node cnNode = objItemPoint.Connections[iCnt].Container;
+                    // This reads the first connection of the port.
+                    Node cnNode = objItemPoint.Connections[0].Container;
                     // The port is filled with the link colour only when a branch line is attached
                     // with both head and tail end points set; a half-drawn connector leaves the
                     // port shown as empty.
