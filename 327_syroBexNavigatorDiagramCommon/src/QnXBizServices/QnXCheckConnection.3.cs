@@ -670,11 +670,9 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                                 SCObject mainCable = ((IBaseShapeIF)tnode).BizService.PartsAttributes.GetObject();
                                 if (MSFDefServiceMgr.IsMatchObjectKey(MSFDefServiceMgr . OBJ_TY_N_CC_IE_CONTROL_RING ,mainCable ))
                                 {
-                                    // Returning here ends the whole port loop. This port and every
-                                    // later port keep the ResultCode and IsValidatedByCustom
-                                    // values they had before the call.
+                                    // This port is closed and written below like any other;
+                                    // the loop goes on with the next port.
                                     connectflg = false;//add 2012/09/25戦略商品8機器以上接続する幹線ケーブルを取る手段無し
-                                    return;
                                 }
                             }
                         }
