@@ -426,8 +426,8 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             }
             //Ethernetネットワーク、CCLinkネットワーク存在フラグ
             bExist = true;
-            // The same index list is passed to CheckConnectionPoint for every Ethernet network, so
-            // each comparison uses whatever that call leaves in the list.
+            // One index list is reused for every Ethernet network and is cleared before each
+            // network is checked, so each comparison holds only that network's indices.
             List<short> activePortIndex = new List<short>();
             Node tmpNode = null;
             foreach (SCNetworkBase base2 in networks[NetworkType.EETHERNET])
@@ -436,6 +436,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 tmpNode = GetNodeByObjectID(base2.ObjectID);
 
                 //接続しているコネクションポイントの数の確認
+                activePortIndex.Clear();
                 CheckConnectionPoint(tmpNode, base2.ObjectID, activePortIndex);
                 // The loop stops at the first Ethernet network with no active ports or with fewer
                 // active ports than ObjectArray entries, and sets the empty-point flag.

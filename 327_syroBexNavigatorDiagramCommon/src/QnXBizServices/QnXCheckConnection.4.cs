@@ -230,13 +230,14 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             }
 
             result = true;
-            // One list is shared by every Ethernet cable and grows as cables are added. From the
-            // second cable on, the count being compared includes the earlier cables' indices.
+            // One list is reused by every Ethernet cable and is cleared before each cable is
+            // checked, so the count being compared holds only that cable's indices.
             List<short> connectionNodeList = new List<short>();
             Node ethNode = null;
             foreach (SCNetworkBase ethTopNetworkCable in networks[NetworkType.ENETCABLE])
             {
                 ethNode = GetNodeByObjectID(((SCObject)ethTopNetworkCable).ObjectID);
+                connectionNodeList.Clear();
                 CheckConnectionPoint(ethNode, ((SCObject)ethTopNetworkCable).ObjectID, connectionNodeList);
                 // A cable with no matched endpoint counts as having an empty connection point.
                 if (connectionNodeList == null || 0 >= connectionNodeList.Count)
