@@ -214,13 +214,15 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     // CcLinkCheck
                     else if (networkTypeBranch == NetworkType.ECC_LINK)
                     {
-                        // On CcLink every port that passed the count check is always marked as a
-                        // slave-unit mismatch, whatever the source role. The common write-back is
-                        // never reached for this network.
-                        var outPort = nodeTo.Ports[i] as BaseConnectionPoint;
-                        outPort.ResultCode = (uint) ResultCodeForValidateCheck.SlaveUnitNetworkTypeMisMatch;
-                        outPort.IsValidatedByCustom = false;
-                        continue;
+                        // On CcLink a port whose primary type is not CcLink is marked as a
+                        // slave-unit mismatch, whatever the source role.
+                        if (ConnectPointType.CcLink != cpInfo.ConnectionTypeArray[i])
+                        {
+                            var outPort = nodeTo.Ports[i] as BaseConnectionPoint;
+                            outPort.ResultCode = (uint) ResultCodeForValidateCheck.SlaveUnitNetworkTypeMisMatch;
+                            outPort.IsValidatedByCustom = false;
+                            continue;
+                        }
                     }
 
                     // MNetHCheck. M-NetH 포트와 연결 가능디바이스 리스트
