@@ -432,10 +432,9 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			}
 
 			ConnectorBase line = (ConnectorBase)this.ShapeNode;
-			// Both ends are cast straight to unit bitmaps here, so any other end node type raises
-			// an invalid cast.
-			QnXBaseUnitBitmap? fromNode = (QnXBaseUnitBitmap?)line.FromNode;
-			QnXBaseUnitBitmap? toNode = (QnXBaseUnitBitmap?)line.ToNode;
+			// Only unit bitmap ends are used here; any other end node type is treated as absent.
+			QnXBaseUnitBitmap? fromNode = line.FromNode as QnXBaseUnitBitmap;
+			QnXBaseUnitBitmap? toNode = line.ToNode as QnXBaseUnitBitmap;
 
 			if (fromNode == null && toNode == null)
 			{	// 両方のノードが null の時は何もしない。
