@@ -162,7 +162,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         if (ConnectPointType.CCLINK == spSCPropertyConnectionPoint.ConnectionTypeArray[i])
                         {
                             SCParameterUnit spUnit = ((IBaseShapeIF)node).BizService.PartsAttributes.GetObject().GetParameterInfo(ParameterType.EPARAMETERUNIT, i) as SCParameterUnit;
-                            if (UnitConfigID.Equals(spUnit.RelationUnitConfigID))
+                            if ((spUnit != null) && UnitConfigID.Equals(spUnit.RelationUnitConfigID))
                             {
                                 config = new ConfigInfo(UnitConfigID, spUnit.RelatioinObjectID);
                             }
