@@ -242,9 +242,9 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         if (ConnectPointType.CCLINKIETSN == tmp.ConnectionTypeArray[cnt])
                         {
                             SCParameterUnit obj = ((IBaseShapeIF)conNode).BizService.PartsAttributes.GetObject().GetParameterInfo(ParameterType.RelationUnitConfigID, cnt) as SCParameterUnit;
-                            // This line assumes the peer has a unit parameter at every index of
-                            // this network type.
-                            if (_unitConfigID.Equals(obj.RelationUnitConfigID))
+                            // An index of this network type with no unit parameter on the peer
+                            // is skipped.
+                            if (obj != null && _unitConfigID.Equals(obj.RelationUnitConfigID))
                             {
                                 returnValue = new ConfigInfo(_unitConfigID, obj.RelatioinObjectID);
                             }
