@@ -177,9 +177,9 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices {
 					break;
 				}
 
-				// Units are added nearest-first here, so the left side is listed from this unit
-				// outwards, not from the far left end.
-				lstBaseUnits.Add( pUnit );
+				// Each unit is inserted at the front, so the left side is listed from the far left
+				// end towards this unit.
+				lstBaseUnits.Insert( 0, pUnit );
 			}
 
 			// 右にある末尾のパートまで進む
