@@ -259,7 +259,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			return result;
 		}
 		/// <summary>
-		/// Maps a port to its type by the driver code of the channel whose ConnectPointPos equals
+		/// Maps a port to its type by the driver code of the channel whose ConnectPointPos (or, for driver 2050, ConnectPointPos2) equals
 		/// the port's 1-based index; a port with no channel or an unlisted driver stays
 		/// UNKNOWN_TYPE.
 		/// </summary>
@@ -280,7 +280,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 			int iPointPos = num + 1;
 			SCParameterCH sCParameterCH = sCParameterGOT.CHArray.Find(delegate(SCParameterCH paramCH)
 			{
-				return paramCH.ConnectPointPos == iPointPos;
+				return paramCH.ConnectPointPos == iPointPos || (paramCH.Driver == 2050 && paramCH.ConnectPointPos2 == iPointPos);
 			});
 			if (sCParameterCH != null) {
 				switch (sCParameterCH.Driver) {
