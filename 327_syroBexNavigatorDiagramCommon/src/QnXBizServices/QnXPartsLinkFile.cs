@@ -84,8 +84,8 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             UnitInfo unitInfo = PartsAttributes.SpecificUnitInfo as UnitInfo;
             BaseBitmapImage baseBitmapImage = ShapeNode as BaseBitmapImage;
 
-            // The label is built before SetImage, and SetImage throws when the unit info or data
-            // manager is missing.
+            // The label is built before SetImage, and SetImage may throw when the data manager is
+            // missing.
             CreateUnitLabelstring();
 
             SetImage();
@@ -266,8 +266,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                 // destroyed after it is drawn.
                 Bitmap bmp = ico.ToBitmap();
 
-                // Without unit info or a data manager the shell icon is shown; note that
-                // SetImage(Bitmap) still throws in that case after drawing.
+                // Without unit info or a data manager the shell icon is shown.
                 if (unitInfo == null || DataManager == null)
                 {
                     SetImage(bmp);
@@ -340,10 +339,13 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             UnitInfo unitInfo = PartsAttributes.SpecificUnitInfo as UnitInfo;
             AbstractDataManager DataManager = PartsAttributes.DataManager;
 
-            // This check runs after drawing, so the image has already changed when it throws.
+            // Without unit info or a data manager the drawn image is kept in figure mode.
             if (unitInfo == null || DataManager == null)
             {
-                throw new System.NullReferenceException();
+                ShapeBitmap.FigureModeImage = ShapeBitmap.Image;
+                ShapeBitmap.TextModeImage = ShapeBitmap.Image;
+                ShapeBitmap.IsTextMode = false;
+                return;
             }
             
             // Figure and text modes share one image; the flag below only chooses which mode is
