@@ -1138,9 +1138,8 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
 				}
 				else
 				{
-					// This fallback uses the object's I/O occupation, not its slot occupation as
-					// InitializeNode does.
-					slotNum = (int)(this.PartsAttributes.SCObject as SCUnit).IOOccupation;
+					// This fallback uses the object's slot occupation, as InitializeNode does.
+					slotNum = (int)(this.PartsAttributes.SCObject as SCUnit).SlotOccupation;
 				}
 			}
 
