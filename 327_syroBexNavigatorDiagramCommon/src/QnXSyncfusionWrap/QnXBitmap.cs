@@ -878,6 +878,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap
             if (0 >= pointCount)
             {
                 Ports.Clear();
+                return;
             }
 
             if (pointCount > portCount)
