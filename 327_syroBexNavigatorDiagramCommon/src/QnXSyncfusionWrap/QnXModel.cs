@@ -1237,7 +1237,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXSyncfusionWrap
                     nodes.Add(tmp);
                     foreach (Node tmpNode in nodes)
                     {
-                        if (!selectedNodes.Contains(tmpNode))
+                        if (!selectedNodes.Contains(tmpNode) && !clearUnitNeedAddedInSelectNodes.Contains(tmpNode))
                         {
                             clearUnitNeedAddedInSelectNodes.Add(tmpNode);
                         }
