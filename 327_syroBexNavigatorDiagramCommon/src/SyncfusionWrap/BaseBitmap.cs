@@ -1004,11 +1004,11 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
             }
 
             int nObjCnt = points.Count;
-            // An empty collection clears the ports. The later steps then run with the stale count,
-            // and RemoveAt fails on the now-empty collection.
+            // An empty collection clears the ports, and nothing else is done.
             if (nObjCnt <= 0)
             {
                 Ports.Clear();
+                return;
             }
 
 
