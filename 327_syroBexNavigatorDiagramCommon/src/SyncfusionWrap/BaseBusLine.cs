@@ -165,13 +165,8 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
         public short StartNo
         {
             get {
-                if (this.Ports != null && this.Ports.Count > 0)
-                {
-                    // Reading StartNo overwrites the stored field with the Tag of the first port.
-                    // Tags are short indices set in Init, so the unboxing to Int16 relies on that
-                    // type. With no ports, the stored value is returned.
-                    m_StartNo = (Int16)this.Ports[0].Tag;
-                }
+                // The configured start number is returned as stored. Port Tags are plain indices
+                // and are saved as the cables' point indices, so they do not carry it.
                 return m_StartNo; 
             }
         }
