@@ -242,7 +242,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
             }
             PointF PortPosition = new PointF( size.Width / 2, size.Height / 2 );
             // Edge positions are inset by 7, the half size of the drawn port, so the square stays
-            // inside the node. TopRight sets X to the full width with no inset. Any position not
+            // inside the node. Any position not
             // listed yields (0,0).
             switch( this.Position )
             {
@@ -263,7 +263,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
                     outValue.Y = 7F;
                     break;
                 case Syncfusion.Windows.Forms.Diagram.Position.TopRight:
-                    outValue.X = size.Width;
+                    outValue.X = size.Width - 7F;
                     outValue.Y = 7F;
                     break;
                 case Syncfusion.Windows.Forms.Diagram.Position.MiddleLeft:
