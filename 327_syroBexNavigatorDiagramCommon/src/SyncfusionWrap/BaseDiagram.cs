@@ -1134,7 +1134,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
             Tool activeTool = this.Controller.ActiveTool;
             // The select tool is never aborted. The drawing tools report progress through
             // AfterMouseDown; any other tool uses InAction.
-            if (activeTool is SelectTool == false)
+            if (activeTool != null && activeTool is SelectTool == false)
             {
                 bool isInAction = false;
                 if (activeTool is BaseEllipseTool)
