@@ -356,6 +356,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
             // Every field copied here must also be written in GetObjectData and read in the
             // serialization constructor, or clones and saved shapes will disagree.
             this.m_CanClone = src.m_CanClone;
+            this.m_bCanAttach = src.m_bCanAttach;
             this.m_ShowParam = src.m_ShowParam;
             this.m_ShowAttachErrorColor = src.m_ShowAttachErrorColor;
             this.m_IsSnapToGridForMove = src.m_IsSnapToGridForMove;
