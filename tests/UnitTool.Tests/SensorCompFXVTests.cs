@@ -49,5 +49,15 @@ namespace UnitTool.Tests
             int offset = 0;
             Assert.False(unit.GetOffsetValue(1, ref offset));
         }
+
+        [Fact]
+        public void AUnitTableThatEndsBeforeTheUnitsRecordRefusesTheUnitInsteadOfThrowing()
+        {
+            UnitToolController controller = new UnitToolController();
+            SensorCompUnit unit = Select(3, controller);
+            controller.SystemInformation[UnitToolController.SystemKey(0x0701, 0)] = new byte[8];   // unit 0's record only
+            int offset = 0;
+            Assert.False(unit.GetOffsetValue(1, ref offset));
+        }
     }
 }
