@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup;
 using Xunit;
 using L = Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.SensorCompTypeL;
@@ -72,6 +73,23 @@ namespace UnitTool.Tests
 
             controller.SystemMonitorData.Remove(UnitToolController.SystemKey(11, 2));   // no unit code
             Assert.False(unit.GetCompensationKind(3, ref kind));
+        }
+
+        [Fact]
+        public void TypeR_AMonitorReadThatFailsIsNotReturnedAsZeroValues()
+        {
+            UnitToolController controller = Controller(0x60A1, 0x60A1);
+            controller.Devices["U2\\G764"] = 1;
+            R.SensorCompCabHandler handler = new R.SensorCompCabHandler(null);
+            Assert.True(handler.Initialize());
+            Assert.True(handler.ShowUnitSelectDlg(R.SensorCompUnitDB.GetSupportCpus()));
+            Assert.True(handler.StartMonitor(new List<string> { "U2\\G764" }, 0));
+            List<ushort> values = null;
+            Assert.True(handler.ReadRandomDeviceData(ref values));
+            Assert.Equal(new ushort[] { 1 }, values);
+
+            handler.StopMonitor();                                        // the next read fails
+            Assert.False(handler.ReadRandomDeviceData(ref values));
         }
     }
 }
