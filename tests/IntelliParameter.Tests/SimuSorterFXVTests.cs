@@ -91,5 +91,18 @@ namespace IntelliParameter.Tests
             data.SetParaUnitData(PosiCommonFXV.SRCH_AXIS_NO.SRCH_AXIS2, PosiCommonFXV.UNIT_MM, 0);
             Assert.Throws<SimuSortExceptionFXV>(() => sorter.SortKiseki(Axis1, 1, decided, 0, 0, painters, ref minX, ref maxX, ref minY, ref maxY));
         }
+
+        [Fact]
+        public void AStepThatDipsBetweenTwoSpeedsDeceleratesToAPositiveTroughThenAccelerates()
+        {
+            // Entry and next speed 10, limit 100, acceleration time 2, deceleration time 1: a move
+            // of 1.125 dips to 5, falling for 1 * 5 / 100 and rising for 2 * 5 / 100.
+            object[] args = { 2.0, 1.0, 100.0, 10.0, 10.0, 1.125, 0.0, 0.0, 0.0 };
+            Assert.True((bool)typeof(SimuHakeiCtrlFXV).GetMethod("CalcSpeedDec2AccAtS1AndS3",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(new SimuHakeiCtrlFXV(), args));
+            Assert.Equal(0.1, (double)args[6], 9);
+            Assert.Equal(0.05, (double)args[7], 9);
+            Assert.Equal(5.0, (double)args[8], 9);
+        }
     }
 }
