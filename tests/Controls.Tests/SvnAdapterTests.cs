@@ -53,5 +53,22 @@ namespace Controls.Tests
             Assert.Equal(new[] { Path.Combine(work, "gone.txt") }, changes[Delete]);
             Assert.Equal(new[] { Path.Combine(work, "kept.txt") }, changes[Modify]);
         }
+
+        [Fact]
+        public void SavingAdditionInfoOverALeftBackupWritesTheNewData()
+        {
+            string tools = Path.GetDirectoryName(typeof(SvnAdapterTests).Assembly.Location);
+            Environment.SetEnvironmentVariable("PATH", tools + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            string repository = NewFolder();
+            var adapter = new SvnAdapter();
+            Assert.Equal(1u, adapter.CreateRepository(repository));
+            Assert.Equal(1u, adapter.SaveAdditionInfos(new List<byte> { 1 }));
+            // a backup left by a save that was cut off
+            File.WriteAllBytes(Path.Combine(repository, "_addition.bak"), new byte[] { 9 });
+
+            Assert.Equal(1u, adapter.SaveAdditionInfos(new List<byte> { 2 }));
+            Assert.Equal(1u, adapter.ReadAdditionInfos(out List<byte> saved));
+            Assert.Equal(new byte[] { 2 }, saved);
+        }
     }
 }
