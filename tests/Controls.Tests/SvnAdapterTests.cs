@@ -70,5 +70,25 @@ namespace Controls.Tests
             Assert.Equal(1u, adapter.ReadAdditionInfos(out List<byte> saved));
             Assert.Equal(new byte[] { 2 }, saved);
         }
+
+        [Fact]
+        public void LogListOfAFolderHoldsOnlyTheRevisionsThatChangedIt()
+        {
+            string tools = Path.GetDirectoryName(typeof(SvnAdapterTests).Assembly.Location);
+            Environment.SetEnvironmentVariable("PATH", tools + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            string repository = NewFolder(), work = Path.Combine(NewFolder(), "work");
+            var adapter = new SvnAdapter();
+            Assert.Equal(1u, adapter.CreateRepository(repository));
+            Assert.Equal(1u, adapter.CheckOut(work, string.Empty, -1));
+            Directory.CreateDirectory(Path.Combine(work, "A"));
+            File.WriteAllText(Path.Combine(work, "A", "a.txt"), "1");
+            Assert.Equal(1u, adapter.Commit(work, work, "A", new Dictionary<string, List<byte>>(), out long first));
+            Directory.CreateDirectory(Path.Combine(work, "B"));
+            File.WriteAllText(Path.Combine(work, "B", "b.txt"), "1");
+            Assert.Equal(1u, adapter.Commit(work, work, "B", new Dictionary<string, List<byte>>(), out long second));
+
+            Assert.Equal(1u, adapter.GetLogList("A", 0, out Dictionary<long, SvnLogInfo> logs));
+            Assert.Equal(new[] { first }, logs.Keys);
+        }
     }
 }
