@@ -53,7 +53,7 @@ namespace Controls.Tests
             return result;
         }
 
-        private static DocumentHolder Open(string text, ulong elementId)
+        private static DocumentHolder Open(string text, ulong elementId, bool withRelations = true)
         {
             var holder = new DocumentHolder(elementId, text, null);
             // a label answers its type and its reference (label id, element count)
@@ -61,7 +61,7 @@ namespace Controls.Tests
             {
                 if (!Labels.Contains(e.Name)) return;
                 e.AnswerType = SymbolTypes.LocalLabel;
-                e.Relations = new List<Tuple<ulong, int>> { Tuple.Create(7UL, 1) };
+                e.Relations = withRelations ? new List<Tuple<ulong, int>> { Tuple.Create(7UL, 1) } : null;
             };
             holder.SetConfigFile("STLanguage", t => t.ToUpperInvariant(), (a, b, ignore) => string.Compare(a, b, ignore));
             return holder;
@@ -79,6 +79,19 @@ namespace Controls.Tests
             Assert.Contains("count", names);
             Assert.Contains("done", names);
             Assert.True(e.IndexingData.Contains(1UL << 32 | 0UL));
+        }
+
+        // A host may answer a label without its references (Relations stays null).
+        [Fact]
+        public void LabelsAnsweredWithoutReferencesAreStillIndexed()
+        {
+            var e = Parse(Open(Good, 4, false));
+
+            Assert.NotNull(e);
+            Assert.False(e.HasSyntaxErrors);
+            var names = e.IndexingData.Values.Cast<Tuple<string, int, int, int, int>>().Select(t => t.Item1).ToList();
+            Assert.Contains("count", names);
+            Assert.Contains("done", names);
         }
 
         [Fact]
