@@ -94,6 +94,20 @@ namespace Controls.Tests
             Assert.Contains("done", names);
         }
 
+        // Auto-indent asks for the indent of the last line while it holds only blanks.
+        [Fact]
+        public void IndentOfABlankLastLineIsTheDefault()
+        {
+            var editor = new SyntaxEditor();
+            editor.Document.Language = (STDynamicSyntaxLanguage)Open("", 5).GetAnalyzer();
+            editor.Document.SetText("count := 1;\n    ");
+            ITextSnapshot snapshot = editor.Document.CurrentSnapshot;
+            var indent = System.Threading.Tasks.Task.Run(() => new STIndentProvider().GetIndentAmount(new TextSnapshotOffset(snapshot, snapshot.Length), 4));
+
+            Assert.True(indent.Wait(5000));
+            Assert.Equal(4, indent.Result);
+        }
+
         [Fact]
         public void MissingParenthesisIsReportedAtTheTokenWhereItWasExpected()
         {
