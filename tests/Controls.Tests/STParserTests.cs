@@ -108,6 +108,25 @@ namespace Controls.Tests
             Assert.Equal(4, indent.Result);
         }
 
+        // The host may answer a template query as found but failed (Error set, no template).
+        [Fact]
+        public void TemplateTheHostFailsToGiveIsReportedAsMissing()
+        {
+            using (var control = new TextEditCtrl())
+            {
+                var holder = Open("count := done", 6);
+                control.SetDocumentHolder(holder, ViewColumn.Left);
+                var language = (STDynamicSyntaxLanguage)holder.GetAnalyzer();
+                language.LocalizeTemplate(new Dictionary<string, string>());
+                language.QueryTemplate += (s, e) => { e.Found = true; e.Error = true; };
+                control.MoveCaret(0, "count := done".Length, ViewColumn.Left);
+                string error = "", token = "";
+
+                Assert.False(control.CreateTemplate(ref error, ref token));
+                Assert.Equal("NoTemplateCharacter", error);
+            }
+        }
+
         [Fact]
         public void MissingParenthesisIsReportedAtTheTokenWhereItWasExpected()
         {
