@@ -126,6 +126,17 @@ namespace OnlineDialogs.Tests
             }
         }
 
+        // A CC-Link master unit's buffer gives its extended cyclic setting in bits 9 and 10 of word 0x62.
+        [Fact]
+        public void CcLinkCyclicSettingIsReadFromBits9And10()
+        {
+            var buffer = new ushort[0xf1];
+            buffer[0x62 - 0x59] = 0x0400;
+            var param = new Mileria.GXW3.Utility.Managed.Parameter.ST_CCLINK_MSF_PARAM();
+            typeof(UnitSelectionDlgControl).GetMethod("ConvertMSFParamForCCLinkData", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { buffer, param });
+            Assert.Equal(3u, param.dwCyclicSettingEX);
+        }
+
         [Fact]
         public void DisplayItemKeysRoundTripAndUnknownKeysAreUndefined()
         {
