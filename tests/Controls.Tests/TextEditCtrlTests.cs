@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using ActiproSoftware.Text;
 using Mileria.TextEditCtrl;
 using Xunit;
 
@@ -44,6 +47,19 @@ namespace Controls.Tests
                 control.MoveSelectedLinesDown();
                 Assert.Equal("a;\nb;\nc;", control.Text);
             }
+        }
+
+        // A label deleted in the same change as another is renamed: the renamed one is still
+        // replaced in the text, and parsing is turned back on.
+        [Fact]
+        public void LabelChangeWithADeletedLabelStillRenamesTheOtherAndResumesParsing()
+        {
+            var spans = new SortedList<TextRange, Tuple<string, ulong, int>> { { new TextRange(0, 5), Tuple.Create("count", 7UL, 1) } };
+            var holder = new DocumentHolder(7, "count := 1;", Tuple.Create(spans, (object)null));
+            holder.OnLabelChanged(7, new Dictionary<int, string> { { 1, "count" }, { 2, "gone" } },
+                new Dictionary<int, string> { { 1, "total" } }, new Dictionary<int, string> { { 1, "1" }, { 2, "1" } });
+            Assert.Equal("total := 1;", holder.Text);
+            Assert.True(holder.SemanticParsingEnabled);
         }
     }
 }
