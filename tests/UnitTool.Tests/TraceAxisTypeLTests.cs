@@ -84,5 +84,18 @@ namespace UnitTool.Tests
                 File.Delete(path);
             }
         }
+
+        // The result grid colours and bolds cells that have no style of their own.
+        [Fact]
+        public void CellsWithoutAStyleOfTheirOwnTakeAForeColourAndBold()
+        {
+            TraceBaseGridn grid = new TraceBaseGridn();
+            grid.Rows.Count = 2;
+            grid.Cols.Count = 2;
+            grid.SetCellsForeColor(1, 0, 1, 1, System.Drawing.Color.Red);
+            grid.SetCellsFontBold(1, 0, 1, 1, true);
+            Assert.Equal(System.Drawing.Color.Red, grid.GetCellRange(1, 1).Style.ForeColor);
+            Assert.True(grid.GetCellRange(1, 1).Style.Font.Bold);
+        }
     }
 }
