@@ -351,7 +351,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
             // "table.".
             if (0 <= checkFileName.IndexOfAny(invalidNames)         
                 || 0 <= checkFileName.IndexOfAny(m_invalidChars)    //「%」「'」確認
-                || "." == checkFileName.Substring(checkFileName.Length-1, 1))   //最後尾の「.」確認
+                || checkFileName.EndsWith(".", StringComparison.Ordinal))   //最後尾の「.」確認
             {
                 result = true;
             }
