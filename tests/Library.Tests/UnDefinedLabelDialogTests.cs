@@ -69,5 +69,33 @@ namespace Library.Tests
                 }
             }
         }
+
+        // 318: with no settings entry of this dialog under User (a fresh user file), the
+        // dialog still opens, leaving its check boxes as they are.
+        [Fact]
+        public void TheDialogOpensWithoutItsUserSettingsEntry()
+        {
+            using (var provider = new EntityProvider())
+            {
+                IElement project = provider.CreateRoot("", Path.GetTempPath(), "Project");
+                IElement user = provider.FindRoot("User") ?? provider.CreateRoot("", Path.GetTempPath(), "User");
+                foreach (IElement entry in user.FindDescendants(UserTypes.UnDefineLabelSetDlg))
+                {
+                    IElement made = entry;
+                    provider.DeleteElement(ref made);
+                }
+                IElement main = provider.CreateElement(Types.PrgPou, "MAIN", project);
+                ((LabelBase)provider.CreateElement(Types.LocalLabel, "LocalLabel", main)).LabelType = (int)LABEL_TYPE.LOCAL;
+                provider.CreateElement(TreeViewTypes.ProjectAndTreeViewBridge, "Bridge", project);
+                ((GlobalLabelFolder)provider.CreateElement(TreeViewTypes.GlobalLabelFolder, "Global Label", project)).SetSortIdList(new System.Collections.Generic.List<ulong>());
+
+                using (var dialog = new UnDefinedLabelSetDlg(main.Id, "Speed", DataType.VarType_Word, 0))
+                {
+                    dialog.Show();
+                    Assert.Equal("WORD", dialog.Controls.Find("m_DataTypeTextBox", true)[0].Text);
+                    dialog.Close();
+                }
+            }
+        }
     }
 }
