@@ -115,6 +115,17 @@ namespace Navigator.Tests
         }
 
         [Fact]
+        public void NodesAreAddedBesideAGroupAlreadyHeld()
+        {
+            var nodes = new SCObjNodeCollection();
+            nodes.Add(new BaseGroup());
+
+            nodes.Add(new BaseGroup());
+
+            Assert.Equal(2, nodes.Count);
+        }
+
+        [Fact]
         public void AddUnitInfoRefusesACategoryOutsideTheCatalogue()
         {
             HostedControl control = Control();
