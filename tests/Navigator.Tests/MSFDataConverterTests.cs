@@ -54,6 +54,19 @@ namespace Navigator.Tests
         }
 
         [Fact]
+        public void CopyOfAStandbyUnitStaysTheStandbyOfItsMain()
+        {
+            SCUnit standby = new SCUnit();
+            standby.StandbyUnit = true;
+            standby.RedundantObjectID = 7;
+
+            SCUnit copy = (SCUnit)standby.Clone();
+
+            Assert.True(copy.StandbyUnit);
+            Assert.Equal(7ul, copy.RedundantObjectID);
+        }
+
+        [Fact]
         public void LoadingATruncatedArchiveRaisesEndOfFile()
         {
             MemoryStream stream = new MemoryStream();
