@@ -67,6 +67,14 @@ namespace Navigator.Tests
         }
 
         [Fact]
+        public void UnitListWithoutUnitInfoHasNoEntryOfAnyType()
+        {
+            SharedUnitListAllInfo info = new SharedUnitListAllInfo();
+
+            Assert.Null(info.GetSharedUnitInfo(SharedUnitInfo.SharedUnitInfoType.UNIT_IMAGE_MSF));
+        }
+
+        [Fact]
         public void LoadingATruncatedArchiveRaisesEndOfFile()
         {
             MemoryStream stream = new MemoryStream();
