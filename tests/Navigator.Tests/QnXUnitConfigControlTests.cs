@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Globalization;
 using System.Linq;
+using System.Threading.Tasks;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.QnXData;
@@ -135,6 +136,22 @@ namespace Navigator.Tests
             Assert.Throws<ArgumentOutOfRangeException>(() => control.Data.AddUnitInfo(unitKey, outside));
             control.Data.AddUnitInfo(unitKey, Profile());
             Assert.Equal(ObjectType.EGENERALUNIT, control.Data.GetUnitInfo(unitKey).ObjectType);
+        }
+
+        [Fact]
+        public void BaseUnitRouteEndsWhenCablesCloseARing()
+        {
+            // Base 1 cabled to extension base 2, 2 to 3, and 3 back to the base.
+            var adjuster = new SCObjectAdjustment(new List<SCObject>()) { baseUnitId = 1 };
+            var graph = new Dictionary<uint, List<uint>>
+            {
+                { 1, new List<uint> { 2, 3 } }, { 2, new List<uint> { 1, 3 } }, { 3, new List<uint> { 2, 1 } },
+            };
+
+            Task walk = Task.Run(() => adjuster.MakeBaseUnitRoute(graph));
+            Assert.True(walk.Wait(2000));
+            Assert.Equal(new List<uint> { 2, 3 }, adjuster.exbaseIdList);
+            Assert.Equal(2u, adjuster.exBaseUnitMap[3]);
         }
     }
 }
