@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Drawing;
+using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using Xunit;
 
@@ -22,5 +24,13 @@ namespace Navigator.Tests
             Assert.Equal((short)5, line.StartNo);
         }
 
+        [Fact]
+        public void BitmapLaidOutAgainWithNoPointsDropsItsPortsWithoutThrowing()
+        {
+            var node = new BaseBitmap(new RectangleF(0, 0, 40, 40));
+            node.CreateConnections(new List<ConnectionPointLayout> { new ConnectionPointLayout(), new ConnectionPointLayout() });
+            node.CreateConnections(new List<ConnectionPointLayout>());
+            Assert.Equal(0, node.Ports.Count);
+        }
     }
 }
