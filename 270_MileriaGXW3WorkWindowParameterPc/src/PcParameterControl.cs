@@ -659,8 +659,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Pc.Editor
 											Int32 i = 0;
 											pdActive = ctrlBaseEditor.PrintDocument(true, ref i, ref stDispPatternInfo);
 
-											miOnBeginPrint.Invoke(pdActive, new Object[] { eLastPrintEventArgs });
-											e.Cancel = eLastPrintEventArgs.Cancel;
+											if (pdActive != null)
+											{
+												miOnBeginPrint.Invoke(pdActive, new Object[] { eLastPrintEventArgs });
+												e.Cancel = eLastPrintEventArgs.Cancel;
+											}
 										}
 									}
 								}

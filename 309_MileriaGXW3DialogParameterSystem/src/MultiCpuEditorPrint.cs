@@ -287,9 +287,12 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                                             // m_iDetailItemIndex for its detail documents.
                                             pdActive = baseEditorCtrl.PrintDocument(true, ref ii, ref stDispPatternInfo);
 
-                                            miOnBeginPrint.Invoke(pdActive, new object[] { eLastPrintEventArgs });
+                                            if (pdActive != null)
+                                            {
+                                                miOnBeginPrint.Invoke(pdActive, new object[] { eLastPrintEventArgs });
 
-                                            e.Cancel = eLastPrintEventArgs.Cancel;
+                                                e.Cancel = eLastPrintEventArgs.Cancel;
+                                            }
                                         }
                                     }
                                 }

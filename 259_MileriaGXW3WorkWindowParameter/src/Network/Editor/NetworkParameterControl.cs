@@ -795,8 +795,11 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Network.Editor
                                             pdActive = ctrl.PrintDocument(true, ref iDetailItemIndex, ref stDispPatternInfo);
                                             owner.m_iDetailItemIndex = iDetailItemIndex;
 
-                                            owner.miOnBeginPrint.Invoke(pdActive, new object[] { eLastPrintEventArgs });
-                                            e.Cancel = eLastPrintEventArgs.Cancel;
+                                            if (pdActive != null)
+                                            {
+                                                owner.miOnBeginPrint.Invoke(pdActive, new object[] { eLastPrintEventArgs });
+                                                e.Cancel = eLastPrintEventArgs.Cancel;
+                                            }
                                         }
                                     }
                                 }
