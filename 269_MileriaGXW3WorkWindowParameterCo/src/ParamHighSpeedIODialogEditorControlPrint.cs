@@ -366,9 +366,13 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
                             Int32 idx = No1HearIdx;
                             // A new group starts from its first detail index (0) with the display
                             // data reloaded for that group.
+                            m_iDetailItemIndex = 0;
                             pdActive = IBaseEditorCtrl.PrintDocument(true, ref idx, ref stDispPatternInfo);
-                            miOnBeginPrint.Invoke(pdActive, new object[] { eLastPrintEventArgs });
-                            e.Cancel = eLastPrintEventArgs.Cancel;
+                            if (null != pdActive)
+                            {
+                                miOnBeginPrint.Invoke(pdActive, new object[] { eLastPrintEventArgs });
+                                e.Cancel = eLastPrintEventArgs.Cancel;
+                            }
                         }
                     }
                 }

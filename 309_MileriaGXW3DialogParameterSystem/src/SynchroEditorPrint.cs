@@ -141,7 +141,10 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                 // after this method returns.
                 if (m_bEnablePrintData)
                 {
-                    miOnBeginPrint.Invoke(pdActive, new object[] { e });
+                    if (pdActive != null)
+                    {
+                        miOnBeginPrint.Invoke(pdActive, new object[] { e });
+                    }
                     eLastPrintEventArgs = e;
                 }
                 else
@@ -155,7 +158,10 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                     e.Cancel = true;
                     eLastPrintEventArgs = e;
                     // If no group had displayable items, pdActive is null at this point.
-                    pdActive.Dispose();
+                    if (pdActive != null)
+                    {
+                        pdActive.Dispose();
+                    }
                     pdActive = null;
                 }
             });
@@ -301,8 +307,11 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
                                         // BeginPrint is replayed on the new inner document with
                                         // the job's shared args, because the outer job started
                                         // only once.
-                                        miOnBeginPrint.Invoke(pdActive, new object[] { eLastPrintEventArgs });
-                                        e.Cancel = eLastPrintEventArgs.Cancel;
+                                        if (pdActive != null)
+                                        {
+                                            miOnBeginPrint.Invoke(pdActive, new object[] { eLastPrintEventArgs });
+                                            e.Cancel = eLastPrintEventArgs.Cancel;
+                                        }
                                     }
                                 }
                             }

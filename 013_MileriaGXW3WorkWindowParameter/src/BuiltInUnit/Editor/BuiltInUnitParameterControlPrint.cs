@@ -344,11 +344,15 @@ namespace Mileria.GXW3.WorkWindow.Parameter.BuiltInUnit.Editor
                             DisplayParameterData(wGroupID);
                             editor = (IBaseEditorControl)m_BaseEditorCtrl;
                             // A fresh index of 0 starts the new group at its first detail item,
-                            // and m_iDetailItemIndex is left unchanged.
+                            // and m_iDetailItemIndex restarts at 0 for its later items.
                             int iDetailItemIndex = 0;
+                            m_iDetailItemIndex = 0;
                             pdActive = editor.PrintDocument(true, ref iDetailItemIndex, ref stDispPatternInfo);
-                            miOnBeginPrint.Invoke(pdActive, new object[] { eLastPrintEventArgs });
-                            e.Cancel = eLastPrintEventArgs.Cancel;
+                            if (pdActive != null)
+                            {
+                                miOnBeginPrint.Invoke(pdActive, new object[] { eLastPrintEventArgs });
+                                e.Cancel = eLastPrintEventArgs.Cancel;
+                            }
                         }
                     }
                 }

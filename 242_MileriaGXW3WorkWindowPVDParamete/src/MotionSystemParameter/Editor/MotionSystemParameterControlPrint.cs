@@ -262,9 +262,13 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.MotionSystemParameter.Editor
                                         IF.SetDataPartColsWidth(0, iDataPartWidth);
 
                                         int iCommentItemIndex = 0;
+                                        m_iDetailItemIndex = 0;
                                         pdActive = IF.PrintDocument(true, ref iCommentItemIndex, ref stDispPatternInfo);
-                                        miOnBeginPrint.Invoke(pdActive, new Object[] { eLastPrintEventArgs });
-                                        e.Cancel = eLastPrintEventArgs.Cancel;
+                                        if (pdActive != null)
+                                        {
+                                            miOnBeginPrint.Invoke(pdActive, new Object[] { eLastPrintEventArgs });
+                                            e.Cancel = eLastPrintEventArgs.Cancel;
+                                        }
                                     }
                                 }
                             }
