@@ -257,5 +257,25 @@ namespace SystemParameter.Tests
             Assert.True(IOAssignmentChecker.CheckUnmountUnit(1, ref before, ref now, ref error, false, ref grid));
             Assert.Equal(0u, error);
         }
+
+        // Deleting the upper entry of a redundant pair ungroups that pair: its partner is left
+        // unpaired and the following pair keeps its link.
+        [Fact]
+        public void DeletingTheUpperEntryOfAPairUngroupsThatPairOnly()
+        {
+            var groups = new IOAssignmentRedundantGroupData();
+            foreach (uint xy in new uint[] { 0x10, 0x20, 0x30, 0x40 })
+            {
+                groups.SetParameterData(new ST_PARAM_SLOTINFO { dwXYNo = xy });
+            }
+            groups.SetParameterData_PairXYNo(0x10, 0x20);
+            groups.SetParameterData_PairXYNo(0x30, 0x40);
+
+            Assert.True(groups.DeleteData(0x20));
+            Assert.Equal(RedundantGroupInfo.InvalidXYNo, groups.GetParameterData(0x10).PairXYNo);
+            Assert.Equal(0x40u, groups.GetParameterData(0x30).PairXYNo);
+            Assert.Equal(0x30u, groups.GetParameterData(0x40).PairXYNo);
+        }
+
     }
 }
