@@ -277,5 +277,19 @@ namespace SystemParameter.Tests
             Assert.Equal(0x30u, groups.GetParameterData(0x40).PairXYNo);
         }
 
+        // The slot backup keeps the slots as they were when it was taken.
+        [Fact]
+        public void SlotBackupKeepsTheSlotReplacedAfterIt()
+        {
+            var slots = new IOAssignmentSlotData();
+            var saved = new ST_PARAM_SLOTINFO { dwSlotNo = 1, szUnitName = "A" };
+            slots.SetParameterData(0, 1, saved);
+            slots.BackUpSlotData();
+            slots.SetParameterData(0, 1, new ST_PARAM_SLOTINFO { dwSlotNo = 1, szUnitName = "B" });
+
+            ST_PARAM_SLOTINFO backedUp = null;
+            Assert.True(slots.GetParameterDataFromBackUpData(0, 1, ref backedUp));
+            Assert.Same(saved, backedUp);
+        }
     }
 }
