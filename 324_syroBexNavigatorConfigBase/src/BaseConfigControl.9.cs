@@ -274,8 +274,8 @@ namespace syroBex.Navigator.ConfigBase
 
         /// <summary>
         /// Checks the far ends of every cable connected to the shape, skipping the end that is the
-        /// shape itself. The loop keeps running after a true result, so a later cable can set the
-        /// flag back to false.
+        /// shape itself. The loop stops after a true result, so a later cable cannot set the flag
+        /// back to false.
         /// </summary>
         protected virtual bool IsClearBuffer(IBaseShapeIF partsUpdateShape)
         {
@@ -287,6 +287,8 @@ namespace syroBex.Navigator.ConfigBase
                 SCObject buffObject = null;
                 foreach (Node node in shapeConnectNodes)
                 {
+                    if (isFlag == true)
+                        break;
                     scNetWorkCable = ((IBaseShapeIF)node).BizService.PartsAttributes.GetObject() as SCNetworkCable;
                     if (scNetWorkCable != null)
                     {
@@ -516,8 +518,11 @@ namespace syroBex.Navigator.ConfigBase
                 }
                 // The active tool is aborted and detached before the nodes are rebuilt, so no tool
                 // is left holding references to nodes that are about to be disposed.
-                configDiagram.Controller.ActiveTool.Abort();
-                configDiagram.Controller.ActiveTool.DeactivateTool();
+                if (configDiagram.Controller.ActiveTool != null)
+                {
+                    configDiagram.Controller.ActiveTool.Abort();
+                    configDiagram.Controller.ActiveTool.DeactivateTool();
+                }
                 configDiagram.Controller.ActiveTool = null;
                 // The selection is copied before CreateNode runs, because CreateNode clears the
                 // selection and disposes every node.

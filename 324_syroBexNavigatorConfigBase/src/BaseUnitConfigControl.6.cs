@@ -469,10 +469,9 @@ namespace syroBex.Navigator.ConfigBase
 						if (!partsUpdateShape.BizService.PartsAttributes.ObjectID.Equals(scCable.ObjectID1))
 							{
 							GetObjectForObjectID(scCable.ObjectID1, out scObjTemp);
-							// ret is not reset between cables, so once any cable qualifies the
-							// later ones are tested only at their second end; the result is true
-							// when a qualifying end is found.
-							ret = IsTargetClearBuffer(scObjTemp, scCable);
+							// ret is not reset between cables, so once any cable qualifies it
+							// stays true; the result is true when a qualifying end is found.
+							ret = IsTargetClearBuffer(scObjTemp, scCable) || ret;
 							}
 						if (!ret)
 							{
@@ -837,8 +836,11 @@ namespace syroBex.Navigator.ConfigBase
 					throw new ExternalNotifyParameterException();
 					}
 
-				((Diagram)configDiagram).Controller.ActiveTool.Abort();
-				((Diagram)configDiagram).Controller.ActiveTool.DeactivateTool();
+				if (((Diagram)configDiagram).Controller.ActiveTool != null)
+					{
+					((Diagram)configDiagram).Controller.ActiveTool.Abort();
+					((Diagram)configDiagram).Controller.ActiveTool.DeactivateTool();
+					}
 				((Diagram)configDiagram).Controller.ActiveTool = null;
 
 				// ノードの新規追加で選択状態が変わるので、選択状態を保持

@@ -272,12 +272,16 @@ namespace syroBex.Navigator.ConfigBase
             Node cFromNode = null;
             Node toNode = null;
 
-            // On disconnect the end nodes stay null, so only the cable itself is searched and
-            // collected.
+            // On disconnect the previous end nodes are searched and collected with the cable.
             if (status == ConnectType.Connect)
             {
                 cFromNode = connectInfo.NextFromNode;
                 toNode = connectInfo.NextToNode;
+            }
+            else if (status == ConnectType.DisConnect)
+            {
+                cFromNode = connectInfo.PrevFromNode;
+                toNode = connectInfo.PrevToNode;
             }
 
 
@@ -703,8 +707,8 @@ namespace syroBex.Navigator.ConfigBase
             }
 
             // 接続変更があったケーブルに接続されている機器を取得する
-            SCObject previousFromNodeObj = (connector.PrevTailConnectionPoint as IBaseShapeIF).BizService.PartsAttributes.GetObject();
-            SCObject previousToNodeObj = (connector.PrevHeadConnectionPoint as IBaseShapeIF).BizService.PartsAttributes.GetObject();
+            SCObject previousFromNodeObj = (connector.PrevFromNode as IBaseShapeIF).BizService.PartsAttributes.GetObject();
+            SCObject previousToNodeObj = (connector.PrevToNode as IBaseShapeIF).BizService.PartsAttributes.GetObject();
 
             // Disconnect resets the affected points to GP, the same default that
             // UpdateGeneralUnitBusConnect treats as unset.
@@ -718,7 +722,7 @@ namespace syroBex.Navigator.ConfigBase
                 {
                     foreach (BaseConnectionPoint becaUseConPoint in becaUsedConPointCollection)
                     {
-                        updateNode = UpdateConnectPointType(connector.PrevTailConnectionPoint, updataConnectType);
+                        updateNode = UpdateConnectPointType(becaUseConPoint, updataConnectType);
                         updataRequestCollection.Add(updateNode);
                     }
                 }
@@ -732,11 +736,11 @@ namespace syroBex.Navigator.ConfigBase
                 {
                     foreach (BaseConnectionPoint becaUseConPoint in becaUsedConPointCollection)
                     {
-                        updateNode = UpdateConnectPointType(connector.PrevTailConnectionPoint, updataConnectType);
+                        updateNode = UpdateConnectPointType(becaUseConPoint, updataConnectType);
                         updataRequestCollection.Add(updateNode);
                     }
                 }
-                updateNode = UpdateConnectPointType(connector.PrevTailConnectionPoint, updataConnectType);
+                updateNode = UpdateConnectPointType(connector.PrevHeadConnectionPoint, updataConnectType);
                 updataRequestCollection.Add(updateNode);
             }
 

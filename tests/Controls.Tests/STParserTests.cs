@@ -53,7 +53,7 @@ namespace Controls.Tests
             return result;
         }
 
-        private static DocumentHolder Open(string text, ulong elementId)
+        private static DocumentHolder Open(string text, ulong elementId, bool withRelations = true)
         {
             var holder = new DocumentHolder(elementId, text, null);
             // a label answers its type and its reference (label id, element count)
@@ -61,7 +61,7 @@ namespace Controls.Tests
             {
                 if (!Labels.Contains(e.Name)) return;
                 e.AnswerType = SymbolTypes.LocalLabel;
-                e.Relations = new List<Tuple<ulong, int>> { Tuple.Create(7UL, 1) };
+                e.Relations = withRelations ? new List<Tuple<ulong, int>> { Tuple.Create(7UL, 1) } : null;
             };
             holder.SetConfigFile("STLanguage", t => t.ToUpperInvariant(), (a, b, ignore) => string.Compare(a, b, ignore));
             return holder;
@@ -79,6 +79,52 @@ namespace Controls.Tests
             Assert.Contains("count", names);
             Assert.Contains("done", names);
             Assert.True(e.IndexingData.Contains(1UL << 32 | 0UL));
+        }
+
+        // A host may answer a label without its references (Relations stays null).
+        [Fact]
+        public void LabelsAnsweredWithoutReferencesAreStillIndexed()
+        {
+            var e = Parse(Open(Good, 4, false));
+
+            Assert.NotNull(e);
+            Assert.False(e.HasSyntaxErrors);
+            var names = e.IndexingData.Values.Cast<Tuple<string, int, int, int, int>>().Select(t => t.Item1).ToList();
+            Assert.Contains("count", names);
+            Assert.Contains("done", names);
+        }
+
+        // Auto-indent asks for the indent of the last line while it holds only blanks.
+        [Fact]
+        public void IndentOfABlankLastLineIsTheDefault()
+        {
+            var editor = new SyntaxEditor();
+            editor.Document.Language = (STDynamicSyntaxLanguage)Open("", 5).GetAnalyzer();
+            editor.Document.SetText("count := 1;\n    ");
+            ITextSnapshot snapshot = editor.Document.CurrentSnapshot;
+            var indent = System.Threading.Tasks.Task.Run(() => new STIndentProvider().GetIndentAmount(new TextSnapshotOffset(snapshot, snapshot.Length), 4));
+
+            Assert.True(indent.Wait(5000));
+            Assert.Equal(4, indent.Result);
+        }
+
+        // The host may answer a template query as found but failed (Error set, no template).
+        [Fact]
+        public void TemplateTheHostFailsToGiveIsReportedAsMissing()
+        {
+            using (var control = new TextEditCtrl())
+            {
+                var holder = Open("count := done", 6);
+                control.SetDocumentHolder(holder, ViewColumn.Left);
+                var language = (STDynamicSyntaxLanguage)holder.GetAnalyzer();
+                language.LocalizeTemplate(new Dictionary<string, string>());
+                language.QueryTemplate += (s, e) => { e.Found = true; e.Error = true; };
+                control.MoveCaret(0, "count := done".Length, ViewColumn.Left);
+                string error = "", token = "";
+
+                Assert.False(control.CreateTemplate(ref error, ref token));
+                Assert.Equal("NoTemplateCharacter", error);
+            }
         }
 
         [Fact]

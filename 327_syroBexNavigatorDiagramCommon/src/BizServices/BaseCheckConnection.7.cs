@@ -156,6 +156,10 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
 
             //SCObjectから接続しているUnitのObjectIDを取得
             ((BaseModel)Model).UserControlDiagram.GetConnectObject(fromID, out networkCableObject);
+            if (null == networkCableObject)
+            {
+                return bIsOptionBase;
+            }
 
             // ユニットオブジェクトIDを取得する
             if (0 != ((SCNetworkCable)networkCableObject).ConnectUnitObjectID)
@@ -422,8 +426,8 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
             }
             //Ethernetネットワーク、CCLinkネットワーク存在フラグ
             bExist = true;
-            // The same index list is passed to CheckConnectionPoint for every Ethernet network, so
-            // each comparison uses whatever that call leaves in the list.
+            // One index list is reused for every Ethernet network and is cleared before each
+            // network is checked, so each comparison holds only that network's indices.
             List<short> activePortIndex = new List<short>();
             Node tmpNode = null;
             foreach (SCNetworkBase base2 in networks[NetworkType.EETHERNET])
@@ -432,6 +436,7 @@ namespace syroBex.Navigator.DiagramCommon.BizServices
                 tmpNode = GetNodeByObjectID(base2.ObjectID);
 
                 //接続しているコネクションポイントの数の確認
+                activePortIndex.Clear();
                 CheckConnectionPoint(tmpNode, base2.ObjectID, activePortIndex);
                 // The loop stops at the first Ethernet network with no active ports or with fewer
                 // active ports than ObjectArray entries, and sets the empty-point flag.

@@ -83,11 +83,11 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
             // ユニットラベル情報を作成
             this.CreateUnitLabelstring();
 
-            // 色を変更
-            this.ChangeColor();
-
             // 並び順調整を行う
             this.EditListPositionIndex();
+
+            // 色を変更
+            this.ChangeColor();
 
             // Offsetを作成し取得する
             this.CreateListConnectionPoint();
@@ -405,9 +405,8 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     // If every position is taken, the channel keeps the value set by the last
                     // search that found a gap, or 1 if none did.
                     ch.ConnectPointPos = uiNewIndex;
-                    // Only one unplaced channel is fixed per call; the others are fixed on later
-                    // calls.
-                    return;
+                    // Every unplaced channel is fixed in the same call, in list order.
+                    continue;
                 }
             }
         }
