@@ -17,6 +17,13 @@ namespace Controls.Tests
             return folder;
         }
 
+        // The repository tool (svnadmin) is found on the search path, as on the user's machine.
+        private static void PutRepositoryToolOnPath()
+        {
+            string tools = Path.GetDirectoryName(typeof(SvnAdapterTests).Assembly.Location);
+            Environment.SetEnvironmentVariable("PATH", tools + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+        }
+
         [Fact]
         public void ChangeListOfAFolderThatIsNoWorkingCopyMapsToNotWorkingCopyError()
         {
@@ -33,9 +40,7 @@ namespace Controls.Tests
         [Fact]
         public void ChangeListSortsNewMissingAndEditedFilesByAction()
         {
-            // The repository tool (svnadmin) is found on the search path, as on the user's machine.
-            string tools = Path.GetDirectoryName(typeof(SvnAdapterTests).Assembly.Location);
-            Environment.SetEnvironmentVariable("PATH", tools + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            PutRepositoryToolOnPath();
             string repository = NewFolder(), work = Path.Combine(NewFolder(), "work");
             var adapter = new SvnAdapter();
             Assert.Equal(1u, adapter.CreateRepository(repository));
@@ -57,8 +62,7 @@ namespace Controls.Tests
         [Fact]
         public void SavingAdditionInfoOverALeftBackupWritesTheNewData()
         {
-            string tools = Path.GetDirectoryName(typeof(SvnAdapterTests).Assembly.Location);
-            Environment.SetEnvironmentVariable("PATH", tools + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            PutRepositoryToolOnPath();
             string repository = NewFolder();
             var adapter = new SvnAdapter();
             Assert.Equal(1u, adapter.CreateRepository(repository));
@@ -74,8 +78,7 @@ namespace Controls.Tests
         [Fact]
         public void LogListOfAFolderHoldsOnlyTheRevisionsThatChangedIt()
         {
-            string tools = Path.GetDirectoryName(typeof(SvnAdapterTests).Assembly.Location);
-            Environment.SetEnvironmentVariable("PATH", tools + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            PutRepositoryToolOnPath();
             string repository = NewFolder(), work = Path.Combine(NewFolder(), "work");
             var adapter = new SvnAdapter();
             Assert.Equal(1u, adapter.CreateRepository(repository));
