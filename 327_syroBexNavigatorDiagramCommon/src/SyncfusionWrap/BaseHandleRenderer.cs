@@ -228,9 +228,9 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
             strFormat.LineAlignment = node.VerticalAlignment;
             strFormat.FormatFlags = node.FormatFlags;
 
-            // The text is drawn at rectBounds' own location inside a bitmap whose origin is 0,0,
-            // so a non-zero X or Y shifts the text.
-            grfx.DrawString(node.Text, fnt, brsText, rectBounds, strFormat);
+            // The text is drawn at the bitmap's origin 0,0 using only rectBounds' size,
+            // so a non-zero X or Y does not shift the text.
+            grfx.DrawString(node.Text, fnt, brsText, new RectangleF(PointF.Empty, rectBounds.Size), strFormat);
 
             fnt.Dispose();
             brsText.Dispose();
