@@ -218,6 +218,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
       }
 
       BaseLabel infolabel = FindLabelByTypeKey(ToolDefine.LABELTYPE_INFODISPLAY);
+      BaseLabel labelTip = FindLabelByTypeKey(ToolDefine.LABELTYPE_INITIALTEXT);
       // conProperty is not used.
       ConnectionPointProperty conProperty = infoList[0];
       BaseLabel label = FindLabelByTypeKey(ToolDefine.LABELTYPE_CH);
@@ -239,16 +240,23 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
         else
         {
           // If the number of generated labels differs from the existing parameter label count, the
-          // collection is rebuilt: cleared, the information label added back, then the new labels.
-          // An initial-text label is not restored on this path. If the counts match, the existing
+          // collection is rebuilt: cleared, the information label added back, then the new labels,
+          // then any initial-text label. If the counts match, the existing
           // labels are updated in place instead.
           int nCountAll = GetParameterLabelCount();
           if (currentCount != nCountAll)
           {
             this.Clear();
             // infolabel may be null here when no information label exists.
-            this.Add(infolabel);              
+            if (null != infolabel)
+            {
+              this.Add(infolabel);
+            }
             this.AddRange(currentLabels);
+            if (null != labelTip)
+            {
+              this.Add(labelTip);
+            }
           }
           else
           {
@@ -1447,12 +1455,12 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
         // When the property allows a customised panel, the dock side comes from the connection
         // point's position: the point is matched to the nearest edge by comparing its distance to
         // top, left, right and bottom. The upper/lower split compares Y with half the owner's
-        // width, not half its height. For example, a 200x100 owner with the point at (10, 40): 40
-        // <= 100 and 10 <= 100, and 40 > 10, so the result is Left.
+        // height. For example, a 200x100 owner with the point at (10, 40): 40
+        // <= 50 and 10 <= 100, and 40 > 10, so the result is Left.
         if (true == conProperty.CanCustomizeGOT)
         {
             System.Drawing.SizeF gotSize = parent.Size;
-            if (ptCon.Y <= gotSize.Width/2)
+            if (ptCon.Y <= gotSize.Height/2)
             {
                 if (ptCon.X <= gotSize.Width / 2)
                 {
@@ -1737,14 +1745,19 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
         BaseLabelCollection currentLabels = CreateParameterLabelsByOffset(infoList);
         int currentCount = currentLabels.Count;
 
-        // The one-to-one indexing assumes each property yields exactly one label. It only holds
-        // when no property has a channel number and every property has a station number. Otherwise
-        // labels and properties fall out of step, or the index runs past infoList.
-        for (int j = 0; j < currentCount; j++)
+        // Each property yields a channel label and a station label when those numbers are given,
+        // in that order, so each generated label is matched to the property it came from.
+        int j = 0;
+        for (int i = 0; i < infoList.Count; i++)
         {
-            // The Y offset is replaced with the stored LabelOffset height. The centre-based Y
-            // computed during creation is discarded.
-            currentLabels[j].OffsetY = infoList[j].LabelOffset.Height;
+            int nLabels = (string.IsNullOrEmpty(infoList[i].CHNoString) ? 0 : 1)
+                + (string.IsNullOrEmpty(infoList[i].StationNoString) ? 0 : 1);
+            for (int k = 0; (k < nLabels) && (j < currentCount); k++, j++)
+            {
+                // The Y offset is replaced with the stored LabelOffset height. The centre-based Y
+                // computed during creation is discarded.
+                currentLabels[j].OffsetY = infoList[i].LabelOffset.Height;
+            }
         }
         
         if (currentCount > 0)
