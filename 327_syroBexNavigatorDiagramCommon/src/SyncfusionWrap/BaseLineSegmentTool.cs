@@ -162,6 +162,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 				UpdateSelection();
 				// 強制ポイントが更新されずに更新処理を行うとエラーが出力される為範囲を強制的に更新
 				Controller.UpdateInfo.UpdateRefreshRect( this.WorkRect );
+				Controller.View.Grid.SnapToGrid = true;
 
 				return m_toolPreceding;
 			}
