@@ -1260,7 +1260,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
         {
             bool canMerge = false;
             PointF[] ptsNew = null;
-            if (Pair != null)
+            if (Pair is BaseText)
             {
                 // Merge checks run only when a label shape is paired, because the branch below
                 // dereferences Pair as BaseText.
