@@ -196,8 +196,8 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
         /// <returns>オブジェクト</returns>
         public override object Clone()
         {
-            // Returns an enumerator over this collection rather than a new collection.
-            return new SlotEnumerator(this);
+            // Returns a new collection copied from this one.
+            return new BaseSlotCollection(this);
         }
 
         /// <summary>
