@@ -121,6 +121,10 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
                             break;
                         }
                         // 名前割当部品のみ
+                        if (!(bitmap is BaseBitmap))
+                        {
+                            continue;
+                        }
                         foreach (BaseLabel label in (bitmap as BaseBitmap).Labels)
                         {
                             if (label.TypeKey == ToolDefine.LABELTYPE_XY &&
@@ -210,7 +214,14 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
             foreach (Node node in group.Nodes)
             {
                 RectangleF rectNode = GetBoundingRectSingleNode(node);
-                rectInner = RectangleF.Union(rectInner, rectNode);
+                if (rectInner == RectangleF.Empty)
+                {
+                    rectInner = rectNode;
+                }
+                else
+                {
+                    rectInner = RectangleF.Union(rectInner, rectNode);
+                }
             }
             // Widening or labels that stick out left of or above the group move its far edge
             // instead of its origin.
