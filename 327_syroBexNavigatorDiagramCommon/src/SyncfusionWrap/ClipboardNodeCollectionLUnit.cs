@@ -176,7 +176,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
             foreach (Node node in group.Nodes)
             {
                 RectangleF rectNode = GetBoundingRectSingleNode(node);
-                rectInner = RectangleF.Union(rectInner, rectNode);
+                rectInner = (rectInner == RectangleF.Empty) ? rectNode : RectangleF.Union(rectInner, rectNode);
             }
             // Only the group's origin is kept; the size comes from the members' extents.
             rectInner = new RectangleF(rectGrp.X, rectGrp.Y, rectInner.Width, rectInner.Height);
