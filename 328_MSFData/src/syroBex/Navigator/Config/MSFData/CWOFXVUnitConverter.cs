@@ -2121,7 +2121,7 @@ namespace syroBex.Navigator.Config.MSFData
             // The name fields start right after the 48-byte object ID.
             _ST_MSF_SERVICEMGR_DATAPROPERTY_WRAP* pCppDataProperty2 = (_ST_MSF_SERVICEMGR_DATAPROPERTY_WRAP*)((byte*)pCppDataProperty + 48L);
             result.DataName = new string(Module1.cdq((v*)pCppDataProperty2));
-            result.Title = new string(Module1.cdq((v*)pCppDataProperty2));
+            result.Title = new string(Module1.cdq((v*)((byte*)pCppDataProperty + 52L)));
             _FILETIME* pCppFileTime = (_FILETIME*)((byte*)pCppDataProperty + 56L);
             ulong fileTime;
             if (0 == (int)((UIntPtr)pCppFileTime))
