@@ -1766,7 +1766,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     dataProperty.ObjectID = CWOQnXUnitConverter.ConvertObjectID((STOBJECTID*) pCppDataProperty, dataProperty.ObjectID);
     ATL.y* pCppStr = (ATL.y*) ((nint) pCppDataProperty + 48);
     dataProperty.DataName = new string(Module1.cha(pCppStr));
-    dataProperty.Title = new string(Module1.cha(pCppStr));
+    dataProperty.Title = new string(Module1.cha((ATL.y*) ((nint) pCppDataProperty + 52)));
     // FileTime keeps the raw 64-bit tick value.
     dataProperty.FileTime = CWOQnXUnitConverter.ConvertFileTime((_FILETIME*) ((nint) pCppDataProperty + 56));
     dataProperty.Comment = new string(Module1.cha((ATL.y*) ((nint) pCppDataProperty + 64)));
@@ -2217,7 +2217,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
       case 0: case 1: case 2: case 3: case 4: case 5: case 6: case 7: case 8:
       case 11: case 12: case 13: case 14: case 15: case 16: case 17:
       case 20: case 21:
-      case 35: case 36: case 37:
+      case 35: case 36: case 37: case 38:
       case 43:
         objectType = (CPNVSCObject.EOBJECTTYPE) (int) CsObjectType;
         break;

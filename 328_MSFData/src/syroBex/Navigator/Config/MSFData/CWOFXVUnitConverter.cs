@@ -2574,7 +2574,7 @@ namespace syroBex.Navigator.Config.MSFData
 
         /// <summary>
         /// Only the listed native types are kept. Any other value becomes 0. This table also
-        /// accepts 5, 6 and 38, which the managed-to-native table does not list, so those three
+        /// accepts 5 and 6, which the managed-to-native table does not list, so those two
         /// come back as 0 when written back.
         /// </summary>
         public static ObjectType ConvertObjectType(CPNVSCObject.EOBJECTTYPE CppObjectType)
@@ -2610,7 +2610,7 @@ namespace syroBex.Navigator.Config.MSFData
         }
 
         /// <summary>
-        /// Only the listed managed types are kept. Any other value, including 5, 6 and 38, is
+        /// Only the listed managed types are kept. Any other value, including 5 and 6, is
         /// stored as 0.
         /// </summary>
         public static CPNVSCObject.EOBJECTTYPE ConvertObjectType(ObjectType CsObjectType)
@@ -2635,6 +2635,7 @@ namespace syroBex.Navigator.Config.MSFData
                 case 33:
                 case 34:
                 case 35:
+                case 38:
                 case 43:
                     result = (CPNVSCObject.EOBJECTTYPE)(int)CsObjectType;
                     break;
