@@ -1,6 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
+using System.Linq;
 using syroBex.Navigator.Config.Data;
+using syroBex.Navigator.ConfigBase;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
 using Xunit;
 
@@ -31,6 +35,43 @@ namespace Navigator.Tests
             node.CreateConnections(new List<ConnectionPointLayout> { new ConnectionPointLayout(), new ConnectionPointLayout() });
             node.CreateConnections(new List<ConnectionPointLayout>());
             Assert.Equal(0, node.Ports.Count);
+        }
+
+        [Fact]
+        public void ParameterLabelsRebuiltForMorePointsKeepTheInitialTextAndNoEmptyEntry()
+        {
+            // A GOT lays its station labels out again with SetParameterInfo when its points change.
+            BaseConfigControl.SetCulture(new CultureInfo("en"));
+            var node = new BaseBitmap(new RectangleF(0, 0, 40, 40));
+            node.CreateConnections(new List<ConnectionPointLayout> { new ConnectionPointLayout(), new ConnectionPointLayout() });
+            node.InitialText = "GOT";
+            var first = new ConnectionPointProperty { StationNoString = "1" };
+            node.SetParameterInfo(new List<ConnectionPointProperty> { first });
+            node.SetParameterInfo(new List<ConnectionPointProperty> { first, new ConnectionPointProperty { StationNoString = "2" } });
+
+            Assert.DoesNotContain(null, node.Labels.Cast<BaseLabel>());
+            Assert.Equal(new[] { ToolDefine.LABELTYPE_STATIONNO, ToolDefine.LABELTYPE_STATIONNO, ToolDefine.LABELTYPE_INITIALTEXT },
+                node.Labels.Cast<BaseLabel>().Select(label => label.TypeKey));
+        }
+
+        [Fact]
+        public void CopiedGroupHoldingALineIsMeasuredByItsOwnExtent()
+        {
+            // Copying in the FXV unit configuration groups the copied nodes, cables included, and
+            // measures that group for the clipboard picture.
+            var group = new BaseGroup();
+            // The stand-in nodes take their place from the pin point and size alone.
+            var unit = new BaseBitmap(new RectangleF(0, 0, 40, 40)) { PinPoint = new PointF(300, 200) };
+            var cable = new BaseLine(new PointF(300, 260), new PointF(340, 260)) { PinPoint = new PointF(300, 260), Size = new SizeF(40, 0) };
+            group.AppendChild(unit);
+            group.AppendChild(cable);
+            var nodes = new ClipboardNodeCollectionFXVUnit(Guid.Empty);
+            nodes.Add(group);
+
+            RectangleF rect = nodes.GetBoundingRectRender();
+
+            Assert.InRange(rect.Width, 40, 50);
+            Assert.InRange(rect.Height, 60, 70);
         }
     }
 }
