@@ -20,7 +20,7 @@ namespace SOLNORIA.Tests
 {
     /// <summary>
     /// Starts the tool (SOLNORIAEIP.exe) as its caller does, on the example project of
-    /// 248_MileriaSOLNORIA/example, and reads the titles of the windows it opens on the X display.
+    /// SOLNORIAEIP/example, and reads the titles of the windows it opens on the X display.
     /// </summary>
     public class StartTests
     {
@@ -31,11 +31,11 @@ namespace SOLNORIA.Tests
             get
             {
                 string dir = BinDir;
-                while (dir != null && !Directory.Exists(Path.Combine(dir, "248_MileriaSOLNORIA", "example")))
+                while (dir != null && !Directory.Exists(Path.Combine(dir, "SOLNORIAEIP", "example")))
                 {
                     dir = Path.GetDirectoryName(dir);
                 }
-                return Path.Combine(dir, "248_MileriaSOLNORIA", "example");
+                return Path.Combine(dir, "SOLNORIAEIP", "example");
             }
         }
 
