@@ -2,7 +2,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace d
+namespace CrtImplementationDetails
 {
     [Serializable]
     internal class ModuleLoadException : Exception

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 
-namespace b 
+namespace CrtImplementationDetails 
 {
 	[Serializable]
     class OpenMPWithMultipleAppdomainsException : global::System.Exception

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using System.Security;
 
-namespace d
+namespace CrtImplementationDetails
 {
     /// <summary>
     /// Exception to report an error in a specified failure handler.

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using System.Security;
 
-namespace d {
+namespace CrtImplementationDetails {
   /// <summary>
   /// Keeps a nested exception beside the inner one.
   /// </summary>

@@ -2,7 +2,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace b
+namespace CrtImplementationDetails
 {
     [Serializable]
     class ModuleLoadException : global::System.Exception
