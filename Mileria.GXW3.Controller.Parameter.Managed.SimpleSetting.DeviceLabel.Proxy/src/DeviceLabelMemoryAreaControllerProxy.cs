@@ -35,7 +35,7 @@ namespace Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel
             *(((Int64*)(native)) + 1) = (Int64)managed.TotalDevicePointSizeItem.Value;
             *(((Int64*)(native)) + 2) = (Int64)managed.TotalLatchDevicePointSizeItem.Value;
             // The detail list follows the three Int64 sizes, at byte 24 of the collection.
-            LocalMarshallingDeviceDataListParam(managed.DeviceDetailItemList, (std.bu*)(((Int64*)(native)) + 3));
+            LocalMarshallingDeviceDataListParam(managed.DeviceDetailItemList, (std.DeviceDataVector*)(((Int64*)(native)) + 3));
         }
 
         private unsafe void LocalMarshallingDeviceLabelMemoryAreaDataParam(IDeviceLabelMemoryAreaData managed, ST_DEVICE_LABEL_MEMORY_AREA_DATA* native)

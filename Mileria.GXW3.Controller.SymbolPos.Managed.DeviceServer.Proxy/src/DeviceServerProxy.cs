@@ -33,8 +33,8 @@ public partial class DeviceServerProxy : IDeviceServer, IServiceProxy, IDisposab
 		{
 			Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Symbols.Device device = new Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Symbols.Device();
 			// Offsets 1, 25, 49 and 57 follow the native record layout and must change with it.
-			device.Name = global::Module1.tu((std.dd*)((byte*)np + 1L));
-			device.Symbol = global::Module1.tu((std.dd*)((byte*)np + 25L));
+			device.Name = global::Module1.tu((std.DeviceRecordWideString*)((byte*)np + 1L));
+			device.Symbol = global::Module1.tu((std.DeviceRecordWideString*)((byte*)np + 25L));
 			device.Number = *(long*)((byte*)np + 49L);
 			device.IEEE = *(double*)((byte*)np + 57L);
 			// Keeps this proxy reachable until every field has been read from native memory.

@@ -55,15 +55,15 @@ internal partial class Module1
 
 	internal static unsafe void aten(DeviceCommentSetting* setting)
 	{
-		Module1.ates((std.bfl*)setting);
+		Module1.ates((std.DeviceRangeVector*)setting);
 	}
 
-	internal static unsafe void ateo(std.bfl* self)
+	internal static unsafe void ateo(std.DeviceRangeVector* self)
 	{
 		Module1.ates(self);
 	}
 
-	internal static unsafe std.bfl* atep(std.bfl* self)
+	internal static unsafe std.DeviceRangeVector* atep(std.DeviceRangeVector* self)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + (nint)4) = 0;
@@ -80,12 +80,12 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe std.bfn* ater(std.bfl* self)
+	internal static unsafe std.bfn* ater(std.DeviceRangeVector* self)
 	{
 		return (std.bfn*)self;
 	}
 
-	internal static unsafe void atet(std.bfl* self, uint _Newcapacity)
+	internal static unsafe void atet(std.DeviceRangeVector* self, uint _Newcapacity)
 	{
 		Project._DeviceRange* ptr = Module1.atex((std.bfn*)self, _Newcapacity);
 		*(int*)self = (int)ptr;
@@ -103,12 +103,12 @@ internal partial class Module1
 		return (std.bfn*)self;
 	}
 
-	internal static unsafe std.bfn* chsj(std.bfl* self)
+	internal static unsafe std.bfn* chsj(std.DeviceRangeVector* self)
 	{
 		return (std.bfn*)self;
 	}
 
-	internal static unsafe void atew(std.bfl* self, Project._DeviceRange* _First, Project._DeviceRange* _Last)
+	internal static unsafe void atew(std.DeviceRangeVector* self, Project._DeviceRange* _First, Project._DeviceRange* _Last)
 	{
 	}
 
@@ -154,7 +154,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe Project._DeviceRange* atfb(std.bfl* self, Project._DeviceRange* _First, Project._DeviceRange* _Last, Project._DeviceRange* _Dest)
+	internal static unsafe Project._DeviceRange* atfb(std.DeviceRangeVector* self, Project._DeviceRange* _First, Project._DeviceRange* _Last, Project._DeviceRange* _Dest)
 	{
 		return Module1.atfu(_First, _Last, _Dest, (std.bfn*)self);
 	}
@@ -197,29 +197,29 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.bfq* atfi(std.bfl* self, std.bfq* result)
+	internal static unsafe std.bfq* atfi(std.DeviceRangeVector* self, std.bfq* result)
 	{
 		*(int*)result = *(int*)((nint)self + (nint)4);
 		return result;
 	}
 
-	internal static unsafe std.bfq* atfj(std.bfl* self, std.bfq* result)
+	internal static unsafe std.bfq* atfj(std.DeviceRangeVector* self, std.bfq* result)
 	{
 		*(int*)result = *(int*)self;
 		return result;
 	}
 
-	internal static unsafe void atfk(std.bfl* self)
+	internal static unsafe void atfk(std.DeviceRangeVector* self)
 	{
 		*(int*)((nint)self + (nint)4) = *(int*)self;
 	}
 
-	internal static unsafe void atfl(std.bfl* self, Project._DeviceRange* _Val)
+	internal static unsafe void atfl(std.DeviceRangeVector* self, Project._DeviceRange* _Val)
 	{
 		Module1.atfm(self, _Val);
 	}
 
-	internal static unsafe Project._DeviceRange* atfm(std.bfl* self, Project._DeviceRange* value)
+	internal static unsafe Project._DeviceRange* atfm(std.DeviceRangeVector* self, Project._DeviceRange* value)
 	{
 		uint num = (uint)(*(int*)((nint)self + (nint)4));
 		// While the end pointer is short of the capacity pointer, the value is copied into the
@@ -232,7 +232,7 @@ internal partial class Module1
 		return Module1.atga(self, num2, value);
 	}
 
-	internal static unsafe Project._DeviceRange* atfn(std.bfl* self, Project._DeviceRange* value)
+	internal static unsafe Project._DeviceRange* atfn(std.DeviceRangeVector* self, Project._DeviceRange* value)
 	{
 		Project._DeviceRange* ptr = (Project._DeviceRange*)(*(int*)((nint)self + (nint)4));
 		// The first 20 bytes are copied through arje, then offsets 20 to 31 are copied by hand so
@@ -263,7 +263,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void atfr(std.bfl* self, Project._DeviceRange* first, Project._DeviceRange* last)
+	internal static unsafe void atfr(std.DeviceRangeVector* self, Project._DeviceRange* first, Project._DeviceRange* last)
 	{
 	}
 
@@ -331,7 +331,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe uint atgg(std.bfl* self, uint _Newsize)
+	internal static unsafe uint atgg(std.DeviceRangeVector* self, uint _Newsize)
 	{
 		// Capacity in 32-byte elements: (end-of-storage minus start) >> 5. The result is at most
 		// 134217727, so 32 times it still fits in 32 bits.
@@ -360,27 +360,27 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe void atgh(std.bfl* self, Project._DeviceRange* _First, Project._DeviceRange* _Last, Project._DeviceRange* _Dest)
+	internal static unsafe void atgh(std.DeviceRangeVector* self, Project._DeviceRange* _First, Project._DeviceRange* _Last, Project._DeviceRange* _Dest)
 	{
 		Module1.atfu(_First, _Last, _Dest, (std.bfn*)self);
 	}
 
-	internal static unsafe Project._DeviceRange* atgi(std.bfl* self, Project._DeviceRange* _First, Project._DeviceRange* _Last, Project._DeviceRange* _Dest)
+	internal static unsafe Project._DeviceRange* atgi(std.DeviceRangeVector* self, Project._DeviceRange* _First, Project._DeviceRange* _Last, Project._DeviceRange* _Dest)
 	{
 		return Module1.atgp(_First, _Last, _Dest, (std.bfn*)self);
 	}
 
-	internal static unsafe uint atgj(std.bfl* self)
+	internal static unsafe uint atgj(std.DeviceRangeVector* self)
 	{
 		return 134217727u;
 	}
 
-	internal static unsafe void atgk(std.bfl* self, Project._DeviceRange* _First, Project._DeviceRange* _Last, Project._DeviceRange* _Dest, std.td tag)
+	internal static unsafe void atgk(std.DeviceRangeVector* self, Project._DeviceRange* _First, Project._DeviceRange* _Last, Project._DeviceRange* _Dest, std.td tag)
 	{
 		Module1.atfu(_First, _Last, _Dest, (std.bfn*)self);
 	}
 
-	internal static unsafe uint atgl(std.bfl* self)
+	internal static unsafe uint atgl(std.DeviceRangeVector* self)
 	{
 		return (uint)(*(int*)((nint)self + (nint)8) - *(int*)self >> 5);
 	}

@@ -28,7 +28,7 @@ namespace std
 
     /// <summary>A vector of the 32-bit runtime: first, last and end addresses (of device ranges).</summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct bfl
+    public struct DeviceRangeVector
     {
         public int _Myfirst;
         public int _Mylast;

@@ -9,7 +9,7 @@ namespace std
     /// capacity at byte 20.
     /// </summary>
     [StructLayout(LayoutKind.Explicit, Size = 24)]
-    public struct dd
+    public struct DeviceRecordWideString
     {
         [FieldOffset(16)] public int _Mysize;
         [FieldOffset(20)] public int _Myres;

@@ -25,7 +25,7 @@ namespace Mileria.GXW3.Controller.Parameter.Native.SimpleSetting.DeviceLabel
         public long DeviceAreaSize;
         public long TotalDevicePointSize;
         public long TotalLatchDevicePointSize;
-        public std.bu DeviceList;
+        public std.DeviceDataVector DeviceList;
     }
 
     /// <summary>Area types, label collection at byte 8, high area at 24, low area at 60.</summary>
@@ -79,18 +79,18 @@ namespace Mileria.GXW3.Controller.Parameter.Native.SimpleSetting.DeviceLabel
             lock (s_lock) { if (impl != IntPtr.Zero) s_services.Add(impl); return impl != IntPtr.Zero; }
         }
 
-        /// <summary>Stores a device list and returns its handle for a std.bu.</summary>
+        /// <summary>Stores a device list and returns its handle for a std.DeviceDataVector.</summary>
         public static int StoreList(List<NativeDevice> devices)
         {
             lock (s_lock) { s_lists[++s_nextList] = devices; return s_nextList; }
         }
 
-        public static List<NativeDevice> List(std.bu list)
+        public static List<NativeDevice> List(std.DeviceDataVector list)
         {
             lock (s_lock) { List<NativeDevice> l; return s_lists.TryGetValue(list.Handle, out l) ? l : new List<NativeDevice>(); }
         }
 
-        public static void ReleaseList(std.bu list)
+        public static void ReleaseList(std.DeviceDataVector list)
         {
             lock (s_lock) { s_lists.Remove(list.Handle); }
         }

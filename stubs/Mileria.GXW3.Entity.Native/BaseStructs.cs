@@ -104,7 +104,7 @@ namespace Mileria.GXW3.Entity.Native.Base.ProjectInfo.Functions.OnlineOperationD
     [StructLayout(LayoutKind.Sequential)]
     public struct DeviceCommentSetting
     {
-        public std.bfl m_stDeviceRangeList;
+        public std.DeviceRangeVector m_stDeviceRangeList;
         public ushort m_usCommentLen;
     }
 }
@@ -115,7 +115,7 @@ namespace Mileria.GXW3.Entity.Native.Base.User.Functions.OnlineOperationDlg.PLCD
     [StructLayout(LayoutKind.Sequential)]
     public struct DeviceCommentSetting
     {
-        public std.bfl m_stDeviceRangeList;
+        public std.DeviceRangeVector m_stDeviceRangeList;
         public ushort m_usCommentLen;
     }
 }

@@ -46,7 +46,7 @@ namespace Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel
             _native = new Mileria.GXW3.ServiceBus.Managed.ai();
         }
 
-        private unsafe void LocalMarshallingDeviceDataListParam(IList<IDeviceData> managed, std.bu* native)
+        private unsafe void LocalMarshallingDeviceDataListParam(IList<IDeviceData> managed, std.DeviceDataVector* native)
         {
             native->Handle = DeviceLabelMemoryAreaEngine.StoreList(managed.Select(d => new NativeDevice
             {

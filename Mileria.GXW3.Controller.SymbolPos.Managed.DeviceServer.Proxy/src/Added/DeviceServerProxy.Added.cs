@@ -10,7 +10,7 @@ using Mileria.GXW3.Entity.Native;
 internal static partial class Module1
 {
     /// <summary>Reads a 32-bit runtime wide string: inline when it fits 7 characters, else through its pointer.</summary>
-    internal static unsafe string tu(std.dd* s)
+    internal static unsafe string tu(std.DeviceRecordWideString* s)
     {
         int length = s->_Mysize;
         if (length <= 0)

@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
     partial class DeviceCommentSettingData
     {
         /// <summary>The device ranges into the native vector, 32 bytes a range.</summary>
-        unsafe void chmw(List<DeviceRange> inList, std.bfl* outList)
+        unsafe void chmw(List<DeviceRange> inList, std.DeviceRangeVector* outList)
         {
             int n = inList == null ? 0 : inList.Count;
             byte* p = NativeVectors.Allocate(outList, n, 32);

@@ -21,7 +21,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
 	/// </summary>
 	private unsafe void CnvToNative(DeviceCommentSetting inItem, Entity.Native.Base.ProjectInfo.Functions.OnlineOperationDlg.PLCDataOperation.DeviceCommentSetting* outItem)
 		{
-			chmw(inItem.DeviceRangeList, (bfl*)outItem);
+			chmw(inItem.DeviceRangeList, (DeviceRangeVector*)outItem);
 			*(UInt16*)((byte*)outItem + 12) = inItem.CommentLength;
 		}
 	/// <summary>
@@ -79,7 +79,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
 	/// bytes per range. An empty list produces an empty result rather than null. Pointers are
 	/// 32-bit.
 	/// </summary>
-	private unsafe void CnvToManagedDeviceRangeList(bfl* inList, out List<DeviceRange> outList)
+	private unsafe void CnvToManagedDeviceRangeList(DeviceRangeVector* inList, out List<DeviceRange> outList)
 		{
 			Int32 curPos_ = (*(Int32*)(inList));
 			outList = new List<DeviceRange>();
@@ -99,7 +99,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
 			List<DeviceRange> deviceRangeList_ = null;
 			outItem = new DeviceCommentSetting();
 			deviceRangeList_ = null;
-			CnvToManagedDeviceRangeList((bfl*)inItem, out deviceRangeList_);
+			CnvToManagedDeviceRangeList((DeviceRangeVector*)inItem, out deviceRangeList_);
 			outItem.DeviceRangeList = deviceRangeList_;
 			outItem.CommentLength = *(UInt16*)((byte*)inItem + 12);
 		}

@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
     partial class DeviceCommentSettingData
     {
         /// <summary>The device ranges into the native vector, 32 bytes a range (read back by chpy).</summary>
-        unsafe void chpx(List<DeviceRange> inList, std.bfl* outList)
+        unsafe void chpx(List<DeviceRange> inList, std.DeviceRangeVector* outList)
         {
             int n = inList == null ? 0 : inList.Count;
             byte* p = NativeVectors.Allocate(outList, n, 32);

@@ -90,7 +90,7 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.User.Functions.OnlineOperationDlg
 		/// The first 4 bytes of inList hold the begin pointer and the next 4 the end pointer, so
 		/// this assumes 32-bit pointers. Equal pointers yield an empty list, never null.
 		/// </summary>
-		unsafe private void chpy(std.bfl* inList, out List<DeviceRange> outList) {
+		unsafe private void chpy(std.DeviceRangeVector* inList, out List<DeviceRange> outList) {
 			int indexIter;
 			int indexEnd;
 			DeviceRange item = null;
