@@ -25,7 +25,7 @@ internal partial class Module1
     /// Growth is by half: a capacity of 10 with _Newsize 12 gives 10 + 5 = 15, and _Newsize 20
     /// gives 20.
     /// </summary>
-    internal static unsafe uint bxd(std.nt* h, uint _Newsize)
+    internal static unsafe uint bxd(std.BasicNetSettingVector* h, uint _Newsize)
     {
         uint i = (uint)((*(int*)((byte*)h + 8) - *(int*)h) / 30);
         uint n;
@@ -51,15 +51,15 @@ internal partial class Module1
         }
         return s;
     }
-    internal static unsafe void bxe(std.nt* h, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _First, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _Last, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _Dest)
+    internal static unsafe void bxe(std.BasicNetSettingVector* h, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _First, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _Last, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _Dest)
     {
         bzk(_First, _Last, _Dest, ((std.pk*)(h)));
     }
-    internal static unsafe Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* bxf(std.nt* h, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _First, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _Last, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _Dest)
+    internal static unsafe Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* bxf(std.BasicNetSettingVector* h, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _First, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _Last, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _Dest)
     {
         return bzk(_First, _Last, _Dest, ((std.pk*)(h)));
     }
-    internal static unsafe uint bxg(std.nt* h)
+    internal static unsafe uint bxg(std.BasicNetSettingVector* h)
     {
         return (uint)(143165576);
     }
@@ -267,11 +267,11 @@ internal partial class Module1
         *(std._Ref_count_base**)(((byte*)_Right) + 4) = (std._Ref_count_base*)((uint)(0));
         return h;
     }
-    internal static unsafe std.pj* djg(std.nu* h)
+    internal static unsafe std.pj* djg(std.LinkScanSettingVector* h)
     {
         return ((std.pj*)(h));
     }
-    internal static unsafe void bxz(std.nu* h, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_LINK_SCAN* _First, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_LINK_SCAN* _Last, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_LINK_SCAN* _Dest, std.el __unnamed003)
+    internal static unsafe void bxz(std.LinkScanSettingVector* h, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_LINK_SCAN* _First, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_LINK_SCAN* _Last, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_LINK_SCAN* _Dest, std.el __unnamed003)
     {
         bzh(_First, _Last, _Dest, ((std.pj*)(h)));
     }
@@ -279,7 +279,7 @@ internal partial class Module1
     /// Capacity in 16-byte link-scan entries: the byte span from first to end of storage, shifted
     /// right by 4.
     /// </summary>
-    internal static unsafe uint bya(std.nu* h)
+    internal static unsafe uint bya(std.LinkScanSettingVector* h)
     {
         return (uint)((*(int*)((byte*)h + 8) - *(int*)h) >> 4);
     }
@@ -287,18 +287,18 @@ internal partial class Module1
     {
         return (uint)(268435455);
     }
-    internal static unsafe std.pk* djh(std.nt* h)
+    internal static unsafe std.pk* djh(std.BasicNetSettingVector* h)
     {
         return ((std.pk*)(h));
     }
-    internal static unsafe void byc(std.nt* h, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _First, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _Last, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _Dest, std.el __unnamed003)
+    internal static unsafe void byc(std.BasicNetSettingVector* h, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _First, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _Last, Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_NET_BASIC_COMPOSITION* _Dest, std.el __unnamed003)
     {
         bzk(_First, _Last, _Dest, ((std.pk*)(h)));
     }
     /// <summary>
     /// Capacity in 30-byte records. Division is needed because 30 is not a power of two.
     /// </summary>
-    internal static unsafe uint byd(std.nt* h)
+    internal static unsafe uint byd(std.BasicNetSettingVector* h)
     {
         return (uint)((*(int*)((byte*)h + 8) - *(int*)h) / 30);
     }

@@ -125,7 +125,7 @@ internal partial class Module1
         return backout;
     }
 
-    internal static unsafe uint CalculateLinkRefreshGrowth(sj* vector, uint newSize)
+    internal static unsafe uint CalculateLinkRefreshGrowth(LinkRefreshSettingVector* vector, uint newSize)
     {
         // Capacity in elements is (end-of-storage minus first) / 40, since each link refresh
         // setting occupies 40 bytes; offset 0 is the first pointer and offset 8 the end-of-storage
@@ -143,7 +143,7 @@ internal partial class Module1
     }
 
     internal static unsafe void RelocateLinkRefreshRange(
-      sj* vector,
+      LinkRefreshSettingVector* vector,
       ST_PARAM_LINKREFLESH_SETTING* first,
       ST_PARAM_LINKREFLESH_SETTING* last,
       ST_PARAM_LINKREFLESH_SETTING* destination)
@@ -152,7 +152,7 @@ internal partial class Module1
     }
 
     internal static unsafe ST_PARAM_LINKREFLESH_SETTING* MoveLinkRefreshRange(
-      sj* vector,
+      LinkRefreshSettingVector* vector,
       ST_PARAM_LINKREFLESH_SETTING* first,
       ST_PARAM_LINKREFLESH_SETTING* last,
       ST_PARAM_LINKREFLESH_SETTING* destination)
@@ -160,7 +160,7 @@ internal partial class Module1
         return cln(first, last, destination, (sm*)vector);
     }
 
-    internal static unsafe uint GetLinkRefreshMaxSize(sj* vector) => 107374182;
+    internal static unsafe uint GetLinkRefreshMaxSize(LinkRefreshSettingVector* vector) => 107374182;
 
     internal static unsafe ST_PARAM_LINKREFLESH_SETTING* AllocateLinkRefresh(sm* allocator, uint count)
     {
@@ -181,7 +181,7 @@ internal partial class Module1
         return size != 0 ? (ST_PARAM_LINKREFLESH_SETTING*)@new(size) : (ST_PARAM_LINKREFLESH_SETTING*)0;
     }
 
-    internal static unsafe uint CalculateNetCompositionGrowth(si* vector, uint newSize)
+    internal static unsafe uint CalculateNetCompositionGrowth(NetCompositionVector* vector, uint newSize)
     {
         // Each net composition element is 420 bytes, so capacity is the byte span of storage
         // divided by 420.
@@ -196,7 +196,7 @@ internal partial class Module1
     }
 
     internal static unsafe void RelocateNetCompositionRange(
-      si* vector,
+      NetCompositionVector* vector,
       ST_PARAM_NETCCOMPOSITION* first,
       ST_PARAM_NETCCOMPOSITION* last,
       ST_PARAM_NETCCOMPOSITION* destination)
@@ -205,7 +205,7 @@ internal partial class Module1
     }
 
     internal static unsafe ST_PARAM_NETCCOMPOSITION* MoveNetCompositionRange(
-      si* vector,
+      NetCompositionVector* vector,
       ST_PARAM_NETCCOMPOSITION* first,
       ST_PARAM_NETCCOMPOSITION* last,
       ST_PARAM_NETCCOMPOSITION* destination)
@@ -213,7 +213,7 @@ internal partial class Module1
         return clq(first, last, destination, (sn*)vector);
     }
 
-    internal static unsafe uint GetNetCompositionMaxSize(si* vector) => 10226112;
+    internal static unsafe uint GetNetCompositionMaxSize(NetCompositionVector* vector) => 10226112;
 
     internal static unsafe ST_PARAM_NETCCOMPOSITION* AllocateNetComposition(sn* allocator, uint count)
     {
@@ -242,10 +242,10 @@ internal partial class Module1
         cfo(pointer);
     }
 
-    internal static unsafe sm* GetLinkRefreshAllocator(sj* vector) => (sm*)vector;
+    internal static unsafe sm* GetLinkRefreshAllocator(LinkRefreshSettingVector* vector) => (sm*)vector;
 
     internal static unsafe void RelocateLinkRefreshRange(
-      sj* vector,
+      LinkRefreshSettingVector* vector,
       ST_PARAM_LINKREFLESH_SETTING* first,
       ST_PARAM_LINKREFLESH_SETTING* last,
       ST_PARAM_LINKREFLESH_SETTING* destination,
@@ -254,17 +254,17 @@ internal partial class Module1
         cln(first, last, destination, (sm*)vector);
     }
 
-    internal static unsafe uint GetLinkRefreshCapacity(sj* vector)
+    internal static unsafe uint GetLinkRefreshCapacity(LinkRefreshSettingVector* vector)
     {
         return (uint)((*(int*)((nint)vector + 8) - *(int*)vector) / 40);
     }
 
     internal static unsafe uint GetLinkRefreshMaxSize(sm* allocator) => 107374182;
 
-    internal static unsafe sn* GetNetCompositionAllocator(si* vector) => (sn*)vector;
+    internal static unsafe sn* GetNetCompositionAllocator(NetCompositionVector* vector) => (sn*)vector;
 
     internal static unsafe void RelocateNetCompositionRange(
-      si* vector,
+      NetCompositionVector* vector,
       ST_PARAM_NETCCOMPOSITION* first,
       ST_PARAM_NETCCOMPOSITION* last,
       ST_PARAM_NETCCOMPOSITION* destination,
@@ -273,7 +273,7 @@ internal partial class Module1
         clq(first, last, destination, (sn*)vector);
     }
 
-    internal static unsafe uint GetNetCompositionCapacity(si* vector)
+    internal static unsafe uint GetNetCompositionCapacity(NetCompositionVector* vector)
     {
         return (uint)((*(int*)((nint)vector + 8) - *(int*)vector) / 420);
     }

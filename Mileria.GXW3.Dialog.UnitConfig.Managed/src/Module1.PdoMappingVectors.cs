@@ -154,12 +154,12 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe void cet(sj* h)
+    internal static unsafe void cet(LinkRefreshSettingVector* h)
     {
         cfk(h);
     }
 
-    internal static unsafe sj* ceu(sj* h)
+    internal static unsafe LinkRefreshSettingVector* ceu(LinkRefreshSettingVector* h)
     {
         *((int*)h) = 0;
         *((int*)((nint)h + 4)) = 0;
@@ -167,12 +167,12 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe void cev(si* h)
+    internal static unsafe void cev(NetCompositionVector* h)
     {
         cfl(h);
     }
 
-    internal static unsafe si* cew(si* h)
+    internal static unsafe NetCompositionVector* cew(NetCompositionVector* h)
     {
         *((int*)h) = 0;
         *((int*)((nint)h + 4)) = 0;
@@ -299,12 +299,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe sm* cft(sj* h)
+    internal static unsafe sm* cft(LinkRefreshSettingVector* h)
     {
         return (sm*)h;
     }
 
-    internal static unsafe sn* cfw(si* h)
+    internal static unsafe sn* cfw(NetCompositionVector* h)
     {
         return (sn*)h;
     }
@@ -313,7 +313,7 @@ internal partial class Module1
     /// Runs cgx on each 420-byte record in [_First, _Last). An empty range does nothing; _Last must
     /// lie a whole number of records past _First, or the loop never meets it.
     /// </summary>
-    internal static unsafe void cfx(si* h, ST_PARAM_NETCCOMPOSITION* _First, ST_PARAM_NETCCOMPOSITION* _Last)
+    internal static unsafe void cfx(NetCompositionVector* h, ST_PARAM_NETCCOMPOSITION* _First, ST_PARAM_NETCCOMPOSITION* _Last)
     {
         ST_PARAM_NETCCOMPOSITION* current = _First;
         if ((nint)_First != (nint)_Last)
@@ -536,7 +536,7 @@ internal partial class Module1
     /// <summary>
     /// Iterator at the last pointer (offset 4), i.e. one past the final record.
     /// </summary>
-    internal static unsafe sq* chk(sj* h, sq* i)
+    internal static unsafe sq* chk(LinkRefreshSettingVector* h, sq* i)
     {
         *((int*)i) = *((int*)((nint)h + 4));
         return i;
@@ -545,13 +545,13 @@ internal partial class Module1
     /// <summary>
     /// Iterator at the first pointer (offset 0); it equals the end iterator when the list is empty.
     /// </summary>
-    internal static unsafe sq* chl(sj* h, sq* i)
+    internal static unsafe sq* chl(LinkRefreshSettingVector* h, sq* i)
     {
         *((int*)i) = *((int*)h);
         return i;
     }
 
-    internal static unsafe void chn(sj* h, ST_PARAM_LINKREFLESH_SETTING* _Val)
+    internal static unsafe void chn(LinkRefreshSettingVector* h, ST_PARAM_LINKREFLESH_SETTING* _Val)
     {
         cho(h, _Val);
     }
@@ -560,7 +560,7 @@ internal partial class Module1
     /// Same append split for the 40-byte link refresh records: construct in place while capacity
     /// remains, otherwise hand the end position to cjr.
     /// </summary>
-    internal static unsafe ST_PARAM_LINKREFLESH_SETTING* cho(sj* h, ST_PARAM_LINKREFLESH_SETTING* i)
+    internal static unsafe ST_PARAM_LINKREFLESH_SETTING* cho(LinkRefreshSettingVector* h, ST_PARAM_LINKREFLESH_SETTING* i)
     {
         uint last = (uint)(*((int*)((nint)h + 4)));
         if ((int)last != *((int*)((nint)h + 8)))
@@ -574,7 +574,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe ST_PARAM_LINKREFLESH_SETTING* chp(sj* h, ST_PARAM_LINKREFLESH_SETTING* i)
+    internal static unsafe ST_PARAM_LINKREFLESH_SETTING* chp(LinkRefreshSettingVector* h, ST_PARAM_LINKREFLESH_SETTING* i)
     {
         cej((ST_PARAM_LINKREFLESH_SETTING*)(*((int*)((nint)h + 4))), i);
         int last = *((int*)((nint)h + 4));
@@ -596,13 +596,13 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe sr* chs(si* h, sr* i)
+    internal static unsafe sr* chs(NetCompositionVector* h, sr* i)
     {
         *((int*)i) = *((int*)((nint)h + 4));
         return i;
     }
 
-    internal static unsafe sr* cht(si* h, sr* i)
+    internal static unsafe sr* cht(NetCompositionVector* h, sr* i)
     {
         *((int*)i) = *((int*)h);
         return i;
@@ -612,7 +612,7 @@ internal partial class Module1
     /// Clear: runs cgx on every 420-byte record from first up to last, then sets last back to
     /// first. Capacity stays allocated and the block is not freed.
     /// </summary>
-    internal static unsafe void chu(si* h)
+    internal static unsafe void chu(NetCompositionVector* h)
     {
         ST_PARAM_NETCCOMPOSITION* last = (ST_PARAM_NETCCOMPOSITION*)(*((int*)((nint)h + 4)));
         ST_PARAM_NETCCOMPOSITION* current = (ST_PARAM_NETCCOMPOSITION*)(*((int*)h));
@@ -628,7 +628,7 @@ internal partial class Module1
         *((int*)((nint)h + 4)) = *((int*)h);
     }
 
-    internal static unsafe void chv(si* h, ST_PARAM_NETCCOMPOSITION* _Val)
+    internal static unsafe void chv(NetCompositionVector* h, ST_PARAM_NETCCOMPOSITION* _Val)
     {
         chw(h, _Val);
     }
@@ -636,7 +636,7 @@ internal partial class Module1
     /// <summary>
     /// Same append split for the 420-byte composition records, with cjv taking the full case.
     /// </summary>
-    internal static unsafe ST_PARAM_NETCCOMPOSITION* chw(si* h, ST_PARAM_NETCCOMPOSITION* i)
+    internal static unsafe ST_PARAM_NETCCOMPOSITION* chw(NetCompositionVector* h, ST_PARAM_NETCCOMPOSITION* i)
     {
         uint last = (uint)(*((int*)((nint)h + 4)));
         if ((int)last != *((int*)((nint)h + 8)))
@@ -650,7 +650,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe ST_PARAM_NETCCOMPOSITION* chx(si* h, ST_PARAM_NETCCOMPOSITION* i)
+    internal static unsafe ST_PARAM_NETCCOMPOSITION* chx(NetCompositionVector* h, ST_PARAM_NETCCOMPOSITION* i)
     {
         cdl((ST_PARAM_NETCCOMPOSITION*)(*((int*)((nint)h + 4))), i);
         int last = *((int*)((nint)h + 4));
@@ -843,11 +843,11 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe void ciu(sj* h, ST_PARAM_LINKREFLESH_SETTING* first, ST_PARAM_LINKREFLESH_SETTING* last)
+    internal static unsafe void ciu(LinkRefreshSettingVector* h, ST_PARAM_LINKREFLESH_SETTING* first, ST_PARAM_LINKREFLESH_SETTING* last)
     {
     }
 
-    internal static unsafe void civ(si* h, ST_PARAM_NETCCOMPOSITION* first, ST_PARAM_NETCCOMPOSITION* last)
+    internal static unsafe void civ(NetCompositionVector* h, ST_PARAM_NETCCOMPOSITION* first, ST_PARAM_NETCCOMPOSITION* last)
     {
     }
 

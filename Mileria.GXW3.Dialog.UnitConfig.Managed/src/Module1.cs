@@ -87,7 +87,7 @@ internal partial class Module1
     /// capacity 8 or more, offset 0 holds a heap pointer. Below that, up to 7 chars plus the
     /// terminator sit inline in the first 16 bytes.
     /// </summary>
-    internal static unsafe string bem(std.dj* _from_obj)
+    internal static unsafe string bem(std.WideString* _from_obj)
     {
         char* h = (char*)_from_obj;
         uint i = *(uint*)((nint)_from_obj + 16);
@@ -323,7 +323,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Each std.dj element is 24 bytes: a 16-byte buffer, then the length and the capacity.
+    /// Each std.WideString element is 24 bytes: a 16-byte buffer, then the length and the capacity.
     /// </summary>
     internal static unsafe std.dq* bha(std.dq* h)
     {
@@ -331,9 +331,9 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe std.dj* bhb(std.dq* h)
+    internal static unsafe std.WideString* bhb(std.dq* h)
     {
-        return *(std.dj**)h;
+        return *(std.WideString**)h;
     }
 
     internal static unsafe bool bhi(std.dp* h, std.dp* _Right)
@@ -422,18 +422,18 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe uint bhz(std.dj* h)
+    internal static unsafe uint bhz(std.WideString* h)
     {
         return *(uint*)((nint)h + 16);
     }
 
-    internal static unsafe uint bia(std.dj* h)
+    internal static unsafe uint bia(std.WideString* h)
     {
         uint mysize = *(uint*)((nint)h + 16);
         return mysize;
     }
 
-    internal static unsafe char* bib(std.dj* h)
+    internal static unsafe char* bib(std.WideString* h)
     {
         char* ptr = (char*)h;
         if (8u <= *(uint*)((nint)h + 20))
@@ -449,9 +449,9 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe std.dq* bii(std.dq* h, std.dj* A_0, std._Container_base0* A_1)
+    internal static unsafe std.dq* bii(std.dq* h, std.WideString* A_0, std._Container_base0* A_1)
     {
-        *(std.dj**)h = A_0;
+        *(std.WideString**)h = A_0;
         return h;
     }
 
@@ -527,23 +527,23 @@ internal partial class Module1
         return *(int*)h == *(int*)_Right;
     }
 
-    internal static unsafe std.dj* bje(std.dp* h)
+    internal static unsafe std.WideString* bje(std.dp* h)
     {
-        return *(std.dj**)h;
+        return *(std.WideString**)h;
     }
 
-    internal static unsafe std.dp* bjf(std.dp* h, std.dj* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.dp* bjf(std.dp* h, std.WideString* _Parg, std._Container_base0* _Pvector)
     {
-        *(std.dj**)h = _Parg;
+        *(std.WideString**)h = _Parg;
         return h;
     }
 
-    internal static unsafe std.hu* bjl(std.dj* h)
+    internal static unsafe std.hu* bjl(std.WideString* h)
     {
         return (std.hu*)h;
     }
 
-    internal static unsafe std.hu* diy(std.dj* h)
+    internal static unsafe std.hu* diy(std.WideString* h)
     {
         return (std.hu*)h;
     }
@@ -552,7 +552,7 @@ internal partial class Module1
     /// Resets to an empty inline string: length 0, capacity 7, terminator in the first char. Any
     /// heap buffer is not freed here.
     /// </summary>
-    internal static unsafe void bjn(std.dj* h)
+    internal static unsafe void bjn(std.WideString* h)
     {
         *(uint*)((nint)h + 16) = 0u;
         *(uint*)((nint)h + 20) = 7u;
@@ -563,7 +563,7 @@ internal partial class Module1
     /// Writes the terminator at _Newsize. The caller must keep _Newsize within the capacity, or the
     /// write lands past the buffer.
     /// </summary>
-    internal static unsafe void bjo(std.dj* h, uint _Newsize)
+    internal static unsafe void bjo(std.WideString* h, uint _Newsize)
     {
         char* ptr = (char*)h;
         if (8u <= *(uint*)((nint)h + 20))
@@ -797,11 +797,11 @@ internal partial class Module1
         return (std.hu*)h;
     }
 
-    internal static unsafe void ble(std.dj* h, std.dj* _Right)
+    internal static unsafe void ble(std.WideString* h, std.WideString* _Right)
     {
     }
 
-    internal static unsafe uint blf(std.dj* h)
+    internal static unsafe uint blf(std.WideString* h)
     {
         return 2147483646u;
     }
@@ -810,7 +810,7 @@ internal partial class Module1
     /// Only truncation is allowed. An _Off beyond the current length goes to bli before the length
     /// is set.
     /// </summary>
-    internal static unsafe std.dj* blg(std.dj* h, uint _Off)
+    internal static unsafe std.WideString* blg(std.WideString* h, uint _Off)
     {
         if (*(uint*)((nint)h + 16) < _Off)
         {
@@ -1198,7 +1198,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.dj* bom(std.dj* _Ptr)
+    internal static unsafe std.WideString* bom(std.WideString* _Ptr)
     {
         return _Ptr;
     }

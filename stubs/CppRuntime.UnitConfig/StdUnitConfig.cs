@@ -10,7 +10,7 @@ namespace std
     /// characters; the length at byte 16 and the capacity at byte 20.
     /// </summary>
     [StructLayout(LayoutKind.Explicit, Size = 24)]
-    public struct dj
+    public struct WideString
     {
         [FieldOffset(0)] public int _Ptr;
         [FieldOffset(16)] public int _Mysize;
@@ -19,7 +19,7 @@ namespace std
 
     /// <summary>A vector (first, last and end addresses) of the basic network settings.</summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct nt
+    public struct BasicNetSettingVector
     {
         public int _Myfirst;
         public int _Mylast;
@@ -28,7 +28,7 @@ namespace std
 
     /// <summary>A vector (first, last and end addresses) of the link scan settings.</summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct nu
+    public struct LinkScanSettingVector
     {
         public int _Myfirst;
         public int _Mylast;
@@ -37,7 +37,7 @@ namespace std
 
     /// <summary>A vector (first, last and end addresses) of the network compositions.</summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct si
+    public struct NetCompositionVector
     {
         public int _Myfirst;
         public int _Mylast;
@@ -46,7 +46,7 @@ namespace std
 
     /// <summary>A vector (first, last and end addresses) of the link refresh settings.</summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct sj
+    public struct LinkRefreshSettingVector
     {
         public int _Myfirst;
         public int _Mylast;

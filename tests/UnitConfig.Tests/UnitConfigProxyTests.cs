@@ -13,7 +13,7 @@ namespace UnitConfig.Tests
         public void StringMarshallerReadsInlineAndAllocatedNames()
         {
             var proxy = new ASLINKUnitConfigProxy();
-            std.dj* name = (std.dj*)CppRuntimeAll::MfcHeap.Alloc((uint)sizeof(std.dj));
+            std.WideString* name = (std.WideString*)CppRuntimeAll::MfcHeap.Alloc((uint)sizeof(std.WideString));
             string managed = "old";
 
             Std32.AssignWString(name, "AS-1");

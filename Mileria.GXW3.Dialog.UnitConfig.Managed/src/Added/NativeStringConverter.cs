@@ -9,13 +9,13 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
     /// </summary>
     internal static unsafe class NativeStringConverter
     {
-        public static string ToManaged(dj* inItem)
+        public static string ToManaged(WideString* inItem)
         {
             char* text = inItem->_Myres >= 8 ? (char*)inItem->_Ptr : (char*)inItem;
             return new string(text);
         }
 
-        public static void ToNative(string inItem, dj* outItem)
+        public static void ToNative(string inItem, WideString* outItem)
         {
             Std32.AssignWString(outItem, inItem ?? string.Empty);
         }

@@ -9,7 +9,7 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
     /// <summary>The marshallers the proxy's parameter copies call for its lists and strings.</summary>
     public partial class CCIEFBasicConfigProxy
     {
-        private unsafe void BasicNetSettingMarshallerToNative(List<ST_PARAM_NET_BASIC_COMPOSITION> inItem, nt* outItem)
+        private unsafe void BasicNetSettingMarshallerToNative(List<ST_PARAM_NET_BASIC_COMPOSITION> inItem, BasicNetSettingVector* outItem)
         {
             int size = sizeof(NativeParam.ST_PARAM_NET_BASIC_COMPOSITION);
             byte* data = Std32.AssignVector(outItem, inItem.Count, size);
@@ -30,7 +30,7 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
             }
         }
 
-        private unsafe void BasicNetSettingMarshallerToManaged(nt* inItem, List<ST_PARAM_NET_BASIC_COMPOSITION> outItem)
+        private unsafe void BasicNetSettingMarshallerToManaged(BasicNetSettingVector* inItem, List<ST_PARAM_NET_BASIC_COMPOSITION> outItem)
         {
             outItem.Clear();
             int size = sizeof(NativeParam.ST_PARAM_NET_BASIC_COMPOSITION);
@@ -55,7 +55,7 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
             }
         }
 
-        private unsafe void LinkScanSettingMarshallerToNative(List<ST_PARAM_NET_BASIC_LINK_SCAN> inItem, nu* outItem)
+        private unsafe void LinkScanSettingMarshallerToNative(List<ST_PARAM_NET_BASIC_LINK_SCAN> inItem, LinkScanSettingVector* outItem)
         {
             NativeParam.ST_PARAM_NET_BASIC_LINK_SCAN* data = (NativeParam.ST_PARAM_NET_BASIC_LINK_SCAN*)Std32.AssignVector(outItem, inItem.Count, sizeof(NativeParam.ST_PARAM_NET_BASIC_LINK_SCAN));
             for (int i = 0; i < inItem.Count; i++)
@@ -68,7 +68,7 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
             }
         }
 
-        private unsafe void LinkScanSettingMarshallerToManaged(nu* inItem, List<ST_PARAM_NET_BASIC_LINK_SCAN> outItem)
+        private unsafe void LinkScanSettingMarshallerToManaged(LinkScanSettingVector* inItem, List<ST_PARAM_NET_BASIC_LINK_SCAN> outItem)
         {
             outItem.Clear();
             NativeParam.ST_PARAM_NET_BASIC_LINK_SCAN* data = (NativeParam.ST_PARAM_NET_BASIC_LINK_SCAN*)Std32.VectorFirst(inItem);
@@ -85,7 +85,7 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
             }
         }
 
-        private unsafe void StringMarshallerToNative(string inItem, dj* outItem)
+        private unsafe void StringMarshallerToNative(string inItem, WideString* outItem)
         {
             NativeStringConverter.ToNative(inItem, outItem);
         }
@@ -94,14 +94,14 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
     /// <summary>The conversions the proxy's MSF parameter copies call for its lists and strings.</summary>
     public partial class CCLinkIEFieldUnitConfigProxy
     {
-        private unsafe void CnvToNative(string inItem, dj* outItem)
+        private unsafe void CnvToNative(string inItem, WideString* outItem)
         {
             NativeStringConverter.ToNative(inItem, outItem);
         }
 
-        private unsafe void CnvToNative(List<ST_PARAM_NETCCOMPOSITION> inList, si* outArray)
+        private unsafe void CnvToNative(List<ST_PARAM_NETCCOMPOSITION> inList, NetCompositionVector* outArray)
         {
-            // 420 bytes per native composition, the stride CnvToManaged(si*) walks.
+            // 420 bytes per native composition, the stride CnvToManaged(NetCompositionVector*) walks.
             byte* data = Std32.AssignVector(outArray, inList.Count, 420);
             for (int i = 0; i < inList.Count; i++)
             {
@@ -109,9 +109,9 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
             }
         }
 
-        private unsafe void CnvToNative(List<ST_PARAM_LINKREFLESH_SETTING> inList, sj* outArray)
+        private unsafe void CnvToNative(List<ST_PARAM_LINKREFLESH_SETTING> inList, LinkRefreshSettingVector* outArray)
         {
-            // 40 bytes per native refresh entry, the stride CnvToManaged(sj*) walks.
+            // 40 bytes per native refresh entry, the stride CnvToManaged(LinkRefreshSettingVector*) walks.
             byte* data = Std32.AssignVector(outArray, inList.Count, 40);
             for (int i = 0; i < inList.Count; i++)
             {

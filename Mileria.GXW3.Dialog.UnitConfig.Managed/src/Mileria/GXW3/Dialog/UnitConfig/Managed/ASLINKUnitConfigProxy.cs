@@ -14,7 +14,7 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
 		/// <summary>
 		/// Overwrites whatever outItem held, and NativeStringConverter does the actual conversion.
 		/// </summary>
-		public unsafe void StringMarshallerToManaged(dj* inItem, ref string outItem)
+		public unsafe void StringMarshallerToManaged(WideString* inItem, ref string outItem)
 		{
 			outItem = NativeStringConverter.ToManaged(inItem);
 		}

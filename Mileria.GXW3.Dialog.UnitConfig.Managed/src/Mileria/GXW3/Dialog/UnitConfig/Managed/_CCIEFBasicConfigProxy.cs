@@ -153,8 +153,8 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
 		/// </summary>
 		private unsafe void ConfigEditParamMarshallerToNative(ST_CCIEF_BASIC_CONFIG_EDITOR_PARAM inItem, Mileria.GXW3.Dialog.UnitConfig.Native.ST_CCIEF_BASIC_CONFIG_EDITOR_PARAM* outItem)
 		{
-			BasicNetSettingMarshallerToNative(inItem.stBasicNetSettings, (nt*)outItem);
-			LinkScanSettingMarshallerToNative(inItem.stLinkScanSettings, (nu*)((IntPtr)outItem + 12));
+			BasicNetSettingMarshallerToNative(inItem.stBasicNetSettings, (BasicNetSettingVector*)outItem);
+			LinkScanSettingMarshallerToNative(inItem.stLinkScanSettings, (LinkScanSettingVector*)((IntPtr)outItem + 12));
 			ConfigDataMarshallerToNative(inItem.ucConfigData, (CByteArray*)((IntPtr)outItem + 24));
 			outItem->dwConfigDataVersion = inItem.dwConfigDataVersion;
 		}
@@ -164,8 +164,8 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
 		/// </summary>
 		private unsafe void ConfigEditParamMarshallerToManaged(Mileria.GXW3.Dialog.UnitConfig.Native.ST_CCIEF_BASIC_CONFIG_EDITOR_PARAM* inItem, ST_CCIEF_BASIC_CONFIG_EDITOR_PARAM outItem)
 		{
-			BasicNetSettingMarshallerToManaged((nt*)inItem, outItem.stBasicNetSettings);
-			LinkScanSettingMarshallerToManaged((nu*)((IntPtr)inItem + 12), outItem.stLinkScanSettings);
+			BasicNetSettingMarshallerToManaged((BasicNetSettingVector*)inItem, outItem.stBasicNetSettings);
+			LinkScanSettingMarshallerToManaged((LinkScanSettingVector*)((IntPtr)inItem + 12), outItem.stLinkScanSettings);
 			ConfigDataMarshallerToManaged((CByteArray*)((IntPtr)inItem + 24), outItem.ucConfigData);
 			outItem.dwConfigDataVersion = inItem->dwConfigDataVersion;
 		}
@@ -180,7 +180,7 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
 			outItem->dwSlotPosition = inItem.dwSlotPosition;
 			outItem->dwXYNo = inItem.dwXYNo;
 			// The device name sits at byte 28 of the native structure.
-			StringMarshallerToNative(inItem.szDeviceName, (dj*)((IntPtr)outItem + 28));
+			StringMarshallerToNative(inItem.szDeviceName, (WideString*)((IntPtr)outItem + 28));
 			outItem->dwStationType = inItem.dwStationType;
 			outItem->dwNetworkNo = inItem.dwNetworkNo;
 			outItem->dwStationNo = inItem.dwStationNo;
@@ -191,7 +191,7 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
 			outItem->iPCType = inItem.iPCType;
 		}
 
-		private unsafe void StringMarshallerToManaged(dj* inItem, ref string outItem)
+		private unsafe void StringMarshallerToManaged(WideString* inItem, ref string outItem)
 		{
 			outItem = NativeStringConverter.ToManaged(inItem);
 		}
@@ -232,7 +232,7 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
 		{
 			outItem->wCpuDevType = inItem.wCpuDevType;
 			// The CPU label lives at byte 2, right after wCpuDevType.
-			CnvToNative(inItem.szCpuLabel, (dj*)((IntPtr)outItem + 2));
+			CnvToNative(inItem.szCpuLabel, (WideString*)((IntPtr)outItem + 2));
 			outItem->stUnitDevice.ucDevCode = inItem.stUnitDevice.ucDevCode;
 			outItem->stUnitDevice.ucExtCode = inItem.stUnitDevice.ucExtCode;
 			outItem->stUnitDevice.dwDevNo = inItem.stUnitDevice.dwDevNo;
@@ -250,7 +250,7 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
 			outParam->dwBaseNo = inParam.dwBaseNo;
 			outParam->dwSlotPosition = inParam.dwSlotPosition;
 			outParam->dwXYNo = inParam.dwXYNo;
-			CnvToNative(inParam.sName, (dj*)((IntPtr)outParam + 24));
+			CnvToNative(inParam.sName, (WideString*)((IntPtr)outParam + 24));
 			outParam->dwStationKind = inParam.dwStationKind;
 			outParam->dwNetworkNo = inParam.dwNetworkNo;
 			outParam->dwStationNo = inParam.dwStationNo;
@@ -272,8 +272,8 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
 			outParam->bInputPointStart = inParam.bInputPointStart;
 			// The composition list is at byte 143 and the refresh list at 155. Both offsets must
 			// match the native structure exactly.
-			CnvToNative(inParam.stNetCompositionList, (si*)((IntPtr)outParam + 143));
-			CnvToNative(inParam.stLinkRefreshList, (sj*)((IntPtr)outParam + 155));
+			CnvToNative(inParam.stNetCompositionList, (NetCompositionVector*)((IntPtr)outParam + 143));
+			CnvToNative(inParam.stLinkRefreshList, (LinkRefreshSettingVector*)((IntPtr)outParam + 155));
 		}
 
 		/// <summary>
@@ -298,7 +298,7 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
 			}
 		}
 
-		private unsafe void CnvToManaged(dj* inItem, ref string outItem)
+		private unsafe void CnvToManaged(WideString* inItem, ref string outItem)
 		{
 			char* ptr = (char*)inItem;
 			// The uint at byte 20 decides where the characters live. At 8 or more, the first word
@@ -313,16 +313,16 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
 
 		private unsafe void CnvToManaged(Mileria.GXW3.Utility.Native.Parameter.ST_PARAM_LINKREFLESH_SETTING* inItem, out ST_PARAM_LINKREFLESH_SETTING outItem)
 		{
-			dj* label = null;
+			WideString* label = null;
 			char* text = null;
 			ST_PARAM_LINKREFLESH_SETTING setting = new ST_PARAM_LINKREFLESH_SETTING();
 			// outItem and setting are the same object, so filling either one fills the result.
 			outItem = setting;
 			setting.wCpuDevType = inItem->wCpuDevType;
 			ref string szCpuLabel = ref outItem.szCpuLabel;
-			label = (dj*)((IntPtr)inItem + 2);
+			label = (WideString*)((IntPtr)inItem + 2);
 			text = (char*)label;
-			// Same inline-or-pointer rule as CnvToManaged(dj*, ref string).
+			// Same inline-or-pointer rule as CnvToManaged(WideString*, ref string).
 			if (8u <= *(uint*)((IntPtr)label + 20))
 			{
 				text = *(char**)label;
@@ -337,7 +337,7 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
 
 		private unsafe void CnvToManaged(Mileria.GXW3.Utility.Native.Parameter.ST_CCIEF_MSF_PARAM* inItem, out ST_CCIEF_MSF_PARAM outItem)
 		{
-			dj* name = null;
+			WideString* name = null;
 			char* text = null;
 			ST_CCIEF_MSF_PARAM param = new ST_CCIEF_MSF_PARAM();
 			outItem = param;
@@ -350,9 +350,9 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
 			outItem.dwSlotPosition = inItem->dwSlotPosition;
 			outItem.dwXYNo = inItem->dwXYNo;
 			ref string sName = ref outItem.sName;
-			name = (dj*)((IntPtr)inItem + 24);
+			name = (WideString*)((IntPtr)inItem + 24);
 			text = (char*)name;
-			// Same inline-or-pointer rule as CnvToManaged(dj*, ref string).
+			// Same inline-or-pointer rule as CnvToManaged(WideString*, ref string).
 			if (8u <= *(uint*)((IntPtr)name + 20))
 			{
 				text = *(char**)name;
@@ -377,11 +377,11 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
 			outItem.dwInterruptSetting = inItem->dwInterruptSetting;
 			outItem.dwLinkTransfer_Method = inItem->dwLinkTransfer_Method;
 			outItem.bInputPointStart = inItem->bInputPointStart;
-			CnvToManaged((si*)((IntPtr)inItem + 143), out outItem.stNetCompositionList);
-			CnvToManaged((sj*)((IntPtr)inItem + 155), out outItem.stLinkRefreshList);
+			CnvToManaged((NetCompositionVector*)((IntPtr)inItem + 143), out outItem.stNetCompositionList);
+			CnvToManaged((LinkRefreshSettingVector*)((IntPtr)inItem + 155), out outItem.stLinkRefreshList);
 		}
 
-		private unsafe void CnvToManaged(si* inArray, out List<ST_PARAM_NETCCOMPOSITION> outList)
+		private unsafe void CnvToManaged(NetCompositionVector* inArray, out List<ST_PARAM_NETCCOMPOSITION> outList)
 		{
 			ST_PARAM_NETCCOMPOSITION outItem = null;
 			outList = new List<ST_PARAM_NETCCOMPOSITION>();
@@ -400,7 +400,7 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
 			}
 		}
 
-		private unsafe void CnvToManaged(sj* inArray, out List<ST_PARAM_LINKREFLESH_SETTING> outList)
+		private unsafe void CnvToManaged(LinkRefreshSettingVector* inArray, out List<ST_PARAM_LINKREFLESH_SETTING> outList)
 		{
 			ST_PARAM_LINKREFLESH_SETTING outItem = null;
 			outList = new List<ST_PARAM_LINKREFLESH_SETTING>();
@@ -416,7 +416,7 @@ namespace Mileria.GXW3.Dialog.UnitConfig.Managed
 			}
 		}
 
-		private unsafe void StringMarshallerToManaged(dj* inItem, ref string outItem)
+		private unsafe void StringMarshallerToManaged(WideString* inItem, ref string outItem)
 		{
 			outItem = NativeStringConverter.ToManaged(inItem);
 		}
