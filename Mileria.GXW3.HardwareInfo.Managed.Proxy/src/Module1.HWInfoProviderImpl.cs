@@ -499,7 +499,7 @@ internal partial class Module1
 		cpu((std.hg*)self);
 	}
 
-	internal static unsafe void cpm(Mileria.GXW3.ServiceBus.Native.am.__l2.gx* self)
+	internal static unsafe void cpm(Mileria.GXW3.ServiceBus.Native.am.__l2.ServiceDetacher* self)
 	{
 		cpu((std.hg*)self);
 	}
@@ -696,7 +696,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe Mileria.GXW3.ServiceBus.Native.am.__l2.gx* cqv(Mileria.GXW3.ServiceBus.Native.am.__l2.gx* _Arg)
+	internal static unsafe Mileria.GXW3.ServiceBus.Native.am.__l2.ServiceDetacher* cqv(Mileria.GXW3.ServiceBus.Native.am.__l2.ServiceDetacher* _Arg)
 	{
 		return _Arg;
 	}
@@ -713,7 +713,7 @@ internal partial class Module1
 
 	internal static unsafe void cra(std.hx* self)
 	{
-		coq((Mileria.GXW3.ServiceBus.Native.am.__l2.gx*)((byte*)self + 12), *(int*)((byte*)self + 52));
+		coq((Mileria.GXW3.ServiceBus.Native.am.__l2.ServiceDetacher*)((byte*)self + 12), *(int*)((byte*)self + 52));
 	}
 
 	/// <summary>
@@ -728,10 +728,10 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe std.hy* cre(std.hy* self, Mileria.GXW3.HardwareInfo.Native.HWInfoProviderImpl* _Ptr_, Mileria.GXW3.ServiceBus.Native.am.__l2.gx* _Dt_)
+	internal static unsafe std.hy* cre(std.hy* self, Mileria.GXW3.HardwareInfo.Native.HWInfoProviderImpl* _Ptr_, Mileria.GXW3.ServiceBus.Native.am.__l2.ServiceDetacher* _Dt_)
 	{
 		*(Mileria.GXW3.HardwareInfo.Native.HWInfoProviderImpl**)self = _Ptr_;
-		*(Mileria.GXW3.ServiceBus.Native.am.__l2.gx**)((byte*)self + 4) = _Dt_;
+		*(Mileria.GXW3.ServiceBus.Native.am.__l2.ServiceDetacher**)((byte*)self + 4) = _Dt_;
 		*(sbyte*)((byte*)self + 8) = 1;
 		return self;
 	}
@@ -741,22 +741,22 @@ internal partial class Module1
 		cpu((std.hg*)self);
 	}
 
-	internal static unsafe Mileria.GXW3.ServiceBus.Native.am.__l2.gx* cri(std.ia* self)
+	internal static unsafe Mileria.GXW3.ServiceBus.Native.am.__l2.ServiceDetacher* cri(std.ia* self)
 	{
-		return (Mileria.GXW3.ServiceBus.Native.am.__l2.gx*)self;
+		return (Mileria.GXW3.ServiceBus.Native.am.__l2.ServiceDetacher*)self;
 	}
 
-	internal static unsafe Mileria.GXW3.ServiceBus.Native.am.__l2.gx* huh(std.ia* self)
+	internal static unsafe Mileria.GXW3.ServiceBus.Native.am.__l2.ServiceDetacher* huh(std.ia* self)
 	{
-		return (Mileria.GXW3.ServiceBus.Native.am.__l2.gx*)self;
+		return (Mileria.GXW3.ServiceBus.Native.am.__l2.ServiceDetacher*)self;
 	}
 
-	internal static unsafe Mileria.GXW3.ServiceBus.Native.am.__l2.gx* crk(Mileria.GXW3.ServiceBus.Native.am.__l2.gx* _Val)
+	internal static unsafe Mileria.GXW3.ServiceBus.Native.am.__l2.ServiceDetacher* crk(Mileria.GXW3.ServiceBus.Native.am.__l2.ServiceDetacher* _Val)
 	{
 		return _Val;
 	}
 
-	internal static unsafe Mileria.GXW3.ServiceBus.Native.am.__l2.gx* crm(Mileria.GXW3.ServiceBus.Native.am.__l2.gx* _Arg)
+	internal static unsafe Mileria.GXW3.ServiceBus.Native.am.__l2.ServiceDetacher* crm(Mileria.GXW3.ServiceBus.Native.am.__l2.ServiceDetacher* _Arg)
 	{
 		return _Arg;
 	}

@@ -220,9 +220,9 @@ internal partial class Module1
     /// a dg string, from it. The handle must still be allocated when this runs, so bvd on it has to
     /// come later.
     /// </summary>
-    internal static unsafe void bma(Mileria.GXW3.ServiceBus.Native.aa.__l2.fq* h)
+    internal static unsafe void bma(Mileria.GXW3.ServiceBus.Native.aa.__l2.LibraryReleaseHook* h)
     {
-        bvc((io*)(*(int*)((IntPtr)h + 24))).DetachNativeService((std.dg*)h);
+        bvc((ServiceBrokerHandle*)(*(int*)((IntPtr)h + 24))).DetachNativeService((std.dg*)h);
     }
 
     /// <summary>
@@ -867,7 +867,7 @@ internal partial class Module1
     /// must not have been freed by bvd.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe Mileria.GXW3.ServiceBus.IServiceBroker bvc(io* h)
+    internal static unsafe Mileria.GXW3.ServiceBus.IServiceBroker bvc(ServiceBrokerHandle* h)
     {
         IntPtr intPtr = new IntPtr(*(int*)h);
         GCHandle gchandle = (GCHandle)intPtr;
@@ -880,7 +880,7 @@ internal partial class Module1
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void bvd(io* h)
+    internal static unsafe void bvd(ServiceBrokerHandle* h)
     {
         IntPtr intPtr = new IntPtr(*(int*)h);
         GCHandle gchandle = (GCHandle)intPtr;
@@ -892,7 +892,7 @@ internal partial class Module1
     /// Allocates a normal (unpinned) GCHandle for the broker. The handle keeps the broker alive
     /// until bvd frees it.
     /// </summary>
-    internal static unsafe io* bve(io* h, Mileria.GXW3.ServiceBus.IServiceBroker t)
+    internal static unsafe ServiceBrokerHandle* bve(ServiceBrokerHandle* h, Mileria.GXW3.ServiceBus.IServiceBroker t)
     {
         IntPtr value = (IntPtr)GCHandle.Alloc(t);
         *(int*)h = (int)value.ToPointer();

@@ -3,5 +3,5 @@
 // functions keep it by address in the pointer's count block.
 namespace Mileria.GXW3.ServiceBus.Native.am.__l2
 {
-    public struct gx { }
+    public struct ServiceDetacher { }
 }

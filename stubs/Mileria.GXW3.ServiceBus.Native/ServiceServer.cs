@@ -34,13 +34,13 @@ namespace Mileria.GXW3.ServiceBus.Native.aa.__l2
 {
     /// <summary>A loaded library's release hook: its name (a wstring) and, at +24, the gcroot of the broker.</summary>
     [StructLayout(LayoutKind.Sequential, Size = 28)]
-    public struct fq
+    public struct LibraryReleaseHook
     {
     }
 }
 
 /// <summary>gcroot of the managed IServiceBroker: its GC handle in the first 4 bytes.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct io
+public struct ServiceBrokerHandle
 {
 }

@@ -433,7 +433,7 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>The detacher hands the service back: its catalogue handle is released, the object freed.</summary>
-    internal static void coq(Mileria.GXW3.ServiceBus.Native.am.__l2.gx* detacher, int impl)
+    internal static void coq(Mileria.GXW3.ServiceBus.Native.am.__l2.ServiceDetacher* detacher, int impl)
     {
         coq((int)detacher, impl);
     }
