@@ -475,23 +475,23 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* bnj(Mileria.GXW3.ServiceBus.Native.oy* self)
+    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* bnj(Mileria.GXW3.ServiceBus.Native.StringSearchEngineGeneratorHolder* self)
     {
         return (Mileria.GXW3.AppEnvironment.Native.Version*)((byte*)self + 46);
     }
 
-    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* bnk(Mileria.GXW3.ServiceBus.Native.oy* self)
+    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* bnk(Mileria.GXW3.ServiceBus.Native.StringSearchEngineGeneratorHolder* self)
     {
         return (Mileria.GXW3.AppEnvironment.Native.Version*)((byte*)self + 25);
     }
 
-    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* bnl(Mileria.GXW3.ServiceBus.Native.oy* self)
+    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* bnl(Mileria.GXW3.ServiceBus.Native.StringSearchEngineGeneratorHolder* self)
     {
         return (Mileria.GXW3.AppEnvironment.Native.Version*)((byte*)self + 4);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bnm(Mileria.GXW3.ServiceBus.Native.oy* self)
+    internal static unsafe bool bnm(Mileria.GXW3.ServiceBus.Native.StringSearchEngineGeneratorHolder* self)
     {
         int hasTarget;
         if (azg((ga*)self) == null)
@@ -505,7 +505,7 @@ internal partial class Module1
         return ((ulong)hasTarget == 0 ? true : false);
     }
 
-    internal static unsafe Mileria.GXW3.Controller.SymbolPos.Managed.Search.IStringSearchEngineGenerator bnn(Mileria.GXW3.ServiceBus.Native.oy* self)
+    internal static unsafe Mileria.GXW3.Controller.SymbolPos.Managed.Search.IStringSearchEngineGenerator bnn(Mileria.GXW3.ServiceBus.Native.StringSearchEngineGeneratorHolder* self)
     {
         // The as-cast yields null when the target does not implement the interface. Callers must
         // check for that.
@@ -569,23 +569,23 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* bnx(Mileria.GXW3.ServiceBus.Native.os* self)
+    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* bnx(Mileria.GXW3.ServiceBus.Native.PositionConverterHolder* self)
     {
         return (Mileria.GXW3.AppEnvironment.Native.Version*)((byte*)self + 46);
     }
 
-    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* bny(Mileria.GXW3.ServiceBus.Native.os* self)
+    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* bny(Mileria.GXW3.ServiceBus.Native.PositionConverterHolder* self)
     {
         return (Mileria.GXW3.AppEnvironment.Native.Version*)((byte*)self + 25);
     }
 
-    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* bnz(Mileria.GXW3.ServiceBus.Native.os* self)
+    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* bnz(Mileria.GXW3.ServiceBus.Native.PositionConverterHolder* self)
     {
         return (Mileria.GXW3.AppEnvironment.Native.Version*)((byte*)self + 4);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool boa(Mileria.GXW3.ServiceBus.Native.os* self)
+    internal static unsafe bool boa(Mileria.GXW3.ServiceBus.Native.PositionConverterHolder* self)
     {
         int hasTarget;
         if (azg((ga*)self) == null)
@@ -599,7 +599,7 @@ internal partial class Module1
         return ((ulong)hasTarget == 0 ? true : false);
     }
 
-    internal static unsafe Mileria.GXW3.Controller.SymbolPos.Managed.IPositionConverter bob(Mileria.GXW3.ServiceBus.Native.os* self)
+    internal static unsafe Mileria.GXW3.Controller.SymbolPos.Managed.IPositionConverter bob(Mileria.GXW3.ServiceBus.Native.PositionConverterHolder* self)
     {
         return azg((ga*)self) as Mileria.GXW3.Controller.SymbolPos.Managed.IPositionConverter;
     }
@@ -688,23 +688,23 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* bow(Mileria.GXW3.ServiceBus.Native.oj* self)
+    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* bow(Mileria.GXW3.ServiceBus.Native.ProgramIndexerHolder* self)
     {
         return (Mileria.GXW3.AppEnvironment.Native.Version*)((byte*)self + 46);
     }
 
-    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* box(Mileria.GXW3.ServiceBus.Native.oj* self)
+    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* box(Mileria.GXW3.ServiceBus.Native.ProgramIndexerHolder* self)
     {
         return (Mileria.GXW3.AppEnvironment.Native.Version*)((byte*)self + 25);
     }
 
-    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* boy(Mileria.GXW3.ServiceBus.Native.oj* self)
+    internal static unsafe Mileria.GXW3.AppEnvironment.Native.Version* boy(Mileria.GXW3.ServiceBus.Native.ProgramIndexerHolder* self)
     {
         return (Mileria.GXW3.AppEnvironment.Native.Version*)((byte*)self + 4);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool boz(Mileria.GXW3.ServiceBus.Native.oj* self)
+    internal static unsafe bool boz(Mileria.GXW3.ServiceBus.Native.ProgramIndexerHolder* self)
     {
         int hasTarget;
         if (azg((ga*)self) == null)
@@ -718,7 +718,7 @@ internal partial class Module1
         return ((ulong)hasTarget == 0 ? true : false);
     }
 
-    internal static unsafe Mileria.GXW3.Controller.SymbolPos.Managed.IProgramIndexer bpa(Mileria.GXW3.ServiceBus.Native.oj* self)
+    internal static unsafe Mileria.GXW3.Controller.SymbolPos.Managed.IProgramIndexer bpa(Mileria.GXW3.ServiceBus.Native.ProgramIndexerHolder* self)
     {
         return azg((ga*)self) as Mileria.GXW3.Controller.SymbolPos.Managed.IProgramIndexer;
     }

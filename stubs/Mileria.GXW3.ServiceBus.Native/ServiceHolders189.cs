@@ -3,8 +3,8 @@
 namespace Mileria.GXW3.ServiceBus.Native
 {
     public struct dz { }
-    public struct oj { }
-    public struct os { }
-    public struct oy { }
+    public struct ProgramIndexerHolder { }
+    public struct PositionConverterHolder { }
+    public struct StringSearchEngineGeneratorHolder { }
 }
 
