@@ -233,7 +233,7 @@ internal partial class Module1
 	}
 
 	/// <summary>CString::GetString.</summary>
-	internal static unsafe char* cdq(v* text)
+	internal static unsafe char* cdq(WideString* text)
 	{
 		return MfcString.Get(text);
 	}
@@ -357,95 +357,95 @@ internal partial class Module1
 
 	// ---- arrays ----
 
-	internal static unsafe ek* bsb(List<int> list, ek* array)
+	internal static unsafe Int32Array* bsb(List<int> list, Int32Array* array)
 	{
-		return (ek*)MfcArray.FromList(list, array, 4, (x, p) => *(int*)p = x);
+		return (Int32Array*)MfcArray.FromList(list, array, 4, (x, p) => *(int*)p = x);
 	}
 
-	internal static unsafe List<int> bsb(ek* array, List<int> list)
+	internal static unsafe List<int> bsb(Int32Array* array, List<int> list)
 	{
 		return MfcArray.ToList(array, list, 4, p => *(int*)p);
 	}
 
-	internal static unsafe bu* bsd(List<uint> list, bu* array)
+	internal static unsafe DWordArray* bsd(List<uint> list, DWordArray* array)
 	{
-		return (bu*)MfcArray.FromList(list, array, 4, (x, p) => *(uint*)p = x);
+		return (DWordArray*)MfcArray.FromList(list, array, 4, (x, p) => *(uint*)p = x);
 	}
 
-	internal static unsafe List<uint> bsc(bu* array, List<uint> list)
+	internal static unsafe List<uint> bsc(DWordArray* array, List<uint> list)
 	{
 		return MfcArray.ToList(array, list, 4, p => *(uint*)p);
 	}
 
-	internal static unsafe de* btp(List<byte> list, de* array)
+	internal static unsafe ByteArray* btp(List<byte> list, ByteArray* array)
 	{
-		return (de*)MfcArray.FromList(list, array, 1, (x, p) => *(byte*)p = x);
+		return (ByteArray*)MfcArray.FromList(list, array, 1, (x, p) => *(byte*)p = x);
 	}
 
-	internal static unsafe List<byte> btp(de* array, List<byte> list)
+	internal static unsafe List<byte> btp(ByteArray* array, List<byte> list)
 	{
 		return MfcArray.ToList(array, list, 1, p => *(byte*)p);
 	}
 
-	internal static unsafe dd* bti(List<ConnectPointType> list, dd* array)
+	internal static unsafe ConnectPointTypeArray* bti(List<ConnectPointType> list, ConnectPointTypeArray* array)
 	{
-		return (dd*)MfcArray.FromList(list, array, 4, (x, p) => *(int*)p = (int)x);
+		return (ConnectPointTypeArray*)MfcArray.FromList(list, array, 4, (x, p) => *(int*)p = (int)x);
 	}
 
-	internal static unsafe List<ConnectPointType> btg(dd* array, List<ConnectPointType> list)
+	internal static unsafe List<ConnectPointType> btg(ConnectPointTypeArray* array, List<ConnectPointType> list)
 	{
 		return MfcArray.ToList(array, list, 4, p => (ConnectPointType)(*(int*)p));
 	}
 
 	// ---- maps ----
 
-	internal static unsafe ck* bud(Dictionary<uint, int> dictionary, ck* map)
+	internal static unsafe DWordToIntMap* bud(Dictionary<uint, int> dictionary, DWordToIntMap* map)
 	{
 		return MfcHeap.Make(map);
 	}
 
-	internal static unsafe eq* buh(Dictionary<uint, uint> dictionary, eq* map)
+	internal static unsafe DWordToDWordMap* buh(Dictionary<uint, uint> dictionary, DWordToDWordMap* map)
 	{
 		return MfcHeap.Make(map);
 	}
 
-	internal static unsafe int* bpd(ck* map, uint key)
+	internal static unsafe int* bpd(DWordToIntMap* map, uint key)
 	{
 		return MfcMap.SetAt(map, key);
 	}
 
-	internal static unsafe uint* boq(eq* map, uint key)
+	internal static unsafe uint* boq(DWordToDWordMap* map, uint key)
 	{
 		return (uint*)MfcMap.SetAt(map, key);
 	}
 
-	internal static unsafe void bon(ck* map)
+	internal static unsafe void bon(DWordToIntMap* map)
 	{
 		MfcMap.RemoveAll(map);
 	}
 
-	internal static unsafe void bor(eq* map)
+	internal static unsafe void bor(DWordToDWordMap* map)
 	{
 		MfcMap.RemoveAll(map);
 	}
 
-	internal static unsafe ck.CPair* brx(ck* map)
+	internal static unsafe DWordToIntMap.CPair* brx(DWordToIntMap* map)
 	{
-		return (ck.CPair*)MfcMap.First(map);
+		return (DWordToIntMap.CPair*)MfcMap.First(map);
 	}
 
-	internal static unsafe ck.CPair* bry(ck* map, ck.CPair* pair)
+	internal static unsafe DWordToIntMap.CPair* bry(DWordToIntMap* map, DWordToIntMap.CPair* pair)
 	{
-		return (ck.CPair*)MfcMap.Next(map, pair);
+		return (DWordToIntMap.CPair*)MfcMap.Next(map, pair);
 	}
 
-	internal static unsafe eq.CPair* brz(eq* map)
+	internal static unsafe DWordToDWordMap.CPair* brz(DWordToDWordMap* map)
 	{
-		return (eq.CPair*)MfcMap.First(map);
+		return (DWordToDWordMap.CPair*)MfcMap.First(map);
 	}
 
-	internal static unsafe eq.CPair* bsa(eq* map, eq.CPair* pair)
+	internal static unsafe DWordToDWordMap.CPair* bsa(DWordToDWordMap* map, DWordToDWordMap.CPair* pair)
 	{
-		return (eq.CPair*)MfcMap.Next(map, pair);
+		return (DWordToDWordMap.CPair*)MfcMap.Next(map, pair);
 	}
 }

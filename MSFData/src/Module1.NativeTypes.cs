@@ -1,11 +1,11 @@
-// Native types of the MSFData mixed-mode assembly as its decompiled code names them. The one-
-// and two-letter names are the decompiler's for MFC collection instantiations; layouts are the
-// 32-bit ones (see CppRuntime MfcCollections): arrays are 20 bytes, maps 16, CString 4.
+// Native types of the MSFData mixed-mode assembly; the MFC collection instantiations are named by
+// what they hold. Layouts are the 32-bit ones (see CppRuntime MfcCollections): arrays are 20
+// bytes, maps 16, CString 4.
 using System.Runtime.InteropServices;
 
 /// <summary>CString.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct v
+internal struct WideString
 {
     public int m_pszData;
 }
@@ -19,7 +19,7 @@ internal unsafe struct stObjID
 
 /// <summary>CArray<int>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct ek
+internal struct Int32Array
 {
     public int vtable;
     public int m_pData;
@@ -30,7 +30,7 @@ internal struct ek
 
 /// <summary>CDWordArray (object IDs).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct bu
+internal struct DWordArray
 {
     public int vtable;
     public int m_pData;
@@ -41,7 +41,7 @@ internal struct bu
 
 /// <summary>CByteArray.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct de
+internal struct ByteArray
 {
     public int vtable;
     public int m_pData;
@@ -52,7 +52,7 @@ internal struct de
 
 /// <summary>CArray<ECONNECTPOINTTYPE>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct dd
+internal struct ConnectPointTypeArray
 {
     public int vtable;
     public int m_pData;
@@ -63,7 +63,7 @@ internal struct dd
 
 /// <summary>CStringArray.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct bv
+internal struct StringArray
 {
     public int vtable;
     public int m_pData;
@@ -74,7 +74,7 @@ internal struct bv
 
 /// <summary>CArray<CPNVSCParameterHost>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct cc
+internal struct SCParameterHostArray
 {
     public int vtable;
     public int m_pData;
@@ -85,7 +85,7 @@ internal struct cc
 
 /// <summary>CArray<CPNVSCParameterCH>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct cd
+internal struct SCParameterCHArray
 {
     public int vtable;
     public int m_pData;
@@ -96,7 +96,7 @@ internal struct cd
 
 /// <summary>CArray<CPNVSCParameterIF>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct ce
+internal struct SCParameterIFArray
 {
     public int vtable;
     public int m_pData;
@@ -107,7 +107,7 @@ internal struct ce
 
 /// <summary>CArray<STOBJECTID>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct cf
+internal struct ObjectIDArray
 {
     public int vtable;
     public int m_pData;
@@ -118,7 +118,7 @@ internal struct cf
 
 /// <summary>CArray<CPNVSharedUnitListAllInfo>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct ci
+internal struct SharedUnitListAllInfoCArray
 {
     public int vtable;
     public int m_pData;
@@ -129,7 +129,7 @@ internal struct ci
 
 /// <summary>CArray<CPNVSharedUnitInfo>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct cj
+internal struct SharedUnitInfoArray
 {
     public int vtable;
     public int m_pData;
@@ -140,7 +140,7 @@ internal struct cj
 
 /// <summary>CArray<_ST_MSF_SERVICEMGR_PARAMETERVALUE_WRAP>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct cl
+internal struct ParameterValueArray
 {
     public int vtable;
     public int m_pData;
@@ -151,7 +151,7 @@ internal struct cl
 
 /// <summary>CArray<_ST_PNV_LOGICALCHECKRESULT>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct en
+internal struct LogicalCheckResultArray
 {
     public int vtable;
     public int m_pData;
@@ -162,7 +162,7 @@ internal struct en
 
 /// <summary>CMap<DWORD, int> (Z order).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)]
-internal struct ck
+internal struct DWordToIntMap
 {
     /// <summary>One key/value pair of the map.</summary>
     [StructLayout(LayoutKind.Sequential, Size = 12)]
@@ -181,7 +181,7 @@ internal struct ck
 
 /// <summary>CMap<DWORD, DWORD> (copy/paste IDs, external power).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)]
-internal struct eq
+internal struct DWordToDWordMap
 {
     /// <summary>One key/value pair of the map.</summary>
     [StructLayout(LayoutKind.Sequential, Size = 12)]
@@ -238,7 +238,7 @@ internal struct _ST_MSF_SERVICEMGR_ECADLABELINFO_UNIT_WRAP
 
 /// <summary>CArray of property block pointers (CPNVSCPropertyInfo*).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct ca
+internal struct SCPropertyInfoPointerArray
 {
     public int vtable;
     public int m_pData;
@@ -249,7 +249,7 @@ internal struct ca
 
 /// <summary>CArray of parameter object pointers (CPNVSCParameterInfo*).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct cb
+internal struct SCParameterInfoPointerArray
 {
     public int vtable;
     public int m_pData;

@@ -37,8 +37,8 @@ internal partial class CWOQnXUnitConverter
         *(ushort*)(p + 120) = (ushort)pCsSCObject.UnitClass;
         *(ushort*)(p + 122) = (ushort)pCsSCObject.UnitClassDetail;
         *(ushort*)(p + 124) = (ushort)pCsSCObject.UnitType;
-        ConvertSCParameterInfoArray(pCsSCObject.ParameterInfoArray, (cc*)(p + 126));
-        ConvertSCPropertyInfoArray(pCsSCObject.PropertyInfoArray, (cb*)(p + 146));
+        ConvertSCParameterInfoArray(pCsSCObject.ParameterInfoArray, (SCParameterInfoPointerArray*)(p + 126));
+        ConvertSCPropertyInfoArray(pCsSCObject.PropertyInfoArray, (SCPropertyInfoPointerArray*)(p + 146));
         MfcString.Set(p + 166, pCsSCObject.ErrMessage);
         *(int*)(p + 170) = (int)pCsSCObject.ErrCode;
         *(int*)(p + 174) = (int)pCsSCObject.ObjectReferenceID;
@@ -119,23 +119,23 @@ internal partial class CWOQnXUnitConverter
         return CppStringArray;
     }
 
-    public static unsafe cd* ConvertSCParameterHostArray(List<SCParameterHost> pCsSCParameterHostArray, cd* pCppSCParameterHostArray)
+    public static unsafe SCParameterHostArray* ConvertSCParameterHostArray(List<SCParameterHost> pCsSCParameterHostArray, SCParameterHostArray* pCppSCParameterHostArray)
     {
-        return (cd*)WriteElements(pCsSCParameterHostArray, pCppSCParameterHostArray, 20, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterHost*)p));
+        return (SCParameterHostArray*)WriteElements(pCsSCParameterHostArray, pCppSCParameterHostArray, 20, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterHost*)p));
     }
 
-    public static unsafe ce* ConvertSCParameterCHArray(List<SCParameterCH> pCsSCParameterCHArray, ce* pCppSCParameterCHArray)
+    public static unsafe SCParameterCHArray* ConvertSCParameterCHArray(List<SCParameterCH> pCsSCParameterCHArray, SCParameterCHArray* pCppSCParameterCHArray)
     {
-        return (ce*)WriteElements(pCsSCParameterCHArray, pCppSCParameterCHArray, 80, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterCH*)p));
+        return (SCParameterCHArray*)WriteElements(pCsSCParameterCHArray, pCppSCParameterCHArray, 80, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterCH*)p));
     }
 
-    public static unsafe cf* ConvertSCParameterIFArray(List<SCParameterIF> pCsSCParameterIFArray, cf* pCppSCParameterIFArray)
+    public static unsafe SCParameterIFArray* ConvertSCParameterIFArray(List<SCParameterIF> pCsSCParameterIFArray, SCParameterIFArray* pCppSCParameterIFArray)
     {
-        return (cf*)WriteElements(pCsSCParameterIFArray, pCppSCParameterIFArray, 52, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterIF*)p));
+        return (SCParameterIFArray*)WriteElements(pCsSCParameterIFArray, pCppSCParameterIFArray, 52, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterIF*)p));
     }
 
     /// <summary>The object's parameter list: native objects of each kind, kept by pointer.</summary>
-    public static unsafe cc* ConvertSCParameterInfoArray(List<SCParameterInfo> pCsArray, cc* pCppArray)
+    public static unsafe SCParameterInfoPointerArray* ConvertSCParameterInfoArray(List<SCParameterInfo> pCsArray, SCParameterInfoPointerArray* pCppArray)
     {
         if (null == pCsArray || null == pCppArray)
         {
@@ -163,7 +163,7 @@ internal partial class CWOQnXUnitConverter
     }
 
     /// <summary>Reads the parameter list; the kind of each native object is at its byte 4.</summary>
-    public static unsafe List<SCParameterInfo> ConvertSCParameterInfoArray(cc* pCppArray, List<SCParameterInfo> pCsArray)
+    public static unsafe List<SCParameterInfo> ConvertSCParameterInfoArray(SCParameterInfoPointerArray* pCppArray, List<SCParameterInfo> pCsArray)
     {
         if (null == pCppArray)
         {
@@ -200,7 +200,7 @@ internal partial class CWOQnXUnitConverter
     }
 
     /// <summary>The object's property list: native blocks of each kind, kept by pointer.</summary>
-    public static unsafe cb* ConvertSCPropertyInfoArray(List<SCPropertyInfo> pCsArray, cb* pCppArray)
+    public static unsafe SCPropertyInfoPointerArray* ConvertSCPropertyInfoArray(List<SCPropertyInfo> pCsArray, SCPropertyInfoPointerArray* pCppArray)
     {
         if (null == pCsArray || null == pCppArray)
         {
@@ -228,7 +228,7 @@ internal partial class CWOQnXUnitConverter
     }
 
     /// <summary>Reads the property list; the kind of each native block is at its byte 4.</summary>
-    public static unsafe List<SCPropertyInfo> ConvertSCPropertyInfoArray(cb* pCppArray, List<SCPropertyInfo> pCsArray)
+    public static unsafe List<SCPropertyInfo> ConvertSCPropertyInfoArray(SCPropertyInfoPointerArray* pCppArray, List<SCPropertyInfo> pCsArray)
     {
         if (null == pCppArray)
         {

@@ -340,22 +340,22 @@ internal partial class CWOQnXUnitConverter : IDisposable
     return (Utility.ActiveToolStatus) CppActiveToolStatus;
   }
 
-  public static unsafe ej* ConvertInt32Array(List<int> pCsInt32Array, ej* pCppInt32Array)
+  public static unsafe Int32Array* ConvertInt32Array(List<int> pCsInt32Array, Int32Array* pCppInt32Array)
   {
     return Module1.bvj(pCsInt32Array, pCppInt32Array);
   }
 
-  public static unsafe List<int> ConvertInt32Array(ej* pCppInt32Array, List<int> pCsInt32Array)
+  public static unsafe List<int> ConvertInt32Array(Int32Array* pCppInt32Array, List<int> pCsInt32Array)
   {
     return Module1.bvj(pCppInt32Array, pCsInt32Array);
   }
 
-  public static unsafe bx* ConvertPNVObjectIDArray(List<uint> CsPNVObjectIDArray, bx* CppPNVObjectIDArray)
+  public static unsafe DWordArray* ConvertPNVObjectIDArray(List<uint> CsPNVObjectIDArray, DWordArray* CppPNVObjectIDArray)
   {
     return Module1.bvl(CsPNVObjectIDArray, CppPNVObjectIDArray);
   }
 
-  public static unsafe List<uint> ConvertPNVObjectIDArray(bx* pCppPNVObjectIDArray, List<uint> pCsPNVObjectIDArray)
+  public static unsafe List<uint> ConvertPNVObjectIDArray(DWordArray* pCppPNVObjectIDArray, List<uint> pCsPNVObjectIDArray)
   {
     return Module1.bvk(pCppPNVObjectIDArray, pCsPNVObjectIDArray);
   }
@@ -385,7 +385,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     {
       // Elements are 4-byte string fields in a block whose address is at offset 4. The count is at
       // offset 8 and is reread on every pass.
-      string str = new string(Module1.cha((ATL.y*) (num2 * 4 + *(int*) ((nint) CppStringArray + 4))));
+      string str = new string(Module1.cha((ATL.WideString*) (num2 * 4 + *(int*) ((nint) CppStringArray + 4))));
       strList[num2] = str;
       ++num1;
       ++num2;
@@ -398,7 +398,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
   /// <summary>
   /// This overload uses the same layout and the same reuse rules as the CStringArray overload.
   /// </summary>
-  public static unsafe List<string> ConvertStringArray(bz* CppStringArray, List<string> pCsStringArray)
+  public static unsafe List<string> ConvertStringArray(StringArray* CppStringArray, List<string> pCsStringArray)
   {
     if (!(0 != (nint) CppStringArray))
       return (List<string>) null;
@@ -416,7 +416,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     int num3 = *(int*) ((nint) CppStringArray + 8);
     while (num2 < num3)
     {
-      string str = new string(Module1.cha((ATL.y*) (num2 * 4 + *(int*) ((nint) CppStringArray + 4))));
+      string str = new string(Module1.cha((ATL.WideString*) (num2 * 4 + *(int*) ((nint) CppStringArray + 4))));
       strList[num2] = str;
       ++num1;
       ++num2;
@@ -608,7 +608,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     if (null == CWOQnXUnitConverter.ConvertSCObject((SCCPUUnit) pCsSCGOTUnit, (CPNVSCCPUUnit*) cppSCGotUnit))
       return (CPNVSCGOTUnit*) 0;
     // The channel ID list is an array embedded at offset 282 of the native unit.
-    CWOQnXUnitConverter.ConvertPNVObjectIDArray(pCsSCGOTUnit.ObjectIDArrayOfChannel, (bx*) ((nint) cppSCGotUnit + 282));
+    CWOQnXUnitConverter.ConvertPNVObjectIDArray(pCsSCGOTUnit.ObjectIDArrayOfChannel, (DWordArray*) ((nint) cppSCGotUnit + 282));
     return cppSCGotUnit;
   }
 
@@ -623,7 +623,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
       scGotUnit = new SCGOTUnit();
     if (null == (object) CWOQnXUnitConverter.ConvertSCObject((CPNVSCCPUUnit*) pCppSCGOTUnit, (SCCPUUnit) scGotUnit))
       return (SCGOTUnit) null;
-    CWOQnXUnitConverter.ConvertPNVObjectIDArray((bx*) ((nint) pCppSCGOTUnit + 282), scGotUnit.ObjectIDArrayOfChannel);
+    CWOQnXUnitConverter.ConvertPNVObjectIDArray((DWordArray*) ((nint) pCppSCGOTUnit + 282), scGotUnit.ObjectIDArrayOfChannel);
     return scGotUnit;
   }
 
@@ -680,7 +680,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     *(int*) ((nint) cppScNetworkBase + 234) = (int) pCsSCNetworkBase.NetworkNumber;
     // ObjectArray is an array embedded at offset 238. The direction and index fields follow it at
     // 258.
-    CWOQnXUnitConverter.ConvertPNVObjectIDArray(pCsSCNetworkBase.ObjectArray, (bx*) ((nint) cppScNetworkBase + 238));
+    CWOQnXUnitConverter.ConvertPNVObjectIDArray(pCsSCNetworkBase.ObjectArray, (DWordArray*) ((nint) cppScNetworkBase + 238));
     *(int*) ((nint) cppScNetworkBase + 258) = (int) pCsSCNetworkBase.NetworkDirection;
     *(short*) ((nint) cppScNetworkBase + 262) = pCsSCNetworkBase.StartIndexNo;
     *(short*) ((nint) cppScNetworkBase + 264) = pCsSCNetworkBase.ConnectionPointMargin;
@@ -700,7 +700,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
       return (SCNetworkBase) null;
     scNetworkBase.NetworkType = CWOQnXUnitConverter.ConvertNetworkType((CPNVSCObject.ENETWORKTYPE) (*(int*) ((nint) pCppSCNetworkBase + 230)));
     scNetworkBase.NetworkNumber = (uint) *(int*) ((nint) pCppSCNetworkBase + 234);
-    CWOQnXUnitConverter.ConvertPNVObjectIDArray((bx*) ((nint) pCppSCNetworkBase + 238), scNetworkBase.ObjectArray);
+    CWOQnXUnitConverter.ConvertPNVObjectIDArray((DWordArray*) ((nint) pCppSCNetworkBase + 238), scNetworkBase.ObjectArray);
     scNetworkBase.NetworkDirection = (MSFData.NetworkDirection) (*(int*) ((nint) pCppSCNetworkBase + 258));
     scNetworkBase.StartIndexNo = *(short*) ((nint) pCppSCNetworkBase + 262);
     scNetworkBase.ConnectionPointMargin = *(short*) ((nint) pCppSCNetworkBase + 264);
@@ -761,7 +761,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     // PackageType is an unsigned 16-bit value at 276, and the project name field follows directly
     // at 278.
     scCpuUnit.PackageType = *(ushort*) ((nint) pCppSCCPUUnit + 276);
-    scCpuUnit.ProjectName = new string(Module1.cha((ATL.y*) ((nint) pCppSCCPUUnit + 278)));
+    scCpuUnit.ProjectName = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCCPUUnit + 278)));
     return scCpuUnit;
   }
 
@@ -847,9 +847,9 @@ internal partial class CWOQnXUnitConverter : IDisposable
     // which is where Comment1 begins.
     pCsSCObject.ObjectName = CWOQnXUnitConverter.ConvertTCHARArray((char*) ((nint) pCppSCObject + 32), 33U, pCsSCObject.ObjectName);
     // Comment1 to Comment3 are each read through a 4-byte field, at 98, 102 and 106.
-    pCsSCObject.Comment1 = new string(Module1.cha((ATL.y*) ((nint) pCppSCObject + 98)));
-    pCsSCObject.Comment2 = new string(Module1.cha((ATL.y*) ((nint) pCppSCObject + 102)));
-    pCsSCObject.Comment3 = new string(Module1.cha((ATL.y*) ((nint) pCppSCObject + 106)));
+    pCsSCObject.Comment1 = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCObject + 98)));
+    pCsSCObject.Comment2 = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCObject + 102)));
+    pCsSCObject.Comment3 = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCObject + 106)));
     PointF pointF2 = CWOQnXUnitConverter.ConvertPoint((tagPOINT*) ((nint) pCppSCObject + 110));
     pCsSCObject.LabelOffset = pointF2;
     // The four unit identifiers are unsigned 16-bit values widened to int, so each one ranges from
@@ -858,10 +858,10 @@ internal partial class CWOQnXUnitConverter : IDisposable
     pCsSCObject.UnitClass = (int) *(ushort*) ((nint) pCppSCObject + 120);
     pCsSCObject.UnitClassDetail = (int) *(ushort*) ((nint) pCppSCObject + 122);
     pCsSCObject.UnitType = (int) *(ushort*) ((nint) pCppSCObject + 124);
-    pCsSCObject.ErrMessage = new string(Module1.cha((ATL.y*) ((nint) pCppSCObject + 166)));
+    pCsSCObject.ErrMessage = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCObject + 166)));
     pCsSCObject.ErrCode = (uint) *(int*) ((nint) pCppSCObject + 170);
-    pCsSCObject.ParameterInfoArray = CWOQnXUnitConverter.ConvertSCParameterInfoArray((cc*) ((nint) pCppSCObject + 126), pCsSCObject.ParameterInfoArray);
-    pCsSCObject.PropertyInfoArray = CWOQnXUnitConverter.ConvertSCPropertyInfoArray((cb*) ((nint) pCppSCObject + 146), pCsSCObject.PropertyInfoArray);
+    pCsSCObject.ParameterInfoArray = CWOQnXUnitConverter.ConvertSCParameterInfoArray((SCParameterInfoPointerArray*) ((nint) pCppSCObject + 126), pCsSCObject.ParameterInfoArray);
+    pCsSCObject.PropertyInfoArray = CWOQnXUnitConverter.ConvertSCPropertyInfoArray((SCPropertyInfoPointerArray*) ((nint) pCppSCObject + 146), pCsSCObject.PropertyInfoArray);
     // Only 32 bits are stored natively. The reference ID comes back zero-extended, so values above
     // 0xFFFFFFFF cannot arrive here.
     pCsSCObject.ObjectReferenceID = (ulong) (uint) *(int*) ((nint) pCppSCObject + 174);
@@ -913,27 +913,27 @@ internal partial class CWOQnXUnitConverter : IDisposable
     if ((SCPropertyProfile) null == pCsSCPropertyProfile)
       scPropertyProfile = new SCPropertyProfile();
     scPropertyProfile.ProfileCondition = (MSFData.ProfileCondition) (*(int*) ((nint) pCppSCPropertyProfile + 8));
-    scPropertyProfile.FormName = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 12)));
-    scPropertyProfile.LanguageInfo = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 16)));
+    scPropertyProfile.FormName = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCPropertyProfile + 12)));
+    scPropertyProfile.LanguageInfo = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCPropertyProfile + 16)));
     scPropertyProfile.VendorCodeType = (ulong) (uint) *(int*) ((nint) pCppSCPropertyProfile + 20);
     scPropertyProfile.VendorCode = (ulong) (uint) *(int*) ((nint) pCppSCPropertyProfile + 24);
-    scPropertyProfile.UnitConfigurationID = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 28)));
-    scPropertyProfile.UnitConfigurationComment = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 32)));
-    scPropertyProfile.UnitVersion = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 36)));
-    scPropertyProfile.UnitVersionValue = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 40)));
+    scPropertyProfile.UnitConfigurationID = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCPropertyProfile + 28)));
+    scPropertyProfile.UnitConfigurationComment = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCPropertyProfile + 32)));
+    scPropertyProfile.UnitVersion = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCPropertyProfile + 36)));
+    scPropertyProfile.UnitVersionValue = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCPropertyProfile + 40)));
     scPropertyProfile.UnitVersionPolicyType = (MSFData.UnitVersionPolicyType) (*(int*) ((nint) pCppSCPropertyProfile + 44));
     scPropertyProfile.UnitVersionDisplayFlag = (MSFData.UnitVersionDisplayFlag) (*(int*) ((nint) pCppSCPropertyProfile + 48));
-    scPropertyProfile.FileVersion = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 52)));
-    scPropertyProfile.StationEigenmode = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 56)));
-    scPropertyProfile.StationEigenmodeDisp = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 60)));
+    scPropertyProfile.FileVersion = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCPropertyProfile + 52)));
+    scPropertyProfile.StationEigenmode = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCPropertyProfile + 56)));
+    scPropertyProfile.StationEigenmodeDisp = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCPropertyProfile + 60)));
     scPropertyProfile.CurrentConsumption = (uint) *(int*) ((nint) pCppSCPropertyProfile + 64);
     scPropertyProfile.NumOfIO = (uint) *(int*) ((nint) pCppSCPropertyProfile + 68);
     scPropertyProfile.DeviceCategoryID = (uint) *(int*) ((nint) pCppSCPropertyProfile + 72);
-    scPropertyProfile.CategoryName = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 76)));
-    scPropertyProfile.CommIFTypeID = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 80)));
+    scPropertyProfile.CategoryName = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCPropertyProfile + 76)));
+    scPropertyProfile.CommIFTypeID = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCPropertyProfile + 80)));
 
     scPropertyProfile.NumOfIOBuiltinFunction = (uint) *(int*) ((nint) pCppSCPropertyProfile + 96);
-    scPropertyProfile.NumOfIOBuiltinFunctionName = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyProfile + 100)));
+    scPropertyProfile.NumOfIOBuiltinFunctionName = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCPropertyProfile + 100)));
     scPropertyProfile.NumOfMotion = (uint) *(int*) ((nint) pCppSCPropertyProfile + 104);
     return scPropertyProfile;
   }
@@ -981,8 +981,8 @@ internal partial class CWOQnXUnitConverter : IDisposable
     else
       return (CPNVSCPropertyConnectionPoint*) 0;
     CWOQnXUnitConverter.ConvertStringArray(pCsSCPropertyConnectionPoint.ConnectionPointArray, (CStringArray*) ((nint) connectionPointPtr + 8));
-    Module1.bwn(pCsSCPropertyConnectionPoint.ConnectionTypeArray, (de*) ((nint) connectionPointPtr + 28));
-    Module1.bwn(pCsSCPropertyConnectionPoint.ConnectionType2ndArray, (de*) ((nint) connectionPointPtr + 48));
+    Module1.bwn(pCsSCPropertyConnectionPoint.ConnectionTypeArray, (ConnectPointTypeArray*) ((nint) connectionPointPtr + 28));
+    Module1.bwn(pCsSCPropertyConnectionPoint.ConnectionType2ndArray, (ConnectPointTypeArray*) ((nint) connectionPointPtr + 48));
     return connectionPointPtr;
   }
 
@@ -996,8 +996,8 @@ internal partial class CWOQnXUnitConverter : IDisposable
     if ((SCPropertyConnectionPoint) null == pCsSCPropertyConnectionPoint)
       connectionPoint = new SCPropertyConnectionPoint();
     CWOQnXUnitConverter.ConvertStringArray((CStringArray*) ((nint) pCppSCPropertyConnectionPoint + 8), connectionPoint.ConnectionPointArray);
-    Module1.bwl((de*) ((nint) pCppSCPropertyConnectionPoint + 28), connectionPoint.ConnectionTypeArray);
-    Module1.bwl((de*) ((nint) pCppSCPropertyConnectionPoint + 48), connectionPoint.ConnectionType2ndArray);
+    Module1.bwl((ConnectPointTypeArray*) ((nint) pCppSCPropertyConnectionPoint + 28), connectionPoint.ConnectionTypeArray);
+    Module1.bwl((ConnectPointTypeArray*) ((nint) pCppSCPropertyConnectionPoint + 48), connectionPoint.ConnectionType2ndArray);
     return connectionPoint;
   }
 
@@ -1069,7 +1069,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     if ((SCPropertyFont) null == pCsSCPropertyFont)
       scPropertyFont = new SCPropertyFont();
     scPropertyFont.FontAttribute = 0 != *(int*) ((nint) pCppSCPropertyFont + 8);
-    scPropertyFont.FontTypeName = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyFont + 12)));
+    scPropertyFont.FontTypeName = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCPropertyFont + 12)));
     scPropertyFont.FontStyle = *(ushort*) ((nint) pCppSCPropertyFont + 16);
     // The structure is packed. The float size sits at 18, right after the 2-byte style at 16. The
     // colour at 22 uses the 0x00BBGGRR layout.
@@ -1195,9 +1195,9 @@ internal partial class CWOQnXUnitConverter : IDisposable
     SCPropertyLinkFileInfo propertyLinkFileInfo = pCsSCPropertyLinkFileInfo;
     if ((SCPropertyLinkFileInfo) null == pCsSCPropertyLinkFileInfo)
       propertyLinkFileInfo = new SCPropertyLinkFileInfo();
-    propertyLinkFileInfo.LinkFilePath = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyLinkFileInfo + 8)));
+    propertyLinkFileInfo.LinkFilePath = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCPropertyLinkFileInfo + 8)));
     propertyLinkFileInfo.ImportFlg = 0 != *(int*) ((nint) pCppSCPropertyLinkFileInfo + 12);
-    propertyLinkFileInfo.WsLinkFilePath = new string(Module1.cha((ATL.y*) ((nint) pCppSCPropertyLinkFileInfo + 16)));
+    propertyLinkFileInfo.WsLinkFilePath = new string(Module1.cha((ATL.WideString*) ((nint) pCppSCPropertyLinkFileInfo + 16)));
     return propertyLinkFileInfo;
   }
 
@@ -1240,7 +1240,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     *(int*) ((nint) cppScParameterIf + 16) = (int) pCsSCParameterIF.GroupNo;
     *(int*) ((nint) cppScParameterIf + 20) = (int) pCsSCParameterIF.StationNo;
     // The IP address takes 20 bytes from offset 24, ending where ConnectionObjectID starts at 44.
-    Module1.bwu(pCsSCParameterIF.IPAddress, (df*) ((nint) cppScParameterIf + 24));
+    Module1.bwu(pCsSCParameterIF.IPAddress, (ByteArray*) ((nint) cppScParameterIf + 24));
     *(int*) ((nint) cppScParameterIf + 44) = (int) pCsSCParameterIF.ConnectionObjectID;
     *(int*) ((nint) cppScParameterIf + 48) = (int) pCsSCParameterIF.ConnectPointPos;
     return cppScParameterIf;
@@ -1259,7 +1259,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     scParameterIf.ParameterCableType = *(int*) ((nint) pCppSCParameterIF + 12);
     scParameterIf.GroupNo = (uint) *(int*) ((nint) pCppSCParameterIF + 16);
     scParameterIf.StationNo = (uint) *(int*) ((nint) pCppSCParameterIF + 20);
-    Module1.bwu((df*) ((nint) pCppSCParameterIF + 24), scParameterIf.IPAddress);
+    Module1.bwu((ByteArray*) ((nint) pCppSCParameterIF + 24), scParameterIf.IPAddress);
     scParameterIf.ConnectionObjectID = (uint) *(int*) ((nint) pCppSCParameterIF + 44);
     scParameterIf.ConnectPointPos = (uint) *(int*) ((nint) pCppSCParameterIF + 48);
     return scParameterIf;
@@ -1279,7 +1279,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     *(int*) ((nint) cppScParameterPersonalComputer + 8) = (int) pCsSCParameterPersonalComputer.ComPortNo;
     *(ushort*) ((nint) cppScParameterPersonalComputer + 12) = pCsSCParameterPersonalComputer.ComTransNo;
     // The IF list is embedded at offset 14, straight after the 16-bit ComTransNo at 12.
-    CWOQnXUnitConverter.ConvertSCParameterIFArray(pCsSCParameterPersonalComputer.ParameterIFArray, (cf*) ((nint) cppScParameterPersonalComputer + 14));
+    CWOQnXUnitConverter.ConvertSCParameterIFArray(pCsSCParameterPersonalComputer.ParameterIFArray, (SCParameterIFArray*) ((nint) cppScParameterPersonalComputer + 14));
     return cppScParameterPersonalComputer;
   }
 
@@ -1294,7 +1294,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
       personalComputer = new SCParameterPersonalComputer();
     personalComputer.ComPortNo = (uint) *(int*) ((nint) pCppSCParameterPersonalComputer + 8);
     personalComputer.ComTransNo = *(ushort*) ((nint) pCppSCParameterPersonalComputer + 12);
-    CWOQnXUnitConverter.ConvertSCParameterIFArray((cf*) ((nint) pCppSCParameterPersonalComputer + 14), personalComputer.ParameterIFArray);
+    CWOQnXUnitConverter.ConvertSCParameterIFArray((SCParameterIFArray*) ((nint) pCppSCParameterPersonalComputer + 14), personalComputer.ParameterIFArray);
     return personalComputer;
   }
 
@@ -1355,7 +1355,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     *(int*) ((nint) cppScParameterUnit + 30) = pCsSCParameterUnit.UnitNWType;
     *(int*) ((nint) cppScParameterUnit + 42) = (int) pCsSCParameterUnit.GroupNo;
     *(int*) ((nint) cppScParameterUnit + 46) = (int) pCsSCParameterUnit.StationNo;
-    Module1.bwu(pCsSCParameterUnit.IPAddress, (df*) ((nint) cppScParameterUnit + 50));
+    Module1.bwu(pCsSCParameterUnit.IPAddress, (ByteArray*) ((nint) cppScParameterUnit + 50));
     *(int*) ((nint) cppScParameterUnit + 70) = pCsSCParameterUnit.WaitUnitType;
     int num1 = !pCsSCParameterUnit.Reserve ? 0 : 1;
     *(int*) ((nint) cppScParameterUnit + 182) = num1;
@@ -1381,8 +1381,8 @@ internal partial class CWOQnXUnitConverter : IDisposable
     STOBJECTID* cppObjectId2 = (STOBJECTID*) ((nint) cppScParameterUnit + 190);
     STOBJECTID* convertedObjectId2 = CWOQnXUnitConverter.ConvertObjectID(pCsSCParameterUnit.RelationUnitConfigID2, cppObjectId2);
     Module1.aow(cppObjectId2, (stObjID*) convertedObjectId2);
-    Module1.bwu(pCsSCParameterUnit.SubnetMask, (df*) ((nint) cppScParameterUnit + 238));
-    Module1.bwu(pCsSCParameterUnit.DefaultGateway, (df*) ((nint) cppScParameterUnit + 258));
+    Module1.bwu(pCsSCParameterUnit.SubnetMask, (ByteArray*) ((nint) cppScParameterUnit + 238));
+    Module1.bwu(pCsSCParameterUnit.DefaultGateway, (ByteArray*) ((nint) cppScParameterUnit + 258));
     *(int*) ((nint) cppScParameterUnit + 102) = (int) pCsSCParameterUnit.ELinkDirectDevice;
     *(int*) ((nint) cppScParameterUnit + 106) = (int) pCsSCParameterUnit.EDeviceLabelCollection;
     *(int*) ((nint) cppScParameterUnit + 110) = (int) pCsSCParameterUnit.EDeviceLabelOperation;
@@ -1410,7 +1410,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     scParameterUnit.UnitNWType = *(int*) ((nint) pCppSCParameterUnit + 30);
     scParameterUnit.GroupNo = (uint) *(int*) ((nint) pCppSCParameterUnit + 42);
     scParameterUnit.StationNo = (uint) *(int*) ((nint) pCppSCParameterUnit + 46);
-    Module1.bwu((df*) ((nint) pCppSCParameterUnit + 50), scParameterUnit.IPAddress);
+    Module1.bwu((ByteArray*) ((nint) pCppSCParameterUnit + 50), scParameterUnit.IPAddress);
     scParameterUnit.WaitUnitType = *(int*) ((nint) pCppSCParameterUnit + 70);
     scParameterUnit.Reserve = 0 != *(int*) ((nint) pCppSCParameterUnit + 182);
     scParameterUnit.ReservationSetting = 0 != *(int*) ((nint) pCppSCParameterUnit + 74);
@@ -1426,8 +1426,8 @@ internal partial class CWOQnXUnitConverter : IDisposable
     scParameterUnit.StationNoRedundant = (uint) *(int*) ((nint) pCppSCParameterUnit + 178);
     scParameterUnit.RelatioinObjectID2 = (uint) *(int*) ((nint) pCppSCParameterUnit + 186);
     scParameterUnit.RelationUnitConfigID2 = CWOQnXUnitConverter.ConvertObjectID((STOBJECTID*) ((nint) pCppSCParameterUnit + 190), scParameterUnit.RelationUnitConfigID2);
-    Module1.bwu((df*) ((nint) pCppSCParameterUnit + 238), scParameterUnit.SubnetMask);
-    Module1.bwu((df*) ((nint) pCppSCParameterUnit + 258), scParameterUnit.DefaultGateway);
+    Module1.bwu((ByteArray*) ((nint) pCppSCParameterUnit + 238), scParameterUnit.SubnetMask);
+    Module1.bwu((ByteArray*) ((nint) pCppSCParameterUnit + 258), scParameterUnit.DefaultGateway);
     scParameterUnit.ELinkDirectDevice = (MSFData.ELinkDirectDevice) (*(int*) ((nint) pCppSCParameterUnit + 102));
     scParameterUnit.EDeviceLabelCollection = (MSFData.EDeviceLabelCollection) (*(int*) ((nint) pCppSCParameterUnit + 106));
     scParameterUnit.EDeviceLabelOperation = (MSFData.EDeviceLabelOperation) (*(int*) ((nint) pCppSCParameterUnit + 110));
@@ -1485,7 +1485,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     *(int*) ((nint) cppScParameterCh + 16) = (int) pCsSCParameterCH.StationNo;
     *(int*) ((nint) cppScParameterCh + 20) = pCsSCParameterCH.GOTNwType;
     *(int*) ((nint) cppScParameterCh + 24) = (int) pCsSCParameterCH.PortNo;
-    Module1.bwu(pCsSCParameterCH.IPAddress, (df*) ((nint) cppScParameterCh + 28));
+    Module1.bwu(pCsSCParameterCH.IPAddress, (ByteArray*) ((nint) cppScParameterCh + 28));
     *(int*) ((nint) cppScParameterCh + 48) = (int) pCsSCParameterCH.ConnectionObjectID;
     *(int*) ((nint) cppScParameterCh + 52) = (int) pCsSCParameterCH.ConnectPointPos;
     *(int*) ((nint) cppScParameterCh + 56) = (int) pCsSCParameterCH.ConnectionObjectID2;
@@ -1507,7 +1507,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     scParameterCh.StationNo = (uint) *(int*) ((nint) pCppSCParameterCH + 16);
     scParameterCh.GOTNwType = *(int*) ((nint) pCppSCParameterCH + 20);
     scParameterCh.PortNo = (uint) *(int*) ((nint) pCppSCParameterCH + 24);
-    Module1.bwu((df*) ((nint) pCppSCParameterCH + 28), scParameterCh.IPAddress);
+    Module1.bwu((ByteArray*) ((nint) pCppSCParameterCH + 28), scParameterCh.IPAddress);
     scParameterCh.ConnectionObjectID = (uint) *(int*) ((nint) pCppSCParameterCH + 48);
     scParameterCh.ConnectPointPos = (uint) *(int*) ((nint) pCppSCParameterCH + 52);
     scParameterCh.ConnectionObjectID2 = (uint) *(int*) ((nint) pCppSCParameterCH + 56);
@@ -1526,9 +1526,9 @@ internal partial class CWOQnXUnitConverter : IDisposable
       *(int*) ((nint) cppScParameterGot + 4) = (int) ((SCParameterInfo) pCsSCParameterGOT).Parameter;
     else
       return (CPNVSCParameterGOT*) 0;
-    Module1.bwu(pCsSCParameterGOT.IPAddress, (df*) ((nint) cppScParameterGot + 8));
-    CWOQnXUnitConverter.ConvertSCParameterHostArray(pCsSCParameterGOT.ConnectHostArray, (cd*) ((nint) cppScParameterGot + 28));
-    CWOQnXUnitConverter.ConvertSCParameterCHArray(pCsSCParameterGOT.CHArray, (ce*) ((nint) cppScParameterGot + 48));
+    Module1.bwu(pCsSCParameterGOT.IPAddress, (ByteArray*) ((nint) cppScParameterGot + 8));
+    CWOQnXUnitConverter.ConvertSCParameterHostArray(pCsSCParameterGOT.ConnectHostArray, (SCParameterHostArray*) ((nint) cppScParameterGot + 28));
+    CWOQnXUnitConverter.ConvertSCParameterCHArray(pCsSCParameterGOT.CHArray, (SCParameterCHArray*) ((nint) cppScParameterGot + 48));
     // Port2 is a CH structure embedded at offset 68 and converted in place.
     CWOQnXUnitConverter.ConvertSCParameterInfo(pCsSCParameterGOT.Port2, (CPNVSCParameterCH*) ((nint) cppScParameterGot + 68));
     return cppScParameterGot;
@@ -1546,9 +1546,9 @@ internal partial class CWOQnXUnitConverter : IDisposable
     // The array converters fill the lists they are given, and their return values are not stored
     // back. ConnectHostArray, CHArray and Port2 must already exist on the object for the native
     // data to reach it.
-    Module1.bwu((df*) ((nint) pCppSCParameterGOT + 8), scParameterGot.IPAddress);
-    CWOQnXUnitConverter.ConvertSCParameterHostArray((cd*) ((nint) pCppSCParameterGOT + 28), scParameterGot.ConnectHostArray);
-    CWOQnXUnitConverter.ConvertSCParameterCHArray((ce*) ((nint) pCppSCParameterGOT + 48), scParameterGot.CHArray);
+    Module1.bwu((ByteArray*) ((nint) pCppSCParameterGOT + 8), scParameterGot.IPAddress);
+    CWOQnXUnitConverter.ConvertSCParameterHostArray((SCParameterHostArray*) ((nint) pCppSCParameterGOT + 28), scParameterGot.ConnectHostArray);
+    CWOQnXUnitConverter.ConvertSCParameterCHArray((SCParameterCHArray*) ((nint) pCppSCParameterGOT + 48), scParameterGot.CHArray);
     CWOQnXUnitConverter.ConvertSCParameterInfo((CPNVSCParameterCH*) ((nint) pCppSCParameterGOT + 68), scParameterGot.Port2);
     return scParameterGot;
   }
@@ -1572,7 +1572,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     return !(0 != (nint) pCppSCParameterInfo) || (SCParameterInfo) null == pCsSCParameterInfo ? (SCParameterInfo) null : pCsSCParameterInfo;
   }
 
-  public static unsafe List<MSFData.SCParameterHost> ConvertSCParameterHostArray(cd* pCppSCParameterHostArray, List<MSFData.SCParameterHost> pCsSCParameterHostArray)
+  public static unsafe List<MSFData.SCParameterHost> ConvertSCParameterHostArray(SCParameterHostArray* pCppSCParameterHostArray, List<MSFData.SCParameterHost> pCsSCParameterHostArray)
   {
     if (!(0 != (nint) pCppSCParameterHostArray))
       return (List<MSFData.SCParameterHost>) null;
@@ -1601,7 +1601,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     return scParameterHostList;
   }
 
-  public static unsafe List<MSFData.SCParameterCH> ConvertSCParameterCHArray(ce* pCppSCParameterCHArray, List<MSFData.SCParameterCH> pCsSCParameterCHArray)
+  public static unsafe List<MSFData.SCParameterCH> ConvertSCParameterCHArray(SCParameterCHArray* pCppSCParameterCHArray, List<MSFData.SCParameterCH> pCsSCParameterCHArray)
   {
     if (!(0 != (nint) pCppSCParameterCHArray))
       return (List<MSFData.SCParameterCH>) null;
@@ -1627,7 +1627,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     return scParameterChList;
   }
 
-  public static unsafe List<MSFData.SCParameterIF> ConvertSCParameterIFArray(cf* pCppSCParameterIFArray, List<MSFData.SCParameterIF> pCsSCParameterIFArray)
+  public static unsafe List<MSFData.SCParameterIF> ConvertSCParameterIFArray(SCParameterIFArray* pCppSCParameterIFArray, List<MSFData.SCParameterIF> pCsSCParameterIFArray)
   {
     if (!(0 != (nint) pCppSCParameterIFArray))
       return (List<MSFData.SCParameterIF>) null;
@@ -1653,7 +1653,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     return scParameterIfList;
   }
 
-  public static unsafe List<MSFData.ObjectID> ConvertObjectIDArray(cg* pCppObjectIDArray, List<MSFData.ObjectID> pCsObjectIDArray)
+  public static unsafe List<MSFData.ObjectID> ConvertObjectIDArray(ObjectIDArray* pCppObjectIDArray, List<MSFData.ObjectID> pCsObjectIDArray)
   {
     if (!(0 != (nint) pCppObjectIDArray))
       return (List<MSFData.ObjectID>) null;
@@ -1764,12 +1764,12 @@ internal partial class CWOQnXUnitConverter : IDisposable
     if ((MSFData.DataProperty) null == pCsDataProperty)
       dataProperty = new MSFData.DataProperty();
     dataProperty.ObjectID = CWOQnXUnitConverter.ConvertObjectID((STOBJECTID*) pCppDataProperty, dataProperty.ObjectID);
-    ATL.y* pCppStr = (ATL.y*) ((nint) pCppDataProperty + 48);
+    ATL.WideString* pCppStr = (ATL.WideString*) ((nint) pCppDataProperty + 48);
     dataProperty.DataName = new string(Module1.cha(pCppStr));
-    dataProperty.Title = new string(Module1.cha((ATL.y*) ((nint) pCppDataProperty + 52)));
+    dataProperty.Title = new string(Module1.cha((ATL.WideString*) ((nint) pCppDataProperty + 52)));
     // FileTime keeps the raw 64-bit tick value.
     dataProperty.FileTime = CWOQnXUnitConverter.ConvertFileTime((_FILETIME*) ((nint) pCppDataProperty + 56));
-    dataProperty.Comment = new string(Module1.cha((ATL.y*) ((nint) pCppDataProperty + 64)));
+    dataProperty.Comment = new string(Module1.cha((ATL.WideString*) ((nint) pCppDataProperty + 64)));
     // The existing ProperProperty is cast to SystemConfigProperty, and any other subtype makes
     // this cast throw InvalidCastException. Offset 68 holds a pointer to the native property, and
     // a zero there gives a null ProperProperty.
@@ -1852,7 +1852,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     return cppSharedUnitName;
   }
 
-  public static unsafe List<MSFData.SharedUnitListAllInfo> ConvertSharedUnitListAllInfoArray(cj* pCppSharedUnitListAllInfoArray, List<MSFData.SharedUnitListAllInfo> pCsSharedUnitListAllInfoArray)
+  public static unsafe List<MSFData.SharedUnitListAllInfo> ConvertSharedUnitListAllInfoArray(SharedUnitListAllInfoCArray* pCppSharedUnitListAllInfoArray, List<MSFData.SharedUnitListAllInfo> pCsSharedUnitListAllInfoArray)
   {
     if (!(0 != (nint) pCppSharedUnitListAllInfoArray))
       return (List<MSFData.SharedUnitListAllInfo>) null;
@@ -1896,31 +1896,31 @@ internal partial class CWOQnXUnitConverter : IDisposable
     ((MSFData.SharedUnitName) allInfo).Class = *(int*) ((nint) pCppSharedUnitListAllInfo + 4);
     ((MSFData.SharedUnitName) allInfo).ClassDetail = *(int*) ((nint) pCppSharedUnitListAllInfo + 8);
     ((MSFData.SharedUnitName) allInfo).Type = *(int*) ((nint) pCppSharedUnitListAllInfo + 12);
-    ((MSFData.SharedUnitName) allInfo).Text = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 16)));
+    ((MSFData.SharedUnitName) allInfo).Text = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 16)));
     ((MSFData.SharedUnitName) allInfo).ResourceID = (uint) *(int*) ((nint) pCppSharedUnitListAllInfo + 20);
     ((MSFData.SharedUnitName) allInfo).UnitFunctionType = *(int*) ((nint) pCppSharedUnitListAllInfo + 24);
-    ((MSFData.SharedUnitName) allInfo).TypeText = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 28)));
+    ((MSFData.SharedUnitName) allInfo).TypeText = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 28)));
     // These are single-byte flags, and any non-zero byte is true.
     allInfo.HiddenFlag = *(byte*) ((nint) pCppSharedUnitListAllInfo + 32) != 0;
     allInfo.ClassKind = *(byte*) ((nint) pCppSharedUnitListAllInfo + 33);
     allInfo.ClassDetailKind = *(byte*) ((nint) pCppSharedUnitListAllInfo + 34);
     allInfo.SlotCount = *(byte*) ((nint) pCppSharedUnitListAllInfo + 35);
-    allInfo.EmptyPlace = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 36)));
+    allInfo.EmptyPlace = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 36)));
     allInfo.NetworkIFCount = *(byte*) ((nint) pCppSharedUnitListAllInfo + 40);
-    allInfo.NetworkIFKind = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 41)));
-    allInfo.UrlText = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 45)));
-    allInfo.TypeOutline = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 49)));
-    allInfo.InputPower = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 53)));
-    allInfo.IoPoint = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 57)));
-    allInfo.ChannelPoint = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 61)));
-    allInfo.AxisPoint = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 65)));
-    allInfo.IoOccupationPoint = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 69)));
-    allInfo.Spec = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 77)));
+    allInfo.NetworkIFKind = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 41)));
+    allInfo.UrlText = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 45)));
+    allInfo.TypeOutline = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 49)));
+    allInfo.InputPower = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 53)));
+    allInfo.IoPoint = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 57)));
+    allInfo.ChannelPoint = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 61)));
+    allInfo.AxisPoint = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 65)));
+    allInfo.IoOccupationPoint = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 69)));
+    allInfo.Spec = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 77)));
     allInfo.OutputCurrent = (uint) *(int*) ((nint) pCppSharedUnitListAllInfo + 81);
     allInfo.ConsumptionCurrent = (uint) *(int*) ((nint) pCppSharedUnitListAllInfo + 85);
     allInfo.IoSlotCount = *(byte*) ((nint) pCppSharedUnitListAllInfo + 89);
     allInfo.OccupationSlotCount = *(byte*) ((nint) pCppSharedUnitListAllInfo + 90);
-    allInfo.OutlineSpec = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 91)));
+    allInfo.OutlineSpec = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 91)));
     allInfo.NetworkFlag = *(byte*) ((nint) pCppSharedUnitListAllInfo + 95) != 0;
     allInfo.UnitFlag = *(byte*) ((nint) pCppSharedUnitListAllInfo + 96) != 0;
     allInfo.ParameterClass = *(byte*) ((nint) pCppSharedUnitListAllInfo + 101);
@@ -1940,24 +1940,24 @@ internal partial class CWOQnXUnitConverter : IDisposable
     allInfo.BaudRate = *(byte*) ((nint) pCppSharedUnitListAllInfo + 115);
     allInfo.InstallVersion = (uint) *(int*) ((nint) pCppSharedUnitListAllInfo + 116);
     allInfo.FinalVersion = (uint) *(int*) ((nint) pCppSharedUnitListAllInfo + 120);
-    allInfo.GoodsNameCPU = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 124)));
+    allInfo.GoodsNameCPU = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 124)));
     allInfo.CableResistance = (uint) *(int*) ((nint) pCppSharedUnitListAllInfo + 128);
     allInfo.CableLength = (uint) *(int*) ((nint) pCppSharedUnitListAllInfo + 132);
     allInfo.CableWeight = (uint) *(int*) ((nint) pCppSharedUnitListAllInfo + 136);
-    allInfo.CableClass = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 140)));
-    allInfo.XMLType = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 144)));
-    allInfo.CPUClass = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 148)));
-    allInfo.NETHCableClass = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 152)));
-    allInfo.UniqueCode = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 156)));
-    allInfo.ExUniqueCode = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 160)));
+    allInfo.CableClass = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 140)));
+    allInfo.XMLType = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 144)));
+    allInfo.CPUClass = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 148)));
+    allInfo.NETHCableClass = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 152)));
+    allInfo.UniqueCode = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 156)));
+    allInfo.ExUniqueCode = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 160)));
     allInfo.HighSpeed = *(byte*) ((nint) pCppSharedUnitListAllInfo + 164);
     allInfo.ConvertInfo = (uint) *(int*) ((nint) pCppSharedUnitListAllInfo + 165);
     allInfo.ConnectPointMax = (uint) *(int*) ((nint) pCppSharedUnitListAllInfo + 169);
-    allInfo.ReservedString1 = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 181)));
-    allInfo.ReservedString2 = new string(Module1.cha((ATL.y*) ((nint) pCppSharedUnitListAllInfo + 185)));
+    allInfo.ReservedString1 = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 181)));
+    allInfo.ReservedString2 = new string(Module1.cha((ATL.WideString*) ((nint) pCppSharedUnitListAllInfo + 185)));
     allInfo.ReservedNumeral1 = (uint) *(int*) ((nint) pCppSharedUnitListAllInfo + 189);
     allInfo.ReservedNumeral2 = (uint) *(int*) ((nint) pCppSharedUnitListAllInfo + 193);
-    allInfo.UnitInfoArray = CWOQnXUnitConverter.ConvertUnitInfoArray((ck*) ((nint) pCppSharedUnitListAllInfo + 197), allInfo.UnitInfoArray);
+    allInfo.UnitInfoArray = CWOQnXUnitConverter.ConvertUnitInfoArray((SharedUnitInfoArray*) ((nint) pCppSharedUnitListAllInfo + 197), allInfo.UnitInfoArray);
     // A null unit-info list makes the whole entry fail. The caller's object is then not returned,
     // even though its other fields have already been written.
     return null == allInfo.UnitInfoArray ? (MSFData.SharedUnitListAllInfo) null : allInfo;
@@ -1981,7 +1981,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     return checkResultList;
   }
 
-  public static unsafe List<MSFData.LogicalCheckResult> ConvertLogicalCheckResultArray(ep* pCppLogicalCheckResultArray, List<MSFData.LogicalCheckResult> pCsLogicalCheckResultArray)
+  public static unsafe List<MSFData.LogicalCheckResult> ConvertLogicalCheckResultArray(LogicalCheckResultArray* pCppLogicalCheckResultArray, List<MSFData.LogicalCheckResult> pCsLogicalCheckResultArray)
   {
     if (!(0 != (nint) pCppLogicalCheckResultArray))
       return (List<MSFData.LogicalCheckResult>) null;
@@ -2108,12 +2108,12 @@ internal partial class CWOQnXUnitConverter : IDisposable
     // The message element array at offset 20 is converted into MessageElementArray, and the
     // returned list is not stored back. That list must already exist on the object for the strings
     // to be kept.
-    CWOQnXUnitConverter.ConvertStringArray((bz*) ((nint) pCppLogicalCheckResult + 20), logicalCheckResult.MessageElementArray);
-    logicalCheckResult.ResourceMessage = new string(Module1.cha((ATL.y*) ((nint) pCppLogicalCheckResult + 40)));
+    CWOQnXUnitConverter.ConvertStringArray((StringArray*) ((nint) pCppLogicalCheckResult + 20), logicalCheckResult.MessageElementArray);
+    logicalCheckResult.ResourceMessage = new string(Module1.cha((ATL.WideString*) ((nint) pCppLogicalCheckResult + 40)));
     return logicalCheckResult;
   }
 
-  public static unsafe List<MSFData.SharedUnitInfo> ConvertUnitInfoArray(ck* pCppUnitInfoArray, List<MSFData.SharedUnitInfo> pCsUnitInfoArray)
+  public static unsafe List<MSFData.SharedUnitInfo> ConvertUnitInfoArray(SharedUnitInfoArray* pCppUnitInfoArray, List<MSFData.SharedUnitInfo> pCsUnitInfoArray)
   {
     if (!(0 != (nint) pCppUnitInfoArray))
       return (List<MSFData.SharedUnitInfo>) null;
@@ -2147,7 +2147,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     if ((MSFData.SharedUnitInfo) null == pCsUnitInfo)
       sharedUnitInfo = new MSFData.SharedUnitInfo();
     sharedUnitInfo.SharedInfoType = (MSFData.SharedUnitInfo.SharedUnitInfoType) (*(int*) pCppUnitInfo);
-    sharedUnitInfo.StringValue = new string(Module1.cha((ATL.y*) ((nint) pCppUnitInfo + 4)));
+    sharedUnitInfo.StringValue = new string(Module1.cha((ATL.WideString*) ((nint) pCppUnitInfo + 4)));
     sharedUnitInfo.NumericValue = (uint) *(int*) ((nint) pCppUnitInfo + 8);
     return sharedUnitInfo;
   }
@@ -2263,11 +2263,11 @@ internal partial class CWOQnXUnitConverter : IDisposable
     return networkType;
   }
 
-  public static unsafe cl* ConvertZOrderMap(Dictionary<uint, int> pCsZOrderDictionary, cl* pCppZOrderMap)
+  public static unsafe DWordToIntMap* ConvertZOrderMap(Dictionary<uint, int> pCsZOrderDictionary, DWordToIntMap* pCppZOrderMap)
   {
     pCppZOrderMap = Module1.bxj(pCsZOrderDictionary, pCppZOrderMap);
     if (!(0 != (nint) pCppZOrderMap))
-      return (cl*) 0;
+      return (DWordToIntMap*) 0;
     foreach (KeyValuePair<uint, int> current in pCsZOrderDictionary)
       *Module1.bsf(pCppZOrderMap, current.Key) = current.Value;
     // The native element count at offset 12 must equal the dictionary count exactly. Any native
@@ -2276,19 +2276,19 @@ internal partial class CWOQnXUnitConverter : IDisposable
     if (*(int*) ((nint) pCppZOrderMap + 12) != pCsZOrderDictionary.Count)
     {
       Module1.brn(pCppZOrderMap);
-      return (cl*) 0;
+      return (DWordToIntMap*) 0;
     }
     return pCppZOrderMap;
   }
 
-  public static unsafe Dictionary<uint, int> ConvertZOrderMap(cl* objCppZOrderMap, Dictionary<uint, int> pCsZOrderDictionary)
+  public static unsafe Dictionary<uint, int> ConvertZOrderMap(DWordToIntMap* objCppZOrderMap, Dictionary<uint, int> pCsZOrderDictionary)
   {
     if (!(0 != (nint) objCppZOrderMap))
       return (Dictionary<uint, int>) null;
     Dictionary<uint, int> dictionary = pCsZOrderDictionary;
     if (null == dictionary)
       dictionary = new Dictionary<uint, int>();
-    cl.CPair* objCppPair = Module1.bvh(objCppZOrderMap);
+    DWordToIntMap.CPair* objCppPair = Module1.bvh(objCppZOrderMap);
     while (objCppPair != null)
     {
       // Dictionary.Add throws ArgumentException when a native key is already in the supplied
@@ -2307,7 +2307,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
   }
 
   public static unsafe List<MSFData.ParameterValue> ConvertParameterValue(
-    cm* pCppParaValueArray,
+    ParameterValueArray* pCppParaValueArray,
     List<MSFData.ParameterValue> pCsParaValueList)
   {
     if (!(0 != (nint) pCppParaValueArray))
@@ -2322,21 +2322,21 @@ internal partial class CWOQnXUnitConverter : IDisposable
     {
       MSFData.ParameterValue parameterValue = new MSFData.ParameterValue();
       nint valueWrap = (nint) (*(int*) ((nint) pCppParaValueArray + 4) + index);
-      parameterValue.m_strBlockLabel = new string(Module1.cha((ATL.y*) valueWrap));
-      parameterValue.m_strBlockParameterLabel = new string(Module1.cha((ATL.y*) (valueWrap + 4)));
-      parameterValue.m_strBlockParameterMemberLabel = new string(Module1.cha((ATL.y*) (valueWrap + 8)));
-      parameterValue.m_strValue = new string(Module1.cha((ATL.y*) (valueWrap + 12)));
+      parameterValue.m_strBlockLabel = new string(Module1.cha((ATL.WideString*) valueWrap));
+      parameterValue.m_strBlockParameterLabel = new string(Module1.cha((ATL.WideString*) (valueWrap + 4)));
+      parameterValue.m_strBlockParameterMemberLabel = new string(Module1.cha((ATL.WideString*) (valueWrap + 8)));
+      parameterValue.m_strValue = new string(Module1.cha((ATL.WideString*) (valueWrap + 12)));
       paraValueList.Add(parameterValue);
       index += 16;
     }
     return paraValueList;
   }
 
-  public static unsafe es* ConvertCopyPasteIDMap(Dictionary<uint, uint> pCsCopyPasteIDDictionary, es* pCppCopyPasteIDMap)
+  public static unsafe DWordToDWordMap* ConvertCopyPasteIDMap(Dictionary<uint, uint> pCsCopyPasteIDDictionary, DWordToDWordMap* pCppCopyPasteIDMap)
   {
     pCppCopyPasteIDMap = Module1.bxn(pCsCopyPasteIDDictionary, pCppCopyPasteIDMap);
     if (!(0 != (nint) pCppCopyPasteIDMap))
-      return (es*) 0;
+      return (DWordToDWordMap*) 0;
     foreach (KeyValuePair<uint, uint> current in pCsCopyPasteIDDictionary)
       *(int*) Module1.buh(pCppCopyPasteIDMap, current.Key) = (int) current.Value;
     // This uses the same count rule as the z-order map. Values are stored bit for bit as 32-bit
@@ -2344,7 +2344,7 @@ internal partial class CWOQnXUnitConverter : IDisposable
     if (*(int*) ((nint) pCppCopyPasteIDMap + 12) != pCsCopyPasteIDDictionary.Count)
     {
       Module1.bug(pCppCopyPasteIDMap);
-      return (es*) 0;
+      return (DWordToDWordMap*) 0;
     }
     return pCppCopyPasteIDMap;
   }

@@ -53,7 +53,7 @@ internal static partial class Module1
 	}
 
 	/// <summary>CString::GetString.</summary>
-	internal static unsafe char* cha(ATL.y* text)
+	internal static unsafe char* cha(ATL.WideString* text)
 	{
 		return MfcString.Get(text);
 	}
@@ -190,83 +190,83 @@ internal static partial class Module1
 		return MfcHeap.Make(native);
 	}
 
-	internal static unsafe ej* bvj(List<int> list, ej* array)
+	internal static unsafe Int32Array* bvj(List<int> list, Int32Array* array)
 	{
-		return (ej*)MfcArray.FromList(list, array, 4, (x, p) => *(int*)p = x);
+		return (Int32Array*)MfcArray.FromList(list, array, 4, (x, p) => *(int*)p = x);
 	}
 
-	internal static unsafe List<int> bvj(ej* array, List<int> list)
+	internal static unsafe List<int> bvj(Int32Array* array, List<int> list)
 	{
 		return MfcArray.ToList(array, list, 4, p => *(int*)p);
 	}
 
-	internal static unsafe bx* bvl(List<uint> list, bx* array)
+	internal static unsafe DWordArray* bvl(List<uint> list, DWordArray* array)
 	{
-		return (bx*)MfcArray.FromList(list, array, 4, (x, p) => *(uint*)p = x);
+		return (DWordArray*)MfcArray.FromList(list, array, 4, (x, p) => *(uint*)p = x);
 	}
 
-	internal static unsafe List<uint> bvk(bx* array, List<uint> list)
+	internal static unsafe List<uint> bvk(DWordArray* array, List<uint> list)
 	{
 		return MfcArray.ToList(array, list, 4, p => *(uint*)p);
 	}
 
-	internal static unsafe df* bwu(List<byte> list, df* array)
+	internal static unsafe ByteArray* bwu(List<byte> list, ByteArray* array)
 	{
-		return (df*)MfcArray.FromList(list, array, 1, (x, p) => *(byte*)p = x);
+		return (ByteArray*)MfcArray.FromList(list, array, 1, (x, p) => *(byte*)p = x);
 	}
 
-	internal static unsafe List<byte> bwu(df* array, List<byte> list)
+	internal static unsafe List<byte> bwu(ByteArray* array, List<byte> list)
 	{
 		return MfcArray.ToList(array, list, 1, p => *(byte*)p);
 	}
 
-	internal static unsafe de* bwn(List<ConnectPointType> list, de* array)
+	internal static unsafe ConnectPointTypeArray* bwn(List<ConnectPointType> list, ConnectPointTypeArray* array)
 	{
-		return (de*)MfcArray.FromList(list, array, 4, (x, p) => *(int*)p = (int)x);
+		return (ConnectPointTypeArray*)MfcArray.FromList(list, array, 4, (x, p) => *(int*)p = (int)x);
 	}
 
-	internal static unsafe List<ConnectPointType> bwl(de* array, List<ConnectPointType> list)
+	internal static unsafe List<ConnectPointType> bwl(ConnectPointTypeArray* array, List<ConnectPointType> list)
 	{
 		return MfcArray.ToList(array, list, 4, p => (ConnectPointType)(*(int*)p));
 	}
 
-	internal static unsafe cl* bxj(Dictionary<uint, int> dictionary, cl* map)
+	internal static unsafe DWordToIntMap* bxj(Dictionary<uint, int> dictionary, DWordToIntMap* map)
 	{
 		return MfcHeap.Make(map);
 	}
 
-	internal static unsafe es* bxn(Dictionary<uint, uint> dictionary, es* map)
+	internal static unsafe DWordToDWordMap* bxn(Dictionary<uint, uint> dictionary, DWordToDWordMap* map)
 	{
 		return MfcHeap.Make(map);
 	}
 
-	internal static unsafe int* bsf(cl* map, uint key)
+	internal static unsafe int* bsf(DWordToIntMap* map, uint key)
 	{
 		return MfcMap.SetAt(map, key);
 	}
 
-	internal static unsafe uint* buh(es* map, uint key)
+	internal static unsafe uint* buh(DWordToDWordMap* map, uint key)
 	{
 		return (uint*)MfcMap.SetAt(map, key);
 	}
 
-	internal static unsafe void brn(cl* map)
+	internal static unsafe void brn(DWordToIntMap* map)
 	{
 		MfcMap.RemoveAll(map);
 	}
 
-	internal static unsafe void bug(es* map)
+	internal static unsafe void bug(DWordToDWordMap* map)
 	{
 		MfcMap.RemoveAll(map);
 	}
 
-	internal static unsafe cl.CPair* bvh(cl* map)
+	internal static unsafe DWordToIntMap.CPair* bvh(DWordToIntMap* map)
 	{
-		return (cl.CPair*)MfcMap.First(map);
+		return (DWordToIntMap.CPair*)MfcMap.First(map);
 	}
 
-	internal static unsafe cl.CPair* bvi(cl* map, cl.CPair* pair)
+	internal static unsafe DWordToIntMap.CPair* bvi(DWordToIntMap* map, DWordToIntMap.CPair* pair)
 	{
-		return (cl.CPair*)MfcMap.Next(map, pair);
+		return (DWordToIntMap.CPair*)MfcMap.Next(map, pair);
 	}
 }

@@ -1,13 +1,13 @@
-// Native types of the QnX MSF data mixed-mode assembly as its decompiled code names them. The
-// one- and two-letter names are the decompiler's for MFC collection instantiations; layouts are the
-// 32-bit ones (see CppRuntime MfcCollections): arrays are 20 bytes, maps 16, CString 4.
+// Native types of the QnX MSF data mixed-mode assembly; the MFC collection instantiations are named
+// by what they hold. Layouts are the 32-bit ones (see CppRuntime MfcCollections): arrays are 20
+// bytes, maps 16, CString 4.
 using System.Runtime.InteropServices;
 
 namespace ATL
 {
     /// <summary>CString.</summary>
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct y
+    internal struct WideString
     {
         public int m_pszData;
     }
@@ -22,7 +22,7 @@ internal unsafe struct stObjID
 
 /// <summary>CArray<int>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct ej
+internal struct Int32Array
 {
     public int vtable;
     public int m_pData;
@@ -33,7 +33,7 @@ internal struct ej
 
 /// <summary>CDWordArray (object IDs).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct bx
+internal struct DWordArray
 {
     public int vtable;
     public int m_pData;
@@ -44,7 +44,7 @@ internal struct bx
 
 /// <summary>CArray<ECONNECTPOINTTYPE>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct de
+internal struct ConnectPointTypeArray
 {
     public int vtable;
     public int m_pData;
@@ -55,7 +55,7 @@ internal struct de
 
 /// <summary>CByteArray.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct df
+internal struct ByteArray
 {
     public int vtable;
     public int m_pData;
@@ -66,7 +66,7 @@ internal struct df
 
 /// <summary>CStringArray.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct bz
+internal struct StringArray
 {
     public int vtable;
     public int m_pData;
@@ -77,7 +77,7 @@ internal struct bz
 
 /// <summary>CArray of property block pointers.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct cb
+internal struct SCPropertyInfoPointerArray
 {
     public int vtable;
     public int m_pData;
@@ -88,7 +88,7 @@ internal struct cb
 
 /// <summary>CArray of parameter object pointers.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct cc
+internal struct SCParameterInfoPointerArray
 {
     public int vtable;
     public int m_pData;
@@ -99,7 +99,7 @@ internal struct cc
 
 /// <summary>CArray<CPNVSCParameterHost>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct cd
+internal struct SCParameterHostArray
 {
     public int vtable;
     public int m_pData;
@@ -110,7 +110,7 @@ internal struct cd
 
 /// <summary>CArray<CPNVSCParameterCH>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct ce
+internal struct SCParameterCHArray
 {
     public int vtable;
     public int m_pData;
@@ -121,7 +121,7 @@ internal struct ce
 
 /// <summary>CArray<CPNVSCParameterIF>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct cf
+internal struct SCParameterIFArray
 {
     public int vtable;
     public int m_pData;
@@ -132,7 +132,7 @@ internal struct cf
 
 /// <summary>CArray<STOBJECTID>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct cg
+internal struct ObjectIDArray
 {
     public int vtable;
     public int m_pData;
@@ -143,7 +143,7 @@ internal struct cg
 
 /// <summary>CArray<CPNVSharedUnitListAllInfo>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct cj
+internal struct SharedUnitListAllInfoCArray
 {
     public int vtable;
     public int m_pData;
@@ -154,7 +154,7 @@ internal struct cj
 
 /// <summary>CArray<CPNVSharedUnitInfo>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct ck
+internal struct SharedUnitInfoArray
 {
     public int vtable;
     public int m_pData;
@@ -165,7 +165,7 @@ internal struct ck
 
 /// <summary>CArray<_ST_MSF_SERVICEMGR_PARAMETERVALUE_WRAP>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct cm
+internal struct ParameterValueArray
 {
     public int vtable;
     public int m_pData;
@@ -176,7 +176,7 @@ internal struct cm
 
 /// <summary>CArray<_ST_PNV_LOGICALCHECKRESULT>.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct ep
+internal struct LogicalCheckResultArray
 {
     public int vtable;
     public int m_pData;
@@ -187,7 +187,7 @@ internal struct ep
 
 /// <summary>CMap<DWORD, int> (Z order).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)]
-internal struct cl
+internal struct DWordToIntMap
 {
     /// <summary>One key/value pair of the map.</summary>
     [StructLayout(LayoutKind.Sequential, Size = 12)]
@@ -206,7 +206,7 @@ internal struct cl
 
 /// <summary>CMap<DWORD, DWORD> (copy/paste IDs).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)]
-internal struct es
+internal struct DWordToDWordMap
 {
     /// <summary>One key/value pair of the map.</summary>
     [StructLayout(LayoutKind.Sequential, Size = 12)]

@@ -38,8 +38,8 @@ namespace syroBex.Navigator.Config.MSFData
             *(ushort*)(p + 120) = (ushort)pCsSCObject.UnitClass;
             *(ushort*)(p + 122) = (ushort)pCsSCObject.UnitClassDetail;
             *(ushort*)(p + 124) = (ushort)pCsSCObject.UnitType;
-            ConvertSCParameterInfoArray(pCsSCObject.ParameterInfoArray, (cb*)(p + 126));
-            ConvertSCPropertyInfoArray(pCsSCObject.PropertyInfoArray, (ca*)(p + 146));
+            ConvertSCParameterInfoArray(pCsSCObject.ParameterInfoArray, (SCParameterInfoPointerArray*)(p + 126));
+            ConvertSCPropertyInfoArray(pCsSCObject.PropertyInfoArray, (SCPropertyInfoPointerArray*)(p + 146));
             MfcString.Set(p + 166, pCsSCObject.ErrMessage);
             *(int*)(p + 170) = (int)pCsSCObject.ErrCode;
             *(int*)(p + 174) = (int)pCsSCObject.ObjectReferenceID;
@@ -125,23 +125,23 @@ namespace syroBex.Navigator.Config.MSFData
             return CppStringArray;
         }
 
-        public static unsafe cc* ConvertSCParameterHostArray(List<SCParameterHost> pCsSCParameterHostArray, cc* pCppSCParameterHostArray)
+        public static unsafe SCParameterHostArray* ConvertSCParameterHostArray(List<SCParameterHost> pCsSCParameterHostArray, SCParameterHostArray* pCppSCParameterHostArray)
         {
-            return (cc*)WriteElements(pCsSCParameterHostArray, pCppSCParameterHostArray, 20, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterHost*)p));
+            return (SCParameterHostArray*)WriteElements(pCsSCParameterHostArray, pCppSCParameterHostArray, 20, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterHost*)p));
         }
 
-        public static unsafe cd* ConvertSCParameterCHArray(List<SCParameterCH> pCsSCParameterCHArray, cd* pCppSCParameterCHArray)
+        public static unsafe SCParameterCHArray* ConvertSCParameterCHArray(List<SCParameterCH> pCsSCParameterCHArray, SCParameterCHArray* pCppSCParameterCHArray)
         {
-            return (cd*)WriteElements(pCsSCParameterCHArray, pCppSCParameterCHArray, 80, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterCH*)p));
+            return (SCParameterCHArray*)WriteElements(pCsSCParameterCHArray, pCppSCParameterCHArray, 80, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterCH*)p));
         }
 
-        public static unsafe ce* ConvertSCParameterIFArray(List<SCParameterIF> pCsSCParameterIFArray, ce* pCppSCParameterIFArray)
+        public static unsafe SCParameterIFArray* ConvertSCParameterIFArray(List<SCParameterIF> pCsSCParameterIFArray, SCParameterIFArray* pCppSCParameterIFArray)
         {
-            return (ce*)WriteElements(pCsSCParameterIFArray, pCppSCParameterIFArray, 52, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterIF*)p));
+            return (SCParameterIFArray*)WriteElements(pCsSCParameterIFArray, pCppSCParameterIFArray, 52, (item, p) => null != ConvertSCParameterInfo(item, (CPNVSCParameterIF*)p));
         }
 
         /// <summary>The object's parameter list: native objects of each kind, kept by pointer.</summary>
-        public static unsafe cb* ConvertSCParameterInfoArray(List<SCParameterInfo> pCsArray, cb* pCppArray)
+        public static unsafe SCParameterInfoPointerArray* ConvertSCParameterInfoArray(List<SCParameterInfo> pCsArray, SCParameterInfoPointerArray* pCppArray)
         {
             if (null == pCsArray || null == pCppArray)
             {
@@ -169,7 +169,7 @@ namespace syroBex.Navigator.Config.MSFData
         }
 
         /// <summary>Reads the parameter list; the kind of each native object is at its byte 4.</summary>
-        public static unsafe List<SCParameterInfo> ConvertSCParameterInfoArray(cb* pCppArray, List<SCParameterInfo> pCsArray)
+        public static unsafe List<SCParameterInfo> ConvertSCParameterInfoArray(SCParameterInfoPointerArray* pCppArray, List<SCParameterInfo> pCsArray)
         {
             if (null == pCppArray)
             {
@@ -206,7 +206,7 @@ namespace syroBex.Navigator.Config.MSFData
         }
 
         /// <summary>The object's property list: native blocks of each kind, kept by pointer.</summary>
-        public static unsafe ca* ConvertSCPropertyInfoArray(List<SCPropertyInfo> pCsArray, ca* pCppArray)
+        public static unsafe SCPropertyInfoPointerArray* ConvertSCPropertyInfoArray(List<SCPropertyInfo> pCsArray, SCPropertyInfoPointerArray* pCppArray)
         {
             if (null == pCsArray || null == pCppArray)
             {
@@ -234,7 +234,7 @@ namespace syroBex.Navigator.Config.MSFData
         }
 
         /// <summary>Reads the property list; the kind of each native block is at its byte 4.</summary>
-        public static unsafe List<SCPropertyInfo> ConvertSCPropertyInfoArray(ca* pCppArray, List<SCPropertyInfo> pCsArray)
+        public static unsafe List<SCPropertyInfo> ConvertSCPropertyInfoArray(SCPropertyInfoPointerArray* pCppArray, List<SCPropertyInfo> pCsArray)
         {
             if (null == pCppArray)
             {

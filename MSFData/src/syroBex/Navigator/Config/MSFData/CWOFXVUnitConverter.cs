@@ -374,22 +374,22 @@ namespace syroBex.Navigator.Config.MSFData
         /// The array overloads delegate to Module1 helpers. The ID array uses bsd to write and bsc
         /// to read, while both Int32 directions use bsb overloads.
         /// </summary>
-        public static unsafe ek* ConvertInt32Array(List<int> pCsInt32Array, ek* pCppInt32Array)
+        public static unsafe Int32Array* ConvertInt32Array(List<int> pCsInt32Array, Int32Array* pCppInt32Array)
         {
             return Module1.bsb(pCsInt32Array, pCppInt32Array);
         }
 
-        public static unsafe List<int> ConvertInt32Array(ek* pCppInt32Array, List<int> pCsInt32Array)
+        public static unsafe List<int> ConvertInt32Array(Int32Array* pCppInt32Array, List<int> pCsInt32Array)
         {
             return Module1.bsb(pCppInt32Array, pCsInt32Array);
         }
 
-        public static unsafe bu* ConvertPNVObjectIDArray(List<uint> CsPNVObjectIDArray, bu* CppPNVObjectIDArray)
+        public static unsafe DWordArray* ConvertPNVObjectIDArray(List<uint> CsPNVObjectIDArray, DWordArray* CppPNVObjectIDArray)
         {
             return Module1.bsd(CsPNVObjectIDArray, CppPNVObjectIDArray);
         }
 
-        public static unsafe List<uint> ConvertPNVObjectIDArray(bu* pCppPNVObjectIDArray, List<uint> pCsPNVObjectIDArray)
+        public static unsafe List<uint> ConvertPNVObjectIDArray(DWordArray* pCppPNVObjectIDArray, List<uint> pCsPNVObjectIDArray)
         {
             return Module1.bsc(pCppPNVObjectIDArray, pCsPNVObjectIDArray);
         }
@@ -424,7 +424,7 @@ namespace syroBex.Navigator.Config.MSFData
                 }
                 // Elements are read from the buffer pointer at byte 4, 4 bytes each. For example,
                 // index 3 is at buffer + 12.
-                string text = new string(Module1.cdq((v*)(*(int*)((byte*)CppStringArray + 4L) + index * 4)));
+                string text = new string(Module1.cdq((WideString*)(*(int*)((byte*)CppStringArray + 4L) + index * 4)));
                 if (null == text)
                 {
                     break;
@@ -440,7 +440,7 @@ namespace syroBex.Navigator.Config.MSFData
             return (*(int*)((byte*)CppStringArray + 8L) > converted) ? null : list;
         }
 
-        public static unsafe List<string> ConvertStringArray(bv* CppStringArray, List<string> pCsStringArray)
+        public static unsafe List<string> ConvertStringArray(StringArray* CppStringArray, List<string> pCsStringArray)
         {
             if (0 == (int)((UIntPtr)CppStringArray))
             {
@@ -465,7 +465,7 @@ namespace syroBex.Navigator.Config.MSFData
                     Module1.AfxThrowInvalidArgException();
                     break;
                 }
-                string text = new string(Module1.cdq((v*)(*(int*)((byte*)CppStringArray + 4L) + index * 4)));
+                string text = new string(Module1.cdq((WideString*)(*(int*)((byte*)CppStringArray + 4L) + index * 4)));
                 if (null == text)
                 {
                     break;
@@ -578,7 +578,7 @@ namespace syroBex.Navigator.Config.MSFData
             }
             // ProjectName is at byte 308 and PackageType at byte 312 for this type. SCCPUUnit uses
             // bytes 278 and 276 instead.
-            result.ProjectName = new string(Module1.cdq((v*)((byte*)pCppSCBaselessCPUUnit + 308L)));
+            result.ProjectName = new string(Module1.cdq((WideString*)((byte*)pCppSCBaselessCPUUnit + 308L)));
             result.PackageType = *(ushort*)((byte*)pCppSCBaselessCPUUnit + 312L);
             return result;
         }
@@ -626,7 +626,7 @@ namespace syroBex.Navigator.Config.MSFData
             }
             *(int*)((byte*)pCppSCBaseless + 276L) = (int)pCsSCBaseless.PrevObjectID;
             *(int*)((byte*)pCppSCBaseless + 280L) = (int)pCsSCBaseless.NextObjectID;
-            Module1.bsd(pCsSCBaseless.AccessoryArray, (bu*)((byte*)pCppSCBaseless + 284L));
+            Module1.bsd(pCsSCBaseless.AccessoryArray, (DWordArray*)((byte*)pCppSCBaseless + 284L));
             *(int*)((byte*)pCppSCBaseless + 304L) = (int)pCsSCBaseless.ExternalPowerInfo;
             return pCppSCBaseless;
         }
@@ -646,7 +646,7 @@ namespace syroBex.Navigator.Config.MSFData
             result.NextObjectID = (uint)(*(int*)((byte*)pCppSCBaseless + 280L));
             // The accessory IDs at byte 284 are filled into the AccessoryArray the object already
             // holds.
-            Module1.bsc((bu*)((byte*)pCppSCBaseless + 284L), result.AccessoryArray);
+            Module1.bsc((DWordArray*)((byte*)pCppSCBaseless + 284L), result.AccessoryArray);
             result.ExternalPowerInfo = (uint)(*(int*)((byte*)pCppSCBaseless + 304L));
             return result;
         }
@@ -753,7 +753,7 @@ namespace syroBex.Navigator.Config.MSFData
             {
                 return null;
             }
-            Module1.bsd(pCsSCGOTUnit.ObjectIDArrayOfChannel, (bu*)((byte*)pCppSCGOTUnit + 282L));
+            Module1.bsd(pCsSCGOTUnit.ObjectIDArrayOfChannel, (DWordArray*)((byte*)pCppSCGOTUnit + 282L));
             return pCppSCGOTUnit;
         }
 
@@ -768,7 +768,7 @@ namespace syroBex.Navigator.Config.MSFData
             {
                 return null;
             }
-            Module1.bsc((bu*)((byte*)pCppSCGOTUnit + 282L), result.ObjectIDArrayOfChannel);
+            Module1.bsc((DWordArray*)((byte*)pCppSCGOTUnit + 282L), result.ObjectIDArrayOfChannel);
             return result;
         }
 
@@ -833,7 +833,7 @@ namespace syroBex.Navigator.Config.MSFData
             *(int*)((byte*)pCppSCNetworkBase + 230L) = (int)CWOFXVUnitConverter.ConvertNetworkType(pCsSCNetworkBase.NetworkType);
             *(int*)((byte*)pCppSCNetworkBase + 234L) = (int)pCsSCNetworkBase.NetworkNumber;
             // Object IDs go into the native array at byte 238.
-            Module1.bsd(pCsSCNetworkBase.ObjectArray, (bu*)((byte*)pCppSCNetworkBase + 238L));
+            Module1.bsd(pCsSCNetworkBase.ObjectArray, (DWordArray*)((byte*)pCppSCNetworkBase + 238L));
             *(int*)((byte*)pCppSCNetworkBase + 258L) = (int)pCsSCNetworkBase.NetworkDirection;
             *(short*)((byte*)pCppSCNetworkBase + 262L) = pCsSCNetworkBase.StartIndexNo;
             *(short*)((byte*)pCppSCNetworkBase + 264L) = pCsSCNetworkBase.ConnectionPointMargin;
@@ -853,7 +853,7 @@ namespace syroBex.Navigator.Config.MSFData
             }
             result.NetworkType = CWOFXVUnitConverter.ConvertNetworkType((CPNVSCObject.ENETWORKTYPE)(*(int*)((byte*)pCppSCNetworkBase + 230L)));
             result.NetworkNumber = (uint)(*(int*)((byte*)pCppSCNetworkBase + 234L));
-            Module1.bsc((bu*)((byte*)pCppSCNetworkBase + 238L), result.ObjectArray);
+            Module1.bsc((DWordArray*)((byte*)pCppSCNetworkBase + 238L), result.ObjectArray);
             result.NetworkDirection = (NetworkDirection)(*(int*)((byte*)pCppSCNetworkBase + 258L));
             result.StartIndexNo = *(short*)((byte*)pCppSCNetworkBase + 262L);
             result.ConnectionPointMargin = *(short*)((byte*)pCppSCNetworkBase + 264L);
@@ -911,7 +911,7 @@ namespace syroBex.Navigator.Config.MSFData
             {
                 return null;
             }
-            Module1.bsd(pCsSCFXCPUUnit.ConnectArray, (bu*)((byte*)pCppSCFXCPUUnit + 318L));
+            Module1.bsd(pCsSCFXCPUUnit.ConnectArray, (DWordArray*)((byte*)pCppSCFXCPUUnit + 318L));
             *(int*)((byte*)pCppSCFXCPUUnit + 314L) = (int)pCsSCFXCPUUnit.CPUType;
             return pCppSCFXCPUUnit;
         }
@@ -927,7 +927,7 @@ namespace syroBex.Navigator.Config.MSFData
             {
                 return null;
             }
-            Module1.bsc((bu*)((byte*)pCppSCFXCPUUnit + 318L), result.ConnectArray);
+            Module1.bsc((DWordArray*)((byte*)pCppSCFXCPUUnit + 318L), result.ConnectArray);
             result.CPUType = (ParamFXCPUType)(*(int*)((byte*)pCppSCFXCPUUnit + 314L));
             return result;
         }
@@ -945,7 +945,7 @@ namespace syroBex.Navigator.Config.MSFData
             }
             // PackageType is at byte 276 and ProjectName at byte 278 for this type.
             result.PackageType = *(ushort*)((byte*)pCppSCCPUUnit + 276L);
-            result.ProjectName = new string(Module1.cdq((v*)((byte*)pCppSCCPUUnit + 278L)));
+            result.ProjectName = new string(Module1.cdq((WideString*)((byte*)pCppSCCPUUnit + 278L)));
             return result;
         }
 
@@ -1046,16 +1046,16 @@ namespace syroBex.Navigator.Config.MSFData
             // The name field holds 33 TCHARs, so at most 32 characters are copied plus the
             // terminator.
             pCsSCObject.ObjectName = CWOFXVUnitConverter.ConvertTCHARArray((char*)((byte*)pCppSCObject + 32L), 33u, pCsSCObject.ObjectName);
-            pCsSCObject.Comment1 = new string(Module1.cdq((v*)((byte*)pCppSCObject + 98L)));
-            pCsSCObject.Comment2 = new string(Module1.cdq((v*)((byte*)pCppSCObject + 102L)));
-            pCsSCObject.Comment3 = new string(Module1.cdq((v*)((byte*)pCppSCObject + 106L)));
+            pCsSCObject.Comment1 = new string(Module1.cdq((WideString*)((byte*)pCppSCObject + 98L)));
+            pCsSCObject.Comment2 = new string(Module1.cdq((WideString*)((byte*)pCppSCObject + 102L)));
+            pCsSCObject.Comment3 = new string(Module1.cdq((WideString*)((byte*)pCppSCObject + 106L)));
             PointF point2 = CWOFXVUnitConverter.ConvertPoint((tagPOINT*)((byte*)pCppSCObject + 110L));
             pCsSCObject.LabelOffset = point2;
             pCsSCObject.UnitSeries = (int)(*(ushort*)((byte*)pCppSCObject + 118L));
             pCsSCObject.UnitClass = (int)(*(ushort*)((byte*)pCppSCObject + 120L));
             pCsSCObject.UnitClassDetail = (int)(*(ushort*)((byte*)pCppSCObject + 122L));
             pCsSCObject.UnitType = (int)(*(ushort*)((byte*)pCppSCObject + 124L));
-            pCsSCObject.ErrMessage = new string(Module1.cdq((v*)((byte*)pCppSCObject + 166L)));
+            pCsSCObject.ErrMessage = new string(Module1.cdq((WideString*)((byte*)pCppSCObject + 166L)));
             pCsSCObject.ErrCode = (uint)(*(int*)((byte*)pCppSCObject + 170L));
             // Read as an unsigned 32-bit value and widened, so the upper 32 bits of
             // ObjectReferenceID are always 0 after this.
@@ -1064,8 +1064,8 @@ namespace syroBex.Navigator.Config.MSFData
             // Parameter and property lists are converted last. The assignments take the returned
             // lists, so a null native list is not possible here, since both fields are inside a
             // non-null object.
-            pCsSCObject.ParameterInfoArray = CWOFXVUnitConverter.ConvertSCParameterInfoArray((cb*)((byte*)pCppSCObject + 126L), pCsSCObject.ParameterInfoArray);
-            pCsSCObject.PropertyInfoArray = CWOFXVUnitConverter.ConvertSCPropertyInfoArray((ca*)((byte*)pCppSCObject + 146L), pCsSCObject.PropertyInfoArray);
+            pCsSCObject.ParameterInfoArray = CWOFXVUnitConverter.ConvertSCParameterInfoArray((SCParameterInfoPointerArray*)((byte*)pCppSCObject + 126L), pCsSCObject.ParameterInfoArray);
+            pCsSCObject.PropertyInfoArray = CWOFXVUnitConverter.ConvertSCPropertyInfoArray((SCPropertyInfoPointerArray*)((byte*)pCppSCObject + 146L), pCsSCObject.PropertyInfoArray);
             return pCsSCObject;
         }
 
@@ -1109,31 +1109,31 @@ namespace syroBex.Navigator.Config.MSFData
             }
             SCPropertyProfileFXV result = pCsSCPropertyProfile ?? new MSFData.SCPropertyProfileFXV();
             result.ProfileCondition = (ProfileCondition)(*(int*)((byte*)pCppSCPropertyProfile + 8L));
-            result.FormName = new string(Module1.cdq((v*)((byte*)pCppSCPropertyProfile + 12L)));
-            result.LanguageInfo = new string(Module1.cdq((v*)((byte*)pCppSCPropertyProfile + 16L)));
+            result.FormName = new string(Module1.cdq((WideString*)((byte*)pCppSCPropertyProfile + 12L)));
+            result.LanguageInfo = new string(Module1.cdq((WideString*)((byte*)pCppSCPropertyProfile + 16L)));
             result.VendorCodeType = (ulong)((uint)(*(int*)((byte*)pCppSCPropertyProfile + 20L)));
             result.VendorCode = (ulong)((uint)(*(int*)((byte*)pCppSCPropertyProfile + 24L)));
-            result.UnitConfigurationID = new string(Module1.cdq((v*)((byte*)pCppSCPropertyProfile + 28L)));
-            result.UnitConfigurationComment = new string(Module1.cdq((v*)((byte*)pCppSCPropertyProfile + 32L)));
-            result.UnitVersion = new string(Module1.cdq((v*)((byte*)pCppSCPropertyProfile + 36L)));
-            result.UnitVersionValue = new string(Module1.cdq((v*)((byte*)pCppSCPropertyProfile + 40L)));
+            result.UnitConfigurationID = new string(Module1.cdq((WideString*)((byte*)pCppSCPropertyProfile + 28L)));
+            result.UnitConfigurationComment = new string(Module1.cdq((WideString*)((byte*)pCppSCPropertyProfile + 32L)));
+            result.UnitVersion = new string(Module1.cdq((WideString*)((byte*)pCppSCPropertyProfile + 36L)));
+            result.UnitVersionValue = new string(Module1.cdq((WideString*)((byte*)pCppSCPropertyProfile + 40L)));
             result.UnitVersionPolicyType = (UnitVersionPolicyType)(*(int*)((byte*)pCppSCPropertyProfile + 44L));
             result.UnitVersionDisplayFlag = (UnitVersionDisplayFlag)(*(int*)((byte*)pCppSCPropertyProfile + 48L));
-            result.FileVersion = new string(Module1.cdq((v*)((byte*)pCppSCPropertyProfile + 52L)));
-            result.StationEigenmode = new string(Module1.cdq((v*)((byte*)pCppSCPropertyProfile + 56L)));
-            result.StationEigenmodeDisp = new string(Module1.cdq((v*)((byte*)pCppSCPropertyProfile + 60L)));
+            result.FileVersion = new string(Module1.cdq((WideString*)((byte*)pCppSCPropertyProfile + 52L)));
+            result.StationEigenmode = new string(Module1.cdq((WideString*)((byte*)pCppSCPropertyProfile + 56L)));
+            result.StationEigenmodeDisp = new string(Module1.cdq((WideString*)((byte*)pCppSCPropertyProfile + 60L)));
             result.CurrentConsumption = (uint)(*(int*)((byte*)pCppSCPropertyProfile + 64L));
             result.NumOfIO = (uint)(*(int*)((byte*)pCppSCPropertyProfile + 68L));
             result.DeviceCategoryID = (uint)(*(int*)((byte*)pCppSCPropertyProfile + 72L));
-            result.CategoryName = new string(Module1.cdq((v*)((byte*)pCppSCPropertyProfile + 76L)));
-            result.CommIFTypeID = new string(Module1.cdq((v*)((byte*)pCppSCPropertyProfile + 80L)));
+            result.CategoryName = new string(Module1.cdq((WideString*)((byte*)pCppSCPropertyProfile + 76L)));
+            result.CommIFTypeID = new string(Module1.cdq((WideString*)((byte*)pCppSCPropertyProfile + 80L)));
             result.ConnectorType = (uint)(*(int*)((byte*)pCppSCPropertyProfile + 84L));
             result.PropertyProfileType = (PropertyProfileType)(*(int*)((byte*)pCppSCPropertyProfile + 92L));
             // The fields from byte 144 onward are read only when the profile type at byte 92 is 1.
             // For other types, a reused object keeps its previous values for these fields.
             if (1 == *(int*)((byte*)pCppSCPropertyProfile + 92L))
             {
-                result.SubSeriesName = new string(Module1.cdq((v*)((byte*)pCppSCPropertyProfile + 144L)));
+                result.SubSeriesName = new string(Module1.cdq((WideString*)((byte*)pCppSCPropertyProfile + 144L)));
                 result.PowerAndInputType = (uint)(*(int*)((byte*)pCppSCPropertyProfile + 148L));
                 result.CapacityOfDC5V = (uint)(*(int*)((byte*)pCppSCPropertyProfile + 152L));
                 result.CapacityOfDC24V = (uint)(*(int*)((byte*)pCppSCPropertyProfile + 156L));
@@ -1211,7 +1211,7 @@ namespace syroBex.Navigator.Config.MSFData
             // The strings are written into the native array embedded at byte 8. The connection
             // types go to byte 28.
             CWOFXVUnitConverter.ConvertStringArray(pCsSCPropertyConnectionPoint.ConnectionPointArray, (CStringArray*)((byte*)pCppSCPropertyConnectionPoint + 8L));
-            Module1.bti(pCsSCPropertyConnectionPoint.ConnectionTypeArray, (dd*)((byte*)pCppSCPropertyConnectionPoint + 28L));
+            Module1.bti(pCsSCPropertyConnectionPoint.ConnectionTypeArray, (ConnectPointTypeArray*)((byte*)pCppSCPropertyConnectionPoint + 28L));
             return pCppSCPropertyConnectionPoint;
         }
 
@@ -1225,7 +1225,7 @@ namespace syroBex.Navigator.Config.MSFData
             // Both lists are filled in place on the object's existing lists. The returned list is
             // not stored, so a null ConnectionPointArray stays null.
             CWOFXVUnitConverter.ConvertStringArray((CStringArray*)((byte*)pCppSCPropertyConnectionPoint + 8L), result.ConnectionPointArray);
-            Module1.btg((dd*)((byte*)pCppSCPropertyConnectionPoint + 28L), result.ConnectionTypeArray);
+            Module1.btg((ConnectPointTypeArray*)((byte*)pCppSCPropertyConnectionPoint + 28L), result.ConnectionTypeArray);
             return result;
         }
 
@@ -1302,7 +1302,7 @@ namespace syroBex.Navigator.Config.MSFData
                 fontAttribute = 1;
             }
             result.FontAttribute = (fontAttribute != 0);
-            result.FontTypeName = new string(Module1.cdq((v*)((byte*)pCppSCPropertyFont + 12L)));
+            result.FontTypeName = new string(Module1.cdq((WideString*)((byte*)pCppSCPropertyFont + 12L)));
             result.FontStyle = *(ushort*)((byte*)pCppSCPropertyFont + 16L);
             // FontSize is a float at byte 18 and the colour is at byte 22. These offsets are not
             // 4-byte aligned, so this layout is packed.
@@ -1428,7 +1428,7 @@ namespace syroBex.Navigator.Config.MSFData
                 return null;
             }
             SCPropertyLinkFileInfo result = pCsSCPropertyLinkFileInfo ?? new MSFData.SCPropertyLinkFileInfo();
-            result.LinkFilePath = new string(Module1.cdq((v*)((byte*)pCppSCPropertyLinkFileInfo + 8L)));
+            result.LinkFilePath = new string(Module1.cdq((WideString*)((byte*)pCppSCPropertyLinkFileInfo + 8L)));
             byte importFlg;
             if (0 == *(int*)((byte*)pCppSCPropertyLinkFileInfo + 12L))
             {
@@ -1439,7 +1439,7 @@ namespace syroBex.Navigator.Config.MSFData
                 importFlg = 1;
             }
             result.ImportFlg = (importFlg != 0);
-            result.WsLinkFilePath = new string(Module1.cdq((v*)((byte*)pCppSCPropertyLinkFileInfo + 16L)));
+            result.WsLinkFilePath = new string(Module1.cdq((WideString*)((byte*)pCppSCPropertyLinkFileInfo + 16L)));
             return result;
         }
 
@@ -1504,7 +1504,7 @@ namespace syroBex.Navigator.Config.MSFData
             *(int*)((byte*)pCppSCParameterIF + 20L) = (int)pCsSCParameterIF.StationNo;
             // The IP address goes to the embedded structure at byte 24, which spans 20 bytes up to
             // the next field at 44.
-            Module1.btp(pCsSCParameterIF.IPAddress, (de*)((byte*)pCppSCParameterIF + 24L));
+            Module1.btp(pCsSCParameterIF.IPAddress, (ByteArray*)((byte*)pCppSCParameterIF + 24L));
             *(int*)((byte*)pCppSCParameterIF + 44L) = (int)pCsSCParameterIF.ConnectionObjectID;
             *(int*)((byte*)pCppSCParameterIF + 48L) = (int)pCsSCParameterIF.ConnectPointPos;
             return pCppSCParameterIF;
@@ -1521,7 +1521,7 @@ namespace syroBex.Navigator.Config.MSFData
             result.ParameterCableType = *(int*)((byte*)pCppSCParameterIF + 12L);
             result.GroupNo = (uint)(*(int*)((byte*)pCppSCParameterIF + 16L));
             result.StationNo = (uint)(*(int*)((byte*)pCppSCParameterIF + 20L));
-            Module1.btp((de*)((byte*)pCppSCParameterIF + 24L), result.IPAddress);
+            Module1.btp((ByteArray*)((byte*)pCppSCParameterIF + 24L), result.IPAddress);
             result.ConnectionObjectID = (uint)(*(int*)((byte*)pCppSCParameterIF + 44L));
             result.ConnectPointPos = (uint)(*(int*)((byte*)pCppSCParameterIF + 48L));
             return result;
@@ -1542,7 +1542,7 @@ namespace syroBex.Navigator.Config.MSFData
             *(int*)((byte*)pCppSCParameterPersonalComputer + 8L) = (int)pCsSCParameterPersonalComputer.ComPortNo;
             *(ushort*)((byte*)pCppSCParameterPersonalComputer + 12L) = pCsSCParameterPersonalComputer.ComTransNo;
             // The interface list is written into the array embedded at byte 14.
-            CWOFXVUnitConverter.ConvertSCParameterIFArray(pCsSCParameterPersonalComputer.ParameterIFArray, (ce*)((byte*)pCppSCParameterPersonalComputer + 14L));
+            CWOFXVUnitConverter.ConvertSCParameterIFArray(pCsSCParameterPersonalComputer.ParameterIFArray, (SCParameterIFArray*)((byte*)pCppSCParameterPersonalComputer + 14L));
             return pCppSCParameterPersonalComputer;
         }
 
@@ -1555,7 +1555,7 @@ namespace syroBex.Navigator.Config.MSFData
             SCParameterPersonalComputer result = pCsSCParameterPersonalComputer ?? new MSFData.SCParameterPersonalComputer();
             result.ComPortNo = (uint)(*(int*)((byte*)pCppSCParameterPersonalComputer + 8L));
             result.ComTransNo = *(ushort*)((byte*)pCppSCParameterPersonalComputer + 12L);
-            CWOFXVUnitConverter.ConvertSCParameterIFArray((ce*)((byte*)pCppSCParameterPersonalComputer + 14L), result.ParameterIFArray);
+            CWOFXVUnitConverter.ConvertSCParameterIFArray((SCParameterIFArray*)((byte*)pCppSCParameterPersonalComputer + 14L), result.ParameterIFArray);
             return result;
         }
 
@@ -1613,7 +1613,7 @@ namespace syroBex.Navigator.Config.MSFData
             *(int*)((byte*)pCppSCParameterUnit + 30L) = pCsSCParameterUnit.UnitNWType;
             *(int*)((byte*)pCppSCParameterUnit + 42L) = (int)pCsSCParameterUnit.GroupNo;
             *(int*)((byte*)pCppSCParameterUnit + 46L) = (int)pCsSCParameterUnit.StationNo;
-            Module1.btp(pCsSCParameterUnit.IPAddress, (de*)((byte*)pCppSCParameterUnit + 50L));
+            Module1.btp(pCsSCParameterUnit.IPAddress, (ByteArray*)((byte*)pCppSCParameterUnit + 50L));
             *(int*)((byte*)pCppSCParameterUnit + 70L) = pCsSCParameterUnit.WaitUnitType;
             int num;
             if (!pCsSCParameterUnit.Reserve)
@@ -1658,8 +1658,8 @@ namespace syroBex.Navigator.Config.MSFData
             STOBJECTID* pCppObjectID2 = CWOFXVUnitConverter.ConvertObjectID(pCsSCParameterUnit.RelationUnitConfigID2, (STOBJECTID*)pCppParameterUnit2);
             Module1.anv((STOBJECTID*)pCppParameterUnit2, (stObjID*)pCppObjectID2);
             // The subnet mask is at byte 238 and the default gateway at byte 258.
-            Module1.btp(pCsSCParameterUnit.SubnetMask, (de*)((byte*)pCppSCParameterUnit + 238L));
-            Module1.btp(pCsSCParameterUnit.DefaultGateway, (de*)((byte*)pCppSCParameterUnit + 258L));
+            Module1.btp(pCsSCParameterUnit.SubnetMask, (ByteArray*)((byte*)pCppSCParameterUnit + 238L));
+            Module1.btp(pCsSCParameterUnit.DefaultGateway, (ByteArray*)((byte*)pCppSCParameterUnit + 258L));
             return pCppSCParameterUnit;
         }
 
@@ -1679,7 +1679,7 @@ namespace syroBex.Navigator.Config.MSFData
             result.UnitNWType = *(int*)((byte*)pCppSCParameterUnit + 30L);
             result.GroupNo = (uint)(*(int*)((byte*)pCppSCParameterUnit + 42L));
             result.StationNo = (uint)(*(int*)((byte*)pCppSCParameterUnit + 46L));
-            Module1.btp((de*)((byte*)pCppSCParameterUnit + 50L), result.IPAddress);
+            Module1.btp((ByteArray*)((byte*)pCppSCParameterUnit + 50L), result.IPAddress);
             result.WaitUnitType = *(int*)((byte*)pCppSCParameterUnit + 70L);
             byte reserve;
             if (0 == *(int*)((byte*)pCppSCParameterUnit + 182L))
@@ -1715,8 +1715,8 @@ namespace syroBex.Navigator.Config.MSFData
             result.RelationUnitConfigID = CWOFXVUnitConverter.ConvertObjectID((STOBJECTID*)((byte*)pCppSCParameterUnit + 118L), result.RelationUnitConfigID);
             result.RelatioinObjectID2 = (uint)(*(int*)((byte*)pCppSCParameterUnit + 186L));
             result.RelationUnitConfigID2 = CWOFXVUnitConverter.ConvertObjectID((STOBJECTID*)((byte*)pCppSCParameterUnit + 190L), result.RelationUnitConfigID2);
-            Module1.btp((de*)((byte*)pCppSCParameterUnit + 238L), result.SubnetMask);
-            Module1.btp((de*)((byte*)pCppSCParameterUnit + 258L), result.DefaultGateway);
+            Module1.btp((ByteArray*)((byte*)pCppSCParameterUnit + 238L), result.SubnetMask);
+            Module1.btp((ByteArray*)((byte*)pCppSCParameterUnit + 258L), result.DefaultGateway);
             return result;
         }
 
@@ -1768,7 +1768,7 @@ namespace syroBex.Navigator.Config.MSFData
             *(int*)((byte*)pCppSCParameterCH + 16L) = (int)pCsSCParameterCH.StationNo;
             *(int*)((byte*)pCppSCParameterCH + 20L) = pCsSCParameterCH.GOTNwType;
             *(int*)((byte*)pCppSCParameterCH + 24L) = (int)pCsSCParameterCH.PortNo;
-            Module1.btp(pCsSCParameterCH.IPAddress, (de*)((byte*)pCppSCParameterCH + 28L));
+            Module1.btp(pCsSCParameterCH.IPAddress, (ByteArray*)((byte*)pCppSCParameterCH + 28L));
             *(int*)((byte*)pCppSCParameterCH + 48L) = (int)pCsSCParameterCH.ConnectionObjectID;
             *(int*)((byte*)pCppSCParameterCH + 52L) = (int)pCsSCParameterCH.ConnectPointPos;
             *(int*)((byte*)pCppSCParameterCH + 56L) = (int)pCsSCParameterCH.ConnectionObjectID2;
@@ -1792,7 +1792,7 @@ namespace syroBex.Navigator.Config.MSFData
             result.StationNo = (uint)(*(int*)((byte*)pCppSCParameterCH + 16L));
             result.GOTNwType = *(int*)((byte*)pCppSCParameterCH + 20L);
             result.PortNo = (uint)(*(int*)((byte*)pCppSCParameterCH + 24L));
-            Module1.btp((de*)((byte*)pCppSCParameterCH + 28L), result.IPAddress);
+            Module1.btp((ByteArray*)((byte*)pCppSCParameterCH + 28L), result.IPAddress);
             result.ConnectionObjectID = (uint)(*(int*)((byte*)pCppSCParameterCH + 48L));
             result.ConnectPointPos = (uint)(*(int*)((byte*)pCppSCParameterCH + 52L));
             result.ConnectionObjectID2 = (uint)(*(int*)((byte*)pCppSCParameterCH + 56L));
@@ -1816,11 +1816,11 @@ namespace syroBex.Navigator.Config.MSFData
                 return null;
             }
             *(int*)((byte*)pCppSCParameterGOT + 4L) = (int)pCsSCParameterGOT.Parameter;
-            Module1.btp(pCsSCParameterGOT.IPAddress, (de*)((byte*)pCppSCParameterGOT + 8L));
+            Module1.btp(pCsSCParameterGOT.IPAddress, (ByteArray*)((byte*)pCppSCParameterGOT + 8L));
             // The host list is embedded at byte 28 and the channel list at byte 48. Port2 is a
             // whole channel record embedded at byte 68.
-            CWOFXVUnitConverter.ConvertSCParameterHostArray(pCsSCParameterGOT.ConnectHostArray, (cc*)((byte*)pCppSCParameterGOT + 28L));
-            CWOFXVUnitConverter.ConvertSCParameterCHArray(pCsSCParameterGOT.CHArray, (cd*)((byte*)pCppSCParameterGOT + 48L));
+            CWOFXVUnitConverter.ConvertSCParameterHostArray(pCsSCParameterGOT.ConnectHostArray, (SCParameterHostArray*)((byte*)pCppSCParameterGOT + 28L));
+            CWOFXVUnitConverter.ConvertSCParameterCHArray(pCsSCParameterGOT.CHArray, (SCParameterCHArray*)((byte*)pCppSCParameterGOT + 48L));
             CWOFXVUnitConverter.ConvertSCParameterInfo(pCsSCParameterGOT.Port2, (CPNVSCParameterCH*)((byte*)pCppSCParameterGOT + 68L));
             return pCppSCParameterGOT;
         }
@@ -1832,9 +1832,9 @@ namespace syroBex.Navigator.Config.MSFData
                 return null;
             }
             SCParameterGOT result = pCsSCParameterGOT ?? new MSFData.SCParameterGOT();
-            Module1.btp((de*)((byte*)pCppSCParameterGOT + 8L), result.IPAddress);
-            CWOFXVUnitConverter.ConvertSCParameterHostArray((cc*)((byte*)pCppSCParameterGOT + 28L), result.ConnectHostArray);
-            CWOFXVUnitConverter.ConvertSCParameterCHArray((cd*)((byte*)pCppSCParameterGOT + 48L), result.CHArray);
+            Module1.btp((ByteArray*)((byte*)pCppSCParameterGOT + 8L), result.IPAddress);
+            CWOFXVUnitConverter.ConvertSCParameterHostArray((SCParameterHostArray*)((byte*)pCppSCParameterGOT + 28L), result.ConnectHostArray);
+            CWOFXVUnitConverter.ConvertSCParameterCHArray((SCParameterCHArray*)((byte*)pCppSCParameterGOT + 48L), result.CHArray);
             // Port2 is filled into the existing Port2 object. If that is null, a new object is
             // made but not stored.
             CWOFXVUnitConverter.ConvertSCParameterInfo((CPNVSCParameterCH*)((byte*)pCppSCParameterGOT + 68L), result.Port2);
@@ -1883,7 +1883,7 @@ namespace syroBex.Navigator.Config.MSFData
             return result;
         }
 
-        public static unsafe List<SCParameterHost> ConvertSCParameterHostArray(cc* pCppSCParameterHostArray, List<SCParameterHost> pCsSCParameterHostArray)
+        public static unsafe List<SCParameterHost> ConvertSCParameterHostArray(SCParameterHostArray* pCppSCParameterHostArray, List<SCParameterHost> pCsSCParameterHostArray)
         {
             if (0 == (int)((UIntPtr)pCppSCParameterHostArray))
             {
@@ -1925,7 +1925,7 @@ namespace syroBex.Navigator.Config.MSFData
             return list;
         }
 
-        public static unsafe List<SCParameterCH> ConvertSCParameterCHArray(cd* pCppSCParameterCHArray, List<SCParameterCH> pCsSCParameterCHArray)
+        public static unsafe List<SCParameterCH> ConvertSCParameterCHArray(SCParameterCHArray* pCppSCParameterCHArray, List<SCParameterCH> pCsSCParameterCHArray)
         {
             if (0 == (int)((UIntPtr)pCppSCParameterCHArray))
             {
@@ -1962,7 +1962,7 @@ namespace syroBex.Navigator.Config.MSFData
             return list;
         }
 
-        public static unsafe List<SCParameterIF> ConvertSCParameterIFArray(ce* pCppSCParameterIFArray, List<SCParameterIF> pCsSCParameterIFArray)
+        public static unsafe List<SCParameterIF> ConvertSCParameterIFArray(SCParameterIFArray* pCppSCParameterIFArray, List<SCParameterIF> pCsSCParameterIFArray)
         {
             if (0 == (int)((UIntPtr)pCppSCParameterIFArray))
             {
@@ -1999,7 +1999,7 @@ namespace syroBex.Navigator.Config.MSFData
             return list;
         }
 
-        public static unsafe List<ObjectID> ConvertObjectIDArray(cf* pCppObjectIDArray, List<ObjectID> pCsObjectIDArray)
+        public static unsafe List<ObjectID> ConvertObjectIDArray(ObjectIDArray* pCppObjectIDArray, List<ObjectID> pCsObjectIDArray)
         {
             if (0 == (int)((UIntPtr)pCppObjectIDArray))
             {
@@ -2120,8 +2120,8 @@ namespace syroBex.Navigator.Config.MSFData
             result.ObjectID = CWOFXVUnitConverter.ConvertObjectID((STOBJECTID*)pCppDataProperty, result.ObjectID);
             // The name fields start right after the 48-byte object ID.
             _ST_MSF_SERVICEMGR_DATAPROPERTY_WRAP* pCppDataProperty2 = (_ST_MSF_SERVICEMGR_DATAPROPERTY_WRAP*)((byte*)pCppDataProperty + 48L);
-            result.DataName = new string(Module1.cdq((v*)pCppDataProperty2));
-            result.Title = new string(Module1.cdq((v*)((byte*)pCppDataProperty + 52L)));
+            result.DataName = new string(Module1.cdq((WideString*)pCppDataProperty2));
+            result.Title = new string(Module1.cdq((WideString*)((byte*)pCppDataProperty + 52L)));
             _FILETIME* pCppFileTime = (_FILETIME*)((byte*)pCppDataProperty + 56L);
             ulong fileTime;
             if (0 == (int)((UIntPtr)pCppFileTime))
@@ -2134,7 +2134,7 @@ namespace syroBex.Navigator.Config.MSFData
                 fileTime = (ulong)(*(long*)pCppFileTime);
             }
             result.FileTime = fileTime;
-            result.Comment = new string(Module1.cdq((v*)((byte*)pCppDataProperty + 64L)));
+            result.Comment = new string(Module1.cdq((WideString*)((byte*)pCppDataProperty + 64L)));
             SystemConfigProperty systemConfigProperty = (SystemConfigProperty)(object)result.ProperProperty;
             _ST_MSF_SERVICEMGR_SYSTEMCONFIGPROPERTY_EX_WRAP* pCppProperProperty = (_ST_MSF_SERVICEMGR_SYSTEMCONFIGPROPERTY_EX_WRAP*)(*(int*)((byte*)pCppDataProperty + 68L));
             result.ProperProperty = (ProperProperty)CWOFXVUnitConverter.ConvertProperProperty(pCppProperProperty, systemConfigProperty);
@@ -2214,7 +2214,7 @@ namespace syroBex.Navigator.Config.MSFData
             return ptr;
         }
 
-        public static unsafe List<SharedUnitListAllInfo> ConvertSharedUnitListAllInfoArray(ci* pCppSharedUnitListAllInfoArray, List<SharedUnitListAllInfo> pCsSharedUnitListAllInfoArray)
+        public static unsafe List<SharedUnitListAllInfo> ConvertSharedUnitListAllInfoArray(SharedUnitListAllInfoCArray* pCppSharedUnitListAllInfoArray, List<SharedUnitListAllInfo> pCsSharedUnitListAllInfoArray)
         {
             if (0 == (int)((UIntPtr)pCppSharedUnitListAllInfoArray))
             {
@@ -2268,31 +2268,31 @@ namespace syroBex.Navigator.Config.MSFData
             result.Class = *(int*)((byte*)pCppSharedUnitListAllInfo + 4L);
             result.ClassDetail = *(int*)((byte*)pCppSharedUnitListAllInfo + 8L);
             result.Type = *(int*)((byte*)pCppSharedUnitListAllInfo + 12L);
-            result.Text = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 16L)));
+            result.Text = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 16L)));
             result.ResourceID = (uint)(*(int*)((byte*)pCppSharedUnitListAllInfo + 20L));
             result.UnitFunctionType = *(int*)((byte*)pCppSharedUnitListAllInfo + 24L);
-            result.TypeText = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 28L)));
+            result.TypeText = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 28L)));
             // One-byte flags. Any nonzero value is true.
             result.HiddenFlag = (*(byte*)((byte*)pCppSharedUnitListAllInfo + 32L) != 0);
             result.ClassKind = *(byte*)((byte*)pCppSharedUnitListAllInfo + 33L);
             result.ClassDetailKind = *(byte*)((byte*)pCppSharedUnitListAllInfo + 34L);
             result.SlotCount = *(byte*)((byte*)pCppSharedUnitListAllInfo + 35L);
-            result.EmptyPlace = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 36L)));
+            result.EmptyPlace = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 36L)));
             result.NetworkIFCount = *(byte*)((byte*)pCppSharedUnitListAllInfo + 40L);
-            result.NetworkIFKind = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 41L)));
-            result.UrlText = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 45L)));
-            result.TypeOutline = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 49L)));
-            result.InputPower = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 53L)));
-            result.IoPoint = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 57L)));
-            result.ChannelPoint = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 61L)));
-            result.AxisPoint = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 65L)));
-            result.IoOccupationPoint = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 69L)));
-            result.Spec = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 77L)));
+            result.NetworkIFKind = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 41L)));
+            result.UrlText = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 45L)));
+            result.TypeOutline = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 49L)));
+            result.InputPower = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 53L)));
+            result.IoPoint = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 57L)));
+            result.ChannelPoint = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 61L)));
+            result.AxisPoint = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 65L)));
+            result.IoOccupationPoint = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 69L)));
+            result.Spec = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 77L)));
             result.OutputCurrent = (uint)(*(int*)((byte*)pCppSharedUnitListAllInfo + 81L));
             result.ConsumptionCurrent = (uint)(*(int*)((byte*)pCppSharedUnitListAllInfo + 85L));
             result.IoSlotCount = *(byte*)((byte*)pCppSharedUnitListAllInfo + 89L);
             result.OccupationSlotCount = *(byte*)((byte*)pCppSharedUnitListAllInfo + 90L);
-            result.OutlineSpec = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 91L)));
+            result.OutlineSpec = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 91L)));
             result.NetworkFlag = (*(byte*)((byte*)pCppSharedUnitListAllInfo + 95L) != 0);
             result.UnitFlag = (*(byte*)((byte*)pCppSharedUnitListAllInfo + 96L) != 0);
             result.ParameterClass = *(byte*)((byte*)pCppSharedUnitListAllInfo + 101L);
@@ -2312,27 +2312,27 @@ namespace syroBex.Navigator.Config.MSFData
             result.BaudRate = *(byte*)((byte*)pCppSharedUnitListAllInfo + 115L);
             result.InstallVersion = (uint)(*(int*)((byte*)pCppSharedUnitListAllInfo + 116L));
             result.FinalVersion = (uint)(*(int*)((byte*)pCppSharedUnitListAllInfo + 120L));
-            result.GoodsNameCPU = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 124L)));
+            result.GoodsNameCPU = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 124L)));
             result.CableResistance = (uint)(*(int*)((byte*)pCppSharedUnitListAllInfo + 128L));
             result.CableLength = (uint)(*(int*)((byte*)pCppSharedUnitListAllInfo + 132L));
             result.CableWeight = (uint)(*(int*)((byte*)pCppSharedUnitListAllInfo + 136L));
-            result.CableClass = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 140L)));
-            result.XMLType = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 144L)));
-            result.CPUClass = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 148L)));
-            result.NETHCableClass = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 152L)));
-            result.UniqueCode = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 156L)));
-            result.ExUniqueCode = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 160L)));
+            result.CableClass = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 140L)));
+            result.XMLType = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 144L)));
+            result.CPUClass = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 148L)));
+            result.NETHCableClass = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 152L)));
+            result.UniqueCode = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 156L)));
+            result.ExUniqueCode = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 160L)));
             result.HighSpeed = *(byte*)((byte*)pCppSharedUnitListAllInfo + 164L);
             // 32-bit values read from unaligned offsets such as 165 and 169. This relies on the
             // packed layout.
             result.ConvertInfo = (uint)(*(int*)((byte*)pCppSharedUnitListAllInfo + 165L));
             result.ConnectPointMax = (uint)(*(int*)((byte*)pCppSharedUnitListAllInfo + 169L));
-            result.ReservedString1 = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 181L)));
-            result.ReservedString2 = new string(Module1.cdq((v*)((byte*)pCppSharedUnitListAllInfo + 185L)));
+            result.ReservedString1 = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 181L)));
+            result.ReservedString2 = new string(Module1.cdq((WideString*)((byte*)pCppSharedUnitListAllInfo + 185L)));
             result.ReservedNumeral1 = (uint)(*(int*)((byte*)pCppSharedUnitListAllInfo + 189L));
             result.ReservedNumeral2 = (uint)(*(int*)((byte*)pCppSharedUnitListAllInfo + 193L));
 
-            result.UnitInfoArray = CWOFXVUnitConverter.ConvertUnitInfoArray((cj*)((byte*)pCppSharedUnitListAllInfo + 197L), result.UnitInfoArray);
+            result.UnitInfoArray = CWOFXVUnitConverter.ConvertUnitInfoArray((SharedUnitInfoArray*)((byte*)pCppSharedUnitListAllInfo + 197L), result.UnitInfoArray);
             // A record whose unit info array cannot be converted counts as failed. This stops
             // ConvertSharedUnitListAllInfoArray at that record.
             return (null == result.UnitInfoArray) ? null : result;
@@ -2358,7 +2358,7 @@ namespace syroBex.Navigator.Config.MSFData
             return result;
         }
 
-        public static unsafe List<LogicalCheckResult> ConvertLogicalCheckResultArray(en* pCppLogicalCheckResultArray, List<LogicalCheckResult> pCsLogicalCheckResultArray)
+        public static unsafe List<LogicalCheckResult> ConvertLogicalCheckResultArray(LogicalCheckResultArray* pCppLogicalCheckResultArray, List<LogicalCheckResult> pCsLogicalCheckResultArray)
         {
             if (0 == (int)((UIntPtr)pCppLogicalCheckResultArray))
             {
@@ -2478,12 +2478,12 @@ namespace syroBex.Navigator.Config.MSFData
             result.CurrentValue = *(int*)((byte*)pCppLogicalCheckResult + 16L);
             // The message strings are filled into the existing MessageElementArray. The returned
             // list is not stored, so a null array stays null.
-            CWOFXVUnitConverter.ConvertStringArray((bv*)((byte*)pCppLogicalCheckResult + 20L), result.MessageElementArray);
-            result.ResourceMessage = new string(Module1.cdq((v*)((byte*)pCppLogicalCheckResult + 40L)));
+            CWOFXVUnitConverter.ConvertStringArray((StringArray*)((byte*)pCppLogicalCheckResult + 20L), result.MessageElementArray);
+            result.ResourceMessage = new string(Module1.cdq((WideString*)((byte*)pCppLogicalCheckResult + 40L)));
             return result;
         }
 
-        public static unsafe List<SharedUnitInfo> ConvertUnitInfoArray(cj* pCppUnitInfoArray, List<SharedUnitInfo> pCsUnitInfoArray)
+        public static unsafe List<SharedUnitInfo> ConvertUnitInfoArray(SharedUnitInfoArray* pCppUnitInfoArray, List<SharedUnitInfo> pCsUnitInfoArray)
         {
             if (0 == (int)((UIntPtr)pCppUnitInfoArray))
             {
@@ -2527,7 +2527,7 @@ namespace syroBex.Navigator.Config.MSFData
             }
             SharedUnitInfo result = pCsUnitInfo ?? new MSFData.SharedUnitInfo();
             result.SharedInfoType = (SharedUnitInfo.SharedUnitInfoType)(*(int*)pCppUnitInfo);
-            result.StringValue = new string(Module1.cdq((v*)((byte*)pCppUnitInfo + 4L)));
+            result.StringValue = new string(Module1.cdq((WideString*)((byte*)pCppUnitInfo + 4L)));
             result.NumericValue = (uint)(*(int*)((byte*)pCppUnitInfo + 8L));
             return result;
         }
@@ -2709,7 +2709,7 @@ namespace syroBex.Navigator.Config.MSFData
             return result;
         }
 
-        public static unsafe ck* ConvertZOrderMap(Dictionary<uint, int> pCsZOrderDictionary, ck* pCppZOrderMap)
+        public static unsafe DWordToIntMap* ConvertZOrderMap(Dictionary<uint, int> pCsZOrderDictionary, DWordToIntMap* pCppZOrderMap)
         {
             pCppZOrderMap = Module1.bud(pCsZOrderDictionary, pCppZOrderMap);
             if (0 == (int)((UIntPtr)pCppZOrderMap))
@@ -2732,14 +2732,14 @@ namespace syroBex.Navigator.Config.MSFData
             return pCppZOrderMap;
         }
 
-        public static unsafe Dictionary<uint, int> ConvertZOrderMap(ck* objCppZOrderMap, Dictionary<uint, int> pCsZOrderDictionary)
+        public static unsafe Dictionary<uint, int> ConvertZOrderMap(DWordToIntMap* objCppZOrderMap, Dictionary<uint, int> pCsZOrderDictionary)
         {
             if (0 == (int)((UIntPtr)objCppZOrderMap))
             {
                 return null;
             }
             Dictionary<uint, int> result = pCsZOrderDictionary ?? new Dictionary<uint, int>();
-            ck.CPair* ptr = Module1.brx(objCppZOrderMap);
+            DWordToIntMap.CPair* ptr = Module1.brx(objCppZOrderMap);
             while (ptr != null)
             {
                 // Dictionary.Add throws on a key that is already present. A caller-supplied
@@ -2757,7 +2757,7 @@ namespace syroBex.Navigator.Config.MSFData
             return result;
         }
 
-        public static unsafe List<ParameterValue> ConvertParameterValue(cl* pCppParaValueArray, List<ParameterValue> pCsParaValueList)
+        public static unsafe List<ParameterValue> ConvertParameterValue(ParameterValueArray* pCppParaValueArray, List<ParameterValue> pCsParaValueList)
         {
             if (0 == (int)((UIntPtr)pCppParaValueArray))
             {
@@ -2781,10 +2781,10 @@ namespace syroBex.Navigator.Config.MSFData
                     return null;
                 }
                 _ST_MSF_SERVICEMGR_PARAMETERVALUE_WRAP* value = (_ST_MSF_SERVICEMGR_PARAMETERVALUE_WRAP*)(*(int*)((byte*)pCppParaValueArray + 4L) + offset);
-                parameterValue.m_strBlockLabel = new string(Module1.cdq((v*)value));
-                parameterValue.m_strBlockParameterLabel = new string(Module1.cdq((v*)((byte*)value + 4L)));
-                parameterValue.m_strBlockParameterMemberLabel = new string(Module1.cdq((v*)((byte*)value + 8L)));
-                parameterValue.m_strValue = new string(Module1.cdq((v*)((byte*)value + 12L)));
+                parameterValue.m_strBlockLabel = new string(Module1.cdq((WideString*)value));
+                parameterValue.m_strBlockParameterLabel = new string(Module1.cdq((WideString*)((byte*)value + 4L)));
+                parameterValue.m_strBlockParameterMemberLabel = new string(Module1.cdq((WideString*)((byte*)value + 8L)));
+                parameterValue.m_strValue = new string(Module1.cdq((WideString*)((byte*)value + 12L)));
                 list.Add(parameterValue);
                 num++;
                 // The stride is 16 bytes: four string fields of 4 bytes each.
@@ -2793,7 +2793,7 @@ namespace syroBex.Navigator.Config.MSFData
             return list;
         }
 
-        public static unsafe eq* ConvertCopyPasteIDMap(Dictionary<uint, uint> pCsCopyPasteIDDictionary, eq* pCppCopyPasteIDMap)
+        public static unsafe DWordToDWordMap* ConvertCopyPasteIDMap(Dictionary<uint, uint> pCsCopyPasteIDDictionary, DWordToDWordMap* pCppCopyPasteIDMap)
         {
             pCppCopyPasteIDMap = Module1.buh(pCsCopyPasteIDDictionary, pCppCopyPasteIDMap);
             if (0 == (int)((UIntPtr)pCppCopyPasteIDMap))
@@ -2814,14 +2814,14 @@ namespace syroBex.Navigator.Config.MSFData
             return pCppCopyPasteIDMap;
         }
 
-        public static unsafe Dictionary<uint, uint> ConvertExternalPowerInfo(eq* rCppExternalPowerInfoMap, Dictionary<uint, uint> pCsExternalPowerInfoDictionary)
+        public static unsafe Dictionary<uint, uint> ConvertExternalPowerInfo(DWordToDWordMap* rCppExternalPowerInfoMap, Dictionary<uint, uint> pCsExternalPowerInfoDictionary)
         {
             if (0 == (int)((UIntPtr)rCppExternalPowerInfoMap))
             {
                 return null;
             }
             Dictionary<uint, uint> result = pCsExternalPowerInfoDictionary ?? new Dictionary<uint, uint>();
-            eq.CPair* ptr = Module1.brz(rCppExternalPowerInfoMap);
+            DWordToDWordMap.CPair* ptr = Module1.brz(rCppExternalPowerInfoMap);
             while (ptr != null)
             {
                 result.Add((uint)(*(int*)ptr), (uint)(*(int*)((byte*)ptr + 4L)));
