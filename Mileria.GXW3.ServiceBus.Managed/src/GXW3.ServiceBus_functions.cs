@@ -204,11 +204,11 @@ internal partial class Module1
     {
         bub((std.gc*)((IntPtr)h + 209));
         // Same two-step teardown as bue: cap on the part at +8, then caf on +16.
-        Mileria.GXW3.Standard.ih* ptr = (Mileria.GXW3.Standard.ih*)((IntPtr)h + 161);
+        Mileria.GXW3.Standard.LibraryHandleCache* ptr = (Mileria.GXW3.Standard.LibraryHandleCache*)((IntPtr)h + 161);
         cap((std.la*)((IntPtr)ptr + 8));
         caf((std.jv*)((IntPtr)ptr + 16));
         // Same as bul: cap on +8, then cal on +16.
-        Mileria.GXW3.Standard.ii* ptr2 = (Mileria.GXW3.Standard.ii*)((IntPtr)h + 113);
+        Mileria.GXW3.Standard.ServiceObjectCache* ptr2 = (Mileria.GXW3.Standard.ServiceObjectCache*)((IntPtr)h + 113);
         cap((std.la*)((IntPtr)ptr2 + 8));
         cal((std.jw*)((IntPtr)ptr2 + 16));
         buu((std.gb*)((IntPtr)h + 81));
@@ -226,12 +226,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Forwards the size to the ii member at offset 113. bmd reads offset 117, which is the +4
+    /// Forwards the size to the ServiceObjectCache member at offset 113. bmd reads offset 117, which is the +4
     /// field of that same member, as bun does.
     /// </summary>
     internal static unsafe void bmc(Mileria.GXW3.ServiceBus.Native.ServiceServer* h, uint size)
     {
-        bum((Mileria.GXW3.Standard.ii*)((IntPtr)h + 113), size);
+        bum((Mileria.GXW3.Standard.ServiceObjectCache*)((IntPtr)h + 113), size);
     }
 
     internal static unsafe uint bmd(Mileria.GXW3.ServiceBus.Native.ServiceServer* h)
@@ -813,19 +813,19 @@ internal partial class Module1
         bzz(h);
     }
 
-    internal static unsafe void bue(Mileria.GXW3.Standard.ih* h)
+    internal static unsafe void bue(Mileria.GXW3.Standard.LibraryHandleCache* h)
     {
         cap((std.la*)((IntPtr)h + 8));
         caf((std.jv*)((IntPtr)h + 16));
     }
 
-    internal static unsafe void bul(Mileria.GXW3.Standard.ii* h)
+    internal static unsafe void bul(Mileria.GXW3.Standard.ServiceObjectCache* h)
     {
         cap((std.la*)((IntPtr)h + 8));
         cal((std.jw*)((IntPtr)h + 16));
     }
 
-    internal static unsafe uint bun(Mileria.GXW3.Standard.ii* h)
+    internal static unsafe uint bun(Mileria.GXW3.Standard.ServiceObjectCache* h)
     {
         return (uint)(*(int*)((IntPtr)h + 4));
     }

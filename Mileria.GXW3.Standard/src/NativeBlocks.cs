@@ -252,7 +252,7 @@ namespace Mileria.GXW3.Standard.Detail
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct dx
+    public struct ServiceReferenceData
     {
     }
 
@@ -277,17 +277,17 @@ namespace Mileria.GXW3.Standard.Detail
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct rv
+    public struct NativeLabelDefineData
     {
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct rx
+    public struct NativeDefineEnumerableData
     {
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct st
+    public struct NativeDefineEnumeratorData
     {
     }
 }

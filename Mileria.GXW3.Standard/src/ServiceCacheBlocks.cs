@@ -20,13 +20,13 @@ namespace Mileria.GXW3.Standard
 
     /// <summary>A size-limited cache of library handles: limit at +4, list at +8, map at +16.</summary>
     [StructLayout(LayoutKind.Sequential, Size = 48)]
-    public struct ih
+    public struct LibraryHandleCache
     {
     }
 
     /// <summary>A size-limited cache of service objects: limit at +4, list at +8, map at +16.</summary>
     [StructLayout(LayoutKind.Sequential, Size = 48)]
-    public struct ii
+    public struct ServiceObjectCache
     {
     }
 }

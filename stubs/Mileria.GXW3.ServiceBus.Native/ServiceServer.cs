@@ -14,11 +14,11 @@ namespace Mileria.GXW3.ServiceBus.Native
         [FieldOffset(117)] public uint ServiceObjCacheMaxCount;
 
         /// <summary>The service object cache, at +113.</summary>
-        public Mileria.GXW3.Standard.ii* GetKeyClassificationIIWorkObjCenter()
+        public Mileria.GXW3.Standard.ServiceObjectCache* GetKeyClassificationIIWorkObjCenter()
         {
             fixed (ServiceServer* p = &this)
             {
-                return (Mileria.GXW3.Standard.ii*)((byte*)p + 113);
+                return (Mileria.GXW3.Standard.ServiceObjectCache*)((byte*)p + 113);
             }
         }
     }

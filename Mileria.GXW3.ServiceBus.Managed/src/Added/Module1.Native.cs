@@ -46,7 +46,7 @@ internal partial class Module1
     }
 
     /// <summary>Sets the cache limit, the +4 field that bun and bmd read.</summary>
-    internal static unsafe void bum(Mileria.GXW3.Standard.ii* h, uint size)
+    internal static unsafe void bum(Mileria.GXW3.Standard.ServiceObjectCache* h, uint size)
     {
         *(uint*)((IntPtr)h + 4) = size;
     }

@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Standard;
 
 internal class NativeHandle : IDisposable
 {
-	private unsafe Detail.dx* _ptr;
+	private unsafe Detail.ServiceReferenceData* _ptr;
 
 	public unsafe NativeHandle()
 	{
@@ -15,7 +15,7 @@ internal class NativeHandle : IDisposable
 
 	private unsafe void Release()
 	{
-		Detail.dx* ptr = _ptr;
+		Detail.ServiceReferenceData* ptr = _ptr;
 		if (ptr != null)
 		{
 			// The 32-bit field at offset 4 goes to blp only when it is nonzero; the 8-byte block

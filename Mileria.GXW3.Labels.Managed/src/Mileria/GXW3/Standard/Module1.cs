@@ -5,12 +5,12 @@ using System.Runtime.InteropServices;
 namespace Mileria.GXW3.Standard
 {
     /// <summary>
-    /// Owns a native Detail.rv block. Release reads an int at byte offset 4 and, when it is
+    /// Owns a native Detail.NativeLabelDefineData block. Release reads an int at byte offset 4 and, when it is
     /// nonzero, passes it to Module1.alo before the block itself is freed.
     /// </summary>
     internal class NativeLabelDefine : IDisposable
     {
-        private unsafe Detail.rv* _ptr;
+        private unsafe Detail.NativeLabelDefineData* _ptr;
         private void Destroy()
         {
             ReleaseNative();
@@ -21,7 +21,7 @@ namespace Mileria.GXW3.Standard
         /// </summary>
         private unsafe void ReleaseNative()
         {
-            Detail.rv* n = _ptr;
+            Detail.NativeLabelDefineData* n = _ptr;
             if (n != null)
             {
                 // Byte offset 4 is read as an int and then treated as unsigned. Zero means there
@@ -33,7 +33,7 @@ namespace Mileria.GXW3.Standard
                 }
 
                 // The block is freed with a size of 8, so the native block is taken to be 8 bytes.
-                // Keep this size in step with Detail.rv.
+                // Keep this size in step with Detail.NativeLabelDefineData.
                 Module1.delete((void*)n, 8u);
             }
 
@@ -68,18 +68,18 @@ namespace Mileria.GXW3.Standard
 namespace Mileria.GXW3.Standard
 {
     /// <summary>
-    /// Same release pattern as NativeLabelDefine, applied to Detail.rx.
+    /// Same release pattern as NativeLabelDefine, applied to Detail.NativeDefineEnumerableData.
     /// </summary>
     internal class NativeDefineEnumerable : IDisposable
     {
-        private unsafe Detail.rx* _ptr;
+        private unsafe Detail.NativeDefineEnumerableData* _ptr;
         private void Destroy()
         {
             ReleaseNative();
         }
         private unsafe void ReleaseNative()
         {
-            Detail.rx* n = _ptr;
+            Detail.NativeDefineEnumerableData* n = _ptr;
             if (n != null)
             {
                 // Byte offset 4 holds the value for Module1.alo. Zero skips that call.
@@ -89,7 +89,7 @@ namespace Mileria.GXW3.Standard
                     Module1.alo(num);
                 }
 
-                // The block is freed as 8 bytes, so this size must match Detail.rx.
+                // The block is freed as 8 bytes, so this size must match Detail.NativeDefineEnumerableData.
                 Module1.delete((void*)n, 8u);
             }
 
@@ -120,18 +120,18 @@ namespace Mileria.GXW3.Standard
 namespace Mileria.GXW3.Standard
 {
     /// <summary>
-    /// Same release pattern as NativeLabelDefine, applied to Detail.st.
+    /// Same release pattern as NativeLabelDefine, applied to Detail.NativeDefineEnumeratorData.
     /// </summary>
     internal class NativeDefineEnumerator : IDisposable
     {
-        private unsafe Detail.st* _ptr;
+        private unsafe Detail.NativeDefineEnumeratorData* _ptr;
         private void Destroy()
         {
             ReleaseNative();
         }
         private unsafe void ReleaseNative()
         {
-            Detail.st* n = _ptr;
+            Detail.NativeDefineEnumeratorData* n = _ptr;
             if (n != null)
             {
                 // Byte offset 4 holds the value for Module1.alo. Zero skips that call.
@@ -141,7 +141,7 @@ namespace Mileria.GXW3.Standard
                     Module1.alo(num);
                 }
 
-                // The block is freed as 8 bytes, so this size must match Detail.st.
+                // The block is freed as 8 bytes, so this size must match Detail.NativeDefineEnumeratorData.
                 Module1.delete((void*)n, 8u);
             }
 
