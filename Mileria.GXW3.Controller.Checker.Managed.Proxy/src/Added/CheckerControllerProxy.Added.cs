@@ -2,7 +2,7 @@
 // CheckIntelliOneUnitForIQ): each runs like that one, under the proxy's lock and call trace, on the
 // native checker service, whose framework errors become the mapped messages. The label name checks
 // and a parameter error's message run on the checker engine stand-in, a parameter node's checks on
-// the node's value and item (cs.CheckParameter); the checks it does not hold fail as the native
+// the node's value and item (NativeCheckerService.CheckParameter); the checks it does not hold fail as the native
 // "failed process" does.
 using System;
 using System.Collections.Generic;
@@ -16,14 +16,14 @@ namespace Mileria.GXW3.Controller.Checker.Managed
 
         public CheckerControllerProxy()
         {
-            this._native = new cs();
+            this._native = new NativeCheckerService();
         }
 
         private T Invoke<T>(string methodName, Func<T> call)
         {
             lock (this)
             {
-                eh.Begin(this, NativeClassName, methodName).AddStackPoint(NativeClassName + ".cpp", 0);
+                CallTrace.Begin(this, NativeClassName, methodName).AddStackPoint(NativeClassName + ".cpp", 0);
                 try
                 {
                     this.BeforeInvoke();

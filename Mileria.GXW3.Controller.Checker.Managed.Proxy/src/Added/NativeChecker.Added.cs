@@ -1,6 +1,6 @@
 // The parts of this mixed assembly the decompiler left out: the holder of the native checker
-// service (cs: a session on the checker engine stand-in, stubs/Mileria.GXW3.Controller.Checker.Native),
-// the call trace the proxy opens around each call (eh), the string-to-bytes marshalling (ByteUtil)
+// service (NativeCheckerService: a session on the checker engine stand-in, stubs/Mileria.GXW3.Controller.Checker.Native),
+// the call trace the proxy opens around each call (CallTrace), the string-to-bytes marshalling (ByteUtil)
 // and the service error the native side raises (ServiceException, App).
 using System;
 using System.Collections.Generic;
@@ -17,7 +17,7 @@ using Mileria.GXW3.HardwareInfo.Managed.ParameterData;
 using Mileria.GXW3.Utility.Managed.Parameter;
 
 /// <summary>The proxy's native checker service: a session on the checker engine.</summary>
-internal sealed class cs : IDisposable
+internal sealed class NativeCheckerService : IDisposable
 {
     private uint m_session;
 
@@ -187,12 +187,12 @@ internal sealed class cs : IDisposable
 }
 
 /// <summary>The call trace: the proxy method a native call runs under and its source point.</summary>
-internal sealed class eh
+internal sealed class CallTrace
 {
     [ThreadStatic]
-    private static eh t_current;
+    private static CallTrace t_current;
 
-    private eh(object target, string className, string methodName)
+    private CallTrace(object target, string className, string methodName)
     {
         Target = target;
         ClassName = className;
@@ -210,11 +210,11 @@ internal sealed class eh
     public int Line { get; private set; }
 
     /// <summary>The last call traced on this thread.</summary>
-    public static eh Current => t_current;
+    public static CallTrace Current => t_current;
 
-    public static eh Begin(object target, string className, string methodName)
+    public static CallTrace Begin(object target, string className, string methodName)
     {
-        t_current = new eh(target, className, methodName);
+        t_current = new CallTrace(target, className, methodName);
         return t_current;
     }
 

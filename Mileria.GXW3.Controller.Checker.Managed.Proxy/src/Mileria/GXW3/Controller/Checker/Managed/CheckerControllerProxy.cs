@@ -12,7 +12,7 @@ namespace Mileria.GXW3.Controller.Checker.Managed
     public partial class CheckerControllerProxy : ICheckerController, IServiceProxy, System.IDisposable 
     { 
         
-        private readonly cs _native; 
+        private readonly NativeCheckerService _native; 
  
         
         private void BeforeInvoke() 
@@ -70,7 +70,7 @@ namespace Mileria.GXW3.Controller.Checker.Managed
 			global::System.Threading.Monitor.Enter((object)@lock); 
 			try 
 			{ 
-				eh.Begin(this, className, methodName).AddStackPoint(className + ".cpp", 53); 
+				CallTrace.Begin(this, className, methodName).AddStackPoint(className + ".cpp", 53); 
 				try 
 				{ 
 					this.BeforeInvoke(); 
