@@ -2,7 +2,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.ConvertData
 {
   public class ConvertDataComparerProxy : IComparer, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable
   {
-    private readonly Mileria.GXW3.ServiceBus.Managed.aa _native = new Mileria.GXW3.ServiceBus.Managed.aa();
+    private readonly Mileria.GXW3.ServiceBus.Managed.NativeComparerService _native = new Mileria.GXW3.ServiceBus.Managed.NativeComparerService();
 
     public virtual void SetNativeService(System.IntPtr impl)
     {

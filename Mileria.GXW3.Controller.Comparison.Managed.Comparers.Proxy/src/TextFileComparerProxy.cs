@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers
 {
     public class TextFileComparerProxy : IComparer, IServiceProxy, IDisposable
     {
-        private readonly aa _native = new aa();
+        private readonly NativeComparerService _native = new NativeComparerService();
 
         public virtual void SetNativeService(IntPtr impl)
         {

@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Controller.Comparison.Managed.Comparers.Recording
 {
 	public class RecordingDataComparerProxy : IComparer, IServiceProxy, System.IDisposable
 	{
-		private readonly aa _native = new aa();
+		private readonly NativeComparerService _native = new NativeComparerService();
 		#region Method SetNativeService
 	
 	public virtual void SetNativeService( System.IntPtr impl )

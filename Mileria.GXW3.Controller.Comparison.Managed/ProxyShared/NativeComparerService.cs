@@ -7,7 +7,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
     /// The native side of a comparer proxy (compiled into each comparer proxy assembly that names
     /// it): the handle of the native comparer the broker loaded, and the service's version range.
     /// </summary>
-    internal class aa : IDisposable
+    internal class NativeComparerService : IDisposable
     {
         private uint _handle;
         private Mileria.GXW3.AppEnvironment.Managed.Version _instVersion;
