@@ -13,7 +13,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.StepInfo
 /// </summary>
 public partial class StepInfoControllerProxy : GXW3.Controller.Converter.Managed.StepInfo.IStepInfoController, Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable
 {
-    private readonly Mileria.GXW3.ServiceBus.Managed.be _nativeStepInfo;
+    private readonly Mileria.GXW3.ServiceBus.Managed.NativeStepInfoService _nativeStepInfo;
 
     /// <summary>
     /// Assigns the native service implementation

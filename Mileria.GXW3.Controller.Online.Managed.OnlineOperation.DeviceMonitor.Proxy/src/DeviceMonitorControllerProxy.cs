@@ -23,7 +23,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.DeviceMonitor
     {
         #region Implemented interface members ------------------------------------
 
-        readonly Mileria.GXW3.ServiceBus.Managed.cb
+        readonly Mileria.GXW3.ServiceBus.Managed.NativeDeviceMonitorService
         m_lpcNative;
 
         public virtual

@@ -13,7 +13,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeChg
 	///  This class implements the ISafetyModeChangeController interface.
 	/// </summary>
 	public partial class SafetyModeChangeControllerProxy : ISafetyModeChangeController, IServiceProxy, IDisposable {
-		private readonly ad m_lpcNative;
+		private readonly NativeSafetyModeChgService m_lpcNative;
 
 		public virtual void SetNativeService(IntPtr impl) {
 			m_lpcNative.Assign(impl);

@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel
 {
     public partial class DeviceLabelMemoryAreaControllerProxy : IDeviceLabelMemoryAreaController, IServiceProxy, IDisposable
     {
-        private readonly ai _native;
+        private readonly NativeDeviceLabelMemoryAreaService _native;
 
         public virtual Mileria.GXW3.AppEnvironment.Managed.Version InstanceVersion => _native.InstanceVersion;
         public virtual Mileria.GXW3.AppEnvironment.Managed.Version MinAppVersion => _native.MinAppVersion;

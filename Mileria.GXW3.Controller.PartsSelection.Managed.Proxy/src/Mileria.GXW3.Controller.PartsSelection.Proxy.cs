@@ -2,7 +2,7 @@ namespace Mileria.GXW3.Controller.PartsSelection.Managed
 {
     public partial class PartsSelectionControllerProxy : IPartsSelectionController, global::Mileria.GXW3.ServiceBus.Managed.IServiceProxy, System.IDisposable
     {
-		private readonly global::Mileria.GXW3.ServiceBus.Managed.ds m_lpcNative;
+		private readonly global::Mileria.GXW3.ServiceBus.Managed.NativePartsSelectionService m_lpcNative;
 
 		public virtual void SetNativeService(System.IntPtr impl)
 		{

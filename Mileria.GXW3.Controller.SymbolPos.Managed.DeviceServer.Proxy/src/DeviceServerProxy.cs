@@ -15,7 +15,7 @@ public partial class DeviceServerProxy : IDeviceServer, IServiceProxy, IDisposab
 {
   	
 	#region Member
-	readonly ae _native;
+	readonly NativeDeviceServer _native;
 	#endregion // Member
 	
 	#region private function

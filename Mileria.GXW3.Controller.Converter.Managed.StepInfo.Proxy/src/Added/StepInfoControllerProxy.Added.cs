@@ -6,14 +6,14 @@ using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel;
 using Mileria.GXW3.Domain.Managed.Lang.Ladder.GridModel.Block;
 
-// The parts of this mixed assembly the decompiler left out: the native service holder `be` and
+// The parts of this mixed assembly the decompiler left out: the native service holder `NativeStepInfoService` and
 // the proxy's IStepInfoController members, on the step information engine stand-in. A proxy with
 // no native service, or a lookup that finds no record, leaves the caller's ref values as they were.
 
 namespace Mileria.GXW3.ServiceBus.Managed
 {
     /// <summary>The native step information service the proxy is attached to.</summary>
-    internal sealed class be : IDisposable
+    internal sealed class NativeStepInfoService : IDisposable
     {
         private uint m_handle;
 
@@ -47,7 +47,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.StepInfo
     {
         public StepInfoControllerProxy()
         {
-            _nativeStepInfo = new Mileria.GXW3.ServiceBus.Managed.be();
+            _nativeStepInfo = new Mileria.GXW3.ServiceBus.Managed.NativeStepInfoService();
         }
 
         /// <summary>The POU's records in program order with the step each starts at; none without a native service.</summary>

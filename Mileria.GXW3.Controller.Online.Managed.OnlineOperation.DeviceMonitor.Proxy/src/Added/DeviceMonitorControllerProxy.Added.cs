@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using Mileria.GXW3.Platform.Native;
 
 // The parts of this mixed assembly the decompiler left out: the holder of the native service
-// object (`cb`) and the device monitor controller behind the proxy. Each monitor window keeps its
+// object (`NativeDeviceMonitorService`) and the device monitor controller behind the proxy. Each monitor window keeps its
 // data navigator (the communication service stand-in's connection, whose device memory it reads),
 // its monitored range, its random-monitor state, the program blocks registered for it and its
 // safety-device flag.
 
 namespace Mileria.GXW3.ServiceBus.Managed
 {
-    internal sealed class cb : IDisposable
+    internal sealed class NativeDeviceMonitorService : IDisposable
     {
         private static readonly HashSet<IntPtr> s_attached = new HashSet<IntPtr>();
         private IntPtr m_impl;
@@ -77,7 +77,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.DeviceMonitor
 
         public DeviceMonitorControllerProxy()
         {
-            m_lpcNative = new Mileria.GXW3.ServiceBus.Managed.cb();
+            m_lpcNative = new Mileria.GXW3.ServiceBus.Managed.NativeDeviceMonitorService();
         }
 
         private Window Find(int iWinNo)

@@ -16,7 +16,7 @@ namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeChg
 
         public SafetyModeChangeControllerProxy()
         {
-            m_lpcNative = new ad();
+            m_lpcNative = new NativeSafetyModeChgService();
         }
 
         private uint Run(Func<OnlineSession, uint> call)

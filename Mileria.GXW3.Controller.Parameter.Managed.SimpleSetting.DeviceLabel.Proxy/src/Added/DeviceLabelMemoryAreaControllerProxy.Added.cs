@@ -5,14 +5,14 @@ using Mileria.GXW3.Controller.Parameter.Native.SimpleSetting.DeviceLabel;
 using ManagedAdjustResult = Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel.ST_AUTO_ADJUST_RESULT_DATA;
 using NativeAdjustResult = Mileria.GXW3.Controller.Parameter.Native.SimpleSetting.DeviceLabel.ST_AUTO_ADJUST_RESULT_DATA;
 
-// The parts of this mixed assembly the decompiler left out: the native service holder `ai`, the
+// The parts of this mixed assembly the decompiler left out: the native service holder `NativeDeviceLabelMemoryAreaService`, the
 // device list marshalling and the proxy's six IDeviceLabelMemoryAreaController members, which
 // marshal their data into the native structs, call the engine and marshal the results back.
 
 namespace Mileria.GXW3.ServiceBus.Managed
 {
     /// <summary>The native device/label memory area service the proxy is attached to.</summary>
-    internal sealed class ai : IDisposable
+    internal sealed class NativeDeviceLabelMemoryAreaService : IDisposable
     {
         private IntPtr m_impl;
 
@@ -43,7 +43,7 @@ namespace Mileria.GXW3.Controller.Parameter.Managed.SimpleSetting.DeviceLabel
     {
         public DeviceLabelMemoryAreaControllerProxy()
         {
-            _native = new Mileria.GXW3.ServiceBus.Managed.ai();
+            _native = new Mileria.GXW3.ServiceBus.Managed.NativeDeviceLabelMemoryAreaService();
         }
 
         private unsafe void LocalMarshallingDeviceDataListParam(IList<IDeviceData> managed, std.DeviceDataVector* native)

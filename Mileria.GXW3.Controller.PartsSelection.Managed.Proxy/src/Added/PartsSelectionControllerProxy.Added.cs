@@ -21,7 +21,7 @@ namespace Mileria.GXW3.Controller.PartsSelection.Managed
 
         public PartsSelectionControllerProxy()
         {
-            m_lpcNative = new Mileria.GXW3.ServiceBus.Managed.ds();
+            m_lpcNative = new Mileria.GXW3.ServiceBus.Managed.NativePartsSelectionService();
         }
 
         /// <summary>The parts of the master in file order; null when it can't be read.</summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using CommentEngine = Mileria.GXW3.Controller.ReferenceData.Native.DeviceComment;
 
 // The parts of this mixed assembly the decompiler left out: the holder of the native service
-// object (`bp`) and the controller members, each forwarding to the reference-data engine stand-in.
+// object (`NativeDeviceCommentReferDataService`) and the controller members, each forwarding to the reference-data engine stand-in.
 // POU ID 0 is the global scope; a local lookup falls back to the global comment. A comment's type
 // is the scope it stands in (0 global, 1 local); the "all comments" calls with one device give the
 // number of comment columns instead. A device name the engine can't read, or a proxy with no native
@@ -11,7 +11,7 @@ using CommentEngine = Mileria.GXW3.Controller.ReferenceData.Native.DeviceComment
 
 namespace Mileria.GXW3.ServiceBus.Managed
 {
-    internal sealed class bp : IDisposable
+    internal sealed class NativeDeviceCommentReferDataService : IDisposable
     {
         private static readonly HashSet<IntPtr> s_attached = new HashSet<IntPtr>();
         private IntPtr m_impl;
@@ -61,7 +61,7 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment
 
         public DeviceCommentReferDataControllerProxy()
         {
-            m_lpcNative = new Mileria.GXW3.ServiceBus.Managed.bp();
+            m_lpcNative = new Mileria.GXW3.ServiceBus.Managed.NativeDeviceCommentReferDataService();
         }
 
         private string Device(string deviceString)

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Symbols;
 using Mileria.GXW3.Entity.Native;
 
-// The parts of this mixed assembly the decompiler left out: the native service holder `ae`, the
+// The parts of this mixed assembly the decompiler left out: the native service holder `NativeDeviceServer`, the
 // wide-string reader Module1.tu and the proxy's GetDeviceData, on the device name analyser of the
 // native stand-in.
 
@@ -25,7 +25,7 @@ internal static partial class Module1
 namespace Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer
 {
     /// <summary>The native device server the proxy is attached to.</summary>
-    internal sealed class ae : IDisposable
+    internal sealed class NativeDeviceServer : IDisposable
     {
         private IntPtr m_impl;
 
@@ -53,7 +53,7 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.DeviceServer
     {
         public DeviceServerProxy()
         {
-            _native = new ae();
+            _native = new NativeDeviceServer();
         }
 
         /// <summary>

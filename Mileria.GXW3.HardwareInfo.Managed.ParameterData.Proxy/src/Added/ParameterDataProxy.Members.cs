@@ -19,7 +19,7 @@ namespace Mileria.GXW3.HardwareInfo.Managed.ParameterData
     {
         public ParameterDataProxy()
         {
-            this.m_lpcNative = new Mileria.GXW3.ServiceBus.Managed.ax();
+            this.m_lpcNative = new Mileria.GXW3.ServiceBus.Managed.NativeParameterDataService();
         }
 
         public virtual void Initialize(ST_PARAM_CPU_INFO stCPUInfo)

@@ -14,7 +14,7 @@ namespace Mileria.GXW3.HardwareInfo.Managed.ParameterData
 
     public partial class ParameterDataProxy : IParameterData, IServiceProxy, IDisposable
     {
-        private readonly Mileria.GXW3.ServiceBus.Managed.ax m_lpcNative;
+        private readonly Mileria.GXW3.ServiceBus.Managed.NativeParameterDataService m_lpcNative;
 
         public virtual void SetNativeService(IntPtr impl)
         {

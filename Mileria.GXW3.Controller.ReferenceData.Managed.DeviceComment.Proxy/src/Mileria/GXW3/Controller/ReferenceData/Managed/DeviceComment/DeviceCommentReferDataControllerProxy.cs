@@ -17,7 +17,7 @@ namespace Mileria.GXW3.Controller.ReferenceData.Managed.DeviceComment
         /// Wrapper of the native service.
         /// </summary>
         /// -------------------------------------------------------------------
-        readonly bp m_lpcNative;
+        readonly NativeDeviceCommentReferDataService m_lpcNative;
 
         #endregion
         #region Public Methods

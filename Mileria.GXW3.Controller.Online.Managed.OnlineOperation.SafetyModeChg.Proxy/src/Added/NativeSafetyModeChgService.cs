@@ -5,10 +5,10 @@ using Version = Mileria.GXW3.AppEnvironment.Managed.Version;
 namespace Mileria.GXW3.Controller.Online.Managed.OnlineOperation.SafetyModeChg
 {
     /// <summary>
-    /// The proxy's hold on its native service (the decompiler named the type "ad"): the session of
+    /// The proxy's hold on its native service (NativeSafetyModeChgService): the session of
     /// the online operation engine stand-in that the service address opens.
     /// </summary>
-    internal sealed class ad : IDisposable
+    internal sealed class NativeSafetyModeChgService : IDisposable
     {
         private uint m_handle;
 

@@ -8,7 +8,7 @@ namespace Mileria.GXW3.ServiceBus.Managed
     /// This assembly's service instance wrapper: holds the native parameter data service object
     /// the broker loaded (by its handle in the native engine) and its version bounds.
     /// </summary>
-    internal class ax : IDisposable
+    internal class NativeParameterDataService : IDisposable
     {
         private uint m_handle;
 

@@ -5,10 +5,10 @@ using Version = Mileria.GXW3.AppEnvironment.Managed.Version;
 namespace Mileria.GXW3.ServiceBus.Managed
 {
     /// <summary>
-    /// The proxy's hold on its native service (the decompiler named the type "ds"): the address of
+    /// The proxy's hold on its native service (NativePartsSelectionService): the address of
     /// the service object the broker loaded for it, until it is released.
     /// </summary>
-    internal sealed class ds : IDisposable
+    internal sealed class NativePartsSelectionService : IDisposable
     {
         private IntPtr m_impl;
 
