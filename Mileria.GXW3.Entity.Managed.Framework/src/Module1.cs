@@ -76,7 +76,7 @@ internal partial class Module1
     }
 
     /// <summary>Stores the managed callback of a slot.</summary>
-    internal static unsafe void bvj(rd* at, CallBack callBack)
+    internal static unsafe void bvj(CallbackHandle* at, CallBack callBack)
     {
         at->Handle = GCHandle.ToIntPtr(GCHandle.Alloc(callBack));
     }

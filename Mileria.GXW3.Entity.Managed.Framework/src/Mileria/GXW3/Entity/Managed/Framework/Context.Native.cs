@@ -16,7 +16,7 @@ namespace Mileria.GXW3.Entity.Managed.Framework
     {
         public DataConnection()
         {
-            _holder = new Mileria.GXW3.Standard.lw();
+            _holder = new Mileria.GXW3.Standard.DataConnectionHolder();
         }
 
         unsafe void Release()
@@ -182,7 +182,7 @@ namespace Mileria.GXW3.Entity.Managed.Framework
     public struct SlotAdaptee
     {
         [FieldOffset(0)] public Mileria.GXW3.Entity.Native.Framework.ISlot Slot;
-        [FieldOffset(28)] public rd Callback;
+        [FieldOffset(28)] public CallbackHandle Callback;
     }
 
     public partial class ElementServer
@@ -564,7 +564,7 @@ namespace Mileria.GXW3.Entity.Managed.Framework
 
     /// <summary>A handle that keeps a managed callback reachable from a native block.</summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct rd
+    public struct CallbackHandle
     {
         public IntPtr Handle;
     }
@@ -573,7 +573,7 @@ namespace Mileria.GXW3.Entity.Managed.Framework
 namespace Mileria.GXW3.Standard
 {
     /// <summary>The holder of a native data connection.</summary>
-    public unsafe class lw : IDisposable
+    public unsafe class DataConnectionHolder : IDisposable
     {
         global::std.lv* _p;
 

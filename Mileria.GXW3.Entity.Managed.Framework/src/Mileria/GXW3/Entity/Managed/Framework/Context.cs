@@ -112,7 +112,7 @@ namespace Mileria.GXW3.Entity.Managed.Framework
         //******** ********
 
         //*** FIELD ***
-        private readonly Mileria.GXW3.Standard.lw _holder;
+        private readonly Mileria.GXW3.Standard.DataConnectionHolder _holder;
         unsafe private Mileria.GXW3.Entity.Native.EntityProvider* _provider;
 
         //******** ********
@@ -779,7 +779,7 @@ namespace Mileria.GXW3.Entity.Managed
             s = global::Module1.buo(_eventHandler, nevt, type);
             // The callback is attached to the native slot before the slot is wrapped, so it is in
             // place when the caller receives the slot.
-            global::Module1.bvj((rd*)((byte*)s + 28), callBack);
+            global::Module1.bvj((CallbackHandle*)((byte*)s + 28), callBack);
             GC.KeepAlive(this);
             return new Mileria.GXW3.Entity.Managed.Framework.Slot((Mileria.GXW3.Entity.Native.Framework.ISlot*)s);
         }
