@@ -1,5 +1,5 @@
 // Stand-in for the native dialog managers that the dialog plug-in proxies (part 276) hold as
-// m_native, under the names the decompiler gave them: the native class creates the managed dialog
+// m_native, each named by the dialogs it holds: the native class creates the managed dialog
 // and keeps it (a gcroot) until the proxy is disposed, which releases the dialog with it.
 using System;
 
@@ -27,9 +27,9 @@ namespace Mileria.GXW3.Standard
     }
 
     /// <summary>The PLC progress plug-in's dialog manager (PLCProgressPlugin.Proxy).</summary>
-    public class bt : NativeDialogManager
+    public class PLCProgressDialogManager : NativeDialogManager
     {
-        public bt(object dialog) : base(dialog) { }
+        public PLCProgressDialogManager(object dialog) : base(dialog) { }
     }
 
     /// <summary>The memory card plug-in's dialog manager (MemoryCardPlugin.Proxy).</summary>
@@ -39,8 +39,8 @@ namespace Mileria.GXW3.Standard
     }
 
     /// <summary>The label dialogs plug-in's dialog manager (LabelPlugin.Proxy).</summary>
-    public class co : NativeDialogManager
+    public class LabelDialogManager : NativeDialogManager
     {
-        public co(object dialog) : base(dialog) { }
+        public LabelDialogManager(object dialog) : base(dialog) { }
     }
 }

@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
 	{
 		public BinaryWatchProxy()
 		{
-			m_native = new Mileria.GXW3.Standard.bx(new BinaryWatchControl());
+			m_native = new Mileria.GXW3.Standard.OnlineOperationControlManager(new BinaryWatchControl());
 		}
 
 		public virtual bool DoModeless() => ((IBinaryWatch)m_native.Dialog).DoModeless();

@@ -12,7 +12,7 @@ namespace Mileria.GXW3.Dialog.Label.Managed
     {
         public DataTypeSelectionProxy()
         {
-            m_native = new co(new DataTypeSelectionDlg(0, string.Empty));
+            m_native = new LabelDialogManager(new DataTypeSelectionDlg(0, string.Empty));
         }
 
         private void cjs()

@@ -12,7 +12,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.ElectricGearDialog
     {
         public ElectricGearDialogProxy()
         {
-            m_native = new Standard.ca(new ElectricGearDialog());
+            m_native = new Standard.ParameterDialogManager(new ElectricGearDialog());
         }
 
         private IParameterDlgBase Dialog => (IParameterDlgBase)m_native.Dialog;

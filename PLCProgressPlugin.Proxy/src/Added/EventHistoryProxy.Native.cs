@@ -7,7 +7,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
 	{
 		public EventHistoryProxy()
 		{
-			m_native = new Mileria.GXW3.Standard.bx(new EventHistoryControl());
+			m_native = new Mileria.GXW3.Standard.OnlineOperationControlManager(new EventHistoryControl());
 		}
 
 		/// <summary>Reads the event history and shows the dialog; false when nothing could be read.</summary>

@@ -12,7 +12,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.NetAddressDialog
     {
         public NetAddressDialogProxy()
         {
-            m_native = new Standard.ca(new NetAddressDialog());
+            m_native = new Standard.ParameterDialogManager(new NetAddressDialog());
         }
 
         private IParameterDlgBase Dialog => (IParameterDlgBase)m_native.Dialog;

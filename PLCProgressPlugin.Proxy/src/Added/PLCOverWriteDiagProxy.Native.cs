@@ -10,7 +10,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCProgress.Managed
 	{
 		public PLCOverWriteDiagProxy()
 		{
-			m_native = new bt(new PLCOverWriteDiag());
+			m_native = new PLCProgressDialogManager(new PLCOverWriteDiag());
 		}
 
 		private IPLCOverWrite Diag => (IPLCOverWrite)m_native.Dialog;

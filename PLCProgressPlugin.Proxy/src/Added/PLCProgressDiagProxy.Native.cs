@@ -10,7 +10,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCProgress.Managed
 	{
 		public PLCProgressDiagProxy()
 		{
-			m_native = new bt(new PLCProgressDiag());
+			m_native = new PLCProgressDialogManager(new PLCProgressDiag());
 		}
 
 		private IPLCProgress Diag => (IPLCProgress)m_native.Dialog;

@@ -9,7 +9,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PerformanceMonitor.Managed
 	{
 		public PerformanceMonitorProxy()
 		{
-			m_native = new Mileria.GXW3.Standard.bx(new PerformanceMonitorControl());
+			m_native = new Mileria.GXW3.Standard.OnlineOperationControlManager(new PerformanceMonitorControl());
 		}
 
 		public virtual DialogResult DoModal() => ((IPerformanceMonitor)m_native.Dialog).DoModal();

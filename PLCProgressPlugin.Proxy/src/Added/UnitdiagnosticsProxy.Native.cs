@@ -9,7 +9,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
 		{
 			UnitdiagnosticsControl control = new UnitdiagnosticsControl();
 			control.Initialize("", 0, "");
-			m_native = new Mileria.GXW3.Standard.pa(control);
+			m_native = new Mileria.GXW3.Standard.UnitDiagnosticsDialogManager(control);
 		}
 
 		public virtual bool DoModeless() => ((UnitdiagnosticsControl)m_native.Dialog).DoModeless();

@@ -19,7 +19,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.ElectricGearDialog
 {
 	public partial class ElectricGearDialogProxy : IElectricGearDialog, Mileria.GXW3.ServiceBus.Managed.Dialog.IDialogProviderProxy
 	{
-		private readonly Mileria.GXW3.Standard.ca m_native;
+		private readonly Mileria.GXW3.Standard.ParameterDialogManager m_native;
 
 		private void CleanupManaged()
 		{

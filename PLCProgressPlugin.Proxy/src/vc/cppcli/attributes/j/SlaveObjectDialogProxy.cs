@@ -26,7 +26,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.SlaveObjectDialog
         /// <summary>
         /// スレーブオブジェクト編集ダイアログプロバイダのネイティブクラス
         /// </summary>
-        private readonly Mileria.GXW3.Standard.ca m_native;
+        private readonly Mileria.GXW3.Standard.ParameterDialogManager m_native;
 
         /// <summary>
         /// Dispose処理（Managed部）

@@ -8,7 +8,7 @@ using Mileria.GXW3.Standard;
 namespace Mileria.GXW3.Dialog.Label.Managed {
     public partial class DataTypeSelectionProxy : IDataTypeSelection, IDialogProviderProxy, IDisposable
     {
-        private readonly co m_native;
+        private readonly LabelDialogManager m_native;
 
         protected virtual void Dispose(bool disposing)
         {

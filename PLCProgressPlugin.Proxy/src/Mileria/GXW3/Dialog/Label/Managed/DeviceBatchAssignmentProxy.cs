@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Dialog.Label.Managed
 {
     public partial class DeviceBatchAssignmentProxy : IDeviceBatchAssignment, Mileria.GXW3.ServiceBus.Managed.Dialog.IDialogProviderProxy, IDisposable
     {
-        readonly Mileria.GXW3.Standard.co m_native;
+        readonly Mileria.GXW3.Standard.LabelDialogManager m_native;
         void ReleaseManaged() { }
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -5,7 +5,7 @@ namespace Mileria.GXW3.Dialog.Project.Managed.SelectCANObjectDialog
 
     public partial class SelectCANObjectDialogProxy : ISelectCANObjectDialog, IDialogProviderProxy
     {
-        private readonly Mileria.GXW3.Standard.ca m_native;
+        private readonly Mileria.GXW3.Standard.ParameterDialogManager m_native;
 
         private void ReleaseManagedResources()
         {

@@ -12,7 +12,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.BinaryWatch.Managed
 	IDialogProviderProxy,
 	IDisposable
 	{
-		private readonly bx m_native;
+		private readonly OnlineOperationControlManager m_native;
 		public virtual System.Windows.Forms.DialogResult DoModal()
 		{
 			return System.Windows.Forms.DialogResult.None;

@@ -14,7 +14,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.EventHistory.Managed
 {
     public partial class EventHistoryProxy : IEventHistory, IDialogProviderProxy, IDisposable
     {
-        private readonly bx m_native;
+        private readonly OnlineOperationControlManager m_native;
         private void ReleaseNative() { }
         private void RunModal() { }
         public virtual DialogResult DoModal()

@@ -6,7 +6,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCProgress.Managed
 {
 	public partial class PLCOverWriteDiagProxy : IPLCOverWrite, IDialogProviderProxy, IDisposable
 	{
-		private readonly bt m_native;
+		private readonly PLCProgressDialogManager m_native;
 
 		private void ReleaseManaged()
 		{

@@ -9,7 +9,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PerformanceMonitor.Managed
     IDialogProviderProxy,
     IDisposable
   {
-    readonly global::Mileria.GXW3.Standard.bx m_native;
+    readonly global::Mileria.GXW3.Standard.OnlineOperationControlManager m_native;
     
     void
     Destroy

@@ -8,7 +8,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
 {
     public partial class UnitdiagnosticsProxy : IUnitdiagnostics, IDialogProviderProxy, IDisposable
     {
-        private readonly Mileria.GXW3.Standard.pa m_native;
+        private readonly Mileria.GXW3.Standard.UnitDiagnosticsDialogManager m_native;
 
         private void OnDestroy()
         {
