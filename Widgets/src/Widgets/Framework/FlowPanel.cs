@@ -14,9 +14,9 @@ namespace Widgets.Framework
 		public FlowPanel(Context context, bool vertical) 
 		{
 			SetContext(context);
-			// Reserved carries the orientation flag, so vertical true stores horizontal flow;
-			// FlowDirection reads the same flag back.
-			SetState(ElementState.Reserved, vertical);
+			// Reserved carries the orientation flag (set means horizontal), so vertical true
+			// clears it; FlowDirection reads the same flag back.
+			SetState(ElementState.Reserved, !vertical);
 		}
         
 		public FlowPanel(Context context) : this(context, false)
