@@ -1631,7 +1631,7 @@ namespace Camera.CameraConfigurationSetting.Model.Logic
 			if (masterSlave == Recording.InterfaceData.MasterSlaveSetting.Master
 				&& resolution.CurrentValue == (int) ParamDefine.ResolutionConvert.SVGA
 				&& frameRate.CurrentValue >= 200
-				&& quality.CurrentValue == (int)ParamDefine.QualityType.Middle)
+				&& quality.CurrentValue == (int)ParamDefine.QualityType.High)
 			{
 				results.Add(new CheckResult(ErrorID.CameraConfigurationErrorForQuality, m_settingId, new List<string> { resolution.IDName, frameRate.IDName }));
 				return false;
