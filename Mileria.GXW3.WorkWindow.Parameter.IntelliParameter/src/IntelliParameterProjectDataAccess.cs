@@ -1691,6 +1691,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
 
             for (int i = 0; i < stRetIntelliUnitDataList.Count; i++)
             {
+                uiItemData = new IntelliParameterItemData();
                 bool bFound = m_ParameterData.GetIntelliParameterItemSelectLabel(strPartName, stRetIntelliUnitDataList[i].stDataKey.strLabel, ref uiItemData);
                 // One-based X becomes a zero-based channel. X=1 is channel 0.
                 UInt16 wChannel = (UInt16)(stRetIntelliUnitDataList[i].stDataKey.nDataArrayIndexX - 1);
@@ -1700,8 +1701,8 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 }
                 else
                 {
-                    // If the label is not found, the empty string is written into whatever item
-                    // uiItemData last held from an earlier match.
+                    // If the label is not found, the empty string goes to the fresh item made for
+                    // this row, not to an item found for an earlier row.
                     uiItemData.SetParameterData(wChannel, "");
                 }
             }

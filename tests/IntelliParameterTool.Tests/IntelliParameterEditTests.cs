@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
+using Mileria.GXW3.WorkWindow.Parameter.IntelliParameter;
+using Xunit;
+using UnitModule = Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Project.IntelliUnitModule;
+
+namespace IntelliParameterTool.Tests
+{
+    /// <summary>
+    /// The parameter window's project data access over a unit module that answers its rows and keeps
+    /// what it is given.
+    /// </summary>
+    public class IntelliParameterEditTests
+    {
+        /// <summary>A unit module holding its rows as the database gives them back.</summary>
+        private class Module : UnitModule
+        {
+            public List<IntelliUnitData> Rows = new List<IntelliUnitData>();
+            public List<IntelliUnitData> Written = new List<IntelliUnitData>();
+
+            public override int GetSelectData(ref List<IntelliUnitData> list, IntelliUnitDataKey key)
+            {
+                list = Rows.FindAll(d => d.stDataKey.strPartLabel == key.strPartLabel);
+                return 0;
+            }
+
+            public override int SetSelectData(List<IntelliUnitData> list, byte ucMode)
+            {
+                Written.AddRange(list);
+                return 0;
+            }
+
+            public override int DeleteSelectData(IntelliUnitDataKey key) { return 0; }
+        }
+
+        private static IntelliParameterItemData Item(string part, string label)
+        {
+            IntelliParameterItemData item = new IntelliParameterItemData();
+            item.SetPartLabel(part);
+            item.SetLabelName(label);
+            item.AddChannelData(new IntelliParameterChannelData());
+            return item;
+        }
+
+        private static IntelliParameterProjectDataAccess Access(Module module, IntelliParameterData data)
+        {
+            IntelliParameterProjectDataAccess access = new IntelliParameterProjectDataAccess();
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            typeof(IntelliParameterProjectDataAccess).GetField("m_EntityIF", flags).SetValue(access, module);
+            typeof(IntelliParameterProjectDataAccess).GetField("m_ParameterData", flags).SetValue(access, data);
+            return access;
+        }
+
+        [Fact]
+        public void ARowWithoutAProfileItemLeavesTheItemReadBeforeIt()
+        {
+            IntelliParameterData data = new IntelliParameterData();
+            IntelliParameterItemData speed = Item("PART", "SPEED");
+            data.AddIntelliParameterItem(speed);
+            Module module = new Module();
+            module.Rows.Add(new IntelliUnitData("100", "", "", "PART", "SPEED", 1, 1, 0, 0, 0, 0, 0));
+            module.Rows.Add(new IntelliUnitData("7", "", "", "PART", "OLD_LABEL", 1, 1, 0, 0, 0, 0, 0));
+
+            Assert.True(Access(module, data).ReadAllPartData("PART"));
+            string value = null;
+            speed.GetParameterData(0, ref value);
+            Assert.Equal("100", value);
+        }
+    }
+}
