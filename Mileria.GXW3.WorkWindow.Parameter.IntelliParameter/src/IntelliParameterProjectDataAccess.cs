@@ -1746,7 +1746,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                     }
                 }
 
-                // This overload writes with mode 0 and does no quote escaping or indexing.
+                // This overload writes with mode 0 and does no indexing.
                 bResult = CallSetSelectDataInEntity(ref targetDataList);
                 if (!bResult)
                 {
@@ -1914,8 +1914,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 return false;
             }
 
-            // Rows are written unescaped, so text with quotes is stored as given.
-            iReturn = entityIF.SetSelectData(pInteliUnitDataList, 0);
+            // Each single quote is doubled, as in the other overload, but in a copy, so the
+            // caller's rows keep their text when the same list is written again.
+            iReturn = entityIF.SetSelectData(pInteliUnitDataList.ConvertAll(d => { d.strData = d.strData.Replace("'", "''"); return d; }), 0);
             if (SucessOnEntityAccess != iReturn)
             {
                 return false;

@@ -68,5 +68,21 @@ namespace IntelliParameterTool.Tests
             speed.GetParameterData(0, ref value);
             Assert.Equal("100", value);
         }
+
+        [Fact]
+        public void CopiedTextReachesTheModuleQuotedAsAnEditedValueDoes()
+        {
+            IntelliParameterData data = new IntelliParameterData();
+            var categories = (Dictionary<uint, List<IntelliParameterItemData>>)typeof(IntelliParameterData)
+                .GetField("m_stCategoryInfoDic", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(data);
+            categories.Add(1, new List<IntelliParameterItemData> { Item("PARAMAXIS2", "NAME") });
+            categories.Add(2, new List<IntelliParameterItemData> { Item("PARAMAXIS3", "NAME") });
+            Module module = new Module();
+            module.Rows.Add(new IntelliUnitData("Joe's axis", "", "", "PARAMAXIS1", "NAME", 1, 1, 0, 0, 0, 0, 0));
+
+            Assert.True(Access(module, data).CopyEnhanceParameterData("PARAMAXIS1", 0, new List<int> { 1, 2 }));
+            Assert.Equal(new[] { "PARAMAXIS2", "PARAMAXIS3" }, module.Written.ConvertAll(d => d.stDataKey.strPartLabel).ToArray());
+            Assert.All(module.Written, d => Assert.Equal("Joe''s axis", d.strData));
+        }
     }
 }
