@@ -119,6 +119,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.IntelliParameter
                 ShowErrorMessage(GXW3StringID.IDS_GXW3_PRM_OVERLIMITDEVICES);
             }
 
+            this.DialogResult = DialogResult.OK;
             this.Close();
         }
 

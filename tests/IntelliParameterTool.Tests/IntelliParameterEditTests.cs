@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Windows.Forms;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
 using Mileria.GXW3.WorkWindow.Parameter.IntelliParameter;
 using Xunit;
@@ -10,7 +11,7 @@ namespace IntelliParameterTool.Tests
 {
     /// <summary>
     /// The parameter window's project data access over a unit module that answers its rows and keeps
-    /// what it is given.
+    /// what it is given, and its auto device setting dialog.
     /// </summary>
     public class IntelliParameterEditTests
     {
@@ -83,6 +84,52 @@ namespace IntelliParameterTool.Tests
             Assert.True(Access(module, data).CopyEnhanceParameterData("PARAMAXIS1", 0, new List<int> { 1, 2 }));
             Assert.Equal(new[] { "PARAMAXIS2", "PARAMAXIS3" }, module.Written.ConvertAll(d => d.stDataKey.strPartLabel).ToArray());
             Assert.All(module.Written, d => Assert.Equal("Joe''s axis", d.strData));
+        }
+
+        /// <summary>The dialog without its start: no occupied devices are counted and no start device is offered.</summary>
+        private class AutoDeviceDialog : AutoDeviceSettingForm
+        {
+            public AutoDeviceDialog() : base(null) { }
+            protected override void OnLoad(EventArgs e) { }
+        }
+
+        [Fact]
+        public void OkWithoutAStartDeviceKeepsTheAutoDeviceDialogOpen()
+        {
+            using (AutoDeviceDialog dialog = new AutoDeviceDialog())
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                int step = 0;
+                bool openAfterMessage = false;
+                timer.Tick += (s, e) =>
+                {
+                    Form message = null;
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (f != dialog && f.Visible) message = f;
+                    }
+                    if (message != null)
+                    {
+                        message.Close();
+                    }
+                    else if (step++ == 0)
+                    {
+                        Button ok = (Button)dialog.Controls.Find("buttonOK", true)[0];
+                        dialog.BeginInvoke((Action)(() => ok.PerformClick()));
+                    }
+                    else if (dialog.Visible)
+                    {
+                        openAfterMessage = true;
+                        ((Button)dialog.Controls.Find("buttonCancel", true)[0]).PerformClick();
+                    }
+                };
+                timer.Start();
+                DialogResult result = dialog.ShowDialog();
+                timer.Stop();
+
+                Assert.True(openAfterMessage);
+                Assert.Equal(DialogResult.Cancel, result);
+            }
         }
     }
 }
