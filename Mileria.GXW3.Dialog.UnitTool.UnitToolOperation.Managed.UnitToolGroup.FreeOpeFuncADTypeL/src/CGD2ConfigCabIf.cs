@@ -1008,6 +1008,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.F
                 if( TRUE != m_dzClient.Initialize() )
                 {
                     // 初期化に失敗した場合は、処理を中止する
+                    DeleteCabClient();
                     return FAIL;
                 }
 
@@ -1020,12 +1021,14 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.F
                     // 初期化失敗した場合は処理を中止する
                     if (0 != lCabErrCode)
                     {
+                        DeleteCabClient();
                         return FAIL;
                     }
                 }
                 else
                 {
                     // 初期化失敗した場合も処理を中止する
+                    DeleteCabClient();
                     return FAIL;
                 }
             }

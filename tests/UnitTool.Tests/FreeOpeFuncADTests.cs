@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.FreeOpeFuncADTypeL;
+using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup;
 using Xunit;
 using Mng = Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.FreeOpeFuncADTypeL.IntelliADFreeOpeFuncDataMng;
 
@@ -71,6 +72,24 @@ namespace UnitTool.Tests
 
                 words[240] = 0xFFFF;                                    // input kinds no unit can hold
                 Assert.Equal(Mng.ADFOF_ERR_OD_READ_ERR, mng.ImportFreeOpeExpressionToDevMem(words));
+            }
+        }
+
+        [Fact]
+        public void ADeviceReadFailsWhileTheClientCannotBeSetUpAndWorksOnceItCan()
+        {
+            UnitToolController controller = new UnitToolController { Connected = false };
+            controller.Devices["D0"] = 7;
+            UnitToolController.Current = controller;
+            using (CGD2ConfigCabIf cab = new CGD2ConfigCabIf())
+            {
+                List<ushort> words = new List<ushort> { 0 };
+                Assert.NotEqual(0u, cab.ReadPcOneDeviceData("D0", ref words));
+                Assert.Equal(0, words[0]);
+
+                controller.Connected = true;
+                Assert.Equal(0u, cab.ReadPcOneDeviceData("D0", ref words));
+                Assert.Equal(7, words[0]);
             }
         }
     }
