@@ -260,6 +260,59 @@ namespace LadderEditor.Tests
         }
 
         /// <summary>
+        /// Stands in for the monitor controller: records the calls, answers the monitored FB
+        /// instance "FB1_1", which no program of the project holds, and gives defaults otherwise.
+        /// </summary>
+        class MonitorRecorder : System.Runtime.Remoting.Proxies.RealProxy
+        {
+            internal readonly List<string> Calls = new List<string>();
+
+            internal MonitorRecorder() : base(typeof(Mileria.GXW3.Controller.Monitor.Managed.IMonitorController)) { }
+
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
+            {
+                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
+                Calls.Add(call.MethodName);
+                object[] args = call.Args;
+                if (call.MethodName == "GetFbInstance") args[1] = "FB1_1";
+                Type type = ((MethodInfo)call.MethodBase).ReturnType;
+                object ret = type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+                return new System.Runtime.Remoting.Messaging.ReturnMessage(ret, args, args.Length, call.LogicalCallContext, call);
+            }
+        }
+
+        /// <summary>
+        /// On an M2G CPU, a value set on the contact X0, shown as its device, while an FB instance
+        /// is monitored whose nesting info cannot be had is still written, by the plain write.
+        /// </summary>
+        [Fact]
+        public void AMonitorValueWithoutFbNestingInfoIsStillWritten()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                var adapter = AdapterOf(grid);
+                var monitor = new MonitorRecorder();
+                typeof(PlatformAdapter).GetField("m_monitorController", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(adapter, monitor.GetTransparentProxy());
+                typeof(PlatformAdapter).GetField("m_bIsM2GProject", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(adapter, true);
+                Type paramType = Type.GetType("Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param.MonitorCellCommandParam, Mileria.GXW3.WorkWindow.Program.Ladder.Editor", true);
+                Point contact = ContactCell(grid);
+                var cell = (SingleCellElementViewCell)grid[contact.Y, contact.X].CellValue;
+                cell.ShowType = Show_Device_Label_Type.Device;
+                object param = Activator.CreateInstance(paramType, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { cell, null, -1 }, null);
+                paramType.GetProperty("PlatformAdapter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(param, adapter);
+                using (var provider = new EntityProvider())
+                {
+                    paramType.GetProperty("LdBodyId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(param, provider.FindRoot("Project").FindFirstDescendant(Types.LdBody).Id);
+                }
+                Type commandType = Type.GetType("Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.CellCommand.WriteStateLDCellCommand, Mileria.GXW3.WorkWindow.Program.Ladder.Editor", true);
+                object command = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(commandType);
+                Call(command, "WriteMonitorValue", param);
+                Assert.Contains("GetFbInstance", monitor.Calls);
+                Assert.Contains("ModifyValue", monitor.Calls);
+            });
+        }
+
+        /// <summary>
         /// Switching the editor to monitor write mode asks first; the confirmation dismissed with
         /// Escape (its only way to cancel) leaves the body in the mode it was in.
         /// </summary>

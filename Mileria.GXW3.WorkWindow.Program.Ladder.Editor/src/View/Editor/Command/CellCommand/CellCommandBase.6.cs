@@ -251,12 +251,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Cell
                     return;
                 }
 
-                // On M2G CPUs the write is only done through the dynamic-label path above; if that
-                // path returned false, nothing is written and the plain write below is skipped on
-                // purpose.
-                if (param.PlatformAdapter.IsM2GCPU)
-                    return;
-
+                // On M2G CPUs the dynamic-label path above writes when it can; when it returns
+                // false, the plain write below is made.
                 param.PlatformAdapter.WriteMonitorValue(monInfo, deviceType);
 
             }
