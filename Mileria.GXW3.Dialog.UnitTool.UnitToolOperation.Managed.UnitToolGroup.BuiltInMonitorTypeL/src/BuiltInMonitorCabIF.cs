@@ -283,8 +283,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
 
             if (m_dzClient == null)
             {
-                // The client is created and initialised only once. Later calls reuse it even if
-                // Initialize failed.
+                // The client is created and initialised only once. Later calls reuse it; one whose
+                // Initialize failed is released, so the next call creates it again.
                 this.m_dzClient = new UnitToolCommonOperationControllerProxy();
                 if (m_dzClient == null)
                 {
@@ -293,6 +293,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.B
 
                 if (!m_dzClient.Initialize())
                 {
+                    ((UnitToolCommonOperationControllerProxy)this.m_dzClient).Dispose();
+                    m_dzClient = null;
                     return;
                 }
 

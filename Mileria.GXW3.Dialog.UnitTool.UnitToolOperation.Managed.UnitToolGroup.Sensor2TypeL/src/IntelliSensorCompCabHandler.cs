@@ -675,16 +675,19 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
             m_isDzClientCreate = true;
             if (false == m_dzClient.Initialize())
             {
+                DisposeDzClient();
                 return false;
             }
             Int32 err = 0;
             if (false == m_dzClient.SetInitialParameter(ref err))
             {
+                DisposeDzClient();
                 return false;
             }
             // A nonzero error code counts as failure even when the call itself returned true.
             if (0 != err)
             {
+                DisposeDzClient();
                 return false;
             }
             return true;

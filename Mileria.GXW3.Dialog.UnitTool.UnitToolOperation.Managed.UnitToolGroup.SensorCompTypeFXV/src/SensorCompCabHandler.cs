@@ -537,17 +537,18 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
             }
 
             // Set before initialisation so that a half-initialised client is still disposed; on
-            // failure m_dzClient stays assigned, so later calls reuse it without retrying
-            // initialisation.
+            // failure it is disposed here, so a later call initialises a new one.
             m_isDzClientCreate = true;
             if (!m_dzClient.Initialize())
             {
+                DisposeDzClient();
                 return false;
             }
 
             int iRet = 0;
             if (!m_dzClient.SetInitialParameter(ref iRet))
             {
+                DisposeDzClient();
                 return false;
             }
 
@@ -555,6 +556,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
             // failure as well.
             if (iRet != 0)
             {
+                DisposeDzClient();
                 return false;
             }
 

@@ -739,6 +739,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
             {
                 // The ownership flag is already set, so a client whose initialization fails is
                 // still disposed by DisposeDzClient.
+                DisposeDzClient();
                 return false;
             }
 
@@ -746,6 +747,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
             int DnaviErr = 0;
             if (!m_dzClient.SetInitialParameter(ref DnaviErr))
             {
+                DisposeDzClient();
                 return false;
             }
 
@@ -753,6 +755,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.S
             if (0 != DnaviErr)
             {
                 // A true return with a nonzero error code still counts as a failure.
+                DisposeDzClient();
                 return false;
             }
             return true;

@@ -351,8 +351,8 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
 
         /// <summary>
         /// This creates the proxy only once. When Initialize or SetInitialParameter fails, the
-        /// half-set-up proxy is still kept and is not set up again. Callers that check only for
-        /// null will go on using it.
+        /// half-set-up proxy is released, so callers that check for null stop and the next call
+        /// tries again.
         /// </summary>
         private uint GetCabClient()
         {
@@ -361,11 +361,13 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 m_dzClient = new UnitToolCommonOperationControllerProxy();
                 if (!m_dzClient.Initialize())
                 {
+                    DeleteCabClient();
                     return FAIL;
                 }
                 int lResult = 0;
                 if (!m_dzClient.SetInitialParameter(ref lResult) || lResult != 0)
                 {
+                    DeleteCabClient();
                     return FAIL;
                 }
             }

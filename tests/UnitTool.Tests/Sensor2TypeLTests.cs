@@ -45,5 +45,19 @@ namespace UnitTool.Tests
                 Assert.Equal("70", dlg.ChangeRangeBuffToSDisp(1, 0x46));   // no entry: the number
             }
         }
+
+        [Fact]
+        public void InitializeFailsWhileTheClientCannotBeSetUpAndSucceedsOnceItCan()
+        {
+            UnitToolController controller = SensorCompTests.Controller(0x8550, 0x8550);
+            controller.Connected = false;
+            IntelliSensorCompCabHandler handler = new IntelliSensorCompCabHandler();
+            Assert.False(handler.Initialize());
+            Assert.False(handler.Initialize());
+
+            controller.Connected = true;
+            Assert.True(handler.Initialize());
+            handler.DisposeDzClient();
+        }
     }
 }

@@ -59,5 +59,19 @@ namespace UnitTool.Tests
             int offset = 0;
             Assert.False(unit.GetOffsetValue(1, ref offset));
         }
+
+        [Fact]
+        public void InitializeFailsWhileTheClientCannotBeSetUpAndSucceedsOnceItCan()
+        {
+            UnitToolController controller = new UnitToolController { Connected = false };
+            UnitToolController.Current = controller;
+            SensorCompCabHandler handler = new SensorCompCabHandler(null);
+            Assert.False(handler.Initialize());
+            Assert.False(handler.Initialize());
+
+            controller.Connected = true;
+            Assert.True(handler.Initialize());
+            handler.DisposeDzClient();
+        }
     }
 }

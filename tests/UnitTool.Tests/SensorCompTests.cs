@@ -91,5 +91,19 @@ namespace UnitTool.Tests
             handler.StopMonitor();                                        // the next read fails
             Assert.False(handler.ReadRandomDeviceData(ref values));
         }
+
+        [Fact]
+        public void TypeL_InitializeFailsWhileTheClientCannotBeSetUpAndSucceedsOnceItCan()
+        {
+            UnitToolController controller = Controller(0x8541, 0x8541);
+            controller.Connected = false;
+            L.SensorCompCabHandler handler = new L.SensorCompCabHandler(null);
+            Assert.False(handler.Initialize());
+            Assert.False(handler.Initialize());
+
+            controller.Connected = true;
+            Assert.True(handler.Initialize());
+            handler.DisposeDzClient();
+        }
     }
 }

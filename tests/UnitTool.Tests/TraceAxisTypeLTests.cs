@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.TraceAxisTypeL;
+using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup;
 using Xunit;
 
 namespace UnitTool.Tests
@@ -96,6 +97,20 @@ namespace UnitTool.Tests
             grid.SetCellsFontBold(1, 0, 1, 1, true);
             Assert.Equal(System.Drawing.Color.Red, grid.GetCellRange(1, 1).Style.ForeColor);
             Assert.True(grid.GetCellRange(1, 1).Style.Font.Bold);
+        }
+
+        [Fact]
+        public void AChannelOpenFailsWhileTheClientCannotBeSetUpAndWorksOnceItCan()
+        {
+            UnitToolController controller = new UnitToolController { Connected = false };
+            UnitToolController.Current = controller;
+            TraceCabBase cab = new TraceCabBase();
+            cab.Initialize(null, null, null, null);
+            Assert.NotEqual(0u, cab.Open(0, 1, "TRACE.BIN", 0, "", 1, 0, -1, 0, 0, new byte[1], 0, 0));
+
+            controller.Connected = true;
+            Assert.Equal(0u, cab.Open(0, 1, "TRACE.BIN", 0, "", 1, 0, -1, 0, 0, new byte[1], 0, 0));
+            cab.Terminate();
         }
     }
 }
