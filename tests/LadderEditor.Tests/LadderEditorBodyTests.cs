@@ -282,8 +282,9 @@ namespace LadderEditor.Tests
         }
 
         /// <summary>
-        /// On an M2G CPU, a value set on the contact X0, shown as its device, while an FB instance
-        /// is monitored whose nesting info cannot be had is still written, by the plain write.
+        /// On an M2G CPU, a value set on the contact X0, its cell as the editor made it, while an FB
+        /// instance is monitored whose nesting info cannot be had is still written, by the plain
+        /// write.
         /// </summary>
         [Fact]
         public void AMonitorValueWithoutFbNestingInfoIsStillWritten()
@@ -297,7 +298,6 @@ namespace LadderEditor.Tests
                 Type paramType = Type.GetType("Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Command.Param.MonitorCellCommandParam, Mileria.GXW3.WorkWindow.Program.Ladder.Editor", true);
                 Point contact = ContactCell(grid);
                 var cell = (SingleCellElementViewCell)grid[contact.Y, contact.X].CellValue;
-                cell.ShowType = Show_Device_Label_Type.Device;
                 object param = Activator.CreateInstance(paramType, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { cell, null, -1 }, null);
                 paramType.GetProperty("PlatformAdapter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(param, adapter);
                 using (var provider = new EntityProvider())
