@@ -29,7 +29,7 @@ using UserTypes = Mileria.GXW3.Entity.Managed.Base.User.Types;
 
 namespace LadderEditor.Tests
 {
-    public class LadderEditorBodyTests
+    public partial class LadderEditorBodyTests
     {
         static IEnumerable<Control> Descendants(Control c)
         {

@@ -257,17 +257,17 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                 {
                     isClossable = argInformation[i];
                 }
+                // InとOutの数が一致しない場合があるので、要素数を超えた場合は無視して次の引数を処理する
+                if ((PouCompositeVariableInOut.IN == argType && i >= pouCompositeGrid.InGrids.Count)
+                    || (PouCompositeVariableInOut.OUT == argType && i >= pouCompositeGrid.OutGrids.Count))
+                {
+                    // Stops at the first index beyond the block's own IN or OUT list. Later
+                    // entries are not copied, but counter is not advanced for them either.
+                    break;
+                }
                 // 閉じた形か開いた形かはModel層の変換にて吸収する
                 if (isClossable == true)
                 {
-                    // InとOutの数が一致しない場合があるので、要素数を超えた場合は無視して次の引数を処理する
-                    if ((PouCompositeVariableInOut.IN == argType && i >= pouCompositeGrid.InGrids.Count)
-                        || (PouCompositeVariableInOut.OUT == argType && i >= pouCompositeGrid.OutGrids.Count))
-                    {
-                        // Stops at the first index beyond the block's own IN or OUT list. Later
-                        // entries are not copied, but counter is not advanced for them either.
-                        break;
-                    }
                     if (argGrids[i] is CircuitBlockArgGrid)
                     {
                         CopyToCircuitArgGrid(argGrids[i] as CircuitBlockArgGrid, argType,
