@@ -37,5 +37,40 @@ namespace LadderEditor.Tests
             var oldArgs = new List<ArgGrid> { block.InGrids[0], block.InGrids[0] };
             Call(modeler, "UpdatePouVariable", block, oldArgs, new List<ArgGrid>(), new Dictionary<int, bool> { { 0, false }, { 1, false } }, Enum.Parse(inOut, "IN"));
         }
+
+        static Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewModel ViewModelOf(LDEditorGridControl grid)
+        {
+            var model = grid.GetType().GetProperty("EditorGridModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
+            return (Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewModel)model.GetType().GetMethod("GetLadderViewModel").Invoke(model, new[] { grid.GetType().GetProperty("LDEditorGridControlID", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid) });
+        }
+
+        static List<Id> Blocks()
+        {
+            using (var provider = new EntityProvider())
+            {
+                var body = (ILdBody)provider.FindRoot("Project").FindFirstDescendant(Types.LdBody);
+                return body.GetBlockItemsList(0, 10, SearchDirection.Forward, true, null).Select(b => b.Id).ToList();
+            }
+        }
+
+        /// <summary>
+        /// A stored (normal) position on a row whose columns were shifted for a branch source or
+        /// destination goes to its own column: the column before the shift stays where it is,
+        /// the one past it moves one column right.
+        /// </summary>
+        [Fact]
+        public void NormalPositionsOnAShiftedRowKeepTheirColumns()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                var viewModel = ViewModelOf(grid);
+                object ladderModel = typeof(Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewModel).GetProperty("LadderModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewModel);
+                Id block = Blocks().First(b => Call(ladderModel, "GetLadderBlock", b) is CircuitBlockGrid c && c.FlatGrid.Cells.Count > 0);
+                var circuit = (CircuitBlockGrid)Call(ladderModel, "GetLadderBlock", block);
+                circuit.FlatGrid.DiffForSrcDst[new GridPos(1, 0)] = 1;
+                Assert.Equal(viewModel.ConvertToViewPos(block, new GridPos(0, 0)), viewModel.ConvertNormalModelPosToViewPos(block, new GridPos(0, 0)));
+                Assert.Equal(viewModel.ConvertToViewPos(block, new GridPos(2, 0)), viewModel.ConvertNormalModelPosToViewPos(block, new GridPos(1, 0)));
+            });
+        }
     }
 }

@@ -318,11 +318,12 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel
 
             if (block is CircuitBlockGrid)
             {
-                // Only the first source/destination difference entry on the same row is used. Its
-                // column plus one becomes the model position that is converted.
+                // The difference entry left of the shifted column whose shift leads back to the
+                // requested column is used. Its column plus one becomes the model position that
+                // is converted.
                 foreach (KeyValuePair<GridPos, int> diff in ((CircuitBlockGrid)block).FlatGrid.DiffForSrcDst)
                 {
-                    if (diff.Key.Row == modelPos.Row)
+                    if (diff.Key.Row == modelPos.Row && diff.Key.Col + 1 - diff.Value == modelPos.Col)
                     {
                         normalModelPos = new GridPos(diff.Key.Col + 1, diff.Key.Row);
                         break;
