@@ -72,5 +72,32 @@ namespace LadderEditor.Tests
                 Assert.Equal(viewModel.ConvertToViewPos(block, new GridPos(2, 0)), viewModel.ConvertNormalModelPosToViewPos(block, new GridPos(1, 0)));
             });
         }
+
+        /// <summary>
+        /// A line dragged down to the END row over a hidden cell of a circuit it crosses is
+        /// refused before anything is drawn, as one dragged up from the END row is.
+        /// </summary>
+        [Fact]
+        public void ALineDraggedDownToTheEndOverAHiddenCellIsRefused()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                var viewModel = ViewModelOf(grid);
+                object ladderModel = typeof(Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewModel).GetProperty("LadderModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewModel);
+                // The fixture's body keeps its END block ahead of its two circuits.
+                object all = Enum.Parse(Editor.GetType("Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.GridModelCommon+BlockType", true), "ALL");
+                Func<Id, Id> next = b => (Id)ladderModel.GetType().GetMethod("GetNextBlockId").Invoke(ladderModel, new[] { b, all });
+                Id end = Blocks().First(b => Call(ladderModel, "GetLadderBlock", b) is EndBlockGrid);
+                Id first = next(end), second = next(first);
+                ((CircuitBlockGrid)Call(ladderModel, "GetLadderBlock", second)).SetCell(new GridPos(1, 0), new HiddenCell());
+                viewModel.CreateViewModelDictionary(second);
+                GridPos from = viewModel.ConvertToViewPos(first, new GridPos(1, 0));
+                Type modelerType = Editor.GetType("Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.LadderModeler", true);
+                object modeler = FormatterServices.GetUninitializedObject(modelerType);
+                modelerType.GetField("m_ladderViewModel", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(modeler, viewModel);
+                Exception e = Assert.ThrowsAny<Exception>(() => Call(modeler, "CheckCreateLineMouse", first, from, end, new GridPos(from.Col, 0), 2, 0));
+                Assert.Equal("LDApplicationException", e.GetType().Name);
+            });
+        }
     }
 }

@@ -52,9 +52,14 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             {
                 Id blockID = fromBlockId;
                 // This mirrors the branch above for a downward drag that ends on the end block. It
-                // steps forward one circuit block per positive row.
-                for (int i = rowCount; 0 < i; i--)
+                // checks the start block and steps forward one circuit block per positive row,
+                // until no circuit block is left before the end block.
+                for (int i = rowCount; 0 < i && null != blockID; i--)
                 {
+                    if (IsHiddenViewCell(blockID, fromViewPos) || IsPouViewCell(blockID, fromViewPos))
+                    {
+                        throw new Exception.LDApplicationException(Exception.LDApplicationException.ErrorCode.CIRCUIT_ELEMENT_UNEDITABLE);
+                    }
                     blockID = m_ladderViewModel.LadderModel.GetNextBlockId(blockID, GridModelCommon.BlockType.CIRCUIT);
                 }
             }
