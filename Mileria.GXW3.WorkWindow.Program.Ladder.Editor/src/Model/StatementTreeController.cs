@@ -54,6 +54,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             m_ldBody = ldBody;
             m_bodyId = bodyId;
             m_platformAdapter = platformAdapter;
+            // Translatorを生成
+            this.TranslatorContext = new EntityTranslatorContext();
 
             // PRG-POUであることを格納する
             this.m_prgPouFlag = this.GetPouType();
@@ -61,8 +63,6 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
             m_modelDictionary = this.GetSectionStatementLadderBlocks();
             // TreeViewのStatementを取得する
             m_treeViewDictionary = this.GetTreeViewStatement();
-            // Translatorを生成
-            this.TranslatorContext = new EntityTranslatorContext();
 
         }
 
