@@ -324,7 +324,7 @@ namespace Mileria.GXW3.Controller.Converter.Managed.FrontEnd.ST.Translator.CodeG
         private MilCommand OperatorAnd(MilOperand op1, MilOperand op2, MilOperand op3)   { return CoilOperator(MilOperator.ANDINST, TypeConverter, OptimizeOpreand(op1, op2, op3)); }
         private MilCommand OperatorOr( MilOperand op1, MilOperand op2, MilOperand op3)   { return CoilOperator(MilOperator.ORINST, TypeConverter, OptimizeOpreand(op1, op2, op3)); }
         private MilCommand OperatorXor(MilOperand op1, MilOperand op2, MilOperand op3)  { return CoilOperator(MilOperator.XORINST, TypeConverter, OptimizeOpreand(op1, op2, op3)); }
-        private MilCommand OperatorNot(MilOperand op1, MilOperand op2)                 { return MiscOperator(MilOperator.NEG, TypeConverter, op1, op2); }
+        private MilCommand OperatorNot(MilOperand op1, MilOperand op2)                 { return MiscOperator(MilOperator.CML, TypeConverter, op1, op2); }
           
         private MilCommand OperatorAdd(MilOperand op1, MilOperand op2, MilOperand op3)  { return  MiscOperator(MilOperator.ADDITION, TypeConverter, OptimizeOpreand(op1, op2, op3)); }
         private MilCommand OperatorSub(MilOperand op1, MilOperand op2, MilOperand op3)  { return  MiscOperator(MilOperator.SUBTRACTION, TypeConverter, OptimizeOpreand1(op1, op2, op3)); }
