@@ -127,15 +127,15 @@ namespace Mileria.GXW3.Controller.SymbolPos.Managed.Ld
                     if (blockCell.Instance is Label)
                     {
                         // An instance that is a defined label has its name looked up by id. If the
-                        // lookup returns null, nothing is searched, returnValue stays -1 and the
-                        // target is left unchanged.
+                        // lookup returns null, the name stays empty, so nothing matches and the
+                        // search moves on to the variables.
                         LabelInfo labelInfo = m_LabelDB.LookupById((blockCell.Instance as Label).Id);
                         if (null != labelInfo)
                         {
                             name = labelInfo.Name;
-                            returnValue = GetNextSearchIndex(name, searchString, startIndex, resultInfo);
-                            PostSearchReplace(ref resultInfo, returnValue, LadderSearchDefine.SearchTargetMap[LadderSearchDefine.TargetKey.FunctionBlockCellForInputVariable]);
                         }
+                        returnValue = GetNextSearchIndex(name, searchString, startIndex, resultInfo);
+                        PostSearchReplace(ref resultInfo, returnValue, LadderSearchDefine.SearchTargetMap[LadderSearchDefine.TargetKey.FunctionBlockCellForInputVariable]);
                     }
                     else if (m_bIsM2GProject && blockCell.Instance is ArrayMember)
                     {
