@@ -316,13 +316,8 @@ namespace Mileria.GXW3.Resident.Managed.StEditor
                             // A FunctionOrLocal name is reported as a function only if it really
                             // is one. Otherwise it falls through to the local-label check, when
                             // that kind was requested.
-                            if (e.QueryTypes.Contains(4))
+                            if (e.QueryTypes.Contains(4) && analyzer.IsFunction(e.Name))
                             {
-                                if (!analyzer.IsFunction(e.Name))
-                                {
-                                    break;
-                                }
-
                                 e.AnswerType = 4;
                                 return;                                                        
                             }
