@@ -1,4 +1,5 @@
 using Mileria.GXW3.WorkWindow.Program.ST.Model;
+using Mileria.GXW3.WorkWindow.Program.ST.Monitor;
 using Mileria.GXW3.WorkWindow.Program.ST.Plugin;
 using Xunit;
 using DataType = Mileria.GXW3.Domain.Managed.Lang.DataType;
@@ -27,6 +28,15 @@ namespace STEditor.Tests
             Assert.Equal(DataType.VarType_Bool, IntellisenseAnalyzer.ConvertDataTypeAnyToPrimitive(DataType.VarType_Any_Bool));
             Assert.Equal(DataType.VarType_Lreal, IntellisenseAnalyzer.ConvertDataTypeAnyToPrimitive(DataType.VarType_Anyreal_64));
             Assert.Equal(DataType.VarType_Time, IntellisenseAnalyzer.ConvertDataTypeAnyToPrimitive(DataType.VarType_Time));
+        }
+
+        // A BYTE variable's read (a word here) gives its value from the one byte it holds.
+        [Fact]
+        public void ByteVariableIsMonitoredFromItsOneByte()
+        {
+            var monitor = new VariableMonitor(null) { DataType = DataType.BYTE };
+            monitor.SetValueBinary(new byte[] { 0x12, 0x34 });
+            Assert.Equal((byte)0x12, monitor.Value);
         }
     }
 }

@@ -342,7 +342,7 @@ namespace Mileria.GXW3.WorkWindow.Program.ST.Monitor
                     {DataType.VarType_Word, (o) => BitConverter.ToUInt16(o, 0)},
                     {DataType.VarType_Timer, (o) => BitConverter.ToUInt32(o, 0)},
                     {DataType.VarType_Dword, (o) => BitConverter.ToUInt32(o, 0)},
-                    {DataType.BYTE, (o) => BitConverter.ToUInt32(o, 0)},
+                    {DataType.BYTE, (o) => o[0]},
                     {DataType.VarType_Unknown, (o) => o }
                 }
         , true);
