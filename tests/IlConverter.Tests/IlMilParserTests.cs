@@ -1,5 +1,6 @@
 using System.IO;
 using Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser;
+using Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects;
 using Xunit;
 
 namespace IlConverter.Tests
@@ -17,6 +18,17 @@ namespace IlConverter.Tests
             Assert.Null(parser.Root);
             Assert.Equal(IlMilParserBase.ParserResult.ParserResultType.Ok, parser.Result.ResultType);
             Assert.Equal(-1, parser.Result.Line);
+        }
+
+        // With no value assignments, a function block's dump is its function's: the indent and
+        // type name once.
+        [Fact]
+        public void FunctionBlockDumpNamesItsTypeOnce()
+        {
+            var block = new FunctionBlock(BaseObject.ObjType.FunctionBlock) { TypeName = "TON" };
+            var function = new Function(BaseObject.ObjType.FunctionBlock) { TypeName = "TON" };
+
+            Assert.Equal(function.ToString(2), block.ToString(2));
         }
     }
 }

@@ -71,7 +71,7 @@ namespace Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects
         {
             int newOffset = 0;
 
-            string newString = string.Empty.PadLeft(offset) + this.TypeName + " - ";
+            string newString = string.Empty;
 
             newString += base.ToString(offset);
 
