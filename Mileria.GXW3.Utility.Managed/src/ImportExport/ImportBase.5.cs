@@ -508,11 +508,12 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport
 				{
 					bool isDifferentName = false;
 
-					// Parameters are matched by position, skipping special arguments. Each must
-					// match the converted data type and have szDataKind equal to the label name.
-					// This relies on the dictionaries enumerating in insertion order; no entries
-					// are removed here.
-					IEnumerable<DbInstructionArgList> inputArgumentGroup = value.stInstructionArgList.Where(m => !ImportColumn.AllSpecialParams.Contains(m.szInstructionArgId));
+					// Parameters are matched by position, skipping special arguments: the inputs
+					// against the block's arguments that are not outputs, the outputs against those
+					// that are not inputs. Each must match the converted data type and have
+					// szDataKind equal to the label name. This relies on the dictionaries
+					// enumerating in insertion order; no entries are removed here.
+					IEnumerable<DbInstructionArgList> inputArgumentGroup = value.stInstructionArgList.Where(m => !ImportColumn.AllSpecialParams.Contains(m.szInstructionArgId) && m.szClassName != "VAR_OUTPUT");
 					if (inputParam.Count != inputArgumentGroup.Count())
 					{
 						continue;
@@ -534,7 +535,7 @@ namespace Mileria.GXW3.Utility.Managed.ImportExport
 						continue;
 					}
 
-					IEnumerable<DbInstructionArgList> outputArgumentGroup = value.stInstructionArgList.Where(m => !ImportColumn.AllSpecialParams.Contains(m.szInstructionArgId));
+					IEnumerable<DbInstructionArgList> outputArgumentGroup = value.stInstructionArgList.Where(m => !ImportColumn.AllSpecialParams.Contains(m.szInstructionArgId) && m.szClassName != "VAR_INPUT");
 					if (outputParam.Count != outputArgumentGroup.Count())
 					{
 						continue;
