@@ -138,6 +138,7 @@ namespace Mileria.Taldero.VerifyData
                 new ColorItem(){ Color = 0xFFFFFF, Key = "NormalBack" },   // NormalBack
                 new ColorItem(){ Color = 0xFF0000, Key = "MonitorText" },   // MonitorText
                 new ColorItem(){ Color = 0x0000FF, Key = "ErrorBack" },   // ErrorBack
+                new ColorItem(){ Color = 0x0080FF, Key = "JumpDestination" },   // JumpDestination
                 new ColorItem(){ Color = 0xFF0000, Key = "Keyword" },   // Keyword
                 new ColorItem(){ Color = 0x000000, Key = "Operator" },   // Operator
                 new ColorItem(){ Color = 0x008000, Key = "Comment" },   // Comment
@@ -225,8 +226,7 @@ namespace Mileria.Taldero.VerifyData
                 // 0.
                 return GetColorValue(m_layerColorFontData[layer.Key], key);
             }
-            // For an unmapped type the key stays null, nothing matches and the colour is 0; type
-            // 0x04 also gives 0 because its key has no default item.
+            // For an unmapped type the key stays null, nothing matches and the colour is 0.
             StColorRegistryKey.Value.TryGetValue(targetType, out key);
             return GetColorValue(m_stColorFontData, key);
         }

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Mileria.Taldero;
 using Mileria.Taldero.Entity;
 using Mileria.TextEditCtrl;
+using Mileria.Taldero.VerifyData;
 using Xunit;
 
 namespace Taldero.Tests
@@ -24,6 +25,15 @@ namespace Taldero.Tests
                 // One row per compared line: the inserted line leaves an empty row on the left.
                 Assert.Equal(new[] { "Count := Count + 1;", "Speed := Count * 2;", "", "Lamp := Start AND NOT Stop;" }, Lines(edit.Text));
                 Assert.Equal(new[] { "Count := Count + 1;", "Speed := Count * 3;", "Alarm := Speed > 100;", "Lamp := Start AND NOT Stop;" }, Lines(edit.SubText));
+            }
+        }
+
+        [Fact]
+        public void JumpDestinationBackgroundIsNotTheTextColour()
+        {
+            using (var colors = new StComparisonColorFont())
+            {
+                Assert.NotEqual(colors.GetColor(0x00).ToArgb(), colors.GetColor(0x04).ToArgb());
             }
         }
 
