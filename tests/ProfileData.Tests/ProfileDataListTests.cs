@@ -35,6 +35,29 @@ namespace ProfileData.Tests
             }
         }
 
+        [Fact]
+        public void OnlyTheCommentCellOfAnItemOpensItsEditorWithTheCommentLimit()
+        {
+            // No cam element can be made here, so five items are put in the grid as UpdateInfo does.
+            var grid = new ProfileDataListGrid();
+            grid.Initialize(new ProfileDataListDataAdapter());
+            var items = Enumerable.Range(0, 5).Select(i => new ProfileDataListItem { szProfileName = "P", szMethod = "", szTrackNo = "", szResolution = "", szComment = "c", szProfileID = "", szRepOper = "", szInAbsCoord = "", szOutAbsCoord = "" }).ToList();
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            typeof(ProfileDataListGrid).GetField("m_ListInfo", flags).SetValue(grid, items);
+            typeof(ProfileDataListGrid).GetField("m_iItemNum", flags).SetValue(grid, 5);
+            typeof(ProfileDataListGrid).GetMethod("BuildGrid", flags).Invoke(grid, new object[] { 5 });
+            typeof(ProfileDataListGrid).GetMethod("SetGridInfo", flags).Invoke(grid, new object[] { items, 5 });
+            var flex = (C1.Win.C1FlexGrid.C1FlexGrid)typeof(ProfileDataListGrid).GetField("m_FlexGrid", flags).GetValue(grid);
+
+            // The profile name row of item 1 stays read-only; the comment row of item 5 (group 1) edits.
+            flex.Select(3, 1);
+            Assert.False(flex.StartEditing(3, 1));
+            flex.Select(20, 1);
+            Assert.True(flex.StartEditing(20, 1));
+            Assert.Equal(32, ((TextBox)flex.Editor).MaxLength);
+            flex.FinishEditing(true);
+        }
+
         static System.Collections.Generic.IEnumerable<Control> All(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));

@@ -1161,7 +1161,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
         /// <param name="e"></param>
         protected void FlexGrid_SetupEditor(Object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
         {
-            if (e.Row % 7 == 0)
+            if (e.Row % (int)ConstDefProfileList.RowNo.RowNumPerItem == (int)ConstDefProfileList.RowNo.Comment)
             {
                 ((TextBox)this.m_FlexGrid.Editor).MaxLength = this.CommentMaxLength;
             }
@@ -1190,7 +1190,7 @@ namespace Mileria.GXW3.WorkWindow.ProfileData.ProfileDataList.Editor
                 return bResult;
             }
 
-            bResult = false;
+            bResult = (iRow % (int)ConstDefProfileList.RowNo.RowNumPerItem) == (int)ConstDefProfileList.RowNo.Comment;
             return bResult;
         }
 
