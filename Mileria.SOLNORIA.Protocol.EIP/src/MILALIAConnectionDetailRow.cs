@@ -162,9 +162,6 @@ namespace Mileria.SOLNORIA.Protocol.EIP
                                 return uiRCode;
                             }
                         }
-                        // Once all handlers succeed, the event is raised a second time, so each
-                        // handler runs twice, and this result is not checked.
-                        uiRCode = CellValueChanged();
                     }
                 }
             }

@@ -325,6 +325,52 @@ namespace SOLNORIA.Tests
         }
 
         [Fact]
+        public void AnRpiTypedIntoTheConnectionEditorIsPassedOnOnceToTheRowsThatFollowIt()
+        {
+            string projectDir;
+            string work = CopyExample(out projectDir);
+            string cwd = Directory.GetCurrentDirectory();
+            try
+            {
+                MILALIACoreCtrl core;
+                object connection;
+                object connections = AddConnectionToPlacedUnit(work, projectDir, out core, out connection);
+                using (System.Windows.Forms.Form owner = new System.Windows.Forms.Form())
+                {
+                    System.Windows.Forms.Control details = (System.Windows.Forms.Control)Activator.CreateInstance(
+                        typeof(MILALIACoreCtrl).Assembly.GetType("Mileria.SOLNORIA.Protocol.EIP.MILALIAConnectionDetailsEdit", true));
+                    Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)Call(details, "Initialize", core, core.cUnitCatalogDataCtrl, connections, owner));
+                    owner.Controls.Add(details);
+                    owner.Show();
+                    Assert.Equal(SOLNORIAReturnCode.SUCCESS, (uint)Call(details, "Update", connection, true));
+                    System.Windows.Forms.DataGridView grid = (System.Windows.Forms.DataGridView)details.Controls.Find("m_cConnectionDetailsDataGridView", true).Single();
+
+                    // The connection editor listens to the pane; one more row follows the RPI row, as the inhibit time row does.
+                    EventHandler<EventArgs> editor = (s, e) => { };
+                    EventInfo edited = details.GetType().GetEvent("ChangeConnectionDetails");
+                    edited.AddEventHandler(details, Delegate.CreateDelegate(edited.EventHandlerType, editor.Target, editor.Method));
+                    object rpi = grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Single(r => r.Tag?.GetType().Name == "MILALIAConnectionDetailRowRPI_3").Tag;
+                    int calls = 0;
+                    Func<uint> follower = () => { calls++; return SOLNORIAReturnCode.SUCCESS; };
+                    EventInfo changed = rpi.GetType().GetEvent("CellValueChanged");
+                    changed.AddEventHandler(rpi, Delegate.CreateDelegate(changed.EventHandlerType, follower.Target, follower.Method));
+
+                    grid.CurrentCell = ((System.Windows.Forms.DataGridViewRow)rpi.GetType().GetProperty("cDataGridViewRow").GetValue(rpi)).Cells[1];
+                    Assert.True(grid.BeginEdit(true));
+                    grid.EditingControl.Text = "20000";
+                    grid.EndEdit();
+                    Assert.Equal(20000u, (uint)connection.GetType().GetProperty("uiOT_RPI").GetValue(connection));
+                    Assert.Equal(1, calls);
+                }
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+                Directory.Delete(work, true);
+            }
+        }
+
+        [Fact]
         public void AConnectionWhoseNameHasABraceIsListedUnderThatName()
         {
             string projectDir;
