@@ -8,11 +8,11 @@ namespace Mileria.GXW3.Controller.Print.Managed
     public class IStatementDataControl : PIStatementDataControl
     {
         /// <summary>
-        /// Step is the device symbol this data control targets.
+        /// The interrupt pointer I is the device symbol this data control targets.
         /// </summary>
         protected override DeviceSymbol TargetPointer()
         {
-            return DeviceSymbol.SfcS;
+            return DeviceSymbol.I;
         }
     }
 }
