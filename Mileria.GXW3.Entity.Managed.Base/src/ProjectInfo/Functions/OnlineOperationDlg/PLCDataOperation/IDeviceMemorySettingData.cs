@@ -59,7 +59,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperation
 
 		/// <span class="brief"><para>Get read mode.</para></span>
 		///<param name="ModeStr">Read mode</param>
-		void GetReadModeString(string ModeStr);
+		void GetReadModeString(out string ModeStr);
 
 		/// <span class="brief"><para>Clear RangeRWInfo vector.</para></span>
 		void ClearRangeRWSettingData();
@@ -68,9 +68,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.OnlineOperation
 		/// Reports whether the device memory settings hold unsaved changes. Nothing here sets it
 		/// automatically when data changes, so callers raise it with SetUnsavedStateFlag after
 		/// SetDeviceMemoryData. This flag belongs to this settings object only, and the flags of
-		/// the other setting data types are separate. GetReadModeString above takes ModeStr by
-		/// value, so unlike GetWriteModeString nothing comes back through it, and the other getters
-		/// here all return their value through an out parameter.
+		/// the other setting data types are separate. The getters here all return their value
+		/// through an out parameter.
 		/// </summary>
 		[return:MarshalAs(UnmanagedType.U1)]
 		bool GetUnsavedStateFlag();

@@ -37,9 +37,10 @@ namespace Mileria.GXW3.Entity.Managed.BaseImpl.ProjectInfo.Functions.OnlineOpera
             DevMemName = GetValue(key, "");
         }
 
-        public virtual void GetReadModeString(string ModeStr)
+        public virtual void GetReadModeString(out string ModeStr)
         {
-            string key = "ReadModeString|" + ModeStr;
+            string key = "ReadModeString";
+            ModeStr = GetValue(key, "");
         }
 
         public virtual bool GetUnsavedStateFlag()
