@@ -1935,10 +1935,10 @@ partial class Module1 {
                             }
                             *((int*) __pexit_list_size) = ((int) ((currentCount + extraCount)));
                         } catch (OutOfMemoryException) {
-                            // Fallback when doubling fails: it retries with room for only two more
+                            // Fallback when doubling fails: it retries with room for only four more
                             // slots, so a registration can still succeed when memory is tight. The
-                            // size field is then increased by 4, not 2.
-                            IntPtr newSize = new IntPtr(*((int*) __pexit_list_size) * 4 + 8);
+                            // size field is then increased by the same 4.
+                            IntPtr newSize = new IntPtr(*((int*) __pexit_list_size) * 4 + 16);
                             IntPtr oldBlock = new IntPtr((void*) (begin));
                             IntPtr newBlock = Marshal.ReAllocHGlobal(oldBlock, newSize);
                             // This rebases end onto the new block by adding its old distance from
