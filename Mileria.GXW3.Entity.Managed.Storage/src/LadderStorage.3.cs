@@ -542,14 +542,14 @@ namespace Mileria.GXW3.Entity.Managed.Storage
         {
             // The comparison table is built on first use and kept until
             // DeleteLadderBlockDataComparison clears it, so later changes to the block data are
-            // not seen until then; this check is made outside the lock.
-            if (null == m_ladderBlockDataComparison)
-            {
-                CreateLadderBlockDataComparison();
-            }
-
+            // not seen until then; this check is made inside the lock.
             lock (this)
             {
+                if (null == m_ladderBlockDataComparison)
+                {
+                    CreateLadderBlockDataComparison();
+                }
+
                 try
                 {
                     int totalRowSize = 0;

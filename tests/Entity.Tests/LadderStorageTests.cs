@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Mileria.GXW3.Domain.Managed.Lang;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project;
@@ -45,6 +47,54 @@ namespace Entity.Tests
                     body.Redo(1);
                     Assert.Equal(new[] { added, seeded }, body.GetBlockItemsList(0, 10, SearchDirection.Forward, true, null).Select(b => b.Id));
                     body.Commit();
+                    body.Close();
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+        // Two lookups of the comparison view's last row that race on its first use (the table not
+        // built yet) both find the last block.
+        [Fact]
+        public void ComparisonRowLookupsRacingOnFirstUseBothFindTheLastBlock()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                using (var provider = new EntityProvider())
+                {
+                    var project = provider.CreateRoot("", dir, "LdCompareTest");
+                    var pou = provider.CreateElement(Types.PrgPou, "MAIN", project);
+                    var body = (ILdBody)provider.CreateElement(Types.LdBody, "Body", pou);
+                    body.InitializeLadderStorage();
+                    body.Open();
+                    ILadderStorage storage = body.GetLadderStorage();
+                    Id last = null;
+                    for (int i = 0; i < 2000; i++)
+                    {
+                        last = new GuidId();
+                        storage.InsertBlock(last, BlockType.CIRCUIT, true, false, 2000000.0 + i, false);
+                    }
+                    int lastRow = body.GetTotalRowCount(true, null) - 1;
+
+                    for (int round = 0; round < 20; round++)
+                    {
+                        storage.DeleteLadderBlockDataComparison();
+                        var found = new object[2];
+                        var barrier = new Barrier(2);
+                        var threads = Enumerable.Range(0, 2).Select(t => new Thread(() =>
+                        {
+                            barrier.SignalAndWait();
+                            try { found[t] = storage.GetLadderBlockIdComparison(lastRow); }
+                            catch (Exception e) { found[t] = e; }
+                        })).ToList();
+                        threads.ForEach(t => t.Start());
+                        threads.ForEach(t => t.Join());
+                        Assert.Equal(new object[] { last, last }, found);
+                    }
                     body.Close();
                 }
             }
