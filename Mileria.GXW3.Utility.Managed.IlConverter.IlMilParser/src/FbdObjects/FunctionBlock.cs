@@ -71,9 +71,7 @@ namespace Mileria.GXW3.Utility.Managed.IlConverter.IlMilParser.FbdObjects
         {
             int newOffset = 0;
 
-            string newString = string.Empty;
-
-            newString += base.ToString(offset);
+            string newString = base.ToString(offset);
 
             if (this.ValueAssignmentList != null)
             {
