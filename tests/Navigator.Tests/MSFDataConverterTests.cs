@@ -67,6 +67,18 @@ namespace Navigator.Tests
         }
 
         [Fact]
+        public void CopyOfATenMegabitCCLinkUnitIsNotTakenForFiveMegabit()
+        {
+            SCCCLinkUnitInfo unit = new SCCCLinkUnitInfo();
+            unit.TransmitSpeed = SCCCLinkUnitInfo.ETransmitSpeed.CCLINK_10M;
+
+            SCCCLinkUnitInfo copy = (SCCCLinkUnitInfo)unit.Clone();
+
+            Assert.NotEqual(SCCCLinkUnitInfo.ETransmitSpeed.CCLINK_5M, copy.TransmitSpeed);
+            Assert.Equal(SCPropertyExtend.TRANSMITSPEED_CCLINK_5M, (byte)SCCCLinkUnitInfo.ETransmitSpeed.CCLINK_5M);
+        }
+
+        [Fact]
         public void UnitListWithoutUnitInfoHasNoEntryOfAnyType()
         {
             SharedUnitListAllInfo info = new SharedUnitListAllInfo();

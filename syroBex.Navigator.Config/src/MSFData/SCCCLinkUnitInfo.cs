@@ -55,8 +55,8 @@ namespace syroBex.Navigator.Config.MSFData
 			CCLINK_AUTO_FOLLOWING = 1,
 			CCLINK_156K = 2,
 			CCLINK_625K = 3,
-			CCLINK_2_5M =5,
-			CCLINK_5M = 6,
+			CCLINK_2_5M =4,
+			CCLINK_5M = 5,
 			CCLINK_10M = 6
 		}
 
