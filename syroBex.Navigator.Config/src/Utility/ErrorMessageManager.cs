@@ -723,9 +723,11 @@ namespace syroBex.Navigator.Config.Utility
         protected virtual void InitializeMessageDictionary()
         {
             // Dictionary.Add throws on a duplicate key, so each code may be registered only once.
-            // Subclasses that override this method must also create m_strMessageDictionary, which
-            // GetErrorMessageString uses.
+            // m_strMessageDictionary, which GetErrorMessageString uses, starts with the 0xFFFF
+            // text only; a subclass may replace it with its own.
             m_MessageDictionary = new Dictionary<int, MessageBoxData>();
+            m_strMessageDictionary = new Dictionary<int, string>();
+            m_strMessageDictionary.Add(0xFFFF, MSGResources.IDS_ERR_OPERATION);
 
             // 0xFF0F  システムエラー  
             m_MessageDictionary.Add(0xFF01, new MessageBoxData(MSGResources.IDS_ERR_EXCEPTION_OUT_OF_MEMORY));
