@@ -122,14 +122,14 @@ namespace Recording.BusinessLogicLayer.Controller.Online
         /// </summary>
         internal static void ClenupTempStorage()
         {
-            // 出力先パスを取得
-            var pathes = GetRecordingFilePathes();
-
             // CSV
             try
             {
+                // 出力先パスを取得
+                var pathes = GetRecordingFilePathes();
+
                 // Each deletion is wrapped in its own try block, so that a missing or locked
-                // folder does not prevent the later deletions.
+                // folder, or a missing paths file, does not prevent the later deletions.
                 Directory.Delete(pathes.TemporalySavePath, true);
             }
             catch (Exception)
