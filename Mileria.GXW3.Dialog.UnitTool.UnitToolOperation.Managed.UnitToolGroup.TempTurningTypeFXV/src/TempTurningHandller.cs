@@ -487,17 +487,16 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.T
                 switch (AlarmNo)
                 {
                     case 1:
-                        // This selects the same alarm-mode addresses that GetAlarmMode uses.
-                        addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmMode1[iCH - 1]);
+                        addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmVal1[iCH - 1]);
                         break;
                     case 2:
-                        addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmMode2[iCH - 1]);
+                        addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmVal2[iCH - 1]);
                         break;
                     case 3:
-                        addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmMode3[iCH - 1]);
+                        addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmVal3[iCH - 1]);
                         break;
                     case 4:
-                        addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmMode4[iCH - 1]);
+                        addr = m_unitDB.GetDeviceAddr(GetUnitNo(), m_unitDB.AlarmVal4[iCH - 1]);
                         break;
                 }
 

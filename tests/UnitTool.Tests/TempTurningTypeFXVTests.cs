@@ -32,6 +32,23 @@ namespace UnitTool.Tests
         }
 
         [Fact]
+        public void ReadsAChannelsAlarmValueNotItsAlarmMode()
+        {
+            UnitToolController controller = new UnitToolController();
+            controller.Units.Add(new UnitToolUnit { ProperCode = 0x61C0, ChCnt = 1, UnitName = "FX5-4LC" });
+            controller.Devices["U1\\G635"] = 150;     // CH2 alarm value 2
+            controller.Devices["U1\\G734"] = 3;       // CH2 alarm mode 2
+            UnitToolController.Current = controller;
+
+            TempTurningHandller handler = new TempTurningHandller();
+            Assert.True(handler.ShowUnitSelectDlg(Fxv));
+            handler.CreateDB(handler.GetProperCode());
+            short value = -1;
+            Assert.True(handler.GetAlarmVal(2, 2, ref value));
+            Assert.Equal(150, value);
+        }
+
+        [Fact]
         public void NoUnitIsSelectedWhenTheControllerCarriesOnlyTheFx3FormOfTheUnit()
         {
             UnitToolController controller = new UnitToolController();
