@@ -275,7 +275,7 @@ namespace syroBex.Navigator.ConfigBase
                     // Cable
                     case ObjectType.Cable: update = CreateNodeCable(allObjectList, ref copy); break;
                     // GOT
-                    case ObjectType.EGOTUNIT: update = CreateNodeGOT(scObjectList, ref copy); break;
+                    case ObjectType.EGOTUNIT: update = CreateNodeGOT(allObjectList, ref copy); break;
                 }
 
                 // Creates and add the node.

@@ -421,7 +421,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 						blnResult = this.CreateNodeCable(allObjectList, ref targetObject);
 						break;
 					case ObjectType.EGOTUNIT:
-						blnResult = this.CreateNodeGOT(scObjectList, ref targetObject);
+						blnResult = this.CreateNodeGOT(allObjectList, ref targetObject);
 						break;
 					default:
 						break;
