@@ -136,6 +136,14 @@ namespace TagFbSetting.Tests
             }
         }
 
+        // Two rows that differ in their comment only, which Equals has equal, are one key.
+        [Fact]
+        public void RowsDifferingInCommentOnlyAreOneKey()
+        {
+            var rows = new HashSet<TagFbRowModel> { new TagFbRowModel(1) { TagName = "TIC01", Comment = "a" } };
+            Assert.False(rows.Add(new TagFbRowModel(1) { TagName = "TIC01", Comment = "b" }));
+        }
+
         private static TagFbExtendRowModel Row(uint no, string tag, string fb)
         {
             // The editor's rows are made by its controller (internal constructor).

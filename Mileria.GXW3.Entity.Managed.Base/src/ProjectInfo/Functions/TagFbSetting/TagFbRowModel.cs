@@ -227,8 +227,8 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting
             {
                 return false;
             }
-            // The comparisons are ordinal and case-sensitive. Comment is not compared here, yet it
-            // does feed GetHashCode.
+            // The comparisons are ordinal and case-sensitive. Comment is not compared here, nor
+            // does it feed GetHashCode.
             if (false == m_szTagName.Equals(param.m_szTagName))
             {
                 return false;
@@ -270,7 +270,6 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.TagFbSetting
                 ^ m_szTagFb.GetHashCode()
                 ^ m_szTagType.GetHashCode()
                 ^ m_szTagStruct.GetHashCode()
-                ^ m_szComment.GetHashCode()
                 ^ m_szApplyName.GetHashCode()
                 ^ m_szReferApplyName.GetHashCode()
                 ;
