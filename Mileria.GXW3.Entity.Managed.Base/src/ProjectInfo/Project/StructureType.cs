@@ -5,7 +5,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project
   /// </summary>
   public class StructureType
   {
-		public static int StructureTypeUser = StructureTypeUser;
-		public static int StructureTypeUnitFB = StructureTypeUnitFB;
+		public static int StructureTypeUser = 0;
+		public static int StructureTypeUnitFB = 1;
   }
 }
