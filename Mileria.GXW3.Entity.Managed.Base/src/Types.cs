@@ -235,7 +235,7 @@ namespace Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Print
     /// <summary>
     /// PrintDataMotionSystemParameterのルールIdに対する分類ID
     /// </summary>
-    public static uint PrintDataMotionSystemParameter = 0x0600a037;
+    public static uint PrintDataMotionSystemParameter = 0x0700a036;
   };
 }
 
