@@ -154,8 +154,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
             {
                 // Exactly one child, the one equal to ShowControl, is made visible. All other
                 // children are hidden. If ShowControl is not a child, all children end up hidden.
-                // Visible is written only when it changes, to avoid needless layout and visibility
-                // events.
+                // Visible is written only when it may change, to avoid needless layout and
+                // visibility events. While the container is not displayed every child reads Visible
+                // false, so then each other child is hidden whatever it reads.
                 if (childControl.Equals(ShowControl))
                 {
                     if (!childControl.Visible)
@@ -165,7 +166,7 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common
                 }
                 else
                 {
-                    if (childControl.Visible)
+                    if (childControl.Visible || !Container.Visible)
                     {
                         childControl.Visible = false;
                     }

@@ -88,5 +88,23 @@ namespace Parameter.Tests
                 Assert.Null(ToolDialogHost.Field<UserControl>(editor, "m_BaseEditorCtrl"));
             }
         }
+
+        // Switching editors in an area whose form is not shown yet leaves only the chosen one
+        // shown once the form shows.
+        [Fact]
+        public void Editors_switched_before_the_form_shows_leave_one_shown()
+        {
+            using (var form = new Form())
+            {
+                var first = new Panel();
+                var second = new Panel();
+                form.Controls.Add(first);
+                form.Controls.Add(second);
+                CommonFunction.ShowEditorControl(form, second);
+                form.Show();
+                Assert.False(first.Visible);
+                Assert.Same(second, CommonFunction.GetActiveEditorControl(form));
+            }
+        }
     }
 }
