@@ -468,9 +468,19 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (llElementID != 0)
             {
                 m_llElementID = llElementID;
-                m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.ActiveParameter, new EventFuncParamArgs(ActiveParameter));
-                m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.SetFocusFlexGrid, new EventFuncVoid(SetFocusFlexGrid));
-                m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateGrid, new EventFuncVoid(UpdateGrid));
+                // An empty item ID registers the control for the whole element.
+                if (m_szItemID.Equals(""))
+                {
+                    m_EventTransferInstance.SetEvent(llElementID, EventType.ActiveParameter, new EventFuncParamArgs(ActiveParameter));
+                    m_EventTransferInstance.SetEvent(llElementID, EventType.SetFocusFlexGrid, new EventFuncVoid(SetFocusFlexGrid));
+                    m_EventTransferInstance.SetEvent(llElementID, EventType.UpdateGrid, new EventFuncVoid(UpdateGrid));
+                }
+                else
+                {
+                    m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.ActiveParameter, new EventFuncParamArgs(ActiveParameter));
+                    m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.SetFocusFlexGrid, new EventFuncVoid(SetFocusFlexGrid));
+                    m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateGrid, new EventFuncVoid(UpdateGrid));
+                }
 
                 // 独自の初期化処理を呼び出す
                 if (!GetParameterItemController().Initialize(llElementID,szItemID))

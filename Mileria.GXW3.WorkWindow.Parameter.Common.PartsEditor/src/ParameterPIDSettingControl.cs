@@ -73,9 +73,19 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
             if (llElementID != 0)
             {
                 m_llElementID = llElementID;
-                m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.ActiveParameter, new EventFuncParamArgs(ActiveParameter));
-                m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.SetFocusFlexGrid, new EventFuncVoid(SetFocusFlexGrid));
-                m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateGrid, new EventFuncVoid(UpdateGrid));
+                // An empty item ID registers the control for the whole element.
+                if (m_szItemID.Equals(""))
+                {
+                    m_EventTransferInstance.SetEvent(llElementID, EventType.ActiveParameter, new EventFuncParamArgs(ActiveParameter));
+                    m_EventTransferInstance.SetEvent(llElementID, EventType.SetFocusFlexGrid, new EventFuncVoid(SetFocusFlexGrid));
+                    m_EventTransferInstance.SetEvent(llElementID, EventType.UpdateGrid, new EventFuncVoid(UpdateGrid));
+                }
+                else
+                {
+                    m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.ActiveParameter, new EventFuncParamArgs(ActiveParameter));
+                    m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.SetFocusFlexGrid, new EventFuncVoid(SetFocusFlexGrid));
+                    m_EventTransferInstance.SetEvent(llElementID, Convert.ToUInt32(m_szItemID), EventType.UpdateGrid, new EventFuncVoid(UpdateGrid));
+                }
 
                 if (false == m_ItemController.Initialize(llElementID, szItemID))
                 {

@@ -104,5 +104,20 @@ namespace Parameter.Tests
                 Assert.Equal(29, stored);
             }
         }
+
+        // The editor (and the channel editor it derives from) initialised for a whole element,
+        // an element ID and no item ID, goes on to read its items (none here) without throwing.
+        [Theory]
+        [InlineData(typeof(ParameterPIDSettingControl))]
+        [InlineData(typeof(ChannelParameterControl))]
+        public void The_editor_initialises_for_a_whole_element(System.Type type)
+        {
+            using (var provider = new EntityProvider())
+            {
+                var element = (IElement)ParameterScreenLoadTests.CreateParameterElement(provider, "CPU", new ST_PARAM_CPU_INFO(2));
+                using (var editor = (ChannelParameterControl)System.Activator.CreateInstance(type, EventTransfer.Instance))
+                    Assert.Null(Record.Exception(() => editor.InitializeControl(element.Id, "")));
+            }
+        }
     }
 }
