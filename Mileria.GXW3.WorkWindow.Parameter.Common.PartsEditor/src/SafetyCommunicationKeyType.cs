@@ -9,9 +9,9 @@ namespace Mileria.GXW3.WorkWindow.Parameter.Common.PartsEditor
         public const char Delete = '\x07';
 
         /// <summary>BackSpace文字</summary>
-        public const char BackSpace = '\x0D';
+        public const char BackSpace = '\x08';
 
         /// <summary>Ctrl文字</summary>
-        public const char Ctrl = '\x08';
+        public const char Ctrl = '\x0D';
     }
 }
