@@ -104,10 +104,10 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCProgress.Managed
                     ret = (int)DialogState.DIALOGSTATE_ALLYES;
                     break;
                 case System.Windows.Forms.DialogResult.No:
-                    ret = (int)DialogState.DIALOGSTATE_ALLNO;
+                    ret = (int)DialogState.DIALOGSTATE_NO;
                     break;
                 case System.Windows.Forms.DialogResult.Ignore:
-                    ret = (int)DialogState.DIALOGSTATE_NO;
+                    ret = (int)DialogState.DIALOGSTATE_ALLNO;
                     break;
                 case System.Windows.Forms.DialogResult.Cancel:
                     ret = (int)DialogState.DIALOGSTATE_CANCEL;

@@ -37,5 +37,20 @@ namespace OnlineDialogs.Tests
                 Assert.Equal((int)DialogState.DIALOGSTATE_YES, dialog.CreateShowForRead(IntPtr.Zero, "MAIN", "MAIN", ProgramFileType));
             }
         }
+
+        [Fact]
+        public void NoSkipsOneFileAndNoToAllTheRest()
+        {
+            SuiteRegistry.Ensure();
+            foreach (var press in new[] { Tuple.Create("button_NO", DialogState.DIALOGSTATE_NO), Tuple.Create("button_ALLNO", DialogState.DIALOGSTATE_ALLNO) })
+            using (var dialog = new PLCOverWriteDiag())
+            using (var answer = new Timer { Interval = 200 })
+            {
+                answer.Tick += (s, e) => { if (dialog.Visible) ((Button)dialog.Controls.Find(press.Item1, true)[0]).PerformClick(); };
+                answer.Start();
+                int diffWrite = -1;
+                Assert.Equal((int)press.Item2, dialog.CreateShow(IntPtr.Zero, "MAIN", ref diffWrite, null));
+            }
+        }
     }
 }
