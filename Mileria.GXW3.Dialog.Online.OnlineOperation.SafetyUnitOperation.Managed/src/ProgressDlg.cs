@@ -46,11 +46,11 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.SafetyUnitOperation.Managed
 		public bool ShowWindow(Form owner, CommandType command, int minimum, int maximum)
 		{
 			Owner = owner;
-			owner.Enabled = false;
 			if (maximum < minimum)
 			{
 				return false;
 			}
+			owner.Enabled = false;
 			progressBar.Maximum = maximum;
 			progressBar.Minimum = minimum;
 			UpdateWindowTitle(command);

@@ -66,5 +66,17 @@ namespace OnlineDialogs.Tests
             Assert.Equal(title, sil3Title);
             Assert.Equal(text, sil3Text);
         }
+
+        [Fact]
+        public void ARefusedProgressRangeLeavesTheOwnerEnabled()
+        {
+            SuiteRegistry.Ensure();
+            using (var owner = new System.Windows.Forms.Form())
+            using (var progress = new ProgressDlg(false))
+            {
+                Assert.False(progress.ShowWindow(owner, CommandType.Update, 5, 1));
+                Assert.True(owner.Enabled);
+            }
+        }
     }
 }
