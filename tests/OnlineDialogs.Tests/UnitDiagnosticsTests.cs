@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed;
@@ -58,6 +59,22 @@ namespace OnlineDialogs.Tests
             Assert.False(Field<Timer>(dialog, "m_MonitorTimer").Enabled);
 
             dialog.Dispose();
+        }
+
+        [Fact]
+        public void AJumpsProgramParameterAndBlockTakeBothTheirBytes()
+        {
+            SuiteRegistry.Ensure();
+            var model = new UnitdiagnosticsModel();
+            Field<List<UnitdiagnosticsProfileDataAnalysis.ST_JUMPDISPINFO>>(model, "m_stAnalysisJumpInfo")
+                .Add(new UnitdiagnosticsProfileDataAnalysis.ST_JUMPDISPINFO { iInfo = 1, iDispPattern = 1 });
+            bool jump = false;
+            var info = new UnitdiagnosticsModel.stProfileJumpInfo();
+            string text = "";
+            // Flags 0x0003 (program and block), program parameter 0x0134, block 0x0102.
+            Assert.True(model.GetJumpInfoM2G(1, new List<byte> { 0, 0, 3, 0, 0x34, 0x01, 0x02, 0x01 }, ref jump, ref info, ref text));
+            Assert.Equal(0x134, info.iProgramParam);
+            Assert.Equal(0x102, info.iBlockNo);
         }
     }
 }

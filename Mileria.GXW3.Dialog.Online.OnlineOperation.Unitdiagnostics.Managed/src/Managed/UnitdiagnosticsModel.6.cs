@@ -79,7 +79,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
             if (1 == (WordValue & 0x0001))   //プログラム
             {
                 stProfileJumpInfo.iProgramParam = bDataList[4];
-                stProfileJumpInfo.iProgramParam = bDataList[5];
+                stProfileJumpInfo.iProgramParam += (bDataList[5] << 8);
 
                 szDispString += UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)2000094);		// プログラムパラメータ
                 szDispString += " :" + stProfileJumpInfo.iProgramParam.ToString();
@@ -89,7 +89,7 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.Unitdiagnostics.Managed
             if (2 == (WordValue & 0x0002))   //ブロック
             {
                 stProfileJumpInfo.iBlockNo = bDataList[6];
-                stProfileJumpInfo.iBlockNo = bDataList[7];
+                stProfileJumpInfo.iBlockNo += (bDataList[7] << 8);
 
                 szDispString += UnitdiagnosticsMessage.Instance.GetString((GXW3StringID)2000058);		// ブロック
                 szDispString += " :" + stProfileJumpInfo.iBlockNo.ToString();
