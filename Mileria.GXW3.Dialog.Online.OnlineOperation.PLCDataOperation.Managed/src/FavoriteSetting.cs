@@ -102,9 +102,6 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
 
             bool retFavoriteItems = this.m_pcReadWriteCtrl.GetFavoriteItem(ref this.CheckItem);
 
-            // Hide non-supported preferences
-            this.AdjustCheckItemBySupport();
-
             //Bug 61849 - GX Works3 corrupts [Favorite Setting] so that the same attribute cannot be enabled for multiple times.
             if(retFavoriteItems)
             {
@@ -131,6 +128,9 @@ namespace Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed
                 dataGridView_Setting.Rows[iCnt].Cells[2].Value = this.CheckItem[iCnt].Checked;
                 dataGridView_Setting.Rows[iCnt].Cells[1].Value = this.CheckItemDispSetting[iCnt].Checked;
                 }
+
+            // Hide non-supported preferences
+            this.AdjustCheckItemBySupport();
 
             // The indexer is [column, row], so iCnt walks columns 0 to 2. Rows 0, 1, 3 and 7 are
             // greyed and locked in every column. These are the same four rows that the Default and

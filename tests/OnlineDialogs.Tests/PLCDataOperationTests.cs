@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -8,6 +10,8 @@ using Mileria.GXW3.Dialog.Online.OnlineOperation.MemoryOperation.Managed;
 using Mileria.GXW3.Dialog.Online.OnlineOperation.PLCDataOperation.Managed;
 using Mileria.GXW3.Entity.Managed;
 using Mileria.GXW3.Entity.Managed.Framework;
+using Mileria.GXW3.Entity.Managed.Base.User.Functions.OnlineOperationDlg;
+using Mileria.GXW3.Resource.StringTable.Managed;
 using Xunit;
 using ProjectTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Project.Types;
 using FunctionTypes = Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Functions.Types;
@@ -138,6 +142,41 @@ namespace OnlineDialogs.Tests
             object sorter = Activator.CreateInstance(comparer, 0, SortOrder.Ascending, 0);
             MethodInfo compare = comparer.GetMethod("CompareIPAddress", BindingFlags.Instance | BindingFlags.NonPublic);
             Assert.True((int)compare.Invoke(sorter, new object[] { "0.0.0.0", "" }) > 0);
+        }
+
+        // A controller of the FX3U series whose stored favourite and display flags are all set.
+        class Fx3uCtrl : IPcReadWriteCtrl
+        {
+            public string GetString(GXW3StringID id) => "";
+            public void ChangeFontInControl(Control topcontrol) { }
+            public bool GetFavoriteItem(ref CheckBox[] c) { foreach (CheckBox b in c) b.Checked = true; return true; }
+            public bool SetFavoriteItem(CheckBox[] c) => true;
+            public bool GetDispItem(ref CheckBox[] c) => GetFavoriteItem(ref c);
+            public bool SetDispItem(CheckBox[] c) => true;
+            public void UpdateFavoriteBtnName() { }
+            public int GetSupportInfo(ulong d, ulong f) => (int)OBJECT_PLCSERIES.PLCS_FX3U;
+            public bool CheckBootRun() => false;
+            public bool IsSafetyProject() => false;
+            public uint NeoWhoAreYou(ref string s, int p, ref uint c) => 0;
+            public bool DispBitmap(Label l, int x, int y, Color a, Color b) => false;
+            public bool GetCPUSerialNo(out string s) { s = ""; return false; }
+            public bool GetDriveCapacityInformation(bool m, int d, ulong sd, Dictionary<int, ReadPLCFileTreeViewData> l, out ulong u, out ulong a, out long f) { u = a = 0; f = 0; return false; }
+            public bool GetMemoryCapacityCalcResultEntity(out int u, out ulong s) { u = 0; s = 0; return false; }
+            public void SetMemoryCapacityCalcResultEntity(int u, ulong s) { }
+            public bool GetMemoryCapacityGridData(bool o, ref List<PcReadWriteItemData> l, ref List<Tuple<MemoryIndex, ulong>> s) => false;
+        }
+
+        [Fact]
+        public void FavouriteSettingClearsTheRowsItHidesForTheFx3u()
+        {
+            using (var dialog = new FavoriteSetting())
+            {
+                dialog.Initialize(new Fx3uCtrl());
+                DataGridViewRow row = dialog.Controls.Find("dataGridView_Setting", true).OfType<DataGridView>().First().Rows[7];
+                Assert.False(row.Visible);
+                Assert.Equal(false, row.Cells[1].Value);
+                Assert.Equal(false, row.Cells[2].Value);
+            }
         }
     }
 }
