@@ -569,7 +569,8 @@ namespace Mileria.GXW3.WorkWindow.PVDParameter.Common
             {
                 foreach (PasteColData data in ColDataList)
                 {
-                    return true;
+                    if (0 != data.ErrChecker)
+                        return true;
                 }
 
                 return false;

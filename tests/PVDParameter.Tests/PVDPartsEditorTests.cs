@@ -19,6 +19,17 @@ namespace PVDParameter.Tests
             public C1FlexGridEx Grid { get { return FlexGrid; } }
         }
 
+        // A pasted row is in error only when one of its cells failed the column check.
+        [Fact]
+        public void PasteRowIsInErrorOnlyWhenACellFailedItsCheck()
+        {
+            var row = new PasteRowData(2);
+            row.ColDataList.Add(new PasteColData(1, "150"));
+            Assert.False(row.IsError);
+            row.ColDataList.Add(new PasteColData(2, "x") { ErrChecker = 1 });
+            Assert.True(row.IsError);
+        }
+
         [Fact]
         public void GridShowsCellsAndCutUndoAndApplyGoThroughTheGridData()
         {
