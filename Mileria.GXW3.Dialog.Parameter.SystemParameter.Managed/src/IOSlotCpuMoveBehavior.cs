@@ -105,11 +105,11 @@ namespace Mileria.GXW3.Dialog.Parameter.SystemParameter.Managed
             uint dwXYNoNext = uint.Parse(m_store.CellsCaptionListNext[4], NumberStyles.HexNumber);
             // The two CPUs trade addresses: the source takes the neighbour's XY number and the
             // neighbour takes the source's.
+            // Looked up before the source entry is rewritten, as the after-number match would
+            // then hit the source entry.
+            int iCpuIndexNext = m_cpuTracer.FindInCpuChangeList(dwXYNoNext);
             var cpuItemFrom = m_cpuTracer.UpdateCpuChangeList(iCpuIndexFrom, dwXYNoNext, 
                 m_store.IsOwnCpuFrom, (uint)m_gridCtrl.GetBaseSlotNo(m_store.RowFromMainAfter));
-            // Looked up after the source entry was rewritten, so the after-number match cannot hit
-            // the source entry by mistake unless both numbers were equal.
-            int iCpuIndexNext = m_cpuTracer.FindInCpuChangeList(dwXYNoNext);
             var cpuItemNext = m_cpuTracer.UpdateCpuChangeList(iCpuIndexNext, dwXYNoFrom, 
                 m_store.IsOwnCpuNext, (uint)m_gridCtrl.GetBaseSlotNo(m_store.RowNextMainAfter));
 

@@ -208,6 +208,35 @@ namespace SystemParameter.Tests
             }
         }
 
+        // Moving the second of three CPUs down swaps its I/O address with the third's: each
+        // entry of the CPU list takes the other's address.
+        [Fact]
+        public void MovingACpuDownSwapsItsAddressWithTheNextCpu()
+        {
+            using (var provider = new EntityProvider())
+            {
+                PutEngineTables();
+                var system = CreateProject(provider);
+                var slots = new CGCParam_IntermediateParam_SlotInfoList();
+                foreach (uint xy in new uint[] { 0x3E00, 0x3E10, 0x3E20 })
+                    slots.AddSlotInfo(new ST_PARAM_SLOTINFO { dwUnitKind = 9, szUnitName = "R08CPU", dwXYNo = xy, dwOccupationSlotNum = 1, dwSlotNo = (xy - 0x3E00) / 16, dwCpuNo = (xy - 0x3E00) / 16 + 1 });
+                Assert.Equal(0u, ((IParameterInfo)system.FindChild("ParameterIoAssignment")).SetParameterData(11301, slots));
+                var editor = new IOAssignmentEditorControl(Mileria.GXW3.WorkWindow.Parameter.Common.EventTransfer.Instance);
+                Assert.True(editor.Initialize(system.Id));
+                // The own CPU's caption keeps its suffix (the string table is not here), so the profile lists it too.
+                foreach (string name in new[] { "R08CPU", editor.Grid.GetCellText(2, 1) })
+                    editor.ProfileList.Add(new ST_PARAM_PROFILE_UNIT_INFO { szTypeName = name, iOccupancySlotPoint = 1, iModuleType = 0x90 });
+
+                var move = new IOSlotCpuMoveBehavior(editor);
+                int row = 3;
+                Assert.True(move.CheckCanMove(false, row));
+                Assert.True(move.MoveMultiCpuRows(false, ref row));
+                List<ST_CPUUNIT_INFO> cpus = null;
+                editor.ItemController.GetCpuInfoList(ref cpus);
+                Assert.Equal(new uint[] { 0x3E20, 0x3E10 }, new[] { cpus[1].dwAfterXYNo, cpus[2].dwAfterXYNo });
+            }
+        }
+
         internal static IEnumerable<Control> Descendants(Control parent)
         {
             foreach (Control child in parent.Controls)
