@@ -272,12 +272,12 @@ namespace syroBex.Navigator.QnXUnitConfig
             {
                 if (scObj.ObjectType == ObjectType.EROBOTUNIT)
                 {
-                    scObj.ObjectID = nCPUID;
+                    scObj.ObjectID = nRobotID;
                     continue;
                 }
                 if (scObj.ObjectType == ObjectType.CPUPART)
                 {
-                    scObj.ObjectID = nRobotID;
+                    scObj.ObjectID = nCPUID;
                     continue;
                 }
                 // Any object that is neither robot nor CPU part must be an SCNetworkCable.

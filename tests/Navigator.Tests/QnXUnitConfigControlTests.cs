@@ -153,5 +153,21 @@ namespace Navigator.Tests
             Assert.Equal(new List<uint> { 2, 3 }, adjuster.exbaseIdList);
             Assert.Equal(2u, adjuster.exBaseUnitMap[3]);
         }
+
+        [Fact]
+        public void RobotTrinityIdsGoToTheirOwnParts()
+        {
+            HostedControl control = Control();
+            control.GetObjectIDEvent += (s, e) => { e.IDList.AddRange(new uint[] { 11, 12, 13 }); e.ErrorCode = 0; };
+            var robot = new SCGeneralUnit { ObjectType = ObjectType.EROBOTUNIT };
+            var cpuPart = new SCGeneralUnit { ObjectType = ObjectType.CPUPART };
+            var cable = new SCNetworkCable();
+            var args = new object[] { new List<SCObject> { robot, cpuPart, cable }, null };
+
+            typeof(QnXUnitConfigControl).GetMethod("AssignRobotTrinityObjectID", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, args);
+
+            Assert.Equal(new uint[] { 11, 12 }, new[] { robot.ObjectID, cpuPart.ObjectID });
+            Assert.Equal(new uint[] { 11, 12 }, new[] { cable.ObjectID1, cable.ObjectID2 });
+        }
     }
 }
