@@ -11,6 +11,7 @@ using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.Config.QnXData;
 using syroBex.Navigator.Config.Utility;
 using syroBex.Navigator.ConfigBase;
+using syroBex.Navigator.ConfigBase.UndoRedo.Command;
 using syroBex.Navigator.QnXUnitConfig;
 using syroBex.Navigator.QnXUnitConfig.Data;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
@@ -152,6 +153,21 @@ namespace Navigator.Tests
             Assert.True(walk.Wait(2000));
             Assert.Equal(new List<uint> { 2, 3 }, adjuster.exbaseIdList);
             Assert.Equal(2u, adjuster.exBaseUnitMap[3]);
+        }
+
+        [Fact]
+        public void UndoOfAModuleChangeTargetsTheRestoredPosition()
+        {
+            HostedControl control = Control();
+            var before = new UpdateData { SCObjects = new List<SCObject> { Unit(1, "UNIT-A", 100) } };
+            var after = new UpdateData { SCObjects = new List<SCObject> { Unit(1, "UNIT-A", 300) } };
+            var memento = new Memento { FunctionType = FunctionType.Normal, BufferData = new List<NotifyData>
+                { new NotifyData { NotifyType = NotifyType.Change, BeforeData = before, AfterData = after } } };
+            var command = new ModifyUndoRedoCommand(control);
+
+            command.UndoExecute(memento);
+
+            Assert.Equal(new PointF(100, 100), Assert.Single(command.GetTargetObject(new List<uint> { 1 })).ObjectPoint);
         }
 
         [Fact]

@@ -50,7 +50,7 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
 
                 // Target module setting
                 if(m_FunctionType == FunctionType.Normal) {
-                    UpdateTargetObject(bufCurrentData.SCObjects);
+                    UpdateTargetObject(bufBeforeUpdateData.SCObjects);
                 }
                 else {
                     UpdateTargetObject(bufBeforeUpdateData.SCObjects);
