@@ -250,9 +250,16 @@ namespace syroBex.Navigator.FXVUnitConfig.Data.Factory
                     }
                     break;
                 case ObjectType.MTNetwork:
-                    // Every MTNetwork object maps to the main line service here, CC-Link included,
-                    // unlike the unit key overload, which checks the sub info.
-                    createdBizObj = new FXVPartsMainLine();
+                    // As in the unit key overload, a CC-Link network gets the CC-Link service; any
+                    // other network type maps to the main line service here.
+                    if (((SCNetworkBase)obj).NetworkType == NetworkType.ECC_LINK)
+                    {
+                        createdBizObj = new FXVPartsCCLink();
+                    }
+                    else
+                    {
+                        createdBizObj = new FXVPartsMainLine();
+                    }
                     break;
                 case ObjectType.ECPUUNIT:
                     createdBizObj = new FXVPartsCPUUnit();

@@ -255,9 +255,27 @@ namespace syroBex.Navigator.QnXUnitConfig.Data.Factory
 					}
 					break;
 				case ObjectType.ENETWORKBASE:
-					// Unlike the UnitKey overload, all network bases get the main line service
-					// here, whatever their network type.
-					retObj = new QnXPartsMainLine();
+					// As in the UnitKey overload, the four listed field networks have their own
+					// services, read from the object's network type; every other network base
+					// gets the main line service.
+					switch (((SCNetworkBase)obj).NetworkType)
+					{
+						case NetworkType.ECC_IE_FIELD:
+							retObj = new QnXPartsCCIEField();
+							break;
+						case NetworkType.ECC_LINK:
+							retObj = new QnXPartsCCLink();
+							break;
+						case NetworkType.ECC_IE_FIELD_EX:
+							retObj = new QnXPartsCCIEFieldEx();
+							break;
+						case NetworkType.ECC_IE_NEXUS:
+							retObj = new QnXPartsCCLinkIETSN();
+							break;
+						default:
+							retObj = new QnXPartsMainLine();
+							break;
+					}
 					break;
 				case ObjectType.MAIN_BASE_UNIT:
 				case ObjectType.EXTENSION_BASE_UNIT:
