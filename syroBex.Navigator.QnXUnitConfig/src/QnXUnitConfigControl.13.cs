@@ -333,12 +333,12 @@ namespace syroBex.Navigator.QnXUnitConfig
 				key.Type = scObject.UnitType;
 
 				bool blnResult = false;
-				SCPropertyProfile proInfo = scObject.GetPropertyInfo(PropertyType.Unit_Profile) as SCPropertyProfile;
+				SCPropertyProfile proInfo = scObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 				if (proInfo != null)
 				{
 					key.VendorCode = (int)proInfo.VendorCode;
 					key.VendorCodeType = (int)proInfo.VendorCodeType;
-					key.UnitConfigurationID = proInfo.UnitConfigurationComment;
+					key.UnitConfigurationID = proInfo.UnitConfigurationID;
 					key.UnitVersion = proInfo.UnitVersion;
                     key.FormName = proInfo.FormName;
 					blnResult = true;
@@ -496,7 +496,7 @@ namespace syroBex.Navigator.QnXUnitConfig
 			key.Class = scObject.UnitClass;
 			key.ClassDetail = scObject.UnitClassDetail;
 			key.Type = scObject.UnitType;
-			SCPropertyProfile profile = scObject.GetPropertyInfo(PropertyType.Unit_Profile) as SCPropertyProfile;
+			SCPropertyProfile profile = scObject.GetPropertyInfo(PropertyType.EPROPERTYPROFILE) as SCPropertyProfile;
 			if (profile != null)
 			{
 				key.FormName = profile.FormName;

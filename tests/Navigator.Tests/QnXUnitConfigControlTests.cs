@@ -33,6 +33,7 @@ namespace Navigator.Tests
             public QnXUnitConfigDataManager Data { get { return QnXDataManager; } }
             public NodeCollection Nodes { get { return configModel.Nodes; } }
             public QnXUnitConfigDataSet Catalogue { get { return (QnXUnitConfigDataSet)QnXDataManager.DataSet; } }
+            public NodeCollection Create(List<SCObject> objects) { NodeCollection updated; return CreateNodeCollection(objects, objects, out updated); }
         }
 
         // The unit picture a profile names (its GraphicsFilePath).
@@ -153,6 +154,22 @@ namespace Navigator.Tests
             Assert.True(walk.Wait(2000));
             Assert.Equal(new List<uint> { 2, 3 }, adjuster.exbaseIdList);
             Assert.Equal(2u, adjuster.exBaseUnitMap[3]);
+        }
+
+        [Fact]
+        public void ProfileUnitIsPlacedUnderItsConfigurationId()
+        {
+            HostedControl control = Control();
+            control.GetQnXConfigUnitInfoEvent += (s, e) => { e.ProfileQnXConfigUnitInfoArray.Add(Profile()); e.ErrorCode = 0; };
+            SCGeneralUnit unit = Unit(1, "UNIT-A", 100);
+            unit.ObjectSize = new SizeF(40, 80);
+            var profile = (SCPropertyProfile)unit.PropertyInfoArray[0];
+            profile.UnitConfigurationID = "ID-A";
+            profile.UnitConfigurationComment = "spare";
+
+            NodeCollection nodes = control.Create(new List<SCObject> { unit });
+
+            Assert.Same(unit, ((IBaseShapeIF)Assert.Single(nodes.OfType<QnXBitmap>())).BizService.PartsAttributes.GetObject());
         }
 
         [Fact]
