@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Reflection;
 using syroBex.Navigator.Config.Data;
 using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.DiagramCommon.QnXBizServices;
@@ -52,6 +53,25 @@ namespace Navigator.Tests
             Assert.Equal(2u, (uint)check.CheckBaseUnitSeries(Base("R_Series", 2), Unit("R_Series")).ErrorCode);
             // Units fitting every series pass on any base.
             Assert.Equal(0u, (uint)check.CheckBaseUnitSeries(Base("Q_Series", 0), Unit("All_Series")).ErrorCode);
+        }
+
+        [Fact]
+        public void GeneralGotRefusesALinkOntoItsSerialThroughPort()
+        {
+            // A general GOT (object key OBJ_TY_X_GENERAL_GOT) whose point is a serial through port.
+            var got = new SCGeneralUnit { UnitSeries = 0x7C, UnitClass = 0x02, UnitClassDetail = 0x01, UnitType = 0x01 };
+            var point = new SCPropertyConnectionPoint();
+            point.ConnectionTypeArray.Add(ConnectPointType.TP_SERIAL_T);
+            got.PropertyInfoArray.Add(point);
+            var to = new QnXPartsUnit { PartsAttributes = new PartsAttributes(got) };
+            var from = new QnXPartsUnit { PartsAttributes = new PartsAttributes(new SCUnit()) };
+
+            var args = new object[] { ConnectPointType.TP_SERIAL_T, ConnectPointType.TP_SERIAL_T, from, to, null, null };
+            typeof(QnXCheckConnection).GetMethod("HasGeneralGOTConnectInOutCheck", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new QnXCheckConnection(), args);
+
+            Assert.False((bool)args[4]);
+            Assert.Equal(12308, (int)args[5]);
         }
     }
 }

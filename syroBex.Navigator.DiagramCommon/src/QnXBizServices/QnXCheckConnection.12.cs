@@ -471,7 +471,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         iSetErrorCodes = 12308;
                         bCanConnection = false;
                         bRet = false;
-                        break;
+                        return bRet;
                     }
                     else if (connectionType == ConnectPointType.TP_SERIAL_2)
                     {
@@ -479,7 +479,7 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                         iSetErrorCodes = 12309;
                         bCanConnection = false;
                         bRet = false;
-                        break;
+                        return bRet;
                     }
                 }
             }
