@@ -73,5 +73,19 @@ namespace Navigator.Tests
             Assert.InRange(rect.Width, 40, 50);
             Assert.InRange(rect.Height, 60, 70);
         }
+
+        [Fact]
+        public void BusLineEndingLeftOfTheModelMovesRightByItsOvershoot()
+        {
+            // A model 1000 wide; the line runs from x 50 to x -20.
+            var model = new BaseModel();
+            model.AppendChild(new Syncfusion.Windows.Forms.Diagram.Rectangle(0, 0, 1000, 800));
+            PointF start = new PointF(50, 100), end = new PointF(-20, 100);
+
+            model.AdjustBusLinePosition(ref start, ref end);
+
+            Assert.Equal(new PointF(70, 100), start);
+            Assert.Equal(new PointF(0, 100), end);
+        }
     }
 }

@@ -2263,7 +2263,7 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
             {
                 if (ptOut.X < 0)
                 {
-                    fltX = ptStart.X;
+                    fltX = ptOut.X;
                 }
                 else if (ptOut.X > this.Bounds.Width)
                 {
