@@ -3,9 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
+using System.Windows.Forms;
 using syroBex.Navigator.Config.Data;
+using syroBex.Navigator.Config.MSFData;
 using syroBex.Navigator.ConfigBase;
+using syroBex.Navigator.DiagramCommon.QnXBizServices;
 using syroBex.Navigator.DiagramCommon.SyncfusionWrap;
+using Syncfusion.Windows.Forms.Diagram;
 using Xunit;
 
 namespace Navigator.Tests
@@ -86,6 +90,41 @@ namespace Navigator.Tests
 
             Assert.Equal(new PointF(70, 100), start);
             Assert.Equal(new PointF(0, 100), end);
+        }
+
+        // A unit whose info lists connected units: a checked unit (IsChecUnit).
+        private sealed class CheckedUnitAttributes : PartsAttributes
+        {
+            public CheckedUnitAttributes() : base(new SCGeneralUnit()) { }
+            public override AbstractUnitInfo SpecificUnitInfo { get { return new UnitInfo { ConnectedUnitList = new List<uint>() }; } }
+        }
+
+        private sealed class DragController : BaseDiagramController
+        {
+            // The pointer is given in diagram coordinates already.
+            protected override PointF GetLocalPoint(Node node, int eX, int eY) { return new PointF(eX, eY); }
+        }
+
+        private sealed class DragDiagram : Syncfusion.Windows.Forms.Diagram.Controls.Diagram
+        {
+            public override DiagramController CreateController() { return new DragController(); }
+        }
+
+        [Fact]
+        public void DraggingACheckedUnitOverTheDiagramKeepsItsLabelInTheDraggedNodes()
+        {
+            var unit = new BaseFieldNetwork(new RectangleF(0, 0, 40, 40));
+            unit.BizService = new QnXPartsUnit { PartsAttributes = new CheckedUnitAttributes() };
+            var label = new BaseText(string.Empty) { Pair = unit };
+            unit.Pair = label;
+            var model = new BaseModel { UtilitiesManager = new BaseUtilities() };
+            model.TempNodeCollection.Add(unit);
+            model.TempNodeCollection.Add(label);
+            var diagram = new DragDiagram { Model = model };
+
+            ((BaseDiagramController)diagram.Controller).OnDragOver(new DragEventArgs(null, 0, 100, 100, DragDropEffects.Copy, DragDropEffects.Copy));
+
+            Assert.Equal(new Node[] { unit, label }, model.TempNodeCollection.Cast<Node>());
         }
     }
 }

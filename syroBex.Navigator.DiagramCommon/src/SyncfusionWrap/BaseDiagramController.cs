@@ -138,9 +138,9 @@ namespace syroBex.Navigator.DiagramCommon.SyncfusionWrap
 
                 NodeCollection CpList = new NodeCollection(); //cocoParts
                 NodeCollection excludeItem = new NodeCollection();
-                // CpList is the same collection object as tempNodeCollection, not a copy, so the
-                // removals below also take the pairs out of the model's TempNodeCollection.
-                CpList = tempNodeCollection;
+                // CpList is a copy of tempNodeCollection, so the removals below leave the pairs in
+                // the model's TempNodeCollection.
+                CpList.AddRange(tempNodeCollection);
 
                 // A part's Pair is dropped from the list so each pair counts only once in the
                 // group bounds. This assumes the pair is already inside the dragged collection.
