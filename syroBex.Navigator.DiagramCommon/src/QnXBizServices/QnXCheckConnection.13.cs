@@ -65,9 +65,9 @@ namespace syroBex.Navigator.DiagramCommon.QnXBizServices
                     if (portConectPos.ConnectionObjectID == 0 ||
                       branchNodeNo == nodeTo.Ports.IndexOf(toPort))
                     {
-                        // The port the channel points at is passed as toPortBase. ConnectPointPos
-                        // is 1-based, so a value of 3 selects Ports[2]. A value larger than the
-                        // port count makes this indexer throw.
+                        // The port the channel points at is passed as toPort, and toPort as
+                        // toPortBase. ConnectPointPos is 1-based, so a value of 3 selects Ports[2].
+                        // A value larger than the port count makes this indexer throw.
                         GetConnectedToSoftGOTErrorCodes(nodeBranch,
                                                         networkTypeBranch,
                                                         bizPartsFrom,
