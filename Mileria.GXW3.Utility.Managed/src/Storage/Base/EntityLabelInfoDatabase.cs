@@ -252,6 +252,10 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 catch (Mileria.GXW3.Exception.Managed.Gxw3SystemException)
                 {
                     table.DeleteRow(rowId);						//20200825 ins
+                    table.EndHistory(1, 1);
+                    table.HoldingEventFire();
+                    table.EventAutoFire();
+                    throw;
                 }
             }
             else
@@ -478,6 +482,10 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 catch (Mileria.GXW3.Exception.Managed.Gxw3SystemException)
                 {
                     table.DeleteRow(rowId);						//20200825 ins
+                    table.EndHistory(1, 1);
+                    table.HoldingEventFire();
+                    table.EventAutoFire();
+                    throw;
                 }
             }
 
@@ -599,6 +607,10 @@ namespace Mileria.GXW3.Utility.Managed.Storage.Base
                 catch (Mileria.GXW3.Exception.Managed.Gxw3SystemException)
                 {
                     table.DeleteRow(rowId);						//20200825 ins
+                    table.EndHistory(1, 1);
+                    table.HoldingEventFire();
+                    table.EventAutoFire();
+                    throw;
                 }
             }
             else
