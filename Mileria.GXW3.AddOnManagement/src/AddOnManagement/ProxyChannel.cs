@@ -130,7 +130,8 @@ namespace Mileria.GXW3.AddOnManagement
 
 
       /// <summary>
-      /// Succeeds only if the partner replies exactly "Done,True", since true.ToString() is "True".
+      /// Succeeds only if the partner replies exactly the fields "Done" and "True", since
+      /// true.ToString() is "True".
       /// </summary>
       protected virtual bool SendMessage(bool crypt, params Object[] message)
       {
@@ -166,9 +167,9 @@ namespace Mileria.GXW3.AddOnManagement
 
       protected virtual bool PostMessage(bool crypt, params object[] message)
       {
-        // Fields are joined with commas, so an argument containing a comma arrives as extra
-        // fields. UTF-16 uses 2 bytes per char.
-        string str = string.Join(",", message);
+        // Fields are joined with NUL, which no path can contain, so a path with a comma arrives
+        // as one field. UTF-16 uses 2 bytes per char.
+        string str = string.Join("\0", message);
         byte[] buf = Encoding.Unicode.GetBytes(str);
 
         if (crypt)
@@ -265,7 +266,7 @@ namespace Mileria.GXW3.AddOnManagement
         }
 
         string str = Encoding.Unicode.GetString(rawMessage);
-        message = str.Split(new char[] { ',' });
+        message = str.Split(new char[] { '\0' });
 
         return true;
       }
