@@ -226,7 +226,7 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.NetAddressDialog
         {
             bool success = false;
             // Stays null unless PrepareParserMustRelease fills it. The caller checks both the
-            // result and null before use.
+            // result and null before use, and releases it.
             pvdAccessor = null;
 
             // The using block disposes the provider on each early return as well as on success.
@@ -361,6 +361,8 @@ namespace Mileria.GXW3.Dialog.Parameter.Managed.NetAddressDialog
                         }
                     }
                 }
+                // The prepared parser is released here whether or not the read succeeded.
+                (pvdAccessor as IDisposable)?.Dispose();
             }
 
             return bRet;
