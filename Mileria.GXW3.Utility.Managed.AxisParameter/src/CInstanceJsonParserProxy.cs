@@ -9,9 +9,6 @@ namespace Mileria.GXW3.Utility.Managed.AxisParameter
         private IInstanceJsonParser* m_JsonParser;
         private HINSTANCE__* m_hDll;
 
-        [DllImport("ucrtbase.dll", EntryPoint = "free")]
-        private static extern void NativeDelete(void* pointer);
-
         [DllImport("kernel32.dll")]
         [return: MarshalAs(UnmanagedType.Bool)]
         private static extern bool FreeLibrary(HINSTANCE__* hModule);
@@ -27,7 +24,7 @@ namespace Mileria.GXW3.Utility.Managed.AxisParameter
             // is freed twice.
             if (null != (void*)this.m_JsonParser)
             {
-                NativeDelete(this.m_JsonParser);
+                InstanceJsonParserNative.Release(this.m_JsonParser);
                 this.m_JsonParser = null;
             }
             // The parser is released first, while the library it came from is still loaded.

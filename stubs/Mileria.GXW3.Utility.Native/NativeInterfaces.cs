@@ -26,6 +26,15 @@ namespace Mileria.GXW3.Utility.Native.AxisParameter
     {
         public int unused;
     }
+
+    public static unsafe class InstanceJsonParserNative
+    {
+        /// <summary>Deletes a parser the engine created.</summary>
+        public static void Release(IInstanceJsonParser* parser)
+        {
+            CppRuntime.CppHeap.Free(parser);
+        }
+    }
 }
 
 namespace Mileria.GXW3.Utility.Native.PVD
