@@ -1784,6 +1784,7 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.F
             catch(System.Exception e)
             {
                 System.Windows.Forms.MessageBox.Show(e.StackTrace);
+                return false;
             }
             return true;
     
@@ -1829,10 +1830,9 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.F
                 szWork1 = mfcFile.ReadLine();
                 stWorkData.szExpression = szWork1;
             }
-            catch (System.Exception e)
+            catch (System.Exception)
             {
-                
-                System.Windows.Forms.MessageBox.Show(e.StackTrace);
+                throw;
             }
 
         }

@@ -1,4 +1,8 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.FreeOpeFuncADTypeL;
 using Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Native.UnitToolGroup;
 using Xunit;
@@ -72,6 +76,24 @@ namespace UnitTool.Tests
 
                 words[240] = 0xFFFF;                                    // input kinds no unit can hold
                 Assert.Equal(Mng.ADFOF_ERR_OD_READ_ERR, mng.ImportFreeOpeExpressionToDevMem(words));
+            }
+        }
+
+        [Fact]
+        public void AnExpressionFileThatCannotBeReadFailsAndKeepsTheExpressions()
+        {
+            using (Mng mng = new Mng())
+            using (Timer closer = new Timer { Interval = 100 })
+            {
+                // The reader's stack trace box is closed as it opens.
+                closer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) box.Close(); };
+                closer.Start();
+                mng.SetExpressionData(1, Data("A+B", 1, 2));
+                Assert.False(mng.ImportFreeOpeExpressionToFile(new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes("FREE_OPERATION_DATA_FILE\nabc\n")))));
+                Assert.False(mng.ImportFreeOpeExpressionToFile(new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes("FREE_OPERATION_DATA_FILE\n0001\n")))));
+                Mng.ST_FREE_OPE_TOTAL_DATA read = new Mng.ST_FREE_OPE_TOTAL_DATA();
+                mng.GetExpressionData(1, ref read);
+                Assert.Equal("A+B", read.szExpression);
             }
         }
 
