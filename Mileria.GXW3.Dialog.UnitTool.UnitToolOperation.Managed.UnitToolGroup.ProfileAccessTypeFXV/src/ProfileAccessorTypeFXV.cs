@@ -1140,12 +1140,12 @@ namespace Mileria.GXW3.Dialog.UnitTool.UnitToolOperation.Managed.UnitToolGroup.P
                             // ENUMタイプのためEKY指定はなし
                             stTempRange.compareFlag = 0;
                             // For an enum, each selectable value is recorded with compareFlag 0,
-                            // meaning an exact value rather than a bound.
+                            // meaning an exact value rather than a bound, under that value.
                             stTempRange.rangeValue = keyKeyValuePair.Key;
 
                             eachEleRangeList.Add(stTempRange);
                             rangeDataEnum.Add(0, eachEleRangeList);
-                            DictionaryRangeList.Add(0, rangeDataEnum);
+                            DictionaryRangeList.Add(keyKeyValuePair.Key, rangeDataEnum);
                         }
 
                         break;
