@@ -16,8 +16,8 @@ using Xunit;
 namespace LadderEditor.Tests
 {
     // The ladder editor's modeler and view model (089, internal): a FB/FUN block's arguments
-    // rebuilt after its definition changes, stored positions on a shifted row, and the check of a
-    // line dragged to the END row.
+    // rebuilt after its definition changes, stored positions on a shifted row, the check of a
+    // line dragged to the END row, and a note's search for its variable cell.
     public partial class LadderEditorBodyTests
     {
         static readonly Assembly Editor = typeof(Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.LDEditorControl).Assembly;
@@ -97,6 +97,27 @@ namespace LadderEditor.Tests
                 modelerType.GetField("m_ladderViewModel", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(modeler, viewModel);
                 Exception e = Assert.ThrowsAny<Exception>(() => Call(modeler, "CheckCreateLineMouse", first, from, end, new GridPos(from.Col, 0), 2, 0));
                 Assert.Equal("LDApplicationException", e.GetType().Name);
+            });
+        }
+
+        /// <summary>
+        /// A note written from a contact finds the variable cell to its right on the same row.
+        /// </summary>
+        [Fact]
+        public void ANoteFindsTheVariableCellRightOfTheClickedColumn()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                var viewModel = ViewModelOf(grid);
+                object ladderModel = typeof(Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model.GridModel.LadderViewModel).GetProperty("LadderModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewModel);
+                Id block = Blocks().First(b => Call(ladderModel, "GetLadderBlock", b) is CircuitBlockGrid c && c.FlatGrid.Cells.Count > 0);
+                ((CircuitBlockGrid)Call(ladderModel, "GetLadderBlock", block)).SetCell(new GridPos(2, 0), new VariableCell(new Device(DeviceSymbol.Y, 0)));
+                viewModel.CreateViewModelDictionary(block);
+                Type modelerType = Editor.GetType("Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.LadderModeler", true);
+                object modeler = FormatterServices.GetUninitializedObject(modelerType);
+                modelerType.GetField("m_ladderViewModel", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(modeler, viewModel);
+                modelerType.GetProperty("TotalColCount", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(modeler, 20);
+                Assert.Equal(viewModel.ConvertToViewPos(block, new GridPos(2, 0)), Call(modeler, "GetCoilsPos", block, viewModel.ConvertToViewPos(block, new GridPos(1, 0))));
             });
         }
     }

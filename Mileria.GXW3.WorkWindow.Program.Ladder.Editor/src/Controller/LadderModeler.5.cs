@@ -242,7 +242,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
                     // ST式の時
                     return new GridPos(i, viewPos.Row);
                 }
-                if (IsVariableViewCell(blockID, viewPos))
+                if (IsVariableViewCell(blockID, tempPos))
                 {
                     // 変数セル
                     return new GridPos(i, viewPos.Row);
