@@ -70,7 +70,7 @@ namespace LadderEditor.Tests
                 ((Mileria.GXW3.Entity.Managed.Base.ProjectInfo.Option.IOption)provider.CreateElement(OptionTypes.LadderOption, "Ladder", options))["ActiveCircuitEditMode"] = true;
                 provider.CreateElement(OptionTypes.LabelOption, "Label", options);
                 provider.CreateElement(OptionTypes.DeviceCommentOption, "DeviceComment", options);
-                provider.CreateElement(OptionTypes.Option, "St", options);
+                provider.CreateElement(OptionTypes.StOption, "St", options);
                 provider.CreateElement(OptionTypes.Option, "Sfc", options);
                 provider.CreateElement(Types.MultiCommentSetting, "MultiCommentSetting", project);
                 provider.CreateElement(Types.DeviceCommentDataFolder, "Device Comment", project);

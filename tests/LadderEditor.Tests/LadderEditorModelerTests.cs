@@ -17,7 +17,8 @@ namespace LadderEditor.Tests
 {
     // The ladder editor's modeler and view model (089, internal): a FB/FUN block's arguments
     // rebuilt after its definition changes, stored positions on a shifted row, the check of a
-    // line dragged to the END row, and a note's search for its variable cell.
+    // line dragged to the END row, a note's search for its variable cell, and the inline ST
+    // editor's change notice.
     public partial class LadderEditorBodyTests
     {
         static readonly Assembly Editor = typeof(Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.LDEditorControl).Assembly;
@@ -118,6 +119,22 @@ namespace LadderEditor.Tests
                 modelerType.GetField("m_ladderViewModel", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(modeler, viewModel);
                 modelerType.GetProperty("TotalColCount", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(modeler, 20);
                 Assert.Equal(viewModel.ConvertToViewPos(block, new GridPos(2, 0)), Call(modeler, "GetCoilsPos", block, viewModel.ConvertToViewPos(block, new GridPos(1, 0))));
+            });
+        }
+
+        /// <summary>
+        /// The inline ST editor takes a text change before the grid has subscribed to its change
+        /// event.
+        /// </summary>
+        [Fact]
+        public void AnUnsubscribedIstEditorTakesATextChange()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                var ist = new LDIstEditorControl();
+                var edit = (Mileria.TextEditCtrl.TextEditCtrl)typeof(Mileria.GXW3.WorkWindow.Program.ST.View.StEditorControl).GetProperty("EditCtrl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ist);
+                edit.Text = "A := 1;";
+                Assert.Equal("A := 1;", edit.Text);
             });
         }
     }

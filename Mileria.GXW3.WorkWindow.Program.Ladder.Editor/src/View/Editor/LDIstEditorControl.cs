@@ -431,7 +431,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         private void EditCtrl_DocumentTextChanged(Object sender, EventArgs e)
         {
             //ドキュメント内容変更イベント発生用のイベントハンドラを実行
-            this.DocumentTextChanged(this, EventArgs.Empty);
+            this.DocumentTextChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -440,7 +440,7 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
         private void EditCtrl_OutlineExpandedChanged(Object sender, EventArgs e)
         {
             //アウトライン折りたたみイベント発生用のイベントハンドラを実行
-            this.OutlineExpandedChanged(this, EventArgs.Empty);
+            this.OutlineExpandedChanged?.Invoke(this, EventArgs.Empty);
         }
         #endregion プロパティチェンジイベント登録用のイベントハンドラ
 
