@@ -39,6 +39,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor
 		public LDShowCellChangeCombo( GridControl gridControl )
 		{
 			m_combo = new LDCellDownComboBox();
+			// The combo closes with OK only when an item is picked (Enter or click).
+			m_combo.FormClosed += ( sender, e ) => { m_isSelected |= ( DialogResult.OK == m_combo.DialogResult ); };
 			m_gridControl = gridControl;
 			m_isSelected = false;
 		}
