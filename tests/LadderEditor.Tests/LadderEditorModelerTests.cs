@@ -17,8 +17,8 @@ namespace LadderEditor.Tests
 {
     // The ladder editor's modeler and view model (089, internal): a FB/FUN block's arguments
     // rebuilt after its definition changes, stored positions on a shifted row, the check of a
-    // line dragged to the END row, a note's search for its variable cell, and the inline ST
-    // editor's change notice.
+    // line dragged to the END row, a note's search for its variable cell, the inline ST
+    // editor's change notice, and the step of an output in a continued paste.
     public partial class LadderEditorBodyTests
     {
         static readonly Assembly Editor = typeof(Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.LDEditorControl).Assembly;
@@ -135,6 +135,23 @@ namespace LadderEditor.Tests
                 var edit = (Mileria.TextEditCtrl.TextEditCtrl)typeof(Mileria.GXW3.WorkWindow.Program.ST.View.StEditorControl).GetProperty("EditCtrl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ist);
                 edit.Text = "A := 1;";
                 Assert.Equal("A := 1;", edit.Text);
+            });
+        }
+
+        /// <summary>
+        /// A continued paste steps an output Y in hexadecimal, as Y is written: Y1F plus 1 is
+        /// Y20.
+        /// </summary>
+        [Fact]
+        public void AnOutputStepsInHexadecimal()
+        {
+            WithEditorOverAnFbBody(grid =>
+            {
+                Type type = Editor.GetType("Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common.IncrementCommon", true);
+                object increment = Activator.CreateInstance(type, BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { ViewModelOf(grid).m_platformAdapter }, null);
+                var args = new object[] { new Device(DeviceSymbol.Y, 0x1F), 1, true, true };
+                Call(increment, "Increment", args);
+                Assert.Equal(0x20, ((Device)args[0]).Address);
             });
         }
     }

@@ -892,7 +892,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.Common
                 }
                 else
                 {
-                    incrementedNumString = (var  as Device).Symbol.ToString() + incrementValue.ToString();
+                    // The number is written in the device's own radix: hexadecimal for Y, decimal for Z.
+                    incrementedNumString = (var  as Device).Symbol.ToString() + incrementValue.ToString(UserString.IsHexDisplayDevice((var  as Device).Symbol) ? "X" : "D");
                 }
             }
             else if (var is Device &&
