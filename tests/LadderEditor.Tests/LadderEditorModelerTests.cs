@@ -18,7 +18,8 @@ namespace LadderEditor.Tests
     // The ladder editor's modeler and view model (089, internal): a FB/FUN block's arguments
     // rebuilt after its definition changes, stored positions on a shifted row, the check of a
     // line dragged to the END row, a note's search for its variable cell, the inline ST
-    // editor's change notice, and the step of an output in a continued paste.
+    // editor's change notice, the step of an output in a continued paste, and a leftward span
+    // past column 1.
     public partial class LadderEditorBodyTests
     {
         static readonly Assembly Editor = typeof(Mileria.GXW3.WorkWindow.Program.Ladder.Editor.View.Editor.LDEditorControl).Assembly;
@@ -153,6 +154,19 @@ namespace LadderEditor.Tests
                 Call(increment, "Increment", args);
                 Assert.Equal(0x20, ((Device)args[0]).Address);
             });
+        }
+
+        /// <summary>
+        /// A leftward count that passes column 1 from column 2 becomes the span from column 1.
+        /// </summary>
+        [Fact]
+        public void ALeftwardSpanPastColumnOneStartsAtColumnOne()
+        {
+            Type modelerType = Editor.GetType("Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller.LadderModeler", true);
+            var args = new object[] { new GridPos(2, 0), -3 };
+            Call(FormatterServices.GetUninitializedObject(modelerType), "PositionLightShift", args);
+            Assert.Equal(new GridPos(1, 0), args[0]);
+            Assert.Equal(1, args[1]);
         }
     }
 }

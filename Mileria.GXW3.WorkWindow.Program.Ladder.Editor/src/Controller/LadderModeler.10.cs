@@ -514,10 +514,11 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Controller
             if (0 > colCount)
             {
                 // If moving left would pass column 1, colCount is first increased by the grid's
-                // ColSize. If the result is still left of column 1, the edit is rejected.
+                // ColSize; a count this would turn positive runs from column 1 instead. If the
+                // result is still left of column 1, the edit is rejected.
                 if (1 > (pos.Col + colCount))
                 {
-                    colCount = colCount + GridModelCommon.PointerGridGeometry.ColSize;
+                    colCount = (0 < colCount + GridModelCommon.PointerGridGeometry.ColSize) ? 1 - pos.Col : colCount + GridModelCommon.PointerGridGeometry.ColSize;
                 }
                 pos = new GridPos((pos.Col + colCount), pos.Row);
                 if (1 > pos.Col)
