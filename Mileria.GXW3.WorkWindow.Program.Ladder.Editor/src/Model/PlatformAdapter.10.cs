@@ -559,9 +559,8 @@ namespace Mileria.GXW3.WorkWindow.Program.Ladder.Editor.Model
                 throw new LDSystemException(LDSystemException.ErrorCode.PROGRAMMING_ERROR);
             }
 
-            // One CommandArgument object is filled for every record, and the same instance is
-            // added each time. The hash set therefore ends up with one entry that holds the last
-            // record's values.
+            // CommandArgument is a struct, so each Add stores a copy holding that record's values
+            // and the hash set gets one entry per record.
             CommandArgument commandArgument = new CommandArgument();
             foreach (DbInstructionArgList dbinfo in list)
             {
