@@ -49,12 +49,7 @@ namespace syroBex.Navigator.ConfigBase.UndoRedo.Handler
                 SupportNotify(bufBeforeUpdateData, bufCurrentData);
 
                 // Target module setting
-                if(m_FunctionType == FunctionType.Normal) {
-                    UpdateTargetObject(bufBeforeUpdateData.SCObjects);
-                }
-                else {
-                    UpdateTargetObject(bufBeforeUpdateData.SCObjects);
-                }
+                UpdateTargetObject(bufBeforeUpdateData.SCObjects);
 
                 Succeeded = true;
 			}
